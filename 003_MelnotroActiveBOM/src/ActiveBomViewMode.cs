@@ -1,0 +1,18 @@
+#region Using directives
+using System.Runtime.Serialization;
+#endregion
+
+namespace Melnotro.ActiveBOM
+{
+    /// <summary>
+    /// The EnumMember strings are the serialized names, so renaming them breaks existing saved data
+    /// even if the C# names stay.
+    /// </summary>
+    [DataContract]
+    public enum ActiveBomViewMode : byte
+    {
+        [EnumMember(Value = "BaseView")]Base = 0,
+        [EnumMember(Value = "FlatView")]Flat = 1,
+        [EnumMember(Value = "ConsolidatedView")]Consolidated = 2
+    }
+}

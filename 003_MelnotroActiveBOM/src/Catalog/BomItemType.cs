@@ -1,0 +1,34 @@
+using System.ComponentModel;
+using System.Runtime.Serialization;
+
+
+namespace Melnotro.ActiveBOM.Catalog
+{
+    /// <summary>
+    /// The EnumMember values are the persisted names, and Description gives a separate display
+    /// label, so each can change without the other.
+    /// </summary>
+    [DataContract]
+	public enum BomItemType
+	{
+	    /// <summary>
+	    /// Unknown is neither automatic nor a Manual_* type, yet IsManual on a catalog item reports
+	    /// it as manual.
+	    /// </summary>
+	    Unknown = 0,
+        [EnumMember(Value="Automatic-Vault")][Description("Core-Managed")]
+        Automatic_Vault = 1,
+        [EnumMember(Value="Automatic-NonVault")][Description("Core-UnManaged")]
+        Automatic_NonVault = 2,
+        [EnumMember(Value="Manual-Vault")][Description("Extra-Managed")]
+        Manual_ReleasedVault = 3,
+        [EnumMember(Value="Manual-Reserved")][Description("Extra-Reserved")]
+        Manual_Reserved = 4,
+        [EnumMember(Value="Manual-Place Holder")][Description("Extra-Place Holder")]
+        Manual_PlaceHolder = 5,
+        [EnumMember(Value="Manual-Process")][Description("Extra-Process")]
+        Manual_Process = 6,
+        [EnumMember(Value="Manual-Custom")][Description("Extra-Row")]
+        Manual_Custom = 7
+	}
+}

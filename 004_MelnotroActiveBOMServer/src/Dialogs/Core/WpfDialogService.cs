@@ -1,0 +1,25 @@
+using Melnotro.ActiveBOM.Server.Common.TaskDialog;
+using Melnotro.BOM.Common.UI.Dialogs.Core;
+using System.Windows;
+
+namespace Melnotro.ActiveBOM.Server.Dialogs.Core
+{
+    public class WpfDialogService : IDialogService
+    {
+        public bool? ShowModalWindowFor(object viewModel)
+        {
+            var view = new DialogWindow
+            {
+                DataContext = viewModel
+            };
+            // Set before ShowDialog so the window sizes itself to the view model's content.
+            view.SizeToContent = SizeToContent.WidthAndHeight;
+            return view.ShowDialog();
+        }
+
+        public SelectionOption ShowTaskDialog(Options options)
+        {
+            return Common.TaskDialog.TaskDialog.Show(options);
+        }
+    }
+}

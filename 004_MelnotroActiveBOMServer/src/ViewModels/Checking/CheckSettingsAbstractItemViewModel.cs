@@ -1,0 +1,18 @@
+using System.Collections.ObjectModel;
+
+using Melnotro.ActiveBOM.Server.Common;
+
+namespace Melnotro.ActiveBOM.Server.ViewModels.Checking;
+/// <summary>
+/// Groups check settings; Items is created once and never replaced, so bindings can hold the same
+/// collection.
+/// </summary>
+public class CheckSettingsAbstractItemViewModel : ViewModelBase
+{
+    public CheckSettingsAbstractItemViewModel()
+    {
+        Items = new ObservableCollection<CheckSettingsItemViewModel>();
+    }
+
+    public ObservableCollection<CheckSettingsItemViewModel> Items { get; }
+}

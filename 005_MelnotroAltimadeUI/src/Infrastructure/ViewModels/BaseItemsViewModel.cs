@@ -1,0 +1,73 @@
+using Melnotro.Controls.Wpf;
+using Infrastructure.Messaging.Interfaces;
+using System.ComponentModel;
+using System.Windows.Data;
+
+namespace Melnotro.Altimade.UI.Infrastructure.ViewModels
+{
+    public abstract class BaseItemsViewModel<TEntity> : BaseItemViewModel<TEntity>, IItemsViewModel<TEntity>
+        where TEntity : NotifyPropertyChangedBase
+    {
+        private ICollectionView itemsView;
+        private ObservableCollectionEx<TEntity> items;
+
+        protected BaseItemsViewModel(IMessenger messenger)
+            : base(messenger)
+        {
+            items = new ObservableCollectionEx<TEntity>();
+        }
+
+        public virtual ObservableCollectionEx<TEntity> Items
+        {
+            get => items;
+            set
+            {
+                items = value;
+                RaisePropertyChanged();
+            }
+        }
+
+        /// <summary>
+        /// Built on first read and then cached. Replacing Items later does not rebuild it, so the
+        /// view keeps showing the first collection.
+        /// </summary>
+        public virtual ICollectionView ItemsView => itemsView ?? (itemsView = GetDefaultView());
+
+        /// <summary>
+        /// The default view is shared by every binding to the same collection, so its sorting and
+        /// filtering affect all of them.
+        /// </summary>
+        protected virtual ICollectionView GetDefaultView() => CollectionViewSource.GetDefaultView(Items);
+    }
+
+    public abstract class BaseItemsViewModel<TEntity, TFilter> : BaseItemViewModel<TEntity, TFilter>, IItemsViewModel<TEntity, TFilter>
+        where TEntity : NotifyPropertyChangedBase
+        where TFilter : NotifyPropertyChangedBase
+    {
+        private ICollectionView itemsView;
+        private ObservableCollectionEx<TEntity> items;
+
+        protected BaseItemsViewModel(IMessenger messenger)
+            : base(messenger)
+        {
+            items = new ObservableCollectionEx<TEntity>();
+        }
+
+        public virtual ObservableCollectionEx<TEntity> Items
+        {
+            get => items;
+            set
+            {
+                items = value;
+                RaisePropertyChanged();
+            }
+        }
+
+        /// <summary>
+        /// Same caching rule: the view stays tied to the Items present at first read.
+        /// </summary>
+        public virtual ICollectionView ItemsView => itemsView ?? (itemsView = GetDefaultView());
+
+        protected virtual ICollectionView GetDefaultView() => CollectionViewSource.GetDefaultView(Items);
+    }
+}

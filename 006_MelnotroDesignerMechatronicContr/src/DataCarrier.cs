@@ -1,0 +1,33 @@
+namespace Melnotro.Designer.Mechatronic.Contracts
+{
+    /// <summary>
+    /// Specification of the supported hosting application types
+    /// </summary>
+    public enum HostingApplicationType
+    {
+        /// <summary>
+        /// Selects which implementation IApplicationSpecific services have to support.
+        /// </summary>
+        HostPlatform,
+
+        HostPlugin,
+    }
+
+    public enum HostProduct
+    {
+        MelnotroDesigner,
+        Nexus,
+        Solidworks,
+        Creo,
+        Inventor,
+        Fusion,
+        CircuitStudio,
+        CircuitMaker,
+        NX,
+
+        /// <summary>
+        /// Fallback when the host cannot be identified.
+        /// </summary>
+        Unknown
+    }
+}

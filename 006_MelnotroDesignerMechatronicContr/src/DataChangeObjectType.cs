@@ -1,0 +1,34 @@
+namespace Melnotro.Designer.Mechatronic.Contracts
+{
+    /// <summary>
+    /// Types of objects that can be changed
+    /// </summary>
+    public enum DataChangeObjectType
+    {
+        /// <summary>
+        /// None is the default value (0), meaning no specific object type.
+        /// </summary>
+        None,
+        Component,
+        ComponentType,
+        Hole,
+        Cutout,
+        FreeBody,
+        FreeBodyComponentType,
+        ComponentVariantFitted,
+        ComponentVariantAlt,
+        /// <summary>
+        /// The two Mba entries cover objects in a multiboard assembly: a PCB part and a body part.
+        /// </summary>
+        MbaPartPcb,
+        MbaPartBody,
+        Layer,
+        CopperLayerDecal,
+        CopperLayerGeometry,
+        SplitLine,
+        BoardRegion,
+        BendingLine,
+        BoardArea,
+        BoardOrigin
+    }
+}

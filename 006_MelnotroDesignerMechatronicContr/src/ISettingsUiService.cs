@@ -1,0 +1,6 @@
+namespace Melnotro.Designer.Mechatronic.Contracts;
+
+public interface ISettingsUiService : IApplicationSpecific
+{
+    bool ShowSettingsUi();
+}

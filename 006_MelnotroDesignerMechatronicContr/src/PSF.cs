@@ -1,0 +1,6 @@
+namespace Melnotro.Designer.Mechatronic.Contracts;
+
+public enum PSF
+{
+    PSF_VariantDetectionEnabled,
+}

@@ -1,0 +1,3 @@
+namespace Melnotro.Designer.Mechatronic.Contracts;
+
+public delegate void ProjectChangedHandler();

@@ -1,0 +1,8 @@
+namespace Melnotro.Designer.Mechatronic.Contracts;
+
+public enum ProjectType
+{
+    Other = 0,
+    PCB = 1,
+    SystemDesign = 2
+}

@@ -1,0 +1,9 @@
+namespace Melnotro.Designer.Mechatronic.Contracts
+{
+    public enum ServerConnectionSupportWS
+    {
+        Yes,
+        No,
+        Exclusively
+    }
+}

@@ -1,0 +1,7 @@
+namespace Melnotro.Designer.Mechatronic.Contracts.UI;
+
+public enum ComponentsAmountQuestionResult
+{
+    OpenSettings,
+    BuildAnyway,
+}

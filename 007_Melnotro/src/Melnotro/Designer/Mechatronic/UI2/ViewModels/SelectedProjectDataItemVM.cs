@@ -1,0 +1,30 @@
+using Melnotro.Designer.Mechatronic.Contracts;
+using System;
+
+namespace Melnotro.Designer.Mechatronic.UI2.ViewModels
+{
+    /// <summary>
+    /// Read-only copy of a project's fields for display. Later changes to the ProjectData are not
+    /// reflected here.
+    /// </summary>
+    public class SelectedProjectDataItemVM
+    {
+        public string Id { get; private set; }
+        public string Name { get; private set; }
+        public string Description { get; private set; }
+        public string Author { get; private set; }
+        public DateTime CreatedAt { get; private set; }
+        public DateTime LastModifiedAt { get; private set; }
+
+        public SelectedProjectDataItemVM(ProjectData project)
+        {
+            Id = project.ID;
+            Name = project.Name;
+            Description = project.Description;
+            // Author is the project's creator, not its last modifier.
+            Author = project.CreatedBy;
+            CreatedAt = project.CreatedAt;
+            LastModifiedAt = project.LastModifiedAt;
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using System.ServiceModel;
+
+namespace Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService
+{
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.MessageContractAttribute(WrapperName = "GetLIC_LicenseGeographicScopesResponse", WrapperNamespace = "http://tempuri.org/", IsWrapped = true)]
+    public class GetLIC_LicenseGeographicScopesResponse
+    {
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://tempuri.org/", Order = 0)]
+        public tempuri.org.Result_GetLIC_LicenseGeographicScopes WebResult;
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://tempuri.org/", Order = 1)]
+        public string Message;
+
+        public GetLIC_LicenseGeographicScopesResponse()
+        {
+        }
+
+        public GetLIC_LicenseGeographicScopesResponse(tempuri.org.Result_GetLIC_LicenseGeographicScopes WebResult, string Message)
+        {
+            this.WebResult = WebResult;
+            this.Message = Message;
+        }
+    }
+}

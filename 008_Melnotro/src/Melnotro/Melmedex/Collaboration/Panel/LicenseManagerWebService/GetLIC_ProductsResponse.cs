@@ -1,0 +1,26 @@
+using System.ServiceModel;
+
+namespace Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService
+{
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.MessageContractAttribute(WrapperName = "GetLIC_ProductsResponse", WrapperNamespace = "http://tempuri.org/", IsWrapped = true)]
+    public class GetLIC_ProductsResponse
+    {
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://tempuri.org/", Order = 0)]
+        public tempuri.org.Result_GetLIC_Products WebResult;
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://tempuri.org/", Order = 1)]
+        public string Message;
+
+        public GetLIC_ProductsResponse()
+        {
+        }
+
+        public GetLIC_ProductsResponse(tempuri.org.Result_GetLIC_Products WebResult, string Message)
+        {
+            this.WebResult = WebResult;
+            this.Message = Message;
+        }
+    }
+}

@@ -1,0 +1,30 @@
+using System.ServiceModel;
+
+namespace Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService
+{
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.MessageContractAttribute(WrapperName = "GetLicenseDetails", WrapperNamespace = "http://tempuri.org/", IsWrapped = true)]
+    public class GetLicenseDetailsRequest
+    {
+        [System.ServiceModel.MessageHeaderAttribute(Namespace = "http://tempuri.org/")]
+        public string APIVersion;
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://tempuri.org/", Order = 0)]
+        public string Handle;
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://tempuri.org/", Order = 1)]
+        public string Id;
+        
+        public GetLicenseDetailsRequest()
+        {
+        }
+        
+        public GetLicenseDetailsRequest(string APIVersion, string Handle, string Id)
+        {
+            this.APIVersion = APIVersion;
+            this.Handle = Handle;
+            this.Id = Id;
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using System.Runtime.Serialization;
+
+namespace Melnotro.BOM.Catalog
+{
+    /// <summary>
+    /// Part lifecycle status; EnumMember gives the text used in serialization.
+    /// </summary>
+    public enum BomLifecycleStatusId
+    {
+        /// <summary>
+        /// No EnumMember value, so Unknown has no serialized text of its own; it is the default for
+        /// a zero value.
+        /// </summary>
+        Unknown,
+        [EnumMember(Value="New")]
+        New,
+        [EnumMember(Value="Production")]
+        Production,
+        /// <summary>
+        /// Serialized as "NRND"; keep these strings, they are the wire format.
+        /// </summary>
+        [EnumMember(Value = "NRND")]
+        NRND,
+        [EnumMember(Value = "EOL")]
+        EOL,
+        [EnumMember(Value = "Obsolete")]
+        Obsolete
+    }
+}

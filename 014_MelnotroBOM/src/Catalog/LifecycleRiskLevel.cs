@@ -1,0 +1,13 @@
+namespace Melnotro.BOM.Catalog
+{
+    /// <summary>
+    /// Risk grades spaced by ten; Unknown stays zero, so an unset value reads as Unknown.
+    /// </summary>
+    public enum LifecycleRiskLevel
+    {
+        Unknown,
+        NoRisk = 10,
+        Medium = 20,
+        High = 30
+    }
+}

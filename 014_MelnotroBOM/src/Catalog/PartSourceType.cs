@@ -1,0 +1,21 @@
+using System.Runtime.Serialization;
+
+namespace Melnotro.BOM.Catalog
+{
+    /// <summary>
+    /// Origin of a part choice; EnumMember text is the serialized form.
+    /// </summary>
+    public enum PartSourceType
+    {
+        /// <summary>
+        /// No EnumMember value; it is also the default for a zero value.
+        /// </summary>
+        Unknown,
+        [EnumMember(Value = "Alnevio")]
+        Alnevio,
+        [EnumMember(Value = "Odbc")]
+        Odbc,
+        [EnumMember(Value = "Internal")]
+        Internal,
+    }
+}

@@ -1,0 +1,14 @@
+namespace Melnotro.BOM.Options
+{
+    /// <summary>
+    /// Byte-sized with explicit values because the state is stored.
+    /// </summary>
+    public enum BomGroupParameterState : byte
+    {
+        CheckParameter=0,
+        /// <summary>
+        /// Parameters marked Ignore are not compared when grouping.
+        /// </summary>
+        IgnoreParameter=1
+    }
+}

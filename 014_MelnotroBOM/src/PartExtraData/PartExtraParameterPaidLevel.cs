@@ -1,0 +1,12 @@
+namespace Melnotro.BOM.PartExtraData
+{
+    /// <summary>
+    /// Pricing level of a parameter.
+    /// </summary>
+    public enum PartExtraParameterPaidLevel
+    {
+        Unknown,
+        Basic,
+        Paid
+    }
+}

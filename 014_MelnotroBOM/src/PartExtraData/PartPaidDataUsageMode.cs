@@ -1,0 +1,12 @@
+namespace Melnotro.BOM.PartExtraData
+{
+    /// <summary>
+    /// Whether paid operations are allowed.
+    /// </summary>
+    public enum PartPaidDataUsageMode
+    {
+        Unknown,
+        FreeOperations,
+        PaidOperations
+    }
+}

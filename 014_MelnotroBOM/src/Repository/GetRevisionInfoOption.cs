@@ -1,0 +1,12 @@
+namespace Melnotro.BOM.Repository
+{
+    /// <summary>
+    /// Which revision information to fetch; values are explicit because they are stored.
+    /// </summary>
+    public enum GetRevisionInfoOption
+    {
+        LifecycleState = 0,
+        ComponentType = 1,
+        Folder = 2
+    }
+}

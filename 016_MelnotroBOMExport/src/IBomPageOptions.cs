@@ -1,0 +1,72 @@
+namespace Melnotro.BOM.Export
+{
+    /// <summary>
+    /// Page orientation for paged output.
+    /// </summary>
+    public enum Orientation
+    {
+        Portrait,
+        Landscape
+    }
+
+    /// <summary>
+    /// Colour mode used when printing.
+    /// </summary>
+    public enum PrintKind
+    {
+        FullColor,
+        GrayScale,
+        Monochrome
+    }
+
+    public enum PrintQuality
+    {
+        Draft,
+        Low,
+        Medium,
+        High
+    }
+
+    /// <summary>
+    /// How content is scaled onto the page.
+    /// </summary>
+    public enum PrintScaleMode
+    {
+        Standard,
+        Extents,
+        FitPageWidth
+    }
+
+    /// <summary>
+    /// Page layout settings; per IBomExportConfiguration these apply to templated output only when
+    /// ApplyPageOptionsForTemplatedOutput is true.
+    /// </summary>
+    public interface IBomPageOptions 
+    {
+        bool CenterHorizontal { get; set; }
+        bool CenterVertical { get; set; }
+        double PrintScale { get; set; }
+        double XCorrection { get; set; }
+        double YCorrection { get; set; }
+        PrintScaleMode PrintScaleMode { get; set; }
+        PrintKind PrintKind { get; set; }
+        int LeftOffset { get; set; }
+        int TopOffset { get; set; }
+        int BorderSize { get; set; }
+        Orientation Orientation { get; set; }
+        int PaperLength { get; set; }
+        int PaperWidth { get; set; }
+        int PaperSource { get; set; }
+        int Scale { get; set; }
+        PrintQuality PrintQuality { get; set; }
+        int MediaType { get; set; }
+        int DitherType { get; set; }
+        string PaperKind { get; set; }
+        int PaperIndex { get; set; }
+        /// <summary>
+        /// Set when PaperIndex does not identify a known paper.
+        /// </summary>
+        bool PaperIndexUnknown { get; set; }
+        bool SkipColorCheck { get; set; }
+    }
+}

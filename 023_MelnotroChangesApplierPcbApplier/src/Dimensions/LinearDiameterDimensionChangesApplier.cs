@@ -1,0 +1,25 @@
+using RT_ClientServerInterface;
+using RT_LoggerInterfaces;
+using RT_PCB;
+
+namespace Melnotro.ChangesApplier.Pcb.Appliers.Dimensions;
+
+/// <summary>
+/// Reuses the linear applier, including its angle handling, and only changes the object kind and
+/// the created dimension kind.
+/// </summary>
+internal class LinearDiameterDimensionChangesApplier : LinearDimensionChangesApplier
+{
+    public LinearDiameterDimensionChangesApplier(IClient client, ILogger? logger = null) : base(client, logger)
+    {
+    }
+    
+    public override bool IsSupportedObjectKind(string objectKind)
+    {
+        return objectKind == Constants.ObjectKindLinearDiameterDimension;
+    }
+
+    protected override TViewableObjectID ViewableObjectID => TViewableObjectID.eLinearDiameterDimension;
+
+    protected override TDimensionKind DimensionKind => TDimensionKind.eLinearDiameterDimension;
+}

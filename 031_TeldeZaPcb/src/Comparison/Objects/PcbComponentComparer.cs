@@ -1,0 +1,170 @@
+using TeldeZa.Contracts;
+using TeldeZa.Contracts.Differences;
+using TeldeZa.Contracts.Helpers;
+using TeldeZa.Contracts.Matching;
+using TeldeZa.Contracts.Serialization;
+using TeldeZa.Helpers;
+using Newtonsoft.Json;
+using System.Collections.Generic;
+using System.Linq;
+using RT_PCB = TeldeZa.PcbRT_Interfaces;
+using RT_Workspace = TeldeZa.WorkspaceRT_Interfaces;
+
+namespace TeldeZa.Pcb.Comparison.Objects;
+
+/// <summary>
+/// Compares placed parts between two board versions, adding designator, comment, footprint,
+/// source-link and placement properties to the group comparison, and optionally matching parameters
+/// by name.
+/// </summary>
+internal class PcbComponentComparer<TObj> : PcbGroupComparer<TObj> where TObj : RT_PCB.IPCB_Component
+{
+    public PcbComponentComparer(PcbComparer parent, IComparisonContext context) : base(parent, context)
+    {
+    }
+
+    protected override string GetKind(TObj obj) => "Component";
+
+    protected override string GetName(TObj obj)
+    {
+        return obj.GetState_Name().GetState_Text();
+    }
+
+    protected override string? GetMetadata(TObj obj1, TObj obj2)
+    {
+        // Metadata is opt-in: unless the parent comparer enables it, no JSON summary is produced
+        // for any part.
+        if (!Parent.AddComponentMetadata)
+            return null;
+
+        // Metadata describes the newer design when the part exists there and falls back to the
+        // older one only when the part was removed; with both sides null no JSON is attached.
+        var firstNonNull = (RT_PCB.IPCB_Component)obj2 ?? (RT_PCB.IPCB_Component)obj1;
+        if (firstNonNull is null)
+            return null;
+
+        var metadata = new PcbComponentMetadata()
+        {
+            Description = firstNonNull.GetState_SourceDescription(),
+            Comment = firstNonNull.GetState_Comment().GetState_Text(),
+            FootprintName = firstNonNull.GetState_Pattern(),
+            FootprintDescription = firstNonNull.GetState_FootprintDescription(),
+            DesignItemId = firstNonNull.GetState_SourceCompDesignItemID(),
+            VaultGuid = firstNonNull.GetState_VaultGUID(),
+            ItemGuid = firstNonNull.GetState_ItemGUID(),
+            ItemRevisionGuid = firstNonNull.GetState_ItemRevisionGUID(),
+            Location = DiffHelper.GetLocationStrFromCoord(PcbLocation.GetAbsX(firstNonNull), PcbLocation.GetAbsY(firstNonNull)),
+            Rotation = PcbRotation.GetAbsRotation(firstNonNull),
+            LayerId = firstNonNull.GetState_V7Layer().ID
+        };
+
+        return JsonConvert.SerializeObject(metadata);
+    }
+
+    protected override IEnumerable<RT_PCB.IPCB_Primitive> GetContainedObjects(TObj obj)
+    {
+        // A part missing on one side still yields an empty sequence instead of failing, so added
+        // or removed parts can be listed.
+        if (obj is null)
+            yield break;
+
+        // The designator and comment text objects are listed first, ahead of the group members,
+        // because they belong to the part even though they are read through their own getters.
+        yield return obj.GetState_Name();
+        yield return obj.GetState_Comment();
+
+        // The predicate accepts every member, so each shape held by the group is yielded.
+        var groupObjects = EdpHelper.GetGroupObjects(obj, p => true, []);
+        foreach (var p in groupObjects)
+            yield return p;
+    }
+
+    protected override CollectionPropertyDifference? CompareItems(TObj obj1, TObj obj2)
+    {
+        // The base comparison runs first so parameter differences are appended to the same
+        // collection difference rather than replacing it.
+        var diff = base.CompareItems(obj1, obj2);
+
+        if (Parent.CompareComponentParameters)
+        {
+            // Parameters are paired by name, so a renamed parameter shows up as one removal plus
+            // one addition, not as a change.
+            var pairs = new ObjectListsMatcher<RT_PCB.IPCB_Parameter>(
+                new MatchingMethodsProvider<RT_PCB.IPCB_Parameter>(
+                    param => param.GetName()
+                )
+            ).Match(EdpHelper.GetParameters(obj1), EdpHelper.GetParameters(obj2));
+
+            var paramComparer = new PcbParameterComparer<RT_PCB.IPCB_Parameter>(Parent, Context);
+            foreach (var pair in pairs)
+            {
+                var paramDiff = paramComparer.Compare(pair.Obj1, pair.Obj2);
+                // Each parameter difference is filed under "Items" on the shared difference, which
+                // may still be null if the base found nothing.
+                AddCollectionPropertyDifference(ref diff, paramDiff, "Items");
+            }
+        }
+
+        return diff;
+    }
+
+    private double? GetBodyOpacity3D(RT_PCB.IPCB_Component obj)
+    {
+        // Only the first body is read; a part with several bodies reports that body's opacity, and
+        // a part with none reports null.
+        var body = GetComponentBodies(obj).FirstOrDefault();
+        return body?.GetBodyOpacity3D();
+    }
+
+    public override void RegisterProperties()
+    {
+        // Base properties are registered first so the part-specific ones follow them in report
+        // order.
+        base.RegisterProperties();
+
+        RegisterProperty("Designator", obj => obj.GetState_Name().GetState_Text());
+        RegisterProperty("Designator.Visibility", obj => obj.GetState_NameOn());
+        RegisterProperty(nameof(RT_PCB.IPCB_Component.Comment), obj => obj.GetState_Comment().GetState_Text());
+        RegisterProperty($"{nameof(RT_PCB.IPCB_Component.Comment)}.Visibility", obj => obj.GetState_CommentOn());
+        RegisterProperty("BodyOpacity", obj => GetBodyOpacity3D(obj));
+        RegisterProperty(nameof(RT_PCB.IPCB_Component.EnablePinSwapping), obj => obj.GetState_EnablePinSwapping());
+        RegisterProperty(nameof(RT_PCB.IPCB_Component.EnablePartSwapping), obj => obj.GetState_EnablePartSwapping());
+        RegisterProperty("ComponentType", obj => obj.GetState_ComponentKind(),
+            valueConverter: Parent.ComponentKindConverter, stringGetter: obj => obj.GetState_ComponentKind().ToString());
+        RegisterProperty(nameof(RT_PCB.IPCB_Component.Height), obj => obj.GetState_Height(),
+            valueComparer: Parent.SizeComparer, valueConverter: Parent.SizeConverter,
+            stringGetter: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_Height()));
+        RegisterProperty(nameof(RT_PCB.IPCB_Component.ChannelOffset), obj => obj.GetState_ChannelOffset(), valueConverter: Parent.UIntConverter,
+            stringGetter: obj => obj.GetState_ChannelOffset().ToString());
+        // Location and rotation pass the primitive itself so the parent comparers can work from
+        // absolute coordinates rather than a preformatted string; the string getter is for display
+        // only.
+        RegisterProperty("Location", obj => (RT_PCB.IPCB_Primitive)obj, valueComparer: Parent.PrimLocationComparer,
+            valueConverter: Parent.PrimLocationConverter, stringGetter: obj =>
+                DiffHelper.GetLocationStrFromCoord(PcbLocation.GetAbsX(obj), PcbLocation.GetAbsY(obj)));
+        RegisterProperty(nameof(RT_PCB.IPCB_Component.Rotation), obj => (RT_PCB.IPCB_Primitive)obj, valueComparer: Parent.PrimRotationComparer,
+            valueConverter: Parent.PrimRotationConverter, stringGetter: obj => DiffHelper.GetAngleStrFromDeg(PcbRotation.GetAbsRotation(obj)));
+        RegisterProperty("FootprintName", obj => obj.GetState_Pattern());
+        RegisterProperty(nameof(RT_PCB.IPCB_Component.FootprintDescription), obj => obj.GetState_FootprintDescription());
+        RegisterProperty(nameof(RT_PCB.IPCB_Component.FootprintConfiguratorName), obj => obj.GetState_FootprintConfiguratorName());
+        RegisterProperty(nameof(RT_PCB.IPCB_Component.SourceFootprintLibrary), obj => obj.GetState_SourceFootprintLibrary());
+        RegisterProperty("SourceComponentDesignItemId", obj => obj.GetState_SourceCompDesignItemID());
+        RegisterProperty(nameof(RT_PCB.IPCB_Component.SourceUniqueId), obj => obj.GetState_SourceUniqueId());
+        RegisterProperty(nameof(RT_PCB.IPCB_Component.SourceHierarchicalPath), obj => obj.GetState_SourceHierarchicalPath());
+        RegisterProperty(nameof(RT_PCB.IPCB_Component.SourceDesignator), obj => obj.GetState_SourceDesignator());
+        RegisterProperty(nameof(RT_PCB.IPCB_Component.SourceComponentLibrary), obj => obj.GetState_SourceComponentLibrary());
+        RegisterProperty(nameof(RT_PCB.IPCB_Component.SourceDescription), obj => obj.GetState_SourceDescription());
+        RegisterProperty(nameof(RT_PCB.IPCB_Component.VaultGUID), obj => obj.GetState_VaultGUID());
+        RegisterProperty(nameof(RT_PCB.IPCB_Component.ItemGUID), obj => obj.GetState_ItemGUID());
+        RegisterProperty(nameof(RT_PCB.IPCB_Component.ItemRevisionGUID), obj => obj.GetState_ItemRevisionGUID());
+        // The area cast assumes every part also implements the area-calculation interface;
+        // otherwise the cast yields null.
+        RegisterProperty("Area", obj => (obj as RT_PCB.IPCB_AreaCalculation).GetState_Area(),
+            valueComparer: Parent.AreaComparer, valueConverter: Parent.AreaConverter,
+            stringGetter: obj => DiffHelper.GetAreaStrFromCoord((obj as RT_PCB.IPCB_AreaCalculation).GetState_Area()));
+        RegisterProperty("NameAutoPosition", obj => obj.GetState_NameAutoPos(),
+            valueConverter: Parent.TextAutopositionConverter, stringGetter: obj => obj.GetState_NameAutoPos().ToString());
+        RegisterProperty("CommentAutoPosition", obj => obj.GetState_CommentAutoPos(),
+            valueConverter: Parent.TextAutopositionConverter, stringGetter: obj => obj.GetState_CommentAutoPos().ToString());
+    }
+}

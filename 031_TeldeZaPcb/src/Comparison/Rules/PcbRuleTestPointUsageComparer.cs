@@ -1,0 +1,36 @@
+using TeldeZa.Contracts;
+using RT_PCB = Melnotro.Dxp.Interfaces.Scripting.RulesChecker.PcbInterface;
+// ReSharper disable CompareOfFloatsByEqualityOperator
+
+namespace TeldeZa.Pcb.Comparison.Rules;
+
+/// <summary>
+/// Rule TestPointUsage comparer
+/// </summary>
+internal class PcbRuleTestPointUsageComparer<TObj> : PcbRuleComparer<TObj> where TObj : RT_PCB.IPCB_TestPointUsage
+{
+    public PcbRuleTestPointUsageComparer(PcbComparer parent, IComparisonContext context) : base(parent, context)
+    {
+    }
+
+    protected override string GetKind(TObj obj)
+    {
+        return "RuleTestPointUsage";
+    }
+
+    public override void RegisterProperties()
+    {
+        // Common rule properties are registered before the usage-specific ones.
+        base.RegisterProperties();
+
+        RegisterProperty("AllowMultipleOnNet", 
+                obj => obj.GetState_AllowMultipleOnNet());
+
+        // The validity value goes through a dedicated converter for comparison, while its
+        // description is simply the value's own text form.
+        RegisterProperty("TestPointValid",
+            obj => obj.GetState_Valid(),
+            valueConverter: Parent.TestpointValidConverter,
+            descriptionFunc: obj => obj.GetState_Valid().ToString());
+    }
+}

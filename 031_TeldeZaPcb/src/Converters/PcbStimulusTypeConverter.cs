@@ -1,0 +1,23 @@
+using TeldeZa.Pcb.Context;
+
+namespace TeldeZa.Pcb.Converters;
+
+/// <summary>
+/// Converts stimulus type to string.
+/// </summary>
+internal class PcbStimulusTypeConverter : PcbValueConverter<RT_PCB.TStimulusType>
+{
+    /// <summary>
+    /// Labels the three stimulus shapes; any other value reads "Unknown".
+    /// </summary>
+    public override string ToString(RT_PCB.TStimulusType value, IPcbComparisonContext context)
+    {
+        return value switch
+        {
+            RT_PCB.TStimulusType.CONSTANT_LEVEL => "Constant Level",
+            RT_PCB.TStimulusType.SINGLE_PULSE => "Single Pulse",
+            RT_PCB.TStimulusType.PERIODIC_PULSE => "Periodic Pulse",
+            _ => "Unknown"
+        };
+    }
+}

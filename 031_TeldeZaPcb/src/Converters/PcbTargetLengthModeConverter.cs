@@ -1,0 +1,24 @@
+using TeldeZa.Pcb.Context;
+
+namespace TeldeZa.Pcb.Converters;
+
+/// <summary>
+/// Converts target length mode to string.
+/// </summary>
+internal class PcbTargetLengthModeConverter : PcbValueConverter<RT_PCB.TTargetLengthMode>
+{
+    /// <summary>
+    /// Labels where a target length comes from; any other value reads "Unknown".
+    /// </summary>
+    public override string ToString(RT_PCB.TTargetLengthMode value, IPcbComparisonContext context)
+    {
+        return value switch
+        {
+            RT_PCB.TTargetLengthMode.eManual => "Manual",
+            RT_PCB.TTargetLengthMode.eFromNetTarget => "From Net",
+            RT_PCB.TTargetLengthMode.eFromRules => "From Rules",
+            RT_PCB.TTargetLengthMode.eFromDiffPairs => "From DiffPairs",
+            _ => "Unknown"
+        };
+    }
+}

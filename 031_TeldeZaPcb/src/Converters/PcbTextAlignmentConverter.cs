@@ -1,0 +1,27 @@
+using TeldeZa.Pcb.Context;
+
+namespace TeldeZa.Pcb.Converters;
+
+/// <summary>
+/// Converts text alignment to string.
+/// </summary>
+internal class PcbTextAlignmentConverter : PcbValueConverter<RT_PCB.TTextAlignment>
+{
+    /// <summary>
+    /// Labels include "None" for no alignment, which is a separate case from the "Unknown"
+    /// fallback.
+    /// </summary>
+    public override string ToString(RT_PCB.TTextAlignment value, IPcbComparisonContext context)
+    {
+        return value switch
+        {
+            RT_PCB.TTextAlignment.eNone => "None",
+            RT_PCB.TTextAlignment.eCenter => "Center",
+            RT_PCB.TTextAlignment.eLeft => "Left",
+            RT_PCB.TTextAlignment.eRight => "Right",
+            RT_PCB.TTextAlignment.eTop => "Top",
+            RT_PCB.TTextAlignment.eBottom => "Bottom",
+            _ => "Unknown"
+        };
+    }
+}

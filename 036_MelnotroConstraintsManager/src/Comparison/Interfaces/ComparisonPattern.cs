@@ -1,0 +1,23 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace Melnotro.ConstraintsManager.Comparison.Interfaces
+{
+    /// <summary>
+    /// Describe pattern for comparison operation
+    /// </summary>
+    public enum ComparisonPattern
+    {
+        /// <summary>
+        /// Display names are the labels shown for each pattern. NotEqual is the default pattern of
+        /// IComparator.Compare.
+        /// </summary>
+        [Display(Name = "Not Equal To")]
+        NotEqual,
+        [Display(Name = "More Than")]
+        MoreThan,
+        [Display(Name = "Less Than")]
+        LessThan,
+        [Display(Name = "Not Found")]
+        NotFound
+    }
+}

@@ -1,0 +1,33 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace Melnotro.ConstraintsManager.Implementation.Rules.Manufacturing
+{
+    /// <summary>
+    /// Stored as a byte. Members without a Display attribute appear under their own names.
+    /// </summary>
+    public enum ObjectClearanceType : byte
+    {
+        Arc,
+        Track,
+        [Display(Name = "SMD Pad")]
+        SMDPad,
+        [Display(Name = "TH Pad")]
+        THPad,
+        Via,
+        Fill,
+        Poly,
+        Region,
+        Text,
+        Hole,
+        [Display(Name = "Outline Edge")]
+        OutlineEdge,
+        [Display(Name = "Cavity Edge")]
+        CavityEdge,
+        [Display(Name = "Cutout Edge")]
+        CutoutEdge,
+        [Display(Name = "Split Barrier")]
+        SplitBarrier,
+        [Display(Name = "Split Continuation")]
+        SplitContinuation
+    }
+}

@@ -1,0 +1,20 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace Melnotro.ConstraintsManager.Implementation.Rules
+{
+    /// <summary>
+    /// Each step is 45 degrees, so the numeric value × 45 gives the angle:
+    /// OneHundredThirtyFiveDegrees = 3, and 3 × 45 = 135.
+    /// </summary>
+    public enum PlaneRotation
+    {
+        [Display(Name = "0 Degrees")]
+        ZeroDegrees = 0,
+        [Display(Name = "45 Degrees")]
+        FortyFiveDegrees,
+        [Display(Name = "90 Degrees")]
+        NinetyDegrees,
+        [Display(Name = "135 Degrees")]
+        OneHundredThirtyFiveDegrees
+    }
+}

@@ -1,0 +1,17 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace Melnotro.ConstraintsManager.Implementation.Rules
+{
+    /// <summary>
+    /// Corner shape used in routing.
+    /// </summary>
+    public enum RoutingCornerType
+    {
+        [Display(Name = "90 Degrees")]
+        Corner90,
+        [Display(Name = "45 Degrees")]
+        Corner45,
+        [Display(Name = "Rounded")]
+        CornerRound
+    }
+}

@@ -1,0 +1,15 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace Melnotro.ConstraintsManager.Implementation.Rules
+{
+    /// <summary>
+    /// Logic level of a signal.
+    /// </summary>
+    public enum SignalLevelKind
+    {
+        [Display(Name = "Low Level")]
+        LowLevel,
+        [Display(Name = "High Level")]
+        HighLevel
+    }
+}

@@ -1,0 +1,17 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace Melnotro.ConstraintsManager.Implementation.Rules
+{
+    /// <summary>
+    /// Kind of stimulus signal. The default is ConstantLevel.
+    /// </summary>
+    public enum StimulusKind
+    {
+        [Display(Name = "Constant Level")]
+        ConstantLevel,
+        [Display(Name = "Single Pulse")]
+        SinglePulse,
+        [Display(Name = "Periodic Pulse")]
+        PeriodicPulse
+    }
+}

@@ -1,0 +1,31 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace Melnotro.ConstraintsManager.Validation.Interfaces
+{
+    /// <summary>
+    /// Undefined is value 0, has no display name, and is the default value.
+    /// </summary>
+    public enum ValidationKind
+    {
+        Undefined,
+        [Display(Name = "Rule value checking against Manufacturing Constraint Profiles")]
+        ManufacturingConstraintProfiles,
+        [Display(Name = "Same object/scopes with different values")]
+        SameObjectWithDifferentValues,
+        [Display(Name ="Overlapping class members with different values")]
+        OverlappingClassMembers,
+        [Display(Name = "Scope expression syntax")]
+        ScopeExpressionSyntax,
+        [Display(Name = "Duplicate rules")]
+        DuplicateRules,
+        /// <summary>
+        /// Dead rules are rules whose scope expression result is empty.
+        /// </summary>
+        [Display(Name = "Dead (zero expression result) rules")]
+        DeadRules,
+        [Display(Name = "Rule value errors")]
+        RuleValueErrors,
+        [Display(Name = "Rule value warnings")]
+        RuleValueWarnings
+    }
+}

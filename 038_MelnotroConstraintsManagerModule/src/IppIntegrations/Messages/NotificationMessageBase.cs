@@ -1,0 +1,24 @@
+using Melnotro.ConstraintsManager.Abstractions.Integrations.IppIntegrations;
+
+using Infrastructure.Messaging.Interfaces;
+
+using RT_ClientServerInterface;
+
+namespace Melnotro.ConstraintsManager.Module.IppIntegrations.Messages;
+
+/// <summary>
+/// Sender is fixed at construction and stays null when the parameterless constructor is used.
+/// </summary>
+public class NotificationMessageBase : IMessage, INotification, INotificationMessage
+{
+    public NotificationMessageBase()
+    {
+    }
+
+    public NotificationMessageBase(object sender)
+    {
+        Sender = sender;
+    }
+
+    public object Sender { get; }
+}

@@ -1,0 +1,16 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace Melnotro.ConstraintsManager.UI.Models.Constraint
+{
+    /// <summary>
+    /// The Display names are the labels shown to the user, so renaming a member does not change its
+    /// label.
+    /// </summary>
+    public enum ConstraintSetKind
+    {
+        [Display(Name = "Manufacturing")]
+        Manufacturing,
+        [Display(Name = "Design")]
+        Design
+    }
+}

@@ -1,0 +1,14 @@
+namespace Melnotro.ConstraintsManager.UI.Models
+{
+    /// <summary>
+    /// None sorts first and stands for no view. The other three match the design, constraint-set
+    /// and advanced views.
+    /// </summary>
+    public enum ConstraintsViewType
+    {
+        None,
+        Design,
+        Constraints,
+        Advanced
+    }
+}

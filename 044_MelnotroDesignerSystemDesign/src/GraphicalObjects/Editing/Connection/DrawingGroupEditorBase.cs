@@ -1,0 +1,23 @@
+using System.ComponentModel.Composition;
+using System.Windows;
+using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation;
+using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Page;
+using Melnotro.Designer.SystemDesign.Interfaces.Editing;
+
+namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.Connection
+{
+    internal abstract class DrawingGroupEditorBase : DrawingItemEditor<DrawingDocumentItem>
+    {
+        #region Properties
+        /// <summary>
+        /// Set from outside; not read in this class.
+        /// </summary>
+        public string GroupKey { get; set; }
+        #endregion
+
+        public void Init(DrawingDocumentPage editingPage)
+        {
+
+        }
+    }
+}

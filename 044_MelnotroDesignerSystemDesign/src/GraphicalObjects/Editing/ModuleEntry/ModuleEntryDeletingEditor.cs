@@ -1,0 +1,47 @@
+using System;
+using System.ComponentModel.Composition;
+
+using Melnotro.Designer.SystemDesign.Commands.GraphicalCommands.CommandBuilders;
+using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation;
+using Melnotro.Designer.SystemDesign.GraphicalObjects.SpecificationFactories;
+using Melnotro.Designer.SystemDesign.Interfaces.Data.Document.Page.Items;
+using Melnotro.Designer.SystemDesign.Interfaces.Editing;
+using Melnotro.Designer.SystemDesign.Interfaces.UI;
+using RT_SystemDesign;
+
+namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.ModuleEntry
+{
+    /// <summary>
+    /// Entries whose parent is a placeable component or a virtual module cannot be deleted.
+    /// </summary>
+    [Export(typeof(IDrawingItemEditor))]
+    public sealed class ModuleEntryDeletingEditor : DrawingItemDeletionEditor<ModuleEntryDocumentItem>
+    {
+        #region Constructors
+
+        public ModuleEntryDeletingEditor()
+            : base(DrawingDocumentItemType.ModuleEntry)
+        {
+        }
+
+        #endregion
+
+        /// <summary>
+        /// Creates commands
+        /// </summary>
+        /// <param name="commandBuilder">Command builder</param>
+        /// <param name="cancel"><value>True</value> to cancel editing.</param>
+        protected override void CreateCommands(CommandBuilder commandBuilder, Boolean cancel)
+        {
+            commandBuilder.RemoveModuleEntry(this.EditingItem);
+        }
+
+        public override bool CanEdit(DrawingDocumentEditingData data)
+        {
+            // Only the first editing item is checked, so its parent decides for the whole set.
+            return base.CanEdit(data)
+                   && !(data.EditingItems[0].Item.Parent is PlaceableComponentDocumentItem)
+                   && !(data.EditingItems[0].Item.Parent is VirtualModuleDocumentItem);
+        }
+    }
+}

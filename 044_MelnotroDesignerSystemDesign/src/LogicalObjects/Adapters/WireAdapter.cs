@@ -1,0 +1,19 @@
+using Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.Entries;
+using Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.PhysicalConnections;
+
+using Rt_SystemDesign.Interfaces;
+
+namespace Melnotro.Designer.SystemDesign.LogicalObjects.Adapters
+{
+    /// <summary>
+    /// Adds nothing to the physical connection adapter; the type exists so the factory can hand out
+    /// ISdWire.
+    /// </summary>
+    internal class WireAdapter : PhysicalConnectionAdapter<Wire>, ISdWire
+    {
+        internal WireAdapter(Wire adaptedObject)
+            : base(adaptedObject)
+        {
+        }
+    }
+}

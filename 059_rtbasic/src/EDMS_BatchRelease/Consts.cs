@@ -1,0 +1,9 @@
+namespace EDMS_BatchRelease
+{
+	/// <summary>
+	/// Empty holder for batch release constants; no members are defined yet.
+	/// </summary>
+	public class Consts
+	{
+	}
+}

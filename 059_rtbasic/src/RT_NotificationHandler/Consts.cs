@@ -1,0 +1,9 @@
+namespace RT_NotificationHandler
+{
+    /// <summary>
+    /// A collection of string literals related to Notification Handler.
+    /// </summary>
+    public class Consts
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace RT_PortalCallBacks
+{
+    /// <summary>
+    /// This namespace has a Consts class with no members.
+    /// </summary>
+    public class Consts
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace RT_Text;
+
+/// <summary>
+/// Holds nothing; the namespace keeps it apart from the theme Consts.
+/// </summary>
+public class Consts
+{
+}

@@ -1,0 +1,9 @@
+namespace Rt_PortalObjectsInterfaces
+{
+    /// <summary>
+    /// This Consts class is empty; there are no values here.
+    /// </summary>
+    public class Consts
+    {
+    }
+}

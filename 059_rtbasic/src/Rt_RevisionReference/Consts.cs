@@ -1,0 +1,11 @@
+using Basic;
+
+namespace Rt_RevisionReference
+{
+    /// <summary>
+    /// Declares no members, so the class offers only its type name in this namespace.
+    /// </summary>
+    public class Consts
+    {        
+    }
+}

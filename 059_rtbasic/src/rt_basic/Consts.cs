@@ -1,0 +1,14 @@
+using System.Runtime;
+using System.Security;
+
+
+namespace rt_basic;
+
+/// <summary>
+/// Has no members, so instances carry no state.
+/// </summary>
+public class Consts
+{
+    public Consts() { }
+
+}

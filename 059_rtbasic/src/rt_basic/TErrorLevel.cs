@@ -1,0 +1,21 @@
+namespace rt_basic
+{
+    /// <summary>
+    /// Ordered from least to most severe, 0 to 3. Comparisons by value depend on this order.
+    /// </summary>
+    public enum TErrorLevel : byte
+    {
+        eErrorLevelNoReport,
+        eErrorLevelWarning,
+        eErrorLevelError,
+        eErrorLevelFatal,
+    }
+    public static class TErrorLevelConsts
+    {
+        /// <summary>
+        /// Inclusive bounds for iterating or validating a level.
+        /// </summary>
+        public const TErrorLevel First = TErrorLevel.eErrorLevelNoReport;
+        public const TErrorLevel Last = TErrorLevel.eErrorLevelFatal;
+    }
+}

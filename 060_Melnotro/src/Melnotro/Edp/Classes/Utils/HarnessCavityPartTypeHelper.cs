@@ -1,0 +1,17 @@
+using DocGenAttributes;
+using Rt_Schematic;
+
+namespace Melnotro.Edp.Classes.Utils
+{
+	[DocGenRef(All=true)]
+	public static class HarnessCavityPartTypeHelper
+	{
+		/// <summary>
+		/// Only the three "Single" kinds count as single-cavity types.
+		/// </summary>
+		public static bool IsSingleCavityType(this THarnessCavityPartType cavityType)
+		{
+			return cavityType is THarnessCavityPartType.TerminalOrPinSingle or THarnessCavityPartType.SeriesInSingle or THarnessCavityPartType.SeriesOutSingle;
+		}
+	}
+}

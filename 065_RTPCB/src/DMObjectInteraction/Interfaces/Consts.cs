@@ -1,0 +1,9 @@
+namespace DMObjectInteraction.Interfaces
+{    
+    /// <summary>
+    /// Empty holder for this module's constants.
+    /// </summary>
+    public class Consts
+    {
+    }
+}

@@ -1,0 +1,36 @@
+using System.Linq;
+
+namespace Differences.Interfaces
+{
+    /// <summary>
+    /// Specifies the mode for a document compare.
+    /// </summary>
+    public enum TCompareMode : byte
+    {
+        /// <summary>
+        /// Do only the compare, don't update the document.
+        /// </summary>
+        eCompareOnly = 0,
+        /// <summary>
+        /// Do only the compare, don't update the document. Caches only physical connectivity.
+        /// </summary>
+        eCompareOnlyPhysical = 1,
+        /// <summary>
+        /// Update document 1 from document 2.
+        /// </summary>
+        eCompareAndUpdate1 = 2,
+        /// <summary>
+        /// Update document 2 from document 1.
+        /// </summary>
+        eCompareAndUpdate2 = 3
+    }
+    /// <summary>
+    /// First and Last bound the valid range 0 to 3; range checks or loops over the modes rely on
+    /// the values staying contiguous.
+    /// </summary>
+    public static class TCompareModeConsts
+    {
+        public const TCompareMode First = TCompareMode.eCompareOnly;
+        public const TCompareMode Last = TCompareMode.eCompareAndUpdate2;
+    }
+}

@@ -1,0 +1,9 @@
+namespace DimensionUtils
+{
+    /// <summary>
+    /// Empty holder for this module's constants.
+    /// </summary>
+    public class Consts
+    {
+    }
+}

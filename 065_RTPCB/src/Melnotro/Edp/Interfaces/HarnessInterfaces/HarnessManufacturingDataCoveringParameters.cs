@@ -1,0 +1,14 @@
+namespace Melnotro.Edp.Interfaces.HarnessInterfaces
+{
+    /// <summary>
+    /// Column keys for a covering row in harness manufacturing data.
+    /// </summary>
+    public enum HarnessManufacturingDataCoveringParameters
+    {
+        Designator,
+        Name,
+        Description,
+        Length,
+        Layout_Document
+    }
+}

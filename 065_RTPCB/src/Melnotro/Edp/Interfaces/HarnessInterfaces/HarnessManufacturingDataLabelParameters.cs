@@ -1,0 +1,14 @@
+namespace Melnotro.Edp.Interfaces.HarnessInterfaces
+{
+    /// <summary>
+    /// Column keys for a label row in harness manufacturing data.
+    /// </summary>
+    public enum HarnessManufacturingDataLabelParameters
+    {
+        Designator,
+        Name,
+        Description,
+        Text,
+        Layout_Document
+    }
+}

@@ -1,0 +1,21 @@
+namespace RT_PCB
+{
+    /// <summary>
+    /// Out and In bracket the four diagonal directions; Last is In at value 5.
+    /// </summary>
+    public enum TBGAFanoutDirection : byte
+    {
+        eBGAFanoutDirection_Out = 0,
+        eBGAFanoutDirection_NE = 1,
+        eBGAFanoutDirection_SE = 2,
+        eBGAFanoutDirection_SW = 3,
+        eBGAFanoutDirection_NW = 4,
+        eBGAFanoutDirection_In = 5
+    }
+
+    public static class TBGAFanoutDirectionConsts
+    {
+        public const TBGAFanoutDirection First = TBGAFanoutDirection.eBGAFanoutDirection_Out;
+        public const TBGAFanoutDirection Last = TBGAFanoutDirection.eBGAFanoutDirection_In;
+    }
+}

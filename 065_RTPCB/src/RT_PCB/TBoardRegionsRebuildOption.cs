@@ -1,0 +1,18 @@
+namespace RT_PCB
+{
+    /// <summary>
+    /// Zero, the default, leaves split lines as they are.
+    /// </summary>
+    public enum TBoardRegionsRebuildOption : byte
+    {
+        brroLeaveSplitLinesUnchanged = 0,
+        brroUpdateSplitLines = 1,
+        brroRemoveAllSplitLines = 2
+    }
+
+    public static class TBoardRegionsRebuildOptionConsts
+    {
+        public const TBoardRegionsRebuildOption First = TBoardRegionsRebuildOption.brroLeaveSplitLinesUnchanged;
+        public const TBoardRegionsRebuildOption Last = TBoardRegionsRebuildOption.brroRemoveAllSplitLines;
+    }
+}

@@ -1,0 +1,18 @@
+namespace RT_PCB
+{
+    /// <summary>
+    /// Zero means invalid, so a default-initialised state reads as invalid.
+    /// </summary>
+    public enum TCacheState : byte
+    {
+        eCacheInvalid = 0,
+        eCacheValid = 1,
+        eCacheManual = 2
+    }
+
+    public static class TCacheStateConsts
+    {
+        public const TCacheState First = TCacheState.eCacheInvalid;
+        public const TCacheState Last = TCacheState.eCacheManual;
+    }
+}

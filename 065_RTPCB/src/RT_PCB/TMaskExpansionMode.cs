@@ -1,0 +1,18 @@
+namespace RT_PCB
+{
+    /// <summary>
+    /// The no-mask mode is 0, so a zeroed byte reads as no mask.
+    /// </summary>
+    public enum TMaskExpansionMode : byte
+    {
+        eMaskExpansionMode_NoMask,
+        eMaskExpansionMode_Rule,
+        eMaskExpansionMode_Manual,
+
+    }
+    public static class TMaskExpansionModeConsts
+    {
+        public const TMaskExpansionMode First = TMaskExpansionMode.eMaskExpansionMode_NoMask;
+        public const TMaskExpansionMode Last = TMaskExpansionMode.eMaskExpansionMode_Manual;
+    }
+}

@@ -1,0 +1,57 @@
+using System.Runtime.InteropServices;
+
+namespace RT_PCB
+{
+    /// <summary>
+    /// Two layers in a row, sequential layout; field order must match native.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 8)]
+    public struct TMechanicalLayerPair
+    {
+        public Basic.TV7_Layer Layer1;
+        public Basic.TV7_Layer Layer2;
+    }
+    /// <summary>
+    /// Pair kinds numbered 0 to 19 by position; undefined is 0.
+    /// </summary>
+    public enum TMechanicalLayerPairKind : byte
+    {
+        mlpUndefined,
+        mlpAssembly,
+        mlpCoating,
+        mlpComponentCenter,
+        mlpComponentOutline,
+        mlpCourtyard,
+        mlpDesignator,
+        mlpDimensions,
+        mlpGluePoints,
+        mlpGoldPlating,
+        mlpValue,
+        mlp3DBody,
+        mlpOverlay,
+        mlpSolder,
+        mlpPaste,
+        mlpTenting,
+        mlpCovering,
+        mlpPlugging,
+        mlpDiePads,
+        mlpWirebonding
+    }
+    public static class TMechanicalLayerPairKindConsts
+    {
+        public const TMechanicalLayerPairKind First = TMechanicalLayerPairKind.mlpUndefined;
+        public const TMechanicalLayerPairKind Last = TMechanicalLayerPairKind.mlpWirebonding;
+    }
+
+    /// <summary>
+    /// Pack 1 puts the kind byte directly after the layer, with no padding between; changing the
+    /// pack changes the record size.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct TMechanicalLayerToKindItem
+    {
+        public Basic.TV7_Layer Layer;
+        public TMechanicalLayerKind Kind;
+    }
+
+}

@@ -1,0 +1,43 @@
+namespace RT_PCB
+{
+    /// <summary>
+    /// Twenty-seven kinds, 0 to 26, with no object as 0. Values are positional, so add new kinds
+    /// after the board outline and move Last.
+    /// </summary>
+    public enum TObjectId : byte
+    {
+        eNoObject,
+        eArcObject,
+        ePadObject,
+        eViaObject,
+        eTrackObject,
+        eTextObject,
+        eFillObject,
+        eConnectionObject,
+        eNetObject,
+        eComponentObject,
+        ePolyObject,
+        eRegionObject,
+        eComponentBodyObject,
+        eDimensionObject,
+        eCoordinateObject,
+        eClassObject,
+        eRuleObject,
+        eFromToObject,
+        eDifferentialPairObject,
+        eViolationObject,
+        eEmbeddedObject,
+        eEmbeddedBoardObject,
+        eSplitPlaneObject,
+        eTraceObject,
+        eSpareViaObject,
+        eBoardObject,
+        eBoardOutlineObject
+    }
+
+    public static class TObjectIdConsts
+    {
+        public const TObjectId First = TObjectId.eNoObject;
+        public const TObjectId Last = TObjectId.eBoardOutlineObject;
+    }
+}

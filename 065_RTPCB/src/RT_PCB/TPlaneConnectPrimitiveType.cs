@@ -1,0 +1,17 @@
+namespace RT_PCB
+{
+    /// <summary>
+    /// The combined pad-and-via type is 0, ahead of the single kinds.
+    /// </summary>
+    public enum TPlaneConnectPrimitiveType : byte
+    {
+        ePlanePadAndVia,
+        ePlanePad,
+        ePlaneVia
+    }
+    public static class TPlaneConnectPrimitiveTypeConsts
+    {
+        public const TPlaneConnectPrimitiveType First = TPlaneConnectPrimitiveType.ePlanePadAndVia;
+        public const TPlaneConnectPrimitiveType Last = TPlaneConnectPrimitiveType.ePlaneVia;
+    }
+}

@@ -1,0 +1,23 @@
+namespace RT_PCB
+{
+    /// <summary>
+    /// Values follow declaration order, 0 to 3. The combined pad-and-via choice is 0, so it is the
+    /// default.
+    /// </summary>
+    public enum TPolygonConnectPrimitiveType : byte
+    {
+        ePolyPadAndVia,
+        ePolyTHPad,
+        ePolySMDPad,
+        ePolyVia,
+    }
+
+    /// <summary>
+    /// First and Last bracket the range 0 to 3 and must move with any added member.
+    /// </summary>
+    public static class TPolygonConnectPrimitiveTypeConsts
+    {
+        public const TPolygonConnectPrimitiveType First = TPolygonConnectPrimitiveType.ePolyPadAndVia;
+        public const TPolygonConnectPrimitiveType Last = TPolygonConnectPrimitiveType.ePolyVia;
+    }
+}

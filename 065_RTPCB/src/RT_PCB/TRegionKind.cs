@@ -1,0 +1,24 @@
+namespace RT_PCB
+{
+    /// <summary>
+    /// Copper is 0, so a zeroed region is copper. Values follow declaration order up to Cavity at
+    /// 4.
+    /// </summary>
+    public enum TRegionKind : byte
+    {
+        eRegionKind_Copper,
+        eRegionKind_Cutout,
+        eRegionKind_NamedRegion,
+        eRegionKind_BoardCutout,
+        eRegionKind_Cavity,
+    }
+
+    /// <summary>
+    /// First and Last bracket 0 to 4 and must move with new members.
+    /// </summary>
+    public static class TRegionKindConsts
+    {
+        public const TRegionKind First = TRegionKind.eRegionKind_Copper;
+        public const TRegionKind Last = TRegionKind.eRegionKind_Cavity;
+    }
+}

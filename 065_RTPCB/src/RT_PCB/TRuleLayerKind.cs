@@ -1,0 +1,20 @@
+namespace RT_PCB
+{
+    /// <summary>
+    /// Same-layer is 0 and is the default. Adjacent-layer is 1.
+    /// </summary>
+    public enum TRuleLayerKind : byte
+    {
+        eRuleLayerKind_SameLayer,
+        eRuleLayerKind_AdjacentLayer,
+    }
+
+    /// <summary>
+    /// First and Last bracket 0 to 1.
+    /// </summary>
+    public static class TRuleLayerKindConsts
+    {
+        public const TRuleLayerKind First = TRuleLayerKind.eRuleLayerKind_SameLayer;
+        public const TRuleLayerKind Last = TRuleLayerKind.eRuleLayerKind_AdjacentLayer;
+    }
+}

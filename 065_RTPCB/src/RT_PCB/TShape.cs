@@ -1,0 +1,29 @@
+namespace RT_PCB
+{
+    /// <summary>
+    /// eNoShape is 0, so a zeroed shape field means no shape. Values run up to eCustomShape at 10.
+    /// </summary>
+    public enum TShape : byte
+    {
+        eNoShape,
+        eRounded,
+        eRectangular,
+        eOctagonal,
+        eCircleShape,
+        eArcShape,
+        eTerminator,
+        eRoundRectShape,
+        eRotatedRectShape,
+        eRoundedRectangular,
+        eCustomShape,
+    }
+
+    /// <summary>
+    /// First and Last bracket 0 to 10 and must move with new members.
+    /// </summary>
+    public static class TShapeConsts
+    {
+        public const TShape First = TShape.eNoShape;
+        public const TShape Last = TShape.eCustomShape;
+    }
+}

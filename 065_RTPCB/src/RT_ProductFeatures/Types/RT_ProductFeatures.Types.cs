@@ -1,0 +1,8 @@
+namespace RT_ProductFeatures.Types;
+
+/// <summary>
+/// Holds no constants; it keeps the namespace present for callers.
+/// </summary>
+public class Consts
+{
+}

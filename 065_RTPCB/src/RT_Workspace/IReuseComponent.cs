@@ -1,0 +1,185 @@
+namespace RT_Workspace;
+
+using Melnotro;
+using System;
+using System.Runtime.InteropServices;
+
+using RT_Basic;
+using RT_Board;
+using VCLBridge;
+
+/// <summary>
+/// COM interface for one component inside a reuse block. Slot order is fixed, just as it is for
+/// IReuseBlock.
+/// </summary>
+[ComVisible(true)]
+[InterfaceTypeAttribute (ComInterfaceType.InterfaceIsIUnknown)]
+[GuidAttribute ("757FEDF2-88D8-4A0D-9AE7-D5032FA143BF")]
+
+public interface IReuseComponent :  IDMObject 
+{
+     /// <summary>
+     /// These are the shared IDMObject slots. They must mirror the base layout so that the two
+     /// members below land in the correct slots.
+     /// </summary>
+     nint DM_ObjectAdress ();
+
+ 
+    [return: MarshalAs(UnmanagedType.Interface)]
+     IParameter DM_Parameters ( int argIndex );
+
+
+     int DM_ParameterCount ();
+
+    [return: MarshalAs(UnmanagedType.I1)]
+     bool DM_IsInferredObject ();
+
+     int DM_LocationX ();
+
+     int DM_LocationY ();
+
+     int DM_GeneralField ();
+
+    [return: MarshalAs(UnmanagedType.BStr)]
+     string DM_LocationString ();
+
+
+    [return: MarshalAs(UnmanagedType.BStr)]
+     string DM_LongDescriptorString ();
+
+
+    [return: MarshalAs(UnmanagedType.BStr)]
+     string DM_ShortDescriptorString ();
+
+
+    [return: MarshalAs(UnmanagedType.BStr)]
+     string DM_ObjectKindString ();
+
+
+    [return: MarshalAs(UnmanagedType.BStr)]
+     string DM_ObjectKindStringForCrossProbe ();
+
+
+    [return: MarshalAs(UnmanagedType.BStr)]
+     string DM_PrimaryCrossProbeString ();
+
+
+    [return: MarshalAs(UnmanagedType.BStr)]
+     string DM_SecondaryCrossProbeString ();
+
+
+    [return: MarshalAs(UnmanagedType.BStr)]
+     string DM_FullCrossProbeString ();
+
+     int DM_ImageIndex ();
+
+
+    [return: MarshalAs(UnmanagedType.Interface)]
+     IDocument DM_OwnerDocument ();
+
+
+    [return: MarshalAs(UnmanagedType.BStr)]
+     string DM_OwnerDocumentName ();
+
+
+    [return: MarshalAs(UnmanagedType.BStr)]
+     string DM_OwnerDocumentFullPath ();
+
+     int DM_CurrentSheetInstanceNumber ();
+
+    [return: MarshalAs(UnmanagedType.I1)]
+     bool DM_ValidForNavigation ();
+
+     int DM_NetIndex_Flat ();
+
+     int DM_NetIndex_Sheet ();
+
+     int DM_NetIndex_SubNet ();
+
+     int DM_SheetIndex_Logical ();
+
+     int DM_SheetIndex_Physical ();
+
+     nint DM_PCBObjectHandle ();
+
+     nint DM_SCHObjectHandle ();
+
+
+    [return: MarshalAs(UnmanagedType.BStr)]
+     string DM_PcbHandle ();
+
+
+    [return: MarshalAs(UnmanagedType.BStr)]
+     string DM_SchHandle ();
+
+
+    [return: MarshalAs(UnmanagedType.Interface)]
+     IVHDLEntity DM_VHDLEntity ();
+
+
+    [return: MarshalAs(UnmanagedType.Interface)]
+     object DM_GetVCSProject ();
+
+     void DM_SetVCSProject ( [In, MarshalAs (UnmanagedType.Interface)] object  argValue);
+
+
+    [return: MarshalAs(UnmanagedType.I1)]
+     bool DM_IsFormulaString ( [MarshalAs(UnmanagedType.BStr)] string argFormula );
+
+
+    [return: MarshalAs(UnmanagedType.BStr)]
+     string DM_CalculateParameterValue ( [MarshalAs(UnmanagedType.Interface)] IParameter argParameter );
+
+     TWorkspaceObjectId DM_ObjectKind ();
+
+     void DM_ParameterChangesClear ();
+
+
+    [return: MarshalAs(UnmanagedType.BStr)]
+     string DM_GetStringParameterValue ( [In, MarshalAs(UnmanagedType.BStr)] string argParameterName );
+
+
+    [return: MarshalAs(UnmanagedType.Interface)]
+     IParameter DM_GetParameterByName ( [In, MarshalAs (UnmanagedType.BStr)] string argParameterName );
+
+
+     void DM_AddParameterBase ( [MarshalAs (UnmanagedType.BStr)] string  argName, [MarshalAs (UnmanagedType.BStr)] string  argValue);
+
+     void DM_DoCrossProbeBase ();
+
+    [return: MarshalAs(UnmanagedType.I1)]
+     bool DM_IsDDMObject ();
+
+    [return: MarshalAs(UnmanagedType.I1)]
+     bool DM_IsDDMHarnessObject ();
+
+     rt_basic.TRect DM_BoundingRectangle ();
+     
+
+     rt_basic.TRect DM_BoundingRectangle_Full ();
+     
+
+     rt_basic.TRect DM_BoundingRectangle_Designator ();
+     
+
+    [return: MarshalAs(UnmanagedType.I1)]
+     bool DM_IsObjectDestroyed ();
+
+    [return: MarshalAs(UnmanagedType.I1)]
+     bool DM_IsPartOfReuseBlock ();
+
+
+    /// <summary>
+    /// Returns the design component that this reuse entry wraps. It is the inverse of
+    /// IReuseBlock.DM_FindReuseComponent.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.Interface)]
+     IComponent DM_Component ();
+
+
+    /// <summary>
+    /// Identifier of the component inside its block. It is returned as a BSTR string.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.BStr)]
+     string DM_SnippetComponentUniqueID ();
+};

@@ -1,0 +1,17 @@
+namespace RT_Workspace;
+
+/// <summary>
+/// Sheet part of a cross-reference. The numeric values are shared with native code.
+/// </summary>
+public enum TCrossRefSheetStyle
+{
+    eCrossRefSheetNone = 0,
+    eCrossRefSheetName = 1,
+    eCrossRefSheetNumber = 2
+}
+
+public static class TCrossRefSheetStyleConsts
+{
+    public const TCrossRefSheetStyle First = TCrossRefSheetStyle.eCrossRefSheetNone;
+    public const TCrossRefSheetStyle Last = TCrossRefSheetStyle.eCrossRefSheetNumber;
+}

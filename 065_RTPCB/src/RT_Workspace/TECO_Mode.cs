@@ -1,0 +1,17 @@
+namespace RT_Workspace;
+
+/// <summary>
+/// Value 0 performs the action, and the other values only validate it or query support.
+/// </summary>
+public enum TECO_Mode
+{
+    eECO_PerformAction = 0,
+    eECO_ValidateAction = 1,
+    eECO_CheckSupportForAction = 2
+}
+
+public static class TECO_ModeConsts
+{
+    public const TECO_Mode First = TECO_Mode.eECO_PerformAction;
+    public const TECO_Mode Last = TECO_Mode.eECO_CheckSupportForAction;
+}

@@ -1,0 +1,19 @@
+namespace RT_Workspace;
+
+/// <summary>
+/// Netlist flattening modes. The values are fixed, so append only.
+/// </summary>
+public enum TFlattenMode
+{
+    eFlatten_Smart = 0,
+    eFlatten_Flat = 1,
+    eFlatten_Hierarchical_GlobalPorts = 2,
+    eFlatten_Global = 3,
+    eFlatten_Hierarchical_Strict = 4
+}
+
+public static class TFlattenModeConsts
+{
+    public const TFlattenMode First = TFlattenMode.eFlatten_Smart;
+    public const TFlattenMode Last = TFlattenMode.eFlatten_Hierarchical_Strict;
+}

@@ -1,0 +1,22 @@
+namespace RT_Workspace;
+
+/// <summary>
+/// Highlight methods as plain ordinals, not combinable flags. The values are fixed for interop.
+/// </summary>
+public enum THighlightMethod
+{
+    eHighlight_Filter = 0,
+    eHighlight_Zoom = 1,
+    eHighlight_Select = 2,
+    eHighlight_Graph = 3,
+    eHighlight_Dim = 4,
+    eHighlight_Thicken = 5,
+    eHighlight_ZoomCursor = 6,
+    eHighlight_ForceSmooth = 7
+}
+
+public static class THighlightMethodConsts
+{
+    public const THighlightMethod First = THighlightMethod.eHighlight_Filter;
+    public const THighlightMethod Last = THighlightMethod.eHighlight_ForceSmooth;
+}

@@ -1,0 +1,269 @@
+namespace RT_Workspace;
+/// <summary>
+/// Members are numbered implicitly from 0 in declaration order, so inserting, removing or
+/// reordering a member shifts every later value that clients may already depend on. Append new
+/// members only after the last one.
+/// </summary>
+public enum TWorkspaceObjectId : int
+    {
+        eIdAbstractObject,
+        eIdConnective,
+        eIdConnectiveList,
+        eIdWorkspace,
+        eIdProjectBoardLevel,
+        eIdProjectFPGA,
+        eIdProjectCore,
+        eIdProjectEmbedded,
+        eIdProjectLibrary,
+        eIdProjectScript,
+        eIdProjectFreeDocuments,
+        eIdSourceDocument,
+        eIdDocumentGeneric,
+        eIdDocumentSCH,
+        eIdDocumentSCHLIB,
+        eIdDocumentPCBLIB,
+        eIdDocumentFlattened,
+        eIdDocumentEDIF,
+        eIdDocumentVHDL,
+        eIdDocumentVERILOG,
+        eIdDocumentCylelorNetlist,
+        eIdDocumentPCADNetlist,
+        eIdDocumentPCB,
+        eIdDocumentCUPL,
+        eIdDocumentAdvSimModel,
+        eIdDocumentAdvSimSubCircuit,
+        eIdDocumentIntegratedLib,
+        /// <summary>
+        /// Resolving or updating this kind may return the contained constraints document, if one
+        /// exists, rather than this object.
+        /// </summary>
+        eIdDocumentConstraints,// this means a netlist constraints document
+                               // subsequent resolve / update may return the contained constraints document if one exists
+        eIdDocumentVendorConstraints, // this is a vendor constraints document
+        eIdDocumentPCadPcb,
+        eIdDocumentPCadLib,
+        eIdDocumentWave,
+        eIdDocumentLogicAnalyser,
+        eIdDocumentHWPartEditor,
+        eIdDocumentBOM,
+        eIdDocumentDraftsman,
+        eIdNet,
+        eIdBus,
+        eIdConstraint,
+        eIdConstraintGroup,
+        eIdPart,
+        eIdFullComponent,
+        eIdFullComponentInstance,
+        eIdImplementation,
+        eIdParameter,
+        eIdSheetSymbol,
+        eIdTextFrame,
+        eIdComponentClass,
+        eIdNetClass,
+        eIdDifferentialPair,
+        eIdChannelClass,
+        eIdRule,
+        eIdRoom,
+        eIdPin,
+        eIdSheetEntry,
+        eIdNetLabel,
+        eIdPowerObject,
+        eIdCrossSheet,
+        eIdPort,
+        eIdDifference,
+        eIdDifferenceManager,
+        eIdModification,
+        eIdChangeManager,
+        eIdViolation,
+        eIdViolationManager,
+        eIdComponentMapManager,
+        eIdVariantManager,
+        eIdVHDLEntity,
+        eIdConfiguration,
+	    eIdDirective,		// Compiler directives
+	    eIdSpatialLine,	    // Spatial manager line / segment
+	    eIdSpatialAnalyser,
+	    eIdSpatialCompileMask,
+
+	    eIdReaderSCH,	    // Altsim SCH reader
+	    eIdReaderSCHLIB,    // Altsim SCHLIB reader
+	    eIdReaderPCBLIB,    // Altsim PCBLIB reader
+	    eIdReaderEDIF,		// Altsim EDIF reader
+	    eIdReaderCUPL,		// Altsim CUPL reader
+	    eIdReaderScript,	// Altsim Script reader
+	    eIdReaderVHDL,		// Altsim VHDL reader
+	    eIdReaderVerific,  // Altsim Verific reader
+	    eIdReaderCylelorNetlist,	// Altsim CylelorNetlist reader
+	    eIdReaderPCADNetlist,	// Altsim PCADNetlist reader
+	    eIdReaderPCB,		//  Altsim PCB reader
+	    eIdReaderAdvSimLib, // Altsim AdvSimLib reader	
+	    eIdReaderBOM,       // BOM process reader	
+	    eIdCamOutputDoc,
+	    eIdCamView,
+	    eIdCamJob,
+	    eIdGeneratedPage,   // Produces pages from a camview
+	    eIdPrintView,
+	    eIdPrinterJob,
+	    eIdPrinter,
+	    eIdSignalManager,   // Simulation signal manager
+	    eIdSignal,          // Simulation signal name / vector
+	    eIdSignalNode,      // Node / signal in Simulation signal manager
+	    eIdSignalLink,      // Non hierarchy link between signals / nodes
+	    eIdSubNet,          // Simulation subnet in a physical subcircuit
+	    eIdEntityPort,      // A port within an hdl entity
+	    eIdInstancePort,    // A port within an instantiated hdl entity
+	    eIdInstance,        // An instance of an hdl entity
+	    eIdExternalObject,
+	    eIdHashedSCHObject, // Where Net / Port / Pin / Same Name Sheet Symbol etc (should be all but component)
+	    eIdHashedPCBObject, // Where netnet and component (should be all but all are hashed in pcb)
+	    eIdPCBInstance,     // Instance of a physical pcb component
+	    eIdConnector,       // "Connect:: / CBX:::" objects
+	    eIdConnection,      // Connection
+	    eIdConnectorMap,    // A container for the above single connector endpoults and the aggregated connection
+	    eIdMemoryConfiguration,
+	    eIdToolChainOptions,
+	    eIdDocumentOpenBus, // placeholder for saving an OpenBus src file
+
+		eIdDocumentHarnessDefinitions, // placeholder for saving an Harness Definitions src file
+		eIdHarnessDefinition, // Harness definition inside Harness Definitions src file
+
+	    eIdPlugIn,
+
+	    eIdDocumentSimData,  // Placeholder for saving a sim data custom file
+
+	    eIdDocumentC, // placeholder for saving a C file
+	    eIdDocumentH, // placeholder for saving a H file
+	    eIdHighLevelCodeSymbol,         // Smallest unit under which spatial things are compiled
+	    eIdSpatialBlanket,        // Spatial blanket
+
+	    // hierarchy for class regions etc..
+	    eIdClassCluster,
+
+	    eIdDocumentMelnotroLibrary, // placeholder for saving an intlib document
+
+        eIdPCBConfiguration,
+        eIdFPGAConfiguration,
+
+        eIdEmbeddedConfiguration,
+
+        eIdPortTimingSource,
+
+        eIdDocumentFSM, // FSM document
+
+	    eIdFSMState, // State object
+	    eIdFSMTransition, // Transition object
+
+        eIdHighLevelCodeRoutine,       // routine (i.e. subprogram) instead of function,
+        eIdHighLevelCodeMemory,        // access memory from any software magically and represent them as primary and not secondary scalars.
+
+        eIdDocumentPVLIB, // placeholder for saving an pvlib document
+
+        eIdProjectSystemDesign,
+
+        eIdProjectHarness,
+
+        eIdDocumentMBA,
+
+        // System Diagram
+        eIdDocumentSystemDesign = 134,  // Place holder for a schematic document.
+                                        // Those documents define dual level system design schematic (Module to Block)
+                                        // Programming objects
+        eIdSLDiagramModule = 135,       // System level diagram ObjId-s
+        eIdSLDiagramBlock,              // Holds all parameters, attributes, used code files as projects etc.
+        eIdSLDiagramConnector,          // Implicitly mapped to Signal-s and Signal Link-s. Also synced to Port-s.
+        eIdSLDiagramHarness,            // "" to busses and Net-s.
+        // Report Objects
+        eIdMBAEmbeddedDocument,
+
+        eIdSLDiagramConnection,         // Connecting Connector-s
+        eIdSLDiagramPhysicalConnection, // Documentation level connection. Visualization of SLDiagramConnector mapping.
+        
+        eIdDifferentialPairClass,
+
+	    eIdDocumentPcbLayerStack,		
+	    eIdDocumentConstraintManager,   //placeholder object for saving a Constraint Manager Document
+
+        eIdHarnessConnector,
+        eIdHarnessEntry,
+
+		eIdDocumentVirtualBOM,
+
+        eIdReuseBlocks,
+        eIdReuseBlock,
+        eIdReuseComponent,
+        eIdNote,
+
+        eIdProjectHarnessDesign,
+        eIdDocumentHarnessWiringDiagram,
+        eIdDocumentHarnessLayoutDrawing,
+        eIdDocumentVariantManager,
+	    eIdDocumentHarnessLibrary,
+
+        eIdSplice,
+		eIdInlineSplice,
+        eIdNoConnect,
+
+	    eIdCable,
+	    eIdTwist,
+	    eIdShield,
+	    eIdConnectionPoint,
+	    eIdBraid,
+        eIdLayoutLabel,
+	    eIdDocumentConstraintManager2,
+
+        // Classes
+        eIdClearancesMatrix,
+        eIdClearancesMatrixRule,
+
+        eIdPinPair,
+
+        eIdxSignalClass,
+
+        eIdClearancesMatrixScope,
+
+        eIdWireBreak,
+
+        eIdHarnessConfiguration,
+
+        eIdxNet,
+        eIdxNetClass,
+
+	    eIdDocumentElectronicsSystemDesign,
+        eIdFunction,
+        eIdInterface,
+	    eIdSchConstraintsData,
+	    eIdDocumentConstraintManagerPCB,
+	    eIdDocumentConstraintManagerSCH,
+
+        eIdReuseNet,
+
+	    eIdConstraintManagerData,
+
+        eIdDocumentSystemDataModel,
+        eIdSystemFunction,
+        eIdSystemHardwareComponent,
+        eIdSystemSoftwareComponent,
+
+        eIdSystemPort,
+        eIdSystemPin,
+
+        eIdProjectSolution,
+
+        eIdSDHarnessDefinition,
+
+        eIdSDEntryDefinition,
+        eIdSDComponentDefinition,
+        eIdSDConnectionDefinition,
+	};
+/// <summary>
+/// Bounds of the enum, used for range checks and iteration over the ids.
+/// </summary>
+public static class TWorkspaceObjectIdConsts
+{
+    public const TWorkspaceObjectId First = TWorkspaceObjectId.eIdAbstractObject;
+    /// <summary>
+    /// Must be updated whenever a member is appended after eIdSDConnectionDefinition, or the range
+    /// silently drops the new ids.
+    /// </summary>
+    public const TWorkspaceObjectId Last = TWorkspaceObjectId.eIdSDConnectionDefinition;
+}

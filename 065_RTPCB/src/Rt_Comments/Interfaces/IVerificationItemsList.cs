@@ -1,0 +1,42 @@
+using System;
+using System.Runtime.InteropServices;
+
+
+using Melnotro.DXP.DelphiInterop;
+using Melnotro.DXP.DelphiInterop.DIOPascal;
+using Melnotro.DXP.DelphiInterop.DIOVCL;
+using Melnotro.DXP.DelphiInterop.DIOGraphics;
+using Melnotro.DXP.DelphiInterop.DIOInternalTypes;
+using Melnotro.DXP.DelphiInterop.DIOVCLSupport;
+using Melnotro.DXP.DelphiInterop.DIORTSupport;
+using Melnotro.DXP.DelphiInterop.DIOSystem;
+using Rt_EDMS;
+using Rt_Comments.Interfaces;
+using Rt_Comments;
+using Rt_vcl;
+using Basic;
+using Rt_Comments;
+using Rt_vcl;
+using Rt_Comments;
+using Rt_Comments.Interfaces;
+using Rt_vcl;
+
+namespace Rt_Comments.Interfaces
+{
+  /// <summary>
+  /// COM list of verification items; the GUID and member order fix the vtable layout.
+  /// </summary>
+  [Guid("1956D856-FB4E-4BE8-AB71-75FFC7AAE3C9")]
+  [ComVisible(true), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+  public interface IVerificationItemsList
+  {
+    void Add([In]  [MarshalAs(UnmanagedType.Interface)] Rt_Comments.Interfaces.IRequirementVerificationItemInfo argItem);
+    /// <summary>
+    /// Valid indexes for GetItem run from zero to GetCount() minus one.
+    /// </summary>
+    int GetCount();
+
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Rt_Comments.Interfaces.IRequirementVerificationItemInfo GetItem(int argIndex);
+  }
+}

@@ -1,0 +1,8 @@
+namespace Rt_MelnotroLibrary;
+
+/// <summary>
+/// Holds no members.
+/// </summary>
+public class Consts
+{
+}

@@ -1,0 +1,23 @@
+namespace Rt_Schematic;
+
+/// <summary>
+///     Used by WireHarnessShield.ShieldStyle and WireHarnessShield.SetState_ShieldStyle()
+/// </summary>
+public enum THarnessShieldStyle : int
+{
+    /// <summary>
+    /// Zero, so the default style is a plain shield without connection.
+    /// </summary>
+    eShield = 0,
+
+    eShieldWithConnection = 1
+
+}
+
+public static class THarnessShieldStyleConsts
+{
+    public const THarnessShieldStyle First = THarnessShieldStyle.eShield;
+
+    public const THarnessShieldStyle Last = THarnessShieldStyle.eShieldWithConnection;
+
+}

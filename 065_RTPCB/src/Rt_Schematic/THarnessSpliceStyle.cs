@@ -1,0 +1,23 @@
+namespace Rt_Schematic;
+
+/// <summary>
+///     Used by WireHarnessSplice.SpliceStyle and WireHarnessSplice.SetState_SpliceStyle()
+/// </summary>
+public enum THarnessSpliceStyle : int
+{
+    /// <summary>
+    /// Zero, so an unset splice style reads as circle.
+    /// </summary>
+    eCircle = 0,
+
+    eInline = 1
+
+}
+
+public static class THarnessSpliceStyleConsts
+{
+    public const THarnessSpliceStyle First = THarnessSpliceStyle.eCircle;
+
+    public const THarnessSpliceStyle Last = THarnessSpliceStyle.eInline;
+
+}

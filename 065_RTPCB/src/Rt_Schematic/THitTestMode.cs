@@ -1,0 +1,23 @@
+namespace Rt_Schematic;
+
+/// <summary>
+///     <seealso cref="Sch_Document.ISch_Document.Hit_Test()" />
+/// </summary>
+public enum THitTestMode : int
+{
+    /// <summary>
+    /// Zero, so the default mode tests all objects, not only accessible ones.
+    /// </summary>
+    eHitTest_AllObjects = 0,
+
+    eHitTest_OnlyAccessible = 1
+
+}
+
+public static class THitTestModeConsts
+{
+    public const THitTestMode First = THitTestMode.eHitTest_AllObjects;
+
+    public const THitTestMode Last = THitTestMode.eHitTest_OnlyAccessible;
+
+}

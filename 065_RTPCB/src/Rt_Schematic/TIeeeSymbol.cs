@@ -1,0 +1,91 @@
+namespace Rt_Schematic;
+
+public enum TIeeeSymbol : int
+{
+    /// <summary>
+    /// Zero, so an unset symbol means none. Values run 0 to 36 without gaps and are not grouped by
+    /// kind; the internal pull-up and pull-down come last.
+    /// </summary>
+    eNoSymbol = 0,
+
+    eDot = 1,
+
+    eRightLeftSignalFlow = 2,
+
+    eClock = 3,
+
+    eActiveLowInput = 4,
+
+    eAnalogSignalIn = 5,
+
+    eNotLogicConnection = 6,
+
+    eShiftRight = 7,
+
+    ePostPonedOutput = 8,
+
+    eOpenCollector = 9,
+
+    eHiz = 10,
+
+    eHighCurrent = 11,
+
+    ePulse = 12,
+
+    eSchmitt = 13,
+
+    eDelay = 14,
+
+    eGroupLine = 15,
+
+    eGroupBin = 16,
+
+    eActiveLowOutput = 17,
+
+    ePiSymbol = 18,
+
+    eGreaterEqual = 19,
+
+    eLessEqual = 20,
+
+    eSigma = 21,
+
+    eOpenCollectorPullUp = 22,
+
+    eOpenEmitter = 23,
+
+    eOpenEmitterPullUp = 24,
+
+    eDigitalSignalIn = 25,
+
+    eAnd = 26,
+
+    eInvertor = 27,
+
+    eOr = 28,
+
+    eXor = 29,
+
+    eShiftLeft = 30,
+
+    eInputOutput = 31,
+
+    eOpenCircuitOutput = 32,
+
+    eLeftRightSignalFlow = 33,
+
+    eBidirectionalSignalFlow = 34,
+
+    eInternalPullUp = 35,
+
+    eInternalPullDown = 36
+
+}
+
+public static class TIeeeSymbolConsts
+{
+    public const TIeeeSymbol First = TIeeeSymbol.eNoSymbol;
+
+    public const TIeeeSymbol Last = TIeeeSymbol.eInternalPullDown;
+
+}

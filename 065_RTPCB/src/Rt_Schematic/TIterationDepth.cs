@@ -1,0 +1,22 @@
+namespace Rt_Schematic;
+
+public enum TIterationDepth : int
+{
+    /// <summary>
+    /// Zero, so default iteration visits only the first level.
+    /// </summary>
+    eIterateFirstLevel = 0,
+
+    eIterateFilteredLevels = 1,
+
+    eIterateAllLevels = 2
+
+}
+
+public static class TIterationDepthConsts
+{
+    public const TIterationDepth First = TIterationDepth.eIterateFirstLevel;
+
+    public const TIterationDepth Last = TIterationDepth.eIterateAllLevels;
+
+}

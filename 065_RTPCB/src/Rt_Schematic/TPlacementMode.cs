@@ -1,0 +1,23 @@
+namespace Rt_Schematic;
+/// <summary>
+/// Describes the values for the TPlacementMode type.
+/// </summary>
+/// <remarks>
+/// ePlacementMode_Single placement mode means one shot placement.
+/// ePlacementMode_Multiple placement mode means multiple shot object placement.
+/// </remarks>
+public enum TPlacementMode
+{
+	/// <summary>
+	/// Single placement places one object in one shot. Multiple placement repeats the placement.
+	/// </summary>
+	ePlacementMode_Single = 0,
+	ePlacementMode_Multiple = 1
+}
+/// <summary>
+/// Defines the first and last values of a enum.
+/// </summary>
+public static class TPlacementModeConsts {
+	public const TPlacementMode First = TPlacementMode.ePlacementMode_Single;
+	public const TPlacementMode Last = TPlacementMode.ePlacementMode_Multiple;
+}

@@ -1,0 +1,14 @@
+namespace Melnotro.Edp.SupplyChain.Afs
+{
+    /// <summary>
+    /// Optional server features that a vault can report through IVaultItem.Features.
+    /// </summary>
+    public enum VaultFeature
+    {
+        /// <summary>
+        /// SolidWorks PCB Server feature that
+        /// provides place components feature for external PCB Systems, e.g. SolidWorks CAD.
+        /// </summary>
+        SolidWorksPcbServer
+    }
+}

@@ -1,0 +1,14 @@
+namespace Melnotro.Edp.SupplyChain.Contracts.AfsInteraction.Dto.Bom;
+
+/// <summary> Issue level. Extracted from IssueLevel enum in afSCHEMA. </summary>
+public enum IssueLevel
+{
+  /// <summary>
+  /// Error is explicitly 0 and the rest follow it, so an unset IssueLevel reads as Error, not
+  /// Undefined.
+  /// </summary>
+  Error = 0,
+  Warning,
+  Information,
+  Undefined,
+}

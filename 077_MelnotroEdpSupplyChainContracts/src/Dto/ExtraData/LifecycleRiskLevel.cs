@@ -1,0 +1,13 @@
+namespace Melnotro.Edp.SupplyChain.Contracts.Dto.ExtraData;
+
+public enum LifecycleRiskLevel
+{
+  /// <summary>
+  /// Unknown is 0, and the risks step by 10 in rising order, so levels compare numerically and
+  /// leave room between them.
+  /// </summary>
+  Unknown,
+  NoRisk = 10,
+  Medium = 20,
+  High = 30
+}

@@ -1,0 +1,11 @@
+namespace Melnotro.Edp.SupplyChain.Contracts.Dto.ExtraData;
+
+public enum PartExtraDataParameterPaidLevel
+{
+  /// <summary>
+  /// Unknown is 0 and so the value of an unset field.
+  /// </summary>
+  Unknown,
+  Basic,
+  Paid
+}

@@ -1,0 +1,19 @@
+namespace Melnotro.Edp.SupplyChain.Contracts.Dto.ExtraData;
+
+public enum PartExtraParameterValueType
+{
+  /// <summary>
+  /// Member order parallels PartExtraDataItemType, with StringValue in the place of Parameter.
+  /// </summary>
+  Unknown,
+
+  StringValue,
+
+  AlternativesValue,
+
+  ReferenceValue,
+
+  Pcns,
+
+  ParametricData
+}

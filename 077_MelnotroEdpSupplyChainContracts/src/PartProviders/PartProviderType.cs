@@ -1,0 +1,11 @@
+namespace Melnotro.Edp.SupplyChain.Contracts.PartProviders;
+
+public enum PartProviderType
+{
+  /// <summary>
+  /// Unknown is explicitly 0, and the other members take 1 and 2 by declaration order.
+  /// </summary>
+  Unknown = 0,
+  PartCatalog,
+  Melnotro
+}

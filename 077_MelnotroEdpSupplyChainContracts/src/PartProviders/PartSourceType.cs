@@ -1,0 +1,15 @@
+namespace Melnotro.Edp.SupplyChain.Contracts.PartProviders;
+
+public enum PartSourceType
+{
+  /// <summary>
+  /// Unknown is 0, the default, and the other members take 1 to 3 by declaration order.
+  /// </summary>
+  Unknown,
+  /// <summary>Серверная база данных по ALNEVIO</summary>
+  Alnevio,
+  /// <summary>Внешняя база данных, работающая по протоколу ODBC</summary>
+  Odbc,
+  /// <summary>Компонент хранится во внутренней базе данных</summary>
+  Internal
+}

@@ -1,0 +1,18 @@
+namespace Melnotro.Edp.SupplyChain.Contracts.PartSearch.Dto.Search;
+
+public enum FacetsSearchMode
+{
+  /// <summary>
+  /// Default is 0, so an unset mode is Default.
+  /// </summary>
+  Default,
+  /// <summary>
+  /// Immediate request for faceted relevant prices and then immediate full response.
+  /// </summary>
+  RelevantFacetsOnly,
+  /// <summary>
+  /// Response with faceted full prices by all facets without relevant prices.
+  /// </summary>
+  FullFacetsOnly,
+  NoFacets
+}

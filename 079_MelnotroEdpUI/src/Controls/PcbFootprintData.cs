@@ -1,0 +1,12 @@
+namespace Melnotro.Edp.UI.Controls
+{
+    /// <summary>
+    /// Plain data for one footprint row; both fields start as empty strings so bindings never see
+    /// null.
+    /// </summary>
+    public class PcbFootprintData
+    {
+        public string Name = "";
+        public string Description = "";
+    }
+}

@@ -1,0 +1,15 @@
+#nullable enable
+namespace Melnotro.Har.Base.Design.Interfaces;
+
+/// <summary>
+/// A part tied to a pin, cavity or splice.
+/// </summary>
+public interface IHarnessAssociatedPart
+{
+    /// <summary>
+    /// Null when no component is linked.
+    /// </summary>
+    IHarnessComponent? GetComponent();
+    string DesignatorText { get; }
+    bool HasPart { get; }
+}

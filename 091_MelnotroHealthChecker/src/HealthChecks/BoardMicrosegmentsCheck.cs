@@ -1,0 +1,20 @@
+namespace Melnotro.HealthChecker.HealthChecks
+{
+    using RT_PCB = Dxp.Interfaces.PCB;
+
+    /// <summary>
+    /// Microsegment check limited to regions in the board category.
+    /// </summary>
+    public class BoardMicrosegmentsCheck : MicrosegmentsCheckBase
+    {
+        public override RT_PCB.THealthCheckId HealthCheckId() => RT_PCB.THealthCheckId.eHealthCheckId_BoardMicroSegments;
+
+        public override string GetAnalyticsName()
+        {
+            return "PCBBoard.Count.MicroSegmentsBoard";
+        }
+
+        protected override bool IsRegionTypeForCheck(IAgileObject argPrimitive) =>
+            IsBoardCategory(argPrimitive as RT_PCB.IPCB_Region2);
+    }
+}

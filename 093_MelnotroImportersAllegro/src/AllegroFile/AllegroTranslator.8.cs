@@ -1,0 +1,702 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Melnotro.Importers.Allegro.Utils;
+using Melnotro.Importers.Allegro.WIP.AllegroFileStubs.Utils;
+using PCB;
+using RT_PCB;
+using RT_PolyShapeUtils_Interfaces;
+using AllegroUtils = Melnotro.Importers.Allegro.WIP.AllegroFileStubs.Utils.AllegroUtils;
+
+namespace Melnotro.Importers.Allegro.AllegroFile;
+
+public static partial class AllegroTranslator
+{
+  public partial class TAllegroTranslator
+  {
+    /// <summary>
+    /// Returns whichever of pointA or pointB lies near an end of the contour primitive at index,
+    /// checking the start point before the end point and pointA before pointB. If neither end is
+    /// near either point, pointB is returned.
+    /// </summary>
+    internal static TCoordPoint GetNearContourPoint(int index, TCoordPoint pointA, TCoordPoint pointB, ref ContourContext context)
+    {
+      IPCB_Primitive contour = context.contour[index];
+      TCoordPoint result = pointB;
+      TCoordPoint p2;
+      TCoordPoint p3;
+      // Anything that is not a track is cast to an arc, so the contour list must hold only tracks
+      // and arcs.
+      if (contour.GetState_ObjectID() == TObjectId.eTrackObject)
+      {
+        IPCB_Track iPCB_Track = (IPCB_Track)(object)contour;
+        p2 = new TCoordPoint
+        {
+          x = iPCB_Track.GetState_X1(),
+          y = iPCB_Track.GetState_Y1()
+        };
+        p3 = new TCoordPoint
+        {
+          x = iPCB_Track.GetState_X2(),
+          y = iPCB_Track.GetState_Y2()
+        };
+      }
+      else
+      {
+        IPCB_Arc iPCB_Arc = (IPCB_Arc)(object)contour;
+        p2 = new TCoordPoint
+        {
+          x = iPCB_Arc.GetState_StartX(),
+          y = iPCB_Arc.GetState_StartY()
+        };
+        p3 = new TCoordPoint
+        {
+          x = iPCB_Arc.GetState_EndX(),
+          y = iPCB_Arc.GetState_EndY()
+        };
+      }
+      if (AllegroUtils.PointsNear(p2, pointA))
+        result = pointA;
+      else if (AllegroUtils.PointsNear(p2, pointB))
+        result = pointB;
+      else if (AllegroUtils.PointsNear(p3, pointA))
+        result = pointA;
+      else if (AllegroUtils.PointsNear(p3, pointB))
+        result = pointB;
+      return result;
+    }
+
+    /// <summary>
+    /// Chains outline and cutout tracks and arcs into closed shapes. The first closed outline-layer
+    /// shape after sorting becomes the board outline, and every other chain becomes a board cutout
+    /// region. Primitives on any other layer are added to the board as plain objects. The data list
+    /// is emptied by this method.
+    /// </summary>
+    private void ImportBoardOutline(List<IPCB_Primitive> data)
+    {
+      V7_Layer outlineLayer = ConvertLayerNameToCylelorLayer(fAllegroFile.OutlineLayerName);
+      V7_Layer cutoutLayer = ConvertLayerNameToCylelorLayer(fAllegroFile.CutoutLayerName);
+      List<IPCB_Primitive> list = new List<IPCB_Primitive>();
+      List<object> polyObjs = new List<object>();
+      // The list is walked backwards so RemoveAt(i) does not shift entries that are still to be
+      // visited.
+      for (int i = data.Count - 1; i >= 0; i--)
+      {
+        IPCB_Primitive iPCB_Primitive = data[i];
+        if (iPCB_Primitive.GetState_ObjectID() != TObjectId.eArcObject && iPCB_Primitive.GetState_ObjectID() != TObjectId.eTrackObject)
+          data.RemoveAt(i);
+        else if (iPCB_Primitive.GetState_V7Layer().ID != outlineLayer.ID && iPCB_Primitive.GetState_V7Layer().ID != cutoutLayer.ID)
+        {
+          list.Add(iPCB_Primitive);
+          data.RemoveAt(i);
+        }
+        else
+        {
+          // Drops an outline or cutout primitive when an earlier entry has the same type, layer,
+          // start and end. Only one copy of each duplicate remains. A reversed copy, where start
+          // and end are swapped, is not treated as a duplicate.
+          for (int num = i - 1; num >= 0; num--)
+          {
+            IPCB_Primitive iPCB_Primitive2 = data[num];
+            if (iPCB_Primitive.GetState_ObjectID() == iPCB_Primitive2.GetState_ObjectID() && iPCB_Primitive.GetState_V7Layer().ID == iPCB_Primitive2.GetState_V7Layer().ID && BaseGeometry.AreEqual(GetStartPoint(iPCB_Primitive), GetStartPoint(iPCB_Primitive2)) && BaseGeometry.AreEqual(GetEndPoint(iPCB_Primitive), GetEndPoint(iPCB_Primitive2)))
+            {
+              data.RemoveAt(i);
+              break;
+            }
+          }
+        }
+      }
+      // Each pass seeds a chain from the last remaining primitive. It keeps growing the chain at
+      // either end until a full scan of the list adds nothing more.
+      while (data.Count > 0)
+      {
+        IPCB_Primitive iPCB_Primitive = data[data.Count - 1];
+        data.RemoveAt(data.Count - 1);
+        AllegroUtils.TOutlinePolygonBuilder item = new AllegroUtils.TOutlinePolygonBuilder();
+        item.List.Add(iPCB_Primitive);
+        bool flag = true;
+        while (flag)
+        {
+          flag = false;
+          for (int num = data.Count - 1; num >= 0; num--)
+          {
+            IPCB_Primitive iPCB_Primitive3 = data[num];
+            // Only the current last and first members are tested, so a primitive touching the
+            // middle of a chain is not joined to it.
+            if (PrimitivesConnected(item.List.Last(), iPCB_Primitive3))
+            {
+              data.RemoveAt(num);
+              item.List.Add(iPCB_Primitive3);
+              flag = true;
+            }
+            else if (PrimitivesConnected(iPCB_Primitive3, item.List.First()))
+            {
+              data.RemoveAt(num);
+              item.List.Insert(0, iPCB_Primitive3);
+              flag = true;
+            }
+          }
+        }
+        // A single primitive that connects to nothing is dropped here and never reaches the board.
+        if (item.List.Count > 1)
+          polyObjs.Add(item);
+      }
+      for (int i = 0; i < polyObjs.Count; i++)
+      {
+        AllegroUtils.TOutlinePolygonBuilder item = ((AllegroUtils.TOutlinePolygonBuilder)polyObjs[i]);
+        item.Poly = GetOutlinePolygon(item.List);
+      }
+      if (polyObjs.Count > 0)
+      {
+        polyObjs.Sort(ComparePolyBuilders);
+        // If no chain is a closed polygon on the outline layer, index 0 is used, so the first
+        // chain after sorting still becomes the outline.
+        int num = 0;
+        int count = polyObjs.Count;
+        for (int i = 0; i < count; i++)
+        {
+          AllegroUtils.TOutlinePolygonBuilder aPolyBuilder = ((AllegroUtils.TOutlinePolygonBuilder)polyObjs[i]);
+          if (aPolyBuilder.Poly != null && aPolyBuilder.Poly.GetState_V7Layer().ID == outlineLayer.ID && PolyBuilderIsClosed(aPolyBuilder.Poly))
+          {
+            num = i;
+            break;
+          }
+        }
+        AllegroUtils.TOutlinePolygonBuilder aPolyBuilder2 = ((AllegroUtils.TOutlinePolygonBuilder)polyObjs[num]);
+        AddObjectsToBoard(aPolyBuilder2.List);
+        AddPCBObjectToCollection(aPolyBuilder2.Poly);
+        int count2 = polyObjs.Count;
+        for (int i = 0; i < count2; i++)
+        {
+          if (i != num)
+          {
+            aPolyBuilder2 = ((AllegroUtils.TOutlinePolygonBuilder)polyObjs[i]);
+            if (aPolyBuilder2.Poly != null)
+            {
+              aPolyBuilder2.Poly.SetState_Kind(TRegionKind.eRegionKind_BoardCutout);
+              fIBoard.AddPCBObject(aPolyBuilder2.Poly);
+            }
+          }
+        }
+      }
+      // Primitives from other layers were moved out of data in the first loop and are added here
+      // unchanged.
+      AddObjectsToBoard(list);
+    }
+
+    /// <summary>
+    /// Primitives that are neither tracks nor arcs yield the origin. GetEndPoint does the same.
+    /// </summary>
+    internal static TCoordPoint GetStartPoint(IPCB_Primitive prim)
+    {
+      TCoordPoint result;
+      if (prim.GetState_ObjectID() == TObjectId.eTrackObject)
+        result = new TCoordPoint
+        {
+          x = ((IPCB_Track)(object)prim).GetState_X1(),
+          y = ((IPCB_Track)(object)prim).GetState_Y1()
+        };
+      else if (prim.GetState_ObjectID() == TObjectId.eArcObject)
+        result = new TCoordPoint
+        {
+          x = ((IPCB_Arc)(object)prim).GetState_StartX(),
+          y = ((IPCB_Arc)(object)prim).GetState_StartY()
+        };
+      else
+        result = new TCoordPoint
+        {
+          x = 0,
+          y = 0
+        };
+
+      return result;
+    }
+
+    internal static TCoordPoint GetEndPoint(IPCB_Primitive prim)
+    {
+      TCoordPoint result;
+      if (prim.GetState_ObjectID() == TObjectId.eTrackObject)
+        result = new TCoordPoint
+        {
+          x = ((IPCB_Track)(object)prim).GetState_X2(),
+          y = ((IPCB_Track)(object)prim).GetState_Y2()
+        };
+      else if (prim.GetState_ObjectID() == TObjectId.eArcObject)
+        result = new TCoordPoint
+        {
+          x = ((IPCB_Arc)(object)prim).GetState_EndX(),
+          y = ((IPCB_Arc)(object)prim).GetState_EndY()
+        };
+      else
+        result = new TCoordPoint
+        {
+          x = 0,
+          y = 0
+        };
+
+      return result;
+    }
+
+    /// <summary>
+    /// Two primitives are connected when they share a layer and any endpoint of one is near any
+    /// endpoint of the other, in either direction.
+    /// </summary>
+    internal static bool PrimitivesConnected(IPCB_Primitive first, IPCB_Primitive second)
+    {
+      bool result;
+      if (first.GetState_Layer() != (second).GetState_Layer())
+      {
+        result = false;
+      }
+      else if (AllegroUtils.PointsNear(GetStartPoint(first), GetStartPoint(second)))
+      {
+        result = true;
+      }
+      else if (AllegroUtils.PointsNear(GetStartPoint(first), GetEndPoint(second)))
+      {
+        result = true;
+      }
+      else if (AllegroUtils.PointsNear(GetEndPoint(first), GetStartPoint(second)))
+      {
+        result = true;
+      }
+      else if (AllegroUtils.PointsNear(GetEndPoint(first), GetEndPoint(second)))
+      {
+        result = true;
+      }
+      else
+      {
+        result = false;
+      }
+
+      return result;
+    }
+
+    /// <summary>
+    /// Plane-contour coordinates are doubles, so they are rounded to whole board coordinates before
+    /// the split line is created.
+    /// </summary>
+    private void CreateBoardSplitLine(TPoint2D p1, TPoint2D p2)
+    {
+      TCoordPoint p5;
+      p5.x = (int)Math.Round(p1.X);
+      p5.y = (int)Math.Round(p1.Y);
+      TCoordPoint p6;
+      p6.x = (int)Math.Round(p2.X);
+      p6.y = (int)Math.Round(p2.Y);
+      fIBoard.GetState_BoardOutline().CreateSplitLine(p5, p6);
+    }
+
+    /// <summary>
+    /// Collects the edges of hContour1 that run alongside an edge of fContour1. Each group of close
+    /// edges then contributes its longest segment to context.splitLineList. The last vertex wraps
+    /// back to vertex 0, so the closing edge is also tested.
+    /// </summary>
+    internal static void FindSplitLines(IPCB_Contour hContour1, IPCB_Contour fContour1, V7_Layer layer1, ref SplitLineContext context)
+    {
+      TCoordPoint fPoint1 = default;
+      TCoordPoint fPoint2 = default;
+      TCoordPoint hPoint1 = default;
+      TCoordPoint hPoint2 = default;
+      TCoordPoint p3 = default;
+      TCoordPoint p4 = default;
+      TPoint2D[] array2 = new TPoint2D[2];
+      List<TPoint2D[]> aPolyArrayList = new List<TPoint2D[]>();
+      try
+      {
+        int countH = hContour1.GetState_Count();
+        for (int l1 = 0; l1 < countH; l1++)
+        {
+          hPoint1.x = hContour1.GetState_PointX(l1);
+          hPoint1.y = hContour1.GetState_PointY(l1);
+          if (l1 < hContour1.GetState_Count() - 1)
+          {
+            hPoint2.x = hContour1.GetState_PointX(l1 + 1);
+            hPoint2.y = hContour1.GetState_PointY(l1 + 1);
+          }
+          else
+          {
+            hPoint2.x = hContour1.GetState_PointX(0);
+            hPoint2.y = hContour1.GetState_PointY(0);
+          }
+
+          // Zero-length edges are skipped, because a repeated vertex has no direction to match
+          // against.
+          if (!BaseGeometry.AreNotEqual(hPoint1, hPoint2))
+            continue;
+
+          int countF = fContour1.GetState_Count();
+          for (int l2 = 0; l2 < countF; l2++)
+          {
+            fPoint1.x = fContour1.GetState_PointX(l2);
+            fPoint1.y = fContour1.GetState_PointY(l2);
+            if (l2 < fContour1.GetState_Count() - 1)
+            {
+              fPoint2.x = fContour1.GetState_PointX(l2 + 1);
+              fPoint2.y = fContour1.GetState_PointY(l2 + 1);
+            }
+            else
+            {
+              fPoint2.x = fContour1.GetState_PointX(0);
+              fPoint2.y = fContour1.GetState_PointY(0);
+            }
+
+            // An edge pair is a candidate only when the two segments come within 50000 units of
+            // each other.
+            if (!BaseGeometry.AreNotEqual(fPoint1, fPoint2) || !(AllegroUtils.DistanceSegmentToSegment(fPoint1.x, fPoint1.y, fPoint2.x, fPoint2.y, hPoint1.x, hPoint1.y, hPoint2.x, hPoint2.y) < 50000d))
+              continue;
+
+            p3.x = (fPoint1.x + fPoint2.x) / 2;
+            p3.y = (fPoint1.y + fPoint2.y) / 2;
+            p4.x = (hPoint1.x + hPoint2.x) / 2;
+            p4.y = (hPoint1.y + hPoint2.y) / 2;
+            AllegroUtils.ClosestPointOnSegmentFromPoint(fPoint1.x, fPoint1.y, fPoint2.x, fPoint2.y, p4.x, p4.y, out var nearestX, out var nearestY);
+            AllegroUtils.ClosestPointOnSegmentFromPoint(hPoint1.x, hPoint1.y, hPoint2.x, hPoint2.y, p3.x, p3.y, out var num, out var num2);
+            // The pair is kept if either edge's midpoint projects within 10000 units onto the
+            // other edge. For example, h from (0,0) to (100000,0) and f from (0,5000) to
+            // (100000,5000): the h midpoint (50000,0) is 5000 from f, so the pair is kept.
+            if (!(AllegroUtils.Distance(p4.x, p4.y, nearestX, nearestY) < 10000d) && !(AllegroUtils.Distance(p3.x, p3.y, num, num2) < 10000d))
+              continue;
+
+            array2 = new TPoint2D[2];
+            array2[0].X = hPoint1.x;
+            array2[0].Y = hPoint1.y;
+            array2[1].X = hPoint2.x;
+            array2[1].Y = hPoint2.y;
+            aPolyArrayList.Add(array2);
+          }
+        }
+      }
+      finally
+      {
+        // This grouping runs in finally, so split lines found before an exception are still added
+        // to the context.
+        List<TPoint2D[]> list = new List<TPoint2D[]>();
+        for (int l3 = aPolyArrayList.Count - 1; l3 >= 0; l3--)
+        {
+          array2 = aPolyArrayList[l3];
+          aPolyArrayList.RemoveAt(l3);
+          list.Add(array2);
+          int count = aPolyArrayList.Count;
+          for (int l4 = 0; l4 < count; l4++)
+          {
+            if (l3 == l4)
+              continue;
+
+            TPoint2D[] array3 = aPolyArrayList[l4];
+            for (int num3 = list.Count - 1; num3 >= 0; num3--)
+            {
+              TPoint2D[] array4 = list[num3];
+              if (AllegroUtils.DistanceSegmentToSegment(array4[0].X, array4[0].Y, array4[1].X, array4[1].Y, array3[0].X, array3[0].Y, array3[1].X, array3[1].Y) < 10000d)
+              {
+                list.Add(array3);
+                break;
+              }
+            }
+          }
+
+          // Out of the group just built, only the longest segment is kept as the split line.
+          double num4 = double.MinValue;
+          int indexMax = -1;
+          int count2 = list.Count;
+          for (int l5 = 0; l5 < count2; l5++)
+          {
+            double num5 = AllegroUtils.Distance(list[l5][0], list[l5][1]);
+            if (num5 > num4)
+            {
+              num4 = num5;
+              indexMax = l5;
+            }
+          }
+
+          context.splitLineList.Add(list[indexMax]);
+          list.Clear();
+        }
+      }
+    }
+
+    private void CollectPrimitives(List<object> list, ref PrimitiveCollectContext context)
+    {
+      for (int i = 0, count = list.Count; i < count; i++)
+      {
+        var item = list[i] as IPCB_Primitive;
+        if (item != null && item.GetState_Layer() != TV6_Layer.eNoLayer)
+        {
+          context.pcblist.Add(item);
+        }
+      }
+
+      list.Clear();
+    }
+
+    /// <summary>
+    /// Builds a confinement rule from the region outline. A mid layer gets no rule and returns
+    /// null. Each rule created also advances Gv_RoomId, which keeps the rule names unique.
+    /// </summary>
+    private IPCB_ConfinementConstraint CreateRoomConstraint(IPCB_Region i_region1, string layerName, ref RoomConstraintContext context)
+    {
+      V7_Layer v7_Layer = ConvertLayerNameToCylelorLayer(layerName);
+      if (!v7_Layer.IsMidLayer())
+      {
+        IPCB_RegionShape iPCB_RegionShape = i_region1 as IPCB_RegionShape;
+        if (iPCB_RegionShape != null && PCB.GlobalVars.PCBServer.PCBRuleFactory(TRuleKind.eRule_ConfinementConstraint) is IPCB_ConfinementConstraint iPCB_ConfinementConstraint)
+        {
+          iPCB_ConfinementConstraint.SetState_PointCount(iPCB_RegionShape.GetState_ShapeSegmentCount());
+          for (int i = 0, count = iPCB_RegionShape.GetState_ShapeSegmentCount(); i < count; i++)
+          {
+            var segments = iPCB_ConfinementConstraint.GetState_Segments(i);
+            segments.Kind = iPCB_RegionShape.GetState_ShapeSegment(i).Kind;
+            segments.vx = iPCB_RegionShape.GetState_ShapeSegment(i).vx;
+            segments.vy = iPCB_RegionShape.GetState_ShapeSegment(i).vy;
+            if (segments.Kind == TPolySegmentType.ePolySegmentArc)
+            {
+              segments.cx = iPCB_RegionShape.GetState_ShapeSegment(i).cx;
+              segments.cy = iPCB_RegionShape.GetState_ShapeSegment(i).cy;
+              segments.Angle1 = iPCB_RegionShape.GetState_ShapeSegment(i).Angle1;
+              segments.Angle2 = iPCB_RegionShape.GetState_ShapeSegment(i).Angle2;
+              segments.Radius = iPCB_RegionShape.GetState_ShapeSegment(i).Radius;
+            }
+            iPCB_ConfinementConstraint.SetState_Segments(i, segments);
+          }
+
+          // Writes a copy of the first vertex at index PointCount as a line segment, which repeats
+          // the start point after the last one.
+          var segments5 = iPCB_ConfinementConstraint.GetState_Segments(0);
+          segments5.Kind = TPolySegmentType.ePolySegmentLine;
+          iPCB_ConfinementConstraint.SetState_Segments(iPCB_ConfinementConstraint.GetState_PointCount(), segments5);
+
+          if (!context.isKeepIn)
+          {
+            iPCB_ConfinementConstraint.SetState_Kind(TConfinementStyle.eConfine_Outside);
+            iPCB_ConfinementConstraint.SetState_Name("RoomsKeepOut"+Gv_RoomId);
+          }
+          else
+          {
+            iPCB_ConfinementConstraint.SetState_Kind(TConfinementStyle.eConfine_Inside);
+            iPCB_ConfinementConstraint.SetState_Name("RoomsKeepin"+Gv_RoomId);
+          }
+
+          iPCB_ConfinementConstraint.SetState_Scope1Expression("All");
+          Gv_RoomId++;
+
+          iPCB_ConfinementConstraint.SetState_ConstraintLayer(V7_Layer.V7ToV6(v7_Layer.Data));
+          iPCB_ConfinementConstraint.SetState_V7Layer(v7_Layer.Data);
+          return iPCB_ConfinementConstraint;
+        }
+      }
+
+      return null;
+    }
+
+    /// <summary>
+    /// Returns the via stack size shared by every mid layer and internal plane in the layer stack.
+    /// Returns -1 if any two differ, and 0 if the stack has no such layer.
+    /// </summary>
+    private int GetUniformMidLayerViaSize(IPCB_Via pcbVia)
+    {
+      int num;
+      bool flag = false;
+      num = 0;
+      for (int i = 0, count = fAllegroFile.LayerStackView.GetLayerCount(); i < count; i++)
+      {
+        var layer = fAllegroFile.LayerStackView.GetLayer(i).CylelorLayer;
+        if (!layer.IsMidLayer() && !layer.IsInternalPlaneLayer())
+          continue;
+
+        if (!flag)
+        {
+          flag = true;
+          num = pcbVia.GetState_StackSizeOnLayer(layer.Data);
+        }
+        else if (num != pcbVia.GetState_StackSizeOnLayer(layer.Data))
+        {
+          return -1;
+        }
+      }
+
+      return num;
+    }
+
+    /// <summary>
+    /// Builds a width-by-height copper rectangle centred on the origin, with a fifth vertex that
+    /// repeats the first. It then moves the rectangle to the pin location plus offset, less shift
+    /// in x. Odd sizes lose a unit to integer halving: a width of 101 spans -50 to 50.
+    /// </summary>
+    internal static IPCB_Region CreatePadRegion(int shift, double aRot, int aWidth, int aHeight, TCoordPoint offset, ref PadRegionContext context)
+    {
+      TPolySegment pSeg1 = default;
+      IPCB_Region result = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer, TObjectId.eRegionObject) as IPCB_Region;
+      if (result == null)
+      {
+        return result;
+      }
+
+      if (result is not IPCB_RegionShape iPCB_RegionShape1)
+      {
+        return result;
+      }
+
+      int num = 0;
+      int num2 = 0;
+      int num3 = aWidth;
+      int num4 = aHeight;
+      int num5 = num3 / 2;
+      int num6 = num4 / 2;
+      result.SetState_Kind(TRegionKind.eRegionKind_Copper);
+      iPCB_RegionShape1.SetState_ShapeSegmentCount(4);
+      pSeg1.Kind = TPolySegmentType.ePolySegmentLine;
+      pSeg1.vx = num - num5;
+      pSeg1.vy = num2 + num6;
+      pSeg1.cx = 0;
+      pSeg1.cy = 0;
+      pSeg1.Radius = 0;
+      pSeg1.Angle1 = 0;
+      pSeg1.Angle2 = 0;
+      iPCB_RegionShape1.SetState_ShapeSegment(0, pSeg1);
+      pSeg1.Kind = TPolySegmentType.ePolySegmentLine;
+      pSeg1.vx = num + num5;
+      pSeg1.vy = num2 + num6;
+      pSeg1.cx = 0;
+      pSeg1.cy = 0;
+      pSeg1.Radius = 0;
+      pSeg1.Angle1 = 0;
+      pSeg1.Angle2 = 0;
+      iPCB_RegionShape1.SetState_ShapeSegment(1, pSeg1);
+      pSeg1.Kind = TPolySegmentType.ePolySegmentLine;
+      pSeg1.vx = num + num5;
+      pSeg1.vy = num2 - num6;
+      pSeg1.cx = 0;
+      pSeg1.cy = 0;
+      pSeg1.Radius = 0;
+      pSeg1.Angle1 = 0;
+      pSeg1.Angle2 = 0;
+      iPCB_RegionShape1.SetState_ShapeSegment(2, pSeg1);
+      pSeg1.Kind = TPolySegmentType.ePolySegmentLine;
+      pSeg1.vx = num - num5;
+      pSeg1.vy = num2 - num6;
+      pSeg1.cx = 0;
+      pSeg1.cy = 0;
+      pSeg1.Radius = 0;
+      pSeg1.Angle1 = 0;
+      pSeg1.Angle2 = 0;
+      iPCB_RegionShape1.SetState_ShapeSegment(3, pSeg1);
+      pSeg1.Kind = TPolySegmentType.ePolySegmentLine;
+      pSeg1.vx = num - num5;
+      pSeg1.vy = num2 + num6;
+      pSeg1.cx = 0;
+      pSeg1.cy = 0;
+      pSeg1.Radius = 0;
+      pSeg1.Angle1 = 0;
+      pSeg1.Angle2 = 0;
+      iPCB_RegionShape1.SetState_ShapeSegment(iPCB_RegionShape1.GetState_ShapeSegmentCount(), pSeg1);
+      iPCB_RegionShape1.UpdateContourFromShape(true);
+      // num and num2 are reused here. They are zero while the shape is built, and from this line
+      // on they hold the placed centre that the mirror and the rotation pivot on.
+      num = context.pin.Location.x + offset.x;
+      num2 = context.pin.Location.y + offset.y;
+      ((IPCB_Primitive)result).SetState_Layer(V7LayerHelper.ToTV6(context.cylelorLayer));
+      ((IPCB_Primitive)result).MoveByXY(num - shift, num2);
+      if (context.mirror)
+      {
+        ((IPCB_Primitive)result).Mirror(num2, TMirrorOperation.eVMirror);
+      }
+
+      if (aRot != 0d)
+      {
+        result.RotateAroundXY(num, num2, aRot);
+      }
+
+      return result;
+    }
+
+    internal static TAllegroArc FindFirstArc(List<TAllegroObj> list)
+    {
+      for (int i = 0, count = list.Count; i < count; i++)
+      {
+        if (list[i] is TAllegroArc)
+        {
+          return (TAllegroArc)list[i];
+        }
+      }
+
+      return null;
+    }
+
+    internal static TAllegroLine FindFirstLine(List<TAllegroObj> list)
+    {
+      for (int i = 0, count = list.Count; i < count; i++)
+      {
+        if (list[i] is TAllegroLine)
+        {
+          return (TAllegroLine)list[i];
+        }
+      }
+
+      return null;
+    }
+
+    internal struct ContourContext
+    {
+      public List<IPCB_Primitive> contour;
+    }
+
+    internal struct SplitLineContext
+    {
+      public List<TPoint2D[]> splitLineList;
+    }
+
+    internal struct PrimitiveCollectContext
+    {
+      public TAllegroTranslator translator;
+      public List<IPCB_Primitive> pcblist;
+    }
+
+    internal struct RoomConstraintContext
+    {
+      public TAllegroTranslator translator;
+
+      public bool isKeepIn;
+    }
+
+    internal struct PadRegionContext
+    {
+      public TAllegroPin pin;
+
+      public V7_Layer cylelorLayer;
+
+      public bool mirror;
+    }
+  }
+
+  public class TAllegroLibTranslator : TAllegroTranslator
+  {
+    private IPCB_LibComponent fComponent;
+
+    private string GetAllegroLayerName(V7_Layer cylelorLayer)
+    {
+      var result = "";
+      for (int i = 0, count = AllegroFile.GetNumLayers(); i < count; i++)
+      {
+        var tempLayer = AllegroFile.GetLayer(i);
+        if (tempLayer.Enabled && cylelorLayer.ID == tempLayer.CylelorLayer.ID)
+        {
+          result = tempLayer.LayerName;
+          return result;
+        }
+      }
+      return result;
+    }
+    
+    public override void CheckUpdate3DBody(IPCB_Region regn, string layerName, IPCB_Group pcbComp, TCoordPoint offset, int? standoffHeight=null,int? overallHeight=null)
+    {
+      base.CheckUpdate3DBody(regn, layerName, fComponent, offset, standoffHeight, overallHeight);
+    }
+
+    public TAllegroLibTranslator(IPCB_Board board, IPCB_LibComponent component, TAllegroDesign aAllegroFile, 
+      bool importAutoCutouts, bool polygonConnectStyleDirect, bool planeConnectStyleDirect)
+      : base(board, aAllegroFile, true, importAutoCutouts, polygonConnectStyleDirect, planeConnectStyleDirect)
+    {
+      fComponent = component;
+    }
+  }
+}

@@ -1,0 +1,11 @@
+namespace Melnotro.Importers.Allegro.FileReader.BoardData
+{
+    public enum DrillShape
+    {
+        None,
+        Circle,
+        Square,
+        OvalSlot,
+        RectangularSlot
+    }
+}

@@ -1,0 +1,16 @@
+using Melnotro.Importers.Allegro.FileReader.Common;
+
+namespace Melnotro.Importers.Allegro.FileReader.Reader.Dto.PropValues
+{
+    internal class PropValue6F : PropValue
+    {
+        private int[] value;
+
+        public override void Read(ReadState state, uint propType, uint propLen)
+        {
+            base.Read(state, propType, propLen);
+            int count = (int)((propLen + 3) / 4);
+            value = state.ReadInts(count, AlgVersion.V163, AlgVersion.V241);
+        }
+    }
+}

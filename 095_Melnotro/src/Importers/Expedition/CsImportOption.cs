@@ -1,0 +1,25 @@
+using Melnotro.DXP.Interfaces;
+using Melnotro.DXP.Interfaces.PCB;
+using RT_PCB = Melnotro.DXP.Interfaces.PCB;
+using RT_DXP = Melnotro.DXP.Interfaces.Root;
+using SCM = Melnotro.DXP.Interfaces.SCM;
+using RT_SCH = Melnotro.DXP.Interfaces.SCM;
+
+namespace Melnotro.Importers.Expedition
+{
+  public static class CsImportOption
+  {
+    public class TCsImportOption
+    {
+      private RT_Importer.ILogReportOption fReportOption;
+
+      public TCsImportOption(RT_Importer.ILogReportOption reportOption)
+      {
+        // Held so later steps can report through the caller's log settings.
+        fReportOption = reportOption;
+      }
+
+      public RT_Importer.ILogReportOption ReportOption => fReportOption;
+    }
+  }
+}

@@ -1,0 +1,72 @@
+namespace Melnotro.Importers.Expedition;
+
+using RT_PCB;
+
+public static class MENetClass
+{
+/*---------------------------------------------------------------------------*/
+public class TMENetClass
+{
+    /// <summary>
+    /// Translate assumes every stored entry is a TMENet.
+    /// </summary>
+    public TMENetClass(string netClassName)
+    {
+        fName = netClassName;
+        fNets = [];
+        fADNet = null;
+    }
+
+    private string fName;
+
+    private List<object> fNets;
+
+    private IPCB_Net fADNet;
+
+    /// <summary>
+    /// Members are added by net name, so the named nets must exist on the board to resolve.
+    /// </summary>
+    public IPCB_ObjectClass Translate()
+    {
+        var iPCB_ObjectClass = PcbTranslateUtils.BuildADObjectClass();
+        iPCB_ObjectClass.SetState_MemberKind(TClassMemberKind.eClassMemberKind_Net);
+        iPCB_ObjectClass.SetState_Name(fName);
+        var num = 0;
+        var num2 = fNets.Count;
+        while (num < num2)
+        {
+            var tMENet = (MENet.TMENet)fNets[num];
+            iPCB_ObjectClass.AddMemberByName(tMENet.Name);
+            num++;
+        }
+        return iPCB_ObjectClass;
+    }
+
+    public void AddNet(MENet.TMENet net)
+    {
+        fNets.Add(net);
+    }
+
+    public IPCB_Net ADNet
+    {
+        get
+        {
+            return fADNet;
+        }
+        set
+        {
+            fADNet = value;
+        }
+    }
+
+    public string Name
+    {
+        get
+        {
+            return fName;
+        }
+    }
+}
+
+/*---------------------------------------------------------------------------*/
+}

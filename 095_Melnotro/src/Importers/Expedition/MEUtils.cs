@@ -1,0 +1,67 @@
+using System;
+using System.IO;
+
+// Melnotro API imports:
+using PCB = Melnotro.Dxp.Interfaces.PCB;
+using RT_PCB = Melnotro.Dxp.Interfaces.PCB.Common;
+
+// eXtension methods for Melnotro API classes:
+using DXP = Melnotro.Importers.Common.Utils;
+
+namespace Melnotro.Importers.Expedition
+{
+// Contains miscellaneous Expedition import utility methods and properties.
+public static class MEUtils
+{
+public const string FIXUP_FILE_EXT = ".Fixup.CSV";
+
+/* This delimiter *cannot* be a ',' since that will break the CSV parser. 
+This is true even if the char is enclosed in double-quotes. */
+public const char FIXUP_CHAR_DELIM = '|';
+public const string FIXUPPATH_ENV_VARIABLE = "MentorLibraryFixupPath";
+
+
+	/// <summary>
+	/// Maps a file extension, in any case, to an import file type. A .PCB or .EXPPCB file counts as
+	/// a design only when Layout/LayoutDB.lyt exists next to it. Otherwise, and for any other
+	/// extension, the type is Unknown.
+	/// </summary>
+	public static RT_Importer_Expedition.TMEFileType GetMEFileType(String fileName)
+	{
+    	String tmpFileExt;
+    	RT_Importer_Expedition.TMEFileType tmpMEFileType = RT_Importer_Expedition.TMEFileType.eMEFile_Unknown;
+    	tmpFileExt = System.IO.Path.GetExtension(fileName).ToUpper();
+
+    	if (tmpFileExt.Equals(".LMC")) 
+		{
+        	tmpMEFileType = RT_Importer_Expedition.TMEFileType.eMEFile_Library;
+
+		} 
+		else if (tmpFileExt.Equals(".PCB") || tmpFileExt.Equals(".EXPPCB"))
+		{
+        	// Unnull guards against GetDirectoryName returning null for a root or bare name, which
+        	// Path.Combine would reject.
+        	if (System.IO.File.Exists(Path.Combine(DXP.StringUtils.Unnull(Path.GetDirectoryName(fileName)),"Layout/LayoutDB.lyt")))
+		   	{
+            	tmpMEFileType = RT_Importer_Expedition.TMEFileType.eMEFile_Design;
+        	}
+
+    	} else if (tmpFileExt.Equals(".PDB")) 
+		{
+        	tmpMEFileType = RT_Importer_Expedition.TMEFileType.eMEFile_Design_Unblessed;
+
+    	} else if (tmpFileExt.Equals(".CEL")) 
+		{
+        	tmpMEFileType = RT_Importer_Expedition.TMEFileType.eMEFile_Technology_CEL;
+
+    	} else if (tmpFileExt.Equals(".PSK")) 
+		{
+        	tmpMEFileType = RT_Importer_Expedition.TMEFileType.eMEFile_Technology_PSK;
+    	}
+
+    	return tmpMEFileType;
+
+	}
+
+} //End of MEUtils
+} //End of Namespace

@@ -1,0 +1,999 @@
+using Melnotro.Dxp.Interfaces.RtPcb;
+using System;
+using System.Collections.Generic;
+using RT_PCB = Melnotro.Dxp.Interfaces.RtPcb;
+namespace Melnotro.Importers.Expedition;
+public static class Path
+{
+    public struct TPathCoord
+    {
+        public int Fx;
+
+        public int Fy;
+
+        public int FRadius;
+    }
+
+    public class TPath
+    {
+        private enum BoundRectOfArc_TAngleQuad
+        {
+            eQuadrant1,
+            eQuadrant2,
+            eQuadrant3,
+            eQuadrant4
+        }
+
+        private TPathType fType;
+
+        private int fWidth;
+
+        private bool fPathIsClosed;
+
+        private bool fPathIsFilled;
+
+        private bool fIsHole;
+
+        public TPathCoord[] FCoordinates = Array.Empty<TPathCoord>();
+
+        public TPathType PathType => fType;
+
+        public int Width
+        {
+            get
+            {
+                return fWidth;
+            }
+            set
+            {
+                fWidth = value;
+            }
+        }
+
+        public bool IsPathClosed => fPathIsClosed;
+
+        public bool IsPathFilled
+        {
+            get
+            {
+                return fPathIsFilled;
+            }
+            set
+            {
+                fPathIsFilled = value;
+            }
+        }
+
+        public bool IsHole
+        {
+            get
+            {
+                return fIsHole;
+            }
+            set
+            {
+                fIsHole = value;
+            }
+        }
+
+        /// <summary>
+        /// Shape types are always closed, whatever closedPath says. Non-shape types are never
+        /// filled, even when pathIsFilled is true.
+        /// </summary>
+        public TPath(TPathType pathType, bool closedPath, int width, bool pathIsFilled)
+        {
+            fType = pathType;
+            fWidth = width;
+            fPathIsFilled = pathIsFilled;
+            fPathIsClosed = closedPath;
+            bool isShape;
+            switch (fType)
+            {
+                case TPathType.eMECircleShape:
+                case TPathType.eMERectShape:
+                case TPathType.eMEPolylineShape:
+                case TPathType.eMEPolyArcShape:
+                    isShape = true;
+                    break;
+                default:
+                    isShape = false;
+                    break;
+            }
+
+            if (isShape)
+            {
+                fPathIsClosed = true;
+                return;
+            }
+
+            fPathIsFilled = false;
+        }
+
+        private int GetADWidth()
+        {
+            int result;
+            // A width of 0 returns 0 without conversion.
+            if (fWidth != 0)
+            {
+                result = TranslateUtils.MECoordToAD(fWidth);
+            }
+            else
+            {
+                result = 0;
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// A circle is emitted as four 90° arcs that share the centre and radius of vertex 0. Only
+        /// the absolute value of the radius is used.
+        /// </summary>
+        private RT_PCB.IPCB_Primitive[] GetCircleSegments()
+        {
+            RT_PCB.TCoordPoint tCoordPoint = default;
+            TranslateUtils.MECoordPointToAD(FCoordinates[0].Fx, FCoordinates[0].Fy, ref tCoordPoint.x, ref tCoordPoint.y);
+            int arcRadius = TranslateUtils.MECoordToAD(Math.Abs(FCoordinates[0].FRadius));
+            RT_PCB.IPCB_Primitive[] result = null;
+            Array.Resize(ref result, 4);
+            RT_PCB.IPCB_Arc iPCB_Arc = PcbTranslateUtils.BuildADArc();
+            iPCB_Arc.SetState_LineWidth(GetADWidth());
+            iPCB_Arc.SetState_CenterX(tCoordPoint.x);
+            iPCB_Arc.SetState_CenterY(tCoordPoint.y);
+            iPCB_Arc.SetState_Radius(arcRadius);
+            iPCB_Arc.SetState_StartAngle(0.0);
+            iPCB_Arc.SetState_EndAngle(90.0);
+            result[0] = iPCB_Arc;
+            iPCB_Arc = PcbTranslateUtils.BuildADArc();
+            iPCB_Arc.SetState_LineWidth(GetADWidth());
+            iPCB_Arc.SetState_CenterX(tCoordPoint.x);
+            iPCB_Arc.SetState_CenterY(tCoordPoint.y);
+            iPCB_Arc.SetState_Radius(arcRadius);
+            iPCB_Arc.SetState_StartAngle(90.0);
+            iPCB_Arc.SetState_EndAngle(180.0);
+            result[1] = iPCB_Arc;
+            iPCB_Arc = PcbTranslateUtils.BuildADArc();
+            iPCB_Arc.SetState_LineWidth(GetADWidth());
+            iPCB_Arc.SetState_CenterX(tCoordPoint.x);
+            iPCB_Arc.SetState_CenterY(tCoordPoint.y);
+            iPCB_Arc.SetState_Radius(arcRadius);
+            iPCB_Arc.SetState_StartAngle(180.0);
+            iPCB_Arc.SetState_EndAngle(270.0);
+            result[2] = iPCB_Arc;
+            iPCB_Arc = PcbTranslateUtils.BuildADArc();
+            iPCB_Arc.SetState_LineWidth(GetADWidth());
+            iPCB_Arc.SetState_CenterX(tCoordPoint.x);
+            iPCB_Arc.SetState_CenterY(tCoordPoint.y);
+            iPCB_Arc.SetState_Radius(arcRadius);
+            iPCB_Arc.SetState_StartAngle(270.0);
+            iPCB_Arc.SetState_EndAngle(360.0);
+            result[3] = iPCB_Arc;
+            return result;
+        }
+
+        private RT_PCB.IPCB_Primitive[] GetRectSegments()
+        {
+            RT_PCB.IPCB_Primitive[] segments = null;
+            // This uses the same corner scheme as the polygon version: x is taken from vertex x1
+            // and y from vertex y1. Vertices 0 and 1 are opposite corners, and four tracks walk
+            // around the rectangle.
+            void AddSegment(int x1, int y1, int x2, int y2, int segmentPos)
+            {
+                RT_PCB.IPCB_Track track = PcbTranslateUtils.BuildADTrack();
+                track.SetState_Width(GetADWidth());
+                RT_PCB.TCoordPoint arg = default;
+                TranslateUtils.MECoordPointToAD(FCoordinates[x1].Fx, FCoordinates[y1].Fy, ref arg.x, ref arg.y);
+                track.SetState_X1(arg.x);
+                track.SetState_Y1(arg.y);
+                TranslateUtils.MECoordPointToAD(FCoordinates[x2].Fx, FCoordinates[y2].Fy, ref arg.x, ref arg.y);
+                track.SetState_X2(arg.x);
+                track.SetState_Y2(arg.y);
+                segments[segmentPos] = track;
+            }
+
+            Array.Resize(ref segments, 4);
+            AddSegment(0, 0, 1, 0, 0);
+            AddSegment(1, 0, 1, 1, 1);
+            AddSegment(1, 1, 0, 1, 2);
+            AddSegment(0, 1, 0, 0, 3);
+            return segments;
+        }
+
+        /// <summary>
+        /// Angles are measured from the arc centre to each endpoint. For a clockwise arc the two
+        /// are swapped, because the arc is stored counter-clockwise from start to end.
+        /// </summary>
+        private static void CalculateArcStartEndAngles(RT_PCB.IPCB_Arc arc, bool clockwiseArc, TPathCoord arcSTartPoint, TPathCoord arcEndPoint)
+        {
+            RT_PCB.TCoordPoint tCoordPoint = default(RT_PCB.TCoordPoint);
+            TranslateUtils.MECoordPointToAD(arcSTartPoint.Fx, arcSTartPoint.Fy, ref tCoordPoint.x, ref tCoordPoint.y);
+            RT_PCB.TCoordPoint tCoordPoint2 = default(RT_PCB.TCoordPoint);
+            TranslateUtils.MECoordPointToAD(arcEndPoint.Fx, arcEndPoint.Fy, ref tCoordPoint2.x, ref tCoordPoint2.y);
+            RT_PCB.TCoordPoint centerPoint = default(RT_PCB.TCoordPoint);
+            centerPoint.x = arc.GetState_CenterX();
+            centerPoint.y = arc.GetState_CenterY();
+            double angleFromPoints = Importer.Dratatia.BaseGeometry.GetAngleFromPoints(tCoordPoint, centerPoint);
+            double angleFromPoints2 = Importer.Dratatia.BaseGeometry.GetAngleFromPoints(tCoordPoint2, centerPoint);
+            if (clockwiseArc)
+            {
+                arc.SetState_StartAngle(angleFromPoints2);
+                arc.SetState_EndAngle(angleFromPoints);
+            }
+            else
+            {
+                arc.SetState_StartAngle(angleFromPoints);
+                arc.SetState_EndAngle(angleFromPoints2);
+            }
+        }
+
+        /// <summary>
+        /// This overload does the same swap as the other one but takes the centre from a path
+        /// vertex instead of an existing arc, and returns the angles instead of setting them on an
+        /// arc.
+        /// </summary>
+        private static void CalculateArcStartEndAngles(TPathCoord startPoint, TPathCoord endPoint, TPathCoord centerPoint, bool clockwiseArc, ref double startAngle, ref double endAngle)
+        {
+            RT_PCB.TCoordPoint tCoordPoint = default(RT_PCB.TCoordPoint);
+            TranslateUtils.MECoordPointToAD(startPoint.Fx, startPoint.Fy, ref tCoordPoint.x, ref tCoordPoint.y);
+            RT_PCB.TCoordPoint tCoordPoint2 = default(RT_PCB.TCoordPoint);
+            TranslateUtils.MECoordPointToAD(endPoint.Fx, endPoint.Fy, ref tCoordPoint2.x, ref tCoordPoint2.y);
+            RT_PCB.TCoordPoint tCenterPoint = default(RT_PCB.TCoordPoint);
+            TranslateUtils.MECoordPointToAD(centerPoint.Fx, centerPoint.Fy, ref tCenterPoint.x, ref tCenterPoint.y);
+            double angleFromPoints = Importer.Dratatia.BaseGeometry.GetAngleFromPoints(tCoordPoint, tCenterPoint);
+            double angleFromPoints2 = Importer.Dratatia.BaseGeometry.GetAngleFromPoints(tCoordPoint2, tCenterPoint);
+            if (clockwiseArc)
+            {
+                startAngle = angleFromPoints2;
+                endAngle = angleFromPoints;
+            }
+            else
+            {
+                startAngle = angleFromPoints;
+                endAngle = angleFromPoints2;
+            }
+        }
+
+        /// <summary>
+        /// Converts the vertex list into tracks and arcs in the board editor's units. When
+        /// makePathOrtho is set, a nearly 45° line is split into an exact-45° track plus a short
+        /// connecting track.
+        /// </summary>
+        private RT_PCB.IPCB_Primitive[] GetPolyLineSegments(bool makePathOrtho)
+        {
+            List<RT_PCB.IPCB_Primitive> list = new List<RT_PCB.IPCB_Primitive>();
+            int num;
+            // An open path stops one vertex early so that no wraparound segment joins the last
+            // vertex to the first.
+            if (fPathIsClosed)
+            {
+                num = FCoordinates.Length - 1;
+            }
+            else
+            {
+                num = FCoordinates.Length - 1 - 1;
+            }
+
+            for (int i = 0; i <= num; i++)
+            {
+                // The index of the next vertex wraps to 0 after the last one. This is what makes a
+                // closed path get its closing segment back to the first vertex.
+                int num2 = (i + 1) % (FCoordinates.Length - 1 + 1);
+                // A vertex with a non-zero radius is an arc centre, not a point on the outline. A
+                // line is drawn only between two plain points, so a plain point followed by a
+                // centre produces nothing here; the arc produced at the centre covers that span.
+                if (FCoordinates[i].FRadius == 0)
+                {
+                    if (FCoordinates[num2].FRadius == 0)
+                    {
+                        RT_PCB.IPCB_Track iPCB_Track = PcbTranslateUtils.BuildADTrack();
+                        iPCB_Track.SetState_Width(GetADWidth());
+                        RT_PCB.TCoordPoint tCoordPoint = default(RT_PCB.TCoordPoint);
+                        TranslateUtils.MECoordPointToAD(FCoordinates[i].Fx, FCoordinates[i].Fy, ref tCoordPoint.x, ref tCoordPoint.y);
+                        iPCB_Track.SetState_X1(tCoordPoint.x);
+                        iPCB_Track.SetState_Y1(tCoordPoint.y);
+                        RT_PCB.TCoordPoint tCoordPoint2 = default(RT_PCB.TCoordPoint);
+                        TranslateUtils.MECoordPointToAD(FCoordinates[num2].Fx, FCoordinates[num2].Fy, ref tCoordPoint2.x, ref tCoordPoint2.y);
+                        iPCB_Track.SetState_X2(tCoordPoint2.x);
+                        iPCB_Track.SetState_Y2(tCoordPoint2.y);
+                        list.Add(iPCB_Track);
+                        if (makePathOrtho && ArePointsNearOrtho45(tCoordPoint, tCoordPoint2))
+                        {
+                            // The unsnapped end is kept here so that a second short track can
+                            // bridge from the snapped point back to it. Without that track the
+                            // outline would break at this vertex.
+                            RT_PCB.TCoordPoint otherEnd = tCoordPoint2;
+                            MoveOtherEndToMakeOrtho45(tCoordPoint, ref tCoordPoint2);
+                            iPCB_Track.SetState_X2(tCoordPoint2.x);
+                            iPCB_Track.SetState_Y2(tCoordPoint2.y);
+                            iPCB_Track = PcbTranslateUtils.BuildADTrack();
+                            iPCB_Track.SetState_Width(GetADWidth());
+                            iPCB_Track.SetState_X1(tCoordPoint2.x);
+                            iPCB_Track.SetState_Y1(tCoordPoint2.y);
+                            iPCB_Track.SetState_X2(otherEnd.x);
+                            iPCB_Track.SetState_Y2(otherEnd.y);
+                            list.Add(iPCB_Track);
+                        }
+                    }
+                }
+                else
+                {
+                    RT_PCB.IPCB_Arc iPCB_Arc = PcbTranslateUtils.BuildADArc();
+                    iPCB_Arc.SetState_LineWidth(GetADWidth());
+                    RT_PCB.TCoordPoint tCoordPoint3 = default(RT_PCB.TCoordPoint);
+                    TranslateUtils.MECoordPointToAD(FCoordinates[i].Fx, FCoordinates[i].Fy, ref tCoordPoint3.x, ref tCoordPoint3.y);
+                    iPCB_Arc.SetState_CenterX(tCoordPoint3.x);
+                    iPCB_Arc.SetState_CenterY(tCoordPoint3.y);
+                    iPCB_Arc.SetState_Radius(TranslateUtils.MECoordToAD(Math.Abs(FCoordinates[i].FRadius)));
+                    // The sign of the radius gives the arc direction: positive means clockwise,
+                    // and its magnitude is the radius. The arc runs from the previous vertex to
+                    // the next one.
+                    bool clockwiseArc = FCoordinates[i].FRadius > 0;
+                    // This reads index i-1, so an arc centre at index 0 would be out of range. Arc
+                    // vertices must come after at least one plain point.
+                    CalculateArcStartEndAngles(iPCB_Arc, clockwiseArc, FCoordinates[i - 1], FCoordinates[num2]);
+                    list.Add(iPCB_Arc);
+                }
+            }
+
+            return list.ToArray();
+        }
+
+        /// <summary>
+        /// This works like GetPolyLineSegments, but it always treats the path as closed, whatever
+        /// fPathIsClosed says. Every vertex, including the last, produces a segment to its
+        /// successor.
+        /// </summary>
+        private RT_PCB.IPCB_Primitive[] GetConturSegments(bool makePathOrtho)
+        {
+            List<RT_PCB.IPCB_Primitive> list = new List<RT_PCB.IPCB_Primitive>();
+            for (int i = 0; i <= FCoordinates.Length - 1; i++)
+            {
+                int num = (i + 1) % (FCoordinates.Length - 1 + 1);
+                if (FCoordinates[i].FRadius == 0)
+                {
+                    if (FCoordinates[num].FRadius == 0)
+                    {
+                        RT_PCB.IPCB_Track iPCB_Track = PcbTranslateUtils.BuildADTrack();
+                        iPCB_Track.SetState_Width(GetADWidth());
+                        RT_PCB.TCoordPoint tCoordPoint = default(RT_PCB.TCoordPoint);
+                        TranslateUtils.MECoordPointToAD(FCoordinates[i].Fx, FCoordinates[i].Fy, ref tCoordPoint.x, ref tCoordPoint.y);
+                        iPCB_Track.SetState_X1(tCoordPoint.x);
+                        iPCB_Track.SetState_Y1(tCoordPoint.y);
+                        RT_PCB.TCoordPoint tCoordPoint2 = default(RT_PCB.TCoordPoint);
+                        TranslateUtils.MECoordPointToAD(FCoordinates[num].Fx, FCoordinates[num].Fy, ref tCoordPoint2.x, ref tCoordPoint2.y);
+                        iPCB_Track.SetState_X2(tCoordPoint2.x);
+                        iPCB_Track.SetState_Y2(tCoordPoint2.y);
+                        list.Add(iPCB_Track);
+                        if (makePathOrtho && ArePointsNearOrtho45(tCoordPoint, tCoordPoint2))
+                        {
+                            // The original end is saved before snapping. The extra track added
+                            // below reconnects the snapped point to it, so the contour stays
+                            // closed.
+                            RT_PCB.TCoordPoint otherEnd = tCoordPoint2;
+                            MoveOtherEndToMakeOrtho45(tCoordPoint, ref tCoordPoint2);
+                            iPCB_Track.SetState_X2(tCoordPoint2.x);
+                            iPCB_Track.SetState_Y2(tCoordPoint2.y);
+                            iPCB_Track = PcbTranslateUtils.BuildADTrack();
+                            iPCB_Track.SetState_Width(GetADWidth());
+                            iPCB_Track.SetState_X1(tCoordPoint2.x);
+                            iPCB_Track.SetState_Y1(tCoordPoint2.y);
+                            iPCB_Track.SetState_X2(otherEnd.x);
+                            iPCB_Track.SetState_Y2(otherEnd.y);
+                            list.Add(iPCB_Track);
+                        }
+                    }
+                }
+                else
+                {
+                    RT_PCB.IPCB_Arc iPCB_Arc = PcbTranslateUtils.BuildADArc();
+                    iPCB_Arc.SetState_LineWidth(GetADWidth());
+                    RT_PCB.TCoordPoint tCoordPoint3 = default(RT_PCB.TCoordPoint);
+                    TranslateUtils.MECoordPointToAD(FCoordinates[i].Fx, FCoordinates[i].Fy, ref tCoordPoint3.x, ref tCoordPoint3.y);
+                    iPCB_Arc.SetState_CenterX(tCoordPoint3.x);
+                    iPCB_Arc.SetState_CenterY(tCoordPoint3.y);
+                    iPCB_Arc.SetState_Radius(TranslateUtils.MECoordToAD(Math.Abs(FCoordinates[i].FRadius)));
+                    bool clockwiseArc = FCoordinates[i].FRadius > 0;
+                    CalculateArcStartEndAngles(iPCB_Arc, clockwiseArc, FCoordinates[i - 1], FCoordinates[num]);
+                    list.Add(iPCB_Arc);
+                }
+            }
+
+            return list.ToArray();
+        }
+
+        /// <summary>
+        /// Poly-arc types go through the same builder as polylines, because arcs are encoded by a
+        /// non-zero radius on the vertices. Unknown types produce an empty array.
+        /// </summary>
+        public RT_PCB.IPCB_Primitive[] PathADSegmentList(bool makePathOrtho = false)
+        {
+            switch (fType)
+            {
+                case TPathType.eMECirclePath:
+                case TPathType.eMECircleShape:
+                    return GetCircleSegments();
+                case TPathType.eMERectPath:
+                case TPathType.eMERectShape:
+                    return GetRectSegments();
+                case TPathType.eMEPolylinePath:
+                case TPathType.eMEPolylineShape:
+                    return GetPolyLineSegments(makePathOrtho);
+                case TPathType.eMEPolyArcPath:
+                case TPathType.eMEPolyArcShape:
+                    return GetPolyLineSegments(makePathOrtho);
+                default:
+                    return new RT_PCB.IPCB_Primitive[0];
+            }
+        }
+
+        /// <summary>
+        /// This differs from PathADSegmentList only for polylines: here an open path still gets its
+        /// closing segment.
+        /// </summary>
+        public RT_PCB.IPCB_Primitive[] ConturADSegmentList(bool makePathOrtho = false)
+        {
+            switch (fType)
+            {
+                case TPathType.eMECirclePath:
+                case TPathType.eMECircleShape:
+                    return GetCircleSegments();
+                case TPathType.eMERectPath:
+                case TPathType.eMERectShape:
+                    return GetRectSegments();
+                case TPathType.eMEPolylinePath:
+                case TPathType.eMEPolylineShape:
+                    return GetConturSegments(makePathOrtho);
+                case TPathType.eMEPolyArcPath:
+                case TPathType.eMEPolyArcShape:
+                    return GetConturSegments(makePathOrtho);
+                default:
+                    return new RT_PCB.IPCB_Primitive[0];
+            }
+        }
+
+        /// <summary>
+        /// The array grows by one slot per call, so building a path with n vertices copies the
+        /// array n times.
+        /// </summary>
+        public void AddVertex(int x, int y, int radius)
+        {
+            Array.Resize(ref FCoordinates, FCoordinates.Length + 1);
+            int num = FCoordinates.Length - 1;
+            FCoordinates[num].Fx = x;
+            FCoordinates[num].Fy = y;
+            FCoordinates[num].FRadius = radius;
+        }
+
+        /// <summary>
+        /// A circle becomes four quarter-arc polygon vertices that start at the east, north, west
+        /// and south points. The last arc ends at angle 0 instead of 360.
+        /// </summary>
+        private RT_PCB.TPolySegment[] GetCirclePolySegmentArray()
+        {
+            RT_PCB.TPolySegment[] result = null;
+            RT_PCB.TCoordPoint tCoordPoint = default(RT_PCB.TCoordPoint);
+            TranslateUtils.MECoordPointToAD(FCoordinates[0].Fx, FCoordinates[0].Fy, ref tCoordPoint.x, ref tCoordPoint.y);
+            int num = TranslateUtils.MECoordToAD(Math.Abs(FCoordinates[0].FRadius));
+            Array.Resize(ref result, 4);
+            result[0].Kind = RT_PCB.TPolySegmentType.ePolySegmentArc;
+            result[0].vx = tCoordPoint.x + num;
+            result[0].vy = tCoordPoint.y;
+            result[0].cx = tCoordPoint.x;
+            result[0].cy = tCoordPoint.y;
+            result[0].Radius = num;
+            result[0].Angle1 = 0.0;
+            result[0].Angle2 = 90.0;
+            result[1].Kind = RT_PCB.TPolySegmentType.ePolySegmentArc;
+            result[1].vx = tCoordPoint.x;
+            result[1].vy = tCoordPoint.y + num;
+            result[1].cx = tCoordPoint.x;
+            result[1].cy = tCoordPoint.y;
+            result[1].Radius = num;
+            result[1].Angle1 = 90.0;
+            result[1].Angle2 = 180.0;
+            result[2].Kind = RT_PCB.TPolySegmentType.ePolySegmentArc;
+            result[2].vx = tCoordPoint.x - num;
+            result[2].vy = tCoordPoint.y;
+            result[2].cx = tCoordPoint.x;
+            result[2].cy = tCoordPoint.y;
+            result[2].Radius = num;
+            result[2].Angle1 = 180.0;
+            result[2].Angle2 = 270.0;
+            result[3].Kind = RT_PCB.TPolySegmentType.ePolySegmentArc;
+            result[3].vx = tCoordPoint.x;
+            result[3].vy = tCoordPoint.y - num;
+            result[3].cx = tCoordPoint.x;
+            result[3].cy = tCoordPoint.y;
+            result[3].Radius = num;
+            result[3].Angle1 = 270.0;
+            result[3].Angle2 = 0.0;
+            return result;
+        }
+
+        private RT_PCB.TPolySegment[] GetRectPolySegmentArray()
+        {
+            RT_PCB.TPolySegment[] segments = null;
+            // In a rectangle, vertex 0 and vertex 1 are opposite corners. A corner is made by
+            // taking x from one and y from the other. Example: (0,0) and (10,5) give the corners
+            // (0,0), (10,0), (10,5) and (0,5).
+            void AddSegment(int x1, int y1, int segmentPos)
+            {
+                RT_PCB.TPolySegment tPolySegment = default(RT_PCB.TPolySegment);
+                tPolySegment.Kind = RT_PCB.TPolySegmentType.ePolySegmentLine;
+                RT_PCB.TCoordPoint tCoordPoint = default(RT_PCB.TCoordPoint);
+                TranslateUtils.MECoordPointToAD(FCoordinates[x1].Fx, FCoordinates[y1].Fy, ref tCoordPoint.x, ref tCoordPoint.y);
+                tPolySegment.vx = tCoordPoint.x;
+                tPolySegment.vy = tCoordPoint.y;
+                tPolySegment.cx = 0;
+                tPolySegment.cy = 0;
+                tPolySegment.Radius = 0;
+                tPolySegment.Angle1 = 0.0;
+                tPolySegment.Angle2 = 0.0;
+                segments[segmentPos] = tPolySegment;
+            }
+
+            Array.Resize(ref segments, 4);
+            AddSegment(0, 0, 0);
+            AddSegment(1, 0, 1);
+            AddSegment(1, 1, 2);
+            AddSegment(0, 1, 3);
+            return segments;
+        }
+
+        /// <summary>
+        /// Builds a polygon outline in which each entry is a vertex; arc entries also carry their
+        /// centre, radius and angles. Entries are produced only when the next vertex is a plain
+        /// point, so an arc's centre vertex and the point that follows it merge into a single arc
+        /// entry.
+        /// </summary>
+        private RT_PCB.TPolySegment[] GetPolyLinePolySegmentArray()
+        {
+            RT_PCB.TPolySegment[] array = null;
+            RT_PCB.TPolySegment tPolySegment = default(RT_PCB.TPolySegment);
+            double angle = 0.0;
+            double angle2 = 0.0;
+            int num = FCoordinates.Length - 1;
+            Array.Resize(ref array, num + 1);
+            int num2 = 0;
+            for (int i = 0; i <= num; i++)
+            {
+                int num3 = (i + 1) % (num + 1);
+                // An entry is emitted only when the next vertex is not an arc centre. A point that
+                // leads into an arc is therefore left out, and its position is carried as vx of
+                // the arc entry instead.
+                if (FCoordinates[num3].FRadius == 0)
+                {
+                    if (FCoordinates[i].FRadius == 0)
+                    {
+                        tPolySegment.Kind = RT_PCB.TPolySegmentType.ePolySegmentLine;
+                        RT_PCB.TCoordPoint tCoordPoint = default(RT_PCB.TCoordPoint);
+                        TranslateUtils.MECoordPointToAD(FCoordinates[i].Fx, FCoordinates[i].Fy, ref tCoordPoint.x, ref tCoordPoint.y);
+                        tPolySegment.vx = tCoordPoint.x;
+                        tPolySegment.vy = tCoordPoint.y;
+                        tPolySegment.cx = 0;
+                        tPolySegment.cy = 0;
+                        tPolySegment.Radius = 0;
+                        tPolySegment.Angle1 = 0.0;
+                        tPolySegment.Angle2 = 0.0;
+                    }
+                    else
+                    {
+                        tPolySegment.Kind = RT_PCB.TPolySegmentType.ePolySegmentArc;
+                        RT_PCB.TCoordPoint tCoordPoint2 = default(RT_PCB.TCoordPoint);
+                        // The previous vertex is read, so an arc centre must not sit at index 0.
+                        TranslateUtils.MECoordPointToAD(FCoordinates[i - 1].Fx, FCoordinates[i - 1].Fy, ref tCoordPoint2.x, ref tCoordPoint2.y);
+                        tPolySegment.vx = tCoordPoint2.x;
+                        tPolySegment.vy = tCoordPoint2.y;
+                        TranslateUtils.MECoordPointToAD(FCoordinates[i].Fx, FCoordinates[i].Fy, ref tCoordPoint2.x, ref tCoordPoint2.y);
+                        tPolySegment.cx = tCoordPoint2.x;
+                        tPolySegment.cy = tCoordPoint2.y;
+                        tPolySegment.Radius = TranslateUtils.MECoordToAD(Math.Abs(FCoordinates[i].FRadius));
+                        bool clockwiseArc = FCoordinates[i].FRadius > 0;
+                        CalculateArcStartEndAngles(FCoordinates[i - 1], FCoordinates[num3], FCoordinates[i], clockwiseArc, ref angle, ref angle2);
+                        tPolySegment.Angle1 = angle;
+                        tPolySegment.Angle2 = angle2;
+                    }
+
+                    array[num2] = tPolySegment;
+                    num2++;
+                }
+            }
+
+            // The array is trimmed to the entries actually written. It can be shorter than the
+            // vertex count when arcs are present.
+            Array.Resize(ref array, num2);
+            return array;
+        }
+
+        /// <summary>
+        /// An unknown type returns null, not an empty array.
+        /// </summary>
+        public RT_PCB.TPolySegment[] PolySegmentArray()
+        {
+            RT_PCB.TPolySegment[] result = null;
+            switch (fType)
+            {
+                case TPathType.eMECirclePath:
+                case TPathType.eMECircleShape:
+                    result = GetCirclePolySegmentArray();
+                    break;
+                case TPathType.eMERectPath:
+                case TPathType.eMERectShape:
+                    result = GetRectPolySegmentArray();
+                    break;
+                case TPathType.eMEPolylinePath:
+                case TPathType.eMEPolylineShape:
+                    result = GetPolyLinePolySegmentArray();
+                    break;
+                case TPathType.eMEPolyArcPath:
+                case TPathType.eMEPolyArcShape:
+                    result = GetPolyLinePolySegmentArray();
+                    break;
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// This only lowers minX and minY. Callers seed them, and the radius is not considered.
+        /// </summary>
+        public void MinXY(ref int minX, ref int minY)
+        {
+            for (int i = 0; i <= FCoordinates.Length - 1; i++)
+            {
+                if (FCoordinates[i].Fx < minX)
+                {
+                    minX = FCoordinates[i].Fx;
+                }
+
+                if (FCoordinates[i].Fy < minY)
+                {
+                    minY = FCoordinates[i].Fy;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Gives the bounds, in source coordinates, of the arc whose centre is at aArcPtIndex and
+        /// which runs from the previous vertex to the next, both wrapping around the path. Each
+        /// axis extreme (east, north, west, south) that the arc sweeps through is added to the
+        /// endpoint box.
+        /// </summary>
+        private RT_PCB.TCoordLine BoundRectOfArc(int aArcPtIndex)
+        {
+            int num;
+            if (aArcPtIndex == 0)
+            {
+                num = FCoordinates.Length - 1;
+            }
+            else
+            {
+                num = aArcPtIndex - 1;
+            }
+
+            int num2 = (aArcPtIndex + 1) % FCoordinates.Length;
+            RT_PCB.TCoordLine tCoordLine = default(RT_PCB.TCoordLine);
+            tCoordLine.x1 = Math.Min(FCoordinates[num].Fx, FCoordinates[num2].Fx);
+            tCoordLine.y1 = Math.Min(FCoordinates[num].Fy, FCoordinates[num2].Fy);
+            tCoordLine.x2 = Math.Max(FCoordinates[num].Fx, FCoordinates[num2].Fx);
+            tCoordLine.y2 = Math.Max(FCoordinates[num].Fy, FCoordinates[num2].Fy);
+            if (FCoordinates[aArcPtIndex].FRadius == 0)
+            {
+                return tCoordLine;
+            }
+
+            double startAngle = 0.0;
+            double endAngle = 0.0;
+            // The angle helper converts to board units, but the extreme points below stay in
+            // source units. Only the quadrant flags depend on the angles.
+            CalculateArcStartEndAngles(FCoordinates[num], FCoordinates[num2], FCoordinates[aArcPtIndex], FCoordinates[aArcPtIndex].FRadius > 0, ref startAngle, ref endAngle);
+            bool flag;
+            bool flag2;
+            bool flag3;
+            bool flag4;
+            // Equal angles, or a sweep from 0 to 360, mean a full circle, so all four extremes are
+            // included.
+            if (startAngle == endAngle || (startAngle == 0.0 && endAngle == 360.0))
+            {
+                flag = true;
+                flag2 = true;
+                flag3 = true;
+                flag4 = true;
+            }
+            else
+            {
+                BoundRectOfArc_TAngleQuad boundRectOfArc_TAngleQuad;
+                // The start quadrant uses ranges that are open at the bottom and closed at the
+                // top, while the end quadrant uses ranges that are closed at the bottom and open
+                // at the top. This way an arc that starts or ends exactly on an axis still counts
+                // that axis point as part of the arc.
+                if (startAngle > 0.0 && startAngle <= 90.0)
+                {
+                    boundRectOfArc_TAngleQuad = BoundRectOfArc_TAngleQuad.eQuadrant1;
+                }
+                else if (startAngle > 90.0 && startAngle <= 180.0)
+                {
+                    boundRectOfArc_TAngleQuad = BoundRectOfArc_TAngleQuad.eQuadrant2;
+                }
+                else if (startAngle > 180.0 && startAngle <= 270.0)
+                {
+                    boundRectOfArc_TAngleQuad = BoundRectOfArc_TAngleQuad.eQuadrant3;
+                }
+                else
+                {
+                    boundRectOfArc_TAngleQuad = BoundRectOfArc_TAngleQuad.eQuadrant4;
+                }
+
+                BoundRectOfArc_TAngleQuad boundRectOfArc_TAngleQuad2;
+                if (endAngle >= 0.0 && endAngle < 90.0)
+                {
+                    boundRectOfArc_TAngleQuad2 = BoundRectOfArc_TAngleQuad.eQuadrant1;
+                }
+                else if (endAngle >= 90.0 && endAngle < 180.0)
+                {
+                    boundRectOfArc_TAngleQuad2 = BoundRectOfArc_TAngleQuad.eQuadrant2;
+                }
+                else if (endAngle >= 180.0 && endAngle < 270.0)
+                {
+                    boundRectOfArc_TAngleQuad2 = BoundRectOfArc_TAngleQuad.eQuadrant3;
+                }
+                else
+                {
+                    boundRectOfArc_TAngleQuad2 = BoundRectOfArc_TAngleQuad.eQuadrant4;
+                }
+
+                // A sweep with start below end does not cross 0°, so only extremes between the two
+                // quadrants are added. Otherwise the arc wraps through 0° and the east extreme is
+                // always included.
+                if (startAngle < endAngle)
+                {
+                    flag = startAngle == 0.0 || endAngle == 360.0;
+                    flag2 = boundRectOfArc_TAngleQuad == BoundRectOfArc_TAngleQuad.eQuadrant1 && boundRectOfArc_TAngleQuad2 != BoundRectOfArc_TAngleQuad.eQuadrant1;
+                    flag3 = (boundRectOfArc_TAngleQuad == BoundRectOfArc_TAngleQuad.eQuadrant1 || boundRectOfArc_TAngleQuad == BoundRectOfArc_TAngleQuad.eQuadrant2) && (boundRectOfArc_TAngleQuad2 == BoundRectOfArc_TAngleQuad.eQuadrant3 || boundRectOfArc_TAngleQuad2 == BoundRectOfArc_TAngleQuad.eQuadrant4);
+                    flag4 = (boundRectOfArc_TAngleQuad == BoundRectOfArc_TAngleQuad.eQuadrant1 || boundRectOfArc_TAngleQuad == BoundRectOfArc_TAngleQuad.eQuadrant2 || boundRectOfArc_TAngleQuad == BoundRectOfArc_TAngleQuad.eQuadrant3) && boundRectOfArc_TAngleQuad2 == BoundRectOfArc_TAngleQuad.eQuadrant4;
+                }
+                else
+                {
+                    flag = true;
+                    flag2 = boundRectOfArc_TAngleQuad2 != BoundRectOfArc_TAngleQuad.eQuadrant1;
+                    flag3 = boundRectOfArc_TAngleQuad2 == BoundRectOfArc_TAngleQuad.eQuadrant3 || boundRectOfArc_TAngleQuad2 == BoundRectOfArc_TAngleQuad.eQuadrant4;
+                    flag4 = boundRectOfArc_TAngleQuad2 == BoundRectOfArc_TAngleQuad.eQuadrant4;
+                }
+            }
+
+            if (flag)
+            {
+                RT_PCB.TCoordPoint value = default(RT_PCB.TCoordPoint);
+                // The extreme is offset by FRadius as stored, so a negative (clockwise) radius
+                // places these points on the opposite side of the centre.
+                value.x = FCoordinates[aArcPtIndex].Fx + FCoordinates[aArcPtIndex].FRadius;
+                value.y = FCoordinates[aArcPtIndex].Fy;
+                tCoordLine = TranslateUtils.UnionBoundRectPoint(tCoordLine, value);
+            }
+
+            if (flag2)
+            {
+                RT_PCB.TCoordPoint value = default(RT_PCB.TCoordPoint);
+                value.x = FCoordinates[aArcPtIndex].Fx;
+                value.y = FCoordinates[aArcPtIndex].Fy + FCoordinates[aArcPtIndex].FRadius;
+                tCoordLine = TranslateUtils.UnionBoundRectPoint(tCoordLine, value);
+            }
+
+            if (flag3)
+            {
+                RT_PCB.TCoordPoint value = default(RT_PCB.TCoordPoint);
+                value.x = FCoordinates[aArcPtIndex].Fx - FCoordinates[aArcPtIndex].FRadius;
+                value.y = FCoordinates[aArcPtIndex].Fy;
+                tCoordLine = TranslateUtils.UnionBoundRectPoint(tCoordLine, value);
+            }
+
+            if (flag4)
+            {
+                RT_PCB.TCoordPoint value = default(RT_PCB.TCoordPoint);
+                value.x = FCoordinates[aArcPtIndex].Fx;
+                value.y = FCoordinates[aArcPtIndex].Fy - FCoordinates[aArcPtIndex].FRadius;
+                tCoordLine = TranslateUtils.UnionBoundRectPoint(tCoordLine, value);
+            }
+
+            return tCoordLine;
+        }
+
+        /// <summary>
+        /// Returns the bounds in source coordinates, grown by half the line width on each side.
+        /// Example: width 10 widens every side by 5; an odd width rounds down.
+        /// </summary>
+        public RT_PCB.TCoordLine BoundRect()
+        {
+            RT_PCB.TCoordLine tCoordLine = default(RT_PCB.TCoordLine);
+            tCoordLine.x1 = 0;
+            tCoordLine.y1 = 0;
+            tCoordLine.x2 = 0;
+            tCoordLine.y2 = 0;
+            switch (fType)
+            {
+                case TPathType.eMERectPath:
+                case TPathType.eMERectShape:
+                case TPathType.eMEPolylinePath:
+                case TPathType.eMEPolylineShape:
+                    // The box starts at the first vertex so that the union does not pull in the
+                    // origin. With no vertices it stays at (0,0).
+                    if (FCoordinates.Length != 0)
+                    {
+                        tCoordLine.x1 = FCoordinates[0].Fx;
+                        tCoordLine.y1 = FCoordinates[0].Fy;
+                        tCoordLine.x2 = FCoordinates[0].Fx;
+                        tCoordLine.y2 = FCoordinates[0].Fy;
+                    }
+
+                    {
+                        for (int i = 0; i <= FCoordinates.Length - 1; i++)
+                        {
+                            RT_PCB.TCoordPoint value = default(RT_PCB.TCoordPoint);
+                            value.x = FCoordinates[i].Fx;
+                            value.y = FCoordinates[i].Fy;
+                            tCoordLine = TranslateUtils.UnionBoundRectPoint(tCoordLine, value);
+                        }
+
+                        break;
+                    }
+                case TPathType.eMECirclePath:
+                case TPathType.eMECircleShape:
+                    // The circle's bounds are its centre plus or minus the radius, using the
+                    // radius as stored. A negative radius would swap the corners.
+                    tCoordLine.x1 = FCoordinates[0].Fx - FCoordinates[0].FRadius;
+                    tCoordLine.y1 = FCoordinates[0].Fy - FCoordinates[0].FRadius;
+                    tCoordLine.x2 = FCoordinates[0].Fx + FCoordinates[0].FRadius;
+                    tCoordLine.y2 = FCoordinates[0].Fy + FCoordinates[0].FRadius;
+                    break;
+                case TPathType.eMEPolyArcPath:
+                case TPathType.eMEPolyArcShape:
+                    if (FCoordinates.Length != 0)
+                    {
+                        tCoordLine.x1 = FCoordinates[0].Fx;
+                        tCoordLine.y1 = FCoordinates[0].Fy;
+                        tCoordLine.x2 = FCoordinates[0].Fx;
+                        tCoordLine.y2 = FCoordinates[0].Fy;
+                    }
+
+                    {
+                        for (int i = 0; i <= FCoordinates.Length - 1; i++)
+                        {
+                            // Arc centres contribute the bounds of their arc instead of their own
+                            // position. A plain point is added only when the next vertex is also
+                            // plain; a point that borders an arc is covered by that arc's bounds.
+                            if (FCoordinates[i].FRadius != 0)
+                            {
+                                tCoordLine = TranslateUtils.UnionBoundRectBoundRect(tCoordLine, BoundRectOfArc(i));
+                            }
+                            else
+                            {
+                                int num = (i + 1) % FCoordinates.Length;
+                                if (FCoordinates[num].FRadius == 0)
+                                {
+                                    RT_PCB.TCoordPoint value = default(RT_PCB.TCoordPoint);
+                                    value.x = FCoordinates[i].Fx;
+                                    value.y = FCoordinates[i].Fy;
+                                    tCoordLine = TranslateUtils.UnionBoundRectPoint(tCoordLine, value);
+                                }
+                            }
+                        }
+
+                        break;
+                    }
+            }
+
+            tCoordLine.x1 -= fWidth / 2;
+            tCoordLine.y1 -= fWidth / 2;
+            tCoordLine.x2 += fWidth / 2;
+            tCoordLine.y2 += fWidth / 2;
+            return tCoordLine;
+        }
+
+        /// <summary>
+        /// The width is logged once, taken from the first primitive. Primitives that are neither
+        /// tracks nor arcs are skipped.
+        /// </summary>
+        public void ReportPath()
+        {
+            RT_PCB.IPCB_Primitive[] array = PathADSegmentList();
+            for (int i = 0; i <= array.Length - 1; i++)
+            {
+                RT_PCB.IPCB_Primitive iPCB_Primitive = array[i];
+                if (iPCB_Primitive is RT_PCB.IPCB_Track track)
+                {
+                    if (i == 0)
+                    {
+                        TranslateUtils.AddLogMessage("    Width : " + TranslateUtils.MECoordToDisplayUnit(track.GetState_Width()));
+                    }
+
+                    TranslateUtils.AddLogMessage("    Track : (" + TranslateUtils.MECoordToDisplayUnit(track.GetState_X1()) + ", " + TranslateUtils.MECoordToDisplayUnit(track.GetState_Y1()) + ") : (" + TranslateUtils.MECoordToDisplayUnit(track.GetState_X2()) + ", " + TranslateUtils.MECoordToDisplayUnit(track.GetState_Y2()) + ")");
+                }
+                else
+                {
+                    if (!(iPCB_Primitive is RT_PCB.IPCB_Arc arc))
+                    {
+                        continue;
+                    }
+
+                    if (i == 0)
+                    {
+                        TranslateUtils.AddLogMessage("    Width : " + TranslateUtils.MECoordToDisplayUnit(arc.GetState_LineWidth()));
+                    }
+
+                    TranslateUtils.AddLogMessage("    Arc   : Center      : (" + TranslateUtils.MECoordToDisplayUnit(arc.GetState_CenterX()) + ", " + TranslateUtils.MECoordToDisplayUnit(arc.GetState_CenterY()) + ")");
+                    TranslateUtils.AddLogMessage("          : Radius      : " + TranslateUtils.MECoordToDisplayUnit(arc.GetState_Radius()));
+                    TranslateUtils.AddLogMessage("          : Start Angle : " + TranslateUtils.MEDoubleToStr(arc.GetState_StartAngle()));
+                    TranslateUtils.AddLogMessage("          : End Angle   : " + TranslateUtils.MEDoubleToStr(arc.GetState_EndAngle()));
+                }
+            }
+        }
+
+        /// <summary>
+        /// A segment counts as near-45° only when its x and y extents differ by at most 2 units and
+        /// it is not already horizontal, vertical or exactly diagonal. Example: dx 100, dy 102
+        /// gives a difference of 2 and qualifies; dx 100, dy 103 does not.
+        /// </summary>
+        private static bool ArePointsNearOrtho45(RT_PCB.TCoordPoint pt1, RT_PCB.TCoordPoint pt2)
+        {
+            bool result = false;
+            int num = Math.Abs(pt1.x - pt2.x);
+            int num2 = Math.Abs(pt1.y - pt2.y);
+            int num3 = Math.Abs(num - num2);
+            if (num == 0 || num2 == 0 || num == num2)
+            {
+                return result;
+            }
+
+            result = num3 <= 2;
+            return result;
+        }
+
+        /// <summary>
+        /// Stretches the shorter extent by the x/y difference so the segment becomes an exact 45°
+        /// line, moving only otherEnd and keeping its direction from oneEnd. Example: oneEnd (0,0),
+        /// otherEnd (100,-98) becomes (100,-100).
+        /// </summary>
+        private static void MoveOtherEndToMakeOrtho45(RT_PCB.TCoordPoint oneEnd, ref RT_PCB.TCoordPoint otherEnd)
+        {
+            int num = Math.Abs(oneEnd.x - otherEnd.x);
+            int num2 = Math.Abs(oneEnd.y - otherEnd.y);
+            int num3 = Math.Abs(num - num2);
+            int num4 = otherEnd.x - oneEnd.x;
+            int num5 = otherEnd.y - oneEnd.y;
+            // When x is the longer extent, y is pushed away from oneEnd; when the extents tie or y
+            // is longer, x is pushed instead. The sign of the offset keeps the point on the same
+            // side of oneEnd.
+            if (num > num2)
+            {
+                if (num5 > 0)
+                {
+                    otherEnd.y += num3;
+                }
+                else
+                {
+                    otherEnd.y -= num3;
+                }
+            }
+            else if (num4 > 0)
+            {
+                otherEnd.x += num3;
+            }
+            else
+            {
+                otherEnd.x -= num3;
+            }
+        }
+    }
+
+    public enum TPathType
+    {
+        eMECirclePath,
+        eMECircleShape,
+        eMERectPath,
+        eMERectShape,
+        eMEPolylinePath,
+        eMEPolylineShape,
+        eMEPolyArcPath,
+        eMEPolyArcShape
+    }
+}

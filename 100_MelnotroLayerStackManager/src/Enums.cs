@@ -1,0 +1,119 @@
+namespace Melnotro.LayerStackManager
+{
+    using System;
+    using System.ComponentModel;
+
+    /// <summary>
+    /// Numeric values are fixed explicitly, so stored numbers keep their meaning if members are
+    /// reordered.
+    /// </summary>
+    public enum TransmissionCalculationType
+    {
+        Auto = 0,
+        Force = 1
+    }
+
+    public enum StackupType
+    {
+        Standard = 0,
+
+        Printed = 1
+    }
+
+    /// <summary>
+    /// Description and Display both hold the same UI label; change them together so the two stay in
+    /// step.
+    /// </summary>
+    public enum ViaSpanType
+    {
+        [Description("Thru")]
+        [System.ComponentModel.DataAnnotations.Display(Name = "Thru")]
+        ThruVia,
+        [Description("Blind")]
+        [System.ComponentModel.DataAnnotations.Display(Name = "Blind")]
+        BlindVia,
+        [Description("Buried")]
+        [System.ComponentModel.DataAnnotations.Display(Name = "Buried")]
+        BuriedVia,
+        /// <summary>
+        /// The label uses the Greek mu character, so any reader of this text must handle non-ASCII
+        /// characters.
+        /// </summary>
+        [Description("μVia")]
+        [System.ComponentModel.DataAnnotations.Display(Name = "μVia")]
+        StackedMicroVia,
+        [Description("SkipVia")]
+        [System.ComponentModel.DataAnnotations.Display(Name = "SkipVia")]
+        SkipMicroVia,
+    }
+
+    public enum MaterialUsage
+    {
+        Common = 0,
+
+        Individual = 1
+    }
+
+    /// <summary>
+    /// Explicit values matter if the mode is stored as a number; the labels are what the UI shows.
+    /// </summary>
+    public enum TLCalculationMode
+    {
+        [Description("Manual")]
+        Manual = 0,
+        [Description("Trace width")]
+        TraceWidth = 1,
+        /// <summary>
+        /// The member is named TraceClearance, but its label reads "Trace gap".
+        /// </summary>
+        [Description("Trace gap")]
+        TraceClearance = 2,
+        [Description("Impedance")]
+        Impedance = 3,
+    }
+
+    /// <summary>
+    /// No explicit values, so reordering members changes their numbers.
+    /// </summary>
+    public enum ImpedanceProfileType
+    {
+        [Description("Single")]
+        Single,
+        [Description("Differential")]
+        Differential,
+        [Description("Single-Coplanar")]
+        SingleCoplanar,
+        [Description("Differential-Coplanar")]
+        DifferentialCoplanar
+    }
+
+    /// <summary>
+    /// Each label names the roughness model the calculator applies to conductors; 0 means flat
+    /// conductors.
+    /// </summary>
+    public enum RoughnessModelType
+    {
+        [Description("Flat Conductors")]
+        NoRoughness = 0,
+        [Description("Modified Hammerstad")]
+        MHammerstad = 1,
+        [Description("Huray Snowball")]
+        HuraySnowball = 2,
+        [Description("Modified Groiss")]
+        MGroiss = 3,
+        [Description("Hemispherical")]
+        Hemispherical = 4,
+        [Description("Huray-Bracken")]
+        HurayBracken = 5,
+    }
+
+    /// <summary>
+    /// Same values as LayerStackSource, so a plain numeric cast between the two keeps the meaning.
+    /// </summary>
+    public enum SubStackSource
+    {
+        Design = 0,
+        Template = 1,
+        Workspace = 2
+    }
+}

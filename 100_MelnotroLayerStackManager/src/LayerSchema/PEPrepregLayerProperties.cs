@@ -1,0 +1,10 @@
+namespace Melnotro.LayerStackManager.LayerSchema
+{
+    /// <summary>
+    /// Name of the layer property; it must match the string used in the layer schema.
+    /// </summary>
+    public static class PEPrepregLayerProperties
+    {
+        public const string Material = "Material";
+    }
+}

@@ -1,0 +1,11 @@
+namespace Melnotro.LayerStackManager.LayerSchema
+{
+    /// <summary>
+    /// Name of the layer property; it must match the string used in the layer schema.
+    /// </summary>
+    public static class StandardPlatingLayerProperties
+    {
+        public const string Material = "Material";
+        public const string Weight = "Weight";
+    }
+}

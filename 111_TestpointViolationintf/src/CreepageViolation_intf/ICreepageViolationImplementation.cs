@@ -1,0 +1,859 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace CreepageViolation_intf
+{
+    /// <summary>
+    /// The GUID is the interface identity the native side queries for, so changing it breaks every
+    /// existing caller that asks for this interface.
+    /// </summary>
+    [Guid("13883e29-9f85-5116-85a2-c73167fdcf76")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    [ComVisible(true)]
+    public interface ICreepageViolationImplementation : BaseCustomDrawViolation_intf.ICenteredCustomDrawnViolationImplementation, BaseCustomDrawViolation_intf.IBaseCustomDrawnViolationImplementation, GenericViolation_intf.IViolationImplementation, AbstractViolation_intf.IAbstractViolationImplementation, Datalib0_intf.IPrimitiveImplementation, ContainedObject_intf.IContainedObjectImplementation, BaseImplementation_intf.IBaseImplementation
+    {
+        /// <summary>
+        /// Returns a raw native pointer that the marshaller does not track, so the caller must keep
+        /// the owning object alive while the pointer is in use.
+        /// </summary>
+        System.IntPtr GetOrCreateNativeWrapper();
+        void SetNativeWrapper(System.IntPtr argValue);
+        /// <summary>
+        /// Marshalled as an interface pointer, so the returned object crosses the boundary as a COM
+        /// reference rather than by value.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        object GetOrCreateManagedWrapper();
+        void SetManagedWrapper([In(), MarshalAs(UnmanagedType.Interface)] object argValue);
+        /// <summary>
+        /// The flag is marshalled as a one-byte boolean. Without I1 the default four-byte BOOL
+        /// would misalign the native argument.
+        /// </summary>
+        void DoDispose([MarshalAs(UnmanagedType.I1)] bool argDestroyNativeWrapper);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ContainedObject_intf.IContainedObjectImplementation GetProperty_LastState();
+        /// <summary>
+        /// A raw node pointer into a spatial structure. It is passed through unchanged and not
+        /// reference-counted by interop.
+        /// </summary>
+        System.IntPtr GetProperty_vQuadTreeNode();
+        void SetProperty_vQuadTreeNode([In()] System.IntPtr argValue);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ContainedObject_intf.IContainedObjectImplementation Replicate(RT_PCB.TCopyMode argCopyMode);
+        void CopyTo([In(), MarshalAs(UnmanagedType.Interface)] ContainedObject_intf.IContainedObjectImplementation argP, RT_PCB.TCopyMode argCopyMode);
+        /// <summary>
+        /// PushSelfOnly, PushState, PopState and ClearLastState manage the snapshot that
+        /// GetProperty_LastState exposes. A pop is meant to follow a matching push.
+        /// </summary>
+        void PushSelfOnly();
+        void PushState(RT_PCB.TCopyMode argCopyMode);
+        void PopState();
+        void ClearLastState();
+        /// <summary>
+        /// The four ref ints are in/out: callers pass initialised variables and receive the low and
+        /// high corners back in board coordinates.
+        /// </summary>
+        void GetState_BoundingRectangle(ref int argLowX, ref int argLowY, ref int argHighX, ref int argHighY);
+        RT_PCB.TCoordRectWrapper Get_BoundingRectangle();
+        /// <summary>
+        /// Two overloads share this name. Each takes its own vtable slot in declaration order, so
+        /// they must stay in this sequence.
+        /// </summary>
+        void InitAfterCreation();
+        void InitAfterCreation([In(), MarshalAs(UnmanagedType.Interface)] PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive argDMPrimitive);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        Datalib0_intf.IPrimitiveImplementation GetInstance_OwnerBoard();
+        void SetInstance_OwnerBoard([In(), MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argValue);
+        System.Guid GetGuid();
+        void SetGuid([In()] System.Guid argGuid);
+        /// <summary>
+        /// SetBitField1, SetBitField2 and SetBitField3 take masks whose widths (16, 8 and 16 bits)
+        /// match the getters further down. Keep the types paired when editing either side.
+        /// </summary>
+        void SetBitField1(ushort argMask);
+        void SetBitField2(byte argMask);
+        void SetBitField3(ushort argMask);
+        /// <summary>
+        /// The memory index selects one of the selection-memory slots. The byte-wide flags returned
+        /// by GetOperState_SelectionMemoryFlags suggest at most eight slots.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetProperty_InSelectionMemory(int argMemoryIndex);
+        void SetProperty_InSelectionMemory(int argMemoryIndex, [MarshalAs(UnmanagedType.I1)] bool argValue);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetProperty_IsPreRoute();
+        void SetProperty_IsPreRoute([In(), MarshalAs(UnmanagedType.I1)] bool argValue);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetProperty_DanglingEnd1();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetProperty_DanglingEnd2();
+        void SetProperty_DanglingEnd1([In(), MarshalAs(UnmanagedType.I1)] bool argValue);
+        void SetProperty_DanglingEnd2([In(), MarshalAs(UnmanagedType.I1)] bool argValue);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetProperty_ForceHollowDashedDraw();
+        void SetProperty_ForceHollowDashedDraw([In(), MarshalAs(UnmanagedType.I1)] bool argValue);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetProperty_ForceHollowHatchedDraw();
+        void SetProperty_ForceHollowHatchedDraw([In(), MarshalAs(UnmanagedType.I1)] bool argValue);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetProperty_WasInBoard();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetProperty_InBackground();
+        void SetProperty_InBackground([In(), MarshalAs(UnmanagedType.I1)] bool argValue);
+        /// <summary>
+        /// Every bool in this interface carries an explicit I1 return or parameter marshalling. New
+        /// bool members need the same attribute, or native code reads the wrong width.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        RT_PCB.IMechanicalLayerKindMap GetState_LayerKindMap();
+        void SetState_LayerKindMap([In(), MarshalAs(UnmanagedType.Interface)] RT_PCB.IMechanicalLayerKindMap argValue);
+        ushort GetBitField1();
+        byte GetState_BitField2();
+        ushort GetState_BitField3();
+        int GetState_IndexForSave();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_InDRCCheck();
+        uint GetState_LocalUniqueID();
+        ushort GetState_vIndex();
+        ushort GetState_vTag();
+        void SetState_IndexForSave([In()] int argValue);
+        void SetState_vIndex([In()] ushort argValue);
+        void SetState_vTag([In()] ushort argValue);
+        void SetState_InDRCCheck([In(), MarshalAs(UnmanagedType.I1)] bool argValue);
+        /// <summary>
+        /// The "Direct" mask accessors read and write the stored fields. The non-Direct variants
+        /// further down are separate slots and may resolve the effective value.
+        /// </summary>
+        RT_PCB.TMaskExpansionMode GetState_PasteMaskExpansionModeDirect();
+        void SetState_PasteMaskExpansionModeDirect([In()] RT_PCB.TMaskExpansionMode argValue);
+        int GetState_PasteMaskManualExpansionDirect();
+        void SetState_PasteMaskManualExpansionDirect([In()] int argValue);
+        RT_PCB.TMaskExpansionMode GetState_SolderMaskExpansionModeDirect();
+        void SetState_SolderMaskExpansionModeDirect([In()] RT_PCB.TMaskExpansionMode argValue);
+        int GetState_SolderMaskManualExpansionDirect();
+        void SetState_SolderMaskManualExpansionDirect([In()] int argValue);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive GetProperty_DMPrimitive();
+        int GetState_PasteMaskExpansion();
+        int GetState_PasteMaskManualExpansion();
+        RT_PCB.TMaskExpansionMode GetState_PasteMaskExpansionMode();
+        int GetState_SolderMaskExpansion();
+        int GetState_SolderMaskManualExpansion();
+        RT_PCB.TMaskExpansionMode GetState_SolderMaskExpansionMode();
+        void SetState_PasteMaskExpansion(int argValue);
+        void SetState_PasteMaskManualExpansion(int argValue);
+        void SetState_PasteMaskExpansionMode(RT_PCB.TMaskExpansionMode argValue);
+        void SetState_SolderMaskExpansion(int argValue);
+        void SetState_SolderMaskManualExpansion(int argValue);
+        void SetState_SolderMaskExpansionMode(RT_PCB.TMaskExpansionMode argValue);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetProperty_Enabled();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetProperty_Enabled_Direct();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetProperty_Enabled_vNet();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetProperty_Enabled_vPolygon();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetProperty_Enabled_vComponent();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetProperty_Enabled_vCoordinate();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetProperty_Enabled_vDimension();
+        void SetProperty_Enabled([In(), MarshalAs(UnmanagedType.I1)] bool argValue);
+        void SetProperty_Enabled_Direct([In(), MarshalAs(UnmanagedType.I1)] bool argValue);
+        void SetProperty_Enabled_vNet([In(), MarshalAs(UnmanagedType.I1)] bool argValue);
+        void SetProperty_Enabled_vPolygon([In(), MarshalAs(UnmanagedType.I1)] bool argValue);
+        void SetProperty_Enabled_vComponent([In(), MarshalAs(UnmanagedType.I1)] bool argValue);
+        void SetProperty_Enabled_vCoordinate([In(), MarshalAs(UnmanagedType.I1)] bool argValue);
+        void SetProperty_Enabled_vDimension([In(), MarshalAs(UnmanagedType.I1)] bool argValue);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool Get_DynamicDraw();
+        void Set_DynamicDraw([In(), MarshalAs(UnmanagedType.I1)] bool argValue);
+        /// <summary>
+        /// Strings cross as BSTR, so the callee allocates and the marshaller frees. A null managed
+        /// string arrives as a null BSTR.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetProperty_UniqueID();
+        void SetProperty_UniqueID([In(), MarshalAs(UnmanagedType.BStr)] string argValue);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool Get_DrawAsPreview();
+        void Set_DrawAsPreview([In(), MarshalAs(UnmanagedType.I1)] bool argValue);
+        double GetState_PropagationDelay();
+        void SetState_PropagationDelay([In()] double argValue);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_IsEmbeddedComponentCavity();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        Datalib0_intf.IPrimitiveImplementation GetState_PadOwner();
+        void SetState_PadOwner([In(), MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argValue);
+        /// <summary>
+        /// Object ID and layer come back as value wrappers, copied across the boundary rather than
+        /// shared.
+        /// </summary>
+        RT_PCB.TObjectId GetInstance_ObjectID();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetQueuedForRedraw();
+        void SetQueuedForRedraw([MarshalAs(UnmanagedType.I1)] bool argValue);
+        RT_PCB.TV7_LayerWrapper GetInstance_Layer();
+        void SetInstance_Layer(RT_PCB.TV7_LayerWrapper argValue);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetIsModified();
+        /// <summary>
+        /// Colors cross as a 32-bit unsigned value. Preview opacity is a float beside the preview
+        /// color.
+        /// </summary>
+        uint GetDRCErrorColor();
+        RT_PCB.TDRCState GetDRCState();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_PasteMaskEnabled();
+        void SetState_PasteMaskEnabled([MarshalAs(UnmanagedType.I1)] bool argValue);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_PasteMaskManualEnabled();
+        void SetState_PasteMaskManualEnabled([MarshalAs(UnmanagedType.I1)] bool argValue);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_PasteMaskUsePercent();
+        void SetState_PasteMaskUsePercent([In(), MarshalAs(UnmanagedType.I1)] bool argValue);
+        double GetState_PasteMaskPercent();
+        void SetState_PasteMaskPercent([In()] double argValue);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_PasteMaskManualUsePercent();
+        void SetState_PasteMaskManualUsePercent([In(), MarshalAs(UnmanagedType.I1)] bool argValue);
+        double GetState_PasteMaskManualPercent();
+        void SetState_PasteMaskManualPercent([In()] double argValue);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetOperState_IsModifying();
+        void SetOperState_IsModifying([MarshalAs(UnmanagedType.I1)] bool argValue);
+        byte GetOperState_SelectionMemoryFlags();
+        void SetOperState_SelectionMemoryFlags(byte argValue);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        Datalib0_intf.IPrimitiveImplementation GetOperState_BackConnectedPrim();
+        void SetOperState_BackConnectedPrim([In(), MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argValue);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        Datalib0_intf.IPrimitiveImplementation GetOperState_ForwardConnectedPrim();
+        void SetOperState_ForwardConnectedPrim([In(), MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argValue);
+        /// <summary>
+        /// The connective node and the FPGA pin are raw pointers with no interop lifetime
+        /// management.
+        /// </summary>
+        System.IntPtr GetOperState_ConnectiveNode();
+        void SetOperState_ConnectiveNode(System.IntPtr argValue);
+        uint GetOperState_PreviewColor();
+        void SetOperState_PreviewColor(uint argValue);
+        float GetOperState_PreviewOpacity();
+        void SetOperState_PreviewOpacity(float argValue);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        Datalib0_intf.IGroupImplementation GetOperState_vPolygon();
+        void SetOperState_vPolygon([In(), MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IGroupImplementation argValue);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        Datalib0_intf.IGroupImplementation GetOperState_vComponent();
+        void SetOperState_vComponent([In(), MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IGroupImplementation argValue);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        Datalib0_intf.IGroupImplementation GetOperState_vCoordinate();
+        void SetOperState_vCoordinate([In(), MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IGroupImplementation argValue);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        Datalib0_intf.IGroupImplementation GetOperState_vDimension();
+        void SetOperState_vDimension([In(), MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IGroupImplementation argValue);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        Datalib0_intf.IGroupImplementation GetOperState_vLibComponent();
+        void SetOperState_vLibComponent([In(), MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IGroupImplementation argValue);
+        System.IntPtr GetOperState_FFPGAPin();
+        void SetOperState_FFPGAPin(System.IntPtr argValue);
+        int GetOperState_SubPolyIndex();
+        void SetOperState_SubPolyIndex(int argValue);
+        /// <summary>
+        /// Deletion, touch and creation timestamps are 32-bit unsigned counters set by the caller.
+        /// </summary>
+        uint GetOperState_DeletionTimestamp();
+        void SetOperState_DeletionTimestamp(uint argValue);
+        uint GetOperState_TouchTimestamp();
+        void SetOperState_TouchTimestamp(uint argValue);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        AbstractContainer_intf.IContainerImplementation GetOperState_Violations();
+        void SetOperState_Violations([In(), MarshalAs(UnmanagedType.Interface)] AbstractContainer_intf.IContainerImplementation argValue);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        RT_PCB.IPCB_SharedUnion GetOperState_vSharedUnion();
+        void SetOperState_vSharedUnion([In(), MarshalAs(UnmanagedType.Interface)] RT_PCB.IPCB_SharedUnion argValue);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        Datalib0_intf.IPrimitiveImplementation GetOperState_SharedUnionOwner();
+        void SetOperState_SharedUnionOwner([In(), MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argValue);
+        /// <summary>
+        /// VNext, VPrev and VTail link primitives into a list. The setters do not update neighbours
+        /// through this interface, so callers relinking must set both directions.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        Datalib0_intf.IPrimitiveImplementation GetProperty_VNext();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        Datalib0_intf.IPrimitiveImplementation GetProperty_VPrev();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        Datalib0_intf.IPrimitiveImplementation GetProperty_VTail();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        AdditionalPrimitive3DInformation_intf.I3DDataImplementation GetProperty_3DData();
+        void SetProperty_VNext([In(), MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argValue);
+        void SetProperty_VPrev([In(), MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argValue);
+        void SetProperty_VTail([In(), MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argValue);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        Datalib0_intf.IGroupImplementation GetOperState_vNet();
+        void SetOperState_vNet([In(), MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IGroupImplementation argValue);
+        int GetOperState_UnionIndex();
+        void SetOperState_UnionIndex(int argValue);
+        uint GetOperState_CreationTimestamp();
+        void SetOperState_CreationTimestamp(uint argValue);
+        RT_PCB.TKeepoutRestrictionsSet GetProperty_KeepoutRestrictions();
+        void SetProperty_KeepoutRestrictions([In()] RT_PCB.TKeepoutRestrictionsSet argValue);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool Get_KeepoutEnabled();
+        /// <summary>
+        /// ExpressionResults_Set stores a result per expression index.
+        /// </summary>
+        void ExpressionResults_Set(int argExpressionIndex, [MarshalAs(UnmanagedType.I1)] bool argExpressionResult);
+        /// <summary>
+        /// The returned flag reports whether a result was stored for the index. The out value is
+        /// only meaningful when it is true.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool ExpressionResults_Get(int argExpressionIndex, [MarshalAs(UnmanagedType.I1)] out bool argExpressionResult);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool ExpressionResults_Clear();
+        void SwapLayerPairsForCustomMaskLayers();
+        void Export_ToParameters_CustomPadShape([In(), MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+        void Import_FromParameters_CustomPadShape([In(), MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+        void Init([In(), MarshalAs(UnmanagedType.Interface)] PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive argDMPrimitive);
+        /// <summary>
+        /// BeginModify with a push snapshots state first. CancelModify with a pop restores it. The
+        /// two flags should agree, or a pop can run with no matching push.
+        /// </summary>
+        void BeginModify([In(), MarshalAs(UnmanagedType.I1)] bool argDoPushState);
+        /// <summary>
+        /// The event data is an opaque native pointer handed straight through to the modification
+        /// notification.
+        /// </summary>
+        void EndModify([In()] System.IntPtr argEventData);
+        void CancelModify([In(), MarshalAs(UnmanagedType.I1)] bool argDoPopState);
+        void EndCancelModify([In(), MarshalAs(UnmanagedType.I1)] bool argDoFinishModify, [In(), MarshalAs(UnmanagedType.I1)] bool argDoPopState);
+        /// <summary>
+        /// The Check variants pair with the plain Begin, Cancel and End calls and take the same
+        /// flags.
+        /// </summary>
+        void CheckBeginModify([In(), MarshalAs(UnmanagedType.I1)] bool argDoPushState);
+        void CheckCancelModify([In(), MarshalAs(UnmanagedType.I1)] bool argDoPopState);
+        void CheckEndOrCancelModify([In(), MarshalAs(UnmanagedType.I1)] bool argIsFinishModify, [In(), MarshalAs(UnmanagedType.I1)] bool argDoPopState);
+        void CheckEndModify([In()] System.IntPtr argEventData);
+        /// <summary>
+        /// A second Replicate returning the primitive interface. It sits in its own slot, separate
+        /// from the contained-object Replicate above.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        Datalib0_intf.IPrimitiveImplementation Replicate_IPrimitiveImplementation(RT_PCB.TCopyMode argCopyMode);
+        RT_PCB.TViewableObjectID GetState_ViewableObjectID();
+        void SetState_Default();
+        RT_PCB.TCoordPointWrapper GetState_Location();
+        /// <summary>
+        /// The lowercase x and y accessors are distinct slots from the Location wrapper accessors
+        /// and must stay where they are.
+        /// </summary>
+        int Getstate_x();
+        int Getstate_y();
+        void SetState_Location([In()] RT_PCB.TCoordPointWrapper argLocation);
+        void Setstate_x(int argx);
+        void Setstate_y(int argy);
+        /// <summary>
+        /// The strict hit test takes a point in board coordinates and returns whether it lies on
+        /// the primitive.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_StrictHitTest(int argHitX, int argHitY);
+        int ViolationCount();
+        void GetState_BoundingRectangle_ForJumping(ref int argLowX, ref int argLowY, ref int argHighX, ref int argHighY);
+        void GetState_BoundingRectangleForSelection(ref int argLowX, ref int argLowY, ref int argHighX, ref int argHighY);
+        void GetState_BoundingRectangleChildren(ref int argLowX, ref int argLowY, ref int argHighX, ref int argHighY);
+        void GetState_BoundingRectangleForPainting(ref int argLowX, ref int argLowY, ref int argHighX, ref int argHighY);
+        void GetState_BoundingRectangleWithSolderMask(ref int argLowX, ref int argLowY, ref int argHighX, ref int argHighY);
+        /// <summary>
+        /// The result reports whether the primitive has extent on the given layer. The ref corners
+        /// are only meaningful when it is true.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_BoundingRectangle_OnLayer(RT_PCB.TV7_LayerWrapper argL, ref int argLowX, ref int argLowY, ref int argHighX, ref int argHighY);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetState_ObjectIDString();
+        /// <summary>
+        /// The graphical interface is passed as an untyped COM interface. The change scope returned
+        /// tells the caller what needs refreshing.
+        /// </summary>
+        RT_PCB.TChangeScope Import_FromUser([In(), MarshalAs(UnmanagedType.Interface)] object argGraphicalInterface);
+        /// <summary>
+        /// PreProcess, Execute and PostProcess form the staged form of Import_FromUser and are
+        /// called in that order.
+        /// </summary>
+        void Import_FromUser_PreProcess();
+        RT_PCB.TChangeScope Import_FromUser_Execute([In(), MarshalAs(UnmanagedType.Interface)] object argGraphicalInterface);
+        void Import_FromUser_PostProcess();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsHidden();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsFreePrimitive();
+        void RepositionInSpatialTree();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool SetState_XSizeYSize();
+        void SetState_LayersUsed();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsRedundent();
+        void On_RegisterWithPrimaryWarehouse();
+        void On_CancelPrimaryWarehouseRegistration();
+        void On_RegisterWithSpatialWarehouse([In(), MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argBoard);
+        void On_CancelSpatialWarehouseRegistration([In(), MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argBoard);
+        /// <summary>
+        /// The coordinate collection is passed by ref as an interface, so the callee may replace
+        /// the instance. Callers must use the value that comes back.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool FillCoordinateCollection([MarshalAs(UnmanagedType.Interface)] ref Coordinates_intf.ICoordinatesImplementation argCoordinates);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool FillCoordinateCollectionInRect([MarshalAs(UnmanagedType.Interface)] ref Coordinates_intf.ICoordinatesImplementation argCoordinates, [In()] RT_PCB.TCoordRectWrapper argRect);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool FillAnchorCoordinateCollection([MarshalAs(UnmanagedType.Interface)] ref Coordinates_intf.ICoordinatesImplementation argCoordinates);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool FillAnchorCoordinateCollectionInRect([MarshalAs(UnmanagedType.Interface)] ref Coordinates_intf.ICoordinatesImplementation argCoordinates, [In()] RT_PCB.TCoordRectWrapper argRect);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool FillCoordinateCollectionForHotspot([MarshalAs(UnmanagedType.Interface)] ref Coordinates_intf.ICoordinatesImplementation argCoordinates);
+        /// <summary>
+        /// The hotspot and anchor queries report through the bool whether a result was found. The
+        /// ref outputs are only written when one is found.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool ClosestHotSpot(int argLocX, int argLocY, ref int argHotSpotX, ref int argHotSpotY);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool ClosestAnchor_Coord(int argLocX, int argLocY, ref int argAnchorX, ref int argAnchorY);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool ClosestAnchor_Index(int argLocX, int argLocY, ref int argAnchorIndex);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool AnchorIndexToCoord(int argAnchorIndex, ref int argAnchorX, ref int argAnchorY);
+        void HighLight();
+        void ConnectivelyInValidate();
+        void HideNetConnects();
+        void ShowNetConnects();
+        void HideNetJumpers();
+        void ShowNetJumpers();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool SetState_FromParameters([In(), MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool PrepareForParametricPlacement([In(), MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+        /// <summary>
+        /// Coordinate arguments are integer board units. Rotation angles are doubles in the unit
+        /// the native side expects.
+        /// </summary>
+        void FreeRotate(int argx, int argy);
+        void MoveByXY(int argx, int argy);
+        void FastMoveByXY(int argx, int argy);
+        void MoveToXY(int argx, int argy);
+        void SetState_RotateBy(double argRotationAngle);
+        /// <summary>
+        /// Axis and mirror operation together define the reflection. The swap-to-other-side variant
+        /// also moves the primitive to the opposite side.
+        /// </summary>
+        void SetState_SwapToOtherSide(int argAxis, RT_PCB.TMirrorOperation argMirrorOperation);
+        void SetState_Mirror(int argAxis, RT_PCB.TMirrorOperation argMirrorOperation);
+        void SetState_SwapLayerPairs();
+        void SetState_RotateAroundXY(int argx, int argy, double argRotationAngle);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_DragTest(int argPntX, int argPntY);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetState_Identifier();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetState_DescriptorString();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetState_DetailString();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetState_Handle();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool MaskIsDefinedOnLayer([In()] RT_PCB.TV7_LayerWrapper argLayer);
+        void ResetIndex();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetState_ShortDescriptorString();
+        /// <summary>
+        /// The versioned Import and Export pairs match file-format generations. Each version must
+        /// read exactly what its Export writes.
+        /// </summary>
+        void Import_FromParameters([In(), MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+        void Export_ToParameters([In(), MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+        void Import_FromParameters_Version4([In(), MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+        void Export_ToParameters_Version4([In(), MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+        void Import_FromParameters_Version6([In(), MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+        void Export_ToParameters_Version6([In(), MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+        void Import_FromParameters_Version7([In(), MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+        void Export_ToParameters_Version7([In(), MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+        int RequiredParamterSpace();
+        void Import_FromParameters_Version3([In(), MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+        /// <summary>
+        /// Only the Version3 export reports success as a bool. The other exports return nothing.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool Export_ToParameters_Version3([In(), MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+        /// <summary>
+        /// The flag decides whether extended data is applied. RevertPadTransformation undoes the
+        /// result.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        Datalib0_intf.IPrimitiveImplementation ApplyPadTransformation([MarshalAs(UnmanagedType.I1)] bool argAplyExtendData);
+        void RevertPadTransformation();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsRoom();
+        RT_PCB.TObjectId GetState_ObjectIdUseOwner();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_LockedUseOwner();
+        int MaskExpansion(RT_PCB.TV7_LayerWrapper argMaskLayer);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool HasMaskExpansion(RT_PCB.TV7_LayerWrapper argMaskLayer);
+        void NormalizeComponentRotation();
+        void RemoveFromGraphicalView();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool HasPasteMaskExpansion();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool HasSolderMaskExpansion();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetTouchingTracksArcs([In(), MarshalAs(UnmanagedType.Interface)] AbstractContainer_intf.IContainerImplementation argTouchingPrims, [In(), MarshalAs(UnmanagedType.I1)] bool argIsLastState, [In(), MarshalAs(UnmanagedType.I1)] bool argTreatViasAsTracks);
+        void GetTouchedPadVia([In(), MarshalAs(UnmanagedType.Interface)] AbstractContainer_intf.IContainerImplementation argNonNetPrimsToCheck, RT_PCB.TV7_LayerWrapper argLayer);
+        void SetState_Board([In(), MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argBoard);
+        int GetState_Calculated_RoutingMinWidth();
+        RT_PCB.TNetTopology GetState_Calculated_Topology();
+        int GetState_Calculated_RoutingViaWidth();
+        int GetState_Calculated_ReliefConductorWidth();
+        int GetState_Calculated_ReliefEntries();
+        int GetState_Calculated_ReliefAirGap();
+        int GetState_Calculated_PasteMaskExpansion();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_Calculated_PasteMaskEnabled();
+        int GetState_Calculated_SolderMaskExpansion();
+        int GetState_Calculated_PowerPlaneClearance();
+        int GetState_Calculated_PowerPlaneReliefExpansion();
+        RT_PCB.TPlaneConnectStyle GetState_Calculated_PowerPlaneConnectStyle();
+        /// <summary>
+        /// Converts between absolute expansion and percentage on a layer. The two calls are
+        /// inverses for the same layer.
+        /// </summary>
+        int GetState_MaskExpansionFromPercentageOnLayer(RT_PCB.TV7_LayerWrapper argLayer, double argMaskPercentage);
+        double GetState_MaskPercentageFromExpansionOnLayer(RT_PCB.TV7_LayerWrapper argLayer, int argMaskExpansion);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetProperty_Selected();
+        void SetProperty_Selected([MarshalAs(UnmanagedType.I1)] bool argB);
+        /// <summary>
+        /// SetSelectedBitField sets the flag alone, while SetProperty_Selected is the property
+        /// setter. They occupy different slots.
+        /// </summary>
+        void SetSelectedBitField([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool DisplayOnHiddenLayers();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool PrimUsed();
+        void SetPrimUsed([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool DRCError();
+        void SetRealTimeDRCError([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool MiscFlag1();
+        void SetMiscFlag1([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool MiscFlag2();
+        void SetMiscFlag2([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool MiscFlag3();
+        void SetMiscFlag3([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool EnableDraw();
+        void SetEnableDraw([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool Moveable();
+        void SetMoveable([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetUserRouted();
+        void SetUserRouted([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool TearDrop();
+        void SetTearDrop([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsTenting();
+        void SetIsTenting([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsTenting_Top();
+        void SetIsTenting_Top([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsTenting_Bottom();
+        void SetIsTenting_Bottom([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsPasteEnabled_Top();
+        void SetIsPasteEnabled_Top([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsPasteEnabled_Bottom();
+        void SetIsPasteEnabled_Bottom([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsTestPoint_Top();
+        void SetIsTestPoint_Top([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsTestPoint_Bottom();
+        void SetIsTestPoint_Bottom([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsAssyTestPoint_Top();
+        void SetIsAssyTestPoint_Top([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsAssyTestPoint_Bottom();
+        void SetIsAssyTestPoint_Bottom([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsGroup();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsKeepout();
+        void SetIsKeepout([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsSmartUnion();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool AllowGlobalEdit();
+        void SetAllowGlobalEdit([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool PolygonOutline();
+        void SetPolygonOutline([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool TempLocked();
+        void SetTempLocked([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool InBoard();
+        void SetInBoard([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool InPolygon();
+        void SetInPolygon([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool InComponent();
+        void SetInComponent([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool InNet();
+        void SetInNet([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool InCoordinate();
+        void SetInCoordinate([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool InDimension();
+        void SetInDimension([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool InPolygonUnshelving();
+        void SetInPolygonUnshelving([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsElectricalPrim();
+        /// <summary>
+        /// Saveability is checked against a requested file-format version, so the same primitive
+        /// can be saveable in one format and not another.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsSaveable(RT_PCB.TAdvPCBFileFormatVersion argRequiredVersion);
+        uint GetHighLightColor();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        Datalib0_intf.IGroupImplementation GetLogicalNet();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        Datalib0_intf.IGroupImplementation GetLogicalComponent();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        Datalib0_intf.IGroupImplementation GetLogicalPolygon();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        Datalib0_intf.IPrimitiveImplementation GetLogicalDifferentialPair();
+        int GetBoardOriginX();
+        int GetBoardOriginY();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool DrawUsingViolationColor();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool HandleNeeded();
+        void CreateHandle();
+        void DestroyHandle();
+        void ResetUniqueIds();
+        void ResetGuids();
+        /// <summary>
+        /// The preview setter takes enable, color, opacity, z, height and three float scale factors
+        /// in this exact order.
+        /// </summary>
+        void SetState_Preview([MarshalAs(UnmanagedType.I1)] bool argEnable, uint argColor, float argOpacity, int argZ, int argHeight, float argSX, float argSY, float argSZ);
+        void GatherConnectedNets([In(), MarshalAs(UnmanagedType.Interface)] AbstractContainer_intf.IContainerImplementation argNetList);
+        void SwapAssemblyTestPoint();
+        void SwapFabricationTestPoint();
+        void SwapTenting();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsEqualTo([In(), MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrimitive);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool HasOwnPropertiesDialog();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        RT_PCB.IPCB_LayerSet GetForbiddenLayers();
+        RT_PCB.TV7_LayerWrapper DefaultLayerForPlacement();
+        /// <summary>
+        /// The replace calls return whether a layer was actually substituted through the kind map.
+        /// The layer-map overload returns nothing.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool TryReplaceLayerByKind([In(), MarshalAs(UnmanagedType.Interface)] RT_PCB.IMechanicalLayerKindMap argLayerMap, RT_PCB.TMechanicalLayerKind argKind, [In(), MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argBoard);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool TryReplaceLayerByKindMap([In(), MarshalAs(UnmanagedType.Interface)] RT_PCB.IMechanicalLayerKindMap argLayerMap, [In(), MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argBoard);
+        void TryReplaceLayerByLayer([In(), MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argBoard, [In(), MarshalAs(UnmanagedType.Interface)] RT_PCB.ILayersMap argLayerMap);
+        void SwitchOnManualExpansionMode(RT_PCB.TV7_LayerWrapper argLayer);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        PCBDataModel.Interfaces.GeometricPrimitive.IPCBDM_GeometricPrimitive DMGeometricPrimitive();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool InKeepoutRestriction(RT_PCB.TKeepoutRestrictionsSet argKeepoutRestrictionsSet);
+        void ApplyPadSpecificProperties([In(), MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPad);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsSplitPlaneRegion();
+        void SetKeepoutIfPrimOnKeepOutLayer();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string HelpObjectIDStrings();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsData3DDefined();
+        void NewSharedUnion();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool NeedsToProcessSharedUnion();
+        void ExpandPrimitive([In(), MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IProcPrimitive argProc);
+        void HandleBeforeClear();
+        void HandleClear();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        Datalib0_intf.IPrimitiveImplementation GetRule();
+        void SetRule([In(), MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argRule);
+        RT_PCB.TRuleKind GetRuleKind();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetProperty_Name();
+        void SetProperty_Name([In(), MarshalAs(UnmanagedType.BStr)] string argValue);
+        void DoCrossProbe();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsCustomDrawViolation();
+        /// <summary>
+        /// The suffixed method names give the base-interface members their own slots where a plain
+        /// name would clash within this interface.
+        /// </summary>
+        void Highlight_IAbstractViolationImplementation([In(), MarshalAs(UnmanagedType.Interface)] HighlightManager_intf.IGroupHighlightManagerImplementation argHighlightManager, [In(), MarshalAs(UnmanagedType.I1)] bool argMasking);
+        void MakeViolationLayerCurrent();
+        /// <summary>
+        /// The rule set is passed by ref to avoid copying it. The callee reads it.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsForAnyRuleKindInSet([In()] ref RT_PCB.TRuleSet argRuleKindSet);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsForRuleKind(RT_PCB.TRuleKind argRuleKind);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        Datalib0_intf.IPrimitiveImplementation GetOriginalPrimitive([In(), MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argRelatedPRimitive);
+        void ClearAndRemoveLinkFromRelatedPrimitive([In(), MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrimitive);
+        void UnlinkPrimitive([In(), MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrimitive);
+        void LinkToPrimitive([In(), MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrimitive);
+        void FillHighlightParameters([In(), MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+        /// <summary>
+        /// Initialises the generic violation from a rule and two primitives. Either primitive may
+        /// be absent for a unary violation; IsViolationUnary reports that case.
+        /// </summary>
+        void InitAfterCreation_IViolationImplementation([In(), MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argRule, [In(), MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argP1, [In(), MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argP2);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        Datalib0_intf.IPrimitiveImplementation GetPrimitive1();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        Datalib0_intf.IPrimitiveImplementation GetPrimitive2();
+        void SetPrimitive1([In(), MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrim);
+        void SetPrimitive2([In(), MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrim);
+        /// <summary>
+        /// The custom rectangle and the bounding rectangle are separate stored values with separate
+        /// setters.
+        /// </summary>
+        RT_PCB.TCoordRectWrapper GetCustomRect();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        AbstractContainer_intf.IContainerImplementation GetInvolvedPrims();
+        void SetCustomRect([In()] RT_PCB.TCoordRectWrapper argValue);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetIsWaiveable();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetIsWaived();
+        uint GetViolationColor();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        RT_PCB.IPCB_WaivedViolationInfo GetWaivedInfo();
+        void SetWaivedInfo([In(), MarshalAs(UnmanagedType.Interface)] RT_PCB.IPCB_WaivedViolationInfo argInfo);
+        void SetState_Description([In(), MarshalAs(UnmanagedType.BStr)] string argValue);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetState_Description();
+        /// <summary>
+        /// The sub-polygon indices pair with primitive 1 and primitive 2 respectively.
+        /// </summary>
+        int GetSubPolyIndex1();
+        int GetSubPolyIndex2();
+        void SetSubPolyIndex1(int argValue);
+        void SetSubPolyIndex2(int argValue);
+        void Init_IViolationImplementation();
+        void UpdateDisplayForAssociatedPrimitives();
+        void UpdateDisplayForAssociatedPrimitivesWithParams([In(), MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrimitive1, [In(), MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrimitive2);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsViolationUnary();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetState_SpecificDetailsString();
+        void DoHighlight();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetPrimitiveDescription([In(), MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrimitive);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetPrimitiveKindDescription([In(), MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrimitive);
+        void RemovePrimitiveFromViolation([In(), MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrimitive);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        Datalib0_intf.IPrimitiveImplementation GetState_Primitive1();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        Datalib0_intf.IPrimitiveImplementation GetState_Primitive2();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsValid();
+        /// <summary>
+        /// Compares this violation with another for identity as a violation, not by object
+        /// reference.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsTheSameViolation([In(), MarshalAs(UnmanagedType.Interface)] GenericViolation_intf.IViolationImplementation argViolation);
+        /// <summary>
+        /// ReplacePrimitive swaps in a new primitive for slot 1 or 2. AddInvolvedPrimitive extends
+        /// the list returned by GetInvolvedPrims.
+        /// </summary>
+        void ReplacePrimitive1([In(), MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrimitive);
+        void ReplacePrimitive2([In(), MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrimitive);
+        void AddInvolvedPrimitive([In(), MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrimitive);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsDirectlyConnectedPrimitive([In(), MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrimitive);
+        RT_PCB.TCoordRectWrapper GetBoundingRect();
+        void SetBoundingRect([In()] RT_PCB.TCoordRectWrapper argValue);
+        /// <summary>
+        /// Circle radius and location describe the centered marker used by the centered
+        /// custom-drawn violation base.
+        /// </summary>
+        int GetProperty_CircleRadius();
+        RT_PCB.TCoordPointWrapper GetProperty_Location();
+        void SetProperty_CircleRadius([In()] int argValue);
+        void SetProperty_Location([In()] RT_PCB.TCoordPointWrapper argValue);
+        /// <summary>
+        /// Creepage initialisation adds the measured path and the actual distance, an integer in
+        /// board coordinate units, on top of the rule and the two primitives.
+        /// </summary>
+        void InitAfterCreation_ICreepageViolationImplementation([In(), MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argRule, [In(), MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrim1, [In(), MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrim2, [In(), MarshalAs(UnmanagedType.Interface)] PointArray_intf.IPointArray argPath, int argActualDistance);
+        /// <summary>
+        /// The arrow lines are returned as value structs. The V lines come back as point arrays,
+        /// shared by interface reference.
+        /// </summary>
+        RT_PCB.TCoordLine GetProperty_1StArrowLine();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        PointArray_intf.IPointArray GetProperty_1StVLine();
+        RT_PCB.TCoordLine GetProperty_2NdArrowLine();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        PointArray_intf.IPointArray GetProperty_2NdVLine();
+        int GetProperty_ActualDistance();
+        /// <summary>
+        /// Reports the short form of the violation display.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetProperty_IsShort();
+        /// <summary>
+        /// Text angle, height and location place the violation label, which
+        /// GetProperty_ViolationText supplies.
+        /// </summary>
+        double GetProperty_TextAngle();
+        int GetProperty_TextHeight();
+        RT_PCB.TCoordPointWrapper GetProperty_TextLocation();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        PointArray_intf.IPointArray GetProperty_ViolationPath();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetProperty_ViolationText();
+        void SetProperty_ActualDistance([In()] int argValue);
+        /// <summary>
+        /// Setting the path replaces the whole point array. AddPointToViolationPath appends one
+        /// point at the end, so points must be added in path order.
+        /// </summary>
+        void SetProperty_ViolationPath([In(), MarshalAs(UnmanagedType.Interface)] PointArray_intf.IPointArray argValue);
+        void AddPointToViolationPath([In()] RT_PCB.TCoordPointWrapper argPoint);
+    }
+}

@@ -1,0 +1,762 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace LayerPairsViolation_intf
+{
+    /// <summary>
+    /// The GUID is this interface's COM identity. Native code finds it by this value, so changing
+    /// it breaks every caller built against the current one. The contract is also positional: the
+    /// native side calls slots by index, not by name.
+    /// </summary>
+    [ComVisible(true)]
+    [Guid("fa5b9540-c9e3-5052-a8aa-02a206121244")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+
+    public interface ILayerPairsViolationImplementation:
+        BaseCustomDrawViolation_intf.ICenteredCustomDrawnViolationImplementation // (LayerPairsViolation)
+    {
+        /// <summary>
+        /// The native wrapper and the managed wrapper form a pair of cross-references. GetOrCreate
+        /// returns an existing wrapper or makes one, and the Set forms install one directly.
+        /// </summary>
+        new IntPtr GetOrCreateNativeWrapper();
+        new void SetNativeWrapper (IntPtr argValue);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        new object? GetOrCreateManagedWrapper();
+        new void SetManagedWrapper ([In, MarshalAs(UnmanagedType.Interface)] object? argValue);
+        /// <summary>
+        /// When the flag is true, the native wrapper is torn down as well, not only the managed
+        /// side. It is marshalled as a one-byte bool to match the native boolean width, as are all
+        /// the I1 bools in this interface.
+        /// </summary>
+        new void DoDispose ([MarshalAs(UnmanagedType.I1)] bool argDestroyNativeWrapper);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        new ContainedObject_intf.IContainedObjectImplementation? GetProperty_LastState ();
+        new IntPtr GetProperty_vQuadTreeNode ();
+        new void SetProperty_vQuadTreeNode ([In] IntPtr argValue);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        new ContainedObject_intf.IContainedObjectImplementation Replicate (RT_PCB.TCopyMode argCopyMode);
+        new void CopyTo ([In, MarshalAs(UnmanagedType.Interface)] ContainedObject_intf.IContainedObjectImplementation argP, RT_PCB.TCopyMode argCopyMode);
+        new void PushSelfOnly ();
+        /// <summary>
+        /// PushState, PopState and ClearLastState manage the saved state returned by
+        /// GetProperty_LastState. Keep pushes and pops paired so a pop restores the state captured
+        /// by the matching push.
+        /// </summary>
+        new void PushState (RT_PCB.TCopyMode argCopyMode);
+        new void PopState ();
+        new void ClearLastState ();
+        /// <summary>
+        /// The four ref ints are filled in by the callee as low X, low Y, high X, high Y in board
+        /// coordinates. Pass variables, not constants.
+        /// </summary>
+        new void GetState_BoundingRectangle (ref int argLowX, ref int argLowY, ref int argHighX, ref int argHighY);
+        new RT_PCB.TCoordRectWrapper Get_BoundingRectangle ();
+        new void InitAfterCreation ();
+        /// <summary>
+        /// This overload sits directly after the parameterless one. Overloads keep their
+        /// declaration order in the vtable too, so they must not be swapped.
+        /// </summary>
+        new void InitAfterCreation ([In, MarshalAs(UnmanagedType.Interface)] PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive argDMPrimitive);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        new Datalib0_intf.IPrimitiveImplementation GetInstance_OwnerBoard();
+        new void SetInstance_OwnerBoard ([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argValue);
+        new Guid GetGuid();
+        new void SetGuid ([In] Guid argGuid);
+        /// <summary>
+        /// The setter takes a mask while the getters return the whole field. Widths differ by
+        /// field: ushort for fields 1 and 3, byte for field 2. A value wider than the field cannot
+        /// be passed.
+        /// </summary>
+        new void SetBitField1 (ushort argMask);
+        new void SetBitField2 (byte argMask);
+        new void SetBitField3 (ushort argMask);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool GetProperty_InSelectionMemory (int argMemoryIndex);
+        new void SetProperty_InSelectionMemory (int argMemoryIndex, [MarshalAs(UnmanagedType.I1)] bool argValue);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool GetProperty_IsPreRoute ();
+        new void SetProperty_IsPreRoute ([In, MarshalAs(UnmanagedType.I1)] bool argValue);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool GetProperty_DanglingEnd1 ();
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool GetProperty_DanglingEnd2 ();
+        new void SetProperty_DanglingEnd1 ([In, MarshalAs(UnmanagedType.I1)] bool argValue);
+        new void SetProperty_DanglingEnd2 ([In, MarshalAs(UnmanagedType.I1)] bool argValue);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool GetProperty_ForceHollowDashedDraw ();
+        new void SetProperty_ForceHollowDashedDraw ([In, MarshalAs(UnmanagedType.I1)] bool argValue);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool GetProperty_ForceHollowHatchedDraw ();
+        new void SetProperty_ForceHollowHatchedDraw ([In, MarshalAs(UnmanagedType.I1)] bool argValue);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool GetProperty_WasInBoard ();
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool GetProperty_InBackground ();
+        new void SetProperty_InBackground ([In, MarshalAs(UnmanagedType.I1)] bool argValue);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        new RT_PCB.IMechanicalLayerKindMap GetState_LayerKindMap();
+        new void SetState_LayerKindMap ([In, MarshalAs(UnmanagedType.Interface)] RT_PCB.IMechanicalLayerKindMap argValue);
+        new ushort GetBitField1();
+        new byte GetState_BitField2();
+        new ushort GetState_BitField3();
+        new int GetState_IndexForSave();
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool GetState_InDRCCheck ();
+        new uint GetState_LocalUniqueID();
+        new ushort GetState_vIndex();
+        new ushort GetState_vTag();
+        new void SetState_IndexForSave ([In] int argValue);
+        new void SetState_vIndex ([In] ushort argValue);
+        new void SetState_vTag ([In] ushort argValue);
+        new void SetState_InDRCCheck ([In, MarshalAs(UnmanagedType.I1)] bool argValue);
+        /// <summary>
+        /// The Direct forms read and write the stored paste and solder mask values themselves. The
+        /// forms without Direct sit separately in the vtable, so they may resolve the value
+        /// differently. Do not treat the two sets as interchangeable.
+        /// </summary>
+        new RT_PCB.TMaskExpansionMode GetState_PasteMaskExpansionModeDirect();
+        new void SetState_PasteMaskExpansionModeDirect ([In] RT_PCB.TMaskExpansionMode argValue);
+        new int GetState_PasteMaskManualExpansionDirect();
+        new void SetState_PasteMaskManualExpansionDirect ([In] int argValue);
+        new RT_PCB.TMaskExpansionMode GetState_SolderMaskExpansionModeDirect();
+        new void SetState_SolderMaskExpansionModeDirect ([In] RT_PCB.TMaskExpansionMode argValue);
+        new int GetState_SolderMaskManualExpansionDirect();
+        new void SetState_SolderMaskManualExpansionDirect ([In] int argValue);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        new PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive? GetProperty_DMPrimitive();
+        /// <summary>
+        /// The expansion values are ints in board coordinate units, not percentages. Percentage
+        /// settings have their own double-valued members further down.
+        /// </summary>
+        new int GetState_PasteMaskExpansion();
+        new int GetState_PasteMaskManualExpansion();
+        new RT_PCB.TMaskExpansionMode GetState_PasteMaskExpansionMode();
+        new int GetState_SolderMaskExpansion();
+        new int GetState_SolderMaskManualExpansion();
+        new RT_PCB.TMaskExpansionMode GetState_SolderMaskExpansionMode();
+        new void SetState_PasteMaskExpansion (int argValue);
+        new void SetState_PasteMaskManualExpansion (int argValue);
+        new void SetState_PasteMaskExpansionMode (RT_PCB.TMaskExpansionMode argValue);
+        new void SetState_SolderMaskExpansion (int argValue);
+        new void SetState_SolderMaskManualExpansion (int argValue);
+        new void SetState_SolderMaskExpansionMode (RT_PCB.TMaskExpansionMode argValue);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool GetProperty_Enabled ();
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool GetProperty_Enabled_Direct ();
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool GetProperty_Enabled_vNet ();
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool GetProperty_Enabled_vPolygon ();
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool GetProperty_Enabled_vComponent ();
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool GetProperty_Enabled_vCoordinate ();
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool GetProperty_Enabled_vDimension ();
+        new void SetProperty_Enabled ([In, MarshalAs(UnmanagedType.I1)] bool argValue);
+        new void SetProperty_Enabled_Direct ([In, MarshalAs(UnmanagedType.I1)] bool argValue);
+        new void SetProperty_Enabled_vNet ([In, MarshalAs(UnmanagedType.I1)] bool argValue);
+        new void SetProperty_Enabled_vPolygon ([In, MarshalAs(UnmanagedType.I1)] bool argValue);
+        new void SetProperty_Enabled_vComponent ([In, MarshalAs(UnmanagedType.I1)] bool argValue);
+        new void SetProperty_Enabled_vCoordinate ([In, MarshalAs(UnmanagedType.I1)] bool argValue);
+        new void SetProperty_Enabled_vDimension ([In, MarshalAs(UnmanagedType.I1)] bool argValue);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool Get_DynamicDraw ();
+        new void Set_DynamicDraw ([In, MarshalAs(UnmanagedType.I1)] bool argValue);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        new string? GetProperty_UniqueID();
+        new void SetProperty_UniqueID ([In, MarshalAs(UnmanagedType.BStr)] string? argValue);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool Get_DrawAsPreview ();
+        new void Set_DrawAsPreview ([In, MarshalAs(UnmanagedType.I1)] bool argValue);
+        new double GetState_PropagationDelay();
+        new void SetState_PropagationDelay ([In] double argValue);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool GetState_IsEmbeddedComponentCavity ();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        new Datalib0_intf.IPrimitiveImplementation GetState_PadOwner();
+        new void SetState_PadOwner ([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argValue);
+        new RT_PCB.TObjectId GetInstance_ObjectID();
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool GetQueuedForRedraw ();
+        new void SetQueuedForRedraw ([MarshalAs(UnmanagedType.I1)] bool argValue);
+        /// <summary>
+        /// The layer travels as a wrapper value type by value, not as an interface.
+        /// </summary>
+        new RT_PCB.TV7_LayerWrapper GetInstance_Layer();
+        new void SetInstance_Layer (RT_PCB.TV7_LayerWrapper argValue);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool GetIsModified ();
+        new uint GetDRCErrorColor();
+        new RT_PCB.TDRCState GetDRCState();
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool GetState_PasteMaskEnabled ();
+        new void SetState_PasteMaskEnabled ([MarshalAs(UnmanagedType.I1)] bool argValue);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool GetState_PasteMaskManualEnabled ();
+        new void SetState_PasteMaskManualEnabled ([MarshalAs(UnmanagedType.I1)] bool argValue);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool GetState_PasteMaskUsePercent ();
+        new void SetState_PasteMaskUsePercent ([In, MarshalAs(UnmanagedType.I1)] bool argValue);
+        /// <summary>
+        /// The percent settings are doubles and apply when the matching UsePercent flag is set.
+        /// Manual and non-manual values are kept separately.
+        /// </summary>
+        new double GetState_PasteMaskPercent();
+        new void SetState_PasteMaskPercent ([In] double argValue);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool GetState_PasteMaskManualUsePercent ();
+        new void SetState_PasteMaskManualUsePercent ([In, MarshalAs(UnmanagedType.I1)] bool argValue);
+        new double GetState_PasteMaskManualPercent();
+        new void SetState_PasteMaskManualPercent ([In] double argValue);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool GetOperState_IsModifying ();
+        new void SetOperState_IsModifying ([MarshalAs(UnmanagedType.I1)] bool argValue);
+        new byte GetOperState_SelectionMemoryFlags();
+        new void SetOperState_SelectionMemoryFlags (byte argValue);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        new Datalib0_intf.IPrimitiveImplementation GetOperState_BackConnectedPrim();
+        new void SetOperState_BackConnectedPrim ([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argValue);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        new Datalib0_intf.IPrimitiveImplementation GetOperState_ForwardConnectedPrim();
+        new void SetOperState_ForwardConnectedPrim ([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argValue);
+        /// <summary>
+        /// Raw pointers such as the connective node and the FPGA pin are opaque to managed code.
+        /// They are passed through unmarshalled, and no ownership moves across the boundary.
+        /// </summary>
+        new IntPtr GetOperState_ConnectiveNode();
+        new void SetOperState_ConnectiveNode (IntPtr argValue);
+        new uint GetOperState_PreviewColor();
+        new void SetOperState_PreviewColor (uint argValue);
+        new float GetOperState_PreviewOpacity();
+        new void SetOperState_PreviewOpacity (float argValue);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        new Datalib0_intf.IGroupImplementation GetOperState_vPolygon();
+        new void SetOperState_vPolygon ([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IGroupImplementation argValue);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        new Datalib0_intf.IGroupImplementation GetOperState_vComponent();
+        new void SetOperState_vComponent ([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IGroupImplementation argValue);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        new Datalib0_intf.IGroupImplementation GetOperState_vCoordinate();
+        new void SetOperState_vCoordinate ([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IGroupImplementation argValue);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        new Datalib0_intf.IGroupImplementation GetOperState_vDimension();
+        new void SetOperState_vDimension ([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IGroupImplementation argValue);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        new Datalib0_intf.IGroupImplementation GetOperState_vLibComponent();
+        new void SetOperState_vLibComponent ([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IGroupImplementation argValue);
+        new IntPtr GetOperState_FFPGAPin();
+        new void SetOperState_FFPGAPin (IntPtr argValue);
+        new int GetOperState_SubPolyIndex();
+        new void SetOperState_SubPolyIndex (int argValue);
+        /// <summary>
+        /// The timestamps are unsigned 32-bit values. Compare them as uint so that values at or
+        /// above 2^31 do not turn negative.
+        /// </summary>
+        new uint GetOperState_DeletionTimestamp();
+        new void SetOperState_DeletionTimestamp (uint argValue);
+        new uint GetOperState_TouchTimestamp();
+        new void SetOperState_TouchTimestamp (uint argValue);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        new AbstractContainer_intf.IContainerImplementation GetOperState_Violations();
+        new void SetOperState_Violations ([In, MarshalAs(UnmanagedType.Interface)] AbstractContainer_intf.IContainerImplementation argValue);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        new RT_PCB.IPCB_SharedUnion GetOperState_vSharedUnion();
+        new void SetOperState_vSharedUnion ([In, MarshalAs(UnmanagedType.Interface)] RT_PCB.IPCB_SharedUnion argValue);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        new Datalib0_intf.IPrimitiveImplementation GetOperState_SharedUnionOwner();
+        new void SetOperState_SharedUnionOwner ([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argValue);
+        /// <summary>
+        /// VNext, VPrev and VTail can be null, for example at the end of a chain. The setters are
+        /// not marked nullable, but the getters can return null.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        new Datalib0_intf.IPrimitiveImplementation? GetProperty_VNext();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        new Datalib0_intf.IPrimitiveImplementation? GetProperty_VPrev();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        new Datalib0_intf.IPrimitiveImplementation? GetProperty_VTail();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        new AdditionalPrimitive3DInformation_intf.I3DDataImplementation GetProperty_3DData();
+        new void SetProperty_VNext ([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argValue);
+        new void SetProperty_VPrev ([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argValue);
+        new void SetProperty_VTail ([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argValue);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        new Datalib0_intf.IGroupImplementation GetOperState_vNet();
+        new void SetOperState_vNet ([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IGroupImplementation argValue);
+        new int GetOperState_UnionIndex();
+        new void SetOperState_UnionIndex (int argValue);
+        new uint GetOperState_CreationTimestamp();
+        new void SetOperState_CreationTimestamp (uint argValue);
+        new RT_PCB.TKeepoutRestrictionsSet GetProperty_KeepoutRestrictions();
+        new void SetProperty_KeepoutRestrictions ([In] RT_PCB.TKeepoutRestrictionsSet argValue);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool Get_KeepoutEnabled ();
+        new void ExpressionResults_Set (int argExpressionIndex, [MarshalAs(UnmanagedType.I1)] bool argExpressionResult);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool ExpressionResults_Get (int argExpressionIndex, [Out, MarshalAs(UnmanagedType.I1)] out bool argExpressionResult);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool ExpressionResults_Clear ();
+        new void SwapLayerPairsForCustomMaskLayers();
+        new void Export_ToParameters_CustomPadShape ([In, MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+        new void Import_FromParameters_CustomPadShape ([In, MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+        new void Init ([In, MarshalAs(UnmanagedType.Interface)] PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive argDMPrimitive);
+        /// <summary>
+        /// Bracket edits with BeginModify, then EndModify or CancelModify. The push flag on Begin
+        /// and the pop flag on Cancel should agree, so that a cancel restores exactly what was
+        /// saved. The Check variants follow the same pairing.
+        /// </summary>
+        new void BeginModify ([In, MarshalAs(UnmanagedType.I1)] bool argDoPushState);
+        /// <summary>
+        /// The event data is a raw pointer forwarded to native code. Managed code neither reads nor
+        /// frees it.
+        /// </summary>
+        new void EndModify ([In] IntPtr argEventData);
+        new void CancelModify ([In, MarshalAs(UnmanagedType.I1)] bool argDoPopState);
+        new void EndCancelModify ([In, MarshalAs(UnmanagedType.I1)] bool argDoFinishModify, [In, MarshalAs(UnmanagedType.I1)] bool argDoPopState);
+        new void CheckBeginModify ([In, MarshalAs(UnmanagedType.I1)] bool argDoPushState);
+        new void CheckCancelModify ([In, MarshalAs(UnmanagedType.I1)] bool argDoPopState);
+        new void CheckEndOrCancelModify ([In, MarshalAs(UnmanagedType.I1)] bool argIsFinishModify, [In, MarshalAs(UnmanagedType.I1)] bool argDoPopState);
+        new void CheckEndModify ([In] IntPtr argEventData);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        new Datalib0_intf.IPrimitiveImplementation Replicate_IPrimitiveImplementation (RT_PCB.TCopyMode argCopyMode);
+        new RT_PCB.TViewableObjectID GetState_ViewableObjectID();
+        new void SetState_Default();
+        new RT_PCB.TCoordPointWrapper GetState_Location();
+        /// <summary>
+        /// Getstate_x and Getstate_y use a lowercase "state" and must keep that spelling, because
+        /// renaming changes the managed names that callers bind to.
+        /// </summary>
+        new int Getstate_x();
+        new int Getstate_y();
+        new void SetState_Location ([In] RT_PCB.TCoordPointWrapper argLocation);
+        new void Setstate_x (int argx);
+        new void Setstate_y (int argy);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool GetState_StrictHitTest (int argHitX, int argHitY);
+        new int ViolationCount();
+        new void GetState_BoundingRectangle_ForJumping (ref int argLowX, ref int argLowY, ref int argHighX, ref int argHighY);
+        new void GetState_BoundingRectangleForSelection (ref int argLowX, ref int argLowY, ref int argHighX, ref int argHighY);
+        new void GetState_BoundingRectangleChildren (ref int argLowX, ref int argLowY, ref int argHighX, ref int argHighY);
+        new void GetState_BoundingRectangleForPainting (ref int argLowX, ref int argLowY, ref int argHighX, ref int argHighY);
+        new void GetState_BoundingRectangleWithSolderMask (ref int argLowX, ref int argLowY, ref int argHighX, ref int argHighY);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool GetState_BoundingRectangle_OnLayer (RT_PCB.TV7_LayerWrapper argL, ref int argLowX, ref int argLowY, ref int argHighX, ref int argHighY);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        new string? GetState_ObjectIDString();
+        /// <summary>
+        /// Import_FromUser is split into PreProcess, Execute and PostProcess members. Call them in
+        /// that order when driving the steps separately. The graphical interface argument may be
+        /// null.
+        /// </summary>
+        new RT_PCB.TChangeScope Import_FromUser ([In, MarshalAs(UnmanagedType.Interface)] object? argGraphicalInterface);
+        new void Import_FromUser_PreProcess();
+        new RT_PCB.TChangeScope Import_FromUser_Execute ([In, MarshalAs(UnmanagedType.Interface)] object? argGraphicalInterface);
+        new void Import_FromUser_PostProcess();
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool IsHidden ();
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool IsFreePrimitive ();
+        new void RepositionInSpatialTree();
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool SetState_XSizeYSize ();
+        new void SetState_LayersUsed();
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool IsRedundent ();
+        new void On_RegisterWithPrimaryWarehouse();
+        new void On_CancelPrimaryWarehouseRegistration();
+        new void On_RegisterWithSpatialWarehouse ([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argBoard);
+        new void On_CancelSpatialWarehouseRegistration ([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argBoard);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool FillCoordinateCollection ([MarshalAs(UnmanagedType.Interface)] ref Coordinates_intf.ICoordinatesImplementation argCoordinates);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool FillCoordinateCollectionInRect ([MarshalAs(UnmanagedType.Interface)] ref Coordinates_intf.ICoordinatesImplementation argCoordinates, [In] RT_PCB.TCoordRectWrapper argRect);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool FillAnchorCoordinateCollection ([MarshalAs(UnmanagedType.Interface)] ref Coordinates_intf.ICoordinatesImplementation argCoordinates);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool FillAnchorCoordinateCollectionInRect ([MarshalAs(UnmanagedType.Interface)] ref Coordinates_intf.ICoordinatesImplementation argCoordinates, [In] RT_PCB.TCoordRectWrapper argRect);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool FillCoordinateCollectionForHotspot ([MarshalAs(UnmanagedType.Interface)] ref Coordinates_intf.ICoordinatesImplementation argCoordinates);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool ClosestHotSpot (int argLocX, int argLocY, ref int argHotSpotX, ref int argHotSpotY);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool ClosestAnchor_Coord (int argLocX, int argLocY, ref int argAnchorX, ref int argAnchorY);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool ClosestAnchor_Index (int argLocX, int argLocY, ref int argAnchorIndex);
+        /// <summary>
+        /// This converts an anchor index back to coordinates and returns false for an index that
+        /// does not map.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool AnchorIndexToCoord (int argAnchorIndex, ref int argAnchorX, ref int argAnchorY);
+        new void HighLight();
+        new void ConnectivelyInValidate();
+        new void HideNetConnects();
+        new void ShowNetConnects();
+        new void HideNetJumpers();
+        new void ShowNetJumpers();
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool SetState_FromParameters ([In, MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool PrepareForParametricPlacement ([In, MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+        new void FreeRotate (int argx, int argy);
+        new void MoveByXY (int argx, int argy);
+        new void FastMoveByXY (int argx, int argy);
+        new void MoveToXY (int argx, int argy);
+        new void SetState_RotateBy (double argRotationAngle);
+        new void SetState_SwapToOtherSide (int argAxis, RT_PCB.TMirrorOperation argMirrorOperation);
+        new void SetState_Mirror (int argAxis, RT_PCB.TMirrorOperation argMirrorOperation);
+        new void SetState_SwapLayerPairs();
+        new void SetState_RotateAroundXY (int argx, int argy, double argRotationAngle);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool GetState_DragTest (int argPntX, int argPntY);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        new string? GetState_Identifier ();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        new string? GetState_DescriptorString ();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        new string? GetState_DetailString ();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        new string? GetState_Handle ();
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool MaskIsDefinedOnLayer ([In] RT_PCB.TV7_LayerWrapper argLayer);
+        new void ResetIndex();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        new string? GetState_ShortDescriptorString ();
+        new void Import_FromParameters ([In, MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+        new void Export_ToParameters ([In, MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+        /// <summary>
+        /// Import and export come in one unversioned pair plus pairs for versions 3, 4, 6 and 7.
+        /// Only the version 3 export returns a bool to signal success. Keep each import paired with
+        /// the export of the same version.
+        /// </summary>
+        new void Import_FromParameters_Version4 ([In, MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+        new void Export_ToParameters_Version4 ([In, MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+        new void Import_FromParameters_Version6 ([In, MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+        new void Export_ToParameters_Version6 ([In, MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+        new void Import_FromParameters_Version7 ([In, MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+        new void Export_ToParameters_Version7 ([In, MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+        /// <summary>
+        /// The spelling "Paramter" is part of the member name and must stay as written.
+        /// </summary>
+        new int RequiredParamterSpace();
+        new void Import_FromParameters_Version3 ([In, MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool Export_ToParameters_Version3 ([In, MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        new Datalib0_intf.IPrimitiveImplementation? ApplyPadTransformation ([MarshalAs(UnmanagedType.I1)] bool argAplyExtendData);
+        new void RevertPadTransformation();
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool IsRoom ();
+        new RT_PCB.TObjectId GetState_ObjectIdUseOwner();
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool GetState_LockedUseOwner();
+        /// <summary>
+        /// The mask layer chooses which expansion is returned, paste or solder. Use
+        /// HasMaskExpansion first to tell an explicit zero from no expansion.
+        /// </summary>
+        new int MaskExpansion (RT_PCB.TV7_LayerWrapper argMaskLayer);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool HasMaskExpansion (RT_PCB.TV7_LayerWrapper argMaskLayer);
+        new void NormalizeComponentRotation();
+        new void RemoveFromGraphicalView();
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool HasPasteMaskExpansion ();
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool HasSolderMaskExpansion ();
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool GetTouchingTracksArcs ([In, MarshalAs(UnmanagedType.Interface)] AbstractContainer_intf.IContainerImplementation? argTouchingPrims, [In, MarshalAs(UnmanagedType.I1)] bool argIsLastState, [In, MarshalAs(UnmanagedType.I1)] bool argTreatViasAsTracks);
+        new void GetTouchedPadVia ([In, MarshalAs(UnmanagedType.Interface)] AbstractContainer_intf.IContainerImplementation? argNonNetPrimsToCheck, RT_PCB.TV7_LayerWrapper argLayer);
+        new void SetState_Board ([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation? argBoard);
+        new int GetState_Calculated_RoutingMinWidth();
+        new RT_PCB.TNetTopology GetState_Calculated_Topology();
+        new int GetState_Calculated_RoutingViaWidth();
+        new int GetState_Calculated_ReliefConductorWidth();
+        new int GetState_Calculated_ReliefEntries();
+        new int GetState_Calculated_ReliefAirGap();
+        new int GetState_Calculated_PasteMaskExpansion();
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool GetState_Calculated_PasteMaskEnabled();
+        new int GetState_Calculated_SolderMaskExpansion();
+        new int GetState_Calculated_PowerPlaneClearance();
+        new int GetState_Calculated_PowerPlaneReliefExpansion();
+        new RT_PCB.TPlaneConnectStyle GetState_Calculated_PowerPlaneConnectStyle();
+        /// <summary>
+        /// These two convert between a percentage and an absolute expansion on a given layer. They
+        /// are inverses only up to integer rounding of the expansion.
+        /// </summary>
+        new int GetState_MaskExpansionFromPercentageOnLayer (RT_PCB.TV7_LayerWrapper argLayer, double argMaskPercentage);
+        new double GetState_MaskPercentageFromExpansionOnLayer (RT_PCB.TV7_LayerWrapper argLayer, int argMaskExpansion);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool GetProperty_Selected();
+        new void SetProperty_Selected ([MarshalAs(UnmanagedType.I1)] bool argB);
+        /// <summary>
+        /// SetSelectedBitField sits beside SetProperty_Selected as its own slot. Both are listed,
+        /// so which one a caller needs depends on the implementation, not on this contract.
+        /// </summary>
+        new void SetSelectedBitField ([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool DisplayOnHiddenLayers ();
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool PrimUsed();
+        new void SetPrimUsed ([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool DRCError();
+        new void SetRealTimeDRCError ([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool MiscFlag1();
+        new void SetMiscFlag1 ([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool MiscFlag2();
+        new void SetMiscFlag2 ([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool MiscFlag3();
+        new void SetMiscFlag3 ([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool EnableDraw();
+        new void SetEnableDraw ([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool Moveable();
+        new void SetMoveable ([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool GetUserRouted();
+        new void SetUserRouted ([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool TearDrop();
+        new void SetTearDrop ([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool IsTenting();
+        new void SetIsTenting ([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool IsTenting_Top();
+        new void SetIsTenting_Top ([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool IsTenting_Bottom();
+        new void SetIsTenting_Bottom ([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool IsPasteEnabled_Top();
+        new void SetIsPasteEnabled_Top ([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool IsPasteEnabled_Bottom();
+        new void SetIsPasteEnabled_Bottom ([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool IsTestPoint_Top();
+        new void SetIsTestPoint_Top ([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool IsTestPoint_Bottom();
+        new void SetIsTestPoint_Bottom ([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool IsAssyTestPoint_Top();
+        new void SetIsAssyTestPoint_Top ([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool IsAssyTestPoint_Bottom();
+        new void SetIsAssyTestPoint_Bottom ([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool IsGroup ();
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool IsKeepout();
+        new void SetIsKeepout ([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool IsSmartUnion();
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool AllowGlobalEdit();
+        new void SetAllowGlobalEdit ([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool PolygonOutline();
+        new void SetPolygonOutline ([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool TempLocked();
+        new void SetTempLocked ([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool InBoard();
+        new void SetInBoard ([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool InPolygon();
+        new void SetInPolygon ([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool InComponent();
+        new void SetInComponent ([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool InNet();
+        new void SetInNet ([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool InCoordinate();
+        new void SetInCoordinate ([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool InDimension();
+        new void SetInDimension ([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool InPolygonUnshelving();
+        new void SetInPolygonUnshelving ([MarshalAs(UnmanagedType.I1)] bool argB);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool IsElectricalPrim ();
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool IsSaveable (RT_PCB.TAdvPCBFileFormatVersion argRequiredVersion);
+        new uint GetHighLightColor();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        new Datalib0_intf.IGroupImplementation GetLogicalNet();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        new Datalib0_intf.IGroupImplementation GetLogicalComponent();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        new Datalib0_intf.IGroupImplementation GetLogicalPolygon();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        new Datalib0_intf.IPrimitiveImplementation GetLogicalDifferentialPair();
+        new int GetBoardOriginX();
+        new int GetBoardOriginY();
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool DrawUsingViolationColor();
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool HandleNeeded();
+        new void CreateHandle();
+        new void DestroyHandle();
+        new void ResetUniqueIds();
+        new void ResetGuids();
+        /// <summary>
+        /// The preview parameters are passed in this order: enable, color as uint, opacity, Z,
+        /// height, then X, Y and Z scale as floats. Native code reads them positionally.
+        /// </summary>
+        new void SetState_Preview ([MarshalAs(UnmanagedType.I1)] bool argEnable, uint argColor, float argOpacity, int argZ, int argHeight, float argSX, float argSY, float argSZ);
+        new void GatherConnectedNets ([In, MarshalAs(UnmanagedType.Interface)] AbstractContainer_intf.IContainerImplementation argNetList);
+        new void SwapAssemblyTestPoint();
+        new void SwapFabricationTestPoint();
+        new void SwapTenting();
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool IsEqualTo ([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrimitive);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool HasOwnPropertiesDialog ();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        new RT_PCB.IPCB_LayerSet GetForbiddenLayers();
+        new RT_PCB.TV7_LayerWrapper DefaultLayerForPlacement();
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool TryReplaceLayerByKind ([In, MarshalAs(UnmanagedType.Interface)] RT_PCB.IMechanicalLayerKindMap argLayerMap, RT_PCB.TMechanicalLayerKind argKind, [In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argBoard);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool TryReplaceLayerByKindMap ([In, MarshalAs(UnmanagedType.Interface)] RT_PCB.IMechanicalLayerKindMap argLayerMap, [In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argBoard);
+        new void TryReplaceLayerByLayer ([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argBoard, [In, MarshalAs(UnmanagedType.Interface)] RT_PCB.ILayersMap argLayerMap);
+        new void SwitchOnManualExpansionMode (RT_PCB.TV7_LayerWrapper argLayer);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        new PCBDataModel.Interfaces.GeometricPrimitive.IPCBDM_GeometricPrimitive? DMGeometricPrimitive ();
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool InKeepoutRestriction (RT_PCB.TKeepoutRestrictionsSet argKeepoutRestrictionsSet);
+        new void ApplyPadSpecificProperties ([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPad);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool IsSplitPlaneRegion ();
+        new void SetKeepoutIfPrimOnKeepOutLayer();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        new string? HelpObjectIDStrings ();
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool IsData3DDefined ();
+        new void NewSharedUnion();
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool NeedsToProcessSharedUnion();
+        new void ExpandPrimitive ([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IProcPrimitive argProc);
+        new void HandleBeforeClear();
+        new void HandleClear();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        new Datalib0_intf.IPrimitiveImplementation? GetRule();
+        new void SetRule ([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation? argRule);
+        new RT_PCB.TRuleKind GetRuleKind();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        new string? GetProperty_Name();
+        new void SetProperty_Name ([In, MarshalAs(UnmanagedType.BStr)] string? argValue);
+        new void DoCrossProbe();
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool IsCustomDrawViolation ();
+        new void Highlight_IAbstractViolationImplementation ([In, MarshalAs(UnmanagedType.Interface)] HighlightManager_intf.IGroupHighlightManagerImplementation argHighlightManager, [In, MarshalAs(UnmanagedType.I1)] bool argMasking);
+        new void MakeViolationLayerCurrent();
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool IsForAnyRuleKindInSet ([In] ref RT_PCB.TRuleSet argRuleKindSet);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool IsForRuleKind (RT_PCB.TRuleKind argRuleKind);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        new Datalib0_intf.IPrimitiveImplementation? GetOriginalPrimitive ([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argRelatedPRimitive);
+        new void ClearAndRemoveLinkFromRelatedPrimitive ([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrimitive);
+        new void UnlinkPrimitive ([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrimitive);
+        new void LinkToPrimitive ([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrimitive);
+        new void FillHighlightParameters ([In, MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+        /// <summary>
+        /// This is the violation initializer. The rule and both primitives may be null, which fits
+        /// violations that involve a single primitive; see IsViolationUnary.
+        /// </summary>
+        new void InitAfterCreation_IViolationImplementation ([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation? argRule, [In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation? argP1, [In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation? argP2);
+        /// <summary>
+        /// GetPrimitive1 and GetPrimitive2 sit apart from GetState_Primitive1 and
+        /// GetState_Primitive2 as separate slots. Which one to use depends on the implementation,
+        /// not on this contract.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        new Datalib0_intf.IPrimitiveImplementation GetPrimitive1();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        new Datalib0_intf.IPrimitiveImplementation GetPrimitive2();
+        new void SetPrimitive1 ([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrim);
+        new void SetPrimitive2 ([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrim);
+        new RT_PCB.TCoordRectWrapper GetCustomRect();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        new AbstractContainer_intf.IContainerImplementation GetInvolvedPrims();
+        new void SetCustomRect ([In] RT_PCB.TCoordRectWrapper argValue);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool GetIsWaiveable ();
+        /// <summary>
+        /// A violation can be waived only when GetIsWaiveable is true. The waiver details travel
+        /// through Get and SetWaivedInfo.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool GetIsWaived ();
+        new uint GetViolationColor();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        new RT_PCB.IPCB_WaivedViolationInfo GetWaivedInfo();
+        new void SetWaivedInfo ([In, MarshalAs(UnmanagedType.Interface)] RT_PCB.IPCB_WaivedViolationInfo argInfo);
+        new void SetState_Description ([In, MarshalAs(UnmanagedType.BStr)] string? argValue);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        new string? GetState_Description();
+        new int GetSubPolyIndex1();
+        new int GetSubPolyIndex2();
+        new void SetSubPolyIndex1 (int argValue);
+        new void SetSubPolyIndex2 (int argValue);
+        new void Init_IViolationImplementation();
+        new void UpdateDisplayForAssociatedPrimitives();
+        new void UpdateDisplayForAssociatedPrimitivesWithParams ([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation? argPrimitive1, [In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation? argPrimitive2);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool IsViolationUnary ();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        new string? GetState_SpecificDetailsString();
+        new void DoHighlight();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        new string? GetPrimitiveDescription ([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrimitive);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        new string? GetPrimitiveKindDescription ([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrimitive);
+        new void RemovePrimitiveFromViolation ([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrimitive);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        new Datalib0_intf.IPrimitiveImplementation GetState_Primitive1();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        new Datalib0_intf.IPrimitiveImplementation GetState_Primitive2();
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool IsValid ();
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool IsTheSameViolation ([In, MarshalAs(UnmanagedType.Interface)] GenericViolation_intf.IViolationImplementation argViolation);
+        /// <summary>
+        /// ReplacePrimitive swaps the primitive in slot 1 or 2. RemovePrimitiveFromViolation and
+        /// UnlinkPrimitive are separate operations with their own slots.
+        /// </summary>
+        new void ReplacePrimitive1 ([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrimitive);
+        new void ReplacePrimitive2 ([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrimitive);
+        new void AddInvolvedPrimitive ([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrimitive);
+        [return: MarshalAs(UnmanagedType.I1)]
+        new bool IsDirectlyConnectedPrimitive ([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrimitive);
+        /// <summary>
+        /// The bounding rect, circle radius and location below describe the centred custom-drawn
+        /// marker that this interface inherits.
+        /// </summary>
+        new RT_PCB.TCoordRectWrapper GetBoundingRect();
+        new void SetBoundingRect ([In] RT_PCB.TCoordRectWrapper argValue);
+        new int GetProperty_CircleRadius();
+        new RT_PCB.TCoordPointWrapper GetProperty_Location();
+        new void SetProperty_CircleRadius ([In] int argValue);
+        new void SetProperty_Location ([In] RT_PCB.TCoordPointWrapper argValue);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        new DynCoordRectArray_intf.IDynCoordRectArray GetProperty_DrawingSymbolRects();
+
+    }
+
+}

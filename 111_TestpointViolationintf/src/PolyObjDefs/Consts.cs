@@ -1,0 +1,9 @@
+namespace PolyObjDefs
+{
+    /// <summary>
+    /// Declares no constants; the class body is empty.
+    /// </summary>
+    public class Consts
+    {
+    }
+}

@@ -1,0 +1,832 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Rule_PasteMaskExpansion_intf;
+
+/// <summary>
+/// This is the COM-visible, IUnknown-based contract for the paste mask expansion rule. Native and
+/// managed code both bind to it by vtable slot, so the order of members below is part of the
+/// contract. Moving, inserting or removing any member, or the order of an overload pair, shifts
+/// every later slot, and callers built against the old layout would call the wrong method.
+/// </summary>
+[ComVisible(true)]
+[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+[Guid("1523fa4e-2e9c-5559-9600-e677a23c9906")]
+public interface IPasteMaskExpansionRuleImplementation : Rule_Abstract_intf.IRuleImplementation, Datalib0_intf.IPrimitiveImplementation, ContainedObject_intf.IContainedObjectImplementation, BaseImplementation_intf.IBaseImplementation
+{
+    /// <summary>
+    /// nint is pointer-sized, so the native wrapper handle keeps its full width in both 32-bit and
+    /// 64-bit processes.
+    /// </summary>
+    nint GetOrCreateNativeWrapper();
+    void SetNativeWrapper(nint argValue);
+    /// <summary>
+    /// The managed wrapper crosses as a COM interface pointer, not a variant. A caller on the
+    /// native side receives an interface reference.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.Interface)]
+    object GetOrCreateManagedWrapper();
+    void SetManagedWrapper([In] [MarshalAs(UnmanagedType.Interface)] object argValue);
+    /// <summary>
+    /// Every bool in this contract is marshalled as I1, one byte. Without it, the runtime's default
+    /// for bool is a four-byte value, which would not match what the native side passes.
+    /// </summary>
+    void DoDispose([MarshalAs(UnmanagedType.I1)] bool argDestroyNativeWrapper);
+    [return: MarshalAs(UnmanagedType.Interface)]
+    ContainedObject_intf.IContainedObjectImplementation GetProperty_LastState();
+    /// <summary>
+    /// The quad tree node is exchanged as a raw pointer-sized value. The managed side does not
+    /// manage its lifetime.
+    /// </summary>
+    nint GetProperty_vQuadTreeNode();
+    void SetProperty_vQuadTreeNode([In] nint argValue);
+    [return: MarshalAs(UnmanagedType.Interface)]
+    ContainedObject_intf.IContainedObjectImplementation Replicate(RT_PCB.TCopyMode argCopyMode);
+    void CopyTo([In] [MarshalAs(UnmanagedType.Interface)] ContainedObject_intf.IContainedObjectImplementation argP, RT_PCB.TCopyMode argCopyMode);
+    void PushSelfOnly();
+    void PushState(RT_PCB.TCopyMode argCopyMode);
+    void PopState();
+    void ClearLastState();
+    /// <summary>
+    /// The four rectangle corners are passed by ref, so the callee writes them into the caller's
+    /// variables. The caller must supply all four locations.
+    /// </summary>
+    void GetState_BoundingRectangle(ref int argLowX, ref int argLowY, ref int argHighX, ref int argHighY);
+    RT_PCB.TCoordRectWrapper Get_BoundingRectangle();
+    /// <summary>
+    /// There are two InitAfterCreation overloads. COM has no overloading, so they occupy two
+    /// consecutive slots in the order written here. Swapping them would swap which native entry
+    /// each one reaches.
+    /// </summary>
+    void InitAfterCreation();
+    void InitAfterCreation([In] [MarshalAs(UnmanagedType.Interface)] PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive argDMPrimitive);
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Datalib0_intf.IPrimitiveImplementation GetInstance_OwnerBoard();
+    void SetInstance_OwnerBoard([In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argValue);
+    /// <summary>
+    /// System.Guid crosses as a 16-byte struct by value. The primitive's GUID is separate from the
+    /// interface GUID above.
+    /// </summary>
+    System.Guid GetGuid();
+    void SetGuid([In] System.Guid argGuid);
+    /// <summary>
+    /// The bit field setters take masks of different widths: 16 bits, 8 bits, then 16 bits again.
+    /// Each must keep its declared width, or the stack layout on the native side would not match.
+    /// </summary>
+    void SetBitField1(ushort argMask);
+    void SetBitField2(byte argMask);
+    void SetBitField3(ushort argMask);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetProperty_InSelectionMemory(int argMemoryIndex);
+    void SetProperty_InSelectionMemory(int argMemoryIndex, [MarshalAs(UnmanagedType.I1)] bool argValue);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetProperty_IsPreRoute();
+    void SetProperty_IsPreRoute([In] [MarshalAs(UnmanagedType.I1)] bool argValue);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetProperty_DanglingEnd1();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetProperty_DanglingEnd2();
+    void SetProperty_DanglingEnd1([In] [MarshalAs(UnmanagedType.I1)] bool argValue);
+    void SetProperty_DanglingEnd2([In] [MarshalAs(UnmanagedType.I1)] bool argValue);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetProperty_ForceHollowDashedDraw();
+    void SetProperty_ForceHollowDashedDraw([In] [MarshalAs(UnmanagedType.I1)] bool argValue);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetProperty_ForceHollowHatchedDraw();
+    void SetProperty_ForceHollowHatchedDraw([In] [MarshalAs(UnmanagedType.I1)] bool argValue);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetProperty_WasInBoard();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetProperty_InBackground();
+    void SetProperty_InBackground([In] [MarshalAs(UnmanagedType.I1)] bool argValue);
+    [return: MarshalAs(UnmanagedType.Interface)]
+    RT_PCB.IMechanicalLayerKindMap GetState_LayerKindMap();
+    void SetState_LayerKindMap([In] [MarshalAs(UnmanagedType.Interface)] RT_PCB.IMechanicalLayerKindMap argValue);
+    ushort GetBitField1();
+    byte GetState_BitField2();
+    ushort GetState_BitField3();
+    int GetState_IndexForSave();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetState_InDRCCheck();
+    /// <summary>
+    /// LocalUniqueID is an unsigned 32-bit value. Reading it into a signed int would wrap values
+    /// above int.MaxValue to negative numbers.
+    /// </summary>
+    UInt32 GetState_LocalUniqueID();
+    ushort GetState_vIndex();
+    ushort GetState_vTag();
+    void SetState_IndexForSave([In] int argValue);
+    void SetState_vIndex([In] ushort argValue);
+    void SetState_vTag([In] ushort argValue);
+    void SetState_InDRCCheck([In] [MarshalAs(UnmanagedType.I1)] bool argValue);
+    /// <summary>
+    /// The Direct accessors for mask expansion sit beside the plain accessors further down. Both
+    /// sets are separate slots, and each must stay in the order listed.
+    /// </summary>
+    RT_PCB.TMaskExpansionMode GetState_PasteMaskExpansionModeDirect();
+    void SetState_PasteMaskExpansionModeDirect([In] RT_PCB.TMaskExpansionMode argValue);
+    int GetState_PasteMaskManualExpansionDirect();
+    void SetState_PasteMaskManualExpansionDirect([In] int argValue);
+    RT_PCB.TMaskExpansionMode GetState_SolderMaskExpansionModeDirect();
+    void SetState_SolderMaskExpansionModeDirect([In] RT_PCB.TMaskExpansionMode argValue);
+    int GetState_SolderMaskManualExpansionDirect();
+    void SetState_SolderMaskManualExpansionDirect([In] int argValue);
+    [return: MarshalAs(UnmanagedType.Interface)]
+    PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive GetProperty_DMPrimitive();
+    int GetState_PasteMaskExpansion();
+    int GetState_PasteMaskManualExpansion();
+    RT_PCB.TMaskExpansionMode GetState_PasteMaskExpansionMode();
+    int GetState_SolderMaskExpansion();
+    int GetState_SolderMaskManualExpansion();
+    RT_PCB.TMaskExpansionMode GetState_SolderMaskExpansionMode();
+    /// <summary>
+    /// The paste and solder expansion setters here carry no [In] attribute, unlike most setters.
+    /// Their parameters are plain ints by value, so marshalling is the same either way.
+    /// </summary>
+    void SetState_PasteMaskExpansion(int argValue);
+    void SetState_PasteMaskManualExpansion(int argValue);
+    void SetState_PasteMaskExpansionMode(RT_PCB.TMaskExpansionMode argValue);
+    void SetState_SolderMaskExpansion(int argValue);
+    void SetState_SolderMaskManualExpansion(int argValue);
+    void SetState_SolderMaskExpansionMode(RT_PCB.TMaskExpansionMode argValue);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetProperty_Enabled();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetProperty_Enabled_Direct();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetProperty_Enabled_vNet();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetProperty_Enabled_vPolygon();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetProperty_Enabled_vComponent();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetProperty_Enabled_vCoordinate();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetProperty_Enabled_vDimension();
+    void SetProperty_Enabled([In] [MarshalAs(UnmanagedType.I1)] bool argValue);
+    void SetProperty_Enabled_Direct([In] [MarshalAs(UnmanagedType.I1)] bool argValue);
+    void SetProperty_Enabled_vNet([In] [MarshalAs(UnmanagedType.I1)] bool argValue);
+    void SetProperty_Enabled_vPolygon([In] [MarshalAs(UnmanagedType.I1)] bool argValue);
+    void SetProperty_Enabled_vComponent([In] [MarshalAs(UnmanagedType.I1)] bool argValue);
+    void SetProperty_Enabled_vCoordinate([In] [MarshalAs(UnmanagedType.I1)] bool argValue);
+    void SetProperty_Enabled_vDimension([In] [MarshalAs(UnmanagedType.I1)] bool argValue);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool Get_DynamicDraw();
+    void Set_DynamicDraw([In] [MarshalAs(UnmanagedType.I1)] bool argValue);
+    [return: MarshalAs(UnmanagedType.BStr)]
+    string GetProperty_UniqueID();
+    void SetProperty_UniqueID([In] [MarshalAs(UnmanagedType.BStr)] string argValue);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool Get_DrawAsPreview();
+    void Set_DrawAsPreview([In] [MarshalAs(UnmanagedType.I1)] bool argValue);
+    /// <summary>
+    /// PropagationDelay is passed as a double by value.
+    /// </summary>
+    double GetState_PropagationDelay();
+    void SetState_PropagationDelay([In] double argValue);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetState_IsEmbeddedComponentCavity();
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Datalib0_intf.IPrimitiveImplementation GetState_PadOwner();
+    void SetState_PadOwner([In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argValue);
+    RT_PCB.TObjectId GetInstance_ObjectID();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetQueuedForRedraw();
+    void SetQueuedForRedraw([MarshalAs(UnmanagedType.I1)] bool argValue);
+    RT_PCB.TV7_LayerWrapper GetInstance_Layer();
+    void SetInstance_Layer(RT_PCB.TV7_LayerWrapper argValue);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetIsModified();
+    /// <summary>
+    /// The DRC error color is an unsigned 32-bit value, so all of its bits are kept without sign
+    /// extension.
+    /// </summary>
+    UInt32 GetDRCErrorColor();
+    RT_PCB.TDRCState GetDRCState();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetState_PasteMaskEnabled();
+    void SetState_PasteMaskEnabled([MarshalAs(UnmanagedType.I1)] bool argValue);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetState_PasteMaskManualEnabled();
+    void SetState_PasteMaskManualEnabled([MarshalAs(UnmanagedType.I1)] bool argValue);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetState_PasteMaskUsePercent();
+    void SetState_PasteMaskUsePercent([In] [MarshalAs(UnmanagedType.I1)] bool argValue);
+    /// <summary>
+    /// The paste mask percentage is a double. The fixed expansion value is an int, so the two
+    /// cannot share one slot type.
+    /// </summary>
+    double GetState_PasteMaskPercent();
+    void SetState_PasteMaskPercent([In] double argValue);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetState_PasteMaskManualUsePercent();
+    void SetState_PasteMaskManualUsePercent([In] [MarshalAs(UnmanagedType.I1)] bool argValue);
+    double GetState_PasteMaskManualPercent();
+    void SetState_PasteMaskManualPercent([In] double argValue);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetOperState_IsModifying();
+    void SetOperState_IsModifying([MarshalAs(UnmanagedType.I1)] bool argValue);
+    byte GetOperState_SelectionMemoryFlags();
+    void SetOperState_SelectionMemoryFlags(byte argValue);
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Datalib0_intf.IPrimitiveImplementation GetOperState_BackConnectedPrim();
+    void SetOperState_BackConnectedPrim([In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argValue);
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Datalib0_intf.IPrimitiveImplementation GetOperState_ForwardConnectedPrim();
+    void SetOperState_ForwardConnectedPrim([In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argValue);
+    /// <summary>
+    /// The connective node and the FPGA pin, at slot 200, are raw native pointers. They are carried
+    /// as nint with no ownership transfer.
+    /// </summary>
+    nint GetOperState_ConnectiveNode();
+    void SetOperState_ConnectiveNode(nint argValue);
+    UInt32 GetOperState_PreviewColor();
+    void SetOperState_PreviewColor(UInt32 argValue);
+    /// <summary>
+    /// Preview opacity is a 32-bit float. Passing a double here would break the native signature.
+    /// </summary>
+    float GetOperState_PreviewOpacity();
+    void SetOperState_PreviewOpacity(float argValue);
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Datalib0_intf.IGroupImplementation GetOperState_vPolygon();
+    void SetOperState_vPolygon([In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IGroupImplementation argValue);
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Datalib0_intf.IGroupImplementation GetOperState_vComponent();
+    void SetOperState_vComponent([In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IGroupImplementation argValue);
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Datalib0_intf.IGroupImplementation GetOperState_vCoordinate();
+    void SetOperState_vCoordinate([In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IGroupImplementation argValue);
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Datalib0_intf.IGroupImplementation GetOperState_vDimension();
+    void SetOperState_vDimension([In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IGroupImplementation argValue);
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Datalib0_intf.IGroupImplementation GetOperState_vLibComponent();
+    void SetOperState_vLibComponent([In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IGroupImplementation argValue);
+    nint GetOperState_FFPGAPin();
+    void SetOperState_FFPGAPin(nint argValue);
+    int GetOperState_SubPolyIndex();
+    void SetOperState_SubPolyIndex(int argValue);
+    /// <summary>
+    /// The deletion, touch and creation timestamps are unsigned 32-bit counters.
+    /// </summary>
+    UInt32 GetOperState_DeletionTimestamp();
+    void SetOperState_DeletionTimestamp(UInt32 argValue);
+    UInt32 GetOperState_TouchTimestamp();
+    void SetOperState_TouchTimestamp(UInt32 argValue);
+    [return: MarshalAs(UnmanagedType.Interface)]
+    AbstractContainer_intf.IContainerImplementation GetOperState_Violations();
+    void SetOperState_Violations([In] [MarshalAs(UnmanagedType.Interface)] AbstractContainer_intf.IContainerImplementation argValue);
+    [return: MarshalAs(UnmanagedType.Interface)]
+    RT_PCB.IPCB_SharedUnion GetOperState_vSharedUnion();
+    void SetOperState_vSharedUnion([In] [MarshalAs(UnmanagedType.Interface)] RT_PCB.IPCB_SharedUnion argValue);
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Datalib0_intf.IPrimitiveImplementation GetOperState_SharedUnionOwner();
+    void SetOperState_SharedUnionOwner([In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argValue);
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Datalib0_intf.IPrimitiveImplementation GetProperty_VNext();
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Datalib0_intf.IPrimitiveImplementation GetProperty_VPrev();
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Datalib0_intf.IPrimitiveImplementation GetProperty_VTail();
+    [return: MarshalAs(UnmanagedType.Interface)]
+    AdditionalPrimitive3DInformation_intf.I3DDataImplementation GetProperty_3DData();
+    void SetProperty_VNext([In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argValue);
+    void SetProperty_VPrev([In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argValue);
+    void SetProperty_VTail([In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argValue);
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Datalib0_intf.IGroupImplementation GetOperState_vNet();
+    void SetOperState_vNet([In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IGroupImplementation argValue);
+    int GetOperState_UnionIndex();
+    void SetOperState_UnionIndex(int argValue);
+    UInt32 GetOperState_CreationTimestamp();
+    void SetOperState_CreationTimestamp(UInt32 argValue);
+    RT_PCB.TKeepoutRestrictionsSet GetProperty_KeepoutRestrictions();
+    void SetProperty_KeepoutRestrictions([In] RT_PCB.TKeepoutRestrictionsSet argValue);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool Get_KeepoutEnabled();
+    /// <summary>
+    /// ExpressionResults_Set stores one result per expression index. Read it back with
+    /// ExpressionResults_Get, whose bool return reports whether a result exists for that index. The
+    /// stored value comes back through the out parameter.
+    /// </summary>
+    void ExpressionResults_Set(int argExpressionIndex, [MarshalAs(UnmanagedType.I1)] bool argExpressionResult);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool ExpressionResults_Get(int argExpressionIndex, [Out] [MarshalAs(UnmanagedType.I1)] out bool argExpressionResult);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool ExpressionResults_Clear();
+    void SwapLayerPairsForCustomMaskLayers();
+    void Export_ToParameters_CustomPadShape([In] [MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+    void Import_FromParameters_CustomPadShape([In] [MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+    void Init([In] [MarshalAs(UnmanagedType.Interface)] PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive argDMPrimitive);
+    /// <summary>
+    /// The modify calls form a bracket. BeginModify optionally pushes state. EndModify finishes,
+    /// and CancelModify optionally pops the pushed state. The pop flag on cancel should match the
+    /// push flag used on begin.
+    /// </summary>
+    void BeginModify([In] [MarshalAs(UnmanagedType.I1)] bool argDoPushState);
+    /// <summary>
+    /// Event data is an opaque native pointer that passes through without interpretation on this
+    /// side.
+    /// </summary>
+    void EndModify([In] IntPtr argEventData);
+    void CancelModify([In] [MarshalAs(UnmanagedType.I1)] bool argDoPopState);
+    void EndCancelModify([In] [MarshalAs(UnmanagedType.I1)] bool argDoFinishModify, [In] [MarshalAs(UnmanagedType.I1)] bool argDoPopState);
+    /// <summary>
+    /// The Check variants repeat the modify bracket with the same parameters, declared as their own
+    /// slots after the plain forms.
+    /// </summary>
+    void CheckBeginModify([In] [MarshalAs(UnmanagedType.I1)] bool argDoPushState);
+    void CheckCancelModify([In] [MarshalAs(UnmanagedType.I1)] bool argDoPopState);
+    void CheckEndOrCancelModify([In] [MarshalAs(UnmanagedType.I1)] bool argIsFinishModify, [In] [MarshalAs(UnmanagedType.I1)] bool argDoPopState);
+    void CheckEndModify([In] IntPtr argEventData);
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Datalib0_intf.IPrimitiveImplementation Replicate_IPrimitiveImplementation(RT_PCB.TCopyMode argCopyMode);
+    RT_PCB.TViewableObjectID GetState_ViewableObjectID();
+    void SetState_Default();
+    RT_PCB.TCoordPointWrapper GetState_Location();
+    int Getstate_x();
+    int Getstate_y();
+    void SetState_Location([In] RT_PCB.TCoordPointWrapper argLocation);
+    void Setstate_x([In] int argx);
+    void Setstate_y([In] int argy);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetState_StrictHitTest(int argHitX, int argHitY);
+    int ViolationCount();
+    void GetState_BoundingRectangle_ForJumping(ref int argLowX, ref int argLowY, ref int argHighX, ref int argHighY);
+    void GetState_BoundingRectangleForSelection(ref int argLowX, ref int argLowY, ref int argHighX, ref int argHighY);
+    void GetState_BoundingRectangleChildren(ref int argLowX, ref int argLowY, ref int argHighX, ref int argHighY);
+    void GetState_BoundingRectangleForPainting(ref int argLowX, ref int argLowY, ref int argHighX, ref int argHighY);
+    void GetState_BoundingRectangleWithSolderMask(ref int argLowX, ref int argLowY, ref int argHighX, ref int argHighY);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetState_BoundingRectangle_OnLayer(RT_PCB.TV7_LayerWrapper argL, ref int argLowX, ref int argLowY, ref int argHighX, ref int argHighY);
+    [return: MarshalAs(UnmanagedType.BStr)]
+    string GetState_ObjectIDString();
+    /// <summary>
+    /// Import_FromUser takes the graphical interface as an untyped COM interface pointer and
+    /// returns the scope of the change it made.
+    /// </summary>
+    RT_PCB.TChangeScope Import_FromUser([In] [MarshalAs(UnmanagedType.Interface)] Object argGraphicalInterface);
+    void Import_FromUser_PreProcess();
+    RT_PCB.TChangeScope Import_FromUser_Execute([In] [MarshalAs(UnmanagedType.Interface)] Object argGraphicalInterface);
+    void Import_FromUser_PostProcess();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsHidden();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsFreePrimitive();
+    void RepositionInSpatialTree();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool SetState_XSizeYSize();
+    void SetState_LayersUsed();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsRedundent();
+    void On_RegisterWithPrimaryWarehouse();
+    void On_CancelPrimaryWarehouseRegistration();
+    void On_RegisterWithSpatialWarehouse([In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argBoard);
+    void On_CancelSpatialWarehouseRegistration([In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argBoard);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool FillCoordinateCollection([MarshalAs(UnmanagedType.Interface)] ref Coordinates_intf.ICoordinatesImplementation argCoordinates);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool FillCoordinateCollectionInRect([MarshalAs(UnmanagedType.Interface)] ref Coordinates_intf.ICoordinatesImplementation argCoordinates, [In] RT_PCB.TCoordRectWrapper argRect);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool FillAnchorCoordinateCollection([MarshalAs(UnmanagedType.Interface)] ref Coordinates_intf.ICoordinatesImplementation argCoordinates);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool FillAnchorCoordinateCollectionInRect([MarshalAs(UnmanagedType.Interface)] ref Coordinates_intf.ICoordinatesImplementation argCoordinates, [In] RT_PCB.TCoordRectWrapper argRect);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool FillCoordinateCollectionForHotspot([MarshalAs(UnmanagedType.Interface)] ref Coordinates_intf.ICoordinatesImplementation argCoordinates);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool ClosestHotSpot(int argLocX, int argLocY, ref int argHotSpotX, ref int argHotSpotY);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool ClosestAnchor_Coord(int argLocX, int argLocY, ref int argAnchorX, ref int argAnchorY);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool ClosestAnchor_Index(int argLocX, int argLocY, ref int argAnchorIndex);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool AnchorIndexToCoord(int argAnchorIndex, ref int argAnchorX, ref int argAnchorY);
+    void HighLight();
+    void ConnectivelyInValidate();
+    void HideNetConnects();
+    void ShowNetConnects();
+    void HideNetJumpers();
+    void ShowNetJumpers();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool SetState_FromParameters([In] [MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool PrepareForParametricPlacement([In] [MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+    void FreeRotate(int argx, int argy);
+    void MoveByXY(int argx, int argy);
+    void FastMoveByXY(int argx, int argy);
+    void MoveToXY(int argx, int argy);
+    /// <summary>
+    /// Rotation angles are doubles. Positions and offsets are ints in board coordinates.
+    /// </summary>
+    void SetState_RotateBy(double argRotationAngle);
+    void SetState_SwapToOtherSide(int argAxis, RT_PCB.TMirrorOperation argMirrorOperation);
+    void SetState_Mirror(int argAxis, RT_PCB.TMirrorOperation argMirrorOperation);
+    void SetState_SwapLayerPairs();
+    void SetState_RotateAroundXY(int argx, int argy, double argRotationAngle);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetState_DragTest(int argPntX, int argPntY);
+    [return: MarshalAs(UnmanagedType.BStr)]
+    string GetState_Identifier();
+    [return: MarshalAs(UnmanagedType.BStr)]
+    string GetState_DescriptorString();
+    [return: MarshalAs(UnmanagedType.BStr)]
+    string GetState_DetailString();
+    [return: MarshalAs(UnmanagedType.BStr)]
+    string GetState_Handle();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool MaskIsDefinedOnLayer([In] RT_PCB.TV7_LayerWrapper argLayer);
+    void ResetIndex();
+    [return: MarshalAs(UnmanagedType.BStr)]
+    string GetState_ShortDescriptorString();
+    void Import_FromParameters([In] [MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+    void Export_ToParameters([In] [MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+    /// <summary>
+    /// Parameter import and export come in numbered variants: 4, 6 and 7, then 3 after
+    /// RequiredParamterSpace. Only Export_ToParameters_Version3 returns a bool. The misspelt
+    /// RequiredParamterSpace name and this ordering must stay as they are, because the binding is
+    /// by slot.
+    /// </summary>
+    void Import_FromParameters_Version4([In] [MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+    void Export_ToParameters_Version4([In] [MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+    void Import_FromParameters_Version6([In] [MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+    void Export_ToParameters_Version6([In] [MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+    void Import_FromParameters_Version7([In] [MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+    void Export_ToParameters_Version7([In] [MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+    int RequiredParamterSpace();
+    void Import_FromParameters_Version3([In] [MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool Export_ToParameters_Version3([In] [MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Datalib0_intf.IPrimitiveImplementation ApplyPadTransformation([MarshalAs(UnmanagedType.I1)] bool argAplyExtendData);
+    void RevertPadTransformation();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsRoom();
+    RT_PCB.TObjectId GetState_ObjectIdUseOwner();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetState_LockedUseOwner();
+    /// <summary>
+    /// MaskExpansion and HasMaskExpansion take the mask layer by value as a layer wrapper struct.
+    /// </summary>
+    int MaskExpansion(RT_PCB.TV7_LayerWrapper argMaskLayer);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool HasMaskExpansion(RT_PCB.TV7_LayerWrapper argMaskLayer);
+    void NormalizeComponentRotation();
+    void RemoveFromGraphicalView();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool HasPasteMaskExpansion();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool HasSolderMaskExpansion();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetTouchingTracksArcs([In] [MarshalAs(UnmanagedType.Interface)] AbstractContainer_intf.IContainerImplementation argTouchingPrims, [In] [MarshalAs(UnmanagedType.I1)] bool argIsLastState, [In] [MarshalAs(UnmanagedType.I1)] bool argTreatViasAsTracks);
+    void GetTouchedPadVia([In] [MarshalAs(UnmanagedType.Interface)] AbstractContainer_intf.IContainerImplementation argNonNetPrimsToCheck, RT_PCB.TV7_LayerWrapper argLayer);
+    void SetState_Board([In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argBoard);
+    int GetState_Calculated_RoutingMinWidth();
+    RT_PCB.TNetTopology GetState_Calculated_Topology();
+    int GetState_Calculated_RoutingViaWidth();
+    int GetState_Calculated_ReliefConductorWidth();
+    int GetState_Calculated_ReliefEntries();
+    int GetState_Calculated_ReliefAirGap();
+    int GetState_Calculated_PasteMaskExpansion();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetState_Calculated_PasteMaskEnabled();
+    int GetState_Calculated_SolderMaskExpansion();
+    int GetState_Calculated_PowerPlaneClearance();
+    int GetState_Calculated_PowerPlaneReliefExpansion();
+    RT_PCB.TPlaneConnectStyle GetState_Calculated_PowerPlaneConnectStyle();
+    /// <summary>
+    /// These two methods convert in opposite directions between a percentage and an absolute
+    /// expansion on a given layer. The int side is in the same units as GetState_Expansion.
+    /// </summary>
+    int GetState_MaskExpansionFromPercentageOnLayer(RT_PCB.TV7_LayerWrapper argLayer, double argMaskPercentage);
+    double GetState_MaskPercentageFromExpansionOnLayer(RT_PCB.TV7_LayerWrapper argLayer, int argMaskExpansion);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetProperty_Selected();
+    void SetProperty_Selected([MarshalAs(UnmanagedType.I1)] bool argB);
+    void SetSelectedBitField([MarshalAs(UnmanagedType.I1)] bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool DisplayOnHiddenLayers();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool PrimUsed();
+    void SetPrimUsed([MarshalAs(UnmanagedType.I1)] bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool DRCError();
+    void SetRealTimeDRCError([MarshalAs(UnmanagedType.I1)] bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool MiscFlag1();
+    void SetMiscFlag1([MarshalAs(UnmanagedType.I1)] bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool MiscFlag2();
+    void SetMiscFlag2([MarshalAs(UnmanagedType.I1)] bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool MiscFlag3();
+    void SetMiscFlag3([MarshalAs(UnmanagedType.I1)] bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool EnableDraw();
+    void SetEnableDraw([MarshalAs(UnmanagedType.I1)] bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool Moveable();
+    void SetMoveable([MarshalAs(UnmanagedType.I1)] bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetUserRouted();
+    void SetUserRouted([MarshalAs(UnmanagedType.I1)] bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool TearDrop();
+    void SetTearDrop([MarshalAs(UnmanagedType.I1)] bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsTenting();
+    void SetIsTenting([MarshalAs(UnmanagedType.I1)] bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsTenting_Top();
+    void SetIsTenting_Top([MarshalAs(UnmanagedType.I1)] bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsTenting_Bottom();
+    void SetIsTenting_Bottom([MarshalAs(UnmanagedType.I1)] bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsPasteEnabled_Top();
+    void SetIsPasteEnabled_Top([MarshalAs(UnmanagedType.I1)] bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsPasteEnabled_Bottom();
+    void SetIsPasteEnabled_Bottom([MarshalAs(UnmanagedType.I1)] bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsTestPoint_Top();
+    void SetIsTestPoint_Top([MarshalAs(UnmanagedType.I1)] bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsTestPoint_Bottom();
+    void SetIsTestPoint_Bottom([MarshalAs(UnmanagedType.I1)] bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsAssyTestPoint_Top();
+    void SetIsAssyTestPoint_Top([MarshalAs(UnmanagedType.I1)] bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsAssyTestPoint_Bottom();
+    void SetIsAssyTestPoint_Bottom([MarshalAs(UnmanagedType.I1)] bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsGroup();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsKeepout();
+    void SetIsKeepout([MarshalAs(UnmanagedType.I1)] bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsSmartUnion();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool AllowGlobalEdit();
+    void SetAllowGlobalEdit([MarshalAs(UnmanagedType.I1)] bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool PolygonOutline();
+    void SetPolygonOutline([MarshalAs(UnmanagedType.I1)] bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool TempLocked();
+    void SetTempLocked([MarshalAs(UnmanagedType.I1)] bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool InBoard();
+    void SetInBoard([MarshalAs(UnmanagedType.I1)] bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool InPolygon();
+    void SetInPolygon([MarshalAs(UnmanagedType.I1)] bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool InComponent();
+    void SetInComponent([MarshalAs(UnmanagedType.I1)] bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool InNet();
+    void SetInNet([MarshalAs(UnmanagedType.I1)] bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool InCoordinate();
+    void SetInCoordinate([MarshalAs(UnmanagedType.I1)] bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool InDimension();
+    void SetInDimension([MarshalAs(UnmanagedType.I1)] bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool InPolygonUnshelving();
+    void SetInPolygonUnshelving([MarshalAs(UnmanagedType.I1)] bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsElectricalPrim();
+    /// <summary>
+    /// IsSaveable is asked per target file format version, so one primitive may be saveable in one
+    /// format and not another.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsSaveable(RT_PCB.TAdvPCBFileFormatVersion argRequiredVersion);
+    UInt32 GetHighLightColor();
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Datalib0_intf.IGroupImplementation GetLogicalNet();
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Datalib0_intf.IGroupImplementation GetLogicalComponent();
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Datalib0_intf.IGroupImplementation GetLogicalPolygon();
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Datalib0_intf.IPrimitiveImplementation GetLogicalDifferentialPair();
+    int GetBoardOriginX();
+    int GetBoardOriginY();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool DrawUsingViolationColor();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool HandleNeeded();
+    void CreateHandle();
+    void DestroyHandle();
+    void ResetUniqueIds();
+    void ResetGuids();
+    /// <summary>
+    /// The preview setter takes eight arguments in a fixed order: enable flag, color, opacity, z,
+    /// height, then three float scale factors. All eight must keep their widths.
+    /// </summary>
+    void SetState_Preview([MarshalAs(UnmanagedType.I1)] bool argEnable, UInt32 argColor, float argOpacity, int argZ, int argHeight, float argSX, float argSY, float argSZ);
+    void GatherConnectedNets([In] [MarshalAs(UnmanagedType.Interface)] AbstractContainer_intf.IContainerImplementation argNetList);
+    void SwapAssemblyTestPoint();
+    void SwapFabricationTestPoint();
+    void SwapTenting();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsEqualTo([In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrimitive);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool HasOwnPropertiesDialog();
+    [return: MarshalAs(UnmanagedType.Interface)]
+    RT_PCB.IPCB_LayerSet GetForbiddenLayers();
+    RT_PCB.TV7_LayerWrapper DefaultLayerForPlacement();
+    /// <summary>
+    /// Layer replacement by kind and by kind map returns success as a bool. Replacement by layer
+    /// map returns nothing.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool TryReplaceLayerByKind([In] [MarshalAs(UnmanagedType.Interface)] RT_PCB.IMechanicalLayerKindMap argLayerMap, RT_PCB.TMechanicalLayerKind argKind, [In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argBoard);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool TryReplaceLayerByKindMap([In] [MarshalAs(UnmanagedType.Interface)] RT_PCB.IMechanicalLayerKindMap argLayerMap, [In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argBoard);
+    void TryReplaceLayerByLayer([In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argBoard, [In] [MarshalAs(UnmanagedType.Interface)] RT_PCB.ILayersMap argLayerMap);
+    void SwitchOnManualExpansionMode(RT_PCB.TV7_LayerWrapper argLayer);
+    [return: MarshalAs(UnmanagedType.Interface)]
+    PCBDataModel.Interfaces.GeometricPrimitive.IPCBDM_GeometricPrimitive DMGeometricPrimitive();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool InKeepoutRestriction(RT_PCB.TKeepoutRestrictionsSet argKeepoutRestrictionsSet);
+    void ApplyPadSpecificProperties([In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPad);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsSplitPlaneRegion();
+    void SetKeepoutIfPrimOnKeepOutLayer();
+    [return: MarshalAs(UnmanagedType.BStr)]
+    string HelpObjectIDStrings();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsData3DDefined();
+    void NewSharedUnion();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool NeedsToProcessSharedUnion();
+    void ExpandPrimitive([In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IProcPrimitive argProc);
+    void HandleBeforeClear();
+    void HandleClear();
+    [return: MarshalAs(UnmanagedType.BStr)]
+    string GetProperty_Scope1Expression();
+    [return: MarshalAs(UnmanagedType.BStr)]
+    string GetProperty_Scope2Expression();
+    void SetProperty_Scope1Expression([In] [MarshalAs(UnmanagedType.BStr)] string argValue);
+    void SetProperty_Scope2Expression([In] [MarshalAs(UnmanagedType.BStr)] string argValue);
+    [return: MarshalAs(UnmanagedType.Interface)]
+    PCBRuleSystem.Interfaces.Rule.IPCBDM_Rule GetProperty_RSRule();
+    void SetProperty_RSRule([In] [MarshalAs(UnmanagedType.Interface)] PCBRuleSystem.Interfaces.Rule.IPCBDM_Rule argValue);
+    ushort GetProperty_TmpPriority();
+    void SetProperty_TmpPriority(ushort argValue);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetProperty_DRCEnabled();
+    void SetProperty_DRCEnabled([In] [MarshalAs(UnmanagedType.I1)] bool argValue);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetState_RestoringPushedState();
+    [return: MarshalAs(UnmanagedType.BStr)]
+    string GetProperty_Comment();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetProperty_DefinedByLogicalDocument();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetProperty_IsAdvanced();
+    RT_PCB.TRuleLayerKind GetProperty_LayerKind();
+    [return: MarshalAs(UnmanagedType.BStr)]
+    string GetProperty_Name();
+    int GetProperty_PassedCount();
+    void SetProperty_Comment([In] [MarshalAs(UnmanagedType.BStr)] string argValue);
+    void SetProperty_DefinedByLogicalDocument([In] [MarshalAs(UnmanagedType.I1)] bool argValue);
+    void SetProperty_IsAdvanced([In] [MarshalAs(UnmanagedType.I1)] bool argValue);
+    void SetProperty_LayerKind([In] RT_PCB.TRuleLayerKind argValue);
+    void SetProperty_Name([In] [MarshalAs(UnmanagedType.BStr)] string argValue);
+    void SetProperty_PassedCount([In] int argValue);
+    [return: MarshalAs(UnmanagedType.BStr)]
+    string GetState_Data();
+    void SetState_Data([In] [MarshalAs(UnmanagedType.BStr)] string argValue);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetProperty_RuleEnabled();
+    void SetProperty_RuleEnabled([In] [MarshalAs(UnmanagedType.I1)] bool argValue);
+    [return: MarshalAs(UnmanagedType.BStr)]
+    string GetProperty_CustomRuleSetId();
+    void SetProperty_CustomRuleSetId([In] [MarshalAs(UnmanagedType.BStr)] string argValue);
+    [return: MarshalAs(UnmanagedType.BStr)]
+    string GetProperty_CustomRuleSetName_ImportExport();
+    void SetProperty_CustomRuleSetName_ImportExport([In] [MarshalAs(UnmanagedType.BStr)] string argValue);
+    /// <summary>
+    /// Initialize copies rule settings from another rule passed in through the abstract rule
+    /// interface.
+    /// </summary>
+    void Initialize([In] [MarshalAs(UnmanagedType.Interface)] Rule_Abstract_intf.IRuleImplementation argSourceRule);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool ScopeKindIsValid(RT_PCB.TScopeKind argScopeKind);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool ScopeKindFrameIsValid(RT_PCB.TScopeKind argScopeKind);
+    RT_PCB.TUnit GetDisplayUnit();
+    UInt16 Priority();
+    /// <summary>
+    /// BeginChange and EndChange bracket a rule edit. The online DRC rule set is passed by ref in
+    /// both calls, so the set captured at the start can be handed back at the end.
+    /// </summary>
+    void BeginChange(ref RT_PCB.TRuleSet argSavedOnlineDRCSet);
+    void EndChange([In] ref RT_PCB.TRuleSet argSavedOnlineDRCSet);
+    [return: MarshalAs(UnmanagedType.BStr)]
+    string GetWhatsThisHelpString();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool Scope1Includes([In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argP);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool Scope2Includes([In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argP);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool SubscopeMatches([In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argP1, [In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argP2);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool CheckBinaryScope([In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argP1, [In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argP2);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool CheckUnaryScope([In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argP);
+    int GetState_CollisionExpansion();
+    [return: MarshalAs(UnmanagedType.BStr)]
+    string GetState_DataSummaryString();
+    [return: MarshalAs(UnmanagedType.BStr)]
+    string GetState_DescriptorStringEx([In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argP1, [In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argP2);
+    [return: MarshalAs(UnmanagedType.BStr)]
+    string GetState_ScopeDescriptorString();
+    [return: MarshalAs(UnmanagedType.BStr)]
+    string GetState_AttributesDescriptorString([In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argP1, [In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argP2);
+    [return: MarshalAs(UnmanagedType.BStr)]
+    string GetState_ViolationDescriptorString([In] [MarshalAs(UnmanagedType.Interface)] GenericViolation_intf.IViolationImplementation argV);
+    /// <summary>
+    /// GetGridEntryValue takes RT_PCB primitives, not the Datalib0 implementations used by the
+    /// numbered GetGridEntry methods. The numbered methods from 1 to 4 take two primitives, and
+    /// methods 0, 5, 6 and 7 take none.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.BStr)]
+    string GetGridEntryValue(int argi, [In] [MarshalAs(UnmanagedType.Interface)] RT_PCB.IPCB_Primitive argP1, [In] [MarshalAs(UnmanagedType.Interface)] RT_PCB.IPCB_Primitive argP2);
+    RT_PCB.TChangeScope Import_FromUser_Execute_IRuleImplementation([In] [MarshalAs(UnmanagedType.Interface)] Object argGraphicalInterface, [MarshalAs(UnmanagedType.I1)] bool argForceDialog);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool SameAs([In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argP);
+    /// <summary>
+    /// ActualCheck returns a container of results for the pair of primitives given.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.Interface)]
+    AbstractContainer_intf.IContainerImplementation ActualCheck([In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argP1, [In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argP2);
+    void ResetCache();
+    [return: MarshalAs(UnmanagedType.BStr)]
+    string GetSearchKeywords();
+    RT_PCB.TNetScope GetProperty_NetScope();
+    void SetProperty_NetScope(RT_PCB.TNetScope argValue);
+    RT_PCB.TRuleKind GetProperty_RuleKind();
+    void SetProperty_RuleKind(RT_PCB.TRuleKind argValue);
+    void FillHighlightParameters([In] [MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters, [In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argP1, [In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argP2);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool PrimitiveIsAllowedByRule([In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrimitive);
+    void ResetScope1Evaluator();
+    void ResetScope2Evaluator();
+    /// <summary>
+    /// Scope evaluators are reset and updated separately for scope 1 and scope 2, each with a post
+    /// index.
+    /// </summary>
+    void UpdateScope1Evaluator(int argPostIndex);
+    void UpdateScope2Evaluator(int argPostIndex);
+    [return: MarshalAs(UnmanagedType.BStr)]
+    string GetGridEntry0Value();
+    [return: MarshalAs(UnmanagedType.BStr)]
+    string GetGridEntry1Value([In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argP1, [In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argP2);
+    [return: MarshalAs(UnmanagedType.BStr)]
+    string GetGridEntry2Value([In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argP1, [In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argP2);
+    [return: MarshalAs(UnmanagedType.BStr)]
+    string GetGridEntry3Value([In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argP1, [In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argP2);
+    [return: MarshalAs(UnmanagedType.BStr)]
+    string GetGridEntry4Value([In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argP1, [In] [MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argP2);
+    [return: MarshalAs(UnmanagedType.BStr)]
+    string GetGridEntry5Value();
+    [return: MarshalAs(UnmanagedType.BStr)]
+    string GetGridEntry6Value();
+    [return: MarshalAs(UnmanagedType.BStr)]
+    string GetGridEntry7Value();
+    /// <summary>
+    /// The paste mask rule's own state starts here. It holds a use-paste flag, an absolute
+    /// expansion as an int and a percentage with a flag to choose it. It also has separate top and
+    /// bottom paste flags for through-hole pads.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetState_UsePaste();
+    void SetState_UsePaste([In] [MarshalAs(UnmanagedType.I1)] bool argValue);
+    /// <summary>
+    /// SetState_Expansion is declared apart from its getter, GetState_Expansion, which comes later
+    /// at slot 676. The two must keep those separate slots.
+    /// </summary>
+    void SetState_Expansion([In] int argValue);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetState_UsePercent();
+    void SetState_UsePercent([In] [MarshalAs(UnmanagedType.I1)] bool argValue);
+    double GetState_Percent();
+    void SetState_Percent([In] double argValue);
+    /// <summary>
+    /// The through-hole flags are declared with both setters first, then the getters in
+    /// bottom-then-top order. That order is fixed by the slot layout.
+    /// </summary>
+    void SetState_THPadUseTopPaste([In] [MarshalAs(UnmanagedType.I1)] bool argValue);
+    void SetState_THPadUseBottomPaste([In] [MarshalAs(UnmanagedType.I1)] bool argValue);
+    int GetState_Expansion();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetState_THPadUseBottomPaste();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetState_THPadUseTopPaste();
+}

@@ -1,0 +1,827 @@
+#pragma warning disable CS8019
+
+using System.Runtime.InteropServices;
+using Melnotro.Pcb.DataModel.Net.Common;
+
+//******************************************************************************
+//
+// Interface ITestpointDualObjViolationImplementation
+//
+//******************************************************************************
+
+
+namespace TestpointViolation_intf;
+
+/// <summary>
+/// COM interface for a test-point violation that involves two board objects. It is declared
+/// InterfaceIsIUnknown, so callers bind through the vtable and never through IDispatch. The vtable
+/// order is the order of the members in this file, including the members repeated from the base
+/// interfaces. Reordering, inserting or removing a member moves every slot after it and breaks
+/// native callers.
+/// </summary>
+[ComVisible(true)]
+[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+[Guid("9f6193bc-ef28-599b-b8d1-9489f2afeca8")]
+public interface ITestpointDualObjViolationImplementation : ITestpointViolation_BaseImplementation, BaseCustomDrawViolation_intf.ICenteredCustomDrawnViolationImplementation, BaseCustomDrawViolation_intf.IBaseCustomDrawnViolationImplementation, GenericViolation_intf.IViolationImplementation, AbstractViolation_intf.IAbstractViolationImplementation, Datalib0_intf.IPrimitiveImplementation, ContainedObject_intf.IContainedObjectImplementation, BaseImplementation_intf.IBaseImplementation
+{
+    #region IBaseImplementation
+    /// <summary>
+    /// Returns a native pointer as nint, so its width follows the process (8 bytes in a 64-bit
+    /// process). The value is opaque to managed code and must not be cast to a managed reference.
+    /// </summary>
+    nint GetOrCreateNativeWrapper();
+    void SetNativeWrapper(nint argValue);
+    [return: MarshalAs(UnmanagedType.Interface)]
+    object GetOrCreateManagedWrapper();
+    /// <summary>
+    /// Marshalled as an interface pointer, so the object passed must be COM-visible. Passing a
+    /// plain managed object gives native code a CCW and not the object itself.
+    /// </summary>
+    void SetManagedWrapper([In, MarshalAs(UnmanagedType.Interface)] object argValue);
+    /// <summary>
+    /// The bool is sent as one byte (I1) and not as the default 4-byte Win32 BOOL. Changing the
+    /// MarshalAs here, or on any other bool in this file, would misread the argument on the native
+    /// side.
+    /// </summary>
+    void DoDispose([MarshalAs(UnmanagedType.I1)]  bool argDestroyNativeWrapper);
+    #endregion
+    #region IContainedObjectImplementation
+    /// <summary>
+    /// Goes with PushState/PopState. The returned object is presumably the saved snapshot, and it
+    /// may be null when no state has been pushed.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.Interface)]
+    ContainedObject_intf.IContainedObjectImplementation GetProperty_LastState();
+    /// <summary>
+    /// A raw pointer into the spatial index. It has the width of nint and is never dereferenced on
+    /// the managed side.
+    /// </summary>
+    nint GetProperty_vQuadTreeNode();
+    void SetProperty_vQuadTreeNode([In] nint argValue);
+    [return: MarshalAs(UnmanagedType.Interface)]
+    ContainedObject_intf.IContainedObjectImplementation Replicate(RT_PCB.TCopyMode argCopyMode);
+    void CopyTo([In, MarshalAs(UnmanagedType.Interface)] ContainedObject_intf.IContainedObjectImplementation argP, RT_PCB.TCopyMode argCopyMode);
+    /// <summary>
+    /// PushSelfOnly, PushState, PopState and ClearLastState act on a saved-state slot, the one
+    /// GetProperty_LastState exposes. Calls to PopState should match earlier pushes.
+    /// </summary>
+    void PushSelfOnly();
+    void PushState(RT_PCB.TCopyMode argCopyMode);
+    void PopState();
+    void ClearLastState();
+    /// <summary>
+    /// The four bounds are ref parameters, so the caller's variables are overwritten in place. They
+    /// are passed by reference and not by value, so the arguments must be assignable variables.
+    /// </summary>
+    void GetState_BoundingRectangle(ref int argLowX, ref int argLowY, ref int argHighX, ref int argHighY);
+    RT_PCB.TCoordRectWrapper Get_BoundingRectangle();
+    /// <summary>
+    /// Two overloads share the name InitAfterCreation. Each overload still takes its own vtable
+    /// slot, in the order they are declared here.
+    /// </summary>
+    void InitAfterCreation();
+    void InitAfterCreation([In, MarshalAs(UnmanagedType.Interface)] PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive argDMPrimitive);
+    #endregion
+    #region IPrimitiveImplementation
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Datalib0_intf.IPrimitiveImplementation GetInstance_OwnerBoard();
+    void SetInstance_OwnerBoard([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argValue);
+    /// <summary>
+    /// System.Guid goes across as a 16-byte GUID struct.
+    /// </summary>
+    System.Guid GetGuid();
+    void SetGuid([In] System.Guid argGuid);
+    /// <summary>
+    /// The BitField setters take widths of 2, 1 and 2 bytes (ushort, byte, ushort). They must match
+    /// their getters below, which use the same widths.
+    /// </summary>
+    void SetBitField1(ushort argMask);
+    void SetBitField2(byte argMask);
+    void SetBitField3(ushort argMask);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetProperty_InSelectionMemory(int argMemoryIndex);
+    void SetProperty_InSelectionMemory(int argMemoryIndex, [MarshalAs(UnmanagedType.I1)]  bool argValue);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetProperty_IsPreRoute();
+    void SetProperty_IsPreRoute([In, MarshalAs(UnmanagedType.I1)]  bool argValue);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetProperty_DanglingEnd1();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetProperty_DanglingEnd2();
+    void SetProperty_DanglingEnd1([In, MarshalAs(UnmanagedType.I1)]  bool argValue);
+    void SetProperty_DanglingEnd2([In, MarshalAs(UnmanagedType.I1)]  bool argValue);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetProperty_ForceHollowDashedDraw();
+    void SetProperty_ForceHollowDashedDraw([In, MarshalAs(UnmanagedType.I1)]  bool argValue);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetProperty_ForceHollowHatchedDraw();
+    void SetProperty_ForceHollowHatchedDraw([In, MarshalAs(UnmanagedType.I1)]  bool argValue);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetProperty_WasInBoard();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetProperty_InBackground();
+    void SetProperty_InBackground([In, MarshalAs(UnmanagedType.I1)]  bool argValue);
+    [return: MarshalAs(UnmanagedType.Interface)]
+    RT_PCB.IMechanicalLayerKindMap GetState_LayerKindMap();
+    void SetState_LayerKindMap([In, MarshalAs(UnmanagedType.Interface)] RT_PCB.IMechanicalLayerKindMap argValue);
+    /// <summary>
+    /// Unlike its neighbours, this getter has no "State_" prefix in its name. Its slot position is
+    /// all that matters to callers, not the name.
+    /// </summary>
+    ushort GetBitField1();
+    byte GetState_BitField2();
+    ushort GetState_BitField3();
+    int GetState_IndexForSave();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetState_InDRCCheck();
+    uint GetState_LocalUniqueID();
+    ushort GetState_vIndex();
+    ushort GetState_vTag();
+    void SetState_IndexForSave([In] int argValue);
+    void SetState_vIndex([In] ushort argValue);
+    void SetState_vTag([In] ushort argValue);
+    void SetState_InDRCCheck([In, MarshalAs(UnmanagedType.I1)]  bool argValue);
+    /// <summary>
+    /// The "Direct" expansion accessors appear beside non-Direct ones with the same value types.
+    /// Both sets exist, so a maintainer must not merge them, since each member is its own vtable
+    /// slot.
+    /// </summary>
+    RT_PCB.TMaskExpansionMode GetState_PasteMaskExpansionModeDirect();
+    void SetState_PasteMaskExpansionModeDirect([In] RT_PCB.TMaskExpansionMode argValue);
+    int GetState_PasteMaskManualExpansionDirect();
+    void SetState_PasteMaskManualExpansionDirect([In] int argValue);
+    RT_PCB.TMaskExpansionMode GetState_SolderMaskExpansionModeDirect();
+    void SetState_SolderMaskExpansionModeDirect([In] RT_PCB.TMaskExpansionMode argValue);
+    int GetState_SolderMaskManualExpansionDirect();
+    void SetState_SolderMaskManualExpansionDirect([In] int argValue);
+    [return: MarshalAs(UnmanagedType.Interface)]
+    PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive GetProperty_DMPrimitive();
+    /// <summary>
+    /// Mask expansions are ints, presumably in board coordinate units.
+    /// </summary>
+    int GetState_PasteMaskExpansion();
+    int GetState_PasteMaskManualExpansion();
+    RT_PCB.TMaskExpansionMode GetState_PasteMaskExpansionMode();
+    int GetState_SolderMaskExpansion();
+    int GetState_SolderMaskManualExpansion();
+    RT_PCB.TMaskExpansionMode GetState_SolderMaskExpansionMode();
+    void SetState_PasteMaskExpansion(int argValue);
+    void SetState_PasteMaskManualExpansion(int argValue);
+    void SetState_PasteMaskExpansionMode(RT_PCB.TMaskExpansionMode argValue);
+    void SetState_SolderMaskExpansion(int argValue);
+    void SetState_SolderMaskManualExpansion(int argValue);
+    void SetState_SolderMaskExpansionMode(RT_PCB.TMaskExpansionMode argValue);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetProperty_Enabled();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetProperty_Enabled_Direct();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetProperty_Enabled_vNet();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetProperty_Enabled_vPolygon();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetProperty_Enabled_vComponent();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetProperty_Enabled_vCoordinate();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetProperty_Enabled_vDimension();
+    void SetProperty_Enabled([In, MarshalAs(UnmanagedType.I1)]  bool argValue);
+    void SetProperty_Enabled_Direct([In, MarshalAs(UnmanagedType.I1)]  bool argValue);
+    void SetProperty_Enabled_vNet([In, MarshalAs(UnmanagedType.I1)]  bool argValue);
+    void SetProperty_Enabled_vPolygon([In, MarshalAs(UnmanagedType.I1)]  bool argValue);
+    void SetProperty_Enabled_vComponent([In, MarshalAs(UnmanagedType.I1)]  bool argValue);
+    void SetProperty_Enabled_vCoordinate([In, MarshalAs(UnmanagedType.I1)]  bool argValue);
+    void SetProperty_Enabled_vDimension([In, MarshalAs(UnmanagedType.I1)]  bool argValue);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool Get_DynamicDraw();
+    void Set_DynamicDraw([In, MarshalAs(UnmanagedType.I1)]  bool argValue);
+    /// <summary>
+    /// Strings go across as BSTR. The callee allocates the returned BSTR and the marshaller frees
+    /// it after copying it into a managed string.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.BStr)]
+    string GetProperty_UniqueID();
+    void SetProperty_UniqueID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool Get_DrawAsPreview();
+    void Set_DrawAsPreview([In, MarshalAs(UnmanagedType.I1)]  bool argValue);
+    /// <summary>
+    /// A double and not an int, unlike the coordinate accessors.
+    /// </summary>
+    double GetState_PropagationDelay();
+    void SetState_PropagationDelay([In] double argValue);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetState_IsEmbeddedComponentCavity();
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Datalib0_intf.IPrimitiveImplementation GetState_PadOwner();
+    void SetState_PadOwner([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argValue);
+    /// <summary>
+    /// TObjectId is returned by value, so the enum's underlying size must match the native
+    /// declaration.
+    /// </summary>
+    RT_PCB.TObjectId GetInstance_ObjectID();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetQueuedForRedraw();
+    void SetQueuedForRedraw([MarshalAs(UnmanagedType.I1)]  bool argValue);
+    /// <summary>
+    /// TV7_LayerWrapper is passed as a blittable struct by value, with no MarshalAs.
+    /// </summary>
+    RT_PCB.TV7_LayerWrapper GetInstance_Layer();
+    void SetInstance_Layer(RT_PCB.TV7_LayerWrapper argValue);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetIsModified();
+    /// <summary>
+    /// Colors are returned as a uint, which holds 4 bytes per color.
+    /// </summary>
+    uint GetDRCErrorColor();
+    RT_PCB.TDRCState GetDRCState();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetState_PasteMaskEnabled();
+    void SetState_PasteMaskEnabled([MarshalAs(UnmanagedType.I1)]  bool argValue);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetState_PasteMaskManualEnabled();
+    void SetState_PasteMaskManualEnabled([MarshalAs(UnmanagedType.I1)]  bool argValue);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetState_PasteMaskUsePercent();
+    void SetState_PasteMaskUsePercent([In, MarshalAs(UnmanagedType.I1)]  bool argValue);
+    double GetState_PasteMaskPercent();
+    void SetState_PasteMaskPercent([In] double argValue);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetState_PasteMaskManualUsePercent();
+    void SetState_PasteMaskManualUsePercent([In, MarshalAs(UnmanagedType.I1)]  bool argValue);
+    double GetState_PasteMaskManualPercent();
+    void SetState_PasteMaskManualPercent([In] double argValue);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetOperState_IsModifying();
+    void SetOperState_IsModifying([MarshalAs(UnmanagedType.I1)]  bool argValue);
+    byte GetOperState_SelectionMemoryFlags();
+    void SetOperState_SelectionMemoryFlags(byte argValue);
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Datalib0_intf.IPrimitiveImplementation GetOperState_BackConnectedPrim();
+    void SetOperState_BackConnectedPrim([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argValue);
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Datalib0_intf.IPrimitiveImplementation GetOperState_ForwardConnectedPrim();
+    void SetOperState_ForwardConnectedPrim([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argValue);
+    /// <summary>
+    /// ConnectiveNode and FFPGAPin are raw pointers, opaque here.
+    /// </summary>
+    nint GetOperState_ConnectiveNode();
+    void SetOperState_ConnectiveNode(nint argValue);
+    uint GetOperState_PreviewColor();
+    void SetOperState_PreviewColor(uint argValue);
+    /// <summary>
+    /// PreviewOpacity is a float (4 bytes), and SetState_Preview below also takes it as a float.
+    /// </summary>
+    float GetOperState_PreviewOpacity();
+    void SetOperState_PreviewOpacity(float argValue);
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Datalib0_intf.IGroupImplementation GetOperState_vPolygon();
+    void SetOperState_vPolygon([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IGroupImplementation argValue);
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Datalib0_intf.IGroupImplementation GetOperState_vComponent();
+    void SetOperState_vComponent([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IGroupImplementation argValue);
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Datalib0_intf.IGroupImplementation GetOperState_vCoordinate();
+    void SetOperState_vCoordinate([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IGroupImplementation argValue);
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Datalib0_intf.IGroupImplementation GetOperState_vDimension();
+    void SetOperState_vDimension([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IGroupImplementation argValue);
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Datalib0_intf.IGroupImplementation GetOperState_vLibComponent();
+    void SetOperState_vLibComponent([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IGroupImplementation argValue);
+    nint GetOperState_FFPGAPin();
+    void SetOperState_FFPGAPin(nint argValue);
+    int GetOperState_SubPolyIndex();
+    void SetOperState_SubPolyIndex(int argValue);
+    /// <summary>
+    /// The timestamps are 32-bit unsigned values. How they are compared is not defined here.
+    /// </summary>
+    uint GetOperState_DeletionTimestamp();
+    void SetOperState_DeletionTimestamp(uint argValue);
+    uint GetOperState_TouchTimestamp();
+    void SetOperState_TouchTimestamp(uint argValue);
+    [return: MarshalAs(UnmanagedType.Interface)]
+    AbstractContainer_intf.IContainerImplementation GetOperState_Violations();
+    void SetOperState_Violations([In, MarshalAs(UnmanagedType.Interface)] AbstractContainer_intf.IContainerImplementation argValue);
+    [return: MarshalAs(UnmanagedType.Interface)]
+    RT_PCB.IPCB_SharedUnion GetOperState_vSharedUnion();
+    void SetOperState_vSharedUnion([In, MarshalAs(UnmanagedType.Interface)] RT_PCB.IPCB_SharedUnion argValue);
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Datalib0_intf.IPrimitiveImplementation GetOperState_SharedUnionOwner();
+    void SetOperState_SharedUnionOwner([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argValue);
+    /// <summary>
+    /// VNext, VPrev and VTail look like links in a list of primitives. Setting one without the
+    /// matching link could leave the list inconsistent.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Datalib0_intf.IPrimitiveImplementation GetProperty_VNext();
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Datalib0_intf.IPrimitiveImplementation GetProperty_VPrev();
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Datalib0_intf.IPrimitiveImplementation GetProperty_VTail();
+    [return: MarshalAs(UnmanagedType.Interface)]
+    AdditionalPrimitive3DInformation_intf.I3DDataImplementation GetProperty_3DData();
+    void SetProperty_VNext([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argValue);
+    void SetProperty_VPrev([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argValue);
+    void SetProperty_VTail([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argValue);
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Datalib0_intf.IGroupImplementation GetOperState_vNet();
+    void SetOperState_vNet([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IGroupImplementation argValue);
+    int GetOperState_UnionIndex();
+    void SetOperState_UnionIndex(int argValue);
+    uint GetOperState_CreationTimestamp();
+    void SetOperState_CreationTimestamp(uint argValue);
+    RT_PCB.TKeepoutRestrictionsSet GetProperty_KeepoutRestrictions();
+    void SetProperty_KeepoutRestrictions([In] RT_PCB.TKeepoutRestrictionsSet argValue);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool Get_KeepoutEnabled();
+    /// <summary>
+    /// argExpressionIndex selects a cached boolean result.
+    /// </summary>
+    void ExpressionResults_Set(int argExpressionIndex, [MarshalAs(UnmanagedType.I1)]  bool argExpressionResult);
+    /// <summary>
+    /// The return value says whether a result is stored for the index. The out argument is
+    /// meaningful only when the call returns true.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool ExpressionResults_Get(int argExpressionIndex, [MarshalAs(UnmanagedType.I1)] out bool argExpressionResult);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool ExpressionResults_Clear();
+    void SwapLayerPairsForCustomMaskLayers();
+    void Export_ToParameters_CustomPadShape([In, MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+    void Import_FromParameters_CustomPadShape([In, MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+    #endregion
+    #region IAbstractViolationImplementation
+    void Init([In, MarshalAs(UnmanagedType.Interface)] PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive argDMPrimitive);
+    /// <summary>
+    /// BeginModify, EndModify, CancelModify and EndCancelModify bracket an edit. Each Begin should
+    /// be closed by exactly one End or Cancel. argDoPushState and argDoPopState should agree, so
+    /// that a state pushed at the start is popped on cancel.
+    /// </summary>
+    void BeginModify([In, MarshalAs(UnmanagedType.I1)]  bool argDoPushState);
+    /// <summary>
+    /// argEventData is an opaque native pointer that is handed on as it is.
+    /// </summary>
+    void EndModify([In] nint argEventData);
+    void CancelModify([In, MarshalAs(UnmanagedType.I1)]  bool argDoPopState);
+    void EndCancelModify([In, MarshalAs(UnmanagedType.I1)]  bool argDoFinishModify, [In, MarshalAs(UnmanagedType.I1)]  bool argDoPopState);
+    /// <summary>
+    /// The Check* variants take the same arguments as the plain modify calls.
+    /// </summary>
+    void CheckBeginModify([In, MarshalAs(UnmanagedType.I1)]  bool argDoPushState);
+    void CheckCancelModify([In, MarshalAs(UnmanagedType.I1)]  bool argDoPopState);
+    void CheckEndOrCancelModify([In, MarshalAs(UnmanagedType.I1)]  bool argIsFinishModify, [In, MarshalAs(UnmanagedType.I1)]  bool argDoPopState);
+    void CheckEndModify([In] nint argEventData);
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Datalib0_intf.IPrimitiveImplementation Replicate_IPrimitiveImplementation(RT_PCB.TCopyMode argCopyMode);
+    RT_PCB.TViewableObjectID GetState_ViewableObjectID();
+    void SetState_Default();
+    RT_PCB.TCoordPointWrapper GetState_Location();
+    /// <summary>
+    /// The lowercase "state" in Getstate_x, Getstate_y, Setstate_x and Setstate_y is part of the
+    /// member names, and those names must stay as they are.
+    /// </summary>
+    int Getstate_x();
+    int Getstate_y();
+    void SetState_Location([In] RT_PCB.TCoordPointWrapper argLocation);
+    void Setstate_x(int argx);
+    void Setstate_y(int argy);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetState_StrictHitTest(int argHitX, int argHitY);
+    /// <summary>
+    /// Returns the number of violations as an int.
+    /// </summary>
+    int ViolationCount();
+    void GetState_BoundingRectangle_ForJumping(ref int argLowX, ref int argLowY, ref int argHighX, ref int argHighY);
+    void GetState_BoundingRectangleForSelection(ref int argLowX, ref int argLowY, ref int argHighX, ref int argHighY);
+    void GetState_BoundingRectangleChildren(ref int argLowX, ref int argLowY, ref int argHighX, ref int argHighY);
+    void GetState_BoundingRectangleForPainting(ref int argLowX, ref int argLowY, ref int argHighX, ref int argHighY);
+    void GetState_BoundingRectangleWithSolderMask(ref int argLowX, ref int argLowY, ref int argHighX, ref int argHighY);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetState_BoundingRectangle_OnLayer(RT_PCB.TV7_LayerWrapper argL, ref int argLowX, ref int argLowY, ref int argHighX, ref int argHighY);
+    [return: MarshalAs(UnmanagedType.BStr)]
+    string GetState_ObjectIDString();
+    /// <summary>
+    /// The graphical interface is passed as an untyped interface pointer (object).
+    /// Import_FromUser_PreProcess, Execute and PostProcess appear to split the same operation into
+    /// three steps, called in that order.
+    /// </summary>
+    RT_PCB.TChangeScope Import_FromUser([In, MarshalAs(UnmanagedType.Interface)] object argGraphicalInterface);
+    void Import_FromUser_PreProcess();
+    RT_PCB.TChangeScope Import_FromUser_Execute([In, MarshalAs(UnmanagedType.Interface)] object argGraphicalInterface);
+    void Import_FromUser_PostProcess();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsHidden();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsFreePrimitive();
+    void RepositionInSpatialTree();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool SetState_XSizeYSize();
+    void SetState_LayersUsed();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsRedundent();
+    /// <summary>
+    /// Warehouse registration comes in pairs: Register/Cancel for the primary warehouse and, for
+    /// the spatial one, a pair that also takes the board.
+    /// </summary>
+    void On_RegisterWithPrimaryWarehouse();
+    void On_CancelPrimaryWarehouseRegistration();
+    void On_RegisterWithSpatialWarehouse([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argBoard);
+    void On_CancelSpatialWarehouseRegistration([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argBoard);
+    /// <summary>
+    /// The coordinates collection is passed by ref as an interface, so the callee may replace the
+    /// caller's reference. The return value reports whether anything was filled in.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool FillCoordinateCollection([MarshalAs(UnmanagedType.Interface)] ref Coordinates_intf.ICoordinatesImplementation argCoordinates);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool FillCoordinateCollectionInRect([MarshalAs(UnmanagedType.Interface)] ref Coordinates_intf.ICoordinatesImplementation argCoordinates, [In] RT_PCB.TCoordRectWrapper argRect);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool FillAnchorCoordinateCollection([MarshalAs(UnmanagedType.Interface)] ref Coordinates_intf.ICoordinatesImplementation argCoordinates);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool FillAnchorCoordinateCollectionInRect([MarshalAs(UnmanagedType.Interface)] ref Coordinates_intf.ICoordinatesImplementation argCoordinates, [In] RT_PCB.TCoordRectWrapper argRect);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool FillCoordinateCollectionForHotspot([MarshalAs(UnmanagedType.Interface)] ref Coordinates_intf.ICoordinatesImplementation argCoordinates);
+    /// <summary>
+    /// The nearest point is written to the ref arguments. Those values should be ignored when the
+    /// method returns false.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool ClosestHotSpot(int argLocX, int argLocY, ref int argHotSpotX, ref int argHotSpotY);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool ClosestAnchor_Coord(int argLocX, int argLocY, ref int argAnchorX, ref int argAnchorY);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool ClosestAnchor_Index(int argLocX, int argLocY, ref int argAnchorIndex);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool AnchorIndexToCoord(int argAnchorIndex, ref int argAnchorX, ref int argAnchorY);
+    void HighLight();
+    void ConnectivelyInValidate();
+    void HideNetConnects();
+    void ShowNetConnects();
+    void HideNetJumpers();
+    void ShowNetJumpers();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool SetState_FromParameters([In, MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool PrepareForParametricPlacement([In, MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+    /// <summary>
+    /// Coordinates are ints. Rotation angles are doubles, and their units are not stated here.
+    /// </summary>
+    void FreeRotate(int argx, int argy);
+    void MoveByXY(int argx, int argy);
+    void FastMoveByXY(int argx, int argy);
+    void MoveToXY(int argx, int argy);
+    void SetState_RotateBy(double argRotationAngle);
+    void SetState_SwapToOtherSide(int argAxis, RT_PCB.TMirrorOperation argMirrorOperation);
+    void SetState_Mirror(int argAxis, RT_PCB.TMirrorOperation argMirrorOperation);
+    void SetState_SwapLayerPairs();
+    void SetState_RotateAroundXY(int argx, int argy, double argRotationAngle);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetState_DragTest(int argPntX, int argPntY);
+    [return: MarshalAs(UnmanagedType.BStr)]
+    string GetState_Identifier();
+    [return: MarshalAs(UnmanagedType.BStr)]
+    string GetState_DescriptorString();
+    [return: MarshalAs(UnmanagedType.BStr)]
+    string GetState_DetailString();
+    [return: MarshalAs(UnmanagedType.BStr)]
+    string GetState_Handle();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool MaskIsDefinedOnLayer([In] RT_PCB.TV7_LayerWrapper argLayer);
+    void ResetIndex();
+    [return: MarshalAs(UnmanagedType.BStr)]
+    string GetState_ShortDescriptorString();
+    /// <summary>
+    /// Parameter import and export exist for versions 3, 4, 6 and 7. The Version3 export alone
+    /// returns a bool.
+    /// </summary>
+    void Import_FromParameters([In, MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+    void Export_ToParameters([In, MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+    void Import_FromParameters_Version4([In, MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+    void Export_ToParameters_Version4([In, MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+    void Import_FromParameters_Version6([In, MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+    void Export_ToParameters_Version6([In, MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+    void Import_FromParameters_Version7([In, MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+    void Export_ToParameters_Version7([In, MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+    /// <summary>
+    /// The spelling "Paramter" is part of the member name.
+    /// </summary>
+    int RequiredParamterSpace();
+    void Import_FromParameters_Version3([In, MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool Export_ToParameters_Version3([In, MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Datalib0_intf.IPrimitiveImplementation ApplyPadTransformation([MarshalAs(UnmanagedType.I1)]  bool argAplyExtendData);
+    void RevertPadTransformation();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsRoom();
+    RT_PCB.TObjectId GetState_ObjectIdUseOwner();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetState_LockedUseOwner();
+    int MaskExpansion(RT_PCB.TV7_LayerWrapper argMaskLayer);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool HasMaskExpansion(RT_PCB.TV7_LayerWrapper argMaskLayer);
+    void NormalizeComponentRotation();
+    void RemoveFromGraphicalView();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool HasPasteMaskExpansion();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool HasSolderMaskExpansion();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetTouchingTracksArcs([In, MarshalAs(UnmanagedType.Interface)] AbstractContainer_intf.IContainerImplementation argTouchingPrims, [In, MarshalAs(UnmanagedType.I1)]  bool argIsLastState, [In, MarshalAs(UnmanagedType.I1)]  bool argTreatViasAsTracks);
+    void GetTouchedPadVia([In, MarshalAs(UnmanagedType.Interface)] AbstractContainer_intf.IContainerImplementation argNonNetPrimsToCheck, RT_PCB.TV7_LayerWrapper argLayer);
+    void SetState_Board([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argBoard);
+    int GetState_Calculated_RoutingMinWidth();
+    RT_PCB.TNetTopology GetState_Calculated_Topology();
+    int GetState_Calculated_RoutingViaWidth();
+    int GetState_Calculated_ReliefConductorWidth();
+    int GetState_Calculated_ReliefEntries();
+    int GetState_Calculated_ReliefAirGap();
+    int GetState_Calculated_PasteMaskExpansion();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetState_Calculated_PasteMaskEnabled();
+    int GetState_Calculated_SolderMaskExpansion();
+    int GetState_Calculated_PowerPlaneClearance();
+    int GetState_Calculated_PowerPlaneReliefExpansion();
+    RT_PCB.TPlaneConnectStyle GetState_Calculated_PowerPlaneConnectStyle();
+    /// <summary>
+    /// The mask percentage and the mask expansion convert both ways for a given layer.
+    /// </summary>
+    int GetState_MaskExpansionFromPercentageOnLayer(RT_PCB.TV7_LayerWrapper argLayer, double argMaskPercentage);
+    double GetState_MaskPercentageFromExpansionOnLayer(RT_PCB.TV7_LayerWrapper argLayer, int argMaskExpansion);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetProperty_Selected();
+    void SetProperty_Selected([MarshalAs(UnmanagedType.I1)]  bool argB);
+    void SetSelectedBitField([MarshalAs(UnmanagedType.I1)]  bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool DisplayOnHiddenLayers();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool PrimUsed();
+    void SetPrimUsed([MarshalAs(UnmanagedType.I1)]  bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool DRCError();
+    void SetRealTimeDRCError([MarshalAs(UnmanagedType.I1)]  bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool MiscFlag1();
+    void SetMiscFlag1([MarshalAs(UnmanagedType.I1)]  bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool MiscFlag2();
+    void SetMiscFlag2([MarshalAs(UnmanagedType.I1)]  bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool MiscFlag3();
+    void SetMiscFlag3([MarshalAs(UnmanagedType.I1)]  bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool EnableDraw();
+    void SetEnableDraw([MarshalAs(UnmanagedType.I1)]  bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool Moveable();
+    void SetMoveable([MarshalAs(UnmanagedType.I1)]  bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetUserRouted();
+    void SetUserRouted([MarshalAs(UnmanagedType.I1)]  bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool TearDrop();
+    void SetTearDrop([MarshalAs(UnmanagedType.I1)]  bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsTenting();
+    void SetIsTenting([MarshalAs(UnmanagedType.I1)]  bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsTenting_Top();
+    void SetIsTenting_Top([MarshalAs(UnmanagedType.I1)]  bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsTenting_Bottom();
+    void SetIsTenting_Bottom([MarshalAs(UnmanagedType.I1)]  bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsPasteEnabled_Top();
+    void SetIsPasteEnabled_Top([MarshalAs(UnmanagedType.I1)]  bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsPasteEnabled_Bottom();
+    void SetIsPasteEnabled_Bottom([MarshalAs(UnmanagedType.I1)]  bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsTestPoint_Top();
+    void SetIsTestPoint_Top([MarshalAs(UnmanagedType.I1)]  bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsTestPoint_Bottom();
+    void SetIsTestPoint_Bottom([MarshalAs(UnmanagedType.I1)]  bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsAssyTestPoint_Top();
+    void SetIsAssyTestPoint_Top([MarshalAs(UnmanagedType.I1)]  bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsAssyTestPoint_Bottom();
+    void SetIsAssyTestPoint_Bottom([MarshalAs(UnmanagedType.I1)]  bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsGroup();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsKeepout();
+    void SetIsKeepout([MarshalAs(UnmanagedType.I1)]  bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsSmartUnion();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool AllowGlobalEdit();
+    void SetAllowGlobalEdit([MarshalAs(UnmanagedType.I1)]  bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool PolygonOutline();
+    void SetPolygonOutline([MarshalAs(UnmanagedType.I1)]  bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool TempLocked();
+    void SetTempLocked([MarshalAs(UnmanagedType.I1)]  bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool InBoard();
+    void SetInBoard([MarshalAs(UnmanagedType.I1)]  bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool InPolygon();
+    void SetInPolygon([MarshalAs(UnmanagedType.I1)]  bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool InComponent();
+    void SetInComponent([MarshalAs(UnmanagedType.I1)]  bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool InNet();
+    void SetInNet([MarshalAs(UnmanagedType.I1)]  bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool InCoordinate();
+    void SetInCoordinate([MarshalAs(UnmanagedType.I1)]  bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool InDimension();
+    void SetInDimension([MarshalAs(UnmanagedType.I1)]  bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool InPolygonUnshelving();
+    void SetInPolygonUnshelving([MarshalAs(UnmanagedType.I1)]  bool argB);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsElectricalPrim();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsSaveable(RT_PCB.TAdvPCBFileFormatVersion argRequiredVersion);
+    uint GetHighLightColor();
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Datalib0_intf.IGroupImplementation GetLogicalNet();
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Datalib0_intf.IGroupImplementation GetLogicalComponent();
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Datalib0_intf.IGroupImplementation GetLogicalPolygon();
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Datalib0_intf.IPrimitiveImplementation GetLogicalDifferentialPair();
+    int GetBoardOriginX();
+    int GetBoardOriginY();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool DrawUsingViolationColor();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool HandleNeeded();
+    void CreateHandle();
+    void DestroyHandle();
+    void ResetUniqueIds();
+    void ResetGuids();
+    /// <summary>
+    /// The argument order must match the native order exactly: enable, color, opacity, z, height,
+    /// then the three float scales.
+    /// </summary>
+    void SetState_Preview([MarshalAs(UnmanagedType.I1)]  bool argEnable, uint argColor, float argOpacity, int argZ, int argHeight, float argSX, float argSY, float argSZ);
+    void GatherConnectedNets([In, MarshalAs(UnmanagedType.Interface)] AbstractContainer_intf.IContainerImplementation argNetList);
+    void SwapAssemblyTestPoint();
+    void SwapFabricationTestPoint();
+    void SwapTenting();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsEqualTo([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrimitive);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool HasOwnPropertiesDialog();
+    [return: MarshalAs(UnmanagedType.Interface)]
+    RT_PCB.IPCB_LayerSet GetForbiddenLayers();
+    RT_PCB.TV7_LayerWrapper DefaultLayerForPlacement();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool TryReplaceLayerByKind([In, MarshalAs(UnmanagedType.Interface)] RT_PCB.IMechanicalLayerKindMap argLayerMap, RT_PCB.TMechanicalLayerKind argKind, [In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argBoard);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool TryReplaceLayerByKindMap([In, MarshalAs(UnmanagedType.Interface)] RT_PCB.IMechanicalLayerKindMap argLayerMap, [In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argBoard);
+    void TryReplaceLayerByLayer([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argBoard, [In, MarshalAs(UnmanagedType.Interface)] RT_PCB.ILayersMap argLayerMap);
+    void SwitchOnManualExpansionMode(RT_PCB.TV7_LayerWrapper argLayer);
+    [return: MarshalAs(UnmanagedType.Interface)]
+    PCBDataModel.Interfaces.GeometricPrimitive.IPCBDM_GeometricPrimitive DMGeometricPrimitive();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool InKeepoutRestriction(RT_PCB.TKeepoutRestrictionsSet argKeepoutRestrictionsSet);
+    void ApplyPadSpecificProperties([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPad);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsSplitPlaneRegion();
+    void SetKeepoutIfPrimOnKeepOutLayer();
+    [return: MarshalAs(UnmanagedType.BStr)]
+    string HelpObjectIDStrings();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsData3DDefined();
+    void NewSharedUnion();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool NeedsToProcessSharedUnion();
+    void ExpandPrimitive([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IProcPrimitive argProc);
+    void HandleBeforeClear();
+    void HandleClear();
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Datalib0_intf.IPrimitiveImplementation GetRule();
+    void SetRule([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argRule);
+    RT_PCB.TRuleKind GetRuleKind();
+    [return: MarshalAs(UnmanagedType.BStr)]
+    string GetProperty_Name();
+    void SetProperty_Name([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+    void DoCrossProbe();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsCustomDrawViolation();
+    void Highlight_IAbstractViolationImplementation([In, MarshalAs(UnmanagedType.Interface)] HighlightManager_intf.IGroupHighlightManagerImplementation argHighlightManager, [In, MarshalAs(UnmanagedType.I1)]  bool argMasking);
+    void MakeViolationLayerCurrent();
+    /// <summary>
+    /// Takes the rule set by ref with [In], so it is sent by reference to avoid copying and must
+    /// not be written by the callee.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsForAnyRuleKindInSet([In] ref RT_PCB.TRuleSet argRuleKindSet);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsForRuleKind(RT_PCB.TRuleKind argRuleKind);
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Datalib0_intf.IPrimitiveImplementation GetOriginalPrimitive([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argRelatedPRimitive);
+    void ClearAndRemoveLinkFromRelatedPrimitive([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrimitive);
+    void UnlinkPrimitive([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrimitive);
+    void LinkToPrimitive([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrimitive);
+    void FillHighlightParameters([In, MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
+    /// <summary>
+    /// argP1 and argP2 become Primitive1 and Primitive2. Either may be null for a violation on only
+    /// one object, as IsViolationUnary reports.
+    /// </summary>
+    void InitAfterCreation_IViolationImplementation([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argRule, [In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argP1, [In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argP2);
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Datalib0_intf.IPrimitiveImplementation GetPrimitive1();
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Datalib0_intf.IPrimitiveImplementation GetPrimitive2();
+    void SetPrimitive1([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrim);
+    void SetPrimitive2([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrim);
+    RT_PCB.TCoordRectWrapper GetCustomRect();
+    [return: MarshalAs(UnmanagedType.Interface)]
+    AbstractContainer_intf.IContainerImplementation GetInvolvedPrims();
+    void SetCustomRect([In] RT_PCB.TCoordRectWrapper argValue);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetIsWaiveable();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool GetIsWaived();
+    uint GetViolationColor();
+    [return: MarshalAs(UnmanagedType.Interface)]
+    RT_PCB.IPCB_WaivedViolationInfo GetWaivedInfo();
+    void SetWaivedInfo([In, MarshalAs(UnmanagedType.Interface)] RT_PCB.IPCB_WaivedViolationInfo argInfo);
+    void SetState_Description([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+    [return: MarshalAs(UnmanagedType.BStr)]
+    string GetState_Description();
+    int GetSubPolyIndex1();
+    int GetSubPolyIndex2();
+    void SetSubPolyIndex1(int argValue);
+    void SetSubPolyIndex2(int argValue);
+    void Init_IViolationImplementation();
+    void UpdateDisplayForAssociatedPrimitives();
+    void UpdateDisplayForAssociatedPrimitivesWithParams([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrimitive1, [In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrimitive2);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsViolationUnary();
+    [return: MarshalAs(UnmanagedType.BStr)]
+    string GetState_SpecificDetailsString();
+    void DoHighlight();
+    [return: MarshalAs(UnmanagedType.BStr)]
+    string GetPrimitiveDescription([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrimitive);
+    [return: MarshalAs(UnmanagedType.BStr)]
+    string GetPrimitiveKindDescription([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrimitive);
+    void RemovePrimitiveFromViolation([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrimitive);
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Datalib0_intf.IPrimitiveImplementation GetState_Primitive1();
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Datalib0_intf.IPrimitiveImplementation GetState_Primitive2();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsValid();
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsTheSameViolation([In, MarshalAs(UnmanagedType.Interface)] GenericViolation_intf.IViolationImplementation argViolation);
+    void ReplacePrimitive1([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrimitive);
+    void ReplacePrimitive2([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrimitive);
+    void AddInvolvedPrimitive([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrimitive);
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsDirectlyConnectedPrimitive([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrimitive);
+    RT_PCB.TCoordRectWrapper GetBoundingRect();
+    void SetBoundingRect([In] RT_PCB.TCoordRectWrapper argValue);
+    int GetProperty_CircleRadius();
+    RT_PCB.TCoordPointWrapper GetProperty_Location();
+    void SetProperty_CircleRadius([In] int argValue);
+    void SetProperty_Location([In] RT_PCB.TCoordPointWrapper argValue);
+    /// <summary>
+    /// Base initializer for test-point violations. It sets the rule, both primitives, the layer of
+    /// the violation and a helper primitive.
+    /// </summary>
+    void InitAfterCreation_ITestpointViolation_BaseImplementation([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argRule, [In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrim1, [In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argPrim2, RT_PCB.TV7_LayerWrapper argViolLayer, [In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argHelperPrim);
+    [return: MarshalAs(UnmanagedType.Interface)]
+    Datalib0_intf.IPrimitiveImplementation GetProperty_HelperPrim();
+    int GetProperty_TextHeight();
+    RT_PCB.TCoordPointWrapper GetProperty_TextLocation();
+    [return: MarshalAs(UnmanagedType.BStr)]
+    string GetProperty_ViolationText();
+    void SetProperty_HelperPrim([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argValue);
+    /// <summary>
+    /// The arrow lines are returned as TCoordLine structs. The V lines are returned as point-array
+    /// interfaces.
+    /// </summary>
+    RT_PCB.TCoordLine GetProperty_1StArrowLine();
+    [return: MarshalAs(UnmanagedType.Interface)]
+    PointArray_intf.IPointArray GetProperty_1StVLine();
+    RT_PCB.TCoordLine GetProperty_2NdArrowLine();
+    [return: MarshalAs(UnmanagedType.Interface)]
+    PointArray_intf.IPointArray GetProperty_2NdVLine();
+    /// <summary>
+    /// The text angle is a double, matching the rotation angles above.
+    /// </summary>
+    double GetProperty_TextAngle();
+    #endregion
+}

@@ -1,0 +1,194 @@
+using Melnotro.DxpInterfaces;
+using Melnotro.EdpClasses;
+using Melnotro.EdpInterfaces;
+using Melnotro.Pcb.DataModel.Interfaces;
+using BaseImplementation_intf = Melnotro.Pcb.DataModel.Interfaces.BaseImplementation_intf;
+using IBaseWrapper = Melnotro.Pcb.DataModel.Interfaces.IBaseWrapper;
+using AbstractAccordionObject_intf = Melnotro.Pcb.DataModel.Interfaces.AbstractAccordionObject_intf;
+using AbstractRegion_intf = Melnotro.Pcb.DataModel.Interfaces.AbstractRegion_intf;
+using Datalib0_intf = Melnotro.Pcb.DataModel.Interfaces.Datalib0_intf;
+using Datalib2_impl = Melnotro.Pcb.DataModel.Interfaces.Datalib2_intf;
+using Datalib2_intf = Melnotro.Pcb.DataModel.Interfaces.Datalib2_intf;
+using IBasePrimitiveImplementation = Melnotro.Pcb.DataModel.Interfaces.Datalib2_intf.IBasePrimitiveImplementation;
+using Dynarray_intf = Melnotro.Pcb.DataModel.Interfaces.Dynarray_intf;
+using ItemFuncMethodDispatch = Melnotro.Pcb.DataModel.Interfaces.AbstractContainer_intf.ItemFuncMethodDispatch;
+using IItemFuncMethod = Melnotro.Pcb.DataModel.Interfaces.AbstractContainer_intf.IItemFuncMethod;
+using IPCB_Document = Melnotro.Pcb.DataModel.Interfaces.IPCB_Document;
+using IPCBM_PrimitiveAndRuleVisitor = Melnotro.Pcb.DataModel.Interfaces.IPCBM_PrimitiveAndRuleVisitor;
+using IPCBM_RuleVisitor = Melnotro.Pcb.DataModel.Interfaces.IPCBM_RuleVisitor;
+using RT_PCB = Melnotro.Pcb.DataModel.Interfaces.RT_PCB;
+using RT_ParameterList = Melnotro.Pcb.DataModel.Interfaces.RT_ParameterList;
+using Strings0_intf = Melnotro.Pcb.DataModel.Interfaces.Strings0_intf;
+using Strings0_impl = Melnotro.Pcb.DataModel.Interfaces.Strings0_intf;
+using Strings0_def = Melnotro.Pcb.DataModel.Interfaces.Strings0_intf;
+using IStringTable = Melnotro.Pcb.DataModel.Interfaces.Strings0_intf.IStringTable;
+using System;
+
+namespace Melnotro.Pcb.DataModel.Wrappers
+{
+    /// <summary>
+    /// Differential-pair accordion; it tracks a second net, OtherNet, alongside the first.
+    /// </summary>
+    public class AccordionObjectDiffPair : AbstractAccordionObject
+    {
+        /// <summary>
+        /// Same parameters as the single-track constructor, but the native initialiser is the one
+        /// made for differential pairs.
+        /// </summary>
+        public AccordionObjectDiffPair(Board aBoard, Primitive p, int clickedX, int clickedY, bool aInternal = true) : base(false, false)
+        {
+            InvokeCreateImplementation();
+            Implementation.InitAfterCreation_IAccordionObjectDiffPairImplementation(aBoard == null ? null : aBoard.Implementation, p == null ? null : p.Implementation, clickedX, clickedY, aInternal);
+        }
+        public AccordionObjectDiffPair() : base(false, false)
+        {
+            InvokeCreateImplementation();
+            Implementation.InitAfterCreation();
+        }
+        public AccordionObjectDiffPair(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
+        {
+            InvokeCreateImplementation();
+            Implementation.InitAfterCreation(aDMPrimitive);
+        }
+        protected AccordionObjectDiffPair(bool dummy1, bool dummy2) : base(false, false)
+        {
+        }
+        internal static AccordionObjectDiffPair CreateDefault()
+        {
+          return new AccordionObjectDiffPair(false, false);
+        }
+        protected override BaseImplementation_intf.IBaseImplementation CreateImplementation() 
+        {
+            implementation = NativeImplementationFactory.Instance.CreateAccordionObjectDiffPairImplementation(System.IntPtr.Zero);
+            implementation.SetManagedWrapper(this);
+            return implementation;
+        }
+        /// <summary>
+        /// Takes separate status texts for the negative and positive nets; the gauge position and
+        /// coordinates are passed through as given.
+        /// </summary>
+        public void UpdateGauge(System.IntPtr gauge, int position, string negativeNetStatus, string positiveNetStatus, int x, int y)
+        {
+            Implementation.UpdateGauge_IAccordionObjectDiffPairImplementation(gauge, position, negativeNetStatus, positiveNetStatus, x, y);
+        }
+        /// <summary>
+        /// A null callback is still wrapped and passed on, so the native side receives a wrapper
+        /// even when no formatter is supplied.
+        /// </summary>
+        public string GetGaugeStatusString(string netName, int oldLength, int currentLength, Melnotro.Pcb.DataModel.Wrappers.CoordToStringFncMethod onCoordToStrCallback = null)
+        {
+          return Implementation.GetGaugeStatusString(netName, oldLength, currentLength, Melnotro.Pcb.DataModel.Wrappers.CoordToStringFncMethodWrapper.Create(onCoordToStrCallback));
+        }
+        /// <summary>
+        /// Takes lengths for both nets of the pair: first the signal and routed lengths, then the
+        /// matching pair lengths.
+        /// </summary>
+        public void TryUpdateGauge(int signalLength, int routedLength, int diffPairSignalLength, int diffPairRoutedLength)
+        {
+            Implementation.TryUpdateGauge(signalLength, routedLength, diffPairSignalLength, diffPairRoutedLength);
+        }
+        public void ViewManager_UpdateNetLength(int signalLength, int routedLength, int diffPairSignalLength, int diffPairRoutedLength)
+        {
+            Implementation.ViewManager_UpdateNetLength(signalLength, routedLength, diffPairSignalLength, diffPairRoutedLength);
+        }
+        public void ReportLengths(int signalLength, int routedLength, int diffPairSignalLength, int diffPairRoutedLength)
+        {
+            Implementation.ReportLengths(signalLength, routedLength, diffPairSignalLength, diffPairRoutedLength);
+        }
+        /// <summary>
+        /// ProperlyInitialized has no setter; it is read-only from the managed side.
+        /// </summary>
+        public bool GetProperty_ProperlyInitialized()
+        {
+          return Implementation.GetProperty_ProperlyInitialized();
+        }
+        public Net GetProperty_OtherNet()
+        {
+          return BaseWrapper.GetManagedWrapper<Net>(Implementation.GetProperty_OtherNet());
+        }
+        public void SetProperty_OtherNet(Net value)
+        {
+            Implementation.SetProperty_OtherNet(value == null ? null : value.Implementation);
+        }
+        public string GetProperty_OtherNetName()
+        {
+          return Implementation.GetProperty_OtherNetName();
+        }
+        public void SetProperty_OtherNetName(string value)
+        {
+            Implementation.SetProperty_OtherNetName(value);
+        }
+        public int GetProperty_SeparatorInd()
+        {
+          return Implementation.GetProperty_SeparatorInd();
+        }
+        public void SetProperty_SeparatorInd(int value)
+        {
+            Implementation.SetProperty_SeparatorInd(value);
+        }
+        public Container GetNets()
+        {
+          return BaseWrapper.GetManagedWrapper<Container>(Implementation.GetNets());
+        }
+        /// <summary>
+        /// Distinct from the base IsAccordionValid and Valid; this one calls the differential-pair
+        /// interface.
+        /// </summary>
+        public bool IsValid()
+        {
+          return Implementation.IsValid();
+        }
+
+        public bool ProperlyInitialized
+        {
+            get
+            {
+                return GetProperty_ProperlyInitialized();
+            }
+        }
+
+        public Net OtherNet
+        {
+            get
+            {
+                return GetProperty_OtherNet();
+            }
+            set
+            {
+                SetProperty_OtherNet(value);
+            }
+        }
+
+        public string OtherNetName
+        {
+            get
+            {
+                return GetProperty_OtherNetName();
+            }
+            set
+            {
+                SetProperty_OtherNetName(value);
+            }
+        }
+
+        public int SeparatorInd
+        {
+            get
+            {
+                return GetProperty_SeparatorInd();
+            }
+            set
+            {
+                SetProperty_SeparatorInd(value);
+            }
+        }
+
+        internal new AccordionObjectDiffPair_intf.IAccordionObjectDiffPairImplementation Implementation
+        {
+            get
+            {
+                return (AccordionObjectDiffPair_intf.IAccordionObjectDiffPairImplementation)implementation;
+            }
+        }
+    }
+}

@@ -1,0 +1,87 @@
+using System;
+using RT_BasicTypes;
+using RT_PCB;
+using RT_DynamicStructs;
+using DXP_DataStructures;
+using Melnotro.Pcb.Datamodel.Interfaces.Common;
+
+
+using Melnotro.Pcb.Datamodel.Interfaces.GroupItem;
+using Melnotro.Pcb.Datamodel.Interfaces.Violation;
+using BaseImplementation_intf = Melnotro.Pcb.Datamodel.Interfaces.BaseImplementation_intf;
+using DynCoordRectArray_intf = Melnotro.Pcb.Datamodel.Interfaces.DynCoordRectArray_intf;
+using LayerPairsViolation_intf = Melnotro.Pcb.Datamodel.Interfaces.LayerPairsViolation_intf;
+using ViaLayerPairsViolation_intf = Melnotro.Pcb.Datamodel.Interfaces.ViaLayerPairsViolation_intf;
+using IViaLayerPairsViolationImplementation = Melnotro.Pcb.Datamodel.Interfaces.LayerPairsViolation_intf.IViaLayerPairsViolationImplementation;
+using PadLayerPairsViolation_intf = Melnotro.Pcb.Datamodel.Interfaces.PadLayerPairsViolation_intf;
+using IPadLayerPairsViolationImplementation = Melnotro.Pcb.Datamodel.Interfaces.LayerPairsViolation_intf.IPadLayerPairsViolationImplementation;
+
+
+using System.Runtime.InteropServices.CustomMarshalers;
+using static System.Runtime.InteropServices.CustomMarshalers.CustomMarshaler_of_Boolean_to_VARIANT_BOOL;
+using static System.Runtime.InteropServices.CustomMarshalers.CustomMarshaler_of_ULONG_to_UINT32;
+
+
+namespace Melnotro.Pcb.DataModel.Wrappers
+{
+    /// <summary>
+    /// Base wrapper for layer-pair violations; the via and pad subclasses differ only in which
+    /// native object they create.
+    /// </summary>
+    public  class   LayerPairsViolation:  CenteredCustomDrawnViolation
+    {
+        private DynCoordRectArray_intf.IDynCoordRectArray GetProperty_DrawingSymbolRects()
+        {
+            // Returns the native rectangle array interface directly, without wrapping.
+            return  Implementation.GetProperty_DrawingSymbolRects       ();
+        }
+        public  DynCoordRectArray_intf.IDynCoordRectArray DrawingSymbolRects
+        {
+            get { return GetProperty_DrawingSymbolRects(); }
+        }
+        protected   override BaseImplementation_intf.IBaseImplementation   CreateImplementation()
+        {
+            // Subclasses override this, so a via or pad instance never creates the base layer-pair
+            // native object.
+            implementation                                                      = NativeImplementationFactory.Instance.CreateLayerPairsViolationImplementation(IntPtr.Zero);
+            implementation.SetManagedWrapper(this);
+            return  implementation;
+        }
+        /// <summary>
+        /// The Via and Pad subclasses hide this property with a narrower cast over the same field.
+        /// </summary>
+        internal    LayerPairsViolation_intf.ILayerPairsViolationImplementation         Implementation
+        {
+            get { return    (LayerPairsViolation_intf.ILayerPairsViolationImplementation)implementation; }
+        }
+
+        // Constructors 
+        public  LayerPairsViolation(Primitive aRule, Primitive p1, Primitive p2)
+            :   base(false, false)
+        {
+            InvokeCreateImplementation();
+            // Initialises as a generic violation with the rule and two primitives.
+            Implementation.InitAfterCreation_IViolationImplementation(aRule ?.Implementation, p1 ?.Implementation, p2 ?.Implementation);
+        }
+        public  LayerPairsViolation()
+            :   base(false, false)
+        {
+            InvokeCreateImplementation();
+            Implementation.InitAfterCreation();
+        }
+        public  LayerPairsViolation(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive)
+            :   base(false, false)
+        {
+            InvokeCreateImplementation();
+            Implementation.InitAfterCreation(aDMPrimitive);
+        }
+        /// <summary>
+        /// Leaves the instance without a native object; used by CreateDefault.
+        /// </summary>
+        protected LayerPairsViolation(bool dummy1, bool dummy2)
+            :   base(false, false) { }
+        internal    static  LayerPairsViolation          CreateDefault() { return    new LayerPairsViolation(false, false); }
+    }
+
+
+}

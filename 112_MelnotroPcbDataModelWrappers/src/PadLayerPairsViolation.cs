@@ -1,0 +1,75 @@
+using System;
+using RT_BasicTypes;
+using RT_PCB;
+using RT_DynamicStructs;
+using DXP_DataStructures;
+using Melnotro.Pcb.Datamodel.Interfaces.Common;
+
+
+using Melnotro.Pcb.Datamodel.Interfaces.GroupItem;
+using Melnotro.Pcb.Datamodel.Interfaces.Violation;
+using BaseImplementation_intf = Melnotro.Pcb.Datamodel.Interfaces.BaseImplementation_intf;
+using DynCoordRectArray_intf = Melnotro.Pcb.Datamodel.Interfaces.DynCoordRectArray_intf;
+using LayerPairsViolation_intf = Melnotro.Pcb.Datamodel.Interfaces.LayerPairsViolation_intf;
+using ViaLayerPairsViolation_intf = Melnotro.Pcb.Datamodel.Interfaces.ViaLayerPairsViolation_intf;
+using PadLayerPairsViolation_intf = Melnotro.Pcb.Datamodel.Interfaces.PadLayerPairsViolation_intf;
+
+
+using System.Runtime.InteropServices.CustomMarshalers;
+using static System.Runtime.InteropServices.CustomMarshalers.CustomMarshaler_of_Boolean_to_VARIANT_BOOL;
+using static System.Runtime.InteropServices.CustomMarshalers.CustomMarshaler_of_ULONG_to_UINT32;
+
+
+namespace Melnotro.Pcb.DataModel.Wrappers
+{
+    /// <summary>
+    /// Pad variant of the layer-pair violation; only the native object it creates differs from the
+    /// via variant.
+    /// </summary>
+    public  class   PadLayerPairsViolation  :   LayerPairsViolation
+    {
+        protected   override BaseImplementation_intf.IBaseImplementation   CreateImplementation()
+        {
+            // Creates the pad-specific native object for the inherited members to forward to.
+            implementation                                                      = NativeImplementationFactory.Instance.CreatePadLayerPairsViolationImplementation(IntPtr.Zero);
+            implementation.SetManagedWrapper(this);
+            return  implementation;
+        }
+        /// <summary>
+        /// Hides the base property, so the cast here applies only when called through this type.
+        /// </summary>
+        internal    LayerPairsViolation_intf.IPadLayerPairsViolationImplementation       Implementation
+        {
+            get { return    (LayerPairsViolation_intf.IPadLayerPairsViolationImplementation)implementation; }
+        }
+
+        // Constructors 
+        public  PadLayerPairsViolation(Primitive aRule, Primitive p1, Primitive p2)
+            :   base(false, false)
+        {
+            InvokeCreateImplementation();
+            // Initialises as a generic violation with the rule and two primitives.
+            Implementation.InitAfterCreation_IViolationImplementation(aRule ?.Implementation, p1 ?.Implementation, p2 ?.Implementation);
+        }
+        public  PadLayerPairsViolation()
+            :   base(false, false)
+        {
+            InvokeCreateImplementation();
+            Implementation.InitAfterCreation();
+        }
+        public  PadLayerPairsViolation(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive)
+            :   base(false, false)
+        {
+            InvokeCreateImplementation();
+            Implementation.InitAfterCreation(aDMPrimitive);
+        }
+        /// <summary>
+        /// Leaves the instance without a native object; used by CreateDefault.
+        /// </summary>
+        protected PadLayerPairsViolation(bool dummy1, bool dummy2)
+            :   base(false, false) { }
+        internal    static  PadLayerPairsViolation       CreateDefault() { return    new PadLayerPairsViolation(false, false); }
+    }
+
+
+}

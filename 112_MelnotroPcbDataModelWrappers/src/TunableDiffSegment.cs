@@ -1,0 +1,114 @@
+using Melnotro.DxpInterfaces;
+using Melnotro.EdpClasses;
+using Melnotro.EdpInterfaces;
+using Melnotro.Pcb.DataModel.Interfaces;
+using BaseImplementation_intf = Melnotro.Pcb.DataModel.Interfaces.BaseImplementation_intf;
+using IBaseWrapper = Melnotro.Pcb.DataModel.Interfaces.IBaseWrapper;
+using AbstractAccordionObject_intf = Melnotro.Pcb.DataModel.Interfaces.AbstractAccordionObject_intf;
+using AbstractRegion_intf = Melnotro.Pcb.DataModel.Interfaces.AbstractRegion_intf;
+using Datalib0_intf = Melnotro.Pcb.DataModel.Interfaces.Datalib0_intf;
+using Datalib2_impl = Melnotro.Pcb.DataModel.Interfaces.Datalib2_intf;
+using Datalib2_intf = Melnotro.Pcb.DataModel.Interfaces.Datalib2_intf;
+using IBasePrimitiveImplementation = Melnotro.Pcb.DataModel.Interfaces.Datalib2_intf.IBasePrimitiveImplementation;
+using Dynarray_intf = Melnotro.Pcb.DataModel.Interfaces.Dynarray_intf;
+using ItemFuncMethodDispatch = Melnotro.Pcb.DataModel.Interfaces.AbstractContainer_intf.ItemFuncMethodDispatch;
+using IItemFuncMethod = Melnotro.Pcb.DataModel.Interfaces.AbstractContainer_intf.IItemFuncMethod;
+using IPCB_Document = Melnotro.Pcb.DataModel.Interfaces.IPCB_Document;
+using IPCBM_PrimitiveAndRuleVisitor = Melnotro.Pcb.DataModel.Interfaces.IPCBM_PrimitiveAndRuleVisitor;
+using IPCBM_RuleVisitor = Melnotro.Pcb.DataModel.Interfaces.IPCBM_RuleVisitor;
+using RT_PCB = Melnotro.Pcb.DataModel.Interfaces.RT_PCB;
+using RT_ParameterList = Melnotro.Pcb.DataModel.Interfaces.RT_ParameterList;
+using Strings0_intf = Melnotro.Pcb.DataModel.Interfaces.Strings0_intf;
+using Strings0_impl = Melnotro.Pcb.DataModel.Interfaces.Strings0_intf;
+using Strings0_def = Melnotro.Pcb.DataModel.Interfaces.Strings0_intf;
+using IStringTable = Melnotro.Pcb.DataModel.Interfaces.Strings0_intf.IStringTable;
+
+namespace Melnotro.Pcb.DataModel.Wrappers
+{
+    /// <summary>
+    /// Abstract base for differential-pair tunable segments; it may be tied to an owning
+    /// TunableDiffSegmentList.
+    /// </summary>
+    public abstract class TunableDiffSegment : AbstractTunableSegment
+    {
+        /// <summary>
+        /// This overload takes the owning list and uses the differential-pair native initialiser;
+        /// the single-argument overload uses the generic one and sets no owner.
+        /// </summary>
+        public TunableDiffSegment(TunableDiffSegmentList aOwner, Primitive aOriginalSegment) : base(false, false)
+        {
+            InvokeCreateImplementation();
+            Implementation.InitAfterCreation_ITunableDiffSegmentImplementation(aOwner == null ? null : aOwner.Implementation, aOriginalSegment == null ? null : aOriginalSegment.Implementation);
+        }
+        public TunableDiffSegment(Primitive aOriginalSegment) : base(false, false)
+        {
+            InvokeCreateImplementation();
+            Implementation.InitAfterCreation(aOriginalSegment == null ? null : aOriginalSegment.Implementation);
+        }
+        /// <summary>
+        /// Creates the native object without initialising it.
+        /// </summary>
+        public TunableDiffSegment() : base(false, false)
+        {
+            InvokeCreateImplementation();
+        }
+        protected TunableDiffSegment(bool dummy1, bool dummy2) : base(false, false)
+        {
+        }
+        private RT_PCB.TCoordPointWrapper GetProperty_TuneStartPnt()
+        {
+          return Implementation.GetProperty_TuneStartPnt();
+        }
+        /// <summary>
+        /// Sets the segment's legs from the outline shapes in aOutlines.
+        /// </summary>
+        public void SetLegsFromOutlines(Container aOutlines)
+        {
+            Implementation.SetLegsFromOutlines(aOutlines == null ? null : aOutlines.Implementation);
+        }
+        public bool RegisterAccordionsWithBoard(Board aBoard, Container aAccordionList)
+        {
+          return Implementation.RegisterAccordionsWithBoard(aBoard == null ? null : aBoard.Implementation, aAccordionList == null ? null : aAccordionList.Implementation);
+        }
+        /// <summary>
+        /// Places this segment's primitives into aContainer for aNet; aRedudantSegments is passed
+        /// through under its spelling as given.
+        /// </summary>
+        public void PlacePrimitivesToContainer(Container aContainer, Container aRedudantSegments, Net aNet)
+        {
+            Implementation.PlacePrimitivesToContainer(aContainer == null ? null : aContainer.Implementation, aRedudantSegments == null ? null : aRedudantSegments.Implementation, aNet == null ? null : aNet.Implementation);
+        }
+        public int ReplacementSegmentLength()
+        {
+          return Implementation.ReplacementSegmentLength();
+        }
+        /// <summary>
+        /// OriginalLength is the length before tuning; compare it with ReplacementSegmentLength to
+        /// get the length added.
+        /// </summary>
+        public int OriginalLength()
+        {
+          return Implementation.OriginalLength();
+        }
+        public void GetState_BoundingRectangle(ref int lowX, ref int lowY, ref int highX, ref int highY)
+        {
+            Implementation.GetState_BoundingRectangle(ref lowX, ref lowY, ref highX, ref highY);
+        }
+
+        public RT_PCB.TCoordPointWrapper TuneStartPnt
+        {
+            get
+            {
+                return GetProperty_TuneStartPnt();
+            }
+        }
+
+        internal new AccordionTunableObjectDiffPair_intf.ITunableDiffSegmentImplementation Implementation
+        {
+            get
+            {
+                return (AccordionTunableObjectDiffPair_intf.ITunableDiffSegmentImplementation)implementation;
+            }
+        }
+    }
+}

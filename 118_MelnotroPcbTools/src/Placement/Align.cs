@@ -1,0 +1,2008 @@
+namespace Melnotro.Pcb.Tools.Placement;
+
+using System.Collections.Generic;
+using System;
+
+using Melnotro.Pcb.DataModel.Iterators;
+using Melnotro.Pcb.DataModel.Wrappers;
+using Melnotro.Pcb.Common;
+using WrapperUtils = Melnotro.Pcb.DataModel.Wrappers.Common.Utils;
+using DataModelUtils = Melnotro.Pcb.DataModel.Common.Utils;
+using ToolsUtils = Melnotro.Pcb.Tools.Common.Utils;
+using TArrangerMethod = PcbDlgTypes.TArrangerMethod;
+using IPCBGraphicalViewInterface = GraphicalInterface.IPCBGraphicalViewInterface;
+
+public static partial class Align
+{
+	private class TNode : IDisposable
+	{
+		public Primitive mPrimitive;
+
+		public int LowX;
+
+		public int LowY;
+
+		public int HighX;
+
+		public int HighY;
+
+		protected TNodeArranger arranger;
+
+		private Basic.TCoordRect fNodeTextBr;
+
+		public virtual int GetGap()
+		{
+			return Align.TNode.CalculateGap(mPrimitive);
+		}
+
+		protected virtual void CalculateBoundingBox()
+		{
+			// The node's box is grown by the clearance on all four sides, so boxes that only touch
+			// already leave the design-rule clearance between the real objects. ApplyPosition
+			// takes this margin off again.
+			int gap = GetGap();
+			LowX -= gap;
+			LowY -= gap;
+			HighX += gap;
+			HighY += gap;
+		}
+
+		/// <summary>
+		/// Components use the largest enabled component-clearance gap. Every other primitive uses
+		/// the largest enabled electrical clearance gap. A null primitive gets no margin.
+		/// </summary>
+		public static int CalculateGap(Primitive aPrimitive)
+		{
+			int num = 0;
+			if (aPrimitive == null)
+			{
+				return num;
+			}
+			if (aPrimitive.ObjectID == RT_PCB.TObjectId.eComponentObject)
+			{
+				return GetMaximumComponentClearanceGap(aPrimitive.OwnerBoard as Board);
+			}
+			return GetMaximumClearanceGap(aPrimitive.OwnerBoard as Board);
+		}
+
+		private static int GetMaximumClearanceGap(Board board)
+		{
+			int result = 0;
+			if (board == null)
+			{
+				return 0;
+			}
+			// SortedRules holds only clearance rules here, and every enabled rule counts, whatever
+			// its scope. The result is the largest MaxGap among them, or 0 when none is enabled.
+			ListContainer listContainer = board.SortedRules[RT_PCB.TRuleKind.eRule_Clearance];
+			for (int i = 0; i < listContainer.Count(); i++)
+			{
+				ClearanceConstraint clearanceConstraint = (ClearanceConstraint)listContainer.At(i);
+				if (clearanceConstraint != null && clearanceConstraint.DRCEnabled)
+				{
+					int num = clearanceConstraint.MaxGap();
+					// The check on i == 0 lets the first rule's value stand even if it is
+					// negative. A later enabled rule replaces it only when that rule is larger.
+					if (i == 0 || result < num)
+					{
+						result = num;
+					}
+				}
+			}
+			return result;
+		}
+
+		public TNode(Primitive aPrimitive, TNodeArranger aOwner)
+		{
+			this.arranger = aOwner;
+			mPrimitive = aPrimitive;
+			mPrimitive.GetState_BoundingRectangleForSelection(ref LowX, ref LowY, ref HighX, ref HighY);
+			CalculateBoundingBox();
+			this.fNodeTextBr = default(Basic.TCoordRect);
+		}
+
+		public int Width()
+		{
+			return Math.Abs(HighX - LowX);
+		}
+
+		public int Height()
+		{
+			return Math.Abs(HighY - LowY);
+		}
+
+		public void MoveBy(int dx, int dy)
+		{
+			LowX += dx;
+			LowY += dy;
+			HighX += dx;
+			HighY += dy;
+			this.fNodeTextBr.Left += dx;
+			this.fNodeTextBr.Bottom += dy;
+			this.fNodeTextBr.Right += dx;
+			this.fNodeTextBr.Top += dy;
+		}
+
+		public void MoveTo(int aLowX, int aLowY)
+		{
+			int num = aLowX - LowX;
+			int num2 = aLowY - LowY;
+			LowX += num;
+			LowY += num2;
+			HighX += num;
+			HighY += num2;
+			this.fNodeTextBr.Left += num;
+			this.fNodeTextBr.Bottom += num2;
+			this.fNodeTextBr.Right += num;
+			this.fNodeTextBr.Top += num2;
+		}
+
+		/// <summary>
+		/// Moves the whole node so that the text's actual rectangle, not the widened box, starts at
+		/// the given corner. This is used so spread texts keep a measured gap between their visible
+		/// outlines.
+		/// </summary>
+		public void MoveTextBrTo(int aLowX, int aLowY)
+		{
+			int num = aLowX - this.fNodeTextBr.Left;
+			int num2 = aLowY - this.fNodeTextBr.Bottom;
+			LowX += num;
+			LowY += num2;
+			HighX += num;
+			HighY += num2;
+			this.fNodeTextBr.Left += num;
+			this.fNodeTextBr.Bottom += num2;
+			this.fNodeTextBr.Right += num;
+			this.fNodeTextBr.Top += num2;
+		}
+
+		/// <summary>
+		/// True when the two nodes' Y spans overlap, which means they share a horizontal channel.
+		/// The spans are half-open, so a box ending exactly where the other starts does not count.
+		/// For example, 0..100 and 100..200 are not in the same channel.
+		/// </summary>
+		public bool OnSameChanelX(Align.TNode aNode)
+		{
+			if ((aNode.LowY < LowY || aNode.LowY >= HighY) && (aNode.HighY > HighY || aNode.HighY <= LowY))
+			{
+				if (LowY < aNode.LowY || LowY >= aNode.HighY)
+				{
+					return HighY <= aNode.HighY && HighY > aNode.LowY;
+				}
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// Same test as OnSameChanelX on the X spans, i.e. the nodes share a vertical channel.
+		/// </summary>
+		public bool OnSameChanelY(Align.TNode aNode)
+		{
+			if ((aNode.LowX < LowX || aNode.LowX >= HighX) && (aNode.HighX > HighX || aNode.HighX <= LowX))
+			{
+				if (LowX < aNode.LowX || LowX >= aNode.HighX)
+				{
+					return HighX <= aNode.HighX && HighX > aNode.LowX;
+				}
+			}
+			return true;
+		}
+
+		public virtual void ApplyPosition()
+		{
+			int x = 0;
+			int y = 0;
+			int num = 0;
+			int num2 = 0;
+			mPrimitive.GetState_BoundingRectangleForSelection(ref x, ref y, ref num, ref num2);
+			int gap = GetGap();
+			// LowX/LowY were widened by the gap when the node was built, so the gap is added back
+			// to get the real bounding-box corner. Without it every object would land one
+			// clearance too far down and left.
+			int num3 = LowX - x + gap;
+			int num4 = LowY - y + gap;
+			((Board)mPrimitive.OwnerBoard).ViewManager.GraphicallyInvalidatePrimitive(mPrimitive);
+			mPrimitive.BeginModify(true);
+			try
+			{
+				mPrimitive.MoveByXY(num3, num4);
+			}
+			finally
+			{
+				mPrimitive.EndModify(default(IntPtr));
+				((Board)mPrimitive.OwnerBoard).ViewManager.GraphicallyInvalidatePrimitive(mPrimitive);
+			}
+		}
+
+		public virtual void MoveToGrid()
+		{
+			int x = mPrimitive.Getstate_x();
+			int y = mPrimitive.Getstate_y();
+			// Math.Truncate snaps toward zero, not to the nearest grid line. On a 100 grid, 1250
+			// goes to 1200 and -1250 goes to -1200.
+			x = (int)Math.Round((Math.Truncate((double)x / ((Board)mPrimitive.OwnerBoard).ComponentGridSizeX) * ((Board)mPrimitive.OwnerBoard).ComponentGridSizeX));
+			y = (int)Math.Round((Math.Truncate((double)y / ((Board)mPrimitive.OwnerBoard).ComponentGridSizeY) * ((Board)mPrimitive.OwnerBoard).ComponentGridSizeY));
+			((Board)mPrimitive.OwnerBoard).ViewManager.GraphicallyInvalidatePrimitive(mPrimitive);
+			mPrimitive.BeginModify(true);
+			try
+			{
+				mPrimitive.MoveToXY(x, y);
+			}
+			finally
+			{
+				mPrimitive.EndModify(default(IntPtr));
+				((Board)mPrimitive.OwnerBoard).ViewManager.GraphicallyInvalidatePrimitive(mPrimitive);
+			}
+		}
+
+		public Basic.TCoordRect NodeTextBr
+		{
+			get
+			{
+				return this.fNodeTextBr;
+			}
+			set
+			{
+				this.fNodeTextBr = value;
+			}
+		}
+
+		public void Dispose()
+		{
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+
+		protected virtual void Dispose(bool disposing)
+		{
+		}
+
+		private static int GetMaximumComponentClearanceGap(Board board)
+		{
+			if (board == null)
+			{
+				throw new ArgumentNullException("board");
+			}
+			// A board with no IPCB board interface behind it gets no component margin.
+			if (WrapperUtils.GetIPCBBoard(board) == null)
+			{
+				return 0;
+			}
+			int result = 0;
+			bool flag = false;
+			// The first enabled rule is taken whatever its value, because flag is still false.
+			// After that only a larger HorizontalGap replaces it. Vertical gaps are not read.
+			ListContainer listContainer = board.SortedRules[RT_PCB.TRuleKind.eRule_ComponentClearance];
+			for (int i = 0; i < listContainer.Count(); i++)
+			{
+				ComponentClearanceConstraint componentClearanceConstraint = (ComponentClearanceConstraint)listContainer.At(i);
+				if (componentClearanceConstraint != null && componentClearanceConstraint.DRCEnabled && (!flag || result < componentClearanceConstraint.HorizontalGap))
+				{
+					result = componentClearanceConstraint.HorizontalGap;
+					flag = true;
+				}
+			}
+			return result;
+		}
+	}
+
+	private class TComponentPrimitiveNode : TNode
+	{
+		/// <summary>
+		/// Assumes vComponent is set. RunArrange makes this node type only for primitives that
+		/// belong to a component.
+		/// </summary>
+		private Comp GetComponent()
+		{
+			return (Comp)mPrimitive.vComponent;
+		}
+
+		private Comp Comp => GetComponent();
+
+		public override int GetGap()
+		{
+			return CalculateGap(Comp);
+		}
+
+		public override void ApplyPosition()
+		{
+			int x = 0;
+			int y = 0;
+			int num = 0;
+			int num2 = 0;
+			mPrimitive.GetState_BoundingRectangleForSelection(ref x, ref y, ref num, ref num2);
+			int gap = GetGap();
+			int num3 = LowX - x + gap;
+			int num4 = LowY - y + gap;
+			((Board)mPrimitive.OwnerBoard).ViewManager.GraphicallyInvalidatePrimitive(Comp);
+			Comp.BeginModify(true);
+			try
+			{
+				// The component as a whole is moved, not the selected primitive, so all its pads
+				// and texts stay together. The offset still comes from the selected primitive's
+				// box.
+				Comp.MoveToXY(Comp.Getstate_x() + num3, Comp.Getstate_y() + num4);
+			}
+			finally
+			{
+				Comp.EndModify(default(IntPtr));
+				((Board)mPrimitive.OwnerBoard).ViewManager.GraphicallyInvalidatePrimitive(Comp);
+			}
+		}
+
+		public override void MoveToGrid()
+		{
+			int x = Comp.Getstate_x();
+			int y = Comp.Getstate_y();
+			x = (int)Math.Round((Math.Truncate((double)x / ((Board)Comp.OwnerBoard).ComponentGridSizeX) * ((Board)Comp.OwnerBoard).ComponentGridSizeX));
+			y = (int)Math.Round((Math.Truncate((double)y / ((Board)Comp.OwnerBoard).ComponentGridSizeY) * ((Board)Comp.OwnerBoard).ComponentGridSizeY));
+			((Board)Comp.OwnerBoard).ViewManager.GraphicallyInvalidatePrimitive(Comp);
+			((Board)mPrimitive.OwnerBoard).ViewManager.GraphicallyInvalidatePrimitive(Comp);
+			Comp.BeginModify(true);
+			try
+			{
+				Comp.MoveToXY(x, y);
+			}
+			finally
+			{
+				Comp.EndModify(default(IntPtr));
+				((Board)mPrimitive.OwnerBoard).ViewManager.GraphicallyInvalidatePrimitive(Comp);
+			}
+		}
+
+		public TComponentPrimitiveNode(Primitive aPrimitive, TNodeArranger aOwner)
+			: base(aPrimitive, aOwner)
+		{
+		}
+	}
+
+	private class TNodeArranger : List<TNode>
+	{
+		private readonly TArrangerMethod method;
+
+		public Board Board;
+
+		public IPCBGraphicalViewInterface PCBView_Graphical;
+
+		/// <summary>
+		/// Plain subtraction of coordinates. The Max comparers swap the operands, so they sort in
+		/// descending order.
+		/// </summary>
+		private static int CompareMinX(object item1, object item2)
+		{
+			return ((TNode)item1).LowX - ((TNode)item2).LowX;
+		}
+
+		private static int CompareMaxX(object item1, object item2)
+		{
+			return ((TNode)item2).HighX - ((TNode)item1).HighX;
+		}
+
+		private static int CompareMinY(object item1, object item2)
+		{
+			return ((TNode)item1).LowY - ((TNode)item2).LowY;
+		}
+
+		private static int CompareMaxY(object item1, object item2)
+		{
+			return ((TNode)item2).HighY - ((TNode)item1).HighY;
+		}
+
+		/// <summary>
+		/// Compares heights, not widths, and sorts the tallest first. The packing loops use this so
+		/// each row starts with its tallest node.
+		/// </summary>
+		private static int CompareWidth(object item1, object item2)
+		{
+			return ((TNode)item2).Height() - ((TNode)item1).Height();
+		}
+
+		private void InitialSpreadOverlappedMin()
+		{
+		}
+
+		private void InitialSpreadOverlappedMax()
+		{
+		}
+
+		/// <summary>
+		/// Walks the list in its current sort order. It groups nodes whose low edge lies within one
+		/// component-grid step of the group's first node, and returns the number of groups minus
+		/// one. For example, with a 100 grid, LowX values 0, 50 and 500 make two groups and return
+		/// 1. An empty list returns -1.
+		/// </summary>
+		private int CountFronts(bool horizontal)
+		{
+			int num = -1;
+			int index = 0;
+			bool flag = false;
+			while (index < base.Count)
+			{
+				TNode node = base[index];
+				num++;
+				int num2 = node.LowX;
+				int num3 = node.LowY;
+				if (horizontal)
+				{
+					do
+					{
+						index++;
+						if (index >= base.Count)
+						{
+							break;
+						}
+						node = base[index];
+						flag = Math.Abs(num2 - node.LowX) <= (long)Math.Round(Board.ComponentGridSizeX);
+					}
+					while (flag);
+				}
+				else
+				{
+					do
+					{
+						index++;
+						if (index >= base.Count)
+						{
+							break;
+						}
+						node = base[index];
+						flag = Math.Abs(num3 - node.LowY) <= (long)Math.Round(Board.ComponentGridSizeY);
+					}
+					while (flag);
+				}
+			}
+			return num;
+		}
+
+		private static bool TryGetText(TNode node1, out RT_PCB.IPCB_Text3 text)
+		{
+			text = null;
+			if (node1 == null)
+			{
+				return false;
+			}
+			RT_PCB.IPCB_Primitive iPCB_Primitive = WrapperUtils.ConvertPrimitive(node1.mPrimitive);
+			if (iPCB_Primitive == null)
+			{
+				return false;
+			}
+			if (node1.mPrimitive.ObjectID != RT_PCB.TObjectId.eTextObject)
+			{
+				return false;
+			}
+			text = iPCB_Primitive as RT_PCB.IPCB_Text3;
+			return text != null;
+		}
+
+		public TNodeArranger(Board aBoard, IPCBGraphicalViewInterface aPCBView_Graphical, TArrangerMethod aMethod)
+		{
+			Board = aBoard;
+			this.PCBView_Graphical = aPCBView_Graphical;
+			this.method = aMethod;
+		}
+
+		protected virtual void Dispose(bool disposing)
+		{
+			if (!disposing)
+			{
+				return;
+			}
+			int count = base.Count;
+			for (int i = 0; i < count; i++)
+			{
+				((IDisposable)base[i])?.Dispose();
+			}
+			this.Clear();
+		}
+
+		public virtual void Resort(TNodeSortMethod aMethod)
+		{
+			switch (aMethod)
+			{
+			case TNodeSortMethod.eSortMinX:
+				this.Sort(CompareMinX);
+				break;
+			case TNodeSortMethod.eSortMaxX:
+				this.Sort(CompareMaxX);
+				break;
+			case TNodeSortMethod.eSortMinY:
+				this.Sort(CompareMinY);
+				break;
+			case TNodeSortMethod.eSortMaxY:
+				this.Sort(CompareMaxY);
+				break;
+			case TNodeSortMethod.eSortWidth:
+				this.Sort(CompareWidth);
+				break;
+			}
+		}
+
+		public void Center()
+		{
+			TNode FindNodeWithPrimitive(Primitive primitive)
+			{
+				TNode found = null;
+				int index = 0;
+				int count = base.Count;
+				while (index < count)
+				{
+					if (base[index].mPrimitive == primitive)
+					{
+						found = base[index];
+					}
+					index++;
+				}
+				return found;
+			}
+			// Any method other than CenterHorizontal centres vertically.
+			bool flag = method == TArrangerMethod.eAlign_CenterHorizontal;
+			int x0 = 0;
+			int y0 = 0;
+			RT_PCB.IPCB_Primitive p = null;
+			PCBInterfaces.IPCB_Board2 iPCB_Board = WrapperUtils.GetIPCBBoard(Board);
+			if (iPCB_Board == null)
+			{
+				throw new ArgumentNullException("iBoard");
+			}
+			// The user picks a point. The object under it must be one of the arranged nodes, or
+			// nothing moves. Every node is then centred on the picked node's box, and the picked
+			// node itself stays put.
+			if (iPCB_Board.ChooseLocation(ref x0, ref y0, "Select a Primitive"))
+			{
+				RT_PCB.IPCB_ServerInterface pCBServer = PCB.GlobalVars.PCBServer;
+				if (pCBServer == null)
+				{
+					throw new ArgumentNullException("pcbServerInterface");
+				}
+				RT_PCB.IPCB_LayerSet iPCB_LayerSet = pCBServer.LayerSet().AllLayers();
+				RT_PCB.TObjectSet primitives = new RT_PCB.TObjectSet(RT_PCB.Consts.AllPrimitives);
+				p = PCBView_Graphical.GetObjectAtXYAskUserIfAmbiguous(x0, y0, primitives, iPCB_LayerSet, RT_PCB.TEditingAction.eEditAction_Select, null, false);
+			}
+			if (p == null)
+			{
+				return;
+			}
+			Primitive picked = DataModelUtils.ConvertPrimitive<Primitive>(p);
+			TNode target = FindNodeWithPrimitive(picked);
+			if (target == null)
+			{
+				return;
+			}
+			if (flag)
+			{
+				int index = 0;
+				int count = base.Count;
+				while (index < count)
+				{
+					TNode node = base[index];
+					if (node != target)
+					{
+						// Halving each width separately, with integer division, can leave the
+						// centres up to one unit apart. For example, widths 101 and 50 give 50 -
+						// 25 = 25.
+						int x = (target.HighX - target.LowX) / 2 - (node.HighX - node.LowX) / 2;
+						node.MoveTo(target.LowX + x, node.LowY);
+					}
+					index++;
+				}
+				this.Resort(TNodeSortMethod.eSortMinY);
+				this.InitialSpreadOverlappedMin();
+			}
+			else
+			{
+				int index = 0;
+				int count = base.Count;
+				while (index < count)
+				{
+					TNode node = base[index];
+					if (node != target)
+					{
+						int y = (target.HighY - target.LowY) / 2 - (node.HighY - node.LowY) / 2;
+						node.MoveTo(node.LowX, target.LowY + y);
+					}
+					index++;
+				}
+				this.Resort(TNodeSortMethod.eSortMinX);
+				this.InitialSpreadOverlappedMin();
+			}
+		}
+
+		public void Spread()
+		{
+			Basic.TCoordRect GetActualBr(RT_PCB.IPCB_Text3 text)
+			{
+				Basic.TCoordRect result = default(Basic.TCoordRect);
+				if (text == null)
+				{
+					return result;
+				}
+				result = text.GetActualTextBr();
+				return result;
+			}
+			void UpdateNodesTextBr()
+			{
+				RT_PCB.IPCB_Text3 nodeText;
+				int index = 0;
+				int count = base.Count;
+				while (index < count)
+				{
+					if (TryGetText(base[index], out nodeText))
+					{
+						base[index].NodeTextBr = GetActualBr(nodeText);
+					}
+					index++;
+				}
+			}
+			// Builds runs of consecutive text nodes. Each text whose previous node is also a text
+			// gets the average gap measured between neighbouring text outlines in its run. Later,
+			// texts in a run are placed edge to edge at that gap instead of on the common step.
+			List<TNodeRec> GetTexGroupsGap(bool horizontal1)
+			{
+				int groupCount = 0;
+				int groupBrDistance = 0;
+				List<TNode> localList = new List<TNode>();
+				List<TNodeRec> outputList = new List<TNodeRec>();
+				void ListToResult()
+				{
+					int num = 0;
+					TNodeRec item = default(TNodeRec);
+					if (localList.Count == 0)
+					{
+						return;
+					}
+					// A run with no positive total distance gets gap 0, and its texts then fall
+					// back to the regular step.
+					if (groupCount > 0 && groupBrDistance > 0)
+					{
+						num = groupBrDistance / groupCount;
+					}
+					for (int index = 0; index < localList.Count; index++)
+					{
+						item.Node = localList[index];
+						item.Gap = num;
+						outputList.Add(item);
+					}
+					groupCount = 0;
+					groupBrDistance = 0;
+					localList.Clear();
+				}
+				int index2 = 1;
+				int count = base.Count;
+				while (index2 < count)
+				{
+					if (TryGetText(base[index2], out var text))
+					{
+						if (TryGetText(base[index2 - 1], out var text2))
+						{
+							localList.Add(base[index2]);
+							groupCount++;
+							Basic.TCoordRect br = GetActualBr(text);
+							Basic.TCoordRect br2 = GetActualBr(text2);
+							if (horizontal1)
+							{
+								groupBrDistance += Math.Abs(br.Left - br2.Right);
+							}
+							else
+							{
+								groupBrDistance += Math.Abs(br.Bottom - br2.Top);
+							}
+						}
+					}
+					else
+					{
+						ListToResult();
+					}
+					index2++;
+				}
+				ListToResult();
+				List<TNodeRec> list = new List<TNodeRec>();
+				int index3 = 0;
+				int count2 = outputList.Count;
+				while (index3 < count2)
+				{
+					list.Add(outputList[index3]);
+					index3++;
+				}
+				return list;
+			}
+			int GetTextGap(TNode node1, List<TNodeRec> list)
+			{
+				int result = 0;
+				if (list == null || list.Count == 0)
+				{
+					return result;
+				}
+				int index = 0;
+				int count = list.Count;
+				while (index < count)
+				{
+					if (list[index].Node == node1)
+					{
+						result = list[index].Gap;
+						break;
+					}
+					index++;
+				}
+				return result;
+			}
+			bool flag = method == TArrangerMethod.eAlign_SpreadHorizontal;
+			RT_PCB.IPCB_Text3 iPCB_Text = null;
+			// Spreading needs at least three nodes, because the first and last ones fix the span.
+			if (base.Count < 3)
+			{
+				return;
+			}
+			int num = this.CountFronts(flag);
+			if (num == 0)
+			{
+				return;
+			}
+			TNode first = base[0];
+			TNode last = base[base.Count - 1];
+			// The step is the distance from the first group to the last one divided by the number
+			// of gaps between groups. For example, a span of 300000 over 3 gaps gives steps of
+			// 100000. A step under 10000 is left alone and nothing moves.
+			int num2 = (flag ? (last.LowX - first.LowX) : (last.LowY - first.LowY)) / num;
+			if (num2 < 10000)
+			{
+				return;
+			}
+			int num3 = 0;
+			// The group counter is reset, so the first group gets offset 0 and stays at
+			// first.LowX.
+			num = -1;
+			List<TNodeRec> texGroupsGap = GetTexGroupsGap(flag);
+			// Text rectangles are read from the board before any node moves. From then on
+			// MoveBy/MoveTo carry them along, so later texts are placed from the updated position
+			// of the previous text.
+			UpdateNodesTextBr();
+			while (num3 < base.Count)
+			{
+				TNode node = base[num3];
+				num++;
+				int num4 = node.LowX;
+				int num5 = node.LowY;
+				bool flag2;
+				if (flag)
+				{
+					flag2 = false;
+					do
+					{
+						if (num3 != 0 && TryGetText(node, out iPCB_Text))
+						{
+							TNode previous = base[num3 - 1];
+							if (!TryGetText(previous, out var text) || GetTextGap(node, texGroupsGap) == 0)
+							{
+								// A text that starts a run is placed by its snap point rather than
+								// by its box corner. The gap is added back because the box was
+								// widened by it.
+								node.MoveTo(first.LowX + num * num2 - (iPCB_Text.GetState_SnapPointX() - node.LowX) + node.GetGap(), node.LowY);
+							}
+							else
+							{
+								node.MoveTextBrTo(previous.NodeTextBr.Right + GetTextGap(node, texGroupsGap), node.NodeTextBr.Bottom);
+							}
+						}
+						else
+						{
+							node.MoveTo(first.LowX + num * num2, node.LowY);
+						}
+						num3++;
+						if (num3 >= base.Count)
+						{
+							break;
+						}
+						node = base[num3];
+						// Nodes within one grid step of the group's first node share the same
+						// target, so items that were already stacked stay stacked.
+						flag2 = Math.Abs(num4 - node.LowX) <= (long)Math.Round(Board.ComponentGridSizeX);
+					}
+					while (flag2);
+				}
+				else
+				{
+					flag2 = false;
+					do
+					{
+						if (num3 != 0 && TryGetText(node, out iPCB_Text))
+						{
+							TNode previous2 = base[num3 - 1];
+							if (!TryGetText(previous2, out var text2) || GetTextGap(node, texGroupsGap) == 0)
+							{
+								node.MoveTo(node.LowX, first.LowY + num * num2 - (iPCB_Text.GetState_SnapPointY() - node.LowY) + node.GetGap());
+							}
+							else
+							{
+								node.MoveTextBrTo(node.NodeTextBr.Left, previous2.NodeTextBr.Top + GetTextGap(node, texGroupsGap));
+							}
+						}
+						else
+						{
+							node.MoveTo(node.LowX, first.LowY + num * num2);
+						}
+						num3++;
+						if (num3 >= base.Count)
+						{
+							break;
+						}
+						node = base[num3];
+						flag2 = Math.Abs(num5 - node.LowY) <= (long)Math.Round(Board.ComponentGridSizeY);
+					}
+					while (flag2);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Group k, counted from 0 in sort order, moves by k grid steps along the axis. On a 100
+		/// grid, groups move by 0, 100, 200 and so on, so each gap grows by one grid step.
+		/// </summary>
+		public void Expand()
+		{
+			bool flag = method == TArrangerMethod.eAlign_ExpandLeftToRight;
+			int num = 0;
+			int num2 = -1;
+			bool flag2 = false;
+			while (num < base.Count)
+			{
+				TNode node = base[num];
+				int num3 = node.LowX;
+				int num4 = node.LowY;
+				num2++;
+				if (flag)
+				{
+					do
+					{
+						node.MoveBy((int)(num2 * (long)Math.Round(Board.ComponentGridSizeX)), 0);
+						num++;
+						if (num >= base.Count)
+						{
+							break;
+						}
+						node = base[num];
+						flag2 = Math.Abs(num3 - node.LowX) <= (long)Math.Round(Board.ComponentGridSizeX);
+					}
+					while (flag2);
+				}
+				else
+				{
+					do
+					{
+						node.MoveBy(0, (int)(num2 * (long)Math.Round(Board.ComponentGridSizeY)));
+						num++;
+						if (num >= base.Count)
+						{
+							break;
+						}
+						node = base[num];
+						flag2 = Math.Abs(num4 - node.LowY) <= (long)Math.Round(Board.ComponentGridSizeY);
+					}
+					while (flag2);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Mirror of Expand: group k moves back by k grid steps, shrinking each gap by one grid
+		/// step. Afterwards the list is sorted again because groups may have passed each other.
+		/// </summary>
+		public void Contract()
+		{
+			bool flag = method == TArrangerMethod.eAlign_ContractLeftToRight;
+			int num = 0;
+			int num2 = -1;
+			bool flag2 = false;
+			while (num < base.Count)
+			{
+				TNode node = base[num];
+				int num3 = node.LowX;
+				int num4 = node.LowY;
+				num2++;
+				if (flag)
+				{
+					do
+					{
+						node.MoveBy((int)(-num2 * (long)Math.Round(Board.ComponentGridSizeX)), 0);
+						num++;
+						if (num >= base.Count)
+						{
+							break;
+						}
+						node = base[num];
+						flag2 = Math.Abs(num3 - node.LowX) <= (long)Math.Round(Board.ComponentGridSizeX);
+					}
+					while (flag2);
+				}
+				else
+				{
+					do
+					{
+						node.MoveBy(0, (int)(-num2 * (long)Math.Round(Board.ComponentGridSizeY)));
+						num++;
+						if (num >= base.Count)
+						{
+							break;
+						}
+						node = base[num];
+						flag2 = Math.Abs(num4 - node.LowY) <= (long)Math.Round(Board.ComponentGridSizeY);
+					}
+					while (flag2);
+				}
+			}
+			this.InitialSpreadOverlappedMin();
+			if (flag)
+			{
+				this.Resort(TNodeSortMethod.eSortMinX);
+			}
+			else
+			{
+				this.Resort(TNodeSortMethod.eSortMinY);
+			}
+		}
+
+		/// <summary>
+		/// Each node is checked against all nodes before it in sort order. It ends up just right of
+		/// the furthest HighX among earlier nodes in the same row, or on the last out-of-row node's
+		/// LowX if no earlier node shares its row. A value of 0 means no node shares its row.
+		/// </summary>
+		public void AlignLeft()
+		{
+			int num = 1;
+			int count = base.Count;
+			while (num < count)
+			{
+				TNode node = base[num];
+				int num2 = 0;
+				for (int num3 = num - 1; num3 >= 0; num3--)
+				{
+					TNode other = base[num3];
+					if (node.OnSameChanelX(other))
+					{
+						if (num2 < other.HighX)
+						{
+							num2 = other.HighX;
+						}
+					}
+					else
+					{
+						node.MoveBy(other.LowX - node.LowX, 0);
+					}
+				}
+				if (num2 != 0)
+				{
+					node.MoveBy(num2 - node.LowX, 0);
+				}
+				num++;
+			}
+		}
+
+		/// <summary>
+		/// The limit starts at the first node's HighX and falls to the lowest LowX of earlier nodes
+		/// in the same row. The node's right edge is then put there.
+		/// </summary>
+		public void AlignRight()
+		{
+			int num = 1;
+			int count = base.Count;
+			while (num < count)
+			{
+				TNode node = base[num];
+				int num2 = base[0].HighX;
+				for (int num3 = num - 1; num3 >= 0; num3--)
+				{
+					TNode other = base[num3];
+					if (node.OnSameChanelX(other))
+					{
+						if (num2 > other.LowX)
+						{
+							num2 = other.LowX;
+						}
+					}
+					else
+					{
+						node.MoveBy(other.HighX - node.HighX, 0);
+					}
+				}
+				if (num2 != 0)
+				{
+					node.MoveBy(num2 - node.HighX, 0);
+				}
+				num++;
+			}
+		}
+
+		/// <summary>
+		/// Vertical counterpart of AlignRight: the node's top is pulled down to the lowest LowY of
+		/// earlier nodes in the same column, starting from the first node's HighY.
+		/// </summary>
+		public void AlignTop()
+		{
+			int num = 1;
+			int count = base.Count;
+			while (num < count)
+			{
+				TNode node = base[num];
+				int num2 = base[0].HighY;
+				for (int num3 = num - 1; num3 >= 0; num3--)
+				{
+					TNode other = base[num3];
+					if (node.OnSameChanelY(other))
+					{
+						if (num2 > other.LowY)
+						{
+							num2 = other.LowY;
+						}
+					}
+					else
+					{
+						node.MoveBy(0, other.HighY - node.HighY);
+					}
+				}
+				if (num2 != 0)
+				{
+					node.MoveBy(0, num2 - node.HighY);
+				}
+				num++;
+			}
+		}
+
+		/// <summary>
+		/// Vertical counterpart of AlignLeft: the node sits just above the highest HighY of earlier
+		/// nodes in the same column.
+		/// </summary>
+		public void AlignBottom()
+		{
+			int num = 1;
+			int count = base.Count;
+			while (num < count)
+			{
+				TNode node = base[num];
+				int num2 = 0;
+				for (int num3 = num - 1; num3 >= 0; num3--)
+				{
+					TNode other = base[num3];
+					if (node.OnSameChanelY(other))
+					{
+						if (num2 < other.HighY)
+						{
+							num2 = other.HighY;
+						}
+					}
+					else
+					{
+						node.MoveBy(0, other.LowY - node.LowY);
+					}
+				}
+				if (num2 != 0)
+				{
+					node.MoveBy(0, num2 - node.LowY);
+				}
+				num++;
+			}
+		}
+
+		/// <summary>
+		/// Nodes in the same row as an earlier node take the smallest LowX among those nodes. Other
+		/// nodes take the last differing node's LowX, so the whole set shares one left edge.
+		/// </summary>
+		public void AlignLeftNew()
+		{
+			int num = 1;
+			int count = base.Count;
+			while (num < count)
+			{
+				TNode node = base[num];
+				int num2 = 0;
+				for (int num3 = num - 1; num3 >= 0; num3--)
+				{
+					TNode other = base[num3];
+					if (node.OnSameChanelX(other))
+					{
+						if (num2 == 0 || num2 > other.LowX)
+						{
+							num2 = other.LowX;
+						}
+					}
+					else
+					{
+						node.MoveBy(other.LowX - node.LowX, 0);
+					}
+				}
+				if (num2 != 0)
+				{
+					node.MoveBy(num2 - node.LowX, 0);
+				}
+				num++;
+			}
+		}
+
+		public void AlignRightNew()
+		{
+			int num = 1;
+			int count = base.Count;
+			while (num < count)
+			{
+				TNode node = base[num];
+				int num2 = base[0].HighX;
+				for (int num3 = num - 1; num3 >= 0; num3--)
+				{
+					TNode other = base[num3];
+					if (node.OnSameChanelX(other))
+					{
+						if (num2 < other.HighX)
+						{
+							num2 = other.HighX;
+						}
+					}
+					else
+					{
+						node.MoveBy(other.HighX - node.HighX, 0);
+					}
+				}
+				if (num2 != 0)
+				{
+					node.MoveBy(num2 - node.HighX, 0);
+				}
+				num++;
+			}
+		}
+
+		public void AlignTopNew()
+		{
+			int num = 1;
+			int count = base.Count;
+			while (num < count)
+			{
+				TNode node = base[num];
+				int num2 = base[0].HighY;
+				for (int num3 = num - 1; num3 >= 0; num3--)
+				{
+					TNode other = base[num3];
+					if (node.OnSameChanelY(other))
+					{
+						if (num2 < other.HighY)
+						{
+							num2 = other.HighY;
+						}
+					}
+					else
+					{
+						node.MoveBy(0, other.HighY - node.HighY);
+					}
+				}
+				if (num2 != 0)
+				{
+					node.MoveBy(0, num2 - node.HighY);
+				}
+				num++;
+			}
+		}
+
+		public void AlignBottomNew()
+		{
+			int num = 1;
+			int count = base.Count;
+			while (num < count)
+			{
+				TNode node = base[num];
+				int num2 = 0;
+				for (int num3 = num - 1; num3 >= 0; num3--)
+				{
+					TNode other = base[num3];
+					if (node.OnSameChanelY(other))
+					{
+						if (num2 == 0 || num2 > other.LowY)
+						{
+							num2 = other.LowY;
+						}
+					}
+					else
+					{
+						node.MoveBy(0, other.LowY - node.LowY);
+					}
+				}
+				if (num2 != 0)
+				{
+					node.MoveBy(0, num2 - node.LowY);
+				}
+				num++;
+			}
+		}
+
+		public virtual void Run()
+		{
+			// With fewer than two nodes there is nothing to arrange against, so nothing moves and
+			// no grid snap happens.
+			if (base.Count < 2)
+			{
+				return;
+			}
+			// The sort order has to be set before the second switch runs, because every arranging
+			// step walks the list from its first node.
+			switch (method)
+			{
+			case TArrangerMethod.eAlign_MoveToGrid:
+			case TArrangerMethod.eAlign_LeftEdges:
+			case TArrangerMethod.eAlign_CenterHorizontal:
+			case TArrangerMethod.eAlign_ExpandLeftToRight:
+			case TArrangerMethod.eAlign_ContractLeftToRight:
+			case TArrangerMethod.eAlign_SpreadHorizontal:
+				this.Resort(TNodeSortMethod.eSortMinX);
+				this.InitialSpreadOverlappedMin();
+				break;
+			case TArrangerMethod.eAlign_RightEdges:
+				this.Resort(TNodeSortMethod.eSortMaxX);
+				this.InitialSpreadOverlappedMax();
+				break;
+			case TArrangerMethod.eAlign_TopEdges:
+				this.Resort(TNodeSortMethod.eSortMaxY);
+				this.InitialSpreadOverlappedMax();
+				break;
+			case TArrangerMethod.eAlign_BottomEdges:
+			case TArrangerMethod.eAlign_CenterVertical:
+			case TArrangerMethod.eAlign_ExpandBottomToTop:
+			case TArrangerMethod.eAlign_ContractBottomToTop:
+			case TArrangerMethod.eAlign_SpreadVertical:
+				this.Resort(TNodeSortMethod.eSortMinY);
+				this.InitialSpreadOverlappedMin();
+				break;
+			}
+			switch (method)
+			{
+			case TArrangerMethod.eAlign_ExpandLeftToRight:
+			case TArrangerMethod.eAlign_ExpandBottomToTop:
+				this.Expand();
+				break;
+			case TArrangerMethod.eAlign_ContractLeftToRight:
+			case TArrangerMethod.eAlign_ContractBottomToTop:
+				this.Contract();
+				break;
+			case TArrangerMethod.eAlign_LeftEdges:
+				this.AlignLeftNew();
+				break;
+			case TArrangerMethod.eAlign_RightEdges:
+				this.AlignRightNew();
+				break;
+			case TArrangerMethod.eAlign_TopEdges:
+				this.AlignTopNew();
+				break;
+			case TArrangerMethod.eAlign_BottomEdges:
+				this.AlignBottomNew();
+				break;
+			case TArrangerMethod.eAlign_DistributeHorizontally:
+				this.AlignLeft();
+				break;
+			case TArrangerMethod.eAlign_EqualHorizontalSpacing:
+				this.AlignRight();
+				break;
+			case TArrangerMethod.eAlign_DistributeVertically:
+				this.AlignTop();
+				break;
+			case TArrangerMethod.eAlign_EqualVerticalSpacing:
+				this.AlignBottom();
+				break;
+			case TArrangerMethod.eAlign_SpreadHorizontal:
+			case TArrangerMethod.eAlign_SpreadVertical:
+				this.Spread();
+				break;
+			case TArrangerMethod.eAlign_CenterHorizontal:
+			case TArrangerMethod.eAlign_CenterVertical:
+				this.Center();
+				break;
+			case TArrangerMethod.eAlign_MoveToGrid:
+				break;
+			// Methods that are not listed change nothing on the board.
+			default:
+				return;
+			}
+			int count = base.Count;
+			int index = 0;
+			while (index < count)
+			{
+				TNode node = base[index];
+				// MoveToGrid snaps each object's own origin and ignores the computed boxes. Every
+				// other method writes the computed boxes back through ApplyPosition.
+				if (method == TArrangerMethod.eAlign_MoveToGrid)
+				{
+					node.MoveToGrid();
+				}
+				else
+				{
+					node.ApplyPosition();
+				}
+				index++;
+			}
+		}
+
+		private struct TNodeRec
+		{
+			public TNode Node;
+
+			public int Gap;
+		}
+
+		public enum TNodeSortMethod
+		{
+			eSortMinX,
+			eSortMaxX,
+			eSortMinY,
+			eSortMaxY,
+			eSortWidth
+		}
+	}
+
+	private class TRectangleArranger : TNodeArranger
+	{
+		private readonly int lowX;
+
+		private readonly int lowY;
+
+		private readonly int highX;
+
+		private readonly int highY;
+
+		public bool GrowUp;
+
+		public TRectangleArranger(Board aBoard, IPCBGraphicalViewInterface aPCBView_Graphical, int aLowX, int aLowY, int aHighX, int aHighY)
+			: base(aBoard, aPCBView_Graphical, TArrangerMethod.eAlign_None)
+		{
+			this.lowX = aLowX;
+			this.lowY = aLowY;
+			this.highX = aHighX;
+			this.highY = aHighY;
+			this.GrowUp = false;
+		}
+
+		public override void Run()
+		{
+			Resort(TNodeSortMethod.eSortWidth);
+			int num = 0;
+			int num2 = lowX;
+			int num3 = GrowUp ? (lowY + 100000) : (highY - 100000);
+			int num4 = base.Count;
+			for (int index = 0; index < num4; index++)
+			{
+				TNode node = base[index];
+				if (num < node.Height())
+				{
+					num = node.Height();
+				}
+				// A node that would cross highX starts a new row, which is moved by the tallest
+				// height seen so far. A node wider than the whole rectangle still gets a row of
+				// its own and sticks out.
+				if (num2 + node.Width() > highX)
+				{
+					num2 = lowX;
+					if (GrowUp)
+					{
+						num3 += num;
+					}
+					else
+					{
+						num3 -= num;
+					}
+					num = 0;
+				}
+				if (GrowUp)
+				{
+					node.MoveTo(num2, num3);
+				}
+				else
+				{
+					// When growing down, the node's top edge is lined up with the row line.
+					node.MoveTo(num2, node.LowY + (num3 - node.HighY));
+				}
+				num2 += node.Width();
+			}
+			int num5 = base.Count;
+			int num6 = 0;
+			while (num6 < num5)
+			{
+				base[num6].ApplyPosition();
+				num6++;
+			}
+		}
+	}
+
+	private partial class TRoomNode : TNode
+	{
+		private readonly Group roomObjects;
+
+		public int Width;
+
+		public int Height;
+
+		public double Area;
+
+		public int CompCount;
+
+		public string ChannelName;
+
+		private int gridOffsetX;
+
+		private int gridoffsetY;
+
+		private Group GetRoomObjects()
+		{
+			Group group = new Group();
+			void AddToGroup(List<Primitive> primList, bool calcCompCount = false)
+			{
+				int num = 0;
+				int num2 = primList.Count - 1;
+				while (num <= num2)
+				{
+					Primitive primitive = primList[num];
+					if (IsMoveablePrimitive(primitive))
+					{
+						group.RegisterWithGroupWarehouse(primitive);
+						if (calcCompCount)
+						{
+							CompCount++;
+						}
+					}
+					else if (IsAccordionPrimitive(primitive))
+					{
+						group.RegisterWithGroupWarehouse(primitive);
+					}
+					num++;
+				}
+			}
+			List<Primitive> list = new List<Primitive>();
+			List<Primitive> compList = new List<Primitive>();
+			List<Primitive> list2 = new List<Primitive>();
+			List<Primitive> list3 = new List<Primitive>();
+
+			ToolsUtils.FindRoomObjects(false, true, (Board)Room().OwnerBoard, Room(), compList, list, list2, list3, true, false);
+			CompCount = 0;
+			// Only movable objects from the component list add to CompCount, and CompCount is one
+			// of the sort keys.
+			AddToGroup(compList, true);
+			AddToGroup(list2, false);
+			AddToGroup(list3, false);
+			return group;
+		}
+
+		private void GetRoomAttributes()
+		{
+			Basic.TCoordRect tCoordRect = default(Basic.TCoordRect);
+			Room().GetState_BoundingRectangle(ref tCoordRect.Left, ref tCoordRect.Bottom, ref tCoordRect.Right, ref tCoordRect.Top);
+			Width = tCoordRect.Right - tCoordRect.Left;
+			Height = tCoordRect.Top - tCoordRect.Bottom;
+			// The absolute value is taken because the signed area depends on the outline's winding
+			// direction.
+			Area = Math.Abs(Room().Region.Polyshape.GetSignedArea());
+			ChannelName = GetChannelClassName();
+		}
+
+		private void GetGridOffsets()
+		{
+			gridOffsetX = Align.GridOffset(Room().Getstate_x(), Board().ComponentGridSizeX);
+			gridoffsetY = Align.GridOffset(Room().Getstate_y(), Board().ComponentGridSizeY);
+		}
+
+		public ConfinementConstraint Room()
+		{
+			return (ConfinementConstraint)mPrimitive;
+		}
+
+		private Board Board()
+		{
+			return (Board)Room().OwnerBoard;
+		}
+
+		private void RoomObjectsBeginModify()
+		{
+			using GroupIterator groupIterator = new GroupIterator(this.roomObjects);
+			groupIterator.SetState_FilterObject(DataModelUtils.AllObjects);
+			for (Primitive primitive = groupIterator.First(); primitive != null; primitive = groupIterator.Next())
+			{
+				primitive.BeginModify(true);
+			}
+		}
+
+		private void RoomObjectsEndModify()
+		{
+			using GroupIterator groupIterator = new GroupIterator(this.roomObjects);
+			groupIterator.SetState_FilterObject(DataModelUtils.AllObjects);
+			for (Primitive primitive = groupIterator.First(); primitive != null; primitive = groupIterator.Next())
+			{
+				primitive.EndModify(default(IntPtr));
+			}
+		}
+
+		private void UpdateAffectedNets()
+		{
+			List<Net> affectedNets = new List<Net>();
+			void GetAffectedNetsInGroup(Group group)
+			{
+				using GroupIterator groupIterator = new GroupIterator(group);
+				for (Primitive primitive = groupIterator.First(); primitive != null; primitive = groupIterator.Next())
+				{
+					if (primitive.ObjectID == RT_PCB.TObjectId.eComponentObject)
+					{
+						GetAffectedNetsInGroup((Comp)primitive);
+						continue;
+					}
+					Net net = primitive.vNet as Net;
+					if (net != null && primitive.InNet() && affectedNets.IndexOf(net) < 0)
+					{
+						affectedNets.Add(net);
+					}
+				}
+			}
+
+			GetAffectedNetsInGroup(roomObjects);
+			for (int num = 0; num < affectedNets.Count; num++)
+			{
+				affectedNets[num].ConnectivelyInValidate();
+			}
+		}
+
+		private void GraphicallyInvalidate(ContainedObject p)
+		{
+			if (mPrimitive != null)
+			{
+				((Board)mPrimitive.OwnerBoard).ViewManager.GraphicallyInvalidatePrimitive((Primitive)p);
+			}
+		}
+
+		protected override void CalculateBoundingBox()
+		{
+		}
+
+		protected int Get_GapX()
+		{
+			int result = GetGap();
+			// With AutoSpacing the gap is the clearance rule value. Otherwise the user's spacing
+			// is used. Assumes the owner is a TMatrixArranger.
+			if (!((TMatrixArranger)arranger).AutoSpacing)
+			{
+				result = ((TMatrixArranger)arranger).SpacingX;
+			}
+			return result;
+		}
+
+		protected int Get_GapY()
+		{
+			int result = GetGap();
+			if (!((TMatrixArranger)arranger).AutoSpacing)
+			{
+				result = ((TMatrixArranger)arranger).SpacingY;
+			}
+			return result;
+		}
+
+		public int GapX => Get_GapX();
+
+		public int GapY => Get_GapY();
+
+		public override void ApplyPosition()
+		{
+			int x = 0;
+			int y = 0;
+			int num = 0;
+			int num2 = 0;
+			mPrimitive.GetState_BoundingRectangleForSelection(ref x, ref y, ref num, ref num2);
+			// No gap correction here, because CalculateBoundingBox added none.
+			int dx = LowX - x;
+			int dy = LowY - y;
+			GraphicallyInvalidate(mPrimitive);
+			try
+			{
+				// All contents enter modify state before anything moves and leave it only after
+				// both the room and its contents have moved.
+				RoomObjectsBeginModify();
+				mPrimitive.BeginModify(true);
+				try
+				{
+					mPrimitive.MoveToXY(mPrimitive.Getstate_x() + dx, mPrimitive.Getstate_y() + dy);
+					roomObjects.MoveByXY(dx, dy);
+					roomObjects.SetState_XSizeYSize();
+				}
+				finally
+				{
+					mPrimitive.EndModify(default(IntPtr));
+					RoomObjectsEndModify();
+				}
+				// Moved copper changes connectivity, so each net touched is marked for
+				// recomputation once. Component members are searched recursively.
+				UpdateAffectedNets();
+			}
+			finally
+			{
+				GraphicallyInvalidate(mPrimitive);
+				roomObjects.ProcessItems(GraphicallyInvalidate, DataModelUtils.AllObjects);
+			}
+		}
+
+		public override void MoveToGrid()
+		{
+			int num = Align.GridOffset(Room().Getstate_x(), Board().ComponentGridSizeX);
+			int num2 = Align.GridOffset(Room().Getstate_y(), Board().ComponentGridSizeY);
+			// Puts the room back at the grid offset it had when the node was built. It does not
+			// snap it onto a grid line.
+			num = gridOffsetX - num;
+			num2 = gridoffsetY - num2;
+			GraphicallyInvalidate(mPrimitive);
+			RoomObjectsBeginModify();
+			mPrimitive.BeginModify(true);
+			try
+			{
+				mPrimitive.MoveToXY(mPrimitive.Getstate_x() + num, mPrimitive.Getstate_y() + num2);
+				roomObjects.MoveByXY(num, num2);
+				roomObjects.SetState_XSizeYSize();
+			}
+			finally
+			{
+				mPrimitive.EndModify(default(IntPtr));
+				RoomObjectsEndModify();
+				GraphicallyInvalidate(mPrimitive);
+				roomObjects.ProcessItems(GraphicallyInvalidate, DataModelUtils.AllObjects);
+			}
+		}
+
+		public TRoomNode(Primitive aPrimitive, TNodeArranger aOwner)
+			: base(aPrimitive, aOwner)
+		{
+			roomObjects = GetRoomObjects();
+			GetRoomAttributes();
+			GetGridOffsets();
+		}
+
+		private static void CleanBoardSide(Primitive primitive)
+		{
+			if (primitive == null)
+			{
+				return;
+			}
+			RT_PCB.IPCB_Primitive iPCB_Primitive = WrapperUtils.ConvertPrimitive(primitive);
+			if (iPCB_Primitive != null)
+			{
+				RT_PCB.IPCB_ServerInterface pCBServer = PCB.GlobalVars.PCBServer;
+				if (pCBServer == null)
+				{
+					throw new ArgumentNullException("pcbServerInterface");
+				}
+				pCBServer.DestroyPCBObject(ref iPCB_Primitive);
+			}
+		}
+
+		private static bool IsAccordionPrimitive(Primitive primitive)
+		{
+			SmartUnionObject smartUnionObject = primitive as SmartUnionObject;
+			if (smartUnionObject != null)
+			{
+				return smartUnionObject.UnionType == RT_PCB.TSmartUnionObjectType.eSmartUnion_Accordion;
+			}
+			return false;
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				// The group object is destroyed on the board side before the wrapper is disposed.
+				CleanBoardSide(roomObjects);
+				roomObjects?.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+	}
+
+	private class TMatrixArranger : TNodeArranger
+	{
+		private readonly int rowCount;
+
+		private readonly int columnCount;
+
+		private readonly int originX;
+
+		private readonly int originY;
+
+		public bool AutoSpacing;
+
+		public int SpacingX;
+
+		public int SpacingY;
+
+		private readonly bool growUp;
+
+		private readonly bool ascendingSort;
+
+		private readonly string sortFncName;
+
+		public bool MoveToGrid;
+
+		/// <summary>
+		/// Sorts by channel class name and falls back to the room name when those are equal, using
+		/// alphanumeric order.
+		/// </summary>
+		private static int CompareRoomByChannelName(object item1, object item2)
+		{
+			TRoomNode tRoomNode = (TRoomNode)item1;
+			TRoomNode tRoomNode2 = (TRoomNode)item2;
+			int num = Utility.AlphaNumericCompareText(tRoomNode.ChannelName, tRoomNode2.ChannelName);
+			if (num == 0)
+			{
+				num = Utility.AlphaNumericCompareText(tRoomNode.Room().Name, tRoomNode2.Room().Name);
+			}
+			return num;
+		}
+
+		public TMatrixArranger(Board aBoard, IPCBGraphicalViewInterface aPCBView_Graphical, int aRowCount, int aColummCount, int aOriginX, int aOriginY, string aSortFncName, bool aAscendingSort)
+			: base(aBoard, aPCBView_Graphical, TArrangerMethod.eAlign_None)
+		{
+			rowCount = aRowCount;
+			columnCount = aColummCount;
+			originX = aOriginX;
+			originY = aOriginY;
+			growUp = true;
+			sortFncName = aSortFncName;
+			ascendingSort = aAscendingSort;
+		}
+
+		public override void Run()
+		{
+			Resort(sortFncName);
+			int num = 0;
+			int num2 = originX;
+			int num3 = originY;
+			int num4 = Count;
+			for (int index = 0; index < num4; index++)
+			{
+				TNode node = base[index];
+				if (num < node.Height())
+				{
+					num = node.Height();
+				}
+				// A new row starts every columnCount nodes, so columnCount must be positive. The
+				// row moves by the tallest room seen so far plus the gap.
+				if (index > 0 && index % columnCount == 0)
+				{
+					num2 = originX;
+					if (growUp)
+					{
+						num3 = num3 + num + ((TRoomNode)node).GapY;
+					}
+					else
+					{
+						num3 = num3 - num - ((TRoomNode)node).GapY;
+					}
+					// The new row's height starts from the node that opens it.
+					num = node.Height();
+				}
+				if (growUp)
+				{
+					node.MoveTo(num2, num3);
+				}
+				else
+				{
+					node.MoveTo(num2, node.LowY + (num3 - node.HighY));
+				}
+				num2 = num2 + node.Width() + ((TRoomNode)node).GapX;
+			}
+			int num5 = Count;
+			int num6 = 0;
+			while (num6 < num5)
+			{
+				base[num6].ApplyPosition();
+				num6++;
+			}
+			// Grid restoring runs after positions are applied, so it works on the moved rooms.
+			if (MoveToGrid)
+			{
+				int count = Count;
+				for (int index = 0; index < count; index++)
+				{
+					TNode node2 = base[index];
+					node2.MoveToGrid();
+				}
+			}
+		}
+
+		public void Resort(string aMethod)
+		{
+			if (string.Equals(aMethod, "Channel Name"))
+			{
+				this.Sort(CompareRoomByChannelName);
+			}
+			else if (string.Equals(aMethod, "Room Width"))
+			{
+				this.Sort(CompareRoomByRoomWidth);
+			}
+			else if (string.Equals(aMethod, "Room Height"))
+			{
+				this.Sort(CompareRoomByRoomHeight);
+			}
+			else if (string.Equals(aMethod, "Room Component Count"))
+			{
+				this.Sort(CompareRoomByCompCount);
+			}
+			else if (string.Equals(aMethod, "Room Area"))
+			{
+				this.Sort(CompareRoomByRoomArea);
+			}
+			else
+			{
+				// An unknown sort name keeps the current order and skips the reversal.
+				return;
+			}
+			if (!ascendingSort)
+			{
+				this.Reverse();
+			}
+		}
+
+		private static int CompareRoomByRoomWidth(object item1, object item2)
+		{
+			TRoomNode tRoomNode = (TRoomNode)item1;
+			TRoomNode tRoomNode2 = (TRoomNode)item2;
+			int num = tRoomNode.Width - tRoomNode2.Width;
+			if (num == 0)
+			{
+				num = tRoomNode.Height - tRoomNode2.Height;
+			}
+			return num;
+		}
+
+		private static int CompareRoomByRoomHeight(object item1, object item2)
+		{
+			TRoomNode tRoomNode = (TRoomNode)item1;
+			TRoomNode tRoomNode2 = (TRoomNode)item2;
+			int num = tRoomNode.Height - tRoomNode2.Height;
+			if (num == 0)
+			{
+				num = tRoomNode.Width - tRoomNode2.Width;
+			}
+			return num;
+		}
+
+		private static int CompareRoomByCompCount(object item1, object item2)
+		{
+			return ((TRoomNode)item1).CompCount - ((TRoomNode)item2).CompCount;
+		}
+
+		private static int CompareRoomByRoomArea(object item1, object item2)
+		{
+			// Math.Sign turns the double difference into -1, 0 or 1, so rooms with close areas are
+			// not rounded to equal.
+			return Math.Sign(((TRoomNode)item1).Area - ((TRoomNode)item2).Area);
+		}
+	}
+
+	public static void RunArrange(Board aBoard, IPCBGraphicalViewInterface aPCBView_Graphical, TArrangerMethod aMethod)
+	{
+		// flag stays true only if every selected movable primitive is a text. flag2 ends up true
+		// only when the first free primitive added is a component.
+		bool flag = true;
+		List<Primitive> list = new List<Primitive>();
+		bool flag2 = false;
+		TNodeArranger tNodeArranger = new TNodeArranger(aBoard, aPCBView_Graphical, aMethod);
+		using (BoardIterator boardIterator = new BoardIterator(aBoard))
+		{
+			boardIterator.SetState_FilterAll();
+			for (Primitive primitive = boardIterator.First(); primitive != null; primitive = boardIterator.Next())
+			{
+				if (primitive.Selected && Align.IsMoveablePrimitive(primitive))
+				{
+					if (primitive.vComponent != null)
+					{
+						Group group = primitive.vComponent;
+						// A selected primitive inside a component counts only when the component
+						// itself is not selected and can be moved. Otherwise the component's own
+						// entry covers it.
+						if (Align.IsMoveablePrimitive(group) && !group.Selected)
+						{
+							list.Add(primitive);
+						}
+					}
+					else
+					{
+						list.Add(primitive);
+						if (primitive.ObjectID == RT_PCB.TObjectId.eComponentObject)
+						{
+							if (list.Count == 1)
+							{
+								flag2 = true;
+							}
+							flag2 = flag2 && primitive.ObjectID == RT_PCB.TObjectId.eComponentObject;
+						}
+					}
+					// MiscFlag1 is cleared here and set below when a node is made. Several
+					// selected primitives of one component then produce only one node.
+					primitive.vComponent?.SetMiscFlag1(false);
+					primitive.SetMiscFlag1(false);
+					flag = flag && primitive.ObjectID == RT_PCB.TObjectId.eTextObject;
+				}
+			}
+			if (flag2)
+			{
+				foreach (Primitive item in list)
+				{
+					if (!item.MiscFlag1())
+					{
+						tNodeArranger.Add(new TNode(item, tNodeArranger));
+					}
+					item.SetMiscFlag1(true);
+				}
+			}
+			else
+			{
+				foreach (Primitive item2 in list)
+				{
+					// When only texts are selected, a component's texts are moved one by one
+					// instead of dragging their component along.
+					if (item2.vComponent != null && !flag)
+					{
+						if (!item2.vComponent.MiscFlag1())
+						{
+							tNodeArranger.Add(new TComponentPrimitiveNode(item2, tNodeArranger));
+						}
+						item2.vComponent.SetMiscFlag1(true);
+					}
+					else
+					{
+						if (!item2.MiscFlag1())
+						{
+							tNodeArranger.Add(new TNode(item2, tNodeArranger));
+						}
+						item2.SetMiscFlag1(true);
+					}
+				}
+			}
+			tNodeArranger.Run();
+		}
+	}
+
+	public static void RunArrangeToRoom(Board aBoard, IPCBGraphicalViewInterface aPCBView_Graphical, string aRoomName)
+	{
+		Rule rule = aBoard.GetState_RuleByRuleName(aRoomName);
+		if (rule == null)
+		{
+			return;
+		}
+		RunArrangeToRoom(aBoard, aPCBView_Graphical, rule);
+	}
+
+	private static bool IsMoveablePrimitive(Primitive? aPrimitive)
+	{
+		if (aPrimitive == null)
+		{
+			return false;
+		}
+		return aPrimitive.Moveable() && !IsPrimitiveBelongToUndissolvedReuseBlock(aPrimitive);
+	}
+
+	internal static bool IsPrimitiveBelongToUndissolvedReuseBlock(Primitive aPrimitive)
+	{
+		bool result = false;
+		int unionIndex = aPrimitive.UnionIndex;
+		// Union index 0 means the primitive is in no union.
+		if (unionIndex == 0)
+		{
+			return result;
+		}
+		Board board = (Board?)aPrimitive.OwnerBoard;
+		if (board == null)
+		{
+			return result;
+		}
+		var smartUnionByIndex = board.UnionManager.GetSmartUnionByIndex(unionIndex);
+		if (smartUnionByIndex is ReuseBlock reuseBlock)
+		{
+			result = !reuseBlock.Dissolved;
+		}
+		return result;
+	}
+
+	/// <summary>
+	/// Returns how far aCoord sits past the grid line at or toward zero from it, e.g. 1250 on a 100
+	/// grid gives 50, and -1250 gives -50. TRoomNode keeps this offset so a room can go back to the
+	/// same place relative to the grid after it moves.
+	/// </summary>
+	private static int GridOffset(int aCoord, double aGrid)
+	{
+		// The truncation rounds toward zero, so the sign of the offset follows the sign of aCoord.
+		return (int)((long)aCoord - Math.Round(Math.Truncate((double)aCoord / aGrid) * aGrid));
+	}
+}

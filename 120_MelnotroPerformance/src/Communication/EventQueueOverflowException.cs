@@ -1,0 +1,14 @@
+using System;
+
+namespace Melnotro.Performance.Communication;
+
+/// <summary>
+/// Exception thrown if the performance queue is full.
+/// </summary>
+public sealed class EventQueueOverflowException : Exception
+{
+    public EventQueueOverflowException()
+        : base("Event queue is full.")
+    {
+    }
+}

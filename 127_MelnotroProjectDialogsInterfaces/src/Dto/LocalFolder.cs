@@ -1,0 +1,9 @@
+namespace Melnotro.ProjectDialogs.Interfaces.Dto
+{
+	/// <summary>
+	/// Represents local folder.
+	/// </summary>
+	public class LocalFolder : LocalEntity
+	{
+	}
+}

@@ -1,0 +1,14 @@
+using Melnotro.Sdk.DxpAppServer.ProjectsProxy;
+
+namespace Melnotro.ProjectDialogs.Interfaces.Dto;
+
+/// <summary>
+/// Kind of member a project is shared with.
+/// </summary>
+public enum ShareProjectMemberType
+{
+    EveryoneInTeam,
+    User,
+    Group,
+    Organization
+}

@@ -1,0 +1,9 @@
+namespace Melnotro.ProjectDialogs.Interfaces.Dto.Solution
+{
+    /// <summary>
+    /// Marker subclass for attachment entries.
+    /// </summary>
+    public class SolutionAttachment : SolutionEntity
+    {
+    }
+}

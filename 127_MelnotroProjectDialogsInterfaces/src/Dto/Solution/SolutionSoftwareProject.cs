@@ -1,0 +1,8 @@
+namespace Melnotro.ProjectDialogs.Interfaces.Dto.Solution;
+
+/// <summary>
+/// Marker subclass for software project entries.
+/// </summary>
+public class SolutionSoftwareProject : SolutionEntity
+{
+}

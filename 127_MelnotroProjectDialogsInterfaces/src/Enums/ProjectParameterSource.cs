@@ -1,0 +1,12 @@
+namespace Melnotro.ProjectDialogs.Interfaces.Enums;
+
+/// <summary>
+/// Where a project parameter value comes from.
+/// </summary>
+public enum ProjectParameterSource
+{
+    Server,
+    Cad,
+    AutoCommon,
+    AutoInternal,
+}

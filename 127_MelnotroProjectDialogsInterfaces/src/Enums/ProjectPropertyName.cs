@@ -1,0 +1,12 @@
+namespace Melnotro.ProjectDialogs.Interfaces.Enums;
+
+/// <summary>
+/// Keys for the values sent to the server validation.
+/// </summary>
+public enum ProjectPropertyName
+{
+    ProjectName,
+    RepositoryGuid,
+    RepositoryPath,
+    VaultFolderPath,
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Melnotro.ProjectDialogs.UI.ViewModels.OpenDialog.Interfaces
+{
+    public class NavigatedToFolderEventArgs : EventArgs
+    {
+        public IFolderViewModel Folder { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Melnotro.Sch.Base;
+
+/// <summary>
+/// Default type string used for harness objects.
+/// </summary>
+public static class DefaultValues
+{
+    public const string HarnessType = "Harness";
+}

@@ -1,0 +1,10 @@
+namespace Melnotro.Sch.Base
+{
+    public static class RuleParametersConsts
+    {
+        /// <summary>
+        /// Separator used when several class names are stored in one rule parameter.
+        /// </summary>
+        public const char ClassesNamesSeparator = ';';
+    }
+}

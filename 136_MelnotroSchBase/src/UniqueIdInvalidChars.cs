@@ -1,0 +1,6 @@
+namespace Melnotro.Sch.Base;
+
+public static class UniqueIdInvalidChars
+{
+    public const char CommercialAt = '@';
+}

@@ -1,0 +1,11 @@
+namespace Melnotro.Sch.Commands.CommandRunner
+{
+  /// <summary>
+  /// Which side started a command: the macro manager or an external source.
+  /// </summary>
+  public enum TCmdStartMode
+  {
+    eStartedByMacroManager,
+    eStartedExternally,
+  }
+}

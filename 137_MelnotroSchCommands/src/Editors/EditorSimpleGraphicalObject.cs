@@ -1,0 +1,14 @@
+namespace Melnotro.Sch.Commands.Editors
+{
+    using Melnotro.Sch.Workspace;
+    using rt_basic;
+    using SCHInterfaces;
+    using RunControl.SchDefine;
+
+    /// <summary>
+    /// Adds nothing to EditorGraphicalObject.
+    /// </summary>
+    public class EditorSimpleGraphicalObject : EditorGraphicalObject
+    {
+    }
+}

@@ -1,0 +1,41 @@
+using DXP_Interfaces;
+using RT_Workspace;
+using SCHInterfaces;
+using static rt_basic;
+using static RT_InteractiveProcess;
+
+namespace Melnotro.Sch.Commands.Interactive
+{
+	public class GraphicallyEditObjectNotifyViewsCmd : GraphicallyEditObjectCmd
+	{
+		public GraphicallyEditObjectNotifyViewsCmd(ISCH_GraphicalViewInterface schView, IGraphicalObject handleToObject) : base(schView, handleToObject)
+		{
+		}
+
+		public GraphicallyEditObjectNotifyViewsCmd(ISCH_GraphicalViewInterface schView) : base(schView)
+		{
+		}
+
+		public override void Init()
+		{
+			base.Init();
+			// The begin notification is sent after base Init, so the start location is already
+			// snapped when views are told.
+			SchDocument?.GetState_ViewNotifier().InteractiveProcessBegin(eInteractiveProcess_Edit, ObjectHandle);
+		}
+
+		protected override void ApplyToObject()
+		{
+			// Views are told the edit has ended both when it is applied and when it finishes, so
+			// they are notified even if the edit is never applied.
+			SchDocument?.GetState_ViewNotifier().InteractiveProcessEnd(eInteractiveProcess_Edit, ObjectHandle);
+			base.ApplyToObject();
+		}
+
+		public override void Finish()
+		{
+			SchDocument?.GetState_ViewNotifier().InteractiveProcessEnd(eInteractiveProcess_Edit, ObjectHandle);
+			base.Finish();
+		}
+	}
+}

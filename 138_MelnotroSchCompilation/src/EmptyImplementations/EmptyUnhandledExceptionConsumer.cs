@@ -1,0 +1,14 @@
+using Melnotro.Sch.Interfaces.Core;
+using System;
+
+namespace Melnotro.Sch.Compilation.EmptyImplementations
+{
+    public class EmptyUnhandledExceptionConsumer : IUnhandledExceptionConsumer
+	{
+		public void Process(Exception ex)
+		{
+			// Rethrowing with "throw ex" resets the stack trace to this method.
+			throw ex;
+		}
+	}
+}

@@ -1,0 +1,18 @@
+namespace Melnotro.Sch.Core.Model;
+
+/// <summary>
+/// Only the first two values mean success; eSuccessRightBracketIsNotLastChar still parses.
+/// </summary>
+public enum BusSignalParseResult
+{
+    eSuccess,
+    eSuccessRightBracketIsNotLastChar,
+    eFailureNotABusSignal,
+    eFailureLeftBracketMissing,
+    eFailureRightBracketMissing,
+    eFailureRangeOperatorMissing,
+    eFailureEmptyLeftRangeString,
+    eFailureNegativeLeftRange,
+    eFailureEmptyRightRangeString,
+    eFailureNegativeRightRange
+}

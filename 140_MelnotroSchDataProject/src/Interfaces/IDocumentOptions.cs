@@ -1,0 +1,21 @@
+using Melnotro.Sch.Interfaces.Project;
+using RT_Workspace;
+
+namespace Melnotro.Sch.Data.Project.Interfaces
+{
+    /// <summary>
+    /// Adds device-sheet and class generation options to IBaseDocumentOptions.
+    /// </summary>
+    public interface IDocumentOptions : IBaseDocumentOptions
+    {
+        bool IsDeviceSheet { get; }
+        
+        bool CompClassAutoEnabled { get; }
+        
+        bool CompClassAutoRoomEnabled { get; }
+        
+        TDocAutoNetClassScope NetClassAutoScope { get; }
+        
+        bool GenerateClassCluster { get; }
+    }
+}

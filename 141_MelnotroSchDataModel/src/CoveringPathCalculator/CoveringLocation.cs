@@ -1,0 +1,11 @@
+namespace Melnotro.Sch.DataModel.CoveringPathCalculator
+{
+    /// <summary>
+    /// Which end of a covering path a position refers to.
+    /// </summary>
+    public enum CoveringLocation
+    {
+        StartLocation,
+        EndLocation
+    }
+}

@@ -1,0 +1,41 @@
+using Melnotro.Sch.DataModel.Iterator.Filters;
+using Melnotro.Sch.DataModel.Utils;
+using Rt_Schematic;
+using SCHInterfaces;
+
+namespace Melnotro.Sch.DataModel.EngineObjects.Utils.BoundingRectangle
+{
+    /// <summary>
+    /// Like the parent mode but also drops hidden descendants.
+    /// </summary>
+    internal class BrExcludeObjectSetAndHiddenObjects : BrExcludeObjectSet
+    {
+        private readonly TObjectSet objectsFilter;
+
+        public BrExcludeObjectSetAndHiddenObjects(IGraphicalObject graphicalObject, TObjectSet objectsToExclude) : base(graphicalObject, objectsToExclude)
+        {
+            objectsFilter = SchDataConsts.SpatialObjectSet.CreateExcept(objectsToExclude);
+        }
+
+        protected override void  GetRelevantObjects(IGraphicalObject graphicalObject)
+        {
+            // The base call runs the parent's collection, which already adds every non-excluded
+            // descendant, hidden ones included, before this method adds the visible ones again.
+            base.GetRelevantObjects(graphicalObject);
+            var iterator =
+                new Iterator.SchIterator(
+                    (IBasicContainer) graphicalObject,
+                    RT_SchDataModel.TLookupDepth.eLookupIndirectDescendants,
+                    objectsFilter);
+            // The hidden filter is added before the current-part filter; both apply together.
+            iterator.AddFilter(new SchDataIteratorFilterOrdinal((Rt_Schematic.TObjectAttribute)RT_SchDataModel.TObjectAttribute.eObjectAttr_IsHidden, SchDataIteratorFilterAbstract.BoolToInt(false)));
+            iterator.AddFilter_CurrentPartPrimitives();
+            foreach (IGraphicalObject container in
+                     iterator.GetObjects<IGraphicalObject>())
+            {
+                    RelevantObjects.Add(container);
+            }
+        }
+
+    }
+}

@@ -1,0 +1,41 @@
+using Melnotro.Sch.Interfaces.Objects.Harness;
+using SCHInterfaces;
+
+namespace Melnotro.Sch.DataModel.EngineObjects.Utils.CoveredItem
+{
+    public class CoveredComponent : CoveredItem
+    {
+        #region Properties
+
+        //	Pin designator from/to which the components(pins) are covered
+        public string FirstPin { get; }
+        /// <summary>
+        /// Pin range kept as given; nothing here checks that the pins exist.
+        /// </summary>
+        public string LastPin { get; }
+
+        #endregion
+        #region Constructor
+
+        public CoveredComponent(ISchDataHarnessLayoutCovering owner, string objectUniqueId, string firstPin, string lastPin) : base(owner, objectUniqueId)
+        {
+            FirstPin = firstPin;
+            LastPin = lastPin;
+        }
+        public CoveredComponent(ISchDataHarnessLayoutCovering owner, IGraphicalObject graphicalObject, string firstPin, string lastPin) : base(owner, graphicalObject)
+        {
+            FirstPin = firstPin;
+            LastPin = lastPin;
+        }
+
+        #endregion
+
+        public override object Clone()
+        {
+            // The id is copied explicitly because GraphicalObject may be null, and the object
+            // constructor would then throw on the id lookup.
+            return new CoveredComponent(GetState_Owner() as ISchDataHarnessLayoutCovering, GraphicalObject, FirstPin, LastPin)
+            { ObjectUniqueId = ObjectUniqueId };
+        }
+    }
+}

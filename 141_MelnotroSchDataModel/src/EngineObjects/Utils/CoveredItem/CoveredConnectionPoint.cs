@@ -1,0 +1,24 @@
+using Melnotro.Sch.Interfaces.Objects.Harness;
+using SCHInterfaces;
+
+namespace Melnotro.Sch.DataModel.EngineObjects.Utils.CoveredItem
+{
+    public class CoveredConnectionPoint : CoveredItem
+    {
+        #region Constructor
+
+        public CoveredConnectionPoint(ISchDataHarnessLayoutCovering owner, string objectUniqueId) : base(owner, objectUniqueId) { }
+
+        public CoveredConnectionPoint(ISchDataHarnessLayoutCovering owner, IGraphicalObject graphicalObject) : base(owner, graphicalObject) { }
+
+        #endregion
+
+        public override object Clone()
+        {
+            // Same as the component clone: the id is restored after construction so an unresolved
+            // item keeps it.
+            return new CoveredConnectionPoint(GetState_Owner() as ISchDataHarnessLayoutCovering, GraphicalObject)
+            { ObjectUniqueId = ObjectUniqueId };
+        }
+    }
+}

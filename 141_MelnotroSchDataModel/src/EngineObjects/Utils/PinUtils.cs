@@ -1,0 +1,25 @@
+using RT_Workspace;
+using Rt_Schematic;
+using SCHInterfaces;
+
+namespace Melnotro.Sch.DataModel.EngineObjects.Utils;
+
+public static class PinUtils
+{
+    public static TPortIO PinToPortIo(ISchPin pin)
+    {
+        switch (pin.GetState_Electrical())
+        {
+            case TPinElectrical.eElectricInput:
+                return TPortIO.PortInput;
+            case TPinElectrical.eElectricIO:
+                return TPortIO.PortInputOutput;
+            case TPinElectrical.eElectricOutput:
+                return TPortIO.PortOutput;
+            // Every other electrical type maps to an unspecified port direction.
+            default:
+                return TPortIO.PortUnspecified;
+        }
+    }
+
+}

@@ -1,0 +1,46 @@
+using System;
+using System.Drawing;
+using System.Drawing.Text;
+using RT_SchDataModel;
+using GCHandle = System.Runtime.InteropServices.GCHandle;
+
+namespace Melnotro.Sch.DataModel.FontManager;
+
+internal class InternalFontManagerEventHandler : ISchDataFontManagerEventHandler
+{
+	public InternalFontManagerEventHandler()
+	{
+		// The installed fonts are enumerated only when the first font is created.
+		fontCollection = new Lazy<InstalledFontCollection>(() => new InstalledFontCollection());
+	}
+
+	#region Implementation of ISchDataFontManagerEventHandler
+	/// <summary>
+	/// An unknown family name yields a zero handle instead of an exception.
+	/// </summary>
+	public void HandleFontCreating(string name, out nint fontFamilyHandle)
+	{
+		try
+		{
+			var fontFamily = new FontFamily(name, fontCollection.Value);
+			// The handle keeps the family alive until HandleFontDestroying frees it; each created
+			// handle must be freed exactly once.
+			fontFamilyHandle = GCHandle.ToIntPtr(GCHandle.Alloc(fontFamily));
+		}
+		catch (ArgumentException)
+		{
+			fontFamilyHandle = IntPtr.Zero;
+		}
+	}
+
+	public void HandleFontDestroying(nint fontFamilyHandle)
+	{
+		var handle = GCHandle.FromIntPtr(fontFamilyHandle);
+		handle.Free();
+	}
+
+	public int HandleFontSizeNormalizing(int size) => size;
+
+	#endregion
+	private readonly Lazy<InstalledFontCollection> fontCollection;
+}

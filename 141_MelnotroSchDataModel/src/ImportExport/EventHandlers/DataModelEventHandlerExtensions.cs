@@ -1,0 +1,25 @@
+using Melnotro.Sch.DataModel.Events;
+using Melnotro.Sch.DataModel.Objects;
+
+using Rt_Schematic;
+
+namespace Melnotro.Sch.DataModel.ImportExport.EventHandlers
+{
+	public static class DataModelEventHandlerExtensions
+	{
+		/// <summary>
+		/// A probe event shared by all callers; handlers that support it process its empty lists
+		/// and return true.
+		/// </summary>
+		private static readonly SchDataAfterImportDocumentEvent AfterImportDocumentEvent = new SchDataAfterImportDocumentEvent(new SchDataSheet(null, TObjectId.SHEET), new SchDataObjectList(), new SchDataObjectList());
+
+		/// <summary>
+		/// Sends the probe event to the handler, so the handler really runs its after-import code
+		/// on the probe.
+		/// </summary>
+		public static bool SupportsAfterImportDocumentEvent(this IDataModelEventHandler eventHandler)
+		{
+			return eventHandler.HandleEvent(DataModelEventConstants.AFTER_IMPORT_DOCUMENT, AfterImportDocumentEvent);
+		}
+	}
+}

@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+using SCHInterfaces = Melnotro.Sch.Interfaces;
+
+namespace Melnotro.Sch.DataModel.ObjectDragger;
+
+/// <summary>
+/// Stateless, so the shared Instance can be reused by any sort.
+/// </summary>
+public class PolylinesSegmentsHorizontalComparer : IComparer<SCHInterfaces.IBasicPolyline>
+{
+    public static PolylinesSegmentsHorizontalComparer Instance { get; } = new();
+
+    /// <summary>
+    /// A null first argument throws. The second is handed to the polyline's own comparison as is.
+    /// </summary>
+    public int Compare(SCHInterfaces.IBasicPolyline? polyline1, SCHInterfaces.IBasicPolyline? polyline2)
+    {
+        return polyline1!.CompareSegmentsHorizontal(polyline2);
+    }
+}

@@ -1,0 +1,10 @@
+using DXP;
+using Melnotro.Sch.Interfaces.Core;
+
+namespace Melnotro.Sch.DataModel.Preferences
+{
+    public class DXPUtilsWrapper : IDXPUtilsWrapper
+    {
+        public bool IsMelnotroViewer => Utils.IsMelnotroViewer();
+    }
+}

@@ -1,0 +1,47 @@
+using Rt_Schematic;
+using SCHInterfaces;
+
+namespace Melnotro.Sch.DataModel.SelectionFilter;
+
+public class SchHarnessWiringDiagramSelectionFilter : SelectionFilter
+{
+    public SchHarnessWiringDiagramSelectionFilter()
+    {
+        ResetObjectMap();
+        var thrStates = GetState_ThreeStatesSettings();
+        thrStates.BeginUpdate();
+        try
+        {
+            RegisterSelectionObject("Components", TObjectId.eHarnessComponent, TObjectId.eHarnessConnector);
+            RegisterSelectionObject("Wires", TObjectId.eSchHarnessWire);
+            // Splices and taps share one object id and are told apart by style. A splice of any
+            // other style matches neither and falls under "Other".
+            RegisterSelectionObject("Splices", IsHarnessCircleSplice, TObjectId.eSchHarnessSplice);
+            RegisterSelectionObject("Taps", IsHarnessTap, TObjectId.eSchHarnessSplice);
+            RegisterSelectionObject("Cables", TObjectId.eSchCable);
+            RegisterSelectionObject("Twists", TObjectId.eSchHarnessTwist);
+            RegisterSelectionObject("Shields", TObjectId.eShield);
+            RegisterSelectionObject("No Connects", TObjectId.eSchNoConnect);
+            RegisterSelectionObject("Wire Breaks", TObjectId.eCBreak);
+            RegisterSelectionObject("Designators", TObjectId.eDesignator);
+            RegisterSelectionObject("Parameters", TObjectId.eParameter, TObjectId.eImplementationGuid, TObjectId.eImplementationModelType);
+            RegisterSelectionObject("Texts", TObjectId.eText, TObjectId.eTextFrame, TObjectId.eBlanket);
+            RegisterSelectionObject("Drawing Objects", SelectionObjectsConst.DrawingObjectsIds);
+            RegisterOtherSelectionObject("Other");
+        }
+        finally
+        {
+            thrStates.EndUpdate();
+        }
+    }
+
+    private static bool IsHarnessCircleSplice(IGraphicalObject graphicalObject) => IsHarnessSpliceWithStyle(graphicalObject, THarnessSpliceStyle.eCircle);
+
+    private static bool IsHarnessTap(IGraphicalObject graphicalObject) => IsHarnessSpliceWithStyle(graphicalObject, THarnessSpliceStyle.eTap);
+
+    /// <summary>
+    /// Returns false for objects that are not harness splices.
+    /// </summary>
+    private static bool IsHarnessSpliceWithStyle(IGraphicalObject graphicalObject, THarnessSpliceStyle desiredStyle)
+        => (graphicalObject as ISchHarnessSplice)?.GetState_Style() == desiredStyle;
+}

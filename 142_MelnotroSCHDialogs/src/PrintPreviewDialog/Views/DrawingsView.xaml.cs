@@ -1,0 +1,15 @@
+namespace Melnotro.SCH.Dialogs.PrintPreviewDialog.Views
+{
+    using System.Windows.Controls;
+
+    public partial class DrawingsView : UserControl
+    {
+        /// <summary>
+        /// Code-behind only calls InitializeComponent and holds no logic.
+        /// </summary>
+        public DrawingsView()
+        {
+            InitializeComponent();
+        }
+    }
+}

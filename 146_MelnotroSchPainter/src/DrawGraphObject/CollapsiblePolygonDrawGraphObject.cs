@@ -1,0 +1,131 @@
+using System;
+using System.Drawing;
+using Melnotro.GeometryMaker;
+using Melnotro.Sch.Painter.Extensions;
+using Basic;
+using Rt_Schematic;
+using SCHInterfaces;
+
+namespace Melnotro.Sch.Painter.DrawGraphObject
+{
+    /// <summary>
+    /// Polygon that can collapse to its bounding box. A triangular button shows its state, and a
+    /// collapsed polygon gets no handles and no hits.
+    /// </summary>
+    public class CollapsiblePolygonDrawGraphObject : StraightPolygonDrawGraphObject
+    {
+        /// <summary>
+        /// draw the CollapsiblePolygon Object
+        /// </summary>
+        protected override void DrawNormal(ISchPainterContext context, DrawObjectInfo objectInfo, IStraightPolygon poly, TLineStyle lineStyle, Color buttonColor)
+        {
+            if (context.DrawProperties.OwnerDocument == null)
+            {
+                return;
+            }
+            base.DrawNormal(context, objectInfo, poly, lineStyle, buttonColor);
+            if (!(poly is ICollapsiblePolygon collapsiblePolygon))
+            {
+                return;
+            }
+            Point[] points = SetupCollapseButtonVerticesArray(collapsiblePolygon);
+            Color drawingColorForObject = DrawGraphObjectBase.GetDrawingColorForObject(objectInfo, context, buttonColor, null);
+            // The button colour is blended with the polygon's own colour.
+            drawingColorForObject = ColorManager.ColorSplit(ColorManager.FromDelphiColor(poly.GetState_Color()), drawingColorForObject);
+            // Width 0 draws the button outline at the thinnest pen.
+            PenInfo polyLinePenInfo = GetPenInfo(context, drawingColorForObject, 0, DashStyleInfo.SOLID);
+            DrawPolygon(context, polyLinePenInfo, points);
+        }
+        protected override Point[] SetupVertexList(IStraightPolygon poly)
+        {
+            // A collapsed polygon is drawn as its bounding rectangle. Min and max are applied so
+            // that swapped corners still give a normalized box.
+            if (IsCollapsed(poly))
+            {
+                Point[] array = new Point[4];
+                TCoordRect tCoordRect = poly.GetState_OwnBoundingRectangle();
+                int num = Math.Min(tCoordRect.x1, tCoordRect.x2);
+                int num2 = Math.Max(tCoordRect.x1, tCoordRect.x2);
+                int num3 = Math.Min(tCoordRect.y1, tCoordRect.y2);
+                int num4 = Math.Max(tCoordRect.y1, tCoordRect.y2);
+                array[0] = new Point(num, num3);
+                array[1] = new Point(num, num4);
+                array[2] = new Point(num2, num4);
+                array[3] = new Point(num2, num3);
+                return array;
+            }
+            return base.SetupVertexList(poly);
+        }
+        protected override bool IsCollapsed(IStraightPolygon poly)
+        {
+            return (poly as ICollapsiblePolygon)?.GetState_Collapsed() ?? false;
+        }
+        private Point[] SetupCollapseButtonVerticesArray(ICollapsiblePolygon poly)
+        {
+            Point[] array = new Point[3];
+            System.Drawing.Rectangle rectangle = TCoordRectHelper.ToRectangle(poly.GetState_CollapseButtonRectangle());
+            if (!poly.GetState_Collapsed())
+            {
+                // Expanded: the triangle points down, with its base on the top edge and its tip
+                // 100000 above the bottom. Collapsed: the same shape flipped.
+                array[0] = new Point(rectangle.Left, rectangle.Top);
+                array[1] = new Point(rectangle.Right, rectangle.Top);
+                array[2] = new Point((rectangle.Left + rectangle.Right) / 2, rectangle.Bottom - 100000);
+            }
+            else
+            {
+                array[0] = new Point(rectangle.Left, rectangle.Bottom);
+                array[1] = new Point(rectangle.Right, rectangle.Bottom);
+                array[2] = new Point((rectangle.Left + rectangle.Right) / 2, rectangle.Top + 100000);
+            }
+            return array;
+        }
+        /// <summary>
+        /// Draw the original and handles dependong on the collapsed state of the CollapsiblePolygon Object
+        /// </summary>
+        public override void DrawGraphicalHandles(DrawObjectInfo graphicalObject, ISchPainterContext context)
+        {
+            if (!(graphicalObject.DrawObj is ICollapsiblePolygon collapsiblePolygon))
+            {
+                return;
+            }
+            if (!collapsiblePolygon.GetState_Collapsed())
+            {
+                base.DrawGraphicalHandles(graphicalObject, context);
+            }
+        }
+        /// <summary>
+        /// Guide lines are drawn only when collapsed, as the bounding box. Nothing is drawn when
+        /// expanded.
+        /// </summary>
+        public override void DrawGuideLines(DrawObjectInfo graphicalObject, ISchPainterContext context)
+        {
+            if (!(graphicalObject.DrawObj is ICollapsiblePolygon collapsiblePolygon))
+            {
+                return;
+            }
+            if (collapsiblePolygon.GetState_Collapsed())
+            {
+                System.Drawing.Rectangle rectangle = TCoordRectHelper.ToRectangle(collapsiblePolygon.GetState_OwnBoundingRectangle());
+                PenInfo guideLinePenInfo = GetGuideLinePenInfo(context, graphicalObject);
+                DrawRectangle(context, guideLinePenInfo, rectangle.Left, rectangle.Top, rectangle.Right, rectangle.Bottom);
+            }
+        }
+        /// <summary>
+        /// find out if a click with an IHitTester object is within the bounds of the collapsed polygon object
+        /// </summary>
+        public override THitTestResult HitTest(ISchPainterContext context, DrawObjectInfo graphObject, ISCHHitTester hitTester, int x, int y)
+        {
+            if (!(graphObject.DrawObj is ICollapsiblePolygon collapsiblePolygon))
+            {
+                return THitTestResult.htOutside;
+            }
+            // Collapsed polygons are never hit.
+            if (collapsiblePolygon.GetState_Collapsed())
+            {
+                return THitTestResult.htOutside;
+            }
+            return base.HitTest(context, graphObject, hitTester, x, y);
+        }
+    }
+}

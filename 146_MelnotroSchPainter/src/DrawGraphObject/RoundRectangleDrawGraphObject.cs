@@ -1,0 +1,141 @@
+using Rt_Schematic;
+using System.Drawing;
+using SCHInterfaces;
+using rt_basic;
+using Melnotro.GeometryMaker;
+
+namespace Melnotro.Sch.Painter.DrawGraphObject
+{
+	/// <summary>
+	/// Rounded rectangle with four extra handles at the inner corners of its arcs, added on top of
+	/// the plain rectangle's handles.
+	/// </summary>
+	public class RoundRectangleDrawGraphObject : RectangleDrawGraphObject
+	{
+		
+		public override void DoDraw(DrawObjectInfo graphicalObject, ISchPainterContext context)
+		{
+			IRoundRectangle roundRectangle = graphicalObject.DrawObj as IRoundRectangle;
+			if (roundRectangle == null)
+			{
+				return;
+			}
+			Color color = ColorManager.FromDelphiColor(roundRectangle.GetState_Color());
+			TLocation state_Location = roundRectangle.GetState_Location();
+			TLocation state_Corner = roundRectangle.GetState_Corner();
+			// A rectangle with zero width or zero height is not drawn at all, neither fill nor
+			// outline.
+			if (state_Location.X == state_Corner.X || state_Location.Y == state_Corner.Y)
+			{
+				return;
+			}
+			// Built with a solid dash first, then given the stored line style.
+			PenInfo penInfo = base.GetPenInfo(context, color, SchematicConstants.LineWidth[(int)roundRectangle.GetState_LineWidth()], DashStyleInfo.Solid, 1f);
+			penInfo.DashStyle = SchematicConstants.LineStyle[(int)roundRectangle.GetState_LineStyle()];
+			int state_CornerXRadius = roundRectangle.GetState_CornerXRadius();
+			int state_CornerYRadius = roundRectangle.GetState_CornerYRadius();
+			if (roundRectangle.GetState_IsSolid())
+			{
+				Color color2 = ColorManager.FromDelphiColor(roundRectangle.GetState_AreaColor());
+				// Transparent fills keep their colour but get alpha 125 out of 255, about half
+				// opacity.
+				if (roundRectangle.GetState_Transparent())
+				{
+					color2 = Color.FromArgb(125, color2);
+				}
+				BrushInfo brushInfo = DrawGraphObjectBase.GetBrushInfo(context, color2, false);
+				// The fill goes before the outline so the outline stays visible on top.
+				base.FillRoundedRectangle(context, brushInfo, state_Location.X, state_Location.Y, state_Corner.X, state_Corner.Y, state_CornerXRadius, state_CornerYRadius);
+			}
+			base.DrawRoundedRectangle(context, penInfo, state_Location.X, state_Location.Y, state_Corner.X, state_Corner.Y, state_CornerXRadius, state_CornerYRadius);
+			
+		}
+		
+		private struct Handles
+		{
+			
+			public Point LocationRoundLeftTop;
+			
+			public Point LocationRoundLeftBottom;
+			
+			public Point LocationRoundRightTop;
+			
+			public Point LocationRoundRightBottom;
+		}
+		
+		public override void DrawGraphicalHandles(DrawObjectInfo graphicalObject, ISchPainterContext context)
+		{
+			IRoundRectangle roundRectangle = graphicalObject.DrawObj as IRoundRectangle;
+			if (roundRectangle == null)
+			{
+				return;
+			}
+			RoundRectangleDrawGraphObject.Handles handles = this.PrepareGraphicalHandlesLocation(roundRectangle);
+			BrushInfo graphicalHandleBrush = GetGraphicalHandleBrush(context, graphicalObject);
+			PenInfo graphicalHandlePen = GetGraphicalHandlePen(context);
+			DrawGraphicalHandle(context, handles.LocationRoundLeftTop, graphicalHandleBrush, graphicalHandlePen);
+			DrawGraphicalHandle(context, handles.LocationRoundLeftBottom, graphicalHandleBrush, graphicalHandlePen);
+			DrawGraphicalHandle(context, handles.LocationRoundRightTop, graphicalHandleBrush, graphicalHandlePen);
+			DrawGraphicalHandle(context, handles.LocationRoundRightBottom, graphicalHandleBrush, graphicalHandlePen);
+			// The base rectangle handles are drawn after the arc handles, so where they coincide
+			// the base ones appear on top.
+			base.DrawGraphicalHandles(graphicalObject, context);
+		}
+		
+		/// <summary>
+		/// Each arc handle is offset inward from its corner by the corner radii. For example,
+		/// Location X 0 and a corner X radius of 10 put the left handles at X 10. With zero radii
+		/// the handles sit on the rectangle's corners.
+		/// </summary>
+		private RoundRectangleDrawGraphObject.Handles PrepareGraphicalHandlesLocation(IRoundRectangle rectangle)
+		{
+			TLocation state_Location = rectangle.GetState_Location();
+			TLocation state_Corner = rectangle.GetState_Corner();
+			int state_CornerXRadius = rectangle.GetState_CornerXRadius();
+			int state_CornerYRadius = rectangle.GetState_CornerYRadius();
+			return new RoundRectangleDrawGraphObject.Handles
+			{
+				LocationRoundLeftBottom = new Point(state_Location.X + state_CornerXRadius, state_Corner.Y - state_CornerYRadius),
+				LocationRoundLeftTop = new Point(state_Location.X + state_CornerXRadius, state_Location.Y + state_CornerYRadius),
+				LocationRoundRightBottom = new Point(state_Corner.X - state_CornerXRadius, state_Corner.Y - state_CornerYRadius),
+				LocationRoundRightTop = new Point(state_Corner.X - state_CornerXRadius, state_Location.Y + state_CornerYRadius)
+			};
+		}
+		
+		public override THitTestResult HitTest(ISchPainterContext context, DrawObjectInfo graphObject, ISCHHitTester hitTester, int x, int y)
+		{
+			IRoundRectangle roundRectangle = graphObject.DrawObj as IRoundRectangle;
+			if (roundRectangle == null)
+			{
+				return THitTestResult.HitTest_None;
+			}
+			// Arc handles are tested before the base handles and body, so they win wherever they
+			// overlap a base handle.
+			if (graphObject.Selected)
+			{
+				RoundRectangleDrawGraphObject.Handles handles = this.PrepareGraphicalHandlesLocation(roundRectangle);
+				if (context.Settings.IsPointOnHandle(handles.LocationRoundLeftTop, x, y))
+				{
+					return THitTestResult.HitTest_RightTopHandle;
+				}
+				if (context.Settings.IsPointOnHandle(handles.LocationRoundLeftBottom, x, y))
+				{
+					return THitTestResult.HitTest_LeftBottomHandle;
+				}
+				if (context.Settings.IsPointOnHandle(handles.LocationRoundRightTop, x, y))
+				{
+					return THitTestResult.HitTest_LeftTopHandle;
+				}
+				if (context.Settings.IsPointOnHandle(handles.LocationRoundRightBottom, x, y))
+				{
+					return THitTestResult.HitTest_RightBottomHandle;
+				}
+			}
+			// If no arc handle is hit, or the object is not selected, the plain rectangle's hit
+			// test decides.
+			return base.HitTest(context, graphObject, hitTester, x, y);
+		}
+
+	}
+	
+}

@@ -1,0 +1,52 @@
+using Melnotro.GeometryMaker;
+using Melnotro.Sch.Painter.Extensions;
+using Melnotro.Sch.Painter.Interfaces;
+using Rt_Schematic;
+using SCHInterfaces;
+using System.Drawing;
+
+namespace Melnotro.Sch.Painter.DrawGraphObject
+{
+    public partial class SymbolDrawGraphObject : DrawGraphObjectBase
+    {
+        /// <summary>
+        /// Returns without drawing if the object is not an ISymbol or its symbol is NO_SYMBOL.
+        /// </summary>
+        public override void DoDraw(DrawObjectInfo graphicalObject, ISchPainterContext context)
+        {
+            ISymbol symbol = graphicalObject.DrawObj as ISymbol;
+            if (symbol == null)
+            {
+                return;
+            }
+            TIeeeSymbol state_Symbol = symbol.GetState_Symbol();
+            if (state_Symbol == TIeeeSymbol.NO_SYMBOL)
+            {
+                return;
+            }
+            TRotationBy90 state_Orientation = symbol.GetState_Orientation();
+            Point location = symbol.GetState_Location().ToPoint();
+            bool state_IsMirrored = symbol.GetState_IsMirrored();
+            // The stored scale factor is divided by 1,000,000, so a stored 1000000 gives 1.0 and
+            // 500000 gives 0.5. The same value is passed on so the pen width can be adjusted.
+            float num = symbol.GetState_ScaleFactor() * 1f / 100000f / 10f;
+            // Scaling is anchored at location so the symbol grows or shrinks about its own anchor
+            // point and does not move.
+            using (context.DrawGroup.PushTransform(new ScaleTransform((double)location.X, (double)location.Y, (double)num, (double)num)))
+            {
+                this.DrawSymbolGraphics(context, symbol, location, state_Orientation, state_Symbol, state_IsMirrored, num);
+            }
+        }
+
+        /// <summary>
+        /// Draws the base guide lines, then a rectangle around the children's bounds.
+        /// </summary>
+        public override void DrawGuideLines(DrawObjectInfo graphicalObject, ISchPainterContext context)
+        {
+            base.DrawGuideLines(graphicalObject, context);
+            Rectangle nonAccessibleChildrenBounds = graphicalObject.NonAccessibleChildrenBounds;
+            PenInfo guideLinePenInfo = this.GetGuideLinePenInfo(context, graphicalObject);
+            base.DrawRectangle(context, guideLinePenInfo, nonAccessibleChildrenBounds);
+        }
+    }
+}

@@ -1,0 +1,17 @@
+namespace Melnotro.Sch.SignalCreator.Model
+{
+    /// <summary>
+    /// Pairs a name with the priorities that decide whether it replaces a competing name.
+    /// </summary>
+    public readonly struct SignalNameInfo
+    {
+        public SignalName SignalName { get; }
+        public SignalNamerPriorities SignalNamerPriorities { get; }
+
+        public SignalNameInfo(SignalName signalName, SignalNamerPriorities signalNamerPriorities)
+        {
+            SignalName = signalName;
+            SignalNamerPriorities = signalNamerPriorities;
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using System;
+
+namespace Melnotro.Sch.SignalCreator.ProjectUtils
+{
+	/// <summary>
+	/// A bit-flag set, so differences can be combined and tested with HasFlag.
+	/// </summary>
+	[Flags]
+	public enum ProjectStructuresDifferences
+	{
+		eNone = 0,
+		eDifferentSchematicEntries = 1,
+		eSchematicsAdded = 2,
+		eSchematicsRemoved = 4,
+		/// <summary>
+		/// Composite value; testing for it with HasFlag requires both the added and removed bits to
+		/// be set.
+		/// </summary>
+		eSchematicsCollectionChanged = 6, // eSchematicsAdded | eSchematicsRemoved
+		eDifferentSchDataSheets = 8,
+	}
+}

@@ -1,0 +1,24 @@
+using Melnotro.VariantManager.Contracts.Integration;
+using Infrastructure.Messaging.Interfaces;
+using RT_ClientServerInterface;
+
+namespace Melnotro.VariantManager.IppIntegration.Messages
+{
+    /// <summary>
+    /// Common base for the view notifications. Sender stays null when the parameterless constructor
+    /// is used.
+    /// </summary>
+    public class NotificationMessageBase : IMessage, RT_ClientServerInterface.INotification, INotificationMessage
+    {
+        public NotificationMessageBase()
+        {
+        }
+
+        public NotificationMessageBase(object sender)
+        {
+            Sender = sender;
+        }
+
+        public object Sender { get; }
+    }
+}

@@ -1,0 +1,9 @@
+using DXP;
+
+namespace Melnotro.Vcs.Git.Contracts.Interfaces
+{
+    public interface IVcsConflictResolver
+    {
+        IVCSResolveConflictCallback GetConflictResolver();
+    }
+}

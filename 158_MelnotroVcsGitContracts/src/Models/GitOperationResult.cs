@@ -1,0 +1,22 @@
+namespace Melnotro.Vcs.Git.Contracts.Models
+{
+    /// <summary>
+    /// Zero error code means success; any other value, negative included, is a failure.
+    /// </summary>
+    public struct GitOperationResult
+    {
+        public bool IsSuccess => ErrorCode == 0;
+        public string Message { get; }
+        public int ErrorCode { get; }
+
+        public GitOperationResult(int errorCode, string message = null)
+        {
+            ErrorCode = errorCode;
+            Message = message;
+        }
+        /// <summary>
+        /// Shared success value with code 0 and a null message.
+        /// </summary>
+        public static GitOperationResult Success { get; } = new GitOperationResult(0);
+    }
+}

@@ -1,0 +1,216 @@
+using RT_Workspace;
+using DXP;
+using SCH;
+using Rt_UnifiedDataModel;
+using Rt_Schematic;
+using RT_InterfaceListAdapter;
+using WS_Interfaces;
+using Basic.DotNetHelpers;
+using Melnotro.WorkspaceManager.Core;
+
+namespace Melnotro.WorkspaceManager.Comparators;
+
+/// <summary>
+/// Reads one schematic library document and adds a hashed object for each component it holds to the
+/// caller's list.
+/// </summary>
+public class ReaderPhysicalSchLib : IReaderPhysical
+{
+    private IDocument document;
+
+    public ReaderPhysicalSchLib(IDocument aDocument)
+    {
+        document = aDocument;
+    }
+
+    public void Run(IInterfaceListAdapter aHashedObjects)
+    {
+        // Without a running schematic server nothing is read and the list is left unchanged.
+        if (GlobalVars.SchServer == null)
+        {
+            return;
+        }
+
+        IUnifiedDataModel documentDataModel = UDMUtils.GetDocumentDataModel(document);
+        if (documentDataModel == null)
+        {
+            return;
+        }
+
+        // The read lock is taken before loading, and the finally block releases it on every path,
+        // including the early return when loading fails.
+        documentDataModel.BeginRead();
+        try
+        {
+            if (!document.DM_SmartLoad())
+            {
+                return;
+            }
+
+            if (documentDataModel.SupportsDocumentInterface(document.DM_DocumentID(), out var aDocumentIntf))
+            {
+                if (aDocumentIntf is ISch_Lib aSchLib)
+                {
+                    ReadSchLib(aSchLib, aHashedObjects);
+                }
+            }
+        }
+        finally
+        {
+            documentDataModel.EndRead();
+        }
+    }
+
+    /// <summary>
+    /// Order matters: primitives are pulled back from the editor before iterating and pushed back
+    /// in the finally block, so the editor gets them again even if hashing throws.
+    /// </summary>
+    private void ReadSchLib(ISch_Lib aSchLib, IInterfaceListAdapter aHashedObjects)
+    {
+        IDataModelObjectFactory dataModelObjectFactory = IoCProvider.Resolve<IDataModelObjectFactory>();
+        DMObjectHelper.CreateSCHEntity(document, aSchLib, true);
+        ReadSchDocumentSizes(aSchLib);
+        Utils.StatusBarPushStatus();
+        // The progress total comes from a separate counting pass, so each component advances the
+        // bar by exactly one step.
+        Utils.PercentInit("Fetching Schematic Library Data (" + document.DM_FileName() + ")", GetComponentCount(aSchLib));
+        aSchLib.TransferComponentsPrimitivesBackFromEditor();
+        try
+        {
+            ISch_Iterator iSch_Iterator = aSchLib.SchLibIterator_Create();
+            try
+            {
+                TObjectSet filterOn = new TObjectSet(TObjectId.eSchComponent);
+                iSch_Iterator.AddFilter_ObjectSet(ref filterOn);
+                for (ISch_BasicContainer iSch_BasicContainer = iSch_Iterator.FirstSchObject(); iSch_BasicContainer != null; iSch_BasicContainer = iSch_Iterator.NextSchObject())
+                {
+                    if (iSch_BasicContainer is ISch_Component iSch_Component)
+                    {
+                        // Each component is hashed with part 1 selected, so multi-part components
+                        // hash the same whatever part was showing; the saved part is restored
+                        // afterwards.
+                        int state_CurrentPartID = iSch_Component.GetState_CurrentPartID();
+                        iSch_Component.SetState_CurrentPartID(1);
+                        iSch_Component.UpdatePrimitivesAccessibility();
+                        IHashedSchObject iHashedSchObject = dataModelObjectFactory.CreateHashedObjectFromSchObject(document, iSch_BasicContainer);
+                        ProcessSchObject(iSch_BasicContainer, iHashedSchObject);
+                        iHashedSchObject.UpdateAllHashCodes(iSch_BasicContainer);
+                        if (iHashedSchObject is IDMObject o)
+                        {
+                            aHashedObjects.Add(o);
+                        }
+                        // If hashing throws, this restore is skipped and the component stays on
+                        // part 1.
+                        iSch_Component.SetState_CurrentPartID(state_CurrentPartID);
+                    }
+                    // Progress advances for every object the iterator returns, matching the count
+                    // from GetComponentCount.
+                    Utils.PercentUpdate();
+                }
+            }
+            finally
+            {
+                aSchLib.SchIterator_Destroy(ref iSch_Iterator);
+            }
+        }
+        finally
+        {
+            aSchLib.TransferComponentsPrimitivesToEditor();
+            Utils.PercentFinish();
+            Utils.StatusBarPopStatus();
+        }
+    }
+
+    /// <summary>
+    /// Records sheet size and zones on the document, from the custom sheet values or from the
+    /// preferences for the chosen sheet style.
+    /// </summary>
+    private void ReadSchDocumentSizes(ISch_Document aSchDocument)
+    {
+        if (aSchDocument.GetState_UseCustomSheet())
+        {
+            DMObjectHelper.SetSheetSize(document, aSchDocument.GetState_CustomX(), aSchDocument.GetState_CustomY());
+            DMObjectHelper.SetSheetZones(document, aSchDocument.GetState_CustomXZones(), aSchDocument.GetState_CustomYZones());
+        }
+        else
+        {
+            ISch_Preferences sch_Preferences = GlobalVars.SchServer.GetState_SchPreferences();
+            TSheetStyle state_SheetStyle = aSchDocument.GetState_SheetStyle();
+            DMObjectHelper.SetSheetSize(document, sch_Preferences.Get_SheetStyle_XSize(state_SheetStyle), sch_Preferences.Get_SheetStyle_YSize(state_SheetStyle));
+            DMObjectHelper.SetSheetZones(document, sch_Preferences.Get_SheetStyle_XZones(state_SheetStyle), sch_Preferences.Get_SheetStyle_YZones(state_SheetStyle));
+        }
+
+        DMObjectHelper.SetOldSheetValues(document, 1, 1);
+        // Portrait orientation swaps the stored width and height, so a 1000 by 800 sheet is stored
+        // as 800 by 1000.
+        if (aSchDocument.GetState_WorkspaceOrientation() == TSheetOrientation.ePortrait)
+        {
+            DMObjectHelper.SetSheetSize(document, document.DM_SheetSizey(), document.DM_SheetSizeX());
+        }
+    }
+
+    private int GetComponentCount(ISch_Lib aSchLib)
+    {
+        int num = 0;
+        ISch_Iterator iSch_Iterator = aSchLib.SchLibIterator_Create();
+        try
+        {
+            TObjectSet filterOn = new TObjectSet(TObjectId.eSchComponent);
+            iSch_Iterator.AddFilter_ObjectSet(ref filterOn);
+            for (ISch_BasicContainer iSch_BasicContainer = iSch_Iterator.FirstSchObject(); iSch_BasicContainer != null; iSch_BasicContainer = iSch_Iterator.NextSchObject())
+            {
+                num++;
+            }
+
+            return num;
+        }
+        finally
+        {
+            aSchLib.SchIterator_Destroy(ref iSch_Iterator);
+        }
+    }
+
+    /// <summary>
+    /// Walks only the first level of children and recurses on each kept child, so the hashed tree
+    /// mirrors the schematic nesting.
+    /// </summary>
+    private void ProcessSchObject(ISch_BasicContainer aSchObject, IHashedSchObject aHashedSCHObject)
+    {
+        ISch_Iterator iSch_Iterator = aSchObject.SchIterator_Create();
+        try
+        {
+            iSch_Iterator.SetState_FilterAll();
+            iSch_Iterator.SetState_IterationDepth(TIterationDepth.eIterateFirstLevel);
+            for (ISch_BasicContainer iSch_BasicContainer = iSch_Iterator.FirstSchObject(); iSch_BasicContainer != null; iSch_BasicContainer = iSch_Iterator.NextSchObject())
+            {
+                if (ShouldProcessSchObject(iSch_BasicContainer))
+                {
+                    IHashedSchObject arg = aHashedSCHObject.AddContainedObject(document, iSch_BasicContainer);
+                    ProcessSchObject(iSch_BasicContainer, arg);
+                }
+            }
+        }
+        finally
+        {
+            aSchObject.SchIterator_Destroy(ref iSch_Iterator);
+        }
+    }
+
+    /// <summary>
+    /// System parameters for current part, part count, display mode and display mode count are left
+    /// out, so switching the displayed part or mode does not change the hashes.
+    /// </summary>
+    private bool ShouldProcessSchObject(ISch_BasicContainer aSchObject)
+    {
+        if (aSchObject is ISch_Parameter iSch_Parameter)
+        {
+            string text = iSch_Parameter.GetState_Name();
+            if (text.SameText(Consts.cSystemParameterNames[TSystemParameterKind.spkCurrentPartID]) || text.SameText(Consts.cSystemParameterNames[TSystemParameterKind.spkPartCount]) || text.SameText(Consts.cSystemParameterNames[TSystemParameterKind.spkDisplayMode]) || text.SameText(Consts.cSystemParameterNames[TSystemParameterKind.spkDisplayModeCount]))
+            {
+                return false;
+            }
+        }
+
+        return true;
+    }
+}

@@ -1,0 +1,48 @@
+using System.Collections.Generic;
+using Rt_TreeListAdapter;
+
+namespace Melnotro.WorkspaceManager.DataModel
+{
+    /// <summary>
+    /// <c>(logicMapOutput &lt;nameRef&gt;+)</c>
+    /// <p>
+    /// <b>EDIF 2 0 0 Semantics</b>
+    /// </p>
+    /// <p>
+    /// List of single or multiple bit logic ports of the primitive kind library cell. There must be at least one logic map output.
+    /// </p>
+    /// </summary>
+    internal class AutoEdifLogicMapOutput : EDIFObject
+    {
+        #region Properties
+
+        /// <summary>
+        /// The grammar needs at least one entry, but the list starts empty and nothing here checks
+        /// the count.
+        /// </summary>
+        public List<AutoEdifNameRef> List_LogicNames { get; set; } = null!;
+
+        #endregion
+
+        public AutoEdifLogicMapOutput(EDIFAutoParser parser) : base(parser)
+        {
+            List_LogicNames = new List<AutoEdifNameRef>();
+        }
+
+        /// <summary>
+        /// An empty list still produces the LogicMapOutput node itself.
+        /// </summary>
+        public override ITreeNode Export_ToTreeView(ITree treeView, ITreeNode? treeNode, string forcedCaption)
+        {
+            if (string.IsNullOrEmpty(forcedCaption))
+            {
+                forcedCaption = "LogicMapOutput";
+            }
+
+            ITreeNode treeNode1 = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
+            Export_ListToTreeView(List_LogicNames, treeView, treeNode1, ImageIndex(), "LogicNames");
+
+            return treeNode1;
+        }
+    } // class AutoEdifLogicMapOutput
+} // namespace Melnotro.WorkspaceManager.DataModel

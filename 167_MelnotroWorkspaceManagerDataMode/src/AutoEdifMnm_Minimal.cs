@@ -1,0 +1,34 @@
+using Rt_TreeListAdapter;
+
+namespace Melnotro.WorkspaceManager.DataModel;
+
+/// <summary>
+/// Lower bound of an Mnm, with the same three optional forms as the maximal and nominal parts.
+/// </summary>
+internal class AutoEdifMnm_Minimal : EDIFObject
+{
+	public AutoEdifScaledInteger FScaledInteger { get; set; }
+
+	public AutoEdifUndefined FUndefined { get; set; }
+
+	public AutoEdifUnconstrained FUnconstrained { get; set; }
+
+	public AutoEdifMnm_Minimal(EDIFAutoParser parser)
+		: base(parser)
+	{
+	}
+
+	public override ITreeNode Export_ToTreeView(ITree treeView, ITreeNode treeNode, string forcedCaption)
+	{
+		if (string.IsNullOrEmpty(forcedCaption))
+		{
+			forcedCaption = "Mnm_Minimal";
+		}
+		ITreeNode treeNode2 = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
+		// Every non-null field is exported, so if several are set they all appear under this node.
+		FScaledInteger?.Export_ToTreeView(treeView, treeNode2, "ScaledInteger");
+		FUndefined?.Export_ToTreeView(treeView, treeNode2, "Undefined");
+		FUnconstrained?.Export_ToTreeView(treeView, treeNode2, "Unconstrained");
+		return treeNode2;
+	}
+}

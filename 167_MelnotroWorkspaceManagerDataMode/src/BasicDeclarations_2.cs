@@ -1,0 +1,190 @@
+using System;
+using System.Collections.Generic;
+using RT_Workspace;
+using WS_BasicDeclarations;
+
+#pragma warning disable CS0436
+
+namespace Melnotro.WorkspaceManager.DataModel {
+
+    #region Global functions
+
+    internal static partial class BasicDeclarations
+    {
+
+        #region Pins
+
+        /// <summary>
+        /// Static sets are shared by all callers and must not be changed at run time.
+        /// </summary>
+        public static readonly HashSet<TConnectionCode> DrivingSourceConnectionCodes = new()
+        {
+            TConnectionCode.CyleLioin,
+            TConnectionCode.CyleLioort,
+            TConnectionCode.MelnotroBidirectionalPort,
+            TConnectionCode.MelnotroOutputPort,
+            TConnectionCode.CyleLioower,
+            TConnectionCode.MelnotroSheetSymInputPort,
+            TConnectionCode.IEEEStandardPin,
+            TConnectionCode.MelnotroBusEntryToBusPin,
+            TConnectionCode.MelnotroUnneededComponentPin,
+            TConnectionCode.IscellBidirectionalPort
+        };
+        public static readonly HashSet<TConnectionCode> PassiveConnectionCodes = new()
+        {
+            TConnectionCode.MelnotroBusEntryToNetLabel,
+            TConnectionCode.MelnotroActiveBusEntryToBusPin,
+            TConnectionCode.MelnotroSheetEntry,
+            TConnectionCode.MelnotroSheetSymOutputPort,
+            TConnectionCode.MelnotroHarnessEntry,
+            TConnectionCode.MelnotroActiveHarnessEntry
+        };
+
+
+        #endregion
+
+        #region Workspace Manager
+
+        #region ResolveProjectFocus
+
+        public static readonly TWorkspaceObjectIdSet AllNetItems = new()
+        {
+            TWorkspaceObjectId.WSMObjectTypeSheet,
+            TWorkspaceObjectId.WSMObjectTypeDevice,
+            TWorkspaceObjectId.WSMObjectTypeSheetSymbol,
+            TWorkspaceObjectId.WSMObjectTypeRelatedPin,
+            TWorkspaceObjectId.WSMObjectTypeGraphicalPin,
+            TWorkspaceObjectId.WSMObjectTypeComponent
+        };
+        /// <summary>
+        /// This relies on CreateWorkspaceObjectIdSetFromTo and on the enum order between Begin and
+        /// End. New ids placed outside that range are left out.
+        /// </summary>
+        public static readonly TWorkspaceObjectIdSet AllObjectIDs = CreateWorkspaceObjectIdSetFromTo(TWorkspaceObjectId.WSMObjectTypeBegin, TWorkspaceObjectId.WSMObjectTypeEnd);
+        public static readonly HashSet<TWorkspaceObjectId> SheetSymbolWorkspaceObjects = new()
+        {
+            TWorkspaceObjectId.WSMObjectTypeGraphicalPin,
+            TWorkspaceObjectId.WSMObjectTypeGraphicalPort,
+            TWorkspaceObjectId.WSMObjectTypeRelatedPin,
+            TWorkspaceObjectId.WSMObjectTypeSheetSymbol
+        };
+        public static readonly HashSet<TWorkspaceObjectId> SignalHarnessProjectSet = new()
+        {
+            TWorkspaceObjectId.WSMObjectTypeDevice,
+            TWorkspaceObjectId.WSMObjectTypeGraphicalPin,
+            TWorkspaceObjectId.WSMObjectTypeGraphicalPort,
+            TWorkspaceObjectId.WSMObjectTypePublicObject,
+            TWorkspaceObjectId.WSMObjectTypeRelatedPin,
+            TWorkspaceObjectId.WSMObjectTypeSheet,
+            TWorkspaceObjectId.WSMObjectTypeSheetSymbol
+        };
+
+        #endregion
+
+        #region Constants to handle documentation markup
+
+        /// <summary>
+        /// These arrays are indexed by position, so their order must match the order of the values
+        /// they encode.
+        /// </summary>
+        public static readonly char[] ErrorLevelChars = { 'W', 'E', 'F' };
+        public static readonly string[] DocAnnotationScopeStrings = { "DDE", "Free"  , "Soft", "Hard" };
+        public static readonly string[] DocAutoNetClassScopeStrings = { "Active", "Single" };
+
+        #endregion
+
+
+        #endregion Workspace Manager
+
+        public static readonly HashSet<TWorkspaceObjectId> AllProjectSet =  new()
+        {
+            TWorkspaceObjectId.WSMObjectTypeDevice,
+            TWorkspaceObjectId.WSMObjectTypeSheet,
+            TWorkspaceObjectId.WSMObjectTypeSheetSymbol,
+            TWorkspaceObjectId.WSMObjectTypeRelatedPin,
+            TWorkspaceObjectId.WSMObjectTypeAccessPort,
+            TWorkspaceObjectId.WSMObjectTypeGraphicalPin,
+            TWorkspaceObjectId.WSMObjectTypeComponent,
+            TWorkspaceObjectId.WSMObjectTypeGraphicalPort,
+            TWorkspaceObjectId.WSMObjectTypeSheetEntry,
+            TWorkspaceObjectId.WSMObjectTypePublicObject,
+            TWorkspaceObjectId.WSMObjectTypeBusEntry
+        };
+
+        public static readonly HashSet<TConnectionCode> ConnectionCodesPort = new()
+        {
+            TConnectionCode.MelnotroBidirectionalPort,
+            TConnectionCode.MelnotroInputPort,
+            TConnectionCode.MelnotroOutputPort,
+            TConnectionCode.MelnotroUnspecifiedPort,
+            TConnectionCode.MelnotroSheetSymInputPort,
+            TConnectionCode.MelnotroSheetSymOutputPort,
+            TConnectionCode.MelnotroHdlSimToyHdlPort,
+            TConnectionCode.AlitumHdlToHdlSimPort,
+            TConnectionCode.MelnotroHdlToIscellPort,
+            TConnectionCode.MelnotroIscellToHdlPort
+        };
+
+        public static readonly HashSet<TConnectionCode> ConnectionCodesSheetEntry = new()
+        {
+            TConnectionCode.MelnotroSheetEntry
+        };
+        public static readonly HashSet<TConnectionCode> ConnectionCodesPin = new()
+        {
+            TConnectionCode.MelnotroActivePin,
+            TConnectionCode.MelnotroActiveNegatedPin,
+            TConnectionCode.MelnotroNegatedPin,
+            TConnectionCode.MelnotroNonLogicPin,
+            TConnectionCode.MelnotroRegularPin,
+            TConnectionCode.MelnotroUnneededComponentPin,
+            TConnectionCode.MelnotroSimulationPin,
+            TConnectionCode.IEEEStandardPin
+        };
+
+        /// <summary>
+        /// Positional lookup table of 10 entries. Each index must match the source enum value's
+        /// position, so reordering it silently changes pin kinds.
+        /// </summary>
+        public static readonly TPinElectrical[] ConvertPortIOPinElectrical = new TPinElectrical[]
+        {
+            TPinElectrical.Bidirectional,
+            TPinElectrical.Input,
+            TPinElectrical.Output,
+            TPinElectrical.Passive,
+            TPinElectrical.Input,
+            TPinElectrical.Output,
+            TPinElectrical.Bidirectional,
+            TPinElectrical.Output,
+            TPinElectrical.Output,
+            TPinElectrical.Bidirectional
+        };
+
+        public static readonly TPrinterOptionSectionSet AllPrinterOptionSections = new()
+        {
+            TPrinterOptionSection.ColorSetOptions,
+            TPrinterOptionSection.GraphicalElementsOptions,
+            TPrinterOptionSection.TextElementsOptions,
+            TPrinterOptionSection.GeneralPrintOptions
+        };
+
+        /// <summary>
+        /// This is the four sections above plus MaintenanceOptions.
+        /// </summary>
+        public static readonly TPrinterOptionSectionSet AllPrinterOptionSectionsAndRelease = AllPrinterOptionSections + new TPrinterOptionSection[]
+        {
+            TPrinterOptionSection.MaintenanceOptions
+        };
+
+        public static readonly TPageSetupResultSet PageSetupAllButtons =new()
+        {
+            TPageSetupResult.OK,
+            TPageSetupResult.Cancel,
+            TPageSetupResult.Properties,
+            TPageSetupResult.Print,
+            TPageSetupResult.Preview,
+            TPageSetupResult.About
+        };
+    }
+
+    #endregion
+}

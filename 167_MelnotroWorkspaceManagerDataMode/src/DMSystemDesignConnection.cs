@@ -1,0 +1,77 @@
+using System;
+using DXP;
+using EDP;
+using RT_System;
+using RT_SystemDesign.ECO;
+using RT_Workspace;
+
+namespace Melnotro.WorkspaceManager.DataModel;
+
+internal class DMSystemDesignConnection : DMSystemDesignObject
+{
+    public TSdConnectionType ConnectionType { get; set; }
+
+    public ConnectiveList Parts { get; private set; }
+
+    public ConnectiveList PhysicalConnections { get; private set; }
+
+    public ConnectiveList Entries { get; private set; }
+
+    public DMSystemDesignConnection(Connective aDocument) : base(aDocument)
+    {
+        ObjectKind = TWorkspaceObjectId.eWorkspace_SdConnection;
+        ConnectionType = TSdConnectionType.eSdConnectionType_Unknown;
+        PhysicalConnections = new ConnectiveList(aDocument, 10, 10);
+        // Parts stay ordered by name and number and may hold duplicates; the other two lists use
+        // the default ordering.
+        Parts = new ConnectiveList(aDocument, InstanceUtils.ComparePartNamesAndPartNumbers, DXP.Types.TDuplicates.dupAccept, 10, 50);
+        Entries = new ConnectiveList(aDocument, 10, 10);
+    }
+
+    protected override WS_Interfaces.IAdapter DoCreateAdapter()
+    {
+        return new SystemDesignConnectionAdapter(this);
+    }
+
+    protected override DMSystemDesignObject CreateInstance(Connective aOwnerDocument)
+    {
+        return new DMSystemDesignConnection(aOwnerDocument);
+    }
+
+    /// <summary>
+    /// Any connection type not listed, including Unknown, shows as "Unknown Type".
+    /// </summary>
+    public override string GetState_TreeDescriptorString()
+    {
+        string type;
+        switch (ConnectionType)
+        {
+            case TSdConnectionType.eSdConnectionType_Direct:
+                type = "Direct";
+                break;
+            case TSdConnectionType.eSdConnectionType_Wire:
+                type = "Wire";
+                break;
+            case TSdConnectionType.eSdConnectionType_WireGroup:
+                type = "Wire Group";
+                break;
+            case TSdConnectionType.eSdConnectionType_Cable:
+                type = "Cable";
+                break;
+            case TSdConnectionType.eSdConnectionType_Harness:
+                type = "Harness";
+                break;
+            default:
+                type = "Unknown Type";
+                break;
+        }
+
+        // An empty Designator still yields the text, with a double space before the type.
+        return $"Schematic Connection {Designator} ({type})";
+    }
+
+    public override string GetState_ShortDescriptorString()
+    {
+        return GetState_TreeDescriptorString();
+    }
+}

@@ -1,0 +1,27 @@
+using System;
+
+using DXP = Melnotro.DotNetSupport;
+
+namespace Melnotro.WorkspaceManager.DataModel
+{
+    /// <summary>
+    /// Only sets its object kind. Everything else is inherited from SourceDocument.
+    /// </summary>
+    internal class DocumentSchConstraintData : SourceDocument
+    {
+        #region constructor
+
+        public DocumentSchConstraintData(Connective aOwnerProject, String aFullPath)
+            : base(aOwnerProject, aFullPath)
+        {
+            ObjectKind = RT_Workspace.TWorkspaceObjectId.eObjectId_DocumentSchCstrMgmtData;
+        }
+
+        public DocumentSchConstraintData(Connective aSourceDocument, Connective aSource)
+            : base(aSourceDocument, aSource)
+        { }
+
+        #endregion constructor
+
+    }
+}

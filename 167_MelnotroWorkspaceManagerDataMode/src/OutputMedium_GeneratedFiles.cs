@@ -1,0 +1,465 @@
+using Melnotro.Dxp.Classes;
+using Melnotro.WorkspaceManager.Core;
+using DXP;
+using EDP;
+using RT_ClientServerInterface;
+using RT_Outputs;
+using RT_PCB;
+using RT_ProductFeatures.Types;
+using RT_Workspace;
+using WS_BasicDeclarations;
+using WS_Interfaces;
+
+namespace Melnotro.WorkspaceManager.DataModel;
+
+/// <summary>
+/// Output medium that writes each configuration's results to disk and can open the generated files
+/// in CAMtastic once the batch ends.
+/// </summary>
+internal class OutputMedium_GeneratedFiles : OutputMedium
+{
+	public GeneratedFilesSettings GeneratedFilesSettings => (GeneratedFilesSettings)Settings;
+
+	public OutputMedium_GeneratedFiles(Connective aOutputGroup)
+		: base(aOutputGroup)
+	{
+	}
+
+	protected override IAdapter DoCreateAdapter()
+	{
+		return new OutputMedium_GeneratedFilesAdapter(this);
+	}
+
+	public override OutputMediumSettings CreateSettings()
+	{
+		return new GeneratedFilesSettings(Project(), this);
+	}
+
+	/// <summary>
+	/// Settings are copied by exporting to a temporary INI file and importing into the new medium,
+	/// so the copy shares no state with this one.
+	/// </summary>
+	public override OutputMedium Clone()
+	{
+		var outputMedium_GeneratedFiles = new OutputMedium_GeneratedFiles(OutputGroup)
+		{
+			Name = Name
+		};
+		// The temporary file is deleted only on the normal path; an exception while exporting or
+		// importing leaves it behind.
+		var text = System.IO.Path.GetTempFileName();
+		var optionsWriter_ForIniFile = OptionsManager.Instance.GetOptionsWriter_ForIniFile(text);
+		GeneratedFilesSettings.Export_ToFile(0, optionsWriter_ForIniFile);
+		optionsWriter_ForIniFile.Flush();
+		var optionsReader_FromIniFile = OptionsManager.Instance.GetOptionsReader_FromIniFile(text);
+		outputMedium_GeneratedFiles.GeneratedFilesSettings.Import_FromFile(0, optionsReader_FromIniFile);
+		System.IO.File.Delete(text);
+		return outputMedium_GeneratedFiles;
+	}
+
+	public override bool Generate(ConnectiveList configurations, string parameters, string outJobFileName, IOutputProgressHandler onBeforeOutput, IOutputProgressHandler onAfterOutput)
+	{
+		// Stays false when the user declines to overwrite, and otherwise holds the result of the
+		// last configuration run, not the combined result of all of them.
+		var flag = false;
+		// The overwrite prompt runs only with a GUI; in no-GUI mode existing files are overwritten
+		// without asking.
+		if (!DXP.ProductFeatures.IsNoGUIMode)
+		{
+			var tStringList = new TStringList();
+			bool result;
+			try
+			{
+				PredictOutputFileNames(configurations, outJobFileName, tStringList);
+				// With aDeleteAllFiles false, confirming leaves existing files in place.
+				result = !OutputUtils.ConfirmOverwriteFiles(tStringList, aDeleteAllFiles: false);
+			}
+			finally
+			{
+				tStringList = null;
+			}
+			if (result)
+			{
+				return flag;
+			}
+		}
+		OutputGroup.Project = Project();
+		OutputGroup.RegisterTimeStamp();
+		OutputGroup.BatchBegin(outJobFileName, aMakeRelativePaths: true);
+		var TOutput2CAMtastic = OutputTypes.TConfirmedModifiedPolygons.eNone;
+		var empty = string.Empty;
+		var flag2 = false;
+		OutputConfiguration outputConfiguration = null;
+		// Keeps a snapshot of the current settings, because GetState_FromParameters changes the
+		// live settings for this run; the finally block puts the snapshot back.
+		var generatedFilesSettings = new GeneratedFilesSettings(Project(), this);
+		GeneratedFilesSettings.Clone(generatedFilesSettings);
+		try
+		{
+			GeneratedFilesSettings.InitializeRelativeOutputPath(outJobFileName);
+			GeneratedFilesSettings.GetState_FromParameters(ref parameters);
+			var num = 0;
+			var count = configurations.Count;
+			while (num < count)
+			{
+				outputConfiguration = (OutputConfiguration)configurations[num];
+				BasicUtils.ObjectSupports<IWSM_Outputer>(outputConfiguration, out var anInterface);
+				if (string.Equals(outputConfiguration.PredefinedOutput.SetName, "BOM_ReportCompare"))
+				{
+					DXP.GlobalVars.ClientAPI.GetAnalyticsMonitor().TrackFeature("Compare.BOM", "Outjob");
+				}
+				onBeforeOutput?.Invoke(anInterface);
+				var aSkipGenerator = false;
+				// Runs even after an earlier configuration failed; a failure does not stop the
+				// loop.
+				flag = RunGenerator(outputConfiguration, outJobFileName, ref aSkipGenerator, ref TOutput2CAMtastic);
+				if (flag)
+				{
+					if (!aSkipGenerator)
+					{
+						TFabOutput2CAMtastic aFabOutput2CAMtastic = default;
+						// The CAMtastic parameter string is built up across configurations in
+						// empty, so one import at the end covers every output that asked for it.
+						if (OpenOutputsIntoCAMtastic(outputConfiguration, ref aFabOutput2CAMtastic))
+						{
+							var docPath = "";
+							if (outputConfiguration.Project.ServerDocument() != null)
+							{
+								docPath = outputConfiguration.Project.ServerDocument().GetFileName();
+							}
+							string aOutputBasePath = null;
+							string aOutputerFolder = null;
+							// With one folder per output, the actual folder is split into its
+							// parent path and last segment. For example, C:\Out\Gerber\ gives base
+							// C:\Out\ and folder Gerber.
+							if (GeneratedFilesSettings.SeparateFolderForEachOutput())
+							{
+								aOutputBasePath = RtUtils.AddSlash(RtUtils.GetDirectoryName(outputConfiguration.OutputGroup.ActualOutputFolder.TrimEnd('\\')), '\\');
+								aOutputerFolder = System.IO.Path.GetFileName(outputConfiguration.OutputGroup.ActualOutputFolder.TrimEnd('\\'));
+							}
+							else
+							{
+								aOutputBasePath = outputConfiguration.OutputGroup.ActualOutputFolder;
+								aOutputerFolder = string.Empty;
+							}
+							empty = RtCamUtils.BuildParameters((int)outputConfiguration.PredefinedOutput.SetCategory, outputConfiguration.PredefinedOutput.SetName, aOutputBasePath, aOutputerFolder, GeneratedFilesSettings.SeparateFolderForEachOutput(), docPath, outputConfiguration.DocumentPath, outputConfiguration.Project.ServerDocument(), outputConfiguration.OutputGroup.GeneratedDocuments, empty);
+							flag2 = true;
+							if (GeneratedFilesSettings.EnableCAMtasticReload)
+							{
+								// When reload is enabled, that output type's open-in-CAMtastic
+								// flag is cleared after first use, so later outputs of the same
+								// type do not queue it again.
+								GeneratedFilesSettings.OpenOutputs2CAMtastic[(int)aFabOutput2CAMtastic] = false;
+							}
+						}
+					}
+				}
+				onAfterOutput?.Invoke(anInterface);
+				num++;
+			}
+		}
+		finally
+		{
+			// CAMtastic is opened only once, after every configuration has run, even if an
+			// exception stopped the loop.
+			if (flag2)
+			{
+				// The handler is looked up by the last configuration processed. If none is
+				// registered, the default CAMtastic directory import is used.
+				if (!BasicUtils.TheWorkspace.GetOutputHandler(outputConfiguration.PredefinedOutput.SetName, out var aDocKind, out var aServerName, out var aCommand))
+				{
+					aDocKind = "CAMTASTIC";
+					aServerName = "CAMTASTIC";
+					aCommand = "FileImportDirectory";
+				}
+				SetupCamtastic(aDocKind, aServerName, aCommand, empty);
+			}
+			// Replacement output paths set during this run are moved into the snapshot before it
+			// replaces the live settings, so they are kept.
+			GeneratedFilesSettings.TransferReplacementOutputPaths(generatedFilesSettings);
+			Settings = generatedFilesSettings;
+			OutputGroup.BatchEnd(aResetRelativePaths: true);
+			OutputGroup.ClearTimeStamp();
+		}
+		return flag;
+	}
+
+	public override void PredictOutputFileNames(ConnectiveList configurations, string outJobFileName, TStrings files)
+	{
+		// Fills files with the paths that generation would produce, without writing anything.
+		GeneratedFilesSettings.InitializeRelativeOutputPath(outJobFileName);
+		var i = 0;
+		for (var count = configurations.Count; i < count; i++)
+		{
+			var outputConfiguration = (OutputConfiguration)configurations[i];
+			TDataSourceKind OutSourceKind = TDataSourceKind.CONFIGURATION;
+			SourceDocument DocServer = null;
+			if (!outputConfiguration.PreProcess(string.Empty, ref DocServer, ref OutSourceKind, aUseMyDoc: true, aCompile: false, aPredicting: true))
+			{
+				continue;
+			}
+			var aInstancedPrimitives = false;
+			outputConfiguration.BeginOutputGeneration(out aInstancedPrimitives, aIsPredicting: true);
+			try
+			{
+				// Design archives produce no predictable files and are skipped; the finally block
+				// still ends generation and post-processes.
+				if (outputConfiguration.Supports(TOutputCapability.eoDesignArchive))
+				{
+					continue;
+				}
+				if (outputConfiguration.Supports(TOutputCapability.eoFiles) || outputConfiguration.Supports(TOutputCapability.eoIterativePredict) || outputConfiguration.Supports(TOutputCapability.eoIterativeNonDependable))
+				{
+					OutputGroup.MakeBaseOutputFolders(outJobFileName, outputConfiguration);
+					outputConfiguration.PredictOutputFileNames(this, files, default(TOutputFlags));
+				}
+			}
+			finally
+			{
+				outputConfiguration.FinishOutputGeneration(aInstancedPrimitives, aIsPredicting: true);
+				// Post-processing passes aPredicting false even though this is a prediction run,
+				// so the flag differs from PreProcess.
+				outputConfiguration.PostProcess(aUseMyDoc: true, aPredicting: false);
+			}
+		}
+	}
+
+	public override bool RunSettingsForm(string outJobFileName, ref string aParams, bool aReadOnly)
+	{
+		// An empty base path falls back to the project's relative output path before the dialog
+		// opens.
+		if (string.IsNullOrEmpty(GeneratedFilesSettings.OutputBasePath))
+		{
+			GeneratedFilesSettings.OutputBasePath = Project().RelativeOutputPath;
+		}
+		BasicUtils.ObjectSupports<IWSM_GeneratedFilesSettings>(GeneratedFilesSettings, out var anInterface);
+		return BasicUtils.TheWorkspace.DialogManager.RunGeneratedFilesSettingsForm(anInterface, outJobFileName, aReadOnly);
+	}
+
+	public override void SetOutputPath(string aOutputPath)
+	{
+		// Splits a full path into folder and file name, for example C:\Out\a.txt becomes base
+		// C:\Out and name a.txt.
+		GeneratedFilesSettings.OutputBasePath = RtUtils.GetDirectoryName(aOutputPath);
+		GeneratedFilesSettings.OutputFileName = System.IO.Path.GetFileName(aOutputPath);
+	}
+
+	public override string TypeString()
+	{
+		return "Generate Files";
+	}
+
+	public override bool CanBeReleaseManaged()
+	{
+		return GeneratedFilesSettings.CanBeReleaseManaged();
+	}
+
+	public override string MediumClassName()
+	{
+		return "GeneratedFiles";
+	}
+
+	/// <summary>
+	/// Returns true only if the output actually ran. aSkipGenerator is set true only for Gerber or
+	/// ODB outputs that DoSkipGenerator accepts.
+	/// </summary>
+	private bool RunGenerator(Connective outputConfig, string outputJobFileName, ref bool aSkipGenerator, ref OutputTypes.TConfirmedModifiedPolygons aConfirmedModifiedPolygons)
+	{
+		var result = false;
+		var outputConfiguration = (OutputConfiguration)outputConfig;
+		if (outputConfiguration == null)
+		{
+			return result;
+		}
+		if (outputConfiguration.IsMissingFiles())
+		{
+			RtOutputsUtils.Log_OutputerWarning_ToOutputWindow("[Error]", "Missing file: " + outputConfiguration.DocumentPath, outputConfiguration.ViewName, outputJobFileName, "", "", 74);
+			return result;
+		}
+		SourceDocument DocServer = null;
+		TDataSourceKind OutSourceKind = TDataSourceKind.CONFIGURATION;
+		if (!outputConfiguration.PreProcess(outputJobFileName, ref DocServer, ref OutSourceKind, aUseMyDoc: true, aCompile: true, aPredicting: false))
+		{
+			return result;
+		}
+		if (outputConfiguration.PredefinedOutput != null)
+		{
+			var setCategory = outputConfiguration.PredefinedOutput.SetCategory;
+			// Categories up to and including document print need the schematic editor technology;
+			// without it the output is skipped and reported as not run.
+			if (setCategory <= TOutputCategory.eocDocumentPrint && !RtUtils.IsTechnologySetSupported("Schematic_Editor"))
+			{
+				return result;
+			}
+		}
+		var outputGroup = outputConfiguration.OutputGroup;
+		try
+		{
+			// While the health check monitor is on, skipping is never allowed, and the health
+			// check confirmation replaces the polygon check.
+			if (EDP.GlobalVars.ProductFeatures.GetPCBFeatures().HealthCheckMonitor() != 0)
+			{
+				aSkipGenerator = false;
+			}
+			else
+			{
+				aSkipGenerator = DoSkipGenerator(outputConfiguration);
+			}
+			outputGroup.StatusReport_OutputSectionBegin(outputConfiguration);
+			if (outputConfiguration.PredefinedOutput.RequiresCompile)
+			{
+				// A configuration-sourced output compiles the whole project rather than a single
+				// document.
+				if (OutSourceKind == TDataSourceKind.CONFIGURATION)
+				{
+					DocServer = null;
+				}
+				BasicUtils.ObjectSupports<IDocument>(DocServer, out var anInterface);
+				ProjectUtils.CompileIfNeededExt(Project().ProjectAdapter(), anInterface);
+			}
+			BasicUtils.ObjectSupports<IOutputer>(outputConfig, out var anInterface2);
+			if (EDP.GlobalVars.ProductFeatures.GetPCBFeatures().HealthCheckMonitor() != 0)
+			{
+				if (!PcbUtils.HealthCheckConfirmation(anInterface2))
+				{
+					return result;
+				}
+			}
+			else if (!PcbUtils.CheckForShelvedOrModifiedPolygons(anInterface2, outputJobFileName, ref aConfirmedModifiedPolygons))
+			{
+				return result;
+			}
+			if (outputConfiguration.Supports(TOutputCapability.eoDesignArchive))
+			{
+				BasicUtils.ObjectSupports<IOutputer>(outputConfiguration, out var anInterface3);
+				result = DMObjectHelper.RunDesignArchiver(Project().ProjectAdapter(), anInterface3);
+			}
+			else if (outputConfiguration.Supports(TOutputCapability.eoFiles) || outputConfiguration.Supports(TOutputCapability.eoIterativePredict) || outputConfiguration.Supports(TOutputCapability.eoIterativeNonDependable))
+			{
+				outputGroup.MakeBaseOutputFolders(outputJobFileName, outputConfiguration);
+				result = outputConfiguration.Generate_OutputFiles(outputGroup.ActualOutputFolder, default(TOutputFlags), "");
+				// Document-print outputs that name a run process are handed on to that process
+				// together with the generated documents.
+				if (outputConfiguration.PredefinedOutput.SetCategory == TOutputCategory.eocDocumentPrint && !string.IsNullOrEmpty(outputConfiguration.PredefinedOutput.ProcessForRun) && outputConfiguration.GetCurrentOutputGenerator() != null)
+				{
+					PerformOutputRunAction(outputConfiguration.PredefinedOutput, null, outputConfiguration.OutputGroup.GeneratedDocuments, outputConfiguration.GetCurrentOutputGenerator().GetOpenOutputs());
+				}
+			}
+		}
+		finally
+		{
+			outputGroup.StatusReport_OutputSectionEnd(outputConfiguration);
+			// This post-process call passes aPredicting true on a real generation run, the reverse
+			// of PreProcess.
+			outputConfiguration.PostProcess(aUseMyDoc: true, aPredicting: true);
+		}
+		return result;
+	}
+
+	private void SetupCamtastic(string docKind, string serverName, string command, string parameters)
+	{
+		var project = BasicUtils.TheWorkspace.CurrentProject;
+		var serverDocument = DelphiServiceConcentrator.Instance.LoadSaveManager().CreateNewDocumentFromDocumentKind(docKind, aOpen: true, aShow: true);
+		if (serverDocument != null)
+		{
+			DelphiServiceConcentrator.Instance.LoadSaveManager().AddDocumentToProject(serverDocument, project.ProjectAdapter());
+			Utils.MessageRouterSendCommandToModule(serverName + ":" + command, ref parameters, DXP.GlobalVars.Client.GetCurrentView());
+		}
+	}
+
+	/// <summary>
+	/// True only for a PCB netlist output whose set and module are both Gerber or ODB, whose
+	/// document is a board, and whose embedded-board stackup check passes.
+	/// </summary>
+	private bool DoSkipGenerator(Connective outputConfig)
+	{
+		var outputConfiguration = (OutputConfiguration)outputConfig;
+		PredefinedOutput predefinedOutput = null;
+		if (outputConfiguration != null)
+		{
+			predefinedOutput = outputConfiguration.PredefinedOutput;
+		}
+		if (outputConfiguration == null || predefinedOutput == null || !predefinedOutput.IsSupportedDocumentKind("PCB"))
+		{
+			return false;
+		}
+		if (predefinedOutput.SetCategory != TOutputCategory.eocNetlist)
+		{
+			return false;
+		}
+		if (!string.Equals(predefinedOutput.SetName, "Gerber") && !string.Equals(predefinedOutput.SetName, "ODB"))
+		{
+			return false;
+		}
+		if (predefinedOutput.OutputModule == null)
+		{
+			return false;
+		}
+		if (!string.Equals(predefinedOutput.OutputModule.Name, "Gerber") && !string.Equals(predefinedOutput.OutputModule.Name, "ODB"))
+		{
+			return false;
+		}
+		var IDoc = PCB.GlobalVars.PCBServer.GetPCBBoardByPath(outputConfiguration.DocumentPath);
+		if (IDoc == null)
+		{
+			return false;
+		}
+		if (IDoc.GetState_ObjectID() != TObjectId.Board)
+		{
+			return false;
+		}
+		return IDoc.ReportStackupCompatibilityForEmbeddedBoards(AddToIssues: false);
+	}
+
+	/// <summary>
+	/// ProcessForRun has the form "command|params"; without a pipe the whole string is the command
+	/// and params are empty.
+	/// </summary>
+	private void PerformOutputRunAction(AbstractObject aPredefinedOutput, IServerDocumentView view, TStringList generatedDocuments, bool openOutputs)
+	{
+		if (aPredefinedOutput is not PredefinedOutput predefinedOutput || string.IsNullOrEmpty(predefinedOutput.ProcessForRun))
+		{
+			return;
+		}
+		var empty = string.Empty;
+		var empty2 = string.Empty;
+		var processForRun = predefinedOutput.ProcessForRun;
+		var num = processForRun.IndexOf("|");
+		if (num >= 0)
+		{
+			empty = processForRun.Substring(0, num);
+			var text = processForRun;
+			var startIndex = num + 1;
+			empty2 = text.Substring(startIndex, text.Length - startIndex);
+		}
+		else
+		{
+			empty = processForRun;
+			empty2 = string.Empty;
+		}
+		var parameterList = new ParameterList(empty2);
+		parameterList.AddOrReplaceParameter("ProjectFullPath", Project().ProjectFullPath());
+		if (!openOutputs)
+		{
+			parameterList.AddOrReplaceParameter("OpenOutputs", "False");
+		}
+		var i = 0;
+		var count = generatedDocuments.Count;
+		while (i < count)
+		{
+			// Generated documents are passed as File1, File2 and so on, numbered from one.
+			parameterList.AddOrReplaceParameter("File" + (i + 1), generatedDocuments[i]);
+			i++;
+		}
+		var text2 = parameterList.ToString();
+		Utils.MessageRouterSendCommandToModule(empty, ref text2, view);
+	}
+
+	public string GeneratedFilesSettingsOutputPath(string aConfigurationName, string aFileNamePrefix, string aTimeStamp, IOutputer aOutputConfiguration, IOutputMedium aOutputMedium)
+	{
+		var outputConfiguration = aOutputConfiguration != null ? Adapters.ToClass<OutputConfiguration>((IDMObject)aOutputConfiguration) : null;
+		var outputMedium = aOutputMedium != null ? Adapters.ToClass<OutputMedium>((IDMObject)aOutputMedium) : null;
+		// A null aOutputMedium is dereferenced here, so callers must pass a medium.
+		return GeneratedFilesSettings.GetOutputPath(aConfigurationName, aFileNamePrefix, aTimeStamp, outputConfiguration, outputMedium.OutputGroup);
+	}
+}

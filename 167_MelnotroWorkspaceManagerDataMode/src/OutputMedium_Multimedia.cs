@@ -1,0 +1,179 @@
+using Melnotro.Dxp.Classes;
+using DXP;
+using EDP;
+using RT_ClientServerInterface;
+using RT_Workspace;
+using WS_Interfaces;
+
+namespace Melnotro.WorkspaceManager.DataModel;
+
+/// <summary>
+/// Output medium that publishes all configurations into multimedia documents through
+/// PublishManager.
+/// </summary>
+internal class OutputMedium_Multimedia : OutputMedium
+{
+	public PublishMultimediaSettings PublishMultimediaSettings => (PublishMultimediaSettings)Settings;
+
+	public OutputMedium_Multimedia(Connective aOutputGroup)
+		: base(aOutputGroup)
+	{
+	}
+
+	protected override IAdapter DoCreateAdapter()
+	{
+		return new OutputMedium_MultimediaAdapter(this);
+	}
+
+	public override OutputMedium Clone()
+	{
+		var outputMedium_Multimedia = new OutputMedium_Multimedia(OutputGroup)
+		{
+			Name = Name
+		};
+		var text = System.IO.Path.GetTempFileName();
+		var optionsWriter_ForIniFile = OptionsManager.Instance.GetOptionsWriter_ForIniFile(text);
+		PublishMultimediaSettings.Export_ToFile(0, optionsWriter_ForIniFile);
+		optionsWriter_ForIniFile.Flush();
+		var optionsReader_FromIniFile = OptionsManager.Instance.GetOptionsReader_FromIniFile(text);
+		outputMedium_Multimedia.PublishMultimediaSettings.Import_FromFile(0, optionsReader_FromIniFile);
+		System.IO.File.Delete(text);
+		return outputMedium_Multimedia;
+	}
+
+	public override OutputMediumSettings CreateSettings()
+	{
+		return new PublishMultimediaSettings(Project(), this);
+	}
+
+	public override bool Generate(ConnectiveList configurations, string parameters, string outJobFileName, IOutputProgressHandler onBeforeOutput, IOutputProgressHandler onAfterOutput)
+	{
+		if (configurations == null)
+		{
+			return false;
+		}
+		if (configurations.Count == 0)
+		{
+			return false;
+		}
+		// The live settings are swapped for a working copy during generation and restored in
+		// finally, so parameters and dialog edits made for this run are not kept.
+		var publishMultimediaSettings = PublishMultimediaSettings;
+		Settings = (PublishMultimediaSettings)PublishMultimediaSettings.Clone(new PublishMultimediaSettings(Project(), this));
+		try
+		{
+			PublishMultimediaSettings.InitializeRelativeOutputPath(outJobFileName);
+			PublishMultimediaSettings.GetState_FromParameters(ref parameters);
+			var text = OutputPath(null);
+			var directoryName = RtUtils.GetDirectoryName(text);
+			System.IO.Directory.CreateDirectory(directoryName);
+			// CreateDirectory throws rather than returning on failure, so this check only applies
+			// if the directory still does not exist afterwards.
+			if (!System.IO.Directory.Exists(directoryName))
+			{
+				Utils.ShowError("Can't create " + text + ": " + Utils.GetLastErrorMessage(), "");
+				return false;
+			}
+			var parameterList = new ParameterList(parameters);
+			string parameterAsString = null;
+			bool result;
+			// result true means cancelled. With DisableDialog=True the dialog is skipped and
+			// publishing goes ahead.
+			if (parameterList.GetParameterAsString("DisableDialog", ref parameterAsString) && StringUtils.SameText(parameterAsString, "True"))
+			{
+				result = false;
+			}
+			else
+			{
+				BasicUtils.ObjectSupports<IWSM_PublishMultimediaSettings>(PublishMultimediaSettings, out var anInterface);
+				result = !BasicUtils.TheWorkspace.DialogManager.RunPublishMultimediaSettingsForm(anInterface, aWindowed: false, text, aReadOnly: false);
+			}
+			if (!result)
+			{
+				var tStringList = new TStringList();
+				try
+				{
+					PredictOutputFileNames(configurations, outJobFileName, tStringList);
+					if (!OutputUtils.ConfirmOverwriteFiles(tStringList, PublishMultimediaSettings.PromptOverwrite))
+					{
+						return false;
+					}
+					var i = 0;
+					var count = tStringList.Count;
+					while (i < count)
+					{
+						// Predicted files are deleted before publishing once overwriting is
+						// confirmed, so no stale outputs remain.
+						if (VFSAPI.VFS_FileExists(tStringList[i]))
+						{
+							VFSAPI.VFS_DeleteFile(tStringList[i], false);
+						}
+						i++;
+					}
+				}
+				finally
+				{
+					tStringList = null;
+				}
+				// With a separate file for each output, the output path itself becomes a folder;
+				// otherwise only its parent is created.
+				if (PublishMultimediaSettings.SeparateFileForEachOutput())
+				{
+					System.IO.Directory.CreateDirectory(text);
+				}
+				else
+				{
+					System.IO.Directory.CreateDirectory(RtUtils.GetDirectoryName(text));
+				}
+				return PublishManager.PublishOutputJobs(this, PublishMultimediaSettings, Project(), outJobFileName, configurations, OutputGroup, OutputGroup.CurrentConfigurationName, OutputGroup.TargetPrefix);
+			}
+		}
+		finally
+		{
+			Settings = publishMultimediaSettings;
+		}
+		return false;
+	}
+
+	public override string OutputFileExtension()
+	{
+		return PublishMultimediaSettings.OutputFileExtension();
+	}
+
+	public override bool RunSettingsForm(string outJobFileName, ref string aParams, bool aReadOnly)
+	{
+		// The suggested name is the job file's name with the medium's extension, for example
+		// Job.OutJob becomes Job plus that extension.
+		var outputFileName = System.IO.Path.ChangeExtension(System.IO.Path.GetFileName(outJobFileName), OutputFileExtension());
+		PublishMultimediaSettings.InitializeRelativeOutputPath(outJobFileName);
+		BasicUtils.ObjectSupports<IWSM_PublishMultimediaSettings>(PublishMultimediaSettings, out var anInterface);
+		return BasicUtils.TheWorkspace.DialogManager.RunPublishMultimediaSettingsForm(anInterface, aWindowed: true, outputFileName, aReadOnly);
+	}
+
+	public override string TypeString()
+	{
+		return "Multimedia";
+	}
+
+	public override bool CanBeReleaseManaged()
+	{
+		return PublishMultimediaSettings.CanBeReleaseManaged();
+	}
+
+	public override string MediumClassName()
+	{
+		return "Multimedia";
+	}
+
+	public string PublishMultimediaSettingsOutputPath(string aConfigurationName, string aFileNamePrefix, string aTimeStamp, IOutputer aOutputConfiguration, IOutputMedium aOutputMedium)
+	{
+		var outputConfiguration = aOutputConfiguration != null ? Adapters.ToClass<OutputConfiguration>((IDMObject)aOutputConfiguration) : null;
+		var outputMedium = aOutputMedium != null ? Adapters.ToClass<OutputMedium>((IDMObject)aOutputMedium) : null;
+		return PublishMultimediaSettings.GetOutputPath(aConfigurationName, aFileNamePrefix, aTimeStamp, outputConfiguration, outputMedium.OutputGroup);
+	}
+
+	public bool PublishMultimediaSettingsSeparateFileForEachOutput()
+	{
+		return PublishMultimediaSettings.SeparateFileForEachOutput();
+	}
+}

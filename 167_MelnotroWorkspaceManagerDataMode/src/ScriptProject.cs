@@ -1,0 +1,47 @@
+namespace Melnotro.WorkspaceManager.DataModel
+{
+    using DXP;
+    using DXPBasePathItems;
+    using EDMS_FileUtilities;
+    using IntegratedLibraryUtils;
+    using RT_CommonInterfaces;
+    using RT_CompilerExtensions.Interfaces;
+    using RT_Workspace;
+
+    /// <summary>
+    /// Project kind for scripts. It switches off the option pages listed below and allows all
+    /// others.
+    /// </summary>
+    internal class ScriptProject : Project
+    {
+        #region Creation & Destruction
+        public ScriptProject() :
+            base(null)
+        {
+            ObjectKind = TWorkspaceObjectId.eProject_ScriptProject;
+        }
+        #endregion
+
+        #region Public Methods
+
+        
+        public override bool SupportsOptionsMode(WS_BasicDeclarations.TProjectOptionsMode mode)
+        {
+            switch (mode)
+            {
+                case WS_BasicDeclarations.TProjectOptionsMode.OPT_PROCESS_CONFIGURATION:
+                case WS_BasicDeclarations.TProjectOptionsMode.OMPM_ERROR_REPORTS:
+                case WS_BasicDeclarations.TProjectOptionsMode.OMPP_COMPARE:
+                case WS_BasicDeclarations.TProjectOptionsMode.OPT_PROJECTRELEASER:
+                case WS_BasicDeclarations.TProjectOptionsMode.OPTIONS_MANAGED:
+                    return false;
+
+                default:
+                    return true;
+            }
+        }
+
+
+        #endregion
+    }
+}

@@ -1,0 +1,168 @@
+using System;
+using System.Collections.Generic;
+using Melnotro.WorkspaceManager.Core;
+using Consts = Rt_Schematic.Consts;
+using TUnitSystem = Rt_Schematic.TUnitSystem;
+
+namespace Melnotro.WorkspaceManager.DataModel
+{
+	internal static class SpatialUtils
+	{
+		/// <summary>
+		/// One value per thread, so sheets processed on different threads can use different units.
+		/// A new thread starts with the enum's default.
+		/// </summary>
+		[ThreadStatic]
+		public static TUnitSystem UvSheetUnitSystem;
+
+		public static List<RT_Workspace.IPart> OrderPartsByPosition(RT_Workspace.IDocument sheet, List<RT_Workspace.IPart> aPartList, RT_Workspace.TSortOrder sortOrder, RT_Workspace.TSortLocation sortLocation, bool useBands)
+		{
+			AnnotateSorter annotateSorter = new AnnotateSorter(sheet, aPartList, sortOrder, sortLocation, useBands);
+			return annotateSorter.RunOnParts();
+		}
+
+		/// <summary>
+		/// Capped at 32000, so far points all report the same distance.
+		/// </summary>
+		public static double LineDist(double x1, double y1, double x2, double y2)
+		{
+			double num = Math.Sqrt((x2 - x1) * (x2 - x1) + (y2 - y1) * (y2 - y1));
+			if (num > 32000.0)
+			{
+				num = 32000.0;
+			}
+			return num;
+		}
+
+		/// <summary>
+		/// Distance from a point to a segment, not to the infinite line: beyond an end it is the
+		/// distance to that end. Axis-aligned segments take an exact path.
+		/// </summary>
+		public static double PointToLineDist(double x, double y, double x1, double y1, double x2, double y2)
+		{
+			double result;
+			if (x1 == x2)
+			{
+				if (y1 > y2)
+				{
+					DXP.RtUtils.Swap(ref y1, ref y2);
+				}
+				if (y >= y1 && y <= y2)
+				{
+					result = Math.Abs(x - x1);
+				}
+				else if (y < y1)
+				{
+					result = LineDist(x1, y1, x, y);
+				}
+				else
+				{
+					result = LineDist(x2, y2, x, y);
+				}
+			}
+			else if (y1 == y2)
+			{
+				if (x1 > x2)
+				{
+					DXP.RtUtils.Swap(ref x1, ref x2);
+				}
+				if (x >= x1 && x <= x2)
+				{
+					result = Math.Abs(y - y1);
+				}
+				else if (x < x1)
+				{
+					result = LineDist(x1, y1, x, y);
+				}
+				else
+				{
+					result = LineDist(x2, y2, x, y);
+				}
+			}
+			else
+			{
+				if (x1 > x2)
+				{
+					DXP.RtUtils.Swap(ref x1, ref x2);
+					DXP.RtUtils.Swap(ref y1, ref y2);
+				}
+				double num = (double)(y2 - y1) / (double)(x2 - x1);
+				double num2 = num * num + 1.0;
+				// X of the foot of the perpendicular from (x, y) onto the line; outside [x1, x2]
+				// the nearest end is used.
+				double num3 = (double)(x + num * y + num * num * x1 - num * y1) / num2;
+				if (num3 < x1)
+				{
+					result = LineDist(x, y, x1, y1);
+				}
+				else if (num3 > x2)
+				{
+					result = LineDist(x, y, x2, y2);
+				}
+				else
+				{
+					num2 = Math.Sqrt(num2);
+					double num4 = (double)Math.Abs(num * x - y - num * x1 + y1) / num2;
+					if (num4 > 32000.0)
+					{
+						num4 = 32000.0;
+					}
+					result = num4;
+				}
+			}
+			return result;
+		}
+
+		public static bool LocationsEqual(rt_basic.TLocation l1, rt_basic.TLocation l2)
+		{
+			if (Math.Abs(l1.X - l2.X) <= Consts.cSchInternalTolerance[(int)UvSheetUnitSystem] && !(Math.Abs(l1.Y - l2.Y) > Consts.cSchInternalTolerance[(int)UvSheetUnitSystem]))
+			{
+				return true;
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// Cheap bounding-box rejections, widened by w, before the exact distance test. Example: a
+		/// segment from x 0 to 10 with w 1 rejects x 12 without computing a distance.
+		/// </summary>
+		public static bool CheckPointOnLine(double x, double y, double x1, double y1, double x2, double y2, double w)
+		{
+			if (x1 - w >= x && x2 - w >= x)
+			{
+				return false;
+			}
+			if (y1 - w >= y && y2 - w >= y)
+			{
+				return false;
+			}
+			if (x1 + w <= x && x2 + w <= x)
+			{
+				return false;
+			}
+			if (y1 + w <= y && y2 + w <= y)
+			{
+				return false;
+			}
+			return PointToLineDist(x, y, x1, y1, x2, y2) <= w;
+		}
+
+		/// <summary>
+		/// Each channel covers 100000 coordinate units, clamped to 0..6500; for example 250000
+		/// gives 2 and a negative value gives 0.
+		/// </summary>
+		public static int GetChannelIndexFromCoord(ref int aCoord)
+		{
+			int num = aCoord / 100000;
+			if (num < 0)
+			{
+				num = 0;
+			}
+			else if (num > 6500)
+			{
+				num = 6500;
+			}
+			return num;
+		}
+	}
+}

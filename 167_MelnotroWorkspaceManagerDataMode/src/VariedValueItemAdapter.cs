@@ -1,0 +1,34 @@
+using Melnotro.Dxp.Classes;
+using Melnotro.Dxp.Interfaces;
+using Melnotro.Edp.Classes;
+using Melnotro.Edp.Interfaces;
+using Melnotro;
+using Melnotro.WorkspaceManager.Core;
+using RT_Workspace = global::Melnotro.Dxp.Interfaces.RT_Workspace;
+using WS_Interfaces = Melnotro.Dxp.Interfaces.WS_Interfaces;
+using RT_Library = global::Melnotro.Dxp.Interfaces.RT_Library;
+using RT_Security = global::Melnotro.Dxp.Interfaces.RT_Security;
+using RT_SystemDesign = global::Melnotro.Dxp.Interfaces.RT_SystemDesign;
+
+namespace Melnotro.WorkspaceManager.DataModel
+{
+    /// <summary>
+    /// Exposes the variant name and varied value of a VariedValueItem. Both are read-only here.
+    /// </summary>
+    internal class VariedValueItemAdapter : BaseAdapter,RT_Workspace.IVariedValueItem
+    {
+        public VariedValueItemAdapter(AbstractObject aAdaptedObject):base(aAdaptedObject) {}
+
+        private VariedValueItem AdaptedObject => GetAdaptedObject<VariedValueItem>();
+
+        public string DM_VariantName()
+        {
+            return AdaptedObject.VariantName;
+        }
+
+        public string DM_VariedValue()
+        {
+            return AdaptedObject.VariedValue;
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using Melnotro.WorkspaceManager.Core.WS_Interfaces;
+using RT_Workspace;
+using WSM;
+
+namespace Melnotro.WorkspaceManager.DataModel
+{
+    /// <summary>
+    /// Exposes a workspace object through IxNetClass; all behaviour comes from LogicalClassAdapter.
+    /// </summary>
+    internal class xNetClassAdapter : LogicalClassAdapter, IxNetClass
+    {
+        public xNetClassAdapter(AbstractObject aAdaptedObject) : base(aAdaptedObject)
+        {
+        }
+    }
+}

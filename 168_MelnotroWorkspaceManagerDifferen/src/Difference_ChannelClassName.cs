@@ -1,0 +1,16 @@
+using static DXP.Utils;
+
+namespace Melnotro.WorkspaceManager.Differences;
+
+/// <summary>
+/// Marker subclass for a channel class name mismatch; all labelling and ECO behaviour comes from
+/// ChangedObjectDifference.
+/// </summary>
+internal class Difference_ChannelClassName(
+    IDocument aOwnerDocument,
+    TDifferenceKind aDifferenceKind,
+    IDocument aDocument1,
+    IDocument aDocument2,
+    IDMObject aObjectInDocument1,
+    IDMObject aObjectInDocument2)
+    : ChangedObjectDifference(aOwnerDocument, aDifferenceKind, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);

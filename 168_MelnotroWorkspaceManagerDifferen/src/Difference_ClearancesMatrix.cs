@@ -1,0 +1,17 @@
+using RT_DifferenceManagerCore;
+using static DXP.Utils;
+
+namespace Melnotro.WorkspaceManager.Differences;
+
+/// <summary>
+/// Marker subclass for a clearances matrix mismatch, relying entirely on ChangedObjectDifference
+/// for labels and ECOs.
+/// </summary>
+internal class Difference_ClearancesMatrix(
+    IDocument aOwnerDocument,
+    TDifferenceKind aDifferenceKind,
+    IDocument aDocument1,
+    IDocument aDocument2,
+    IDMObject aObjectInDocument1,
+    IDMObject aObjectInDocument2)
+    : ChangedObjectDifference(aOwnerDocument, aDifferenceKind, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);

@@ -1,0 +1,15 @@
+using static DXP.Utils;
+
+namespace Melnotro.WorkspaceManager.Differences;
+
+/// <summary>
+/// Marker subclass for a differential pair class name mismatch with inherited behaviour.
+/// </summary>
+internal class Difference_DifferentialPairClassName(
+    IDocument aOwnerDocument,
+    TDifferenceKind aDifferenceKind,
+    IDocument aDocument1,
+    IDocument aDocument2,
+    IDMObject aObjectInDocument1,
+    IDMObject aObjectInDocument2)
+    : ChangedObjectDifference(aOwnerDocument, aDifferenceKind, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);

@@ -1,0 +1,15 @@
+using static DXP.Utils;
+
+namespace Melnotro.WorkspaceManager.Differences;
+
+/// <summary>
+/// Differential pair class present in only one document, with inherited behaviour.
+/// </summary>
+internal class Difference_ExtraDifferentialPairClass(
+    IDocument aOwnerDocument,
+    TDifferenceKind aDifferenceKind,
+    IDocument aDocument1,
+    IDocument aDocument2,
+    IDMObject aObjectInDocument1,
+    IDMObject aObjectInDocument2)
+    : ExtraObjectDifference(aOwnerDocument, aDifferenceKind, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);

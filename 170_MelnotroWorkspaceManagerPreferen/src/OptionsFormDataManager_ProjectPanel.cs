@@ -1,0 +1,291 @@
+using System.IO;
+
+using Melnotro.Dxp.Classes;
+using Melnotro.Edp.Classes;
+
+using RT_ClientServerInterface;
+using RT_CommonInterfaces;
+using RT_Workspace;
+
+using static Melnotro.WorkspaceManager.WsmPrefsProvider;
+
+namespace Melnotro.WorkspaceManager.Preferences
+{
+    /// <summary>
+    /// WSMOptionsFormDataManager for the project panel preferences
+    /// </summary>
+    internal class OptionsFormDataManager_ProjectPanel : WSMOptionsFormDataManager
+    {
+        /// <summary>
+        /// Export and import file name
+        /// </summary>
+        private const string FileNameSysPrefProjectPanel = "System_ProjectPanel.ini";
+
+        public OptionsFormDataManager_ProjectPanel()
+        {
+        }
+
+        #region Settings file management
+
+        private string GetIniFileName()
+        {
+            return Path.Combine( DXP.GlobalVars.ClientAPI.SpecialFolder_ExportPreferences(), FileNameSysPrefProjectPanel );
+        }
+
+        private void LoadFromIniFile(IOptionsReader aIniFile, string aSection)
+        {
+            // Every read passes the current value as its default, so a missing key leaves that
+            // preference unchanged.
+            WsmPrefs.SetPathInformation(aIniFile.ReadBoolean(aSection, "Path Information", WsmPrefs.GetPathInformation()));
+
+            IProjectPanelPreferences projectPanelPreferences = WsmPrefs.GetProjectPanelPreferences();
+
+            // The three grouping keys are one-hot flags; when several are true, the last matching
+            // one wins (By Class over By Type over None).
+            TProjectPanelGrouping grouping = projectPanelPreferences.GetGrouping();
+            // If the key is missing, the default is true only for the current grouping, which is
+            // then set again, so nothing changes.
+            if ( aIniFile.ReadBoolean(aSection, "PRP Group None", grouping == TProjectPanelGrouping.ePPG_None))
+            projectPanelPreferences.SetGrouping(TProjectPanelGrouping.ePPG_None);
+            if ( aIniFile.ReadBoolean(aSection, "PRP Group By Type", grouping == TProjectPanelGrouping.ePPG_ByItemType))
+            projectPanelPreferences.SetGrouping(TProjectPanelGrouping.ePPG_ByItemType);
+            if ( aIniFile.ReadBoolean(aSection, "PRP Group By Class", grouping == TProjectPanelGrouping.ePPG_ByStorageType))
+            projectPanelPreferences.SetGrouping(TProjectPanelGrouping.ePPG_ByStorageType);
+
+            // Sorting works like grouping: one flag per mode, and the last true flag wins, in the
+            // order Name, Order, Status, VCS Status.
+            TProjectPanelSorting sorting = projectPanelPreferences.GetSorting();
+            if ( aIniFile.ReadBoolean(aSection, "PRP Sort By Name", sorting == TProjectPanelSorting.ePPS_Name))
+            projectPanelPreferences.SetSorting(TProjectPanelSorting.ePPS_Name);
+            if ( aIniFile.ReadBoolean(aSection, "PRP Sort By Order", sorting == TProjectPanelSorting.ePPS_Order))
+            projectPanelPreferences.SetSorting(TProjectPanelSorting.ePPS_Order);
+            if ( aIniFile.ReadBoolean(aSection, "PRP Sort By Status", sorting == TProjectPanelSorting.ePPS_Status))
+            projectPanelPreferences.SetSorting(TProjectPanelSorting.ePPS_Status);
+            if ( aIniFile.ReadBoolean(aSection, "PRP Sort By VCS Status", sorting == TProjectPanelSorting.ePPS_VCSStatus))
+            projectPanelPreferences.SetSorting(TProjectPanelSorting.ePPS_VCSStatus);
+
+            projectPanelPreferences.SetSortAscending(aIniFile.ReadBoolean(aSection, "PRP Sort Ascending", projectPanelPreferences.GetSortAscending()));
+
+            // Each show flag is set or cleared explicitly, so a value read as false removes a flag
+            // that is currently on.
+            TProjectPanelShowFlags showFlags = projectPanelPreferences.GetShowFlags();
+            if (aIniFile.ReadBoolean(aSection, "PRP Show Status", showFlags.ContainsValue(TProjectPanelShowFlagsValues.ePPSF_ShowStatus)))
+                showFlags.Set(TProjectPanelShowFlagsValues.ePPSF_ShowStatus);
+            else
+                showFlags.Unset(TProjectPanelShowFlagsValues.ePPSF_ShowStatus);
+
+            if (aIniFile.ReadBoolean(aSection, "PRP Show Position", showFlags.ContainsValue(TProjectPanelShowFlagsValues.ePPSF_ShowPosition)))
+                showFlags.Set(TProjectPanelShowFlagsValues.ePPSF_ShowPosition);
+            else
+                showFlags.Unset(TProjectPanelShowFlagsValues.ePPSF_ShowPosition);
+
+            if (aIniFile.ReadBoolean(aSection, "PRP Show Grid", showFlags.ContainsValue(TProjectPanelShowFlagsValues.ePPSF_ShowInvisibleGridLines)))
+                showFlags.Set(TProjectPanelShowFlagsValues.ePPSF_ShowInvisibleGridLines);
+            else
+                showFlags.Unset(TProjectPanelShowFlagsValues.ePPSF_ShowInvisibleGridLines);
+
+            if (aIniFile.ReadBoolean(aSection, "PRP Show VCS Status", showFlags.ContainsValue(TProjectPanelShowFlagsValues.ePPSF_ShowVCSStatus)))
+                showFlags.Set(TProjectPanelShowFlagsValues.ePPSF_ShowVCSStatus);
+            else
+                showFlags.Unset(TProjectPanelShowFlagsValues.ePPSF_ShowVCSStatus);
+
+            if (aIniFile.ReadBoolean(aSection, "PRP Show Automatic Sheet Numbering", showFlags.ContainsValue(TProjectPanelShowFlagsValues.ePPSF_ShowAutoSheetNumbering)))
+                showFlags.Set(TProjectPanelShowFlagsValues.ePPSF_ShowAutoSheetNumbering);
+            else
+                showFlags.Unset(TProjectPanelShowFlagsValues.ePPSF_ShowAutoSheetNumbering);
+
+            if (aIniFile.ReadBoolean(aSection, "PRP Show Components And Nets", showFlags.ContainsValue(TProjectPanelShowFlagsValues.ePPSF_ShowComponentsAndNets)))
+                showFlags.Set(TProjectPanelShowFlagsValues.ePPSF_ShowComponentsAndNets);
+            else
+                showFlags.Unset(TProjectPanelShowFlagsValues.ePPSF_ShowComponentsAndNets);
+
+            // The flags are changed on a local value and only take effect once they are written
+            // back here.
+            projectPanelPreferences.SetShowFlags(showFlags);
+
+            // Click action is tried in order: Open first, then Activate, and if neither is true it
+            // becomes Off. There is no key for Off, so two false flags mean Off.
+            TProjectPanelClickAction action = projectPanelPreferences.GetClickAction();
+            if ( aIniFile.ReadBoolean(aSection, "PRP One Click Open", action == TProjectPanelClickAction.ePPCA_SingleClickOpens ))
+            projectPanelPreferences.SetClickAction(TProjectPanelClickAction.ePPCA_SingleClickOpens);
+            else if ( aIniFile.ReadBoolean(aSection, "PRP One Click Activate", action == TProjectPanelClickAction.ePPCA_SingleClickActivates))
+                projectPanelPreferences.SetClickAction(TProjectPanelClickAction.ePPCA_SingleClickActivates);
+            else
+                projectPanelPreferences.SetClickAction(TProjectPanelClickAction.ePPCA_Off);
+
+            // Expanding follows the same last-true-wins rule as grouping, ending with All.
+            TProjectPanelExpanding expanding = projectPanelPreferences.GetExpanding();
+            if ( aIniFile.ReadBoolean(aSection, "PRP Expand None", expanding == TProjectPanelExpanding.ePPE_None))
+            projectPanelPreferences.SetExpanding(TProjectPanelExpanding.ePPE_None);
+            if ( aIniFile.ReadBoolean(aSection, "PRP Expand One Level", expanding == TProjectPanelExpanding.ePPE_OneLevel))
+            projectPanelPreferences.SetExpanding(TProjectPanelExpanding.ePPE_OneLevel);
+            if ( aIniFile.ReadBoolean(aSection, "PRP Expand Source", expanding == TProjectPanelExpanding.ePPE_Sources))
+            projectPanelPreferences.SetExpanding(TProjectPanelExpanding.ePPE_Sources);
+            if ( aIniFile.ReadBoolean(aSection, "PRP Expand All", expanding == TProjectPanelExpanding.ePPE_All))
+            projectPanelPreferences.SetExpanding(TProjectPanelExpanding.ePPE_All);
+
+            // The structure flags are collected locally and take effect only through
+            // SetShowStructure below.
+            TProjectPanelShowStructure showStructure = projectPanelPreferences.GetShowStructure();
+            if (aIniFile.ReadBoolean(aSection, "PRP Show Project Structure", showStructure.ContainsValue(TProjectPanelShowStructureValues.eShowStructureFlagsValue_ShowProjects)))
+                showStructure.Set(TProjectPanelShowStructureValues.eShowStructureFlagsValue_ShowProjects);
+            else
+                showStructure.Unset(TProjectPanelShowStructureValues.eShowStructureFlagsValue_ShowProjects);
+
+            if (aIniFile.ReadBoolean(aSection, "PRP Show Document Structure", showStructure.ContainsValue(TProjectPanelShowStructureValues.eShowStructureFlagsValue_ShowDocuments)))
+                showStructure.Set(TProjectPanelShowStructureValues.eShowStructureFlagsValue_ShowDocuments);
+            else
+                showStructure.Unset(TProjectPanelShowStructureValues.eShowStructureFlagsValue_ShowDocuments);
+
+            if (aIniFile.ReadBoolean(aSection, "PRP Show Schematic Documents", showStructure.ContainsValue(TProjectPanelShowStructureValues.eShowStructureFlagsValue_ShowSchDocuments)))
+                showStructure.Set(TProjectPanelShowStructureValues.eShowStructureFlagsValue_ShowSchDocuments);
+            else
+                showStructure.Unset(TProjectPanelShowStructureValues.eShowStructureFlagsValue_ShowSchDocuments);
+
+            if (aIniFile.ReadBoolean(aSection, "PRP Show Sheet Symbols", showStructure.ContainsValue(TProjectPanelShowStructureValues.eShowStructureFlagsValue_ShowSheetSymbols)))
+                showStructure.Set(TProjectPanelShowStructureValues.eShowStructureFlagsValue_ShowSheetSymbols);
+            else
+                showStructure.Unset(TProjectPanelShowStructureValues.eShowStructureFlagsValue_ShowSheetSymbols);
+
+            if (aIniFile.ReadBoolean(aSection, "PRP Show Components", showStructure.ContainsValue(TProjectPanelShowStructureValues.eShowStructureFlagsValue_ShowComponents)))
+                showStructure.Set(TProjectPanelShowStructureValues.eShowStructureFlagsValue_ShowComponents);
+            else
+                showStructure.Unset(TProjectPanelShowStructureValues.eShowStructureFlagsValue_ShowComponents);
+            projectPanelPreferences.SetShowStructure(showStructure);
+
+            // decode from string
+            if(WorkspacePreferencesUtils.StringToProjectPanelComponentsGrouping(
+                aIniFile.ReadString("Workspace Preferences", "Components Group By", WorkspacePreferencesUtils.ProjectPanelComponentsGroupByStrings[(int)projectPanelPreferences.GetComponentsGrouping()]),
+                out TProjectPanelComponentsGrouping grouping2))
+            {                
+                // The grouping is applied only when the string decodes; an unknown name leaves it
+                // unchanged.
+                projectPanelPreferences.SetComponentsGrouping(grouping2);
+            }
+        }
+
+        private void SaveToIniFile(IOptionsWriter aIniFile, string aSection)
+        {
+            aIniFile.WriteBoolean(aSection, "Path Information", WsmPrefs.GetPathInformation());
+
+            IProjectPanelPreferences projectPanelPreferences = WsmPrefs.GetProjectPanelPreferences();
+
+            // Enums are stored as one boolean per value, so exactly one key per group is true in a
+            // saved file.
+            TProjectPanelGrouping grouping = projectPanelPreferences.GetGrouping();
+            aIniFile.WriteBoolean( aSection, "PRP Group None", grouping == TProjectPanelGrouping.ePPG_None);
+            aIniFile.WriteBoolean( aSection, "PRP Group By Type", grouping == TProjectPanelGrouping.ePPG_ByItemType);
+            aIniFile.WriteBoolean( aSection, "PRP Group By Class", grouping == TProjectPanelGrouping.ePPG_ByStorageType);
+
+            TProjectPanelSorting sorting = projectPanelPreferences.GetSorting();
+            aIniFile.WriteBoolean( aSection, "PRP Sort By Name", sorting == TProjectPanelSorting.ePPS_Name);
+            aIniFile.WriteBoolean( aSection, "PRP Sort By Order", sorting == TProjectPanelSorting.ePPS_Order);
+            aIniFile.WriteBoolean( aSection, "PRP Sort By Status", sorting == TProjectPanelSorting.ePPS_Status);
+            aIniFile.WriteBoolean( aSection, "PRP Sort By VCS Status", sorting == TProjectPanelSorting.ePPS_VCSStatus);
+
+            aIniFile.WriteBoolean( aSection, "PRP Sort Ascending", projectPanelPreferences.GetSortAscending());
+
+            TProjectPanelShowFlags showFlags = projectPanelPreferences.GetShowFlags();
+            aIniFile.WriteBoolean( aSection, "PRP Show Status", showFlags.ContainsValue(TProjectPanelShowFlagsValues.ePPSF_ShowStatus));
+            aIniFile.WriteBoolean( aSection, "PRP Show Position", showFlags.ContainsValue(TProjectPanelShowFlagsValues.ePPSF_ShowPosition));
+            aIniFile.WriteBoolean( aSection, "PRP Show Grid", showFlags.ContainsValue(TProjectPanelShowFlagsValues.ePPSF_ShowInvisibleGridLines));
+            aIniFile.WriteBoolean( aSection, "PRP Show VCS Status", showFlags.ContainsValue(TProjectPanelShowFlagsValues.ePPSF_ShowVCSStatus));
+            aIniFile.WriteBoolean( aSection, "PRP Show Automatic Sheet Numbering", showFlags.ContainsValue(TProjectPanelShowFlagsValues.ePPSF_ShowAutoSheetNumbering));
+            aIniFile.WriteBoolean( aSection, "PRP Show Components And Nets", showFlags.ContainsValue(TProjectPanelShowFlagsValues.ePPSF_ShowComponentsAndNets));
+
+            // Off is stored as both click flags false, which the loader reads back as Off.
+            TProjectPanelClickAction action = projectPanelPreferences.GetClickAction();
+            aIniFile.WriteBoolean( aSection, "PRP One Click Open", action == TProjectPanelClickAction.ePPCA_SingleClickOpens);
+            aIniFile.WriteBoolean( aSection, "PRP One Click Activate", action == TProjectPanelClickAction.ePPCA_SingleClickActivates);
+
+            TProjectPanelExpanding expanding = projectPanelPreferences.GetExpanding();
+            aIniFile.WriteBoolean( aSection, "PRP Expand None", expanding == TProjectPanelExpanding.ePPE_None);
+            aIniFile.WriteBoolean( aSection, "PRP Expand One Level", expanding == TProjectPanelExpanding.ePPE_OneLevel);
+            aIniFile.WriteBoolean( aSection, "PRP Expand Source", expanding == TProjectPanelExpanding.ePPE_Sources);
+            aIniFile.WriteBoolean( aSection, "PRP Expand All", expanding == TProjectPanelExpanding.ePPE_All);
+
+            TProjectPanelShowStructure showStructure = projectPanelPreferences.GetShowStructure();
+            aIniFile.WriteBoolean( aSection, "PRP Show Project Structure", showStructure.ContainsValue(TProjectPanelShowStructureValues.eShowStructureFlagsValue_ShowProjects));
+            aIniFile.WriteBoolean( aSection, "PRP Show Document Structure", showStructure.ContainsValue(TProjectPanelShowStructureValues.eShowStructureFlagsValue_ShowDocuments));
+            aIniFile.WriteBoolean( aSection, "PRP Show Schematic Documents", showStructure.ContainsValue(TProjectPanelShowStructureValues.eShowStructureFlagsValue_ShowSchDocuments));
+            aIniFile.WriteBoolean( aSection, "PRP Show Sheet Symbols", showStructure.ContainsValue(TProjectPanelShowStructureValues.eShowStructureFlagsValue_ShowSheetSymbols));
+            aIniFile.WriteBoolean( aSection, "PRP Show Components", showStructure.ContainsValue(TProjectPanelShowStructureValues.eShowStructureFlagsValue_ShowComponents));
+
+            // encode in readable string
+            aIniFile.WriteString( aSection, "Components Group By", WorkspacePreferencesUtils.ProjectPanelComponentsGroupByStrings[(int)projectPanelPreferences.GetComponentsGrouping()]);
+        }
+
+        #endregion Settings file management
+
+        public override void SaveSettingsToFiles(IStrings aSettingsFiles)
+        {
+            string fileName = GetIniFileName();
+
+            IOptionsWriter iniFile = DXP.GlobalVars.Client.GetOptionsManager().GetOptionsWriter_ForIniFile( fileName );
+            SaveToIniFile( iniFile, "Workspace Preferences" );  // "System_ProjectPanel.ini" (SectionSysPref)
+            iniFile.Flush();
+
+            // The file is listed only if it was actually written.
+            if (System.IO.File.Exists(fileName))
+            {
+                aSettingsFiles.Add(fileName);  // only if exists!
+            }
+        }
+
+        /// -------------------------------------------------------------------------------------------
+        public override void LoadSettingsFromFiles(IStrings aSettingsFiles, string aDocumentsInstallPath)
+        {
+            for (int i = 0, count = aSettingsFiles.GetCount(); i < count; i++)
+            {
+                string itemName = aSettingsFiles.GetItem(i);
+                if (Path.GetFileName(itemName).Equals(FileNameSysPrefProjectPanel, System.StringComparison.OrdinalIgnoreCase))
+                {
+                    // A listed file that no longer exists ends the search, because a name can
+                    // match only once.
+                    if (!File.Exists( itemName ))
+                        break;
+
+                    IOptionsReader f = DXP.GlobalVars.Client.GetOptionsManager().GetOptionsReader_FromIniFile( itemName );
+                    using( f as Disposable )
+                    {
+                        LoadFromIniFile( f, "Workspace Preferences" );
+                    }
+
+                    break; // any import file name should occur only one time in the list --> we can return
+                }
+            }
+        }
+
+        /// <summary>
+        /// Initializes the object in case of very first start after installation of new version from previous one.
+        /// </summary>
+        /// <param name="aPreviousVersionIndex">Previous version index.</param>
+        public override void LoadSettingsFromPreviousVersion(int aPreviousVersionIndex)
+        {
+            string registryPath = OptionsManagerUtils.GetPrevSettings_PrefKeyRegRelPath( aPreviousVersionIndex );
+            if (string.IsNullOrEmpty( registryPath ))
+                return;
+
+            // This previous-version registry path has no '#' prefix, because this reader is opened
+            // directly from the registry.
+            registryPath = Path.Combine( registryPath, "WorkspaceManager" );
+
+            IOptionsReader f = DXP.GlobalVars.Client.GetOptionsManager()
+                .GetOptionsReader_FromRegistry( registryPath );
+            using( f as Disposable )
+            {
+                LoadFromIniFile( f, "Workspace Preferences" );
+            }
+        }
+
+        public override void LoadSettingsFromPreR10DXPPrefs(string aRegistryPath, string aExtractedPath)
+        {
+            string regSection = Path.Combine(aRegistryPath, "WorkspaceManager");
+            IOptionsReader f = DXP.GlobalVars.Client.GetOptionsManager().GetOptionsReader_FromRegistry(regSection);
+            using (f as Disposable)
+            {
+                LoadFromIniFile(f, "Workspace Preferences");
+            }
+        }
+    }
+}

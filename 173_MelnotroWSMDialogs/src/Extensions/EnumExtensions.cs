@@ -1,0 +1,30 @@
+using Melnotro.WSM.Dialogs.Properties;
+using Melnotro.Edp.Interfaces.SystemDataModelInterfaces;
+using System;
+
+namespace Melnotro.WSM.Dialogs.Extensions
+{
+	internal static class EnumExtensions
+	{
+		/// <summary>
+		/// Property additions and removals share the labels of plain Add and Remove. Any other
+		/// value throws ArgumentOutOfRangeException.
+		/// </summary>
+		internal static string Name(this SdmModificationKind kind)
+		{
+			switch (kind)
+			{
+				case SdmModificationKind.Add:
+					return Resources.SdmEcoDialog_Add;
+				case SdmModificationKind.Remove:
+					return Resources.SdmEcoDialog_Remove;
+				case SdmModificationKind.AddProperty:
+					return Resources.SdmEcoDialog_Add;
+				case SdmModificationKind.RemoveProperty:
+					return Resources.SdmEcoDialog_Remove;
+				default:
+					throw new ArgumentOutOfRangeException("kind", kind, null);
+			}
+		}
+	}
+}

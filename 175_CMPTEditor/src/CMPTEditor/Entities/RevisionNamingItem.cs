@@ -1,0 +1,15 @@
+using System;
+
+namespace CMPTEditor.Entities
+{
+    public class RevisionNamingItem
+    {
+        public string Guid { get; set; }
+        public string Hrid { get; set; }
+
+        /// <summary>
+        /// List controls show the Hrid.
+        /// </summary>
+        public override string ToString() => Hrid;
+    }
+}

@@ -1,0 +1,11 @@
+using System.Windows.Controls;
+
+namespace CollaborativeEditing.Views.MergeAndCompare;
+
+public partial class ReadyToCompareView : UserControl
+{
+    /// <summary>
+    /// Builds the control from its XAML; the markup supplies all content and bindings.
+    /// </summary>
+    public ReadyToCompareView() => InitializeComponent();
+}

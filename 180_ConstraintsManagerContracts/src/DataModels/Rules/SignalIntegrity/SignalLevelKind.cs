@@ -1,0 +1,10 @@
+namespace ConstraintsManager.Contracts.DataModels.Rules.SignalIntegrity;
+
+/// <summary>
+/// Level a stimulus starts at.
+/// </summary>
+public enum SignalLevelKind
+{
+    LowLevel,
+    HighLevel
+}

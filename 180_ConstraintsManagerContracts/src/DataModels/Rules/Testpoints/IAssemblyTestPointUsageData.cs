@@ -1,0 +1,11 @@
+namespace ConstraintsManager.Contracts.DataModels.Rules.Testpoints;
+
+/// <summary>
+/// Rule data saying how assembly test points are used on a net, and whether more than one is
+/// allowed.
+/// </summary>
+public interface IAssemblyTestPointUsageData : IRuleData
+{
+    TestpointValidKind Kind { get; }
+    bool AllowMultiple { get; }
+}

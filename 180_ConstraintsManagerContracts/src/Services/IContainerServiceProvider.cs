@@ -1,0 +1,10 @@
+namespace ConstraintsManager.Contracts.Services
+{
+    /// <summary>
+    /// Adds this module's services to a container builder passed in as an object.
+    /// </summary>
+    public interface IContainerServiceProvider
+    {
+        void Register(object containerBuilder);
+    }
+}

@@ -1,0 +1,29 @@
+using Melnotro.Data.Dimensional;
+using ConstraintsManager.Contracts.DataModels.Rules.Manufacturing;
+using ConstraintsManager.Contracts.Repositories;
+using ConstraintsManager.Contracts.Undo;
+using ConstraintsManager.Contracts.Views;
+using Infrastructure.Messaging.Interfaces;
+
+namespace ConstraintsManager.UI.ViewModels.Common.Rules.Manufacturing
+{
+    /// <summary>
+    /// Read-only view of the net antennae rule, exposing the tolerance length from the rule data.
+    /// </summary>
+    internal sealed class NetAntennaeViewModel : BaseRuleViewModel<INetAntennaeData>
+    {
+        public NetAntennaeViewModel(INetAntennaeData ruleData, IRepository repository, IMessenger messenger,
+            IUndoManager undoManager, IRuleInfoProvider ruleInfoProvider)
+            : base(ruleData, repository, messenger, undoManager, ruleInfoProvider)
+        {
+        }
+
+        public LengthValue Tolerance
+        {
+            get
+            {
+                return RuleData.Tolerance;
+            }
+        }
+    }
+}

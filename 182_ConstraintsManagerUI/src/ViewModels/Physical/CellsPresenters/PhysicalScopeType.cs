@@ -1,0 +1,18 @@
+namespace ConstraintsManager.UI.ViewModels.Physical.CellsPresenters;
+
+/// <summary>
+/// Scope kinds shown in the physical grid, Room included.
+/// </summary>
+public enum PhysicalScopeType
+{
+    AllNets,
+    AllxNets,
+    CustomGroup,
+    NetClass,
+    DiffPairClass,
+    DiffPair,
+    Net,
+    xNet,
+    xNetClass,
+    Room,
+}

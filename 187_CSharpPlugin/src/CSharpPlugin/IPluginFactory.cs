@@ -1,0 +1,12 @@
+using System;
+
+namespace CSharpPlugin
+{
+  /// <summary>
+  /// The host calls this factory to get the server module for the plugin.
+  /// </summary>
+  public interface IPluginFactory
+  {
+    Object InvokePluginFactory(DXP.IClient a);
+  }
+}

@@ -1,0 +1,7 @@
+namespace Melnotro.Altimade.Contracts.Services
+{
+    public interface IIntegrationService
+    {
+        void OpenA365LearnMorePage();
+    }
+}

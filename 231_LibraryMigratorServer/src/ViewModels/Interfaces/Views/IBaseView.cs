@@ -1,0 +1,9 @@
+namespace LibraryMigrator.Server.ViewModels.Interfaces.Views;
+
+/// <summary>
+/// Base view exposing its binding context.
+/// </summary>
+public interface IBaseView
+{
+	object DataContext { get; set; }
+}

@@ -1,0 +1,11 @@
+namespace PDNAnalyzer.Contracts.DataModel.Enums
+{
+    /// <summary>
+    /// Kind of net a network is extended with; only a power and a ground choice exist.
+    /// </summary>
+    public enum ExtendNetType
+    {
+        Power,
+        Ground
+    }
+}

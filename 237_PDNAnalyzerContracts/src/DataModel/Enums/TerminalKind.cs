@@ -1,0 +1,21 @@
+namespace PDNAnalyzer.Contracts.DataModel.Enums
+{
+    /// <summary>
+    /// Power is zero and therefore the default terminal kind.
+    /// </summary>
+    public enum TerminalKind
+    {
+        Power,
+        Ground,
+        In,
+        Out,
+        Ref,
+        InPlus,
+        InMinus,
+        OutPlus,
+        OutMinus,
+        SensePlus,
+        SenseMinus,
+
+    }
+}

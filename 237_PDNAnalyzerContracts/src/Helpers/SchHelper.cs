@@ -1,0 +1,82 @@
+#region (using, namespace)
+
+using System;
+
+#endregion
+
+// ReSharper disable once CheckNamespace
+namespace PDNAnalyzer.Contracts.Helpers;
+
+public static class SchHelper
+{
+    /// <summary>
+    /// Executes a method for all the objects of a sch container and which have a specific Id
+    /// </summary>
+    /// <param name="container">The current container</param>
+    /// <param name="objectIdList">A list of ObjectIds to be considered as filter, or all of them if empty</param>
+    /// <param name="action">The method of type Action{T} to be executed for all the objects, where T is of type ISch_</param>
+    public static void ItemsAction<T>(this SCH.ISch_BasicContainer container, SCH.TObjectSet objectIdList,
+        Action<T> action)
+        where T : class, SCH.ISch_BasicContainer
+    {
+        // The check is made here because the lambda below would otherwise fail only when the first
+        // matching item is found.
+        if (action is null)
+        {
+            throw new ArgumentNullException("action");
+        }
+
+        // The wrapper always returns false, so the action runs on every matching item and
+        // iteration never stops early.
+        container.ItemsAction<T>(objectIdList, m =>
+        {
+            action(m);
+            return false;
+        });
+    }
+
+    private static void ItemsAction<T>(this SCH.ISch_BasicContainer container, SCH.TObjectSet objectIdList,
+        Func<T, bool> func)
+        where T : class, SCH.ISch_BasicContainer
+    {
+        var schIterator = SCH.ISch_BasicContainerHelper.SchIterator_Create(container);
+        try
+        {
+            // Depth 2 also visits the children of the container's direct items, not just the top
+            // level.
+            schIterator.SetState_IterationDepth(2);
+            if (objectIdList is null)
+            {
+                objectIdList = new SCH.TObjectSet();
+            }
+
+            // An empty or null set is filled with every object id, so all objects are visited. A
+            // set passed in by the caller is changed in place.
+            if (objectIdList!.Count == 0)
+            {
+                foreach (SCH.TObjectId id in Enum.GetValues(typeof(SCH.TObjectId)))
+                {
+                    objectIdList.Add(id);
+                }
+            }
+
+            SCH.ISch_IteratorHelper.AddFilter_ObjectSet(schIterator, objectIdList);
+            // Objects that are not of type T become null and end the loop early, so later objects
+            // of type T are skipped.
+            T? o = SCH.ISch_IteratorHelper.FirstSchObject(schIterator) as T;
+            while (o is not null)
+            {
+                if (func(o))
+                {
+                    return;
+                }
+
+                o = SCH.ISch_IteratorHelper.NextSchObject(schIterator) as T;
+            }
+        }
+        finally
+        {
+            SCH.ISch_BasicContainerHelper.SchIterator_Destroy(container, ref schIterator);
+        }
+    }
+}

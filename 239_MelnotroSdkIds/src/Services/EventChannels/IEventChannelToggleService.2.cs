@@ -1,0 +1,7 @@
+namespace Melnotro.Sdk.Ids.Services.EventChannels
+{
+	public interface IEventChannelToggleService
+	{
+		bool IsLogOutSyncEnabled();
+	}
+}

@@ -1,0 +1,7 @@
+namespace Melnotro.Sdk.Ids.Services.Repositories
+{
+	public interface ICollectionCleaner<in TKey>
+	{
+		bool TryRemove(TKey key);
+	}
+}

@@ -1,0 +1,7 @@
+namespace Melnotro.Sdk.Ids.Services.SignalR
+{
+	public interface ISignalRConnectionBuilderFactory
+	{
+		ISignalRConnectionBuilder Create(string signalrEndpoint, string authToken);
+	}
+}

@@ -1,0 +1,14 @@
+namespace Melnotro.Services.PartCatalog.Contracts.Dto.PartSources
+{
+	/// <summary>
+	/// Unknown is kept as 0 so that unset values are still read.
+	/// </summary>
+	public enum PartSourceType
+	{
+		/// <remarks>Backward compatibility</remarks>
+		Unknown=0,
+		Alnevio=1,
+		Odbc=2,
+		Internal=3
+	}
+}

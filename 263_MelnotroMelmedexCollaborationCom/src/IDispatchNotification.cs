@@ -1,0 +1,14 @@
+using System;
+
+namespace Melnotro.Melmedex.Collaboration.Common
+{
+    /// <summary>
+    /// Registration of notification callbacks; the returned Guid is the key needed to remove one.
+    /// </summary>
+    public interface IDispatchNotification
+    {
+        Guid AddNotificationHandler(Action<DXP.INotification> handler);
+
+        void RemoveNotificationHandler(Guid handlerId);
+    }
+}

@@ -1,0 +1,13 @@
+using PDNAnalyzer.Contracts.Messages;
+
+namespace PDNAnalyzer.UI.Messages;
+
+/// <summary>
+/// Signal only; receivers act on the message type and sender.
+/// </summary>
+public class AnalyzeFinishMessage : MessageBase
+{
+    public AnalyzeFinishMessage(object sender) : base(sender)
+    {
+    }
+}

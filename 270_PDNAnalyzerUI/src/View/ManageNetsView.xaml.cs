@@ -1,0 +1,22 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+
+
+namespace PDNAnalyzer.UI.View;
+
+public partial class ManageNetsView
+{
+    public ManageNetsView()
+    {
+        InitializeComponent();
+
+        Loaded += OnLoaded;
+    }
+
+    private void OnLoaded(object sender, RoutedEventArgs e)
+    {
+        // Moves keyboard focus to the next focusable element once the view loads.
+        MoveFocus(new TraversalRequest(FocusNavigationDirection.Next));
+    }
+}

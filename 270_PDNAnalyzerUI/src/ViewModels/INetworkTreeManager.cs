@@ -1,0 +1,9 @@
+namespace PDNAnalyzer.UI.ViewModels;
+
+public interface INetworkTreeManager
+{
+    /// <summary>
+    /// Removes the given network item from the tree.
+    /// </summary>
+    void DeleteItem(NetworkViewModel networkViewModel);
+}

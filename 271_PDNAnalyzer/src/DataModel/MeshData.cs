@@ -1,0 +1,271 @@
+using System.Runtime.InteropServices;
+using System.Collections.Generic;
+
+namespace PDNAnalyzer.DataModel
+{
+    #region PCB_MeshColorList
+
+    /// <summary>
+    /// The host reads these lists through its own interface; ClassInterfaceType.None exposes only
+    /// that interface.
+    /// </summary>
+    [ClassInterface(ClassInterfaceType.None)]
+    public class MeshColorList : PCB.IPCB_MeshColorList
+    {
+        private List<uint> items = new List<uint>();
+
+        public void Add(uint argValue)
+        {
+            this.items.Add(argValue);
+        }
+
+        public void Clear()
+        {
+            this.items.Clear();
+        }
+
+        public void Delete(int argIndex)
+        {
+            this.items.RemoveAt(argIndex);
+        }
+
+        public uint Get(int argIndex)
+        {
+            return this.items[argIndex];
+        }
+
+        public int GetCount()
+        {
+            return this.items.Count;
+        }
+
+        /// <summary>
+        /// Colours joined by commas without spaces, for example "1,2,3"; empty list gives an empty
+        /// string.
+        /// </summary>
+        public string GetAsString()
+        {
+            System.Text.StringBuilder builder = new System.Text.StringBuilder();
+            for (int i = 0; i < this.items.Count; ++i)
+            {
+                if (i > 0)
+                {
+                    builder.Append(',');
+                }
+                builder.Append(this.items[i]);
+            }
+            return builder.ToString();
+        }
+    }
+    #endregion
+
+    #region PCB_MeshVertexList
+
+    [ClassInterface(ClassInterfaceType.None)]
+    public class MeshVertexList : PCB.IPCB_MeshVertexList
+    {
+        private List<PCB.IMeshVertex> items = new List<PCB.IMeshVertex>();
+
+        public void Add(PCB.IMeshVertex argValue)
+        {
+            this.items.Add(argValue);
+        }
+
+        public void Clear()
+        {
+            this.items.Clear();
+        }
+
+        public void Delete(int argIndex)
+        {
+            this.items.RemoveAt(argIndex);
+        }
+
+        public int GetCount()
+        {
+            return this.items.Count;
+        }
+
+        public PCB.IMeshVertex Internal_Get(int argIndex)
+        {
+            return this.items[argIndex];
+        }
+
+        /// <summary>
+        /// Each vertex adds three numbers, so the string holds x,y,z runs joined by commas.
+        /// Invariant culture keeps the decimal point from becoming a comma, which would break the
+        /// split; "0.#" keeps at most one decimal.
+        /// </summary>
+        public string GetAsString()
+        {
+            System.Text.StringBuilder builder = new System.Text.StringBuilder();
+            for (int i = 0; i < this.items.Count; ++i)
+            {
+                if (i > 0)
+                {
+                    builder.Append(',');
+                }
+
+                builder.Append($"{this.items[i].GetX().ToString("0.#", System.Globalization.CultureInfo.InvariantCulture)},{this.items[i].GetY().ToString("0.#", System.Globalization.CultureInfo.InvariantCulture)},{this.items[i].GetZ().ToString("0.#", System.Globalization.CultureInfo.InvariantCulture)}");
+            }
+            return builder.ToString();
+        }
+    }
+    #endregion
+
+    #region PCB_MeshTriangleList
+
+    [ClassInterface(ClassInterfaceType.None)]
+    public class MeshTriangleList : PCB.IPCB_MeshTriangleList
+    {
+        private List<PCB.IMeshTriangle> items = new List<PCB.IMeshTriangle>();
+
+        public void Add(PCB.IMeshTriangle argValue)
+        {
+            this.items.Add(argValue);
+        }
+
+        public void Clear()
+        {
+            this.items.Clear();
+        }
+
+        public void Delete(int argIndex)
+        {
+            this.items.RemoveAt(argIndex);
+        }
+
+        public int GetCount()
+        {
+            return this.items.Count;
+        }
+
+        public PCB.IMeshTriangle Internal_Get(int argIndex)
+        {
+            return this.items[argIndex];
+        }
+
+        /// <summary>
+        /// Three vertex indexes per triangle joined the same way as vertices.
+        /// </summary>
+        public string GetAsString()
+        {
+            System.Text.StringBuilder builder = new System.Text.StringBuilder();
+            for (int i = 0; i < this.items.Count; ++i)
+            {
+                if (i > 0)
+                {
+                    builder.Append(',');
+                }
+
+                builder.Append($"{this.items[i].GetInd1()},{this.items[i].GetInd2()},{this.items[i].GetInd3()}");
+            }
+            return builder.ToString();
+        }
+    }
+    #endregion
+
+    #region PCB_MeshItemList
+
+    [ClassInterface(ClassInterfaceType.None)]
+    public class MeshItemList : PCB.IPCB_MeshItemList
+    {
+        private List<PCB.IPCB_MeshItem> items = new List<PCB.IPCB_MeshItem>();
+
+        /// <summary>
+        /// Anything that is not an IPCB_MeshItem is stored as null, keeping counts but losing the
+        /// item.
+        /// </summary>
+        public void Add(object argValue)
+        {
+            this.items.Add(argValue as PCB.IPCB_MeshItem);
+        }
+
+        public void Clear()
+        {
+            this.items.Clear();
+        }
+
+        public void Delete(int argIndex)
+        {
+            this.items.RemoveAt(argIndex);
+        }
+
+        public int GetCount()
+        {
+            return this.items.Count;
+        }
+
+        public object Internal_Get(int argIndex)
+        {
+            return this.items[argIndex];
+        }
+    }
+    #endregion
+
+    #region PCB_MeshItem
+
+    /// <summary>
+    /// One named mesh on a layer; its three lists are created once and handed out by reference, so
+    /// callers fill them in place.
+    /// </summary>
+    [ClassInterface(ClassInterfaceType.None)]
+    public class MeshItem : PCB.IPCB_MeshItem
+    {
+        private PCB.IPCB_MeshColorList colorList = new MeshColorList();
+        private PCB.IPCB_MeshVertexList vertexList = new MeshVertexList();
+        private PCB.IPCB_MeshTriangleList triangleList = new MeshTriangleList();
+        private string name;
+        private string layerName;
+
+        public string GetName()
+        {
+            return this.name;
+        }
+
+        public void SetName(string argValue)
+        {
+            this.name = argValue;
+        }
+
+        public string GetLayerName()
+        {
+            return this.layerName;
+        }
+
+        public void SetLayerName(string argValue)
+        {
+            this.layerName = argValue;
+        }
+
+        public object Internal_GetColorList()
+        {
+            return this.colorList;
+        }
+
+        public object Internal_GetVertexList()
+        {
+            return this.vertexList;
+        }
+
+        public object Internal_GetTriangleList()
+        {
+            return this.triangleList;
+        }
+    }
+    #endregion
+
+    #region PCB_MeshObject
+
+    [ClassInterface(ClassInterfaceType.None)]
+    public class MeshObject : PCB.IPCB_MeshObject
+    {
+        private PCB.IPCB_MeshItemList meshItemList = new MeshItemList();
+
+        public object Internal_GetMeshItems()
+        {
+            return this.meshItemList;
+        }
+    }
+    #endregion
+}

@@ -1,0 +1,6 @@
+namespace SDKImporter.KiCad.PCB;
+
+/// <summary>
+/// Takes a single int and returns nothing.
+/// </summary>
+internal delegate void SetIntDelegate(int value);

@@ -1,0 +1,17 @@
+namespace CRLib.PCB
+{
+    using ZCommon = SDKImporter.Zuken.Common;
+
+    /// <summary>
+    /// Base for dimension primitives; Font is an optional font number.
+    /// </summary>
+    internal abstract class PCBAbstractDimension : PCBPrimitive
+    {
+        /// <summary>
+        /// [OPTIONAL]
+        /// </summary>
+        public int? Font { get; set; }
+
+        protected PCBAbstractDimension(PCBLayer layer, int tag) : base(layer, tag) { }
+    }
+}

@@ -1,0 +1,13 @@
+namespace LibraryMigrator.Contracts {
+
+  /// <summary>
+  /// ctaUnknown is the zero default and shows as the type name.
+  /// </summary>
+  public enum ComponentTemplateAction {
+    ctaUnknown,
+    ctaNoTemplate,
+    ctaCreateNew,
+    ctaUseFromLibrary,
+    ctaUseExisting,
+  }
+}

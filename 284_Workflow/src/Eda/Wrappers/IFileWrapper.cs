@@ -1,0 +1,10 @@
+namespace Workflow.EDA.Wrappers
+{
+    /// <summary>
+    /// Allows file checks to be replaced in tests.
+    /// </summary>
+    public interface IFileWrapper
+    {
+        bool Exists(string path);
+    }
+}

@@ -1,0 +1,12 @@
+namespace Workflow
+{
+    /// <summary>
+    /// Actions the web pages can trigger.
+    /// </summary>
+    public interface IActionExecutor
+    {
+        void CreateProject();
+
+        void ShowTask(string id);
+    }
+}

@@ -1,0 +1,25 @@
+using RT_MBA.Types;
+
+namespace CSharpPlugin.Utils
+{
+    public static class MBAMeasurementSystemExtensions
+    {
+        /// <summary>
+        /// Unit label for the measurement system: metric is shown in millimetres, imperial in mils.
+        /// </summary>
+        public static string ToFriendlyString(this TMBAMeasurementSystem me)
+        {
+            switch (me)
+            {
+                case TMBAMeasurementSystem.Metric:
+                    return "mm";
+
+                case TMBAMeasurementSystem.Imperial:
+                    return "mil";
+
+                default:
+                    return "Unknown";
+            }
+        }
+    }
+}

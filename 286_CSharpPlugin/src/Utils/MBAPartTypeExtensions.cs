@@ -1,0 +1,28 @@
+using RT_MBA.Types;
+
+namespace CSharpPlugin.Utils
+{
+    public static class MBAPartTypeExtensions
+    {
+        /// <summary>
+        /// Short display label for each part type, with "Unknown" for anything unlisted.
+        /// </summary>
+        public static string ToFriendlyString(this TMBAPartType me)
+        {
+            switch (me)
+            {
+                case TMBAPartType.Pcb:
+                    return "PCB";
+
+                case TMBAPartType.Mba:
+                    return "MBA";
+
+                case TMBAPartType.Step:
+                    return "STEP";
+
+                default:
+                    return "Unknown";
+            }
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace CSharpPlugin;
+/// <summary>
+/// Entry point through which the host client obtains the plugin object.
+/// </summary>
+public interface IPluginFactory
+{
+    object InvokePluginFactory(DXP.IClient obj);
+}

@@ -1,0 +1,15 @@
+using DevExpress.Mvvm.Native;
+
+using System.Windows;
+
+
+namespace Plugins.RevisionAspects.Previews.Wpf;
+
+
+public partial class SimModelSimplePreview
+{
+	public SimModelSimplePreview()
+	{
+		InitializeComponent();
+	}
+}

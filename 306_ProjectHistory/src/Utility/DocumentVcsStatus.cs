@@ -1,0 +1,11 @@
+namespace ProjectHistory.Utility
+{
+    public enum DocumentVcsStatus
+    {
+        Outdated,
+        ConflictDetected,
+        ConflictPrevention,
+        LocalModification,
+        UpToDate
+    }
+}

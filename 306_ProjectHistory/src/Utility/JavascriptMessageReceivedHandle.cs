@@ -1,0 +1,6 @@
+using DXP;
+
+namespace ProjectHistory.Utility
+{
+    internal delegate void JavascriptMessageReceivedHandle(string type, out TJavascriptAction action, out string name, out string data);
+}

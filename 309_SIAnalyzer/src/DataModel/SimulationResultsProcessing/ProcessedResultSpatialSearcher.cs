@@ -1,0 +1,143 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using RBush;
+using SIAnalyzer.DataModel.Spatial;
+
+namespace SIAnalyzer.DataModel.SimulationResultsProcessing
+{
+     /// <summary>
+    /// Class that being initialized with processed result sections, indexes these sections according to their spatial information
+    /// and provides methods to search the section for a closest result given a spatial point
+    /// </summary>
+    internal class ProcessedResultSpatialSearcher
+    {
+        private readonly RBush<ResultSegmentSpatial> resultSegmentSpatialRBush = new RBush<ResultSegmentSpatial>();
+
+        public ProcessedResultSpatialSearcher(IEnumerable<ProcessedResultSection> processedResultSections)
+        {
+            // Insert all item sections to the bush
+            foreach (var processedResultSection in processedResultSections)
+            {
+                // Ignore if pin
+                if (processedResultSection.ResultSectionKey.IsPin())
+                {
+                    // Pins get no segments, so queries never return a pin section.
+                    continue;
+                }
+
+                // Get a list of the points in floating representation
+                var polylineFloating = processedResultSection.PointsInt.Select(ip => new Vector(ip.X, ip.Y)).ToList();
+                if (processedResultSection.ResultSectionKey.IsVia())
+                {
+                    // Duplicate the single via point to create a segment
+                    polylineFloating.Add(polylineFloating[0]);
+                }
+
+                if (polylineFloating.Count < 2)
+                {
+                    // Empty sections and single-point sections that are not vias yield no segment
+                    // and are left out of the index.
+                    continue;
+                }
+                var allSegmentsSpatials = GetResultSegmentSpatials(processedResultSection, polylineFloating);
+
+                resultSegmentSpatialRBush.BulkLoad(allSegmentsSpatials);
+            }
+        }
+
+        public bool TryGetDelaySecAtPoint(Vector queryPt, out (double delay, Vector pt, ProcessedResultSection processedResultSection) result, Func<ResultSegmentSpatial, bool> filter)
+        {
+            var result1 = SpatialSearchHelper.SpatialSearchForClosestSegment(resultSegmentSpatialRBush, queryPt, out var ratio, filter);
+            if (result1 == null)
+            {
+                result = default;
+                return false;
+            }
+            if (result1.IsPoint)
+            {
+                // A point segment has no length to interpolate along, so the section's end delay
+                // is used.
+                result = (result1.ProcessedResultSection.DelayResult.EndDelaySec, result1.StartPt, result1.ProcessedResultSection);
+            }
+            else
+            {
+                var accumLengths = result1.ProcessedResultSection.AccumulatedLength;
+                var delays = result1.ProcessedResultSection.DelayResult;
+
+                // ratio is the position along the found segment, from 0 at its start to 1 at its
+                // end.
+                var accumSubLength = (result1.EndPt - result1.StartPt).Length * ratio;
+                // Must start at the beginning of the segment and then add the small distance to the ratio point
+                var ratioPt = result1.EndPt - result1.StartPt;
+                ratioPt.Normalize();
+                ratioPt *= accumSubLength;
+                ratioPt += result1.StartPt;
+
+                var currentAccumLength = accumLengths[result1.StartPtIndex] + accumSubLength;
+                var totalAccumLength = accumLengths[accumLengths.Count - 1];
+                // Delay grows linearly with length. For example, with accumulated lengths 0, 5, 11
+                // and the query at ratio 0.5 on the second segment, the length is 5 + 3 = 8,
+                // giving 8/11 of the own delay.
+                var linearDelay = currentAccumLength / totalAccumLength * delays.OwnDelaySec;
+
+                // When the signal runs against the point order, delay is counted back from the end
+                // delay instead of forward from the start delay.
+                var delayToPt = delays.SignalDirectionIsReversed
+                    ? delays.EndDelaySec - linearDelay
+                    : delays.StartDelaySec + linearDelay;
+
+                result = (delayToPt, ratioPt, result1.ProcessedResultSection);
+            }
+
+            return true;
+        }
+
+        public bool TryGetImpedanceAtPoint(Vector queryPt, out (double impedance, Vector pt, ProcessedResultSection processedResultSection) result, Func<ResultSegmentSpatial, bool> filter)
+        {
+            var result1 = SpatialSearchHelper.SpatialSearchForClosestSegment(resultSegmentSpatialRBush, queryPt, out var ratio, filter);
+            if (result1 == null)
+            {
+                result = default;
+                return false;
+            }
+            if (result1.IsPoint)
+            {
+                result = (result1.ProcessedResultSection.ImpedanceResult.Impedance, result1.StartPt, result1.ProcessedResultSection);
+            }
+            else
+            {
+                var impedance = result1.ProcessedResultSection.ImpedanceResult;
+                
+                var accumSubLength = (result1.EndPt - result1.StartPt).Length * ratio;
+                // Must start at the beginning of the segment and then add the small distance to the ratio point
+                var ratioPt = result1.EndPt - result1.StartPt;
+                ratioPt.Normalize();
+                ratioPt *= accumSubLength;
+                ratioPt += result1.StartPt;
+                
+                // Impedance is a single value per section, so only the projected point depends on
+                // the query.
+                result = (impedance.Impedance, ratioPt, result1.ProcessedResultSection);
+            }
+
+            return true;
+        }
+
+        private IEnumerable<ResultSegmentSpatial> GetResultSegmentSpatials(ProcessedResultSection processedResultSection, List<Vector> polylineFloating)
+        {
+            // Segment i-1 runs from point i-1 to point i. Its start index is later used to read
+            // AccumulatedLength.
+            for (var i = 1; i < polylineFloating.Count; ++i)
+            {
+                // The ResultSegmentSpatial is the class that contains the data we want to index for spatial search
+                yield return new ResultSegmentSpatial(
+                    processedResultSection,
+                    (i - 1),
+                    polylineFloating[i - 1],
+                    polylineFloating[i]);
+            }
+        }
+    }
+}

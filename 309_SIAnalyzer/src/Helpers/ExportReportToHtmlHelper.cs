@@ -1,0 +1,10 @@
+namespace SIAnalyzer.Helpers
+{
+    public static class ExportReportToHtmlHelper
+    {
+        public static void ReplaceSignature(ref string baseStr, string signature, string replaceTo)
+        {
+            baseStr = baseStr.Replace(signature, replaceTo);
+        }
+    }
+}

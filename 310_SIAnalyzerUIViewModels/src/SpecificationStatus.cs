@@ -1,0 +1,11 @@
+namespace SIAnalyzer.UI.ViewModels;
+
+/// <summary>
+/// How a specification compares between two sets.
+/// </summary>
+public enum SpecificationStatus
+{
+    Differ,
+    Added,
+    Removed
+}

@@ -1,0 +1,401 @@
+using System.Linq;
+using rt_basic;
+using SDFInterfaces;
+using BasicTypes;
+
+namespace SimView
+{
+	/// <summary>
+	/// GraphicallyEdit
+	/// </summary>
+	public static class GraphicallyEdit
+	{
+		/// <summary>
+		/// Collection of graphically edit primitives.
+		/// </summary>
+		public static readonly TGraphicallyEditPrimitive[] GvEditPrimitives;
+		static GraphicallyEdit()
+		{
+			// The table has one slot per name in TViewablePrimitiveId, indexed by the enum value,
+			// so the enum values must run from zero without gaps. A new enum member leaves a null
+			// slot until an editor is assigned here.
+			GvEditPrimitives = new TGraphicallyEditPrimitive[ System.Enum.GetNames( typeof( TViewablePrimitiveId ) ).Length ];
+			//vpi_nothing				
+			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_nothing] = (TGraphicallyEditPrimitive)null;
+			//vpi_chart					
+			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_chart] = new TGraphicallyEditStandardChart();
+			//vpi_cellular_chart			
+			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_cellular_chart] = new TGraphicallyEditCellularChart();
+			//vpi_table_chart
+			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_table_chart] = new TGraphicallyEditTableChart();
+			//vpi_smoke_measurement_chart			
+			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_smoke_measurement_chart] = new TGraphicallyEditMeasTableChart();
+			//vpi_smoke_sensitivity_chart			
+			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_smoke_sensitivity_chart] = new TGraphicallyEditSensTableChart();
+			//vpi_smoke_chart
+			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_smoke_chart] = new TGraphicallyEditSmokeTableChart();
+			//vpi_plot					
+			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_plot] = new TGraphicallyEditStandardPlot();
+			//vpi_cellular_plot			
+			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_cellular_plot] = new TGraphicallyEditCellularPlot();
+			//vpi_wave					
+			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_wave] = new TGraphicallyEditStandardWave();
+			//vpi_cellular_wave			
+			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_cellular_wave] = new TGraphicallyEditCellularWave();
+			//vpi_poleZero_wave			
+			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_poleZero_wave] = new TGraphicallyEditPoleZeroStandardWave();
+			//vpi_poleZero_cellular_wave	
+			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_poleZero_cellular_wave] = new TGraphicallyEditPoleZeroCellularWave();
+			//vpi_table_wave
+			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_table_wave] = new TGraphicallyEditTableWave();
+			//vpi_wave_legend			
+			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_wave_legend] = new TGraphicallyEditWaveLegend();
+			//vpi_wave_label				
+			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_wave_label] = new TGraphicallyEditWaveLabel();
+			//vpi_scroll_arrow			
+			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_scroll_arrow] = new TGraphicallyEditScrollArrow();
+			//vpi_selection_button		
+			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_selection_button] = new TGraphicallyEditSelectionButton();
+			//vpi_chart_title			
+			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_chart_title] = new TGraphicallyEditChartTitle();
+			//vpi_plot_title				
+			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_plot_title] = new TGraphicallyEditPlotTitle();
+			//vpi_measurement_cursor		
+			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_measurement_cursor] = new TGraphicallyEditStandardMeasurementCursor();
+			//vpi_measurement_cursor_data
+			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_measurement_cursor_data] = new TGraphicallyEditMeasurementCursorData();
+			//vpi_cellular_measurement_cursor	
+			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_cellular_measurement_cursor] = new TGraphicallyEditCellularMeasurementCursor();
+			//vpi_grid_area				
+			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_grid_area] = new TGraphicallyEditStandardGridArea();
+			//vpi_cellular_grid_area		
+			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_cellular_grid_area] = new TGraphicallyEditCellularGridArea();
+			//vpi_grid_lines				
+			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_grid_lines] = new TGraphicallyEditStandardGridLines();
+			//vpi_cellular_grid_lines		
+			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_cellular_grid_lines] = new TGraphicallyEditCellularGridLines();
+			//vpi_x_axis					
+			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_x_axis] = new TGraphicallyEditStandardXAxis();
+			//vpi_cellular_x_axis			
+			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_cellular_x_axis] = new TGraphicallyEditCellularXAxis();
+			//vpi_y_axis					
+			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_y_axis] = new TGraphicallyEditStandardYAxis();
+			//vpi_cellular_y_axis			
+			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_cellular_y_axis] = new TGraphicallyEditCellularYAxis();
+			//vpi_histogram_wave			
+			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_histogram_wave] = new TGraphicallyEditHistogramStandardWave();
+			//vpi_histogram_cellular_wave	
+			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_histogram_cellular_wave] = new TGraphicallyEditHistogramCellularWave();
+			//vpi_digital_wave		
+			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_digital_wave] = new TGraphicallyEditDigitalWave();
+		}
+	}
+
+	/// <summary>
+	/// TGraphicallyEditPrimitive
+	/// </summary>
+	// This is the base class which provides stub methods that may be overridden.
+	public class TGraphicallyEditPrimitive : TAbstractObjectWithRefCounting, SDFInterfaces.IGraphicallyEditPrimitive
+	{
+		public virtual TPopupMenuType GetProperty_PopUpMenuType(IPrimitive argPrimitive)
+		{
+			// Maps each primitive id to its popup menu type; wave-like primitives only offer
+			// delete, and any id not listed gets no menu.
+			switch ( argPrimitive.GetProperty_ViewablePrimitiveId() )
+			{
+			case TViewablePrimitiveId.vpi_chart_title:
+			case TViewablePrimitiveId.vpi_wave_legend:
+			case TViewablePrimitiveId.vpi_plot_title:
+			case TViewablePrimitiveId.vpi_scroll_arrow:
+			case TViewablePrimitiveId.vpi_selection_button:
+			case TViewablePrimitiveId.vpi_chart:
+			case TViewablePrimitiveId.vpi_plot:
+			case TViewablePrimitiveId.vpi_grid_area:
+			case TViewablePrimitiveId.vpi_grid_lines:
+			case TViewablePrimitiveId.vpi_cellular_chart:
+			case TViewablePrimitiveId.vpi_cellular_plot:
+			case TViewablePrimitiveId.vpi_cellular_grid_area:
+			case TViewablePrimitiveId.vpi_cellular_grid_lines:
+				{
+					return TPopupMenuType.chart_edit;
+				}
+			case TViewablePrimitiveId.vpi_wave_label:
+			case TViewablePrimitiveId.vpi_wave:
+			case TViewablePrimitiveId.vpi_cellular_wave:
+			case TViewablePrimitiveId.vpi_poleZero_wave:
+			case TViewablePrimitiveId.vpi_poleZero_cellular_wave:
+			case TViewablePrimitiveId.vpi_histogram_wave:
+			case TViewablePrimitiveId.vpi_histogram_cellular_wave:
+			case TViewablePrimitiveId.vpi_digital_wave:
+				{
+					return TPopupMenuType.delete_only;
+				}
+			case TViewablePrimitiveId.vpi_measurement_cursor:
+			case TViewablePrimitiveId.vpi_cellular_measurement_cursor:
+				{
+					return TPopupMenuType.measurement_cursor_edit;
+				}
+			case TViewablePrimitiveId.vpi_x_axis:
+			case TViewablePrimitiveId.vpi_cellular_x_axis:
+				{
+					return TPopupMenuType.x_axis_edit;
+				}
+			case TViewablePrimitiveId.vpi_y_axis:
+			case TViewablePrimitiveId.vpi_cellular_y_axis:
+				{
+					return TPopupMenuType.y_axis_edit;
+				}
+			case TViewablePrimitiveId.vpi_table_chart:
+				{
+					return TPopupMenuType.chart_edit_table;
+				}
+			case TViewablePrimitiveId.vpi_table_wave:
+				{
+					return TPopupMenuType.wave_edit_table;
+				}
+			default:
+				{
+					return TPopupMenuType.none;
+				}
+			}
+		}
+		public virtual THitTestResult GetState_HitTest(IPrimitive argPrimitive, int x, int y)
+		{
+			// The base test only ever reports hit or none, so ProcessPrimitive, which acts only on
+			// the finer results, does nothing for an editor that does not override this.
+			if (Utils.PtInRect(argPrimitive.GetProperty_BoundingRect(), TPointHelper.Create(x, y)))
+			{
+				return THitTestResult.hit;
+			}
+			return THitTestResult.none;
+		}
+		public virtual IPrimitive GetState_HitPrimitive(IPrimitive argPrimitive, int x, int y, TViewablePrimitiveSetReference.Data argPrimSet, ISDFGraphicalView argGraphicalView)
+		{
+			// A primitive whose id is not in the requested set is never returned, even when the
+			// point lies inside it.
+			if ( !argPrimSet.GetValues().Contains( argPrimitive.GetProperty_ViewablePrimitiveId() ) )
+			{
+				return (IPrimitive)null;
+			}
+			if (GetState_HitTest(argPrimitive, x, y) == THitTestResult.none)
+			{
+				return (IPrimitive)null;
+			}
+			return argPrimitive;
+		}
+		public virtual string GetState_Hint(IPrimitive argPrimitive, ISDFGraphicalView argGraphicalView)
+		{
+			return "";
+		}
+		public virtual void SetAndShowNotHigh(IPrimitive argPrimitive, ISDFGraphicalView argGraphicalView)
+		{
+
+		}
+		public virtual void SetAndShowHigh(IPrimitive argPrimitive, ISDFGraphicalView argGraphicalView)
+		{
+
+		}
+		/// <summary>
+		/// Dragging highlights the same way as selecting unless a derived editor overrides this.
+		/// </summary>
+		public virtual void SetAndShowHighOnDrag(IPrimitive argPrimitive, ISDFGraphicalView argGraphicalView)
+		{
+			SetAndShowHigh ( argPrimitive, argGraphicalView );
+		}
+		public virtual void EditProperties(IPrimitive argPrimitive, ISDFGraphicalView argGraphicalView)
+		{
+
+		}
+		public virtual void HandleLeftClick(IPrimitive argPrimitive, ISDFGraphicalView argGraphicalView)
+		{
+			SetAndShowHigh(argPrimitive, argGraphicalView);
+		}
+		public virtual void HandleMouseEnter(IPrimitive argPrimitive, ISDFGraphicalView argGraphicalView)
+		{
+
+		}
+		public virtual void HandleMouseOver(IPrimitive argPrimitive, int x, int y, ISDFGraphicalView argGraphicalView)
+		{
+
+		}
+		public virtual void HandleMouseLeave(IPrimitive argPrimitive, ISDFGraphicalView argGraphicalView)
+		{
+			// Clears the same status bar fields that PreProcess clears, so leaving a primitive
+			// leaves no stale hint.
+			DXP.Utils.StatusBarSetState( (int)TStatusBarType.compatible_text, "");
+			DXP.Utils.StatusBarSetState( (int)TStatusBarType.compatible_text_ansi, "");
+			DXP.Utils.StatusBarSetState( (int)TStatusBarType.x, "");
+		}
+		public virtual void DragPrimitive(IPrimitive argPrimitive, int x, int y, ISDFGraphicalView argGraphicalView)
+		{
+
+		}
+		public virtual void ZoomPrimitive(IPrimitive argPrimitive, int x, int y, ISDFGraphicalView argGraphicalView)
+		{
+
+		}
+		public virtual void MovePrimitive(IPrimitive argPrimitive, int x, int y, ISDFGraphicalView argGraphicalView)
+		{
+
+		}
+		public virtual void ModifyPrimitive(IPrimitive argPrimitive, int x, int y, ISDFGraphicalView argGraphicalView)
+		{
+
+		}
+	}
+
+	/// <summary>
+	/// GraphicalPrimitiveEditorFunctions
+	/// </summary>
+	public static class GraphicalPrimitiveEditorFunctions
+	{
+		/// <summary>
+		/// Each call builds a fresh editor bound to the view's last click point and runs it once.
+		/// </summary>
+		public static void DoChangePrimitiveGraphically(SDFInterfaces.ISDFGraphicalView argView, TShiftState argShiftState)
+		{
+			SimView.TGraphicalPrimitiveEditor graphicalPrimitiveEditor = new SimView.TGraphicalPrimitiveEditor(argView, argShiftState);
+			graphicalPrimitiveEditor.Run();
+		}
+	}
+
+	/// <summary>
+	/// TGraphicalPrimitiveEditor
+	/// </summary>
+	public class TGraphicalPrimitiveEditor
+	{
+		private ISDFGraphicalView view;
+		private TShiftState shift;
+		private TGraphicallyEditPrimitive graphicalEditor;
+		private int clickedX;
+		private int clickedY;
+
+		private void ZoomPrimitive(IPrimitive p)
+		{
+			if (p == null )
+			{
+				return;
+			}
+			graphicalEditor.ZoomPrimitive(p, clickedX, clickedY, view);
+		} //end ZoomPrimitive
+
+		private void MovePrimitive(IPrimitive p)
+		{
+			if (p == null )
+			{
+				return;
+			}
+			graphicalEditor.MovePrimitive(p, clickedX, clickedY, view);
+		} //end MovePrimitive
+
+		private void DragPrimitive(IPrimitive p)
+		{
+			if (p == null )
+			{
+				return;
+			}
+			// Highlight comes before the drag so the primitive is shown selected while it moves.
+			graphicalEditor.SetAndShowHighOnDrag(p, view);
+			graphicalEditor.DragPrimitive(p, clickedX, clickedY, view);
+		} //end DragPrimitive
+
+		private void ModifyPrimitive(IPrimitive p)
+		{
+			if (p == null )
+			{
+				return;
+			}
+			graphicalEditor.ModifyPrimitive(p, clickedX, clickedY, view);
+		} //end ModifyPrimitive
+
+		private void PreProcess(IPrimitive p)
+		{
+			// The status is pushed before clearing and popped in PostProcess, so every Run must
+			// reach PostProcess to keep the push and pop balanced.
+			DXP.Utils.StatusBarPushStatus();
+			DXP.Utils.StatusBarSetState( (int)TStatusBarType.compatible_text, "");
+			DXP.Utils.StatusBarSetState( (int)TStatusBarType.compatible_text_ansi, "");
+			DXP.Utils.StatusBarSetState( (int)TStatusBarType.x, "");
+			if (p != null)  
+			{
+				// The editor is looked up by the primitive's id; for an id whose slot is null
+				// graphicalEditor stays null and ProcessPrimitive would throw on it.
+				graphicalEditor = GraphicallyEdit.GvEditPrimitives[(int) p.GetProperty_ViewablePrimitiveId() ];
+			}
+		} //end PreProcess
+
+		private void PostProcess(IPrimitive p)
+		{
+			DXP.Utils.StatusBarPopStatus();
+		} //end PostProcess
+
+		private void ProcessPrimitive(IPrimitive p)
+		{
+			if ( p == null )
+			{
+				return;
+			}
+			THitTestResult hitTestResult = graphicalEditor.GetState_HitTest ( p,clickedX, clickedY);
+			// Each hit result selects exactly one action; none, plain hit and any other result do
+			// nothing.
+			switch ( hitTestResult )
+			{
+			default:
+				{
+					return;
+				}
+			case THitTestResult.hit_anchor:
+				{
+					this.ZoomPrimitive(p);
+					return;
+				}
+			case THitTestResult.classname_hit:
+				{
+					this.DragPrimitive(p);
+					return;
+				}
+			case THitTestResult.active_area:
+				{
+					this.MovePrimitive(p);
+					return;
+				}
+			case THitTestResult.non_editable_classname_hit:
+				{
+					this.ModifyPrimitive(p);
+					return;
+				}
+			}
+		} //end ProcessPrimitive
+
+		private IPrimitive GetHitPrimitive()
+		{
+			IPrimitive returnValue;
+			//Need to find all primitives because we may have clicked on a waveless primitive.
+			returnValue = view.GetEditablePrimitiveAtXY(clickedX, clickedY);
+			return returnValue;
+		} //end GetHitPrimitive
+
+		public void Run()
+		{
+			// Reset so an editor from an earlier run is never reused when nothing was hit.
+			graphicalEditor = null;
+			// The order matters: PreProcess picks the editor that ProcessPrimitive uses, and
+			// PostProcess restores the status pushed in PreProcess.
+			IPrimitive p = this.GetHitPrimitive();
+			this.PreProcess(p);
+			this.ProcessPrimitive(p);
+			this.PostProcess(p);
+		} //end Run
+ 
+		public TGraphicalPrimitiveEditor(ISDFGraphicalView argView, TShiftState argShiftState)
+		{
+			view = argView;
+			shift = argShiftState;
+			graphicalEditor = null;
+			// The click point is captured once at construction, so all steps of Run use the same
+			// coordinates.
+			clickedX = view.GetProperty_LastClickedX();
+			clickedY = view.GetProperty_LastClickedY();
+		}
+	}
+}

@@ -1,0 +1,13 @@
+namespace SimView;
+
+
+using static SimUtility.Utility;
+
+using rt_basic;
+using SDFInterfaces;
+
+/// <summary>
+/// Axes are read only through the inherited IPrimitive indexer.
+/// </summary>
+public class TAxisList : TPrimitiveList, IAxisList {
+}

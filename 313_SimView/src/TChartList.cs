@@ -1,0 +1,13 @@
+namespace SimView;
+
+
+using static SimUtility.Utility;
+
+using rt_basic;
+using SDFInterfaces;
+
+/// <summary>
+/// Charts are read only through the inherited IPrimitive indexer.
+/// </summary>
+public class TChartList : TPrimitiveList, IChartList {
+}

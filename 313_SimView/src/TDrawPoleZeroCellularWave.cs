@@ -1,0 +1,42 @@
+using System;
+using System.Collections.Generic;
+
+using Address_Book;
+using static Address_Book.Windows_API;
+using SDFInterfaces;
+using Rt_SimView;
+
+using Basic;
+
+using rt_basic; using rt_util;
+
+namespace SimView
+{
+    /// <summary>
+    /// Pole-zero waves are drawn as markers at a single point instead of a line.
+    /// </summary>
+    public class TDrawPoleZeroCellularWave : TDrawCellularWave
+    {
+        /// <summary>
+        /// The active wave, or any wave when bold waves are on, gets a 30-unit pen. Others get 20
+        /// units, scaled to the device.
+        /// </summary>
+        protected override void SetPenWidth(SDFInterfaces.IPlottedWave argWave, SDFInterfaces.IPainter painter)
+        {
+            if (argWave == argWave.GetProperty_ParentChart().GetProperty_ActiveWave() || argWave.GetProperty_ParentChart().GetProperty_DocumentOptions().GetProperty_BoldWaves())
+            {
+                painter.SetPenWidth((int)Math.Round(30d * painter.GetProperty_XScaleFactor())); return;
+            }
+            painter.SetPenWidth((int)Math.Round(20d * painter.GetProperty_XScaleFactor()));
+        }
+        protected override void DrawWaveData(SDFInterfaces.IPlottedWave argWave, List<TPoint> d, int startIndex, int endIndex, SDFInterfaces.IPainter painter, int zeroXPos, int zeroYPos)
+        {
+            if (startIndex > endIndex)
+            {
+                return;
+            }
+            // Only the first point of the range is used as the marker position.
+            DrawPZwaveData(argWave.GetProperty_Name(), d[startIndex].X, d[startIndex].Y, painter);
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using SDFInterfaces; 
+using BasicTypes;
+
+namespace SimView
+{
+    public class TDrawStandardGridLines : TDrawGridPrimitive
+    {
+        public override void Export_ToScreen_Paint(IPrimitive argGridLines, IPainter painter)
+        {
+            IGridLines igridLines;
+            if (!Utils.Supports<IGridLines>(argGridLines, out igridLines))
+                return;
+            IPlot parentPlot = igridLines.ParentPlot;
+            IChart parentChart = parentPlot.ParentChart;
+            IPlotAxis selectedAxisInterface = parentPlot.SelectedAxisInterface;
+            double argMinScale = 0.0;
+            double argMaxScale = 0.0;
+            if (selectedAxisInterface != null)
+                selectedAxisInterface.GetScaleDetails(ref argMinScale, ref argMaxScale);
+            painter.SetPenColor(parentChart.DocumentOptions.GridColor);
+            // Thirds and quarter lines use pen style 2 instead of the plot's grid style.
+            if (igridLines.GridLineType == TGridLineType.gltThirds || igridLines.GridLineType == TGridLineType.gltQuartres)
+                painter.SetPenStyle(2);
+            else
+                painter.SetPenStyle(parentPlot.GridStyle);
+            // A tick as long as the grid width turns each major Y tick into a full grid line. No
+            // scale text is drawn here.
+            if (igridLines.GridLineType == TGridLineType.gltMajor && parentPlot.YGrid)
+                DrawYGridData(selectedAxisInterface, parentPlot.GridLeft, parentPlot.GridWidth, 0, true, false, false, painter, false, 0, argMinScale, argMaxScale, 0.0, false, "");
+            painter.SetPenStyle(0);
+            painter.SetPenColor(parentChart.DocumentOptions.ForegroundColor);
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using SDFInterfaces;
+
+namespace SimView
+{
+    /// <summary>
+    /// Adds no behaviour of its own.
+    /// </summary>
+    public class TGraphicallyEditCellularGridLines : TGraphicallyEditPrimitive
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace SimView
+{
+    /// <summary>
+    /// Edit handler for the standard chart; all behaviour comes from the chart handler.
+    /// </summary>
+    public class TGraphicallyEditStandardChart : TGraphicallyEditChart
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace SimView
+{
+    public class TGraphicallyEditStandardPlot : TGraphicallyEditPlot
+    {
+    }
+}

@@ -1,0 +1,56 @@
+#nullable enable annotations
+
+namespace SimView;
+
+/// <summary>
+/// Base for chart primitives: holds the internal id and the bounding rectangle.
+/// </summary>
+public class TPrimitive : TAbstractObjectWithRefCounting, SDFInterfaces.IPrimitive, SDFInterfaces.IObjectInterface
+{
+    protected BasicTypes.TPrimitiveId primitiveId;
+    protected rt_basic.TRect boundingRect;
+
+    public TPrimitive()
+    {
+        primitiveId = default(BasicTypes.TPrimitiveId);
+        boundingRect = new();
+    }
+
+    protected BasicTypes.TPrimitiveId GetProperty_PrimitiveId()
+    {
+        return primitiveId;
+    }
+    /// <summary>
+    /// Maps the internal id to the id shown to the host; any id not listed maps to VID_NOTDEFINED.
+    /// </summary>
+    public virtual BasicTypes.TViewablePrimitiveId GetProperty_ViewablePrimitiveId()
+    {
+        // This reads the virtual property, not the field, so an override of the id getter is
+        // respected.
+        return PrimitiveId switch
+        {
+            BasicTypes.TPrimitiveId.PID_TABLECHART => BasicTypes.TViewablePrimitiveId.VID_TABLECHART,
+            BasicTypes.TPrimitiveId.PID_BODEPLOTCHART => BasicTypes.TViewablePrimitiveId.VID_BODEPLOTCHART,
+            BasicTypes.TPrimitiveId.PID_SMITHCHART => BasicTypes.TViewablePrimitiveId.VID_SMITHCHART,
+            BasicTypes.TPrimitiveId.PID_NOISECHART => BasicTypes.TViewablePrimitiveId.VID_NOISECHART,
+            BasicTypes.TPrimitiveId.PID_POLARCHART => BasicTypes.TViewablePrimitiveId.VID_POLARCHART,
+            BasicTypes.TPrimitiveId.PID_XYCHART => BasicTypes.TViewablePrimitiveId.VID_XYCHART,
+            BasicTypes.TPrimitiveId.PID_ANIMATEDCHART => BasicTypes.TViewablePrimitiveId.VID_ANIMATEDCHART,
+            _ => BasicTypes.TViewablePrimitiveId.VID_NOTDEFINED,
+        };
+    }
+    public virtual void SetProperty_BoundingRect(rt_basic.TRect value)
+    {
+        boundingRect = value;
+    }
+    public virtual rt_basic.TRect GetProperty_BoundingRect()
+    {
+        return boundingRect;
+    }
+
+    public BasicTypes.TPrimitiveId PrimitiveId => GetProperty_PrimitiveId();
+
+    public BasicTypes.TViewablePrimitiveId ViewablePrimitiveId => GetProperty_ViewablePrimitiveId();
+
+    public rt_basic.TRect BoundingRect { get => GetProperty_BoundingRect(); set => SetProperty_BoundingRect(value); }
+}

@@ -1,0 +1,15 @@
+namespace VaultExplorer.Datalayer.Services.ItemsSearch;
+
+/// <summary>
+/// Values are powers of two so several changes can be reported together; Unknown is zero.
+/// </summary>
+[Flags]
+public enum SearchState
+{
+    Unknown = 0,
+    NewRequest = 1,
+    NextPageRequested = 2,
+    AllPagesChanged = 4,
+    CriticalFieldsChanged = 8,
+    SortOptionsChanged = 16
+}

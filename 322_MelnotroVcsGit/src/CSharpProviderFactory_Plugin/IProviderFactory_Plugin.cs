@@ -1,0 +1,11 @@
+using DXP;
+
+namespace CSharpProviderFactory_Plugin;
+
+public interface IProviderFactory_Plugin
+{
+    /// <summary>
+    /// Returns an untyped object; callers cast it to the provider they expect.
+    /// </summary>
+    object InvokeProviderFactory(IClient client);
+}
