@@ -126,7 +126,7 @@ namespace Melnotro.CrashReport
                 if (!isSoftError && !DxpExe.ClientApiIsErrorInfoSet())
                 {
                     var reportText = ReportBuilder.GetReportText(e);
-                    Run(() => DxpExe.ClientApiSetErrorInfo(errorMessage, reportText, nint.Zero));
+                    Run(() => DxpExe.ClientApiSetErrorInfo(errorMessage, reportText, IntPtr.Zero));
                 }
 
                 // The host gets every error, soft or hard, even when error info was already set.
@@ -182,7 +182,7 @@ namespace Melnotro.CrashReport
                         // Native exception pointers can be zero, as for purely managed throws, and
                         // then the managed trace fallback is used.
                         var pointers = Marshal.GetExceptionPointers();
-                        if (pointers != nint.Zero &&
+                        if (pointers != IntPtr.Zero &&
                             DxpExe.ClientApiPrepareExceptionCallstack(pointers, out var preparedCallstack))
                         {
                             crashEx.Source = ReportBuilder.GetPreparedCallstackExceptionSource(crashEx, preparedCallstack);

@@ -32,7 +32,7 @@ public static class WinApiHelper
             {
                 // WM_QUIT is posted again so the caller's own message loop still sees it and ends
                 // with the same exit code.
-                WinApi.PostQuitMessage(msg.wParam.ToInt32()); // Next time around it'll return false
+                WinApi.PostQuitMessage((int)msg.wParam); // Next time around it'll return false
                 break;
             }
 
@@ -81,7 +81,7 @@ public static class WinApiHelper
 
             if (msg.message == 0x0012u) // WM_QUIT
             {
-                WinApi.PostQuitMessage(msg.wParam.ToInt32()); // Next time around it'll return false
+                WinApi.PostQuitMessage((int)msg.wParam); // Next time around it'll return false
                 break;
             }
 

@@ -17,6 +17,6 @@ namespace Melnotro.CrashReport.Imports
         public const int GR_USEROBJECTS = 1;
 
         [DllImport(DllName, SetLastError = false, CallingConvention = CallingConvention.StdCall)]
-        public static extern int GetGuiResources(IntPtr hProcess, int uiFlags);
+        public static extern int GetGuiResources(IntPtr hProcess, uint uiFlags);
     }
 }
