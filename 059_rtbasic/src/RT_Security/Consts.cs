@@ -408,12 +408,12 @@ namespace RT_Security
         /// entry throws KeyNotFoundException, so every level to be displayed needs a row here.
         /// </summary>
         public readonly static System.Collections.Generic.IReadOnlyDictionary<TSubscriptionLevel, string> cSubscriptionLevelName = new System.Collections.ObjectModel.ReadOnlyDictionary<TSubscriptionLevel, string>(new System.Collections.Generic.Dictionary<TSubscriptionLevel, string>() {
-            { TSubscriptionLevel.Unknown, "None"},
-            { TSubscriptionLevel.Standard, "Standard"},
-            { TSubscriptionLevel.Pro, "Pro"},
-            { TSubscriptionLevel.Enterprise, "Enterprise"},
-            { TSubscriptionLevel.NEXUS, "NEXUS"},
-            { TSubscriptionLevel.EmbeddedLic, "ELM"}, });
+            { TSubscriptionLevel.slNone, "None"},
+            { TSubscriptionLevel.slStandard, "Standard"},
+            { TSubscriptionLevel.slProfessional, "Pro"},
+            { TSubscriptionLevel.slEnterprise, "Enterprise"},
+            { TSubscriptionLevel.slNEXUS, "NEXUS"},
+            { TSubscriptionLevel.slELM, "ELM"}, });
         public const string cPrimaryServerSetupCaption = "Primary Server Setup";
         public const string cSecondaryServerSetupCaption = "Secondary Server Setup";
         public const string cGeneralSection = "General";

@@ -14,7 +14,7 @@ namespace RT_Security
       public nint Code;
       public nint Data;
 
-      public static readonly TCheckTechnologySetSupportFuncMethod Zero = new(nint.Zero, nint.Zero);
+      public static readonly TCheckTechnologySetSupportFuncMethod Zero = new(System.IntPtr.Zero, System.IntPtr.Zero);
       /// <summary>
       /// The first parameter receives Data. The string crosses the boundary as a BSTR, so the
       /// native side must use the same signature.
@@ -47,7 +47,7 @@ namespace RT_Security
       {
         Code = Marshal.GetFunctionPointerForDelegate(CreateMethodDelegate(method));
         // Data stays zero because the managed wrapper ignores its first argument.
-        Data = nint.Zero;
+        Data = System.IntPtr.Zero;
       }
 
       public void Invoke(string ATechnologySet)
@@ -68,7 +68,7 @@ namespace RT_Security
       public bool Allocated()
       {
         // Only Code is tested, since Data is legitimately zero for wrapped managed methods.
-        return !(Code == nint.Zero);
+        return !(Code == System.IntPtr.Zero);
       }
 
       // Creates a delegate for a managed method invoker

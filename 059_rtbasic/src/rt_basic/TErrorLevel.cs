@@ -1,4 +1,4 @@
-namespace rt_basic
+namespace RT_ClientServerInterface
 {
     /// <summary>
     /// Ordered from least to most severe, 0 to 3. Comparisons by value depend on this order.

@@ -1,0 +1,14 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace RT_AnalyticsSch
+{
+    /// <summary>
+    /// Tracks feature use for analytics.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IFeatureTracker
+    {
+    }
+}

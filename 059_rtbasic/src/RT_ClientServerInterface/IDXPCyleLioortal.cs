@@ -1,0 +1,16 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace RT_ClientServerInterface
+{
+    /// <summary>
+    /// The portal connection of the client.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IDXPCyleLioortal
+    {
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string UserName();
+    }
+}

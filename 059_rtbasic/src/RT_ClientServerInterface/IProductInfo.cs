@@ -1,0 +1,16 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace RT_ClientServerInterface
+{
+    /// <summary>
+    /// Product information of the host, got through DxpImports.ClientApiGetProductInfo.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IProductInfo
+    {
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool SupportsUIFeature([In, MarshalAs(UnmanagedType.BStr)] string argFeature, [In, MarshalAs(UnmanagedType.I1)] bool argDefault);
+    }
+}

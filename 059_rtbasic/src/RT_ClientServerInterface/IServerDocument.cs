@@ -1,0 +1,44 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace RT_ClientServerInterface
+{
+    /// <summary>
+    /// A document opened by a server: its file, kind, views and modified state.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IServerDocument
+    {
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetFileName();
+        void SetFileName([In, MarshalAs(UnmanagedType.BStr)] string argFileName);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetKind();
+        int GetCount();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IServerDocumentView GetView([In] int argIndex);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IServerDocumentView GetViewByName([In, MarshalAs(UnmanagedType.BStr)] string argViewName);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IServerModule GetServerModule();
+        void Focus();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetModified();
+        void SetModified([In, MarshalAs(UnmanagedType.I1)] bool argValue);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetIsShown();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool DoFileSave([In, MarshalAs(UnmanagedType.BStr)] string argKind);
+        double GetFileModifiedDate();
+        void SetFileModifiedDate([In] double argValue);
+        void UpdateModifiedDate();
+        void AcquireFileOwnership();
+        void AcquireDataFileHandle();
+        void ReleaseDataFileHandle();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsSynchronizationWithPcbNeeded();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GraphicalCommentLayerSupport();
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace RT_ClientServerInterface
+{
+    /// <summary>
+    /// A panel or view a server adds to the client.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IServerView
+    {
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetViewName();
+    }
+}

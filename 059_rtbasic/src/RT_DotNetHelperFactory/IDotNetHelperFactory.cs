@@ -1,0 +1,14 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace RT_DotNetHelperFactory
+{
+    /// <summary>
+    /// Factory of the host's .NET helpers, got through DxpImports.GetDotNetHelperFactory.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IDotNetHelperFactory
+    {
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace RT_DragDrop
+{
+    /// <summary>
+    /// An object carried by drag and drop.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IDragDropObject
+    {
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetCancelDragDrop();
+        void SetCancelDragDrop([In, MarshalAs(UnmanagedType.I1)] bool argValue);
+    }
+}

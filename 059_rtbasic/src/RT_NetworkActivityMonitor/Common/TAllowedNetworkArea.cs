@@ -1,0 +1,23 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace RT_NetworkActivityMonitor.Common
+{
+    /// <summary>
+    /// Network areas the program may reach; TAllowedNetworkAreas holds a set of them.
+    /// </summary>
+    public enum TAllowedNetworkArea : byte
+    {
+        ANAAPP,
+        ANAComponentLibraryPortal,
+        ANACyleLioortal,
+        ANAHelp,
+        ANALicenseServer,
+        ANAModels,
+        ANANanoBoardUpdate,
+        ANAPublishingToServer,
+        ANASoftwareUpdates,
+        ANASubmitCrash,
+        ANAUsageData,
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace RT_ProjectDialogs
+{
+    /// <summary>
+    /// Dialog that clones a project.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface ICloneProjectDialog
+    {
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace RT_UIThemes
+{
+    /// <summary>
+    /// A user-interface theme.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IUITheme
+    {
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetHRID();
+    }
+}

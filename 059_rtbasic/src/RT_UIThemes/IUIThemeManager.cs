@@ -1,0 +1,16 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace RT_UIThemes
+{
+    /// <summary>
+    /// Manages the user-interface themes, got through DxpImports.ClientApiGetUiThemeManager.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IUIThemeManager
+    {
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IUITheme CurrentUITheme();
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace RT_VcsInterfaces
+{
+    /// <summary>
+    /// How a version-controlled project is created or opened.
+    /// </summary>
+    public enum TCreateKind : byte
+    {
+        ckAuto,
+        ckAutoProject,
+        ckOpen,
+        ckImportFromExistingSource,
+        ckExistingNonRemovable,
+    }
+}

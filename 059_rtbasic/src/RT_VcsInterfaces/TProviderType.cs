@@ -1,0 +1,19 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace RT_VcsInterfaces
+{
+    /// <summary>
+    /// Version-control providers, in the order of the provider tables in Consts.
+    /// </summary>
+    public enum TProviderType : byte
+    {
+        ptLocalOnly,
+        ptCVS,
+        ptSVN,
+        ptCloudVCS,
+        ptSVNU,
+        ptGIT,
+        ptISR,
+    }
+}

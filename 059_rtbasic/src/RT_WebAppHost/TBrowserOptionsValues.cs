@@ -1,0 +1,14 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace RT_WebAppHost
+{
+    /// <summary>
+    /// Options of an embedded browser; TBrowserOptions holds a set of them.
+    /// </summary>
+    public enum TBrowserOptionsValues : byte
+    {
+        SuppressScriptErrors,
+        AutonomousBrowserRegion,
+    }
+}

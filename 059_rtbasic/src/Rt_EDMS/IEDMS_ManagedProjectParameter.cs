@@ -1,0 +1,14 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Rt_EDMS
+{
+    /// <summary>
+    /// A parameter of a managed project.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IEDMS_ManagedProjectParameter
+    {
+    }
+}

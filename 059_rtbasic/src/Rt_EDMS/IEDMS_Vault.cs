@@ -1,0 +1,62 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Rt_EDMS
+{
+    /// <summary>
+    /// A vault the client is connected to.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IEDMS_Vault
+    {
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetVaultGUID();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetHRID();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetDescription();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetHostName();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetSessionHandle();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetUserGUID();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetServiceURL();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetServiceURL([In, MarshalAs(UnmanagedType.BStr)] string argServiceName);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetSearchServiceUrl();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetPartCatalogServiceURL();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetEnabled();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetIsAdminUser();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetIsGlobal();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetIsHidden();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsFeatureSupported([In, MarshalAs(UnmanagedType.BStr)] string argFeatureName);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_ItemRevision ItemRevisionByGUID([In, MarshalAs(UnmanagedType.BStr)] string argGUID);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_ItemRevision GetLastItemRevision([In, MarshalAs(UnmanagedType.BStr)] string argItemGUID);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_ItemRevision CreateItemRevision();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_Folder FolderByGUID([In, MarshalAs(UnmanagedType.BStr)] string argGUID);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_Folder FolderByHRID([In, MarshalAs(UnmanagedType.BStr)] string argHRID, [In, MarshalAs(UnmanagedType.BStr)] string argParentFolderGUID);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_Folder CreateFolder();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        rt_basic.IInterfaceList CreateInterfaceList();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_LifeCycleState LifeCycleStateByGUID([In, MarshalAs(UnmanagedType.BStr)] string argGUID);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_LifeCycleDefinition LifeCycleDefinitionByGUID([In, MarshalAs(UnmanagedType.BStr)] string argGUID);
+    }
+}

@@ -1,0 +1,37 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Rt_EDMS
+{
+    /// <summary>
+    /// A folder of a vault.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IULB_Folder
+    {
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetGUID();
+        void SetGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetHRID();
+        void SetHRID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetDescription();
+        void SetDescription([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetFolderTypeGUID();
+        void SetFolderTypeGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetParentFolderGUID();
+        void SetParentFolderGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetIsActive();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetCanUpdate();
+        int GetParameterCount();
+        int GetSubFolderCount();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_Folder GetSubFolder([In] int argIndex);
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Rt_EDMS
+{
+    /// <summary>
+    /// A state of a life cycle.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IULB_LifeCycleState
+    {
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetGUID();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetHRID();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetIsInitialState();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetIsVisible();
+        int GetTextColor();
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Rt_EDMS
+{
+    /// <summary>
+    /// Flags of a vault request.
+    /// </summary>
+    public enum TEDMS_VaultFlag : byte
+    {
+        edmsWait,
+        edmsShowDialog,
+        edmsForceRefresh,
+        edmsRefreshAfterAddUpdate,
+    }
+}

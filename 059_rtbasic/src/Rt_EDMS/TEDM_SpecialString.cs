@@ -1,0 +1,28 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Rt_EDMS
+{
+    /// <summary>
+    /// Special strings of a vault form. The eEDMSpecialString_ names are the same values under the names EnumExtensions uses.
+    /// </summary>
+    public enum TEDM_SpecialString : byte
+    {
+        edm_ItemNumber,
+        edm_RevisionID,
+        edm_ItemNumberAndRevisionID,
+        edm_RevisionConfigID,
+        edm_AssemblyChildLineNumberAtParentRevisionLevelDotted,
+        edm_AssemblyChildLineNumberAtParentRevisionLevelDottedWithoutParentID,
+        edm_AssemblyChildLineNumberAtParentRevisionLevelDottedAndRevisionConfigID,
+        edm_AssemblyChildLineNumberAtParentRevisionLevelDottedWithoutParentIDAndRevisionID,
+        eEDMSpecialString_Item = edm_ItemNumber,
+        eEDMSpecialString_ItemRevision = edm_RevisionID,
+        eEDMSpecialString_ItemAndRevision = edm_ItemNumberAndRevisionID,
+        eEDMSpecialString_ItemRevisionBase = edm_RevisionConfigID,
+        eEDMSpecialString_ItemRevisionLevel1 = edm_AssemblyChildLineNumberAtParentRevisionLevelDotted,
+        eEDMSpecialString_ItemRevisionLevel2 = edm_AssemblyChildLineNumberAtParentRevisionLevelDottedWithoutParentID,
+        eEDMSpecialString_ItemRevisionLevel1AndBase = edm_AssemblyChildLineNumberAtParentRevisionLevelDottedAndRevisionConfigID,
+        eEDMSpecialString_ItemRevisionLevel2AndLevel1 = edm_AssemblyChildLineNumberAtParentRevisionLevelDottedWithoutParentIDAndRevisionID,
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Rt_EDMS
+{
+    /// <summary>
+    /// Kind of a file released with an item revision.
+    /// </summary>
+    public enum TULB_ReleasedFileType : byte
+    {
+        eReleasedFileType_Design,
+        eReleasedFileType_Released,
+    }
+}
