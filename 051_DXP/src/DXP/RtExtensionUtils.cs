@@ -1,6 +1,6 @@
 using RT_ClientServerInterface;
 using System;
-using static Rt_Util;
+using Rt_Util;
 
 namespace DXP
 {
@@ -113,7 +113,7 @@ namespace DXP
             Int64 tmpResult = 0;
 
             for (int i = 0, z = aValue.Length; i < z; i++)
-                if (!char.IsAsciiDigit(aValue[i]) && aValue[i] != '.')
+                if (!(aValue[i] >= '0' && aValue[i] <= '9') && aValue[i] != '.')
                     return tmpResult;
 
             sbyte tmpCurrentPart = 1;

@@ -1,3 +1,6 @@
+using System;
+using System.IO;
+using System.Linq;
 using System.Text;
 
 using Melnotro.Dxp.Classes;
@@ -211,7 +214,7 @@ namespace DXP
         /// </summary>
         public static bool IsPathRelative(string path)
         {
-            return string.IsNullOrEmpty(path) || (!path.Contains(':') && !path.StartsWith(@"\\"));
+            return string.IsNullOrEmpty(path) || (!path.Contains(":") && !path.StartsWith(@"\\"));
         }
 
         /// <summary>
@@ -294,7 +297,7 @@ namespace DXP
             {
                 gvIsInstallationPartitioned = TInstallationState.isSolid;
                 
-                var programPath = GetDirectoryName(Environment.ProcessPath);
+                var programPath = GetDirectoryName(System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName);
 
                 if (File.Exists(AddSlash(programPath) + @"System\PrefFolder.ini"))
                 {
@@ -573,7 +576,7 @@ namespace DXP
         {
             void RemoveReadOnly()
             {
-                if (!Path.Exists(filePath))
+                if (!File.Exists(filePath) && !Directory.Exists(filePath))
                 {
                     return;
                 }

@@ -11,6 +11,6 @@ namespace DXP
     {
         public override bool Equals(string s1, string s2) => StringUtils.SameText(s1, s2);
 
-        public override int GetHashCode(string s) => s.GetHashCode(StringComparison.OrdinalIgnoreCase);
+        public override int GetHashCode(string s) => StringComparer.OrdinalIgnoreCase.GetHashCode(s);
     }
 }

@@ -220,7 +220,7 @@ namespace DXP
 
             try
             {
-                int hr = Marshal.QueryInterface(iptr, in iid, out IntPtr itfGUID);
+                int hr = Marshal.QueryInterface(iptr, ref iid, out IntPtr itfGUID);
                 try
                 {
                     if (hr == 0)

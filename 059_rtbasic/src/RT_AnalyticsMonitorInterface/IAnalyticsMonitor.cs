@@ -16,5 +16,7 @@ namespace RT_AnalyticsMonitorInterface
         void TrackFeatureStart([In, MarshalAs(UnmanagedType.BStr)] string argScope, [In, MarshalAs(UnmanagedType.BStr)] string argFeature);
         void TrackFeatureStop([In, MarshalAs(UnmanagedType.BStr)] string argScope, [In, MarshalAs(UnmanagedType.BStr)] string argFeature);
         void TrackFeatureCancel([In, MarshalAs(UnmanagedType.BStr)] string argScope, [In, MarshalAs(UnmanagedType.BStr)] string argFeature);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetEnabled();
     }
 }

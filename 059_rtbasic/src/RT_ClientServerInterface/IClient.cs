@@ -34,7 +34,7 @@ namespace RT_ClientServerInterface
         [return: MarshalAs(UnmanagedType.Interface)]
         IProductInfo ProductInfo();
         [return: MarshalAs(UnmanagedType.Interface)]
-        object GetDXPWorkspace();
+        IDXPWorkSpace GetDXPWorkspace();
         [return: MarshalAs(UnmanagedType.Interface)]
         IGUIManager GetGUIManager();
         [return: MarshalAs(UnmanagedType.Interface)]

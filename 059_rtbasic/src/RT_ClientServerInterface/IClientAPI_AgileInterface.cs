@@ -37,5 +37,6 @@ namespace RT_ClientServerInterface
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetGlobalPreferencesRevisionGUID();
         void ProcessMessage();
+        void Synchronize([In, MarshalAs(UnmanagedType.Interface)] rt_basic.IThreadSynchronize argSynchronize);
     }
 }

@@ -17,6 +17,68 @@ namespace RT_ClientServerInterface
         [return: MarshalAs(UnmanagedType.BStr)]
         string SpecialFolder_MelnotroApplicationData();
         [return: MarshalAs(UnmanagedType.BStr)]
+        string SpecialFolder_MelnotroLibrary();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string SpecialFolder_MelnotroSystem();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        RT_LoggerInterfaces.ILogManager GetLogManager();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IEncryptUtils GetEncryptUtils();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string SpecialFolder_AdvSimExtension();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string SpecialFolder_AllUserDocuments();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string SpecialFolder_CyleLioublicDocuments();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string SpecialFolder_DesignExamples();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string SpecialFolder_DesignTemplates();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string SpecialFolder_ExportPreferences();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string SpecialFolder_MelnotroAllUserApplicationData();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string SpecialFolder_MelnotroAllUserDocuments();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string SpecialFolder_MelnotroConstraintFiles();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string SpecialFolder_MelnotroDesignExplorer();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string SpecialFolder_MelnotroExtensions();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string SpecialFolder_MelnotroLibraryIntegrated();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string SpecialFolder_MelnotroLocalApplicationData();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string SpecialFolder_MelnotroMeshApplicationData();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string SpecialFolder_MelnotroScripts();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string SpecialFolder_MelnotroSecurityAllUserApplicationData();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string SpecialFolder_MelnotroSecurityService();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string SpecialFolder_MelnotroSystemLibrary();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string SpecialFolder_MelnotroSystemResources();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string SpecialFolder_MelnotroSystemTextures();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string SpecialFolder_MelnotroTaskingApplicationData();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string SpecialFolder_MelnotroVaultEditCache();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string SpecialFolder_MelnotroViewConfigurationsApplicationData();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string SpecialFolder_MyDesigns();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string SpecialFolder_Recovery();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsMelnotroViewer();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetCurrentProductFullBuild();
+        [return: MarshalAs(UnmanagedType.BStr)]
         string ExtractWholeFileNameFromPath([In, MarshalAs(UnmanagedType.BStr)] string argPath);
         [return: MarshalAs(UnmanagedType.I1)]
         bool ExistSpecific([In, MarshalAs(UnmanagedType.BStr)] string argFileName);
@@ -68,5 +130,15 @@ namespace RT_ClientServerInterface
         [return: MarshalAs(UnmanagedType.I1)]
         bool GetPrefHyperlinkInsightClickEnabled();
         int GetPrefConnectivityInsightHoverDelay();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IUIDialogManager GetUIDialogManager();
+        void BeginCursor([In] int argCursor);
+        void EndCursor();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IDxpNavigator GetDxpNavigator();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        RT_NetworkActivityMonitor.INetworkActivityMonitor GetNetworkActivityMonitor();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IInternalOptions GetInternalOptions();
     }
 }

@@ -14,5 +14,28 @@ namespace RT_ClientServerInterface
         void SetPanelVisibleInCurrentForm([In, MarshalAs(UnmanagedType.BStr)] string argPanelName, [In, MarshalAs(UnmanagedType.I1)] bool argVisible);
         [return: MarshalAs(UnmanagedType.I1)]
         bool IsPanelVisibleInCurrentForm([In, MarshalAs(UnmanagedType.BStr)] string argPanelName);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string StatusBar_GetState([In] int argIndex);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool AddKeyToBuffer([In] ushort argKeyID, [In, MarshalAs(UnmanagedType.I1)] bool argAlt, [In, MarshalAs(UnmanagedType.I1)] bool argShift, [In, MarshalAs(UnmanagedType.I1)] bool argCtrl);
+        void LaunchCurrentHotkey();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetPanelIsOpen([In, MarshalAs(UnmanagedType.BStr)] string argPanelName);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetPanelIsVisibleInAnyForm([In, MarshalAs(UnmanagedType.BStr)] string argPanelName);
+        void SetPanelActiveInCurrentForm([In, MarshalAs(UnmanagedType.BStr)] string argPanelName);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool CanResizePanel([In, MarshalAs(UnmanagedType.BStr)] string argPanelName);
+        void ResizePanel([In, MarshalAs(UnmanagedType.BStr)] string argPanelName, [In] int argWidth, [In] int argHeight);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsPanelPinned([In, MarshalAs(UnmanagedType.BStr)] string argPanelName);
+        void SetPanelDockedWidth([In, MarshalAs(UnmanagedType.BStr)] string argPanelName, [In] int argWidth);
+        void BringMainWindowToTop();
+        void ShowTreeAsPopup([In, MarshalAs(UnmanagedType.BStr)] string argTreeID);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool AddKeyStrokeAndLaunch([In] ushort argKeyID);
+        void UpdateInterfaceState();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string DesignspaceValue([In, MarshalAs(UnmanagedType.BStr)] string argSection, [In, MarshalAs(UnmanagedType.BStr)] string argName);
     }
 }

@@ -22,5 +22,9 @@ namespace RT_ClientServerInterface
         IOptionsReader GetOptionsReader_FromIniFile([In, MarshalAs(UnmanagedType.BStr)] string argFileName);
         [return: MarshalAs(UnmanagedType.Interface)]
         IOptionsWriter GetOptionsWriter_ForIniFile([In, MarshalAs(UnmanagedType.BStr)] string argFileName);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IOptionsReader GetGlobalOptionsReader([In, MarshalAs(UnmanagedType.BStr)] string argServerName);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IOptionsWriter GetGlobalOptionsWriter([In, MarshalAs(UnmanagedType.BStr)] string argServerName);
     }
 }

@@ -10,5 +10,12 @@ namespace RT_ClientServerInterface
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IPluginsRegistryItem
     {
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetPath();
+        TPluginsStatus GetStatus();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetVersion();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetTitle();
     }
 }

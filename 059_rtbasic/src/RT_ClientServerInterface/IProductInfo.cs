@@ -12,5 +12,9 @@ namespace RT_ClientServerInterface
     {
         [return: MarshalAs(UnmanagedType.I1)]
         bool SupportsUIFeature([In, MarshalAs(UnmanagedType.BStr)] string argFeature, [In, MarshalAs(UnmanagedType.I1)] bool argDefault);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetValue([In, MarshalAs(UnmanagedType.BStr)] string argSection, [In, MarshalAs(UnmanagedType.BStr)] string argName);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool TryGetValue([In, MarshalAs(UnmanagedType.BStr)] string argSection, [In, MarshalAs(UnmanagedType.BStr)] string argName, [MarshalAs(UnmanagedType.BStr)] out string argValue);
     }
 }

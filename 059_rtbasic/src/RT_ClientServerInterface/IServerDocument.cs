@@ -12,7 +12,8 @@ namespace RT_ClientServerInterface
     {
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetFileName();
-        void SetFileName([In, MarshalAs(UnmanagedType.BStr)] string argFileName);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string SetFileName([In, MarshalAs(UnmanagedType.BStr)] string argFileName);
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetKind();
         int GetCount();
@@ -36,9 +37,5 @@ namespace RT_ClientServerInterface
         void AcquireFileOwnership();
         void AcquireDataFileHandle();
         void ReleaseDataFileHandle();
-        [return: MarshalAs(UnmanagedType.I1)]
-        bool IsSynchronizationWithPcbNeeded();
-        [return: MarshalAs(UnmanagedType.I1)]
-        bool GraphicalCommentLayerSupport();
     }
 }

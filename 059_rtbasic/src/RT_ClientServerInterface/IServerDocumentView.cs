@@ -17,5 +17,7 @@ namespace RT_ClientServerInterface
         [return: MarshalAs(UnmanagedType.I1)]
         bool GetIsPanel();
         void PerformAutoZoom();
+        void ReceiveNotification([In, MarshalAs(UnmanagedType.Interface)] INotification argNotification);
+        void UpdateStatusBar();
     }
 }

@@ -11,5 +11,9 @@ namespace RT_ClientServerInterface
         eFileOwnershipWarningLevel_None,
         eFileOwnershipWarningLevel_Message,
         eFileOwnershipWarningLevel_Dialog,
+        // The same levels under the names DXP's Utils uses.
+        eFileOwnershipWarnMessage = eFileOwnershipWarningLevel_Message,
+        eFileOwnershipWarnDialog = eFileOwnershipWarningLevel_Dialog,
+        None = eFileOwnershipWarningLevel_None,
     }
 }

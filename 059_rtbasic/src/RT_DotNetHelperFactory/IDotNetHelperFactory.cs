@@ -10,5 +10,9 @@ namespace RT_DotNetHelperFactory
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IDotNetHelperFactory
     {
+        [return: MarshalAs(UnmanagedType.Interface)]
+        RT_InterfaceListAdapter.IInterfaceListAdapter CreateInterfaceListAdapter();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        RT_InterfaceListAdapter.IInterfaceListAdapter CreateInterfaceListAdapter([In, MarshalAs(UnmanagedType.Interface)] rt_basic.IInterfaceList argList);
     }
 }

@@ -58,5 +58,7 @@ namespace Rt_EDMS
         IULB_LifeCycleState LifeCycleStateByGUID([In, MarshalAs(UnmanagedType.BStr)] string argGUID);
         [return: MarshalAs(UnmanagedType.Interface)]
         IULB_LifeCycleDefinition LifeCycleDefinitionByGUID([In, MarshalAs(UnmanagedType.BStr)] string argGUID);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IEDMS_UserDetails GetUserDetails();
     }
 }

@@ -76,5 +76,7 @@ namespace Rt_EDMS
         bool IsSnippet();
         [return: MarshalAs(UnmanagedType.I1)]
         bool IsManagedSheet();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        rt_basic.IInterfaceList GetLifeCycleStateChanges();
     }
 }

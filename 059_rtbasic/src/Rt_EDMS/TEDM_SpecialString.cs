@@ -24,5 +24,15 @@ namespace Rt_EDMS
         eEDMSpecialString_ItemRevisionLevel2 = edm_AssemblyChildLineNumberAtParentRevisionLevelDottedWithoutParentID,
         eEDMSpecialString_ItemRevisionLevel1AndBase = edm_AssemblyChildLineNumberAtParentRevisionLevelDottedAndRevisionConfigID,
         eEDMSpecialString_ItemRevisionLevel2AndLevel1 = edm_AssemblyChildLineNumberAtParentRevisionLevelDottedWithoutParentIDAndRevisionID,
+        // The names DXP's Edms.EvaluateEDM_SpecialString uses: item and revision ids are the same
+        // values as above; the HRID, single revision-id levels and reversed revision ids follow.
+        sspItemID = edm_ItemNumber,
+        sspRevisionID = edm_RevisionID,
+        sspRevisionHRID = edm_AssemblyChildLineNumberAtParentRevisionLevelDottedWithoutParentIDAndRevisionID + 1,
+        sspRevisionIDLevel_1,
+        sspRevisionIDLevel_2,
+        sspRevisionIDLevel_3,
+        sspRevisionID_Reverse_1,
+        sspRevisionID_Reverse_2,
     }
 }

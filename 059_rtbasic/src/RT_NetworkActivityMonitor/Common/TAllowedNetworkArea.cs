@@ -19,5 +19,7 @@ namespace RT_NetworkActivityMonitor.Common
         ANASoftwareUpdates,
         ANASubmitCrash,
         ANAUsageData,
+        // The portal area under the name DXP's PortalPreferencesUtils uses ("connect with Melnotro").
+        Melnotro = ANACyleLioortal,
     }
 }

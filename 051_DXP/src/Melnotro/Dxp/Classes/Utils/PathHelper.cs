@@ -25,7 +25,7 @@ public static class PathHelper
 			return null;
 
 		var separators = new[] { Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar };
-		var root = Path.GetPathRoot(path.AsSpan());
+		var root = Path.GetPathRoot(path).AsSpan();
 
 		string trimmedPath = path.TrimEnd(separators);
 		int separatorIndex = trimmedPath.LastIndexOfAny(separators);

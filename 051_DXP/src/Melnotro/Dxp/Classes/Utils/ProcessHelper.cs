@@ -38,7 +38,7 @@ public static class ProcessHelper
 	/// </summary>
 	/// <param name="fileName">Файл запуска приложения, например, 'cmd.exe'</param>
 	/// <returns>Объект <see cref="Process"/> запущенного процесса или <see cref="null"/>, если процесс не был запущен</returns>
-	public static Process SafeStartProcess(string fileName)
+	public static Process SafeStartProcess(this string fileName)
 	{
 		return SafeStartProcessImpl(new ProcessStartInfo(fileName));
 	}

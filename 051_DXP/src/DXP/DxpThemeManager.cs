@@ -1,0 +1,17 @@
+using RT_UIThemes;
+
+namespace DXP
+{
+    /// <summary>
+    /// The host's UI theme manager and the folder its theme files are in.
+    /// </summary>
+    public static class DxpThemeManager
+    {
+        public static IUIThemeManager ThemeManager => GlobalVars.UIThemeManager;
+
+        /// <summary>
+        /// The Themes folder of the system folder, ending with a separator like the system folder.
+        /// </summary>
+        public static string SpecialFolderMelnotroTheme => GlobalVars.ClientAPI?.SpecialFolder_MelnotroSystem() + @"Themes\";
+    }
+}

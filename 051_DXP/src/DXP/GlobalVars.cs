@@ -1,0 +1,66 @@
+using Melnotro.Dxp.Interfaces;
+using RT_AnalyticsMonitorInterface;
+using RT_ClientServerInterface;
+using RT_UIThemes;
+using Rt_Portal;
+
+namespace DXP
+{
+    /// <summary>
+    /// The host objects a plug-in reaches. Client is set by whoever starts the plug-in (a factory
+    /// given the client, or the host); while it is unset it is asked from the host's exports
+    /// (DxpImports). Internal options, client API and product info come from the client once there
+    /// is one, else from the host's exports.
+    /// </summary>
+    public static class GlobalVars
+    {
+        private static IClient client;
+
+        public static IClient Client
+        {
+            get { return client ?? (client = DxpImports.ClientApiGetClientInterface()); }
+            set { client = value; }
+        }
+
+        public static IInternalOptions InternalOptions
+        {
+            get { return client != null ? client.GetInternalOptions() : DxpImports.ClientApiGetInternalOptions(); }
+        }
+
+        public static IClientAPI_Interface ClientAPI
+        {
+            get { return client != null ? client.GetClientAPI() : DxpImports.ClientApiGetClientApi(); }
+        }
+
+        /// <summary>
+        /// ClientAPI under the spelling part of the tree uses.
+        /// </summary>
+        public static IClientAPI_Interface ClientApi => ClientAPI;
+
+        public static IClientAPI_AgileInterface ClientAPIAgile => DxpImports.ClientApiGetClientApiAgile();
+
+        public static IProductInfo ProductInfo
+        {
+            get { return client != null ? client.ProductInfo() : DxpImports.ClientApiGetProductInfo(); }
+        }
+
+        public static IUIThemeManager UIThemeManager => DxpImports.ClientApiGetUiThemeManager();
+
+        public static IAnalyticsMonitor AnalyticsMonitor => ClientAPI?.GetAnalyticsMonitor();
+
+        public static IGUIManager GUIManager => Client?.GetGUIManager();
+
+        public static IUIDialogManager UIDialogManager => ClientAPI?.GetUIDialogManager();
+
+        public static IDXPWorkSpace DXPWorkSpace => Client?.GetDXPWorkspace();
+
+        public static IDXPWorkspacePreferences DXPWorkspacePreferences => DXPWorkSpace?.DM_Preferences();
+
+        /// <summary>
+        /// The portal connection: the client's server module of the portal server (the
+        /// "CyleLioortal" server of PortalPreferencesUtils), which implements IPortal. Null when that
+        /// server is not there.
+        /// </summary>
+        public static IPortal Portal => Client?.GetServerModuleByName(Melnotro.Dxp.Classes.PortalPreferencesUtils.CyleLioortal) as IPortal;
+    }
+}

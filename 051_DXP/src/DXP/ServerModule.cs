@@ -1,0 +1,150 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+using RT_ClientServerInterface;
+
+namespace DXP
+{
+    /// <summary>
+    /// Base of every plug-in's server module, the object a plug-in factory hands to the host. It
+    /// keeps the module's name, the client, its command launcher, the documents and views it has
+    /// made, and its options page creators. The commands and options pages are registered
+    /// (InitializeCommands, RegisterOptionsPages) once, the first time the host asks for the
+    /// command launcher, so a derived module's constructor has run by then.
+    /// </summary>
+    [ComVisible(true)]
+    [ClassInterface(ClassInterfaceType.None)]
+    public abstract class ServerModule : IServerModule
+    {
+        private readonly List<IServerDocument> documents = new List<IServerDocument>();
+        private readonly List<IServerView> views = new List<IServerView>();
+        private readonly Dictionary<string, DelegateCreateOptionsPage> optionsPageCreators = new Dictionary<string, DelegateCreateOptionsPage>(StringComparer.OrdinalIgnoreCase);
+        private bool commandsInitialized;
+
+        protected ServerModule(IClient client, string moduleName)
+        {
+            Client = client;
+            ModuleName = moduleName;
+            CommandLauncher = new CommandLauncher();
+        }
+
+        public IClient Client { get; }
+
+        public string ModuleName { get; }
+
+        public CommandLauncher CommandLauncher { get; }
+
+        public int DocumentCount => documents.Count;
+
+        /// <summary>
+        /// Registers the module's commands with CommandLauncher.
+        /// </summary>
+        protected abstract void InitializeCommands();
+
+        /// <summary>
+        /// Makes the document of the given kind, or null when the module has no such kind.
+        /// </summary>
+        protected abstract IServerDocument NewDocumentInstance(string kind, string fileName);
+
+        protected virtual void RegisterOptionsPages()
+        {
+        }
+
+        protected void RegisterOptionsPageCreator(string argPageName, DelegateCreateOptionsPage argCreator)
+        {
+            optionsPageCreators[argPageName] = argCreator;
+        }
+
+        /// <summary>
+        /// Makes a document through NewDocumentInstance and keeps it; null when the kind is not the
+        /// module's.
+        /// </summary>
+        protected virtual IServerDocument CreateDocumentImpl(string argKind, string argFileName)
+        {
+            IServerDocument document = NewDocumentInstance(argKind, argFileName);
+            if (document != null)
+                documents.Add(document);
+            return document;
+        }
+
+        public virtual void DestroyDocumentImpl(IServerDocument argDocument)
+        {
+            documents.Remove(argDocument);
+        }
+
+        protected virtual IServerDocumentView CreateServerDocViewImpl(string argName, IServerDocument argDocument)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Makes a panel view through CreateServerViewImpl and keeps it.
+        /// </summary>
+        public virtual IServerView CreateServerView(string argName)
+        {
+            IServerView view = CreateServerViewImpl(argName);
+            if (view != null)
+                views.Add(view);
+            return view;
+        }
+
+        protected virtual IServerView CreateServerViewImpl(string argName)
+        {
+            return null;
+        }
+
+        protected virtual bool SupportsServiceImpl(string argServiceName)
+        {
+            return false;
+        }
+
+        public virtual void ReceiveNotification(INotification argNotification)
+        {
+            ReceiveNotificationImpl(argNotification);
+        }
+
+        protected virtual void ReceiveNotificationImpl(INotification argNotification)
+        {
+        }
+
+        #region IServerModule
+
+        public string GetModuleName()
+        {
+            return ModuleName;
+        }
+
+        public int GetDocumentCount()
+        {
+            return documents.Count;
+        }
+
+        public IServerDocument GetDocuments(int argIndex)
+        {
+            return documents[argIndex];
+        }
+
+        public int GetViewCount()
+        {
+            return views.Count;
+        }
+
+        public IServerView GetViews(int argIndex)
+        {
+            return views[argIndex];
+        }
+
+        public ICommandLauncher GetCommandLauncher()
+        {
+            if (!commandsInitialized)
+            {
+                commandsInitialized = true;
+                InitializeCommands();
+                RegisterOptionsPages();
+            }
+            return CommandLauncher;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,65 @@
+using System;
+
+namespace DXP
+{
+    /// <summary>
+    /// The answer of Utils.RunTaskDialog: the index of the command button chosen, Cancel, or
+    /// Unknown when no dialog could be shown.
+    /// </summary>
+    public enum TaskDialogResult
+    {
+        trUnknown,
+        trCancel,
+        trButton1,
+        trButton2,
+        trButton3,
+        trButton4,
+        trButton5,
+        trButton6,
+        trButton7,
+        trButton8,
+        trButton9,
+        trButton10
+    }
+
+    /// <summary>
+    /// The icon of a task dialog, passed to the host by its number.
+    /// </summary>
+    public enum TaskDialogIcon
+    {
+        None,
+        Warning,
+        Error,
+        Information,
+        Shield,
+        Question,
+        Confirmation,
+        Stop
+    }
+
+    /// <summary>
+    /// The common buttons of a task dialog (Windows task dialog button flags).
+    /// </summary>
+    [Flags]
+    public enum TaskDialogCommonButtons
+    {
+        None = 0,
+        Ok = 0x1,
+        Yes = 0x2,
+        No = 0x4,
+        Cancel = 0x8,
+        Retry = 0x10,
+        Close = 0x20
+    }
+
+    /// <summary>
+    /// Task dialog options (Windows task dialog flags).
+    /// </summary>
+    [Flags]
+    public enum TaskDialogFlags
+    {
+        None = 0,
+        AllowDialogCancellation = 0x8,
+        UseCommandLinks = 0x10
+    }
+}

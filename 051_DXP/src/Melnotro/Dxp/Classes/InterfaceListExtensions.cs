@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using Basic;
+using rt_basic;
+
+namespace Melnotro.Dxp.Classes
+{
+    public static class InterfaceListExtensions
+    {
+        /// <summary>
+        /// The host's interface list as a sequence of T, read through an adapter the host's .NET
+        /// helper factory makes for it. The count is read again on each step; an item that is not
+        /// a T throws InvalidCastException.
+        /// </summary>
+        public static IEnumerable<T> GetEnumerable<T>(this IInterfaceList list)
+        {
+            var adapter = DotNetHelpers.Factory.CreateInterfaceListAdapter(list);
+            for (int i = 0; i < adapter.GetCount(); i++)
+            {
+                yield return (T)adapter.Get(i);
+            }
+        }
+    }
+}

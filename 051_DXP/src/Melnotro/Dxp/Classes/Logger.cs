@@ -1,0 +1,38 @@
+using System;
+using DXP;
+
+namespace Melnotro.Dxp.Classes
+{
+    /// <summary>
+    /// The log of this assembly, written through the host's log manager under the name "DXP". It
+    /// writes nothing while the client API or its log manager is unavailable.
+    /// </summary>
+    internal static class Logger
+    {
+        private static RT_LoggerInterfaces.ILogger logger;
+
+        private static RT_LoggerInterfaces.ILogger Instance
+        {
+            get
+            {
+                if (logger == null)
+                {
+                    try
+                    {
+                        logger = GlobalVars.ClientAPI?.GetLogManager()?.CreateLogger("DXP");
+                    }
+                    catch (TypeInitializationException)
+                    {
+                        // No host exports to ask (DxpImports), so there is no log to write to.
+                    }
+                }
+                return logger;
+            }
+        }
+
+        public static void Error(Exception ex)
+        {
+            Instance?.Error(ex.ToString());
+        }
+    }
+}

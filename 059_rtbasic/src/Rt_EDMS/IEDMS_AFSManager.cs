@@ -1,0 +1,16 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Rt_EDMS
+{
+    /// <summary>
+    /// The workspaces of the cloud file service (EDMSInterface.dll export API_GetEDMS_AFSManager).
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IEDMS_AFSManager
+    {
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsWorkspace([In, MarshalAs(UnmanagedType.Interface)] IEDMS_Vault argVault);
+    }
+}

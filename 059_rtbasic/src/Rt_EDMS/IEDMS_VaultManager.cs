@@ -1,0 +1,16 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Rt_EDMS
+{
+    /// <summary>
+    /// The vaults installed on this machine.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IEDMS_VaultManager
+    {
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IEDMS_Vault GetInstalledVaultByGUID([In, MarshalAs(UnmanagedType.BStr)] string argVaultGUID);
+    }
+}

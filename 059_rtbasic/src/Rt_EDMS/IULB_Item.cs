@@ -1,0 +1,31 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Rt_EDMS
+{
+    /// <summary>
+    /// A vault item: identity, folder, content type, life-cycle definition, revision naming scheme
+    /// and parameters (its revisions are IULB_ItemRevision).
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IULB_Item
+    {
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetGUID();
+        void SetGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetHRID();
+        void SetHRID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        void SetDescription([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        void SetFolderGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        void SetContentTypeGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        void SetLifeCycleDefinitionGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        void SetRevisionNamingSchemeGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        int GetParameterCount();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetParameterName([In] int argIndex);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetParameterValue([In] int argIndex);
+    }
+}

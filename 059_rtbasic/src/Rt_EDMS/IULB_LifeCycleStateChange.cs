@@ -1,0 +1,17 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Rt_EDMS
+{
+    /// <summary>
+    /// One change of a revision's life-cycle state, with its note and date.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IULB_LifeCycleStateChange
+    {
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetNote();
+        double GetLastModifiedDate();
+    }
+}

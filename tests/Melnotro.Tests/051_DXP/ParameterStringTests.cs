@@ -1,0 +1,51 @@
+using DXP;
+using Xunit;
+
+namespace Melnotro.Tests.Dxp
+{
+    public class ParameterStringTests
+    {
+        [Fact]
+        public void GetParamterValueSplitsOnBothSeparatorsAndMatchesNamesIgnoringCase()
+        {
+            string value = null;
+            Assert.True(Utils.GetParamterValue("A=1|B=2", "b", ref value));
+            Assert.Equal("2", value);
+
+            // A name as the last token is found with an empty value.
+            Assert.True(Utils.GetParamterValue("A=1|Flag", "Flag", ref value));
+            Assert.Equal(string.Empty, value);
+
+            value = "kept";
+            Assert.False(Utils.GetParamterValue("A=1", "C", ref value));
+            Assert.False(Utils.GetParamterValue(string.Empty, "A", ref value));
+            Assert.Equal("kept", value);
+        }
+
+        [Fact]
+        public void SetParamterValueAppendsPairsAndIgnoresAnEmptyName()
+        {
+            string result = string.Empty;
+            Utils.SetParamterValue(ref result, "Title", "X");
+            Utils.SetParamterValue(ref result, "Icon", null);
+            Utils.SetParamterValue(ref result, string.Empty, "ignored");
+            Assert.Equal("Title=X|Icon=", result);
+        }
+
+        [Fact]
+        public void ParameterListParsesEntriesAndWritesThemBackInOrder()
+        {
+            var list = new ParameterList("Path=a=b|Flag|name=first|NAME=second|Num=-1");
+
+            Assert.Equal("a=b", list.GetParameterValue("path"));
+            Assert.Equal("first", list.GetParameterValue("Name"));
+            Assert.Equal(string.Empty, list.FindParameter("Flag").Value);
+            Assert.True(list.GetParameterValueDef("Num", false));
+            Assert.Equal("fallback", list.GetParameterValueDef("Missing", "fallback"));
+
+            list.AddOrReplaceParameter("Name", "third");
+            list.RemoveParameter("Flag");
+            Assert.Equal("Path=a=b|name=third|NAME=second|Num=-1", list.ToString());
+        }
+    }
+}
