@@ -80,8 +80,7 @@ namespace Melnotro.DotNetSupport
 
         private static void InitLongPathsSupport()
         {
-            var dxp = DXP.Utils;
-            if (dxp.IsLongPathsSupported())
+            if (DXP.Utils.IsLongPathsSupported())
             {
                 //https://learn.microsoft.com/en-us/dotnet/framework/configure-apps/file-schema/runtime/legacyunhandledexceptionpolicy-element#legacyunhandledexceptionpolicy-and-system.io.usewin32trimming-compatibility-switch
                 DisableUseLegacyPathHandling();

@@ -12,5 +12,9 @@ namespace RT_UIThemes
     {
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetHRID();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetAttributeDictionary();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetLayoutId();
     }
 }

@@ -5,6 +5,6 @@ namespace CSharpPlugin
     /// </summary>
     public interface IPluginFactory
     {
-        object InvokePluginFactory(DXP.IClient a);
+        object InvokePluginFactory(RT_ClientServerInterface.IClient a);
     }
 }

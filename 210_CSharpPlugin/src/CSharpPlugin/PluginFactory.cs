@@ -12,7 +12,7 @@ namespace CSharpPlugin
         /// <summary>
         /// Called by the host once to build the server module for client a.
         /// </summary>
-        public object InvokePluginFactory(DXP.IClient a)
+        public object InvokePluginFactory(RT_ClientServerInterface.IClient a)
         {  
             // The module name passed here is the name the module is registered under.
             return new PluginServerModule(a, "MicrochipTouchSensor22");

@@ -1,6 +1,7 @@
 using System.IO;
 using System.Reflection;
 using DXP;
+using RT_ClientServerInterface;
 
 namespace CSharpPlugin
 {

@@ -1,0 +1,65 @@
+// Stands in for the native host program's client (RT_ClientServerInterface.IClient): the object
+// every plug-in gets in InvokePluginFactory. It has real behaviour only for what the plug-ins of
+// this tree call when they start and run their commands; HostClient.NotImplemented.cs holds the
+// rest of the interface, which answers NotImplementedException.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using RT_ClientServerInterface;
+
+namespace Host
+{
+    public partial class HostClient : IClient
+    {
+        private readonly HostClientApi clientApi;
+        private readonly HostInternalOptions internalOptions;
+        private readonly HostCommandLauncher commandLauncher;
+        private readonly Dictionary<String, IServerModule> modules = new Dictionary<String, IServerModule>(StringComparer.OrdinalIgnoreCase);
+
+        public HostClient(TextWriter output, String libraryFolder, IDictionary<String, String> options)
+        {
+            clientApi = new HostClientApi(libraryFolder);
+            internalOptions = new HostInternalOptions(options);
+            commandLauncher = new HostCommandLauncher(this, output);
+        }
+
+        /// <summary>
+        /// Registers a module the host loaded under its own name; false when the object is no server
+        /// module.
+        /// </summary>
+        public Boolean RegisterModule(Object module, out String name)
+        {
+            name = null;
+            if (module is not IServerModule serverModule)
+                return false;
+            name = serverModule.GetModuleName();
+            modules[name] = serverModule;
+            return true;
+        }
+
+        /// <summary>
+        /// Runs Module:Command with its parameters as the host's command loop does, and reports the
+        /// outcome; false when the command could not be run.
+        /// </summary>
+        public Boolean RunCommand(String process, String parameters)
+        {
+            return commandLauncher.Run(process, ref parameters, null);
+        }
+
+        IServerModule IClient.GetServerModuleByName(String argServerName)
+        {
+            return modules.TryGetValue(argServerName, out var module) ? module : null;
+        }
+
+        IServerModule IClient.Internal_GetServerModuleByName(String argServerName)
+        {
+            return ((IClient)this).GetServerModuleByName(argServerName);
+        }
+
+        IClientAPI_Interface IClient.GetClientAPI() => clientApi;
+
+        IInternalOptions IClient.GetInternalOptions() => internalOptions;
+
+        ICommandLauncher IClient.GetCommandLauncher() => commandLauncher;
+    }
+}

@@ -1,0 +1,26 @@
+// Stands in for the native host program's client API (RT_ClientServerInterface.IClientAPI_Interface):
+// the special folders the plug-ins ask for, and no log manager. The library folder is the one given on the host's
+// command line (--library); the system folder is the folder of the host and of Melnotro.DotNetSupport.
+using System;
+using System.IO;
+using RT_ClientServerInterface;
+
+namespace Host
+{
+    public partial class HostClientApi : IClientAPI_Interface
+    {
+        private readonly String libraryFolder;
+
+        public HostClientApi(String libraryFolder)
+        {
+            this.libraryFolder = libraryFolder == null ? String.Empty : Path.GetFullPath(libraryFolder);
+        }
+
+        public String SpecialFolder_MelnotroLibrary() => libraryFolder;
+
+        public String SpecialFolder_MelnotroSystem() => AppDomain.CurrentDomain.BaseDirectory;
+
+        /// <summary>The host stand-in keeps no log: no log manager.</summary>
+        public RT_LoggerInterfaces.ILogManager GetLogManager() => null;
+    }
+}

@@ -1,0 +1,170 @@
+// Stands in for the native host program: the part of its start that loads a .NET plug-in and its
+// command loop. It starts .NET through Melnotro.DotNetSupport as the host does, loads the plug-in
+// named on the command line and runs the given commands through the module the plug-in returns.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Remoting;
+using Melnotro.DotNetSupport;
+
+namespace Host
+{
+    public static class Program
+    {
+        public const String PluginFactoryClass = "CSharpPlugin.PluginFactory";
+
+        public const String Usage =
+            "usage: Host.exe [--library <folder>] [--option <name>=<value>]... <plugin.dll> [<Module>:<Command>[=<parameters>]]...";
+
+        /// <summary>
+        /// Exit codes: 0 all went well, 1 the plug-in could not be loaded, 2 wrong arguments,
+        /// 3 the plug-in loaded but a command was unknown or failed.
+        /// </summary>
+        public static Int32 Main(String[] args)
+        {
+            return Run(args, Console.Out);
+        }
+
+        public static Int32 Run(String[] args, TextWriter output)
+        {
+            if (!TryParse(args, out var libraryFolder, out var options, out var pluginFile, out var commands, out var error))
+            {
+                output.WriteLine(error);
+                output.WriteLine(Usage);
+                return 2;
+            }
+
+            var client = new HostClient(output, libraryFolder, options);
+            // The host exports its client to every assembly of the process (ClientAPI_GetClientInterface);
+            // in this process the plug-ins read it from GlobalVars.
+            DXP.GlobalVars.Client = client;
+
+            if (DotNetToolsConstructor.CreateDotNetTools(out var toolsObject) != 0)
+            {
+                output.WriteLine("Host: .NET tools could not be created");
+                return 1;
+            }
+            var tools = (IDotNetTools)toolsObject;
+
+            try
+            {
+                tools.Initialize();
+            }
+            catch (Exception ex)
+            {
+                // The native host goes on when initialization fails: it is no part of loading.
+                output.WriteLine($"Host: initialization incomplete: {Describe(ex)}");
+            }
+            tools.SetClientInterface(client);
+
+            var pluginPath = Path.GetFullPath(pluginFile);
+            Object module;
+            try
+            {
+                var handle = tools.CreateObject(pluginPath, PluginFactoryClass);
+                var factory = handle is ObjectHandle objectHandle ? objectHandle.Unwrap() : handle;
+                module = InvokePluginFactory(factory, client);
+            }
+            catch (Exception ex)
+            {
+                output.WriteLine($"Host: plug-in {pluginPath} could not be loaded: {Describe(ex)}");
+                return 1;
+            }
+
+            if (!client.RegisterModule(module, out var moduleName))
+            {
+                output.WriteLine($"Host: plug-in {pluginPath} returned no server module");
+                return 1;
+            }
+            output.WriteLine($"Host: loaded {pluginPath} as module {moduleName}");
+
+            var result = 0;
+            foreach (var (process, parameters) in commands)
+            {
+                if (!client.RunCommand(process, parameters))
+                    result = 3;
+            }
+            return result;
+        }
+
+        // The host calls the factory through its own interface, which every plug-in declares for
+        // itself (CSharpPlugin.IPluginFactory); here it is found by name.
+        private static Object InvokePluginFactory(Object factory, HostClient client)
+        {
+            var method = factory.GetType().GetMethod("InvokePluginFactory", BindingFlags.Public | BindingFlags.Instance)
+                         ?? throw new MissingMethodException(factory.GetType().FullName, "InvokePluginFactory");
+            try
+            {
+                return method.Invoke(factory, new Object[] { client });
+            }
+            catch (TargetInvocationException ex) when (ex.InnerException != null)
+            {
+                throw ex.InnerException;
+            }
+        }
+
+        internal static String Describe(Exception ex)
+        {
+            while (ex is TargetInvocationException or TypeInitializationException && ex.InnerException != null)
+                ex = ex.InnerException;
+            var file = ex is FileNotFoundException notFound && !String.IsNullOrEmpty(notFound.FileName) && !ex.Message.Contains(notFound.FileName)
+                ? $" ({notFound.FileName})"
+                : String.Empty;
+            return $"{ex.GetType().Name}: {ex.Message}{file}";
+        }
+
+        private static Boolean TryParse(String[] args, out String libraryFolder, out Dictionary<String, String> options,
+            out String pluginFile, out List<(String process, String parameters)> commands, out String error)
+        {
+            libraryFolder = null;
+            options = new Dictionary<String, String>(StringComparer.OrdinalIgnoreCase);
+            pluginFile = null;
+            commands = new List<(String, String)>();
+            error = null;
+
+            for (var i = 0; i < args.Length; i++)
+            {
+                var arg = args[i];
+                if (arg == "--library" || arg == "--option")
+                {
+                    if (i + 1 >= args.Length)
+                    {
+                        error = $"{arg} needs a value";
+                        return false;
+                    }
+                    var value = args[++i];
+                    if (arg == "--library")
+                    {
+                        libraryFolder = value;
+                        continue;
+                    }
+                    var equals = value.IndexOf('=');
+                    if (equals <= 0)
+                    {
+                        error = $"--option {value}: expected <name>=<value>";
+                        return false;
+                    }
+                    options[value.Substring(0, equals)] = value.Substring(equals + 1);
+                }
+                else if (pluginFile == null)
+                {
+                    pluginFile = arg;
+                }
+                else
+                {
+                    // Module:Command=parameters; the parameters may hold '=' themselves.
+                    var equals = arg.IndexOf('=');
+                    commands.Add(equals < 0 ? (arg, String.Empty) : (arg.Substring(0, equals), arg.Substring(equals + 1)));
+                }
+            }
+
+            if (pluginFile == null)
+            {
+                error = "no plug-in assembly given";
+                return false;
+            }
+            return true;
+        }
+    }
+}

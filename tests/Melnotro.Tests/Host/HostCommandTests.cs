@@ -1,0 +1,28 @@
+using System;
+using System.IO;
+using Xunit;
+
+namespace Melnotro.Tests.HostTests
+{
+    /// <summary>The host's command loop: a command line it cannot route is reported, the run goes on.</summary>
+    public class HostCommandTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "host-" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose() => Directory.Delete(dir, true);
+
+        [Fact]
+        public void UnknownModuleAndCommandAreReportedNotThrown()
+        {
+            string plugin = HostRun.CopyPlugin("MicrochipTouchSensor22.dll", dir);
+
+            var (code, output) = HostRun.Run(plugin, "NoSuchModule:Run", "MicrochipTouchSensor22:NoSuchCommand=A=1", "MicrochipTouchSensor22:NoSuchCommand2");
+
+            Assert.Equal(3, code);
+            Assert.Contains("loaded " + plugin + " as module MicrochipTouchSensor22", output);
+            Assert.Contains("NoSuchModule:Run: unknown module NoSuchModule", output);
+            Assert.Contains("MicrochipTouchSensor22:NoSuchCommand: unknown command", output);
+            Assert.Contains("MicrochipTouchSensor22:NoSuchCommand2: unknown command", output);
+        }
+    }
+}
