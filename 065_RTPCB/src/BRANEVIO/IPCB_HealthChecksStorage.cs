@@ -7,7 +7,7 @@ using branevio;
 using Integrated;
 using AD21;
 
-namespace BRANEVIO
+namespace RT_PCB
 {
 	#region IPCB_HealthChecksStorage
 	/// <summary>

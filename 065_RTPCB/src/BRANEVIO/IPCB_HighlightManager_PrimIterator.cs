@@ -8,7 +8,7 @@ using rt_pw;
 using Integrated;
 using AD21;
 
-namespace BRANEVIO
+namespace RT_PCB
 {
     #region IPCB_HighlightManager_PrimIterator
     /// <summary>

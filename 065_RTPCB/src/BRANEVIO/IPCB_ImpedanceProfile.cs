@@ -8,7 +8,7 @@ using Integrated;
 using AD21;
 using rt_pw;
 
-namespace BRANEVIO
+namespace RT_PCB
 {
 	#region IPCB_ImpedanceProfile
 	/// <summary>

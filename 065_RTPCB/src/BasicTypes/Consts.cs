@@ -218,13 +218,13 @@ namespace BasicTypes
         public static readonly IReadOnlyDictionary<TDeltaType, string> cDeltaTypeStrings = new ReadOnlyDictionary<TDeltaType, string>(
         new Dictionary<TDeltaType, string>
         {
-                    { TDeltaType.eDT_BinusA, "B - A" },
-                    { TDeltaType.eDT_MinimumAB, "Minimum  A . . B" },
-                    { TDeltaType.eDT_MaximumAB, "Maximum  A . . B" },
-                    { TDeltaType.eDT_AverageAB, "Average  A . . B" },
-                    { TDeltaType.eDT_ACRMSAB, "AC RMS  A . . B" },
-                    { TDeltaType.eDT_RMSAB, "RMS  A . . B" },
-                    { TDeltaType.eDT_FrequencyAB, "Frequency  A . . B" }
+                    { TDeltaType.eBminusA, "B - A" },
+                    { TDeltaType.eMinBtoA, "Minimum  A . . B" },
+                    { TDeltaType.eMaxBtoA, "Maximum  A . . B" },
+                    { TDeltaType.eAverageBtoA, "Average  A . . B" },
+                    { TDeltaType.eAcRmsBtoA, "AC RMS  A . . B" },
+                    { TDeltaType.eRmsBtoA, "RMS  A . . B" },
+                    { TDeltaType.eFrequency, "Frequency  A . . B" }
         });
 
         public static readonly IReadOnlyDictionary<TPrimitiveId, string> cStringsForPrimitives = new ReadOnlyDictionary<TPrimitiveId, string>(new Dictionary<TPrimitiveId, string>

@@ -33,11 +33,11 @@ public class Consts
 	/// </summary>
 	public static readonly IReadOnlyDictionary<THoleSizeMainFilterKind, string> cHoleSizeMainFilterValues = new ReadOnlyDictionary<THoleSizeMainFilterKind, string>(new Dictionary<THoleSizeMainFilterKind, string>
 	{
-		{ THoleSizeMainFilterKind.eHoleSizeMainFilterKind_PrimType, "Any,Show Pads,Show Vias" },
-		{ THoleSizeMainFilterKind.eHoleSizeMainFilterKind_Plating, "Any,Show PTH,Show NPTH" },
-		{ THoleSizeMainFilterKind.eHoleSizeMainFilterKind_Ownership, "Any,Show Component Primitives,Show Free Primitives" },
-		{ THoleSizeMainFilterKind.eHoleSizeMainFilterKind_Stamping, "Any,Show Round holes,Show Square holes,Show Slots,Show Rectangular holes" },
-		{ THoleSizeMainFilterKind.eHoleSizeMainFilterKind_Selection, "Any,Show selected objects,Show non-selected objects" },
+		{ THoleSizeMainFilterKind.hsFilterPrimitive, "Any,Show Pads,Show Vias" },
+		{ THoleSizeMainFilterKind.hsFilterPlating, "Any,Show PTH,Show NPTH" },
+		{ THoleSizeMainFilterKind.hsFilterOwnerShip, "Any,Show Component Primitives,Show Free Primitives" },
+		{ THoleSizeMainFilterKind.hsFilterHoleType, "Any,Show Round holes,Show Square holes,Show Slots,Show Rectangular holes" },
+		{ THoleSizeMainFilterKind.hsFilterSelection, "Any,Show selected objects,Show non-selected objects" },
 	});
 
 	/// <summary>
@@ -46,11 +46,11 @@ public class Consts
 	/// </summary>
 	public static readonly IReadOnlyDictionary<THoleSizeMainFilterKind, string> cHoleSizeMainFilterNames = new ReadOnlyDictionary<THoleSizeMainFilterKind, string>(new Dictionary<THoleSizeMainFilterKind, string>
 	{
-		{ THoleSizeMainFilterKind.eHoleSizeMainFilterKind_PrimType, "Primitive Type" },
-		{ THoleSizeMainFilterKind.eHoleSizeMainFilterKind_Plating, "Plating" },
-		{ THoleSizeMainFilterKind.eHoleSizeMainFilterKind_Ownership, "Ownership" },
-		{ THoleSizeMainFilterKind.eHoleSizeMainFilterKind_Stamping, "Hole Type" },
-		{ THoleSizeMainFilterKind.eHoleSizeMainFilterKind_Selection, "Selection" },
+		{ THoleSizeMainFilterKind.hsFilterPrimitive, "Primitive Type" },
+		{ THoleSizeMainFilterKind.hsFilterPlating, "Plating" },
+		{ THoleSizeMainFilterKind.hsFilterOwnerShip, "Ownership" },
+		{ THoleSizeMainFilterKind.hsFilterHoleType, "Hole Type" },
+		{ THoleSizeMainFilterKind.hsFilterSelection, "Selection" },
 	});
 
 	/// <summary>
@@ -59,21 +59,21 @@ public class Consts
 	/// </summary>
 	public static readonly IReadOnlyDictionary<TClassificationField, string> cClassificationFieldNames = new ReadOnlyDictionary<TClassificationField, string>(new Dictionary<TClassificationField, string>
 	{
-		{ TClassificationField.eClassificationField_HoleSize, "Hole Size" },
-		{ TClassificationField.eClassificationField_HoleLength, "Hole Length" },
-		{ TClassificationField.eClassificationField_HoleType, "Hole Type" },
-		{ TClassificationField.eClassificationField_Plated, "Plated" },
-		{ TClassificationField.eClassificationField_DrillLayerPair, "Drill Layer Pair" },
-		{ TClassificationField.eClassificationField_ViaPad, "Via/Pad" },
-		{ TClassificationField.eClassificationField_PadShape, "Pad Shape" },
-		{ TClassificationField.eClassificationField_Template, "Template" },
-		{ TClassificationField.eClassificationField_Description, "Description" },
-		{ TClassificationField.eClassificationField_HoleTolerance, "Hole Tolerance" },
-		{ TClassificationField.eClassificationField_HoleTolerancePlus, "Hole Tolerance (+)" },
-		{ TClassificationField.eClassificationField_HoleToleranceMinus, "Hole Tolerance (-)" },
-		{ TClassificationField.eClassificationField_DrillType, "Drill Type" },
-		{ TClassificationField.eClassificationField_ViaStructureType, "Via Structure Type" },
-		{ TClassificationField.eClassificationField_CounterholeDepth, "Counterhole Depth" },
-		{ TClassificationField.eClassificationField_CounterholeAngle, "Counterhole Angle" },
+		{ TClassificationField.cfToolSize, "Hole Size" },
+		{ TClassificationField.cfLength, "Hole Length" },
+		{ TClassificationField.cfHoleType, "Hole Type" },
+		{ TClassificationField.cfPlated, "Plated" },
+		{ TClassificationField.cfLayerPairIndex, "Drill Layer Pair" },
+		{ TClassificationField.cfObjectId, "Via/Pad" },
+		{ TClassificationField.cfPadShape, "Pad Shape" },
+		{ TClassificationField.cfTemplateName, "Template" },
+		{ TClassificationField.cfTemplateDescription, "Description" },
+		{ TClassificationField.cfHoleCombinedTolerance, "Hole Tolerance" },
+		{ TClassificationField.cfHolePositiveTolerance, "Hole Tolerance (+)" },
+		{ TClassificationField.cfHoleNegativeTolerance, "Hole Tolerance (-)" },
+		{ TClassificationField.cfDrillType, "Drill Type" },
+		{ TClassificationField.cfViaStructureType, "Via Structure Type" },
+		{ TClassificationField.cfCounterHoleDepth, "Counterhole Depth" },
+		{ TClassificationField.cfCounterHoleAngle, "Counterhole Angle" },
 	});
 }

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using Basic;
 using Melnotro.Dxp.Catalog.Base.BOM;
-using SetAsByteArray = Basic.SetConverter<Melnotro.Dxp.Catalog.Base.BOM.TBOMItemParameterKind>;
+using SetAsByteArray = Basic.SetConverter<RT_BOMItemTypes.TBOMItemParameterKind>;
 
 namespace RT_BOMItemTypes
 {

@@ -17,8 +17,7 @@ namespace RT_ComponentSearch
         /// UnscopedRef lets a struct member return a ref to its own field.
         /// </summary>
         [UnscopedRef]
-        [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public ref bool IsSuccess => ref Unsafe.As<byte, bool>(ref isSuccessByteValue);
+        public ref bool IsSuccess { [MethodImpl(MethodImplOptions.AggressiveInlining)] get => ref Unsafe.As<byte, bool>(ref isSuccessByteValue); }
     }
 
     // The result of a search in a user interface.
@@ -36,12 +35,10 @@ namespace RT_ComponentSearch
 
         // UnscopedRef for val to access the value type bool.
         [UnscopedRef]
-        [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public ref bool IsSuccess => ref Unsafe.As<byte, bool>(ref isSuccessByteValue);
+        public ref bool IsSuccess { [MethodImpl(MethodImplOptions.AggressiveInlining)] get => ref Unsafe.As<byte, bool>(ref isSuccessByteValue); }
 
         [UnscopedRef]
-        [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public ref bool IsManaged => ref Unsafe.As<byte, bool>(ref isManagedByteValue);
+        public ref bool IsManaged { [MethodImpl(MethodImplOptions.AggressiveInlining)] get => ref Unsafe.As<byte, bool>(ref isManagedByteValue); }
     }
 
     // The result of a search in a backend.
@@ -54,7 +51,6 @@ namespace RT_ComponentSearch
 
         /// UnscopedRef for val to access the value type bool.
         [UnscopedRef]
-        [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public ref bool IsManaged => ref Unsafe.As<byte, bool>(ref isManagedByteValue);
+        public ref bool IsManaged { [MethodImpl(MethodImplOptions.AggressiveInlining)] get => ref Unsafe.As<byte, bool>(ref isManagedByteValue); }
     }
 }

@@ -11,7 +11,7 @@ namespace RT_EmbeddedMemory
 {
     /// <summary>
     /// Each enum gets a lower-case type string, a display caption, or both, and the two differ:
-    /// mptNvRam is "nvram" but shown as "Block RAM".
+    /// mpBlockRAM is "nvram" but shown as "Block RAM".
     /// </summary>
     public class Consts
     {
@@ -32,13 +32,13 @@ namespace RT_EmbeddedMemory
         public const string cMemTypeNvRam = "nvram";
         /// <summary>
         /// The only type string with a space. cMemTypes has no entry for it; it appears as
-        /// mptMemPeripheral's value in cMemTypesMappings and as mltReservedRAM's value in
+        /// mpMemPeripheral's value in cMemTypesMappings and as mlReserved's value in
         /// cMemLogicalTypes.
         /// </summary>
         public const string cMemTypeReserved = "reserved ram";
         /// <summary>
         /// cMemTypes keeps "asp" and "pflash" for their physical types, but cMemTypesMappings maps
-        /// mptAsp and mptPFlash to "rom", so the two tables give different strings for those keys.
+        /// mpASP and mpPFLASH to "rom", so the two tables give different strings for those keys.
         /// </summary>
         public const string cMemTypeAsp = "asp";
         public const string cMemTypePFlash = "pflash";
@@ -47,13 +47,13 @@ namespace RT_EmbeddedMemory
         // narrowing conversions are not possible in read only arrays
         public static readonly IReadOnlyDictionary<TMemoryPhysicalType, string> cMemTypes = new ReadOnlyDictionary<TMemoryPhysicalType, string>(
             new Dictionary<TMemoryPhysicalType, string> {
-                {TMemoryPhysicalType.mptPeripheral, cMemTypePeripheral},
-                {TMemoryPhysicalType.mptRom, cMemTypeRom},
-                {TMemoryPhysicalType.mptRam, cMemTypeRam},
-                {TMemoryPhysicalType.mptNvRam, cMemTypeNvRam},
-                {TMemoryPhysicalType.mptAsp, cMemTypeAsp},
-                {TMemoryPhysicalType.mptPFlash, cMemTypePFlash},
-                {TMemoryPhysicalType.mptMemPeripheral, cMemTypeMemPeripheral}}); 
+                {TMemoryPhysicalType.mpPeripheral, cMemTypePeripheral},
+                {TMemoryPhysicalType.mpROM, cMemTypeRom},
+                {TMemoryPhysicalType.mpRAM, cMemTypeRam},
+                {TMemoryPhysicalType.mpBlockRAM, cMemTypeNvRam},
+                {TMemoryPhysicalType.mpASP, cMemTypeAsp},
+                {TMemoryPhysicalType.mpPFLASH, cMemTypePFlash},
+                {TMemoryPhysicalType.mpMemPeripheral, cMemTypeMemPeripheral}}); 
 
         /// <summary>
         /// Display captions for the same seven physical types as cMemTypes. Indexing with a member
@@ -61,32 +61,32 @@ namespace RT_EmbeddedMemory
         /// </summary>
         public static readonly IReadOnlyDictionary<TMemoryPhysicalType, string> cMemoryTypeCaptions = new ReadOnlyDictionary<TMemoryPhysicalType, string>(
             new Dictionary<TMemoryPhysicalType, string> {
-                {TMemoryPhysicalType.mptPeripheral, "Peripheral"},
-                {TMemoryPhysicalType.mptRom, "ROM"},
-                {TMemoryPhysicalType.mptRam, "RAM"},
-                {TMemoryPhysicalType.mptNvRam, "Block RAM"},
-                {TMemoryPhysicalType.mptAsp, "ASP"},
-                {TMemoryPhysicalType.mptPFlash, "Parallel Flash"},
-                {TMemoryPhysicalType.mptMemPeripheral, "Memory Mapped Peripheral"}});
+                {TMemoryPhysicalType.mpPeripheral, "Peripheral"},
+                {TMemoryPhysicalType.mpROM, "ROM"},
+                {TMemoryPhysicalType.mpRAM, "RAM"},
+                {TMemoryPhysicalType.mpBlockRAM, "Block RAM"},
+                {TMemoryPhysicalType.mpASP, "ASP"},
+                {TMemoryPhysicalType.mpPFLASH, "Parallel Flash"},
+                {TMemoryPhysicalType.mpMemPeripheral, "Memory Mapped Peripheral"}});
 
         // narrowing conversions are not possible in read only arrays
         public static readonly IReadOnlyDictionary<TMemoryPhysicalType, string> cMemTypesMappings = new ReadOnlyDictionary<TMemoryPhysicalType, string>(
             new Dictionary<TMemoryPhysicalType, string> {
-                {TMemoryPhysicalType.mptPeripheral, cMemTypePeripheral},    // "peripheral"
-                {TMemoryPhysicalType.mptRom, cMemTypeRom},                  // "rom"
-                {TMemoryPhysicalType.mptRam, cMemTypeRam},                  // "ram"
-                {TMemoryPhysicalType.mptNvRam, cMemTypeNvRam},              // "nvram"
-                {TMemoryPhysicalType.mptAsp, cMemTypeRom},
-                {TMemoryPhysicalType.mptPFlash, cMemTypeRom},
-                {TMemoryPhysicalType.mptMemPeripheral, cMemTypeReserved}}); // "reserved ram"
+                {TMemoryPhysicalType.mpPeripheral, cMemTypePeripheral},    // "peripheral"
+                {TMemoryPhysicalType.mpROM, cMemTypeRom},                  // "rom"
+                {TMemoryPhysicalType.mpRAM, cMemTypeRam},                  // "ram"
+                {TMemoryPhysicalType.mpBlockRAM, cMemTypeNvRam},              // "nvram"
+                {TMemoryPhysicalType.mpASP, cMemTypeRom},
+                {TMemoryPhysicalType.mpPFLASH, cMemTypeRom},
+                {TMemoryPhysicalType.mpMemPeripheral, cMemTypeReserved}}); // "reserved ram"
 
         // narrowing conversions are not possible in read only arrays
         public static readonly IReadOnlyDictionary<TMemoryLogicalType, string> cMemLogicalTypes = new ReadOnlyDictionary<TMemoryLogicalType, string>(
             new Dictionary<TMemoryLogicalType, string> {
-                {TMemoryLogicalType.mltROM, cMemTypeRom},
-                {TMemoryLogicalType.mltRAM, cMemTypeRam},
-                {TMemoryLogicalType.mltNVRAM, cMemTypeNvRam},
-                {TMemoryLogicalType.mltReservedRAM, cMemTypeReserved}});
+                {TMemoryLogicalType.mlROM, cMemTypeRom},
+                {TMemoryLogicalType.mlRAMVolatile, cMemTypeRam},
+                {TMemoryLogicalType.mlRAMNonVolatile, cMemTypeNvRam},
+                {TMemoryLogicalType.mlReserved, cMemTypeReserved}});
 
         /// <summary>
         /// Only four logical types are listed; cMemLogicalTypes covers the same four keys, with
@@ -94,10 +94,10 @@ namespace RT_EmbeddedMemory
         /// </summary>
         public static readonly IReadOnlyDictionary<TMemoryLogicalType, string> cMemoryLogicalTypeCaptions = new ReadOnlyDictionary<TMemoryLogicalType, string>(
             new Dictionary<TMemoryLogicalType, string> {
-                {TMemoryLogicalType.mltROM, "ROM"},
-                {TMemoryLogicalType.mltRAM, "Volatile RAM"},
-                {TMemoryLogicalType.mltNVRAM, "Non-Volatile RAM"},
-                {TMemoryLogicalType.mltReservedRAM, "Reserved"}});
+                {TMemoryLogicalType.mlROM, "ROM"},
+                {TMemoryLogicalType.mlRAMVolatile, "Volatile RAM"},
+                {TMemoryLogicalType.mlRAMNonVolatile, "Non-Volatile RAM"},
+                {TMemoryLogicalType.mlReserved, "Reserved"}});
 
         public static readonly IReadOnlyDictionary<TMemoryLayer, string> cMemoryLayerCaptions = new ReadOnlyDictionary<TMemoryLayer, string>(
             new Dictionary<TMemoryLayer, string> {
@@ -106,18 +106,18 @@ namespace RT_EmbeddedMemory
                 {TMemoryLayer.mlLogical, "Logical"}});
 
         /// <summary>
-        /// mftMemPeripheral is captioned "Peripheral", the same text cMemoryTypeCaptions uses for
-        /// mptPeripheral, so captions alone do not identify the member.
+        /// mfPeripheral is captioned "Peripheral", the same text cMemoryTypeCaptions uses for
+        /// mpPeripheral, so captions alone do not identify the member.
         /// </summary>
         public static readonly IReadOnlyDictionary<TMemoryFlattenType, string> cMemoryFlattenTypeCaptions = new ReadOnlyDictionary<TMemoryFlattenType, string>(
             new Dictionary<TMemoryFlattenType, string> {
-                {TMemoryFlattenType.mftNone, ""},
-                {TMemoryFlattenType.mftArchitectural, "Architectural Memory"},  
-                {TMemoryFlattenType.mftPhysical, "Physical Memory"},
-                {TMemoryFlattenType.mftMemory, "Memory"},
-                {TMemoryFlattenType.mftReservedArea, "Reserved Area"},
-                {TMemoryFlattenType.mftSection, "Section"},
-                {TMemoryFlattenType.mftMemPeripheral, "Peripheral"}});
+                {TMemoryFlattenType.mfUnknown, ""},
+                {TMemoryFlattenType.mfArchitectural, "Architectural Memory"},  
+                {TMemoryFlattenType.mfPhysicalMemory, "Physical Memory"},
+                {TMemoryFlattenType.mfMemory, "Memory"},
+                {TMemoryFlattenType.mfReservedArea, "Reserved Area"},
+                {TMemoryFlattenType.mfSection, "Section"},
+                {TMemoryFlattenType.mfPeripheral, "Peripheral"}});
     }
 
     /// <summary>

@@ -2187,7 +2187,7 @@ namespace RT_PCB
 				{ RT_PCB.TRuleKind.eRule_RoutingTopology, "RoutingTopology" },
 				{ RT_PCB.TRuleKind.eRule_RoutingPriority, "RoutingPriority" },
 				{ RT_PCB.TRuleKind.eRule_RoutingLayers, "RoutingLayers" },
-				{ RT_PCB.TRuleKind.eRule_RoutingCorners, "RoutingCorners" },
+				{ RT_PCB.TRuleKind.eRule_RoutingCornerStyle, "RoutingCorners" },
 				{ RT_PCB.TRuleKind.eRule_RoutingViaStyle, "RoutingVias" },
 				{ RT_PCB.TRuleKind.eRule_PowerPlaneClearance, "PlaneClearance" },
 				{ RT_PCB.TRuleKind.eRule_SolderMaskExpansion, "SolderMaskExpansion" },
@@ -2199,30 +2199,30 @@ namespace RT_PCB
 				{ RT_PCB.TRuleKind.eRule_MinimumAnnularRing, "MinimumAnnularRing" },
 				{ RT_PCB.TRuleKind.eRule_PolygonConnectStyle, "PolygonConnect" },
 				{ RT_PCB.TRuleKind.eRule_AcuteAngle, "AcuteAngle" },
-				{ RT_PCB.TRuleKind.eRule_RoomDefinition, "RoomDefinition" },
+				{ RT_PCB.TRuleKind.eRule_ConfinementConstraint, "RoomDefinition" },
 				{ RT_PCB.TRuleKind.eRule_SMDToCorner, "SMDToCorner" },
 				{ RT_PCB.TRuleKind.eRule_ComponentClearance, "ComponentClearance" },
-				{ RT_PCB.TRuleKind.eRule_ComponentOrientations, "ComponentOrientations" },
+				{ RT_PCB.TRuleKind.eRule_ComponentRotations, "ComponentOrientations" },
 				{ RT_PCB.TRuleKind.eRule_PermittedLayers, "PermittedLayers" },
 				{ RT_PCB.TRuleKind.eRule_NetsToIgnore, "NetsToIgnore" },
 				{ RT_PCB.TRuleKind.eRule_SignalStimulus, "SignalStimulus" },
-				{ RT_PCB.TRuleKind.eRule_OvershootFallingEdge, "OvershootFalling" },
-				{ RT_PCB.TRuleKind.eRule_OvershootRisingEdge, "OvershootRising" },
-				{ RT_PCB.TRuleKind.eRule_UndershootFallingEdge, "UndershootFalling" },
-				{ RT_PCB.TRuleKind.eRule_UndershootRisingEdge, "UndershootRising" },
+				{ RT_PCB.TRuleKind.eRule_Overshoot_FallingEdge, "OvershootFalling" },
+				{ RT_PCB.TRuleKind.eRule_Overshoot_RisingEdge, "OvershootRising" },
+				{ RT_PCB.TRuleKind.eRule_Undershoot_FallingEdge, "UndershootFalling" },
+				{ RT_PCB.TRuleKind.eRule_Undershoot_RisingEdge, "UndershootRising" },
 				{ RT_PCB.TRuleKind.eRule_MaxMinImpedance, "MaxMinImpedance" },
 				{ RT_PCB.TRuleKind.eRule_SignalTopValue, "SignalTopValue" },
 				{ RT_PCB.TRuleKind.eRule_SignalBaseValue, "SignalBaseValue" },
-				{ RT_PCB.TRuleKind.eRule_FlightTimeRisingEdge, "FlightTimeRising" },
-				{ RT_PCB.TRuleKind.eRule_FlightTimeFallingEdge, "FlightTimeFalling" },
+				{ RT_PCB.TRuleKind.eRule_FlightTime_RisingEdge, "FlightTimeRising" },
+				{ RT_PCB.TRuleKind.eRule_FlightTime_FallingEdge, "FlightTimeFalling" },
 				{ RT_PCB.TRuleKind.eRule_LayerStack, "LayerStack" },
-				{ RT_PCB.TRuleKind.eRule_MaxSlopeRisingEdge, "SlopeRising" },
-				{ RT_PCB.TRuleKind.eRule_MaxSlopeFallingEdge, "SlopeFalling" },
+				{ RT_PCB.TRuleKind.eRule_MaxSlope_RisingEdge, "SlopeRising" },
+				{ RT_PCB.TRuleKind.eRule_MaxSlope_FallingEdge, "SlopeFalling" },
 				{ RT_PCB.TRuleKind.eRule_SupplyNets, "SupplyNets" },
 				{ RT_PCB.TRuleKind.eRule_MaxMinHoleSize, "HoleSize" },
 				{ RT_PCB.TRuleKind.eRule_TestPointStyle, "FabricationTestpoint" },
 				{ RT_PCB.TRuleKind.eRule_TestPointUsage, "FabricationTestPointUsage" },
-				{ RT_PCB.TRuleKind.eRule_UnConnectedPin, "UnConnectedPin" },
+				{ RT_PCB.TRuleKind.eRule_UnconnectedPin, "UnConnectedPin" },
 				{ RT_PCB.TRuleKind.eRule_SMDToPlane, "SMDToPlane" },
 				{ RT_PCB.TRuleKind.eRule_SMDNeckDown, "SMDNeckDown" },
 				{ RT_PCB.TRuleKind.eRule_LayerPair, "LayerPairs" },
@@ -2234,18 +2234,18 @@ namespace RT_PCB
 				{ RT_PCB.TRuleKind.eRule_SilkToSolderMaskClearance, "SilkToSolderMaskClearance" },
 				{ RT_PCB.TRuleKind.eRule_SilkToSilkClearance, "SilkToSilkClearance" },
 				{ RT_PCB.TRuleKind.eRule_NetAntennae, "NetAntennae" },
-				{ RT_PCB.TRuleKind.eRule_AssemblyTestPointStyle, "AssemblyTestpoint" },
-				{ RT_PCB.TRuleKind.eRule_AssemblyTestPointUsage, "AssemblyTestPointUsage" },
-				{ RT_PCB.TRuleKind.eRule_SilkToBoardRegionClearance, "SilkToBoardRegionClearance" },
-				{ RT_PCB.TRuleKind.eRule_HoleSMDEntryConstraint, "SMDEntry" },
-				{ RT_PCB.TRuleKind.eRule_EmbeddedDieID, "None" },
-				{ RT_PCB.TRuleKind.eRule_pcbUnpouredPolygon, "UnpouredPolygon" },
+				{ RT_PCB.TRuleKind.eRule_AssyTestPointStyle, "AssemblyTestpoint" },
+				{ RT_PCB.TRuleKind.eRule_AssyTestPointUsage, "AssemblyTestPointUsage" },
+				{ RT_PCB.TRuleKind.eRule_SilkToBoardRegion, "SilkToBoardRegionClearance" },
+				{ RT_PCB.TRuleKind.eRule_SMDPADEntry, "SMDEntry" },
+				{ RT_PCB.TRuleKind.eRule_None, "None" },
+				{ RT_PCB.TRuleKind.eRule_ModifiedPolygon, "UnpouredPolygon" },
 				{ RT_PCB.TRuleKind.eRule_BoardOutlineClearance, "BoardOutlineClearance" },
 				{ RT_PCB.TRuleKind.eRule_BackDrilling, "BackDrilling" },
 				{ RT_PCB.TRuleKind.eRule_Creepage, "Creepage" },
 				{ RT_PCB.TRuleKind.eRule_ReturnPath, "ReturnPath" },
 				{ RT_PCB.TRuleKind.eRule_RoutingNeckDown, "RoutingNeckDown" },
-				{ RT_PCB.TRuleKind.eRule_WireBonding, "WireBonding" },
+				{ RT_PCB.TRuleKind.eRule_Wirebonding, "WireBonding" },
 				{ RT_PCB.TRuleKind.eRule_ZAxisClearance, "ZAxisClearance" },
 			});
 
@@ -2265,7 +2265,7 @@ namespace RT_PCB
 				{ RT_PCB.TRuleKind.eRule_RoutingTopology, "Routing Topology" },
 				{ RT_PCB.TRuleKind.eRule_RoutingPriority, "Routing Priority" },
 				{ RT_PCB.TRuleKind.eRule_RoutingLayers, "Routing Layers" },
-				{ RT_PCB.TRuleKind.eRule_RoutingCorners, "Routing Corners" },
+				{ RT_PCB.TRuleKind.eRule_RoutingCornerStyle, "Routing Corners" },
 				{ RT_PCB.TRuleKind.eRule_RoutingViaStyle, "Routing Via Style" },
 				{ RT_PCB.TRuleKind.eRule_PowerPlaneClearance, "Power Plane Clearance" },
 				{ RT_PCB.TRuleKind.eRule_SolderMaskExpansion, "Solder Mask Expansion" },
@@ -2277,30 +2277,30 @@ namespace RT_PCB
 				{ RT_PCB.TRuleKind.eRule_MinimumAnnularRing, "Minimum Annular Ring" },
 				{ RT_PCB.TRuleKind.eRule_PolygonConnectStyle, "Polygon Connect Style" },
 				{ RT_PCB.TRuleKind.eRule_AcuteAngle, "Acute Angle Constraint" },
-				{ RT_PCB.TRuleKind.eRule_RoomDefinition, "Room Definition" },
+				{ RT_PCB.TRuleKind.eRule_ConfinementConstraint, "Room Definition" },
 				{ RT_PCB.TRuleKind.eRule_SMDToCorner, "SMD To Corner Constraint" },
 				{ RT_PCB.TRuleKind.eRule_ComponentClearance, "Component Clearance Constraint" },
-				{ RT_PCB.TRuleKind.eRule_ComponentOrientations, "Component Orientations Rule" },
+				{ RT_PCB.TRuleKind.eRule_ComponentRotations, "Component Orientations Rule" },
 				{ RT_PCB.TRuleKind.eRule_PermittedLayers, "Permitted Layers Rule" },
 				{ RT_PCB.TRuleKind.eRule_NetsToIgnore, "Nets to Ignore" },
 				{ RT_PCB.TRuleKind.eRule_SignalStimulus, "Signal Stimulus" },
-				{ RT_PCB.TRuleKind.eRule_OvershootFallingEdge, "Overshoot - Falling Edge" },
-				{ RT_PCB.TRuleKind.eRule_OvershootRisingEdge, "Overshoot - Rising Edge" },
-				{ RT_PCB.TRuleKind.eRule_UndershootFallingEdge, "Undershoot - Falling Edge" },
-				{ RT_PCB.TRuleKind.eRule_UndershootRisingEdge, "Undershoot - Rising Edge" },
+				{ RT_PCB.TRuleKind.eRule_Overshoot_FallingEdge, "Overshoot - Falling Edge" },
+				{ RT_PCB.TRuleKind.eRule_Overshoot_RisingEdge, "Overshoot - Rising Edge" },
+				{ RT_PCB.TRuleKind.eRule_Undershoot_FallingEdge, "Undershoot - Falling Edge" },
+				{ RT_PCB.TRuleKind.eRule_Undershoot_RisingEdge, "Undershoot - Rising Edge" },
 				{ RT_PCB.TRuleKind.eRule_MaxMinImpedance, "Impedance Constraint" },
 				{ RT_PCB.TRuleKind.eRule_SignalTopValue, "Signal Top Value" },
 				{ RT_PCB.TRuleKind.eRule_SignalBaseValue, "Signal Base Value" },
-				{ RT_PCB.TRuleKind.eRule_FlightTimeRisingEdge, "Flight Time - Rising Edge" },
-				{ RT_PCB.TRuleKind.eRule_FlightTimeFallingEdge, "Flight Time - Falling Edge" },
+				{ RT_PCB.TRuleKind.eRule_FlightTime_RisingEdge, "Flight Time - Rising Edge" },
+				{ RT_PCB.TRuleKind.eRule_FlightTime_FallingEdge, "Flight Time - Falling Edge" },
 				{ RT_PCB.TRuleKind.eRule_LayerStack, "Layer Stack" },
-				{ RT_PCB.TRuleKind.eRule_MaxSlopeRisingEdge, "Slope - Rising Edge" },
-				{ RT_PCB.TRuleKind.eRule_MaxSlopeFallingEdge, "Slope - Falling Edge" },
+				{ RT_PCB.TRuleKind.eRule_MaxSlope_RisingEdge, "Slope - Rising Edge" },
+				{ RT_PCB.TRuleKind.eRule_MaxSlope_FallingEdge, "Slope - Falling Edge" },
 				{ RT_PCB.TRuleKind.eRule_SupplyNets, "Supply Nets" },
 				{ RT_PCB.TRuleKind.eRule_MaxMinHoleSize, "Hole Size Constraint" },
 				{ RT_PCB.TRuleKind.eRule_TestPointStyle, "Fabrication Testpoint Style" },
 				{ RT_PCB.TRuleKind.eRule_TestPointUsage, "Fabrication Testpoint Usage" },
-				{ RT_PCB.TRuleKind.eRule_UnConnectedPin, "Un-Connected Pin Constraint" },
+				{ RT_PCB.TRuleKind.eRule_UnconnectedPin, "Un-Connected Pin Constraint" },
 				{ RT_PCB.TRuleKind.eRule_SMDToPlane, "SMD To Plane Constraint" },
 				{ RT_PCB.TRuleKind.eRule_SMDNeckDown, "SMD Neck-Down Constraint" },
 				{ RT_PCB.TRuleKind.eRule_LayerPair, "Layer Pairs" },
@@ -2312,18 +2312,18 @@ namespace RT_PCB
 				{ RT_PCB.TRuleKind.eRule_SilkToSolderMaskClearance, "Silk To Solder Mask Clearance Constraint" },
 				{ RT_PCB.TRuleKind.eRule_SilkToSilkClearance, "Silk To Silk Clearance Constraint" },
 				{ RT_PCB.TRuleKind.eRule_NetAntennae, "Net Antennae" },
-				{ RT_PCB.TRuleKind.eRule_AssemblyTestPointStyle, "Assembly Testpoint Style" },
-				{ RT_PCB.TRuleKind.eRule_AssemblyTestPointUsage, "Assembly Testpoint Usage" },
-				{ RT_PCB.TRuleKind.eRule_SilkToBoardRegionClearance, "Silk To Board Region Clearance" },
-				{ RT_PCB.TRuleKind.eRule_HoleSMDEntryConstraint, "SMD Entry Constraint" },
-				{ RT_PCB.TRuleKind.eRule_EmbeddedDieID, "None" },
-				{ RT_PCB.TRuleKind.eRule_pcbUnpouredPolygon, "Modified Polygon" },
+				{ RT_PCB.TRuleKind.eRule_AssyTestPointStyle, "Assembly Testpoint Style" },
+				{ RT_PCB.TRuleKind.eRule_AssyTestPointUsage, "Assembly Testpoint Usage" },
+				{ RT_PCB.TRuleKind.eRule_SilkToBoardRegion, "Silk To Board Region Clearance" },
+				{ RT_PCB.TRuleKind.eRule_SMDPADEntry, "SMD Entry Constraint" },
+				{ RT_PCB.TRuleKind.eRule_None, "None" },
+				{ RT_PCB.TRuleKind.eRule_ModifiedPolygon, "Modified Polygon" },
 				{ RT_PCB.TRuleKind.eRule_BoardOutlineClearance, "Board Outline Clearance" },
 				{ RT_PCB.TRuleKind.eRule_BackDrilling, "Max Via Stub Length (Back Drilling rule)" },
 				{ RT_PCB.TRuleKind.eRule_Creepage, "Creepage Distance" },
 				{ RT_PCB.TRuleKind.eRule_ReturnPath, "Return Path" },
 				{ RT_PCB.TRuleKind.eRule_RoutingNeckDown, "Routing Neck-Down" },
-				{ RT_PCB.TRuleKind.eRule_WireBonding, "Wire Bonding" },
+				{ RT_PCB.TRuleKind.eRule_Wirebonding, "Wire Bonding" },
 				{ RT_PCB.TRuleKind.eRule_ZAxisClearance, "Z-Axis Clearance" },
 			});
 
@@ -2343,7 +2343,7 @@ namespace RT_PCB
 				{ RT_PCB.TRuleKind.eRule_RoutingTopology, "Routing Topology" },
 				{ RT_PCB.TRuleKind.eRule_RoutingPriority, "Routing Priority" },
 				{ RT_PCB.TRuleKind.eRule_RoutingLayers, "Routing Layers" },
-				{ RT_PCB.TRuleKind.eRule_RoutingCorners, "Routing Corners" },
+				{ RT_PCB.TRuleKind.eRule_RoutingCornerStyle, "Routing Corners" },
 				{ RT_PCB.TRuleKind.eRule_RoutingViaStyle, "Routing Via Style" },
 				{ RT_PCB.TRuleKind.eRule_PowerPlaneClearance, "Power Plane Clearance" },
 				{ RT_PCB.TRuleKind.eRule_SolderMaskExpansion, "Solder Mask Expansion" },
@@ -2355,30 +2355,30 @@ namespace RT_PCB
 				{ RT_PCB.TRuleKind.eRule_MinimumAnnularRing, "Minimum Annular Ring" },
 				{ RT_PCB.TRuleKind.eRule_PolygonConnectStyle, "Polygon Connect Style" },
 				{ RT_PCB.TRuleKind.eRule_AcuteAngle, "Acute Angle" },
-				{ RT_PCB.TRuleKind.eRule_RoomDefinition, "Room Definition" },
+				{ RT_PCB.TRuleKind.eRule_ConfinementConstraint, "Room Definition" },
 				{ RT_PCB.TRuleKind.eRule_SMDToCorner, "SMD To Corner" },
 				{ RT_PCB.TRuleKind.eRule_ComponentClearance, "Component Clearance" },
-				{ RT_PCB.TRuleKind.eRule_ComponentOrientations, "Component Orientations" },
+				{ RT_PCB.TRuleKind.eRule_ComponentRotations, "Component Orientations" },
 				{ RT_PCB.TRuleKind.eRule_PermittedLayers, "Permitted Layers" },
 				{ RT_PCB.TRuleKind.eRule_NetsToIgnore, "Nets to Ignore" },
 				{ RT_PCB.TRuleKind.eRule_SignalStimulus, "Signal Stimulus" },
-				{ RT_PCB.TRuleKind.eRule_OvershootFallingEdge, "Overshoot - Falling Edge" },
-				{ RT_PCB.TRuleKind.eRule_OvershootRisingEdge, "Overshoot - Rising Edge" },
-				{ RT_PCB.TRuleKind.eRule_UndershootFallingEdge, "Undershoot - Falling Edge" },
-				{ RT_PCB.TRuleKind.eRule_UndershootRisingEdge, "Undershoot - Rising Edge" },
+				{ RT_PCB.TRuleKind.eRule_Overshoot_FallingEdge, "Overshoot - Falling Edge" },
+				{ RT_PCB.TRuleKind.eRule_Overshoot_RisingEdge, "Overshoot - Rising Edge" },
+				{ RT_PCB.TRuleKind.eRule_Undershoot_FallingEdge, "Undershoot - Falling Edge" },
+				{ RT_PCB.TRuleKind.eRule_Undershoot_RisingEdge, "Undershoot - Rising Edge" },
 				{ RT_PCB.TRuleKind.eRule_MaxMinImpedance, "Impedance" },
 				{ RT_PCB.TRuleKind.eRule_SignalTopValue, "Signal Top Value" },
 				{ RT_PCB.TRuleKind.eRule_SignalBaseValue, "Signal Base Value" },
-				{ RT_PCB.TRuleKind.eRule_FlightTimeRisingEdge, "Flight Time - Rising Edge" },
-				{ RT_PCB.TRuleKind.eRule_FlightTimeFallingEdge, "Flight Time - Falling Edge" },
+				{ RT_PCB.TRuleKind.eRule_FlightTime_RisingEdge, "Flight Time - Rising Edge" },
+				{ RT_PCB.TRuleKind.eRule_FlightTime_FallingEdge, "Flight Time - Falling Edge" },
 				{ RT_PCB.TRuleKind.eRule_LayerStack, "Layer Stack" },
-				{ RT_PCB.TRuleKind.eRule_MaxSlopeRisingEdge, "Slope - Rising Edge" },
-				{ RT_PCB.TRuleKind.eRule_MaxSlopeFallingEdge, "Slope - Falling Edge" },
+				{ RT_PCB.TRuleKind.eRule_MaxSlope_RisingEdge, "Slope - Rising Edge" },
+				{ RT_PCB.TRuleKind.eRule_MaxSlope_FallingEdge, "Slope - Falling Edge" },
 				{ RT_PCB.TRuleKind.eRule_SupplyNets, "Supply Nets" },
 				{ RT_PCB.TRuleKind.eRule_MaxMinHoleSize, "Hole Size" },
 				{ RT_PCB.TRuleKind.eRule_TestPointStyle, "Fabrication Testpoint Style" },
 				{ RT_PCB.TRuleKind.eRule_TestPointUsage, "Fabrication Testpoint Usage" },
-				{ RT_PCB.TRuleKind.eRule_UnConnectedPin, "Un-Connected Pin" },
+				{ RT_PCB.TRuleKind.eRule_UnconnectedPin, "Un-Connected Pin" },
 				{ RT_PCB.TRuleKind.eRule_SMDToPlane, "SMD To Plane" },
 				{ RT_PCB.TRuleKind.eRule_SMDNeckDown, "SMD Neck-Down" },
 				{ RT_PCB.TRuleKind.eRule_LayerPair, "Layer Pairs" },
@@ -2390,18 +2390,18 @@ namespace RT_PCB
 				{ RT_PCB.TRuleKind.eRule_SilkToSolderMaskClearance, "Silk To Solder Mask Clearance" },
 				{ RT_PCB.TRuleKind.eRule_SilkToSilkClearance, "Silk To Silk Clearance" },
 				{ RT_PCB.TRuleKind.eRule_NetAntennae, "Net Antennae" },
-				{ RT_PCB.TRuleKind.eRule_AssemblyTestPointStyle, "Assembly Testpoint Style" },
-				{ RT_PCB.TRuleKind.eRule_AssemblyTestPointUsage, "Assembly Testpoint Usage" },
-				{ RT_PCB.TRuleKind.eRule_SilkToBoardRegionClearance, "Silk To BoardRegion Clearance" },
-				{ RT_PCB.TRuleKind.eRule_HoleSMDEntryConstraint, "SMD Entry" },
-				{ RT_PCB.TRuleKind.eRule_EmbeddedDieID, "None" },
-				{ RT_PCB.TRuleKind.eRule_pcbUnpouredPolygon, "Modified Polygon" },
+				{ RT_PCB.TRuleKind.eRule_AssyTestPointStyle, "Assembly Testpoint Style" },
+				{ RT_PCB.TRuleKind.eRule_AssyTestPointUsage, "Assembly Testpoint Usage" },
+				{ RT_PCB.TRuleKind.eRule_SilkToBoardRegion, "Silk To BoardRegion Clearance" },
+				{ RT_PCB.TRuleKind.eRule_SMDPADEntry, "SMD Entry" },
+				{ RT_PCB.TRuleKind.eRule_None, "None" },
+				{ RT_PCB.TRuleKind.eRule_ModifiedPolygon, "Modified Polygon" },
 				{ RT_PCB.TRuleKind.eRule_BoardOutlineClearance, "Board Outline Clearance" },
 				{ RT_PCB.TRuleKind.eRule_BackDrilling, "Max Via Stub Length (Back Drilling)" },
 				{ RT_PCB.TRuleKind.eRule_Creepage, "Creepage Distance" },
 				{ RT_PCB.TRuleKind.eRule_ReturnPath, "Return Path" },
 				{ RT_PCB.TRuleKind.eRule_RoutingNeckDown, "Routing Neck-Down" },
-				{ RT_PCB.TRuleKind.eRule_WireBonding, "Wire Bonding" },
+				{ RT_PCB.TRuleKind.eRule_Wirebonding, "Wire Bonding" },
 				{ RT_PCB.TRuleKind.eRule_ZAxisClearance, "Z-Axis Clearance" },
 			});
 
@@ -2469,10 +2469,10 @@ namespace RT_PCB
 		public static readonly IReadOnlyDictionary<TComponentCollisionCheckMode, string> cComponentCollisionCheckModeStings =
 			new ReadOnlyDictionary<TComponentCollisionCheckMode, string>(new Dictionary<TComponentCollisionCheckMode, string>
 			{
-				{ TComponentCollisionCheckMode.cQuickCheck, "Quick Check Mode" },
-				{ TComponentCollisionCheckMode.cMultilayerCheck, "Multi-Layer Check Mode" },
-				{ TComponentCollisionCheckMode.cFullCheck, "Full Check Mode" },
-				{ TComponentCollisionCheckMode.cComponentBodyMode, "Component Body Mode" },
+				{ TComponentCollisionCheckMode.eQuickCheck, "Quick Check Mode" },
+				{ TComponentCollisionCheckMode.eMultiLayerCheck, "Multi-Layer Check Mode" },
+				{ TComponentCollisionCheckMode.eFullCheck, "Full Check Mode" },
+				{ TComponentCollisionCheckMode.eComponentBodyCheck, "Component Body Mode" },
 			});
 
 		/// <summary>
@@ -2509,10 +2509,10 @@ namespace RT_PCB
 		public static readonly IReadOnlyDictionary<TRoutingWidthMode, string> cRoutingWidthModeStrings =
 			new ReadOnlyDictionary<TRoutingWidthMode, string>(new Dictionary<TRoutingWidthMode, string>
 			{
-				{ TRoutingWidthMode.eRoutingWidthMode_UserChoice, "User Choice" },
-				{ TRoutingWidthMode.eRoutingWidthMode_Min, "Rule Minimum" },
-				{ TRoutingWidthMode.eRoutingWidthMode_Preferred, "Rule Preferred" },
-				{ TRoutingWidthMode.eRoutingWidthMode_Max, "Rule Maximum" },
+				{ TRoutingWidthMode.eRoutingWidth_Default, "User Choice" },
+				{ TRoutingWidthMode.eRoutingWidth_Min, "Rule Minimum" },
+				{ TRoutingWidthMode.eRoutingWidth_Preferred, "Rule Preferred" },
+				{ TRoutingWidthMode.eRoutingWidth_Max, "Rule Maximum" },
 			});
 
 		/// <summary>
@@ -2521,10 +2521,10 @@ namespace RT_PCB
 		public static readonly IReadOnlyDictionary<TPolygonNameTemplates, string> cPolygonNameTemplatesStrings =
 			new ReadOnlyDictionary<TPolygonNameTemplates, string>(new Dictionary<TPolygonNameTemplates, string>
 			{
-				{ TPolygonNameTemplates.ePolygonName_NetNameThenLayer, "NET NAME_LXX_PXXX" },
-				{ TPolygonNameTemplates.ePolygonName_LayerThenNetName, "LXX_NET NAME_PXXX" },
-				{ TPolygonNameTemplates.ePolygonName_NetNameThenLayerName, "NET NAME_LAYER NAME_PXXX" },
-				{ TPolygonNameTemplates.ePolygonName_LayerNameThenNetName, "LAYER NAME_NET NAME_PXXX" },
+				{ TPolygonNameTemplates.eTemplate_NetNameLXXPXXX, "NET NAME_LXX_PXXX" },
+				{ TPolygonNameTemplates.eTemplate_LXXNetNamePXXX, "LXX_NET NAME_PXXX" },
+				{ TPolygonNameTemplates.eTemplate_NetNameLayerNamePXXX, "NET NAME_LAYER NAME_PXXX" },
+				{ TPolygonNameTemplates.eTemplate_LayerNameNetNamePXXX, "LAYER NAME_NET NAME_PXXX" },
 			});
 
 		/// <summary>
@@ -2533,9 +2533,9 @@ namespace RT_PCB
 		public static readonly IReadOnlyDictionary<TRoutingDiffPairGapMode, string> cRoutingDiffPairGapModeStrings =
 			new ReadOnlyDictionary<TRoutingDiffPairGapMode, string>(new Dictionary<TRoutingDiffPairGapMode, string>
 			{
-				{ TRoutingDiffPairGapMode.eRoutingDiffPairGapMode_Min, "Rule Minimum" },
-				{ TRoutingDiffPairGapMode.eRoutingDiffPairGapMode_Preferred, "Rule Preferred" },
-				{ TRoutingDiffPairGapMode.eRoutingDiffPairGapMode_Max, "Rule Maximum" },
+				{ TRoutingDiffPairGapMode.eRoutingDiffPairGap_Min, "Rule Minimum" },
+				{ TRoutingDiffPairGapMode.eRoutingDiffPairGap_Preferred, "Rule Preferred" },
+				{ TRoutingDiffPairGapMode.eRoutingDiffPairGap_Max, "Rule Maximum" },
 			});
 
 		/// <summary>
@@ -2544,9 +2544,9 @@ namespace RT_PCB
 		public static readonly IReadOnlyDictionary<TPolygonPourOver, string> cPolygonPourOverStrings =
 			new ReadOnlyDictionary<TPolygonPourOver, string>(new Dictionary<TPolygonPourOver, string>
 			{
-				{ TPolygonPourOver.ePolygonPourOver_SameNetNone, "Don''t Pour Over Same Net Objects" },
-				{ TPolygonPourOver.ePolygonPourOver_SameNetAll, "Pour Over All Same Net Objects" },
-				{ TPolygonPourOver.ePolygonPourOver_SameNetPolygon, "Pour Over Same Net Polygons Only" },
+				{ TPolygonPourOver.ePolygonPourOver_None, "Don''t Pour Over Same Net Objects" },
+				{ TPolygonPourOver.ePolygonPourOver_SameNet, "Pour Over All Same Net Objects" },
+				{ TPolygonPourOver.ePolygonPourOver_SameNetPolygons, "Pour Over Same Net Polygons Only" },
 			});
 
 		/// <summary>
@@ -2566,10 +2566,10 @@ namespace RT_PCB
 		public static readonly IReadOnlyDictionary<TExtendedDrillType, string> cDrillTypeStrings =
 			new ReadOnlyDictionary<TExtendedDrillType, string>(new Dictionary<TExtendedDrillType, string>
 			{
-				{ TExtendedDrillType.eDrilled, "Drilled" },
-				{ TExtendedDrillType.ePunched, "Punched" },
-				{ TExtendedDrillType.eLaserDrilled, "Laser Drilled" },
-				{ TExtendedDrillType.ePlasmaDrilled, "Plasma Drilled" },
+				{ TExtendedDrillType.eDrilledHole, "Drilled" },
+				{ TExtendedDrillType.ePunchedHole, "Punched" },
+				{ TExtendedDrillType.eLaserDrilledHole, "Laser Drilled" },
+				{ TExtendedDrillType.ePlasmaDrilledHole, "Plasma Drilled" },
 			});
 
 		/// <summary>
@@ -2578,10 +2578,10 @@ namespace RT_PCB
 		public static readonly IReadOnlyDictionary<T3DModelType, string> c3DModelTypeStrings =
 			new ReadOnlyDictionary<T3DModelType, string>(new Dictionary<T3DModelType, string>
 			{
-				{ T3DModelType.eExtrudedType, "Extruded" },
-				{ T3DModelType.eGenericModelType, "Generic Model" },
-				{ T3DModelType.eCylinderType, "Cylinder" },
-				{ T3DModelType.eSphereType, "Sphere" },
+				{ T3DModelType.e3DModelType_Extruded, "Extruded" },
+				{ T3DModelType.e3DModelType_Generic, "Generic Model" },
+				{ T3DModelType.e3DModelType_Cylinder, "Cylinder" },
+				{ T3DModelType.e3DModelType_Sphere, "Sphere" },
 			});
 
 		/// <summary>
@@ -2590,11 +2590,11 @@ namespace RT_PCB
 		public static readonly IReadOnlyDictionary<TModelDisplayMode, string> c3DModelDisplayModeStrings =
 			new ReadOnlyDictionary<TModelDisplayMode, string>(new Dictionary<TModelDisplayMode, string>
 			{
-				{ TModelDisplayMode.eModelDisplayMode_Solid, "Solid" },
-				{ TModelDisplayMode.eModelDisplayMode_Transparent, "Transparent" },
-				{ TModelDisplayMode.eModelDisplayMode_Wireframe, "Wireframe" },
-				{ TModelDisplayMode.eModelDisplayMode_Hidden, "Hidden" },
-				{ TModelDisplayMode.eModelDisplayMode_Not_Assigned, "Not Assigned" },
+				{ TModelDisplayMode.dmSolid, "Solid" },
+				{ TModelDisplayMode.dmTransparent, "Transparent" },
+				{ TModelDisplayMode.dmWireframe, "Wireframe" },
+				{ TModelDisplayMode.dmHide, "Hidden" },
+				{ TModelDisplayMode.dmNotAssigned, "Not Assigned" },
 			});
 
 		/// <summary>
@@ -2603,21 +2603,21 @@ namespace RT_PCB
 		public static readonly IReadOnlyDictionary<TObjectClearanceId, string> cObjectClearanceIdStrings =
 			new ReadOnlyDictionary<TObjectClearanceId, string>(new Dictionary<TObjectClearanceId, string>
 			{
-				{ TObjectClearanceId.eObjectClearanceId_Arc, "ClearanceObj_Arc" },
-				{ TObjectClearanceId.eObjectClearanceId_Track, "ClearanceObj_Track" },
-				{ TObjectClearanceId.eObjectClearanceId_SMDPad, "ClearanceObj_SMDPad" },
-				{ TObjectClearanceId.eObjectClearanceId_THPad, "ClearanceObj_THPad" },
-				{ TObjectClearanceId.eObjectClearanceId_Via, "ClearanceObj_Via" },
-				{ TObjectClearanceId.eObjectClearanceId_Fill, "ClearanceObj_Fill" },
-				{ TObjectClearanceId.eObjectClearanceId_Polygon, "ClearanceObj_Poly" },
-				{ TObjectClearanceId.eObjectClearanceId_Region, "ClearanceObj_Region" },
-				{ TObjectClearanceId.eObjectClearanceId_Text, "ClearanceObj_Text" },
-				{ TObjectClearanceId.eObjectClearanceId_Hole, "ClearanceObj_Hole" },
-				{ TObjectClearanceId.eObjectClearanceId_OutlineEdge, "ClearanceObj_OutlineEdge" },
-				{ TObjectClearanceId.eObjectClearanceId_CavityEdge, "ClearanceObj_CavityEdge" },
-				{ TObjectClearanceId.eObjectClearanceId_CutoutEdge, "ClearanceObj_CutoutEdge" },
-				{ TObjectClearanceId.eObjectClearanceId_SplitBarrior, "ClearanceObj_SplitBarrior" },
-				{ TObjectClearanceId.eObjectClearanceId_SplitContinuation, "ClearanceObj_SplitContinuation" },
+				{ TObjectClearanceId.eObjectClearanceID_Arc, "ClearanceObj_Arc" },
+				{ TObjectClearanceId.eObjectClearanceID_Track, "ClearanceObj_Track" },
+				{ TObjectClearanceId.eObjectClearanceID_SMDPad, "ClearanceObj_SMDPad" },
+				{ TObjectClearanceId.eObjectClearanceID_THPad, "ClearanceObj_THPad" },
+				{ TObjectClearanceId.eObjectClearanceID_Via, "ClearanceObj_Via" },
+				{ TObjectClearanceId.eObjectClearanceID_Fill, "ClearanceObj_Fill" },
+				{ TObjectClearanceId.eObjectClearanceID_Poly, "ClearanceObj_Poly" },
+				{ TObjectClearanceId.eObjectClearanceID_Region, "ClearanceObj_Region" },
+				{ TObjectClearanceId.eObjectClearanceID_Text, "ClearanceObj_Text" },
+				{ TObjectClearanceId.eObjectClearanceID_Hole, "ClearanceObj_Hole" },
+				{ TObjectClearanceId.eObjectClearanceID_OutlineEdge, "ClearanceObj_OutlineEdge" },
+				{ TObjectClearanceId.eObjectClearanceID_CavityEdge, "ClearanceObj_CavityEdge" },
+				{ TObjectClearanceId.eObjectClearanceID_CutoutEdge, "ClearanceObj_CutoutEdge" },
+				{ TObjectClearanceId.eObjectClearanceID_SplitBarrier, "ClearanceObj_SplitBarrior" },
+				{ TObjectClearanceId.eObjectClearanceID_SplitContinuation, "ClearanceObj_SplitContinuation" },
 			});
 
 		/// <summary>
@@ -2626,8 +2626,8 @@ namespace RT_PCB
 		public static readonly IReadOnlyDictionary<TClearanceConstraintMode, string> cClearanceConstraintModeIdStrings =
 			new ReadOnlyDictionary<TClearanceConstraintMode, string>(new Dictionary<TClearanceConstraintMode, string>
 			{
-				{ TClearanceConstraintMode.eSingleClearance, "SingleClearance" },
-				{ TClearanceConstraintMode.eObjectsClearance, "ObjectsClearance" },
+				{ TClearanceConstraintMode.eClearanceConstraintMode_SingleClearance, "SingleClearance" },
+				{ TClearanceConstraintMode.eClearanceConstraintMode_ObjectsClearance, "ObjectsClearance" },
 			});
 
 		/// <summary>
@@ -2636,22 +2636,22 @@ namespace RT_PCB
 		public static readonly IReadOnlyDictionary<TSnappingEntity, string> cSnappingEntityStrings =
 			new ReadOnlyDictionary<TSnappingEntity, string>(new Dictionary<TSnappingEntity, string>
 			{
-				{ TSnappingEntity.eSnapTo_Axes, "Axes" },
-				{ TSnappingEntity.eSnapTo_Grids, "Grids" },
-				{ TSnappingEntity.eSnapTo_Guides, "Guides" },
-				{ TSnappingEntity.eSnapTo_TrackVertices, "Track/Arcs Vertices" },
-				{ TSnappingEntity.eSnapTo_TrackLines, "Track/Arcs Lines" },
-				{ TSnappingEntity.eSnapTo_Intersections, "Intersections" },
-				{ TSnappingEntity.eSnapTo_PadCenters, "Pad Centers" },
-				{ TSnappingEntity.eSnapTo_PadVertices, "Pad Vertices" },
-				{ TSnappingEntity.eSnapTo_PadEdges, "Pad Edges" },
-				{ TSnappingEntity.eSnapTo_ViaCenters, "Via Centers" },
-				{ TSnappingEntity.eSnapTo_Regions, "Regions/Polygons/Fills" },
-				{ TSnappingEntity.eSnapTo_BoardShape, "Board Shape" },
-				{ TSnappingEntity.eSnapTo_FootprintOrigins, "Footprint Origins" },
-				{ TSnappingEntity.eSnapTo_SnapPoints3DBody, "3D Body Snap Points" },
-				{ TSnappingEntity.eSnapTo_Texts, "Texts" },
-				{ TSnappingEntity.eSnapTo_ArcCenters, "Arc Centers" },
+				{ TSnappingEntity.eSnappingEntity_Axises, "Axes" },
+				{ TSnappingEntity.eSnappingEntity_Grids, "Grids" },
+				{ TSnappingEntity.eSnappingEntity_Guides, "Guides" },
+				{ TSnappingEntity.eSnappingEntity_TrackArcsVertexes, "Track/Arcs Vertices" },
+				{ TSnappingEntity.eSnappingEntity_TrackArcsLines, "Track/Arcs Lines" },
+				{ TSnappingEntity.eSnappingEntity_Intersections, "Intersections" },
+				{ TSnappingEntity.eSnappingEntity_PadCenters, "Pad Centers" },
+				{ TSnappingEntity.eSnappingEntity_PadVertexes, "Pad Vertices" },
+				{ TSnappingEntity.eSnappingEntity_PadEdges, "Pad Edges" },
+				{ TSnappingEntity.eSnappingEntity_ViaCenters, "Via Centers" },
+				{ TSnappingEntity.eSnappingEntity_RegionsPolygonsFills, "Regions/Polygons/Fills" },
+				{ TSnappingEntity.eSnappingEntity_BoardShape, "Board Shape" },
+				{ TSnappingEntity.eSnappingEntity_FootprintOrigins, "Footprint Origins" },
+				{ TSnappingEntity.eSnappingEntity_3DBodySnapPoints, "3D Body Snap Points" },
+				{ TSnappingEntity.eSnappingEntity_Texts, "Texts" },
+				{ TSnappingEntity.eSnappingEntity_ArcCenters, "Arc Centers" },
 			});
 
 		/// <summary>
@@ -2660,22 +2660,22 @@ namespace RT_PCB
 		public static readonly IReadOnlyDictionary<TSnappingEntity, string> cSnappingEntityShortStrings =
 			new ReadOnlyDictionary<TSnappingEntity, string>(new Dictionary<TSnappingEntity, string>
 			{
-				{ TSnappingEntity.eSnapTo_Axes, "Axes" },
-				{ TSnappingEntity.eSnapTo_Grids, "Grids" },
-				{ TSnappingEntity.eSnapTo_Guides, "Guides" },
-				{ TSnappingEntity.eSnapTo_TrackVertices, "Track Vertices" },
-				{ TSnappingEntity.eSnapTo_TrackLines, "Track Lines" },
-				{ TSnappingEntity.eSnapTo_Intersections, "Intersections" },
-				{ TSnappingEntity.eSnapTo_PadCenters, "Pad Centers" },
-				{ TSnappingEntity.eSnapTo_PadVertices, "Pad Vertices" },
-				{ TSnappingEntity.eSnapTo_PadEdges, "Pad Edges" },
-				{ TSnappingEntity.eSnapTo_ViaCenters, "Via Centers" },
-				{ TSnappingEntity.eSnapTo_Regions, "Regions" },
-				{ TSnappingEntity.eSnapTo_BoardShape, "Board Shape" },
-				{ TSnappingEntity.eSnapTo_FootprintOrigins, "Footprint Origins" },
-				{ TSnappingEntity.eSnapTo_SnapPoints3DBody, "3D Body Snap Points" },
-				{ TSnappingEntity.eSnapTo_Texts, "Texts" },
-				{ TSnappingEntity.eSnapTo_ArcCenters, "Arc Centers" },
+				{ TSnappingEntity.eSnappingEntity_Axises, "Axes" },
+				{ TSnappingEntity.eSnappingEntity_Grids, "Grids" },
+				{ TSnappingEntity.eSnappingEntity_Guides, "Guides" },
+				{ TSnappingEntity.eSnappingEntity_TrackArcsVertexes, "Track Vertices" },
+				{ TSnappingEntity.eSnappingEntity_TrackArcsLines, "Track Lines" },
+				{ TSnappingEntity.eSnappingEntity_Intersections, "Intersections" },
+				{ TSnappingEntity.eSnappingEntity_PadCenters, "Pad Centers" },
+				{ TSnappingEntity.eSnappingEntity_PadVertexes, "Pad Vertices" },
+				{ TSnappingEntity.eSnappingEntity_PadEdges, "Pad Edges" },
+				{ TSnappingEntity.eSnappingEntity_ViaCenters, "Via Centers" },
+				{ TSnappingEntity.eSnappingEntity_RegionsPolygonsFills, "Regions" },
+				{ TSnappingEntity.eSnappingEntity_BoardShape, "Board Shape" },
+				{ TSnappingEntity.eSnappingEntity_FootprintOrigins, "Footprint Origins" },
+				{ TSnappingEntity.eSnappingEntity_3DBodySnapPoints, "3D Body Snap Points" },
+				{ TSnappingEntity.eSnappingEntity_Texts, "Texts" },
+				{ TSnappingEntity.eSnappingEntity_ArcCenters, "Arc Centers" },
 			});
 
 		/// <summary>
@@ -2719,10 +2719,10 @@ namespace RT_PCB
 		public static readonly IReadOnlyDictionary<TAutoGeneratedClassKind, string> cComponentSubSetClassNames =
 			new ReadOnlyDictionary<TAutoGeneratedClassKind, string>(new Dictionary<TAutoGeneratedClassKind, string>
 			{
-				{ TAutoGeneratedClassKind.eAutoClass_ComponentsTop, "Top Side Components"},
-				{ TAutoGeneratedClassKind.eAutoClass_ComponentsBottom , "Bottom Side Components"},
-				{ TAutoGeneratedClassKind.eAutoClass_ComponentsInside , "Inside Board Components"},
-				{ TAutoGeneratedClassKind.eAutoClass_ComponentsOutside , "Outside Board Components"},
+				{ TAutoGeneratedClassKind.eAutoGeneratedClass_ComponentTopSide, "Top Side Components"},
+				{ TAutoGeneratedClassKind.eAutoGeneratedClass_ComponentBottomSide , "Bottom Side Components"},
+				{ TAutoGeneratedClassKind.eAutoGeneratedClass_ComponentInsideBoard , "Inside Board Components"},
+				{ TAutoGeneratedClassKind.eAutoGeneratedClass_ComponentOutsideBoard , "Outside Board Components"},
 			});
 
 		/// <summary>
@@ -2731,8 +2731,8 @@ namespace RT_PCB
 		public static readonly IReadOnlyDictionary<TLayersSortingMode, string> cLayersSortingModeNames =
 			new ReadOnlyDictionary<TLayersSortingMode, string>(new Dictionary<TLayersSortingMode, string>
 			{
-				{ TLayersSortingMode.eLayersSortingMode_ByName, "By Name" },
-				{ TLayersSortingMode.eLayersSortingMode_ByNumber, "By Number (Legacy)" },
+				{ TLayersSortingMode.lsmByName, "By Name" },
+				{ TLayersSortingMode.lsmByNumber, "By Number (Legacy)" },
 			});
 
 		/// <summary>
@@ -3147,9 +3147,9 @@ namespace RT_PCB
 		public static readonly IReadOnlyDictionary<TPlaceRectangleCornerMode, string> cPlaceRectangleCornerModeStr =
 			new ReadOnlyDictionary<TPlaceRectangleCornerMode, string>(new Dictionary<TPlaceRectangleCornerMode, string>
 			{
-				{ TPlaceRectangleCornerMode.ePlaceRectangleCornerMode_Rectangle, "Rectangle" },
-				{ TPlaceRectangleCornerMode.ePlaceRectangleCornerMode_Fillet, "Fillet" },
-				{ TPlaceRectangleCornerMode.ePlaceRectangleCornerMode_Chamfer, "Chamfer" }
+				{ TPlaceRectangleCornerMode.prcmRectangle, "Rectangle" },
+				{ TPlaceRectangleCornerMode.prcmFillet, "Fillet" },
+				{ TPlaceRectangleCornerMode.prcmChamfer, "Chamfer" }
 			});
 
 		/// <summary>
@@ -3158,19 +3158,19 @@ namespace RT_PCB
 		public static readonly IReadOnlyDictionary<TViaStructureType, string> cViaStructureTypeNames =
 			new ReadOnlyDictionary<TViaStructureType, string>(new Dictionary<TViaStructureType, string>
 			{
-				{ TViaStructureType.eViaStructureTypes_None, "None" },
-				{ TViaStructureType.eViaStructureTypes_Type1A, "Type 1a" },
-				{ TViaStructureType.eViaStructureTypes_Type1B, "Type 1b" },
-				{ TViaStructureType.eViaStructureTypes_Type2A, "Type 2a" },
-				{ TViaStructureType.eViaStructureTypes_Type2B, "Type 2b" },
-				{ TViaStructureType.eViaStructureTypes_Type3A, "Type 3a" },
-				{ TViaStructureType.eViaStructureTypes_Type3B, "Type 3b" },
-				{ TViaStructureType.eViaStructureTypes_Type4A, "Type 4a" },
-				{ TViaStructureType.eViaStructureTypes_Type4B, "Type 4b" },
-				{ TViaStructureType.eViaStructureTypes_Type5, "Type 5" },
-				{ TViaStructureType.eViaStructureTypes_Type6A, "Type 6a" },
-				{ TViaStructureType.eViaStructureTypes_Type6B, "Type 6b" },
-				{ TViaStructureType.eViaStructureTypes_Type7, "Type 7" }
+				{ TViaStructureType.eViaStructureType_None, "None" },
+				{ TViaStructureType.eViaStructureType_1A_Tenting, "Type 1a" },
+				{ TViaStructureType.eViaStructureType_1B_Tenting, "Type 1b" },
+				{ TViaStructureType.eViaStructureType_2A_TentingAndCovering, "Type 2a" },
+				{ TViaStructureType.eViaStructureType_2B_TentingAndCovering, "Type 2b" },
+				{ TViaStructureType.eViaStructureType_3A_Plugging, "Type 3a" },
+				{ TViaStructureType.eViaStructureType_3B_Plugging, "Type 3b" },
+				{ TViaStructureType.eViaStructureType_4A_PluggingAndCovering, "Type 4a" },
+				{ TViaStructureType.eViaStructureType_4B_PluggingAndCovering, "Type 4b" },
+				{ TViaStructureType.eViaStructureType_5_Filling, "Type 5" },
+				{ TViaStructureType.eViaStructureType_6A_FillingAndCovering, "Type 6a" },
+				{ TViaStructureType.eViaStructureType_6B_FillingAndCovering, "Type 6b" },
+				{ TViaStructureType.eViaStructureType_7_FillingAndCapping, "Type 7" }
 			});
 
 		/// <summary>
@@ -3179,11 +3179,11 @@ namespace RT_PCB
 		public static readonly IReadOnlyDictionary<TViaStructureFeatureType, string> cViaStructureFeatureNames =
 			new ReadOnlyDictionary<TViaStructureFeatureType, string>(new Dictionary<TViaStructureFeatureType, string>
 			{
-				{ TViaStructureFeatureType.eFeature_Tenting, "Tenting" },
-				{ TViaStructureFeatureType.eFeature_Covering, "Covering" },
-				{ TViaStructureFeatureType.eFeature_Plugging, "Plugging" },
-				{ TViaStructureFeatureType.eFeature_Filling, "Filling" },
-				{ TViaStructureFeatureType.eFeature_Capping, "Capping" }
+				{ TViaStructureFeatureType.eViaStructureFeatureType_Tenting, "Tenting" },
+				{ TViaStructureFeatureType.eViaStructureFeatureType_Covering, "Covering" },
+				{ TViaStructureFeatureType.eViaStructureFeatureType_Plugging, "Plugging" },
+				{ TViaStructureFeatureType.eViaStructureFeatureType_Filling, "Filling" },
+				{ TViaStructureFeatureType.eViaStructureFeatureType_Capping, "Capping" }
 			});
 
 		/// <summary>
@@ -3192,9 +3192,9 @@ namespace RT_PCB
 		public static readonly IReadOnlyDictionary<TViaStructureFeatureSide, string> cViaStructureFeatureSideNames =
 			new ReadOnlyDictionary<TViaStructureFeatureSide, string>(new Dictionary<TViaStructureFeatureSide, string>
 			{
-				{ TViaStructureFeatureSide.eTopFeature, "Top" },
-				{ TViaStructureFeatureSide.eBottomFeature, "Bottom" },
-				{ TViaStructureFeatureSide.eBothFeatures, "Both" }
+				{ TViaStructureFeatureSide.eViaStructureFeatureSide_Top, "Top" },
+				{ TViaStructureFeatureSide.eViaStructureFeatureSide_Bottom, "Bottom" },
+				{ TViaStructureFeatureSide.eViaStructureFeatureSide_Both, "Both" }
 			});
 	}
 }

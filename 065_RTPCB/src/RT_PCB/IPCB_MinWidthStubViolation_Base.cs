@@ -1,4 +1,4 @@
-using RT_PCB.Basic;
+using Basic;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Text;

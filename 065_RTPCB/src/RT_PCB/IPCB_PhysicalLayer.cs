@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 
-using Melnotro.Basic;
+using Basic;
 
 namespace RT_PCB
 {

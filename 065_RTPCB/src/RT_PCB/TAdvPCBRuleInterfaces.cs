@@ -1,5 +1,5 @@
 using System.Runtime.InteropServices;
-using Melnotro.Basic;
+using Basic;
 using System;
 
 namespace RT_PCB

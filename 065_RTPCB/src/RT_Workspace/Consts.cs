@@ -2434,14 +2434,14 @@ namespace RT_Workspace
                 <RT_ClientServerInterface.TErrorLevel, string>(new Dictionary
                 <RT_ClientServerInterface.TErrorLevel, string>
                 {
-                    {RT_ClientServerInterface.TErrorLevel.eErrorLevel_NoReport, "No Report"},
+                    {RT_ClientServerInterface.TErrorLevel.eErrorLevelNoReport, "No Report"},
                     {
-                        RT_ClientServerInterface.TErrorLevel.eErrorLevel_Warning,
+                        RT_ClientServerInterface.TErrorLevel.eErrorLevelWarning,
                         "Warning"
                     },
-                    {RT_ClientServerInterface.TErrorLevel.eErrorLevel_Error, "Error"},
+                    {RT_ClientServerInterface.TErrorLevel.eErrorLevelError, "Error"},
                     {
-                        RT_ClientServerInterface.TErrorLevel.eErrorLevel_Fatal,
+                        RT_ClientServerInterface.TErrorLevel.eErrorLevelFatal,
                         "Fatal Error"
                     }
                 });
@@ -2459,19 +2459,19 @@ namespace RT_Workspace
                     <RT_ClientServerInterface.TErrorLevel, int>
                     {
                         {
-                            RT_ClientServerInterface.TErrorLevel.eErrorLevel_NoReport,
+                            RT_ClientServerInterface.TErrorLevel.eErrorLevelNoReport,
                             71
                         },
                         {
-                            RT_ClientServerInterface.TErrorLevel.eErrorLevel_Warning,
+                            RT_ClientServerInterface.TErrorLevel.eErrorLevelWarning,
                             72
                         },
                         {
-                            RT_ClientServerInterface.TErrorLevel.eErrorLevel_Error,
+                            RT_ClientServerInterface.TErrorLevel.eErrorLevelError,
                             73
                         },
                         {
-                            RT_ClientServerInterface.TErrorLevel.eErrorLevel_Fatal,
+                            RT_ClientServerInterface.TErrorLevel.eErrorLevelFatal,
                             74
                         }
                     });

@@ -31,8 +31,8 @@ namespace Rt_ComponentLibrary
             new ReadOnlyDictionary<TSystemParameterKind, string>(
                 new Dictionary<TSystemParameterKind, string>()
                 {
-                    { TSystemParameterKind.SystemCommentParameter, "Comment" },
-                    { TSystemParameterKind.SystemDescriptionParameter, "Description" },
+                    { TSystemParameterKind.eSystemParameter_Comment, "Comment" },
+                    { TSystemParameterKind.eSystemParameter_Description, "Description" },
                 });
 
         /// <summary>
@@ -43,8 +43,8 @@ namespace Rt_ComponentLibrary
             new ReadOnlyDictionary<TSystemModelKind, string>(
                 new Dictionary<TSystemModelKind, string>()
                 {
-                    { TSystemModelKind.SchematicLibraryElement, "SCHLIB" },
-                    { TSystemModelKind.PCBLibraryElement, "PCBLIB" },
+                    { TSystemModelKind.eSystemModel_SchLib, "SCHLIB" },
+                    { TSystemModelKind.eSystemModel_PcbLib, "PCBLIB" },
                 });
 
         public const string cParameterNameHarnessConnectivityPlacing = "HarnessConnectivityPlacing";

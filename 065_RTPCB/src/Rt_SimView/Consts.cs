@@ -18,14 +18,14 @@ namespace Rt_SimView
         /// </summary>
         public static readonly IReadOnlyDictionary<TSimViewChartType, string> cChartTypeStrings = new ReadOnlyDictionary<TSimViewChartType, string>(new Dictionary<TSimViewChartType, string>
         {
-            { TSimViewChartType.eSVCT_XY, "XY Scatter" },
-            { TSimViewChartType.eSVCT_Table, "Table" },
-            { TSimViewChartType.eSVCT_PoleZero, "Pole-Zero" },
-            { TSimViewChartType.eSVCT_Histogram, "Histogram" },
-            { TSimViewChartType.eSVCT_XYWithoutApproximation, "XY Scatter Without Approximation" },
-            { TSimViewChartType.eSVCT_MeasTable, "MeasTable" },
-            { TSimViewChartType.eSVCT_SensTable, "Sensitivity" },
-            { TSimViewChartType.eSVCT_Stress, "Stress" }
+            { TSimViewChartType.eSimViewChartType_XYscatter, "XY Scatter" },
+            { TSimViewChartType.eSimViewChartType_Table, "Table" },
+            { TSimViewChartType.eSimViewChartType_PoleZero, "Pole-Zero" },
+            { TSimViewChartType.eSimViewChartType_Histogram, "Histogram" },
+            { TSimViewChartType.eSimViewChartType_XYscatterNoApproximation, "XY Scatter Without Approximation" },
+            { TSimViewChartType.eSimViewChartType_MeasTable, "MeasTable" },
+            { TSimViewChartType.eSimViewChartType_Sensitivity, "Sensitivity" },
+            { TSimViewChartType.eSimViewChartType_Smoke, "Stress" }
         });
     }
 }

@@ -59,13 +59,13 @@ public class Consts
     /// </summary>
     public static readonly IReadOnlyDictionary<TNetTopology, string> cNetTopologyStrings = new ReadOnlyDictionary<TNetTopology, string>(new Dictionary<TNetTopology, string>()
     {
-        { TNetTopology.eNoTopology, "Horizontal" },
-        { TNetTopology.eTopologyVerticalLine, "Vertical" },
-        { TNetTopology.eTopologyShortestLine, "Shortest" },
-        { TNetTopology.eTopologyDaisySimple, "Daisy_Simple" },
-        { TNetTopology.eTopologyDaisyMidDriven, "Daisy_MidDriven" },
-        { TNetTopology.eTopologyDaisyBalanced, "Daisy_Balanced" },
-        { TNetTopology.eTopologyStarburst, "Starburst" }
+        { TNetTopology.eNetTopologyXBias, "Horizontal" },
+        { TNetTopology.eNetTopologyYBias, "Vertical" },
+        { TNetTopology.eNetTopologyShortest, "Shortest" },
+        { TNetTopology.eNetTopologyDaisyChain, "Daisy_Simple" },
+        { TNetTopology.eNetTopologyMinDaisyChain, "Daisy_MidDriven" },
+        { TNetTopology.eNetTopologyStartEndDaisy, "Daisy_Balanced" },
+        { TNetTopology.eNetTopologyStartStarPoint, "Starburst" }
     });
 
     /// <summary>
@@ -74,22 +74,22 @@ public class Consts
     /// </summary>
     public static readonly IReadOnlyDictionary<TNetTopology, string> cNetTopologyDescStrings = new ReadOnlyDictionary<TNetTopology, string>(new Dictionary<TNetTopology, string>()
     {
-        { TNetTopology.eNoTopology, "Topology - Shortest" },
-        { TNetTopology.eTopologyVerticalLine, "Topology - Horizontal" },
-        { TNetTopology.eTopologyShortestLine, "Topology - Vertical" },
-        { TNetTopology.eTopologyDaisySimple, "Topology - Daisy-Simple" },
-        { TNetTopology.eTopologyDaisyMidDriven, "Topology - Daisy-MidDriven" },
-        { TNetTopology.eTopologyDaisyBalanced, "Topology - Daisy-Balanced" },
-        { TNetTopology.eTopologyStarburst, "Topology - Starburst" }
+        { TNetTopology.eNetTopologyXBias, "Topology - Shortest" },
+        { TNetTopology.eNetTopologyYBias, "Topology - Horizontal" },
+        { TNetTopology.eNetTopologyShortest, "Topology - Vertical" },
+        { TNetTopology.eNetTopologyDaisyChain, "Topology - Daisy-Simple" },
+        { TNetTopology.eNetTopologyMinDaisyChain, "Topology - Daisy-MidDriven" },
+        { TNetTopology.eNetTopologyStartEndDaisy, "Topology - Daisy-Balanced" },
+        { TNetTopology.eNetTopologyStartStarPoint, "Topology - Starburst" }
     });
 
     public static readonly IReadOnlyDictionary<TRoutePriority, string> cRoutePriorityStrings = new ReadOnlyDictionary<TRoutePriority, string>(new Dictionary<TRoutePriority, string>()
     {
-        { TRoutePriority.eHighestPriority, "Highest" },
-        { TRoutePriority.eHighPriority, "High" },
-        { TRoutePriority.eMediumPriority, "Medium" },
-        { TRoutePriority.eLowPriority, "Low"},
-        { TRoutePriority.eLowestPriority, "Lowest" }
+        { TRoutePriority.eRoutePriorityHighest, "Highest" },
+        { TRoutePriority.eRoutePriorityHigh, "High" },
+        { TRoutePriority.eRoutePriorityMedium, "Medium" },
+        { TRoutePriority.eRoutePriorityLow, "Low"},
+        { TRoutePriority.eRoutePriorityLowest, "Lowest" }
     });
 
     /// <summary>

@@ -5,6 +5,8 @@ using Rt_Schematic;
 using System.Runtime.InteropServices;
 using System.Text;
 using rt_basic;
+using TLibraryScope = rt_basic.TLibraryScope;
+using TSize = Rt_Schematic.TSize;
 
 namespace SCHInterfaces
 {

@@ -2,6 +2,7 @@ using System.Runtime.InteropServices;
 using Rt_Schematic;
 using RT_Workspace;
 using rt_basic;
+using TLibraryScope = rt_basic.TLibraryScope;
 
 namespace SCHInterfaces
 {

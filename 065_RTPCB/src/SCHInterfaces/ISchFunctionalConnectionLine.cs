@@ -6,6 +6,7 @@ using RT_SchDataModel;
 using RT_Workspace;
 using System;
 using System.Runtime.InteropServices;
+using TSize = Rt_Schematic.TSize;
 
 namespace SCHInterfaces
 {

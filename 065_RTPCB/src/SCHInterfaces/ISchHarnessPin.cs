@@ -8,6 +8,7 @@ using Basic;
 using rt_basic;
 using RT_Workspace;
 using RT_SchDataModel;
+using TSize = Rt_Schematic.TSize;
 
 namespace SCHInterfaces
 {

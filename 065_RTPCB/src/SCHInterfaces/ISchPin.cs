@@ -7,6 +7,7 @@ using RT_SafeInterfaceList;
 using RT_SchDataModel;
 using RT_Workspace;
 using Rt_Schematic;
+using TSize = Rt_Schematic.TSize;
 
 namespace SCHInterfaces
 {

@@ -5,6 +5,7 @@ using RT_SchDataModel;
 using RT_Workspace;
 using Rt_Schematic;
 using rt_basic;
+using TSize = Rt_Schematic.TSize;
 
 namespace SCHInterfaces;
 

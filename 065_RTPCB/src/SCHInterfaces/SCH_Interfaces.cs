@@ -7,6 +7,7 @@ using rt_basic;
 using Basic;
 using RT_nGdi;
 using RT_Workspace;
+using TSize = Rt_Schematic.TSize;
 
 namespace SCHInterfaces
 {

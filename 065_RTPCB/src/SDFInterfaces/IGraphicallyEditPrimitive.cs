@@ -1,5 +1,5 @@
 using System.Runtime.InteropServices;
-using static SDFInterfaces.BasicTypes;
+using BasicTypes;
 
 
 namespace SDFInterfaces

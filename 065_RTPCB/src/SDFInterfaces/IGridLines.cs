@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
-using static SDFInterfaces.BasicTypes;
+using BasicTypes;
 
 namespace SDFInterfaces
 {

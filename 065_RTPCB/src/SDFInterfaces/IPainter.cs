@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
-using static rt_basic;
+using rt_basic;
 
 namespace SDFInterfaces
 {

@@ -2,6 +2,7 @@ using BasicTypes;
 using rt_basic;
 using System;
 using System.Runtime.InteropServices;
+using TScaleMode = BasicTypes.TScaleMode;
 
 namespace SDFInterfaces
 {

@@ -4,6 +4,8 @@ using Rt_SimView;
 using RT_VCLCallerInterface;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
+using TScaleMode = BasicTypes.TScaleMode;
+using TSimViewChartType = Rt_SimView.TSimViewChartType;
 
 namespace SDFInterfaces
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using Melnotro.Basic;
+using Basic;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using MsgData = System.Collections.Generic.IReadOnlyDictionary<string, string>;

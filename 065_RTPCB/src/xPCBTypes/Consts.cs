@@ -58,7 +58,7 @@ namespace xPCBTypes
             LengthenerStyleDict.Add(TLengthenerStyle.eLengthenerStyle_90, "90-Degree");
             LengthenerStyleDict.Add(TLengthenerStyle.eLengthenerStyle_45, "45-Degree");
             LengthenerStyleDict.Add(TLengthenerStyle.eLengthenerStyle_Round, "Round");
-            LengthenerStyleDict.Add(TLengthenerStyle.eLengthenerStyle_Mitered, "Mitered");
+            LengthenerStyleDict.Add(TLengthenerStyle.eLengthenerStyle_Mitered90, "Mitered");
 
             // The wrapper keeps a reference to the local dictionary rather than taking a copy.
             // Nothing else holds the local dictionary, so the table cannot change after this line.
@@ -69,15 +69,14 @@ namespace xPCBTypes
             // indexer throws KeyNotFoundException, so callers that may see other values should use
             // TryGetValue.
             Dictionary<TTestpointAllowedSide, string> TestPointSideDict = new Dictionary<TTestpointAllowedSide, string>();
-            TestPointSideDict.Add(TTestpointAllowedSide.eTestpointAllowOnTop, "Allow Top");
-            TestPointSideDict.Add(TTestpointAllowedSide.eTestpointAllowOnBottom, "Allow Bottom");
+            TestPointSideDict.Add(TTestpointAllowedSide.eAllowTopSide, "Allow Top");
+            TestPointSideDict.Add(TTestpointAllowedSide.eAllowBottomSide, "Allow Bottom");
 
             cTestPointSideString = new ReadOnlyDictionary<TTestpointAllowedSide, string>(TestPointSideDict);
 
             // Display names for board object kinds, including eNoObject. Callers that look up an
-            // object kind not listed here get KeyNotFoundException from the indexer. Kinds that
-            // appear in the object-kind arrays further down, such as eRegionObject, are not
-            // guaranteed to have a name in this table.
+            // object kind not listed here get KeyNotFoundException from the indexer. Every kind in
+            // the object-kind arrays further down has a name here.
             Dictionary<TObjectId, string> ObjectIdDict = new Dictionary<TObjectId, string>();
             ObjectIdDict.Add(TObjectId.eNoObject, "NoObject");
             ObjectIdDict.Add(TObjectId.eArcObject, "Arc");
@@ -90,7 +89,7 @@ namespace xPCBTypes
             ObjectIdDict.Add(TObjectId.eNetObject, "Net");
             ObjectIdDict.Add(TObjectId.eComponentObject, "Component");
             ObjectIdDict.Add(TObjectId.ePolyObject, "Poly");
-            ObjectIdDict.Add(TObjectId.ePolyRegionObject, "PolyRegion");
+            ObjectIdDict.Add(TObjectId.eRegionObject, "PolyRegion");
             ObjectIdDict.Add(TObjectId.eComponentBodyObject, "ComponentBody");
             ObjectIdDict.Add(TObjectId.eDimensionObject, "Dimension");
             ObjectIdDict.Add(TObjectId.eCoordinateObject, "Coordinate");
@@ -235,19 +234,18 @@ namespace xPCBTypes
 
 
 
-            // Only two rule-layer kinds have names. All-layers is shown as "SameLayer", so the
-            // display text does not follow the enum name.
+            // Only two rule-layer kinds have names: "SameLayer" and "AdjacentLayers".
             Dictionary<TRuleLayerKind, string> RuleLayerKindDict = new Dictionary<TRuleLayerKind, string>();
-            RuleLayerKindDict.Add(TRuleLayerKind.eRuleLayerKind_AllLayers, "SameLayer");
-            RuleLayerKindDict.Add(TRuleLayerKind.eRuleLayerKind_BetweenAdjacentLayers, "AdjacentLayers");
+            RuleLayerKindDict.Add(TRuleLayerKind.eRuleLayerKind_SameLayer, "SameLayer");
+            RuleLayerKindDict.Add(TRuleLayerKind.eRuleLayerKind_AdjacentLayer, "AdjacentLayers");
 
             cRuleLayerKindStrings = new ReadOnlyDictionary<TRuleLayerKind, string>(RuleLayerKindDict);
 
             // Corner styles have three entries. The lengthener table above uses the same
             // "90-Degree", "45-Degree" and "Round" strings but also has a mitered style.
             Dictionary<TCornerStyle, string> CornerStyleDict = new Dictionary<TCornerStyle, string>();
-            CornerStyleDict.Add(TCornerStyle.eCornerStyle_90Degrees, "90-Degree");
-            CornerStyleDict.Add(TCornerStyle.eCornerStyle_45Degrees, "45-Degree");
+            CornerStyleDict.Add(TCornerStyle.eCornerStyle_90, "90-Degree");
+            CornerStyleDict.Add(TCornerStyle.eCornerStyle_45, "45-Degree");
             CornerStyleDict.Add(TCornerStyle.eCornerStyle_Round, "Round");
 
             cCornerStyleStrings = new ReadOnlyDictionary<TCornerStyle, string>(CornerStyleDict);
@@ -258,11 +256,11 @@ namespace xPCBTypes
             // "DifferentPairs" and "SameDiffPairs", so the strings cannot be derived from the enum
             // names.
             Dictionary<TNetScope, string> NetScopeDict = new Dictionary<TNetScope, string>();
-            NetScopeDict.Add(TNetScope.eNetScope_DifferentNets, "DifferentNets");
-            NetScopeDict.Add(TNetScope.eNetScope_SameNets, "SameNetOnly");
+            NetScopeDict.Add(TNetScope.eNetScope_DifferentNetsOnly, "DifferentNets");
+            NetScopeDict.Add(TNetScope.eNetScope_SameNetOnly, "SameNetOnly");
             NetScopeDict.Add(TNetScope.eNetScope_AnyNet, "AnyNet");
-            NetScopeDict.Add(TNetScope.eNetScope_InDifferentPair, "DifferentPairs");
-            NetScopeDict.Add(TNetScope.eNetScope_InSamePair, "SameDiffPairs");
+            NetScopeDict.Add(TNetScope.eNetScope_DifferentDiffPairsOnly, "DifferentPairs");
+            NetScopeDict.Add(TNetScope.eNetScope_SameDiffPairOnly, "SameDiffPairs");
 
             cNetScopeStrings = new ReadOnlyDictionary<TNetScope, string>(NetScopeDict);
 
@@ -274,10 +272,10 @@ namespace xPCBTypes
             NetTopologyDict.Add(TNetTopology.eNetTopology_Shortest, "Shortest");
             NetTopologyDict.Add(TNetTopology.eNetTopology_Horizontal, "Horizontal");
             NetTopologyDict.Add(TNetTopology.eNetTopology_Vertical, "Vertical");
-            NetTopologyDict.Add(TNetTopology.eNetTopology_DaisySimple, "Daisy_Simple");
-            NetTopologyDict.Add(TNetTopology.eNetTopology_DaisyMidDriver, "Daisy_MidDriven");
-            NetTopologyDict.Add(TNetTopology.eNetTopology_DaisyBalanced, "Daisy_Balanced");
-            NetTopologyDict.Add(TNetTopology.eNetTopology_Star, "Starburst");
+            NetTopologyDict.Add(TNetTopology.eNetTopology_DaisyChain_Simple, "Daisy_Simple");
+            NetTopologyDict.Add(TNetTopology.eNetTopology_DaisyChain_MidDriven, "Daisy_MidDriven");
+            NetTopologyDict.Add(TNetTopology.eNetTopology_DaisyChain_Balanced, "Daisy_Balanced");
+            NetTopologyDict.Add(TNetTopology.eNetTopology_Starburst, "Starburst");
 
             cNetTopologyStrings = new ReadOnlyDictionary<TNetTopology, string>(NetTopologyDict);
 
@@ -286,17 +284,17 @@ namespace xPCBTypes
             // order. Enumeration order follows insertion in practice, so each table lists its
             // entries in its own order.
             Dictionary<TPlaneConnectStyle, string> PlaneConnectStyleDict = new Dictionary<TPlaneConnectStyle, string>();
-            PlaneConnectStyleDict.Add(TPlaneConnectStyle.ePlaneConnect_Relief, "Relief");
-            PlaneConnectStyleDict.Add(TPlaneConnectStyle.ePlaneConnect_Direct, "Direct");
-            PlaneConnectStyleDict.Add(TPlaneConnectStyle.ePlaneConnect_NoConnect, "NoConnect");
+            PlaneConnectStyleDict.Add(TPlaneConnectStyle.eReliefConnectToPlane, "Relief");
+            PlaneConnectStyleDict.Add(TPlaneConnectStyle.eDirectConnectToPlane, "Direct");
+            PlaneConnectStyleDict.Add(TPlaneConnectStyle.eNoConnect, "NoConnect");
 
             cPlaneConnectStyleStrings = new ReadOnlyDictionary<TPlaneConnectStyle, string>(PlaneConnectStyleDict);
 
 
             Dictionary<TPlaneConnectionStyle, string> PlaneConnectionStyleDict = new Dictionary<TPlaneConnectionStyle, string>();
-            PlaneConnectionStyleDict.Add(TPlaneConnectionStyle.ePlaneConnection_NoConnect, "NoConnect");
-            PlaneConnectionStyleDict.Add(TPlaneConnectionStyle.ePlaneConnection_Relief, "Relief");
-            PlaneConnectionStyleDict.Add(TPlaneConnectionStyle.ePlaneConnection_Direct, "Direct");
+            PlaneConnectionStyleDict.Add(TPlaneConnectionStyle.ePlaneNoConnect, "NoConnect");
+            PlaneConnectionStyleDict.Add(TPlaneConnectionStyle.ePlaneReliefConnect, "Relief");
+            PlaneConnectionStyleDict.Add(TPlaneConnectionStyle.ePlaneDirectConnect, "Direct");
 
             cPlaneConnectionStyleStrings = new ReadOnlyDictionary<TPlaneConnectionStyle, string>(PlaneConnectionStyleDict);
 
@@ -304,13 +302,13 @@ namespace xPCBTypes
             // Unit names for dimensions. Angle units and an automatic choice share this table with
             // length units.
             Dictionary<TDimensionUnit, string> DimensionUnitDict = new Dictionary<TDimensionUnit, string>();
-            DimensionUnitDict.Add(TDimensionUnit.eDimensionUnit_Mil, "Mils");
-            DimensionUnitDict.Add(TDimensionUnit.eDimensionUnit_Inch, "Inches");
-            DimensionUnitDict.Add(TDimensionUnit.eDimensionUnit_Millimeter, "Millimeters");
-            DimensionUnitDict.Add(TDimensionUnit.eDimensionUnit_Centimeter, "Centimeters");
-            DimensionUnitDict.Add(TDimensionUnit.eDimensionUnit_Degree, "Degrees");
-            DimensionUnitDict.Add(TDimensionUnit.eDimensionUnit_Radian, "Radians");
-            DimensionUnitDict.Add(TDimensionUnit.eDimensionUnit_Automatic, "Automatic");
+            DimensionUnitDict.Add(TDimensionUnit.eMils, "Mils");
+            DimensionUnitDict.Add(TDimensionUnit.eInches, "Inches");
+            DimensionUnitDict.Add(TDimensionUnit.eMillimeters, "Millimeters");
+            DimensionUnitDict.Add(TDimensionUnit.eCentimeters, "Centimeters");
+            DimensionUnitDict.Add(TDimensionUnit.eDegrees, "Degrees");
+            DimensionUnitDict.Add(TDimensionUnit.eRadians, "Radians");
+            DimensionUnitDict.Add(TDimensionUnit.eAutomaticUnit, "Automatic");
 
             cDimensionUnitStrings = new ReadOnlyDictionary<TDimensionUnit, string>(DimensionUnitDict);
 
@@ -318,43 +316,42 @@ namespace xPCBTypes
             // Text-position names. Aligned positions carry a " - " separator, which code that
             // parses or compares these strings must keep.
             Dictionary<TDimensionTextPosition, string> DimensionTextPositionDict = new Dictionary<TDimensionTextPosition, string>();
-            DimensionTextPositionDict.Add(TDimensionTextPosition.eDimensionTextPosition_Automatic, "Automatic");
-            DimensionTextPositionDict.Add(TDimensionTextPosition.eDimensionTextPosition_AlignedCenter, "Aligned - Center");
-            DimensionTextPositionDict.Add(TDimensionTextPosition.eDimensionTextPosition_AlignedTop, "Aligned - Top");
-            DimensionTextPositionDict.Add(TDimensionTextPosition.eDimensionTextPosition_AlignedBottom, "Aligned - Bottom");
-            DimensionTextPositionDict.Add(TDimensionTextPosition.eDimensionTextPosition_AlignedRight, "Aligned - Right");
-            DimensionTextPositionDict.Add(TDimensionTextPosition.eDimensionTextPosition_AlignedLeft, "Aligned - Left");
-            DimensionTextPositionDict.Add(TDimensionTextPosition.eDimensionTextPosition_AlignedInsideRight, "Aligned - Inside Right");
-            DimensionTextPositionDict.Add(TDimensionTextPosition.eDimensionTextPosition_AlignedInsideLeft, "Aligned - Inside Left");
-            DimensionTextPositionDict.Add(TDimensionTextPosition.eDimensionTextPosition_Unidirectional, "Unidirectional");
-            DimensionTextPositionDict.Add(TDimensionTextPosition.eDimensionTextPosition_Manual, "Manual");
+            DimensionTextPositionDict.Add(TDimensionTextPosition.eTextAuto, "Automatic");
+            DimensionTextPositionDict.Add(TDimensionTextPosition.eTextCenter, "Aligned - Center");
+            DimensionTextPositionDict.Add(TDimensionTextPosition.eTextTop, "Aligned - Top");
+            DimensionTextPositionDict.Add(TDimensionTextPosition.eTextBottom, "Aligned - Bottom");
+            DimensionTextPositionDict.Add(TDimensionTextPosition.eTextRight, "Aligned - Right");
+            DimensionTextPositionDict.Add(TDimensionTextPosition.eTextLeft, "Aligned - Left");
+            DimensionTextPositionDict.Add(TDimensionTextPosition.eTextInsideRight, "Aligned - Inside Right");
+            DimensionTextPositionDict.Add(TDimensionTextPosition.eTextInsideLeft, "Aligned - Inside Left");
+            DimensionTextPositionDict.Add(TDimensionTextPosition.eTextUniDirectional, "Unidirectional");
+            DimensionTextPositionDict.Add(TDimensionTextPosition.eTextManual, "Manual");
 
             cDimensionTextPositionStrings = new ReadOnlyDictionary<TDimensionTextPosition, string>(DimensionTextPositionDict);
 
 
-            // The arrow-position value eDimensionArrowPosition_None is shown as "Inside". Code
-            // that finds the enum by its display text gets None back for "Inside".
+            // Arrow-position names: inside and outside.
             Dictionary<TDimensionArrowPosition, string> DimensionArrowPositionDict = new Dictionary<TDimensionArrowPosition, string>();
-            DimensionArrowPositionDict.Add(TDimensionArrowPosition.eDimensionArrowPosition_None, "Inside");
-            DimensionArrowPositionDict.Add(TDimensionArrowPosition.eDimensionArrowPosition_Outside, "Outside");
+            DimensionArrowPositionDict.Add(TDimensionArrowPosition.eInside, "Inside");
+            DimensionArrowPositionDict.Add(TDimensionArrowPosition.eOutside, "Outside");
 
             cDimensionArrowPositionStrings = new ReadOnlyDictionary<TDimensionArrowPosition, string>(DimensionArrowPositionDict);
 
 
-            // Component-style names. The comment-only style is shown as "Unknown". The filter
+            // Component-style names. The unknown style is shown as "Unknown". The filter
             // expression for the same style further down is "All".
             Dictionary<TComponentStyle, string> ComponentStyleDict = new Dictionary<TComponentStyle, string>();
-            ComponentStyleDict.Add(TComponentStyle.eComponent_CommentOnly, "Unknown");
-            ComponentStyleDict.Add(TComponentStyle.eComponent_Small, "Small");
-            ComponentStyleDict.Add(TComponentStyle.eComponent_SMT_Small, "SMT Small");
-            ComponentStyleDict.Add(TComponentStyle.eComponent_EdgeConnector, "Edge");
-            ComponentStyleDict.Add(TComponentStyle.eComponent_DIP, "DIP");
-            ComponentStyleDict.Add(TComponentStyle.eComponent_SIP, "SIP");
-            ComponentStyleDict.Add(TComponentStyle.eComponent_SMT_SIP, "SMT SIP");
-            ComponentStyleDict.Add(TComponentStyle.eComponent_SOIC, "SOIC");
-            ComponentStyleDict.Add(TComponentStyle.eComponent_LCC, "LCC");
-            ComponentStyleDict.Add(TComponentStyle.eComponent_BGA, "BGA");
-            ComponentStyleDict.Add(TComponentStyle.eComponent_PGA, "PGA");
+            ComponentStyleDict.Add(TComponentStyle.eComponentStyle_Unknown, "Unknown");
+            ComponentStyleDict.Add(TComponentStyle.eComponentStyle_Small, "Small");
+            ComponentStyleDict.Add(TComponentStyle.eComponentStyle_SmallSMT, "SMT Small");
+            ComponentStyleDict.Add(TComponentStyle.eComponentStyle_Edge, "Edge");
+            ComponentStyleDict.Add(TComponentStyle.eComponentStyle_DIP, "DIP");
+            ComponentStyleDict.Add(TComponentStyle.eComponentStyle_SIP, "SIP");
+            ComponentStyleDict.Add(TComponentStyle.eComponentStyle_SMSIP, "SMT SIP");
+            ComponentStyleDict.Add(TComponentStyle.eComponentStyle_SMDIP, "SOIC");
+            ComponentStyleDict.Add(TComponentStyle.eComponentStyle_LCC, "LCC");
+            ComponentStyleDict.Add(TComponentStyle.eComponentStyle_BGA, "BGA");
+            ComponentStyleDict.Add(TComponentStyle.eComponentStyle_PGA, "PGA");
 
             cComponentStyleStrings = new ReadOnlyDictionary<TComponentStyle, string>(ComponentStyleDict);
 
@@ -375,12 +372,12 @@ namespace xPCBTypes
             RuleCategoryDict.Add(TRuleCategory.eRuleCategory_Electrical, "Electrical");
             RuleCategoryDict.Add(TRuleCategory.eRuleCategory_Routing, "Routing");
             RuleCategoryDict.Add(TRuleCategory.eRuleCategory_SMT, "SMT");
-            RuleCategoryDict.Add(TRuleCategory.eRuleCategory_Mask, "Mask");
-            RuleCategoryDict.Add(TRuleCategory.eRuleCategory_Plane, "Plane");
+            RuleCategoryDict.Add(TRuleCategory.eRuleCategory_PasteAndSolderMask, "Mask");
+            RuleCategoryDict.Add(TRuleCategory.eRuleCategory_PowerPlane, "Plane");
             RuleCategoryDict.Add(TRuleCategory.eRuleCategory_Testpoint, "Testpoint");
-            RuleCategoryDict.Add(TRuleCategory.eRuleCategory_Manufacturing, "Manufacturing");
+            RuleCategoryDict.Add(TRuleCategory.eRuleCategory_OtherManufacturing, "Manufacturing");
             RuleCategoryDict.Add(TRuleCategory.eRuleCategory_HighSpeed, "High Speed");
-            RuleCategoryDict.Add(TRuleCategory.eRuleCategory_Placement, "Placement");
+            RuleCategoryDict.Add(TRuleCategory.eRuleCategory_ComponentPlacement, "Placement");
             RuleCategoryDict.Add(TRuleCategory.eRuleCategory_SignalIntegrity, "Signal Integrity");
 
             cRuleCategoryStrings = new ReadOnlyDictionary<TRuleCategory, string>(RuleCategoryDict);
@@ -391,15 +388,15 @@ namespace xPCBTypes
             // while the older shapes use single words.
             Dictionary<TShape, string> padShapeDict = new Dictionary<TShape, string>();
             padShapeDict.Add(TShape.eNoShape, "NoShape");
-            padShapeDict.Add(TShape.eRound, "Round");
+            padShapeDict.Add(TShape.eRounded, "Round");
             padShapeDict.Add(TShape.eRectangular, "Rectangular");
             padShapeDict.Add(TShape.eOctagonal, "Octagonal");
-            padShapeDict.Add(TShape.eCircle, "Circle");
-            padShapeDict.Add(TShape.eArc, "Arc");
+            padShapeDict.Add(TShape.eCircleShape, "Circle");
+            padShapeDict.Add(TShape.eArcShape, "Arc");
             padShapeDict.Add(TShape.eTerminator, "Terminator");
-            padShapeDict.Add(TShape.eRoundRect, "RoundRect");
-            padShapeDict.Add(TShape.eRotatedRect, "RotatedRect");
-            padShapeDict.Add(TShape.eRoundedRectangle, "Rounded Rectangle");
+            padShapeDict.Add(TShape.eRoundRectShape, "RoundRect");
+            padShapeDict.Add(TShape.eRotatedRectShape, "RotatedRect");
+            padShapeDict.Add(TShape.eRoundedRectangular, "Rounded Rectangle");
             padShapeDict.Add(TShape.eCustomShape, "Custom Shape");
 
             cPadShapeStrings = new ReadOnlyDictionary<TShape, string>(padShapeDict);
@@ -408,12 +405,12 @@ namespace xPCBTypes
             // The not-applicable sub-kind maps to an empty string, so a display of that sub-kind
             // shows nothing rather than failing the lookup.
             Dictionary<TShapeSubKind, string> padCustomShapeSubKinds = new Dictionary<TShapeSubKind, string>();
-            padCustomShapeSubKinds.Add(TShapeSubKind.eSubKind_NotApplicable, "");
-            padCustomShapeSubKinds.Add(TShapeSubKind.eSubKind_OctagonalFinger, "Octagonal Finger");
-            padCustomShapeSubKinds.Add(TShapeSubKind.eSubKind_RoundedFinger, "Rounded Finger");
-            padCustomShapeSubKinds.Add(TShapeSubKind.eSubKind_RoundedRectangle, "Rounded Rectangle");
-            padCustomShapeSubKinds.Add(TShapeSubKind.eSubKind_ChamferedRectangle, "Chamfered Rectangle");
-            padCustomShapeSubKinds.Add(TShapeSubKind.eSubKind_Donut, "Donut");
+            padCustomShapeSubKinds.Add(TShapeSubKind.eNoKind, "");
+            padCustomShapeSubKinds.Add(TShapeSubKind.eOctagonalFinger, "Octagonal Finger");
+            padCustomShapeSubKinds.Add(TShapeSubKind.eRoundedFinger, "Rounded Finger");
+            padCustomShapeSubKinds.Add(TShapeSubKind.eRoundedRectangle, "Rounded Rectangle");
+            padCustomShapeSubKinds.Add(TShapeSubKind.eChamferedRectangle, "Chamfered Rectangle");
+            padCustomShapeSubKinds.Add(TShapeSubKind.eDonut, "Donut");
 
             cPadCusomShapeSubKindStrings = new ReadOnlyDictionary<TShapeSubKind, string>(padCustomShapeSubKinds);
 
@@ -428,19 +425,19 @@ namespace xPCBTypes
             // Hatch-style names. No hatching and solid fill share the table with the four hatch
             // directions.
             Dictionary<TPolyHatchStyle, string> PolyHatchStyleDict = new Dictionary<TPolyHatchStyle, string>();
-            PolyHatchStyleDict.Add(TPolyHatchStyle.eHatch90, "90-Degree Hatch");
-            PolyHatchStyleDict.Add(TPolyHatchStyle.eHatch45, "45-Degree Hatch");
-            PolyHatchStyleDict.Add(TPolyHatchStyle.eHatchVertical, "Vertical Hatch");
-            PolyHatchStyleDict.Add(TPolyHatchStyle.eHatchHorizontal, "Horizontal Hatch");
-            PolyHatchStyleDict.Add(TPolyHatchStyle.eNoHatch, "No Hatching");
-            PolyHatchStyleDict.Add(TPolyHatchStyle.eSolidHatch, "Solid");
+            PolyHatchStyleDict.Add(TPolyHatchStyle.ePolyHatch90, "90-Degree Hatch");
+            PolyHatchStyleDict.Add(TPolyHatchStyle.ePolyHatch45, "45-Degree Hatch");
+            PolyHatchStyleDict.Add(TPolyHatchStyle.ePolyVHatch, "Vertical Hatch");
+            PolyHatchStyleDict.Add(TPolyHatchStyle.ePolyHHatch, "Horizontal Hatch");
+            PolyHatchStyleDict.Add(TPolyHatchStyle.ePolyNoHatch, "No Hatching");
+            PolyHatchStyleDict.Add(TPolyHatchStyle.ePolySolid, "Solid");
 
             cPolyHatchStyleStrings = new ReadOnlyDictionary<TPolyHatchStyle, string>(PolyHatchStyleDict);
 
             Dictionary<TStringType, string> StringTypeDict = new Dictionary<TStringType, string>();
-            StringTypeDict.Add(TStringType.eStringType_FreeString, "Free");
-            StringTypeDict.Add(TStringType.eStringType_DesignatorString, "Designator");
-            StringTypeDict.Add(TStringType.eStringType_CommentString, "Comment");
+            StringTypeDict.Add(TStringType.eStringType_Free, "Free");
+            StringTypeDict.Add(TStringType.eStringType_Designator, "Designator");
+            StringTypeDict.Add(TStringType.eStringType_Comment, "Comment");
 
             cStringTypeStrings = new ReadOnlyDictionary<TStringType, string>(StringTypeDict);
 
@@ -455,9 +452,9 @@ namespace xPCBTypes
 
             // Polygon-type names. The signal polygon is shown simply as "Polygon".
             Dictionary<TPolygonType, string> PolygonTypeDict = new Dictionary<TPolygonType, string>();
-            PolygonTypeDict.Add(TPolygonType.ePolygonSignal, "Polygon");
-            PolygonTypeDict.Add(TPolygonType.ePolygonSplitPlane, "Split Plane");
-            PolygonTypeDict.Add(TPolygonType.ePolygonCoverlayOutline, "CoverlayOutline");
+            PolygonTypeDict.Add(TPolygonType.eSignalLayerPolygon, "Polygon");
+            PolygonTypeDict.Add(TPolygonType.eSplitPlanePolygon, "Split Plane");
+            PolygonTypeDict.Add(TPolygonType.eCoverlayOutlinePolygon, "CoverlayOutline");
 
             cPolygonType = new ReadOnlyDictionary<TPolygonType, string>(PolygonTypeDict);
 
@@ -465,36 +462,36 @@ namespace xPCBTypes
             // double quote inside the string, and the 45 and 135 values are shown as "45 Up" and
             // "45 Down". The default value is shown as "Automatic".
             Dictionary<TRouteLayer, string> RoutingLayerStringsDict = new Dictionary<TRouteLayer, string>();
-            RoutingLayerStringsDict.Add(TRouteLayer.eRouteLayer_NotUsed, "Not Used");
-            RoutingLayerStringsDict.Add(TRouteLayer.eRouteLayer_Horizontal, "Horizontal");
-            RoutingLayerStringsDict.Add(TRouteLayer.eRouteLayer_Vertical, "Vertical");
-            RoutingLayerStringsDict.Add(TRouteLayer.eRouteLayer_Any, "Any");
-            RoutingLayerStringsDict.Add(TRouteLayer.eRouteLayer_Clk1, "1 O\"Clock");
-            RoutingLayerStringsDict.Add(TRouteLayer.eRouteLayer_Clk2, "2 O\"Clock");
-            RoutingLayerStringsDict.Add(TRouteLayer.eRouteLayer_Clk4, "4 O\"Clock");
-            RoutingLayerStringsDict.Add(TRouteLayer.eRouteLayer_Clk5, "5 O\"Clock");
-            RoutingLayerStringsDict.Add(TRouteLayer.eRouteLayer_Clk45, "45 Up");
-            RoutingLayerStringsDict.Add(TRouteLayer.eRouteLayer_Clk135, "45 Down");
-            RoutingLayerStringsDict.Add(TRouteLayer.eRouteLayer_FanOut, "Fan Out");
-            RoutingLayerStringsDict.Add(TRouteLayer.eRouteLayer_Default, "Automatic");
+            RoutingLayerStringsDict.Add(TRouteLayer.eRLLayerNotUsed, "Not Used");
+            RoutingLayerStringsDict.Add(TRouteLayer.eRLRouteHorizontal, "Horizontal");
+            RoutingLayerStringsDict.Add(TRouteLayer.eRLRouteVertical, "Vertical");
+            RoutingLayerStringsDict.Add(TRouteLayer.eRLRouteSingleLayer, "Any");
+            RoutingLayerStringsDict.Add(TRouteLayer.eRLRoute_1_OClock, "1 O\"Clock");
+            RoutingLayerStringsDict.Add(TRouteLayer.eRLRoute_2_OClock, "2 O\"Clock");
+            RoutingLayerStringsDict.Add(TRouteLayer.eRLRoute_4_OClock, "4 O\"Clock");
+            RoutingLayerStringsDict.Add(TRouteLayer.eRLRoute_5_OClock, "5 O\"Clock");
+            RoutingLayerStringsDict.Add(TRouteLayer.eRLRoute_45_Up, "45 Up");
+            RoutingLayerStringsDict.Add(TRouteLayer.eRLRoute_45_Down, "45 Down");
+            RoutingLayerStringsDict.Add(TRouteLayer.eRLRouteFanout, "Fan Out");
+            RoutingLayerStringsDict.Add(TRouteLayer.eRLRouteAuto, "Automatic");
 
             cRoutingLayerStrings = new ReadOnlyDictionary<TRouteLayer, string>(RoutingLayerStringsDict);
 
-            // Via-style names. The default style is shown as "Through Hole". The max-rule-value
+            // Via-style names. The through-hole style is shown as "Through Hole". The no-via
             // entry is also given a name, so enumerating this table yields four items, not three.
             Dictionary<TRouteVia, string> RouteViaStyleStringsDict = new Dictionary<TRouteVia, string>();
-            RouteViaStyleStringsDict.Add(TRouteVia.eRouteVia_Default, "Through Hole");
-            RouteViaStyleStringsDict.Add(TRouteVia.eRouteVia_MicroVia, "Blind Buried (Adjacent Layers)");
-            RouteViaStyleStringsDict.Add(TRouteVia.eRouteVia_StackedMicroVia, "Blind Buried (Any Layer Pair)");
-            RouteViaStyleStringsDict.Add(TRouteVia.eRouteVia_MaxRuleValue, "xxx");
+            RouteViaStyleStringsDict.Add(TRouteVia.eViaThruHole, "Through Hole");
+            RouteViaStyleStringsDict.Add(TRouteVia.eViaBlindBuriedPair, "Blind Buried (Adjacent Layers)");
+            RouteViaStyleStringsDict.Add(TRouteVia.eViaBlindBuriedAny, "Blind Buried (Any Layer Pair)");
+            RouteViaStyleStringsDict.Add(TRouteVia.eViaNone, "xxx");
 
             cRouteViaStrings = new ReadOnlyDictionary<TRouteVia, string>(RouteViaStyleStringsDict);
 
             // Sources of a thermal-relief profile: per rule, per user type, or the default.
             Dictionary<TThermalReliefDefinedType, string> ThermalReliefDefinedTypeDict = new Dictionary<TThermalReliefDefinedType, string>();
-            ThermalReliefDefinedTypeDict.Add(TThermalReliefDefinedType.ThermalReliefProfileSource_AsPerRule, "Rule type profile");
-            ThermalReliefDefinedTypeDict.Add(TThermalReliefDefinedType.ThermalReliefProfileSource_AsPerGlobalType, "User type profile");
-            ThermalReliefDefinedTypeDict.Add(TThermalReliefDefinedType.ThermalReliefProfileSource_Default, "Default profile");
+            ThermalReliefDefinedTypeDict.Add(TThermalReliefDefinedType.trdRule, "Rule type profile");
+            ThermalReliefDefinedTypeDict.Add(TThermalReliefDefinedType.trdUser, "User type profile");
+            ThermalReliefDefinedTypeDict.Add(TThermalReliefDefinedType.trdDefault, "Default profile");
 
             cThermalReliefDefinedTypeStrings = new ReadOnlyDictionary<TThermalReliefDefinedType, string>(ThermalReliefDefinedTypeDict);
 
@@ -789,32 +786,32 @@ namespace xPCBTypes
             // above. Each value is passed on as expression text, so keyword spelling must match
             // what the expression reader accepts.
             Dictionary<TComponentStyle, string> ComponentStyleExpressionDict = new Dictionary<TComponentStyle, string>();
-            ComponentStyleExpressionDict.Add(TComponentStyle.eComponent_CommentOnly, "All");
-            ComponentStyleExpressionDict.Add(TComponentStyle.eComponent_Small, "(CompPinCount < 5)");
-            ComponentStyleExpressionDict.Add(TComponentStyle.eComponent_SMT_Small, "(IsSMTComponent And (CompPinCount < 5)");
-            ComponentStyleExpressionDict.Add(TComponentStyle.eComponent_EdgeConnector, "IsEdgeConnector");
-            ComponentStyleExpressionDict.Add(TComponentStyle.eComponent_DIP, "IsDIP");
-            ComponentStyleExpressionDict.Add(TComponentStyle.eComponent_SIP, "IsSIP");
-            ComponentStyleExpressionDict.Add(TComponentStyle.eComponent_SMT_SIP, "IsSMSIP");
-            ComponentStyleExpressionDict.Add(TComponentStyle.eComponent_SOIC, "IsSOIC");
-            ComponentStyleExpressionDict.Add(TComponentStyle.eComponent_LCC, "IsLCC");
-            ComponentStyleExpressionDict.Add(TComponentStyle.eComponent_BGA, "IsBGA");
-            ComponentStyleExpressionDict.Add(TComponentStyle.eComponent_PGA, "IsPGA");
+            ComponentStyleExpressionDict.Add(TComponentStyle.eComponentStyle_Unknown, "All");
+            ComponentStyleExpressionDict.Add(TComponentStyle.eComponentStyle_Small, "(CompPinCount < 5)");
+            ComponentStyleExpressionDict.Add(TComponentStyle.eComponentStyle_SmallSMT, "(IsSMTComponent And (CompPinCount < 5)");
+            ComponentStyleExpressionDict.Add(TComponentStyle.eComponentStyle_Edge, "IsEdgeConnector");
+            ComponentStyleExpressionDict.Add(TComponentStyle.eComponentStyle_DIP, "IsDIP");
+            ComponentStyleExpressionDict.Add(TComponentStyle.eComponentStyle_SIP, "IsSIP");
+            ComponentStyleExpressionDict.Add(TComponentStyle.eComponentStyle_SMSIP, "IsSMSIP");
+            ComponentStyleExpressionDict.Add(TComponentStyle.eComponentStyle_SMDIP, "IsSOIC");
+            ComponentStyleExpressionDict.Add(TComponentStyle.eComponentStyle_LCC, "IsLCC");
+            ComponentStyleExpressionDict.Add(TComponentStyle.eComponentStyle_BGA, "IsBGA");
+            ComponentStyleExpressionDict.Add(TComponentStyle.eComponentStyle_PGA, "IsPGA");
 
             cExpression_ComponentStyle = new ReadOnlyDictionary<TComponentStyle, string>(ComponentStyleExpressionDict);
 
             Dictionary<TTestPoint_PadViaType, string> PVtStrings = new Dictionary<TTestPoint_PadViaType, string>();
-            PVtStrings.Add(TTestPoint_PadViaType.eTestPoint_ThruHole, "Thru Hole");
-            PVtStrings.Add(TTestPoint_PadViaType.eTestPoint_SMD, "SMD");
-            PVtStrings.Add(TTestPoint_PadViaType.eTestPoint_Via, "Via");
+            PVtStrings.Add(TTestPoint_PadViaType.ePadType_ThruHole, "Thru Hole");
+            PVtStrings.Add(TTestPoint_PadViaType.ePadType_SMD, "SMD");
+            PVtStrings.Add(TTestPoint_PadViaType.ePadType_Via, "Via");
 
             cTestPoint_PadViaType_Strings = new ReadOnlyDictionary<TTestPoint_PadViaType, string>(PVtStrings);
 
             // Names for the normal, mask and dim highlight modes.
             Dictionary<TNormalMaskDimKind, string> MaskDimStrings = new Dictionary<TNormalMaskDimKind, string>();
-            MaskDimStrings.Add(TNormalMaskDimKind.eKind_Normal, "Normal");
-            MaskDimStrings.Add(TNormalMaskDimKind.eKind_Mask, "Mask");
-            MaskDimStrings.Add(TNormalMaskDimKind.eKind_Dim, "Dim");
+            MaskDimStrings.Add(TNormalMaskDimKind.eGraphicalView_Normal, "Normal");
+            MaskDimStrings.Add(TNormalMaskDimKind.eGraphicalView_Masked, "Mask");
+            MaskDimStrings.Add(TNormalMaskDimKind.eGraphicalView_Dim, "Dim");
 
             cMaskDimHighlightStrings = new ReadOnlyDictionary<TNormalMaskDimKind, string>(MaskDimStrings);
 
@@ -2087,126 +2084,126 @@ namespace xPCBTypes
             // their own values here.
             Dictionary<TViewableObjectID, String> cViewableObjectIDStrings_Dict = new Dictionary<TViewableObjectID, String>()
             {
-                {TViewableObjectID.eViewableObjectNone,                        "None"},
-                {TViewableObjectID.eViewableObjectArc,                         "Arc"},
-                {TViewableObjectID.eViewableObjectPad,                         "Pad"},
-                {TViewableObjectID.eViewableObjectVia,                         "Via"},
-                {TViewableObjectID.eViewableObjectTrack,                       "Track"},
-                {TViewableObjectID.eViewableObjectText,                        "Text"},
-                {TViewableObjectID.eViewableObjectFill,                        "Fill"},
-                {TViewableObjectID.eViewableObjectConnection,                  "Connection"},
-                {TViewableObjectID.eViewableObjectNet,                         "Net"},
-                {TViewableObjectID.eViewableObjectComponent,                   "Component"},
-                {TViewableObjectID.eViewableObjectPoly,                        "Poly"},
-                {TViewableObjectID.eViewableObjectLinearDimension,             "Linear Dimension"},
-                {TViewableObjectID.eViewableObjectAngularDimension,            "Angular Dimension"},
-                {TViewableObjectID.eViewableObjectRadialDimension,             "Radial Dimension"},
-                {TViewableObjectID.eViewableObjectLeaderDimension,             "Leader Dimension"},
-                {TViewableObjectID.eViewableObjectDatumDimension,              "Datum Dimension"},
-                {TViewableObjectID.eViewableObjectBaselineDimension,           "Baseline Dimension"},
-                {TViewableObjectID.eViewableObjectCenterDimension,             "Center Dimension"},
-                {TViewableObjectID.eViewableObjectOriginalDimension,           "Original Dimension"},
-                {TViewableObjectID.eViewableObjectLinearDiameterDimension,     "Linear Diameter Dimension"},
-                {TViewableObjectID.eViewableObjectRadialDiameterDimension,     "Radial Diameter Dimension"},
-                {TViewableObjectID.eViewableObjectCoordinate,                  "Coordinate"},
-                {TViewableObjectID.eViewableObjectClass,                       "Class"},
-                {TViewableObjectID.eViewableObjectClearanceRule,               "Clearance Rule"},
-                {TViewableObjectID.eViewableObjectParallelSegmentRule,         "Parallel Segment Rule"},
-                {TViewableObjectID.eViewableObjectMaxMinWidthRule,             "Max Min Width Rule"},
-                {TViewableObjectID.eViewableObjectMaxMinLengthRule,            "Max Min Length Rule"},
-                {TViewableObjectID.eViewableObjectMatchedLengthRule,           "Matched Lengths Rule"},
-                {TViewableObjectID.eViewableObjectDaisyChainStubLengthRule,    "Daisy Chain Stub Length Rule"},
-                {TViewableObjectID.eViewableObjectPowerPlaneConnectStyleRule,  "Power Plane Connect Style Rule"},
-                {TViewableObjectID.eViewableObjectRoutingTopologyRule,         "Routing Topology Rule"},
-                {TViewableObjectID.eViewableObjectRoutingPriorityRule,         "Routing Priority Rule"},
-                {TViewableObjectID.eViewableObjectRoutingLayersRule,           "Routing Layers Rule"},
-                {TViewableObjectID.eViewableObjectRoutingCornerStyleRule,      "Routing Corner Style Rule"},
-                {TViewableObjectID.eViewableObjectRoutingViaStyleRule,         "Routing Via Style Rule"},
-                {TViewableObjectID.eViewableObjectPowerPlaneClearanceRule,     "Power Plane Clearance Rule"},
-                {TViewableObjectID.eViewableObjectSolderMaskExpansionRule,     "Solder Mask Expansion Rule"},
-                {TViewableObjectID.eViewableObjectPasteMaskExpansionRule,      "Paste Mask Expansion Rule"},
-                {TViewableObjectID.eViewableObjectShortCircuitRule,            "Short Circuit Rule"},
-                {TViewableObjectID.eViewableObjectBrokenNetsRule,              "Broken Nets Rule"},
-                {TViewableObjectID.eViewableObjectViasUnderSMDRule,            "Vias Under SMD Rule"},
-                {TViewableObjectID.eViewableObjectMaximumViaCountRule,         "Maximum Via Count Rule"},
-                {TViewableObjectID.eViewableObjectMinimumAnnularRingRule,      "Minimum Annular Ring Rule"},
-                {TViewableObjectID.eViewableObjectPolygonConnectStyleRule,     "Polygon Connect Style Rule"},
-                {TViewableObjectID.eViewableObjectAcuteAngleRule,              "Acute Angle Rule"},
-                {TViewableObjectID.eViewableObjectConfinementConstraintRule,   "Confinement Constraint Rule"},
-                {TViewableObjectID.eViewableObjectSMDToCornerRule,             "SMD To Corner Rule"},
-                {TViewableObjectID.eViewableObjectComponentClearanceRule,      "Component Clearance Rule"},
-                {TViewableObjectID.eViewableObjectComponentRotationsRule,      "Component Rotations Rule"},
-                {TViewableObjectID.eViewableObjectPermittedLayersRule,         "Permitted Layers Rule"},
-                {TViewableObjectID.eViewableObjectNetsToIgnoreRule,            "Nets To Ignore Rule"},
-                {TViewableObjectID.eViewableObjectSignalStimulusRule,          "Signal Stimulus Rule"},
-                {TViewableObjectID.eViewableObjectOvershootFallingEdgeRule,    "Overshoot Falling Edge Rule"},
-                {TViewableObjectID.eViewableObjectOvershootRisingEdgeRule,     "Overshoot Rising Edge Rule"},
-                {TViewableObjectID.eViewableObjectUndershootFallingEdgeRule,   "Undershoot Falling Edge Rule"},
-                {TViewableObjectID.eViewableObjectUndershootRisingEdgeRule,    "Undershoot Rising Edge Rule"},
-                {TViewableObjectID.eViewableObjectMaxMinImpedanceRule,         "Max Min Impedance Rule"},
-                {TViewableObjectID.eViewableObjectSignalTopValueRule,          "Signal Top Value Rule"},
-                {TViewableObjectID.eViewableObjectSignalBaseValueRule,         "Signal Base Value Rule"},
-                {TViewableObjectID.eViewableObjectFlightTimeRisingEdgeRule,    "Flight Time Rising Edge Rule"},
-                {TViewableObjectID.eViewableObjectFlightTimeFallingEdgeRule,   "Flight Time Falling Edge Rule"},
-                {TViewableObjectID.eViewableObjectLayerStackRule,              "Layer Stack Rule"},
-                {TViewableObjectID.eViewableObjectMaxSlopeRisingEdgeRule,      "Max Slope Rising Edge Rule"},
-                {TViewableObjectID.eViewableObjectMaxSlopeFallingEdgeRule,     "Max Slope Falling Edge Rule"},
-                {TViewableObjectID.eViewableObjectSupplyNetsRule,              "Supply Nets Rule"},
-                {TViewableObjectID.eViewableObjectMaxMinHoleSizeRule,          "Max Min Hole Size Rule"},
-                {TViewableObjectID.eViewableObjectTestPointStyleRule,          "Bare-board Fabrication Test Point Style Rule"},
-                {TViewableObjectID.eViewableObjectTestPointUsageRule,          "Bare-board Fabrication Test Point Usage Rule"},
-                {TViewableObjectID.eViewableObjectUnconnectedPinRule,          "Unconnected Pin Rule"},
-                {TViewableObjectID.eViewableObjectSMDToPlaneRule,              "SMD To Plane Rule"},
-                {TViewableObjectID.eViewableObjectSMDNeckDownRule,             "SMD Neck Down Rule"},
-                {TViewableObjectID.eViewableObjectLayerPairRule,               "Layer Pair Rule"},
-                {TViewableObjectID.eViewableObjectFanoutControlRule,           "Fanout Control Rule"},
-                {TViewableObjectID.eViewableObjectMaxMinHeightRule,            "Max Min Height Rule"},
-                {TViewableObjectID.eViewableObjectDifferentialPairsRoutingRule,"Differential Pairs Rule"},
-                {TViewableObjectID.eViewableObjectHoleToHoleClearanceRule,     "Hole To Hole Clearance Rule"},
-                {TViewableObjectID.eViewableObjectMinimumSolderMaskSliverRule, "Minimum Solder Mask Sliver Rule"},
-                {TViewableObjectID.eViewableObjectSilkToSolderMaskClearanceRule,"Silk To Solder Mask Clearance Rule"},
-                {TViewableObjectID.eViewableObjectSilkToSilkClearanceRule,     "Silk To Silk Clearance Rule"},
-                {TViewableObjectID.eViewableObjectNetAntennaeRule,             "Net Antennae Rule"},
-                {TViewableObjectID.eViewableObjectFromTo,                      "From To"},
-                {TViewableObjectID.eViewableObjectDifferentialPair,            "Differential Pair"},
-                {TViewableObjectID.eViewableObjectViolation,                   "Violation"},
-                {TViewableObjectID.eViewableObjectBoard,                       "Board"},
-                {TViewableObjectID.eViewableObjectBoardOutline,                "Board Outline"},
-                {TViewableObjectID.eViewableObjectGroup,                       "Group"},
-                {TViewableObjectID.eViewableObjectClipboard,                   "Clipboard"},
-                {TViewableObjectID.eViewableObjectSplitPlane,                  "Split Plane"},
-                {TViewableObjectID.eViewableObjectEmbeddedBoard,               "Embedded Board"},
-                {TViewableObjectID.eViewableObjectRegion,                      "Region"},
-                {TViewableObjectID.eViewableObject3DBody,                      "3D Body"},
-                {TViewableObjectID.eViewableObjectTestPointAssyStyleRule,      "In-circuit Assembly Test Point Style Rule"},
-                {TViewableObjectID.eViewableObjectTestPointAssyUsageRule,      "In-circuit Assembly Test Point Usage Rule"},
-                {TViewableObjectID.eViewableObjectOwnerDrawnComponent,         "Owner draw component"},
-                {TViewableObjectID.eViewableObjectDrillTable,                  "Drill Table"},
-                {TViewableObjectID.eViewableObjectViaStitching,                "Via Stitching"},
-                {TViewableObjectID.eViewableObjectLayerStackTable,             "Layer Stack Table"},
-                {TViewableObjectID.eViewableObjectDesignView,                  "Design View"},
-                {TViewableObjectID.eViewableObjectBoardRegion,                 "Board Region"},
-                {TViewableObjectID.eViewableObjectSilkToBoardRegionRule,       "Silk To Board Region Clearance Rule            "},
-                {TViewableObjectID.eViewableObjectAccordionObject,             "Accordion Object"},
-                {TViewableObjectID.eViewableObjectOLEObject,                   "OLE Object"},
-                {TViewableObjectID.eViewableObjectSMDPADEntryRule,             "SMD Entry"},
-                {TViewableObjectID.eViewableObjectViaShieldingRule,            "Via Shielding"},
-                {TViewableObjectID.eViewableObjectModifiedPolygonRule,         "Modified Polygon"},
-                {TViewableObjectID.eViewableObjectMultilineText,               "Multiline Text"},
-                {TViewableObjectID.eViewableObjectBoardOutlineClearanceRule,   "Board Outline Clearance"},
-                {TViewableObjectID.eViewableObjectCoverlayPoly,                "Coverlay Poly"},
-                {TViewableObjectID.eViewableObjectPinPair,                     "Pin Pair"},
-                {TViewableObjectID.eViewableObjectBackDrilling,                "Max Via Stub Length (BackDrilling rule)"},
-                {TViewableObjectID.eViewableObjectStackedMicroVia,             "Stacked Via"},
-                {TViewableObjectID.eViewableObjectStaggeredMicroVia,           "Staggered Via"},
-                {TViewableObjectID.eViewableObjectCreepageDistanceRule,        "Creepage Rule"},
-                {TViewableObjectID.eViewableObjectReturnPath,                  "Return Path"},
-                {TViewableObjectID.eViewableObjectRectancle,                   "Rectangle"},
-                {TViewableObjectID.eViewableObjectRoutingNeckDownRule,         "Routing Neck-Down Rule"},
-                {TViewableObjectID.eViewableObjectBondWire,                    "Bond Wire"},
-                {TViewableObjectID.eViewableObjectWireBondingRule,             "Wire Bonding Rule"},
-                {TViewableObjectID.eViewableObjectReuseBlock,                  "Reuse Block"},
-                {TViewableObjectID.eViewableObjectZAxisClearanceRule,          "Z-Axis Clearance Rule"}
+                {TViewableObjectID.eViewableObject_None,                        "None"},
+                {TViewableObjectID.eViewableObject_Arc,                         "Arc"},
+                {TViewableObjectID.eViewableObject_Pad,                         "Pad"},
+                {TViewableObjectID.eViewableObject_Via,                         "Via"},
+                {TViewableObjectID.eViewableObject_Track,                       "Track"},
+                {TViewableObjectID.eViewableObject_Text,                        "Text"},
+                {TViewableObjectID.eViewableObject_Fill,                        "Fill"},
+                {TViewableObjectID.eViewableObject_Connection,                  "Connection"},
+                {TViewableObjectID.eViewableObject_Net,                         "Net"},
+                {TViewableObjectID.eViewableObject_Component,                   "Component"},
+                {TViewableObjectID.eViewableObject_Poly,                        "Poly"},
+                {TViewableObjectID.eViewableObject_LinearDimension,             "Linear Dimension"},
+                {TViewableObjectID.eViewableObject_AngularDimension,            "Angular Dimension"},
+                {TViewableObjectID.eViewableObject_RadialDimension,             "Radial Dimension"},
+                {TViewableObjectID.eViewableObject_LeaderDimension,             "Leader Dimension"},
+                {TViewableObjectID.eViewableObject_DatumDimension,              "Datum Dimension"},
+                {TViewableObjectID.eViewableObject_BaselineDimension,           "Baseline Dimension"},
+                {TViewableObjectID.eViewableObject_CenterDimension,             "Center Dimension"},
+                {TViewableObjectID.eViewableObject_OriginalDimension,           "Original Dimension"},
+                {TViewableObjectID.eViewableObject_LinearDiameterDimension,     "Linear Diameter Dimension"},
+                {TViewableObjectID.eViewableObject_RadialDiameterDimension,     "Radial Diameter Dimension"},
+                {TViewableObjectID.eViewableObject_Coordinate,                  "Coordinate"},
+                {TViewableObjectID.eViewableObject_Class,                       "Class"},
+                {TViewableObjectID.eViewableObject_Rule_Clearance,               "Clearance Rule"},
+                {TViewableObjectID.eViewableObject_Rule_ParallelSegment,         "Parallel Segment Rule"},
+                {TViewableObjectID.eViewableObject_Rule_MaxMinWidth,             "Max Min Width Rule"},
+                {TViewableObjectID.eViewableObject_Rule_MaxMinLength,            "Max Min Length Rule"},
+                {TViewableObjectID.eViewableObject_Rule_MatchedLengths,           "Matched Lengths Rule"},
+                {TViewableObjectID.eViewableObject_Rule_DaisyChainStubLength,    "Daisy Chain Stub Length Rule"},
+                {TViewableObjectID.eViewableObject_Rule_PowerPlaneConnectStyle,  "Power Plane Connect Style Rule"},
+                {TViewableObjectID.eViewableObject_Rule_RoutingTopology,         "Routing Topology Rule"},
+                {TViewableObjectID.eViewableObject_Rule_RoutingPriority,         "Routing Priority Rule"},
+                {TViewableObjectID.eViewableObject_Rule_RoutingLayers,           "Routing Layers Rule"},
+                {TViewableObjectID.eViewableObject_Rule_RoutingCornerStyle,      "Routing Corner Style Rule"},
+                {TViewableObjectID.eViewableObject_Rule_RoutingViaStyle,         "Routing Via Style Rule"},
+                {TViewableObjectID.eViewableObject_Rule_PowerPlaneClearance,     "Power Plane Clearance Rule"},
+                {TViewableObjectID.eViewableObject_Rule_SolderMaskExpansion,     "Solder Mask Expansion Rule"},
+                {TViewableObjectID.eViewableObject_Rule_PasteMaskExpansion,      "Paste Mask Expansion Rule"},
+                {TViewableObjectID.eViewableObject_Rule_ShortCircuit,            "Short Circuit Rule"},
+                {TViewableObjectID.eViewableObject_Rule_BrokenNets,              "Broken Nets Rule"},
+                {TViewableObjectID.eViewableObject_Rule_ViasUnderSMD,            "Vias Under SMD Rule"},
+                {TViewableObjectID.eViewableObject_Rule_MaximumViaCount,         "Maximum Via Count Rule"},
+                {TViewableObjectID.eViewableObject_Rule_MinimumAnnularRing,      "Minimum Annular Ring Rule"},
+                {TViewableObjectID.eViewableObject_Rule_PolygonConnectStyle,     "Polygon Connect Style Rule"},
+                {TViewableObjectID.eViewableObject_Rule_AcuteAngle,              "Acute Angle Rule"},
+                {TViewableObjectID.eViewableObject_Rule_ConfinementConstraint,   "Confinement Constraint Rule"},
+                {TViewableObjectID.eViewableObject_Rule_SMDToCorner,             "SMD To Corner Rule"},
+                {TViewableObjectID.eViewableObject_Rule_ComponentClearance,      "Component Clearance Rule"},
+                {TViewableObjectID.eViewableObject_Rule_ComponentRotations,      "Component Rotations Rule"},
+                {TViewableObjectID.eViewableObject_Rule_PermittedLayers,         "Permitted Layers Rule"},
+                {TViewableObjectID.eViewableObject_Rule_NetsToIgnore,            "Nets To Ignore Rule"},
+                {TViewableObjectID.eViewableObject_Rule_SignalStimulus,          "Signal Stimulus Rule"},
+                {TViewableObjectID.eViewableObject_Rule_Overshoot_FallingEdge,    "Overshoot Falling Edge Rule"},
+                {TViewableObjectID.eViewableObject_Rule_Overshoot_RisingEdge,     "Overshoot Rising Edge Rule"},
+                {TViewableObjectID.eViewableObject_Rule_Undershoot_FallingEdge,   "Undershoot Falling Edge Rule"},
+                {TViewableObjectID.eViewableObject_Rule_Undershoot_RisingEdge,    "Undershoot Rising Edge Rule"},
+                {TViewableObjectID.eViewableObject_Rule_MaxMinImpedance,         "Max Min Impedance Rule"},
+                {TViewableObjectID.eViewableObject_Rule_SignalTopValue,          "Signal Top Value Rule"},
+                {TViewableObjectID.eViewableObject_Rule_SignalBaseValue,         "Signal Base Value Rule"},
+                {TViewableObjectID.eViewableObject_Rule_FlightTime_RisingEdge,    "Flight Time Rising Edge Rule"},
+                {TViewableObjectID.eViewableObject_Rule_FlightTime_FallingEdge,   "Flight Time Falling Edge Rule"},
+                {TViewableObjectID.eViewableObject_Rule_LayerStack,              "Layer Stack Rule"},
+                {TViewableObjectID.eViewableObject_Rule_MaxSlope_RisingEdge,      "Max Slope Rising Edge Rule"},
+                {TViewableObjectID.eViewableObject_Rule_MaxSlope_FallingEdge,     "Max Slope Falling Edge Rule"},
+                {TViewableObjectID.eViewableObject_Rule_SupplyNets,              "Supply Nets Rule"},
+                {TViewableObjectID.eViewableObject_Rule_MaxMinHoleSize,          "Max Min Hole Size Rule"},
+                {TViewableObjectID.eViewableObject_Rule_TestPointStyle,          "Bare-board Fabrication Test Point Style Rule"},
+                {TViewableObjectID.eViewableObject_Rule_TestPointUsage,          "Bare-board Fabrication Test Point Usage Rule"},
+                {TViewableObjectID.eViewableObject_Rule_UnconnectedPin,          "Unconnected Pin Rule"},
+                {TViewableObjectID.eViewableObject_Rule_SMDToPlane,              "SMD To Plane Rule"},
+                {TViewableObjectID.eViewableObject_Rule_SMDNeckDown,             "SMD Neck Down Rule"},
+                {TViewableObjectID.eViewableObject_Rule_LayerPair,               "Layer Pair Rule"},
+                {TViewableObjectID.eViewableObject_Rule_FanoutControl,           "Fanout Control Rule"},
+                {TViewableObjectID.eViewableObject_Rule_MaxMinHeight,            "Max Min Height Rule"},
+                {TViewableObjectID.eViewableObject_Rule_DifferentialPairs,"Differential Pairs Rule"},
+                {TViewableObjectID.eViewableObject_Rule_HoleToHoleClearance,     "Hole To Hole Clearance Rule"},
+                {TViewableObjectID.eViewableObject_Rule_MinimumSolderMaskSliver, "Minimum Solder Mask Sliver Rule"},
+                {TViewableObjectID.eViewableObject_Rule_SilkToSolderMaskClearance,"Silk To Solder Mask Clearance Rule"},
+                {TViewableObjectID.eViewableObject_Rule_SilkToSilkClearance,     "Silk To Silk Clearance Rule"},
+                {TViewableObjectID.eViewableObject_Rule_NetAntennae,             "Net Antennae Rule"},
+                {TViewableObjectID.eViewableObject_FromTo,                      "From To"},
+                {TViewableObjectID.eViewableObject_DifferentialPair,            "Differential Pair"},
+                {TViewableObjectID.eViewableObject_Violation,                   "Violation"},
+                {TViewableObjectID.eViewableObject_Board,                       "Board"},
+                {TViewableObjectID.eViewableObject_BoardOutline,                "Board Outline"},
+                {TViewableObjectID.eViewableObject_Group,                       "Group"},
+                {TViewableObjectID.eViewableObject_Clipboard,                   "Clipboard"},
+                {TViewableObjectID.eViewableObject_SplitPlane,                  "Split Plane"},
+                {TViewableObjectID.eViewableObject_EmbeddedBoard,               "Embedded Board"},
+                {TViewableObjectID.eViewableObject_Region,                      "Region"},
+                {TViewableObjectID.eViewableObject_ComponentBody,                      "3D Body"},
+                {TViewableObjectID.eViewableObject_Rule_AssyTestPointStyle,      "In-circuit Assembly Test Point Style Rule"},
+                {TViewableObjectID.eViewableObject_Rule_AssyTestPointUsage,      "In-circuit Assembly Test Point Usage Rule"},
+                {TViewableObjectID.eViewableObject_OwnerDraw,         "Owner draw component"},
+                {TViewableObjectID.eViewableObject_DrillTable,                  "Drill Table"},
+                {TViewableObjectID.eViewableObject_ViaStitching,                "Via Stitching"},
+                {TViewableObjectID.eViewableObject_LayerStackTable,             "Layer Stack Table"},
+                {TViewableObjectID.eViewableObject_Viewport,                  "Design View"},
+                {TViewableObjectID.eViewableObject_BoardRegion,                 "Board Region"},
+                {TViewableObjectID.eViewableObject_Rule_SilkToBoardRegion,       "Silk To Board Region Clearance Rule            "},
+                {TViewableObjectID.eViewableObject_AccordionObject,             "Accordion Object"},
+                {TViewableObjectID.eViewableObject_OLEObject,                   "OLE Object"},
+                {TViewableObjectID.eViewableObject_Rule_SMDPADEntry,             "SMD Entry"},
+                {TViewableObjectID.eViewableObject_ViaShielding,            "Via Shielding"},
+                {TViewableObjectID.eViewableObject_Rule_UnpouredPolygon,         "Modified Polygon"},
+                {TViewableObjectID.eViewableObject_MultilineText,               "Multiline Text"},
+                {TViewableObjectID.eViewableObject_Rule_BoardOutlineClearance,   "Board Outline Clearance"},
+                {TViewableObjectID.eViewableObject_CoverlayPoly,                "Coverlay Poly"},
+                {TViewableObjectID.eViewableObject_PinPair,                     "Pin Pair"},
+                {TViewableObjectID.eViewableObject_Rule_BackDrilling,                "Max Via Stub Length (BackDrilling rule)"},
+                {TViewableObjectID.eViewableObject_StackedVia,             "Stacked Via"},
+                {TViewableObjectID.eViewableObject_StaggeredVia,           "Staggered Via"},
+                {TViewableObjectID.eViewableObject_Rule_Creepage,        "Creepage Rule"},
+                {TViewableObjectID.eViewableObject_Rule_ReturnPath,                  "Return Path"},
+                {TViewableObjectID.eViewableObject_Rectangle,                   "Rectangle"},
+                {TViewableObjectID.eViewableObject_Rule_RoutingNeckDown,         "Routing Neck-Down Rule"},
+                {TViewableObjectID.eViewableObject_Wirebond,                    "Bond Wire"},
+                {TViewableObjectID.eViewableObject_Rule_Wirebonding,             "Wire Bonding Rule"},
+                {TViewableObjectID.eViewableObject_ReuseBlock,                  "Reuse Block"},
+                {TViewableObjectID.eViewableObject_Rule_ZAxisClearance,          "Z-Axis Clearance Rule"}
             };
 
             // A viewable kind missing from the table above makes the indexer throw, so new
@@ -2218,43 +2215,42 @@ namespace xPCBTypes
             // Pad" below. Code must use the table that matches its purpose.
             Dictionary<TScopeObjectId, String> cRuleObjectStrings_Dict = new Dictionary<TScopeObjectId, string>()
             {
-                {TScopeObjectId.eScopeObjectId_None,                    "NoObject" },
-	            {TScopeObjectId.eScopeObjectId_Track,                   "Wire" },
-	            {TScopeObjectId.eScopeObjectId_Pad,                     "Pin" },
-	            {TScopeObjectId.eScopeObjectId_SMDPad,                  "Smd" },
-	            {TScopeObjectId.eScopeObjectId_Via,                     "Via" },
-	            {TScopeObjectId.eScopeObjectId_Fill,                    "Fill" },
-	            {TScopeObjectId.eScopeObjectId_Polygon,                 "Polygon" },
-	            {TScopeObjectId.eScopeObjectId_Region,                  "Keep-Out" },
+                {TScopeObjectId.eRuleObject_None,                    "NoObject" },
+	            {TScopeObjectId.eRuleObject_Wire,                   "Wire" },
+	            {TScopeObjectId.eRuleObject_Pin,                     "Pin" },
+	            {TScopeObjectId.eRuleObject_Smd,                  "Smd" },
+	            {TScopeObjectId.eRuleObject_Via,                     "Via" },
+	            {TScopeObjectId.eRuleObject_Fill,                    "Fill" },
+	            {TScopeObjectId.eRuleObject_Polygon,                 "Polygon" },
+	            {TScopeObjectId.eRuleObject_KeepOut,                  "Keep-Out" },
 
             };
 
             cRuleObjectStrings = new ReadOnlyDictionary<TScopeObjectId, String>(cRuleObjectStrings_Dict);
 
-            // Display names for the scope object kinds. The region kind is shown as "Keep-Out" in
+            // Display names for the scope object kinds. The keep-out kind is shown as "Keep-Out" in
             // both tables.
             Dictionary<TScopeObjectId, String> cScopeObjectIdStrings_Dict = new Dictionary<TScopeObjectId, string>()
             {
-                {TScopeObjectId.eScopeObjectId_None,                    "None" },
-	            {TScopeObjectId.eScopeObjectId_Track,                   "Track/Arc" },
-	            {TScopeObjectId.eScopeObjectId_Pad,                     "Thru-Hole Pad" },
-	            {TScopeObjectId.eScopeObjectId_SMDPad,                  "Smd Pad" },
-	            {TScopeObjectId.eScopeObjectId_Via,                     "Via" },
-	            {TScopeObjectId.eScopeObjectId_Fill,                    "Fill" },
-	            {TScopeObjectId.eScopeObjectId_Polygon,                 "Polygon" },
-	            {TScopeObjectId.eScopeObjectId_Region,                  "Keep-Out" },
+                {TScopeObjectId.eRuleObject_None,                    "None" },
+	            {TScopeObjectId.eRuleObject_Wire,                   "Track/Arc" },
+	            {TScopeObjectId.eRuleObject_Pin,                     "Thru-Hole Pad" },
+	            {TScopeObjectId.eRuleObject_Smd,                  "Smd Pad" },
+	            {TScopeObjectId.eRuleObject_Via,                     "Via" },
+	            {TScopeObjectId.eRuleObject_Fill,                    "Fill" },
+	            {TScopeObjectId.eRuleObject_Polygon,                 "Polygon" },
+	            {TScopeObjectId.eRuleObject_KeepOut,                  "Keep-Out" },
 
             };
 
             cScopeObjectIdStrings = new ReadOnlyDictionary<TScopeObjectId, String>(cScopeObjectIdStrings_Dict);
 
-            // Unit display names. The imperial-to-metric value shows "Imperial" and the
-            // metric-to-imperial value shows "Metric".
+            // Unit display names: "Imperial", "Metric" and "Both".
             Dictionary<TViewDisplayUnitsType, String> cViewDisplayUnits_Dict = new Dictionary<TViewDisplayUnitsType, String>()
             {
-                {TViewDisplayUnitsType.RealTimeRouting_AllowImperialToMetric,   "Imperial" },
-	            {TViewDisplayUnitsType.RealTimeRouting_AllowMetricToImperial,   "Metric" },
-	            {TViewDisplayUnitsType.RealTimeRouting_AllowBothWays,           "Both" },
+                {TViewDisplayUnitsType.eViewUnits_Imperial,   "Imperial" },
+	            {TViewDisplayUnitsType.eViewUnits_Metric,   "Metric" },
+	            {TViewDisplayUnitsType.eViewUnits_Both,           "Both" },
             };
 
             cUnitsDisplayNames = new ReadOnlyDictionary<TViewDisplayUnitsType, String>(cViewDisplayUnits_Dict);
@@ -2262,10 +2258,10 @@ namespace xPCBTypes
             // Draw-mode names for final, draft, hidden and multiple.
             Dictionary<TDrawModeEx, String> cDrawModesDisplay_Dict = new Dictionary<TDrawModeEx, String>()
             {
-                {TDrawModeEx.DrawMode_Final,            "Final" },
-	            {TDrawModeEx.DrawMode_Draft,            "Draft" },
-	            {TDrawModeEx.DrawMode_Hidden,           "Hidden" },
-	            {TDrawModeEx.DrawMode_Multiple,         "Multiple" },
+                {TDrawModeEx.eViewDrawFull,            "Final" },
+	            {TDrawModeEx.eViewDrawDraft,            "Draft" },
+	            {TDrawModeEx.eViewDrawHidden,           "Hidden" },
+	            {TDrawModeEx.eViewDrawMultiple,         "Multiple" },
             };
 
             cDrawModesDisplay = new ReadOnlyDictionary<TDrawModeEx, String>(cDrawModesDisplay_Dict);
@@ -2274,10 +2270,10 @@ namespace xPCBTypes
             // already be set when this body runs.
             Dictionary<TSingleLayerMode, String> cSingleLayerModeIDs_Dict = new Dictionary<TSingleLayerMode, String>()
             {
-                {TSingleLayerMode.eSingleLayerMode_GrayScale,       cSingleLayer_GrayScale },
-	            {TSingleLayerMode.eSingleLayerMode_Monochrome,      cSingleLayer_Monochrome },
-	            {TSingleLayerMode.eSingleLayerMode_Hide,            cSingleLayer_Hide },
-	            {TSingleLayerMode.eSingleLayerMode_ShowAll,         cSingleLayer_ShowAll },
+                {TSingleLayerMode.eGrayScaleOtherLayers,       cSingleLayer_GrayScale },
+	            {TSingleLayerMode.eMonochromeOtherLayers,      cSingleLayer_Monochrome },
+	            {TSingleLayerMode.eHideOtherLayers,            cSingleLayer_Hide },
+	            {TSingleLayerMode.eNotSingleLayerMode,         cSingleLayer_ShowAll },
             };
 
             cSingleLayerModeIDs = new ReadOnlyDictionary<TSingleLayerMode, String>(cSingleLayerModeIDs_Dict);
@@ -2286,9 +2282,9 @@ namespace xPCBTypes
             // Accordion style names.
             Dictionary<TAccordionStyle, String> cAccordionStyleStrings_Dict = new Dictionary<TAccordionStyle, String>()
             {
-                {TAccordionStyle.eAccordionStyle_MiteredLines,      "Mitered with Lines" },
-	            {TAccordionStyle.eAccordionStyle_MiteredArcs,       "Mitered with Arcs" },
-	            {TAccordionStyle.eAccordionStyle_Rounded,           "Rounded" },
+                {TAccordionStyle.asMittered45DegreeLines,      "Mitered with Lines" },
+	            {TAccordionStyle.asMitteredArcs,       "Mitered with Arcs" },
+	            {TAccordionStyle.asRounded,           "Rounded" },
             };
 
             cAccordionStyleStrings = new ReadOnlyDictionary<TAccordionStyle, String>(cAccordionStyleStrings_Dict);
@@ -2296,9 +2292,9 @@ namespace xPCBTypes
             // Plane draw-mode names. Two modes are outlined and one is solid.
             Dictionary<TPlaneDrawMode, String> cPlaneDrawModeIds_Dict = new Dictionary<TPlaneDrawMode, String>()
             {
-                {TPlaneDrawMode.ePlaneDrawMode_LayerColoredHatch,       "Outlined Layer Colored" },
-	            {TPlaneDrawMode.ePlaneDrawMode_NetColoredHatch,         "Outlined Net Colored" },
-	            {TPlaneDrawMode.ePlaneDrawMode_NetColoredSolid,         "Solid Net Colored" },
+                {TPlaneDrawMode.ePlaneDrawoOutlineLayerColoured,       "Outlined Layer Colored" },
+	            {TPlaneDrawMode.ePlaneDrawOutlineNetColoured,         "Outlined Net Colored" },
+	            {TPlaneDrawMode.ePlaneDrawInvertedNetColoured,         "Solid Net Colored" },
             };
 
             cPlaneDrawModeIds = new ReadOnlyDictionary<TPlaneDrawMode, String>(cPlaneDrawModeIds_Dict);
@@ -2306,9 +2302,9 @@ namespace xPCBTypes
             // Choices for showing net names on tracks.
             Dictionary<TDisplayNetNamesOnTracksKind, String> cDisplayNetNamesOnTracksIds_Dict = new Dictionary<TDisplayNetNamesOnTracksKind, String>()
             {
-                {TDisplayNetNamesOnTracksKind.eDisplayNetNames_DoNotDisplay,        "Do Not Display" },
-	            {TDisplayNetNamesOnTracksKind.eDisplayNetNames_SingleAndCentered,   "Single and Centered" },
-	            {TDisplayNetNamesOnTracksKind.eDisplayNetNames_Repeated,            "Repeated" },
+                {TDisplayNetNamesOnTracksKind.eNetNamesDisplay_DoNotDisplay,        "Do Not Display" },
+	            {TDisplayNetNamesOnTracksKind.eNetNamesDisplay_SingleAndCentered,   "Single and Centered" },
+	            {TDisplayNetNamesOnTracksKind.eNetNamesDisplay_Repeated,            "Repeated" },
             };
 
             cDisplayNetNamesOnTracksIds = new ReadOnlyDictionary<TDisplayNetNamesOnTracksKind, String>(cDisplayNetNamesOnTracksIds_Dict);
@@ -2359,8 +2355,8 @@ namespace xPCBTypes
             cDefault3DConfigurationColorsOpacity = new ReadOnlyDictionary<T3DConfigurationColorKind, Double>(cDefault3DConfigurationColorsOpacity_Dict);
 
 
-            // Additional colour types that can be set. NumberOfAdditionalColors is left out
-            // because it is a count, not a colour, even though the name table below gives it an
+            // Additional colour types that can be set. eColorNotDefined is left out because it
+            // marks a colour that is not defined, even though the name table below gives it an
             // entry.
             ValidAdditionalColorType = new TAdditionalColorType[]
             {
@@ -2383,9 +2379,9 @@ namespace xPCBTypes
                 TAdditionalColorType.eSectionViewColorAxisZ
             };
 
-            // Names of additional colours. The NumberOfAdditionalColors entry returns an error
-            // marker string instead of throwing when that value is looked up. Insertion order puts
-            // the count between the selection colours and the waived markers.
+            // Names of additional colours. The eColorNotDefined entry returns an error marker
+            // string instead of throwing when that value is looked up. Insertion order puts it
+            // between the selection colours and the waived markers.
             Dictionary<TAdditionalColorType, String> cAdditionalColorStrings_Dict = new Dictionary<TAdditionalColorType, String>()
             {
                 {TAdditionalColorType.eHighlightColor,                      "HighlightColor"},
@@ -2400,7 +2396,7 @@ namespace xPCBTypes
                 {TAdditionalColorType.eSecondDimensionLine,                 "SecondDimensionLine"},
                 {TAdditionalColorType.eAreaRectangleSelection,              "AreaRectangleSelection"},
                 {TAdditionalColorType.eTouchRectangleSelection,             "TouchRectangleSelection"},
-                {TAdditionalColorType.NumberOfAdditionalColors,             "ERR_WorkspaceColor_NOT_DEFINED"},
+                {TAdditionalColorType.eColorNotDefined,             "ERR_WorkspaceColor_NOT_DEFINED"},
                 {TAdditionalColorType.eWaivedDRCErrorMarkers,               "WaivedDRCErrorMarkers"},
                 {TAdditionalColorType.eWaivedViolationMarkers,              "WaivedViolationMarkers"},
                 {TAdditionalColorType.eSectionViewColorAxisX,               "SectionViewXAxisColor"},
@@ -2414,11 +2410,11 @@ namespace xPCBTypes
             // colour or a start colour with an end colour.
             Dictionary<TAdditionalColorPairType, String> cAdditionalColorPairStrings_Dict = new Dictionary<TAdditionalColorPairType, String>()
             {
-                {TAdditionalColorPairType.BoardLineAreaColorPairType,               "Board Line/Area Color"},
-                {TAdditionalColorPairType.SheetLineAreaColorPairType,               "Sheet Line/Area Color"},
-                {TAdditionalColorPairType.WorkspaceStartEndColorPairType,           "Workspace Start/End Color"},
-                {TAdditionalColorPairType.FirstSecondDimensionLineColorPairType,    "First/Second Dimension Line Color"},
-                {TAdditionalColorPairType.AreaTouchRectangleSelectionColorPairType, "Area/Touch Rectangle Selection Color"}
+                {TAdditionalColorPairType.eBoardColor,               "Board Line/Area Color"},
+                {TAdditionalColorPairType.eSheetColor,               "Sheet Line/Area Color"},
+                {TAdditionalColorPairType.eWorkspaceColor,           "Workspace Start/End Color"},
+                {TAdditionalColorPairType.eDimensionLineColor,    "First/Second Dimension Line Color"},
+                {TAdditionalColorPairType.eSelectionColor, "Area/Touch Rectangle Selection Color"}
             };
 
             cAdditionalColorPairStrings = new ReadOnlyDictionary<TAdditionalColorPairType, String>(cAdditionalColorPairStrings_Dict);
@@ -2428,10 +2424,10 @@ namespace xPCBTypes
             // names.
             Dictionary<TAccordionMode, String> cAccordoinMode_Dict = new Dictionary<TAccordionMode, String>()
             {
-                {TAccordionMode.eAM_Accordion,   "Accordion Object"},
-                {TAccordionMode.eAM_Meander,     "Trombone Object" },
-                {TAccordionMode.eAM_Serpentine,  "Sawtooth Object" },
-                {TAccordionMode.eAM_Scaling,     "Root Object" },
+                {TAccordionMode.eAccordionMode_Accordion,   "Accordion Object"},
+                {TAccordionMode.eAccordionMode_Trombone,     "Trombone Object" },
+                {TAccordionMode.eAccordionMode_Sawtooth,  "Sawtooth Object" },
+                {TAccordionMode.eAccordionMode_Root,     "Root Object" },
             };
 
             cAccordionMode = new System.Collections.ObjectModel.ReadOnlyDictionary<TAccordionMode, String>(cAccordoinMode_Dict);
@@ -2439,19 +2435,19 @@ namespace xPCBTypes
             // Names for class member kinds. The xNet value is itself listed here next to the xNet
             // class.
             Dictionary<TClassMemberKind, string> ObjectClassDict = new Dictionary<TClassMemberKind, string>();
-            ObjectClassDict.Add(TClassMemberKind.eNetClass, "Net Class");
-            ObjectClassDict.Add(TClassMemberKind.eComponentClass, "Components Class");
-            ObjectClassDict.Add(TClassMemberKind.eFromToClass, "FromTo Class");
-            ObjectClassDict.Add(TClassMemberKind.ePadClass, "Pad Class");
-            ObjectClassDict.Add(TClassMemberKind.eLayerClass, "Layer Class");
-            ObjectClassDict.Add(TClassMemberKind.eDesignChannelClass, "Design Channel Class");
-            ObjectClassDict.Add(TClassMemberKind.eDifferentialPairClass, "Differential Pair Class");
-            ObjectClassDict.Add(TClassMemberKind.ePolygonClass, "Polygon Class");
-            ObjectClassDict.Add(TClassMemberKind.eSplitplaneClass, "SplitPlane Class");
-            ObjectClassDict.Add(TClassMemberKind.eStructureClass, "Structure Class");
-            ObjectClassDict.Add(TClassMemberKind.eSignalClass, "Signal Class");
-            ObjectClassDict.Add(TClassMemberKind.eXnet, "xNet");
-            ObjectClassDict.Add(TClassMemberKind.eXnetClass, "xNet Class");
+            ObjectClassDict.Add(TClassMemberKind.eClassMemberKind_Net, "Net Class");
+            ObjectClassDict.Add(TClassMemberKind.eClassMemberKind_Component, "Components Class");
+            ObjectClassDict.Add(TClassMemberKind.eClassMemberKind_FromTo, "FromTo Class");
+            ObjectClassDict.Add(TClassMemberKind.eClassMemberKind_Pad, "Pad Class");
+            ObjectClassDict.Add(TClassMemberKind.eClassMemberKind_Layer, "Layer Class");
+            ObjectClassDict.Add(TClassMemberKind.eClassMemberKind_DesignChannel, "Design Channel Class");
+            ObjectClassDict.Add(TClassMemberKind.eClassMemberKind_DifferentialPair, "Differential Pair Class");
+            ObjectClassDict.Add(TClassMemberKind.eClassMemberKind_Polygon, "Polygon Class");
+            ObjectClassDict.Add(TClassMemberKind.eClassMemberKind_SplitPlane, "SplitPlane Class");
+            ObjectClassDict.Add(TClassMemberKind.eClassMemberKind_ObjectClass, "Structure Class");
+            ObjectClassDict.Add(TClassMemberKind.eClassMemberKind_Signal, "Signal Class");
+            ObjectClassDict.Add(TClassMemberKind.eClassMemberKind_xNet, "xNet");
+            ObjectClassDict.Add(TClassMemberKind.eClassMemberKind_xNetClass, "xNet Class");
 
             cObjectClassStrings = new ReadOnlyDictionary<TClassMemberKind, string>(ObjectClassDict);
 

@@ -20,7 +20,19 @@ public enum T3DConfigurationColorKind : byte
     e3D_WorkspaceBeginColor,
     e3D_WorkspaceEndColor,
     e3D_TopPasteMaskColor,
-    e3D_BotPasteMaskColor
+    e3D_BotPasteMaskColor,
+    kColorKind_DieAttachingPad,
+    kColorKind_Epoxy,
+    kColorKind_DieMaterial,
+    kColorKind_Gold,
+    kColorKind_Wire,
+    kColorKind_WireBondMetal,
+    kColorKind_BoardEdge,
+    kColorKind_ComponentBody,
+    kColorKind_Solder,
+    kColorKind_Copper,
+    kColorKind_DieLeadWire,
+    kColorKind_WireBondSilver
 }
 
 public static class T3DConfigurationColorKindConsts

@@ -4,6 +4,7 @@ using RT_CommonInterfaces;
 using Rt_Schematic;
 using RT_Workspace;
 using RT_Outputs;
+using TPrintKind = RT_Outputs.TPrintKind;
 
 namespace DialogManager.Interfaces
 {

@@ -19,7 +19,7 @@ public class Consts
 	/// </summary>
 	public static readonly IReadOnlyDictionary<TSynchronizeDecision, string> cSynchronizeDecisionStrings = new ReadOnlyDictionary<TSynchronizeDecision, string>(new Dictionary<TSynchronizeDecision, string>
 	{
-		{ TSynchronizeDecision.eNoAction, "No Action" },
+		{ TSynchronizeDecision.eUpdateNone, "No Action" },
 		{ TSynchronizeDecision.eUpdateDocument1, "Update Document1" },
 		{ TSynchronizeDecision.eUpdateDocument2, "Update Document2" },
 	});

@@ -239,14 +239,14 @@ public static class RobotManagerExtensions
         if (robotManager == null)
             throw new ArgumentNullException(nameof(robotManager));
 
-        robotManager.SendMessage(source, nint.Zero, messageID, data);
+        robotManager.SendMessage(source, IntPtr.Zero, messageID, data);
     }
 
     public static void BroadcastMessage(this IRobotManager robotManager, object source, ushort messageID)
     {
         // With no data, zero is passed boxed as the data object, so data is never null on this
         // path.
-        robotManager.BroadcastMessage(source, messageID, nint.Zero);
+        robotManager.BroadcastMessage(source, messageID, IntPtr.Zero);
     }
 
     public static void BroadcastBeginModifyMessage(this IRobotManager robotManager, object source)

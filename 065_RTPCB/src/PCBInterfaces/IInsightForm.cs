@@ -1,0 +1,10 @@
+using System.Runtime.InteropServices;
+
+namespace PCBInterfaces
+{
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IInsightForm
+    {
+    }
+}

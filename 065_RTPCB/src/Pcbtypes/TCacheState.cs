@@ -1,0 +1,13 @@
+namespace Pcbtypes
+{
+    /// <summary>
+    /// Interop copy of RT_PCB.TCacheState. Zero means invalid, so a default-initialised state reads
+    /// as invalid.
+    /// </summary>
+    public enum TCacheState : byte
+    {
+        eCacheInvalid = 0,
+        eCacheValid = 1,
+        eCacheManual = 2
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+using System.Runtime.InteropServices;
+using rt_basic;
+
+namespace RT_Comparison.Interfaces
+{
+    /// <summary>
+    /// Host interface ICMP_PCBDocument.
+    /// </summary>
+    [ComVisible(true), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface ICMP_PCBDocument
+    {
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ICMP_Board GetBoard();
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+using System.Runtime.InteropServices;
+using rt_basic;
+
+namespace RT_Comparison.Interfaces
+{
+    /// <summary>
+    /// Host interface ICMP_StringList. No file of the tree calls a member on it.
+    /// </summary>
+    [ComVisible(true), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface ICMP_StringList
+    {
+    }
+}

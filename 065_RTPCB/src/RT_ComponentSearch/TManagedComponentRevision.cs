@@ -1,0 +1,19 @@
+using System.Runtime.InteropServices;
+using Rt_EDMS;
+
+namespace RT_ComponentSearch
+{
+    /// <summary>
+    /// A managed component a search chose: its vault, the chosen item revision and footprint.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    public struct TManagedComponentRevision
+    {
+        [MarshalAs(UnmanagedType.BStr)]
+        public string VaultGUID;
+        [MarshalAs(UnmanagedType.Interface)]
+        public IULB_ItemRevision ItemRevision;
+        [MarshalAs(UnmanagedType.BStr)]
+        public string FootprintName;
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace RT_IntegratedLibrary;
+
+/// <summary>
+/// One component of a library file. Its models and parts are read only after Load; IsLoaded
+/// tells whether that has happened.
+/// </summary>
+[ComVisible(true), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+public interface ILibraryComponentData
+{
+   [return: MarshalAs(UnmanagedType.BStr)]
+   String GUID();
+   [return: MarshalAs(UnmanagedType.BStr)]
+   String Name();
+   [return: MarshalAs(UnmanagedType.BStr)]
+   String GetParametersAsString();
+   [return: MarshalAs(UnmanagedType.I1)]
+   Boolean IsLoaded();
+   void Load();
+   Int32 ModelCount();
+   Int32 PartCount();
+}

@@ -1,0 +1,20 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace RT_IntegratedLibrary;
+
+/// <summary>
+/// One model of an integrated library: its GUID, name, description and the file it comes from.
+/// </summary>
+[ComVisible(true), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+public interface ILibraryModelData
+{
+   [return: MarshalAs(UnmanagedType.BStr)]
+   String GUID();
+   [return: MarshalAs(UnmanagedType.BStr)]
+   String Name();
+   [return: MarshalAs(UnmanagedType.BStr)]
+   String Description();
+   [return: MarshalAs(UnmanagedType.BStr)]
+   String FilePath();
+}

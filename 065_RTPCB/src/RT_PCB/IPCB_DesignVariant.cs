@@ -1,0 +1,13 @@
+using System.Runtime.InteropServices;
+
+namespace RT_PCB
+{
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IPCB_DesignVariant
+    {
+        string GetName();
+
+        string GetVariantID();
+    }
+}

@@ -1,0 +1,11 @@
+using System.Runtime.InteropServices;
+
+namespace RT_PCB
+{
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IPCB_FontInfoRec
+    {
+        int GetState_LettersCount();
+    }
+}

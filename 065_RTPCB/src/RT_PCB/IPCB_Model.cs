@@ -1,0 +1,28 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace RT_PCB
+{
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IPCB_Model
+    {
+        string GetName();
+
+        string GetFileName();
+
+        RT_PCB.T3DModelType GetState_ModelType();
+
+        RT_PCB.TModelSource GetModelSource();
+
+        void SetModelSource(RT_PCB.TModelSource argValue);
+
+        int GetChecksum();
+
+        void SetEmbed([MarshalAs(UnmanagedType.I1)] Boolean argValue);
+
+        void GetState(out double argRotationX, out double argRotationY, out double argRotationZ, out int argStandoff);
+
+        void SetState(double argRotationX, double argRotationY, double argRotationZ, int argStandoff);
+    }
+}

@@ -1,0 +1,31 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Text;
+using RT_CommonInterfaces;
+using RT_VaultLink;
+
+namespace RT_PCB
+{
+    /// <summary>
+    /// Member order follows IPCB_ReuseBlock (IPCB_ReuseBlock.cs), which lists the slots of this interface in turn;
+    /// the native side binds by slot, so keep the order and add new members only at the end.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IPCB_RectangularPrimitive : IPCB_Primitive
+    {
+        int GetState_XLocation();
+
+        int GetState_YLocation();
+
+        int GetState_X1Location();
+
+        int GetState_Y1Location();
+
+        int GetState_X2Location();
+
+        int GetState_Y2Location();
+
+        double GetState_Rotation();
+    }
+}

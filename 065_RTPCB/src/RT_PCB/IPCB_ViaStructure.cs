@@ -1,0 +1,24 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace RT_PCB
+{
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IPCB_ViaStructure
+    {
+        RT_PCB.TViaStructureType GetState_StructureType();
+
+        void SetState_StructureType(RT_PCB.TViaStructureType argValue);
+
+        int GetState_FeaturesCount();
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        Boolean IsEqual([MarshalAs(UnmanagedType.Interface)] IPCB_ViaStructure argOther);
+
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IPCB_ViaStructure Replicate();
+
+        string Serialize();
+    }
+}

@@ -1,0 +1,15 @@
+using System.Runtime.InteropServices;
+
+namespace RT_PCB
+{
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IVaultLink
+    {
+        string GetVaultGUID();
+
+        string GetItemGUID();
+
+        string GetRevisionGUID();
+    }
+}

@@ -1,0 +1,15 @@
+namespace RT_SchDataModel
+{
+    /// <summary>
+    /// Form of a schematic data stream: binary, ASCII array, or parameter string in keyword, ASCII
+    /// array or JSON form.
+    /// </summary>
+    public enum TSerializerType
+    {
+        eSerializeBinary = 0,
+        eSerializeAsciiArray = 1,
+        eSerializeParamKeyword = 2,
+        eSerializeParamAsciiArray = 3,
+        eSerializeParamJSON = 4
+    }
+}

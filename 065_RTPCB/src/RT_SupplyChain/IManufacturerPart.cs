@@ -1,0 +1,27 @@
+using System.Runtime.InteropServices;
+
+namespace RT_SupplyChain
+{
+    /// <summary>
+    /// A manufacturer part found by a part search: its id, manufacturer, part number, description, image, datasheet links and parameter count.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IManufacturerPart
+    {
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetID();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetManufacturerName();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetManufacturerPartNumber();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetDescription();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetImageURL();
+        int GetDatasheetUrlsCount();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetDatasheetUrlAt(int argIndex);
+        int GetParametersCount();
+    }
+}

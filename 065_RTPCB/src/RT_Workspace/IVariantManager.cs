@@ -1,0 +1,25 @@
+using System;
+using System.Runtime.InteropServices;
+using rt_basic;
+using RT_ClientServerInterface;
+namespace RT_Workspace
+{
+    /// <summary>
+    /// Host interface IVariantManager.
+    /// </summary>
+    [ComVisible(true), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IVariantManager
+    {
+        void Export_ToFile([MarshalAs(UnmanagedType.Interface)] IOptionsWriter writer, [MarshalAs(UnmanagedType.I1)] bool padPasteMaskOutputForVariants);
+        void Import_FromFile([MarshalAs(UnmanagedType.BStr)] string fileName, [MarshalAs(UnmanagedType.I1)] bool padPasteMaskOutputForVariants);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IComponentLibraryLink DM_CreateComponentLibraryLink();
+        void DM_RemoveGroup(int index);
+        void DM_FixVariationAfterUniqueIdChange([MarshalAs(UnmanagedType.BStr)] string oldUniqueId, [MarshalAs(UnmanagedType.BStr)] string newUniqueId, [MarshalAs(UnmanagedType.BStr)] string physicalDesignator, [MarshalAs(UnmanagedType.BStr)] string projectVariantUniqueId, [MarshalAs(UnmanagedType.BStr)] string projectVariantDescription, [MarshalAs(UnmanagedType.I1)] bool removeOriginal);
+        void DM_RemoveVariant(int index);
+        int DM_VariantCount();
+        int DM_GroupCount();
+        void DM_Destroy();
+        void DM_RemoveRedundantVariations();
+    }
+}

@@ -1,0 +1,18 @@
+using System.Runtime.InteropServices;
+
+namespace Rt_LayerStackManager.Interfaces
+{
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface ILsmSdkLayerStackCollection
+    {
+        /// <summary>
+        /// GetCount bounds the indices accepted by GetItem.
+        /// </summary>
+        int GetCount();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ILsmSdkLayerStack GetItem([MarshalAs(UnmanagedType.I4), In] int argIndex);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ILsmSdkLayerStack GetItemById([In, MarshalAs(UnmanagedType.BStr)] string argId);
+    }
+}

@@ -1,0 +1,16 @@
+using System.Runtime.InteropServices;
+
+namespace Rt_LayerStackManager.Interfaces
+{
+    /// <summary>
+    /// A length that may be absent, with the unit its Value is given in.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    public struct TLsmSdkLengthValue
+    {
+        [MarshalAs(UnmanagedType.I1)]
+        public bool HasValue;
+        public double Value;
+        public TLsmSdkLengthUnit LengthUnit;
+    }
+}

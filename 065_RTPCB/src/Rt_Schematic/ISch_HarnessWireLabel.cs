@@ -1,0 +1,14 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Rt_Schematic
+{
+    /// <summary>
+    /// Label of a harness wire.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface ISch_HarnessWireLabel
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Rt_Schematic
+{
+    /// <summary>
+    /// Result of a hit test on a schematic document.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface ISch_HitTest
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Rt_Schematic
+{
+    /// <summary>
+    /// Schematic note: a collapsible text frame.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface ISch_Note
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Rt_Schematic
+{
+    /// <summary>
+    /// Schematic object drawn as a rectangle that owns entries.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface ISch_RectangularGroup
+    {
+    }
+}

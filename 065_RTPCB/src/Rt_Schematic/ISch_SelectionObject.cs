@@ -1,0 +1,14 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Rt_Schematic
+{
+    /// <summary>
+    /// Kind of object that a schematic selection filter lets through.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface ISch_SelectionObject
+    {
+    }
+}

@@ -1,0 +1,66 @@
+using System;
+using System.Runtime.InteropServices;
+using RT_Workspace;
+
+namespace Rt_Schematic
+{
+    /// <summary>
+    /// Schematic server: creates and destroys schematic objects, opens, loads and saves schematic documents and libraries, and gives out its font manager, robot manager and preferences.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface ISch_ServerInterface
+    {
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ISch_BasicContainer SchObjectFactory(TObjectId argObjectId, TObjectCreationMode argCreationMode);
+
+        void DestroySchObject([MarshalAs(UnmanagedType.Interface)] ref ISch_BasicContainer argObject);
+
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ISch_Document GetCurrentSchDocument();
+
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ISch_Document GetSchDocumentByPath([In, MarshalAs(UnmanagedType.BStr)] string argPath);
+
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ISch_Document GetSchDocumentByPathWrapped([In, MarshalAs(UnmanagedType.BStr)] string argPath);
+
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ISch_Document LoadSchDocumentByPath([In, MarshalAs(UnmanagedType.BStr)] string argPath);
+
+        void SaveSchDocument([MarshalAs(UnmanagedType.Interface)] ISch_Document argDocument, [In, MarshalAs(UnmanagedType.BStr)] string argFileName, [In, MarshalAs(UnmanagedType.BStr)] string argFileFormat);
+
+        void ExportSchObject([MarshalAs(UnmanagedType.Interface)] ISch_Document argDocument, [In, MarshalAs(UnmanagedType.BStr)] string argParameters);
+
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ISch_Lib CreateSchLibraryWrapped();
+
+        void DestroySchLibrary([MarshalAs(UnmanagedType.Interface)] ref ISch_Lib argLibrary);
+
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ISch_Component LoadComponent(RT_Library.TLibIdentifierKind argLibIdentifierKind, [In, MarshalAs(UnmanagedType.BStr)] string argLibraryIdentifier, [In, MarshalAs(UnmanagedType.BStr)] string argDesignItemId);
+
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ISch_Component LoadComponentFromLibraryWrapped([In, MarshalAs(UnmanagedType.BStr)] string argLibReference, [In, MarshalAs(UnmanagedType.BStr)] string argLibraryPath);
+
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IComponentPainterView CreateComponentPainter();
+
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ISch_FontManager GetState_FontManager();
+
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ISch_RobotManager GetState_RobotManager();
+
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ISch_Preferences GetState_SchPreferences();
+
+        [return: MarshalAs(UnmanagedType.Interface)]
+        object GetDMHarnessObjectHelper();
+
+        [return: MarshalAs(UnmanagedType.Interface)]
+        object GetHarnessUtils();
+
+        void SetOriginalHarnessProject([In, MarshalAs(UnmanagedType.BStr)] string argProjectFilePath, [MarshalAs(UnmanagedType.Interface)] IProject argOriginalProject);
+    }
+}

@@ -1,0 +1,9 @@
+namespace Rt_Schematic;
+/// <summary>
+/// Direction a cross-sheet connector points to.
+/// </summary>
+public enum TCrossSheetConnectorStyle
+{
+	eCrossSheetConnectorLeft = 0,
+	eCrossSheetConnectorRight = 1
+}

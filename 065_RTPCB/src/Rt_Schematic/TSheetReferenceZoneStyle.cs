@@ -1,0 +1,10 @@
+namespace Rt_Schematic;
+
+/// <summary>
+/// Style of the reference zones drawn along a schematic sheet's border.
+/// </summary>
+public enum TSheetReferenceZoneStyle
+{
+	eSheetReferenceZoneStyleDefault = 0,
+	eSheetReferenceZoneStyleAsme = 1
+}

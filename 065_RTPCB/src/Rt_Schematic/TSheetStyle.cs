@@ -1,0 +1,18 @@
+namespace Rt_Schematic;
+
+/// <summary>
+/// Standard sheet size of a schematic document.
+/// </summary>
+public enum TSheetStyle
+{
+	eSheet_A4 = 0,
+	eSheet_A3 = 1,
+	eSheet_A2 = 2,
+	eSheet_A1 = 3,
+	eSheet_A0 = 4,
+	eSheetDratatia_A = 5,
+	eSheetDratatia_B = 6,
+	eSheetDratatia_C = 7,
+	eSheetDratatia_D = 8,
+	eSheetDratatia_E = 9
+}

@@ -1,0 +1,12 @@
+namespace Rt_Schematic;
+
+/// <summary>
+/// Kind of sheet a schematic sheet symbol refers to: a sheet file, a device sheet or a design item.
+/// </summary>
+public enum TSheetSymbolType
+{
+	eSheetSymbolType_Normal = 0,
+	eSheetSymbolType_DeviceSheet = 1,
+	eSheetSymbolType_DesignItem = 2,
+	eSheetSymbolType_Last = eSheetSymbolType_DesignItem
+}

@@ -1,0 +1,27 @@
+using System;
+using System.Runtime.InteropServices;
+using Basic;
+using rt_basic;
+using RT_SafeInterfaceList;
+using RT_SchDataModel;
+using RT_Workspace;
+using Rt_Schematic;
+
+namespace SCHInterfaces
+{
+    /// <summary>
+    /// A notification about a list of edited objects.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IEditObjectListNotification
+    {
+
+        /// <summary>
+        /// Members found from the callers and implementers in the tree; their native slot order is not known here, so new members belong at the end.
+        /// </summary>
+        int GetState_ObjectsCount();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IGraphicalObject GetState_Object(int argIndex);
+    }
+}

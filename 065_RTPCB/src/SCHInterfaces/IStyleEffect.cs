@@ -1,0 +1,20 @@
+using System;
+using System.Runtime.InteropServices;
+using Basic;
+using rt_basic;
+using RT_SafeInterfaceList;
+using RT_SchDataModel;
+using RT_Workspace;
+using Rt_Schematic;
+
+namespace SCHInterfaces
+{
+    /// <summary>
+    /// The drawing effect (gradient, shadow, glow) of a styled object.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IStyleEffect
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using System.Runtime.InteropServices;
+
+namespace StorageManagerInterfaces;
+
+/// <summary>
+/// Saves and loads boards in the version 6 binary format.
+/// </summary>
+[ComVisible(true)]
+[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+public interface IPCB_StorageManager_Ver6
+{
+}

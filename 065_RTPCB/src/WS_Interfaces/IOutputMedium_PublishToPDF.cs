@@ -1,0 +1,13 @@
+using System.Runtime.InteropServices;
+
+namespace WS_Interfaces
+{
+    /// <summary>
+    /// An output medium that publishes to PDF. No file of the tree calls a member on it.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IOutputMedium_PublishToPDF
+    {
+    }
+}

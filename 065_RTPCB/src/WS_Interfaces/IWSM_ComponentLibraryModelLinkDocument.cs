@@ -1,0 +1,14 @@
+using System;
+using System.Runtime.InteropServices;
+using rt_basic;
+
+namespace WS_Interfaces
+{
+    /// <summary>
+    /// Host interface IWSM_ComponentLibraryModelLinkDocument. No file of the tree calls a member on it.
+    /// </summary>
+    [ComVisible(true), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IWSM_ComponentLibraryModelLinkDocument
+    {
+    }
+}
