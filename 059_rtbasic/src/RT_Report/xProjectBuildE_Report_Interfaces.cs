@@ -13,8 +13,8 @@ namespace RT_Report
     /// The byte values follow declaration order, so inserting a kind in the middle shifts every
     /// later value that native code relies on.
     /// </summary>
-    public enum TReportFieldKind : byte { eFieldString, eFieldSmallint, eFieldInteger, eFieldWord, eFieldBoolean, eFieldFloat, eFieldDate, eFieldTime, eFieldDateTime, eFieldMemo, eFieldGraphic, eFieldFixedChar, eFieldWideString }
-    public static class TReportFieldKindConsts { public const TReportFieldKind First = TReportFieldKind.eFieldString; public const TReportFieldKind Last = TReportFieldKind.eFieldWideString; }
+    public enum TReportFieldKind : byte { eFieldString, eFieldSmallint, eFieldInteger, eFieldWord, eFieldBoolean, eFieldFloat, eFieldDate, eFieldTime, eFieldDateTime, eFieldFixedChar, eFieldWideString, eFieldMemo, eFieldGraphic }
+    public static class TReportFieldKindConsts { public const TReportFieldKind First = TReportFieldKind.eFieldString; public const TReportFieldKind Last = TReportFieldKind.eFieldGraphic; }
 
     public enum TReportFormat : byte { rpHTML, rpXML, rpTXT }
     public static class TReportFormatConsts { public const TReportFormat First = TReportFormat.rpHTML; public const TReportFormat Last = TReportFormat.rpTXT; }
