@@ -533,7 +533,7 @@ namespace xPCBTypes
         Diameter,
         AlphaAngle,
         BetaAngle,
-        ePrimitiveAttribute_ObjectKind,
-        ePrimitiveAttribute_Wirebond_BetaAngle,
+        ePrimitiveAttribute_ObjectKind = ObjectKind,
+        ePrimitiveAttribute_Wirebond_BetaAngle = BetaAngle,
     }
 }

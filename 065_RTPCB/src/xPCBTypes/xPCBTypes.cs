@@ -41,7 +41,7 @@ public static class T3DConfigurationColorKindConsts
         T3DConfigurationColorKind.e3D_WorkspaceColor;
 
     public const T3DConfigurationColorKind Last =
-        T3DConfigurationColorKind.e3D_BotPasteMaskColor;
+        T3DConfigurationColorKind.kColorKind_WireBondSilver;
 }
 
 public enum TAdditionalColorPairType : byte

@@ -1,0 +1,99 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using Basic;
+using RT_PCB;
+using Xunit;
+
+namespace Melnotro.Tests.RTPCB
+{
+    /// <summary>
+    /// Pascal-set structs built on Basic.SetConverter: their native byte layout, and the set rules
+    /// through the PCB layer set (TV6_LayerSet) that the other set structs repeat.
+    /// </summary>
+    public class SetStructTests
+    {
+        [Fact]
+        public void EverySetStructFillsItsMarshalledBytesAndReadsItsMembersBack()
+        {
+            // A RawData array of another length than SizeConst cannot cross to the native side.
+            var wrong = new List<string>();
+            var checkedSets = 0;
+            foreach (var type in typeof(TV6_LayerSet).Assembly.GetTypes().Where(t => t.IsValueType))
+            {
+                var raw = type.GetField("RawData");
+                var size = raw?.GetCustomAttribute<MarshalAsAttribute>()?.SizeConst ?? 0;
+                var ctor = type.GetConstructors().FirstOrDefault(c => c.GetParameters().Length == 1
+                    && c.GetParameters()[0].ParameterType.IsArray && c.GetParameters()[0].ParameterType.GetElementType().IsEnum);
+                if (size == 0 || ctor == null)
+                    continue;
+                var values = Enum.GetValues(ctor.GetParameters()[0].ParameterType.GetElementType());
+                if (values.Length == 0)
+                    continue; // a set of a member-less enum has no layout (SetConverter cannot size it)
+                var set = ctor.Invoke(new object[] { values });
+                checkedSets++;
+                var length = ((byte[])raw.GetValue(set)).Length;
+                if (length != size)
+                    wrong.Add($"{type.FullName}: {length} bytes, SizeConst {size}");
+                // Reading the full set back must give every member once, in order.
+                var back = (Array)type.GetMethod("GetValues", Type.EmptyTypes)?.Invoke(set, null) ?? values;
+                if (!back.Cast<object>().SequenceEqual(values.Cast<object>()))
+                    wrong.Add($"{type.FullName}: reads back {back.Length} of {values.Length} members");
+            }
+            Assert.Empty(wrong);
+            Assert.True(checkedSets > 20, checkedSets + " set structs found");
+        }
+
+        [Fact]
+        public void LayerSetKeepsOneBitPerLayerInLayerOrder()
+        {
+            var set = new TV6_LayerSet(TV6_Layer.eV6_TopLayer, TV6_Layer.eV6_ViaHoleLayer);
+            Assert.Equal(11, set.RawData.Length);
+            Assert.Equal(0x02, set.RawData[0]);
+            Assert.Equal(1 << (82 % 8), set.RawData[82 / 8]);
+            Assert.Equal(new[] { TV6_Layer.eV6_TopLayer, TV6_Layer.eV6_ViaHoleLayer }, set.GetValues());
+
+            set.Set(TV6_Layer.eV6_BottomLayer);
+            set.Unset(TV6_Layer.eV6_TopLayer);
+            Assert.True(set.ContainsValue(TV6_Layer.eV6_BottomLayer));
+            Assert.False(set.ContainsValue(TV6_Layer.eV6_TopLayer));
+        }
+
+        [Fact]
+        public void LayerSetsUniteSubtractAndIntersect()
+        {
+            var left = new TV6_LayerSet(TV6_Layer.eV6_TopLayer, TV6_Layer.eV6_MidLayer1);
+            var right = new TV6_LayerSet(TV6_Layer.eV6_MidLayer1, TV6_Layer.eV6_BottomLayer);
+
+            Assert.Equal(new[] { TV6_Layer.eV6_TopLayer, TV6_Layer.eV6_MidLayer1, TV6_Layer.eV6_BottomLayer }, (left + right).GetValues());
+            Assert.Equal(new[] { TV6_Layer.eV6_TopLayer }, (left - right).GetValues());
+            Assert.Equal(new[] { TV6_Layer.eV6_MidLayer1 }, (left * right).GetValues());
+            // An unallocated operand counts as the empty set.
+            Assert.Equal(left, left + default(TV6_LayerSet));
+            Assert.Equal(left, left - default(TV6_LayerSet));
+            Assert.Equal(new[] { TV6_Layer.eV6_TopLayer, TV6_Layer.eV6_MidLayer1 }, left.GetValues());
+        }
+
+        [Fact]
+        public void LayerSetsCompareByContentAndUnallocatedSetsNeverMatch()
+        {
+            var a = new TV6_LayerSet(TV6_Layer.eV6_MultiLayer);
+            var b = new TV6_LayerSet();
+            b.Set(TV6_Layer.eV6_MultiLayer);
+            Assert.True(a == b);
+            Assert.Equal(a.GetHashCode(), b.GetHashCode());
+            Assert.True(a != new TV6_LayerSet(TV6_Layer.eV6_TopLayer));
+            Assert.False(a.Equals((object)a.RawData));
+            Assert.False(default(TV6_LayerSet) == default(TV6_LayerSet));
+            Assert.Equal(0, default(TV6_LayerSet).GetHashCode());
+
+            // A set made from a wrapper shares its bytes.
+            var wrapper = new SetWrapper<TV6_Layer>(TV6_Layer.eV6_TopLayer);
+            TV6_LayerSet shared = wrapper;
+            wrapper.Set(TV6_Layer.eV6_BottomLayer);
+            Assert.True(shared.ContainsValue(TV6_Layer.eV6_BottomLayer));
+        }
+    }
+}
