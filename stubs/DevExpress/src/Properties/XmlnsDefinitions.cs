@@ -1,0 +1,9 @@
+// Stand-in for the DevExpress library (see the README's stand-ins table): only what the tree calls.
+using System.Windows.Markup;
+
+// The XAML namespaces of DevExpress that the tree's .xaml files name, mapped onto the stand-in's
+// namespaces (the grid one waits for grid types in the stand-in).
+[assembly: XmlnsDefinition("http://schemas.devexpress.com/winfx/2008/xaml/mvvm", "DevExpress.Mvvm")]
+[assembly: XmlnsDefinition("http://schemas.devexpress.com/winfx/2008/xaml/mvvm", "DevExpress.Mvvm.UI")]
+[assembly: XmlnsDefinition("http://schemas.devexpress.com/winfx/2008/xaml/mvvm", "DevExpress.Mvvm.UI.Interactivity")]
+[assembly: XmlnsDefinition("http://schemas.devexpress.com/winfx/2008/xaml/core", "DevExpress.Xpf.Core")]
