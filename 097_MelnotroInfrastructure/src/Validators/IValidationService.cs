@@ -9,6 +9,11 @@ namespace Melnotro.Infrastructure.Validators
     /// </summary>
     public interface IValidationService
     {
+        /// <summary>
+        /// Must be called before validators are requested; the initializer supplies the validators.
+        /// </summary>
+        void Initialize(ValidationServiceInitializerBase initializer);
+
         void AddValidator<TObject, TProperty>(BasePropertyValidator<TObject, TProperty> validator);
 
         BasePropertyValidator<TObject, TProperty> GetValidator<TObject, TProperty>(

@@ -41,7 +41,7 @@ namespace Melnotro.Infrastructure.Commands.Implementation
       // Validation runs before the command is built, so the old value is never read for a value
       // that fails.
       if (validateValue)
-        validationService.CanSetValue(obj, value, accessor);
+        validationService.CanSetValue(obj, value, accessor, true);
 
       return new PropertyChangeCommand<TObject, TProperty>(obj, accessor, value, tag);
     }

@@ -1,0 +1,52 @@
+using System;
+using System.Collections.Generic;
+
+namespace Melnotro.Infrastructure.Extensions
+{
+    public static class EnumerableExtensions
+    {
+        /// <summary>
+        /// The position of the first item that matches, or -1.
+        /// </summary>
+        public static int FirstIndexWhere<T>(this IEnumerable<T> items, Func<T, bool> predicate)
+        {
+            var index = 0;
+            foreach (var item in items)
+            {
+                if (predicate(item))
+                    return index;
+                index++;
+            }
+
+            return -1;
+        }
+
+        /// <summary>
+        /// The position of the last item that matches, or -1.
+        /// </summary>
+        public static int LastIndexWhere<T>(this IEnumerable<T> items, Func<T, bool> predicate)
+        {
+            var found = -1;
+            var index = 0;
+            foreach (var item in items)
+            {
+                if (predicate(item))
+                    found = index;
+                index++;
+            }
+
+            return found;
+        }
+
+        /// <summary>
+        /// Empties the collection, then disposes each item it held.
+        /// </summary>
+        public static void ClearAndDispose<T>(this ICollection<T> items)
+        {
+            var removed = new List<T>(items);
+            items.Clear();
+            foreach (var item in removed)
+                (item as IDisposable)?.Dispose();
+        }
+    }
+}

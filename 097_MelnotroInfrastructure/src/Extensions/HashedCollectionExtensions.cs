@@ -1,0 +1,109 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using Melnotro.Infrastructure.Collections;
+
+namespace Melnotro.Infrastructure.Extensions
+{
+    public static class HashedCollectionExtensions
+    {
+        /// <summary>
+        /// The position of the item with the key, or -1.
+        /// </summary>
+        public static int IndexByKey<TKey, TItem>(this IReadOnlyHashedList<TKey, TItem> list, TKey key)
+        {
+            return list.TryGetByKey(key, out var item) ? list.IndexOf(item) : -1;
+        }
+
+        /// <summary>
+        /// A live read-only view of the list whose items are seen as TResult, a base type or
+        /// interface of TItem.
+        /// </summary>
+        public static IReadOnlyHashedList<TKey, TResult> AsGeneralizedReadOnlyHashedList<TKey, TItem, TResult>(
+            this IReadOnlyHashedList<TKey, TItem> list) where TItem : TResult
+        {
+            return new GeneralizedHashedList<TKey, TItem, TResult>(list);
+        }
+
+        /// <summary>
+        /// A live read-only view of the collection whose items are seen as TResult, a base type or
+        /// interface of TItem.
+        /// </summary>
+        public static IReadOnlyHashedCollection<TKey, TResult> AsGeneralizedReadOnlyHashedCollection<TKey, TItem, TResult>(
+            this IReadOnlyHashedCollection<TKey, TItem> collection) where TItem : TResult
+        {
+            return new GeneralizedHashedCollection<TKey, TItem, TResult>(collection);
+        }
+
+        private class GeneralizedHashedCollection<TKey, TItem, TResult> : IReadOnlyHashedCollection<TKey, TResult>
+            where TItem : TResult
+        {
+            protected readonly IReadOnlyHashedCollection<TKey, TItem> Source;
+
+            public GeneralizedHashedCollection(IReadOnlyHashedCollection<TKey, TItem> source)
+            {
+                Source = source;
+                Dictionary = new GeneralizedDictionary(source.Dictionary);
+            }
+
+            public IReadOnlyDictionary<TKey, TResult> Dictionary { get; }
+
+            public int Count => Source.Count;
+
+            public bool ContainsKey(TKey key) => Source.ContainsKey(key);
+
+            public TResult GetByKey(TKey key) => Source.GetByKey(key);
+
+            public bool TryGetByKey(TKey key, out TResult item)
+            {
+                var found = Source.TryGetByKey(key, out var sourceItem);
+                item = found ? sourceItem : default;
+                return found;
+            }
+
+            public IEnumerator<TResult> GetEnumerator() => Source.Select(i => (TResult)i).GetEnumerator();
+
+            IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+
+            private class GeneralizedDictionary : IReadOnlyDictionary<TKey, TResult>
+            {
+                private readonly IReadOnlyDictionary<TKey, TItem> source;
+
+                public GeneralizedDictionary(IReadOnlyDictionary<TKey, TItem> source)
+                {
+                    this.source = source;
+                }
+
+                public TResult this[TKey key] => source[key];
+                public IEnumerable<TKey> Keys => source.Keys;
+                public IEnumerable<TResult> Values => source.Values.Select(v => (TResult)v);
+                public int Count => source.Count;
+                public bool ContainsKey(TKey key) => source.ContainsKey(key);
+
+                public bool TryGetValue(TKey key, out TResult value)
+                {
+                    var found = source.TryGetValue(key, out var sourceValue);
+                    value = found ? sourceValue : default;
+                    return found;
+                }
+
+                public IEnumerator<KeyValuePair<TKey, TResult>> GetEnumerator() =>
+                    source.Select(p => new KeyValuePair<TKey, TResult>(p.Key, p.Value)).GetEnumerator();
+
+                IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+            }
+        }
+
+        private class GeneralizedHashedList<TKey, TItem, TResult> : GeneralizedHashedCollection<TKey, TItem, TResult>,
+            IReadOnlyHashedList<TKey, TResult> where TItem : TResult
+        {
+            public GeneralizedHashedList(IReadOnlyHashedList<TKey, TItem> source) : base(source)
+            {
+            }
+
+            public TResult this[int index] => ((IReadOnlyHashedList<TKey, TItem>)Source)[index];
+
+            public int IndexOf(TResult item) => item is TItem sourceItem ? ((IReadOnlyHashedList<TKey, TItem>)Source).IndexOf(sourceItem) : -1;
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Melnotro.Infrastructure.Validation
+{
+    public enum ValidationSeverity
+    {
+        Error
+    }
+}
