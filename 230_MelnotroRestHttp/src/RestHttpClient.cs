@@ -130,7 +130,7 @@ namespace Melnotro.Rest.Http
         /// <summary>
         /// The global session header is added only when globalSessionId is non-empty.
         /// </summary>
-        protected HttpRequestMessage BuildPostRequestMessage(string endpoint, string sessionId, string globalSessionId, JContainer postBody)
+        protected HttpRequestMessage BuildPostRequestMessage(string endpoint, string sessionId, string globalSessionId, JContainer postBody = null)
         {
             var message = builder.BuildHttpRequestMessage(HttpMethod.Post, endpoint, postBody);
             AddRequestMessageHeaders(message, sessionId);

@@ -50,7 +50,7 @@ namespace Melnotro.Services.Vault.Contracts
                 new[] { new KeyValuePair<string, string>("revisionGuid", revisionGuid) });
             // The method name is passed as call context to tag this call in the base client's
             // handling.
-            return ExecuteHttpCallAsync<CertificationDataDto>(request, ct, callContext: nameof(GetCertificationDataAsync));
+            return ExecuteHttpCallAsync<CertificationDataDto>(request, ct, caller: nameof(GetCertificationDataAsync));
         }
 
         /// <summary>

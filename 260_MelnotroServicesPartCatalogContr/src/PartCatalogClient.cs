@@ -132,27 +132,27 @@ namespace Melnotro.Services.PartCatalog.Contracts
         public Task<List<CustomPartTimestamp>> GetTimeStampsAsync(string sessionId, string partSourceName, CancellationToken cancellationToken)
         {
             var path = Endpoints.PlmGetTimestamps(partSourceName);
-            return GetAsync<List<CustomPartTimestamp>>(path: path, sessionId: sessionId, cancellationToken: cancellationToken);
+            return GetAsync<List<CustomPartTimestamp>>(address: path, sessionId: sessionId, cancellationToken: cancellationToken);
         }
         public Task<List<CustomPartResult>> StorePartsAsync(string sessionId, string partSourceName, List<CustomPart> parts, CancellationToken cancellationToken)
         {
             var path = Endpoints.PlmParts(partSourceName);
             // The parts list is sent as a JSON array body. The result list carries one entry per
             // stored part as reported by the server.
-            return PostWithArrayBodyAsync<CustomPart, List<CustomPartResult>>(path: path, body: parts, sessionId: sessionId, cancellationToken: cancellationToken);
+            return PostWithArrayBodyAsync<CustomPart, List<CustomPartResult>>(address: path, requestBody: parts, sessionId: sessionId, globalSessionId: null, cancellationToken: cancellationToken);
         }
         public Task CleanPartsSourceAsync(string sessionId, string partSourceName, CancellationToken cancellationToken)
         {
             var path = Endpoints.PlmClean(partSourceName);
             // Removes every custom part in the named source in one call. No part list is sent.
-            return DeleteAsync(path: path, sessionId: sessionId, cancellationToken: cancellationToken);
+            return DeleteAsync(address: path, sessionId: sessionId, cancellationToken: cancellationToken);
         }
         public Task<List<CustomPartResult>> DeletePartsAsync(string sessionId, string partSourceName, List<CustomPartTimestamp> parts, CancellationToken cancellationToken)
         {
             var path = Endpoints.PlmParts(partSourceName);
             // Uses the same path as StorePartsAsync; only the HTTP verb differs. The timestamps
             // identify which parts to delete.
-            return DeleteWithArrayBodyAsync<CustomPartTimestamp, List<CustomPartResult>>(path: path, body: parts, sessionId: sessionId, cancellationToken: cancellationToken);
+            return DeleteWithArrayBodyAsync<CustomPartTimestamp, List<CustomPartResult>>(address: path, requestBody: parts, sessionId: sessionId, cancellationToken: cancellationToken);
         }
         public Task<List<CustomPartWithPartSource>> GetCustomPartsByNormalizedMpnsAsync(string sessionId, SearchCustomPartByNormalizedMpnsRequest request, CancellationToken cancellationToken)
         {
@@ -236,8 +236,8 @@ namespace Melnotro.Services.PartCatalog.Contracts
             // null.
             if (searchRequest == null)
             {
-                return GetAsync<List<PartSearchResponse>>(path: "ManufacturerParts",
-                    query: null,
+                return GetAsync<List<PartSearchResponse>>(address: "ManufacturerParts",
+                    queryParameters: null,
                     sessionId: sessionId,
                     globalSessionId: globalSessionId,
                     cancellationToken: cancellationToken);
@@ -247,8 +247,8 @@ namespace Melnotro.Services.PartCatalog.Contracts
             // SearchValue is added as given. A null value still adds the "Keyword" key.
             query.Add(new KeyValuePair<string, string>("Keyword", searchRequest.SearchValue));
 
-            return GetAsync<List<PartSearchResponse>>(path: "ManufacturerParts",
-                query: query,
+            return GetAsync<List<PartSearchResponse>>(address: "ManufacturerParts",
+                queryParameters: query,
                 sessionId: sessionId,
                 globalSessionId: globalSessionId,
                 cancellationToken: cancellationToken);
@@ -258,8 +258,8 @@ namespace Melnotro.Services.PartCatalog.Contracts
         {
             if (searchRequest == null)
             {
-                return GetAsync<List<PartSearchResponse>>(path: "ManufacturerParts",
-                    query: null,
+                return GetAsync<List<PartSearchResponse>>(address: "ManufacturerParts",
+                    queryParameters: null,
                     sessionId: sessionId,
                     globalSessionId: globalSessionId,
                     cancellationToken: cancellationToken);
@@ -270,8 +270,8 @@ namespace Melnotro.Services.PartCatalog.Contracts
             // so any supplier may match.
             query.Add(new KeyValuePair<string, string>("SupplierPartNumber", searchRequest.SearchValue));
 
-            return GetAsync<List<PartSearchResponse>>(path: "ManufacturerParts",
-                query: query,
+            return GetAsync<List<PartSearchResponse>>(address: "ManufacturerParts",
+                queryParameters: query,
                 sessionId: sessionId,
                 globalSessionId: globalSessionId,
                 cancellationToken: cancellationToken);
@@ -281,8 +281,8 @@ namespace Melnotro.Services.PartCatalog.Contracts
         {
             if (searchRequest == null)
             {
-                return GetAsync<List<PartSearchResponse>>(path: "ManufacturerParts",
-                    query: null,
+                return GetAsync<List<PartSearchResponse>>(address: "ManufacturerParts",
+                    queryParameters: null,
                     sessionId: sessionId,
                     globalSessionId: globalSessionId,
                     cancellationToken: cancellationToken);
@@ -292,8 +292,8 @@ namespace Melnotro.Services.PartCatalog.Contracts
             // Only the part number is sent, so parts from any manufacturer may match.
             query.Add(new KeyValuePair<string, string>("ManufacturerPartNumber", searchRequest.SearchValue));
 
-            return GetAsync<List<PartSearchResponse>>(path: "ManufacturerParts",
-                query: query,
+            return GetAsync<List<PartSearchResponse>>(address: "ManufacturerParts",
+                queryParameters: query,
                 sessionId: sessionId,
                 globalSessionId: globalSessionId,
                 cancellationToken: cancellationToken);
@@ -306,8 +306,8 @@ namespace Melnotro.Services.PartCatalog.Contracts
         {
             if (searchRequest == null)
             {
-                return GetAsync<List<PartSearchResponse>>(path: "ManufacturerParts",
-                    query: null,
+                return GetAsync<List<PartSearchResponse>>(address: "ManufacturerParts",
+                    queryParameters: null,
                     sessionId: sessionId,
                     globalSessionId: globalSessionId,
                     cancellationToken: cancellationToken);
@@ -319,8 +319,8 @@ namespace Melnotro.Services.PartCatalog.Contracts
             query.Add(new KeyValuePair<string, string>("SupplierName", supplierName));
             query.Add(new KeyValuePair<string, string>("SupplierPartNumber", supplierPartNumber));
 
-            return GetAsync<List<PartSearchResponse>>(path: "ManufacturerParts",
-                query: query,
+            return GetAsync<List<PartSearchResponse>>(address: "ManufacturerParts",
+                queryParameters: query,
                 sessionId: sessionId,
                 globalSessionId: globalSessionId,
                 cancellationToken: cancellationToken);
@@ -330,8 +330,8 @@ namespace Melnotro.Services.PartCatalog.Contracts
         {
             if (searchRequest == null)
             {
-                return GetAsync<List<PartSearchResponse>>(path: "ManufacturerParts",
-                    query: null,
+                return GetAsync<List<PartSearchResponse>>(address: "ManufacturerParts",
+                    queryParameters: null,
                     sessionId: sessionId,
                     globalSessionId: globalSessionId,
                     cancellationToken: cancellationToken);
@@ -343,8 +343,8 @@ namespace Melnotro.Services.PartCatalog.Contracts
             query.Add(new KeyValuePair<string, string>("ManufacturerName", manufacturerName));
             query.Add(new KeyValuePair<string, string>("ManufacturerPartNumber", manufacturerPartNumber));
 
-            return GetAsync<List<PartSearchResponse>>(path: "ManufacturerParts",
-                query: query,
+            return GetAsync<List<PartSearchResponse>>(address: "ManufacturerParts",
+                queryParameters: query,
                 sessionId: sessionId,
                 globalSessionId: globalSessionId,
                 cancellationToken: cancellationToken);
@@ -431,7 +431,7 @@ namespace Melnotro.Services.PartCatalog.Contracts
             {
                 query.Add(new KeyValuePair<string, string>("limit", limit.ToString()));
             }
-            return GetAsync<List<PartAlternative>>(path: relativePath, query, sessionId, cancellationToken: cancellationToken);
+            return GetAsync<List<PartAlternative>>(address: relativePath, query, sessionId, cancellationToken: cancellationToken);
         }
         #endregion
 
@@ -657,8 +657,8 @@ namespace Melnotro.Services.PartCatalog.Contracts
         {
             // providerId is concatenated into the path as is. An empty query is passed explicitly
             // to select the overload that takes a query.
-            return GetAsync<GetPartExtraProviderCategoriesResponse>(path: "PartExtraData/categories/" + providerId,
-                query: Enumerable.Empty<KeyValuePair<string, string>>(),
+            return GetAsync<GetPartExtraProviderCategoriesResponse>(address: "PartExtraData/categories/" + providerId,
+                queryParameters: Enumerable.Empty<KeyValuePair<string, string>>(),
                 sessionId: sessionId,
                 cancellationToken: cancellationToken);
         }
@@ -680,14 +680,14 @@ namespace Melnotro.Services.PartCatalog.Contracts
             GetAsync<GetHealthCheckDefinitionsStatesResponse>("PartHealthChecks/definitions-states", sessionId: sessionId, cancellationToken: cancellationToken);
 
         public Task SetHealthCheckStatesAsync(string sessionId, SetHealthCheckStatesRequest request, CancellationToken cancellationToken) =>
-            PostAsync("PartHealthChecks/states", request: request, sessionId: sessionId, cancellationToken: cancellationToken);
+            PostAsync("PartHealthChecks/states", requestBody: request, sessionId: sessionId, cancellationToken: cancellationToken);
 
         /// <summary>
         /// Results are fetched with POST because the request object is sent as a body. The path
         /// comes from Endpoints.
         /// </summary>
         public Task<GetPartHealthCheckResultsResponse> GetPartHealthCheckResultsAsync(string sessionId, GetPartHealthCheckResultsRequest request, CancellationToken cancellationToken) =>
-            PostAsync<GetPartHealthCheckResultsRequest, GetPartHealthCheckResultsResponse>(Endpoints.PartHealthCheckGet, request: request, sessionId: sessionId, cancellationToken: cancellationToken);
+            PostAsync<GetPartHealthCheckResultsRequest, GetPartHealthCheckResultsResponse>(Endpoints.HealthCheckGetResults, requestBody: request, sessionId: sessionId, cancellationToken: cancellationToken);
 
         public Task<GetHealthCheckCategoriesResponse> GetHealthCheckCategoriesAsync(string sessionId, CancellationToken cancellationToken) =>
             GetAsync<GetHealthCheckCategoriesResponse>("PartHealthChecks/categories", sessionId: sessionId, cancellationToken: cancellationToken);
@@ -701,7 +701,7 @@ namespace Melnotro.Services.PartCatalog.Contracts
 
         public Task<List<PartSource>> GetPartSourcesAsync(string sessionId, CancellationToken cancellationToken)
         {
-            return GetAsync<List<PartSource>>(path: "PartSources", sessionId: sessionId, cancellationToken: cancellationToken);
+            return GetAsync<List<PartSource>>(address: "PartSources", sessionId: sessionId, cancellationToken: cancellationToken);
         }
 
         public Task<PartSource> GetPartSourceAsync(string sessionId, string partSourceGuid, CancellationToken cancellationToken)
@@ -716,7 +716,7 @@ namespace Melnotro.Services.PartCatalog.Contracts
         {
             // Insert and update share one POST. The returned string is the part source identifier
             // given by the server.
-            return PostAsync<PartSource, string>(path: "PartSources", body: partSource, sessionId: sessionId, cancellationToken: cancellationToken);
+            return PostAsync<PartSource, string>(address: "PartSources", requestBody: partSource, sessionId: sessionId, globalSessionId: null, cancellationToken: cancellationToken);
         }
 
         public Task ChangePartSourceStateAsync(string sessionId, string partSourceGuid, bool activeState, CancellationToken cancellationToken)
@@ -881,7 +881,7 @@ namespace Melnotro.Services.PartCatalog.Contracts
         {
             // One "componentGuids" query entry per guid. Long guid lists make the URL longer.
             var request = guidOfItems.Select(q => new KeyValuePair<string, string>("componentGuids", q));
-            return GetAsync<List<ComponentPartChoiceAccess>>("Permissions/PartChoices", query: request, sessionId: sessionId, cancellationToken: cancellationToken);
+            return GetAsync<List<ComponentPartChoiceAccess>>("Permissions/PartChoices", queryParameters: request, sessionId: sessionId, cancellationToken: cancellationToken);
         }
 
         #endregion

@@ -27,14 +27,14 @@ namespace Melnotro.Services.PartCatalog.Contracts.Dto.PartExtraData
         public PartExtraParameterValueStatus ValueStatus { get; set; }
 
         /// <summary>
-        /// Both success states count as available, including a successful empty value.
+        /// Both states that carry a value (1 and 2) count as available.
         /// </summary>
         public bool IsValueAvailable()
         {
             switch (this.ValueStatus)
             {
-                case PartExtraParameterValueStatus.SuccessValue:
-                case PartExtraParameterValueStatus.SuccessEmptyValue:
+                case PartExtraParameterValueStatus.NewValueRequested:
+                case PartExtraParameterValueStatus.WasAlreadyRequestedOrFree:
                     return true;
             }
 
@@ -149,8 +149,8 @@ namespace Melnotro.Services.PartCatalog.Contracts.Dto.PartExtraData
         {
             switch (result)
             {
-                case PartExtraParameterValueStatus.SuccessValue:
-                case PartExtraParameterValueStatus.SuccessEmptyValue:
+                case PartExtraParameterValueStatus.NewValueRequested:
+                case PartExtraParameterValueStatus.WasAlreadyRequestedOrFree:
                     return true;
             }
 

@@ -23,12 +23,12 @@ namespace Melnotro.Services.PartCatalog.Contracts.Dto.PartSources
         public string? ApiKey { get; set; }
 
         /// <summary>
-        /// Checks only the fields needed by the chosen credential type. Unknown stops with a single
+        /// Checks only the fields needed by the chosen credential type. Undefined stops with a single
         /// error.
         /// </summary>
         public IEnumerable<ValidationResult> Validate(ValidationContext validationContext)
         {
-            if (CredentialsType == CustomPricingApiCredentialType.Unknown)
+            if (CredentialsType == CustomPricingApiCredentialType.Undefined)
             {
                 yield return new ValidationResult(
                     "Unknown CredentialsType.",

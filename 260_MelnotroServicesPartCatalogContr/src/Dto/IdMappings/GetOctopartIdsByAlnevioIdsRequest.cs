@@ -1,0 +1,6 @@
+namespace Melnotro.Services.PartCatalog.Contracts.Dto.IdMappings
+{
+    public class GetOctopartIdsByAlnevioIdsRequest
+    {
+    }
+}

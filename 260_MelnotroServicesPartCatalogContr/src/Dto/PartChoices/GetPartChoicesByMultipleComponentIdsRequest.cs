@@ -1,0 +1,7 @@
+namespace Melnotro.Services.PartCatalog.Contracts.Dto.PartChoices
+{
+    public class GetPartChoicesByMultipleComponentIdsRequest
+    {
+        public string[] ComponentGuids { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Melnotro.Services.PartCatalog.Contracts.Dto.PartChoices
+{
+    public class PartChoicesCountResponse
+    {
+        public int PartChoicesCount { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Melnotro.Services.PartCatalog.Contracts.Dto.PartExtraData
+{
+    public class QueryPartExtraParametersStatusRequest
+    {
+    }
+}
