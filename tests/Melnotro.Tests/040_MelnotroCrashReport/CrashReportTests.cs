@@ -140,8 +140,23 @@ namespace Melnotro.Tests.CrashReport
             Assert.Contains("<PreparedCallstack>STACK</PreparedCallstack>", e.Source);
         }
 
+        // CrashReporter's static constructor hooks process-wide exception handlers, so it is
+        // loaded only in an AppDomain of its own, unloaded afterwards.
         [Fact]
         public void ErrorDetailsTellSoftErrorsFromHardOnes()
+        {
+            var domain = AppDomain.CreateDomain("crashreport", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                domain.DoCallBack(CheckErrorDetails);
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        private static void CheckErrorDetails()
         {
             var getErrorDetails = typeof(CrashReporter).GetMethod("GetErrorDetails", BindingFlags.NonPublic | BindingFlags.Static);
             (string Message, bool IsSoft) Details(Exception e)
