@@ -338,7 +338,7 @@ namespace Melnotro.Performance
 
         public static bool IsRunningInNetCore()
         {
-            return Utils.CurrentDotNetRuntime == DotNetRuntime.Core;
+            return DXP.Utils.CurrentDotNetRuntime == DotNetRuntime.NetCore;
         }
     }
 }

@@ -293,7 +293,7 @@ public class ParameterValueConverter : IParameterValueConvertorFactory
         // Commas become points so both "1,5" and "1.5" parse as 1.5 under the invariant culture; a
         // group separator such as "1,000" therefore reads as 1.000, that is 1.
         var fixedValue = value.Replace(',', '.');
-        return double.TryParse(fixedValue, CultureInfo.InvariantCulture, out result);
+        return double.TryParse(fixedValue, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out result);
     }
 
     private bool IsValidDecimalValue(string value)

@@ -10,6 +10,10 @@ namespace SelsaRix.GarmeTia
         public APIException(string message) : base(message)
 		{
 		}
+        public APIException(System.Exception innerException, string message, params string[] args)
+            : base(string.Format(message, args), innerException)
+		{
+		}
 	}
 
     public class APIInventorySizeExceededException : APIException

@@ -5,7 +5,7 @@ using SelsaRix.ConfigurationStore.Models;
 using SelsaRix.InternalLogger;
 using SelsaRix.GarmeTia.Enums;
 using SelsaRix.GarmeTia.Models;
-using SelsaRix.GarmeTia.Models.BoMStructure.CommonBoMStructure.BoMDocument;
+using static SelsaRix.GarmeTia.Models.BoMStructure.CommonBoMStructure.BoMDocument;
 using SelsaRix.GarmeTia.Models.User;
 using SelsaRix.GarmeTia.Properties;
 using System;

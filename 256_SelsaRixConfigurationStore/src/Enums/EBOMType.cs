@@ -11,6 +11,20 @@ namespace SelsaRix.ConfigurationStore.Enums
         [Display(DisplayName = "Multi level BOM")] MultiLevelBOM,
         [Display(DisplayName = "Catalog", Visibility = false)] PartCatalog,
         [Display(DisplayName = "Catalog", Visibility = false)] ItemToCatalog,
-        [Display(DisplayName = "CustomObject", Visibility = false)] CustomObject
+        [Display(DisplayName = "CustomObject", Visibility = false)] CustomObject,
+        // The names that the serializer (208) and the web-service utilities (290) use; not offered
+        // in the settings.
+        [Display(DisplayName = "EBOM", Visibility = false)] EBOM,
+        [Display(DisplayName = "EBOM single level", Visibility = false)] EBOM_SingleLevel,
+        [Display(DisplayName = "EBOM multi level", Visibility = false)] EBOM_MultiLevel,
+        [Display(DisplayName = "EBOM inventory", Visibility = false)] EBOM_Inventory,
+        [Display(DisplayName = "EBOM inventory document", Visibility = false)] EBOM_InventoryDocument,
+        [Display(DisplayName = "Configuration", Visibility = false)] Configuration,
+        [Display(DisplayName = "Configuration with parts", Visibility = false)] ConfigurationWithParts,
+        [Display(DisplayName = "Item", Visibility = false)] Item,
+        [Display(DisplayName = "Parts", Visibility = false)] PARTS,
+        [Display(DisplayName = "Inventory", Visibility = false)] INVENTORY,
+        [Display(DisplayName = "Folder", Visibility = false)] FOLDER,
+        [Display(DisplayName = "Multi level", Visibility = false)] MULTILEVEL
     }
 }

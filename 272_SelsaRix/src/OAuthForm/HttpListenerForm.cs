@@ -46,7 +46,8 @@ namespace SelsaRix.OAuthForm
 
             // OAuthUrl must already hold a query string, because state is appended with '&'.
             string authUrl = string.Format("{0}&state={1}", _storage.OAuthUrl, _state);
-            Process.Start(authUrl);
+            // Mono cannot pass a URL to the desktop (Process.Start(url) fails there); xdg-open does.
+            Process.Start(Type.GetType("Mono.Runtime") != null ? new ProcessStartInfo("xdg-open", "\"" + authUrl + "\"") : new ProcessStartInfo(authUrl));
             // GetContext blocks this worker thread until a request arrives.
             HttpListenerContext context = _listener.GetContext();
             // A request without the matching state gets a 400, and the listener waits for the next

@@ -174,7 +174,7 @@ namespace SelsaRix.UploaderStorage.A360
             RestRequest request = this.InitRequest(endpointBuilder.ToString(), Method.POST);
             // With RestSharp, a body parameter's Name is used as its content type, so this sends
             // the body as application/vnd.api+json.
-            request.AddParameter(new Parameter { Type = ParameterType.RequestBody, Value = jsonBody, Name = "application/vnd.api+json" });
+            request.AddParameter(new Parameter(null, null, ParameterType.RequestBody) { Type = ParameterType.RequestBody, Value = jsonBody, Name = "application/vnd.api+json" });
 
             return this.ExecuteRequest<A360Item>(request);
         }
@@ -218,7 +218,7 @@ namespace SelsaRix.UploaderStorage.A360
                 new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore });
 
             RestRequest request = this.InitRequest(endpointBuilder.ToString(), Method.POST);
-            request.AddParameter(new Parameter { Type = ParameterType.RequestBody, Value = jsonBody, Name = "application/vnd.api+json" });
+            request.AddParameter(new Parameter(null, null, ParameterType.RequestBody) { Type = ParameterType.RequestBody, Value = jsonBody, Name = "application/vnd.api+json" });
 
             return this.ExecuteRequest<A360Item>(request);
         }
@@ -332,7 +332,7 @@ namespace SelsaRix.UploaderStorage.A360
                 new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore });
 
             RestRequest request = this.InitRequest(endpointBuilder.ToString(), Method.POST);
-            request.AddParameter(new Parameter { Type = ParameterType.RequestBody, Value = jsonBody, Name = "application/vnd.api+json" });
+            request.AddParameter(new Parameter(null, null, ParameterType.RequestBody) { Type = ParameterType.RequestBody, Value = jsonBody, Name = "application/vnd.api+json" });
 
             return this.ExecuteRequest<A360Item>(request);
         }
@@ -386,7 +386,7 @@ namespace SelsaRix.UploaderStorage.A360
                 new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore });
 
             RestRequest request = this.InitRequest(endpointBuilder.ToString(), Method.POST);
-            request.AddParameter(new Parameter { Type = ParameterType.RequestBody, Value = jsonBody, Name = "application/vnd.api+json" });
+            request.AddParameter(new Parameter(null, null, ParameterType.RequestBody) { Type = ParameterType.RequestBody, Value = jsonBody, Name = "application/vnd.api+json" });
 
             return this.ExecuteRequest<A360Item>(request);
         }

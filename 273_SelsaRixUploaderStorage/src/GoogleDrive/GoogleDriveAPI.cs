@@ -27,13 +27,13 @@ namespace SelsaRix.UploaderStorage.GoogleDrive
             var metadata = new GoogleDriveFileMetadata(EGoogleMimeType.GoogleDriveFolder, name, parentId);
 
             var request = InitRequest(FILELIST_ENDPOINT, Method.POST);
-            request.AddParameter(new Parameter()
+            request.AddParameter(new Parameter(null, null, ParameterType.RequestBody)
             {
                 Type = ParameterType.QueryStringWithoutEncode,
                 Name = "fields",
                 Value = FILDSET
             });
-            request.AddParameter(new Parameter()
+            request.AddParameter(new Parameter(null, null, ParameterType.RequestBody)
             {
                 Type = ParameterType.RequestBody,
                 Value = metadata.ToString(),
@@ -48,13 +48,13 @@ namespace SelsaRix.UploaderStorage.GoogleDrive
             // No mimeType is set, so Drive infers the type from the uploaded content.
             var metadata = new GoogleDriveFileMetadata(fileName, parentId);
             var request = InitRequest(endpoint.ToString(), Method.POST);
-            request.AddParameter(new Parameter()
+            request.AddParameter(new Parameter(null, null, ParameterType.RequestBody)
             {
                 Type = ParameterType.QueryStringWithoutEncode,
                 Name = "uploadType",
                 Value = "multipart"
             });
-            request.AddParameter(new Parameter()
+            request.AddParameter(new Parameter(null, null, ParameterType.RequestBody)
             {
                 Type = ParameterType.QueryStringWithoutEncode,
                 Name = "fields",
@@ -76,13 +76,13 @@ namespace SelsaRix.UploaderStorage.GoogleDrive
             var metadata = new GoogleDriveFileMetadata(fileName, null);
             var request = InitRequest(endpoint.ToString(), Method.PATCH);
 
-            request.AddParameter(new Parameter()
+            request.AddParameter(new Parameter(null, null, ParameterType.RequestBody)
             {
                 Type = ParameterType.QueryStringWithoutEncode,
                 Name = "uploadType",
                 Value = "multipart"
             });
-            request.AddParameter(new Parameter()
+            request.AddParameter(new Parameter(null, null, ParameterType.RequestBody)
             {
                 Type = ParameterType.QueryStringWithoutEncode,
                 Name = "fields",
@@ -114,13 +114,13 @@ namespace SelsaRix.UploaderStorage.GoogleDrive
             var request = InitRequest(FILELIST_ENDPOINT, Method.GET);
 
             // see more https://developers.google.com/drive/v3/web/search-parameters
-            request.AddParameter(new Parameter()
+            request.AddParameter(new Parameter(null, null, ParameterType.RequestBody)
             {
                 Type = ParameterType.QueryStringWithoutEncode,
                 Name = "q",
                 Value = query.ToString()
             });
-            request.AddParameter(new Parameter()
+            request.AddParameter(new Parameter(null, null, ParameterType.RequestBody)
             {
                 Type = ParameterType.QueryStringWithoutEncode,
                 Name = "fields",

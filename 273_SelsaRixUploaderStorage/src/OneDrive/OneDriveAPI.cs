@@ -102,7 +102,7 @@ namespace SelsaRix.UploaderStorage.OneDrive
                                 .Replace("{parentId}", parentId)
                                 .Replace("{fileName}", fileName);
             var request = InitRequest(endpoint.ToString(), Method.PUT);
-            request.AddParameter(new Parameter()
+            request.AddParameter(new Parameter(null, null, ParameterType.RequestBody)
             {
                 Type = ParameterType.RequestBody,
                 Value = content,
@@ -137,7 +137,7 @@ namespace SelsaRix.UploaderStorage.OneDrive
             // 0-319/1000".
             request.AddHeader("Content-Length", contentLength);
             request.AddHeader("Content-Range", contentRange);
-            request.AddParameter(new Parameter()
+            request.AddParameter(new Parameter(null, null, ParameterType.RequestBody)
             {
                 Type = ParameterType.RequestBody,
                 Value = content,

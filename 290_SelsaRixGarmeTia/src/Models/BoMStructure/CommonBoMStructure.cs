@@ -1,4 +1,4 @@
-using SelsaRix.GarmeTia.JSONSerializer;
+using static SelsaRix.GarmeTia.JSONSerializer;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 

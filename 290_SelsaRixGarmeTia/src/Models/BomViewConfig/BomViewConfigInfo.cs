@@ -45,6 +45,6 @@ namespace SelsaRix.GarmeTia.Models.BomViewConfig
 	
 	public class UserData
 	{
-		public SelsaRixSettings SelsaRixSettings { get; set; }
+		public Models.SelsaRixSettings.SelsaRixSettings SelsaRixSettings { get; set; }
 	}
 }

@@ -1,0 +1,7 @@
+namespace Melnotro.Controls.Wpf
+{
+    /// <summary>The views' text box: a WPF TextBox.</summary>
+    public class TextBox : System.Windows.Controls.TextBox
+    {
+    }
+}

@@ -1,0 +1,66 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
+
+namespace Melnotro.Controls.Wpf
+{
+    /// <summary>
+    /// Base of the view models: raises PropertyChanged, and its Set helpers store a new value only
+    /// when it differs from the old one, then notify (and run a follow-up action).
+    /// </summary>
+    public abstract class NotifyPropertyChangedBase : INotifyPropertyChanged
+    {
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        protected void RaisePropertyChanged([CallerMemberName] string propertyName = null)
+        {
+            OnPropertyChanged(propertyName);
+        }
+
+        /// <summary>Stores <paramref name="value"/> and notifies; false when the value was already there.</summary>
+        protected bool Set<T>(ref T field, T value, [CallerMemberName] string propertyName = null)
+        {
+            if (EqualityComparer<T>.Default.Equals(field, value))
+                return false;
+            field = value;
+            OnPropertyChanged(propertyName);
+            return true;
+        }
+
+        /// <summary>As <see cref="Set{T}"/>, then runs <paramref name="onChanged"/> when the value changed.</summary>
+        protected bool SetAndRun<T>(ref T field, T value, Action onChanged, [CallerMemberName] string propertyName = null)
+        {
+            if (!Set(ref field, value, propertyName))
+                return false;
+            onChanged?.Invoke();
+            return true;
+        }
+
+        /// <summary>As <see cref="Set{T}"/>, then starts <paramref name="onChanged"/> when the value changed.</summary>
+        protected bool SetAndRunTask<T>(ref T field, T value, Func<Task> onChanged, [CallerMemberName] string propertyName = null)
+        {
+            if (!Set(ref field, value, propertyName))
+                return false;
+            onChanged?.Invoke();
+            return true;
+        }
+
+        /// <summary>Stores the value and, when it changed, notifies every name given.</summary>
+        protected bool SetAndNotifyChangedProperties<T>(ref T field, T value, params string[] propertyNames)
+        {
+            if (EqualityComparer<T>.Default.Equals(field, value))
+                return false;
+            field = value;
+            foreach (var name in propertyNames)
+                OnPropertyChanged(name);
+            return true;
+        }
+    }
+}

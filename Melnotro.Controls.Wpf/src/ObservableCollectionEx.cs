@@ -1,0 +1,123 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Collections.Specialized;
+using System.ComponentModel;
+
+namespace Melnotro.Controls.Wpf
+{
+    /// <summary>
+    /// An ObservableCollection that can take many items at once and hold back its change events
+    /// while a batch runs; one Reset follows a held-back batch that changed the collection.
+    /// </summary>
+    public class ObservableCollectionEx<T> : ObservableCollection<T>
+    {
+        private int suppressDepth;
+        private bool changedWhileSuppressed;
+
+        public ObservableCollectionEx()
+        {
+        }
+
+        public ObservableCollectionEx(IEnumerable<T> items)
+            : base(items)
+        {
+        }
+
+        /// <summary>Holds back change events until the returned block is disposed.</summary>
+        public IDisposable DeclareSuppressChangeEventsBlock()
+        {
+            suppressDepth++;
+            return new SuppressBlock(this);
+        }
+
+        public void AddRange(IEnumerable<T> items)
+        {
+            foreach (var item in items)
+                Add(item);
+        }
+
+        /// <summary>Adds the items with one Reset notification instead of one per item.</summary>
+        public void AddRangeSuppressChangeEvents(IEnumerable<T> items)
+        {
+            using (DeclareSuppressChangeEventsBlock())
+                AddRange(items);
+        }
+
+        /// <summary>Replaces the whole content with one Reset notification.</summary>
+        public void ReplaceAllSuppressChangeEvents(IEnumerable<T> items)
+        {
+            using (DeclareSuppressChangeEventsBlock())
+            {
+                var copy = new List<T>(items);
+                Clear();
+                AddRange(copy);
+            }
+        }
+
+        /// <summary>Reserves room for <paramref name="capacity"/> items.</summary>
+        public void SetCapacity(int capacity)
+        {
+            if (Items is List<T> list && list.Capacity < capacity)
+                list.Capacity = capacity;
+        }
+
+        public bool Exists(Predicate<T> match) => FindIndex(match) >= 0;
+
+        public int FindIndex(Predicate<T> match)
+        {
+            for (var i = 0; i < Count; i++)
+            {
+                if (match(this[i]))
+                    return i;
+            }
+            return -1;
+        }
+
+        public void ForEach(Action<T> action)
+        {
+            foreach (var item in new List<T>(this))
+                action(item);
+        }
+
+        protected override void OnCollectionChanged(NotifyCollectionChangedEventArgs e)
+        {
+            if (suppressDepth > 0)
+            {
+                changedWhileSuppressed = true;
+                return;
+            }
+            base.OnCollectionChanged(e);
+        }
+
+        protected override void OnPropertyChanged(PropertyChangedEventArgs e)
+        {
+            if (suppressDepth > 0)
+                return;
+            base.OnPropertyChanged(e);
+        }
+
+        private void EndSuppress()
+        {
+            if (--suppressDepth > 0 || !changedWhileSuppressed)
+                return;
+            changedWhileSuppressed = false;
+            OnPropertyChanged(new PropertyChangedEventArgs(nameof(Count)));
+            OnPropertyChanged(new PropertyChangedEventArgs("Item[]"));
+            OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
+        }
+
+        private sealed class SuppressBlock : IDisposable
+        {
+            private ObservableCollectionEx<T> owner;
+
+            public SuppressBlock(ObservableCollectionEx<T> owner) => this.owner = owner;
+
+            public void Dispose()
+            {
+                owner?.EndSuppress();
+                owner = null;
+            }
+        }
+    }
+}
