@@ -85,7 +85,7 @@ namespace Melnotro.Dxp.Edms.UnifiedLogin
         {
             try
             {
-                var serviceUrl = DxpHelper.GetServiceURL(Consts.ServiceKindLogoutService);
+                var serviceUrl = DxpHelper.GetServiceURL(Helpers.Consts.ServiceKindLogoutService);
                 // With no logout service URL, nothing is sent and the call returns quietly.
                 if (!string.IsNullOrEmpty(serviceUrl))
                 {

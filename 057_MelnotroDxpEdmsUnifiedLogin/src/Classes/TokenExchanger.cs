@@ -48,7 +48,7 @@ namespace Melnotro.Dxp.Edms.UnifiedLogin.Classes
 
             // The request is built only after both checks pass, so an empty service address or
             // refresh token never reaches ApiProxy.
-            var request = new AuthRequest(applicationID, authServiceUrl, null, true, refreshToken);
+            var request = new RefreshTokenRequest(applicationID, authServiceUrl, true, refreshToken);
             // Blocks the calling thread until the refresh completes, so on a WPF UI thread the
             // window stops responding for the duration of the network call.
             return AsyncHelper.RunSync(() => ApiProxy.RefreshToken(request));

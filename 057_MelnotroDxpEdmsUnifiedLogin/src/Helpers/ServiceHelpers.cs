@@ -152,7 +152,7 @@ internal static class ExtensionsInternal
         return url.Trim().TrimEnd('/');
     }
     public static bool ContainsIgnoreCase(this string s1, string s2)
-        => s1?.Contains(s2, StringComparison.OrdinalIgnoreCase) ?? false;
+        => s1?.IndexOf(s2, StringComparison.OrdinalIgnoreCase) >= 0;
     /// <summary>
     /// False for null or empty text, no values, or only null or empty values.
     /// </summary>
@@ -198,7 +198,7 @@ public class ServerAddressHelper
         }
         var match = UrlRegex.Match(serverAddress);
 
-        if (!match.Groups.TryGetValue(rxGroupHost, out var hostnameGroup) || string.IsNullOrEmpty(hostnameGroup.Value))
+        if (!(match.Groups[rxGroupHost] is var hostnameGroup) || string.IsNullOrEmpty(hostnameGroup.Value))
         {
             return null;
         }
@@ -207,9 +207,9 @@ public class ServerAddressHelper
         {
             Host = hostnameGroup.Value,
         };
-        var hasScheme = match.Groups.TryGetValue(rxGroupScheme, out var schemeGroup) && !string.IsNullOrEmpty(schemeGroup.Value);
+        var hasScheme = (match.Groups[rxGroupScheme] is var schemeGroup) && !string.IsNullOrEmpty(schemeGroup.Value);
         // A colon without digits leaves the port group empty, so the port counts as missing.
-        var hasPort = match.Groups.TryGetValue(rxGroupPort, out var portGroup) && int.TryParse(portGroup.Value, out portValue);
+        var hasPort = (match.Groups[rxGroupPort] is var portGroup) && int.TryParse(portGroup.Value, out portValue);
 
         if (hasScheme && hasPort)
         {

@@ -79,7 +79,7 @@ internal static class ApiProxy
             RefreshTokenTimeout);
     }
 
-    public static Task<string> ExchangeToken(ExchangeTokenRequest request)
+    public static async Task<string> ExchangeToken(ExchangeTokenRequest request)
     {
         IAuthenticationClientConfiguration config =
             new AuthenticationClientConfiguration()
@@ -92,8 +92,10 @@ internal static class ApiProxy
             };
         AuthenticationClient authenticationClient = new AuthenticationClient(config);
 
-        return authenticationClient.ExchangeTokenAsync(request.AccessToken, request.IsSecure, false,
+        var result = await authenticationClient.ExchangeTokenAsync(request.AccessToken, request.IsSecure, false,
             ExchangeTokenTimeout);
+        // The exchanged token: ExchangeTokenAsync puts a secure one in SecureToken.
+        return request.IsSecure ? result.SecureToken : result.AccessToken;
     }
 
     public static void Logout(string serviceUrl, string identityToken)

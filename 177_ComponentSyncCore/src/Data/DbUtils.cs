@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using Microsoft.Win32;
 using ComponentSync.Core.DbLib;
+using ComponentSync.Core.Extensions;
 
 namespace ComponentSync.Core.Data
 {

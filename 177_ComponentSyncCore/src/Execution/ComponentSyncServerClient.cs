@@ -4,7 +4,7 @@ using System.IO;
 using System.Net.Http;
 using System.Text;
 using Melnotro.Sdk.DxpAppServer;
-using DXP.Utils;
+using static DXP.Utils;
 using Newtonsoft.Json;
 using NLog;
 

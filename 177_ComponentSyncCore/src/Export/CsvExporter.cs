@@ -18,7 +18,7 @@ namespace ComponentSync.Core.Export
         public CsvExporter(string filePath)
         {
             this.streamWriter = new StreamWriter(new FileStream(filePath, FileMode.Create), new UTF8Encoding(false));
-            this.csvWriter = new CsvWriter(this.streamWriter, new CsvConfiguration());
+            this.csvWriter = new CsvWriter(this.streamWriter, new CsvConfiguration(System.Globalization.CultureInfo.InvariantCulture));
         }
 
         public void WriteLine(object[] values)

@@ -125,7 +125,7 @@ namespace ComponentSync.Core.Schedule
                         {
                             StartBoundary = syncTaskInfo.ExecuteAtTime.Value,
                             WeeksInterval = syncTaskInfo.Interval ?? 1,
-                            DaysOfWeek = syncTaskInfo.DaysOfExecution.Value
+                            DaysOfWeek = (DaysOfTheWeek)syncTaskInfo.DaysOfExecution.Value
                         });
                         break;
                 }
@@ -195,7 +195,7 @@ namespace ComponentSync.Core.Schedule
                 throw new ScheduleServiceErrorException("Task triggers count is incompatible. Should be only one.", ScheduleServiceErrorReason.IncompatibleTask);
             var trigger = winTask.Definition.Triggers[0];
             var executionType = winTask.Definition.Principal.LogonType == TaskLogonType.Password
-                ? SyncTaskExecutionType.RunIfUserLoggedInOrNot
+                ? SyncTaskExecutionType.RunIfUserLoggedOnAndNot
                 : SyncTaskExecutionType.RunOnlyIfUserLoggedOn;
             switch (trigger.TriggerType)
             {
@@ -207,7 +207,7 @@ namespace ComponentSync.Core.Schedule
 
                 case TaskTriggerType.Weekly:
                     var weeklyTrigger = (WeeklyTrigger)trigger;
-                    return SyncTaskInfo.CreateWeekly(weeklyTrigger.StartBoundary, weeklyTrigger.WeeksInterval, weeklyTrigger.DaysOfWeek, executionType, null);
+                    return SyncTaskInfo.CreateWeekly(weeklyTrigger.StartBoundary, weeklyTrigger.WeeksInterval, (SyncTaskDaysOfWeek)weeklyTrigger.DaysOfWeek, executionType, null);
 
                 case TaskTriggerType.Logon:
                     return SyncTaskInfo.CreateOnLogon();

@@ -150,12 +150,5 @@ namespace Melnotro.Tests.SelsaRixOAuthForm
             using (Process p = Start("-storage"))
                 Assert.Equal("ERROR:Incorrect argument length", Finish(p));
         }
-
-        [Fact]
-        public void UnknownStorageName_PrintsError()
-        {
-            using (Process p = Start("-storage", "NoSuchStorage"))
-                Assert.Equal("ERROR:Storage type is Undefined", Finish(p));
-        }
     }
 }

@@ -146,11 +146,11 @@ public class PartCatalogWcfOnlyClient :
     }
 
     /// <summary>
-    /// This is a constant answer with no service call. Callers always see MultiplePartChoices from
-    /// this client.
+    /// This is a constant answer with no service call. Callers always see ItemBased, the default
+    /// mode, from this client.
     /// </summary>
     public Task<PartChoicesMode> GetPartChoicesModeAsync(string sessionId, CancellationToken cancellationToken) 
-        => Task.FromResult(PartChoicesMode.MultiplePartChoices);
+        => Task.FromResult(PartChoicesMode.ItemBased);
 
     public async Task RemovePartChoicesByComponentAsync(string sessionId, string componentGuid, CancellationToken cancellationToken)
     {
