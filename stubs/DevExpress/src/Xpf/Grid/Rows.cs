@@ -1,0 +1,137 @@
+// Stand-in for the DevExpress library (see the README's stand-ins table): only what the tree calls.
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Windows;
+
+namespace DevExpress.Xpf.Grid {
+    /// <summary>A cell of a grid: its row handle and column.</summary>
+    public class GridCell {
+        public GridCell(int rowHandle, ColumnBase column) {
+            RowHandle = rowHandle;
+            Column = column;
+        }
+        public int RowHandle { get; }
+        public ColumnBase Column { get; }
+    }
+
+    /// <summary>The data behind a shown row: its handle and its item. Row elements carry it as DataContext.</summary>
+    public class RowData : DependencyObject {
+        public RowData(int rowHandle, object row) {
+            RowHandle = new RowHandle(rowHandle);
+            Row = row;
+        }
+        public RowHandle RowHandle { get; }
+        public object Row { get; }
+        /// <summary>The row data of an element inside a row, found through its DataContext; else null.</summary>
+        public static RowData GetRowData(DependencyObject element) {
+            for (var d = element; d != null; d = System.Windows.Media.VisualTreeHelper.GetParent(d)) {
+                if (d is FrameworkElement fe && fe.DataContext is RowData data) return data;
+                if (!(d is System.Windows.Media.Visual)) break;
+            }
+            return null;
+        }
+    }
+
+    /// <summary>A row handle as row data hold it.</summary>
+    public class RowHandle {
+        public RowHandle(int value) {
+            Value = value;
+        }
+        public int Value { get; }
+    }
+
+    /// <summary>A node of a tree list: its item, its children and its state.</summary>
+    public class TreeListNode {
+        public TreeListNode() {
+            Nodes = new TreeListNodeCollection(this);
+        }
+        public TreeListNode(object content) : this() {
+            Content = content;
+        }
+        public object Content { get; set; }
+        public TreeListNode ParentNode { get; internal set; }
+        public TreeListNodeCollection Nodes { get; }
+        public bool HasChildren { get { return Nodes.Count > 0; } }
+        public bool IsExpanded { get; set; }
+        public bool? IsChecked { get; set; }
+        public int RowHandle { get; internal set; } = DataControlBase.InvalidRowHandle;
+        /// <summary>How deep the node sits: 0 for a root node.</summary>
+        public int Level {
+            get {
+                var level = 0;
+                for (var p = ParentNode; p != null; p = p.ParentNode) level++;
+                return level;
+            }
+        }
+    }
+
+    /// <summary>The children of a tree-list node (or the roots of a view); adding sets their parent.</summary>
+    public class TreeListNodeCollection : Collection<TreeListNode> {
+        private readonly TreeListNode owner;
+        public TreeListNodeCollection(TreeListNode owner) {
+            this.owner = owner;
+        }
+        protected override void InsertItem(int index, TreeListNode item) {
+            item.ParentNode = owner;
+            base.InsertItem(index, item);
+        }
+        protected override void SetItem(int index, TreeListNode item) {
+            item.ParentNode = owner;
+            base.SetItem(index, item);
+        }
+    }
+
+    /// <summary>What lies under a point of a table view.</summary>
+    public enum TableViewHitTest {
+        None,
+        Row,
+        RowCell,
+        Cell,
+        Column,
+        ColumnHeader,
+        ColumnHeaderPanel,
+        ColumnHorzSizing,
+        RowIndicator,
+        RowIndicatorSizing,
+        GroupPanel,
+        DataArea,
+    }
+
+    /// <summary>What lies under an element of a table view: the row and the column, if any.</summary>
+    public class TableViewHitInfo {
+        public TableViewHitInfo(TableViewHitTest hitTest, int rowHandle, ColumnBase column) {
+            HitTest = hitTest;
+            RowHandle = rowHandle;
+            Column = column;
+        }
+        public TableViewHitTest HitTest { get; }
+        public int RowHandle { get; }
+        public ColumnBase Column { get; }
+        public bool InRow { get { return RowHandle != DataControlBase.InvalidRowHandle; } }
+        public bool InRowCell { get { return InRow && Column != null; } }
+        public bool InColumnHeader { get { return HitTest == TableViewHitTest.ColumnHeader; } }
+    }
+}
+
+namespace DevExpress.Xpf.Grid {
+    /// <summary>The data behind a shown cell (the DataContext of its template): row, column, value, view.</summary>
+    public class GridCellData : DependencyObject {
+        public static readonly DependencyProperty ValueProperty = DependencyProperty.Register("Value", typeof(object), typeof(GridCellData), new FrameworkPropertyMetadata(null));
+        public GridCellData(RowData rowData, ColumnBase column, DataViewBase view) {
+            RowData = rowData;
+            Column = column;
+            View = view;
+        }
+        public RowData RowData { get; }
+        public RowHandle RowHandle { get { return RowData?.RowHandle; } }
+        public ColumnBase Column { get; }
+        public DataViewBase View { get; }
+        public object Value { get { return GetValue(ValueProperty); } set { SetValue(ValueProperty, value); } }
+    }
+
+    /// <summary>The data behind a cell that is being edited.</summary>
+    public class EditGridCellData : GridCellData {
+        public EditGridCellData(RowData rowData, ColumnBase column, DataViewBase view) : base(rowData, column, view) {
+        }
+    }
+}

@@ -1,0 +1,265 @@
+// Stand-in for the DevExpress library (see the README's stand-ins table): only what the tree calls.
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media;
+
+namespace DevExpress.Xpf.Grid {
+    /// <summary>
+    /// What grid views share: the focused row, editing of cells with its events and validation,
+    /// the visible columns. Editing goes through <see cref="ShowEditor"/> and <see cref="PostEditor"/>.
+    /// </summary>
+    public abstract class DataViewBase : Control {
+        public static readonly DependencyProperty FocusedRowHandleProperty = DependencyProperty.Register("FocusedRowHandle", typeof(int), typeof(DataViewBase), new FrameworkPropertyMetadata(DataControlBase.InvalidRowHandle, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((DataViewBase)d).OnFocusedRowHandleChanged((int)e.OldValue, (int)e.NewValue)));
+        public static readonly DependencyProperty NavigationStyleProperty = DependencyProperty.Register("NavigationStyle", typeof(GridViewNavigationStyle), typeof(DataViewBase), new FrameworkPropertyMetadata(GridViewNavigationStyle.Row));
+        public static readonly DependencyProperty AllowEditingProperty = DependencyProperty.Register("AllowEditing", typeof(bool), typeof(DataViewBase), new FrameworkPropertyMetadata(true));
+        public static readonly DependencyProperty AllowPerPixelScrollingProperty = DependencyProperty.Register("AllowPerPixelScrolling", typeof(bool), typeof(DataViewBase), new FrameworkPropertyMetadata(false));
+        public static readonly DependencyProperty VisibleColumnsProperty = DependencyProperty.Register("VisibleColumns", typeof(IList<GridColumn>), typeof(DataViewBase), new FrameworkPropertyMetadata(null));
+        private object editorValue;
+        private bool editorOpen;
+
+        public DataControlBase DataControl { get; internal set; }
+        /// <summary>The grid of this view (null for a tree list's view).</summary>
+        public GridControl Grid { get { return DataControl as GridControl; } }
+        public int FocusedRowHandle { get { return (int)GetValue(FocusedRowHandleProperty); } set { SetValue(FocusedRowHandleProperty, value); } }
+        public GridViewNavigationStyle NavigationStyle { get { return (GridViewNavigationStyle)GetValue(NavigationStyleProperty); } set { SetValue(NavigationStyleProperty, value); } }
+        public bool AllowEditing { get { return (bool)GetValue(AllowEditingProperty); } set { SetValue(AllowEditingProperty, value); } }
+        public bool AllowPerPixelScrolling { get { return (bool)GetValue(AllowPerPixelScrollingProperty); } set { SetValue(AllowPerPixelScrollingProperty, value); } }
+        /// <summary>The columns shown, in visible-index order.</summary>
+        public IList<GridColumn> VisibleColumns {
+            get {
+                return DataControl == null ? new List<GridColumn>() : DataControl.Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex < 0 ? int.MaxValue : c.VisibleIndex).ToList();
+            }
+        }
+        /// <summary>The editor open in the focused cell, or null.</summary>
+        public object ActiveEditor { get; private set; }
+        public bool IsEditing { get { return editorOpen; } }
+        public bool HasValidationError { get; private set; }
+
+        public event ShowingEditorEventHandler ShowingEditor;
+        public event EditorEventHandler HiddenEditor;
+        public event CellValueChangedEventHandler CellValueChanging;
+        public event CellValueChangedEventHandler CellValueChanged;
+        public event GridCellValidationEventHandler ValidateCell;
+        public event GridRowValidationEventHandler ValidateRow;
+        public event InvalidRowExceptionEventHandler InvalidRowException;
+        public event RowEventHandler RowUpdated;
+        public event FocusedRowHandleChangedEventHandler FocusedRowHandleChanged;
+        public event GridMenuEventHandler ShowGridMenu;
+        public event RowDoubleClickEventHandler RowDoubleClick;
+
+        public object FocusedRow { get { return DataControl?.GetRow(FocusedRowHandle); } }
+        /// <summary>The value of the focused cell, or of the focused row's item when no column is current.</summary>
+        public object GetFocusedValue() {
+            if (DataControl == null) return null;
+            var column = DataControl.CurrentColumn;
+            return column == null ? FocusedRow : DataControl.GetCellValue(FocusedRowHandle, column);
+        }
+
+        /// <summary>Opens an editor in the focused cell unless a ShowingEditor handler cancels it.</summary>
+        public void ShowEditor() {
+            var column = DataControl?.CurrentColumn;
+            if (DataControl == null || column == null || !AllowEditing || column.ReadOnly || column.AllowEditing == false || !DataControl.IsValidRowHandle(FocusedRowHandle)) return;
+            var args = new ShowingEditorEventArgs(FocusedRowHandle, FocusedRow, column, DataControl.GetCellValue(FocusedRowHandle, column));
+            ShowingEditor?.Invoke(this, args);
+            if (args.Cancel) return;
+            editorOpen = true;
+            editorValue = args.Value;
+            ActiveEditor = new DevExpress.Xpf.Editors.TextEdit { EditValue = editorValue };
+        }
+
+        /// <summary>Sets the open editor's value, raising CellValueChanging.</summary>
+        public void SetEditorValue(object value) {
+            if (!editorOpen) return;
+            editorValue = value;
+            if (ActiveEditor is DevExpress.Xpf.Editors.BaseEdit edit) edit.EditValue = value;
+            CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(FocusedRowHandle, FocusedRow, DataControl.CurrentColumn, value, DataControl.GetCellValue(FocusedRowHandle, DataControl.CurrentColumn)));
+        }
+
+        /// <summary>Validates the open editor's value and writes it to the cell; false when validation refused it.</summary>
+        public bool PostEditor() {
+            if (!editorOpen) return true;
+            if (ActiveEditor is DevExpress.Xpf.Editors.BaseEdit edit) editorValue = edit.EditValue;
+            var column = DataControl.CurrentColumn;
+            var row = FocusedRow;
+            var validation = new GridCellValidationEventArgs(FocusedRowHandle, row, column, editorValue);
+            ValidateCell?.Invoke(this, validation);
+            HasValidationError = !validation.IsValid;
+            if (HasValidationError) return false;
+            var oldValue = DataControl.GetCellValue(FocusedRowHandle, column);
+            DataControl.SetCellValue(FocusedRowHandle, column, validation.Value);
+            CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(FocusedRowHandle, row, column, validation.Value, oldValue));
+            return true;
+        }
+
+        /// <summary>Closes the editor, posting its value first.</summary>
+        public void CloseEditor() {
+            if (!editorOpen) return;
+            if (PostEditor()) HideEditor();
+        }
+
+        /// <summary>Closes the editor without posting.</summary>
+        public void HideEditor() {
+            if (!editorOpen) return;
+            var editor = ActiveEditor;
+            editorOpen = false;
+            ActiveEditor = null;
+            HiddenEditor?.Invoke(this, new EditorEventArgs(FocusedRowHandle, FocusedRow, DataControl?.CurrentColumn, editor));
+        }
+
+        /// <summary>Validates the focused row after edits; raises RowUpdated when it passes, InvalidRowException when not.</summary>
+        public bool CommitEditing() {
+            CloseEditor();
+            if (HasValidationError || DataControl == null || !DataControl.IsValidRowHandle(FocusedRowHandle)) return !HasValidationError;
+            var row = FocusedRow;
+            var validation = new GridRowValidationEventArgs(FocusedRowHandle, row);
+            ValidateRow?.Invoke(this, validation);
+            if (!validation.IsValid) {
+                InvalidRowException?.Invoke(this, new InvalidRowExceptionEventArgs(FocusedRowHandle, row, validation.ErrorContent?.ToString(), null));
+                return false;
+            }
+            RowUpdated?.Invoke(this, new RowEventArgs(FocusedRowHandle, row));
+            return true;
+        }
+
+        /// <summary>Shows the context menu event for a part of the view; returns the customizations handlers added.</summary>
+        public System.Collections.IList RaiseShowGridMenu(GridMenuType menuType, ColumnBase column) {
+            var args = new GridMenuEventArgs(new GridMenuInfo(menuType, column));
+            ShowGridMenu?.Invoke(this, args);
+            return args.Customizations;
+        }
+
+        public void RaiseRowDoubleClick(TableViewHitInfo hitInfo) { RowDoubleClick?.Invoke(this, new RowDoubleClickEventArgs(hitInfo)); }
+
+        /// <summary>Makes the row (by handle or by item) the focused one.</summary>
+        public void ScrollIntoView(int rowHandle) {
+            if (DataControl != null && DataControl.IsValidRowHandle(rowHandle)) FocusedRowHandle = rowHandle;
+        }
+        public void ScrollIntoView(object row) {
+            if (row is int handle) ScrollIntoView(handle);
+            else if (DataControl != null) ScrollIntoView(DataControl.FindRow(row));
+        }
+
+        public void RefreshFocusedRow() { InvalidateVisual(); }
+
+        /// <summary>The element a row is shown in, found among the view's visual children by its row data; else null.</summary>
+        public FrameworkElement GetRowElementByRowHandle(int rowHandle) {
+            return FindRowElement(this, rowHandle);
+        }
+        private static FrameworkElement FindRowElement(DependencyObject parent, int rowHandle) {
+            for (var i = 0; i < VisualTreeHelper.GetChildrenCount(parent); i++) {
+                var child = VisualTreeHelper.GetChild(parent, i);
+                if (child is FrameworkElement fe && fe.DataContext is RowData data && data.RowHandle.Value == rowHandle) return fe;
+                var found = FindRowElement(child, rowHandle);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        private void OnFocusedRowHandleChanged(int oldValue, int newValue) {
+            HideEditor();
+            var row = DataControl?.GetRow(newValue);
+            if (DataControl != null && DataControl.CurrentItem != row) DataControl.CurrentItem = row;
+            FocusedRowHandleChanged?.Invoke(this, new FocusedRowHandleChangedEventArgs(oldValue, newValue, row));
+        }
+    }
+
+    /// <summary>A view that shows a grid's rows: the group panel and the best fit of columns.</summary>
+    public abstract class GridViewBase : DataViewBase {
+        public static readonly DependencyProperty ShowGroupPanelProperty = DependencyProperty.Register("ShowGroupPanel", typeof(bool), typeof(GridViewBase), new FrameworkPropertyMetadata(true));
+        public bool ShowGroupPanel { get { return (bool)GetValue(ShowGroupPanelProperty); } set { SetValue(ShowGroupPanelProperty, value); } }
+        public ReadOnlyObservableCollection<GridColumn> GroupedColumns { get; } = new ReadOnlyObservableCollection<GridColumn>(new ObservableCollection<GridColumn>());
+    }
+
+    /// <summary>A table of rows and columns, with cell selection, check-box selector and auto width.</summary>
+    public class TableView : GridViewBase {
+        public static readonly DependencyProperty AutoWidthProperty = DependencyProperty.Register("AutoWidth", typeof(bool), typeof(TableView), new FrameworkPropertyMetadata(false));
+        public static readonly DependencyProperty ShowCheckBoxSelectorColumnProperty = DependencyProperty.Register("ShowCheckBoxSelectorColumn", typeof(bool), typeof(TableView), new FrameworkPropertyMetadata(false));
+        private readonly List<GridCell> selectedCells = new List<GridCell>();
+        private int selectionLocks;
+
+        public bool AutoWidth { get { return (bool)GetValue(AutoWidthProperty); } set { SetValue(AutoWidthProperty, value); } }
+        public bool ShowCheckBoxSelectorColumn { get { return (bool)GetValue(ShowCheckBoxSelectorColumnProperty); } set { SetValue(ShowCheckBoxSelectorColumnProperty, value); } }
+        /// <summary>Whether Enter moves the focus to the next column (else it stays in the column).</summary>
+        public bool EnterMoveNextColumn { get; set; }
+        public bool IsEditFormVisible { get; private set; }
+
+        public void ShowEditForm() { IsEditFormVisible = true; }
+        public void HideEditForm() { IsEditFormVisible = false; }
+
+        public void BeginSelection() { selectionLocks++; }
+        public void EndSelection() { if (selectionLocks > 0) selectionLocks--; }
+        public void SelectCell(int rowHandle, GridColumn column) {
+            if (!selectedCells.Any(c => c.RowHandle == rowHandle && c.Column == column)) selectedCells.Add(new GridCell(rowHandle, column));
+        }
+        /// <summary>Selects every cell of the rectangle between the two cells.</summary>
+        public void SelectCells(int startRowHandle, GridColumn startColumn, int endRowHandle, GridColumn endColumn) {
+            var columns = VisibleColumns;
+            int c1 = columns.IndexOf(startColumn), c2 = columns.IndexOf(endColumn);
+            for (var r = System.Math.Min(startRowHandle, endRowHandle); r <= System.Math.Max(startRowHandle, endRowHandle); r++)
+                for (var c = System.Math.Min(c1, c2); c <= System.Math.Max(c1, c2) && c >= 0; c++) SelectCell(r, columns[c]);
+        }
+        public void UnselectAll() { selectedCells.Clear(); DataControl?.UnselectAll(); }
+        public IList<GridCell> GetSelectedCells() { return selectedCells.ToList(); }
+
+        /// <summary>Sets the column's width to the widest text among its header and cells.</summary>
+        public void BestFitColumn(GridColumn column) {
+            if (column == null || DataControl == null) return;
+            var typeface = new Typeface(FontFamily, FontStyle, FontWeight, FontStretch);
+            double Measure(string text) {
+                return new FormattedText(text ?? string.Empty, System.Globalization.CultureInfo.CurrentCulture, FlowDirection.LeftToRight, typeface, FontSize, Brushes.Black, 1.0).WidthIncludingTrailingWhitespace;
+            }
+            var width = Measure(column.Header?.ToString());
+            for (var h = 0; h < DataControl.VisibleRowCount; h++) width = System.Math.Max(width, Measure(DataControl.GetCellDisplayText(h, column)));
+            column.Width = new GridColumnWidth(System.Math.Ceiling(width) + 12);
+        }
+        public void BestFitColumns() { foreach (var c in VisibleColumns) BestFitColumn(c); }
+
+        /// <summary>What lies under the element: its row (from the row data it carries) and column.</summary>
+        public TableViewHitInfo CalcHitInfo(DependencyObject element) {
+            var data = RowData.GetRowData(element);
+            ColumnBase column = null;
+            for (var d = element; d != null && column == null; d = d is Visual ? VisualTreeHelper.GetParent(d) : null)
+                if (d is FrameworkElement fe && fe.Tag is ColumnBase c) column = c;
+            if (data != null) return new TableViewHitInfo(column != null ? TableViewHitTest.RowCell : TableViewHitTest.Row, data.RowHandle.Value, column);
+            return new TableViewHitInfo(column != null ? TableViewHitTest.ColumnHeader : TableViewHitTest.None, DataControlBase.InvalidRowHandle, column);
+        }
+    }
+
+    /// <summary>A view that shows rows as a tree of nodes, with filtering and custom sort of nodes.</summary>
+    public class TreeListView : DataViewBase {
+        public TreeListView() {
+            Nodes = new TreeListNodeCollection(null);
+        }
+        public TreeListNodeCollection Nodes { get; }
+        public string KeyFieldName { get; set; }
+        public string ParentFieldName { get; set; }
+
+        public event TreeListNodeFilterEventHandler CustomNodeFilter;
+        public event TreeListCustomColumnSortEventHandler CustomColumnSort;
+        public event TreeListNodeAllowEventHandler NodeExpanding;
+
+        /// <summary>Whether the node passes the filter handler.</summary>
+        public bool IsNodeVisible(TreeListNode node) {
+            var args = new TreeListNodeFilterEventArgs(node);
+            CustomNodeFilter?.Invoke(this, args);
+            return !args.Handled || args.Visible;
+        }
+
+        /// <summary>Compares two nodes by the column: the sort handler's result, else their values.</summary>
+        public int CompareNodes(ColumnBase column, TreeListNode node1, TreeListNode node2, object value1, object value2) {
+            var args = new TreeListCustomColumnSortEventArgs(column, node1, node2, value1, value2, column.SortOrder);
+            CustomColumnSort?.Invoke(this, args);
+            if (args.Handled) return args.Result;
+            return System.Collections.Comparer.Default.Compare(value1, value2);
+        }
+
+        public void ExpandNode(TreeListNode node) {
+            var args = new TreeListNodeAllowEventArgs(node);
+            NodeExpanding?.Invoke(this, args);
+            if (args.Allow) node.IsExpanded = true;
+        }
+    }
+}
