@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Melnotro.Infrastructure.Composition;
 using Melnotro.Infrastructure.Composition.Unity;
+using Melnotro.Infrastructure.Features;
 
 namespace Melnotro.Infrastructure.Components
 {
@@ -32,6 +33,12 @@ namespace Melnotro.Infrastructure.Components
 
         protected IDIContainer ComponentContainer { get; private set; }
 
+        /// <summary>
+        /// The features this component offers; made afresh with the container, in which it stands
+        /// as an IFeaturesProvider named after the component type.
+        /// </summary>
+        protected FeaturesProvider DefaultFeaturesProvider { get; private set; }
+
         protected virtual void InitializeComponent()
         {
             ComponentContainer?.Dispose();
@@ -43,6 +50,8 @@ namespace Melnotro.Infrastructure.Components
                         config.RegisterInstance(contract, null, dependency, LifetimePolicy.ExternallyControlled);
                 config.RegisterInstance(typeof(IComponent), null, this, LifetimePolicy.ExternallyControlled);
                 config.RegisterInstance(typeof(TComponent), null, this, LifetimePolicy.ExternallyControlled);
+                DefaultFeaturesProvider = new FeaturesProvider();
+                config.RegisterInstance(typeof(IFeaturesProvider), GetType().FullName, DefaultFeaturesProvider, LifetimePolicy.ExternallyControlled);
             });
             SetupComponentContainer();
         }

@@ -8,6 +8,29 @@ namespace Melnotro.Infrastructure.Extensions
     public static class HashedCollectionExtensions
     {
         /// <summary>
+        /// Puts the item in place of the one with its key, or adds it.
+        /// </summary>
+        public static void AddOrReplace<TKey, TItem>(this HashedCollection<TKey, TItem> collection, TItem item)
+        {
+            collection.RemoveByKey(collection.GetKey(item));
+            collection.Add(item);
+        }
+
+        /// <summary>
+        /// Makes the collection hold the source's values: items of keys the source lacks or holds
+        /// another item under are removed, the missing ones added.
+        /// </summary>
+        public static void SynchronizeWith<TKey, TItem>(this HashedCollection<TKey, TItem> collection, IReadOnlyDictionary<TKey, TItem> source)
+        {
+            foreach (var item in collection.ToList())
+                if (!source.TryGetValue(collection.GetKey(item), out var kept) || !EqualityComparer<TItem>.Default.Equals(kept, item))
+                    collection.Remove(item);
+            foreach (var pair in source)
+                if (!collection.ContainsKey(pair.Key))
+                    collection.Add(pair.Value);
+        }
+
+        /// <summary>
         /// The position of the item with the key, or -1.
         /// </summary>
         public static int IndexByKey<TKey, TItem>(this IReadOnlyHashedList<TKey, TItem> list, TKey key)
