@@ -187,7 +187,7 @@ namespace DevExpress.Xpf.Grid {
         }
 
         /// <summary>The text a cell shows: its value's text, or the display-text handler's.</summary>
-        public string GetCellDisplayText(int rowHandle, ColumnBase column) {
+        internal string GetCellDisplayText(int rowHandle, ColumnBase column) {
             var value = GetCellValue(rowHandle, column);
             var args = new CustomColumnDisplayTextEventArgs(column, rowHandle, (IsValidRowHandle(rowHandle) ? order[rowHandle] : -1), value, value?.ToString() ?? string.Empty);
             CustomColumnDisplayText?.Invoke(this, args);
@@ -238,7 +238,7 @@ namespace DevExpress.Xpf.Grid {
         }
 
         /// <summary>Raises the paste event; true when a handler did the paste.</summary>
-        public bool RaisePastingFromClipboard() {
+        internal bool RaisePastingFromClipboard() {
             var args = new PastingFromClipboardEventArgs();
             PastingFromClipboard?.Invoke(this, args);
             return args.Handled;

@@ -71,7 +71,7 @@ namespace DevExpress.Xpf.Grid {
         }
 
         /// <summary>Sets the open editor's value, raising CellValueChanging.</summary>
-        public void SetEditorValue(object value) {
+        internal void SetEditorValue(object value) {
             if (!editorOpen) return;
             editorValue = value;
             if (ActiveEditor is DevExpress.Xpf.Editors.BaseEdit edit) edit.EditValue = value;
@@ -125,13 +125,13 @@ namespace DevExpress.Xpf.Grid {
         }
 
         /// <summary>Shows the context menu event for a part of the view; returns the customizations handlers added.</summary>
-        public System.Collections.IList RaiseShowGridMenu(GridMenuType menuType, ColumnBase column) {
+        internal System.Collections.IList RaiseShowGridMenu(GridMenuType menuType, ColumnBase column) {
             var args = new GridMenuEventArgs(new GridMenuInfo(menuType, column));
             ShowGridMenu?.Invoke(this, args);
             return args.Customizations;
         }
 
-        public void RaiseRowDoubleClick(TableViewHitInfo hitInfo) { RowDoubleClick?.Invoke(this, new RowDoubleClickEventArgs(hitInfo)); }
+        internal void RaiseRowDoubleClick(TableViewHitInfo hitInfo) { RowDoubleClick?.Invoke(this, new RowDoubleClickEventArgs(hitInfo)); }
 
         /// <summary>Makes the row (by handle or by item) the focused one.</summary>
         public void ScrollIntoView(int rowHandle) {
@@ -242,14 +242,14 @@ namespace DevExpress.Xpf.Grid {
         public event TreeListNodeAllowEventHandler NodeExpanding;
 
         /// <summary>Whether the node passes the filter handler.</summary>
-        public bool IsNodeVisible(TreeListNode node) {
+        internal bool IsNodeVisible(TreeListNode node) {
             var args = new TreeListNodeFilterEventArgs(node);
             CustomNodeFilter?.Invoke(this, args);
             return !args.Handled || args.Visible;
         }
 
         /// <summary>Compares two nodes by the column: the sort handler's result, else their values.</summary>
-        public int CompareNodes(ColumnBase column, TreeListNode node1, TreeListNode node2, object value1, object value2) {
+        internal int CompareNodes(ColumnBase column, TreeListNode node1, TreeListNode node2, object value1, object value2) {
             var args = new TreeListCustomColumnSortEventArgs(column, node1, node2, value1, value2, column.SortOrder);
             CustomColumnSort?.Invoke(this, args);
             if (args.Handled) return args.Result;
