@@ -7,7 +7,7 @@ namespace SelsaRix.UploaderWcfServiceLibrary
     {
         #region Fields
 
-        private UploadFile _dbFile;
+        private Db.UploadFile _dbFile;
 
         #endregion Fields
 
@@ -59,7 +59,7 @@ namespace SelsaRix.UploaderWcfServiceLibrary
 
         #region Constructors
 
-        public IStorageFileAdapter(UploadFile dbFile)
+        public IStorageFileAdapter(Db.UploadFile dbFile)
         {
             _dbFile = dbFile;
         }
@@ -68,7 +68,7 @@ namespace SelsaRix.UploaderWcfServiceLibrary
 
         #region Methods
 
-        public UploadFile AsDbFile()
+        public Db.UploadFile AsDbFile()
         {
             return _dbFile;
         }

@@ -22,7 +22,7 @@ namespace SelsaRix.UploaderWcfServiceLibrary
             {
                 return new SelsaRixStorage(configuration.SelsaRixLogin, configuration.SelsaRixPassword, configuration.SelsaRixUrl);
             }
-            else if (EStorageType.ForgeOss == storageType)
+            else if (EStorageType.ForgeSelsaRix == storageType)
             {
               // Only ForgeOss receives documentId, and it always targets the Production
               // environment.
@@ -46,18 +46,18 @@ namespace SelsaRix.UploaderWcfServiceLibrary
 
                 switch (storageType)
                 {
-                    case EStorageType.dropbox:
+                    case EStorageType.Dropbox:
                         {
                             storage = new DropboxStorage(config);
                             break;
                         }
-                    case EStorageType.onshape:
-                    case EStorageType.onshape_doc:
+                    case EStorageType.Onshape:
+                    case EStorageType.OnshapeDemoC:
                         {
                             storage = new OnshapeStorage(config);
                             break;
                         }
-                    case EStorageType.localStorage:
+                    case EStorageType.SelsaRixStorage:
                         {
                              // Local storage goes through the same SelsaRix storage as the SelsaRix
                              // type; the decoded cloud configuration is still required above even

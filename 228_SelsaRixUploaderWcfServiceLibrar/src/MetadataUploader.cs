@@ -20,7 +20,7 @@ namespace SelsaRix.UploaderWcfServiceLibrary
     {
         #region FieldsProperties
 
-        public Action<UploadFile> OnFileProcessed;
+        public Action<Db.UploadFile> OnFileProcessed;
 
         public Func<UploadFilesRequest, bool> SendFiles;
 
@@ -881,8 +881,8 @@ namespace SelsaRix.UploaderWcfServiceLibrary
                     }
 
                     return UploaderService.ActiveFiles[requestId].Any(activeFile =>
-                        activeFile.Status == EUploadStatus.Pending || activeFile.Status == EUploadStatus.InProgress ||
-                        ((activeFile.Storage != EStorageType.Google && activeFile.Status == EUploadStatus.Uploaded) ||
+                        activeFile.Status == EUploadStatus.New || activeFile.Status == EUploadStatus.InProgress ||
+                        ((activeFile.Storage != EStorageType.GoogleDrive && activeFile.Status == EUploadStatus.Uploaded) ||
                           activeFile.Status == EUploadStatus.Shared));
                 });
             }

@@ -17,8 +17,8 @@ namespace SelsaRix.UploaderWcfServiceLibrary
     /// </summary>
     class ServiceWorker
     {
-        public static event Action<UploadFile> OnFileProcessed;
-        public static event Action<string, IEnumerable<UploadFile>> OnQueueProcessed;
+        public static event Action<Db.UploadFile> OnFileProcessed;
+        public static event Action<string, IEnumerable<Db.UploadFile>> OnQueueProcessed;
 
         /// <summary>
         /// A new source is created each time the worker task is restarted. Before the first
@@ -83,10 +83,10 @@ namespace SelsaRix.UploaderWcfServiceLibrary
             });
         }
 
-        public static bool AddFilesToQueue(IEnumerable<UploadFile> files)
+        public static bool AddFilesToQueue(IEnumerable<Db.UploadFile> files)
         {
-            // The key is "<Storage>_<RequestId>". For example, storage SelsaRix3DViews and request
-            // "abc" give the queue id "SelsaRix3DViews_abc". Files with the same key are appended
+            // The key is "<Storage>_<RequestId>". For example, storage ForgeSelsaRix and request
+            // "abc" give the queue id "ForgeSelsaRix_abc". Files with the same key are appended
             // to one existing context.
             var UploadFilesGroupping = files
                 .GroupBy(f => $"{f.Storage}_{f.RequestId}");
@@ -96,7 +96,7 @@ namespace SelsaRix.UploaderWcfServiceLibrary
                 InternalLogger.Log.Info($"{nameof(ServiceWorker)}.{nameof(AddFilesToQueue)}. {files2send.Key}, files quantity: {files2send.Count()}");
 
                 string queueId = files2send.Key;
-                List<UploadFile> q = files2send.ToList();
+                List<Db.UploadFile> q = files2send.ToList();
                 if (q.Count == 0)
                     continue;
                 try
@@ -205,7 +205,7 @@ namespace SelsaRix.UploaderWcfServiceLibrary
             InternalLogger.Log.Info($"ServiceWorker.UploadFiles(). File processing finished. _uploadQueue size:'{_uploadQueue.Count}'.");
         }
 
-        static void Queue_OnQueueProcessed(string requestId, IEnumerable<UploadFile> files)
+        static void Queue_OnQueueProcessed(string requestId, IEnumerable<Db.UploadFile> files)
         {
             // Only files that reached Shared get their links written back. Inside
             // SetSelsaRixReferences their status is then replaced by Shared or RefError.
@@ -213,22 +213,22 @@ namespace SelsaRix.UploaderWcfServiceLibrary
             OnQueueProcessed?.Invoke(requestId, files);
         }
 
-        static void Queue_OnFileProcessed(UploadFile file)
+        static void Queue_OnFileProcessed(Db.UploadFile file)
         {
             OnFileProcessed?.Invoke(file);
         }
 
-        static void Queue_OnFileStateChanged(UploadFile file, EUploadStatus status)
+        static void Queue_OnFileStateChanged(Db.UploadFile file, EUploadStatus status)
         {
         }
 
         /// <summary>
         /// Builds the reference property name. The base is FileType, or "PDF"/"CAD" taken from the
         /// extension when FileType is empty. For example, a .step file with no type in storage
-        /// SelsaRix3DViews gives "3D View", and a .pdf in another storage gives "PDF File in
+        /// ForgeSelsaRix gives "3D View", and a .pdf in another storage gives "PDF File in
         /// &lt;Storage&gt;".
         /// </summary>
-        static string GetSelsaRixReferenceName(UploadFile file)
+        static string GetSelsaRixReferenceName(Db.UploadFile file)
         {
             string propName = string.IsNullOrEmpty(file.FileType) ? null : file.FileType;
 
@@ -240,7 +240,7 @@ namespace SelsaRix.UploaderWcfServiceLibrary
                     propName = "CAD";
             }
 
-            if (EStorageType.SelsaRix3DViews == file.Storage)
+            if (EStorageType.ForgeSelsaRix == file.Storage)
             {
                 return propName == "CAD" ? "3D View" : $"{propName} File";
             }
@@ -256,7 +256,7 @@ namespace SelsaRix.UploaderWcfServiceLibrary
         /// Groups references by sourceId, so several files for the same source become one item with
         /// several fileRefs. Files with a blank StorageLink are left out.
         /// </summary>
-        static UploadFileRefsStructure GetRefStructure(List<UploadFile> files)
+        static UploadFileRefsStructure GetRefStructure(List<Db.UploadFile> files)
         {
             UploadFileRefsStructure json_data = new UploadFileRefsStructure();
             foreach (var file in files)
@@ -302,7 +302,7 @@ namespace SelsaRix.UploaderWcfServiceLibrary
             return json_data;
         }
 
-        static void SetSelsaRixReference(UploadFile file)
+        static void SetSelsaRixReference(Db.UploadFile file)
         {
             try
             {
@@ -361,7 +361,7 @@ namespace SelsaRix.UploaderWcfServiceLibrary
             }
         }
 
-        static void SetSelsaRixReferences(List<UploadFile> files)
+        static void SetSelsaRixReferences(List<Db.UploadFile> files)
         {
             // Nothing to send for an empty list. Past this check the first file must exist, since
             // its configuration and BOM document are used for the whole batch.

@@ -20,8 +20,8 @@ namespace SelsaRix.UploaderWcfServiceLibrary
 
         private string _id;
 
-        private List<UploadFile> _processedFiles;
-        private Queue<UploadFile> _queue;
+        private List<Db.UploadFile> _processedFiles;
+        private Queue<Db.UploadFile> _queue;
 
         private IStorage _storage;
 
@@ -29,11 +29,11 @@ namespace SelsaRix.UploaderWcfServiceLibrary
 
         #region Public Events
 
-        public event Action<UploadFile, EUploadStatus> OnStateChanged;
+        public event Action<Db.UploadFile, EUploadStatus> OnStateChanged;
 
-        public event Action<UploadFile> OnFileProcessed;
+        public event Action<Db.UploadFile> OnFileProcessed;
 
-        public event Action<string, List<UploadFile>> OnRequestProcessed;
+        public event Action<string, List<Db.UploadFile>> OnRequestProcessed;
 
         #endregion Public Events
 
@@ -68,8 +68,8 @@ namespace SelsaRix.UploaderWcfServiceLibrary
 
         public UploadContext(IStorage storage, string id)
         {
-            _queue = new Queue<UploadFile>();
-            _processedFiles = new List<UploadFile>();
+            _queue = new Queue<Db.UploadFile>();
+            _processedFiles = new List<Db.UploadFile>();
             _storage = storage;
             _id = id;
 
@@ -98,7 +98,7 @@ namespace SelsaRix.UploaderWcfServiceLibrary
         /// </summary>
         /// <param name="file"></param>
         /// <returns>Context size.</returns>
-        public int AddFile(UploadFile file)
+        public int AddFile(Db.UploadFile file)
         {
             lock (_queue)
             {
@@ -108,7 +108,7 @@ namespace SelsaRix.UploaderWcfServiceLibrary
             }
         }
 
-        public int AddRange(IEnumerable<UploadFile> files)
+        public int AddRange(IEnumerable<Db.UploadFile> files)
         {
             lock (_queue)
             {
@@ -121,7 +121,7 @@ namespace SelsaRix.UploaderWcfServiceLibrary
             }
         }
 
-        private void ChangeState(UploadFile file, EUploadStatus state)
+        private void ChangeState(Db.UploadFile file, EUploadStatus state)
         {
             Log.Debug("UploadContext.ChangeState(). id:'{0}'. filePath:'{1}'. state:'{2}'", _id, file.FilePath, state);
 
@@ -131,7 +131,7 @@ namespace SelsaRix.UploaderWcfServiceLibrary
             OnStateChanged?.Invoke(file, state);
 
             // update status of other object with identical filepath and project name
-            foreach (UploadFile dup in _queue.Where(f => f.Id != file.Id && string.Equals(f.FilePath, file.FilePath) && string.Equals(f.ProjectName, file.ProjectName)))
+            foreach (Db.UploadFile dup in _queue.Where(f => f.Id != file.Id && string.Equals(f.FilePath, file.FilePath) && string.Equals(f.ProjectName, file.ProjectName)))
             {
                 if (dup.Status == state)
                     continue;
@@ -142,7 +142,7 @@ namespace SelsaRix.UploaderWcfServiceLibrary
             }
         }
 
-        private void MarkAsProcessed(UploadFile file)
+        private void MarkAsProcessed(Db.UploadFile file)
         {
             lock(_processedFiles)
             {
@@ -255,7 +255,7 @@ namespace SelsaRix.UploaderWcfServiceLibrary
                 {
                     break;
                 }
-                UploadFile file;
+                Db.UploadFile file;
                 lock (_queue)
                 {
                     if (_queue.Count == 0)
@@ -272,7 +272,7 @@ namespace SelsaRix.UploaderWcfServiceLibrary
                     ProcessFile(file);
                     Log.Info($"UploadContext.StartProcessing(). ProcessFile file. id:'{_id}'. count:'{Size}' '{file.FilePath}' status:'{file.Status}'");
                 }
-                else if (file.Status == EUploadStatus.InProgress && file.Storage == EStorageType.Unknown && !File.Exists(file.FilePath) && file.IsProcessed)
+                else if (file.Status == EUploadStatus.InProgress && file.Storage == EStorageType.Undefined && !File.Exists(file.FilePath) && file.IsProcessed)
                 {
                     // it may happend on start of non-persistent service and copying files since the service is not running. 
                     // selsarix workflow "copy A and B". mark as uploaded, go further
@@ -299,7 +299,7 @@ namespace SelsaRix.UploaderWcfServiceLibrary
 
         #region Methods
 
-        private void ProcessFile(UploadFile file)
+        private void ProcessFile(Db.UploadFile file)
         {
             if (file == null)
             {

@@ -16,6 +16,8 @@ namespace SelsaRix.UploaderStorage
         BoxCom = 20,
         SelsaRix = 30,
         ForgeSelsaRix = 40,
-        SelsaRixStorage = 45
+        SelsaRixStorage = 45,
+        Metadata = 46,
+        SelsaRixImages = 47
     }
 }

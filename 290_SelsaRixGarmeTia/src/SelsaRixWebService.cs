@@ -39,13 +39,13 @@ namespace SelsaRix.GarmeTia
         public string RefreshToken { get; private set; }
 
         /// <summary>
-        /// The access token. Without <paramref name="forceNew"/> a valid token in hand or kept for
+        /// The access token. Without <paramref name="isForceLogin"/> a valid token in hand or kept for
         /// the login is taken; otherwise (or when there is none) a new one is asked for with login
         /// and password. Returns null when the API refuses.
         /// </summary>
-        public string GetToken(bool forceNew)
+        public string GetToken(bool isForceLogin)
         {
-            if (!forceNew)
+            if (!isForceLogin)
             {
                 if (!string.IsNullOrEmpty(Token) && IsTokenValid())
                     return Token;

@@ -68,12 +68,12 @@ namespace SelsaRix.UploaderWcfServiceLibrary.Db
         {
             Database db = context.Database;
 
-            // ExecuteSqlCommand returns -1 for DDL statements in SQLite, so this branch is
-            // expected only when the provider reports a row count.
+            // System.Data.SQLite reports 0, not -1, for these DDL statements, also when the table
+            // already exists, so the version row is written only while there is none.
             int changes = -1;
             // create settings table
             changes = db.ExecuteSqlCommand("CREATE TABLE IF NOT EXISTS `__Settings` (`Name` TEXT NOT NULL PRIMARY KEY,`Value` TEXT)");
-            if (changes != -1)
+            if (changes != -1 && InitVersion(context) == 0)
             {
                 // The version row is inserted only together with table creation; inserting it
                 // again would break the primary key on Name.

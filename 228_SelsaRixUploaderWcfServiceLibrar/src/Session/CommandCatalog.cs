@@ -174,7 +174,7 @@ namespace SelsaRix.UploaderWcfServiceLibrary.Session
                             }
 
                             request.requestId = Guid.NewGuid().ToString();
-                            request.storageType = UploaderStorage.EStorageType.SelsaRix3DViews;
+                            request.storageType = UploaderStorage.EStorageType.ForgeSelsaRix;
                             request.files = filesView;
                             referenceMonitorItem.ViewsSuccess = sendFiles(request);
                             InternalLogger.Log.Info($"{nameof(CommandCatalog)}.{nameof(DisposeResources)}(). {filesView.Count} 3DViews has been send to service. result:'{referenceMonitorItem.ViewsSuccess}'");

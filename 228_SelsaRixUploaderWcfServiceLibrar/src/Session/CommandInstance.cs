@@ -131,9 +131,9 @@ namespace SelsaRix.UploaderWcfServiceLibrary.Session
 			{
 				InternalLogger.Log.Debug("CommandInstance. OnEventCompleted(). " + (source.type == DataType.BOM ? "BOM" :
 					(source.type == DataType.Project ? "Project" : "PartCatalog")) + " import Finished. JSON was send");
-				// Projects finish here. BOMs and catalogs stop at Imported and are completed later
+				// Projects finish here. BOMs and catalogs stop at Created and are completed later
 				// by linking.
-				source.state = source.type != DataType.Project ? DataStatus.Imported : DataStatus.Completed;
+				source.state = source.type != DataType.Project ? DataStatus.Created : DataStatus.Completed;
 				source.toolTip = source.type != DataType.Project ? CommandMessages.CommandImported : CommandMessages.CommandSuccess;
 				source.dateAdded = DateTime.Now.Ticks;
 				// Prefers the result whose name matches the file name without extension, otherwise
