@@ -14,7 +14,7 @@ public sealed class DxpExceptionHandlingFactory : IExceptionHandlingFactory
 {
     private ILogger logger;
 
-    public IStackWalker CreateStackWalker()
+    public RT_ExceptionHandlingInterfaces.IStackWalker CreateStackWalker()
     {
         return new DxpStackWalker(logger);
     }

@@ -32,31 +32,31 @@ internal sealed class DxpPerformanceMonitorClient : IPerformanceMonitorClient
 
     public void BeginDispatchMessage(uint argMessage)
     {
-        PerformanceEvent e = new PerformanceEvent(PerformanceEventType.BeginDispatchMessage, argMessage);
+        PerformanceEvent e = new PerformanceEvent(PerformanceEventType.BeginDispatch, argMessage);
         if (!performanceMonitorClient.SendPerformanceEvent(ref e))
             LogSendEventFailure();
     }
 
     public void EndDispatchMessage(uint argMessage)
     {
-        PerformanceEvent e = new PerformanceEvent(PerformanceEventType.EndDispatchMessage, argMessage);
+        PerformanceEvent e = new PerformanceEvent(PerformanceEventType.EndDispatch, argMessage);
         if (!performanceMonitorClient.SendPerformanceEvent(ref e))
             LogSendEventFailure();
     }
 
     /// <summary>
-    /// A synchronize check is reported as a main-thread block, with no message value.
+    /// A synchronize check is reported with no message value.
     /// </summary>
     public void BeginCheckSynchronize()
     {
-        PerformanceEvent e = new PerformanceEvent(PerformanceEventType.BeginMainThreadBlock);
+        PerformanceEvent e = new PerformanceEvent(PerformanceEventType.BeginCheckSynchronize);
         if (!performanceMonitorClient.SendPerformanceEvent(ref e))
             LogSendEventFailure();
     }
 
     public void EndCheckSynchronize()
     {
-        PerformanceEvent e = new PerformanceEvent(PerformanceEventType.EndMainThreadBlock);
+        PerformanceEvent e = new PerformanceEvent(PerformanceEventType.EndCheckSynchronize);
         if (!performanceMonitorClient.SendPerformanceEvent(ref e))
             LogSendEventFailure();
     }

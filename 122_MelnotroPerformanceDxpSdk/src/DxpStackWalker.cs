@@ -15,9 +15,9 @@ namespace Melnotro.Performance.DxpSdk;
 /// Walks stacks of threads in this same process and returns them as exception report text; public
 /// calls log failures and return an empty string instead of throwing to the host.
 /// </summary>
-internal sealed class DxpStackWalker : IStackWalker
+internal sealed class DxpStackWalker : RT_ExceptionHandlingInterfaces.IStackWalker
 {
-    private readonly StackWalk.IStackWalker stackWalker;
+    private readonly Performance.IStackWalker stackWalker;
     private readonly ILogger logger;
 
     public DxpStackWalker(ILogger logger)
@@ -27,7 +27,7 @@ internal sealed class DxpStackWalker : IStackWalker
 
         this.logger = logger;
 
-        StackWalk.IStackWalkerOptions options = stackWalker.Options;
+        Performance.IStackWalkerOptions options = stackWalker.Options;
         options.CollectDebugSymbols = true;
         options.CollectManagedFrames = true;
         // Symbols and managed frames are wanted in reports, internal walker debug info is not.

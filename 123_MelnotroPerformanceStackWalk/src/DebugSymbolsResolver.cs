@@ -81,7 +81,7 @@ namespace Melnotro.Performance.StackWalk
                 // The delegate is stored in a field so the garbage collector keeps it alive while
                 // native code still holds the callback.
                 symbolRegisteredCallback = SymbolRegisteredCallback;
-                DbgHelp.SymRegisterCallbackW64(targetProcess.Handle, symbolRegisteredCallback, nint.Zero);
+                DbgHelp.SymRegisterCallbackW64(targetProcess.Handle, symbolRegisteredCallback, IntPtr.Zero);
             }
         }
 
@@ -89,7 +89,7 @@ namespace Melnotro.Performance.StackWalk
         {
             if (alreadyInit)
             {
-                DbgHelp.SymRegisterCallbackW64(targetProcess.Handle, null, nint.Zero);
+                DbgHelp.SymRegisterCallbackW64(targetProcess.Handle, null, IntPtr.Zero);
                 DbgHelp.SymCleanup(targetProcess.Handle);
             }
         }
@@ -125,9 +125,9 @@ namespace Melnotro.Performance.StackWalk
                 modulesByHandles[module] = module_info;
                 modulesByBaseAddress[moduleInfo.BaseAddress] = module_info;
                 // use explicit symbol engine loading
-                DbgHelp.SymLoadModuleExW(targetProcess.Handle, nint.Zero, moduleInfo.FilePath, null,
+                DbgHelp.SymLoadModuleExW(targetProcess.Handle, IntPtr.Zero, moduleInfo.FilePath, null,
                     (ulong)moduleInfo.BaseAddress,
-                    moduleInfo.SizeOfImage, nint.Zero, 0
+                    moduleInfo.SizeOfImage, IntPtr.Zero, 0
                 );
             }
         }

@@ -218,7 +218,7 @@ namespace Melnotro.Performance.StackWalk
 					if (!string.Equals(frame.Name, moduleInfo.ToString(), StringComparison.InvariantCultureIgnoreCase))
 					{
 						const char separator = '!';
-						if (frame.Name?.Contains(separator) != true)
+						if (frame.Name?.Contains(separator.ToString()) != true)
 						{
 							frame.Name = $"{moduleInfo}{separator}{frame.Name}".Trim(separator);
 						}
@@ -303,7 +303,7 @@ namespace Melnotro.Performance.StackWalk
 
 				// Initializes stack frame.
 				var stackFrame = this.InitStackFrame64(
-					WinAPI.AddressMode.AddrModeFlat,
+					WinAPI.AddressMode.Flat,
 					threadContext.Rip,
 					threadContext.Rsp,
 					threadContext.Rsp);
@@ -496,7 +496,7 @@ namespace Melnotro.Performance.StackWalk
 					return false;
 				}
 
-				if (functionTable.FunctionTable.Type == WinAPI.FUNCTION_TABLE_TYPE.CALLBACK)
+				if (functionTable.FunctionTable.Type == WinAPI.FUNCTION_TABLE_TYPE.RF_CALLBACK)
 				{
 					RuntimeFunctionEntry[] rawFunctionTable;
 					if (!this.AccessCallbackFunctionTable(

@@ -33,7 +33,7 @@ namespace Melnotro.Performance.ExportImport
 
         /// <inheritdoc />
         public TextReportCallstackExporter()
-            : base(includeParameters: true)
+            : base(skipEmptyFrames: true)
         {
         }
 

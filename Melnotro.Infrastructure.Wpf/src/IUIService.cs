@@ -15,8 +15,9 @@ namespace Melnotro.Infrastructure.Wpf
 
         /// <summary>
         /// Runs <paramref name="action"/>; an exception goes to <paramref name="onError"/> when given,
-        /// else it is shown to the user. Returns true when the action ran without exception.
+        /// else it is shown to the user. Returns the exception caught, or null when the action ran
+        /// without one.
         /// </summary>
-        bool ExceptionBarrier(Action action, string actionName = null, object source = null, Action<Exception> onError = null);
+        Exception ExceptionBarrier(Action action, string actionName = null, object source = null, Action<Exception> onError = null);
     }
 }

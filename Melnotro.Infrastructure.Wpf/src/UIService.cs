@@ -15,12 +15,12 @@ namespace Melnotro.Infrastructure.Wpf
 
         public ViewModelFactory ViewModelFactory { get; } = new ViewModelFactory(container);
 
-        public bool ExceptionBarrier(Action action, string actionName = null, object source = null, Action<Exception> onError = null)
+        public Exception ExceptionBarrier(Action action, string actionName = null, object source = null, Action<Exception> onError = null)
         {
             try
             {
                 action();
-                return true;
+                return null;
             }
             catch (Exception ex)
             {
@@ -29,7 +29,7 @@ namespace Melnotro.Infrastructure.Wpf
                 else
                     DialogService.ShowConfirmation(actionName == null ? ex.Message : actionName + ": " + ex.Message,
                         DialogButtons.OK, DialogButton.OK);
-                return false;
+                return ex;
             }
         }
     }

@@ -5,6 +5,7 @@ using System.Runtime.CompilerServices;
 using Melnotro.Infrastructure.Composition;
 using Melnotro.Infrastructure.Messaging;
 using Melnotro.Infrastructure.Transactions;
+using Melnotro.Infrastructure.UndoRedo;
 
 namespace Melnotro.Infrastructure.Wpf
 {
@@ -46,9 +47,18 @@ namespace Melnotro.Infrastructure.Wpf
 
         public virtual string ViewId => null;
 
+        /// <summary>The view ids from the root view model down to this one ("Document/Stackup").</summary>
+        public string FullViewPath => ViewModelPath.Combine(Parent?.FullViewPath, ViewId);
+
+        /// <summary>The key under which the settings of this view and its parts are kept ("/Document/Stackup").</summary>
+        public string FullSettingsPath => SettingsPath.Combine(Parent?.FullSettingsPath, ViewId);
+
         public IMessenger Messenger => Container.TryResolve<IMessenger>();
 
         public IUIService UIService => Container.TryResolve<IUIService>();
+
+        /// <summary>The undo recorder of the document, when its container has one.</summary>
+        public IUndoRecorder UndoRecorder => Container.TryResolve<IUndoRecorder>();
 
         /// <summary>
         /// The settings of the view; created by CreateDefaultSettings on first read. A value that is
@@ -136,7 +146,9 @@ namespace Melnotro.Infrastructure.Wpf
 
         /// <summary>
         /// Writes to the source: runs <paramref name="updateAction"/> inside an update-from-source
-        /// scope, so the view is refreshed once afterwards. An exception goes to
+        /// scope, so the view is refreshed once afterwards, and inside an undo scope of the
+        /// document's recorder named <paramref name="actionName"/> (unless
+        /// <paramref name="skipUndoRecord"/>). An exception takes the change back and goes to
         /// <paramref name="onErrorAction"/> when given, else it propagates.
         /// </summary>
         protected virtual void UpdateSource(string actionName, Action updateAction, Action<Exception> onErrorAction = null,
@@ -146,7 +158,11 @@ namespace Melnotro.Infrastructure.Wpf
             {
                 try
                 {
-                    updateAction();
+                    using (var undoScope = skipUndoRecord ? null : UndoRecorder?.BeginScope(actionName))
+                    {
+                        updateAction();
+                        undoScope?.Complete();
+                    }
                 }
                 catch (Exception ex) when (onErrorAction != null)
                 {

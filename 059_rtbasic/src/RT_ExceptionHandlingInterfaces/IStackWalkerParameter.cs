@@ -10,5 +10,11 @@ namespace RT_ExceptionHandlingInterfaces
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IStackWalkerParameter
     {
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetName();
+        void SetName([In, MarshalAs(UnmanagedType.BStr)] string argParamName);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetValue();
+        void SetValue([In, MarshalAs(UnmanagedType.BStr)] string argParamValue);
     }
 }

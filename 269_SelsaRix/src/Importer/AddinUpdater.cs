@@ -147,7 +147,7 @@ namespace SelsaRix.Importer
             catch (Exception ex)
             {
                 Log.Error("AddinUpdated. DownloadNewVersion. Error while update: '{0}'", ex.Message);
-                UIHelper.ShowMessage(string.Format(Resources.addinUpdateErrorMessage, _appName), EMessageBoxIcon.Error);
+                UIHelper.ShowMessage(string.Format(Resources.addinUpdateErrorMessage, _appName), ConfigurationStore.Enums.EMessageBoxIcon.Error);
             }
         }
 
@@ -167,7 +167,7 @@ namespace SelsaRix.Importer
                 var updateMessage = _onExitCadTool != null ? Resources.msg_AddInUpdate : Resources.msg_AddInUpdateWithoutExit;
                 var msg = string.Format(updateMessage, _appName);
 
-                var shouldUpdate = UIHelper.ShowMessageOnTop((WindowWrapper)_mainWindowHandle, msg, "Updater status", EMessageBoxIcon.Information);
+                var shouldUpdate = UIHelper.ShowMessageOnTop((WindowWrapper)_mainWindowHandle, msg, "Updater status", ConfigurationStore.Enums.EMessageBoxIcon.Information);
 
                 UIHelper.SetMouseDefaultCursor();
 

@@ -305,7 +305,7 @@ namespace SelsaRix.Importer
             if (string.IsNullOrEmpty(appUrl))
                 return null;
 
-            var multiMod = _configurationStore.BOMtype == EBOMType.multiple ? "multipleMode=true" : string.Empty;
+            var multiMod = _configurationStore.BOMtype == EBOMType.MultiLevelBOM ? "multipleMode=true" : string.Empty;
 
             var list = new List<Tuple<string, string>>();
             foreach (var item in IDs)

@@ -949,7 +949,7 @@ namespace SelsaRix.Importer
             {
                 return true;
             }
-            if (_configuration.CloudType == ECloudType.None)
+            if (_configuration.CloudType == ECloudType.Undefined)
             {
                 return false;
             }
@@ -959,27 +959,27 @@ namespace SelsaRix.Importer
             }
             switch (refFile.Type)
             {
-                case CADReferenceDataType.PDFFile:
-                    return _configuration.CloudPDFType == EPDFGenerationType.Model;
-                case CADReferenceDataType.PDFFileDrawing:
-                    return _configuration.CloudPDFType == EPDFGenerationType.Drawings;
-                case CADReferenceDataType.CADFile:
+                case CADReferenceDataType.Pdf3Dfile:
+                    return _configuration.CloudPDFType == EPDFGenerationType.Pdf3D;
+                case CADReferenceDataType.Pdf2Dfile:
+                    return _configuration.CloudPDFType == EPDFGenerationType.Pdf2D;
+                case CADReferenceDataType.ModelFile:
                     return _configuration.CloudSendCadFiles;
-                case CADReferenceDataType.DRIFile:
+                case CADReferenceDataType.Drawing:
                     return _configuration.CloudSendDrawingFiles;
-                case CADReferenceDataType.DXFFile:
+                case CADReferenceDataType.DxfDrawing:
                     return _configuration.CloudSendDXFDrawingFiles;
-                case CADReferenceDataType.STPFile:
+                case CADReferenceDataType.StepModelFile:
                     return _configuration.CloudSendStepModelFiles;
-                case CADReferenceDataType.STLFile:
+                case CADReferenceDataType.StlModelFile:
                     return _configuration.CloudSendSTLModelFiles;
-                case CADReferenceDataType.IDWFile:
+                case CADReferenceDataType.IdwDrawings:
                     return _configuration.CloudSendIDWDrawingFiles;
                 case CADReferenceDataType.DxfCadFile:
                     return _configuration.CloudSendDxfCadFiles;
-                case CADReferenceDataType.DRWFile:
+                case CADReferenceDataType.DrwDrawings:
                     return _configuration.CloudSendDRWDrawingFiles;
-                case CADReferenceDataType.STEPFile:
+                case CADReferenceDataType.StepPartOrAssembly:
                     // STEP and full STL files are filtered by assembly or part. Any other CAD data
                     // type is sent.
                     switch (refFile.CADFileDataType)
@@ -992,7 +992,7 @@ namespace SelsaRix.Importer
                             break;
                     }
                     return true;
-                case CADReferenceDataType.STLFileFull:
+                case CADReferenceDataType.StlPartOrAssembly:
                     switch (refFile.CADFileDataType)
                     {
                         case CADDataType.Assembly:
@@ -1003,9 +1003,9 @@ namespace SelsaRix.Importer
                             break;
                     }
                     return true;
-                case CADReferenceDataType.ParasolidFile:
+                case CADReferenceDataType.ParasolidCadFiles:
                     return _configuration.CloudSendParasolidFiles;
-                case CADReferenceDataType.DWGFile:
+                case CADReferenceDataType.DwgDrawing:
                     return _configuration.CloudSendDwgDrawingFile;
             }
             // Types not listed here are sent by default.
@@ -1024,16 +1024,16 @@ namespace SelsaRix.Importer
             switch (refFile.Type)
             {
                 case CADReferenceDataType.Thumbnail:
-                case CADReferenceDataType.PDFFile:
-                case CADReferenceDataType.PDFFileDrawing:
+                case CADReferenceDataType.Pdf3Dfile:
+                case CADReferenceDataType.Pdf2Dfile:
                     return true;
-                case CADReferenceDataType.CADFile:
-                case CADReferenceDataType.DRIFile:
-                case CADReferenceDataType.DXFFile:
-                case CADReferenceDataType.STPFile:
-                case CADReferenceDataType.STLFile:
-                case CADReferenceDataType.DRWFile:
-                case CADReferenceDataType.IDWFile:
+                case CADReferenceDataType.ModelFile:
+                case CADReferenceDataType.Drawing:
+                case CADReferenceDataType.DxfDrawing:
+                case CADReferenceDataType.StepModelFile:
+                case CADReferenceDataType.StlModelFile:
+                case CADReferenceDataType.DrwDrawings:
+                case CADReferenceDataType.IdwDrawings:
                 case CADReferenceDataType.DxfCadFile:
                     return false;
             }
@@ -1220,7 +1220,7 @@ namespace SelsaRix.Importer
                 {
                     // Each CAD file is sent again as a render file. No null check is made, so a
                     // missing file throws inside the try and the method returns false.
-                    views3DArray = bomReferences.Where(br => br.CADReference.Type == CADReferenceDataType.CADFile).Select(br =>
+                    views3DArray = bomReferences.Where(br => br.CADReference.Type == CADReferenceDataType.ModelFile).Select(br =>
                     {
                         UploadFile file = GetUploadFile(br.ParentSourceId, br.BomSourceId, br.CADReference);
                         // The file type is changed after GetUploadFile, so the temporary flag
@@ -1232,7 +1232,7 @@ namespace SelsaRix.Importer
 
                 // Finding Cloud Files.
                 UploadFile[] filesArray = null;
-                if (_configuration.CloudType != ECloudType.None && _configuration.CloudSettingsEnabled)
+                if (_configuration.CloudType != ECloudType.Undefined && _configuration.CloudSettingsEnabled)
                 {
                     // The cloud file set covers every non-thumbnail reference, including CAD files
                     // already sent as 3D views.
@@ -1270,7 +1270,7 @@ namespace SelsaRix.Importer
                 if (filesArray != null && filesArray.Length > 0)
                 {
                     uploadRequest.requestId = Guid.NewGuid().ToString();
-                    uploadRequest.storageType = _configuration.CloudType;
+                    uploadRequest.storageType = (EStorageType)_configuration.CloudType;
                     uploadRequest.files = filesArray;
                     var result = service.UploadFiles(uploadRequest);
                     Log.Info($"ValvoNor.ImportFiles(). {filesArray.Length} Files has been send to service. result:'{result}'");
@@ -1362,7 +1362,7 @@ namespace SelsaRix.Importer
                 UploadFile[] views3DArray = null;
                 if (_configuration.CloudSend3DViews && EBOMType.SimulationCatalog != _configuration.BOMtype)
                 {
-                    views3DArray = bomReferences.Where(br => br.CADReference.Type == CADReferenceDataType.CADFile).Select(br =>
+                    views3DArray = bomReferences.Where(br => br.CADReference.Type == CADReferenceDataType.ModelFile).Select(br =>
 
                     { 
                         UploadFile file = GetUploadFile(br.ParentSourceId, br.BomSourceId, br.CADReference);
@@ -1373,7 +1373,7 @@ namespace SelsaRix.Importer
 
                 // Finding Cloud Files.
                 UploadFile[] filesArray = null;
-                if (_configuration.CloudType != ECloudType.None && _configuration.CloudSettingsEnabled)
+                if (_configuration.CloudType != ECloudType.Undefined && _configuration.CloudSettingsEnabled)
                 {
                     IEnumerable<BoMReferences> cloudFiles = bomReferences.Where(br => br.CADReference.Type != CADReferenceDataType.Thumbnail);
                     filesArray = GetRequiredRefFiles(cloudFiles).ToArray();
@@ -1405,7 +1405,7 @@ namespace SelsaRix.Importer
                 if (filesArray != null && filesArray.Length > 0)
                 {
                     uploadRequest.requestId = Guid.NewGuid().ToString();
-                    uploadRequest.storageType = _configuration.CloudType;
+                    uploadRequest.storageType = (EStorageType)_configuration.CloudType;
                     uploadRequest.files = filesArray;
                     var result = _api.UploadFiles(uploadRequest, port);
                     Log.Info($"ValvoNor.ImportFilesRestApi(). {filesArray.Length} Files has been send to service. result:'{result}'");

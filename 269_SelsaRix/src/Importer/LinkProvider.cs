@@ -47,7 +47,7 @@ namespace SelsaRix.Importer
                 return null;
             }
 
-            return GetDocumentUrl(documentId, entity.Type == CADEntityType.Assembly ? EBOMType.multiple : EBOMType.inventory);
+            return GetDocumentUrl(documentId, entity.Type == CADEntityType.Assembly ? EBOMType.MULTILEVEL : EBOMType.INVENTORY);
         }
 
         public string ResolveBOMLink(ICADEntity entity, SerializerContext seralizerContext)
@@ -62,7 +62,7 @@ namespace SelsaRix.Importer
             }
 
 
-            var bomLink = GetDocumentUrl(documentId, entity.Type == CADEntityType.Assembly ? EBOMType.multiple : EBOMType.inventory);
+            var bomLink = GetDocumentUrl(documentId, entity.Type == CADEntityType.Assembly ? EBOMType.MULTILEVEL : EBOMType.INVENTORY);
 
             return $"{bomLink}&cadSystem={_cadSystemName}&layout=minimal&token={token}";
         }
@@ -76,7 +76,7 @@ namespace SelsaRix.Importer
 
             var token = _api.GetToken(true);
 
-            var bomLink = GetDocumentUrl(documentId, entityType == CADEntityType.Assembly ? EBOMType.multiple : EBOMType.inventory);
+            var bomLink = GetDocumentUrl(documentId, entityType == CADEntityType.Assembly ? EBOMType.MULTILEVEL : EBOMType.INVENTORY);
 
             return $"{bomLink}&cadSystem={_cadSystemName}&token={token}";
         }
@@ -116,12 +116,12 @@ namespace SelsaRix.Importer
             }
         }
 
-        private string GetDocumentUrl(string bomId, EBOMType eBomType = EBOMType.multiple)
+        private string GetDocumentUrl(string bomId, EBOMType eBomType = EBOMType.MULTILEVEL)
         {
             const string UrlSpreadsheetTemplate = @"{0}/spreadsheet/{1}/{2}?viewMode={3}";
 
-            var documentType = eBomType == EBOMType.inventory ? "inventory" : "bom";
-            var viewMode = eBomType == EBOMType.multiple ? "multiple" : "single";
+            var documentType = eBomType == EBOMType.INVENTORY ? "inventory" : "bom";
+            var viewMode = eBomType == EBOMType.MULTILEVEL ? "multiple" : "single";
 
             return string.Format(UrlSpreadsheetTemplate, _baseUrl, documentType, bomId, viewMode);
         }

@@ -84,7 +84,7 @@ namespace SelsaRix.Importer
                     return false;
                 }
 
-                var entities = (recurseAllAssemblies) ? root.GetFlatHierarchy(includeRoot) : GetFirstLevelItems(root, includeRoot);
+                var entities = (recurseAllAssemblies) ? Helpers.Utils.GetFlatHierarchy(root, includeRoot) : GetFirstLevelItems(root, includeRoot);
 
                 // Read-only files are dropped before the run; the user is asked to confirm only
                 // when at least one file was dropped.
@@ -388,11 +388,11 @@ namespace SelsaRix.Importer
             var partNumberValue = CreateAndGetNextPartNumber(root, catalogId);
 
             var partNumberStorage = storage.GetDisplayName();
-            if (storage == PartNumberStorage.BillOfMaterialsProperties)
+            if (storage == PartNumberStorage.PartNumberUserSpecified)
             {
                 partNumberStorage = PART_NUMBER + " property";
             }
-            else if (storage == PartNumberStorage.ConfigurationProperties)
+            else if (storage == PartNumberStorage.PartNumberConfigProperty)
             {
                 partNumberStorage = PART_NUMBER + " configuration property";
             }
@@ -426,7 +426,7 @@ namespace SelsaRix.Importer
             // from any prompt aborts the generation.
             switch (pnStorage)
             {
-                case PartNumberStorage.CustomProperties:
+                case PartNumberStorage.PartNumberCustomProperty:
                     if (isItemAvailableAtCustomProperty || isItemAvailableAtConfigProperty)
                     {
                         var confNameDisplay = isItemAvailableAtConfigProperty ? "configuration properties" : "custom properties";
@@ -436,7 +436,7 @@ namespace SelsaRix.Importer
                         return UIHelper.ShowYesNoDialog(ParentWindow, string.Format(Resources.msg_PartNumberExists, cadName, partNumberPlace, foundBomOption));
 
                     break;
-                case PartNumberStorage.BillOfMaterialsProperties:
+                case PartNumberStorage.PartNumberUserSpecified:
                     if (isItemAvailableAtConfigProperty)
                         return UIHelper.ShowYesNoDialog(ParentWindow, string.Format(Resources.msg_PartNumberHigherPrecedence, partNumberPlace, "configuration properties"));
                     else if (isItemAvailableInBOM)
@@ -445,7 +445,7 @@ namespace SelsaRix.Importer
                         return UIHelper.ShowYesNoDialog(ParentWindow, string.Format(Resources.msg_PartNumberExists, cadName, partNumberPlace, foundCustomProp));
 
                     break;
-                case PartNumberStorage.ConfigurationProperties:
+                case PartNumberStorage.PartNumberConfigProperty:
                     if (isItemAvailableAtCustomProperty || isItemAvailableInBOM)
                     {
                         var optionDisplayName = isItemAvailableAtCustomProperty ? "custom properties" : "bill of material options";
@@ -467,11 +467,11 @@ namespace SelsaRix.Importer
             var storageDisplayName = storage;
             var storageEnum = StringToStorage(storage);
 
-            if (storageEnum == PartNumberStorage.BillOfMaterialsProperties)
+            if (storageEnum == PartNumberStorage.PartNumberUserSpecified)
             {
                 storageDisplayName = partNumberPropertyName + " property";
             }
-            else if (storageEnum == PartNumberStorage.ConfigurationProperties)
+            else if (storageEnum == PartNumberStorage.PartNumberConfigProperty)
             {
                 storageDisplayName = partNumberPropertyName + " configuration property";
             }
@@ -582,20 +582,20 @@ namespace SelsaRix.Importer
 
         private PartNumberStorage StringToStorage(string storageName)
         {
-            var ret = PartNumberStorage.Unknown;
+            var ret = PartNumberStorage.None;
 
             // Matching is exact and case-sensitive against the enum display names; anything else,
             // including an empty string, gives Unknown.
-            if (storageName.Equals(PartNumberStorage.CustomProperties.GetDisplayName()))
+            if (storageName.Equals(PartNumberStorage.PartNumberCustomProperty.GetDisplayName()))
             {
-                ret = PartNumberStorage.CustomProperties;
+                ret = PartNumberStorage.PartNumberCustomProperty;
             }
-            else if (storageName.Equals(PartNumberStorage.BillOfMaterialsProperties.GetDisplayName())) {
-                ret = PartNumberStorage.BillOfMaterialsProperties;
+            else if (storageName.Equals(PartNumberStorage.PartNumberUserSpecified.GetDisplayName())) {
+                ret = PartNumberStorage.PartNumberUserSpecified;
             }
-            else if (storageName.Equals(PartNumberStorage.ConfigurationProperties.GetDisplayName()))
+            else if (storageName.Equals(PartNumberStorage.PartNumberConfigProperty.GetDisplayName()))
             {
-                ret = PartNumberStorage.ConfigurationProperties;
+                ret = PartNumberStorage.PartNumberConfigProperty;
             }
 
             return ret;

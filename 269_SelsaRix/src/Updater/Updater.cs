@@ -42,7 +42,7 @@ namespace SelsaRix.Updater
             {
                 // The token is fetched and, if invalid, re-authorized on every access. Callers
                 // should read BomApi per request rather than hold on to it.
-                _bomApi.GetToken();
+                _bomApi.GetToken(false);
 
                 if (!_bomApi.IsTokenValid())
                     _bomApi.Autorize(bb.UserLogin, bb.UserPassword, bb.UrlApi, $@"Name: {ConfigurationHelper.GetCadSystemDisplayName(bb)}, Version: {Utils.GetExtractorVersion()}");

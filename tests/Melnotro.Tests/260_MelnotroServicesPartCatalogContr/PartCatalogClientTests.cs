@@ -21,8 +21,16 @@ namespace Melnotro.Tests.PartCatalogContracts
     /// The part catalog client against the local stand-in service (stubs/RestServer), and the
     /// rules of its contracts.
     /// </summary>
-    public class PartCatalogClientTests
+    public class PartCatalogClientTests : IDisposable
     {
+        // Part 273's BaseAPI sets process-wide JSON defaults (enums as text) once it is loaded; in the
+        // program this client never shares a process with it, so its tests run without them.
+        private readonly Func<Newtonsoft.Json.JsonSerializerSettings> savedDefaults = Newtonsoft.Json.JsonConvert.DefaultSettings;
+
+        public PartCatalogClientTests() => Newtonsoft.Json.JsonConvert.DefaultSettings = null;
+
+        public void Dispose() => Newtonsoft.Json.JsonConvert.DefaultSettings = savedDefaults;
+
         [Fact]
         public async Task A_keyword_search_sends_paging_filter_options_and_both_sessions()
         {

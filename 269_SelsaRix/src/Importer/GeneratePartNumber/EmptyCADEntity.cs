@@ -57,7 +57,7 @@ namespace SelsaRix.Importer.GeneratePartNumber
         public CADEntityType Type
         {
             // Unknown because this entity carries only a part number and no real CAD type.
-            get { return CADEntityType.Unknown; }
+            get { return CADEntityType.Undefined; }
         }
 
         /// <summary>
@@ -137,7 +137,7 @@ namespace SelsaRix.Importer.GeneratePartNumber
             {
                 return new List<CADProperty>()
                 {
-                    new CADProperty("swPartNumber", _partNumberPropertyName, _partNumber, CADPropertyType.String)
+                    new CADProperty("swPartNumber", _partNumberPropertyName, _partNumber, CADPropertyType.@string)
                 };
             }
         }

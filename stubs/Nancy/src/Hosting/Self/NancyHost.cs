@@ -121,7 +121,10 @@ namespace Nancy.Hosting.Self
 
         private static IEnumerable<Type> ModuleTypes()
         {
-            foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies())
+            // Only assemblies built against Nancy can hold a module; looking at the types of the
+            // others could load libraries that are not there (WPF under Mono).
+            var nancy = typeof(NancyModule).Assembly.GetName().Name;
+            foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies().Where(a => a.GetReferencedAssemblies().Any(r => r.Name == nancy)))
             {
                 Type[] types;
                 try

@@ -775,7 +775,7 @@ namespace SelsaRix.Monitor.DataModel.WPF.MonitorMode
             {
                 var linkText = new StringBuilder(consoleUrl);
 
-                if (bomDocument.type == DataType.BoM)
+                if (bomDocument.type == DataType.BOM)
                 {
                     // Example: a BoM with id 42 and bomType "MultiLevelBOM" gives consoleUrl +
                     // "/spreadsheet/bom/42?viewMode=multiple". PartCatalog and ItemToCatalog use
@@ -874,7 +874,7 @@ namespace SelsaRix.Monitor.DataModel.WPF.MonitorMode
                     // Only BoM and Project documents that have an id get a link. Items without an
                     // id are not yet created on the server side.
                     InvokeLinks(this.actualUploadsState,
-                        this.actualUploadsState.data.Where(d => (d.type == DataType.BoM || d.type == DataType.Project) && !string.IsNullOrEmpty(d.id)).ToArray());
+                        this.actualUploadsState.data.Where(d => (d.type == DataType.BOM || d.type == DataType.Project) && !string.IsNullOrEmpty(d.id)).ToArray());
                 });
             }
 
