@@ -8,7 +8,7 @@ namespace Melnotro.Infrastructure.Messaging
     /// </summary>
     public class GalaSoftMessenger : IMessenger
     {
-        private readonly GalaSoft.MvvmLight.Messaging.IMessenger messenger = new GalaSoft.MvvmLight.Messaging.Messenger();
+        private readonly global::GalaSoft.MvvmLight.Messaging.IMessenger messenger = new global::GalaSoft.MvvmLight.Messaging.Messenger();
 
         public void Register<T>(object recipient, Action<T> action)
         {
