@@ -8,11 +8,10 @@ namespace Melnotro.Controls.Wpf
     /// <summary>A task command without a parameter.</summary>
     public class AsyncCommand : AsyncCommand<object>
     {
-        public AsyncCommand(Func<Task> execute, Func<bool> canExecute = null, bool parallelExecuting = false)
-            : base(_ => execute(), canExecute == null ? (Func<object, bool>)null : _ => canExecute(), parallelExecuting)
+        public AsyncCommand(Func<Task> execute, Func<bool> canExecute = null, bool parallelExecuting = false, bool canBeCanceled = true)
+            : base(execute == null ? (Func<object, Task>)null : _ => execute(),
+                canExecute == null ? (Func<object, bool>)null : _ => canExecute(), parallelExecuting, canBeCanceled)
         {
-            if (execute == null)
-                throw new ArgumentNullException(nameof(execute));
         }
     }
 
@@ -28,9 +27,14 @@ namespace Melnotro.Controls.Wpf
         private int runningCount;
         private EventHandler canExecuteChanged;
 
-        public AsyncCommand(Func<T, Task> execute, Func<T, bool> canExecute = null, bool parallelExecuting = false)
+        /// <param name="execute">The run; a command without one can never execute.</param>
+        /// <param name="canBeCanceled">
+        /// Whether a run may be cancelled. This command hands its runs no cancellation token, so
+        /// the value is taken from callers but changes nothing.
+        /// </param>
+        public AsyncCommand(Func<T, Task> execute, Func<T, bool> canExecute = null, bool parallelExecuting = false, bool canBeCanceled = true)
         {
-            this.execute = execute ?? throw new ArgumentNullException(nameof(execute));
+            this.execute = execute;
             this.canExecute = canExecute;
             this.parallelExecuting = parallelExecuting;
         }
@@ -54,7 +58,7 @@ namespace Melnotro.Controls.Wpf
 
         public bool CanExecute(object parameter)
         {
-            if (!parallelExecuting && Volatile.Read(ref runningCount) > 0)
+            if (execute == null || (!parallelExecuting && Volatile.Read(ref runningCount) > 0))
                 return false;
             return canExecute == null || canExecute(Cast(parameter));
         }

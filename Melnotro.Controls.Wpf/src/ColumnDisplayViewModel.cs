@@ -19,10 +19,11 @@ namespace Melnotro.Controls.Wpf
             set => Set(ref displayName, value);
         }
 
+        /// <summary>Whether the column shows; setting it goes through <see cref="SetVisible"/>.</summary>
         public bool IsVisible
         {
             get => isVisible;
-            set => Set(ref isVisible, value);
+            set => SetVisible(value);
         }
 
         /// <summary>Further text about the column, e.g. where its data comes from.</summary>
@@ -36,6 +37,12 @@ namespace Melnotro.Controls.Wpf
         {
             get => columnIconSource;
             set => Set(ref columnIconSource, value);
+        }
+
+        /// <summary>Stores the visibility and announces IsVisible when it changes; derived columns add what follows from it.</summary>
+        protected virtual void SetVisible(bool value)
+        {
+            Set(ref isVisible, value, nameof(IsVisible));
         }
 
         /// <summary>The caller's column this entry stands for.</summary>

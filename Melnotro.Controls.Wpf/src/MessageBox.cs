@@ -49,6 +49,18 @@ namespace Melnotro.Controls.Wpf
             }
         }
 
+        /// <summary>Shows the box owned by <paramref name="owner"/>; without an owner it has none.</summary>
+        public static MessageBoxResult Show(string messageBoxText, string caption, MessageBoxButton button, MessageBoxImage icon, System.Windows.Window owner) =>
+            owner == null
+                ? System.Windows.MessageBox.Show(messageBoxText, caption, button, icon)
+                : System.Windows.MessageBox.Show(owner, messageBoxText, caption, button, icon);
+
+        /// <summary>Shows the box owned by <paramref name="owner"/>; without an owner it has none.</summary>
+        public static MessageBoxResult Show(string messageBoxText, string caption, MessageBoxButton button, MessageBoxImage icon, MessageBoxResult defaultResult, System.Windows.Window owner) =>
+            owner == null
+                ? System.Windows.MessageBox.Show(messageBoxText, caption, button, icon, defaultResult)
+                : System.Windows.MessageBox.Show(owner, messageBoxText, caption, button, icon, defaultResult);
+
         public static void ShowError(string messageBoxText, string caption) =>
             Show(messageBoxText, caption, MessageBoxButton.OK, MessageBoxImage.Error);
 

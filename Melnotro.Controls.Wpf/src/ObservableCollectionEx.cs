@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.ComponentModel;
+using System.Linq;
 
 namespace Melnotro.Controls.Wpf
 {
@@ -55,8 +56,45 @@ namespace Melnotro.Controls.Wpf
             }
         }
 
+        /// <summary>Whether change events are being held back by an open suppress block.</summary>
+        public bool AreEventsSuppressed => suppressDepth > 0;
+
+        /// <summary>Replaces the whole content: a Reset for the clearing, then one Add per item.</summary>
+        public void ReplaceAll(IEnumerable<T> items)
+        {
+            var copy = new List<T>(items);
+            Clear();
+            AddRange(copy);
+        }
+
+        /// <summary>
+        /// Puts the items in the order of their keys (equal keys keep their order), moving each item
+        /// into place so that bound views keep the items themselves and their selection.
+        /// </summary>
+        public void Sort<TKey>(Func<T, TKey> keySelector, IComparer<TKey> comparer)
+        {
+            var sorted = this.OrderBy(keySelector, comparer ?? Comparer<TKey>.Default).ToList();
+            for (int target = 0; target < sorted.Count; target++)
+            {
+                int current = IndexOf(sorted[target], target);
+                if (current != target)
+                    Move(current, target);
+            }
+        }
+
+        private int IndexOf(T item, int startIndex)
+        {
+            var equality = EqualityComparer<T>.Default;
+            for (int i = startIndex; i < Count; i++)
+            {
+                if (equality.Equals(this[i], item))
+                    return i;
+            }
+            return -1;
+        }
+
         /// <summary>Reserves room for <paramref name="capacity"/> items.</summary>
-        public void SetCapacity(int capacity)
+        public virtual void SetCapacity(int capacity)
         {
             if (Items is List<T> list && list.Capacity < capacity)
                 list.Capacity = capacity;

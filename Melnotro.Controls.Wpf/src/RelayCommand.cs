@@ -19,16 +19,22 @@ namespace Melnotro.Controls.Wpf
         }
     }
 
-    /// <summary>An ICommand whose action takes the command parameter as <typeparamref name="T"/>.</summary>
+    /// <summary>
+    /// An ICommand whose action takes the command parameter as <typeparamref name="T"/>; with
+    /// <c>executeOnce</c> it runs the first time only and cannot execute afterwards.
+    /// </summary>
     public class RelayCommand<T> : ICommand
     {
         private readonly Action<T> execute;
         private readonly Predicate<T> canExecute;
+        private readonly bool executeOnce;
+        private bool executed;
 
-        public RelayCommand(Action<T> execute, Predicate<T> canExecute = null)
+        public RelayCommand(Action<T> execute, Predicate<T> canExecute = null, bool executeOnce = false)
         {
             this.execute = execute ?? throw new ArgumentNullException(nameof(execute));
             this.canExecute = canExecute;
+            this.executeOnce = executeOnce;
         }
 
         public event EventHandler CanExecuteChanged
@@ -37,9 +43,18 @@ namespace Melnotro.Controls.Wpf
             remove => CommandManager.RequerySuggested -= value;
         }
 
-        public bool CanExecute(object parameter) => canExecute == null || canExecute(Cast(parameter));
+        public bool CanExecute(object parameter) => !(executeOnce && executed) && (canExecute == null || canExecute(Cast(parameter)));
 
-        public void Execute(object parameter) => execute(Cast(parameter));
+        public void Execute(object parameter)
+        {
+            if (executeOnce)
+            {
+                if (executed)
+                    return;
+                executed = true;
+            }
+            execute(Cast(parameter));
+        }
 
         public void RaiseCanExecuteChanged() => CommandManager.InvalidateRequerySuggested();
 

@@ -11,7 +11,7 @@ namespace Melnotro.Controls.Wpf
     /// when the view model allows reordering. Cancelling restores the order and visibility the
     /// columns had when it opened.
     /// </summary>
-    public static class SelectColumns
+    public static partial class SelectColumns
     {
         /// <summary>
         /// Shows the chooser with the help topic of <paramref name="helpWindow"/> (or, by its other

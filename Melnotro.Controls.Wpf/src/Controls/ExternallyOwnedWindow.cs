@@ -10,6 +10,25 @@ namespace Melnotro.Controls.Wpf
     /// </summary>
     public class ExternallyOwnedWindow : Window
     {
+        private readonly IntPtr parentWindow;
+
+        public ExternallyOwnedWindow()
+        {
+        }
+
+        /// <summary>A window owned by the native window <paramref name="parentWindow"/>; with IntPtr.Zero, by the process's main window.</summary>
+        public ExternallyOwnedWindow(IntPtr parentWindow)
+        {
+            this.parentWindow = parentWindow;
+        }
+
+        /// <summary>The main window handle of this process (the host's frame); IntPtr.Zero when it has none.</summary>
+        public static IntPtr GetCurrentProcessWindow()
+        {
+            using (var process = Process.GetCurrentProcess())
+                return process.MainWindowHandle;
+        }
+
         protected override void OnSourceInitialized(EventArgs e)
         {
             base.OnSourceInitialized(e);
@@ -17,7 +36,7 @@ namespace Melnotro.Controls.Wpf
                 return;
             var helper = new WindowInteropHelper(this);
             if (helper.Owner == IntPtr.Zero)
-                helper.Owner = Process.GetCurrentProcess().MainWindowHandle;
+                helper.Owner = parentWindow != IntPtr.Zero ? parentWindow : GetCurrentProcessWindow();
         }
     }
 }

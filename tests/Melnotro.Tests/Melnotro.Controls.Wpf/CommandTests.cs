@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Melnotro.Tests.ControlsWpf
 {
-    /// <summary>The commands hand the parameter on and ask their can-execute test.</summary>
+    /// <summary>The commands hand the parameter on, ask their can-execute test and, when asked to, run once only.</summary>
     public class CommandTests
     {
         [Fact]
@@ -34,6 +34,23 @@ namespace Melnotro.Tests.ControlsWpf
             allowed = true;
             Assert.True(relay.CanExecute(null));
             Assert.True(simple.CanExecute(null));
+        }
+    
+        [Fact]
+        public void ExecuteOnce_RunsTheFirstTimeOnly_AndThenCannotExecute()
+        {
+            var runs = 0;
+            var simple = new SimpleCommand(() => runs++, executeOnce: true);
+            var relay = new RelayCommand<int>(x => runs += x, null, true);
+
+            simple.Execute(null);
+            simple.Execute(null);
+            relay.Execute(10);
+            relay.Execute(10);
+
+            Assert.Equal(11, runs);
+            Assert.False(simple.CanExecute(null));
+            Assert.False(relay.CanExecute(1));
         }
     }
 }

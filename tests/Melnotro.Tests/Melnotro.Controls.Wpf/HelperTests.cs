@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Melnotro.Tests.ControlsWpf
 {
-    /// <summary>BusyMonitor's nesting and DeferredTaskRunner's "last call wins".</summary>
+    /// <summary>BusyMonitor's nesting, DeferredTaskRunner's "last call wins" and AsyncTaskRunner's failure handling.</summary>
     public class HelperTests
     {
         [Fact]
@@ -34,6 +34,16 @@ namespace Melnotro.Tests.ControlsWpf
             Assert.Equal(1, runs);
             await runner.ExecuteAsync();
             Assert.Equal(2, runs);
+        }
+    
+        [Fact]
+        public async Task AsyncTaskRunner_ReportsAFailure_InsteadOfPassingItOn()
+        {
+            var ran = false;
+
+            await AsyncTaskRunner.RunAsync(async () => { await Task.Yield(); ran = true; throw new System.InvalidOperationException(); });
+
+            Assert.True(ran);
         }
     }
 }

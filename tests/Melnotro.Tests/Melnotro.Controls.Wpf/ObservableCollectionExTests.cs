@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Melnotro.Tests.ControlsWpf
 {
-    /// <summary>Batches of ObservableCollectionEx: events held back, then one Reset.</summary>
+    /// <summary>Batches of ObservableCollectionEx (events held back, then one Reset), its in-place sort, and the item changes ObservableItemsCollection passes on.</summary>
     public class ObservableCollectionExTests
     {
         private static List<string> Record(ObservableCollectionEx<int> items)
@@ -66,6 +66,41 @@ namespace Melnotro.Tests.ControlsWpf
             Assert.Equal(1, items.FindIndex(x => x == 7));
             Assert.Equal(-1, items.FindIndex(x => x == 9));
             Assert.False(items.Exists(x => x > 7));
+        }
+    
+        [Fact]
+        public void Sort_OrdersByKeyKeepingTiesInPlace_ByMovesOnly()
+        {
+            var items = new ObservableCollectionEx<string>(new[] { "b2", "a1", "b1", "a2" });
+            var actions = new List<string>();
+            items.CollectionChanged += (s, e) => actions.Add(e.Action.ToString());
+
+            items.Sort(x => x[0], Comparer<char>.Default);
+
+            Assert.Equal(new[] { "a1", "a2", "b2", "b1" }, items);
+            Assert.All(actions, a => Assert.Equal("Move", a));
+        }
+    
+        private class Cell : NotifyPropertyChangedBase
+        {
+            private int value;
+            public int Value { get => value; set => Set(ref this.value, value); }
+        }
+
+        [Fact]
+        public void ItemsCollection_PassesOnChangesOfItemsItHolds_Only()
+        {
+            var kept = new Cell();
+            var removed = new Cell();
+            var items = new ObservableItemsCollection<Cell>(kept, removed);
+            var seen = new List<(Cell, string)>();
+            items.ItemChanged += (s, e) => seen.Add((e.Item, e.PropertyName));
+
+            items.Remove(removed);
+            removed.Value = 1;
+            kept.Value = 2;
+
+            Assert.Equal(new[] { (kept, nameof(Cell.Value)) }, seen);
         }
     }
 }
