@@ -19,20 +19,45 @@ namespace DXP
     /// notification reports (the old name on a rename); without one, the document's current name
     /// is reported. The new file name is always the document's current name.
     /// </summary>
-    public class DocumentNotification : IDocumentNotification
+    public class DocumentNotification : IDocumentNotification, ITypedNotification
     {
-        private readonly TNotificationId id;
+        private readonly int code;
         private readonly IServerDocument document;
         private readonly string fileName;
+        private readonly object data;
 
         public DocumentNotification(TNotificationId id, IServerDocument document, string fileName = null)
+            : this((int)id, document, fileName)
         {
-            this.id = id;
-            this.document = document;
-            this.fileName = fileName;
         }
 
-        public int GetCode() => (int)id;
+        /// <summary>
+        /// A notification under any document code; the data (a parameter dictionary, an adapter
+        /// ...) is what GetNotificationData hands to the handlers.
+        /// </summary>
+        public DocumentNotification(int code, IServerDocument document, string fileName = null, object data = null)
+        {
+            this.code = code;
+            this.document = document;
+            this.fileName = fileName;
+            this.data = data;
+        }
+
+        public DocumentNotification(int code, IServerDocument document, object data)
+            : this(code, document, null, data)
+        {
+        }
+
+        public int GetCode() => code;
+
+        /// <summary>
+        /// Typed as the document notification interface, in braces.
+        /// </summary>
+        public string GetNotificationType() => typeof(IDocumentNotification).GUID.ToString("B");
+
+        public int GetNotificationCode() => code;
+
+        public object GetNotificationData() => data;
 
         public IServerDocument GetServerDocument() => document;
 

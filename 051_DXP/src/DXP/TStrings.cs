@@ -8,7 +8,7 @@ namespace DXP
     /// the storage members a derived list supplies. BeginUpdate/EndUpdate nest; the update state
     /// is reported when the first BeginUpdate starts and the last EndUpdate ends it.
     /// </summary>
-    public abstract class TStrings : Disposable
+    public abstract partial class TStrings : Disposable
     {
         protected int fUpdateCount;
 

@@ -90,6 +90,7 @@ namespace RT_ClientServerInterface
         IServerRecord GetServerRecord([In] int argIndex);
         void BroadcastNotification([In, MarshalAs(UnmanagedType.Interface)] INotification argNotification);
         void BroadcastNotificationAsynchronously([In, MarshalAs(UnmanagedType.Interface)] INotification argNotification);
+        void DispatchNotification([In, MarshalAs(UnmanagedType.Interface)] IServerModule argServer, [In, MarshalAs(UnmanagedType.Interface)] INotification argNotification);
         void RegisterNotificationHandler([In, MarshalAs(UnmanagedType.Interface)] INotificationHandler argHandler);
         void RegisterFilteredNotificationHandler([In, MarshalAs(UnmanagedType.Interface)] INotificationHandler argHandler, [In, MarshalAs(UnmanagedType.BStr)] string argFilter);
         void UnregisterNotificationHandler([In, MarshalAs(UnmanagedType.Interface)] INotificationHandler argHandler);

@@ -16,6 +16,8 @@ namespace RT_ClientServerInterface
         IServerDocument GetDocumentByPath([In, MarshalAs(UnmanagedType.BStr)] string argDocumentPath);
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetDocumentKindFromDocumentPath([In, MarshalAs(UnmanagedType.BStr)] string argDocumentPath);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetDefaultExtensionForDocumentKind([In, MarshalAs(UnmanagedType.BStr)] string argDocumentKind);
         [return: MarshalAs(UnmanagedType.I1)]
         bool IsDocumentOpen([In, MarshalAs(UnmanagedType.BStr)] string argDocumentPath);
         [return: MarshalAs(UnmanagedType.Interface)]

@@ -140,5 +140,10 @@ namespace RT_ClientServerInterface
         RT_NetworkActivityMonitor.INetworkActivityMonitor GetNetworkActivityMonitor();
         [return: MarshalAs(UnmanagedType.Interface)]
         IInternalOptions GetInternalOptions();
+        void DisableMainThreadWakeup();
+        void EnableMainThreadWakeup();
+        void CheckSynchronize();
+        void SetPrinotiareadingInUse([MarshalAs(UnmanagedType.I1)] bool argValue);
+        void SetDisableClearFlag([MarshalAs(UnmanagedType.I1)] bool argValue);
     }
 }

@@ -12,5 +12,11 @@ namespace RT_ClientServerInterface
     {
         [return: MarshalAs(UnmanagedType.BStr)]
         string UserName();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool LoggedIn();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string PortalSessionHandle();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetContentVaultServiceUrl();
     }
 }

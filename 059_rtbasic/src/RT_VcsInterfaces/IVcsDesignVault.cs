@@ -22,5 +22,6 @@ namespace RT_VcsInterfaces
         string GetRepositoryAddress();
         [return: MarshalAs(UnmanagedType.I1)]
         bool GetActivated();
+        TRepositoryType GetRepositoryType();
     }
 }

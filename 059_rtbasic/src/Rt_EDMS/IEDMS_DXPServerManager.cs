@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 namespace Rt_EDMS
 {
     /// <summary>
-    /// The client's connection to the enterprise server: its vault, connectivity and comments service (EDMSInterface.dll export API_GetEDMS_DXPServerManager).
+    /// The client's connection to the enterprise server: its vault, connectivity, comments, discovery, share, settings and configuration services, the saved server settings, login and logout (EDMSInterface.dll export API_GetEDMS_DXPServerManager).
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
@@ -20,5 +20,26 @@ namespace Rt_EDMS
         IEDMS_CommentsService GetCommentsService();
         [return: MarshalAs(UnmanagedType.Interface)]
         IEDMS_CommentsService GetOrCreateCustomCommentsService([In, MarshalAs(UnmanagedType.BStr)] string argServiceUrl, [In, MarshalAs(UnmanagedType.BStr)] string argServiceName);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IEDMS_DiscoveryServiceManager GetDiscoveryService();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IEDMS_ServersSettings GetServersSettings();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetNtlmUserName();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool ValidateNtlmServerAddress([In, MarshalAs(UnmanagedType.BStr)] string argServerAddress, [MarshalAs(UnmanagedType.BStr)] out string argErrorMessage);
+        void LoginToServerBySessionIDAsync([In, MarshalAs(UnmanagedType.BStr)] string argServerUrl, [In, MarshalAs(UnmanagedType.BStr)] string argAccessToken, [In, MarshalAs(UnmanagedType.BStr)] string argIdentityToken, [In, MarshalAs(UnmanagedType.BStr)] string argRefreshToken, [MarshalAs(UnmanagedType.I1)] bool argSaveData, [MarshalAs(UnmanagedType.I1)] bool argAutoLogin, [In, MarshalAs(UnmanagedType.Interface)] IEDMS_LoginToServerProgressHandler argProgressHandler, [In, MarshalAs(UnmanagedType.Interface)] IEDMS_ConfigurationSelectorPlaceHolder argView);
+        void LoginToServerByUserNameAsync([In, MarshalAs(UnmanagedType.BStr)] string argServerUrl, [In, MarshalAs(UnmanagedType.BStr)] string argUserName, [In, MarshalAs(UnmanagedType.BStr)] string argPassword, [MarshalAs(UnmanagedType.I1)] bool argSaveData, [MarshalAs(UnmanagedType.I1)] bool argAutoLogin, [MarshalAs(UnmanagedType.I1)] bool argNtlm, [In, MarshalAs(UnmanagedType.Interface)] IEDMS_LoginToServerProgressHandler argProgressHandler, [In, MarshalAs(UnmanagedType.Interface)] IEDMS_ConfigurationSelectorPlaceHolder argView);
+        void LogoutExt([MarshalAs(UnmanagedType.I1)] bool argOption);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool LoginWithSavedOptions([MarshalAs(UnmanagedType.I1)] bool argOption);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool LoginWithWorkspace([In, MarshalAs(UnmanagedType.BStr)] string argWorkspaceGUID);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IEDM_ShareManager GetShareManager();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IEDMS_SettingsService GetSettingsService();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IDMS_ConfigurationManager GetConfigManager();
     }
 }

@@ -60,5 +60,29 @@ namespace Rt_EDMS
         IULB_LifeCycleDefinition LifeCycleDefinitionByGUID([In, MarshalAs(UnmanagedType.BStr)] string argGUID);
         [return: MarshalAs(UnmanagedType.Interface)]
         IEDMS_UserDetails GetUserDetails();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_ItemRevisionsResult GetItemRevisionsByGUID([In, MarshalAs(UnmanagedType.Struct)] object argGUIDs, TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_ItemRevisionDownloadURLsResult GetItemRevisionDownloadURLs([In, MarshalAs(UnmanagedType.Struct)] object argGUIDs, TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_ItemsResult GetItemsByGUID([In, MarshalAs(UnmanagedType.BStr)] string argGUID, TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_ItemRevisionLinksResult GetItemRevisionLinks([In, MarshalAs(UnmanagedType.BStr)] string argParentItemRevisionGUID, TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_ComponentsResult GetComponentsByRevision([In, MarshalAs(UnmanagedType.BStr)] string argRevisionGUID, TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_FolderListResult GetFolders([In, MarshalAs(UnmanagedType.BStr)] string argParentFolderGUID, [In, MarshalAs(UnmanagedType.BStr)] string argFilter, [MarshalAs(UnmanagedType.I1)] bool argShowExtendedNode, TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_FoldersResult AddFolders([In, MarshalAs(UnmanagedType.Interface)] rt_basic.IInterfaceList argFolders, TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IEDM_AsyncSimpleResult CheckConnection(TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IEDM_AsyncResultList CreateAsyncResultList();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_Folder FolderByHRIDExt([In, MarshalAs(UnmanagedType.BStr)] string argHRID, [In, MarshalAs(UnmanagedType.BStr)] string argParentFolderGUID, [MarshalAs(UnmanagedType.I1)] bool argForceRefresh);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_Item ItemByHRID([In, MarshalAs(UnmanagedType.BStr)] string argHRID);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_Item ItemByGUID([In, MarshalAs(UnmanagedType.BStr)] string argGUID);
     }
 }

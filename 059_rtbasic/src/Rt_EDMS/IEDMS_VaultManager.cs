@@ -12,5 +12,7 @@ namespace Rt_EDMS
     {
         [return: MarshalAs(UnmanagedType.Interface)]
         IEDMS_Vault GetInstalledVaultByGUID([In, MarshalAs(UnmanagedType.BStr)] string argVaultGUID);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        rt_basic.IInterfaceList GetInstalledVaults();
     }
 }

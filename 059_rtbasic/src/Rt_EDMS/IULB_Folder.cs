@@ -8,7 +8,7 @@ namespace Rt_EDMS
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface IULB_Folder
+    public interface IULB_Folder : IEDM_Object
     {
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetGUID();

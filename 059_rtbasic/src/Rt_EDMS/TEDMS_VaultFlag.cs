@@ -12,5 +12,10 @@ namespace Rt_EDMS
         edmsShowDialog,
         edmsForceRefresh,
         edmsRefreshAfterAddUpdate,
+        ECreateCredentials,
+        EEditData,
+        ERefreshCache,
+        eVF_SOAP,
+        eVF_AsyncComms,
     }
 }

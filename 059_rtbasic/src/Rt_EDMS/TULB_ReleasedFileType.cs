@@ -10,5 +10,7 @@ namespace Rt_EDMS
     {
         eReleasedFileType_Design,
         eReleasedFileType_Released,
+        eReleasedFileType_BOM,
+        eReleasedFileType_Images,
     }
 }

@@ -73,7 +73,7 @@ namespace EDP
                                                       aFileExt);
             if (!System.IO.Directory.Exists(managedFolder))
                 return false;
-            if (RtUtils.GetFolderFiles(managedFolder).Length == 0)
+            if (DXP.RtUtils.GetFolderFiles(managedFolder).Length == 0)
                 return false;
             return true;
         }
@@ -91,7 +91,7 @@ namespace EDP
         private static string GetManagedDocumentBasePathForProjectPath(string aProjectPath, string aFileExt)
         {
             string localFolderName = GetManagedDocumentLocalFolderName(aFileExt);
-            string result = Path.Combine(RtUtils.GetDirectoryName(aProjectPath), ItemsFolderManaged, localFolderName);
+            string result = Path.Combine(DXP.RtUtils.GetDirectoryName(aProjectPath), ItemsFolderManaged, localFolderName);
             return result;
         }
 
@@ -116,7 +116,7 @@ namespace EDP
             IEDM_FileResult fileResult = Utils.GetEDMS_VaultFileCache().GetItemRevisionCachedFilesPath(
                                              aVault,
                                              aRevision,
-                                             TULB_ReleasedFileType.RFT_Schematic);
+                                             TULB_ReleasedFileType.eReleasedFileType_Released);
             if (!fileResult.GetSuccess())
                 return result;
             string cachePath = fileResult.GetFilePath();
@@ -127,11 +127,11 @@ namespace EDP
             // Recursive walk that skips version-control, preview and history subfolders.
             void FindOnPath(string aPath)
             {
-                foreach (string fileName in RtUtils.GetFolderFiles(aPath, "*.*"))
+                foreach (string fileName in DXP.RtUtils.GetFolderFiles(aPath, "*.*"))
                 {
                     fileList.Add(fileName);
                 }
-                foreach (string subFolder in RtUtils.GetFolderSubFolders(aPath))
+                foreach (string subFolder in DXP.RtUtils.GetFolderSubFolders(aPath))
                 {
                     // Only the last path segment is tested, so the skip list matches folder names
                     // at any depth.
@@ -200,7 +200,7 @@ namespace EDP
                 return string.Empty;
             // Matches by suffix across all subfolders and takes whichever the listing returns
             // first.
-            string[] fileList = RtUtils.GetFolderFiles(managedFolder, "*" + aFileExt, SearchOption.AllDirectories);
+            string[] fileList = DXP.RtUtils.GetFolderFiles(managedFolder, "*" + aFileExt, SearchOption.AllDirectories);
             if (fileList.Length > 0)
                 return fileList[0];
             return string.Empty;
@@ -227,7 +227,7 @@ namespace EDP
                     fileResult = Utils.GetEDMS_VaultFileCache().GetItemRevisionCachedFilesPath(
                                      vault,
                                      revision,
-                                     TULB_ReleasedFileType.RFT_Schematic);
+                                     TULB_ReleasedFileType.eReleasedFileType_Released);
                     if (!fileResult.GetSuccess())
                         return result;
                     if (!System.IO.Directory.Exists(fileResult.GetFilePath()))
@@ -235,7 +235,7 @@ namespace EDP
                     fileResult = Utils.GetEDMS_VaultFileCache().FindFirstFilePath(
                                  vault,
                                  revision,
-                                 TULB_ReleasedFileType.RFT_Schematic,
+                                 TULB_ReleasedFileType.eReleasedFileType_Released,
                                  aFileExt);
                     if (fileResult.GetSuccess())
                         result = fileResult.GetFilePath();
@@ -245,7 +245,7 @@ namespace EDP
                     fileResult = Utils.GetEDMS_VaultFileCache().OfflineGetItemRevisionCachedFilesPath(
                                          aVaultGUID,
                                          aRevisionGUID,
-                                         TULB_ReleasedFileType.RFT_Schematic);
+                                         TULB_ReleasedFileType.eReleasedFileType_Released);
                     if (!fileResult.GetSuccess())
                         return result;
                     if (!System.IO.Directory.Exists(fileResult.GetFilePath()))
@@ -253,7 +253,7 @@ namespace EDP
                     fileResult = Utils.GetEDMS_VaultFileCache().OfflineFindFirstFilePath(
                                      aVaultGUID,
                                      aRevisionGUID,
-                                     TULB_ReleasedFileType.RFT_Schematic,
+                                     TULB_ReleasedFileType.eReleasedFileType_Released,
                                      aFileExt);
                     if (fileResult.GetSuccess())
                         result = fileResult.GetFilePath();
@@ -313,7 +313,7 @@ namespace EDP
             // Cleared before comparison, so a false result always leaves an empty string in the
             // ref argument.
             aResultLocalFolderName = string.Empty;
-            if (StringUtils.SameText(GlobalVars.ClientAPIAgile.GetDefaultExtensionForDocumentKind(aDocKind), aFileExt))
+            if (StringUtils.SameText(DXP.GlobalVars.ClientAPIAgile.GetDefaultExtensionForDocumentKind(aDocKind), aFileExt))
             {
                 aResultLocalFolderName = aLocalFolderName;
                 return true;

@@ -44,13 +44,13 @@ namespace EDP
 
       if (string.IsNullOrEmpty(aIdentifier))
       {
-        return TLibIdentifierKind.Name; // dummy
+        return TLibIdentifierKind.eLibIdentifierKind_NameNoType; // dummy
       }
 
       // A rooted identifier is reported as RelPath without consulting the document kind.
       if (!string.IsNullOrEmpty(Path.GetPathRoot(aIdentifier)))
       {
-        return TLibIdentifierKind.RelPath;
+        return TLibIdentifierKind.eLibIdentifierKind_RelPath;
       }
 
       // A document kind beginning with UNKNOWN, ignoring case, gives ProjectRelPath; any other
@@ -58,10 +58,10 @@ namespace EDP
       if (DXP.GlobalVars.ClientAPIAgile.GetDocumentKindFromDocumentPath(aIdentifier).StartsWith(
             "UNKNOWN", StringComparison.OrdinalIgnoreCase))
       {
-        return TLibIdentifierKind.ProjectRelPath;
+        return TLibIdentifierKind.eLibIdentifierKind_ProjectRelPath;
       }
 
-      return TLibIdentifierKind.AbsPath;
+      return TLibIdentifierKind.eLibIdentifierKind_FullPath;
     }
 
     public static bool IsIntLibrary(string aLibraryPath)

@@ -6,7 +6,7 @@ using RT_WorkflowPropertyDefinition.DataExtension;
 using RT_VersionControl2.SDM_Helpers.GlobalFunctions.USR;
 using RT_Permissions.GF_SECAUTH_PERMISSIONS_API.USR;
 using RT_OPP_WorkflowDefinition.DataExtension;
-using AnalyticsMonitor = RT_AnalyticsMonitor.IAnalyticsMonitor;
+using AnalyticsMonitor = RT_AnalyticsMonitorInterface.IAnalyticsMonitor;
 using Melnotro.Dxp.Classes;
 using Melnotro.Dxp.Interfaces;
 using Melnotro.Edp.Interfaces;
@@ -40,7 +40,7 @@ namespace EDP
         {
             // Scans every ID from Comment through Position, inclusive. This relies on the enum
             // values being contiguous in that range.
-            for (var id = RT_BOM.TDefaultParameterID.cPC_BOMParameterComment; id <= RT_BOM.TDefaultParameterID.cPC_BOMParameter_Position; id++)
+            for (var id = RT_BOM.TDefaultParameterID.eParameter_Comment; id <= RT_BOM.TDefaultParameterID.eParameter_RevisionGUID; id++)
             {
                 if (StringUtils.SameText(paramName, RT_BOM.Consts.cDefaultParametersByID[id]))
                 {
@@ -48,7 +48,7 @@ namespace EDP
                 }
             }
 
-            return RT_BOM.TDefaultParameterID.cPC_BOMParameters_End;
+            return RT_BOM.TDefaultParameterID.eParameter_None;
         }
     }
     /// <summary>

@@ -29,11 +29,11 @@ namespace EDP
         /// </summary>
         private static bool TryRunDraftsmanCommand(string aDocumentPath, string aCommand, ref string aParamsString, int outParamSize)
         {
-            IServerModule pcbDrawingModule = GlobalVars.Client.GetServerModuleByName("PcbDrawing");
+            IServerModule pcbDrawingModule = DXP.GlobalVars.Client.GetServerModuleByName("PcbDrawing");
             if (pcbDrawingModule == null)
                 return false;
 
-            IServerDocument serverDoc = GlobalVars.Client.GetDocumentByPath(aDocumentPath);
+            IServerDocument serverDoc = DXP.GlobalVars.Client.GetDocumentByPath(aDocumentPath);
             if (serverDoc == null)
                 return false;
 

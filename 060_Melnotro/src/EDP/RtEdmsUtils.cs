@@ -1,7 +1,7 @@
 using Melnotro.Dxp.Classes;
 using Melnotro.Edp.Classes;
 using Melnotro.Edp.Classes.Notifications;
-using Basic.DotNetHelpers;
+using static Basic.DotNetHelpers;
 using EDMS_ClientClasses_Rt;
 using EDMS_UtilitiesInterfaces_Rt;
 using InvokeRtLibrary;
@@ -335,7 +335,7 @@ namespace EDP
             var sw = System.Diagnostics.Stopwatch.StartNew();
             try
             {
-                var filesPath = Utils.GetEDMS_VaultFileCache().GetItemRevisionCachedFilesPath(aVault, aRevision, Rt_EDMS.TULB_ReleasedFileType.ERTFileType_Released);
+                var filesPath = Utils.GetEDMS_VaultFileCache().GetItemRevisionCachedFilesPath(aVault, aRevision, Rt_EDMS.TULB_ReleasedFileType.eReleasedFileType_Released);
                 if (!filesPath.GetSuccess())
                 {
                     return string.Empty;
@@ -348,7 +348,7 @@ namespace EDP
 
                 // The cache folder is confirmed first, then the first matching file is looked up;
                 // an empty aFileExt matches the first file of any kind.
-                filesPath = Utils.GetEDMS_VaultFileCache().FindFirstFilePath(aVault, aRevision, Rt_EDMS.TULB_ReleasedFileType.ERTFileType_Released, aFileExt);
+                filesPath = Utils.GetEDMS_VaultFileCache().FindFirstFilePath(aVault, aRevision, Rt_EDMS.TULB_ReleasedFileType.eReleasedFileType_Released, aFileExt);
                 if (!filesPath.GetSuccess())
                 {
                     return string.Empty;
@@ -795,10 +795,10 @@ namespace EDP
         {
             switch (aValue)
             {
-                case Rt_EDMS.TULB_ReleasedFileType.ERTFileType_Design:    return "Design";
-                case Rt_EDMS.TULB_ReleasedFileType.ERTFileType_Released:  return "Released";
-                case Rt_EDMS.TULB_ReleasedFileType.ERTFileType_BOM:       return "BOM";
-                case Rt_EDMS.TULB_ReleasedFileType.ERTFileType_Images:    return "Images";
+                case Rt_EDMS.TULB_ReleasedFileType.eReleasedFileType_Design:    return "Design";
+                case Rt_EDMS.TULB_ReleasedFileType.eReleasedFileType_Released:  return "Released";
+                case Rt_EDMS.TULB_ReleasedFileType.eReleasedFileType_BOM:       return "BOM";
+                case Rt_EDMS.TULB_ReleasedFileType.eReleasedFileType_Images:    return "Images";
             }
 
             // Unlisted enum values give empty, so GetFolderPathForReleasedFileType then returns

@@ -653,38 +653,38 @@ public static class RtPcbUtils
     public static Basic.TV7_Layer FromLayerPartition(TLayerPartition a)
     {
         switch (a) {
-            case TLayerPartition.P_NoLayer: return NoLayer();
-            case TLayerPartition.P_TopLayer: return TopLayer();
-            case TLayerPartition.P_MidLayers: return MidLayerFamily();
-            case TLayerPartition.P_BottomLayer: return BottomLayer();
-            case TLayerPartition.P_TopOverlay: return TopOverlay();
-            case TLayerPartition.P_BottomOverlay: return BottomOverlay();
-            case TLayerPartition.P_TopPaste: return TopPaste();
-            case TLayerPartition.P_BottomPaste: return BottomPaste();
-            case TLayerPartition.P_TopSolder: return TopSolder();
-            case TLayerPartition.P_BottomSolder: return BottomSolder();
-            case TLayerPartition.P_InternalPlanes: return InternalPlaneLayerFamily();
-            case TLayerPartition.P_DrillGuide: return DrillGuide();
-            case TLayerPartition.P_KeepOutLayer: return KeepOutLayer();
+            case TLayerPartition.eV7_NoLayer: return NoLayer();
+            case TLayerPartition.eV7_TopLayer: return TopLayer();
+            case TLayerPartition.eMidLayers: return MidLayerFamily();
+            case TLayerPartition.eV7_BottomLayer: return BottomLayer();
+            case TLayerPartition.eV7_TopOverlay: return TopOverlay();
+            case TLayerPartition.eV7_BottomOverlay: return BottomOverlay();
+            case TLayerPartition.eV7_TopPaste: return TopPaste();
+            case TLayerPartition.eV7_BottomPaste: return BottomPaste();
+            case TLayerPartition.eV7_TopSolder: return TopSolder();
+            case TLayerPartition.eV7_BottomSolder: return BottomSolder();
+            case TLayerPartition.eInternalPlaneLayers: return InternalPlaneLayerFamily();
+            case TLayerPartition.eV7_DrillGuide: return DrillGuide();
+            case TLayerPartition.eV7_KeepOutLayer: return KeepOutLayer();
             // The three mechanical-style partitions collapse to the one mechanical family, so the
             // distinction between them is lost here.
-            case TLayerPartition.P_Mechanical:
-            case TLayerPartition.P_CoverlayOutlines:
-            case TLayerPartition.P_SolderMaskOutlines: return MechanicalLayerFamily();
-            case TLayerPartition.P_DrillDrawing: return DrillDrawing();
-            case TLayerPartition.P_MultiLayer: return MultiLayer();
-            case TLayerPartition.P_ConnectionsLayer: return ConnectLayer();
-            case TLayerPartition.P_BackgroundLayer: return BackGroundLayer();
-            case TLayerPartition.P_DRCErrorLayer: return DRCErrorLayer();
-            case TLayerPartition.P_DRCDetailLayer: return DRCDetailLayer();
-            case TLayerPartition.P_HighlightLayer: return HighlightLayer();
-            case TLayerPartition.P_GridColor1: return GridColor1();
-            case TLayerPartition.P_GridColor10: return GridColor10();
-            case TLayerPartition.P_PadHoleLayer: return PadHoleLayer();
-            case TLayerPartition.P_ViaHoleLayer: return ViaHoleLayer();
-            case TLayerPartition.P_TopPadMasterLayer: return TopPadMasterPlot();
-            case TLayerPartition.P_BottomPadMaster: return BottomPadMasterPlot();
-            case TLayerPartition.P_DielectricLayers: return DielectricLayerFamily();
+            case TLayerPartition.eMechanicalLayers:
+            case TLayerPartition.eTopCoverlayOutlineLayers:
+            case TLayerPartition.eBottomCoverlayOutlineLayers: return MechanicalLayerFamily();
+            case TLayerPartition.eV7_DrillDrawing: return DrillDrawing();
+            case TLayerPartition.eV7_MultiLayer: return MultiLayer();
+            case TLayerPartition.eV7_ConnectLayer: return ConnectLayer();
+            case TLayerPartition.eV7_BackGroundLayer: return BackGroundLayer();
+            case TLayerPartition.eV7_DRCErrorLayer: return DRCErrorLayer();
+            case TLayerPartition.eV7_DRCDetailLayer: return DRCDetailLayer();
+            case TLayerPartition.eV7_HighlightLayer: return HighlightLayer();
+            case TLayerPartition.eV7_GridColor1: return GridColor1();
+            case TLayerPartition.eV7_GridColor10: return GridColor10();
+            case TLayerPartition.eV7_PadHoleLayer: return PadHoleLayer();
+            case TLayerPartition.eV7_ViaHoleLayer: return ViaHoleLayer();
+            case TLayerPartition.eV7_TopPadMasterPlot: return TopPadMasterPlot();
+            case TLayerPartition.eV7_BottomPadMasterPlot: return BottomPadMasterPlot();
+            case TLayerPartition.eMidDielectricLayers: return DielectricLayerFamily();
             // Unlisted partitions give NoLayer rather than throwing.
             default: return NoLayer();
         }
@@ -769,7 +769,7 @@ public static class RtPcbUtils
             case TLayerConstant.cDrillDrawing: return DrillDrawing();
             case TLayerConstant.cMultiLayer: return MultiLayer();
             case TLayerConstant.cConnectLayer: return ConnectLayer();
-            case TLayerConstant.cBackgroundLayer: return BackGroundLayer();
+            case TLayerConstant.cBackGroundLayer: return BackGroundLayer();
             case TLayerConstant.cDRCErrorLayer: return DRCErrorLayer();
             case TLayerConstant.cDRCDetailLayer: return DRCDetailLayer();
             case TLayerConstant.cHighlightLayer: return HighlightLayer();
@@ -777,15 +777,15 @@ public static class RtPcbUtils
             case TLayerConstant.cGridColor10: return GridColor10();
             case TLayerConstant.cPadHoleLayer: return PadHoleLayer();
             case TLayerConstant.cViaHoleLayer: return ViaHoleLayer();
-            case TLayerConstant.cSignalFamily: return SignalLayerFamily();
-            case TLayerConstant.cInternalPlaneFamily: return InternalPlaneLayerFamily();
-            case TLayerConstant.cMechanicalFamily: return MechanicalLayerFamily();
-            case TLayerConstant.cElectricalFamily: return ElectricalLayerFamily();
-            case TLayerConstant.cDielectricFamily: return DielectricLayerFamily();
-            case TLayerConstant.cAllFamily: return AllLayerFamily();
-            case TLayerConstant.cMidFamily: return MidLayerFamily();
-            case TLayerConstant.cTopPadMaster: return TopPadMasterPlot();
-            case TLayerConstant.cBottomPadMaster: return BottomPadMasterPlot();
+            case TLayerConstant.cSignalLayers: return SignalLayerFamily();
+            case TLayerConstant.cInternalPlaneLayers: return InternalPlaneLayerFamily();
+            case TLayerConstant.cMechanicalLayers: return MechanicalLayerFamily();
+            case TLayerConstant.cElectricalLayers: return ElectricalLayerFamily();
+            case TLayerConstant.cDielectricLayers: return DielectricLayerFamily();
+            case TLayerConstant.cAllLayers: return AllLayerFamily();
+            case TLayerConstant.cV7_MidLayers: return MidLayerFamily();
+            case TLayerConstant.cTopPadMasterPlot: return TopPadMasterPlot();
+            case TLayerConstant.cBottomPadMasterPlot: return BottomPadMasterPlot();
             default: return NoLayer();
         }
     }
@@ -888,31 +888,31 @@ public static class RtPcbUtils
     {
         Basic.TV7_Layer result = NoLayer();
         int index = 0;
-        if (RtStrUtils.GetString_PrefixAndIndex(s, baseNames(TLayerPartition.P_CoverlayOutlines), ref index))
+        if (RtStrUtils.GetString_PrefixAndIndex(s, baseNames(TLayerPartition.eTopCoverlayOutlineLayers), ref index))
         {
             result = CoverlayOutlineLayer(index - 1);
         }
-        else if (RtStrUtils.GetString_PrefixAndIndex(s, baseNames(TLayerPartition.P_SolderMaskOutlines), ref index))
+        else if (RtStrUtils.GetString_PrefixAndIndex(s, baseNames(TLayerPartition.eBottomCoverlayOutlineLayers), ref index))
         {
             // Solder mask outlines share the coverlay index range and take the odd slot. The
             // second solder mask outline maps to 64530 + 1*2 + 1 = 64533.
             result = CoverlayOutlineLayer(index - 1, aTop: false);
         }
-        else if (RtStrUtils.GetString_PrefixAndIndex(s, baseNames(TLayerPartition.P_Mechanical), ref index))
+        else if (RtStrUtils.GetString_PrefixAndIndex(s, baseNames(TLayerPartition.eMechanicalLayers), ref index))
         {
             // An index that is out of range, 0 included, makes the layer factory throw rather than
             // return NoLayer.
             result = MechanicalLayer((ulong)index);
         }
-        else if (RtStrUtils.GetString_PrefixAndIndex(s, baseNames(TLayerPartition.P_MidLayers), ref index))
+        else if (RtStrUtils.GetString_PrefixAndIndex(s, baseNames(TLayerPartition.eMidLayers), ref index))
         {
             result = MidLayer((ulong)index);
         }
-        else if (RtStrUtils.GetString_PrefixAndIndex(s, baseNames(TLayerPartition.P_InternalPlanes), ref index))
+        else if (RtStrUtils.GetString_PrefixAndIndex(s, baseNames(TLayerPartition.eInternalPlaneLayers), ref index))
         {
             result = InternalPlaneLayer((ulong)index);
         }
-        else if (RtStrUtils.GetString_PrefixAndIndex(s, baseNames(TLayerPartition.P_DielectricLayers), ref index))
+        else if (RtStrUtils.GetString_PrefixAndIndex(s, baseNames(TLayerPartition.eMidDielectricLayers), ref index))
         {
             result = DielectricLayer((ulong)index);
         }
@@ -923,31 +923,31 @@ public static class RtPcbUtils
             // longer one earlier.
             TLayerPartition[] partitions = new TLayerPartition[25]
             {
-                TLayerPartition.P_NoLayer,
-                TLayerPartition.P_TopLayer,
-                TLayerPartition.P_BottomLayer,
-                TLayerPartition.P_TopOverlay,
-                TLayerPartition.P_BottomOverlay,
-                TLayerPartition.P_TopPaste,
-                TLayerPartition.P_BottomPaste,
-                TLayerPartition.P_TopSolder,
-                TLayerPartition.P_BottomSolder,
-                TLayerPartition.P_DrillGuide,
-                TLayerPartition.P_KeepOutLayer,
-                TLayerPartition.P_DrillDrawing,
-                TLayerPartition.P_MultiLayer,
-                TLayerPartition.P_ConnectionsLayer,
-                TLayerPartition.P_BackgroundLayer,
-                TLayerPartition.P_DRCErrorLayer,
-                TLayerPartition.P_DRCDetailLayer,
-                TLayerPartition.P_HighlightLayer,
-                TLayerPartition.P_GridColor1,
-                TLayerPartition.P_GridColor10,
-                TLayerPartition.P_PadHoleLayer,
-                TLayerPartition.P_ViaHoleLayer,
-                TLayerPartition.P_TopPadMasterLayer,
-                TLayerPartition.P_BottomPadMaster,
-                TLayerPartition.P_DielectricLayers
+                TLayerPartition.eV7_NoLayer,
+                TLayerPartition.eV7_TopLayer,
+                TLayerPartition.eV7_BottomLayer,
+                TLayerPartition.eV7_TopOverlay,
+                TLayerPartition.eV7_BottomOverlay,
+                TLayerPartition.eV7_TopPaste,
+                TLayerPartition.eV7_BottomPaste,
+                TLayerPartition.eV7_TopSolder,
+                TLayerPartition.eV7_BottomSolder,
+                TLayerPartition.eV7_DrillGuide,
+                TLayerPartition.eV7_KeepOutLayer,
+                TLayerPartition.eV7_DrillDrawing,
+                TLayerPartition.eV7_MultiLayer,
+                TLayerPartition.eV7_ConnectLayer,
+                TLayerPartition.eV7_BackGroundLayer,
+                TLayerPartition.eV7_DRCErrorLayer,
+                TLayerPartition.eV7_DRCDetailLayer,
+                TLayerPartition.eV7_HighlightLayer,
+                TLayerPartition.eV7_GridColor1,
+                TLayerPartition.eV7_GridColor10,
+                TLayerPartition.eV7_PadHoleLayer,
+                TLayerPartition.eV7_ViaHoleLayer,
+                TLayerPartition.eV7_TopPadMasterPlot,
+                TLayerPartition.eV7_BottomPadMasterPlot,
+                TLayerPartition.eMidDielectricLayers
             };
             foreach (TLayerPartition partition in partitions)
             {
@@ -965,12 +965,12 @@ public static class RtPcbUtils
             // The dielectric layer family can still come back through the partition list above.
             TLayerConstant[] families = new TLayerConstant[6]
             {
-                TLayerConstant.cElectricalFamily,
-                TLayerConstant.cMechanicalFamily,
-                TLayerConstant.cInternalPlaneFamily,
-                TLayerConstant.cSignalFamily,
-                TLayerConstant.cAllFamily,
-                TLayerConstant.cMidFamily
+                TLayerConstant.cElectricalLayers,
+                TLayerConstant.cMechanicalLayers,
+                TLayerConstant.cInternalPlaneLayers,
+                TLayerConstant.cSignalLayers,
+                TLayerConstant.cAllLayers,
+                TLayerConstant.cV7_MidLayers
             };
             foreach (TLayerConstant family in families)
             {
@@ -985,79 +985,79 @@ public static class RtPcbUtils
 
 
     public static TV6_LayerSet V6AllLayers = new TV6_LayerSet(
-        TV6_Layer.eTopLayer,
-        TV6_Layer.eMidLayer1,
-        TV6_Layer.eMidLayer2,
-        TV6_Layer.eMidLayer3,
-        TV6_Layer.eMidLayer4,
-        TV6_Layer.eMidLayer5,
-        TV6_Layer.eMidLayer6,
-        TV6_Layer.eMidLayer7,
-        TV6_Layer.eMidLayer8,
-        TV6_Layer.eMidLayer9,
-        TV6_Layer.eMidLayer10,
-        TV6_Layer.eMidLayer11,
-        TV6_Layer.eMidLayer12,
-        TV6_Layer.eMidLayer13,
-        TV6_Layer.eMidLayer14,
-        TV6_Layer.eMidLayer15,
-        TV6_Layer.eMidLayer16,
-        TV6_Layer.eMidLayer17,
-        TV6_Layer.eMidLayer18,
-        TV6_Layer.eMidLayer19,
-        TV6_Layer.eMidLayer20,
-        TV6_Layer.eMidLayer21,
-        TV6_Layer.eMidLayer22,
-        TV6_Layer.eMidLayer23,
-        TV6_Layer.eMidLayer24,
-        TV6_Layer.eMidLayer25,
-        TV6_Layer.eMidLayer26,
-        TV6_Layer.eMidLayer27,
-        TV6_Layer.eMidLayer28,
-        TV6_Layer.eMidLayer29,
-        TV6_Layer.eMidLayer30,
-        TV6_Layer.eBottomLayer,
-        TV6_Layer.eTopOverlay,
-        TV6_Layer.eBottomOverlay,
-        TV6_Layer.eTopPaste,
-        TV6_Layer.eBottomPaste,
-        TV6_Layer.eTopSolder,
-        TV6_Layer.eBottomSolder,
-        TV6_Layer.eInternalPlane1,
-        TV6_Layer.eInternalPlane2,
-        TV6_Layer.eInternalPlane3,
-        TV6_Layer.eInternalPlane4,
-        TV6_Layer.eInternalPlane5,
-        TV6_Layer.eInternalPlane6,
-        TV6_Layer.eInternalPlane7,
-        TV6_Layer.eInternalPlane8,
-        TV6_Layer.eInternalPlane9,
-        TV6_Layer.eInternalPlane10,
-        TV6_Layer.eInternalPlane11,
-        TV6_Layer.eInternalPlane12,
-        TV6_Layer.eInternalPlane13,
-        TV6_Layer.eInternalPlane14,
-        TV6_Layer.eInternalPlane15,
-        TV6_Layer.eInternalPlane16,
-        TV6_Layer.eDrillGuide,
-        TV6_Layer.eKeepOut,
-        TV6_Layer.eMechanical1,
-        TV6_Layer.eMechanical2,
-        TV6_Layer.eMechanical3,
-        TV6_Layer.eMechanical4,
-        TV6_Layer.eMechanical5,
-        TV6_Layer.eMechanical6,
-        TV6_Layer.eMechanical7,
-        TV6_Layer.eMechanical8,
-        TV6_Layer.eMechanical9,
-        TV6_Layer.eMechanical10,
-        TV6_Layer.eMechanical11,
-        TV6_Layer.eMechanical12,
-        TV6_Layer.eMechanical13,
-        TV6_Layer.eMechanical14,
-        TV6_Layer.eMechanical15,
-        TV6_Layer.eMechanical16,
-        TV6_Layer.eDrillDrawing,
-        TV6_Layer.eMultiLayer,
-        TV6_Layer.eConnectLayer);
+        TV6_Layer.eV6_TopLayer,
+        TV6_Layer.eV6_MidLayer1,
+        TV6_Layer.eV6_MidLayer2,
+        TV6_Layer.eV6_MidLayer3,
+        TV6_Layer.eV6_MidLayer4,
+        TV6_Layer.eV6_MidLayer5,
+        TV6_Layer.eV6_MidLayer6,
+        TV6_Layer.eV6_MidLayer7,
+        TV6_Layer.eV6_MidLayer8,
+        TV6_Layer.eV6_MidLayer9,
+        TV6_Layer.eV6_MidLayer10,
+        TV6_Layer.eV6_MidLayer11,
+        TV6_Layer.eV6_MidLayer12,
+        TV6_Layer.eV6_MidLayer13,
+        TV6_Layer.eV6_MidLayer14,
+        TV6_Layer.eV6_MidLayer15,
+        TV6_Layer.eV6_MidLayer16,
+        TV6_Layer.eV6_MidLayer17,
+        TV6_Layer.eV6_MidLayer18,
+        TV6_Layer.eV6_MidLayer19,
+        TV6_Layer.eV6_MidLayer20,
+        TV6_Layer.eV6_MidLayer21,
+        TV6_Layer.eV6_MidLayer22,
+        TV6_Layer.eV6_MidLayer23,
+        TV6_Layer.eV6_MidLayer24,
+        TV6_Layer.eV6_MidLayer25,
+        TV6_Layer.eV6_MidLayer26,
+        TV6_Layer.eV6_MidLayer27,
+        TV6_Layer.eV6_MidLayer28,
+        TV6_Layer.eV6_MidLayer29,
+        TV6_Layer.eV6_MidLayer30,
+        TV6_Layer.eV6_BottomLayer,
+        TV6_Layer.eV6_TopOverlay,
+        TV6_Layer.eV6_BottomOverlay,
+        TV6_Layer.eV6_TopPaste,
+        TV6_Layer.eV6_BottomPaste,
+        TV6_Layer.eV6_TopSolder,
+        TV6_Layer.eV6_BottomSolder,
+        TV6_Layer.eV6_InternalPlane1,
+        TV6_Layer.eV6_InternalPlane2,
+        TV6_Layer.eV6_InternalPlane3,
+        TV6_Layer.eV6_InternalPlane4,
+        TV6_Layer.eV6_InternalPlane5,
+        TV6_Layer.eV6_InternalPlane6,
+        TV6_Layer.eV6_InternalPlane7,
+        TV6_Layer.eV6_InternalPlane8,
+        TV6_Layer.eV6_InternalPlane9,
+        TV6_Layer.eV6_InternalPlane10,
+        TV6_Layer.eV6_InternalPlane11,
+        TV6_Layer.eV6_InternalPlane12,
+        TV6_Layer.eV6_InternalPlane13,
+        TV6_Layer.eV6_InternalPlane14,
+        TV6_Layer.eV6_InternalPlane15,
+        TV6_Layer.eV6_InternalPlane16,
+        TV6_Layer.eV6_DrillGuide,
+        TV6_Layer.eV6_KeepOutLayer,
+        TV6_Layer.eV6_Mechanical1,
+        TV6_Layer.eV6_Mechanical2,
+        TV6_Layer.eV6_Mechanical3,
+        TV6_Layer.eV6_Mechanical4,
+        TV6_Layer.eV6_Mechanical5,
+        TV6_Layer.eV6_Mechanical6,
+        TV6_Layer.eV6_Mechanical7,
+        TV6_Layer.eV6_Mechanical8,
+        TV6_Layer.eV6_Mechanical9,
+        TV6_Layer.eV6_Mechanical10,
+        TV6_Layer.eV6_Mechanical11,
+        TV6_Layer.eV6_Mechanical12,
+        TV6_Layer.eV6_Mechanical13,
+        TV6_Layer.eV6_Mechanical14,
+        TV6_Layer.eV6_Mechanical15,
+        TV6_Layer.eV6_Mechanical16,
+        TV6_Layer.eV6_DrillDrawing,
+        TV6_Layer.eV6_MultiLayer,
+        TV6_Layer.eV6_ConnectLayer);
 }

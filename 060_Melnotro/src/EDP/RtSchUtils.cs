@@ -615,7 +615,7 @@ namespace EDP
       // object.
       Rt_Schematic.ISch_BasicContainer savedValue = aSchComponent;
       aSchComponent = null;
-    ((Rt_Workspace.ISchServer)SCH.GlobalVars.SchServer).DestroySchObject(ref savedValue);
+    SCH.GlobalVars.SchServer.DestroySchObject(ref savedValue);
     }
 
 	public static RT_InterfaceListAdapter.IInterfaceListAdapter GetState_PinsForCurrentMode( Rt_Schematic.ISch_Component aSchComponent )
@@ -714,7 +714,7 @@ namespace EDP
 		DXP.TStringList Result = new DXP.TStringList(); 
 		try
 		{
-			for(Rt_Schematic.TNoERCSymbol n=Rt_Schematic.TNoERCSymbol.eCross;n<=Rt_Schematic.TNoERCSymbol.eThickCross;n++)
+			for(Rt_Schematic.TNoERCSymbol n=Rt_Schematic.TNoERCSymbol.eNoERCSymbolCrossThin;n<=Rt_Schematic.TNoERCSymbol.eNoERCSymbolCrossThick;n++)
 				if (aNoERCSymbolSet.ContainsValue(n))
 					Result.Add(Rt_Schematic.Consts.cNoERCSymbolStrings[n]);
 			return Result.CommaText;
@@ -729,12 +729,12 @@ namespace EDP
 	Rt_Schematic.TNoERCSymbolSet Result; Result = new Rt_Schematic.TNoERCSymbolSet();
 
 	    string aTmpString = aString;
-	    for (Rt_Schematic.TNoERCSymbol i = Rt_Schematic.TNoERCSymbol.eCross; i <= Rt_Schematic.TNoERCSymbol.eThickCross; i++)
+	    for (Rt_Schematic.TNoERCSymbol i = Rt_Schematic.TNoERCSymbol.eNoERCSymbolCrossThin; i <= Rt_Schematic.TNoERCSymbol.eNoERCSymbolCrossThick; i++)
 	    {
 		  string noErcSymbolString= Rt_Schematic.Consts.cNoERCSymbolStrings[i];
 		  // Matching is by case-insensitive substring, so a symbol name that is part of another
 		  // name would also be set.
-		  if (aTmpString.Contains(noErcSymbolString, StringComparison.OrdinalIgnoreCase))
+		  if (aTmpString.IndexOf(noErcSymbolString, StringComparison.OrdinalIgnoreCase) >= 0)
 		    Result.Set(i);
 	    }
 	  return Result;

@@ -135,7 +135,7 @@ namespace EDP
             }
 
             // Assume git:
-            return aVCSProject.ProviderType() == TProviderType.VCS_Provider_Melnotro && IsInternalGITRepositoryAddress();
+            return aVCSProject.ProviderType() == TProviderType.ptGIT && IsInternalGITRepositoryAddress();
                 
             // Internal git repositories are recognised when the auxiliary project URI holds
             // "/<managed project GUID>.git", e.g. ".../1234.git" for GUID "1234", matched ignoring
@@ -178,7 +178,7 @@ namespace EDP
         // Combines all revisions texts to string.
         //
         public static String GetVcsRevisionString(IVcsRevisions aRevisions, TVCSStatusSet aRevStatus, 
-            Boolean aIsShortFormat = false, TProviderType aProviderType = TProviderType.VCS_Provider_None)
+            Boolean aIsShortFormat = false, TProviderType aProviderType = TProviderType.ptLocalOnly)
         {
             // A null revisions list gives an empty string, not "Unknown revision".
             if (aRevisions is null)
@@ -221,14 +221,14 @@ namespace EDP
         // Combines the revision text to one string.
         //
         public static String GetVcsRevisionString(IVcsRevisionInfo? aRevisionInfo, TVCSStatusSet aRevStatus, 
-            Boolean aIsShortFormat = false, TProviderType aProviderType = TProviderType.VCS_Provider_None)
+            Boolean aIsShortFormat = false, TProviderType aProviderType = TProviderType.ptLocalOnly)
         {
             String GetRevisionShortId(string aID)
             {
                 var result = aID;
 
                 // for Git repository revision ID is a hash
-                if (aProviderType == TProviderType.VCS_Provider_Melnotro)
+                if (aProviderType == TProviderType.ptGIT)
                 {
                     // Cuts the hash to its first 8 characters; an ID shorter than 8 characters
                     // throws ArgumentOutOfRangeException.
@@ -253,9 +253,9 @@ namespace EDP
                 
                 // Out of date plus a local change or resolved state is labelled a conflict, e.g.
                 // "42 [Conflict]", and returns early so no second tag is appended.
-                if(aRevStatus.ContainsValue(TVCSStatus.VCS_RevisionOutOfDate))
+                if(aRevStatus.ContainsValue(TVCSStatus.vcsOutOfDate))
                 {
-                    if (aRevStatus.ContainsValue(TVCSStatus.VCS_ObjectModified) || aRevStatus.ContainsValue(TVCSStatus.VCS_Resolved))
+                    if (aRevStatus.ContainsValue(TVCSStatus.vcsModified) || aRevStatus.ContainsValue(TVCSStatus.vcsMergedLocally))
                     {
                         result += " [Conflict]";
                         return result;
@@ -263,11 +263,11 @@ namespace EDP
                 }
                 // Order matters: out of date wins over local modification, so only one of the two
                 // tags is added.
-                if (aRevStatus.ContainsValue(TVCSStatus.VCS_RevisionOutOfDate))
+                if (aRevStatus.ContainsValue(TVCSStatus.vcsOutOfDate))
                 {
                     result += " [Out of Date]";
                 } 
-                else if (aRevStatus.ContainsValue(TVCSStatus.VCS_ObjectModified) || aRevStatus.ContainsValue(TVCSStatus.VCS_Resolved))
+                else if (aRevStatus.ContainsValue(TVCSStatus.vcsModified) || aRevStatus.ContainsValue(TVCSStatus.vcsMergedLocally))
                 {
                     result += " [Locally Modified]";
                 }

@@ -84,7 +84,7 @@ public class Utils
         {
             var mmDigits  = 3;
             var milDigits = 3;
-            var client  = GlobalVars.Client;
+            var client  = DXP.GlobalVars.Client;
             var clientApi = client?.GetClientAPI();
             if (clientApi != null)
             {
@@ -97,8 +97,8 @@ public class Utils
                 milDigits = reader.ReadInteger("SystemOptions", "FractionalDigits_mil", milDigits);
             }
 
-            SetFractionalDigits(TUnit.Metric, mmDigits);
-            SetFractionalDigits(TUnit.Imperial, milDigits);
+            SetFractionalDigits(TUnit.eMetric, mmDigits);
+            SetFractionalDigits(TUnit.eImperial, milDigits);
         }
 
         #endregion Initialization
@@ -109,13 +109,13 @@ public class Utils
         {
             switch (u)
             {
-                case TUnit.Metric:
+                case TUnit.eMetric:
                     MMDigits = digits;
                     // Scale factor for rounding: 3 digits gives 1000, so values round to 0.001.
                     MMAccuracy = (int) Math.Pow(10, MMDigits);
                     break;
 
-                case TUnit.Imperial:
+                case TUnit.eImperial:
                     MilDigits = digits;
                     MilAccuracy = (int) Math.Pow(10, MilDigits);
                     break;
@@ -197,7 +197,7 @@ public class Utils
             return false;
         }
 
-        return defaultUnits == TUnit.Metric;
+        return defaultUnits == TUnit.eMetric;
     }
 
     /// <summary>
@@ -237,18 +237,18 @@ public class Utils
         if (MetricString(argStr, argUnit))
         {
             argCoord = MMsToCoord(num);
-            argUnit  = TUnit.Metric;
+            argUnit  = TUnit.eMetric;
         }
         else
         {
             argCoord = MilsToCoord(num);
-            argUnit  = TUnit.Imperial;
+            argUnit  = TUnit.eImperial;
         }
     }
 
     public static string CoordUnitToString(int argC, TUnit argUnit)
     {
-        if (argUnit == TUnit.Metric)
+        if (argUnit == TUnit.eMetric)
         {
             return CoordToMMStr(argC);
         }
@@ -376,7 +376,7 @@ public class Utils
 
     private static RT_ClientServerInterface.IServerModule GetServerModuleByName(string serverModuleName)
     {
-        var client = GlobalVars.Client;
+        var client = DXP.GlobalVars.Client;
         // Null client passes this check and yields null below.
         if (client?.StartServer(serverModuleName) == false)
         {
@@ -526,7 +526,7 @@ public class Utils
 
     public static Rt_ComponentLibrary.IComponentLibraryManager GetComponentLibraryManager()
     {
-        var client = GlobalVars.Client;
+        var client = DXP.GlobalVars.Client;
         if (client == null)
         {
             return null;
@@ -667,7 +667,7 @@ public class Utils
             return null;
         }
 
-        var focusedProject = GlobalVars.DXPWorkSpace.DM_FocusedProject() as RT_Workspace.IProject;
+        var focusedProject = DXP.GlobalVars.DXPWorkSpace.DM_FocusedProject() as RT_Workspace.IProject;
         if (focusedProject?.DM_GetDocumentByDocumentId(documentId) is not RT_Workspace.IDocument document)
         {
             return null;
@@ -699,7 +699,7 @@ public class Utils
             return null;
         }
 
-        if ((GlobalVars.DXPWorkSpace.DM_FocusedProject() as RT_Workspace.IProject)
+        if ((DXP.GlobalVars.DXPWorkSpace.DM_FocusedProject() as RT_Workspace.IProject)
             ?.DM_GetDocumentFromName(documentName) is not RT_Workspace.IDocument document)
         {
             return null;

@@ -115,7 +115,7 @@ namespace EDP
             // may order them differently from the parsed input.
             parms.AddRange(parameters.Select(p => p.Key + '=' + p.Value));
 
-            return String.Join(URIParamsDelimiter, parms);
+            return String.Join(URIParamsDelimiter.ToString(), parms);
         }
 
         private String GetAsString()
@@ -312,7 +312,7 @@ namespace EDP
                 return false;
             }
                         
-            return UInt32.TryParse(s.AsSpan(0, 8), System.Globalization.NumberStyles.AllowHexSpecifier,
+            return UInt32.TryParse(s.Substring(0, 8), System.Globalization.NumberStyles.AllowHexSpecifier,
                 System.Globalization.CultureInfo.InvariantCulture, out _);
         }
 

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using RT_InterfaceListAdapter;
-using Basic.DotNetHelpers;
+using static Basic.DotNetHelpers;
 using DXP;
 
 namespace EDP

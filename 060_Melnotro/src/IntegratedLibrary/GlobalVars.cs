@@ -12,7 +12,7 @@ namespace IntegratedLibrary
         /// <summary>
         /// Library types treated as local: IntLib and DbLib.
         /// </summary>
-        public static readonly TLibraryType[] SupportedLocalLibTypes = { TLibraryType.TLibType_IntLib, TLibraryType.TLibType_DBLib };
+        public static readonly TLibraryType[] SupportedLocalLibTypes = { TLibraryType.eLibIntegrated, TLibraryType.eLibDatabase };
 
         private static readonly char[] InvalidPathChars = Path.GetInvalidPathChars();
         private static ILibraryServer integratedLibraryServer;

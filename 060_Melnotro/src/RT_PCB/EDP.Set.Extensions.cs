@@ -92,22 +92,22 @@ internal static class LayerSets
     /// Listed members are system colour partitions rather than physical board layers.
     /// </summary>
     public readonly static TLayerPartitionSet V7_SystemLayers = new TLayerPartitionSet(
-        TLayerPartition.eLayerPartition_System_Color_Background,
-        TLayerPartition.eLayerPartition_System_Color_Connections,
-        TLayerPartition.eLayerPartition_System_Color_DRCErrorMarkers,
-        TLayerPartition.eLayerPartition_System_Color_Workspace_End,
-        TLayerPartition.eLayerPartition_System_Color_NetColor,
-        TLayerPartition.eLayerPartition_System_Color_PadHole,
-        TLayerPartition.eLayerPartition_System_Color_PadMultiLayer,
-        TLayerPartition.eLayerPartition_System_Color_PadThruHole,
-        TLayerPartition.eLayerPartition_System_Color_SelectionsActive,
-        TLayerPartition.eLayerPartition_System_Color_SelectionsInactive,
-        TLayerPartition.eLayerPartition_System_Color_SubNetColor,
-        TLayerPartition.eLayerPartition_System_Color_ViaHole);
+        TLayerPartition.eV7_BackGroundLayer,
+        TLayerPartition.eV7_ConnectLayer,
+        TLayerPartition.eV7_DRCErrorLayer,
+        TLayerPartition.eV7_NoLayer,
+        TLayerPartition.eV7_DRCDetailLayer,
+        TLayerPartition.eV7_PadHoleLayer,
+        TLayerPartition.eV7_HighlightLayer,
+        TLayerPartition.eV7_GridColor1,
+        TLayerPartition.eV7_GridColor10,
+        TLayerPartition.eV7_TopPadMasterPlot,
+        TLayerPartition.eV7_BottomPadMasterPlot,
+        TLayerPartition.eV7_ViaHoleLayer);
 
     public readonly static TLayerPartitionSet V7_OverlayLayers = new TLayerPartitionSet(
-        TLayerPartition.eLayerPartition_Top_Overlay,
-        TLayerPartition.eLayerPartition_Bottom_Overlay
+        TLayerPartition.eV7_TopOverlay,
+        TLayerPartition.eV7_BottomOverlay
         );
 
     /// <summary>
@@ -116,14 +116,14 @@ internal static class LayerSets
     public readonly static TLayerPartitionSet V7_SilkscreenLayers = V7_OverlayLayers;
 
     public readonly static TLayerPartitionSet V7_SolderMaskLayers = new TLayerPartitionSet(
-        TLayerPartition.eLayerPartition_Top_Solder,
-        TLayerPartition.eLayerPartition_Bottom_Solder
+        TLayerPartition.eV7_TopSolder,
+        TLayerPartition.eV7_BottomSolder
         );
 
 
     public readonly static TLayerPartitionSet V7_PasteMaskLayers = new TLayerPartitionSet(
-        TLayerPartition.eLayerPartition_Top_Paste,
-        TLayerPartition.eLayerPartition_Bottom_Paste
+        TLayerPartition.eV7_TopPaste,
+        TLayerPartition.eV7_BottomPaste
         );
 
 }

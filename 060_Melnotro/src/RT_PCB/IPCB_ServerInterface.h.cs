@@ -16,95 +16,95 @@ namespace RT_PCB
             string result = "NoLayer";
             switch (l)
             {
-                case TLayerPartition.ePartition_Top:
+                case TLayerPartition.eV7_TopLayer:
                     result = "TopLayer";
                     break;
-                case TLayerPartition.ePartition_Mid:
+                case TLayerPartition.eMidLayers:
                     result = "MidLayer";
                     break;
-                case TLayerPartition.ePartition_Bottom:
+                case TLayerPartition.eV7_BottomLayer:
                     result = "BottomLayer";
                     break;
-                case TLayerPartition.ePartition_TopOverlay:
+                case TLayerPartition.eV7_TopOverlay:
                     result = "TopOverlay";
                     break;
-                case TLayerPartition.ePartition_BottomOverlay:
+                case TLayerPartition.eV7_BottomOverlay:
                     result = "BottomOverlay";
                     break;
-                case TLayerPartition.ePartition_TopPaste:
+                case TLayerPartition.eV7_TopPaste:
                     result = "TopPaste";
                     break;
-                case TLayerPartition.ePartition_BottomPaste:
+                case TLayerPartition.eV7_BottomPaste:
                     result = "BottomPaste";
                     break;
-                case TLayerPartition.ePartition_TopSolder:
+                case TLayerPartition.eV7_TopSolder:
                     result = "TopSolder";
                     break;
-                case TLayerPartition.ePartition_BottomSolder:
+                case TLayerPartition.eV7_BottomSolder:
                     result = "BottomSolder";
                     break;
-                case TLayerPartition.ePartition_InternalPlane:
+                case TLayerPartition.eInternalPlaneLayers:
                     result = "InternalPlane";
                     break;
-                case TLayerPartition.ePartition_DrillGuide:
+                case TLayerPartition.eV7_DrillGuide:
                     result = "DrillGuide";
                     break;
-                case TLayerPartition.ePartition_KeepOut:
+                case TLayerPartition.eV7_KeepOutLayer:
                     result = "KeepOutLayer";
                     break;
-                case TLayerPartition.ePartition_Mechanical:
+                case TLayerPartition.eMechanicalLayers:
                     result = "Mechanical";
                     break;
-                case TLayerPartition.ePartition_DrillDrawing:
+                case TLayerPartition.eV7_DrillDrawing:
                     result = "DrillDrawing";
                     break;
-                case TLayerPartition.ePartition_MultiLayer:
+                case TLayerPartition.eV7_MultiLayer:
                     result = "MultiLayer";
                     break;
-                case TLayerPartition.ePartition_Connect:
+                case TLayerPartition.eV7_ConnectLayer:
                     result = "ConnectLayer";
                     break;
-                case TLayerPartition.ePartition_Background:
+                case TLayerPartition.eV7_BackGroundLayer:
                     // The capital G in "BackGroundLayer" is kept as written; callers may compare
                     // against this exact string.
                     result = "BackGroundLayer";
                     break;
-                case TLayerPartition.ePartition_DRCError:
+                case TLayerPartition.eV7_DRCErrorLayer:
                     result = "DRCErrorLayer";
                     break;
-                case TLayerPartition.ePartition_DRCDetail:
+                case TLayerPartition.eV7_DRCDetailLayer:
                     result = "DRCDetailLayer";
                     break;
-                case TLayerPartition.ePartition_Highlight:
+                case TLayerPartition.eV7_HighlightLayer:
                     result = "HighlightLayer";
                     break;
                 // Only Grid1 and Grid10 have names; they map to grid colour names rather than
                 // layer names.
-                case TLayerPartition.ePartition_Grid1:
+                case TLayerPartition.eV7_GridColor1:
                     result = "GridColor1";
                     break;
-                case TLayerPartition.ePartition_Grid10:
+                case TLayerPartition.eV7_GridColor10:
                     result = "GridColor10";
                     break;
-                case TLayerPartition.ePartition_PadHole:
+                case TLayerPartition.eV7_PadHoleLayer:
                     result = "PadHoleLayer";
                     break;
-                case TLayerPartition.ePartition_ViaHole:
+                case TLayerPartition.eV7_ViaHoleLayer:
                     result = "ViaHoleLayer";
                     break;
-                case TLayerPartition.ePartition_TopPadMaster:
+                case TLayerPartition.eV7_TopPadMasterPlot:
                     result = "TopPadMaster";
                     break;
-                case TLayerPartition.ePartition_BottomPadMaster:
+                case TLayerPartition.eV7_BottomPadMasterPlot:
                     result = "BottomPadMaster";
                     break;
-                case TLayerPartition.ePartition_Dielectric:
+                case TLayerPartition.eMidDielectricLayers:
                     result = "DielectricLayer";
                     break;
-                case TLayerPartition.ePartition_TopCoverlayOutline:
+                case TLayerPartition.eTopCoverlayOutlineLayers:
                     result = "TopCoverlayOutlineLayer";
                     break;
-                case TLayerPartition.ePartition_BottomCoverlayOutline:
+                case TLayerPartition.eBottomCoverlayOutlineLayers:
                     result = "BottomCoverlayOutlineLayer";
                     break;
             }

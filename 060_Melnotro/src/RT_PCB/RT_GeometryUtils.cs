@@ -20,7 +20,7 @@ public static class RT_GeometryUtils
 
     public static void DegreeSinCos(double aDegreeAngle, ref double aSin, ref double aCos)
     {
-        (double sin, double cos) = Math.SinCos(Degrees2Radians(aDegreeAngle));
+        (double sin, double cos) = (Math.Sin(Degrees2Radians(aDegreeAngle)), Math.Cos(Degrees2Radians(aDegreeAngle)));
 
         aSin = sin;
         aCos = cos;
@@ -50,7 +50,7 @@ public static class RT_GeometryUtils
 
         switch (mirrorOperation)
         {
-            case TMirrorOperation.mirror_vertical:
+            case TMirrorOperation.eVMirror:
                 // Vertical mirror reflects across the Y axis; 540 - a keeps results above 180
                 // within range, e.g. 270 gives 270, 200 gives 340.
                 if (angle <= 180)
@@ -59,7 +59,7 @@ public static class RT_GeometryUtils
                     angle = 540 - angle;
                 break;
 
-            case TMirrorOperation.mirror_horizontal:
+            case TMirrorOperation.eHMirror:
                 angle = 360 - angle;
                 break;
         }
@@ -326,7 +326,7 @@ public static class RT_GeometryUtils
         // Radius shrinks by height*tan(angle) and is clamped at zero before doubling, so the
         // result is never negative. Example: bottom 100, height 10, angle 45 gives (50 - 10) * 2 =
         // 80.
-        return (int)(long)Math.Round(((double)Math.Max(0, (bottomDiameter / 2d) - (height * Math.Tan(double.DegreesToRadians(angle))))) * 2d);
+        return (int)(long)Math.Round(((double)Math.Max(0, (bottomDiameter / 2d) - (height * Math.Tan(Degrees2Radians(angle))))) * 2d);
     }
 
     public static int GetConeHeightForDiameter(int bottomDiameter, int topDiameter, double angle)
@@ -338,6 +338,6 @@ public static class RT_GeometryUtils
 
         // Inverse of GetConeDiameterOnHeight: height = (rb - rt) / tan(angle). Example: bottom
         // 100, top 80, angle 45 gives 10.
-        return (int)(long)Math.Round(((double)(bottomDiameter / 2d - topDiameter / 2d)) / Math.Tan(double.DegreesToRadians(angle)));
+        return (int)(long)Math.Round(((double)(bottomDiameter / 2d - topDiameter / 2d)) / Math.Tan(Degrees2Radians(angle)));
     }
 }

@@ -4,6 +4,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
 using Melnotro.Edp.Interfaces;
+using e = RT_PCB.LayerSets;
 
 namespace RT_PCB
 {
@@ -115,51 +116,51 @@ namespace RT_PCB
                 if (familyNames != null)
                 {
                     if (l.IsElectricalLayerFamily())
-                        s = familyNames(TLayerConstant.ukElectricalLayers);
+                        s = familyNames(TLayerConstant.cElectricalLayers);
                     else if (l.IsDielectricLayerFamily())
-                        s = familyNames(TLayerConstant.ukDielectricLayers);
+                        s = familyNames(TLayerConstant.cDielectricLayers);
                     else if (l.IsMechanicalLayerFamily())
-                        s = familyNames(TLayerConstant.ukMechanicalLayers);
+                        s = familyNames(TLayerConstant.cMechanicalLayers);
                     else if (l.IsInternalPlaneLayerFamily())
-                        s = familyNames(TLayerConstant.ukInternalPlanes);
+                        s = familyNames(TLayerConstant.cInternalPlaneLayers);
                     else if (l.IsSignalLayerFamily())
-                        s = familyNames(TLayerConstant.ukSignalLayers);
+                        s = familyNames(TLayerConstant.cSignalLayers);
                     else if (l.IsAllLayerFamily())
-                        s = familyNames(TLayerConstant.ukAllLayers);
+                        s = familyNames(TLayerConstant.cAllLayers);
                     else if (l.IsMidLayerFamily())
-                        s = familyNames(TLayerConstant.ukMidLayers);
+                        s = familyNames(TLayerConstant.cV7_MidLayers);
                 }
             }
             else if (l.IsCoverlayOutlineTopLayer())
             {
                 // The substack index is 0-based, hence + 1. Index 64534 (top substack 2) shows the
                 // base name followed by "3".
-                s = baseNames(TLayerPartition.CoverlayOutlineTopLayer) + (l.GetCoverlayOutlineSubstackIndex()+1).ToString();
+                s = baseNames(TLayerPartition.eTopCoverlayOutlineLayers) + (l.GetCoverlayOutlineSubstackIndex()+1).ToString();
             }
             else if (l.IsCoverlayOutlineBottomLayer())
             {
-                s = baseNames(TLayerPartition.CoverlayOutlineBottomLayer) + (l.GetCoverlayOutlineSubstackIndex()+1).ToString();
+                s = baseNames(TLayerPartition.eBottomCoverlayOutlineLayers) + (l.GetCoverlayOutlineSubstackIndex()+1).ToString();
             }
             else if (l.IsMechanicalLayer())
             {
-                    s = baseNames(TLayerPartition.Mechanical) + l.Number().ToString();
+                    s = baseNames(TLayerPartition.eMechanicalLayers) + l.Number().ToString();
             }
             else if (l.IsDielectricLayer() && !(l.IsSolderMaskLayer()))
             {
                     // Solder masks pass IsDielectricLayer. They are excluded here so that they
                     // fall through to the else branch and get their TopSolder or BottomSolder
                     // name.
-                    s = baseNames(TLayerPartition.Dielectric) + l.Number().ToString();
+                    s = baseNames(TLayerPartition.eMidDielectricLayers) + l.Number().ToString();
             }
             else if (l.IsMidLayer())
             {
                     // Number() counts the top layer as 1, so mid layer n has Number() n + 1. For
                     // MidLayer(1), Number() is 2 and the display number is 1.
-                    s = baseNames(TLayerPartition.MidLayer) + (l.Number() - 1).ToString();
+                    s = baseNames(TLayerPartition.eMidLayers) + (l.Number() - 1).ToString();
             }
             else if (l.IsInternalPlaneLayer())
             {
-                    s = baseNames(TLayerPartition.InternalPlane) + l.Number().ToString();
+                    s = baseNames(TLayerPartition.eInternalPlaneLayers) + l.Number().ToString();
             }
             else
             {
@@ -197,42 +198,42 @@ namespace RT_PCB
         /// </summary>
         public TLayerPartition LayerPartition()
         {
-            TLayerPartition result = TLayerPartition.LayerNone;
+            TLayerPartition result = TLayerPartition.eV7_NoLayer;
 
             if (IsElectricalLayer())
             {
                 if (IsSignalLayer())
                 {
                     if (IsTopLayer())
-                        result = TLayerPartition.TopLayer;
+                        result = TLayerPartition.eV7_TopLayer;
                     else if (IsBottomLayer())
-                        result = TLayerPartition.BottomLayer;
+                        result = TLayerPartition.eV7_BottomLayer;
                     else
-                        result = TLayerPartition.MidLayer;
+                        result = TLayerPartition.eMidLayers;
                 }
                 else if (IsInternalPlaneLayer())
-                    result = TLayerPartition.InternalPlane;
+                    result = TLayerPartition.eInternalPlaneLayers;
             }
             else if (IsCoverlayOutlineTopLayer())
             {
-                result = TLayerPartition.CoverlayOutlineTopLayer;
+                result = TLayerPartition.eTopCoverlayOutlineLayers;
             }
             else if (IsCoverlayOutlineBottomLayer())
             {
-                result = TLayerPartition.CoverlayOutlineBottomLayer;
+                result = TLayerPartition.eBottomCoverlayOutlineLayers;
             }
             else if (IsMechanicalLayer())
             {
-                result = TLayerPartition.Mechanical;
+                result = TLayerPartition.eMechanicalLayers;
             }
             else if (IsDielectricLayer())
             {
                 if (IsTopSolder())
-                    result = TLayerPartition.TopSolder;
+                    result = TLayerPartition.eV7_TopSolder;
                 else if (IsBottomSolder())
-                    result = TLayerPartition.BottomSolder;
+                    result = TLayerPartition.eV7_BottomSolder;
                 else
-                    result = TLayerPartition.Dielectric;
+                    result = TLayerPartition.eMidDielectricLayers;
             }
             else if (IsMiscLayer())
             {
@@ -243,22 +244,22 @@ namespace RT_PCB
                 {
                     switch ((TV6_Layer)Value.ID)
                     {
-                        case TV6_Layer.eTopOverlay: result = TLayerPartition.TopOverlay; break;
-                        case TV6_Layer.eBottomOverlay: result = TLayerPartition.BottomOverlay; break;
-                        case TV6_Layer.eTopPaste: result = TLayerPartition.TopPaste; break;
-                        case TV6_Layer.eBottomPaste: result = TLayerPartition.BottomPaste; break;
-                        case TV6_Layer.eDrillGuide: result = TLayerPartition.DrillGuide; break;
-                        case TV6_Layer.eKeepOutLayer: result = TLayerPartition.KeepOutLayer; break;
-                        case TV6_Layer.eDrillDrawing: result = TLayerPartition.DrillDrawing; break;
-                        case TV6_Layer.eMultiLayer: result = TLayerPartition.MultiLayer; break;
-                        case TV6_Layer.eConnectLayer: result = TLayerPartition.ConnectLayer; break;
-                        case TV6_Layer.eBackGroundLayer: result = TLayerPartition.BackGroundLayer; break;
-                        case TV6_Layer.eDRCErrorLayer: result = TLayerPartition.DRCErrorLayer; break;
-                        case TV6_Layer.eHighlightLayer: result = TLayerPartition.HighlightLayer; break;
-                        case TV6_Layer.eGridColor1: result = TLayerPartition.GridColor1; break;
-                        case TV6_Layer.eGridColor10: result = TLayerPartition.GridColor10; break;
-                        case TV6_Layer.ePadHoleLayer: result = TLayerPartition.PadHoleLayer; break;
-                        case TV6_Layer.eViaHoleLayer: result = TLayerPartition.ViaHoleLayer; break;
+                        case TV6_Layer.eV6_TopOverlay: result = TLayerPartition.eV7_TopOverlay; break;
+                        case TV6_Layer.eV6_BottomOverlay: result = TLayerPartition.eV7_BottomOverlay; break;
+                        case TV6_Layer.eV6_TopPaste: result = TLayerPartition.eV7_TopPaste; break;
+                        case TV6_Layer.eV6_BottomPaste: result = TLayerPartition.eV7_BottomPaste; break;
+                        case TV6_Layer.eV6_DrillGuide: result = TLayerPartition.eV7_DrillGuide; break;
+                        case TV6_Layer.eV6_KeepOutLayer: result = TLayerPartition.eV7_KeepOutLayer; break;
+                        case TV6_Layer.eV6_DrillDrawing: result = TLayerPartition.eV7_DrillDrawing; break;
+                        case TV6_Layer.eV6_MultiLayer: result = TLayerPartition.eV7_MultiLayer; break;
+                        case TV6_Layer.eV6_ConnectLayer: result = TLayerPartition.eV7_ConnectLayer; break;
+                        case TV6_Layer.eV6_BackGroundLayer: result = TLayerPartition.eV7_BackGroundLayer; break;
+                        case TV6_Layer.eV6_DRCErrorLayer: result = TLayerPartition.eV7_DRCErrorLayer; break;
+                        case TV6_Layer.eV6_HighlightLayer: result = TLayerPartition.eV7_HighlightLayer; break;
+                        case TV6_Layer.eV6_GridColor1: result = TLayerPartition.eV7_GridColor1; break;
+                        case TV6_Layer.eV6_GridColor10: result = TLayerPartition.eV7_GridColor10; break;
+                        case TV6_Layer.eV6_PadHoleLayer: result = TLayerPartition.eV7_PadHoleLayer; break;
+                        case TV6_Layer.eV6_ViaHoleLayer: result = TLayerPartition.eV7_ViaHoleLayer; break;
                         default: break;
                     }
                 }
@@ -269,7 +270,7 @@ namespace RT_PCB
             }
             else if (IsNoLayer())
             {
-                result = TLayerPartition.LayerNone;
+                result = TLayerPartition.eV7_NoLayer;
             }
             return result;
         }
@@ -285,40 +286,40 @@ namespace RT_PCB
             bool result = false;
             switch (LayerPartition())
             {
-                case TLayerPartition.LayerNone:
-                case TLayerPartition.TopLayer:
-                case TLayerPartition.BottomLayer:
-                case TLayerPartition.TopOverlay:
-                case TLayerPartition.BottomOverlay:
-                case TLayerPartition.TopPaste:
-                case TLayerPartition.BottomPaste:
-                case TLayerPartition.TopSolder:
-                case TLayerPartition.BottomSolder:
-                case TLayerPartition.DrillGuide:
-                case TLayerPartition.KeepOutLayer:
-                case TLayerPartition.DrillDrawing:
-                case TLayerPartition.MultiLayer:
-                case TLayerPartition.ConnectLayer:
-                case TLayerPartition.BackGroundLayer:
-                case TLayerPartition.DRCErrorLayer:
-                case TLayerPartition.HighlightLayer:
-                case TLayerPartition.GridColor1:
-                case TLayerPartition.GridColor10:
-                case TLayerPartition.PadHoleLayer:
-                case TLayerPartition.ViaHoleLayer:
+                case TLayerPartition.eV7_NoLayer:
+                case TLayerPartition.eV7_TopLayer:
+                case TLayerPartition.eV7_BottomLayer:
+                case TLayerPartition.eV7_TopOverlay:
+                case TLayerPartition.eV7_BottomOverlay:
+                case TLayerPartition.eV7_TopPaste:
+                case TLayerPartition.eV7_BottomPaste:
+                case TLayerPartition.eV7_TopSolder:
+                case TLayerPartition.eV7_BottomSolder:
+                case TLayerPartition.eV7_DrillGuide:
+                case TLayerPartition.eV7_KeepOutLayer:
+                case TLayerPartition.eV7_DrillDrawing:
+                case TLayerPartition.eV7_MultiLayer:
+                case TLayerPartition.eV7_ConnectLayer:
+                case TLayerPartition.eV7_BackGroundLayer:
+                case TLayerPartition.eV7_DRCErrorLayer:
+                case TLayerPartition.eV7_HighlightLayer:
+                case TLayerPartition.eV7_GridColor1:
+                case TLayerPartition.eV7_GridColor10:
+                case TLayerPartition.eV7_PadHoleLayer:
+                case TLayerPartition.eV7_ViaHoleLayer:
                     result = true;
 
                     break;
 
-                case TLayerPartition.InternalPlane:
+                case TLayerPartition.eInternalPlaneLayers:
                     result = (Number() >= 1) && (Number() <= 16);
                     break;
 
-                case TLayerPartition.Mechanical:
+                case TLayerPartition.eMechanicalLayers:
                     result = (Number() >= 1) && (Number() <= 16);
                     break;
 
-                case TLayerPartition.MidLayer:
+                case TLayerPartition.eMidLayers:
                     result = (Number() >= 2) && (Number() <= 31);
                     break;
             }
@@ -457,7 +458,7 @@ namespace RT_PCB
         {
             TV7_LayerWrapper DoCreateFamily(int n1)
             {
-                TV7_LayerWrapper R = TLayerPartition.LayerNone;
+                TV7_LayerWrapper R = TLayerPartition.eV7_NoLayer;
 
                 switch (n1)
                 {
@@ -491,7 +492,7 @@ namespace RT_PCB
 
             TV7_LayerWrapper R = new TV7_LayerWrapper();
             if (i == 0)
-                R = TLayerPartition.LayerNone;
+                R = TLayerPartition.eV7_NoLayer;
             else
             {
                 int n1 = i & 65535;
@@ -645,7 +646,7 @@ namespace RT_PCB
             {
                 TV6_Layer layer = (TV6_Layer)Value.ID;
 
-                result = ((layer >= TV6_Layer.eTopLayer) && (layer <= TV6_Layer.eConnectLayer));
+                result = ((layer >= TV6_Layer.eV6_TopLayer) && (layer <= TV6_Layer.eV6_ConnectLayer));
             }
             else
                 result = IsElectricalLayer() || IsMechanicalLayer();
@@ -665,10 +666,10 @@ namespace RT_PCB
         /// <summary>
         /// Partitions that IsEditable rejects. The set is built once and shared by every call.
         /// </summary>
-        static private readonly TLayerPartitionSet IsEditable_nonEditable = new TLayerPartitionSet(TLayerPartition.LayerNone, TLayerPartition.ConnectLayer, 
-			TLayerPartition.BackGroundLayer, TLayerPartition.DRCErrorLayer, TLayerPartition.DRCDetailLayer, TLayerPartition.HighlightLayer,
-			TLayerPartition.GridColor1, TLayerPartition.GridColor10, TLayerPartition.PadHoleLayer, TLayerPartition.ViaHoleLayer,
-			TLayerPartition.TopPadMasterPlot, TLayerPartition.BottomPadMasterPlot);
+        static private readonly TLayerPartitionSet IsEditable_nonEditable = new TLayerPartitionSet(TLayerPartition.eV7_NoLayer, TLayerPartition.eV7_ConnectLayer, 
+			TLayerPartition.eV7_BackGroundLayer, TLayerPartition.eV7_DRCErrorLayer, TLayerPartition.eV7_DRCDetailLayer, TLayerPartition.eV7_HighlightLayer,
+			TLayerPartition.eV7_GridColor1, TLayerPartition.eV7_GridColor10, TLayerPartition.eV7_PadHoleLayer, TLayerPartition.eV7_ViaHoleLayer,
+			TLayerPartition.eV7_TopPadMasterPlot, TLayerPartition.eV7_BottomPadMasterPlot);
 
         public bool IsEditable()
         {
@@ -717,13 +718,13 @@ namespace RT_PCB
 
             switch (layerType)
             {
-                case TLayerPartition.MidLayer:
+                case TLayerPartition.eMidLayers:
                     result = 30;
                     break;
-                case TLayerPartition.InternalPlane:
+                case TLayerPartition.eInternalPlaneLayers:
                     result = 16;
                     break;
-                case TLayerPartition.Mechanical:
+                case TLayerPartition.eMechanicalLayers:
                     result = 1024;
                     break;
             }
@@ -742,13 +743,13 @@ namespace RT_PCB
 
             switch (layerType)
             {
-                case TLayerPartition.MidLayer:
+                case TLayerPartition.eMidLayers:
                     result = TV7_LayerWrapper.MidLayer((uint)number);
                     break;
-                case TLayerPartition.InternalPlane:
+                case TLayerPartition.eInternalPlaneLayers:
                     result = TV7_LayerWrapper.InternalPlaneLayer((uint)number);
                     break;
-                case TLayerPartition.Mechanical:
+                case TLayerPartition.eMechanicalLayers:
                     result = TV7_LayerWrapper.MechanicalLayer((uint)number);
                     break;
                 default:
@@ -946,7 +947,7 @@ namespace RT_PCB
         /// </summary>
         public TV7_LayerWrapper Parent()
         {
-            TV7_LayerWrapper result = TLayerConstant.ukNoLayer;
+            TV7_LayerWrapper result = TLayerConstant.cNoLayer;
 
             switch (Value.ID)
             {
@@ -1172,7 +1173,7 @@ namespace RT_PCB
             {
                 if ((IsMechanicalLayer()))
                 {
-                    result = result - (int)TV6_Layer.eMechanical1 + 1;
+                    result = result - (int)TV6_Layer.eV6_Mechanical1 + 1;
 
                 }
                 else if (IsSignalLayer())
@@ -1183,12 +1184,12 @@ namespace RT_PCB
                     if (IsBottomLayer())
                         result = MAX_SIGNAL_LAYER();
                     else
-                        result = result - (int) TV6_Layer.eTopLayer + 1;
+                        result = result - (int) TV6_Layer.eV6_TopLayer + 1;
 
                 }
                 else if (IsInternalPlaneLayer())
                 {
-                    result = result - (int)TV6_Layer.eInternalPlane1 + 1;
+                    result = result - (int)TV6_Layer.eV6_InternalPlane1 + 1;
                 }
                 else
                     result = (int)LayerPartition();
@@ -1207,7 +1208,7 @@ namespace RT_PCB
 
             if ((index >= 1) && (index <= 16))
             {
-                R.Value.ID = (uint)TV6_Layer.eMechanical1 + ((uint) index - 1);
+                R.Value.ID = (uint)TV6_Layer.eV6_Mechanical1 + ((uint) index - 1);
             }
             else if ((index > 0) && (index <= (ulong) MAX_MECHANICAL_LAYER()))
             {
@@ -1234,15 +1235,15 @@ namespace RT_PCB
 
             if (index == 1)
             {
-                R.Value.ID = (uint)TV6_Layer.eTopLayer;
+                R.Value.ID = (uint)TV6_Layer.eV6_TopLayer;
             }
             else if (index == (ulong)MAX_SIGNAL_LAYER())
             {
-                R.Value.ID = (uint)TV6_Layer.eBottomLayer;
+                R.Value.ID = (uint)TV6_Layer.eV6_BottomLayer;
             }
             else if ((index-1 >= 1) && (index-1 <= 30))
             {
-                R.Value.ID = (uint)TV6_Layer.eMidLayer1 + ((uint)index - 2);
+                R.Value.ID = (uint)TV6_Layer.eV6_MidLayer1 + ((uint)index - 2);
                 
             }
             else if ((index > 0) && (index <= (ulong) MAX_SIGNAL_LAYER()))
@@ -1294,7 +1295,7 @@ namespace RT_PCB
 
             if ((index >= 1) && (index <= 16))
             {
-                R.Value.ID = (uint)TV6_Layer.eInternalPlane1 + ((uint) index - 1);
+                R.Value.ID = (uint)TV6_Layer.eV6_InternalPlane1 + ((uint) index - 1);
             }
             else if ((index > 0) && (index <= (ulong) MAX_INTERNAL_PLANE_LAYER()))
             {
@@ -1318,102 +1319,102 @@ namespace RT_PCB
             // conversion. Unlisted constants also become NoLayer.
             switch (a)
             {
-                case TLayerConstant.ukNoLayer: return NoLayer();
-                case TLayerConstant.ukIgnore: return IgnoreLayer();
-                case TLayerConstant.ukTopLayer: return TopLayer();
-                case TLayerConstant.ukMidlayer1: return MidLayer1();
-                case TLayerConstant.ukMidlayer2: return MidLayer2();
-                case TLayerConstant.ukMidlayer3: return MidLayer3();
-                case TLayerConstant.ukMidlayer4: return MidLayer4();
-                case TLayerConstant.ukMidlayer5: return MidLayer5();
-                case TLayerConstant.ukMidlayer6: return MidLayer6();
-                case TLayerConstant.ukMidlayer7: return MidLayer7();
-                case TLayerConstant.ukMidlayer8: return MidLayer8();
-                case TLayerConstant.ukMidlayer9: return MidLayer9();
-                case TLayerConstant.ukMidlayer10: return MidLayer10();
-                case TLayerConstant.ukMidlayer11: return MidLayer11();
-                case TLayerConstant.ukMidlayer12: return MidLayer12();
-                case TLayerConstant.ukMidlayer13: return MidLayer13();
-                case TLayerConstant.ukMidlayer14: return MidLayer14();
-                case TLayerConstant.ukMidlayer15: return MidLayer15();
-                case TLayerConstant.ukMidlayer16: return MidLayer16();
-                case TLayerConstant.ukMidlayer17: return MidLayer17();
-                case TLayerConstant.ukMidlayer18: return MidLayer18();
-                case TLayerConstant.ukMidlayer19: return MidLayer19();
-                case TLayerConstant.ukMidlayer20: return MidLayer20();
-                case TLayerConstant.ukMidlayer21: return MidLayer21();
-                case TLayerConstant.ukMidlayer22: return MidLayer22();
-                case TLayerConstant.ukMidlayer23: return MidLayer23();
-                case TLayerConstant.ukMidlayer24: return MidLayer24();
-                case TLayerConstant.ukMidlayer25: return MidLayer25();
-                case TLayerConstant.ukMidlayer26: return MidLayer26();
-                case TLayerConstant.ukMidlayer27: return MidLayer27();
-                case TLayerConstant.ukMidlayer28: return MidLayer28();
-                case TLayerConstant.ukMidlayer29: return MidLayer29();
-                case TLayerConstant.ukMidlayer30: return MidLayer30();
-                case TLayerConstant.ukBottomLayer: return BottomLayer();
-                case TLayerConstant.ukTopOverlay: return TopOverlay();
-                case TLayerConstant.ukBottomOverlay: return BottomOverlay();
-                case TLayerConstant.ukTopPaste: return TopPaste();
-                case TLayerConstant.ukBottomPaste: return BottomPaste();
-                case TLayerConstant.ukTopSolder: return TopSolder();
-                case TLayerConstant.ukBottomSolder: return BottomSolder();
-                case TLayerConstant.ukPlane1: return InternalPlaneLayer(1);
-                case TLayerConstant.ukPlane2: return InternalPlaneLayer(2);
-                case TLayerConstant.ukPlane3: return InternalPlaneLayer(3);
-                case TLayerConstant.ukPlane4: return InternalPlaneLayer(4);
-                case TLayerConstant.ukPlane5: return InternalPlaneLayer(5);
-                case TLayerConstant.ukPlane6: return InternalPlaneLayer(6);
-                case TLayerConstant.ukPlane7: return InternalPlaneLayer(7);
-                case TLayerConstant.ukPlane8: return InternalPlaneLayer(8);
-                case TLayerConstant.ukPlane9: return InternalPlaneLayer(9);
-                case TLayerConstant.ukPlane10: return InternalPlaneLayer(10);
-                case TLayerConstant.ukPlane11: return InternalPlaneLayer(11);
-                case TLayerConstant.ukPlane12: return InternalPlaneLayer(12);
-                case TLayerConstant.ukPlane13: return InternalPlaneLayer(13);
-                case TLayerConstant.ukPlane14: return InternalPlaneLayer(14);
-                case TLayerConstant.ukPlane15: return InternalPlaneLayer(15);
-                case TLayerConstant.ukPlane16: return InternalPlaneLayer(16);
-                case TLayerConstant.ukDrillGuide: return DrillGuide();
-                case TLayerConstant.ukKeepOut: return KeepOutLayer();
-                case TLayerConstant.ukMechanical1: return MechanicalLayer(1);
-                case TLayerConstant.ukMechanical2: return MechanicalLayer(2);
-                case TLayerConstant.ukMechanical3: return MechanicalLayer(3);
-                case TLayerConstant.ukMechanical4: return MechanicalLayer(4);
-                case TLayerConstant.ukMechanical5: return MechanicalLayer(5);
-                case TLayerConstant.ukMechanical6: return MechanicalLayer(6);
-                case TLayerConstant.ukMechanical7: return MechanicalLayer(7);
-                case TLayerConstant.ukMechanical8: return MechanicalLayer(8);
-                case TLayerConstant.ukMechanical9: return MechanicalLayer(9);
-                case TLayerConstant.ukMechanical10: return MechanicalLayer(10);
-                case TLayerConstant.ukMechanical11: return MechanicalLayer(11);
-                case TLayerConstant.ukMechanical12: return MechanicalLayer(12);
-                case TLayerConstant.ukMechanical13: return MechanicalLayer(13);
-                case TLayerConstant.ukMechanical14: return MechanicalLayer(14);
-                case TLayerConstant.ukMechanical15: return MechanicalLayer(15);
-                case TLayerConstant.ukMechanical16: return MechanicalLayer(16);
-                case TLayerConstant.ukDrillDrawing: return DrillDrawing();
-                case TLayerConstant.ukMultilayer: return MultiLayer();
-                case TLayerConstant.ukConnect: return ConnectLayer();
-                case TLayerConstant.ukBackground: return BackGroundLayer();
-                case TLayerConstant.ukDRCError: return DRCErrorLayer();
-                case TLayerConstant.ukDRCDetails: return DRCDetailLayer();
-                case TLayerConstant.ukHighlight: return HighlightLayer();
-                case TLayerConstant.ukGridColor1: return GridColor1();
-                case TLayerConstant.ukGridColor10: return GridColor10();
-                case TLayerConstant.ukPadHoles: return PadHoleLayer();
-                case TLayerConstant.ukViaHoles: return ViaHoleLayer();
+                case TLayerConstant.cNoLayer: return NoLayer();
+                case TLayerConstant.cIgnoreLayer: return IgnoreLayer();
+                case TLayerConstant.cTopLayer: return TopLayer();
+                case TLayerConstant.cMidLayer1: return MidLayer1();
+                case TLayerConstant.cMidLayer2: return MidLayer2();
+                case TLayerConstant.cMidLayer3: return MidLayer3();
+                case TLayerConstant.cMidLayer4: return MidLayer4();
+                case TLayerConstant.cMidLayer5: return MidLayer5();
+                case TLayerConstant.cMidLayer6: return MidLayer6();
+                case TLayerConstant.cMidLayer7: return MidLayer7();
+                case TLayerConstant.cMidLayer8: return MidLayer8();
+                case TLayerConstant.cMidLayer9: return MidLayer9();
+                case TLayerConstant.cMidLayer10: return MidLayer10();
+                case TLayerConstant.cMidLayer11: return MidLayer11();
+                case TLayerConstant.cMidLayer12: return MidLayer12();
+                case TLayerConstant.cMidLayer13: return MidLayer13();
+                case TLayerConstant.cMidLayer14: return MidLayer14();
+                case TLayerConstant.cMidLayer15: return MidLayer15();
+                case TLayerConstant.cMidLayer16: return MidLayer16();
+                case TLayerConstant.cMidLayer17: return MidLayer17();
+                case TLayerConstant.cMidLayer18: return MidLayer18();
+                case TLayerConstant.cMidLayer19: return MidLayer19();
+                case TLayerConstant.cMidLayer20: return MidLayer20();
+                case TLayerConstant.cMidLayer21: return MidLayer21();
+                case TLayerConstant.cMidLayer22: return MidLayer22();
+                case TLayerConstant.cMidLayer23: return MidLayer23();
+                case TLayerConstant.cMidLayer24: return MidLayer24();
+                case TLayerConstant.cMidLayer25: return MidLayer25();
+                case TLayerConstant.cMidLayer26: return MidLayer26();
+                case TLayerConstant.cMidLayer27: return MidLayer27();
+                case TLayerConstant.cMidLayer28: return MidLayer28();
+                case TLayerConstant.cMidLayer29: return MidLayer29();
+                case TLayerConstant.cMidLayer30: return MidLayer30();
+                case TLayerConstant.cBottomLayer: return BottomLayer();
+                case TLayerConstant.cTopOverlay: return TopOverlay();
+                case TLayerConstant.cBottomOverlay: return BottomOverlay();
+                case TLayerConstant.cTopPaste: return TopPaste();
+                case TLayerConstant.cBottomPaste: return BottomPaste();
+                case TLayerConstant.cTopSolder: return TopSolder();
+                case TLayerConstant.cBottomSolder: return BottomSolder();
+                case TLayerConstant.cInternalPlane1: return InternalPlaneLayer(1);
+                case TLayerConstant.cInternalPlane2: return InternalPlaneLayer(2);
+                case TLayerConstant.cInternalPlane3: return InternalPlaneLayer(3);
+                case TLayerConstant.cInternalPlane4: return InternalPlaneLayer(4);
+                case TLayerConstant.cInternalPlane5: return InternalPlaneLayer(5);
+                case TLayerConstant.cInternalPlane6: return InternalPlaneLayer(6);
+                case TLayerConstant.cInternalPlane7: return InternalPlaneLayer(7);
+                case TLayerConstant.cInternalPlane8: return InternalPlaneLayer(8);
+                case TLayerConstant.cInternalPlane9: return InternalPlaneLayer(9);
+                case TLayerConstant.cInternalPlane10: return InternalPlaneLayer(10);
+                case TLayerConstant.cInternalPlane11: return InternalPlaneLayer(11);
+                case TLayerConstant.cInternalPlane12: return InternalPlaneLayer(12);
+                case TLayerConstant.cInternalPlane13: return InternalPlaneLayer(13);
+                case TLayerConstant.cInternalPlane14: return InternalPlaneLayer(14);
+                case TLayerConstant.cInternalPlane15: return InternalPlaneLayer(15);
+                case TLayerConstant.cInternalPlane16: return InternalPlaneLayer(16);
+                case TLayerConstant.cDrillGuide: return DrillGuide();
+                case TLayerConstant.cKeepOutLayer: return KeepOutLayer();
+                case TLayerConstant.cMechanical1: return MechanicalLayer(1);
+                case TLayerConstant.cMechanical2: return MechanicalLayer(2);
+                case TLayerConstant.cMechanical3: return MechanicalLayer(3);
+                case TLayerConstant.cMechanical4: return MechanicalLayer(4);
+                case TLayerConstant.cMechanical5: return MechanicalLayer(5);
+                case TLayerConstant.cMechanical6: return MechanicalLayer(6);
+                case TLayerConstant.cMechanical7: return MechanicalLayer(7);
+                case TLayerConstant.cMechanical8: return MechanicalLayer(8);
+                case TLayerConstant.cMechanical9: return MechanicalLayer(9);
+                case TLayerConstant.cMechanical10: return MechanicalLayer(10);
+                case TLayerConstant.cMechanical11: return MechanicalLayer(11);
+                case TLayerConstant.cMechanical12: return MechanicalLayer(12);
+                case TLayerConstant.cMechanical13: return MechanicalLayer(13);
+                case TLayerConstant.cMechanical14: return MechanicalLayer(14);
+                case TLayerConstant.cMechanical15: return MechanicalLayer(15);
+                case TLayerConstant.cMechanical16: return MechanicalLayer(16);
+                case TLayerConstant.cDrillDrawing: return DrillDrawing();
+                case TLayerConstant.cMultiLayer: return MultiLayer();
+                case TLayerConstant.cConnectLayer: return ConnectLayer();
+                case TLayerConstant.cBackGroundLayer: return BackGroundLayer();
+                case TLayerConstant.cDRCErrorLayer: return DRCErrorLayer();
+                case TLayerConstant.cDRCDetailLayer: return DRCDetailLayer();
+                case TLayerConstant.cHighlightLayer: return HighlightLayer();
+                case TLayerConstant.cGridColor1: return GridColor1();
+                case TLayerConstant.cGridColor10: return GridColor10();
+                case TLayerConstant.cPadHoleLayer: return PadHoleLayer();
+                case TLayerConstant.cViaHoleLayer: return ViaHoleLayer();
 
-                case TLayerConstant.ukSignalLayers: return SignalLayerFamily();
-                case TLayerConstant.ukInternalPlanes: return InternalPlaneLayerFamily();
-                case TLayerConstant.ukMechanicalLayers: return MechanicalLayerFamily();
-                case TLayerConstant.ukElectricalLayers: return ElectricalLayerFamily();
-                case TLayerConstant.ukDielectricLayers: return DielectricLayerFamily();
-                case TLayerConstant.ukAllLayers: return AllLayers();
-                case TLayerConstant.ukMidLayers: return MidLayerFamily();
+                case TLayerConstant.cSignalLayers: return SignalLayerFamily();
+                case TLayerConstant.cInternalPlaneLayers: return InternalPlaneLayerFamily();
+                case TLayerConstant.cMechanicalLayers: return MechanicalLayerFamily();
+                case TLayerConstant.cElectricalLayers: return ElectricalLayerFamily();
+                case TLayerConstant.cDielectricLayers: return DielectricLayerFamily();
+                case TLayerConstant.cAllLayers: return AllLayers();
+                case TLayerConstant.cV7_MidLayers: return MidLayerFamily();
 
-                case TLayerConstant.ukTopPadMaster: return TopPadMasterPlot();
-                case TLayerConstant.ukBottomPadMaster: return BottomPadMasterPlot();
+                case TLayerConstant.cTopPadMasterPlot: return TopPadMasterPlot();
+                case TLayerConstant.cBottomPadMasterPlot: return BottomPadMasterPlot();
 
                 default: return NoLayer();
             }
@@ -1430,36 +1431,36 @@ namespace RT_PCB
             // return the partition these came from. Unlisted partitions become NoLayer.
             switch (a)
             {
-                case TLayerPartition.LayerNone: return NoLayer();
-                case TLayerPartition.TopLayer: return TopLayer();
-                case TLayerPartition.MidLayer: return MidLayerFamily();
-                case TLayerPartition.BottomLayer: return BottomLayer();
-                case TLayerPartition.TopOverlay: return TopOverlay();
-                case TLayerPartition.BottomOverlay: return BottomOverlay();
-                case TLayerPartition.TopPaste: return TopPaste();
-                case TLayerPartition.BottomPaste: return BottomPaste();
-                case TLayerPartition.TopSolder: return TopSolder();
-                case TLayerPartition.BottomSolder: return BottomSolder();
-                case TLayerPartition.InternalPlane: return InternalPlaneLayerFamily();
-                case TLayerPartition.DrillGuide: return DrillGuide();
-                case TLayerPartition.KeepOutLayer: return KeepOutLayer();
-                case TLayerPartition.Mechanical: return MechanicalLayerFamily();
-                case TLayerPartition.CoverlayOutlineTopLayer: return MechanicalLayerFamily();
-                case TLayerPartition.CoverlayOutlineBottomLayer: return MechanicalLayerFamily();
-                case TLayerPartition.DrillDrawing: return DrillDrawing();
-                case TLayerPartition.MultiLayer: return MultiLayer();
-                case TLayerPartition.ConnectLayer: return ConnectLayer();
-                case TLayerPartition.BackGroundLayer: return BackGroundLayer();
-                case TLayerPartition.DRCErrorLayer: return DRCErrorLayer();
-                case TLayerPartition.DRCDetailLayer: return DRCDetailLayer();
-                case TLayerPartition.HighlightLayer: return HighlightLayer();
-                case TLayerPartition.GridColor1: return GridColor1();
-                case TLayerPartition.GridColor10: return GridColor10();
-                case TLayerPartition.PadHoleLayer: return PadHoleLayer();
-                case TLayerPartition.ViaHoleLayer: return ViaHoleLayer();
-                case TLayerPartition.TopPadMasterPlot: return TopPadMasterPlot();
-                case TLayerPartition.BottomPadMasterPlot: return BottomPadMasterPlot();
-                case TLayerPartition.Dielectric: return DielectricLayerFamily();
+                case TLayerPartition.eV7_NoLayer: return NoLayer();
+                case TLayerPartition.eV7_TopLayer: return TopLayer();
+                case TLayerPartition.eMidLayers: return MidLayerFamily();
+                case TLayerPartition.eV7_BottomLayer: return BottomLayer();
+                case TLayerPartition.eV7_TopOverlay: return TopOverlay();
+                case TLayerPartition.eV7_BottomOverlay: return BottomOverlay();
+                case TLayerPartition.eV7_TopPaste: return TopPaste();
+                case TLayerPartition.eV7_BottomPaste: return BottomPaste();
+                case TLayerPartition.eV7_TopSolder: return TopSolder();
+                case TLayerPartition.eV7_BottomSolder: return BottomSolder();
+                case TLayerPartition.eInternalPlaneLayers: return InternalPlaneLayerFamily();
+                case TLayerPartition.eV7_DrillGuide: return DrillGuide();
+                case TLayerPartition.eV7_KeepOutLayer: return KeepOutLayer();
+                case TLayerPartition.eMechanicalLayers: return MechanicalLayerFamily();
+                case TLayerPartition.eTopCoverlayOutlineLayers: return MechanicalLayerFamily();
+                case TLayerPartition.eBottomCoverlayOutlineLayers: return MechanicalLayerFamily();
+                case TLayerPartition.eV7_DrillDrawing: return DrillDrawing();
+                case TLayerPartition.eV7_MultiLayer: return MultiLayer();
+                case TLayerPartition.eV7_ConnectLayer: return ConnectLayer();
+                case TLayerPartition.eV7_BackGroundLayer: return BackGroundLayer();
+                case TLayerPartition.eV7_DRCErrorLayer: return DRCErrorLayer();
+                case TLayerPartition.eV7_DRCDetailLayer: return DRCDetailLayer();
+                case TLayerPartition.eV7_HighlightLayer: return HighlightLayer();
+                case TLayerPartition.eV7_GridColor1: return GridColor1();
+                case TLayerPartition.eV7_GridColor10: return GridColor10();
+                case TLayerPartition.eV7_PadHoleLayer: return PadHoleLayer();
+                case TLayerPartition.eV7_ViaHoleLayer: return ViaHoleLayer();
+                case TLayerPartition.eV7_TopPadMasterPlot: return TopPadMasterPlot();
+                case TLayerPartition.eV7_BottomPadMasterPlot: return BottomPadMasterPlot();
+                case TLayerPartition.eMidDielectricLayers: return DielectricLayerFamily();
 
                 default: return NoLayer();
             }
@@ -1472,89 +1473,89 @@ namespace RT_PCB
             // 1–16 keep their old IDs. An ID not listed becomes NoLayer.
             switch (a)
             {
-                case TV6_Layer.eNoLayer: return NoLayer();
-                case TV6_Layer.eTopLayer: return TopLayer();
-                case TV6_Layer.eMidLayer1: return MidLayer1();
-                case TV6_Layer.eMidLayer2: return MidLayer2();
-                case TV6_Layer.eMidLayer3: return MidLayer3();
-                case TV6_Layer.eMidLayer4: return MidLayer4();
-                case TV6_Layer.eMidLayer5: return MidLayer5();
-                case TV6_Layer.eMidLayer6: return MidLayer6();
-                case TV6_Layer.eMidLayer7: return MidLayer7();
-                case TV6_Layer.eMidLayer8: return MidLayer8();
-                case TV6_Layer.eMidLayer9: return MidLayer9();
-                case TV6_Layer.eMidLayer10: return MidLayer10();
-                case TV6_Layer.eMidLayer11: return MidLayer11();
-                case TV6_Layer.eMidLayer12: return MidLayer12();
-                case TV6_Layer.eMidLayer13: return MidLayer13();
-                case TV6_Layer.eMidLayer14: return MidLayer14();
-                case TV6_Layer.eMidLayer15: return MidLayer15();
-                case TV6_Layer.eMidLayer16: return MidLayer16();
-                case TV6_Layer.eMidLayer17: return MidLayer17();
-                case TV6_Layer.eMidLayer18: return MidLayer18();
-                case TV6_Layer.eMidLayer19: return MidLayer19();
-                case TV6_Layer.eMidLayer20: return MidLayer20();
-                case TV6_Layer.eMidLayer21: return MidLayer21();
-                case TV6_Layer.eMidLayer22: return MidLayer22();
-                case TV6_Layer.eMidLayer23: return MidLayer23();
-                case TV6_Layer.eMidLayer24: return MidLayer24();
-                case TV6_Layer.eMidLayer25: return MidLayer25();
-                case TV6_Layer.eMidLayer26: return MidLayer26();
-                case TV6_Layer.eMidLayer27: return MidLayer27();
-                case TV6_Layer.eMidLayer28: return MidLayer28();
-                case TV6_Layer.eMidLayer29: return MidLayer29();
-                case TV6_Layer.eMidLayer30: return MidLayer30();
-                case TV6_Layer.eBottomLayer: return BottomLayer();
-                case TV6_Layer.eTopOverlay: return TopOverlay();
-                case TV6_Layer.eBottomOverlay: return BottomOverlay();
-                case TV6_Layer.eTopPaste: return TopPaste();
-                case TV6_Layer.eBottomPaste: return BottomPaste();
-                case TV6_Layer.eTopSolder: return TopSolder();
-                case TV6_Layer.eBottomSolder: return BottomSolder();
-                case TV6_Layer.eInternalPlane1: return InternalPlaneLayer(1);
-                case TV6_Layer.eInternalPlane2: return InternalPlaneLayer(2);
-                case TV6_Layer.eInternalPlane3: return InternalPlaneLayer(3);
-                case TV6_Layer.eInternalPlane4: return InternalPlaneLayer(4);
-                case TV6_Layer.eInternalPlane5: return InternalPlaneLayer(5);
-                case TV6_Layer.eInternalPlane6: return InternalPlaneLayer(6);
-                case TV6_Layer.eInternalPlane7: return InternalPlaneLayer(7);
-                case TV6_Layer.eInternalPlane8: return InternalPlaneLayer(8);
-                case TV6_Layer.eInternalPlane9: return InternalPlaneLayer(9);
-                case TV6_Layer.eInternalPlane10: return InternalPlaneLayer(10);
-                case TV6_Layer.eInternalPlane11: return InternalPlaneLayer(11);
-                case TV6_Layer.eInternalPlane12: return InternalPlaneLayer(12);
-                case TV6_Layer.eInternalPlane13: return InternalPlaneLayer(13);
-                case TV6_Layer.eInternalPlane14: return InternalPlaneLayer(14);
-                case TV6_Layer.eInternalPlane15: return InternalPlaneLayer(15);
-                case TV6_Layer.eInternalPlane16: return InternalPlaneLayer(16);
-                case TV6_Layer.eDrillGuide: return DrillGuide();
-                case TV6_Layer.eKeepOutLayer: return KeepOutLayer();
-                case TV6_Layer.eMechanical1: return MechanicalLayer(1);
-                case TV6_Layer.eMechanical2: return MechanicalLayer(2);
-                case TV6_Layer.eMechanical3: return MechanicalLayer(3);
-                case TV6_Layer.eMechanical4: return MechanicalLayer(4);
-                case TV6_Layer.eMechanical5: return MechanicalLayer(5);
-                case TV6_Layer.eMechanical6: return MechanicalLayer(6);
-                case TV6_Layer.eMechanical7: return MechanicalLayer(7);
-                case TV6_Layer.eMechanical8: return MechanicalLayer(8);
-                case TV6_Layer.eMechanical9: return MechanicalLayer(9);
-                case TV6_Layer.eMechanical10: return MechanicalLayer(10);
-                case TV6_Layer.eMechanical11: return MechanicalLayer(11);
-                case TV6_Layer.eMechanical12: return MechanicalLayer(12);
-                case TV6_Layer.eMechanical13: return MechanicalLayer(13);
-                case TV6_Layer.eMechanical14: return MechanicalLayer(14);
-                case TV6_Layer.eMechanical15: return MechanicalLayer(15);
-                case TV6_Layer.eMechanical16: return MechanicalLayer(16);
-                case TV6_Layer.eDrillDrawing: return DrillDrawing();
-                case TV6_Layer.eMultiLayer: return MultiLayer();
-                case TV6_Layer.eConnectLayer: return ConnectLayer();
-                case TV6_Layer.eBackGroundLayer: return BackGroundLayer();
-                case TV6_Layer.eDRCErrorLayer: return DRCErrorLayer();
-                case TV6_Layer.eHighlightLayer: return HighlightLayer();
-                case TV6_Layer.eGridColor1: return GridColor1();
-                case TV6_Layer.eGridColor10: return GridColor10();
-                case TV6_Layer.ePadHoleLayer: return PadHoleLayer();
-                case TV6_Layer.eViaHoleLayer: return ViaHoleLayer();
+                case TV6_Layer.eV6_NoLayer: return NoLayer();
+                case TV6_Layer.eV6_TopLayer: return TopLayer();
+                case TV6_Layer.eV6_MidLayer1: return MidLayer1();
+                case TV6_Layer.eV6_MidLayer2: return MidLayer2();
+                case TV6_Layer.eV6_MidLayer3: return MidLayer3();
+                case TV6_Layer.eV6_MidLayer4: return MidLayer4();
+                case TV6_Layer.eV6_MidLayer5: return MidLayer5();
+                case TV6_Layer.eV6_MidLayer6: return MidLayer6();
+                case TV6_Layer.eV6_MidLayer7: return MidLayer7();
+                case TV6_Layer.eV6_MidLayer8: return MidLayer8();
+                case TV6_Layer.eV6_MidLayer9: return MidLayer9();
+                case TV6_Layer.eV6_MidLayer10: return MidLayer10();
+                case TV6_Layer.eV6_MidLayer11: return MidLayer11();
+                case TV6_Layer.eV6_MidLayer12: return MidLayer12();
+                case TV6_Layer.eV6_MidLayer13: return MidLayer13();
+                case TV6_Layer.eV6_MidLayer14: return MidLayer14();
+                case TV6_Layer.eV6_MidLayer15: return MidLayer15();
+                case TV6_Layer.eV6_MidLayer16: return MidLayer16();
+                case TV6_Layer.eV6_MidLayer17: return MidLayer17();
+                case TV6_Layer.eV6_MidLayer18: return MidLayer18();
+                case TV6_Layer.eV6_MidLayer19: return MidLayer19();
+                case TV6_Layer.eV6_MidLayer20: return MidLayer20();
+                case TV6_Layer.eV6_MidLayer21: return MidLayer21();
+                case TV6_Layer.eV6_MidLayer22: return MidLayer22();
+                case TV6_Layer.eV6_MidLayer23: return MidLayer23();
+                case TV6_Layer.eV6_MidLayer24: return MidLayer24();
+                case TV6_Layer.eV6_MidLayer25: return MidLayer25();
+                case TV6_Layer.eV6_MidLayer26: return MidLayer26();
+                case TV6_Layer.eV6_MidLayer27: return MidLayer27();
+                case TV6_Layer.eV6_MidLayer28: return MidLayer28();
+                case TV6_Layer.eV6_MidLayer29: return MidLayer29();
+                case TV6_Layer.eV6_MidLayer30: return MidLayer30();
+                case TV6_Layer.eV6_BottomLayer: return BottomLayer();
+                case TV6_Layer.eV6_TopOverlay: return TopOverlay();
+                case TV6_Layer.eV6_BottomOverlay: return BottomOverlay();
+                case TV6_Layer.eV6_TopPaste: return TopPaste();
+                case TV6_Layer.eV6_BottomPaste: return BottomPaste();
+                case TV6_Layer.eV6_TopSolder: return TopSolder();
+                case TV6_Layer.eV6_BottomSolder: return BottomSolder();
+                case TV6_Layer.eV6_InternalPlane1: return InternalPlaneLayer(1);
+                case TV6_Layer.eV6_InternalPlane2: return InternalPlaneLayer(2);
+                case TV6_Layer.eV6_InternalPlane3: return InternalPlaneLayer(3);
+                case TV6_Layer.eV6_InternalPlane4: return InternalPlaneLayer(4);
+                case TV6_Layer.eV6_InternalPlane5: return InternalPlaneLayer(5);
+                case TV6_Layer.eV6_InternalPlane6: return InternalPlaneLayer(6);
+                case TV6_Layer.eV6_InternalPlane7: return InternalPlaneLayer(7);
+                case TV6_Layer.eV6_InternalPlane8: return InternalPlaneLayer(8);
+                case TV6_Layer.eV6_InternalPlane9: return InternalPlaneLayer(9);
+                case TV6_Layer.eV6_InternalPlane10: return InternalPlaneLayer(10);
+                case TV6_Layer.eV6_InternalPlane11: return InternalPlaneLayer(11);
+                case TV6_Layer.eV6_InternalPlane12: return InternalPlaneLayer(12);
+                case TV6_Layer.eV6_InternalPlane13: return InternalPlaneLayer(13);
+                case TV6_Layer.eV6_InternalPlane14: return InternalPlaneLayer(14);
+                case TV6_Layer.eV6_InternalPlane15: return InternalPlaneLayer(15);
+                case TV6_Layer.eV6_InternalPlane16: return InternalPlaneLayer(16);
+                case TV6_Layer.eV6_DrillGuide: return DrillGuide();
+                case TV6_Layer.eV6_KeepOutLayer: return KeepOutLayer();
+                case TV6_Layer.eV6_Mechanical1: return MechanicalLayer(1);
+                case TV6_Layer.eV6_Mechanical2: return MechanicalLayer(2);
+                case TV6_Layer.eV6_Mechanical3: return MechanicalLayer(3);
+                case TV6_Layer.eV6_Mechanical4: return MechanicalLayer(4);
+                case TV6_Layer.eV6_Mechanical5: return MechanicalLayer(5);
+                case TV6_Layer.eV6_Mechanical6: return MechanicalLayer(6);
+                case TV6_Layer.eV6_Mechanical7: return MechanicalLayer(7);
+                case TV6_Layer.eV6_Mechanical8: return MechanicalLayer(8);
+                case TV6_Layer.eV6_Mechanical9: return MechanicalLayer(9);
+                case TV6_Layer.eV6_Mechanical10: return MechanicalLayer(10);
+                case TV6_Layer.eV6_Mechanical11: return MechanicalLayer(11);
+                case TV6_Layer.eV6_Mechanical12: return MechanicalLayer(12);
+                case TV6_Layer.eV6_Mechanical13: return MechanicalLayer(13);
+                case TV6_Layer.eV6_Mechanical14: return MechanicalLayer(14);
+                case TV6_Layer.eV6_Mechanical15: return MechanicalLayer(15);
+                case TV6_Layer.eV6_Mechanical16: return MechanicalLayer(16);
+                case TV6_Layer.eV6_DrillDrawing: return DrillDrawing();
+                case TV6_Layer.eV6_MultiLayer: return MultiLayer();
+                case TV6_Layer.eV6_ConnectLayer: return ConnectLayer();
+                case TV6_Layer.eV6_BackGroundLayer: return BackGroundLayer();
+                case TV6_Layer.eV6_DRCErrorLayer: return DRCErrorLayer();
+                case TV6_Layer.eV6_HighlightLayer: return HighlightLayer();
+                case TV6_Layer.eV6_GridColor1: return GridColor1();
+                case TV6_Layer.eV6_GridColor10: return GridColor10();
+                case TV6_Layer.eV6_PadHoleLayer: return PadHoleLayer();
+                case TV6_Layer.eV6_ViaHoleLayer: return ViaHoleLayer();
                 default: return NoLayer();
             }
         }
@@ -1565,10 +1566,10 @@ namespace RT_PCB
         {
             //V6_LayerPlot.ePadMasterTop -> TLayerpartition.TopPadMasterPlot
             //V6_LayerPlot.ePadMasterBottom -> TLayerpartition.BottomPadMasterPlot
-            if (a == TV6_PlotLayer.ePadMasterBottom) return BottomPadMasterPlot();
+            if (a == TV6_PlotLayer.eV6_BottomPadMasterPlot) return BottomPadMasterPlot();
             // Only the two pad master plot layers are built here. Every other plot layer is
             // resolved by RT_PCBProcs.PlotTypeToLayer.
-            if (a == TV6_PlotLayer.ePadMasterTop) return TopPadMasterPlot();
+            if (a == TV6_PlotLayer.eV6_TopPadMasterPlot) return TopPadMasterPlot();
             else
             {
                 return Melnotro.Edp.Interfaces.RT_PCBProcs.PlotTypeToLayer(a);
@@ -1595,46 +1596,46 @@ namespace RT_PCB
         public TV6_Layer Safe_V6_Layer()
         {
             int Q;
-            var R = TV6_Layer.eNoLayer;
+            var R = TV6_Layer.eV6_NoLayer;
             switch (LayerPartition())
             {
-                case TLayerPartition.LayerNone: R = TV6_Layer.eNoLayer; break;
-                case TLayerPartition.TopLayer: R = TV6_Layer.eTopLayer; break;
-                case TLayerPartition.BottomLayer: R = TV6_Layer.eBottomLayer; break;
-                case TLayerPartition.TopOverlay: R = TV6_Layer.eTopOverlay; break;
-                case TLayerPartition.BottomOverlay: R = TV6_Layer.eBottomOverlay; break;
-                case TLayerPartition.TopPaste: R = TV6_Layer.eTopPaste; break;
-                case TLayerPartition.BottomPaste: R = TV6_Layer.eBottomPaste; break;
-                case TLayerPartition.TopSolder: R = TV6_Layer.eTopSolder; break;
-                case TLayerPartition.BottomSolder: R = TV6_Layer.eBottomSolder; break;
-                case TLayerPartition.DrillGuide: R = TV6_Layer.eDrillGuide; break;
-                case TLayerPartition.KeepOutLayer: R = TV6_Layer.eKeepOutLayer; break;
-                case TLayerPartition.DrillDrawing: R = TV6_Layer.eDrillDrawing; break;
-                case TLayerPartition.MultiLayer: R = TV6_Layer.eMultiLayer; break;
-                case TLayerPartition.ConnectLayer: R = TV6_Layer.eConnectLayer; break;
-                case TLayerPartition.BackGroundLayer: R = TV6_Layer.eBackGroundLayer; break;
-                case TLayerPartition.DRCErrorLayer: R = TV6_Layer.eDRCErrorLayer; break;
-                case TLayerPartition.HighlightLayer: R = TV6_Layer.eHighlightLayer; break;
-                case TLayerPartition.GridColor1: R = TV6_Layer.eGridColor1; break;
-                case TLayerPartition.GridColor10: R = TV6_Layer.eGridColor10; break;
-                case TLayerPartition.PadHoleLayer: R = TV6_Layer.ePadHoleLayer; break;
-                case TLayerPartition.ViaHoleLayer: R = TV6_Layer.eViaHoleLayer; break;
+                case TLayerPartition.eV7_NoLayer: R = TV6_Layer.eV6_NoLayer; break;
+                case TLayerPartition.eV7_TopLayer: R = TV6_Layer.eV6_TopLayer; break;
+                case TLayerPartition.eV7_BottomLayer: R = TV6_Layer.eV6_BottomLayer; break;
+                case TLayerPartition.eV7_TopOverlay: R = TV6_Layer.eV6_TopOverlay; break;
+                case TLayerPartition.eV7_BottomOverlay: R = TV6_Layer.eV6_BottomOverlay; break;
+                case TLayerPartition.eV7_TopPaste: R = TV6_Layer.eV6_TopPaste; break;
+                case TLayerPartition.eV7_BottomPaste: R = TV6_Layer.eV6_BottomPaste; break;
+                case TLayerPartition.eV7_TopSolder: R = TV6_Layer.eV6_TopSolder; break;
+                case TLayerPartition.eV7_BottomSolder: R = TV6_Layer.eV6_BottomSolder; break;
+                case TLayerPartition.eV7_DrillGuide: R = TV6_Layer.eV6_DrillGuide; break;
+                case TLayerPartition.eV7_KeepOutLayer: R = TV6_Layer.eV6_KeepOutLayer; break;
+                case TLayerPartition.eV7_DrillDrawing: R = TV6_Layer.eV6_DrillDrawing; break;
+                case TLayerPartition.eV7_MultiLayer: R = TV6_Layer.eV6_MultiLayer; break;
+                case TLayerPartition.eV7_ConnectLayer: R = TV6_Layer.eV6_ConnectLayer; break;
+                case TLayerPartition.eV7_BackGroundLayer: R = TV6_Layer.eV6_BackGroundLayer; break;
+                case TLayerPartition.eV7_DRCErrorLayer: R = TV6_Layer.eV6_DRCErrorLayer; break;
+                case TLayerPartition.eV7_HighlightLayer: R = TV6_Layer.eV6_HighlightLayer; break;
+                case TLayerPartition.eV7_GridColor1: R = TV6_Layer.eV6_GridColor1; break;
+                case TLayerPartition.eV7_GridColor10: R = TV6_Layer.eV6_GridColor10; break;
+                case TLayerPartition.eV7_PadHoleLayer: R = TV6_Layer.eV6_PadHoleLayer; break;
+                case TLayerPartition.eV7_ViaHoleLayer: R = TV6_Layer.eV6_ViaHoleLayer; break;
 
                 // Number() for mid layer n is n + 1, hence the − 1 before clamping.
-                case TLayerPartition.MidLayer:
+                case TLayerPartition.eMidLayers:
                     Q = Math.Min(30, Number() - 1);
-                    R = TV6_Layer.eMidLayer1 + Q - 1;
+                    R = (TV6_Layer)((int)TV6_Layer.eV6_MidLayer1 + Q - 1);
                     break;
 
-                case TLayerPartition.InternalPlane:
+                case TLayerPartition.eInternalPlaneLayers:
                     Q = Math.Min(16, Number());
-                    R = TV6_Layer.eInternalPlane1 + Q - 1;
+                    R = (TV6_Layer)((int)TV6_Layer.eV6_InternalPlane1 + Q - 1);
                     break;
 
-                case TLayerPartition.Mechanical:
+                case TLayerPartition.eMechanicalLayers:
                     //mechanical layers above 16 do not exist in V6 -- clamp to the last V6 mechanical layer
                     Q = Math.Min(16, Number());
-                    R = TV6_Layer.eMechanical1 + Q - 1;
+                    R = (TV6_Layer)((int)TV6_Layer.eV6_Mechanical1 + Q - 1);
                     break;
             }
 
@@ -1728,7 +1729,7 @@ namespace RT_PCB
 	    /// <summary>
 	    /// IgnoreLayer is the same value as NoLayer, so IsIgnoreLayer and IsNoLayer always agree.
 	    /// </summary>
-	    static public TV7_LayerWrapper  NoLayer()  { TV7_LayerWrapper R = new TV7_LayerWrapper();R.Value.ID = (uint) TV6_Layer.eNoLayer; return R;}
+	    static public TV7_LayerWrapper  NoLayer()  { TV7_LayerWrapper R = new TV7_LayerWrapper();R.Value.ID = (uint) TV6_Layer.eV6_NoLayer; return R;}
 	    public bool  IsNoLayer()  {  return (this == NoLayer());  }
 	    static public TV7_LayerWrapper  IgnoreLayer()  {  return NoLayer();  }
 	    public bool  IsIgnoreLayer()  {  return (this == IgnoreLayer());  }
@@ -1800,17 +1801,17 @@ namespace RT_PCB
 	    /// </summary>
 	    static public TV7_LayerWrapper  BottomLayer()  {  return SignalLayer((ulong) MAX_SIGNAL_LAYER());  }
 	    public bool  IsBottomLayer()  {  return (this == BottomLayer());  }
-	    static public TV7_LayerWrapper  TopOverlay()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eTopOverlay; return R;}
+	    static public TV7_LayerWrapper  TopOverlay()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eV6_TopOverlay; return R;}
 	    public bool  IsTopOverlay()  {  return (this == TopOverlay());  }
-	    static public TV7_LayerWrapper  BottomOverlay()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eBottomOverlay; return R;}
+	    static public TV7_LayerWrapper  BottomOverlay()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eV6_BottomOverlay; return R;}
 	    public bool  IsBottomOverlay()  {  return (this == BottomOverlay());  }
-	    static public TV7_LayerWrapper  TopPaste()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eTopPaste; return R;}
+	    static public TV7_LayerWrapper  TopPaste()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eV6_TopPaste; return R;}
 	    public bool  IsTopPaste()  {  return (this == TopPaste());  }
-	    static public TV7_LayerWrapper  BottomPaste()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eBottomPaste; return R;}
+	    static public TV7_LayerWrapper  BottomPaste()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eV6_BottomPaste; return R;}
 	    public bool  IsBottomPaste()  {  return (this == BottomPaste());  }
-	    static public TV7_LayerWrapper  TopSolder()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eTopSolder; return R;}
+	    static public TV7_LayerWrapper  TopSolder()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eV6_TopSolder; return R;}
 	    public bool  IsTopSolder()  {  return (this == TopSolder());  }
-	    static public TV7_LayerWrapper  BottomSolder()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eBottomSolder; return R;}
+	    static public TV7_LayerWrapper  BottomSolder()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eV6_BottomSolder; return R;}
 	    public bool  IsBottomSolder()  {  return (this == BottomSolder());  }
 	    static public TV7_LayerWrapper  InternalPlane1()  {  return InternalPlaneLayer(1);  }
 	    public bool  IsInternalPlane1()  {  return (this == InternalPlane1());  }
@@ -1844,67 +1845,67 @@ namespace RT_PCB
 	    public bool  IsInternalPlane15()  {  return (this == InternalPlane15());  }
 	    static public TV7_LayerWrapper  InternalPlane16()  {  return InternalPlaneLayer(16);  }
 	    public bool  IsInternalPlane16()  {  return (this == InternalPlane16());  }
-	    static public TV7_LayerWrapper  DrillGuide()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eDrillGuide; return R;}
+	    static public TV7_LayerWrapper  DrillGuide()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eV6_DrillGuide; return R;}
 	    public bool  IsDrillGuide()  {  return (this == DrillGuide());  }
-	    static public TV7_LayerWrapper  KeepOutLayer()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eKeepOutLayer; return R;}
+	    static public TV7_LayerWrapper  KeepOutLayer()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eV6_KeepOutLayer; return R;}
 	    public bool  IsKeepOutLayer()  {  return (this == KeepOutLayer());  }
 	    /// <summary>
 	    /// Builds from the old ID directly. The result is equal to MechanicalLayer(n) for the same
 	    /// n from 1 to 16.
 	    /// </summary>
-	    static public TV7_LayerWrapper  Mechanical1()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eMechanical1; return R;}
+	    static public TV7_LayerWrapper  Mechanical1()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eV6_Mechanical1; return R;}
 	    public bool  IsMechanical1()  {  return (this == Mechanical1());  }
-	    static public TV7_LayerWrapper  Mechanical2()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eMechanical2; return R;}
+	    static public TV7_LayerWrapper  Mechanical2()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eV6_Mechanical2; return R;}
 	    public bool  IsMechanical2()  {  return (this == Mechanical2());  }
-	    static public TV7_LayerWrapper  Mechanical3()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eMechanical3; return R;}
+	    static public TV7_LayerWrapper  Mechanical3()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eV6_Mechanical3; return R;}
 	    public bool  IsMechanical3()  {  return (this == Mechanical3());  }
-	    static public TV7_LayerWrapper  Mechanical4()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eMechanical4; return R;}
+	    static public TV7_LayerWrapper  Mechanical4()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eV6_Mechanical4; return R;}
 	    public bool  IsMechanical4()  {  return (this == Mechanical4());  }
-	    static public TV7_LayerWrapper  Mechanical5()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eMechanical5; return R;}
+	    static public TV7_LayerWrapper  Mechanical5()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eV6_Mechanical5; return R;}
 	    public bool  IsMechanical5()  {  return (this == Mechanical5());  }
-	    static public TV7_LayerWrapper  Mechanical6()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eMechanical6; return R;}
+	    static public TV7_LayerWrapper  Mechanical6()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eV6_Mechanical6; return R;}
 	    public bool  IsMechanical6()  {  return (this == Mechanical6());  }
-	    static public TV7_LayerWrapper  Mechanical7()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eMechanical7; return R;}
+	    static public TV7_LayerWrapper  Mechanical7()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eV6_Mechanical7; return R;}
 	    public bool  IsMechanical7()  {  return (this == Mechanical7());  }
-	    static public TV7_LayerWrapper  Mechanical8()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eMechanical8; return R;}
+	    static public TV7_LayerWrapper  Mechanical8()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eV6_Mechanical8; return R;}
 	    public bool  IsMechanical8()  {  return (this == Mechanical8());  }
-	    static public TV7_LayerWrapper  Mechanical9()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eMechanical9; return R;}
+	    static public TV7_LayerWrapper  Mechanical9()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eV6_Mechanical9; return R;}
 	    public bool  IsMechanical9()  {  return (this == Mechanical9());  }
-	    static public TV7_LayerWrapper  Mechanical10()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eMechanical10; return R;}
+	    static public TV7_LayerWrapper  Mechanical10()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eV6_Mechanical10; return R;}
 	    public bool  IsMechanical10()  {  return (this == Mechanical10());  }
-	    static public TV7_LayerWrapper  Mechanical11()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eMechanical11; return R;}
+	    static public TV7_LayerWrapper  Mechanical11()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eV6_Mechanical11; return R;}
 	    public bool  IsMechanical11()  {  return (this == Mechanical11());  }
-	    static public TV7_LayerWrapper  Mechanical12()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eMechanical12; return R;}
+	    static public TV7_LayerWrapper  Mechanical12()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eV6_Mechanical12; return R;}
 	    public bool  IsMechanical12()  {  return (this == Mechanical12());  }
-	    static public TV7_LayerWrapper  Mechanical13()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eMechanical13; return R;}
+	    static public TV7_LayerWrapper  Mechanical13()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eV6_Mechanical13; return R;}
 	    public bool  IsMechanical13()  {  return (this == Mechanical13());  }
-	    static public TV7_LayerWrapper  Mechanical14()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eMechanical14; return R;}
+	    static public TV7_LayerWrapper  Mechanical14()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eV6_Mechanical14; return R;}
 	    public bool  IsMechanical14()  {  return (this == Mechanical14());  }
-	    static public TV7_LayerWrapper  Mechanical15()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eMechanical15; return R;}
+	    static public TV7_LayerWrapper  Mechanical15()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eV6_Mechanical15; return R;}
 	    public bool  IsMechanical15()  {  return (this == Mechanical15());  }
-	    static public TV7_LayerWrapper  Mechanical16()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eMechanical16; return R;}
+	    static public TV7_LayerWrapper  Mechanical16()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eV6_Mechanical16; return R;}
 	    public bool  IsMechanical16()  {  return (this == Mechanical16());  }
-	    static public TV7_LayerWrapper  DrillDrawing()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eDrillDrawing; return R;}
+	    static public TV7_LayerWrapper  DrillDrawing()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eV6_DrillDrawing; return R;}
 	    public bool  IsDrillDrawing()  {  return (this == DrillDrawing());  }
-	    static public TV7_LayerWrapper  MultiLayer()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eMultiLayer; return R;}
+	    static public TV7_LayerWrapper  MultiLayer()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eV6_MultiLayer; return R;}
 	    public bool  IsMultiLayer()  {  return (this == MultiLayer());  }
-	    static public TV7_LayerWrapper  ConnectLayer()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eConnectLayer; return R;}
+	    static public TV7_LayerWrapper  ConnectLayer()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eV6_ConnectLayer; return R;}
 	    public bool  IsConnectLayer()  {  return (this == ConnectLayer());  }
-	    static public TV7_LayerWrapper  BackGroundLayer()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eBackGroundLayer; return R;}
+	    static public TV7_LayerWrapper  BackGroundLayer()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eV6_BackGroundLayer; return R;}
 	    public bool  IsBackGroundLayer()  {  return (this == BackGroundLayer());  }
-	    static public TV7_LayerWrapper  DRCErrorLayer()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eDRCErrorLayer; return R;}
+	    static public TV7_LayerWrapper  DRCErrorLayer()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eV6_DRCErrorLayer; return R;}
 	    public bool  IsDRCErrorLayer()  {  return (this == DRCErrorLayer());  }
 	    static public TV7_LayerWrapper  DRCDetailLayer()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.Flags = 1; R.Value.Species = 26;  return R;}
 	    public bool  IsDRCDetailLayer()  {  return (this == DRCDetailLayer());  }
-	    static public TV7_LayerWrapper  HighlightLayer()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eHighlightLayer; return R;}
+	    static public TV7_LayerWrapper  HighlightLayer()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eV6_HighlightLayer; return R;}
 	    public bool  IsHighlightLayer()  {  return (this == HighlightLayer());  }
-	    static public TV7_LayerWrapper  GridColor1()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eGridColor1; return R;}
+	    static public TV7_LayerWrapper  GridColor1()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eV6_GridColor1; return R;}
 	    public bool  IsGridColor1()  {  return (this == GridColor1());  }
-	    static public TV7_LayerWrapper  GridColor10()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eGridColor10; return R;}
+	    static public TV7_LayerWrapper  GridColor10()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eV6_GridColor10; return R;}
 	    public bool  IsGridColor10()  {  return (this == GridColor10());  }
-	    static public TV7_LayerWrapper  PadHoleLayer()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.ePadHoleLayer; return R;}
+	    static public TV7_LayerWrapper  PadHoleLayer()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eV6_PadHoleLayer; return R;}
 	    public bool  IsPadHoleLayer()  {  return (this == PadHoleLayer());  }
-        static public TV7_LayerWrapper ViaHoleLayer() { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eViaHoleLayer; return R; }
+        static public TV7_LayerWrapper ViaHoleLayer() { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eV6_ViaHoleLayer; return R; }
 	    public bool  IsViaHoleLayer()  {  return (this == ViaHoleLayer());  }
 
         // This is a hyperconservative estimate based for a stackup with two signal layers.

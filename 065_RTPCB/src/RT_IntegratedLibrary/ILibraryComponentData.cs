@@ -21,4 +21,10 @@ public interface ILibraryComponentData
    void Load();
    Int32 ModelCount();
    Int32 PartCount();
+   [return: MarshalAs(UnmanagedType.Interface)]
+   ILibraryModelData GetModel(Int32 argIndex);
+   [return: MarshalAs(UnmanagedType.BStr)]
+   String LibraryName();
+   [return: MarshalAs(UnmanagedType.BStr)]
+   String DatabaseTableName();
 }

@@ -19,4 +19,8 @@ public interface ILibraryData
    ILibraryComponentData First();
    [return: MarshalAs(UnmanagedType.Interface)]
    ILibraryComponentData Next();
+   [return: MarshalAs(UnmanagedType.I1)]
+   Boolean Activated();
+   [return: MarshalAs(UnmanagedType.BStr)]
+   String FilePath();
 }

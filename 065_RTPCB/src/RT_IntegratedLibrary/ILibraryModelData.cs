@@ -17,4 +17,10 @@ public interface ILibraryModelData
    String Description();
    [return: MarshalAs(UnmanagedType.BStr)]
    String FilePath();
+   [return: MarshalAs(UnmanagedType.BStr)]
+   String Kind();
+   [return: MarshalAs(UnmanagedType.BStr)]
+   String DisplayFilePath();
+   [return: MarshalAs(UnmanagedType.I1)]
+   Boolean IsDefault();
 }

@@ -53,16 +53,19 @@ public static class TLibrarySourceConsts
          /// This library identifier kind denotes components located in vault
          /// </summary>
          eLibIdentifierKind_VaultName = 4,
+         eLibIdentifierKind_RelPath = 5,
+         eLibIdentifierKind_ProjectRelPath = 6,
+         eLibIdentifierKind_HasNoLibIdentifier = 7,
       };
       
 /// <summary>
-/// First and Last span 0 through 4 with no gaps, so a byte from an outside source is a declared
+/// First and Last span 0 through 7 with no gaps, so a byte from an outside source is a declared
 /// kind only if it lies in this range.
 /// </summary>
 public static class TLibIdentifierKindConsts
 {
    public const TLibIdentifierKind First = TLibIdentifierKind.eLibIdentifierKind_Any;
-   public const TLibIdentifierKind Last = TLibIdentifierKind.eLibIdentifierKind_VaultName;
+   public const TLibIdentifierKind Last = TLibIdentifierKind.eLibIdentifierKind_HasNoLibIdentifier;
 }      
    // ************* Types used for library access ************************
    // --------------------------------------------------------

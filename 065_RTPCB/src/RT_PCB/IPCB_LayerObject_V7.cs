@@ -5,7 +5,7 @@ namespace RT_PCB
 {
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface IPCB_LayerObject_V7
+    public interface IPCB_LayerObject_V7 : IPCB_LayerObject
     {
         string GetState_LayerName();
 

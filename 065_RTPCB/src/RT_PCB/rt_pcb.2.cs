@@ -611,12 +611,13 @@ namespace RT_PCB
         MicroViaDrill = 1,
         Backdrill = 2,
         CounterHole = 3,
+        BlindVia = 4,
     }
 
     public static class TDrillLayerPairTypeConsts
     {
         public const TDrillLayerPairType First = TDrillLayerPairType.Regular;
-        public const TDrillLayerPairType Last = TDrillLayerPairType.CounterHole;
+        public const TDrillLayerPairType Last = TDrillLayerPairType.BlindVia;
     }
 
     public enum TDrillSymbol : byte

@@ -480,5 +480,7 @@ namespace RT_Workspace
         WS_Interfaces.IWSM_Document DM_GetDocumentByDocumentId_WSM([MarshalAs(UnmanagedType.BStr)] string argDocumentId);
         [return: MarshalAs(UnmanagedType.Interface)]
         WS_Interfaces.IWSM_Document DM_GetDocumentFromName_WSM([MarshalAs(UnmanagedType.BStr)] string argDocumentName);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IUnifiedDataModel DM_DataModel();
     }
 }

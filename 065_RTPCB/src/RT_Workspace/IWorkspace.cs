@@ -148,5 +148,7 @@ namespace RT_Workspace
         IDXPFileBOM DM_ParseBom([MarshalAs(UnmanagedType.BStr)] string argParentVaultGUID, [MarshalAs(UnmanagedType.BStr)] string argParentRevisionGUID, [MarshalAs(UnmanagedType.BStr)] string argFileName);
         [return: MarshalAs(UnmanagedType.Interface)]
         IWSM_Document DM_GetDocumentFromPath_WSM([MarshalAs(UnmanagedType.BStr)] string argDocumentPath);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ISchCompilator DM_GetSchCompilator([MarshalAs(UnmanagedType.I1)] bool argLoadAdvSch);
     }
 }

@@ -14,7 +14,13 @@ public enum THarnessCavityPartType : int
     /// <summary>
     /// The catch-all is also Last; appending a type after it means moving Last.
     /// </summary>
-    hctOther = 3
+    hctOther = 3,
+
+    hctTerminalOrPinSingle = 4,
+
+    hctSeriesInSingle = 5,
+
+    hctSeriesOutSingle = 6
 
 }
 
@@ -22,6 +28,6 @@ public static class THarnessCavityPartTypeConsts
 {
     public const THarnessCavityPartType First = THarnessCavityPartType.hctCrimp;
 
-    public const THarnessCavityPartType Last = THarnessCavityPartType.hctOther;
+    public const THarnessCavityPartType Last = THarnessCavityPartType.hctSeriesOutSingle;
 
 }

@@ -46,6 +46,7 @@ namespace Host
         IServerRecord IClient.GetServerRecord(int argIndex) => throw new NotImplementedException();
         void IClient.BroadcastNotification(INotification argNotification) => throw new NotImplementedException();
         void IClient.BroadcastNotificationAsynchronously(INotification argNotification) => throw new NotImplementedException();
+        void IClient.DispatchNotification(IServerModule argServer, INotification argNotification) => throw new NotImplementedException();
         void IClient.RegisterNotificationHandler(INotificationHandler argHandler) => throw new NotImplementedException();
         void IClient.RegisterFilteredNotificationHandler(INotificationHandler argHandler, string argFilter) => throw new NotImplementedException();
         void IClient.UnregisterNotificationHandler(INotificationHandler argHandler) => throw new NotImplementedException();

@@ -75,5 +75,10 @@ namespace Host
         IDxpNavigator IClientAPI_Interface.GetDxpNavigator() => throw new NotImplementedException();
         RT_NetworkActivityMonitor.INetworkActivityMonitor IClientAPI_Interface.GetNetworkActivityMonitor() => throw new NotImplementedException();
         IInternalOptions IClientAPI_Interface.GetInternalOptions() => throw new NotImplementedException();
+        void IClientAPI_Interface.DisableMainThreadWakeup() => throw new NotImplementedException();
+        void IClientAPI_Interface.EnableMainThreadWakeup() => throw new NotImplementedException();
+        void IClientAPI_Interface.CheckSynchronize() => throw new NotImplementedException();
+        void IClientAPI_Interface.SetPrinotiareadingInUse(bool argValue) => throw new NotImplementedException();
+        void IClientAPI_Interface.SetDisableClearFlag(bool argValue) => throw new NotImplementedException();
     }
 }

@@ -7,7 +7,7 @@ namespace Melnotro.Dxp.Classes
     /// The log of this assembly, written through the host's log manager under the name "DXP". It
     /// writes nothing while the client API or its log manager is unavailable.
     /// </summary>
-    internal static class Logger
+    public static class Logger
     {
         private static RT_LoggerInterfaces.ILogger logger;
 
@@ -33,6 +33,29 @@ namespace Melnotro.Dxp.Classes
         public static void Error(Exception ex)
         {
             Instance?.Error(ex.ToString());
+        }
+
+        public static void Error(string message)
+        {
+            Instance?.Error(message);
+        }
+
+        public static void Error(Exception ex, string message)
+        {
+            Instance?.Error(message + Environment.NewLine + ex);
+        }
+
+        public static void Debug(string message)
+        {
+            Instance?.Debug(message);
+        }
+
+        /// <summary>
+        /// With arguments, the message is a composite format string (string.Format).
+        /// </summary>
+        public static void Trace(string message, params object[] args)
+        {
+            Instance?.Trace(args == null || args.Length == 0 ? message : string.Format(message, args));
         }
     }
 }

@@ -6,7 +6,7 @@ using System;
 using System.Drawing;
 
 // General-purpose Melnotro types extensions
-public static class Extensions
+public static partial class Extensions
 {
     public static uint LayerColor(this Basic.TV7_Layer layer)
     {

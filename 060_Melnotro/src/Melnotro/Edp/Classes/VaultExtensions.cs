@@ -10,7 +10,7 @@ using static Rt_EDMS.TEDMS_VaultFlags;
 
 namespace Melnotro.Edp.Classes
 {
-    public static class VaultExtensions
+    public static partial class VaultExtensions
     {
         #region Public Fields
 
@@ -87,7 +87,7 @@ namespace Melnotro.Edp.Classes
                 return new VaultConnectionResult(CloundVaultConnectionStatus.SessionNotFound);
             }
             // SingleOrDefault throws if more than one installed vault has this GUID.
-            var vault = EDP.Utils.GetVaultManager().GetInstalledVaults().GetEnumerable().SingleOrDefault(v => v.GetVaultGUID() == ContentVaultGuid);
+            var vault = EDP.Utils.GetVaultManager().GetInstalledVaults().GetEnumerable<IEDMS_Vault>().SingleOrDefault(v => v.GetVaultGUID() == ContentVaultGuid);
             if (vault == null) {
                 return new VaultConnectionResult(CloundVaultConnectionStatus.VaultNotFound);
             }

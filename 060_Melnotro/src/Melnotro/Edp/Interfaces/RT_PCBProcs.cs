@@ -86,87 +86,87 @@ public static class RT_PCBProcs {
     {
         switch (l)
         {
-            case TV6_PlotLayer.eTopLayer: return TV6_Layer.eTopLayer;
-            case TV6_PlotLayer.eMidLayer1: return TV6_Layer.eMidLayer1;
-            case TV6_PlotLayer.eMidLayer2: return TV6_Layer.eMidLayer2;
-            case TV6_PlotLayer.eMidLayer3: return TV6_Layer.eMidLayer3;
-            case TV6_PlotLayer.eMidLayer4: return TV6_Layer.eMidLayer4;
-            case TV6_PlotLayer.eMidLayer5: return TV6_Layer.eMidLayer5;
-            case TV6_PlotLayer.eMidLayer6: return TV6_Layer.eMidLayer6;
-            case TV6_PlotLayer.eMidLayer7: return TV6_Layer.eMidLayer7;
-            case TV6_PlotLayer.eMidLayer8: return TV6_Layer.eMidLayer8;
-            case TV6_PlotLayer.eMidLayer9: return TV6_Layer.eMidLayer9;
-            case TV6_PlotLayer.eMidLayer10: return TV6_Layer.eMidLayer10;
-            case TV6_PlotLayer.eMidLayer11: return TV6_Layer.eMidLayer11;
-            case TV6_PlotLayer.eMidLayer12: return TV6_Layer.eMidLayer12;
-            case TV6_PlotLayer.eMidLayer13: return TV6_Layer.eMidLayer13;
-            case TV6_PlotLayer.eMidLayer14: return TV6_Layer.eMidLayer14;
-            case TV6_PlotLayer.eMidLayer15: return TV6_Layer.eMidLayer15;
-            case TV6_PlotLayer.eMidLayer16: return TV6_Layer.eMidLayer16;
-            case TV6_PlotLayer.eMidLayer17: return TV6_Layer.eMidLayer17;
-            case TV6_PlotLayer.eMidLayer18: return TV6_Layer.eMidLayer18;
-            case TV6_PlotLayer.eMidLayer19: return TV6_Layer.eMidLayer19;
-            case TV6_PlotLayer.eMidLayer20: return TV6_Layer.eMidLayer20;
-            case TV6_PlotLayer.eMidLayer21: return TV6_Layer.eMidLayer21;
-            case TV6_PlotLayer.eMidLayer22: return TV6_Layer.eMidLayer22;
-            case TV6_PlotLayer.eMidLayer23: return TV6_Layer.eMidLayer23;
-            case TV6_PlotLayer.eMidLayer24: return TV6_Layer.eMidLayer24;
-            case TV6_PlotLayer.eMidLayer25: return TV6_Layer.eMidLayer25;
-            case TV6_PlotLayer.eMidLayer26: return TV6_Layer.eMidLayer26;
-            case TV6_PlotLayer.eMidLayer27: return TV6_Layer.eMidLayer27;
-            case TV6_PlotLayer.eMidLayer28: return TV6_Layer.eMidLayer28;
-            case TV6_PlotLayer.eMidLayer29: return TV6_Layer.eMidLayer29;
-            case TV6_PlotLayer.eMidLayer30: return TV6_Layer.eMidLayer30;
-            case TV6_PlotLayer.eBottomLayer: return TV6_Layer.eBottomLayer;
-            case TV6_PlotLayer.eTopOverlay: return TV6_Layer.eTopOverlay;
-            case TV6_PlotLayer.eBottomOverlay: return TV6_Layer.eBottomOverlay;
-            case TV6_PlotLayer.eTopPaste: return TV6_Layer.eTopPaste;
-            case TV6_PlotLayer.eBottomPaste: return TV6_Layer.eBottomPaste;
-            case TV6_PlotLayer.eTopSolder: return TV6_Layer.eTopSolder;
-            case TV6_PlotLayer.eBottomSolder: return TV6_Layer.eBottomSolder;
-            case TV6_PlotLayer.eInternalPlane1: return TV6_Layer.eInternalPlane1;
-            case TV6_PlotLayer.eInternalPlane2: return TV6_Layer.eInternalPlane2;
-            case TV6_PlotLayer.eInternalPlane3: return TV6_Layer.eInternalPlane3;
-            case TV6_PlotLayer.eInternalPlane4: return TV6_Layer.eInternalPlane4;
-            case TV6_PlotLayer.eInternalPlane5: return TV6_Layer.eInternalPlane5;
-            case TV6_PlotLayer.eInternalPlane6: return TV6_Layer.eInternalPlane6;
-            case TV6_PlotLayer.eInternalPlane7: return TV6_Layer.eInternalPlane7;
-            case TV6_PlotLayer.eInternalPlane8: return TV6_Layer.eInternalPlane8;
-            case TV6_PlotLayer.eInternalPlane9: return TV6_Layer.eInternalPlane9;
-            case TV6_PlotLayer.eInternalPlane10: return TV6_Layer.eInternalPlane10;
-            case TV6_PlotLayer.eInternalPlane11: return TV6_Layer.eInternalPlane11;
-            case TV6_PlotLayer.eInternalPlane12: return TV6_Layer.eInternalPlane12;
-            case TV6_PlotLayer.eInternalPlane13: return TV6_Layer.eInternalPlane13;
-            case TV6_PlotLayer.eInternalPlane14: return TV6_Layer.eInternalPlane14;
-            case TV6_PlotLayer.eInternalPlane15: return TV6_Layer.eInternalPlane15;
-            case TV6_PlotLayer.eInternalPlane16: return TV6_Layer.eInternalPlane16;
-            case TV6_PlotLayer.eKeepOutLayer: return TV6_Layer.eKeepOutLayer;
-            case TV6_PlotLayer.eMechanicalLayer1: return TV6_Layer.eMechanicalLayer1;
-            case TV6_PlotLayer.eMechanicalLayer2: return TV6_Layer.eMechanicalLayer2;
-            case TV6_PlotLayer.eMechanicalLayer3: return TV6_Layer.eMechanicalLayer3;
-            case TV6_PlotLayer.eMechanicalLayer4: return TV6_Layer.eMechanicalLayer4;
-            case TV6_PlotLayer.eMechanicalLayer5: return TV6_Layer.eMechanicalLayer5;
-            case TV6_PlotLayer.eMechanicalLayer6: return TV6_Layer.eMechanicalLayer6;
-            case TV6_PlotLayer.eMechanicalLayer7: return TV6_Layer.eMechanicalLayer7;
-            case TV6_PlotLayer.eMechanicalLayer8: return TV6_Layer.eMechanicalLayer8;
-            case TV6_PlotLayer.eMechanicalLayer9: return TV6_Layer.eMechanicalLayer9;
-            case TV6_PlotLayer.eMechanicalLayer10: return TV6_Layer.eMechanicalLayer10;
-            case TV6_PlotLayer.eMechanicalLayer11: return TV6_Layer.eMechanicalLayer11;
-            case TV6_PlotLayer.eMechanicalLayer12: return TV6_Layer.eMechanicalLayer12;
-            case TV6_PlotLayer.eMechanicalLayer13: return TV6_Layer.eMechanicalLayer13;
-            case TV6_PlotLayer.eMechanicalLayer14: return TV6_Layer.eMechanicalLayer14;
-            case TV6_PlotLayer.eMechanicalLayer15: return TV6_Layer.eMechanicalLayer15;
-            case TV6_PlotLayer.eMechanicalLayer16: return TV6_Layer.eMechanicalLayer16;
+            case TV6_PlotLayer.eV6_TopLayerPlot: return TV6_Layer.eV6_TopLayer;
+            case TV6_PlotLayer.eV6_MidLayer1Plot: return TV6_Layer.eV6_MidLayer1;
+            case TV6_PlotLayer.eV6_MidLayer2Plot: return TV6_Layer.eV6_MidLayer2;
+            case TV6_PlotLayer.eV6_MidLayer3Plot: return TV6_Layer.eV6_MidLayer3;
+            case TV6_PlotLayer.eV6_MidLayer4Plot: return TV6_Layer.eV6_MidLayer4;
+            case TV6_PlotLayer.eV6_MidLayer5Plot: return TV6_Layer.eV6_MidLayer5;
+            case TV6_PlotLayer.eV6_MidLayer6Plot: return TV6_Layer.eV6_MidLayer6;
+            case TV6_PlotLayer.eV6_MidLayer7Plot: return TV6_Layer.eV6_MidLayer7;
+            case TV6_PlotLayer.eV6_MidLayer8Plot: return TV6_Layer.eV6_MidLayer8;
+            case TV6_PlotLayer.eV6_MidLayer9Plot: return TV6_Layer.eV6_MidLayer9;
+            case TV6_PlotLayer.eV6_MidLayer10Plot: return TV6_Layer.eV6_MidLayer10;
+            case TV6_PlotLayer.eV6_MidLayer11Plot: return TV6_Layer.eV6_MidLayer11;
+            case TV6_PlotLayer.eV6_MidLayer12Plot: return TV6_Layer.eV6_MidLayer12;
+            case TV6_PlotLayer.eV6_MidLayer13Plot: return TV6_Layer.eV6_MidLayer13;
+            case TV6_PlotLayer.eV6_MidLayer14Plot: return TV6_Layer.eV6_MidLayer14;
+            case TV6_PlotLayer.eV6_MidLayer15Plot: return TV6_Layer.eV6_MidLayer15;
+            case TV6_PlotLayer.eV6_MidLayer16Plot: return TV6_Layer.eV6_MidLayer16;
+            case TV6_PlotLayer.eV6_MidLayer17Plot: return TV6_Layer.eV6_MidLayer17;
+            case TV6_PlotLayer.eV6_MidLayer18Plot: return TV6_Layer.eV6_MidLayer18;
+            case TV6_PlotLayer.eV6_MidLayer19Plot: return TV6_Layer.eV6_MidLayer19;
+            case TV6_PlotLayer.eV6_MidLayer20Plot: return TV6_Layer.eV6_MidLayer20;
+            case TV6_PlotLayer.eV6_MidLayer21Plot: return TV6_Layer.eV6_MidLayer21;
+            case TV6_PlotLayer.eV6_MidLayer22Plot: return TV6_Layer.eV6_MidLayer22;
+            case TV6_PlotLayer.eV6_MidLayer23Plot: return TV6_Layer.eV6_MidLayer23;
+            case TV6_PlotLayer.eV6_MidLayer24Plot: return TV6_Layer.eV6_MidLayer24;
+            case TV6_PlotLayer.eV6_MidLayer25Plot: return TV6_Layer.eV6_MidLayer25;
+            case TV6_PlotLayer.eV6_MidLayer26Plot: return TV6_Layer.eV6_MidLayer26;
+            case TV6_PlotLayer.eV6_MidLayer27Plot: return TV6_Layer.eV6_MidLayer27;
+            case TV6_PlotLayer.eV6_MidLayer28Plot: return TV6_Layer.eV6_MidLayer28;
+            case TV6_PlotLayer.eV6_MidLayer29Plot: return TV6_Layer.eV6_MidLayer29;
+            case TV6_PlotLayer.eV6_MidLayer30Plot: return TV6_Layer.eV6_MidLayer30;
+            case TV6_PlotLayer.eV6_BottomLayerPlot: return TV6_Layer.eV6_BottomLayer;
+            case TV6_PlotLayer.eV6_TopOverlayPlot: return TV6_Layer.eV6_TopOverlay;
+            case TV6_PlotLayer.eV6_BottomOverlayPlot: return TV6_Layer.eV6_BottomOverlay;
+            case TV6_PlotLayer.eV6_TopPastePlot: return TV6_Layer.eV6_TopPaste;
+            case TV6_PlotLayer.eV6_BottomPastePlot: return TV6_Layer.eV6_BottomPaste;
+            case TV6_PlotLayer.eV6_TopSolderPlot: return TV6_Layer.eV6_TopSolder;
+            case TV6_PlotLayer.eV6_BottomSolderPlot: return TV6_Layer.eV6_BottomSolder;
+            case TV6_PlotLayer.eV6_InternalPlane1Plot: return TV6_Layer.eV6_InternalPlane1;
+            case TV6_PlotLayer.eV6_InternalPlane2Plot: return TV6_Layer.eV6_InternalPlane2;
+            case TV6_PlotLayer.eV6_InternalPlane3Plot: return TV6_Layer.eV6_InternalPlane3;
+            case TV6_PlotLayer.eV6_InternalPlane4Plot: return TV6_Layer.eV6_InternalPlane4;
+            case TV6_PlotLayer.eV6_InternalPlane5Plot: return TV6_Layer.eV6_InternalPlane5;
+            case TV6_PlotLayer.eV6_InternalPlane6Plot: return TV6_Layer.eV6_InternalPlane6;
+            case TV6_PlotLayer.eV6_InternalPlane7Plot: return TV6_Layer.eV6_InternalPlane7;
+            case TV6_PlotLayer.eV6_InternalPlane8Plot: return TV6_Layer.eV6_InternalPlane8;
+            case TV6_PlotLayer.eV6_InternalPlane9Plot: return TV6_Layer.eV6_InternalPlane9;
+            case TV6_PlotLayer.eV6_InternalPlane10Plot: return TV6_Layer.eV6_InternalPlane10;
+            case TV6_PlotLayer.eV6_InternalPlane11Plot: return TV6_Layer.eV6_InternalPlane11;
+            case TV6_PlotLayer.eV6_InternalPlane12Plot: return TV6_Layer.eV6_InternalPlane12;
+            case TV6_PlotLayer.eV6_InternalPlane13Plot: return TV6_Layer.eV6_InternalPlane13;
+            case TV6_PlotLayer.eV6_InternalPlane14Plot: return TV6_Layer.eV6_InternalPlane14;
+            case TV6_PlotLayer.eV6_InternalPlane15Plot: return TV6_Layer.eV6_InternalPlane15;
+            case TV6_PlotLayer.eV6_InternalPlane16Plot: return TV6_Layer.eV6_InternalPlane16;
+            case TV6_PlotLayer.eV6_KeepOutLayerPlot: return TV6_Layer.eV6_KeepOutLayer;
+            case TV6_PlotLayer.eV6_Mechanical1Plot: return TV6_Layer.eV6_Mechanical1;
+            case TV6_PlotLayer.eV6_Mechanical2Plot: return TV6_Layer.eV6_Mechanical2;
+            case TV6_PlotLayer.eV6_Mechanical3Plot: return TV6_Layer.eV6_Mechanical3;
+            case TV6_PlotLayer.eV6_Mechanical4Plot: return TV6_Layer.eV6_Mechanical4;
+            case TV6_PlotLayer.eV6_Mechanical5Plot: return TV6_Layer.eV6_Mechanical5;
+            case TV6_PlotLayer.eV6_Mechanical6Plot: return TV6_Layer.eV6_Mechanical6;
+            case TV6_PlotLayer.eV6_Mechanical7Plot: return TV6_Layer.eV6_Mechanical7;
+            case TV6_PlotLayer.eV6_Mechanical8Plot: return TV6_Layer.eV6_Mechanical8;
+            case TV6_PlotLayer.eV6_Mechanical9Plot: return TV6_Layer.eV6_Mechanical9;
+            case TV6_PlotLayer.eV6_Mechanical10Plot: return TV6_Layer.eV6_Mechanical10;
+            case TV6_PlotLayer.eV6_Mechanical11Plot: return TV6_Layer.eV6_Mechanical11;
+            case TV6_PlotLayer.eV6_Mechanical12Plot: return TV6_Layer.eV6_Mechanical12;
+            case TV6_PlotLayer.eV6_Mechanical13Plot: return TV6_Layer.eV6_Mechanical13;
+            case TV6_PlotLayer.eV6_Mechanical14Plot: return TV6_Layer.eV6_Mechanical14;
+            case TV6_PlotLayer.eV6_Mechanical15Plot: return TV6_Layer.eV6_Mechanical15;
+            case TV6_PlotLayer.eV6_Mechanical16Plot: return TV6_Layer.eV6_Mechanical16;
             // All eighteen drill guide plot layers fold into one board layer, so the mapping
             // cannot be reversed for them; it relies on those enum values being contiguous.
-            case >= TV6_PlotLayer.eDrillGuide1
-                and <= TV6_PlotLayer.eDrillGuide18: return TV6_Layer.eDrillGuide;
+            case >= TV6_PlotLayer.eV6_DrillGuide_Top_BottomPlot
+                and <= TV6_PlotLayer.eV6_DrillGuide_SpecialPlot: return TV6_Layer.eV6_DrillGuide;
             // Drill drawing plot layers likewise collapse into one board layer, which also relies
             // on contiguous values.
-            case >= TV6_PlotLayer.eDrillDrawing1
-                and <= TV6_PlotLayer.eDrillDrawing18: return TV6_Layer.eDrillDrawing;
+            case >= TV6_PlotLayer.eV6_DrillDrawing_Top_BottomPlot
+                and <= TV6_PlotLayer.eV6_DrillDrawing_SpecialPlot: return TV6_Layer.eV6_DrillDrawing;
             // Any plot layer not listed returns eNoLayer instead of throwing.
-            default: return TV6_Layer.eNoLayer;
+            default: return TV6_Layer.eV6_NoLayer;
         }
     }
 

@@ -104,7 +104,7 @@ namespace Melnotro.Edp.Classes.ComponentService
             // none requested, all three preview lists come back empty.
             if (specification.IncludeSymbols || specification.IncludeFootprints || specification.IncludeSimulations)
             {                        
-                itemRevLinkList = cache.GetItemRevisionLinkList(vaultGuid, revisionGuid).GetEnumerable()
+                itemRevLinkList = cache.GetItemRevisionLinkList(vaultGuid, revisionGuid).GetEnumerable<IULB_ItemRevisionLink>()
                 .ToList()
                 .Select(link => cache.GetItemRevision(link.GetChildVaultGUID(), link.GetChildItemRevisionGUID()))
                 .ToList();

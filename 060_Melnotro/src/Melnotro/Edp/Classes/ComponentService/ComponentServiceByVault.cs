@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Melnotro.Dxp.Classes;
-using Melnotro.Edp.Classes.Extensions;
+using static Melnotro.Edp.Classes.Extensions;
 using Melnotro.Edp.Classes.Vault;
 using Melnotro.Edp.Interfaces.ComponentService.Data;
 using Rt_EDMS;
@@ -90,9 +90,9 @@ public partial class ComponentServiceByVault : ISpecification
         if(component is null) 
             return ComponentDetails.GetNotLoadedDetails();
         
-        var footprints = component.GetFootprints().GetEnumerable().ToList();
-        var symbols    = component.GetSymbols().GetEnumerable().ToList();
-        var sims       = component.GetSimulations().GetEnumerable().ToList();
+        var footprints = component.GetFootprints().GetEnumerable<IULB_ItemRevision>().ToList();
+        var symbols    = component.GetSymbols().GetEnumerable<IULB_ItemRevision>().ToList();
+        var sims       = component.GetSimulations().GetEnumerable<IULB_ItemRevision>().ToList();
         
         var schPreviews = symbols.Select(s => CreatePreviewModel(vault, s, GetSchRevisionFileAsync)).ToList();
         var pcbPreviews = footprints.Select(f => CreatePreviewModel(vault, f, GetPcbRevisionFileAsync)).ToList();
@@ -124,7 +124,7 @@ public partial class ComponentServiceByVault : ISpecification
         if (specification.IncludeFootprints)
         {
             footprints = component.GetFootprints()
-                .GetEnumerable().ToList();
+                .GetEnumerable<IULB_ItemRevision>().ToList();
             
             revisions.AddRange(footprints);
         }
@@ -132,7 +132,7 @@ public partial class ComponentServiceByVault : ISpecification
         if (specification.IncludeSymbols)
         {
             symbols = component.GetSymbols()
-                .GetEnumerable().ToList();
+                .GetEnumerable<IULB_ItemRevision>().ToList();
             
             revisions.AddRange(symbols);
         }
@@ -140,7 +140,7 @@ public partial class ComponentServiceByVault : ISpecification
         if (specification.IncludeSimulations)
         {
             sims = component.GetSimulations()
-                .GetEnumerable().ToList();
+                .GetEnumerable<IULB_ItemRevision>().ToList();
             
             revisions.AddRange(sims);
         }

@@ -53,18 +53,18 @@ public abstract class ConstraintManagerBaseData : IConstraintManagerData, IDMObj
     {
         if (string.IsNullOrEmpty(serializedData))
         {
-            return ConstraintManagerDataType.Undefined;
+            return ConstraintManagerDataType.Unknown;
         }
         // Limit of two splits only at the first separator, so separators inside the payload are
         // kept. Example: "xNetDiffPair;a;b" gives "xNetDiffPair" and "a;b".
-        string[] array = serializedData.Split(';', 2, StringSplitOptions.RemoveEmptyEntries);
+        string[] array = serializedData.Split(new[] { ';' }, 2, StringSplitOptions.RemoveEmptyEntries);
         // Enum.TryParse also accepts numeric text, so "0;..." parses as whatever member has value
         // zero.
         if (array.Length != 0 && Enum.TryParse<ConstraintManagerDataType>(array[0], out ConstraintManagerDataType result))
         {
             return result;
         }
-        return ConstraintManagerDataType.Undefined;
+        return ConstraintManagerDataType.Unknown;
     }
 
     public abstract string Serialize();
@@ -73,7 +73,7 @@ public abstract class ConstraintManagerBaseData : IConstraintManagerData, IDMObj
     {
         // Null input throws here, unlike GetTypeFromSerializedData. Empty entries are dropped, so
         // a leading separator shifts the fields.
-        string[] array = serializedData.Split(';', 2, StringSplitOptions.RemoveEmptyEntries);
+        string[] array = serializedData.Split(new[] { ';' }, 2, StringSplitOptions.RemoveEmptyEntries);
         // Fails when there is no payload or the stored type differs from this instance's type.
         if (array.Length != 2 || !Enum.TryParse<ConstraintManagerDataType>(array[0], out ConstraintManagerDataType result) || dataType != result)
         {
@@ -285,7 +285,7 @@ public abstract class ConstraintManagerBaseData : IConstraintManagerData, IDMObj
 
     public TWorkspaceObjectId DM_ObjectKind()
     {
-        return TWorkspaceObjectId.eWSO_ConstraintManagerData;
+        return TWorkspaceObjectId.eIdConstraintManagerData;
     }
 
     public void DM_ParameterChangesClear()

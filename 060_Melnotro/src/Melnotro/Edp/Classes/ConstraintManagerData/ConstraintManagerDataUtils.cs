@@ -11,7 +11,7 @@ public static class ConstraintManagerDataUtils
     public static IConstraintManagerData? DeserializeConstraintManagerData(IDocument ownerDocument, string serializedData)
     {
         ConstraintManagerDataType typeFromSerializedData = ConstraintManagerBaseData.GetTypeFromSerializedData(serializedData);
-        if (typeFromSerializedData != ConstraintManagerDataType.Undefined && typeFromSerializedData == ConstraintManagerDataType.xNetDiffPair)
+        if (typeFromSerializedData != ConstraintManagerDataType.Unknown && typeFromSerializedData == ConstraintManagerDataType.XNetDiffPair)
         {
             ConstraintManagerxNetDiffPairData constraintManagerxNetDiffPairData = new ConstraintManagerxNetDiffPairData(ownerDocument);
             // The result of parsing is ignored, so a malformed payload still returns an object

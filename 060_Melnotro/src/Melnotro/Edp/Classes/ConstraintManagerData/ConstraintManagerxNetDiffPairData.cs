@@ -57,7 +57,7 @@ public class ConstraintManagerxNetDiffPairData : ConstraintManagerBaseData, ICon
     public string NegativexNetPackedScope => negativexNetScope.PackedScope;
 
     public ConstraintManagerxNetDiffPairData(IDocument ownerDocument)
-        : base(ConstraintManagerDataType.xNetDiffPair, ownerDocument)
+        : base(ConstraintManagerDataType.XNetDiffPair, ownerDocument)
     {
         scope = new ScopeInfo();
         prefix = string.Empty;
@@ -68,7 +68,7 @@ public class ConstraintManagerxNetDiffPairData : ConstraintManagerBaseData, ICon
     }
 
     public ConstraintManagerxNetDiffPairData(string packedScope, string prefix, string positiveSuffix, string negativeSuffix, string positivexNetPackedScope, string negativexNetPackedScope, IDocument ownerDocument)
-        : base(ConstraintManagerDataType.xNetDiffPair, ownerDocument)
+        : base(ConstraintManagerDataType.XNetDiffPair, ownerDocument)
     {
         scope = UnpackScope(packedScope);
         this.prefix = prefix;
@@ -135,7 +135,7 @@ public class ConstraintManagerxNetDiffPairData : ConstraintManagerBaseData, ICon
     {
         // Limit of five keeps any extra colons within the name. Example: "T:1:0:x:a:b" gives the
         // name "a:b".
-        string[] array = packedScope.Split(':', 5);
+        string[] array = packedScope.Split(new[] { ':' }, 5);
         if (array.Length != 5)
         {
             return default(ScopeInfo);

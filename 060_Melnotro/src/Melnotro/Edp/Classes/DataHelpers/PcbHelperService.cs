@@ -172,7 +172,7 @@ public class PcbHelperService : IPcbHelperService
     
     public String GetClassNameForDiffPair(IPCB_DifferentialPair diffPair, IPCB_Board board)
     {
-	    return GetClassNameForPrimitive(diffPair, TClassMemberKind.eClassMemberKind_DifferentialPairs, board);
+	    return GetClassNameForPrimitive(diffPair, TClassMemberKind.eClassMemberKind_DifferentialPair, board);
     }
 
     public String GetClassNameForSignal(IPCB_PinPair signal, IPCB_Board board)
@@ -436,7 +436,7 @@ public class PcbHelperService : IPcbHelperService
 	        while (layerIterator.Next())
 	        {
 		        var layer = layerIterator.LayerObject();
-		        if (!includeKeepout && layer.V6_LayerID() == TV6_Layer.eKeepOutLayer) continue;
+		        if (!includeKeepout && layer.V6_LayerID() == TV6_Layer.eV6_KeepOutLayer) continue;
 		        layers.Add(layer);
 	        }
         }	    
@@ -462,7 +462,7 @@ public class PcbHelperService : IPcbHelperService
 		    while (layerIterator.Next())
 		    {
 			    var layer = layerIterator.LayerObject();
-			    if (!includeKeepout && layer.V6_LayerID() == TV6_Layer.eKeepOutLayer) continue;
+			    if (!includeKeepout && layer.V6_LayerID() == TV6_Layer.eV6_KeepOutLayer) continue;
 			    layers.Add(layer);
 		    }
 	    }	    
@@ -481,7 +481,7 @@ public class PcbHelperService : IPcbHelperService
 		    while (layerIterator.Next())
 		    {
 			    var layer = layerIterator.LayerObject();
-			    if (layer.V6_LayerID() is TV6_Layer.eKeepOutLayer)
+			    if (layer.V6_LayerID() is TV6_Layer.eV6_KeepOutLayer)
 			    {
 				    return layer;
 			    }
@@ -628,7 +628,7 @@ public class PcbHelperService : IPcbHelperService
         for (int i = 0; i < pairsCount; i++)
         {
 	        IPCB_DrillLayerPair drillLayerPair = board.GetState_LayerPair(i);
-	        if (drillLayerPair.GetState_DrillLayerPairType() != TDrillLayerPairType.eMicroVia) continue;
+	        if (drillLayerPair.GetState_DrillLayerPairType() != TDrillLayerPairType.MicroViaDrill) continue;
 	        layerPairs.Add(drillLayerPair);
         }
 
@@ -760,8 +760,8 @@ public class PcbHelperService : IPcbHelperService
 	    TDrillLayerPairType drillTypeX = x.GetState_DrillLayerPairType();
 	    TDrillLayerPairType drillTypeY = y.GetState_DrillLayerPairType();
 
-	    bool isSpecificWithTop_GreaterX = LayerPairsEqual(lowX, highX, TV6_Layer.eTopLayer, TV6_Layer.eBottomLayer, drillTypeX, TDrillLayerPairType.eThruHoleVia);
-	    bool isSpecificWithTop_GreaterY = LayerPairsEqual(lowY, highY, TV6_Layer.eTopLayer, TV6_Layer.eBottomLayer, drillTypeY, TDrillLayerPairType.eThruHoleVia);
+	    bool isSpecificWithTop_GreaterX = LayerPairsEqual(lowX, highX, TV6_Layer.eV6_TopLayer, TV6_Layer.eV6_BottomLayer, drillTypeX, TDrillLayerPairType.Regular);
+	    bool isSpecificWithTop_GreaterY = LayerPairsEqual(lowY, highY, TV6_Layer.eV6_TopLayer, TV6_Layer.eV6_BottomLayer, drillTypeY, TDrillLayerPairType.Regular);
 
 	    // Compare against specific layer pairs first.
 	    if (isSpecificWithTop_GreaterX && !isSpecificWithTop_GreaterY )
@@ -787,8 +787,8 @@ public class PcbHelperService : IPcbHelperService
 		    if (result == 0)
 		    {
 		        
-			    bool isBlindOrBuriedX = drillTypeX == TDrillLayerPairType.eBlindVia || drillTypeX == TDrillLayerPairType.eBackDrill;
-			    bool isBlindOrBuriedY = drillTypeY == TDrillLayerPairType.eBlindVia || drillTypeY == TDrillLayerPairType.eBackDrill;
+			    bool isBlindOrBuriedX = drillTypeX == TDrillLayerPairType.BlindVia || drillTypeX == TDrillLayerPairType.Backdrill;
+			    bool isBlindOrBuriedY = drillTypeY == TDrillLayerPairType.BlindVia || drillTypeY == TDrillLayerPairType.Backdrill;
             
 			    if (isBlindOrBuriedX == isBlindOrBuriedY) result = 0;
 			    else if (isBlindOrBuriedX) result = -1;
@@ -803,7 +803,7 @@ public class PcbHelperService : IPcbHelperService
 
 	    // The parameter tie-break only runs when everything else is equal and X is a backdrill,
 	    // which with equal types means Y is a backdrill too.
-	    if (result != 0 || drillTypeX != TDrillLayerPairType.eBackDrill ) return result;
+	    if (result != 0 || drillTypeX != TDrillLayerPairType.Backdrill ) return result;
 
 	    // Backdrill can be on the same layers. So we need to go deeper.
 	    var xBackdrill = x.GetProperty_Params();
@@ -848,11 +848,11 @@ public static class PcbLayerHelper
 	public static TV7_Layer GetState_LowLayerV7(this IPCB_DrillLayerPair layerPair)
 	{
 		// A null pair or missing start layer maps to the V7 form of eNoLayer instead of throwing.
-		return layerPair?.GetState_StartLayer()?.V7_LayerID() ?? PCB.V7_Layer.V6ToV7(TV6_Layer.eNoLayer);
+		return layerPair?.GetState_StartLayer()?.V7_LayerID() ?? PCB.V7_Layer.V6ToV7(TV6_Layer.eV6_NoLayer);
 	}
 
 	public static TV7_Layer GetState_HighLayerV7(this IPCB_DrillLayerPair layerPair)
 	{
-		return layerPair?.GetState_StopLayer()?.V7_LayerID() ?? PCB.V7_Layer.V6ToV7(TV6_Layer.eNoLayer);
+		return layerPair?.GetState_StopLayer()?.V7_LayerID() ?? PCB.V7_Layer.V6ToV7(TV6_Layer.eV6_NoLayer);
 	}
 }

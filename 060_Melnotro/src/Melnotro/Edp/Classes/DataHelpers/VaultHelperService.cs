@@ -12,7 +12,7 @@ namespace Melnotro.Edp.Classes.DataHelpers;
 /// Wraps the native vault interface library and the design data server; each lookup hands back a
 /// fresh COM object the caller must release.
 /// </summary>
-public class VaultHelperService : IVaultHelperService
+public partial class VaultHelperService : IVaultHelperService
 {
     /// <summary>
     /// Matches the native export: returns zero on success and writes an IUnknown pointer to the out

@@ -238,7 +238,7 @@ namespace Melnotro.Edp.Classes.Notifications
             this.designItemId = string.Empty;
             this.libIdentifier = string.Empty;
             this.parameterString = string.Empty;
-            this.libIdentifierKind = RT_Library.TLibIdentifierKind.eLibIdentifierKindHasNoLibIdentifier;
+            this.libIdentifierKind = RT_Library.TLibIdentifierKind.eLibIdentifierKind_HasNoLibIdentifier;
         }
 
         public FastCrossSelectNotification(int code, string sourceKind, string objectDesignator, string objectType, bool selectionState)
@@ -253,7 +253,7 @@ namespace Melnotro.Edp.Classes.Notifications
             this.designItemId = string.Empty;
             this.libIdentifier = string.Empty;
             this.parameterString = string.Empty;
-            this.libIdentifierKind = RT_Library.TLibIdentifierKind.eLibIdentifierKindHasNoLibIdentifier;
+            this.libIdentifierKind = RT_Library.TLibIdentifierKind.eLibIdentifierKind_HasNoLibIdentifier;
         }
 
         public static void SendSelected(IEnumerable<string> serversNames, string sourceKind, IList<string> parts, IList<string> pins, IList<string> nets)

@@ -11,7 +11,7 @@ namespace Melnotro.Edp.Classes.Utils
 		/// </summary>
 		public static bool IsSingleCavityType(this THarnessCavityPartType cavityType)
 		{
-			return cavityType is THarnessCavityPartType.TerminalOrPinSingle or THarnessCavityPartType.SeriesInSingle or THarnessCavityPartType.SeriesOutSingle;
+			return cavityType is THarnessCavityPartType.hctTerminalOrPinSingle or THarnessCavityPartType.hctSeriesInSingle or THarnessCavityPartType.hctSeriesOutSingle;
 		}
 	}
 }

@@ -4,7 +4,7 @@ using Rt_EDMS;
 using System;
 using System.Linq;
 using System.Threading.Tasks;
-using Melnotro.Dxp.Interfaces.Extensions;
+using static Melnotro.Dxp.Interfaces.Extensions;
 
 namespace Melnotro.Edp.Classes.Vault
 {
@@ -84,11 +84,11 @@ namespace Melnotro.Edp.Classes.Vault
         /// GUID comparison.
         /// </summary>
         private static VaultItemRevisionStatus GetItemRevisionStatus(IULB_ItemRevision itemRevision, IULB_ItemRevision latestRevision) {
-            return latestRevision == null ? VaultItemRevisionStatus.Absent
+            return latestRevision == null ? VaultItemRevisionStatus.Unknown
                 : !itemRevision.GetIsApplicable() ? VaultItemRevisionStatus.OutOfDate
                 : string.Equals(itemRevision.GetGUID(), latestRevision.GetGUID(), StringComparison.OrdinalIgnoreCase)
-                    ? VaultItemRevisionStatus.LatestRevision
-                    : VaultItemRevisionStatus.ObsoleteRevision;
+                    ? VaultItemRevisionStatus.UpToDate
+                    : VaultItemRevisionStatus.OutOfDate;
         }
 
         private async Task<VaultItemRevisionStatus> GetItemRevisionStatusAsync(IEDMS_Vault vault, IULB_ItemRevision itemRevision)

@@ -116,7 +116,7 @@ namespace Melnotro.Edp.Classes.Vault
 		public static bool IsVaultGenericHrid(string hrid)
 		{
 			// Throws on a null hrid.
-			return hrid.StartsWith('<')
+			return hrid.StartsWith("<", StringComparison.Ordinal)
 				&& (hrid.EndsWith("> Vault", StringComparison.OrdinalIgnoreCase)
 					|| hrid.EndsWith("> Server", StringComparison.OrdinalIgnoreCase));
 		}

@@ -1,0 +1,16 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace RT_VcsInterfaces
+{
+    /// <summary>
+    /// A file of a version-controlled project in local conflict.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IVcsConflictData
+    {
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetFilePath();
+    }
+}

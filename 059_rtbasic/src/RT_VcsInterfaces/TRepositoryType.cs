@@ -1,0 +1,11 @@
+namespace RT_VcsInterfaces
+{
+    /// <summary>
+    /// Where the repository of a design vault lives; TRepositoryType_Internal is the one the
+    /// connected server hosts.
+    /// </summary>
+    public enum TRepositoryType : byte
+    {
+        TRepositoryType_Internal,
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Rt_EDMS
+{
+    /// <summary>
+    /// The items a vault request found, with the revisions of the first.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IULB_ItemsResult : IEDM_AsyncResult
+    {
+        int GetRevisionsCount();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_ItemRevision GetItemRevision(int argIndex);
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using System.Runtime.InteropServices;
+using Rt_EDMS;
+
+namespace Rt_EDesignData
+{
+    /// <summary>
+    /// The release manager of the design data server: shows released items in the vault explorer
+    /// and lets the user browse for one.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IEDesignData_ReleaseManager
+    {
+        void ShowInVaultExplorer([In, MarshalAs(UnmanagedType.BStr)] string argVaultGUID, [In, MarshalAs(UnmanagedType.BStr)] string argFolderGUID, [In, MarshalAs(UnmanagedType.BStr)] string argItemGUID, [In, MarshalAs(UnmanagedType.BStr)] string argRevisionGUID);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool BrowseReleasedItems([MarshalAs(UnmanagedType.BStr)] ref string argVaultGUID, [MarshalAs(UnmanagedType.BStr)] ref string argItemGUID, [MarshalAs(UnmanagedType.BStr)] ref string argRevisionGUID, [In, MarshalAs(UnmanagedType.BStr)] string argCaption, TBrowseItemsOptionSet argOptions, [In, MarshalAs(UnmanagedType.BStr)] string argContentTypeGUIDs, [In, MarshalAs(UnmanagedType.BStr)] string argFolderTypeGUIDs, [In, MarshalAs(UnmanagedType.BStr)] string argInitialFolderGUID);
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace RT_IntegratedLibrary
+{
+    /// <summary>
+    /// Manages device sheets.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IDeviceSheetManager
+    {
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string FindDeviceSheetPath([In, MarshalAs(UnmanagedType.BStr)] string argSheetFileName);
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace RT_IntegratedLibrary
+{
+    /// <summary>
+    /// Reads the installed libraries and their components.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface ILibraryDataReader
+    {
+        int Count();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ILibraryData Get(int argIndex);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ILibraryComponentData GetComponentByDesignItemID([In, MarshalAs(UnmanagedType.BStr)] string argLibraryName, [In, MarshalAs(UnmanagedType.BStr)] string argTableName, [In, MarshalAs(UnmanagedType.BStr)] string argDesignItemID, [MarshalAs(UnmanagedType.I1)] bool argForceLoad);
+    }
+}

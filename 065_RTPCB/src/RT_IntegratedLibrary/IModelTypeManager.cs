@@ -1,0 +1,14 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace RT_IntegratedLibrary
+{
+    /// <summary>
+    /// Knows the model types components may have.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IModelTypeManager
+    {
+    }
+}

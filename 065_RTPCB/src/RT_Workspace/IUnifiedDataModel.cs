@@ -1,0 +1,16 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace RT_Workspace
+{
+    /// <summary>
+    /// The data model of a project, which knows the interfaces of its documents.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IUnifiedDataModel
+    {
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool SupportsDocumentInterface([In, MarshalAs(UnmanagedType.BStr)] string argDocumentId, [MarshalAs(UnmanagedType.Interface)] out object argDocumentInterface);
+    }
+}

@@ -1,0 +1,48 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
+
+namespace Rt_Schematic
+{
+    /// <summary>
+    /// The display strings of schematic units, no-ERC symbols, sheet symbol types and object kinds.
+    /// The units are their usual abbreviations; the other tables are the declared names without
+    /// their prefix, with a space before each inner capital (eSheetSymbol gives "Sheet Symbol",
+    /// eNoERCSymbolCrossThin gives "Cross Thin").
+    /// </summary>
+    public partial class Consts
+    {
+        public static readonly IReadOnlyDictionary<TUnit, string> cUnits = new Dictionary<TUnit, string>
+        {
+            { TUnit.eImperial, "mil" },
+            { TUnit.eMetric, "mm" },
+            { TUnit.eInch, "in" },
+            { TUnit.eCentimetres, "cm" },
+            { TUnit.eDXPs, "dxp" },
+            { TUnit.eM, "m" },
+            { TUnit.eAutomatic, "" },
+            { TUnit.eAutomaticMetric, "" },
+        };
+
+        public static readonly IReadOnlyDictionary<TNoERCSymbol, string> cNoERCSymbolStrings = NamesOf<TNoERCSymbol>("eNoERCSymbol");
+
+        public static readonly IReadOnlyDictionary<TSheetSymbolType, string> cSheetSymbolTypeStrings = NamesOf<TSheetSymbolType>("eSheetSymbolType_");
+
+        public static readonly IReadOnlyDictionary<TObjectId, string> cStringForObjectId = NamesOf<TObjectId>("e");
+
+        private static IReadOnlyDictionary<T, string> NamesOf<T>(string prefix) where T : struct, Enum
+        {
+            var result = new Dictionary<T, string>();
+            foreach (T value in Enum.GetValues(typeof(T)))
+            {
+                var name = Enum.GetName(typeof(T), value);
+                if (name.StartsWith(prefix, StringComparison.Ordinal))
+                    name = name.Substring(prefix.Length);
+                if (!result.ContainsKey(value))
+                    result.Add(value, Regex.Replace(name, "(?<=[a-z0-9])(?=[A-Z])", " "));
+            }
+            return result;
+        }
+    }
+}

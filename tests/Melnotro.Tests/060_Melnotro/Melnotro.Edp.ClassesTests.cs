@@ -1,0 +1,75 @@
+using EDP;
+using PartCatalog;
+using RT_PCB;
+using RT_Supplier;
+using Xunit;
+
+namespace Melnotro.Tests.EdpClasses
+{
+    /// <summary>
+    /// Vault links: parsing the standard and extra parameters, and rejecting other text.
+    /// </summary>
+    public class VaultResourceIdentifierTests
+    {
+        [Fact]
+        public void ParsesTheStandardParametersAndKeepsTheOthersByName()
+        {
+            var id = new VaultResourceIdentifier("dxp://Vault?VaultGUID=V1&ItemGUID=I1&RevisionGUID=R1&RevisionMode=Last&Extra=a=b");
+
+            Assert.Equal("V1", id.VaultGUID);
+            Assert.Equal("I1", id.ItemGUID);
+            Assert.Equal("R1", id.RevisionGUID);
+            Assert.Equal(VaultResourceIdentifier.TRevisionMode.Last, id.RevisionMode);
+            Assert.Equal("a=b", id.GetParamDef("EXTRA"));
+            Assert.Equal("dxp://VaultExplorer:Navigate_URL?VaultGUID=V1&ItemGUID=I1&RevisionGUID=R1&RevisionMode=Last&Extra=a=b", id.AsString);
+        }
+
+        [Fact]
+        public void TextWithoutTheVaultPrefixIsRejected()
+        {
+            Assert.Throws<VaultResourceIdentifier.EVaultResourceIdentifierError>(() => new VaultResourceIdentifier("http://Vault?VaultGUID=V1"));
+        }
+    }
+
+    /// <summary>
+    /// Supplier lifecycle statuses read from the service's integers.
+    /// </summary>
+    public class SupplierLifecycleStatusHelperTests
+    {
+        [Fact]
+        public void IntegersOutsideTheStatusesReadAsUnknown()
+        {
+            Assert.Equal(TSupplierLifecycleStatusID.sSourceLifecycleInfo_EOL, SupplierLifecycleStatusHelper.GetIDFromInt(4));
+            Assert.Equal(TSupplierLifecycleStatusID.sSourceLifecycleInfo_Unknown, SupplierLifecycleStatusHelper.GetIDFromInt(6));
+            Assert.Equal(TSupplierLifecycleStatusID.sSourceLifecycleInfo_Unknown, SupplierLifecycleStatusHelper.GetIDFromInt((int?)null));
+            Assert.Equal("End of Life", TSupplierLifecycleStatusID.sSourceLifecycleInfo_EOL.GetDisplayName());
+        }
+    }
+
+    /// <summary>
+    /// Layer packing into 24 bits and back, and rotation of board coordinates.
+    /// </summary>
+    public class LayerAndGeometryTests
+    {
+        [Fact]
+        public void LayersAndFamiliesSurviveThePackedForm()
+        {
+            var mid = TV7_LayerWrapper.MidLayer(5);
+            var family = TV7_LayerWrapper.MechanicalLayerFamily();
+
+            Assert.True(TV7_LayerWrapper.CreateFromInt24(mid.ToInt24()) == mid);
+            Assert.Equal(128 * 65536 + 2, family.ToInt24());
+            Assert.True(TV7_LayerWrapper.CreateFromInt24(family.ToInt24()) == family);
+        }
+
+        [Fact]
+        public void RightAnglesRotateExactlyAndOthersRound()
+        {
+            var quarter = RT_GeometryUtils.RotateCoordsAroundXY(TCoordPointWrapper.FactoryCreate(10, 0), TCoordPointWrapper.FactoryCreate(5, 5), 90);
+            var eighth = RT_GeometryUtils.RotatePoint(TCoordPointWrapper.FactoryCreate(10, 0), 45, false);
+
+            Assert.Equal((10, 10), (quarter.x, quarter.y));
+            Assert.Equal((7, 7), (eighth.x, eighth.y));
+        }
+    }
+}
