@@ -147,7 +147,7 @@ namespace SelsaRix.GarmeTia
             ImportThumbnails(Resources.API_v1_ImportPartCatalog_EndPoint, id, images);
         }
 
-        public void ImportBOMThumbnails(string id, Dictionary<string, byte[]> images)
+        public void ImportBOMThumbnails(string id, IDictionary<string, byte[]> images)
         {
             ImportThumbnails(Resources.API_v1_ImportBOM_EndPoint, id, images);
         }
@@ -157,7 +157,7 @@ namespace SelsaRix.GarmeTia
             ImportThumbnails(Resources.API_v1_ImportCustomObject, id, images);
         }
 
-        private void ImportThumbnails(string endPoint, string id, Dictionary<string, byte[]> images)
+        private void ImportThumbnails(string endPoint, string id, IDictionary<string, byte[]> images)
         {
             var request = new RestRequest(endPoint.TrimEnd('/') + "/" + id + "/thumbnails", Method.POST);
             foreach (var image in images)

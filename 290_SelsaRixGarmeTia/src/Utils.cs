@@ -823,7 +823,7 @@ namespace SelsaRix.GarmeTia
             return false;
         }
 
-        public static bool AuthorizeWithSSO(SelsaRixWebService api, string url, string companyId, Func<IdentityProvider, bool> performAuthorizationFlow)
+        public static bool AuthorizeWithSSO(SelsaRixWebService api, string url, string companyId, Func<IdentityProvider, bool> performAuthorizationFlow = null)
         {
             ServicePointManager.Expect100Continue = true;
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;

@@ -7,7 +7,7 @@ namespace Melnotro.Infrastructure.Wpf
     /// Base of the views placed in a tree whose container is set with
     /// <see cref="UIContainer.SetDIContainer"/>; the services of that container are at hand.
     /// </summary>
-    public class DIView : UserControl
+    public class DIView : UserControl, IView
     {
         public IUIService UIService => UIContainer.GetDIContainer(this)?.TryResolve<IUIService>();
 

@@ -6,12 +6,12 @@ using Melnotro.Infrastructure.Wpf.Services;
 namespace Melnotro.Infrastructure.Wpf
 {
     /// <summary>
-    /// The UI services of one window (<paramref name="window"/>), resolving through
+    /// The UI services of one window (<paramref name="ownerWindow"/>, the owner of its dialogs), resolving through
     /// <paramref name="container"/>; dialogs are created by <paramref name="windowFactory"/>.
     /// </summary>
-    public class UIService(IDIContainer container, WindowReference window, IWindowFactory windowFactory) : IUIService
+    public class UIService(IDIContainer container, WindowReference ownerWindow, IWindowFactory windowFactory) : IUIService
     {
-        public IDialogService DialogService { get; } = new DialogService(container, window, windowFactory);
+        public IDialogService DialogService { get; } = new DialogService(container, ownerWindow, windowFactory);
 
         public ViewModelFactory ViewModelFactory { get; } = new ViewModelFactory(container);
 

@@ -1,11 +1,14 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 using Melnotro.Infrastructure.Composition;
 using Melnotro.Infrastructure.Messaging;
 using Melnotro.Infrastructure.Transactions;
 using Melnotro.Infrastructure.UndoRedo;
+using Melnotro.Infrastructure.Validation;
 
 namespace Melnotro.Infrastructure.Wpf
 {
@@ -14,10 +17,16 @@ namespace Melnotro.Infrastructure.Wpf
     /// its view, keeps typed settings, and keeps the view in step with the source (the model).
     /// While an update-from-source scope is open, the values set from the source are not written
     /// back (SetAndNotify skips onChanged); when the outermost scope closes, UpdateFromSourceCore
-    /// refreshes the view once.
+    /// refreshes the view once, and the view model validates itself again (ExternalValidateCore,
+    /// its errors reported through INotifyDataErrorInfo). The layout service, its own or its
+    /// parent's, offers the view models of its layout groups (CreateLayoutViewModelsSource).
     /// </summary>
-    public abstract class ViewModelBase : INotifyPropertyChanged, IDisposable
+    public abstract class ViewModelBase : IViewModel, INotifyPropertyChanged, INotifyDataErrorInfo, IDisposable
     {
+        private IViewLayoutService layoutService;
+        private readonly IMessenger messenger;
+        private readonly IUIService uiService;
+        private readonly IUndoRecorder undoRecorder;
         private readonly NestedScopeManager<NestedScope> updateFromSourceScopes;
         private int openUpdateFromSourceScopes;
         private object settings;
@@ -34,12 +43,33 @@ namespace Melnotro.Infrastructure.Wpf
         {
             Container = container ?? throw new ArgumentNullException(nameof(container));
             Parent = parent;
-            updateFromSourceScopes = new NestedScopeManager<NestedScope>(
-                onEndScope: _ => EndUpdateFromSourceScope(false),
-                onEndNestedScope: _ => openUpdateFromSourceScopes--);
+            updateFromSourceScopes = NewUpdateFromSourceScopeManager();
+            ValidationManager = new ViewModelValidationManager(this);
+            if (Parent != null)
+                Parent.PropertyChanged += OnParentPropertyChanged;
         }
 
+        /// <summary>
+        /// A view model that is given its services instead of a container (the rows and columns of
+        /// a grid take those of their grid); Container is null.
+        /// </summary>
+        protected ViewModelBase(IUIService uiService, IMessenger messenger, IUndoRecorder undoRecorder)
+        {
+            this.uiService = uiService;
+            this.messenger = messenger;
+            this.undoRecorder = undoRecorder;
+            updateFromSourceScopes = NewUpdateFromSourceScopeManager();
+            ValidationManager = new ViewModelValidationManager(this);
+        }
+
+        private NestedScopeManager<NestedScope> NewUpdateFromSourceScopeManager() =>
+            new NestedScopeManager<NestedScope>(
+                onEndScope: _ => EndUpdateFromSourceScope(false),
+                onEndNestedScope: _ => openUpdateFromSourceScopes--);
+
         public event PropertyChangedEventHandler PropertyChanged;
+
+        public event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged;
 
         protected IDIContainer Container { get; }
 
@@ -53,12 +83,12 @@ namespace Melnotro.Infrastructure.Wpf
         /// <summary>The key under which the settings of this view and its parts are kept ("/Document/Stackup").</summary>
         public string FullSettingsPath => SettingsPath.Combine(Parent?.FullSettingsPath, ViewId);
 
-        public IMessenger Messenger => Container.TryResolve<IMessenger>();
+        public IMessenger Messenger => Container != null ? Container.TryResolve<IMessenger>() : messenger;
 
-        public IUIService UIService => Container.TryResolve<IUIService>();
+        public IUIService UIService => Container != null ? Container.TryResolve<IUIService>() : uiService;
 
         /// <summary>The undo recorder of the document, when its container has one.</summary>
-        public IUndoRecorder UndoRecorder => Container.TryResolve<IUndoRecorder>();
+        public IUndoRecorder UndoRecorder => Container != null ? Container.TryResolve<IUndoRecorder>() : undoRecorder;
 
         /// <summary>
         /// The settings of the view; created by CreateDefaultSettings on first read. A value that is
@@ -82,15 +112,33 @@ namespace Melnotro.Infrastructure.Wpf
 
         protected virtual object CreateDefaultSettings() => null;
 
-        /// <summary>True while an update-from-source scope is open.</summary>
-        protected bool IsUpdatingFromSource => openUpdateFromSourceScopes > 0;
+        /// <summary>Adjusts the settings when the view model is initialized, before it is filled from the source.</summary>
+        protected virtual void ConfigureSettings()
+        {
+        }
+
+        /// <summary>
+        /// True while an update-from-source scope of this view model or of a parent is open (a child
+        /// may share its parent's scopes by overriding NewUpdateFromSourceScope).
+        /// </summary>
+        protected bool IsUpdatingFromSource => openUpdateFromSourceScopes > 0 || Parent?.IsUpdatingFromSource == true;
+
+        /// <summary>True once Initialize has run.</summary>
+        public bool IsInitialized => initialized;
 
         public void Initialize()
         {
             if (initialized)
                 return;
             initialized = true;
+            ConfigureSettings();
             InitializeCore();
+            OnAfterInitialized();
+        }
+
+        /// <summary>Runs last in Initialize, once the view model is filled from the source.</summary>
+        protected virtual void OnAfterInitialized()
+        {
         }
 
         /// <summary>Subscribes to the messenger and fills the view from the source.</summary>
@@ -111,6 +159,7 @@ namespace Melnotro.Infrastructure.Wpf
             {
                 openUpdateFromSourceScopes--;
             }
+            Validate();
         }
 
         protected virtual void SubscribeMessenger()
@@ -181,6 +230,7 @@ namespace Melnotro.Infrastructure.Wpf
             {
                 openUpdateFromSourceScopes--;
             }
+            Validate();
         }
 
         /// <summary>
@@ -207,16 +257,117 @@ namespace Melnotro.Infrastructure.Wpf
             return SetAndNotify(ref field, value, propertyName, onChanged, null);
         }
 
-        protected void OnPropertyChanged([CallerMemberName] string propertyName = null)
+        protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
+
+        /// <summary>Raises PropertyChanged for the property the expression reads (<c>() =&gt; Name</c>).</summary>
+        protected void NotifyPropertyChanged<T>(Expression<Func<T>> property)
+        {
+            var body = property.Body is UnaryExpression conversion ? conversion.Operand : property.Body;
+            OnPropertyChanged(((MemberExpression)body).Member.Name);
+        }
+
+        #region Validation
+
+        /// <summary>The validation state of the view model: the errors of its properties and its overall result.</summary>
+        public ViewModelValidationManager ValidationManager { get; }
+
+        public bool HasErrors => ValidationManager.HasErrors;
+
+        public IEnumerable GetErrors(string propertyName) => ValidationManager.GetErrors(propertyName);
+
+        /// <summary>
+        /// Validates the view model again: the errors of ExternalValidateCore about the external
+        /// validation target become the errors of the properties they name.
+        /// </summary>
+        public void Validate()
+        {
+            ValidationManager.Validate();
+        }
+
+        /// <summary>The findings about the model the view model shows; null when there are none to look for.</summary>
+        protected virtual IValidationResult ExternalValidateCore() => null;
+
+        /// <summary>The result shown for the view model as a whole: its own errors; overrides add summaries.</summary>
+        protected virtual ValidationResult GetOverallValidationResult() => new ValidationResult(ValidationManager.Errors);
+
+        internal IValidationResult RunExternalValidation() => ExternalValidateCore();
+
+        internal ValidationResult RunOverallValidation() => GetOverallValidationResult();
+
+        internal void RaiseErrorsChanged(string propertyName)
+        {
+            ErrorsChanged?.Invoke(this, new DataErrorsChangedEventArgs(propertyName));
+        }
+
+        internal void RaiseHasErrorsChanged() => OnPropertyChanged(nameof(HasErrors));
+
+        #endregion
+
+        #region Layout
+
+        /// <summary>
+        /// The service that offers the view models of the layout groups under this view model; the
+        /// parent's while none is set here.
+        /// </summary>
+        public IViewLayoutService LayoutService
+        {
+            get => layoutService ?? Parent?.LayoutService;
+            set
+            {
+                if (ReferenceEquals(layoutService, value))
+                    return;
+                layoutService = value;
+                OnLayoutServiceChanged();
+                OnPropertyChanged(nameof(LayoutService));
+            }
+        }
+
+        /// <summary>Runs when LayoutService, this view model's or the inherited one, changes.</summary>
+        protected virtual void OnLayoutServiceChanged()
+        {
+        }
+
+        private void OnParentPropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == nameof(LayoutService) && layoutService == null)
+            {
+                OnLayoutServiceChanged();
+                OnPropertyChanged(nameof(LayoutService));
+            }
+        }
+
+        /// <summary>
+        /// The view models of the layout group under this view model, kept in step with the layout
+        /// service; after each update the selection (<paramref name="getSelected"/>) is kept while
+        /// the source holds it, else the first view model is selected (<paramref name="setSelected"/>).
+        /// The source is filled by UpdateCollection.
+        /// </summary>
+        protected ViewModelsSource CreateLayoutViewModelsSource(string layoutGroup, Func<object> getSelected, Action<object> setSelected)
+        {
+            return new ViewModelsSource(Messenger, this, layoutGroup, getSelected, setSelected);
+        }
+
+        /// <summary>
+        /// The one view model of the layout group under this view model, given to
+        /// <paramref name="setViewModel"/> now and whenever the layout changes.
+        /// </summary>
+        protected SingleViewModelSource CreateSingleLayoutViewModelSource(string layoutGroup, Action<object> setViewModel)
+        {
+            return new SingleViewModelSource(Messenger, this, layoutGroup, setViewModel);
+        }
+
+        #endregion
 
         public void Dispose()
         {
             if (disposed)
                 return;
             disposed = true;
+            if (Parent != null)
+                Parent.PropertyChanged -= OnParentPropertyChanged;
             DisposeCore();
         }
 

@@ -4,7 +4,8 @@ namespace Melnotro.Infrastructure.Wpf
 {
     /// <summary>
     /// Builds view models through the container of a window, so they get that window's services;
-    /// constructor arguments the container can not supply are passed as overrides.
+    /// constructor arguments the container can not supply are passed as overrides. A view model is
+    /// initialized before it is handed out.
     /// </summary>
     public class ViewModelFactory
     {
@@ -15,9 +16,12 @@ namespace Melnotro.Infrastructure.Wpf
             this.container = container;
         }
 
+        /// <summary>Builds the view model and initializes it.</summary>
         public T Create<T>(params CtorParameterOverride[] ctorParams)
         {
-            return container.Resolve<T>(ctorParams);
+            var viewModel = container.Resolve<T>(ctorParams);
+            (viewModel as ViewModelBase)?.Initialize();
+            return viewModel;
         }
     }
 }

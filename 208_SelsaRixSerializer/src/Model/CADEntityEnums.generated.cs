@@ -21,7 +21,8 @@ namespace SelsaRix.Serializer.Model
         FamilySymbol,
         FamilyInstance,
         File,
-        Folder
+        Folder,
+        Document
     }
 
     public enum CADPropertyType

@@ -25,6 +25,11 @@ namespace SelsaRix.ConfigurationStore.Enums
         [Display(DisplayName = "Parts", Visibility = false)] PARTS,
         [Display(DisplayName = "Inventory", Visibility = false)] INVENTORY,
         [Display(DisplayName = "Folder", Visibility = false)] FOLDER,
-        [Display(DisplayName = "Multi level", Visibility = false)] MULTILEVEL
+        [Display(DisplayName = "Multi level", Visibility = false)] MULTILEVEL,
+        // The names that the importer and dashboard (269) use; not offered in the settings.
+        [Display(DisplayName = "Catalog", Visibility = false)] Catalog,
+        [Display(DisplayName = "Simulation catalog", Visibility = false)] SimulationCatalog,
+        [Display(DisplayName = "Purchased", Visibility = false)] Purchased,
+        [Display(DisplayName = "BOM document", Visibility = false)] BOMDocument
     }
 }

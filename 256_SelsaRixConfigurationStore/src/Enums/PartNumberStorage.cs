@@ -8,6 +8,7 @@ namespace SelsaRix.ConfigurationStore.Enums
         [Display(DisplayName = "", Visibility = false)] None,
         [Display(DisplayName = "In the active Configuration Properties: as the \"display in Bill of Materials\"")] PartNumberUserSpecified,
         [Display(DisplayName = "In the Custom Properties: Part Number")] PartNumberCustomProperty,
-        [Display(DisplayName = "In the Configuration specific Properties: Part Number")] PartNumberConfigProperty
+        [Display(DisplayName = "In the Configuration specific Properties: Part Number")] PartNumberConfigProperty,
+        [Display(DisplayName = "In the Parameters: Part Number")] ParameterObject
     }
 }

@@ -1225,7 +1225,7 @@ namespace SelsaRix.Importer
                         UploadFile file = GetUploadFile(br.ParentSourceId, br.BomSourceId, br.CADReference);
                         // The file type is changed after GetUploadFile, so the temporary flag
                         // still follows the CAD file type.
-                        file.fileType = CADReferenceDataType.RenderFile.GetDisplayName();
+                        file.fileType = CADReferenceDataType.View3Dfile.GetDisplayName();
                         return file;
                     }).ToArray();
                 }
@@ -1366,7 +1366,7 @@ namespace SelsaRix.Importer
 
                     { 
                         UploadFile file = GetUploadFile(br.ParentSourceId, br.BomSourceId, br.CADReference);
-                        file.fileType = CADReferenceDataType.RenderFile.GetDisplayName();
+                        file.fileType = CADReferenceDataType.View3Dfile.GetDisplayName();
                         return file;
                     }).ToArray();
                 }

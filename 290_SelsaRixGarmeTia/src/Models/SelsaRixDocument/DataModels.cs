@@ -37,7 +37,9 @@ namespace SelsaRix.GarmeTia.Models.SelsaRixDocument
 
 		PartList,
 
-		PartCatalog
+		PartCatalog,
+
+		From
 	}
 
 	/// <summary>
