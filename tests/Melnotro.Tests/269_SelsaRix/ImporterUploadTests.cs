@@ -113,8 +113,10 @@ namespace Melnotro.Tests.SelsaRixImporter
                 Assert.True(api.UploadFiles(request, port.ToString()));
                 var received = served.Result;
                 Assert.StartsWith("POST /uploaderService ", received);
-                Assert.Contains("\"requestId\":\"r1\"", received);
-                Assert.Contains("\"storageType\":30", received);
+                // The enum goes as a number or, once 273 has set its process-wide JSON defaults, as text.
+                var sent = Newtonsoft.Json.Linq.JObject.Parse(received.Substring("POST /uploaderService ".Length));
+                Assert.Equal("r1", (string)sent["requestId"]);
+                Assert.Equal(EStorageType.SelsaRix, sent["storageType"].ToObject<EStorageType>());
             }
 
             // Nothing listening: the route counts as failed.
