@@ -37,7 +37,7 @@ namespace PDNA.Services
                     errorMessage = ModelErrorMessages.GroundComponentMissingMessage;
                     return false;
                 }
-                if (model.PowerPins == null || model.PowerPins.Count() == 0)
+                if (model.GroundPins == null || model.GroundPins.Count() == 0)
                 {
                     errorMessage = ModelErrorMessages.GroundPinsMissingMessage;
                     return false;

@@ -3,7 +3,7 @@ using System.ServiceModel;
 using Melnotro.Dxp.Edms.UnifiedLogin.Helpers;
 using Melnotro.Identity.Authentication;
 using Melnotro.Sdk.DxpAppServer;
-using Melnotro.Sdk.Ids.Contracts.Constants;
+using static Melnotro.Sdk.Ids.Contracts.Constants;
 
 namespace Melnotro.Dxp.Edms.UnifiedLogin.Services;
 

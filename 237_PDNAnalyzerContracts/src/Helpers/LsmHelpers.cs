@@ -10,7 +10,7 @@ namespace PDNAnalyzer.Contracts.Helpers
         /// <param name="client">Melnotro client.</param>
         /// <returns>LSM server interface.</returns>
         /// <exception cref="Exception">In case of fail to get LSM server.</exception>
-        public static PCB.ILayerStackManager GetLsmServer(this DXP.IClient client)
+        public static PCB.ILayerStackManager GetLsmServer(this RT_ClientServerInterface.IClient client)
         {
             // The PCB server is requested before the layer-stack manager starts. The return value
             // is not used.
@@ -32,7 +32,7 @@ namespace PDNAnalyzer.Contracts.Helpers
         /// <param name="client">Melnotro client.</param>
         /// <param name="pcbBoard">PCB document.</param>
         /// <returns>LSM document.</returns>
-        public static PCB.ILayerStackDocument GetLsmDocumentFromPcb(this DXP.IClient client, PCB.IPCB_Board pcbBoard) =>
+        public static PCB.ILayerStackDocument GetLsmDocumentFromPcb(this RT_ClientServerInterface.IClient client, PCB.IPCB_Board pcbBoard) =>
             client.GetLsmServer().OpenDocumentFromPcb(pcbBoard);
     }
 }

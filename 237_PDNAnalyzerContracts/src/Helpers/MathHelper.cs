@@ -496,8 +496,8 @@ namespace PDNAnalyzer.Contracts.Helpers
         {
             ObjectPosition objectPosition = new ObjectPosition();
 
-            objectPosition.CenterXInMils = x.CoordToMil();
-            objectPosition.CenterYInMils = y.CoordToMil();
+            objectPosition.CenterXInMils = PcbHelper.CoordToMil(x);
+            objectPosition.CenterYInMils = PcbHelper.CoordToMil(y);
             objectPosition.CenterZInMils = 0;
             objectPosition.RadiusInMils = diameter / 2.0;
             objectPosition.RadiusSqrInMils = objectPosition.RadiusInMils * objectPosition.RadiusInMils;

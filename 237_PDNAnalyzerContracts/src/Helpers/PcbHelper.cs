@@ -127,10 +127,10 @@ public static class PcbHelper
     /// <summary>
     /// Gets the <see cref="PCB.IPCB_ServerInterface"/> interface of the PCB server module
     /// </summary>
-    /// <param name="client">The <see cref="DXP.IClient"/> client interface</param>
+    /// <param name="client">The <see cref="RT_ClientServerInterface.IClient"/> client interface</param>
     /// <returns>Returns an <see cref="PCB.IPCB_ServerInterface"/> interface</returns>
     /// <exception cref="Exception">When the server module could not be retrieved</exception>
-    public static PCB.IPCB_ServerInterface GetPcbServer(this DXP.IClient client)
+    public static PCB.IPCB_ServerInterface GetPcbServer(this RT_ClientServerInterface.IClient client)
     {
         // The server is started before it is looked up, so the lookup does not find the module
         // missing when it has not been loaded yet.
@@ -374,7 +374,7 @@ public static class PcbHelper
         if (layerObject.IsElectricalLayer())
         {
             return PCB.IPCB_ElectricalLayer2Helper.GetState_CopperOrientation(layerObj as PCB.IPCB_ElectricalLayer2) ==
-                   PCB.TCopperOrientation.eCopperOrient_Bottom;
+                   PCB.TCopperOrientation.Below;
         }
 
         if (layerObject.IsDielectricLayer())
@@ -382,10 +382,10 @@ public static class PcbHelper
             // A dielectric takes its orientation from the electrical layer before it in the stack.
             // When there is no such layer, for example at the top of the stack, the method falls
             // through to false.
-            var dielectricLayer = PCB.IPCB_LayerStackBaseHelper.Previous(PCB.IPCB_BoardHelper.GetState_LayerStack(board), PCB.TLayerClassID.eLayerClassElectrical, layerObj);
+            var dielectricLayer = PCB.IPCB_LayerStackBaseHelper.Previous(PCB.IPCB_BoardHelper.GetState_LayerStack(board), PCB.TLayerClassID.eLayerClass_Electrical, layerObj);
             if (dielectricLayer is not null)
                 return PCB.IPCB_ElectricalLayer2Helper.GetState_CopperOrientation(dielectricLayer as PCB.IPCB_ElectricalLayer2) ==
-                       PCB.TCopperOrientation.eCopperOrient_Bottom;
+                       PCB.TCopperOrientation.Below;
         }
 
         return false;
@@ -679,7 +679,7 @@ public static class PcbHelper
 
             // A null layer set leaves the layer filter off, so every layer is searched.
             if (!(layerSet is null))
-                boardIterator.AddFilter_LayerSet_1(layerSet);
+                boardIterator.AddFilter_LayerSet(layerSet);
 
             // With no object types given, the earlier FilterAll stays in effect and every type is
             // returned.

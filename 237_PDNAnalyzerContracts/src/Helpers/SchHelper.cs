@@ -44,7 +44,7 @@ public static class SchHelper
         {
             // Depth 2 also visits the children of the container's direct items, not just the top
             // level.
-            schIterator.SetState_IterationDepth(2);
+            schIterator.SetState_IterationDepth(SCH.TIterationDepth.eIterateAllLevels);
             if (objectIdList is null)
             {
                 objectIdList = new SCH.TObjectSet();

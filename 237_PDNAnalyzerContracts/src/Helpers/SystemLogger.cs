@@ -4,7 +4,7 @@ using static DXP.IClientAPI_InterfaceHelper;
 using static DXP.IClientHelper;
 using static DXP.ILoggerHelper;
 using static DXP.GlobalVars;
-using static DXP.ILogger;
+using RT_LoggerInterfaces;
 
 namespace PDNAnalyzer.Contracts.Helpers
 {
