@@ -22,8 +22,8 @@ namespace DevExpress.Xpf.Grid {
         public static readonly DependencyProperty MinWidthProperty = DependencyProperty.Register("MinWidth", typeof(double), typeof(BaseColumn), new FrameworkPropertyMetadata(0d));
         public static readonly DependencyProperty ActualWidthProperty = DependencyProperty.Register("ActualWidth", typeof(double), typeof(BaseColumn), new FrameworkPropertyMetadata(0d));
         public static readonly DependencyProperty ActualHeaderWidthProperty = DependencyProperty.Register("ActualHeaderWidth", typeof(double), typeof(BaseColumn), new FrameworkPropertyMetadata(0d));
-        public static readonly DependencyProperty VisibleProperty = DependencyProperty.Register("Visible", typeof(bool), typeof(BaseColumn), new FrameworkPropertyMetadata(true));
-        public static readonly DependencyProperty VisibleIndexProperty = DependencyProperty.Register("VisibleIndex", typeof(int), typeof(BaseColumn), new FrameworkPropertyMetadata(-1));
+        public static readonly DependencyProperty VisibleProperty = DependencyProperty.Register("Visible", typeof(bool), typeof(BaseColumn), new FrameworkPropertyMetadata(true, OnShownChanged));
+        public static readonly DependencyProperty VisibleIndexProperty = DependencyProperty.Register("VisibleIndex", typeof(int), typeof(BaseColumn), new FrameworkPropertyMetadata(-1, OnShownChanged));
         public static readonly DependencyProperty FixedProperty = DependencyProperty.Register("Fixed", typeof(FixedStyle), typeof(BaseColumn), new FrameworkPropertyMetadata(FixedStyle.None, (d, e) => ((BaseColumn)d).OnFixedChanged()));
         public static readonly DependencyProperty FixedWidthProperty = DependencyProperty.Register("FixedWidth", typeof(bool), typeof(BaseColumn), new FrameworkPropertyMetadata(false));
         public static readonly DependencyProperty HasRightSiblingProperty = DependencyProperty.Register("HasRightSibling", typeof(bool), typeof(BaseColumn), new FrameworkPropertyMetadata(false));
@@ -45,6 +45,11 @@ namespace DevExpress.Xpf.Grid {
 
         /// <summary>Called when <see cref="Fixed"/> changes.</summary>
         protected virtual void OnFixedChanged() {
+        }
+
+        /// <summary>A column's visibility or place changed: its view works out the shown columns again.</summary>
+        private static void OnShownChanged(DependencyObject d, DependencyPropertyChangedEventArgs e) {
+            (d as ColumnBase)?.View?.UpdateVisibleColumns();
         }
 
         private static void OnWidthChanged(DependencyObject d, DependencyPropertyChangedEventArgs e) {

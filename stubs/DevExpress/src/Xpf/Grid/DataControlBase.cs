@@ -34,18 +34,24 @@ namespace DevExpress.Xpf.Grid {
         private readonly List<object> items = new List<object>();
         private List<int> order = new List<int>();
         private int updateLocks;
+        private int selectionLocks;
+        private bool selectionChangedWhileLocked;
 
         protected DataControlBase() {
             Columns = new GridColumnCollection();
             Columns.CollectionChanged += (s, e) => {
                 if (e.NewItems != null) foreach (ColumnBase c in e.NewItems) c.OwnerControl = this;
                 if (e.OldItems != null) foreach (ColumnBase c in e.OldItems) c.OwnerControl = null;
+                viewCore?.UpdateVisibleColumns();
                 RefreshData();
             };
             Bands = new ObservableCollection<GridControlBand>();
             SelectedItems = new ObservableCollection<object>();
             SortInfo = new SortInfoCollection();
-            SortInfo.CollectionChanged += (s, e) => RefreshData();
+            SortInfo.CollectionChanged += (s, e) => {
+                viewCore?.OnStartSorting();
+                RefreshData();
+            };
         }
         /// <summary>The sort steps; when empty, the columns' own SortOrder sorts the rows.</summary>
         public SortInfoCollection SortInfo { get; }
@@ -73,13 +79,17 @@ namespace DevExpress.Xpf.Grid {
         public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
         public event PastingFromClipboardEventHandler PastingFromClipboard;
 
-        /// <summary>The view the rows show in; setting it ties the view to this control.</summary>
+        /// <summary>The view the rows show in; setting it ties the view to this control and gives it the columns and rows.</summary>
         protected DataViewBase ViewCore {
             get { return viewCore; }
             set {
                 if (viewCore != null) viewCore.DataControl = null;
                 viewCore = value;
-                if (value != null) value.DataControl = this;
+                if (value != null) {
+                    value.DataControl = this;
+                    value.UpdateVisibleColumns();
+                    value.OnRowsRefreshed();
+                }
             }
         }
         private DataViewBase viewCore;
@@ -91,12 +101,12 @@ namespace DevExpress.Xpf.Grid {
             if (updateLocks > 0 && --updateLocks == 0) RefreshData();
         }
 
-        /// <summary>Reads the items source again and sorts the rows by the columns' sort order.</summary>
+        /// <summary>Reads the items source again, leaves out the rows the filter hides and sorts the rest by the columns' sort order.</summary>
         public virtual void RefreshData() {
             if (updateLocks > 0) return;
             items.Clear();
             if (ItemsSource is IEnumerable source) foreach (var item in source) items.Add(item);
-            var indices = Enumerable.Range(0, items.Count).ToList();
+            var indices = Enumerable.Range(0, items.Count).Where(IsRowVisible).ToList();
             var sorted = SortInfo.Count > 0
                 ? SortInfo.Where(i => i.SortOrder != ColumnSortOrder.None).Select(i => Tuple.Create((ColumnBase)(Columns[i.FieldName] ?? new GridColumn { FieldName = i.FieldName }), i.SortOrder)).ToList()
                 : Columns.Where(c => c.SortOrder != ColumnSortOrder.None).OrderBy(c => c.SortIndex < 0 ? int.MaxValue : c.SortIndex).Select(c => Tuple.Create((ColumnBase)c, c.SortOrder)).ToList();
@@ -111,13 +121,20 @@ namespace DevExpress.Xpf.Grid {
                 });
             }
             order = indices;
+            viewCore?.OnRowsRefreshed();
         }
+
+        /// <summary>Whether the row at the list-source index is shown; the stand-in's own filtering hides none.</summary>
+        internal virtual bool IsRowVisible(int listSourceRowIndex) { return true; }
+
+        /// <summary>The item at the list-source index, or null out of range.</summary>
+        internal object GetListSourceRow(int listSourceRowIndex) { return listSourceRowIndex >= 0 && listSourceRowIndex < items.Count ? items[listSourceRowIndex] : null; }
 
         private int CompareRows(ColumnBase column, ColumnSortOrder sortOrder, int index1, int index2) {
             var value1 = GetListSourceValue(index1, column);
             var value2 = GetListSourceValue(index2, column);
             if (column.SortMode == DevExpress.Data.ColumnSortMode.Custom && CustomColumnSort != null) {
-                var args = new CustomColumnSortEventArgs(column, index1, index2, value1, value2, sortOrder);
+                var args = new CustomColumnSortEventArgs(column, index1, index2, value1, value2, sortOrder) { Source = this as GridControl };
                 CustomColumnSort(this, args);
                 if (args.Handled) return args.Result;
             }
@@ -128,6 +145,7 @@ namespace DevExpress.Xpf.Grid {
 
         /// <summary>Sorts the rows by the column, before any other sorting.</summary>
         public void SortBy(ColumnBase column, ColumnSortOrder sortOrder) {
+            viewCore?.OnStartSorting();
             foreach (var c in Columns) if (c.SortIndex >= 0) c.SortIndex++;
             column.SortOrder = sortOrder;
             column.SortIndex = 0;
@@ -140,6 +158,7 @@ namespace DevExpress.Xpf.Grid {
         }
         public void SortBy(ColumnBase column) { SortBy(column, ColumnSortOrder.Ascending); }
         public void ClearSorting() {
+            viewCore?.OnStartSorting();
             foreach (var c in Columns) {
                 c.SortOrder = ColumnSortOrder.None;
                 c.SortIndex = -1;
@@ -216,24 +235,40 @@ namespace DevExpress.Xpf.Grid {
             if (item == null || SelectedItems == null || SelectedItems.Contains(item)) return;
             SelectedItems.Add(item);
             if (SelectedItem == null) SelectedItem = item;
-            SelectionChanged?.Invoke(this, new GridSelectionChangedEventArgs(CollectionChangeAction.Add, rowHandle));
+            RaiseSelectionChanged(new GridSelectionChangedEventArgs(CollectionChangeAction.Add, rowHandle));
         }
         public void UnselectItem(int rowHandle) {
             var item = GetRow(rowHandle);
             if (item == null || SelectedItems == null || !SelectedItems.Contains(item)) return;
             SelectedItems.Remove(item);
             if (Equals(SelectedItem, item)) SelectedItem = SelectedItems.Count > 0 ? SelectedItems[0] : null;
-            SelectionChanged?.Invoke(this, new GridSelectionChangedEventArgs(CollectionChangeAction.Remove, rowHandle));
+            RaiseSelectionChanged(new GridSelectionChangedEventArgs(CollectionChangeAction.Remove, rowHandle));
         }
         public void SelectAll() {
             if (SelectedItems == null) return;
             SelectedItems.Clear();
             for (var h = 0; h < order.Count; h++) SelectedItems.Add(GetRow(h));
-            SelectionChanged?.Invoke(this, new GridSelectionChangedEventArgs(CollectionChangeAction.Refresh, InvalidRowHandle));
+            RaiseSelectionChanged(new GridSelectionChangedEventArgs(CollectionChangeAction.Refresh, InvalidRowHandle));
         }
         public void UnselectAll() {
             SelectedItems?.Clear();
             SelectedItem = null;
+            RaiseSelectionChanged(new GridSelectionChangedEventArgs(CollectionChangeAction.Refresh, InvalidRowHandle));
+        }
+
+        /// <summary>Raises SelectionChanged, or, while selection is locked, keeps one Refresh for the unlock.</summary>
+        private void RaiseSelectionChanged(GridSelectionChangedEventArgs e) {
+            if (selectionLocks > 0) {
+                selectionChangedWhileLocked = true;
+                return;
+            }
+            SelectionChanged?.Invoke(this, e);
+        }
+        internal void LockSelection() { selectionLocks++; }
+        /// <summary>Ends one lock; when the last ends after changes, SelectionChanged is raised once.</summary>
+        internal void UnlockSelection() {
+            if (selectionLocks == 0 || --selectionLocks > 0 || !selectionChangedWhileLocked) return;
+            selectionChangedWhileLocked = false;
             SelectionChanged?.Invoke(this, new GridSelectionChangedEventArgs(CollectionChangeAction.Refresh, InvalidRowHandle));
         }
 
@@ -261,19 +296,41 @@ namespace DevExpress.Xpf.Grid {
     public class GridControl : DataControlBase {
         public static readonly DependencyProperty ViewProperty = DependencyProperty.Register("View", typeof(DataViewBase), typeof(GridControl), new FrameworkPropertyMetadata(null, (d, e) => ((GridControl)d).ViewCore = (DataViewBase)e.NewValue));
         public static readonly DependencyProperty AutoExpandAllGroupsProperty = DependencyProperty.Register("AutoExpandAllGroups", typeof(bool), typeof(GridControl), new FrameworkPropertyMetadata(false));
+        public static readonly DependencyProperty AutoGenerateColumnsProperty = DependencyProperty.Register("AutoGenerateColumns", typeof(AutoGenerateColumnsMode), typeof(GridControl), new FrameworkPropertyMetadata(AutoGenerateColumnsMode.None, (d, e) => ((GridControl)d).RefreshData()));
         private readonly HashSet<int> expandedMasterRows = new HashSet<int>();
+        private bool generatingColumns;
 
         public GridControl() {
             View = new TableView();
         }
         public DataViewBase View { get { return (DataViewBase)GetValue(ViewProperty); } set { SetValue(ViewProperty, value); } }
         public bool AutoExpandAllGroups { get { return (bool)GetValue(AutoExpandAllGroupsProperty); } set { SetValue(AutoExpandAllGroupsProperty, value); } }
+        /// <summary>With AddNew, each refresh adds a column for every public property of the items that no column shows yet.</summary>
+        public AutoGenerateColumnsMode AutoGenerateColumns { get { return (AutoGenerateColumnsMode)GetValue(AutoGenerateColumnsProperty); } set { SetValue(AutoGenerateColumnsProperty, value); } }
         /// <summary>The stand-in groups no rows.</summary>
         public int GroupCount { get { return 0; } }
         public ObservableCollection<DataControlDetailDescriptor> DetailDescriptors { get; } = new ObservableCollection<DataControlDetailDescriptor>();
 
         public event RowEventHandler MasterRowExpanded;
         public event RowEventHandler MasterRowCollapsed;
+        /// <summary>Asked for each row of the items source on refresh; a handler that sets Handled decides by Visible.</summary>
+        public event RowFilterEventHandler CustomRowFilter;
+
+        /// <summary>The item at the place in ItemsSource, whatever the sort; null out of range.</summary>
+        public object GetRowByListIndex(int listSourceRowIndex) { return GetListSourceRow(listSourceRowIndex); }
+        /// <summary>The value of the field in the view's focused row, or null when no row is focused.</summary>
+        public object GetFocusedRowCellValue(string fieldName) { return GetCellValue(View != null ? View.FocusedRowHandle : InvalidRowHandle, fieldName); }
+
+        /// <summary>Holds back SelectionChanged until the matching <see cref="EndSelection"/>, which raises it once if the selection changed.</summary>
+        public void BeginSelection() { LockSelection(); }
+        public void EndSelection() { UnlockSelection(); }
+
+        internal override bool IsRowVisible(int listSourceRowIndex) {
+            if (CustomRowFilter == null) return true;
+            var args = new RowFilterEventArgs(listSourceRowIndex);
+            CustomRowFilter(this, args);
+            return !args.Handled || args.Visible;
+        }
 
         public bool IsMasterRowExpanded(int rowHandle) { return expandedMasterRows.Contains(rowHandle); }
         public bool IsMasterRowExpanded(int rowHandle, DataControlDetailDescriptor descriptor) { return IsMasterRowExpanded(rowHandle); }
@@ -281,9 +338,35 @@ namespace DevExpress.Xpf.Grid {
             if (IsValidRowHandle(rowHandle) && expandedMasterRows.Add(rowHandle)) MasterRowExpanded?.Invoke(this, new RowEventArgs(rowHandle, GetRow(rowHandle)));
         }
         public void ExpandMasterRow(int rowHandle, DataControlDetailDescriptor descriptor) { ExpandMasterRow(rowHandle); }
+        /// <summary>Expands or collapses the row's details, raising MasterRowExpanded or MasterRowCollapsed when the state changes.</summary>
+        public void SetMasterRowExpanded(int rowHandle, bool expand) {
+            if (expand) ExpandMasterRow(rowHandle);
+            else if (expandedMasterRows.Remove(rowHandle)) MasterRowCollapsed?.Invoke(this, new RowEventArgs(rowHandle, GetRow(rowHandle)));
+        }
         public override void RefreshData() {
             expandedMasterRows?.Clear();
+            if (AddGeneratedColumns()) return;
             base.RefreshData();
+        }
+
+        /// <summary>With AutoGenerateColumns AddNew, adds the missing columns; true when it added any (adding refreshed the rows).</summary>
+        private bool AddGeneratedColumns() {
+            if (generatingColumns || AutoGenerateColumns != AutoGenerateColumnsMode.AddNew || !(ItemsSource is IEnumerable source)) return false;
+            var itemType = source.GetType().GetInterfaces().Concat(new[] { source.GetType() })
+                .Where(t => t.IsGenericType && t.GetGenericTypeDefinition() == typeof(IEnumerable<>)).Select(t => t.GetGenericArguments()[0]).FirstOrDefault(t => t != typeof(object))
+                ?? source.Cast<object>().FirstOrDefault(i => i != null)?.GetType();
+            if (itemType == null) return false;
+            var missing = itemType.GetProperties(BindingFlags.Public | BindingFlags.Instance).Where(p => p.CanRead && p.GetIndexParameters().Length == 0 && Columns[p.Name] == null).ToList();
+            if (missing.Count == 0) return false;
+            generatingColumns = true;
+            BeginDataUpdate();
+            try {
+                foreach (var p in missing) Columns.Add(new GridColumn { FieldName = p.Name, Header = p.Name, FieldType = p.PropertyType });
+            } finally {
+                generatingColumns = false;
+                EndDataUpdate();
+            }
+            return true;
         }
     }
 

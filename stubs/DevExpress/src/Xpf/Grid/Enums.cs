@@ -22,6 +22,18 @@ namespace DevExpress.Xpf.Grid {
         Cell,
     }
 
+    /// <summary>Whether a grid makes columns for its items' fields: none, or one for each field no column shows yet.</summary>
+    public enum AutoGenerateColumnsMode {
+        None,
+        AddNew,
+    }
+
+    /// <summary>How a view moves its rows while the scroll bar is dragged: after the drag ends, or at once.</summary>
+    public enum ScrollingMode {
+        Deferred,
+        Immediate,
+    }
+
     /// <summary>What a grid selects: one row, several rows or cells.</summary>
     public enum MultiSelectMode {
         None,

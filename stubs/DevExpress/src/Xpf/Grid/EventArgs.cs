@@ -28,6 +28,10 @@ namespace DevExpress.Xpf.Grid {
     public delegate void TreeListCustomColumnSortEventHandler(object sender, TreeListCustomColumnSortEventArgs e);
     public delegate void TreeListNodeFilterEventHandler(object sender, TreeListNodeFilterEventArgs e);
     public delegate void TreeListNodeAllowEventHandler(object sender, TreeListNodeAllowEventArgs e);
+    public delegate void TreeListNodeEventHandler(object sender, DevExpress.Xpf.Grid.TreeList.TreeListNodeEventArgs e);
+    public delegate void RowFilterEventHandler(object sender, RowFilterEventArgs e);
+    public delegate void FilterPopupEventHandler(object sender, FilterPopupEventArgs e);
+    public delegate void CustomFilterDisplayTextEventHandler(object sender, CustomFilterDisplayTextEventArgs e);
 
     /// <summary>An event about one row: its handle and its item.</summary>
     public class RowEventArgs : RoutedEventArgs {
@@ -211,6 +215,8 @@ namespace DevExpress.Xpf.Grid {
         public ColumnSortOrder SortOrder { get; }
         public int Result { get; set; }
         public bool Handled { get; set; }
+        /// <summary>The grid whose rows are compared (null for a tree list's).</summary>
+        public GridControl Source { get; internal set; }
     }
 
     /// <summary>An unbound column gets or sets the value of a row.</summary>
@@ -319,6 +325,45 @@ namespace DevExpress.Xpf.Grid {
         public TreeListNode Node { get; }
         public object Row { get { return Node.Content; } }
         public bool Allow { get; set; }
+    }
+
+    /// <summary>Whether a row of the items source is shown: a handler that decides sets Visible and Handled.</summary>
+    public class RowFilterEventArgs : EventArgs {
+        public RowFilterEventArgs(int listSourceRowIndex) {
+            ListSourceRowIndex = listSourceRowIndex;
+            Visible = true;
+        }
+        public int ListSourceRowIndex { get; }
+        public bool Visible { get; set; }
+        public bool Handled { get; set; }
+    }
+
+    /// <summary>A column's filter list is about to open; the handler may replace the items of its combo box.</summary>
+    public class FilterPopupEventArgs : RoutedEventArgs {
+        public FilterPopupEventArgs(ColumnBase column, DevExpress.Xpf.Editors.ComboBoxEdit comboBoxEdit) {
+            Column = column;
+            ComboBoxEdit = comboBoxEdit;
+        }
+        public ColumnBase Column { get; }
+        public DevExpress.Xpf.Editors.ComboBoxEdit ComboBoxEdit { get; }
+    }
+
+    /// <summary>The text a view shows for its filter; the handler may replace Value.</summary>
+    public class CustomFilterDisplayTextEventArgs : RoutedEventArgs {
+        public CustomFilterDisplayTextEventArgs(object value) {
+            Value = value;
+        }
+        public object Value { get; set; }
+    }
+}
+
+namespace DevExpress.Xpf.Grid.TreeList {
+    /// <summary>An event about one tree-list node (it was expanded, collapsed ...).</summary>
+    public class TreeListNodeEventArgs : RoutedEventArgs {
+        public TreeListNodeEventArgs(TreeListNode node) {
+            Node = node;
+        }
+        public TreeListNode Node { get; }
     }
 }
 

@@ -32,6 +32,18 @@ namespace DevExpress.Xpf.Grid {
         }
     }
 
+    /// <summary>The element a row of a view is shown in; its DataContext is the row's <see cref="RowData"/>.</summary>
+    public class RowControl : System.Windows.Controls.Control {
+    }
+
+    /// <summary>The data behind a view's column headers (the DataContext of the header panel): the view.</summary>
+    public class HeadersData : DependencyObject {
+        public HeadersData(DataViewBase view) {
+            View = view;
+        }
+        public DataViewBase View { get; }
+    }
+
     /// <summary>A row handle as row data hold it.</summary>
     public class RowHandle {
         public RowHandle(int value) {
@@ -52,7 +64,21 @@ namespace DevExpress.Xpf.Grid {
         public TreeListNode ParentNode { get; internal set; }
         public TreeListNodeCollection Nodes { get; }
         public bool HasChildren { get { return Nodes.Count > 0; } }
-        public bool IsExpanded { get; set; }
+        /// <summary>Whether the node shows its children; a change tells the node's view, which raises NodeExpanded or NodeCollapsed.</summary>
+        public bool IsExpanded {
+            get { return isExpanded; }
+            set {
+                if (isExpanded == value) return;
+                isExpanded = value;
+                View?.OnNodeExpandedChanged(this);
+            }
+        }
+        private bool isExpanded;
+        /// <summary>Whether the view's node filter hides the node.</summary>
+        public bool IsFiltered { get; internal set; }
+        /// <summary>The view whose nodes hold this node (through its root), or null.</summary>
+        internal TreeListView View { get { return ParentNode != null ? ParentNode.View : RootView; } }
+        internal TreeListView RootView { get; set; }
         public bool? IsChecked { get; set; }
         public int RowHandle { get; internal set; } = DataControlBase.InvalidRowHandle;
         /// <summary>How deep the node sits: 0 for a root node.</summary>
@@ -65,19 +91,38 @@ namespace DevExpress.Xpf.Grid {
         }
     }
 
-    /// <summary>The children of a tree-list node (or the roots of a view); adding sets their parent.</summary>
+    /// <summary>The children of a tree-list node (or the roots of a view); adding sets their parent, removing clears it.</summary>
     public class TreeListNodeCollection : Collection<TreeListNode> {
         private readonly TreeListNode owner;
         public TreeListNodeCollection(TreeListNode owner) {
             this.owner = owner;
         }
+        /// <summary>The view whose root nodes these are (null for a node's children).</summary>
+        internal TreeListView View { get; set; }
         protected override void InsertItem(int index, TreeListNode item) {
-            item.ParentNode = owner;
+            Attach(item);
             base.InsertItem(index, item);
         }
         protected override void SetItem(int index, TreeListNode item) {
-            item.ParentNode = owner;
+            Detach(this[index]);
+            Attach(item);
             base.SetItem(index, item);
+        }
+        protected override void RemoveItem(int index) {
+            Detach(this[index]);
+            base.RemoveItem(index);
+        }
+        protected override void ClearItems() {
+            foreach (var item in this) Detach(item);
+            base.ClearItems();
+        }
+        private void Attach(TreeListNode item) {
+            item.ParentNode = owner;
+            item.RootView = owner == null ? View : null;
+        }
+        private static void Detach(TreeListNode item) {
+            item.ParentNode = null;
+            item.RootView = null;
         }
     }
 

@@ -5,6 +5,9 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
+using DevExpress.Xpf.Core;
+using DevExpress.Xpf.Grid.Native;
+using DevExpress.Xpf.Grid.TreeList;
 
 namespace DevExpress.Xpf.Grid {
     /// <summary>
@@ -19,19 +22,58 @@ namespace DevExpress.Xpf.Grid {
         public static readonly DependencyProperty VisibleColumnsProperty = DependencyProperty.Register("VisibleColumns", typeof(IList<GridColumn>), typeof(DataViewBase), new FrameworkPropertyMetadata(null));
         private object editorValue;
         private bool editorOpen;
+        private DataControlBase dataControl;
 
-        public DataControlBase DataControl { get; internal set; }
+        /// <summary>The grid or tree list this view shows; the view makes its behaviour when it first joins one.</summary>
+        public DataControlBase DataControl {
+            get { return dataControl; }
+            internal set {
+                dataControl = value;
+                if (value != null && ViewBehavior == null) ViewBehavior = CreateViewBehavior();
+            }
+        }
+        /// <summary>What the view does in answer to the user, made by <see cref="CreateViewBehavior"/>.</summary>
+        internal DataViewBehavior ViewBehavior { get; private set; }
         /// <summary>The grid of this view (null for a tree list's view).</summary>
         public GridControl Grid { get { return DataControl as GridControl; } }
         public int FocusedRowHandle { get { return (int)GetValue(FocusedRowHandleProperty); } set { SetValue(FocusedRowHandleProperty, value); } }
         public GridViewNavigationStyle NavigationStyle { get { return (GridViewNavigationStyle)GetValue(NavigationStyleProperty); } set { SetValue(NavigationStyleProperty, value); } }
         public bool AllowEditing { get { return (bool)GetValue(AllowEditingProperty); } set { SetValue(AllowEditingProperty, value); } }
         public bool AllowPerPixelScrolling { get { return (bool)GetValue(AllowPerPixelScrollingProperty); } set { SetValue(AllowPerPixelScrollingProperty, value); } }
-        /// <summary>The columns shown, in visible-index order.</summary>
+        /// <summary>The columns shown, in visible-index order, as <see cref="SetVisibleColumns"/> last set them.</summary>
         public IList<GridColumn> VisibleColumns {
-            get {
-                return DataControl == null ? new List<GridColumn>() : DataControl.Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex < 0 ? int.MaxValue : c.VisibleIndex).ToList();
+            get { return (IList<GridColumn>)GetValue(VisibleColumnsProperty) ?? new List<GridColumn>(); }
+        }
+        /// <summary>The element of the view's template that shows the scrolled rows (its templated parent is the scroll viewer), or null before the template is applied.</summary>
+        public ScrollContentPresenter ScrollContentPresenter { get { return FindDescendant<ScrollContentPresenter>(this); } }
+        private static T FindDescendant<T>(DependencyObject parent) where T : DependencyObject {
+            for (var i = 0; i < VisualTreeHelper.GetChildrenCount(parent); i++) {
+                var child = VisualTreeHelper.GetChild(parent, i);
+                var found = child as T ?? FindDescendant<T>(child);
+                if (found != null) return found;
             }
+            return null;
+        }
+
+        /// <summary>Works out the shown columns (visible ones, in visible-index order) and hands them to <see cref="SetVisibleColumns"/>.</summary>
+        internal void UpdateVisibleColumns() {
+            var columns = DataControl == null ? new List<ColumnBase>() : DataControl.Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex < 0 ? int.MaxValue : c.VisibleIndex).Cast<ColumnBase>().ToList();
+            SetVisibleColumns(columns);
+        }
+        /// <summary>Stores the shown columns; VisibleColumnsProperty changes only when the list differs.</summary>
+        protected virtual void SetVisibleColumns(IList<ColumnBase> columns) {
+            var list = columns.OfType<GridColumn>().ToList();
+            if (!list.SequenceEqual(VisibleColumns)) SetValue(VisibleColumnsProperty, list);
+        }
+
+        /// <summary>Makes the behaviour object of the view; derived views return their own.</summary>
+        protected virtual DataViewBehavior CreateViewBehavior() { return new DataViewBehavior(this); }
+
+        /// <summary>Called after the grid has refreshed its rows.</summary>
+        internal virtual void OnRowsRefreshed() {
+        }
+        /// <summary>Called before the grid sorts its rows anew.</summary>
+        internal virtual void OnStartSorting() {
         }
         /// <summary>The editor open in the focused cell, or null.</summary>
         public object ActiveEditor { get; private set; }
@@ -177,11 +219,38 @@ namespace DevExpress.Xpf.Grid {
     public class TableView : GridViewBase {
         public static readonly DependencyProperty AutoWidthProperty = DependencyProperty.Register("AutoWidth", typeof(bool), typeof(TableView), new FrameworkPropertyMetadata(false));
         public static readonly DependencyProperty ShowCheckBoxSelectorColumnProperty = DependencyProperty.Register("ShowCheckBoxSelectorColumn", typeof(bool), typeof(TableView), new FrameworkPropertyMetadata(false));
+        public static readonly DependencyProperty RowMinHeightProperty = DependencyProperty.Register("RowMinHeight", typeof(double), typeof(TableView), new FrameworkPropertyMetadata(20d));
+        public static readonly DependencyProperty ScrollingModeProperty = DependencyProperty.Register("ScrollingMode", typeof(ScrollingMode), typeof(TableView), new FrameworkPropertyMetadata(ScrollingMode.Deferred));
         private readonly List<GridCell> selectedCells = new List<GridCell>();
         private int selectionLocks;
 
         public bool AutoWidth { get { return (bool)GetValue(AutoWidthProperty); } set { SetValue(AutoWidthProperty, value); } }
         public bool ShowCheckBoxSelectorColumn { get { return (bool)GetValue(ShowCheckBoxSelectorColumnProperty); } set { SetValue(ShowCheckBoxSelectorColumnProperty, value); } }
+        /// <summary>The height a row has at least (one line of text).</summary>
+        public double RowMinHeight { get { return (double)GetValue(RowMinHeightProperty); } set { SetValue(RowMinHeightProperty, value); } }
+        public ScrollingMode ScrollingMode { get { return (ScrollingMode)GetValue(ScrollingModeProperty); } set { SetValue(ScrollingModeProperty, value); } }
+
+        public event FilterPopupEventHandler ShowFilterPopup;
+        public event CustomFilterDisplayTextEventHandler CustomFilterDisplayText;
+
+        /// <summary>Makes a column's filter list: a combo box of the column's distinct values in shown-row order, which ShowFilterPopup handlers may replace.</summary>
+        internal DevExpress.Xpf.Editors.ComboBoxEdit CreateFilterPopup(ColumnBase column) {
+            var values = new List<object>();
+            for (var h = 0; DataControl != null && h < DataControl.VisibleRowCount; h++) {
+                var value = DataControl.GetCellValue(h, column);
+                if (!values.Contains(value)) values.Add(value);
+            }
+            var edit = new DevExpress.Xpf.Editors.ComboBoxEdit { ItemsSource = values };
+            ShowFilterPopup?.Invoke(this, new FilterPopupEventArgs(column, edit));
+            return edit;
+        }
+
+        /// <summary>The text shown for a filter: the filter's text, or what a CustomFilterDisplayText handler made of it.</summary>
+        internal string GetFilterDisplayText(string filterText) {
+            var args = new CustomFilterDisplayTextEventArgs(filterText);
+            CustomFilterDisplayText?.Invoke(this, args);
+            return args.Value?.ToString();
+        }
         /// <summary>Whether Enter moves the focus to the next column (else it stays in the column).</summary>
         public bool EnterMoveNextColumn { get; set; }
         public bool IsEditFormVisible { get; private set; }
@@ -228,10 +297,31 @@ namespace DevExpress.Xpf.Grid {
         }
     }
 
+    /// <summary>The behaviour object of a tree list view.</summary>
+    public class TreeListViewBehavior : DataViewBehavior {
+        public TreeListViewBehavior(TreeListView view) : base(view) {
+        }
+    }
+
+    /// <summary>The drop target that hides a band dropped on it (the header element dropped carries the band as its Tag or DataContext).</summary>
+    public class RemoveBandDropTarget : IDropTarget {
+        internal RemoveBandDropTarget() {
+        }
+        public void Drop(UIElement source, Point pt) {
+            var element = source as FrameworkElement;
+            var band = element?.Tag as BandBase ?? element?.DataContext as BandBase;
+            if (band != null) band.Visible = false;
+        }
+        public void OnDragLeave() {
+        }
+        public void OnDragOver(UIElement source, Point pt) {
+        }
+    }
+
     /// <summary>A view that shows rows as a tree of nodes, with filtering and custom sort of nodes.</summary>
     public class TreeListView : DataViewBase {
         public TreeListView() {
-            Nodes = new TreeListNodeCollection(null);
+            Nodes = new TreeListNodeCollection(null) { View = this };
         }
         public TreeListNodeCollection Nodes { get; }
         public string KeyFieldName { get; set; }
@@ -240,6 +330,89 @@ namespace DevExpress.Xpf.Grid {
         public event TreeListNodeFilterEventHandler CustomNodeFilter;
         public event TreeListCustomColumnSortEventHandler CustomColumnSort;
         public event TreeListNodeAllowEventHandler NodeExpanding;
+        public event TreeListNodeEventHandler NodeExpanded;
+        public event TreeListNodeEventHandler NodeCollapsed;
+        /// <summary>Raised before the rows are sorted anew (sort by a column, sorting cleared, sort steps changed).</summary>
+        public event RoutedEventHandler StartSorting;
+
+        internal override void OnStartSorting() { StartSorting?.Invoke(this, new RoutedEventArgs()); }
+        internal override void OnRowsRefreshed() { UpdateRows(); }
+        internal void OnNodeExpandedChanged(TreeListNode node) {
+            var args = new TreeListNodeEventArgs(node);
+            if (node.IsExpanded) NodeExpanded?.Invoke(this, args);
+            else NodeCollapsed?.Invoke(this, args);
+        }
+
+        protected override DataViewBehavior CreateViewBehavior() { return new TreeListViewBehavior(this); }
+
+        /// <summary>The target for a band dragged to where no header is: dropping it there hides the band.</summary>
+        protected virtual IDropTarget CreateEmptyBandDropTarget() { return new RemoveBandDropTarget(); }
+
+        /// <summary>
+        /// Builds the nodes again from the grid's shown rows (only when the grid has an items source;
+        /// nodes added by hand stay otherwise): one node per row, under the row whose KeyFieldName value
+        /// equals its ParentFieldName value, else a root; a node keeps its expanded state by its item,
+        /// gets its filter state from CustomNodeFilter, and siblings sort by the sorted columns.
+        /// </summary>
+        protected virtual void UpdateRows() {
+            var control = DataControl;
+            if (control == null || control.ItemsSource == null) return;
+            var expanded = new HashSet<object>(AllNodes(Nodes).Where(n => n.IsExpanded && n.Content != null).Select(n => n.Content));
+            Nodes.Clear();
+            var nodes = new List<TreeListNode>();
+            var byKey = new Dictionary<object, TreeListNode>();
+            for (var h = 0; h < control.VisibleRowCount; h++) {
+                var node = new TreeListNode(control.GetRow(h)) { RowHandle = h };
+                node.IsExpanded = node.Content != null && expanded.Contains(node.Content);
+                nodes.Add(node);
+                var key = string.IsNullOrEmpty(KeyFieldName) ? null : control.GetCellValue(h, KeyFieldName);
+                if (key != null && !byKey.ContainsKey(key)) byKey[key] = node;
+            }
+            var roots = new List<TreeListNode>();
+            foreach (var node in nodes) {
+                var parentKey = string.IsNullOrEmpty(ParentFieldName) ? null : control.GetCellValue(node.RowHandle, ParentFieldName);
+                TreeListNode parent = null;
+                if (parentKey != null && byKey.TryGetValue(parentKey, out parent) && !IsSelfOrAncestor(node, parent)) parent.Nodes.Add(node);
+                else roots.Add(node);
+            }
+            foreach (var node in nodes) node.IsFiltered = !IsNodeVisible(node);
+            var sorted = control.Columns.Where(c => c.SortOrder != ColumnSortOrder.None).OrderBy(c => c.SortIndex < 0 ? int.MaxValue : c.SortIndex).ToList();
+            foreach (var root in SortNodes(roots, sorted)) Nodes.Add(root);
+        }
+
+        private static IEnumerable<TreeListNode> AllNodes(IEnumerable<TreeListNode> nodes) {
+            foreach (var node in nodes) {
+                yield return node;
+                foreach (var child in AllNodes(node.Nodes)) yield return child;
+            }
+        }
+
+        /// <summary>Whether <paramref name="node"/> is <paramref name="parent"/> or one of its ancestors (a cycle of parents).</summary>
+        private static bool IsSelfOrAncestor(TreeListNode node, TreeListNode parent) {
+            for (var p = parent; p != null; p = p.ParentNode) if (p == node) return true;
+            return false;
+        }
+
+        /// <summary>
+        /// Orders the nodes (and each node's children) by the sorted columns through CompareNodes; without a
+        /// CustomColumnSort handler they keep the row order, which the grid has already sorted. Equal nodes keep their row order.
+        /// </summary>
+        private List<TreeListNode> SortNodes(List<TreeListNode> nodes, List<GridColumn> sorted) {
+            foreach (var node in nodes) {
+                if (node.Nodes.Count == 0) continue;
+                var children = SortNodes(node.Nodes.ToList(), sorted);
+                node.Nodes.Clear();
+                foreach (var child in children) node.Nodes.Add(child);
+            }
+            if (sorted.Count == 0 || CustomColumnSort == null) return nodes;
+            return nodes.OrderBy(n => n, Comparer<TreeListNode>.Create((a, b) => {
+                foreach (var column in sorted) {
+                    var r = CompareNodes(column, a, b, DataControl.GetCellValue(a.RowHandle, column), DataControl.GetCellValue(b.RowHandle, column));
+                    if (r != 0) return column.SortOrder == ColumnSortOrder.Descending ? -r : r;
+                }
+                return a.RowHandle.CompareTo(b.RowHandle);
+            })).ToList();
+        }
 
         /// <summary>Whether the node passes the filter handler.</summary>
         internal bool IsNodeVisible(TreeListNode node) {

@@ -4,6 +4,7 @@ using System.Collections;
 using System.Windows;
 using System.Windows.Controls;
 using DevExpress.Mvvm.UI.Interactivity;
+using DevExpress.Xpf.Core;
 
 namespace DevExpress.Xpf.Grid.DragDrop {
     /// <summary>Where a table's drop marker is drawn on the row it is shown for.</summary>
@@ -23,13 +24,6 @@ namespace DevExpress.Xpf.Grid.DragDrop {
             get { return (TableDragIndicatorPosition)GetValue(DragIndicatorPositionProperty); }
             set { SetValue(DragIndicatorPositionProperty, value); }
         }
-    }
-
-    /// <summary>Something rows can be dropped on.</summary>
-    public interface IDropTarget {
-        void Drop(UIElement source, Point pt);
-        void OnDragLeave();
-        void OnDragOver(UIElement source, Point pt);
     }
 
     /// <summary>The side a drag starts from.</summary>
