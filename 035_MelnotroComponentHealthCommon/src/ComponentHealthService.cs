@@ -27,7 +27,7 @@ namespace Melnotro.ComponentHealth.Common
             // Issue levels that are never passed on to callers.
             skipIssuesIssueLevels = new[]
             {
-                                global::Melnotro.Edp.UI.Controls.ComponentHealth.ComponentIssueLevel.Info,
+                                global::Melnotro.Edp.UI.Controls.ComponentHealth.ComponentIssueLevel.Information,
                                 global::Melnotro.Edp.UI.Controls.ComponentHealth.ComponentIssueLevel.Ok
                         };
         }

@@ -145,5 +145,7 @@ namespace RT_ClientServerInterface
         void CheckSynchronize();
         void SetPrinotiareadingInUse([MarshalAs(UnmanagedType.I1)] bool argValue);
         void SetDisableClearFlag([MarshalAs(UnmanagedType.I1)] bool argValue);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IOptionsManager GetOptionsManager();
     }
 }

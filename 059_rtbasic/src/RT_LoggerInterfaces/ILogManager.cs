@@ -14,5 +14,8 @@ namespace RT_LoggerInterfaces
         ILogger CreateLogger([In, MarshalAs(UnmanagedType.BStr)] string argName);
         [return: MarshalAs(UnmanagedType.Interface)]
         ILogger GetDefaultLogger();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetLoggingEnabled();
+        TLogLevel GetLogLevel();
     }
 }

@@ -4,6 +4,7 @@ using System.Collections;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
+using Button = System.Windows.Controls.Button;
 
 namespace Melnotro.Edp.UI.Controls;
 

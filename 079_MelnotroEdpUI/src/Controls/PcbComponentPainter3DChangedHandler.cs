@@ -1,6 +1,6 @@
 using Melnotro.Edp.Classes.Util;
 using System;
-using RT_PCB = Melnotro.Edp.Interfaces.RT_PCB;
+using RT_PCB;
 
 namespace Melnotro.Edp.UI.Controls
 {

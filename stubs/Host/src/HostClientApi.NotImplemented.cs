@@ -80,5 +80,6 @@ namespace Host
         void IClientAPI_Interface.CheckSynchronize() => throw new NotImplementedException();
         void IClientAPI_Interface.SetPrinotiareadingInUse(bool argValue) => throw new NotImplementedException();
         void IClientAPI_Interface.SetDisableClearFlag(bool argValue) => throw new NotImplementedException();
+        IOptionsManager IClientAPI_Interface.GetOptionsManager() => throw new NotImplementedException();
     }
 }

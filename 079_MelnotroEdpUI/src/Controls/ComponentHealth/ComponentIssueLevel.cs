@@ -11,6 +11,11 @@ namespace Melnotro.Edp.UI.Controls.ComponentHealth
 
         Error,
 
-        Fatal
+        Fatal,
+
+        /// <summary>
+        /// No issue. Added after the severity levels, which keep their values.
+        /// </summary>
+        Ok
     }
 }
