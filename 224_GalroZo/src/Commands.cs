@@ -6,6 +6,7 @@ using GalroZo.Source_Code;
 using SelsaRix.UI.DataProviders;
 using GalroZo.UI.Controls;
 using System.Windows.Forms;
+using RT_ClientServerInterface;
 
 /// <summary>
 /// Each Command_ method pairs with a GetState_ method. The GetState_ method can disable the command

@@ -83,7 +83,7 @@ namespace SelsaRix.UI
         /// </summary>
         public static bool ShowMessageOnTop(WindowWrapper owner, string message, string title, EMessageBoxIcon icon)
         {
-            return ShowQuestion(owner, message, title, "&OK", "&Cancel", null, icon, null, true);
+            return ShowQuestion(owner ?? DefaultOwner, message, title, "&OK", "&Cancel", null, MessageBoxHyperLinkForm.GetIcon(icon), null, true) == DialogResult.Yes;
         }
 
         /// <param name="useParentWindow">False shows the box without an owner.</param>
@@ -137,10 +137,34 @@ namespace SelsaRix.UI
         /// <param name="topMost">Keep the question above other windows.</param>
         public static bool ShowYesNoDialog(WindowWrapper owner, string message, string title, string yesText, string noText, string tooltip, EventHandler onShown = null, bool topMost = false)
         {
-            return ShowQuestion(owner, message, title, yesText, noText, tooltip, EMessageBoxIcon.Question, onShown, topMost);
+            return ShowQuestion(owner ?? DefaultOwner, message, title, yesText, noText, tooltip, MessageBoxHyperLinkForm.GetIcon(EMessageBoxIcon.Question), onShown, topMost) == DialogResult.Yes;
         }
 
-        private static bool ShowQuestion(IWin32Window owner, string message, string title, string yesText, string noText, string tooltip, EMessageBoxIcon icon, EventHandler onShown, bool topMost)
+        /// <summary>
+        /// True for yes, false for no, null when the question is closed without an answer.
+        /// </summary>
+        /// <param name="useParentWindow">Without an owner, let the host's main window own it.</param>
+        public static bool? ShowYesNoDialog(WindowWrapper owner, string message, string title, MessageBoxIcon icon, bool topMost, bool useParentWindow)
+        {
+            var answer = ShowQuestion(owner ?? (useParentWindow ? DefaultOwner : null), message, title, "&Yes", "&No", null, GetSystemIcon(icon), null, topMost);
+            if (answer == DialogResult.Yes) return true;
+            if (answer == DialogResult.No) return false;
+            return null;
+        }
+
+        private static Icon GetSystemIcon(MessageBoxIcon icon)
+        {
+            switch (icon)
+            {
+                case MessageBoxIcon.Error: return SystemIcons.Error;
+                case MessageBoxIcon.Warning: return SystemIcons.Warning;
+                case MessageBoxIcon.Information: return SystemIcons.Information;
+                case MessageBoxIcon.Question: return SystemIcons.Question;
+                default: return SystemIcons.Application;
+            }
+        }
+
+        private static DialogResult ShowQuestion(IWin32Window owner, string message, string title, string yesText, string noText, string tooltip, Icon icon, EventHandler onShown, bool topMost)
         {
             using (var form = new Form())
             using (var toolTip = new ToolTip())
@@ -158,7 +182,7 @@ namespace SelsaRix.UI
                 form.Padding = new Padding(12);
 
                 var layout = new TableLayoutPanel { ColumnCount = 2, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Dock = DockStyle.Fill };
-                var iconBox = new PictureBox { Image = MessageBoxHyperLinkForm.GetIcon(icon).ToBitmap(), SizeMode = PictureBoxSizeMode.AutoSize, Margin = new Padding(0, 0, 12, 0) };
+                var iconBox = new PictureBox { Image = icon.ToBitmap(), SizeMode = PictureBoxSizeMode.AutoSize, Margin = new Padding(0, 0, 12, 0) };
                 var label = new Label { Text = message, AutoSize = true, MaximumSize = new Size(420, 0) };
                 if (!string.IsNullOrEmpty(tooltip)) toolTip.SetToolTip(label, tooltip);
                 var yesButton = new Button { Text = yesText, DialogResult = DialogResult.Yes, AutoSize = true };
@@ -174,7 +198,38 @@ namespace SelsaRix.UI
                 form.CancelButton = noButton;
                 if (onShown != null) form.Shown += onShown;
 
-                return form.ShowDialog(owner ?? DefaultOwner) == DialogResult.Yes;
+                // The close box leaves the question with neither answer (DialogResult.Cancel).
+                return form.ShowDialog(owner);
+            }
+        }
+
+        #endregion
+
+        #region Workspace
+
+        /// <summary>
+        /// Shows the add-in's workspace: the folder that holds its configuration file (and the
+        /// files the add-in keeps beside it), opened in the system's file browser. Without a
+        /// configuration file, or when the folder cannot be opened, says so over the owner window.
+        /// </summary>
+        public static void ShowWorkspaceManager(string configurationFilePath, IntPtr ownerHandle)
+        {
+            var owner = ownerHandle == IntPtr.Zero ? null : new WindowWrapper(ownerHandle);
+            var folder = string.IsNullOrEmpty(configurationFilePath) ? null : System.IO.Path.GetDirectoryName(configurationFilePath);
+            if (string.IsNullOrEmpty(folder))
+            {
+                ShowMessage(owner, "No SelsaRix configuration has been saved yet.", "[SelsaRix] - Workspace", EMessageBoxIcon.Warning);
+                return;
+            }
+
+            try
+            {
+                System.IO.Directory.CreateDirectory(folder);
+                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(folder) { UseShellExecute = true });
+            }
+            catch (Exception e)
+            {
+                ShowMessage(owner, "The SelsaRix workspace '" + folder + "' cannot be opened: " + e.Message, "[SelsaRix] - Workspace", EMessageBoxIcon.Error);
             }
         }
 

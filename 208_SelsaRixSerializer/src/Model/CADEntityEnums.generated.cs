@@ -22,7 +22,10 @@ namespace SelsaRix.Serializer.Model
         FamilyInstance,
         File,
         Folder,
-        Document
+        Document,
+        // The names that the Melnotro add-in (224) uses.
+        BOM,
+        CADComponent
     }
 
     public enum CADPropertyType

@@ -46,7 +46,7 @@ namespace GalroZo.Source_Code
             {
                 return null;
             }
-            var version = Utils.GetExtractorVersion();
+            var version = SelsaRix.GarmeTia.Utils.GetExtractorVersion();
             Log.Debug("MelnotroBoMService.GetInstallerVersion(). installerVersion:'" + version + "'");
 
             return new Version(version);

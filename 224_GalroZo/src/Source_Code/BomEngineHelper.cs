@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using SelsaRix.InternalLogger;
 using Log = SelsaRix.InternalLogger.Log;
 using EDP;
+using RT_Workspace;
+using RT_BOM2;
 
 namespace GalroZo.Source_Code
 {
@@ -56,7 +58,7 @@ namespace GalroZo.Source_Code
                 this.components = components;
             }
 
-            private static Dictionary<string, IBomParameterDictionary> GetComponentsMap(EDP.IProject currentProject)
+            private static Dictionary<string, IBomParameterDictionary> GetComponentsMap(RT_Workspace.IProject currentProject)
             {
             var map = new Dictionary<string, IBomParameterDictionary>(); 
             try
@@ -74,7 +76,7 @@ namespace GalroZo.Source_Code
             private static Dictionary<string, IBomParameterDictionary> GetComponentsHelper(IProject currentProject)
             {
                 var components = new Dictionary<string, IBomParameterDictionary>();
-                var bomManager = IBomManagerFactoryHelper.GetManagerForProject(Utils.GetBomManagerFactory(), currentProject);
+                var bomManager = IBomManagerFactoryHelper.GetManagerForProject(EDP.Utils.GetBomManagerFactory(), currentProject);
 
                 bomManager.Update(true, true);
                 IBomManagerOptions bomManagerOptions = IBomManagerHelper.GetOptions(bomManager);

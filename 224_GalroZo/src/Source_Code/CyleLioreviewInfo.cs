@@ -75,7 +75,7 @@ namespace GalroZo.Source_Code
 
         public string GetCadToolVersion()
         {
-            return new Version(Utils.GetExtractorVersion()).ToString();
+            return new Version(SelsaRix.GarmeTia.Utils.GetExtractorVersion()).ToString();
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using DXP;
 using EDP;
 using System.IO;
+using RT_Workspace;
 
 namespace GalroZo.Source_Code
 {
@@ -10,13 +11,13 @@ internal static class DataManager
     
     public static IProject GetCurrentProject()
     {
-        var currentProject = (IDXPWorkSpaceHelper.DM_FocusedProject(GlobalVars.DXPWorkSpace) as IProject);
+        var currentProject = (IDXPWorkSpaceHelper.DM_FocusedProject(DXP.GlobalVars.DXPWorkSpace) as IProject);
         return currentProject;
     }
 
     public static IDocument GetCurrentDocument()
     {
-        var currentDoc = (IDXPWorkSpaceHelper.DM_FocusedDocument(GlobalVars.DXPWorkSpace) as IDocument);
+        var currentDoc = (IDXPWorkSpaceHelper.DM_FocusedDocument(DXP.GlobalVars.DXPWorkSpace) as IDocument);
         return currentDoc;
     }
 
@@ -29,7 +30,7 @@ internal static class DataManager
 
     public static uint GetMainWindowHandle()
     {
-        return IClientHelper.GetRealMainWindowHandle(GlobalVars.Client).ToUInt32();
+        return (uint)IClientHelper.GetRealMainWindowHandle(DXP.GlobalVars.Client).ToInt64();
     }
 
     public static string GetCurrentDocumentName()

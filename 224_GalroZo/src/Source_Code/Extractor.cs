@@ -22,6 +22,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using RT_Workspace;
+using RT_IntegratedLibrary;
 
 namespace GalroZo.Source_Code
 {
@@ -104,7 +106,7 @@ namespace GalroZo.Source_Code
                 IDocument doc = DataManager.GetCurrentDocument();
                 doc.DM_Compile();
 
-                List<string> schLibProperties = new PropertiesExtractor().GetProperties(doc);
+                List<string> schLibProperties = new PropertiesExtractor().GetProperties(doc).ToList();
 
                 foreach (string prop in schLibProperties)
                     properties.Add(prop);
@@ -118,7 +120,7 @@ namespace GalroZo.Source_Code
                 IDocument intLib = DataManager.GetCurrentDocument();
                 intLib.DM_Compile();
 
-                List<string> intLibProperties = new PropertiesExtractor().GetIntLibProperties(intLib);
+                List<string> intLibProperties = new PropertiesExtractor().GetIntLibProperties(intLib).ToList();
 
                 foreach (string prop in intLibProperties)
                     properties.Add(prop);
@@ -129,14 +131,14 @@ namespace GalroZo.Source_Code
             if (string.Equals(type, "DATABASELIB"))
             {
                 IDocument doc = DataManager.GetCurrentDocument();
-                List<string> dbLibTableNames = new PropertiesExtractor().GetDbLibProperties(doc);
+                List<string> dbLibTableNames = new PropertiesExtractor().GetDbLibProperties(doc).ToList();
                 foreach (string prop in dbLibTableNames)
                     properties.Add(prop);
 
                 return;
             }
 
-            List<string> projectProperties = new PropertiesExtractor().GetProperties(project, true);
+            List<string> projectProperties = new PropertiesExtractor().GetProperties(project, true).ToList();
 
             foreach (string prop in projectProperties)
             {
@@ -554,11 +556,11 @@ namespace GalroZo.Source_Code
 
             for (int i = 0; i < currentVariant.DM_ParameterCount(); i++)
             {
-                IParameter parameter = IDMObjectHelper.DM_Parameters(currentVariant, i);
+                IParameter parameter = currentVariant.DM_Parameters(i);
                 string name = parameter.DM_Name();
                 string value = parameter.DM_Value();
 
-                parameters.Add(new CADProperty(name, name, value, CADPropertyType.Text));
+                parameters.Add(new CADProperty(name, name, value, CADPropertyType.@string));
             }
 
             return parameters;

@@ -41,7 +41,7 @@ namespace GalroZo.Source_Code
                     Log.Error("MelnotroUpdater.LaunchUpdater().Failed to retrieve update info.");
                     return;
                 }
-                var currentVersion = Utils.GetExtractorVersion();
+                var currentVersion = SelsaRix.GarmeTia.Utils.GetExtractorVersion();
                 var newVersion = updateInfo.Item1;
                 var downloadUrl = updateInfo.Item2;
 
@@ -77,7 +77,7 @@ namespace GalroZo.Source_Code
         {
             try
             {
-                Version currentVersion = new Version(Utils.GetExtractorVersion());
+                Version currentVersion = new Version(SelsaRix.GarmeTia.Utils.GetExtractorVersion());
                 return addinUpdater.AddinHasUpdates(currentVersion);
             }
             catch (Exception e)

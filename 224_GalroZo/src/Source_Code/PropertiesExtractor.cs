@@ -4,6 +4,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
+using RT_Workspace;
+using RT_IntegratedLibrary;
+using RT_BOM2;
 
 namespace GalroZo.Source_Code
 {
@@ -23,7 +26,7 @@ namespace GalroZo.Source_Code
             }
             document.DM_Compile();
 
-            var libManager = Utils.LoadIntegratedLibraryManager();
+            var libManager = EDP.Utils.LoadIntegratedLibraryManager();
             if (libManager == null)
             {
                 SelsaRix.InternalLogger.Log.Warn("PropertiesExtractor.GetDbLibProperties(). Failed to load '{0}' database library", new object[] { filePath });
@@ -74,7 +77,7 @@ namespace GalroZo.Source_Code
         public bool InstallIntLibIfNotInstalled(IDocument document)
         {
             var filePath = document.DM_FullPath();
-            var libManager = Utils.LoadIntegratedLibraryManager();
+            var libManager = EDP.Utils.LoadIntegratedLibraryManager();
             if (libManager == null)
             {
                 SelsaRix.InternalLogger.Log.Warn("PropertiesExtractor.GetDbLibProperties(). Failed to load '{0}' database library", new object[] { filePath });
@@ -164,7 +167,7 @@ namespace GalroZo.Source_Code
         {
             document.DM_Compile();
 
-            var libManager = Utils.LoadIntegratedLibraryManager();
+            var libManager = EDP.Utils.LoadIntegratedLibraryManager();
             if (libManager == null)
             {
                 SelsaRix.InternalLogger.Log.Warn("PropertiesExtractor.GetDbLibProperties(). Failed to load '{0}' database library", new object[] { document.DM_FullPath() });
@@ -266,7 +269,7 @@ namespace GalroZo.Source_Code
                     if (currentProject.DM_CurrentProjectVariant() != null)
                     {
                         variation = currentProject.DM_CurrentProjectVariant().DM_FindComponentVariationByDesignator(comp.DM_PhysicalDesignator());
-                        if (variation != null && variation.DM_VariationKind() == TVariationKind.eVariationKind_NotFitted)
+                        if (variation != null && variation.DM_VariationKind() == TVariationKind.eVariation_NotFitted)
                         {
                             continue;
                         }

@@ -13,6 +13,7 @@ using SelsaRix.ConfigurationStore.Models;
 using GalroZo.Source_Code.Models;
 using SelsaRix.GarmeTia.Models.BoMStructure;
 using SelsaRix.GarmeTia;
+using RT_Workspace;
 
 
 namespace GalroZo.Source_Code

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using DXP;
+using RT_CommonInterfaces;
 
 namespace GalroZo.Source_Code
 {
@@ -23,6 +24,7 @@ namespace GalroZo.Source_Code
             // example, the first Add returns 1.
             return ++count;
         }
+        void IStrings.Add(string argS) => Add(argS);
         public int GetCount() => count;
         /// <summary>
         /// An index out of range gives null instead of throwing.

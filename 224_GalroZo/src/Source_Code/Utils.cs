@@ -6,6 +6,8 @@ using DXP;
 using EDP;
 using SCH;
 using SelsaRix.Serializer.Model;
+using RT_Workspace;
+using Rt_Schematic;
 
 namespace GalroZo.Source_Code
 {
@@ -66,11 +68,11 @@ namespace GalroZo.Source_Code
         {
             switch (IParameterHelper.DM_Kind(parameter))
             {
-               case (TParameterKind.eParameterKind_String): return CADPropertyType.STRING;
-               case TParameterKind.eParameterKind_Boolean: return CADPropertyType.BOOLEAN;
-               case TParameterKind.eParameterKind_Integer: return CADPropertyType.NUMBER;
-               case TParameterKind.eParameterKind_Float: return CADPropertyType.NUMBER;
-               default: return CADPropertyType.STRING;
+               case (TParameterKind.eParameterKind_String): return CADPropertyType.@string;
+               case TParameterKind.eParameterKind_Boolean: return CADPropertyType.@bool;
+               case TParameterKind.eParameterKind_Integer: return CADPropertyType.@double;
+               case TParameterKind.eParameterKind_Float: return CADPropertyType.@double;
+               default: return CADPropertyType.@string;
             }
         }
 

@@ -30,6 +30,15 @@ namespace SelsaRix.ConfigurationStore.Enums
         [Display(DisplayName = "Catalog", Visibility = false)] Catalog,
         [Display(DisplayName = "Simulation catalog", Visibility = false)] SimulationCatalog,
         [Display(DisplayName = "Purchased", Visibility = false)] Purchased,
-        [Display(DisplayName = "BOM document", Visibility = false)] BOMDocument
+        [Display(DisplayName = "BOM document", Visibility = false)] BOMDocument,
+        // The names that the Melnotro add-in (224) uses; not offered in the settings.
+        [Display(DisplayName = "CAD catalog", Visibility = false)] CAD,
+        [Display(DisplayName = "Mechanical BOM", Visibility = false)] MechanicalBOM,
+        [Display(DisplayName = "All", Visibility = false)] All,
+        [Display(DisplayName = "Base", Visibility = false)] Base,
+        [Display(DisplayName = "Top", Visibility = false)] Top,
+        [Display(DisplayName = "Combined", Visibility = false)] Combined,
+        [Display(DisplayName = "Merged", Visibility = false)] Merged,
+        [Display(DisplayName = "Multi level", Visibility = false)] MultiLevel
     }
 }

@@ -208,5 +208,41 @@ namespace SelsaRix.UI.Properties {
                 }
             }
         }
+
+        public static string pbIncludeLibRef_ToolTip {
+            get {
+                return ResourceManager.GetString("pbIncludeLibRef_ToolTip", resourceCulture);
+            }
+        }
+
+        public static string pbPnSelector_ToolTip_Melnotro {
+            get {
+                return ResourceManager.GetString("pbPnSelector_ToolTip_Melnotro", resourceCulture);
+            }
+        }
+
+        public static string useMelnotroBoMSettings_ToolTip {
+            get {
+                return ResourceManager.GetString("useMelnotroBoMSettings_ToolTip", resourceCulture);
+            }
+        }
+
+        public static string useMelnotroBoardSettings_ToolTip {
+            get {
+                return ResourceManager.GetString("useMelnotroBoardSettings_ToolTip", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a System.Drawing.Bitmap: the question mark beside a setting that shows its
+        ///   tooltip (../Resources/question_mark.png, embedded as SelsaRix.UI.Resources.question_mark.png).
+        /// </summary>
+        public static global::System.Drawing.Bitmap question_mark {
+            get {
+                using (global::System.IO.Stream stream = typeof(Resources).Assembly.GetManifestResourceStream("SelsaRix.UI.Resources.question_mark.png")) {
+                    return new global::System.Drawing.Bitmap(stream);
+                }
+            }
+        }
     }
 }

@@ -1,4 +1,4 @@
-using SelsaRix.GarmeTia.Models.BoMStructure.CommonBoMStructure.BoMDocument.Item;
+using static SelsaRix.GarmeTia.Models.BoMStructure.CommonBoMStructure.BoMDocument.Item;
 using System.Collections.Generic;
 
 namespace GalroZo.Source_Code.Comparers

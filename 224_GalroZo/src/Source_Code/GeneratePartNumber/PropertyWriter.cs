@@ -4,6 +4,7 @@ using SelsaRix.Importer.GeneratePartNumber;
 using SelsaRix.Serializer.Model;
 using SCH;
 using System.Linq;
+using Rt_Schematic;
 
 namespace GalroZo.Source_Code.GeneratePartNumber
 {

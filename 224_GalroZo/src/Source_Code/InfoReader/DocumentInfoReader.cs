@@ -3,6 +3,7 @@ using System.Linq;
 using EDP;
 using GalroZo.Properties;
 using SelsaRix.InfoReader;
+using RT_Workspace;
 
 namespace GalroZo.Source_Code.InfoReader
 {

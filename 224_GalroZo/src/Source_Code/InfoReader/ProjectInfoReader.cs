@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using EDP;
 using GalroZo.Properties;
 using SelsaRix.InfoReader;
+using RT_Workspace;
 
 namespace GalroZo.Source_Code.InfoReader
 {

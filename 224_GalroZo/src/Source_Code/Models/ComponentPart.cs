@@ -3,6 +3,7 @@ using System.Linq;
 using EDP;
 using SelsaRix;
 using SelsaRix.InternalLogger;
+using RT_Workspace;
 
 namespace GalroZo.Source_Code.Models
 {
@@ -112,7 +113,7 @@ namespace GalroZo.Source_Code.Models
                 // An alternate-part variation blanks the base value, so a parameter that the
                 // variation does not override comes out empty rather than showing the original
                 // part's value.
-                string value = _componentVariation != null && _componentVariation.DM_VariationKind() == TVariationKind.eVariationKind_Alternate ? string.Empty : par.DM_Value();
+                string value = _componentVariation != null && _componentVariation.DM_VariationKind() == TVariationKind.eVariation_Alternate ? string.Empty : par.DM_Value();
                 string varvalue = GetVariantParameter(name, value);
 
                 // Column names from the BOM setup are matched case-insensitively here, unlike the

@@ -2,7 +2,7 @@ using DXP;
 using EDP;
 using GalroZo.Source_Code.Adapters;
 using GalroZo.Source_Code.Comparers;
-using GalroZo.Source_Code.Utils;
+using static GalroZo.Source_Code.Utils;
 using SelsaRix.ConfigurationStore.Models;
 using SelsaRix.Serializer;
 using SelsaRix.Serializer.Model;
@@ -11,6 +11,9 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using RT_Workspace;
+using Rt_Schematic;
+using TObjectSet = Rt_Schematic.TObjectSet;
 
 namespace GalroZo.Source_Code.Models
 {
@@ -150,7 +153,8 @@ namespace GalroZo.Source_Code.Models
             var schematicComponent = _schematicComponents.First();
             
             var iterator = schematicComponent.SchIterator_Create();
-            iterator.AddFilter_ObjectSet(new TObjectSet(TObjectId.eParameter));
+            var parameterSet = new TObjectSet(TObjectId.eParameter);
+            iterator.AddFilter_ObjectSet(ref parameterSet);
             
             var schObject = iterator.FirstSchObject();
             while (schObject != null)
@@ -168,7 +172,7 @@ namespace GalroZo.Source_Code.Models
                     var pn = _properties.FirstOrDefault(p => p.Name.Equals("Part Number", StringComparison.InvariantCultureIgnoreCase));
                     if (pn == null)
                     {
-                        _properties.Add(new CADProperty("partProperty_" + stateName, "Part Number", partNumberValue, CADPropertyType.String));
+                        _properties.Add(new CADProperty("partProperty_" + stateName, "Part Number", partNumberValue, CADPropertyType.@string));
                     }
                     else
                     {
@@ -213,7 +217,7 @@ namespace GalroZo.Source_Code.Models
                 var currentProperty = properties.FirstOrDefault(p => string.Equals(p.Name, cadProperty.Name));
                 // Only string properties that the incoming set also has are merged.
                 if (currentProperty == null
-                    || cadProperty.Type != CADPropertyType.String)
+                    || cadProperty.Type != CADPropertyType.@string)
                     continue;
 
                 if (cadProperty.Value == null
@@ -273,8 +277,8 @@ namespace GalroZo.Source_Code.Models
                 properties.Add(new CADProperty("partProperty_" + name, name, propertyValue, type));
             }
 
-            properties.Add(new CADProperty("partProperty_LogicalDesignator", "LogicalDesignator", _component.DM_LogicalDesignator(), CADPropertyType.String));
-            properties.Add(new CADProperty("partProperty_Designator", "Designator", _component.DM_PhysicalDesignator(), CADPropertyType.String));
+            properties.Add(new CADProperty("partProperty_LogicalDesignator", "LogicalDesignator", _component.DM_LogicalDesignator(), CADPropertyType.@string));
+            properties.Add(new CADProperty("partProperty_Designator", "Designator", _component.DM_PhysicalDesignator(), CADPropertyType.@string));
 
             // BOM engine values only fill gaps, so they run before the part number is resolved
             // from the list.
@@ -295,7 +299,7 @@ namespace GalroZo.Source_Code.Models
                     }
                     else
                     {
-                        properties.Add(new CADProperty("bomPartNumber", "Part Number", partNumberProperty.Value, CADPropertyType.String));
+                        properties.Add(new CADProperty("bomPartNumber", "Part Number", partNumberProperty.Value, CADPropertyType.@string));
                     }
                 }
                 else
@@ -368,7 +372,7 @@ namespace GalroZo.Source_Code.Models
                         var value = bomParameters.GetStrValue(filterPropertyName);
                         if (!string.IsNullOrEmpty(value))
                         {
-                            props.Add(new CADProperty("partProperty_" + filterPropertyName, filterPropertyName, value, CADPropertyType.String));
+                            props.Add(new CADProperty("partProperty_" + filterPropertyName, filterPropertyName, value, CADPropertyType.@string));
                         }
                     }
                 }
@@ -381,7 +385,7 @@ namespace GalroZo.Source_Code.Models
                     var value = bomParameters.GetStrValue(partNumberPropertyName);
                     if (!string.IsNullOrEmpty(value))
                     {
-                        props.Add(new CADProperty("partNumber_" + partNumberPropertyName, partNumberPropertyName, value, CADPropertyType.String));
+                        props.Add(new CADProperty("partNumber_" + partNumberPropertyName, partNumberPropertyName, value, CADPropertyType.@string));
                     }
                 }
             }

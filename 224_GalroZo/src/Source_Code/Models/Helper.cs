@@ -8,27 +8,27 @@ namespace GalroZo.Source_Code.Models
       /// Schematic parameters use the same mapping as the project-level overload below: integer and
       /// float become NUMBER, and unknown types become STRING.
       /// </summary>
-      public static CADPropertyType GetCADType(this SCH.ISch_Parameter parameter)
+      public static CADPropertyType GetCADType(this Rt_Schematic.ISch_Parameter parameter)
       {
          switch (SCH.ISch_ParameterHelper.GetState_ParamType(parameter))
          {
-            case SCH.TParameterType.eParameterType_Integer: return CADPropertyType.NUMBER;
-            case SCH.TParameterType.eParameterType_Boolean: return CADPropertyType.BOOLEAN;
-            case SCH.TParameterType.eParameterType_Float: return CADPropertyType.NUMBER;
-            case SCH.TParameterType.eParameterType_String: return CADPropertyType.STRING;
-            default: return CADPropertyType.STRING;
+            case Rt_Schematic.TParameterType.eParameterType_Integer: return CADPropertyType.@double;
+            case Rt_Schematic.TParameterType.eParameterType_Boolean: return CADPropertyType.@bool;
+            case Rt_Schematic.TParameterType.eParameterType_Float: return CADPropertyType.@double;
+            case Rt_Schematic.TParameterType.eParameterType_String: return CADPropertyType.@string;
+            default: return CADPropertyType.@string;
          }
       }
 
-      public static CADPropertyType GetCADType(this EDP.IParameter parameter)
+      public static CADPropertyType GetCADType(this RT_Workspace.IParameter parameter)
       {
          switch (EDP.IParameterHelper.DM_Kind(parameter))
          {
-            case EDP.TParameterKind.eParameterKind_String: return CADPropertyType.STRING;
-            case EDP.TParameterKind.eParameterKind_Boolean: return CADPropertyType.BOOLEAN;
-            case EDP.TParameterKind.eParameterKind_Integer: return CADPropertyType.NUMBER;
-            case EDP.TParameterKind.eParameterKind_Float: return CADPropertyType.NUMBER;
-            default: return CADPropertyType.STRING;
+            case RT_Workspace.TParameterKind.eParameterKind_String: return CADPropertyType.@string;
+            case RT_Workspace.TParameterKind.eParameterKind_Boolean: return CADPropertyType.@bool;
+            case RT_Workspace.TParameterKind.eParameterKind_Integer: return CADPropertyType.@double;
+            case RT_Workspace.TParameterKind.eParameterKind_Float: return CADPropertyType.@double;
+            default: return CADPropertyType.@string;
          }
       }
 

@@ -9,6 +9,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using RT_Workspace;
+using Rt_Schematic;
+using TObjectSet = Rt_Schematic.TObjectSet;
 
 namespace GalroZo.Source_Code.Models
 {
@@ -26,7 +29,7 @@ namespace GalroZo.Source_Code.Models
             // The current project variant is read once here, so a variant switched after
             // construction is not reflected in the items.
             _projectVariant = IProjectHelper.DM_CurrentProjectVariant(infoReader.GetProject());
-            _server = GlobalVars.SchServer;
+            _server = SCH.GlobalVars.SchServer;
             _shouldApplyFilter = shouldApplyFilter;
         }
 
@@ -137,7 +140,7 @@ namespace GalroZo.Source_Code.Models
                         projectVariation = _projectVariant.DM_FindComponentVariationByDesignator(component.DM_PhysicalDesignator());
                         // A variant that removes this designator drops the part before grouping,
                         // so it never adds to a quantity.
-                        if (projectVariation != null && projectVariation.DM_VariationKind() == TVariationKind.eVariationRemove)
+                        if (projectVariation != null && projectVariation.DM_VariationKind() == TVariationKind.eVariation_NotFitted)
                         {
                             continue;
                         }
@@ -241,7 +244,8 @@ namespace GalroZo.Source_Code.Models
                 }
                 var sheet = schDocument as ISch_Sheet;
                 var iterator = sheet.SchIterator_Create();
-                iterator.AddFilter_ObjectSet(new TObjectSet(new[] { TObjectId.eSchComponent }));
+                var componentSet = new TObjectSet(new[] { TObjectId.eSchComponent });
+                iterator.AddFilter_ObjectSet(ref componentSet);
 
                 var schObject = iterator.FirstSchObject();
                 while (schObject != null)

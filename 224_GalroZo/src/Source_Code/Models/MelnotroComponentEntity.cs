@@ -2,6 +2,7 @@ using EDP;
 using GalroZo.Source_Code.Adapters;
 using SelsaRix.Serializer.Model;
 using System.Collections.Generic;
+using RT_Workspace;
 
 namespace GalroZo.Source_Code.Models
 {

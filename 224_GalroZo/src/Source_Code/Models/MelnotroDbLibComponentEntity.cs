@@ -5,6 +5,8 @@ using SelsaRix.Serializer.Model;
 using SCH;
 using System;
 using System.Collections.Generic;
+using RT_Workspace;
+using RT_IntegratedLibrary;
 
 namespace GalroZo.Source_Code.Models
 {
@@ -42,7 +44,7 @@ namespace GalroZo.Source_Code.Models
         {
             // The component is loaded from the library each time, and a missing one gives no
             // thumbnail instead of an error.
-            var schComponent = GlobalVars.SchServer.LoadComponentFromDatabaseLibrary(document.DM_FullPath(), tableName, designItemId);
+            var schComponent = SCH.GlobalVars.SchServer.LoadComponentFromDatabaseLibrary(document.DM_FullPath(), tableName, designItemId);
             return schComponent != null ? new MelnotroSchDocThumbnailAdapter(schComponent) : null;
         }
 

@@ -2,6 +2,8 @@ using EDP;
 using GalroZo.Source_Code.Adapters;
 using SelsaRix.Serializer.Model;
 using System.Collections.Generic;
+using RT_Workspace;
+using RT_IntegratedLibrary;
 
 namespace GalroZo.Source_Code.Models
 {

@@ -1,6 +1,8 @@
 using EDP;
 using SelsaRix.Serializer.Model;
 using SCH;
+using Rt_Util;
+using RT_Workspace;
 
 namespace GalroZo.Source_Code.Models
 {
@@ -45,7 +47,7 @@ namespace GalroZo.Source_Code.Models
             var dataFile = (string)null;
             // The library file path is resolved for model index 0 with the PCBLIB extension; an
             // empty result means no image is drawn.
-            _componentImpl.DM_DatafileFullPath(iModelIndex: 0, documentName: _footprint, fileExtension: "PCBLIB", fileFullPath: ref dataFile);
+            _componentImpl.DM_DatafileFullPath(0, _footprint, "PCBLIB", ref dataFile);
 
             if (!string.IsNullOrEmpty(dataFile))
             {

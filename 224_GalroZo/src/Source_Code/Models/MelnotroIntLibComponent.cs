@@ -3,6 +3,8 @@ using GalroZo.Source_Code.Adapters;
 using SelsaRix.Serializer.Model;
 using SCH;
 using System.Collections.Generic;
+using RT_Workspace;
+using RT_IntegratedLibrary;
 
 namespace GalroZo.Source_Code.Models
 {
@@ -44,7 +46,7 @@ namespace GalroZo.Source_Code.Models
         /// </summary>
         protected override CADFileReference GetThumbnail()
         {
-            var schComponent = GlobalVars.SchServer.LoadComponentFromLibrary(designItemId, schLib);
+            var schComponent = SCH.GlobalVars.SchServer.LoadComponentFromLibrary(designItemId, schLib);
             return schComponent != null ? new MelnotroSchDocThumbnailAdapter(schComponent) : null;
         }
 

@@ -3,6 +3,8 @@ using GalroZo.Source_Code.Adapters;
 using SelsaRix.Serializer.Model;
 using SCH;
 using System.Collections.Generic;
+using RT_Workspace;
+using RT_IntegratedLibrary;
 
 namespace GalroZo.Source_Code.Models
 {

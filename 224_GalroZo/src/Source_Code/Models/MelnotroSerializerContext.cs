@@ -1,7 +1,7 @@
 using DXP;
 using EDP;
 using GalroZo.Source_Code.Adapters;
-using GalroZo.Source_Code.Utils;
+using static GalroZo.Source_Code.Utils;
 using SelsaRix.ConfigurationStore.Enums;
 using SelsaRix.ConfigurationStore.Models;
 using SelsaRix.Serializer;
@@ -19,7 +19,7 @@ namespace GalroZo.Source_Code.Models
 		{
 			// Removes the word "version" from the lower-cased product version string, so "Version
 			// 20.1" becomes "20.1".
-			MelnotroVersion = GlobalVars.Client.GetProductVersion().ToLower().Replace("version", string.Empty).Trim();
+			MelnotroVersion = DXP.GlobalVars.Client.GetProductVersion().ToLower().Replace("version", string.Empty).Trim();
 		}
 
 		public override string SourceProductVersion => MelnotroVersion;

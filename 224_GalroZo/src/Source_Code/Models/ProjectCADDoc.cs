@@ -5,6 +5,7 @@ using SelsaRix;
 using System.Collections.Generic;
 using System.Linq;
 using SelsaRix.InternalLogger;
+using RT_Workspace;
 
 namespace GalroZo.Source_Code.Models
 {

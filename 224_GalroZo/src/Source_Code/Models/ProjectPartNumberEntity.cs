@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using SelsaRix;
 using SelsaRix.InternalLogger;
+using RT_Workspace;
 
 namespace GalroZo.Source_Code.Models
 {
@@ -87,9 +88,9 @@ namespace GalroZo.Source_Code.Models
                         {
                             // "Board Part Number" is exposed twice: once as "Part Number" and once
                             // under its own name.
-                            properties.Add(new CADProperty("projectproperty_partnumber", "Part Number", param.DM_Value(), CADPropertyType.Text));
+                            properties.Add(new CADProperty("projectproperty_partnumber", "Part Number", param.DM_Value(), CADPropertyType.@string));
                         }
-                        properties.Add(new CADProperty("projectproperty_" + param.DM_Name(), param.DM_Name(), param.DM_Value(), CADPropertyType.Text));
+                        properties.Add(new CADProperty("projectproperty_" + param.DM_Name(), param.DM_Name(), param.DM_Value(), CADPropertyType.@string));
                     }
                 }
                 return this.properties;

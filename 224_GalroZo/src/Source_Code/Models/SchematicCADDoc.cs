@@ -4,6 +4,7 @@ using EDP;
 using SelsaRix;
 using SelsaRix.InternalLogger;
 using GalroZo.Properties;
+using RT_Workspace;
 
 namespace GalroZo.Source_Code.Models
 {
@@ -225,7 +226,7 @@ namespace GalroZo.Source_Code.Models
                     // Components marked not fitted in the active variant are left out of the BOM
                     // entirely.
                     if (componentVariation != null &&
-                        componentVariation.DM_VariationKind() == TVariationKind.eVariationKind_NotFitted)
+                        componentVariation.DM_VariationKind() == TVariationKind.eVariation_NotFitted)
                         continue;
                 }
 

@@ -255,7 +255,7 @@ namespace GalroZo.UI.ViewModels
         private void FillCatalogsCommand()
         {
             var currentSelectedItem = SelectedCatalog;
-            var defCatalogName = GetDefaultCatalogName(_configuration);
+            var defCatalogName = _configuration.GetDefaultCatalogName();
             // A failed or empty catalog fetch becomes an empty list, so the default catalog is
             // still added below.
             var newCatalogs = GetCatalogs() ?? new List<NameValuePair<string>>();
