@@ -1,5 +1,6 @@
 using System;
 using Melnotro.Infrastructure.Wpf.Dialogs;
+using Melnotro.Infrastructure.Wpf.Services;
 
 namespace Melnotro.Infrastructure.Wpf
 {
@@ -12,6 +13,9 @@ namespace Melnotro.Infrastructure.Wpf
         IDialogService DialogService { get; }
 
         ViewModelFactory ViewModelFactory { get; }
+
+        /// <summary>The window that owns the dialogs and windows of the view.</summary>
+        WindowReference OwnerWindow { get; }
 
         /// <summary>
         /// Runs <paramref name="action"/>; an exception goes to <paramref name="onError"/> when given,

@@ -15,6 +15,8 @@ namespace Melnotro.Infrastructure.Wpf
 
         public ViewModelFactory ViewModelFactory { get; } = new ViewModelFactory(container);
 
+        public WindowReference OwnerWindow { get; } = ownerWindow;
+
         public Exception ExceptionBarrier(Action action, string actionName = null, object source = null, Action<Exception> onError = null)
         {
             try

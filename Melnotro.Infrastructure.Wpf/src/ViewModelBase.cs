@@ -6,6 +6,7 @@ using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 using Melnotro.Infrastructure.Composition;
 using Melnotro.Infrastructure.Messaging;
+using Melnotro.Infrastructure.Settings;
 using Melnotro.Infrastructure.Transactions;
 using Melnotro.Infrastructure.UndoRedo;
 using Melnotro.Infrastructure.Validation;
@@ -89,6 +90,9 @@ namespace Melnotro.Infrastructure.Wpf
 
         /// <summary>The undo recorder of the document, when its container has one.</summary>
         public IUndoRecorder UndoRecorder => Container != null ? Container.TryResolve<IUndoRecorder>() : undoRecorder;
+
+        /// <summary>The settings data source of the view's container, when it has one.</summary>
+        protected ISettingsDataSource SettingsDataSource => Container?.TryResolve<ISettingsDataSource>();
 
         /// <summary>
         /// The settings of the view; created by CreateDefaultSettings on first read. A value that is
@@ -181,7 +185,7 @@ namespace Melnotro.Infrastructure.Wpf
         }
 
         /// <summary>Refreshes the view from the source (at once, or when the open scope closes).</summary>
-        protected void UpdateFromSource()
+        public void UpdateFromSource()
         {
             using (NewUpdateFromSourceScope())
             {
@@ -252,9 +256,13 @@ namespace Melnotro.Infrastructure.Wpf
             return true;
         }
 
-        protected bool SetAndNotify<T>(ref T field, T value, Action onChanged, [CallerMemberName] string propertyName = null)
+        /// <summary>
+        /// The form above with the source-writing action given by position; its parameter has its
+        /// own name so that calls naming <c>onChanged:</c> bind to the form above alone.
+        /// </summary>
+        protected bool SetAndNotify<T>(ref T field, T value, Action writeToSource, [CallerMemberName] string propertyName = null)
         {
-            return SetAndNotify(ref field, value, propertyName, onChanged, null);
+            return SetAndNotify(ref field, value, propertyName, writeToSource, null);
         }
 
         protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)

@@ -54,6 +54,9 @@ namespace Melnotro.Infrastructure.Collections
 
         public bool TryGetByKey(TKey key, out TItem item) => dictionary.TryGetValue(key, out item);
 
+        /// <summary>The item with the key, as GetByKey.</summary>
+        public TItem this[TKey key] => GetByKey(key);
+
         /// <summary>
         /// Throws ArgumentException when an item with the same key is already there.
         /// </summary>
@@ -86,6 +89,18 @@ namespace Melnotro.Infrastructure.Collections
                 return false;
             RemoveAtIndex(index);
             return true;
+        }
+
+        /// <summary>Removes every item that matches; returns how many were removed.</summary>
+        public int RemoveAll(Predicate<TItem> match)
+        {
+            if (match == null)
+                throw new ArgumentNullException(nameof(match));
+            var removed = 0;
+            foreach (var item in items.FindAll(match))
+                if (Remove(item))
+                    removed++;
+            return removed;
         }
 
         public bool RemoveByKey(TKey key)

@@ -17,6 +17,7 @@ namespace Melnotro.Infrastructure.Components
     public abstract class ComponentBase<TComponent> : IComponent where TComponent : class, IComponent
     {
         private bool disposed;
+        private RuntimeComponentDescriptor componentDescriptor;
 
         protected ComponentBase(IComponent owner, IDIContainer parentContainer, IEnumerable<IComponent> dependencies)
         {
@@ -32,6 +33,13 @@ namespace Melnotro.Infrastructure.Components
         protected IReadOnlyList<IComponent> Dependencies { get; }
 
         protected IDIContainer ComponentContainer { get; private set; }
+
+        /// <summary>
+        /// The descriptor the component's assembly offers for its type (through the static
+        /// GetRuntimeComponentDescriptors method); null when it offers none.
+        /// </summary>
+        public RuntimeComponentDescriptor ComponentDescriptor =>
+            componentDescriptor ??= ComponentProvider.GetDescriptors(GetType().Assembly).FirstOrDefault(d => d.AttributesType == GetType());
 
         /// <summary>
         /// The features this component offers; made afresh with the container, in which it stands

@@ -60,7 +60,7 @@ namespace Melnotro.Infrastructure.Components
             }
         }
 
-        private static IEnumerable<RuntimeComponentDescriptor> GetDescriptors(Assembly assembly)
+        internal static IEnumerable<RuntimeComponentDescriptor> GetDescriptors(Assembly assembly)
         {
             Type[] types;
             try

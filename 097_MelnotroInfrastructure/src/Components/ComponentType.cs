@@ -9,6 +9,10 @@ namespace Melnotro.Infrastructure.Components
         Library,
         Managed,
         Editor,
-        SingleInstance
+        SingleInstance,
+        Runtime,
+        User,
+        InternalApplicationService,
+        TechnologyComponent
     }
 }

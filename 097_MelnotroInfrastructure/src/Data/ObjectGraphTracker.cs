@@ -47,7 +47,16 @@ namespace Melnotro.Infrastructure.Data
 
         internal event Action<object> ObjectLeft;
 
-        internal event Action<DataChange> Changed;
+        internal event Action<DataChange> DataChanged;
+
+        /// <summary>Raised after each change the tracker records in the watched graph.</summary>
+        public event EventHandler Changed;
+
+        private void Raise(DataChange change)
+        {
+            DataChanged?.Invoke(change);
+            Changed?.Invoke(this, EventArgs.Empty);
+        }
 
         public void Dispose()
         {
@@ -215,7 +224,7 @@ namespace Melnotro.Infrastructure.Data
                 if (Equals(oldValue, newValue))
                     continue;
                 snapshot[property.Name] = newValue;
-                Changed?.Invoke(new PropertyValueChange(sender, property.Name, oldValue, newValue));
+                Raise(new PropertyValueChange(sender, property.Name, oldValue, newValue));
                 structural |= IsReference(oldValue) || IsReference(newValue);
             }
             if (structural)
@@ -250,9 +259,9 @@ namespace Melnotro.Infrastructure.Data
             itemSnapshots[sender] = newItems;
 
             foreach (var (item, index) in removed.OrderByDescending(r => r.Index))
-                Changed?.Invoke(new CollectionItemChange(sender, item, index, added: false));
+                Raise(new CollectionItemChange(sender, item, index, added: false));
             foreach (var (item, index) in added)
-                Changed?.Invoke(new CollectionItemChange(sender, item, index, added: true));
+                Raise(new CollectionItemChange(sender, item, index, added: true));
             if (removed.Count > 0 || added.Count > 0)
                 Refresh(raiseEvents: true);
         }
@@ -266,12 +275,12 @@ namespace Melnotro.Infrastructure.Data
             var oldByKey = oldEntries.ToDictionary(p => p.Key, p => p.Value);
             var newByKey = newEntries.ToDictionary(p => p.Key, p => p.Value);
             foreach (var old in oldEntries.Where(p => !newByKey.ContainsKey(p.Key)))
-                Changed?.Invoke(new DictionaryEntryChange(sender, old.Key, true, old.Value, false, null));
+                Raise(new DictionaryEntryChange(sender, old.Key, true, old.Value, false, null));
             foreach (var entry in newEntries)
             {
                 var hadOld = oldByKey.TryGetValue(entry.Key, out var oldValue);
                 if (!hadOld || !Equals(oldValue, entry.Value))
-                    Changed?.Invoke(new DictionaryEntryChange(sender, entry.Key, hadOld, oldValue, true, entry.Value));
+                    Raise(new DictionaryEntryChange(sender, entry.Key, hadOld, oldValue, true, entry.Value));
             }
         }
 

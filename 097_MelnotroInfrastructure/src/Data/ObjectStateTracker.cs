@@ -74,7 +74,7 @@ namespace Melnotro.Infrastructure.Data
         {
             graph.ObjectEntered += ObjectEntered;
             graph.ObjectLeft += ObjectLeft;
-            graph.Changed += Record;
+            graph.DataChanged += Record;
         }
 
         internal sealed class ReferenceComparer : IEqualityComparer<object>

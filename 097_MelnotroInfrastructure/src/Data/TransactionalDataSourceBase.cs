@@ -76,7 +76,7 @@ namespace Melnotro.Infrastructure.Data
             DataContextTracker = CreateDataContextTracker();
             DataContextTracker.ObjectEntered += obj => Route(tracker => tracker.ObjectEntered(obj), null);
             DataContextTracker.ObjectLeft += obj => Route(tracker => tracker.ObjectLeft(obj), null);
-            DataContextTracker.Changed += change => Route(tracker => tracker.Record(change), change);
+            DataContextTracker.DataChanged += change => Route(tracker => tracker.Record(change), change);
         }
 
         protected abstract object CreateDataContext();

@@ -15,7 +15,7 @@ namespace Melnotro.Infrastructure.Extensions
     /// for each item removed, onEmpty when the target became empty, onFilled when it was empty and
     /// is no longer.
     /// </summary>
-    public static class SynchronizationExtensions
+    public static class CollectionExtensions
     {
         /// <summary>Makes the target hold the source's items (compared with Equals).</summary>
         public static bool SynchronizeWith<T>(this ICollection<T> target, IEnumerable<T> source)

@@ -31,6 +31,15 @@ namespace Melnotro.Infrastructure.Extensions
         }
 
         /// <summary>
+        /// The item with the key, or defaultValue when no item has it.
+        /// </summary>
+        public static TItem GetOrDefault<TKey, TItem>(this IReadOnlyHashedCollection<TKey, TItem> collection, TKey key,
+            TItem defaultValue = default)
+        {
+            return collection.TryGetByKey(key, out var item) ? item : defaultValue;
+        }
+
+        /// <summary>
         /// The position of the item with the key, or -1.
         /// </summary>
         public static int IndexByKey<TKey, TItem>(this IReadOnlyHashedList<TKey, TItem> list, TKey key)

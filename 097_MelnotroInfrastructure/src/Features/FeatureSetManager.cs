@@ -4,6 +4,7 @@ using System.Linq;
 using Melnotro.Infrastructure.Collections;
 using Melnotro.Infrastructure.Components;
 using Melnotro.Infrastructure.Composition;
+using Melnotro.Infrastructure.Messaging;
 
 namespace Melnotro.Infrastructure.Features
 {
@@ -12,7 +13,8 @@ namespace Melnotro.Infrastructure.Features
     /// first offer of an id kept. A feature is available when its required components are loaded and
     /// no FeatureVisibleCheck handler hides it. A change is negotiated once with the
     /// NegotiateFeatureSet handlers; when the outcome differs from the active set it becomes active
-    /// and FeatureSetChanging is raised.
+    /// and FeatureSetChanging is raised, then a FeatureSetChangedMessage is sent through the
+    /// container's messenger (when it has one).
     /// </summary>
     public class FeatureSetManager : IFeatureSetManager
     {
@@ -57,6 +59,7 @@ namespace Melnotro.Infrastructure.Features
                 return;
             activeFeatureSet = current;
             FeatureSetChanging?.Invoke(this, EventArgs.Empty);
+            container.TryResolve<IMessenger>()?.Send(new FeatureSetChangedMessage(this));
         }
 
         public void ToggleFeature(Guid featureId)

@@ -8,6 +8,12 @@ namespace Melnotro.Infrastructure.Validation
     /// </summary>
     public class ValidationResult : IValidationResult
     {
+        /// <summary>An empty result, annotations to be added.</summary>
+        public ValidationResult()
+            : this(null, null)
+        {
+        }
+
         public ValidationResult(IEnumerable<ValidationAnnotation> annotations)
             : this(null, annotations)
         {

@@ -35,6 +35,7 @@ namespace Melnotro.Infrastructure.Wpf.Controls
         private readonly NestedScopeManager<NestedScope> updateSettingsScopes;
         private readonly Dictionary<InjectedProperty, object> injectedValues = new Dictionary<InjectedProperty, object>();
         private int openUpdateFromSourceScopes;
+        private bool settingsScopeOpen;
         private bool isLoaded;
         private bool updatingEnvironment;
         private bool messengerSubscribed;
@@ -50,7 +51,13 @@ namespace Melnotro.Infrastructure.Wpf.Controls
             updateFromSourceScopes = new NestedScopeManager<NestedScope>(
                 onEndScope: _ => openUpdateFromSourceScopes--,
                 onEndNestedScope: _ => openUpdateFromSourceScopes--);
-            updateSettingsScopes = new NestedScopeManager<NestedScope>(onEndScope: _ => WriteSettingsToSource());
+            updateSettingsScopes = new NestedScopeManager<NestedScope>(
+                onEndScope: _ =>
+                {
+                    settingsScopeOpen = false;
+                    WriteSettingsToSource();
+                },
+                onInitializeScope: _ => settingsScopeOpen = true);
             Loaded += (sender, e) =>
             {
                 isLoaded = true;
@@ -400,9 +407,25 @@ namespace Melnotro.Infrastructure.Wpf.Controls
             if (value != null && !RequiredSettingsType.IsInstanceOfType(value))
                 throw new ArgumentException($"Settings of {GetType().Name} must be {RequiredSettingsType.Name}, not {value.GetType().Name}.", nameof(value));
             settings = value;
-            settingsTracker?.Dispose();
+            if (settingsTracker != null)
+            {
+                settingsTracker.Changed -= OnTrackedSettingsChanged;
+                settingsTracker.Dispose();
+            }
             settingsTracker = value != null ? CreateSettingsTracker() : null;
+            if (settingsTracker != null)
+                settingsTracker.Changed += OnTrackedSettingsChanged;
             OnSettingsInstanceChanged();
+        }
+
+        /// <summary>
+        /// A change of the tracked settings is written at once; inside an update-settings scope the
+        /// scope's end writes it.
+        /// </summary>
+        private void OnTrackedSettingsChanged(object sender, EventArgs e)
+        {
+            if (!settingsScopeOpen)
+                WriteSettingsToSource();
         }
 
         private void WriteSettingsToSource()

@@ -43,13 +43,34 @@ namespace Melnotro.Infrastructure.Wpf.Dialogs
         public DialogResult ShowDialog(string title, object content, DialogButtons buttons, DialogButton? defaultButton,
             Func<DialogResult, bool> canClose, Action<DialogWindow> onOpening, Action<DialogWindow> onClosed = null)
         {
+            return ShowDialogCore(container, title, _ => content, buttons, defaultButton, canClose, onOpening, onClosed);
+        }
+
+        public DialogResult ShowDialog(string title, object content, DialogButton[] buttons, DialogButton? defaultButton,
+            Func<DialogResult, bool> canClose = null, Action<DialogWindow> onOpening = null, Action<DialogWindow> onClosed = null)
+        {
+            return ShowDialogCore(container, title, _ => content, ToButtons(buttons), defaultButton, canClose, onOpening, onClosed);
+        }
+
+        public DialogResult ShowDialog<TContent>(string title, DialogButtons buttons, DialogButton? defaultButton,
+            IDIContainer contentContainer, Action<DialogWindow> onOpening, Action<DialogWindow> onClosed = null)
+        {
+            return ShowDialogCore(contentContainer ?? container, title,
+                windowContainer => new ViewModelFactory(windowContainer).Create<TContent>(),
+                buttons, defaultButton, null, onOpening, onClosed);
+        }
+
+        private DialogResult ShowDialogCore(IDIContainer baseContainer, string title, Func<IDIContainer, object> createContent,
+            DialogButtons buttons, DialogButton? defaultButton, Func<DialogResult, bool> canClose,
+            Action<DialogWindow> onOpening, Action<DialogWindow> onClosed)
+        {
             Window window = windowFactory.CreateWindow(owner);
             window.Title = title;
-            IDIContainer windowContainer = container.CreateChildContainer();
+            IDIContainer windowContainer = baseContainer.CreateChildContainer();
             windowContainer.Configure(config => config.RegisterInstance(typeof(IUIService), null,
                 new UIService(windowContainer, new WindowReference(window), windowFactory), LifetimePolicy.Singleton));
 
-            var contentHost = new ContentControl { Content = content };
+            var contentHost = new ContentControl { Content = createContent(windowContainer) };
             var buttonPanel = new StackPanel { Orientation = Orientation.Horizontal, HorizontalAlignment = HorizontalAlignment.Right };
             var result = DialogResult.Undefined;
             foreach (DialogButton button in new[] { DialogButton.OK, DialogButton.Yes, DialogButton.No, DialogButton.Cancel }

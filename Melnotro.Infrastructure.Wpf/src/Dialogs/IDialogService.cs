@@ -1,4 +1,5 @@
 using System;
+using Melnotro.Infrastructure.Composition;
 
 namespace Melnotro.Infrastructure.Wpf.Dialogs
 {
@@ -15,5 +16,17 @@ namespace Melnotro.Infrastructure.Wpf.Dialogs
         /// </summary>
         DialogResult ShowDialog(string title, object content, DialogButtons buttons, DialogButton? defaultButton,
             Func<DialogResult, bool> canClose, Action<DialogWindow> onOpening, Action<DialogWindow> onClosed = null);
+
+        /// <summary>As above, with the buttons given one by one.</summary>
+        DialogResult ShowDialog(string title, object content, DialogButton[] buttons, DialogButton? defaultButton,
+            Func<DialogResult, bool> canClose = null, Action<DialogWindow> onOpening = null, Action<DialogWindow> onClosed = null);
+
+        /// <summary>
+        /// Shows a modal window whose content is a <typeparamref name="TContent"/> built (and
+        /// initialized, when a view model) in the dialog's child of <paramref name="contentContainer"/>,
+        /// so it gets the dialog's IUIService; <paramref name="onOpening"/> finds it in Content.
+        /// </summary>
+        DialogResult ShowDialog<TContent>(string title, DialogButtons buttons, DialogButton? defaultButton,
+            IDIContainer contentContainer, Action<DialogWindow> onOpening, Action<DialogWindow> onClosed = null);
     }
 }

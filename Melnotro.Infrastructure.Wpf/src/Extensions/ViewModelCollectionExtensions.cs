@@ -8,7 +8,7 @@ namespace Melnotro.Infrastructure.Wpf.Extensions
     {
         /// <summary>
         /// Brings a collection of view models in line with the source (as
-        /// <see cref="SynchronizationExtensions.SynchronizeWith{TSrc,TDst}(ICollection{TDst},IEnumerable{TSrc},Func{TSrc,TDst,bool},Func{TSrc,TDst},Action{TDst},Action{TSrc,TDst},Action{TDst},Action{ICollection{TDst}},Action{ICollection{TDst}},Action{ICollection{TDst}})"/>):
+        /// <see cref="CollectionExtensions.SynchronizeWith{TSrc,TDst}(ICollection{TDst},IEnumerable{TSrc},Func{TSrc,TDst,bool},Func{TSrc,TDst},Action{TDst},Action{TSrc,TDst},Action{TDst},Action{ICollection{TDst}},Action{ICollection{TDst}},Action{ICollection{TDst}})"/>):
         /// the view models that stand for a source item are kept, the others removed and disposed,
         /// new ones made by <paramref name="createFunc"/> and initialized. Returns whether the
         /// collection changed.

@@ -19,10 +19,7 @@ namespace Melnotro.Infrastructure.Wpf.Implementation
                 WindowStartupLocation = WindowStartupLocation.CenterOwner,
                 ResizeMode = ResizeMode.CanResizeWithGrip
             };
-            if (owner?.Window != null)
-                window.Owner = owner.Window;
-            else if (owner != null && owner.Handle != IntPtr.Zero)
-                new WindowInteropHelper(window).Owner = owner.Handle;
+            owner?.SetAsOwnerFor(window);
             return window;
         }
     }

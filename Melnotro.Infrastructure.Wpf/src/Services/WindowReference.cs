@@ -25,5 +25,14 @@ namespace Melnotro.Infrastructure.Wpf.Services
         public Window Window { get; }
 
         public IntPtr Handle => Window != null ? new WindowInteropHelper(Window).Handle : handle;
+
+        /// <summary>Makes the referenced window the owner of <paramref name="window"/>.</summary>
+        public void SetAsOwnerFor(Window window)
+        {
+            if (Window != null)
+                window.Owner = Window;
+            else if (handle != IntPtr.Zero)
+                new WindowInteropHelper(window).Owner = handle;
+        }
     }
 }

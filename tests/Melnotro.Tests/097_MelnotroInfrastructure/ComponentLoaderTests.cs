@@ -101,5 +101,18 @@ namespace Melnotro.Tests.MelnotroInfrastructure
 
             Assert.NotSame(first, loader.GetComponent<ICore>(Id(1)));
         }
+
+        public static IEnumerable<RuntimeComponentDescriptor> GetRuntimeComponentDescriptors() => new[] { Describe(7, typeof(Core), true) };
+
+        [Fact]
+        public void A_component_knows_the_descriptor_its_assembly_offers_for_its_type()
+        {
+            using (var core = new Core(null, null, null))
+            using (var addOn = new AddOn(null, null, null))
+            {
+                Assert.Equal(Id(7), core.ComponentDescriptor.Id);
+                Assert.Null(addOn.ComponentDescriptor);
+            }
+        }
     }
 }

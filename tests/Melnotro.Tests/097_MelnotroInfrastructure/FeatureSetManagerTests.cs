@@ -6,6 +6,7 @@ using Melnotro.Infrastructure.Composition;
 using Melnotro.Infrastructure.Composition.Unity;
 using Melnotro.Infrastructure.Extensions;
 using Melnotro.Infrastructure.Features;
+using Melnotro.Infrastructure.Messaging;
 using Xunit;
 
 namespace Melnotro.Tests.MelnotroInfrastructure
@@ -63,6 +64,29 @@ namespace Melnotro.Tests.MelnotroInfrastructure
             Assert.Equal(3, changes);
             Assert.Throws<ArgumentException>(() => manager.ToggleFeature(Guid.NewGuid()));
         }
+
+        [Fact]
+        public void A_change_of_the_active_set_reaches_the_container_messengers_subscribers()
+        {
+            var container = new UnityContainerAdapter();
+            var messenger = new GalaSoftMessenger();
+            container.Configure(c =>
+            {
+                c.RegisterInstance(typeof(IFeaturesProvider), "a", new FeaturesProvider(new[] { extra }, true, null), LifetimePolicy.External);
+                c.RegisterInstance(typeof(IMessenger), null, messenger, LifetimePolicy.External);
+            });
+            var manager = new FeatureSetManager(container, new Loader());
+            messenger.Register<FeatureSetChangedMessage>(this, OnFeatureSetChanged);
+
+            manager.ToggleFeature(extra.Id);
+            manager.ChangeFeatureSet(new[] { extra });
+
+            Assert.Equal(new object[] { manager }, senders);
+        }
+
+        private readonly List<object> senders = new List<object>();
+
+        private void OnFeatureSetChanged(FeatureSetChangedMessage message) => senders.Add(message.Sender);
 
         [Fact]
         public void Negotiation_shapes_the_set_that_becomes_active()

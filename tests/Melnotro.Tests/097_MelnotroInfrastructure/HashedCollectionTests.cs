@@ -51,6 +51,21 @@ namespace Melnotro.Tests.MelnotroInfrastructure
         }
 
         [Fact]
+        public void Remove_all_removes_the_matching_items_one_by_one_and_get_or_default_falls_back()
+        {
+            var (list, layers) = ThreeLayers();
+            var removedNames = new List<string>();
+            list.CollectionChanged += (s, e) => removedNames.AddRange(e.OldItems.Cast<Layer>().Select(l => l.Name));
+
+            Assert.Equal(2, list.RemoveAll(l => l.Name != "Core"));
+
+            Assert.Equal(new[] { "Top", "Bottom" }, removedNames);
+            Assert.Same(layers[1], list[layers[1].Id]);
+            Assert.Null(list.GetOrDefault(layers[0].Id));
+            Assert.Same(layers[1], ((IReadOnlyHashedCollection<Guid, Layer>)list).GetOrDefault(layers[1].Id));
+        }
+
+        [Fact]
         public void Move_by_key_places_the_item_before_or_after_the_reference_and_reports_the_move()
         {
             var (list, layers) = ThreeLayers();

@@ -31,5 +31,28 @@ namespace Melnotro.Tests.MelnotroInfrastructure
             Assert.Equal(("Core", 0.2, "FR-4"), (layer.Name, layer.Thickness, layer.Material));
             Assert.Throws<KeyNotFoundException>(() => provider.GetMapper("ModelToDto"));
         }
+
+        public class StackDto { public string Name { get; set; } public string Error { get; set; } }
+        public class Stack : Melnotro.Infrastructure.Data.ObservableObject, System.ComponentModel.IDataErrorInfo
+        {
+            public string Name { get; set; }
+            public string Error => "kept";
+            public string this[string columnName] => null;
+        }
+
+        [Fact]
+        public void Well_known_members_stay_out_of_a_map_and_a_fill_only_map_refuses_to_construct()
+        {
+            var configuration = new AutoMapper.MapperConfiguration(c =>
+                c.CreateMap<StackDto, Stack>(AutoMapper.MemberList.Source).IgnoreWellKnown().ConstructionWithMappingIsNotAllowed());
+            configuration.AssertConfigurationIsValid();
+            var mapper = configuration.CreateMapper();
+            var stack = new Stack();
+
+            mapper.Map(new StackDto { Name = "Rigid", Error = "x" }, stack);
+
+            Assert.Equal(("Rigid", "kept"), (stack.Name, stack.Error));
+            Assert.ThrowsAny<System.Exception>(() => mapper.Map<Stack>(new StackDto()));
+        }
     }
 }

@@ -67,11 +67,18 @@ namespace Melnotro.Tests.MelnotroInfrastructure
             }
         }
 
+        // The messenger holds actions weakly; a method of the recipient (which the test keeps)
+        // stays alive where a lambda's closure could be collected between two messages.
+        private sealed class AddedIds : List<int>
+        {
+            public void On(MaterialAdded message) => Add(message.Id);
+        }
+
         private static (LibrarySource, List<int>) Create()
         {
             var messenger = new GalaSoftMessenger();
-            var added = new List<int>();
-            messenger.Register<MaterialAdded>(added, m => added.Add(m.Id));
+            var added = new AddedIds();
+            messenger.Register<MaterialAdded>(added, added.On);
             var source = new LibrarySource(messenger);
             source.Edit(l => l.Materials.Add(new Material(1) { Name = "FR-4" }));
             source.ResetChanges();
@@ -137,6 +144,27 @@ namespace Melnotro.Tests.MelnotroInfrastructure
             Assert.Equal(new[] { 1, 2 }, source.Library.Materials.Select(m => m.Id));
             Assert.Equal("FR-4 HighTg", source.Library.Materials.GetByKey(1).Name);
             Assert.Equal(new[] { 1, 2, 2 }, added);
+        }
+
+        [Fact]
+        public void The_public_change_event_follows_the_watched_graph_only()
+        {
+            var library = new Library();
+            var kept = new Material(1);
+            var removed = new Material(2);
+            library.Materials.AddRange(new[] { kept, removed });
+            int changes = 0;
+            using (var tracker = ObjectGraphTracker.Create(library, l => l.Materials))
+            {
+                tracker.Changed += (s, e) => changes++;
+
+                kept.Name = "FR-4";
+                library.Materials.Remove(removed);
+                removed.Name = "Gone";
+            }
+            kept.Name = "After";
+
+            Assert.Equal(2, changes);
         }
     }
 }

@@ -60,5 +60,14 @@ namespace Melnotro.Tests.MelnotroInfrastructure
             Assert.Single(overall.GetAnnotationsForTarget(b));
             Assert.Equal(2, clone.Errors.Count());
         }
+
+        [Fact]
+        public void An_annotation_given_no_severity_is_an_error()
+        {
+            var result = new ValidationResult();
+            result.Annotations.Add(new ValidationAnnotation(null, null, "Deviation found"));
+
+            Assert.True(result.HasErrors);
+        }
     }
 }

@@ -15,7 +15,7 @@ public class AddOrRemoveCommand<TContainer, TItem> : CommandBase, IPropertyChang
     private readonly Action<TContainer, TItem> removeAction;
     private readonly string propertyName;
 
-    public AddOrRemoveCommand(TContainer container, TItem item, AddOrRemoveOperation operation, Action<TContainer, TItem> addAction, Action<TContainer, TItem> removeAction, string propertyName, OperationTag tag)
+    public AddOrRemoveCommand(TContainer container, TItem item, AddOrRemoveOperation operation, Action<TContainer, TItem> addAction, Action<TContainer, TItem> removeAction, string propertyName, OperationTag tag = null)
     {
         Container = container;
         // The change info is built once here and is not rebuilt, so the item and operation stay

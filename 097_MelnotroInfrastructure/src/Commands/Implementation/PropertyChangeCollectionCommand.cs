@@ -10,7 +10,7 @@ namespace Melnotro.Infrastructure.Commands.Implementation
       get;
     }
 
-    public PropertyChangeCollectionCommand(TObject obj, string propertyName, TProperty container, TItem item, Types.AddOrRemoveOperation operation, System.Action<TProperty, TItem> addAction, System.Action<TProperty, TItem> removeAction, OperationTag tag)
+    public PropertyChangeCollectionCommand(TObject obj, string propertyName, TProperty container, TItem item, Types.AddOrRemoveOperation operation, System.Action<TProperty, TItem> addAction = null, System.Action<TProperty, TItem> removeAction = null, OperationTag tag = null)
       : base(container, item, operation, addAction, removeAction, propertyName, tag)
     {
       TypedObj = obj;

@@ -10,6 +10,13 @@ namespace Melnotro.Infrastructure.Commands.Types
         /// </summary>
         Add,
         Remove,
-        Clear
+        Clear,
+        /// <summary>
+        /// Removals the callers tell apart from Remove: ExplicitRemove and RemoveAll take the
+        /// container's current items rather than the ones given, Delete removes items for good.
+        /// </summary>
+        ExplicitRemove,
+        RemoveAll,
+        Delete
     }
 }

@@ -1,15 +1,15 @@
+using Melnotro.Infrastructure.Components.Hosting;
 using System.Windows;
 
 namespace Melnotro.Infrastructure.Wpf.Components.Hosting
 {
     /// <summary>
-    /// What a program hosting UI components gives them: whether a GUI exists, the current theme's
-    /// name, and the resource dictionary their resources are merged into.
+    /// What a program hosting UI components gives them: what any hosting provider tells (the
+    /// component id, where user data lives, whether a GUI exists ...), the current theme's name, and
+    /// the resource dictionary their resources are merged into.
     /// </summary>
-    public interface IUIComponentHostingProvider
+    public interface IUIComponentHostingProvider : IComponentHostingProvider
     {
-        bool IsNoGuiMode { get; }
-
         string ThemeName { get; }
 
         ResourceDictionary Resources { get; }

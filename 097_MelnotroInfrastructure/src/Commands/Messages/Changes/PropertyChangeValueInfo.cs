@@ -12,7 +12,7 @@ namespace Melnotro.Infrastructure.Commands.Messages.Changes
 
         public TValue NewValue { get; }
 
-        public PropertyChangeValueInfo(TValue oldValue, TValue newValue, OperationTag tag)
+        public PropertyChangeValueInfo(TValue oldValue, TValue newValue, OperationTag tag = null)
             : base(tag)
         {
             OldValue = oldValue;
