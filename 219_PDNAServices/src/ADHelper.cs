@@ -21,7 +21,7 @@ public static class ADHelper
     /// <summary>
     /// Returns the Unified PCB components for project in Melnotro designer.
     /// </summary>
-    public static IEnumerable<PCB.IPCB_Component> GetUnifiedProjectPcbComponents(this EDP.IProject project)
+    public static IEnumerable<RT_PCB.IPCB_Component> GetUnifiedProjectPcbComponents(this RT_Workspace.IProject project)
     {
         // The data model is taken once and shared by every component lookup. Components with no
         // PCB counterpart come back as null and are filtered out.
@@ -37,7 +37,7 @@ public static class ADHelper
     /// <summary>
     /// Returns the Unified schematic components for project in Melnotro designer.
     /// </summary>
-    public static IEnumerable<SCH.ISch_Component> GetUnifiedProjectSchematicComponents(this EDP.IProject project)
+    public static IEnumerable<Rt_Schematic.ISch_Component> GetUnifiedProjectSchematicComponents(this RT_Workspace.IProject project)
     {
         // Schematic components whose handle does not resolve come back as null and are dropped by
         // the Where below.
@@ -53,23 +53,23 @@ public static class ADHelper
     /// <summary>
     /// Returns the PCB components for board in Melnotro designer.
     /// </summary>
-    public static IEnumerable<PCB.IPCB_Component> GetBoardComponents(this PCB.IPCB_Board board)
+    public static IEnumerable<RT_PCB.IPCB_Component> GetBoardComponents(this RT_PCB.IPCB_Board board)
     {
         var iterator = PCB.IPCB_BoardHelper.BoardIterator_Create(board);
         try
         {
-            var componentSet = new PCB.TObjectSet(PCB.TObjectId.eComponentObject);
+            var componentSet = new PCB.TObjectSet(RT_PCB.TObjectId.eComponentObject);
             PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(iterator, componentSet);
 
-            // The same component set is applied a second time as a transport-set mask, and the
+            // The same component set is applied a second time as the host's bit set, and the
             // filter then widens to all layers so components on any layer are visited.
-            iterator.AddFilter_ObjectSet(new DXP.TransportSet(DXP.SetHelper<PCB.TObjectId>.GetSetMask(componentSet, componentSet.Count)));
+            iterator.AddFilter_ObjectSet(new RT_PCB.TObjectSet(componentSet.ToArray()));
             iterator.AddFilter_AllLayers();
 
             // Components are yielded lazily while the board iterator is still open; the finally
             // block destroys it only when enumeration ends or the enumerator is disposed, so
             // callers should finish or dispose the sequence.
-            for (var component = (PCB.IPCB_Component)(object)PCB.IPCB_AbstractIteratorHelper.FirstPCBObject(iterator); component != null; component = (PCB.IPCB_Component)(object)PCB.IPCB_AbstractIteratorHelper.NextPCBObject(iterator))
+            for (var component = (RT_PCB.IPCB_Component)(object)PCB.IPCB_AbstractIteratorHelper.FirstPCBObject(iterator); component != null; component = (RT_PCB.IPCB_Component)(object)PCB.IPCB_AbstractIteratorHelper.NextPCBObject(iterator))
             {
                 yield return component;
             }
@@ -83,9 +83,9 @@ public static class ADHelper
     /// <summary>
     /// Returns the PCB component for document in Melnotro designer.
     /// </summary>
-    public static PCB.IPCB_Component GetPcbComponent(this EDP.IComponent component, EDP.IUnifiedDataModel dataModel)
+    public static RT_PCB.IPCB_Component GetPcbComponent(this RT_Workspace.IComponent component, RT_Workspace.IUnifiedDataModel dataModel)
     {
-        PCB.IPCB_Component result = null;
+        RT_PCB.IPCB_Component result = null;
         // BeginRead and EndRead bracket the handle lookup. Any exception is swallowed and the
         // method returns null. EndRead still runs because the catch sits inside the read block.
         dataModel.BeginRead();
@@ -95,7 +95,7 @@ public static class ADHelper
                 var pcbHandle = component.DM_PcbHandle();
                 if (dataModel.SupportsInterface(pcbHandle, out var interfaceObject) && interfaceObject != null)
                 {
-                    result = interfaceObject as PCB.IPCB_Component;
+                    result = interfaceObject as RT_PCB.IPCB_Component;
                 }
             }
             catch { }
@@ -107,9 +107,9 @@ public static class ADHelper
     /// <summary>
     /// Returns the schematic component for document in Melnotro designer.
     /// </summary>
-    public static SCH.ISch_Component GetSchematicComponent(this EDP.IComponent component, EDP.IUnifiedDataModel dataModel)
+    public static Rt_Schematic.ISch_Component GetSchematicComponent(this RT_Workspace.IComponent component, RT_Workspace.IUnifiedDataModel dataModel)
     {
-        SCH.ISch_Component result = null;
+        Rt_Schematic.ISch_Component result = null;
         // A null data model yields null instead of an exception. GetPcbComponent has no such check
         // and would throw on BeginRead.
         if (dataModel == null)
@@ -124,7 +124,7 @@ public static class ADHelper
                 var schHandle = component.DM_SchHandle();
                 if (dataModel.SupportsInterface(schHandle, out var interfaceObject) && interfaceObject != null)
                 {
-                    result = interfaceObject as SCH.ISch_Component;
+                    result = interfaceObject as Rt_Schematic.ISch_Component;
                 }
             }
             catch { }
@@ -141,10 +141,10 @@ public static class ADHelper
     /// <summary>
     /// Returns the parameters for component in Melnotro designer.
     /// </summary>
-    public static IEnumerable<EDP.IParameter> GetParameters(this EDP.IComponent component)
+    public static IEnumerable<RT_Workspace.IParameter> GetParameters(this RT_Workspace.IComponent component)
     {
         // The count is read once, so parameters added during enumeration are not seen.
-        var parametersCount = ((EDP.IDMObject)component).DM_ParameterCount();
+        var parametersCount = ((RT_Workspace.IDMObject)component).DM_ParameterCount();
         for (var i = 0; i < parametersCount; i++)
         {
             yield return EDP.IDMObjectHelper.DM_Parameters(component, i);
@@ -154,7 +154,7 @@ public static class ADHelper
     /// <summary>
     /// Returns the sub-parts for given component in Melnotro designer.
     /// </summary>
-    public static IEnumerable<EDP.IPart> GetSubparts(this EDP.IComponent component)
+    public static IEnumerable<RT_Workspace.IPart> GetSubparts(this RT_Workspace.IComponent component)
     {
         var subpartsCount = component.DM_SubPartCount();
         for (var i = 0; i < subpartsCount; i++)
@@ -166,7 +166,7 @@ public static class ADHelper
     /// <summary>
     /// Returns the component primitives for component in Melnotro designer.
     /// </summary>
-    public static IEnumerable<PCB.IPCB_Primitive> GetComponentPrimitives(this PCB.IPCB_Component component, PCB.TObjectId objectId)
+    public static IEnumerable<RT_PCB.IPCB_Primitive> GetComponentPrimitives(this RT_PCB.IPCB_Component component, RT_PCB.TObjectId objectId)
     {
         var objectSet = new PCB.TObjectSet(objectId);
         // The group iterator is never destroyed here, unlike the board and schematic iterators
@@ -175,7 +175,7 @@ public static class ADHelper
 
         PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(groupIterator, objectSet);
 
-        groupIterator.AddFilter_ObjectSet(new DXP.TransportSet(DXP.SetHelper<PCB.TObjectId>.GetSetMask(objectSet, objectSet.Count)));
+        groupIterator.AddFilter_ObjectSet(new RT_PCB.TObjectSet(objectSet.ToArray()));
         groupIterator.AddFilter_AllLayers();
 
         for (var groupPrimitive = PCB.IPCB_AbstractIteratorHelper.FirstPCBObject(groupIterator); groupPrimitive != null; groupPrimitive = PCB.IPCB_AbstractIteratorHelper.NextPCBObject(groupIterator))
@@ -187,21 +187,21 @@ public static class ADHelper
     /// <summary>
     /// Returns the parameters for schematic component in Melnotro designer.
     /// </summary>
-    public static IEnumerable<SCH.ISch_Parameter> GetParameters(this SCH.ISch_Component component)
+    public static IEnumerable<Rt_Schematic.ISch_Parameter> GetParameters(this Rt_Schematic.ISch_Component component)
     {
         // Results are collected into a list so the schematic iterator can be destroyed before
         // returning. A lazy yield would hold it open.
-        var result = new List<SCH.ISch_Parameter>();
+        var result = new List<Rt_Schematic.ISch_Parameter>();
         var iterator = SCH.ISch_BasicContainerHelper.SchIterator_Create(component);
         try
         {
-            var parameterSet = new SCH.TObjectSet(SCH.TObjectId.eParameter);
+            var parameterSet = new SCH.TObjectSet(Rt_Schematic.TObjectId.eParameter);
             SCH.ISch_IteratorHelper.AddFilter_ObjectSet(iterator, parameterSet);
             for (var currentObject = SCH.ISch_IteratorHelper.FirstSchObject(iterator); currentObject != null; currentObject = SCH.ISch_IteratorHelper.NextSchObject(iterator))
             {
                 // The pattern check skips any object that is not a parameter, even though the
                 // filter already asks for parameters only.
-                if (currentObject is SCH.ISch_Parameter currentItem)
+                if (currentObject is Rt_Schematic.ISch_Parameter currentItem)
                 {
                     result.Add(currentItem);
                 }
@@ -218,22 +218,22 @@ public static class ADHelper
     /// <summary>
     /// Returns the pins for given schematic component in Melnotro designer.
     /// </summary>
-    public static IEnumerable<SCH.ISch_Pin> GetComponentPins(this SCH.ISch_Component component)
+    public static IEnumerable<Rt_Schematic.ISch_Pin> GetComponentPins(this Rt_Schematic.ISch_Component component)
     {
         // This is built eagerly for the same reason as GetParameters, so that the iterator is
         // always released in finally.
-        var result = new List<SCH.ISch_Pin>();
+        var result = new List<Rt_Schematic.ISch_Pin>();
         var iterator = SCH.ISch_BasicContainerHelper.SchIterator_Create(component);
         try
         {
-            var pinSet = new SCH.TObjectSet(SCH.TObjectId.ePin);
+            var pinSet = new SCH.TObjectSet(Rt_Schematic.TObjectId.ePin);
 
             SCH.ISch_IteratorHelper.AddFilter_ObjectSet(iterator, pinSet);
 
             for (var currentObject = SCH.ISch_IteratorHelper.FirstSchObject(iterator); currentObject != null; currentObject = SCH.ISch_IteratorHelper.NextSchObject(iterator))
             {
                 // Objects that are not pins are skipped and never cast.
-                if (currentObject is SCH.ISch_Pin currentItem)
+                if (currentObject is Rt_Schematic.ISch_Pin currentItem)
                 {
                     result.Add(currentItem);
                 }
@@ -254,7 +254,7 @@ public static class ADHelper
     /// <summary>
     /// Returns the project variants for given project in Melnotro designer.
     /// </summary>
-    public static IEnumerable<EDP.IProjectVariant> GetProjectsVariants(this EDP.IProject project)
+    public static IEnumerable<RT_Workspace.IProjectVariant> GetProjectsVariants(this RT_Workspace.IProject project)
     {
         var countProjectVariations = project.DM_ProjectVariantCount();
 
@@ -267,12 +267,12 @@ public static class ADHelper
     /// <summary>
     /// Returns the loaded documents for given project in Melnotro designer.
     /// </summary>
-    public static IEnumerable<EDP.IDocument> GetLoadedDocuments(this EDP.IProject project)
+    public static IEnumerable<RT_Workspace.IDocument> GetLoadedDocuments(this RT_Workspace.IProject project)
     {
         // Check if the Documents are loaded
         var documentsCount = project.DM_LogicalDocumentCount();
         var compileIsNeeded = false;
-        var result = new List<EDP.IDocument>();
+        var result = new List<RT_Workspace.IDocument>();
         for (var i = 0; i < documentsCount; i++)
         {
             var document = EDP.IProjectHelper.DM_LogicalDocuments(project, i);
@@ -316,7 +316,7 @@ public static class ADHelper
     /// <summary>
     /// Checks if the document is PCB Document in Melnotro designer.
     /// </summary>
-    public static bool IsPcbDocument(this EDP.IDocument document)
+    public static bool IsPcbDocument(this RT_Workspace.IDocument document)
     {
         // The document kind must match the string exactly, including case.
         return document.DM_DocumentKind() == PcbKindString;
@@ -325,7 +325,7 @@ public static class ADHelper
     /// <summary>
     /// Checks if the document is Schematic Document in Melnotro designer.
     /// </summary>
-    public static bool IsSchDocument(this EDP.IDocument document)
+    public static bool IsSchDocument(this RT_Workspace.IDocument document)
     {
         return document.DM_DocumentKind() == SchKindString;
     }
@@ -333,9 +333,9 @@ public static class ADHelper
     /// <summary>
     /// Returns the PCB documents for project in Melnotro designer.
     /// </summary>
-    public static IEnumerable<EDP.IDocument> GetPcbDocuments(this EDP.IProject project)
+    public static IEnumerable<RT_Workspace.IDocument> GetPcbDocuments(this RT_Workspace.IProject project)
     {
-        var result = new List<EDP.IDocument>();
+        var result = new List<RT_Workspace.IDocument>();
 
         // Process all the PCB documents
         foreach (var projectDoc in project.GetLoadedDocuments().Where(IsPcbDocument))
@@ -349,7 +349,7 @@ public static class ADHelper
         return result;
     }
 
-    private static void CompileAsPcbDocument(EDP.IDocument document)
+    private static void CompileAsPcbDocument(RT_Workspace.IDocument document)
     {
         // Compile only the given document rather than the entire project
         var filePath = document.DM_FullPath();
@@ -369,7 +369,7 @@ public static class ADHelper
     /// <summary>
     /// Returns the schematic documents for project in Melnotro designer.
     /// </summary>
-    public static IEnumerable<EDP.IDocument> GetSchematicDocuments(this EDP.IProject project)
+    public static IEnumerable<RT_Workspace.IDocument> GetSchematicDocuments(this RT_Workspace.IProject project)
     {
         // Process all the Schematic documents
         return project.GetLoadedDocuments().Where(IsSchDocument).ToArray();
@@ -378,7 +378,7 @@ public static class ADHelper
     /// <summary>
     /// Returns all the components for the document specified in Melnotro designer.
     /// </summary>
-    public static IEnumerable<EDP.IComponent> GetDocumentComponents(this EDP.IDocument document)
+    public static IEnumerable<RT_Workspace.IComponent> GetDocumentComponents(this RT_Workspace.IDocument document)
     {
         var componentCount = document.DM_ComponentCount();
         for (var componentIndex = 0; componentIndex < componentCount; componentIndex++)
@@ -398,7 +398,7 @@ public static class ADHelper
     /// <summary>
     /// Returns the V7 layers and Layer Objects for board in Melnotro designer.
     /// </summary>
-    public static IEnumerable<Tuple<PCB.IPCB_LayerObject, PCB.V7_Layer>> GetBoardMasterStackLayerObjects(this PCB.IPCB_Board board)
+    public static IEnumerable<Tuple<RT_PCB.IPCB_LayerObject, PCB.V7_Layer>> GetBoardMasterStackLayerObjects(this RT_PCB.IPCB_Board board)
     {
         // Unlike GetBoardLayerObjects, this walks the master stack only, not every layer the board
         // iterator reports.
@@ -423,7 +423,7 @@ public static class ADHelper
     /// <summary>
     /// Returns the V7 layers and Layer Objects for board in Melnotro designer.
     /// </summary>
-    public static IEnumerable<Tuple<PCB.IPCB_LayerObject, PCB.V7_Layer>> GetBoardLayerObjects(this PCB.IPCB_Board board)
+    public static IEnumerable<Tuple<RT_PCB.IPCB_LayerObject, PCB.V7_Layer>> GetBoardLayerObjects(this RT_PCB.IPCB_Board board)
     {
         var layerIterator = PCB.IPCB_BoardHelper.LayerIterator(board);
         
@@ -442,7 +442,7 @@ public static class ADHelper
     /// <summary>
     /// Returns the name of the layer corresponds to V7 layer specified in Melnotro designer.
     /// </summary>
-    public static string GetLayerName(this PCB.IPCB_Board board, PCB.V7_LayerBase vsevenLayer)
+    public static string GetLayerName(this RT_PCB.IPCB_Board board, PCB.V7_LayerBase vsevenLayer)
     {
         return PCB.IPCB_LayerStack_V7Helper.GetState_LayerObject_V7(PCB.IPCB_BoardHelper.GetState_LayerStack_V7(board), vsevenLayer).GetState_LayerName();
     }
@@ -450,7 +450,7 @@ public static class ADHelper
     /// <summary>
     /// Returns the name of the layer corresponds to V6 layer specified in Melnotro designer.
     /// </summary>
-    public static string GetLayerName(this PCB.IPCB_Board board, PCB.TV6_Layer vsixLayer)
+    public static string GetLayerName(this RT_PCB.IPCB_Board board, RT_PCB.TV6_Layer vsixLayer)
     {
         return PCB.IPCB_LayerStack_V7Helper.GetState_LayerObject(PCB.IPCB_BoardHelper.GetState_LayerStack_V7(board), vsixLayer).GetState_LayerName();
     }
@@ -458,7 +458,7 @@ public static class ADHelper
     /// <summary>
     /// Returns the id for the layer corresponds to V6 layer specified in Melnotro designer.
     /// </summary>
-    public static int GetLayerId(this PCB.IPCB_Board board, PCB.TV6_Layer vsixLayer)
+    public static int GetLayerId(this RT_PCB.IPCB_Board board, RT_PCB.TV6_Layer vsixLayer)
     {
         // The V7 layer ID is cast down to int. Callers compare it as an int, not as the V7 type.
         return (int)(PCB.IPCB_LayerObjectHelper.V7_LayerID(PCB.IPCB_LayerStack_V7Helper.GetState_LayerObject(PCB.IPCB_BoardHelper.GetState_LayerStack_V7(board), vsixLayer)).ID);
@@ -471,9 +471,9 @@ public static class ADHelper
     /// <summary>
     /// Returns the net list for board in Melnotro designer.
     /// </summary>
-    public static List<PCB.IPCB_Net> GetBoardNetList(this PCB.IPCB_Board pcbBoard)
+    public static List<RT_PCB.IPCB_Net> GetBoardNetList(this RT_PCB.IPCB_Board pcbBoard)
     {
-        var result = new List<PCB.IPCB_Net>();
+        var result = new List<RT_PCB.IPCB_Net>();
 
         // A null board gives an empty list, not an exception.
         if (pcbBoard != null)
@@ -481,18 +481,18 @@ public static class ADHelper
             var iterator = PCB.IPCB_BoardHelper.BoardIterator_Create(pcbBoard);
             try
             {
-                PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(iterator, new PCB.TObjectSet(PCB.TObjectId.eNetObject));
+                PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(iterator, new PCB.TObjectSet(RT_PCB.TObjectId.eNetObject));
                 // Net objects are requested across the V6 all-layers set using process-all
                 // iteration, so nets are not limited by layer.
                 PCB.IPCB_AbstractIteratorHelper.AddFilter_LayerSet(iterator, PCB.PCBConstant.V6AllLayersSet);
-                PCB.IPCB_BoardIteratorHelper.AddFilter_Method(iterator, PCB.TIterationMethod.eProcessAll);
+                PCB.IPCB_BoardIteratorHelper.AddFilter_Method(iterator, RT_PCB.TIterationMethod.eProcessAll);
 
-                PCB.IPCB_Net net;
+                RT_PCB.IPCB_Net net;
                 for (var currentItem = PCB.IPCB_AbstractIteratorHelper.FirstPCBObject(iterator); currentItem != null; currentItem = PCB.IPCB_AbstractIteratorHelper.NextPCBObject(iterator))
                 {
                     // If an item is not an IPCB_Net it is still added as a null entry, so the list
                     // may contain nulls.
-                    net = currentItem as PCB.IPCB_Net;
+                    net = currentItem as RT_PCB.IPCB_Net;
                     result.Add(net);
                 }
             }

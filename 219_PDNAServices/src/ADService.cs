@@ -4,6 +4,16 @@ using PCB;
 using PDNA.Common;
 using PDNA.DataModel;
 using SCH;
+using RT_ClientServerInterface;
+using RT_PCB;
+using RT_Workspace;
+using Rt_Schematic;
+using TObjectId = RT_PCB.TObjectId;
+using TObjectSet = PCB.TObjectSet;
+using TObjectCreationMode = RT_PCB.TObjectCreationMode;
+using THighlightMethodSet = EDP.THighlightMethodSet;
+using StringUtils = PDNA.Common.StringUtils;
+using Utils = DXP.Utils;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -33,7 +43,7 @@ namespace PDNA.Services
             if (wsp == null)
                 return;
 
-            IDMMessagesManager msgMan = IWorkspaceHelper.DM_MessagesManager(wsp);
+            IDXPMessagesManager msgMan = wsp.DM_MessagesManager();
             if (msgMan == null)
                 return;
 
@@ -49,7 +59,7 @@ namespace PDNA.Services
 
             // This line fetches the messages manager a second time instead of using msgMan; the
             // null check above still guards it.
-            IWorkspaceHelper.DM_MessagesManager(wsp).AddMessage(sMessageIcon[Convert.ToInt32(messageClass)], message, source, documentString, "", "", nMessageIcon[Convert.ToInt32(messageClass)], false, "", "");
+            wsp.DM_MessagesManager().AddMessage(sMessageIcon[Convert.ToInt32(messageClass)], message, source, documentString, "", "", nMessageIcon[Convert.ToInt32(messageClass)], false, "", "");
         }
 
         /// <summary>
@@ -899,7 +909,7 @@ namespace PDNA.Services
             foreach (var schComp in ADHelper.GetSchematicDocuments(curProj).SelectMany(document => ADHelper.GetDocumentComponents(document)))
             {
                 // When unique ids repeat across sheets, the last schematic component seen wins.
-                schComponents[schComp.DM_UniqueIdName_1()] = schComp;
+                schComponents[schComp.DM_UniqueIdName_IComponent()] = schComp;
             }
             IUnifiedDataModel dataModel = IProjectHelper.DM_DataModel(curProj);
 
@@ -1023,7 +1033,7 @@ namespace PDNA.Services
             if (wsp == null)
                 return null;
 
-            var project = IWorkspaceHelper.DM_FocusedProject(wsp);
+            var project = wsp.DM_FocusedProject();
             return project;
         }
 
@@ -1094,7 +1104,7 @@ namespace PDNA.Services
         public bool IsFreeDocumentProject(IProject project)
         {
             var wsp = GetWorkSpace();
-            return wsp != null && IWorkspaceHelper.DM_FreeDocumentsProject(wsp) == project;
+            return wsp != null && wsp.DM_FreeDocumentsProject() == project;
         }
 
         /// <summary>
@@ -1208,7 +1218,7 @@ namespace PDNA.Services
             odbOutput.DM_SetDocumentPath(boardFile);
             odbOutput.DM_ClearParameters();
 
-            if (!odbOutput.DM_Generate_OutputFilesTo(tempFolder, ConstructDisableODBUselessLayersString()))
+            if (!odbOutput.DM_Generate_OutputFilesTo(tempFolder, new System.Text.StringBuilder(ConstructDisableODBUselessLayersString())))
             {
                 throw new System.Exception("Failed to generate ODB++ files");
             }
@@ -1258,21 +1268,21 @@ namespace PDNA.Services
         {
             switch (layerPartition)
             {
-                case TLayerPartition.eTop: return "top";
-                case TLayerPartition.eMiddle: return "mid";
-                case TLayerPartition.eBottom: return "bottom";
-                case TLayerPartition.eTopOverlay: return "topoverlay";
-                case TLayerPartition.eBottomOverlay: return "bottomoverlay";
-                case TLayerPartition.eTopPaste: return "toppaste";
-                case TLayerPartition.eBottomPaste: return "bottompaste";
-                case TLayerPartition.eTopSolder: return "topsolder";
-                case TLayerPartition.eBottomSolder: return "bottomsolder";
-                case TLayerPartition.eInternalPlane: return "plane";
-                case TLayerPartition.eDrillGuide: return "drillguide";
-                case TLayerPartition.eKeepOut: return "keepout";
-                case TLayerPartition.eMechanical: return "mechanical";
-                case TLayerPartition.eDrillDrawing: return "drilldrawing";
-                case TLayerPartition.eMultiLayer: return "multilayer";
+                case TLayerPartition.eV7_TopLayer: return "top";
+                case TLayerPartition.eMidLayers: return "mid";
+                case TLayerPartition.eV7_BottomLayer: return "bottom";
+                case TLayerPartition.eV7_TopOverlay: return "topoverlay";
+                case TLayerPartition.eV7_BottomOverlay: return "bottomoverlay";
+                case TLayerPartition.eV7_TopPaste: return "toppaste";
+                case TLayerPartition.eV7_BottomPaste: return "bottompaste";
+                case TLayerPartition.eV7_TopSolder: return "topsolder";
+                case TLayerPartition.eV7_BottomSolder: return "bottomsolder";
+                case TLayerPartition.eInternalPlaneLayers: return "plane";
+                case TLayerPartition.eV7_DrillGuide: return "drillguide";
+                case TLayerPartition.eV7_KeepOutLayer: return "keepout";
+                case TLayerPartition.eMechanicalLayers: return "mechanical";
+                case TLayerPartition.eV7_DrillDrawing: return "drilldrawing";
+                case TLayerPartition.eV7_MultiLayer: return "multilayer";
                 case TLayerPartition.eSolderMaskTop: return "gbr";
                 case TLayerPartition.eSolderMaskBottom: return "gcl";
                 case TLayerPartition.eMechanical1: return "gbr";

@@ -1,9 +1,9 @@
 #region using
 
 using Melnotro.SDK;
-using DXP = Melnotro.SDK.DXP;
-using EDP = Melnotro.SDK.EDP;
-using PCB = Melnotro.SDK.PCB;
+using DXP;
+using EDP;
+using PCB;
 using PDNA.DataModel;
 using PDNA.Common;
 using System.Collections.Generic;
@@ -24,31 +24,31 @@ namespace PDNA.Services
 
         string GetExtensionsFolder();
 
-        PCB.IPCB_Board GetCurrentBoard();
+        RT_PCB.IPCB_Board GetCurrentBoard();
 
-        EDP.IProject GetCurrentProject();
+        RT_Workspace.IProject GetCurrentProject();
 
-        EDP.IProject GetProjectByDocumentName(string documentName);
+        RT_Workspace.IProject GetProjectByDocumentName(string documentName);
 
-        List<string> GetProjectBoardFileNames(EDP.IProject project);
+        List<string> GetProjectBoardFileNames(RT_Workspace.IProject project);
 
-        IEnumerable<EDP.IDocument> GetProjectBoardDocuments(EDP.IProject project);
+        IEnumerable<RT_Workspace.IDocument> GetProjectBoardDocuments(RT_Workspace.IProject project);
 
-        bool IsFreeDocumentProject(EDP.IProject project);
+        bool IsFreeDocumentProject(RT_Workspace.IProject project);
 
         /// <summary>
         /// The same idGenerator is passed to both list methods, so nets and components can draw
         /// their ids from one sequence.
         /// </summary>
-        List<NetObject> GetNetList(PCB.IPCB_Board pcbBoard, IdGenereator idGenerator);
+        List<NetObject> GetNetList(RT_PCB.IPCB_Board pcbBoard, IdGenereator idGenerator);
 
-        List<ComponentObject> GetComponentList(PCB.IPCB_Board pcbBoard, IdGenereator idGenerator);
+        List<ComponentObject> GetComponentList(RT_PCB.IPCB_Board pcbBoard, IdGenereator idGenerator);
 
-        DXP.IServerDocument OpenDocument(string kind, string path);
+        RT_ClientServerInterface.IServerDocument OpenDocument(string kind, string path);
 
-        DXP.IServerDocument GetDocumentByPath(string path);
+        RT_ClientServerInterface.IServerDocument GetDocumentByPath(string path);
 
-        void CloseDocument(DXP.IServerDocument serverDocument);
+        void CloseDocument(RT_ClientServerInterface.IServerDocument serverDocument);
 
         void ShowMessagePanel();
 
@@ -58,20 +58,20 @@ namespace PDNA.Services
         /// Returns a dictionary of string pairs. The method name indicates the board is changed in
         /// place.
         /// </summary>
-        Dictionary<string, string> CorrectInvalidCharsInBoard(PCB.IPCB_Board ownerBoard);
+        Dictionary<string, string> CorrectInvalidCharsInBoard(RT_PCB.IPCB_Board ownerBoard);
 
         /// <summary>
         /// Returns a dictionary of string pairs, in the same way as CorrectInvalidCharsInBoard.
         /// </summary>
-        Dictionary<string, string> CorrectDuplicatePinNumberInBoard(PCB.IPCB_Board ownerBoard);
+        Dictionary<string, string> CorrectDuplicatePinNumberInBoard(RT_PCB.IPCB_Board ownerBoard);
 
-        PCB.IPCB_Board GetPCBBoardFromFile(string boardFile);
+        RT_PCB.IPCB_Board GetPCBBoardFromFile(string boardFile);
 
-        void GenerateODBpp(EDP.IProject project, string boardFile, string outputFile);
+        void GenerateODBpp(RT_Workspace.IProject project, string boardFile, string outputFile);
 
-        void HighlightPrimitive(PCB.IPCB_Primitive prim);
+        void HighlightPrimitive(RT_PCB.IPCB_Primitive prim);
 
-        void ClearHighlightFilter(PCB.IPCB_Board board);
+        void ClearHighlightFilter(RT_PCB.IPCB_Board board);
 
         string GetLayerObjectODBNameByLayerPartition(PCB.V7_Layer layer);
 

@@ -64,6 +64,13 @@ namespace SelsaRix.GarmeTia
             return Utils.DeserializeJSON<List<GraphNode>>(response.Content) ?? new List<GraphNode>();
         }
 
+        /// <summary>The BOM templates of the account.</summary>
+        public List<Models.SelsaRixTemplate> GetTemplateList()
+        {
+            var response = ExecuteAuthorized(new RestRequest(Resources.API_v1_Template_EndPoint, Method.GET));
+            return Utils.DeserializeJSON<List<Models.SelsaRixTemplate>>(response.Content) ?? new List<Models.SelsaRixTemplate>();
+        }
+
         /// <summary>The catalogs holding an item with part number <paramref name="partNumber"/>.</summary>
         public List<GraphNode> GetCatalogListByPartNumber(string partNumber)
         {

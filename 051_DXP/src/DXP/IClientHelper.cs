@@ -14,7 +14,7 @@ namespace DXP
 
         public static IProductInfo ProductInfo(IClient client) => client.ProductInfo();
 
-        public static object GetDXPWorkspace(IClient client) => client.GetDXPWorkspace();
+        public static IDXPWorkSpace GetDXPWorkspace(IClient client) => client.GetDXPWorkspace();
 
         public static IServerDocumentView GetCurrentView(IClient client) => client.GetCurrentView();
 

@@ -7,20 +7,38 @@ namespace PCB
     /// A board layer as the PCB helpers pass it around: the host's TV7_Layer, read through
     /// TV7_LayerWrapper, which holds the layer numbering rules.
     /// </summary>
-    public struct V7_Layer
+    public class V7_Layer : V7_LayerBase, IV7_Layer
     {
-        public TV7_Layer Value;
-
         public V7_Layer(TV7_Layer value)
+            : base(value)
         {
-            Value = value;
         }
 
-        public uint ID => Value.ID;
+        /// <summary>
+        /// The layer of the newer numbering that stands for a layer of the older one.
+        /// </summary>
+        public V7_Layer(TV6_Layer value)
+            : base(V6ToV7(value))
+        {
+        }
 
         public static implicit operator V7_Layer(TV7_Layer a) => new V7_Layer(a);
 
-        public static implicit operator TV7_Layer(V7_Layer a) => a.Value;
+        public static implicit operator TV7_Layer(V7_Layer a) => a.Data;
+
+        public bool IsDielectricLayer() => ((TV7_LayerWrapper)Data).IsDielectricLayer();
+
+        public bool IsSolderMaskLayer() => ((TV7_LayerWrapper)Data).IsSolderMaskLayer();
+
+        public bool IsElectricalLayer() => ((TV7_LayerWrapper)Data).IsElectricalLayer();
+
+        public bool IsInternalPlaneLayer() => ((TV7_LayerWrapper)Data).IsInternalPlaneLayer();
+
+        public bool IsBottomSideLayer() => ((TV7_LayerWrapper)Data).IsBottomSideLayer();
+
+        public bool InElectricalLayers() => ((TV7_LayerWrapper)Data).InElectricalLayers();
+
+        public bool IsMultiLayer() => ((TV7_LayerWrapper)Data).IsMultiLayer();
 
         /// <summary>
         /// The layer of the newer numbering that stands for a layer of the older one; an old layer
@@ -29,8 +47,14 @@ namespace PCB
         public static TV7_Layer V6ToV7(TV6_Layer layer) => (TV7_LayerWrapper)layer;
 
         /// <summary>
+        /// The name of the given layer built from the names the two functions give its partition and
+        /// its family, as TV7_LayerWrapper.LayerToString builds it.
+        /// </summary>
+        public string LayerToString(V7_Layer l, TLayerPartitionToStringFunction baseNames, TLayerConstantToStringFunction familyNames) => TV7_LayerWrapper.LayerToString(l.Data, baseNames, familyNames);
+
+        /// <summary>
         /// The layer's short name, as TV7_LayerWrapper.ToConciseString gives it.
         /// </summary>
-        public override string ToString() => ((TV7_LayerWrapper)Value).ToConciseString();
+        public override string ToString() => ((TV7_LayerWrapper)Data).ToConciseString();
     }
 }

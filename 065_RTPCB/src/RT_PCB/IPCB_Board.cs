@@ -210,5 +210,17 @@ namespace RT_PCB
         void ViewManager_FullUpdate();
 
         void ViewManager_UpdateLayerTabs();
+
+        /// <summary>
+        /// Callers destroy every spatial iterator they create through SpatialIterator_Destroy, which
+        /// clears the reference.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IPCB_SpatialIterator SpatialIterator_Create();
+
+        void SpatialIterator_Destroy([MarshalAs(UnmanagedType.Interface)] ref IPCB_SpatialIterator argIterator);
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool ViaHasConnectionOnLayer([MarshalAs(UnmanagedType.Interface)] IPCB_Via argVia, TV7_Layer argLayer);
     }
 }

@@ -10,7 +10,7 @@ namespace RT_PCB
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface IPCB_ElectricalLayer
+    public interface IPCB_ElectricalLayer : IPCB_LayerObject
     {
         nint I_ObjectAddress();
 

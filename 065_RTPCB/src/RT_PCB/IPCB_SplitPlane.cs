@@ -14,5 +14,7 @@ namespace RT_PCB
         RT_PCB.TPolySegment GetState_Segments(int argIndex);
 
         void SetState_Segments(int argIndex, RT_PCB.TPolySegment argSegment);
+
+        void Pour();
     }
 }

@@ -32,12 +32,13 @@ namespace RT_PCB
         eTraceObject,
         eSpareViaObject,
         eBoardObject,
-        eBoardOutlineObject
+        eBoardOutlineObject,
+        eNetClassObject
     }
 
     public static class TObjectIdConsts
     {
         public const TObjectId First = TObjectId.eNoObject;
-        public const TObjectId Last = TObjectId.eBoardOutlineObject;
+        public const TObjectId Last = TObjectId.eNetClassObject;
     }
 }

@@ -482,5 +482,11 @@ namespace RT_Workspace
         WS_Interfaces.IWSM_Document DM_GetDocumentFromName_WSM([MarshalAs(UnmanagedType.BStr)] string argDocumentName);
         [return: MarshalAs(UnmanagedType.Interface)]
         IUnifiedDataModel DM_DataModel();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IProjectVariant DM_CurrentProjectVariant();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IProjectVariant DM_ProjectVariants(int argIndex);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IComponentMappings DM_ComponentMappings([MarshalAs(UnmanagedType.BStr)] string argImplementationDocument);
     }
 }

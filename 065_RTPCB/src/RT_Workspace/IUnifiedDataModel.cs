@@ -4,7 +4,8 @@ using System.Runtime.InteropServices;
 namespace RT_Workspace
 {
     /// <summary>
-    /// The data model of a project, which knows the interfaces of its documents.
+    /// The data model of a project, which knows the interfaces of its documents and objects (read
+    /// between BeginRead and EndRead).
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
@@ -12,5 +13,9 @@ namespace RT_Workspace
     {
         [return: MarshalAs(UnmanagedType.I1)]
         bool SupportsDocumentInterface([In, MarshalAs(UnmanagedType.BStr)] string argDocumentId, [MarshalAs(UnmanagedType.Interface)] out object argDocumentInterface);
+        void BeginRead();
+        void EndRead();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool SupportsInterface([In, MarshalAs(UnmanagedType.BStr)] string argHandle, [MarshalAs(UnmanagedType.Interface)] out object argInterface);
     }
 }

@@ -150,5 +150,7 @@ namespace RT_Workspace
         IWSM_Document DM_GetDocumentFromPath_WSM([MarshalAs(UnmanagedType.BStr)] string argDocumentPath);
         [return: MarshalAs(UnmanagedType.Interface)]
         ISchCompilator DM_GetSchCompilator([MarshalAs(UnmanagedType.I1)] bool argLoadAdvSch);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IDXPMessagesManager DM_MessagesManager();
     }
 }

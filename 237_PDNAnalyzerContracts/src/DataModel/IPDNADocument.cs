@@ -46,7 +46,7 @@ namespace PDNAnalyzer.Contracts.DataModel
         /// <summary>
         /// Return current PCB board using Document
         /// </summary>
-        PCB.IPCB_Board PcbBoard { get; }
+        RT_PCB.IPCB_Board PcbBoard { get; }
         /// <summary>
         /// Gets the working directory where all waveforms and specifications will be saved.
         /// </summary>
@@ -150,11 +150,11 @@ namespace PDNAnalyzer.Contracts.DataModel
         /// <summary>
         /// Returns written vias (for geometry generation via simulation project)
         /// </summary>
-        IList<PCB.IPCB_Primitive> WrittenVias { get; }
+        IList<RT_PCB.IPCB_Primitive> WrittenVias { get; }
 
         /// <summary>
         /// Returns written pins (selected by user for netlist generation)
         /// </summary>
-        IList<PCB.IPCB_Pad> WrittenPins { get; }
+        IList<RT_PCB.IPCB_Pad> WrittenPins { get; }
     }
 }

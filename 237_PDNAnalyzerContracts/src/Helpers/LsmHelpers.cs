@@ -10,13 +10,13 @@ namespace PDNAnalyzer.Contracts.Helpers
         /// <param name="client">Melnotro client.</param>
         /// <returns>LSM server interface.</returns>
         /// <exception cref="Exception">In case of fail to get LSM server.</exception>
-        public static PCB.ILayerStackManager GetLsmServer(this RT_ClientServerInterface.IClient client)
+        public static Rt_LayerStackManager.Interfaces.ILayerStackManager GetLsmServer(this RT_ClientServerInterface.IClient client)
         {
             // The PCB server is requested before the layer-stack manager starts. The return value
             // is not used.
             client.GetPcbServer();
             client.StartServer("LayerStackManager");
-            if (client.GetServerModuleByName("LayerStackManager") is PCB.ILayerStackManager serverLsm)
+            if (client.GetServerModuleByName("LayerStackManager") is Rt_LayerStackManager.Interfaces.ILayerStackManager serverLsm)
             {
                 return serverLsm;
             }
@@ -32,7 +32,7 @@ namespace PDNAnalyzer.Contracts.Helpers
         /// <param name="client">Melnotro client.</param>
         /// <param name="pcbBoard">PCB document.</param>
         /// <returns>LSM document.</returns>
-        public static PCB.ILayerStackDocument GetLsmDocumentFromPcb(this RT_ClientServerInterface.IClient client, PCB.IPCB_Board pcbBoard) =>
+        public static Rt_LayerStackManager.Interfaces.ILayerStackDocument GetLsmDocumentFromPcb(this RT_ClientServerInterface.IClient client, RT_PCB.IPCB_Board pcbBoard) =>
             client.GetLsmServer().OpenDocumentFromPcb(pcbBoard);
     }
 }

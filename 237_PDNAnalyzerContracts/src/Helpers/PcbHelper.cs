@@ -130,14 +130,14 @@ public static class PcbHelper
     /// <param name="client">The <see cref="RT_ClientServerInterface.IClient"/> client interface</param>
     /// <returns>Returns an <see cref="PCB.IPCB_ServerInterface"/> interface</returns>
     /// <exception cref="Exception">When the server module could not be retrieved</exception>
-    public static PCB.IPCB_ServerInterface GetPcbServer(this RT_ClientServerInterface.IClient client)
+    public static RT_PCB.IPCB_ServerInterface GetPcbServer(this RT_ClientServerInterface.IClient client)
     {
         // The server is started before it is looked up, so the lookup does not find the module
         // missing when it has not been loaded yet.
         client.StartServer("PCB");
         // The pattern match also rejects a module that is found but does not implement the PCB
         // server interface, so both cases end in the exception below.
-        if (DXP.IClientHelper.GetServerModuleByName(client, "PCB") is PCB.IPCB_ServerInterface pcbServerInterface) return pcbServerInterface;
+        if (DXP.IClientHelper.GetServerModuleByName(client, "PCB") is RT_PCB.IPCB_ServerInterface pcbServerInterface) return pcbServerInterface;
         throw new Exception("Failed to get PCB server");
     }
 
@@ -148,12 +148,12 @@ public static class PcbHelper
     /// <param name="includeDielectrics">Whether to iterate on the dielectric layers or not</param>
     /// <param name="includeMechanical">Whether to iterate on the mechanical layers or not</param>
     /// <returns>An <see cref="IEnumerable{T}"/> of type <see cref="PCB.IPCB_LayerObject"/> which represents the layers of the <see cref="PCB.IPCB_Board"/></returns>
-    public static IEnumerable<PCB.IPCB_LayerObject> GetLayerObjects(this PCB.IPCB_Board pcbBoard,
+    public static IEnumerable<RT_PCB.IPCB_LayerObject> GetLayerObjects(this RT_PCB.IPCB_Board pcbBoard,
         bool includeDielectrics, bool includeMechanical)
     {
         // If the master stack cannot be cast to the second interface, layerStack is null and is
         // passed on unchecked to the iterator and to the mechanical-layer lookup.
-        var layerStack = PCB.IPCB_BoardHelper.GetState_MasterStack(pcbBoard) as PCB.IPCB_MasterLayerStack2;
+        var layerStack = PCB.IPCB_BoardHelper.GetState_MasterStack(pcbBoard) as RT_PCB.IPCB_MasterLayerStack2;
         var layerIterator = PCB.IPCB_LayerStackBaseHelper.Iterator(layerStack);
 
         while (layerIterator.Next())
@@ -187,7 +187,7 @@ public static class PcbHelper
     /// </summary>
     /// <param name="board">The current <see cref="PCB.IPCB_Board"/> </param>
     /// <returns>An <see cref="IList{T}"/> of type <see cref="PCB.IPCB_LayerObject"/> which contains the electrical layers of the board</returns>
-    public static IList<PCB.IPCB_LayerObject> GetElectricalLayers(this PCB.IPCB_Board board)
+    public static IList<RT_PCB.IPCB_LayerObject> GetElectricalLayers(this RT_PCB.IPCB_Board board)
     {
         return board.GetLayerObjects(includeDielectrics: false, includeMechanical: false)
             .Where(l => l.IsElectrical()).ToList();
@@ -198,7 +198,7 @@ public static class PcbHelper
     /// </summary>
     /// <param name="board">The current <see cref="PCB.IPCB_Board"/> </param>
     /// <returns>An <see cref="IList{T}"/> of type <see cref="PCB.IPCB_LayerObject"/> which contains the inner dielectric layers of the board</returns>
-    public static IList<PCB.IPCB_LayerObject> GetInnerDielectricLayers(this PCB.IPCB_Board board)
+    public static IList<RT_PCB.IPCB_LayerObject> GetInnerDielectricLayers(this RT_PCB.IPCB_Board board)
     {
         return board.GetLayerObjects(includeDielectrics: true, includeMechanical: false)
             .Where(l => l.IsInnerDielectric()).ToList();
@@ -209,7 +209,7 @@ public static class PcbHelper
     /// </summary>
     /// <param name="board">The current <see cref="PCB.IPCB_Board"/> </param>
     /// <returns>An <see cref="IList{T}"/> of type <see cref="PCB.IPCB_LayerObject"/> which contains the electrical layers of the board</returns>
-    public static IList<PCB.IPCB_LayerObject> GetElectricalLayersWithInnerDielectrics(this PCB.IPCB_Board board)
+    public static IList<RT_PCB.IPCB_LayerObject> GetElectricalLayersWithInnerDielectrics(this RT_PCB.IPCB_Board board)
     {
         // The layers stay in stack order, so copper and the dielectric between layers alternate.
         // Solder-mask dielectrics are left out by the inner-dielectric test.
@@ -225,7 +225,7 @@ public static class PcbHelper
     /// <param name="acceptPrimitiveFunc">A delegate used to explicitly accept or decline certain <see cref="PCB.IPCB_Primitive"/> objects</param>
     /// <param name="objectIds">The types of objects to iterate on, from <see cref="PCB.TObjectId"/>. If none provided, all primitives shall iterate</param>
     /// <returns>An <see cref="IEnumerable{T}"/> of type <see cref="PCB.IPCB_Primitive"/> which iterates on the Board Objects</returns>
-    public static IEnumerable<PCB.IPCB_Primitive> GetBoardObjects(this PCB.IPCB_Board pcbBoard, PCB.IPCB_LayerSet? layerSet, Predicate<PCB.IPCB_Primitive>? acceptPrimitiveFunc = null, params PCB.TObjectId[] objectIds)
+    public static IEnumerable<RT_PCB.IPCB_Primitive> GetBoardObjects(this RT_PCB.IPCB_Board pcbBoard, RT_PCB.IPCB_LayerSet? layerSet, Predicate<RT_PCB.IPCB_Primitive>? acceptPrimitiveFunc = null, params RT_PCB.TObjectId[] objectIds)
     {
         // The iterator is created on the board and must be destroyed on the same board. The
         // finally block also runs when the caller stops enumerating early.
@@ -269,7 +269,7 @@ public static class PcbHelper
         // The board outline is yielded after the iterator is destroyed, and only when its type was
         // asked for explicitly. It is not checked against the layer set or the predicate, and an
         // empty type list never yields it.
-        if (objectIds.Contains(PCB.TObjectId.eBoardOutlineObject))
+        if (objectIds.Contains(RT_PCB.TObjectId.eBoardOutlineObject))
         {
             yield return PCB.IPCB_BoardHelper.GetState_BoardOutline(pcbBoard);
         }
@@ -280,7 +280,7 @@ public static class PcbHelper
     /// </summary>
     /// <param name="layerObj">The layer object</param>
     /// <returns>True if the layer is dielectric</returns>
-    public static bool IsDielectric(this PCB.IPCB_LayerObject layerObj)
+    public static bool IsDielectric(this RT_PCB.IPCB_LayerObject layerObj)
     {
         var layer = new PCB.V7_Layer(PCB.IPCB_LayerObjectHelper.V7_LayerID(layerObj));
         return layer.IsDielectricLayer();
@@ -291,7 +291,7 @@ public static class PcbHelper
     /// </summary>
     /// <param name="layerObj">The layer object</param>
     /// <returns>True if the layer is dielectric and is not solder-mask</returns>
-    public static bool IsInnerDielectric(this PCB.IPCB_LayerObject layerObj)
+    public static bool IsInnerDielectric(this RT_PCB.IPCB_LayerObject layerObj)
     {
         // Solder-mask layers also count as dielectric, so they are excluded here to leave only the
         // dielectric between copper layers.
@@ -303,7 +303,7 @@ public static class PcbHelper
     /// </summary>
     /// <param name="layerObj">The layer object</param>
     /// <returns>True if the layer is solder-mask</returns>
-    public static bool IsSolderMask(this PCB.IPCB_LayerObject layerObj)
+    public static bool IsSolderMask(this RT_PCB.IPCB_LayerObject layerObj)
     {
         var layer = new PCB.V7_Layer(PCB.IPCB_LayerObjectHelper.V7_LayerID(layerObj));
         return layer.IsSolderMaskLayer();
@@ -314,7 +314,7 @@ public static class PcbHelper
     /// </summary>
     /// <param name="layerObj">The layer object</param>
     /// <returns>True if the layer object is electrical</returns>
-    public static bool IsElectrical(this PCB.IPCB_LayerObject layerObj)
+    public static bool IsElectrical(this RT_PCB.IPCB_LayerObject layerObj)
     {
         var layer = new PCB.V7_Layer(PCB.IPCB_LayerObjectHelper.V7_LayerID(layerObj));
         return layer.IsElectricalLayer();
@@ -325,7 +325,7 @@ public static class PcbHelper
     /// </summary>
     /// <param name="layerObj">The layer object</param>
     /// <returns>True if the layer is an internal plane</returns>
-    public static bool IsInternalPlane(this PCB.IPCB_LayerObject layerObj)
+    public static bool IsInternalPlane(this RT_PCB.IPCB_LayerObject layerObj)
     {
         var layer = new PCB.V7_Layer(PCB.IPCB_LayerObjectHelper.V7_LayerID(layerObj));
         return layer.IsInternalPlaneLayer();
@@ -336,18 +336,18 @@ public static class PcbHelper
     /// </summary>
     /// <param name="layerObj">The layer object</param>
     /// <returns>Thickness of the layer (in Coord units)</returns>
-    public static int GetThickness(this PCB.IPCB_LayerObject layerObj)
+    public static int GetThickness(this RT_PCB.IPCB_LayerObject layerObj)
     {
         if (layerObj.IsElectrical())
         {
             // The cast is assumed to succeed for every electrical layer. If it does not, the
             // null-forgiving operator leads to a null reference exception.
-            return (layerObj as PCB.IPCB_ElectricalLayer)!.GetState_CopperThickness();
+            return (layerObj as RT_PCB.IPCB_ElectricalLayer)!.GetState_CopperThickness();
         }
 
         if (layerObj.IsDielectric())
         {
-            return (layerObj as PCB.IPCB_DielectricLayer)!.GetState_DielectricHeight();
+            return (layerObj as RT_PCB.IPCB_DielectricLayer)!.GetState_DielectricHeight();
         }
 
         // Layers that are neither electrical nor dielectric, such as mechanical layers, report a
@@ -361,7 +361,7 @@ public static class PcbHelper
     /// <param name="board">The <see cref="PCB.IPCB_Board"/>. Mandatory.</param>
     /// <param name="layerObj">The layer object</param>
     /// <returns>True if the layer is bottom-oriented</returns>
-    public static bool IsBottomOrientedLayer(this PCB.IPCB_Board board, PCB.IPCB_LayerObject layerObj)
+    public static bool IsBottomOrientedLayer(this RT_PCB.IPCB_Board board, RT_PCB.IPCB_LayerObject layerObj)
     {
         var layerObject = new PCB.V7_Layer(PCB.IPCB_LayerObjectHelper.V7_LayerID(layerObj));
         if (layerObject.IsBottomSideLayer())
@@ -373,8 +373,8 @@ public static class PcbHelper
         // bottom, so the copper orientation decides.
         if (layerObject.IsElectricalLayer())
         {
-            return PCB.IPCB_ElectricalLayer2Helper.GetState_CopperOrientation(layerObj as PCB.IPCB_ElectricalLayer2) ==
-                   PCB.TCopperOrientation.Below;
+            return PCB.IPCB_ElectricalLayer2Helper.GetState_CopperOrientation(layerObj as RT_PCB.IPCB_ElectricalLayer2) ==
+                   RT_PCB.TCopperOrientation.Below;
         }
 
         if (layerObject.IsDielectricLayer())
@@ -382,10 +382,10 @@ public static class PcbHelper
             // A dielectric takes its orientation from the electrical layer before it in the stack.
             // When there is no such layer, for example at the top of the stack, the method falls
             // through to false.
-            var dielectricLayer = PCB.IPCB_LayerStackBaseHelper.Previous(PCB.IPCB_BoardHelper.GetState_LayerStack(board), PCB.TLayerClassID.eLayerClass_Electrical, layerObj);
+            var dielectricLayer = PCB.IPCB_LayerStackBaseHelper.Previous(PCB.IPCB_BoardHelper.GetState_LayerStack(board), RT_PCB.TLayerClassID.eLayerClass_Electrical, layerObj);
             if (dielectricLayer is not null)
-                return PCB.IPCB_ElectricalLayer2Helper.GetState_CopperOrientation(dielectricLayer as PCB.IPCB_ElectricalLayer2) ==
-                       PCB.TCopperOrientation.Below;
+                return PCB.IPCB_ElectricalLayer2Helper.GetState_CopperOrientation(dielectricLayer as RT_PCB.IPCB_ElectricalLayer2) ==
+                       RT_PCB.TCopperOrientation.Below;
         }
 
         return false;
@@ -397,15 +397,15 @@ public static class PcbHelper
     /// <param name="pcbBoard">The <see cref="PCB.IPCB_Board"/> interface</param>
     /// <param name="pcbPad">The <see cref="PCB.IPCB_Pad"/> pad which we investigate</param>
     /// <returns>An <see cref="IEnumerable{T}"/> which iterates over the electrical layers the pad is defined in</returns>
-    public static IEnumerable<PCB.IPCB_ElectricalLayer> GetPadLayers(this PCB.IPCB_Board pcbBoard, PCB.IPCB_Pad pcbPad)
+    public static IEnumerable<RT_PCB.IPCB_ElectricalLayer> GetPadLayers(this RT_PCB.IPCB_Board pcbBoard, RT_PCB.IPCB_Pad pcbPad)
     {
         var layerObjId = new PCB.V7_Layer(PCB.IPCB_PrimitiveHelper.GetState_Layer(pcbPad));
         // The cast assumes that every layer passing the InElectricalLayers test implements the
         // electrical layer interface, or enumeration throws.
         var electricalLayers = pcbBoard.GetLayerObjects(includeDielectrics: false, includeMechanical: false)
-            .Where(l => new PCB.V7_Layer(PCB.IPCB_LayerObjectHelper.V7_LayerID(l)).InElectricalLayers()).Cast<PCB.IPCB_ElectricalLayer>().ToList();
+            .Where(l => new PCB.V7_Layer(PCB.IPCB_LayerObjectHelper.V7_LayerID(l)).InElectricalLayers()).Cast<RT_PCB.IPCB_ElectricalLayer>().ToList();
 
-        var layerObjects = new List<PCB.IPCB_ElectricalLayer>();
+        var layerObjects = new List<RT_PCB.IPCB_ElectricalLayer>();
         // multi layer pads exist in all layers
         if (layerObjId.IsMultiLayer())
         {
@@ -432,7 +432,7 @@ public static class PcbHelper
     /// <param name="pcbBoard">The <see cref="PCB.IPCB_Board"/> interface</param>
     /// <param name="prim">The primitive</param>
     /// <returns>An <see cref="PCB.IPCB_LayerObject"/> interface to the layer where the primitive lies, or null if not found or it's a multilayer object (i.e. via, multi-layer pad)</returns>
-    public static PCB.IPCB_LayerObject? GetPrimitiveLayer(this PCB.IPCB_Board pcbBoard, PCB.IPCB_Primitive prim)
+    public static RT_PCB.IPCB_LayerObject? GetPrimitiveLayer(this RT_PCB.IPCB_Board pcbBoard, RT_PCB.IPCB_Primitive prim)
     {
         var layerObjId = new PCB.V7_Layer(PCB.IPCB_PrimitiveHelper.GetState_Layer(prim));
         // Vias and multi-layer pads have no single layer, so null here does not mean that the
@@ -455,22 +455,22 @@ public static class PcbHelper
     /// <param name="prim">The <see cref="PCB.IPCB_Primitive"/> interface to the primitive</param>
     /// <param name="layer">The <see cref="PCB.V7_LayerBase"/>  layer</param>
     /// <returns>True if the pad is defined on the layer</returns>
-    public static bool DefinedOnLayer(this PCB.IPCB_Primitive prim, PCB.V7_LayerBase layer)
+    public static bool DefinedOnLayer(this RT_PCB.IPCB_Primitive prim, PCB.V7_LayerBase layer)
     {
         var objId = PCB.IPCB_PrimitiveHelper.GetState_ObjectID(prim);
 
         var valid = false;
         switch (objId)
         {
-            case PCB.TObjectId.ePadObject:
-                var pad = prim as PCB.IPCB_Pad;
+            case RT_PCB.TObjectId.ePadObject:
+                var pad = prim as RT_PCB.IPCB_Pad;
                 // A pad counts as present on a layer only when its X size there is positive. A
                 // zero size means the pad is not defined on that layer.
                 valid = pad!.GetState_XSizeOnLayer(layer) > 0;
 
                 break;
-            case PCB.TObjectId.eViaObject:
-                var via = prim as PCB.IPCB_Via;
+            case RT_PCB.TObjectId.eViaObject:
+                var via = prim as RT_PCB.IPCB_Via;
                 valid = via!.GetState_SizeOnLayer(layer) > 0; // if is 0 it means that it is not in the range
                 break;
 
@@ -490,7 +490,7 @@ public static class PcbHelper
     /// <param name="prim">The <see cref="PCB.IPCB_Primitive"/> interface to the primitive</param>
     /// <param name="layer">The <see cref="PCB.IPCB_LayerObject"/> layer</param>
     /// <returns>True if the pad is defined on the layer</returns>
-    public static bool DefinedOnLayer(this PCB.IPCB_Primitive prim, PCB.IPCB_LayerObject layer)
+    public static bool DefinedOnLayer(this RT_PCB.IPCB_Primitive prim, RT_PCB.IPCB_LayerObject layer)
     {
         var layerObject = PCB.IPCB_LayerObjectHelper.V7_LayerID(layer);
         return prim.DefinedOnLayer(layerObject);
@@ -503,7 +503,7 @@ public static class PcbHelper
     /// <param name="acceptPrimitiveFunc">A delegate used to explicitly accept or decline certain <see cref="PCB.IPCB_Primitive"/> objects</param>
     /// <param name="objectIds">The types of objects to iterate on, from <see cref="PCB.TObjectId"/>. If none provided, all primitives shall iterate</param>
     /// <returns>An <see cref="IEnumerable{T}"/> of type <see cref="PCB.IPCB_Primitive"/> which iterates on the group objects</returns>
-    public static IEnumerable<PCB.IPCB_Primitive> GetGroupObjects(this PCB.IPCB_Group pcbGroup, Predicate<PCB.IPCB_Primitive>? acceptPrimitiveFunc = null, params PCB.TObjectId[] objectIds)
+    public static IEnumerable<RT_PCB.IPCB_Primitive> GetGroupObjects(this RT_PCB.IPCB_Group pcbGroup, Predicate<RT_PCB.IPCB_Primitive>? acceptPrimitiveFunc = null, params RT_PCB.TObjectId[] objectIds)
     {
         var groupIterator = PCB.IPCB_GroupHelper.GroupIterator_Create(pcbGroup);
         try
@@ -539,11 +539,11 @@ public static class PcbHelper
     /// </summary>
     /// <param name="prim">The <see cref="PCB.IPCB_Primitive"/> interface</param>
     /// <returns>An <see cref="IEnumerable{T}"/> of type <see cref="PCB.IPCB_Primitive"/> which iterates on all innermost selected elements</returns>
-    public static IEnumerable<PCB.IPCB_Primitive> ExpandPrimitive(this PCB.IPCB_Primitive prim)
+    public static IEnumerable<RT_PCB.IPCB_Primitive> ExpandPrimitive(this RT_PCB.IPCB_Primitive prim)
     {
         // The primitive itself always comes first, before any group members or component texts.
         yield return prim;
-        if (prim is PCB.IPCB_Group group)
+        if (prim is RT_PCB.IPCB_Group group)
         {
             foreach (var innerPrim in group.GetGroupObjects())
             {
@@ -551,7 +551,7 @@ public static class PcbHelper
             }
         }
 
-        if (prim is PCB.IPCB_Component comp)
+        if (prim is RT_PCB.IPCB_Component comp)
         {
             // A component yields its name and comment text primitives as well as its group
             // members, because a component also matches the group case above.
@@ -565,7 +565,7 @@ public static class PcbHelper
     /// </summary>
     /// <param name="pcbPrim">The primitive</param>
     /// <returns>True if the primitive belongs to a split plane</returns>
-    public static bool BelongsToSplitPlane(this PCB.IPCB_Primitive pcbPrim)
+    public static bool BelongsToSplitPlane(this RT_PCB.IPCB_Primitive pcbPrim)
     {
         // A primitive that is in a polygon but has no polygon parent is taken to be a split-plane
         // member.
@@ -577,12 +577,12 @@ public static class PcbHelper
     /// </summary>
     /// <param name="pcbPrim">The primitive</param>
     /// <returns>The <see cref="PCB.IPCB_SplitPlane"/> interface where the primitive lies</returns>
-    public static PCB.IPCB_SplitPlane? GetParentSplitPlane(this PCB.IPCB_Primitive pcbPrim)
+    public static RT_PCB.IPCB_SplitPlane? GetParentSplitPlane(this RT_PCB.IPCB_Primitive pcbPrim)
     {
         if (pcbPrim.GetState_Board() is not null)
         {
-            var splitPlanes = pcbPrim.GetState_Board().GetBoardObjects(null, null, PCB.TObjectId.eSplitPlaneObject)
-                .Cast<PCB.IPCB_SplitPlane>().ToList();
+            var splitPlanes = pcbPrim.GetState_Board().GetBoardObjects(null, null, RT_PCB.TObjectId.eSplitPlaneObject)
+                .Cast<RT_PCB.IPCB_SplitPlane>().ToList();
 
             // This is a linear search through every split plane and each of its members, so the
             // cost grows with board size on every call.
@@ -603,7 +603,7 @@ public static class PcbHelper
     /// </summary>
     /// <param name="pcbPrim">The primitive</param>
     /// <returns>The <see cref="PCB.IPCB_Net"/> object attached to the primitive, or null if not found</returns>
-    public static PCB.IPCB_Net? GetPrimitiveNet(this PCB.IPCB_Primitive pcbPrim)
+    public static RT_PCB.IPCB_Net? GetPrimitiveNet(this RT_PCB.IPCB_Primitive pcbPrim)
     {
         var prim = pcbPrim.GetState_Net();
         // A primitive without its own net falls back to the net of its polygon, and then to the
@@ -628,10 +628,10 @@ public static class PcbHelper
     /// Every split plane on the board is poured again. The list is built before any pour so that
     /// the board iterator is closed by then.
     /// </summary>
-    public static void RepourSplitPlanes(this PCB.IPCB_Board pcbBoard)
+    public static void RepourSplitPlanes(this RT_PCB.IPCB_Board pcbBoard)
     {
-        var splitPlanes = pcbBoard.GetBoardObjects(null, null, PCB.TObjectId.eSplitPlaneObject)
-            .Cast<PCB.IPCB_SplitPlane>().ToList();
+        var splitPlanes = pcbBoard.GetBoardObjects(null, null, RT_PCB.TObjectId.eSplitPlaneObject)
+            .Cast<RT_PCB.IPCB_SplitPlane>().ToList();
 
         foreach (var pour in splitPlanes)
         {
@@ -649,7 +649,7 @@ public static class PcbHelper
     /// <param name="objectIds">The object Ids which represent primitives to iterate on, from <see cref="PCB.TObjectId"/> enum. If omitted, all primitives shall be iterated.</param>
     /// <returns>An <see cref="IEnumerable{T}"/> which iterates on objects at a certain coordinate
     /// on the board and returns <see cref="PCB.IPCB_Primitive"/> primitives</returns>
-    public static IEnumerable<PCB.IPCB_Primitive> GetPrimitivesAtPoint(this PCB.IPCB_Board board, int x, int y, PCB.V7_LayerBase layer, params PCB.TObjectId[] objectIds)
+    public static IEnumerable<RT_PCB.IPCB_Primitive> GetPrimitivesAtPoint(this RT_PCB.IPCB_Board board, int x, int y, PCB.V7_LayerBase layer, params RT_PCB.TObjectId[] objectIds)
     {
         // A fresh layer set is built on every call and holds only the given layer.
         var cachedLayerSet = PCB.IPCB_LayerSetUtilsHelper.CreateLayerSet(PCB.IPCB_ServerInterfaceHelper.LayerSet(PCB.GlobalVars.PCBServer));
@@ -667,7 +667,7 @@ public static class PcbHelper
     /// <param name="objectIds">The object Ids which represent primitives to iterate on, from <see cref="PCB.TObjectId"/> enum. If omitted, all primitives shall be iterated.</param>
     /// <returns>An <see cref="IEnumerable{T}"/> which iterates on objects at a certain coordinate
     /// on the board and returns <see cref="PCB.IPCB_Primitive"/> primitives</returns>
-    public static IEnumerable<PCB.IPCB_Primitive> GetPrimitivesAtPoint(this PCB.IPCB_Board board, int x, int y, PCB.IPCB_LayerSet layerSet, params PCB.TObjectId[] objectIds)
+    public static IEnumerable<RT_PCB.IPCB_Primitive> GetPrimitivesAtPoint(this RT_PCB.IPCB_Board board, int x, int y, RT_PCB.IPCB_LayerSet layerSet, params RT_PCB.TObjectId[] objectIds)
     {
         var boardIterator = PCB.IPCB_BoardHelper.SpatialIterator_Create(board);
         try
@@ -704,7 +704,7 @@ public static class PcbHelper
     /// layer at a lower index than its high layer. If either layer is not in the list, both outputs
     /// stay null.
     /// </summary>
-    public static void GetViaConnectedLayers(this PCB.IPCB_Board board, PCB.IPCB_Via via, List<PCB.IPCB_LayerObject> electricalLayers, out PCB.IPCB_LayerObject? topLayer, out PCB.IPCB_LayerObject? bottomLayer)
+    public static void GetViaConnectedLayers(this RT_PCB.IPCB_Board board, RT_PCB.IPCB_Via via, List<RT_PCB.IPCB_LayerObject> electricalLayers, out RT_PCB.IPCB_LayerObject? topLayer, out RT_PCB.IPCB_LayerObject? bottomLayer)
     {
         topLayer = null;
         bottomLayer = null;
@@ -742,7 +742,7 @@ public static class PcbHelper
         }
     }
     
-    public static void GetViaConnectedLayers(this PCB.IPCB_Board board, PCB.IPCB_Via via, out PCB.IPCB_LayerObject? topLayer, out PCB.IPCB_LayerObject? bottomLayer)
+    public static void GetViaConnectedLayers(this RT_PCB.IPCB_Board board, RT_PCB.IPCB_Via via, out RT_PCB.IPCB_LayerObject? topLayer, out RT_PCB.IPCB_LayerObject? bottomLayer)
     {
         // This overload builds the electrical layer list again on each call. Use the other
         // overload when many vias are checked.

@@ -15,9 +15,9 @@ public static class SchHelper
     /// <param name="container">The current container</param>
     /// <param name="objectIdList">A list of ObjectIds to be considered as filter, or all of them if empty</param>
     /// <param name="action">The method of type Action{T} to be executed for all the objects, where T is of type ISch_</param>
-    public static void ItemsAction<T>(this SCH.ISch_BasicContainer container, SCH.TObjectSet objectIdList,
+    public static void ItemsAction<T>(this Rt_Schematic.ISch_BasicContainer container, SCH.TObjectSet objectIdList,
         Action<T> action)
-        where T : class, SCH.ISch_BasicContainer
+        where T : class, Rt_Schematic.ISch_BasicContainer
     {
         // The check is made here because the lambda below would otherwise fail only when the first
         // matching item is found.
@@ -35,16 +35,16 @@ public static class SchHelper
         });
     }
 
-    private static void ItemsAction<T>(this SCH.ISch_BasicContainer container, SCH.TObjectSet objectIdList,
+    private static void ItemsAction<T>(this Rt_Schematic.ISch_BasicContainer container, SCH.TObjectSet objectIdList,
         Func<T, bool> func)
-        where T : class, SCH.ISch_BasicContainer
+        where T : class, Rt_Schematic.ISch_BasicContainer
     {
         var schIterator = SCH.ISch_BasicContainerHelper.SchIterator_Create(container);
         try
         {
             // Depth 2 also visits the children of the container's direct items, not just the top
             // level.
-            schIterator.SetState_IterationDepth(SCH.TIterationDepth.eIterateAllLevels);
+            schIterator.SetState_IterationDepth(Rt_Schematic.TIterationDepth.eIterateAllLevels);
             if (objectIdList is null)
             {
                 objectIdList = new SCH.TObjectSet();
@@ -54,7 +54,7 @@ public static class SchHelper
             // set passed in by the caller is changed in place.
             if (objectIdList!.Count == 0)
             {
-                foreach (SCH.TObjectId id in Enum.GetValues(typeof(SCH.TObjectId)))
+                foreach (Rt_Schematic.TObjectId id in Enum.GetValues(typeof(Rt_Schematic.TObjectId)))
                 {
                     objectIdList.Add(id);
                 }

@@ -1,0 +1,47 @@
+using Basic;
+using RT_PCB;
+
+namespace PCB
+{
+    /// <summary>
+    /// Calls on a board given as an argument, for callers that hold it as a parameter.
+    /// </summary>
+    public static class IPCB_BoardHelper
+    {
+        public static IPCB_BoardIterator BoardIterator_Create(IPCB_Board board) => board.BoardIterator_Create();
+
+        public static void BoardIterator_Destroy(IPCB_Board board, ref IPCB_BoardIterator argIterator) => board.BoardIterator_Destroy(ref argIterator);
+
+        public static IPCB_SpatialIterator SpatialIterator_Create(IPCB_Board board) => board.SpatialIterator_Create();
+
+        public static void SpatialIterator_Destroy(IPCB_Board board, ref IPCB_SpatialIterator argIterator) => board.SpatialIterator_Destroy(ref argIterator);
+
+        public static IPCB_BoardOutline GetState_BoardOutline(IPCB_Board board) => board.GetState_BoardOutline();
+
+        public static IPCB_BoardOutline CreateBoardOutline(IPCB_Board board) => board.CreateBoardOutline();
+
+        public static void SetState_Navigate_HighlightObjectList(IPCB_Board board, EDP.THighlightMethodSet argHighlightMethods, bool argClearExisting) => board.SetState_Navigate_HighlightObjectList(new RT_Workspace.THighlightMethodSet(argHighlightMethods.ToArray()), argClearExisting);
+
+        public static IPCB_MasterLayerStack GetState_MasterStack(IPCB_Board board) => board.GetState_MasterStack();
+
+        public static IPCB_LayerStack GetState_LayerStack(IPCB_Board board) => board.GetState_LayerStack();
+
+        public static IPCB_LayerStack_V7 GetState_LayerStack_V7(IPCB_Board board) => board.GetState_LayerStack_V7();
+
+        public static IPCB_LayerObjectIterator LayerIterator(IPCB_Board board) => board.LayerIterator();
+
+        public static TUnit GetState_DisplayUnit(IPCB_Board board) => board.GetState_DisplayUnit();
+
+        public static void SetState_DisplayUnit(IPCB_Board board, TUnit argn) => board.SetState_DisplayUnit(argn);
+
+        public static IPCB_GraphicalView GetState_MainGraphicalView(IPCB_Board board) => board.GetState_MainGraphicalView();
+
+        public static IPCB_Primitive GetState_SelectecObject(IPCB_Board board, int argIndex) => board.GetState_SelectecObject(argIndex);
+
+        public static IPCB_PinPairsManager GetState_PinPairsManager(IPCB_Board board) => board.GetState_PinPairsManager();
+
+        public static IPCB_Sheet GetState_PCBSheet(IPCB_Board board) => board.GetState_PCBSheet();
+
+        public static IPCB_DrillLayerPair GetState_LayerPairByPairEx(IPCB_Board board, TV7_Layer argLowLayer, TV7_Layer argHighLayer, TDrillLayerPairType argDrillLayerPairType) => board.GetState_LayerPairByPairEx(argLowLayer, argHighLayer, argDrillLayerPairType);
+    }
+}
