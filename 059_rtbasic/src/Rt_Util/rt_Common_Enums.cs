@@ -85,7 +85,7 @@ namespace Rt_Util
         public const TPaintColorMode Last = TPaintColorMode.ePaintColorMode_MonochromeBackground;
     }
 
-    public enum TPaintScaleMode { psmScreen, psmDefault, psmPrint }
+    public enum TPaintScaleMode { psmScreen, psmDefault, psmPrint, ePaintScaleMode_AutoScale }
     public static class TPaintScaleModeConsts
     {
         public const TPaintScaleMode First = TPaintScaleMode.psmScreen;

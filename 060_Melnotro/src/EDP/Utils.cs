@@ -352,6 +352,15 @@ public class Utils
         return CreateInterfaceFromLibrary<ISupplierManager>(IntegratedLibraryName, "LibApi_GetSupplierManager", ref integratedLibraryHandle);
     }
 
+    /// <summary>
+    /// The BOM engine's factory: the host's BomManagerFactory server module (019), started first.
+    /// </summary>
+    public static RT_BOM2.IBomManagerFactory GetBomManagerFactory()
+    {
+        DXP.GlobalVars.ClientAPIAgile?.StartServer(RT_BOM2.Consts.cBomManagerFactoryServerName);
+        return DXP.GlobalVars.Client?.GetServerModuleByName(RT_BOM2.Consts.cBomManagerFactoryServerName) as RT_BOM2.IBomManagerFactory;
+    }
+
     public static IIntegratedLibraryManager LoadIntegratedLibraryManager()
     {
         DXP.GlobalVars.ClientAPIAgile?.StartServer(IntegratedLibraryServerName);

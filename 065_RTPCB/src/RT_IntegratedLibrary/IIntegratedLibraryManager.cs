@@ -43,6 +43,8 @@ namespace RT_IntegratedLibrary
         string FindDatafileEntitySourceDatafilePathEx(RT_Library.TLibIdentifierKind argLibIdentifierKind, [In, MarshalAs(UnmanagedType.BStr)] string argLibraryIdentifier, [In, MarshalAs(UnmanagedType.BStr)] string argEntityName, [In, MarshalAs(UnmanagedType.BStr)] string argDatafileKind, [MarshalAs(UnmanagedType.I1)] bool argUseIntAndDBLibraries, [MarshalAs(UnmanagedType.I1)] bool argIgnoreNotLoadedLibraries);
         [return: MarshalAs(UnmanagedType.I1)]
         bool FindLibraryInformation(RT_Library.TLibIdentifierKind argLibIdentifierKind, [In, MarshalAs(UnmanagedType.BStr)] string argLibraryIdentifier, [In, MarshalAs(UnmanagedType.BStr)] string argComponentName, [MarshalAs(UnmanagedType.BStr)] out string argDocumentPath, [MarshalAs(UnmanagedType.BStr)] out string argLibraryPath);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IDatabaseLibDocument GetAvailableDBLibDocAtPath([In, MarshalAs(UnmanagedType.BStr)] string argLibraryPath);
         void CreateIntegratedLibrary([In, MarshalAs(UnmanagedType.Interface)] RT_Workspace.IProject argProject, [In, MarshalAs(UnmanagedType.BStr)] string argOutputPath, [MarshalAs(UnmanagedType.I1)] bool argOpenOutputs);
     }
 }

@@ -19,6 +19,7 @@ public enum TLibraryType : int
    eLibSimMdl     = 10,
    eLibSimCkt     = 11,
    eLibSimCir     = 12,
+   eLibSourceSchematicLibrary = 13,
 };
 
 /// <summary>

@@ -10,5 +10,7 @@ namespace RT_IntegratedLibrary
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IModelTypeManager
     {
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IModelType ModelTypeFromName([In, MarshalAs(UnmanagedType.BStr)] string argName);
     }
 }

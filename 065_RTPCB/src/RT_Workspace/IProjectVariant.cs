@@ -14,5 +14,15 @@ namespace RT_Workspace
         string DM_UniqueId();
         [return: MarshalAs(UnmanagedType.BStr)]
         string DM_Description();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string DM_Name();
+        int DM_ParameterCount();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IParameter DM_Parameters(int argIndex);
+        /// <summary>
+        /// Null when the variant leaves the component with that designator as it is.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IComponentVariation DM_FindComponentVariationByDesignator([MarshalAs(UnmanagedType.BStr)] string argDesignator);
     }
 }

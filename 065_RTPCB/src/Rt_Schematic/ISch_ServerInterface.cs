@@ -41,6 +41,12 @@ namespace Rt_Schematic
         ISch_Component LoadComponent(RT_Library.TLibIdentifierKind argLibIdentifierKind, [In, MarshalAs(UnmanagedType.BStr)] string argLibraryIdentifier, [In, MarshalAs(UnmanagedType.BStr)] string argDesignItemId);
 
         [return: MarshalAs(UnmanagedType.Interface)]
+        ISch_Component LoadComponentFromLibrary([In, MarshalAs(UnmanagedType.BStr)] string argLibReference, [In, MarshalAs(UnmanagedType.BStr)] string argLibraryPath);
+
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ISch_Component LoadComponentFromDatabaseLibrary([In, MarshalAs(UnmanagedType.BStr)] string argDbLibPath, [In, MarshalAs(UnmanagedType.BStr)] string argTableName, [In, MarshalAs(UnmanagedType.BStr)] string argDesignItemId);
+
+        [return: MarshalAs(UnmanagedType.Interface)]
         ISch_Component LoadComponentFromLibraryWrapped([In, MarshalAs(UnmanagedType.BStr)] string argLibReference, [In, MarshalAs(UnmanagedType.BStr)] string argLibraryPath);
 
         [return: MarshalAs(UnmanagedType.Interface)]

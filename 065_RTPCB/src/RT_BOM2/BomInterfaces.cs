@@ -1,0 +1,96 @@
+using System;
+using System.Runtime.InteropServices;
+using RT_Workspace;
+
+namespace RT_BOM2
+{
+    // The host's BOM engine as 224 calls it. 011 (Proxy*) and 019 (BomManagerFactory) implement
+    // these interfaces with more members; add those members when those parts enter the build.
+
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IBomManagerFactory
+    {
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IBomManager GetManagerForProject([MarshalAs(UnmanagedType.Interface)] IProject project);
+    }
+
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IBomManager
+    {
+        void Update([MarshalAs(UnmanagedType.I1)] bool argForceUpdate, [MarshalAs(UnmanagedType.I1)] bool argWait);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IBomManagerOptions GetOptions();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IBomSchema GetSchema();
+    }
+
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IBomManagerOptions
+    {
+        void SetAutoGroup([MarshalAs(UnmanagedType.I1)] bool value);
+        void SetGroupOrder([MarshalAs(UnmanagedType.BStr)] string value);
+    }
+
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IBomSchema
+    {
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IBomComponentList GetComponents();
+    }
+
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IBomComponentList
+    {
+        int GetCount();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IBomComponent GetItem(int index);
+    }
+
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IBomComponent
+    {
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IBomParameterDictionary GetParameters();
+    }
+
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IBomParameterDictionary
+    {
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IBomParameterEnumerator GetEnumerator();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetStrValue([MarshalAs(UnmanagedType.BStr)] string name);
+    }
+
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IBomParameterEnumerator
+    {
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IBomParameter GetCurrent();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool MoveNext();
+        void Reset();
+    }
+
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IBomParameterDefinition
+    {
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetName();
+    }
+
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IBomParameter : IBomParameterDefinition
+    {
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace RT_IntegratedLibrary
+{
+    /// <summary>
+    /// A kind of model library (PCBLIB, SCHLIB ...), as the model type manager knows it.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IModelType
+    {
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IModelEditor Editor();
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace RT_Workspace
+{
+    /// <summary>
+    /// How one component (by designator) differs in a project variant: not fitted, or fitted as an
+    /// alternate part with its own parameter values.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IComponentVariation
+    {
+        TVariationKind DM_VariationKind();
+        /// <summary>
+        /// Null when the variation does not change that parameter.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IParameterVariation DM_FindParameterVariation([MarshalAs(UnmanagedType.BStr)] string argParameterName);
+    }
+}

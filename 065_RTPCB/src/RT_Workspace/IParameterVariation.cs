@@ -1,0 +1,16 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace RT_Workspace
+{
+    /// <summary>
+    /// A parameter value a component variation sets in place of the component's own.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IParameterVariation
+    {
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string DM_VariedValue();
+    }
+}
