@@ -34,13 +34,13 @@ public enum TModelEditContext : int
 };
 
 /// <summary>
-/// First and Last bound the declared TLibraryType values, 0 through 12, so a loop from First to
-/// Last visits each one once. Last must move if a value is added after eLibSimCir.
+/// First and Last bound the declared TLibraryType values, 0 through 13, so a loop from First to
+/// Last visits each one once. Last must move if a value is added after eLibSourceSchematicLibrary.
 /// </summary>
 public static class TLibraryTypeConsts
 {
    public const TLibraryType First = TLibraryType.eLibIntegrated;
-   public const TLibraryType Last = TLibraryType.eLibSimCir;
+   public const TLibraryType Last = TLibraryType.eLibSourceSchematicLibrary;
 }
 
 public static class TModelEditContextConsts

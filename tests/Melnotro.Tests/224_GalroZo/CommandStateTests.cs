@@ -1,7 +1,9 @@
+extern alias galrozo;
 using System;
 using System.Collections.Generic;
 using RT_ClientServerInterface;
 using Xunit;
+using GalroZoCommands = galrozo::Commands;
 
 namespace Melnotro.Tests.GalroZo
 {
@@ -15,7 +17,7 @@ namespace Melnotro.Tests.GalroZo
     {
         private delegate void GetState(IServerDocumentView context, ref string parameters, ref bool enabled, ref bool isChecked, ref bool visible, ref string caption, ref string imageFile);
 
-        private static bool EnabledFor(string focusedKind, Func<Commands, GetState> command)
+        private static bool EnabledFor(string focusedKind, Func<GalroZoCommands, GetState> command)
         {
             var document = focusedKind == null ? null : HostObject.Of<IDXPDocument>(
                 new Dictionary<string, Func<object[], object>> { ["DM_DocumentKind"] = a => focusedKind },
@@ -25,7 +27,7 @@ namespace Melnotro.Tests.GalroZo
 
             string parameters = "", caption = "", imageFile = "";
             bool enabled = true, isChecked = false, visible = true;
-            command(new Commands())(null, ref parameters, ref enabled, ref isChecked, ref visible, ref caption, ref imageFile);
+            command(new GalroZoCommands())(null, ref parameters, ref enabled, ref isChecked, ref visible, ref caption, ref imageFile);
             return enabled;
         }
 
