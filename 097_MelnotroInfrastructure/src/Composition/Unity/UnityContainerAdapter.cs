@@ -3,53 +3,46 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using Unity;
+using Unity.Injection;
+using Unity.Lifetime;
+using Unity.Resolution;
 
 namespace Melnotro.Infrastructure.Composition.Unity
 {
     /// <summary>
-    /// The program's <see cref="IDIContainer"/>. It resolves as a Unity container does: a registered
-    /// type is made through its public constructor with the most parameters that can all be filled
-    /// (from overrides by name, from the container, or from their defaults); an unregistered concrete
-    /// class is made the same way; the container resolves itself as IDIContainer. Named
-    /// registrations are what ResolveAll returns. A child container sees its parents'
-    /// registrations and may override them.
-    /// The Unity library itself is not served here, so the resolution is done in this class.
+    /// The program's <see cref="IDIContainer"/> over a Unity container: registrations and resolves
+    /// go to Unity, which makes a type through its public constructor with the most parameters it
+    /// can fill, and an unregistered concrete class the same way. Overrides given to a resolve are
+    /// Unity parameter overrides by name (and type, when given); those given to a registration fill
+    /// the named parameters whenever Unity makes that registration. The container resolves itself
+    /// as IDIContainer. Named registrations are what ResolveAll returns. A child container sees its
+    /// parents' registrations and may override them.
     /// </summary>
     public class UnityContainerAdapter : IDIContainer
     {
-        private readonly UnityContainerAdapter parent;
-        private readonly Dictionary<(Type, string), Registration> registrations = new Dictionary<(Type, string), Registration>();
-        private readonly Dictionary<Registration, object> perContainerInstances = new Dictionary<Registration, object>();
-        private readonly List<IDisposable> owned = new List<IDisposable>();
-        private readonly List<UnityContainerAdapter> children = new List<UnityContainerAdapter>();
-        private readonly object sync = new object();
-        private bool disposed;
-
-        [ThreadStatic] private static HashSet<Type> building;
+        private readonly IUnityContainer container;
 
         public UnityContainerAdapter()
+            : this(new UnityContainer())
         {
         }
 
-        private UnityContainerAdapter(UnityContainerAdapter parent)
+        private UnityContainerAdapter(IUnityContainer container)
         {
-            this.parent = parent;
+            this.container = container;
+            // Not owned by Unity: disposing the Unity container must not call back into this adapter.
+            container.RegisterInstance(typeof(IDIContainer), null, this, new ExternallyControlledLifetimeManager());
         }
 
-        public object Engine => this;
+        public object Engine => container;
 
         public void Configure(Action<IContainerConfiguration> configuration)
         {
-            configuration(new Configuration(this));
+            configuration(new Configuration(container));
         }
 
-        public IDIContainer CreateChildContainer()
-        {
-            var child = new UnityContainerAdapter(this);
-            lock (sync)
-                children.Add(child);
-            return child;
-        }
+        public IDIContainer CreateChildContainer() => new UnityContainerAdapter(container.CreateChildContainer());
 
         public object Resolve(Type type, params CtorParameterOverride[] ctorParams) => Resolve(type, null, ctorParams);
 
@@ -57,20 +50,34 @@ namespace Melnotro.Infrastructure.Composition.Unity
 
         public object Resolve(Type type, string name, params CtorParameterOverride[] ctorParams)
         {
-            if (!TryResolveCore(type, name, ctorParams, out var instance, out var failure))
-                throw new InvalidOperationException($"Can not resolve {type.FullName}{(name == null ? "" : $" named '{name}'")}: {failure}");
-            return instance;
+            try
+            {
+                return container.Resolve(type, name, Overrides(ctorParams));
+            }
+            catch (ResolutionFailedException e)
+            {
+                throw new InvalidOperationException($"Can not resolve {type.FullName}{(name == null ? "" : $" named '{name}'")}: {e.Message}", e);
+            }
         }
 
-        public object TryResolve(Type type, string name, params CtorParameterOverride[] ctorParams) =>
-            TryResolveCore(type, name, ctorParams, out var instance, out _) ? instance : null;
+        public object TryResolve(Type type, string name, params CtorParameterOverride[] ctorParams)
+        {
+            try
+            {
+                return container.Resolve(type, name, Overrides(ctorParams));
+            }
+            catch (ResolutionFailedException)
+            {
+                return null;
+            }
+        }
 
         public IEnumerable ResolveAll(Type type, params CtorParameterOverride[] ctorParams) =>
             ResolveAllCore(type, false, ctorParams);
 
         public bool IsRegistered(Type type) => IsRegistered(type, null);
 
-        public bool IsRegistered(Type type, string name) => Find(type, name, out _) != null;
+        public bool IsRegistered(Type type, string name) => container.IsRegistered(type, name);
 
         public T Resolve<T>(params CtorParameterOverride[] ctorParams) => (T)Resolve(typeof(T), null, ctorParams);
 
@@ -89,267 +96,134 @@ namespace Melnotro.Infrastructure.Composition.Unity
         public bool IsRegistered<T>(string name) => IsRegistered(typeof(T), name);
 
         /// <summary>
-        /// Disposes the child containers, then the objects this container made and owns, last made
-        /// first. Instances given to it and External objects are left alone.
+        /// Disposes the Unity container: its child containers, then the objects it owns (those of
+        /// Singleton, ContainerControlled, Hierarchical and PerContainer registrations, instances
+        /// included). Transient objects and External ones are left alone.
         /// </summary>
         public void Dispose()
         {
-            List<IDisposable> toDispose;
-            List<UnityContainerAdapter> childList;
-            lock (sync)
-            {
-                if (disposed)
-                    return;
-                disposed = true;
-                toDispose = owned.AsEnumerable().Reverse().ToList();
-                childList = children.ToList();
-                owned.Clear();
-                children.Clear();
-                registrations.Clear();
-                perContainerInstances.Clear();
-            }
-
-            foreach (var child in childList)
-                child.Dispose();
-            foreach (var item in toDispose)
-                item.Dispose();
+            container.Dispose();
         }
 
         private List<object> ResolveAllCore(Type type, bool includeDefault, CtorParameterOverride[] ctorParams)
         {
-            var names = new List<string>();
-            for (var c = this; c != null; c = c.parent)
-            {
-                lock (c.sync)
-                {
-                    foreach (var key in c.registrations.Keys)
-                    {
-                        if (key.Item1 == type && (key.Item2 != null || includeDefault) && !names.Contains(key.Item2))
-                            names.Add(key.Item2);
-                    }
-                }
-            }
-
-            return names.Select(n => Resolve(type, n, ctorParams)).ToList();
-        }
-
-        private Registration Find(Type type, string name, out UnityContainerAdapter owner)
-        {
-            for (var c = this; c != null; c = c.parent)
-            {
-                lock (c.sync)
-                {
-                    if (c.registrations.TryGetValue((type, name), out var registration))
-                    {
-                        owner = c;
-                        return registration;
-                    }
-                }
-            }
-
-            owner = null;
-            return null;
-        }
-
-        private bool TryResolveCore(Type type, string name, CtorParameterOverride[] ctorParams, out object instance, out string failure)
-        {
-            failure = null;
-            var registration = Find(type, name, out var owner);
-            if (registration == null)
-            {
-                if (name == null && type == typeof(IDIContainer))
-                {
-                    instance = this;
-                    return true;
-                }
-
-                if (name != null || type.IsAbstract || type.IsInterface || type.IsPrimitive || type == typeof(string)
-                    || type.ContainsGenericParameters)
-                {
-                    instance = null;
-                    failure = "it is not registered";
-                    return false;
-                }
-
-                return TryBuild(type, ctorParams, Array.Empty<CtorParameterOverride>(), this, true, out instance, out failure);
-            }
-
-            if (registration.HasInstance)
-            {
-                instance = registration.Instance;
-                return true;
-            }
-
-            switch (registration.Lifetime)
-            {
-                case LifetimePolicy.Transient:
-                    return TryBuild(registration.TypeTo, ctorParams, registration.CtorParams, this, true, out instance, out failure);
-
-                case LifetimePolicy.Hierarchical:
-                case LifetimePolicy.PerContainer:
-                    lock (sync)
-                    {
-                        if (perContainerInstances.TryGetValue(registration, out instance))
-                            return true;
-                    }
-
-                    if (!TryBuild(registration.TypeTo, ctorParams, registration.CtorParams, this, true, out instance, out failure))
-                        return false;
-                    lock (sync)
-                        perContainerInstances[registration] = instance;
-                    return true;
-
-                default:
-                    // Singleton, ContainerControlled, External, ExternallyControlled: one object for
-                    // the registration, owned (or not, for External) by the registering container.
-                    lock (registration)
-                    {
-                        if (registration.Made)
-                        {
-                            instance = registration.Instance;
-                            return true;
-                        }
-
-                        var owns = registration.Lifetime != LifetimePolicy.External && registration.Lifetime != LifetimePolicy.ExternallyControlled;
-                        if (!TryBuild(registration.TypeTo, ctorParams, registration.CtorParams, owner, owns, out instance, out failure))
-                            return false;
-                        registration.Instance = instance;
-                        registration.Made = true;
-                        return true;
-                    }
-            }
-        }
-
-        private bool TryBuild(Type type, CtorParameterOverride[] overrides, CtorParameterOverride[] registered,
-            UnityContainerAdapter owner, bool owns, out object instance, out string failure)
-        {
-            instance = null;
-            building ??= new HashSet<Type>();
-            if (!building.Add(type))
-            {
-                failure = $"{type.FullName} depends on itself";
-                return false;
-            }
-
+            var overrides = Overrides(ctorParams);
+            var all = new List<object>();
             try
             {
-                var all = (overrides ?? Array.Empty<CtorParameterOverride>()).Concat(registered).ToArray();
-                failure = $"{type.FullName} has no public constructor whose parameters can all be filled";
-                foreach (var ctor in type.GetConstructors().OrderByDescending(c => c.GetParameters().Length))
-                {
-                    if (!TryFill(ctor.GetParameters(), all, out var args, out var parameterFailure))
-                    {
-                        failure = parameterFailure;
-                        continue;
-                    }
+                if (includeDefault && container.IsRegistered(type, null))
+                    all.Add(container.Resolve(type, null, overrides));
+                // Unity's ResolveAll gives the objects of the named registrations, the parents' included.
+                all.AddRange(container.ResolveAll(type, overrides));
+            }
+            catch (ResolutionFailedException e)
+            {
+                throw new InvalidOperationException($"Can not resolve every {type.FullName}: {e.Message}", e);
+            }
 
+            return all;
+        }
+
+        private static ResolverOverride[] Overrides(CtorParameterOverride[] ctorParams) =>
+            (ctorParams ?? Array.Empty<CtorParameterOverride>())
+                .Select(o => o.ParameterType == null
+                    ? new ParameterOverride(o.ParameterName, o.Value)
+                    : new ParameterOverride(o.ParameterType, o.ParameterName, o.Value))
+                .Cast<ResolverOverride>()
+                .ToArray();
+
+        private static LifetimeManager LifetimeManagerFor(LifetimePolicy lifetime)
+        {
+            switch (lifetime)
+            {
+                case LifetimePolicy.Singleton:
+                case LifetimePolicy.ContainerControlled:
+                    return new ContainerControlledLifetimeManager();
+                case LifetimePolicy.Hierarchical:
+                case LifetimePolicy.PerContainer:
+                    return new HierarchicalLifetimeManager();
+                case LifetimePolicy.External:
+                case LifetimePolicy.ExternallyControlled:
+                    return new ExternallyControlledLifetimeManager();
+                default:
+                    return new TransientLifetimeManager();
+            }
+        }
+
+        /// <summary>
+        /// The constructor Unity is to call for a registration with overrides: the one that takes the
+        /// most of the overridden parameters, then the one with the most parameters (overrides no
+        /// constructor takes are ignored); an overridden parameter gets its value, one with a default
+        /// value gets the default when Unity can not resolve it, any other is resolved. A resolve's
+        /// own overrides still come first. Null when the type has no public constructor.
+        /// </summary>
+        private static InjectionConstructor ConstructorFor(Type typeTo, CtorParameterOverride[] ctorParams)
+        {
+            var ctor = typeTo.GetConstructors()
+                .OrderByDescending(c => ctorParams.Count(o => c.GetParameters().Any(o.Matches)))
+                .ThenByDescending(c => c.GetParameters().Length)
+                .FirstOrDefault();
+            if (ctor == null)
+                return null;
+
+            var values = ctor.GetParameters().Select(p =>
+            {
+                var match = ctorParams.FirstOrDefault(o => o.Matches(p));
+                if (match != null)
+                    return new InjectionParameter(p.ParameterType, match.Value);
+                return p.HasDefaultValue ? new DefaultedParameter(p.ParameterType) : (object)new ResolvedParameter(p.ParameterType);
+            }).ToArray();
+            return new InjectionConstructor(ctor, values);
+        }
+
+        /// <summary>
+        /// A parameter resolved by the container, falling back to its default value when that fails.
+        /// </summary>
+        private sealed class DefaultedParameter : ResolvedParameter, IResolverFactory<ParameterInfo>
+        {
+            public DefaultedParameter(Type parameterType)
+                : base(parameterType)
+            {
+            }
+
+            ResolveDelegate<TContext> IResolverFactory<ParameterInfo>.GetResolver<TContext>(ParameterInfo info) =>
+                (ref TContext context) =>
+                {
                     try
                     {
-                        instance = ctor.Invoke(args);
+                        return context.Resolve(info.ParameterType, null);
                     }
-                    catch (TargetInvocationException e) when (e.InnerException != null)
+                    catch (Exception)
                     {
-                        throw e.InnerException;
+                        return info.DefaultValue;
                     }
-
-                    if (owns && instance is IDisposable disposable && owner != null)
-                    {
-                        lock (owner.sync)
-                            owner.owned.Add(disposable);
-                    }
-
-                    failure = null;
-                    return true;
-                }
-
-                return false;
-            }
-            finally
-            {
-                building.Remove(type);
-            }
-        }
-
-        private bool TryFill(ParameterInfo[] parameters, CtorParameterOverride[] overrides, out object[] args, out string failure)
-        {
-            args = new object[parameters.Length];
-            failure = null;
-            for (var i = 0; i < parameters.Length; i++)
-            {
-                var parameter = parameters[i];
-                var match = overrides.FirstOrDefault(o => o.Matches(parameter));
-                if (match != null)
-                {
-                    args[i] = match.Value;
-                    continue;
-                }
-
-                // Overrides reach only the object asked for, not the objects it depends on.
-                if (TryResolveCore(parameter.ParameterType, null, Array.Empty<CtorParameterOverride>(), out var value, out var inner))
-                {
-                    args[i] = value;
-                    continue;
-                }
-
-                if (parameter.HasDefaultValue)
-                {
-                    args[i] = parameter.DefaultValue;
-                    continue;
-                }
-
-                failure = $"parameter '{parameter.Name}' of {parameter.Member.DeclaringType?.FullName}: {inner}";
-                return false;
-            }
-
-            return true;
-        }
-
-        private void Register(Type typeFrom, string name, Registration registration)
-        {
-            lock (sync)
-            {
-                if (disposed)
-                    throw new ObjectDisposedException(nameof(UnityContainerAdapter));
-                // A new registration under the same type and name replaces the earlier one.
-                registrations[(typeFrom, name)] = registration;
-            }
-        }
-
-        private sealed class Registration
-        {
-            public Type TypeTo;
-            public LifetimePolicy Lifetime;
-            public CtorParameterOverride[] CtorParams = Array.Empty<CtorParameterOverride>();
-            public bool HasInstance;
-            public bool Made;
-            public object Instance;
+                };
         }
 
         private sealed class Configuration : IContainerConfiguration
         {
-            private readonly UnityContainerAdapter container;
+            private readonly IUnityContainer container;
 
-            public Configuration(UnityContainerAdapter container)
+            public Configuration(IUnityContainer container)
             {
                 this.container = container;
             }
 
             public IContainerConfiguration RegisterInstance(Type type, string name, object instance, LifetimePolicy lifetime = LifetimePolicy.Singleton)
             {
-                container.Register(type, name, new Registration { Lifetime = lifetime, HasInstance = true, Instance = instance });
+                // An instance has no Transient form: the container did not make it, so it does not own it.
+                var manager = LifetimeManagerFor(lifetime) as IInstanceLifetimeManager ?? new ExternallyControlledLifetimeManager();
+                container.RegisterInstance(type, name, instance, manager);
                 return this;
             }
 
             public IContainerConfiguration RegisterType(Type typeFrom, Type typeTo, string name, LifetimePolicy lifetime, params CtorParameterOverride[] ctorParams)
             {
-                if (!typeFrom.IsAssignableFrom(typeTo))
+                if (!typeTo.ContainsGenericParameters && !typeFrom.IsAssignableFrom(typeTo))
                     throw new ArgumentException($"{typeTo.FullName} is not a {typeFrom.FullName}.", nameof(typeTo));
-                container.Register(typeFrom, name, new Registration
-                {
-                    TypeTo = typeTo,
-                    Lifetime = lifetime,
-                    CtorParams = ctorParams ?? Array.Empty<CtorParameterOverride>()
-                });
+                var ctor = ctorParams == null || ctorParams.Length == 0 ? null : ConstructorFor(typeTo, ctorParams);
+                var members = ctor == null ? Array.Empty<InjectionMember>() : new InjectionMember[] { ctor };
+                container.RegisterType(typeFrom, typeTo, name, (ITypeLifetimeManager)LifetimeManagerFor(lifetime), members);
                 return this;
             }
         }
