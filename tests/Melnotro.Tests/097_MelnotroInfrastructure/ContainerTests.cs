@@ -74,6 +74,19 @@ namespace Melnotro.Tests.MelnotroInfrastructure
             Assert.False(given.Disposed);
         }
 
+        [Fact]
+        public void An_external_object_stays_for_its_registration_even_when_nothing_else_holds_it_and_is_not_disposed()
+        {
+            var root = new UnityContainerAdapter();
+            root.Configure(c => c.RegisterInstance(typeof(IClock), "external", new Clock(), LifetimePolicy.External));
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+
+            var clock = Assert.IsType<Clock>(root.Resolve<IClock>("external"));
+            root.Dispose();
+            Assert.False(clock.Disposed);
+        }
+
         public class Part { public string Name; }
 
         private class NameRequired : ValidatorBase<Part, string>

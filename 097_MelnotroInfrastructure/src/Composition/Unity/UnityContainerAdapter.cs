@@ -32,7 +32,7 @@ namespace Melnotro.Infrastructure.Composition.Unity
         {
             this.container = container;
             // Not owned by Unity: disposing the Unity container must not call back into this adapter.
-            container.RegisterInstance(typeof(IDIContainer), null, this, new ExternallyControlledLifetimeManager());
+            container.RegisterInstance(typeof(IDIContainer), null, this, new ExternalLifetimeManager());
         }
 
         public object Engine => container;
@@ -144,7 +144,7 @@ namespace Melnotro.Infrastructure.Composition.Unity
                     return new HierarchicalLifetimeManager();
                 case LifetimePolicy.External:
                 case LifetimePolicy.ExternallyControlled:
-                    return new ExternallyControlledLifetimeManager();
+                    return new ExternalLifetimeManager();
                 default:
                     return new TransientLifetimeManager();
             }
@@ -200,6 +200,24 @@ namespace Melnotro.Infrastructure.Composition.Unity
                 };
         }
 
+        /// <summary>
+        /// External objects: one for the registration, held for as long as the registration stands
+        /// and never disposed by the container (Unity's externally controlled manager would hold it
+        /// only weakly, so an object nobody else keeps could be collected).
+        /// </summary>
+        private sealed class ExternalLifetimeManager : LifetimeManager, IInstanceLifetimeManager, ITypeLifetimeManager, IFactoryLifetimeManager
+        {
+            private object value = NoValue;
+
+            public override object GetValue(ILifetimeContainer container = null) => value;
+
+            public override void SetValue(object newValue, ILifetimeContainer container = null) => value = newValue;
+
+            public override void RemoveValue(ILifetimeContainer container = null) => value = NoValue;
+
+            protected override LifetimeManager OnCreateLifetimeManager() => new ExternalLifetimeManager();
+        }
+
         private sealed class Configuration : IContainerConfiguration
         {
             private readonly IUnityContainer container;
@@ -212,7 +230,7 @@ namespace Melnotro.Infrastructure.Composition.Unity
             public IContainerConfiguration RegisterInstance(Type type, string name, object instance, LifetimePolicy lifetime = LifetimePolicy.Singleton)
             {
                 // An instance has no Transient form: the container did not make it, so it does not own it.
-                var manager = LifetimeManagerFor(lifetime) as IInstanceLifetimeManager ?? new ExternallyControlledLifetimeManager();
+                var manager = LifetimeManagerFor(lifetime) as IInstanceLifetimeManager ?? new ExternalLifetimeManager();
                 container.RegisterInstance(type, name, instance, manager);
                 return this;
             }
