@@ -40,6 +40,10 @@ namespace Melnotro.ConstraintsManager.Abstractions.DataModel
         /// </summary>
         [Display(Name = nameof(Resources.ConstraintsGroup_Pads),
             ResourceType = typeof(Resources))]
-        Custom
+        Custom,
+
+        UnknownGroup,
+
+        ManualGroup
     }
 }

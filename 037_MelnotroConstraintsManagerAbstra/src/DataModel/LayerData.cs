@@ -1,0 +1,14 @@
+namespace Melnotro.ConstraintsManager.Abstractions.DataModel
+{
+    /// <summary>
+    /// A signal layer of the board, in authoring order.
+    /// </summary>
+    public class LayerData
+    {
+        public uint LayerId { get; set; }
+        public string LayerName { get; set; }
+        public int Order { get; set; }
+        public uint LayerColor { get; set; }
+        public LayerTypeEnum LayerType { get; set; }
+    }
+}
