@@ -10,5 +10,8 @@ namespace Melnotro.Requirements.Contracts.Models
         VerificationFailed,
         Verified,
         Skipped,
+        Unspecified,
+        Unverified,
+        PartlyVerified,
     }
 }
