@@ -147,5 +147,7 @@ namespace RT_ClientServerInterface
         void SetDisableClearFlag([MarshalAs(UnmanagedType.I1)] bool argValue);
         [return: MarshalAs(UnmanagedType.Interface)]
         IOptionsManager GetOptionsManager();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string SpecialFolder_MelnotroSystemTemplates();
     }
 }

@@ -12,5 +12,10 @@ namespace RT_IntegratedLibrary
     {
         [return: MarshalAs(UnmanagedType.BStr)]
         string FindDeviceSheetPath([In, MarshalAs(UnmanagedType.BStr)] string argSheetFileName);
+        int GetFoldersCount();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetFolders_FolderPath(int argIndex);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetFolders_SearchSubFolders(int argIndex);
     }
 }

@@ -788,12 +788,13 @@ namespace RT_Workspace
 	{
 		tsAny = 0,
 		tsLocal = 1,
-		tsServer = 2
+		tsServer = 2,
+		eUseTemplateFilePath = 3
 	}
 	public static class TTemplateSourceConsts
 	{
 		public const TTemplateSource First = TTemplateSource.tsAny;
-		public const TTemplateSource Last = TTemplateSource.tsServer;
+		public const TTemplateSource Last = TTemplateSource.eUseTemplateFilePath;
 	}
 	/// <summary>
 	/// Three flags, 0 to 2. They are consecutive, so OR-ing them gives the same kind of collision

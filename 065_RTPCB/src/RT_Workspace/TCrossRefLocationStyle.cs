@@ -7,11 +7,12 @@ public enum TCrossRefLocationStyle
 {
     eCrossRefLocationNone = 0,
     eCrossRefLocationZone = 1,
-    eCrossRefLocationXY = 2
+    eCrossRefLocationXY = 2,
+    eLocationBeforeDesignator = 3
 }
 
 public static class TCrossRefLocationStyleConsts
 {
     public const TCrossRefLocationStyle First = TCrossRefLocationStyle.eCrossRefLocationNone;
-    public const TCrossRefLocationStyle Last = TCrossRefLocationStyle.eCrossRefLocationXY;
+    public const TCrossRefLocationStyle Last = TCrossRefLocationStyle.eLocationBeforeDesignator;
 }

@@ -7,11 +7,12 @@ public enum TCrossRefSheetStyle
 {
     eCrossRefSheetNone = 0,
     eCrossRefSheetName = 1,
-    eCrossRefSheetNumber = 2
+    eCrossRefSheetNumber = 2,
+    eDesignatorOnly = 3
 }
 
 public static class TCrossRefSheetStyleConsts
 {
     public const TCrossRefSheetStyle First = TCrossRefSheetStyle.eCrossRefSheetNone;
-    public const TCrossRefSheetStyle Last = TCrossRefSheetStyle.eCrossRefSheetNumber;
+    public const TCrossRefSheetStyle Last = TCrossRefSheetStyle.eDesignatorOnly;
 }

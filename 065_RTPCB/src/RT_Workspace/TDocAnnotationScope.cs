@@ -7,11 +7,12 @@ public enum TDocAnnotationScope
 {
     eDocAnnotationScope_All = 0,
     eDocAnnotationScope_IgnoreSelected = 1,
-    eDocAnnotationScope_OnlySelected = 2
+    eDocAnnotationScope_OnlySelected = 2,
+    NewOnly = 3
 }
 
 public static class TDocAnnotationScopeConsts
 {
     public const TDocAnnotationScope First = TDocAnnotationScope.eDocAnnotationScope_All;
-    public const TDocAnnotationScope Last = TDocAnnotationScope.eDocAnnotationScope_OnlySelected;
+    public const TDocAnnotationScope Last = TDocAnnotationScope.NewOnly;
 }

@@ -5,6 +5,8 @@ namespace SCHInterfaces
     {
         /// <summary>  eSmallCross_CursorShape (0) </summary>
         eSmallCross_CursorShape = 0,
+        /// <summary>  eCursorInternational (1) </summary>
+        eCursorInternational = 1,
     }
 
     /// <summary> TCursorShape Constants </summary>
@@ -13,6 +15,6 @@ namespace SCHInterfaces
         /// <summary> TCursorShape. First enum value </summary>
         public const TCursorShape First = SCHInterfaces.TCursorShape.eSmallCross_CursorShape;
         /// <summary> TCursorShape. Last enum value </summary>
-        public const TCursorShape Last = SCHInterfaces.TCursorShape.eSmallCross_CursorShape;
+        public const TCursorShape Last = SCHInterfaces.TCursorShape.eCursorInternational;
     }
 }

@@ -191,7 +191,7 @@ namespace Melnotro.Sch.Base.Collections
         {
             // The list goes to the caller instead of the pool, because the caller keeps a
             // reference to it.
-            if (map.Remove(key, out var list))
+            if (map.TryGetValue(key, out var list) && map.Remove(key))
             {
                 values = list;
                 return true;

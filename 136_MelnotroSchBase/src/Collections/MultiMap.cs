@@ -111,7 +111,7 @@ namespace Melnotro.Sch.Base.Collections
         {
             // values is null exactly when the key was absent, so its null check doubles as the
             // result.
-            values = !map.Remove(key, out List<T>? arr) ? null : arr;
+            values = !(map.TryGetValue(key, out List<T>? arr) && map.Remove(key)) ? null : arr;
             return values != null;
         }
 

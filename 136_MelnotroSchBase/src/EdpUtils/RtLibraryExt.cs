@@ -17,12 +17,12 @@ namespace Melnotro.Sch.Base.EdpUtils
             // document kind or plain name.
             if (string.IsNullOrEmpty(libIdentifier))
             {
-                return TLibIdentifierKind.eLibIdentifierAuto;
+                return TLibIdentifierKind.eLibIdentifierKind_Any;
             }
 
             if (IsVaultIdentifier(libIdentifier, vaultGUID))
             {
-                return eLibIdentifierVault;
+                return eLibIdentifierKind_VaultName;
             }
 
             // Only the part before the first '/' is classified: "a/b" is judged by "a".
@@ -36,12 +36,12 @@ namespace Melnotro.Sch.Base.EdpUtils
             // An identifier starting with '/' has an empty first segment and falls back to Auto.
             if (string.IsNullOrEmpty(strFirstFolderName))
             {
-                return TLibIdentifierKind.eLibIdentifierAuto;
+                return TLibIdentifierKind.eLibIdentifierKind_Any;
             }
 
             if (PathHelper.IsPathRooted(strFirstFolderName))
             {
-                return eLibIdentifierAbsolutePath;
+                return eLibIdentifierKind_FullPath;
             }
 
             string strDocKind = ClientUtils.Instance.GetDocumentKindFromDocumentPath(strFirstFolderName);
@@ -49,10 +49,10 @@ namespace Melnotro.Sch.Base.EdpUtils
             // library name.
             if (string.IsNullOrEmpty(strDocKind) || strDocKind.StartsWith("UNKNOWN", StringComparison.OrdinalIgnoreCase))
             {
-                return eLibIdentifierName;
+                return eLibIdentifierKind_NameNoType;
             }
 
-            return eLibIdentifierDocKind;
+            return eLibIdentifierKind_NameWithType;
         }
 
         public static string CalculateLibraryIdentifier(TLibIdentifierKind kind, string libraryPath, string databaseTableName, string vaultGUID = null)
@@ -62,16 +62,16 @@ namespace Melnotro.Sch.Base.EdpUtils
             // hrid. Other kinds give an empty identifier.
             switch (kind)
             {
-                case eLibIdentifierName:
+                case eLibIdentifierKind_NameNoType:
                     libIdentifier = PathHelper.GetFileNameWithoutExtension(libraryPath);
                     break;
-                case eLibIdentifierDocKind:
+                case eLibIdentifierKind_NameWithType:
                     libIdentifier = PathHelper.GetFileName(libraryPath);
                     break;
-                case eLibIdentifierAbsolutePath:
+                case eLibIdentifierKind_FullPath:
                     libIdentifier = libraryPath;
                     break;
-                case eLibIdentifierVault:
+                case eLibIdentifierKind_VaultName:
                     // Falls back to libraryPath when no vault matches the GUID or it has no hrid.
                     libIdentifier = VaultUtils.FindVaultByGuid(vaultGUID)?.GetHRID() ?? libraryPath;
                     break;
@@ -92,7 +92,7 @@ namespace Melnotro.Sch.Base.EdpUtils
             return libIdentifier;
         }
 
-        public static bool IsVaultIdentifier(string libraryIdentifier, string vaultGUID)
+        public static bool IsVaultIdentifier(this string libraryIdentifier, string vaultGUID)
         {
             if (libraryIdentifier == null) return false;
 

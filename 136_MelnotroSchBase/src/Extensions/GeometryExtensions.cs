@@ -57,13 +57,13 @@ namespace Melnotro.Sch.Base.Extensions
             // Up maps to eTop and Down to eBottom; any other side throws.
             switch (orientation)
             {
-                case SchTerminalSide.sdRight:
+                case SchTerminalSide.eRightSide:
                     return Orientations.eRight;
-                case SchTerminalSide.sdUp:
+                case SchTerminalSide.eTopSide:
                     return Orientations.eTop;
-                case SchTerminalSide.sdLeft:
+                case SchTerminalSide.eLeftSide:
                     return Orientations.eLeft;
-                case SchTerminalSide.sdDown:
+                case SchTerminalSide.eBottomSide:
                     return Orientations.eBottom;
                 default:
                     throw new ArgumentOutOfRangeException($"Unhandled value for orientation: {orientation}");
@@ -94,19 +94,19 @@ namespace Melnotro.Sch.Base.Extensions
             // Yields one side per set flag, always in the order right, left, up, down.
             if (o.HasFlag(Orientations.eRight))
             {
-                yield return SchTerminalSide.sdRight;
+                yield return SchTerminalSide.eRightSide;
             }
             if (o.HasFlag(Orientations.eLeft))
             {
-                yield return SchTerminalSide.sdLeft;
+                yield return SchTerminalSide.eLeftSide;
             }
             if (o.HasFlag(Orientations.eTop))
             {
-                yield return SchTerminalSide.sdUp;
+                yield return SchTerminalSide.eTopSide;
             }
             if (o.HasFlag(Orientations.eBottom))
             {
-                yield return SchTerminalSide.sdDown;
+                yield return SchTerminalSide.eBottomSide;
             }
         }
 
@@ -124,12 +124,12 @@ namespace Melnotro.Sch.Base.Extensions
 
         public static bool IsHorizontal(this SchTerminalSide o)
         {
-            return o == SchTerminalSide.sdLeft || o == SchTerminalSide.sdRight;
+            return o == SchTerminalSide.eLeftSide || o == SchTerminalSide.eRightSide;
         }
 
         public static bool IsVertical(this SchTerminalSide o)
         {
-            return o == SchTerminalSide.sdUp || o == SchTerminalSide.sdDown;
+            return o == SchTerminalSide.eTopSide || o == SchTerminalSide.eBottomSide;
         }
 
         public static bool AreConnected(Point p1, Point p2, int maxDelta)

@@ -39,8 +39,8 @@ namespace Melnotro.Sch.Base.Extensions
 
             // Buffer is exactly the combined length, so the whole span becomes the string.
             Span<char> buffer = stackalloc char[concatLength];
-            value0.CopyTo(buffer);
-            value1.CopyTo(buffer.Slice(length0));
+            value0.AsSpan().CopyTo(buffer);
+            value1.AsSpan().CopyTo(buffer.Slice(length0));
             // StringPool.Shared is process-wide and returns the existing instance for equal
             // content, so equal results share one string.
             return buffer.ToStringFromPool();
@@ -57,8 +57,10 @@ namespace Melnotro.Sch.Base.Extensions
             // A formatted int needs at most 11 chars, e.g. -2147483648, so 16 spare chars leave
             // room.
             Span<char> buffer = stackalloc char[length0 + 16]; // Some additional space for the integer chars
-            value.CopyTo(buffer);
-            integer.TryFormat(buffer.Slice(length0), out var charsWritten);
+            value.AsSpan().CopyTo(buffer);
+            string integerText = integer.ToString();
+            integerText.AsSpan().CopyTo(buffer.Slice(length0));
+            int charsWritten = integerText.Length;
             // Slicing to the written length keeps the unused spare chars out of the string.
             // Example: "R" with 12 gives "R12".
             return buffer.Slice(0, length0 + charsWritten).ToStringFromPool();

@@ -3,6 +3,7 @@ namespace Melnotro.Sch.Base.Settings;
 using System.Collections.Generic;
 using Melnotro.Sch.Base.Utils;
 using Rt_Schematic;
+using SCHInterfaces;
 using RT_Workspace;
 
 /// <summary>

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using Melnotro.Sch.Base.Utils;
 using Rt_Schematic;
+using SCHInterfaces;
 using RT_Workspace;
 
 /// <summary>

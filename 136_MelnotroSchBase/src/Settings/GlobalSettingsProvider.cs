@@ -90,7 +90,7 @@ public class GlobalSettingsProvider : IGlobalSettingsProvider
 
         // Only metric and imperial are filled. Any other unit system stays null.
         var grids = new IReadOnlyList<Grid>[typeof(TUnitSystem).GetEnumNames().Length];
-        foreach (var unitSystem in new[] {TUnitSystem.eUnitByMetric, TUnitSystem.eUnitByImperial})
+        foreach (var unitSystem in new[] {TUnitSystem.eMetric, TUnitSystem.eImperial})
         {
             var gridsList = new List<Grid>();
             for (int i = 0, n = preferences.GridPresetsCount(unitSystem); i < n; i++)

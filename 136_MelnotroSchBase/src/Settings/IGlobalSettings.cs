@@ -2,6 +2,7 @@ using System.Collections.Generic;
 
 using Melnotro.Edp.Interfaces.Settings;
 using Rt_Schematic;
+using SCHInterfaces;
 
 using RT_Workspace;
 

@@ -1,3 +1,4 @@
+using RT_Annotation;
 using RT_Workspace;
 
 namespace Melnotro.Sch.Base.UDM.Adapters;

@@ -14,7 +14,7 @@ public static class PartAdapterHelper
     {
         if (!useLibraryName || string.IsNullOrEmpty(sourceLibraryName) || sourceLibraryName.IsAsterisk())
         {
-            return TLibIdentifierKind.eNoLibraryIdentifier;
+            return TLibIdentifierKind.eLibIdentifierKind_HasNoLibIdentifier;
         }
 
         int idx = sourceLibraryName.IndexOf('/');
@@ -26,27 +26,27 @@ public static class PartAdapterHelper
         // A name that starts with '/' leaves nothing before the slash, so it has no identifier.
         if (sourceLibraryName.Length == 0)
         {
-            return TLibIdentifierKind.eNoLibraryIdentifier;
+            return TLibIdentifierKind.eLibIdentifierKind_HasNoLibIdentifier;
         }
 
         // The vault check comes first, so a vault identifier is never treated as a path.
         if (sourceLibraryName.IsVaultIdentifier(vaultGUID))
         {
-            return TLibIdentifierKind.eVaultLibraryIdentifier;
+            return TLibIdentifierKind.eLibIdentifierKind_VaultName;
         }
 
         if (sourceLibraryName.IsPathRooted())
         {
-            return TLibIdentifierKind.eAbsolutePathNameIdentifier;
+            return TLibIdentifierKind.eLibIdentifierKind_FullPath;
         }
 
         // A bare name without a supported library file extension is a library name. One with such
         // an extension is a relative path.
         if (!FileExtensionsHelper.IsSupportedFileExtension(sourceLibraryName.GetExtension()))
         {
-            return TLibIdentifierKind.eLibraryNameIdentifier;
+            return TLibIdentifierKind.eLibIdentifierKind_NameNoType;
         }
 
-        return TLibIdentifierKind.eRelativePathNameIdentifier;
+        return TLibIdentifierKind.eLibIdentifierKind_RelPath;
     }
 }

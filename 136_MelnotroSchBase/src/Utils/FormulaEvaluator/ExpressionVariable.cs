@@ -39,7 +39,7 @@ public sealed class ExpressionVariable : ExpressionElement
 
         if (InvariantCultureUtils.TryParseDouble(variableValue, out _))
         {
-            var hasExponent = variableValue.Contains('E', StringComparison.OrdinalIgnoreCase);
+            var hasExponent = variableValue.IndexOf('E'.ToString(), StringComparison.OrdinalIgnoreCase) >= 0;
             var needsToBeTreatedAsString = ShouldBeTreatedAsString(variableValue);
             if (!hasExponent && !needsToBeTreatedAsString)
             {
@@ -109,7 +109,7 @@ public sealed class ExpressionVariable : ExpressionElement
         }
 
         // "#" followed by an integer becomes a single character from that code, as quoted text.
-        if (variableValue.StartsWith("#") && int.TryParse(variableValue.SubstringAsSpan(1), out var charCode))
+        if (variableValue.StartsWith("#") && int.TryParse(variableValue.Substring(1), out var charCode))
         {
             return "'" + (char)charCode + "'";
         }

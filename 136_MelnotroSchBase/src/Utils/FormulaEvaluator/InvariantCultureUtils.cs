@@ -12,7 +12,7 @@ internal static class InvariantCultureUtils
 	/// </summary>
 	public static bool TryParseDouble(ReadOnlySpan<char> value, out double result)
 	{
-		return double.TryParse(value, NumberStyles.AllowLeadingWhite | NumberStyles.AllowTrailingWhite | NumberStyles.AllowLeadingSign | NumberStyles.AllowTrailingSign | NumberStyles.AllowDecimalPoint | NumberStyles.AllowThousands | NumberStyles.AllowExponent, InvariantCulture, out result);
+		return double.TryParse(value.ToString(), NumberStyles.AllowLeadingWhite | NumberStyles.AllowTrailingWhite | NumberStyles.AllowLeadingSign | NumberStyles.AllowTrailingSign | NumberStyles.AllowDecimalPoint | NumberStyles.AllowThousands | NumberStyles.AllowExponent, InvariantCulture, out result);
 	}
 
 	public static bool TryParseDouble(string value, out double result)

@@ -1,0 +1,13 @@
+using System.Runtime.InteropServices;
+
+namespace RT_Workspace
+{
+    /// <summary>
+    /// Host interface IElectronicsSystemDesignDocument: a project's electronics system design
+    /// document.
+    /// </summary>
+    [ComVisible(true), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IElectronicsSystemDesignDocument : IDocument
+    {
+    }
+}

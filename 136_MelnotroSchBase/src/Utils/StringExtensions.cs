@@ -1,0 +1,64 @@
+namespace Melnotro.Sch.Base.Utils
+{
+    public static class StringExtensions
+    {
+        public static bool EqualsIgnoreCase(string value0, string value1)
+        {
+            return string.Equals(value0, value1, StringComparison.OrdinalIgnoreCase);
+        }
+
+        /// <summary>
+        /// "*" is the value of a parameter or library reference that is left unset.
+        /// </summary>
+        public static bool IsAsterisk(this string value)
+        {
+            return value == "*";
+        }
+
+        /// <summary>
+        /// True for a value of at least two characters that starts and ends with an apostrophe.
+        /// </summary>
+        public static bool IsInApostrophes(this string value)
+        {
+            return value.Length >= 2 && value[0] == '\'' && value[value.Length - 1] == '\'';
+        }
+
+        /// <summary>
+        /// The value without its enclosing apostrophes; a value not in apostrophes is returned as is.
+        /// </summary>
+        public static string Unquote(this string value)
+        {
+            return value.IsInApostrophes() ? value.Substring(1, value.Length - 2) : value;
+        }
+
+        public static ReadOnlySpan<char> SubstringAsSpan(this string value, int startIndex)
+        {
+            return value.AsSpan(startIndex);
+        }
+
+        public static ReadOnlySpan<char> SubstringAsSpan(this string value, int startIndex, int length)
+        {
+            return value.AsSpan(startIndex, length);
+        }
+
+        public static ReadOnlySpan<char> TrimmedSubstringAsSpan(this string value, int startIndex)
+        {
+            return value.AsSpan(startIndex).Trim();
+        }
+
+        public static ReadOnlySpan<char> TrimmedSubstringAsSpan(this string value, int startIndex, int length)
+        {
+            return value.AsSpan(startIndex, length).Trim();
+        }
+
+        public static ReadOnlySpan<char> TrimmedSubstringAsSpan(this string value, int startIndex, char trimChar)
+        {
+            return value.AsSpan(startIndex).Trim(trimChar);
+        }
+
+        public static ReadOnlySpan<char> TrimmedSubstringAsSpan(this string value, int startIndex, int length, char trimChar)
+        {
+            return value.AsSpan(startIndex, length).Trim(trimChar);
+        }
+    }
+}
