@@ -235,6 +235,58 @@ namespace Melnotro.ConstraintsManager.Abstractions
         /// Last member; new kinds appended after it keep the existing values unchanged.
         /// </summary>
         [Display(Name = "ReturnPath")] 
-        ReturnPath
+        ReturnPath,
+
+        // The kinds under the names the rule, serializer and module files use (their labels): each
+        // stands for the kind above that carries that label, so no stored value moves.
+        Undefined = None,
+        Width = MaxMinWidth,
+        Length = MaxMinLength,
+        Max_Min_Length = MaxMinLength,
+        Matched_Lengths = MatchedLengths,
+        StubLength = DaisyChainStubLength,
+        PlaneConnect = PowerPlaneConnectStyle,
+        Topology = RoutingTopology,
+        Priority = RoutingPriority,
+        Corners = RoutingCornerStyle,
+        RoutingCorners = RoutingCornerStyle,
+        RoutingVias = RoutingViaStyle,
+        PlaneClearance = PowerPlaneClearance,
+        UnRoutedNet = BrokenNets,
+        MinViaRingSize = MinimumAnnularRing,
+        PolygonConnect = PolygonConnectStyle,
+        RoomDefinition = ConfinementConstraint,
+        ComponentOrientation = ComponentRotations,
+        ComponentOrientations = ComponentRotations,
+        OvershootFalling = OvershootFallingEdge,
+        OvershootRising = OvershootRisingEdge,
+        UndershootFalling = UndershootFallingEdge,
+        UndershootRising = UndershootRisingEdge,
+        FlightTimeRising = FlightTimeRisingEdge,
+        FlightTimeFalling = FlightTimeFallingEdge,
+        SlopeRising = MaxSlopeRisingEdge,
+        SlopeFalling = MaxSlopeFallingEdge,
+        Supply = SupplyNets,
+        HoleSize = MaxMinHoleSize,
+        FabricationTestpoint = TestPointStyle,
+        FabricationTestPointUsage = TestPointUsage,
+        FabricationTestpointUsage = TestPointUsage,
+        UnConnectedPin = UnconnectedPin,
+        LayerPairs = LayerPair,
+        DiffPairsFanout = FanoutControl,
+        Height = MaxMinHeight,
+        DiffPairsRouting = DifferentialPairsRouting,
+        AssemblyTestpoint = AssyTestPointStyle,
+        AssemblyTestPointSize = AssyTestPointStyle,
+        AssemblyTestPointUsage = AssyTestPointUsage,
+        SMDEntry = SMDPADEntry,
+        UnPouredPolygon = ModifiedPolygon,
+        ImpedanceProfile = MaxMinImpedance,
+        ElectricalGridAndLayerPairs = PermittedLayers,
+
+        /// <summary>
+        /// A kind the scope parser asks about that no rule class reports.
+        /// </summary>
+        FlitterHoleSize = ReturnPath + 1
     }
 }

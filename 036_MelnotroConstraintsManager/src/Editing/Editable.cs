@@ -34,7 +34,7 @@ public class Editor<T> : BaseEditor where T : class
     /// Routes the add or remove through the command context so it joins the current transaction and
     /// can be undone.
     /// </summary>
-    protected void AddOrRemoveItem<TItem>(T container, TItem item, AddOrRemoveOperation operation, Action<T, TItem> addAction, Action<T, TItem> removeAction, string propertyName, OperationTag? tag)
+    protected void AddOrRemoveItem<TItem>(T container, TItem item, AddOrRemoveOperation operation, Action<T, TItem> addAction, Action<T, TItem> removeAction, string propertyName, OperationTag? tag = null)
     {
         ICommand command = new AddOrRemoveCommand<T, TItem>(container, item, operation, addAction, removeAction, propertyName, tag);
         CommandContext.Execute(command);

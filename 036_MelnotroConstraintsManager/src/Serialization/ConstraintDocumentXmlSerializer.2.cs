@@ -9,7 +9,6 @@ using Melnotro.ConstraintsManager.Abstractions;
 using Melnotro.ConstraintsManager.Abstractions.DataModel;
 using Melnotro.ConstraintsManager.Abstractions.PredefinedValues;
 using Melnotro.ConstraintsManager.DataModel;
-using Melnotro.ConstraintsManager.Environment;
 using Melnotro.ConstraintsManager.Implementation;
 using Melnotro.ConstraintsManager.Implementation.Rules;
 using Melnotro.ConstraintsManager.Implementation.Rules.Routing;

@@ -22,7 +22,7 @@ namespace Melnotro.ConstraintsManager.Serialization
             "AOT",
             "IL2026:RequiresUnreferencedCode",
             Justification = "Private helper method inherits RequiresUnreferencedCode from WriteToStream. Enum serialization is safe for AOT.")]
-        private void _WriteWidthDataAttributes(XmlWriter writer, IRuleData data)
+        private void WriteWidthData(XmlWriter writer, IRuleData data)
         {
             // The cast throws InvalidCastException if data is not WidthData, so callers must
             // dispatch on the rule type first.
@@ -74,7 +74,7 @@ namespace Melnotro.ConstraintsManager.Serialization
             "AOT",
             "IL2026:RequiresUnreferencedCode",
             Justification = "Private helper method inherits RequiresUnreferencedCode from WriteToStream. Enum serialization is safe for AOT.")]
-        private void _WriteDiffPairsRoutingDataAttributes(XmlWriter writer, IRuleData data)
+        private void WriteDiffPairRoutingData(XmlWriter writer, IRuleData data)
         {
             // This throws InvalidCastException when data is not DiffPairsRoutingData.
             var vm = (DiffPairsRoutingData)data;

@@ -63,11 +63,11 @@ namespace Melnotro.ConstraintsManager.Serialization
                         // TimeNanosecondValue, so the cast decides how any unit in the text is
                         // brought to nanoseconds. A missing attribute casts default(TimeValue)
                         // instead.
-                        ruleData.StartTime = (TimeNanosecondValue)reader.ReadOptionalAttribute("StartTime", (x) => { return TimeValue.Parse(x, System.Globalization.CultureInfo.InvariantCulture); }, default(TimeValue));
+                        ruleData.StartTime = (TimeNanosecondValue)(DimValue)reader.ReadOptionalAttribute("StartTime", (x) => { return TimeValue.Parse(x, System.Globalization.CultureInfo.InvariantCulture); }, default(TimeValue));
 
-                        ruleData.StopTime = (TimeNanosecondValue)reader.ReadOptionalAttribute("StopTime", (x) => { return TimeValue.Parse(x, System.Globalization.CultureInfo.InvariantCulture); }, default(TimeValue));
+                        ruleData.StopTime = (TimeNanosecondValue)(DimValue)reader.ReadOptionalAttribute("StopTime", (x) => { return TimeValue.Parse(x, System.Globalization.CultureInfo.InvariantCulture); }, default(TimeValue));
 
-                        ruleData.PeriodTime = (TimeNanosecondValue)reader.ReadOptionalAttribute("PeriodTime", (x) => { return TimeValue.Parse(x, System.Globalization.CultureInfo.InvariantCulture); }, default(TimeValue));
+                        ruleData.PeriodTime = (TimeNanosecondValue)(DimValue)reader.ReadOptionalAttribute("PeriodTime", (x) => { return TimeValue.Parse(x, System.Globalization.CultureInfo.InvariantCulture); }, default(TimeValue));
 
                         // "Data" carries only attributes, so one Read moves past the element; Skip
                         // is used for unknown elements so their whole subtree is passed over.
@@ -383,7 +383,7 @@ namespace Melnotro.ConstraintsManager.Serialization
                     {
                         // Flight time is stored as a time value and read back through the same
                         // TimeValue-then-cast path as the stimulus times.
-                        ruleData.Maximum = (TimeNanosecondValue)reader.ReadOptionalAttribute("Maximum", (x) => { return TimeValue.Parse(x, System.Globalization.CultureInfo.InvariantCulture); }, default(TimeValue));
+                        ruleData.Maximum = (TimeNanosecondValue)(DimValue)reader.ReadOptionalAttribute("Maximum", (x) => { return TimeValue.Parse(x, System.Globalization.CultureInfo.InvariantCulture); }, default(TimeValue));
                         reader.Read();
                     }
 
@@ -419,7 +419,7 @@ namespace Melnotro.ConstraintsManager.Serialization
                 {
                     if (reader.LocalName == "Data")
                     {
-                        ruleData.Maximum = (TimeNanosecondValue)reader.ReadOptionalAttribute("Maximum", (x) => { return TimeValue.Parse(x, System.Globalization.CultureInfo.InvariantCulture); }, default(TimeValue));
+                        ruleData.Maximum = (TimeNanosecondValue)(DimValue)reader.ReadOptionalAttribute("Maximum", (x) => { return TimeValue.Parse(x, System.Globalization.CultureInfo.InvariantCulture); }, default(TimeValue));
                         reader.Read();
                     }
 
@@ -457,7 +457,7 @@ namespace Melnotro.ConstraintsManager.Serialization
                     {
                         // Slope limits use the same time type and parsing path as flight time, so
                         // the file holds a time for "Maximum" here, not a voltage.
-                        ruleData.Maximum = (TimeNanosecondValue)reader.ReadOptionalAttribute("Maximum", (x) => { return TimeValue.Parse(x, System.Globalization.CultureInfo.InvariantCulture); }, default(TimeValue));
+                        ruleData.Maximum = (TimeNanosecondValue)(DimValue)reader.ReadOptionalAttribute("Maximum", (x) => { return TimeValue.Parse(x, System.Globalization.CultureInfo.InvariantCulture); }, default(TimeValue));
                         reader.Read();
                     }
 
@@ -493,7 +493,7 @@ namespace Melnotro.ConstraintsManager.Serialization
                 {
                     if (reader.LocalName == "Data")
                     {
-                        ruleData.Maximum = (TimeNanosecondValue)reader.ReadOptionalAttribute("Maximum", (x) => { return TimeValue.Parse(x, System.Globalization.CultureInfo.InvariantCulture); }, default(TimeValue));
+                        ruleData.Maximum = (TimeNanosecondValue)(DimValue)reader.ReadOptionalAttribute("Maximum", (x) => { return TimeValue.Parse(x, System.Globalization.CultureInfo.InvariantCulture); }, default(TimeValue));
                         reader.Read();
                     }
 

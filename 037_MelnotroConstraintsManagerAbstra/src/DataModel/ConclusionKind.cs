@@ -7,6 +7,9 @@ namespace Melnotro.ConstraintsManager.Abstractions.DataModel
     {
         Hint,
         Warning,
-        Error
+        Error,
+
+        Fail,
+        Outside
     }
 }

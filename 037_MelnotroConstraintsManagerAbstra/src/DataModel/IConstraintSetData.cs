@@ -15,5 +15,9 @@ namespace Melnotro.ConstraintsManager.Abstractions.DataModel
         /// Read-only, so callers cannot mark a set as the default through this interface.
         /// </summary>
         bool IsDefault { get; }
+        /// <summary>
+        /// Whether the set is applied (the manufacturing profile check looks only at used sets).
+        /// </summary>
+        bool Used { get; set; }
     }
 }

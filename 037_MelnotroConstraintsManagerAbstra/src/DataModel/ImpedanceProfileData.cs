@@ -24,7 +24,7 @@ namespace Melnotro.ConstraintsManager.Abstractions.DataModel
         public ImpedanceProfileType Type { get; }
         public ElectricResistanceValue Impedance { get; set; }
         public RelativeValue Tolerance { get; set; }
-        public IList<TransmissionLineData> TransmissionLines { get; } = new List<TransmissionLineData>();
+        public IList<TraceImpedanceData> TransmissionLines { get; } = new List<TraceImpedanceData>();
 
         public override string ToString() => Name;
     }

@@ -7,6 +7,8 @@ namespace Melnotro.ConstraintsManager.Abstractions.DataModel
     {
         None = 0,
         Single,
-        Differential
+        Differential,
+
+        SingleValued
     }
 }

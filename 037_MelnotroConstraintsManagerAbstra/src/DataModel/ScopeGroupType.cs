@@ -44,6 +44,13 @@ namespace Melnotro.ConstraintsManager.Abstractions.DataModel
 
         UnknownGroup,
 
-        ManualGroup
+        ManualGroup,
+
+        Diffpair = DiffPair,
+        DifferentialPair = DiffPair,
+        xSignal = Xsignal,
+        InxSignal = Xsignal,
+        Board = ManualGroup + 1,
+        Signal
     }
 }

@@ -81,6 +81,41 @@ namespace Melnotro.ConstraintsManager.Abstractions.DataModel
         Pad,
 
         [Display(Name = "Pad Classes", ShortName = "Pad Class")]
-        PadClass
+        PadClass,
+
+        // The scope kinds that the rule and parser files use beside the ones above; the spellings
+        // that name a kind above stand for it.
+        FootPrint = Footprint,
+        DifferentialPair = DiffPair,
+        DifferentialPairClass = DiffPairClass,
+        InxSignal = Xsignal,
+        InxSignalClass = XsignalClass,
+        DrillLayerPair = DrillPair,
+        Undefined = Unknown,
+        Board = PadClass + 1,
+        Edge,
+        Primitive,
+        Via,
+        Via2ViaClass,
+        Components,
+        Connectivity,
+        CurrentLayer,
+        DesignpaceRegion,
+        LayerStackRegion,
+        DifferentNetObjects,
+        DifferentNetObjectsClass,
+        SameNetObjects,
+        SameNetObjectsClass,
+        UnspecifiedRegion,
+        UnspecifiedRegionClass,
+        InNetClass,
+        InFromToNetClasses,
+        InsideComponent,
+        OutsideComponent,
+        PadsOnNet,
+        RoomGroup,
+        Source,
+        TargetObject,
+        Diffp
     }
 }

@@ -226,6 +226,14 @@ namespace Melnotro.ConstraintsManager.Implementation.Rules
             return ScopeTypesValidation(availableScopes, scopes);
         }
 
+        /// <summary>
+        /// True when every given scope kind is one the rule supports.
+        /// </summary>
+        protected bool ScopeTypesValidation(IEnumerable<ScopeType> availableScopes, IEnumerable<ScopeType> supportedScopes)
+        {
+            return availableScopes.All(supportedScopes.Contains);
+        }
+
         public IRuleData Copy(bool skipScope)
         {
             return Copy(this, skipScope);

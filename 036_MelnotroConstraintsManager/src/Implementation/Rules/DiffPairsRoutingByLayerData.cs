@@ -11,6 +11,19 @@ namespace Melnotro.ConstraintsManager.Implementation.Rules
 	/// </summary>
 	public class DiffPairsRoutingByLayerData : RuleChildData
 	{
+	    // XML names of the serializer (the names its reader reads).
+	    public const string s_xmlAttributeDiffPairsRoutingByLayerLayerStackId = "LayerStackId";
+	    public const string s_xmlAttributeDiffPairsRoutingByLayerLayerStackName = "LayerStackName";
+	    public const string s_xmlAttributeDiffPairsRoutingByLayerLayerId = "LayerId";
+	    public const string s_xmlAttributeDiffPairsRoutingByLayerLayerName = "LayerName";
+	    public const string s_xmlAttributeDiffPairsRoutingByLayerLayerColor = "LayerColor";
+	    public const string s_xmlAttributeDiffPairsRoutingByLayerMinimumWidth = "MinimumWidth";
+	    public const string s_xmlAttributeDiffPairsRoutingByLayerPreferredWidth = "PreferredWidth";
+	    public const string s_xmlAttributeDiffPairsRoutingByLayerMaximumWidth = "MaximumWidth";
+	    public const string s_xmlAttributeDiffPairsRoutingByLayerMinimumGap = "MinimumGap";
+	    public const string s_xmlAttributeDiffPairsRoutingByLayerPreferredGap = "PreferredGap";
+	    public const string s_xmlAttributeDiffPairsRoutingByLayerMaximumGap = "MaximumGap";
+
 		#region private fields
 		/// <summary>
 		/// Defaults are 15 mil width and 10 mil gap, with minimum, preferred and maximum all equal.

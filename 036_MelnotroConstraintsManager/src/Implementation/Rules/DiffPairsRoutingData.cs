@@ -16,6 +16,11 @@ namespace Melnotro.ConstraintsManager.Implementation.Rules;
 /// </summary>
 public class DiffPairsRoutingData : BaseRuleData
 {
+    // XML names of the serializer (the names its reader reads).
+    public const string s_xmlAttributeDiffPairsRoutingDataImpedanceId = "ImpedanceId";
+    public const string s_xmlAttributeUseImpedanceProfile = "UseImpedanceProfile";
+    public const string s_xmlElementRoutingByLayer = "RoutingByLayer";
+
 	/// <summary>
 	/// LayerStack to LayerMap dictionary
 	/// </summary>

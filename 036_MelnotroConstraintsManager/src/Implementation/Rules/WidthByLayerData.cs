@@ -7,6 +7,16 @@ namespace Melnotro.ConstraintsManager.Implementation.Rules;
 
 public class WidthByLayerData : RuleChildData
 {
+    // XML names of the serializer (the names its reader reads).
+    public const string s_xmlAttributeWidthByLayerLayerStackId = "LayerStackId";
+    public const string s_xmlAttributeWidthByLayerLayerStackName = "LayerStackName";
+    public const string s_xmlAttributeWidthByLayerLayerId = "LayerId";
+    public const string s_xmlAttributeWidthByLayerLayerName = "LayerName";
+    public const string s_xmlAttributeWidthByLayerLayerColor = "LayerColor";
+    public const string s_xmlAttributeWidthByLayerMinimum = "Minimum";
+    public const string s_xmlAttributeWidthByLayerPreferred = "Preferred";
+    public const string s_xmlAttributeWidthByLayerMaximum = "Maximum";
+
     /// <summary>
     /// All three widths default to 0 mil, so an untouched layer has no width limit values.
     /// </summary>

@@ -17,6 +17,12 @@ namespace Melnotro.ConstraintsManager.Implementation.Rules
     /// </summary>
     public class WidthData : BaseRuleData
     {
+        // XML names of the serializer (the names its reader reads).
+        public const string s_xmlAttributeWidthDataConnected = "Connected";
+        public const string s_xmlAttributeWidthDataImpedanceId = "ImpedanceId";
+        public const string s_xmlAttributeUseImpedanceProfile = "UseImpedanceProfile";
+        public const string s_xmlElementWidthByLayer = "WidthByLayer";
+
         private LengthValue minimum = new LengthValue(10, LengthUnit.Mil);
         private LengthValue maximum = new LengthValue(10, LengthUnit.Mil);
         private LengthValue preferred = new LengthValue(10, LengthUnit.Mil);

@@ -26,6 +26,11 @@ namespace Melnotro.ConstraintsManager.Validation.Interfaces
         [Display(Name = "Rule value errors")]
         RuleValueErrors,
         [Display(Name = "Rule value warnings")]
-        RuleValueWarnings
+        RuleValueWarnings,
+
+        /// <summary>
+        /// The scope expression syntax kind under the name the validation brief uses.
+        /// </summary>
+        Syntax = ScopeExpressionSyntax
     }
 }

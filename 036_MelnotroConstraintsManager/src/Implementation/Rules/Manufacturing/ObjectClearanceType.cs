@@ -28,6 +28,26 @@ namespace Melnotro.ConstraintsManager.Implementation.Rules.Manufacturing
         [Display(Name = "Split Barrier")]
         SplitBarrier,
         [Display(Name = "Split Continuation")]
-        SplitContinuation
+        SplitContinuation,
+
+        // The object kinds that the comparison service and the board outline validator name.
+        Board,
+        BoardOutlineClearance,
+        ComponentAssembly,
+        ComponentConstraint,
+        ComponentCourtyard,
+        DielObjectType,
+        FlexDrilling,
+        Panel,
+        PanelCutouts,
+        PanelHoles,
+        PanelText,
+        PanelUtility,
+        PasteMaskExpansion,
+        PlaneEletricalConnect,
+        PlaneThermalConnect,
+        PolygonConnectEntryForDiffPair,
+        PressfitHole,
+        SilkScreenOverComponents
     }
 }

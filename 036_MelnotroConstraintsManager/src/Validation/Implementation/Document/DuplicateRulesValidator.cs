@@ -112,9 +112,9 @@ namespace Melnotro.ConstraintsManager.Validation.Implementation.Document
                                                                out var result,
                                                                null );
                         // A pair counts as a duplicate only when the NotEqual pattern yields no
-                        // conclusions and the comparison did not pass. With NotEqual, that means
-                        // the settings matched.
-                        if ( !conclusions.Any() && result != ComparisonResult.Pass )
+                        // conclusions and some validator compared the two. With NotEqual, that
+                        // means the settings matched.
+                        if ( !conclusions.Any() && result > 0 )
                         {
                             yield return new SameScopedObjectsConclusion( ConclusionKind,
                                                                           currentRule,

@@ -6,7 +6,7 @@ namespace Melnotro.ConstraintsManager.Abstractions.DataModel
     /// <summary>
     /// One line of an impedance profile: the trace width and gap it gives on a layer of a sub-stack.
     /// </summary>
-    public class TransmissionLineData
+    public class TraceImpedanceData
     {
         public Guid SubStackId { get; set; }
         public uint LayerId { get; set; }

@@ -1,4 +1,6 @@
-namespace Melnotro.ConstraintsManager.Abstractions.DataModel
+using Melnotro.ConstraintsManager.Abstractions.DataModel;
+
+namespace Melnotro.ConstraintsManager.Abstractions
 {
     /// <summary>
     /// A named group of scope objects (nets, classes, a custom from/to pair of expressions).

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Melnotro.ConstraintsManager.Abstractions.DataModel
+namespace Melnotro.ConstraintsManager.Abstractions
 {
     /// <summary>
     /// A constraint: the rules that apply to one scope group. Adding or removing a rule raises
@@ -9,6 +9,7 @@ namespace Melnotro.ConstraintsManager.Abstractions.DataModel
     /// </summary>
     public interface IConstraintData
     {
+        Guid Identity { get; }
         IScopeGroupData ScopeGroup { get; }
         IReadOnlyList<IRuleData> Rules { get; }
 

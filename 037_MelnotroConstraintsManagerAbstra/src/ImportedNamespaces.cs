@@ -1,0 +1,5 @@
+// Namespaces that files of later parts import and that hold no type these files use; declared here
+// so that their using directives resolve. A namespace reaches other assemblies only through a type
+// in it, so each holds one internal marker class that nothing uses.
+namespace Melnotro.ConstraintsManager.Abstractions.Services { internal static class NamespaceMarker { } }
+namespace Melnotro.ConstraintsManager.Abstractions.PredefinedValues { internal static class NamespaceMarker { } }
