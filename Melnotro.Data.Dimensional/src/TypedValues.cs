@@ -1449,6 +1449,23 @@ namespace Melnotro.Data.Dimensional
             return parsed;
         }
 
+        /// <summary>
+        /// Reads invariant text, an RKM code first ("4K7", "10k", see PowerDimensions.RkmCode), else a value whose
+        /// bare number is in defaultUnit; the result is in defaultUnit.
+        /// </summary>
+        public static bool TryParse(string text, ElectricResistanceUnit defaultUnit, out ElectricResistanceValue value)
+        {
+            if (PowerDimensions.RkmCode.TryParseResistance(text, out var code))
+            {
+                value = new ElectricResistanceValue(code, ElectricResistanceUnit.Ohm).ConvertTo(defaultUnit);
+                return true;
+            }
+
+            var parsed = DimText.TryParse(text, CultureInfo.InvariantCulture, null, null, defaultUnit, out var dimValue, out _);
+            value = parsed ? From(dimValue).ConvertTo(defaultUnit) : default;
+            return parsed;
+        }
+
         public override string ToString() => ((DimValue)this).ToString();
 
         public string ToString(IFormatProvider provider) => ((DimValue)this).ToString(provider);
@@ -1562,6 +1579,23 @@ namespace Melnotro.Data.Dimensional
         {
             var parsed = DimText.TryParse(text, provider, preferences, null, ElectricCapacitanceUnit.Farad, out var dimValue, out _);
             value = parsed ? From(dimValue) : default;
+            return parsed;
+        }
+
+        /// <summary>
+        /// Reads invariant text, an RKM code first ("4K7", "10k", see PowerDimensions.RkmCode), else a value whose
+        /// bare number is in defaultUnit; the result is in defaultUnit.
+        /// </summary>
+        public static bool TryParse(string text, ElectricCapacitanceUnit defaultUnit, out ElectricCapacitanceValue value)
+        {
+            if (PowerDimensions.RkmCode.TryParseCapacitance(text, out var code))
+            {
+                value = new ElectricCapacitanceValue(code, ElectricCapacitanceUnit.Farad).ConvertTo(defaultUnit);
+                return true;
+            }
+
+            var parsed = DimText.TryParse(text, CultureInfo.InvariantCulture, null, null, defaultUnit, out var dimValue, out _);
+            value = parsed ? From(dimValue).ConvertTo(defaultUnit) : default;
             return parsed;
         }
 
