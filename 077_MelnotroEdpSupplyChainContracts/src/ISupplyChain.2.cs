@@ -9,10 +9,8 @@ namespace Melnotro.Edp.SupplyChain.Contracts;
 /// <summary>
 /// Root entry point that hands out the supply chain managers and services.
 /// </summary>
-public interface ISupplyChain
+public partial interface ISupplyChain
 {
-    IPartManager PartManager { get; }
-
     IComponentSupplyChainManager ComponentSupplyChainManager { get; }
 
     IPartChoiceSearchManager PartChoiceSearchManager { get; }

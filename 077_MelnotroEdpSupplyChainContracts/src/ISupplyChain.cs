@@ -14,7 +14,7 @@ using Melnotro.Edp.SupplyChain.Contracts.PartSearch;
 /// SupplyChainEntry.Initialize(mock.Object);
 /// </code>
 /// </remarks>
-public interface ISupplyChain : IAfsInteractor
+public partial interface ISupplyChain : IAfsInteractor
 {
     /// <summary>
     /// Manager for searching parts.

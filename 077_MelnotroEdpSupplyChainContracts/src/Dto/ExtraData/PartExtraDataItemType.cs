@@ -11,4 +11,12 @@ public enum PartExtraDataItemType
   ReferenceValue,
   Pcns,
   ParametricData,
+
+  // The kinds of items a provider supplies (PartExtraDataItem.Type), declared in
+  // PartExtraDataTypes.cs under the same name; values take their numbers from their position.
+  // Appending is harmless, but inserting or reordering shifts the numbers of later entries.
+  DatasheetList,
+  ParametricParameter,
+  SupplyChainParameter,
+  RecommendMfrPartNumberList,
 }

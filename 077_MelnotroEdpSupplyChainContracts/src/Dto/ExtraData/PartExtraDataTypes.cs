@@ -26,18 +26,6 @@ namespace Melnotro.Edp.SupplyChain.Contracts.Dto.ExtraData
     }
 
     /// <summary>
-    /// Values take their numbers from their position. Appending is harmless, but inserting or
-    /// reordering shifts the numbers of later entries.
-    /// </summary>
-    public enum PartExtraDataItemType
-    {
-        DatasheetList,
-        ParametricParameter,
-        SupplyChainParameter,
-        RecommendMfrPartNumberList,
-    }
-
-    /// <summary>
     /// One data item a provider can supply. Type selects which kind of value it yields.
     /// </summary>
     public class PartExtraDataItem
