@@ -1,7 +1,7 @@
 using System;
 using Melnotro.Edp.Search.Common.Interfaces;
 using RT_ClientAPIInterfaces;
-using LogLevel = RT_LoggerInterfaces.ELogLevel;
+using LogLevel = RT_LoggerInterfaces.TLogLevel;
 
 namespace Melnotro.Edp.Search.Common.X2
 {

@@ -92,6 +92,14 @@ namespace DXP
         }
 
         /// <summary>
+        /// The value in invariant text with at least one decimal, so 2 is "2.0".
+        /// </summary>
+        public void AddParameter(string name, float value)
+        {
+            AddParameter(name, value.ToString("0.0#######", System.Globalization.CultureInfo.InvariantCulture));
+        }
+
+        /// <summary>
         /// The value as "True"/"False" when useBoolStrs, else as "-1"/"0".
         /// </summary>
         public void AddParameter(string name, bool value, bool useBoolStrs)

@@ -37,5 +37,6 @@ namespace RT_ClientServerInterface
         void UpdateInterfaceState();
         [return: MarshalAs(UnmanagedType.BStr)]
         string DesignspaceValue([In, MarshalAs(UnmanagedType.BStr)] string argSection, [In, MarshalAs(UnmanagedType.BStr)] string argName);
+        void BeginDragDrop([In, MarshalAs(UnmanagedType.Interface)] RT_DragDrop.IDragDropObject argDragDropObject);
     }
 }

@@ -1,7 +1,8 @@
 namespace RT_ClientServerInterface
 {
     /// <summary>
-    /// The button that closed a dialog; the numbers are those of System.Windows.Forms.DialogResult.
+    /// The button that closed a dialog; the numbers are those of System.Windows.Forms.DialogResult,
+    /// then the host's own "all" answers.
     /// </summary>
     public enum TDialogResult
     {
@@ -12,6 +13,9 @@ namespace RT_ClientServerInterface
         mrRetry = 4,
         mrIgnore = 5,
         mrYes = 6,
-        mrNo = 7
+        mrNo = 7,
+        mrAll = 12,
+        mrNoToAll = 13,
+        mrYesToAll = 14
     }
 }

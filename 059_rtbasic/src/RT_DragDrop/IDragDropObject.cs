@@ -13,5 +13,7 @@ namespace RT_DragDrop
         [return: MarshalAs(UnmanagedType.I1)]
         bool GetCancelDragDrop();
         void SetCancelDragDrop([In, MarshalAs(UnmanagedType.I1)] bool argValue);
+        void SetDragImage([In] IntPtr argValue);
+        void SetSourceWindow([In] IntPtr argValue);
     }
 }

@@ -15,5 +15,10 @@ namespace RT_IntegratedLibrary
         ILibraryData Get(int argIndex);
         [return: MarshalAs(UnmanagedType.Interface)]
         ILibraryComponentData GetComponentByDesignItemID([In, MarshalAs(UnmanagedType.BStr)] string argLibraryName, [In, MarshalAs(UnmanagedType.BStr)] string argTableName, [In, MarshalAs(UnmanagedType.BStr)] string argDesignItemID, [MarshalAs(UnmanagedType.I1)] bool argForceLoad);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ILibraryMetadata GetMetadataByGUID([In, MarshalAs(UnmanagedType.BStr)] string argLibraryGUID);
+        void RegisterLibrary([In, MarshalAs(UnmanagedType.BStr)] string argFilePath);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetComponentSymbolExtParameters([In, MarshalAs(UnmanagedType.BStr)] string argLibraryGUID, [In, MarshalAs(UnmanagedType.BStr)] string argComponentGUID);
     }
 }

@@ -20,6 +20,7 @@ public enum TLibraryType : int
    eLibSimCkt     = 11,
    eLibSimCir     = 12,
    eLibSourceSchematicLibrary = 13,
+   ltPCB3DLibrary = 14,
 };
 
 /// <summary>
@@ -34,13 +35,13 @@ public enum TModelEditContext : int
 };
 
 /// <summary>
-/// First and Last bound the declared TLibraryType values, 0 through 13, so a loop from First to
-/// Last visits each one once. Last must move if a value is added after eLibSourceSchematicLibrary.
+/// First and Last bound the declared TLibraryType values, 0 through 14, so a loop from First to
+/// Last visits each one once. Last must move if a value is added after ltPCB3DLibrary.
 /// </summary>
 public static class TLibraryTypeConsts
 {
    public const TLibraryType First = TLibraryType.eLibIntegrated;
-   public const TLibraryType Last = TLibraryType.eLibSourceSchematicLibrary;
+   public const TLibraryType Last = TLibraryType.ltPCB3DLibrary;
 }
 
 public static class TModelEditContextConsts

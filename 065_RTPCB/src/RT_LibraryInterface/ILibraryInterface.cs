@@ -12,5 +12,9 @@ namespace RT_LibraryInterface
     {
         [return: MarshalAs(UnmanagedType.BStr)]
         string FindComponentDisplayPath(RT_Library.TLibIdentifierKind argLibIdentifierKind, [In, MarshalAs(UnmanagedType.BStr)] string argLibIdentifier, [In, MarshalAs(UnmanagedType.BStr)] string argDesignItemId);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool PlaceOfflineHWPartIntoDocumentWithParams([In, MarshalAs(UnmanagedType.BStr)] string argVaultGUID, [In, MarshalAs(UnmanagedType.BStr)] string argVaultHRID, [In, MarshalAs(UnmanagedType.Interface)] Rt_EDMS.IULB_ItemRevision argRevision, [In, MarshalAs(UnmanagedType.Interface)] RT_CommonInterfaces.IInterfaces argChildRevisions, [In, MarshalAs(UnmanagedType.Interface)] RT_CommonInterfaces.IInterfaces argChildRevisionLinks, [In, MarshalAs(UnmanagedType.Interface)] Rt_EDMS.IULB_Folder argConfigVisibilityFolder, int argPartId, [In, MarshalAs(UnmanagedType.BStr)] string argFootprintGUID, [In, MarshalAs(UnmanagedType.BStr)] string argParameters);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool PlaceSimModelIntoSchematic([In, MarshalAs(UnmanagedType.BStr)] string argVaultGUID, [In, MarshalAs(UnmanagedType.BStr)] string argVaultHRID, [In, MarshalAs(UnmanagedType.Interface)] Rt_EDMS.IULB_ItemRevision argModelRevision, [MarshalAs(UnmanagedType.I1)] bool argIsOfflineMode, [In, MarshalAs(UnmanagedType.BStr)] string argParameters);
     }
 }

@@ -10,5 +10,8 @@ namespace Rt_AdvSim
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface ISimExternalSupport
     {
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetModelFileText([In, MarshalAs(UnmanagedType.BStr)] string argFileName);
+        uint GetTopLevelModelLine([In, MarshalAs(UnmanagedType.BStr)] string argText, [In, MarshalAs(UnmanagedType.BStr)] string argModelName, int argModelType);
     }
 }

@@ -40,7 +40,7 @@ namespace Melnotro.Edp.Search.Common.X2.SimModelSupport
             {
                 if (ilManager.ModelCount(LibraryRef, LibraryPath, ModelTypeSim) > 0)
                 {
-                    TLibIdentifierKind libIdKind = TLibIdentifierKind.kLibIdentifierKindLibraryReference;
+                    TLibIdentifierKind libIdKind = TLibIdentifierKind.eLibIdentifierKind_FullPath;
                     ModelName = ilManager.ModelName(LibraryRef, LibraryPath, ModelTypeSim, 0);
                     simModelPath = ilManager.FindModelLibraryPath(libIdKind, LibraryPath, LibraryRef, ModelName, ModelTypeSim);
                     // The model path can lie inside a virtual file system, so the host's check is

@@ -10,6 +10,11 @@ public class SchPreview : Preview
     public bool IsHarnessConnectivity { get; set; }
 
     /// <summary>
+    /// The part of a multi-part symbol, from 1 (also for a symbol of one part).
+    /// </summary>
+    public int PartNumber { get; set; } = 1;
+
+    /// <summary>
     /// The symbol of a component from the design side's component service, under the same lazy
     /// file and pattern.
     /// </summary>
@@ -22,7 +27,8 @@ public class SchPreview : Preview
             DisplayName = model.DisplayName,
             Description = model.Description,
             FilePath = model.FilePath,
-            Pattern = model.Pattern
+            Pattern = model.Pattern,
+            PartNumber = model.PartNumber
         };
     }
 }

@@ -1,0 +1,16 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Rt_AdvSim
+{
+    /// <summary>
+    /// The simulation support server's preferences.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface ISimSupportPreferences
+    {
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetAlwaysGenerateSymbolForMPS();
+    }
+}

@@ -1,0 +1,6 @@
+// Namespaces that files of this part import and that hold no type these files use; declared here
+// so that their using directives resolve.
+namespace Melnotro.Edp.Features.Core { }
+namespace Melnotro.Edp.Features.AdvSim.Server { }
+namespace RT_ClientAPIInterfaces { }
+namespace DXPInterfaces { }
