@@ -106,7 +106,7 @@ namespace Melnotro.Data.Dimensional
     /// The unit and rounding one dimension is shown in: a fixed unit (DimUnitId with
     /// AutoUnitSelection off), or the unit that suits the value's size, in System when it is set.
     /// </summary>
-    public class DimUnitPreferences : IXmlSerializable
+    public class DimUnitPreferences : IDimUnitPreferences, IXmlSerializable
     {
         private DimUnitPreferences()
         {
@@ -120,7 +120,7 @@ namespace Melnotro.Data.Dimensional
             this.System = system;
         }
 
-        public DimUnitPreferences(DimUnitPreferences other)
+        public DimUnitPreferences(IDimUnitPreferences other)
             : this(other.Dimension, other.AutoUnitSelection, other.DimUnitId, other.System)
         {
             this.ExponentialThreshold = other.ExponentialThreshold;
