@@ -12,6 +12,8 @@ namespace Melnotro.LayerStackManager
     {
         LayerId LayerId { get; }
 
+        ITypeMetadata Type { get; }
+
         LengthValue Thickness { get; }
 
         /// <summary>

@@ -2381,6 +2381,11 @@ namespace Melnotro.Data.Dimensional
             this.Unit = unit;
         }
 
+        public RelativePercentValue(RelativePercentValue other)
+            : this(other.Value, other.Unit)
+        {
+        }
+
         public double Value { get; }
 
         public RelativeUnit Unit { get; }
