@@ -73,7 +73,7 @@ namespace Melnotro.ExtensibleLibraries.Service.Configuration
                                 Type = SerializationHelper.TypeToString(x.Value?.GetType() ?? property.PropertyType),
                                 Value = value,
                                 SerilizationMethod = serializationMethod,
-                                Dimension = (x.Value as Data.Dimensional.DimValue)?.DimUnit.Dimension,
+                                Dimension = (x.Value as Data.Dimensional.DimValue?)?.DimUnit.Dimension,
                             };
                             return r;
                         });
@@ -98,7 +98,7 @@ namespace Melnotro.ExtensibleLibraries.Service.Configuration
                             Type = SerializationHelper.TypeToString(property.DefaultValue.GetType()),
                             Value = value,
                             SerilizationMethod = valueSerializationMethod,
-                            Dimension = (property.DefaultValue as Data.Dimensional.DimValue)?.DimUnit.Dimension
+                            Dimension = (property.DefaultValue as Data.Dimensional.DimValue?)?.DimUnit.Dimension
 
                         };
                     }
@@ -127,7 +127,7 @@ namespace Melnotro.ExtensibleLibraries.Service.Configuration
                                     Type = SerializationHelper.TypeToString(kv.Value.GetType()),
                                     Value = value,
                                     SerilizationMethod = serializationMethod,
-                                    Dimension = (kv.Value as Data.Dimensional.DimValue)?.DimUnit.Dimension,
+                                    Dimension = (kv.Value as Data.Dimensional.DimValue?)?.DimUnit.Dimension,
                                 };
                                 return r;
                             });
@@ -155,7 +155,7 @@ namespace Melnotro.ExtensibleLibraries.Service.Configuration
                                     Type = SerializationHelper.TypeToString(kv.Value.GetType()),
                                     Value = value,
                                     SerilizationMethod = serializationMethod,
-                                    Dimension = (kv.Value as Data.Dimensional.DimValue)?.DimUnit.Dimension,
+                                    Dimension = (kv.Value as Data.Dimensional.DimValue?)?.DimUnit.Dimension,
                                 };
                                 return r;
                             });
