@@ -28,6 +28,15 @@ namespace DXP
             CommandLauncher = new CommandLauncher();
         }
 
+        /// <summary>
+        /// For modules that keep the client themselves: the base holds the client the host exported
+        /// to the process (GlobalVars.Client).
+        /// </summary>
+        protected ServerModule(string moduleName)
+            : this(GlobalVars.Client, moduleName)
+        {
+        }
+
         public IClient Client { get; }
 
         public string ModuleName { get; }
