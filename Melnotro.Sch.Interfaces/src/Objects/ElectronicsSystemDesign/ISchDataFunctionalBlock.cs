@@ -1,0 +1,19 @@
+using Melnotro.Sch.Interfaces.Objects.Harness;
+using Melnotro.Sch.Interfaces.Objects;
+using Rt_Schematic;
+
+namespace Melnotro.Sch.Interfaces.Objects.ElectronicsSystemDesign
+{
+    /// <summary>
+    /// The schematic data model's FunctionalBlock object (implemented by Melnotro.Sch.DataModel's SchDataFunctionalBlock).
+    /// </summary>
+    public interface ISchDataFunctionalBlock : ISchDataRectangle
+    {
+        int FontId { get; }
+        uint TextColor { get; }
+        string Name { get; }
+        string SchematicFileName { get; }
+        THorizontalAlign NameHorizontalAlignment { get; }
+        TVerticalAlign NameVerticalAlignment { get; }
+    }
+}

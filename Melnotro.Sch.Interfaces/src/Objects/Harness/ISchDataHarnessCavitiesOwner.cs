@@ -1,0 +1,12 @@
+using Melnotro.Sch.Interfaces.Objects;
+using Melnotro.Sch.Interfaces.Objects.ElectronicsSystemDesign;
+
+namespace Melnotro.Sch.Interfaces.Objects.Harness
+{
+    /// <summary>
+    /// A role of the schematic data model's objects: harness cavities owner.
+    /// </summary>
+    public interface ISchDataHarnessCavitiesOwner
+    {
+    }
+}

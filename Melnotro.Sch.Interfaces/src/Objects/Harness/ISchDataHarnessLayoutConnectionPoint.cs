@@ -1,0 +1,29 @@
+using Melnotro.Sch.Interfaces.Objects.ElectronicsSystemDesign;
+using Melnotro.Sch.Interfaces.Objects;
+using Rt_Schematic;
+using System.Collections.Generic;
+
+namespace Melnotro.Sch.Interfaces.Objects.Harness
+{
+    /// <summary>
+    /// The schematic data model's HarnessLayoutConnectionPoint object (implemented by Melnotro.Sch.DataModel's SchDataHarnessLayoutConnectionPoint).
+    /// </summary>
+    public interface ISchDataHarnessLayoutConnectionPoint : ISchDataHarnessAssociatedPartsOwner
+    {
+        THarnessLayoutConnectionPointStyle Style { get; }
+        IReadOnlyList<string> ConnectedBundlesUniqueIds { get; }
+        List<ISchDataHarnessLayoutConnectionPointConnector> Connectors { get; }
+        bool IsConnectedToAnyBundle();
+        bool ShowName { get; }
+        uint BorderColor { get; }
+        bool DesignatorLocked { get; }
+        ISchDataHarnessLayoutConnectionPointConnector AddConnector(string connectorId, bool isAutoAssigned = false);
+        void RemoveConnector(string connectorId);
+        ISchDataHarnessLayoutConnectionPointConnector GetConnectorByConnectorId(string connectorId);
+        int ConnectedBundlesCount();
+        ISchDataImageParameter GetMainPhysicalModel();
+        void ResetMainPhysicalModelCache();
+        ISchDataDesignator GetDesignator();
+        void SetDesignator(ISchDataDesignator newDesignator);
+    }
+}

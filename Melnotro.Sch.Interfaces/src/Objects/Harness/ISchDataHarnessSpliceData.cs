@@ -1,0 +1,21 @@
+using Melnotro.Sch.Interfaces.Objects.ElectronicsSystemDesign;
+using Melnotro.Sch.Interfaces.Objects;
+using Rt_Schematic;
+using System.Collections.Generic;
+
+namespace Melnotro.Sch.Interfaces.Objects.Harness
+{
+    /// <summary>
+    /// The schematic data model's HarnessSpliceData object (implemented by Melnotro.Sch.DataModel's SchDataHarnessSpliceData).
+    /// </summary>
+    public interface ISchDataHarnessSpliceData : ISchDataConnectivityStorage
+    {
+        string Designator { get; }
+        THarnessSpliceStyle Style { get; }
+        IReadOnlyList<string> ConnectedWiresUniqueIds { get; }
+        string ConnectedInlineWireUniqueId { get; }
+        List<ISchDataHarnessComponent> AssociatedParts { get; }
+        bool IsConnectedToAnyWire();
+        bool IsConnectedToAnyInlineWire();
+    }
+}

@@ -1,0 +1,12 @@
+using Melnotro.Sch.Interfaces.Objects.Harness;
+using Melnotro.Sch.Interfaces.Objects.ElectronicsSystemDesign;
+
+namespace Melnotro.Sch.Interfaces.Objects
+{
+    /// <summary>
+    /// A role of the schematic data model's objects: comment owner.
+    /// </summary>
+    public interface ISchDataCommentOwner
+    {
+    }
+}

@@ -1,0 +1,16 @@
+using Melnotro.Sch.Interfaces.Objects.ElectronicsSystemDesign;
+using Melnotro.Sch.Interfaces.Objects.Harness;
+
+namespace Melnotro.Sch.Interfaces.Objects
+{
+    /// <summary>
+    /// The schematic data model's ComplexText object (implemented by Melnotro.Sch.DataModel's SchDataComplexText).
+    /// </summary>
+    public interface ISchDataComplexText : ISchDataLabel
+    {
+        void SetAutoPosition(bool argValue);
+        void SetIsHidden(bool argValue);
+        bool GetAutoPosition();
+        bool GetIsHidden();
+    }
+}

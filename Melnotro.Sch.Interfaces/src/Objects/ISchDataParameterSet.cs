@@ -1,0 +1,14 @@
+using Melnotro.Sch.Interfaces.Objects.ElectronicsSystemDesign;
+using Melnotro.Sch.Interfaces.Objects.Harness;
+
+namespace Melnotro.Sch.Interfaces.Objects
+{
+    /// <summary>
+    /// The schematic data model's ParameterSet object (implemented by Melnotro.Sch.DataModel's SchDataParameterSet).
+    /// </summary>
+    public interface ISchDataParameterSet : ISchDataParametrizedGroup
+    {
+        string GetName();
+        void SetName(string argValue);
+    }
+}
