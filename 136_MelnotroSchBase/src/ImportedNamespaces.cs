@@ -56,3 +56,9 @@ namespace Melnotro.Sch.Base.Utils.UDMSorting { internal static class NamespaceMa
 namespace Melnotro.Sch.Base.ViewModels.SchLibEditor { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.Base.Win32 { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.Base.WrapperInterfaces { internal static class NamespaceMarker { } }
+namespace Melnotro.Sch.Base.Annotations.Adapters { internal static class NamespaceMarker { } }
+namespace Melnotro.Sch.Base.Utils.EnumExtensions { internal static class NamespaceMarker { } }
+namespace Melnotro.Sch.BaseDataElements { internal static class NamespaceMarker { } }
+namespace Melnotro.Sch.BaseFormatLayer { internal static class NamespaceMarker { } }
+namespace Melnotro.Sch.Utilities { internal static class NamespaceMarker { } }
+namespace Melnotro.Sch.Utilities.SchApplicationUtils { internal static class NamespaceMarker { } }
