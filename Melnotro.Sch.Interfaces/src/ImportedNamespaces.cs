@@ -3,7 +3,6 @@
 namespace Melnotro.Sch.Interfaces.Geometry { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.Interfaces.ActiveDocument { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.Interfaces.Attributes { internal static class NamespaceMarker { } }
-namespace Melnotro.Sch.Interfaces.Base { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.Interfaces.Base.Parameter { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.Interfaces.Base.ParametrizedLength { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.Interfaces.Common { internal static class NamespaceMarker { } }
@@ -27,7 +26,6 @@ namespace Melnotro.Sch.Interfaces.DesignUtils { internal static class NamespaceM
 namespace Melnotro.Sch.Interfaces.DesignUtils.Builders { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.Interfaces.Document { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.Interfaces.Document.OrderedTree { internal static class NamespaceMarker { } }
-namespace Melnotro.Sch.Interfaces.Editor { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.Interfaces.EnumDomains { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.Interfaces.Enumerations { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.Interfaces.Enums.Electrical { internal static class NamespaceMarker { } }
@@ -71,7 +69,6 @@ namespace Melnotro.Sch.Interfaces.Service { internal static class NamespaceMarke
 namespace Melnotro.Sch.Interfaces.Services { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.Interfaces.Shape { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.Interfaces.SolutionValidation { internal static class NamespaceMarker { } }
-namespace Melnotro.Sch.Interfaces.UI { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.Interfaces.Utils { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.Interfaces.Utils.Bom { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.Interfaces.Utils.Classes { internal static class NamespaceMarker { } }

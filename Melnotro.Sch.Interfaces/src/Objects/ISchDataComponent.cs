@@ -108,6 +108,6 @@ namespace Melnotro.Sch.Interfaces.Objects
         int PinCount();
         bool IsConnectedToAnyWire();
         bool IsSubcircuitCapable();
-        string KeyComponentUniqueId { get; }
+        string KeyComponentUniqueId { get; set; }
     }
 }

@@ -11,7 +11,7 @@ namespace Melnotro.Sch.Interfaces.Objects
     /// </summary>
     public interface ISchDataContainer : ISchDataObject
     {
-        string WiringDiagramOriginUniqueId { get; }
+        string WiringDiagramOriginUniqueId { get; set; }
         void Add(ISchDataObject argChild);
         void AddEx(ISchDataObject argChild);
         void AddToListForSave(ISchDataObjectList argBaseList, ISchDataObjectList argAdditionalList);

@@ -11,18 +11,18 @@ namespace Melnotro.Sch.Interfaces.Objects
     /// </summary>
     public interface ISchDataImageParameter : ISchDataParameter
     {
-        TPhysicalModelViewType ViewType { get; }
-        string ViewName { get; }
-        TPhysicalModelViewSide ViewSide { get; }
-        double Zoom { get; }
-        TRotationBy90 Rotation { get; }
-        int Width { get; }
-        int Height { get; }
-        bool KeepAspectRatio { get; }
-        bool IsMainModel { get; }
-        Guid ModelFileId { get; }
-        string McadModelHash { get; }
-        string AssociatedPartUniqueId { get; }
+        TPhysicalModelViewType ViewType { get; set; }
+        string ViewName { get; set; }
+        TPhysicalModelViewSide ViewSide { get; set; }
+        double Zoom { get; set; }
+        TRotationBy90 Rotation { get; set; }
+        int Width { get; set; }
+        int Height { get; set; }
+        bool KeepAspectRatio { get; set; }
+        bool IsMainModel { get; set; }
+        Guid ModelFileId { get; set; }
+        string McadModelHash { get; set; }
+        string AssociatedPartUniqueId { get; set; }
         ISchDataGraphicalObject GetModel();
         bool GetIsMainModel();
         void SetIsMainModel(bool isMainModel);

@@ -12,7 +12,7 @@ namespace Melnotro.Sch.Interfaces.Objects
     /// </summary>
     public interface ISchDataLineView : ISchDataGraphicalObject
     {
-        TRotationBy90 Orientation { get; }
-        List<TCoordRect> Lines { get; }
+        TRotationBy90 Orientation { get; set; }
+        List<TCoordRect> Lines { get; set; }
     }
 }

@@ -8,19 +8,19 @@ namespace Melnotro.Sch.Interfaces.Objects
     /// </summary>
     public interface ISchDataObjectDefinition : ISchDataGraphicalObject
     {
-        string DefinitionId { get; }
-        string Hash { get; }
-        string VaultGUID { get; }
-        string ItemGUID { get; }
-        string RevisionGUID { get; }
-        string DesignItemId { get; }
-        string SourceLibraryName { get; }
-        string LibReference { get; }
-        bool UseLibraryName { get; }
-        string DatabaseTableName { get; }
-        bool UseDBTableName { get; }
-        string TargetFileName { get; }
-        string LibraryPath { get; }
+        string DefinitionId { get; set; }
+        string Hash { get; set; }
+        string VaultGUID { get; set; }
+        string ItemGUID { get; set; }
+        string RevisionGUID { get; set; }
+        string DesignItemId { get; set; }
+        string SourceLibraryName { get; set; }
+        string LibReference { get; set; }
+        bool UseLibraryName { get; set; }
+        string DatabaseTableName { get; set; }
+        bool UseDBTableName { get; set; }
+        string TargetFileName { get; set; }
+        string LibraryPath { get; set; }
         void FillDataObjectDefinition(ISchDataComponent component, bool forceRotation, bool needsCorrection);
     }
 }

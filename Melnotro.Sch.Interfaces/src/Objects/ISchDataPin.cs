@@ -12,7 +12,7 @@ namespace Melnotro.Sch.Interfaces.Objects
     /// </summary>
     public interface ISchDataPin : ISchDataParametrizedGroup
     {
-        string ConnectedObjectUniqueId { get; }
+        string ConnectedObjectUniqueId { get; set; }
         string GetDefaultValue();
         string GetDescription();
         string GetDesignator();
@@ -94,7 +94,7 @@ namespace Melnotro.Sch.Interfaces.Objects
         double GetPropagationDelay();
         void SetPropagationDelay(double argValue);
         bool IsConnectedToAnyObject();
-        string SymbolicName { get; }
-        bool ShowSymbolicNameAsFunction { get; }
+        string SymbolicName { get; set; }
+        bool ShowSymbolicNameAsFunction { get; set; }
     }
 }

@@ -12,10 +12,10 @@ namespace Melnotro.Sch.Interfaces.Objects
     /// </summary>
     public interface ISchDataPort : ISchDataParametrizedGroup
     {
-        string ObjectDefinitionId { get; }
-        Tuple<TPoint, TLeftRightSide> PortLocation1 { get; }
-        Tuple<TPoint, TLeftRightSide> PortLocation2 { get; }
-        bool ShowNetName { get; }
+        string ObjectDefinitionId { get; set; }
+        Tuple<TPoint, TLeftRightSide> PortLocation1 { get; set; }
+        Tuple<TPoint, TLeftRightSide> PortLocation2 { get; set; }
+        bool ShowNetName { get; set; }
         THorizontalAlign GetAlignment();
         bool GetAutoSize();
         Rt_Schematic.TSize GetBorderWidth();

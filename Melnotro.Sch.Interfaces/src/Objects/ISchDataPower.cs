@@ -9,7 +9,7 @@ namespace Melnotro.Sch.Interfaces.Objects
     /// </summary>
     public interface ISchDataPower : ISchDataLabel
     {
-        string ObjectDefinitionId { get; }
+        string ObjectDefinitionId { get; set; }
         bool GetIsCrossSheetConnector();
         bool GetShowNetName();
         TPowerObjectStyle GetStyle();

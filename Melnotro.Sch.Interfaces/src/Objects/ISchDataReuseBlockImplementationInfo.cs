@@ -16,21 +16,21 @@ namespace Melnotro.Sch.Interfaces.Objects
         void SetBlockNameProvider(Func<string> getter, Action<string> setter);
         void SetParametersProvider(Func<IEnumerable<KeyValuePair<string, string>>> getter);
         void Dissolve();
-        string? ReuseBlockId { get; }
-        string? BlockName { get; }
-        string? BlockServerName { get; }
-        string? BlockDescription { get; }
-        string? DesignItemId { get; }
-        string? BlockVaultGuid { get; }
-        string? BlockItemGuid { get; }
-        string? BlockItemRevisionGuid { get; }
-        string? SchSnippetVaultGuid { get; }
-        string? SchSnippetItemGuid { get; }
-        string? SchSnippetItemRevisionGuid { get; }
-        string? PcbSnippetVaultGuid { get; }
-        string? PcbSnippetItemGuid { get; }
-        string? PcbSnippetItemRevisionGuid { get; }
-        bool IsDissolved { get; }
+        string? ReuseBlockId { get; set; }
+        string? BlockName { get; set; }
+        string? BlockServerName { get; set; }
+        string? BlockDescription { get; set; }
+        string? DesignItemId { get; set; }
+        string? BlockVaultGuid { get; set; }
+        string? BlockItemGuid { get; set; }
+        string? BlockItemRevisionGuid { get; set; }
+        string? SchSnippetVaultGuid { get; set; }
+        string? SchSnippetItemGuid { get; set; }
+        string? SchSnippetItemRevisionGuid { get; set; }
+        string? PcbSnippetVaultGuid { get; set; }
+        string? PcbSnippetItemGuid { get; set; }
+        string? PcbSnippetItemRevisionGuid { get; set; }
+        bool IsDissolved { get; set; }
         void SetRevisionFileMappingsAsString(string? value);
         IEnumerable<KeyValuePair<string, string>> Parameters { get; }
         void AddParameter(string name, string value);

@@ -8,7 +8,7 @@ namespace Melnotro.Sch.Interfaces.Objects
     /// </summary>
     public interface ISchDataReuseBlockPartInfo
     {
-        bool IsPresent { get; }
+        bool IsPresent { get; set; }
         string GetUniqueId();
         string GetUniqueIdInReuseBlock();
     }

@@ -10,9 +10,9 @@ namespace Melnotro.Sch.Interfaces.Objects
     public interface ISchDataReuseSheetSymbol : ISchDataSheetSymbol
     {
         ISchDataReuseBlockImplementationInfo ReuseBlockInfo { get; }
-        string? BlockName { get; }
+        string? BlockName { get; set; }
         Dictionary<string, string> PowerObjectsNameMappings { get; }
         HashSet<string> ServerParametersNames { get; }
-        bool DesignatorLocked { get; }
+        bool DesignatorLocked { get; set; }
     }
 }

@@ -10,21 +10,17 @@ namespace Melnotro.Sch.Interfaces.Objects
     /// <summary>
     /// The schematic data model's SchematicBlock object (implemented by Melnotro.Sch.DataModel's SchDataSchematicBlock).
     /// </summary>
-    public interface ISchDataSchematicBlock : ISchDataParametrizedGroup
+    public interface ISchDataSchematicBlock : ISchDataParametrizedGroup, ISchDataReuseBlockImplementation
     {
         Dictionary<string, string> PowerObjectsNameMappings { get; }
-        HashSet<string> ServerParametersNames { get; }
-        ISchDataReuseBlockImplementationInfo ReuseBlockInfo { get; }
-        string BlockName { get; }
-        string DesignItemId { get; }
-        TLocation Corner { get; }
-        TLineStyle LineStyle { get; }
-        Rt_Schematic.TSize LineWidth { get; }
-        TRotationBy90 Orientation { get; }
-        bool IsSolid { get; }
-        bool Transparent { get; }
-        bool DesignatorLocked { get; }
-        string SourceLibraryName { get; }
+        string DesignItemId { get; set; }
+        TLocation Corner { get; set; }
+        TLineStyle LineStyle { get; set; }
+        Rt_Schematic.TSize LineWidth { get; set; }
+        TRotationBy90 Orientation { get; set; }
+        bool IsSolid { get; set; }
+        bool Transparent { get; set; }
+        string SourceLibraryName { get; set; }
         ISchDataDesignator GetDesignator();
         void SetDesignator(ISchDataDesignator value);
     }

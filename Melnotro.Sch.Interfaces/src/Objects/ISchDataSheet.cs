@@ -10,7 +10,7 @@ namespace Melnotro.Sch.Interfaces.Objects
     /// </summary>
     public interface ISchDataSheet : ISchDataParametrizedGroup
     {
-        string ReuseBlockRevisionGuid { get; }
+        string ReuseBlockRevisionGuid { get; set; }
         IEnumerable<ISchDataReuseBlockImplementationInfo> DissolvedReuseBlocks { get; }
         void FixPropertiesAfterImport();
         bool GetHasUnsavedUniqueIdsChanges();

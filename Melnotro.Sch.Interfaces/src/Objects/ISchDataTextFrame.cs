@@ -28,7 +28,7 @@ namespace Melnotro.Sch.Interfaces.Objects
         void SetTextColor(uint value);
         void SetTextMargin(int value);
         void SetWordWrap(bool value);
-        bool ForceCalculateReferenceItems { get; }
+        bool ForceCalculateReferenceItems { get; set; }
         void ClearReferenceItems();
     }
 }

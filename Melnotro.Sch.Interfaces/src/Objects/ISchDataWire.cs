@@ -9,9 +9,9 @@ namespace Melnotro.Sch.Interfaces.Objects
     /// </summary>
     public interface ISchDataWire : ISchDataPolygon
     {
-        IReadOnlyList<string> ConnectedJunctionsUniqueIds { get; }
-        string AssignedInterface { get; }
-        string AssignedInterfaceSignal { get; }
+        IReadOnlyList<string> ConnectedJunctionsUniqueIds { get; set; }
+        string AssignedInterface { get; set; }
+        string AssignedInterfaceSignal { get; set; }
         uint GetUnderlineColor();
         void SetUnderlineColor(uint argValue);
     }

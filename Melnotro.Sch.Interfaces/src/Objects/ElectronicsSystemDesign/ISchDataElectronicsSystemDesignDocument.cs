@@ -8,8 +8,8 @@ namespace Melnotro.Sch.Interfaces.Objects.ElectronicsSystemDesign
     /// </summary>
     public interface ISchDataElectronicsSystemDesignDocument : ISchDataSheet
     {
-        double XCoordMoveVector { get; }
-        double YCoordMoveVector { get; }
+        double XCoordMoveVector { get; set; }
+        double YCoordMoveVector { get; set; }
         double ConvertXCoordinateToOriginal(int intXCoord);
         double ConvertYCoordinateToOriginal(int intYCoord);
         int ConvertXCoordinateToInternal(double origXCoord);

@@ -9,11 +9,11 @@ namespace Melnotro.Sch.Interfaces.Objects.ElectronicsSystemDesign
     /// </summary>
     public interface ISchDataFunctionalBlock : ISchDataRectangle
     {
-        int FontId { get; }
-        uint TextColor { get; }
-        string Name { get; }
-        string SchematicFileName { get; }
-        THorizontalAlign NameHorizontalAlignment { get; }
-        TVerticalAlign NameVerticalAlignment { get; }
+        int FontId { get; set; }
+        uint TextColor { get; set; }
+        string Name { get; set; }
+        string SchematicFileName { get; set; }
+        THorizontalAlign NameHorizontalAlignment { get; set; }
+        TVerticalAlign NameVerticalAlignment { get; set; }
     }
 }

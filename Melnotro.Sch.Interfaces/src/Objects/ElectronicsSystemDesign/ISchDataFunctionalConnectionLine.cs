@@ -8,9 +8,9 @@ namespace Melnotro.Sch.Interfaces.Objects.ElectronicsSystemDesign
     /// </summary>
     public interface ISchDataFunctionalConnectionLine : ISchDataHarnessDesignatedCord
     {
-        string InstanceLabel { get; }
-        string EndVertex1ConnectedObjectUniqueId { get; }
-        string EndVertex2ConnectedObjectUniqueId { get; }
+        string InstanceLabel { get; set; }
+        string EndVertex1ConnectedObjectUniqueId { get; set; }
+        string EndVertex2ConnectedObjectUniqueId { get; set; }
         bool IsEndVertex1ConnectedToAnyObject();
         bool IsEndVertex2ConnectedToAnyObject();
         string GetLineEndMarker(int idx);

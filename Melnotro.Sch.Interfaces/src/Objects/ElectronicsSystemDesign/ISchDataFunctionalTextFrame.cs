@@ -9,8 +9,8 @@ namespace Melnotro.Sch.Interfaces.Objects.ElectronicsSystemDesign
     /// </summary>
     public interface ISchDataFunctionalTextFrame : ISchDataTextFrame
     {
-        TVerticalAlign VerticalAlignment { get; }
-        bool IsHidden { get; }
-        ISchDataKeyComponent KeyComponent { get; }
+        TVerticalAlign VerticalAlignment { get; set; }
+        bool IsHidden { get; set; }
+        ISchDataKeyComponent KeyComponent { get; set; }
     }
 }

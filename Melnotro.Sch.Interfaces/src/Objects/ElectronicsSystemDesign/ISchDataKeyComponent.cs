@@ -9,9 +9,9 @@ namespace Melnotro.Sch.Interfaces.Objects.ElectronicsSystemDesign
     /// </summary>
     public interface ISchDataKeyComponent
     {
-        string UniqueId { get; }
-        string FamilyDescription { get; }
-        IReadOnlyDictionary<string, IReadOnlyList<string>> PinFunctions { get; }
-        IReadOnlyDictionary<string, string> PinSymbolicNames { get; }
+        string UniqueId { get; set; }
+        string FamilyDescription { get; set; }
+        IReadOnlyDictionary<string, IReadOnlyList<string>> PinFunctions { get; set; }
+        IReadOnlyDictionary<string, string> PinSymbolicNames { get; set; }
     }
 }

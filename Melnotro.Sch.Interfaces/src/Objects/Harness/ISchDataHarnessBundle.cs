@@ -8,13 +8,13 @@ namespace Melnotro.Sch.Interfaces.Objects.Harness
     /// </summary>
     public interface ISchDataHarnessBundle : ISchDataHarnessDesignatedCord
     {
-        long Length { get; }
-        long DrawnLength { get; }
-        bool IsLengthSetManually { get; }
-        bool ShowBreakSymbol { get; }
-        int OldLengthValue { get; }
-        string EndVertex1ConnectedConnectionPointUniqueId { get; }
-        string EndVertex2ConnectedConnectionPointUniqueId { get; }
+        long Length { get; set; }
+        long DrawnLength { get; set; }
+        bool IsLengthSetManually { get; set; }
+        bool ShowBreakSymbol { get; set; }
+        int OldLengthValue { get; set; }
+        string EndVertex1ConnectedConnectionPointUniqueId { get; set; }
+        string EndVertex2ConnectedConnectionPointUniqueId { get; set; }
         bool IsEndVertex1ConnectedToAnyConnectionPoint();
         bool IsEndVertex2ConnectedToAnyConnectionPoint();
         ISchDataParameter GetLengthParameter();

@@ -10,15 +10,15 @@ namespace Melnotro.Sch.Interfaces.Objects.Harness
     /// </summary>
     public interface ISchDataHarnessBundleSubLineData : ISchDataConnectivityStorage
     {
-        long Length { get; }
-        THarnessWireLengthType LengthType { get; }
-        long UserLength { get; }
-        long LengthOffset { get; }
-        string VaultGUID { get; }
-        string ItemGUID { get; }
-        string RevisionGUID { get; }
-        string DesignItemId { get; }
-        string SourceLibraryName { get; }
+        long Length { get; set; }
+        THarnessWireLengthType LengthType { get; set; }
+        long UserLength { get; set; }
+        long LengthOffset { get; set; }
+        string VaultGUID { get; set; }
+        string ItemGUID { get; set; }
+        string RevisionGUID { get; set; }
+        string DesignItemId { get; set; }
+        string SourceLibraryName { get; set; }
         IReadOnlyList<string> BundlesToGoThroughUniqueIds { get; }
         void AddBundleToGoThroughUniqueId(string bundleUniqueId);
         void AddBundlesToGoThroughUniqueIds(IEnumerable<string> bundlesUniqueIds);

@@ -11,9 +11,9 @@ namespace Melnotro.Sch.Interfaces.Objects.Harness
     /// </summary>
     public interface ISchDataHarnessCable : ISchDataHarnessLibraryConnectivity
     {
-        TRotationBy90 Orientation { get; }
-        bool DesignatorLocked { get; }
-        IReadOnlyList<string> ConnectedWiresUniqueIds { get; }
+        TRotationBy90 Orientation { get; set; }
+        bool DesignatorLocked { get; set; }
+        IReadOnlyList<string> ConnectedWiresUniqueIds { get; set; }
         bool IsConnectedToAnyWire();
         ISchDataDesignator GetDesignator();
         void SetDesignator(ISchDataDesignator value);

@@ -10,10 +10,10 @@ namespace Melnotro.Sch.Interfaces.Objects.Harness
     /// </summary>
     public interface ISchDataHarnessCableData : ISchDataHarnessBundleSubLineData
     {
-        string Designator { get; }
-        string Comment { get; }
-        string Description { get; }
-        IReadOnlyList<string> ConnectedWiresUniqueIds { get; }
+        string Designator { get; set; }
+        string Comment { get; set; }
+        string Description { get; set; }
+        IReadOnlyList<string> ConnectedWiresUniqueIds { get; set; }
         bool IsConnectedToAnyWire();
         TComponentKind GetComponentKind();
         void SetComponentKind(TComponentKind value);

@@ -8,8 +8,8 @@ namespace Melnotro.Sch.Interfaces.Objects.Harness
     /// </summary>
     public interface ISchDataHarnessDesignatedCord : ISchDataWire
     {
-        bool DesignatorLocked { get; }
-        bool ShouldSetDesignatorVisible { get; }
+        bool DesignatorLocked { get; set; }
+        bool ShouldSetDesignatorVisible { get; set; }
         ISchDataDesignator GetDesignator();
         void SetDesignator(ISchDataDesignator value);
         ISchDataParameter GetComment();

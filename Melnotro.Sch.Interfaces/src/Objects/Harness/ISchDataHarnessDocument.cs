@@ -9,6 +9,6 @@ namespace Melnotro.Sch.Interfaces.Objects.Harness
     /// </summary>
     public interface ISchDataHarnessDocument : ISchDataParametrizedGroup
     {
-        THarnessLengthUnit LengthUnit { get; }
+        THarnessLengthUnit LengthUnit { get; set; }
     }
 }

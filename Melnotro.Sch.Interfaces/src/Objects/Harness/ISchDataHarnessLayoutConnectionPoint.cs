@@ -10,13 +10,13 @@ namespace Melnotro.Sch.Interfaces.Objects.Harness
     /// </summary>
     public interface ISchDataHarnessLayoutConnectionPoint : ISchDataHarnessAssociatedPartsOwner
     {
-        THarnessLayoutConnectionPointStyle Style { get; }
-        IReadOnlyList<string> ConnectedBundlesUniqueIds { get; }
+        THarnessLayoutConnectionPointStyle Style { get; set; }
+        IReadOnlyList<string> ConnectedBundlesUniqueIds { get; set; }
         List<ISchDataHarnessLayoutConnectionPointConnector> Connectors { get; }
         bool IsConnectedToAnyBundle();
-        bool ShowName { get; }
-        uint BorderColor { get; }
-        bool DesignatorLocked { get; }
+        bool ShowName { get; set; }
+        uint BorderColor { get; set; }
+        bool DesignatorLocked { get; set; }
         ISchDataHarnessLayoutConnectionPointConnector AddConnector(string connectorId, bool isAutoAssigned = false);
         void RemoveConnector(string connectorId);
         ISchDataHarnessLayoutConnectionPointConnector GetConnectorByConnectorId(string connectorId);

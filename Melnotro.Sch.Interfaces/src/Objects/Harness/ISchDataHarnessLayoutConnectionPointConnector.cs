@@ -8,7 +8,7 @@ namespace Melnotro.Sch.Interfaces.Objects.Harness
     /// </summary>
     public interface ISchDataHarnessLayoutConnectionPointConnector
     {
-        bool IsAutoAssigned { get; }
+        bool IsAutoAssigned { get; set; }
         void SetState_UniqueId(string value);
         string GetState_UniqueId();
         int GetState_PinsCount();

@@ -15,20 +15,20 @@ namespace Melnotro.Sch.Interfaces.Objects.Harness
     public interface ISchDataHarnessLayoutCovering : ISchDataGraphicalObject
     {
         List<ICoveredItem> CoveredItems { get; }
-        Rt_Schematic.TSize Border { get; }
-        bool Transparent { get; }
-        byte Thickness { get; }
-        int Length { get; }
-        int StartPointDistance { get; }
-        int EndPointDistance { get; }
-        int VisualStartPointDistance { get; }
-        int VisualEndPointDistance { get; }
-        long PhysicalStartPointDistance { get; }
-        long PhysicalEndPointDistance { get; }
-        long PhysicalLength { get; }
-        bool DesignatorLocked { get; }
-        TLocation DefaultDesignatorPosition { get; }
-        THarnessBrush Brush { get; }
+        Rt_Schematic.TSize Border { get; set; }
+        bool Transparent { get; set; }
+        byte Thickness { get; set; }
+        int Length { get; set; }
+        int StartPointDistance { get; set; }
+        int EndPointDistance { get; set; }
+        int VisualStartPointDistance { get; set; }
+        int VisualEndPointDistance { get; set; }
+        long PhysicalStartPointDistance { get; set; }
+        long PhysicalEndPointDistance { get; set; }
+        long PhysicalLength { get; set; }
+        bool DesignatorLocked { get; set; }
+        TLocation DefaultDesignatorPosition { get; set; }
+        THarnessBrush Brush { get; set; }
         ISchDataDesignator GetDesignator();
         void SetDesignator(ISchDataDesignator value);
         ISchDataParameter GetComment();

@@ -10,11 +10,11 @@ namespace Melnotro.Sch.Interfaces.Objects.Harness
     /// </summary>
     public interface ISchDataHarnessLayoutLabel : ISchDataLabel
     {
-        bool DesignatorLocked { get; }
-        string EncodedText { get; }
-        uint TextColor { get; }
-        THorizontalAlign Alignment { get; }
-        bool ShowOnlyFirstLine { get; }
+        bool DesignatorLocked { get; set; }
+        string EncodedText { get; set; }
+        uint TextColor { get; set; }
+        THorizontalAlign Alignment { get; set; }
+        bool ShowOnlyFirstLine { get; set; }
         ISchDataDesignator GetDesignator();
         void SetDesignator(ISchDataDesignator newDesignator);
         ISchDataParameter GetComment();

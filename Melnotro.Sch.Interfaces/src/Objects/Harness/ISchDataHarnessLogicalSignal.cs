@@ -8,13 +8,13 @@ namespace Melnotro.Sch.Interfaces.Objects.Harness
     /// </summary>
     public interface ISchDataHarnessLogicalSignal : ISchDataLine
     {
-        string Connection1Comp { get; }
-        string Connection1Pin { get; }
-        string Connection2Comp { get; }
-        string Connection2Pin { get; }
-        string Name { get; }
+        string Connection1Comp { get; set; }
+        string Connection1Pin { get; set; }
+        string Connection2Comp { get; set; }
+        string Connection2Pin { get; set; }
+        string Name { get; set; }
         int FontId { get; }
-        string SystemDesignUniqueId { get; }
+        string SystemDesignUniqueId { get; set; }
         bool IsFullyConnected { get; }
         bool IsEndVertex1ConnectedToAnyPin();
         bool IsEndVertex2ConnectedToAnyPin();

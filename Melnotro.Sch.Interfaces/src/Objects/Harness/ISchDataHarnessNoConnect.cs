@@ -10,10 +10,10 @@ namespace Melnotro.Sch.Interfaces.Objects.Harness
     /// </summary>
     public interface ISchDataHarnessNoConnect : ISchDataLabel
     {
-        string Designator { get; }
-        TNoERCSymbol Style { get; }
-        bool ShowName { get; }
-        IReadOnlyList<string> ConnectedWiresUniqueIds { get; }
+        string Designator { get; set; }
+        TNoERCSymbol Style { get; set; }
+        bool ShowName { get; set; }
+        IReadOnlyList<string> ConnectedWiresUniqueIds { get; set; }
         bool IsConnectedToAnyWire();
     }
 }

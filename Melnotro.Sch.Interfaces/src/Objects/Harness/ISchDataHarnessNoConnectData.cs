@@ -9,8 +9,8 @@ namespace Melnotro.Sch.Interfaces.Objects.Harness
     /// </summary>
     public interface ISchDataHarnessNoConnectData : ISchDataConnectivityStorage
     {
-        string Designator { get; }
-        IReadOnlyList<string> ConnectedWiresUniqueIds { get; }
+        string Designator { get; set; }
+        IReadOnlyList<string> ConnectedWiresUniqueIds { get; set; }
         bool IsConnectedToAnyWire();
     }
 }

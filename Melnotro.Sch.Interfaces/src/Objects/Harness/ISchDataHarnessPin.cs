@@ -11,7 +11,7 @@ namespace Melnotro.Sch.Interfaces.Objects.Harness
     public interface ISchDataHarnessPin : ISchDataPin
     {
         Dictionary<THarnessCavityPartType, List<ISchDataHarnessComponent>> Cavities { get; }
-        IReadOnlyList<string> ConnectedWiresUniqueIds { get; }
+        IReadOnlyList<string> ConnectedWiresUniqueIds { get; set; }
         bool IsConnectedToAnyWire();
     }
 }

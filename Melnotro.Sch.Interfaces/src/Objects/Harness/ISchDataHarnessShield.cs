@@ -12,12 +12,12 @@ namespace Melnotro.Sch.Interfaces.Objects.Harness
     /// </summary>
     public interface ISchDataHarnessShield : ISchDataHarnessLibraryConnectivity
     {
-        bool DesignatorLocked { get; }
-        THarnessShieldStyle Style { get; }
-        TRotationBy90 Orientation { get; }
-        IReadOnlyList<string> ConnectedWiresUniqueIds { get; }
-        IReadOnlyList<string> ConnectedPinWiresUniqueIds { get; }
-        string Comment { get; }
+        bool DesignatorLocked { get; set; }
+        THarnessShieldStyle Style { get; set; }
+        TRotationBy90 Orientation { get; set; }
+        IReadOnlyList<string> ConnectedWiresUniqueIds { get; set; }
+        IReadOnlyList<string> ConnectedPinWiresUniqueIds { get; set; }
+        string Comment { get; set; }
         TLocation GetShieldPinLocation();
         bool IsConnectedToAnyWire();
         bool IsConnectedToAnyPinWire();

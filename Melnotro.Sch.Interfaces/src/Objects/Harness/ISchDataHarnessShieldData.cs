@@ -11,16 +11,16 @@ namespace Melnotro.Sch.Interfaces.Objects.Harness
     /// </summary>
     public interface ISchDataHarnessShieldData : ISchDataConnectivityStorage
     {
-        string Designator { get; }
-        string Comment { get; }
-        string VaultGUID { get; }
-        string ItemGUID { get; }
-        string RevisionGUID { get; }
-        string DesignItemId { get; }
-        string SourceLibraryName { get; }
-        THarnessShieldStyle Style { get; }
-        IReadOnlyList<string> ConnectedWiresUniqueIds { get; }
-        IReadOnlyList<string> ConnectedPinWiresUniqueIds { get; }
+        string Designator { get; set; }
+        string Comment { get; set; }
+        string VaultGUID { get; set; }
+        string ItemGUID { get; set; }
+        string RevisionGUID { get; set; }
+        string DesignItemId { get; set; }
+        string SourceLibraryName { get; set; }
+        THarnessShieldStyle Style { get; set; }
+        IReadOnlyList<string> ConnectedWiresUniqueIds { get; set; }
+        IReadOnlyList<string> ConnectedPinWiresUniqueIds { get; set; }
         bool IsConnectedToAnyWire();
         bool IsConnectedToAnyPinWire();
         TComponentKind GetComponentKind();

@@ -10,12 +10,12 @@ namespace Melnotro.Sch.Interfaces.Objects.Harness
     /// </summary>
     public interface ISchDataHarnessSplice : ISchDataHarnessAssociatedPartsOwner
     {
-        THarnessSpliceStyle Style { get; }
-        bool ShowName { get; }
-        uint BorderColor { get; }
-        bool DesignatorLocked { get; }
-        IReadOnlyList<string> ConnectedWiresUniqueIds { get; }
-        string ConnectedInlineWireUniqueId { get; }
+        THarnessSpliceStyle Style { get; set; }
+        bool ShowName { get; set; }
+        uint BorderColor { get; set; }
+        bool DesignatorLocked { get; set; }
+        IReadOnlyList<string> ConnectedWiresUniqueIds { get; set; }
+        string ConnectedInlineWireUniqueId { get; set; }
         bool IsConnectedToAnyWire();
         bool IsConnectedToAnyInlineWire();
         ISchDataDesignator GetDesignator();

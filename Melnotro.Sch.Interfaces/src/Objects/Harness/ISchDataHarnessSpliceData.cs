@@ -10,10 +10,10 @@ namespace Melnotro.Sch.Interfaces.Objects.Harness
     /// </summary>
     public interface ISchDataHarnessSpliceData : ISchDataConnectivityStorage
     {
-        string Designator { get; }
-        THarnessSpliceStyle Style { get; }
-        IReadOnlyList<string> ConnectedWiresUniqueIds { get; }
-        string ConnectedInlineWireUniqueId { get; }
+        string Designator { get; set; }
+        THarnessSpliceStyle Style { get; set; }
+        IReadOnlyList<string> ConnectedWiresUniqueIds { get; set; }
+        string ConnectedInlineWireUniqueId { get; set; }
         List<ISchDataHarnessComponent> AssociatedParts { get; }
         bool IsConnectedToAnyWire();
         bool IsConnectedToAnyInlineWire();

@@ -10,9 +10,9 @@ namespace Melnotro.Sch.Interfaces.Objects.Harness
     /// </summary>
     public interface ISchDataHarnessTwist : ISchDataHarnessLibraryConnectivity
     {
-        bool DesignatorLocked { get; }
-        TRotationBy90 Orientation { get; }
-        IReadOnlyList<string> ConnectedWiresUniqueIds { get; }
+        bool DesignatorLocked { get; set; }
+        TRotationBy90 Orientation { get; set; }
+        IReadOnlyList<string> ConnectedWiresUniqueIds { get; set; }
         bool IsConnectedToAnyWire();
         ISchDataDesignator GetDesignator();
         void SetDesignator(ISchDataDesignator value);

@@ -9,19 +9,19 @@ namespace Melnotro.Sch.Interfaces.Objects.Harness
     /// </summary>
     public interface ISchDataHarnessWire : ISchDataHarnessDesignatedCord
     {
-        uint SecondaryColor { get; }
-        uint TertiaryColor { get; }
-        uint BorderColor { get; }
-        bool ShouldSetNameFromLogicalSignal { get; }
-        bool ShouldSetNameFromWireLabel { get; }
-        string EndVertex1ConnectedObjectUniqueId { get; }
-        string EndVertex2ConnectedObjectUniqueId { get; }
-        IReadOnlyList<string> ConnectedInlineSplicesUniqueIds { get; }
-        IReadOnlyList<string> ConnectedWireLabelsUniqueIds { get; }
-        IReadOnlyList<string> ConnectedShieldsUniqueIds { get; }
-        IReadOnlyList<string> ConnectedTwistsUniqueIds { get; }
-        IReadOnlyList<string> ConnectedCablesUniqueIds { get; }
-        bool IsCompoundWire { get; }
+        uint SecondaryColor { get; set; }
+        uint TertiaryColor { get; set; }
+        uint BorderColor { get; set; }
+        bool ShouldSetNameFromLogicalSignal { get; set; }
+        bool ShouldSetNameFromWireLabel { get; set; }
+        string EndVertex1ConnectedObjectUniqueId { get; set; }
+        string EndVertex2ConnectedObjectUniqueId { get; set; }
+        IReadOnlyList<string> ConnectedInlineSplicesUniqueIds { get; set; }
+        IReadOnlyList<string> ConnectedWireLabelsUniqueIds { get; set; }
+        IReadOnlyList<string> ConnectedShieldsUniqueIds { get; set; }
+        IReadOnlyList<string> ConnectedTwistsUniqueIds { get; set; }
+        IReadOnlyList<string> ConnectedCablesUniqueIds { get; set; }
+        bool IsCompoundWire { get; set; }
         void SetNetName(ISchDataParameter value);
         ISchDataParameter GetNetName();
         bool IsEndVertex1ConnectedToAnyObject();

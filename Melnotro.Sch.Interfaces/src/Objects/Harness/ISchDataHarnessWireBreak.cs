@@ -8,19 +8,19 @@ namespace Melnotro.Sch.Interfaces.Objects.Harness
     /// </summary>
     public interface ISchDataHarnessWireBreak : ISchDataCrossSheetConnector
     {
-        string ConnectedWireUniqueId { get; }
-        string PrimaryColorName { get; }
-        string SecondaryColorName { get; }
-        string TertiaryColorName { get; }
-        string BorderColorName { get; }
-        uint SecondaryColor { get; }
-        uint TertiaryColor { get; }
-        uint BorderColor { get; }
-        string VaultGUID { get; }
-        string ItemGUID { get; }
-        string RevisionGUID { get; }
-        string DesignItemId { get; }
-        string SourceLibraryName { get; }
+        string ConnectedWireUniqueId { get; set; }
+        string PrimaryColorName { get; set; }
+        string SecondaryColorName { get; set; }
+        string TertiaryColorName { get; set; }
+        string BorderColorName { get; set; }
+        uint SecondaryColor { get; set; }
+        uint TertiaryColor { get; set; }
+        uint BorderColor { get; set; }
+        string VaultGUID { get; set; }
+        string ItemGUID { get; set; }
+        string RevisionGUID { get; set; }
+        string DesignItemId { get; set; }
+        string SourceLibraryName { get; set; }
         bool IsConnectedToAnyWire();
     }
 }

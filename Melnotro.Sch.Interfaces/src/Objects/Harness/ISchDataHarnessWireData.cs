@@ -11,16 +11,16 @@ namespace Melnotro.Sch.Interfaces.Objects.Harness
     /// </summary>
     public interface ISchDataHarnessWireData : ISchDataHarnessBundleSubLineData
     {
-        uint Color { get; }
-        string Name { get; }
-        string Comment { get; }
-        string Description { get; }
-        string EndVertex1ConnectedObjectUniqueId { get; }
-        string EndVertex2ConnectedObjectUniqueId { get; }
-        IReadOnlyList<string> ConnectedShieldsUniqueIds { get; }
-        IReadOnlyList<string> ConnectedTwistsUniqueIds { get; }
-        IReadOnlyList<string> ConnectedCablesUniqueIds { get; }
-        IReadOnlyList<string> ConnectedInlineSplicesUniqueIds { get; }
+        uint Color { get; set; }
+        string Name { get; set; }
+        string Comment { get; set; }
+        string Description { get; set; }
+        string EndVertex1ConnectedObjectUniqueId { get; set; }
+        string EndVertex2ConnectedObjectUniqueId { get; set; }
+        IReadOnlyList<string> ConnectedShieldsUniqueIds { get; set; }
+        IReadOnlyList<string> ConnectedTwistsUniqueIds { get; set; }
+        IReadOnlyList<string> ConnectedCablesUniqueIds { get; set; }
+        IReadOnlyList<string> ConnectedInlineSplicesUniqueIds { get; set; }
         string GetColorName();
         bool IsEndVertex1ConnectedToAnyObject();
         bool IsEndVertex2ConnectedToAnyObject();

@@ -8,7 +8,7 @@ namespace Melnotro.Sch.Interfaces.Objects.Harness
     /// </summary>
     public interface ISchDataHarnessWireLabel : ISchDataNetLabel
     {
-        string ConnectedWireUniqueId { get; }
+        string ConnectedWireUniqueId { get; set; }
         bool IsConnectedToAnyWire();
     }
 }
