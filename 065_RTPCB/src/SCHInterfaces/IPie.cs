@@ -1,0 +1,15 @@
+using System.Runtime.InteropServices;
+
+namespace SCHInterfaces
+{
+    /// <summary>
+    /// Host interface IPie (implemented by the schematic data model's SchPie).
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IPie : IGraphicalObject
+    {
+        bool GetState_IsSolid();
+        void SetState_IsSolid(bool value);
+    }
+}

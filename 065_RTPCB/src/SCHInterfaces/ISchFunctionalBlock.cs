@@ -1,0 +1,28 @@
+using Melnotro.Edp.Interfaces.ElectronicsSystemDesignInterfaces;
+using Rt_Schematic;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+
+namespace SCHInterfaces
+{
+    /// <summary>
+    /// Host interface ISchFunctionalBlock (implemented by the schematic data model's SchFunctionalBlock).
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface ISchFunctionalBlock : IGraphicalObject
+    {
+        void SetState_FontId(int value);
+        int GetState_FontId();
+        void SetState_TextColor(uint value);
+        uint GetState_TextColor();
+        string GetState_Name();
+        void SetState_Name(string value);
+        string GetState_SchematicFileName();
+        void SetState_SchematicFileName(string value);
+        THorizontalAlign GetState_NameHorizontalAlignment();
+        TVerticalAlign GetState_NameVerticalAlignment();
+        bool SelectSchematicFileName(out string fileName);
+        IReadOnlyList<IElectronicsSystemDesignKeyComponent> KeyComponents { get; }
+    }
+}

@@ -1,0 +1,37 @@
+using Rt_Schematic;
+using Rt_Util;
+using System.Runtime.InteropServices;
+using System;
+
+namespace SCHInterfaces
+{
+    /// <summary>
+    /// Host interface ISchImage (implemented by the schematic data model's SchImage).
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface ISchImage : IGraphicalObject
+    {
+        void SetState_FileName(string value);
+        void SetState_EmbedImage(bool value);
+        void SetState_KeepAspect(bool value);
+        void SetState_Orientation(TRotationBy90 value);
+        string GetState_FileName();
+        bool GetState_EmbedImage();
+        bool GetState_KeepAspect();
+        IntPtr GetState_Picture();
+        void SetState_Picture(IntPtr bitmap);
+        string GetState_ErrorText();
+        TRotationBy90 GetState_Orientation();
+        bool InsertPicture();
+        void FreeAndNilBitmap();
+        void CreateNewBitmap();
+        void ForceCornerPosition();
+        void CopyPicture(IntPtr bitmap);
+        void LoadFromFile(string fileName);
+        void DrawToHDC(IntPtr handle, int x, int y, int width, int height, TPaintColorMode colorMode);
+        void GetImageOriginalSize(ref int width, ref int height);
+        string FullPath();
+        void SaveImageToFile(string fileName);
+    }
+}

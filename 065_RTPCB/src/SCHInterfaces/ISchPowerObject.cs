@@ -1,0 +1,26 @@
+using Basic;
+using EDMS_ConstantGUIDs;
+using Rt_Schematic;
+using System.Runtime.InteropServices;
+
+namespace SCHInterfaces
+{
+    /// <summary>
+    /// Host interface ISchPowerObject (implemented by the schematic data model's SchPowerObject).
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface ISchPowerObject : ILabel
+    {
+        TCoordRect TextRect { get; }
+        void SetState_IsCrossSheetConnector(bool b);
+        void SetState_Style(TPowerObjectStyle style);
+        bool GetState_IsCrossSheetConnector();
+        TPowerObjectStyle GetState_Style();
+        void SetState_ShowNetName(bool value);
+        bool GetState_ShowNetName();
+        void SetCustomMode(ISch_Component component);
+        void SetCustomMode_NeedsCorrection(ISch_Component component);
+        bool GetState_IsCustomStyle();
+    }
+}
