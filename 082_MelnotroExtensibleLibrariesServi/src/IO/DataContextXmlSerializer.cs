@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Runtime.Serialization;
+using System.Text;
 using System.Xml;
 using Melnotro.ExtensibleLibraries.Service.Configuration;
 using Melnotro.Infrastructure.Mapping;
@@ -41,7 +42,7 @@ namespace Melnotro.ExtensibleLibraries.Service.IO
             {
                 using var reader = XmlReader.Create(stream, new XmlReaderSettings { CloseInput = false });
                 reader.MoveToContent();
-                return reader.LocalName == "ExtensibleLibrary" && reader.ReadToDescendant("Version", reader.NamespaceURI)
+                return reader.LocalName == "Library" && reader.ReadToDescendant("Version", reader.NamespaceURI)
                        && Version.TryParse(reader.ReadElementContentAsString(), out var version)
                        && version >= MinReaderVersion && version <= Version;
             }
@@ -59,7 +60,8 @@ namespace Melnotro.ExtensibleLibraries.Service.IO
         {
             if (!CanSerialize(dataContext))
                 throw new InvalidOperationException($"Format {Version} can not hold type or entity extensions");
-            Serializer.WriteObject(stream, new LibraryDocument
+            using var writer = XmlWriter.Create(stream, new XmlWriterSettings { Indent = true, CloseOutput = false, Encoding = new UTF8Encoding(false) });
+            Serializer.WriteObject(writer, new LibraryDocument
             {
                 Version = Version.ToString(),
                 Types = dataContext.Types.Select(t => toDto.Map<TypeMetadata, TypeMetadataDto>(t)).ToArray(),

@@ -2,8 +2,11 @@ using System.Runtime.Serialization;
 
 namespace Melnotro.ExtensibleLibraries.Service.IO
 {
-    /// <summary>A library file: its format version and the library's contents as transfer objects.</summary>
-    [DataContract(Name = "ExtensibleLibrary", Namespace = "http://extlib.example/ns/Data/ExtensibleLibraries")]
+    /// <summary>
+    /// A library file: its format version and the library's contents as transfer objects, under
+    /// the root element the material library looks for on a file's second line.
+    /// </summary>
+    [DataContract(Name = "Library", Namespace = "http://melnotro.com/ns/Data/ExtensibleLibraries/2.0")]
     internal class LibraryDocument
     {
         [DataMember(Order = 0)]

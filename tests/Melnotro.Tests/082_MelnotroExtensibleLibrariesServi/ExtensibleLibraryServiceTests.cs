@@ -43,6 +43,8 @@ namespace Melnotro.Tests.ExtensibleLibrariesService
             service.AddType(MaterialType());
             service.AddEntity(Entity(Fr4, "Permittivity", "4.3"));
 
+            // The file starts the way the material library checks a library file.
+            Assert.Contains("http://melnotro.com/ns/Data/ExtensibleLibraries", File.ReadLines(file).Skip(1).First());
             var reopened = new ExtensibleLibraryService(file, true);
             Assert.Equal("Material", reopened.GetInheritedTypes(Guid.Empty).Single().TypeName);
             var fr4 = reopened.GetEntitiesOfType(Material).Single();
