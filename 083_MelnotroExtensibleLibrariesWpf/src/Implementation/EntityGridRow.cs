@@ -57,7 +57,7 @@ namespace Melnotro.ExtensibleLibraries.Wpf.Implementation
 
         public String Source { get; }
         public Boolean IsNew => Entity == null;
-        public String EntityTypeName => Type?.DisplayName;
+        public String EntityTypeName => (String)Type?.DisplayName;
 
         public Guid TypeId
         {

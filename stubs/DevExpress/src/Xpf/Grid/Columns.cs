@@ -79,6 +79,8 @@ namespace DevExpress.Xpf.Grid {
         public ColumnSortMode SortMode { get { return (ColumnSortMode)GetValue(SortModeProperty); } set { SetValue(SortModeProperty, value); } }
         public DataTemplate CellTemplate { get { return (DataTemplate)GetValue(CellTemplateProperty); } set { SetValue(CellTemplateProperty, value); } }
         public DataTemplateSelector CellTemplateSelector { get { return (DataTemplateSelector)GetValue(CellTemplateSelectorProperty); } set { SetValue(CellTemplateSelectorProperty, value); } }
+        /// <summary>The template of the column's editor in the edit form.</summary>
+        public DataTemplate EditFormTemplate { get; set; }
         /// <summary>A binding the column reads its values through instead of <see cref="FieldName"/>.</summary>
         public BindingBase Binding { get; set; }
         /// <summary>The grid the column belongs to, and that grid's view.</summary>

@@ -78,6 +78,12 @@ namespace DevExpress.Xpf.Grid {
         public event GridColumnDataEventHandler CustomUnboundColumnData;
         public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
         public event PastingFromClipboardEventHandler PastingFromClipboard;
+        public event EventHandler<CopyingToClipboardEventArgs> CopyingToClipboard;
+        /// <summary>Raised after the rows were sorted again.</summary>
+        public event RoutedEventHandler EndSorting;
+        /// <summary>The focused row of the view, and the value of its focused cell.</summary>
+        public object GetFocusedRow() { return ViewCoreInternal?.FocusedRow; }
+        public object GetFocusedValue() { return ViewCoreInternal?.GetFocusedValue(); }
 
         /// <summary>The view the rows show in; setting it ties the view to this control and gives it the columns and rows.</summary>
         protected DataViewBase ViewCore {
@@ -122,6 +128,7 @@ namespace DevExpress.Xpf.Grid {
             }
             order = indices;
             viewCore?.OnRowsRefreshed();
+            if (sorted.Count > 0) EndSorting?.Invoke(this, new RoutedEventArgs());
         }
 
         /// <summary>Whether the row at the list-source index is shown; the stand-in's own filtering hides none.</summary>
@@ -270,6 +277,13 @@ namespace DevExpress.Xpf.Grid {
             if (selectionLocks == 0 || --selectionLocks > 0 || !selectionChangedWhileLocked) return;
             selectionChangedWhileLocked = false;
             SelectionChanged?.Invoke(this, new GridSelectionChangedEventArgs(CollectionChangeAction.Refresh, InvalidRowHandle));
+        }
+
+        /// <summary>Copies the focused value's text, unless a CopyingToClipboard handler did the copy.</summary>
+        public void CopyToClipboard() {
+            var args = new CopyingToClipboardEventArgs();
+            CopyingToClipboard?.Invoke(this, args);
+            if (!args.Handled && ViewCoreInternal?.GetFocusedValue() is object value) System.Windows.Clipboard.SetText(value.ToString());
         }
 
         /// <summary>Raises the paste event; true when a handler did the paste.</summary>

@@ -121,6 +121,7 @@ namespace DevExpress.Xpf.Grid {
         ThrowException,
         NoAction,
         Ignore,
+        Nothing,
     }
 
     /// <summary>A row failed validation: the handler says what the grid does about it.</summary>
@@ -254,6 +255,18 @@ namespace DevExpress.Xpf.Grid {
     /// <summary>The user pastes into the grid; a handler that does the paste sets Handled.</summary>
     public class PastingFromClipboardEventArgs : RoutedEventArgs {
     }
+
+    /// <summary>A grid is about to copy to the clipboard; a handler that did the copy sets Handled.</summary>
+    public class CopyingToClipboardEventArgs : RoutedEventArgs {
+    }
+
+    /// <summary>A table view is about to show its edit form for the row; a handler may refuse (Allow false).</summary>
+    public class EditFormShowingEventArgs : EventArgs {
+        public EditFormShowingEventArgs(int rowHandle) { RowHandle = rowHandle; }
+        public int RowHandle { get; }
+        public bool Allow { get; set; } = true;
+    }
+    public delegate void EditFormShowingEventHandler(object sender, EditFormShowingEventArgs e);
 
     /// <summary>A grid's items source was replaced.</summary>
     public class ItemsSourceChangedEventArgs : RoutedEventArgs {

@@ -15,7 +15,8 @@ namespace DevExpress.Xpf.Grid {
     /// the visible columns. Editing goes through <see cref="ShowEditor"/> and <see cref="PostEditor"/>.
     /// </summary>
     public abstract class DataViewBase : Control {
-        public static readonly DependencyProperty FocusedRowHandleProperty = DependencyProperty.Register("FocusedRowHandle", typeof(int), typeof(DataViewBase), new FrameworkPropertyMetadata(DataControlBase.InvalidRowHandle, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((DataViewBase)d).OnFocusedRowHandleChanged((int)e.OldValue, (int)e.NewValue)));
+        public static readonly DependencyProperty FocusedRowHandleProperty = DependencyProperty.Register("FocusedRowHandle", typeof(int), typeof(DataViewBase), new FrameworkPropertyMetadata(DataControlBase.InvalidRowHandle, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((DataViewBase)d).OnFocusedRowHandleChanged((int)e.OldValue, (int)e.NewValue),
+            (d, value) => ((DataViewBase)d).CanChangeFocusedRow((int)value) ? value : ((DataViewBase)d).FocusedRowHandle));
         public static readonly DependencyProperty NavigationStyleProperty = DependencyProperty.Register("NavigationStyle", typeof(GridViewNavigationStyle), typeof(DataViewBase), new FrameworkPropertyMetadata(GridViewNavigationStyle.Row));
         public static readonly DependencyProperty AllowEditingProperty = DependencyProperty.Register("AllowEditing", typeof(bool), typeof(DataViewBase), new FrameworkPropertyMetadata(true));
         public static readonly DependencyProperty AllowPerPixelScrollingProperty = DependencyProperty.Register("AllowPerPixelScrolling", typeof(bool), typeof(DataViewBase), new FrameworkPropertyMetadata(false));
@@ -37,6 +38,10 @@ namespace DevExpress.Xpf.Grid {
         /// <summary>The grid of this view (null for a tree list's view).</summary>
         public GridControl Grid { get { return DataControl as GridControl; } }
         public int FocusedRowHandle { get { return (int)GetValue(FocusedRowHandleProperty); } set { SetValue(FocusedRowHandleProperty, value); } }
+        /// <summary>Whether the view's edit form is shown.</summary>
+        public bool IsEditFormVisible { get; protected set; }
+        /// <summary>Whether the focus may move to the row; a view that refuses keeps the focused row.</summary>
+        protected virtual bool CanChangeFocusedRow(int rowHandle) { return true; }
         public GridViewNavigationStyle NavigationStyle { get { return (GridViewNavigationStyle)GetValue(NavigationStyleProperty); } set { SetValue(NavigationStyleProperty, value); } }
         public bool AllowEditing { get { return (bool)GetValue(AllowEditingProperty); } set { SetValue(AllowEditingProperty, value); } }
         public bool AllowPerPixelScrolling { get { return (bool)GetValue(AllowPerPixelScrollingProperty); } set { SetValue(AllowPerPixelScrollingProperty, value); } }
@@ -216,7 +221,7 @@ namespace DevExpress.Xpf.Grid {
     }
 
     /// <summary>A table of rows and columns, with cell selection, check-box selector and auto width.</summary>
-    public class TableView : GridViewBase {
+    public class TableView : GridViewBase, ITableView {
         public static readonly DependencyProperty AutoWidthProperty = DependencyProperty.Register("AutoWidth", typeof(bool), typeof(TableView), new FrameworkPropertyMetadata(false));
         public static readonly DependencyProperty ShowCheckBoxSelectorColumnProperty = DependencyProperty.Register("ShowCheckBoxSelectorColumn", typeof(bool), typeof(TableView), new FrameworkPropertyMetadata(false));
         public static readonly DependencyProperty RowMinHeightProperty = DependencyProperty.Register("RowMinHeight", typeof(double), typeof(TableView), new FrameworkPropertyMetadata(20d));
@@ -253,10 +258,16 @@ namespace DevExpress.Xpf.Grid {
         }
         /// <summary>Whether Enter moves the focus to the next column (else it stays in the column).</summary>
         public bool EnterMoveNextColumn { get; set; }
-        public bool IsEditFormVisible { get; private set; }
 
-        public void ShowEditForm() { IsEditFormVisible = true; }
-        public void HideEditForm() { IsEditFormVisible = false; }
+        /// <summary>Raised before the edit form shows; a handler may cancel it.</summary>
+        public event EditFormShowingEventHandler EditFormShowing;
+        public virtual void ShowEditForm() {
+            var args = new EditFormShowingEventArgs(FocusedRowHandle);
+            EditFormShowing?.Invoke(this, args);
+            if (!args.Allow) return;
+            IsEditFormVisible = true;
+        }
+        public virtual void HideEditForm() { IsEditFormVisible = false; }
 
         public void BeginSelection() { selectionLocks++; }
         public void EndSelection() { if (selectionLocks > 0) selectionLocks--; }
