@@ -188,7 +188,7 @@ namespace Melnotro.PolygonClipper
         /// </summary>
         public static void RotateContourAroundXY(this Contour contour, int x, int y, double angle)
         {
-            contour.Transform(Matrix2DRotateAboutPoint(double.DegreesToRadians(angle), x, y));
+            contour.Transform(Matrix2DRotateAboutPoint(angle * System.Math.PI / 180, x, y));
         }
 
         /// <summary>
@@ -208,7 +208,7 @@ namespace Melnotro.PolygonClipper
                             )
                         ),
                         Matrix2DRotate(
-                            double.DegreesToRadians(angle)
+                            angle * System.Math.PI / 180
                         )
                     ),
                     Matrix2DTranslate(

@@ -1,0 +1,168 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Melnotro.Pcb.Common
+{
+    /// <summary>
+    /// Plane geometry on doubles: points and vectors, segments, lines, rectangles and affine
+    /// matrices. Matrices follow the row-vector convention (p' = p * M), so Mul(A, B) applies A
+    /// first, then B.
+    /// </summary>
+    public static class RT_Geometry
+    {
+        [StructLayout(LayoutKind.Sequential, Pack = 1)]
+        public struct TPoint2D
+        {
+            public double x;
+            public double y;
+
+            public static implicit operator TVector2D(TPoint2D p) => new TVector2D { x = p.x, y = p.y };
+
+            public static implicit operator TPoint2D(TVector2D v) => new TPoint2D { x = v.x, y = v.y };
+        }
+
+        [StructLayout(LayoutKind.Sequential, Pack = 1)]
+        public struct TVector2D
+        {
+            public double x;
+            public double y;
+
+            public double Length() => Math.Sqrt(x * x + y * y);
+        }
+
+        [StructLayout(LayoutKind.Sequential, Pack = 1)]
+        public struct TPoint3D
+        {
+            public double x;
+            public double y;
+            public double z;
+        }
+
+        [StructLayout(LayoutKind.Sequential, Pack = 1)]
+        public struct TVector3D
+        {
+            public double x;
+            public double y;
+            public double z;
+        }
+
+        /// <summary>
+        /// Axis-aligned rectangle between the corners p1 and p2.
+        /// </summary>
+        [StructLayout(LayoutKind.Sequential, Pack = 1)]
+        public struct TRectangle
+        {
+            public TPoint2D p1;
+            public TPoint2D p2;
+        }
+
+        [StructLayout(LayoutKind.Sequential, Pack = 1)]
+        public struct TSegment2D
+        {
+            public TPoint2D p1;
+            public TPoint2D p2;
+        }
+
+        /// <summary>
+        /// The line of the points p with DotProduct(n, p) + c = 0.
+        /// </summary>
+        [StructLayout(LayoutKind.Sequential, Pack = 1)]
+        public struct TLine2D
+        {
+            public TVector2D n;
+            public double c;
+        }
+
+        /// <summary>
+        /// Affine matrix: p' = (x*m11 + y*m21 + dx, x*m12 + y*m22 + dy).
+        /// </summary>
+        [StructLayout(LayoutKind.Sequential, Pack = 1)]
+        public struct TMatrix2D
+        {
+            public double m11;
+            public double m12;
+            public double m21;
+            public double m22;
+            public double dx;
+            public double dy;
+        }
+
+        public static TPoint2D Point2D(double x, double y) => new TPoint2D { x = x, y = y };
+
+        public static TVector2D Vector2D(double x, double y) => new TVector2D { x = x, y = y };
+
+        public static TVector2D Add(TVector2D a, TVector2D b) => Vector2D(a.x + b.x, a.y + b.y);
+
+        public static TVector2D Sub(TVector2D a, TVector2D b) => Vector2D(a.x - b.x, a.y - b.y);
+
+        public static TVector2D Scale(TVector2D v, double factor) => Vector2D(v.x * factor, v.y * factor);
+
+        public static double DotProduct(TVector2D a, TVector2D b) => a.x * b.x + a.y * b.y;
+
+        /// <summary>
+        /// The z of the 3D cross product: positive when b turns counter-clockwise from a.
+        /// </summary>
+        public static double CrossProduct(TVector2D a, TVector2D b) => a.x * b.y - a.y * b.x;
+
+        /// <summary>
+        /// The zero vector stays zero.
+        /// </summary>
+        public static TVector2D Normalize(TVector2D v)
+        {
+            var length = v.Length();
+            return length == 0 ? v : Scale(v, 1 / length);
+        }
+
+        /// <summary>
+        /// False for parallel lines, leaving point unchanged.
+        /// </summary>
+        public static bool IntersectionPoint(TLine2D line1, TLine2D line2, ref TVector2D point)
+        {
+            var det = CrossProduct(line1.n, line2.n);
+            if (det == 0)
+                return false;
+            point = Vector2D((line1.n.y * line2.c - line2.n.y * line1.c) / det, (line2.n.x * line1.c - line1.n.x * line2.c) / det);
+            return true;
+        }
+
+        /// <summary>
+        /// Whether the rectangles overlap or touch; each may give its corners in any order.
+        /// </summary>
+        public static bool Intersect(TRectangle a, TRectangle b)
+        {
+            return Math.Max(Math.Min(a.p1.x, a.p2.x), Math.Min(b.p1.x, b.p2.x)) <= Math.Min(Math.Max(a.p1.x, a.p2.x), Math.Max(b.p1.x, b.p2.x))
+                && Math.Max(Math.Min(a.p1.y, a.p2.y), Math.Min(b.p1.y, b.p2.y)) <= Math.Min(Math.Max(a.p1.y, a.p2.y), Math.Max(b.p1.y, b.p2.y));
+        }
+
+        public static TMatrix2D Matrix2DTranslate(TVector2D offset) =>
+            new TMatrix2D { m11 = 1, m22 = 1, dx = offset.x, dy = offset.y };
+
+        /// <summary>
+        /// Counter-clockwise by angle radians about the origin.
+        /// </summary>
+        public static TMatrix2D Matrix2DRotate(double angle)
+        {
+            double sin = Math.Sin(angle), cos = Math.Cos(angle);
+            return new TMatrix2D { m11 = cos, m12 = sin, m21 = -sin, m22 = cos };
+        }
+
+        /// <summary>
+        /// Counter-clockwise by angle radians about (x, y).
+        /// </summary>
+        public static TMatrix2D Matrix2DRotateAboutPoint(double angle, double x, double y) =>
+            Mul(Mul(Matrix2DTranslate(Vector2D(-x, -y)), Matrix2DRotate(angle)), Matrix2DTranslate(Vector2D(x, y)));
+
+        /// <summary>
+        /// The matrix that applies a, then b.
+        /// </summary>
+        public static TMatrix2D Mul(TMatrix2D a, TMatrix2D b) => new TMatrix2D
+        {
+            m11 = a.m11 * b.m11 + a.m12 * b.m21,
+            m12 = a.m11 * b.m12 + a.m12 * b.m22,
+            m21 = a.m21 * b.m11 + a.m22 * b.m21,
+            m22 = a.m21 * b.m12 + a.m22 * b.m22,
+            dx = a.dx * b.m11 + a.dy * b.m21 + b.dx,
+            dy = a.dx * b.m12 + a.dy * b.m22 + b.dy,
+        };
+    }
+}
