@@ -5,6 +5,7 @@ using Melnotro.Requirements.Contracts.Helpers;
 using Melnotro.Requirements.Contracts.ID;
 using Melnotro.Requirements.Contracts.Interfaces;
 using Melnotro.Requirements.Contracts.Models;
+using VerificationStatus = Melnotro.Requirements.Contracts.Models.VerificationStatus;
 using Melnotro.Requirements.DataProvider.APIAdapters;
 using System;
 using System.Collections.Generic;
