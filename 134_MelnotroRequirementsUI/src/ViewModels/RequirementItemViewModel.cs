@@ -279,7 +279,7 @@ public class RequirementItemViewModel : NotifyPropertyChangedBase
 
     private bool WhereUsedFilter(CommentThreadInfo commentThreadInfo)
     {
-        return commentThreadInfo.ResolveStatus != CommentResolveStatus.Unresolved;
+        return commentThreadInfo.ResolveStatus != ThreadResolveStatus.Unresolved;
     }
 
     /// <summary>
