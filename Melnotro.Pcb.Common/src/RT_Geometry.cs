@@ -64,13 +64,32 @@ namespace Melnotro.Pcb.Common
         }
 
         /// <summary>
-        /// The line of the points p with DotProduct(n, p) + c = 0.
+        /// A direction line (IPolygon.BuildTristrips lays its strips along it). No file of the tree
+        /// reads a field of it.
         /// </summary>
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
         public struct TLine2D
         {
-            public TVector2D n;
-            public double c;
+        }
+
+        /// <summary>
+        /// The line a*x + b*y + c = 0: n is the normal (a, b), p the same value as c.
+        /// </summary>
+        [StructLayout(LayoutKind.Explicit, Pack = 1)]
+        public struct TLine2d_NormalForm
+        {
+            [FieldOffset(0)] public double a;
+            [FieldOffset(8)] public double b;
+            [FieldOffset(0)] public TVector2D n;
+            [FieldOffset(16)] public double c;
+            [FieldOffset(16)] public double p;
+        }
+
+        [StructLayout(LayoutKind.Sequential, Pack = 1)]
+        public struct TCircle
+        {
+            public TVector2D centre;
+            public double radius;
         }
 
         /// <summary>
@@ -116,7 +135,7 @@ namespace Melnotro.Pcb.Common
         /// <summary>
         /// False for parallel lines, leaving point unchanged.
         /// </summary>
-        public static bool IntersectionPoint(TLine2D line1, TLine2D line2, ref TVector2D point)
+        public static bool IntersectionPoint(TLine2d_NormalForm line1, TLine2d_NormalForm line2, ref TVector2D point)
         {
             var det = CrossProduct(line1.n, line2.n);
             if (det == 0)

@@ -2,7 +2,7 @@ using System;
 using RT_PCB;
 using RT_ParameterList;
 using BaseImplementation_intf;
-using Melnotro.Pcb.Common.RT_Geometry;
+using static Melnotro.Pcb.Common.RT_Geometry;
 using System.Runtime.InteropServices;
 
 namespace AxisObj_intf

@@ -1,6 +1,6 @@
 using Melnotro.Component.Api.WebSharing;
 using Melnotro.Pcb.DataModel.Net.Common.Helpers;
-using Melnotro.PCBDataModel.Interfaces.ClientMapper;
+using PCBDataModel.Interfaces.ClientMapper;
 using System;
 using System.Runtime;
 using System.Runtime.InteropServices;

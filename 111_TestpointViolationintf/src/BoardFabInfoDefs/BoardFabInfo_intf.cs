@@ -1,6 +1,6 @@
 using Melnotro.Component.Api.WebSharing;
 using Melnotro.Pcb.DataModel.Net.Common.Helpers;
-using Melnotro.PCBDataModel.Interfaces.ClientMapper;
+using PCBDataModel.Interfaces.ClientMapper;
 using System;
 using System.Collections.Generic;
 using System.Runtime;
@@ -11,7 +11,6 @@ using System.Text.Json.Serialization;
 using Melnotro.Edp.Classes;
 using Melnotro.Edp.Interfaces;
 using System.Runtime.InteropServices.CustomMarshalers;
-using RT_Version=Melnotro.Edp.Classes.RT_Version;
 using TCopperLayerWeight=BoardFabInfoDefs.TCopperLayerWeight;
 using BoardFabInfo_intf;
 using BoardFabInfoDefs;

@@ -1271,8 +1271,8 @@ public interface IBoardImplementation : Datalib0_intf.IPrimitiveImplementation, 
 	[return: MarshalAs(UnmanagedType.I1)]
 	bool UpdateAllInvalidPrimitives([MarshalAs(UnmanagedType.I1)] bool argReport);
 	void GraphicallyInvalidateEmbeddedBoards();
-	void RenderTopSideToDC(nint argDC, [In] Basic.TRect argDestRect, [MarshalAs(UnmanagedType.Interface)] [In] GraphicalViewConfigurationInterface.IPCBGraphicalViewConfiguration1 argViewConfig);
-	void RenderBottomSideToDC(nint argDC, [In] Basic.TRect argDestRect, [MarshalAs(UnmanagedType.Interface)] [In] GraphicalViewConfigurationInterface.IPCBGraphicalViewConfiguration1 argViewConfig);
+	void RenderTopSideToDC(nint argDC, [In] rt_basic.TRect argDestRect, [MarshalAs(UnmanagedType.Interface)] [In] GraphicalViewConfigurationInterface.IPCBGraphicalViewConfiguration1 argViewConfig);
+	void RenderBottomSideToDC(nint argDC, [In] rt_basic.TRect argDestRect, [MarshalAs(UnmanagedType.Interface)] [In] GraphicalViewConfigurationInterface.IPCBGraphicalViewConfiguration1 argViewConfig);
 	[return: MarshalAs(UnmanagedType.I1)]
 	bool RenderTopSideToPNG([MarshalAs(UnmanagedType.BStr)] [In] string argOutputFileName, [In] int argDPI, [MarshalAs(UnmanagedType.Interface)] [In] GraphicalViewConfigurationInterface.IPCBGraphicalViewConfiguration1 argViewConfig);
 	[return: MarshalAs(UnmanagedType.I1)]

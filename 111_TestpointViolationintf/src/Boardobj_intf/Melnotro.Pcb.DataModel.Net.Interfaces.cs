@@ -1392,8 +1392,8 @@ namespace Boardobj_intf
 		/// The device context is a raw handle. The destination rectangle is a value struct passed
 		/// by value, and its layout must match the native rectangle.
 		/// </summary>
-		void RenderTopSideToDC(nint argDC, [In] Basic.TRect argDestRect, [In, MarshalAs(UnmanagedType.Interface)] GraphicalViewConfigurationInterface.IPCBGraphicalViewConfiguration1 argViewConfig);
-		void RenderBottomSideToDC(nint argDC, [In] Basic.TRect argDestRect, [In, MarshalAs(UnmanagedType.Interface)] GraphicalViewConfigurationInterface.IPCBGraphicalViewConfiguration1 argViewConfig);
+		void RenderTopSideToDC(nint argDC, [In] rt_basic.TRect argDestRect, [In, MarshalAs(UnmanagedType.Interface)] GraphicalViewConfigurationInterface.IPCBGraphicalViewConfiguration1 argViewConfig);
+		void RenderBottomSideToDC(nint argDC, [In] rt_basic.TRect argDestRect, [In, MarshalAs(UnmanagedType.Interface)] GraphicalViewConfigurationInterface.IPCBGraphicalViewConfiguration1 argViewConfig);
 		/// <summary>
 		/// PNG rendering reports failure through the bool result, not through an exception.
 		/// </summary>

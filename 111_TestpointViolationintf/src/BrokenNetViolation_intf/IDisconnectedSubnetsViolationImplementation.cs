@@ -1,8 +1,8 @@
 namespace BrokenNetViolation_intf {
     using System;
     using System.Runtime.InteropServices;
-    using static RT_ParameterList;
-    using static RT_PCB;
+    using RT_ParameterList;
+    using RT_PCB;
 
     /// <summary>
     /// This interface derives from IUnknown only, so COM sees just the methods declared in this

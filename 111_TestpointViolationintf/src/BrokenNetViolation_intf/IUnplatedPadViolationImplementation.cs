@@ -2,7 +2,6 @@ namespace BrokenNetViolation_intf
 {
     using System;
     using System.Runtime.InteropServices;
-    using System.Runtime.InteropServices.Marshalling;
 
     /// <summary>
     /// This Guid is the interface ID that native callers use in QueryInterface. Changing it makes

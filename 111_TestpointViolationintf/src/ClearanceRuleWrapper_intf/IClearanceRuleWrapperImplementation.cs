@@ -1301,7 +1301,7 @@ namespace ClearanceRuleWrapper_intf
         /// argData is a value type passed by value, so the callee gets a copy, and its layout must
         /// match the native definition.
         /// </summary>
-        void InitAfterCreation_IClearanceRuleWrapperImplementation([MarshalAs(UnmanagedType.Interface), In] Rule_Abstract_intf.IRuleImplementation argRule, [In] ClearanceRuleWrapper_intf.ClearanceRuleWrapperDefs.TRuleExtendedInfo argData);
+        void InitAfterCreation_IClearanceRuleWrapperImplementation([MarshalAs(UnmanagedType.Interface), In] Rule_Abstract_intf.IRuleImplementation argRule, [In] global::ClearanceRuleWrapperDefs.TRuleExtendedInfo argData);
         
         /// <summary>
         /// This sits apart from GetState_IndexForSave above. Both are separate slots, even if an

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using System.Runtime.InteropServices.Marshalling;
 using Melnotro.Edp.Interfaces;
 using Dxp.Interfaces.DM.Pcb01;
 using PCBDataModel.Interfaces.Primitive;

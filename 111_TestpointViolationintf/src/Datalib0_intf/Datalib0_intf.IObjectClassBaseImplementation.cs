@@ -712,7 +712,7 @@ public interface IObjectClassBaseImplementation: IPrimitiveImplementation
     void AddMemberPrimitivesToContainer([MarshalAsAttribute(UnmanagedType.Interface)] [In] AbstractContainer_intf.IContainerImplementation PrimsList, [MarshalAsAttribute(UnmanagedType.I1)] bool MembersOnly, [MarshalAsAttribute(UnmanagedType.Interface)] [In] IAddMemberPredicateProcedure2 PredicateToCheck);
     void AddMemberPrimitivesToContainer([MarshalAsAttribute(UnmanagedType.Interface)] [In] AbstractContainer_intf.IContainerImplementation PrimsList, [MarshalAsAttribute(UnmanagedType.Interface)] [In] IPredicateFunction FilterFunc);
     [return: MarshalAsAttribute(UnmanagedType.Interface)]
-    IPrimitiveImplementationEnumerable GetClassMembersByLayers([MarshalAsAttribute(UnmanagedType.Interface)] [In] RT_PCB.IPCB_LayerSet Layers);
+    PrimitiveImplementationEnumerable_intf.IPrimitiveImplementationEnumerable GetClassMembersByLayers([MarshalAsAttribute(UnmanagedType.Interface)] [In] RT_PCB.IPCB_LayerSet Layers);
     [return: MarshalAsAttribute(UnmanagedType.Interface)]
     PCBDataModel.Interfaces.SafeStringList.IPCBDM_SafeStringList MembersAsList();
 }

@@ -1,11 +1,8 @@
 using System;
-using Melnotro.PCBDataModel.Interfaces;
-using Melnotro.PCBDataModel.Interfaces.Primitive;
-using Melnotro.PCBDataModel.Interfaces.GeometricPrimitive;
+using PCBDataModel.Interfaces;
+using PCBDataModel.Interfaces.Primitive;
+using PCBDataModel.Interfaces.GeometricPrimitive;
 using System.Runtime.InteropServices;
-using RT_PCB = Melnotro.Dxp.PCB.Runtime.PCB;
-using RT_ParameterList = Melnotro.Dxp.PCB.Runtime.ParameterList;
-using AbstractContainerDefs = Melnotro.Edp.GroupsIntf.AbstractContainer;
 
 namespace Datalib0_intf
 {

@@ -1212,7 +1212,7 @@ namespace Datalib0_intf
         void AddMemberPrimitivesToContainer([In, MarshalAs(UnmanagedType.Interface)] IContainerImplementation argPrimsList, [In, MarshalAs(UnmanagedType.Interface)] IPredicateFunction argFilterFunc);
 
         [return: MarshalAs(UnmanagedType.Interface)]
-        IPrimitiveImplementationEnumerable GetClassMembersByLayers([In, MarshalAs(UnmanagedType.Interface)] RT_PCB.IPCB_LayerSet argLayers);
+        PrimitiveImplementationEnumerable_intf.IPrimitiveImplementationEnumerable GetClassMembersByLayers([In, MarshalAs(UnmanagedType.Interface)] RT_PCB.IPCB_LayerSet argLayers);
 
         [return: MarshalAs(UnmanagedType.Interface)]
         IPCBDM_SafeStringList MembersAsList();

@@ -1138,7 +1138,7 @@ namespace Datalib0_intf
         void AddMemberPrimitivesToContainer([In, MarshalAs(UnmanagedType.Interface)] IContainerImplementation argPrimsList, [In, MarshalAs(UnmanagedType.Interface)] IPredicateFunction argFilterFunc);
 
         [return: MarshalAs(UnmanagedType.Interface)]
-        IPrimitiveImplementationEnumerable GetClassMembersByLayers([In, MarshalAs(UnmanagedType.Interface)] IPCB_LayerSet argLayers);
+        PrimitiveImplementationEnumerable_intf.IPrimitiveImplementationEnumerable GetClassMembersByLayers([In, MarshalAs(UnmanagedType.Interface)] IPCB_LayerSet argLayers);
 
         /// <summary>
         /// The list is returned as an interface pointer. A null result crosses as a null pointer.

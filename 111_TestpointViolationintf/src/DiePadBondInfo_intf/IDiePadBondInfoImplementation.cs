@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using Melnotro.Edp.Interfaces;
 using Melnotro.Pcb.DataModel.Net.Common;
-using Melnotro.PCBDataModel.Interfaces;
+using PCBDataModel.Interfaces;
 using BaseImplementation_intf;
 using RT_PCB;
 

@@ -2,19 +2,15 @@ namespace Dimenobj_intf
 {
     using Melnotro.PCBDataModel.Dxp;
     using Melnotro.Edp;
-    using Le = Melnotro.Le;
-    using DimenObjDefs = DimenObjDefs_Pas;
     using System.Runtime.InteropServices;
     using System;
-    using CDimenObj_Pas = global::Dimenobj.CDimenObj_Pas;
-    using RT_PCB = global::rt_pcb.RT_PCB;
 
     // Summary: 
     //     Represents the interface ILeaderPositionerImplementation.
     [Guid("5b3e8039-5b4b-5ae7-b0b4-7fd752bb8530")]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     [ComVisible(true)]
-    public interface ILeaderPositionerImplementation : IPositionerImplementation, Melnotro.Edp.DatamodelInterfaces.Base.BaseImplementation_intf.IBaseImplementation
+    public interface ILeaderPositionerImplementation : IPositionerImplementation, BaseImplementation_intf.IBaseImplementation
     {
         #region Class Methods
 

@@ -1270,9 +1270,9 @@ public interface ILeaderDimensionImplementation : IDimensionImplementation, Data
     /// The reference struct is passed by value. Its managed layout must match the native one field
     /// for field.
     /// </summary>
-    Dimenobj_intf.DimenObjDefs.TReference GetProperty_References(int argIndex);
+    global::DimenObjDefs.TReference GetProperty_References(int argIndex);
 
-    void SetProperty_References(int argIndex, [In] Dimenobj_intf.DimenObjDefs.TReference argValue);
+    void SetProperty_References(int argIndex, [In] global::DimenObjDefs.TReference argValue);
 
     /// <summary>
     /// The count is exposed separately from the indexed accessor, so indices run from 0 to count
@@ -1415,7 +1415,7 @@ public interface ILeaderDimensionImplementation : IDimensionImplementation, Data
     [return: MarshalAs(UnmanagedType.I1)]
     bool Disassociated();
 
-    void References_Add(Dimenobj_intf.DimenObjDefs.TReference argR);
+    void References_Add(global::DimenObjDefs.TReference argR);
 
     void References_Delete(int argIndex);
 
@@ -1444,7 +1444,7 @@ public interface ILeaderDimensionImplementation : IDimensionImplementation, Data
     /// </summary>
     void ReferenceIndexToCoord(int argIndex, ref int argx, ref int argy);
 
-    void ReferenceToCoord(Dimenobj_intf.DimenObjDefs.TReference argR, ref int argx, ref int argy);
+    void ReferenceToCoord(global::DimenObjDefs.TReference argR, ref int argx, ref int argy);
 
     [return: MarshalAs(UnmanagedType.I1)]
     bool Referance_ValidSmartUnion([MarshalAs(UnmanagedType.Interface), In] Datalib0_intf.IPrimitiveImplementation argP);
@@ -1462,7 +1462,7 @@ public interface ILeaderDimensionImplementation : IDimensionImplementation, Data
     /// The reference is passed by reference, so the callee may change the caller's copy of the
     /// struct.
     /// </summary>
-    void TransformReferance(ref Dimenobj_intf.DimenObjDefs.TReference argR, [MarshalAs(UnmanagedType.Interface), In] Datalib0_intf.IPrimitiveImplementation argP);
+    void TransformReferance(ref global::DimenObjDefs.TReference argR, [MarshalAs(UnmanagedType.Interface), In] Datalib0_intf.IPrimitiveImplementation argP);
 
     [return: MarshalAs(UnmanagedType.I1)]
     bool ResetPrefixIfNeeded();

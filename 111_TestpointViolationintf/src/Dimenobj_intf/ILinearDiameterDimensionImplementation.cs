@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Melnotro.Edp.Classes;
 using Melnotro.Edp.Interfaces;
-using Melnotro.PCBDataModel.Interfaces;
+using PCBDataModel.Interfaces;
 using Melnotro.Dxp.Interfaces;
 
 namespace Dimenobj_intf

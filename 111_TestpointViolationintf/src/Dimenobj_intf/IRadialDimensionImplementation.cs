@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
-using static RT_PCB;
+using RT_PCB;
 
 namespace Dimenobj_intf
 {

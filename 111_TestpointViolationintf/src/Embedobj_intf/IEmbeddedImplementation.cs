@@ -20,7 +20,7 @@ using Built_Ins;
 using Comp_Body_intf;
 using Comp_Params_intf;
 using Comp_Track_intf;
-using DataLib0_intf;
+using Datalib0_intf;
 using DataLib_AdvRules_intf;
 using DataLib_Blind_via_intf;
 using DataLib_Buried_via_intf;

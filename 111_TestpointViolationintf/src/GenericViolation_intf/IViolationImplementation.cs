@@ -5,7 +5,7 @@ using Melnotro.Edp.Interfaces;
 using Melnotro.Pcb.DataModel.Net.Common;
 using Melnotro.Edp.Classes;
 using Melnotro.Dxp.Interfaces;
-using Melnotro.PCBDataModel.Interfaces;
+using PCBDataModel.Interfaces;
 namespace GenericViolation_intf
 {
 	/// <summary>

@@ -110,11 +110,11 @@ public interface IGroupHighlightManagerImplementation : BaseImplementation_intf.
     
     // Method Masks
     [return: System.Runtime.InteropServices.MarshalAs (System.Runtime.InteropServices.UnmanagedType.Interface)]
-    Datalib0_intf.IPrimitiveImplementationEnumerable Masks ();
+    PrimitiveImplementationEnumerable_intf.IPrimitiveImplementationEnumerable Masks ();
     
     // Method Dims
     [return: System.Runtime.InteropServices.MarshalAs (System.Runtime.InteropServices.UnmanagedType.Interface)]
-    Datalib0_intf.IPrimitiveImplementationEnumerable Dims ();
+    PrimitiveImplementationEnumerable_intf.IPrimitiveImplementationEnumerable Dims ();
     
     // Method MasksCount
     int MasksCount ();

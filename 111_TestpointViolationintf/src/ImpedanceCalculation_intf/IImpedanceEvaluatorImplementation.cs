@@ -6,7 +6,6 @@ using RT_ParameterList;
 using RT_PCB;
 using System;
 using System.Runtime.InteropServices;
-using System.Runtime.InteropServices.Marshalling;
 
 namespace ImpedanceCalculation_intf;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using Melnotro.Edp.Interfaces;
-using Melnotro.PCBDataModel.Interfaces;
+using PCBDataModel.Interfaces;
 using Melnotro.Dxp.Interfaces;
 
 using Melnotro.Pcb.DataModel.Net.Common;

@@ -3,7 +3,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Runtime.InteropServices;
 using Melnotro.Edp.Classes;
 using Melnotro.Edp.Interfaces;
-using Melnotro.PCBDataModel.Interfaces;
+using PCBDataModel.Interfaces;
 using Melnotro.Dxp.Interfaces;
 using PCBDataModel.Interfaces.ManagedType;
 using PCBDataModel.Interfaces.ManagedType.ManagedGenericViolation;

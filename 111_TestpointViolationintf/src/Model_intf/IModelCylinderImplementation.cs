@@ -140,17 +140,17 @@ namespace Model_intf
         void WriteToStream([In] nint argStream);
         [return: MarshalAs(UnmanagedType.BStr)]
         string RawModelData_TempFile();
-        void AddTo([In, MarshalAs(UnmanagedType.Interface)] IOccWrapper argViewWrapper, [In, MarshalAs(UnmanagedType.Interface)] object argITransformation, [In, MarshalAs(UnmanagedType.BStr)] string argName);
+        void AddTo([In, MarshalAs(UnmanagedType.Interface)] RT_PCB.IOccWrapper argViewWrapper, [In, MarshalAs(UnmanagedType.Interface)] object argITransformation, [In, MarshalAs(UnmanagedType.BStr)] string argName);
         /// <summary>
         /// The index parameter keeps its spelling as declared. Renaming it is harmless for COM,
         /// since binding is by slot, but source callers that use named arguments would break.
         /// </summary>
-        void AddToAssembly([In, MarshalAs(UnmanagedType.Interface)] IOccWrapper argViewWrapper, [In] int argssemblyIndex, [In, MarshalAs(UnmanagedType.Interface)] object argITransformation, [In, MarshalAs(UnmanagedType.BStr)] string argName);
+        void AddToAssembly([In, MarshalAs(UnmanagedType.Interface)] RT_PCB.IOccWrapper argViewWrapper, [In] int argssemblyIndex, [In, MarshalAs(UnmanagedType.Interface)] object argITransformation, [In, MarshalAs(UnmanagedType.BStr)] string argName);
         /// <summary>
         /// Same as AddToAssembly plus a colour as an unsigned 32-bit value. It is a separate slot,
         /// so both methods must stay.
         /// </summary>
-        void AddToAssembly2([In, MarshalAs(UnmanagedType.Interface)] IOccWrapper argViewWrapper, [In] int argssemblyIndex, [In, MarshalAs(UnmanagedType.Interface)] object argITransformation, [In, MarshalAs(UnmanagedType.BStr)] string argName, [In] uint argColor);
+        void AddToAssembly2([In, MarshalAs(UnmanagedType.Interface)] RT_PCB.IOccWrapper argViewWrapper, [In] int argssemblyIndex, [In, MarshalAs(UnmanagedType.Interface)] object argITransformation, [In, MarshalAs(UnmanagedType.BStr)] string argName, [In] uint argColor);
         void ExportToStep([In, MarshalAs(UnmanagedType.BStr)] string argFileName);
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetRawModelData_String();

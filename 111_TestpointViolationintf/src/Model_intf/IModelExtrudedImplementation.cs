@@ -136,13 +136,13 @@ namespace Model_intf
         void WriteToStream([In] nint argStream);
         [return: MarshalAs(UnmanagedType.BStr)]
         string RawModelData_TempFile();
-        void AddTo([In, MarshalAs(UnmanagedType.Interface)] IOccWrapper argViewWrapper, [In, MarshalAs(UnmanagedType.Interface)] object argITransformation, [In, MarshalAs(UnmanagedType.BStr)] string argName);
-        void AddToAssembly([In, MarshalAs(UnmanagedType.Interface)] IOccWrapper argViewWrapper, [In] int argssemblyIndex, [In, MarshalAs(UnmanagedType.Interface)] object argITransformation, [In, MarshalAs(UnmanagedType.BStr)] string argName);
+        void AddTo([In, MarshalAs(UnmanagedType.Interface)] RT_PCB.IOccWrapper argViewWrapper, [In, MarshalAs(UnmanagedType.Interface)] object argITransformation, [In, MarshalAs(UnmanagedType.BStr)] string argName);
+        void AddToAssembly([In, MarshalAs(UnmanagedType.Interface)] RT_PCB.IOccWrapper argViewWrapper, [In] int argssemblyIndex, [In, MarshalAs(UnmanagedType.Interface)] object argITransformation, [In, MarshalAs(UnmanagedType.BStr)] string argName);
         /// <summary>
         /// The colour is an unsigned 32-bit value. This is a separate slot from AddToAssembly, so
         /// keep both.
         /// </summary>
-        void AddToAssembly2([In, MarshalAs(UnmanagedType.Interface)] IOccWrapper argViewWrapper, [In] int argssemblyIndex, [In, MarshalAs(UnmanagedType.Interface)] object argITransformation, [In, MarshalAs(UnmanagedType.BStr)] string argName, [In] uint argColor);
+        void AddToAssembly2([In, MarshalAs(UnmanagedType.Interface)] RT_PCB.IOccWrapper argViewWrapper, [In] int argssemblyIndex, [In, MarshalAs(UnmanagedType.Interface)] object argITransformation, [In, MarshalAs(UnmanagedType.BStr)] string argName, [In] uint argColor);
         void ExportToStep([In, MarshalAs(UnmanagedType.BStr)] string argFileName);
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetRawModelData_String();

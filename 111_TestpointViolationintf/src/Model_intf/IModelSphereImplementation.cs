@@ -133,14 +133,14 @@ public interface IModelSphereImplementation : IModelGenericImplementation, IMode
     void WriteToStream([In] nint argStream);
     [return: MarshalAs(UnmanagedType.BStr)]
     string RawModelData_TempFile();
-    void AddTo([In, MarshalAs(UnmanagedType.Interface)] ViewWrapperLib_TLB.IOccWrapper argViewWrapper,
+    void AddTo([In, MarshalAs(UnmanagedType.Interface)] RT_PCB.IOccWrapper argViewWrapper,
                [In, MarshalAs(UnmanagedType.Interface)] object argITransformation,
                [In, MarshalAs(UnmanagedType.BStr)] string argName);
     /// <summary>
     /// The parameter is spelled argssemblyIndex in the declaration. COM binds by position, so
     /// renaming it is safe, but changing its type or position is not.
     /// </summary>
-    void AddToAssembly([In, MarshalAs(UnmanagedType.Interface)] ViewWrapperLib_TLB.IOccWrapper argViewWrapper,
+    void AddToAssembly([In, MarshalAs(UnmanagedType.Interface)] RT_PCB.IOccWrapper argViewWrapper,
                        [In] int argssemblyIndex,
                        [In, MarshalAs(UnmanagedType.Interface)] object argITransformation,
                        [In, MarshalAs(UnmanagedType.BStr)] string argName);
@@ -148,7 +148,7 @@ public interface IModelSphereImplementation : IModelGenericImplementation, IMode
     /// Same slot layout as AddToAssembly with a trailing color. It is a separate method so the
     /// vtable slot of AddToAssembly stays unchanged.
     /// </summary>
-    void AddToAssembly2([In, MarshalAs(UnmanagedType.Interface)] ViewWrapperLib_TLB.IOccWrapper argViewWrapper,
+    void AddToAssembly2([In, MarshalAs(UnmanagedType.Interface)] RT_PCB.IOccWrapper argViewWrapper,
                         [In] int argssemblyIndex,
                         [In, MarshalAs(UnmanagedType.Interface)] object argITransformation,
                         [In, MarshalAs(UnmanagedType.BStr)] string argName, [In] uint argColor);

@@ -99,14 +99,14 @@ public interface IRealModelImplementation : PCBDMSupport.DataModelWrapper_intf.I
     bool HasShapeCollection();
     [return: MarshalAs(UnmanagedType.I1)]
     bool IsIdentity();
-    void AddTo([In, MarshalAs(UnmanagedType.Interface)] ViewWrapperLib_TLB.IOccWrapper argViewWrapper,
+    void AddTo([In, MarshalAs(UnmanagedType.Interface)] RT_PCB.IOccWrapper argViewWrapper,
                [In, MarshalAs(UnmanagedType.Interface)] object argITransformation,
                [In, MarshalAs(UnmanagedType.BStr)] string argName);
     /// <summary>
     /// Unlike the sphere's AddToAssembly2, the color is used only when argUseOverrideColor is true.
     /// Both flags are sent as one-byte booleans.
     /// </summary>
-    void AddToAssembly([In, MarshalAs(UnmanagedType.Interface)] ViewWrapperLib_TLB.IOccWrapper argViewWrapper,
+    void AddToAssembly([In, MarshalAs(UnmanagedType.Interface)] RT_PCB.IOccWrapper argViewWrapper,
                        [In] int argssemblyIndex,
                        [In, MarshalAs(UnmanagedType.Interface)] object argITransformation,
                        [In, MarshalAs(UnmanagedType.BStr)] string argName,

@@ -28,7 +28,7 @@ using RT_DebugTrace;
 using RT_Delegate_Event;
 using RT_DXP;
 using RT_DXPKernel;
-using RT_Geometry;
+using static Melnotro.Pcb.Common.RT_Geometry;
 using RT_GlobalClass;
 using RT_INI;
 using RT_Log;
@@ -51,10 +51,6 @@ using RT_TerminalStub;
 using RT_View;
 using RT_Vision;
 using RT_WindowsRegistry;
-using RT_MinimumRequirementToMakeProjectCompile = RT_MinimumRequirementToMakeProjectCompile.RT_MinimumRequirementToMakeProjectCompile;
-using LineCapStyle = Melnotro.Framework.Data.LineCapStyle;
-using LineJoinStyle = Melnotro.Framework.Data.LineJoinStyle;
-using Pen = Melnotro.Framework.Data.Pen;
 using ToSBindings.RT_PCB;
 
 

@@ -1,4 +1,4 @@
-using Melnotro.Pcb.Common.RT_Geometry;
+using static Melnotro.Pcb.Common.RT_Geometry;
 using CustomReliefEnumerator_intf;
 using PcbCustomReliefDefs;
 using PolygonalShapeObj_intf;

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using Melnotro.Edp.Classes;
 using Melnotro.Pcb.DataModel.Net.Common.EditorInterfaces;
-using Melnotro.PCBDataModel.Interfaces;
+using PCBDataModel.Interfaces;
 using Melnotro.Dxp.Interfaces;
 
 namespace PolyRegionObj_intf

@@ -1,6 +1,6 @@
 using PCBDMSupport.DataModelWrapper_intf;
 using ContainedObject_intf;
-using Melnotro.Pcb.Common.RT_Geometry;
+using static Melnotro.Pcb.Common.RT_Geometry;
 using BaseImplementation_intf;
 using SafeListWrappers_intf;
 using System;

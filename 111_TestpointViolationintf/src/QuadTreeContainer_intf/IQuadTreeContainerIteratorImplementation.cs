@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 using Melnotro.Dxp.Interfaces;
 using Melnotro.Edp.Classes;
 using Melnotro.Edp.Interfaces;
-using Melnotro.PCBDataModel.Interfaces;
+using PCBDataModel.Interfaces;
 using Melnotro.Pcb.DataModel.Net.Common;
 namespace QuadTreeContainer_intf
 {

@@ -1,6 +1,5 @@
 namespace Rule_FlightTimeFallingEdge_intf
 {
-    using RT_PCB = global::Melnotro.PCB.Types.CyleLioCBTypes;
     using System;
     using System.Runtime.InteropServices;
     using System.Runtime.CompilerServices;

@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 using Melnotro.Pcb.Common;
 using static Melnotro.Pcb.Common.RT_Geometry;
 using static Melnotro.Pcb.Common.BaseGeometry;
@@ -169,7 +170,7 @@ namespace ShapeEdge
 			polySegment.vy = (int)Math.Truncate(Pt1.y);
 			if (H == 0)
 			{
-				polySegment.Kind = RT_PCB.TPolySegmentType.Line;
+				polySegment.Kind = RT_PCB.TPolySegmentType.ePolySegmentLine;
 				polySegment.cx = 0;
 				polySegment.cy = 0;
 				polySegment.Radius = 0;
@@ -183,7 +184,7 @@ namespace ShapeEdge
 				// instead.
 				if (circle.radius <= 2147483647)
 				{
-					polySegment.Kind = RT_PCB.TPolySegmentType.Arc;					
+					polySegment.Kind = RT_PCB.TPolySegmentType.ePolySegmentArc;					
 					polySegment.cx = (int)Math.Truncate(circle.centre.x);
 					polySegment.cy = (int)Math.Truncate(circle.centre.y);
 					polySegment.Radius = (int)Math.Truncate(circle.radius);
@@ -206,7 +207,7 @@ namespace ShapeEdge
 				else
 				{
 					// very large radius -> handle as line
-					polySegment.Kind = RT_PCB.TPolySegmentType.Line;
+					polySegment.Kind = RT_PCB.TPolySegmentType.ePolySegmentLine;
 					polySegment.cx = 0;
 					polySegment.cy = 0;
 					polySegment.Radius = 0;
@@ -362,13 +363,13 @@ namespace ShapeEdge
 			TVector2D toMid = new();
 			switch (aSeg.Kind)
 			{
-				case RT_PCB.TPolySegmentType.Line:
+				case RT_PCB.TPolySegmentType.ePolySegmentLine:
 					Pt1.x = aSeg.vx;
 					Pt1.y = aSeg.vy;
 					Pt2 = endPoint;
 					H = 0;
 					break;
-				case RT_PCB.TPolySegmentType.Arc:
+				case RT_PCB.TPolySegmentType.ePolySegmentArc:
 					var delta = BaseGeometry.fnNormalizeAngle(aSeg.Angle2 - aSeg.Angle1);
 					// Arcs under 90 or over 270 degrees pick the bow side from the cross product
 					// about the centre; those over 270 have the opposite orientation, so the sign

@@ -1,5 +1,5 @@
 using Melnotro.Edp.Interfaces;
-using Melnotro.PCBDataModel.Interfaces;
+using PCBDataModel.Interfaces;
 using Melnotro.Dxp.Interfaces;
 
 using System;

@@ -1350,7 +1350,7 @@ public interface ITextImplementation : RectObj_intf.IRectangularPrimitiveImpleme
     /// The custom offset crosses as a TRect struct by value. Each side is a separate offset, not a
     /// point.
     /// </summary>
-    new Basic.TRect GetProperty_MultilineCustomOffset();
+    new rt_basic.TRect GetProperty_MultilineCustomOffset();
 
     [return: MarshalAs(UnmanagedType.Interface)]
     new Datalib0_intf.IPrimitiveImplementation GetProperty_MultilineText();
@@ -1425,7 +1425,7 @@ public interface ITextImplementation : RectObj_intf.IRectangularPrimitiveImpleme
 
     new void SetProperty_IsSubstring([In][MarshalAs(UnmanagedType.I1)] bool argValue);
 
-    new void SetProperty_MultilineCustomOffset([In] Basic.TRect argValue);
+    new void SetProperty_MultilineCustomOffset([In] rt_basic.TRect argValue);
 
     new void SetProperty_AdvanceSnapping([In][MarshalAs(UnmanagedType.I1)] bool argValue);
 

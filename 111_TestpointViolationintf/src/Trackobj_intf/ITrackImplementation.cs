@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Melnotro.Pcb.Common.BaseGeometry;
+using static Melnotro.Pcb.Common.BaseGeometry;
 
 namespace Trackobj_intf;
 

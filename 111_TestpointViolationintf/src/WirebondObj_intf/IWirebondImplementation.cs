@@ -7,7 +7,7 @@ using RT_ParameterList;
 using PCBDataModel.Interfaces.Primitive;
 using PCBDataModel.Interfaces.GeometricPrimitive;
 using PCBCoord;
-using Melnotro.Pcb.Common.BaseGeometry;
+using static Melnotro.Pcb.Common.BaseGeometry;
 
 namespace WirebondObj_intf
 {

@@ -11,7 +11,7 @@ namespace BrokenNetAnalyzer.Primitives_intf
     [ComVisible(true)]
     [GuidAttribute("3ab8b51a-d955-5511-b7ba-843c799c1990")]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface ISingleLayerPadConnectedToInternalPlaneImplementation : ISingleLayerPadImplementation, BrokenNetAnalyzer.Primitives_intf.Padobj_intf.IPadImplementation, BrokenNetAnalyzer.Primitives_intf.StackObj_intf.IStackObjectImplementation, BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IPrimitiveImplementation, BrokenNetAnalyzer.Primitives_intf.ContainedObject_intf.IContainedObjectImplementation, BrokenNetAnalyzer.Primitives_intf.BaseImplementation_intf.IBaseImplementation
+    public interface ISingleLayerPadConnectedToInternalPlaneImplementation : ISingleLayerPadImplementation, global::Padobj_intf.IPadImplementation, global::StackObj_intf.IStackObjectImplementation, global::Datalib0_intf.IPrimitiveImplementation, global::ContainedObject_intf.IContainedObjectImplementation, global::BaseImplementation_intf.IBaseImplementation
     {
         /// <summary>
         /// Native wrapper handles travel as raw IntPtr. The garbage collector neither tracks nor
@@ -40,7 +40,7 @@ namespace BrokenNetAnalyzer.Primitives_intf
         void DoDispose([MarshalAs(UnmanagedType.I1)] bool argDestroyNativeWrapper);
 
         [return: MarshalAs(UnmanagedType.Interface)]
-        BrokenNetAnalyzer.Primitives_intf.ContainedObject_intf.IContainedObjectImplementation GetProperty_LastState();
+        global::ContainedObject_intf.IContainedObjectImplementation GetProperty_LastState();
 
         /// <summary>
         /// Quad-tree node handle kept as an opaque pointer, so managed code must not dereference
@@ -51,13 +51,13 @@ namespace BrokenNetAnalyzer.Primitives_intf
         void SetProperty_vQuadTreeNode([In] IntPtr argValue);
 
         [return: MarshalAs(UnmanagedType.Interface)]
-        BrokenNetAnalyzer.Primitives_intf.ContainedObject_intf.IContainedObjectImplementation Replicate(RT_PCB.TCopyMode argCopyMode);
+        global::ContainedObject_intf.IContainedObjectImplementation Replicate(RT_PCB.TCopyMode argCopyMode);
 
         /// <summary>
         /// The target is passed in only ([In]), so the callee cannot replace the reference the
         /// caller holds. It can only mutate the object behind it.
         /// </summary>
-        void CopyTo([In] [MarshalAs(UnmanagedType.Interface)] BrokenNetAnalyzer.Primitives_intf.ContainedObject_intf.IContainedObjectImplementation argP, RT_PCB.TCopyMode argCopyMode);
+        void CopyTo([In] [MarshalAs(UnmanagedType.Interface)] global::ContainedObject_intf.IContainedObjectImplementation argP, RT_PCB.TCopyMode argCopyMode);
 
         void PushSelfOnly();
 
@@ -93,9 +93,9 @@ namespace BrokenNetAnalyzer.Primitives_intf
         void InitAfterCreation([In] [MarshalAs(UnmanagedType.Interface)] PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive argDMPrimitive);
 
         [return: MarshalAs(UnmanagedType.Interface)]
-        BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IPrimitiveImplementation GetInstance_OwnerBoard();
+        global::Datalib0_intf.IPrimitiveImplementation GetInstance_OwnerBoard();
 
-        void SetInstance_OwnerBoard([In] [MarshalAs(UnmanagedType.Interface)] BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IPrimitiveImplementation argValue);
+        void SetInstance_OwnerBoard([In] [MarshalAs(UnmanagedType.Interface)] global::Datalib0_intf.IPrimitiveImplementation argValue);
 
         Guid GetGuid();
 
@@ -319,9 +319,9 @@ namespace BrokenNetAnalyzer.Primitives_intf
         bool GetState_IsEmbeddedComponentCavity();
 
         [return: MarshalAs(UnmanagedType.Interface)]
-        BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IPrimitiveImplementation GetState_PadOwner();
+        global::Datalib0_intf.IPrimitiveImplementation GetState_PadOwner();
 
-        void SetState_PadOwner([In] [MarshalAs(UnmanagedType.Interface)] BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IPrimitiveImplementation argValue);
+        void SetState_PadOwner([In] [MarshalAs(UnmanagedType.Interface)] global::Datalib0_intf.IPrimitiveImplementation argValue);
 
         RT_PCB.TObjectId GetInstance_ObjectID();
 
@@ -389,14 +389,14 @@ namespace BrokenNetAnalyzer.Primitives_intf
         void SetOperState_SelectionMemoryFlags(byte argValue);
 
         [return: MarshalAs(UnmanagedType.Interface)]
-        BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IPrimitiveImplementation GetOperState_BackConnectedPrim();
+        global::Datalib0_intf.IPrimitiveImplementation GetOperState_BackConnectedPrim();
 
-        void SetOperState_BackConnectedPrim([In] [MarshalAs(UnmanagedType.Interface)] BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IPrimitiveImplementation argValue);
+        void SetOperState_BackConnectedPrim([In] [MarshalAs(UnmanagedType.Interface)] global::Datalib0_intf.IPrimitiveImplementation argValue);
 
         [return: MarshalAs(UnmanagedType.Interface)]
-        BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IPrimitiveImplementation GetOperState_ForwardConnectedPrim();
+        global::Datalib0_intf.IPrimitiveImplementation GetOperState_ForwardConnectedPrim();
 
-        void SetOperState_ForwardConnectedPrim([In] [MarshalAs(UnmanagedType.Interface)] BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IPrimitiveImplementation argValue);
+        void SetOperState_ForwardConnectedPrim([In] [MarshalAs(UnmanagedType.Interface)] global::Datalib0_intf.IPrimitiveImplementation argValue);
 
         /// <summary>
         /// Connective node and FPGA pin are opaque pointers, like the quad-tree node, and the same
@@ -419,29 +419,29 @@ namespace BrokenNetAnalyzer.Primitives_intf
         void SetOperState_PreviewOpacity(float argValue);
 
         [return: MarshalAs(UnmanagedType.Interface)]
-        BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IGroupImplementation GetOperState_vPolygon();
+        global::Datalib0_intf.IGroupImplementation GetOperState_vPolygon();
 
-        void SetOperState_vPolygon([In] [MarshalAs(UnmanagedType.Interface)] BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IGroupImplementation argValue);
-
-        [return: MarshalAs(UnmanagedType.Interface)]
-        BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IGroupImplementation GetOperState_vComponent();
-
-        void SetOperState_vComponent([In] [MarshalAs(UnmanagedType.Interface)] BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IGroupImplementation argValue);
+        void SetOperState_vPolygon([In] [MarshalAs(UnmanagedType.Interface)] global::Datalib0_intf.IGroupImplementation argValue);
 
         [return: MarshalAs(UnmanagedType.Interface)]
-        BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IGroupImplementation GetOperState_vCoordinate();
+        global::Datalib0_intf.IGroupImplementation GetOperState_vComponent();
 
-        void SetOperState_vCoordinate([In] [MarshalAs(UnmanagedType.Interface)] BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IGroupImplementation argValue);
-
-        [return: MarshalAs(UnmanagedType.Interface)]
-        BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IGroupImplementation GetOperState_vDimension();
-
-        void SetOperState_vDimension([In] [MarshalAs(UnmanagedType.Interface)] BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IGroupImplementation argValue);
+        void SetOperState_vComponent([In] [MarshalAs(UnmanagedType.Interface)] global::Datalib0_intf.IGroupImplementation argValue);
 
         [return: MarshalAs(UnmanagedType.Interface)]
-        BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IGroupImplementation GetOperState_vLibComponent();
+        global::Datalib0_intf.IGroupImplementation GetOperState_vCoordinate();
 
-        void SetOperState_vLibComponent([In] [MarshalAs(UnmanagedType.Interface)] BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IGroupImplementation argValue);
+        void SetOperState_vCoordinate([In] [MarshalAs(UnmanagedType.Interface)] global::Datalib0_intf.IGroupImplementation argValue);
+
+        [return: MarshalAs(UnmanagedType.Interface)]
+        global::Datalib0_intf.IGroupImplementation GetOperState_vDimension();
+
+        void SetOperState_vDimension([In] [MarshalAs(UnmanagedType.Interface)] global::Datalib0_intf.IGroupImplementation argValue);
+
+        [return: MarshalAs(UnmanagedType.Interface)]
+        global::Datalib0_intf.IGroupImplementation GetOperState_vLibComponent();
+
+        void SetOperState_vLibComponent([In] [MarshalAs(UnmanagedType.Interface)] global::Datalib0_intf.IGroupImplementation argValue);
 
         IntPtr GetOperState_FFPGAPin();
 
@@ -477,36 +477,36 @@ namespace BrokenNetAnalyzer.Primitives_intf
         void SetOperState_vSharedUnion([In] [MarshalAs(UnmanagedType.Interface)] RT_PCB.IPCB_SharedUnion argValue);
 
         [return: MarshalAs(UnmanagedType.Interface)]
-        BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IPrimitiveImplementation GetOperState_SharedUnionOwner();
+        global::Datalib0_intf.IPrimitiveImplementation GetOperState_SharedUnionOwner();
 
-        void SetOperState_SharedUnionOwner([In] [MarshalAs(UnmanagedType.Interface)] BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IPrimitiveImplementation argValue);
+        void SetOperState_SharedUnionOwner([In] [MarshalAs(UnmanagedType.Interface)] global::Datalib0_intf.IPrimitiveImplementation argValue);
 
         /// <summary>
         /// VNext, VPrev and VTail have their getters grouped ahead of their setters, with the 3D
         /// data getter placed between the groups. That position is part of the layout.
         /// </summary>
         [return: MarshalAs(UnmanagedType.Interface)]
-        BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IPrimitiveImplementation GetProperty_VNext();
+        global::Datalib0_intf.IPrimitiveImplementation GetProperty_VNext();
 
         [return: MarshalAs(UnmanagedType.Interface)]
-        BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IPrimitiveImplementation GetProperty_VPrev();
+        global::Datalib0_intf.IPrimitiveImplementation GetProperty_VPrev();
 
         [return: MarshalAs(UnmanagedType.Interface)]
-        BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IPrimitiveImplementation GetProperty_VTail();
+        global::Datalib0_intf.IPrimitiveImplementation GetProperty_VTail();
 
         [return: MarshalAs(UnmanagedType.Interface)]
-        BrokenNetAnalyzer.Primitives_intf.AdditionalPrimitive3DInformation_intf.I3DDataImplementation GetProperty_3DData();
+        global::AdditionalPrimitive3DInformation_intf.I3DDataImplementation GetProperty_3DData();
 
-        void SetProperty_VNext([In] [MarshalAs(UnmanagedType.Interface)] BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IPrimitiveImplementation argValue);
+        void SetProperty_VNext([In] [MarshalAs(UnmanagedType.Interface)] global::Datalib0_intf.IPrimitiveImplementation argValue);
 
-        void SetProperty_VPrev([In] [MarshalAs(UnmanagedType.Interface)] BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IPrimitiveImplementation argValue);
+        void SetProperty_VPrev([In] [MarshalAs(UnmanagedType.Interface)] global::Datalib0_intf.IPrimitiveImplementation argValue);
 
-        void SetProperty_VTail([In] [MarshalAs(UnmanagedType.Interface)] BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IPrimitiveImplementation argValue);
+        void SetProperty_VTail([In] [MarshalAs(UnmanagedType.Interface)] global::Datalib0_intf.IPrimitiveImplementation argValue);
 
         [return: MarshalAs(UnmanagedType.Interface)]
-        BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IGroupImplementation GetOperState_vNet();
+        global::Datalib0_intf.IGroupImplementation GetOperState_vNet();
 
-        void SetOperState_vNet([In] [MarshalAs(UnmanagedType.Interface)] BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IGroupImplementation argValue);
+        void SetOperState_vNet([In] [MarshalAs(UnmanagedType.Interface)] global::Datalib0_intf.IGroupImplementation argValue);
 
         /// <summary>
         /// The union index is a signed int, so a negative value fits the signature.
@@ -576,7 +576,7 @@ namespace BrokenNetAnalyzer.Primitives_intf
         void CheckEndModify([In] IntPtr argEventData);
 
         [return: MarshalAs(UnmanagedType.Interface)]
-        BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IPrimitiveImplementation Replicate_IPrimitiveImplementation(RT_PCB.TCopyMode argCopyMode);
+        global::Datalib0_intf.IPrimitiveImplementation Replicate_IPrimitiveImplementation(RT_PCB.TCopyMode argCopyMode);
 
         RT_PCB.TViewableObjectID GetState_ViewableObjectID();
 
@@ -659,24 +659,24 @@ namespace BrokenNetAnalyzer.Primitives_intf
 
         void On_CancelPrimaryWarehouseRegistration();
 
-        void On_RegisterWithSpatialWarehouse([In] [MarshalAs(UnmanagedType.Interface)] BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IPrimitiveImplementation argBoard);
+        void On_RegisterWithSpatialWarehouse([In] [MarshalAs(UnmanagedType.Interface)] global::Datalib0_intf.IPrimitiveImplementation argBoard);
 
-        void On_CancelSpatialWarehouseRegistration([In] [MarshalAs(UnmanagedType.Interface)] BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IPrimitiveImplementation argBoard);
-
-        [return: MarshalAs(UnmanagedType.I1)]
-        bool FillCoordinateCollection([MarshalAs(UnmanagedType.Interface)] ref BrokenNetAnalyzer.Primitives_intf.Coordinates_intf.ICoordinatesImplementation argCoordinates);
+        void On_CancelSpatialWarehouseRegistration([In] [MarshalAs(UnmanagedType.Interface)] global::Datalib0_intf.IPrimitiveImplementation argBoard);
 
         [return: MarshalAs(UnmanagedType.I1)]
-        bool FillCoordinateCollectionInRect([MarshalAs(UnmanagedType.Interface)] ref BrokenNetAnalyzer.Primitives_intf.Coordinates_intf.ICoordinatesImplementation argCoordinates, [In] RT_PCB.TCoordRectWrapper argRect);
+        bool FillCoordinateCollection([MarshalAs(UnmanagedType.Interface)] ref global::Coordinates_intf.ICoordinatesImplementation argCoordinates);
 
         [return: MarshalAs(UnmanagedType.I1)]
-        bool FillAnchorCoordinateCollection([MarshalAs(UnmanagedType.Interface)] ref BrokenNetAnalyzer.Primitives_intf.Coordinates_intf.ICoordinatesImplementation argCoordinates);
+        bool FillCoordinateCollectionInRect([MarshalAs(UnmanagedType.Interface)] ref global::Coordinates_intf.ICoordinatesImplementation argCoordinates, [In] RT_PCB.TCoordRectWrapper argRect);
 
         [return: MarshalAs(UnmanagedType.I1)]
-        bool FillAnchorCoordinateCollectionInRect([MarshalAs(UnmanagedType.Interface)] ref BrokenNetAnalyzer.Primitives_intf.Coordinates_intf.ICoordinatesImplementation argCoordinates, [In] RT_PCB.TCoordRectWrapper argRect);
+        bool FillAnchorCoordinateCollection([MarshalAs(UnmanagedType.Interface)] ref global::Coordinates_intf.ICoordinatesImplementation argCoordinates);
 
         [return: MarshalAs(UnmanagedType.I1)]
-        bool FillCoordinateCollectionForHotspot([MarshalAs(UnmanagedType.Interface)] ref BrokenNetAnalyzer.Primitives_intf.Coordinates_intf.ICoordinatesImplementation argCoordinates);
+        bool FillAnchorCoordinateCollectionInRect([MarshalAs(UnmanagedType.Interface)] ref global::Coordinates_intf.ICoordinatesImplementation argCoordinates, [In] RT_PCB.TCoordRectWrapper argRect);
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool FillCoordinateCollectionForHotspot([MarshalAs(UnmanagedType.Interface)] ref global::Coordinates_intf.ICoordinatesImplementation argCoordinates);
 
         [return: MarshalAs(UnmanagedType.I1)]
         bool ClosestHotSpot(int argLocX, int argLocY, ref int argHotSpotX, ref int argHotSpotY);
@@ -792,7 +792,7 @@ namespace BrokenNetAnalyzer.Primitives_intf
         bool Export_ToParameters_Version3([In] [MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
 
         [return: MarshalAs(UnmanagedType.Interface)]
-        BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IPrimitiveImplementation ApplyPadTransformation([MarshalAs(UnmanagedType.I1)] bool argAplyExtendData);
+        global::Datalib0_intf.IPrimitiveImplementation ApplyPadTransformation([MarshalAs(UnmanagedType.I1)] bool argAplyExtendData);
 
         void RevertPadTransformation();
 
@@ -824,7 +824,7 @@ namespace BrokenNetAnalyzer.Primitives_intf
 
         void GetTouchedPadVia([In] [MarshalAs(UnmanagedType.Interface)] AbstractContainer_intf.IContainerImplementation argNonNetPrimsToCheck, RT_PCB.TV7_LayerWrapper argLayer);
 
-        void SetState_Board([In] [MarshalAs(UnmanagedType.Interface)] BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IPrimitiveImplementation argBoard);
+        void SetState_Board([In] [MarshalAs(UnmanagedType.Interface)] global::Datalib0_intf.IPrimitiveImplementation argBoard);
 
         int GetState_Calculated_RoutingMinWidth();
 
@@ -1029,16 +1029,16 @@ namespace BrokenNetAnalyzer.Primitives_intf
         uint GetHighLightColor();
 
         [return: MarshalAs(UnmanagedType.Interface)]
-        BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IGroupImplementation GetLogicalNet();
+        global::Datalib0_intf.IGroupImplementation GetLogicalNet();
 
         [return: MarshalAs(UnmanagedType.Interface)]
-        BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IGroupImplementation GetLogicalComponent();
+        global::Datalib0_intf.IGroupImplementation GetLogicalComponent();
 
         [return: MarshalAs(UnmanagedType.Interface)]
-        BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IGroupImplementation GetLogicalPolygon();
+        global::Datalib0_intf.IGroupImplementation GetLogicalPolygon();
 
         [return: MarshalAs(UnmanagedType.Interface)]
-        BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IPrimitiveImplementation GetLogicalDifferentialPair();
+        global::Datalib0_intf.IPrimitiveImplementation GetLogicalDifferentialPair();
 
         int GetBoardOriginX();
 
@@ -1076,7 +1076,7 @@ namespace BrokenNetAnalyzer.Primitives_intf
         /// Equality against another primitive returns a one-byte flag.
         /// </summary>
         [return: MarshalAs(UnmanagedType.I1)]
-        bool IsEqualTo([In] [MarshalAs(UnmanagedType.Interface)] BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IPrimitiveImplementation argPrimitive);
+        bool IsEqualTo([In] [MarshalAs(UnmanagedType.Interface)] global::Datalib0_intf.IPrimitiveImplementation argPrimitive);
 
         [return: MarshalAs(UnmanagedType.I1)]
         bool HasOwnPropertiesDialog();
@@ -1087,12 +1087,12 @@ namespace BrokenNetAnalyzer.Primitives_intf
         RT_PCB.TV7_LayerWrapper DefaultLayerForPlacement();
 
         [return: MarshalAs(UnmanagedType.I1)]
-        bool TryReplaceLayerByKind([In] [MarshalAs(UnmanagedType.Interface)] RT_PCB.IMechanicalLayerKindMap argLayerMap, RT_PCB.TMechanicalLayerKind argKind, [In] [MarshalAs(UnmanagedType.Interface)] BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IPrimitiveImplementation argBoard);
+        bool TryReplaceLayerByKind([In] [MarshalAs(UnmanagedType.Interface)] RT_PCB.IMechanicalLayerKindMap argLayerMap, RT_PCB.TMechanicalLayerKind argKind, [In] [MarshalAs(UnmanagedType.Interface)] global::Datalib0_intf.IPrimitiveImplementation argBoard);
 
         [return: MarshalAs(UnmanagedType.I1)]
-        bool TryReplaceLayerByKindMap([In] [MarshalAs(UnmanagedType.Interface)] RT_PCB.IMechanicalLayerKindMap argLayerMap, [In] [MarshalAs(UnmanagedType.Interface)] BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IPrimitiveImplementation argBoard);
+        bool TryReplaceLayerByKindMap([In] [MarshalAs(UnmanagedType.Interface)] RT_PCB.IMechanicalLayerKindMap argLayerMap, [In] [MarshalAs(UnmanagedType.Interface)] global::Datalib0_intf.IPrimitiveImplementation argBoard);
 
-        void TryReplaceLayerByLayer([In] [MarshalAs(UnmanagedType.Interface)] BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IPrimitiveImplementation argBoard, [In] [MarshalAs(UnmanagedType.Interface)] RT_PCB.ILayersMap argLayerMap);
+        void TryReplaceLayerByLayer([In] [MarshalAs(UnmanagedType.Interface)] global::Datalib0_intf.IPrimitiveImplementation argBoard, [In] [MarshalAs(UnmanagedType.Interface)] RT_PCB.ILayersMap argLayerMap);
 
         void SwitchOnManualExpansionMode(RT_PCB.TV7_LayerWrapper argLayer);
 
@@ -1102,7 +1102,7 @@ namespace BrokenNetAnalyzer.Primitives_intf
         [return: MarshalAs(UnmanagedType.I1)]
         bool InKeepoutRestriction(RT_PCB.TKeepoutRestrictionsSet argKeepoutRestrictionsSet);
 
-        void ApplyPadSpecificProperties([In] [MarshalAs(UnmanagedType.Interface)] BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IPrimitiveImplementation argPad);
+        void ApplyPadSpecificProperties([In] [MarshalAs(UnmanagedType.Interface)] global::Datalib0_intf.IPrimitiveImplementation argPad);
 
         [return: MarshalAs(UnmanagedType.I1)]
         bool IsSplitPlaneRegion();
@@ -1120,7 +1120,7 @@ namespace BrokenNetAnalyzer.Primitives_intf
         [return: MarshalAs(UnmanagedType.I1)]
         bool NeedsToProcessSharedUnion();
 
-        void ExpandPrimitive([In] [MarshalAs(UnmanagedType.Interface)] BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IProcPrimitive argProc);
+        void ExpandPrimitive([In] [MarshalAs(UnmanagedType.Interface)] global::Datalib0_intf.IProcPrimitive argProc);
 
         void HandleBeforeClear();
 
@@ -1142,12 +1142,12 @@ namespace BrokenNetAnalyzer.Primitives_intf
         bool GetProperty_BackDrillSource();
 
         [return: MarshalAs(UnmanagedType.Interface)]
-        BrokenNetAnalyzer.Primitives_intf.LayerObj_intf.ILayerStackImplementation GetProperty_LayerStack();
+        global::LayerObj_intf.ILayerStackImplementation GetProperty_LayerStack();
 
-        void SetProperty_LayerStack([In] [MarshalAs(UnmanagedType.Interface)] BrokenNetAnalyzer.Primitives_intf.LayerObj_intf.ILayerStackImplementation argValue);
+        void SetProperty_LayerStack([In] [MarshalAs(UnmanagedType.Interface)] global::LayerObj_intf.ILayerStackImplementation argValue);
 
         [return: MarshalAs(UnmanagedType.Interface)]
-        BrokenNetAnalyzer.Primitives_intf.BoardRegionObj_intf.IBoardRegionImplementation GetProperty_BoardRegion();
+        global::BoardRegionObj_intf.IBoardRegionImplementation GetProperty_BoardRegion();
 
         RT_PCB.TV7_LayerWrapper GetProperty_TopLayer();
 
@@ -1168,9 +1168,9 @@ namespace BrokenNetAnalyzer.Primitives_intf
         /// passed by value.
         /// </summary>
         [return: MarshalAs(UnmanagedType.Interface)]
-        BrokenNetAnalyzer.Primitives_intf.SplitPlaneObj_intf.ISplitPlaneImplementation GetProperty_vSplitPlanes(RT_PCB.TV7_LayerWrapper argIndex);
+        global::SplitPlaneObj_intf.ISplitPlaneImplementation GetProperty_vSplitPlanes(RT_PCB.TV7_LayerWrapper argIndex);
 
-        void SetProperty_vSplitPlanes(RT_PCB.TV7_LayerWrapper argIndex, [In] [MarshalAs(UnmanagedType.Interface)] BrokenNetAnalyzer.Primitives_intf.SplitPlaneObj_intf.ISplitPlaneImplementation argValue);
+        void SetProperty_vSplitPlanes(RT_PCB.TV7_LayerWrapper argIndex, [In] [MarshalAs(UnmanagedType.Interface)] global::SplitPlaneObj_intf.ISplitPlaneImplementation argValue);
 
         [return: MarshalAs(UnmanagedType.I1)]
         bool GetProperty_IsHoleStraddling(RT_PCB.TV7_LayerWrapper argIndex);
@@ -1199,12 +1199,12 @@ namespace BrokenNetAnalyzer.Primitives_intf
         RT_PCB.IStackObjectThermalReliefIterator GetProperty_ThermalReliefsIterator();
 
         [return: MarshalAs(UnmanagedType.Interface)]
-        BrokenNetAnalyzer.Primitives_intf.StackObj_intf.IStackObjectImplementationEnumerable GetState_BackDrills();
+        global::StackObj_intf.IStackObjectImplementationEnumerable GetState_BackDrills();
 
         [return: MarshalAs(UnmanagedType.Interface)]
-        BrokenNetAnalyzer.Primitives_intf.PcbCustomRelief_intf.ICustomReliefInfoImplementation GetProperty_CustomReliefInfo([In] RT_PCB.TV7_LayerWrapper argLayer);
+        global::PcbCustomRelief_intf.ICustomReliefInfoImplementation GetProperty_CustomReliefInfo([In] RT_PCB.TV7_LayerWrapper argLayer);
 
-        void SetProperty_CustomReliefInfo([In] RT_PCB.TV7_LayerWrapper argLayer, [In] [MarshalAs(UnmanagedType.Interface)] BrokenNetAnalyzer.Primitives_intf.PcbCustomRelief_intf.ICustomReliefInfoImplementation argValue);
+        void SetProperty_CustomReliefInfo([In] RT_PCB.TV7_LayerWrapper argLayer, [In] [MarshalAs(UnmanagedType.Interface)] global::PcbCustomRelief_intf.ICustomReliefInfoImplementation argValue);
 
         void SetEditCustomReliefLayer([In] RT_PCB.TV7_LayerWrapper argValue);
 
@@ -1223,9 +1223,9 @@ namespace BrokenNetAnalyzer.Primitives_intf
         void SetProperty_FPropagationDelayDirect([In] double argValue);
 
         [return: MarshalAs(UnmanagedType.Interface)]
-        BrokenNetAnalyzer.Primitives_intf.PcbCustomRelief_intf.ILayerToCustomReliefInfoImplementation GetProperty_FCustomReliefLocationDataDirect();
+        global::PcbCustomRelief_intf.ILayerToCustomReliefInfoImplementation GetProperty_FCustomReliefLocationDataDirect();
 
-        void SetProperty_FCustomReliefLocationDataDirect([In] [MarshalAs(UnmanagedType.Interface)] BrokenNetAnalyzer.Primitives_intf.PcbCustomRelief_intf.ILayerToCustomReliefInfoImplementation argValue);
+        void SetProperty_FCustomReliefLocationDataDirect([In] [MarshalAs(UnmanagedType.Interface)] global::PcbCustomRelief_intf.ILayerToCustomReliefInfoImplementation argValue);
 
         RT_PCB.TV7_LayerWrapper GetProperty_BottomBackDrillStopLayer();
 
@@ -1256,7 +1256,7 @@ namespace BrokenNetAnalyzer.Primitives_intf
 
         void SwapPadParametersOnLayers([In] RT_PCB.TV7_LayerWrapper argTopLayer, [In] RT_PCB.TV7_LayerWrapper argBottomLayer);
 
-        void UpdateParametersOnLayersFromExternalSource([In] RT_PCB.TV7_LayerWrapper argToLayer, [In] RT_PCB.TV7_LayerWrapper argFromLayer, [In] [MarshalAs(UnmanagedType.Interface)] BrokenNetAnalyzer.Primitives_intf.StackObj_intf.IStackObjectImplementation argSource);
+        void UpdateParametersOnLayersFromExternalSource([In] RT_PCB.TV7_LayerWrapper argToLayer, [In] RT_PCB.TV7_LayerWrapper argFromLayer, [In] [MarshalAs(UnmanagedType.Interface)] global::StackObj_intf.IStackObjectImplementation argSource);
 
         void ReplaceGeneralLayer(RT_PCB.TV7_LayerWrapper argLayerFrom, RT_PCB.TV7_LayerWrapper argLayerTo);
 
@@ -1291,12 +1291,12 @@ namespace BrokenNetAnalyzer.Primitives_intf
 
         void UnregisterBackDrills();
 
-        void CopyBackDrillsTo([In] [MarshalAs(UnmanagedType.Interface)] BrokenNetAnalyzer.Primitives_intf.StackObj_intf.IStackObjectImplementation argTargetObject, RT_PCB.TCopyMode argCopyMode);
+        void CopyBackDrillsTo([In] [MarshalAs(UnmanagedType.Interface)] global::StackObj_intf.IStackObjectImplementation argTargetObject, RT_PCB.TCopyMode argCopyMode);
 
-        void AddBackDrill([In] [MarshalAs(UnmanagedType.Interface)] BrokenNetAnalyzer.Primitives_intf.StackObj_intf.IStackObjectImplementation argBackDrill);
+        void AddBackDrill([In] [MarshalAs(UnmanagedType.Interface)] global::StackObj_intf.IStackObjectImplementation argBackDrill);
 
         [return: MarshalAs(UnmanagedType.I1)]
-        bool HasBackDrillVia([In] [MarshalAs(UnmanagedType.Interface)] BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IPrimitiveImplementation argBackDrill);
+        bool HasBackDrillVia([In] [MarshalAs(UnmanagedType.Interface)] global::Datalib0_intf.IPrimitiveImplementation argBackDrill);
 
         [return: MarshalAs(UnmanagedType.I1)]
         bool IsBackDrillLayer([In] RT_PCB.TV7_LayerWrapper argLayer);
@@ -1312,14 +1312,14 @@ namespace BrokenNetAnalyzer.Primitives_intf
         [return: MarshalAs(UnmanagedType.I1)]
         bool IsBackDrillsPresent();
 
-        void CopyThermalReliefTo([In] [MarshalAs(UnmanagedType.Interface)] BrokenNetAnalyzer.Primitives_intf.ContainedObject_intf.IContainedObjectImplementation argP);
+        void CopyThermalReliefTo([In] [MarshalAs(UnmanagedType.Interface)] global::ContainedObject_intf.IContainedObjectImplementation argP);
 
         void RemoveThermalRelief([In] RT_PCB.TV7_LayerWrapper argDataForLayer);
 
         void SetAllThermalReliefsToRule();
 
         [return: MarshalAs(UnmanagedType.I1)]
-        bool EqualsThermalReliefs([In] [MarshalAs(UnmanagedType.Interface)] BrokenNetAnalyzer.Primitives_intf.StackObj_intf.IStackObjectImplementation argObj);
+        bool EqualsThermalReliefs([In] [MarshalAs(UnmanagedType.Interface)] global::StackObj_intf.IStackObjectImplementation argObj);
 
         void SetThermalReliefsAsParamString([In] [MarshalAs(UnmanagedType.Interface)] RT_ParameterList.IParameterList argParameters);
 
@@ -1346,7 +1346,7 @@ namespace BrokenNetAnalyzer.Primitives_intf
         bool HasAutoReliefs();
 
         [return: MarshalAs(UnmanagedType.Interface)]
-        BrokenNetAnalyzer.Primitives_intf.CalculatedReliefDataEnumerable_intf.ICalculatedReliefDataEnumerable GetCalculated_ReliefList([In] RT_PCB.TV7_LayerWrapper argLayer);
+        global::CalculatedReliefDataEnumerable_intf.ICalculatedReliefDataEnumerable GetCalculated_ReliefList([In] RT_PCB.TV7_LayerWrapper argLayer);
 
         [return: MarshalAs(UnmanagedType.I1)]
         bool GetCalculatedReliefAtLocation([In] RT_PCB.TV7_LayerWrapper argLayer, [In] RT_PCB.TCoordPointWrapper argLocation, ref PcbCustomReliefDefs.TCalculatedReliefData argResultRelief);
@@ -1588,9 +1588,9 @@ namespace BrokenNetAnalyzer.Primitives_intf
         void SetProperty_PadJumperID([In] int argValue);
 
         [return: MarshalAs(UnmanagedType.Interface)]
-        BrokenNetAnalyzer.Primitives_intf.Padobj_intf.ICalculatedPadFieldsImplementation GetProperty_CalculatedFields();
+        global::Padobj_intf.ICalculatedPadFieldsImplementation GetProperty_CalculatedFields();
 
-        void SetProperty_CalculatedFields([In] [MarshalAs(UnmanagedType.Interface)] BrokenNetAnalyzer.Primitives_intf.Padobj_intf.ICalculatedPadFieldsImplementation argValue);
+        void SetProperty_CalculatedFields([In] [MarshalAs(UnmanagedType.Interface)] global::Padobj_intf.ICalculatedPadFieldsImplementation argValue);
 
         RT_PCB.TDaisyChainStyle GetProperty_DaisyChainStyle();
 
@@ -1639,21 +1639,21 @@ namespace BrokenNetAnalyzer.Primitives_intf
         void SetProperty_CounterHoles([In] [MarshalAs(UnmanagedType.Interface)] RT_PCB.IPCB_CounterHoleParamsList argValue);
 
         [return: MarshalAs(UnmanagedType.Interface)]
-        BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IPrimitiveImplementation GetProperty_CustomShape(RT_PCB.TV7_LayerWrapper argLayer);
+        global::Datalib0_intf.IPrimitiveImplementation GetProperty_CustomShape(RT_PCB.TV7_LayerWrapper argLayer);
 
-        void SetProperty_CustomShape(RT_PCB.TV7_LayerWrapper argLayer, [In] [MarshalAs(UnmanagedType.Interface)] BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IPrimitiveImplementation argShape);
+        void SetProperty_CustomShape(RT_PCB.TV7_LayerWrapper argLayer, [In] [MarshalAs(UnmanagedType.Interface)] global::Datalib0_intf.IPrimitiveImplementation argShape);
 
         [return: MarshalAs(UnmanagedType.Interface)]
-        BrokenNetAnalyzer.Primitives_intf.PolygonalShapeObj_intf.IPolygonalShapeImplementation GetProperty_CustomPolyShape(RT_PCB.TV7_LayerWrapper argLayer);
+        global::PolygonalShapeObj_intf.IPolygonalShapeImplementation GetProperty_CustomPolyShape(RT_PCB.TV7_LayerWrapper argLayer);
 
-        void SetProperty_CustomPolyShape(RT_PCB.TV7_LayerWrapper argLayer, [In] [MarshalAs(UnmanagedType.Interface)] BrokenNetAnalyzer.Primitives_intf.PolygonalShapeObj_intf.IPolygonalShapeImplementation argValue);
+        void SetProperty_CustomPolyShape(RT_PCB.TV7_LayerWrapper argLayer, [In] [MarshalAs(UnmanagedType.Interface)] global::PolygonalShapeObj_intf.IPolygonalShapeImplementation argValue);
 
         RT_PCB.TShapeSubKind GetProperty_CustomShapeKind(RT_PCB.TV7_LayerWrapper argLayer);
 
         void SetProperty_CustomShapeKind(RT_PCB.TV7_LayerWrapper argLayer, [In] RT_PCB.TShapeSubKind argValue);
 
         [return: MarshalAs(UnmanagedType.Interface)]
-        BrokenNetAnalyzer.Primitives_intf.CustomShapeInfo_intf.ICustomShapeInfoImplementation GetProperty_CustomShapeInfo(RT_PCB.TV7_LayerWrapper argLayer);
+        global::CustomShapeInfo_intf.ICustomShapeInfoImplementation GetProperty_CustomShapeInfo(RT_PCB.TV7_LayerWrapper argLayer);
 
         [return: MarshalAs(UnmanagedType.I1)]
         bool GetProperty_IsPolyCustomShape(RT_PCB.TV7_LayerWrapper argLayer);
@@ -1694,7 +1694,7 @@ namespace BrokenNetAnalyzer.Primitives_intf
 
         void ClearStackSizeAndShapes();
 
-        void Get_SlotEquivalentTrack([In] [MarshalAs(UnmanagedType.Interface)] BrokenNetAnalyzer.Primitives_intf.Trackobj_intf.ITrackImplementation argTrack);
+        void Get_SlotEquivalentTrack([In] [MarshalAs(UnmanagedType.Interface)] global::Trackobj_intf.ITrackImplementation argTrack);
 
         [return: MarshalAs(UnmanagedType.I1)]
         bool GetState_BoundingRectangle_ForSplitPlanePouring(RT_PCB.TV7_LayerWrapper argL, ref int argLowX, ref int argLowY, ref int argHighX, ref int argHighY);
@@ -1713,7 +1713,7 @@ namespace BrokenNetAnalyzer.Primitives_intf
         bool GetState_IsPlaneConnectionAmbiguous();
 
         [return: MarshalAs(UnmanagedType.Interface)]
-        BrokenNetAnalyzer.Primitives_intf.LayerObj_intf.IDrillLayerPairImplementation GenerateDrillLayerPair();
+        global::LayerObj_intf.IDrillLayerPairImplementation GenerateDrillLayerPair();
 
         [return: MarshalAs(UnmanagedType.I1)]
         bool UseSolderMaskFromHole();
@@ -1744,19 +1744,19 @@ namespace BrokenNetAnalyzer.Primitives_intf
         void EnumCustomShapes([In] [MarshalAs(UnmanagedType.Interface)] object argProc, PCBInterfaces.TEnumCustomShapesSet argOptions);
 
         [return: MarshalAs(UnmanagedType.Interface)]
-        BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IPrimitiveImplementation ExtractPrimitiveOnLayer(RT_PCB.TV7_LayerWrapper argLayer, [MarshalAs(UnmanagedType.I1)] bool argAplyExtendData);
+        global::Datalib0_intf.IPrimitiveImplementation ExtractPrimitiveOnLayer(RT_PCB.TV7_LayerWrapper argLayer, [MarshalAs(UnmanagedType.I1)] bool argAplyExtendData);
 
         [return: MarshalAs(UnmanagedType.Interface)]
-        BrokenNetAnalyzer.Primitives_intf.PolygonalShapeObj_intf.IPolygonalShapeImplementation ExtractShapeOnLayer(RT_PCB.TV7_LayerWrapper argLayer);
+        global::PolygonalShapeObj_intf.IPolygonalShapeImplementation ExtractShapeOnLayer(RT_PCB.TV7_LayerWrapper argLayer);
 
         [return: MarshalAs(UnmanagedType.Interface)]
-        BrokenNetAnalyzer.Primitives_intf.PolyRegionObj_intf.ICoordPointListImplementation ExtractSnapPointsOnLayer(RT_PCB.TV7_LayerWrapper argLayer);
+        global::PolyRegionObj_intf.ICoordPointListImplementation ExtractSnapPointsOnLayer(RT_PCB.TV7_LayerWrapper argLayer);
 
         [return: MarshalAs(UnmanagedType.Interface)]
-        BrokenNetAnalyzer.Primitives_intf.PolyRegionObj_intf.IPolyRegionImplementation GetState_RegionShapeOnLayer(RT_PCB.TV7_LayerWrapper argLayer);
+        global::PolyRegionObj_intf.IPolyRegionImplementation GetState_RegionShapeOnLayer(RT_PCB.TV7_LayerWrapper argLayer);
 
         [return: MarshalAs(UnmanagedType.Interface)]
-        BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IPrimitiveImplementation GetState_ExtractedPrimitiveOnLayer(RT_PCB.TV7_LayerWrapper argLayer);
+        global::Datalib0_intf.IPrimitiveImplementation GetState_ExtractedPrimitiveOnLayer(RT_PCB.TV7_LayerWrapper argLayer);
 
         [return: MarshalAs(UnmanagedType.I1)]
         bool GetSourceLayerAndExpansion(RT_PCB.TV7_LayerWrapper argLayer, ref RT_PCB.TV7_LayerWrapper argSourceLayer, ref int argExpansion);
@@ -1793,7 +1793,7 @@ namespace BrokenNetAnalyzer.Primitives_intf
         int GetHoleYSize();
 
         [return: MarshalAs(UnmanagedType.Interface)]
-        RT_PCB.IPCB_LayerIterator StackLayerIterator([In] [MarshalAs(UnmanagedType.Interface)] BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IPrimitiveImplementation argBoard);
+        RT_PCB.IPCB_LayerIterator StackLayerIterator([In] [MarshalAs(UnmanagedType.Interface)] global::Datalib0_intf.IPrimitiveImplementation argBoard);
 
         [return: MarshalAs(UnmanagedType.Interface)]
         RT_PCB.IPCB_LayerIterator StackSizeX_LayerIterator();
@@ -1945,7 +1945,7 @@ namespace BrokenNetAnalyzer.Primitives_intf
 
         void CreateDefaultShape(RT_PCB.TV7_LayerWrapper argLayer);
 
-        void LinkCustomShape([In] [MarshalAs(UnmanagedType.Interface)] BrokenNetAnalyzer.Primitives_intf.Datalib0_intf.IPrimitiveImplementation argPrimitive);
+        void LinkCustomShape([In] [MarshalAs(UnmanagedType.Interface)] global::Datalib0_intf.IPrimitiveImplementation argPrimitive);
 
         void UpdateSizeForRoundedAndChamferedShapes(RT_PCB.TV7_LayerWrapper argSourceLayer);
 
@@ -1992,8 +1992,8 @@ namespace BrokenNetAnalyzer.Primitives_intf
         void SetCustomShapeDefaultsOnLayer(RT_PCB.TV7_LayerWrapper argLayer);
 
         [return: MarshalAs(UnmanagedType.Interface)]
-        BrokenNetAnalyzer.Primitives_intf.Padobj_intf.IPadImplementation GetProperty_MultiLayerPad();
+        global::Padobj_intf.IPadImplementation GetProperty_MultiLayerPad();
 
-        void SetProperty_MultiLayerPad([In] [MarshalAs(UnmanagedType.Interface)] BrokenNetAnalyzer.Primitives_intf.Padobj_intf.IPadImplementation argValue);
+        void SetProperty_MultiLayerPad([In] [MarshalAs(UnmanagedType.Interface)] global::Padobj_intf.IPadImplementation argValue);
     }
 }
