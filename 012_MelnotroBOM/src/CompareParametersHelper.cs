@@ -82,7 +82,7 @@ public static class CompareParametersHelper
             "Quantity"
         };
         // The system parameter names are ignored as well.
-        ignoreParameters.AddRange(Consts.cSystemParameterNames.Select(systemParameterPair => systemParameterPair.Value));
+        ignoreParameters.AddRange(RT_Workspace.Consts.cSystemParameterNames.Select(systemParameterPair => systemParameterPair.Value));
         return ignoreParameters;
     }
 }

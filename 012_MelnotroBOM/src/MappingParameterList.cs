@@ -8,7 +8,7 @@ namespace Melnotro.BOM
     /// <summary>
     /// This class implements a parameter list with certain parameters mapped to BomManager properties or other custom mappings.
     /// </summary>
-    public sealed class MappingParameterList: IParameterList
+    public sealed partial class MappingParameterList: IParameterList
     {
         /// <summary>
         /// Holds every parameter that is not mapped. A mapping hides a custom entry with the same

@@ -22,6 +22,11 @@ namespace Melnotro.BOM.Schema
         Document,
         Cloud,
         BOM,
+        // The sources the rest of the tree names, at the end so no stored value moves.
+        Database,
+        Server,
+        Schematic,
+        Custom,
     }
 
     /// <summary>

@@ -585,14 +585,14 @@ namespace Melnotro.BOM.Schema
 			/// </summary>
 			/// <param name="supplierIndex">supplier index (0-based)</param>
 			/// <returns>indexed name</returns>
-			public static string Name(int supplierIndex) => $"{SupplierName} {supplierIndex + 1}";
+			public static string Name(int supplierIndex = 0) => $"{SupplierName} {supplierIndex + 1}";
 
 			/// <summary>
 			/// Provides part number for the N supplier.
 			/// </summary>
 			/// <param name="supplierIndex">supplier index (0-based)</param>
 			/// <returns>indexed part number</returns>
-			public static string PartNumber(int supplierIndex) => $"{SupplierPartNumber} {supplierIndex + 1}";
+			public static string PartNumber(int supplierIndex = 0) => $"{SupplierPartNumber} {supplierIndex + 1}";
 
 			/// <summary>
 			/// Provides unit unitPrice for the N supplier.
@@ -793,7 +793,7 @@ namespace Melnotro.BOM.Schema
 			/// </summary>
 			/// <param name="manufacturerIndex">manufacturer index (0-based)</param>
 			/// <returns>indexed name</returns>
-			public static string Name(int manufacturerIndex) =>
+			public static string Name(int manufacturerIndex = 0) =>
 				manufacturerIndex == -1
 					? "DigiKey Manufacturer"
 					: $"{ManufacturerName} {manufacturerIndex + 1}";
@@ -803,7 +803,7 @@ namespace Melnotro.BOM.Schema
 			/// </summary>
 			/// <param name="manufacturerIndex">manufacturer index (0-based)</param>
 			/// <returns>indexed part number</returns>
-			public static string PartNumber(int manufacturerIndex) =>
+			public static string PartNumber(int manufacturerIndex = 0) =>
 				manufacturerIndex == -1
 					? "DigiKey Manufacturer Part Number"
 					: $"{ManufacturerPartNumber} {manufacturerIndex + 1}";
