@@ -11,7 +11,7 @@ namespace Melnotro.BOM.Export
         private static readonly Dictionary<BomReportMode, string> ReportModeToExporterName = new Dictionary<BomReportMode, string>()
         {
             { BomReportMode.CSV, ExporterName.Csv },
-            { BomReportMode.TXT, ExporterName.Txt },
+            { BomReportMode.TabText, ExporterName.Txt },
             { BomReportMode.Excel, ExporterName.Excel },
             { BomReportMode.HTML, ExporterName.Html },
             { BomReportMode.XML, ExporterName.Xml },
