@@ -11,7 +11,6 @@ namespace Host
         IServerDocument IClient.GetServerDocument(string argDocumentPath) => throw new NotImplementedException();
         bool IClient.StartServer(string argServerName) => throw new NotImplementedException();
         IServerDocumentView IClient.GetCurrentView() => throw new NotImplementedException();
-        IOptionsManager IClient.GetOptionsManager() => throw new NotImplementedException();
         object IClient.Internal_GetInternalOptions() => throw new NotImplementedException();
         IProductInfo IClient.ProductInfo() => throw new NotImplementedException();
         IDXPWorkSpace IClient.GetDXPWorkspace() => throw new NotImplementedException();
@@ -44,7 +43,6 @@ namespace Host
         IServerRecord IClient.GetServerRecordByName(string argName) => throw new NotImplementedException();
         int IClient.GetServerRecordCount() => throw new NotImplementedException();
         IServerRecord IClient.GetServerRecord(int argIndex) => throw new NotImplementedException();
-        void IClient.BroadcastNotification(INotification argNotification) => throw new NotImplementedException();
         void IClient.BroadcastNotificationAsynchronously(INotification argNotification) => throw new NotImplementedException();
         void IClient.DispatchNotification(IServerModule argServer, INotification argNotification) => throw new NotImplementedException();
         void IClient.RegisterNotificationHandler(INotificationHandler argHandler) => throw new NotImplementedException();

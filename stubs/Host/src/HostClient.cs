@@ -14,6 +14,8 @@ namespace Host
         private readonly HostClientApi clientApi;
         private readonly HostInternalOptions internalOptions;
         private readonly HostCommandLauncher commandLauncher;
+        private readonly HostOptionsManager optionsManager = new HostOptionsManager();
+        private readonly TextWriter output;
         private readonly Dictionary<String, IServerModule> modules = new Dictionary<String, IServerModule>(StringComparer.OrdinalIgnoreCase);
 
         public HostClient(TextWriter output, String libraryFolder, IDictionary<String, String> options)
@@ -21,6 +23,7 @@ namespace Host
             clientApi = new HostClientApi(libraryFolder);
             internalOptions = new HostInternalOptions(options);
             commandLauncher = new HostCommandLauncher(this, output);
+            this.output = output;
         }
 
         /// <summary>
@@ -61,5 +64,14 @@ namespace Host
         IInternalOptions IClient.GetInternalOptions() => internalOptions;
 
         ICommandLauncher IClient.GetCommandLauncher() => commandLauncher;
+
+        IOptionsManager IClient.GetOptionsManager() => optionsManager;
+
+        /// <summary>The host stand-in has no handlers of its own: a broadcast is printed.</summary>
+        void IClient.BroadcastNotification(INotification argNotification)
+        {
+            var type = argNotification is ITypedNotification typed ? typed.GetNotificationType() + " " : String.Empty;
+            output.WriteLine($"Host: notification {type}{argNotification.GetCode()}");
+        }
     }
 }

@@ -1,0 +1,13 @@
+using System.Runtime.InteropServices;
+
+namespace RT_ClientServerInterface
+{
+    /// <summary>
+    /// Reads the current values of the registered internal options by name.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IInternalOptionsReader
+    {
+    }
+}
