@@ -16,6 +16,26 @@ namespace Melnotro.Controls.Wpf
             return (T)parent;
         }
 
+        /// <summary>
+        /// The nearest ancestor that is a <typeparamref name="T"/> named <paramref name="name"/> (any
+        /// name when it is null or empty); null when there is none.
+        /// </summary>
+        public static T FindParent<T>(this DependencyObject child, string name = null) where T : FrameworkElement
+        {
+            var parent = child.FindVisualParent<T>();
+            while (parent != null && !string.IsNullOrEmpty(name) && parent.Name != name)
+                parent = parent.FindVisualParent<T>();
+            return parent;
+        }
+
+        /// <summary>The first descendant, depth first, that is a <typeparamref name="T"/> named <paramref name="name"/>; null when there is none.</summary>
+        public static T GetDescendantByTypeAndName<T>(this DependencyObject parent, string name) where T : FrameworkElement
+        {
+            foreach (var match in parent.FindVisualChildren<T>(element => element.Name == name, _ => true))
+                return match;
+            return null;
+        }
+
         // Content elements (a hyperlink in a text block) are no visuals; their parent is the logical one.
         private static DependencyObject GetParent(DependencyObject element) =>
             element == null ? null

@@ -10,9 +10,17 @@ namespace Melnotro.Controls.Wpf
     /// Base of the view models: raises PropertyChanged, and its Set helpers store a new value only
     /// when it differs from the old one, then notify (and run a follow-up action).
     /// </summary>
-    public abstract class NotifyPropertyChangedBase : INotifyPropertyChanged
+    public abstract class NotifyPropertyChangedBase : INotifyPropertyChanged, INotifyPropertyChanging
     {
         public event PropertyChangedEventHandler PropertyChanged;
+
+        public event PropertyChangingEventHandler PropertyChanging;
+
+        /// <summary>Tells the listeners that <paramref name="propertyName"/> is about to change.</summary>
+        protected virtual void OnPropertyChanging([CallerMemberName] string propertyName = null)
+        {
+            PropertyChanging?.Invoke(this, new PropertyChangingEventArgs(propertyName));
+        }
 
         protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
         {

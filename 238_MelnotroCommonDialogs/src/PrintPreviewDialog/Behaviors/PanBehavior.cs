@@ -5,6 +5,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Interactivity;
 using ScrollViewer = Melnotro.Controls.Wpf.ScrollViewer;
+using Window = System.Windows.Window;
 
 namespace Melnotro.Common.Dialogs.PrintPreviewDialog.Behaviors
 {

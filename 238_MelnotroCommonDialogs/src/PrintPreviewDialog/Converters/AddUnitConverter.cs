@@ -33,7 +33,7 @@ namespace Melnotro.Common.Dialogs.PrintPreviewDialog.Converters
         return value;
       }
 
-      return strValue[..(strValue.Length - this.Unit.Length)].TrimEnd();
+      return strValue.Substring(0, strValue.Length - this.Unit.Length).TrimEnd();
     }
 
     /// <summary>
