@@ -7,6 +7,7 @@
 //   POST /eis/api/v1/integration/plm/sync2plm/csv   multipart upload of the import zip
 //   GET|DELETE /eis/api/v1/integration/plm/sync2plm import state / stop
 //   GET  /eis/api/v1/integration/plm/logs/<request>/<task>
+//   POST /search/v1.0/search                         the search service (StandInServer.Search.cs)
 // An uploaded zip is unpacked into <imports folder>/<request id>/ and imported at once: the
 // event service then reports SUCCESS for it and the state is IDLE.
 using System;
@@ -22,7 +23,7 @@ using System.Xml.Linq;
 
 namespace ComponentSyncServer
 {
-    public sealed class StandInServer : IDisposable
+    public sealed partial class StandInServer : IDisposable
     {
         public const string UserName = "admin";
         public const string Password = "admin";
@@ -93,6 +94,13 @@ namespace ComponentSyncServer
                 if (request.HttpMethod == "POST" && path.EndsWith(".asmx", StringComparison.OrdinalIgnoreCase))
                 {
                     HandleSoap(path, request, response);
+                }
+                else if (path.StartsWith("/search/", StringComparison.Ordinal))
+                {
+                    if (request.Headers["Authorization"] != "AFSSessionID " + sessionId)
+                        Write(response, 401, "application/json", "{\"Message\":\"Invalid session\"}");
+                    else
+                        HandleSearch(path, request, response);
                 }
                 else if (path.StartsWith("/eis/", StringComparison.Ordinal))
                 {

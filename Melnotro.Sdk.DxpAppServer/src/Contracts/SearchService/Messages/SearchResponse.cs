@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+using Melnotro.Sdk.DxpAppServer.Contracts.SearchService.DTO.Search.Response;
+
+namespace Melnotro.Sdk.DxpAppServer.Contracts.SearchService.Messages
+{
+    /// <summary>
+    /// The answer of the search service: whether the search ran (else its error), how many
+    /// documents met the condition and the documents of the requested page.
+    /// </summary>
+    public class SearchResponse
+    {
+        public bool Success { get; set; }
+
+        public string Error { get; set; }
+
+        public int Total { get; set; }
+
+        public List<DtoScoredDocument> Documents { get; set; } = new List<DtoScoredDocument>();
+    }
+}
