@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.Remoting;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using ComponentSyncServer;
-using Melnotro.Edp.UnifiedComponentNet;
+using Melnotro.DotNetSupport;
+using Melnotro.Tests.HostTests;
 using Rt_ComponentLibrary;
 using Rt_EDMS;
 using Xunit;
@@ -12,9 +14,10 @@ using Xunit;
 namespace Melnotro.Tests.UnifiedComponentNet
 {
     /// <summary>
-    /// The duplicate check of the component editor (the service the host creates): the vault's
-    /// search service, here the server stand-in, is asked for other released components with the
-    /// same name or the same part choices.
+    /// The duplicate check of the component editor: the host creates the service by name through
+    /// DotNetSupport and calls it through its interface; the vault's search service, here the
+    /// server stand-in, is asked for other released components with the same name or the same part
+    /// choices.
     /// </summary>
     public class ComponentDuplicateSearchTests : IDisposable
     {
@@ -38,6 +41,14 @@ namespace Melnotro.Tests.UnifiedComponentNet
         }
 
         public void Dispose() => server.Dispose();
+
+        private static IComponentDuplicateSearchService CreateService()
+        {
+            DotNetToolsConstructor.CreateDotNetTools(out var tools);
+            var handle = ((IDotNetTools)tools).CreateObject(Path.Combine(HostRun.OutputFolder, "Melnotro.Edp.UnifiedComponentNet.dll"),
+                "Melnotro.Edp.UnifiedComponentNet.ComponentDuplicateSearchService");
+            return (IComponentDuplicateSearchService)((ObjectHandle)handle).Unwrap();
+        }
 
         private static Dictionary<string, string> Component(string guid, string name, string partChoices, string latest) => new Dictionary<string, string>
         {
@@ -71,7 +82,7 @@ namespace Melnotro.Tests.UnifiedComponentNet
         [Fact]
         public void AnotherReleasedComponentOfTheSameNameIsADuplicate()
         {
-            var service = new ComponentDuplicateSearchService();
+            var service = CreateService();
             Assert.True(service.ComponentDuplicatesByNameExist(vault, Definition("NEW", "R-10K")));
             Assert.False(service.ComponentDuplicatesByNameExist(vault, Definition("G-1", "R-10K")));
             Assert.False(service.ComponentDuplicatesByNameExist(vault, Definition("NEW", "C-2U")));
@@ -81,7 +92,7 @@ namespace Melnotro.Tests.UnifiedComponentNet
         [Fact]
         public void AComponentWithAllTheSamePartChoicesIsADuplicate()
         {
-            var service = new ComponentDuplicateSearchService();
+            var service = CreateService();
             Assert.True(service.ComponentDuplicatesByPartChoicesExist(vault, Definition("NEW", "X", ("Acme", "R-10K"), ("Bolt", "RB-10K"))));
             Assert.False(service.ComponentDuplicatesByPartChoicesExist(vault, Definition("NEW", "X", ("Acme", "R-10K"), ("Acme", "R-4K7"))));
             Assert.False(service.ComponentDuplicatesByPartChoicesExist(vault, Definition("NEW", "X")));
