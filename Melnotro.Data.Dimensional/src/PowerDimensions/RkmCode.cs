@@ -41,7 +41,8 @@ namespace Melnotro.Data.Dimensional.PowerDimensions
         {
             value = 0;
             var match = text == null ? Match.Empty : code.Match(text);
-            if (!match.Success || !letters.TryGetValue(char.ToUpperInvariant(match.Groups["letter"].Value[0]), out var multiplier))
+            var letter = match.Success ? match.Groups["letter"].Value[0] : default;
+            if (!match.Success || (!letters.TryGetValue(letter, out var multiplier) && !letters.TryGetValue(char.ToUpperInvariant(letter), out multiplier)))
             {
                 return false;
             }

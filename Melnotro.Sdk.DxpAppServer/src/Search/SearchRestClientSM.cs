@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Net.Http;
 using System.Text;
 using System.Threading;
@@ -17,6 +18,9 @@ namespace Melnotro.Sdk.DxpAppServer.Search
     {
         private static readonly HttpClient Http = new HttpClient();
 
+        // The service's own wire form, whatever JSON defaults the process has set.
+        private static readonly JsonSerializer Json = JsonSerializer.Create();
+
         public SearchRestClientSM(string serviceUrl, string apiVersion)
         {
             ServiceUrl = serviceUrl;
@@ -33,7 +37,7 @@ namespace Melnotro.Sdk.DxpAppServer.Search
         {
             var message = new HttpRequestMessage(HttpMethod.Post, $"{ServiceUrl.TrimEnd('/')}/v{ApiVersion}/search")
             {
-                Content = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json")
+                Content = new StringContent(Serialize(request), Encoding.UTF8, "application/json")
             };
             message.Headers.TryAddWithoutValidation("Authorization", "AFSSessionID " + SessionId);
             using (var response = await Http.SendAsync(message, cancellationToken).ConfigureAwait(false))
@@ -44,8 +48,16 @@ namespace Melnotro.Sdk.DxpAppServer.Search
                     throw new HttpRequestException($"Search failed ({(int)response.StatusCode}): {body}");
                 }
 
-                return JsonConvert.DeserializeObject<SearchResponse>(body);
+                using (var reader = new JsonTextReader(new StringReader(body)))
+                    return Json.Deserialize<SearchResponse>(reader);
             }
+        }
+
+        private static string Serialize(SearchRequest request)
+        {
+            var writer = new StringWriter();
+            Json.Serialize(writer, request);
+            return writer.ToString();
         }
     }
 }
