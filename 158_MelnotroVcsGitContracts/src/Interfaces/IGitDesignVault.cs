@@ -1,4 +1,5 @@
 using DXP;
+using RT_VcsInterfaces;
 
 using Melnotro.Vcs.Git.Contracts.Models;
 

@@ -1,4 +1,5 @@
 using DXP;
+using RT_VcsInterfaces;
 using System;
 
 namespace Melnotro.Vcs.Git.Contracts.Interfaces

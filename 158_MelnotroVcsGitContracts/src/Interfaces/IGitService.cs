@@ -4,6 +4,9 @@ using Melnotro.Vcs.Git.Contracts;
 using Melnotro.Vcs.Git.Contracts.Interfaces.Services;
 using Melnotro.Vcs.Git.Contracts.Models;
 using DXP;
+using RT_CommonInterfaces;
+using RT_VCSFileNames;
+using RT_VcsInterfaces;
 
 namespace Melnotro.Vcs.Git.Contracts.Interfaces
 {

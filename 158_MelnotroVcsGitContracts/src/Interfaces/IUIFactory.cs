@@ -1,4 +1,5 @@
 using DXP;
+using RT_VCSFileNames;
 using System;
 using System.Collections.Generic;
 using Melnotro.Vcs.Git.Contracts.Interfaces.Dialogs;

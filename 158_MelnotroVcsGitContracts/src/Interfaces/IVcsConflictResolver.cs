@@ -1,4 +1,5 @@
 using DXP;
+using RT_VcsInterfaces;
 
 namespace Melnotro.Vcs.Git.Contracts.Interfaces
 {

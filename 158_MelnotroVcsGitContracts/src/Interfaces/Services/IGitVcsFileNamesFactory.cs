@@ -1,4 +1,5 @@
 using DXP;
+using RT_VCSFileNames;
 using System.Collections.Generic;
 
 namespace Melnotro.Vcs.Git.Contracts.Interfaces.Services
