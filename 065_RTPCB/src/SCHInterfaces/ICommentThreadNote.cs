@@ -16,10 +16,6 @@ namespace SCHInterfaces
         rt_basic.TLocation GetState_Corner();
         bool GetState_Collapsed();
         void SetState_Collapsed(bool value);
-        string GetState_Text_ICommentThreadNote();
-        void SetState_Text_ICommentThreadNote(string value);
         TCoordRect GetState_CollapseButtonRectangle();
-        int GetState_ColorSetIndex();
-        void SetState_ColorSetIndex(int value);
     }
 }

@@ -18,18 +18,11 @@ namespace SCHInterfaces
         void SetState_InPlacementMode(bool value);
         void AddFieldsToHash(IList<string> parameters);
         string GetState_PopupString();
-        byte GetState_SelectionMemoryFlags();
-        bool GetState_InSelectionMemory(int memoryIndex);
         bool GetState_EnableAddToHotSpots();
         string GetState_ContextHelpTopicName();
         int GetState_UnionIndex();
-        void SetState_Thickened(bool b);
-        void SetState_SelectionMemoryFlags(byte value);
-        void SetState_InSelectionMemory(int memoryIndex, bool value);
         void SetState_EnableAddToHotSpots(bool value);
         void SetState_UnionIndex(int value);
-        bool ChangesEffectOwnerContainer();
-        bool GetState_OwnDisableStatus();
         void SetEnableDraw(bool b);
         TCoordRect GetState_OwnBoundingRectangle();
         bool HasOwnBoundingRectangle();
@@ -39,7 +32,6 @@ namespace SCHInterfaces
         void FinalizePlacementProcess(IGraphicalObject graphicalObject);
         void SetState_SelectionFlag(bool b);
         void SetSelectionWithHitLocation(bool value, TLocation location);
-        void ShiftPositionByXY(int x, int y);
         void UpdateHighlightedSpots();
         bool CanDragWires();
         bool IsBusObject();
@@ -48,19 +40,14 @@ namespace SCHInterfaces
         void AfterUndoRedoPlace();
         void AfterUndoRedoModify();
         bool CanDelete();
-        bool Import_FromUserInPhysicalDocument();
-        bool IsEditableInPhysicalDocument();
         void InvalidateBoundsRect(bool withChildren);
         void InvalidateTextRect();
-        void PushOwnerContainer();
-        bool PopOwnerContainer();
         void SaveStateBeforeScrapCompile();
         void ClearScrapCompileChanges();
         void RegisterDefaultParameters();
         double GetState_PlacementStartTime();
         void SetState_PlacementStartTime(double value);
         bool IsControlHit(TLocation location, int tolerance);
-        bool ProcessControlsHit(TLocation location, ISchDocument schDocument, ISCH_GraphicalViewInterface graphicalInterface);
         bool IsOnSchematicBlock();
     }
 }

@@ -15,6 +15,5 @@ namespace SCHInterfaces
         void UpdateBounds();
         void AddLine(IPolyline line);
         bool GetIsVisible();
-        void UpdateFromObject(IGraphicalObject argObject);
     }
 }

@@ -18,11 +18,8 @@ namespace SCHInterfaces
         uint GetState_TextColor();
         string GetState_Name();
         void SetState_Name(string value);
-        string GetState_SchematicFileName();
-        void SetState_SchematicFileName(string value);
         THorizontalAlign GetState_NameHorizontalAlignment();
         TVerticalAlign GetState_NameVerticalAlignment();
-        bool SelectSchematicFileName(out string fileName);
         IReadOnlyList<IElectronicsSystemDesignKeyComponent> KeyComponents { get; }
     }
 }

@@ -23,7 +23,6 @@ namespace SCHInterfaces
         Rt_Schematic.ISch_Parameter AddSchParameter();
         Rt_Schematic.ISch_Designator GetState_SchDesignator();
         Rt_Schematic.ISch_Parameter GetState_SchComment();
-        Rt_Schematic.ISch_Parameter GetState_SchDescription();
         bool GetState_DesignatorLocked();
         string GetState_ConnectedWireUniqueId(int index);
         int GetState_ConnectedWiresUniqueIdsCount();
@@ -31,8 +30,6 @@ namespace SCHInterfaces
         IDesignator GetState_Designator();
         void ResetDesignator();
         ISchParameter GetState_Description();
-        int GetState_CombinedConnectedWiresUniqueIdsCount();
-        string GetState_CombinedConnectedWireUniqueId(int index);
         void ResetDesignatorAndCommentPosition();
         IEnumerable<string> ConnectedObjectsUniqueIds { get; }
     }

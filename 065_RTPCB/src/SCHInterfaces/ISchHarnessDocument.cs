@@ -14,6 +14,5 @@ namespace SCHInterfaces
         IConnectionsArray GetState_BusConnections();
         void GraphicallyInvalidateReferenceItems();
         THarnessLengthUnit GetState_LengthUnit();
-        void SetState_LengthUnit(THarnessLengthUnit unit);
     }
 }

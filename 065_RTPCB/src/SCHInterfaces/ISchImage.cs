@@ -19,15 +19,10 @@ namespace SCHInterfaces
         string GetState_FileName();
         bool GetState_EmbedImage();
         bool GetState_KeepAspect();
-        IntPtr GetState_Picture();
-        void SetState_Picture(IntPtr bitmap);
         string GetState_ErrorText();
         TRotationBy90 GetState_Orientation();
         bool InsertPicture();
-        void FreeAndNilBitmap();
-        void CreateNewBitmap();
         void ForceCornerPosition();
-        void CopyPicture(IntPtr bitmap);
         void LoadFromFile(string fileName);
         void DrawToHDC(IntPtr handle, int x, int y, int width, int height, TPaintColorMode colorMode);
         void GetImageOriginalSize(ref int width, ref int height);

@@ -47,20 +47,15 @@ namespace SCHInterfaces
         bool GetState_HarnessTypeInferred();
         bool GetState_IsHarnessObject();
         string GetState_HarnessType();
-        string GetState_NetNamesForPort();
         bool GetState_ShowNetName();
         bool IsVertical();
         TRotationBy90 GetOrientation();
         void AdjustWidth();
-        void RegridWidth();
         void ToggleIOType(bool wholeCycle);
-        void DeleteCrossRef();
         void SetState_DefaultCrossRefHidden(TUnitSystem argUnitSystem, bool value);
         bool GetState_DefaultCrossRefHidden(TUnitSystem argUnitSystem);
         void SetState_HarnessColor(uint value);
         uint GetState_HarnessColor();
         bool GetState_IsCustomStyle();
-        void SetCustomMode(ISch_Component component);
-        void SetCustomMode_NeedsCorrection(ISch_Component component);
     }
 }

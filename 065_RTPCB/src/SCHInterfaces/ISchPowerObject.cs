@@ -13,14 +13,10 @@ namespace SCHInterfaces
     public interface ISchPowerObject : ILabel
     {
         TCoordRect TextRect { get; }
-        void SetState_IsCrossSheetConnector(bool b);
         void SetState_Style(TPowerObjectStyle style);
-        bool GetState_IsCrossSheetConnector();
         TPowerObjectStyle GetState_Style();
         void SetState_ShowNetName(bool value);
         bool GetState_ShowNetName();
-        void SetCustomMode(ISch_Component component);
-        void SetCustomMode_NeedsCorrection(ISch_Component component);
         bool GetState_IsCustomStyle();
     }
 }

@@ -24,30 +24,18 @@ namespace SCHInterfaces
         void SetState_PcbSnippetItemGUID(string value);
         void SetState_PcbSnippetItemRevisionGUID(string value);
         string GetState_BlockDescription();
-        string GetState_BlockName();
-        string GetState_BlockServerName();
         string GetState_BlockVaultGUID();
         string GetState_BlockItemGUID();
         string GetState_BlockItemRevisionGUID();
-        string GetState_SchSnippetVaultGUID();
-        string GetState_SchSnippetItemGUID();
-        string GetState_SchSnippetItemRevisionGUID();
-        string GetState_PcbSnippetVaultGUID();
-        string GetState_PcbSnippetItemGUID();
-        string GetState_PcbSnippetItemRevisionGUID();
         void AddDocumentFileNameMapping(string originalDocFileName, string mappedDocFileName);
-        void ClearDocumentFileNameMapping();
         void CalculateAndSetNewReuseBlockName();
         void ClearServerParametersNames();
         void AddServerParameterName(string paramName);
         bool IsServerParameterName(string paramName);
-        void SetRevisionFileMappings(string value);
         IReadOnlyDictionary<string, string> DocumentFileMapping { get; }
         string MainFilePath { get; }
         IReadOnlyList<ISch_PowerObject> PowerObjectsBelongingTo { get; }
         IReadOnlyDictionary<string, string> PowerObjectsNameMappings { get; }
-        string SetPowerObjectName(string originalName, string newName);
-        bool IsParameterReadOnly(string paramName);
         void CalculateAndSetNewReuseBlockName(HashSet<string> usedNames);
     }
 }

@@ -47,26 +47,17 @@ namespace SCHInterfaces
         string GetState_DesignItemId();
         IDesignator GetState_Designator();
         string GetState_BlockDescription();
-        string GetState_BlockName();
-        string GetState_BlockServerName();
         string GetState_BlockVaultGUID();
         string GetState_BlockItemGUID();
         string GetState_BlockItemRevisionGUID();
-        string GetState_SchSnippetVaultGUID();
-        string GetState_SchSnippetItemGUID();
         string GetState_SchSnippetItemRevisionGUID();
-        string GetState_PcbSnippetVaultGUID();
-        string GetState_PcbSnippetItemGUID();
-        string GetState_PcbSnippetItemRevisionGUID();
         void AddDocumentFileNameMapping(string originalDocFileName, string mappedDocFileName);
-        void ClearDocumentFileNameMapping();
         void CalculateAndSetNewReuseBlockName();
         void ClearServerParametersNames();
         void AddServerParameterName(string paramName);
         bool IsServerParameterName(string paramName);
         ISch_Designator GetState_SchDesignator();
         string GetState_SourceLibraryName();
-        void SetRevisionFileMappings(string value);
         bool GetState_DesignatorLocked();
         void SetState_DesignatorLocked(bool value);
         void ResetDesignator();
@@ -74,8 +65,6 @@ namespace SCHInterfaces
         string MainFilePath { get; }
         IReadOnlyList<ISch_PowerObject> PowerObjectsBelongingTo { get; }
         IReadOnlyDictionary<string, string> PowerObjectsNameMappings { get; }
-        string SetPowerObjectName(string originalName, string newName);
-        bool IsParameterReadOnly(string paramName);
         void CalculateAndSetNewReuseBlockName(HashSet<string> usedNames);
         void ResetCrossOversArrayForAllReuseWires();
         void ResetGeneralFieldsForAllReuseObjects(TObjectSet objectSet);

@@ -11,8 +11,6 @@ namespace SCHInterfaces
     {
         void SetState_FileName(string value);
         string GetState_FileName();
-        void SetRevisionGuid(string value);
-        void SetVaultGuid(string value);
         string GetRevisionGuid();
         string GetVaultGuid();
     }
