@@ -1,0 +1,17 @@
+using System.Runtime.InteropServices;
+
+namespace SCHInterfaces
+{
+    /// <summary>
+    /// Host interface IConnectionLine (implemented by the schematic data model's SchConnectionLine).
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IConnectionLine : ISchLine
+    {
+        bool GetState_IsInferred();
+        string GetState_DisplayString();
+        void SetState_IsInferred(bool value);
+        void SetState_DisplayString(string? value);
+    }
+}
