@@ -47,6 +47,18 @@ namespace Melnotro.Designer.InteractiveProperties.DataModel
             return wrapsProcess ? ExternalObjectType.Process : ExternalObjectType.Object;
         }
 
+        /// <summary>
+        /// The panel brackets an edit of several objects with these; a data object that can defer
+        /// its host updates over the batch overrides them.
+        /// </summary>
+        public virtual void BeginGroupUpdate()
+        {
+        }
+
+        public virtual void EndGroupUpdate()
+        {
+        }
+
         public event PropertyChangedEventHandler PropertyChanged;
 
         protected void OnPropertyChanged([CallerMemberName] string propertyName = null)
