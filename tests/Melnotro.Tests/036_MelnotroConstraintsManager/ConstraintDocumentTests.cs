@@ -79,6 +79,19 @@ namespace Melnotro.Tests.MelnotroConstraintsManager
         }
 
         [Fact]
+        public void Validating_the_document_reports_the_width_rule_with_a_bad_value()
+        {
+            var document = new ConstraintDocument();
+            document.AddConstraintSet(new ConstraintSetData(new ScopeGroupData("All") { IsDefault = true }, new IRuleData[0]) { Name = "All" });
+            document.AddConstraint(new ConstraintData(new ScopeGroupData("GND"), new IRuleData[] { Width(20, 10, 10), new RoutingTopologyData() }));
+            var validation = new ValidationService(document, null);
+
+            validation.ValidateDocument();
+
+            Assert.Contains(validation.DocumentValidationResults.Conclusions, c => c.Kind == ConclusionKind.Error && c.Object is WidthData);
+        }
+
+        [Fact]
         public void A_saved_template_loads_back_with_its_sets_constraints_rules_and_scopes()
         {
             var document = new ConstraintDocument();

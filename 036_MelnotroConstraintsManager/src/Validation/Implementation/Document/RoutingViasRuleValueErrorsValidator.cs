@@ -25,7 +25,8 @@ public class RoutingViasRuleValueErrorsValidator : IChildRuleErrorsValidator
     public IEnumerable<IValidationConclusion> Validate()
     {
         var conclusions = new List<IValidationConclusion>();
-        document.AllRules.TryGetValue(RuleType.RoutingVias, out var rules);
+        if (!document.AllRules.TryGetValue(RuleType.RoutingVias, out var rules))
+            return conclusions;
         foreach (var item in rules)
         {
             var result = ValidateRule((RoutingViasData)item);

@@ -29,9 +29,9 @@ namespace Melnotro.ConstraintsManager.Validation.Implementation.Document
         public IEnumerable<IValidationConclusion> Validate()
         {
             var result = new List<IValidationConclusion>();
-            // If the document has no Width entry, TryGetValue leaves widthRules null and the
-            // foreach throws.
-            document.AllRules.TryGetValue(RuleType.Width, out var widthRules);
+            // A document without Width rules has no Width entry and nothing to check.
+            if (!document.AllRules.TryGetValue(RuleType.Width, out var widthRules))
+                return result;
             foreach (var width in widthRules)
             {
                 // Every rule filed under RuleType.Width is expected to be a WidthData; any other
