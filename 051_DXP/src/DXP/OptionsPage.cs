@@ -28,7 +28,8 @@ namespace DXP
 
         public void PostEditControls() => Form.PostEditControls();
 
-        public IOptionsFormDataManager OptionsFormDataManager() => Form.DataManager;
+        /// <summary>The form's data manager; a page may hand another (part 107's page hands its own).</summary>
+        public virtual IOptionsFormDataManager OptionsFormDataManager() => Form.DataManager;
 
         public bool TryApplyFormOptions() => Form.TryApplyFormOptions();
     }

@@ -16,6 +16,11 @@ namespace RT_ClientServerInterface
         string SpecialKey_SoftwareMelnotroAppDXP();
         [return: MarshalAs(UnmanagedType.BStr)]
         string SpecialFolder_MelnotroApplicationData();
+        /// <summary>The registry key and the application data folder of an earlier installed version (by its index).</summary>
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetPrevSettings_SpecialKey_SoftwareMelnotroAppDXP(int argPreviousVersionIndex);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetPrevSettings_SpecialFolder_MelnotroApplicationData(int argPreviousVersionIndex);
         [return: MarshalAs(UnmanagedType.BStr)]
         string SpecialFolder_MelnotroLibrary();
         [return: MarshalAs(UnmanagedType.BStr)]

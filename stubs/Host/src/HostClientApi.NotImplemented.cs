@@ -10,6 +10,8 @@ namespace Host
         global::RT_AnalyticsMonitorInterface.IAnalyticsMonitor IClientAPI_Interface.GetAnalyticsMonitor() => throw new NotImplementedException();
         string IClientAPI_Interface.SpecialKey_SoftwareMelnotroAppDXP() => throw new NotImplementedException();
         string IClientAPI_Interface.SpecialFolder_MelnotroApplicationData() => throw new NotImplementedException();
+        string IClientAPI_Interface.GetPrevSettings_SpecialKey_SoftwareMelnotroAppDXP(int argPreviousVersionIndex) => throw new NotImplementedException();
+        string IClientAPI_Interface.GetPrevSettings_SpecialFolder_MelnotroApplicationData(int argPreviousVersionIndex) => throw new NotImplementedException();
         IEncryptUtils IClientAPI_Interface.GetEncryptUtils() => throw new NotImplementedException();
         string IClientAPI_Interface.SpecialFolder_AdvSimExtension() => throw new NotImplementedException();
         string IClientAPI_Interface.SpecialFolder_AllUserDocuments() => throw new NotImplementedException();

@@ -5,7 +5,7 @@ using Melnotro.Infrastructure.AppDomains;
 using Melnotro.Infrastructure.Components.Hosting;
 using Melnotro.Infrastructure.Wpf.Components.Hosting;
 using DXP;
-using DXP.DxpThemeManager;
+using static DXP.DxpThemeManager;
 
 namespace Melnotro.MaterialLibrary.Module.Component.Configuration;
 

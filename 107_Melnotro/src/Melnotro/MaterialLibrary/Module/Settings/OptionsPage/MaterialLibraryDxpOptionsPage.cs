@@ -3,7 +3,7 @@ using RT_ClientServerInterface;
 
 namespace Melnotro.MaterialLibrary.Module.Settings.OptionsPage
 {
-    public class MaterialLibraryDxpOptionsPage : OptionsPage
+    public class MaterialLibraryDxpOptionsPage : DXP.OptionsPage
     {
         private readonly IOptionsFormDataManager optionsFormDataManager;
 
