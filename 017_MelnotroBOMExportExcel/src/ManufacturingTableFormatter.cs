@@ -23,7 +23,7 @@ namespace Melnotro.BOM.Export.Excel
         {
             // Column order follows Enum.GetValues. Headers are member names with underscores
             // turned into spaces, so Wire_Length becomes "Wire Length".
-            var enumValues = Enum.GetValues<T>().Except(columnsToExclude).ToArray();
+            var enumValues = Enum.GetValues(typeof(T)).Cast<T>().Except(columnsToExclude).ToArray();
             var headers = enumValues.Select(e => e.ToString().Replace("_", " ")).ToArray();
             var valuesTable = new object[values.Count, headers.Length];
 
@@ -35,7 +35,7 @@ namespace Melnotro.BOM.Export.Excel
                     var row = values[j];
                     // A key that is missing or null becomes an empty string, so every body cell is
                     // written.
-                    valuesTable[j, i] = row.GetValueOrDefault(key) ?? string.Empty;
+                    valuesTable[j, i] = (row.TryGetValue(key, out var value) ? value : null) ?? string.Empty;
                 }
             }
 

@@ -9,6 +9,9 @@ namespace Melnotro.Edp.Interfaces.HarnessInterfaces
         Name,
         Description,
         Text,
-        Layout_Document
+        Layout_Document,
+        // The column the BOM's manufacturing export leaves out when the wires come with their
+        // components.
+        WireComponent
     }
 }

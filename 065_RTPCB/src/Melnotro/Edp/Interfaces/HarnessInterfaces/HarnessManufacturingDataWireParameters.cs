@@ -30,6 +30,9 @@ namespace Melnotro.Edp.Interfaces.HarnessInterfaces
         To_Seal,
         To_Plug,
         To_Other,
-        Layout_Document
+        Layout_Document,
+        // The column the BOM's manufacturing export leaves out when the wires come with their
+        // components.
+        Component
     }
 }
