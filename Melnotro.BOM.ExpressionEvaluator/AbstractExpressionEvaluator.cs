@@ -55,11 +55,16 @@ namespace Melnotro.BOM.ExpressionEvaluator
         /// <summary>
         /// Compiles the expression and runs it against <paramref name="context"/>.
         /// </summary>
-        public object Evaluate(AbstractExpression expression, object context = null)
+        public object Evaluate(AbstractExpression expression, object context = null) => Compile(expression)(context);
+
+        /// <summary>
+        /// The expression as a function of its context, compiled once to run many times.
+        /// </summary>
+        public Func<object, object> Compile(AbstractExpression expression)
         {
             var parameter = Expression.Parameter(typeof(object), "context");
             var body = Expression.Convert(expression.Compile(parameter), typeof(object));
-            return Expression.Lambda<Func<object, object>>(body, parameter).Compile()(context);
+            return Expression.Lambda<Func<object, object>>(body, parameter).Compile();
         }
 
         public AbstractExpression ConvertExpression<T>(T expression, AbstractExpressionSerializer<T> serializer) =>

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using Melnotro.BOM.Catalog;
 using Melnotro.BOM.Options;
 using Melnotro.BOM.Schema;
 using Melnotro.BOM.Transforms;

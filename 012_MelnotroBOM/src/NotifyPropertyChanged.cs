@@ -74,7 +74,7 @@ namespace Melnotro.BOM
             return true;
         }
 
-        protected bool SetField<T>(ref T field, T value, string propertyName)
+        protected bool SetField<T>(ref T field, T value, [CallerMemberName] string propertyName = null)
         {
             if (!IsObjectChanged(field, value))
             {
@@ -91,7 +91,7 @@ namespace Melnotro.BOM
         /// Used when the field is typed IEnumerable&lt;T&gt;. Assigning a new but equal sequence
         /// raises no event.
         /// </summary>
-        protected bool SetField<T>(ref IEnumerable<T> field, IEnumerable<T> value, string propertyName)
+        protected bool SetField<T>(ref IEnumerable<T> field, IEnumerable<T> value, [CallerMemberName] string propertyName = null)
         {
             if (!IsCollectionChanged(field, value))
             {

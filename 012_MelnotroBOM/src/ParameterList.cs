@@ -152,6 +152,22 @@ namespace Melnotro.BOM
         public string AsString(char delimiter, bool nameToUpper = false, bool useQuotes = true, char quoteChar = '"', bool quoteSpace = false) =>
             ToString(this, delimiter, nameToUpper, useQuotes, quoteChar, quoteSpace);
 
+        /// <summary>
+        /// With <paramref name="useDelimiterForKeys"/>, a name that holds the delimiter, the quote
+        /// character or '=' is quoted like a value; without, names are written as they are.
+        /// </summary>
+        public string AsString(bool useDelimiterForKeys, char delimiter = DefaultDelimiter, bool useQuotes = true, char quoteChar = '"')
+        {
+            if (!useDelimiterForKeys)
+                return AsString(delimiter, false, useQuotes, quoteChar);
+            var quotedNames = items.Select(p => new KeyValuePair<string, string>(
+                p.Key.IndexOf(delimiter) >= 0 || p.Key.IndexOf(quoteChar) >= 0 || p.Key.IndexOf('=') >= 0
+                    ? quoteChar + p.Key.Replace(quoteChar.ToString(), new string(quoteChar, 2)) + quoteChar
+                    : p.Key,
+                p.Value));
+            return ToString(quotedNames, delimiter, false, useQuotes, quoteChar, false);
+        }
+
         public IEnumerator<KeyValuePair<string, string>> GetEnumerator() => items.GetEnumerator();
 
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();

@@ -15,5 +15,7 @@ namespace Melnotro.BOM
         /// Null stays null.
         /// </summary>
         public static string Intern(string value) => value == null ? null : Pool.GetOrAdd(value, value);
+
+        public static void Clear() => Pool.Clear();
     }
 }

@@ -4,8 +4,7 @@ using Melnotro.BOM.Repository;
 using Melnotro.BOM.Catalog.Updaters;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using Melnotro.Edp.SupplyChain.Contracts.Dto.ExtraData.Base;
-using LifecycleRiskLevel = Melnotro.BOM.LifecycleRiskLevel;
+using LifecycleRiskLevel = Melnotro.BOM.Catalog.LifecycleRiskLevel;
 
 namespace Melnotro.BOM.Catalog;
 
@@ -263,9 +262,9 @@ public partial class BomCatalog : IBomCatalog
             return riskLevel switch
             {
                 Edp.SupplyChain.Contracts.Dto.ExtraData.LifecycleRiskLevel.Unknown => LifecycleRiskLevel.Unknown,
-                Edp.SupplyChain.Contracts.Dto.ExtraData.LifecycleRiskLevel.None => LifecycleRiskLevel.None,
-                Edp.SupplyChain.Contracts.Dto.ExtraData.LifecycleRiskLevel.Warning => LifecycleRiskLevel.Warning,
-                Edp.SupplyChain.Contracts.Dto.ExtraData.LifecycleRiskLevel.Alert => LifecycleRiskLevel.Alert,
+                Edp.SupplyChain.Contracts.Dto.ExtraData.LifecycleRiskLevel.NoRisk => LifecycleRiskLevel.NoRisk,
+                Edp.SupplyChain.Contracts.Dto.ExtraData.LifecycleRiskLevel.Medium => LifecycleRiskLevel.Medium,
+                Edp.SupplyChain.Contracts.Dto.ExtraData.LifecycleRiskLevel.High => LifecycleRiskLevel.High,
                 _ => throw new NotImplementedException($"{riskLevel}")
             };
         }

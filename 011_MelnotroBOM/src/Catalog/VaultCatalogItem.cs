@@ -9,6 +9,8 @@ namespace Melnotro.BOM.Catalog
         {
         }
 
+        private VaultSupplyInfo VaultSupplyInfo => (VaultSupplyInfo)SupplyInfo;
+
         public override string DesignItemId
         {
             get

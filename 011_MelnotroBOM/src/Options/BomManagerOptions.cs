@@ -226,7 +226,7 @@ namespace Melnotro.BOM.Options
                     disableGroupParametersChanged = true;
                     try
                     {
-                        groupParameters.AsCopyable().AssignIfNotEqual(Manager.Catalog.GroupParameters);
+                        groupParameters.AsCopyable<IBomGroupParametersOption>().AssignIfNotEqual(Manager.Catalog.GroupParameters);
                     }
                     finally
                     {
@@ -282,7 +282,7 @@ namespace Melnotro.BOM.Options
             // Reading other.GroupParameters may itself refresh the other object from its catalog
             // first. Writing to the field then triggers OnGroupParametersChanged, which pushes the
             // result into this manager's catalog.
-            groupParameters.AsCopyable().Assign(other.GroupParameters);
+            groupParameters.AsCopyable<IBomGroupParametersOption>().Assign(other.GroupParameters);
             MultiVariant = other.MultiVariant;
             DocumentDate = other.DocumentDate;
             PartChoicesAsAlternates = other.PartChoicesAsAlternates;

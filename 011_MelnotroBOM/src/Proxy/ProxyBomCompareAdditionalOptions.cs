@@ -87,8 +87,8 @@ public class ProxyBomCompareAdditionalOptions : IBomCompareAdditionalOptions
     /// <summary>
     /// Cached so repeated calls return the same proxy object over the same output options.
     /// </summary>
-    private IBomCompareOutputOptions bomCompareOutputOptions;
-    public IBomCompareOutputOptions GetOutputOptions()
+    private RT_BOM2.IBomCompareOutputOptions bomCompareOutputOptions;
+    public RT_BOM2.IBomCompareOutputOptions GetOutputOptions()
     {
         return bomCompareOutputOptions ??= new ProxyBomCompareOutputOptions(options.OutputOptions);
     }

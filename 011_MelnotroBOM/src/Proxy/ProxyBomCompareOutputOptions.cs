@@ -7,7 +7,7 @@ namespace Melnotro.BOM.Proxy;
 /// Passes the show-added and show-removed flags of the comparison output straight through to the
 /// wrapped options.
 /// </summary>
-public class ProxyBomCompareOutputOptions : IBomCompareOutputOptions
+public class ProxyBomCompareOutputOptions : RT_BOM2.IBomCompareOutputOptions
 {
     private readonly BomCompareOutputOptions options;
 

@@ -97,17 +97,17 @@ public class ProxyBomManager : RT_BOM2.IBomManager, ISupportService
     {
         // Currencies are joined with '|', for example "EUR|USD"; an empty set gives an empty
         // string.
-        return string.Join('|', manager.AvailableCurrencies);
+        return string.Join("|", manager.AvailableCurrencies);
     }
 
     public string GetAllowedSuppliers()
     {
-        return string.Join('|', manager.AllowedSuppliers);
+        return string.Join("|", manager.AllowedSuppliers);
     }
 
     public void ExportSchemaEncoding(string exporterName, string fileName, TBomExportEncoding encoding)
     {
-        manager.Export(exporterName, fileName, BomExportEncodingToEncoding[encoding]);
+        manager.Export(exporterName, fileName, BomExportEncodingToEncoding[(BomExportEncoding)encoding]);
     }
 
     public bool SupportsService(string argServiceName)

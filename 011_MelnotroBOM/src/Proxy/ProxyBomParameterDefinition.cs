@@ -24,12 +24,12 @@ internal class ProxyBomParameterDefinition : IBomParameterDefinition
     /// </summary>
     public TBomParameterType GetType()
     {
-        return definition.Type;
+        return (TBomParameterType)definition.Type;
     }
 
     public TBomParameterSource GetSource()
     {
-        return definition.Source;
+        return (TBomParameterSource)definition.Source;
     }
 
     public bool GetIsSystem()

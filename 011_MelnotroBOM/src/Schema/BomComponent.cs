@@ -4,6 +4,7 @@ using System.Threading;
 using System.Collections.Concurrent;
 using System.Globalization;
 using Melnotro.Dxp.Classes;
+using EDP;
 using BOM = Melnotro.BOM;
 using BomCatalog = Melnotro.BOM.Catalog;
 
@@ -114,8 +115,8 @@ namespace Melnotro.BOM.Schema
 
             // Designators use natural string ordering, so for example "R2" sorts before "R10" when
             // components are compared by this parameter.
-            Parameters.SetParameter("LogicalDesignator",         component.LogicalDesignator, parameterComparer: BomParameterStrValueComparer.Natural);
-            Parameters.SetParameter("Designator",                component.PhysicalDesignator, parameterComparer: BomParameterStrValueComparer.Natural);
+            Parameters.SetParameter("LogicalDesignator",         component.LogicalDesignator, comparer: BomParameterStrValueComparer.Natural);
+            Parameters.SetParameter("Designator",                component.PhysicalDesignator, comparer: BomParameterStrValueComparer.Natural);
             Parameters.SetParameter("PartType",                  component.PartType);
             Parameters.SetParameter("LibRef",                    component.LibraryReference);
             Parameters.SetParameter("DesignItemId",              component.LibraryReference);     // Not a mistake - BOM labels actually use "LibRef" (consumed above) and "DesignItemId".

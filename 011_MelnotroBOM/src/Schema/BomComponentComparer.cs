@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using BomCatalogLocation = Melnotro.BOM.Catalog.BomCatalogLocation;
 
 namespace Melnotro.BOM.Schema
 {

@@ -5,7 +5,6 @@ using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.Diagnostics.CodeAnalysis;
 using BomCatalog = Melnotro.BOM.Catalog;
-using BomCatalogLocation = Melnotro.BOM.Catalog.BomCatalogLocation;
 
 namespace Melnotro.BOM.Schema
 {

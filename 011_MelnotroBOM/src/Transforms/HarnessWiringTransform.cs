@@ -4,6 +4,7 @@ using System.Globalization;
 using System.Linq;
 using Melnotro.BOM.Schema;
 using Melnotro.Dxp.Classes;
+using EDP;
 using RT_Workspace;
 
 namespace Melnotro.BOM.Transforms

@@ -1,3 +1,5 @@
+using System.Linq;
+
 namespace Melnotro.BOM.Catalog
 {
     /// <summary>
@@ -42,5 +44,17 @@ namespace Melnotro.BOM.Catalog
 		/// Must be tested with IsDatabaseSupplyInfo() beforehand.
 		/// </summary>
 	    public static IBomDatabaseSupplyInfo AsDatabaseSupplyInfo(this IBomSupplyInfo supplyInfo) => (IBomDatabaseSupplyInfo)supplyInfo;
+
+		/// <summary>
+		/// The same names (ignoring case) with the same values; order does not matter, and a missing
+		/// list equals an empty one.
+		/// </summary>
+		public static bool ParametersEqual(IParameterList x, IParameterList y)
+		{
+			var left = x?.ToList() ?? new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, string>>();
+			var right = y?.ToList() ?? new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, string>>();
+			return left.Count == right.Count
+			       && left.All(pair => y.TryGet(pair.Key, out string value) && string.Equals(pair.Value ?? string.Empty, value ?? string.Empty, System.StringComparison.Ordinal));
+		}
     }
 }

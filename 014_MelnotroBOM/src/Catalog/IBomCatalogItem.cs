@@ -8,7 +8,7 @@ namespace Melnotro.BOM.Catalog
     /// <summary>
     /// One catalog part with its ids, supply data and part choices.
     /// </summary>
-    public interface IBomCatalogItem
+    public interface IBomCatalogItem : System.IEquatable<IBomCatalogItem>
     {
         IBomCatalog Catalog { get; }
         /// <summary>

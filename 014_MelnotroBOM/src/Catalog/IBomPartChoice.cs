@@ -6,7 +6,7 @@ namespace Melnotro.BOM.Catalog
     /// <summary>
     /// One sourcing option for a part: maker, supplier, price, stock and lifecycle.
     /// </summary>
-    public interface IBomPartChoice
+    public interface IBomPartChoice : IEquatable<IBomPartChoice>
     {
         string Manufacturer { get; set; }
         IEnumerable<string> ManufacturerAliases { get; set; }
@@ -54,6 +54,11 @@ namespace Melnotro.BOM.Catalog
 
         IParameterList Parameters { get; }
         IList<IBomPriceBreak> PriceBreak { get; }
+
+        /// <summary>
+        /// The supplier's offer the choice was taken from.
+        /// </summary>
+        string OfferId { get; set; }
 
         /// <summary>
         /// Merges newer data from partChoice; returns whether anything changed.

@@ -6,6 +6,10 @@ namespace Melnotro.BOM.Catalog
     public enum PartLifecycleProviderSource
     {
         Server,
-        Document
+        Document,
+        // Sources the catalog and documents name, at the end so no stored value moves.
+        Cloud,
+        ExtraData,
+        Template
     }
 }

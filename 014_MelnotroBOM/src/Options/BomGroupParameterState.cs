@@ -9,6 +9,11 @@ namespace Melnotro.BOM.Options
         /// <summary>
         /// Parameters marked Ignore are not compared when grouping.
         /// </summary>
-        IgnoreParameter=1
+        IgnoreParameter=1,
+        // The names the engine and its proxy read the two states under.
+        Check=CheckParameter,
+        Ignore=IgnoreParameter,
+        On=CheckParameter,
+        Off=IgnoreParameter
     }
 }

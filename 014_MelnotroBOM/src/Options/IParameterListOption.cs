@@ -6,7 +6,7 @@ namespace Melnotro.BOM.Options
     /// <summary>
     /// Name to value option list that can be read and written as a string.
     /// </summary>
-    public interface IParameterListOption<T> : IEnumerable<Tuple<string, T>>
+    public interface IParameterListOption<T> : IEnumerable<Tuple<string, T>>, IEquatable<IParameterListOption<T>>
     {
         /// <summary>
         /// InDefaultState tells whether the list still equals Defaults.

@@ -11,6 +11,16 @@ namespace Melnotro.BOM.Options
         /// </summary>
         All=1,
         NotFitted=2,
-        Replaced=3
+        Replaced=3,
+        /// <summary>
+        /// The fitted state is not looked at.
+        /// </summary>
+        Ignore=4,
+        // The names the engine and its proxy read the states under.
+        None=Ignore,
+        ShowFittedOnly=Fitted,
+        ShowAll=All,
+        ShowNotFittedOnly=NotFitted,
+        IncludeReplacedWithDisplayed=Replaced
     }
 }

@@ -7,6 +7,8 @@ namespace Melnotro.BOM.PartExtraData
     {
         Unknown,
         Basic,
-        Paid
+        Paid,
+        // The name the extra-data parameters read the basic (unpaid) level under.
+        Free = Basic
     }
 }

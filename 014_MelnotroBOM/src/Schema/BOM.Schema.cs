@@ -27,6 +27,23 @@ namespace Melnotro.BOM.Schema
         Server,
         Schematic,
         Custom,
+        Default,
+        Parameter,
+        ParameterOptional,
+        ForVariant,
+        OwnerComponent,
+        PcbParameter,
+        MelnotroLibrary,
+        System,
+        AddedByFilter,
+        AlternateItem,
+        Design,
+        Header,
+        None,
+        Sources,
+        Variation,
+        VariationSystem,
+        DBLib,
     }
 
     /// <summary>
@@ -38,6 +55,11 @@ namespace Melnotro.BOM.Schema
         Boolean,
         Integer,
         Float,
+        // The types the rest of the tree names, at the end so no stored value moves.
+        Double,
+        Int,
+        Decimal,
+        Simple,
     }
 
     public interface IBomComponent 
@@ -84,7 +106,7 @@ namespace Melnotro.BOM.Schema
         IList<IBomComponent> Components { get; }
     }
 
-    public interface IBomParameter : IBomParameterDefinition
+    public interface IBomParameter : IBomParameterDefinition, IEquatable<IBomParameter>, IComparable<IBomParameter>
     {
         /// <summary>
         /// defaultValue is returned when the stored value cannot be given as T.
@@ -108,7 +130,7 @@ namespace Melnotro.BOM.Schema
         IList<IDocumentReference> DocumentReferences { get; }
     }
 
-    public interface IBomParameterDefinition
+    public interface IBomParameterDefinition : IEquatable<IBomParameterDefinition>
     {
         string Name { get; }
 

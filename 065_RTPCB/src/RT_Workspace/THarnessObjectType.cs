@@ -13,11 +13,15 @@ public enum THarnessObjectType
     eHarnessShieldType = 5,
     eHarnessTwistType = 6,
     eHarnessSpliceType = 7,
-    eHarnessNoConnectType = 8
+    eHarnessNoConnectType = 8,
+    // Kinds the BOM's harness transform names, at the end.
+    eObjType_Harness = 9,
+    eObjType_HarnessConnector = 10,
+    eObjType_SplicedWire = 11
 }
 
 public static class THarnessObjectTypeConsts
 {
     public const THarnessObjectType First = THarnessObjectType.eHarnessComponentType;
-    public const THarnessObjectType Last = THarnessObjectType.eHarnessNoConnectType;
+    public const THarnessObjectType Last = THarnessObjectType.eObjType_SplicedWire;
 }
