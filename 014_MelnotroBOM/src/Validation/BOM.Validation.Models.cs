@@ -25,6 +25,10 @@ namespace Melnotro.BOM.Validation
         Error,
         [EnumMember(Value = "FatalError")]
         FatalError,
+        // The names the violations report leaves out (no issue, undetermined), read as the
+        // levels above.
+        None = Clear,
+        Info = Undefined,
     }    
 
     public interface IBomCheck
