@@ -1,0 +1,14 @@
+namespace SIAnalyzer.Contracts.DataModel.Enums;
+
+/// <summary>
+/// The kind of a report image.
+/// </summary>
+public enum ImageType
+{
+    LayersStack,
+    InsertionLoss,
+    ReturnLoss,
+    Tdr,
+    InsertionLossChart,
+    ReturnLossChart,
+}

@@ -1,0 +1,19 @@
+namespace SIAnalyzer.Contracts.DataModel.Interfaces.Objects;
+
+/// <summary>
+/// A piece of a net's transmission line, made of one or more net items on one layer.
+/// </summary>
+public interface ITransmissionLineElement
+{
+    string NetId { get; }
+
+    INetItemDataModel[] NetItems { get; }
+
+    bool HasResults { get; }
+
+    string Name { get; }
+
+    string LayerName { get; }
+
+    int LayerIndex { get; }
+}
