@@ -18,5 +18,7 @@ namespace RT_ClientServerInterface
         string PortalSessionHandle();
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetContentVaultServiceUrl();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetPRT_GlobalServiceUrl([In, MarshalAs(UnmanagedType.BStr)] string argServiceName);
     }
 }

@@ -12,5 +12,14 @@ namespace Rt_EDMS
     {
         [return: MarshalAs(UnmanagedType.I1)]
         bool IsWorkspace([In, MarshalAs(UnmanagedType.Interface)] IEDMS_Vault argVault);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        rt_basic.IInterfaceList GetWorkspaces();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        rt_basic.IInterfaceList GetOnPremServers();
+        void AddNewWorkspace();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsWorkspaceAccountLicenseAvailable();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetIsWorkspacesLoaded();
     }
 }

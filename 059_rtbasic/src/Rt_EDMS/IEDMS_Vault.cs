@@ -30,6 +30,8 @@ namespace Rt_EDMS
         string GetSearchServiceUrl();
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetPartCatalogServiceURL();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetCatalogURL();
         [return: MarshalAs(UnmanagedType.I1)]
         bool GetEnabled();
         [return: MarshalAs(UnmanagedType.I1)]

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using Basic;
 using DXP;
 using VaultExplorer.Common.Managers;
 using VaultExplorer.ServerConnection.Datalayer.Abstractions;
@@ -19,7 +20,7 @@ namespace VaultExplorer.ServerConnection.Datalayer.Providers
         public List<ServerInfo> GetWorkspaces()
         {
             var servers = new List<ServerInfo>();
-            var workspacesSDK = AfsMAnager is null ? null : IEDMS_AFSManagerHelper.GetWorkspaces(AfsMAnager);
+            var workspacesSDK = AfsMAnager is null ? null : DotNetHelpers.Factory.CreateInterfaceListAdapter(IEDMS_AFSManagerHelper.GetWorkspaces(AfsMAnager));
 
             if (workspacesSDK is not null)
             {
@@ -37,7 +38,7 @@ namespace VaultExplorer.ServerConnection.Datalayer.Providers
         public List<ServerInfo> GetAfsServers()
         {
             var servers = new List<ServerInfo>();
-            var remoteServersSDK = AfsMAnager is null ? null : IEDMS_AFSManagerHelper.GetOnPremServers(AfsMAnager);
+            var remoteServersSDK = AfsMAnager is null ? null : DotNetHelpers.Factory.CreateInterfaceListAdapter(IEDMS_AFSManagerHelper.GetOnPremServers(AfsMAnager));
 
             if (remoteServersSDK is not null)
             {
@@ -108,15 +109,15 @@ namespace VaultExplorer.ServerConnection.Datalayer.Providers
             {
                 // Workspaces are checked first; on-premises servers are only queried when there
                 // are none.
-                if ((AfsMAnager is null ? null : IEDMS_AFSManagerHelper.GetWorkspaces(AfsMAnager))?.GetCount() > 0)
+                if ((AfsMAnager is null ? null : DotNetHelpers.Factory.CreateInterfaceListAdapter(IEDMS_AFSManagerHelper.GetWorkspaces(AfsMAnager)))?.GetCount() > 0)
                 {
                     return true;
                 }
 
-                return (AfsMAnager is null ? null : IEDMS_AFSManagerHelper.GetOnPremServers(AfsMAnager))?.GetCount() > 0;
+                return (AfsMAnager is null ? null : DotNetHelpers.Factory.CreateInterfaceListAdapter(IEDMS_AFSManagerHelper.GetOnPremServers(AfsMAnager)))?.GetCount() > 0;
             }
         }
 
-        public bool IsAvailableWorkspace => (AfsMAnager is null ? null : IEDMS_AFSManagerHelper.GetWorkspaces(AfsMAnager))?.GetCount() > 0;
+        public bool IsAvailableWorkspace => (AfsMAnager is null ? null : DotNetHelpers.Factory.CreateInterfaceListAdapter(IEDMS_AFSManagerHelper.GetWorkspaces(AfsMAnager)))?.GetCount() > 0;
     }
 }

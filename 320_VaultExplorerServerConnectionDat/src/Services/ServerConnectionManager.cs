@@ -1,5 +1,7 @@
 using System;
+using Basic;
 using DXP;
+using RT_InterfaceListAdapter;
 using VaultExplorer.ServerConnection.Datalayer.Abstractions;
 
 namespace VaultExplorer.ServerConnection.Datalayer.Services
@@ -86,7 +88,7 @@ namespace VaultExplorer.ServerConnection.Datalayer.Services
 
         public void LoginToWorkspace(string workspaceId)
         {
-            EDP.Utils.LoginToWorkspace(workspaceId);
+            Edms.LoginToWorkspace(workspaceId);
         }
 
         public void LoginOnPremServer(string vaultGuid, string vaultHrid)
@@ -156,9 +158,9 @@ namespace VaultExplorer.ServerConnection.Datalayer.Services
         /// </summary>
         private IEDMS_UserWorkspaceInfo GetWorkspaceInfoById(string id)
         {
-            IInterfaceList workspacesSDK;
+            IInterfaceListAdapter workspacesSDK;
             IEDMS_AFSManager afsMananger = AfsMAnager;
-            workspacesSDK = afsMananger != null ? IEDMS_AFSManagerHelper.GetWorkspaces(afsMananger) : null;
+            workspacesSDK = afsMananger != null ? DotNetHelpers.Factory.CreateInterfaceListAdapter(IEDMS_AFSManagerHelper.GetWorkspaces(afsMananger)) : null;
 
             if (workspacesSDK != null)
             {

@@ -1,0 +1,14 @@
+using Rt_EDMS;
+
+namespace DXP
+{
+    /// <summary>
+    /// Calls on an enterprise server manager given as an argument.
+    /// </summary>
+    public static class IEDMS_DXPServerManagerHelper
+    {
+        public static IEDMS_Vault GetEnterpriseVault(IEDMS_DXPServerManager manager) => manager.GetEnterpriseVault();
+
+        public static IEDMS_DiscoveryServiceManager GetDiscoveryService(IEDMS_DXPServerManager manager) => manager.GetDiscoveryService();
+    }
+}
