@@ -5,6 +5,8 @@ using Melnotro.Altimade.Contracts.Model.Validations;
 using Melnotro.Altimade.Contracts.Model.Workspaces;
 using DXP;
 using EDP;
+using RT_ClientServerInterface;
+using RT_Workspace;
 using Infrastructure.Messaging.Interfaces;
 using System.Collections.Generic;
 using System.Threading.Tasks;

@@ -1,6 +1,8 @@
 using Melnotro.Altimade.Contracts.Model;
 using DXP;
 using EDP;
+using RT_ClientServerInterface;
+using RT_Workspace;
 
 namespace Melnotro.Altimade.Contracts.Services
 {
