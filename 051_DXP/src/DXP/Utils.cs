@@ -397,7 +397,7 @@ namespace DXP
         }
         #endregion
         #region MessageRouterSendCommandToModule
-        public static void MessageRouterSendCommandToModule(string argProcess, ref string argParameters, IServerDocumentView argDocumentView)
+        public static void MessageRouterSendCommandToModule(string argProcess, ref string argParameters, IServerDocumentView argDocumentView = null)
         {
             // The parameters go through a StringBuilder so the module can write results back, and
             // those results are copied into argParameters.
@@ -1294,7 +1294,7 @@ namespace DXP
         {
             Utils.MessageRouterSendCommandToModule(argIdString, argSpecialParameter, argDocumentView);
         }
-        public static void MessageRouterSendCommandToModule(string argProcess, string argParameters, IServerDocumentView argDocumentView)
+        public static void MessageRouterSendCommandToModule(string argProcess, string argParameters, IServerDocumentView argDocumentView = null)
         {
             if (GlobalVars.Client != null)
             {

@@ -12,6 +12,8 @@ namespace Rt_EDMS
     {
         [return: MarshalAs(UnmanagedType.I1)]
         bool IsConnected();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetSessionID();
         [return: MarshalAs(UnmanagedType.Interface)]
         IEDMS_Vault GetEnterpriseVault();
         [return: MarshalAs(UnmanagedType.Interface)]

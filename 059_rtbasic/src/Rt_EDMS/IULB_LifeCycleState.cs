@@ -18,6 +18,7 @@ namespace Rt_EDMS
         bool GetIsInitialState();
         [return: MarshalAs(UnmanagedType.I1)]
         bool GetIsVisible();
-        int GetTextColor();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetTextColor();
     }
 }

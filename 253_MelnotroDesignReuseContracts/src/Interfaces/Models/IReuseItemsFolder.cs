@@ -9,6 +9,8 @@ namespace Melnotro.DesignReuse.Contracts.Interfaces.Models
     /// </summary>
     public interface IReuseItemsFolder : IDesignReuseTreeItem
     {
+        string Path { get; }
+
         List<IReuseItem> ReuseItems { get; }
         
         List<IReuseItemsFolder> SubFolders { get; }
