@@ -5,6 +5,9 @@ namespace LibraryMigrator.Contracts {
   /// </summary>
   public enum TLibraryKind {
     eComponent,
-    eModel
+    eModel,
+    // The kinds a library's settings are read as (LibrarySettings, the engine's helpers).
+    IntegratedLibrary,
+    SchematicLibrary
   }
 }

@@ -5,8 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
-using EDP = Melnotro.Edp.Classes;
-using DXP = Melnotro.Dxp.Classes;
 using Rt_EDesignData;
 using Rt_EDMS;
 using LibraryMigrator.Contracts.Interfaces;

@@ -59,6 +59,14 @@ namespace Rt_EDMS
         [return: MarshalAs(UnmanagedType.Interface)]
         IULB_LifeCycleState LifeCycleStateByGUID([In, MarshalAs(UnmanagedType.BStr)] string argGUID);
         [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_Tag TagByGUID([In, MarshalAs(UnmanagedType.BStr)] string argGUID);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_Tag CreateTag();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_LifeCycleDefinitionsResult GetLifeCycleDefinitionsForUser();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_RevisionNamingSchemesResult GetRevisionNamingSchemesForUser();
+        [return: MarshalAs(UnmanagedType.Interface)]
         IULB_LifeCycleDefinition LifeCycleDefinitionByGUID([In, MarshalAs(UnmanagedType.BStr)] string argGUID);
         [return: MarshalAs(UnmanagedType.Interface)]
         IEDMS_UserDetails GetUserDetails();

@@ -10,6 +10,17 @@ namespace Rt_EDMS
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IULB_LifeCycleDefinition
     {
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetGUID();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetHRID();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetControlPerContentType();
+        int GetContentTypeLinkCount();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_ContentTypeLink GetContentTypeLink([In] int argIndex);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_ContentTypeLink FindContentTypeLink([In, MarshalAs(UnmanagedType.BStr)] string argContentTypeGUID);
         int GetStageCount();
         [return: MarshalAs(UnmanagedType.Interface)]
         IULB_LifeCycleStage GetStage([In] int argIndex);

@@ -12,5 +12,7 @@ namespace Rt_EDesignData
     {
         [return: MarshalAs(UnmanagedType.Interface)]
         IEDesignData_ReleaseManager GetState_ReleaseManager();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IEDesignData_GUIActions GetGUIActions();
     }
 }
