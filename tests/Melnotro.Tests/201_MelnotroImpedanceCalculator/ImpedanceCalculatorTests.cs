@@ -15,8 +15,17 @@ namespace Melnotro.Tests.ImpedanceCalculator
     /// component assemblies beside it) on stacks the test gives, and the rules of the line
     /// description: which structure a config is, what lies above and below the trace, mirroring.
     /// </summary>
-    public class ImpedanceCalculatorTests
+    public class ImpedanceCalculatorTests : IDisposable
     {
+        // The component folder of the layer stack manager: it holds the calculator's assembly.
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "lsm-components-" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose()
+        {
+            if (Directory.Exists(dir))
+                Directory.Delete(dir, true);
+        }
+
         private sealed class Owner : ComponentBase<IComponent>
         {
             private readonly IComponentProvider provider;
@@ -37,10 +46,8 @@ namespace Melnotro.Tests.ImpedanceCalculator
                 });
         }
 
-        private static IImpedanceCalculatorComponent LoadCalculator()
+        private IImpedanceCalculatorComponent LoadCalculator()
         {
-            // The component folder of the layer stack manager holds the calculator's assembly.
-            var dir = Path.Combine(Path.GetTempPath(), "lsm-components-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Melnotro.Stubs.ImpedanceCalculator.dll"), Path.Combine(dir, "Melnotro.Stubs.ImpedanceCalculator.dll"));
             var provider = new ComponentProvider();
