@@ -1,5 +1,6 @@
 using Melmedex.Ansoft.Edb.Definition;
 using Melmedex.Ansoft.Edb.Geometry;
+using RT_Comparison.Interfaces;
 
 namespace Melmedex.PCBObjectModel.Importer;
 
@@ -9,7 +10,7 @@ namespace Melmedex.PCBObjectModel.Importer;
 /// </summary>
 internal class PadParamsOnLayer
 {
-    public EDP.ICMP_Layer Layer { get; set; }
+    public ICMP_Layer Layer { get; set; }
     public PadType PadType { get; set; }
     public PadGeometryType GeometryType { get; set; }
     public double ShapeSizeX { get; set; }

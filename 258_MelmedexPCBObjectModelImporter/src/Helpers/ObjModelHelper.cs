@@ -1,14 +1,15 @@
 using System;
 using System.Collections.Generic;
 using Melmedex.Ansoft.Edb.Cell;
+using RT_Comparison.Interfaces;
 
 namespace Melmedex.PCBObjectModel.Importer.Helpers
 {
     internal static class ObjModelHelper
     {
-        public static EDP.ICMP_Point GetPoint(double x, double y)
+        public static TCMP_Point GetPoint(double x, double y)
         {
-            return new EDP.CMP_Point()
+            return new TCMP_Point()
             {
                 X = x,
                 Y = y
@@ -18,7 +19,7 @@ namespace Melmedex.PCBObjectModel.Importer.Helpers
         /// <summary>
         /// Lazily yields layers by index from 0 to the count taken once at the start.
         /// </summary>
-        public static IEnumerable<EDP.ICMP_PhysicalLayer> GetAllLayers(this EDP.ICMP_SubStack subStack)
+        public static IEnumerable<ICMP_PhysicalLayer> GetAllLayers(this ICMP_SubStack subStack)
         {
             var count = subStack.GetLayerCount();
             for (var i = 0; i < count; i++)
@@ -32,7 +33,7 @@ namespace Melmedex.PCBObjectModel.Importer.Helpers
             return string.Equals(layerTypeGuid, Consts.PlaneLayerTypeId, StringComparison.OrdinalIgnoreCase);
         }
 
-        public static EDP.TCMP_LayerKind GetLayerKindFromGuid(string layerTypeGuid)
+        public static TCMP_LayerKind GetLayerKindFromGuid(string layerTypeGuid)
         {
             // Input is upper-cased to match the upper-case constants; null and unlisted
             // identifiers give Unknown.
@@ -41,29 +42,29 @@ namespace Melmedex.PCBObjectModel.Importer.Helpers
                 case Consts.SignalLayerTypeId:
                 case Consts.FoilLayerTypeId:
                 case Consts.PlaneLayerTypeId:
-                    return EDP.TCMP_LayerKind.eTCMP_LayerKindRouting;
+                    return TCMP_LayerKind.Conductive;
 
                 case Consts.OverlayLayerTypeId:
-                    return EDP.TCMP_LayerKind.eTCMP_LayerKindOverlay;
+                    return TCMP_LayerKind.SilkScreen;
 
                 case Consts.PasteMaskTypeId:
-                    return EDP.TCMP_LayerKind.eTCMP_LayerKindPasteMask;
+                    return TCMP_LayerKind.PasteMask;
 
                 case Consts.SolderMaskLayerTypeId:
-                    return EDP.TCMP_LayerKind.eTCMP_LayerKindSolderMask;
+                    return TCMP_LayerKind.SolderMask;
 
                 case Consts.DielectricLayerTypeId:
                 case Consts.IsolationLayerTypeId:
-                    return EDP.TCMP_LayerKind.eTCMP_LayerKindDielectric;
+                    return TCMP_LayerKind.Dielectric;
 
                 case Consts.CoreLayerTypeId:
-                    return EDP.TCMP_LayerKind.eTCMP_LayerKindCore;
+                    return TCMP_LayerKind.Core;
 
                 case Consts.PrepregLayerTypeId:
-                    return EDP.TCMP_LayerKind.eTCMP_LayerKindPrepreg;
+                    return TCMP_LayerKind.Prepreg;
 
                 default:
-                    return EDP.TCMP_LayerKind.eTCMP_LayerKindUnknown;
+                    return TCMP_LayerKind.Unknown;
             }
         }
 
