@@ -1,4 +1,5 @@
 using DXP;
+using RT_ClientServerInterface;
 using System;
 
 namespace Melnotro.CollaborationPanel.Common

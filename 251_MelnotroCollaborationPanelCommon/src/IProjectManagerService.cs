@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using DXP;
+using RT_ClientServerInterface;
 using DXPCore;
 
 namespace Melnotro.CollaborationPanel.Common

@@ -1,6 +1,7 @@
 using System;
 using System.Security.Cryptography.X509Certificates;
 using DXP;
+using RT_ClientServerInterface;
 
 namespace Melnotro.CollaborationPanel.Common
 {

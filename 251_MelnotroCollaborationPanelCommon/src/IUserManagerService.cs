@@ -17,7 +17,7 @@ namespace Melnotro.CollaborationPanel.Common
         IDSUser GetUserById(string userId);
         IDSUser GetUserByName(string userName);
         IDSUser GetCurrentUserInfo();
-        IDSServiceProxy.Group GetGroupByName(string groupName);
+        Melnotro.Sdk.DxpAppServer.IDSServiceProxy.Group GetGroupByName(string groupName);
         string[] GetProjectSharingGroups(string projectGuid);
         string[] GetProjectSharingExplicitUsers(string projectGuid);
         /// <summary>

@@ -89,5 +89,10 @@ namespace Melnotro.Sdk.DxpAppServer
         public string FirstName { get; set; }
         public string LastName { get; set; }
         public string Organization { get; set; }
+        public string FullName { get; set; }
+        public string GlobalUserGuid { get; set; }
+        public bool IsWorkspaceGuest { get; set; }
+        public string ProfilePictureName { get; set; }
+        public string DefaultAvatarBrush { get; set; }
     }
 }

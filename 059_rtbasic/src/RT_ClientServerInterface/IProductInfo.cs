@@ -16,5 +16,10 @@ namespace RT_ClientServerInterface
         string GetValue([In, MarshalAs(UnmanagedType.BStr)] string argSection, [In, MarshalAs(UnmanagedType.BStr)] string argName);
         [return: MarshalAs(UnmanagedType.I1)]
         bool TryGetValue([In, MarshalAs(UnmanagedType.BStr)] string argSection, [In, MarshalAs(UnmanagedType.BStr)] string argName, [MarshalAs(UnmanagedType.BStr)] out string argValue);
+        /// <summary>
+        /// The document kind of the product's PCB documents ("PCB").
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetPCBDocumentKind();
     }
 }
