@@ -7,7 +7,7 @@ namespace Melnotro.Melmedex.Collaboration.Common
     /// </summary>
     public interface IDispatchNotification
     {
-        Guid AddNotificationHandler(Action<DXP.INotification> handler);
+        Guid AddNotificationHandler(Action<RT_ClientServerInterface.INotification> handler);
 
         void RemoveNotificationHandler(Guid handlerId);
     }

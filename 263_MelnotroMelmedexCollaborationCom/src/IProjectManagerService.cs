@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Melnotro.Melmedex.Collaboration.Common.Model;
 using Melnotro.SDK;
 using DXP;
+using RT_ClientServerInterface;
 
 namespace Melnotro.Melmedex.Collaboration.Common;
 

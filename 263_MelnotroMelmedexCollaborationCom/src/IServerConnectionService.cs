@@ -1,6 +1,7 @@
 using System;
 using Melnotro.Melmedex.Collaboration.Common.Model;
 using DXP;
+using RT_ClientServerInterface;
 
 namespace Melnotro.Melmedex.Collaboration.Common;
 

@@ -1,4 +1,5 @@
 using DXP;
+using RT_VCSFileNames;
 
 namespace Melnotro.Melmedex.Collaboration.Common;
 

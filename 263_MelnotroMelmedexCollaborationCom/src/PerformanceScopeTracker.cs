@@ -1,6 +1,6 @@
 using System;
 using DXP;
-using EDP;
+using Melnotro.Dxp.Classes;
 
 namespace Melnotro.Melmedex.Collaboration.Common;
 
