@@ -1,4 +1,6 @@
 using PCB;
+using RT_PCB;
+using CoordRect = Basic.TCoordRect;
 using PDNAnalyzer.Contracts.DataModel;
 using PDNAnalyzer.Contracts.Helpers;
 using System;
