@@ -28,7 +28,7 @@ namespace Melnotro.DxpServerInitializer
             if (!string.IsNullOrEmpty(name))
             {
                 // Cut off all symbols enclude letters. No spaces, no dashes, no symbols allowed
-                name = new string(name.Where(c => Char.IsAsciiLetter(c)).ToArray());
+                name = new string(name.Where(c => c < 128 && Char.IsLetter(c)).ToArray());
             }
             else
             {

@@ -146,8 +146,8 @@ namespace Melnotro.Sdk.DxpAppServer
         }
 
         /// <summary>
-        /// What every client of the server's services does: it names itself (<paramref name="clientName"/>)
-        /// in the User-Agent of each request, and reads replies of any size (no cap on the objects
+        /// What every client of the server's services does: it names itself (<paramref name="clientName"/>,
+        /// after the host's service name) in the User-Agent of each request, and reads replies of any size (no cap on the objects
         /// one reply holds).
         /// </summary>
         public static void SetDefaultBehaviours(ServiceEndpoint endpoint, string clientName)
@@ -165,7 +165,7 @@ namespace Melnotro.Sdk.DxpAppServer
         }
 
         /// <summary>
-        /// Puts the client's name in the User-Agent header of every request.
+        /// Puts the host's service name and the client's name in the User-Agent header of every request.
         /// </summary>
         private sealed class ClientNameBehavior : IEndpointBehavior, IClientMessageInspector
         {
@@ -188,7 +188,7 @@ namespace Melnotro.Sdk.DxpAppServer
                     request.Properties[HttpRequestMessageProperty.Name] = http;
                 }
 
-                http.Headers[HttpRequestHeader.UserAgent] = clientName;
+                http.Headers[HttpRequestHeader.UserAgent] = Common.ServiceCallerContext.Current.GetUserAgent(clientName);
                 return null;
             }
 
