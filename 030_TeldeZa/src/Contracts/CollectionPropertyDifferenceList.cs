@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 
 using TeldeZa.Helpers;
 
-using TeldeZa = RT_Comparison;
 using CyleLioroject = RT_Project;
 
 using Melnotro.Edp.Classes;
@@ -15,11 +14,11 @@ namespace TeldeZa.Contracts
     /// A list of differences exposed through a COM interface; indexes are zero-based and each one
     /// is range-checked before use.
     /// </summary>
-    public class CollectionPropertyDifferenceList : TeldeZa.Interfaces.ICMP_CollectionPropertyDifferenceList
+    public class CollectionPropertyDifferenceList : RT_Comparison.Interfaces.ICMP_CollectionPropertyDifferenceList
     {
-        private List<TeldeZa.Interfaces.ICMP_CollectionPropertyDifference> list = new();
+        private List<RT_Comparison.Interfaces.ICMP_CollectionPropertyDifference> list = new();
 
-        public void Add([In][MarshalAs(UnmanagedType.Interface)] TeldeZa.Interfaces.ICMP_CollectionPropertyDifference argDiff)
+        public void Add([In][MarshalAs(UnmanagedType.Interface)] RT_Comparison.Interfaces.ICMP_CollectionPropertyDifference argDiff)
         {
             list.Add(argDiff);
         }
@@ -38,7 +37,7 @@ namespace TeldeZa.Contracts
         }
 
         [return: MarshalAs(UnmanagedType.Interface)]
-        public TeldeZa.Interfaces.ICMP_CollectionPropertyDifference Get(int argIndex)
+        public RT_Comparison.Interfaces.ICMP_CollectionPropertyDifference Get(int argIndex)
         {
             CommonHelper.CheckRange(0, list.Count, argIndex);
             return list[argIndex];

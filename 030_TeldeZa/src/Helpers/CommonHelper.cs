@@ -136,16 +136,16 @@ namespace TeldeZa.Helpers
                     throw new ArgumentNullException("obj1 == null && obj2 == null");
                 }
 
-                return TCMP_ChangesKind.eCMP_eAdd;
+                return TCMP_ChangesKind.Added;
             }
             else
             {
                 if (obj2 == null)
                 {
-                    return TCMP_ChangesKind.eCMP_eRemove;
+                    return TCMP_ChangesKind.Removed;
                 }
 
-                return TCMP_ChangesKind.eCMP_eEdit;
+                return TCMP_ChangesKind.Updated;
             }
         }
 

@@ -83,10 +83,10 @@ namespace TeldeZa.Helpers
         {
             switch (obj.DM_ObjectKind())
             {
-                case TWorkspaceObjectId.eDMObjectPart:
+                case TWorkspaceObjectId.eIdPart:
                     return ((IPart)obj).DM_FullPhysicalDesignator();
 
-                case TWorkspaceObjectId.eDMObjectParameter:
+                case TWorkspaceObjectId.eIdParameter:
                     return ((IParameter)obj).DM_FullName();
 
                 default:
@@ -271,19 +271,19 @@ namespace TeldeZa.Helpers
                 return null;
             switch (value.LengthUnit)
             {
-                case Rt_LayerStackManager.Interfaces.TLsmSdkLengthUnit.eLsm_LengthUnitMil:
+                case Rt_LayerStackManager.Interfaces.TLsmSdkLengthUnit.LsmSdkLengthUnit_Mil:
                     return GetSizeStrFromMil(value.Value);
 
-                case Rt_LayerStackManager.Interfaces.TLsmSdkLengthUnit.eLsm_LengthUnitInch:
+                case Rt_LayerStackManager.Interfaces.TLsmSdkLengthUnit.LsmSdkLengthUnit_Inch:
                     return GetSizeStrFromMil(value.Value.InchToMil());
 
-                case Rt_LayerStackManager.Interfaces.TLsmSdkLengthUnit.eLsm_LengthUnitMM:
+                case Rt_LayerStackManager.Interfaces.TLsmSdkLengthUnit.LsmSdkLengthUnit_Millimeter:
                     return GetSizeStrFromMil(value.Value.MillimetersToMil());
 
-                case Rt_LayerStackManager.Interfaces.TLsmSdkLengthUnit.eLsm_LengthUnitCM:
+                case Rt_LayerStackManager.Interfaces.TLsmSdkLengthUnit.LsmSdkLengthUnit_Centimeter:
                     return GetSizeStrFromMil(value.Value.CentimetersToMil());
 
-                case Rt_LayerStackManager.Interfaces.TLsmSdkLengthUnit.eLsm_LengthUnitM:
+                case Rt_LayerStackManager.Interfaces.TLsmSdkLengthUnit.LsmSdkLengthUnit_Meter:
                     return GetSizeStrFromMil(value.Value.MetersToMil());
 
                 default:
@@ -302,25 +302,25 @@ namespace TeldeZa.Helpers
             var intMass = value.Value;
             switch (value.MassUnit)
             {
-                case Rt_LayerStackManager.Interfaces.TLsmSdkMassUnit.eLsm_MassUnitG:
+                case Rt_LayerStackManager.Interfaces.TLsmSdkMassUnit.LsmSdkMassUnit_Gram:
                     return GetMassStrFromNullableValue(intMass.GramToOunce());
 
-                case Rt_LayerStackManager.Interfaces.TLsmSdkMassUnit.eLsm_MassUnitKG:
+                case Rt_LayerStackManager.Interfaces.TLsmSdkMassUnit.LsmSdkMassUnit_Kilogram:
                     return GetMassStrFromNullableValue(intMass.KilogramToOunce());
 
-                case Rt_LayerStackManager.Interfaces.TLsmSdkMassUnit.eLsm_MassUnitOz:
+                case Rt_LayerStackManager.Interfaces.TLsmSdkMassUnit.LsmSdkMassUnit_Ounce:
                     return GetMassStrFromNullableValue(intMass);
 
-                case Rt_LayerStackManager.Interfaces.TLsmSdkMassUnit.eLsm_MassUnitLb:
+                case Rt_LayerStackManager.Interfaces.TLsmSdkMassUnit.LsmSdkMassUnit_Pound:
                     return GetMassStrFromNullableValue(intMass.PoundToOunce());
 
-                case Rt_LayerStackManager.Interfaces.TLsmSdkMassUnit.eLsm_MassUnitMG:
+                case Rt_LayerStackManager.Interfaces.TLsmSdkMassUnit.LsmSdkMassUnit_Milligram:
                     return GetMassStrFromNullableValue(intMass.MilligramToOunce());
 
-                case Rt_LayerStackManager.Interfaces.TLsmSdkMassUnit.eLsm_MassUnitMC:
+                case Rt_LayerStackManager.Interfaces.TLsmSdkMassUnit.LsmSdkMassUnit_Microgram:
                     return GetMassStrFromNullableValue(intMass.MicrogramToOunce());
 
-                case Rt_LayerStackManager.Interfaces.TLsmSdkMassUnit.eLsm_MassUnitNG:
+                case Rt_LayerStackManager.Interfaces.TLsmSdkMassUnit.LsmSdkMassUnit_Nanogram:
                     return GetMassStrFromNullableValue(intMass.NanogramToOunce());
 
                 default:
@@ -567,7 +567,7 @@ namespace TeldeZa.Helpers
 
             // A deleted object carries no meaningful property or child changes, so handle and kind
             // alone decide sameness.
-            if (difference1.GetChangesKind() == TCMP_ChangesKind.eCMP_ChDeleted)
+            if (difference1.GetChangesKind() == TCMP_ChangesKind.Removed)
                 return true;
 
             if (!SameObjectDifferenceProps(difference1, difference2, skipProps))
@@ -602,7 +602,7 @@ namespace TeldeZa.Helpers
                 return false;
 
             // Deleted objects match on handle and kind alone, as in SameObjectDifferences.
-            if (mainDiff.GetChangesKind() == TCMP_ChangesKind.eCMP_ChDeleted)
+            if (mainDiff.GetChangesKind() == TCMP_ChangesKind.Removed)
                 return true;
 
             // Simple properties
@@ -643,7 +643,7 @@ namespace TeldeZa.Helpers
             if (difference1.GetChangesKind() != difference2.GetChangesKind())
                 return false;
 
-            if (difference1.GetChangesKind() != TCMP_ChangesKind.eCMP_ChModified)
+            if (difference1.GetChangesKind() != TCMP_ChangesKind.Updated)
                 return false;
 
             // Simple properties
@@ -673,7 +673,7 @@ namespace TeldeZa.Helpers
 
                 // An insert under the second difference counts as a conflict whether or not the
                 // first side has a child with that handle.
-                if (objDiff2.GetChangesKind() == TCMP_ChangesKind.eCMP_ChInserted)
+                if (objDiff2.GetChangesKind() == TCMP_ChangesKind.Added)
                     return true;
             }
 
@@ -741,7 +741,7 @@ namespace TeldeZa.Helpers
         /// </summary>
         public static ICMP_PropertyValue FindPropertyByName(this ICMP_ObjectDifference changes, string propName)
         {
-            var propValues = changes.GetChangesKind() == TCMP_ChangesKind.eCMP_ChInserted ?
+            var propValues = changes.GetChangesKind() == TCMP_ChangesKind.Added ?
                                         changes.EnumeratePropertyValues().ToList() :
                                         changes.EnumeratePropertyDifferences().ConvertToPropertyValues().ToList();
             return propValues.FindPropertyByName(propName);
@@ -814,25 +814,24 @@ namespace TeldeZa.Helpers
                 case TViewableObjectID.eViewableObject_Track:
                     return "Track";
                 case TViewableObjectID.eViewableObject_Text:
-                case TViewableObjectID.eViewableObject_Text_v6:
                     return "Text";
                 case TViewableObjectID.eViewableObject_Fill:
                     return "Fill";
                 case TViewableObjectID.eViewableObject_Component:
                     return "Component";
-                case TViewableObjectID.eViewableObject_PolygonPour:
+                case TViewableObjectID.eViewableObject_Poly:
                     return "PolygonPour";
-                case TViewableObjectID.eViewableObject_FillRegion:
+                case TViewableObjectID.eViewableObject_Region:
                     return "Region";
-                case TViewableObjectID.eViewableObject_3DBody:
+                case TViewableObjectID.eViewableObject_ComponentBody:
                     return "3DBody";
                 case TViewableObjectID.eViewableObject_FromTo:
                     return "FromTo";
-                case TViewableObjectID.eViewableObject_Differential_Pair:
+                case TViewableObjectID.eViewableObject_DifferentialPair:
                     return "DifferentialPair";
                 case TViewableObjectID.eViewableObject_Board:
                     return "Board";
-                case TViewableObjectID.eViewableObject_BoardShape:
+                case TViewableObjectID.eViewableObject_BoardOutline:
                     return "BoardShape";
                 case TViewableObjectID.eViewableObject_DrillTable:
                     return "DrillTable";
@@ -840,153 +839,151 @@ namespace TeldeZa.Helpers
                     return "LayerStackTable";
                 case TViewableObjectID.eViewableObject_Net:
                     return "Net";
-                case TViewableObjectID.eViewableObject_ObjectClass:
+                case TViewableObjectID.eViewableObject_Class:
                     return "ObjectClass";
-                case TViewableObjectID.eViewableObject_Accordion:
+                case TViewableObjectID.eViewableObject_AccordionObject:
                     return "Accordion";
                 case TViewableObjectID.eViewableObject_Rectangle:
                     return "Rectangle";
                 case TViewableObjectID.eViewableObject_EmbeddedBoard:
                     return "EmbeddedBoard";
-                case TViewableObjectID.eViewableObject_DesignView:
-                    return "DesignView";
-                case TViewableObjectID.eViewableObject_OLEMetadata:
+                case TViewableObjectID.eViewableObject_OLEObject:
                     return "OLEMetadata";
                 case TViewableObjectID.eViewableObject_ViaStitching:
                     return "ViaStitching";
                 case TViewableObjectID.eViewableObject_ViaShielding:
                     return "ViaShielding";
-                case TViewableObjectID.eViewableObject_RuleAcuteAngle:
+                case TViewableObjectID.eViewableObject_Rule_AcuteAngle:
                     return "RuleAcuteAngle";
-                case TViewableObjectID.eViewableObject_RuleClearance:
+                case TViewableObjectID.eViewableObject_Rule_Clearance:
                     return "RuleClearance";
-                case TViewableObjectID.eViewableObject_RuleParallelSegment:
+                case TViewableObjectID.eViewableObject_Rule_ParallelSegment:
                     return "RuleParallelSegment";
-                case TViewableObjectID.eViewableObject_RuleMaxMinWidth:
+                case TViewableObjectID.eViewableObject_Rule_MaxMinWidth:
                     return "RuleMaxMinWidth";
-                case TViewableObjectID.eViewableObject_RuleMaxMinLength:
+                case TViewableObjectID.eViewableObject_Rule_MaxMinLength:
                     return "RuleMaxMinLength";
-                case TViewableObjectID.eViewableObject_RuleMatchedLengths:
+                case TViewableObjectID.eViewableObject_Rule_MatchedLengths:
                     return "RuleMatchedLengths";
-                case TViewableObjectID.eViewableObject_RuleDaisyChainStubLength:
+                case TViewableObjectID.eViewableObject_Rule_DaisyChainStubLength:
                     return "RuleDaisyChainStubLength";
-                case TViewableObjectID.eViewableObject_RulePowerPlaneConnectStyle:
+                case TViewableObjectID.eViewableObject_Rule_PowerPlaneConnectStyle:
                     return "RulePowerPlaneConnectStyle";
-                case TViewableObjectID.eViewableObject_RuleRoutingTopology:
+                case TViewableObjectID.eViewableObject_Rule_RoutingTopology:
                     return "RuleRoutingTopology";
-                case TViewableObjectID.eViewableObject_RuleRoutingPriority:
+                case TViewableObjectID.eViewableObject_Rule_RoutingPriority:
                     return "RuleRoutingPriority";
-                case TViewableObjectID.eViewableObject_RuleRoutingLayers:
+                case TViewableObjectID.eViewableObject_Rule_RoutingLayers:
                     return "RuleRoutingLayers";
-                case TViewableObjectID.eViewableObject_RuleRoutingCornerStyle:
+                case TViewableObjectID.eViewableObject_Rule_RoutingCornerStyle:
                     return "RuleRoutingCornerStyle";
-                case TViewableObjectID.eViewableObject_RuleRoutingViaStyle:
+                case TViewableObjectID.eViewableObject_Rule_RoutingViaStyle:
                     return "RuleRoutingViaStyle";
-                case TViewableObjectID.eViewableObject_RulePowerPlaneClearance:
+                case TViewableObjectID.eViewableObject_Rule_PowerPlaneClearance:
                     return "RulePowerPlaneClearance";
-                case TViewableObjectID.eViewableObject_RuleSolderMaskExpansion:
+                case TViewableObjectID.eViewableObject_Rule_SolderMaskExpansion:
                     return "RuleSolderMaskExpansion";
-                case TViewableObjectID.eViewableObject_RulePasteMaskExpansion:
+                case TViewableObjectID.eViewableObject_Rule_PasteMaskExpansion:
                     return "RulePasteMaskExpansion";
-                case TViewableObjectID.eViewableObject_RuleShortCircuit:
+                case TViewableObjectID.eViewableObject_Rule_ShortCircuit:
                     return "RuleShortCircuit";
-                case TViewableObjectID.eViewableObject_RuleBrokenNets:
+                case TViewableObjectID.eViewableObject_Rule_BrokenNets:
                     return "RuleBrokenNets";
-                case TViewableObjectID.eViewableObject_RuleViasUnderSMD:
+                case TViewableObjectID.eViewableObject_Rule_ViasUnderSMD:
                     return "RuleViasUnderSMD";
-                case TViewableObjectID.eViewableObject_RuleMaximumViaCount:
+                case TViewableObjectID.eViewableObject_Rule_MaximumViaCount:
                     return "RuleMaximumViaCount";
-                case TViewableObjectID.eViewableObject_RuleMinimumAnnularRing:
+                case TViewableObjectID.eViewableObject_Rule_MinimumAnnularRing:
                     return "RuleMinimumAnnularRing";
-                case TViewableObjectID.eViewableObject_RulePolygonConnectStyle:
+                case TViewableObjectID.eViewableObject_Rule_PolygonConnectStyle:
                     return "RulePolygonConnectStyle";
-                case TViewableObjectID.eViewableObject_RuleConfinementConstraint:
+                case TViewableObjectID.eViewableObject_Rule_ConfinementConstraint:
                     return "RuleConfinementConstraint";
-                case TViewableObjectID.eViewableObject_RuleSMDToCorner:
+                case TViewableObjectID.eViewableObject_Rule_SMDToCorner:
                     return "RuleSMDToCorner";
-                case TViewableObjectID.eViewableObject_RuleComponentClearance:
+                case TViewableObjectID.eViewableObject_Rule_ComponentClearance:
                     return "RuleComponentClearance";
-                case TViewableObjectID.eViewableObject_RuleComponentRotations:
+                case TViewableObjectID.eViewableObject_Rule_ComponentRotations:
                     return "RuleComponentRotations";
-                case TViewableObjectID.eViewableObject_RulePermittedLayers:
+                case TViewableObjectID.eViewableObject_Rule_PermittedLayers:
                     return "RulePermittedLayers";
-                case TViewableObjectID.eViewableObject_RuleNetsToIgnore:
+                case TViewableObjectID.eViewableObject_Rule_NetsToIgnore:
                     return "RuleNetsToIgnore";
-                case TViewableObjectID.eViewableObject_RuleSignalStimulus:
+                case TViewableObjectID.eViewableObject_Rule_SignalStimulus:
                     return "RuleSignalStimulus";
-                case TViewableObjectID.eViewableObject_RuleOvershootFallingEdge:
+                case TViewableObjectID.eViewableObject_Rule_Overshoot_FallingEdge:
                     return "RuleOvershootFallingEdge";
-                case TViewableObjectID.eViewableObject_RuleOvershootRisingEdge:
+                case TViewableObjectID.eViewableObject_Rule_Overshoot_RisingEdge:
                     return "RuleOvershootRisingEdge";
-                case TViewableObjectID.eViewableObject_RuleUndershootFallingEdge:
+                case TViewableObjectID.eViewableObject_Rule_Undershoot_FallingEdge:
                     return "RuleUndershootFallingEdge";
-                case TViewableObjectID.eViewableObject_RuleUndershootRisingEdge:
+                case TViewableObjectID.eViewableObject_Rule_Undershoot_RisingEdge:
                     return "RuleUndershootRisingEdge";
-                case TViewableObjectID.eViewableObject_RuleMaxMinImpedance:
+                case TViewableObjectID.eViewableObject_Rule_MaxMinImpedance:
                     return "RuleMaxMinImpedance";
-                case TViewableObjectID.eViewableObject_RuleSignalTopValue:
+                case TViewableObjectID.eViewableObject_Rule_SignalTopValue:
                     return "RuleSignalTopValue";
-                case TViewableObjectID.eViewableObject_RuleSignalBaseValue:
+                case TViewableObjectID.eViewableObject_Rule_SignalBaseValue:
                     return "RuleSignalBaseValue";
-                case TViewableObjectID.eViewableObject_RuleFlightTimeRisingEdge:
+                case TViewableObjectID.eViewableObject_Rule_FlightTime_RisingEdge:
                     return "RuleFlightTimeRisingEdge";
-                case TViewableObjectID.eViewableObject_RuleFlightTimeFallingEdge:
+                case TViewableObjectID.eViewableObject_Rule_FlightTime_FallingEdge:
                     return "RuleFlightTimeFallingEdge";
-                case TViewableObjectID.eViewableObject_RuleLayerStack:
+                case TViewableObjectID.eViewableObject_Rule_LayerStack:
                     return "RuleLayerStack";
-                case TViewableObjectID.eViewableObject_RuleMaxSlopeRisingEdge:
+                case TViewableObjectID.eViewableObject_Rule_MaxSlope_RisingEdge:
                     return "RuleMaxSlopeRisingEdge";
-                case TViewableObjectID.eViewableObject_RuleMaxSlopeFallingEdge:
+                case TViewableObjectID.eViewableObject_Rule_MaxSlope_FallingEdge:
                     return "RuleMaxSlopeFallingEdge";
-                case TViewableObjectID.eViewableObject_RuleSupplyNets:
+                case TViewableObjectID.eViewableObject_Rule_SupplyNets:
                     return "RuleSupplyNets";
-                case TViewableObjectID.eViewableObject_RuleMaxMinHoleSize:
+                case TViewableObjectID.eViewableObject_Rule_MaxMinHoleSize:
                     return "RuleMaxMinHoleSize";
-                case TViewableObjectID.eViewableObject_RuleTestPointStyle:
+                case TViewableObjectID.eViewableObject_Rule_TestPointStyle:
                     return "RuleTestPointStyle";
-                case TViewableObjectID.eViewableObject_RuleTestPointUsage:
+                case TViewableObjectID.eViewableObject_Rule_TestPointUsage:
                     return "RuleTestPointUsage";
-                case TViewableObjectID.eViewableObject_RuleUnconnectedPin:
+                case TViewableObjectID.eViewableObject_Rule_UnconnectedPin:
                     return "RuleUnconnectedPin";
-                case TViewableObjectID.eViewableObject_RuleSMDToPlane:
+                case TViewableObjectID.eViewableObject_Rule_SMDToPlane:
                     return "RuleSMDToPlane";
-                case TViewableObjectID.eViewableObject_RuleSMDNeckDown:
+                case TViewableObjectID.eViewableObject_Rule_SMDNeckDown:
                     return "RuleSMDNeckDown";
-                case TViewableObjectID.eViewableObject_RuleLayerPair:
+                case TViewableObjectID.eViewableObject_Rule_LayerPair:
                     return "RuleLayerPair";
-                case TViewableObjectID.eViewableObject_RuleFanoutControl:
+                case TViewableObjectID.eViewableObject_Rule_FanoutControl:
                     return "RuleFanoutControl";
-                case TViewableObjectID.eViewableObject_RuleMaxMinHeight:
+                case TViewableObjectID.eViewableObject_Rule_MaxMinHeight:
                     return "RuleMaxMinHeight";
-                case TViewableObjectID.eViewableObject_RuleDifferentialPairsRouting:
+                case TViewableObjectID.eViewableObject_Rule_DifferentialPairs:
                     return "RuleDifferentialPairsRouting";
-                case TViewableObjectID.eViewableObject_RuleHoleToHoleClearance:
+                case TViewableObjectID.eViewableObject_Rule_HoleToHoleClearance:
                     return "RuleHoleToHoleClearance";
-                case TViewableObjectID.eViewableObject_RuleMinimumSolderMaskSliver:
+                case TViewableObjectID.eViewableObject_Rule_MinimumSolderMaskSliver:
                     return "RuleMinimumSolderMaskSliver";
-                case TViewableObjectID.eViewableObject_RuleSilkToSolderMaskClearance:
+                case TViewableObjectID.eViewableObject_Rule_SilkToSolderMaskClearance:
                     return "RuleSilkToSolderMaskClearance";
-                case TViewableObjectID.eViewableObject_RuleSilkToSilkClearance:
+                case TViewableObjectID.eViewableObject_Rule_SilkToSilkClearance:
                     return "RuleSilkToSilkClearance";
-                case TViewableObjectID.eViewableObject_RuleNetAntennae:
+                case TViewableObjectID.eViewableObject_Rule_NetAntennae:
                     return "RuleNetAntennae";
-                case TViewableObjectID.eViewableObject_RuleAssyTestPointStyle:
+                case TViewableObjectID.eViewableObject_Rule_AssyTestPointStyle:
                     return "RuleAssyTestPointStyle";
-                case TViewableObjectID.eViewableObject_RuleAssyTestPointUsage:
+                case TViewableObjectID.eViewableObject_Rule_AssyTestPointUsage:
                     return "RuleAssyTestPointUsage";
-                case TViewableObjectID.eViewableObject_RuleSilkToBoardRegion:
+                case TViewableObjectID.eViewableObject_Rule_SilkToBoardRegion:
                     return "RuleSilkToBoardRegion";
-                case TViewableObjectID.eViewableObject_RuleReturnPath:
+                case TViewableObjectID.eViewableObject_Rule_ReturnPath:
                     return "RuleReturnPath";
-                case TViewableObjectID.eViewableObject_RuleSMDPADEntry:
+                case TViewableObjectID.eViewableObject_Rule_SMDPADEntry:
                     return "RuleSMDPADEntry";
-                case TViewableObjectID.eViewableObject_RuleModifiedPolygon:
+                case TViewableObjectID.eViewableObject_Rule_UnpouredPolygon:
                     return "RuleModifiedPolygon";
-                case TViewableObjectID.eViewableObject_RuleBoardOutlineClearance:
+                case TViewableObjectID.eViewableObject_Rule_BoardOutlineClearance:
                     return "RuleBoardOutlineClearance";
-                case TViewableObjectID.eViewableObject_RuleBackDrilling:
+                case TViewableObjectID.eViewableObject_Rule_BackDrilling:
                     return "RuleBackDrilling";
-                case TViewableObjectID.eViewableObject_RuleCreepage:
+                case TViewableObjectID.eViewableObject_Rule_Creepage:
                     return "RuleCreepage";
                 case TViewableObjectID.eViewableObject_AngularDimension:
                     return "AngularDimension";
@@ -994,25 +991,19 @@ namespace TeldeZa.Helpers
                     return "BaselineDimension";
                 case TViewableObjectID.eViewableObject_RadialDimension:
                     return "RadialDimension";
-                case TViewableObjectID.eViewableObject_OrdinateDimension:
-                    return "OrdinateDimension";
                 case TViewableObjectID.eViewableObject_LinearDimension:
                     return "LinearDimension";
                 case TViewableObjectID.eViewableObject_LeaderDimension:
                     return "LeaderDimension";
-                case TViewableObjectID.eViewableObject_StandardDimension:
-                    return "StandardDimension";
                 case TViewableObjectID.eViewableObject_CenterDimension:
                     return "CenterDimension";
                 case TViewableObjectID.eViewableObject_LinearDiameterDimension:
                     return "LinearDiameterDimension";
                 case TViewableObjectID.eViewableObject_RadialDiameterDimension:
                     return "RadialDiameterDimension";
-                case TViewableObjectID.eViewableObject_XSignal:
-                    return "XSignal";
-                case TViewableObjectID.eViewableObject_RuleRoutingNeckDown:
+                case TViewableObjectID.eViewableObject_Rule_RoutingNeckDown:
                     return "RuleRoutingNeckDown";
-                case TViewableObjectID.eViewableObject_RuleZAxisClearance:
+                case TViewableObjectID.eViewableObject_Rule_ZAxisClearance:
                     return "RuleZAxisClearance";
                 case TViewableObjectID.eViewableObject_Wirebond:
                     return "Wirebond";
@@ -1022,17 +1013,13 @@ namespace TeldeZa.Helpers
         }
 
         /// <summary>
-        /// These clearance ids return true, and all others false.
+        /// The custom and cross-probe clearance ids this was written for are not among the host's
+        /// clearance ids, so none is skipped.
         /// </summary>
         public static bool SkipClearanceId(this TObjectClearanceId clearanceId)
         {
             switch (clearanceId)
             {
-                case TObjectClearanceId.eObjectClearance_Custom:
-                case TObjectClearanceId.eObjectClearance_Xdp_Uniconnect:
-                case TObjectClearanceId.eObjectClearance_Xdp_Routingpair:
-                case TObjectClearanceId.eObjectClearance_Xdp_RoutingFanout:
-                    return true;
                 default:
                     return false;
             }

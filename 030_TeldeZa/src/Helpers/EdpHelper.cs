@@ -404,7 +404,7 @@ namespace TeldeZa.Helpers
                 };
         }
 
-        public static IEnumerable<RT_Workspace.IVariedValueItem> GetVariedValueItems(this RT_Workspace.IParameter parameter)
+        public static IEnumerable<WS_Interfaces.IVariedValueItem> GetVariedValueItems(this RT_Workspace.IParameter parameter)
         {
             var itemCount = parameter.DM_VariedValueItemCount();
 
@@ -724,7 +724,7 @@ namespace TeldeZa.Helpers
         public static RT_PCB.TV6_Layer ToV6_Layer(this Basic.TV7_Layer layerV7)
         {
             // Convert from V7 to V6 via DEBUG method
-            return (RT_PCB.TV6_Layer)layerV7.DEBUG_V6_LAYER;
+            return (RT_PCB.TV6_Layer)layerV7.DEBUGV6LAYER;
         }
 
         public static IEnumerable<RT_PCB.IPCB_LayerStack> GetSubstacks(this RT_PCB.IPCB_Board pcbBoard)
@@ -767,16 +767,16 @@ namespace TeldeZa.Helpers
             {
                 // The multi-layer and service layers are not part of the stack iteration, so layer
                 // objects are created for them on request.
-                yield return layerStack.CreateLayer(new Basic.TV7_Layer() { ID = (uint)RT_PCB.TV6_Layer.eMultiLayer });
+                yield return layerStack.CreateLayer(new Basic.TV7_Layer() { ID = (uint)RT_PCB.TV6_Layer.eV6_MultiLayer });
             }
 
             if (includeServiceLayers)
             {
-                yield return layerStack.CreateLayer(RT_PCB.TV6_Layer.ePadHoleLayer.ToV7_Layer());
-                yield return layerStack.CreateLayer(RT_PCB.TV6_Layer.eViaHoleLayer.ToV7_Layer());
-                yield return layerStack.CreateLayer(RT_PCB.TV6_Layer.eBackGroundLayer.ToV7_Layer());
-                yield return layerStack.CreateLayer(RT_PCB.TV6_Layer.eDrillDrawing.ToV7_Layer());
-                yield return layerStack.CreateLayer(RT_PCB.TV6_Layer.eDrillGuide.ToV7_Layer());
+                yield return layerStack.CreateLayer(RT_PCB.TV6_Layer.eV6_PadHoleLayer.ToV7_Layer());
+                yield return layerStack.CreateLayer(RT_PCB.TV6_Layer.eV6_ViaHoleLayer.ToV7_Layer());
+                yield return layerStack.CreateLayer(RT_PCB.TV6_Layer.eV6_BackGroundLayer.ToV7_Layer());
+                yield return layerStack.CreateLayer(RT_PCB.TV6_Layer.eV6_DrillDrawing.ToV7_Layer());
+                yield return layerStack.CreateLayer(RT_PCB.TV6_Layer.eV6_DrillGuide.ToV7_Layer());
             }
 
             if (!includeMechanical)
@@ -1201,7 +1201,7 @@ namespace TeldeZa.Helpers
             var unionList = pcbBoard.GetUnionManager().GetAllUnions();
             for (int i = 0, count = unionList.GetCount(); i < count; i++)
             {
-                if (unionList.Get(i).GetState_Type() == RT_PCB.TUnionTypeID.eUnionType_Simple)
+                if (unionList.Get(i).GetState_Type() == RT_PCB.TUnionTypeID.eUnionTypeID_SimpleUnion)
                 {
                     yield return unionList.Get(i);
                 }
@@ -1773,65 +1773,65 @@ namespace TeldeZa.Helpers
         {
             switch (l)
             {
-                case RT_PCB.TLayerPartition.eLayerPartition_NoLayer:
+                case RT_PCB.TLayerPartition.eV7_NoLayer:
                     return "NoLayer";
-                case RT_PCB.TLayerPartition.eLayerPartition_Top:
+                case RT_PCB.TLayerPartition.eV7_TopLayer:
                     return "Top Layer";
-                case RT_PCB.TLayerPartition.eLayerPartition_InternalSignal:
+                case RT_PCB.TLayerPartition.eMidLayers:
                     return "Mid-Layer ";
-                case RT_PCB.TLayerPartition.eLayerPartition_Bottom:
+                case RT_PCB.TLayerPartition.eV7_BottomLayer:
                     return "Bottom Layer";
-                case RT_PCB.TLayerPartition.eLayerPartition_TopOverlay:
+                case RT_PCB.TLayerPartition.eV7_TopOverlay:
                     return "Top Overlay";
-                case RT_PCB.TLayerPartition.eLayerPartition_BottomOverlay:
+                case RT_PCB.TLayerPartition.eV7_BottomOverlay:
                     return "Bottom Overlay";
-                case RT_PCB.TLayerPartition.eLayerPartition_TopPaste:
+                case RT_PCB.TLayerPartition.eV7_TopPaste:
                     return "Top Paste";
-                case RT_PCB.TLayerPartition.eLayerPartition_BottomPaste:
+                case RT_PCB.TLayerPartition.eV7_BottomPaste:
                     return "Bottom Paste";
-                case RT_PCB.TLayerPartition.eLayerPartition_TopSolder:
+                case RT_PCB.TLayerPartition.eV7_TopSolder:
                     return "Top Solder";
-                case RT_PCB.TLayerPartition.eLayerPartition_BottomSolder:
+                case RT_PCB.TLayerPartition.eV7_BottomSolder:
                     return "Bottom Solder";
-                case RT_PCB.TLayerPartition.eLayerPartition_InternalPlane:
+                case RT_PCB.TLayerPartition.eInternalPlaneLayers:
                     return "Internal Plane";
-                case RT_PCB.TLayerPartition.eLayerPartition_DrillGuide:
+                case RT_PCB.TLayerPartition.eV7_DrillGuide:
                     return "Drill Guide";
-                case RT_PCB.TLayerPartition.eLayerPartition_KeepOut:
+                case RT_PCB.TLayerPartition.eV7_KeepOutLayer:
                     return "Keep-Out Layer";
-                case RT_PCB.TLayerPartition.eLayerPartition_Mechanical:
+                case RT_PCB.TLayerPartition.eMechanicalLayers:
                     return "Mechanical ";
-                case RT_PCB.TLayerPartition.eLayerPartition_DrillDrawing:
+                case RT_PCB.TLayerPartition.eV7_DrillDrawing:
                     return "Drill Drawing";
-                case RT_PCB.TLayerPartition.eLayerPartition_MultiLayer:
+                case RT_PCB.TLayerPartition.eV7_MultiLayer:
                     return "Multi-Layer";
-                case RT_PCB.TLayerPartition.eLayerPartition_Connections:
+                case RT_PCB.TLayerPartition.eV7_ConnectLayer:
                     return "Connections";
-                case RT_PCB.TLayerPartition.eLayerPartition_Background:
+                case RT_PCB.TLayerPartition.eV7_BackGroundLayer:
                     return "Background";
-                case RT_PCB.TLayerPartition.eLayerPartition_DRCError:
+                case RT_PCB.TLayerPartition.eV7_DRCErrorLayer:
                     return "DRC Error Markers";
-                case RT_PCB.TLayerPartition.eLayerPartition_DRCDetail:
+                case RT_PCB.TLayerPartition.eV7_DRCDetailLayer:
                     return "DRC Detail Markers";
-                case RT_PCB.TLayerPartition.eLayerPartition_Selections:
+                case RT_PCB.TLayerPartition.eV7_HighlightLayer:
                     return "Selections";
-                case RT_PCB.TLayerPartition.eLayerPartition_VisibleGrid1:
+                case RT_PCB.TLayerPartition.eV7_GridColor1:
                     return "Visible Grid 1";
-                case RT_PCB.TLayerPartition.eLayerPartition_VisibleGrid2:
+                case RT_PCB.TLayerPartition.eV7_GridColor10:
                     return "Visible Grid 2";
-                case RT_PCB.TLayerPartition.eLayerPartition_PadHoles:
+                case RT_PCB.TLayerPartition.eV7_PadHoleLayer:
                     return "Pad Holes";
-                case RT_PCB.TLayerPartition.eLayerPartition_ViaHoles:
+                case RT_PCB.TLayerPartition.eV7_ViaHoleLayer:
                     return "Via Holes";
-                case RT_PCB.TLayerPartition.eLayerPartition_TopPadMaster:
+                case RT_PCB.TLayerPartition.eV7_TopPadMasterPlot:
                     return "Top Pad Master";
-                case RT_PCB.TLayerPartition.eLayerPartition_BottomPadMaster:
+                case RT_PCB.TLayerPartition.eV7_BottomPadMasterPlot:
                     return "Bottom Pad Master";
-                case RT_PCB.TLayerPartition.eLayerPartition_Dielectric:
+                case RT_PCB.TLayerPartition.eMidDielectricLayers:
                     return "Dielectric ";
-                case RT_PCB.TLayerPartition.eLayerPartition_TopCoverlay:
+                case RT_PCB.TLayerPartition.eTopCoverlayOutlineLayers:
                     return "Top Coverlay ";
-                case RT_PCB.TLayerPartition.eLayerPartition_BottomCoverlay:
+                case RT_PCB.TLayerPartition.eBottomCoverlayOutlineLayers:
                     return "Bottom Coverlay ";
                 default:
                     throw new Exception($"Unknown layer partition {l}");
@@ -1880,21 +1880,21 @@ namespace TeldeZa.Helpers
 
         private static readonly RT_PCB.TV6_Layer[] V6NonEditableLayers = new[]
         {
-            RT_PCB.TV6_Layer.eDrillDrawing,
-            RT_PCB.TV6_Layer.eConnectLayer,
-            RT_PCB.TV6_Layer.eBackGroundLayer,
-            RT_PCB.TV6_Layer.eDRCErrorLayer,
-            RT_PCB.TV6_Layer.eHighlightLayer,
-            RT_PCB.TV6_Layer.eGridColor1,
-            RT_PCB.TV6_Layer.eGridColor10,
-            RT_PCB.TV6_Layer.ePadHoleLayer,
-            RT_PCB.TV6_Layer.eViaHoleLayer
+            RT_PCB.TV6_Layer.eV6_DrillDrawing,
+            RT_PCB.TV6_Layer.eV6_ConnectLayer,
+            RT_PCB.TV6_Layer.eV6_BackGroundLayer,
+            RT_PCB.TV6_Layer.eV6_DRCErrorLayer,
+            RT_PCB.TV6_Layer.eV6_HighlightLayer,
+            RT_PCB.TV6_Layer.eV6_GridColor1,
+            RT_PCB.TV6_Layer.eV6_GridColor10,
+            RT_PCB.TV6_Layer.eV6_PadHoleLayer,
+            RT_PCB.TV6_Layer.eV6_ViaHoleLayer
         };
 
         private static readonly RT_PCB.TV6_Layer[] V6PasteLayers = new[]
         {
-            RT_PCB.TV6_Layer.eTopPaste,
-            RT_PCB.TV6_Layer.eBottomPaste
+            RT_PCB.TV6_Layer.eV6_TopPaste,
+            RT_PCB.TV6_Layer.eV6_BottomPaste
         };
 
         public static void IterateNonEditableLayers(Action<Basic.TV7_Layer> layerCallback)
@@ -1905,8 +1905,8 @@ namespace TeldeZa.Helpers
             }
             // The pad master layers have no V6 equivalent, so they are built from their partitions
             // directly.
-            layerCallback(new PCB.V7_Layer(RT_PCB.TLayerPartition.eLayerPartition_TopPadMaster).Data);
-            layerCallback(new PCB.V7_Layer(RT_PCB.TLayerPartition.eLayerPartition_BottomPadMaster).Data);
+            layerCallback(new PCB.V7_Layer(RT_PCB.TLayerPartition.eV7_TopPadMasterPlot).Data);
+            layerCallback(new PCB.V7_Layer(RT_PCB.TLayerPartition.eV7_BottomPadMasterPlot).Data);
         }
 
         public static void IterateElectricalLayers(Action<Basic.TV7_Layer> layerCallback)
@@ -2076,44 +2076,44 @@ namespace TeldeZa.Helpers
         /// </summary>
         private static HashSet<RT_PCB.TViewableObjectID> primsWithLayer = new HashSet<RT_PCB.TViewableObjectID>()
         {
-            RT_PCB.TViewableObjectID.eViewableObjectTrack,
-            RT_PCB.TViewableObjectID.eViewableObjectArc,
-            RT_PCB.TViewableObjectID.eViewableObjectPad,
-            RT_PCB.TViewableObjectID.eViewableObjectVia,
-            RT_PCB.TViewableObjectID.eViewableObjectText,
-            RT_PCB.TViewableObjectID.eViewableObjectBoardOutline,
-            RT_PCB.TViewableObjectID.eViewableObjectFill,
-            RT_PCB.TViewableObjectID.eViewableObjectConnection,
-            RT_PCB.TViewableObjectID.eViewableObjectComponent,
-            RT_PCB.TViewableObjectID.eViewableObjectRegion,
-            RT_PCB.TViewableObjectID.eViewableObjectComponentBody,
-            RT_PCB.TViewableObjectID.eViewableObjectPoly,
-            RT_PCB.TViewableObjectID.eViewableObjectPolygonCutout,
-            RT_PCB.TViewableObjectID.eViewableObjectDimensionAngular,
-            RT_PCB.TViewableObjectID.eViewableObjectDimensionBaseline,
-            RT_PCB.TViewableObjectID.eViewableObjectDimensionCenter,
-            RT_PCB.TViewableObjectID.eViewableObjectDimensionDatum,
-            RT_PCB.TViewableObjectID.eViewableObjectDimensionLeader,
-            RT_PCB.TViewableObjectID.eViewableObjectDimensionLinear,
-            RT_PCB.TViewableObjectID.eViewableObjectDimensionLinearDiameter,
-            RT_PCB.TViewableObjectID.eViewableObjectDimensionOriginal,
-            RT_PCB.TViewableObjectID.eViewableObjectDimensionRadialDiameter,
-            RT_PCB.TViewableObjectID.eViewableObjectDimensionRadial,
-            RT_PCB.TViewableObjectID.eViewableObjectSAFill,
-            RT_PCB.TViewableObjectID.eViewableObjectSlot,
-            RT_PCB.TViewableObjectID.eViewableObjectCoordinate,
-            RT_PCB.TViewableObjectID.eViewableObjectArcByCenter,
-            RT_PCB.TViewableObjectID.eViewableObjectArcByEdge,
-            RT_PCB.TViewableObjectID.eViewableObjectCoordinateLinear,
-            RT_PCB.TViewableObjectID.eViewableObjectCoordinateRadial,
-            RT_PCB.TViewableObjectID.eViewableObjectDimensionAligned
+            RT_PCB.TViewableObjectID.eViewableObject_Track,
+            RT_PCB.TViewableObjectID.eViewableObject_Arc,
+            RT_PCB.TViewableObjectID.eViewableObject_Pad,
+            RT_PCB.TViewableObjectID.eViewableObject_Via,
+            RT_PCB.TViewableObjectID.eViewableObject_Text,
+            RT_PCB.TViewableObjectID.eViewableObject_BoardOutline,
+            RT_PCB.TViewableObjectID.eViewableObject_Fill,
+            RT_PCB.TViewableObjectID.eViewableObject_Connection,
+            RT_PCB.TViewableObjectID.eViewableObject_Component,
+            RT_PCB.TViewableObjectID.eViewableObject_Region,
+            RT_PCB.TViewableObjectID.eViewableObject_ComponentBody,
+            RT_PCB.TViewableObjectID.eViewableObject_Poly,
+            RT_PCB.TViewableObjectID.eViewableObject_Region,
+            RT_PCB.TViewableObjectID.eViewableObject_AngularDimension,
+            RT_PCB.TViewableObjectID.eViewableObject_BaselineDimension,
+            RT_PCB.TViewableObjectID.eViewableObject_CenterDimension,
+            RT_PCB.TViewableObjectID.eViewableObject_DatumDimension,
+            RT_PCB.TViewableObjectID.eViewableObject_LeaderDimension,
+            RT_PCB.TViewableObjectID.eViewableObject_LinearDimension,
+            RT_PCB.TViewableObjectID.eViewableObject_LinearDiameterDimension,
+            RT_PCB.TViewableObjectID.eViewableObject_OriginalDimension,
+            RT_PCB.TViewableObjectID.eViewableObject_RadialDiameterDimension,
+            RT_PCB.TViewableObjectID.eViewableObject_RadialDimension,
+            RT_PCB.TViewableObjectID.eViewableObject_Fill,
+            RT_PCB.TViewableObjectID.eViewableObject_Pad,
+            RT_PCB.TViewableObjectID.eViewableObject_Coordinate,
+            RT_PCB.TViewableObjectID.eViewableObject_Arc,
+            RT_PCB.TViewableObjectID.eViewableObject_Arc,
+            RT_PCB.TViewableObjectID.eViewableObject_Coordinate,
+            RT_PCB.TViewableObjectID.eViewableObject_Coordinate,
+            RT_PCB.TViewableObjectID.eViewableObject_LinearDimension
         };
 
         public static Basic.TV7_Layer GetPrimitiveLayer(this RT_PCB.IPCB_Primitive pcbPrim)
         {
             if (!primsWithLayer.Contains(pcbPrim.GetState_ViewableObjectID()))
             {
-                return new PCB.V7_Layer(RT_PCB.TV6_Layer.eNoLayer).Data;
+                return new PCB.V7_Layer(RT_PCB.TV6_Layer.eV6_NoLayer).Data;
             }
             return pcbPrim.GetState_V7Layer();
         }
@@ -2125,7 +2125,7 @@ namespace TeldeZa.Helpers
         public static string GetPrimitiveLayerName(this RT_PCB.IPCB_Primitive pcbPrim)
         {
             var primLayer = pcbPrim.GetPrimitiveLayer();
-            if (primLayer.ID == (uint)RT_PCB.TV6_Layer.eNoLayer)
+            if (primLayer.ID == (uint)RT_PCB.TV6_Layer.eV6_NoLayer)
             {
                 return null;
             }
@@ -2162,13 +2162,13 @@ namespace TeldeZa.Helpers
             {
                 // ePlaneMechanical is the default for primitives whose mechanical kind cannot be
                 // looked up.
-                return RT_PCB.TMechanicalLayerKind.ePlaneMechanical;
+                return RT_PCB.TMechanicalLayerKind.mlUndefined;
             }
 
             var pcbMechanicalLayer = pcbBoard.GetState_LayerStack().LayerObject(layerV7.Data) as RT_PCB.IPCB_MechanicalLayer;
             if (pcbMechanicalLayer == null)
             {
-                return RT_PCB.TMechanicalLayerKind.ePlaneMechanical;
+                return RT_PCB.TMechanicalLayerKind.mlUndefined;
             }
 
             return pcbMechanicalLayer.GetState_Kind();
@@ -2180,8 +2180,8 @@ namespace TeldeZa.Helpers
         public static bool IsDiePad(this RT_PCB.IPCB_Pad pcbPad)
         {
             var kind = pcbPad.GetMechanicalLayerKind();
-            return kind == RT_PCB.TMechanicalLayerKind.eAssemblyTestPointTopKind ||
-                   kind == RT_PCB.TMechanicalLayerKind.eAssemblyTestPointBottomKind;
+            return kind == RT_PCB.TMechanicalLayerKind.mlDiePadsTop ||
+                   kind == RT_PCB.TMechanicalLayerKind.mlDiePadsBottom;
         }
 
         // PIP/DSN
@@ -2326,7 +2326,7 @@ namespace TeldeZa.Helpers
             }
 
             pcbParamProvider.SwitchToCurrentVariant();
-            pcbParamProvider.SwitchAppurtenance(RT_PCB.TParameterAppurtenance.eFootprintDefinition);
+            pcbParamProvider.SwitchAppurtenance(RT_PCB.TParameterAppurtenance.paFootprint);
 
             var parameters = pcbParamProvider.ExportToList();
             for (int i = 0, count = parameters.GetCount(); i < count; i++)
@@ -2512,15 +2512,15 @@ namespace TeldeZa.Helpers
         {
             switch (matrixItemType)
             {
-                case RT_PCB.TMatrixItemType.MatrixItem_None:
+                case RT_PCB.TMatrixItemType.mtNone:
                     return string.Empty;
-                case RT_PCB.TMatrixItemType.MatrixItem_Net:
+                case RT_PCB.TMatrixItemType.mtNet:
                     return "Net";
-                case RT_PCB.TMatrixItemType.MatrixItem_NetClass:
+                case RT_PCB.TMatrixItemType.mtNetClass:
                     return "Net Class";
-                case RT_PCB.TMatrixItemType.MatrixItem_DifferentialPair:
+                case RT_PCB.TMatrixItemType.mtDiffPair:
                     return "Differential Pair";
-                case RT_PCB.TMatrixItemType.MatrixItem_DifferentialPairClass:
+                case RT_PCB.TMatrixItemType.mtDiffPairClass:
                     return "Differential Pair Class";
                 default:
                     return "Unknown";
@@ -2534,11 +2534,11 @@ namespace TeldeZa.Helpers
         {
             switch (layerInfoKey.LayerType)
             {
-                case RT_PCB.TGapByLayerLayerEnum.SingleLayer:
+                case RT_PCB.TGapByLayerLayerEnum.eSpecificLayer:
                     return layerInfoKey.Layer.ToStringShort();
-                case RT_PCB.TGapByLayerLayerEnum.OuterLayer:
+                case RT_PCB.TGapByLayerLayerEnum.eOuterLayers:
                     return "Outer Layers";
-                case RT_PCB.TGapByLayerLayerEnum.InnerLayer:
+                case RT_PCB.TGapByLayerLayerEnum.eInnerLayers:
                     return "Inner Layers";
                 default:
                     return "Unknown";

@@ -71,7 +71,7 @@ public static class LsmHelper
         // Returns the first stack whose type is regular. If there is none, it throws
         // ArgumentNullException with the message passed as the parameter name.
         ILsmSdkLayerStack? lsmStack = GetLayerStacks(lsmDoc).ToList()
-            .Find(s => s.GetState_Type() == TLayerStackType.eLayerStack_Regular);
+            .Find(s => s.GetState_Type() == TLayerStackType.eBoardLayerStack);
 
         if (lsmStack is null)
             throw new ArgumentNullException("Main layer stack not found");
@@ -139,8 +139,8 @@ public static class LsmHelper
             // single-layer micro-via span in a regular stack. A span of that type at any other
             // position is always returned.
             bool isDefaultViaSpan = j == 0 &&
-                vSpan.GetState_Type() == TLsmSdkViaSpanType.eViaSpanType_SingleLayerMicroViaSpan &&
-                stack.GetState_Type() == RT_PCB.TLayerStackType.eLayerStack_Regular;
+                vSpan.GetState_Type() == TLsmSdkViaSpanType.LsmViaSpanType_StackedMicroVia &&
+                stack.GetState_Type() == RT_PCB.TLayerStackType.eBoardLayerStack;
 
             if (skipDefault && isDefaultViaSpan)
                 continue;
@@ -304,11 +304,11 @@ public static class LsmHelper
     {
         return lsmSdkLengthUnit switch
         {
-            TLsmSdkLengthUnit.eLsmSdkLength_Mil => "mil",
-            TLsmSdkLengthUnit.eLsmSdkLength_Inch => "inch",
-            TLsmSdkLengthUnit.eLsmSdkLength_Millimeter => "mm",
-            TLsmSdkLengthUnit.eLsmSdkLength_Centimeter => "cm",
-            TLsmSdkLengthUnit.eLsmSdkLength_Meter => "m",
+            TLsmSdkLengthUnit.LsmSdkLengthUnit_Mil => "mil",
+            TLsmSdkLengthUnit.LsmSdkLengthUnit_Inch => "inch",
+            TLsmSdkLengthUnit.LsmSdkLengthUnit_Millimeter => "mm",
+            TLsmSdkLengthUnit.LsmSdkLengthUnit_Centimeter => "cm",
+            TLsmSdkLengthUnit.LsmSdkLengthUnit_Meter => "m",
             _ => string.Empty,
         };
     }
@@ -317,13 +317,13 @@ public static class LsmHelper
     {
         return lsmSdkMassUnit switch
         {
-            TLsmSdkMassUnit.eLsmSdkMass_Gram => "g",
-            TLsmSdkMassUnit.eLsmSdkMass_Kilogram => "kg",
-            TLsmSdkMassUnit.eLsmSdkMass_Pound => "lb",
-            TLsmSdkMassUnit.eLsmSdkMass_Ounce => "oz",
-            TLsmSdkMassUnit.eLsmSdkMass_Milligram => "mg",
-            TLsmSdkMassUnit.eLsmSdkMass_Microgram => "ug",
-            TLsmSdkMassUnit.eLsmSdkMass_Nanogram => "ng",
+            TLsmSdkMassUnit.LsmSdkMassUnit_Gram => "g",
+            TLsmSdkMassUnit.LsmSdkMassUnit_Kilogram => "kg",
+            TLsmSdkMassUnit.LsmSdkMassUnit_Pound => "lb",
+            TLsmSdkMassUnit.LsmSdkMassUnit_Ounce => "oz",
+            TLsmSdkMassUnit.LsmSdkMassUnit_Milligram => "mg",
+            TLsmSdkMassUnit.LsmSdkMassUnit_Microgram => "ug",
+            TLsmSdkMassUnit.LsmSdkMassUnit_Nanogram => "ng",
             _ => string.Empty,
         };
     }
@@ -437,9 +437,9 @@ public static class LsmHelper
         {
             switch ((pcbLayer as IPCB_DielectricLayer)!.GetState_DielectricType())
             {
-                case TDielectricType.eDielectricType_Core:
+                case TDielectricType.eCore:
                     return "{136C62EF-1FA6-4897-AE71-7E797B632B92}";
-                case TDielectricType.eDielectricType_Prepreg:
+                case TDielectricType.ePrePreg:
                     return "{1A79611A-039D-4D40-A204-53C26C50F8B5}";
                 default:
                     return "{56EB1CA5-014A-4387-A43E-1485F44F081E}";
@@ -498,7 +498,7 @@ public static class LsmHelper
         var layerMapping = new Dictionary<ILsmSdkLayer2, TV7_Layer>();
         var layers = layerStack.GetLayers();
 
-        TV6_Layer v6Layer = TV6_Layer.eNoLayer;
+        TV6_Layer v6Layer = TV6_Layer.eV6_NoLayer;
 
         // Signal layers
         var signalLayers = layers.Where(l =>
@@ -507,11 +507,11 @@ public static class LsmHelper
         for (int i = 0; i < signalLayers.Count; i++)
         {
             if (i == 0)
-                v6Layer = TV6_Layer.eTopLayer;
+                v6Layer = TV6_Layer.eV6_TopLayer;
             else if (i == signalLayers.Count - 1)
-                v6Layer = TV6_Layer.eBottomLayer;
+                v6Layer = TV6_Layer.eV6_BottomLayer;
             else
-                v6Layer = i - 1 < 29 ? (TV6_Layer)(2 + (i - 1)) : TV6_Layer.eMidLayer30;
+                v6Layer = i - 1 < 29 ? (TV6_Layer)(2 + (i - 1)) : TV6_Layer.eV6_MidLayer30;
 
             // Signal layers are numbered in stack order: the first becomes the top layer, the last
             // the bottom layer, and the ones between take the mid-layer ids from value 2 upward.
@@ -531,7 +531,7 @@ public static class LsmHelper
             // Plane layers take enum values from 39 upward, one per plane, and every plane after
             // the 15th is clamped to eInternalPlane16. For example, index 0 maps to 39 and index
             // 14 to 53.
-            v6Layer = i < 15 ? (TV6_Layer)(39 + i) : TV6_Layer.eInternalPlane16;
+            v6Layer = i < 15 ? (TV6_Layer)(39 + i) : TV6_Layer.eV6_InternalPlane16;
             layerMapping.Add(planeLayers[i], v6Layer.ToV7_Layer());
         }
 
@@ -545,7 +545,7 @@ public static class LsmHelper
             // Only the first solder mask maps to the top solder layer, and every later one maps to
             // the bottom solder layer. With three or more masks, two layers therefore share
             // eBottomSolder.
-            v6Layer = i == 0 ? TV6_Layer.eTopSolder : TV6_Layer.eBottomSolder;
+            v6Layer = i == 0 ? TV6_Layer.eV6_TopSolder : TV6_Layer.eV6_BottomSolder;
             layerMapping.Add(solderMasks[i], v6Layer.ToV7_Layer());
         }
 
@@ -557,7 +557,7 @@ public static class LsmHelper
         for (int i = 0; i < overlays.Count; i++)
         {
             // Overlays follow the same first-is-top, rest-are-bottom rule as the solder masks.
-            v6Layer = i == 0 ? TV6_Layer.eTopOverlay : TV6_Layer.eBottomOverlay;
+            v6Layer = i == 0 ? TV6_Layer.eV6_TopOverlay : TV6_Layer.eV6_BottomOverlay;
             layerMapping.Add(overlays[i], v6Layer.ToV7_Layer());
         }
 
@@ -579,7 +579,7 @@ public static class LsmHelper
         foreach (var layer in layers)
         {
             if (!layerMapping.ContainsKey(layer))
-                layerMapping.Add(layer, TV6_Layer.eNoLayer.ToV7_Layer());
+                layerMapping.Add(layer, TV6_Layer.eV6_NoLayer.ToV7_Layer());
         }
 
         return layerMapping;
@@ -589,13 +589,13 @@ public static class LsmHelper
     {
         switch (drillType)
         {
-            case TDrillLayerPairType.eDrillLayerPair_Blind:
-                return TLsmSdkViaSpanType.eViaSpanType_BlindOrBuriedViaSpan;
+            case TDrillLayerPairType.BlindVia:
+                return TLsmSdkViaSpanType.LsmViaSpanType_BlindVia;
 
             default:
                 // Every drill pair type other than blind maps to the single-layer micro-via span
                 // type.
-                return TLsmSdkViaSpanType.eViaSpanType_SingleLayerMicroViaSpan;
+                return TLsmSdkViaSpanType.LsmViaSpanType_StackedMicroVia;
         }
     }
 }

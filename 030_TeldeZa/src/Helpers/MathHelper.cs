@@ -3,6 +3,7 @@ using System.Globalization;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using TeldeZa.Contracts;
+using EDP;
 using Melnotro.Dxp.Classes;
 using Newtonsoft.Json;
 using RT_Comparison.Interfaces;
@@ -25,31 +26,34 @@ public static class MathHelper
     public static double MilToMillimeters(double v) => v * 0.0254d;
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static double MillimetersToMil(double v) => v / 0.0254d;
+    public static double MillimetersToMil(this double v) => v / 0.0254d;
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static double MilToCentimeters(double v) => MilToMillimeters(v) / 10d;
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static double CentimetersToMil(double v) => MillimetersToMil(v * 10d);
+    public static double CentimetersToMil(this double v) => MillimetersToMil(v * 10d);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static double MilToMeters(double v) => MilToMillimeters(v) / 1000d;
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static double MetersToMil(double v) => MillimetersToMil(v * 1000d); 
+    public static double MetersToMil(this double v) => MillimetersToMil(v * 1000d); 
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static double MilToInch(double v) => v / 1000d;
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static double InchToMil(double v) => v * 1000d;
+    public static double InchToMil(this double v) => v * 1000d;
 
     /// <summary>
     /// 10,000 coordinate units make one mil, so 1 inch is 10,000,000 coords.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static double CoordToMil(double v) => v / 10000.0d;
+    public static double CoordToMil(this double v) => v / 10000.0d;
+
+    [MethodImpl(MethodImplOptions.AggressiveInlining)]
+    public static double CoordToMil(this int v) => CoordToMil((double)v);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static double CoordToInch(double v) => v / 10000000.0d;
@@ -58,7 +62,7 @@ public static class MathHelper
     /// Rounds to the nearest whole coord. Values beyond about ±214,748 mil do not fit in int.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static int MilToCoord(double v) => (int)Math.Round(v * 10000.0d);
+    public static int MilToCoord(this double v) => (int)Math.Round(v * 10000.0d);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static double CoordToMillimeters(double v) => CoordToMil(v) * 0.0254d;
@@ -93,37 +97,37 @@ public static class MathHelper
     /// factor.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static double GramToOunce(double v) => v / 28.3495d;
+    public static double GramToOunce(this double v) => v / 28.3495d;
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static double OunceToGram(double v) => v * 28.3495d;
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static double PoundToOunce(double v) => v * 16.0d;
+    public static double PoundToOunce(this double v) => v * 16.0d;
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static double OunceToPound(double v) => v / 16.0d;
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static double KilogramToOunce(double v) => GramToOunce(v * 1000.0d);
+    public static double KilogramToOunce(this double v) => GramToOunce(v * 1000.0d);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static double OunceToKilogram(double v) => OunceToGram(v) / 1000.0d;
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static double MilligramToOunce(double v) => GramToOunce(v / 1000.0d);
+    public static double MilligramToOunce(this double v) => GramToOunce(v / 1000.0d);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static double OunceToMilligram(double v) => OunceToGram(v) * 1000.0d;
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static double MicrogramToOunce(double v) => GramToOunce(v / 1000000.0d);
+    public static double MicrogramToOunce(this double v) => GramToOunce(v / 1000000.0d);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static double OunceToMicrogram(double v) => OunceToGram(v) * 1000000.0d;
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static double NanogramToOunce(double v) => GramToOunce(v / 1000000000.0d);
+    public static double NanogramToOunce(this double v) => GramToOunce(v / 1000000000.0d);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static double OunceToNanogram(double v) => OunceToGram(v) * 1000000000.0d;
@@ -224,15 +228,15 @@ public static class MathHelper
     {
         switch (unit)
         {
-            case TLsmSdkLengthUnit.eLsm_LengthMil:
+            case TLsmSdkLengthUnit.LsmSdkLengthUnit_Mil:
                 return value;
-            case TLsmSdkLengthUnit.eLsm_LengthInch:
+            case TLsmSdkLengthUnit.LsmSdkLengthUnit_Inch:
                 return InchToMil(value);
-            case TLsmSdkLengthUnit.eLsm_LengthMillimiter:
+            case TLsmSdkLengthUnit.LsmSdkLengthUnit_Millimeter:
                 return MillimetersToMil(value);
-            case TLsmSdkLengthUnit.eLsm_LengthCentimiter:
+            case TLsmSdkLengthUnit.LsmSdkLengthUnit_Centimeter:
                 return CentimetersToMil(value);
-            case TLsmSdkLengthUnit.eLsm_LengthMeter:
+            case TLsmSdkLengthUnit.LsmSdkLengthUnit_Meter:
                 return MetersToMil(value);
             default:
                 return value;
@@ -246,19 +250,19 @@ public static class MathHelper
     {
         switch (unit)
         {
-            case TLsmSdkMassUnit.eLsm_MassGram:
+            case TLsmSdkMassUnit.LsmSdkMassUnit_Gram:
                 return GramToOunce(value);
-            case TLsmSdkMassUnit.eLsm_MassKilogram:
+            case TLsmSdkMassUnit.LsmSdkMassUnit_Kilogram:
                 return KilogramToOunce(value);
-            case TLsmSdkMassUnit.eLsm_MassPound:
+            case TLsmSdkMassUnit.LsmSdkMassUnit_Pound:
                 return PoundToOunce(value);
-            case TLsmSdkMassUnit.eLsm_MassOunce:
+            case TLsmSdkMassUnit.LsmSdkMassUnit_Ounce:
                 return value;
-            case TLsmSdkMassUnit.eLsm_MassMilligram:
+            case TLsmSdkMassUnit.LsmSdkMassUnit_Milligram:
                 return MilligramToOunce(value);
-            case TLsmSdkMassUnit.eLsm_MassMicrogram:
+            case TLsmSdkMassUnit.LsmSdkMassUnit_Microgram:
                 return MicrogramToOunce(value);
-            case TLsmSdkMassUnit.eLsm_MassNanogram:
+            case TLsmSdkMassUnit.LsmSdkMassUnit_Nanogram:
                 return NanogramToOunce(value);
             default:
                 return value;
@@ -473,7 +477,7 @@ public static class MathHelper
         return tmpVector;
     }
 
-    public static double ToRadians(double angleDeg) => angleDeg * Math.PI / 180.0d;
+    public static double ToRadians(this double angleDeg) => angleDeg * Math.PI / 180.0d;
 
     public static double ToDegrees(double angleRad) => angleRad * 180.0d / Math.PI;
 

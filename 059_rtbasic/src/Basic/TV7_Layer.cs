@@ -24,6 +24,12 @@ namespace Basic
         [FieldOffset(0)]
         public byte Species;
 
+        /// <summary>
+        /// The same byte as Species: the layer in the old numbering, where Flags is 0.
+        /// </summary>
+        [FieldOffset(0)]
+        public byte DEBUGV6LAYER;
+
         [FieldOffset(2)]
         public ushort Flags;
 

@@ -9,9 +9,28 @@ namespace PCB
     /// </summary>
     public class V7_Layer : V7_LayerBase, IV7_Layer
     {
+        public V7_Layer()
+            : base(default)
+        {
+        }
+
         public V7_Layer(TV7_Layer value)
             : base(value)
         {
+        }
+
+        public V7_Layer(TLayerPartition value)
+            : base((TV7_LayerWrapper)value)
+        {
+        }
+
+        /// <summary>
+        /// The layer ID, set to make the layer of that ID.
+        /// </summary>
+        public new uint ID
+        {
+            get => Data.ID;
+            set => Data.ID = value;
         }
 
         /// <summary>
@@ -40,6 +59,19 @@ namespace PCB
 
         public bool IsMultiLayer() => ((TV7_LayerWrapper)Data).IsMultiLayer();
 
+        public bool IsSignalLayer() => ((TV7_LayerWrapper)Data).IsSignalLayer();
+
+        public bool IsOverlayLayer() => ((TV7_LayerWrapper)Data).IsOverlayLayer();
+
+        public bool IsPasteMaskLayer() => ((TV7_LayerWrapper)Data).IsPasteMaskLayer();
+
+        public bool IsMechanicalLayer() => ((TV7_LayerWrapper)Data).IsMechanicalLayer();
+
+        /// <summary>
+        /// The short name of the layer a layer constant stands for.
+        /// </summary>
+        public string LayerConstantToString(TLayerConstant value) => ((TV7_LayerWrapper)value).ToConciseString();
+
         /// <summary>
         /// The layer of the newer numbering that stands for a layer of the older one; an old layer
         /// the newer numbering does not know becomes NoLayer.
@@ -50,7 +82,7 @@ namespace PCB
         /// The name of the given layer built from the names the two functions give its partition and
         /// its family, as TV7_LayerWrapper.LayerToString builds it.
         /// </summary>
-        public string LayerToString(V7_Layer l, TLayerPartitionToStringFunction baseNames, TLayerConstantToStringFunction familyNames) => TV7_LayerWrapper.LayerToString(l.Data, baseNames, familyNames);
+        public static string LayerToString(V7_Layer l, TLayerPartitionToStringFunction baseNames, TLayerConstantToStringFunction familyNames) => TV7_LayerWrapper.LayerToString(l.Data, baseNames, familyNames);
 
         /// <summary>
         /// The layer's short name, as TV7_LayerWrapper.ToConciseString gives it.

@@ -9,5 +9,7 @@ namespace PCBInterfaces
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IPCBDocumentInterface
     {
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IPCB_Board2 GetIBoard();
     }
 }

@@ -46,5 +46,9 @@ namespace RT_IntegratedLibrary
         [return: MarshalAs(UnmanagedType.Interface)]
         IDatabaseLibDocument GetAvailableDBLibDocAtPath([In, MarshalAs(UnmanagedType.BStr)] string argLibraryPath);
         void CreateIntegratedLibrary([In, MarshalAs(UnmanagedType.Interface)] RT_Workspace.IProject argProject, [In, MarshalAs(UnmanagedType.BStr)] string argOutputPath, [MarshalAs(UnmanagedType.I1)] bool argOpenOutputs);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string FindDatafileEntityLibraryPath(RT_Library.TLibIdentifierKind argLibIdentifierKind, [In, MarshalAs(UnmanagedType.BStr)] string argLibraryIdentifier, [In, MarshalAs(UnmanagedType.BStr)] string argEntityName, [In, MarshalAs(UnmanagedType.BStr)] string argDatafileKind);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string FindDatafileEntitySourceLibraryPath(RT_Library.TLibIdentifierKind argLibIdentifierKind, [In, MarshalAs(UnmanagedType.BStr)] string argLibraryIdentifier, [In, MarshalAs(UnmanagedType.BStr)] string argEntityName, [In, MarshalAs(UnmanagedType.BStr)] string argDatafileKind);
     }
 }

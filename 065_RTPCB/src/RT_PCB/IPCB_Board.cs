@@ -143,6 +143,9 @@ namespace RT_PCB
         int GetState_ComponentNetCount();
 
         [return: MarshalAs(UnmanagedType.Interface)]
+        IPCB_ComponentNet GetState_ComponentNet(int argIndex);
+
+        [return: MarshalAs(UnmanagedType.Interface)]
         IPCB_PinPairsManager GetState_PinPairsManager();
 
         [return: MarshalAs(UnmanagedType.Interface)]
@@ -222,5 +225,8 @@ namespace RT_PCB
 
         [return: MarshalAs(UnmanagedType.I1)]
         bool ViaHasConnectionOnLayer([MarshalAs(UnmanagedType.Interface)] IPCB_Via argVia, TV7_Layer argLayer);
+
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IPCB_SignalLayerSet GetState_CurrentSignalLayerSet();
     }
 }

@@ -8,5 +8,8 @@ namespace RT_PCB
     {
         [return: MarshalAs(UnmanagedType.Interface)]
         IPCB_PrimitiveList GetSimplestPath([MarshalAs(UnmanagedType.Interface)] IPCB_Pad argPad1, [MarshalAs(UnmanagedType.Interface)] IPCB_Pad argPad2);
+
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IPCB_PrimitiveLists GetConnectedPrimitives();
     }
 }

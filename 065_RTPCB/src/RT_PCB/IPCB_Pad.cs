@@ -150,5 +150,8 @@ namespace RT_PCB
         Basic.TCoordRect BoundingRectangleOnLayer(TV6_Layer argLayer);
 
         void RotateAroundXY(int argX, int argY, double argngle);
+
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IPCB_PadPolygons GetState_Polygons(byte argLayers, TViewInSetFlag argViews);
     }
 }

@@ -9,5 +9,7 @@ namespace RT_PCB
         string GetState_Name();
 
         int GetState_UnionIndex();
+
+        TUnionTypeID GetState_Type();
     }
 }

@@ -6,5 +6,9 @@ namespace RT_PCB
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IPCB_UnionList
     {
+        int GetCount();
+
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IPCB_Union Get(int argIndex);
     }
 }

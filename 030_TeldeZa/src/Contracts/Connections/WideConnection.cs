@@ -12,6 +12,20 @@ namespace TeldeZa.Contracts.Connections
     public class WideConnection
     {
         private List<IPCB_Pad> _pins;
+
+        public WideConnection()
+        {
+        }
+
+        /// <summary>
+        /// A connection of a board made from its pins directly rather than from a graph's terminators.
+        /// </summary>
+        public WideConnection(IPCB_Board board)
+        {
+            Board = board;
+        }
+
+        public IPCB_Board Board { get; }
         public HashSet<IPCB_Primitive> Primitives { get; } = new();
         public HashSet<CGVertex> Terminators { get; } = new();
 

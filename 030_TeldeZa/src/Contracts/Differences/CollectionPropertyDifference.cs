@@ -74,7 +74,7 @@ public class CollectionPropertyDifference(string name, string displayText = null
 
     public override RT_Comparison.Interfaces.TCMP_PropertyDifferenceKind GetKind()
     {
-        return RT_Comparison.Interfaces.TCMP_PropertyDifferenceKind.PropDiff_Collection;
+        return RT_Comparison.Interfaces.TCMP_PropertyDifferenceKind.CollectionProperty;
     }
 
     /// <summary>

@@ -136,12 +136,12 @@ namespace TeldeZa.Contracts.Differences
 
             switch (ChangesKind)
             {
-                case TCMP_ChangesKind.Kind_Added:
-                    ChangesKind = TCMP_ChangesKind.Kind_Deleted;
+                case TCMP_ChangesKind.Added:
+                    ChangesKind = TCMP_ChangesKind.Removed;
                     break;
 
-                case TCMP_ChangesKind.Kind_Deleted:
-                    ChangesKind = TCMP_ChangesKind.Kind_Added;
+                case TCMP_ChangesKind.Removed:
+                    ChangesKind = TCMP_ChangesKind.Added;
                     break;
             }
 
@@ -161,11 +161,11 @@ namespace TeldeZa.Contracts.Differences
         {
             switch (kind)
             {
-                case TCMP_PropertyDifferenceKind.Kind_Simple:
+                case TCMP_PropertyDifferenceKind.SimpleProperty:
                     return new SimplePropertyDifference();
-                case TCMP_PropertyDifferenceKind.Kind_Object:
+                case TCMP_PropertyDifferenceKind.ObjectProperty:
                     return new ObjectPropertyDifference();
-                case TCMP_PropertyDifferenceKind.Kind_Collection:
+                case TCMP_PropertyDifferenceKind.CollectionProperty:
                     return new CollectionPropertyDifference();
                 default:
                     throw new ArgumentException($"Unsupported property difference kind \"{kind}\"");

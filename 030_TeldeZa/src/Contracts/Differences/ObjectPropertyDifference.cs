@@ -49,7 +49,7 @@ namespace TeldeZa.Contracts.Differences
 
         public override TCMP_PropertyDifferenceKind GetKind()
         {
-            return TCMP_PropertyDifferenceKind.Kind_Object;
+            return TCMP_PropertyDifferenceKind.ObjectProperty;
         }
 
         /// <summary>

@@ -106,7 +106,7 @@ namespace TeldeZa.Contracts.Differences
 
         public override TCMP_PropertyDifferenceKind GetKind()
         {
-            return TCMP_PropertyDifferenceKind.Kind_Simple;
+            return TCMP_PropertyDifferenceKind.SimpleProperty;
         }
 
         /// <summary>

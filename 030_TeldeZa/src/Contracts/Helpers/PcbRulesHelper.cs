@@ -20,7 +20,7 @@ namespace TeldeZa.Contracts.Helpers
             // entry and a stable hash.
             List<ClearanceMatrixRuleScope> scopes = new()
             {
-                new ClearanceMatrixRuleScope { Name = "All", Type = TMatrixItemType.eMatrixItemType_All }
+                new ClearanceMatrixRuleScope { Name = "All", Type = TMatrixItemType.mtNone }
             };
             var iter = rule.GetState_SameClearanceRulesInfrastructure().GetMatrixItemsEnumerator();
             while (iter.Next())
@@ -72,7 +72,7 @@ namespace TeldeZa.Contracts.Helpers
         /// </summary>
         public static bool IsAllLayers(this TGapByLayerInfoKey layerKey)
         {
-            return layerKey.LayerType == TGapByLayerLayerEnum.gapByLayerLayerEnum_CurrentLayer && new V7_Layer(layerKey.Layer).IsMultiLayer();
+            return layerKey.LayerType == TGapByLayerLayerEnum.eSpecificLayer && new V7_Layer(layerKey.Layer).IsMultiLayer();
         }
     }
 }

@@ -84,7 +84,7 @@ namespace TeldeZa.Contracts.Implementation
         public TCMP_ChangesKind GetChangesKind(string objectHandle)
         {
             if(string.IsNullOrEmpty(objectHandle) || !index.TryGetValue(objectHandle, out ICMP_ObjectDifference difference))
-                return TCMP_ChangesKind.ckNone;
+                return TCMP_ChangesKind.NotChanged;
 
             return difference.GetChangesKind();
         }

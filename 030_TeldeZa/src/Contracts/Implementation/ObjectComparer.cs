@@ -223,7 +223,7 @@ namespace TeldeZa.Contracts.Implementation
 
             if (obj1 == null && obj2 != null)
             {
-                d = CreateDifference(obj1, obj2, RT_Comparison.Interfaces.TCMP_ChangesKind.ckAdded);
+                d = CreateDifference(obj1, obj2, RT_Comparison.Interfaces.TCMP_ChangesKind.Added);
                 d.PropertyValues.AddRange(GetProperties(obj2));
 
                 CollectionPropertyDifference itemsDifferenceAdded = CompareItems(obj1, obj2);
@@ -231,7 +231,7 @@ namespace TeldeZa.Contracts.Implementation
             }
             else if (obj1 != null && obj2 == null)
             {
-                d = CreateDifference(obj1, obj2, RT_Comparison.Interfaces.TCMP_ChangesKind.ckRemoved);
+                d = CreateDifference(obj1, obj2, RT_Comparison.Interfaces.TCMP_ChangesKind.Removed);
 
                 if(DoAddPropertiesForRemoved())
                     d.PropertyValues.AddRange(GetProperties(obj1));
@@ -248,7 +248,7 @@ namespace TeldeZa.Contracts.Implementation
                 if (!propertyDifferences.Any() && itemsDifference == null)
                     return null;
 
-                d = CreateDifference(obj1, obj2, RT_Comparison.Interfaces.TCMP_ChangesKind.ckModified);
+                d = CreateDifference(obj1, obj2, RT_Comparison.Interfaces.TCMP_ChangesKind.Updated);
 
                 d.PropertyDifferences.AddRange(propertyDifferences);
                 d.PropertyDifferences.AddIfNotNull(itemsDifference);

@@ -16,47 +16,47 @@ namespace TeldeZa.Contracts.Report
         {
             switch (format)
             {
-                case TCMP_OutputFileFormat.eOutputFile_PCB:
+                case TCMP_OutputFileFormat.PcbBinary:
                     return "PCB Binary";
-                case TCMP_OutputFileFormat.eOutputFile_CSPCB:
+                case TCMP_OutputFileFormat.CspcbBinary:
                     return "Circuit Studio PCB Binary";
-                case TCMP_OutputFileFormat.eOutputFile_CMPCB:
+                case TCMP_OutputFileFormat.CmpcbBinary:
                     return "Circuit Maker PCB Binary";
-                case TCMP_OutputFileFormat.eOutputFile_PCBASCII:
+                case TCMP_OutputFileFormat.PcbAscii:
                     return "PCB ASCII";
-                case TCMP_OutputFileFormat.eOutputFile_PCBJSON:
+                case TCMP_OutputFileFormat.PcbJson:
                     return "PCB JSON";
-                case TCMP_OutputFileFormat.eOutputFile_PCBJSONLIB:
+                case TCMP_OutputFileFormat.PcbJsonLibrary:
                     return "PCB JSON Library";
-                case TCMP_OutputFileFormat.eOutputFile_PCBLIB:
+                case TCMP_OutputFileFormat.PcbLibrary:
                     return "PCB Library";
-                case TCMP_OutputFileFormat.eOutputFile_SCH:
+                case TCMP_OutputFileFormat.SchBinary:
                     return "SCH Binary";
-                case TCMP_OutputFileFormat.eOutputFile_SCHJSON:
+                case TCMP_OutputFileFormat.SchJson:
                     return "SCH JSON";
-                case TCMP_OutputFileFormat.eOutputFile_SCHJSONLIB:
+                case TCMP_OutputFileFormat.SchJsonLibrary:
                     return "SCH JSON Library";
-                case TCMP_OutputFileFormat.eOutputFile_SCHASCII:
+                case TCMP_OutputFileFormat.SchAscii:
                     return "SCH ASCII";
-                case TCMP_OutputFileFormat.eOutputFile_SCHLIB:
+                case TCMP_OutputFileFormat.SchLibrary:
                     return "SCH Library";
-                case TCMP_OutputFileFormat.eOutputFile_Upverter:
+                case TCMP_OutputFileFormat.Upverter:
                     return "Upverter";
-                case TCMP_OutputFileFormat.eOutputFile_SVG:
+                case TCMP_OutputFileFormat.Svg:
                     return "SVG";
-                case TCMP_OutputFileFormat.eOutputFile_PCB_Graphite:
+                case TCMP_OutputFileFormat.Graphite:
                     return "PCB Graphite";
-                case TCMP_OutputFileFormat.eOutputFile_Upverter_PolygonPour:
+                case TCMP_OutputFileFormat.UpverterPolyPour:
                     return "Upverter Polygon Pour";
-                case TCMP_OutputFileFormat.eOutputFile_Camtastic:
+                case TCMP_OutputFileFormat.Camtastic:
                     return "Camtastic";
-                case TCMP_OutputFileFormat.eOutputFile_Gerber:
+                case TCMP_OutputFileFormat.Gerber:
                     return "Gerber";
-                case TCMP_OutputFileFormat.eOutputFile_ODB:
+                case TCMP_OutputFileFormat.Odb:
                     return "ODB";
-                case TCMP_OutputFileFormat.eOutputFile_Step:
+                case TCMP_OutputFileFormat.Step:
                     return "Step";
-                case TCMP_OutputFileFormat.eOutputFile_Binary_MVSVG:
+                case TCMP_OutputFileFormat.MvSvg:
                     return "MVSVG";
                 default:
                     return "Unknown";

@@ -21,7 +21,7 @@ namespace TeldeZa.Contracts.Serialization
             if (wireLoop is IPCB_WireLoopJedec jedec)
             {
                 Height = jedec.GetProperty_Height().CoordToMil();
-                if (WirebondStandard == TWirebondStandard.eWireLoop_Jedic4)
+                if (WirebondStandard == TWirebondStandard.eWirebondStandardJedec)
                 {
                     // Angle values go through the same coordinate-to-mil conversion as lengths.
                     StartAngle = jedec.GetProperty_StartAngle().CoordToMil();

@@ -281,7 +281,7 @@ namespace TeldeZa.Pcb.Connections
             // Assumes every primitive in the graph supports the touching interface; the cast
             // result is not checked.
             CyleLiocb.IPCB_PrimitiveTouching tc1 = prim1 as CyleLiocb.IPCB_PrimitiveTouching;
-            return tc1.PrimitiveTouch(prim2);
+            return tc1.PrimitiveTouch(prim2, false);
         }
 
         public IEnumerable<WideConnection> BuildWideConnections()

@@ -25,12 +25,5 @@ namespace RT_Comparison.Interfaces
         ICMP_ObjectDifference GetDifferences();
         TCMP_OutputFileInfo GetOutputFile(int argIndex);
         int GetOutputFileCount();
-        IDocument BaseDocument { get; }
-        IDocument Document { get; }
-        [return: MarshalAs(UnmanagedType.I1)]
-        bool GetObjectHandle([MarshalAs(UnmanagedType.Interface)] IDMObject obj, [MarshalAs(UnmanagedType.BStr)] out string handle);
-        void MarkObjectForDrawing([MarshalAs(UnmanagedType.BStr)] string objectHandle, TCMP_ChangesKind changesKind);
-        void AddAddedObject([MarshalAs(UnmanagedType.Interface)] IDMObject obj);
-        void AddRemovedObject([MarshalAs(UnmanagedType.Interface)] IDMObject obj);
     }
 }

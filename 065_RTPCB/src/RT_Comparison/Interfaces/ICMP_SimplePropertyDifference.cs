@@ -8,7 +8,7 @@ namespace RT_Comparison.Interfaces
     /// Host interface ICMP_SimplePropertyDifference.
     /// </summary>
     [ComVisible(true), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface ICMP_SimplePropertyDifference
+    public interface ICMP_SimplePropertyDifference : ICMP_PropertyDifference, ICMP_Difference
     {
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetOldValue();

@@ -1,0 +1,33 @@
+using System.Linq;
+using TeldeZa.Helpers;
+
+using CyleLiocb = RT_PCB;
+
+namespace TeldeZa.Pcb.Connections
+{
+    /// <summary>
+    /// Fills the vertex list in the two consecutive blocks the connectivity checks read: the net's
+    /// terminators (pads and regions) first, then its routing items (tracks, arcs, vias, fills and
+    /// the polygons handed in).
+    /// </summary>
+    public partial class ConnectivityGraph
+    {
+        private void CollectTerminators()
+        {
+            foreach (var prim in net.GetGroupObjects(null, CyleLiocb.TObjectId.ePadObject, CyleLiocb.TObjectId.eRegionObject))
+                AddVertex(prim);
+            lastTerminatorIndex = vertices.Count - 1;
+        }
+
+        private void CollectRoutingItems()
+        {
+            firstItemIndex = vertices.Count;
+            foreach (var prim in net.GetGroupObjects(null, CyleLiocb.TObjectId.eTrackObject, CyleLiocb.TObjectId.eArcObject,
+                CyleLiocb.TObjectId.eViaObject, CyleLiocb.TObjectId.eFillObject))
+                AddVertex(prim);
+            foreach (var polygon in polyList ?? Enumerable.Empty<CyleLiocb.IPCB_Polygon>())
+                AddVertex(polygon);
+            lastItemIndex = vertices.Count - 1;
+        }
+    }
+}

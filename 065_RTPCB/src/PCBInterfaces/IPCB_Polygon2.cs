@@ -1,0 +1,19 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace PCBInterfaces
+{
+    /// <summary>
+    /// The host's polygon pour, second version: whether it is shelved and the net it gets back when restored.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IPCB_Polygon2 : RT_PCB.IPCB_Polygon
+    {
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_Shelved();
+
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetState_RestoreNetName();
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace RT_PCB
+{
+    /// <summary>
+    /// The host's room (confinement constraint): the outline's points, as polygon segments.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IPCB_ConfinementConstraint : IPCB_Primitive
+    {
+        int GetState_PointCount();
+
+        void SetState_PointCount(int argValue);
+
+        TPolySegment GetState_Segments(int argI);
+
+        void SetState_Segments(int argI, TPolySegment argValue);
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace RT_PCB
+{
+    /// <summary>
+    /// The host's primitive, second version: the GUID that identifies it across saves.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IPCB_Primitive2 : IPCB_Primitive
+    {
+        Guid GetGUID();
+
+        void SetGUID(Guid argValue);
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace RT_PCB
+{
+    /// <summary>
+    /// The host's region, second version: its location.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IPCB_Region2 : IPCB_Region
+    {
+        int GetState_X();
+
+        int GetState_Y();
+    }
+}

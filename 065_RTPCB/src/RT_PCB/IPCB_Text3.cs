@@ -1,0 +1,20 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace RT_PCB
+{
+    /// <summary>
+    /// The host's text, third version: its snap point and whether advanced snapping places it.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IPCB_Text3 : IPCB_Text
+    {
+        int GetState_SnapPointX();
+
+        int GetState_SnapPointY();
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_AdvanceSnapping();
+    }
+}

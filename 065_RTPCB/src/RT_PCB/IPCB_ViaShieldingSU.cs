@@ -1,0 +1,16 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace RT_PCB
+{
+    /// <summary>
+    /// The host's via shielding smart union: its options.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IPCB_ViaShieldingSU : IPCB_Primitive
+    {
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IPCB_ViaShieldingOptions GetState_Options();
+    }
+}
