@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Melnotro.Controls.Wpf;
 using Melnotro.Dxp.Classes.Wpf;
 using Melnotro.VersionControl.Contracts.Models;
 
