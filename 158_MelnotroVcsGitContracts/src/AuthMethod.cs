@@ -8,6 +8,11 @@ namespace Melnotro.Vcs.Git.Contracts
         Basic,
         SSH,
         Vault,
-        WipShare
+        WipShare,
+        /// <summary>A remote reached without credentials.</summary>
+        Anonymous,
+
+        /// <summary>The name the credentials dialog uses for basic (user name and password) authentication over HTTPS.</summary>
+        HTTPS = Basic
     }
 }

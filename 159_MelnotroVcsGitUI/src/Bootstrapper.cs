@@ -22,7 +22,7 @@ namespace Melnotro.Vcs.Git.UI
             // Registration must happen before any of these interfaces are resolved.
             container.Register<IUIFactory, UIFactory>(Lifetime.Singleton);
             container.Register<IConnectToView, ConnectToView>(Lifetime.Transient);
-            container.Register<IUserCredentialView, CredentialViewModel>(Lifetime.Transient);
+            container.Register<IUserCredentialView, UserCredentialView>(Lifetime.Transient);
             container.Register<IConnectToViewModel, ConnectToViewModel>(Lifetime.Transient);
             container.Register<IUserCredentialViewModel, UserCredentialViewModel>(Lifetime.Transient);
             container.Register<IVaultSettingsDialog, VaultSettingsDialog>(Lifetime.Transient);

@@ -16,6 +16,7 @@ using Melnotro.Vcs.Git.UI.ViewModels;
 using Melnotro.Vcs.Git.UI.Views;
 using Melnotro.Controls.Wpf;
 using Melnotro.Vcs.Common.Classes;
+using RT_VCSFileNames;
 using DXP;
 using FileDialogs = Melnotro.Controls.Wpf.FileDialogs.FolderChooserDialog;
 using MessageBox = Melnotro.Controls.Wpf.MessageBox;

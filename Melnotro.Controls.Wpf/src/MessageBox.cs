@@ -8,7 +8,7 @@ namespace Melnotro.Controls.Wpf
     /// The project's message boxes: the WPF message box, with shorthands for an error, a warning,
     /// an information and a No/Yes question, and a form owned by a native window handle.
     /// </summary>
-    public static class MessageBox
+    public static partial class MessageBox
     {
         public static MessageBoxResult Show(string messageBoxText) =>
             System.Windows.MessageBox.Show(messageBoxText);

@@ -18,7 +18,7 @@ using Rt_EDMS;
 
 namespace DXP
 {
-    public static class Utils
+    public static partial class Utils
     {
         public const string LockedFilesRecordName = "LockedFiles.loc";
         public const string SectionName = "LockedFile";

@@ -7,5 +7,8 @@ namespace RT_VcsInterfaces
     public enum TRepositoryType : byte
     {
         TRepositoryType_Internal,
+
+        /// <summary>The name the Git merge dialog's comparison check uses for the internal repository.</summary>
+        FtInternalRepository = TRepositoryType_Internal,
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using DXP;
+using RT_VcsInterfaces;
 
 namespace Melnotro.Vcs.Git.UI.Common
 {
@@ -114,12 +115,22 @@ namespace Melnotro.Vcs.Git.UI.Common
         {
             // The "== true" comparison turns a missing server manager, vault or user details into
             // false, so license checks fail closed.
-            return Utils.GetDXPServerManager()?.GetEnterpriseVault()?.GetUserDetails()?.IsSuffixedFeatureAllowed(featureName) == true;
+            return EDP.Utils.GetDXPServerManager()?.GetEnterpriseVault()?.GetUserDetails()?.IsSuffixedFeatureAllowed(featureName) == true;
         }
 
         private static bool IsVaultFeatureSupported(string featureName)
         {
-            return Utils.GetDXPServerManager()?.GetEnterpriseVault()?.IsFeatureSupported(featureName) == true;
+            return EDP.Utils.GetDXPServerManager()?.GetEnterpriseVault()?.IsFeatureSupported(featureName) == true;
+        }
+
+        /// <summary>
+        /// The document kind of the focused project (PCBPROJECT for a PCB project); null when no
+        /// project has focus.
+        /// </summary>
+        private static string GetProjectKindString()
+        {
+            var projectPath = GlobalVars.DXPWorkSpace?.DM_FocusedProject()?.DM_ProjectFullPath();
+            return projectPath == null ? null : GlobalVars.Client?.GetDocumentKindFromDocumentPath(projectPath);
         }
     }
 }

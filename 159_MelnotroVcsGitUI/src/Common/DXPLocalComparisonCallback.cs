@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using DXP;
+using RT_ClientServerInterface;
 
 namespace Melnotro.Vcs.Git.UI.Common
 {
