@@ -41,7 +41,7 @@ namespace Melnotro
             }
 
             // 当前单板
-            RT_DotNetPCBInterface.IPCB_Board board = PCBServer.GetCurrentPCBBoard();
+            IPCB_Board board = PCBServer.GetCurrentPCBBoard();
 
             // 扩展接口
             IPCB_BoardEx board_ext = (object)board as IPCB_BoardEx;
