@@ -46,9 +46,12 @@ namespace DXP
         public int DocumentCount => documents.Count;
 
         /// <summary>
-        /// Registers the module's commands with CommandLauncher.
+        /// Registers the module's commands with CommandLauncher; a module without commands (the
+        /// feature checker) registers none.
         /// </summary>
-        protected abstract void InitializeCommands();
+        protected virtual void InitializeCommands()
+        {
+        }
 
         /// <summary>
         /// Makes the document of the given kind, or null when the module has no such kind.

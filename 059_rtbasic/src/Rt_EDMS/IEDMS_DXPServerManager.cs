@@ -43,5 +43,7 @@ namespace Rt_EDMS
         IEDMS_SettingsService GetSettingsService();
         [return: MarshalAs(UnmanagedType.Interface)]
         IDMS_ConfigurationManager GetConfigManager();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetSessionID();
     }
 }
