@@ -6,7 +6,7 @@ using QRCoder;
 
 namespace Melnotro.GraphicCodeGenerator
 {
-    public class GraphicCodeGeneratorImpl : RT_PCB.IPCB_GraphicCodeGenerator
+    public class GraphicCodeGeneratorImpl : global::RT_PCB.IPCB_GraphicCodeGenerator
     {
         private const string one = "1";
         private const string zero = "0";
@@ -24,10 +24,10 @@ namespace Melnotro.GraphicCodeGenerator
             QRCodeData qrCodeData = arg.CreateQrCode(argDataToQr, QRCoder.QRCodeGenerator.ECCLevel.M);
 
             AsciiQRCode qrCode = new AsciiQRCode(qrCodeData);
-            var dataStr = qrCode.GetGraphic(pixelsPerModule: 1,
+            var dataStr = qrCode.GetGraphic(repeatPerModule: 1,
             drawQuietZones:
-            false, darkColor: one,
-            lightColor: zero);
+            false, darkColorString: one,
+            whiteSpaceString: zero, endOfLine: Environment.NewLine);
             // With one pixel per module and no quiet zone, the length of the first row is the
             // symbol width in modules.
             argDataStringWidth = dataStr.IndexOf(Environment.NewLine);
