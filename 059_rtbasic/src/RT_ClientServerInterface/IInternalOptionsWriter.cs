@@ -9,5 +9,9 @@ namespace RT_ClientServerInterface
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IInternalOptionsWriter
     {
+        void WriteBoolean([In, MarshalAs(UnmanagedType.BStr)] string argValueName, [In, MarshalAs(UnmanagedType.I1)] bool argValue);
+        void WriteDouble([In, MarshalAs(UnmanagedType.BStr)] string argValueName, [In] double argValue);
+        void WriteInteger([In, MarshalAs(UnmanagedType.BStr)] string argValueName, [In] int argValue);
+        void WriteString([In, MarshalAs(UnmanagedType.BStr)] string argValueName, [In, MarshalAs(UnmanagedType.BStr)] string argValue);
     }
 }
