@@ -1,6 +1,6 @@
+extern alias graphiccode;
 using System;
-using System.Linq;
-using Melnotro.GraphicCodeGenerator;
+using graphiccode::Melnotro.GraphicCodeGenerator;
 using Xunit;
 
 namespace Melnotro.Tests.GraphicCodeGenerator
