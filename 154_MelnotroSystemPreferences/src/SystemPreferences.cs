@@ -353,7 +353,7 @@ internal class SystemPreferences : RT_ClientServerInterface.ISystemPreferences, 
             process.StartInfo = new ProcessStartInfo(regExePath);
             foreach (string argument in arguments)
             {
-                process.StartInfo.ArgumentList.Add(argument);
+                process.StartInfo.Arguments += (process.StartInfo.Arguments.Length == 0 ? "" : " ") + "\"" + argument + "\"";
             }
             process.StartInfo.CreateNoWindow = true;
             process.Start();
@@ -1455,8 +1455,8 @@ internal class SystemPreferences : RT_ClientServerInterface.ISystemPreferences, 
                 return result;
             }
             string[] files = Array.Empty<string>();
-            // Each argument is added to ArgumentList separately, so paths that contain spaces
-            // reach reg.exe as single arguments without manual quoting.
+            // Each argument is quoted on its own, so paths that contain spaces reach reg.exe as
+            // single arguments.
             if (Directory.Exists(DXP.GlobalVars.ClientAPI.SpecialFolder_MelnotroApplicationData()))
             {
                 files = Directory.GetFiles(DXP.GlobalVars.ClientAPI.SpecialFolder_MelnotroApplicationData(), "*.*", SearchOption.TopDirectoryOnly);

@@ -10,5 +10,6 @@ namespace RT_ClientServerInterface
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface ISystemPreferencesListener
     {
+        void HideFloatingPanelsChanged();
     }
 }

@@ -19,6 +19,12 @@ namespace RT_NetworkActivityMonitor.Common
         ANASoftwareUpdates,
         ANASubmitCrash,
         ANAUsageData,
+        // The server portal's areas: its authentication service (which the domain and update
+        // service need), its domain and update service, and the design portal's domain.
+        naServerPortalAuthenticationService,
+        naServerPortalDomain,
+        naServerPortalUpdateService,
+        naDesignPortalDomain,
         // The portal area under the name DXP's PortalPreferencesUtils uses ("connect with Melnotro").
         Melnotro = ANACyleLioortal,
     }
