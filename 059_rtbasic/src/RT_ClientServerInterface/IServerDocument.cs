@@ -37,5 +37,6 @@ namespace RT_ClientServerInterface
         void AcquireFileOwnership();
         void AcquireDataFileHandle();
         void ReleaseDataFileHandle();
+        void NotifyViews([In, MarshalAs(UnmanagedType.Interface)] INotification argNotification);
     }
 }

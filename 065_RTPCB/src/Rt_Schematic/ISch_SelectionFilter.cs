@@ -10,5 +10,8 @@ namespace Rt_Schematic
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface ISch_SelectionFilter
     {
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_Enabled();
+        void SetState_Enabled([In, MarshalAs(UnmanagedType.I1)] bool value);
     }
 }
