@@ -43,7 +43,5 @@ namespace Rt_EDMS
         IEDMS_SettingsService GetSettingsService();
         [return: MarshalAs(UnmanagedType.Interface)]
         IDMS_ConfigurationManager GetConfigManager();
-        [return: MarshalAs(UnmanagedType.BStr)]
-        string GetSessionID();
     }
 }
