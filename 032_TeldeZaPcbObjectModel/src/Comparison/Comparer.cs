@@ -89,12 +89,12 @@ namespace TeldeZa.PcbObjectModel.Comparison
         /// </summary>
         private Dictionary<string, List<TCMP_LayerKind>> layerKindNames = new Dictionary<string, List<TCMP_LayerKind>>()
         {
-            {"Pastemask", new List<TCMP_LayerKind>(){ TCMP_LayerKind.eLayerKind_PasteMask} },
-            {"Soldermask", new List<TCMP_LayerKind>(){ TCMP_LayerKind.eLayerKind_SolderMask} },
-            {"Silkscreen", new List<TCMP_LayerKind>(){ TCMP_LayerKind.eLayerKind_Silkscreen} },
-            {"Dielectric", new List<TCMP_LayerKind>(){ TCMP_LayerKind.eLayerKind_Dielectric_Core, TCMP_LayerKind.eLayerKind_Dielectric_Prepreg,
-                TCMP_LayerKind.eLayerKind_Dielectric_Special, TCMP_LayerKind.eLayerKind_Dielectric_Surface } },
-            {"Copper", new List<TCMP_LayerKind>(){ TCMP_LayerKind.eLayerKind_Copper} }
+            {"Pastemask", new List<TCMP_LayerKind>(){ TCMP_LayerKind.PasteMask} },
+            {"Soldermask", new List<TCMP_LayerKind>(){ TCMP_LayerKind.SolderMask} },
+            {"Silkscreen", new List<TCMP_LayerKind>(){ TCMP_LayerKind.SilkScreen} },
+            {"Dielectric", new List<TCMP_LayerKind>(){ TCMP_LayerKind.Core, TCMP_LayerKind.Prepreg,
+                TCMP_LayerKind.InnerDielectric, TCMP_LayerKind.Cover } },
+            {"Copper", new List<TCMP_LayerKind>(){ TCMP_LayerKind.Conductive} }
         };
 
         public IObjectComparer GetComparerByObjectKind(string objectKind)
@@ -323,7 +323,7 @@ namespace TeldeZa.PcbObjectModel.Comparison
         protected override List<string> GetSupportedOptionValuesInternal()
         {
             return new List<string>() {
-                $"{LengthUnit.mil}|{LengthUnit.mm}",
+                $"{LengthUnit.Mils}|{LengthUnit.Millimeters}",
                 $"{false}|{true}",
                 $"Comma separated Object.Option names",
                 $"Comma separated layer kind names (supported: " + string.Join(", ", layerKindNames.Keys) + ")",

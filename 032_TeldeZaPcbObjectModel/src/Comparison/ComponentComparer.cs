@@ -86,9 +86,9 @@ namespace TeldeZa.PcbObjectModel.Comparison
             RegisterProperty<string>("Inductance", obj => Helper.GetParameterValue(obj, "Inductance"), stringComparer);
             // Always valid for comparison, so these identifiers are compared whatever the state of
             // the two objects.
-            RegisterProperty<string>("FootprintName", obj => Helper.GetParameterValue(obj, "FootprintName"), isValidForCompare: (obj1, obj2) => true);
-            RegisterProperty<string>("SourceComponentDesignItemId", obj => Helper.GetParameterValue(obj, "SourceComponentDesignItemId"), isValidForCompare: (obj1, obj2) => true);
-            RegisterProperty<string>("SourceUniqueId", obj => Helper.GetParameterValue(obj, "SourceUniqueId"), isValidForCompare: (obj1, obj2) => true);
+            RegisterProperty<string>("FootprintName", obj => Helper.GetParameterValue(obj, "FootprintName"), getIgnoreInCompareFunc: (obj1, obj2) => false);
+            RegisterProperty<string>("SourceComponentDesignItemId", obj => Helper.GetParameterValue(obj, "SourceComponentDesignItemId"), getIgnoreInCompareFunc: (obj1, obj2) => false);
+            RegisterProperty<string>("SourceUniqueId", obj => Helper.GetParameterValue(obj, "SourceUniqueId"), getIgnoreInCompareFunc: (obj1, obj2) => false);
         }
     }
 }

@@ -15,8 +15,8 @@ namespace TeldeZa.Contracts.Differences
     {
         public ObjectDifference() : base(null, null) { }
 
-        public ObjectDifference(string name, string displayText, string handle, string objectGroup, string objectKind,
-            TCMP_ChangesKind changesKind)
+        public ObjectDifference(string name, string displayText = null, string handle = null, string objectGroup = null, string objectKind = null,
+            TCMP_ChangesKind changesKind = TCMP_ChangesKind.NotChanged)
             : base(name, displayText)
         {
             Handle = handle;

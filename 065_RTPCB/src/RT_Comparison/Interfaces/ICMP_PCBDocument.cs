@@ -8,7 +8,7 @@ namespace RT_Comparison.Interfaces
     /// Host interface ICMP_PCBDocument.
     /// </summary>
     [ComVisible(true), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface ICMP_PCBDocument
+    public interface ICMP_PCBDocument : ICMP_Document
     {
         [return: MarshalAs(UnmanagedType.Interface)]
         ICMP_Board GetBoard();
