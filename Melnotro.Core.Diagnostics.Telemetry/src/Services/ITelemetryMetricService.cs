@@ -1,0 +1,7 @@
+namespace Melnotro.Core.Diagnostics.Telemetry.Services
+{
+    public interface ITelemetryMetricService
+    {
+        void IncrementCounter(string metricName, string counterName);
+    }
+}
