@@ -7,7 +7,7 @@ namespace PCB
     /// A board layer as the PCB helpers pass it around: the host's TV7_Layer, read through
     /// TV7_LayerWrapper, which holds the layer numbering rules.
     /// </summary>
-    public class V7_Layer : V7_LayerBase, IV7_Layer
+    public partial class V7_Layer : V7_LayerBase, IV7_Layer
     {
         public V7_Layer()
             : base(default)

@@ -153,5 +153,8 @@ namespace RT_PCB
 
         [return: MarshalAs(UnmanagedType.Interface)]
         IPCB_PadPolygons GetState_Polygons(byte argLayers, TViewInSetFlag argViews);
+
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IPCB_PadViaTemplateLink GetState_TemplateLink();
     }
 }

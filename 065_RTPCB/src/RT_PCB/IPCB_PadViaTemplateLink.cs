@@ -16,5 +16,13 @@ namespace RT_PCB
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IPCB_PadViaTemplateLink
     {
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetState_LibraryID();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetState_TemplateID();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetState_RevisionID();
+        void SetState_LibraryID([MarshalAs(UnmanagedType.BStr), In] string argValue);
+        void SetState_TemplateID([MarshalAs(UnmanagedType.BStr), In] string argValue);
     }
 }

@@ -263,5 +263,8 @@ namespace Rt_Schematic
         void TransferComponentsPrimitivesToEditor();
 
         void UnLockViewUpdate();
+
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ISch_Component GetState_SchComponentByLibRef([In, MarshalAs(UnmanagedType.BStr)] string argLibRef);
     }
 }

@@ -68,5 +68,8 @@ namespace Rt_Schematic
         object GetHarnessUtils();
 
         void SetOriginalHarnessProject([In, MarshalAs(UnmanagedType.BStr)] string argProjectFilePath, [MarshalAs(UnmanagedType.Interface)] IProject argOriginalProject);
+
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ISch_DocumentPainterView CreateDocumentPainter();
     }
 }

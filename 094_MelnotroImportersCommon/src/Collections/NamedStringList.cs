@@ -22,7 +22,7 @@ public class NamedStringList : IReadOnlyCollection<(string Name, string Value)>
         list.Add((name, value));
         // A null name would make TryAdd throw, so entries without '=' are stored with the whole
         // string as the name.
-        dict.TryAdd(name, value);
+        if (!dict.ContainsKey(name)) dict.Add(name, value);
     }
 
     /// <summary>

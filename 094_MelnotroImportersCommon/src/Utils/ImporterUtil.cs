@@ -3,14 +3,11 @@ using System.Diagnostics.CodeAnalysis;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
-using Melnotro;
-using Melnotro.DXP;
-using Melnotro.Rt_DXP.RT_KernelInterface;
-using Melnotro.Rt_DXP.RT_SharedUtils;
-using Melnotro.Rt_DXP.RT_ClientServerInterface;
-using Melnotro.Rt_DXP.RT_ServerInterface;
-using Melnotro.Rt_DXP.RT_WorkspaceInterface;
-using Melnotro.Rt_PCB.RT_PCB;
+using DXP;
+using RT_ClientServerInterface;
+using RT_Workspace;
+using RT_PCB;
+using ISch_Lib = Rt_Schematic.ISch_Lib;
 using Monitor = RT_AnalyticsMonitorInterface;
 
 namespace Melnotro.Importers.Common.Utils
@@ -197,7 +194,7 @@ namespace Melnotro.Importers.Common.Utils
                 aView = docEditor.GetView(i);
                 if (aView.GetIsPanel() == false)
                 {
-                    if (aView.GetViewName().SameText("PCBEditor"))
+                    if (StringUtils.SameText(aView.GetViewName(), "PCBEditor"))
                     {
                         break;
                     }
@@ -233,7 +230,7 @@ namespace Melnotro.Importers.Common.Utils
             if (string.IsNullOrEmpty(aBasePath))
                 aSource = Path.GetFileName(aRefPath);
             else
-                aSource = Path.GetRelativePath(CommonUtils.IncludeTrailingPathDelimiter(aBasePath), aRefPath);
+                aSource = PathCompat.GetRelativePath(CommonUtils.IncludeTrailingPathDelimiter(aBasePath), aRefPath);
 
             if (!string.IsNullOrEmpty(aRefPart1))
                 aSource = CommonUtils.IncludeTrailingPathDelimiter(aSource) + aRefPart1;

@@ -15,6 +15,10 @@ using Basic;
 using Rt_Library;
 using Rt_Units;
 using rt_basic;
+using TObjectSet = Rt_Schematic.TObjectSet;
+using TObjectId = Rt_Schematic.TObjectId;
+using TObjectCreationMode = Rt_Schematic.TObjectCreationMode;
+using TSize = rt_basic.TSize;
 
 namespace Melnotro.Importers.Common.Utils;
 
@@ -47,25 +51,25 @@ public static class SchUtils
 
     public static string CoordUnitToString(int value, Rt_Schematic.TUnit unit)
     {
-        // The placeholder units are resolved to each unit system's default before they are mapped
+        // The automatic units are resolved to each unit system's base unit before they are mapped
         // to the PCB unit set. Units that are not listed throw.
-        if (unit == Rt_Schematic.TUnit.eUnit_System)
-            unit = Rt_Schematic.Consts.cDefaultUnit[Rt_Schematic.TUnitSystem.eUnitSystem_Metric];
-        else if (unit == Rt_Schematic.TUnit.eUnit_Temp)
-            unit = Rt_Schematic.Consts.cDefaultUnit[Rt_Schematic.TUnitSystem.eUnitSystem_Imperial];
+        if (unit == Rt_Schematic.TUnit.eAutomaticMetric)
+            unit = Rt_Schematic.TUnit.eMetric;
+        else if (unit == Rt_Schematic.TUnit.eAutomatic)
+            unit = Rt_Schematic.TUnit.eImperial;
 
         RT_PCB.TUnit unit2;
         switch (unit)
         {
-            case Rt_Schematic.TUnit.eUnitPix:
-            case Rt_Schematic.TUnit.eUnitThou:
-            case Rt_Schematic.TUnit.eUnit1thou:
-                unit2 = RT_PCB.TUnit.eUnit_1Thou;
+            case Rt_Schematic.TUnit.eImperial:
+            case Rt_Schematic.TUnit.eInch:
+            case Rt_Schematic.TUnit.eDXPs:
+                unit2 = RT_PCB.TUnit.eImperial;
                 break;
-            case Rt_Schematic.TUnit.eUnitMil:
-            case Rt_Schematic.TUnit.eUnitInch:
-            case Rt_Schematic.TUnit.eUnit_01Inch:
-                unit2 = RT_PCB.TUnit.eUnit_MM;
+            case Rt_Schematic.TUnit.eMetric:
+            case Rt_Schematic.TUnit.eCentimetres:
+            case Rt_Schematic.TUnit.eM:
+                unit2 = RT_PCB.TUnit.eMetric;
                 break;
             default:
                 throw new ArgumentOutOfRangeException(@"unit", unit, null);
@@ -101,7 +105,7 @@ public static class SchUtils
         try
         {
             vIterator.SetState_IterationDepth(TIterationDepth.eIterateFirstLevel);
-            var vSet = new TObjectSet(TObjectId.eModel);
+            var vSet = new TObjectSet(TObjectId.eImplementation);
             vIterator.AddFilter_ObjectSet(ref vSet);
             var vImpl = (ISch_Implementation)vIterator.FirstSchObject();
             while (vImpl != null)
@@ -362,7 +366,7 @@ public static class SchUtils
         ISch_Implementation vImpl = null;
         ISch_Iterator vIterator = aComponent.SchIterator_Create();
         vIterator.SetState_IterationDepth(TIterationDepth.eIterateFirstLevel);
-        var vObjSet = new TObjectSet(TObjectId.eModel);
+        var vObjSet = new TObjectSet(TObjectId.eImplementation);
         vIterator.AddFilter_ObjectSet(ref vObjSet);
         var vAnyImpl = (ISch_Implementation)vIterator.FirstSchObject();
         while (vAnyImpl != null)
@@ -404,7 +408,7 @@ public static class SchUtils
         else
             return;
 
-        var vParam = SCH.GlobalVars.SchServer.SchObjectFactory(TObjectId.eParameter, TObjectCreationMode.eCreateAsRecord) as ISch_Parameter;
+        var vParam = SCH.GlobalVars.SchServer.SchObjectFactory(TObjectId.eParameter, TObjectCreationMode.eCreate_Default) as ISch_Parameter;
         if (vParam == null)
             return;
 
@@ -508,7 +512,7 @@ public static class SchUtils
 
         ISch_Iterator vIterator = vSchLib.SchLibIterator_Create();
         vIterator.SetState_FilterAll();
-        var vObjSet = new TObjectSet(TObjectId.eComponent);
+        var vObjSet = new TObjectSet(TObjectId.eSchComponent);
         vIterator.AddFilter_ObjectSet(ref vObjSet);
 
         var vComponent = (ISch_Component)vIterator.FirstSchObject();
@@ -863,32 +867,32 @@ public static class SchUtils
         // Vertical port styles are mirrored along Y by the port's width, and every other style
         // along X. The arrow direction and the text alignment swap to match, while the "none" and
         // both-ends styles keep their style.
-        if (vPort.GetState_Style() == TPortArrowStyle.ePort_NoneVertical
-            || vPort.GetState_Style() == TPortArrowStyle.ePort_Top
-            || vPort.GetState_Style() == TPortArrowStyle.ePort_Bottom
-            || vPort.GetState_Style() == TPortArrowStyle.ePort_TopBottom)
+        if (vPort.GetState_Style() == TPortArrowStyle.ePortNoneVertical
+            || vPort.GetState_Style() == TPortArrowStyle.ePortTop
+            || vPort.GetState_Style() == TPortArrowStyle.ePortBottom
+            || vPort.GetState_Style() == TPortArrowStyle.ePortTopBottom)
         {
             vLocation.Y = vLocY - vPort.GetState_Width();
             vPort.SetState_Location(vLocation);
-            if (vPort.GetState_Style() == TPortArrowStyle.ePort_Top)
-                vPort.SetState_Style(TPortArrowStyle.ePort_Bottom);
-            else if (vPort.GetState_Style() == TPortArrowStyle.ePort_Bottom)
-                vPort.SetState_Style(TPortArrowStyle.ePort_Top);
+            if (vPort.GetState_Style() == TPortArrowStyle.ePortTop)
+                vPort.SetState_Style(TPortArrowStyle.ePortBottom);
+            else if (vPort.GetState_Style() == TPortArrowStyle.ePortBottom)
+                vPort.SetState_Style(TPortArrowStyle.ePortTop);
         }
         else
         {
             vLocation.X = vLocX - vPort.GetState_Width();
             vPort.SetState_Location(vLocation);
-            if (vPort.GetState_Style() == TPortArrowStyle.ePort_Left)
-                vPort.SetState_Style(TPortArrowStyle.ePort_Right);
-            else if (vPort.GetState_Style() == TPortArrowStyle.ePort_Right)
-                vPort.SetState_Style(TPortArrowStyle.ePort_Left);
+            if (vPort.GetState_Style() == TPortArrowStyle.ePortLeft)
+                vPort.SetState_Style(TPortArrowStyle.ePortRight);
+            else if (vPort.GetState_Style() == TPortArrowStyle.ePortRight)
+                vPort.SetState_Style(TPortArrowStyle.ePortLeft);
         }
 
-        if (vPort.GetState_Alignment() == THorizontalAlign.eHorizontalAlign_Left)
-            vPort.SetState_Alignment(THorizontalAlign.eHorizontalAlign_Right);
-        else if (vPort.GetState_Alignment() == THorizontalAlign.eHorizontalAlign_Right)
-            vPort.SetState_Alignment(THorizontalAlign.eHorizontalAlign_Left);
+        if (vPort.GetState_Alignment() == THorizontalAlign.eLeftAlign)
+            vPort.SetState_Alignment(THorizontalAlign.eRightAlign);
+        else if (vPort.GetState_Alignment() == THorizontalAlign.eRightAlign)
+            vPort.SetState_Alignment(THorizontalAlign.eLeftAlign);
     }
 
     public static int ConvertToInternalCoord(int aExternalCoord)
@@ -929,8 +933,8 @@ public static class SchUtils
         var vBracketContents = aNetName.Substring(vBracketBeginPos - 1, vBracketLength);
         var vBracketsLength = vBracketEndPos - vBracketBeginPos;
         aResult = aResult.Remove(vBracketBeginPos - 1, vBracketsLength);
-        vBracketContents = vBracketContents.Replace(":", "..", StringComparison.InvariantCulture);
-        vBracketContents = vBracketContents.Replace("-", "..", StringComparison.InvariantCulture);
+        vBracketContents = vBracketContents.Replace(":", "..");
+        vBracketContents = vBracketContents.Replace("-", "..");
         aResult = aResult.Insert(vBracketBeginPos - 1, vBracketContents);
 
         return aResult;
@@ -1036,7 +1040,7 @@ public static class SchUtils
     public static void AddParameter(ISch_BasicContainer aContainer, string aName, string aValue)
     {
         var vParam = (ISch_Parameter)SCH.GlobalVars.SchServer.SchObjectFactory(TObjectId.eParameter,
-            TObjectCreationMode.eCreateAsRecord);
+            TObjectCreationMode.eCreate_Default);
         // The object's id is checked so that a factory result of another kind is never renamed or
         // added.
         if (vParam != null && vParam.GetState_ObjectId() == TObjectId.eParameter)

@@ -21,12 +21,12 @@ public static class StreamExtensions
     /// </summary>
     public static string ReadBytesAsString(this Stream stream, Int32 strLength)
     {
-        return stream.ReadBytesAsString(strLength, Encoding.Latin1);
+        return stream.ReadBytesAsString(strLength, Encoding.GetEncoding("ISO-8859-1"));
     }
 
     public static string ReadBytesAsString(this BinaryReader reader, Int32 strLength)
     {
-        return reader.ReadBytesAsString(strLength, Encoding.Latin1);
+        return reader.ReadBytesAsString(strLength, Encoding.GetEncoding("ISO-8859-1"));
     }
 
     public static string ReadBytesAsString(this BinaryReader reader, Int32 strLength, Encoding encoding)

@@ -20,8 +20,7 @@ public static class StringExtension
         int dataIn7BitChars = Array.IndexOf(stringBytes, (byte)0);
         if (dataIn7BitChars != -1)
             stringSize = dataIn7BitChars;
-        var span = new Span<Byte>(stringBytes, 0, stringSize);
-        return Encoding.Latin1.GetString(span);
+        return Encoding.GetEncoding("ISO-8859-1").GetString(stringBytes, 0, stringSize);
     }
     
     public static bool ContainsIgnoreCase(this string text, String sub)

@@ -87,91 +87,91 @@ public static partial class V7LayerHelper
         String layer = "NoLayer";
         switch (l)
         {
-            case TLayerPartition.eTopLayer:
+            case TLayerPartition.eV7_TopLayer:
                 layer = "TopLayer";
                 break;
-            case TLayerPartition.eMidLayer:
+            case TLayerPartition.eMidLayers:
                 layer = "MidLayer";
                 break;
-            case TLayerPartition.eBottomLayer:
+            case TLayerPartition.eV7_BottomLayer:
                 layer = "BottomLayer";
                 break;
-            case TLayerPartition.eTopOverlay:
+            case TLayerPartition.eV7_TopOverlay:
                 layer = "TopOverlay";
                 break;
-            case TLayerPartition.eBottomOverlay:
+            case TLayerPartition.eV7_BottomOverlay:
                 layer = "BottomOverlay";
                 break;
-            case TLayerPartition.eTopPaste:
+            case TLayerPartition.eV7_TopPaste:
                 layer = "TopPaste";
                 break;
-            case TLayerPartition.eBottomPaste:
+            case TLayerPartition.eV7_BottomPaste:
                 layer = "BottomPaste";
                 break;
-            case TLayerPartition.eTopSolder:
+            case TLayerPartition.eV7_TopSolder:
                 layer = "TopSolder";
                 break;
-            case TLayerPartition.eBottomSolder:
+            case TLayerPartition.eV7_BottomSolder:
                 layer = "BottomSolder";
                 break;
-            case TLayerPartition.eInternalPlane:
+            case TLayerPartition.eInternalPlaneLayers:
                 layer = "InternalPlane";
                 break;
-            case TLayerPartition.eDrillGuide:
+            case TLayerPartition.eV7_DrillGuide:
                 layer = "DrillGuide";
                 break;
-            case TLayerPartition.eKeepOutLayer:
+            case TLayerPartition.eV7_KeepOutLayer:
                 layer = "KeepOutLayer";
                 break;
-            case TLayerPartition.eMechanicalLayer:
+            case TLayerPartition.eMechanicalLayers:
                 layer = "Mechanical";
                 break;
-            case TLayerPartition.eDrillDrawing:
+            case TLayerPartition.eV7_DrillDrawing:
                 layer = "DrillDrawing";
                 break;
-            case TLayerPartition.eMultiLayer:
+            case TLayerPartition.eV7_MultiLayer:
                 layer = "MultiLayer";
                 break;
-            case TLayerPartition.eConnectLayer:
+            case TLayerPartition.eV7_ConnectLayer:
                 layer = "ConnectLayer";
                 break;
-            case TLayerPartition.eBackGroundLayer:
+            case TLayerPartition.eV7_BackGroundLayer:
                 layer = "BackGroundLayer";
                 break;
-            case TLayerPartition.eDRCErrorLayer:
+            case TLayerPartition.eV7_DRCErrorLayer:
                 layer = "DRCErrorLayer";
                 break;
-            case TLayerPartition.eDRCDetailLayer:
+            case TLayerPartition.eV7_DRCDetailLayer:
                 layer = "DRCDetailLayer";
                 break;
-            case TLayerPartition.eHighlightLayer:
+            case TLayerPartition.eV7_HighlightLayer:
                 layer = "HighlightLayer";
                 break;
-            case TLayerPartition.eGridColor1:
+            case TLayerPartition.eV7_GridColor1:
                 layer = "GridColor1";
                 break;
-            case TLayerPartition.eGridColor10:
+            case TLayerPartition.eV7_GridColor10:
                 layer = "GridColor10";
                 break;
-            case TLayerPartition.ePadHoleLayer:
+            case TLayerPartition.eV7_PadHoleLayer:
                 layer = "PadHoleLayer";
                 break;
-            case TLayerPartition.eViaHoleLayer:
+            case TLayerPartition.eV7_ViaHoleLayer:
                 layer = "ViaHoleLayer";
                 break;
-            case TLayerPartition.eTopPadMaster:
+            case TLayerPartition.eV7_TopPadMasterPlot:
                 layer = "TopPadMaster";
                 break;
-            case TLayerPartition.eBottomPadMaster:
+            case TLayerPartition.eV7_BottomPadMasterPlot:
                 layer = "BottomPadMaster";
                 break;
-            case TLayerPartition.eDielectric:
+            case TLayerPartition.eMidDielectricLayers:
                 layer = "DielectricLayer";
                 break;
-            case TLayerPartition.eTopCoverlayOutlineLayer:
+            case TLayerPartition.eTopCoverlayOutlineLayers:
                 layer = "TopCoverlayOutlineLayer";
                 break;
-            case TLayerPartition.eBottomCoverlayOutlineLayer:
+            case TLayerPartition.eBottomCoverlayOutlineLayers:
                 layer = "BottomCoverlayOutlineLayer";
                 break;
         }
@@ -184,7 +184,7 @@ public static partial class V7LayerHelper
     /// </summary>
     public static V7_Layer CreateV7LayerFromConciseString(string s)
     {
-        return StringToLayer(
+        return EDP.RtPcbUtils.StringToLayer(
             s,
             LayerPartitionToConciseString,
             null);
@@ -201,11 +201,11 @@ public static partial class V7LayerHelper
     /// </summary>
     /// <param name="set">Set of TLayerPartitions to convert to Tv6_Layers</param>
     /// <returns>Returns a TV6_LayerSet with Tv6_Layers corresponding to the TLayerPartitions in the input TLayerPartitionSet. </returns>
-    public static TV6_LayerSet ToTV6Set(this TLayerPartitionSet set)
+    public static RT_PCB.TV6_LayerSet ToTV6Set(this RT_PCB.TLayerPartitionSet set)
     {
         // Each partition is converted on its own through a V7_Layer, so the set keeps the order of
         // GetValues.
-        return new TV6_LayerSet(set.GetValues().Select(x => x.ToTV6()).ToArray() );
+        return new RT_PCB.TV6_LayerSet(set.GetValues().Select(x => x.ToTV6()).ToArray() );
     }
 
     public static TMechanicalLayerToKindItem CreateMechanicalLayerToKindItem(
@@ -240,31 +240,31 @@ public static partial class V7LayerHelper
                 // matching check picks the name.
                 if (layer.IsElectricalLayerFamily())
                 {
-                    stackCount = familyNames(TLayerConstant.Layer_ElectricalLayers);
+                    stackCount = familyNames(TLayerConstant.cElectricalLayers);
                 }
                 else if (layer.IsDielectricLayerFamily())
                 {
-                    stackCount = familyNames(TLayerConstant.Layer_DielectricLayers);
+                    stackCount = familyNames(TLayerConstant.cDielectricLayers);
                 }
                 else if (layer.IsMechanicalLayerFamily())
                 {
-                    stackCount = familyNames(TLayerConstant.Layer_MechanicalLayers);
+                    stackCount = familyNames(TLayerConstant.cMechanicalLayers);
                 }
                 else if (layer.IsInternalPlaneLayerFamily())
                 {
-                    stackCount = familyNames(TLayerConstant.Layer_InternalPlanes);
+                    stackCount = familyNames(TLayerConstant.cInternalPlaneLayers);
                 }
                 else if (layer.IsSignalLayerFamily())
                 {
-                    stackCount = familyNames(TLayerConstant.Layer_SignalLayers);
+                    stackCount = familyNames(TLayerConstant.cSignalLayers);
                 }
                 else if (layer.IsAllLayerFamily())
                 {
-                    stackCount = familyNames(TLayerConstant.Layer_All);
+                    stackCount = familyNames(TLayerConstant.cAllLayers);
                 }
                 else if (layer.IsMidLayerFamily())
                 {
-                    stackCount = familyNames(TLayerConstant.Layer_MidLayers);
+                    stackCount = familyNames(TLayerConstant.cV7_MidLayers);
                 }
             }
         }
@@ -272,28 +272,28 @@ public static partial class V7LayerHelper
         {
             if (layer.IsCoverlayOutlineTopLayer())
             {
-                stackCount = baseNames(TLayerPartition.eTopCoverlayOutlineLayer) + (layer.GetCoverlayOutlineSubstackIndex() + 1).ToString();
+                stackCount = baseNames(TLayerPartition.eTopCoverlayOutlineLayers) + (layer.GetCoverlayOutlineSubstackIndex() + 1).ToString();
             }
             else if (layer.IsCoverlayOutlineBottomLayer())
             {
-                stackCount = baseNames(TLayerPartition.eBottomCoverlayOutlineLayer) + (layer.GetCoverlayOutlineSubstackIndex() + 1).ToString();
+                stackCount = baseNames(TLayerPartition.eBottomCoverlayOutlineLayers) + (layer.GetCoverlayOutlineSubstackIndex() + 1).ToString();
             }
             else if (layer.IsMechanicalLayer())
             {
-                stackCount = baseNames(TLayerPartition.eMechanicalLayer) + layer.Number().ToString();
+                stackCount = baseNames(TLayerPartition.eMechanicalLayers) + layer.Number().ToString();
             }
             else if (layer.IsDielectricLayer() && !layer.IsSolderMaskLayer()) // soldermasks don't have the dielectric base names
             {
-                stackCount = baseNames(TLayerPartition.eDielectric) + layer.Number().ToString();
+                stackCount = baseNames(TLayerPartition.eMidDielectricLayers) + layer.Number().ToString();
             }
             else if (layer.IsMidLayer())
             {
                 // Number minus one, e.g. a mid layer whose Number is 2 is named MidLayer1.
-                stackCount = baseNames(TLayerPartition.eMidLayer) + (layer.Number() - 1).ToString();
+                stackCount = baseNames(TLayerPartition.eMidLayers) + (layer.Number() - 1).ToString();
             }
             else if (layer.IsInternalPlaneLayer())
             {
-                stackCount = baseNames(TLayerPartition.eInternalPlane) + layer.Number().ToString();
+                stackCount = baseNames(TLayerPartition.eInternalPlaneLayers) + layer.Number().ToString();
             }
             else
             {
