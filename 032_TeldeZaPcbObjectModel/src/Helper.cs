@@ -122,12 +122,16 @@ namespace TeldeZa.PcbObjectModel
                 case TCMP_LayerKind.Dielectric:
                 case TCMP_LayerKind.Cover:
                     return "{56EB1CA5-014A-4387-A43E-1485F44F081E}";
+                case TCMP_LayerKind.LAYER_KIND_DRILL:
+                    return "{136C62EF-1FA6-4897-AE71-7E797B632B92}";
                 case TCMP_LayerKind.SolderMask:
                     return "{1A79611A-039D-4D40-A204-53C26C50F8B5}";
                 case TCMP_LayerKind.PasteMask:
                     return "{7B384237-13D8-4318-8BCB-ACCD8D9A51E7}";
                 case TCMP_LayerKind.SilkScreen:
                     return "{E6A36257-B90F-45E5-9F8D-A213ECDB687C}";
+                case TCMP_LayerKind.LAYER_KIND_SURFACE_FINISH:
+                    return "{C7EF040E-8D00-490B-B00C-A7E7823FF174}";
                 default:
                     return "{DAA9ECCC-0064-462D-854E-0B9E829EF563}";
             }

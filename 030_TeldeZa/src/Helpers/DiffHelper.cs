@@ -814,6 +814,7 @@ namespace TeldeZa.Helpers
                 case TViewableObjectID.eViewableObject_Track:
                     return "Track";
                 case TViewableObjectID.eViewableObject_Text:
+                case TViewableObjectID.eViewableObject_Text_v6:
                     return "Text";
                 case TViewableObjectID.eViewableObject_Fill:
                     return "Fill";
@@ -847,6 +848,8 @@ namespace TeldeZa.Helpers
                     return "Rectangle";
                 case TViewableObjectID.eViewableObject_EmbeddedBoard:
                     return "EmbeddedBoard";
+                case TViewableObjectID.eViewableObject_DesignView:
+                    return "DesignView";
                 case TViewableObjectID.eViewableObject_OLEObject:
                     return "OLEMetadata";
                 case TViewableObjectID.eViewableObject_ViaStitching:
@@ -991,16 +994,22 @@ namespace TeldeZa.Helpers
                     return "BaselineDimension";
                 case TViewableObjectID.eViewableObject_RadialDimension:
                     return "RadialDimension";
+                case TViewableObjectID.eViewableObject_OrdinateDimension:
+                    return "OrdinateDimension";
                 case TViewableObjectID.eViewableObject_LinearDimension:
                     return "LinearDimension";
                 case TViewableObjectID.eViewableObject_LeaderDimension:
                     return "LeaderDimension";
+                case TViewableObjectID.eViewableObject_StandardDimension:
+                    return "StandardDimension";
                 case TViewableObjectID.eViewableObject_CenterDimension:
                     return "CenterDimension";
                 case TViewableObjectID.eViewableObject_LinearDiameterDimension:
                     return "LinearDiameterDimension";
                 case TViewableObjectID.eViewableObject_RadialDiameterDimension:
                     return "RadialDiameterDimension";
+                case TViewableObjectID.eViewableObject_XSignal:
+                    return "XSignal";
                 case TViewableObjectID.eViewableObject_Rule_RoutingNeckDown:
                     return "RuleRoutingNeckDown";
                 case TViewableObjectID.eViewableObject_Rule_ZAxisClearance:
@@ -1013,13 +1022,17 @@ namespace TeldeZa.Helpers
         }
 
         /// <summary>
-        /// The custom and cross-probe clearance ids this was written for are not among the host's
-        /// clearance ids, so none is skipped.
+        /// These clearance ids return true, and all others false.
         /// </summary>
         public static bool SkipClearanceId(this TObjectClearanceId clearanceId)
         {
             switch (clearanceId)
             {
+                case TObjectClearanceId.eObjectClearance_Custom:
+                case TObjectClearanceId.eObjectClearance_Xdp_Uniconnect:
+                case TObjectClearanceId.eObjectClearance_Xdp_Routingpair:
+                case TObjectClearanceId.eObjectClearance_Xdp_RoutingFanout:
+                    return true;
                 default:
                     return false;
             }

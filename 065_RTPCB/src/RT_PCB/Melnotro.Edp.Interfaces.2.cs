@@ -659,12 +659,17 @@ namespace RT_PCB {
 		eViewableObject_Wirebond = 116,
 		eViewableObject_Rule_Wirebonding = 117,
 		eViewableObject_ReuseBlock = 118,
-		eViewableObject_Rule_ZAxisClearance = 119
+		eViewableObject_Rule_ZAxisClearance = 119,
+		eViewableObject_Text_v6 = 120,
+		eViewableObject_DesignView = 121,
+		eViewableObject_OrdinateDimension = 122,
+		eViewableObject_StandardDimension = 123,
+		eViewableObject_XSignal = 124
 	}
 
 	public static class TViewableObjectIDConsts {
 		public const RT_PCB.TViewableObjectID First = RT_PCB.TViewableObjectID.eViewableObject_None;
-		public const RT_PCB.TViewableObjectID Last = RT_PCB.TViewableObjectID.eViewableObject_Rule_ZAxisClearance;
+		public const RT_PCB.TViewableObjectID Last = RT_PCB.TViewableObjectID.eViewableObject_XSignal;
 	}
 
 	/// <summary>

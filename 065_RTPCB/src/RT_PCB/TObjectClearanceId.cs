@@ -1,7 +1,7 @@
 namespace RT_PCB
 {
     /// <summary>
-    /// Fifteen kinds, 0 to 14, by declaration order. Inserting a member renumbers every later kind
+    /// Nineteen kinds, 0 to 18, by declaration order. Inserting a member renumbers every later kind
     /// and breaks agreement with native code.
     /// </summary>
     public enum TObjectClearanceId : byte
@@ -20,12 +20,16 @@ namespace RT_PCB
         eObjectClearanceID_CavityEdge,
         eObjectClearanceID_CutoutEdge,
         eObjectClearanceID_SplitBarrier,
-        eObjectClearanceID_SplitContinuation
+        eObjectClearanceID_SplitContinuation,
+        eObjectClearance_Custom,
+        eObjectClearance_Xdp_Uniconnect,
+        eObjectClearance_Xdp_Routingpair,
+        eObjectClearance_Xdp_RoutingFanout
     }
 
     public static class TObjectClearanceIdConsts
     {
         public const TObjectClearanceId First = TObjectClearanceId.eObjectClearanceID_Arc;
-        public const TObjectClearanceId Last = TObjectClearanceId.eObjectClearanceID_SplitContinuation;
+        public const TObjectClearanceId Last = TObjectClearanceId.eObjectClearance_Xdp_RoutingFanout;
     }
 }

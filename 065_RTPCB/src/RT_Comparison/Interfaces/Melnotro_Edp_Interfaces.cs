@@ -345,6 +345,8 @@ namespace RT_Comparison.Interfaces
         PasteMask = 10,
         SilkScreen = 11,
         Air = 12,
+        LAYER_KIND_DRILL = 13,
+        LAYER_KIND_SURFACE_FINISH = 14,
     }
     
     public static class TCMP_LayerKindConsts
@@ -352,11 +354,7 @@ namespace RT_Comparison.Interfaces
         
         public const RT_Comparison.Interfaces.TCMP_LayerKind First = RT_Comparison.Interfaces.TCMP_LayerKind.Unknown;
         
-        /// <summary>
-        /// Air is the highest value; a new layer kind appended after it needs Last moved to keep
-        /// range checks complete.
-        /// </summary>
-        public const RT_Comparison.Interfaces.TCMP_LayerKind Last = RT_Comparison.Interfaces.TCMP_LayerKind.Air;
+        public const RT_Comparison.Interfaces.TCMP_LayerKind Last = RT_Comparison.Interfaces.TCMP_LayerKind.LAYER_KIND_SURFACE_FINISH;
     }
     
     public enum TCMP_LayerOrientation
