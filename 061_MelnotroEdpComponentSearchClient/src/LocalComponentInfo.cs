@@ -163,7 +163,7 @@ namespace Melnotro.Edp.ComponentSearch.ClientWrapper
             await this.libraryDetails.Placer.StartDragAndDropAsync(placementInfoCreator, dragAndDropDetails).ConfigureAwait(false);
         }
 
-        public override async Task<List<ManufacturerPartWithPartChoiceInfo>> GetSupplyChainAsync()
+        public override async Task<IEnumerable<ManufacturerPart>> GetSupplyChainAsync()
         {
             // Throws when the supply-chain part manager is unavailable, even for parts that have
             // no supplier links.

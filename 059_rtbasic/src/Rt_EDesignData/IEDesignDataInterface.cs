@@ -14,5 +14,7 @@ namespace Rt_EDesignData
         IEDesignData_ReleaseManager GetState_ReleaseManager();
         [return: MarshalAs(UnmanagedType.Interface)]
         IEDesignData_GUIActions GetGUIActions();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        VaultExplorer.ReleasedItemForm.Interfaces.IReleasedItemForm GetReleasedItemForm(VaultExplorer.ReleasedItemForm.X2.TReleasedItemFormType argFormType, Rt_EDMS.IEDMS_Vault argVault);
     }
 }

@@ -5,10 +5,13 @@ using rt_basic;
 namespace RT_ComponentSearch
 {
     /// <summary>
-    /// Host interface IComponentSearchOptions. No file of the tree calls a member on it.
+    /// Host interface IComponentSearchOptions: the shared libraries settings the component search
+    /// keeps.
     /// </summary>
     [ComVisible(true), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IComponentSearchOptions
     {
+        ISharedLibrariesSettings GetSharedLibrariesSettings();
+        void SetSharedLibrariesSettings(ISharedLibrariesSettings argSharedLibrariesSettings);
     }
 }

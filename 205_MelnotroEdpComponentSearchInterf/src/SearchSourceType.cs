@@ -1,0 +1,53 @@
+namespace Melnotro.Edp.ComponentSearch.Interfaces;
+
+/// <summary>
+/// The kind of a search source: the host's local libraries (schematic, PCB, database, data file,
+/// simulation), the servers and their sub-sources, and the web and virtual sources.
+/// </summary>
+public enum SearchSourceType
+{
+    Unknown,
+    Schematic,
+    Pcb,
+    StorageDatabaseLibrary,
+    StorageDatafileLibrary,
+    Simulation,
+    Server,
+    SubServer,
+    EnterpriseServer,
+    InternalSearchServer,
+    AiPowered,
+    Cache,
+    DataManagement,
+    DatabaseLibrary,
+    DbLib,
+    EmbeddedSimulation,
+    FindSimilarComponents,
+    FootprintServerModels,
+    Fsc,
+    InstalledLibrary,
+    IntLib,
+    LocalProject,
+    LocalSearch,
+    ManagedComponents,
+    ManagedComponentsCategories,
+    ManagedIntLib,
+    ManagedLibrary,
+    ManufacturerPart,
+    Melnotro,
+    Model3DServerModesl,
+    ModelSearch,
+    PCBLibrary,
+    PcbLib,
+    ProjectLibraryData,
+    SchLib,
+    SimilarSearch,
+    Sis,
+    SnapEDA,
+    Stock,
+    SupplyChain,
+    User,
+    UsingComponents,
+    WebSearch,
+    Workspace
+}

@@ -1,0 +1,10 @@
+namespace Melnotro.Edp.ComponentSearch.Interfaces.Settings;
+
+/// <summary>
+/// Settings of the component search stored as JSON by its options manager; Default is what is
+/// read when none are stored.
+/// </summary>
+public class GlobalLibrariesSettings : RT_ComponentSearch.ISharedLibrariesSettings
+{
+    public static GlobalLibrariesSettings Default => new();
+}
