@@ -73,7 +73,18 @@ namespace Melnotro.Infrastructure.Components
             }
             foreach (var type in types)
             {
-                var method = type.GetMethod(DescriptorsMethodName, BindingFlags.Public | BindingFlags.Static, null, Type.EmptyTypes, null);
+                // A type whose base or member signatures name an assembly this runtime cannot load
+                // (Mono without WPF) fails only when its methods are looked up; it is skipped like
+                // the types GetTypes could not load.
+                MethodInfo method;
+                try
+                {
+                    method = type.GetMethod(DescriptorsMethodName, BindingFlags.Public | BindingFlags.Static, null, Type.EmptyTypes, null);
+                }
+                catch (TypeLoadException)
+                {
+                    continue;
+                }
                 if (method == null || !typeof(IEnumerable<RuntimeComponentDescriptor>).IsAssignableFrom(method.ReturnType))
                     continue;
                 if (method.Invoke(null, null) is IEnumerable<RuntimeComponentDescriptor> found)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using Melnotro.Infrastructure.Components;
 using Melnotro.Infrastructure.Composition;
@@ -112,6 +113,28 @@ namespace Melnotro.Tests.MelnotroInfrastructure
             {
                 Assert.Equal(Id(7), core.ComponentDescriptor.Id);
                 Assert.Null(addOn.ComponentDescriptor);
+            }
+        }
+
+        [Fact]
+        public void A_folder_scan_skips_the_types_this_runtime_cannot_load()
+        {
+            // The DevExpress stand-in's controls derive from WPF types, which Mono does not have.
+            var dir = Path.Combine(Path.GetTempPath(), "melnotro-components-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                foreach (var dll in new[] { "Melnotro.Stubs.DevExpress.dll", "Melnotro.Stubs.ImpedanceCalculator.dll" })
+                    File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, dll), Path.Combine(dir, dll));
+                var provider = new ComponentProvider();
+
+                provider.AddFromDirectory(dir, null, SearchOption.TopDirectoryOnly);
+
+                Assert.Contains(provider.Descriptors, d => d.AttributesType.Assembly.GetName().Name == "Melnotro.Stubs.ImpedanceCalculator");
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
             }
         }
     }
