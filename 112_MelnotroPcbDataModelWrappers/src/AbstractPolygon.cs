@@ -1,7 +1,7 @@
-using Melnotro.PCBDataModel.Interfaces;
-using Melnotro.PCBDataModel.Interfaces.AbstractPolygon;
-using Melnotro.PCBDataModel.Interfaces.PolygonalShape;
-using Melnotro.PCBDataModel.Interfaces.Primitive;
+using PCBDataModel.Interfaces;
+using PCBDataModel.Interfaces.AbstractPolygon;
+using PCBDataModel.Interfaces.PolygonalShape;
+using PCBDataModel.Interfaces.Primitive;
 using BaseImplementation_intf;
 using System;
 

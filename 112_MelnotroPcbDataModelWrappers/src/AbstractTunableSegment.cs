@@ -1,8 +1,8 @@
+using ViolationReportDefs;
 using System.Runtime;
 using Melnotro.Pcb.DataModel.Net.Common;
 using RT_PCB;
-using Melnotro.PCBDataModel.ViolationReportDefs;
-using Melnotro.PCBDataModel.AbstractAccordionObject_intf;
+using AbstractAccordionObject_intf;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {

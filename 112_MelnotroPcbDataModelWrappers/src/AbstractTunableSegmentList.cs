@@ -2,8 +2,7 @@ using System;
 using System.Runtime;
 using Melnotro.Pcb.DataModel.Net.Common;
 using RT_PCB;
-using Melnotro.PCBDataModel.GraphicalObjects_Adapter;
-using Melnotro.PCBDataModel.AbstractAccordionObject_intf;
+using AbstractAccordionObject_intf;
 
 
 namespace Melnotro.Pcb.DataModel.Wrappers

@@ -1,5 +1,3 @@
-using Melnotro.Pcb.DataModel.Common.Attributes;
-using Melnotro.Pcb.DataModel.Interfaces;
 using RT_Graphical;
 using RT_ParameterList;
 using RT_PCB;

@@ -1,27 +1,4 @@
-using Melnotro.DxpInterfaces;
-using Melnotro.EdpClasses;
-using Melnotro.EdpInterfaces;
-using Melnotro.Pcb.DataModel.Interfaces;
-using BaseImplementation_intf = Melnotro.Pcb.DataModel.Interfaces.BaseImplementation_intf;
-using IBaseWrapper = Melnotro.Pcb.DataModel.Interfaces.IBaseWrapper;
-using AbstractAccordionObject_intf = Melnotro.Pcb.DataModel.Interfaces.AbstractAccordionObject_intf;
-using AbstractRegion_intf = Melnotro.Pcb.DataModel.Interfaces.AbstractRegion_intf;
-using Datalib0_intf = Melnotro.Pcb.DataModel.Interfaces.Datalib0_intf;
-using Datalib2_impl = Melnotro.Pcb.DataModel.Interfaces.Datalib2_intf;
-using Datalib2_intf = Melnotro.Pcb.DataModel.Interfaces.Datalib2_intf;
-using IBasePrimitiveImplementation = Melnotro.Pcb.DataModel.Interfaces.Datalib2_intf.IBasePrimitiveImplementation;
-using Dynarray_intf = Melnotro.Pcb.DataModel.Interfaces.Dynarray_intf;
-using ItemFuncMethodDispatch = Melnotro.Pcb.DataModel.Interfaces.AbstractContainer_intf.ItemFuncMethodDispatch;
-using IItemFuncMethod = Melnotro.Pcb.DataModel.Interfaces.AbstractContainer_intf.IItemFuncMethod;
-using IPCB_Document = Melnotro.Pcb.DataModel.Interfaces.IPCB_Document;
-using IPCBM_PrimitiveAndRuleVisitor = Melnotro.Pcb.DataModel.Interfaces.IPCBM_PrimitiveAndRuleVisitor;
-using IPCBM_RuleVisitor = Melnotro.Pcb.DataModel.Interfaces.IPCBM_RuleVisitor;
-using RT_PCB = Melnotro.Pcb.DataModel.Interfaces.RT_PCB;
-using RT_ParameterList = Melnotro.Pcb.DataModel.Interfaces.RT_ParameterList;
-using Strings0_intf = Melnotro.Pcb.DataModel.Interfaces.Strings0_intf;
-using Strings0_impl = Melnotro.Pcb.DataModel.Interfaces.Strings0_intf;
-using Strings0_def = Melnotro.Pcb.DataModel.Interfaces.Strings0_intf;
-using IStringTable = Melnotro.Pcb.DataModel.Interfaces.Strings0_intf.IStringTable;
+using IItemFuncMethod = AbstractContainer_intf.IItemFuncMethod;
 using System;
 
 namespace Melnotro.Pcb.DataModel.Wrappers

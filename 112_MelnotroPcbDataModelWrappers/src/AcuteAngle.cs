@@ -9,7 +9,6 @@ using RT_TOptionSetProxy;
 using RT_PCB;
 using RT_Sch;
 using RT_SchMatch;
-using Melnotro.Pcb.DataModel.Interfaces;
 using Melnotro.Pcb.DataModel.Wrappers;
 using Rule_AcuteAngle_intf;
 using Rule_AcuteAngle_Defs;
@@ -71,11 +70,11 @@ public class AcuteAngle : Rule
     }
 
     //---Public functions ------------------------------------------------------
-    protected override RT_BaseTypes.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+    protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
     {
         // Creates a fresh native acute-angle object; IntPtr.Zero means no existing object is
         // adopted.
-        implementation = RT_SWIGProxies.NativeImplementationFactory.Instance.CreateAcuteAngleImplementation(IntPtr.Zero);
+        implementation = NativeImplementationFactory.Instance.CreateAcuteAngleImplementation(IntPtr.Zero);
         implementation.SetManagedWrapper(this);
         return implementation;
     }

@@ -1,5 +1,3 @@
-using Melnotro.Pcb.DataModel.Common.Attributes;
-using Melnotro.Pcb.DataModel.Interfaces;
 using RT_PCB;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
@@ -92,7 +90,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         {
             // This overrides every base factory, so one native acute-angle object backs all levels
             // of the hierarchy for this instance.
-            implementation = NativeImplementationFactory.Instance.CreateAcuteAngleViolationImplementation(nint.Zero);
+            implementation = NativeImplementationFactory.Instance.CreateAcuteAngleViolationImplementation(System.IntPtr.Zero);
             implementation.SetManagedWrapper(this);
             return implementation;
         }

@@ -133,7 +133,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             this.Implementation.SetProperty_y(aValue);
         }
 
-        protected override Melnotro.Pcb.DataModel.Interfaces.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+        protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
         {
             // Unlike the native wrappers, the factory gets the wrapper itself, so nothing is
             // registered here.
@@ -355,11 +355,11 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             }
         }
 
-        internal Melnotro.Pcb.DataModel.Interfaces.Arcobj_intf.IArcImplementation Implementation
+        internal Arcobj_intf.IArcImplementation Implementation
         {
             get
             {
-                return (Melnotro.Pcb.DataModel.Interfaces.Arcobj_intf.IArcImplementation)this.implementation;
+                return (Arcobj_intf.IArcImplementation)this.implementation;
             }
         }
     }

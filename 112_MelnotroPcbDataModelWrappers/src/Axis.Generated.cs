@@ -56,7 +56,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             this.Implementation.SetProperty_Origin(aValue);
         }
 
-        protected override Melnotro.Pcb.DataModel.Interfaces.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+        protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
         {
             this.implementation = NativeImplementationFactory.Instance.CreateAxisImplementation(System.IntPtr.Zero);
             this.implementation.SetManagedWrapper(this);
@@ -121,11 +121,11 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             }
         }
 
-        internal Melnotro.Pcb.DataModel.Interfaces.AxisObj_intf.IAxisImplementation Implementation
+        internal AxisObj_intf.IAxisImplementation Implementation
         {
             get
             {
-                return (Melnotro.Pcb.DataModel.Interfaces.AxisObj_intf.IAxisImplementation)this.implementation;
+                return (AxisObj_intf.IAxisImplementation)this.implementation;
             }
         }
     }

@@ -9,7 +9,6 @@ using RT_TOptionSetProxy;
 using RT_PCB;
 using RT_Sch;
 using RT_SchMatch;
-using Melnotro.Pcb.DataModel.Interfaces;
 using Melnotro.Pcb.DataModel.Wrappers;
 using Rule_BackDrilling_intf;
 using Rule_BackDrilling_Defs;
@@ -110,10 +109,10 @@ public class BackDrillingRule : Rule
     }
 
     //---Public functions ------------------------------------------------------
-    protected override RT_BaseTypes.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+    protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
     {
         // IntPtr.Zero asks the factory for a new native back-drilling object.
-        implementation = RT_SWIGProxies.NativeImplementationFactory.Instance.CreateBackDrillingRuleImplementation(IntPtr.Zero);
+        implementation = NativeImplementationFactory.Instance.CreateBackDrillingRuleImplementation(IntPtr.Zero);
         implementation.SetManagedWrapper(this);
         return implementation;
     }

@@ -1,5 +1,3 @@
-using Melnotro.Pcb.DataModel.Common.Attributes;
-using Melnotro.Pcb.DataModel.Interfaces;
 using RT_PCB;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
@@ -137,7 +135,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         {
             // This overrides every base factory, so a single native backdrill object serves the
             // whole hierarchy for this instance.
-            implementation = NativeImplementationFactory.Instance.CreateBackdrillViolationImplementation(nint.Zero);
+            implementation = NativeImplementationFactory.Instance.CreateBackdrillViolationImplementation(System.IntPtr.Zero);
             implementation.SetManagedWrapper(this);
             return implementation;
         }

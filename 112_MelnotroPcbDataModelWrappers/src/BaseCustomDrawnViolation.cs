@@ -1,5 +1,3 @@
-using Melnotro.Pcb.DataModel.Common.Attributes;
-using Melnotro.Pcb.DataModel.Interfaces;
 using RT_PCB;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
@@ -71,7 +69,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         {
             // Runs only when this is the most derived type, because each subclass overrides
             // CreateImplementation.
-            implementation = NativeImplementationFactory.Instance.CreateBaseCustomDrawnViolationImplementation(nint.Zero);
+            implementation = NativeImplementationFactory.Instance.CreateBaseCustomDrawnViolationImplementation(System.IntPtr.Zero);
             implementation.SetManagedWrapper(this);
             return implementation;
         }

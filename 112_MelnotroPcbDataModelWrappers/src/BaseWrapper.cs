@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.InteropServices;
-using static Melnotro.Pcb.DataModel.BaseImplementation_intf;
-using static Melnotro.Pcb.DataModel.ContainedObject_intf;
-using static Melnotro.Pcb.DataModel.NativeImplementationFactory_intf;
+using BaseImplementation_intf;
+using ContainedObject_intf;
+using NativeImplementationFactory_intf;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {

@@ -1952,13 +1952,13 @@ Implementation.ProcessWirebonds(ProcPrimitiveWrapper.Create(proc));
             Implementation.GraphicallyInvalidateEmbeddedBoards();
         }
 
-        public void RenderTopSideToDC(nint dC,Basic.TRect destRect,GraphicalViewConfigurationInterface.IPCBGraphicalViewConfiguration1 viewConfig = null)
+        public void RenderTopSideToDC(nint dC,rt_basic.TRect destRect,GraphicalViewConfigurationInterface.IPCBGraphicalViewConfiguration1 viewConfig = null)
 
         {
             Implementation.RenderTopSideToDC(dC,destRect,viewConfig);
         }
 
-        public void RenderBottomSideToDC(nint dC,Basic.TRect destRect,GraphicalViewConfigurationInterface.IPCBGraphicalViewConfiguration1 viewConfig = null)
+        public void RenderBottomSideToDC(nint dC,rt_basic.TRect destRect,GraphicalViewConfigurationInterface.IPCBGraphicalViewConfiguration1 viewConfig = null)
 
         {
             Implementation.RenderBottomSideToDC(dC,destRect,viewConfig);

@@ -1,10 +1,7 @@
 using System;
 
-using Melnotro.Pcb.DataModel.Interfaces;
-using Melnotro.Pcb.DataModel.LayerObj_intf;
-using Melnotro.Pcb.DataModel.BaseImplementation_intf;
-using Melnotro.Pcb.DataModel.BaseWrappers_intf;
-using Melnotro.Pcb.ManagedWrappers;
+using LayerObj_intf;
+using BaseImplementation_intf;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {

@@ -1,14 +1,5 @@
 using System.Linq;
-using Melnotro.Pcb.DataModel.Wrappers.BoardOutlineObj_intf;
-using Melnotro.Pcb.DataModel.Common;
-using PCBInterfaces = Melnotro.PCBDataModel.Interfaces;
-using Melnotro.DataModel.Net.Common;
-using xPCBTypes = Melnotro.DataModel.Net.Interfaces.Native.Base.PCBTypes;
-using GraphicalInterface = Melnotro.PCBDataModel.Interfaces.GraphicalView;
-using RT_PCB = Melnotro.Pcb.DataModel.RoutingTechnology.PCB;
-using SafeListWrapperPolyShapeClipResultItem_intf = Melnotro.Pcb.DataModel.Wrappers.SafeListWrapperPolyShapeClipResultItem_intf;
-using SafeListWrappers_intf = Melnotro.Pcb.DataModel.Wrappers.SafeListWrappers_intf;
-using RT_ParameterList = Melnotro.Pcb.DataModel.RoutingTechnology.ParameterList;
+using BoardOutlineObj_intf;
 
 
 namespace Melnotro.Pcb.DataModel.Wrappers

@@ -1,5 +1,3 @@
-using Melnotro.Pcb.DataModel.Common.Attributes;
-using Melnotro.Pcb.DataModel.Interfaces;
 using RT_PCB;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
@@ -164,7 +162,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         {
             // This overrides the centered base factory so one native board-outline object backs
             // the whole hierarchy.
-            implementation = NativeImplementationFactory.Instance.CreateBoardOutlineClearanceViolationImplementation(nint.Zero);
+            implementation = NativeImplementationFactory.Instance.CreateBoardOutlineClearanceViolationImplementation(System.IntPtr.Zero);
             implementation.SetManagedWrapper(this);
             return implementation;
         }

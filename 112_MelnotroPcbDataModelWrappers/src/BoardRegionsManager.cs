@@ -1,20 +1,10 @@
 using System;
+using System.Collections.Generic;
 
-using Melnotro.PCBDataModel.Interfaces;
-using TypeWrapperInterfaces = Common_Wrappers.TypeWrappers.Interfaces;
+using PCBDataModel.Interfaces;
 
-using Melnotro.Interfaces;
 
-using RT_PCB = Melnotro.Interfaces.RT_PCB;
-using ConnectivityGraphDefs = Melnotro.PCBDataModel.Interfaces.ConnectivityGraphDefs;
-using ConnectivityGraph_intf = Melnotro.Pcb.DataModel.Interfaces.ConnectivityGraph_intf;
-using DynChainLink_intf = Melnotro.Interfaces.DynChainLink_intf;
-using DynChainLinkArray_intf = Melnotro.Interfaces.DynChainLinkArray_intf;
-using PCBDataModelInterfaces = Melnotro.PCBDataModel.Interfaces;
-using BoardRegionsManager_intf = Melnotro.Pcb.DataModel.Interfaces.BoardRegionsManager_intf;
-using BaseImplementation_intf = Melnotro.Pcb.DataModel.Interfaces.BaseImplementation_intf;
-using BoardDataExtension_intf = Melnotro.Pcb.DataModel.Interfaces.BoardDataExtension_intf;
-using NetWrappers = Melnotro.Pcb.DataModel.Net.Wrappers;
+using PCBDataModelInterfaces = PCBDataModel.Interfaces;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {

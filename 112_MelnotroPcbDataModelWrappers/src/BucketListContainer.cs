@@ -1,8 +1,8 @@
 using System;
 using System.Linq;
-using static Melnotro.Pcb.DataModel.BaseImplementation_intf;
-using static Melnotro.Pcb.DataModel.BucketListContainer_intf;
-using static Melnotro.Pcb.DataModel.NativeImplementationFactory_intf;
+using BaseImplementation_intf;
+using BucketListContainer_intf;
+using NativeImplementationFactory_intf;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {

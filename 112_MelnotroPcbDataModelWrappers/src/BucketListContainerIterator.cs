@@ -1,9 +1,9 @@
 using System;
 using System.Linq;
-using static Melnotro.Pcb.DataModel.AbstractContainer_intf;
-using static Melnotro.Pcb.DataModel.BaseImplementation_intf;
-using static Melnotro.Pcb.DataModel.BucketListContainer_intf;
-using static Melnotro.Pcb.DataModel.NativeImplementationFactory_intf;
+using AbstractContainer_intf;
+using BaseImplementation_intf;
+using BucketListContainer_intf;
+using NativeImplementationFactory_intf;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {

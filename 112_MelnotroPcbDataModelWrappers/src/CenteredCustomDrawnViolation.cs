@@ -1,5 +1,3 @@
-using Melnotro.Pcb.DataModel.Common.Attributes;
-using Melnotro.Pcb.DataModel.Interfaces;
 using RT_PCB;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
@@ -56,7 +54,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// </summary>
         protected override BaseImplementation_intf.IBaseImplementation CreateImplementation() // Invoked by the interface wrapper's constructor
         {
-            implementation = NativeImplementationFactory.Instance.CreateCenteredCustomDrawnViolationImplementation(nint.Zero);
+            implementation = NativeImplementationFactory.Instance.CreateCenteredCustomDrawnViolationImplementation(System.IntPtr.Zero);
             implementation.SetManagedWrapper(this);
             return implementation;
         }

@@ -20,7 +20,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             this.Implementation.InitAfterCreation();
         }
 
-        public CheckNetAntennaeRule(Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
+        public CheckNetAntennaeRule(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
         {
             this.InvokeCreateImplementation();
             this.Implementation.InitAfterCreation(aDMPrimitive);
@@ -49,11 +49,11 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             this.Implementation.SetState_NetAntennaeTolerance(aValue);
         }
 
-        protected override Melnotro.Pcb.DataModel.Wrappers.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+        protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
         {
             // The factory gets a zero handle, so it builds a new native object rather than binding
             // to an existing one. SetManagedWrapper then links it back to this instance.
-            this.implementation = Melnotro.Pcb.DataModel.Wrappers.NativeImplementationFactory.Instance.CreateCheckNetAntennaeRuleImplementation(System.IntPtr.Zero);
+            this.implementation = Melnotro.Pcb.DataModel.NativeImplementationFactory.Instance.CreateCheckNetAntennaeRuleImplementation(System.IntPtr.Zero);
             implementation.SetManagedWrapper(this);
             return this.implementation;
         }
@@ -67,9 +67,9 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             set { SetState_NetAntennaeTolerance(value); }
         }
 
-        internal Melnotro.Pcb.DataModel.Wrappers.Rule_NetAntennae_intf.ICheckNetAntennaeRuleImplementation Implementation
+        internal Rule_NetAntennae_intf.ICheckNetAntennaeRuleImplementation Implementation
         {
-            get { return (Melnotro.Pcb.DataModel.Wrappers.Rule_NetAntennae_intf.ICheckNetAntennaeRuleImplementation)(this.implementation); }
+            get { return (Rule_NetAntennae_intf.ICheckNetAntennaeRuleImplementation)(this.implementation); }
         }
     }
 }

@@ -11,7 +11,6 @@ using RT_TOptionSetProxy;
 using RT_PCB;
 using RT_Sch;
 using RT_SchMatch;
-using Melnotro.Pcb.DataModel.Interfaces;
 using Melnotro.Pcb.DataModel.Wrappers;
 using ClearanceMatrixInfrastructure_intf;
 using ClearanceMatrixInfrastructureDefs;
@@ -69,11 +68,11 @@ public class ClearanceMatrixInfrastructure : BaseWrapper, ClearanceMatrixInfrast
         Implementation.SetState_BaseRule (aValue ?.Implementation);
     }
     //---Public functions ------------------------------------------------------
-    protected override RT_BaseTypes.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+    protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
     {
         // IntPtr.Zero asks the factory for a fresh native object rather than adopting an existing
         // one.
-        implementation = RT_SWIGProxies.NativeImplementationFactory.Instance.CreateClearanceMatrixInfrastructureImplementation(IntPtr.Zero);
+        implementation = NativeImplementationFactory.Instance.CreateClearanceMatrixInfrastructureImplementation(IntPtr.Zero);
         // Links the native object back to this wrapper so GetManagedWrapper can find it later.
         implementation.SetManagedWrapper(this);
         return implementation;

@@ -9,7 +9,6 @@ using RT_TOptionSetProxy;
 using RT_PCB;
 using RT_Sch;
 using RT_SchMatch;
-using Melnotro.Pcb.DataModel.Interfaces;
 using Melnotro.Pcb.DataModel.Wrappers;
 using ClearanceRuleWrapper_intf;
 using ClearanceRuleWrapperDefs;
@@ -105,10 +104,10 @@ public class ClearanceRuleWrapper : Rule
         Implementation.SetProperty_UseUniqueID (aValue);
     }
     //---Public functions ------------------------------------------------------
-    protected override RT_BaseTypes.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+    protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
     {
         // IntPtr.Zero requests a new native object rather than wrapping an existing pointer.
-        implementation = RT_SWIGProxies.NativeImplementationFactory.Instance.CreateClearanceRuleWrapperImplementation(IntPtr.Zero);
+        implementation = NativeImplementationFactory.Instance.CreateClearanceRuleWrapperImplementation(IntPtr.Zero);
         implementation.SetManagedWrapper(this);
         return implementation;
     }

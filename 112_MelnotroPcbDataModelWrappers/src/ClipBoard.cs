@@ -1,13 +1,8 @@
 namespace Melnotro.Pcb.DataModel.Wrappers
 {
     using System;
-    using Melnotro.Pcb.DataModel.Interface;
-    using Melnotro.Pcb.DataModel.Interfaces;
-    using Melnotro.Pcb.DataModel.UnmanagedLib.CommonEnums;
+    using PCBDataModel.Interfaces.Primitive;
     using xPCBTypes;
-    using Melnotro.Pcb.DataModel.UnmanagedLib.Common;
-    using Melnotro.Pcb.DataModel.UnmanagedLib.Wrappers;
-    using static Melnotro.Pcb.DataModel.UnmanagedLib.Private.NativeMethods;
     using ClipBoardObj_intf;
     using GraphicalInterface;
     using RT_ParameterList;

@@ -1,6 +1,5 @@
 using Pcb.Datalib0Net.Interfaces;
 using Pcb.Datalib0Net;
-using Melnotro.Pcb.DataModel.Net.Common.Proc;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {

@@ -7,19 +7,8 @@ using ObjectCollectionCommon.Interfaces;
 using ObjectWareCommon.Interfaces;
 using melnotro.v7c.Wrappers;
 using Melnotro.Pcb.DataModel.Wrappers;
-using Melnotro.PCBDataModel.Core;
-using Melnotro.PCBDataModel.Interfaces.Component;
-using Melnotro.PCBDataModel.Interfaces.Connectivity;
-using Melnotro.PCBDataModel.Interfaces.DataModel;
-using Melnotro.PCBDataModel.Interfaces.Parameter;
-using Melnotro.PCBDataModel.Interfaces.Primitive;
-using Melnotro.PCBDataModel.Interfaces.RenderState;
-using Melnotro.PCBDataModel.Wrappers;
-using Melnotro.ProtoPod;
-using Melnotro.Rt.Barehook.Wrappers;
-using Melnotro.RT.D3DX9.Wrappers;
-using Melnotro.Rt.MeshTransform.Wrappers;
-using Melnotro.RT.PCB;
+using PCBDataModel.Interfaces.DataModel;
+using PCBDataModel.Interfaces.Primitive;
 using ArrayWrapperRT_PCB;
 using D3DX9;
 using D3DX9Interfaces;
@@ -63,7 +52,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// Same order as the parameterless constructor. The given data-model primitive is handed to
         /// native initialisation rather than stored here.
         /// </summary>
-        public ComponentBody(Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
+        public ComponentBody(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
         {
             InvokeCreateImplementation();
             Implementation.InitAfterCreation(aDMPrimitive);

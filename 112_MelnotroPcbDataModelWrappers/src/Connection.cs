@@ -1,6 +1,5 @@
 using System;
-using Melnotro.PCBDataModel;
-using Melnotro.PCBDataModel.Interfaces.Primitive;
+using PCBDataModel.Interfaces.Primitive;
 using Connobj_intf;
 using BaseImplementation_intf;
 

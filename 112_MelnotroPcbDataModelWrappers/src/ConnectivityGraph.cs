@@ -1,22 +1,9 @@
 using System;
+using System.Collections.Generic;
 
-using Melnotro.PCBDataModel.Interfaces;
-using TypeWrapperInterfaces = Common_Wrappers.TypeWrappers.Interfaces;
+using PCBDataModel.Interfaces;
 
-using Melnotro.Interfaces;
 
-using RT_PCB = Melnotro.Interfaces.RT_PCB;
-using ConnectivityGraphDefs = Melnotro.PCBDataModel.Interfaces.ConnectivityGraphDefs;
-using ConnectivityGraph_intf = Melnotro.Pcb.DataModel.Interfaces.ConnectivityGraph_intf;
-using DynChainLink_intf = Melnotro.Interfaces.DynChainLink_intf;
-using DynChainLinkArray_intf = Melnotro.Interfaces.DynChainLinkArray_intf;
-using AbstractContainer_intf = Melnotro.PCBDataModel.Interfaces.AbstractContainer_intf;
-using NetGroupIterator_intf = Melnotro.PCBDataModel.Interfaces.NetGroupIterator_intf;
-using BaseImplementation_intf = Melnotro.Pcb.DataModel.Interfaces.BaseImplementation_intf;
-using BoardDataExtension_intf = Melnotro.Pcb.DataModel.Interfaces.BoardDataExtension_intf;
-using NetGroupIterator_wrap = Melnotro.Pcb.DataModel.Interfaces.NetGroupIterator_wrap;
-using Datalib0_intf = Melnotro.Pcb.DataModel.Interfaces.Datalib0_intf;
-using NetWrappers = Melnotro.Pcb.DataModel.Net.Wrappers;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {
@@ -232,11 +219,11 @@ public class ConnectivityGraph : BaseWrapper
     /// Takes the same listener type as RemoveListener, so a listener attached here can be detached
     /// with the same object.
     /// </summary>
-    public void AttachListener(Datalib0_intf.IProcOnChange aListener)
+    public void AttachListener(ConnectivityGraph_intf.IProcOnChange aListener)
     {
         Implementation.AttachListener(aListener);
     }
-    public void RemoveListener(Datalib0_intf.IProcOnChange aListener)
+    public void RemoveListener(ConnectivityGraph_intf.IProcOnChange aListener)
     {
         Implementation.RemoveListener(aListener);
     }

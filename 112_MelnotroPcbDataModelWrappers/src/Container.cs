@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static Melnotro.Pcb.DataModel.AbstractContainer_intf;
-using static Melnotro.Pcb.DataModel.NativeImplementationFactory_intf;
+using AbstractContainer_intf;
+using NativeImplementationFactory_intf;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {

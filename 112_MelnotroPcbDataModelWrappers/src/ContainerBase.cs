@@ -1,5 +1,5 @@
 using System.Linq;
-using static Melnotro.Pcb.DataModel.NativeImplementationFactory_intf;
+using NativeImplementationFactory_intf;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using static Melnotro.Pcb.DataModel.AbstractContainer_intf;
+using AbstractContainer_intf;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {

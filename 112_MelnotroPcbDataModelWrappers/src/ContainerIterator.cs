@@ -1,6 +1,6 @@
 using System.Linq;
-using static Melnotro.Pcb.DataModel.AbstractContainer_intf;
-using static Melnotro.Pcb.DataModel.NativeImplementationFactory_intf;
+using AbstractContainer_intf;
+using NativeImplementationFactory_intf;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {

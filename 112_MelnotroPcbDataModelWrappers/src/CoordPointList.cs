@@ -57,7 +57,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 		/// <summary>
 		/// Create implementation and return it.
 		/// </summary>
-		protected override Melnotro.Common.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+		protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
 		{
 		    BaseImplementation_intf.IBaseImplementation tmpBaseImpl;
 		    tmpBaseImpl = NativeImplementationFactory.Instance.CreateCoordPointListImplementation(System.IntPtr.Zero);
@@ -152,11 +152,11 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 		/// <summary>
 		/// Return type-casted implementation instance.
 		/// </summary>
-		internal Melnotro.PolyRegionObj_intf.ICoordPointListImplementation Implementation
+		internal PolyRegionObj_intf.ICoordPointListImplementation Implementation
 		{
 		    get
 		    {
-				return (Melnotro.PolyRegionObj_intf.ICoordPointListImplementation)implementation;
+				return (PolyRegionObj_intf.ICoordPointListImplementation)implementation;
 		    }
 		}
 

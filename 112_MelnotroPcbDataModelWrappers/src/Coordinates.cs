@@ -1,5 +1,4 @@
 using System;
-using Melnotro.PCBDataModel;
 using Coordinates_intf;
 using BaseImplementation_intf;
 

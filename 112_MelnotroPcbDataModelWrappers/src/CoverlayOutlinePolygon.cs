@@ -18,7 +18,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 	/// <summary>
 	///  Constructor method.
 	/// </summary>
-		public CoverlayOutlinePolygon( Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive )
+		public CoverlayOutlinePolygon( PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive )
 			: base(false, false)
 		{
 			InvokeCreateImplementation();
@@ -42,7 +42,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 		/// <summary>
 		/// Create implementation and return it.
 		/// </summary>
-		protected override Melnotro.Common.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+		protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
 		{
 		    BaseImplementation_intf.IBaseImplementation tmpBaseImpl;
 		    // Creates the coverlay-specific native object, so the members inherited from
@@ -66,11 +66,11 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 		/// <summary>
 		/// Return type-casted implementation instance.
 		/// </summary>
-		internal Melnotro.Polyobj_intf.ICoverlayOutlinePolygonImplementation Implementation
+		internal Polyobj_intf.ICoverlayOutlinePolygonImplementation Implementation
 		{
 		    get
 		    {
-				return (Melnotro.Polyobj_intf.ICoverlayOutlinePolygonImplementation)implementation;
+				return (Polyobj_intf.ICoverlayOutlinePolygonImplementation)implementation;
 		    }
 		}
 

@@ -1,4 +1,3 @@
-using Melnotro.Shapes;
 using System;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
@@ -7,7 +6,6 @@ using System.ComponentModel.DataAnnotations;
 // <description>
 // Deals, among other things, with creation of default objects.
 // </description>
-using Melnotro.Pcb.DataModel.SessionManagement;
 // </title=Admin: create default object>
 
 namespace Melnotro.Pcb.DataModel.Wrappers

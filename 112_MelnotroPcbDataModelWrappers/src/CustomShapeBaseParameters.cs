@@ -1,4 +1,3 @@
-using Melnotro.PCBDataModel;
 using CustomShapeBaseParameters_intf;
 using BaseImplementation_intf;
 

@@ -1,5 +1,3 @@
-using Melnotro.Pcb.DataModel.Common.Attributes;
-using Melnotro.Pcb.DataModel.Interfaces;
 using RT_PCB;
 using RT_ParameterList;
 
@@ -79,7 +77,7 @@ public class CustomShapeInfo : PCBDataModelWrapper
     {
         // A zero handle is passed to the factory; the wrapper is registered with SetManagedWrapper
         // so later reverse lookups map this implementation back to this instance.
-        implementation = NativeImplementationFactory.Instance.CreateCustomShapeInfoImplementation(nint.Zero);
+        implementation = NativeImplementationFactory.Instance.CreateCustomShapeInfoImplementation(System.IntPtr.Zero);
         implementation.SetManagedWrapper(this);
         return implementation;
     }

@@ -1,5 +1,3 @@
-using Melnotro.Pcb.DataModel.Common.Attributes;
-using Melnotro.Pcb.DataModel.Interfaces;
 using RT_PCB;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
@@ -70,7 +68,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         {
             // The factory is given zero as its handle; registering this wrapper keeps
             // native-to-managed lookups pointing at this instance.
-            implementation = NativeImplementationFactory.Instance.CreateCustomShapeRectParametersImplementation(0);
+            implementation = NativeImplementationFactory.Instance.CreateCustomShapeRectParametersImplementation(System.IntPtr.Zero);
             implementation.SetManagedWrapper(this);
             return implementation;
         }

@@ -1,11 +1,9 @@
-using Melnotro.Shapes;
 using System;
 
 // <title=Admin: create default object>
 // <description>
 // Deals, among other things, with creation of default objects.
 // </description>
-using Melnotro.Pcb.DataModel.SessionManagement;
 // </title=Admin: create default object>
 
 namespace Melnotro.Pcb.DataModel.Wrappers

@@ -1,10 +1,6 @@
 using System;
 
-using Melnotro.Pcb.Common.DistanceGeometry;
-using Melnotro.PcbDataModel.Interfaces.BoardModule;
-using Melnotro.PcbDataModel.Interfaces.Classes;
-using Melnotro.PcbDataModel.Interfaces.Common.DataTypes.Layer;
-using Melnotro.PcbDataModel.Interfaces.ObjectsAndDrawing3D.BodyModeling;
+using static Melnotro.Pcb.Common.DistanceGeometry;
 using Valsalix.Containers;
 using Rtpcb;
 

@@ -1,12 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Melnotro.Pcb.DataModel.PCBInterfaces.Native;
-using Dimenobj_intf = Melnotro.Pcb.DataModel.Net.Interfaces.Dimenobj;
-using BaseImplementation_intf = Melnotro.Pcb.DataModel.Net.Interfaces.BaseImplementation;
-using RT_ParameterList = Melnotro.PCBDataModel.Interfaces.ParameterList;
-using ElectricalCalculation_intf = Melnotro.Pcb.DataModel.Net.Interfaces.ElectricalCalculation;
-using RT_PCB = Melnotro.PCBDataModel.Interfaces.PCB;
-using EmbeddedBoardobj_intf = Melnotro.Pcb.DataModel.Net.Interfaces.EmbeddedBoardobj;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {

@@ -2,12 +2,6 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 {
     using System;
     using System.Collections.Generic;
-    using Melnotro.Pcb.DataModel.UnmanagedLib.Common;
-    using Melnotro.Pcb.DataModel.UnmanagedLib.Wrappers;
-    using Melnotro.Pcb.DataModel.Interfaces;
-    using Melnotro.Pcb.DataModel.Interface;
-    using Melnotro.Common.Libraries;
-    using static Melnotro.Pcb.DataModel.UnmanagedLib.Private.NativeMethods;
     using Complib_intf;
     using RT_ParameterList;
 

@@ -1,5 +1,3 @@
-using Melnotro.Pcb.DataModel.Common.Attributes;
-using Melnotro.Pcb.DataModel.Interfaces;
 using RT_PCB;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
@@ -141,7 +139,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         {
             // This class derives from the base directly, not from the centered class, so it has no
             // Location or CircleRadius.
-            implementation = NativeImplementationFactory.Instance.CreateDisconnectedSubnetsViolationImplementation(nint.Zero);
+            implementation = NativeImplementationFactory.Instance.CreateDisconnectedSubnetsViolationImplementation(System.IntPtr.Zero);
             implementation.SetManagedWrapper(this);
             return implementation;
         }

@@ -1,6 +1,5 @@
 namespace Melnotro.Pcb.DataModel.Wrappers;
 
-using RT_PCB = Melnotro.PCBCore.RT_PCB_intf;
 
 /// <summary>
 /// Managed wrapper for a drill table drawn on the board; its columns, units and precision settings
@@ -27,7 +26,7 @@ public class DrillTable : SmartUnionCustomTableObject
     /// <summary>
     /// Wraps an existing data-model primitive instead of building a new table.
     /// </summary>
-    public DrillTable(Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false) 
+    public DrillTable(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false) 
     {
         InvokeCreateImplementation();
         Implementation.InitAfterCreation(aDMPrimitive);
@@ -70,12 +69,12 @@ public class DrillTable : SmartUnionCustomTableObject
         Implementation.SetProperty_LayerPairIndex(aValue);
     }
 
-    private Melnotro.Pcb.DataModel.Net.Interfaces.StdTypesArray_intf.IDynIntegerArray GetProperty_LayerPairIndices()
+    private StdTypesArray_intf.IDynIntegerArray GetProperty_LayerPairIndices()
     {
         return Implementation.GetProperty_LayerPairIndices();
     }
 
-    private void SetProperty_LayerPairIndices(Melnotro.Pcb.DataModel.Net.Interfaces.StdTypesArray_intf.IDynIntegerArray aValue)
+    private void SetProperty_LayerPairIndices(StdTypesArray_intf.IDynIntegerArray aValue)
     {
         Implementation.SetProperty_LayerPairIndices(aValue);
     }
@@ -184,7 +183,7 @@ public class DrillTable : SmartUnionCustomTableObject
         Implementation.SetProperty_UseFont(aValue?.Implementation);
     }
 
-    protected override MelnotroSharp.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+    protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
     {
         implementation = NativeImplementationFactory.Instance.CreateDrillTableImplementation(System.IntPtr.Zero);
         implementation.SetManagedWrapper(this);
@@ -213,7 +212,7 @@ public class DrillTable : SmartUnionCustomTableObject
         Implementation.CalcLayout();
     }
 
-    public string GetCellText(Primitive board, DrillTableColumn column, Melnotro.PCBCore.PCBInterfaces.IHoleSizeInfo holeSizeInfo)
+    public string GetCellText(Primitive board, DrillTableColumn column, PCBInterfaces.IHoleSizeInfo holeSizeInfo)
     {
         return Implementation.GetCellText(board?.Implementation, column?.Implementation, holeSizeInfo);
     }
@@ -326,7 +325,7 @@ public class DrillTable : SmartUnionCustomTableObject
     /// <summary>
     /// The array is passed through as the native interface, not copied into managed storage.
     /// </summary>
-    public Melnotro.Pcb.DataModel.Net.Interfaces.StdTypesArray_intf.IDynIntegerArray LayerPairIndices
+    public StdTypesArray_intf.IDynIntegerArray LayerPairIndices
     {
         get
         {
@@ -490,11 +489,11 @@ public class DrillTable : SmartUnionCustomTableObject
     }
 
 
-    internal Melnotro.Pcb.DataModel.Net.Interfaces.DrillTableObject_intf.IDrillTableImplementation Implementation
+    internal DrillTableObject_intf.IDrillTableImplementation Implementation
     {
         get
         {
-            return (Melnotro.Pcb.DataModel.Net.Interfaces.DrillTableObject_intf.IDrillTableImplementation)implementation;
+            return (DrillTableObject_intf.IDrillTableImplementation)implementation;
         }
 
     }

@@ -1,6 +1,5 @@
 namespace Melnotro.Pcb.DataModel.Wrappers;
 
-using RT_PCB = Melnotro.PCBCore.RT_PCB_intf;
 
 /// <summary>
 /// Managed wrapper for one column of a drill table; the column type chooses which hole attribute
@@ -141,7 +140,7 @@ public class DrillTableColumn : SmartUnionCustomTableColumn
         return BaseWrapper.GetManagedWrapper<DrillTable>(Implementation.GetProperty_ParentTable());
     }
 
-    protected override MelnotroSharp.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+    protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
     {
         implementation = NativeImplementationFactory.Instance.CreateDrillTableColumnImplementation(System.IntPtr.Zero);
         implementation.SetManagedWrapper(this);
@@ -152,7 +151,7 @@ public class DrillTableColumn : SmartUnionCustomTableColumn
     /// The defaults give mils with 2 decimals for imperial and 3 for metric; for example a value of
     /// 12.5 mils is formatted with precision 2 unless other arguments are passed.
     /// </summary>
-    public string GetColumnValue(Primitive aBoard, Melnotro.PCBCore.PCBInterfaces.IHoleSizeInfo holeSizeInfo, RT_PCB.TUnit aUnits = RT_PCB.TUnit.eMils, bool aUseSecondary = false, int imperialPrec = 2, int metricPrec = 3)
+    public string GetColumnValue(Primitive aBoard, PCBInterfaces.IHoleSizeInfo holeSizeInfo, RT_PCB.TUnit aUnits = RT_PCB.TUnit.eMils, bool aUseSecondary = false, int imperialPrec = 2, int metricPrec = 3)
     {
         return Implementation.GetColumnValue(aBoard?.Implementation, holeSizeInfo, aUnits, aUseSecondary, imperialPrec, metricPrec);
     }
@@ -291,11 +290,11 @@ public class DrillTableColumn : SmartUnionCustomTableColumn
     }
 
 
-    internal Melnotro.Pcb.DataModel.Net.Interfaces.DrillTableObject_intf.IDrillTableColumnImplementation Implementation
+    internal DrillTableObject_intf.IDrillTableColumnImplementation Implementation
     {
         get
         {
-            return (Melnotro.Pcb.DataModel.Net.Interfaces.DrillTableObject_intf.IDrillTableColumnImplementation)implementation;
+            return (DrillTableObject_intf.IDrillTableColumnImplementation)implementation;
         }
 
     }

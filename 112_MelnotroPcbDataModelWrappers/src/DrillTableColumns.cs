@@ -1,6 +1,6 @@
+using System.Collections.Generic;
 namespace Melnotro.Pcb.DataModel.Wrappers;
 
-using RT_PCB = Melnotro.PCBCore.RT_PCB_intf;
 
 /// <summary>
 /// Managed wrapper for the column collection of a drill table. It implements _Items so that Items
@@ -39,7 +39,7 @@ public class DrillTableColumns : SmartUnionCustomTableColumns, DrillTableColumns
         return BaseWrapper.GetManagedWrapper<DrillTable>(Implementation.GetProperty_DrillTable());
     }
 
-    protected override MelnotroSharp.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+    protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
     {
         implementation = NativeImplementationFactory.Instance.CreateDrillTableColumnsImplementation(System.IntPtr.Zero);
         implementation.SetManagedWrapper(this);
@@ -138,11 +138,11 @@ public class DrillTableColumns : SmartUnionCustomTableColumns, DrillTableColumns
     }
 
 
-    internal Melnotro.Pcb.DataModel.Net.Interfaces.DrillTableObject_intf.IDrillTableColumnsImplementation Implementation
+    internal DrillTableObject_intf.IDrillTableColumnsImplementation Implementation
     {
         get
         {
-            return (Melnotro.Pcb.DataModel.Net.Interfaces.DrillTableObject_intf.IDrillTableColumnsImplementation)implementation;
+            return (DrillTableObject_intf.IDrillTableColumnsImplementation)implementation;
         }
 
     }

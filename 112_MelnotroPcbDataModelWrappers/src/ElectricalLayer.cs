@@ -5,12 +5,8 @@ namespace Melnotro.Pcb.DataModel.Wrappers
     using global::System.Runtime.InteropServices;
     using global::RT_PCB;
     using Melnotro.Edp.Classes;
-    using Interfaces = Melnotro.Edp.Interfaces;
     using PCBDataModel.Interfaces;
     using PCBDataModel.Interfaces.LayerObj;
-    using LayerObj_intf = Melnotro.Pcb.DataModel.Net.Interfaces.LayerObj;
-    using BaseImplementation_intf = Melnotro.Pcb.DataModel.Net.Interfaces.BaseImplementation;
-    using Melnotro.Pcb.DataModel.Net.Interfaces;
 
     /// <summary>
     /// Electrical (copper) layer wrapper. It has stack navigation to planes and dielectrics.

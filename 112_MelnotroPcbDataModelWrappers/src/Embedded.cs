@@ -1,15 +1,12 @@
 using System;
 
 using Melnotro;
-using Melnotro.WAPI;
 using Melnotro.Pcb.DataModel;
-using Melnotro.Pcb.DataModel.Interfaces;
 using Melnotro.Pcb.DataModel.Wrappers;
 
 using Basic;
 
-using Melnotro.Pcb.DataModel.Wrappers.Embedobj_intf;
-using Melnotro.Pcb.DataModel.Wrappers.Primitiveobj_intf;
+using Embedobj_intf;
 namespace Melnotro.Pcb.DataModel.Wrappers
 {
 
@@ -39,7 +36,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// <summary>
         /// Attaches this wrapper to an existing data-model primitive.
         /// </summary>
-        public Embedded(Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
+        public Embedded(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
         {
             InvokeCreateImplementation();
             
@@ -132,7 +129,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         {
             // IntPtr.Zero asks the native factory for a new object rather than one that wraps an
             // existing handle.
-            implementation = Melnotro.Pcb.DataModel.Wrappers.Embedobj_intf.NativeImplementationFactory.Instance.CreateEmbeddedImplementation(System.IntPtr.Zero);
+            implementation = NativeImplementationFactory.Instance.CreateEmbeddedImplementation(System.IntPtr.Zero);
             // The back-link must be set before InitAfterCreation runs in the constructor.
             implementation.SetManagedWrapper(this);
             return implementation;

@@ -1,15 +1,12 @@
 using System;
 
 using Melnotro;
-using Melnotro.WAPI;
 using Melnotro.Pcb.DataModel;
-using Melnotro.Pcb.DataModel.Interfaces;
 using Melnotro.Pcb.DataModel.Wrappers;
 
 using Basic;
 
-using Melnotro.Pcb.DataModel.Wrappers.EmbeddedBoardobj_intf;
-using Melnotro.Pcb.DataModel.Wrappers.Primitiveobj_intf;
+using EmbeddedBoardobj_intf;
 namespace Melnotro.Pcb.DataModel.Wrappers
 {
     /// <!-- xml.Partial start -->
@@ -35,7 +32,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             /// The flag is per layer: reading or writing one layer's transmit state leaves every
             /// other layer as it was.
             /// </summary>
-            bool this[Melnotro.Pcb.DataModel.Wrappers.RT_PCB.TV7_LayerWrapper aLayer] { get; set;}
+            bool this[RT_PCB.TV7_LayerWrapper aLayer] { get; set;}
         }
 
         public interface _TransmitParametersName
@@ -77,7 +74,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// Binds a new wrapper to an existing data-model primitive rather than to a fresh default
         /// object.
         /// </summary>
-        public EmbeddedBoard(Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
+        public EmbeddedBoard(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
         {
             InvokeCreateImplementation();
             
@@ -214,13 +211,13 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         }
 
         /// <!-- IEmbeddedBoardImplementation.GetState_TransmitLayersEnabled -->
-        private bool GetState_TransmitLayersEnabled(Melnotro.Pcb.DataModel.Wrappers.RT_PCB.TV7_LayerWrapper aLayer)
+        private bool GetState_TransmitLayersEnabled(RT_PCB.TV7_LayerWrapper aLayer)
         {
             return Implementation.GetState_TransmitLayersEnabled(aLayer);
         }
 
         /// <!-- IEmbeddedBoardImplementation.SetState_TransmitLayersEnabled -->
-        private void SetState_TransmitLayersEnabled(Melnotro.Pcb.DataModel.Wrappers.RT_PCB.TV7_LayerWrapper aLayer, bool aValue)
+        private void SetState_TransmitLayersEnabled(RT_PCB.TV7_LayerWrapper aLayer, bool aValue)
         {
             Implementation.SetState_TransmitLayersEnabled(aLayer, aValue);
         }
@@ -342,7 +339,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         }
 
         /// <!-- IEmbeddedBoardImplementation.GetState_LastViewportRect -->
-        private Basic.TRect GetState_LastViewportRect()
+        private rt_basic.TRect GetState_LastViewportRect()
         {
             return Implementation.GetState_LastViewportRect();
         }
@@ -360,7 +357,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         }
 
         /// <!-- IEmbeddedBoardImplementation.GetState_ViewportRect -->
-        private Melnotro.Pcb.DataModel.Wrappers.RT_PCB.TCoordRectWrapper GetState_ViewportRect()
+        private RT_PCB.TCoordRectWrapper GetState_ViewportRect()
         {
             return Implementation.GetState_ViewportRect();
         }
@@ -384,7 +381,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         }
 
         /// <!-- IEmbeddedBoardImplementation.GetState_ViewportVisibleLayers -->
-        private Melnotro.Pcb.DataModel.Wrappers.RT_PCB.IPCB_LayerSet GetState_ViewportVisibleLayers()
+        private RT_PCB.IPCB_LayerSet GetState_ViewportVisibleLayers()
         {
             return Implementation.GetState_ViewportVisibleLayers();
         }
@@ -402,7 +399,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         }
 
         /// <!-- IEmbeddedBoardImplementation.SetState_LastViewportRect -->
-        private void SetState_LastViewportRect(Basic.TRect value)
+        private void SetState_LastViewportRect(rt_basic.TRect value)
         {
             Implementation.SetState_LastViewportRect(value);
         }
@@ -420,7 +417,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         }
 
         /// <!-- IEmbeddedBoardImplementation.SetState_ViewportRect -->
-        private void SetState_ViewportRect(Melnotro.Pcb.DataModel.Wrappers.RT_PCB.TCoordRectWrapper value)
+        private void SetState_ViewportRect(RT_PCB.TCoordRectWrapper value)
         {
             Implementation.SetState_ViewportRect(value);
         }
@@ -444,19 +441,19 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         }
 
         /// <!-- IEmbeddedBoardImplementation.SetState_ViewportVisibleLayers -->
-        private void SetState_ViewportVisibleLayers(Melnotro.Pcb.DataModel.Wrappers.RT_PCB.IPCB_LayerSet value)
+        private void SetState_ViewportVisibleLayers(RT_PCB.IPCB_LayerSet value)
         {
             Implementation.SetState_ViewportVisibleLayers(value);
         }
 
         /// <!-- IEmbeddedBoardImplementation.GetState_OriginMode -->
-        private Melnotro.Pcb.DataModel.Wrappers.RT_PCB.TEmbeddedBoardOriginMode GetState_OriginMode()
+        private RT_PCB.TEmbeddedBoardOriginMode GetState_OriginMode()
         {
             return Implementation.GetState_OriginMode();
         }
 
         /// <!-- IEmbeddedBoardImplementation.SetState_OriginMode -->
-        private void SetState_OriginMode(Melnotro.Pcb.DataModel.Wrappers.RT_PCB.TEmbeddedBoardOriginMode value)
+        private void SetState_OriginMode(RT_PCB.TEmbeddedBoardOriginMode value)
         {
             Implementation.SetState_OriginMode(value);
         }
@@ -600,7 +597,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 
         /// <!-- property IEmbeddedBoardImplementation.OriginMode -->
         
-        public Melnotro.Pcb.DataModel.Wrappers.RT_PCB.TEmbeddedBoardOriginMode OriginMode
+        public RT_PCB.TEmbeddedBoardOriginMode OriginMode
         {
             get { return GetState_OriginMode(); }
             set { SetState_OriginMode(value); }
@@ -686,7 +683,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 
         /// <!-- property IEmbeddedBoardImplementation.VisibleLayers -->
         
-        public Melnotro.Pcb.DataModel.Wrappers.RT_PCB.IPCB_LayerSet VisibleLayers
+        public RT_PCB.IPCB_LayerSet VisibleLayers
         {
             // The getter and setter are asymmetric: reads go through GetState_VisibleLayers, while
             // writes go to ViewportVisibleLayers. A value written here may read back differently.
@@ -829,7 +826,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// Explicit implementation; it is reachable only through the TransmitLayersEnabled
         /// property.
         /// </summary>
-        bool _TransmitLayersEnabled.this[Melnotro.Pcb.DataModel.Wrappers.RT_PCB.TV7_LayerWrapper aLayer]
+        bool _TransmitLayersEnabled.this[RT_PCB.TV7_LayerWrapper aLayer]
         {
             get { return GetState_TransmitLayersEnabled(aLayer); }
             set { SetState_TransmitLayersEnabled(aLayer, value); }
@@ -983,7 +980,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 
         /// <!-- property IEmbeddedBoardImplementation.ViewportRect -->
         
-        public Melnotro.Pcb.DataModel.Wrappers.RT_PCB.TCoordRectWrapper ViewportRect
+        public RT_PCB.TCoordRectWrapper ViewportRect
         {
             get { return GetState_ViewportRect(); }
             set { SetState_ViewportRect(value); }
@@ -992,7 +989,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 
         /// <!-- property IEmbeddedBoardImplementation.LastViewportRect -->
         
-        public Basic.TRect LastViewportRect
+        public rt_basic.TRect LastViewportRect
         {
             get { return GetState_LastViewportRect(); }
             set { SetState_LastViewportRect(value); }
@@ -1019,7 +1016,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 
         /// <!-- property IEmbeddedBoardImplementation.ViewportVisibleLayers -->
         
-        public Melnotro.Pcb.DataModel.Wrappers.RT_PCB.IPCB_LayerSet ViewportVisibleLayers
+        public RT_PCB.IPCB_LayerSet ViewportVisibleLayers
         {
             get { return GetState_ViewportVisibleLayers(); }
             set { SetState_ViewportVisibleLayers(value); }
@@ -1044,7 +1041,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         {
             // The factory is given IntPtr.Zero, so it creates a new native object instead of
             // attaching to an existing one.
-            implementation = Melnotro.Pcb.DataModel.Wrappers.EmbeddedBoardobj_intf.NativeImplementationFactory.Instance.CreateEmbeddedBoardImplementation(System.IntPtr.Zero);
+            implementation = NativeImplementationFactory.Instance.CreateEmbeddedBoardImplementation(System.IntPtr.Zero);
             // Back-links the implementation to this wrapper before the constructors call
             // InitAfterCreation.
             implementation.SetManagedWrapper(this);
@@ -1102,7 +1099,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 
         /// <!-- IEmbeddedBoardImplementation.GetState_FlippedLayer -->
 
-        public Melnotro.Pcb.DataModel.Wrappers.RT_PCB.TV7_LayerWrapper GetState_FlippedLayer(Melnotro.Pcb.DataModel.Wrappers.RT_PCB.TV7_LayerWrapper aLayer)
+        public RT_PCB.TV7_LayerWrapper GetState_FlippedLayer(RT_PCB.TV7_LayerWrapper aLayer)
         {
             return Implementation.GetState_FlippedLayer(aLayer);
         }
@@ -1184,7 +1181,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 
 
         /// <!-- IEmbeddedBoardImplementation.Import_FromUserDefaultPrimitive -->
-        public Melnotro.Pcb.DataModel.Wrappers.RT_PCB.TChangeScope Import_FromUserDefaultPrimitive(object aGraphicalInterface)
+        public RT_PCB.TChangeScope Import_FromUserDefaultPrimitive(object aGraphicalInterface)
         {
             return Implementation.Import_FromUserDefaultPrimitive(aGraphicalInterface);
         }
@@ -1237,7 +1234,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// <param name="Param.parentBoard">type is classintf:PCB_Board</param>
         /// <param name="Param.childBoard">type is classintf:PCB_Board</param>
         /// <param name="Param.childBoardMirrored">type is gp:boolean</param>
-        public bool AreLayerStacksCompatible(Melnotro.Pcb.DataModel.Wrappers.RT_PCB.IPCB_Board parentBoard, Melnotro.Pcb.DataModel.Wrappers.RT_PCB.IPCB_Board childBoard, bool childBoardMirrored)
+        public bool AreLayerStacksCompatible(RT_PCB.IPCB_Board parentBoard, RT_PCB.IPCB_Board childBoard, bool childBoardMirrored)
         {
             return Implementation.AreLayerStacksCompatible(parentBoard, childBoard, childBoardMirrored);
         }
@@ -1297,7 +1294,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 
         /// <!-- IEmbeddedBoardImplementation.GetForbiddenParameterList -->
         /// <returns>returns primintf:IPCB_ParameterList value from <see cref="IPCB_ParameterList"/> type</returns>
-        public Melnotro.Pcb.DataModel.Wrappers.RT_PCB.IPCB_ParameterList GetForbiddenParameterList()
+        public RT_PCB.IPCB_ParameterList GetForbiddenParameterList()
         {
             return Implementation.GetForbiddenParameterList();
         }
@@ -1307,7 +1304,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// <!-- IEmbeddedBoardImplementation.AreTransmitSettingsEqual -->
         /// <param name="Param.aEmbeddedBoard">type is primintf:IPCB_EmbeddedBoard</param>
         /// <returns>boolean value</returns>
-        public bool AreTransmitSettingsEqual(Melnotro.Pcb.DataModel.Wrappers.RT_PCB.IPCB_EmbeddedBoard aEmbeddedBoard)
+        public bool AreTransmitSettingsEqual(RT_PCB.IPCB_EmbeddedBoard aEmbeddedBoard)
         {
             return Implementation.AreTransmitSettingsEqual(aEmbeddedBoard);
         }
@@ -1327,7 +1324,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 
         /// <!-- IEmbeddedBoardImplementation.GetState_VisibleLayers -->
 
-        public Melnotro.Pcb.DataModel.Wrappers.RT_PCB.IPCB_LayerSet GetState_VisibleLayers()
+        public RT_PCB.IPCB_LayerSet GetState_VisibleLayers()
         {
             return Implementation.GetState_VisibleLayers();
         }

@@ -1,6 +1,6 @@
+using System;
 using System.Runtime.InteropServices;
 
-using PCBDataModel = Melnotro.PCBDataModel.Interfaces;
 
 namespace Melnotro.Pcb.DataModel.Wrappers;
 
@@ -14,7 +14,7 @@ public sealed class EntryPoint : EntryPoint_intf.IDataModelWrappersEntryPoint
     /// </summary>
     public static readonly EntryPoint Instance = new EntryPoint();
     private DatamodelCompatibility_intf.IGlobalVariables globalVariables;
-    private PCBDataModel.ObjectFactory.IPCBDM_ObjectFactory pcbdmObjectFactory;
+    private PCBDataModel.Interfaces.ObjectFactory.IPCBDM_ObjectFactory pcbdmObjectFactory;
 
     /// <summary>
     /// Must be called before any wrapper is constructed, because every CreateImplementation goes
@@ -32,7 +32,7 @@ public sealed class EntryPoint : EntryPoint_intf.IDataModelWrappersEntryPoint
     public DatamodelCompatibility_intf.IGlobalVariables GetGlobalVariables()
         => globalVariables;
 
-    public PCBDataModel.ObjectFactory.IPCBDM_ObjectFactory GetIPCBDMObjectFactory()
+    public PCBDataModel.Interfaces.ObjectFactory.IPCBDM_ObjectFactory GetIPCBDMObjectFactory()
         => pcbdmObjectFactory;
 
     public DatamodelCompatibility_intf.ITools GetTools()
@@ -60,7 +60,7 @@ internal static class ManagedImplementationFactory
     public static void SetFactory(ManagedImplementationFactory_intf.IManagedImplementationFactory implementationFactory)
     {
         // Rejects null up front so a missing factory fails here instead of at first use.
-        ArgumentNullException.ThrowIfNull(implementationFactory, nameof(implementationFactory));
+        if (implementationFactory == null) throw new ArgumentNullException(nameof(implementationFactory));
 
         Instance = implementationFactory;
     }

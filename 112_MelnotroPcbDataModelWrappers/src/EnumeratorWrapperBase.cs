@@ -61,7 +61,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         {
         }
 
-        public T Current => enumerator.Current;
+        public T Current => enumerator.GetCurrent();
 
         object IEnumerator.Current => Current;
     }
@@ -90,7 +90,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// <summary>
         /// The wrapper lookup runs on every read of Current.
         /// </summary>
-        public TWrapper Current => BaseWrapper.GetManagedWrapper<TWrapper>(enumerator.Current);
+        public TWrapper Current => BaseWrapper.GetManagedWrapper<TWrapper>(enumerator.GetCurrent());
 
         object IEnumerator.Current => Current;
     }

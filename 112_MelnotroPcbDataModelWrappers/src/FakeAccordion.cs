@@ -19,7 +19,7 @@ public class FakeAccordion : AccordionObject
         Implementation.InitAfterCreation();
     }
 
-    public FakeAccordion(Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false) 
+    public FakeAccordion(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false) 
     {
         InvokeCreateImplementation();
         Implementation.InitAfterCreation(aDMPrimitive);
@@ -37,7 +37,7 @@ public class FakeAccordion : AccordionObject
         return Implementation.GetProperty_Canceled();
     }
 
-    protected override MelnotroSharp.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+    protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
     {
         implementation = NativeImplementationFactory.Instance.CreateFakeAccordionImplementation(System.IntPtr.Zero);
         implementation.SetManagedWrapper(this);
@@ -60,11 +60,11 @@ public class FakeAccordion : AccordionObject
     /// <summary>
     /// The cast throws if the stored implementation is not an IFakeAccordionImplementation.
     /// </summary>
-    internal Melnotro.Pcb.DataModel.Net.Interfaces.FakeAccordion_intf.IFakeAccordionImplementation Implementation
+    internal FakeAccordion_intf.IFakeAccordionImplementation Implementation
     {
         get
         {
-            return (Melnotro.Pcb.DataModel.Net.Interfaces.FakeAccordion_intf.IFakeAccordionImplementation)implementation;
+            return (FakeAccordion_intf.IFakeAccordionImplementation)implementation;
         }
 
     }

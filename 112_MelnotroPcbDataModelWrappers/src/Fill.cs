@@ -1,13 +1,10 @@
 using Melnotro;
-using Melnotro.WAPI;
 using Melnotro.Pcb.DataModel;
-using Melnotro.Pcb.DataModel.Interfaces;
 using Melnotro.Pcb.DataModel.Wrappers;
 
 using Basic;
 
-using Melnotro.Pcb.DataModel.Wrappers.Fillobj_intf;
-using Melnotro.Pcb.DataModel.Wrappers.Primitiveobj_intf;
+using Fillobj_intf;
 namespace Melnotro.Pcb.DataModel.Wrappers
 {
     /// <!-- xml.Partial start -->
@@ -36,7 +33,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// <summary>
         /// Binds the wrapper to an existing data-model primitive.
         /// </summary>
-        public Fill(Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
+        public Fill(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
         {
             InvokeCreateImplementation();
             

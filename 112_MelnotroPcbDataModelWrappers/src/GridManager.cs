@@ -1,14 +1,7 @@
-using Melnotro.Pcb.DataModel.Interfaces;
 using Melnotro.Pcb.DataModel.Net.Common;
-using RT_PCB = Melnotro.PCBDataModel.Interfaces;
 using System;
-using RT_Route = Melnotro.PCBDataModel.Interfaces;
-using xPCBTypes = Melnotro.PCBDataModel.Interfaces;
-using PCBTypes = Melnotro.PCBDataModel.Interfaces;
-using BaseImplementation_intf = Melnotro.Custom.Pcb.DataModel.Interfaces.BaseImplementation_intf;
-using GridManager_intf = Melnotro.Custom.Pcb.DataModel.Interfaces.GridManager_intf;
-using RT_ParameterList = Melnotro.Dxp.Interfaces;
-using GuideFanType = Melnotro.PCBDataModel.Interfaces.TGuideFanType;
+using RT_Route = PCBDataModel.Interfaces;
+using PCBTypes = PCBDataModel.Interfaces;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {

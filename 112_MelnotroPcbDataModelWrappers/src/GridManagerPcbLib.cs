@@ -1,11 +1,7 @@
-using RT_PCB = Melnotro.PCBDataModel.Interfaces;
 using System;
 using System.Linq;
-using RT_Route = Melnotro.PCBDataModel.Interfaces;
-using xPCBTypes = Melnotro.PCBDataModel.Interfaces;
-using PCBTypes = Melnotro.PCBDataModel.Interfaces;
-using GridManager_intf = Melnotro.Custom.Pcb.DataModel.Interfaces.GridManager_intf;
-using RT_ParameterList = Melnotro.Dxp.Interfaces;
+using RT_Route = PCBDataModel.Interfaces;
+using PCBTypes = PCBDataModel.Interfaces;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {
@@ -44,7 +40,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return new GridManagerPcbLib(false, false);
         }
 
-        protected override Melnotro.Custom.Pcb.DataModel.Interfaces.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+        protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
         {
             // Overrides the factory call so InvokeCreateImplementation makes the library grid
             // manager variant.

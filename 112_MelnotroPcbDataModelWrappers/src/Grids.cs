@@ -1,7 +1,5 @@
 /*+++Imports+++*/
-using Melnotro.Pcb.DataModel.Net.Interfaces;
 using Melnotro.Pcb.DataModel.Wrappers;
-using Melnotro.Pcb.DataModel.Wrappers.Interfaces;
 
 /*---Imports---*/
 namespace Melnotro.Pcb.DataModel.Wrappers

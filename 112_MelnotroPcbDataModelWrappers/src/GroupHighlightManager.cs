@@ -1,13 +1,9 @@
-using RT_PCB = Melnotro.PCBDataModel.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using RT_Prim = Melnotro.PCBDataModel.Interfaces;
-using RT_Route = Melnotro.PCBDataModel.Interfaces;
-using xPCBTypes = Melnotro.PCBDataModel.Interfaces;
-using PCBTypes = Melnotro.PCBDataModel.Interfaces;
-using BaseImplementation_intf = Melnotro.Custom.Pcb.DataModel.Interfaces.BaseImplementation_intf;
-using HighlightManager_intf = Melnotro.Custom.Pcb.DataModel.Interfaces.HighlightManager_intf;
+using RT_Prim = PCBDataModel.Interfaces;
+using RT_Route = PCBDataModel.Interfaces;
+using PCBTypes = PCBDataModel.Interfaces;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {
@@ -56,7 +52,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return new GroupHighlightManager(false, false);
         }
 
-        protected override Melnotro.Custom.Pcb.DataModel.Interfaces.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+        protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
         {
             // A fresh native highlight manager, registered with this wrapper on the next line.
             implementation = NativeImplementationFactory.Instance.CreateGroupHighlightManagerImplementation(IntPtr.Zero);

@@ -1,10 +1,5 @@
-using Melnotro.Pcb.DataModel.Interfaces;
 using System;
 using System.Linq;
-using RT_ParameterList = Melnotro.Dxp.Interfaces;
-using BaseImplementation_intf = Melnotro.Custom.Pcb.DataModel.Interfaces.BaseImplementation_intf;
-using ImpedanceCalculation_intf = Melnotro.Custom.Pcb.DataModel.Interfaces.ImpedanceCalculation_intf;
-using RT_PCB = Melnotro.PCBDataModel.Interfaces;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {
@@ -53,7 +48,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return new ImpedanceEvaluator(false, false);
         }
 
-        protected override Melnotro.Custom.Pcb.DataModel.Interfaces.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+        protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
         {
             // A fresh native evaluator, registered with this wrapper on the next line.
             implementation = NativeImplementationFactory.Instance.CreateImpedanceEvaluatorImplementation(IntPtr.Zero);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using RT_PCB;
 using LayerObj_intf;
 using BaseImplementation_intf;

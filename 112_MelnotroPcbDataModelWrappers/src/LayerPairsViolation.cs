@@ -6,20 +6,11 @@ using DXP_DataStructures;
 using Melnotro.Pcb.Datamodel.Interfaces.Common;
 
 
-using Melnotro.Pcb.Datamodel.Interfaces.GroupItem;
-using Melnotro.Pcb.Datamodel.Interfaces.Violation;
-using BaseImplementation_intf = Melnotro.Pcb.Datamodel.Interfaces.BaseImplementation_intf;
-using DynCoordRectArray_intf = Melnotro.Pcb.Datamodel.Interfaces.DynCoordRectArray_intf;
-using LayerPairsViolation_intf = Melnotro.Pcb.Datamodel.Interfaces.LayerPairsViolation_intf;
-using ViaLayerPairsViolation_intf = Melnotro.Pcb.Datamodel.Interfaces.ViaLayerPairsViolation_intf;
-using IViaLayerPairsViolationImplementation = Melnotro.Pcb.Datamodel.Interfaces.LayerPairsViolation_intf.IViaLayerPairsViolationImplementation;
-using PadLayerPairsViolation_intf = Melnotro.Pcb.Datamodel.Interfaces.PadLayerPairsViolation_intf;
-using IPadLayerPairsViolationImplementation = Melnotro.Pcb.Datamodel.Interfaces.LayerPairsViolation_intf.IPadLayerPairsViolationImplementation;
+using IViaLayerPairsViolationImplementation = LayerPairsViolation_intf.IViaLayerPairsViolationImplementation;
+using IPadLayerPairsViolationImplementation = LayerPairsViolation_intf.IPadLayerPairsViolationImplementation;
 
 
 using System.Runtime.InteropServices.CustomMarshalers;
-using static System.Runtime.InteropServices.CustomMarshalers.CustomMarshaler_of_Boolean_to_VARIANT_BOOL;
-using static System.Runtime.InteropServices.CustomMarshalers.CustomMarshaler_of_ULONG_to_UINT32;
 
 
 namespace Melnotro.Pcb.DataModel.Wrappers

@@ -6,9 +6,8 @@ using Melnotro.Dxp;
 using Melnotro.Pcb;
 using Melnotro.Pcb.DataModel;
 using Melnotro.Pcb.DataModel.Wrappers;
-using Melnotro.PCBDataModel;
-using Melnotro.PCBDataModel.Interfaces;
-using Melnotro.Pcb.DataModel.Native.Factories.LayerObj_intf;
+using PCBDataModel.Interfaces;
+using LayerObj_intf;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {
@@ -562,7 +561,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             }
         }
 
-        internal Pcb.DataModel.Native.Factories.LayerObj_intf.ILayerStackBaseImplementation Implementation
+        internal LayerObj_intf.ILayerStackBaseImplementation Implementation
         {
             get
             {

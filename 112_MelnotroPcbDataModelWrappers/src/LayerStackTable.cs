@@ -4,7 +4,6 @@ using Melnotro.Pcb.DataModel;
 using Melnotro.Pcb.DataModel.Wrappers;
 using Melnotro.Edp.Interfaces;
 using RT_PCB;
-using Melnotro.Dxp.Interfaces.PCBDataModel.ImplementationInterfaces;
 
 
 /// <summary>

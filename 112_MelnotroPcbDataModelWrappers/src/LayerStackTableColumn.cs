@@ -1,6 +1,5 @@
 namespace Melnotro.Pcb.DataModel.Wrappers;
 
-using RT_PCB = Melnotro.PCBCore.RT_PCB_intf;
 
 /// <summary>
 /// Managed wrapper for one column of a layer-stack table.
@@ -78,7 +77,7 @@ public class LayerStackTableColumn : SmartUnionCustomTableColumn
         Implementation.SetProperty_SubstackName(aValue);
     }
 
-    protected override MelnotroSharp.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+    protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
     {
         implementation = NativeImplementationFactory.Instance.CreateLayerStackTableColumnImplementation(System.IntPtr.Zero);
         implementation.SetManagedWrapper(this);
@@ -171,11 +170,11 @@ public class LayerStackTableColumn : SmartUnionCustomTableColumn
     }
 
 
-    internal Melnotro.Pcb.DataModel.Net.Interfaces.LayerStackTableObject_intf.ILayerStackTableColumnImplementation Implementation
+    internal LayerStackTableObject_intf.ILayerStackTableColumnImplementation Implementation
     {
         get
         {
-            return (Melnotro.Pcb.DataModel.Net.Interfaces.LayerStackTableObject_intf.ILayerStackTableColumnImplementation)implementation;
+            return (LayerStackTableObject_intf.ILayerStackTableColumnImplementation)implementation;
         }
 
     }

@@ -1,7 +1,7 @@
+using System.Collections.Generic;
 namespace Melnotro.Pcb.DataModel.Wrappers;
 
 using Melnotro.Pcb.DataModel;
-using Melnotro.Dxp.Interfaces.PCBDataModel.ImplementationInterfaces;
 using Melnotro.Edp.Interfaces;
 using Melnotro.Pcb.DataModel.Net;
 

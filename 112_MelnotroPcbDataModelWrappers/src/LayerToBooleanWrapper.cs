@@ -1,9 +1,9 @@
 using System;
 using System.Linq;
-using static Melnotro.Pcb.DataModel.BaseImplementation_intf;
-using static Melnotro.Pcb.DataModel.LayerHashWrapper_intf;
-using static Melnotro.Pcb.DataModel.NativeImplementationFactory_intf;
-using static Melnotro.Pcb.DataModel.RT_PCB;
+using BaseImplementation_intf;
+using LayerHashWrapper_intf;
+using NativeImplementationFactory_intf;
+using RT_PCB;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {

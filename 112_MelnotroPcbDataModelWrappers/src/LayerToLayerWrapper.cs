@@ -1,13 +1,8 @@
 using System;
 using System.Linq;
 
-using Melnotro.Pcb.DataModel.Interfaces;
-using Melnotro.Pcb.DataModel.Common;
-using Melnotro.Pcb.DataModel.Implementations;
 
-using LayerHashWrapper_intf = Melnotro.Pcb.DataModel.Implementations.LayerHashWrapper_intf;
 
-using RT_PCB = Melnotro.RemoteTypes.PCB;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {
@@ -64,7 +59,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return new LayerToLayerWrapper(false, false);
         }
 
-        protected override Interfaces.BaseImplementation_intf.IBaseImplementation
+        protected override BaseImplementation_intf.IBaseImplementation
             CreateImplementation()
         {
             // The native object is created from IntPtr.Zero and then told its managed wrapper, so

@@ -1,13 +1,8 @@
 using System;
 using System.Linq;
 
-using Melnotro.Pcb.DataModel.Interfaces;
-using Melnotro.Pcb.DataModel.Common;
-using Melnotro.Pcb.DataModel.Implementations;
 
-using LayerHashWrapper_intf = Melnotro.Pcb.DataModel.Implementations.LayerHashWrapper_intf;
 
-using RT_PCB = Melnotro.RemoteTypes.PCB;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {
@@ -57,7 +52,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return new LayerToObjectWrapper(false, false);
         }
 
-        protected override Interfaces.BaseImplementation_intf.IBaseImplementation
+        protected override BaseImplementation_intf.IBaseImplementation
             CreateImplementation()
         {
             implementation = NativeImplementationFactory.Instance
@@ -96,7 +91,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         public new Boolean Find(RT_PCB.TV7_LayerWrapper aKey, out BaseWrapper aData)
         {
             bool result = Implementation.Find(
-                aKey, out Interfaces.BaseImplementation_intf.IBaseImplementation aData_impl);
+                aKey, out BaseImplementation_intf.IBaseImplementation aData_impl);
             aData = BaseWrapper.GetManagedWrapper<BaseWrapper>(aData_impl);
             return result;
         }

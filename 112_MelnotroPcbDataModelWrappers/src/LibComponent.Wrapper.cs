@@ -9,15 +9,8 @@ using Melnotro.Edp.Interfaces;
 
 using Ddi.DdiHelpers;
 
-using RT_PCB = Melnotro.Edp.Interfaces.Rt_PcbCommon;
-using Rt_EDMS = Melnotro.Edp.Interfaces.Rt_iu_edms;
-using ApiRt_PCB = Melnotro.Edp.Interfaces.Rt_PcbCommon;
-using ApiRt_PCBTransfer = Melnotro.Edp.Interfaces.Rt_PcbTransfer;
-using ApiRtCoord = Melnotro.Edp.Interfaces.Rt_Coord;
-using RT_Workspace = Melnotro.Edp.Interfaces.Rt_Workspace;
 
 using AD_Contrl;
-using Melnotro.Edp.Interfaces.Common;
 using Melnotro.Dxp.Interfaces;
 using System.Diagnostics.CodeAnalysis;
 
@@ -95,12 +88,12 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 		/// </summary>
 		private DimensionsStorage GetProperty_Dimensions()
 		{
-			return Melnotro.Api.Objects.BaseWrapper.GetManagedWrapper<Melnotro.Pcb.DataModel.Wrappers.DimensionsStorage>(Implementation.GetProperty_Dimensions());
+			return Melnotro.Pcb.DataModel.Wrappers.BaseWrapper.GetManagedWrapper<Melnotro.Pcb.DataModel.Wrappers.DimensionsStorage>(Implementation.GetProperty_Dimensions());
 		}
 
 		private SmartUnionsStorage GetProperty_SmartUnions()
 		{
-			return Melnotro.Api.Objects.BaseWrapper.GetManagedWrapper<Melnotro.Pcb.DataModel.Wrappers.SmartUnionsStorage>(Implementation.GetProperty_SmartUnions());
+			return Melnotro.Pcb.DataModel.Wrappers.BaseWrapper.GetManagedWrapper<Melnotro.Pcb.DataModel.Wrappers.SmartUnionsStorage>(Implementation.GetProperty_SmartUnions());
 		}
 
 		private RT_PCB.IMechanicalLayerKindMap GetProperty_LayerKindMap()
@@ -135,7 +128,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 
 		private DiePadBondInfo GetProperty_DiePadBondInfo()
 		{
-			return Melnotro.Api.Objects.BaseWrapper.GetManagedWrapper<Melnotro.Pcb.DataModel.Wrappers.DiePadBondInfo>(Implementation.GetProperty_DiePadBondInfo());
+			return Melnotro.Pcb.DataModel.Wrappers.BaseWrapper.GetManagedWrapper<Melnotro.Pcb.DataModel.Wrappers.DiePadBondInfo>(Implementation.GetProperty_DiePadBondInfo());
 		}
 
 		/// <summary>
@@ -149,7 +142,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 
 		private PCBComponentLibrary GetProperty_OwnerLib()
 		{
-			return Melnotro.Api.Objects.BaseWrapper.GetManagedWrapper<Melnotro.Pcb.DataModel.Wrappers.PCBComponentLibrary>(Implementation.GetProperty_OwnerLib());
+			return Melnotro.Pcb.DataModel.Wrappers.BaseWrapper.GetManagedWrapper<Melnotro.Pcb.DataModel.Wrappers.PCBComponentLibrary>(Implementation.GetProperty_OwnerLib());
 		}
 
 		/// <summary>

@@ -1,13 +1,8 @@
 using System;
 using System.Linq;
 
-using Melnotro.Pcb.DataModel.Interfaces;
-using Melnotro.Pcb.DataModel.Common;
-using Melnotro.Pcb.DataModel.Implementations;
 
-using ListContainer_intf = Melnotro.Pcb.DataModel.Implementations.ListContainer_intf;
 
-using RT_PCB = Melnotro.RemoteTypes.PCB;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {
@@ -80,7 +75,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
                 index, aValue?.Implementation);
         }
 
-        protected override Interfaces.BaseImplementation_intf.IBaseImplementation
+        protected override BaseImplementation_intf.IBaseImplementation
             CreateImplementation()
         {
             implementation = NativeImplementationFactory.Instance
@@ -217,7 +212,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
                 index, aValue?.Implementation);
         }
 
-        protected override Interfaces.BaseImplementation_intf.IBaseImplementation
+        protected override BaseImplementation_intf.IBaseImplementation
             CreateImplementation()
         {
             implementation = NativeImplementationFactory.Instance
@@ -333,7 +328,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return new ListContainerIterator(false, false);
         }
 
-        protected override Interfaces.BaseImplementation_intf.IBaseImplementation
+        protected override BaseImplementation_intf.IBaseImplementation
             CreateImplementation()
         {
             implementation = NativeImplementationFactory.Instance
@@ -384,7 +379,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return new SortedListContainer(false, false);
         }
 
-        protected override Interfaces.BaseImplementation_intf.IBaseImplementation
+        protected override BaseImplementation_intf.IBaseImplementation
             CreateImplementation()
         {
             implementation = NativeImplementationFactory.Instance

@@ -11,7 +11,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
     /// </summary>
     [System.Runtime.InteropServices.ComVisible(true)]
     [System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
-    internal sealed class ManagedWrapperFactory : Melnotro.PCBDataModel.Interfaces.ManagedWrapperFactory_intf.IManagedWrapperFactory
+    internal sealed class ManagedWrapperFactory : ManagedWrapperFactory_intf.IManagedWrapperFactory
     {
         /// <summary>
         /// Every method follows the same pattern: build a default wrapper, attach the
@@ -19,7 +19,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// interface returns object. Callers have to cast the result to the concrete wrapper type
         /// they expect.
         /// </summary>
-        public object CreateContainedObjectWrapper(Melnotro.PCBDataModel.Interfaces.ContainedObject_intf.IContainedObjectImplementation implementation)
+        public object CreateContainedObjectWrapper(ContainedObject_intf.IContainedObjectImplementation implementation)
         {
             // A new wrapper is created on every call, and nothing is cached. Two calls with the
             // same implementation therefore give two distinct wrappers, so reference equality
@@ -35,7 +35,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateCoordinatesWrapper(Melnotro.PCBDataModel.Interfaces.Coordinates_intf.ICoordinatesImplementation implementation)
+        public object CreateCoordinatesWrapper(Coordinates_intf.ICoordinatesImplementation implementation)
         {
             Coordinates tObjectWrapper = Coordinates.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -43,7 +43,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreatePrimitiveWrapper(Melnotro.PCBDataModel.Interfaces.Datalib0_intf.IPrimitiveImplementation implementation)
+        public object CreatePrimitiveWrapper(Datalib0_intf.IPrimitiveImplementation implementation)
         {
             Primitive tObjectWrapper = Primitive.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -51,7 +51,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateGroupWrapper(Melnotro.PCBDataModel.Interfaces.Datalib0_intf.IGroupImplementation implementation)
+        public object CreateGroupWrapper(Datalib0_intf.IGroupImplementation implementation)
         {
             Group tObjectWrapper = Group.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -59,7 +59,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateGroupContainerWrapper(Melnotro.PCBDataModel.Interfaces.Datalib0_intf.IGroupContainerImplementation implementation)
+        public object CreateGroupContainerWrapper(Datalib0_intf.IGroupContainerImplementation implementation)
         {
             GroupContainer tObjectWrapper = GroupContainer.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -67,7 +67,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateObjectClassWrapper(Melnotro.PCBDataModel.Interfaces.Datalib0_intf.IObjectClassImplementation implementation)
+        public object CreateObjectClassWrapper(Datalib0_intf.IObjectClassImplementation implementation)
         {
             ObjectClass tObjectWrapper = ObjectClass.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -75,7 +75,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateObjectClassClusterWrapper(Melnotro.PCBDataModel.Interfaces.Datalib0_intf.IObjectClassClusterImplementation implementation)
+        public object CreateObjectClassClusterWrapper(Datalib0_intf.IObjectClassClusterImplementation implementation)
         {
             ObjectClassCluster tObjectWrapper = ObjectClassCluster.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -83,7 +83,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateComponentSubSetClassWrapper(Melnotro.PCBDataModel.Interfaces.Datalib0_intf.IComponentSubSetClassImplementation implementation)
+        public object CreateComponentSubSetClassWrapper(Datalib0_intf.IComponentSubSetClassImplementation implementation)
         {
             ComponentSubSetClass tObjectWrapper = ComponentSubSetClass.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -91,7 +91,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateTopSideComponentClassWrapper(Melnotro.PCBDataModel.Interfaces.Datalib0_intf.ITopSideComponentClassImplementation implementation)
+        public object CreateTopSideComponentClassWrapper(Datalib0_intf.ITopSideComponentClassImplementation implementation)
         {
             TopSideComponentClass tObjectWrapper = TopSideComponentClass.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -99,7 +99,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateBottomSideComponentClassWrapper(Melnotro.PCBDataModel.Interfaces.Datalib0_intf.IBottomSideComponentClassImplementation implementation)
+        public object CreateBottomSideComponentClassWrapper(Datalib0_intf.IBottomSideComponentClassImplementation implementation)
         {
             BottomSideComponentClass tObjectWrapper = BottomSideComponentClass.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -107,7 +107,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateInsideBoardComponentClassWrapper(Melnotro.PCBDataModel.Interfaces.Datalib0_intf.IInsideBoardComponentClassImplementation implementation)
+        public object CreateInsideBoardComponentClassWrapper(Datalib0_intf.IInsideBoardComponentClassImplementation implementation)
         {
             InsideBoardComponentClass tObjectWrapper = InsideBoardComponentClass.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -115,7 +115,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateOutsideBoardComponentClassWrapper(Melnotro.PCBDataModel.Interfaces.Datalib0_intf.IOutsideBoardComponentClassImplementation implementation)
+        public object CreateOutsideBoardComponentClassWrapper(Datalib0_intf.IOutsideBoardComponentClassImplementation implementation)
         {
             OutsideBoardComponentClass tObjectWrapper = OutsideBoardComponentClass.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -123,7 +123,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateKeepoutPrimitiveWrapper(Melnotro.PCBDataModel.Interfaces.Datalib0_intf.IKeepoutPrimitiveImplementation implementation)
+        public object CreateKeepoutPrimitiveWrapper(Datalib0_intf.IKeepoutPrimitiveImplementation implementation)
         {
             KeepoutPrimitive tObjectWrapper = KeepoutPrimitive.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -131,7 +131,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateTrackWrapper(Melnotro.PCBDataModel.Interfaces.Trackobj_intf.ITrackImplementation implementation)
+        public object CreateTrackWrapper(Trackobj_intf.ITrackImplementation implementation)
         {
             Track tObjectWrapper = Track.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -139,7 +139,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateArcWrapper(Melnotro.PCBDataModel.Interfaces.Arcobj_intf.IArcImplementation implementation)
+        public object CreateArcWrapper(Arcobj_intf.IArcImplementation implementation)
         {
             Arc tObjectWrapper = Arc.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -147,7 +147,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateFillWrapper(Melnotro.PCBDataModel.Interfaces.Fillobj_intf.IFillImplementation implementation)
+        public object CreateFillWrapper(Fillobj_intf.IFillImplementation implementation)
         {
             Fill tObjectWrapper = Fill.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -155,7 +155,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateTextWrapper(Melnotro.PCBDataModel.Interfaces.Textobj_intf.ITextImplementation implementation)
+        public object CreateTextWrapper(Textobj_intf.ITextImplementation implementation)
         {
             Text tObjectWrapper = Text.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -163,7 +163,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateCustomPrimitiveIteratorFilterEmbeddedBoardWrapper(Melnotro.PCBDataModel.Interfaces.EmbeddedBoardobj_intf.ICustomPrimitiveIteratorFilterEmbeddedBoardImplementation implementation)
+        public object CreateCustomPrimitiveIteratorFilterEmbeddedBoardWrapper(EmbeddedBoardobj_intf.ICustomPrimitiveIteratorFilterEmbeddedBoardImplementation implementation)
         {
             CustomPrimitiveIteratorFilterEmbeddedBoard tObjectWrapper = CustomPrimitiveIteratorFilterEmbeddedBoard.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -171,7 +171,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateEmbeddedBoardWrapper(Melnotro.PCBDataModel.Interfaces.EmbeddedBoardobj_intf.IEmbeddedBoardImplementation implementation)
+        public object CreateEmbeddedBoardWrapper(EmbeddedBoardobj_intf.IEmbeddedBoardImplementation implementation)
         {
             EmbeddedBoard tObjectWrapper = EmbeddedBoard.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -179,7 +179,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateRectangularPrimitiveWrapper(Melnotro.PCBDataModel.Interfaces.RectObj_intf.IRectangularPrimitiveImplementation implementation)
+        public object CreateRectangularPrimitiveWrapper(RectObj_intf.IRectangularPrimitiveImplementation implementation)
         {
             RectangularPrimitive tObjectWrapper = RectangularPrimitive.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -187,7 +187,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSplitPlaneWrapper(Melnotro.PCBDataModel.Interfaces.SplitPlaneObj_intf.ISplitPlaneImplementation implementation)
+        public object CreateSplitPlaneWrapper(SplitPlaneObj_intf.ISplitPlaneImplementation implementation)
         {
             SplitPlane tObjectWrapper = SplitPlane.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -195,7 +195,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreatePolyRegionTileWrapper(Melnotro.PCBDataModel.Interfaces.SplitPlaneObj_intf.IPolyRegionTileImplementation implementation)
+        public object CreatePolyRegionTileWrapper(SplitPlaneObj_intf.IPolyRegionTileImplementation implementation)
         {
             PolyRegionTile tObjectWrapper = PolyRegionTile.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -203,7 +203,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSplitPlaneRegionWrapper(Melnotro.PCBDataModel.Interfaces.SplitPlaneObj_intf.ISplitPlaneRegionImplementation implementation)
+        public object CreateSplitPlaneRegionWrapper(SplitPlaneObj_intf.ISplitPlaneRegionImplementation implementation)
         {
             SplitPlaneRegion tObjectWrapper = SplitPlaneRegion.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -211,7 +211,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateCoordPointListWrapper(Melnotro.PCBDataModel.Interfaces.PolyRegionObj_intf.ICoordPointListImplementation implementation)
+        public object CreateCoordPointListWrapper(PolyRegionObj_intf.ICoordPointListImplementation implementation)
         {
             CoordPointList tObjectWrapper = CoordPointList.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -219,7 +219,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreatePolyRegionWrapper(Melnotro.PCBDataModel.Interfaces.PolyRegionObj_intf.IPolyRegionImplementation implementation)
+        public object CreatePolyRegionWrapper(PolyRegionObj_intf.IPolyRegionImplementation implementation)
         {
             PolyRegion tObjectWrapper = PolyRegion.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -227,7 +227,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateFromToWrapper(Melnotro.PCBDataModel.Interfaces.Fromtobj_intf.IFromToImplementation implementation)
+        public object CreateFromToWrapper(Fromtobj_intf.IFromToImplementation implementation)
         {
             FromTo tObjectWrapper = FromTo.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -235,7 +235,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateBoardRegionWrapper(Melnotro.PCBDataModel.Interfaces.BoardRegionObj_intf.IBoardRegionImplementation implementation)
+        public object CreateBoardRegionWrapper(BoardRegionObj_intf.IBoardRegionImplementation implementation)
         {
             BoardRegion tObjectWrapper = BoardRegion.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -243,7 +243,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateComponentBodyWrapper(Melnotro.PCBDataModel.Interfaces.ComponentBodyObj_intf.IComponentBodyImplementation implementation)
+        public object CreateComponentBodyWrapper(ComponentBodyObj_intf.IComponentBodyImplementation implementation)
         {
             ComponentBody tObjectWrapper = ComponentBody.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -251,7 +251,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateAbstractPolygonWrapper(Melnotro.PCBDataModel.Interfaces.Polyobj_intf.IAbstractPolygonImplementation implementation)
+        public object CreateAbstractPolygonWrapper(Polyobj_intf.IAbstractPolygonImplementation implementation)
         {
             AbstractPolygon tObjectWrapper = AbstractPolygon.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -259,7 +259,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreatePourablePolygonWrapper(Melnotro.PCBDataModel.Interfaces.Polyobj_intf.IPourablePolygonImplementation implementation)
+        public object CreatePourablePolygonWrapper(Polyobj_intf.IPourablePolygonImplementation implementation)
         {
             PourablePolygon tObjectWrapper = PourablePolygon.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -267,7 +267,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSignalLayerPolygonWrapper(Melnotro.PCBDataModel.Interfaces.Polyobj_intf.ISignalLayerPolygonImplementation implementation)
+        public object CreateSignalLayerPolygonWrapper(Polyobj_intf.ISignalLayerPolygonImplementation implementation)
         {
             SignalLayerPolygon tObjectWrapper = SignalLayerPolygon.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -275,7 +275,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateCoverlayOutlinePolygonWrapper(Melnotro.PCBDataModel.Interfaces.Polyobj_intf.ICoverlayOutlinePolygonImplementation implementation)
+        public object CreateCoverlayOutlinePolygonWrapper(Polyobj_intf.ICoverlayOutlinePolygonImplementation implementation)
         {
             CoverlayOutlinePolygon tObjectWrapper = CoverlayOutlinePolygon.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -283,7 +283,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSignalPlaneLayerPolygonWrapper(Melnotro.PCBDataModel.Interfaces.Polyobj_intf.ISignalPlaneLayerPolygonImplementation implementation)
+        public object CreateSignalPlaneLayerPolygonWrapper(Polyobj_intf.ISignalPlaneLayerPolygonImplementation implementation)
         {
             SignalPlaneLayerPolygon tObjectWrapper = SignalPlaneLayerPolygon.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -291,7 +291,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSplitBoardRegionLineWrapper(Melnotro.PCBDataModel.Interfaces.BoardOutlineObj_intf.ISplitBoardRegionLineImplementation implementation)
+        public object CreateSplitBoardRegionLineWrapper(BoardOutlineObj_intf.ISplitBoardRegionLineImplementation implementation)
         {
             SplitBoardRegionLine tObjectWrapper = SplitBoardRegionLine.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -299,7 +299,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSplitBoardRegionArcPolylineWrapper(Melnotro.PCBDataModel.Interfaces.BoardOutlineObj_intf.ISplitBoardRegionArcPolylineImplementation implementation)
+        public object CreateSplitBoardRegionArcPolylineWrapper(BoardOutlineObj_intf.ISplitBoardRegionArcPolylineImplementation implementation)
         {
             SplitBoardRegionArcPolyline tObjectWrapper = SplitBoardRegionArcPolyline.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -307,7 +307,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateBoardOutlineWrapper(Melnotro.PCBDataModel.Interfaces.BoardOutlineObj_intf.IBoardOutlineImplementation implementation)
+        public object CreateBoardOutlineWrapper(BoardOutlineObj_intf.IBoardOutlineImplementation implementation)
         {
             BoardOutline tObjectWrapper = BoardOutline.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -315,7 +315,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateBendingLineWrapper(Melnotro.PCBDataModel.Interfaces.BendingLineObj_intf.IBendingLineImplementation implementation)
+        public object CreateBendingLineWrapper(BendingLineObj_intf.IBendingLineImplementation implementation)
         {
             BendingLine tObjectWrapper = BendingLine.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -323,7 +323,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateAnchorPointWrapper(Melnotro.PCBDataModel.Interfaces.SplitPolyLineAbstractObj_intf.IAnchorPointImplementation implementation)
+        public object CreateAnchorPointWrapper(SplitPolyLineAbstractObj_intf.IAnchorPointImplementation implementation)
         {
             AnchorPoint tObjectWrapper = AnchorPoint.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -331,7 +331,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSplitPolyLineAbstractWrapper(Melnotro.PCBDataModel.Interfaces.SplitPolyLineAbstractObj_intf.ISplitPolyLineAbstractImplementation implementation)
+        public object CreateSplitPolyLineAbstractWrapper(SplitPolyLineAbstractObj_intf.ISplitPolyLineAbstractImplementation implementation)
         {
             SplitPolyLineAbstract tObjectWrapper = SplitPolyLineAbstract.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -339,7 +339,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateTilePolyRegionWrapper(Melnotro.PCBDataModel.Interfaces.TilePolyRegionObj_intf.ITilePolyRegionImplementation implementation)
+        public object CreateTilePolyRegionWrapper(TilePolyRegionObj_intf.ITilePolyRegionImplementation implementation)
         {
             TilePolyRegion tObjectWrapper = TilePolyRegion.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -352,7 +352,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// Melnotro.PCBDataModel like almost all the others. Keep the exact namespace when editing,
         /// or the method will no longer match its interface member.
         /// </summary>
-        public object CreateSingleLayerPadWrapper(Melnotro.PCB.DataModel.Interfaces.BrokenNetAnalyzer.Primitives_intf.ISingleLayerPadImplementation implementation)
+        public object CreateSingleLayerPadWrapper(BrokenNetAnalyzer.Primitives_intf.ISingleLayerPadImplementation implementation)
         {
             SingleLayerPad tObjectWrapper = SingleLayerPad.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -360,7 +360,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSingleLayerPadConnectedToInternalPlaneWrapper(Melnotro.PCB.DataModel.Interfaces.BrokenNetAnalyzer.Primitives_intf.ISingleLayerPadConnectedToInternalPlaneImplementation implementation)
+        public object CreateSingleLayerPadConnectedToInternalPlaneWrapper(BrokenNetAnalyzer.Primitives_intf.ISingleLayerPadConnectedToInternalPlaneImplementation implementation)
         {
             SingleLayerPadConnectedToInternalPlane tObjectWrapper = SingleLayerPadConnectedToInternalPlane.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -368,7 +368,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateConnectionWrapper(Melnotro.PCBDataModel.Interfaces.Connobj_intf.IConnectionImplementation implementation)
+        public object CreateConnectionWrapper(Connobj_intf.IConnectionImplementation implementation)
         {
             Connection tObjectWrapper = Connection.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -376,7 +376,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateJumperConnectionWrapper(Melnotro.PCBDataModel.Interfaces.Connobj_intf.IJumperConnectionImplementation implementation)
+        public object CreateJumperConnectionWrapper(Connobj_intf.IJumperConnectionImplementation implementation)
         {
             JumperConnection tObjectWrapper = JumperConnection.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -384,7 +384,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreatePinPairWrapper(Melnotro.PCBDataModel.Interfaces.PinPairs_intf.IPinPairImplementation implementation)
+        public object CreatePinPairWrapper(PinPairs_intf.IPinPairImplementation implementation)
         {
             PinPair tObjectWrapper = PinPair.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -392,7 +392,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateDifferentialPairWrapper(Melnotro.PCBDataModel.Interfaces.DifferentialPairObj_intf.IDifferentialPairImplementation implementation)
+        public object CreateDifferentialPairWrapper(DifferentialPairObj_intf.IDifferentialPairImplementation implementation)
         {
             DifferentialPair tObjectWrapper = DifferentialPair.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -400,7 +400,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateClipBoardWrapper(Melnotro.PCBDataModel.Interfaces.ClipBoardObj_intf.IClipBoardImplementation implementation)
+        public object CreateClipBoardWrapper(ClipBoardObj_intf.IClipBoardImplementation implementation)
         {
             ClipBoard tObjectWrapper = ClipBoard.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -408,7 +408,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateCoordinateWrapper(Melnotro.PCBDataModel.Interfaces.Coordobj_intf.ICoordinateImplementation implementation)
+        public object CreateCoordinateWrapper(Coordobj_intf.ICoordinateImplementation implementation)
         {
             Coordinate tObjectWrapper = Coordinate.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -416,7 +416,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateDimensionsStorageWrapper(Melnotro.PCBDataModel.Interfaces.Complib_intf.IDimensionsStorageImplementation implementation)
+        public object CreateDimensionsStorageWrapper(Complib_intf.IDimensionsStorageImplementation implementation)
         {
             DimensionsStorage tObjectWrapper = DimensionsStorage.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -424,7 +424,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateLibComponentWrapper(Melnotro.PCBDataModel.Interfaces.Complib_intf.ILibComponentImplementation implementation)
+        public object CreateLibComponentWrapper(Complib_intf.ILibComponentImplementation implementation)
         {
             LibComponent tObjectWrapper = LibComponent.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -432,7 +432,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSmartUnionsStorageWrapper(Melnotro.PCBDataModel.Interfaces.Complib_intf.ISmartUnionsStorageImplementation implementation)
+        public object CreateSmartUnionsStorageWrapper(Complib_intf.ISmartUnionsStorageImplementation implementation)
         {
             SmartUnionsStorage tObjectWrapper = SmartUnionsStorage.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -440,7 +440,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreatePrimitiveCounterWrapper(Melnotro.PCBDataModel.Interfaces.PrimitiveCounter_intf.IPrimitiveCounterImplementation implementation)
+        public object CreatePrimitiveCounterWrapper(PrimitiveCounter_intf.IPrimitiveCounterImplementation implementation)
         {
             PrimitiveCounter tObjectWrapper = PrimitiveCounter.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -448,7 +448,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateBoardFabInfoWrapper(Melnotro.PCBDataModel.Interfaces.BoardFabInfo_intf.IBoardFabInfoImplementation implementation)
+        public object CreateBoardFabInfoWrapper(BoardFabInfo_intf.IBoardFabInfoImplementation implementation)
         {
             BoardFabInfo tObjectWrapper = BoardFabInfo.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -456,7 +456,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreatePCBComponentLibraryWrapper(Melnotro.PCBDataModel.Interfaces.Complib_intf.IPCBComponentLibraryImplementation implementation)
+        public object CreatePCBComponentLibraryWrapper(Complib_intf.IPCBComponentLibraryImplementation implementation)
         {
             PCBComponentLibrary tObjectWrapper = PCBComponentLibrary.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -464,7 +464,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreatePCBComponentLibraryNoServerDocumentWrapper(Melnotro.PCBDataModel.Interfaces.Complib_intf.IPCBComponentLibraryNoServerDocumentImplementation implementation)
+        public object CreatePCBComponentLibraryNoServerDocumentWrapper(Complib_intf.IPCBComponentLibraryNoServerDocumentImplementation implementation)
         {
             PCBComponentLibraryNoServerDocument tObjectWrapper = PCBComponentLibraryNoServerDocument.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -472,7 +472,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateEmbeddedWrapper(Melnotro.PCBDataModel.Interfaces.Embedobj_intf.IEmbeddedImplementation implementation)
+        public object CreateEmbeddedWrapper(Embedobj_intf.IEmbeddedImplementation implementation)
         {
             Embedded tObjectWrapper = Embedded.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -480,7 +480,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateNonIntrusiveGroupWrapper(Melnotro.PCBDataModel.Interfaces.NonIntrusiveGroupObj_intf.INonIntrusiveGroupImplementation implementation)
+        public object CreateNonIntrusiveGroupWrapper(NonIntrusiveGroupObj_intf.INonIntrusiveGroupImplementation implementation)
         {
             NonIntrusiveGroup tObjectWrapper = NonIntrusiveGroup.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -488,7 +488,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateViaClusterWrapper(Melnotro.PCBDataModel.Interfaces.ViaClusterObj_intf.IViaClusterImplementation implementation)
+        public object CreateViaClusterWrapper(ViaClusterObj_intf.IViaClusterImplementation implementation)
         {
             ViaCluster tObjectWrapper = ViaCluster.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -496,7 +496,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateBoardWrapper(Melnotro.PCBDataModel.Interfaces.Boardobj_intf.IBoardImplementation implementation)
+        public object CreateBoardWrapper(Boardobj_intf.IBoardImplementation implementation)
         {
             Board tObjectWrapper = Board.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -504,7 +504,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreatePositiveMaskWrapper(Melnotro.PCBDataModel.Interfaces.PositiveMaskObj_intf.IPositiveMaskImplementation implementation)
+        public object CreatePositiveMaskWrapper(PositiveMaskObj_intf.IPositiveMaskImplementation implementation)
         {
             PositiveMask tObjectWrapper = PositiveMask.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -512,7 +512,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreatePCBSheetWrapper(Melnotro.PCBDataModel.Interfaces.SheetObj_intf.IPCBSheetImplementation implementation)
+        public object CreatePCBSheetWrapper(SheetObj_intf.IPCBSheetImplementation implementation)
         {
             PCBSheet tObjectWrapper = PCBSheet.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -525,7 +525,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// T prefix is needed because a C# type name cannot begin with a digit. The same mapping
         /// applies to the other Create3D... methods below.
         /// </summary>
-        public object Create3DDataWrapper(Melnotro.PCBDataModel.Interfaces.AdditionalPrimitive3DInformation_intf.I3DDataImplementation implementation)
+        public object Create3DDataWrapper(AdditionalPrimitive3DInformation_intf.I3DDataImplementation implementation)
         {
             T3DData tObjectWrapper = T3DData.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -533,7 +533,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object Create3DTrackDataWrapper(Melnotro.PCBDataModel.Interfaces.AdditionalPrimitive3DInformation_intf.I3DTrackDataImplementation implementation)
+        public object Create3DTrackDataWrapper(AdditionalPrimitive3DInformation_intf.I3DTrackDataImplementation implementation)
         {
             T3DTrackData tObjectWrapper = T3DTrackData.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -541,7 +541,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object Create3DGroupDataWrapper(Melnotro.PCBDataModel.Interfaces.AdditionalPrimitive3DInformation_intf.I3DGroupDataImplementation implementation)
+        public object Create3DGroupDataWrapper(AdditionalPrimitive3DInformation_intf.I3DGroupDataImplementation implementation)
         {
             T3DGroupData tObjectWrapper = T3DGroupData.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -549,7 +549,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object Create3DCompDataWrapper(Melnotro.PCBDataModel.Interfaces.AdditionalPrimitive3DInformation_intf.I3DCompDataImplementation implementation)
+        public object Create3DCompDataWrapper(AdditionalPrimitive3DInformation_intf.I3DCompDataImplementation implementation)
         {
             T3DCompData tObjectWrapper = T3DCompData.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -557,7 +557,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object Create3DRegionDataWrapper(Melnotro.PCBDataModel.Interfaces.AdditionalPrimitive3DInformation_intf.I3DRegionDataImplementation implementation)
+        public object Create3DRegionDataWrapper(AdditionalPrimitive3DInformation_intf.I3DRegionDataImplementation implementation)
         {
             T3DRegionData tObjectWrapper = T3DRegionData.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -565,7 +565,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreatePositionerWrapper(Melnotro.PCBDataModel.Interfaces.Dimenobj_intf.IPositionerImplementation implementation)
+        public object CreatePositionerWrapper(Dimenobj_intf.IPositionerImplementation implementation)
         {
             Positioner tObjectWrapper = Positioner.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -573,7 +573,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateDimensionWrapper(Melnotro.PCBDataModel.Interfaces.Dimenobj_intf.IDimensionImplementation implementation)
+        public object CreateDimensionWrapper(Dimenobj_intf.IDimensionImplementation implementation)
         {
             Dimension tObjectWrapper = Dimension.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -581,7 +581,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateLinearDimensionWrapper(Melnotro.PCBDataModel.Interfaces.Dimenobj_intf.ILinearDimensionImplementation implementation)
+        public object CreateLinearDimensionWrapper(Dimenobj_intf.ILinearDimensionImplementation implementation)
         {
             LinearDimension tObjectWrapper = LinearDimension.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -589,7 +589,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateAngularDimensionWrapper(Melnotro.PCBDataModel.Interfaces.Dimenobj_intf.IAngularDimensionImplementation implementation)
+        public object CreateAngularDimensionWrapper(Dimenobj_intf.IAngularDimensionImplementation implementation)
         {
             AngularDimension tObjectWrapper = AngularDimension.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -597,7 +597,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateRadialDimensionWrapper(Melnotro.PCBDataModel.Interfaces.Dimenobj_intf.IRadialDimensionImplementation implementation)
+        public object CreateRadialDimensionWrapper(Dimenobj_intf.IRadialDimensionImplementation implementation)
         {
             RadialDimension tObjectWrapper = RadialDimension.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -605,7 +605,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateLeaderDimensionWrapper(Melnotro.PCBDataModel.Interfaces.Dimenobj_intf.ILeaderDimensionImplementation implementation)
+        public object CreateLeaderDimensionWrapper(Dimenobj_intf.ILeaderDimensionImplementation implementation)
         {
             LeaderDimension tObjectWrapper = LeaderDimension.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -613,7 +613,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateDatumDimensionWrapper(Melnotro.PCBDataModel.Interfaces.Dimenobj_intf.IDatumDimensionImplementation implementation)
+        public object CreateDatumDimensionWrapper(Dimenobj_intf.IDatumDimensionImplementation implementation)
         {
             DatumDimension tObjectWrapper = DatumDimension.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -621,7 +621,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateBaselineDimensionWrapper(Melnotro.PCBDataModel.Interfaces.Dimenobj_intf.IBaselineDimensionImplementation implementation)
+        public object CreateBaselineDimensionWrapper(Dimenobj_intf.IBaselineDimensionImplementation implementation)
         {
             BaselineDimension tObjectWrapper = BaselineDimension.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -629,7 +629,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateCenterDimensionWrapper(Melnotro.PCBDataModel.Interfaces.Dimenobj_intf.ICenterDimensionImplementation implementation)
+        public object CreateCenterDimensionWrapper(Dimenobj_intf.ICenterDimensionImplementation implementation)
         {
             CenterDimension tObjectWrapper = CenterDimension.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -637,7 +637,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateOriginalDimensionWrapper(Melnotro.PCBDataModel.Interfaces.Dimenobj_intf.IOriginalDimensionImplementation implementation)
+        public object CreateOriginalDimensionWrapper(Dimenobj_intf.IOriginalDimensionImplementation implementation)
         {
             OriginalDimension tObjectWrapper = OriginalDimension.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -645,7 +645,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateLinearDiameterDimensionWrapper(Melnotro.PCBDataModel.Interfaces.Dimenobj_intf.ILinearDiameterDimensionImplementation implementation)
+        public object CreateLinearDiameterDimensionWrapper(Dimenobj_intf.ILinearDiameterDimensionImplementation implementation)
         {
             LinearDiameterDimension tObjectWrapper = LinearDiameterDimension.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -653,7 +653,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateRadialDiameterDimensionWrapper(Melnotro.PCBDataModel.Interfaces.Dimenobj_intf.IRadialDiameterDimensionImplementation implementation)
+        public object CreateRadialDiameterDimensionWrapper(Dimenobj_intf.IRadialDiameterDimensionImplementation implementation)
         {
             RadialDiameterDimension tObjectWrapper = RadialDiameterDimension.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -661,7 +661,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateLinearPositionerWrapper(Melnotro.PCBDataModel.Interfaces.Dimenobj_intf.ILinearPositionerImplementation implementation)
+        public object CreateLinearPositionerWrapper(Dimenobj_intf.ILinearPositionerImplementation implementation)
         {
             LinearPositioner tObjectWrapper = LinearPositioner.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -669,7 +669,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateAngularPositionerWrapper(Melnotro.PCBDataModel.Interfaces.Dimenobj_intf.IAngularPositionerImplementation implementation)
+        public object CreateAngularPositionerWrapper(Dimenobj_intf.IAngularPositionerImplementation implementation)
         {
             AngularPositioner tObjectWrapper = AngularPositioner.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -677,7 +677,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateRadialPositionerWrapper(Melnotro.PCBDataModel.Interfaces.Dimenobj_intf.IRadialPositionerImplementation implementation)
+        public object CreateRadialPositionerWrapper(Dimenobj_intf.IRadialPositionerImplementation implementation)
         {
             RadialPositioner tObjectWrapper = RadialPositioner.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -685,7 +685,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateCenterPositionerWrapper(Melnotro.PCBDataModel.Interfaces.Dimenobj_intf.ICenterPositionerImplementation implementation)
+        public object CreateCenterPositionerWrapper(Dimenobj_intf.ICenterPositionerImplementation implementation)
         {
             CenterPositioner tObjectWrapper = CenterPositioner.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -693,7 +693,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateLeaderPositionerWrapper(Melnotro.PCBDataModel.Interfaces.Dimenobj_intf.ILeaderPositionerImplementation implementation)
+        public object CreateLeaderPositionerWrapper(Dimenobj_intf.ILeaderPositionerImplementation implementation)
         {
             LeaderPositioner tObjectWrapper = LeaderPositioner.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -701,7 +701,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateDatumPositionerWrapper(Melnotro.PCBDataModel.Interfaces.Dimenobj_intf.IDatumPositionerImplementation implementation)
+        public object CreateDatumPositionerWrapper(Dimenobj_intf.IDatumPositionerImplementation implementation)
         {
             DatumPositioner tObjectWrapper = DatumPositioner.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -709,7 +709,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateBaselinePositionerWrapper(Melnotro.PCBDataModel.Interfaces.Dimenobj_intf.IBaselinePositionerImplementation implementation)
+        public object CreateBaselinePositionerWrapper(Dimenobj_intf.IBaselinePositionerImplementation implementation)
         {
             BaselinePositioner tObjectWrapper = BaselinePositioner.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -717,7 +717,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateLinearDiameterPositionerWrapper(Melnotro.PCBDataModel.Interfaces.Dimenobj_intf.ILinearDiameterPositionerImplementation implementation)
+        public object CreateLinearDiameterPositionerWrapper(Dimenobj_intf.ILinearDiameterPositionerImplementation implementation)
         {
             LinearDiameterPositioner tObjectWrapper = LinearDiameterPositioner.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -725,7 +725,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateRadialDiameterPositionerWrapper(Melnotro.PCBDataModel.Interfaces.Dimenobj_intf.IRadialDiameterPositionerImplementation implementation)
+        public object CreateRadialDiameterPositionerWrapper(Dimenobj_intf.IRadialDiameterPositionerImplementation implementation)
         {
             RadialDiameterPositioner tObjectWrapper = RadialDiameterPositioner.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -733,7 +733,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateViolationWrapper(Melnotro.PCBDataModel.Interfaces.GenericViolation_intf.IViolationImplementation implementation)
+        public object CreateViolationWrapper(GenericViolation_intf.IViolationImplementation implementation)
         {
             Violation tObjectWrapper = Violation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -741,7 +741,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateClearanceViolationWrapper(Melnotro.PCBDataModel.Interfaces.ClearanceViolation_intf.IClearanceViolationImplementation implementation)
+        public object CreateClearanceViolationWrapper(ClearanceViolation_intf.IClearanceViolationImplementation implementation)
         {
             ClearanceViolation tObjectWrapper = ClearanceViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -749,7 +749,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateBaseCustomDrawnViolationWrapper(Melnotro.PCBDataModel.Interfaces.BaseCustomDrawViolation_intf.IBaseCustomDrawnViolationImplementation implementation)
+        public object CreateBaseCustomDrawnViolationWrapper(BaseCustomDrawViolation_intf.IBaseCustomDrawnViolationImplementation implementation)
         {
             BaseCustomDrawnViolation tObjectWrapper = BaseCustomDrawnViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -757,7 +757,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateCenteredCustomDrawnViolationWrapper(Melnotro.PCBDataModel.Interfaces.BaseCustomDrawViolation_intf.ICenteredCustomDrawnViolationImplementation implementation)
+        public object CreateCenteredCustomDrawnViolationWrapper(BaseCustomDrawViolation_intf.ICenteredCustomDrawnViolationImplementation implementation)
         {
             CenteredCustomDrawnViolation tObjectWrapper = CenteredCustomDrawnViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -765,7 +765,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateModifiedPolygonViolationWrapper(Melnotro.PCBDataModel.Interfaces.UnpouredPolygonViolation_intf.IModifiedPolygonViolationImplementation implementation)
+        public object CreateModifiedPolygonViolationWrapper(UnpouredPolygonViolation_intf.IModifiedPolygonViolationImplementation implementation)
         {
             ModifiedPolygonViolation tObjectWrapper = ModifiedPolygonViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -773,7 +773,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateNetAntennaeViolationWrapper(Melnotro.PCBDataModel.Interfaces.NetAntennaViolation_intf.INetAntennaeViolationImplementation implementation)
+        public object CreateNetAntennaeViolationWrapper(NetAntennaViolation_intf.INetAntennaeViolationImplementation implementation)
         {
             NetAntennaeViolation tObjectWrapper = NetAntennaeViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -781,7 +781,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateMinWidthViolationWrapper(Melnotro.PCBDataModel.Interfaces.MinimumWidthViolation_intf.IMinWidthViolationImplementation implementation)
+        public object CreateMinWidthViolationWrapper(MinimumWidthViolation_intf.IMinWidthViolationImplementation implementation)
         {
             MinWidthViolation tObjectWrapper = MinWidthViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -789,7 +789,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateMinWidthStubTrackViolationWrapper(Melnotro.PCBDataModel.Interfaces.MinimumWidthViolation_intf.IMinWidthStubTrackViolationImplementation implementation)
+        public object CreateMinWidthStubTrackViolationWrapper(MinimumWidthViolation_intf.IMinWidthStubTrackViolationImplementation implementation)
         {
             MinWidthStubTrackViolation tObjectWrapper = MinWidthStubTrackViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -797,7 +797,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateMinWidthStubArcViolationWrapper(Melnotro.PCBDataModel.Interfaces.MinimumWidthViolation_intf.IMinWidthStubArcViolationImplementation implementation)
+        public object CreateMinWidthStubArcViolationWrapper(MinimumWidthViolation_intf.IMinWidthStubArcViolationImplementation implementation)
         {
             MinWidthStubArcViolation tObjectWrapper = MinWidthStubArcViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -805,7 +805,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateMinWidthStubFillViolationWrapper(Melnotro.PCBDataModel.Interfaces.MinimumWidthViolation_intf.IMinWidthStubFillViolationImplementation implementation)
+        public object CreateMinWidthStubFillViolationWrapper(MinimumWidthViolation_intf.IMinWidthStubFillViolationImplementation implementation)
         {
             MinWidthStubFillViolation tObjectWrapper = MinWidthStubFillViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -813,7 +813,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateMinWidthStubViaViolationWrapper(Melnotro.PCBDataModel.Interfaces.MinimumWidthViolation_intf.IMinWidthStubViaViolationImplementation implementation)
+        public object CreateMinWidthStubViaViolationWrapper(MinimumWidthViolation_intf.IMinWidthStubViaViolationImplementation implementation)
         {
             MinWidthStubViaViolation tObjectWrapper = MinWidthStubViaViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -821,7 +821,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateMinWidthStubPadViolationWrapper(Melnotro.PCBDataModel.Interfaces.MinimumWidthViolation_intf.IMinWidthStubPadViolationImplementation implementation)
+        public object CreateMinWidthStubPadViolationWrapper(MinimumWidthViolation_intf.IMinWidthStubPadViolationImplementation implementation)
         {
             MinWidthStubPadViolation tObjectWrapper = MinWidthStubPadViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -829,7 +829,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateMaxWidthTrackViolationWrapper(Melnotro.PCBDataModel.Interfaces.MinimumWidthViolation_intf.IMaxWidthTrackViolationImplementation implementation)
+        public object CreateMaxWidthTrackViolationWrapper(MinimumWidthViolation_intf.IMaxWidthTrackViolationImplementation implementation)
         {
             MaxWidthTrackViolation tObjectWrapper = MaxWidthTrackViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -837,7 +837,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateMaxWidthArcViolationWrapper(Melnotro.PCBDataModel.Interfaces.MinimumWidthViolation_intf.IMaxWidthArcViolationImplementation implementation)
+        public object CreateMaxWidthArcViolationWrapper(MinimumWidthViolation_intf.IMaxWidthArcViolationImplementation implementation)
         {
             MaxWidthArcViolation tObjectWrapper = MaxWidthArcViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -845,7 +845,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSI_MaxOvershootRiseViolationWrapper(Melnotro.PCBDataModel.Interfaces.SI_MaxOvershootRiseViolation_intf.ISI_MaxOvershootRiseViolationImplementation implementation)
+        public object CreateSI_MaxOvershootRiseViolationWrapper(SI_MaxOvershootRiseViolation_intf.ISI_MaxOvershootRiseViolationImplementation implementation)
         {
             SI_MaxOvershootRiseViolation tObjectWrapper = SI_MaxOvershootRiseViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -853,7 +853,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSI_MaxSignalBaseValueViolationWrapper(Melnotro.PCBDataModel.Interfaces.SI_MaxSignalBaseValueViolation_intf.ISI_MaxSignalBaseValueViolationImplementation implementation)
+        public object CreateSI_MaxSignalBaseValueViolationWrapper(SI_MaxSignalBaseValueViolation_intf.ISI_MaxSignalBaseValueViolationImplementation implementation)
         {
             SI_MaxSignalBaseValueViolation tObjectWrapper = SI_MaxSignalBaseValueViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -861,7 +861,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSI_MaxSlopeRisingEdgeViolationWrapper(Melnotro.PCBDataModel.Interfaces.SI_MaxSlopeRisingEdgeViolation_intf.ISI_MaxSlopeRisingEdgeViolationImplementation implementation)
+        public object CreateSI_MaxSlopeRisingEdgeViolationWrapper(SI_MaxSlopeRisingEdgeViolation_intf.ISI_MaxSlopeRisingEdgeViolationImplementation implementation)
         {
             SI_MaxSlopeRisingEdgeViolation tObjectWrapper = SI_MaxSlopeRisingEdgeViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -869,7 +869,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSI_MaxUndershootFallViolationWrapper(Melnotro.PCBDataModel.Interfaces.SI_MaxUndershootFallViolation_intf.ISI_MaxUndershootFallViolationImplementation implementation)
+        public object CreateSI_MaxUndershootFallViolationWrapper(SI_MaxUndershootFallViolation_intf.ISI_MaxUndershootFallViolationImplementation implementation)
         {
             SI_MaxUndershootFallViolation tObjectWrapper = SI_MaxUndershootFallViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -877,7 +877,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSI_MaxUndershootRiseViolationWrapper(Melnotro.PCBDataModel.Interfaces.SI_MaxUndershootRiseViolation_intf.ISI_MaxUndershootRiseViolationImplementation implementation)
+        public object CreateSI_MaxUndershootRiseViolationWrapper(SI_MaxUndershootRiseViolation_intf.ISI_MaxUndershootRiseViolationImplementation implementation)
         {
             SI_MaxUndershootRiseViolation tObjectWrapper = SI_MaxUndershootRiseViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -885,7 +885,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSI_MinSignalTopValueViolationWrapper(Melnotro.PCBDataModel.Interfaces.SI_MinSignalTopValueViolation_intf.ISI_MinSignalTopValueViolationImplementation implementation)
+        public object CreateSI_MinSignalTopValueViolationWrapper(SI_MinSignalTopValueViolation_intf.ISI_MinSignalTopValueViolationImplementation implementation)
         {
             SI_MinSignalTopValueViolation tObjectWrapper = SI_MinSignalTopValueViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -893,7 +893,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateStarvedThermalViolationWrapper(Melnotro.PCBDataModel.Interfaces.StarvedThermalViolation_intf.IStarvedThermalViolationImplementation implementation)
+        public object CreateStarvedThermalViolationWrapper(StarvedThermalViolation_intf.IStarvedThermalViolationImplementation implementation)
         {
             StarvedThermalViolation tObjectWrapper = StarvedThermalViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -901,7 +901,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateWirebondLengthViolationWrapper(Melnotro.PCBDataModel.Interfaces.WirebondLengthViolation_intf.IWirebondLengthViolationImplementation implementation)
+        public object CreateWirebondLengthViolationWrapper(WirebondLengthViolation_intf.IWirebondLengthViolationImplementation implementation)
         {
             WirebondLengthViolation tObjectWrapper = WirebondLengthViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -909,7 +909,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreatePhaseMatchingViolatedAreaWrapper(Melnotro.PCBDataModel.Interfaces.MatchedNetLengthsViolation_intf.IPhaseMatchingViolatedAreaImplementation implementation)
+        public object CreatePhaseMatchingViolatedAreaWrapper(MatchedNetLengthsViolation_intf.IPhaseMatchingViolatedAreaImplementation implementation)
         {
             PhaseMatchingViolatedArea tObjectWrapper = PhaseMatchingViolatedArea.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -917,7 +917,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateMatchedNetLengthsViolationWrapper(Melnotro.PCBDataModel.Interfaces.MatchedNetLengthsViolation_intf.IMatchedNetLengthsViolationImplementation implementation)
+        public object CreateMatchedNetLengthsViolationWrapper(MatchedNetLengthsViolation_intf.IMatchedNetLengthsViolationImplementation implementation)
         {
             MatchedNetLengthsViolation tObjectWrapper = MatchedNetLengthsViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -925,7 +925,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateMaximumViaCountViolationWrapper(Melnotro.PCBDataModel.Interfaces.MaximumViaCountViolation_intf.IMaximumViaCountViolationImplementation implementation)
+        public object CreateMaximumViaCountViolationWrapper(MaximumViaCountViolation_intf.IMaximumViaCountViolationImplementation implementation)
         {
             MaximumViaCountViolation tObjectWrapper = MaximumViaCountViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -933,7 +933,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateMaxMinLengthViolationWrapper(Melnotro.PCBDataModel.Interfaces.MaxMinLengthViolation_intf.IMaxMinLengthViolationImplementation implementation)
+        public object CreateMaxMinLengthViolationWrapper(MaxMinLengthViolation_intf.IMaxMinLengthViolationImplementation implementation)
         {
             MaxMinLengthViolation tObjectWrapper = MaxMinLengthViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -941,7 +941,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateRoomConfinementViolationWrapper(Melnotro.PCBDataModel.Interfaces.RoomConfinementViolation_intf.IRoomConfinementViolationImplementation implementation)
+        public object CreateRoomConfinementViolationWrapper(RoomConfinementViolation_intf.IRoomConfinementViolationImplementation implementation)
         {
             RoomConfinementViolation tObjectWrapper = RoomConfinementViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -949,7 +949,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateRoutingNeckDownViolationWrapper(Melnotro.PCBDataModel.Interfaces.RoutingNeckDownViolation_intf.IRoutingNeckDownViolationImplementation implementation)
+        public object CreateRoutingNeckDownViolationWrapper(RoutingNeckDownViolation_intf.IRoutingNeckDownViolationImplementation implementation)
         {
             RoutingNeckDownViolation tObjectWrapper = RoutingNeckDownViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -957,7 +957,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSI_MaxMinImpedanceViolationWrapper(Melnotro.PCBDataModel.Interfaces.SI_MaxMinImpedanceViolation_intf.ISI_MaxMinImpedanceViolationImplementation implementation)
+        public object CreateSI_MaxMinImpedanceViolationWrapper(SI_MaxMinImpedanceViolation_intf.ISI_MaxMinImpedanceViolationImplementation implementation)
         {
             SI_MaxMinImpedanceViolation tObjectWrapper = SI_MaxMinImpedanceViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -965,7 +965,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSI_MaxOvershootFallViolationWrapper(Melnotro.PCBDataModel.Interfaces.SI_MaxOvershootFallViolation_intf.ISI_MaxOvershootFallViolationImplementation implementation)
+        public object CreateSI_MaxOvershootFallViolationWrapper(SI_MaxOvershootFallViolation_intf.ISI_MaxOvershootFallViolationImplementation implementation)
         {
             SI_MaxOvershootFallViolation tObjectWrapper = SI_MaxOvershootFallViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -973,7 +973,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateTestpointSingleObjViolationWrapper(Melnotro.PCBDataModel.Interfaces.TestpointViolation_intf.ITestpointSingleObjViolationImplementation implementation)
+        public object CreateTestpointSingleObjViolationWrapper(TestpointViolation_intf.ITestpointSingleObjViolationImplementation implementation)
         {
             TestpointSingleObjViolation tObjectWrapper = TestpointSingleObjViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -981,7 +981,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateTestpointSingleObjSizeViolationWrapper(Melnotro.PCBDataModel.Interfaces.TestpointViolation_intf.ITestpointSingleObjSizeViolationImplementation implementation)
+        public object CreateTestpointSingleObjSizeViolationWrapper(TestpointViolation_intf.ITestpointSingleObjSizeViolationImplementation implementation)
         {
             TestpointSingleObjSizeViolation tObjectWrapper = TestpointSingleObjSizeViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -989,7 +989,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateTPUViolation_IllegalTentedWrapper(Melnotro.PCBDataModel.Interfaces.TestpointViolation_intf.ITPUViolation_IllegalTentedImplementation implementation)
+        public object CreateTPUViolation_IllegalTentedWrapper(TestpointViolation_intf.ITPUViolation_IllegalTentedImplementation implementation)
         {
             TPUViolation_IllegalTented tObjectWrapper = TPUViolation_IllegalTented.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -997,7 +997,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateTPUViolation_MissingStyleRuleWrapper(Melnotro.PCBDataModel.Interfaces.TestpointViolation_intf.ITPUViolation_MissingStyleRuleImplementation implementation)
+        public object CreateTPUViolation_MissingStyleRuleWrapper(TestpointViolation_intf.ITPUViolation_MissingStyleRuleImplementation implementation)
         {
             TPUViolation_MissingStyleRule tObjectWrapper = TPUViolation_MissingStyleRule.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1005,7 +1005,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateTPUViolation_MissingSingleTPWrapper(Melnotro.PCBDataModel.Interfaces.TestpointViolation_intf.ITPUViolation_MissingSingleTPImplementation implementation)
+        public object CreateTPUViolation_MissingSingleTPWrapper(TestpointViolation_intf.ITPUViolation_MissingSingleTPImplementation implementation)
         {
             TPUViolation_MissingSingleTP tObjectWrapper = TPUViolation_MissingSingleTP.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1013,7 +1013,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateTPUViolation_IllegalTPWrapper(Melnotro.PCBDataModel.Interfaces.TestpointViolation_intf.ITPUViolation_IllegalTPImplementation implementation)
+        public object CreateTPUViolation_IllegalTPWrapper(TestpointViolation_intf.ITPUViolation_IllegalTPImplementation implementation)
         {
             TPUViolation_IllegalTP tObjectWrapper = TPUViolation_IllegalTP.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1021,7 +1021,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateTPUViolation_MissingLeafTPWrapper(Melnotro.PCBDataModel.Interfaces.TestpointViolation_intf.ITPUViolation_MissingLeafTPImplementation implementation)
+        public object CreateTPUViolation_MissingLeafTPWrapper(TestpointViolation_intf.ITPUViolation_MissingLeafTPImplementation implementation)
         {
             TPUViolation_MissingLeafTP tObjectWrapper = TPUViolation_MissingLeafTP.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1029,7 +1029,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateTPUViolation_IllegalNonLeafTPWrapper(Melnotro.PCBDataModel.Interfaces.TestpointViolation_intf.ITPUViolation_IllegalNonLeafTPImplementation implementation)
+        public object CreateTPUViolation_IllegalNonLeafTPWrapper(TestpointViolation_intf.ITPUViolation_IllegalNonLeafTPImplementation implementation)
         {
             TPUViolation_IllegalNonLeafTP tObjectWrapper = TPUViolation_IllegalNonLeafTP.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1037,7 +1037,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateTPSViolation_MinMaxHoleSizeWrapper(Melnotro.PCBDataModel.Interfaces.TestpointViolation_intf.ITPSViolation_MinMaxHoleSizeImplementation implementation)
+        public object CreateTPSViolation_MinMaxHoleSizeWrapper(TestpointViolation_intf.ITPSViolation_MinMaxHoleSizeImplementation implementation)
         {
             TPSViolation_MinMaxHoleSize tObjectWrapper = TPSViolation_MinMaxHoleSize.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1045,7 +1045,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateTPSViolation_MinMaxShapeSizeWrapper(Melnotro.PCBDataModel.Interfaces.TestpointViolation_intf.ITPSViolation_MinMaxShapeSizeImplementation implementation)
+        public object CreateTPSViolation_MinMaxShapeSizeWrapper(TestpointViolation_intf.ITPSViolation_MinMaxShapeSizeImplementation implementation)
         {
             TPSViolation_MinMaxShapeSize tObjectWrapper = TPSViolation_MinMaxShapeSize.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1053,7 +1053,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateTPSViolation_IllegalTPSideWrapper(Melnotro.PCBDataModel.Interfaces.TestpointViolation_intf.ITPSViolation_IllegalTPSideImplementation implementation)
+        public object CreateTPSViolation_IllegalTPSideWrapper(TestpointViolation_intf.ITPSViolation_IllegalTPSideImplementation implementation)
         {
             TPSViolation_IllegalTPSide tObjectWrapper = TPSViolation_IllegalTPSide.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1061,7 +1061,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateTPSViolation_IllegalObjSideWrapper(Melnotro.PCBDataModel.Interfaces.TestpointViolation_intf.ITPSViolation_IllegalObjSideImplementation implementation)
+        public object CreateTPSViolation_IllegalObjSideWrapper(TestpointViolation_intf.ITPSViolation_IllegalObjSideImplementation implementation)
         {
             TPSViolation_IllegalObjSide tObjectWrapper = TPSViolation_IllegalObjSide.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1069,7 +1069,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateTPSViolation_OffGridWrapper(Melnotro.PCBDataModel.Interfaces.TestpointViolation_intf.ITPSViolation_OffGridImplementation implementation)
+        public object CreateTPSViolation_OffGridWrapper(TestpointViolation_intf.ITPSViolation_OffGridImplementation implementation)
         {
             TPSViolation_OffGrid tObjectWrapper = TPSViolation_OffGrid.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1077,7 +1077,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateTPSViolation_IllegalUnderCompWrapper(Melnotro.PCBDataModel.Interfaces.TestpointViolation_intf.ITPSViolation_IllegalUnderCompImplementation implementation)
+        public object CreateTPSViolation_IllegalUnderCompWrapper(TestpointViolation_intf.ITPSViolation_IllegalUnderCompImplementation implementation)
         {
             TPSViolation_IllegalUnderComp tObjectWrapper = TPSViolation_IllegalUnderComp.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1085,7 +1085,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateTPSViolation_MinSpacingWrapper(Melnotro.PCBDataModel.Interfaces.TestpointViolation_intf.ITPSViolation_MinSpacingImplementation implementation)
+        public object CreateTPSViolation_MinSpacingWrapper(TestpointViolation_intf.ITPSViolation_MinSpacingImplementation implementation)
         {
             TPSViolation_MinSpacing tObjectWrapper = TPSViolation_MinSpacing.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1093,7 +1093,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateTPSViolation_CompBodyClrncWrapper(Melnotro.PCBDataModel.Interfaces.TestpointViolation_intf.ITPSViolation_CompBodyClrncImplementation implementation)
+        public object CreateTPSViolation_CompBodyClrncWrapper(TestpointViolation_intf.ITPSViolation_CompBodyClrncImplementation implementation)
         {
             TPSViolation_CompBodyClrnc tObjectWrapper = TPSViolation_CompBodyClrnc.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1101,7 +1101,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateTPSViolation_BoardEdgeClrncWrapper(Melnotro.PCBDataModel.Interfaces.TestpointViolation_intf.ITPSViolation_BoardEdgeClrncImplementation implementation)
+        public object CreateTPSViolation_BoardEdgeClrncWrapper(TestpointViolation_intf.ITPSViolation_BoardEdgeClrncImplementation implementation)
         {
             TPSViolation_BoardEdgeClrnc tObjectWrapper = TPSViolation_BoardEdgeClrnc.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1109,7 +1109,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateTPSViolation_PadHoleClrncWrapper(Melnotro.PCBDataModel.Interfaces.TestpointViolation_intf.ITPSViolation_PadHoleClrncImplementation implementation)
+        public object CreateTPSViolation_PadHoleClrncWrapper(TestpointViolation_intf.ITPSViolation_PadHoleClrncImplementation implementation)
         {
             TPSViolation_PadHoleClrnc tObjectWrapper = TPSViolation_PadHoleClrnc.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1117,7 +1117,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateTPSViolation_ViaHoleClrncWrapper(Melnotro.PCBDataModel.Interfaces.TestpointViolation_intf.ITPSViolation_ViaHoleClrncImplementation implementation)
+        public object CreateTPSViolation_ViaHoleClrncWrapper(TestpointViolation_intf.ITPSViolation_ViaHoleClrncImplementation implementation)
         {
             TPSViolation_ViaHoleClrnc tObjectWrapper = TPSViolation_ViaHoleClrnc.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1125,7 +1125,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreatePermittedLayersViolationWrapper(Melnotro.PCBDataModel.Interfaces.PermittedLayersViolation_intf.IPermittedLayersViolationImplementation implementation)
+        public object CreatePermittedLayersViolationWrapper(PermittedLayersViolation_intf.IPermittedLayersViolationImplementation implementation)
         {
             PermittedLayersViolation tObjectWrapper = PermittedLayersViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1133,7 +1133,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateRoutingLayersViolationWrapper(Melnotro.PCBDataModel.Interfaces.RoutingLayersViolation_intf.IRoutingLayersViolationImplementation implementation)
+        public object CreateRoutingLayersViolationWrapper(RoutingLayersViolation_intf.IRoutingLayersViolationImplementation implementation)
         {
             RoutingLayersViolation tObjectWrapper = RoutingLayersViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1141,7 +1141,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateHoleToHoleViolationWrapper(Melnotro.PCBDataModel.Interfaces.HoleToHoleViolation_intf.IHoleToHoleViolationImplementation implementation)
+        public object CreateHoleToHoleViolationWrapper(HoleToHoleViolation_intf.IHoleToHoleViolationImplementation implementation)
         {
             HoleToHoleViolation tObjectWrapper = HoleToHoleViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1149,7 +1149,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateMinimumAnnularRingViolationWrapper(Melnotro.PCBDataModel.Interfaces.MinimumAnnularRingViolation_intf.IMinimumAnnularRingViolationImplementation implementation)
+        public object CreateMinimumAnnularRingViolationWrapper(MinimumAnnularRingViolation_intf.IMinimumAnnularRingViolationImplementation implementation)
         {
             MinimumAnnularRingViolation tObjectWrapper = MinimumAnnularRingViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1157,7 +1157,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateMinSolderMaskSliverViolationWrapper(Melnotro.PCBDataModel.Interfaces.MinSolderMaskSliverViolation_intf.IMinSolderMaskSliverViolationImplementation implementation)
+        public object CreateMinSolderMaskSliverViolationWrapper(MinSolderMaskSliverViolation_intf.IMinSolderMaskSliverViolationImplementation implementation)
         {
             MinSolderMaskSliverViolation tObjectWrapper = MinSolderMaskSliverViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1165,7 +1165,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSilkToSolderMaskClearanceViolationWrapper(Melnotro.PCBDataModel.Interfaces.SilkToSolderMaskClearanceViolation_intf.ISilkToSolderMaskClearanceViolationImplementation implementation)
+        public object CreateSilkToSolderMaskClearanceViolationWrapper(SilkToSolderMaskClearanceViolation_intf.ISilkToSolderMaskClearanceViolationImplementation implementation)
         {
             SilkToSolderMaskClearanceViolation tObjectWrapper = SilkToSolderMaskClearanceViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1173,7 +1173,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSMDToCornerViolationWrapper(Melnotro.PCBDataModel.Interfaces.SMDToCornerViolation_intf.ISMDToCornerViolationImplementation implementation)
+        public object CreateSMDToCornerViolationWrapper(SMDToCornerViolation_intf.ISMDToCornerViolationImplementation implementation)
         {
             SMDToCornerViolation tObjectWrapper = SMDToCornerViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1181,7 +1181,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateWirebondMarginViolationWrapper(Melnotro.PCBDataModel.Interfaces.WirebondMarginViolation_intf.IWirebondMarginViolationImplementation implementation)
+        public object CreateWirebondMarginViolationWrapper(WirebondMarginViolation_intf.IWirebondMarginViolationImplementation implementation)
         {
             WirebondMarginViolation tObjectWrapper = WirebondMarginViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1189,7 +1189,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateWirebondWireToWireViolationWrapper(Melnotro.PCBDataModel.Interfaces.WirebondWireToWireViolation_intf.IWirebondWireToWireViolationImplementation implementation)
+        public object CreateWirebondWireToWireViolationWrapper(WirebondWireToWireViolation_intf.IWirebondWireToWireViolationImplementation implementation)
         {
             WirebondWireToWireViolation tObjectWrapper = WirebondWireToWireViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1197,7 +1197,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateZAxisClearanceViolationWrapper(Melnotro.PCBDataModel.Interfaces.ZAxisClearanceViolation_intf.IZAxisClearanceViolationImplementation implementation)
+        public object CreateZAxisClearanceViolationWrapper(ZAxisClearanceViolation_intf.IZAxisClearanceViolationImplementation implementation)
         {
             ZAxisClearanceViolation tObjectWrapper = ZAxisClearanceViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1205,7 +1205,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateUnconnectedPinViolationWrapper(Melnotro.PCBDataModel.Interfaces.UnconnectedPinViolation_intf.IUnconnectedPinViolationImplementation implementation)
+        public object CreateUnconnectedPinViolationWrapper(UnconnectedPinViolation_intf.IUnconnectedPinViolationImplementation implementation)
         {
             UnconnectedPinViolation tObjectWrapper = UnconnectedPinViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1213,7 +1213,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateAcuteAngleViolationWrapper(Melnotro.PCBDataModel.Interfaces.AcuteAngleViolation_intf.IAcuteAngleViolationImplementation implementation)
+        public object CreateAcuteAngleViolationWrapper(AcuteAngleViolation_intf.IAcuteAngleViolationImplementation implementation)
         {
             AcuteAngleViolation tObjectWrapper = AcuteAngleViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1221,7 +1221,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateBackdrillViolationWrapper(Melnotro.PCBDataModel.Interfaces.BackdrillViolation_intf.IBackdrillViolationImplementation implementation)
+        public object CreateBackdrillViolationWrapper(BackdrillViolation_intf.IBackdrillViolationImplementation implementation)
         {
             BackdrillViolation tObjectWrapper = BackdrillViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1229,7 +1229,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateBoardOutlineClearanceViolationWrapper(Melnotro.PCBDataModel.Interfaces.BoardOutlineClearanceViolation_intf.IBoardOutlineClearanceViolationImplementation implementation)
+        public object CreateBoardOutlineClearanceViolationWrapper(BoardOutlineClearanceViolation_intf.IBoardOutlineClearanceViolationImplementation implementation)
         {
             BoardOutlineClearanceViolation tObjectWrapper = BoardOutlineClearanceViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1237,7 +1237,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateCreepageViolationWrapper(Melnotro.PCBDataModel.Interfaces.CreepageViolation_intf.ICreepageViolationImplementation implementation)
+        public object CreateCreepageViolationWrapper(CreepageViolation_intf.ICreepageViolationImplementation implementation)
         {
             CreepageViolation tObjectWrapper = CreepageViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1245,7 +1245,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateMaxMinComponentHeightViolationWrapper(Melnotro.PCBDataModel.Interfaces.MaxMinComponentHeightViolation_intf.IMaxMinComponentHeightViolationImplementation implementation)
+        public object CreateMaxMinComponentHeightViolationWrapper(MaxMinComponentHeightViolation_intf.IMaxMinComponentHeightViolationImplementation implementation)
         {
             MaxMinComponentHeightViolation tObjectWrapper = MaxMinComponentHeightViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1253,7 +1253,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateReturnPathViolationWrapper(Melnotro.PCBDataModel.Interfaces.ReturnPathViolation_intf.IReturnPathViolationImplementation implementation)
+        public object CreateReturnPathViolationWrapper(ReturnPathViolation_intf.IReturnPathViolationImplementation implementation)
         {
             ReturnPathViolation tObjectWrapper = ReturnPathViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1261,7 +1261,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateRoutingTopologyViolationWrapper(Melnotro.PCBDataModel.Interfaces.RoutingTopologyViolation_intf.IRoutingTopologyViolationImplementation implementation)
+        public object CreateRoutingTopologyViolationWrapper(RoutingTopologyViolation_intf.IRoutingTopologyViolationImplementation implementation)
         {
             RoutingTopologyViolation tObjectWrapper = RoutingTopologyViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1269,7 +1269,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateRoutingViaStyleViolationWrapper(Melnotro.PCBDataModel.Interfaces.RoutingViaStyleViolation_intf.IRoutingViaStyleViolationImplementation implementation)
+        public object CreateRoutingViaStyleViolationWrapper(RoutingViaStyleViolation_intf.IRoutingViaStyleViolationImplementation implementation)
         {
             RoutingViaStyleViolation tObjectWrapper = RoutingViaStyleViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1277,7 +1277,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateShortCircuitViolationWrapper(Melnotro.PCBDataModel.Interfaces.ShortCircuitViolation_intf.IShortCircuitViolationImplementation implementation)
+        public object CreateShortCircuitViolationWrapper(ShortCircuitViolation_intf.IShortCircuitViolationImplementation implementation)
         {
             ShortCircuitViolation tObjectWrapper = ShortCircuitViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1285,7 +1285,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSMDPADEntryViolationWrapper(Melnotro.PCBDataModel.Interfaces.SMDPADEntryViolation_intf.ISMDPADEntryViolationImplementation implementation)
+        public object CreateSMDPADEntryViolationWrapper(SMDPADEntryViolation_intf.ISMDPADEntryViolationImplementation implementation)
         {
             SMDPADEntryViolation tObjectWrapper = SMDPADEntryViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1293,7 +1293,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateDaisyChainStubViolationWrapper(Melnotro.PCBDataModel.Interfaces.DaisyChainStubViolation_intf.IDaisyChainStubViolationImplementation implementation)
+        public object CreateDaisyChainStubViolationWrapper(DaisyChainStubViolation_intf.IDaisyChainStubViolationImplementation implementation)
         {
             DaisyChainStubViolation tObjectWrapper = DaisyChainStubViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1301,7 +1301,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateLayerPairsViolationWrapper(Melnotro.PCBDataModel.Interfaces.LayerPairsViolation_intf.ILayerPairsViolationImplementation implementation)
+        public object CreateLayerPairsViolationWrapper(LayerPairsViolation_intf.ILayerPairsViolationImplementation implementation)
         {
             LayerPairsViolation tObjectWrapper = LayerPairsViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1309,7 +1309,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateViaLayerPairsViolationWrapper(Melnotro.PCBDataModel.Interfaces.LayerPairsViolation_intf.IViaLayerPairsViolationImplementation implementation)
+        public object CreateViaLayerPairsViolationWrapper(LayerPairsViolation_intf.IViaLayerPairsViolationImplementation implementation)
         {
             ViaLayerPairsViolation tObjectWrapper = ViaLayerPairsViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1317,7 +1317,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreatePadLayerPairsViolationWrapper(Melnotro.PCBDataModel.Interfaces.LayerPairsViolation_intf.IPadLayerPairsViolationImplementation implementation)
+        public object CreatePadLayerPairsViolationWrapper(LayerPairsViolation_intf.IPadLayerPairsViolationImplementation implementation)
         {
             PadLayerPairsViolation tObjectWrapper = PadLayerPairsViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1325,7 +1325,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateMaxMinHoleSizeViolationWrapper(Melnotro.PCBDataModel.Interfaces.MaxMinHoleSizeViolation_intf.IMaxMinHoleSizeViolationImplementation implementation)
+        public object CreateMaxMinHoleSizeViolationWrapper(MaxMinHoleSizeViolation_intf.IMaxMinHoleSizeViolationImplementation implementation)
         {
             MaxMinHoleSizeViolation tObjectWrapper = MaxMinHoleSizeViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1333,7 +1333,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateMaxMinViaHoleSizeViolationWrapper(Melnotro.PCBDataModel.Interfaces.MaxMinHoleSizeViolation_intf.IMaxMinViaHoleSizeViolationImplementation implementation)
+        public object CreateMaxMinViaHoleSizeViolationWrapper(MaxMinHoleSizeViolation_intf.IMaxMinViaHoleSizeViolationImplementation implementation)
         {
             MaxMinViaHoleSizeViolation tObjectWrapper = MaxMinViaHoleSizeViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1341,7 +1341,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateMaxMinPadSlotHeightViolationWrapper(Melnotro.PCBDataModel.Interfaces.MaxMinHoleSizeViolation_intf.IMaxMinPadSlotHeightViolationImplementation implementation)
+        public object CreateMaxMinPadSlotHeightViolationWrapper(MaxMinHoleSizeViolation_intf.IMaxMinPadSlotHeightViolationImplementation implementation)
         {
             MaxMinPadSlotHeightViolation tObjectWrapper = MaxMinPadSlotHeightViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1349,7 +1349,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateMaxMinPadSlotWidthViolationWrapper(Melnotro.PCBDataModel.Interfaces.MaxMinHoleSizeViolation_intf.IMaxMinPadSlotWidthViolationImplementation implementation)
+        public object CreateMaxMinPadSlotWidthViolationWrapper(MaxMinHoleSizeViolation_intf.IMaxMinPadSlotWidthViolationImplementation implementation)
         {
             MaxMinPadSlotWidthViolation tObjectWrapper = MaxMinPadSlotWidthViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1357,7 +1357,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateMaxMinPadRndHoleSizeViolationWrapper(Melnotro.PCBDataModel.Interfaces.MaxMinHoleSizeViolation_intf.IMaxMinPadRndHoleSizeViolationImplementation implementation)
+        public object CreateMaxMinPadRndHoleSizeViolationWrapper(MaxMinHoleSizeViolation_intf.IMaxMinPadRndHoleSizeViolationImplementation implementation)
         {
             MaxMinPadRndHoleSizeViolation tObjectWrapper = MaxMinPadRndHoleSizeViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1365,7 +1365,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateMaxMinPadSqHoleSizeViolationWrapper(Melnotro.PCBDataModel.Interfaces.MaxMinHoleSizeViolation_intf.IMaxMinPadSqHoleSizeViolationImplementation implementation)
+        public object CreateMaxMinPadSqHoleSizeViolationWrapper(MaxMinHoleSizeViolation_intf.IMaxMinPadSqHoleSizeViolationImplementation implementation)
         {
             MaxMinPadSqHoleSizeViolation tObjectWrapper = MaxMinPadSqHoleSizeViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1373,7 +1373,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateMaxMinCounterHoleSizeViolationWrapper(Melnotro.PCBDataModel.Interfaces.MaxMinHoleSizeViolation_intf.IMaxMinCounterHoleSizeViolationImplementation implementation)
+        public object CreateMaxMinCounterHoleSizeViolationWrapper(MaxMinHoleSizeViolation_intf.IMaxMinCounterHoleSizeViolationImplementation implementation)
         {
             MaxMinCounterHoleSizeViolation tObjectWrapper = MaxMinCounterHoleSizeViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1381,7 +1381,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateParallelSegmentViolationWrapper(Melnotro.PCBDataModel.Interfaces.ParallelSegmentViolation_intf.IParallelSegmentViolationImplementation implementation)
+        public object CreateParallelSegmentViolationWrapper(ParallelSegmentViolation_intf.IParallelSegmentViolationImplementation implementation)
         {
             ParallelSegmentViolation tObjectWrapper = ParallelSegmentViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1389,7 +1389,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateEmptyParallelSegmentViolationWrapper(Melnotro.PCBDataModel.Interfaces.ParallelSegmentViolation_intf.IEmptyParallelSegmentViolationImplementation implementation)
+        public object CreateEmptyParallelSegmentViolationWrapper(ParallelSegmentViolation_intf.IEmptyParallelSegmentViolationImplementation implementation)
         {
             EmptyParallelSegmentViolation tObjectWrapper = EmptyParallelSegmentViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1397,7 +1397,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateDiffPairsViolationWrapper(Melnotro.PCBDataModel.Interfaces.DifferentialPairsViolation_intf.IDiffPairsViolationImplementation implementation)
+        public object CreateDiffPairsViolationWrapper(DifferentialPairsViolation_intf.IDiffPairsViolationImplementation implementation)
         {
             DiffPairsViolation tObjectWrapper = DiffPairsViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1405,7 +1405,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSilkToSilkClearanceViolationWrapper(Melnotro.PCBDataModel.Interfaces.SilkToSilkClearanceViolation_intf.ISilkToSilkClearanceViolationImplementation implementation)
+        public object CreateSilkToSilkClearanceViolationWrapper(SilkToSilkClearanceViolation_intf.ISilkToSilkClearanceViolationImplementation implementation)
         {
             SilkToSilkClearanceViolation tObjectWrapper = SilkToSilkClearanceViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1413,7 +1413,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSilkToBoardRegionClearanceViolationWrapper(Melnotro.PCBDataModel.Interfaces.SilkToSilkClearanceViolation_intf.ISilkToBoardRegionClearanceViolationImplementation implementation)
+        public object CreateSilkToBoardRegionClearanceViolationWrapper(SilkToSilkClearanceViolation_intf.ISilkToBoardRegionClearanceViolationImplementation implementation)
         {
             SilkToBoardRegionClearanceViolation tObjectWrapper = SilkToBoardRegionClearanceViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1421,7 +1421,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSMDNeckDownViolationWrapper(Melnotro.PCBDataModel.Interfaces.SMDNeckDownViolation_intf.ISMDNeckDownViolationImplementation implementation)
+        public object CreateSMDNeckDownViolationWrapper(SMDNeckDownViolation_intf.ISMDNeckDownViolationImplementation implementation)
         {
             SMDNeckDownViolation tObjectWrapper = SMDNeckDownViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1429,7 +1429,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSMDToPlaneViolationWrapper(Melnotro.PCBDataModel.Interfaces.SMDToPlaneViolation_intf.ISMDToPlaneViolationImplementation implementation)
+        public object CreateSMDToPlaneViolationWrapper(SMDToPlaneViolation_intf.ISMDToPlaneViolationImplementation implementation)
         {
             SMDToPlaneViolation tObjectWrapper = SMDToPlaneViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1437,7 +1437,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateViaUnderSMDViolationWrapper(Melnotro.PCBDataModel.Interfaces.ViaUnderSMDViolation_intf.IViaUnderSMDViolationImplementation implementation)
+        public object CreateViaUnderSMDViolationWrapper(ViaUnderSMDViolation_intf.IViaUnderSMDViolationImplementation implementation)
         {
             ViaUnderSMDViolation tObjectWrapper = ViaUnderSMDViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1445,7 +1445,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreatePadUnderSMDViolationWrapper(Melnotro.PCBDataModel.Interfaces.ViaUnderSMDViolation_intf.IPadUnderSMDViolationImplementation implementation)
+        public object CreatePadUnderSMDViolationWrapper(ViaUnderSMDViolation_intf.IPadUnderSMDViolationImplementation implementation)
         {
             PadUnderSMDViolation tObjectWrapper = PadUnderSMDViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1453,7 +1453,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateDisconnectedSubnetsViolationWrapper(Melnotro.PCBDataModel.Interfaces.BrokenNetViolation_intf.IDisconnectedSubnetsViolationImplementation implementation)
+        public object CreateDisconnectedSubnetsViolationWrapper(BrokenNetViolation_intf.IDisconnectedSubnetsViolationImplementation implementation)
         {
             DisconnectedSubnetsViolation tObjectWrapper = DisconnectedSubnetsViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1461,7 +1461,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateUnplatedPadViolationWrapper(Melnotro.PCBDataModel.Interfaces.BrokenNetViolation_intf.IUnplatedPadViolationImplementation implementation)
+        public object CreateUnplatedPadViolationWrapper(BrokenNetViolation_intf.IUnplatedPadViolationImplementation implementation)
         {
             UnplatedPadViolation tObjectWrapper = UnplatedPadViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1469,7 +1469,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateBrokenSplitPlaneViolationWrapper(Melnotro.PCBDataModel.Interfaces.BrokenSplitPlaneViolation_intf.IBrokenSplitPlaneViolationImplementation implementation)
+        public object CreateBrokenSplitPlaneViolationWrapper(BrokenSplitPlaneViolation_intf.IBrokenSplitPlaneViolationImplementation implementation)
         {
             BrokenSplitPlaneViolation tObjectWrapper = BrokenSplitPlaneViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1477,7 +1477,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateDeadCopperSplitPlaneViolationWrapper(Melnotro.PCBDataModel.Interfaces.BrokenSplitPlaneViolation_intf.IDeadCopperSplitPlaneViolationImplementation implementation)
+        public object CreateDeadCopperSplitPlaneViolationWrapper(BrokenSplitPlaneViolation_intf.IDeadCopperSplitPlaneViolationImplementation implementation)
         {
             DeadCopperSplitPlaneViolation tObjectWrapper = DeadCopperSplitPlaneViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1485,7 +1485,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateComponentClearanceViolationWrapper(Melnotro.PCBDataModel.Interfaces.ComponentClearanceViolation_intf.IComponentClearanceViolationImplementation implementation)
+        public object CreateComponentClearanceViolationWrapper(ComponentClearanceViolation_intf.IComponentClearanceViolationImplementation implementation)
         {
             ComponentClearanceViolation tObjectWrapper = ComponentClearanceViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1493,7 +1493,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateComponentClearance1ViolationWrapper(Melnotro.PCBDataModel.Interfaces.ComponentClearanceViolation_intf.IComponentClearance1ViolationImplementation implementation)
+        public object CreateComponentClearance1ViolationWrapper(ComponentClearanceViolation_intf.IComponentClearance1ViolationImplementation implementation)
         {
             ComponentClearance1Violation tObjectWrapper = ComponentClearance1Violation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1501,7 +1501,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSI_FlightTimeFallEdgeViolationWrapper(Melnotro.PCBDataModel.Interfaces.SI_FlightTimeFallingEdgeViolation_intf.ISI_FlightTimeFallEdgeViolationImplementation implementation)
+        public object CreateSI_FlightTimeFallEdgeViolationWrapper(SI_FlightTimeFallingEdgeViolation_intf.ISI_FlightTimeFallEdgeViolationImplementation implementation)
         {
             SI_FlightTimeFallEdgeViolation tObjectWrapper = SI_FlightTimeFallEdgeViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1509,7 +1509,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSI_FlightTimeRiseEdgeViolationWrapper(Melnotro.PCBDataModel.Interfaces.SI_FlightTimeRisingEdgeViolation_intf.ISI_FlightTimeRiseEdgeViolationImplementation implementation)
+        public object CreateSI_FlightTimeRiseEdgeViolationWrapper(SI_FlightTimeRisingEdgeViolation_intf.ISI_FlightTimeRiseEdgeViolationImplementation implementation)
         {
             SI_FlightTimeRiseEdgeViolation tObjectWrapper = SI_FlightTimeRiseEdgeViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1517,7 +1517,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSI_MaxSlopeFallEdgeViolationWrapper(Melnotro.PCBDataModel.Interfaces.SI_MaxSlopeFallingEdgeViolation_intf.ISI_MaxSlopeFallEdgeViolationImplementation implementation)
+        public object CreateSI_MaxSlopeFallEdgeViolationWrapper(SI_MaxSlopeFallingEdgeViolation_intf.ISI_MaxSlopeFallEdgeViolationImplementation implementation)
         {
             SI_MaxSlopeFallEdgeViolation tObjectWrapper = SI_MaxSlopeFallEdgeViolation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1525,7 +1525,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateLayerObjectWrapper(Melnotro.PCBDataModel.Interfaces.LayerObj_intf.ILayerObjectImplementation implementation)
+        public object CreateLayerObjectWrapper(LayerObj_intf.ILayerObjectImplementation implementation)
         {
             LayerObject tObjectWrapper = LayerObject.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1533,7 +1533,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreatePhysicalLayerWrapper(Melnotro.PCBDataModel.Interfaces.LayerObj_intf.IPhysicalLayerImplementation implementation)
+        public object CreatePhysicalLayerWrapper(LayerObj_intf.IPhysicalLayerImplementation implementation)
         {
             PhysicalLayer tObjectWrapper = PhysicalLayer.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1541,7 +1541,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateMechanicalLayerWrapper(Melnotro.PCBDataModel.Interfaces.LayerObj_intf.IMechanicalLayerImplementation implementation)
+        public object CreateMechanicalLayerWrapper(LayerObj_intf.IMechanicalLayerImplementation implementation)
         {
             MechanicalLayer tObjectWrapper = MechanicalLayer.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1549,7 +1549,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateCoverlayOutlineLayerWrapper(Melnotro.PCBDataModel.Interfaces.LayerObj_intf.ICoverlayOutlineLayerImplementation implementation)
+        public object CreateCoverlayOutlineLayerWrapper(LayerObj_intf.ICoverlayOutlineLayerImplementation implementation)
         {
             CoverlayOutlineLayer tObjectWrapper = CoverlayOutlineLayer.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1557,7 +1557,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateDielectricLayerWrapper(Melnotro.PCBDataModel.Interfaces.LayerObj_intf.IDielectricLayerImplementation implementation)
+        public object CreateDielectricLayerWrapper(LayerObj_intf.IDielectricLayerImplementation implementation)
         {
             DielectricLayer tObjectWrapper = DielectricLayer.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1565,7 +1565,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSolderMaskLayerWrapper(Melnotro.PCBDataModel.Interfaces.LayerObj_intf.ISolderMaskLayerImplementation implementation)
+        public object CreateSolderMaskLayerWrapper(LayerObj_intf.ISolderMaskLayerImplementation implementation)
         {
             SolderMaskLayer tObjectWrapper = SolderMaskLayer.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1573,7 +1573,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateOverlayLayerWrapper(Melnotro.PCBDataModel.Interfaces.LayerObj_intf.IOverlayLayerImplementation implementation)
+        public object CreateOverlayLayerWrapper(LayerObj_intf.IOverlayLayerImplementation implementation)
         {
             OverlayLayer tObjectWrapper = OverlayLayer.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1581,7 +1581,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreatePasteMaskLayerWrapper(Melnotro.PCBDataModel.Interfaces.LayerObj_intf.IPasteMaskLayerImplementation implementation)
+        public object CreatePasteMaskLayerWrapper(LayerObj_intf.IPasteMaskLayerImplementation implementation)
         {
             PasteMaskLayer tObjectWrapper = PasteMaskLayer.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1589,7 +1589,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateElectricalLayerWrapper(Melnotro.PCBDataModel.Interfaces.LayerObj_intf.IElectricalLayerImplementation implementation)
+        public object CreateElectricalLayerWrapper(LayerObj_intf.IElectricalLayerImplementation implementation)
         {
             ElectricalLayer tObjectWrapper = ElectricalLayer.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1597,7 +1597,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateInternalPlaneWrapper(Melnotro.PCBDataModel.Interfaces.LayerObj_intf.IInternalPlaneImplementation implementation)
+        public object CreateInternalPlaneWrapper(LayerObj_intf.IInternalPlaneImplementation implementation)
         {
             InternalPlane tObjectWrapper = InternalPlane.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1605,7 +1605,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSignalLayerWrapper(Melnotro.PCBDataModel.Interfaces.LayerObj_intf.ISignalLayerImplementation implementation)
+        public object CreateSignalLayerWrapper(LayerObj_intf.ISignalLayerImplementation implementation)
         {
             SignalLayer tObjectWrapper = SignalLayer.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1613,7 +1613,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateDrillLayerPairSubstacksWrapper(Melnotro.PCBDataModel.Interfaces.LayerObj_intf.IDrillLayerPairSubstacksImplementation implementation)
+        public object CreateDrillLayerPairSubstacksWrapper(LayerObj_intf.IDrillLayerPairSubstacksImplementation implementation)
         {
             DrillLayerPairSubstacks tObjectWrapper = DrillLayerPairSubstacks.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1621,7 +1621,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateDrillLayerPairWrapper(Melnotro.PCBDataModel.Interfaces.LayerObj_intf.IDrillLayerPairImplementation implementation)
+        public object CreateDrillLayerPairWrapper(LayerObj_intf.IDrillLayerPairImplementation implementation)
         {
             DrillLayerPair tObjectWrapper = DrillLayerPair.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1629,7 +1629,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateCounterHoleDrillWrapper(Melnotro.PCBDataModel.Interfaces.LayerObj_intf.ICounterHoleDrillImplementation implementation)
+        public object CreateCounterHoleDrillWrapper(LayerObj_intf.ICounterHoleDrillImplementation implementation)
         {
             CounterHoleDrill tObjectWrapper = CounterHoleDrill.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1637,7 +1637,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateLayerPairListWrapper(Melnotro.PCBDataModel.Interfaces.LayerObj_intf.ILayerPairListImplementation implementation)
+        public object CreateLayerPairListWrapper(LayerObj_intf.ILayerPairListImplementation implementation)
         {
             LayerPairList tObjectWrapper = LayerPairList.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1645,7 +1645,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateMechanicalLayerPairsWrapper(Melnotro.PCBDataModel.Interfaces.LayerObj_intf.IMechanicalLayerPairsImplementation implementation)
+        public object CreateMechanicalLayerPairsWrapper(LayerObj_intf.IMechanicalLayerPairsImplementation implementation)
         {
             MechanicalLayerPairs tObjectWrapper = MechanicalLayerPairs.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1653,7 +1653,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateImpedanceProfileWrapper(Melnotro.PCBDataModel.Interfaces.LayerObj_intf.IImpedanceProfileImplementation implementation)
+        public object CreateImpedanceProfileWrapper(LayerObj_intf.IImpedanceProfileImplementation implementation)
         {
             ImpedanceProfile tObjectWrapper = ImpedanceProfile.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1661,7 +1661,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateTraceImpedanceWrapper(Melnotro.PCBDataModel.Interfaces.LayerObj_intf.ITraceImpedanceImplementation implementation)
+        public object CreateTraceImpedanceWrapper(LayerObj_intf.ITraceImpedanceImplementation implementation)
         {
             TraceImpedance tObjectWrapper = TraceImpedance.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1669,7 +1669,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateLayerStackWrapper(Melnotro.PCBDataModel.Interfaces.LayerObj_intf.ILayerStackImplementation implementation)
+        public object CreateLayerStackWrapper(LayerObj_intf.ILayerStackImplementation implementation)
         {
             LayerStack tObjectWrapper = LayerStack.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1677,7 +1677,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateBoardLayerStackWrapper(Melnotro.PCBDataModel.Interfaces.LayerObj_intf.IBoardLayerStackImplementation implementation)
+        public object CreateBoardLayerStackWrapper(LayerObj_intf.IBoardLayerStackImplementation implementation)
         {
             BoardLayerStack tObjectWrapper = BoardLayerStack.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1685,7 +1685,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateMasterLayerStackWrapper(Melnotro.PCBDataModel.Interfaces.LayerObj_intf.IMasterLayerStackImplementation implementation)
+        public object CreateMasterLayerStackWrapper(LayerObj_intf.IMasterLayerStackImplementation implementation)
         {
             MasterLayerStack tObjectWrapper = MasterLayerStack.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1693,7 +1693,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateCompWrapper(Melnotro.PCBDataModel.Interfaces.Compobj_intf.ICompImplementation implementation)
+        public object CreateCompWrapper(Compobj_intf.ICompImplementation implementation)
         {
             Comp tObjectWrapper = Comp.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1701,7 +1701,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateNetWrapper(Melnotro.PCBDataModel.Interfaces.Netobj_intf.INetImplementation implementation)
+        public object CreateNetWrapper(Netobj_intf.INetImplementation implementation)
         {
             Net tObjectWrapper = Net.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1709,7 +1709,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateCalculatedPadFieldsWrapper(Melnotro.PCBDataModel.Interfaces.Padobj_intf.ICalculatedPadFieldsImplementation implementation)
+        public object CreateCalculatedPadFieldsWrapper(Padobj_intf.ICalculatedPadFieldsImplementation implementation)
         {
             CalculatedPadFields tObjectWrapper = CalculatedPadFields.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1717,7 +1717,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreatePadWrapper(Melnotro.PCBDataModel.Interfaces.Padobj_intf.IPadImplementation implementation)
+        public object CreatePadWrapper(Padobj_intf.IPadImplementation implementation)
         {
             Pad tObjectWrapper = Pad.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1725,7 +1725,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateViaWrapper(Melnotro.PCBDataModel.Interfaces.Viaobj_intf.IViaImplementation implementation)
+        public object CreateViaWrapper(Viaobj_intf.IViaImplementation implementation)
         {
             Via tObjectWrapper = Via.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1733,7 +1733,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateViaStyleParamsWrapper(Melnotro.PCBDataModel.Interfaces.ViaStyleParams_intf.IViaStyleParamsImplementation implementation)
+        public object CreateViaStyleParamsWrapper(ViaStyleParams_intf.IViaStyleParamsImplementation implementation)
         {
             ViaStyleParams tObjectWrapper = ViaStyleParams.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1741,7 +1741,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateModelWrapper(Melnotro.PCBDataModel.Interfaces.Model_intf.IModelImplementation implementation)
+        public object CreateModelWrapper(Model_intf.IModelImplementation implementation)
         {
             Model tObjectWrapper = Model.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1749,7 +1749,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateModelGenericWrapper(Melnotro.PCBDataModel.Interfaces.Model_intf.IModelGenericImplementation implementation)
+        public object CreateModelGenericWrapper(Model_intf.IModelGenericImplementation implementation)
         {
             ModelGeneric tObjectWrapper = ModelGeneric.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1757,7 +1757,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateModelExtrudedWrapper(Melnotro.PCBDataModel.Interfaces.Model_intf.IModelExtrudedImplementation implementation)
+        public object CreateModelExtrudedWrapper(Model_intf.IModelExtrudedImplementation implementation)
         {
             ModelExtruded tObjectWrapper = ModelExtruded.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1765,7 +1765,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateModelCylinderWrapper(Melnotro.PCBDataModel.Interfaces.Model_intf.IModelCylinderImplementation implementation)
+        public object CreateModelCylinderWrapper(Model_intf.IModelCylinderImplementation implementation)
         {
             ModelCylinder tObjectWrapper = ModelCylinder.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1773,7 +1773,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateModelSphereWrapper(Melnotro.PCBDataModel.Interfaces.Model_intf.IModelSphereImplementation implementation)
+        public object CreateModelSphereWrapper(Model_intf.IModelSphereImplementation implementation)
         {
             ModelSphere tObjectWrapper = ModelSphere.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1781,7 +1781,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateRealModelWrapper(Melnotro.PCBDataModel.Interfaces.Model_intf.IRealModelImplementation implementation)
+        public object CreateRealModelWrapper(Model_intf.IRealModelImplementation implementation)
         {
             RealModel tObjectWrapper = RealModel.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1789,7 +1789,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreatePolygonalShapeWrapper(Melnotro.PCBDataModel.Interfaces.PolygonalShapeObj_intf.IPolygonalShapeImplementation implementation)
+        public object CreatePolygonalShapeWrapper(PolygonalShapeObj_intf.IPolygonalShapeImplementation implementation)
         {
             PolygonalShape tObjectWrapper = PolygonalShape.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1797,7 +1797,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateCustomShapeDonutParametersWrapper(Melnotro.PCBDataModel.Interfaces.CustomShapeDonutParameters_intf.ICustomShapeDonutParametersImplementation implementation)
+        public object CreateCustomShapeDonutParametersWrapper(CustomShapeDonutParameters_intf.ICustomShapeDonutParametersImplementation implementation)
         {
             CustomShapeDonutParameters tObjectWrapper = CustomShapeDonutParameters.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1805,7 +1805,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateCustomShapeInfoWrapper(Melnotro.PCBDataModel.Interfaces.CustomShapeInfo_intf.ICustomShapeInfoImplementation implementation)
+        public object CreateCustomShapeInfoWrapper(CustomShapeInfo_intf.ICustomShapeInfoImplementation implementation)
         {
             CustomShapeInfo tObjectWrapper = CustomShapeInfo.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1813,7 +1813,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateCustomShapeRectParametersWrapper(Melnotro.PCBDataModel.Interfaces.CustomShapeRectParameters_intf.ICustomShapeRectParametersImplementation implementation)
+        public object CreateCustomShapeRectParametersWrapper(CustomShapeRectParameters_intf.ICustomShapeRectParametersImplementation implementation)
         {
             CustomShapeRectParameters tObjectWrapper = CustomShapeRectParameters.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1821,7 +1821,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateAbstractTunableSegmentListWrapper(Melnotro.PCBDataModel.Interfaces.AbstractAccordionObject_intf.IAbstractTunableSegmentListImplementation implementation)
+        public object CreateAbstractTunableSegmentListWrapper(AbstractAccordionObject_intf.IAbstractTunableSegmentListImplementation implementation)
         {
             AbstractTunableSegmentList tObjectWrapper = AbstractTunableSegmentList.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1829,7 +1829,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateAccordionObjectWrapper(Melnotro.PCBDataModel.Interfaces.AccordionObject_intf.IAccordionObjectImplementation implementation)
+        public object CreateAccordionObjectWrapper(AccordionObject_intf.IAccordionObjectImplementation implementation)
         {
             AccordionObject tObjectWrapper = AccordionObject.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1837,7 +1837,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateAccordionNetSignalCalculatorWrapper(Melnotro.PCBDataModel.Interfaces.AccordionObject_intf.IAccordionNetSignalCalculatorImplementation implementation)
+        public object CreateAccordionNetSignalCalculatorWrapper(AccordionObject_intf.IAccordionNetSignalCalculatorImplementation implementation)
         {
             AccordionNetSignalCalculator tObjectWrapper = AccordionNetSignalCalculator.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1845,7 +1845,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateAccordionObjectDiffPairWrapper(Melnotro.PCBDataModel.Interfaces.AccordionObjectDiffPair_intf.IAccordionObjectDiffPairImplementation implementation)
+        public object CreateAccordionObjectDiffPairWrapper(AccordionObjectDiffPair_intf.IAccordionObjectDiffPairImplementation implementation)
         {
             AccordionObjectDiffPair tObjectWrapper = AccordionObjectDiffPair.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1853,7 +1853,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateFakeAccordionWrapper(Melnotro.PCBDataModel.Interfaces.FakeAccordion_intf.IFakeAccordionImplementation implementation)
+        public object CreateFakeAccordionWrapper(FakeAccordion_intf.IFakeAccordionImplementation implementation)
         {
             FakeAccordion tObjectWrapper = FakeAccordion.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1861,7 +1861,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSmartUnionObjectWrapper(Melnotro.PCBDataModel.Interfaces.SmartUnionObject_intf.ISmartUnionObjectImplementation implementation)
+        public object CreateSmartUnionObjectWrapper(SmartUnionObject_intf.ISmartUnionObjectImplementation implementation)
         {
             SmartUnionObject tObjectWrapper = SmartUnionObject.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1869,7 +1869,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateMoveableSmartUnionObjectWrapper(Melnotro.PCBDataModel.Interfaces.SmartUnionObject_intf.IMoveableSmartUnionObjectImplementation implementation)
+        public object CreateMoveableSmartUnionObjectWrapper(SmartUnionObject_intf.IMoveableSmartUnionObjectImplementation implementation)
         {
             MoveableSmartUnionObject tObjectWrapper = MoveableSmartUnionObject.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1877,7 +1877,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateTunableDiffSegmentListWrapper(Melnotro.PCBDataModel.Interfaces.AccordionTunableObjectDiffPair_intf.ITunableDiffSegmentListImplementation implementation)
+        public object CreateTunableDiffSegmentListWrapper(AccordionTunableObjectDiffPair_intf.ITunableDiffSegmentListImplementation implementation)
         {
             TunableDiffSegmentList tObjectWrapper = TunableDiffSegmentList.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1885,7 +1885,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateTunableDiffTrackSegmentWrapper(Melnotro.PCBDataModel.Interfaces.AccordionTunableObjectDiffPair_intf.ITunableDiffTrackSegmentImplementation implementation)
+        public object CreateTunableDiffTrackSegmentWrapper(AccordionTunableObjectDiffPair_intf.ITunableDiffTrackSegmentImplementation implementation)
         {
             TunableDiffTrackSegment tObjectWrapper = TunableDiffTrackSegment.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1893,7 +1893,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSmartUnionCustomTableColumnsWrapper(Melnotro.PCBDataModel.Interfaces.SmartUnionCustomTableObject_intf.ISmartUnionCustomTableColumnsImplementation implementation)
+        public object CreateSmartUnionCustomTableColumnsWrapper(SmartUnionCustomTableObject_intf.ISmartUnionCustomTableColumnsImplementation implementation)
         {
             SmartUnionCustomTableColumns tObjectWrapper = SmartUnionCustomTableColumns.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1901,7 +1901,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSmartUnionCustomTableColumnWrapper(Melnotro.PCBDataModel.Interfaces.SmartUnionCustomTableObject_intf.ISmartUnionCustomTableColumnImplementation implementation)
+        public object CreateSmartUnionCustomTableColumnWrapper(SmartUnionCustomTableObject_intf.ISmartUnionCustomTableColumnImplementation implementation)
         {
             SmartUnionCustomTableColumn tObjectWrapper = SmartUnionCustomTableColumn.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1909,7 +1909,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSmartUnionCustomTableObjectWrapper(Melnotro.PCBDataModel.Interfaces.SmartUnionCustomTableObject_intf.ISmartUnionCustomTableObjectImplementation implementation)
+        public object CreateSmartUnionCustomTableObjectWrapper(SmartUnionCustomTableObject_intf.ISmartUnionCustomTableObjectImplementation implementation)
         {
             SmartUnionCustomTableObject tObjectWrapper = SmartUnionCustomTableObject.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1917,7 +1917,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateDrillTableWrapper(Melnotro.PCBDataModel.Interfaces.DrillTableObject_intf.IDrillTableImplementation implementation)
+        public object CreateDrillTableWrapper(DrillTableObject_intf.IDrillTableImplementation implementation)
         {
             DrillTable tObjectWrapper = DrillTable.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1925,7 +1925,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateDrillTableColumnsWrapper(Melnotro.PCBDataModel.Interfaces.DrillTableObject_intf.IDrillTableColumnsImplementation implementation)
+        public object CreateDrillTableColumnsWrapper(DrillTableObject_intf.IDrillTableColumnsImplementation implementation)
         {
             DrillTableColumns tObjectWrapper = DrillTableColumns.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1933,7 +1933,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateDrillTableColumnWrapper(Melnotro.PCBDataModel.Interfaces.DrillTableObject_intf.IDrillTableColumnImplementation implementation)
+        public object CreateDrillTableColumnWrapper(DrillTableObject_intf.IDrillTableColumnImplementation implementation)
         {
             DrillTableColumn tObjectWrapper = DrillTableColumn.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1941,7 +1941,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateTunableTrackSegmentWrapper(Melnotro.PCBDataModel.Interfaces.AccordionTunableObject_intf.ITunableTrackSegmentImplementation implementation)
+        public object CreateTunableTrackSegmentWrapper(AccordionTunableObject_intf.ITunableTrackSegmentImplementation implementation)
         {
             TunableTrackSegment tObjectWrapper = TunableTrackSegment.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1949,7 +1949,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateTunableSegmentListWrapper(Melnotro.PCBDataModel.Interfaces.AccordionTunableObject_intf.ITunableSegmentListImplementation implementation)
+        public object CreateTunableSegmentListWrapper(AccordionTunableObject_intf.ITunableSegmentListImplementation implementation)
         {
             TunableSegmentList tObjectWrapper = TunableSegmentList.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1957,7 +1957,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateLayerStackTableWrapper(Melnotro.PCBDataModel.Interfaces.LayerStackTableObject_intf.ILayerStackTableImplementation implementation)
+        public object CreateLayerStackTableWrapper(LayerStackTableObject_intf.ILayerStackTableImplementation implementation)
         {
             LayerStackTable tObjectWrapper = LayerStackTable.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1965,7 +1965,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateLayerStackTableColumnWrapper(Melnotro.PCBDataModel.Interfaces.LayerStackTableObject_intf.ILayerStackTableColumnImplementation implementation)
+        public object CreateLayerStackTableColumnWrapper(LayerStackTableObject_intf.ILayerStackTableColumnImplementation implementation)
         {
             LayerStackTableColumn tObjectWrapper = LayerStackTableColumn.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1973,7 +1973,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateLayerStackTableColumnsWrapper(Melnotro.PCBDataModel.Interfaces.LayerStackTableObject_intf.ILayerStackTableColumnsImplementation implementation)
+        public object CreateLayerStackTableColumnsWrapper(LayerStackTableObject_intf.ILayerStackTableColumnsImplementation implementation)
         {
             LayerStackTableColumns tObjectWrapper = LayerStackTableColumns.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1981,7 +1981,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateReuseBlockWrapper(Melnotro.PCBDataModel.Interfaces.ReuseBlock_intf.IReuseBlockImplementation implementation)
+        public object CreateReuseBlockWrapper(ReuseBlock_intf.IReuseBlockImplementation implementation)
         {
             ReuseBlock tObjectWrapper = ReuseBlock.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1989,7 +1989,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateReuseBlockManagerWrapper(Melnotro.PCBDataModel.Interfaces.ReuseBlock_intf.IReuseBlockManagerImplementation implementation)
+        public object CreateReuseBlockManagerWrapper(ReuseBlock_intf.IReuseBlockManagerImplementation implementation)
         {
             ReuseBlockManager tObjectWrapper = ReuseBlockManager.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -1997,7 +1997,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateReuseBlockUnionMapperWrapper(Melnotro.PCBDataModel.Interfaces.ReuseBlock_intf.IReuseBlockUnionMapperImplementation implementation)
+        public object CreateReuseBlockUnionMapperWrapper(ReuseBlock_intf.IReuseBlockUnionMapperImplementation implementation)
         {
             ReuseBlockUnionMapper tObjectWrapper = ReuseBlockUnionMapper.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2005,7 +2005,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateReuseBlockSnippetWrapper(Melnotro.PCBDataModel.Interfaces.ReuseBlock_intf.IReuseBlockSnippetImplementation implementation)
+        public object CreateReuseBlockSnippetWrapper(ReuseBlock_intf.IReuseBlockSnippetImplementation implementation)
         {
             ReuseBlockSnippet tObjectWrapper = ReuseBlockSnippet.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2013,7 +2013,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateMultilineTextWrapper(Melnotro.PCBDataModel.Interfaces.MultilineTextObject_intf.IMultilineTextImplementation implementation)
+        public object CreateMultilineTextWrapper(MultilineTextObject_intf.IMultilineTextImplementation implementation)
         {
             MultilineText tObjectWrapper = MultilineText.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2021,7 +2021,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateOLEMetaDataObjectWrapper(Melnotro.PCBDataModel.Interfaces.MetaDataSmartUnion_intf.IOLEMetaDataObjectImplementation implementation)
+        public object CreateOLEMetaDataObjectWrapper(MetaDataSmartUnion_intf.IOLEMetaDataObjectImplementation implementation)
         {
             OLEMetaDataObject tObjectWrapper = OLEMetaDataObject.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2029,7 +2029,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateViaShieldingSUWrapper(Melnotro.PCBDataModel.Interfaces.ViaShielding_intf.IViaShieldingSUImplementation implementation)
+        public object CreateViaShieldingSUWrapper(ViaShielding_intf.IViaShieldingSUImplementation implementation)
         {
             ViaShieldingSU tObjectWrapper = ViaShieldingSU.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2037,7 +2037,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateViaStitchingSUWrapper(Melnotro.PCBDataModel.Interfaces.ViaStitching_intf.IViaStitchingSUImplementation implementation)
+        public object CreateViaStitchingSUWrapper(ViaStitching_intf.IViaStitchingSUImplementation implementation)
         {
             ViaStitchingSU tObjectWrapper = ViaStitchingSU.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2045,7 +2045,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateRectangleToolWrapper(Melnotro.PCBDataModel.Interfaces.RectangleToolObject_intf.IRectangleToolImplementation implementation)
+        public object CreateRectangleToolWrapper(RectangleToolObject_intf.IRectangleToolImplementation implementation)
         {
             RectangleTool tObjectWrapper = RectangleTool.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2053,7 +2053,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateViaShieldingOptionsWrapper(Melnotro.PCBDataModel.Interfaces.ViaShielding_Options_intf.IViaShieldingOptionsImplementation implementation)
+        public object CreateViaShieldingOptionsWrapper(ViaShielding_Options_intf.IViaShieldingOptionsImplementation implementation)
         {
             ViaShieldingOptions tObjectWrapper = ViaShieldingOptions.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2061,7 +2061,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateViaStitchFloodOptionsWrapper(Melnotro.PCBDataModel.Interfaces.ViaStitching_Options_intf.IViaStitchFloodOptionsImplementation implementation)
+        public object CreateViaStitchFloodOptionsWrapper(ViaStitching_Options_intf.IViaStitchFloodOptionsImplementation implementation)
         {
             ViaStitchFloodOptions tObjectWrapper = ViaStitchFloodOptions.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2069,7 +2069,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateShortCircuitConstraintWrapper(Melnotro.PCBDataModel.Interfaces.Rule_ShortCircuit_intf.IShortCircuitConstraintImplementation implementation)
+        public object CreateShortCircuitConstraintWrapper(Rule_ShortCircuit_intf.IShortCircuitConstraintImplementation implementation)
         {
             ShortCircuitConstraint tObjectWrapper = ShortCircuitConstraint.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2077,7 +2077,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateMaxMinWidthConstraintWrapper(Melnotro.PCBDataModel.Interfaces.Rule_MaxMinWidth_intf.IMaxMinWidthConstraintImplementation implementation)
+        public object CreateMaxMinWidthConstraintWrapper(Rule_MaxMinWidth_intf.IMaxMinWidthConstraintImplementation implementation)
         {
             MaxMinWidthConstraint tObjectWrapper = MaxMinWidthConstraint.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2085,7 +2085,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateComponentClearanceConstraintWrapper(Melnotro.PCBDataModel.Interfaces.Rule_ComponentClearance_intf.IComponentClearanceConstraintImplementation implementation)
+        public object CreateComponentClearanceConstraintWrapper(Rule_ComponentClearance_intf.IComponentClearanceConstraintImplementation implementation)
         {
             ComponentClearanceConstraint tObjectWrapper = ComponentClearanceConstraint.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2093,7 +2093,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateMatchedNetLengthsConstraintWrapper(Melnotro.PCBDataModel.Interfaces.Rule_MatchedNetLengths_intf.IMatchedNetLengthsConstraintImplementation implementation)
+        public object CreateMatchedNetLengthsConstraintWrapper(Rule_MatchedNetLengths_intf.IMatchedNetLengthsConstraintImplementation implementation)
         {
             MatchedNetLengthsConstraint tObjectWrapper = MatchedNetLengthsConstraint.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2101,7 +2101,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateRoutingTopologyRuleWrapper(Melnotro.PCBDataModel.Interfaces.Rule_RoutingTopology_intf.IRoutingTopologyRuleImplementation implementation)
+        public object CreateRoutingTopologyRuleWrapper(Rule_RoutingTopology_intf.IRoutingTopologyRuleImplementation implementation)
         {
             RoutingTopologyRule tObjectWrapper = RoutingTopologyRule.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2109,7 +2109,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateRoutingViaStyleRuleWrapper(Melnotro.PCBDataModel.Interfaces.Rule_RoutingViaStyle_intf.IRoutingViaStyleRuleImplementation implementation)
+        public object CreateRoutingViaStyleRuleWrapper(Rule_RoutingViaStyle_intf.IRoutingViaStyleRuleImplementation implementation)
         {
             RoutingViaStyleRule tObjectWrapper = RoutingViaStyleRule.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2117,7 +2117,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreatePowerPlaneConnectStyleRuleWrapper(Melnotro.PCBDataModel.Interfaces.Rule_PowerPlaneConnectStyle_intf.IPowerPlaneConnectStyleRuleImplementation implementation)
+        public object CreatePowerPlaneConnectStyleRuleWrapper(Rule_PowerPlaneConnectStyle_intf.IPowerPlaneConnectStyleRuleImplementation implementation)
         {
             PowerPlaneConnectStyleRule tObjectWrapper = PowerPlaneConnectStyleRule.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2125,7 +2125,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreatePowerPlaneClearanceRuleWrapper(Melnotro.PCBDataModel.Interfaces.Rule_PowerPlaneClearance_intf.IPowerPlaneClearanceRuleImplementation implementation)
+        public object CreatePowerPlaneClearanceRuleWrapper(Rule_PowerPlaneClearance_intf.IPowerPlaneClearanceRuleImplementation implementation)
         {
             PowerPlaneClearanceRule tObjectWrapper = PowerPlaneClearanceRule.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2133,7 +2133,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreatePasteMaskExpansionRuleWrapper(Melnotro.PCBDataModel.Interfaces.Rule_PasteMaskExpansion_intf.IPasteMaskExpansionRuleImplementation implementation)
+        public object CreatePasteMaskExpansionRuleWrapper(Rule_PasteMaskExpansion_intf.IPasteMaskExpansionRuleImplementation implementation)
         {
             PasteMaskExpansionRule tObjectWrapper = PasteMaskExpansionRule.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2141,7 +2141,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSolderMaskExpansionRuleWrapper(Melnotro.PCBDataModel.Interfaces.Rule_SolderMaskExpansion_intf.ISolderMaskExpansionRuleImplementation implementation)
+        public object CreateSolderMaskExpansionRuleWrapper(Rule_SolderMaskExpansion_intf.ISolderMaskExpansionRuleImplementation implementation)
         {
             SolderMaskExpansionRule tObjectWrapper = SolderMaskExpansionRule.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2149,7 +2149,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreatePolygonConnectStyleRuleWrapper(Melnotro.PCBDataModel.Interfaces.Rule_PolygonConnectStyle_intf.IPolygonConnectStyleRuleImplementation implementation)
+        public object CreatePolygonConnectStyleRuleWrapper(Rule_PolygonConnectStyle_intf.IPolygonConnectStyleRuleImplementation implementation)
         {
             PolygonConnectStyleRule tObjectWrapper = PolygonConnectStyleRule.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2162,7 +2162,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// ClearanceRuleWrapper. Renaming the method would break the interface contract. The same
         /// applies to the other ...WrapperWrapper methods.
         /// </summary>
-        public object CreateClearanceRuleWrapperWrapper(Melnotro.PCBDataModel.Interfaces.ClearanceRuleWrapper_intf.IClearanceRuleWrapperImplementation implementation)
+        public object CreateClearanceRuleWrapperWrapper(ClearanceRuleWrapper_intf.IClearanceRuleWrapperImplementation implementation)
         {
             ClearanceRuleWrapper tObjectWrapper = ClearanceRuleWrapper.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2170,7 +2170,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateFanoutControlRuleWrapper(Melnotro.PCBDataModel.Interfaces.Rule_FanoutControl_intf.IFanoutControlRuleImplementation implementation)
+        public object CreateFanoutControlRuleWrapper(Rule_FanoutControl_intf.IFanoutControlRuleImplementation implementation)
         {
             FanoutControlRule tObjectWrapper = FanoutControlRule.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2178,7 +2178,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateMaxMinLengthConstraintWrapper(Melnotro.PCBDataModel.Interfaces.Rule_MaxMinLength_intf.IMaxMinLengthConstraintImplementation implementation)
+        public object CreateMaxMinLengthConstraintWrapper(Rule_MaxMinLength_intf.IMaxMinLengthConstraintImplementation implementation)
         {
             MaxMinLengthConstraint tObjectWrapper = MaxMinLengthConstraint.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2186,7 +2186,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateConfinementRegionWrapper(Melnotro.PCBDataModel.Interfaces.Rule_Confinement_intf.IConfinementRegionImplementation implementation)
+        public object CreateConfinementRegionWrapper(Rule_Confinement_intf.IConfinementRegionImplementation implementation)
         {
             ConfinementRegion tObjectWrapper = ConfinementRegion.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2194,7 +2194,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateConfinementConstraintWrapper(Melnotro.PCBDataModel.Interfaces.Rule_Confinement_intf.IConfinementConstraintImplementation implementation)
+        public object CreateConfinementConstraintWrapper(Rule_Confinement_intf.IConfinementConstraintImplementation implementation)
         {
             ConfinementConstraint tObjectWrapper = ConfinementConstraint.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2202,7 +2202,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateBrokenNetRuleWrapper(Melnotro.PCBDataModel.Interfaces.Rule_BrokenNet_intf.IBrokenNetRuleImplementation implementation)
+        public object CreateBrokenNetRuleWrapper(Rule_BrokenNet_intf.IBrokenNetRuleImplementation implementation)
         {
             BrokenNetRule tObjectWrapper = BrokenNetRule.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2210,7 +2210,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateComponentRotationsRuleWrapper(Melnotro.PCBDataModel.Interfaces.Rule_ComponentRotations_intf.IComponentRotationsRuleImplementation implementation)
+        public object CreateComponentRotationsRuleWrapper(Rule_ComponentRotations_intf.IComponentRotationsRuleImplementation implementation)
         {
             ComponentRotationsRule tObjectWrapper = ComponentRotationsRule.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2218,7 +2218,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateRuleFlightTime_RisingEdgeWrapper(Melnotro.PCBDataModel.Interfaces.Rule_FlightTimeRisingEdge_intf.IRuleFlightTime_RisingEdgeImplementation implementation)
+        public object CreateRuleFlightTime_RisingEdgeWrapper(Rule_FlightTimeRisingEdge_intf.IRuleFlightTime_RisingEdgeImplementation implementation)
         {
             RuleFlightTime_RisingEdge tObjectWrapper = RuleFlightTime_RisingEdge.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2226,7 +2226,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateMaxMinHoleSizeConstraintWrapper(Melnotro.PCBDataModel.Interfaces.Rule_MaxMinHoleSize_intf.IMaxMinHoleSizeConstraintImplementation implementation)
+        public object CreateMaxMinHoleSizeConstraintWrapper(Rule_MaxMinHoleSize_intf.IMaxMinHoleSizeConstraintImplementation implementation)
         {
             MaxMinHoleSizeConstraint tObjectWrapper = MaxMinHoleSizeConstraint.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2234,7 +2234,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateRuleMaxSignalBaseValueWrapper(Melnotro.PCBDataModel.Interfaces.Rule_MaxSignalBaseValue_intf.IRuleMaxSignalBaseValueImplementation implementation)
+        public object CreateRuleMaxSignalBaseValueWrapper(Rule_MaxSignalBaseValue_intf.IRuleMaxSignalBaseValueImplementation implementation)
         {
             RuleMaxSignalBaseValue tObjectWrapper = RuleMaxSignalBaseValue.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2242,7 +2242,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateMaxUndershootFallWrapper(Melnotro.PCBDataModel.Interfaces.Rule_MaxUndershootFall_intf.IMaxUndershootFallImplementation implementation)
+        public object CreateMaxUndershootFallWrapper(Rule_MaxUndershootFall_intf.IMaxUndershootFallImplementation implementation)
         {
             MaxUndershootFall tObjectWrapper = MaxUndershootFall.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2250,7 +2250,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateMinimumSolderMaskSliverRuleWrapper(Melnotro.PCBDataModel.Interfaces.Rule_MinimumSolderMaskSliver_intf.IMinimumSolderMaskSliverRuleImplementation implementation)
+        public object CreateMinimumSolderMaskSliverRuleWrapper(Rule_MinimumSolderMaskSliver_intf.IMinimumSolderMaskSliverRuleImplementation implementation)
         {
             MinimumSolderMaskSliverRule tObjectWrapper = MinimumSolderMaskSliverRule.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2258,7 +2258,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateNetsToIgnoreRuleWrapper(Melnotro.PCBDataModel.Interfaces.Rule_NetsToIgnore_intf.INetsToIgnoreRuleImplementation implementation)
+        public object CreateNetsToIgnoreRuleWrapper(Rule_NetsToIgnore_intf.INetsToIgnoreRuleImplementation implementation)
         {
             NetsToIgnoreRule tObjectWrapper = NetsToIgnoreRule.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2266,7 +2266,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateAcuteAngleWrapper(Melnotro.PCBDataModel.Interfaces.Rule_AcuteAngle_intf.IAcuteAngleImplementation implementation)
+        public object CreateAcuteAngleWrapper(Rule_AcuteAngle_intf.IAcuteAngleImplementation implementation)
         {
             AcuteAngle tObjectWrapper = AcuteAngle.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2274,7 +2274,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateBackDrillingRuleWrapper(Melnotro.PCBDataModel.Interfaces.Rule_BackDrilling_intf.IBackDrillingRuleImplementation implementation)
+        public object CreateBackDrillingRuleWrapper(Rule_BackDrilling_intf.IBackDrillingRuleImplementation implementation)
         {
             BackDrillingRule tObjectWrapper = BackDrillingRule.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2282,7 +2282,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreatePermittedLayersRuleWrapper(Melnotro.PCBDataModel.Interfaces.Rule_PermittedLayers_intf.IPermittedLayersRuleImplementation implementation)
+        public object CreatePermittedLayersRuleWrapper(Rule_PermittedLayers_intf.IPermittedLayersRuleImplementation implementation)
         {
             PermittedLayersRule tObjectWrapper = PermittedLayersRule.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2290,7 +2290,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateRoutingPriorityRuleWrapper(Melnotro.PCBDataModel.Interfaces.Rule_RoutingPriority_intf.IRoutingPriorityRuleImplementation implementation)
+        public object CreateRoutingPriorityRuleWrapper(Rule_RoutingPriority_intf.IRoutingPriorityRuleImplementation implementation)
         {
             RoutingPriorityRule tObjectWrapper = RoutingPriorityRule.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2298,7 +2298,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSMDToCornerConstraintWrapper(Melnotro.PCBDataModel.Interfaces.Rule_SMDToCorner_intf.ISMDToCornerConstraintImplementation implementation)
+        public object CreateSMDToCornerConstraintWrapper(Rule_SMDToCorner_intf.ISMDToCornerConstraintImplementation implementation)
         {
             SMDToCornerConstraint tObjectWrapper = SMDToCornerConstraint.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2306,7 +2306,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateHoleToHoleClearanceConstraintWrapper(Melnotro.PCBDataModel.Interfaces.Rule_HoleToHoleClearance_intf.IHoleToHoleClearanceConstraintImplementation implementation)
+        public object CreateHoleToHoleClearanceConstraintWrapper(Rule_HoleToHoleClearance_intf.IHoleToHoleClearanceConstraintImplementation implementation)
         {
             HoleToHoleClearanceConstraint tObjectWrapper = HoleToHoleClearanceConstraint.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2314,7 +2314,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateMinimumAnnularRingWrapper(Melnotro.PCBDataModel.Interfaces.Rule_MinimumAnnularRing_intf.IMinimumAnnularRingImplementation implementation)
+        public object CreateMinimumAnnularRingWrapper(Rule_MinimumAnnularRing_intf.IMinimumAnnularRingImplementation implementation)
         {
             MinimumAnnularRing tObjectWrapper = MinimumAnnularRing.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2322,7 +2322,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSilkToSolderMaskClearanceRuleWrapper(Melnotro.PCBDataModel.Interfaces.Rule_SilkToSolderMaskClearance_intf.ISilkToSolderMaskClearanceRuleImplementation implementation)
+        public object CreateSilkToSolderMaskClearanceRuleWrapper(Rule_SilkToSolderMaskClearance_intf.ISilkToSolderMaskClearanceRuleImplementation implementation)
         {
             SilkToSolderMaskClearanceRule tObjectWrapper = SilkToSolderMaskClearanceRule.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2330,7 +2330,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSMDNeckDownConstraintWrapper(Melnotro.PCBDataModel.Interfaces.Rule_SMDNeckDown_intf.ISMDNeckDownConstraintImplementation implementation)
+        public object CreateSMDNeckDownConstraintWrapper(Rule_SMDNeckDown_intf.ISMDNeckDownConstraintImplementation implementation)
         {
             SMDNeckDownConstraint tObjectWrapper = SMDNeckDownConstraint.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2338,7 +2338,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSMDToPlaneConstraintWrapper(Melnotro.PCBDataModel.Interfaces.Rule_SMDToPlane_intf.ISMDToPlaneConstraintImplementation implementation)
+        public object CreateSMDToPlaneConstraintWrapper(Rule_SMDToPlane_intf.ISMDToPlaneConstraintImplementation implementation)
         {
             SMDToPlaneConstraint tObjectWrapper = SMDToPlaneConstraint.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2346,7 +2346,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateCreepageRuleWrapper(Melnotro.PCBDataModel.Interfaces.Rule_Creepage_intf.ICreepageRuleImplementation implementation)
+        public object CreateCreepageRuleWrapper(Rule_Creepage_intf.ICreepageRuleImplementation implementation)
         {
             CreepageRule tObjectWrapper = CreepageRule.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2354,7 +2354,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateMaxMinHeightConstraintWrapper(Melnotro.PCBDataModel.Interfaces.Rule_MaxMinHeight_intf.IMaxMinHeightConstraintImplementation implementation)
+        public object CreateMaxMinHeightConstraintWrapper(Rule_MaxMinHeight_intf.IMaxMinHeightConstraintImplementation implementation)
         {
             MaxMinHeightConstraint tObjectWrapper = MaxMinHeightConstraint.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2362,7 +2362,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateParallelSegmentConstraintWrapper(Melnotro.PCBDataModel.Interfaces.Rule_ParallelSegment_intf.IParallelSegmentConstraintImplementation implementation)
+        public object CreateParallelSegmentConstraintWrapper(Rule_ParallelSegment_intf.IParallelSegmentConstraintImplementation implementation)
         {
             ParallelSegmentConstraint tObjectWrapper = ParallelSegmentConstraint.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2370,7 +2370,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateRoutingNeckDownRuleWrapper(Melnotro.PCBDataModel.Interfaces.Rule_RoutingNeckDown_intf.IRoutingNeckDownRuleImplementation implementation)
+        public object CreateRoutingNeckDownRuleWrapper(Rule_RoutingNeckDown_intf.IRoutingNeckDownRuleImplementation implementation)
         {
             RoutingNeckDownRule tObjectWrapper = RoutingNeckDownRule.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2378,7 +2378,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSilkToSilkClearanceRuleWrapper(Melnotro.PCBDataModel.Interfaces.Rule_SilkToSilkClearance_intf.ISilkToSilkClearanceRuleImplementation implementation)
+        public object CreateSilkToSilkClearanceRuleWrapper(Rule_SilkToSilkClearance_intf.ISilkToSilkClearanceRuleImplementation implementation)
         {
             SilkToSilkClearanceRule tObjectWrapper = SilkToSilkClearanceRule.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2386,7 +2386,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateMaximumViaCountRuleWrapper(Melnotro.PCBDataModel.Interfaces.Rule_MaximumViaCount_intf.IMaximumViaCountRuleImplementation implementation)
+        public object CreateMaximumViaCountRuleWrapper(Rule_MaximumViaCount_intf.IMaximumViaCountRuleImplementation implementation)
         {
             MaximumViaCountRule tObjectWrapper = MaximumViaCountRule.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2394,7 +2394,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSMDPADEntryConstraintWrapper(Melnotro.PCBDataModel.Interfaces.Rule_SMDPADEntry_intf.ISMDPADEntryConstraintImplementation implementation)
+        public object CreateSMDPADEntryConstraintWrapper(Rule_SMDPADEntry_intf.ISMDPADEntryConstraintImplementation implementation)
         {
             SMDPADEntryConstraint tObjectWrapper = SMDPADEntryConstraint.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2402,7 +2402,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateViasUnderSMDConstraintWrapper(Melnotro.PCBDataModel.Interfaces.Rule_ViasUnderSMD_intf.IViasUnderSMDConstraintImplementation implementation)
+        public object CreateViasUnderSMDConstraintWrapper(Rule_ViasUnderSMD_intf.IViasUnderSMDConstraintImplementation implementation)
         {
             ViasUnderSMDConstraint tObjectWrapper = ViasUnderSMDConstraint.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2410,7 +2410,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateWirebondRuleWrapper(Melnotro.PCBDataModel.Interfaces.Rule_Wirebond_intf.IWirebondRuleImplementation implementation)
+        public object CreateWirebondRuleWrapper(Rule_Wirebond_intf.IWirebondRuleImplementation implementation)
         {
             WirebondRule tObjectWrapper = WirebondRule.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2418,7 +2418,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateZAxisClearanceRuleWrapper(Melnotro.PCBDataModel.Interfaces.Rule_ZAxisClearance_intf.IZAxisClearanceRuleImplementation implementation)
+        public object CreateZAxisClearanceRuleWrapper(Rule_ZAxisClearance_intf.IZAxisClearanceRuleImplementation implementation)
         {
             ZAxisClearanceRule tObjectWrapper = ZAxisClearanceRule.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2426,7 +2426,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateRuleMaxMinImpedanceWrapper(Melnotro.PCBDataModel.Interfaces.Rule_MaxMinImpedance_intf.IRuleMaxMinImpedanceImplementation implementation)
+        public object CreateRuleMaxMinImpedanceWrapper(Rule_MaxMinImpedance_intf.IRuleMaxMinImpedanceImplementation implementation)
         {
             RuleMaxMinImpedance tObjectWrapper = RuleMaxMinImpedance.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2434,7 +2434,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateMaxOvershootFallWrapper(Melnotro.PCBDataModel.Interfaces.Rule_MaxOvershootFall_intf.IMaxOvershootFallImplementation implementation)
+        public object CreateMaxOvershootFallWrapper(Rule_MaxOvershootFall_intf.IMaxOvershootFallImplementation implementation)
         {
             MaxOvershootFall tObjectWrapper = MaxOvershootFall.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2442,7 +2442,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateRuleMaxSlopeFallingEdgeWrapper(Melnotro.PCBDataModel.Interfaces.Rule_MaxSlopeFallingEdge_intf.IRuleMaxSlopeFallingEdgeImplementation implementation)
+        public object CreateRuleMaxSlopeFallingEdgeWrapper(Rule_MaxSlopeFallingEdge_intf.IRuleMaxSlopeFallingEdgeImplementation implementation)
         {
             RuleMaxSlopeFallingEdge tObjectWrapper = RuleMaxSlopeFallingEdge.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2450,7 +2450,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateMaxUndershootRiseWrapper(Melnotro.PCBDataModel.Interfaces.Rule_MaxUndershootRise_intf.IMaxUndershootRiseImplementation implementation)
+        public object CreateMaxUndershootRiseWrapper(Rule_MaxUndershootRise_intf.IMaxUndershootRiseImplementation implementation)
         {
             MaxUndershootRise tObjectWrapper = MaxUndershootRise.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2458,7 +2458,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateRuleMinSignalTopValueWrapper(Melnotro.PCBDataModel.Interfaces.Rule_MinSignalTopValue_intf.IRuleMinSignalTopValueImplementation implementation)
+        public object CreateRuleMinSignalTopValueWrapper(Rule_MinSignalTopValue_intf.IRuleMinSignalTopValueImplementation implementation)
         {
             RuleMinSignalTopValue tObjectWrapper = RuleMinSignalTopValue.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2466,7 +2466,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateDaisyChainStubLengthConstraintWrapper(Melnotro.PCBDataModel.Interfaces.Rule_DaisyChainStubLength_intf.IDaisyChainStubLengthConstraintImplementation implementation)
+        public object CreateDaisyChainStubLengthConstraintWrapper(Rule_DaisyChainStubLength_intf.IDaisyChainStubLengthConstraintImplementation implementation)
         {
             DaisyChainStubLengthConstraint tObjectWrapper = DaisyChainStubLengthConstraint.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2474,7 +2474,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateRoutingCornerStyleRuleWrapper(Melnotro.PCBDataModel.Interfaces.Rule_RoutingCornerStyle_intf.IRoutingCornerStyleRuleImplementation implementation)
+        public object CreateRoutingCornerStyleRuleWrapper(Rule_RoutingCornerStyle_intf.IRoutingCornerStyleRuleImplementation implementation)
         {
             RoutingCornerStyleRule tObjectWrapper = RoutingCornerStyleRule.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2482,7 +2482,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSignalStimulusWrapper(Melnotro.PCBDataModel.Interfaces.Rule_SignalStimulus_intf.ISignalStimulusImplementation implementation)
+        public object CreateSignalStimulusWrapper(Rule_SignalStimulus_intf.ISignalStimulusImplementation implementation)
         {
             SignalStimulus tObjectWrapper = SignalStimulus.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2490,7 +2490,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateRuleSupplyNetsWrapper(Melnotro.PCBDataModel.Interfaces.Rule_SupplyNets_intf.IRuleSupplyNetsImplementation implementation)
+        public object CreateRuleSupplyNetsWrapper(Rule_SupplyNets_intf.IRuleSupplyNetsImplementation implementation)
         {
             RuleSupplyNets tObjectWrapper = RuleSupplyNets.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2498,7 +2498,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateUnConnectedPinRuleWrapper(Melnotro.PCBDataModel.Interfaces.Rule_UnconnectedPin_intf.IUnConnectedPinRuleImplementation implementation)
+        public object CreateUnConnectedPinRuleWrapper(Rule_UnconnectedPin_intf.IUnConnectedPinRuleImplementation implementation)
         {
             UnConnectedPinRule tObjectWrapper = UnConnectedPinRule.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2506,7 +2506,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateRuleFlightTime_FallingEdgeWrapper(Melnotro.PCBDataModel.Interfaces.Rule_FlightTimeFallingEdge_intf.IRuleFlightTime_FallingEdgeImplementation implementation)
+        public object CreateRuleFlightTime_FallingEdgeWrapper(Rule_FlightTimeFallingEdge_intf.IRuleFlightTime_FallingEdgeImplementation implementation)
         {
             RuleFlightTime_FallingEdge tObjectWrapper = RuleFlightTime_FallingEdge.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2514,7 +2514,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateLayerPairsRuleWrapper(Melnotro.PCBDataModel.Interfaces.Rule_LayerPairs_intf.ILayerPairsRuleImplementation implementation)
+        public object CreateLayerPairsRuleWrapper(Rule_LayerPairs_intf.ILayerPairsRuleImplementation implementation)
         {
             LayerPairsRule tObjectWrapper = LayerPairsRule.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2522,7 +2522,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateMaxOvershootRiseWrapper(Melnotro.PCBDataModel.Interfaces.Rule_MaxOvershootRise_intf.IMaxOvershootRiseImplementation implementation)
+        public object CreateMaxOvershootRiseWrapper(Rule_MaxOvershootRise_intf.IMaxOvershootRiseImplementation implementation)
         {
             MaxOvershootRise tObjectWrapper = MaxOvershootRise.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2530,7 +2530,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateRuleMaxSlopeRisingEdgeWrapper(Melnotro.PCBDataModel.Interfaces.Rule_MaxSlopeRisingEdge_intf.IRuleMaxSlopeRisingEdgeImplementation implementation)
+        public object CreateRuleMaxSlopeRisingEdgeWrapper(Rule_MaxSlopeRisingEdge_intf.IRuleMaxSlopeRisingEdgeImplementation implementation)
         {
             RuleMaxSlopeRisingEdge tObjectWrapper = RuleMaxSlopeRisingEdge.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2538,7 +2538,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateCheckNetAntennaeRuleWrapper(Melnotro.PCBDataModel.Interfaces.Rule_NetAntennae_intf.ICheckNetAntennaeRuleImplementation implementation)
+        public object CreateCheckNetAntennaeRuleWrapper(Rule_NetAntennae_intf.ICheckNetAntennaeRuleImplementation implementation)
         {
             CheckNetAntennaeRule tObjectWrapper = CheckNetAntennaeRule.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2546,7 +2546,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateReturnPathRuleWrapper(Melnotro.PCBDataModel.Interfaces.Rule_ReturnPath_intf.IReturnPathRuleImplementation implementation)
+        public object CreateReturnPathRuleWrapper(Rule_ReturnPath_intf.IReturnPathRuleImplementation implementation)
         {
             ReturnPathRule tObjectWrapper = ReturnPathRule.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2554,7 +2554,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateRoutingLayersRuleWrapper(Melnotro.PCBDataModel.Interfaces.Rule_RoutingLayers_intf.IRoutingLayersRuleImplementation implementation)
+        public object CreateRoutingLayersRuleWrapper(Rule_RoutingLayers_intf.IRoutingLayersRuleImplementation implementation)
         {
             RoutingLayersRule tObjectWrapper = RoutingLayersRule.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2562,7 +2562,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSilkToBoardRegionClearanceRuleWrapper(Melnotro.PCBDataModel.Interfaces.Rule_SilkToBoardRegionClearance_intf.ISilkToBoardRegionClearanceRuleImplementation implementation)
+        public object CreateSilkToBoardRegionClearanceRuleWrapper(Rule_SilkToBoardRegionClearance_intf.ISilkToBoardRegionClearanceRuleImplementation implementation)
         {
             SilkToBoardRegionClearanceRule tObjectWrapper = SilkToBoardRegionClearanceRule.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2570,7 +2570,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateModifiedPolygonRuleWrapper(Melnotro.PCBDataModel.Interfaces.Rule_UnpouredPolygon_intf.IModifiedPolygonRuleImplementation implementation)
+        public object CreateModifiedPolygonRuleWrapper(Rule_UnpouredPolygon_intf.IModifiedPolygonRuleImplementation implementation)
         {
             ModifiedPolygonRule tObjectWrapper = ModifiedPolygonRule.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2578,7 +2578,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateDifferentialPairsRoutingRuleWrapper(Melnotro.PCBDataModel.Interfaces.Rule_DifferentialPairs_intf.IDifferentialPairsRoutingRuleImplementation implementation)
+        public object CreateDifferentialPairsRoutingRuleWrapper(Rule_DifferentialPairs_intf.IDifferentialPairsRoutingRuleImplementation implementation)
         {
             DifferentialPairsRoutingRule tObjectWrapper = DifferentialPairsRoutingRule.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2586,7 +2586,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateClearanceConstraintWrapper(Melnotro.PCBDataModel.Interfaces.Rule_Clearance_intf.IClearanceConstraintImplementation implementation)
+        public object CreateClearanceConstraintWrapper(Rule_Clearance_intf.IClearanceConstraintImplementation implementation)
         {
             ClearanceConstraint tObjectWrapper = ClearanceConstraint.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2594,7 +2594,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateBoardOutlineClearanceConstraintWrapper(Melnotro.PCBDataModel.Interfaces.Rule_BoardOutlineClearance_intf.IBoardOutlineClearanceConstraintImplementation implementation)
+        public object CreateBoardOutlineClearanceConstraintWrapper(Rule_BoardOutlineClearance_intf.IBoardOutlineClearanceConstraintImplementation implementation)
         {
             BoardOutlineClearanceConstraint tObjectWrapper = BoardOutlineClearanceConstraint.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2602,7 +2602,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateClearanceGapByLayerConstraintWrapper(Melnotro.PCBDataModel.Interfaces.Rule_ClearanceGapByLayer_intf.IClearanceGapByLayerConstraintImplementation implementation)
+        public object CreateClearanceGapByLayerConstraintWrapper(Rule_ClearanceGapByLayer_intf.IClearanceGapByLayerConstraintImplementation implementation)
         {
             ClearanceGapByLayerConstraint tObjectWrapper = ClearanceGapByLayerConstraint.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2610,7 +2610,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateClearanceMatrixConstraintWrapper(Melnotro.PCBDataModel.Interfaces.Rule_ClearanceMatrix_intf.IClearanceMatrixConstraintImplementation implementation)
+        public object CreateClearanceMatrixConstraintWrapper(Rule_ClearanceMatrix_intf.IClearanceMatrixConstraintImplementation implementation)
         {
             ClearanceMatrixConstraint tObjectWrapper = ClearanceMatrixConstraint.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2618,7 +2618,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateTestPointUsageWrapper(Melnotro.PCBDataModel.Interfaces.Rule_TestPointUsage_intf.ITestPointUsageImplementation implementation)
+        public object CreateTestPointUsageWrapper(Rule_TestPointUsage_intf.ITestPointUsageImplementation implementation)
         {
             TestPointUsage tObjectWrapper = TestPointUsage.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2626,7 +2626,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateAssyTestPointUsageWrapper(Melnotro.PCBDataModel.Interfaces.Rule_TestPointUsage_intf.IAssyTestPointUsageImplementation implementation)
+        public object CreateAssyTestPointUsageWrapper(Rule_TestPointUsage_intf.IAssyTestPointUsageImplementation implementation)
         {
             AssyTestPointUsage tObjectWrapper = AssyTestPointUsage.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2634,7 +2634,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateTestPointStyleRuleWrapper(Melnotro.PCBDataModel.Interfaces.Rule_TestpointStyle_intf.ITestPointStyleRuleImplementation implementation)
+        public object CreateTestPointStyleRuleWrapper(Rule_TestpointStyle_intf.ITestPointStyleRuleImplementation implementation)
         {
             TestPointStyleRule tObjectWrapper = TestPointStyleRule.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2642,7 +2642,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateAssyTestPointStyleRuleWrapper(Melnotro.PCBDataModel.Interfaces.Rule_TestpointStyle_intf.IAssyTestPointStyleRuleImplementation implementation)
+        public object CreateAssyTestPointStyleRuleWrapper(Rule_TestpointStyle_intf.IAssyTestPointStyleRuleImplementation implementation)
         {
             AssyTestPointStyleRule tObjectWrapper = AssyTestPointStyleRule.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2650,7 +2650,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateClearanceMatrixInfrastructureWrapper(Melnotro.PCBDataModel.Interfaces.ClearanceMatrixInfrastructure_intf.IClearanceMatrixInfrastructureImplementation implementation)
+        public object CreateClearanceMatrixInfrastructureWrapper(ClearanceMatrixInfrastructure_intf.IClearanceMatrixInfrastructureImplementation implementation)
         {
             ClearanceMatrixInfrastructure tObjectWrapper = ClearanceMatrixInfrastructure.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2658,7 +2658,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSameClearanceMatrixInfrastructureWrapper(Melnotro.PCBDataModel.Interfaces.ClearanceMatrixInfrastructure_intf.ISameClearanceMatrixInfrastructureImplementation implementation)
+        public object CreateSameClearanceMatrixInfrastructureWrapper(ClearanceMatrixInfrastructure_intf.ISameClearanceMatrixInfrastructureImplementation implementation)
         {
             SameClearanceMatrixInfrastructure tObjectWrapper = SameClearanceMatrixInfrastructure.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2666,7 +2666,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateWirebondWrapper(Melnotro.PCBDataModel.Interfaces.WirebondObj_intf.IWirebondImplementation implementation)
+        public object CreateWirebondWrapper(WirebondObj_intf.IWirebondImplementation implementation)
         {
             Wirebond tObjectWrapper = Wirebond.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2674,7 +2674,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateWirebondTemplateWrapper(Melnotro.PCBDataModel.Interfaces.WirebondTemplate_intf.IWirebondTemplateImplementation implementation)
+        public object CreateWirebondTemplateWrapper(WirebondTemplate_intf.IWirebondTemplateImplementation implementation)
         {
             WirebondTemplate tObjectWrapper = WirebondTemplate.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2682,7 +2682,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateWireLoopJedecWrapper(Melnotro.PCBDataModel.Interfaces.WireLoopJedec_intf.IWireLoopJedecImplementation implementation)
+        public object CreateWireLoopJedecWrapper(WireLoopJedec_intf.IWireLoopJedecImplementation implementation)
         {
             WireLoopJedec tObjectWrapper = WireLoopJedec.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2690,7 +2690,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateBucketListContainerWrapper(Melnotro.PCBDataModel.Interfaces.BucketListContainer_intf.IBucketListContainerImplementation implementation)
+        public object CreateBucketListContainerWrapper(BucketListContainer_intf.IBucketListContainerImplementation implementation)
         {
             BucketListContainer tObjectWrapper = BucketListContainer.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2698,7 +2698,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateBucketListContainerIteratorWrapper(Melnotro.PCBDataModel.Interfaces.BucketListContainer_intf.IBucketListContainerIteratorImplementation implementation)
+        public object CreateBucketListContainerIteratorWrapper(BucketListContainer_intf.IBucketListContainerIteratorImplementation implementation)
         {
             BucketListContainerIterator tObjectWrapper = BucketListContainerIterator.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2706,7 +2706,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateFTreeContainerWrapper(Melnotro.PCBDataModel.Interfaces.FTreeContainer_intf.IFTreeContainerImplementation implementation)
+        public object CreateFTreeContainerWrapper(FTreeContainer_intf.IFTreeContainerImplementation implementation)
         {
             FTreeContainer tObjectWrapper = FTreeContainer.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2714,7 +2714,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateFTreeContainerIteratorWrapper(Melnotro.PCBDataModel.Interfaces.FTreeContainer_intf.IFTreeContainerIteratorImplementation implementation)
+        public object CreateFTreeContainerIteratorWrapper(FTreeContainer_intf.IFTreeContainerIteratorImplementation implementation)
         {
             FTreeContainerIterator tObjectWrapper = FTreeContainerIterator.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2722,7 +2722,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateListContainerWrapper(Melnotro.PCBDataModel.Interfaces.ListContainer_intf.IListContainerImplementation implementation)
+        public object CreateListContainerWrapper(ListContainer_intf.IListContainerImplementation implementation)
         {
             ListContainer tObjectWrapper = ListContainer.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2730,7 +2730,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateListContainerIteratorWrapper(Melnotro.PCBDataModel.Interfaces.ListContainer_intf.IListContainerIteratorImplementation implementation)
+        public object CreateListContainerIteratorWrapper(ListContainer_intf.IListContainerIteratorImplementation implementation)
         {
             ListContainerIterator tObjectWrapper = ListContainerIterator.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2738,7 +2738,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSortedListContainerWrapper(Melnotro.PCBDataModel.Interfaces.ListContainer_intf.ISortedListContainerImplementation implementation)
+        public object CreateSortedListContainerWrapper(ListContainer_intf.ISortedListContainerImplementation implementation)
         {
             SortedListContainer tObjectWrapper = SortedListContainer.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2751,7 +2751,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// types. The factory gives them one more wrapper layer, just like any other
         /// implementation.
         /// </summary>
-        public object CreatePCBDMContainerIteratorWrapperWrapper(Melnotro.PCBDataModel.Interfaces.PCBDMSupport.SafeContainerWrapper_intf.IPCBDMContainerIteratorWrapperImplementation implementation)
+        public object CreatePCBDMContainerIteratorWrapperWrapper(PCBDMSupport.SafeContainerWrapper_intf.IPCBDMContainerIteratorWrapperImplementation implementation)
         {
             PCBDMContainerIteratorWrapper tObjectWrapper = PCBDMContainerIteratorWrapper.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2759,7 +2759,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreatePCBDMSafeContainerWrapperWrapper(Melnotro.PCBDataModel.Interfaces.PCBDMSupport.SafeContainerWrapper_intf.IPCBDMSafeContainerWrapperImplementation implementation)
+        public object CreatePCBDMSafeContainerWrapperWrapper(PCBDMSupport.SafeContainerWrapper_intf.IPCBDMSafeContainerWrapperImplementation implementation)
         {
             PCBDMSafeContainerWrapper tObjectWrapper = PCBDMSafeContainerWrapper.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2767,7 +2767,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateStringListContainerWrapper(Melnotro.PCBDataModel.Interfaces.StringListContainer_intf.IStringListContainerImplementation implementation)
+        public object CreateStringListContainerWrapper(StringListContainer_intf.IStringListContainerImplementation implementation)
         {
             StringListContainer tObjectWrapper = StringListContainer.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2775,7 +2775,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateQuadTreeContainerWrapper(Melnotro.PCBDataModel.Interfaces.QuadTreeContainer_intf.IQuadTreeContainerImplementation implementation)
+        public object CreateQuadTreeContainerWrapper(QuadTreeContainer_intf.IQuadTreeContainerImplementation implementation)
         {
             QuadTreeContainer tObjectWrapper = QuadTreeContainer.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2783,7 +2783,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateQuadTreeContainerIteratorWrapper(Melnotro.PCBDataModel.Interfaces.QuadTreeContainer_intf.IQuadTreeContainerIteratorImplementation implementation)
+        public object CreateQuadTreeContainerIteratorWrapper(QuadTreeContainer_intf.IQuadTreeContainerIteratorImplementation implementation)
         {
             QuadTreeContainerIterator tObjectWrapper = QuadTreeContainerIterator.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2791,7 +2791,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSTreeContainerWrapper(Melnotro.PCBDataModel.Interfaces.STreeContainer_intf.ISTreeContainerImplementation implementation)
+        public object CreateSTreeContainerWrapper(STreeContainer_intf.ISTreeContainerImplementation implementation)
         {
             STreeContainer tObjectWrapper = STreeContainer.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2799,7 +2799,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSTreeContainerIteratorWrapper(Melnotro.PCBDataModel.Interfaces.STreeContainer_intf.ISTreeContainerIteratorImplementation implementation)
+        public object CreateSTreeContainerIteratorWrapper(STreeContainer_intf.ISTreeContainerIteratorImplementation implementation)
         {
             STreeContainerIterator tObjectWrapper = STreeContainerIterator.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2807,7 +2807,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateStringHashMapWrapper(Melnotro.PCBDataModel.Interfaces.ObjectClassHash_intf.IStringHashMapImplementation implementation)
+        public object CreateStringHashMapWrapper(ObjectClassHash_intf.IStringHashMapImplementation implementation)
         {
             StringHashMap tObjectWrapper = StringHashMap.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2815,7 +2815,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateCustomLayerHashWrapperWrapper(Melnotro.PCBDataModel.Interfaces.LayerHashWrapper_intf.ICustomLayerHashWrapperImplementation implementation)
+        public object CreateCustomLayerHashWrapperWrapper(LayerHashWrapper_intf.ICustomLayerHashWrapperImplementation implementation)
         {
             CustomLayerHashWrapper tObjectWrapper = CustomLayerHashWrapper.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2823,7 +2823,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateLayerToCoordWrapperWrapper(Melnotro.PCBDataModel.Interfaces.LayerHashWrapper_intf.ILayerToCoordWrapperImplementation implementation)
+        public object CreateLayerToCoordWrapperWrapper(LayerHashWrapper_intf.ILayerToCoordWrapperImplementation implementation)
         {
             LayerToCoordWrapper tObjectWrapper = LayerToCoordWrapper.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2831,7 +2831,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateLayerToBooleanWrapperWrapper(Melnotro.PCBDataModel.Interfaces.LayerHashWrapper_intf.ILayerToBooleanWrapperImplementation implementation)
+        public object CreateLayerToBooleanWrapperWrapper(LayerHashWrapper_intf.ILayerToBooleanWrapperImplementation implementation)
         {
             LayerToBooleanWrapper tObjectWrapper = LayerToBooleanWrapper.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2839,7 +2839,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateLayerToGPCPolygonWrapperWrapper(Melnotro.PCBDataModel.Interfaces.LayerHashWrapper_intf.ILayerToGPCPolygonWrapperImplementation implementation)
+        public object CreateLayerToGPCPolygonWrapperWrapper(LayerHashWrapper_intf.ILayerToGPCPolygonWrapperImplementation implementation)
         {
             LayerToGPCPolygonWrapper tObjectWrapper = LayerToGPCPolygonWrapper.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2847,7 +2847,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateLayerToLayerWrapperWrapper(Melnotro.PCBDataModel.Interfaces.LayerHashWrapper_intf.ILayerToLayerWrapperImplementation implementation)
+        public object CreateLayerToLayerWrapperWrapper(LayerHashWrapper_intf.ILayerToLayerWrapperImplementation implementation)
         {
             LayerToLayerWrapper tObjectWrapper = LayerToLayerWrapper.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2855,7 +2855,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateLayerToObjectWrapperWrapper(Melnotro.PCBDataModel.Interfaces.LayerHashWrapper_intf.ILayerToObjectWrapperImplementation implementation)
+        public object CreateLayerToObjectWrapperWrapper(LayerHashWrapper_intf.ILayerToObjectWrapperImplementation implementation)
         {
             LayerToObjectWrapper tObjectWrapper = LayerToObjectWrapper.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2863,7 +2863,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreatePinPairsManagerWrapper(Melnotro.PCBDataModel.Interfaces.PinPairsManager_intf.IPinPairsManagerImplementation implementation)
+        public object CreatePinPairsManagerWrapper(PinPairsManager_intf.IPinPairsManagerImplementation implementation)
         {
             PinPairsManager tObjectWrapper = PinPairsManager.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2871,7 +2871,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateTrivialUnionManagerWrapper(Melnotro.PCBDataModel.Interfaces.UnionManager_intf.ITrivialUnionManagerImplementation implementation)
+        public object CreateTrivialUnionManagerWrapper(UnionManager_intf.ITrivialUnionManagerImplementation implementation)
         {
             TrivialUnionManager tObjectWrapper = TrivialUnionManager.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2879,7 +2879,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateAdditionalBoardRoutingInformationWrapper(Melnotro.PCBDataModel.Interfaces.AdditionalBoardRoutingInformation_intf.IAdditionalBoardRoutingInformationImplementation implementation)
+        public object CreateAdditionalBoardRoutingInformationWrapper(AdditionalBoardRoutingInformation_intf.IAdditionalBoardRoutingInformationImplementation implementation)
         {
             AdditionalBoardRoutingInformation tObjectWrapper = AdditionalBoardRoutingInformation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2887,7 +2887,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSmartUnionManagerWrapper(Melnotro.PCBDataModel.Interfaces.SmartUnionManager_intf.ISmartUnionManagerImplementation implementation)
+        public object CreateSmartUnionManagerWrapper(SmartUnionManager_intf.ISmartUnionManagerImplementation implementation)
         {
             SmartUnionManager tObjectWrapper = SmartUnionManager.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2895,7 +2895,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSimulationManagerWrapper(Melnotro.PCBDataModel.Interfaces.PCBSimulation_intf.ISimulationManagerImplementation implementation)
+        public object CreateSimulationManagerWrapper(PCBSimulation_intf.ISimulationManagerImplementation implementation)
         {
             SimulationManager tObjectWrapper = SimulationManager.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2903,7 +2903,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateBoardRegionsManagerWrapper(Melnotro.PCBDataModel.Interfaces.BoardRegionsManager_intf.IBoardRegionsManagerImplementation implementation)
+        public object CreateBoardRegionsManagerWrapper(BoardRegionsManager_intf.IBoardRegionsManagerImplementation implementation)
         {
             BoardRegionsManager tObjectWrapper = BoardRegionsManager.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2911,7 +2911,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreatePcbDocumentSelectionFilterWrapper(Melnotro.PCBDataModel.Interfaces.TSelectedObjectsClass_intf.IPcbDocumentSelectionFilterImplementation implementation)
+        public object CreatePcbDocumentSelectionFilterWrapper(TSelectedObjectsClass_intf.IPcbDocumentSelectionFilterImplementation implementation)
         {
             PcbDocumentSelectionFilter tObjectWrapper = PcbDocumentSelectionFilter.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2919,7 +2919,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreatePcbDocument3DSelectionFilterWrapper(Melnotro.PCBDataModel.Interfaces.TSelectedObjectsClass_intf.IPcbDocument3DSelectionFilterImplementation implementation)
+        public object CreatePcbDocument3DSelectionFilterWrapper(TSelectedObjectsClass_intf.IPcbDocument3DSelectionFilterImplementation implementation)
         {
             PcbDocument3DSelectionFilter tObjectWrapper = PcbDocument3DSelectionFilter.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2927,7 +2927,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreatePcbLibrarySelectionFilterWrapper(Melnotro.PCBDataModel.Interfaces.TSelectedObjectsClass_intf.IPcbLibrarySelectionFilterImplementation implementation)
+        public object CreatePcbLibrarySelectionFilterWrapper(TSelectedObjectsClass_intf.IPcbLibrarySelectionFilterImplementation implementation)
         {
             PcbLibrarySelectionFilter tObjectWrapper = PcbLibrarySelectionFilter.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2935,7 +2935,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateGroupHighlightManagerWrapper(Melnotro.PCBDataModel.Interfaces.HighlightManager_intf.IGroupHighlightManagerImplementation implementation)
+        public object CreateGroupHighlightManagerWrapper(HighlightManager_intf.IGroupHighlightManagerImplementation implementation)
         {
             GroupHighlightManager tObjectWrapper = GroupHighlightManager.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2943,7 +2943,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSelectedObjectsWrapper(Melnotro.PCBDataModel.Interfaces.TSelectedObjectsClass_intf.ISelectedObjectsImplementation implementation)
+        public object CreateSelectedObjectsWrapper(TSelectedObjectsClass_intf.ISelectedObjectsImplementation implementation)
         {
             SelectedObjects tObjectWrapper = SelectedObjects.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2951,7 +2951,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateViewManagerWrapper(Melnotro.PCBDataModel.Interfaces.ViewManager_intf.IViewManagerImplementation implementation)
+        public object CreateViewManagerWrapper(ViewManager_intf.IViewManagerImplementation implementation)
         {
             ViewManager tObjectWrapper = ViewManager.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2959,7 +2959,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSpecialSpatialWarehouseWrapper(Melnotro.PCBDataModel.Interfaces.SpecialSpatialWarehouse_intf.ISpecialSpatialWarehouseImplementation implementation)
+        public object CreateSpecialSpatialWarehouseWrapper(SpecialSpatialWarehouse_intf.ISpecialSpatialWarehouseImplementation implementation)
         {
             SpecialSpatialWarehouse tObjectWrapper = SpecialSpatialWarehouse.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2974,7 +2974,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// wraps the type SpecialSpatialWarehouseSafe. Their names differ only by the trailing
         /// "Wrapper", so pick the one whose parameter type matches the implementation.
         /// </summary>
-        public object CreateSpecialSpatialWarehouseSafeWrapperWrapper(Melnotro.PCBDataModel.Interfaces.SpecialSpatialWarehouse_intf.ISpecialSpatialWarehouseSafeWrapperImplementation implementation)
+        public object CreateSpecialSpatialWarehouseSafeWrapperWrapper(SpecialSpatialWarehouse_intf.ISpecialSpatialWarehouseSafeWrapperImplementation implementation)
         {
             SpecialSpatialWarehouseSafeWrapper tObjectWrapper = SpecialSpatialWarehouseSafeWrapper.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2987,7 +2987,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// SpecialSpatialWarehouseSafeWrapper. The parameter type
         /// ISpecialSpatialWarehouseSafeImplementation decides which wrapper is built.
         /// </summary>
-        public object CreateSpecialSpatialWarehouseSafeWrapper(Melnotro.PCBDataModel.Interfaces.SpecialSpatialWarehouse_intf.ISpecialSpatialWarehouseSafeImplementation implementation)
+        public object CreateSpecialSpatialWarehouseSafeWrapper(SpecialSpatialWarehouse_intf.ISpecialSpatialWarehouseSafeImplementation implementation)
         {
             SpecialSpatialWarehouseSafe tObjectWrapper = SpecialSpatialWarehouseSafe.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -2995,7 +2995,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateMaskRegionWrapper(Melnotro.PCBDataModel.Interfaces.PositiveSolderMask_intf.IMaskRegionImplementation implementation)
+        public object CreateMaskRegionWrapper(PositiveSolderMask_intf.IMaskRegionImplementation implementation)
         {
             MaskRegion tObjectWrapper = MaskRegion.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3003,7 +3003,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreatePositiveMaskProxyWrapper(Melnotro.PCBDataModel.Interfaces.PositiveSolderMask_intf.IPositiveMaskProxyImplementation implementation)
+        public object CreatePositiveMaskProxyWrapper(PositiveSolderMask_intf.IPositiveMaskProxyImplementation implementation)
         {
             PositiveMaskProxy tObjectWrapper = PositiveMaskProxy.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3011,7 +3011,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreatePositiveMaskManagerWrapper(Melnotro.PCBDataModel.Interfaces.PositiveSolderMask_intf.IPositiveMaskManagerImplementation implementation)
+        public object CreatePositiveMaskManagerWrapper(PositiveSolderMask_intf.IPositiveMaskManagerImplementation implementation)
         {
             PositiveMaskManager tObjectWrapper = PositiveMaskManager.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3019,7 +3019,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSelectionHistoryWrapper(Melnotro.PCBDataModel.Interfaces.SelectionHistory_intf.ISelectionHistoryImplementation implementation)
+        public object CreateSelectionHistoryWrapper(SelectionHistory_intf.ISelectionHistoryImplementation implementation)
         {
             SelectionHistory tObjectWrapper = SelectionHistory.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3027,7 +3027,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateSelectionMemoryManagerWrapper(Melnotro.PCBDataModel.Interfaces.SelectionMemory_intf.ISelectionMemoryManagerImplementation implementation)
+        public object CreateSelectionMemoryManagerWrapper(SelectionMemory_intf.ISelectionMemoryManagerImplementation implementation)
         {
             SelectionMemoryManager tObjectWrapper = SelectionMemoryManager.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3035,7 +3035,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateHoleHashWrapper(Melnotro.PCBDataModel.Interfaces.DrillManager_intf.IHoleHashImplementation implementation)
+        public object CreateHoleHashWrapper(DrillManager_intf.IHoleHashImplementation implementation)
         {
             HoleHash tObjectWrapper = HoleHash.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3043,7 +3043,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateHoleSizeClassifierWrapper(Melnotro.PCBDataModel.Interfaces.DrillManager_intf.IHoleSizeClassifierImplementation implementation)
+        public object CreateHoleSizeClassifierWrapper(DrillManager_intf.IHoleSizeClassifierImplementation implementation)
         {
             HoleSizeClassifier tObjectWrapper = HoleSizeClassifier.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3051,7 +3051,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateHoleSizeFilterWrapper(Melnotro.PCBDataModel.Interfaces.DrillManager_intf.IHoleSizeFilterImplementation implementation)
+        public object CreateHoleSizeFilterWrapper(DrillManager_intf.IHoleSizeFilterImplementation implementation)
         {
             HoleSizeFilter tObjectWrapper = HoleSizeFilter.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3059,7 +3059,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateDrillManagerWrapper(Melnotro.PCBDataModel.Interfaces.DrillManager_intf.IDrillManagerImplementation implementation)
+        public object CreateDrillManagerWrapper(DrillManager_intf.IDrillManagerImplementation implementation)
         {
             DrillManager tObjectWrapper = DrillManager.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3067,7 +3067,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreatePrintedElectronicsPrimitivesWrapper(Melnotro.PCBDataModel.Interfaces.PrintedElectronics.Classes_intf.IPrintedElectronicsPrimitivesImplementation implementation)
+        public object CreatePrintedElectronicsPrimitivesWrapper(PrintedElectronics.Classes_intf.IPrintedElectronicsPrimitivesImplementation implementation)
         {
             PrintedElectronicsPrimitives tObjectWrapper = PrintedElectronicsPrimitives.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3075,7 +3075,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreatePlaneManagerWrapper(Melnotro.PCBDataModel.Interfaces.PlaneManager_intf.IPlaneManagerImplementation implementation)
+        public object CreatePlaneManagerWrapper(PlaneManager_intf.IPlaneManagerImplementation implementation)
         {
             PlaneManager tObjectWrapper = PlaneManager.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3083,7 +3083,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateVariantDataWrapper(Melnotro.PCBDataModel.Interfaces.ProjectVariants_intf.IVariantDataImplementation implementation)
+        public object CreateVariantDataWrapper(ProjectVariants_intf.IVariantDataImplementation implementation)
         {
             VariantData tObjectWrapper = VariantData.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3091,7 +3091,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreatePCBExpressionEvaluatorWrapper(Melnotro.PCBDataModel.Interfaces.ExpressionScriptVariables_intf.IPCBExpressionEvaluatorImplementation implementation)
+        public object CreatePCBExpressionEvaluatorWrapper(ExpressionScriptVariables_intf.IPCBExpressionEvaluatorImplementation implementation)
         {
             PCBExpressionEvaluator tObjectWrapper = PCBExpressionEvaluator.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3099,7 +3099,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreatePCBExpressionEngineWrapper(Melnotro.PCBDataModel.Interfaces.ExpressionScriptVariables_intf.IPCBExpressionEngineImplementation implementation)
+        public object CreatePCBExpressionEngineWrapper(ExpressionScriptVariables_intf.IPCBExpressionEngineImplementation implementation)
         {
             PCBExpressionEngine tObjectWrapper = PCBExpressionEngine.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3107,7 +3107,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateImpedanceEvaluatorWrapper(Melnotro.PCBDataModel.Interfaces.ImpedanceCalculation_intf.IImpedanceEvaluatorImplementation implementation)
+        public object CreateImpedanceEvaluatorWrapper(ImpedanceCalculation_intf.IImpedanceEvaluatorImplementation implementation)
         {
             ImpedanceEvaluator tObjectWrapper = ImpedanceEvaluator.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3115,7 +3115,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateCustomReliefInfoWrapper(Melnotro.PCBDataModel.Interfaces.PcbCustomRelief_intf.ICustomReliefInfoImplementation implementation)
+        public object CreateCustomReliefInfoWrapper(PcbCustomRelief_intf.ICustomReliefInfoImplementation implementation)
         {
             CustomReliefInfo tObjectWrapper = CustomReliefInfo.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3123,7 +3123,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateLayerToCustomReliefInfoWrapper(Melnotro.PCBDataModel.Interfaces.PcbCustomRelief_intf.ILayerToCustomReliefInfoImplementation implementation)
+        public object CreateLayerToCustomReliefInfoWrapper(PcbCustomRelief_intf.ILayerToCustomReliefInfoImplementation implementation)
         {
             LayerToCustomReliefInfo tObjectWrapper = LayerToCustomReliefInfo.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3131,7 +3131,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateLinkWrapper(Melnotro.PCBDataModel.Interfaces.ConnectivityGraph_intf.ILinkImplementation implementation)
+        public object CreateLinkWrapper(ConnectivityGraph_intf.ILinkImplementation implementation)
         {
             Link tObjectWrapper = Link.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3139,7 +3139,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateConnectivityGraphWrapper(Melnotro.PCBDataModel.Interfaces.ConnectivityGraph_intf.IConnectivityGraphImplementation implementation)
+        public object CreateConnectivityGraphWrapper(ConnectivityGraph_intf.IConnectivityGraphImplementation implementation)
         {
             ConnectivityGraph tObjectWrapper = ConnectivityGraph.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3147,7 +3147,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateFindPathWrapper(Melnotro.PCBDataModel.Interfaces.ConnectivityGraph_intf.IFindPathImplementation implementation)
+        public object CreateFindPathWrapper(ConnectivityGraph_intf.IFindPathImplementation implementation)
         {
             FindPath tObjectWrapper = FindPath.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3155,7 +3155,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateVertWrapper(Melnotro.PCBDataModel.Interfaces.ConnectivityGraph_intf.IVertImplementation implementation)
+        public object CreateVertWrapper(ConnectivityGraph_intf.IVertImplementation implementation)
         {
             Vert tObjectWrapper = Vert.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3163,7 +3163,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateAxisWrapper(Melnotro.PCBDataModel.Interfaces.AxisObj_intf.IAxisImplementation implementation)
+        public object CreateAxisWrapper(AxisObj_intf.IAxisImplementation implementation)
         {
             Axis tObjectWrapper = Axis.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3171,7 +3171,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateDiePadBondInfoWrapper(Melnotro.PCBDataModel.Interfaces.DiePadBondInfo_intf.IDiePadBondInfoImplementation implementation)
+        public object CreateDiePadBondInfoWrapper(DiePadBondInfo_intf.IDiePadBondInfoImplementation implementation)
         {
             DiePadBondInfo tObjectWrapper = DiePadBondInfo.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3179,7 +3179,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateCursorSnapOptionsWrapper(Melnotro.PCBDataModel.Interfaces.CursorSnapOptions_intf.ICursorSnapOptionsImplementation implementation)
+        public object CreateCursorSnapOptionsWrapper(CursorSnapOptions_intf.ICursorSnapOptionsImplementation implementation)
         {
             CursorSnapOptions tObjectWrapper = CursorSnapOptions.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3187,7 +3187,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateElectricalCalculationWrapper(Melnotro.PCBDataModel.Interfaces.ElectricalCalculation_intf.IElectricalCalculationImplementation implementation)
+        public object CreateElectricalCalculationWrapper(ElectricalCalculation_intf.IElectricalCalculationImplementation implementation)
         {
             ElectricalCalculation tObjectWrapper = ElectricalCalculation.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3195,7 +3195,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateExpressionManagerWrapper(Melnotro.PCBDataModel.Interfaces.ExpressionManagerObj_intf.IExpressionManagerImplementation implementation)
+        public object CreateExpressionManagerWrapper(ExpressionManagerObj_intf.IExpressionManagerImplementation implementation)
         {
             ExpressionManager tObjectWrapper = ExpressionManager.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3203,7 +3203,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateBoardLayerSetWrapper(Melnotro.PCBDataModel.Interfaces.BoardLayerSets_intf.IBoardLayerSetImplementation implementation)
+        public object CreateBoardLayerSetWrapper(BoardLayerSets_intf.IBoardLayerSetImplementation implementation)
         {
             BoardLayerSet tObjectWrapper = BoardLayerSet.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3211,7 +3211,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateBoardLayerSetManagerWrapper(Melnotro.PCBDataModel.Interfaces.BoardLayerSets_intf.IBoardLayerSetManagerImplementation implementation)
+        public object CreateBoardLayerSetManagerWrapper(BoardLayerSets_intf.IBoardLayerSetManagerImplementation implementation)
         {
             BoardLayerSetManager tObjectWrapper = BoardLayerSetManager.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3219,7 +3219,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateViaManagerWrapper(Melnotro.PCBDataModel.Interfaces.ViaTypeSupport.ViaManager_intf.IViaManagerImplementation implementation)
+        public object CreateViaManagerWrapper(ViaTypeSupport.ViaManager_intf.IViaManagerImplementation implementation)
         {
             ViaManager tObjectWrapper = ViaManager.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3227,7 +3227,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateGridManagerWrapper(Melnotro.PCBDataModel.Interfaces.GridManager_intf.IGridManagerImplementation implementation)
+        public object CreateGridManagerWrapper(GridManager_intf.IGridManagerImplementation implementation)
         {
             GridManager tObjectWrapper = GridManager.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3235,7 +3235,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateGridManagerPcbLibWrapper(Melnotro.PCBDataModel.Interfaces.GridManager_intf.IGridManagerPcbLibImplementation implementation)
+        public object CreateGridManagerPcbLibWrapper(GridManager_intf.IGridManagerPcbLibImplementation implementation)
         {
             GridManagerPcbLib tObjectWrapper = GridManagerPcbLib.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3243,7 +3243,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreatePlacementGuides_IteratorWrapper(Melnotro.PCBDataModel.Interfaces.GridManager_intf.IPlacementGuides_IteratorImplementation implementation)
+        public object CreatePlacementGuides_IteratorWrapper(GridManager_intf.IPlacementGuides_IteratorImplementation implementation)
         {
             PlacementGuides_Iterator tObjectWrapper = PlacementGuides_Iterator.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3251,7 +3251,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreatePlacementGuideWrapper(Melnotro.PCBDataModel.Interfaces.GridsNGuides_intf.IPlacementGuideImplementation implementation)
+        public object CreatePlacementGuideWrapper(GridsNGuides_intf.IPlacementGuideImplementation implementation)
         {
             PlacementGuide tObjectWrapper = PlacementGuide.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3259,7 +3259,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreatePlacementGridWrapper(Melnotro.PCBDataModel.Interfaces.GridsNGuides_intf.IPlacementGridImplementation implementation)
+        public object CreatePlacementGridWrapper(GridsNGuides_intf.IPlacementGridImplementation implementation)
         {
             PlacementGrid tObjectWrapper = PlacementGrid.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3267,7 +3267,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateCartesianGridWrapper(Melnotro.PCBDataModel.Interfaces.GridsNGuides_intf.ICartesianGridImplementation implementation)
+        public object CreateCartesianGridWrapper(GridsNGuides_intf.ICartesianGridImplementation implementation)
         {
             CartesianGrid tObjectWrapper = CartesianGrid.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3275,7 +3275,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateDefaultBoardGridProxyWrapper(Melnotro.PCBDataModel.Interfaces.GridsNGuides_intf.IDefaultBoardGridProxyImplementation implementation)
+        public object CreateDefaultBoardGridProxyWrapper(GridsNGuides_intf.IDefaultBoardGridProxyImplementation implementation)
         {
             DefaultBoardGridProxy tObjectWrapper = DefaultBoardGridProxy.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3283,7 +3283,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreatePolarGridWrapper(Melnotro.PCBDataModel.Interfaces.GridsNGuides_intf.IPolarGridImplementation implementation)
+        public object CreatePolarGridWrapper(GridsNGuides_intf.IPolarGridImplementation implementation)
         {
             PolarGrid tObjectWrapper = PolarGrid.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3291,7 +3291,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateMCADCartesianGridWrapper(Melnotro.PCBDataModel.Interfaces.GridsNGuides_intf.IMCADCartesianGridImplementation implementation)
+        public object CreateMCADCartesianGridWrapper(GridsNGuides_intf.IMCADCartesianGridImplementation implementation)
         {
             MCADCartesianGrid tObjectWrapper = MCADCartesianGrid.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3299,7 +3299,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateMCADPolarGridWrapper(Melnotro.PCBDataModel.Interfaces.GridsNGuides_intf.IMCADPolarGridImplementation implementation)
+        public object CreateMCADPolarGridWrapper(GridsNGuides_intf.IMCADPolarGridImplementation implementation)
         {
             MCADPolarGrid tObjectWrapper = MCADPolarGrid.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3307,7 +3307,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateRealPlacementGuideWrapper(Melnotro.PCBDataModel.Interfaces.GridsNGuides_intf.IRealPlacementGuideImplementation implementation)
+        public object CreateRealPlacementGuideWrapper(GridsNGuides_intf.IRealPlacementGuideImplementation implementation)
         {
             RealPlacementGuide tObjectWrapper = RealPlacementGuide.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3315,7 +3315,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreatePlacementGuideLineWrapper(Melnotro.PCBDataModel.Interfaces.GridsNGuides_intf.IPlacementGuideLineImplementation implementation)
+        public object CreatePlacementGuideLineWrapper(GridsNGuides_intf.IPlacementGuideLineImplementation implementation)
         {
             PlacementGuideLine tObjectWrapper = PlacementGuideLine.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3323,7 +3323,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreatePlacementGuideGPCPolyWrapper(Melnotro.PCBDataModel.Interfaces.GridsNGuides_intf.IPlacementGuideGPCPolyImplementation implementation)
+        public object CreatePlacementGuideGPCPolyWrapper(GridsNGuides_intf.IPlacementGuideGPCPolyImplementation implementation)
         {
             PlacementGuideGPCPoly tObjectWrapper = PlacementGuideGPCPoly.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3331,7 +3331,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreatePlacementGuideSnapPointWrapper(Melnotro.PCBDataModel.Interfaces.GridsNGuides_intf.IPlacementGuideSnapPointImplementation implementation)
+        public object CreatePlacementGuideSnapPointWrapper(GridsNGuides_intf.IPlacementGuideSnapPointImplementation implementation)
         {
             PlacementGuideSnapPoint tObjectWrapper = PlacementGuideSnapPoint.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3339,7 +3339,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreatePlacementGuideArcWrapper(Melnotro.PCBDataModel.Interfaces.GridsNGuides_intf.IPlacementGuideArcImplementation implementation)
+        public object CreatePlacementGuideArcWrapper(GridsNGuides_intf.IPlacementGuideArcImplementation implementation)
         {
             PlacementGuideArc tObjectWrapper = PlacementGuideArc.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3347,7 +3347,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateRouteGuideDataWrapper(Melnotro.PCBDataModel.Interfaces.AutoRouteGuide_intf.IRouteGuideDataImplementation implementation)
+        public object CreateRouteGuideDataWrapper(AutoRouteGuide_intf.IRouteGuideDataImplementation implementation)
         {
             RouteGuideData tObjectWrapper = RouteGuideData.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3355,7 +3355,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateViolationGetterWrapper(Melnotro.PCBDataModel.Interfaces.ViolationReport_intf.IViolationGetterImplementation implementation)
+        public object CreateViolationGetterWrapper(ViolationReport_intf.IViolationGetterImplementation implementation)
         {
             ViolationGetter tObjectWrapper = ViolationGetter.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3363,7 +3363,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateViolationReportWrapper(Melnotro.PCBDataModel.Interfaces.ViolationReport_intf.IViolationReportImplementation implementation)
+        public object CreateViolationReportWrapper(ViolationReport_intf.IViolationReportImplementation implementation)
         {
             ViolationReport tObjectWrapper = ViolationReport.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3372,11 +3372,11 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         }
 
         /// <summary>
-        /// This interface lives under Melnotro.PCBDataModel.Interfaces.PCB.UnionManager_intf.
+        /// This interface lives under Melnotro.PCBDataModel.Interfaces.global::PCB.UnionManager_intf.
         /// TrivialUnionManager, earlier in this file, uses UnionManager_intf without the PCB
         /// segment. These are different namespaces, so keep each one as written.
         /// </summary>
-        public object CreateUnionNamesWrapper(Melnotro.PCBDataModel.Interfaces.PCB.UnionManager_intf.IUnionNamesImplementation implementation)
+        public object CreateUnionNamesWrapper(global::PCB.UnionManager_intf.IUnionNamesImplementation implementation)
         {
             UnionNames tObjectWrapper = UnionNames.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3384,7 +3384,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return tObjectWrapper;
         }
 
-        public object CreateThickDiffPairTrackWrapper(Melnotro.PCBDataModel.Interfaces.ThickDiffPairTrackObj_intf.IThickDiffPairTrackImplementation implementation)
+        public object CreateThickDiffPairTrackWrapper(ThickDiffPairTrackObj_intf.IThickDiffPairTrackImplementation implementation)
         {
             ThickDiffPairTrack tObjectWrapper = ThickDiffPairTrack.CreateDefault();
             tObjectWrapper.implementation = implementation;
@@ -3397,7 +3397,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// grouped with them. The order of methods in this class does not matter to callers,
         /// because COM dispatch goes through the interface members.
         /// </summary>
-        public object CreateListHashContainerWrapper(Melnotro.PCBDataModel.Interfaces.ListContainer_intf.IListHashContainerImplementation implementation)
+        public object CreateListHashContainerWrapper(ListContainer_intf.IListHashContainerImplementation implementation)
         {
             ListHashContainer tObjectWrapper = ListHashContainer.CreateDefault();
             tObjectWrapper.implementation = implementation;

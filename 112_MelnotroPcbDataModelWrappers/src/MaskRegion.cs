@@ -1,8 +1,4 @@
-using Melnotro.PCBDataModel.Interfaces.Primitive;
-using Melnotro.PCBDataModel.Interfaces.Primitive.Board;
-using Melnotro.PCBDataModel.Interfaces.Primitive.Board.Classification;
-using Melnotro.PCBDataModel.Interfaces.Primitive.Board.Designer;
-using Melnotro.PCBDataModel.Interfaces.Primitive.Common;
+using PCBDataModel.Interfaces.Primitive;
 using BaseImplementation_intf;
 using PositiveSolderMask_intf;
 using Datalib0_intf;
@@ -32,7 +28,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// Initialises from a data-model primitive, which is passed to the native side as the
         /// interface itself rather than unwrapped.
         /// </summary>
-        public MaskRegion(Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive): base(false, false)
+        public MaskRegion(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive): base(false, false)
         {
             InvokeCreateImplementation();
             Implementation.InitAfterCreation(aDMPrimitive);

@@ -1,13 +1,10 @@
 using System;
 using System.Runtime.InteropServices;
 
-using Melnotro.Pcb.DataModel.Interfaces;
-using Melnotro.Pcb.DataModel.BaseImplementation_intf;
-using Melnotro.Pcb.DataModel.LayerObj_intf;
-using Melnotro.Pcb.DataModel.BaseWrappers_intf;
-using Melnotro.Pcb.DataModel.RT_ParameterList;
-using Melnotro.Pcb.DataModel.RT_PCB;
-using Melnotro.Pcb.ManagedWrappers;
+using BaseImplementation_intf;
+using LayerObj_intf;
+using RT_ParameterList;
+using RT_PCB;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {

@@ -7,15 +7,9 @@ using Melnotro.Pcb.Datamodel.Interfaces.Common;
 
 
 using Melnotro.Pcb.Datamodel.Interfaces;
-using Melnotro.Pcb.Datamodel.Interfaces.GroupItem;
-using Melnotro.Pcb.Datamodel.Interfaces.Violation;
-using BaseImplementation_intf = Melnotro.Pcb.Datamodel.Interfaces.BaseImplementation_intf;
-using MatchedNetLengthsViolation_intf = Melnotro.Pcb.Datamodel.Interfaces.MatchedNetLengthsViolation_intf;
 
 
 using System.Runtime.InteropServices.CustomMarshalers;
-using static System.Runtime.InteropServices.CustomMarshalers.CustomMarshaler_of_Boolean_to_VARIANT_BOOL;
-using static System.Runtime.InteropServices.CustomMarshalers.CustomMarshaler_of_ULONG_to_UINT32;
 
 
 namespace Melnotro.Pcb.DataModel.Wrappers
@@ -45,7 +39,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// Gives live access to the native segment list; it is read-only here, and segments are
         /// added through AddSegment.
         /// </summary>
-        private Melnotro.Pcb.Datamodel.Interfaces.SafeListWrappers_intf.ISafeListWrapperPolySegment GetProperty_Segments()
+        private SafeListWrappers_intf.ISafeListWrapperPolySegment GetProperty_Segments()
         {
             return  Implementation.GetProperty_Segments                 ();
         }
@@ -102,7 +96,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             get { return GetProperty_Layer(); }
             set { SetProperty_Layer(value); }
         }
-        public  Melnotro.Pcb.Datamodel.Interfaces.SafeListWrappers_intf.ISafeListWrapperPolySegment           Segments
+        public  SafeListWrappers_intf.ISafeListWrapperPolySegment           Segments
         {
             get { return GetProperty_Segments(); }
         }

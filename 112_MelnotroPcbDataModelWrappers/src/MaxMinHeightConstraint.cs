@@ -1,14 +1,7 @@
 #nullable disable
-using RT_PCB = Melnotro.Pcb.DataModel.RTtypes;
 using System;
 using System.Linq;
-using BaseImplementation_intf = Melnotro.Pcb.DataModel.BaseImplementation_intf;
-using Collections_intf = Melnotro.Pcb.DataModel.Collections_intf;
-using CustomEvents_intf = Melnotro.Pcb.DataModel.CustomEvents_intf;
-using PCBDataModel_Interfaces_Object_Graphical = Melnotro.PCBDataModel.Interfaces.Object.Graphical;
-using PCBDataModel_Interfaces_Primitive = Melnotro.PCBDataModel.Interfaces.Primitive;
-using PCBDataModel_Interfaces_Shape = Melnotro.PCBDataModel.Interfaces.Shape;
-using PCBDataModel_Utils = Melnotro.PCBDataModel.Utils;
+using PCBDataModel_Interfaces_Primitive = PCBDataModel.Interfaces.Primitive;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {

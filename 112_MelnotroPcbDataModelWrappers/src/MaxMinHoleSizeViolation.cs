@@ -6,15 +6,9 @@ using DXP_DataStructures;
 using Melnotro.Pcb.Datamodel.Interfaces.Common;
 
 
-using Melnotro.Pcb.Datamodel.Interfaces.GroupItem;
-using Melnotro.Pcb.Datamodel.Interfaces.Violation;
-using BaseImplementation_intf = Melnotro.Pcb.Datamodel.Interfaces.BaseImplementation_intf;
-using MaxMinHoleSizeViolation_intf = Melnotro.Pcb.Datamodel.Interfaces.MaxMinHoleSizeViolation_intf;
 
 
 using System.Runtime.InteropServices.CustomMarshalers;
-using static System.Runtime.InteropServices.CustomMarshalers.CustomMarshaler_of_Boolean_to_VARIANT_BOOL;
-using static System.Runtime.InteropServices.CustomMarshalers.CustomMarshaler_of_ULONG_to_UINT32;
 
 
 namespace Melnotro.Pcb.DataModel.Wrappers

@@ -1,5 +1,4 @@
-using Melnotro.PCBDataModel.Interfaces.Primitive;
-using Melnotro.Pcb.DataModel.Net.Wrapper_helper;
+using PCBDataModel.Interfaces.Primitive;
 using StdTypesEnumerable_intf;
 using System;
 using BaseImplementation_intf;
@@ -37,7 +36,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// Same as the default constructor, but the native object is initialised from an existing
         /// data-model primitive.
         /// </summary>
-        public MaxMinWidthConstraint(Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
+        public MaxMinWidthConstraint(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
         {
             InvokeCreateImplementation();
             this.Implementation.InitAfterCreation(aDMPrimitive);
@@ -160,7 +159,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// </summary>
         private LayerToCoordWrapper GetProperty_FavoredWidths()
         {
-            return Wrapper_helper.BaseWrapper.GetManagedWrapper<LayerToCoordWrapper>(Implementation.GetProperty_FavoredWidths());
+            return BaseWrapper.GetManagedWrapper<LayerToCoordWrapper>(Implementation.GetProperty_FavoredWidths());
         }
 
         private int GetProperty_MaxWidthAtSubStack(TV7_LayerWrapper l, string lSID)
@@ -266,7 +265,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 
         public LayerStack GetSubStackById(string aSubstackId)
         {
-            return Wrapper_helper.BaseWrapper.GetManagedWrapper<LayerStack>(Implementation.GetSubStackById(aSubstackId));
+            return BaseWrapper.GetManagedWrapper<LayerStack>(Implementation.GetSubStackById(aSubstackId));
         }
 
         public bool ContainsSubstack(string aSubstackId)
@@ -324,12 +323,12 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 
         public ImpedanceProfile GetImpedanceProfile()
         {
-            return Wrapper_helper.BaseWrapper.GetManagedWrapper<ImpedanceProfile>(Implementation.GetImpedanceProfile());
+            return BaseWrapper.GetManagedWrapper<ImpedanceProfile>(Implementation.GetImpedanceProfile());
         }
 
         public ImpedanceProfile FindImpedanceProfileForRule(double aImpedance)
         {
-            return Wrapper_helper.BaseWrapper.GetManagedWrapper<ImpedanceProfile>(Implementation.FindImpedanceProfileForRule(aImpedance));
+            return BaseWrapper.GetManagedWrapper<ImpedanceProfile>(Implementation.FindImpedanceProfileForRule(aImpedance));
         }
 
         public bool IsValid()

@@ -1,21 +1,8 @@
 using System;
 
-using Melnotro.PCBDataModel.Interfaces;
-using Melnotro.PCBDataModel.Interfaces.Common;
-using Melnotro.PCBDataModel.Interfaces.Defines;
-using Melnotro.PCBDataModel.Interfaces.DBA;
-using Melnotro.PCBDataModel.Interfaces.Primitives;
-using Melnotro.PCBDataModel.Interfaces.PrimitiveDefines;
-using Melnotro.Types.PCB;
-using Melnotro.Types.Primitives;
-using Melnotro.DatabaseUtilities.Common.Defines;
-using Melnotro.DatabaseUtilities.Common.Interfaces;
-using Melnotro.Types;
-using Melnotro.Types.CoreTypes;
+using PCBDataModel.Interfaces;
 
-using Melnotro.PCBDataModel.Interfaces.File;
 
-using RT_PCB = Melnotro.Pcb.DataModel.Implementation.PCBTypes.RT.Types;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {

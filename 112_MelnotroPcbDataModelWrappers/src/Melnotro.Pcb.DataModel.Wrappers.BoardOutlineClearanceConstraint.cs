@@ -1,11 +1,7 @@
 using System;
-using Melnotro.Pcb.DataModel.Primitive.Interop;
-using Melnotro.Pcb.DataModel.RuleConstraintUnion.Interop;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {
-    using RT_PCB = Melnotro.Pcb.DataModel.ROOT_TYPES.Interop;
-    using PCBDataModel = PCBDataModel.Interfaces;
 
     public
     class BoardOutlineClearanceConstraint : ClearanceConstraint
@@ -23,7 +19,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         }
 
         // Creates object corresponding DataModel primitive unmanaged pointer
-        public BoardOutlineClearanceConstraint(PCBDataModel.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
+        public BoardOutlineClearanceConstraint(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
         {
             // Creates the implementation first so that the following call has an object to attach
             // to the given primitive.
@@ -52,7 +48,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         {
             // IntPtr.Zero asks the factory for a new native object rather than wrapping an
             // existing pointer.
-            implementation = DataModel.Net.Wrappers.NativeImplementationFactory.Instance.CreateBoardOutlineClearanceConstraintImplementation(IntPtr.Zero);
+            implementation = NativeImplementationFactory.Instance.CreateBoardOutlineClearanceConstraintImplementation(IntPtr.Zero);
             // Registers this wrapper with the native object so that later GetManagedWrapper calls
             // map the native object back to this instance.
             implementation.SetManagedWrapper(this);

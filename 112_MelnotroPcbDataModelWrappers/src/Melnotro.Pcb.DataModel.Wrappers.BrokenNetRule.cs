@@ -1,11 +1,7 @@
 using System;
-using Melnotro.Pcb.DataModel.Primitive.Interop;
-using Melnotro.Pcb.DataModel.RuleConstraintUnion.Interop;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {
-    using RT_PCB = Melnotro.Pcb.DataModel.ROOT_TYPES.Interop;
-    using PCBDataModel = PCBDataModel.Interfaces;
 
     public
     class BrokenNetRule : Rule
@@ -21,7 +17,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         }
 
         // Creates object corresponding DataModel primitive unmanaged pointer
-        public BrokenNetRule(PCBDataModel.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
+        public BrokenNetRule(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
         {
             // The implementation has to exist before it can be attached to the given data-model
             // primitive.
@@ -66,7 +62,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         {
             // Passing IntPtr.Zero creates a new native object; SetManagedWrapper then lets native
             // callbacks find this wrapper.
-            implementation = DataModel.Net.Wrappers.NativeImplementationFactory.Instance.CreateBrokenNetRuleImplementation(IntPtr.Zero);
+            implementation = NativeImplementationFactory.Instance.CreateBrokenNetRuleImplementation(IntPtr.Zero);
             implementation.SetManagedWrapper(this);
             return implementation;
         }

@@ -1,10 +1,7 @@
 using System;
-using Melnotro.Pcb.DataModel.RuleConstraintUnion.Interop;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {
-    using RT_PCB = Melnotro.Pcb.DataModel.ROOT_TYPES.Interop;
-    using PCBDataModel = PCBDataModel.Interfaces;
 
     public
     class ClearanceConstraint : Rule
@@ -20,7 +17,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         }
 
         // Creates object corresponding DataModel primitive unmanaged pointer
-        public ClearanceConstraint(PCBDataModel.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
+        public ClearanceConstraint(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
         {
             InvokeCreateImplementation();
 
@@ -75,7 +72,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         {
             // The factory is given IntPtr.Zero, which creates a new native object; each subclass
             // overrides this method with its own factory call.
-            implementation = DataModel.Net.Wrappers.NativeImplementationFactory.Instance.CreateClearanceConstraintImplementation(IntPtr.Zero);
+            implementation = NativeImplementationFactory.Instance.CreateClearanceConstraintImplementation(IntPtr.Zero);
             implementation.SetManagedWrapper(this);
             return implementation;
         }

@@ -1,10 +1,7 @@
 using System;
-using Melnotro.Pcb.DataModel.RuleConstraintUnion.Interop;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {
-    using RT_PCB = Melnotro.Pcb.DataModel.ROOT_TYPES.Interop;
-    using PCBDataModel = PCBDataModel.Interfaces;
 
     public
     class ClearanceGapByLayerConstraint : ClearanceConstraint
@@ -21,7 +18,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         }
 
         // Creates object corresponding DataModel primitive unmanaged pointer
-        public ClearanceGapByLayerConstraint(PCBDataModel.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
+        public ClearanceGapByLayerConstraint(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
         {
             InvokeCreateImplementation();
 
@@ -65,7 +62,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 
         protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
         {
-            implementation = DataModel.Net.Wrappers.NativeImplementationFactory.Instance.CreateClearanceGapByLayerConstraintImplementation(IntPtr.Zero);
+            implementation = NativeImplementationFactory.Instance.CreateClearanceGapByLayerConstraintImplementation(IntPtr.Zero);
             implementation.SetManagedWrapper(this);
             return implementation;
         }

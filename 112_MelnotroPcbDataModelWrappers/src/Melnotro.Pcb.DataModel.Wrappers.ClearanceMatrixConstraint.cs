@@ -1,10 +1,7 @@
 using System;
-using Melnotro.Pcb.DataModel.RuleConstraintUnion.Interop;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {
-    using RT_PCB = Melnotro.Pcb.DataModel.ROOT_TYPES.Interop;
-    using PCBDataModel = PCBDataModel.Interfaces;
 
     public
     class ClearanceMatrixConstraint : ClearanceGapByLayerConstraint
@@ -20,7 +17,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         }
 
         // Creates object corresponding DataModel primitive unmanaged pointer
-        public ClearanceMatrixConstraint(PCBDataModel.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
+        public ClearanceMatrixConstraint(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
         {
             InvokeCreateImplementation();
 
@@ -61,7 +58,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 
         protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
         {
-            implementation = DataModel.Net.Wrappers.NativeImplementationFactory.Instance.CreateClearanceMatrixConstraintImplementation(IntPtr.Zero);
+            implementation = NativeImplementationFactory.Instance.CreateClearanceMatrixConstraintImplementation(IntPtr.Zero);
             implementation.SetManagedWrapper(this);
             return implementation;
         }

@@ -1,10 +1,7 @@
 using System;
-using Melnotro.Pcb.DataModel.RuleConstraintUnion.Interop;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {
-    using RT_PCB = Melnotro.Pcb.DataModel.ROOT_TYPES.Interop;
-    using PCBDataModel = PCBDataModel.Interfaces;
 
     public
     class ComponentClearanceConstraint : Rule
@@ -19,7 +16,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         }
 
         // Creates object corresponding DataModel primitive unmanaged pointer
-        public ComponentClearanceConstraint(PCBDataModel.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
+        public ComponentClearanceConstraint(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
         {
             InvokeCreateImplementation();
 
@@ -104,7 +101,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 
         protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
         {
-            implementation = DataModel.Net.Wrappers.NativeImplementationFactory.Instance.CreateComponentClearanceConstraintImplementation(IntPtr.Zero);
+            implementation = NativeImplementationFactory.Instance.CreateComponentClearanceConstraintImplementation(IntPtr.Zero);
             implementation.SetManagedWrapper(this);
             return implementation;
         }

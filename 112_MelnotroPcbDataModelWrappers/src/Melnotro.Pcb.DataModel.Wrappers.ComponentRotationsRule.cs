@@ -1,10 +1,7 @@
 using System;
-using Melnotro.Pcb.DataModel.RuleConstraintUnion.Interop;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {
-    using RT_PCB = Melnotro.Pcb.DataModel.ROOT_TYPES.Interop;
-    using PCBDataModel = PCBDataModel.Interfaces;
 
     public
     class ComponentRotationsRule : Rule
@@ -18,7 +15,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         }
 
         // Creates object corresponding DataModel primitive unmanaged pointer
-        public ComponentRotationsRule(PCBDataModel.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
+        public ComponentRotationsRule(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
         {
             InvokeCreateImplementation();
 
@@ -49,7 +46,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 
         protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
         {
-            implementation = DataModel.Net.Wrappers.NativeImplementationFactory.Instance.CreateComponentRotationsRuleImplementation(IntPtr.Zero);
+            implementation = NativeImplementationFactory.Instance.CreateComponentRotationsRuleImplementation(IntPtr.Zero);
             implementation.SetManagedWrapper(this);
             return implementation;
         }

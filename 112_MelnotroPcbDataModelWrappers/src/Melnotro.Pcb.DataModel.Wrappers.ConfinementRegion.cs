@@ -1,10 +1,7 @@
 using System;
-using Melnotro.Pcb.DataModel.Primitive.Interop;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {
-    using RT_PCB = Melnotro.Pcb.DataModel.ROOT_TYPES.Interop;
-    using PCBDataModel = PCBDataModel.Interfaces;
 
     public
     class ConfinementRegion : BaseWrapper
@@ -72,7 +69,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 
         protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
         {
-            implementation = DataModel.Net.Wrappers.NativeImplementationFactory.Instance.CreateConfinementRegionImplementation(IntPtr.Zero);
+            implementation = NativeImplementationFactory.Instance.CreateConfinementRegionImplementation(IntPtr.Zero);
             implementation.SetManagedWrapper(this);
             return implementation;
         }

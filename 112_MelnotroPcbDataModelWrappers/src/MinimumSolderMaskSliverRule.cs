@@ -8,8 +8,7 @@ using RuleAPI;
 using IRef;
 using CoreLibraryWrapper;
 using CoreWrapper;
-using Melnotro.PCBDataModel.Interfaces.Primitive;
-using Melnotro.Pcb.DataModel.Net.Wrapper_helper;
+using PCBDataModel.Interfaces.Primitive;
 using StdTypesEnumerable_intf;
 using Design3;
 using Cursor3;
@@ -37,7 +36,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             this.Implementation.InitAfterCreation();
         }
 
-        public MinimumSolderMaskSliverRule(Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
+        public MinimumSolderMaskSliverRule(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
         {
             InvokeCreateImplementation();
             this.Implementation.InitAfterCreation(aDMPrimitive);

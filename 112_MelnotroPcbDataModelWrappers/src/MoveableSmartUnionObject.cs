@@ -1,8 +1,5 @@
 using System;
-using Melnotro.PCB.CommonInterfaces.Primitive;
-using Melnotro.PCBDataModel.Interfaces.Primitive;
-using Melnotro.Pcb.DataModel.Implementations.Interfaces.Factories;
-using BaseImplementation_intf = Melnotro.Pcb.DataModel.Implementations.Interfaces.BaseImplementation_intf;
+using PCBDataModel.Interfaces.Primitive;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {
@@ -46,9 +43,9 @@ public class MoveableSmartUnionObject : SmartUnionObject
         return implementation;
     }
 
-    internal Implementations.Interfaces.SmartUnionObject_intf.IMoveableSmartUnionObjectImplementation Implementation
+    internal SmartUnionObject_intf.IMoveableSmartUnionObjectImplementation Implementation
     {
-        get { return (Implementations.Interfaces.SmartUnionObject_intf.IMoveableSmartUnionObjectImplementation)implementation; }
+        get { return (SmartUnionObject_intf.IMoveableSmartUnionObjectImplementation)implementation; }
     }
 } // class MoveableSmartUnionObject
 

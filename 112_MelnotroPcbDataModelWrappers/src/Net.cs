@@ -296,11 +296,11 @@ public class Net : Group {
         Implementation.SetProperty_TargetLength(aValue);
     }
 
-    private RT_ClientServerInterface.TLiveHighlightMode GetState_LiveHighlightMode() { 
+    private rt_basic.TLiveHighlightMode GetState_LiveHighlightMode() { 
         return Implementation.GetState_LiveHighlightMode();
     }
 
-    private void SetState_LiveHighlightMode(RT_ClientServerInterface.TLiveHighlightMode value) { 
+    private void SetState_LiveHighlightMode(rt_basic.TLiveHighlightMode value) { 
         Implementation.SetState_LiveHighlightMode(value);
     }
 
@@ -745,7 +745,7 @@ public class Net : Group {
     /// <summary>
     /// Gets and sets the LiveHighlightMode for this net (based on it's color).
     /// </summary>
-    public RT_ClientServerInterface.TLiveHighlightMode LiveHighlightMode { 
+    public rt_basic.TLiveHighlightMode LiveHighlightMode { 
         get { return GetState_LiveHighlightMode(); }
         set { SetState_LiveHighlightMode(value); }
     }

@@ -20,7 +20,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             this.Implementation.InitAfterCreation();
         }
 
-        public NetsToIgnoreRule(Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
+        public NetsToIgnoreRule(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
         {
             this.InvokeCreateImplementation();
             this.Implementation.InitAfterCreation(aDMPrimitive);
@@ -38,18 +38,18 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return new Melnotro.Pcb.DataModel.Wrappers.NetsToIgnoreRule(false, false);
         }
 
-        protected override Melnotro.Pcb.DataModel.Wrappers.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+        protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
         {
             // A zero handle asks the factory for a new native rule, which is then tied back to
             // this wrapper.
-            this.implementation = Melnotro.Pcb.DataModel.Wrappers.NativeImplementationFactory.Instance.CreateNetsToIgnoreRuleImplementation(System.IntPtr.Zero);
+            this.implementation = Melnotro.Pcb.DataModel.NativeImplementationFactory.Instance.CreateNetsToIgnoreRuleImplementation(System.IntPtr.Zero);
             implementation.SetManagedWrapper(this);
             return this.implementation;
         }
 
-        internal Melnotro.Pcb.DataModel.Wrappers.Rule_NetsToIgnore_intf.INetsToIgnoreRuleImplementation Implementation
+        internal Rule_NetsToIgnore_intf.INetsToIgnoreRuleImplementation Implementation
         {
-            get { return (Melnotro.Pcb.DataModel.Wrappers.Rule_NetsToIgnore_intf.INetsToIgnoreRuleImplementation)(this.implementation); }
+            get { return (Rule_NetsToIgnore_intf.INetsToIgnoreRuleImplementation)(this.implementation); }
         }
     }
 }

@@ -2,31 +2,22 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 
 using Melnotro.Dxp.Interfaces;
-using Melnotro.Pcb.DataModel.Common;
-using Melnotro.Pcb.DataModel.Interfaces;
-using Melnotro.Pcb.DataModel.Interfaces.PcbLib;
 using pcb.datamodel;
 using PCBDataLib.PCB_Common.API;
 
 using Melnotro.Edp.Classes;
-using Melnotro.Edp.Interfaces.SimpleTypes;
-using Melnotro.PCBDataModel.Implementations;
-using Melnotro.PCBDataModel.ImplementationInterfaces;
-using Melnotro.PCBDataModel.Interfaces;
-using Melnotro.PCBDataModel.Interfaces.Primitive;
+using PCBDataModel.Interfaces;
+using PCBDataModel.Interfaces.Primitive;
 using ConnectivityModel;
 using Datalib1;
 using Datalib1_intf;
 using Datalib1_intf.Melnotro.PcbDatalib;
 using Datalib2;
 using Datalib2_intf;
-using Melnotro.Pcb.DataModel.Net.Wrappers;
-using Melnotro.Pcb.DataModel.Net.Interfaces;
 using Melnotro.Pcb.DataModel.Net.Common;
 
 using MelnotroComponent;
 using MelnotroComponent_intf;
-using Melnotro.PCBDataModel.Tasks;
 
 using EDBTools;
 using Rule_BGA_modifiedSpanRowColumn_intf;

@@ -6,13 +6,10 @@ using PCBGeometry;
 using AD_utils.Utils;
 using Melnotro.Edp.Interfaces;
 
-using Rt_SDKTree = Melnotro.Edp.Interfaces.Rt_SDKTree;
-using AD_EDMSViolatoinKind = Melnotro.Edp.Interfaces.Rt_ComponentValidation.TFileLessViolationKinds;
+using AD_EDMSViolatoinKind = Rt_ComponentValidation.TFileLessViolationKinds;
 
 using AD_Contrl;
 
-using Melnotro.Edp.Interfaces.Common;
-using Melnotro.Edp.Interfaces.Design_Project;
 using Melnotro.Edp.Classes;
 using System.Diagnostics.CodeAnalysis;
 
@@ -62,7 +59,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 		private LibComponent GetProperty_CurrentComponent()
 		{
 			// Maps the native current component back to its managed LibComponent wrapper.
-			return Melnotro.Api.Objects.BaseWrapper.GetManagedWrapper<Melnotro.Pcb.DataModel.Wrappers.LibComponent>(Implementation.GetProperty_CurrentComponent());
+			return Melnotro.Pcb.DataModel.Wrappers.BaseWrapper.GetManagedWrapper<Melnotro.Pcb.DataModel.Wrappers.LibComponent>(Implementation.GetProperty_CurrentComponent());
 		}
 
 		/// <summary>
@@ -93,22 +90,22 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 			return Implementation.GetProperty_IsSingleComponentMode();
 		}
 
-		private Melnotro.Edp.Interfaces.Rt_PcbCommon.IMechanicalLayerKindMap GetProperty_LayerKindMap()
+		private RT_PCB.IMechanicalLayerKindMap GetProperty_LayerKindMap()
 		{
 			return Implementation.GetProperty_LayerKindMap();
 		}
 
-		private void SetProperty_LayerKindMap(Melnotro.Edp.Interfaces.Rt_PcbCommon.IMechanicalLayerKindMap aValue)
+		private void SetProperty_LayerKindMap(RT_PCB.IMechanicalLayerKindMap aValue)
 		{
 			Implementation.SetProperty_LayerKindMap(aValue);
 		}
 
-		private Melnotro.Edp.Interfaces.Rt_PcbCommon.ILayersMap GetProperty_LayersMap()
+		private RT_PCB.ILayersMap GetProperty_LayersMap()
 		{
 			return Implementation.GetProperty_LayersMap();
 		}
 
-		private void SetProperty_LayersMap(Melnotro.Edp.Interfaces.Rt_PcbCommon.ILayersMap aValue)
+		private void SetProperty_LayersMap(RT_PCB.ILayersMap aValue)
 		{
 			Implementation.SetProperty_LayersMap(aValue);
 		}
@@ -130,7 +127,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 
 		private Board GetProperty_Board()
 		{
-			return Melnotro.Api.Objects.BaseWrapper.GetManagedWrapper<Melnotro.Pcb.DataModel.Wrappers.Board>(Implementation.GetProperty_Board());
+			return Melnotro.Pcb.DataModel.Wrappers.BaseWrapper.GetManagedWrapper<Melnotro.Pcb.DataModel.Wrappers.Board>(Implementation.GetProperty_Board());
 		}
 
 		private void SetProperty_Board(Board value)
@@ -143,7 +140,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 		/// </summary>
 		private Container GetProperty_ComponentList()
 		{
-			return Melnotro.Api.Objects.BaseWrapper.GetManagedWrapper<Melnotro.Pcb.DataModel.Wrappers.Container>(Implementation.GetProperty_ComponentList());
+			return Melnotro.Pcb.DataModel.Wrappers.BaseWrapper.GetManagedWrapper<Melnotro.Pcb.DataModel.Wrappers.Container>(Implementation.GetProperty_ComponentList());
 		}
 
 		private void SetProperty_ComponentList(Container value)
@@ -387,7 +384,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 		///     <para>Gets the layers in a mechanical layer pair and their &lt;a href=&quot;?topic=API_LayerKindMap&quot;&gt;layer mapping&lt;/a&gt;.</para>
 		/// </summary>
 		/// <value>Gets the layers in a mechanical layer pair and their &lt;a href=&quot;?topic=API_LayerKindMap&quot;&gt;layer mapping&lt;/a&gt;.</value>
-		public Melnotro.Edp.Interfaces.Rt_PcbCommon.IMechanicalLayerKindMap LayerKindMap
+		public RT_PCB.IMechanicalLayerKindMap LayerKindMap
 		{ 
 			get { return GetProperty_LayerKindMap(); }
 			set { SetProperty_LayerKindMap(value); }
@@ -396,7 +393,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 		///     <para>Gets the set of layers on which the primitives in this component exist.</para>
 		/// </summary>
 		/// <value>Gets the set of layers on which the primitives in this component exist.</value>
-		public Melnotro.Edp.Interfaces.Rt_PcbCommon.ILayersMap LayersMap
+		public RT_PCB.ILayersMap LayersMap
 		{ 
 			get { return GetProperty_LayersMap(); }
 			set { SetProperty_LayersMap(value); }
@@ -437,7 +434,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 		{
 			// Returns the managed wrapper for the new native component; the native call decides
 			// whether it is registered in ComponentList.
-			return Melnotro.Api.Objects.BaseWrapper.GetManagedWrapper<Melnotro.Pcb.DataModel.Wrappers.LibComponent>(Implementation.CreateNewComponent());
+			return Melnotro.Pcb.DataModel.Wrappers.BaseWrapper.GetManagedWrapper<Melnotro.Pcb.DataModel.Wrappers.LibComponent>(Implementation.CreateNewComponent());
 		}
 
 		public void RemoveComponent(LibComponent aComponent)
@@ -449,7 +446,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 		{
 			// Lookup is done natively; the result is whatever the native lookup returns wrapped,
 			// or null if GetManagedWrapper yields null for a null handle.
-			return Melnotro.Api.Objects.BaseWrapper.GetManagedWrapper<Melnotro.Pcb.DataModel.Wrappers.LibComponent>(Implementation.GetComponentByName(compName));
+			return Melnotro.Pcb.DataModel.Wrappers.BaseWrapper.GetManagedWrapper<Melnotro.Pcb.DataModel.Wrappers.LibComponent>(Implementation.GetComponentByName(compName));
 		}
 
 		public bool SetBoardToComponentByName(string aCompName)
@@ -491,7 +488,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 
 		public LibComponent AddComponent(string name)
 		{
-			return Melnotro.Api.Objects.BaseWrapper.GetManagedWrapper<Melnotro.Pcb.DataModel.Wrappers.LibComponent>(Implementation.AddComponent(name));
+			return Melnotro.Pcb.DataModel.Wrappers.BaseWrapper.GetManagedWrapper<Melnotro.Pcb.DataModel.Wrappers.LibComponent>(Implementation.AddComponent(name));
 		}
 
 		/// <summary>
@@ -501,7 +498,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 		/// </summary>
 		public LibComponent SetState_CreateNewComponent()
 		{
-			return Melnotro.Api.Objects.BaseWrapper.GetManagedWrapper<Melnotro.Pcb.DataModel.Wrappers.LibComponent>(Implementation.SetState_CreateNewComponent());
+			return Melnotro.Pcb.DataModel.Wrappers.BaseWrapper.GetManagedWrapper<Melnotro.Pcb.DataModel.Wrappers.LibComponent>(Implementation.SetState_CreateNewComponent());
 		}
 
 		public void SetState_RemoveComponent(LibComponent component)
@@ -511,7 +508,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 
 		public LibComponent GetState_ComponentByName(string compName)
 		{
-			return Melnotro.Api.Objects.BaseWrapper.GetManagedWrapper<Melnotro.Pcb.DataModel.Wrappers.LibComponent>(Implementation.GetState_ComponentByName(compName));
+			return Melnotro.Pcb.DataModel.Wrappers.BaseWrapper.GetManagedWrapper<Melnotro.Pcb.DataModel.Wrappers.LibComponent>(Implementation.GetState_ComponentByName(compName));
 		}
 
 		public bool SetState_BoardToComponent(LibComponent libComponent)
@@ -524,12 +521,12 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 			return Implementation.SetState_BoardToComponentByName(compName);
 		}
 
-		public void Import_FromParameters(Melnotro.Edp.Interfaces.Rt_ParameterList.IParameterList parameters)
+		public void Import_FromParameters(RT_ParameterList.IParameterList parameters)
 		{
 			Implementation.Import_FromParameters(parameters);
 		}
 
-		public void Export_ToParameters(Melnotro.Edp.Interfaces.Rt_ParameterList.IParameterList parameters)
+		public void Export_ToParameters(RT_ParameterList.IParameterList parameters)
 		{
 			Implementation.Export_ToParameters(parameters);
 		}
@@ -538,22 +535,22 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 		/// The Version3 pair is a separate native format path from Import_FromParameters and
 		/// Export_ToParameters; only the export reports success.
 		/// </summary>
-		public void Import_FromParameters_Version3(Melnotro.Edp.Interfaces.Rt_ParameterList.IParameterList parameters)
+		public void Import_FromParameters_Version3(RT_ParameterList.IParameterList parameters)
 		{
 			Implementation.Import_FromParameters_Version3(parameters);
 		}
 
-		public bool Export_ToParameters_Version3(Melnotro.Edp.Interfaces.Rt_ParameterList.IParameterList parameters)
+		public bool Export_ToParameters_Version3(RT_ParameterList.IParameterList parameters)
 		{
 			return Implementation.Export_ToParameters_Version3(parameters);
 		}
 
-		public void ImportVaultInformation_FromParameters(Melnotro.Edp.Interfaces.Rt_ParameterList.IParameterList parameters)
+		public void ImportVaultInformation_FromParameters(RT_ParameterList.IParameterList parameters)
 		{
 			Implementation.ImportVaultInformation_FromParameters(parameters);
 		}
 
-		public void ExportVaultInformation_ToParameters(Melnotro.Edp.Interfaces.Rt_ParameterList.IParameterList parameters)
+		public void ExportVaultInformation_ToParameters(RT_ParameterList.IParameterList parameters)
 		{
 			Implementation.ExportVaultInformation_ToParameters(parameters);
 		}
@@ -572,7 +569,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 		/// On failure the native side may fill errorMsg through the ref argument; the return value
 		/// gives success.
 		/// </summary>
-		public bool LinkDocumentToReleaseVault(Melnotro.Edp.Interfaces.Rt_ParameterList.IParameterList parameters, ref string errorMsg)
+		public bool LinkDocumentToReleaseVault(RT_ParameterList.IParameterList parameters, ref string errorMsg)
 		{
 			return Implementation.LinkDocumentToReleaseVault(parameters, ref errorMsg);
 		}
@@ -580,7 +577,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 		/// <summary>
 		/// Reports errors the same way through errorMsg.
 		/// </summary>
-		public bool ReleaseDocument(Melnotro.Edp.Interfaces.Rt_ParameterList.IParameterList parameters, ref string errorMsg)
+		public bool ReleaseDocument(RT_ParameterList.IParameterList parameters, ref string errorMsg)
 		{
 			return Implementation.ReleaseDocument(parameters, ref errorMsg);
 		}

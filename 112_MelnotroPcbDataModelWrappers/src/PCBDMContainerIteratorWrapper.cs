@@ -1,13 +1,9 @@
 using System;
 using System.Linq;
 
-using Melnotro.Pcb.DataModel.Interfaces;
-using Melnotro.Pcb.DataModel.Common;
-using Melnotro.Pcb.DataModel.Implementations;
 
-using SafeContainerWrapper_intf = Melnotro.PCBDMSupport.SafeContainerWrapper_intf;
+using SafeContainerWrapper_intf = PCBDMSupport.SafeContainerWrapper_intf;
 
-using RT_PCB = Melnotro.RemoteTypes.PCB;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {
@@ -61,7 +57,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return new PCBDMContainerIteratorWrapper(false, false);
         }
 
-        protected override Interfaces.BaseImplementation_intf.IBaseImplementation
+        protected override BaseImplementation_intf.IBaseImplementation
             CreateImplementation()
         {
             // The factory is given IntPtr.Zero, and the back-link to this wrapper is set before

@@ -1,13 +1,9 @@
 using System;
 using System.Linq;
 
-using Melnotro.Pcb.DataModel.Interfaces;
-using Melnotro.Pcb.DataModel.Common;
-using Melnotro.Pcb.DataModel.Implementations;
 
-using SafeContainerWrapper_intf = Melnotro.PCBDMSupport.SafeContainerWrapper_intf;
+using SafeContainerWrapper_intf = PCBDMSupport.SafeContainerWrapper_intf;
 
-using RT_PCB = Melnotro.RemoteTypes.PCB;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {
@@ -35,9 +31,9 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// </summary>
         public PCBDMSafeContainerWrapper(
             PCBDataModel.Interfaces.SafeContainer.IPCBDM_SafeContainer aDMContainer,
-            Common.ConstFunc<RT_PCB.IPCB_ClientDataHandler,
+            ConstFunc<RT_PCB.IPCB_ClientDataHandler,
                 PCBDataModel.Interfaces.ClientMapper.IPCBDM_ClientMapper> aCastToInterface,
-            Common.ConstFunc<PCBDataModel.Interfaces.ClientMapper.IPCBDM_ClientMapper,
+            ConstFunc<PCBDataModel.Interfaces.ClientMapper.IPCBDM_ClientMapper,
                 RT_PCB.IPCB_ClientDataHandler> aCastFromInterface) : base(false, false)
         {
             InvokeCreateImplementation();
@@ -97,10 +93,10 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// <summary>
         /// Each assignment wraps the delegate again; there is no getter to read it back.
         /// </summary>
-        private new void SetProperty_OnCompare(Common.ContainerSortCompare aValue)
+        private new void SetProperty_OnCompare(ContainerSortCompare aValue)
         {
             Implementation.SetProperty_OnCompare(
-                Common.ContainerSortCompareWrapper.Create(
+                ContainerSortCompareWrapper.Create(
                     aValue));
         }
 
@@ -110,7 +106,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
                 aValue);
         }
 
-        protected override Interfaces.BaseImplementation_intf.IBaseImplementation
+        protected override BaseImplementation_intf.IBaseImplementation
             CreateImplementation()
         {
             implementation = NativeImplementationFactory.Instance
@@ -210,7 +206,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// <summary>
         /// Write-only property. The comparer cannot be read back through this wrapper.
         /// </summary>
-        public new Common.ContainerSortCompare OnCompare
+        public new ContainerSortCompare OnCompare
         {
             set { SetProperty_OnCompare(value); }
         }

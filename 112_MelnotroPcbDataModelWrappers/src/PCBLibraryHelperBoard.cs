@@ -1,8 +1,5 @@
 using System.Linq;
-using Melnotro.Pcb.DataModel.Wrappers.Boardobj_intf;
-using Melnotro.Pcb.DataModel.Common;
-using PCBInterfaces = Melnotro.PCBDataModel.Interfaces;
-using Melnotro.DataModel.Net.Common;
+using Boardobj_intf;
 
 
 namespace Melnotro.Pcb.DataModel.Wrappers

@@ -1,8 +1,7 @@
 using System;
 using System.Runtime;
-using Melnotro.PCBDataModel.SheetObj_intf;
+using SheetObj_intf;
 using Melnotro.Pcb.DataModel.Net.Common;
-using Melnotro.Dxp.Base.Interfaces;
 using Melnotro.Edp.Interfaces;
 
 namespace Melnotro.Pcb.DataModel.Wrappers

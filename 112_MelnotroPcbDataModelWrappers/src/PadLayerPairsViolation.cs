@@ -6,18 +6,9 @@ using DXP_DataStructures;
 using Melnotro.Pcb.Datamodel.Interfaces.Common;
 
 
-using Melnotro.Pcb.Datamodel.Interfaces.GroupItem;
-using Melnotro.Pcb.Datamodel.Interfaces.Violation;
-using BaseImplementation_intf = Melnotro.Pcb.Datamodel.Interfaces.BaseImplementation_intf;
-using DynCoordRectArray_intf = Melnotro.Pcb.Datamodel.Interfaces.DynCoordRectArray_intf;
-using LayerPairsViolation_intf = Melnotro.Pcb.Datamodel.Interfaces.LayerPairsViolation_intf;
-using ViaLayerPairsViolation_intf = Melnotro.Pcb.Datamodel.Interfaces.ViaLayerPairsViolation_intf;
-using PadLayerPairsViolation_intf = Melnotro.Pcb.Datamodel.Interfaces.PadLayerPairsViolation_intf;
 
 
 using System.Runtime.InteropServices.CustomMarshalers;
-using static System.Runtime.InteropServices.CustomMarshalers.CustomMarshaler_of_Boolean_to_VARIANT_BOOL;
-using static System.Runtime.InteropServices.CustomMarshalers.CustomMarshaler_of_ULONG_to_UINT32;
 
 
 namespace Melnotro.Pcb.DataModel.Wrappers

@@ -23,7 +23,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// The overload takes an existing data-model primitive and initialises from it rather than
         /// from defaults.
         /// </summary>
-        public ParallelSegmentConstraint(Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
+        public ParallelSegmentConstraint(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
         {
             this.InvokeCreateImplementation();
             this.Implementation.InitAfterCreation(aDMPrimitive);
@@ -62,10 +62,10 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             this.Implementation.SetState_Limit(aValue);
         }
 
-        protected override Melnotro.Pcb.DataModel.Wrappers.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+        protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
         {
             // A zero handle means a fresh native object, linked back to this wrapper.
-            this.implementation = Melnotro.Pcb.DataModel.Wrappers.NativeImplementationFactory.Instance.CreateParallelSegmentConstraintImplementation(System.IntPtr.Zero);
+            this.implementation = Melnotro.Pcb.DataModel.NativeImplementationFactory.Instance.CreateParallelSegmentConstraintImplementation(System.IntPtr.Zero);
             implementation.SetManagedWrapper(this);
             return this.implementation;
         }
@@ -86,9 +86,9 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             set { SetState_Gap(value); }
         }
 
-        internal Melnotro.Pcb.DataModel.Wrappers.Rule_ParallelSegment_intf.IParallelSegmentConstraintImplementation Implementation
+        internal Rule_ParallelSegment_intf.IParallelSegmentConstraintImplementation Implementation
         {
-            get { return (Melnotro.Pcb.DataModel.Wrappers.Rule_ParallelSegment_intf.IParallelSegmentConstraintImplementation)(this.implementation); }
+            get { return (Rule_ParallelSegment_intf.IParallelSegmentConstraintImplementation)(this.implementation); }
         }
     }
 }

@@ -21,7 +21,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             this.Implementation.InitAfterCreation();
         }
 
-        public PasteMaskExpansionRule(Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
+        public PasteMaskExpansionRule(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
         {
             this.InvokeCreateImplementation();
             this.Implementation.InitAfterCreation(aDMPrimitive);
@@ -99,11 +99,11 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return this.Implementation.GetState_THPadUseTopPaste();
         }
 
-        protected override Melnotro.Pcb.DataModel.Wrappers.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+        protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
         {
             // A zero handle requests a new native rule, which is then pointed back at this
             // wrapper.
-            this.implementation = Melnotro.Pcb.DataModel.Wrappers.NativeImplementationFactory.Instance.CreatePasteMaskExpansionRuleImplementation(System.IntPtr.Zero);
+            this.implementation = Melnotro.Pcb.DataModel.NativeImplementationFactory.Instance.CreatePasteMaskExpansionRuleImplementation(System.IntPtr.Zero);
             implementation.SetManagedWrapper(this);
             return this.implementation;
         }
@@ -155,9 +155,9 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             set { SetState_THPadUseBottomPaste(value); }
         }
 
-        internal Melnotro.Pcb.DataModel.Wrappers.Rule_PasteMaskExpansion_intf.IPasteMaskExpansionRuleImplementation Implementation
+        internal Rule_PasteMaskExpansion_intf.IPasteMaskExpansionRuleImplementation Implementation
         {
-            get { return (Melnotro.Pcb.DataModel.Wrappers.Rule_PasteMaskExpansion_intf.IPasteMaskExpansionRuleImplementation)(this.implementation); }
+            get { return (Rule_PasteMaskExpansion_intf.IPasteMaskExpansionRuleImplementation)(this.implementation); }
         }
     }
 }

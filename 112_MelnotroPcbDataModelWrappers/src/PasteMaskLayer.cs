@@ -4,12 +4,8 @@ namespace Melnotro.Pcb.DataModel.Wrappers
     using global::System;
     using global::System.Runtime.InteropServices;
     using Melnotro.Edp.Classes;
-    using Interfaces = Melnotro.Edp.Interfaces;
     using PCBDataModel.Interfaces;
     using PCBDataModel.Interfaces.LayerObj;
-    using LayerObj_intf = Melnotro.Pcb.DataModel.Net.Interfaces.LayerObj;
-    using BaseImplementation_intf = Melnotro.Pcb.DataModel.Net.Interfaces.BaseImplementation;
-    using Melnotro.Pcb.DataModel.Net.Interfaces;
 
     /// <summary>
     /// Paste mask layer wrapper. It is a physical layer, unlike solder mask, which derives from

@@ -18,7 +18,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             this.Implementation.InitAfterCreation();
         }
 
-        public PermittedLayersRule(Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
+        public PermittedLayersRule(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
         {
             this.InvokeCreateImplementation();
             this.Implementation.InitAfterCreation(aDMPrimitive);
@@ -46,10 +46,10 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             this.Implementation.SetState_PermittedLayers(aValue);
         }
 
-        protected override Melnotro.Pcb.DataModel.Wrappers.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+        protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
         {
             // A zero handle means a new native rule, linked back to this wrapper.
-            this.implementation = Melnotro.Pcb.DataModel.Wrappers.NativeImplementationFactory.Instance.CreatePermittedLayersRuleImplementation(System.IntPtr.Zero);
+            this.implementation = Melnotro.Pcb.DataModel.NativeImplementationFactory.Instance.CreatePermittedLayersRuleImplementation(System.IntPtr.Zero);
             implementation.SetManagedWrapper(this);
             return this.implementation;
         }
@@ -64,9 +64,9 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             set { SetState_PermittedLayers(value); }
         }
 
-        internal Melnotro.Pcb.DataModel.Wrappers.Rule_PermittedLayers_intf.IPermittedLayersRuleImplementation Implementation
+        internal Rule_PermittedLayers_intf.IPermittedLayersRuleImplementation Implementation
         {
-            get { return (Melnotro.Pcb.DataModel.Wrappers.Rule_PermittedLayers_intf.IPermittedLayersRuleImplementation)(this.implementation); }
+            get { return (Rule_PermittedLayers_intf.IPermittedLayersRuleImplementation)(this.implementation); }
         }
     }
 }

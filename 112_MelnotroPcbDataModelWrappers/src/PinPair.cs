@@ -1,7 +1,6 @@
-using Melnotro.PCBDataModel.Interfaces;
-using Melnotro.PCBDataModel.Interfaces.ConnectivityGraph;
-using Melnotro.PCBDataModel.Interfaces.Group;
-using Melnotro.PCBDataModel.Interfaces.Primitive;
+using PCBDataModel.Interfaces;
+using PCBDataModel.Interfaces.Group;
+using PCBDataModel.Interfaces.Primitive;
 using System.Collections.Generic;
 
 namespace Melnotro.Pcb.DataModel.Wrappers

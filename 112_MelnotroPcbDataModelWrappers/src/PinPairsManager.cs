@@ -1,13 +1,3 @@
-using RT_PCB = Melnotro.Pcb.Common.RT_PCB;
-using RT_ParameterList = Melnotro.Pcb.Common.RT_ParameterList;
-using EP_Classes_Object = Melnotro.Edp.Classes.EP_Classes_Object;
-using EP_Interfaces_GUI = Melnotro.Edp.Interfaces.EP_Interfaces_GUI;
-using EP_Interfaces_Base = Melnotro.Edp.Interfaces.EP_Interfaces_Base;
-using DXP_Interfaces_GUI = Melnotro.Dxp.Interfaces.DXP_Interfaces_GUI;
-using DXP_Interfaces_Base = Melnotro.Dxp.Interfaces.DXP_Interfaces_Base;
-using BaseImplementation_intf = Melnotro.Pcb.DataModel.Native.BaseImplementation_intf;
-using PinPairsManager_intf = Melnotro.Pcb.DataModel.Native.PinPairsManager_intf;
-using DynChainLinkArray_intf = Melnotro.Pcb.DataModel.Native.DynChainLinkArray_intf;
 using System.Diagnostics.CodeAnalysis;
 using System;
 

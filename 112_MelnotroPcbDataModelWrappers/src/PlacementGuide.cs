@@ -1,15 +1,12 @@
 using System;
 
 using Melnotro;
-using Melnotro.WAPI;
 using Melnotro.Pcb.DataModel;
-using Melnotro.Pcb.DataModel.Interfaces;
 using Melnotro.Pcb.DataModel.Wrappers;
 
 using Basic;
 
-using Melnotro.Pcb.DataModel.Wrappers.GridsNGuides_intf;
-using Melnotro.Pcb.DataModel.Wrappers.Objecto_intf;
+using GridsNGuides_intf;
 namespace Melnotro.Pcb.DataModel.Wrappers
 {
 
@@ -114,7 +111,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
         {
             // IntPtr.Zero makes the native factory create a new guide object.
-            implementation = Melnotro.Pcb.DataModel.Wrappers.GridsNGuides_intf.NativeImplementationFactory.Instance.CreatePlacementGuideImplementation(System.IntPtr.Zero);
+            implementation = NativeImplementationFactory.Instance.CreatePlacementGuideImplementation(System.IntPtr.Zero);
             // Links the implementation back to this wrapper before InitAfterCreation.
             implementation.SetManagedWrapper(this);
             return implementation;
@@ -217,7 +214,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// <param name="Param.aX">type is gp:coord</param>
         /// <param name="Param.aY">type is gp:coord</param>
         /// <returns>returns primintf:TCoordPoint value from <see cref="TCoordPointWrapper"/> type</returns>
-        public virtual Melnotro.Pcb.DataModel.Wrappers.RT_PCB.TCoordPointWrapper SnapPoint(int aX, int aY)
+        public virtual RT_PCB.TCoordPointWrapper SnapPoint(int aX, int aY)
         {
             return Implementation.SnapPoint(aX, aY);
         }
@@ -248,7 +245,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// <!-- IPlacementGuideImplementation.Export_ToParameters -->
         /// <param name="Param.parameters">type is paramlist:IParameterList</param>
         /// <param name="Param.prefix">type is gp:WideString</param>
-        public virtual void Export_ToParameters(Melnotro.Pcb.DataModel.Wrappers.RT_ParameterList.IParameterList parameters, string prefix = "")
+        public virtual void Export_ToParameters(RT_ParameterList.IParameterList parameters, string prefix = "")
         {
             // An empty prefix is the default and is passed through unchanged.
             Implementation.Export_ToParameters(parameters, prefix);
@@ -260,7 +257,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// <param name="Param.parameters">type is paramlist:IParameterList</param>
         /// <param name="Param.prefix">type is gp:WideString</param>
         /// <returns>boolean value</returns>
-        public virtual bool Import_FromParameters(Melnotro.Pcb.DataModel.Wrappers.RT_ParameterList.IParameterList parameters, string prefix = "")
+        public virtual bool Import_FromParameters(RT_ParameterList.IParameterList parameters, string prefix = "")
         {
             // Uses the same prefix convention as Export_ToParameters; the return value reports
             // whether the import succeeded.

@@ -1,11 +1,7 @@
-using RT_PCB = Melnotro.PCBDataModel.Interfaces;
 using System;
 using System.Linq;
-using RT_Route = Melnotro.PCBDataModel.Interfaces;
-using xPCBTypes = Melnotro.PCBDataModel.Interfaces;
-using PCBTypes = Melnotro.PCBDataModel.Interfaces;
-using GridManager_intf = Melnotro.Custom.Pcb.DataModel.Interfaces.GridManager_intf;
-using GuideFanType = Melnotro.PCBDataModel.Interfaces.TGuideFanType;
+using RT_Route = PCBDataModel.Interfaces;
+using PCBTypes = PCBDataModel.Interfaces;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {
@@ -52,7 +48,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return new PlacementGuides_Iterator(false, false);
         }
 
-        protected override Melnotro.Custom.Pcb.DataModel.Interfaces.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+        protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
         {
             // A fresh native iterator is made per wrapper, so two wrappers keep separate
             // positions.

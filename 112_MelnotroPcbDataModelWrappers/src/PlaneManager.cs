@@ -1,6 +1,4 @@
-using Melnotro.PCBDataModel.Interfaces.Primitive;
-using Melnotro.PCBDataModel.Interfaces.Primitive.Board;
-using Melnotro.PCBDataModel.Interfaces.Primitive.Board.Designer;
+using PCBDataModel.Interfaces.Primitive;
 using BaseImplementation_intf;
 using PlaneManager_intf;
 using Datalib0_intf;

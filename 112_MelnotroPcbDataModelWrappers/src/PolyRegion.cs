@@ -2,18 +2,10 @@ using System;
 using System.Text.Json;
 using Melnotro.Dxp.Interfaces;
 using Melnotro.Edp.Classes;
-using Melnotro.Pcb.DataModel.Geomtry;
-using Melnotro.Pcb.DataModel.Implementations;
-using Melnotro.Pcb.DataModel.Implementations.Wrappers;
-using Melnotro.Pcb.DataModel.Tables;
-using Melnotro.Pcb.DataModel.Unmanaged;
-using Melnotro.Pcb.DataModel.Util;
 
 using Melnotro.Pcb.DataModel.Wrappers;
-using Melnotro.PCBDataModel.Interfaces.PolyRegion;
+using PCBDataModel.Interfaces.PolyRegion;
 
-using Melnotro.Melnotro_Pcb_DataModel_Processed;
-using Melnotro.PCB;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {

@@ -2,7 +2,7 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using Melnotro.Pcb.DataModel;
-using static Melnotro.Pcb.DataModel.Wrappers.PolygonConnectStyleParams;
+using PolygonConnectStyleParams;
 using Melnotro.Pcb.DataModel.Wrappers;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
@@ -21,7 +21,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             this.Implementation.InitAfterCreation();
         }
 
-        public PolygonConnectStyleRule(Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
+        public PolygonConnectStyleRule(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
         {
             this.InvokeCreateImplementation();
             this.Implementation.InitAfterCreation(aDMPrimitive);
@@ -44,12 +44,12 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return this.Implementation.GetState_EditPolygonConnectStyle();
         }
 
-        Melnotro.Pcb.DataModel.Wrappers.PolygonConnectStyleParams.TPolygonConnectParams GetState_PolygonConnectParams(RT_PCB.TPolygonConnectPrimitiveType aPrimitiveType)
+        PolygonConnectStyleParams.TPolygonConnectParams GetState_PolygonConnectParams(RT_PCB.TPolygonConnectPrimitiveType aPrimitiveType)
         {
             return this.Implementation.GetState_PolygonConnectParams(aPrimitiveType);
         }
 
-        void SetState_PolygonConnectParams(RT_PCB.TPolygonConnectPrimitiveType aPrimitiveType, Melnotro.Pcb.DataModel.Wrappers.PolygonConnectStyleParams.TPolygonConnectParams aValue)
+        void SetState_PolygonConnectParams(RT_PCB.TPolygonConnectPrimitiveType aPrimitiveType, PolygonConnectStyleParams.TPolygonConnectParams aValue)
         {
             this.Implementation.SetState_PolygonConnectParams(aPrimitiveType, aValue);
         }
@@ -59,10 +59,10 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             this.Implementation.SetState_EditPolygonConnectStyle(aValue);
         }
 
-        protected override Melnotro.Pcb.DataModel.Wrappers.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+        protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
         {
             // A zero handle requests a new native rule, which is then tied back to this wrapper.
-            this.implementation = Melnotro.Pcb.DataModel.Wrappers.NativeImplementationFactory.Instance.CreatePolygonConnectStyleRuleImplementation(System.IntPtr.Zero);
+            this.implementation = Melnotro.Pcb.DataModel.NativeImplementationFactory.Instance.CreatePolygonConnectStyleRuleImplementation(System.IntPtr.Zero);
             implementation.SetManagedWrapper(this);
             return this.implementation;
         }
@@ -145,7 +145,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// Implemented explicitly, so the indexer is reachable only through the
         /// _PolygonConnectParams interface, as PolygonConnectParams exposes it.
         /// </summary>
-        Melnotro.Pcb.DataModel.Wrappers.PolygonConnectStyleParams.TPolygonConnectParams PolygonConnectStyleRule._PolygonConnectParams.this[RT_PCB.TPolygonConnectPrimitiveType aPrimitiveType]
+        PolygonConnectStyleParams.TPolygonConnectParams PolygonConnectStyleRule._PolygonConnectParams.this[RT_PCB.TPolygonConnectPrimitiveType aPrimitiveType]
         {
             get { return GetState_PolygonConnectParams(aPrimitiveType); }
             set { SetState_PolygonConnectParams(aPrimitiveType, value); }
@@ -157,9 +157,9 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             set { SetState_EditPolygonConnectStyle(value); }
         }
 
-        internal Melnotro.Pcb.DataModel.Wrappers.Rule_PolygonConnectStyle_intf.IPolygonConnectStyleRuleImplementation Implementation
+        internal Rule_PolygonConnectStyle_intf.IPolygonConnectStyleRuleImplementation Implementation
         {
-            get { return (Melnotro.Pcb.DataModel.Wrappers.Rule_PolygonConnectStyle_intf.IPolygonConnectStyleRuleImplementation)(this.implementation); }
+            get { return (Rule_PolygonConnectStyle_intf.IPolygonConnectStyleRuleImplementation)(this.implementation); }
         }
 
         /// <summary>
@@ -167,7 +167,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// </summary>
         public interface _PolygonConnectParams
         {
-            Melnotro.Pcb.DataModel.Wrappers.PolygonConnectStyleParams.TPolygonConnectParams this[RT_PCB.TPolygonConnectPrimitiveType aPrimitiveType]{ get; set; }
+            PolygonConnectStyleParams.TPolygonConnectParams this[RT_PCB.TPolygonConnectPrimitiveType aPrimitiveType]{ get; set; }
         }
     }
 }

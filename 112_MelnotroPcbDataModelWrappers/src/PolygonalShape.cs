@@ -1,5 +1,5 @@
-using Melnotro.PCBDataModel.Interfaces.Group;
-using Melnotro.PCBDataModel.Interfaces.PolygonalShape;
+using PCBDataModel.Interfaces.Group;
+using PCBDataModel.Interfaces.PolygonalShape;
 using System;
 
 namespace Melnotro.Pcb.DataModel.Wrappers

@@ -2,14 +2,9 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 {
     using System;
     using System.Text.Json;
-    using Melnotro.BaseComponent.DataModel.Wrappers;
     using Melnotro.Dxp.Interfaces;
     using Melnotro.Edp.Classes;
-    using Melnotro.Pcb.DataModel.Tables;
-    using Melnotro.Pcb.DataModel.Unmanaged;
-    using Melnotro.Pcb.DataModel.Util;
     using Melnotro.Pcb.DataModel.Wrappers;
-    using Melnotro.PCB;
 
     /// <summary>
     /// Managed wrapper for a solder mask group; every call goes to the native positive mask

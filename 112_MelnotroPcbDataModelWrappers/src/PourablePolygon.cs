@@ -23,7 +23,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 	/// <summary>
 	///  Constructor method.
 	/// </summary>
-		public PourablePolygon( Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive )
+		public PourablePolygon( PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive )
 			: base(false, false)
 		{
 			InvokeCreateImplementation();
@@ -346,7 +346,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 		/// <summary>
 		/// Get implementation for property DMPourablePolygon
 		/// </summary>
-		private Melnotro.PCBDataModel.Interfaces.PourablePolygon.IPCBDM_PourablePolygon GetProperty_DMPourablePolygon()
+		private PCBDataModel.Interfaces.PourablePolygon.IPCBDM_PourablePolygon GetProperty_DMPourablePolygon()
 		{
 			return Implementation.GetProperty_DMPourablePolygon();
 		}
@@ -354,7 +354,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 		/// <summary>
 		/// Create implementation and return it.
 		/// </summary>
-		protected override Melnotro.Common.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+		protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
 		{
 		    BaseImplementation_intf.IBaseImplementation tmpBaseImpl;
 		    // Passing IntPtr.Zero asks the factory for a new native object rather than binding to
@@ -461,7 +461,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 		/// <summary>
 		/// Read-only; there is no setter for the data-model object on this wrapper.
 		/// </summary>
-		public Melnotro.PCBDataModel.Interfaces.PourablePolygon.IPCBDM_PourablePolygon DMPourablePolygon
+		public PCBDataModel.Interfaces.PourablePolygon.IPCBDM_PourablePolygon DMPourablePolygon
 		{
 			get
 			{
@@ -751,13 +751,13 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 		/// <summary>
 		/// Return type-casted implementation instance.
 		/// </summary>
-		internal Melnotro.Polyobj_intf.IPourablePolygonImplementation Implementation
+		internal Polyobj_intf.IPourablePolygonImplementation Implementation
 		{
 		    // The cast throws InvalidCastException if the stored implementation is not a pourable
 		    // polygon implementation, and returns null before one is created.
 		    get
 		    {
-				return (Melnotro.Polyobj_intf.IPourablePolygonImplementation)implementation;
+				return (Polyobj_intf.IPourablePolygonImplementation)implementation;
 		    }
 		}
 

@@ -19,7 +19,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             this.Implementation.InitAfterCreation();
         }
 
-        public PowerPlaneClearanceRule(Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
+        public PowerPlaneClearanceRule(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
         {
             this.InvokeCreateImplementation();
             this.Implementation.InitAfterCreation(aDMPrimitive);
@@ -47,10 +47,10 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             this.Implementation.SetState_Clearance(aValue);
         }
 
-        protected override Melnotro.Pcb.DataModel.Wrappers.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+        protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
         {
             // A zero handle means a fresh native rule, linked back to this wrapper.
-            this.implementation = Melnotro.Pcb.DataModel.Wrappers.NativeImplementationFactory.Instance.CreatePowerPlaneClearanceRuleImplementation(System.IntPtr.Zero);
+            this.implementation = Melnotro.Pcb.DataModel.NativeImplementationFactory.Instance.CreatePowerPlaneClearanceRuleImplementation(System.IntPtr.Zero);
             implementation.SetManagedWrapper(this);
             return this.implementation;
         }
@@ -65,9 +65,9 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             set { SetState_Clearance(value); }
         }
 
-        internal Melnotro.Pcb.DataModel.Wrappers.Rule_PowerPlaneClearance_intf.IPowerPlaneClearanceRuleImplementation Implementation
+        internal Rule_PowerPlaneClearance_intf.IPowerPlaneClearanceRuleImplementation Implementation
         {
-            get { return (Melnotro.Pcb.DataModel.Wrappers.Rule_PowerPlaneClearance_intf.IPowerPlaneClearanceRuleImplementation)(this.implementation); }
+            get { return (Rule_PowerPlaneClearance_intf.IPowerPlaneClearanceRuleImplementation)(this.implementation); }
         }
     }
 }

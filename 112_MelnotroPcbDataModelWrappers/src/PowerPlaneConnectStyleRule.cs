@@ -2,7 +2,7 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using Melnotro.Pcb.DataModel;
-using static Melnotro.Pcb.DataModel.Wrappers.PowerPlaneConnectStyleParams;
+using PowerPlaneConnectStyleParams;
 using Melnotro.Pcb.DataModel.Wrappers;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
@@ -20,7 +20,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             this.Implementation.InitAfterCreation();
         }
 
-        public PowerPlaneConnectStyleRule(Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
+        public PowerPlaneConnectStyleRule(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
         {
             this.InvokeCreateImplementation();
             this.Implementation.InitAfterCreation(aDMPrimitive);
@@ -38,21 +38,21 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return new Melnotro.Pcb.DataModel.Wrappers.PowerPlaneConnectStyleRule(false, false);
         }
 
-        Melnotro.Pcb.DataModel.Wrappers.PowerPlaneConnectStyleParams.TPlaneConnectParams GetState_PlaneConnectParams(RT_PCB.TPlaneConnectPrimitiveType aPrimitiveType)
+        PowerPlaneConnectStyleParams.TPlaneConnectParams GetState_PlaneConnectParams(RT_PCB.TPlaneConnectPrimitiveType aPrimitiveType)
         {
             return this.Implementation.GetState_PlaneConnectParams(aPrimitiveType);
         }
 
-        void SetState_PlaneConnectParams(RT_PCB.TPlaneConnectPrimitiveType aPrimitiveType, Melnotro.Pcb.DataModel.Wrappers.PowerPlaneConnectStyleParams.TPlaneConnectParams aValue)
+        void SetState_PlaneConnectParams(RT_PCB.TPlaneConnectPrimitiveType aPrimitiveType, PowerPlaneConnectStyleParams.TPlaneConnectParams aValue)
         {
             this.Implementation.SetState_PlaneConnectParams(aPrimitiveType, aValue);
         }
 
-        protected override Melnotro.Pcb.DataModel.Wrappers.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+        protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
         {
             // A zero handle requests a new native rule, which is then pointed back at this
             // wrapper.
-            this.implementation = Melnotro.Pcb.DataModel.Wrappers.NativeImplementationFactory.Instance.CreatePowerPlaneConnectStyleRuleImplementation(System.IntPtr.Zero);
+            this.implementation = Melnotro.Pcb.DataModel.NativeImplementationFactory.Instance.CreatePowerPlaneConnectStyleRuleImplementation(System.IntPtr.Zero);
             implementation.SetManagedWrapper(this);
             return this.implementation;
         }
@@ -117,20 +117,20 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// Implemented explicitly, so the indexer is reachable only through the _PlaneConnectParams
         /// interface.
         /// </summary>
-        Melnotro.Pcb.DataModel.Wrappers.PowerPlaneConnectStyleParams.TPlaneConnectParams PowerPlaneConnectStyleRule._PlaneConnectParams.this[RT_PCB.TPlaneConnectPrimitiveType aPrimitiveType]
+        PowerPlaneConnectStyleParams.TPlaneConnectParams PowerPlaneConnectStyleRule._PlaneConnectParams.this[RT_PCB.TPlaneConnectPrimitiveType aPrimitiveType]
         {
             get { return GetState_PlaneConnectParams(aPrimitiveType); }
             set { SetState_PlaneConnectParams(aPrimitiveType, value); }
         }
 
-        internal Melnotro.Pcb.DataModel.Wrappers.Rule_PowerPlaneConnectStyle_intf.IPowerPlaneConnectStyleRuleImplementation Implementation
+        internal Rule_PowerPlaneConnectStyle_intf.IPowerPlaneConnectStyleRuleImplementation Implementation
         {
-            get { return (Melnotro.Pcb.DataModel.Wrappers.Rule_PowerPlaneConnectStyle_intf.IPowerPlaneConnectStyleRuleImplementation)(this.implementation); }
+            get { return (Rule_PowerPlaneConnectStyle_intf.IPowerPlaneConnectStyleRuleImplementation)(this.implementation); }
         }
 
         public interface _PlaneConnectParams
         {
-            Melnotro.Pcb.DataModel.Wrappers.PowerPlaneConnectStyleParams.TPlaneConnectParams this[RT_PCB.TPlaneConnectPrimitiveType aPrimitiveType]{ get; set; }
+            PowerPlaneConnectStyleParams.TPlaneConnectParams this[RT_PCB.TPlaneConnectPrimitiveType aPrimitiveType]{ get; set; }
         }
     }
 }

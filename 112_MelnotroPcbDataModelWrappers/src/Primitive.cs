@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using static Melnotro.Pcb.DataModel.NativeImplementations.InteropHelpers;
 using BaseImplementation_intf;
 using NativeDataModel_Intf;
 using NativeDataModel;
@@ -38,7 +37,6 @@ using PCB_LayerKindMapping_intf;
 using PCB_TechnologyHandler_intf;
 using ISch_VariantHelpers_Intf;
 using NativeImplementations;
-using Melnotro.Pcb.DataModel.Root;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {
@@ -811,7 +809,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 			// The cast turns a null argument into a null implementation. A non-null Container
 			// whose implementation is not an IContainerImplementation throws InvalidCastException
 			// here, before any native call.
-			Implementation.SetOperState_Violations((Datalib0_intf.IContainerImplementation)aValue?.Implementation);
+			Implementation.SetOperState_Violations((AbstractContainer_intf.IContainerImplementation)aValue?.Implementation);
 		}
 
 		protected RT_PCB.IPCB_SharedUnion GetOperState_vSharedUnion()
@@ -1536,7 +1534,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 		/// </summary>
 		public bool GetTouchingTracksArcs(Container aTouchingPrims, bool aIsLastState = false, bool aTreatViasAsTracks = false)
 		{
-			return Implementation.GetTouchingTracksArcs((Datalib0_intf.IContainerImplementation)aTouchingPrims?.Implementation, aIsLastState, aTreatViasAsTracks);
+			return Implementation.GetTouchingTracksArcs((AbstractContainer_intf.IContainerImplementation)aTouchingPrims?.Implementation, aIsLastState, aTreatViasAsTracks);
 		}
 
 		/// <summary>
@@ -1544,7 +1542,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 		/// </summary>
 		public void GetTouchedPadVia(Container aNonNetPrimsToCheck, RT_PCB.TV7_LayerWrapper aLayer)
 		{
-			Implementation.GetTouchedPadVia((Datalib0_intf.IContainerImplementation)aNonNetPrimsToCheck?.Implementation, aLayer);
+			Implementation.GetTouchedPadVia((AbstractContainer_intf.IContainerImplementation)aNonNetPrimsToCheck?.Implementation, aLayer);
 		}
 
 		public void SetState_Board(Primitive aBoard)
@@ -2039,7 +2037,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 		/// </summary>
 		public void GatherConnectedNets(Container aNetList)
 		{
-			Implementation.GatherConnectedNets((Datalib0_intf.IContainerImplementation)aNetList?.Implementation);
+			Implementation.GatherConnectedNets((AbstractContainer_intf.IContainerImplementation)aNetList?.Implementation);
 		}
 
 		public void SwapAssemblyTestPoint()

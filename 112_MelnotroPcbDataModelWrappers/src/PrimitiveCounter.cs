@@ -2,16 +2,9 @@ using System;
 using System.Text.Json;
 using Melnotro.Dxp.Interfaces;
 using Melnotro.Edp.Classes;
-using Melnotro.Pcb.DataModel.Implementations;
-using Melnotro.Pcb.DataModel.Implementations.Wrappers;
-using Melnotro.Pcb.DataModel.Tables;
-using Melnotro.Pcb.DataModel.Unmanaged;
-using Melnotro.Pcb.DataModel.Util;
 using Melnotro.Pcb.DataModel.Wrappers;
-using Melnotro.PCB;
 
-using Melnotro.Melnotro_Pcb_DataModel_Processed;
-using static Melnotro.Pcb.DataModel.Wrappers.PrimitiveCounterDefs;
+using PrimitiveCounterDefs;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Melnotro.Pcb.DataModel.Wrappers.Common;
 
 namespace Melnotro.Pcb.DataModel.Wrappers;
@@ -8,9 +9,9 @@ namespace Melnotro.Pcb.DataModel.Wrappers;
 internal class PrimitiveImplementationEnumerable : EnumerableWrapperIoW<Primitive>
 {
 	#region Private
-	private readonly Datalib0_intf.IPrimitiveImplementationEnumerable enumerable;
+	private readonly PrimitiveImplementationEnumerable_intf.IPrimitiveImplementationEnumerable enumerable;
 
-	private PrimitiveImplementationEnumerable(Datalib0_intf.IPrimitiveImplementationEnumerable enumerable)
+	private PrimitiveImplementationEnumerable(PrimitiveImplementationEnumerable_intf.IPrimitiveImplementationEnumerable enumerable)
 	{
 		this.enumerable = enumerable;
 	}
@@ -21,7 +22,7 @@ internal class PrimitiveImplementationEnumerable : EnumerableWrapperIoW<Primitiv
 	/// <summary>
 	/// A null native enumerable gives null rather than an empty sequence.
 	/// </summary>
-	public static PrimitiveImplementationEnumerable Create(Datalib0_intf.IPrimitiveImplementationEnumerable enumerable)
+	public static PrimitiveImplementationEnumerable Create(PrimitiveImplementationEnumerable_intf.IPrimitiveImplementationEnumerable enumerable)
 	{
 		if(enumerable is null)
 		{

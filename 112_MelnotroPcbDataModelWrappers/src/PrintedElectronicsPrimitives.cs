@@ -1,5 +1,4 @@
-using Melnotro.PCBDataModel.Interfaces.Primitive;
-using Melnotro.PCBDataModel.Interfaces.Primitive.Common;
+using PCBDataModel.Interfaces.Primitive;
 using BaseImplementation_intf;
 using PrintedElectronics.Classes_intf;
 using Datalib0_intf;

@@ -1,13 +1,8 @@
 using System;
 using System.Linq;
 
-using Melnotro.Pcb.DataModel.Interfaces;
-using Melnotro.Pcb.DataModel.Common;
-using Melnotro.Pcb.DataModel.Implementations;
 
-using QuadTreeContainer_intf = Melnotro.Pcb.DataModel.Implementations.QuadTreeContainer_intf;
 
-using RT_PCB = Melnotro.RemoteTypes.PCB;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {
@@ -53,7 +48,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return new QuadTreeContainer(false, false);
         }
 
-        protected override Interfaces.BaseImplementation_intf.IBaseImplementation
+        protected override BaseImplementation_intf.IBaseImplementation
             CreateImplementation()
         {
             implementation = NativeImplementationFactory.Instance
@@ -100,7 +95,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return new QuadTreeContainerIterator(false, false);
         }
 
-        protected override Interfaces.BaseImplementation_intf.IBaseImplementation
+        protected override BaseImplementation_intf.IBaseImplementation
             CreateImplementation()
         {
             implementation = NativeImplementationFactory.Instance

@@ -1,7 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using Melnotro.Shared;
-using static Melnotro.PCB.PCB_PCBDataModel.PCB_PCBDataModel;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {
@@ -25,7 +23,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 		/// Initialises the new native implementation from an existing data-model primitive instead
 		/// of from defaults.
 		/// </summary>
-		public RadialDimension(Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
+		public RadialDimension(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
 		{
 			this.InvokeCreateImplementation();
 			this.Implementation.InitAfterCreation(aDMPrimitive);
@@ -173,7 +171,7 @@ public class LeaderDimension : Dimension
 		this.Implementation.InitAfterCreation();
 	}
 
-	public LeaderDimension(Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
+	public LeaderDimension(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
 	{
 		this.InvokeCreateImplementation();
 		this.Implementation.InitAfterCreation(aDMPrimitive);
@@ -355,7 +353,7 @@ public class DatumDimension : Dimension
 		this.Implementation.InitAfterCreation();
 	}
 
-	public DatumDimension(Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
+	public DatumDimension(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
 	{
 		this.InvokeCreateImplementation();
 		this.Implementation.InitAfterCreation(aDMPrimitive);
@@ -474,7 +472,7 @@ public class BaselineDimension : Dimension, BaselineDimension._TextLocations
 		this.Implementation.InitAfterCreation();
 	}
 
-	public BaselineDimension(Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
+	public BaselineDimension(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
 	{
 		this.InvokeCreateImplementation();
 		this.Implementation.InitAfterCreation(aDMPrimitive);
@@ -693,7 +691,7 @@ public class CenterDimension : Dimension
 		this.Implementation.InitAfterCreation();
 	}
 
-	public CenterDimension(Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
+	public CenterDimension(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
 	{
 		this.InvokeCreateImplementation();
 		this.Implementation.InitAfterCreation(aDMPrimitive);
@@ -788,7 +786,7 @@ public class OriginalDimension : Dimension
 		this.Implementation.InitAfterCreation();
 	}
 
-	public OriginalDimension(Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
+	public OriginalDimension(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
 	{
 		this.InvokeCreateImplementation();
 		this.Implementation.InitAfterCreation(aDMPrimitive);
@@ -912,7 +910,7 @@ public class LinearDiameterDimension : LinearDimension
 		this.Implementation.InitAfterCreation();
 	}
 
-	public LinearDiameterDimension(Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
+	public LinearDiameterDimension(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
 	{
 		this.InvokeCreateImplementation();
 		this.Implementation.InitAfterCreation(aDMPrimitive);
@@ -996,7 +994,7 @@ public class RadialDiameterDimension : RadialDimension
 		this.Implementation.InitAfterCreation();
 	}
 
-	public RadialDiameterDimension(Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
+	public RadialDiameterDimension(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
 	{
 		this.InvokeCreateImplementation();
 		this.Implementation.InitAfterCreation(aDMPrimitive);

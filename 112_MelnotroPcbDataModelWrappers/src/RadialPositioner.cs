@@ -1,8 +1,5 @@
 namespace Melnotro.Pcb.DataModel.Wrappers;
 
-using BaseImplementation_intf = Melnotro.Pcb.DataModel.Implementations.BaseImplementation_intf;
-using Dimenobj_intf = Melnotro.Pcb.DataModel.Implementations.Dimenobj_intf;
-using RT_PCB = Melnotro.Pcb.RT_PCB;
 
 /// <summary>
 /// Managed face of a radial dimension's placement helper. All properties and layout calls are

@@ -1,5 +1,5 @@
 using Model_intf;
-using Melnotro.PCBDataModel.Interfaces.Model;
+using PCBDataModel.Interfaces.Model;
 using ViewWrapperLib_TLB;
 using System;
 using System.Runtime.InteropServices;

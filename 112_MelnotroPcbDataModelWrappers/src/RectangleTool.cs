@@ -3,9 +3,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers;
 using Melnotro.Pcb.DataModel;
 using Melnotro.Pcb.DataModel.Wrappers;
 using Melnotro.Edp.Interfaces;
-using Melnotro.DXP.Core.Wrappers;
 using RT_PCB;
-using Melnotro.Dxp.Interfaces.PCBDataModel.ImplementationInterfaces;
 
 /// <summary>
 /// <para>

@@ -19,7 +19,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             this.Implementation.InitAfterCreation();
         }
 
-        public ReturnPathRule(Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
+        public ReturnPathRule(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
         {
             this.InvokeCreateImplementation();
             this.Implementation.InitAfterCreation(aDMPrimitive);
@@ -87,10 +87,10 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             this.Implementation.SetProperty_UseAntiPads(aValue);
         }
 
-        protected override Melnotro.Pcb.DataModel.Wrappers.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+        protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
         {
             // A zero handle means a fresh native rule, linked back to this wrapper.
-            this.implementation = Melnotro.Pcb.DataModel.Wrappers.NativeImplementationFactory.Instance.CreateReturnPathRuleImplementation(System.IntPtr.Zero);
+            this.implementation = Melnotro.Pcb.DataModel.NativeImplementationFactory.Instance.CreateReturnPathRuleImplementation(System.IntPtr.Zero);
             implementation.SetManagedWrapper(this);
             return this.implementation;
         }
@@ -197,9 +197,9 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             set { SetProperty_ReferenceNet(value); }
         }
 
-        internal Melnotro.Pcb.DataModel.Wrappers.Rule_ReturnPath_intf.IReturnPathRuleImplementation Implementation
+        internal Rule_ReturnPath_intf.IReturnPathRuleImplementation Implementation
         {
-            get { return (Melnotro.Pcb.DataModel.Wrappers.Rule_ReturnPath_intf.IReturnPathRuleImplementation)(this.implementation); }
+            get { return (Rule_ReturnPath_intf.IReturnPathRuleImplementation)(this.implementation); }
         }
     }
 }

@@ -3,8 +3,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers;
 using Melnotro.Pcb.DataModel;
 using Melnotro.Pcb.DataModel.Wrappers;
 using Melnotro.Edp.Interfaces;
-using Melnotro.PCBDataModel.Interfaces;
-using Melnotro.Dxp.Interfaces.PCBDataModel.ImplementationInterfaces;
+using PCBDataModel.Interfaces;
 using Melnotro.Edp.Classes;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using System;
-using static Wrappers.NativeMethods;
 using RT_ParameterList;
 using ReuseBlock_intf;
 using PCBDataModel.Interfaces.Logging;

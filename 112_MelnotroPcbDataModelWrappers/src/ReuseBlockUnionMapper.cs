@@ -3,7 +3,6 @@ namespace Melnotro.Pcb.DataModel.Wrappers;
 using Melnotro.Pcb.DataModel;
 using Melnotro.Pcb.DataModel.Wrappers;
 using Melnotro.Edp.Interfaces;
-using Melnotro.Dxp.Interfaces.PCBDataModel.ImplementationInterfaces;
 using Melnotro.Edp.Classes;
 using RT_PCB;
 

@@ -1,23 +1,8 @@
 using System;
 
-using Melnotro.PCBDataModel.Interfaces;
-using TypeWrapperInterfaces = Common_Wrappers.TypeWrappers.Interfaces;
+using PCBDataModel.Interfaces;
 
-using RT_3DModel = Melnotro.Interfaces.RT_3DModel;
-using Melnotro.Interfaces;
-using RT_Model3D = Melnotro.Interfaces.RT_Model3D;
 
-using RT_PCB = Melnotro.Interfaces.RT_PCB;
-using ConnectivityGraphDefs = Melnotro.PCBDataModel.Interfaces.ConnectivityGraphDefs;
-using ConnectivityGraph_intf = Melnotro.Pcb.DataModel.Interfaces.ConnectivityGraph_intf;
-using DynChainLink_intf = Melnotro.Interfaces.DynChainLink_intf;
-using DynChainLinkArray_intf = Melnotro.Interfaces.DynChainLinkArray_intf;
-using GeneratedPrimitiveEnums_intf = Melnotro.PCBDataModel.Interfaces.GeneratedPrimitiveEnums_intf;
-using BaseImplementation_intf = Melnotro.Pcb.DataModel.Interfaces.BaseImplementation_intf;
-using BoardDataExtension_intf = Melnotro.Pcb.DataModel.Interfaces.BoardDataExtension_intf;
-using Datalib0_intf = Melnotro.Pcb.DataModel.Interfaces.Datalib0_intf;
-using AutoRouteGuide_intf = Melnotro.Pcb.DataModel.Interfaces.AutoRouteGuide_intf;
-using NetWrappers = Melnotro.Pcb.DataModel.Net.Wrappers;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {

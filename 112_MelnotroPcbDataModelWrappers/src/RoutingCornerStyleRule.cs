@@ -18,7 +18,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             this.Implementation.InitAfterCreation();
         }
 
-        public RoutingCornerStyleRule(Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
+        public RoutingCornerStyleRule(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
         {
             this.InvokeCreateImplementation();
             this.Implementation.InitAfterCreation(aDMPrimitive);
@@ -66,10 +66,10 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             this.Implementation.SetState_Style(aValue);
         }
 
-        protected override Melnotro.Pcb.DataModel.Wrappers.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+        protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
         {
             // A zero handle requests a new native rule, which is then tied back to this wrapper.
-            this.implementation = Melnotro.Pcb.DataModel.Wrappers.NativeImplementationFactory.Instance.CreateRoutingCornerStyleRuleImplementation(System.IntPtr.Zero);
+            this.implementation = Melnotro.Pcb.DataModel.NativeImplementationFactory.Instance.CreateRoutingCornerStyleRuleImplementation(System.IntPtr.Zero);
             implementation.SetManagedWrapper(this);
             return this.implementation;
         }
@@ -96,9 +96,9 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             set { SetState_MaxSetBack(value); }
         }
 
-        internal Melnotro.Pcb.DataModel.Wrappers.Rule_RoutingCornerStyle_intf.IRoutingCornerStyleRuleImplementation Implementation
+        internal Rule_RoutingCornerStyle_intf.IRoutingCornerStyleRuleImplementation Implementation
         {
-            get { return (Melnotro.Pcb.DataModel.Wrappers.Rule_RoutingCornerStyle_intf.IRoutingCornerStyleRuleImplementation)(this.implementation); }
+            get { return (Rule_RoutingCornerStyle_intf.IRoutingCornerStyleRuleImplementation)(this.implementation); }
         }
     }
 }

@@ -19,7 +19,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             this.Implementation.InitAfterCreation();
         }
 
-        public RoutingLayersRule(Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
+        public RoutingLayersRule(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
         {
             this.InvokeCreateImplementation();
             this.Implementation.InitAfterCreation(aDMPrimitive);
@@ -41,13 +41,13 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         {
             // The native layer map comes back as an implementation. GetManagedWrapper finds or
             // provides its managed LayerToBooleanWrapper.
-            return Melnotro.Pcb.DataModel.Wrappers.BaseWrapper.GetManagedWrapper<Melnotro.Pcb.DataModel.Wrappers.LayerToBooleanWrapper>((Melnotro.Pcb.DataModel.Wrappers.BaseImplementation_intf.IBaseImplementation)this.Implementation.GetState_RoutingLayers());
+            return Melnotro.Pcb.DataModel.Wrappers.BaseWrapper.GetManagedWrapper<Melnotro.Pcb.DataModel.Wrappers.LayerToBooleanWrapper>((BaseImplementation_intf.IBaseImplementation)this.Implementation.GetState_RoutingLayers());
         }
 
-        protected override Melnotro.Pcb.DataModel.Wrappers.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+        protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
         {
             // A zero handle means a new native rule, linked back to this wrapper.
-            this.implementation = Melnotro.Pcb.DataModel.Wrappers.NativeImplementationFactory.Instance.CreateRoutingLayersRuleImplementation(System.IntPtr.Zero);
+            this.implementation = Melnotro.Pcb.DataModel.NativeImplementationFactory.Instance.CreateRoutingLayersRuleImplementation(System.IntPtr.Zero);
             implementation.SetManagedWrapper(this);
             return this.implementation;
         }
@@ -66,9 +66,9 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             get { return GetState_RoutingLayers(); }
         }
 
-        internal Melnotro.Pcb.DataModel.Wrappers.Rule_RoutingLayers_intf.IRoutingLayersRuleImplementation Implementation
+        internal Rule_RoutingLayers_intf.IRoutingLayersRuleImplementation Implementation
         {
-            get { return (Melnotro.Pcb.DataModel.Wrappers.Rule_RoutingLayers_intf.IRoutingLayersRuleImplementation)(this.implementation); }
+            get { return (Rule_RoutingLayers_intf.IRoutingLayersRuleImplementation)(this.implementation); }
         }
     }
 }

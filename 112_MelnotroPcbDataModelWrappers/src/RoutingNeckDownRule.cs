@@ -19,7 +19,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             this.Implementation.InitAfterCreation();
         }
 
-        public RoutingNeckDownRule(Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
+        public RoutingNeckDownRule(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
         {
             this.InvokeCreateImplementation();
             this.Implementation.InitAfterCreation(aDMPrimitive);
@@ -42,10 +42,10 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return this.Implementation.GetState_MaxLength();
         }
 
-        protected override Melnotro.Pcb.DataModel.Wrappers.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+        protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
         {
             // A zero handle requests a new native rule, which is then tied back to this wrapper.
-            this.implementation = Melnotro.Pcb.DataModel.Wrappers.NativeImplementationFactory.Instance.CreateRoutingNeckDownRuleImplementation(System.IntPtr.Zero);
+            this.implementation = Melnotro.Pcb.DataModel.NativeImplementationFactory.Instance.CreateRoutingNeckDownRuleImplementation(System.IntPtr.Zero);
             implementation.SetManagedWrapper(this);
             return this.implementation;
         }
@@ -76,9 +76,9 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             get { return GetState_MaxLength(); }
         }
 
-        internal Melnotro.Pcb.DataModel.Wrappers.Rule_RoutingNeckDown_intf.IRoutingNeckDownRuleImplementation Implementation
+        internal Rule_RoutingNeckDown_intf.IRoutingNeckDownRuleImplementation Implementation
         {
-            get { return (Melnotro.Pcb.DataModel.Wrappers.Rule_RoutingNeckDown_intf.IRoutingNeckDownRuleImplementation)(this.implementation); }
+            get { return (Rule_RoutingNeckDown_intf.IRoutingNeckDownRuleImplementation)(this.implementation); }
         }
     }
 }

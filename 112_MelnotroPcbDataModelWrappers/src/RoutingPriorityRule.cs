@@ -18,7 +18,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             this.Implementation.InitAfterCreation();
         }
 
-        public RoutingPriorityRule(Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
+        public RoutingPriorityRule(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
         {
             this.InvokeCreateImplementation();
             this.Implementation.InitAfterCreation(aDMPrimitive);
@@ -46,10 +46,10 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             this.Implementation.SetState_RoutingPriority(aValue);
         }
 
-        protected override Melnotro.Pcb.DataModel.Wrappers.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+        protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
         {
             // A zero handle means a new native rule, linked back to this wrapper.
-            this.implementation = Melnotro.Pcb.DataModel.Wrappers.NativeImplementationFactory.Instance.CreateRoutingPriorityRuleImplementation(System.IntPtr.Zero);
+            this.implementation = Melnotro.Pcb.DataModel.NativeImplementationFactory.Instance.CreateRoutingPriorityRuleImplementation(System.IntPtr.Zero);
             implementation.SetManagedWrapper(this);
             return this.implementation;
         }
@@ -63,9 +63,9 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             set { SetState_RoutingPriority(value); }
         }
 
-        internal Melnotro.Pcb.DataModel.Wrappers.Rule_RoutingPriority_intf.IRoutingPriorityRuleImplementation Implementation
+        internal Rule_RoutingPriority_intf.IRoutingPriorityRuleImplementation Implementation
         {
-            get { return (Melnotro.Pcb.DataModel.Wrappers.Rule_RoutingPriority_intf.IRoutingPriorityRuleImplementation)(this.implementation); }
+            get { return (Rule_RoutingPriority_intf.IRoutingPriorityRuleImplementation)(this.implementation); }
         }
     }
 }

@@ -8,7 +8,6 @@ using RT_TOptionSetProxy;
 using RT_PCB;
 using RT_Sch;
 using RT_SchMatch;
-using Melnotro.Pcb.DataModel.Interfaces;
 using Melnotro.Pcb.DataModel.Wrappers;
 using Rule_Abstract_intf;
 using Rule_Abstract_Defs;

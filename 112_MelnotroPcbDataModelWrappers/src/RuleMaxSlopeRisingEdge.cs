@@ -1,5 +1,4 @@
-using Melnotro.PCBDataModel.Interfaces.Primitive;
-using Melnotro.Pcb.DataModel.Net.Wrapper_helper;
+using PCBDataModel.Interfaces.Primitive;
 using Cursor3;
 using Design3;
 using PCB3;
@@ -35,7 +34,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             this.Implementation.InitAfterCreation();
         }
 
-        public RuleMaxSlopeRisingEdge(Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
+        public RuleMaxSlopeRisingEdge(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
         {
             InvokeCreateImplementation();
             this.Implementation.InitAfterCreation(aDMPrimitive);

@@ -1,13 +1,4 @@
-using Melnotro.BaseWrappers;
 using Melnotro.Dxp.Interfaces;
-using Melnotro.Edp.Interfaces.Announcement;
-using Melnotro.Globalization;
-using Melnotro.Pcb.DataModel.Classes;
-using Melnotro.Pcb.DataModel.Interfaces.PCBObject;
-using Melnotro.Pcb.DataModel.Interfaces.Primitive;
-using Melnotro.Pcb.DataModel.Interfaces.Rule;
-using Melnotro.Pcb.DataModel.Net.Interfaces;
-using Melnotro.Pcb.DataModel.Net.Natives.Wrapper.DataModelWrappers;
 using System;
 
 namespace Melnotro.Pcb.DataModel.Wrappers

@@ -9,7 +9,6 @@ using RT_TOptionSetProxy;
 using RT_PCB;
 using RT_Sch;
 using RT_SchMatch;
-using Melnotro.Pcb.DataModel.Interfaces;
 using Melnotro.Pcb.DataModel.Wrappers;
 using ClearanceMatrixInfrastructure_intf;
 using ClearanceMatrixInfrastructureDefs;
@@ -49,11 +48,11 @@ public class SameClearanceMatrixInfrastructure : ClearanceMatrixInfrastructure
     }
     
     //---Public functions ------------------------------------------------------
-    protected override RT_BaseTypes.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+    protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
     {
         // Overrides the base factory call so this subclass's native object is created, not the
         // base matrix.
-        implementation = RT_SWIGProxies.NativeImplementationFactory.Instance.CreateSameClearanceMatrixInfrastructureImplementation(IntPtr.Zero);
+        implementation = NativeImplementationFactory.Instance.CreateSameClearanceMatrixInfrastructureImplementation(IntPtr.Zero);
         implementation.SetManagedWrapper(this);
         return implementation;
     }

@@ -1,4 +1,4 @@
-using Melnotro.PCBDataModel.Interfaces.Primitive;
+using PCBDataModel.Interfaces.Primitive;
 using BaseImplementation_intf;
 using SelectionMemory_intf;
 using RT_Workspace;

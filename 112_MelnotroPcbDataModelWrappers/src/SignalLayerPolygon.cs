@@ -21,7 +21,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 	/// <summary>
 	///  Constructor method.
 	/// </summary>
-		public SignalLayerPolygon( Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive )
+		public SignalLayerPolygon( PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive )
 			: base(false, false)
 		{
 			InvokeCreateImplementation();
@@ -270,7 +270,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 		/// <summary>
 		/// Get implementation for property DMSignalLayerPolygon
 		/// </summary>
-		private Melnotro.PCBDataModel.Interfaces.SignalLayerPolygon.IPCBDM_SignalLayerPolygon GetProperty_DMSignalLayerPolygon()
+		private PCBDataModel.Interfaces.SignalLayerPolygon.IPCBDM_SignalLayerPolygon GetProperty_DMSignalLayerPolygon()
 		{
 			return Implementation.GetProperty_DMSignalLayerPolygon();
 		}
@@ -278,7 +278,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 		/// <summary>
 		/// Create implementation and return it.
 		/// </summary>
-		protected override Melnotro.Common.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+		protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
 		{
 		    BaseImplementation_intf.IBaseImplementation tmpBaseImpl;
 		    // The factory method is specific to this type, so the Implementation cast below
@@ -332,7 +332,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 		{
 			Implementation.UnShelve(aRunSilent);
 		}
-		public Melnotro.PCBDataModel.Interfaces.SignalLayerPolygon.IPCBDM_SignalLayerPolygon DMSignalLayerPolygon
+		public PCBDataModel.Interfaces.SignalLayerPolygon.IPCBDM_SignalLayerPolygon DMSignalLayerPolygon
 		{
 			get
 			{
@@ -535,11 +535,11 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 		/// <summary>
 		/// Return type-casted implementation instance.
 		/// </summary>
-		internal Melnotro.Polyobj_intf.ISignalLayerPolygonImplementation Implementation
+		internal Polyobj_intf.ISignalLayerPolygonImplementation Implementation
 		{
 		    get
 		    {
-				return (Melnotro.Polyobj_intf.ISignalLayerPolygonImplementation)implementation;
+				return (Polyobj_intf.ISignalLayerPolygonImplementation)implementation;
 		    }
 		}
 

@@ -18,7 +18,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 	/// <summary>
 	///  Constructor method.
 	/// </summary>
-		public SignalPlaneLayerPolygon( Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive )
+		public SignalPlaneLayerPolygon( PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive )
 			: base(false, false)
 		{
 			InvokeCreateImplementation();
@@ -60,7 +60,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 		/// <summary>
 		/// Create implementation and return it.
 		/// </summary>
-		protected override Melnotro.Common.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+		protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
 		{
 		    BaseImplementation_intf.IBaseImplementation tmpBaseImpl;
 		    tmpBaseImpl = NativeImplementationFactory.Instance.CreateSignalPlaneLayerPolygonImplementation(System.IntPtr.Zero);
@@ -91,11 +91,11 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 		/// <summary>
 		/// Return type-casted implementation instance.
 		/// </summary>
-		internal Melnotro.Polyobj_intf.ISignalPlaneLayerPolygonImplementation Implementation
+		internal Polyobj_intf.ISignalPlaneLayerPolygonImplementation Implementation
 		{
 		    get
 		    {
-				return (Melnotro.Polyobj_intf.ISignalPlaneLayerPolygonImplementation)implementation;
+				return (Polyobj_intf.ISignalPlaneLayerPolygonImplementation)implementation;
 		    }
 		}
 

@@ -1,12 +1,7 @@
 namespace Melnotro.Pcb.DataModel.Wrappers
 {
     using System;
-    using Melnotro.Pcb.DataModel.Interface;
-    using Melnotro.Pcb.DataModel.Interfaces;
     using xPCBTypes;
-    using Melnotro.Pcb.DataModel.UnmanagedLib.Common;
-    using Melnotro.Pcb.DataModel.UnmanagedLib.Wrappers;
-    using static Melnotro.Pcb.DataModel.UnmanagedLib.Private.NativeMethods;
     using BrokenNetAnalyzer.Primitives_intf;
     using DataModel_intf;
     using PCBDataModel.Interfaces.Primitive;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using static Wrappers.NativeMethods;
 
 using RT_ParameterList;
 using SmartUnionCustomTableObject_intf;

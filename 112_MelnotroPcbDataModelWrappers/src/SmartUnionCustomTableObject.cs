@@ -1,6 +1,5 @@
 using System;
 
-using static Wrappers.NativeMethods;
 
 using RT_ParameterList;
 using SmartUnionCustomTableObject_intf;

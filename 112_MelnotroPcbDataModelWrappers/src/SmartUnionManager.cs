@@ -1,5 +1,4 @@
-using Melnotro.PCBDataModel.Interfaces.Primitive;
-using Melnotro.PCBDataModel.Interfaces.Primitive.Common;
+using PCBDataModel.Interfaces.Primitive;
 using AbstractContainer_intf;
 using BaseImplementation_intf;
 using Datalib0_intf;
@@ -98,7 +97,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             AbstractContainer_intf.IContainerImplementation intf_hitCollection = hitCollection?.Implementation;
             Implementation.FilterHitCollection(ref intf_hitCollection);
             // An explicit cast; this throws if the wrapper that comes back is not a Container.
-            hitCollection = (Container)BaseWrapper.GetManagedWrapper(intf_hitCollection);
+            hitCollection = BaseWrapper.GetManagedWrapper<Container>(intf_hitCollection);
         }
 
         /// <summary>

@@ -1,10 +1,5 @@
 using System.Linq;
-using Melnotro.Pcb.DataModel.Wrappers.BoardOutlineObj_intf;
-using Melnotro.Pcb.DataModel.Common;
-using PCBInterfaces = Melnotro.PCBDataModel.Interfaces;
-using Melnotro.DataModel.Net.Common;
-using RT_PCB = Melnotro.Pcb.DataModel.RoutingTechnology.PCB;
-using RT_ParameterList = Melnotro.Pcb.DataModel.RoutingTechnology.ParameterList;
+using BoardOutlineObj_intf;
 
 
 namespace Melnotro.Pcb.DataModel.Wrappers

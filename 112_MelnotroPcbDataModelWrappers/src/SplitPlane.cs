@@ -142,7 +142,7 @@ public class SplitPlane : PourablePolygon
   /// </summary>
   public void GetNestedHoles(Container aOutputNestedHoles)
   {
-    this.Implementation.GetNestedHoles(aOutputNestedHoles == null ? ((DataModel_intf.IContainer)null) : aOutputNestedHoles.Implementation);
+    this.Implementation.GetNestedHoles(aOutputNestedHoles == null ? ((AbstractContainer_intf.IContainerImplementation)null) : aOutputNestedHoles.Implementation);
   }
 
   public void MarkConnectedSplitPlaneRegions()
@@ -152,7 +152,7 @@ public class SplitPlane : PourablePolygon
 
   public bool TestConnectivity(Primitive p)
   {
-    return this.Implementation.TestConnectivity(p == null ? ((Datalib0_intf.IPrimitive)null) : p.Implementation);
+    return this.Implementation.TestConnectivity(p == null ? ((Datalib0_intf.IPrimitiveImplementation)null) : p.Implementation);
   }
 
   public void CreateCachedGPCPolygon()
@@ -195,12 +195,12 @@ public class SplitPlane : PourablePolygon
 
   public RT_PCB.IPCB_GeometricPolygon GetZAxisClearancePrimGeometry(Primitive aPrim)
   {
-    return this.Implementation.GetZAxisClearancePrimGeometry(aPrim == null ? ((Datalib0_intf.IPrimitive)null) : aPrim.Implementation);
+    return this.Implementation.GetZAxisClearancePrimGeometry(aPrim == null ? ((Datalib0_intf.IPrimitiveImplementation)null) : aPrim.Implementation);
   }
 
   public void RemoveZAxisClearancePrimGeometryCache(Primitive aPrim)
   {
-    this.Implementation.RemoveZAxisClearancePrimGeometryCache(aPrim == null ? ((Datalib0_intf.IPrimitive)null) : aPrim.Implementation);
+    this.Implementation.RemoveZAxisClearancePrimGeometryCache(aPrim == null ? ((Datalib0_intf.IPrimitiveImplementation)null) : aPrim.Implementation);
   }
 
   /// <summary>
@@ -213,7 +213,7 @@ public class SplitPlane : PourablePolygon
 
   public void CollectZAxisClearanceSupposedPrimitives(Container aContainer)
   {
-    this.Implementation.CollectZAxisClearanceSupposedPrimitives(aContainer == null ? ((DataModel_intf.IContainer)null) : aContainer.Implementation);
+    this.Implementation.CollectZAxisClearanceSupposedPrimitives(aContainer == null ? ((AbstractContainer_intf.IContainerImplementation)null) : aContainer.Implementation);
   }
 
   /// <summary>
@@ -222,7 +222,7 @@ public class SplitPlane : PourablePolygon
   /// </summary>
   public bool GetPrimZAxisClearance(Primitive aPrim, out int aClearance)
   {
-    return this.Implementation.GetPrimZAxisClearance(aPrim == null ? ((Datalib0_intf.IPrimitive)null) : aPrim.Implementation, out aClearance);
+    return this.Implementation.GetPrimZAxisClearance(aPrim == null ? ((Datalib0_intf.IPrimitiveImplementation)null) : aPrim.Implementation, out aClearance);
   }
 
   public RT_PCB.IPCB_GeometricPolygon GetProperty_MainContour()

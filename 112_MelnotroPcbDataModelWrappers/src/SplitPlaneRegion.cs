@@ -92,22 +92,22 @@ public class SplitPlaneRegion : PolyRegionTile
   /// </summary>
   public bool CreateLink(Primitive p)
   {
-    return this.Implementation.CreateLink(p == null ? ((Datalib0_intf.IPrimitive)null) : p.Implementation);
+    return this.Implementation.CreateLink(p == null ? ((Datalib0_intf.IPrimitiveImplementation)null) : p.Implementation);
   }
 
   public bool BreakLink(Primitive p)
   {
-    return this.Implementation.BreakLink(p == null ? ((Datalib0_intf.IPrimitive)null) : p.Implementation);
+    return this.Implementation.BreakLink(p == null ? ((Datalib0_intf.IPrimitiveImplementation)null) : p.Implementation);
   }
 
   public bool Linked(Primitive p)
   {
-    return this.Implementation.Linked(p == null ? ((Datalib0_intf.IPrimitive)null) : p.Implementation);
+    return this.Implementation.Linked(p == null ? ((Datalib0_intf.IPrimitiveImplementation)null) : p.Implementation);
   }
 
   public bool TestConnectivity(Primitive p)
   {
-    return this.Implementation.TestConnectivity(p == null ? ((Datalib0_intf.IPrimitive)null) : p.Implementation);
+    return this.Implementation.TestConnectivity(p == null ? ((Datalib0_intf.IPrimitiveImplementation)null) : p.Implementation);
   }
 
   public void EstablishVerticalConnectivity()

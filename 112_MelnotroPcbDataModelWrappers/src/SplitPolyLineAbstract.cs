@@ -137,7 +137,7 @@ public class SplitPolyLineAbstract : PCBDataModelWrapper
 
   public void Expand(Primitive aParentPrimitive, PolygonalShape aShape)
   {
-    this.Implementation.Expand(aParentPrimitive == null ? ((Datalib0_intf.IPrimitive)null) : aParentPrimitive.Implementation, aShape == null ? ((ShapeAlgorithms_intf.IPolygonalShape)null) : aShape.Implementation);
+    this.Implementation.Expand(aParentPrimitive == null ? ((Datalib0_intf.IPrimitiveImplementation)null) : aParentPrimitive.Implementation, aShape == null ? ((PolygonalShapeObj_intf.IPolygonalShapeImplementation)null) : aShape.Implementation);
   }
 
   /// <summary>
@@ -145,6 +145,6 @@ public class SplitPolyLineAbstract : PCBDataModelWrapper
   /// </summary>
   public bool MovePoint(Primitive aParentPrimitive, AnchorPoint aPoint, object aPoly, PolygonalShape aShape)
   {
-    return this.Implementation.MovePoint(aParentPrimitive == null ? ((Datalib0_intf.IPrimitive)null) : aParentPrimitive.Implementation, aPoint == null ? ((SplitPolyLineAbstractObj_intf.IAnchorPointImplementation)null) : aPoint.Implementation, aPoly, aShape == null ? ((ShapeAlgorithms_intf.IPolygonalShape)null) : aShape.Implementation);
+    return this.Implementation.MovePoint(aParentPrimitive == null ? ((Datalib0_intf.IPrimitiveImplementation)null) : aParentPrimitive.Implementation, aPoint == null ? ((SplitPolyLineAbstractObj_intf.IAnchorPointImplementation)null) : aPoint.Implementation, aPoly, aShape == null ? ((PolygonalShapeObj_intf.IPolygonalShapeImplementation)null) : aShape.Implementation);
   }
 }

@@ -1,13 +1,8 @@
 using System;
 using System.Linq;
 
-using Melnotro.Pcb.DataModel.Interfaces;
-using Melnotro.Pcb.DataModel.Common;
-using Melnotro.Pcb.DataModel.Implementations;
 
-using StringListContainer_intf = Melnotro.Pcb.DataModel.Implementations.StringListContainer_intf;
 
-using RT_PCB = Melnotro.RemoteTypes.PCB;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {
@@ -53,7 +48,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return new StringListContainer(false, false);
         }
 
-        protected override Interfaces.BaseImplementation_intf.IBaseImplementation
+        protected override BaseImplementation_intf.IBaseImplementation
             CreateImplementation()
         {
             implementation = NativeImplementationFactory.Instance

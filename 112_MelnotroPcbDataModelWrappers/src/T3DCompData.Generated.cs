@@ -30,7 +30,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return new T3DCompData(false, false);
         }
 
-        protected override Melnotro.Pcb.DataModel.Interfaces.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+        protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
         {
             // Overrides the group factory call, so a T3DCompData gets the component implementation
             // and not the group one.
@@ -42,11 +42,11 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// <summary>
         /// Hides the base Implementation with a narrower cast over the same field.
         /// </summary>
-        internal Melnotro.Pcb.DataModel.Interfaces.AdditionalPrimitive3DInformation_intf.I3DCompDataImplementation Implementation
+        internal AdditionalPrimitive3DInformation_intf.I3DCompDataImplementation Implementation
         {
             get
             {
-                return (Melnotro.Pcb.DataModel.Interfaces.AdditionalPrimitive3DInformation_intf.I3DCompDataImplementation)this.implementation;
+                return (AdditionalPrimitive3DInformation_intf.I3DCompDataImplementation)this.implementation;
             }
         }
 

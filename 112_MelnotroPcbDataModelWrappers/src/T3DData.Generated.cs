@@ -34,7 +34,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return new T3DData(false, false);
         }
 
-        protected override Melnotro.Pcb.DataModel.Interfaces.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+        protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
         {
             // Subclasses override this, so constructing a subclass creates the subclass's
             // implementation type and never this one.
@@ -229,11 +229,11 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             }
         }
 
-        internal Melnotro.Pcb.DataModel.Interfaces.AdditionalPrimitive3DInformation_intf.I3DDataImplementation Implementation
+        internal AdditionalPrimitive3DInformation_intf.I3DDataImplementation Implementation
         {
             get
             {
-                return (Melnotro.Pcb.DataModel.Interfaces.AdditionalPrimitive3DInformation_intf.I3DDataImplementation)this.implementation;
+                return (AdditionalPrimitive3DInformation_intf.I3DDataImplementation)this.implementation;
             }
         }
     }

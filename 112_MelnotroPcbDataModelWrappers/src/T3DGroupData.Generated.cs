@@ -29,7 +29,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return new T3DGroupData(false, false);
         }
 
-        protected override Melnotro.Pcb.DataModel.Interfaces.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+        protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
         {
             this.implementation = NativeImplementationFactory.Instance.Create3DGroupDataImplementation(System.IntPtr.Zero);
             this.implementation.SetManagedWrapper(this);
@@ -50,21 +50,20 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         }
 
         /// <summary>
-        /// The out values are zeroed first because the implementation takes them by ref; on a miss
-        /// they stay at default and 0 unless the implementation writes them.
+        /// The out values are zeroed first, then the implementation writes them.
         /// </summary>
         public bool TryProjectPointToSurface(F3Dutils.TMat4 aFacedTransform, int xOffset, int yOffset, out api3DR.TBodyVertex aVert, out int aHitFaceIdx)
         {
             aVert = default(api3DR.TBodyVertex);
             aHitFaceIdx = 0;
-            return this.Implementation.TryProjectPointToSurface(aFacedTransform, xOffset, yOffset, ref aVert, ref aHitFaceIdx);
+            return this.Implementation.TryProjectPointToSurface(aFacedTransform, xOffset, yOffset, out aVert, out aHitFaceIdx);
         }
 
-        internal Melnotro.Pcb.DataModel.Interfaces.AdditionalPrimitive3DInformation_intf.I3DGroupDataImplementation Implementation
+        internal AdditionalPrimitive3DInformation_intf.I3DGroupDataImplementation Implementation
         {
             get
             {
-                return (Melnotro.Pcb.DataModel.Interfaces.AdditionalPrimitive3DInformation_intf.I3DGroupDataImplementation)this.implementation;
+                return (AdditionalPrimitive3DInformation_intf.I3DGroupDataImplementation)this.implementation;
             }
         }
     }

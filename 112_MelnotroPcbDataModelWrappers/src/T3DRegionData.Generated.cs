@@ -29,7 +29,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return new T3DRegionData(false, false);
         }
 
-        protected override Melnotro.Pcb.DataModel.Interfaces.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+        protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
         {
             this.implementation = NativeImplementationFactory.Instance.Create3DRegionDataImplementation(System.IntPtr.Zero);
             this.implementation.SetManagedWrapper(this);
@@ -42,14 +42,14 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         }
 
         /// <summary>
-        /// The outs start as default and 0 because the implementation fills them by ref; the index
-        /// is not checked here.
+        /// The outs start as default and 0, then the implementation fills them; the index is not
+        /// checked here.
         /// </summary>
         public void Boundary_GetPoint(int aIdx, out RT_PCB.TCoordPointWrapper point, out int faceIdx)
         {
             point = default(RT_PCB.TCoordPointWrapper);
             faceIdx = 0;
-            this.Implementation.Boundary_GetPoint(aIdx, ref point, ref faceIdx);
+            this.Implementation.Boundary_GetPoint(aIdx, out point, out faceIdx);
         }
 
         public void Boundary_AddPoint(RT_PCB.TCoordPointWrapper aPoint, int aFaceIdx)
@@ -62,11 +62,11 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             this.Implementation.Boundary_Clear();
         }
 
-        internal Melnotro.Pcb.DataModel.Interfaces.AdditionalPrimitive3DInformation_intf.I3DRegionDataImplementation Implementation
+        internal AdditionalPrimitive3DInformation_intf.I3DRegionDataImplementation Implementation
         {
             get
             {
-                return (Melnotro.Pcb.DataModel.Interfaces.AdditionalPrimitive3DInformation_intf.I3DRegionDataImplementation)this.implementation;
+                return (AdditionalPrimitive3DInformation_intf.I3DRegionDataImplementation)this.implementation;
             }
         }
     }

@@ -29,7 +29,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return new T3DTrackData(false, false);
         }
 
-        protected override Melnotro.Pcb.DataModel.Interfaces.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+        protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
         {
             this.implementation = NativeImplementationFactory.Instance.Create3DTrackDataImplementation(System.IntPtr.Zero);
             this.implementation.SetManagedWrapper(this);
@@ -139,11 +139,11 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             }
         }
 
-        internal Melnotro.Pcb.DataModel.Interfaces.AdditionalPrimitive3DInformation_intf.I3DTrackDataImplementation Implementation
+        internal AdditionalPrimitive3DInformation_intf.I3DTrackDataImplementation Implementation
         {
             get
             {
-                return (Melnotro.Pcb.DataModel.Interfaces.AdditionalPrimitive3DInformation_intf.I3DTrackDataImplementation)this.implementation;
+                return (AdditionalPrimitive3DInformation_intf.I3DTrackDataImplementation)this.implementation;
             }
         }
     }

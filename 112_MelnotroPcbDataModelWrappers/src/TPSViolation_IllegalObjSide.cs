@@ -49,10 +49,10 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         internal static TPSViolation_IllegalObjSide CreateDefault() => new TPSViolation_IllegalObjSide(false, false);
 
 
-        protected override Melnotro.Pcb.DataModel.Internal.Native.Interfaces.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+        protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
         {
             // A zero pointer means a new native object, not a wrapped one.
-            implementation = Melnotro.Pcb.DataModel.Internal.Native.Interfaces.NativeImplementationFactory.Instance.CreateTPSViolation_IllegalObjSideImplementation(new System.IntPtr(0));
+            implementation = Melnotro.Pcb.DataModel.NativeImplementationFactory.Instance.CreateTPSViolation_IllegalObjSideImplementation(new System.IntPtr(0));
             // Register this wrapper before returning.
             implementation.SetManagedWrapper(this);
             return implementation;
@@ -60,6 +60,6 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// <summary>
         /// The cast throws if the native object is of another type.
         /// </summary>
-        internal Melnotro.Pcb.DataModel.Internal.Native.Interfaces.TestpointViolation_intf.ITPSViolation_IllegalObjSideImplementation Implementation => (Melnotro.Pcb.DataModel.Internal.Native.Interfaces.TestpointViolation_intf.ITPSViolation_IllegalObjSideImplementation)implementation;
+        internal TestpointViolation_intf.ITPSViolation_IllegalObjSideImplementation Implementation => (TestpointViolation_intf.ITPSViolation_IllegalObjSideImplementation)implementation;
     }
 }

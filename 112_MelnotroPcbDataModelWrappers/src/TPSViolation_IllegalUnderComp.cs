@@ -51,10 +51,10 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         internal static TPSViolation_IllegalUnderComp CreateDefault() => new TPSViolation_IllegalUnderComp(false, false);
 
 
-        protected override Melnotro.Pcb.DataModel.Internal.Native.Interfaces.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+        protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
         {
             // A zero pointer asks the factory for a new native object of this type.
-            implementation = Melnotro.Pcb.DataModel.Internal.Native.Interfaces.NativeImplementationFactory.Instance.CreateTPSViolation_IllegalUnderCompImplementation(new System.IntPtr(0));
+            implementation = Melnotro.Pcb.DataModel.NativeImplementationFactory.Instance.CreateTPSViolation_IllegalUnderCompImplementation(new System.IntPtr(0));
             // Register this wrapper with the native object before returning.
             implementation.SetManagedWrapper(this);
             return implementation;
@@ -62,6 +62,6 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// <summary>
         /// The cast throws if the native object is of another type.
         /// </summary>
-        internal Melnotro.Pcb.DataModel.Internal.Native.Interfaces.TestpointViolation_intf.ITPSViolation_IllegalUnderCompImplementation Implementation => (Melnotro.Pcb.DataModel.Internal.Native.Interfaces.TestpointViolation_intf.ITPSViolation_IllegalUnderCompImplementation)implementation;
+        internal TestpointViolation_intf.ITPSViolation_IllegalUnderCompImplementation Implementation => (TestpointViolation_intf.ITPSViolation_IllegalUnderCompImplementation)implementation;
     }
 }

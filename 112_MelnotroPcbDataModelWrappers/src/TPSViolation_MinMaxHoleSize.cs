@@ -50,10 +50,10 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         internal static TPSViolation_MinMaxHoleSize CreateDefault() => new TPSViolation_MinMaxHoleSize(false, false);
 
 
-        protected override Melnotro.Pcb.DataModel.Internal.Native.Interfaces.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+        protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
         {
             // This override runs instead of the size base's, so the native object is of this type.
-            implementation = Melnotro.Pcb.DataModel.Internal.Native.Interfaces.NativeImplementationFactory.Instance.CreateTPSViolation_MinMaxHoleSizeImplementation(new System.IntPtr(0));
+            implementation = Melnotro.Pcb.DataModel.NativeImplementationFactory.Instance.CreateTPSViolation_MinMaxHoleSizeImplementation(new System.IntPtr(0));
             // The native side keeps a link back to this wrapper.
             implementation.SetManagedWrapper(this);
             return implementation;
@@ -61,6 +61,6 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// <summary>
         /// The cast throws if implementation holds another type.
         /// </summary>
-        internal Melnotro.Pcb.DataModel.Internal.Native.Interfaces.TestpointViolation_intf.ITPSViolation_MinMaxHoleSizeImplementation Implementation => (Melnotro.Pcb.DataModel.Internal.Native.Interfaces.TestpointViolation_intf.ITPSViolation_MinMaxHoleSizeImplementation)implementation;
+        internal TestpointViolation_intf.ITPSViolation_MinMaxHoleSizeImplementation Implementation => (TestpointViolation_intf.ITPSViolation_MinMaxHoleSizeImplementation)implementation;
     }
 }

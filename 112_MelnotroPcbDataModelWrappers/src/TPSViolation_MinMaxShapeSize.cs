@@ -50,11 +50,11 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         internal static TPSViolation_MinMaxShapeSize CreateDefault() => new TPSViolation_MinMaxShapeSize(false, false);
 
 
-        protected override Melnotro.Pcb.DataModel.Internal.Native.Interfaces.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+        protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
         {
             // This override takes the place of the size base's, so this type's native object is
             // created.
-            implementation = Melnotro.Pcb.DataModel.Internal.Native.Interfaces.NativeImplementationFactory.Instance.CreateTPSViolation_MinMaxShapeSizeImplementation(new System.IntPtr(0));
+            implementation = Melnotro.Pcb.DataModel.NativeImplementationFactory.Instance.CreateTPSViolation_MinMaxShapeSizeImplementation(new System.IntPtr(0));
             // Register this wrapper with the native side before returning.
             implementation.SetManagedWrapper(this);
             return implementation;
@@ -62,6 +62,6 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// <summary>
         /// The cast throws if the native object is of another type.
         /// </summary>
-        internal Melnotro.Pcb.DataModel.Internal.Native.Interfaces.TestpointViolation_intf.ITPSViolation_MinMaxShapeSizeImplementation Implementation => (Melnotro.Pcb.DataModel.Internal.Native.Interfaces.TestpointViolation_intf.ITPSViolation_MinMaxShapeSizeImplementation)implementation;
+        internal TestpointViolation_intf.ITPSViolation_MinMaxShapeSizeImplementation Implementation => (TestpointViolation_intf.ITPSViolation_MinMaxShapeSizeImplementation)implementation;
     }
 }

@@ -50,11 +50,11 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         internal static TPSViolation_MinSpacing CreateDefault() => new TPSViolation_MinSpacing(false, false);
 
 
-        protected override Melnotro.Pcb.DataModel.Internal.Native.Interfaces.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+        protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
         {
             // The object must also support the dual-object interface, since the base's
             // Implementation casts to it.
-            implementation = Melnotro.Pcb.DataModel.Internal.Native.Interfaces.NativeImplementationFactory.Instance.CreateTPSViolation_MinSpacingImplementation(new System.IntPtr(0));
+            implementation = Melnotro.Pcb.DataModel.NativeImplementationFactory.Instance.CreateTPSViolation_MinSpacingImplementation(new System.IntPtr(0));
             // Links native back to managed before returning.
             implementation.SetManagedWrapper(this);
             return implementation;
@@ -62,6 +62,6 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// <summary>
         /// The cast throws if implementation holds another type.
         /// </summary>
-        internal Melnotro.Pcb.DataModel.Internal.Native.Interfaces.TestpointViolation_intf.ITPSViolation_MinSpacingImplementation Implementation => (Melnotro.Pcb.DataModel.Internal.Native.Interfaces.TestpointViolation_intf.ITPSViolation_MinSpacingImplementation)implementation;
+        internal TestpointViolation_intf.ITPSViolation_MinSpacingImplementation Implementation => (TestpointViolation_intf.ITPSViolation_MinSpacingImplementation)implementation;
     }
 }

@@ -49,10 +49,10 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         internal static TPSViolation_OffGrid CreateDefault() => new TPSViolation_OffGrid(false, false);
 
 
-        protected override Melnotro.Pcb.DataModel.Internal.Native.Interfaces.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+        protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
         {
             // A zero pointer requests a new native object of this type.
-            implementation = Melnotro.Pcb.DataModel.Internal.Native.Interfaces.NativeImplementationFactory.Instance.CreateTPSViolation_OffGridImplementation(new System.IntPtr(0));
+            implementation = Melnotro.Pcb.DataModel.NativeImplementationFactory.Instance.CreateTPSViolation_OffGridImplementation(new System.IntPtr(0));
             // The native side keeps a reference back to this wrapper.
             implementation.SetManagedWrapper(this);
             return implementation;
@@ -60,6 +60,6 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// <summary>
         /// The cast throws if implementation holds another type.
         /// </summary>
-        internal Melnotro.Pcb.DataModel.Internal.Native.Interfaces.TestpointViolation_intf.ITPSViolation_OffGridImplementation Implementation => (Melnotro.Pcb.DataModel.Internal.Native.Interfaces.TestpointViolation_intf.ITPSViolation_OffGridImplementation)implementation;
+        internal TestpointViolation_intf.ITPSViolation_OffGridImplementation Implementation => (TestpointViolation_intf.ITPSViolation_OffGridImplementation)implementation;
     }
 }

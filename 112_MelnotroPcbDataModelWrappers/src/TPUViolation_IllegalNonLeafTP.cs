@@ -50,10 +50,10 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         internal static TPUViolation_IllegalNonLeafTP CreateDefault() => new TPUViolation_IllegalNonLeafTP(false, false);
 
 
-        protected override Melnotro.Pcb.DataModel.Internal.Native.Interfaces.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+        protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
         {
             // A zero pointer requests a new native object of this type.
-            implementation = Melnotro.Pcb.DataModel.Internal.Native.Interfaces.NativeImplementationFactory.Instance.CreateTPUViolation_IllegalNonLeafTPImplementation(new System.IntPtr(0));
+            implementation = Melnotro.Pcb.DataModel.NativeImplementationFactory.Instance.CreateTPUViolation_IllegalNonLeafTPImplementation(new System.IntPtr(0));
             // Register this wrapper before returning the native object.
             implementation.SetManagedWrapper(this);
             return implementation;
@@ -61,6 +61,6 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// <summary>
         /// The cast throws if the native object is of another type.
         /// </summary>
-        internal Melnotro.Pcb.DataModel.Internal.Native.Interfaces.TestpointViolation_intf.ITPUViolation_IllegalNonLeafTPImplementation Implementation => (Melnotro.Pcb.DataModel.Internal.Native.Interfaces.TestpointViolation_intf.ITPUViolation_IllegalNonLeafTPImplementation)implementation;
+        internal TestpointViolation_intf.ITPUViolation_IllegalNonLeafTPImplementation Implementation => (TestpointViolation_intf.ITPUViolation_IllegalNonLeafTPImplementation)implementation;
     }
 }

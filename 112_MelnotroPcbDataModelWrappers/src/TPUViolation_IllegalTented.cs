@@ -50,10 +50,10 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         internal static TPUViolation_IllegalTented CreateDefault() => new TPUViolation_IllegalTented(false, false);
 
 
-        protected override Melnotro.Pcb.DataModel.Internal.Native.Interfaces.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+        protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
         {
             // A zero pointer asks for a new native object of this violation type.
-            implementation = Melnotro.Pcb.DataModel.Internal.Native.Interfaces.NativeImplementationFactory.Instance.CreateTPUViolation_IllegalTentedImplementation(new System.IntPtr(0));
+            implementation = Melnotro.Pcb.DataModel.NativeImplementationFactory.Instance.CreateTPUViolation_IllegalTentedImplementation(new System.IntPtr(0));
             // Register this wrapper with the native object before handing it back.
             implementation.SetManagedWrapper(this);
             return implementation;
@@ -61,6 +61,6 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// <summary>
         /// The cast throws if implementation holds another type.
         /// </summary>
-        internal Melnotro.Pcb.DataModel.Internal.Native.Interfaces.TestpointViolation_intf.ITPUViolation_IllegalTentedImplementation Implementation => (Melnotro.Pcb.DataModel.Internal.Native.Interfaces.TestpointViolation_intf.ITPUViolation_IllegalTentedImplementation)implementation;
+        internal TestpointViolation_intf.ITPUViolation_IllegalTentedImplementation Implementation => (TestpointViolation_intf.ITPUViolation_IllegalTentedImplementation)implementation;
     }
 }

@@ -50,10 +50,10 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         internal static TPUViolation_MissingLeafTP CreateDefault() => new TPUViolation_MissingLeafTP(false, false);
 
 
-        protected override Melnotro.Pcb.DataModel.Internal.Native.Interfaces.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+        protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
         {
             // A zero pointer asks the factory for a new native object.
-            implementation = Melnotro.Pcb.DataModel.Internal.Native.Interfaces.NativeImplementationFactory.Instance.CreateTPUViolation_MissingLeafTPImplementation(new System.IntPtr(0));
+            implementation = Melnotro.Pcb.DataModel.NativeImplementationFactory.Instance.CreateTPUViolation_MissingLeafTPImplementation(new System.IntPtr(0));
             // The native side keeps a reference back to this wrapper.
             implementation.SetManagedWrapper(this);
             return implementation;
@@ -61,6 +61,6 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// <summary>
         /// The cast throws if implementation holds another type.
         /// </summary>
-        internal Melnotro.Pcb.DataModel.Internal.Native.Interfaces.TestpointViolation_intf.ITPUViolation_MissingLeafTPImplementation Implementation => (Melnotro.Pcb.DataModel.Internal.Native.Interfaces.TestpointViolation_intf.ITPUViolation_MissingLeafTPImplementation)implementation;
+        internal TestpointViolation_intf.ITPUViolation_MissingLeafTPImplementation Implementation => (TestpointViolation_intf.ITPUViolation_MissingLeafTPImplementation)implementation;
     }
 }

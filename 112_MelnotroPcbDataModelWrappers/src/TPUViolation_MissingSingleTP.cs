@@ -49,10 +49,10 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         internal static TPUViolation_MissingSingleTP CreateDefault() => new TPUViolation_MissingSingleTP(false, false);
 
 
-        protected override Melnotro.Pcb.DataModel.Internal.Native.Interfaces.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+        protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
         {
             // A zero pointer means create a new native object rather than wrap one.
-            implementation = Melnotro.Pcb.DataModel.Internal.Native.Interfaces.NativeImplementationFactory.Instance.CreateTPUViolation_MissingSingleTPImplementation(new System.IntPtr(0));
+            implementation = Melnotro.Pcb.DataModel.NativeImplementationFactory.Instance.CreateTPUViolation_MissingSingleTPImplementation(new System.IntPtr(0));
             // Register this wrapper with the native side before returning.
             implementation.SetManagedWrapper(this);
             return implementation;
@@ -60,6 +60,6 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// <summary>
         /// The cast throws if implementation holds another type.
         /// </summary>
-        internal Melnotro.Pcb.DataModel.Internal.Native.Interfaces.TestpointViolation_intf.ITPUViolation_MissingSingleTPImplementation Implementation => (Melnotro.Pcb.DataModel.Internal.Native.Interfaces.TestpointViolation_intf.ITPUViolation_MissingSingleTPImplementation)implementation;
+        internal TestpointViolation_intf.ITPUViolation_MissingSingleTPImplementation Implementation => (TestpointViolation_intf.ITPUViolation_MissingSingleTPImplementation)implementation;
     }
 }

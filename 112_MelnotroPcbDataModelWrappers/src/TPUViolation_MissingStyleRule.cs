@@ -49,10 +49,10 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         internal static TPUViolation_MissingStyleRule CreateDefault() => new TPUViolation_MissingStyleRule(false, false);
 
 
-        protected override Melnotro.Pcb.DataModel.Internal.Native.Interfaces.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+        protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
         {
             // A zero pointer requests a new native object of this type from the factory.
-            implementation = Melnotro.Pcb.DataModel.Internal.Native.Interfaces.NativeImplementationFactory.Instance.CreateTPUViolation_MissingStyleRuleImplementation(new System.IntPtr(0));
+            implementation = Melnotro.Pcb.DataModel.NativeImplementationFactory.Instance.CreateTPUViolation_MissingStyleRuleImplementation(new System.IntPtr(0));
             // The native side keeps a link back to this wrapper.
             implementation.SetManagedWrapper(this);
             return implementation;
@@ -60,6 +60,6 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// <summary>
         /// The cast throws if the native object is of another type.
         /// </summary>
-        internal Melnotro.Pcb.DataModel.Internal.Native.Interfaces.TestpointViolation_intf.ITPUViolation_MissingStyleRuleImplementation Implementation => (Melnotro.Pcb.DataModel.Internal.Native.Interfaces.TestpointViolation_intf.ITPUViolation_MissingStyleRuleImplementation)implementation;
+        internal TestpointViolation_intf.ITPUViolation_MissingStyleRuleImplementation Implementation => (TestpointViolation_intf.ITPUViolation_MissingStyleRuleImplementation)implementation;
     }
 }

@@ -57,20 +57,20 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// Protected getters let subclasses reach the native values; the public properties below
         /// just forward to them.
         /// </summary>
-        protected Melnotro.Pcb.RT_PCB.TCoordLine GetProperty_1StArrowLine() => Implementation.GetProperty_1StArrowLine();
-        protected Melnotro.Pcb.DataModel.Internal.Native.Interfaces.PointArray_intf.IPointArray GetProperty_1StVLine() => Implementation.GetProperty_1StVLine();
-        protected Melnotro.Pcb.RT_PCB.TCoordLine GetProperty_2NdArrowLine() => Implementation.GetProperty_2NdArrowLine();
-        protected Melnotro.Pcb.DataModel.Internal.Native.Interfaces.PointArray_intf.IPointArray GetProperty_2NdVLine() => Implementation.GetProperty_2NdVLine();
+        protected RT_PCB.TCoordLine GetProperty_1StArrowLine() => Implementation.GetProperty_1StArrowLine();
+        protected PointArray_intf.IPointArray GetProperty_1StVLine() => Implementation.GetProperty_1StVLine();
+        protected RT_PCB.TCoordLine GetProperty_2NdArrowLine() => Implementation.GetProperty_2NdArrowLine();
+        protected PointArray_intf.IPointArray GetProperty_2NdVLine() => Implementation.GetProperty_2NdVLine();
         protected double GetProperty_TextAngle() => Implementation.GetProperty_TextAngle();
 
-        public Melnotro.Pcb.RT_PCB.TCoordLine v1StArrowLine => GetProperty_1StArrowLine();
-        public Melnotro.Pcb.RT_PCB.TCoordLine v2NdArrowLine => GetProperty_2NdArrowLine();
-        public Melnotro.Pcb.DataModel.Internal.Native.Interfaces.PointArray_intf.IPointArray v1StVLine => GetProperty_1StVLine();
-        public Melnotro.Pcb.DataModel.Internal.Native.Interfaces.PointArray_intf.IPointArray v2NdVLine => GetProperty_2NdVLine();
+        public RT_PCB.TCoordLine v1StArrowLine => GetProperty_1StArrowLine();
+        public RT_PCB.TCoordLine v2NdArrowLine => GetProperty_2NdArrowLine();
+        public PointArray_intf.IPointArray v1StVLine => GetProperty_1StVLine();
+        public PointArray_intf.IPointArray v2NdVLine => GetProperty_2NdVLine();
         /// <summary>
         /// Angle for any label text, read from the native side on each access.
         /// </summary>
         public double vTextAngle => GetProperty_TextAngle();
-        internal Melnotro.Pcb.DataModel.Internal.Native.Interfaces.TestpointViolation_intf.ITestpointDualObjViolationImplementation Implementation => (Melnotro.Pcb.DataModel.Internal.Native.Interfaces.TestpointViolation_intf.ITestpointDualObjViolationImplementation)implementation;
+        internal TestpointViolation_intf.ITestpointDualObjViolationImplementation Implementation => (TestpointViolation_intf.ITestpointDualObjViolationImplementation)implementation;
     }
 }

@@ -67,11 +67,11 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// <summary>
         /// Overridden per subclass, so each type gets its own native counterpart from the factory.
         /// </summary>
-        protected override Melnotro.Pcb.DataModel.Internal.Native.Interfaces.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+        protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
         {
             // A zero pointer asks the factory for a new native object rather than wrapping an
             // existing one.
-            implementation = Melnotro.Pcb.DataModel.Internal.Native.Interfaces.NativeImplementationFactory.Instance.CreateTestpointSingleObjSizeViolationImplementation(new System.IntPtr(0));
+            implementation = Melnotro.Pcb.DataModel.NativeImplementationFactory.Instance.CreateTestpointSingleObjSizeViolationImplementation(new System.IntPtr(0));
             // Links native to managed so the native side can find this wrapper again; keep it
             // before the return.
             implementation.SetManagedWrapper(this);
@@ -81,34 +81,34 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// <summary>
         /// Each getter asks the native side afresh; nothing is cached here.
         /// </summary>
-        protected Melnotro.Pcb.RT_PCB.TCoordLine GetProperty_1StArrowLine() => Implementation.GetProperty_1StArrowLine();
-        protected Melnotro.Pcb.DataModel.Internal.Native.Interfaces.PointArray_intf.IPointArray GetProperty_1StVLine() => Implementation.GetProperty_1StVLine();
-        protected Melnotro.Pcb.RT_PCB.TCoordLine GetProperty_2NdArrowLine() => Implementation.GetProperty_2NdArrowLine();
-        protected Melnotro.Pcb.DataModel.Internal.Native.Interfaces.PointArray_intf.IPointArray GetProperty_2NdVLine() => Implementation.GetProperty_2NdVLine();
+        protected RT_PCB.TCoordLine GetProperty_1StArrowLine() => Implementation.GetProperty_1StArrowLine();
+        protected PointArray_intf.IPointArray GetProperty_1StVLine() => Implementation.GetProperty_1StVLine();
+        protected RT_PCB.TCoordLine GetProperty_2NdArrowLine() => Implementation.GetProperty_2NdArrowLine();
+        protected PointArray_intf.IPointArray GetProperty_2NdVLine() => Implementation.GetProperty_2NdVLine();
 
         /// <summary>
         /// The line that shows the size in the first direction
         /// </summary>
-        public Melnotro.Pcb.RT_PCB.TCoordLine v1StArrowLine => GetProperty_1StArrowLine();
+        public RT_PCB.TCoordLine v1StArrowLine => GetProperty_1StArrowLine();
 
         /// <summary>
         /// The line that shows the size in the second direction
         /// </summary>
-        public Melnotro.Pcb.RT_PCB.TCoordLine v2NdArrowLine => GetProperty_2NdArrowLine();
+        public RT_PCB.TCoordLine v2NdArrowLine => GetProperty_2NdArrowLine();
 
         /// <summary>
         /// The poly-line enclosing the first testpoint that shouldn't have zero size
         /// </summary>
-        public Melnotro.Pcb.DataModel.Internal.Native.Interfaces.PointArray_intf.IPointArray v1StVLine => GetProperty_1StVLine();
+        public PointArray_intf.IPointArray v1StVLine => GetProperty_1StVLine();
 
         /// <summary>
         /// The poly-line enclosing the second testpoint that shouldn't have zero size
         /// </summary>
-        public Melnotro.Pcb.DataModel.Internal.Native.Interfaces.PointArray_intf.IPointArray v2NdVLine => GetProperty_2NdVLine();
+        public PointArray_intf.IPointArray v2NdVLine => GetProperty_2NdVLine();
         /// <summary>
         /// The cast throws InvalidCastException if implementation was set to a native object of
         /// another type.
         /// </summary>
-        internal Melnotro.Pcb.DataModel.Internal.Native.Interfaces.TestpointViolation_intf.ITestpointSingleObjSizeViolationImplementation Implementation => (Melnotro.Pcb.DataModel.Internal.Native.Interfaces.TestpointViolation_intf.ITestpointSingleObjSizeViolationImplementation)implementation;
+        internal TestpointViolation_intf.ITestpointSingleObjSizeViolationImplementation Implementation => (TestpointViolation_intf.ITestpointSingleObjSizeViolationImplementation)implementation;
     }
 }

@@ -5,9 +5,8 @@ using Melnotro.Dxp;
 using Melnotro.Pcb;
 using Melnotro.Pcb.DataModel;
 using Melnotro.Pcb.DataModel.Wrappers;
-using Melnotro.PCBDataModel;
-using Melnotro.PCBDataModel.Interfaces;
-using Melnotro.Pcb.DataModel.Native.Factories.LayerObj_intf;
+using PCBDataModel.Interfaces;
+using LayerObj_intf;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {
@@ -311,7 +310,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         {
             // A zero handle is passed, so the factory is asked for a fresh native object rather
             // than wrapping an existing one.
-            implementation = NativeInterface.NativeImplementationFactory.Instance.CreateTraceImpedanceImplementation(System.IntPtr.Zero);
+            implementation = NativeImplementationFactory.Instance.CreateTraceImpedanceImplementation(System.IntPtr.Zero);
             // Registering this wrapper on the implementation is what lets GetManagedWrapper later
             // map the native object back to this same managed instance.
             implementation.SetManagedWrapper(this);
@@ -588,7 +587,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             }
         }
 
-        internal Melnotro.Pcb.DataModel.Native.Factories.LayerObj_intf.ITraceImpedanceImplementation Implementation
+        internal LayerObj_intf.ITraceImpedanceImplementation Implementation
         {
             get
             {

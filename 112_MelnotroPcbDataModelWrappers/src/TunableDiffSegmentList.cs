@@ -103,7 +103,7 @@ public class TunableDiffSegmentList : AbstractTunableSegmentList, TunableDiffSeg
         return BaseWrapper.GetManagedWrapper<Board>(Implementation.GetProperty_Board());
     }
 
-    protected override MelnotroSharp.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+    protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
     {
         implementation = NativeImplementationFactory.Instance.CreateTunableDiffSegmentListImplementation(System.IntPtr.Zero);
         implementation.SetManagedWrapper(this);
@@ -343,11 +343,11 @@ public class TunableDiffSegmentList : AbstractTunableSegmentList, TunableDiffSeg
     }
 
 
-    internal Melnotro.Pcb.DataModel.Net.Interfaces.AccordionTunableObjectDiffPair_intf.ITunableDiffSegmentListImplementation Implementation
+    internal AccordionTunableObjectDiffPair_intf.ITunableDiffSegmentListImplementation Implementation
     {
         get
         {
-            return (Melnotro.Pcb.DataModel.Net.Interfaces.AccordionTunableObjectDiffPair_intf.ITunableDiffSegmentListImplementation)implementation;
+            return (AccordionTunableObjectDiffPair_intf.ITunableDiffSegmentListImplementation)implementation;
         }
 
     }

@@ -41,7 +41,7 @@ public class TunableDiffTrackSegment : TunableDiffSegment
     /// Registers this object as the managed wrapper of the new native object, so later lookups
     /// through GetManagedWrapper return this instance.
     /// </summary>
-    protected override MelnotroSharp.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+    protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
     {
         implementation = NativeImplementationFactory.Instance.CreateTunableDiffTrackSegmentImplementation(System.IntPtr.Zero);
         implementation.SetManagedWrapper(this);
@@ -76,11 +76,11 @@ public class TunableDiffTrackSegment : TunableDiffSegment
     /// Casts the shared base field to this class's interface; the cast throws if the field holds an
     /// implementation of another type.
     /// </summary>
-    internal Melnotro.Pcb.DataModel.Net.Interfaces.AccordionTunableObjectDiffPair_intf.ITunableDiffTrackSegmentImplementation Implementation
+    internal AccordionTunableObjectDiffPair_intf.ITunableDiffTrackSegmentImplementation Implementation
     {
         get
         {
-            return (Melnotro.Pcb.DataModel.Net.Interfaces.AccordionTunableObjectDiffPair_intf.ITunableDiffTrackSegmentImplementation)implementation;
+            return (AccordionTunableObjectDiffPair_intf.ITunableDiffTrackSegmentImplementation)implementation;
         }
 
     }

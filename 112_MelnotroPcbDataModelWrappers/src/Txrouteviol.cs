@@ -1,14 +1,14 @@
 using System;
-using Melnotro.Pcb.DataModel.BaseImplementation_intf;
-using Melnotro.Pcb.DataModel.PointArray_intf;
-using Melnotro.Pcb.DataModel.TestpointViolation_intf;
-using Melnotro.Pcb.DataModel.UnconnectedPinViolation_intf;
-using Melnotro.Pcb.DataModel.UnpouredPolygonViolation_intf;
-using Melnotro.Pcb.DataModel.ViaUnderSMDViolation_intf;
-using Melnotro.Pcb.DataModel.WirebondLengthViolation_intf;
-using Melnotro.Pcb.DataModel.WirebondMarginViolation_intf;
-using Melnotro.Pcb.DataModel.WirebondWireToWireViolation_intf;
-using Melnotro.Pcb.DataModel.ZAxisClearanceViolation_intf;
+using BaseImplementation_intf;
+using PointArray_intf;
+using TestpointViolation_intf;
+using UnconnectedPinViolation_intf;
+using UnpouredPolygonViolation_intf;
+using ViaUnderSMDViolation_intf;
+using WirebondLengthViolation_intf;
+using WirebondMarginViolation_intf;
+using WirebondWireToWireViolation_intf;
+using ZAxisClearanceViolation_intf;
 using RT_PCB;
 
 namespace Melnotro.Pcb.DataModel.Wrappers;

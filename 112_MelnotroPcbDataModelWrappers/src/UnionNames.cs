@@ -1,14 +1,7 @@
-using PCB = Melnotro.PCBDataModel.Interfaces;
-using RT_PCB = Melnotro.PCBDataModel.Interfaces;
 using System;
 using System.Linq;
-using RT_Enumerat = Melnotro.Dxp.Interfaces;
-using RT_Route = Melnotro.PCBDataModel.Interfaces;
-using xPCBTypes = Melnotro.PCBDataModel.Interfaces;
-using PCBTypes = Melnotro.PCBDataModel.Interfaces;
-using BaseImplementation_intf = Melnotro.Custom.Pcb.DataModel.Interfaces.BaseImplementation_intf;
-using StdTypesEnumerator_intf = Melnotro.Custom.Pcb.DataModel.Interfaces.StdTypesEnumerator_intf;
-using DynUnionRecArray_intf = Melnotro.Custom.Pcb.DataModel.Interfaces.DynUnionRecArray_intf;
+using RT_Route = PCBDataModel.Interfaces;
+using PCBTypes = PCBDataModel.Interfaces;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {
@@ -48,7 +41,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// </summary>
         private DynUnionRecArray_intf.IDynUnionRecArray GetAsArray() { return Implementation.GetAsArray(); }
 
-        protected override Melnotro.Custom.Pcb.DataModel.Interfaces.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+        protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
         {
             // A fresh native name store, registered with this wrapper on the next line.
             implementation = NativeImplementationFactory.Instance.CreateUnionNamesImplementation(IntPtr.Zero);
@@ -290,13 +283,13 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// <summary>
         /// Internal access to the implementation object.
         /// </summary>
-        internal  new PCB.UnionManager_intf.IUnionNamesImplementation Implementation
+        internal  new global::PCB.UnionManager_intf.IUnionNamesImplementation Implementation
         {
             get
             {
                 // Casts to the union names interface; throws if the implementation is of another
                 // type.
-                return (PCB.UnionManager_intf.IUnionNamesImplementation)implementation;
+                return (global::PCB.UnionManager_intf.IUnionNamesImplementation)implementation;
             }
         }
     };

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Melnotro.Pcb.DataModel.Wrappers.Common;
 
 namespace Melnotro.Pcb.DataModel.Wrappers;

@@ -1,50 +1,11 @@
 using System;
 
-using Melnotro.Common;
 using Melnotro.Dxp.Interfaces;
-using Melnotro.Dxp.Projects;
-using Melnotro.Edp.Interfaces.Edif;
-using Melnotro.Edp.Interfaces.Edif.Library;
-using Melnotro.Edp.Interfaces.Edif.Library.Properties.UnitProperties;
-using Melnotro.PcbDataModel.Interfaces;
-using Melnotro.PcbDataModel.Interfaces.BoardModule;
-using Melnotro.PcbDataModel.Interfaces.Classes;
-using Melnotro.PcbDataModel.Interfaces.Common.DataTypes;
-using Melnotro.PcbDataModel.Interfaces.Common.DataTypes.Layer;
-using Melnotro.PcbDataModel.Interfaces.Layout;
-using Melnotro.PcbDataModel.Interfaces.ObjectsAndDrawing3D.BodyModeling;
-using Melnotro.PcbDataModel.Interfaces.Polygon;
 
-using Melnotro.Pcb.Common.BaseGeometry;
-using Melnotro.Pcb.Common.StackLayerConcept;
+using static Melnotro.Pcb.Common.BaseGeometry;
 
-using Melnotro.PCBDataModel.Interfaces;
-using Melnotro.PCBDataModel.Interfaces.Common;
-using Melnotro.PCBDataModel.Interfaces.Interactive.Dash;
-using Melnotro.PCBDataModel.Interfaces.Interactive.DesignRules;
-using Melnotro.PCBDataModel.Interfaces.Interactive.Drawing;
-using Melnotro.PCBDataModel.Interfaces.Interactive.FileFormats;
-using Melnotro.PCBDataModel.Interfaces.Interactive.GraphicalViewConfiguration;
-using Melnotro.PCBDataModel.Interfaces.Interactive.ImportExport;
-using Melnotro.PCBDataModel.Interfaces.Interactive.LayerSets;
-using Melnotro.PCBDataModel.Interfaces.Interactive.Native3DLayerStack;
-using Melnotro.PCBDataModel.Interfaces.Interactive.Native3DModeling;
-using Melnotro.PCBDataModel.Interfaces.Interactive.Native3DModeling.AssemblyModels;
-using Melnotro.PCBDataModel.Interfaces.Interactive.Native3DModeling.Body;
-using Melnotro.PCBDataModel.Interfaces.Interactive.Native3DModeling.Body.Collection;
-using Melnotro.PCBDataModel.Interfaces.Interactive.Native3DModeling.Body.Split;
-using Melnotro.PCBDataModel.Interfaces.Interactive.Native3DModeling.Model;
-using Melnotro.PCBDataModel.Interfaces.Interactive.Native3DModeling.Model.Collection;
-using Melnotro.PCBDataModel.Interfaces.Interactive.OutOfPlane;
-using Melnotro.PCBDataModel.Interfaces.Interactive.PadStacks;
-using Melnotro.PCBDataModel.Interfaces.Interactive.PlaneSplit;
-using Melnotro.PCBDataModel.Interfaces.Interactive.Polygon;
-using Melnotro.PCBDataModel.Interfaces.Interactive.Primitive;
-using Melnotro.PCBDataModel.Interfaces.Interactive.Rules;
-using Melnotro.PCBDataModel.Interfaces.Interactive.Shape;
-using Melnotro.PCBDataModel.Interfaces.Interactive.Textbox;
-using Melnotro.PCBDataModel.Interfaces.Via;
-using Melnotro.PcbDataModel.PascalTypedefs;
+using PCBDataModel.Interfaces;
+using PCBDataModel.Interfaces.Via;
 using Rtpcb;
 
 namespace Melnotro.Pcb.DataModel.Wrappers {

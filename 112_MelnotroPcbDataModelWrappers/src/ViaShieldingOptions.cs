@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Melnotro.RT_ParameterList;
-using Melnotro.Pcb.DataModel.Implementations.Interfaces.Factories;
-using BaseImplementation_intf = Melnotro.Pcb.DataModel.Implementations.Interfaces.BaseImplementation_intf;
+using RT_ParameterList;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {
@@ -526,9 +524,9 @@ public class ViaShieldingOptions : BaseWrapper
         set { SetProperty_TemplateLayerPairs(value); }
     }
 
-    internal Implementations.Interfaces.ViaShielding_Options_intf.IViaShieldingOptionsImplementation Implementation
+    internal ViaShielding_Options_intf.IViaShieldingOptionsImplementation Implementation
     {
-        get { return (Implementations.Interfaces.ViaShielding_Options_intf.IViaShieldingOptionsImplementation)implementation; }
+        get { return (ViaShielding_Options_intf.IViaShieldingOptionsImplementation)implementation; }
     }
 } // class ViaShieldingOptions
 

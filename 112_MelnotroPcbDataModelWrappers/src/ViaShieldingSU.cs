@@ -1,8 +1,5 @@
 using System;
-using Melnotro.PCB.CommonInterfaces.Primitive;
-using Melnotro.PCBDataModel.Interfaces.Primitive;
-using Melnotro.Pcb.DataModel.Implementations.Interfaces.Factories;
-using BaseImplementation_intf = Melnotro.Pcb.DataModel.Implementations.Interfaces.BaseImplementation_intf;
+using PCBDataModel.Interfaces.Primitive;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {
@@ -169,9 +166,9 @@ public class ViaShieldingSU : SmartUnionObject
         get { return GetProperty_Options(); }
     }
 
-    internal Implementations.Interfaces.ViaShielding_intf.IViaShieldingSUImplementation Implementation
+    internal ViaShielding_intf.IViaShieldingSUImplementation Implementation
     {
-        get { return (Implementations.Interfaces.ViaShielding_intf.IViaShieldingSUImplementation)implementation; }
+        get { return (ViaShielding_intf.IViaShieldingSUImplementation)implementation; }
     }
 } // class ViaShieldingSU
 

@@ -1,7 +1,4 @@
 using System;
-using Melnotro.Pcb.DataModel.Implementations.Interfaces.Factories;
-using BaseImplementation_intf = Melnotro.Pcb.DataModel.Implementations.Interfaces.BaseImplementation_intf;
-using RT_ParameterList = Melnotro.RT_ParameterList;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {
@@ -255,9 +252,9 @@ public class ViaStitchFloodOptions : BaseWrapper
         set { SetProperty_Pullback(value); }
     }
 
-    internal Implementations.Interfaces.ViaStitching_Options_intf.IViaStitchFloodOptionsImplementation Implementation
+    internal ViaStitching_Options_intf.IViaStitchFloodOptionsImplementation Implementation
     {
-        get { return (Implementations.Interfaces.ViaStitching_Options_intf.IViaStitchFloodOptionsImplementation)implementation; }
+        get { return (ViaStitching_Options_intf.IViaStitchFloodOptionsImplementation)implementation; }
     }
 } // class ViaStitchFloodOptions
 

@@ -1,8 +1,5 @@
 using System;
-using Melnotro.PCB.CommonInterfaces.Primitive;
-using Melnotro.PCBDataModel.Interfaces.Primitive;
-using Melnotro.Pcb.DataModel.Implementations.Interfaces.Factories;
-using BaseImplementation_intf = Melnotro.Pcb.DataModel.Implementations.Interfaces.BaseImplementation_intf;
+using PCBDataModel.Interfaces.Primitive;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {
@@ -173,9 +170,9 @@ public class ViaStitchingSU : SmartUnionObject
         set { SetProperty_UsedImprovedRebuild(value); }
     }
 
-    internal Implementations.Interfaces.ViaStitching_intf.IViaStitchingSUImplementation Implementation
+    internal ViaStitching_intf.IViaStitchingSUImplementation Implementation
     {
-        get { return (Implementations.Interfaces.ViaStitching_intf.IViaStitchingSUImplementation)implementation; }
+        get { return (ViaStitching_intf.IViaStitchingSUImplementation)implementation; }
     }
 } // class ViaStitchingSU
 

@@ -1,11 +1,6 @@
 using System;
 
-using Melnotro.PcbDataModel.Interfaces.BoardModule;
-using Melnotro.PcbDataModel.Interfaces.Classes;
-using Melnotro.PcbDataModel.Interfaces.Common.DataTypes;
-using Melnotro.PcbDataModel.Interfaces.Common.DataTypes.Layer;
-using Melnotro.PcbDataModel.PascalTypedefs;
-using Melnotro.PCBDataModel.Interfaces;
+using PCBDataModel.Interfaces;
 using Rtpcb;
 
 namespace Melnotro.Pcb.DataModel.Wrappers {

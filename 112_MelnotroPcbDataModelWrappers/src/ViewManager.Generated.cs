@@ -44,7 +44,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             return new ViewManager(false, false);
         }
 
-        protected override Melnotro.Pcb.DataModel.Interfaces.BaseImplementation_intf.IBaseImplementation CreateImplementation()
+        protected override BaseImplementation_intf.IBaseImplementation CreateImplementation()
         {
             // The native factory is given IntPtr.Zero; the wrapper then registers itself so the
             // implementation can map back to this managed object.
@@ -444,11 +444,11 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// Cast on every access; it throws if the stored implementation is of another type, and
         /// returns null while none is set.
         /// </summary>
-        internal Melnotro.Pcb.DataModel.Interfaces.ViewManager_intf.IViewManagerImplementation Implementation
+        internal ViewManager_intf.IViewManagerImplementation Implementation
         {
             get
             {
-                return (Melnotro.Pcb.DataModel.Interfaces.ViewManager_intf.IViewManagerImplementation)this.implementation;
+                return (ViewManager_intf.IViewManagerImplementation)this.implementation;
             }
         }
     }

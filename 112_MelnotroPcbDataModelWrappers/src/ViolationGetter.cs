@@ -3,14 +3,8 @@ using System.Diagnostics.CodeAnalysis;
 
 using Melnotro.Dxp.Interfaces;
 using Melnotro.Edp.Classes;
-using Melnotro.Edp.Interfaces.SimpleTypes;
-using Melnotro.Pcb.DataModel.Net.Interfaces;
-using Melnotro.Pcb.DataModel.Common;
-using Melnotro.Pcb.DataModel.Interfaces;
-using Melnotro.Pcb.DataModel.Interfaces.PcbLib;
-using Melnotro.PCBDataModel.ImplementationInterfaces;
-using Melnotro.PCBDataModel.Interfaces;
-using Melnotro.PCBDataModel.Interfaces.Primitive;
+using PCBDataModel.Interfaces;
+using PCBDataModel.Interfaces.Primitive;
 using Melnotro.Pcb.DataModel.Net.Common;
 using Datalib1_intf.Melnotro.PcbDatalib;
 using Datalib1_intf;

@@ -5,9 +5,8 @@ using RT_Classes;
 using RT_Containers;
 using RT_PCB;
 using Melnotro.Pcb.DataModel.Net.Common;
-using Melnotro.PCBDataModel.ViolationReport_intf;
-using Melnotro.PCBDataModel.ViolationReportDefs;
-using Melnotro.PCBDataModel.Board_intf;
+using ViolationReport_intf;
+using ViolationReportDefs;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {

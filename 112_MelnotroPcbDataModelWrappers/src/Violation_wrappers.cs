@@ -1,4 +1,3 @@
-using Melnotro.Pcb.DataModel.Net.Interfaces;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {
@@ -34,7 +33,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             Implementation.InitAfterCreation();
         }
         
-        public UnplatedPadViolation(global::Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
+        public UnplatedPadViolation(global::PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
         {
             InvokeCreateImplementation();
             Implementation.InitAfterCreation(aDMPrimitive);
@@ -113,7 +112,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             Implementation.InitAfterCreation();
         }
         
-        public BrokenSplitPlaneViolation(global::Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
+        public BrokenSplitPlaneViolation(global::PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
         {
             InvokeCreateImplementation();
             Implementation.InitAfterCreation(aDMPrimitive);
@@ -217,7 +216,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             Implementation.InitAfterCreation();
         }
         
-        public DeadCopperSplitPlaneViolation(global::Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
+        public DeadCopperSplitPlaneViolation(global::PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
         {
             InvokeCreateImplementation();
             Implementation.InitAfterCreation(aDMPrimitive);
@@ -291,7 +290,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             Implementation.InitAfterCreation();
         }
         
-        public ClearanceViolation(global::Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
+        public ClearanceViolation(global::PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
         {
             InvokeCreateImplementation();
             Implementation.InitAfterCreation(aDMPrimitive);
@@ -802,7 +801,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             Implementation.InitAfterCreation();
         }
         
-        public ComponentClearanceViolation(global::Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
+        public ComponentClearanceViolation(global::PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
         {
             InvokeCreateImplementation();
             Implementation.InitAfterCreation(aDMPrimitive);
@@ -969,7 +968,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             Implementation.InitAfterCreation();
         }
         
-        public ComponentClearance1Violation(global::Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
+        public ComponentClearance1Violation(global::PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
         {
             InvokeCreateImplementation();
             Implementation.InitAfterCreation(aDMPrimitive);
@@ -1031,7 +1030,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             Implementation.InitAfterCreation();
         }
         
-        public CreepageViolation(global::Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
+        public CreepageViolation(global::PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
         {
             InvokeCreateImplementation();
             Implementation.InitAfterCreation(aDMPrimitive);
@@ -1289,7 +1288,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
             Implementation.InitAfterCreation();
         }
         
-        public DaisyChainStubViolation(global::Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
+        public DaisyChainStubViolation(global::PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive) : base(false, false)
         {
             InvokeCreateImplementation();
             Implementation.InitAfterCreation(aDMPrimitive);

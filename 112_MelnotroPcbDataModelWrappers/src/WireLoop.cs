@@ -1,5 +1,3 @@
-using PCBDataModel = Melnotro.PCBDataModel.Interfaces;
-using RT_PCB = Melnotro.Dxp.Interfaces.RT_Enumerations;
 
 namespace Melnotro.Pcb.DataModel.Wrappers;
 /// <summary>
@@ -47,7 +45,7 @@ public abstract class WireLoop: PCBDataModelWrapper
     /// <summary>
     /// DM Descriptor object of wireloop
     /// </summary> 
-    public PCBDataModel.Wirebond.IPCBDM_WireLoop GetState_DMWireLoop()
+    public PCBDataModel.Interfaces.Wirebond.IPCBDM_WireLoop GetState_DMWireLoop()
         => Implementation.GetState_DMWireLoop();
 
     /// <summary>
@@ -123,6 +121,6 @@ public abstract class WireLoop: PCBDataModelWrapper
     /// <summary>
     /// Returns the raw data model loop, so edits made through it are not seen by this wrapper.
     /// </summary>
-    public PCBDataModel.Wirebond.IPCBDM_WireLoop DMWireLoop
+    public PCBDataModel.Interfaces.Wirebond.IPCBDM_WireLoop DMWireLoop
         => GetState_DMWireLoop();
 }

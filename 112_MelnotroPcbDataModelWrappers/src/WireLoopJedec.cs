@@ -1,4 +1,4 @@
-using RT_PCB = Melnotro.Dxp.Interfaces.RT_Enumerations;
+using System;
 
 namespace Melnotro.Pcb.DataModel.Wrappers;
 

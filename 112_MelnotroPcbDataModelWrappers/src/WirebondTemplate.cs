@@ -1,5 +1,4 @@
-using PCBDataModel = Melnotro.PCBDataModel.Interfaces;
-using RT_PCB = Melnotro.Dxp.Interfaces.RT_Enumerations;
+using System;
 
 namespace Melnotro.Pcb.DataModel.Wrappers;
 
@@ -44,7 +43,7 @@ public class WirebondTemplate : PCBDataModelWrapper
     internal static WirebondTemplate CreateDefault()
         => new WirebondTemplate(false, false);
 
-    private PCBDataModel.Wirebond.IPCBDM_WirebondTemplate GetState_DMWirebondTemplate()
+    private PCBDataModel.Interfaces.Wirebond.IPCBDM_WirebondTemplate GetState_DMWirebondTemplate()
         => Implementation.GetState_DMWirebondTemplate();
 
     /// <summary>
@@ -154,6 +153,6 @@ public class WirebondTemplate : PCBDataModelWrapper
     /// Exposes the underlying data model object directly, so changes made through it bypass this
     /// wrapper.
     /// </summary>
-    public PCBDataModel.Wirebond.IPCBDM_WirebondTemplate DMWirebondTemplate
+    public PCBDataModel.Interfaces.Wirebond.IPCBDM_WirebondTemplate DMWirebondTemplate
         => GetState_DMWirebondTemplate();
 }

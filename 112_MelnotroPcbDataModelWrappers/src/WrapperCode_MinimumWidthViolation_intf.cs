@@ -21,7 +21,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// Param : Primitive aHelperPrim = null 
         /// Param : string aLSID = ""
         /// </summary>  
-        public MinWidthStubViolation_Base( Primitive aRule, Primitive prim1, Primitive prim2, Melnotro.Pcb.DataModel.Wrappers.RT_PCB.TV7_LayerWrapper aViolLayer, Primitive aHelperPrim = null, String aLSID = ""):
+        public MinWidthStubViolation_Base( Primitive aRule, Primitive prim1, Primitive prim2, RT_PCB.TV7_LayerWrapper aViolLayer, Primitive aHelperPrim = null, String aLSID = ""):
             this(false, false)
         {
             // The implementation must exist before the init call below, because Implementation
@@ -66,7 +66,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// Wraps the given data-model primitive by creating an implementation and then initialising
         /// it from aDMPrimitive.
         /// </summary>
-        public MinWidthStubViolation_Base(Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive):
+        public MinWidthStubViolation_Base(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive):
             this(false, false)
 		{
             InvokeCreateImplementation();
@@ -90,7 +90,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 		/// Name  : MinWidthStubViolation_Base_1StArrowLine
 		/// Param : 
 		/// </summary>
-		private Melnotro.Pcb.DataModel.Wrappers.RT_PCB.TCoordLine GetProperty_1StArrowLine()
+		private RT_PCB.TCoordLine GetProperty_1StArrowLine()
 		{
 			// Calls the implementation on every read, so the value reflects the current native
 			// state.
@@ -110,7 +110,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 		/// Name  : MinWidthStubViolation_Base_2NdArrowLine
 		/// Param : 
 		/// </summary>
-		private Melnotro.Pcb.DataModel.Wrappers.RT_PCB.TCoordLine GetProperty_2NdArrowLine()
+		private RT_PCB.TCoordLine GetProperty_2NdArrowLine()
 		{
 			return this.Implementation.GetProperty_2NdArrowLine();
 		}
@@ -158,7 +158,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 		/// Name  : MinWidthStubViolation_Base_MidPoint
 		/// Param : 
 		/// </summary>
-		private Melnotro.Pcb.DataModel.Wrappers.RT_PCB.TCoordPointWrapper GetProperty_MidPoint()
+		private RT_PCB.TCoordPointWrapper GetProperty_MidPoint()
 		{
 			return this.Implementation.GetProperty_MidPoint();
 		}
@@ -167,7 +167,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 		/// Name  : MinWidthStubViolation_Base_MidPoint
 		/// Param : Melnotro.Pcb.DataModel.Wrappers.RT_PCB.TCoordPointWrapper aValue
 		/// </summary>
-		private void SetProperty_MidPoint(Melnotro.Pcb.DataModel.Wrappers.RT_PCB.TCoordPointWrapper aValue)
+		private void SetProperty_MidPoint(RT_PCB.TCoordPointWrapper aValue)
 		{
 			// The value is handed to the implementation as it is, with no checks.
 			Implementation.SetProperty_MidPoint(aValue);
@@ -195,7 +195,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 		/// Name  : MinWidthStubViolation_Base_TextLocation
 		/// Param : 
 		/// </summary>
-		private Melnotro.Pcb.DataModel.Wrappers.RT_PCB.TCoordPointWrapper GetProperty_TextLocation()
+		private RT_PCB.TCoordPointWrapper GetProperty_TextLocation()
 		{
 			return this.Implementation.GetProperty_TextLocation();
 		}
@@ -233,7 +233,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// Name : MinWidthStubViolation_Base_1StArrowLine
         /// Param : 
         /// </summary>
-        public Melnotro.Pcb.DataModel.Wrappers.RT_PCB.TCoordLine V1StArrowLine
+        public RT_PCB.TCoordLine V1StArrowLine
         {
 			get { return GetProperty_1StArrowLine();}
         }
@@ -242,7 +242,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// Name : MinWidthStubViolation_Base_2NdArrowLine
         /// Param : 
         /// </summary>
-        public Melnotro.Pcb.DataModel.Wrappers.RT_PCB.TCoordLine V2NdArrowLine
+        public RT_PCB.TCoordLine V2NdArrowLine
         {
 			get { return GetProperty_2NdArrowLine();}
         }
@@ -269,7 +269,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// Name : MinWidthStubViolation_Base_TextLocation
         /// Param : 
         /// </summary>
-        public Melnotro.Pcb.DataModel.Wrappers.RT_PCB.TCoordPointWrapper TextLocation
+        public RT_PCB.TCoordPointWrapper TextLocation
         {
 			get { return GetProperty_TextLocation();}
         }
@@ -305,7 +305,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// Name : MinWidthStubViolation_Base_MidPoint
         /// Param : 
         /// </summary>
-        public Melnotro.Pcb.DataModel.Wrappers.RT_PCB.TCoordPointWrapper MidPoint
+        public RT_PCB.TCoordPointWrapper MidPoint
         {
 			get { return GetProperty_MidPoint();}
 			// The setter passes the point straight to the implementation and stores nothing
@@ -358,7 +358,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// Param : Primitive aHelperPrim = null 
         /// Param : string aLSID = ""
         /// </summary>  
-        public MinWidthStubTrackViolation( Primitive aRule, Primitive prim1, Primitive prim2, Melnotro.Pcb.DataModel.Wrappers.RT_PCB.TV7_LayerWrapper aViolLayer, Primitive aHelperPrim = null, String aLSID = ""):
+        public MinWidthStubTrackViolation( Primitive aRule, Primitive prim1, Primitive prim2, RT_PCB.TV7_LayerWrapper aViolLayer, Primitive aHelperPrim = null, String aLSID = ""):
             this(false, false)
         {
             // This runs the most-derived CreateImplementation override, so a subclass such as
@@ -395,7 +395,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 			Implementation.InitAfterCreation();
         }
 
-        public MinWidthStubTrackViolation(Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive):
+        public MinWidthStubTrackViolation(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive):
             this(false, false)
 		{
             InvokeCreateImplementation();
@@ -485,7 +485,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// Param : Primitive aHelperPrim = null 
         /// Param : string aLSID = ""
         /// </summary>  
-        public MinWidthStubArcViolation( Primitive aRule, Primitive prim1, Primitive prim2, Melnotro.Pcb.DataModel.Wrappers.RT_PCB.TV7_LayerWrapper aViolLayer, Primitive aHelperPrim = null, String aLSID = ""):
+        public MinWidthStubArcViolation( Primitive aRule, Primitive prim1, Primitive prim2, RT_PCB.TV7_LayerWrapper aViolLayer, Primitive aHelperPrim = null, String aLSID = ""):
             this(false, false)
         {
             InvokeCreateImplementation();
@@ -520,7 +520,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 			Implementation.InitAfterCreation();
         }
 
-        public MinWidthStubArcViolation(Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive):
+        public MinWidthStubArcViolation(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive):
             this(false, false)
 		{
             InvokeCreateImplementation();
@@ -600,7 +600,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// Param : Primitive aHelperPrim = null 
         /// Param : string aLSID = ""
         /// </summary>  
-        public MinWidthStubFillViolation( Primitive aRule, Primitive prim1, Primitive prim2, Melnotro.Pcb.DataModel.Wrappers.RT_PCB.TV7_LayerWrapper aViolLayer, Primitive aHelperPrim = null, String aLSID = ""):
+        public MinWidthStubFillViolation( Primitive aRule, Primitive prim1, Primitive prim2, RT_PCB.TV7_LayerWrapper aViolLayer, Primitive aHelperPrim = null, String aLSID = ""):
             this(false, false)
         {
             InvokeCreateImplementation();
@@ -635,7 +635,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 			Implementation.InitAfterCreation();
         }
 
-        public MinWidthStubFillViolation(Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive):
+        public MinWidthStubFillViolation(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive):
             this(false, false)
 		{
             InvokeCreateImplementation();
@@ -700,7 +700,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// Param : Primitive aHelperPrim = null 
         /// Param : string aLSID = ""
         /// </summary>  
-        public MinWidthStubViaViolation( Primitive aRule, Primitive prim1, Primitive prim2, Melnotro.Pcb.DataModel.Wrappers.RT_PCB.TV7_LayerWrapper aViolLayer, Primitive aHelperPrim = null, String aLSID = ""):
+        public MinWidthStubViaViolation( Primitive aRule, Primitive prim1, Primitive prim2, RT_PCB.TV7_LayerWrapper aViolLayer, Primitive aHelperPrim = null, String aLSID = ""):
             this(false, false)
         {
             InvokeCreateImplementation();
@@ -735,7 +735,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 			Implementation.InitAfterCreation();
         }
 
-        public MinWidthStubViaViolation(Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive):
+        public MinWidthStubViaViolation(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive):
             this(false, false)
 		{
             InvokeCreateImplementation();
@@ -810,7 +810,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// Param : Primitive aHelperPrim = null 
         /// Param : string aLSID = ""
         /// </summary>  
-        public MinWidthStubPadViolation( Primitive aRule, Primitive prim1, Primitive prim2, Melnotro.Pcb.DataModel.Wrappers.RT_PCB.TV7_LayerWrapper aViolLayer, Primitive aHelperPrim = null, String aLSID = ""):
+        public MinWidthStubPadViolation( Primitive aRule, Primitive prim1, Primitive prim2, RT_PCB.TV7_LayerWrapper aViolLayer, Primitive aHelperPrim = null, String aLSID = ""):
             this(false, false)
         {
             InvokeCreateImplementation();
@@ -845,7 +845,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 			Implementation.InitAfterCreation();
         }
 
-        public MinWidthStubPadViolation(Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive):
+        public MinWidthStubPadViolation(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive):
             this(false, false)
 		{
             InvokeCreateImplementation();
@@ -921,7 +921,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// Param : Primitive aHelperPrim = null 
         /// Param : string aLSID = ""
         /// </summary>  
-        public MaxWidthTrackViolation( Primitive aRule, Primitive prim1, Primitive prim2, Melnotro.Pcb.DataModel.Wrappers.RT_PCB.TV7_LayerWrapper aViolLayer, Primitive aHelperPrim = null, String aLSID = ""):
+        public MaxWidthTrackViolation( Primitive aRule, Primitive prim1, Primitive prim2, RT_PCB.TV7_LayerWrapper aViolLayer, Primitive aHelperPrim = null, String aLSID = ""):
             this(false, false)
         {
             // Even though this constructor calls the stub-base init method, the object it runs on
@@ -958,7 +958,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 			Implementation.InitAfterCreation();
         }
 
-        public MaxWidthTrackViolation(Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive):
+        public MaxWidthTrackViolation(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive):
             this(false, false)
 		{
             InvokeCreateImplementation();
@@ -1042,7 +1042,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// Param : Primitive aHelperPrim = null 
         /// Param : string aLSID = ""
         /// </summary>  
-        public MaxWidthArcViolation( Primitive aRule, Primitive prim1, Primitive prim2, Melnotro.Pcb.DataModel.Wrappers.RT_PCB.TV7_LayerWrapper aViolLayer, Primitive aHelperPrim = null, String aLSID = ""):
+        public MaxWidthArcViolation( Primitive aRule, Primitive prim1, Primitive prim2, RT_PCB.TV7_LayerWrapper aViolLayer, Primitive aHelperPrim = null, String aLSID = ""):
             this(false, false)
         {
             InvokeCreateImplementation();
@@ -1077,7 +1077,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 			Implementation.InitAfterCreation();
         }
 
-        public MaxWidthArcViolation(Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive):
+        public MaxWidthArcViolation(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive):
             this(false, false)
 		{
             InvokeCreateImplementation();
@@ -1160,7 +1160,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// Param : RT_PCB.TV7_LayerWrapper aViolLayer 
         /// Param : bool aIsHoleClearanceViolation = false
         /// </summary>  
-        public MinSolderMaskSliverViolation( Primitive aRule, Primitive prim1, Primitive prim2, Melnotro.Pcb.DataModel.Wrappers.RT_PCB.TCoordPointWrapper aViolPt1, Melnotro.Pcb.DataModel.Wrappers.RT_PCB.TCoordPointWrapper aViolPt2, Melnotro.Pcb.DataModel.Wrappers.RT_PCB.TV7_LayerWrapper aViolLayer, System.Boolean aIsHoleClearanceViolation = false):
+        public MinSolderMaskSliverViolation( Primitive aRule, Primitive prim1, Primitive prim2, RT_PCB.TCoordPointWrapper aViolPt1, RT_PCB.TCoordPointWrapper aViolPt2, RT_PCB.TV7_LayerWrapper aViolLayer, System.Boolean aIsHoleClearanceViolation = false):
             this(false, false)
         {
             // The clearance init takes two violation points and a layer. aIsHoleClearanceViolation
@@ -1181,7 +1181,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// Param : RT_PCB.TV7_LayerWrapper aViolLayer 
         /// Param : bool aIsHoleClearanceViolation = false
         /// </summary>  
-        public MinSolderMaskSliverViolation( Primitive aRule, Primitive prim1, Primitive prim2, System.Int32 aGap, Melnotro.Pcb.DataModel.Wrappers.RT_PCB.TCoordPointWrapper aViolPt1, Melnotro.Pcb.DataModel.Wrappers.RT_PCB.TCoordPointWrapper aViolPt2, Melnotro.Pcb.DataModel.Wrappers.RT_PCB.TV7_LayerWrapper aViolLayer, System.Boolean aIsHoleClearanceViolation = false):
+        public MinSolderMaskSliverViolation( Primitive aRule, Primitive prim1, Primitive prim2, System.Int32 aGap, RT_PCB.TCoordPointWrapper aViolPt1, RT_PCB.TCoordPointWrapper aViolPt2, RT_PCB.TV7_LayerWrapper aViolLayer, System.Boolean aIsHoleClearanceViolation = false):
             this(false, false)
         {
             // Same as the overload above, but it also passes an explicit gap value through
@@ -1218,7 +1218,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 			Implementation.InitAfterCreation();
         }
 
-        public MinSolderMaskSliverViolation(Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive):
+        public MinSolderMaskSliverViolation(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive):
             this(false, false)
 		{
             InvokeCreateImplementation();
@@ -1302,7 +1302,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// Param : int aRadius 
         /// Param : RT_PCB.TV7_LayerWrapper aViolLayer
         /// </summary>  
-        public NetAntennaeViolation( Primitive aRule, Primitive prim1, Primitive prim2, Melnotro.Pcb.DataModel.Wrappers.RT_PCB.TCoordPointWrapper aCentre, System.Int32 aRadius, Melnotro.Pcb.DataModel.Wrappers.RT_PCB.TV7_LayerWrapper aViolLayer):
+        public NetAntennaeViolation( Primitive aRule, Primitive prim1, Primitive prim2, RT_PCB.TCoordPointWrapper aCentre, System.Int32 aRadius, RT_PCB.TV7_LayerWrapper aViolLayer):
             this(false, false)
         {
             // The centre, radius and layer are passed unchanged to the antenna-specific init
@@ -1339,7 +1339,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 			Implementation.InitAfterCreation();
         }
 
-        public NetAntennaeViolation(Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive):
+        public NetAntennaeViolation(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive):
             this(false, false)
 		{
             InvokeCreateImplementation();
@@ -1581,7 +1581,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 			Implementation.InitAfterCreation();
         }
 
-        public ParallelSegmentViolation(Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive):
+        public ParallelSegmentViolation(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive):
             this(false, false)
 		{
             InvokeCreateImplementation();
@@ -1709,7 +1709,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 			Implementation.InitAfterCreation();
         }
 
-        public EmptyParallelSegmentViolation(Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive):
+        public EmptyParallelSegmentViolation(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive):
             this(false, false)
 		{
             InvokeCreateImplementation();
@@ -1806,7 +1806,7 @@ namespace Melnotro.Pcb.DataModel.Wrappers
 			Implementation.InitAfterCreation();
         }
 
-        public PermittedLayersViolation(Melnotro.PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive):
+        public PermittedLayersViolation(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aDMPrimitive):
             this(false, false)
 		{
             InvokeCreateImplementation();

@@ -1,22 +1,8 @@
 using System;
 
-using Melnotro.PCBDataModel.Interfaces;
-using TypeWrapperInterfaces = Common_Wrappers.TypeWrappers.Interfaces;
+using PCBDataModel.Interfaces;
 
-using api3DR = Melnotro.Interfaces.api3DR;
-using Melnotro.Interfaces;
-using RT_Mesh3D = Melnotro.Interfaces.RT_Mesh3D;
 
-using RT_PCB = Melnotro.Interfaces.RT_PCB;
-using ConnectivityGraphDefs = Melnotro.PCBDataModel.Interfaces.ConnectivityGraphDefs;
-using ConnectivityGraph_intf = Melnotro.Pcb.DataModel.Interfaces.ConnectivityGraph_intf;
-using DynChainLink_intf = Melnotro.Interfaces.DynChainLink_intf;
-using DynChainLinkArray_intf = Melnotro.Interfaces.DynChainLinkArray_intf;
-using StdTypesArray_intf = Melnotro.Pcb.DataModel.Interfaces.StdTypesArray_intf;
-using BaseImplementation_intf = Melnotro.Pcb.DataModel.Interfaces.BaseImplementation_intf;
-using BoardDataExtension_intf = Melnotro.Pcb.DataModel.Interfaces.BoardDataExtension_intf;
-using AdditionalBoardRoutingInformation_intf = Melnotro.Pcb.DataModel.Interfaces.AdditionalBoardRoutingInformation_intf;
-using NetWrappers = Melnotro.Pcb.DataModel.Net.Wrappers;
 
 namespace Melnotro.Pcb.DataModel.Wrappers
 {
@@ -116,11 +102,11 @@ public class AdditionalBoardRoutingInformation : BaseWrapper
     /// four values RouteBody_SetSurfaceSource takes, so they can be read and written back as one
     /// set.
     /// </summary>
-    public StdTypesArray_intf.INativeMemory RouteBody_GetSurfaceSource(ref bool aType, ref uint aC3DVersion, out StdTypesArray_intf.INativeMemory aShapesCache) {
+    public AdditionalBoardRoutingInformation_intf.INativeMemory RouteBody_GetSurfaceSource(ref bool aType, ref uint aC3DVersion, out AdditionalBoardRoutingInformation_intf.INativeMemory aShapesCache) {
         return Implementation.RouteBody_GetSurfaceSource(ref aType, ref aC3DVersion, out aShapesCache);
     }
 
-    public void RouteBody_SetSurfaceSource(StdTypesArray_intf.INativeMemory aData, bool aType, uint aC3DVersion, StdTypesArray_intf.INativeMemory aShapesCache) {
+    public void RouteBody_SetSurfaceSource(AdditionalBoardRoutingInformation_intf.INativeMemory aData, bool aType, uint aC3DVersion, AdditionalBoardRoutingInformation_intf.INativeMemory aShapesCache) {
         Implementation.RouteBody_SetSurfaceSource(aData, aType, aC3DVersion, aShapesCache);
     }
 
@@ -171,7 +157,7 @@ public class AdditionalBoardRoutingInformation : BaseWrapper
     }
 
 
-    public StdTypesArray_intf.INativeMemory RouteSourceData
+    public AdditionalBoardRoutingInformation_intf.INativeMemory RouteSourceData
     {
         get {return GetProperty_FRouteSourceDataDirect();}
     }
@@ -200,7 +186,7 @@ public class AdditionalBoardRoutingInformation : BaseWrapper
 
 
     #region Native access
-    public StdTypesArray_intf.INativeMemory GetProperty_FRouteSourceDataDirect()
+    public AdditionalBoardRoutingInformation_intf.INativeMemory GetProperty_FRouteSourceDataDirect()
     {
         return Implementation.GetProperty_FRouteSourceDataDirect();
     }

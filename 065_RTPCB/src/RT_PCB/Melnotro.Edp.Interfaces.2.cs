@@ -22,12 +22,14 @@ namespace RT_PCB {
 		eLeftAlign = 2,
 		eRightAlign = 3,
 		eTopAlign = 4,
-		eBottomAlign = 5
+		eBottomAlign = 5,
+		eTextAlign_CenterCenter = eCentreAlign,
+		eJustify_BottomLeft = 6
 	}
 
 	public static class TTextAlignmentConsts {
 		public const RT_PCB.TTextAlignment First = RT_PCB.TTextAlignment.eNoneAlign;
-		public const RT_PCB.TTextAlignment Last = RT_PCB.TTextAlignment.eBottomAlign;
+		public const RT_PCB.TTextAlignment Last = RT_PCB.TTextAlignment.eJustify_BottomLeft;
 	}
 
 	public enum TTextAutoposition : byte {
@@ -124,17 +126,20 @@ namespace RT_PCB {
 		eUnionTypeID_StaggeredMicroVia = 8,
 		eUnionTypeID_DiffPairLengthTuning = 9,
 		eUnionTypeID_Rectangle = 10,
-		eUnionTypeID_ReuseBlock = 11
+		eUnionTypeID_ReuseBlock = 11,
+		UnionType_PCB = eUnionTypeID_SimpleUnion,
+		eNoUnion = 12
 	}
 
 	public static class TUnionTypeIDConsts {
 		public const RT_PCB.TUnionTypeID First = RT_PCB.TUnionTypeID.eUnionTypeID_SimpleUnion;
-		public const RT_PCB.TUnionTypeID Last = RT_PCB.TUnionTypeID.eUnionTypeID_ReuseBlock;
+		public const RT_PCB.TUnionTypeID Last = RT_PCB.TUnionTypeID.eNoUnion;
 	}
 
 	public enum TUnit : byte {
 		eMetric = 0,
-		eImperial = 1
+		eImperial = 1,
+		eMils = eImperial
 	}
 
 	public static class TUnitConsts {
@@ -474,7 +479,8 @@ namespace RT_PCB {
 	public enum TViaStructureFeatureSide : byte {
 		eViaStructureFeatureSide_Top = 0,
 		eViaStructureFeatureSide_Bottom = 1,
-		eViaStructureFeatureSide_Both = 2
+		eViaStructureFeatureSide_Both = 2,
+		eFeatureSideBoth = eViaStructureFeatureSide_Both
 	}
 
 	public static class TViaStructureFeatureSideConsts {
@@ -508,7 +514,8 @@ namespace RT_PCB {
 		eViaStructureType_5_Filling = 9,
 		eViaStructureType_6A_FillingAndCovering = 10,
 		eViaStructureType_6B_FillingAndCovering = 11,
-		eViaStructureType_7_FillingAndCapping = 12
+		eViaStructureType_7_FillingAndCapping = 12,
+		eTraditionalVia = eViaStructureType_None
 	}
 
 	public static class TViaStructureTypeConsts {
@@ -707,7 +714,8 @@ namespace RT_PCB {
 	public enum TWirebondStandard : byte {
 		eWirebondStandardUnknown = 0,
 		eWirebondStandardJedec = 1,
-		eWirebondStandardJedecSimplified = 2
+		eWirebondStandardJedecSimplified = 2,
+		eWRLStandard_Jedec = eWirebondStandardJedec
 	}
 
 	public static class TWirebondStandardConsts {

@@ -7,12 +7,13 @@ namespace RT_PCB
     {
         brroLeaveSplitLinesUnchanged = 0,
         brroUpdateSplitLines = 1,
-        brroRemoveAllSplitLines = 2
+        brroRemoveAllSplitLines = 2,
+        eRebuild_RestorePoints = 3
     }
 
     public static class TBoardRegionsRebuildOptionConsts
     {
         public const TBoardRegionsRebuildOption First = TBoardRegionsRebuildOption.brroLeaveSplitLinesUnchanged;
-        public const TBoardRegionsRebuildOption Last = TBoardRegionsRebuildOption.brroRemoveAllSplitLines;
+        public const TBoardRegionsRebuildOption Last = TBoardRegionsRebuildOption.eRebuild_RestorePoints;
     }
 }

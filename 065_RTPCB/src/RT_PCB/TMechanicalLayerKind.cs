@@ -54,7 +54,8 @@ namespace RT_PCB
         mlDiePadsTop,
         mlDiePadsBottom,
         mlWirebondingTop,
-        mlWirebondingBottom
+        mlWirebondingBottom,
+        eMechanicalLayer_NotAssigned = mlUndefined
     }
     public static class TMechanicalLayerKindConsts
     {

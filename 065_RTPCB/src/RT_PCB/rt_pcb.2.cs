@@ -158,12 +158,14 @@ namespace RT_PCB
     {
         eFullCopy = 0,
         eFieldCopy = 1,
+        eSelfOnly = 2,
+        eCopyMode_NoChanges = 3,
     }
 
     public static class TCopyModeConsts
     {
         public const TCopyMode First = TCopyMode.eFullCopy;
-        public const TCopyMode Last = TCopyMode.eFieldCopy;
+        public const TCopyMode Last = TCopyMode.eCopyMode_NoChanges;
     }
 
     public enum TCornerStyle : byte

@@ -7,7 +7,7 @@ namespace MinimumWidthViolation_intf
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface IMinWidthStubFillViolationImplementation
+    public interface IMinWidthStubFillViolationImplementation : IMinWidthStubViolation_BaseImplementation
     {
     }
 }

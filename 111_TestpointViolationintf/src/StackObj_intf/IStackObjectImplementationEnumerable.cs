@@ -9,5 +9,7 @@ namespace StackObj_intf
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IStackObjectImplementationEnumerable
     {
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IStackObjectImplementationEnumerator GetEnumerator();
     }
 }

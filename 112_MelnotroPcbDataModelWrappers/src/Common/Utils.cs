@@ -1,4 +1,4 @@
-using Melnotro.PCBDataModel.Interfaces;
+using PCBDataModel.Interfaces;
 using System;
 
 namespace Melnotro.Pcb.DataModel.Wrappers.Common;

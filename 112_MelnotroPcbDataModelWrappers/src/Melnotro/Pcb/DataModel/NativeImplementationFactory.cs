@@ -1,6 +1,6 @@
 using System;
-using static Melnotro.Pcb.DataModel.DatamodelCompatibility_intf;
-using static Melnotro.Pcb.DataModel.NativeImplementationFactory_intf;
+using DatamodelCompatibility_intf;
+using NativeImplementationFactory_intf;
 
 namespace Melnotro.Pcb.DataModel
 {
@@ -22,7 +22,7 @@ namespace Melnotro.Pcb.DataModel
         /// </summary>
         public static void SetFactory(INativeImplementationFactory implementationFactory)
         {
-            ArgumentNullException.ThrowIfNull(implementationFactory);
+            if (implementationFactory == null) throw new ArgumentNullException(nameof(implementationFactory));
             Instance = implementationFactory;
             FactoryUpdated();
         }
@@ -35,13 +35,13 @@ namespace Melnotro.Pcb.DataModel
         private static void FactoryUpdated()
         {
             dataModelCompatibility = Instance.CreateDatamodelCompatibility();
-            ArgumentNullException.ThrowIfNull(dataModelCompatibility);
+            if (dataModelCompatibility == null) throw new ArgumentNullException(nameof(dataModelCompatibility));
             // Global variables are wrapped in a cache, so the null check tests the cache object
             // rather than what the factory returned.
             globalVariables = new Wrappers.Common.GlobalVariablesCache(Instance.CreateGlobalVariables());
-            ArgumentNullException.ThrowIfNull(globalVariables);
+            if (globalVariables == null) throw new ArgumentNullException(nameof(globalVariables));
             tools = Instance.CreateTools();
-            ArgumentNullException.ThrowIfNull(tools);
+            if (tools == null) throw new ArgumentNullException(nameof(tools));
         }
 
         /// <summary>
