@@ -289,8 +289,8 @@ namespace Melnotro.Edp.ComponentSearch.ClientWrapper
                     this.Guid,
                     dragAndDropDetails.SchPreview.Result,
                     dragAndDropDetails.SymbolPartIndex.Result,
-                    pcbPreview: dragAndDropDetails.PcbPreview.Result,
-                    isFileBasedSearch: libraryDetails.FileBasedSearch,
+                    selectedFootprint: dragAndDropDetails.PcbPreview.Result,
+                    fileBasedSearch: libraryDetails.FileBasedSearch,
                     startTime: startTime);
         }
 

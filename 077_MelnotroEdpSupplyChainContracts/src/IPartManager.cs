@@ -63,6 +63,11 @@ public interface IPartManager
 
     Task<BatchPartsResult> GetAsync(BatchPartsRequest request, CancellationToken cancellationToken);
 
+    /// <summary>
+    /// The parts behind the given supplier part numbers, by descriptor.
+    /// </summary>
+    Task<BatchPartsBySpnResult> GetAsync(BatchGetBySpnRequest request, CancellationToken cancellationToken = default);
+
     bool IsFeedBackSystemAvailable { get; }
 
     bool IsNetworkActivityEnabled { get; }

@@ -14,6 +14,7 @@ namespace RT_ClientServerInterface
         bool OptionExists([In, MarshalAs(UnmanagedType.BStr)] string argOptionName);
         [return: MarshalAs(UnmanagedType.I1)]
         bool ReadBoolean([In, MarshalAs(UnmanagedType.BStr)] string argOptionName);
+        int ReadInteger([In, MarshalAs(UnmanagedType.BStr)] string argOptionName);
         [return: MarshalAs(UnmanagedType.I1)]
         bool ReadFeatureBoolean([In, MarshalAs(UnmanagedType.BStr)] string argFeatureName, [In, MarshalAs(UnmanagedType.I1)] bool argDefault);
         [return: MarshalAs(UnmanagedType.Interface)]

@@ -77,6 +77,8 @@ namespace Rt_EDMS
         [return: MarshalAs(UnmanagedType.Interface)]
         IULB_ItemsResult GetItemsByGUID([In, MarshalAs(UnmanagedType.BStr)] string argGUID, TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
         [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_ItemsResult GetItemsByGUIDEx([In, MarshalAs(UnmanagedType.Struct)] object argGUIDs, TEDMS_GetOptions argOptions, TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
+        [return: MarshalAs(UnmanagedType.Interface)]
         IULB_ItemRevisionLinksResult GetItemRevisionLinks([In, MarshalAs(UnmanagedType.BStr)] string argParentItemRevisionGUID, TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
         [return: MarshalAs(UnmanagedType.Interface)]
         IULB_ComponentsResult GetComponentsByRevision([In, MarshalAs(UnmanagedType.BStr)] string argRevisionGUID, TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);

@@ -14,5 +14,6 @@ namespace Rt_EDMS
         IEDMS_Vault GetInstalledVaultByGUID([In, MarshalAs(UnmanagedType.BStr)] string argVaultGUID);
         [return: MarshalAs(UnmanagedType.Interface)]
         rt_basic.IInterfaceList GetInstalledVaults();
+        void ConfigureInstalledVaults();
     }
 }

@@ -19,6 +19,8 @@ namespace Rt_EDMS
         void SetHRID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
         void SetDescription([In, MarshalAs(UnmanagedType.BStr)] string argValue);
         void SetFolderGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetFolderGUID();
         void SetContentTypeGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
         void SetLifeCycleDefinitionGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
         void SetRevisionNamingSchemeGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);

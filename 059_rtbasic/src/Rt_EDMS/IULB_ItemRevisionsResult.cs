@@ -19,5 +19,7 @@ namespace Rt_EDMS
         IULB_ItemRevision GetFirstItemRevision();
         [return: MarshalAs(UnmanagedType.Interface)]
         IULB_ItemRevision GetItemRevisionByGUID([In, MarshalAs(UnmanagedType.BStr)] string argGUID);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        rt_basic.IInterfaceList GetItemRevisions();
     }
 }

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 namespace Rt_EDMS
 {
     /// <summary>
-    /// The items a vault request found, with the revisions of the first.
+    /// The items a vault request found (GetItems), with the revisions of the first.
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
@@ -13,5 +13,7 @@ namespace Rt_EDMS
         int GetRevisionsCount();
         [return: MarshalAs(UnmanagedType.Interface)]
         IULB_ItemRevision GetItemRevision(int argIndex);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        rt_basic.IInterfaceList GetItems();
     }
 }

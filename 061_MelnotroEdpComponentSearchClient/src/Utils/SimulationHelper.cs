@@ -25,10 +25,10 @@ internal static class SimulationHelper
     /// </summary>
     private static readonly IReadOnlyList<string> SimulationLibPatterns =
     [
-        "." + Consts.cLibraryTypeName[TLibraryType.eLibraryType_Simulation],
-        "." + Consts.cLibraryTypeName[TLibraryType.eLibraryType_SPICESubCircuitModel],
-        "." + Consts.cLibraryTypeName[TLibraryType.eLibraryType_PSpiceLib],
-        "." + Consts.cLibraryTypeName[TLibraryType.eLibraryType_XSpiceLib]
+        "." + Rt_AdvSim.Consts.cLibraryTypeName[TLibraryType.eLibraryType_Simulation],
+        "." + Rt_AdvSim.Consts.cLibraryTypeName[TLibraryType.eLibraryType_SPICESubCircuitModel],
+        "." + Rt_AdvSim.Consts.cLibraryTypeName[TLibraryType.eLibraryType_PSpiceLib],
+        "." + Rt_AdvSim.Consts.cLibraryTypeName[TLibraryType.eLibraryType_XSpiceLib]
     ];
 
     /// <summary>

@@ -11,6 +11,7 @@ namespace RT_IntegratedLibrary
     public interface IIntegratedLibraryManager
     {
         int AvailableLibraryCount();
+        void AddRemoveLibraries();
         [return: MarshalAs(UnmanagedType.BStr)]
         string AvailableLibraryPath(int argIndex);
         TLibraryType AvailableLibraryType(int argIndex);

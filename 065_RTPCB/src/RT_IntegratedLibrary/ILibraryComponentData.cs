@@ -27,4 +27,10 @@ public interface ILibraryComponentData
    String LibraryName();
    [return: MarshalAs(UnmanagedType.BStr)]
    String DatabaseTableName();
+   [return: MarshalAs(UnmanagedType.I1)]
+   Boolean CanEditSCHSymbol();
+   [return: MarshalAs(UnmanagedType.I1)]
+   Boolean CanEditPCBModels();
+   void EditSCHSymbol();
+   void EditPCBModel([In, MarshalAs(UnmanagedType.BStr)] String argModelGUID);
 }

@@ -23,4 +23,6 @@ public interface ILibraryData
    Boolean Activated();
    [return: MarshalAs(UnmanagedType.BStr)]
    String FilePath();
+   [return: MarshalAs(UnmanagedType.Interface)]
+   ISubLibraryDataList SubLibraryList();
 }

@@ -17,7 +17,12 @@ namespace RT_IntegratedLibrary
         ILibraryComponentData GetComponentByDesignItemID([In, MarshalAs(UnmanagedType.BStr)] string argLibraryName, [In, MarshalAs(UnmanagedType.BStr)] string argTableName, [In, MarshalAs(UnmanagedType.BStr)] string argDesignItemID, [MarshalAs(UnmanagedType.I1)] bool argForceLoad);
         [return: MarshalAs(UnmanagedType.Interface)]
         ILibraryMetadata GetMetadataByGUID([In, MarshalAs(UnmanagedType.BStr)] string argLibraryGUID);
-        void RegisterLibrary([In, MarshalAs(UnmanagedType.BStr)] string argFilePath);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ILibraryData RegisterLibrary([In, MarshalAs(UnmanagedType.BStr)] string argFilePath);
+        void Refresh();
+        void UnregisterLibrary([In, MarshalAs(UnmanagedType.BStr)] string argLibraryGUID);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ISearchComponentResultList SearchComponentsEx([In, MarshalAs(UnmanagedType.BStr)] string argLibraryGUID, [In, MarshalAs(UnmanagedType.BStr)] string argKeyword, [In, MarshalAs(UnmanagedType.BStr)] string argOptions);
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetComponentSymbolExtParameters([In, MarshalAs(UnmanagedType.BStr)] string argLibraryGUID, [In, MarshalAs(UnmanagedType.BStr)] string argComponentGUID);
     }

@@ -21,6 +21,20 @@ public enum TLibraryType : int
    eLibSimCir     = 12,
    eLibSourceSchematicLibrary = 13,
    ltPCB3DLibrary = 14,
+   // The names another version of the host gives the kinds above.
+   ltIntegrated = eLibIntegrated,
+   ltSourced = eLibSource,
+   ltDatafile = eLibDatafile,
+   ltDatabase = eLibDatabase,
+   ltSimulation = eLibSimLib,
+   ltMixedSim = eLibSimMdl,
+   ltMixedSim24 = eLibSimCkt,
+   ltMixedSimNetlist = eLibSimCir,
+   eLibraryType_PCBLibrary = eLibSource,
+   eLibraryType_PSpiceLib = eLibSimLib,
+   eLibraryType_Simulation = eLibSimMdl,
+   eLibraryType_SPICESubCircuitModel = eLibSimCkt,
+   eLibraryType_XSpiceLib = eLibSimCir,
 };
 
 /// <summary>

@@ -77,6 +77,17 @@ public class Consts {
             { TMessageClass.eMessage_Warning,   73 },
             { TMessageClass.eMessage_Hint,      72 }
         });
+
+    /// <summary>
+    /// The names of the simulation library kinds, which are also the extensions of their files.
+    /// </summary>
+    public static readonly IReadOnlyDictionary<RT_IntegratedLibrary.TLibraryType, string> cLibraryTypeName = new ReadOnlyDictionary<RT_IntegratedLibrary.TLibraryType, string>(new Dictionary<RT_IntegratedLibrary.TLibraryType, string>
+        {
+            { RT_IntegratedLibrary.TLibraryType.eLibSimLib, "lib" },
+            { RT_IntegratedLibrary.TLibraryType.eLibSimMdl, "mdl" },
+            { RT_IntegratedLibrary.TLibraryType.eLibSimCkt, "ckt" },
+            { RT_IntegratedLibrary.TLibraryType.eLibSimCir, "cir" }
+        });
 }
 
 

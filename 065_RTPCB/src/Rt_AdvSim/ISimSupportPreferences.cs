@@ -12,5 +12,9 @@ namespace Rt_AdvSim
     {
         [return: MarshalAs(UnmanagedType.I1)]
         bool GetAlwaysGenerateSymbolForMPS();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetShowModelsInComponentsPanel();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetSPICEModelPath();
     }
 }

@@ -20,6 +20,8 @@ namespace Host
 
         public Boolean ReadBoolean(String name) => ReadFeatureBoolean(name, false);
 
+        public Int32 ReadInteger(String name) => values.TryGetValue(name, out var text) && Int32.TryParse(text, out var value) ? value : 0;
+
         public Boolean ReadFeatureBoolean(String name, Boolean defaultValue)
         {
             return values.TryGetValue(name, out var text) && Boolean.TryParse(text, out var value) ? value : defaultValue;

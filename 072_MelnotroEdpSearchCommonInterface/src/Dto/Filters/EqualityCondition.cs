@@ -6,5 +6,6 @@ namespace Melnotro.Edp.Search.Common.Interfaces.Dto.Filters;
 public enum EqualityCondition
 {
     Equal,
-    NotEqual
+    NotEqual,
+    IsEqual = Equal
 }

@@ -19,5 +19,11 @@ namespace Melnotro.Dxp.Classes
                 yield return (T)adapter.Get(i);
             }
         }
+
+        /// <summary>
+        /// The host's interface list as a sequence of T, each item taken as that interface (an
+        /// item that is not a T throws InvalidCastException).
+        /// </summary>
+        public static IEnumerable<T> GetEnumerableHardInterface<T>(this IInterfaceList list) => list.GetEnumerable<T>();
     }
 }

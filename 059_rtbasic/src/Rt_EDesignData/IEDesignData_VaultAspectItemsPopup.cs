@@ -1,0 +1,26 @@
+using System;
+using System.Runtime.InteropServices;
+using RT_CommonInterfaces;
+using Rt_EDMS;
+
+namespace Rt_EDesignData
+{
+    /// <summary>
+    /// The design data server's item actions of the vault aspect: editing (one or several
+    /// revisions) and cloning an item revision, each with its permission check, and the usage
+    /// statistics of revisions.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IEDesignData_VaultAspectItemsPopup
+    {
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool CanEditItemRevision([In, MarshalAs(UnmanagedType.Interface)] IEDMS_Vault argVault, [In, MarshalAs(UnmanagedType.Interface)] IULB_Folder argFolder, [In, MarshalAs(UnmanagedType.Interface)] IULB_ItemRevision argRevision);
+        void EditItemRevision([In, MarshalAs(UnmanagedType.Interface)] IEDMS_Vault argVault, [In, MarshalAs(UnmanagedType.Interface)] IULB_Folder argFolder, [In, MarshalAs(UnmanagedType.Interface)] IULB_Item argItem, [In, MarshalAs(UnmanagedType.Interface)] IULB_ItemRevision argRevision);
+        void BatchEditItemRevision([In, MarshalAs(UnmanagedType.Interface)] IEDMS_Vault argVault, [In, MarshalAs(UnmanagedType.Interface)] IULB_Folder argFolder, [In, MarshalAs(UnmanagedType.Interface)] rt_basic.IInterfaceList argItems, [In, MarshalAs(UnmanagedType.Interface)] rt_basic.IInterfaceList argRevisions);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool CanCloneItemRevision([In, MarshalAs(UnmanagedType.Interface)] IEDMS_Vault argVault, [In, MarshalAs(UnmanagedType.Interface)] IULB_Folder argFolder, [In, MarshalAs(UnmanagedType.Interface)] IULB_ItemRevision argRevision);
+        void CloneItemRevision([In, MarshalAs(UnmanagedType.Interface)] IEDMS_Vault argVault, [In, MarshalAs(UnmanagedType.Interface)] IULB_Folder argFolder, [In, MarshalAs(UnmanagedType.Interface)] IULB_Item argItem, [In, MarshalAs(UnmanagedType.Interface)] IULB_ItemRevision argRevision);
+        void SendStatisticUseItemRevisionsAsync([In, MarshalAs(UnmanagedType.Interface)] IEDMS_Vault argVault, [In, MarshalAs(UnmanagedType.Interface)] IStrings argRevisionGUIDs, [In, MarshalAs(UnmanagedType.BStr)] string argUsage);
+    }
+}
