@@ -94,7 +94,7 @@ namespace Melnotro.SupplyChain.Views.ViewModels
                 Where(type => type != PartExtraDataItemType.RelatedPart);
             // Returns an empty list, never null, when there is no manager.
             return SupplyChainEntry.Instance.PartExtraDataManager?.GetExtraDataIds(
-                itemType: adaptorSupportedExtraDataItemTypes, onlyCanBeApplied: onlyCanApplyAsComponentParameter) ?? new List<string>();
+                extraDataTypes: adaptorSupportedExtraDataItemTypes, onlyCanApplyAsComponentParameter: onlyCanApplyAsComponentParameter) ?? new List<string>();
         }
 
         private async Task<IEnumerable<PartExtraParameterValueResult>> GetPrefetchedExtraParametersAsync()

@@ -9,5 +9,8 @@ public enum LifecycleRiskLevel
   Unknown,
   NoRisk = 10,
   Medium = 20,
-  High = 30
+  High = 30,
+  // The names another version gives the unknown and lowest levels.
+  NA = Unknown,
+  Low = NoRisk
 }

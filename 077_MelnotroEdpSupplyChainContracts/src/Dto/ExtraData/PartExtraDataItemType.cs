@@ -19,4 +19,5 @@ public enum PartExtraDataItemType
   ParametricParameter,
   SupplyChainParameter,
   RecommendMfrPartNumberList,
+  RelatedPart,
 }

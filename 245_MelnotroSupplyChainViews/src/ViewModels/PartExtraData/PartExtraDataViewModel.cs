@@ -1,0 +1,57 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Melnotro.Controls.Wpf;
+using Melnotro.Edp.SupplyChain.Contracts.Dto.ExtraData;
+
+namespace Melnotro.SupplyChain.Views.ViewModels.PartExtraData
+{
+    /// <summary>
+    /// The extra data providers give one part (its manufacturer and part number): the extra
+    /// parameters of a query's results become external parameters, announced to whoever shows the
+    /// part's parameters.
+    /// </summary>
+    public class PartExtraDataViewModel : NotifyPropertyChangedBase
+    {
+        private readonly bool onlyCanApplyAsComponentParameter;
+
+        public PartExtraDataViewModel(string manufacturerName, string mpn, bool onlyCanApplyAsComponentParameter)
+        {
+            this.onlyCanApplyAsComponentParameter = onlyCanApplyAsComponentParameter;
+            ManufacturerPartKey = new ManufacturerPartKey(manufacturerName, mpn);
+        }
+
+        public ManufacturerPartKey ManufacturerPartKey { get; }
+
+        public event EventHandler<ParametersAddedEventArgs> PartExtraParameterAdded;
+
+        public event EventHandler PartExtraParametersReset;
+
+        public event EventHandler Initialized;
+
+        /// <summary>
+        /// Takes the results for this part whose parameter is among the requested ids, in the order
+        /// of the ids, and announces them as external parameters; nothing is announced when none
+        /// is left.
+        /// </summary>
+        public void ProcessExtraParameterResults(IEnumerable<PartExtraParameterValueResult> results, List<string> parameterIds)
+        {
+            var parameters = (results ?? Enumerable.Empty<PartExtraParameterValueResult>())
+                .Where(result => result?.ParameterMetadata != null && (result.Part == null || Equals(result.Part, ManufacturerPartKey)))
+                .Where(result => parameterIds == null || parameterIds.Contains(result.ParameterMetadata.Id))
+                .OrderBy(result => parameterIds?.IndexOf(result.ParameterMetadata.Id) ?? 0)
+                .Select(result => new ParameterBaseViewModel(result.ParameterMetadata.Name, result.Value?.StringValue)
+                {
+                    IsExternal = true,
+                    ExternalParameterId = result.ParameterMetadata.Id,
+                    DocumentReferences = result.Value?.DocumentReferences,
+                })
+                .ToList();
+
+            if (parameters.Count > 0)
+            {
+                PartExtraParameterAdded?.Invoke(this, new ParametersAddedEventArgs(parameters));
+            }
+        }
+    }
+}
