@@ -1,0 +1,9 @@
+namespace Melnotro.Edp.Search.Common.Interfaces;
+
+/// <summary>
+/// What the part search's and the part requests' host helpers share; the part request commands
+/// are built over it.
+/// </summary>
+public interface IDxpHelperCommon
+{
+}
