@@ -84,6 +84,7 @@ namespace Rt_SchNativeWrappers { internal static class NamespaceMarker { } }
 namespace Rt_Schematic.Extensions { internal static class NamespaceMarker { } }
 namespace Rt_Schematic.RT_BridgeExtensions { internal static class NamespaceMarker { } }
 namespace Rt_Schematic.Utils { internal static class NamespaceMarker { } }
+namespace Rt_Schematic.Validations { internal static class NamespaceMarker { } }
 namespace Rt_Schematic.XmlSchema { internal static class NamespaceMarker { } }
 namespace Rt_SchematicDrawing { internal static class NamespaceMarker { } }
 namespace Rt_SchematicSheetObjects { internal static class NamespaceMarker { } }

@@ -14,7 +14,7 @@ namespace Melnotro.Sch.Interfaces.Compilation.NS { internal static class Namespa
 namespace Melnotro.Sch.Interfaces.Components { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.Interfaces.Console { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.Interfaces.Consts { internal static class NamespaceMarker { } }
-namespace Melnotro.Sch.Interfaces.Core.CompatibilityData { internal static class NamespaceMarker { } }
+namespace Melnotro.Sch.Interfaces.Core.Harness { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.Interfaces.Core.PropagationAnnotation { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.Interfaces.Custom.Services { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.Interfaces.Data.Harness { internal static class NamespaceMarker { } }

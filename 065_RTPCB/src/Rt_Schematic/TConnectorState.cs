@@ -1,0 +1,9 @@
+namespace Rt_Schematic;
+
+/// <summary>
+/// The state of a connector, which the schematic serializer stores as one byte. No value is named in
+/// the tree.
+/// </summary>
+public enum TConnectorState : byte
+{
+}
