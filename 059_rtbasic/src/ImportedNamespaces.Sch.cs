@@ -68,7 +68,6 @@ namespace RT_TFile.RT_IFF.Contracts { internal static class NamespaceMarker { } 
 namespace RT_TidInterfaces { internal static class NamespaceMarker { } }
 namespace RT_Workspace.Enums { internal static class NamespaceMarker { } }
 namespace RT_Workspace.RenderInterfaces { internal static class NamespaceMarker { } }
-namespace RT_Workspace.TSymbolControlMode { internal static class NamespaceMarker { } }
 namespace Rt_ASCII { internal static class NamespaceMarker { } }
 namespace Rt_Base { internal static class NamespaceMarker { } }
 namespace Rt_Comments.Classes { internal static class NamespaceMarker { } }
@@ -91,6 +90,7 @@ namespace Rt_SchematicSheetObjects { internal static class NamespaceMarker { } }
 namespace Rt_SignalIntegrity { internal static class NamespaceMarker { } }
 namespace Rt_Threads { internal static class NamespaceMarker { } }
 namespace Rt_TransientObjectManager.Interfaces { internal static class NamespaceMarker { } }
+namespace Rt_UnifiedDataModel { internal static class NamespaceMarker { } }
 namespace Rt_USGS { internal static class NamespaceMarker { } }
 namespace Rt_UtilInterface { internal static class NamespaceMarker { } }
 namespace Rt_sch.Common.Assert { internal static class NamespaceMarker { } }
@@ -105,7 +105,6 @@ namespace Sci.Edp.Contracts.Types { internal static class NamespaceMarker { } }
 namespace SysBasePackage { internal static class NamespaceMarker { } }
 namespace TPIntegration { internal static class NamespaceMarker { } }
 namespace rt_arelib { internal static class NamespaceMarker { } }
-namespace rt_basic.rt_basicManipulations { internal static class NamespaceMarker { } }
 namespace rt_context { internal static class NamespaceMarker { } }
 namespace rt_math_base { internal static class NamespaceMarker { } }
 namespace rt_plugin_server { internal static class NamespaceMarker { } }

@@ -26,5 +26,8 @@ namespace RT_ClientServerInterface
         IOptionsReader GetGlobalOptionsReader([In, MarshalAs(UnmanagedType.BStr)] string argServerName);
         [return: MarshalAs(UnmanagedType.Interface)]
         IOptionsWriter GetGlobalOptionsWriter([In, MarshalAs(UnmanagedType.BStr)] string argServerName);
+        void RegisterMessageListenerIntf(int argListenerId, int argMessageCode, [MarshalAs(UnmanagedType.Interface)] IOptionsMessageCallbackRecv argListener);
+        void UnregisterMessageListener(int argListenerId, int argMessageCode);
+        void SendMessageToListener(int argSenderId, int argListenerId, int argMessageCode, [In, MarshalAs(UnmanagedType.BStr)] string argParameters);
     }
 }

@@ -121,7 +121,7 @@ namespace RT_SchDataModel
 
         void Export_TextVerticalAnchor(Rt_Schematic.TTextVertAnchor argN, [MarshalAs(UnmanagedType.BStr)] string argName);
 
-        void Export_Binary(byte argN, [MarshalAs(UnmanagedType.BStr)] string argName);
+        void Export_Binary(byte[] argN, [MarshalAs(UnmanagedType.BStr)] string argName);
 
         [return: MarshalAs(UnmanagedType.BStr)]
         string ExportToSingleString();
@@ -235,7 +235,7 @@ namespace RT_SchDataModel
 
         void Import_TextVerticalAnchor(ref Rt_Schematic.TTextVertAnchor argN, [MarshalAs(UnmanagedType.BStr)] string argName);
 
-        void Import_Binary(out byte argN, [MarshalAs(UnmanagedType.BStr)] string argName);
+        void Import_Binary(out byte[] argN, [MarshalAs(UnmanagedType.BStr)] string argName);
 
         void SetIsBOC([MarshalAs(UnmanagedType.I1)] bool argValue);
 

@@ -291,5 +291,7 @@ namespace RT_Workspace
         int DM_PhysicalDocumentIndex();
         [return: MarshalAs(UnmanagedType.I1)]
         bool DM_NeedsCompile();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        RT_SchConstraintsManager.ISchConstraintsManager DM_GetSchConstraintsManager();
     }
 }

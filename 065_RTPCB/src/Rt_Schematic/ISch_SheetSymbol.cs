@@ -185,11 +185,11 @@ namespace Rt_Schematic
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetState_RevisionGUID();
 
-        [return: MarshalAs(UnmanagedType.BStr)]
-        string GetState_SchSheetFileName();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ISch_SheetFileName GetState_SchSheetFileName();
 
-        [return: MarshalAs(UnmanagedType.BStr)]
-        string GetState_SchSheetName();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ISch_SheetName GetState_SchSheetName();
 
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetState_SourceLibraryName();

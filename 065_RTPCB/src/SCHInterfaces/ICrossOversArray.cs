@@ -26,5 +26,6 @@ namespace SCHInterfaces
         void SetState_SegmentCrossOverAt(int argSegmentIndex, int argCrossOverIndex, TLocation argValue);
         void ResetAll();
         void RemoveSegmentCrossOver(int argSegmentIndex, int argXOverIndex);
+        void CreateCrossOver(int argSegmentIndex);
     }
 }

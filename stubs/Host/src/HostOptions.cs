@@ -20,6 +20,26 @@ namespace Host
         public IOptionsWriter GetOptionsWriter_ForIniFile(String argFileName) => store;
         public IOptionsReader GetGlobalOptionsReader(String argServerName) => store;
         public IOptionsWriter GetGlobalOptionsWriter(String argServerName) => store;
+
+        // Option messages: the listeners registered under a listener id and message code get each
+        // message sent to that id with that code.
+        private readonly Dictionary<(int, int), List<IOptionsMessageCallbackRecv>> listeners = new Dictionary<(int, int), List<IOptionsMessageCallbackRecv>>();
+
+        public void RegisterMessageListenerIntf(int argListenerId, int argMessageCode, IOptionsMessageCallbackRecv argListener)
+        {
+            if (!listeners.TryGetValue((argListenerId, argMessageCode), out var list))
+                listeners[(argListenerId, argMessageCode)] = list = new List<IOptionsMessageCallbackRecv>();
+            list.Add(argListener);
+        }
+
+        public void UnregisterMessageListener(int argListenerId, int argMessageCode) => listeners.Remove((argListenerId, argMessageCode));
+
+        public void SendMessageToListener(int argSenderId, int argListenerId, int argMessageCode, String argParameters)
+        {
+            if (listeners.TryGetValue((argListenerId, argMessageCode), out var list))
+                foreach (var listener in list.ToArray())
+                    listener.Notify(argSenderId, argMessageCode, argParameters);
+        }
     }
 
     /// <summary>Sections of named values, kept as text; names and sections ignore case.</summary>
