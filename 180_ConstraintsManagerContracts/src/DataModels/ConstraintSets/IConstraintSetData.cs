@@ -1,0 +1,13 @@
+namespace ConstraintsManager.Contracts.DataModels.ConstraintSets;
+
+/// <summary>
+/// A named set of rules that scopes can be assigned; GenerateNewIdentity gives an imported set an
+/// identity of its own.
+/// </summary>
+public interface IConstraintSetData
+{
+    Guid Identity { get; }
+    string Name { get; }
+    ConstraintSetType Type { get; }
+    void GenerateNewIdentity();
+}

@@ -1,0 +1,9 @@
+namespace ConstraintsManager.Contracts.DataModels.Rules.Placement;
+
+/// <summary>
+/// A component orientations rule.
+/// </summary>
+public interface IComponentOrientationsData : IRuleData
+{
+    ComponentOrientationKind Orientation { get; }
+}

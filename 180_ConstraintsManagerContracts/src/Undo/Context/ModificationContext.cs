@@ -1,0 +1,27 @@
+using ConstraintsManager.Contracts.DataModels;
+using ConstraintsManager.Contracts.Services;
+
+namespace ConstraintsManager.Contracts.Undo.Context;
+
+/// <summary>
+/// The base of the contexts an undo transaction is started with: what was changed, in which domain,
+/// and whether the views refresh after it. Each kind of edit (rule, clearance ...) derives its own
+/// context and reports itself to analytics.
+/// </summary>
+public abstract class ModificationContext : IModificationContext
+{
+    protected ModificationContext(string description, DataDomain domain, bool shouldRefresh = true)
+    {
+        Description = description;
+        Domain = domain;
+        ShouldRefresh = shouldRefresh;
+    }
+
+    public string Description { get; }
+    public DataDomain Domain { get; }
+    public bool ShouldRefresh { get; }
+
+    public abstract bool IsSpecific();
+
+    public abstract void ReportAnalytics(IAnalyticsService analyticsService, Operation operationType);
+}
