@@ -33,7 +33,7 @@ namespace Melnotro.Controls.Wpf
         }
 
         /// <summary>Stores <paramref name="value"/> and notifies; false when the value was already there.</summary>
-        protected bool Set<T>(ref T field, T value, [CallerMemberName] string propertyName = null)
+        protected virtual bool Set<T>(ref T field, T value, [CallerMemberName] string propertyName = null)
         {
             if (EqualityComparer<T>.Default.Equals(field, value))
                 return false;
