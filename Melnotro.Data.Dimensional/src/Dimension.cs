@@ -53,5 +53,6 @@ namespace Melnotro.Data.Dimensional
     {
         Metric = 0,
         Imperial = 1,
+        Integer = 2,
     }
 }
