@@ -113,7 +113,7 @@ namespace Melnotro.Designer.InteractiveProperties.Providers.CSTR.Views
         /// </summary>
         public DeselectOverlayKind[] AvailableOverlayKinds { get; } = new[]
         {
-            DeselectOverlayKind.Clear, DeselectOverlayKind.InactiveRules, DeselectOverlayKind.AllRules
+            DeselectOverlayKind.Normal, DeselectOverlayKind.Mask, DeselectOverlayKind.Dim
         };
 
         public DeselectOverlayKind DeselectOverlayKind

@@ -1,0 +1,99 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using Melnotro.Designer.InteractiveProperties.Contracts;
+using Melnotro.Designer.InteractiveProperties.DataModel;
+
+namespace Melnotro.Designer.InteractiveProperties.Views
+{
+    /// <summary>
+    /// A view model over the selection's data objects of one type (DataObjectType). A property shows
+    /// the value of the first data object and an edit is written to every one of them (converted to the
+    /// data object's type), each inside its group-update brackets.
+    /// </summary>
+    public abstract class StrictlyTypedViewModel : IViewModel
+    {
+        private IEnumerable<IDataObject> dataObjects;
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        public abstract Type DataObjectType { get; }
+
+        [ViewGeneratorIgnore]
+        public virtual string DataObjectTypeDisplayName => DataObjectType.Name;
+
+        [ViewGeneratorIgnore]
+        public IEnumerable<IDataObject> DataObjects
+        {
+            get => DataObjectsInternal;
+            set
+            {
+                if (DataObjectsInternal == value)
+                    return;
+                DataObjectsInternal = value;
+                OnPropertyChanged(nameof(DataObjects));
+            }
+        }
+
+        protected IEnumerable<IDataObject> DataObjectsInternal
+        {
+            get => dataObjects;
+            set
+            {
+                if (dataObjects is not null)
+                    foreach (var dataObject in dataObjects.OfType<INotifyPropertyChanged>())
+                        dataObject.PropertyChanged -= OnDataObjectPropertyChanged;
+                dataObjects = value;
+                if (dataObjects is not null)
+                    foreach (var dataObject in dataObjects.OfType<INotifyPropertyChanged>())
+                        dataObject.PropertyChanged += OnDataObjectPropertyChanged;
+                // Every property shows the new selection.
+                OnPropertyChanged(string.Empty);
+            }
+        }
+
+        protected object GetDataObjectPropertyValue(string propertyName)
+        {
+            var first = DataObjectsInternal?.FirstOrDefault();
+            return first?.GetType().GetProperty(propertyName)?.GetValue(first);
+        }
+
+        protected void SetDataObjectPropertyValue(string propertyName, object value)
+        {
+            foreach (var dataObject in DataObjectsInternal ?? Enumerable.Empty<IDataObject>())
+            {
+                var baseDataObject = dataObject as BaseDataObject;
+                baseDataObject?.BeginGroupUpdate();
+                try
+                {
+                    var property = dataObject.GetType().GetProperty(propertyName);
+                    property?.SetValue(dataObject, ConvertTo(property.PropertyType, value));
+                }
+                finally
+                {
+                    baseDataObject?.EndGroupUpdate();
+                }
+            }
+        }
+
+        // A view model may show a data object's value under its own type: an enum of the same values
+        // (the unit system) or another primitive.
+        private static object ConvertTo(Type type, object value)
+        {
+            if (value is null || type.IsInstanceOfType(value))
+                return value;
+            return type.IsEnum ? Enum.ToObject(type, value) : Convert.ChangeType(value, type);
+        }
+
+        protected void OnPropertyChanged(string propertyName)
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        private void OnDataObjectPropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            OnPropertyChanged(e.PropertyName);
+        }
+    }
+}
