@@ -1,11 +1,13 @@
 using System.Collections.Generic;
+using Melnotro.Designer.InteractiveProperties.Common;
 using RT_ClientServerInterface;
 
 namespace Melnotro.Designer.InteractiveProperties.Contracts
 {
     /// <summary>
-    /// The base of the providers: a provider registers no notification codes and ignores
-    /// notifications unless it says otherwise.
+    /// The base of the providers: a provider registers no notification codes, ignores
+    /// notifications, has no measurement system to toggle and brings no value converters unless it
+    /// says otherwise.
     /// </summary>
     public abstract class BasePropertyProvider : IPropertyProvider
     {
@@ -32,5 +34,11 @@ namespace Melnotro.Designer.InteractiveProperties.Contracts
         public virtual void ProcessNotification(ITypedNotification notification, IServerDocument document, IInteractivePropertiesPanelView panelView)
         {
         }
+
+        public virtual void ToggleMeasurementSystem(IServerDocument document)
+        {
+        }
+
+        public virtual ValueConverterRegistry GetValueConverterRegistry() => new ValueConverterRegistry();
     }
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Melnotro.Designer.InteractiveProperties.Common;
 using RT_ClientServerInterface;
 
 namespace Melnotro.Designer.InteractiveProperties.Contracts
@@ -29,5 +30,9 @@ namespace Melnotro.Designer.InteractiveProperties.Contracts
         void RegisterNotification(INotificationCodeList notificationCodeList);
 
         void ProcessNotification(ITypedNotification notification, IServerDocument document, IInteractivePropertiesPanelView panelView);
+
+        void ToggleMeasurementSystem(IServerDocument document);
+
+        ValueConverterRegistry GetValueConverterRegistry();
     }
 }

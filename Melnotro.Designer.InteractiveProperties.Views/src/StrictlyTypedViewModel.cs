@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using Melnotro.Designer.InteractiveProperties.Common;
 using Melnotro.Designer.InteractiveProperties.Contracts;
 using Melnotro.Designer.InteractiveProperties.DataModel;
 
@@ -9,14 +10,13 @@ namespace Melnotro.Designer.InteractiveProperties.Views
 {
     /// <summary>
     /// A view model over the selection's data objects of one type (DataObjectType). A property shows
-    /// the value of the first data object and an edit is written to every one of them (converted to the
-    /// data object's type), each inside its group-update brackets.
+    /// the value of the first data object and an edit is written to every one of them (a smart value
+    /// worked out on each one's present value, converted to the data object's type), each inside its
+    /// group-update brackets.
     /// </summary>
-    public abstract class StrictlyTypedViewModel : IViewModel
+    public abstract class StrictlyTypedViewModel : BaseViewModel, IViewModel
     {
         private IEnumerable<IDataObject> dataObjects;
-
-        public event PropertyChangedEventHandler PropertyChanged;
 
         public abstract Type DataObjectType { get; }
 
@@ -68,7 +68,8 @@ namespace Melnotro.Designer.InteractiveProperties.Views
                 try
                 {
                     var property = dataObject.GetType().GetProperty(propertyName);
-                    property?.SetValue(dataObject, ConvertTo(property.PropertyType, value));
+                    var objectValue = value is ISmartValue smartValue ? smartValue.Resolve(property?.GetValue(dataObject)) : value;
+                    property?.SetValue(dataObject, ConvertTo(property.PropertyType, objectValue));
                 }
                 finally
                 {
@@ -84,11 +85,6 @@ namespace Melnotro.Designer.InteractiveProperties.Views
             if (value is null || type.IsInstanceOfType(value))
                 return value;
             return type.IsEnum ? Enum.ToObject(type, value) : Convert.ChangeType(value, type);
-        }
-
-        protected void OnPropertyChanged(string propertyName)
-        {
-            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
 
         private void OnDataObjectPropertyChanged(object sender, PropertyChangedEventArgs e)

@@ -43,7 +43,7 @@ namespace Melnotro.Designer.InteractiveProperties.Providers.MBA.Views
                 if (msType.HasValue)
                 {
                     // Any value other than metric counts as imperial.
-                    if (msType != TMBAMeasurementSystem.msiMetric)
+                    if (msType != TMBAMeasurementSystem.msMetric)
                         return MeasurementSystem.Imperial;
                     return MeasurementSystem.Metric;
                 }

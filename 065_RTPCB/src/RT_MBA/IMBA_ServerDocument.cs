@@ -1,0 +1,31 @@
+using System.Runtime.InteropServices;
+using RT_MBA.DataModel;
+
+namespace RT_MBA
+{
+    /// <summary>
+    /// A multi-board assembly document of the server: its data model, identity and file, the
+    /// compilation lock and its measurement system.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IMBA_ServerDocument
+    {
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IMBA_DocumentDataModel GetState_DataModel();
+
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetState_UniqueID();
+
+        void SetState_UniqueID([MarshalAs(UnmanagedType.BStr)] string argValue);
+
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetFileName();
+
+        void BeginCompilationLock();
+
+        void EndCompilationLock();
+
+        void ToggleMeasurementSystem();
+    }
+}
