@@ -29,5 +29,8 @@ namespace RT_IntegratedLibrary
         /// </summary>
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetParametersForComponent(int argTableIndex, [MarshalAs(UnmanagedType.BStr)] string argDesignItemId);
+        int GetKeyFieldCount(int argTableIndex);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetKeyField([MarshalAs(UnmanagedType.I1)] bool argDatabaseField, int argTableIndex, int argKeyIndex);
     }
 }

@@ -11,5 +11,9 @@ namespace RT_IntegratedLibrary
     public interface IModelEditor
     {
         void DrawModelToMetaFile([MarshalAs(UnmanagedType.BStr)] string argFileName, [MarshalAs(UnmanagedType.BStr)] string argModelName, [MarshalAs(UnmanagedType.BStr)] string argLibraryPath, Rt_Util.TPaintColorMode argColorMode, Rt_Util.TPaintScaleMode argScaleMode);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool EditModel([MarshalAs(UnmanagedType.Interface)] Rt_Schematic.ISch_Implementation argImplementation, [MarshalAs(UnmanagedType.Interface)] Rt_Schematic.ISch_Component argComponent, TModelEditContext argEditContext);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool SetDefaultModelState([MarshalAs(UnmanagedType.Interface)] Rt_Schematic.ISch_Implementation argImplementation, [MarshalAs(UnmanagedType.Interface)] Rt_Schematic.ISch_Component argComponent, [MarshalAs(UnmanagedType.I1)] bool argIsLibraryModel);
     }
 }

@@ -12,5 +12,8 @@ namespace RT_IntegratedLibrary
     {
         [return: MarshalAs(UnmanagedType.Interface)]
         IModelType ModelTypeFromName([In, MarshalAs(UnmanagedType.BStr)] string argName);
+        int ModelTypeCount();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IModelType ModelTypeAt(int argIndex);
     }
 }

@@ -19,5 +19,7 @@ namespace RT_SchConstraintsManager
         bool AreScopesSynchronizedWithSchematicDirectives();
         [return: MarshalAs(UnmanagedType.IUnknown)]
         object GetECOHandler();
+        void StartTransaction([MarshalAs(UnmanagedType.I1)] bool argUndoable);
+        void FinishTransaction();
     }
 }

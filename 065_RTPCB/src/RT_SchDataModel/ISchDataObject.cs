@@ -84,5 +84,8 @@ namespace RT_SchDataModel
         void CreateHandle();
 
         void DestroyHandle();
+        Rt_Schematic.ISch_BasicContainer GetOwnerContainerOwner();
+        void SetDefault(Rt_Schematic.TUnitSystem argUnit);
+        void CopyFieldsTo(ISchDataObject argDataObject);
     }
 }

@@ -248,5 +248,19 @@ namespace RT_SchDataModel
         void Export_ASCIIOnlyDouble(double value, [MarshalAs(UnmanagedType.BStr)] string name);
 
         void Import_ASCIIOnlyDouble(ref double value, [MarshalAs(UnmanagedType.BStr)] string name);
+        void Export_InstructionEx(int argN, string argName);
+        void FindCloseStream();
+        bool FindFirstStream(string argName);
+        bool FindNextStream();
+        bool GetBreakLongLines();
+        bool GetIsBOC();
+        void Import_FullLine(out string argData, string argName);
+        void Import_InstructionEx(ref int argN, string argName);
+        void Import_StringWithSpaces(ref string argN, string argName);
+        void Peek_Instruction(ref int argN, string argName);
+        int Position();
+        void Seek(int argPosition);
+        void SetBreakLongLines(bool argValue);
+        int Size();
     }
 }

@@ -25,5 +25,9 @@ namespace RT_SchDataModel
         void Remove(int argIndex);
 
         void ImportFromFile([MarshalAs(UnmanagedType.Interface)] ISchDataSerializer argSerializer, [MarshalAs(UnmanagedType.I1)] bool argIncludeExLocations);
+        void Add(rt_basic.TLocation location);
+        void Assign(ISchDataVertices source);
+        void CopyFrom(ISchDataVertices source, int startIndex, int count);
+        void ExportToFile(ISchDataSerializer serializer);
     }
 }

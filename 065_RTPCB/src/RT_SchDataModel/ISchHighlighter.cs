@@ -10,5 +10,6 @@ namespace RT_SchDataModel
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface ISchHighlighter
     {
+        void GetState_AllNetsOnDocumentForGraphicalObject([MarshalAs(UnmanagedType.Interface)] Rt_Schematic.ISch_GraphicalObject argGraphicalObject, [MarshalAs(UnmanagedType.Interface)] RT_Workspace.IDocument argDocument, [MarshalAs(UnmanagedType.Interface)] RT_SafeInterfaceList.ISafeInterfaceList argNets);
     }
 }

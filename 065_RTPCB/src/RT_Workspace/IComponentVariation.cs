@@ -17,5 +17,11 @@ namespace RT_Workspace
         /// </summary>
         [return: MarshalAs(UnmanagedType.Interface)]
         IParameterVariation DM_FindParameterVariation([MarshalAs(UnmanagedType.BStr)] string argParameterName);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IComponentLibraryLink DM_AlternateLibraryLink();
+        int DM_VariationCount();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IParameterVariation DM_Variations(int argIndex);
+        void DM_RemoveParameterVariation(int argIndex);
     }
 }

@@ -9,5 +9,8 @@ namespace RT_Workspace
     [ComVisible(true), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IElectronicsSystemDesignDocument : IDocument
     {
+        int DM_FunctionsCount();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IFunction DM_Function(int argIndex);
     }
 }

@@ -202,5 +202,7 @@ namespace RT_Workspace
         INet DM_OwnerHarnessNetPhysical();
         [return: MarshalAs(UnmanagedType.BStr)]
         string DM_DefaultSearchID();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        SCHInterfaces.IGraphicalObject DM_SchObject();
     }
 }

@@ -12,5 +12,7 @@ namespace RT_Workspace
     {
         [return: MarshalAs(UnmanagedType.BStr)]
         string DM_VariedValue();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string DM_ParameterName();
     }
 }

@@ -24,5 +24,7 @@ namespace RT_Workspace
         /// </summary>
         [return: MarshalAs(UnmanagedType.Interface)]
         IComponentVariation DM_FindComponentVariationByDesignator([MarshalAs(UnmanagedType.BStr)] string argDesignator);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IComponentVariation DM_FindComponentVariationByUniqueId([MarshalAs(UnmanagedType.BStr)] string argUniqueId);
     }
 }

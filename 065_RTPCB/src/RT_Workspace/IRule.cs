@@ -116,5 +116,7 @@ namespace RT_Workspace
         string DM_UniqueId();
         [return: MarshalAs(UnmanagedType.I1)]
         bool DM_IsAdvanced();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsSupportedByConstraintManager();
     }
 }

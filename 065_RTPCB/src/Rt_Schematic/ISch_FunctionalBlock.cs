@@ -10,5 +10,6 @@ namespace Rt_Schematic
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface ISch_FunctionalBlock
     {
+        Basic.TCoordRect BoundingRectangle_Full();
     }
 }

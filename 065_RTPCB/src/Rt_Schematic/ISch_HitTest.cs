@@ -10,5 +10,7 @@ namespace Rt_Schematic
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface ISch_HitTest
     {
+        ISch_GraphicalObject GetState_HighestPriorityObject();
+        ISch_GraphicalObject GetState_SecondHighestPriorityObject();
     }
 }

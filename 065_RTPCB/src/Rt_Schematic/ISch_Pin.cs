@@ -279,5 +279,6 @@ namespace Rt_Schematic
         int GetState_PinPackageLength();
 
         double GetState_PropagationDelay();
+        ISch_Component OwnerSchComponent();
     }
 }

@@ -59,5 +59,8 @@ namespace Rt_Schematic
         void Set_DefaultPrimOverridesLibraryComment([MarshalAs(UnmanagedType.I1)] bool argValue);
 
         void Set_DefaultPrimOverridesLibraryDesignator([MarshalAs(UnmanagedType.I1)] bool argValue);
+        string Get_HarnessLayoutMenuID();
+        string Get_HarnessWiringMenuID();
+        string Get_LibMenuID();
     }
 }

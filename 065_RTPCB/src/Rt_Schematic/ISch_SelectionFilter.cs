@@ -13,5 +13,6 @@ namespace Rt_Schematic
         [return: MarshalAs(UnmanagedType.I1)]
         bool GetState_Enabled();
         void SetState_Enabled([In, MarshalAs(UnmanagedType.I1)] bool value);
+        bool IsSelectionAllowed(SCHInterfaces.IGraphicalObject graphicalObject);
     }
 }

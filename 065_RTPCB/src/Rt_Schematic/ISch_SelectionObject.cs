@@ -10,5 +10,8 @@ namespace Rt_Schematic
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface ISch_SelectionObject
     {
+        bool GetState_Enabled();
+        int GetState_SelectionObjectId();
+        void SetState_Enabled(bool value);
     }
 }

@@ -212,5 +212,6 @@ namespace Rt_Schematic
         void SetState_SymbolType(TSheetSymbolType argValue);
 
         void SetState_VaultGUID([MarshalAs(UnmanagedType.BStr)] string argValue);
+        void SetState_SourceLibraryName(string value);
     }
 }

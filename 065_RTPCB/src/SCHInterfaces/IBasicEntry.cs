@@ -41,5 +41,6 @@ namespace SCHInterfaces
         int GetState_SymbolWidth();
         [return: MarshalAs(UnmanagedType.I1)]
         bool IsVertical();
+        void SetLocationFromSideAndDistanceFromTop([MarshalAs(UnmanagedType.Interface)] IRectangularEntryContainer argEntriesContainer);
     }
 }

@@ -304,5 +304,8 @@ namespace SCHInterfaces
         void SynchronizeLocationCountToInner();
         [return: MarshalAs(UnmanagedType.I1)]
         bool TryGetLongestSegmentData(out int argIndex, out int argLength);
+        bool GetState_Collapsed();
+        void SetState_Collapsed(bool value);
+        Basic.TCoordRect GetState_CollapseButtonRectangle();
     }
 }

@@ -190,5 +190,8 @@ namespace SCHInterfaces
         ISchDataObject GetDataObject();
         [return: MarshalAs(UnmanagedType.Interface)]
         IMapDefiner GetState_DefinerByInterfaceDesignator([MarshalAs(UnmanagedType.BStr)] string argDesignator);
+        void SetState_ModelItemGUID(string value);
+        void SetState_ModelRevisionGUID(string value);
+        void SetState_ModelVaultGUID(string value);
     }
 }

@@ -15,5 +15,8 @@ namespace SCHInterfaces
         void Notify_RemoveCurrentDisplayMode(ISchComponent argSchComponent);
         void Notify_ClearZoomingInfo();
         void Notify_ZoomComponent();
+        void Notify_RemoveCurrentPart(ISchComponent argSchComponent);
+        void Notify_RenameComponent(string argOldLibReference, string argNewLibReference);
+        void Notify_StoreZoomingInfo(TMyRect argZoomRect);
     }
 }

@@ -29,5 +29,6 @@ namespace SCHInterfaces
         bool MoveNext();
         void Reset();
         object Current { get; }
+        void AssignLocations(RT_SchDataModel.ISchDataVertices locations);
     }
 }

@@ -312,5 +312,10 @@ namespace SCHInterfaces
         void CalculateFrameSize ([MarshalAs(UnmanagedType.Interface), In] ISCH_GraphicalViewInterface argGraphicalInterface );
         [return: MarshalAs(UnmanagedType.I1)]
         bool CheckAndReportIfContainsAnyReferenceItems ();
+        string GetState_Author();
+        void SetState_Author(string value);
+        bool GetState_Collapsed();
+        void SetState_Collapsed(bool value);
+        Basic.TCoordRect GetState_CollapseButtonRectangle();
     }
 }

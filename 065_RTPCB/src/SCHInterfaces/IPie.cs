@@ -7,7 +7,7 @@ namespace SCHInterfaces
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface IPie : IGraphicalObject
+    public interface IPie : IArc, IGraphicalObject
     {
         bool GetState_IsSolid();
         void SetState_IsSolid(bool value);

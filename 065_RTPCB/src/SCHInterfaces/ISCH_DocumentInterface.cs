@@ -82,5 +82,7 @@ namespace SCHInterfaces
         /// </summary>
         [return: MarshalAs(UnmanagedType.Interface)]
         IGraphicalObject ChooseGraphicalObject([In, MarshalAs(UnmanagedType.Interface)] IServerDocumentView argView, Rt_Schematic.TObjectId argObjectID, [In, MarshalAs(UnmanagedType.BStr)] string argInfo);
+        void Navigate_HighlightObjectList([MarshalAs(UnmanagedType.Interface)] RT_SafeInterfaceList.ISafeInterfaceList argObjectList, RT_Workspace.THighlightMethodSet argHighlightMethods, [MarshalAs(UnmanagedType.I1)] bool argClearExisting);
+        void SetState_ActivePage([MarshalAs(UnmanagedType.BStr)] string argPageName);
     }
 }

@@ -104,5 +104,6 @@ namespace SCHInterfaces
         void ReceiveNotification([In, MarshalAs(UnmanagedType.Interface)] INotification argNotification);
         [return: MarshalAs(UnmanagedType.Interface)]
         ISubcircuitPlacer CreateSubcircuitPlacer([In, MarshalAs(UnmanagedType.Interface)] ISchComponent argComponent);
+        int GetState_VerticalSysFontId();
     }
 }

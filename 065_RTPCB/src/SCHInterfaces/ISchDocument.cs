@@ -401,5 +401,6 @@ namespace SCHInterfaces
         int GetState_CustomXZones();
         int GetState_CustomYZones();
         int GetState_CustomMarginWidth();
+        bool GetState_Layer1EngineImportActive();
     }
 }

@@ -32,5 +32,8 @@ namespace SCHInterfaces
         ISchParameter GetState_Description();
         void ResetDesignatorAndCommentPosition();
         IEnumerable<string> ConnectedObjectsUniqueIds { get; }
+        ISchParameter GetState_Comment();
+        rt_basic.TLocation GetState_Corner();
+        rt_basic.TLocation GetState_Location();
     }
 }

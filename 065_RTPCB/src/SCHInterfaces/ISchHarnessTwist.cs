@@ -24,5 +24,7 @@ namespace SCHInterfaces
         bool GetState_DesignatorLocked();
         void SetState_DesignatorLocked(bool value);
         void ResetDesignator();
+        rt_basic.TLocation GetState_Corner();
+        rt_basic.TLocation GetState_Location();
     }
 }

@@ -28,5 +28,6 @@ namespace SCHInterfaces
         string GetState_EndVertex1ConnectedObjectUniqueId();
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetState_EndVertex2ConnectedObjectUniqueId();
+        void SetState_Length(long length);
     }
 }

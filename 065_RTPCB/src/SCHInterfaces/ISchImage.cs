@@ -10,7 +10,7 @@ namespace SCHInterfaces
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface ISchImage : IGraphicalObject
+    public interface ISchImage : IRectangle, IGraphicalObject
     {
         void SetState_FileName(string value);
         void SetState_EmbedImage(bool value);

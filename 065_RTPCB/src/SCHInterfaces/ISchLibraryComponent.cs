@@ -19,5 +19,12 @@ namespace SCHInterfaces
         string GetState_DesignItemId();
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetState_ItemGUID();
+        string GetState_RevisionGUID();
+        string GetState_SourceLibraryName();
+        void SetState_DesignItemId(string value);
+        void SetState_ItemGUID(string value);
+        void SetState_RevisionGUID(string value);
+        void SetState_SourceLibraryName(string value);
+        void SetState_VaultGUID(string value);
     }
 }

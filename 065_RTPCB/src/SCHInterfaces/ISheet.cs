@@ -322,5 +322,6 @@ namespace SCHInterfaces
         void SetState_CustomXZones(int argValue);
         void SetState_CustomYZones(int argValue);
         void SetState_CustomMarginWidth(int argValue);
+        void AddReuseBlockPartInfo(string blockId, RT_CommonInterfaces.IFullItemGUID blockGUID, RT_CommonInterfaces.IFullItemGUID schSnippetGUID, RT_CommonInterfaces.IFullItemGUID pcbSnippetGUID, string uniqueId, string uniqueIdInReuseBlock);
     }
 }

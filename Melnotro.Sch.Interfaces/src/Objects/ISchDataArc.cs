@@ -14,5 +14,7 @@ namespace Melnotro.Sch.Interfaces.Objects
         void SetEndAngle(double argValue);
         void SetRadius(int argValue);
         void SetStartAngle(double argValue);
+        Rt_Schematic.TSize GetLineWidth();
+        void SetLineWidth(Rt_Schematic.TSize argValue);
     }
 }

@@ -8,5 +8,7 @@ namespace Melnotro.Sch.Interfaces.Objects
     /// </summary>
     public interface ISchDataCommentOwner
     {
+        void SetComment(ISchDataParameter argValue);
+        void SetOwnerContainerForFieldObjects();
     }
 }

@@ -12,5 +12,9 @@ namespace Melnotro.Sch.Interfaces.Objects
         void SetIsHidden(bool argValue);
         bool GetAutoPosition();
         bool GetIsHidden();
+        Rt_Schematic.TTextHorzAnchor GetTextHorzAnchor();
+        Rt_Schematic.TTextVertAnchor GetTextVertAnchor();
+        void SetTextHorzAnchor(Rt_Schematic.TTextHorzAnchor argValue);
+        void SetTextVertAnchor(Rt_Schematic.TTextVertAnchor argValue);
     }
 }

@@ -109,5 +109,7 @@ namespace Melnotro.Sch.Interfaces.Objects
         bool IsConnectedToAnyWire();
         bool IsSubcircuitCapable();
         string KeyComponentUniqueId { get; set; }
+        string GetHandle();
+        RT_SchDataModel.ISchDataObject GetTopMostContainer();
     }
 }

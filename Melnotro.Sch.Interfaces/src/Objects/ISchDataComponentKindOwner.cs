@@ -8,5 +8,6 @@ namespace Melnotro.Sch.Interfaces.Objects
     /// </summary>
     public interface ISchDataComponentKindOwner
     {
+        void SetComponentKind(RT_Workspace.TComponentKind argValue);
     }
 }

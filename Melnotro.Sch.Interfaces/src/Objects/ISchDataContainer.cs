@@ -41,5 +41,6 @@ namespace Melnotro.Sch.Interfaces.Objects
         IEnumerable<ISchDataParameter> GetParametersByName(string name);
         bool HasWiringDiagramOrigin();
         IReadOnlyList<ISchDataObject> GetSchDataObjects();
+        void AddToAdditionalListForSave(RT_SchDataModel.ISchDataObjectList argList);
     }
 }

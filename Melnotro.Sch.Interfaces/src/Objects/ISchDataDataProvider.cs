@@ -8,5 +8,7 @@ namespace Melnotro.Sch.Interfaces.Objects
     /// </summary>
     public interface ISchDataDataProvider
     {
+        byte[] GetData();
+        void SetData(byte[] value);
     }
 }

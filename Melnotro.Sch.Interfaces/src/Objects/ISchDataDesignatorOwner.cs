@@ -8,5 +8,6 @@ namespace Melnotro.Sch.Interfaces.Objects
     /// </summary>
     public interface ISchDataDesignatorOwner
     {
+        ISchDataDesignator GetDesignator();
     }
 }

@@ -7,7 +7,7 @@ namespace Melnotro.Sch.Interfaces.Objects
     /// <summary>
     /// The schematic data model's Library object (implemented by Melnotro.Sch.DataModel's SchDataLibrary).
     /// </summary>
-    public interface ISchDataLibrary : ISchDataParametrizedGroup
+    public interface ISchDataLibrary : ISchDataDocument
     {
         void AddComponent(ISchDataComponent argValue);
         bool GetAlwaysShowCD();

@@ -20,5 +20,6 @@ namespace Melnotro.Sch.Interfaces.Objects
         void SetOrientation(TRotationBy90 argValue);
         void SetSuppressAll(bool argValue);
         void SetSymbol(TNoERCSymbol argValue);
+        RT_SchDataModel.ISchDataConnectionPairArray GetConnectionPairsToSuppress();
     }
 }

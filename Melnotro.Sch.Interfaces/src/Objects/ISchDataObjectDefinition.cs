@@ -22,5 +22,7 @@ namespace Melnotro.Sch.Interfaces.Objects
         string TargetFileName { get; set; }
         string LibraryPath { get; set; }
         void FillDataObjectDefinition(ISchDataComponent component, bool forceRotation, bool needsCorrection);
+        void AddToDefinitionListForSave(RT_SchDataModel.ISchDataObjectList list);
+        void CopyToObject(SCHInterfaces.IGraphicalObject graphicalObject, Rt_Schematic.TRotationBy90 orientation = Rt_Schematic.TRotationBy90.eRotate0);
     }
 }

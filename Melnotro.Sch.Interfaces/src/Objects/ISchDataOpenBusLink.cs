@@ -8,5 +8,7 @@ namespace Melnotro.Sch.Interfaces.Objects
     /// </summary>
     public interface ISchDataOpenBusLink : ISchDataBezier
     {
+        void SetPortIn(string argValue);
+        void SetPortOut(string argValue);
     }
 }

@@ -15,5 +15,21 @@ namespace Melnotro.Sch.Interfaces.Objects
         TOpenBusPortSide GetSide();
         void SetCaption(string argValue);
         void SetSide(TOpenBusPortSide argValue);
+        void SetAddrBase(int argValue);
+        void SetAddrDecodeWidth(int argValue);
+        void SetAddrMode(int argValue);
+        void SetAddrWidth(int argValue);
+        void SetDataWidth(int argValue);
+        void SetHasInputData(bool argValue);
+        void SetHasOutputData(bool argValue);
+        void SetHasSelectLines(bool argValue);
+        void SetHasText(bool argValue);
+        void SetIndex(int argValue);
+        void SetLinkId(string argValue);
+        void SetNumber(int argValue);
+        void SetPortType(Rt_Schematic.TOpenBusPortType argValue);
+        void SetPosition(float argValue);
+        void SetPrefix(string argValue);
+        void SetZeroDelay(bool argValue);
     }
 }

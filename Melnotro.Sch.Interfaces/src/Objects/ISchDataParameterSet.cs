@@ -10,5 +10,9 @@ namespace Melnotro.Sch.Interfaces.Objects
     {
         string GetName();
         void SetName(string argValue);
+        Rt_Schematic.TRotationBy90 GetOrientation();
+        Rt_Schematic.TParameterSetStyle GetStyle();
+        void SetOrientation(Rt_Schematic.TRotationBy90 argValue);
+        void SetStyle(Rt_Schematic.TParameterSetStyle argValue);
     }
 }

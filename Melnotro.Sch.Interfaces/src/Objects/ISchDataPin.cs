@@ -96,5 +96,7 @@ namespace Melnotro.Sch.Interfaces.Objects
         bool IsConnectedToAnyObject();
         string SymbolicName { get; set; }
         bool ShowSymbolicNameAsFunction { get; set; }
+        rt_basic.TLocation GetEndLocation();
+        void SetHandle(string argValue);
     }
 }

@@ -34,5 +34,6 @@ namespace Melnotro.Sch.Interfaces.Objects
         void SetRevisionFileMappingsAsString(string? value);
         IEnumerable<KeyValuePair<string, string>> Parameters { get; }
         void AddParameter(string name, string value);
+        void ResetParameters();
     }
 }

@@ -24,5 +24,6 @@ namespace Melnotro.Sch.Interfaces.Objects
         void SetPcbSnippetItemGuid(string value);
         void SetPcbSnippetItemRevisionGuid(string value);
         List<ISchDataReuseBlockPartInfo> GetPartInfoList();
+        bool Compare( string id, RT_CommonInterfaces.IFullItemGUID blockGUID, RT_CommonInterfaces.IFullItemGUID schGUID, RT_CommonInterfaces.IFullItemGUID pcbGUID);
     }
 }

@@ -8,7 +8,7 @@ namespace Melnotro.Sch.Interfaces.Objects
     /// <summary>
     /// The schematic data model's Sheet object (implemented by Melnotro.Sch.DataModel's SchDataSheet).
     /// </summary>
-    public interface ISchDataSheet : ISchDataParametrizedGroup
+    public interface ISchDataSheet : ISchDataDocument
     {
         string ReuseBlockRevisionGuid { get; set; }
         IEnumerable<ISchDataReuseBlockImplementationInfo> DissolvedReuseBlocks { get; }

@@ -31,5 +31,6 @@ namespace Melnotro.Sch.Interfaces.Objects
         void SetSourceLibraryName(string argValue);
         void SetSymbolType(TSheetSymbolType argValue);
         void SetVaultGUID(string argValue);
+        string GetHandle();
     }
 }

@@ -10,5 +10,8 @@ namespace Melnotro.Sch.Interfaces.Objects
     {
         string GetText();
         void SetText(string argValue);
+        void SetInstanceName(string argValue);
+        void SetNameColor(uint argValue);
+        void SetProcess(string argValue);
     }
 }

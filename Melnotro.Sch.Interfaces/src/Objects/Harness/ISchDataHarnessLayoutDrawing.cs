@@ -8,5 +8,6 @@ namespace Melnotro.Sch.Interfaces.Objects.Harness
     /// </summary>
     public interface ISchDataHarnessLayoutDrawing : ISchDataHarnessDocument
     {
+        RT_SchDataModel.ISchDataObject GetObjectByUniqueId(string value);
     }
 }

@@ -51,5 +51,7 @@ namespace Melnotro.Sch.Interfaces.Objects.Harness
         void SetDatabaseTableName(string value);
         IReadOnlyList<string> GetConnectedToPins();
         string GetParameterDisplayStringOverride(ISchDataParameter parameter);
+        RT_Workspace.TComponentKind GetComponentKind();
+        void SetComponentKind(RT_Workspace.TComponentKind value);
     }
 }
