@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using System.Security;
 using System.Security.Permissions;
 using System.Runtime.Versioning;
+using System.Text;
 using QuabeNex;
 
 namespace CSharpPlugin
@@ -66,31 +67,37 @@ namespace CSharpPlugin
             return null;
         }
 
-        void GetState_OpenPollExPCB(IServerDocumentView argContext, ref string argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, ref string argCaption, ref string argImageFile)
+        void GetState_OpenPollExPCB(IServerDocumentView argContext, StringBuilder argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, StringBuilder argCaption, StringBuilder argImageFile)
         {
             // A new Commands instance is made per call, so no instance state survives between
             // commands. The shared static flag in Commands is the exception.
             Commands commands = new Commands();
-            commands.GetState_OpenPollExPCB(argContext, ref argParameters, ref argEnabled, ref argChecked, ref argVisible, ref argCaption, ref argImageFile);
+            string parameters = argParameters.ToString(), caption = argCaption.ToString(), imageFile = argImageFile.ToString();
+            commands.GetState_OpenPollExPCB(argContext, ref parameters, ref argEnabled, ref argChecked, ref argVisible, ref caption, ref imageFile);
+            argCaption.Clear().Append(caption); argImageFile.Clear().Append(imageFile);
         }
 
-        void Command_OpenPollExPCB(IServerDocumentView argView, ref string argParameters)
+        void Command_OpenPollExPCB(IServerDocumentView argView, StringBuilder argParameters)
         {
             Commands commands = new Commands();
-            commands.Command_OpenPollExPCB(argView, ref argParameters);
+            string parameters = argParameters.ToString();
+            commands.Command_OpenPollExPCB(argView, ref parameters);
         }
 
-        void GetState_ExportPollExPCB(IServerDocumentView argContext, ref string argParameters, ref bool argEnabled,
-                                       ref bool argChecked, ref bool argVisible, ref string argCaption, ref string argImageFile)
+        void GetState_ExportPollExPCB(IServerDocumentView argContext, StringBuilder argParameters, ref bool argEnabled,
+                                       ref bool argChecked, ref bool argVisible, StringBuilder argCaption, StringBuilder argImageFile)
         {
             Commands commands = new Commands();
-            commands.GetState_ExportPollExPCB(argContext, ref argParameters, ref argEnabled, ref argChecked, ref argVisible, ref argCaption, ref argImageFile);
+            string parameters = argParameters.ToString(), caption = argCaption.ToString(), imageFile = argImageFile.ToString();
+            commands.GetState_ExportPollExPCB(argContext, ref parameters, ref argEnabled, ref argChecked, ref argVisible, ref caption, ref imageFile);
+            argCaption.Clear().Append(caption); argImageFile.Clear().Append(imageFile);
         }
 
-        void Command_ExportPollExPCB(IServerDocumentView argView, ref string argParameters)
+        void Command_ExportPollExPCB(IServerDocumentView argView, StringBuilder argParameters)
         {
             Commands commands = new Commands();
-            commands.Command_ExportPollExPCB(argView, ref argParameters);
+            string parameters = argParameters.ToString();
+            commands.Command_ExportPollExPCB(argView, ref parameters);
         }
     }
 

@@ -20,7 +20,7 @@ namespace Host
 
         public HostClient(TextWriter output, String libraryFolder, IDictionary<String, String> options)
         {
-            clientApi = new HostClientApi(libraryFolder);
+            clientApi = new HostClientApi(libraryFolder, output);
             internalOptions = new HostInternalOptions(options);
             commandLauncher = new HostCommandLauncher(this, output);
             this.output = output;
@@ -40,13 +40,16 @@ namespace Host
             return true;
         }
 
+        /// <summary>The document open in the host (--document), whose view a command runs in; null: none.</summary>
+        public HostDocument Document { get; set; }
+
         /// <summary>
-        /// Runs Module:Command with its parameters as the host's command loop does, and reports the
-        /// outcome; false when the command could not be run.
+        /// Runs Module:Command with its parameters as the host's command loop does (in the open
+        /// document's view), and reports the outcome; false when the command could not be run.
         /// </summary>
         public Boolean RunCommand(String process, String parameters)
         {
-            return commandLauncher.Run(process, ref parameters, null);
+            return commandLauncher.Run(process, ref parameters, Document);
         }
 
         IServerModule IClient.GetServerModuleByName(String argServerName)

@@ -1,5 +1,5 @@
 // Stands in for the native host program's client API (RT_ClientServerInterface.IClientAPI_Interface):
-// the special folders the plug-ins ask for, and no log manager. The library folder is the one given on the host's
+// the special folders the plug-ins ask for, the dialog manager, and no log manager. The library folder is the one given on the host's
 // command line (--library); the system folder is the folder of the host and of Melnotro.DotNetSupport.
 using System;
 using System.IO;
@@ -10,10 +10,12 @@ namespace Host
     public partial class HostClientApi : IClientAPI_Interface
     {
         private readonly String libraryFolder;
+        private readonly HostDialogManager dialogManager;
 
-        public HostClientApi(String libraryFolder)
+        public HostClientApi(String libraryFolder, TextWriter output)
         {
             this.libraryFolder = libraryFolder == null ? String.Empty : Path.GetFullPath(libraryFolder);
+            dialogManager = new HostDialogManager(output);
         }
 
         public String SpecialFolder_MelnotroLibrary() => libraryFolder;
@@ -22,5 +24,7 @@ namespace Host
 
         /// <summary>The host stand-in keeps no log: no log manager.</summary>
         public RT_LoggerInterfaces.ILogManager GetLogManager() => null;
+
+        public IUIDialogManager GetUIDialogManager() => dialogManager;
     }
 }

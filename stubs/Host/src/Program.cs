@@ -15,7 +15,7 @@ namespace Host
         public const String PluginFactoryClass = "CSharpPlugin.PluginFactory";
 
         public const String Usage =
-            "usage: Host.exe [--library <folder>] [--option <name>=<value>]... <plugin.dll> [<Module>:<Command>[=<parameters>]]...";
+            "usage: Host.exe [--library <folder>] [--option <name>=<value>]... [--document <file>] <plugin.dll> [<Module>:<Command>[=<parameters>]]...";
 
         /// <summary>
         /// Exit codes: 0 all went well, 1 the plug-in could not be loaded, 2 wrong arguments,
@@ -28,7 +28,7 @@ namespace Host
 
         public static Int32 Run(String[] args, TextWriter output)
         {
-            if (!TryParse(args, out var libraryFolder, out var options, out var pluginFile, out var commands, out var error))
+            if (!TryParse(args, out var libraryFolder, out var options, out var documentFile, out var pluginFile, out var commands, out var error))
             {
                 output.WriteLine(error);
                 output.WriteLine(Usage);
@@ -36,6 +36,16 @@ namespace Host
             }
 
             var client = new HostClient(output, libraryFolder, options);
+            try
+            {
+                client.Document = documentFile == null ? null : new HostDocument(documentFile);
+            }
+            catch (Exception ex)
+            {
+                output.WriteLine($"Host: document {documentFile} could not be opened: {Describe(ex)}");
+                return 2;
+            }
+            HostModalDialogs.CloseWhenShown(output);
             // The host exports its client to every assembly of the process (ClientAPI_GetClientInterface);
             // in this process the plug-ins read it from GlobalVars.
             DXP.GlobalVars.Client = client;
@@ -115,9 +125,10 @@ namespace Host
         }
 
         private static Boolean TryParse(String[] args, out String libraryFolder, out Dictionary<String, String> options,
-            out String pluginFile, out List<(String process, String parameters)> commands, out String error)
+            out String documentFile, out String pluginFile, out List<(String process, String parameters)> commands, out String error)
         {
             libraryFolder = null;
+            documentFile = null;
             options = new Dictionary<String, String>(StringComparer.OrdinalIgnoreCase);
             pluginFile = null;
             commands = new List<(String, String)>();
@@ -126,7 +137,7 @@ namespace Host
             for (var i = 0; i < args.Length; i++)
             {
                 var arg = args[i];
-                if (arg == "--library" || arg == "--option")
+                if (arg == "--library" || arg == "--option" || arg == "--document")
                 {
                     if (i + 1 >= args.Length)
                     {
@@ -137,6 +148,11 @@ namespace Host
                     if (arg == "--library")
                     {
                         libraryFolder = value;
+                        continue;
+                    }
+                    if (arg == "--document")
+                    {
+                        documentFile = value;
                         continue;
                     }
                     var equals = value.IndexOf('=');

@@ -1,0 +1,75 @@
+// Stands in for a document the native host program has open, with its one view
+// (RT_ClientServerInterface.IServerDocument, IServerDocumentView): the file named on the host's
+// command line (--document), held in memory. Its kind follows the file's extension as the host's
+// document kinds do (.PcbDoc PCB, .SchDoc SCH); saving writes the held content to the document's
+// current file name. Members no plug-in calls answer NotImplementedException.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using RT_ClientServerInterface;
+
+namespace Host
+{
+    public class HostDocument : IServerDocument, IServerDocumentView
+    {
+        private static readonly Dictionary<String, String> KindsByExtension = new Dictionary<String, String>(StringComparer.OrdinalIgnoreCase)
+        {
+            [".PcbDoc"] = "PCB",
+            [".SchDoc"] = "SCH",
+        };
+
+        private readonly Byte[] content;
+        private String fileName;
+        private Boolean modified;
+        private Double modifiedDate;
+
+        public HostDocument(String file)
+        {
+            fileName = Path.GetFullPath(file);
+            content = File.ReadAllBytes(fileName);
+            modifiedDate = File.GetLastWriteTime(fileName).ToOADate();
+        }
+
+        public String GetFileName() => fileName;
+
+        public String SetFileName(String argFileName) => fileName = argFileName;
+
+        public String GetKind() => KindsByExtension.TryGetValue(Path.GetExtension(fileName), out var kind) ? kind : String.Empty;
+
+        public Boolean GetModified() => modified;
+
+        public void SetModified(Boolean argValue) => modified = argValue;
+
+        public Double GetFileModifiedDate() => modifiedDate;
+
+        public void SetFileModifiedDate(Double argValue) => modifiedDate = argValue;
+
+        public void UpdateModifiedDate() => modifiedDate = DateTime.Now.ToOADate();
+
+        /// <summary>The stand-in holds the document in one form: any kind of save writes it as read.</summary>
+        public Boolean DoFileSave(String argKind)
+        {
+            File.WriteAllBytes(fileName, content);
+            modified = false;
+            return true;
+        }
+
+        public IServerDocument GetOwnerDocument() => this;
+
+        Int32 IServerDocument.GetCount() => throw new NotImplementedException();
+        IServerDocumentView IServerDocument.GetView(Int32 argIndex) => throw new NotImplementedException();
+        IServerDocumentView IServerDocument.GetViewByName(String argViewName) => throw new NotImplementedException();
+        IServerModule IServerDocument.GetServerModule() => throw new NotImplementedException();
+        void IServerDocument.Focus() => throw new NotImplementedException();
+        Boolean IServerDocument.GetIsShown() => throw new NotImplementedException();
+        void IServerDocument.AcquireFileOwnership() => throw new NotImplementedException();
+        void IServerDocument.AcquireDataFileHandle() => throw new NotImplementedException();
+        void IServerDocument.ReleaseDataFileHandle() => throw new NotImplementedException();
+        void IServerDocument.NotifyViews(INotification argNotification) => throw new NotImplementedException();
+        String IServerDocumentView.GetViewName() => throw new NotImplementedException();
+        Boolean IServerDocumentView.GetIsPanel() => throw new NotImplementedException();
+        void IServerDocumentView.PerformAutoZoom() => throw new NotImplementedException();
+        void IServerDocumentView.ReceiveNotification(INotification argNotification) => throw new NotImplementedException();
+        void IServerDocumentView.UpdateStatusBar() => throw new NotImplementedException();
+    }
+}
