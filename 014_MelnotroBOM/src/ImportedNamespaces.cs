@@ -3,3 +3,5 @@
 namespace Melnotro.BOM.Contracts { internal static class NamespaceMarker { } }
 namespace Melnotro.BOM.Common { internal static class NamespaceMarker { } }
 namespace Melnotro.BOM.Common.Dcr { internal static class NamespaceMarker { } }
+namespace Melnotro.BOM.DataSources { internal static class NamespaceMarker { } }
+namespace Melnotro.BOM.ExtendedOptions { internal static class NamespaceMarker { } }

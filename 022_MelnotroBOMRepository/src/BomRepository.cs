@@ -10,6 +10,7 @@ using Melnotro.Edp.Interfaces.HarnessInterfaces;
 using DXP;
 using RT_IntegratedLibrary;
 using RT_Workspace;
+using IComponent = RT_Workspace.IComponent;
 using DesignateParametersMap = System.Collections.Generic.Dictionary<
     Melnotro.Edp.Interfaces.HarnessInterfaces.HarnessManufacturingDataWireParameters,
     string
@@ -74,8 +75,8 @@ public sealed class BomRepository : IBomRepository
     public BomRepository(IProject project, IDocument? pcbDocument = null)
         : this()
     {
-        var isMultiboardAssembly = project.DM_ObjectKind() == TObjectId.eMultiBoardProject;
-        var isHarness = project.DM_ObjectKind() == TObjectId.eHarnessProject;
+        var isMultiboardAssembly = project.DM_GetDefaultPcbType() == "MultiBoardAssembly";
+        var isHarness = project.DM_ObjectKind() == TWorkspaceObjectId.eIdProjectHarness;
 
         if (isMultiboardAssembly)
         {
@@ -180,7 +181,7 @@ public sealed class BomRepository : IBomRepository
                 return false;
             }
 
-            return project.DM_ObjectKind() == TObjectId.eHarnessProject;
+            return project.DM_ObjectKind() == TWorkspaceObjectId.eIdProjectHarness;
         }
     }
 

@@ -127,7 +127,7 @@ internal sealed class DbLinkDataProvider
         var partProperties = component as IPartProperties;
         string? libIdentifier = partProperties?.DM_LibraryIdentifier();
         string? designItemId = partProperties?.DM_DesignItemID();
-        TLibIdentifierKind kind = partProperties?.DM_LibIdentifierKind() ?? TLibIdentifierKind.INVALID;
+        TLibIdentifierKind kind = partProperties?.DM_LibIdentifierKind() ?? TLibIdentifierKind.eLibIdentifierKind_HasNoLibIdentifier;
 
         // Without a stored identifier, one is built from the source library name plus the
         // component's "Table" parameter.

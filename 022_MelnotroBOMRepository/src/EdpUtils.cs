@@ -14,14 +14,14 @@ internal static class EdpUtils
     public static IEDMS_VaultManager VaultManager => vaultManager.Value;
 
     /// <summary>
-    /// Only the part before the first '/' decides the kind. A rooted path gives LIBPATH, an unknown
-    /// document kind gives SHORTNAME, and anything else gives FULLNAME.
+    /// Only the part before the first '/' decides the kind. A rooted path gives FullPath, an unknown
+    /// document kind gives NameNoType, and anything else gives NameWithType.
     /// </summary>
     public static TLibIdentifierKind GetLibIdentifierKindFromIdentifier(string identifier)
     {
         if (string.IsNullOrWhiteSpace(identifier) || !identifier.ContainsValidPath())
         {
-            return TLibIdentifierKind.INVALID;
+            return TLibIdentifierKind.eLibIdentifierKind_HasNoLibIdentifier;
         }
 
         int indexOfSlash = identifier.IndexOf('/');
@@ -32,26 +32,26 @@ internal static class EdpUtils
 
         if (string.IsNullOrWhiteSpace(identifier))
         {
-            return TLibIdentifierKind.INVALID;
+            return TLibIdentifierKind.eLibIdentifierKind_HasNoLibIdentifier;
         }
 
         if (Path.IsPathRooted(identifier))
         {
-            return TLibIdentifierKind.LIBPATH;
+            return TLibIdentifierKind.eLibIdentifierKind_FullPath;
         }
 
         const string DocumentKindUnknown = "UNKNOWN";
         string documentKind = GlobalVars.Client.GetDocumentKindFromDocumentPath(identifier);
         if (documentKind.StartsWith(DocumentKindUnknown, StringComparison.OrdinalIgnoreCase))
         {
-            return TLibIdentifierKind.SHORTNAME;
+            return TLibIdentifierKind.eLibIdentifierKind_NameNoType;
         }
 
-        return TLibIdentifierKind.FULLNAME;
+        return TLibIdentifierKind.eLibIdentifierKind_NameWithType;
     }
 
     /// <summary>
-    /// Example: FULLNAME with "C:\L\Parts.DbLib" and table "R" gives "Parts.DbLib/R". The table is
+    /// Example: NameWithType with "C:\L\Parts.DbLib" and table "R" gives "Parts.DbLib/R". The table is
     /// appended only for database libraries.
     /// </summary>
     public static string CalculateLibraryIdentifier(TLibIdentifierKind kind, string libraryPath, string dbTableName = "")
@@ -60,14 +60,14 @@ internal static class EdpUtils
 
         switch (kind)
         {
-            case TLibIdentifierKind.SHORTNAME:
+            case TLibIdentifierKind.eLibIdentifierKind_NameNoType:
                 libraryIdentifier = Path.GetFileNameWithoutExtension(libraryPath);
                 break;
-            case TLibIdentifierKind.FULLNAME:
+            case TLibIdentifierKind.eLibIdentifierKind_NameWithType:
                 libraryIdentifier = Path.GetFileName(libraryPath);
                 break;
-            case TLibIdentifierKind.LIBPATH:
-            case TLibIdentifierKind.PROJECT:
+            case TLibIdentifierKind.eLibIdentifierKind_FullPath:
+            case TLibIdentifierKind.eLibIdentifierKind_ProjectRelPath:
                 libraryIdentifier = libraryPath;
                 break;
             default:

@@ -110,23 +110,23 @@ namespace Melnotro.BOM.Repository
             variation.DM_VariationCount().GetEnumerable<IParameterVariation>(variation.DM_Variations);
 
         public static IEnumerable<IULB_Folder> AsEnumerable(this IULB_FoldersResult foldersResult) =>
-            foldersResult.GetFolders().GetEnumerableHardInterface<IULB_Folder>();
+            foldersResult.GetFolders().GetEnumerable<IULB_Folder>();
 
         public static IEnumerable<IULB_Tag> AsEnumerable(this IULB_TagsResult tagsResult) =>
-            tagsResult.GetTags().GetEnumerableHardInterface<IULB_Tag>();
+            tagsResult.GetTags().GetEnumerable<IULB_Tag>();
 
         public static IEnumerable<IULB_ItemTag> AsEnumerable(this IULB_ItemTagsResult itemTagsResult) =>
-            itemTagsResult.GetItemTags().GetEnumerableHardInterface<IULB_ItemTag>();
+            itemTagsResult.GetItemTags().GetEnumerable<IULB_ItemTag>();
 
         public static IEnumerable<IULB_LifeCycleState> AsEnumerable(this IULB_LifeCycleStatesResult lifecycleStatesResult) =>
-            lifecycleStatesResult.GetLifeCycleStates().GetEnumerableHardInterface<IULB_LifeCycleState>();
+            lifecycleStatesResult.GetLifeCycleStates().GetEnumerable<IULB_LifeCycleState>();
 
 
         public static IEnumerable<IULB_Item> Items(this IULB_ItemsResult itemsResult) =>
-            itemsResult.GetItems().GetEnumerableHardInterface<IULB_Item>();
+            itemsResult.GetItems().GetEnumerable<IULB_Item>();
 
         public static IEnumerable<IULB_ItemRevision> ItemRevisions(this IULB_ItemsResult itemsResult) =>
-            itemsResult.GetItemRevisions().GetEnumerableHardInterface<IULB_ItemRevision>();
+            itemsResult.GetItemRevisions().GetEnumerable<IULB_ItemRevision>();
 
         /// <summary>
         /// Builds a path from the folder up to its root by following parent GUIDs through the list.
@@ -322,7 +322,7 @@ namespace Melnotro.BOM.Repository
             {
                 return;
             }
-            if (!monitor.AllowedInPreferences(area, true))
+            if (!monitor.AllowedInPreferences(area))
             {
                 throw new DisabledNetworkActivityException(NetworkActivityArea[area]);
             }

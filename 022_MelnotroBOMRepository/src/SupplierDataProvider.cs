@@ -1,4 +1,5 @@
 using System;
+using Melnotro.Dxp.Classes;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
@@ -27,6 +28,7 @@ using ExpectedPartExtraParameterLevel = Melnotro.BOM.PartExtraData.PartExtraPara
 using ExpectedPartExtraParameterLevelDto = Melnotro.Edp.SupplyChain.Contracts.Dto.ExtraData.PartExtraDataParameterPaidLevel;
 using PartSourceInfo = Melnotro.BOM.SupplyChain.PartSourceInfo;
 using DocumentReference = Melnotro.Edp.SupplyChain.Contracts.Dto.ExtraData.DocumentReference;
+using INetworkActivityMonitor = RT_NetworkActivityMonitor.INetworkActivityMonitor;
 
 namespace Melnotro.BOM.Repository
 {
@@ -128,7 +130,7 @@ namespace Melnotro.BOM.Repository
             var revisionsWithAssemblies = revisionsTask.Result;
             // The lookup is null when the server returns no lifecycle state changes. The later
             // indexing uses ?. for that reason, and it yields null rather than an empty group.
-            var lifeCycleStateChangesLookup = revisionsStateChangesTask.Result.GetLifeCycleStateChanges()?.GetEnumerable().ToLookup(change => change.GetItemRevisionGUID());
+            var lifeCycleStateChangesLookup = revisionsStateChangesTask.Result.GetLifeCycleStateChanges()?.GetEnumerable<IULB_LifeCycleStateChange>().ToLookup(change => change.GetItemRevisionGUID());
 
             var revisionInfoList = new List<VaultRevisionInfo>();
 
@@ -837,7 +839,7 @@ namespace Melnotro.BOM.Repository
                     if (manufacturerPart.SupplierLinks.NullOrNothing())
                     {
                         var partChoice = partChoiceFactory();
-                        partChoice.SetData(manufacturerPart, includeAttachments: true);
+                        partChoice.SetData(manufacturerPart, includeParameters: true);
                         partChoices.Add(partChoice);
                     }
                     else
@@ -916,9 +918,9 @@ namespace Melnotro.BOM.Repository
             foreach (var failedSupplier in noResponseItems)
             {
                 var partChoice = partChoiceFactory();
-                partChoice.SetData(manufacturerPart, includeAttachments: this.Repository.Options.IncludeCloudParameters || canGetExtraParameters);
+                partChoice.SetData(manufacturerPart, includeParameters: this.Repository.Options.IncludeCloudParameters || canGetExtraParameters);
 
-                partChoice.PartSourceType = manufacturerPart.PartSourceType;
+                partChoice.PartSourceType = ToBomPartSourceType(manufacturerPart.PartSourceType);
                 partChoice.Supplier = failedSupplier;
                 // The supplier part number is set to the supplier name, because the failed
                 // supplier returned no part number.
@@ -945,7 +947,7 @@ namespace Melnotro.BOM.Repository
                 }
 
                 var partChoice = partChoiceFactory();
-                partChoice.SetData(manufacturerPart, supplierPart, includeAttachments: true);
+                partChoice.SetData(manufacturerPart, supplierPart, includeParameters: true);
                 partChoice.Supplier = supplierName;
                 // The choice is flagged when its supplier is among those whose custom-price calls
                 // failed.
@@ -968,7 +970,7 @@ namespace Melnotro.BOM.Repository
                 }
 
                 var partChoice = partChoiceFactory();
-                partChoice.SetData(manufacturerPart, supplierPart, includeAttachments: true);
+                partChoice.SetData(manufacturerPart, supplierPart, includeParameters: true);
 
                 // Part source and provider details are added only when the source GUID matches a
                 // known source. Otherwise the values from SetData remain.
@@ -976,7 +978,7 @@ namespace Melnotro.BOM.Repository
                 if (source != null)
                 {
                     partChoice.SupplierSource = source.Name;
-                    partChoice.PartSourceType = source.PartSourceType;
+                    partChoice.PartSourceType = ToBomPartSourceType(source.PartSourceType);
                 }
 
                 var providerInfo = SupplyChainEntry.Instance.PartManager.GetPartProviderInfoByGuid(supplierPart.PartSourceGuid);
@@ -1101,7 +1103,7 @@ namespace Melnotro.BOM.Repository
             {
                 // The extra-data manager must be initialised before CanGetExtraParameters reads
                 // its ids and capability.
-                await SupplyChainEntry.Instance.PartExtraDataManager.InitializeAsync(forceRefetch: false).ConfigureAwait(false);
+                await SupplyChainEntry.Instance.PartExtraDataManager.InitializeAsync(forced: false).ConfigureAwait(false);
             }
             var canGetExtraParameters = CanGetExtraParameters(out var extraParameters);
             var request = new BatchComponentIdRequest
@@ -1309,7 +1311,7 @@ namespace Melnotro.BOM.Repository
             };
         }
 
-        private Catalog.PartSourceType ToBomPartSourceType(Melnotro.Edp.SupplyChain.Contracts.PartProviders.PartSourceType partSourceType)
+        internal static Catalog.PartSourceType ToBomPartSourceType(Melnotro.Edp.SupplyChain.Contracts.PartProviders.PartSourceType partSourceType)
         {
             switch (partSourceType)
             {
@@ -1355,7 +1357,7 @@ namespace Melnotro.BOM.Repository
             }
 
             var partKeys = partDescriptors.Select(descriptor => new Melnotro.Edp.SupplyChain.Contracts.Dto.ExtraData.ManufacturerPartKey(descriptor.Manufacturer, descriptor.PartNumber)).ToList();
-            var parts = await extraDataManager.GetPartsData(partKeys, includeCustomParts: false, cancellationToken).ConfigureAwait(false);
+            var parts = await extraDataManager.GetPartsData(partKeys, forceIncludeSupplierData: false, cancellationToken).ConfigureAwait(false);
             var result = new Dictionary<MpnItem, ILifecycleIds>();
             // Parts with no data are skipped, so the callers' TryGetValue finds no lifecycles for
             // them.

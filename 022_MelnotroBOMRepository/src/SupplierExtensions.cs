@@ -6,6 +6,7 @@ using Melnotro.Edp.SupplyChain.Contracts.Dto;
 using Melnotro.Edp.SupplyChain.Contracts.PartProviders;
 using Melnotro.Edp.SupplyChain.Contracts.PartSearch;
 using Rt_EDMS;
+using PartLifecycle = Melnotro.Edp.SupplyChain.Contracts.Dto.PartLifecycle;
 
 namespace Melnotro.BOM.Repository
 {
@@ -60,7 +61,7 @@ namespace Melnotro.BOM.Repository
             // Supplier source is worked out here with no supplier part; the overload that also
             // takes a supplier part recomputes it afterwards.
             partChoice.SupplierSource = PartUtils.GetSupplierSource(manufacturerPart, null);
-            partChoice.PartSourceType = manufacturerPart.PartSourceType;
+            partChoice.PartSourceType = SupplierDataProvider.ToBomPartSourceType(manufacturerPart.PartSourceType);
             partChoice.Description = manufacturerPart.Description;
             partChoice.ProviderName = manufacturerPart.ProviderInfo?.Name;
             partChoice.ProviderGuid = manufacturerPart.ProviderInfo?.Guid;
@@ -99,7 +100,7 @@ namespace Melnotro.BOM.Repository
             partChoice.SetData(manufacturerPart, includeParameters);
             partChoice.SetData(supplierPart);
             partChoice.SupplierSource = PartUtils.GetSupplierSource(manufacturerPart, supplierPart);
-            partChoice.PartSourceType = manufacturerPart.PartSourceType;
+            partChoice.PartSourceType = SupplierDataProvider.ToBomPartSourceType(manufacturerPart.PartSourceType);
         }
 
         /// <summary>

@@ -24,6 +24,11 @@ namespace Melnotro.BOM.Catalog
         [EnumMember(Value = "EOL")]
         EOL,
         [EnumMember(Value = "Obsolete")]
-        Obsolete
+        Obsolete,
+        // The states under the names the BOM repository (022) reads them by.
+        Preview = New,
+        Active = Production,
+        Nrnd = NRND,
+        Discontinued = EOL
     }
 }

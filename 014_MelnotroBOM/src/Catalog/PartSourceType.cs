@@ -17,5 +17,10 @@ namespace Melnotro.BOM.Catalog
         Odbc,
         [EnumMember(Value = "Internal")]
         Internal,
+        // The sources the BOM repository (022) names.
+        [EnumMember(Value = "Files")]
+        Files,
+        [EnumMember(Value = "Csv")]
+        Csv,
     }
 }

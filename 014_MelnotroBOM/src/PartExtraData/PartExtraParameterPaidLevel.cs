@@ -9,6 +9,9 @@ namespace Melnotro.BOM.PartExtraData
         Basic,
         Paid,
         // The name the extra-data parameters read the basic (unpaid) level under.
-        Free = Basic
+        Free = Basic,
+        // The levels under the names the BOM repository (022) reads them by.
+        Enterprise,
+        Premium = Paid
     }
 }

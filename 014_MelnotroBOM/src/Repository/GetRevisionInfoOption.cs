@@ -7,6 +7,8 @@ namespace Melnotro.BOM.Repository
     {
         LifecycleState = 0,
         ComponentType = 1,
-        Folder = 2
+        Folder = 2,
+        // The folder under the name the BOM repository (022) asks for it by.
+        ComponentFolders = Folder
     }
 }

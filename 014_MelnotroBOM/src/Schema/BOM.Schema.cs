@@ -60,6 +60,8 @@ namespace Melnotro.BOM.Schema
         Int,
         Decimal,
         Simple,
+        Number,
+        Value,
     }
 
     public interface IBomComponent 

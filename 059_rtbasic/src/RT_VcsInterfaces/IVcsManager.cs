@@ -10,5 +10,12 @@ namespace RT_VcsInterfaces
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IVcsManager
     {
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsVCSActive();
+        /// <summary>
+        /// The revisions of the file in the project's repository.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IVcsRevisions GetRevisions([In, MarshalAs(UnmanagedType.Interface)] IVcsProject argProject, [In, MarshalAs(UnmanagedType.BStr)] string argFileName);
     }
 }

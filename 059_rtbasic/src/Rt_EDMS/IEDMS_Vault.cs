@@ -96,5 +96,20 @@ namespace Rt_EDMS
         IULB_Item ItemByHRID([In, MarshalAs(UnmanagedType.BStr)] string argHRID);
         [return: MarshalAs(UnmanagedType.Interface)]
         IULB_Item ItemByGUID([In, MarshalAs(UnmanagedType.BStr)] string argGUID);
+        // Batch requests: each takes its GUIDs joined by '|'.
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_ItemsResult GetItemsWithLatestRevisionByItemGUIDs([In, MarshalAs(UnmanagedType.BStr)] string argItemGUIDs, TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_ItemRevisionsResult GetLatestRevisionsByItemGUIDs([In, MarshalAs(UnmanagedType.BStr)] string argItemGUIDs, [MarshalAs(UnmanagedType.I1)] bool argIncludeAll, TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_LifeCycleStateChangesResult GetRevisionStateChangesByGUID([In, MarshalAs(UnmanagedType.BStr)] string argRevisionGUIDs, TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_FoldersResult GetFoldersByGUID([In, MarshalAs(UnmanagedType.BStr)] string argFolderGUIDs, [MarshalAs(UnmanagedType.I1)] bool argIncludeAll, [MarshalAs(UnmanagedType.I1)] bool argErrorIfNoneFound, TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_TagsResult GetTagsForTagFamily([In, MarshalAs(UnmanagedType.BStr)] string argTagFamilyGUIDs, TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_ItemTagsResult GetItemTags([In, MarshalAs(UnmanagedType.BStr)] string argItemGUIDs, TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_LifeCycleStatesResult GetLifeCycleStatesByGUID([In, MarshalAs(UnmanagedType.BStr)] string argLifeCycleStateGUIDs, TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
     }
 }

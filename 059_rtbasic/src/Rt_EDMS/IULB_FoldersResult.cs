@@ -12,5 +12,7 @@ namespace Rt_EDMS
     {
         [return: MarshalAs(UnmanagedType.Interface)]
         IULB_Folder GetFirstFolder();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        rt_basic.IInterfaceList GetFolders();
     }
 }

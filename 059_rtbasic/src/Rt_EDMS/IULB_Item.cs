@@ -29,5 +29,7 @@ namespace Rt_EDMS
         string GetParameterName([In] int argIndex);
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetParameterValue([In] int argIndex);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetIsActive();
     }
 }

@@ -69,6 +69,8 @@ namespace Rt_EDMS
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetParameterName([In] int argIndex);
         [return: MarshalAs(UnmanagedType.BStr)]
+        string GetParameterValue([In] int argIndex);
+        [return: MarshalAs(UnmanagedType.BStr)]
         string GetParameterByName([In, MarshalAs(UnmanagedType.BStr)] string argName);
         void SetParameter([In, MarshalAs(UnmanagedType.BStr)] string argName, [In, MarshalAs(UnmanagedType.BStr)] string argValue);
         void SetParameterWithRealValue([In, MarshalAs(UnmanagedType.BStr)] string argName, [In, MarshalAs(UnmanagedType.BStr)] string argValue, [In, MarshalAs(UnmanagedType.BStr)] string argRealValue, [In, MarshalAs(UnmanagedType.BStr)] string argType);

@@ -14,6 +14,10 @@ namespace Rt_EDMS
         [return: MarshalAs(UnmanagedType.Interface)]
         IULB_ItemRevision GetItemRevision(int argIndex);
         [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_Item GetFirstItem();
+        [return: MarshalAs(UnmanagedType.Interface)]
         rt_basic.IInterfaceList GetItems();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        rt_basic.IInterfaceList GetItemRevisions();
     }
 }

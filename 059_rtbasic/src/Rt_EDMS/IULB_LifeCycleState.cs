@@ -17,6 +17,8 @@ namespace Rt_EDMS
         [return: MarshalAs(UnmanagedType.I1)]
         bool GetIsInitialState();
         [return: MarshalAs(UnmanagedType.I1)]
+        bool GetIsApplicable();
+        [return: MarshalAs(UnmanagedType.I1)]
         bool GetIsVisible();
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetTextColor();

@@ -13,5 +13,7 @@ namespace Rt_EDMS
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetNote();
         double GetLastModifiedDate();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetItemRevisionGUID();
     }
 }

@@ -49,6 +49,15 @@ namespace rt_basic
         ftWideMemo,
         ftOraTimeStamp,
         ftOraInterval,
+        // The vault's (EDM) field types, which the BOM repository (022) reads parameter types from.
+        eTFieldTypeEDMAutoNum,
+        eTFieldTypeEDMRevIDPreset,
+        eTFieldTypeEDMStatePreset,
+        eTFieldTypeEDMBoolean,
+        eTFieldTypeEDMCurrency,
+        eTFieldTypeEDMFloat,
+        eTFieldTypeEDMNumber,
+        eTFieldTypeEDMUDValue,
     }
     public static class TFieldTypeConsts
     {
@@ -57,6 +66,6 @@ namespace rt_basic
         /// stop early.
         /// </summary>
         public const TFieldType First = TFieldType.ftUnknown;
-        public const TFieldType Last = TFieldType.ftOraInterval;
+        public const TFieldType Last = TFieldType.eTFieldTypeEDMUDValue;
     }
 }

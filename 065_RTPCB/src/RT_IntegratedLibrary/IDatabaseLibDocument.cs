@@ -11,6 +11,8 @@ namespace RT_IntegratedLibrary
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IDatabaseLibDocument
     {
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetFileName();
         int GetTableCount();
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetTableNameAt(int argTableIndex);

@@ -887,11 +887,13 @@ namespace RT_Workspace
 	{
 		eVariation_None = 0,
 		eVariation_NotFitted = 1,
-		eVariation_Alternate = 2
+		eVariation_Alternate = 2,
+		// The BOM-only replacement that the BOM repository (022) tells apart.
+		eTVK_BOM_Replacement = 3
 	}
 	public static class TVariationKindConsts
 	{
 		public const TVariationKind First = TVariationKind.eVariation_None;
-		public const TVariationKind Last = TVariationKind.eVariation_Alternate;
+		public const TVariationKind Last = TVariationKind.eTVK_BOM_Replacement;
 	}
 }

@@ -7,5 +7,7 @@ public enum PartProviderType
   /// </summary>
   Unknown = 0,
   PartCatalog,
-  Melnotro
+  Melnotro,
+  // The product's own provider under the name the BOM repository (022) reads it by.
+  Native = Melnotro
 }

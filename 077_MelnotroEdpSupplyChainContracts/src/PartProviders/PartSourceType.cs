@@ -11,5 +11,10 @@ public enum PartSourceType
   /// <summary>Внешняя база данных, работающая по протоколу ODBC</summary>
   Odbc,
   /// <summary>Компонент хранится во внутренней базе данных</summary>
-  Internal
+  Internal,
+  // The sources the BOM repository (022) names.
+  Files,
+  Csv,
+  LocalLibrary,
+  IntegratedLibrary
 }

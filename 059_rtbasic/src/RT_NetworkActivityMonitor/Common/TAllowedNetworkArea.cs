@@ -27,5 +27,8 @@ namespace RT_NetworkActivityMonitor.Common
         naDesignPortalDomain,
         // The portal area under the name DXP's PortalPreferencesUtils uses ("connect with Melnotro").
         Melnotro = ANACyleLioortal,
+        // The vault server and part search under the names the BOM repository (022) uses.
+        PC_VLT_Server = ANAComponentLibraryPortal,
+        PC_PartSearch = ANAModels,
     }
 }

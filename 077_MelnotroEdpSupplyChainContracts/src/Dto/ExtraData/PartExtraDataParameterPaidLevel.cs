@@ -7,5 +7,9 @@ public enum PartExtraDataParameterPaidLevel
   /// </summary>
   Unknown,
   Basic,
-  Paid
+  Paid,
+  // The levels under the names the BOM repository (022) reads them by.
+  Enterprise,
+  Free = Basic,
+  Premium = Paid
 }
