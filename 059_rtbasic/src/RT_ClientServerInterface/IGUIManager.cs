@@ -38,5 +38,7 @@ namespace RT_ClientServerInterface
         [return: MarshalAs(UnmanagedType.BStr)]
         string DesignspaceValue([In, MarshalAs(UnmanagedType.BStr)] string argSection, [In, MarshalAs(UnmanagedType.BStr)] string argName);
         void BeginDragDrop([In, MarshalAs(UnmanagedType.Interface)] RT_DragDrop.IDragDropObject argDragDropObject);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool EditorVisibleForDocument([MarshalAs(UnmanagedType.Interface)] IServerDocument argDocument);
     }
 }

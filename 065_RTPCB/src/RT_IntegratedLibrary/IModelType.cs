@@ -12,5 +12,9 @@ namespace RT_IntegratedLibrary
     {
         [return: MarshalAs(UnmanagedType.Interface)]
         IModelEditor Editor();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string NameW();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string DescriptionW();
     }
 }

@@ -11,5 +11,7 @@ namespace RT_SupplierManager
     {
         int DataSheetCount();
         void AddDataSheetsToSchComponent([MarshalAs(UnmanagedType.Interface)] SCHInterfaces.ISchComponent argComponent);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetDataSheetURL(int argIndex);
     }
 }

@@ -11,5 +11,7 @@ namespace RT_SupplierManager
     {
         int ParameterCount();
         void AddSupplierParametersToSchComponent([MarshalAs(UnmanagedType.Interface)] SCHInterfaces.ISchComponent argComponent);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        Rt_MelnotroLibrary.IItemParameter GetParameter(int argIndex);
     }
 }

@@ -10,5 +10,13 @@ namespace RT_SupplierManager
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface ISupplierManager
     {
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ISupplierImportParameterPref FindImportParameterPreferences([MarshalAs(UnmanagedType.BStr)] string argName);
+        int GetImportParameterPreferencesCount();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ISupplierImportParameterPref GetImportParameterPreferences(int argIndex);
+        int GetSuggestedKeywordParameterCount();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetSuggestedKeywordParameter(int argIndex);
     }
 }

@@ -23,5 +23,7 @@ namespace RT_Workspace
         [return: MarshalAs(UnmanagedType.Interface)]
         IParameterVariation DM_Variations(int argIndex);
         void DM_RemoveParameterVariation(int argIndex);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool DM_TryApplyAlternateComponent([MarshalAs(UnmanagedType.Interface)] SCHInterfaces.ISchComponent argReferenceComponent, [MarshalAs(UnmanagedType.I1)] bool argCheckOnly, [MarshalAs(UnmanagedType.I1)] bool argUpdateParameters);
     }
 }

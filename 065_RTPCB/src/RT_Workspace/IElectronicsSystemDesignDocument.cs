@@ -12,5 +12,8 @@ namespace RT_Workspace
         int DM_FunctionsCount();
         [return: MarshalAs(UnmanagedType.Interface)]
         IFunction DM_Function(int argIndex);
+        int DM_InterfacesCount();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IDMInterface DM_Interface(int argIndex);
     }
 }

@@ -12,7 +12,7 @@ namespace Rt_Schematic
     public interface ISch_ServerInterface
     {
         [return: MarshalAs(UnmanagedType.Interface)]
-        ISch_BasicContainer SchObjectFactory(TObjectId argObjectId, TObjectCreationMode argCreationMode);
+        ISch_BasicContainer SchObjectFactory(TObjectId argObjectId, TObjectCreationMode argCreationMode = TObjectCreationMode.eCreate_Default);
 
         void DestroySchObject([MarshalAs(UnmanagedType.Interface)] ref ISch_BasicContainer argObject);
 
@@ -71,5 +71,7 @@ namespace Rt_Schematic
 
         [return: MarshalAs(UnmanagedType.Interface)]
         ISch_DocumentPainterView CreateDocumentPainter();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ISch_JunctionConvertSettings GetState_JunctionConvertSettings();
     }
 }

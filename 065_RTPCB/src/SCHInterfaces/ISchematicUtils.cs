@@ -53,5 +53,6 @@ namespace SCHInterfaces
         IAdvSchUtils AdvSchUtils();
         [return: MarshalAs(UnmanagedType.Interface)]
         ISheetAndSymbolLinker SheetAndSymbolLinker([MarshalAs(UnmanagedType.Interface)] RT_ClientServerInterface.IServerDocument argSheet, [MarshalAs(UnmanagedType.Interface)] ISchSheetSymbol argSheetSymbol);
+        ISubcircuitManager SubcircuitManager();
     }
 }
