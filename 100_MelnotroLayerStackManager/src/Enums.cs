@@ -51,7 +51,11 @@ namespace Melnotro.LayerStackManager
     {
         Common = 0,
 
-        Individual = 1
+        Individual = 1,
+
+        FlexCoverlay = 2,
+
+        EmbeddedCircuitsVisiblePads = 3
     }
 
     /// <summary>
@@ -84,7 +88,8 @@ namespace Melnotro.LayerStackManager
         [Description("Single-Coplanar")]
         SingleCoplanar,
         [Description("Differential-Coplanar")]
-        DifferentialCoplanar
+        DifferentialCoplanar,
+        UserDefined,
     }
 
     /// <summary>

@@ -12,6 +12,8 @@ namespace Melnotro.LayerStackManager
     {
         LayerId LayerId { get; }
 
+        string DisplayName { get; }
+
         ITypeMetadata Type { get; }
 
         LengthValue Thickness { get; }
@@ -33,11 +35,11 @@ namespace Melnotro.LayerStackManager
         /// </summary>
         IEnumerable<ILayer> GetLayersAbove(bool skipDisabled, Func<ILayer, bool> filter = null);
 
-        ILayer GetLayerAbove(bool skipDisabled, Func<ILayer, bool> filter = null);
+        ILayer GetLayerAbove(bool skipDisabled = true, Func<ILayer, bool> filter = null);
 
         IEnumerable<ILayer> GetLayersBelow(bool skipDisabled, Func<ILayer, bool> filter = null);
 
-        ILayer GetLayerBelow(bool skipDisabled, Func<ILayer, bool> filter = null);
+        ILayer GetLayerBelow(bool skipDisabled = true, Func<ILayer, bool> filter = null);
 
         ILayerStack GetParentLayerStack();
     }

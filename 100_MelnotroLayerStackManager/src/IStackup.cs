@@ -45,18 +45,18 @@ namespace Melnotro.LayerStackManager
 
         IEnumerable<ILayer> GetDefaultLayers(bool skipDisabled, System.Func<ILayer, bool> filter = null);
 
-        IEnumerable<ILayer> GetLayersOfStack(System.Guid stackId, bool skipDisabled, System.Func<ILayer, bool> filter = null);
+        IEnumerable<ILayer> GetLayersOfStack(System.Guid stackId, bool skipDisabled = true, System.Func<ILayer, bool> filter = null);
 
         /// <summary>
         /// Searches relative to one layer; a null filter keeps every layer.
         /// </summary>
         IEnumerable<ILayer> GetLayersAbove(LayerId layerId, bool skipDisabled, System.Func<ILayer, bool> filter = null);
 
-        ILayer GetLayerAbove(LayerId layerId, bool skipDisabled, System.Func<ILayer, bool> filter = null);
+        ILayer GetLayerAbove(LayerId layerId, bool skipDisabled = true, System.Func<ILayer, bool> filter = null);
 
         IEnumerable<ILayer> GetLayersBelow(LayerId layerId, bool skipDisabled, System.Func<ILayer, bool> filter = null);
 
-        ILayer GetLayerBelow(LayerId layerId, bool skipDisabled, System.Func<ILayer, bool> filter = null);
+        ILayer GetLayerBelow(LayerId layerId, bool skipDisabled = true, System.Func<ILayer, bool> filter = null);
 
         IViaSpan GetViaSpan(ViaSpanId viaSpanId);
 

@@ -548,6 +548,9 @@ namespace Melnotro.Data.Dimensional
 
         public static implicit operator DimValue(MassValue value) => new DimValue(value.Value, value.DimUnitId);
 
+        /// <summary>The same mass: both kinds of mass value share the mass units.</summary>
+        public static explicit operator MassValue(MassOunceValue value) => new MassValue(value.Value, value.Unit);
+
         /// <summary>A value of another dimension throws InvalidCastException.</summary>
         public static explicit operator MassValue(DimValue value)
         {
@@ -1436,15 +1439,20 @@ namespace Melnotro.Data.Dimensional
 
         public static ElectricResistanceValue Parse(string text, IFormatProvider provider) => Parse(text, provider, null);
 
+        /// <summary>Resistivity (nOhm*m), which the resistance units hold too, is read as well.</summary>
         public static ElectricResistanceValue Parse(string text, IFormatProvider provider, IDimPreferences preferences) =>
-            From(DimText.Parse(text, provider, preferences, null, ElectricResistanceUnit.Ohm));
+            DimText.TryParse(text, provider, preferences, Dimension.ElectricResistivity, ElectricResistanceUnit.NanoohmMeter, out var resistivity, out _)
+                && !DimText.TryParse(text, provider, preferences, null, ElectricResistanceUnit.Ohm, out _, out _)
+                ? From(resistivity)
+                : From(DimText.Parse(text, provider, preferences, null, ElectricResistanceUnit.Ohm));
 
         /// <summary>Reads invariant text; false for empty or malformed text or a unit of another dimension.</summary>
         public static bool TryParse(string text, out ElectricResistanceValue value) => TryParse(text, CultureInfo.InvariantCulture, null, out value);
 
         public static bool TryParse(string text, IFormatProvider provider, IDimPreferences preferences, out ElectricResistanceValue value)
         {
-            var parsed = DimText.TryParse(text, provider, preferences, null, ElectricResistanceUnit.Ohm, out var dimValue, out _);
+            var parsed = DimText.TryParse(text, provider, preferences, null, ElectricResistanceUnit.Ohm, out var dimValue, out _)
+                || DimText.TryParse(text, provider, preferences, Dimension.ElectricResistivity, ElectricResistanceUnit.NanoohmMeter, out dimValue, out _);
             value = parsed ? From(dimValue) : default;
             return parsed;
         }
@@ -2442,6 +2450,9 @@ namespace Melnotro.Data.Dimensional
         public int CompareTo(object obj) => ((DimValue)this).CompareTo(obj);
 
         public static implicit operator DimValue(RelativePercentValue value) => new DimValue(value.Value, value.DimUnitId);
+
+        /// <summary>The same ratio: both kinds of relative value share the relative units.</summary>
+        public static explicit operator RelativePercentValue(RelativeValue value) => new RelativePercentValue(value.Value, value.Unit);
 
         /// <summary>A value of another dimension throws InvalidCastException.</summary>
         public static explicit operator RelativePercentValue(DimValue value)

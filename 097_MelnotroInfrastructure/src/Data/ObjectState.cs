@@ -45,6 +45,16 @@ namespace Melnotro.Infrastructure.Data
             originalProperties.TryGetValue(propertyName, out var value) ? value : null;
 
         /// <summary>The names of the changed properties, and of the changed entries' keys of a dictionary.</summary>
+        /// <summary>True when entries of the dictionary were added, changed or removed.</summary>
+        public bool IsDictionaryModified => originalEntries.Count > 0;
+
+        /// <summary>The keys of the dictionary's changed entries.</summary>
+        public IEnumerable<object> GetModifiedDictionaryKeys() => originalEntries.Keys.ToList();
+
+        /// <summary>The value an entry of the dictionary had before it changed; null when it had none.</summary>
+        public object GetOriginalDictionaryValue(object key) =>
+            originalEntries.TryGetValue(key, out var original) && original.Present ? original.Value : null;
+
         public IEnumerable<string> GetModifiedProperties() =>
             originalProperties.Keys.Concat(originalEntries.Keys.Select(k => k?.ToString())).ToList();
 

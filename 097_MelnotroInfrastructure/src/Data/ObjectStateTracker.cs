@@ -29,6 +29,18 @@ namespace Melnotro.Infrastructure.Data
         public List<T> GetModifiedObjects<T>() =>
             states.Values.Where(s => s.Target is T && s.IsModified).Select(s => (T)s.Target).ToList();
 
+        /// <summary>The objects of type T that were added, removed or modified.</summary>
+        public List<T> GetAffectedObjects<T>() =>
+            states.Values.Where(s => s.Target is T && s.IsAffected).Select(s => (T)s.Target).ToList();
+
+        /// <summary>The objects of type T that entered the graph.</summary>
+        public List<T> GetAddedObjects<T>() =>
+            states.Values.Where(s => s.Target is T && s.IsAdded).Select(s => (T)s.Target).ToList();
+
+        /// <summary>The objects of type T that left the graph.</summary>
+        public List<T> GetRemovedObjects<T>() =>
+            states.Values.Where(s => s.Target is T && s.IsRemoved).Select(s => (T)s.Target).ToList();
+
         /// <summary>True when some object was added, removed or modified since the last reset.</summary>
         public bool HasAffectedObjects() => states.Values.Any(s => s.IsAffected);
 

@@ -45,6 +45,9 @@ namespace Melnotro.Infrastructure.Data
 
         protected ObjectGraphTracker DataContextTracker { get; private set; }
 
+        /// <summary>True while an undo or redo replays changes (the transaction of the replay commits).</summary>
+        protected bool IsReplaying => replaying;
+
         /// <summary>The changes of the data context since the last <see cref="ResetChanges"/>.</summary>
         public ObjectStateTracker DataStateTracker { get; } = new ObjectStateTracker();
 

@@ -39,6 +39,39 @@ namespace Melnotro.Infrastructure.Extensions
         }
 
         /// <summary>
+        /// The position of the first item that matches with its position, or -1.
+        /// </summary>
+        public static int FirstIndexWhere<T>(this IEnumerable<T> items, Func<T, int, bool> predicate)
+        {
+            var index = 0;
+            foreach (var item in items)
+            {
+                if (predicate(item, index))
+                    return index;
+                index++;
+            }
+
+            return -1;
+        }
+
+        /// <summary>
+        /// The position of the last item that matches with its position, or -1.
+        /// </summary>
+        public static int LastIndexWhere<T>(this IEnumerable<T> items, Func<T, int, bool> predicate)
+        {
+            var found = -1;
+            var index = 0;
+            foreach (var item in items)
+            {
+                if (predicate(item, index))
+                    found = index;
+                index++;
+            }
+
+            return found;
+        }
+
+        /// <summary>
         /// Empties the collection, then disposes each item it held.
         /// </summary>
         public static void ClearAndDispose<T>(this ICollection<T> items)

@@ -152,7 +152,7 @@ namespace Melnotro.LayerStackManager.Implementation
                         if (layerStack.Layers.ContainsKey(layer.Id))
                         {
                             if(!ImportLayer(stackupDataModel, layer, layerStack))
-                                stackupDataModel.DeleteLayer(layer.LayerId, performReset: false);
+                                stackupDataModel.DeleteLayer(layer.LayerId);
                             else
                                 stackupDataModel.RebuildLayerProperties(scope, layer.LayerId);
                         }

@@ -117,7 +117,7 @@ namespace Melnotro.LayerStackManager.LayerSchema
             string groupsString = reader.ReadElementContentAsString();
             if (!String.IsNullOrEmpty(groupsString))
             {
-                layerTypeExtension.Groups.AddRange(groupsString
+                layerTypeExtension.Groups.UnionWith(groupsString
                     .Split(',')
                     .Select(s => s.Trim())
                     .Where(s => !String.IsNullOrWhiteSpace(s)));

@@ -29,7 +29,7 @@ namespace Melnotro.LayerStackManager.LayerSchema
         /// This is a read-only view over MaterialPropertyMaps presented under the interface types.
         /// </summary>
         IReadOnlyHashedCollection<string, IMaterialPropertyMap> ILayerTypeSchemaExtension.MaterialPropertyMaps =>
-            MaterialPropertyMaps.AsGeneralizedReadOnlyHashedCollection();
+            MaterialPropertyMaps.AsGeneralizedReadOnlyHashedCollection<string, MaterialPropertyMap, IMaterialPropertyMap>();
 
         IEnumerable<string> ILayerTypeSchemaExtension.Groups => Groups;
     }

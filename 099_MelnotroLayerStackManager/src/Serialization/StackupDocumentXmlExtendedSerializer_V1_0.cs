@@ -208,7 +208,7 @@ namespace Melnotro.LayerStackManager.Serialization
 			{
 				writer.WriteAttributeString("Name", layerStack.Name);
 			}
-			if (layerStack.Type != LayerStackType.Default)
+			if (layerStack.Type != LayerStackType.BoardLayerStack)
 			{
 				writer.WriteAttributeString("Type", layerStack.Type.ToString());
 			}
@@ -236,7 +236,7 @@ namespace Melnotro.LayerStackManager.Serialization
 			writer.WriteStartElement("Layers");
 			// In a non-default stack only enabled layers are written. A default stack keeps all of
 			// its layers.
-			foreach (ILayerData layer in layerStack.Layers.Where(l => l.IsEnabled || layerStack.Type == LayerStackType.Default))
+			foreach (ILayerData layer in layerStack.Layers.Where(l => l.IsEnabled || layerStack.Type == LayerStackType.BoardLayerStack))
 			{
 				writer.WriteStartElement("Layer");
 				this.WriteXml(writer, stackup, layer);
@@ -283,7 +283,7 @@ namespace Melnotro.LayerStackManager.Serialization
 			
 			// In a printed-electronics stackup, a layer type that is not PE-compatible is flagged
 			// as unsupported. It is still written, so a reader can keep it without using it.
-			if (stackup.Type == StackupType.PrintedElectronics && !Extensions.IsPECompatibleLayerTypeId(layer.TypeId))
+			if (stackup.Type == StackupType.Printed && !Extensions.IsPECompatibleLayerTypeId(layer.TypeId))
 			{
 				writer.WriteAttributeString("IsSupported", false.ToString(CultureInfo.InvariantCulture));
 			}
@@ -941,7 +941,7 @@ namespace Melnotro.LayerStackManager.Serialization
 									// child content has started. It is written only after
 									// WriteObject has succeeded, so a failed attempt leaves no
 									// stray attribute behind.
-									writer.WriteAttributeString("SerializationMethod", PropertyValueSerializationMethod.DataContractSerializer.ToString());
+									writer.WriteAttributeString("SerializationMethod", PropertyValueSerializationMethod.DataContract.ToString());
 									// WriteNode copies the element that MoveToContent positioned
 									// on, including its subtree. This skips the XML declaration of
 									// the inner document.
@@ -965,7 +965,7 @@ namespace Melnotro.LayerStackManager.Serialization
 								using (var xmlReader = XmlReader.Create(memoryStream))
 								{
 									xmlReader.MoveToContent();
-									writer.WriteAttributeString("SerializationMethod", PropertyValueSerializationMethod.XmlSerializer.ToString());
+									writer.WriteAttributeString("SerializationMethod", PropertyValueSerializationMethod.Xml.ToString());
 									writer.WriteNode(xmlReader, false);
 									return;
 								}
@@ -987,7 +987,7 @@ namespace Melnotro.LayerStackManager.Serialization
 								// SerializationMethod attribute or partial text has been written
 								// yet.
 								binaryFormatter.Serialize(memoryStream, propertyValue);
-								writer.WriteAttributeString("SerializationMethod", PropertyValueSerializationMethod.BinarySerializer.ToString());
+								writer.WriteAttributeString("SerializationMethod", PropertyValueSerializationMethod.Binary.ToString());
 								writer.WriteString(Convert.ToBase64String(memoryStream.ToArray()));
 								return;
 							}

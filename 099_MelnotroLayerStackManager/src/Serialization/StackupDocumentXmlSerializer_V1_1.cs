@@ -18,7 +18,6 @@ using Melnotro.ExtensibleLibraries.Service;
 using Melnotro.ImpedanceCalculator;
 using Melnotro.Infrastructure;
 using Melnotro.LayerStackManager.Component.Configuration;
-using Melnotro.LayerStackManager.Implementation.LayerStack.Serialization;
 using Melnotro.LayerStackManager.LayerSchema;
 using Melnotro.LayerStackManager.Model.CoreComponent;
 using Melnotro.LayerStackManager.Services;
@@ -209,7 +208,7 @@ namespace Melnotro.LayerStackManager.Serialization
                                 if (reader.LocalName == "TypeExtension")
                                 {
                                     var typeExtensionMetadata = ReadTypeExtensionMetadata(reader);
-                                    document.LayerTypeExtensions.Add(typeExtensionMetadata);
+                                    document.LayerTypeExtensions.Add(new TypeExtensionMetadataView(typeExtensionMetadata));
                                 }
                                 else
                                 {
@@ -277,9 +276,9 @@ namespace Melnotro.LayerStackManager.Serialization
 
         private void ReadXml(XmlReader reader, StackupData stackup)
         {
-            stackup.Type = reader.ReadOptionalAttribute("Type", a => Enum.Parse<StackupType>(a), StackupType.Wizard);
+            stackup.Type = reader.ReadOptionalAttribute("Type", a => (StackupType)Enum.Parse(typeof(StackupType), a), StackupType.Standard);
             stackup.IsSymmetric = reader.ReadOptionalAttribute("IsSymmetric", a => bool.Parse(a), defaultValue: false);
-            stackup.RoughnessModelType = reader.ReadOptionalAttribute("RoughnessType", a => Enum.Parse<RoughnessModelType>(a), RoughnessModelType.Model2013);
+            stackup.RoughnessModelType = reader.ReadOptionalAttribute("RoughnessType", a => (RoughnessModelType)Enum.Parse(typeof(RoughnessModelType), a), RoughnessModelType.NoRoughness);
             stackup.RoughnessFactorModelSR = reader.ReadOptionalAttribute("RoughnessFactorSR", a => LengthValue.Parse(a, CultureInfo.InvariantCulture, null), StackupDefaultSettings.MinimumRoughnessFactorModelSR);
             stackup.RoughnessFactorModelRF = reader.ReadOptionalAttribute("RoughnessFactorRF", a => RelativePercentValue.Parse(a, CultureInfo.InvariantCulture, null), StackupDefaultSettings.RoughnessFactorModelRF);
             stackup.RealisticRatio = reader.ReadOptionalAttribute("RealisticRatio", a => bool.Parse(a), true);
@@ -360,7 +359,7 @@ namespace Melnotro.LayerStackManager.Serialization
         {
             writer.WriteAttributeString("Id", layerStack.Id.ToString("D", CultureInfo.InvariantCulture));
             if (!string.IsNullOrEmpty(layerStack.Name)) { writer.WriteAttributeString("Name", layerStack.Name); }
-            if (layerStack.Type != LayerStackType.MasterStackup) { writer.WriteAttributeString("Type", layerStack.Type.ToString()); }
+            if (layerStack.Type != LayerStackType.BoardLayerStack) { writer.WriteAttributeString("Type", layerStack.Type.ToString()); }
             if (layerStack.IsSymmetric) { writer.WriteAttributeString("IsSymmetric", layerStack.IsSymmetric.ToString(CultureInfo.InvariantCulture)); }
             if (layerStack.LibraryCompliance) { writer.WriteAttributeString("LibraryCompliance", layerStack.LibraryCompliance.ToString(CultureInfo.InvariantCulture)); }
             if (layerStack.IsFlex) { writer.WriteAttributeString("IsFlex", layerStack.IsFlex.ToString(CultureInfo.InvariantCulture)); }
@@ -368,7 +367,7 @@ namespace Melnotro.LayerStackManager.Serialization
             if (layerStack.TemplateId != null) { writer.WriteAttributeString("TemplateId", layerStack.TemplateId.Value.ToString("D", CultureInfo.InvariantCulture)); }
 
             writer.WriteStartElement("Layers");
-            foreach (var layer in layerStack.Layers.Where(l => l.IsEnabled || layerStack.Type == LayerStackType.MasterStackup))
+            foreach (var layer in layerStack.Layers.Where(l => l.IsEnabled || layerStack.Type == LayerStackType.BoardLayerStack))
             {
                 writer.WriteStartElement("Layer");
                 WriteXml(writer, layer);
@@ -399,7 +398,7 @@ namespace Melnotro.LayerStackManager.Serialization
         {
             layerStack.Id = Guid.Parse(reader.GetAttribute("Id"));
             layerStack.Name = reader.ReadOptionalAttribute("Name", a => a, defaultValue: null);
-            layerStack.Type = reader.ReadOptionalAttribute("Type", a => Enum.Parse<LayerStackType>(a), LayerStackType.MasterStackup);
+            layerStack.Type = reader.ReadOptionalAttribute("Type", a => (LayerStackType)Enum.Parse(typeof(LayerStackType), a), LayerStackType.BoardLayerStack);
             layerStack.IsSymmetric = reader.ReadOptionalAttribute("IsSymmetric", a => bool.Parse(a), defaultValue: false);
             layerStack.LibraryCompliance = reader.ReadOptionalAttribute("LibraryCompliance", a => bool.Parse(a), defaultValue: false);
             layerStack.IsFlex = reader.ReadOptionalAttribute("IsFlex", a => bool.Parse(a), defaultValue: false);
@@ -626,7 +625,7 @@ namespace Melnotro.LayerStackManager.Serialization
             viaSpan.Id = Guid.Parse(reader.GetAttribute("Id"));
             viaSpan.AutoName = reader.ReadOptionalAttribute("AutoName", a => a, defaultValue: null);
             viaSpan.CustomName = reader.ReadOptionalAttribute("CustomName", a => a, defaultValue: null);
-            viaSpan.Type = Enum.Parse<ViaSpanType>(reader.GetAttribute("Type"));
+            viaSpan.Type = (ViaSpanType)Enum.Parse(typeof(ViaSpanType), reader.GetAttribute("Type"));
             viaSpan.StartLayerId = reader.ReadOptionalAttribute("StartLayerId", a => (Guid?)Guid.Parse(a), defaultValue: null);
             viaSpan.StopLayerId = reader.ReadOptionalAttribute("StopLayerId", a => (Guid?)Guid.Parse(a), defaultValue: null);
             viaSpan.IsSymmetric = reader.ReadOptionalAttribute("IsSymmetric", a => bool.Parse(a), defaultValue: false);
@@ -652,7 +651,7 @@ namespace Melnotro.LayerStackManager.Serialization
             drillSpan.Id = Guid.Parse(reader.GetAttribute("Id"));
             drillSpan.AutoName = reader.ReadOptionalAttribute("AutoName", a => a, defaultValue: null);
             drillSpan.CustomName = reader.ReadOptionalAttribute("CustomName", a => a, defaultValue: null);
-            drillSpan.Type = Enum.Parse<DrillSpanType>(reader.GetAttribute("Type"));
+            drillSpan.Type = (DrillSpanType)Enum.Parse(typeof(DrillSpanType), reader.GetAttribute("Type"));
             drillSpan.StartLayerId = reader.ReadOptionalAttribute("StartLayerId", a => (Guid?)Guid.Parse(a), defaultValue: null);
             drillSpan.StopLayerId = reader.ReadOptionalAttribute("StopLayerId", a => (Guid?)Guid.Parse(a), defaultValue: null);
             drillSpan.IsSymmetric = reader.ReadOptionalAttribute("IsSymmetric", a => bool.Parse(a), defaultValue: false);
@@ -809,8 +808,8 @@ namespace Melnotro.LayerStackManager.Serialization
             stack.Id = Guid.Parse(reader.GetAttribute("Id"));
             stack.LayerStackId = reader.ReadOptionalAttribute("LayerStackId", a => (Guid?)Guid.Parse(a), (Guid?)null);
             stack.Description = reader.ReadOptionalAttribute("Description", a => a, null);
-            stack.MaterialUsage = Enum.Parse<MaterialUsage>(reader.GetAttribute("MaterialUsage"));
-            stack.Source = Enum.Parse<SubStackSource>(reader.GetAttribute("Source"));
+            stack.MaterialUsage = (MaterialUsage)Enum.Parse(typeof(MaterialUsage), reader.GetAttribute("MaterialUsage"));
+            stack.Source = (SubStackSource)Enum.Parse(typeof(SubStackSource), reader.GetAttribute("Source"));
             stack.IsLeftIntrusionsLinked = reader.ReadOptionalAttribute("IsLeftIntrusionsLinked", a => bool.Parse(a), false);
             stack.IntrusionLeftBottom = reader.ReadOptionalAttribute("IntrusionLeftBottom", a => LengthValue.Parse(a, CultureInfo.InvariantCulture, null), default(LengthValue));
             stack.IntrusionLeftTop = reader.ReadOptionalAttribute("IntrusionLeftTop", a => LengthValue.Parse(a, CultureInfo.InvariantCulture, null), default(LengthValue));
@@ -853,7 +852,7 @@ namespace Melnotro.LayerStackManager.Serialization
             impedanceProfile.Id = Guid.Parse(reader.GetAttribute("Id"));
             impedanceProfile.AutoName = reader.ReadOptionalAttribute("AutoName", a => a, defaultValue: null);
             impedanceProfile.CustomName = reader.ReadOptionalAttribute("CustomName", a => a, defaultValue: null);
-            impedanceProfile.Type = Enum.Parse<ImpedanceProfileType>(reader.GetAttribute("Type"));
+            impedanceProfile.Type = (ImpedanceProfileType)Enum.Parse(typeof(ImpedanceProfileType), reader.GetAttribute("Type"));
             impedanceProfile.Impedance = reader.ReadOptionalAttribute("Impedance", a => ElectricResistanceValue.Parse(a, CultureInfo.InvariantCulture, null), ElectricResistanceValue.Zero);
             impedanceProfile.Tolerance = (RelativePercentValue)reader.ReadOptionalAttribute("Tolerance", a => RelativeValue.Parse(a, CultureInfo.InvariantCulture, null), RelativeValue.Zero);
 
@@ -921,7 +920,7 @@ namespace Melnotro.LayerStackManager.Serialization
             transmissionLine.IsEnabled = reader.ReadOptionalAttribute("IsEnabled", a => bool.Parse(a), defaultValue: true);
             transmissionLine.IsDifferential = reader.ReadOptionalAttribute("IsDifferential", a => bool.Parse(a), defaultValue: false);
             transmissionLine.TLTypeName = reader.ReadOptionalAttribute<string>("TLTypeName", a => a, defaultValue: null);
-            transmissionLine.CalcMode = Enum.Parse<TLCalculationMode>(reader.GetAttribute("CalcMode"));
+            transmissionLine.CalcMode = (TLCalculationMode)Enum.Parse(typeof(TLCalculationMode), reader.GetAttribute("CalcMode"));
             transmissionLine.TopRefLayerId = reader.ReadOptionalAttribute("TopRefLayerId", a => (Guid?)Guid.Parse(a), defaultValue: null);
             transmissionLine.BottomRefLayerId = reader.ReadOptionalAttribute("BottomRefLayerId", a => (Guid?)Guid.Parse(a), defaultValue: null);
             transmissionLine.TraceWidth = reader.ReadOptionalAttribute("TraceWidth", a => (LengthValue?)LengthValue.Parse(a, CultureInfo.InvariantCulture, null), defaultValue: null);
@@ -1098,7 +1097,7 @@ namespace Melnotro.LayerStackManager.Serialization
             var name = reader.GetAttribute("Name");
             var propertyMetadata = new PropertyMetadata(new PropertyId(typeId, typeExtensionId, name));
             propertyMetadata.PropertyType = TypeFromString(reader.GetAttribute("Type"));
-            propertyMetadata.Dimension = reader.ReadOptionalAttribute("Dimension", a => (Dimension?)Enum.Parse<Dimension>(a), null);
+            propertyMetadata.Dimension = reader.ReadOptionalAttribute("Dimension", a => (Dimension?)(Dimension)Enum.Parse(typeof(Dimension), a), null);
             propertyMetadata.IsEnum = reader.ReadOptionalAttribute("IsEnum", a => bool.Parse(a), defaultValue: false);
             propertyMetadata.IsOptional = reader.ReadOptionalAttribute("IsOptional", a => bool.Parse(a), defaultValue: false);
             propertyMetadata.IsCollection = reader.ReadOptionalAttribute("IsCollection", a => bool.Parse(a), defaultValue: false);
@@ -1392,7 +1391,7 @@ namespace Melnotro.LayerStackManager.Serialization
                         {
                             memStreamReader.MoveToContent();
 
-                            writer.WriteAttributeString("SerializationMethod", PropertyValueSerializationMethod.XmlSerializer.ToString());
+                            writer.WriteAttributeString("SerializationMethod", PropertyValueSerializationMethod.Xml.ToString());
                             writer.WriteNode(memStreamReader, false);
                         }
                         return;
@@ -1410,7 +1409,7 @@ namespace Melnotro.LayerStackManager.Serialization
                     {
                         binFormatter.Serialize(memStream, propertyValue);
 
-                        writer.WriteAttributeString("SerializationMethod", PropertyValueSerializationMethod.BinaryFormatter.ToString());
+                        writer.WriteAttributeString("SerializationMethod", PropertyValueSerializationMethod.Binary.ToString());
                         writer.WriteString(Convert.ToBase64String(memStream.ToArray()));
                         return;
                     }
@@ -1429,12 +1428,12 @@ namespace Melnotro.LayerStackManager.Serialization
             object value;
             var valueTypeString = reader.GetAttribute("Type");
             var propertyType = valueType ?? TypeFromString(valueTypeString);
-            var serializationMethod = reader.ReadOptionalAttribute("SerializationMethod", a => (PropertyValueSerializationMethod)Enum.Parse(typeof(PropertyValueSerializationMethod), a), PropertyValueSerializationMethod.None);
+            var serializationMethod = reader.ReadOptionalAttribute("SerializationMethod", a => (PropertyValueSerializationMethod)Enum.Parse(typeof(PropertyValueSerializationMethod), a), PropertyValueSerializationMethod.Conversion);
             var dimension = reader.ReadOptionalAttribute("Dimension", a => (Dimension?)Enum.Parse(typeof(Dimension), a), null);
 
             switch (serializationMethod)
             {
-                case PropertyValueSerializationMethod.None:
+                case PropertyValueSerializationMethod.Conversion:
                     {
 
                         var str = reader.ReadElementContentAsString();
@@ -1487,7 +1486,7 @@ namespace Melnotro.LayerStackManager.Serialization
                         reader.ReadEndElement();
                         return value2;
                     }
-                case PropertyValueSerializationMethod.XmlSerializer:
+                case PropertyValueSerializationMethod.Xml:
                     {
                         reader.ReadStartElement();
                         reader.MoveToContent();
@@ -1497,7 +1496,7 @@ namespace Melnotro.LayerStackManager.Serialization
                         reader.ReadEndElement();
                         return value2;
                     }
-                case PropertyValueSerializationMethod.BinaryFormatter:
+                case PropertyValueSerializationMethod.Binary:
                     {
                         var base64Str = reader.ReadElementContentAsString();
                         using (var memStream = new MemoryStream(Convert.FromBase64String(base64Str)))

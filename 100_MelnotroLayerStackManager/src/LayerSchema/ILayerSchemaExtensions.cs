@@ -25,7 +25,8 @@ namespace Melnotro.LayerStackManager.LayerSchema
         [System.ComponentModel.Description("Top")]
         BodyUp = 1,
         [System.ComponentModel.Description("Bottom")]
-        BodyDown = 2
+        BodyDown = 2,
+        Both = 3
     }
 
     /// <summary>

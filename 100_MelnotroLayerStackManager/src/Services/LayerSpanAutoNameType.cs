@@ -7,5 +7,8 @@ public enum LayerSpanAutoNameType
 {
     Full = 0,
     NormalPart = 1,
-    MirroredPart = 2
+    MirroredPart = 2,
+    None = 3,
+    Span = 4,
+    PCB = 5
 }

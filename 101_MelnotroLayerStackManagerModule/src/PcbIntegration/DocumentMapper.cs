@@ -406,8 +406,8 @@ namespace Melnotro.LayerStackManager.Module.PcbIntegration
                 {
                     // Whole-profile updates apply only to these two profile types; other types
                     // still get the tolerance and impedance fill-in below.
-                    if (rightProfile.Type == ImpedanceProfileType.SingleWire ||
-                        rightProfile.Type == ImpedanceProfileType.CoplanarDifferentialPair)
+                    if (rightProfile.Type == ImpedanceProfileType.Single ||
+                        rightProfile.Type == ImpedanceProfileType.DifferentialCoplanar)
                     {
                         left.UpdateImpedanceProfile(leftProfile.Id, rightProfile);
                     }

@@ -1258,7 +1258,7 @@ namespace Melnotro.LayerStackManager.Module.PcbIntegration
 
                 // Only physical back-drill spans with both ends set are written, and spans that
                 // carry validation errors are skipped.
-                foreach (IDrillSpan drillSpan in stack.DrillSpans.Where(x => x.StartLayerId.HasValue && x.StopLayerId.HasValue && x.Type == DrillSpanType.PhysicalBackdrill))
+                foreach (IDrillSpan drillSpan in stack.DrillSpans.Where(x => x.StartLayerId.HasValue && x.StopLayerId.HasValue && x.Type == DrillSpanType.BackDrill))
                 {
                     if (IsObjectValid(drillSpan))
                     {

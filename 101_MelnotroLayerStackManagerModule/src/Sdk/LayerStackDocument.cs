@@ -288,7 +288,7 @@ namespace Melnotro.LayerStackManager.Module.Sdk
                 return;
 
             var tlCalculator = new TransmissionLineCalculator(Document);
-            using var scope = Document.BeginEditorScope(TransmissionCalculationType.Arbitrary);
+            using var scope = Document.BeginEditorScope(TransmissionCalculationType.Auto);
             tlCalculator.PostProcessDataChanges(scope);
 
             // The scope commits its changes only when Complete is called; if an exception escapes

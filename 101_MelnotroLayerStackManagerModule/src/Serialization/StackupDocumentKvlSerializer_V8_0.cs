@@ -1255,7 +1255,7 @@ namespace Melnotro.LayerStackManager.Module.Serialization
 					IsSymmetric = document.Stackup.IsSymmetric,
 					IsFlex = false,
 					IsManaged = false,
-					Type = LayerStackType.Board
+					Type = LayerStackType.BoardLayerStack
 				};
 
 				document.Stackup.Stacks.Add(board);
@@ -1635,7 +1635,7 @@ namespace Melnotro.LayerStackManager.Module.Serialization
 					// A missing BACKDRILL key defaults to back-drill, not to the default type.
 					reader.ReadProperty(
 						$"{drillSpanPrefix}BACKDRILL",
-						(bool v) => drillSpan.Type = v ? DrillSpanType.BackDrill : DrillSpanType.Default,
+						(bool v) => drillSpan.Type = v ? DrillSpanType.BackDrill : DrillSpanType.Unspecified,
 						true);
 
 					reader.ReadProperty(
@@ -1819,7 +1819,7 @@ namespace Melnotro.LayerStackManager.Module.Serialization
 				reader.ReadProperty(
 					$"{transmissionLinePrefix}CALCMODE",
 					(TLCalculationMode v) => transmissionLine.CalcMode = v,
-					TLCalculationMode.ManualImpedance);
+					TLCalculationMode.Manual);
 
 				reader.ReadProperty(
 					$"{transmissionLinePrefix}IMPEDANCEERROR",

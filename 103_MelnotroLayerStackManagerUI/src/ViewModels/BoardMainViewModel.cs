@@ -384,10 +384,10 @@ public class BoardMainViewModel : DocumentViewChildViewModelBase, IIntegrationDa
             settings.RefLayerId, settings.LayersCount, LayerStackInsertDirection.Before)
         });
 
-        scope.Options.Add(new ChoiceOption(LayerStackInsertDirection.Into, Resources.Choice_InsertRawInto_Description)
+        scope.Options.Add(new ChoiceOption(LayerStackInsertDirection.In, Resources.Choice_InsertRawInto_Description)
         {
             IsEnabled = BoardEditor.CanInsertRawLayerStack(SelectedBranchId.Value, SelectedSectionId.Value,
-            settings.RefLayerId, settings.LayersCount, LayerStackInsertDirection.Into)
+            settings.RefLayerId, settings.LayersCount, LayerStackInsertDirection.In)
         });
 
         // After is the default option when the choice is resolved without the user.
@@ -446,7 +446,7 @@ public class BoardMainViewModel : DocumentViewChildViewModelBase, IIntegrationDa
                 return CanInsertStackBefore(settings);
             case LayerStackInsertDirection.After:
                 return CanInsertStackAfter(settings);
-            case LayerStackInsertDirection.Into:
+            case LayerStackInsertDirection.In:
                 return CanInsertInto(settings);
         }
         return false;

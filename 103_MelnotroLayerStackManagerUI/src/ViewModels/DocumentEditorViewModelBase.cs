@@ -247,7 +247,7 @@ namespace Melnotro.LayerStackManager.UI.ViewModels
                         // Recalculation runs inside an editor scope and only takes effect when
                         // Complete is reached; an exception before it leaves the scope
                         // uncompleted.
-                        using (IEditorScope scope = this.Document.BeginEditorScope(TransmissionCalculationType.FullExtractAndCalculate))
+                        using (IEditorScope scope = this.Document.BeginEditorScope(TransmissionCalculationType.Force))
                         {
                             Document?.DocumentServices?.TransmissionLineCalculator?.PostProcessDataChanges(scope);
                             scope.Complete();

@@ -169,7 +169,7 @@ public class LayerStacksViewModel : DocumentViewChildViewModelBase
 				settings.SectionId,
 				settings.LayerId,
 				settings.LayerCount,
-				LayerStackInsertDirection.Above);
+				LayerStackInsertDirection.Before);
 		});
 
 		// The first stack of the new section becomes the selection; if the insert returned
@@ -237,7 +237,7 @@ public class LayerStacksViewModel : DocumentViewChildViewModelBase
 			settings.SectionId,
 			settings.LayerId,
 			settings.LayerCount,
-			LayerStackInsertDirection.Above) == true;
+			LayerStackInsertDirection.Before) == true;
 	}
 
 	public ICommand DeleteStackCommand { get; private set; }

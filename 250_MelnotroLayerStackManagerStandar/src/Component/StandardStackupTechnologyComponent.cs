@@ -117,14 +117,14 @@ namespace Melnotro.LayerStackManager.StandardStackup.Component
                 if (stackInfo.TopElectricLayer?.IsComponents() == true)
                 {
                     // component placement must be top on the top electric layer
-                    if (!object.Equals(stackInfo.TopElectricLayer.Properties.GetOrDefault("ComponentPlacement"), ComponentPlacement.Top)
+                    if (!object.Equals(stackInfo.TopElectricLayer.Properties.GetOrDefault("ComponentPlacement"), ComponentPlacement.BodyUp)
                         && stackInfo.TopElectricLayer != stackInfo.BotElectricLayer)
                     {
                         // Each property change gets its own update scope, and only when the
                         // current value differs, so an unchanged layer produces no update.
                         using (var updateScope = transactionContext.StackupDataModel.NewUpdateLayerScope())
                         {
-                            transactionContext.StackupDataModel.UpdateLayerProperty(updateScope, stackInfo.TopElectricLayer.LayerId, "ComponentPlacement", ComponentPlacement.Top);
+                            transactionContext.StackupDataModel.UpdateLayerProperty(updateScope, stackInfo.TopElectricLayer.LayerId, "ComponentPlacement", ComponentPlacement.BodyUp);
                         }
                     }
                 }
@@ -134,12 +134,12 @@ namespace Melnotro.LayerStackManager.StandardStackup.Component
                 if (stackInfo.BotElectricLayer?.IsComponents() == true)
                 {
                     // component placement must be bottom on the bottom electric layer
-                    if (!object.Equals(stackInfo.BotElectricLayer.Properties.GetOrDefault("ComponentPlacement"), ComponentPlacement.Bottom)
+                    if (!object.Equals(stackInfo.BotElectricLayer.Properties.GetOrDefault("ComponentPlacement"), ComponentPlacement.BodyDown)
                         && stackInfo.TopElectricLayer != stackInfo.BotElectricLayer)
                     {
                         using (var updateScope = transactionContext.StackupDataModel.NewUpdateLayerScope())
                         {
-                            transactionContext.StackupDataModel.UpdateLayerProperty(updateScope, stackInfo.BotElectricLayer.LayerId, "ComponentPlacement", ComponentPlacement.Bottom);
+                            transactionContext.StackupDataModel.UpdateLayerProperty(updateScope, stackInfo.BotElectricLayer.LayerId, "ComponentPlacement", ComponentPlacement.BodyDown);
                         }
                     }
                 }
@@ -149,14 +149,14 @@ namespace Melnotro.LayerStackManager.StandardStackup.Component
                 if (stackInfo.TopElectricLayer?.IsElectric() == true)
                 {
                     // copper orientation must be normal on the top electric layer
-                    if (!object.Equals(stackInfo.TopElectricLayer.Properties.GetOrDefault("CopperOrientation"), CopperOrientation.Normal)
+                    if (!object.Equals(stackInfo.TopElectricLayer.Properties.GetOrDefault("CopperOrientation"), CopperOrientation.Above)
                         && stackInfo.TopElectricLayer != stackInfo.BotElectricLayer)
                     {
                         using (var updateScope = transactionContext.StackupDataModel.NewUpdateLayerScope())
                         {
                             // Unlike the placement updates, this call passes an extra true
                             // argument.
-                            transactionContext.StackupDataModel.UpdateLayerProperty(updateScope, stackInfo.TopElectricLayer.LayerId, "CopperOrientation", CopperOrientation.Normal, true);
+                            transactionContext.StackupDataModel.UpdateLayerProperty(updateScope, stackInfo.TopElectricLayer.LayerId, "CopperOrientation", CopperOrientation.Above, true);
                         }
                     }
                 }
@@ -166,12 +166,12 @@ namespace Melnotro.LayerStackManager.StandardStackup.Component
                 if (stackInfo.BotElectricLayer?.IsElectric() == true)
                 {
                     // copper orientation must be reversed on the bottom electric layer
-                    if (!object.Equals(stackInfo.BotElectricLayer.Properties.GetOrDefault("CopperOrientation"), CopperOrientation.Reversed)
+                    if (!object.Equals(stackInfo.BotElectricLayer.Properties.GetOrDefault("CopperOrientation"), CopperOrientation.Below)
                         && stackInfo.TopElectricLayer != stackInfo.BotElectricLayer)
                     {
                         using (var updateScope = transactionContext.StackupDataModel.NewUpdateLayerScope())
                         {
-                            transactionContext.StackupDataModel.UpdateLayerProperty(updateScope, stackInfo.BotElectricLayer.LayerId, "CopperOrientation", CopperOrientation.Reversed, true);
+                            transactionContext.StackupDataModel.UpdateLayerProperty(updateScope, stackInfo.BotElectricLayer.LayerId, "CopperOrientation", CopperOrientation.Below, true);
                         }
                     }
                 }

@@ -52,6 +52,39 @@ namespace Melnotro.LayerStackManager.Component.Configuration
             return container;
         }
 
+        /// <summary>
+        /// Registers what the layer stack manager's documents resolve from its container: the
+        /// template provider, the document serializer and its engines, the default layer schema,
+        /// and, where the hosting container offers none (a standalone component), the component
+        /// loader over this assembly's components, the messenger, the library client factory and
+        /// the interactive process factory.
+        /// </summary>
+        public static void SetupComponentContainer(Component.LayerStackManagerComponent component, IDIContainer container)
+        {
+            container.Configure(config =>
+            {
+                if (!container.IsRegistered<IComponentProvider>())
+                {
+                    var componentProvider = new ComponentProvider();
+                    componentProvider.AddRange(UI.CommonAssemblyComponent.GetRuntimeComponentDescriptors());
+                    config.RegisterInstance<IComponentProvider>(componentProvider, LifetimePolicy.Singleton);
+                }
+                if (!container.IsRegistered<IComponentLoader>())
+                    config.RegisterType<IComponentLoader, ComponentLoader>(LifetimePolicy.Singleton);
+                if (!container.IsRegistered<IMessenger>())
+                    config.RegisterType<IMessenger, Melnotro.Infrastructure.Messaging.GalaSoftMessenger>(LifetimePolicy.Singleton);
+                if (!container.IsRegistered<IServiceClientFactory>())
+                    config.RegisterType<IServiceClientFactory, DefaultServiceClientFactory>();
+                if (!container.IsRegistered<IInteractiveProcessFactory>())
+                    config.RegisterType<IInteractiveProcessFactory, Melnotro.Infrastructure.Wpf.Composition.InteractiveProcessFactory>(LifetimePolicy.Singleton);
+
+                config.RegisterType<IStackupTemplateProvider, DefaultStackupTemplateProvider>(NamedImplementations.DefaultStackupTemplateProvider, LifetimePolicy.Singleton);
+                config.RegisterType<IStackupDocumentDataSerializer, StackupDocumentDataSerializer>(LifetimePolicy.Singleton);
+                config.RegisterType<ITypeMetadataProvider, ExtensibleLibraryDataSource>(NamedImplementations.DefaultLayerSchema, LifetimePolicy.Singleton);
+            });
+
+            DataSerializerConfig.SetupSerializers(container);
+        }
     }
 
     public class DataSerializerConfig
@@ -61,7 +94,6 @@ namespace Melnotro.LayerStackManager.Component.Configuration
             container.Configure(config =>
                 {
                     // Register serializers that need to have explicit deserialization lists
-                    config.RegisterType<IStackupDocumentDataSerializerEngine, StackupDocumentXmlSerializer_V1_0>("StackupDocumentXmlSerializer_V1_0");
                     // Each engine is registered under its own name, so all versions resolve side
                     // by side through ResolveAll or by name; reusing a name would replace an
                     // earlier registration.

@@ -17,7 +17,7 @@ namespace Melnotro.LayerStackManager.Implementation.DataModel
         {
             // OrderBy is a stable sort, so non-user stacks keep their input order and come before
             // user-created ones; the first system stack in the input wins.
-            var sortedStacks = layerStacks.OrderBy(s => s.Type == Abstractions.LayerStackType.UserCreated ? 1 : 0);
+            var sortedStacks = layerStacks.OrderBy(s => s.Type == LayerStackType.BoardRegionLayerStack ? 1 : 0);
 
             // Yields null or default when the collection is empty; if every stack is user-created,
             // the first user stack is returned.

@@ -186,7 +186,7 @@ internal class Layer : ObservableObject, ILayer, ILayerData, IEntityDefinition, 
         return this.Stackup.GetLayersAbove(this.LayerId, skipDisabled, filter);
     }
 
-    public Layer? GetLayerAbove(bool skipDisabled, Func<ILayer, bool>? filter = null)
+    public Layer? GetLayerAbove(bool skipDisabled = true, Func<ILayer, bool>? filter = null)
     {
         return this.Stackup.GetLayerAbove(this.LayerId, skipDisabled, filter);
     }
@@ -196,7 +196,7 @@ internal class Layer : ObservableObject, ILayer, ILayerData, IEntityDefinition, 
         return this.Stackup.GetLayersBelow(this.LayerId, skipDisabled, filter);
     }
 
-    public Layer? GetLayerBelow(bool skipDisabled, Func<ILayer, bool>? filter = null)
+    public Layer? GetLayerBelow(bool skipDisabled = true, Func<ILayer, bool>? filter = null)
     {
         return this.Stackup.GetLayerBelow(this.LayerId, skipDisabled, filter);
     }

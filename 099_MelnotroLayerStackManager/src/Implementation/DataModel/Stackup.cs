@@ -199,7 +199,7 @@ internal class Stackup : ObservableObject, IStackup, IStackupData
         return GetLayersOfStack(DefaultStack!.Id, skipDisabled, filter);
     }
 
-    public IEnumerable<Layer> GetLayersOfStack(Guid stackId, bool skipDisabled, Func<Layer, bool>? filter = null)
+    public IEnumerable<Layer> GetLayersOfStack(Guid stackId, bool skipDisabled = true, Func<Layer, bool>? filter = null)
     {
         LayerStack? layerStack = Stacks.Dictionary.GetOrDefault(stackId);
         // An unknown stack id gives an empty sequence rather than null, so the above and below
@@ -224,7 +224,7 @@ internal class Stackup : ObservableObject, IStackup, IStackupData
         return result;
     }
 
-    public Layer? GetLayerAbove(LayerId layerId, bool skipDisabled, Func<Layer, bool>? filter = null)
+    public Layer? GetLayerAbove(LayerId layerId, bool skipDisabled = true, Func<Layer, bool>? filter = null)
     {
         return this.GetLayersAbove(layerId, skipDisabled, filter).FirstOrDefault();
     }
@@ -238,7 +238,7 @@ internal class Stackup : ObservableObject, IStackup, IStackupData
         return result;
     }
 
-    public Layer? GetLayerBelow(LayerId layerId, bool skipDisabled, Func<Layer, bool>? filter = null)
+    public Layer? GetLayerBelow(LayerId layerId, bool skipDisabled = true, Func<Layer, bool>? filter = null)
     {
         return this.GetLayersBelow(layerId, skipDisabled, filter).FirstOrDefault();
     }

@@ -9,7 +9,6 @@ using Melnotro.LayerStackManager.Scripting;
 using Melnotro.MaterialLibrary.Abstractions.Internal;
 using Melnotro.MaterialLibrary.Abstractions.Internal.Xml;
 using Melnotro.LayerStackManager.Abstractions.TransmissionLines;
-using static Melnotro.LayerStackManager.Implementation.Utils.DataModelUtils;
 using System.ComponentModel.DataAnnotations;
 using Melnotro.LayerStackManager.Abstractions;
 using Melnotro.LayerStackManager.Abstractions.DrillSpans;

@@ -9,7 +9,6 @@ using Melnotro.LayerStackManager.Component;
 using Melnotro.LayerStackManager.Component.Configuration;
 using Melnotro.LayerStackManager.Component.Mappers;
 using Melnotro.LayerStackManager.Implementation.Editors;
-using Melnotro.LayerStackManager.Implementation.Services;
 using Melnotro.LayerStackManager.LayerSchema;
 using Melnotro.LayerStackManager.Properties;
 using Melnotro.LayerStackManager.Services;
@@ -26,7 +25,6 @@ using Melnotro.Data.Dimensional;
 using Melnotro.MaterialLibrary;
 
 using LengthUnit = Melnotro.Data.Dimensional.Units.Length;
-using CopperMasses = Melnotro.LayerStackManager.Utility.CopperMasses;
 using INotifyDataErrorInfo = Melnotro.Infrastructure.ComponentModel.INotifyDataErrorInfo;
 using Melnotro.LayerStackManager.Utility.DataModel;
 using Melnotro.LayerStackManager.Abstractions;
@@ -52,7 +50,7 @@ namespace Melnotro.LayerStackManager.Implementation.DataModel
                     {
                         using (var updateEditor = this.NewUpdateLayerScope())
                         {
-                            var orientation = CopperOrientation.None;
+                            var orientation = CopperOrientation.Above;
                             // A layer directly below a core gets the obverse orientation. The
                             // first layer of a stack, or one below any other layer type, gets
                             // none.
@@ -60,7 +58,7 @@ namespace Melnotro.LayerStackManager.Implementation.DataModel
 
                             if (above != null && above.IsIsolationCore())
                             {
-                                orientation = CopperOrientation.Obverse;
+                                orientation = CopperOrientation.Below;
                             }
 
                             this.UpdateLayerProperty(updateEditor, layer.LayerId,
@@ -89,7 +87,7 @@ namespace Melnotro.LayerStackManager.Implementation.DataModel
 
             if (defaultStack != null)
             {
-                foreach (var layer in defaultStack.Layers ?? new List<Layer>())
+                foreach (var layer in (IEnumerable<Layer>)defaultStack.Layers ?? new List<Layer>())
                 {
                     if (layer.IsEnabled && !layer.IsShared)
                     {
@@ -323,7 +321,7 @@ namespace Melnotro.LayerStackManager.Implementation.DataModel
 
         private void CreateDefaultDrillSpan()
         {
-            this.Document.DocumentServices?.ViaSpanEditor?.InsertDefaultViaSpan(null, this.StackupImpl.DefaultStack.Id);
+            this.Document.DocumentServices?.ViaSpanEditor?.InsertDefaultViaSpan(null, this.StackupImpl.DefaultStack.Id, null, false);
         }
 
         private void DisableUnsupportedFeatures()

@@ -119,7 +119,7 @@ public partial class StackupDataModel
                     {
                         // The mirror takes the opposite orientation: Normal on one side gives
                         // Inverted on the other, and any value other than Inverted gives Inverted.
-                        UpdateLayerImpl(null, masterLayer.LayerId, l => l.Properties["CopperOrientation"] = orientation == CopperOrientation.Inverted ? CopperOrientation.Normal : CopperOrientation.Inverted, true);
+                        UpdateLayerImpl(null, masterLayer.LayerId, l => l.Properties["CopperOrientation"] = orientation == CopperOrientation.Below ? CopperOrientation.Above : CopperOrientation.Below, true);
                         stack.Layers.Dictionary.GetOrDefault(masterLayer.Id)?.AggregatedProperties.Update();
                     }
                 }
@@ -180,13 +180,13 @@ public partial class StackupDataModel
                 // after the data copy above, so a pair that already differs is left as it is.
                 if (orientation == symmetricLayerOri)
                 {
-                    if (orientation == CopperOrientation.Normal)
+                    if (orientation == CopperOrientation.Above)
                     {
-                        UpdateLayerImpl(updateScope, symmetricLayer.LayerId, l => l.Properties["CopperOrientation"] = CopperOrientation.Inverted, true);
+                        UpdateLayerImpl(updateScope, symmetricLayer.LayerId, l => l.Properties["CopperOrientation"] = CopperOrientation.Below, true);
                     }
-                    else if (orientation == CopperOrientation.Inverted)
+                    else if (orientation == CopperOrientation.Below)
                     {
-                        UpdateLayerImpl(updateScope, symmetricLayer.LayerId, l => l.Properties["CopperOrientation"] = CopperOrientation.Normal, true);
+                        UpdateLayerImpl(updateScope, symmetricLayer.LayerId, l => l.Properties["CopperOrientation"] = CopperOrientation.Above, true);
                     }
                 }
             }

@@ -171,7 +171,7 @@ public partial class StackupDataModel {
           && layer.Properties.ContainsKey("CopperOrientation")) {
 
          Layer? silkScreenLayer;
-         if (LayerHelper.GetCooperOrientation(layer) == CopperOrientation.Top) {
+         if (LayerHelper.GetCooperOrientation(layer) == CopperOrientation.Above) {
             silkScreenLayer = layer.GetLayerAbove(true);
             return silkScreenLayer != null && silkScreenLayer.IsSurfaceFinish() ? silkScreenLayer : null; 
          }
@@ -249,14 +249,14 @@ public partial class StackupDataModel {
             Layer prevLayer = layerStack.Layers[index - 1];
 
             if (prevLayer.Type!.IsElectric()) {
-               prevLayer.Properties["CopperOrientation"] = CopperOrientation.Bottom;
+               prevLayer.Properties["CopperOrientation"] = CopperOrientation.Below;
                layerStack.Layers.Dictionary.GetOrDefault(prevLayer.Id)?.AggregatedProperties.Update();
             }
 
             Layer nextLayer = layerStack.Layers[index + 1];
 
             if (nextLayer.Type!.IsElectric()) {
-               nextLayer.Properties["CopperOrientation"] = CopperOrientation.Top;
+               nextLayer.Properties["CopperOrientation"] = CopperOrientation.Above;
                layerStack.Layers.Dictionary.GetOrDefault(nextLayer.Id)?.AggregatedProperties.Update();
             }
          }
@@ -388,17 +388,17 @@ public partial class StackupDataModel {
          return;
       }
 
-      var copperOrientation = CopperOrientation.Top;
+      var copperOrientation = CopperOrientation.Above;
       if (layer == layerStackInfo.TopElectricLayer) {
-         copperOrientation = CopperOrientation.Top;
+         copperOrientation = CopperOrientation.Above;
       }
       else if (layer == layerStackInfo.BotElectricLayer) {
-         copperOrientation = CopperOrientation.Bottom;
+         copperOrientation = CopperOrientation.Below;
       }
       else {
          Layer? aboveLayer = layer.GetLayerAbove(false);
          if (aboveLayer != null && aboveLayer.IsIsolationCore()) {
-            copperOrientation = CopperOrientation.Bottom;
+            copperOrientation = CopperOrientation.Below;
          }
       }
 

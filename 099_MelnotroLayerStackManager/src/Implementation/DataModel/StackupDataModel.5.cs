@@ -307,11 +307,11 @@ public partial class StackupDataModel
             // is Transferred, every line of the profile is set to Auto, not just the Transferred
             // ones.
             if (impedanceProfile.Type == ImpedanceProfileType.UserDefined && 
-                transmissionLines!.Any(x => x.CalcMode == TLCalculationMode.Transferred))
+                transmissionLines!.Any(x => x.CalcMode == TLCalculationMode.TraceWidth))
             {
                 foreach (var transmissionLine in transmissionLines!)
                 {
-                    transmissionLine.CalcMode = TLCalculationMode.Auto;
+                    transmissionLine.CalcMode = TLCalculationMode.Impedance;
                 }
             }
         }
@@ -367,7 +367,7 @@ public partial class StackupDataModel
                 cfg = cfg.Clone();
                 // Configs whose traces are not Face-oriented are mirrored vertically before being
                 // added.
-                if (cfg.TraceOrientation != TLConductor.Orientation.Face)
+                if (cfg.TraceOrientation != TLConductor.Orientation.Above)
                 {
                     cfg = cfg.MirrorV();
                 }

@@ -154,7 +154,7 @@ namespace Melnotro.LayerStackManager.Implementation.DataModel
             var newFml = stack.Layers.GetByKey(guidFmlNew);
             if (newFml.Properties.ContainsKey(nameof(ComponentPlacement)) &&
                 Equals(newFml.Properties.GetOrDefault(nameof(ComponentPlacement)),
-                    ComponentPlacement.Top))
+                    ComponentPlacement.BodyUp))
             {
                 // The name is cleared together with the placement, so the clone does not keep the
                 // top-side name.
@@ -222,7 +222,7 @@ namespace Melnotro.LayerStackManager.Implementation.DataModel
             var newlml = stack.Layers.GetByKey(guidLmlNew);
             if (newlml.Properties.ContainsKey(nameof(ComponentPlacement)) &&
                 Equals(newlml.Properties.GetOrDefault(nameof(ComponentPlacement)),
-                    ComponentPlacement.Bottom))
+                    ComponentPlacement.BodyDown))
             {
                 newlml.Name = null;
                 newlml.Properties[nameof(ComponentPlacement)] = ComponentPlacement.None;
@@ -335,9 +335,9 @@ namespace Melnotro.LayerStackManager.Implementation.DataModel
         {
             var layerId = new LayerId(Guid.NewGuid(), stackId);
             var layerTypeId = StackupInfoService.GetDefaultIsolationCoreLayerTypeId();
-            InsertLayerImpl(index, stackId, layerId.Id, layerTypeId, suppressNotifications: true, hasDefaultLayerData: true);
+            InsertLayerImpl(index, stackId, layerId.Id, layerTypeId);
             var layerData = StackupInfoService.GetDefaultLayerData(Stackup, layerId);
-            UpdateLayerImpl(layerId, layerData, suppressNotifications: true);
+            UpdateLayerImpl(layerId, layerData);
         }
 
         private Branch EnsureDefaultBranch()
@@ -371,11 +371,11 @@ namespace Melnotro.LayerStackManager.Implementation.DataModel
 
             switch (direction)
             {
-                case LayerStackInsertDirection.Up:
-                case LayerStackInsertDirection.Down:
+                case LayerStackInsertDirection.Before:
+                case LayerStackInsertDirection.After:
                     return GenerateAndInsertNewSectionBranch(selectedBranch, sectionId, refLayerId.Value, layersCount,
                         direction);
-                case LayerStackInsertDirection.Inside:
+                case LayerStackInsertDirection.In:
                     return InsertToExistingBranchSection(selectedBranch, sectionId, refLayerId.Value, layersCount);
 
             }

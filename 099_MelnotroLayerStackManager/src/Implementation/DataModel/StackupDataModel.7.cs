@@ -26,7 +26,6 @@ using Melnotro.Dxp.Classes.Types.SpecialWord;
 using Melnotro.ImpedanceCalculator.Abstractions;
 using Melnotro.UI.Framework;
 using Melnotro.LayerStackManager.Services;
-using static Melnotro.LayerStackManager.Abstractions.Model.Tools.XmlStackupVerifier;
 using System.Diagnostics.CodeAnalysis;
 using System.Buffers;
 using System.Windows.Input;
@@ -44,7 +43,6 @@ using Melnotro.Dxp.Classes.EditorModels;
 using Melnotro.Data.Dimensional;
 using Melnotro.Dxp.Classes;
 using Melnotro.Infrastructure;
-using static Melnotro.LayerStackManager.Services.StackupInfoService;
 
 namespace Melnotro.LayerStackManager.Implementation.DataModel
 {
@@ -180,8 +178,8 @@ namespace Melnotro.LayerStackManager.Implementation.DataModel
                 // The parent and child names are swapped relative to ParentSectionId. The
                 // refParentSection has its ParentSectionId moved to the new section, and the new
                 // section takes refChildSection's Id.
-                refParentSection = direction == LayerStackInsertDirection.Bottom ? refSection : branch.BranchSections.FirstOrDefault(x => x.ParentSectionId == refSection.Id);
-                refChildSection = direction == LayerStackInsertDirection.Bottom ? branch.BranchSections.FirstOrDefault(x => x.Id == refSection.ParentSectionId) : refSection;
+                refParentSection = direction == LayerStackInsertDirection.After ? refSection : branch.BranchSections.FirstOrDefault(x => x.ParentSectionId == refSection.Id);
+                refChildSection = direction == LayerStackInsertDirection.After ? branch.BranchSections.FirstOrDefault(x => x.Id == refSection.ParentSectionId) : refSection;
             }
             if (refChildSection != null)
             {
@@ -520,8 +518,8 @@ namespace Melnotro.LayerStackManager.Implementation.DataModel
 
             if (refSection != null)
             {
-                refParentSection = direction == LayerStackInsertDirection.Bottom ? refSection : branch.BranchSections.FirstOrDefault(x => x.ParentSectionId == refSection.Id);
-                refChildSection = direction == LayerStackInsertDirection.Bottom ? branch.BranchSections.FirstOrDefault(x => x.Id == refSection.ParentSectionId) : refSection;
+                refParentSection = direction == LayerStackInsertDirection.After ? refSection : branch.BranchSections.FirstOrDefault(x => x.ParentSectionId == refSection.Id);
+                refChildSection = direction == LayerStackInsertDirection.After ? branch.BranchSections.FirstOrDefault(x => x.Id == refSection.ParentSectionId) : refSection;
             }
 
             InsertNewSectionImpl(branch, refSection, direction, section);
@@ -595,22 +593,22 @@ namespace Melnotro.LayerStackManager.Implementation.DataModel
                         // The default is OnTop. Inner copper is flipped to OnBottom only when the
                         // next layer towards the top, taken from the reversed list, is an
                         // isolation core.
-                        CopperOrientation orientation = CopperOrientation.OnTop;
+                        CopperOrientation orientation = CopperOrientation.Above;
 
                         if (layer == layerStackInfo.TopElectricLayer)
                         {
-                            orientation = CopperOrientation.OnTop;
+                            orientation = CopperOrientation.Above;
                         }
                         else if (layer == layerStackInfo.BotElectricLayer)
                         {
-                            orientation = CopperOrientation.OnBottom;
+                            orientation = CopperOrientation.Below;
                         }
                         else
                         {
                             var nexInnerLayer = reversedLayerList.SkipWhile(l => l.Id != layer.Id).Skip(1).FirstOrDefault();
                             if (nexInnerLayer != null && nexInnerLayer.IsIsolationCore())
                             {
-                                orientation = CopperOrientation.OnBottom;
+                                orientation = CopperOrientation.Below;
                             }
                         }
 

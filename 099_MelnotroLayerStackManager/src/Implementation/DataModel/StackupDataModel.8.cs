@@ -192,7 +192,7 @@ namespace Melnotro.LayerStackManager.Implementation.DataModel
                 insertIndex = branch.BranchSections.IndexOf(refSection);
             }
 
-            if (direction == LayerStackInsertDirection.After || direction == LayerStackInsertDirection.AfterWithSync)
+            if (direction == LayerStackInsertDirection.After || direction == LayerStackInsertDirection.After)
             {
                 insertIndex++;
                 // Clamped so that inserting after the last section, or after a section not found
@@ -618,7 +618,7 @@ namespace Melnotro.LayerStackManager.Implementation.DataModel
             }
             else
             {
-                layersToAdd.AddRange(addedLayers);
+                foreach (var addedLayer in addedLayers) layersToAdd.Add(addedLayer);
             }
 
             return firstSyncedLayer;

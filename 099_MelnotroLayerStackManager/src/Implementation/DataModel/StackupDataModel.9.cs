@@ -209,7 +209,7 @@ namespace Melnotro.LayerStackManager.Implementation.DataModel
             var newSectionStack = new BranchSectionStack(Guid.NewGuid())
             {
                 Description = layerStack.Name,
-                Source = SubStackSource.TemplateBased,
+                Source = SubStackSource.Template,
                 BranchSectionId = section.Id,
                 LayerStackId = layerStack.Id
             };
@@ -334,7 +334,7 @@ namespace Melnotro.LayerStackManager.Implementation.DataModel
             var newSectionStack = new BranchSectionStack(Guid.NewGuid())
             {
                 Description = layerStack.Name,
-                Source = SubStackSource.TemplateBased,
+                Source = SubStackSource.Template,
                 BranchSectionId = section.Id,
                 LayerStackId = layerStack.Id
             };
@@ -660,7 +660,7 @@ namespace Melnotro.LayerStackManager.Implementation.DataModel
             var layerStack = new BranchSectionStack(Guid.NewGuid())
             {
                 Description = newStack.Name,
-                Source = SubStackSource.TemplateBased,
+                Source = SubStackSource.Template,
                 BranchSectionId = section.Id,
                 LayerStackId = layerStackId
             };

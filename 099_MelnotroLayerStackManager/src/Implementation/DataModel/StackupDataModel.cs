@@ -88,11 +88,11 @@ namespace Melnotro.LayerStackManager.Implementation.DataModel
 
                 if (layer == InfoLayer.TopElectricLayer)
                 {
-                    SetLayerDefaultComponentOrientationImpl(layer, ComponentPlacement.Top);
+                    SetLayerDefaultComponentOrientationImpl(layer, ComponentPlacement.BodyUp);
                 }
                 else if (layer == InfoLayer.BotElectricLayer)
                 {
-                    SetLayerDefaultComponentOrientationImpl(layer, ComponentPlacement.Bottom);
+                    SetLayerDefaultComponentOrientationImpl(layer, ComponentPlacement.BodyDown);
                 }
             }
 
@@ -431,7 +431,7 @@ namespace Melnotro.LayerStackManager.Implementation.DataModel
 
                 if (anyPELayers)
                 {
-                    StackupImpl.Type = StackupType.GenericAiP;
+                    StackupImpl.Type = StackupType.Standard;
                 }
             }
 
@@ -460,7 +460,7 @@ namespace Melnotro.LayerStackManager.Implementation.DataModel
             foreach (var stack in StackupImpl.Stacks)
             {
                 // Exactly one stack, the default, is Managed and all others are Templated.
-                stack.Type = stack == StackupImpl.DefaultStack ? LayerStackType.Managed : LayerStackType.Templated;
+                stack.Type = stack == StackupImpl.DefaultStack ? LayerStackType.BoardLayerStack : LayerStackType.BoardRegionLayerStack;
             }
 
             return StackupImpl.DefaultStack;

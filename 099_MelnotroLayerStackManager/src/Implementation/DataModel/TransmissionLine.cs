@@ -60,13 +60,13 @@ internal class TransmissionLine : ObservableObject,
     /// and coplanar.
     /// </summary>
     public bool IsDifferential =>
-        ImpedanceProfile.Type is ImpedanceProfileType.Differential or ImpedanceProfileType.CoplanarDifferential;
+        ImpedanceProfile.Type is ImpedanceProfileType.Differential or ImpedanceProfileType.DifferentialCoplanar;
 
     /// <summary>
     /// True for both plain and coplanar differential profiles.
     /// </summary>
     public bool IsCoplanar =>
-        ImpedanceProfile.Type is ImpedanceProfileType.Coplanar or ImpedanceProfileType.CoplanarDifferential;
+        ImpedanceProfile.Type is ImpedanceProfileType.SingleCoplanar or ImpedanceProfileType.DifferentialCoplanar;
 
     public bool IsEnabled { get => isEnabled; set => SetAndNotify(ref isEnabled, value); }
     public bool HasPlating { get => hasPlating; set => SetAndNotify(ref hasPlating, value); }

@@ -36,6 +36,7 @@ using Melnotro.LayerStackManager.Parts;
 using Melnotro.LayerStackManager.Services;
 using Melnotro.Infrastructure.Composition.Unity;
 using Melnotro.LayerStackManager.Component.Configuration;
+using Config = Melnotro.LayerStackManager.Implementation.Document.Configuration.Config;
 using Melnotro.LayerStackManager.Helpers;
 using Melnotro.LayerStackManager.Implementation.Document.Configuration;
 using Melnotro.LayerStackManager.Properties;

@@ -441,7 +441,7 @@ namespace Melnotro.LayerStackManager.Implementation.DocumentServices
 		}
 
 		/// <inheritdoc/>
-		public virtual string GetViaSpanAutoName(ViaSpanId viaSpanId, LayerSpanAutoNameType autoNameType = LayerSpanAutoNameType.Automatic)
+		public virtual string GetViaSpanAutoName(ViaSpanId viaSpanId, LayerSpanAutoNameType autoNameType = LayerSpanAutoNameType.Full)
 		{
 			var viaSpan = Stackup.GetViaSpan(viaSpanId);
 			if (viaSpan is null)
@@ -453,7 +453,7 @@ namespace Melnotro.LayerStackManager.Implementation.DocumentServices
 		}
 
 		/// <inheritdoc/>
-		public string GetViaSpanAutoName(Guid stackId, IViaSpanData viaSpan, LayerSpanAutoNameType autoNameType = LayerSpanAutoNameType.Automatic)
+		public string GetViaSpanAutoName(Guid stackId, IViaSpanData viaSpan, LayerSpanAutoNameType autoNameType = LayerSpanAutoNameType.Full)
 		{
 			// Span ends are looked up in the given stack, which can differ from the stack that
 			// owns the span. A missing end or a layer without a number prints as '?', so for
@@ -467,19 +467,19 @@ namespace Melnotro.LayerStackManager.Implementation.DocumentServices
 
 			switch (viaSpan.Type)
 			{
-				case ViaSpanType.Thru:
+				case ViaSpanType.ThruVia:
 					text.Append("Thru");
 					break;
-				case ViaSpanType.Blind:
+				case ViaSpanType.BlindVia:
 					text.Append("Blind");
 					break;
-				case ViaSpanType.Buried:
+				case ViaSpanType.BuriedVia:
 					text.Append("Buried");
 					break;
-				case ViaSpanType.Micro:
+				case ViaSpanType.StackedMicroVia:
 					text.Append("μVia");
 					break;
-				case ViaSpanType.Skip:
+				case ViaSpanType.SkipMicroVia:
 					text.Append("SkipV");
 					break;
 				default:
@@ -488,7 +488,7 @@ namespace Melnotro.LayerStackManager.Implementation.DocumentServices
 
 			text.Append(' ');
 
-			if (autoNameType == LayerSpanAutoNameType.Automatic || autoNameType == LayerSpanAutoNameType.NormalOnly)
+			if (autoNameType == LayerSpanAutoNameType.Full || autoNameType == LayerSpanAutoNameType.NormalPart)
 			{
 				if (startNumber is not null)
 				{
@@ -514,7 +514,7 @@ namespace Melnotro.LayerStackManager.Implementation.DocumentServices
 			// In Automatic mode the mirrored range is appended only for symmetric spans, giving
 			// e.g. "Thru 1:2 | 7:8"; SymmetricOnly prints just the mirrored range, with no
 			// separator.
-			if ((viaSpan.IsSymmetric && autoNameType == LayerSpanAutoNameType.Automatic) || autoNameType == LayerSpanAutoNameType.SymmetricOnly)
+			if ((viaSpan.IsSymmetric && autoNameType == LayerSpanAutoNameType.Full) || autoNameType == LayerSpanAutoNameType.MirroredPart)
 			{
 				var symmetricMasterLayers = Stackup.GetLayerStackInfo(stackId);
 				var symmetricStart = symmetricMasterLayers.GetSymmetricMasterLayer(viaSpan.StartLayerId);
@@ -522,7 +522,7 @@ namespace Melnotro.LayerStackManager.Implementation.DocumentServices
 				var symmetricStartNumber = symmetricStart?.LayerNumber;
 				var symmetricStopNumber = symmetricStop?.LayerNumber;
 
-				if (autoNameType == LayerSpanAutoNameType.Automatic)
+				if (autoNameType == LayerSpanAutoNameType.Full)
 				{
 					text.Append(" | ");
 				}
@@ -578,7 +578,7 @@ namespace Melnotro.LayerStackManager.Implementation.DocumentServices
 		}
 
 		/// <inheritdoc/>
-		public virtual string GetDrillSpanAutoName(DrillSpanId drillSpanId, LayerSpanAutoNameType autoNameType = LayerSpanAutoNameType.Automatic)
+		public virtual string GetDrillSpanAutoName(DrillSpanId drillSpanId, LayerSpanAutoNameType autoNameType = LayerSpanAutoNameType.Full)
 		{
 			var drillSpan = Stackup.GetDrillSpan(drillSpanId);
 			if (drillSpan is null)
@@ -590,7 +590,7 @@ namespace Melnotro.LayerStackManager.Implementation.DocumentServices
 		}
 
 		/// <inheritdoc/>
-		public string GetDrillSpanAutoName(Guid stackId, IDrillSpanData drillSpan, LayerSpanAutoNameType autoNameType = LayerSpanAutoNameType.Automatic)
+		public string GetDrillSpanAutoName(Guid stackId, IDrillSpanData drillSpan, LayerSpanAutoNameType autoNameType = LayerSpanAutoNameType.Full)
 		{
 			var start = drillSpan.StartLayerId is not null ? Stackup.GetLayer(new LayerId(drillSpan.StartLayerId.Value, stackId)) : null;
 			var stop = drillSpan.StopLayerId is not null ? Stackup.GetLayer(new LayerId(drillSpan.StopLayerId.Value, stackId)) : null;
@@ -601,12 +601,12 @@ namespace Melnotro.LayerStackManager.Implementation.DocumentServices
 
 			switch (drillSpan.Type)
 			{
-				case DrillSpanType.Thru:
+				case DrillSpanType.Unspecified:
 					// Thru drill spans have no prefix, so their name begins with the space, e.g. "
 					// 1:8".
 					text.Append("");
 					break;
-				case DrillSpanType.BlindOrBuried:
+				case DrillSpanType.BackDrill:
 					text.Append("BD");
 					break;
 				default:
@@ -615,7 +615,7 @@ namespace Melnotro.LayerStackManager.Implementation.DocumentServices
 
 			text.Append(' ');
 
-			if (autoNameType == LayerSpanAutoNameType.Automatic || autoNameType == LayerSpanAutoNameType.NormalOnly)
+			if (autoNameType == LayerSpanAutoNameType.Full || autoNameType == LayerSpanAutoNameType.NormalPart)
 			{
 				if (startNumber is not null)
 				{
@@ -639,7 +639,7 @@ namespace Melnotro.LayerStackManager.Implementation.DocumentServices
 			}
 
 			// Same symmetric rule as for via spans: " | " only appears in Automatic mode.
-			if ((drillSpan.IsSymmetric && autoNameType == LayerSpanAutoNameType.Automatic) || autoNameType == LayerSpanAutoNameType.SymmetricOnly)
+			if ((drillSpan.IsSymmetric && autoNameType == LayerSpanAutoNameType.Full) || autoNameType == LayerSpanAutoNameType.MirroredPart)
 			{
 				var symmetricMasterLayers = Stackup.GetLayerStackInfo(stackId);
 				var symmetricStart = symmetricMasterLayers.GetSymmetricMasterLayer(drillSpan.StartLayerId);
@@ -647,7 +647,7 @@ namespace Melnotro.LayerStackManager.Implementation.DocumentServices
 				var symmetricStartNumber = symmetricStart?.LayerNumber;
 				var symmetricStopNumber = symmetricStop?.LayerNumber;
 
-				if (autoNameType == LayerSpanAutoNameType.Automatic)
+				if (autoNameType == LayerSpanAutoNameType.Full)
 				{
 					text.Append(" | ");
 				}
@@ -701,16 +701,16 @@ namespace Melnotro.LayerStackManager.Implementation.DocumentServices
 
 			switch (profile.Type)
 			{
-				case ImpedanceProfileType.Microstrip:
+				case ImpedanceProfileType.Single:
 					autoNamePrefix = "S";
 					break;
-				case ImpedanceProfileType.DifferentialStripline:
+				case ImpedanceProfileType.Differential:
 					autoNamePrefix = "D";
 					break;
-				case ImpedanceProfileType.SinglestripLineCoated:
+				case ImpedanceProfileType.SingleCoplanar:
 					autoNamePrefix = "SC";
 					break;
-				case ImpedanceProfileType.DifferentialStriplineCoated:
+				case ImpedanceProfileType.DifferentialCoplanar:
 					autoNamePrefix = "DC";
 					break;
 				default:
@@ -808,9 +808,9 @@ namespace Melnotro.LayerStackManager.Implementation.DocumentServices
 			}
 
 			// Width mode is only offered for differential stripline profiles.
-			if (profile.Type != ImpedanceProfileType.DifferentialStripline)
+			if (profile.Type != ImpedanceProfileType.Differential)
 			{
-				modes = modes.Where(x => x != TLCalculationMode.Width);
+				modes = modes.Where(x => x != TLCalculationMode.TraceClearance);
 			}
 
 			return modes;
@@ -887,18 +887,18 @@ namespace Melnotro.LayerStackManager.Implementation.DocumentServices
 				// EdgeCoupled is preferred whenever it is offered; otherwise the first available
 				// mode is used. The defaults below set only the geometry that mode leaves as
 				// input.
-				data.CalcMode = availableModes.Contains(TLCalculationMode.EdgeCoupled) ? TLCalculationMode.EdgeCoupled : availableModes.First();
-				data.IsDifferential = profile.Type == ImpedanceProfileType.DifferentialStripline;
+				data.CalcMode = availableModes.Contains(TLCalculationMode.TraceWidth) ? TLCalculationMode.TraceWidth : availableModes.First();
+				data.IsDifferential = profile.Type == ImpedanceProfileType.Differential;
 
 				switch (data.CalcMode)
 				{
-					case TLCalculationMode.EdgeCoupled:
+					case TLCalculationMode.TraceWidth:
 						data.TraceGap = 5.0 * Length.Mil;
 						break;
-					case TLCalculationMode.Width:
+					case TLCalculationMode.TraceClearance:
 						data.TraceWidth = 5.0 * Length.Mil;
 						break;
-					case TLCalculationMode.BroadsideCoupled:
+					case TLCalculationMode.Impedance:
 						data.TraceWidth = 5.0 * Length.Mil;
 						data.TraceGap = 5.0 * Length.Mil;
 						break;
@@ -916,7 +916,7 @@ namespace Melnotro.LayerStackManager.Implementation.DocumentServices
 					data.CoatedHeight2 = maskLayer.Thickness;
 				}
 
-				if (profile.Type == ImpedanceProfileType.SinglestripLineCoated || profile.Type == ImpedanceProfileType.DifferentialStriplineCoated)
+				if (profile.Type == ImpedanceProfileType.SingleCoplanar || profile.Type == ImpedanceProfileType.DifferentialCoplanar)
 				{
 					data.IsCoplanar = true;
 				}

@@ -1141,14 +1141,14 @@ namespace Melnotro.LayerStackManager.Implementation.DocumentServices
                 // oriented to the bottom may not have one above it.
                 if (layerAbove != null && layerAbove.IsElectric()
                     && layerAbove is Layer l0 && l0.Properties.ContainsKey("CopperOrientation")
-                    && LayerHelper.GetCooperOrientation(l0) == CopperOrientation.TopLayer)
+                    && LayerHelper.GetCooperOrientation(l0) == CopperOrientation.Above)
                 {
                     errors.Add(new LayerOrderingError(this.Stack, layer, string.Format(Properties.Resources.Validation_Layer_Ordering_SurfaceFinishAndCopperOrientation, layer.Name, layer.Type.DisplayName)));
                 }
 
                 if (layerBelow != null && layerBelow.IsElectric()
                     && layerBelow is Layer l1 && l1.Properties.ContainsKey("CopperOrientation")
-                    && LayerHelper.GetCooperOrientation(l1) == CopperOrientation.BottomLayer)
+                    && LayerHelper.GetCooperOrientation(l1) == CopperOrientation.Below)
                 {
                     errors.Add(new LayerOrderingError(this.Stack, layer, string.Format(Properties.Resources.Validation_Layer_Ordering_SurfaceFinishAndCopperOrientation, layer.Name, layer.Type.DisplayName)));
                 }

@@ -7,7 +7,6 @@ using Melnotro.Infrastructure;
 using Melnotro.Infrastructure.Extensions;
 using Melnotro.Infrastructure.Tracing;
 using Melnotro.LayerStackManager.Calculator;
-using Melnotro.LayerStackManager.Extensions;
 using Melnotro.LayerStackManager.Implementation.Comparers;
 using Melnotro.LayerStackManager.Implementation.DataModel;
 using Melnotro.LayerStackManager.Implementation.DataModel.SurfaceComparers;
@@ -415,9 +414,9 @@ public abstract class BoardEditorBase : StackupEntityEditorBase, IBoardEditorInt
         if (direction == null)
         {
             var stacks = new List<ILayerStack>();
-            var canAddAsParent = CanInsertRawLayerStackImpl(branch, section, layers, dataModel, stacks, LayerStackInsertDirection.Parent);
-            var canAddSameLevel = CanInsertRawLayerStackImpl(branch, section, layers, dataModel, stacks, LayerStackInsertDirection.Same);
-            var canAddAsChild = CanInsertRawLayerStackImpl(branch, section, layers, dataModel, null, LayerStackInsertDirection.Add);
+            var canAddAsParent = CanInsertRawLayerStackImpl(branch, section, layers, dataModel, stacks, LayerStackInsertDirection.Before);
+            var canAddSameLevel = CanInsertRawLayerStackImpl(branch, section, layers, dataModel, stacks, LayerStackInsertDirection.In);
+            var canAddAsChild = CanInsertRawLayerStackImpl(branch, section, layers, dataModel, null, LayerStackInsertDirection.After);
             return canAddAsChild || canAddSameLevel || canAddAsParent;
         }
 
@@ -451,7 +450,7 @@ public abstract class BoardEditorBase : StackupEntityEditorBase, IBoardEditorInt
         var layerIds = new HashSet<Guid>(layers.Select(x => x.LayerId.Id));
         // For Add the reference section acts as parent; for the other directions the parent is the
         // section whose parent is the reference section.
-        var parentSection = direction == LayerStackInsertDirection.Add ? section : dataModel.Stackup.Branches.Dictionary.GetOrDefault(branchId).BranchSections
+        var parentSection = direction == LayerStackInsertDirection.After ? section : dataModel.Stackup.Branches.Dictionary.GetOrDefault(branchId).BranchSections
             .FirstOrDefault(x => x.ParentSectionId == section.Id);
         if (parentSection != null)
         {
@@ -465,7 +464,7 @@ public abstract class BoardEditorBase : StackupEntityEditorBase, IBoardEditorInt
         // For Add the child is the reference section's parent; for the other directions it is the
         // reference section itself. Both sides must share an electrical layer with the new
         // sequence.
-        var childSection = direction == LayerStackInsertDirection.Add ? dataModel.Stackup.Branches.Dictionary.GetOrDefault(branchId).BranchSections.FirstOrDefault(x =>
+        var childSection = direction == LayerStackInsertDirection.After ? dataModel.Stackup.Branches.Dictionary.GetOrDefault(branchId).BranchSections.FirstOrDefault(x =>
             x.Id == section.ParentSectionId) : section;
         if (childSection != null)
         {
@@ -501,7 +500,7 @@ public abstract class BoardEditorBase : StackupEntityEditorBase, IBoardEditorInt
     {
         // Add checks against the parent section, so a top-level section (no parent) can never take
         // an added child stack.
-        if (direction == LayerStackInsertDirection.Add)
+        if (direction == LayerStackInsertDirection.After)
         {
             if (section.ParentSectionId == null)
             {
@@ -517,13 +516,13 @@ public abstract class BoardEditorBase : StackupEntityEditorBase, IBoardEditorInt
         // kept as given.
         stacks ??= dataModel.GetSectionStacks(section);
 
-        if (direction == LayerStackInsertDirection.Parent)
+        if (direction == LayerStackInsertDirection.Before)
         {
             return layers.Any(layer => layer.TypeId.IsElectricalLayerTypeId() && stacks.Any(x => x.Layers.ContainsKey(layer.Id)));
         }
 
         // Same level is allowed only when no stack in the section already holds any of the layers;
         // any direction other than Parent, Add and Same returns true here.
-        return direction != LayerStackInsertDirection.Same || !layers.Any(layer => stacks.Any(x => x.Layers.ContainsKey(layer.Id)));
+        return direction != LayerStackInsertDirection.In || !layers.Any(layer => stacks.Any(x => x.Layers.ContainsKey(layer.Id)));
     }
 }

@@ -7,7 +7,6 @@ using Melnotro.Infrastructure.Composition;
 using Melnotro.Infrastructure.Composition.Unity;
 using Melnotro.Infrastructure.Extensions;
 using Melnotro.Infrastructure.Mapping;
-using Melnotro.LayerStackManager.Extensions;
 using Melnotro.LayerStackManager.Implementation.Correctors;
 using Melnotro.LayerStackManager.Implementation.DataModel;
 using Melnotro.LayerStackManager.Implementation.DataSource;
@@ -39,7 +38,7 @@ namespace Melnotro.LayerStackManager.Implementation.Editors
 		#region IStackupDocumentEditor
 
 		/// <inheritdoc />
-		protected override EditingMode DefaultEditingMode => EditingMode.PhysicalModelEdit;
+		protected override EditingMode DefaultEditingMode => EditingMode.Constrained;
 
 		#endregion IStackupDocumentEditor
 
@@ -238,7 +237,7 @@ namespace Melnotro.LayerStackManager.Implementation.Editors
 	        ILayer bottomLayer = null;
 
             //can only return information for buried and blind vias
-	        if (drillSpan.Type == DrillSpanType.Buried_Blind)
+	        if (drillSpan.Type == DrillSpanType.BackDrill)
 	        {
 		        ILayerStackInfo layerStackInfo = Document.Stackup.GetLayerStackInfo(drillSpanId.StackId);
 		        int? startLayerIndex = layerStackInfo.GetMasterLayerIndex(drillSpan.StartLayerId);
@@ -425,7 +424,7 @@ namespace Melnotro.LayerStackManager.Implementation.Editors
             var data = new DrillSpanData
             {
                 Id = Guid.NewGuid(),
-                Type = type ?? DrillSpanType.Buried_Blind,
+                Type = type ?? DrillSpanType.BackDrill,
                 StartLayerId = layerStackInfo.TopElectricLayer?.Id,
                 StopLayerId = layerStackInfo.ElectricLayers.Skip(1).FirstOrDefault()?.Id,
                 IsSymmetric = false
@@ -455,7 +454,7 @@ namespace Melnotro.LayerStackManager.Implementation.Editors
         {
             // Correction is skipped in every other editing mode, so spans edited outside
             // physical-model editing are left as written.
-            if (EditingMode == EditingMode.PhysicalModelEdit && DrillSpanCorrector != null)
+            if (EditingMode == EditingMode.Constrained && DrillSpanCorrector != null)
             {
                 // Only the first match in the order Type, StartLayerId, StopLayerId sets the
                 // preference, so a changed type outranks a changed start layer, which outranks a

@@ -12,6 +12,7 @@ using Melnotro.Infrastructure.Interactivity;
 using Melnotro.Infrastructure.Interactivity.Confirmation;
 using Melnotro.Infrastructure.Mapping;
 using Melnotro.LayerStackManager.Component.Configuration;
+using Config = Melnotro.LayerStackManager.Implementation.Document.Configuration.Config;
 using Melnotro.LayerStackManager.Implementation.Document.Configuration;
 using Melnotro.LayerStackManager.Implementation.DataModel;
 using Melnotro.LayerStackManager.Implementation.DataSource;
@@ -38,7 +39,7 @@ public abstract class LayerEditorBase: StackupEntityEditorBase, ILayerEditor, IL
     /// Floor for the copper weight. A stored weight below 0.1 oz is treated as absent and is
     /// recomputed from the thickness during post-processing.
     /// </summary>
-    private readonly MassValue minimumWeight = new(0.1, MassUnit.ounce);
+    private readonly MassValue minimumWeight = new(0.1, MassUnit.Ounce);
 
     #endregion
 
@@ -1912,7 +1913,7 @@ public abstract class LayerEditorBase: StackupEntityEditorBase, ILayerEditor, IL
                 var dataBelowElectricLayer = belowElectricLayer as Layer;
                 if (dataBelowElectricLayer is not null && dataBelowElectricLayer.Properties.ContainsKey("CopperOrientation")
                                                        && dataBelowElectricLayer.GetCooperOrientation() ==
-                                                       CopperOrientation.FWD)
+                                                       CopperOrientation.Above)
                 {
                     return false;
                 }
@@ -1959,7 +1960,7 @@ public abstract class LayerEditorBase: StackupEntityEditorBase, ILayerEditor, IL
             if (belowElectricLayer != null && layer.IsSurfaceFinish())
             {
                 // global change affects stackInfo, need check rigid-flex mode
-                stackupDataModel.UpdateLayerOrientation(stackInfo, belowElectricLayer.Id, CopperOrientation.FWD);
+                stackupDataModel.UpdateLayerOrientation(stackInfo, belowElectricLayer.Id, CopperOrientation.Above);
             }
 
             if (surfaceFinishLayer != null && dataLayer != null &&
@@ -1967,7 +1968,7 @@ public abstract class LayerEditorBase: StackupEntityEditorBase, ILayerEditor, IL
             {
                 // FWD copper with its finish above has to jump over the finish, so the target
                 // moves up one more layer.
-                prevLayer = (dataLayer.GetCooperOrientation() == CopperOrientation.FWD)
+                prevLayer = (dataLayer.GetCooperOrientation() == CopperOrientation.Above)
                     ? surfaceFinishLayer.GetLayerAbove()
                     : prevLayer;
             }
@@ -1984,7 +1985,7 @@ public abstract class LayerEditorBase: StackupEntityEditorBase, ILayerEditor, IL
 
             if (belowElectricLayer != null && layer.IsSurfaceFinish())
             {
-                stackupDataModel.UpdateLayerOrientation(stackInfo, belowElectricLayer.Id, CopperOrientation.REV);
+                stackupDataModel.UpdateLayerOrientation(stackInfo, belowElectricLayer.Id, CopperOrientation.Below);
             }
 
             // Rollback: reinserting after prevLayer restores the original order.
@@ -2060,7 +2061,7 @@ public abstract class LayerEditorBase: StackupEntityEditorBase, ILayerEditor, IL
                 var dataAboveElectricLayer = aboveElectricLayer as Layer;
                 if (dataAboveElectricLayer is not null && dataAboveElectricLayer.Properties.ContainsKey("CopperOrientation")
                                                        && dataAboveElectricLayer.GetCooperOrientation() ==
-                                                       CopperOrientation.REV)
+                                                       CopperOrientation.Below)
                 {
                     return false;
                 }
@@ -2105,13 +2106,13 @@ public abstract class LayerEditorBase: StackupEntityEditorBase, ILayerEditor, IL
             if (aboveElectricLayer != null && layer.IsSurfaceFinish())
             {
                 // global change affects stackInfo, need check rigid-flex mode
-                stackupDataModel.UpdateLayerOrientation(stackInfo, aboveElectricLayer.Id, CopperOrientation.REV);
+                stackupDataModel.UpdateLayerOrientation(stackInfo, aboveElectricLayer.Id, CopperOrientation.Below);
             }
 
             if (surfaceFinishLayer != null && dataLayer != null &&
                 dataLayer.Properties.ContainsKey("CopperOrientation"))
             {
-                nextLayer = (dataLayer.GetCooperOrientation() == CopperOrientation.REV)
+                nextLayer = (dataLayer.GetCooperOrientation() == CopperOrientation.Below)
                     ? surfaceFinishLayer.GetLayerBelow()
                     : nextLayer;
             }
@@ -2126,7 +2127,7 @@ public abstract class LayerEditorBase: StackupEntityEditorBase, ILayerEditor, IL
 
             if (aboveElectricLayer != null && layer.IsSurfaceFinish())
             {
-                stackupDataModel.UpdateLayerOrientation(stackInfo, aboveElectricLayer.Id, CopperOrientation.FWD);
+                stackupDataModel.UpdateLayerOrientation(stackInfo, aboveElectricLayer.Id, CopperOrientation.Above);
             }
 
             MoveLayerOperation(stackupDataModel, layerId, nextLayer.Id, true);
@@ -2175,7 +2176,7 @@ public abstract class LayerEditorBase: StackupEntityEditorBase, ILayerEditor, IL
         {
             // inverted flips the orientation test, which places the finish on the other side
             // during a rollback.
-            var checkValue = inverted ? CopperOrientation.REV : CopperOrientation.FWD;
+            var checkValue = inverted ? CopperOrientation.Below : CopperOrientation.Above;
             var moveBefore = electricalLayer.GetCooperOrientation() == checkValue;
             MoveLayerOperation(stackupDataModel, linkedLayer.LayerId, layerId.Id, moveBefore);
         }
@@ -2278,12 +2279,12 @@ public abstract class LayerEditorBase: StackupEntityEditorBase, ILayerEditor, IL
                     layer.Properties.ContainsKey("CopperOrientation"))
                 {
                     var currentOrrientation = layer.GetCooperOrientation();
-                    if (currentOrrientation == CopperOrientation.REV && above is not null && above.IsSurfaceFinish())
+                    if (currentOrrientation == CopperOrientation.Below && above is not null && above.IsSurfaceFinish())
                     {
                         stackupDataModel.MoveLayer(layerId.StackId, above.Id, layerId.Id, false);
                     }
 
-                    if (currentOrrientation == CopperOrientation.FWD && below is not null && below.IsSurfaceFinish())
+                    if (currentOrrientation == CopperOrientation.Above && below is not null && below.IsSurfaceFinish())
                     {
                         stackupDataModel.MoveLayer(layerId.StackId, below.Id, layerId.Id, true);
                     }
@@ -2349,9 +2350,9 @@ public abstract class LayerEditorBase: StackupEntityEditorBase, ILayerEditor, IL
             // type of the new layer type and both types are isolation types. Otherwise the stack's
             // default material is set.
             if (oldLayerType.Id != ((ITypeDefinition)layer.Type).Id
-                && layerMaterialProperty != null && layerMaterialProperty.Type.IsEntityReference())
+                && layerMaterialProperty != null && layerMaterialProperty.PropertyType == typeof(EntityReference))
             {
-                var materialReference = (EntityReference)layerMaterialProperty.Value;
+                var materialReference = (EntityReference)currentMaterial;
                 var layerMaterialRefName = ((ITypeMetadata)layer.Type).GetSchemaExtension().MaterialRefPropertyName;
                 var newLayerMaterialProperty = layer.Type.DefaultProperties.GetByKey(layerMaterialRefName);
 

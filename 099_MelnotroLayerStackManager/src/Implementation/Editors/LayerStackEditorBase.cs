@@ -172,7 +172,7 @@ namespace Melnotro.LayerStackManager.Implementation.Editors
                     // is mapped to the all-stacks button, so processSharedLayers is true for "this
                     // stack only" and for the non-shared prompt, and false only for "all stacks".
                     foreach (var coverlay in bikiniCoverlays)
-                        DocumentServices.LayerEditor.DeleteLayerOperation(scope.StackupDataModel, coverlay.LayerId, processSharedLayers: process.Context.Result != DialogProcessResult.No, propagateDecoratorChanges: false);
+                        DocumentServices.LayerEditor.DeleteLayerOperation(scope.StackupDataModel, coverlay.LayerId, process.Context.Result != DialogProcessResult.No, false);
                 }
             }
 
@@ -230,7 +230,7 @@ namespace Melnotro.LayerStackManager.Implementation.Editors
             var stackup = stackupDataModel.Stackup;
 
             // Stack type
-            var stackType = stackup.Stacks.Count == 0 ? LayerStackType.MainBoard : LayerStackType.Standalone;
+            var stackType = stackup.Stacks.Count == 0 ? LayerStackType.BoardLayerStack : LayerStackType.BoardRegionLayerStack;
 
             // Stack data
             var layerStackData = CreateDefaultStackData(stackup, stackType, stackId);
@@ -354,7 +354,7 @@ namespace Melnotro.LayerStackManager.Implementation.Editors
         protected virtual string CreateNewStackName(IStackup stackup, LayerStackType stackType)
         {
             // Default names
-            if (stackType == LayerStackType.MainBoard)
+            if (stackType == LayerStackType.BoardLayerStack)
             {
                 return "Main Board Stack";
             }

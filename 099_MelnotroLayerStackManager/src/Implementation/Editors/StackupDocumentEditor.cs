@@ -10,11 +10,13 @@ using Melnotro.Infrastructure.IO;
 using Melnotro.Infrastructure.Mapping;
 using Melnotro.LayerStackManager.Component;
 using Melnotro.LayerStackManager.Component.Configuration;
+using Config = Melnotro.LayerStackManager.Implementation.Document.Configuration.Config;
 using Melnotro.LayerStackManager.Implementation.DataModel;
 using Melnotro.LayerStackManager.Implementation.DataSource;
 using Melnotro.LayerStackManager.Implementation.Document;
 using Melnotro.LayerStackManager.Implementation.Document.Configuration;
 using Melnotro.LayerStackManager.Services;
+using TypeExtensionMetadata = Melnotro.ExtensibleLibraries.Service.TypeExtensionMetadata;
 
 namespace Melnotro.LayerStackManager.Implementation.Editors;
 
@@ -117,7 +119,7 @@ internal class StackupDocumentEditor : StackupEntityEditorBase, IStackupDocument
                     {
                         switch (editorScope.Stackup.Type)
                         {
-                            case StackupType.HardFlex:
+                            case StackupType.Standard:
                                 editorScope.DocumentDataContext.FeatureSet.Add(FeatureDescriptors.StandardStackupFeature);
                                 break;
                             

@@ -39,7 +39,7 @@ namespace Melnotro.LayerStackManager.Implementation.Editors
             return scope;
         }
 
-        protected virtual EditingMode DefaultEditingMode => EditingMode.SingleObject;
+        protected virtual EditingMode DefaultEditingMode => EditingMode.Free;
         public EditingMode EditingMode { get; private set; }
 
         public void SetEditingMode(EditingMode editingMode)
@@ -76,7 +76,7 @@ namespace Melnotro.LayerStackManager.Implementation.Editors
             // so this stack gets its own and editing it no longer changes the others.
             if (stack?.TemplateId != null && stackupDataModel.Stackup.Stacks.Where(x => x.TemplateId == stack.TemplateId).ToArray().Length > 1)
             {
-                var template = stackupDataModel.CreateStackTemplate(stack, includeChildStacks: true);
+                var template = stackupDataModel.CreateStackTemplate(stack);
                 // A null template leaves the stack on the shared template and keeps its name.
                 if (template != null)
                 {

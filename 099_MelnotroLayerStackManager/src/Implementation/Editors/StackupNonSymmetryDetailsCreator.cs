@@ -56,7 +56,7 @@ namespace Melnotro.LayerStackManager.Implementation.Editors
 
 			    // Existing-substacks-only is turned off so a name is still given for a stack that
 			    // no longer exists.
-			    row[StackColumnIndex] = document.StackupInfoService.GetLayerStackDisplayName(symmetryError.Stack.Id, existingSubstacksOnly: false);
+			    row[StackColumnIndex] = document.StackupInfoService.GetLayerStackDisplayName(symmetryError.Stack.Id);
 
 			    if (symmetryError.Layer1 != null)
 			    {

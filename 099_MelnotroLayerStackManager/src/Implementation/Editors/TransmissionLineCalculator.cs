@@ -27,7 +27,7 @@ namespace Melnotro.LayerStackManager.Implementation.Editors
                     ? transmissionLine.ElectricParameters?.Zdif
                     : transmissionLine.ElectricParameters?.Z)
                 - impedanceProfile.Impedance) / impedanceProfile.Impedance;
-            return dimValue?.Abs() is DimValue value ? new RelativeValue(value.Value * 100) : null;
+            return dimValue is double value ? new RelativeValue(Math.Abs(value) * 100) : null;
         }
 
         public static void PrintTransmissionLineInfo(IStackupDocumentInternal document,
@@ -174,13 +174,13 @@ namespace Melnotro.LayerStackManager.Implementation.Editors
 
                 // A line with calculation on but no impedance value for its kind has never been
                 // calculated and must be calculated now.
-                bool noElectricValues = transmissionLine.CalcMode != TLCalculationMode.Off &&
+                bool noElectricValues = transmissionLine.CalcMode != TLCalculationMode.Manual &&
                     ((transmissionLine.IsDifferential && transmissionLine.ElectricParameters.Zdif == null) ||
                     (!transmissionLine.IsDifferential && transmissionLine.ElectricParameters.Z == null));
 
                 // With calculation off, only a signal-type scope context forces a calculation; any
                 // other trigger needs a calculation mode.
-                bool calculate = (transmissionLine.CalcMode != TLCalculationMode.Off &&
+                bool calculate = (transmissionLine.CalcMode != TLCalculationMode.Manual &&
                     (noElectricValues ||
                     impedanceChanged ||
                     !Equals(transactionContext.Stackup.RoughnessModelType,
@@ -188,9 +188,9 @@ namespace Melnotro.LayerStackManager.Implementation.Editors
                     calculationModeChanged ||
                     GetIsRoughnessModified(transactionContext))) ||
                     Equals(transactionContext.TransactionScopeContext,
-                        TransmissionCalculationType.Signal) ||
+                        TransmissionCalculationType.Force) ||
                     (!Equals(tlConfigNew, transmissionLine.TLConfig) &&
-                     transmissionLine.CalcMode != TLCalculationMode.Off);
+                     transmissionLine.CalcMode != TLCalculationMode.Manual);
                 if (!calculate)
                     return;
 
@@ -206,7 +206,7 @@ namespace Melnotro.LayerStackManager.Implementation.Editors
             {
                 // On failure the electric values are cleared so old results are not shown next to
                 // the error; with calculation off they are kept.
-                if (transmissionLine.CalcMode != TLCalculationMode.Off)
+                if (transmissionLine.CalcMode != TLCalculationMode.Manual)
                     transactionContext.StackupDataModel.UpdateTransmissionLineElectricParameters(
                         transmissionLine.Id,
                         new TLElectricParameters());
@@ -217,7 +217,7 @@ namespace Melnotro.LayerStackManager.Implementation.Editors
             }
             catch (Exception ex)
             {
-                if (transmissionLine.CalcMode != TLCalculationMode.Off)
+                if (transmissionLine.CalcMode != TLCalculationMode.Manual)
                     transactionContext.StackupDataModel.UpdateTransmissionLineElectricParameters(
                         transmissionLine.Id,
                         new TLElectricParameters());
@@ -228,7 +228,7 @@ namespace Melnotro.LayerStackManager.Implementation.Editors
             }
 
             // update impedance error
-            if (transmissionLine.CalcMode == TLCalculationMode.Off || traceSpeedChanged || impedanceChanged)
+            if (transmissionLine.CalcMode == TLCalculationMode.Manual || traceSpeedChanged || impedanceChanged)
             {
                 var impedanceError = TransmissionLineCalculatorUtils.GetImpedanceError(transmissionLine, profile);
 
@@ -311,7 +311,7 @@ namespace Melnotro.LayerStackManager.Implementation.Editors
             {
                 // Reverse mode for width and gap: the target impedance is given and the geometry
                 // is solved.
-                case TLCalculationMode.TrGap:
+                case TLCalculationMode.TraceClearance:
                     // calc W and Gap
                     if (transmissionLine.IsDifferential)
                         parameters.Zo = impedanceProfile.Impedance / 2.0;  // Z0 per line
@@ -333,7 +333,7 @@ namespace Melnotro.LayerStackManager.Implementation.Editors
 
                 // Reverse mode for width only: spacing is kept as set and only the width is
                 // solved.
-                case TLCalculationMode.Tr:
+                case TLCalculationMode.TraceWidth:
                     // calc W
                     if (transmissionLine.IsDifferential)
                         parameters.Zo = impedanceProfile.Impedance / 2.0;  // Z0 per line
@@ -358,7 +358,7 @@ namespace Melnotro.LayerStackManager.Implementation.Editors
 
                 // Forward mode computes impedance from the geometry as it stands; no geometry is
                 // written back.
-                case TLCalculationMode.Forward:
+                case TLCalculationMode.Impedance:
                     impedanceCalculator.CalculateForward(tlconfig, parameters);
                     transactionContext.StackupDataModel.UpdateTransmissionLineElectricParameters(transmissionLine.Id, parameters);
                     break;
@@ -388,7 +388,7 @@ namespace Melnotro.LayerStackManager.Implementation.Editors
         protected TLConfig GetPreprocessedConfig(TLConfig tlconfig)
         {
             // Returns a mirrored config or a clone, never the same instance as the argument.
-            if (tlconfig.TraceOrientation != TLConductor.Orientation.FromBottomToTop)
+            if (tlconfig.TraceOrientation != TLConductor.Orientation.Above)
                 return tlconfig.MirrorV();
 
             return tlconfig.Clone();

@@ -32,7 +32,7 @@ namespace Melnotro.LayerStackManager.Implementation.Editors
             dataMapper = mapperProvider.GetMapper(Config.DocumentDataMapping);
         }
 
-        protected override EditingMode DefaultEditingMode => EditingMode.TableSelection;
+        protected override EditingMode DefaultEditingMode => EditingMode.AutoCorrect;
 
         public ITransmissionLineCorrector TransmissionLineCorrector => transmissionLineCorrector.Value;
 
@@ -134,7 +134,7 @@ namespace Melnotro.LayerStackManager.Implementation.Editors
         {
             // Correction only happens in table selection mode; in any other mode lines are left
             // exactly as edited.
-            if (EditingMode == EditingMode.TableSelection && TransmissionLineCorrector != null)
+            if (EditingMode == EditingMode.AutoCorrect && TransmissionLineCorrector != null)
             {
                 var preference = TransmissionLineCorrectorPreference.NoPreference;
                 var modifiedProperties = transactionContext.TransactionStateTracker

@@ -33,7 +33,7 @@ namespace Melnotro.LayerStackManager.Implementation.Editors
             dataMapper = mapperProvider.GetMapper(Config.DocumentDataMapping);
         }
 
-        protected override EditingMode DefaultEditingMode => EditingMode.TableSelection;
+        protected override EditingMode DefaultEditingMode => EditingMode.AutoCorrect;
 
         public IViaSpanCorrector ViaSpanCorrector => viaSpanCorrector.Value;
 
@@ -178,7 +178,7 @@ namespace Melnotro.LayerStackManager.Implementation.Editors
             // symmetry.
             var isCrossViaSpanLineOfSymmetry = stack.IsLayerSpanCrossingLineOfSymmetry(via);
 
-            if (via.Type == ViaSpanType.ThruHole)
+            if (via.Type == ViaSpanType.ThruVia)
                 reason = Resources.ToolTip_ThruHoleViaCanNotBeMirrored;
             else if (!stack.IsSymmetric)
                 reason = Resources.ToolTip_ViaCanNotBeMirroredOnNonSymmetricStack;
@@ -188,7 +188,7 @@ namespace Melnotro.LayerStackManager.Implementation.Editors
                 reason = null;
 
             // A thru-hole span can never be mirrored, even on a symmetric stack.
-            return stack.IsSymmetric && !isCrossViaSpanLineOfSymmetry && via.Type != ViaSpanType.ThruHole;
+            return stack.IsSymmetric && !isCrossViaSpanLineOfSymmetry && via.Type != ViaSpanType.ThruVia;
         }
 
         protected virtual string ValidateInsertDefaultViaSpanOperation(IStackup stackup, Guid stackId,
@@ -320,7 +320,7 @@ namespace Melnotro.LayerStackManager.Implementation.Editors
                     if (viaToBeDeleted == null)
                         return false;
 
-                    return viaToBeDeleted.Type == ViaSpanType.ThruHole;
+                    return viaToBeDeleted.Type == ViaSpanType.ThruVia;
                 }
                 else
                     return false;
@@ -356,7 +356,7 @@ namespace Melnotro.LayerStackManager.Implementation.Editors
             return new ViaSpanData
             {
                 Id = Guid.NewGuid(),
-                Type = type ?? ViaSpanType.ThruHole,
+                Type = type ?? ViaSpanType.ThruVia,
                 StartLayerId = stackLayers.TopElectricLayer?.Id,
                 StopLayerId = stackLayers.ElectricLayers.Skip(1).FirstOrDefault()?.Id,
                 IsSymmetric = false,
@@ -380,7 +380,7 @@ namespace Melnotro.LayerStackManager.Implementation.Editors
         private void PostProcessViaSpanChanges(IStackupDataTransactionContext transactionContext,
             ILayerStack stack, IViaSpan viaSpan)
         {
-            if (EditingMode == EditingMode.TableSelection && ViaSpanCorrector != null)
+            if (EditingMode == EditingMode.AutoCorrect && ViaSpanCorrector != null)
             {
                 var preference = ViaSpanCorrectorPreference.NoPreference;
                 var modifiedProperties = transactionContext.TransactionStateTracker
@@ -396,7 +396,7 @@ namespace Melnotro.LayerStackManager.Implementation.Editors
                     else if (modifiedProperties.Contains("StopLayerId"))
                         preference = ViaSpanCorrectorPreference.KeepStopLayer;
                 }
-                else if (viaSpan.Type == ViaSpanType.ThruHole)
+                else if (viaSpan.Type == ViaSpanType.ThruVia)
                 {
                     var stackModifiedProperties = transactionContext.TransactionStateTracker
                         .GetState(stack)?.GetModifiedProperties();

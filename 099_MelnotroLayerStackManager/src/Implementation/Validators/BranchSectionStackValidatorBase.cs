@@ -50,7 +50,7 @@ namespace Melnotro.LayerStackManager.Implementation.Validators
                         // section stack doesn't have connection while stock is assigned
                         var stack = Stackup.Stacks.GetByKey(ObjectToValidate.LayerStackId.Value);
                         // The error is attached to the stack's Name property.
-                        validationResult.Annotations.Add(new ValidationAnnotation(ObjectToValidate, nameof(ObjectToValidate.Name), 
+                        validationResult.Annotations.Add(new ValidationAnnotation(ObjectToValidate, "Name", 
                                             Resources.Validation_Stack_Unconnected, ValidationSeverity.Error));
                     }
                 }

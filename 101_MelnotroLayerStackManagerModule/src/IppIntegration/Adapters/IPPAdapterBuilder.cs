@@ -101,7 +101,7 @@ public static class IPPAdapterBuilder
                     : [];
                 result.IsTransmissionLineEnabled = viewModel.SelectedTransmissionLine?.IsEnabled ?? false;
                 // With no line selected the panel still shows a defined mode, ByErrorMargin.
-                result.CalcMode = viewModel.SelectedTransmissionLine?.CalcMode ?? TLCalculationMode.ByErrorMargin;
+                result.CalcMode = viewModel.SelectedTransmissionLine?.CalcMode ?? TLCalculationMode.Impedance;
                 result.IsTransmissionLineSelected = viewModel.SelectedTransmissionLine != null;
                 result.IsImpedanceProfileSelected = viewModel.SelectedImpedanceProfile != null;
                 result.SourceImpedanceProfile = viewModel.SelectedImpedanceProfile?.SourceImpedanceProfile;
@@ -132,8 +132,8 @@ public static class IPPAdapterBuilder
                 // With no profile selected, the type follows the document mode: SingleEnded in
                 // single-layer mode, otherwise DifferentialPair.
                 result.Type = viewModel.SelectedImpedanceProfile?.Type ?? (viewModel.Document.IsSingleLayerMode 
-                    ? ImpedanceProfileType.SingleEnded 
-                    : ImpedanceProfileType.DifferentialPair);
+                    ? ImpedanceProfileType.Single 
+                    : ImpedanceProfileType.Differential);
                 
                 result.Impedance = viewModel.SelectedImpedanceProfile?.Impedance ?? default;
                 result.Tolerance = viewModel.SelectedImpedanceProfile?.Tolerance ?? default;

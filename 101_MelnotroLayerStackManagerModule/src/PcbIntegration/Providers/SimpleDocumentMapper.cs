@@ -328,12 +328,12 @@ public class SimpleDocumentMapper
                 if (!layer.Id.IsElectricalLayerTypeId())
                     continue;
 
-                CopperOrientation orientation = CopperOrientation.Up;
+                CopperOrientation orientation = CopperOrientation.Above;
 
                 var layerAboveRefLayer = GetLayerAbove(layer, stack, false);
                 if (layerAboveRefLayer != null && IsIsolationCore(layerAboveRefLayer))
                 {
-                    orientation = CopperOrientation.Down;
+                    orientation = CopperOrientation.Below;
                 }
 
                 if (layer.Properties.ContainsKey("CopperOrientation"))

@@ -624,13 +624,13 @@ namespace Melnotro.LayerStackManager.UI.Controls.BoardSectionGraphics
 		{
 			var menu = new Melnotro.Controls.Wpf.ContextMenu();
 
-			insertBeforeMenuItem = new MenuItem { Header = Properties.Resources.UIBoardRender_InsertBeforeCommand, Tag = LayerStackInsertDirection.Behind };
+			insertBeforeMenuItem = new MenuItem { Header = Properties.Resources.UIBoardRender_InsertBeforeCommand, Tag = LayerStackInsertDirection.Before };
 			menu.Items.Add(insertBeforeMenuItem);
 
 			insertAfterMenuItem = new MenuItem { Header = Properties.Resources.UIBoardRender_InsertAfterCommand, Tag = LayerStackInsertDirection.After };
 			menu.Items.Add(insertAfterMenuItem);
 
-			insertIntoMenuItem = new MenuItem { Header = Properties.Resources.UIBoardRender_InsertIntoCommand, Tag = LayerStackInsertDirection.Into };
+			insertIntoMenuItem = new MenuItem { Header = Properties.Resources.UIBoardRender_InsertIntoCommand, Tag = LayerStackInsertDirection.In };
 			menu.Items.Add(insertIntoMenuItem);
 
 			menu.Items.Add(new Separator());
@@ -677,7 +677,7 @@ namespace Melnotro.LayerStackManager.UI.Controls.BoardSectionGraphics
 				if (branchSection != null)
 				{
 					insertBeforeGroup.Add(
-						ConstructSubMenuItem(LayerStackInsertDirection.Behind, branchSection));
+						ConstructSubMenuItem(LayerStackInsertDirection.Before, branchSection));
 
 					insertAfterGroup.Add(
 						ConstructSubMenuItem(LayerStackInsertDirection.After, branchSection));
@@ -687,7 +687,7 @@ namespace Melnotro.LayerStackManager.UI.Controls.BoardSectionGraphics
 					if (branchSection.Id != section?.Id)
 					{
 						insertIntoGroup.Add(
-							ConstructSubMenuItem(LayerStackInsertDirection.Into, branchSection));
+							ConstructSubMenuItem(LayerStackInsertDirection.In, branchSection));
 					}
 				}
 			}
@@ -1643,10 +1643,10 @@ namespace Melnotro.LayerStackManager.UI.Controls.BoardSectionGraphics
 					if (pos.X <= middle)
 					{
 						// insert as INTO or BEHIND - depending on intrusion
-						var intoSettings = GetInsertStackSettings(LayerStackInsertDirection.Into, targetRender.Model);
+						var intoSettings = GetInsertStackSettings(LayerStackInsertDirection.In, targetRender.Model);
 						var canInsertInto = InsertStackCommand?.CanExecute(intoSettings) ?? false;
 
-						var behindSettings = GetInsertStackSettings(LayerStackInsertDirection.Behind, targetRender.Model);
+						var behindSettings = GetInsertStackSettings(LayerStackInsertDirection.Before, targetRender.Model);
 						var canInsertBehind = InsertStackCommand?.CanExecute(behindSettings) ?? false;
 
 						SetPlacementZoneSettings(
@@ -1668,7 +1668,7 @@ namespace Melnotro.LayerStackManager.UI.Controls.BoardSectionGraphics
 					}
 					else
 					{
-						var intoSettingsAfter = GetInsertStackSettings(LayerStackInsertDirection.Into, targetRender.Model);
+						var intoSettingsAfter = GetInsertStackSettings(LayerStackInsertDirection.In, targetRender.Model);
 						var canInsertIntoAfter = InsertStackCommand?.CanExecute(intoSettingsAfter) ?? false;
 
 						var settingsAfter = GetInsertStackSettings(LayerStackInsertDirection.After, targetRender.Model);

@@ -25,7 +25,7 @@ internal class DocumentDataMappingProfile : Profile
 
         // MemberList.Source makes configuration validation fail on any source member left
         // unmapped, so new interface members need a mapping or an explicit ignore.
-        CreateMap<ITypeExtensionMetadata, DataSource.TypeExtensionMetadata>(MemberList.Source)
+        CreateMap<ITypeExtensionMetadata, ExtensibleLibraries.Service.TypeExtensionMetadata>(MemberList.Source)
             .ConstructionWithMappingIsNotAllowed()
             .IgnoreWellKnown()
             .ForMember(dst => dst.Id, opt => opt.Ignore())
@@ -42,14 +42,14 @@ internal class DocumentDataMappingProfile : Profile
                         (
                             src.Properties.Dictionary,
                             ( propDef, propMeta ) => propDef.PropertyName == propMeta.Id.Name,
-                            propDef => new DataSource.PropertyMetadata( new PropertyId( src.ExtendedTypeId, src.Id, propDef.PropertyName ) ),
+                            propDef => new ExtensibleLibraries.Service.PropertyMetadata( new PropertyId( src.ExtendedTypeId, src.Id, propDef.PropertyName ) ),
                             null,
-                            ( propDef, propMeta ) => ctx.Mapper.Map<IPropertyDefinition, DataSource.PropertyMetadata>( propDef, propMeta )
+                            ( propDef, propMeta ) => ctx.Mapper.Map<IPropertyDefinition, ExtensibleLibraries.Service.PropertyMetadata>( propDef, propMeta )
                         );
                 }
             );
 
-        CreateMap<IPropertyDefinition, DataSource.PropertyMetadata>(MemberList.Source)
+        CreateMap<IPropertyDefinition, ExtensibleLibraries.Service.PropertyMetadata>(MemberList.Source)
             .ConstructionWithMappingIsNotAllowed()
             .IgnoreWellKnown();
 

@@ -3,7 +3,7 @@ using Melnotro.ExtensibleLibraries;
 using Melnotro.ExtensibleLibraries.Service;
 using Melnotro.Infrastructure.Composition;
 
-namespace Melnotro.MaterialLibrary.Services
+namespace Melnotro.ExtensibleLibraries.DataSource
 {
     /// <summary>
     /// Makes the clients of library files: each source's Uri names the file, which the container's
@@ -18,7 +18,7 @@ namespace Melnotro.MaterialLibrary.Services
             this.container = container;
         }
 
-        public IServiceClient CreateClient(ISourceDefinition sourceDefinition) => new FileServiceClient(container, sourceDefinition);
+        public virtual IServiceClient CreateClient(ISourceDefinition sourceDefinition) => new FileServiceClient(container, sourceDefinition);
 
         private sealed class FileServiceClient : IServiceClient
         {

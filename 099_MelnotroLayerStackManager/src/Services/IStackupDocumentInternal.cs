@@ -1,0 +1,59 @@
+using Melnotro.ExtensibleLibraries;
+using Melnotro.ImpedanceCalculator;
+using Melnotro.Infrastructure.Composition;
+using Melnotro.Infrastructure.Data;
+using Melnotro.LayerStackManager.Implementation.DataModel;
+using Melnotro.Infrastructure.Features;
+using Melnotro.Infrastructure.Interactivity;
+using Melnotro.Infrastructure.Mapping;
+using Melnotro.LayerStackManager.Implementation.DataSource;
+using Melnotro.LayerStackManager.Parts;
+using Melnotro.MaterialLibrary;
+
+namespace Melnotro.LayerStackManager.Services;
+
+/// <summary>
+/// A stackup document as the parts of the layer stack manager see it: the document with its
+/// container, feature set, technology component, services and editor scopes.
+/// </summary>
+public interface IStackupDocumentInternal : IStackupDocument, IServiceClient, ILinkedObjectsProvider
+{
+    new bool IsReadOnly { get; }
+
+    IDIContainer GetDocumentContainer();
+
+    IStackupIntegrationServicesProvider IntegrationServicesProvider { get; }
+
+    IStackupIntegrationEditor IntegrationEditor { get; }
+
+    ObjectStateTracker DataStateTracker { get; }
+
+    /// <summary>A data model over a copy of the document's stackup, for edits that must not touch the document.</summary>
+    StackupDataModel CloneStackup();
+
+    IFeatureSetManager FeatureSetManager { get; }
+
+    IReadOnlyDictionary<Guid, FeatureComponents> GetActualFeatureSetComponents();
+
+    IMaterialLibrary MaterialLibrary { get; }
+
+    IImpedanceCalculatorComponent ImpedanceCalculatorComponent { get; }
+
+    IStackupTechnologyComponent TechnologyComponent { get; }
+
+    IEntityLibrary DefaultMaterialLibrary { get; }
+
+    IStackupDocumentServicesProvider DocumentServices { get; }
+
+    new IStackupDocumentEditorInternal DocumentEditor { get; }
+
+    IEditorScope BeginEditorScope(object context = null);
+
+    bool IsLoadingNewDocumentData { get; }
+
+    IMapper ApiToModelMapper { get; }
+
+    void SetExternalInteractiveProcessFactory(IInteractiveProcessFactory interactiveProcessFactory);
+
+    IInteractiveProcessFactory InteractiveProcessFactory { get; }
+}
