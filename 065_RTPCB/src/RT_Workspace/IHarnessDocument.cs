@@ -13,13 +13,13 @@ namespace RT_Workspace
     {
         int DM_ShieldCount();
         [return: MarshalAs(UnmanagedType.Interface)]
-        IDMObject DM_Shields(int argIndex);
+        IShield DM_Shields(int argIndex);
         int DM_TwistCount();
         [return: MarshalAs(UnmanagedType.Interface)]
         ITwist DM_Twists(int argIndex);
         int DM_CableCount();
         [return: MarshalAs(UnmanagedType.Interface)]
-        IDMObject DM_Cables(int argIndex);
+        ICable DM_Cables(int argIndex);
         int DM_SpliceCount();
         [return: MarshalAs(UnmanagedType.Interface)]
         ISplice DM_Splices(int argIndex);
@@ -28,7 +28,7 @@ namespace RT_Workspace
         IInlineSplice DM_InlineSplices(int argIndex);
         int DM_ConnectionPointCount();
         [return: MarshalAs(UnmanagedType.Interface)]
-        IDMObject DM_ConnectionPoints(int argIndex);
+        IConnectionPoint DM_ConnectionPoints(int argIndex);
         int DM_LayoutCoveringCount();
         [return: MarshalAs(UnmanagedType.Interface)]
         ILayoutCovering DM_LayoutCoverings(int argIndex);

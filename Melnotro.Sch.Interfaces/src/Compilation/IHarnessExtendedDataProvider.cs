@@ -1,15 +1,19 @@
+using Melnotro.Sch.Interfaces.Objects.Harness;
 using SCHInterfaces;
 
 namespace Melnotro.Sch.Interfaces.Compilation
 {
     /// <summary>
     /// What the compiled harness project tells the schematic objects beyond their own data: the
-    /// content of a bundle, and the compound wire that a wire break belongs to.
+    /// content of a bundle, the compound wire that a wire break belongs to, and a document's wire
+    /// break by name.
     /// </summary>
     public interface IHarnessExtendedDataProvider
     {
         IHarnessBundleContent GetBundleContent(ISchHarnessBundle bundle);
 
         IHarnessCompoundWire GetCompoundWireFromWireBreak(ISchHarnessWireBreak wireBreak);
+
+        ISchDataHarnessWireBreak GetWireBreakByName(string name, string documentFilePath);
     }
 }

@@ -1,0 +1,12 @@
+namespace Melnotro.Sch.Interfaces.Compilation.DDM
+{
+    /// <summary>
+    /// A compiled net: the name that overrides its own, and the handle of a wire on it.
+    /// </summary>
+    public interface IDDMNet : IDDMObject
+    {
+        string OverrideNetName { get; set; }
+
+        string WireSchHandle();
+    }
+}
