@@ -15,7 +15,7 @@ namespace SCHInterfaces
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface ISCH_GraphicalViewInterface
+    public interface ISCH_GraphicalViewInterface : IServerDocumentView
     {
 
         /// <summary>

@@ -15,7 +15,7 @@ namespace SCHInterfaces
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface ISchSheetSymbol : IParametrizedGroup, IGraphicalObject, IBasicContainer
+    public interface ISchSheetSymbol : IRectangularEntryContainer, IParametrizedGroup, IGraphicalObject, IBasicContainer
     {
         void SetState_GeneralField(UInt16 argValue);
         void SetState_GeneralField2(UInt16 argValue);

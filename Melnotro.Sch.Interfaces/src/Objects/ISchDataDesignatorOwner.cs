@@ -9,5 +9,6 @@ namespace Melnotro.Sch.Interfaces.Objects
     public interface ISchDataDesignatorOwner
     {
         ISchDataDesignator GetDesignator();
+        void SetDesignator(ISchDataDesignator value);
     }
 }

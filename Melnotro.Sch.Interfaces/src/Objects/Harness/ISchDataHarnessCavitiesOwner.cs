@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using Melnotro.Sch.Interfaces.Objects;
+using Rt_Schematic;
 using Melnotro.Sch.Interfaces.Objects.ElectronicsSystemDesign;
 
 namespace Melnotro.Sch.Interfaces.Objects.Harness
@@ -8,5 +10,6 @@ namespace Melnotro.Sch.Interfaces.Objects.Harness
     /// </summary>
     public interface ISchDataHarnessCavitiesOwner
     {
+        Dictionary<THarnessCavityPartType, List<ISchDataHarnessComponent>> Cavities { get; }
     }
 }
