@@ -1,12 +1,26 @@
+using DMObjectInteraction.Interfaces;
+using Rt_Schematic;
 using SCHInterfaces;
 
 namespace Melnotro.Sch.Interfaces.Compilation
 {
     /// <summary>
-    /// The harness projects' watcher of the changes made to harness objects during a process. The
-    /// harness parts (085, 086) call further members, which come with them.
+    /// The harness projects' watcher of the changes made to harness objects during a process: the
+    /// helper of their compiled objects, command managers for a harness document, and the spatial
+    /// analysis of a document.
     /// </summary>
     public interface IHarnessChangesWatcher : IChangesWatcher
     {
+        IDMObjectHelper GetDMObjectHelper();
+
+        ISchCommandManager CreateCommandManager(string projectPath, string documentFullPath, bool withRouting);
+
+        ISpatialAnalysisContext CreateSpatialAnalysisContext(string documentFilePath);
+
+        void CheckForOptimizedWiresToBeSpatiallyAnalyzed(string documentFilePath);
+
+        void DestroySpatialAnalysisContext(string documentFilePath);
+
+        void PerformSpatialAnalysis(string documentFilePath);
     }
 }
