@@ -5,6 +5,7 @@ using System.Linq;
 using TeldeZa.Geometry;
 using TeldeZa.Sch.Converters;
 using RT_ClientServerInterface;
+using RT_Workspace;
 using rt_basic;
 using Rt_Schematic;
 
@@ -32,6 +33,9 @@ namespace TeldeZa.Sch
         /// </summary>
         public static IEnumerable<ISch_BasicContainer> Iterate(this ISch_BasicContainer container, TIterationDepth depth, params TObjectId[] objectIds)
         {
+            // An added or removed object has no other side: nothing to iterate there.
+            if (container == null) yield break;
+
             var iterator = container.SchIterator_Create();
 
             try
@@ -127,7 +131,7 @@ namespace TeldeZa.Sch
 
             // Only pins belonging to the component's current display mode are returned, so pins of
             // alternate modes are skipped.
-            return component.IterateFirstLevel(TObjectId.ePinObject).OfType<ISch_Pin>().Where(p => p.GetState_OwnerPartDisplayMode() == componentDisplayMode);
+            return component.IterateFirstLevel(TObjectId.ePin).OfType<ISch_Pin>().Where(p => p.GetState_OwnerPartDisplayMode() == componentDisplayMode);
         }
 
         /// <summary>

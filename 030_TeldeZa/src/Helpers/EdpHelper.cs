@@ -390,7 +390,7 @@ namespace TeldeZa.Helpers
         /// Anything other than an ILine gives null; the segment runs from the line's low corner to
         /// its high corner.
         /// </summary>
-        public static Segment DmLineToSegment(object line, Func<RT_Workspace.IDMObject, string> getHandle)
+        public static Segment DmLineToSegment(this object line, Func<RT_Workspace.IDMObject, string> getHandle)
         {
             if (!(line is RT_Workspace.ILine dmLine))
             {

@@ -57,7 +57,7 @@ namespace TeldeZa.Sch.Comparer
 		{
 			// Only parts and their implementation entries are compared as contained items; every
 			// other object kind is skipped.
-			return CommonHelper.InSet(obj.GetState_ObjectId(), TObjectId.eSchComponent, TObjectId.eSchImplementation);
+			return CommonHelper.InSet(obj.GetState_ObjectId(), TObjectId.eSchComponent, TObjectId.eImplementation);
 		}
 	}
 }

@@ -35,7 +35,7 @@ namespace TeldeZa.Sch.Comparer
 	    /// The location string is appended after the inherited matching methods, so an ellipse in
 	    /// one version pairs with an ellipse at the same location in the other.
 	    /// </summary>
-	    protected override IEnumerable<MatchingMethod> GetMatchingMethods()
+	    protected override IEnumerable<MatchingMethodsProvider<ISch_Ellipse>.MatchingMethod> GetMatchingMethods()
 	    {
 	        return ConcatMatchingMethods(
 	            base.GetMatchingMethods(), 

@@ -23,7 +23,7 @@ namespace TeldeZa.Sch.Comparer
             base.RegisterProperties();
             // Location uses a dedicated property comparer with the converter for TLocation rather
             // than a plain value comparison.
-            RegisterProperty(new LocationPropertyComparer<TObj>("Location", Context, (obj, userRepresentation) => obj.GetState_Location(), ConvertersProvider.GetConverter<TLocation>()));
+            RegisterProperty<TLocation>(new LocationPropertyComparer<TObj>("Location", Context, (obj, userRepresentation) => obj.GetState_Location(), ConvertersProvider.GetConverter<TLocation>()));
             RegisterProperty<uint>("Color", obj => obj.GetState_Color());
             RegisterProperty<uint>("AreaColor", obj => obj.GetState_AreaColor());
             // The reported name is Locked, but the value read is the graphical lock state.

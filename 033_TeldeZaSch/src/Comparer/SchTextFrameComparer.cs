@@ -34,10 +34,10 @@ namespace TeldeZa.Sch.Comparer;
         RegisterProperty("Font", obj => FontManager.GetFont(obj.GetState_FontId()), obj => FontComparer);
 	}
 
-	protected override IEnumerable<MatchingMethod> GetMatchingMethods()
+	protected override IEnumerable<MatchingMethodsProvider<TObj>.MatchingMethod> GetMatchingMethods()
 	{
         // Text is added as an extra key for pairing objects, after the inherited matching methods.
-        return ConcatMatchingMethods(base.GetMatchingMethods(), new MatchingMethod[]
+        return ConcatMatchingMethods(base.GetMatchingMethods(), new MatchingMethodsProvider<TObj>.MatchingMethod[]
 		{
 			obj => obj.GetState_Text(),
 		});

@@ -12,9 +12,9 @@ namespace TeldeZa.Sch.Converters
         {
             return value switch
             {
-                THorizontalAlign.eHAlignLeft => "Left",
-                THorizontalAlign.eHAlignRight => "Right",
-                THorizontalAlign.eHAlignCentre => "Centre",
+                THorizontalAlign.eLeftAlign => "Left",
+                THorizontalAlign.eRightAlign => "Right",
+                THorizontalAlign.eHorizontalCentreAlign => "Centre",
                 _ => value.ToString()
             };
         }

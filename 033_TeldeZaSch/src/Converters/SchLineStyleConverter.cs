@@ -13,10 +13,10 @@ namespace TeldeZa.Sch.Converters
             // Unlisted styles fall back to the enum name rather than throwing.
             return value switch
             {
-                TLineStyle.eLineSolid => "Solid",
-                TLineStyle.eLineDashed => "Dashed",
-                TLineStyle.eLineDotted => "Dotted",
-                TLineStyle.eLineDashDotted => "DashDotted",
+                TLineStyle.eLineStyleSolid => "Solid",
+                TLineStyle.eLineStyleDashed => "Dashed",
+                TLineStyle.eLineStyleDotted => "Dotted",
+                TLineStyle.eLineStyleDashDotted => "DashDotted",
                 _ => value.ToString()
             };
         }

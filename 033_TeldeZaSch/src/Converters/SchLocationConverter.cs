@@ -29,11 +29,11 @@ namespace TeldeZa.Sch.Converters
                 TUnit unit = documentContext.Unit;
                 switch (unit)
                 {
-                    case (TUnit.eUnitMil):
+                    case (TUnit.eImperial):
                         string x = (EDP.Utils.CoordToMilStr((int)value.X));
                         string y = (EDP.Utils.CoordToMilStr((int)value.Y));
                         return $"{{X={x},Y={y}}}";
-                    case (TUnit.eUnitMM):
+                    case (TUnit.eMetric):
                         // The second argument is passed as zero to the millimetre formatter.
                         string xmm = (EDP.Utils.CoordToMMStrNoUnit((int)value.X, 0)); 
                         string ymm = (EDP.Utils.CoordToMMStrNoUnit((int)value.Y, 0));

@@ -10,7 +10,7 @@ namespace TeldeZa.Sch.Converters
     {
         string IValueConverter<TPinElectrical>.ToString(TPinElectrical value, IComparisonContext context)
         {
-            return Rt_Schematic.Consts.ElectricalStrings[value];
+            return RT_Workspace.Consts.cElectricalStrings[value];
         }
     }
 }

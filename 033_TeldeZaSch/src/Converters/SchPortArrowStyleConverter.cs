@@ -12,14 +12,14 @@ namespace TeldeZa.Sch.Converters
         {
             return value switch
             {
-                TPortArrowStyle.ePortArrowNone => "None",
-                TPortArrowStyle.ePortArrowLeft => "Left",
-                TPortArrowStyle.ePortArrowRight => "Right",
-                TPortArrowStyle.ePortArrowLeftRight => "LeftRight",
-                TPortArrowStyle.ePortArrowNoneVertical => "NoneVertical",
-                TPortArrowStyle.ePortArrowTop => "Top",
-                TPortArrowStyle.ePortArrowBottom => "Bottom",
-                TPortArrowStyle.ePortArrowTopBottom => "TopBottom",
+                TPortArrowStyle.ePortNone => "None",
+                TPortArrowStyle.ePortLeft => "Left",
+                TPortArrowStyle.ePortRight => "Right",
+                TPortArrowStyle.ePortLeftRight => "LeftRight",
+                TPortArrowStyle.ePortNoneVertical => "NoneVertical",
+                TPortArrowStyle.ePortTop => "Top",
+                TPortArrowStyle.ePortBottom => "Bottom",
+                TPortArrowStyle.ePortTopBottom => "TopBottom",
                 _ => value.ToString()
             };
         }

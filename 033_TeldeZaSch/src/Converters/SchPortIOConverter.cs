@@ -12,10 +12,10 @@ namespace TeldeZa.Sch.Converters
         {
             return value switch
             {
-                TPortIO.ePortIOUnspecified => "Unspecified",
-                TPortIO.ePortIOOutput => "Output",
-                TPortIO.ePortIOInput => "Input",
-                TPortIO.ePortIOBidirectional => "Bidirectional",
+                TPortIO.ePortUnspecified => "Unspecified",
+                TPortIO.ePortOutput => "Output",
+                TPortIO.ePortInput => "Input",
+                TPortIO.ePortBidirectional => "Bidirectional",
                 _ => value.ToString()
             };
         }

@@ -16,13 +16,13 @@ namespace TeldeZa.Sch.Converters
                 TPowerObjectStyle.ePowerArrow => "Arrow",
                 TPowerObjectStyle.ePowerBar => "Bar",
                 TPowerObjectStyle.ePowerWave => "Wave",
-                TPowerObjectStyle.ePowerObjectGndPower => "GndPower",
-                TPowerObjectStyle.ePowerObjectGndSignal => "GndSignal",
-                TPowerObjectStyle.ePowerObjectGndEarth => "GndEarth",
-                TPowerObjectStyle.ePowerObjectGOSTArrow => "GOSTArrow",
-                TPowerObjectStyle.ePowerObjectGOSTGndPower => "GOSTGndPower",
-                TPowerObjectStyle.ePowerObjectGOSTGndEarth => "GOSTGndEarth",
-                TPowerObjectStyle.ePowerObjectGOSTBar => "GOSTBar",
+                TPowerObjectStyle.ePowerGndPower => "GndPower",
+                TPowerObjectStyle.ePowerGndSignal => "GndSignal",
+                TPowerObjectStyle.ePowerGndEarth => "GndEarth",
+                TPowerObjectStyle.eGOSTPowerArrow => "GOSTArrow",
+                TPowerObjectStyle.eGOSTPowerGndPower => "GOSTGndPower",
+                TPowerObjectStyle.eGOSTPowerGndEarth => "GOSTGndEarth",
+                TPowerObjectStyle.eGOSTPowerBar => "GOSTBar",
                 _ => value.ToString()
             };
         }

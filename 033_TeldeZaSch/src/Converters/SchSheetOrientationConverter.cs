@@ -12,8 +12,8 @@ namespace TeldeZa.Sch.Converters
         {
             return value switch
             {
-                TSheetOrientation.eSheetOrientationLandscape => "Landscape",
-                TSheetOrientation.eSheetOrientationPortrait => "Portrait",
+                TSheetOrientation.eLandscape => "Landscape",
+                TSheetOrientation.ePortrait => "Portrait",
                 _ => value.ToString()
             };
         }

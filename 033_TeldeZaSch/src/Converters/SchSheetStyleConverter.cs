@@ -12,11 +12,11 @@ namespace TeldeZa.Sch.Converters
         {
             return value switch
             {
-                TSheetStyle.eSheetA4 => "A4",
-                TSheetStyle.eSheetA3 => "A3",
-                TSheetStyle.eSheetA2 => "A2",
-                TSheetStyle.eSheetA1 => "A1",
-                TSheetStyle.eSheetA0 => "A0",
+                TSheetStyle.eSheet_A4 => "A4",
+                TSheetStyle.eSheet_A3 => "A3",
+                TSheetStyle.eSheet_A2 => "A2",
+                TSheetStyle.eSheet_A1 => "A1",
+                TSheetStyle.eSheet_A0 => "A0",
                 TSheetStyle.eSheetA => "A",
                 TSheetStyle.eSheetB => "B",
                 TSheetStyle.eSheetC => "C",
@@ -25,11 +25,11 @@ namespace TeldeZa.Sch.Converters
                 TSheetStyle.eSheetLetter => "Letter",
                 TSheetStyle.eSheetLegal => "Legal",
                 TSheetStyle.eSheetTabloid => "Tabloid",
-                TSheetStyle.eSheetDrataTiaA => "DratatiaA",
-                TSheetStyle.eSheetDrataTiaB => "DratatiaB",
-                TSheetStyle.eSheetDrataTiaC => "DratatiaC",
-                TSheetStyle.eSheetDrataTiaD => "DratatiaD",
-                TSheetStyle.eSheetDrataTiaE => "DratatiaE",
+                TSheetStyle.eSheetDratatia_A => "DratatiaA",
+                TSheetStyle.eSheetDratatia_B => "DratatiaB",
+                TSheetStyle.eSheetDratatia_C => "DratatiaC",
+                TSheetStyle.eSheetDratatia_D => "DratatiaD",
+                TSheetStyle.eSheetDratatia_E => "DratatiaE",
                 _ => value.ToString()
             };
         }

@@ -12,10 +12,10 @@ namespace TeldeZa.Sch.Converters
         {
             return value switch
             {
-                TSize.eSizeZero => "ZeroSize",
-                TSize.eSizeSmall => "Small",
-                TSize.eSizeMedium => "Medium",
-                TSize.eSizeLarge => "Large",
+                TSize.eZeroSize => "ZeroSize",
+                TSize.eSmall => "Small",
+                TSize.eMedium => "Medium",
+                TSize.eLarge => "Large",
                 _ => value.ToString()
             };
         }

@@ -12,15 +12,15 @@ namespace TeldeZa.Sch.Converters
         {
             return value switch
             {
-                TTextJustification.eTextBottomLeft => "BottomLeft",
-                TTextJustification.eTextBottomCenter => "BottomCenter",
-                TTextJustification.eTextBottomRight => "BottomRight",
-                TTextJustification.eTextCenterLeft => "CenterLeft",
-                TTextJustification.eTextCentered => "Center",
-                TTextJustification.eTextCenterRight => "CenterRight",
-                TTextJustification.eTextTopLeft => "TopLeft",
-                TTextJustification.eTextTopCenter => "TopCenter",
-                TTextJustification.eTextTopRight => "TopRight",
+                TTextJustification.eJustify_BottomLeft => "BottomLeft",
+                TTextJustification.eJustify_BottomCenter => "BottomCenter",
+                TTextJustification.eJustify_BottomRight => "BottomRight",
+                TTextJustification.eJustify_CenterLeft => "CenterLeft",
+                TTextJustification.eJustify_Center => "Center",
+                TTextJustification.eJustify_CenterRight => "CenterRight",
+                TTextJustification.eJustify_TopLeft => "TopLeft",
+                TTextJustification.eJustify_TopCenter => "TopCenter",
+                TTextJustification.eJustify_TopRight => "TopRight",
                 _ => value.ToString()
             };
         }

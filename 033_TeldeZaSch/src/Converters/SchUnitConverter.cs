@@ -10,7 +10,7 @@ namespace TeldeZa.Sch.Converters
     {
         string IValueConverter<TUnit>.ToString(TUnit value, IComparisonContext context)
         {
-            return Consts.cUnitStrings[value];
+            return Consts.cUnits[value];
         }
     }
 }

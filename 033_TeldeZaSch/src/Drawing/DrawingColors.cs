@@ -16,17 +16,17 @@ namespace TeldeZa.Sch.Drawing
             Color fillValue = System.Drawing.Color.LightGray;
             switch (drawingType)
             {
-                case TCMP_ChangesKind.Addition:
+                case TCMP_ChangesKind.Added:
                     value = System.Drawing.Color.ForestGreen;
                     fillValue = System.Drawing.Color.LightGreen;
                     break;
 
-                case TCMP_ChangesKind.Removing:
+                case TCMP_ChangesKind.Removed:
                     value = System.Drawing.Color.Salmon;
                     fillValue = System.Drawing.Color.LightSalmon;
                     break;
 
-                case TCMP_ChangesKind.Modification:
+                case TCMP_ChangesKind.Updated:
                     value = System.Drawing.Color.Goldenrod;
                     fillValue = System.Drawing.Color.Khaki;
                     break;

@@ -130,7 +130,7 @@ namespace TeldeZa.Sch.Drawing
 
         private Dictionary<string, ISch_Pin>? GetSchPins(ISch_Document schDocument)
         {
-            return Helper.IterateFirstLevel(schDocument, TObjectId.Eng_SchComponent)
+            return Helper.IterateFirstLevel(schDocument, TObjectId.eSchComponent)
                 .OfType<ISch_Component>()
                 .SelectMany(c => c.GetPins())
                 .Select(p => new Tuple<string, ISch_Pin>(p.GetState_Handle(), p))
@@ -163,10 +163,10 @@ namespace TeldeZa.Sch.Drawing
             {
                 switch (net.ChangesKind)
                 {
-                    case TCMP_ChangesKind.Removing:
+                    case TCMP_ChangesKind.Removed:
                         this.DrawRemovedNetConnections(net, results);
                         break;
-                    case TCMP_ChangesKind.Modification:
+                    case TCMP_ChangesKind.Updated:
                         this.DrawRemovedFromNetPinsConnections(net, results);
                         break;
                 }
@@ -221,7 +221,7 @@ namespace TeldeZa.Sch.Drawing
             Segment[]? netSegments = null;
             var removedPins = net.GetItemsByKind("Pin")
                 .Where(p => EdpHelper.GetDocumentIdByObjectHandle(p.Handle) == this.data.DocumentChanges.GetDocumentId()
-                    && (p as INetItemChanges)?.NetItemChangesKind == NetItemChangesKind.RemovedFrom);
+                    && (p as INetItemChanges)?.NetItemChangesKind == NetItemChangesKind.Removed);
             foreach (var removedPin in removedPins)
             {
                 if (netSegments == null)
@@ -279,12 +279,12 @@ namespace TeldeZa.Sch.Drawing
             }
 
             var segment_ = new Segment(new Point(point.X, point.Y), new Point(projPoint.X, projPoint.Y));
-            var graphics = this.environment.SchServer.SchObjectFactory(TObjectId.Eng_SchLine, TObjectCreationMode.eCreate_Default);
+            var graphics = this.environment.SchServer.SchObjectFactory(TObjectId.eLine, TObjectCreationMode.eCreate_Default);
             ISch_Line line = (ISch_Line)graphics;
             line.SetState_Location(new TLocation { X = segment_.Point1.X, Y = segment_.Point1.Y });
             line.SetState_Corner(new TLocation { X = segment_.Point2.X, Y = segment_.Point2.Y });
-            this.FillAndColor(line, TCMP_ChangesKind.Removing);
-            line.SetState_LineWidth(TSize.eSmall);
+            this.FillAndColor(line, TCMP_ChangesKind.Removed);
+            line.SetState_LineWidth(Rt_Schematic.TSize.eSmall);
             line.SetState_LineStyle(TLineStyle.eLineStyleDashed);
 
             this.SchDocument.AddSchObject(line);
@@ -292,7 +292,7 @@ namespace TeldeZa.Sch.Drawing
             // The handle exists only once the line is added, and it is what lets
             // AdditionalLinesBelongToDocument match the line to this sheet.
             segment_.Handle = line.GetState_Handle();
-            results.AddAdditionalLine(new AdditionalLine { Line = segment_, Net = net, ChangesKind = TCMP_ChangesKind.Removing });
+            results.AddAdditionalLine(new AdditionalLine { Line = segment_, Net = net, ChangesKind = TCMP_ChangesKind.Removed });
         }
 
         /// <summary>
@@ -303,7 +303,7 @@ namespace TeldeZa.Sch.Drawing
         {
             var obj = baseObject.Replicate();
             this.SchDocument!.AddSchObject(obj);
-            this.FillAndColor(obj, TCMP_ChangesKind.Removing);
+            this.FillAndColor(obj, TCMP_ChangesKind.Removed);
             return obj is T ? (T)obj : default;
         }
 
@@ -320,7 +320,7 @@ namespace TeldeZa.Sch.Drawing
             {
                 var handle = obj.GetState_Handle();
                 var changesKind = this.data.DocumentChanges.GetDrawingChangesKind(handle);
-                if (changesKind != TCMP_ChangesKind.Removing)
+                if (changesKind != TCMP_ChangesKind.Removed)
                 {
                     continue;
                 }
@@ -337,7 +337,7 @@ namespace TeldeZa.Sch.Drawing
                 string objectHandle = pair.Key;
 
                 var changesKind = this.data.DocumentChanges.GetDrawingChangesKind(objectHandle);
-                if (changesKind != TCMP_ChangesKind.Removing)
+                if (changesKind != TCMP_ChangesKind.Removed)
                 {
                     continue;
                 }
@@ -383,12 +383,12 @@ namespace TeldeZa.Sch.Drawing
             {
                 // Only custom-coloured pin text is recoloured. Text that follows the default font
                 // mode is left as it is.
-                if (pin.GetState_Designator_FontMode() == TPinItemMode.ePinFontMode_Custom)
+                if (pin.GetState_Designator_FontMode() == TPinItemMode.ePinItemMode_Custom)
                 {
                     pin.SetState_Designator_CustomColor(colors.Color);
                 }
 
-                if (pin.GetState_Name_FontMode() == TPinItemMode.ePinFontMode_Custom)
+                if (pin.GetState_Name_FontMode() == TPinItemMode.ePinItemMode_Custom)
                 {
                     pin.SetState_Name_CustomColor(colors.Color);
                 }
@@ -406,11 +406,11 @@ namespace TeldeZa.Sch.Drawing
             foreach (var child in Helper.IterateFirstLevel(obj))
             {
                 var childChangesKind = changesKind;
-                if (objId == TObjectId.Eng_SchComponent)
+                if (objId == TObjectId.eSchComponent)
                 {
                     var childHandle = child.GetState_Handle();
                     var kind = this.data.DocumentChanges.GetDrawingChangesKind(childHandle);
-                    if (kind != TCMP_ChangesKind.None)
+                    if (kind != TCMP_ChangesKind.NotChanged)
                     {
                         childChangesKind = kind;
                     }

@@ -39,8 +39,8 @@ namespace TeldeZa.Sch.Output
             // this flag, because only removals and modifications can leave base objects to draw.
             bool haveChanges =
                 changesContainer == null // group, symbol, etc.
-                || changesContainer.ChangesKind == TCMP_ChangesKind.Removing
-                || changesContainer.ChangesKind == TCMP_ChangesKind.Modification && changesContainer.DifferenceCount != 0
+                || changesContainer.ChangesKind == TCMP_ChangesKind.Removed
+                || changesContainer.ChangesKind == TCMP_ChangesKind.Updated && changesContainer.DifferenceCount != 0
                 || targetSchDocumentHasRemovedNets;
 
             using (var painter = new SchDocumentPainter(data, this.environment))
@@ -77,9 +77,9 @@ namespace TeldeZa.Sch.Output
                 {
                     //generate preview only for changed
                     if ((changesContainer == null) ||
-                        (changesContainer.ChangesKind == TCMP_ChangesKind.Addition) || 
-                        (changesContainer.ChangesKind == TCMP_ChangesKind.Removing) ||
-                        (changesContainer.ChangesKind == TCMP_ChangesKind.Modification && changesContainer.DifferenceCount != 0) ||
+                        (changesContainer.ChangesKind == TCMP_ChangesKind.Added) || 
+                        (changesContainer.ChangesKind == TCMP_ChangesKind.Removed) ||
+                        (changesContainer.ChangesKind == TCMP_ChangesKind.Updated && changesContainer.DifferenceCount != 0) ||
                         (targetSchDocumentHasRemovedNets) ||
                         AdditionalLinesBelongToDocument(results.AdditionalLines, data.DocumentChanges.GetDocumentId()))
                     {
@@ -110,18 +110,18 @@ namespace TeldeZa.Sch.Output
             {
                 // Despite the name, this is also true for added nets and for nets whose properties
                 // changed.
-                bool isRemovedNet = netChange.ChangesKind == TCMP_ChangesKind.Addition || netChange.ChangesKind == TCMP_ChangesKind.Removing || this.NetHasChangedProperties(netChange);
+                bool isRemovedNet = netChange.ChangesKind == TCMP_ChangesKind.Added || netChange.ChangesKind == TCMP_ChangesKind.Removed || this.NetHasChangedProperties(netChange);
                 foreach (var item in netChange.Items)
                 {
                     // A plain ChangesKind of None can still hide a net-membership change, so
                     // INetItemChanges is checked next.
-                    bool isRemovedNetItem = item.ChangesKind != TCMP_ChangesKind.None;
+                    bool isRemovedNetItem = item.ChangesKind != TCMP_ChangesKind.NotChanged;
                     if (!isRemovedNetItem)
                     {
                         var netItem = item as INetItemChanges;
                         if (netItem != null)
                         {
-                            isRemovedNetItem = netItem.NetItemChangesKind != NetItemChangesKind.None;
+                            isRemovedNetItem = netItem.NetItemChangesKind != NetItemChangesKind.NotChanged;
                         }
                     }
                     if (isRemovedNet || isRemovedNetItem)

@@ -84,7 +84,7 @@ namespace TeldeZa.Sch.Output
 
             // The file is recorded even when the export above threw, so the listed file may not
             // exist.
-            results.AddOutputFile(TCMP_OutputFileFormat.Format_PNG, pngFileName);
+            results.AddOutputFile(TCMP_OutputFileFormat.Png, pngFileName);
             this.environment.LogInfo($"Export completed.");
         }
     }

@@ -28,8 +28,8 @@ namespace TeldeZa.Sch.Output
             this.environment.SchServer.SaveSchDocument(
                 schDocument,
                 svgFileName,
-                FileFormatHelper.GetFileFormatDescription(TCMP_OutputFileFormat.Format_SVG));
-            results.AddOutputFile(TCMP_OutputFileFormat.Format_SVG, svgFileName);
+                FileFormatHelper.GetFileFormatDescription(TCMP_OutputFileFormat.Svg));
+            results.AddOutputFile(TCMP_OutputFileFormat.Svg, svgFileName);
             // The returned path is handed on to the PNG step.
             return svgFileName;
         }

@@ -6,7 +6,8 @@ using System.Text.RegularExpressions;
 namespace Rt_Schematic
 {
     /// <summary>
-    /// The display strings of schematic units, no-ERC symbols, sheet symbol types and object kinds.
+    /// The display strings of schematic units, no-ERC symbols, sheet symbol types, object kinds, arrow
+    /// kinds, bus text styles, parameter types, pin item modes, pin text anchors and text anchors.
     /// The units are their usual abbreviations; the other tables are the declared names without
     /// their prefix, with a space before each inner capital (eSheetSymbol gives "Sheet Symbol",
     /// eNoERCSymbolCrossThin gives "Cross Thin").
@@ -30,6 +31,20 @@ namespace Rt_Schematic
         public static readonly IReadOnlyDictionary<TSheetSymbolType, string> cSheetSymbolTypeStrings = NamesOf<TSheetSymbolType>("eSheetSymbolType_");
 
         public static readonly IReadOnlyDictionary<TObjectId, string> cStringForObjectId = NamesOf<TObjectId>("e");
+
+        public static readonly IReadOnlyDictionary<TArrowKind, string> cArrowKindStrings = NamesOf<TArrowKind>("eArrowKind_");
+
+        public static readonly IReadOnlyDictionary<TBusTextStyle, string> cBusTextStyleStrings = NamesOf<TBusTextStyle>("eBusTextStyle_");
+
+        public static readonly IReadOnlyDictionary<TParameterType, string> cParameterTypeStrings = NamesOf<TParameterType>("eParameterType_");
+
+        public static readonly IReadOnlyDictionary<TPinItemMode, string> PinItemModeStrings = NamesOf<TPinItemMode>("ePinItemMode_");
+
+        public static readonly IReadOnlyDictionary<TPinTextRotationAnchor, string> cPinTextRotationAnchorStrings = NamesOf<TPinTextRotationAnchor>("ra");
+
+        public static readonly IReadOnlyDictionary<TTextHorzAnchor, string> cTextHorzAnchorStrings = NamesOf<TTextHorzAnchor>("eHorzAnchor");
+
+        public static readonly IReadOnlyDictionary<TTextVertAnchor, string> cTextVertAnchorStrings = NamesOf<TTextVertAnchor>("eVertAnchor");
 
         private static IReadOnlyDictionary<T, string> NamesOf<T>(string prefix) where T : struct, Enum
         {

@@ -13,7 +13,7 @@ namespace Rt_Schematic
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface ISch_Blanket : ISch_GraphicalObject, ISch_BasicContainer
+    public interface ISch_Blanket : ISch_Polygon, ISch_GraphicalObject, ISch_BasicContainer
     {
         void SetState_Text([In, MarshalAs(UnmanagedType.BStr)] System.String argValue);
 
@@ -184,5 +184,7 @@ namespace Rt_Schematic
         rt_basic.TLocation GetState_Vertex(int argI);
 
         int GetState_VerticesCount();
+
+        TLineStyle GetState_LineStyle();
     }
 }

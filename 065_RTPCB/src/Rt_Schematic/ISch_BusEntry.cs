@@ -11,7 +11,7 @@ namespace Rt_Schematic
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface ISch_BusEntry : ISch_GraphicalObject, ISch_BasicContainer
+    public interface ISch_BusEntry : ISch_Line, ISch_GraphicalObject, ISch_BasicContainer
     {
         void SetState_Text([In, MarshalAs(UnmanagedType.BStr)] string argValue);
 

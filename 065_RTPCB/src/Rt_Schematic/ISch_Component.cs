@@ -13,7 +13,7 @@ namespace Rt_Schematic
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface ISch_Component : ISch_GraphicalObject, ISch_BasicContainer
+    public interface ISch_Component : ISch_ParametrizedGroup, ISch_GraphicalObject, ISch_BasicContainer
     {
         void SetState_Text([In, MarshalAs(UnmanagedType.BStr)] System.String argValue);
 
@@ -364,5 +364,8 @@ namespace Rt_Schematic
 
         [return: MarshalAs(UnmanagedType.I1)]
         bool Add_Parameter([MarshalAs(UnmanagedType.BStr)] string argName, [MarshalAs(UnmanagedType.BStr)] string argValue, [MarshalAs(UnmanagedType.Interface)] out ISch_Parameter argParameter);
+
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetState_LibraryPath();
     }
 }

@@ -13,7 +13,7 @@ namespace Rt_Schematic
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface ISch_Document : ISch_GraphicalObject, ISch_BasicContainer
+    public interface ISch_Document : ISch_ParametrizedGroup, ISch_GraphicalObject, ISch_BasicContainer
     {
         void SetState_Text([In, MarshalAs(UnmanagedType.BStr)] System.String argValue);
 
@@ -251,5 +251,54 @@ namespace Rt_Schematic
         void OptimizeUseOfPolylines();
 
         void RecreateHandles();
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_HotspotGridOn();
+
+        int GetState_HotspotGridSize();
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_BorderOn();
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_VisibleGridOn();
+
+        int GetState_VisibleGridSize();
+
+        int GetState_SystemFont();
+
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetState_TemplateFileName();
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_ReferenceZonesOn();
+
+        TSheetReferenceZoneStyle GetState_ReferenceZoneStyle();
+
+        int GetState_SheetZonesX();
+
+        int GetState_SheetZonesY();
+
+        int GetState_SheetMarginWidth();
+
+        TSheetDocumentBorderStyle GetState_DocumentBorderStyle();
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_ShowTemplateGraphics();
+
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetTemplateItemGUID();
+
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetTemplateRevisionGUID();
+
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetTemplateRevisionHRID();
+
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetTemplateVaultGUID();
+
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetTemplateVaultHRID();
     }
 }

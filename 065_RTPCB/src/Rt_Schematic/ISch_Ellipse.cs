@@ -194,5 +194,8 @@ namespace Rt_Schematic
         void SetState_SecondaryRadius(int argValue);
 
         void SetState_Transparent([MarshalAs(UnmanagedType.I1)] bool argValue);
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_Transparent();
     }
 }

@@ -13,7 +13,7 @@ namespace Rt_Schematic
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface ISch_HarnessConnector : ISch_GraphicalObject, ISch_BasicContainer
+    public interface ISch_HarnessConnector : ISch_RectangularGroup, ISch_GraphicalObject, ISch_BasicContainer
     {
         void SetState_Text([In, MarshalAs(UnmanagedType.BStr)] System.String argValue);
 
@@ -180,5 +180,15 @@ namespace Rt_Schematic
 
         [return: MarshalAs(UnmanagedType.Interface)]
         ISch_HarnessConnectorType GetState_SchHarnessConnectorType();
+
+        TSize GetState_LineWidth();
+
+        int GetState_PrimaryConnectionPosition();
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_HideHarnessConnectorType();
+
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetState_HarnessType();
     }
 }

@@ -209,5 +209,8 @@ namespace Rt_Schematic
         void SetState_FileName([MarshalAs(UnmanagedType.BStr)] string argValue);
 
         void SetState_KeepAspect([MarshalAs(UnmanagedType.I1)] bool argValue);
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_KeepAspect();
     }
 }

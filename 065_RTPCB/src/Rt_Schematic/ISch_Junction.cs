@@ -177,5 +177,7 @@ namespace Rt_Schematic
         System.String GetHash();
 
         void SetState_Locked([MarshalAs(UnmanagedType.I1)] bool argValue);
+
+        TSize GetState_Size();
     }
 }

@@ -266,5 +266,11 @@ namespace Rt_Schematic
 
         [return: MarshalAs(UnmanagedType.Interface)]
         ISch_Component GetState_SchComponentByLibRef([In, MarshalAs(UnmanagedType.BStr)] string argLibRef);
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_AlwaysShowCD();
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_ShowHiddenPins();
     }
 }

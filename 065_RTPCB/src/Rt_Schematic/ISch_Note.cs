@@ -8,7 +8,12 @@ namespace Rt_Schematic
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface ISch_Note
+    public interface ISch_Note : ISch_TextFrame
     {
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetState_Author();
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_Collapsed();
     }
 }

@@ -13,7 +13,7 @@ namespace Rt_Schematic
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface ISch_ParameterSet : ISch_GraphicalObject, ISch_BasicContainer
+    public interface ISch_ParameterSet : ISch_ParametrizedGroup, ISch_GraphicalObject, ISch_BasicContainer
     {
         void SetState_Text([In, MarshalAs(UnmanagedType.BStr)] System.String argValue);
 
@@ -175,5 +175,12 @@ namespace Rt_Schematic
 
         [return: MarshalAs(UnmanagedType.BStr)]
         System.String GetHash();
+
+        TRotationBy90 GetState_Orientation();
+
+        TParameterSetStyle GetState_Style();
+
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetState_Name();
     }
 }

@@ -13,7 +13,7 @@ namespace Rt_Schematic
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface ISch_Pin : ISch_GraphicalObject, ISch_BasicContainer
+    public interface ISch_Pin : ISch_ParametrizedGroup, ISch_GraphicalObject, ISch_BasicContainer
     {
         void SetState_Text([In, MarshalAs(UnmanagedType.BStr)] System.String argValue);
 
@@ -280,5 +280,38 @@ namespace Rt_Schematic
 
         double GetState_PropagationDelay();
         ISch_Component OwnerSchComponent();
+
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetState_Description();
+
+        TIeeeSymbol GetState_Symbol_Inner();
+
+        TIeeeSymbol GetState_Symbol_Outer();
+
+        TSize GetState_Symbol_LineWidth();
+
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetState_DefaultValue();
+
+        int GetState_Name_CustomPosition_Margin();
+
+        TPinTextRotationAnchor GetState_Name_CustomPosition_RotationAnchor();
+
+        uint GetState_Name_CustomColor();
+
+        TPinItemMode GetState_Name_PositionMode();
+
+        int GetState_Designator_CustomPosition_Margin();
+
+        TPinTextRotationAnchor GetState_Designator_CustomPosition_RotationAnchor();
+
+        uint GetState_Designator_CustomColor();
+
+        int GetState_Designator_CustomFontID();
+
+        TPinItemMode GetState_Designator_PositionMode();
+
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string FullDesignator();
     }
 }

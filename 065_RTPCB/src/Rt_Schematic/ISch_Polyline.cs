@@ -209,5 +209,11 @@ namespace Rt_Schematic
         void SetState_LineStyle(TLineStyle argValue);
 
         TLineStyle GetState_LineStyle();
+
+        TLineShape GetState_StartLineShape();
+
+        TLineShape GetState_EndLineShape();
+
+        TSize GetState_LineShapeSize();
     }
 }

@@ -13,7 +13,7 @@ namespace Rt_Schematic
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface ISch_Port : ISch_GraphicalObject, ISch_BasicContainer
+    public interface ISch_Port : ISch_ParametrizedGroup, ISch_GraphicalObject, ISch_BasicContainer
     {
         void SetState_Text([In, MarshalAs(UnmanagedType.BStr)] System.String argValue);
 
@@ -192,5 +192,19 @@ namespace Rt_Schematic
         void SetState_Style(TPortArrowStyle argValue);
 
         void SetState_TextColor(uint argValue);
+
+        int GetState_Height();
+
+        TSize GetState_BorderWidth();
+
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetState_HarnessType();
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_AutoSize();
+
+        uint GetState_TextColor();
+
+        int GetState_FontId();
     }
 }

@@ -8,7 +8,10 @@ namespace Rt_Schematic
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface ISch_RectangularGroup
+    public interface ISch_RectangularGroup : ISch_ParametrizedGroup
     {
+        int GetState_XSize();
+
+        int GetState_YSize();
     }
 }

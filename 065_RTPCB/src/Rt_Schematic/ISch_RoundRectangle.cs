@@ -197,5 +197,9 @@ namespace Rt_Schematic
 
         [return: MarshalAs(UnmanagedType.I1)]
         bool GetState_Transparent();
+
+        int GetState_CornerXRadius();
+
+        int GetState_CornerYRadius();
     }
 }

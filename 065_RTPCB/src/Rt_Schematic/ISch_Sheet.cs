@@ -264,5 +264,14 @@ namespace Rt_Schematic
 
         [return: MarshalAs(UnmanagedType.I1)]
         bool IsManagedByDDM();
+
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetState_ReleaseVaultGUID();
+
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetState_ReleaseItemGUID();
+
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetState_ItemRevisionGUID();
     }
 }

@@ -189,5 +189,10 @@ namespace Rt_Schematic
         TLeftRightSide GetState_Side();
 
         void SetState_TextColor(uint argValue);
+
+        TArrowKind GetState_ArrowKind();
+
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetState_HarnessType();
     }
 }

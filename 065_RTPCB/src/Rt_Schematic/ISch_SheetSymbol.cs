@@ -13,7 +13,7 @@ namespace Rt_Schematic
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface ISch_SheetSymbol : ISch_GraphicalObject, ISch_BasicContainer
+    public interface ISch_SheetSymbol : ISch_RectangularGroup, ISch_GraphicalObject, ISch_BasicContainer
     {
         void SetState_Text([In, MarshalAs(UnmanagedType.BStr)] System.String argValue);
 
@@ -213,5 +213,16 @@ namespace Rt_Schematic
 
         void SetState_VaultGUID([MarshalAs(UnmanagedType.BStr)] string argValue);
         void SetState_SourceLibraryName(string value);
+
+        TSize GetState_LineWidth();
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_IsSolid();
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_ShowHiddenFields();
+
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetState_SchSheetFullPath();
     }
 }

@@ -179,5 +179,9 @@ namespace Rt_Schematic
         TRotationBy90 GetState_Orientation();
 
         TIeeeSymbol GetState_Symbol();
+
+        int GetState_ScaleFactor();
+
+        TSize GetState_LineWidth();
     }
 }

@@ -78,7 +78,9 @@ public enum TIeeeSymbol : int
 
     eInternalPullUp = 35,
 
-    eInternalPullDown = 36
+    eInternalPullDown = 36,
+
+    eOpenEmitterPullDown = 37
 
 }
 
@@ -86,6 +88,6 @@ public static class TIeeeSymbolConsts
 {
     public const TIeeeSymbol First = TIeeeSymbol.eNoSymbol;
 
-    public const TIeeeSymbol Last = TIeeeSymbol.eInternalPullDown;
+    public const TIeeeSymbol Last = TIeeeSymbol.eOpenEmitterPullDown;
 
 }

@@ -14,5 +14,13 @@ public enum TSheetStyle
 	eSheetDratatia_B = 6,
 	eSheetDratatia_C = 7,
 	eSheetDratatia_D = 8,
-	eSheetDratatia_E = 9
+	eSheetDratatia_E = 9,
+	eSheetA = 10,
+	eSheetB = 11,
+	eSheetC = 12,
+	eSheetD = 13,
+	eSheetE = 14,
+	eSheetLetter = 15,
+	eSheetLegal = 16,
+	eSheetTabloid = 17
 }

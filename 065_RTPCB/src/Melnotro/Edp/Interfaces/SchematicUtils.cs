@@ -1,0 +1,25 @@
+using Rt_Schematic;
+
+namespace Melnotro.Edp.Interfaces
+{
+    /// <summary>
+    /// Text forms of the host's schematic values.
+    /// </summary>
+    public static class SchematicUtils
+    {
+        /// <summary>
+        /// A quarter-turn rotation as its angle in degrees ("0", "90", "180", "270").
+        /// </summary>
+        public static string RotationBy90ToString(TRotationBy90 rotation)
+        {
+            switch (rotation)
+            {
+                case TRotationBy90.eRotate0: return "0";
+                case TRotationBy90.eRotate90: return "90";
+                case TRotationBy90.eRotate180: return "180";
+                case TRotationBy90.eRotate270: return "270";
+                default: return rotation.ToString();
+            }
+        }
+    }
+}
