@@ -17,7 +17,8 @@ namespace Melnotro.LayerStackManager
     {
         Standard = 0,
 
-        Printed = 1
+        Printed = 1,
+        PCBWorks = 2
     }
 
     /// <summary>

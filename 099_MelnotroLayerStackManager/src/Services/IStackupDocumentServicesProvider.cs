@@ -42,4 +42,6 @@ public interface IStackupDocumentServicesProvider : IDisposable
     ITransmissionLineCalculator? TransmissionLineCalculator { get; }
 
     IBoardEditorInternal? BoardEditor { get; }
+
+    IStackupIntegrationServicesProvider? IntegrationServicesProvider { get; }
 }

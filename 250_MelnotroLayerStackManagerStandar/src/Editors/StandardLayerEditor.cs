@@ -4,12 +4,12 @@ using Melnotro.Infrastructure;
 using Melnotro.Infrastructure.Extensions;
 using Melnotro.Infrastructure.Interactivity;
 using Melnotro.Infrastructure.Interactivity.Confirmation;
-using Melnotro.LayerStackManager.Component.Configuration.FeatureDescriptors;
+using static Melnotro.LayerStackManager.Component.Configuration.FeatureDescriptors;
 using Melnotro.LayerStackManager.Implementation.DataModel;
 using Melnotro.LayerStackManager.Implementation.Editors;
 using Melnotro.LayerStackManager.LayerSchema;
 using Melnotro.LayerStackManager.Services;
-using Const = Melnotro.LayerStackManager.Component.Configuration.Const;
+using Const = Melnotro.LayerStackManager.Const;
 using Melnotro.LayerStackManager.StandardStackup.Properties;
 
 namespace Melnotro.LayerStackManager.StandardStackup.Editors;
@@ -199,7 +199,7 @@ internal class StandardLayerEditor : LayerEditorBase
             // so that the renames read the updated top and bottom layers.
             using (var _ = stackupDataModel.NewUpdateLayerScope())
             {
-                stackupDataModel.UpdateLayerProperty(_, layerToDisable.LayerId, "Thickness", referenceThickness, isInExternalMode: false);
+                stackupDataModel.UpdateLayerProperty(_, layerToDisable.LayerId, "Thickness", referenceThickness);
                 stackupDataModel.UpdateLayerIsEnabled(_, layerToDisable.LayerId, true);
                 stackupDataModel.Document.FeatureSetManager.ToggleFeature(SingleLayerModeFeature.Id);
 

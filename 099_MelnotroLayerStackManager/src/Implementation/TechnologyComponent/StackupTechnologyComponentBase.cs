@@ -2,6 +2,7 @@ using Melnotro.ExtensibleLibraries;
 using Melnotro.Infrastructure.Components;
 using Melnotro.Infrastructure.Composition;
 using Melnotro.Infrastructure.Features;
+using Melnotro.ExtensibleLibraries;
 using Melnotro.LayerStackManager.Implementation.DataModel;
 using Melnotro.LayerStackManager.LayerSchema;
 using Melnotro.LayerStackManager.Parts;
@@ -44,6 +45,28 @@ namespace Melnotro.LayerStackManager.Implementation.TechnologyComponent
         /// <summary>Runs after a committed transaction that added, changed or removed layers.</summary>
         protected virtual void PostProcessLayersDataChanges(IStackupDataTransactionContext transactionContext)
         {
+        }
+
+        /// <summary>
+        /// Gives the layer the default material of its type when its material is not of the
+        /// material type the layer type's material property asks for (a layer without a material
+        /// property or without a material is left as it is).
+        /// </summary>
+        protected void UpdateLayerMaterialType(IStackupDataTransactionContext transactionContext, ILayer layer, StackupDataModel.UpdateLayerScope updateScope)
+        {
+            var materialProperty = Editors.LayerHelper.GetLayerMaterialProperty(layer.Type);
+            if (materialProperty?.ExtensibleTypeId == null ||
+                !(layer.Properties.TryGetValue(materialProperty.PropertyName, out var value) && value is EntityReference reference))
+                return;
+
+            var document = transactionContext.Document;
+            var material = document.MaterialLibrary?.Library?.GetEntity(reference.Id) ?? document.DefaultMaterialLibrary?.GetEntity(reference.Id);
+            if (material == null || material.Type.IsOfType(materialProperty.ExtensibleTypeId.Value))
+                return;
+
+            var defaultMaterial = transactionContext.StackupDataModel.StackupInfoService?.GetDefaultLayerMaterial(transactionContext.Stackup, layer.LayerId);
+            if (defaultMaterial != null)
+                transactionContext.StackupDataModel.UpdateLayerMaterial(updateScope, layer.LayerId, defaultMaterial);
         }
 
         protected virtual void PostProcessDataChanges(IStackupDataTransactionContext transactionContext)

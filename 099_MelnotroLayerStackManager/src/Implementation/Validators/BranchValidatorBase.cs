@@ -1,0 +1,37 @@
+using Melnotro.Infrastructure.Validation;
+using Melnotro.LayerStackManager.Services;
+
+namespace Melnotro.LayerStackManager.Implementation.Validators
+{
+    /// <summary>
+    /// Validates a branch by rolling up the validators of its sections.
+    /// </summary>
+    public class BranchValidatorBase : ValidatorBase<IBranch, IStackupDocument>
+    {
+        public BranchValidatorBase(IBranch objectToValidate, IStackupDocument validationContext) : base(objectToValidate, validationContext)
+        {
+        }
+
+        protected IStackup Stackup => ValidationContext.Stackup;
+        protected IStackupDocumentInternal Document => ValidationContext as IStackupDocumentInternal;
+        protected IValidatorProvider ValidatorProvider => Document?.DocumentServices?.StackupValidatorProvider;
+
+        public override IValidationResult Validate()
+        {
+            var result = new ValidationResult();
+            Merge(result, ObjectToValidate.BranchSections);
+            return result;
+        }
+
+        /// <summary>Merges the results of the validators the provider has for the items; items without one are skipped.</summary>
+        protected void Merge<T>(ValidationResult validationResult, IEnumerable<T> items)
+        {
+            foreach (var item in items)
+            {
+                var result = ValidatorProvider?.GetValidatorFor(item, ValidationContext)?.Validate();
+                if (result != null)
+                    validationResult.Merge(result);
+            }
+        }
+    }
+}
