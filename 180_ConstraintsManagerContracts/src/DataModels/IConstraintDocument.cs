@@ -1,5 +1,6 @@
 using ConstraintsManager.Contracts.DataModels.ConstraintNodes;
 using ConstraintsManager.Contracts.DataModels.ConstraintSets;
+using ConstraintsManager.Contracts.DataModels.Directives;
 using ConstraintsManager.Contracts.DataModels.Constraints;
 using ConstraintsManager.Contracts.DataModels.Filters;
 using ConstraintsManager.Contracts.DataModels.Rules;
@@ -11,7 +12,7 @@ namespace ConstraintsManager.Contracts.DataModels;
 
 /// <summary>
 /// A constraints document: its default and scoped constraints per domain, its constraint sets, the
-/// scopes of the design and how they nest, the rules by type and the expression scopes.
+/// scopes of the design and how they nest, the rules by type, the expression scopes, the schematic directives it was imported from and the rule to highlight.
 /// </summary>
 public interface IConstraintDocument
 {
@@ -40,8 +41,8 @@ public interface IConstraintDocument
 
     IReadOnlyDictionary<ScopeType, IReadOnlyDictionary<IScopeData, IReadOnlyList<IScopeData>>> Scopes { get; }
     IReadOnlyDictionary<ScopeType, IReadOnlyList<IScopeData>> ScopesByType { get; }
-    IReadOnlyList<IGroupScopeData> Groups { get; }
-    IReadOnlyList<IXNetDiffPairData> XNetDiffPairs { get; }
+    IReadOnlyCollection<IGroupScopeData> Groups { get; }
+    IReadOnlyCollection<IXNetDiffPairData> XNetDiffPairs { get; }
     IReadOnlyDictionary<IScopeData, IReadOnlyDictionary<ScopeType, IReadOnlyCollection<IScopeData>>> NetsToScopes { get; }
     IReadOnlyDictionary<IScopeData, IReadOnlyDictionary<DiffPairNetType, IScopeData>> DiffPairToScopes { get; }
     IReadOnlyDictionary<IScopeData, IReadOnlyList<IScopeData>> XNetToScopes { get; }
@@ -51,14 +52,21 @@ public interface IConstraintDocument
     IReadOnlyDictionary<IScopeData, IList<IConstraintNodeData>> ScopeToConstraintNodes { get; }
     IReadOnlyDictionary<uint, IScopeData> RoomInstanceIdToScopeData { get; }
 
-    IReadOnlyDictionary<RuleType, IReadOnlyList<IRuleData>> RulesByTypeMap { get; }
+    IReadOnlyDictionary<RuleType, IReadOnlyList<IRuleData>> RulesByTypesMap { get; }
     IReadOnlyDictionary<string, IExpressionScopeData> ExpressionScopes { get; }
     IReadOnlyList<IExpressionScopeData> UsedExpressionScopes { get; }
     IReadOnlyList<IClearanceFilterData> ClearanceFilters { get; }
+    ISchConstraintDirectivesData SchConstraintDirectivesData { get; }
+
+    /// <summary>
+    /// The rule a cross probe from the board asks the views to show; reset once they have shown it.
+    /// </summary>
+    IHighLightRule HighLightRule { get; }
 
     bool HasIntersection(IScopeData scopeData, HashSet<IScopeData> existingScopes);
     void AddConstraintNode(IScopeData scopeData, IConstraintNodeData nodeData);
     void RemoveCustomRule(IRuleData ruleData, IRepository repositories);
     void ReplaceAdvancedRule(IRuleData oldRule, IRuleData newRule, IRepository repositories);
     void RemoveXNet(IScopeData xNet);
+    void ResetHighLightRule();
 }
