@@ -15,7 +15,7 @@ using SCH;
 public class Commands
 {
     public void GetState_ImportMgcVariants(
-        DXP.IServerDocumentView argContext,
+        IServerDocumentView argContext,
         ref string argParameters,
         ref bool argEnabled,
         ref bool argChecked,
@@ -30,7 +30,7 @@ public class Commands
     /// null and nothing is imported.
     /// </summary>
     public void Command_ImportMgcVariants(
-        DXP.IServerDocumentView view,
+        IServerDocumentView view,
         ref string parameters)
     {
         CParameterList.ClearAllParameters();
@@ -58,7 +58,7 @@ public class Commands
 
     private void AddVariants(string path)
     {
-        DXP.IClient dxpClient;
+        IClient dxpClient;
         ISch_ServerInterface schematicServer;
         IProject cyleLioroject;
         if (!Prepare(out dxpClient, out schematicServer, out cyleLioroject))
@@ -205,7 +205,7 @@ public class Commands
     /// Workspace is set before the focused project is checked, so Log works even when no project is
     /// open.
     /// </summary>
-    private bool Prepare(out DXP.IClient client, out ISch_ServerInterface schematicServer, out IProject project)
+    private bool Prepare(out IClient client, out ISch_ServerInterface schematicServer, out IProject project)
     {
         schematicServer = null;
         project = null;
@@ -327,7 +327,7 @@ public class Commands
     private IULB_ItemRevision GetItemRevision(string hrid, string name, string property, out string vaultGUID)
     {
         vaultGUID = "";
-        IEDMS_DXPServerManager serverManager = Utils.GetDXPServerManager();
+        IEDMS_DXPServerManager serverManager = EDP.Utils.GetDXPServerManager();
 
             if (serverManager.GetUserInfo() == null)
             {
@@ -359,7 +359,7 @@ public class Commands
         // CurrentCfg combined with a timestamp refresh returns the item's current revision. An
         // empty result gives null.
         IULB_ItemsResult itemResult = vault.GetItemsByHRID(hrid, new TEDMS_GetOptionSet(new TEDMS_GetOption[] { TEDMS_GetOption.eEDMGetOption_CurrentCfg }), new TEDMS_VaultFlagSet(new TEDMS_VaultFlag[] { TEDMS_VaultFlag.eEDMVAULT_RefreshIfOldTimeStampBased }), null, null);
-        if (itemResult.GetItems().GetCount() == 0)
+        if (Basic.DotNetHelpers.Factory.CreateInterfaceListAdapter(itemResult.GetItems()).GetCount() == 0)
         {
             Log("No items in object with HRID =  " + hrid);
             return null;
@@ -403,7 +403,7 @@ public class Commands
         // The search is limited to one result within the vault category given by the fixed GUID.
         IULB_ItemRevisionsResult itemsResult =  vault.SearchItemRevisions("", "",search_name, "", "", vaultCatGuid, "", "",1, new TEDMS_VaultFlagSet(new TEDMS_VaultFlag[] { TEDMS_VaultFlag.eEDMVAULT_RefreshIfOldTimeStampBased, TEDMS_VaultFlag.eEDMVAULT_SavedStateIfPossible }), null, null);
 
-        if (itemsResult.GetResult().GetSuccess() && itemsResult.GetItemRevisions().GetCount() > 0)
+        if (itemsResult.GetResult().GetSuccess() && Basic.DotNetHelpers.Factory.CreateInterfaceListAdapter(itemsResult.GetItemRevisions()).GetCount() > 0)
         {
             IULB_ItemRevision revisonByIter = itemsResult.GetFirstItemRevision();
             return GetLatest(vault, revisonByIter);
@@ -427,7 +427,7 @@ public class Commands
             iterator.SetState_IterationDepth(TIterationDepth.eIterateFirstLevel);
 
             var objectSet = new TObjectSet(new TObjectId[] { TObjectId.eImplementation });
-            iterator.AddFilter_ObjectSet(objectSet);
+            iterator.AddFilter_ObjectSet(ref objectSet);
             var impl = iterator.FirstSchObject() as ISch_Implementation;
             while (impl != null)
             {
@@ -519,6 +519,6 @@ public class Commands
 
     private void Log(string message)
     {
-        Workspace.DM_AddOutputLine(message, false, false);
+        Workspace.DM_AddOutputLine(new System.Text.StringBuilder(message), false, false);
     }
 }

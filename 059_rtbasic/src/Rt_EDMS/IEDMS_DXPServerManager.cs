@@ -17,6 +17,8 @@ namespace Rt_EDMS
         [return: MarshalAs(UnmanagedType.Interface)]
         IEDMS_Vault GetEnterpriseVault();
         [return: MarshalAs(UnmanagedType.Interface)]
+        IEDMS_DXPServerUserInfo GetUserInfo();
+        [return: MarshalAs(UnmanagedType.Interface)]
         IEDMS_ConnectivityMonitor GetConnectivityMonitor();
         [return: MarshalAs(UnmanagedType.Interface)]
         IEDMS_CommentsService GetCommentsService();

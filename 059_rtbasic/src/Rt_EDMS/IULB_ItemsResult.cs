@@ -19,5 +19,7 @@ namespace Rt_EDMS
         rt_basic.IInterfaceList GetItems();
         [return: MarshalAs(UnmanagedType.Interface)]
         rt_basic.IInterfaceList GetItemRevisions();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_ItemRevision GetFirstItemRevision();
     }
 }

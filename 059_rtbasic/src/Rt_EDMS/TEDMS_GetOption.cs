@@ -10,5 +10,6 @@ namespace Rt_EDMS
     {
         eGO_ContextItems,
         eGO_WorkflowUrl,
+        eEDMGetOption_CurrentCfg,
     }
 }

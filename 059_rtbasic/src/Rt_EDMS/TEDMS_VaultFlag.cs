@@ -17,5 +17,7 @@ namespace Rt_EDMS
         ERefreshCache,
         eVF_SOAP,
         eVF_AsyncComms,
+        eEDMVAULT_RefreshIfOldTimeStampBased,
+        eEDMVAULT_SavedStateIfPossible,
     }
 }

@@ -56,6 +56,10 @@ public static class TLibrarySourceConsts
          eLibIdentifierKind_RelPath = 5,
          eLibIdentifierKind_ProjectRelPath = 6,
          eLibIdentifierKind_HasNoLibIdentifier = 7,
+         /// <summary>
+         /// This library identifier kind denotes a component found by its name
+         /// </summary>
+         eLibIdentifierKind_ByName = 8,
       };
       
 /// <summary>
@@ -65,7 +69,7 @@ public static class TLibrarySourceConsts
 public static class TLibIdentifierKindConsts
 {
    public const TLibIdentifierKind First = TLibIdentifierKind.eLibIdentifierKind_Any;
-   public const TLibIdentifierKind Last = TLibIdentifierKind.eLibIdentifierKind_HasNoLibIdentifier;
+   public const TLibIdentifierKind Last = TLibIdentifierKind.eLibIdentifierKind_ByName;
 }      
    // ************* Types used for library access ************************
    // --------------------------------------------------------

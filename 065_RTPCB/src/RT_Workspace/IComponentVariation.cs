@@ -17,6 +17,16 @@ namespace RT_Workspace
         /// </summary>
         [return: MarshalAs(UnmanagedType.Interface)]
         IParameterVariation DM_FindParameterVariation([MarshalAs(UnmanagedType.BStr)] string argParameterName);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string DM_UniqueId();
+        void DM_SetUniqueId([MarshalAs(UnmanagedType.BStr)] string argValue);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string DM_PhysicalDesignator();
+        void DM_SetPhysicalDesignator([MarshalAs(UnmanagedType.BStr)] string argValue);
+        void DM_SetVariationKind(TVariationKind argValue);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string DM_AlternatePart();
+        void DM_SetAlternatePart([MarshalAs(UnmanagedType.BStr)] string argValue);
         [return: MarshalAs(UnmanagedType.Interface)]
         IComponentLibraryLink DM_AlternateLibraryLink();
         int DM_VariationCount();
@@ -25,5 +35,7 @@ namespace RT_Workspace
         void DM_RemoveParameterVariation(int argIndex);
         [return: MarshalAs(UnmanagedType.I1)]
         bool DM_TryApplyAlternateComponent([MarshalAs(UnmanagedType.Interface)] SCHInterfaces.ISchComponent argReferenceComponent, [MarshalAs(UnmanagedType.I1)] bool argCheckOnly, [MarshalAs(UnmanagedType.I1)] bool argUpdateParameters);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IParameterVariation DM_AddParameterVariation();
     }
 }

@@ -14,5 +14,7 @@ namespace RT_Workspace
         string DM_VariedValue();
         [return: MarshalAs(UnmanagedType.BStr)]
         string DM_ParameterName();
+        void DM_SetVariedValue([MarshalAs(UnmanagedType.BStr)] string argValue);
+        void DM_SetParameterName([MarshalAs(UnmanagedType.BStr)] string argValue);
     }
 }

@@ -465,6 +465,8 @@ namespace RT_Workspace
         string DM_XNetsDiscretesPrefixes();
         [return: MarshalAs(UnmanagedType.I1)]
         bool DM_ConstraintManagerFlow();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IProjectVariant DM_AddProjectVariant();
         [return: MarshalAs(UnmanagedType.I1)]
         bool DM_UpdateBOMDocument([MarshalAs(UnmanagedType.BStr)] string argBOMDocumentFullPath, [MarshalAs(UnmanagedType.BStr)] string argReportFileName, RT_BOMItemTypes.TBOMTypeSet argBOMToSynch);
         [return: MarshalAs(UnmanagedType.I1)]

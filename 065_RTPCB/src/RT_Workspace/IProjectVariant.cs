@@ -26,5 +26,12 @@ namespace RT_Workspace
         IComponentVariation DM_FindComponentVariationByDesignator([MarshalAs(UnmanagedType.BStr)] string argDesignator);
         [return: MarshalAs(UnmanagedType.Interface)]
         IComponentVariation DM_FindComponentVariationByUniqueId([MarshalAs(UnmanagedType.BStr)] string argUniqueId);
+        void DM_SetName([MarshalAs(UnmanagedType.BStr)] string argValue);
+        void DM_SetDescription([MarshalAs(UnmanagedType.BStr)] string argValue);
+        int DM_VariationCount();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IComponentVariation DM_Variations(int argIndex);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IComponentVariation DM_AddComponentVariation();
     }
 }

@@ -2,6 +2,7 @@ using System;
 using DXP;
 using Melnotro.SDK;
 using System.Runtime.InteropServices;
+using System.Text;
 
 namespace CSharpPlugin
 {
@@ -43,18 +44,21 @@ namespace CSharpPlugin
         }
 
         private void GetState_ImportMgcVariants(
-      IServerDocumentView argContext, ref string argParameters,
+      IServerDocumentView argContext, StringBuilder argParameters,
       ref bool argEnabled, ref bool argChecked,
-      ref bool argVisible, ref string argCaption,
-      ref string argImageFile)
+      ref bool argVisible, StringBuilder argCaption,
+      StringBuilder argImageFile)
         {
-            new Commands().GetState_ImportMgcVariants( argContext, ref argParameters, ref argEnabled, ref argChecked,ref argVisible, ref argCaption, ref argImageFile);
+            string parameters = argParameters.ToString(), caption = argCaption.ToString(), imageFile = argImageFile.ToString();
+            new Commands().GetState_ImportMgcVariants( argContext, ref parameters, ref argEnabled, ref argChecked,ref argVisible, ref caption, ref imageFile);
+            argCaption.Clear().Append(caption); argImageFile.Clear().Append(imageFile);
         }
 
         private void Command_ImportMgcVariants(
-      IServerDocumentView argView, ref string argParameters)
+      IServerDocumentView argView, StringBuilder argParameters)
         {
-            new Commands().Command_ImportMgcVariants(argView, ref argParameters);
+            string parameters = argParameters.ToString();
+            new Commands().Command_ImportMgcVariants(argView, ref parameters);
         }
     }
 }

@@ -9,11 +9,9 @@ namespace Host
     {
         IServerDocument IClient.GetDocumentByPath(string argDocumentPath) => throw new NotImplementedException();
         IServerDocument IClient.GetServerDocument(string argDocumentPath) => throw new NotImplementedException();
-        bool IClient.StartServer(string argServerName) => throw new NotImplementedException();
         IServerDocumentView IClient.GetCurrentView() => throw new NotImplementedException();
         object IClient.Internal_GetInternalOptions() => throw new NotImplementedException();
         IProductInfo IClient.ProductInfo() => throw new NotImplementedException();
-        IDXPWorkSpace IClient.GetDXPWorkspace() => throw new NotImplementedException();
         IGUIManager IClient.GetGUIManager() => throw new NotImplementedException();
         IDXPCyleLioortal IClient.GetDXPCyleLioortal() => throw new NotImplementedException();
         IPluginsRegistry IClient.GetPluginsRegistry() => throw new NotImplementedException();

@@ -1,11 +1,12 @@
 // Stands in for the native host program's client (RT_ClientServerInterface.IClient): the object
-// every plug-in gets in InvokePluginFactory. It has real behaviour only for what the plug-ins of
+// every plug-in gets in InvokePluginFactory, with its workspace (HostWorkspace). It has real behaviour only for what the plug-ins of
 // this tree call when they start and run their commands; HostClient.NotImplemented.cs holds the
 // rest of the interface, which answers NotImplementedException.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using RT_ClientServerInterface;
+using RT_Workspace;
 
 namespace Host
 {
@@ -24,7 +25,11 @@ namespace Host
             internalOptions = new HostInternalOptions(options);
             commandLauncher = new HostCommandLauncher(this, output);
             this.output = output;
+            Workspace = HostWorkspace.Create(output, null);
         }
+
+        /// <summary>The workspace, with the project in focus when one was given (--project).</summary>
+        public IWorkspace Workspace { get; set; }
 
         /// <summary>
         /// Registers a module the host loaded under its own name; false when the object is no server
@@ -60,6 +65,25 @@ namespace Host
         IServerModule IClient.Internal_GetServerModuleByName(String argServerName)
         {
             return ((IClient)this).GetServerModuleByName(argServerName);
+        }
+
+        IDXPWorkSpace IClient.GetDXPWorkspace() => (IDXPWorkSpace)Workspace;
+
+        /// <summary>
+        /// A server that is not loaded yet is started: the host stand-in holds one, the schematic
+        /// editor's ("SCH"), which has none of its documents; any other server it cannot start.
+        /// </summary>
+        Boolean IClient.StartServer(String argServerName)
+        {
+            if (modules.ContainsKey(argServerName))
+                return true;
+            if (!String.Equals(argServerName, "SCH", StringComparison.OrdinalIgnoreCase))
+                return false;
+            modules["SCH"] = HostObject.Of<IServerModule>(new Dictionary<String, Func<Object[], Object>>
+            {
+                ["GetModuleName"] = a => "SCH",
+            }, typeof(Rt_Schematic.ISch_ServerInterface));
+            return true;
         }
 
         IClientAPI_Interface IClient.GetClientAPI() => clientApi;

@@ -15,7 +15,7 @@ namespace Host
         public const String PluginFactoryClass = "CSharpPlugin.PluginFactory";
 
         public const String Usage =
-            "usage: Host.exe [--library <folder>] [--option <name>=<value>]... [--document <file>] <plugin.dll> [<Module>:<Command>[=<parameters>]]...";
+            "usage: Host.exe [--library <folder>] [--option <name>=<value>]... [--document <file>] [--project <file>] <plugin.dll> [<Module>:<Command>[=<parameters>]]...";
 
         /// <summary>
         /// Exit codes: 0 all went well, 1 the plug-in could not be loaded, 2 wrong arguments,
@@ -28,7 +28,7 @@ namespace Host
 
         public static Int32 Run(String[] args, TextWriter output)
         {
-            if (!TryParse(args, out var libraryFolder, out var options, out var documentFile, out var pluginFile, out var commands, out var error))
+            if (!TryParse(args, out var libraryFolder, out var options, out var documentFile, out var projectFile, out var pluginFile, out var commands, out var error))
             {
                 output.WriteLine(error);
                 output.WriteLine(Usage);
@@ -39,10 +39,12 @@ namespace Host
             try
             {
                 client.Document = documentFile == null ? null : new HostDocument(documentFile);
+                if (projectFile != null)
+                    client.Workspace = HostWorkspace.Create(output, projectFile);
             }
             catch (Exception ex)
             {
-                output.WriteLine($"Host: document {documentFile} could not be opened: {Describe(ex)}");
+                output.WriteLine($"Host: document {documentFile ?? projectFile} could not be opened: {Describe(ex)}");
                 return 2;
             }
             HostModalDialogs.CloseWhenShown(output);
@@ -125,10 +127,11 @@ namespace Host
         }
 
         private static Boolean TryParse(String[] args, out String libraryFolder, out Dictionary<String, String> options,
-            out String documentFile, out String pluginFile, out List<(String process, String parameters)> commands, out String error)
+            out String documentFile, out String projectFile, out String pluginFile, out List<(String process, String parameters)> commands, out String error)
         {
             libraryFolder = null;
             documentFile = null;
+            projectFile = null;
             options = new Dictionary<String, String>(StringComparer.OrdinalIgnoreCase);
             pluginFile = null;
             commands = new List<(String, String)>();
@@ -137,7 +140,7 @@ namespace Host
             for (var i = 0; i < args.Length; i++)
             {
                 var arg = args[i];
-                if (arg == "--library" || arg == "--option" || arg == "--document")
+                if (arg == "--library" || arg == "--option" || arg == "--document" || arg == "--project")
                 {
                     if (i + 1 >= args.Length)
                     {
@@ -150,9 +153,12 @@ namespace Host
                         libraryFolder = value;
                         continue;
                     }
-                    if (arg == "--document")
+                    if (arg == "--document" || arg == "--project")
                     {
-                        documentFile = value;
+                        if (arg == "--document")
+                            documentFile = value;
+                        else
+                            projectFile = value;
                         continue;
                     }
                     var equals = value.IndexOf('=');

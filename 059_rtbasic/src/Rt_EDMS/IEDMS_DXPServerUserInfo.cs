@@ -1,0 +1,18 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Rt_EDMS
+{
+    /// <summary>
+    /// The user signed in to the enterprise server (IEDMS_DXPServerManager.GetUserInfo; null when none is).
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IEDMS_DXPServerUserInfo
+    {
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetGUID();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetUserName();
+    }
+}

@@ -1,0 +1,112 @@
+// Stands in for the native host program's workspace (RT_Workspace.IWorkspace, the client's
+// IDXPWorkSpace) and the one project it holds in focus (--project): the project's file lists the
+// components of its compiled, flattened design, one "<designator><TAB><unique id>" a line. The
+// project keeps in memory the variants a plug-in adds (name, description, component variations with
+// their designator, unique id and kind). Output lines a plug-in adds are printed. Only the members
+// the plug-ins call are there (HostObject).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using RT_ClientServerInterface;
+using RT_Workspace;
+
+namespace Host
+{
+    public static class HostWorkspace
+    {
+        public static IWorkspace Create(TextWriter output, String projectFile)
+        {
+            IProject project = projectFile == null ? null : CreateProject(Path.GetFullPath(projectFile));
+            return HostObject.Of<IWorkspace>(new Dictionary<String, Func<Object[], Object>>
+            {
+                ["DM_FocusedProject"] = a => project,
+                ["DM_AddOutputLine"] = a =>
+                {
+                    output.WriteLine($"Host: output {a[0]}");
+                    return null;
+                },
+            }, typeof(IDXPWorkSpace));
+        }
+
+        private static IProject CreateProject(String file)
+        {
+            var components = File.ReadAllLines(file)
+                .Where(line => !String.IsNullOrWhiteSpace(line))
+                .Select(line => line.Split('\t'))
+                .Select(fields => CreateComponent(fields[0], fields[1]))
+                .ToList();
+            var flattened = HostObject.Of<IDocument>(new Dictionary<String, Func<Object[], Object>>
+            {
+                ["DM_ComponentCount"] = a => components.Count,
+                ["DM_Components"] = a => components[(Int32)a[0]],
+            });
+            var variants = new List<IProjectVariant>();
+            return HostObject.Of<IProject>(new Dictionary<String, Func<Object[], Object>>
+            {
+                ["DM_ProjectFullPath"] = a => file,
+                ["DM_Compile"] = a => true,
+                ["DM_DocumentFlattened"] = a => flattened,
+                ["DM_ProjectVariantCount"] = a => variants.Count,
+                ["DM_ProjectVariants"] = a => variants[(Int32)a[0]],
+                ["DM_AddProjectVariant"] = a =>
+                {
+                    variants.Add(CreateVariant());
+                    return variants[variants.Count - 1];
+                },
+            });
+        }
+
+        // A setter of the host's interfaces returns nothing.
+        private static Object Set<T>(out T field, T value)
+        {
+            field = value;
+            return null;
+        }
+
+        private static IComponent CreateComponent(String designator, String uniqueId)
+        {
+            return HostObject.Of<IComponent>(new Dictionary<String, Func<Object[], Object>>
+            {
+                ["DM_PhysicalDesignator"] = a => designator,
+                ["DM_UniqueId"] = a => uniqueId,
+            });
+        }
+
+        private static IProjectVariant CreateVariant()
+        {
+            String name = String.Empty, description = String.Empty;
+            var variations = new List<IComponentVariation>();
+            return HostObject.Of<IProjectVariant>(new Dictionary<String, Func<Object[], Object>>
+            {
+                ["DM_Name"] = a => name,
+                ["DM_SetName"] = a => Set(out name, (String)a[0]),
+                ["DM_Description"] = a => description,
+                ["DM_SetDescription"] = a => Set(out description, (String)a[0]),
+                ["DM_VariationCount"] = a => variations.Count,
+                ["DM_Variations"] = a => variations[(Int32)a[0]],
+                ["DM_AddComponentVariation"] = a =>
+                {
+                    variations.Add(CreateComponentVariation());
+                    return variations[variations.Count - 1];
+                },
+            });
+        }
+
+        private static IComponentVariation CreateComponentVariation()
+        {
+            String uniqueId = String.Empty, designator = String.Empty;
+            TVariationKind kind = default;
+            return HostObject.Of<IComponentVariation>(new Dictionary<String, Func<Object[], Object>>
+            {
+                ["DM_UniqueId"] = a => uniqueId,
+                ["DM_SetUniqueId"] = a => Set(out uniqueId, (String)a[0]),
+                ["DM_PhysicalDesignator"] = a => designator,
+                ["DM_SetPhysicalDesignator"] = a => Set(out designator, (String)a[0]),
+                ["DM_VariationKind"] = a => kind,
+                ["DM_SetVariationKind"] = a => Set(out kind, (TVariationKind)a[0]),
+            });
+        }
+    }
+}
