@@ -10,5 +10,9 @@ namespace RT_AnalyticsSch
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IFeatureTracker
     {
+        void DragBegin();
+        void DragEnd();
+        void DragProgressBegin();
+        void DragProgressEnd([MarshalAs(UnmanagedType.I1)] bool argProcessed);
     }
 }

@@ -10,5 +10,8 @@ namespace RT_AnalyticsSch
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface ISchematicUserActivitiesTracker
     {
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool PlaceModifyStart(int argObjectId);
+        void PlaceModifyEnd();
     }
 }

@@ -10,5 +10,10 @@ namespace RT_AnalyticsSch
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface ISelectionTracker
     {
+        void SelectBegin();
+        void SelectEnd();
+        void DeselectBegin();
+        void DeselectEnd();
+        void SetSelectionScope(TSelectionScope argScope);
     }
 }

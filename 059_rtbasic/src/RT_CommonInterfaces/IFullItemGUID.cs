@@ -16,5 +16,7 @@ namespace RT_CommonInterfaces
         string GetItemGUID();
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetItemRevisionGUID();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsComplete();
     }
 }
