@@ -29,6 +29,7 @@ public class ProxyBomCompareAdditionalOptions : IBomCompareAdditionalOptions
             case BomCompareMode.Normal: return TBomCompareMode.bmcmNormal;
             case BomCompareMode.BomCodesign: return TBomCompareMode.bmcmBomCodesign;
             case BomCompareMode.Multicad: return TBomCompareMode.bmcmMulticad;
+            case BomCompareMode.CompareByDocumentIds: return TBomCompareMode.CompareByDocumentIds;
             default: throw new NotImplementedException($"{mode}");
         }
     }
@@ -40,6 +41,7 @@ public class ProxyBomCompareAdditionalOptions : IBomCompareAdditionalOptions
             case TBomCompareMode.bmcmNormal: return BomCompareMode.Normal;
             case TBomCompareMode.bmcmBomCodesign: return BomCompareMode.BomCodesign;
             case TBomCompareMode.bmcmMulticad: return BomCompareMode.Multicad;
+            case TBomCompareMode.CompareByDocumentIds: return BomCompareMode.CompareByDocumentIds;
             default: throw new NotImplementedException($"{mode}");
         }
     }

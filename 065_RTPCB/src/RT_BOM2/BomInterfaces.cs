@@ -4,8 +4,8 @@ using RT_Workspace;
 
 namespace RT_BOM2
 {
-    // The host's BOM engine as 224 calls it. 011 (Proxy*) and 019 (BomManagerFactory) implement
-    // these interfaces with more members; add those members when those parts enter the build.
+    // The host's BOM engine as 224 calls it and 011 (Proxy*) and 019 (BomManagerFactory) implement
+    // it.
 
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
@@ -13,6 +13,32 @@ namespace RT_BOM2
     {
         [return: MarshalAs(UnmanagedType.Interface)]
         IBomManager GetManagerForProject([MarshalAs(UnmanagedType.Interface)] IProject project);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IBomManager GetManagerForProjectPcb([MarshalAs(UnmanagedType.Interface)] IProject project, [MarshalAs(UnmanagedType.Interface)] IDocument pcbDocument);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IBomManager GetManagerForDocument([MarshalAs(UnmanagedType.Interface)] IDocument document);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IBomManager GetManagerForDocumentPcb([MarshalAs(UnmanagedType.Interface)] IDocument document, [MarshalAs(UnmanagedType.Interface)] IDocument pcbDocument);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IBomManager GetManagerForCompareDocuments([MarshalAs(UnmanagedType.Interface)] IDocument targetDocument, [MarshalAs(UnmanagedType.Interface)] IDocument sourceDocument);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IBomManager GetManagerForCompareSystemBoms([MarshalAs(UnmanagedType.BStr)] string targetSystemBomFileName, [MarshalAs(UnmanagedType.BStr)] string sourceSystemBomFileName);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IBomManager GetManagerForCompareSystemBomsEx([MarshalAs(UnmanagedType.BStr)] string targetSystemBomFileName, [MarshalAs(UnmanagedType.BStr)] string sourceSystemBomFileName, [MarshalAs(UnmanagedType.Interface)] IBomCompareAdditionalOptions bomCompareAdditionalOptions);
+    }
+
+    /// <summary>
+    /// A server document that owns a BOM manager (an ActiveBOM document), and builds the manager
+    /// that compares its BOM with another's.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IBomManagerOwner
+    {
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IBomManager GetBomManager();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IBomManager GetBomManagerForCompare([MarshalAs(UnmanagedType.Interface)] IBomManager sourceBomManager);
     }
 
     [ComVisible(true)]

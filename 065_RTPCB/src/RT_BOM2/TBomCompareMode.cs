@@ -7,6 +7,8 @@ namespace RT_BOM2
     {
         bmcmNormal,
         bmcmBomCodesign,
-        bmcmMulticad
+        bmcmMulticad,
+        // The comparison by document ids (unique ids ignored) that 019 and 011's options name.
+        CompareByDocumentIds
     }
 }

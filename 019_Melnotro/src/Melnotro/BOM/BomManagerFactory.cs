@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using Melnotro.BOM.Options;
@@ -217,7 +218,7 @@ namespace Melnotro.BOM
             
             // The Codesigner column mode adds the output and comparison columns; supplier columns
             // are compared only when supplier data is requested.
-            if (compareAdditionalOptions.GetMode() == TBomCompareMode.CodesignerCompareColumnMode)
+            if (compareAdditionalOptions.GetMode() == TBomCompareMode.bmcmBomCodesign)
             {
                 
                 bomCompareManagerOptions.AllowedParameters.AddRange(ComparisonOptionsHelper.CodesignerParametersForOutput);
