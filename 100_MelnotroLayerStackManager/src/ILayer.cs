@@ -33,11 +33,11 @@ namespace Melnotro.LayerStackManager
         /// <summary>
         /// skipDisabled leaves out disabled layers; a null filter keeps every layer.
         /// </summary>
-        IEnumerable<ILayer> GetLayersAbove(bool skipDisabled, Func<ILayer, bool> filter = null);
+        IEnumerable<ILayer> GetLayersAbove(bool skipDisabled = true, Func<ILayer, bool> filter = null);
 
         ILayer GetLayerAbove(bool skipDisabled = true, Func<ILayer, bool> filter = null);
 
-        IEnumerable<ILayer> GetLayersBelow(bool skipDisabled, Func<ILayer, bool> filter = null);
+        IEnumerable<ILayer> GetLayersBelow(bool skipDisabled = true, Func<ILayer, bool> filter = null);
 
         ILayer GetLayerBelow(bool skipDisabled = true, Func<ILayer, bool> filter = null);
 

@@ -1,16 +1,10 @@
 #region Using Directives
 using Melnotro.ExtensibleLibraries;
 using Melnotro.Infrastructure.Events;
-using Melnotro.LayerStackManager.Implementation.DataModel.Object;
-using Melnotro.LayerStackManager.Implementation.Events;
-using Melnotro.LayerStackManager.Implementation.Extensions;
 using Melnotro.LayerStackManager.Services;
 using Melnotro.LayerStackManager.Implementation.Editors;
 using Melnotro.LayerStackManager.Implementation.DataModel;
-using Melnotro.ExtensibleLibraries.Services;
 using Melnotro.LayerStackManager.LayerSchema;
-using Melnotro.LayerStackManager.UI.Messages;
-using IWorkspace = Melnotro.LayerStackManager.Services.IWorkspace;
 using Melnotro.Infrastructure.Extensions;
 using System.Runtime.InteropServices;
 
@@ -220,7 +214,7 @@ namespace Melnotro.LayerStackManager.PEStackup.Editors
             bool result = base.CanEditPropertyImpl(stackup, layer, property);
             if (result)
             {
-                if (property.Id.Name == nameof(ILayer.ComponentPlacement))
+                if (property.Id.Name == nameof(ILayer2.ComponentPlacement))
                 {
                     result = false;
                 }

@@ -1,5 +1,4 @@
 using Melnotro.ExtensibleLibraries;
-using Melnotro.LayerStackManager.Implementation.DataModel.Object;
 using Melnotro.LayerStackManager.Implementation.DataModel;
 using Melnotro.LayerStackManager.Implementation.Editors;
 using Melnotro.LayerStackManager.Services;

@@ -181,7 +181,7 @@ internal class Layer : ObservableObject, ILayer, ILayerData, IEntityDefinition, 
         return layer;
     }
 
-    public IEnumerable<Layer> GetLayersAbove(bool skipDisabled, Func<ILayer, bool>? filter = null)
+    public IEnumerable<Layer> GetLayersAbove(bool skipDisabled = true, Func<ILayer, bool>? filter = null)
     {
         return this.Stackup.GetLayersAbove(this.LayerId, skipDisabled, filter);
     }
@@ -191,7 +191,7 @@ internal class Layer : ObservableObject, ILayer, ILayerData, IEntityDefinition, 
         return this.Stackup.GetLayerAbove(this.LayerId, skipDisabled, filter);
     }
 
-    public IEnumerable<Layer> GetLayersBelow(bool skipDisabled, Func<ILayer, bool>? filter = null)
+    public IEnumerable<Layer> GetLayersBelow(bool skipDisabled = true, Func<ILayer, bool>? filter = null)
     {
         return this.Stackup.GetLayersBelow(this.LayerId, skipDisabled, filter);
     }
