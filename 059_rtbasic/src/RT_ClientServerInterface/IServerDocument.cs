@@ -31,6 +31,8 @@ namespace RT_ClientServerInterface
         bool GetIsShown();
         [return: MarshalAs(UnmanagedType.I1)]
         bool DoFileSave([In, MarshalAs(UnmanagedType.BStr)] string argKind);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool DoFileLoad();
         double GetFileModifiedDate();
         void SetFileModifiedDate([In] double argValue);
         void UpdateModifiedDate();

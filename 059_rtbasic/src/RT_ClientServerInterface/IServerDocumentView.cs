@@ -19,5 +19,6 @@ namespace RT_ClientServerInterface
         void PerformAutoZoom();
         void ReceiveNotification([In, MarshalAs(UnmanagedType.Interface)] INotification argNotification);
         void UpdateStatusBar();
+        void SetFocus();
     }
 }

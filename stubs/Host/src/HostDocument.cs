@@ -2,7 +2,8 @@
 // (RT_ClientServerInterface.IServerDocument, IServerDocumentView): the file named on the host's
 // command line (--document), held in memory. Its kind follows the file's extension as the host's
 // document kinds do (.PcbDoc PCB, .SchDoc SCH); saving writes the held content to the document's
-// current file name. Members no plug-in calls answer NotImplementedException.
+// current file name, loading reads it again from there; the view has no window to focus. Members no
+// plug-in calls answer NotImplementedException.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -18,7 +19,7 @@ namespace Host
             [".SchDoc"] = "SCH",
         };
 
-        private readonly Byte[] content;
+        private Byte[] content;
         private String fileName;
         private Boolean modified;
         private Double modifiedDate;
@@ -45,6 +46,18 @@ namespace Host
         public void SetFileModifiedDate(Double argValue) => modifiedDate = argValue;
 
         public void UpdateModifiedDate() => modifiedDate = DateTime.Now.ToOADate();
+
+        public Boolean DoFileLoad()
+        {
+            content = File.ReadAllBytes(fileName);
+            modifiedDate = File.GetLastWriteTime(fileName).ToOADate();
+            modified = false;
+            return true;
+        }
+
+        public void SetFocus()
+        {
+        }
 
         /// <summary>The stand-in holds the document in one form: any kind of save writes it as read.</summary>
         public Boolean DoFileSave(String argKind)
