@@ -11,6 +11,10 @@ namespace Melnotro.Vcs.Git.Contracts
         WipShare,
         /// <summary>A remote reached without credentials.</summary>
         Anonymous,
+        DXP,
+        A365,
+        Forward,
+        auth_none = Anonymous,
 
         /// <summary>The name the credentials dialog uses for basic (user name and password) authentication over HTTPS.</summary>
         HTTPS = Basic

@@ -23,6 +23,16 @@ namespace Melnotro.Vcs.Git.Contracts
         Unaltered = 0x100,
         Updated = 0x200,
         Renamed = 0x400,
-        Merged = 0x800
+        Merged = 0x800,
+        Conflicted = Conflicting,
+        Conflict = Conflicting,
+        New = Added,
+        Deleted = Removed,
+        UnderVCS = Unaltered,
+        Committed = 0x1000,
+        Staged = 0x2000,
+        NonStaged = 0x4000,
+        Locked = 0x8000,
+        InvisibleToAppForLocking = 0x10000
     }
 }

@@ -20,7 +20,7 @@ namespace Melnotro.Vcs.Git
         {
             // Captures the client value at registration time, so DXP.GlobalVars.Client must
             // already be set when this runs.
-            container.RegisterInstanceFactoryMethodFor<DXP.IClient>(DXP.GlobalVars.Client, Lifetime.PerDependency)
+            container.RegisterInstanceFactoryMethodFor<RT_ClientServerInterface.IClient>(DXP.GlobalVars.Client, Lifetime.PerDependency)
                      .Register<IGitPreferences,
                          GitPreferences>(Lifetime.PerDependency)
                      .Register<IIconService, IconService>(Lifetime.PerDependency)

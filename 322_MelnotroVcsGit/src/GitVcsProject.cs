@@ -237,7 +237,7 @@ namespace Melnotro.Vcs.Git
                     break;
             }
 
-            EDP.Analytics.TrackServerScopeFeature(ParamValueProject, analyticsBase);
+            Melnotro.Dxp.Classes.Analytics.TrackServerScopeFeature(ParamValueProject, analyticsBase);
 
             var result = Utils.RunTaskDialog(title, instruction,
                 new List<string>
@@ -249,7 +249,7 @@ namespace Melnotro.Vcs.Git
             // including closing the dialog, counts as Cancel.
             bool useHttps = result == TaskDialogResult.eResult2;
 
-            EDP.Analytics.TrackServerScopeFeature(ParamValueProject,
+            Melnotro.Dxp.Classes.Analytics.TrackServerScopeFeature(ParamValueProject,
                 analyticsBase + "." + (useHttps
                     ? "UseHTTPS"
                     : "Cancel"));
@@ -265,6 +265,8 @@ namespace Melnotro.Vcs.Git
             var filenames = this.gitService.GetIgnoredFiles(this.GetLocalProjImpl());
             return this.vcsFileNamesFactory.CreateFromFileNames(filenames);
         }
+
+        IVcsFileNames IGitVcsProject.GetIgnoredFiles() => Internal_GetIgnoredFiles() as IVcsFileNames;
 
         [DispId(5684)]
         public string GetSubjectGUID()
@@ -294,7 +296,7 @@ namespace Melnotro.Vcs.Git
 
         #region AbstractVcsProject
 
-        protected override string AddImpl(IVcsFileNames fileNames, string comment, TVcsAddFlagSet flags)
+        protected override string AddImpl(IVcsFileNames fileNames, string comment, TVcsAddFlags flags)
         {
             var result = this.gitService.Stage(fileNames);
             return result.Message;
@@ -616,6 +618,9 @@ namespace Melnotro.Vcs.Git
             // notification loops skip null entries through "?.".
             this.callbacks[argCallbackId] = argCallback as ILastRevisionsCacheCallback;
         }
+        void ILastRevisionsCache.AddOrUpdate(ILastRevisionsInfo argRevisionInfo) => AddOrUpdate(argRevisionInfo);
+        ILastRevisionsInfo ILastRevisionsCache.Find(string argFilePath) => Internal_Find(argFilePath) as ILastRevisionsInfo;
+        void ILastRevisionsCache.SetCallback(int argCallbackId, ILastRevisionsCacheCallback argCallback) => SetCallback(argCallbackId, argCallback);
         #endregion
 
         protected override IVcsRevisionInfo GetLastRevisionImpl(string fileName, bool useRemoteHistory)
@@ -666,7 +671,7 @@ namespace Melnotro.Vcs.Git
             return result.ErrorCode;
         }
 
-        protected override IVcsRevisions GetRevisions(string fileName, IVcsBackgroundThread thread)
+        public override IVcsRevisions GetRevisions(string fileName, IVcsBackgroundThread thread)
         {
             var revisions = this.gitService.GetRevisions(fileName, this);
             return revisions;
@@ -674,7 +679,7 @@ namespace Melnotro.Vcs.Git
 
         protected override IVcsRevisionInfo GetRevisionFromRepoImpl(string fileName, string revision, bool useRemoteHistory)
         {
-            return gitService.GetRevision(fileName: fileName, revision: revision, project: this, useRemoteHistory);
+            return gitService.GetRevision(fileName: fileName, revision: revision, vcsProject: this, useRemoteHistory);
         }
 
         protected override IVcsRevisionInfo GetBaseRevisionFromRepoImpl(string fileName)
@@ -697,13 +702,13 @@ namespace Melnotro.Vcs.Git
             return sha + "_" + fileInRepo;
         }
 
-        protected override TVCSStatusSet GetStatus(string fileName, IVcsBackgroundThread thread)
+        public override TVCSStatusSet GetStatus(string fileName, IVcsBackgroundThread thread)
         {
             var s = gitService.GetStatus(fileName, this);
             return s.ToVcsStatusSet();
         }
 
-        protected override TVCSStatusSet GetLocalStatus(string fileName)
+        public override TVCSStatusSet GetLocalStatus(string fileName)
         {
             var s = gitService.GetLocalStatus(fileName);
             return s.ToVcsStatusSet();
@@ -726,7 +731,7 @@ namespace Melnotro.Vcs.Git
             return this.vcsFileNamesFactory.CreateFromFileNames(oldPaths);
         }
 
-        protected override TVCSStatusSet GetStatusWithPrefetch(string fileName, IVcsBackgroundThread thread)
+        public override TVCSStatusSet GetStatusWithPrefetch(string fileName, IVcsBackgroundThread thread)
         {
             // Each file status found during the prefetch is forwarded to the background thread
             // when one is given.
@@ -776,7 +781,7 @@ namespace Melnotro.Vcs.Git
             return (int)GitOperationResult.StatusCode.OK;
         }
 
-        protected override void InitializeAndAddFilesImpl(IVCSAddFilesSettings settings)
+        protected override void InitializeAndAddFilesImpl(TVCSAddFilesSettings settings)
         {
             
         }
@@ -826,7 +831,7 @@ namespace Melnotro.Vcs.Git
             return true;
         }
 
-        protected override TProviderType ProviderType()
+        public override TProviderType ProviderType()
         {
             return TProviderType.ptGit;
         }
@@ -975,7 +980,7 @@ namespace Melnotro.Vcs.Git
         /// with the user match only GitHub-created vaults, and all other projects match only vaults
         /// not created from GitHub.
         /// </summary>
-        protected override IVcsDesignVault DesignVault()
+        public override IVcsDesignVault DesignVault()
         {
             var designVaultAddress = string.IsNullOrEmpty(this.remoteAddress)
                 ? this.gitService.GetAddressByPath(this.GetLocalProjImpl())

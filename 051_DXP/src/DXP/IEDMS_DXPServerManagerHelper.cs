@@ -10,5 +10,7 @@ namespace DXP
         public static IEDMS_Vault GetEnterpriseVault(IEDMS_DXPServerManager manager) => manager.GetEnterpriseVault();
 
         public static IEDMS_DiscoveryServiceManager GetDiscoveryService(IEDMS_DXPServerManager manager) => manager.GetDiscoveryService();
+
+        public static IEDMS_DXPServerUserInfo GetUserInfo(IEDMS_DXPServerManager manager) => manager.GetUserInfo();
     }
 }

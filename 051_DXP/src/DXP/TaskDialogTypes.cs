@@ -19,7 +19,13 @@ namespace DXP
         trButton7,
         trButton8,
         trButton9,
-        trButton10
+        trButton10,
+        First = trButton1,
+        Second = trButton2,
+        Third = trButton3,
+        eResult2 = trButton2,
+        eResult3 = trButton3,
+        TDR_CUSTOM_BUTTON1 = trButton1
     }
 
     /// <summary>
@@ -34,7 +40,11 @@ namespace DXP
         Shield,
         Question,
         Confirmation,
-        Stop
+        Stop,
+        eWarning = Warning,
+        eInformation = Information,
+        TD_WARNING_ICON = Warning,
+        TD_ERROR_ICON = Error
     }
 
     /// <summary>

@@ -22,7 +22,7 @@ namespace DXP
         /// A task dialog with command buttons and no details text, optionally without its cancel
         /// button.
         /// </summary>
-        public static TaskDialogResult RunTaskDialog(string title, string instruction, List<string> commandButtons, TaskDialogIcon icon, bool hideCancelButton)
+        public static TaskDialogResult RunTaskDialog(string title, string instruction, List<string> commandButtons, TaskDialogIcon icon, bool hideCancelButton = false)
         {
             bool verifyValue = false;
             return RunTaskDialogEx(title, instruction, string.Empty, commandButtons, icon, ref verifyValue, hideCancelButton: hideCancelButton);

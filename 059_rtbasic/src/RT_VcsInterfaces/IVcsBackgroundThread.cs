@@ -10,5 +10,7 @@ namespace RT_VcsInterfaces
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IVcsBackgroundThread
     {
+        /// <summary>Hands the host the status found for a file while the thread runs.</summary>
+        void ReportStatus([In, MarshalAs(UnmanagedType.Interface)] IVcsProject argVcsProject, [In, MarshalAs(UnmanagedType.BStr)] string argFileName, TVCSStatusSet argStatus);
     }
 }

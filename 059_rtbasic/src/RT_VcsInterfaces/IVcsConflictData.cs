@@ -12,5 +12,8 @@ namespace RT_VcsInterfaces
     {
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetFilePath();
+        void SetOurFilePath([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        void SetTheirFilePath([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        void SetAncestorFilePath([In, MarshalAs(UnmanagedType.BStr)] string argValue);
     }
 }

@@ -23,5 +23,9 @@ namespace RT_VcsInterfaces
         [return: MarshalAs(UnmanagedType.I1)]
         bool GetActivated();
         TRepositoryType GetRepositoryType();
+        /// <summary>Empty when the repository can be used, else the message why not.</summary>
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string Status();
+        int Internal_GetRepositoryType();
     }
 }

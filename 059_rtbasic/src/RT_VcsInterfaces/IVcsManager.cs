@@ -17,5 +17,7 @@ namespace RT_VcsInterfaces
         /// </summary>
         [return: MarshalAs(UnmanagedType.Interface)]
         IVcsRevisions GetRevisions([In, MarshalAs(UnmanagedType.Interface)] IVcsProject argProject, [In, MarshalAs(UnmanagedType.BStr)] string argFileName);
+        /// <summary>Refreshes the status the host shows for the files.</summary>
+        void Refresh([In, MarshalAs(UnmanagedType.Interface)] RT_VCSFileNames.IVcsFileNames argFileNames);
     }
 }

@@ -31,5 +31,6 @@ namespace RT_VcsInterfaces
         [return: MarshalAs(UnmanagedType.Interface)]
         IVcsRevisions GetRevisions([In, MarshalAs(UnmanagedType.BStr)] string argFileName, [In, MarshalAs(UnmanagedType.Interface)] IVcsBackgroundThread argThread);
         TVCSStatusSet GetLocalStatus([In, MarshalAs(UnmanagedType.BStr)] string argFileName);
+        void SetAuxProj([In, MarshalAs(UnmanagedType.BStr)] string argValue);
     }
 }

@@ -13,5 +13,8 @@ namespace RT_VcsInterfaces
         ckOpen,
         ckImportFromExistingSource,
         ckExistingNonRemovable,
+        eCreate_FromGitHub,
+        eCreateKind_SharedWithMe,
+        CK_Open = ckOpen,
     }
 }

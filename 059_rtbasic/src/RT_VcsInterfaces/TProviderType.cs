@@ -15,5 +15,7 @@ namespace RT_VcsInterfaces
         ptSVNU,
         ptGIT,
         ptISR,
+        ptGit = ptGIT,
+        ePROVIDER_Git = ptGIT,
     }
 }

@@ -10,5 +10,11 @@ namespace RT_VcsInterfaces
 
         /// <summary>The name the Git merge dialog's comparison check uses for the internal repository.</summary>
         FtInternalRepository = TRepositoryType_Internal,
+        eREPO_Internal = TRepositoryType_Internal,
+        eREPO_Standard,
+        xvcsAzurerRepository,
+        xvcsUnknowRepository,
+        RT_Git,
+        Local,
     }
 }

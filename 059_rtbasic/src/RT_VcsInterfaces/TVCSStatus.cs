@@ -23,5 +23,6 @@ namespace RT_VcsInterfaces
         vcsRenamed,
         vcsDeleted,
         vcsOutOfDate,
+        ePROP_Unknown,
     }
 }

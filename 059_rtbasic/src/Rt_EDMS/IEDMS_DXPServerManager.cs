@@ -45,5 +45,8 @@ namespace Rt_EDMS
         IEDMS_SettingsService GetSettingsService();
         [return: MarshalAs(UnmanagedType.Interface)]
         IDMS_ConfigurationManager GetConfigManager();
+        /// <summary>Renews the current session; false when it cannot be renewed.</summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool RefreshSession();
     }
 }

@@ -13,6 +13,16 @@ namespace Rt_EDMS
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetGUID();
         [return: MarshalAs(UnmanagedType.BStr)]
+        string GetUserID();
+        [return: MarshalAs(UnmanagedType.BStr)]
         string GetUserName();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetDomain();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetFirstName();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetLastName();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetEmail();
     }
 }

@@ -427,6 +427,18 @@ public class Utils
     /// <summary>
     /// Result cached per process; a null result is not cached, so creation is retried next call.
     /// </summary>
+    /// <summary>
+    /// The project dialogs' factory of the project-dialogs plug-in (part 128) in the system folder;
+    /// throws when it cannot be made.
+    /// </summary>
+    public static RT_ProjectDialogs.IProjectDialogsFactory GetProjectDialogsFactory()
+    {
+        var asm = System.Reflection.Assembly.LoadFrom(System.IO.Path.Combine(DXP.GlobalVars.ClientAPI.SpecialFolder_MelnotroSystem(), "Melnotro.ProjectDialogs.Plugin.dll"));
+        if (Activator.CreateInstance(asm.GetType("Melnotro.ProjectDialogs.Plugin.Factory")) is not RT_ProjectDialogs.IProjectDialogsFactory result)
+            throw new Exception("Cannot get ProjectDialogsFactory");
+        return result;
+    }
+
     public static Rt_EDMS.IEDMS_DXPServerManager GetDXPServerManager() => dxpServerManager ??
                                                                            (dxpServerManager =
                                                                                 CreateInterfaceFromLibraryInMainThread<IEDMS_DXPServerManager>(

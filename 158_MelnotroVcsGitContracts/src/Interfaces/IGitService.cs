@@ -34,7 +34,7 @@ namespace Melnotro.Vcs.Git.Contracts.Interfaces
         NGitFileStatus GetLocalStatus(string filename);
         string GetLocationInRepository(string fullPath);
         GitOperationResult Stage(IVcsFileNames fileNames);
-        GitOperationResult Commit(string localDirectory, IVcsFileNames fileNames, string comment, UserIdentity userIdentity, IVcsProject vcsProject);
+        GitOperationResult Commit(string localDirectory, IVcsFileNames fileNames, string comment, UserIdentity userIdentity, IVcsProject vcsProject = null);
         /// <summary>
         /// Same as Commit but with an explicit commit time and author.
         /// </summary>
@@ -43,7 +43,7 @@ namespace Melnotro.Vcs.Git.Contracts.Interfaces
         /// Reverted names are written into revertedFileNames when one is passed.
         /// </summary>
         GitOperationResult Revert(IVcsFileNames fileNames, IVcsFileNames revertedFileNames = null);
-        GitOperationResult Remove(IVcsFileNames fileNames, bool removeFromWorkingDirectory);
+        GitOperationResult Remove(IVcsFileNames fileNames, bool localOnly);
         void GetFileList(string localFolderFullPath, IVcsFileNames fileNames);
         /// <summary>
         /// Returns false on failure; subscribers to FetchEvent get the outcome as well.
@@ -58,7 +58,7 @@ namespace Melnotro.Vcs.Git.Contracts.Interfaces
         IVcsRevisions GetLastRevisions(IVcsFileNames filenames, IVcsProject vcsProject, bool useRemote);
         IVcsRevisionInfo GetRevision(string fileName, string revision, IVcsProject vcsProject, bool useRemoteHistory);
         IVcsRevisionInfo GetBaseRevision(string fileName, IVcsProject vcsProject);
-        GitOperationResult Pull(string path, UserIdentity userIdentity, IVcsProject vcsProject);
+        GitOperationResult Pull(string path, UserIdentity userIdentity, IVcsProject vcsProject = null);
         /// <summary>
         /// forceOverwriteLocalChanges lets the checkout discard uncommitted edits.
         /// </summary>

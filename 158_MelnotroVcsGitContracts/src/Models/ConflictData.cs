@@ -93,7 +93,9 @@ namespace Melnotro.Vcs.Git.Contracts.Models
         None,
         Added,
         Deleted,
-        Modified
+        Modified,
+        Invalid,
+        Unknown
     }
 
     public enum ConflictResolution
@@ -101,7 +103,11 @@ namespace Melnotro.Vcs.Git.Contracts.Models
         None,
         Theirs,
         Ours,
-        CurrentFile
+        CurrentFile,
+        KeepTheirs = Theirs,
+        KeepOurs = Ours,
+        SaveBoth,
+        Skip
     }
 
     public class ConflictFile

@@ -14,6 +14,20 @@ namespace Melnotro.Vcs.Git.Contracts.Models
             ErrorCode = errorCode;
             Message = message;
         }
+
+        public GitOperationResult(StatusCode statusCode, string message = null)
+            : this((int)statusCode, message)
+        {
+        }
+
+        /// <summary>
+        /// The host's SCC codes the provider answers with directly.
+        /// </summary>
+        public enum StatusCode
+        {
+            OK = 0,
+            Not_Supported = -14
+        }
         /// <summary>
         /// Shared success value with code 0 and a null message.
         /// </summary>

@@ -7,7 +7,7 @@ namespace Melnotro.Vcs.Git.UI
     /// Runs work on the UI thread: directly when already on it (or when there is no application),
     /// otherwise through the application's dispatcher, waiting for the result.
     /// </summary>
-    internal static class MainThreadHelper
+    public static class MainThreadHelper
     {
         public static T Invoke<T>(Func<T> action)
         {

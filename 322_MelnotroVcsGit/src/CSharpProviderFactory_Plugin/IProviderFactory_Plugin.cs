@@ -1,4 +1,4 @@
-using DXP;
+using RT_ClientServerInterface;
 
 namespace CSharpProviderFactory_Plugin;
 

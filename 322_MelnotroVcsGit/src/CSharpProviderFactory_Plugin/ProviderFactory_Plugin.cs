@@ -16,7 +16,7 @@ namespace CSharpProviderFactory_Plugin
         /// Entry point called by the host; it wires the container and configures LibGit2Sharp
         /// before any provider exists, so every later Git call sees these settings.
         /// </summary>
-        public object InvokeProviderFactory(DXP.IClient client)
+        public object InvokeProviderFactory(RT_ClientServerInterface.IClient client)
         {
             // Stored first because the container registration below reads GlobalVars.Client;
             // setting it later would register a null client.
@@ -37,7 +37,8 @@ namespace CSharpProviderFactory_Plugin
             {
                 // Only set when the host reports long path support; otherwise the LibGit2Sharp
                 // default stays in place.
-                LibGit2Sharp.GlobalSettings.SetEnableLongPaths(longPathsEnabled);
+                using (var configuration = LibGit2Sharp.Configuration.BuildFrom(null))
+                    configuration.Set("core.longpaths", longPathsEnabled, LibGit2Sharp.ConfigurationLevel.Global);
             }
 
             Logger.Debug($"LongPathsEnabled : {longPathsEnabled}");
@@ -49,8 +50,10 @@ namespace CSharpProviderFactory_Plugin
 
         private static void FixNativeLibraryPath()
         {
-            // Set the native library path explicitly to ensure LibGit2Sharp can find it
-            if (string.IsNullOrEmpty(LibGit2Sharp.GlobalSettings.NativeLibraryPath))
+            // Set the native library path explicitly to ensure LibGit2Sharp can find it. The library
+            // takes a path only on .NET Framework and .NET Core; under Mono it finds its native
+            // library through its LibGit2Sharp.dll.config.
+            if (Type.GetType("Mono.Runtime") == null && string.IsNullOrEmpty(LibGit2Sharp.GlobalSettings.NativeLibraryPath))
             {
                 var assemblyLocation = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
                 if (!string.IsNullOrEmpty(assemblyLocation))

@@ -193,7 +193,7 @@ public static class Extenstions
     public static string ToDebugString(this TVCSStatusSet statusSet)
     {
         // An empty set joins to an empty string, reported as "none".
-        var result = string.Join(", ", statusSet);
+        var result = string.Join(", ", statusSet.GetValues());
 
         if (string.IsNullOrEmpty(result))
             return "none";

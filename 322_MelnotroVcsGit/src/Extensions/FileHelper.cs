@@ -88,7 +88,7 @@ internal static class FileHelper
     /// Copies the content of directory to another directory (Recursively includes all subdirectories and content)
     /// </summary>
     /// <remarks>The code is copies from <see href="https://learn.microsoft.com/en-us/dotnet/standard/io/how-to-copy-directories"/></remarks>
-    public static void CopyDirectory(string sourceDir, string destDir, bool recursive)
+    public static void CopyDirectory(string sourceDir, string destDir, bool recursive = true)
     {
         // Check if the source directory exists
         if (!Directory.Exists(sourceDir))

@@ -27,7 +27,7 @@ namespace Melnotro.Vcs.Git.Implementation
         /// Property names are matched case-insensitively against this, so renaming WorkingCopyPath
         /// changes the name the host must pass.
         /// </summary>
-        private const string PropertyNameWorkingCopyPath = nameof(WorkingCopyPath);
+        private const string PropertyNameWorkingCopyPath = nameof(VaultSettings.WorkingCopyPath);
 
         private readonly IUIFactory uiFactory;
         private readonly IGitService gitService;
@@ -157,7 +157,7 @@ namespace Melnotro.Vcs.Git.Implementation
             project.Fetch();
             // Files whose local status contains ePROP_Unknown are left out of the import; the
             // ignore file is then always appended even if it does not exist on disk.
-            var files = items.Where(f => !vcsProject.GetLocalStatus(f).Contains(TVCSStatus.ePROP_Unknown)).ToList();
+            var files = items.Where(f => !vcsProject.GetLocalStatus(f).ContainsValue(TVCSStatus.ePROP_Unknown)).ToList();
 
             files.Add(AddIgnoreFile(localPath));
             var result = gitService.ImportFiles(remotePath, localPath, files);

@@ -88,7 +88,7 @@ namespace Melnotro.Vcs.Git.Implementation
         /// The BSTR copy is freed in finally even if the conversion throws, though the returned
         /// string stays in managed memory.
         /// </summary>
-        public static string SecureStringToString(SecureString value)
+        public static string SecureStringToString(this SecureString value)
         {
             var ptr = Marshal.SecureStringToBSTR(value);
 

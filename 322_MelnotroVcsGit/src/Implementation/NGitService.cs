@@ -10,7 +10,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using DXP;
-using ILastRevisionsCache = DXP.ILastRevisionsCache;
+using ILastRevisionsCache = RT_VcsInterfaces.ILastRevisionsCache;
 using Melnotro.Vcs.Common.Classes;
 using System.IO;
 
@@ -468,7 +468,7 @@ namespace Melnotro.Vcs.Git.Implementation
             if (result.IsSuccess)
             {
                 IVcsManager vcsManager = null;
-                if (VcsUtils.GetVcsManager(ref vcsManager))
+                if (EDP.RtVcsUtils.GetVCSManager(ref vcsManager))
                 {
                     vcsManager.Refresh(vcsFileNamesFactory.CreateFromFileNames(new[] { oldName, newName }));
                 }

@@ -7,8 +7,6 @@ namespace Host
 {
     public partial class HostClientApi
     {
-        global::RT_AnalyticsMonitorInterface.IAnalyticsMonitor IClientAPI_Interface.GetAnalyticsMonitor() => throw new NotImplementedException();
-        string IClientAPI_Interface.SpecialKey_SoftwareMelnotroAppDXP() => throw new NotImplementedException();
         string IClientAPI_Interface.SpecialFolder_MelnotroApplicationData() => throw new NotImplementedException();
         string IClientAPI_Interface.GetPrevSettings_SpecialKey_SoftwareMelnotroAppDXP(int argPreviousVersionIndex) => throw new NotImplementedException();
         string IClientAPI_Interface.GetPrevSettings_SpecialFolder_MelnotroApplicationData(int argPreviousVersionIndex) => throw new NotImplementedException();

@@ -1,5 +1,5 @@
 // Stands in for the native host program's client API (RT_ClientServerInterface.IClientAPI_Interface):
-// the special folders the plug-ins ask for, the dialog manager, and no log manager. The library folder is the one given on the host's
+// the special folders the plug-ins ask for, the dialog manager, the user's registry key of the program, and no log manager or analytics monitor. The library folder is the one given on the host's
 // command line (--library); the system folder is the folder of the host and of Melnotro.DotNetSupport.
 using System;
 using System.IO;
@@ -21,6 +21,12 @@ namespace Host
         public String SpecialFolder_MelnotroLibrary() => libraryFolder;
 
         public String SpecialFolder_MelnotroSystem() => AppDomain.CurrentDomain.BaseDirectory;
+
+        /// <summary>The program's key below HKEY_CURRENT_USER, under which plug-ins keep their settings.</summary>
+        public String SpecialKey_SoftwareMelnotroAppDXP() => @"Software\Melnotro\Host";
+
+        /// <summary>The host stand-in tracks no usage: no analytics monitor.</summary>
+        public global::RT_AnalyticsMonitorInterface.IAnalyticsMonitor GetAnalyticsMonitor() => null;
 
         /// <summary>The host stand-in keeps no log: no log manager.</summary>
         public RT_LoggerInterfaces.ILogManager GetLogManager() => null;

@@ -128,36 +128,36 @@ namespace Melnotro.Vcs.Git.Implementation.LibGit2
             if (gitStatus.HasFlag(NGitFileStatus.Ignored) || gitStatus.HasFlag(NGitFileStatus.InvisibleToAppForLocking))
                 return vcseStatusSet;
 
-            vcseStatusSet.Add(TVCSStatus.vcsNone);
+            vcseStatusSet.Set(TVCSStatus.vcsNone);
             if (gitStatus.HasFlag(NGitFileStatus.Added))
-                vcseStatusSet.Add(TVCSStatus.vcsAdded);
+                vcseStatusSet.Set(TVCSStatus.vcsAdded);
             if (gitStatus.HasFlag(NGitFileStatus.Missing))
-                vcseStatusSet.Add(TVCSStatus.vcsMissing);
+                vcseStatusSet.Set(TVCSStatus.vcsMissing);
             if (gitStatus.HasFlag(NGitFileStatus.Conflicted))
-                vcseStatusSet.Add(TVCSStatus.vcsConflict);
+                vcseStatusSet.Set(TVCSStatus.vcsConflict);
             // A modified file is reported as both checked in and checked out.
             if (gitStatus.HasFlag(NGitFileStatus.Modified))
             {
-                vcseStatusSet.Add(TVCSStatus.vcsCheckedIn);
-                vcseStatusSet.Add(TVCSStatus.vcsCheckedOut);
+                vcseStatusSet.Set(TVCSStatus.vcsCheckedIn);
+                vcseStatusSet.Set(TVCSStatus.vcsCheckedOut);
             }
             if (gitStatus.HasFlag(NGitFileStatus.Staged))
-                vcseStatusSet.Add(TVCSStatus.vcsCheckedIn);
+                vcseStatusSet.Set(TVCSStatus.vcsCheckedIn);
             if (gitStatus.HasFlag(NGitFileStatus.OutOfDate))
-                vcseStatusSet.Add(TVCSStatus.vcsLocked);
+                vcseStatusSet.Set(TVCSStatus.vcsLocked);
             if (gitStatus.HasFlag(NGitFileStatus.Locked))
-                vcseStatusSet.Add(TVCSStatus.vcsLockedByOther);
+                vcseStatusSet.Set(TVCSStatus.vcsLockedByOther);
             if (gitStatus.HasFlag(NGitFileStatus.Untracked))
             {
                 // Untracked combined with staged maps to added; untracked and only non-staged maps
                 // to renamed.
                 if (gitStatus.HasFlag(NGitFileStatus.Staged))
-                    vcseStatusSet.Add(TVCSStatus.vcsAdded);
+                    vcseStatusSet.Set(TVCSStatus.vcsAdded);
                 else if (gitStatus.HasFlag(NGitFileStatus.NonStaged))
-                    vcseStatusSet.Add(TVCSStatus.vcsRenamed);
+                    vcseStatusSet.Set(TVCSStatus.vcsRenamed);
             }
             if (gitStatus.HasFlag(NGitFileStatus.Deleted))
-                vcseStatusSet.Add(TVCSStatus.vcsDeleted);
+                vcseStatusSet.Set(TVCSStatus.vcsDeleted);
             return vcseStatusSet;
         }
 

@@ -145,9 +145,10 @@ internal class GitServiceHelpers
             return;
 
         var remoteUri = new Uri(remoteAddress);
-        var result = Proxy.GetProxyInfo(remoteUri, out var proxyUri, out var username, out var password);
+        var proxyInfo = Melnotro.Sdk.DxpAppServer.ClientUtils.GetProxyInfo(remoteUri);
+        var (proxyUri, username, password) = (proxyInfo.Address, proxyInfo.User, proxyInfo.Password);
 
-        if (result == ProxyCheckResult.DirectConnection || proxyUri == null)
+        if (proxyInfo.Mode == Melnotro.Sdk.DxpAppServer.WebProxyMode.NoProxy || proxyUri == null)
             return;
 
         // A proxy the user has already configured, or an ignore variable they have set, always
@@ -276,7 +277,7 @@ internal class GitServiceHelpers
         // analytics event and the message.
         if (string.IsNullOrEmpty(protocol) && remoteAddress.StartsWith("git@", StringComparison.OrdinalIgnoreCase))
             protocol = "SSH";
-        Analytics.TrackFeature($"Project.VCS.Git.Push.Fail.{protocol}NotSupported");
+        Melnotro.Dxp.Classes.Analytics.TrackFeature($"Project.VCS.Git.Push.Fail.{protocol}NotSupported");
 
         var taskDialogLinks = new List<string>();
         string gitIntegrationUrl = string.Empty;

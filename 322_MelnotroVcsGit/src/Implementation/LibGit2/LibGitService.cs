@@ -214,7 +214,7 @@ namespace Melnotro.Vcs.Git.Implementation.LibGit2
             if (valid)
                 return true;
 
-            if (Hosts.IsA365Host(host))
+            if (Melnotro.Dxp.Classes.Hosts.IsA365Host(host))
                 return false;
 
             return true;
@@ -315,7 +315,7 @@ namespace Melnotro.Vcs.Git.Implementation.LibGit2
                                                                  catch (Exception e)
                                                                  {
                                                                      Logger.Error($"Push error: {e.Message}");
-                                                                     EDP.Analytics.TrackFeatureException("Project", "VCS.Git.Push.Fail", e);
+                                                                     Melnotro.Dxp.Classes.Analytics.TrackFeatureException("Project", "VCS.Git.Push.Fail", e);
                                                                      if (GitUtils.IsPushRejectedError(e))
                                                                      {
                                                                          if (!string.IsNullOrEmpty(revisionToRevertToIfPushRejected))
@@ -362,7 +362,7 @@ namespace Melnotro.Vcs.Git.Implementation.LibGit2
                     catch (Exception e)
                     {
                         Logger.Error($"Clone error: {e.Message}");
-                        EDP.Analytics.TrackFeatureException("Project", "VCS.Git.Checkout.Fail", e);
+                        Melnotro.Dxp.Classes.Analytics.TrackFeatureException("Project", "VCS.Git.Checkout.Fail", e);
                         throw;
                     }
                 }, null, credentialsProvider, false, null);
@@ -484,7 +484,6 @@ namespace Melnotro.Vcs.Git.Implementation.LibGit2
                 var cloneOptions = new CloneOptions()
                 {
                     OnCheckoutProgress = progressMonitor.OnCheckoutProgress,
-                    DefaultBranchName = DefaultBranchNameMaster,
                     FetchOptions =
                     {
                         CredentialsProvider = credentials,
@@ -515,10 +514,7 @@ namespace Melnotro.Vcs.Git.Implementation.LibGit2
                 ZipFile.ExtractToDirectory(repositoryFile, sourcePath);
 
                 progressMonitor.StartCloneProcess();
-                var cloneOptions = new CloneOptions()
-                {
-                    DefaultBranchName = DefaultBranchNameMaster
-                };
+                var cloneOptions = new CloneOptions();
                 Repository.Clone(sourcePath, targetPath, cloneOptions);
                 using var repository = new Repository(targetPath);
                 repository.Network.Remotes.Update("origin", r => r.Url = repositoryAddress);
@@ -1068,7 +1064,7 @@ namespace Melnotro.Vcs.Git.Implementation.LibGit2
                                                               catch (Exception e)
                                                               {
                                                                   Logger.Error($"GetStatusWithPrefetch error: {e.Message}");
-                                                                  EDP.Analytics.TrackFeatureException("Project", "VCS.Git.GetStatus.Fail", e);
+                                                                  Melnotro.Dxp.Classes.Analytics.TrackFeatureException("Project", "VCS.Git.GetStatus.Fail", e);
                                                                   throw;
                                                               }
                                                               finally
@@ -1119,7 +1115,7 @@ namespace Melnotro.Vcs.Git.Implementation.LibGit2
             }
             catch (Exception e)
             {
-                EDP.Analytics.TrackFeatureException("Project", "VCS.Git.GetStatus.Fail", e);
+                Melnotro.Dxp.Classes.Analytics.TrackFeatureException("Project", "VCS.Git.GetStatus.Fail", e);
                 throw;
             }
         }
@@ -1571,7 +1567,7 @@ namespace Melnotro.Vcs.Git.Implementation.LibGit2
                                                                               }
                                                                               catch (Exception e)
                                                                               {
-                                                                                  EDP.Analytics.TrackFeatureException("Project", "VCS.Git.Commit.Fail", e);
+                                                                                  Melnotro.Dxp.Classes.Analytics.TrackFeatureException("Project", "VCS.Git.Commit.Fail", e);
                                                                                   throw;
                                                                               }
                                                                           }, false);
@@ -1637,7 +1633,7 @@ namespace Melnotro.Vcs.Git.Implementation.LibGit2
             try
             {
                 AuthOptions authOptions = CreateAuthOptions(vcsProject, AccessRight.Read, null, true);
-                var repo = Repository.ListRemoteReferences(repositoryAddress, credentialsProvider.GetCredentialsProvider(vcsProject, authOptions), CertificateCheck);
+                var repo = Repository.ListRemoteReferences(repositoryAddress, credentialsProvider.GetCredentialsProvider(vcsProject, authOptions), new ProxyOptions { CertificateCheck = CertificateCheck });
                 return GitOperationResult.Success;
             }
             catch(Exception ex)
@@ -1655,7 +1651,7 @@ namespace Melnotro.Vcs.Git.Implementation.LibGit2
             {
                 CheckServerConnection(vcsProject);
                 AuthOptions authOptions = CreateAuthOptions(vcsProject, AccessRight.Read, null, true);
-                var repo = Repository.ListRemoteReferences(repositoryAddress, credentialsProvider.GetCredentialsProvider(vcsProject, authOptions), CertificateCheck);
+                var repo = Repository.ListRemoteReferences(repositoryAddress, credentialsProvider.GetCredentialsProvider(vcsProject, authOptions), new ProxyOptions { CertificateCheck = CertificateCheck });
                 return GitOperationResult.Success;
             }, null, credentialsProvider, silentMode, vcsProject);
         }
@@ -1690,7 +1686,7 @@ namespace Melnotro.Vcs.Git.Implementation.LibGit2
 
             return serviceHelpers.SafeExecuteOnRepository(list.First(), repository =>
                 {
-                    Commands.Remove(repository, list, removeFromWorkingDirectory);
+                    Commands.Remove(repository, list, removeFromWorkingDirectory, null);
                     return GitOperationResult.Success;
                 });
         }
@@ -2200,7 +2196,7 @@ namespace Melnotro.Vcs.Git.Implementation.LibGit2
                                                                      catch (Exception e)
                                                                      {
                                                                          Logger.Error($"Pull error: {e.Message}");
-                                                                         EDP.Analytics.TrackFeatureException("Project", "VCS.Git.Pull.Fail", e);
+                                                                         Melnotro.Dxp.Classes.Analytics.TrackFeatureException("Project", "VCS.Git.Pull.Fail", e);
                                                                          resetFunc();
                                                                          if (conflictingFiles.Any())
                                                                          {
@@ -2879,7 +2875,9 @@ namespace Melnotro.Vcs.Git.Implementation.LibGit2
 
         private void InitRepository(string location)
         {
-            Repository.Init(location, false, DefaultBranchNameMaster);
+            Repository.Init(location, false);
+            using (var repository = new Repository(location))
+                repository.Refs.UpdateTarget("HEAD", "refs/heads/" + DefaultBranchNameMaster);
         }
 
         private string GetGitServiceSessionID()

@@ -40,5 +40,5 @@ internal static class Logger
     /// <summary>
     /// False when no log manager exists, so callers can skip building costly debug strings.
     /// </summary>
-    public static bool IsDebugEnabled => logManager != null && (int)logManager.GetLogLevel() >= (int)LogLevel.Debug;
+    public static bool IsDebugEnabled => logManager != null && (int)logManager.GetLogLevel() >= (int)TLogLevel.TLOG_DEBUG;
 }

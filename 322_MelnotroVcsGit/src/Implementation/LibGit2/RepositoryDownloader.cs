@@ -4,7 +4,7 @@ using CredentialManagement;
 
 namespace Melnotro.Vcs.Git.Implementation.LibGit2;
 
-[Obsolete("WebRequest, HttpWebRequest, ServicePoint, and WebClient are obsolete. Use HttpClient instead.", DiagnosticId = "SYSLIB0014", UrlFormat = "Obsoletions.SharedUrlFormat")]
+[Obsolete("WebRequest, HttpWebRequest, ServicePoint, and WebClient are obsolete. Use HttpClient instead.")]
 public class RepositoryDownloader : WebClient
 {
     private const int DownloadTimeoutMinutes = 120;

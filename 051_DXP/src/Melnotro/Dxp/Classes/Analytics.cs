@@ -54,6 +54,27 @@ namespace Melnotro.Dxp.Classes
             }
         }
 
+        /// <summary>
+        /// Tracks a feature named in full ("Scope.Feature..."): the text before the first dot is its scope.
+        /// </summary>
+        public static void TrackFeature(string argFullFeature)
+        {
+            IAnalyticsMonitor monitor;
+            if (GetAnalyticsMonitor(out monitor) && monitor.GetEnabled())
+            {
+                var dot = argFullFeature.IndexOf('.');
+                monitor.TrackFeature(dot < 0 ? string.Empty : argFullFeature.Substring(0, dot), argFullFeature.Substring(dot + 1));
+            }
+        }
+
+        /// <summary>
+        /// Tracks a failed feature under the server scope, with the exception's type appended to its name.
+        /// </summary>
+        public static void TrackFeatureException(string argScope, string argFeature, System.Exception exception)
+        {
+            TrackServerScopeFeature(argScope, argFeature + "." + exception?.GetType().Name);
+        }
+
         public static void TrackServerScopeFeature(string argScope, string argFeature, int value)
         {
             IAnalyticsMonitor monitor;

@@ -101,7 +101,7 @@ internal class GeneralCredentials : CredentialsBase
         }
 
         var fileUri = new Uri(url);
-        if (Hosts.IsA365Host(fileUri.Host))
+        if (Melnotro.Dxp.Classes.Hosts.IsA365Host(fileUri.Host))
         {
             return true;
         }

@@ -1,0 +1,13 @@
+using RT_ClientServerInterface;
+using RT_VcsInterfaces;
+
+namespace DXP
+{
+    /// <summary>
+    /// Calls on a version-controlled project given as an argument.
+    /// </summary>
+    public static class IVcsProjectHelper
+    {
+        public static IDXPProject GetProject(IVcsProject vcsProject) => vcsProject?.GetProject();
+    }
+}
