@@ -25,7 +25,7 @@ namespace Melnotro.Vcs.SVN.Unicode
 	{
 		private readonly ISVNVcsFileNamesFactory fileNamesFactory;
 		private readonly string svnVersion;
-		private readonly DXP.ILogger logger;
+		private readonly RT_LoggerInterfaces.ILogger logger;
 
 		public SharpSVNProxy(ISVNVcsFileNamesFactory fileNamesFactory, string svnVersion)
 		{
@@ -794,9 +794,9 @@ namespace Melnotro.Vcs.SVN.Unicode
 					// repository URL is reported as versioned, missing and out of date.
 					if (!File.Exists(fileName) && GetUri(fileName, out _))
 					{
-						result.Add(TVCSStatus.VCSStatus_Versioned);
-						result.Add(TVCSStatus.VCSStatus_Missing);
-						result.Add(TVCSStatus.VCSStatus_Out_of_date);
+						result.Set(TVCSStatus.VCSStatus_Versioned);
+						result.Set(TVCSStatus.VCSStatus_Missing);
+						result.Set(TVCSStatus.VCSStatus_Out_of_date);
 					}
 
 					return result;
@@ -1464,58 +1464,58 @@ namespace Melnotro.Vcs.SVN.Unicode
 				case SvnStatus.NotVersioned:
 					return result;
 				case SvnStatus.Normal:
-					result.Add(TVCSStatus.VCSStatus_Versioned);
+					result.Set(TVCSStatus.VCSStatus_Versioned);
 					break;
 				case SvnStatus.Added:
-					result.Add(TVCSStatus.VCSStatus_Versioned);
-					result.Add(TVCSStatus.VCSStatus_Added);
+					result.Set(TVCSStatus.VCSStatus_Versioned);
+					result.Set(TVCSStatus.VCSStatus_Added);
 					break;
 				case SvnStatus.Missing:
-					result.Add(TVCSStatus.VCSStatus_Versioned);
-					result.Add(TVCSStatus.VCSStatus_Missing);
-					result.Add(TVCSStatus.VCSStatus_Out_of_date);
+					result.Set(TVCSStatus.VCSStatus_Versioned);
+					result.Set(TVCSStatus.VCSStatus_Missing);
+					result.Set(TVCSStatus.VCSStatus_Out_of_date);
 					break;
 				case SvnStatus.Deleted:
-					result.Add(TVCSStatus.VCSStatus_Versioned);
-					result.Add(TVCSStatus.VCSStatus_Deleted);
+					result.Set(TVCSStatus.VCSStatus_Versioned);
+					result.Set(TVCSStatus.VCSStatus_Deleted);
 					break;
 				case SvnStatus.Modified:
-					result.Add(TVCSStatus.VCSStatus_Versioned);
-					result.Add(TVCSStatus.VCSStatus_Modified);
+					result.Set(TVCSStatus.VCSStatus_Versioned);
+					result.Set(TVCSStatus.VCSStatus_Modified);
 					break;
 			}
 
 			// Remote changes mark only files as out of date, not folders.
 			if (status.NodeKind == SvnNodeKind.File && status.IsRemoteUpdated)
 			{
-				result.Add(TVCSStatus.VCSStatus_Versioned);
-				result.Add(TVCSStatus.VCSStatus_Out_of_date);
+				result.Set(TVCSStatus.VCSStatus_Versioned);
+				result.Set(TVCSStatus.VCSStatus_Out_of_date);
 			}
 
 			if (status.RemoteLock != null)
 			{
-				result.Add(TVCSStatus.VCSStatus_Locked);
+				result.Set(TVCSStatus.VCSStatus_Locked);
 			}
 
 			// The item counts as checked out only when this working copy holds the same lock token
 			// as the server.
 			if (status.LocalLock != null && status.LocalLock.Token != null && status.RemoteLock != null && status.LocalLock.Token == status.RemoteLock.Token)
 			{
-				result.Add(TVCSStatus.VCSStatus_CheckedOut);
+				result.Set(TVCSStatus.VCSStatus_CheckedOut);
 			}
 
 			if (status.Wedged)
 			{
-				result.Add(TVCSStatus.VCSStatus_Conflict);
+				result.Set(TVCSStatus.VCSStatus_Conflict);
 			}
 
 			// Deleted items are exempt, since they are expected to be gone from disk. Any other
 			// item missing from disk that still maps to a URL is flagged as missing.
 			if (status.LocalContentStatus != SvnStatus.Deleted && !File.Exists(status.FullPath) && !Directory.Exists(status.FullPath) && GetUri(status.FullPath, out _))
 			{
-				result.Add(TVCSStatus.VCSStatus_Versioned);
-				result.Add(TVCSStatus.VCSStatus_Missing);
-				result.Add(TVCSStatus.VCSStatus_Out_of_date);
+				result.Set(TVCSStatus.VCSStatus_Versioned);
+				result.Set(TVCSStatus.VCSStatus_Missing);
+				result.Set(TVCSStatus.VCSStatus_Out_of_date);
 			}
 
 			return result;

@@ -24,5 +24,14 @@ namespace RT_VcsInterfaces
         vcsDeleted,
         vcsOutOfDate,
         ePROP_Unknown,
+        VCSStatus_Versioned = vcsCheckedIn,
+        VCSStatus_Added = vcsAdded,
+        VCSStatus_Modified = vcsModified,
+        VCSStatus_Missing = vcsMissing,
+        VCSStatus_Conflict = vcsConflict,
+        VCSStatus_CheckedOut = vcsCheckedOut,
+        VCSStatus_Locked = vcsLocked,
+        VCSStatus_Deleted = vcsDeleted,
+        VCSStatus_Out_of_date = vcsOutOfDate,
     }
 }
