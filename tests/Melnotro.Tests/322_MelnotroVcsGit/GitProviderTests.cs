@@ -83,6 +83,21 @@ namespace Melnotro.Tests.VcsGit
             Assert.Equal("first", File.ReadAllText(board));
         }
 
+        [Fact]
+        public void AFileOutsideAnyRepositoryIsReportedNotReverted()
+        {
+            string file = Path.Combine(folder, "Loose.SchDoc");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(file, "loose");
+            var project = (IGitVcsProject)CreateProvider().CreateProject();
+            project.SetLocalProj(folder);
+            var names = new VcsFileNames();
+            names.Add(file);
+
+            Assert.Equal("The repository was not found.: " + file, project.Revert(names));
+            Assert.Equal("loose", File.ReadAllText(file));
+        }
+
         private static IVcsProvider CreateProvider()
         {
             DXP.GlobalVars.Client = new Host.HostClient(TextWriter.Null, null, new Dictionary<string, string>());
