@@ -1,16 +1,19 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Melnotro.Data.Dimensional;
 using Melnotro.LayerStackManager;
 using Melnotro.LayerStackManager.Component;
+using Melnotro.LayerStackManager.DataModel.Documents;
+using Melnotro.Tests.GalroZo;
 using Xunit;
 
 namespace Melnotro.Tests.LayerStackManagerImplementation
 {
     /// <summary>
     /// The layer stack manager's document files: a stack written through the component's serializer
-    /// (the newest format its engines offer) and read back.
+    /// (the newest format its engines offer) and read back; a document's layer table exported to CSV.
     /// </summary>
     public class LayerStackDocumentTests
     {
@@ -44,6 +47,49 @@ namespace Melnotro.Tests.LayerStackManagerImplementation
                 Assert.Equal(names, readStack.Layers.Select(l => l.Name));
                 Assert.Equal(stack.Layers.Select(l => l.TypeId), readStack.Layers.Select(l => l.TypeId));
                 Assert.Equal(new LengthValue(10, LengthUnit.Mil), readStack.Layers[1].Properties["Thickness"]);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        private static ILayer Layer(string name, double mil, Dictionary<string, object> properties) => HostObject.Of<ILayer>(new Dictionary<string, Func<object[], object>>
+        {
+            ["get_Name"] = a => name,
+            ["get_Thickness"] = a => new LengthValue(mil, LengthUnit.Mil),
+            ["get_Properties"] = a => (IReadOnlyDictionary<string, object>)properties,
+        });
+
+        [Fact]
+        public void The_default_stack_exports_to_csv_a_line_a_layer()
+        {
+            var stackId = Guid.NewGuid();
+            var layers = new[]
+            {
+                Layer("Top", 1.4, new Dictionary<string, object>()),
+                Layer("Core, FR-4", 10, new Dictionary<string, object> { ["DielectricConstant"] = new DimensionlessValue(4.2) }),
+                Layer("Bottom", 1.4, new Dictionary<string, object>()),
+            };
+            var stack = HostObject.Of<ILayerStack>(new Dictionary<string, Func<object[], object>> { ["get_Id"] = a => stackId });
+            var stackup = HostObject.Of<IStackup>(new Dictionary<string, Func<object[], object>>
+            {
+                ["get_DefaultStack"] = a => stack,
+                ["GetLayersOfStack"] = a => (Guid)a[0] == stackId ? layers : new ILayer[0],
+            });
+            var document = HostObject.Of<IStackupDocument>(new Dictionary<string, Func<object[], object>> { ["get_Stackup"] = a => stackup });
+            var path = Path.Combine(Path.GetTempPath(), "lsm-" + Guid.NewGuid().ToString("N") + ".csv");
+            try
+            {
+                new LayerStackManagerComponent(null, null, null).ExportDocument(document, path, DocumentExportFormat.Csv);
+
+                var lines = File.ReadAllLines(path);
+                Assert.Equal("#,Name,Type,Material,Thickness,Dk,Df,Weight", lines[0]);
+                Assert.Equal(4, lines.Length);
+                Assert.StartsWith("1,Top,", lines[1]);
+                Assert.EndsWith(",,1.4mil,,,", lines[1]);
+                Assert.StartsWith("2,\"Core, FR-4\",", lines[2]);
+                Assert.EndsWith(",,10mil,4.2,,", lines[2]);
             }
             finally
             {
