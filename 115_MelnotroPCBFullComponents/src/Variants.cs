@@ -144,7 +144,7 @@ namespace Melnotro.PCB.FullComponents
                     return _component.GetState_ComponentKind();
                 // An absent or unparseable kind reads as Standard, the same value SetComponentKind
                 // leaves unstored.
-                return RT_WorkspaceHelpers.TComponentKindHelper.ParseFromStringDef(_parameters.GetValueByNameDef(TSystemParameterHelper.ToString(TSystemParameter.SysParamComponentKind), string.Empty), RT_Workspace.TComponentKind.eComponentKind_Standard);
+                return Melnotro.Edp.Interfaces.RT_WorkspaceHelpers.TComponentKindHelper.ParseFromStringDef(_parameters.GetValueByNameDef(TSystemParameterHelper.ToString(TSystemParameter.SysParamComponentKind), string.Empty), RT_Workspace.TComponentKind.eComponentKind_Standard);
             }
 
             public string GetDescription()
@@ -407,7 +407,7 @@ namespace Melnotro.PCB.FullComponents
                 if (this.UseNativeFields())
                     _component.SetState_ComponentKind(value);
                 else
-                    this.InternalSetOrRemoveParameter(TSystemParameterHelper.ToString(TSystemParameter.SysParamComponentKind), RT_WorkspaceHelpers.TComponentKindHelper.ToString(value), RT_WorkspaceHelpers.TComponentKindHelper.ToString(RT_Workspace.TComponentKind.eComponentKind_Standard));
+                    this.InternalSetOrRemoveParameter(TSystemParameterHelper.ToString(TSystemParameter.SysParamComponentKind), Melnotro.Edp.Interfaces.RT_WorkspaceHelpers.TComponentKindHelper.ToString(value), Melnotro.Edp.Interfaces.RT_WorkspaceHelpers.TComponentKindHelper.ToString(RT_Workspace.TComponentKind.eComponentKind_Standard));
             }
 
             public void SetDescription(string value)

@@ -44,5 +44,7 @@ namespace PCBInterfaces
 
         [return: MarshalAs(UnmanagedType.Interface)]
         IPCB_ParameterList GetFootprintParameters();
+
+        void SwitchToVariantByID([MarshalAs(UnmanagedType.BStr)] string argId);
     }
 }

@@ -9,5 +9,8 @@ namespace RT_PCB
         string GetName();
 
         string GetValue();
+
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IPCB_ParameterAttributes GetAttributes();
     }
 }

@@ -7,7 +7,10 @@ namespace RT_PCB
     {
         paUser,
         paSystem,
-        paFootprint
+        paFootprint,
+        Parameter_Appurtenance_User = paUser,
+        Parameter_Appurtenance_System = paSystem,
+        Parameter_Appurtenance_Footprint = paFootprint
     }
     public static class TParameterAppurtenanceConsts
     {

@@ -889,7 +889,9 @@ namespace RT_Workspace
 		eVariation_NotFitted = 1,
 		eVariation_Alternate = 2,
 		// The BOM-only replacement that the BOM repository (022) tells apart.
-		eTVK_BOM_Replacement = 3
+		eTVK_BOM_Replacement = 3,
+		eVariationKind_None = eVariation_None,
+		eVariationKind_AlternateComponent = eVariation_Alternate
 	}
 	public static class TVariationKindConsts
 	{

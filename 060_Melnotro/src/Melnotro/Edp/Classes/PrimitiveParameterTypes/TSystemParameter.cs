@@ -14,6 +14,15 @@ namespace Melnotro.Edp.Classes.PrimitiveParameterTypes
         spComponentItemGUID,
         spComponentRevisionGUID,
         spComponentKind,
-        spComponentSnippetUniqueID
+        spComponentSnippetUniqueID,
+        SysParamIsComponentPlaced = spComponentPlacement,
+        SysParamSourceLibraryFileName = spComponentLibrary,
+        SysParamLibraryItemID = spComponentLibraryItemID,
+        SysParamComment = spComponentComment,
+        SysParamComponentDescription = spComponentDescription,
+        SysParamVaultGUID = spComponentVaultGUID,
+        SysParamItemGUID = spComponentItemGUID,
+        SysParamRevisionGUID = spComponentRevisionGUID,
+        SysParamComponentKind = spComponentKind
     }
 }
