@@ -377,7 +377,7 @@ public static class MathHelper
            && (Math.Abs(rect.MaxY - double.MinValue) <= double.Epsilon);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static void Add(this TCMP_Rect rect, TCMP_Point p)
+    public static void Add(this ref TCMP_Rect rect, TCMP_Point p)
     {
         if (p.X < rect.MinX)
             rect.MinX = p.X;
@@ -393,7 +393,7 @@ public static class MathHelper
     /// Merges by bounds only. An empty rectangle passed as r leaves rect unchanged.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static void Add(this TCMP_Rect rect, TCMP_Rect r)
+    public static void Add(this ref TCMP_Rect rect, TCMP_Rect r)
     {
         if (r.MinX < rect.MinX)
             rect.MinX = r.MinX;

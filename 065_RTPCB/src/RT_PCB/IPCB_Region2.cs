@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 namespace RT_PCB
 {
     /// <summary>
-    /// The host's region, second version: its location.
+    /// The host's region, second version: its location and the hole contours added to it.
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
@@ -13,5 +13,7 @@ namespace RT_PCB
         int GetState_X();
 
         int GetState_Y();
+
+        void AddHoleContour(IPCB_Contour argContour);
     }
 }

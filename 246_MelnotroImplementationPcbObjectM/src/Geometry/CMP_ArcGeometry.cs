@@ -51,8 +51,8 @@ namespace Melnotro.Implementation.PcbObjectModel.Geometry
         {
             TCMP_Rect result = MathHelper.GetEmptyRect();
 
-            MathHelper.Add(result, StartPoint);
-            MathHelper.Add(result, EndPoint);
+            MathHelper.Add(ref result, StartPoint);
+            MathHelper.Add(ref result, EndPoint);
 
             double startAngle = GetStartAngle();
             double endAngle = GetEndAngle();
@@ -62,7 +62,7 @@ namespace Melnotro.Implementation.PcbObjectModel.Geometry
             {
                 if (MathHelper.IsAngleInsideRange(startAngle, endAngle, IsClockwise, angle))
                 {
-                    MathHelper.Add(result, MathHelper.GetArcPointRad(CenterPoint, angle, radius));
+                    MathHelper.Add(ref result, MathHelper.GetArcPointRad(CenterPoint, angle, radius));
                 }
             }
 

@@ -45,7 +45,7 @@ namespace Melnotro.Implementation.PcbObjectModel.Geometry
 
             for (int i = 0; i < Points.GetCount(); i++)
             {
-                MathHelper.Add(result, Points.Get(i));
+                MathHelper.Add(ref result, Points.Get(i));
             }
 
             return MathHelper.Expand(result, LineWidth * 0.5);

@@ -47,7 +47,7 @@ namespace Melnotro.Implementation.PcbObjectModel.Geometry
             {
                 // Each segment's box already covers its own ends; this contour's line width is
                 // then added once around the union.
-                MathHelper.Add(result, Segments.Get(i).GetBoundingRect());
+                MathHelper.Add(ref result, Segments.Get(i).GetBoundingRect());
             }
 
             return MathHelper.Expand(result, LineWidth * 0.5);

@@ -72,7 +72,7 @@ namespace Melnotro.Implementation.PcbObjectModel.Geometry
 
             foreach (ICMP_CurvedContourGeometry contour in Contours)
             {
-                MathHelper.Add(result, contour.GetBoundingRect());
+                MathHelper.Add(ref result, contour.GetBoundingRect());
             }
 
             return result;

@@ -71,7 +71,7 @@ namespace Melnotro.Implementation.PcbObjectModel.Geometry
 
             foreach (ICMP_ContourGeometry contour in Contours)
             {
-                MathHelper.Add(result, contour.GetBoundingRect());
+                MathHelper.Add(ref result, contour.GetBoundingRect());
             }
 
             return result;

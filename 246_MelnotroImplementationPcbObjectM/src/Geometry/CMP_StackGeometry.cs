@@ -89,12 +89,12 @@ namespace Melnotro.Implementation.PcbObjectModel.Geometry
             {
                 // The rectangle is passed to Add without its result being used, so Add must update
                 // it in place.
-                MathHelper.Add(rect, Hole.GetBoundingRect());
+                MathHelper.Add(ref rect, Hole.GetBoundingRect());
             }
 
             if (Shape is not null)
             {
-                MathHelper.Add(rect, Shape.GetBoundingRect());
+                MathHelper.Add(ref rect, Shape.GetBoundingRect());
             }
 
             // Per-layer shapes are included alongside the default and the hole, so the rectangle
@@ -103,7 +103,7 @@ namespace Melnotro.Implementation.PcbObjectModel.Geometry
             {
                 if (geometry is not null)
                 {
-                    MathHelper.Add(rect, geometry.GetBoundingRect());
+                    MathHelper.Add(ref rect, geometry.GetBoundingRect());
                 }
             }
 

@@ -22,7 +22,7 @@ namespace Melnotro.Implementation.PcbObjectModel.Layers
         /// </summary>
         public override bool IsOfKind(TCMP_LayerKind argKind)
         {
-            if (argKind == TCMP_LayerKind.eAirLayer)
+            if (argKind == TCMP_LayerKind.Air)
                 return true;
 
             return base.IsOfKind(argKind);
@@ -30,7 +30,7 @@ namespace Melnotro.Implementation.PcbObjectModel.Layers
 
         public override TCMP_LayerKind LayerKind
         {
-            get { return TCMP_LayerKind.eAirLayer; }
+            get { return TCMP_LayerKind.Air; }
         }
 
         protected override CMP_Object CreateNewObject()

@@ -20,7 +20,7 @@ namespace Melnotro.Implementation.PcbObjectModel.Layers
 
         public override bool IsOfKind(TCMP_LayerKind argKind)
         {
-            if (argKind == TCMP_LayerKind.eConductiveLayer)
+            if (argKind == TCMP_LayerKind.Conductive)
                 return true;
 
             return base.IsOfKind(argKind);
@@ -28,7 +28,7 @@ namespace Melnotro.Implementation.PcbObjectModel.Layers
 
         public override TCMP_LayerKind LayerKind
         {
-            get { return TCMP_LayerKind.eConductiveLayer; }
+            get { return TCMP_LayerKind.Conductive; }
         }
 
         public bool GetIsPlane()

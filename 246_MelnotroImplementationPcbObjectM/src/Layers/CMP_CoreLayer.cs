@@ -19,7 +19,7 @@ namespace Melnotro.Implementation.PcbObjectModel.Layers
 
         public override bool IsOfKind(TCMP_LayerKind argKind)
         {
-            if (argKind == TCMP_LayerKind.eCoreLayer)
+            if (argKind == TCMP_LayerKind.Core)
                 return true;
 
             return base.IsOfKind(argKind);
@@ -27,7 +27,7 @@ namespace Melnotro.Implementation.PcbObjectModel.Layers
 
         public override TCMP_LayerKind LayerKind
         {
-            get { return TCMP_LayerKind.eCoreLayer; }
+            get { return TCMP_LayerKind.Core; }
         }
 
         protected override CMP_Object CreateNewObject()

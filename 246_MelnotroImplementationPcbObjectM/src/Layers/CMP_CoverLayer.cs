@@ -18,7 +18,7 @@ namespace Melnotro.Implementation.PcbObjectModel.Layers
 
         public override bool IsOfKind(TCMP_LayerKind argKind)
         {
-            if (argKind == TCMP_LayerKind.eCoverLayer)
+            if (argKind == TCMP_LayerKind.Cover)
                 return true;
 
             return base.IsOfKind(argKind);
@@ -26,7 +26,7 @@ namespace Melnotro.Implementation.PcbObjectModel.Layers
 
         public override TCMP_LayerKind LayerKind
         {
-            get { return TCMP_LayerKind.eCoverLayer; }
+            get { return TCMP_LayerKind.Cover; }
         }
 
         protected override CMP_Object CreateNewObject()

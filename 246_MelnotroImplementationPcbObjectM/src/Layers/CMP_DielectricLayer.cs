@@ -21,7 +21,7 @@ namespace Melnotro.Implementation.PcbObjectModel.Layers
 
         public override bool IsOfKind(TCMP_LayerKind argKind)
         {
-            if (argKind == TCMP_LayerKind.eDielectricLayer)
+            if (argKind == TCMP_LayerKind.Dielectric)
                 return true;
 
             return base.IsOfKind(argKind);
@@ -29,7 +29,7 @@ namespace Melnotro.Implementation.PcbObjectModel.Layers
 
         public override TCMP_LayerKind LayerKind
         {
-            get { return TCMP_LayerKind.eDielectricLayer; }
+            get { return TCMP_LayerKind.Dielectric; }
         }
 
         public double GetDielectricConstant()

@@ -19,7 +19,7 @@ namespace Melnotro.Implementation.PcbObjectModel.Layers
 
         public virtual TCMP_LayerKind LayerKind
         {
-            get { return TCMP_LayerKind.eInvalid; }
+            get { return TCMP_LayerKind.Unknown; }
         }
 
         public string Name { get; set; }

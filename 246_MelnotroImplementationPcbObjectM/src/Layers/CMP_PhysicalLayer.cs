@@ -62,7 +62,7 @@ namespace Melnotro.Implementation.PcbObjectModel.Layers
 
         public override bool IsOfKind(TCMP_LayerKind argKind)
         {
-            if (argKind == TCMP_LayerKind.ePhysicalLayer)
+            if (argKind == TCMP_LayerKind.Physical)
                 return true;
 
             return base.IsOfKind(argKind);
@@ -70,7 +70,7 @@ namespace Melnotro.Implementation.PcbObjectModel.Layers
 
         public override TCMP_LayerKind LayerKind
         {
-            get { return TCMP_LayerKind.ePhysicalLayer; }
+            get { return TCMP_LayerKind.Physical; }
         }
 
         public void SetLayerOrientation(TCMP_LayerOrientation argValue)

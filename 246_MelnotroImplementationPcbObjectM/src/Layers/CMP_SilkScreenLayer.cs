@@ -18,7 +18,7 @@ namespace Melnotro.Implementation.PcbObjectModel.Layers
 
         public override bool IsOfKind(TCMP_LayerKind argKind)
         {
-            if (argKind == TCMP_LayerKind.eSilkscreen)
+            if (argKind == TCMP_LayerKind.SilkScreen)
                 return true;
 
             return base.IsOfKind(argKind);
@@ -26,7 +26,7 @@ namespace Melnotro.Implementation.PcbObjectModel.Layers
 
         public override TCMP_LayerKind LayerKind
         {
-            get { return TCMP_LayerKind.eSilkscreen; }
+            get { return TCMP_LayerKind.SilkScreen; }
         }
 
         protected override CMP_Object CreateNewObject()

@@ -19,7 +19,7 @@ namespace Melnotro.Implementation.PcbObjectModel.Layers
 
         public override bool IsOfKind(TCMP_LayerKind argKind)
         {
-            if (argKind == TCMP_LayerKind.eSolderMask)
+            if (argKind == TCMP_LayerKind.SolderMask)
                 return true;
 
             return base.IsOfKind(argKind);
@@ -27,7 +27,7 @@ namespace Melnotro.Implementation.PcbObjectModel.Layers
 
         public override TCMP_LayerKind LayerKind
         {
-            get { return TCMP_LayerKind.eSolderMask; }
+            get { return TCMP_LayerKind.SolderMask; }
         }
 
         protected override CMP_Object CreateNewObject()
