@@ -26,5 +26,7 @@ namespace Rt_Comments.Interfaces
         ICommentThreadList GetPlacedRequirementThreads(string argManagedProjectGUID, string argRequirementItemId);
         bool PreviewPlaceComment();
         void ShowCommentThread(string argManagedProjectGUID, string argThreadId);
+        ICommentThreadList GetDocumentCommentThreads(string managedProjectGuid, string documentUniqueId);
+        void SetActivePopupPosition(int x, int y);
     }
 }
