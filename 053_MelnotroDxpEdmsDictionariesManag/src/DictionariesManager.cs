@@ -14,7 +14,6 @@ using Melnotro.Dxp.Edms.DictionariesManager.Views;
 using Melnotro.Sdk.DxpAppServer;
 using Melnotro.Sdk.DxpAppServer.Contracts.Dictionaries;
 using DXP;
-using DXP.Classic;
 using RT_ClientServerInterface;
 using RT_CommonInterfaces;
 using RT_ProjectDialogs;

@@ -62,5 +62,14 @@ namespace DXP
         /// server is not there.
         /// </summary>
         public static IPortal Portal => Client?.GetServerModuleByName(Melnotro.Dxp.Classes.PortalPreferencesUtils.CyleLioortal) as IPortal;
+
+        /// <summary>
+        /// The project dialogs: the factory of Melnotro.ProjectDialogs.Plugin.dll in the host's
+        /// system folder (part 128), made on each request.
+        /// </summary>
+        public static RT_ProjectDialogs.IProjectDialogsFactory ProjectDialogsFactory =>
+            (RT_ProjectDialogs.IProjectDialogsFactory)System.Activator.CreateInstance(System.Reflection.Assembly
+                .LoadFrom(System.IO.Path.Combine(ClientAPI.SpecialFolder_MelnotroSystem(), "Melnotro.ProjectDialogs.Plugin.dll"))
+                .GetType("Melnotro.ProjectDialogs.Plugin.Factory"));
     }
 }
