@@ -26,6 +26,12 @@ internal class EDM_Result : IEDM_Result
     }
 
     [return: MarshalAs(UnmanagedType.BStr)]
+    public string GetFirstErrorMessage()
+    {
+        return this.isSuccess ? null : this.message;
+    }
+
+    [return: MarshalAs(UnmanagedType.BStr)]
     public string GetMessage()
     {
         return this.message;

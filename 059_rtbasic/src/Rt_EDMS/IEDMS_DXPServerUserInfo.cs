@@ -24,5 +24,7 @@ namespace Rt_EDMS
         string GetLastName();
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetEmail();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetOrganizationGUID();
     }
 }

@@ -183,8 +183,13 @@ namespace ComponentSyncServer
                     break;
 
                 default:
-                    SoapFault(response, $"Unknown operation {name} at {path}");
-                    return;
+                    result = HandleSharing(path.ToLowerInvariant() + "#" + name, name, Arg, out var fault);
+                    if (result == null)
+                    {
+                        SoapFault(response, fault);
+                        return;
+                    }
+                    break;
             }
 
             var reply = new XElement(SoapNs + "Envelope", new XAttribute(XNamespace.Xmlns + "soap", SoapNs.NamespaceName),

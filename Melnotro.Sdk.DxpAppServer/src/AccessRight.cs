@@ -1,0 +1,15 @@
+using System;
+
+namespace Melnotro.Sdk.DxpAppServer
+{
+    /// <summary>
+    /// The rights a share grants, sent as their integer value.
+    /// </summary>
+    [Flags]
+    public enum AccessRight
+    {
+        None = 0,
+        Read = 1,
+        Write = 2
+    }
+}
