@@ -30,4 +30,7 @@ public class WpfDocumentView : DXP.ServerPanelView, IServerDocumentView
     public virtual void UpdateStatusBar()
     {
     }
+
+    /// <summary>The window handle of the view's panel form.</summary>
+    public int GetHandle() => (int)Frm.Handle;
 }

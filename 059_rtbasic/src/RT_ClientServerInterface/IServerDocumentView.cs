@@ -20,5 +20,6 @@ namespace RT_ClientServerInterface
         void ReceiveNotification([In, MarshalAs(UnmanagedType.Interface)] INotification argNotification);
         void UpdateStatusBar();
         void SetFocus();
+        int GetHandle();
     }
 }

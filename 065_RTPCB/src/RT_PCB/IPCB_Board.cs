@@ -228,5 +228,8 @@ namespace RT_PCB
 
         [return: MarshalAs(UnmanagedType.Interface)]
         IPCB_SignalLayerSet GetState_CurrentSignalLayerSet();
+        int PrimPrimDistance([MarshalAs(UnmanagedType.Interface)] IPCB_Primitive argPrimitive1, [MarshalAs(UnmanagedType.Interface)] IPCB_Primitive argPrimitive2);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IPCB_Rule FindDominantRuleForObjectPair([MarshalAs(UnmanagedType.Interface)] IPCB_Primitive argPrimitive1, [MarshalAs(UnmanagedType.Interface)] IPCB_Primitive argPrimitive2, TRuleKind argRuleKind);
     }
 }

@@ -33,12 +33,13 @@ namespace RT_PCB
         eSpareViaObject,
         eBoardObject,
         eBoardOutlineObject,
-        eNetClassObject
+        eNetClassObject,
+        eCopperCoinObject
     }
 
     public static class TObjectIdConsts
     {
         public const TObjectId First = TObjectId.eNoObject;
-        public const TObjectId Last = TObjectId.eNetClassObject;
+        public const TObjectId Last = TObjectId.eCopperCoinObject;
     }
 }

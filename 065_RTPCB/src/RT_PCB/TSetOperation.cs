@@ -9,6 +9,8 @@ namespace RT_PCB
         eSetOperation_Intersection,
         eSetOperation_ExculsiveOr,
         eSetOperation_Union,
+        eSetDifference = eSetOperation_Difference,
+        eSetIntersection = eSetOperation_Intersection,
     }
 
     /// <summary>

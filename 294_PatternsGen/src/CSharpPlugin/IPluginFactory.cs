@@ -4,5 +4,5 @@ namespace CSharpPlugin;
 /// </summary>
 public interface IPluginFactory
 {
-    object InvokePluginFactory(DXP.IClient obj);
+    object InvokePluginFactory(RT_ClientServerInterface.IClient obj);
 }

@@ -9,13 +9,13 @@ namespace CSharpPlugin
         /// <summary>
         /// Entry point the host calls to create the server module under the name "PatternsGen".
         /// </summary>
-        public object InvokePluginFactory(DXP.IClient a) => new PatternsGenServerModule(a, "PatternsGen");
+        public object InvokePluginFactory(RT_ClientServerInterface.IClient a) => new PatternsGenServerModule(a, "PatternsGen");
     }
 
     [ClassInterface(ClassInterfaceType.AutoDispatch)]
     public class PatternsGenServerModule : DXP.ServerModule
     {
-        public PatternsGenServerModule(DXP.IClient argClient, string argModuleName) : base(argClient, argModuleName) { }
+        public PatternsGenServerModule(RT_ClientServerInterface.IClient argClient, string argModuleName) : base(argClient, argModuleName) { }
 
         protected override void InitializeCommands()
         {
@@ -27,11 +27,11 @@ namespace CSharpPlugin
         /// <summary>
         /// This module opens no document kinds.
         /// </summary>
-        protected override DXP.IServerDocument NewDocumentInstance(string kind, string fileName) => null;
+        protected override RT_ClientServerInterface.IServerDocument NewDocumentInstance(string kind, string fileName) => null;
 
-        void CommandGeneratePatterns(DXP.IServerDocumentView argView, ref string argParameters)
+        void CommandGeneratePatterns(RT_ClientServerInterface.IServerDocumentView argView, System.Text.StringBuilder argParameters)
         {
-            new Commands().CommandGeneratePatterns(argView, argParameters);
+            new Commands().CommandGeneratePatterns(argView, argParameters.ToString());
         }
     }
 }

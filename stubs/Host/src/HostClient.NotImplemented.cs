@@ -9,7 +9,6 @@ namespace Host
     {
         IServerDocument IClient.GetDocumentByPath(string argDocumentPath) => throw new NotImplementedException();
         IServerDocument IClient.GetServerDocument(string argDocumentPath) => throw new NotImplementedException();
-        IServerDocumentView IClient.GetCurrentView() => throw new NotImplementedException();
         object IClient.Internal_GetInternalOptions() => throw new NotImplementedException();
         IProductInfo IClient.ProductInfo() => throw new NotImplementedException();
         IGUIManager IClient.GetGUIManager() => throw new NotImplementedException();

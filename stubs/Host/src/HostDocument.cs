@@ -84,5 +84,6 @@ namespace Host
         void IServerDocumentView.PerformAutoZoom() => throw new NotImplementedException();
         void IServerDocumentView.ReceiveNotification(INotification argNotification) => throw new NotImplementedException();
         void IServerDocumentView.UpdateStatusBar() => throw new NotImplementedException();
+        Int32 IServerDocumentView.GetHandle() => throw new NotImplementedException();
     }
 }

@@ -29,7 +29,7 @@ internal class AllPrimitiveProvider : BasePrimitiveProvider
 
         try
         {
-            iter.AddFilter_ObjectSet(PatternPrimsObjSet);
+            PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(iter, PatternPrimsObjSet);
             iter.AddFilter_IPCB_LayerSet(layers);
 
             for (var prim = iter.FirstPCBObject();

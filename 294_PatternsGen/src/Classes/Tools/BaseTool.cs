@@ -170,7 +170,7 @@ namespace PatternsGen.Classes.Tools
                 if (!PCB.IPCB_GeometricPolygonHelper.GetState_IsHole(regionPoly, i))
                 {
                     var newPoly = PCB.IPCB_ServerInterfaceHelper.PCBGeometricPolygonFactory(GlobalVars.PCBServer);
-                    newPoly.Internal_AddContour(PCB.IPCB_GeometricPolygonHelper.GetState_Contour(regionPoly, i));
+                    newPoly.AddContour(PCB.IPCB_GeometricPolygonHelper.GetState_Contour(regionPoly, i));
                     PCB.IPCB_ContourUtilitiesHelper.ClipSetSet(contourUtilities, TSetOperation.eSetIntersection, newPoly, regionPoly, newPoly);
 
                     count++;
@@ -198,7 +198,7 @@ namespace PatternsGen.Classes.Tools
                 var bounding = pattern.BoundingRectangle();
                 PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(iterator, BasePrimitiveProvider.PatternPrimsObjSet);
                 iterator.AddFilter_IPCB_LayerSet(Data.PrintedElectronics.GetElectricalLayers());
-                iterator.AddFilter_Area(bounding.X1, bounding.Y1, bounding.X2, bounding.Y2);
+                iterator.AddFilter_Area(bounding.x1, bounding.y1, bounding.x2, bounding.y2);
                 var prim = PCB.IPCB_AbstractIteratorHelper.FirstPCBObject(iterator);
                 while (prim != null)
                 {

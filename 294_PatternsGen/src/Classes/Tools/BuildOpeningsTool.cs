@@ -64,7 +64,7 @@ namespace PatternsGen.Classes.Tools
             // Only multilayer pads and vias are considered, since they are the ones passing
             // through the dielectric.
             iterator.AddFilter_IPCB_LayerSet(PCB.IPCB_LayerSetUtilsHelper.Factory(GlobalVars.PCBServer.LayerSet(), new V7_Layer(TV6_Layer.eMultiLayer)));
-            iterator.AddFilter_Area(bounding.X1, bounding.Y1, bounding.X2, bounding.Y2);
+            iterator.AddFilter_Area(bounding.x1, bounding.y1, bounding.x2, bounding.y2);
 
             var prim = PCB.IPCB_AbstractIteratorHelper.FirstPCBObject(iterator);
             while (prim != null)

@@ -215,7 +215,7 @@ internal class BuildTool : BaseTool
         IPCB_Contour hole
     )
     {
-        var poly = PCB.IPCB_ServerInterfaceHelper.PCBGeometricPolygonFactory(GlobalVars.PCBServer);
+        var poly = PCB.IPCB_ServerInterfaceHelper.PCBGeometricPolygonFactory(PCB.GlobalVars.PCBServer);
 
         poly.AddContour(contour);
         // The smaller contour becomes the hole, so the result is a ring rather than two
@@ -258,7 +258,7 @@ internal class BuildTool : BaseTool
         var firstContour = intersectPoly.GetState_Contour(0);
         var secondContour = intersectPoly.GetState_Contour(1);
 
-        var CU = PCB.IPCB_ServerInterfaceHelper.PCBContourUtilities(GlobalVars.PCBServer);
+        var CU = PCB.IPCB_ServerInterfaceHelper.PCBContourUtilities(PCB.GlobalVars.PCBServer);
 
         // Works only if the gap is a circle that is not touching (smaller circle inside bigger one).
         if (CU.ContourArea(firstContour) < CU.ContourArea(secondContour))
@@ -333,10 +333,10 @@ internal class BuildTool : BaseTool
                 // Bounds grow by the largest clearance so a neighbour that matters only through
                 // clearance still enters the search area. Example: maxClearance 10 turns
                 // (100,100)-(200,200) into (90,90)-(210,210).
-                boundsExpRect.X1 -= maxClearance;
-                boundsExpRect.Y1 -= maxClearance;
-                boundsExpRect.X2 += maxClearance;
-                boundsExpRect.Y2 += maxClearance;
+                boundsExpRect.x1 -= maxClearance;
+                boundsExpRect.y1 -= maxClearance;
+                boundsExpRect.x2 += maxClearance;
+                boundsExpRect.y2 += maxClearance;
 
                 // Search for crossovers.
 
@@ -344,12 +344,12 @@ internal class BuildTool : BaseTool
 
                 try
                 {
-                    iter.AddFilter_ObjectSet(CopperPrimsObjSet);
+                    PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(iter, CopperPrimsObjSet);
                     iter.AddFilter_IPCB_LayerSet(Data.LayerProvider.Layers());
-                    iter.AddFilter_Area(boundsExpRect.X1,
-                        boundsExpRect.Y1,
-                        boundsExpRect.X2,
-                        boundsExpRect.Y2
+                    iter.AddFilter_Area(boundsExpRect.x1,
+                        boundsExpRect.y1,
+                        boundsExpRect.x2,
+                        boundsExpRect.y2
                     );
 
                     IPCB_Primitive firstPrim = null;
@@ -463,7 +463,7 @@ internal class BuildTool : BaseTool
 
                             // Note that the check is quite rough even in primitives are inside the
                             // same polygon they may behave as overlapped ones.
-                            if (secondary.GetState_V7Layer() == firstPrim.GetState_V7Layer()
+                            if ((RT_PCB.TV7_LayerWrapper)secondary.GetState_V7Layer() == firstPrim.GetState_V7Layer()
                                 || !PrimitiveTouch(secondary,
                                     firstPrim
                                 )
@@ -613,7 +613,7 @@ internal class BuildTool : BaseTool
 
         try
         {
-            iter.AddFilter_ObjectSet(CopperPrimsObjSet);
+            PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(iter, CopperPrimsObjSet);
             iter.AddFilter_IPCB_LayerSet(dielectricLayers);
             iter.AddFilter_Area(polybox.X1,
                 polybox.Y1,
@@ -676,8 +676,8 @@ internal class BuildTool : BaseTool
                 if (dielectricLayer.ID == 0)
                 {
                     var lowerDielectric = Data.PrintedElectronics.GetLowerDielectricBetweenTwoLayers(
-                        new(crossover.Key.Item1.GetState_Layer()),
-                        new(crossover.Key.Item2.GetState_Layer())
+                        V7_Layer.V6ToV7(crossover.Key.Item1.GetState_Layer()),
+                        V7_Layer.V6ToV7(crossover.Key.Item2.GetState_Layer())
                     );
 
                     if (lowerDielectric != null
@@ -687,8 +687,8 @@ internal class BuildTool : BaseTool
                         dielectricLayer = new(lowerDielectric.V7_LayerID());
                     }
                 }
-                else if (!Data.PrintedElectronics.GetDielectricBetweenTwoLayers(new(crossover.Key.Item1.GetState_Layer()),
-                        new(crossover.Key.Item2.GetState_Layer())
+                else if (!Data.PrintedElectronics.GetDielectricBetweenTwoLayers(V7_Layer.V6ToV7(crossover.Key.Item1.GetState_Layer()),
+                        V7_Layer.V6ToV7(crossover.Key.Item2.GetState_Layer())
                     )
                     .Contains(dielectricLayer)
                 )
@@ -742,7 +742,7 @@ internal class BuildTool : BaseTool
                             )
                         {
                             var contour = PCB.IPCB_ServerInterfaceHelper.PCBGeometricPolygonFactory(
-                                GlobalVars.PCBServer
+                                PCB.GlobalVars.PCBServer
                             );
 
                             contour.AddContour(crossover.Value.GetState_Contour(margin));
@@ -833,7 +833,8 @@ internal class BuildTool : BaseTool
 
                     // Release fake errors-object
 
-                    GlobalVars.PCBServer.DestroyPCBObject(ref errObj);
+                    IPCB_Primitive errPrimitive = errObj;
+                    PCB.GlobalVars.PCBServer.DestroyPCBObject(ref errPrimitive);
 
                     return true;
                 }

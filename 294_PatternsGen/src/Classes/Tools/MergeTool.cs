@@ -8,7 +8,7 @@ namespace PatternsGen.Classes.Tools;
 /// </summary>
 internal class MergeTool : BaseTool
 {
-    private readonly IPCB_ContourUtilities contourUtils = GlobalVars.PCBServer.PCBContourUtilities();
+    private readonly IPCB_ContourUtilities contourUtils = PCB.GlobalVars.PCBServer.PCBContourUtilities();
 
     private readonly List<MergeToolHelper> helperList = [];
 
@@ -185,22 +185,22 @@ internal class MergeTool : BaseTool
 
                     if (Data.Properties.MergeGap != 0)
                     {
-                        boundsExpRect.X1 -= Data.Properties.MergeGap;
-                        boundsExpRect.Y1 -= Data.Properties.MergeGap;
-                        boundsExpRect.X2 += Data.Properties.MergeGap;
-                        boundsExpRect.Y2 += Data.Properties.MergeGap;
+                        boundsExpRect.x1 -= Data.Properties.MergeGap;
+                        boundsExpRect.y1 -= Data.Properties.MergeGap;
+                        boundsExpRect.x2 += Data.Properties.MergeGap;
+                        boundsExpRect.y2 += Data.Properties.MergeGap;
                     }
 
                     // Get potential neighbours.
 
                     var iter = Data.Board.SpatialIterator_Create();
 
-                    iter.AddFilter_ObjectSet(PatternPrimsObjSet);
+                    PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(iter, Providers.BasePrimitiveProvider.PatternPrimsObjSet);
                     iter.AddFilter_IPCB_LayerSet(Data.LayerProvider.DielectricLayers());
-                    iter.AddFilter_Area(boundsExpRect.X1,
-                        boundsExpRect.Y1,
-                        boundsExpRect.X2,
-                        boundsExpRect.Y2
+                    iter.AddFilter_Area(boundsExpRect.x1,
+                        boundsExpRect.y1,
+                        boundsExpRect.x2,
+                        boundsExpRect.y2
                     );
 
                     for (var neighborPrim = iter.FirstPCBObject();
