@@ -53,7 +53,7 @@ namespace Melnotro.Tests.PatternsGenerator
             {
                 WorkingMode = Modes.mmUpdate, SelectionMode = Modes.mmCustom, LayerMode = Modes.mmCustom,
                 ExpansionMode = Modes.mmCustom, Expansion = 5, MergeGap = 7, IncludeNotMovable = true,
-                DielectricLayer = new PCB.V7_Layer { ID = 42 },
+                DielectricLayer = new global::PCB.V7_Layer { ID = 42 },
             });
 
             Assert.Equal(Modes.mmGenerate, loaded.WorkingMode);
@@ -64,7 +64,7 @@ namespace Melnotro.Tests.PatternsGenerator
         [Fact]
         public void Delete_mode_reloads_and_layers_of_all_layers_mode_are_not_kept()
         {
-            var loaded = RoundTrip(new Properties { WorkingMode = Modes.mmDelete, DielectricLayer = new PCB.V7_Layer { ID = 42 } });
+            var loaded = RoundTrip(new Properties { WorkingMode = Modes.mmDelete, DielectricLayer = new global::PCB.V7_Layer { ID = 42 } });
 
             Assert.Equal((Modes.mmDelete, Modes.mmAll, Modes.mmAuto), (loaded.WorkingMode, loaded.LayerMode, loaded.ExpansionMode));
             Assert.Equal(new Properties().DielectricLayer.ID, loaded.DielectricLayer.ID);
