@@ -217,7 +217,7 @@ namespace PatternsGen
                 // missing from the list falls back to "All".
                 if (this.DielectricLayer == null)
                 {
-                    if (this.properties.DielectricLayer.ID == new V7_Layer(TV6_Layer.eNoLayer).ID)
+                    if (this.properties.DielectricLayer.ID == new V7_Layer(TV6_Layer.eV6_NoLayer).ID)
                     {
                         this.DielectricLayer = this.DielectricLayers.FirstOrDefault();
                     }
@@ -298,7 +298,7 @@ namespace PatternsGen
                     {
                         this.LayerToCover = this.notSpecifiedLayer;
                     }
-                    else if (this.properties.LayerToCover.ID == new V7_Layer(TV6_Layer.eNoLayer).ID)
+                    else if (this.properties.LayerToCover.ID == new V7_Layer(TV6_Layer.eV6_NoLayer).ID)
                     {
                         this.LayerToCover = this.notSpecifiedLayer;
                     }
@@ -366,7 +366,7 @@ namespace PatternsGen
                     {
                         this.TopLayer = this.notSpecifiedLayer;
                     }
-                    else if (this.properties.LayerOnTop.ID == new V7_Layer(TV6_Layer.eNoLayer).ID)
+                    else if (this.properties.LayerOnTop.ID == new V7_Layer(TV6_Layer.eV6_NoLayer).ID)
                     {
                         this.TopLayer = this.notSpecifiedLayer;
                     }

@@ -278,10 +278,7 @@ namespace RT_PCB {
 		/// </summary>
 		eV6_GridColor10 = 80,
 		eV6_PadHoleLayer = 81,
-		eV6_ViaHoleLayer = 82,
-		eNoLayer = eV6_NoLayer,
-		eTopLayer = eV6_TopLayer,
-		eMultiLayer = eV6_MultiLayer
+		eV6_ViaHoleLayer = 82
 	}
 
 	public static class TV6_LayerConsts {

@@ -9,8 +9,6 @@ namespace RT_PCB
         eSetOperation_Intersection,
         eSetOperation_ExculsiveOr,
         eSetOperation_Union,
-        eSetDifference = eSetOperation_Difference,
-        eSetIntersection = eSetOperation_Intersection,
     }
 
     /// <summary>

@@ -32,9 +32,9 @@ namespace PatternsGen.Classes
             // Defaults are set first so a missing options store or missing keys still leave every
             // mode and number defined.
             SetStateDefaults();
-            DielectricLayer = new V7_Layer(TV6_Layer.eNoLayer);
-            LayerToCover = new V7_Layer(TV6_Layer.eNoLayer);
-            LayerOnTop = new V7_Layer(TV6_Layer.eNoLayer);
+            DielectricLayer = new V7_Layer(TV6_Layer.eV6_NoLayer);
+            LayerToCover = new V7_Layer(TV6_Layer.eV6_NoLayer);
+            LayerOnTop = new V7_Layer(TV6_Layer.eV6_NoLayer);
         }
 
         public void SaveProperties()
@@ -53,8 +53,8 @@ namespace PatternsGen.Classes
             if (LayerMode == Modes.mmCustom)
             {
                 writer?.WriteInteger("Properties", "DielectricLayers", (int)DielectricLayer.ID);
-                writer?.WriteInteger("Properties", "LayerToCover", (int)(LayerToCover?.ID ?? new V7_Layer(TV6_Layer.eNoLayer).ID));
-                writer?.WriteInteger("Properties", "LayerOnTop", (int)(LayerOnTop?.ID ?? new V7_Layer(TV6_Layer.eNoLayer).ID));
+                writer?.WriteInteger("Properties", "LayerToCover", (int)(LayerToCover?.ID ?? new V7_Layer(TV6_Layer.eV6_NoLayer).ID));
+                writer?.WriteInteger("Properties", "LayerOnTop", (int)(LayerOnTop?.ID ?? new V7_Layer(TV6_Layer.eV6_NoLayer).ID));
             }
             writer?.WriteInteger("Properties", "Expansion", Expansion);
             writer?.WriteBoolean("Properties", "IncludeNotMovable", IncludeNotMovable);

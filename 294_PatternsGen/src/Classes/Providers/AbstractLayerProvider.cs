@@ -33,6 +33,6 @@ internal class AbstractLayerProvider
     public virtual V7_Layer SelectedDielectric()
     {
         // eNoLayer is the 0 ID that BuildTool reads as "no selection, pick the lowest dielectric".
-        return new(TV6_Layer.eNoLayer);
+        return new(TV6_Layer.eV6_NoLayer);
     }
 }

@@ -47,7 +47,7 @@ namespace PatternsGen.Classes.Tools
 
             var contourUtilities = IPCB_ServerInterfaceHelper.PCBContourUtilities(GlobalVars.PCBServer);
             var polyRes = IPCB_ServerInterfaceHelper.PCBGeometricPolygonFactory(GlobalVars.PCBServer);
-            IPCB_ContourUtilitiesHelper.ClipSetSet(contourUtilities, TSetOperation.eSetDifference, poly, geomPoly, poly);
+            IPCB_ContourUtilitiesHelper.ClipSetSet(contourUtilities, TSetOperation.eSetOperation_Difference, poly, geomPoly, poly);
         }
 
         public bool PrimitiveTouch(IPCB_Primitive prim1, IPCB_Primitive prim2)
@@ -88,7 +88,7 @@ namespace PatternsGen.Classes.Tools
 
             var contourUtilities = IPCB_ServerInterfaceHelper.PCBContourUtilities(GlobalVars.PCBServer);
             var polyRes = IPCB_ServerInterfaceHelper.PCBGeometricPolygonFactory(GlobalVars.PCBServer);
-            IPCB_ContourUtilitiesHelper.ClipSetSet(contourUtilities, TSetOperation.eSetIntersection, topLPoly, coverLPoly, polyRes);
+            IPCB_ContourUtilitiesHelper.ClipSetSet(contourUtilities, TSetOperation.eSetOperation_Intersection, topLPoly, coverLPoly, polyRes);
             if (polyRes.GetState_Count() > 0)
             {
                 return polyRes;
@@ -103,7 +103,7 @@ namespace PatternsGen.Classes.Tools
         /// </summary>
         public IPCB_GeometricPolygon ExpandPolygon(IPCB_GeometricPolygon polygon, int expansion)
         {
-            var regionForPoly = CreateRegion(polygon, new V7_Layer(TV6_Layer.eNoLayer));
+            var regionForPoly = CreateRegion(polygon, new V7_Layer(TV6_Layer.eV6_NoLayer));
             try
             {
                 return MakeContourByPrim(regionForPoly, expansion);
@@ -149,7 +149,7 @@ namespace PatternsGen.Classes.Tools
             var pad = (IPCB_Pad)PCB.IPCB_ServerInterfaceHelper.PCBObjectFactory(GlobalVars.PCBServer, TObjectId.ePadObject, TDimensionKind.eOriginalDimension, TObjectCreationMode.eCreate_Default);
             pad.SetState_HoleSize(0);
             pad.SetState_Board(Data.Board);
-            var layer = new V7_Layer(TV6_Layer.eTopLayer);
+            var layer = new V7_Layer(TV6_Layer.eV6_TopLayer);
             pad.SetState_V7Layer(layer);
             PCB.IPCB_PadHelper.SetState_StackShapeOnLayer(pad, layer, TShape.eRounded);
             return pad;
@@ -171,7 +171,7 @@ namespace PatternsGen.Classes.Tools
                 {
                     var newPoly = PCB.IPCB_ServerInterfaceHelper.PCBGeometricPolygonFactory(GlobalVars.PCBServer);
                     newPoly.AddContour(PCB.IPCB_GeometricPolygonHelper.GetState_Contour(regionPoly, i));
-                    PCB.IPCB_ContourUtilitiesHelper.ClipSetSet(contourUtilities, TSetOperation.eSetIntersection, newPoly, regionPoly, newPoly);
+                    PCB.IPCB_ContourUtilitiesHelper.ClipSetSet(contourUtilities, TSetOperation.eSetOperation_Intersection, newPoly, regionPoly, newPoly);
 
                     count++;
                     if (count == 1)

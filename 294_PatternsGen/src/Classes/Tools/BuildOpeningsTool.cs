@@ -63,7 +63,7 @@ namespace PatternsGen.Classes.Tools
             PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(iterator, new TObjectSet(TObjectId.ePadObject, TObjectId.eViaObject));
             // Only multilayer pads and vias are considered, since they are the ones passing
             // through the dielectric.
-            iterator.AddFilter_IPCB_LayerSet(PCB.IPCB_LayerSetUtilsHelper.Factory(GlobalVars.PCBServer.LayerSet(), new V7_Layer(TV6_Layer.eMultiLayer)));
+            iterator.AddFilter_IPCB_LayerSet(PCB.IPCB_LayerSetUtilsHelper.Factory(GlobalVars.PCBServer.LayerSet(), new V7_Layer(TV6_Layer.eV6_MultiLayer)));
             iterator.AddFilter_Area(bounding.x1, bounding.y1, bounding.x2, bounding.y2);
 
             var prim = PCB.IPCB_AbstractIteratorHelper.FirstPCBObject(iterator);
@@ -125,7 +125,7 @@ namespace PatternsGen.Classes.Tools
                                         // Cuts accumulate in a replicated copy of the polygon; the
                                         // region itself changes only once all holes have been
                                         // processed.
-                                        IPCB_ContourUtilitiesHelper.ClipSetSet(contourUtils, TSetOperation.eSetDifference, regionPoly, polyForTrancate, regionPoly);
+                                        IPCB_ContourUtilitiesHelper.ClipSetSet(contourUtils, TSetOperation.eSetOperation_Difference, regionPoly, polyForTrancate, regionPoly);
                                     }
                                 });
 

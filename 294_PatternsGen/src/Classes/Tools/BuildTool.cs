@@ -681,7 +681,7 @@ internal class BuildTool : BaseTool
                     );
 
                     if (lowerDielectric != null
-                        && lowerDielectric.V6_LayerID() != TV6_Layer.eNoLayer
+                        && lowerDielectric.V6_LayerID() != TV6_Layer.eV6_NoLayer
                     )
                     {
                         dielectricLayer = new(lowerDielectric.V7_LayerID());
