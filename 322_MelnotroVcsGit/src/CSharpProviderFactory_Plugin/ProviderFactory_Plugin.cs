@@ -50,10 +50,8 @@ namespace CSharpProviderFactory_Plugin
 
         private static void FixNativeLibraryPath()
         {
-            // Set the native library path explicitly to ensure LibGit2Sharp can find it. The library
-            // takes a path only on .NET Framework and .NET Core; under Mono it finds its native
-            // library through its LibGit2Sharp.dll.config.
-            if (Type.GetType("Mono.Runtime") == null && string.IsNullOrEmpty(LibGit2Sharp.GlobalSettings.NativeLibraryPath))
+            // Set the native library path explicitly to ensure LibGit2Sharp can find it
+            if (string.IsNullOrEmpty(LibGit2Sharp.GlobalSettings.NativeLibraryPath))
             {
                 var assemblyLocation = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
                 if (!string.IsNullOrEmpty(assemblyLocation))
