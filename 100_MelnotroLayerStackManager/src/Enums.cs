@@ -46,6 +46,9 @@ namespace Melnotro.LayerStackManager
         [Description("SkipVia")]
         [System.ComponentModel.DataAnnotations.Display(Name = "SkipVia")]
         SkipMicroVia,
+        [Description("Embedded")]
+        [System.ComponentModel.DataAnnotations.Display(Name = "Embedded")]
+        Embedded,
     }
 
     public enum MaterialUsage

@@ -27,5 +27,8 @@ namespace Melnotro.LayerStackManager.Visualization
 			FrontMaterial = Materials.Red;
 			BackMaterial = null;
 		}
+
+		/// <summary>Builds the model's content anew from its current settings.</summary>
+		public abstract void Rebuild();
 	}
 }

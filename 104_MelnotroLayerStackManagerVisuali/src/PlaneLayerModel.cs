@@ -5,7 +5,7 @@ namespace Melnotro.LayerStackManager.Visualization;
 
 internal class PlaneLayerModel : LayerModel
 {
-    public PlaneLayerModel(Melnotro.LayerStackManager.Abstractions.Objects.ILayer baseLayer) : base(baseLayer)
+    public PlaneLayerModel(ILayer baseLayer) : base(baseLayer)
     {
     }
 

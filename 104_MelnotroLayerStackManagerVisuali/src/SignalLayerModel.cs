@@ -24,7 +24,7 @@ public class SignalLayerModel : LayerModel
     /// <summary>Whether conductors consist of straight lines, or they should have 90-degree turns.</summary>
     public bool StraightConductorLines { get; set; }
 
-    public SignalLayerModel(Abstractions.Objects.ILayer baseLayer) : base(baseLayer)
+    public SignalLayerModel(ILayer baseLayer) : base(baseLayer)
     {
         this.DesirableConductorCount = 3;
         this.ConductorWidth = 0.1;

@@ -15,7 +15,7 @@ internal class SilkscreenLayerModel : LayerModel
     public bool Texture { get; set; }
     public TextureOrientation TexturedSide { get; set; }
 
-    public SilkscreenLayerModel(Melnotro.LayerStackManager.Abstractions.Objects.ILayer baseLayer) : base(baseLayer)
+    public SilkscreenLayerModel(ILayer baseLayer) : base(baseLayer)
     {
     }
     public override void Rebuild()

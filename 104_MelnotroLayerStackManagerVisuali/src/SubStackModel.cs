@@ -266,7 +266,7 @@ namespace Melnotro.LayerStackManager.Visualization
                         layerModel = new SilkscreenLayerModel(layer)
                         {
                             Texture = true,
-                            TexturedSide = hasElectricPlane ? SilkscreenLayerModel.TextureOrientation.BottomSide : SilkscreenLayerModel.TextureOrientation.TopSide
+                            TexturedSide = hasElectricPlane ? SilkscreenLayerModel.TextureOrientation.Bottom : SilkscreenLayerModel.TextureOrientation.Top
                         };
                     }
                     else
@@ -528,7 +528,7 @@ namespace Melnotro.LayerStackManager.Visualization
                 }
             }
             
-            if (viaSpan.Type == ViaSpanType.Buried || viaSpan.Type == ViaSpanType.Embedded)
+            if (viaSpan.Type == ViaSpanType.BuriedVia || viaSpan.Type == ViaSpanType.Embedded)
             {
                 SetBuriedInnerViaRadius();
             } else

@@ -11,7 +11,6 @@ using Melnotro.Data.Dimensional;
 using Melnotro.ExtensibleLibraries;
 using Melnotro.Infrastructure.Extensions;
 using Melnotro.LayerStackManager.Abstractions;
-using Melnotro.LayerStackManager.Contracts.IdTypes;
 using HelixToolkit.Wpf;
 using ClipperLib;
 using Point = System.Windows.Point;
@@ -574,7 +573,7 @@ namespace Melnotro.LayerStackManager.Visualization
             var strValue = "";
             if (value is IDimValue dimValue)
             {
-                strValue = dimValue.ToString(null, DimPreferences);
+                strValue = dimValue.ToString(null, DimPreferences, false);
             }
             else if (value != null)
             {
@@ -635,7 +634,7 @@ namespace Melnotro.LayerStackManager.Visualization
             return null;
         }
 
-        public static IEnumerable<IBranchSection> GetBranchSectionsForSubstack(IStackup stackup, Guid? substackId)
+        public static IEnumerable<IBranchSection> GetBranchSectionsForSubstack(this IStackup stackup, Guid? substackId)
         {
             foreach (var branch in stackup.Branches)
             {
@@ -704,7 +703,7 @@ namespace Melnotro.LayerStackManager.Visualization
             return null;
         }
 
-        public static IEnumerable<ILayerStack> GetBranchSectionLayerStacks(IStackup stackup, BranchSectionId? branchSectionId)
+        public static IEnumerable<ILayerStack> GetBranchSectionLayerStacks(this IStackup stackup, BranchSectionId? branchSectionId)
         {
             var section = GetBranchSectionById(stackup, branchSectionId);
             if (section == null)
@@ -723,7 +722,7 @@ namespace Melnotro.LayerStackManager.Visualization
         /// branchSectionId must not be null because Value is read unchecked; a missing branch or
         /// section returns null.
         /// </summary>
-        public static IBranchSection GetBranchSectionById(IStackup stackup, BranchSectionId? branchSectionId)
+        public static IBranchSection GetBranchSectionById(this IStackup stackup, BranchSectionId? branchSectionId)
         {
             var branch = stackup.Branches.Dictionary.GetOrDefault(branchSectionId.Value.BranchId, null);
             if (branch == null)
@@ -734,7 +733,7 @@ namespace Melnotro.LayerStackManager.Visualization
         /// <summary>
         /// A null id returns null instead of throwing.
         /// </summary>
-        public static ILayerStack GetSubstackById(IStackup stackup, Guid? id)
+        public static ILayerStack GetSubstackById(this IStackup stackup, Guid? id)
         {
             if (id == null)
                 return null;

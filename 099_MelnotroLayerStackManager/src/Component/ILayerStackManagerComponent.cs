@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Melnotro.Infrastructure.Components;
 using Melnotro.Infrastructure.Composition;
@@ -15,6 +16,12 @@ namespace Melnotro.LayerStackManager.Component
     public interface ILayerStackManagerComponent: IComponent, ILayerStackManager
     {
         IDIContainer ComponentContainer { get; }
+
+        /// <summary>
+        /// Raised when the component's general settings change (the 3D view reads the document's
+        /// units again).
+        /// </summary>
+        event EventHandler SettingsChanged;
 
         IEnumerable<IStackupTechnologyComponent> GetStackupTechnologyComponents();
 

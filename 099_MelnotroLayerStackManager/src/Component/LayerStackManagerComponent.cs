@@ -54,6 +54,8 @@ namespace Melnotro.LayerStackManager.Component
         }
 
         internal IComponentLoader ComponentLoader { get; private set; }
+
+        public event EventHandler SettingsChanged;
         
         #region Public methods
 
