@@ -5,12 +5,10 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
-using Melnotro.Dxp.Classes.DXP;
 using Melnotro.Edp.Search.Common.Interfaces;
 using Melnotro.Edp.Search.Common.Interfaces.Dto.Component;
 using Melnotro.Edp.Search.Common.Interfaces.Dto.Component.Previews;
 using Melnotro.Sdk.DxpAppServer;
-using Melnotro.Sdk.DxpAppServer.CachingClients;
 using Melnotro.Sdk.DxpAppServer.Extentions;
 using Melnotro.Sdk.DxpAppServer.VaultServiceProxy;
 using Newtonsoft.Json;
@@ -387,8 +385,7 @@ namespace Melnotro.Edp.Search.Common.AFS
             try
             {
                 IRevisionCachingService rcs = new RevisionFileCachingService(basePath);
-                string revisionFolderPath = await rcs.GetRevisionFolderPathAsync(
-                    client, revisionGuid, outDataFolderPath: null, onlyIfDataFolderExists: false);
+                string revisionFolderPath = await rcs.GetRevisionFolderPathAsync(client, revisionGuid);
 
                 // Only the first file in the Released folder is read, whatever its name. If that
                 // folder has several files, which one is used depends on enumeration order.
@@ -511,7 +508,7 @@ namespace Melnotro.Edp.Search.Common.AFS
         /// </summary>
         private async Task<(string, string)> GetFileInfoAsync(VaultClient vaultClient, ALU_ItemRevision m, string fileExtension)
         {
-            var revisionFolderPath = await this.RevisionCachingService.GetRevisionFolderPathAsync(vaultClient, m.GUID, onlyIfDataFolderExists: true).ConfigureAwait(false);
+            var revisionFolderPath = await this.RevisionCachingService.GetRevisionFolderPathAsync(vaultClient, m.GUID).ConfigureAwait(false);
             // The comment may contain characters that are illegal in file names. It is encoded so
             // that it matches the name under which the cached file was stored.
             var name = FileNameEncoder.EncodeIllegalFileNameCharacters(m.Comment);
@@ -550,7 +547,7 @@ namespace Melnotro.Edp.Search.Common.AFS
                 return string.Empty;
             }
 
-            var revisionFolderPath = this.RevisionCachingService.GetRevisionFolderPathAsync(vaultClient, revision.GUID, onlyIfDataFolderExists: true).Result;
+            var revisionFolderPath = this.RevisionCachingService.GetRevisionFolderPathAsync(vaultClient, revision.GUID).Result;
             if (string.IsNullOrEmpty(revisionFolderPath))
             {
                 return string.Empty;

@@ -25,5 +25,16 @@ namespace Melnotro.Infrastructure.Cryptography
                 return sb.ToString();
             }
         }
+
+        /// <summary>
+        /// The 16-byte MD5 digest of the bytes.
+        /// </summary>
+        public static byte[] GetHash(byte[] input)
+        {
+            using (var md5 = MD5.Create())
+            {
+                return md5.ComputeHash(input);
+            }
+        }
     }
 }

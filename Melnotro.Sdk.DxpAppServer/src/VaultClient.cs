@@ -1,30 +1,157 @@
 using System;
+using System.Collections;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
+using Melnotro.Sdk.DxpAppServer.Extentions;
+using Melnotro.Sdk.DxpAppServer.VaultServiceProxy;
 
 namespace Melnotro.Sdk.DxpAppServer
 {
     /// <summary>
-    /// Client of the server's vault service, in the session the given function returns.
+    /// Client of the server's vault service, in the session the given function returns. Objects are
+    /// asked for by a filter over their properties (<c>GUID IN ('a','b')</c>, <c>CONTENTTYPEGUID='x'</c>;
+    /// an empty filter asks for all).
     /// </summary>
     public class VaultClient
     {
         private readonly string serviceUrl;
         private readonly Func<string> sessionId;
+        private readonly ConcurrentDictionary<string, object> memoryCache;
+        private readonly bool cachesRequests;
+        private VaultClient memoryCachedClient;
+        private string guid;
 
         public VaultClient(string serviceUrl, Func<string> sessionId)
+            : this(serviceUrl, sessionId, new ConcurrentDictionary<string, object>(), false)
+        {
+        }
+
+        private VaultClient(string serviceUrl, Func<string> sessionId, ConcurrentDictionary<string, object> memoryCache, bool cachesRequests)
         {
             this.serviceUrl = serviceUrl;
             this.sessionId = sessionId;
+            this.memoryCache = memoryCache;
+            this.cachesRequests = cachesRequests;
         }
 
-        public VaultInfo GetVaultInfo() =>
-            SoapInvoker.Invoke<VaultInfo>(serviceUrl, "GetVaultInfo", ("sessionId", sessionId()));
+        public string SessionID => sessionId();
+
+        /// <summary>The vault's GUID, asked of the vault once.</summary>
+        public string Guid => guid ?? (guid = GetVaultInfo().GUID);
+
+        public VaultInfo GetVaultInfo() => Invoke<VaultInfo>("GetVaultInfo");
+
+        public VaultItemList GetItems(string filter, VaultRequestOptions options)
+        {
+            var result = new VaultItemList();
+            result.AddRange(Invoke<List<ALU_Item>>("GetItems", ("filter", filter), ("options", options)).Select(i => new VaultItem(i)));
+            return result;
+        }
+
+        public VaultItem GetItemByGuid(string itemGuid, VaultRequestOptions options) =>
+            GetItems(DatabaseExtensions.GenerateSqlInClause(new[] { itemGuid }, ALU_Object.GUID_PropName), options).FirstOrDefault();
+
+        public VaultItemLinkList GetItemLinks(string filter, VaultRequestOptions options)
+        {
+            var result = new VaultItemLinkList();
+            result.AddRange(Invoke<List<ALU_ItemLink>>("GetItemLinks", ("filter", filter), ("options", options)).Select(l => new VaultItemLink(l)));
+            return result;
+        }
+
+        public _ALU_ItemRevisionList GetItemRevisions(List<string> revisionGuids, VaultRequestOptions options = null) =>
+            Invoke<_ALU_ItemRevisionList>("GetItemRevisions", ("filter", DatabaseExtensions.GenerateSqlInClause(revisionGuids, ALU_Object.GUID_PropName)), ("options", options));
+
+        public _ALU_ItemRevisionList GetItemRevisionsByItemIds(List<string> itemGuids, VaultRequestOptions options = null) =>
+            Invoke<_ALU_ItemRevisionList>("GetItemRevisions", ("filter", DatabaseExtensions.GenerateSqlInClause(itemGuids, "ItemGUID")), ("options", options));
+
+        public VaultItemRevisionLinkList GetItemRevisionLinks(string filter, VaultRequestOptions options)
+        {
+            var result = new VaultItemRevisionLinkList();
+            result.AddRange(Invoke<List<ALU_ItemRevisionLink>>("GetItemRevisionLinks", ("filter", filter), ("options", options)).Select(l => new VaultItemRevisionLink(l)));
+            return result;
+        }
+
+        /// <summary>The lifecycle states with the given GUIDs; all of them for an empty list.</summary>
+        public _ALU_LifeCycleStateList GetLifeCycleStates(List<string> guids, VaultRequestOptions options) =>
+            Invoke<_ALU_LifeCycleStateList>("GetLifeCycleStates",
+                ("filter", guids.Any() ? DatabaseExtensions.GenerateSqlInClause(guids, ALU_Object.GUID_PropName) : ""), ("options", options));
+
+        public VaultFolderList GetFolders(string filter, VaultRequestOptions options = null)
+        {
+            var result = new VaultFolderList();
+            result.AddRange(Invoke<List<ALU_Folder>>("GetFolders", ("filter", filter), ("options", options)).Select(f => new VaultFolder(f)));
+            return result;
+        }
+
+        public List<ALU_Tag> GetTags(string filter, VaultRequestOptions options = null) =>
+            Invoke<List<ALU_Tag>>("GetTags", ("filter", filter), ("options", options));
+
+        /// <summary>Where each revision's files are downloaded from, in the order of the GUIDs.</summary>
+        public List<string> GetItemRevisionDownloadUrls(List<string> revisionGuids, VaultRequestOptions options) =>
+            Invoke<List<string>>("GetItemRevisionDownloadUrls", ("revisionGuids", revisionGuids), ("options", options));
+
+        /// <summary>
+        /// Runs the requests on a client whose answers are kept in this client's memory: the same
+        /// request is asked of the vault once.
+        /// </summary>
+        public T ExecuteWithMemCache<T>(Func<VaultClient, T> requests) =>
+            requests(memoryCachedClient ?? (memoryCachedClient = new VaultClient(serviceUrl, sessionId, memoryCache, true)));
+
+        /// <summary>
+        /// The objects for the given keys: those kept in memory under a key, the others asked of the
+        /// vault in one request and kept under the key <paramref name="keyOf"/> gives each.
+        /// </summary>
+        public List<T> ExecuteWithMemCache<T>(List<object> keys, Func<object, string> keyOf, Func<VaultClient, List<object>, IEnumerable<T>> request)
+        {
+            string CacheKey(object key) => typeof(T).FullName + ":" + key;
+            var result = new List<T>();
+            var missing = new List<object>();
+            foreach (var key in keys)
+            {
+                if (memoryCache.TryGetValue(CacheKey(key), out var cached))
+                {
+                    result.Add((T)cached);
+                }
+                else
+                {
+                    missing.Add(key);
+                }
+            }
+
+            if (missing.Any())
+            {
+                foreach (var fetched in request(this, missing))
+                {
+                    memoryCache[CacheKey(keyOf(fetched))] = fetched;
+                    result.Add(fetched);
+                }
+            }
+
+            return result;
+        }
+
+        private T Invoke<T>(string operation, params (string Name, object Value)[] arguments)
+        {
+            var all = new[] { ("sessionId", (object)sessionId()) }.Concat(arguments).ToArray();
+            if (!cachesRequests)
+            {
+                return SoapInvoker.Invoke<T>(serviceUrl, operation, all);
+            }
+
+            var key = operation + "(" + string.Join(",", arguments.Select(a => a.Value is IEnumerable values && !(a.Value is string)
+                ? string.Join("|", values.Cast<object>())
+                : Convert.ToString(a.Value))) + ")";
+            return (T)memoryCache.GetOrAdd(key, _ => SoapInvoker.Invoke<T>(serviceUrl, operation, all));
+        }
     }
 
     /// <summary>
-    /// The vault's name and its parameters, each written "Name=Value".
+    /// The vault's GUID, name and its parameters, each written "Name=Value".
     /// </summary>
     public class VaultInfo
     {
+        public string GUID { get; set; }
         public string Name { get; set; }
         public string[] Parameters { get; set; } = new string[0];
     }

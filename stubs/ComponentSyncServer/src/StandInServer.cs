@@ -2,7 +2,8 @@
 // on 127.0.0.1, the requests of ComponentSync.Core's ServerClient and of the
 // Melnotro.Sdk.DxpAppServer clients it uses:
 //   POST /servicediscovery/servicediscovery.asmx   SOAP GetServicesEndPoints, Login
-//   POST /vault/vault.asmx                          SOAP GetVaultInfo
+//   POST /vault/vault.asmx                          SOAP GetVaultInfo, the vault's objects (StandInServer.Vault.cs)
+//   GET  /vault/download/<revision GUID>            a revision's files (StandInServer.Vault.cs)
 //   POST /eds/eds.asmx                              SOAP RegisterEventListener, ReadEvents, ProcessEvents, UnRegisterEventListener
 //   POST /eis/api/v1/integration/plm/sync2plm/csv   multipart upload of the import zip
 //   GET|DELETE /eis/api/v1/integration/plm/sync2plm import state / stop
@@ -95,6 +96,10 @@ namespace ComponentSyncServer
                 {
                     HandleSoap(path, request, response);
                 }
+                else if (request.HttpMethod == "GET" && path.StartsWith("/vault/download/", StringComparison.Ordinal))
+                {
+                    HandleDownload(path.Substring("/vault/download/".Length), response);
+                }
                 else if (path.StartsWith("/search/", StringComparison.Ordinal))
                 {
                     if (request.Headers["Authorization"] != "AFSSessionID " + sessionId)
@@ -160,6 +165,7 @@ namespace ComponentSyncServer
 
                 case "/vault/vault.asmx#GetVaultInfo":
                     result = Result(name,
+                        new XElement(XName.Get("GUID", Ns), VaultGuid),
                         new XElement(XName.Get("Name", Ns), "Stand-in vault"),
                         Strings("Parameters", "DBLibSyncSupport=True", "PLMCSVImportPartChoiceSupport=True", "PLMCSVKeepLifecycleStateSupport=True"));
                     break;
@@ -183,7 +189,9 @@ namespace ComponentSyncServer
                     break;
 
                 default:
-                    result = HandleSharing(path.ToLowerInvariant() + "#" + name, name, Arg, out var fault);
+                    string fault = null;
+                    result = HandleVault(path.ToLowerInvariant() + "#" + name, name, Arg, operation)
+                        ?? HandleSharing(path.ToLowerInvariant() + "#" + name, name, Arg, out fault);
                     if (result == null)
                     {
                         SoapFault(response, fault);

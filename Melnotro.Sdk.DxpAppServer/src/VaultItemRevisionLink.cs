@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+using Melnotro.Sdk.DxpAppServer.VaultServiceProxy;
+
+namespace Melnotro.Sdk.DxpAppServer
+{
+    public class VaultItemRevisionLink : VaultObject<ALU_ItemRevisionLink>
+    {
+        public VaultItemRevisionLink(ALU_ItemRevisionLink data) : base(data)
+        {
+        }
+    }
+
+    public class VaultItemRevisionLinkList : List<VaultItemRevisionLink>
+    {
+    }
+}

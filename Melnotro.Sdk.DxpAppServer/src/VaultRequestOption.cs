@@ -1,0 +1,14 @@
+namespace Melnotro.Sdk.DxpAppServer
+{
+    /// <summary>
+    /// What a vault request asks for besides the objects themselves.
+    /// </summary>
+    public enum VaultRequestOption
+    {
+        FilterAllParameters,
+        FilterItemRevisions,
+        FilterLink,
+        FilterEnabledOnly,
+        ReturnZippedFile
+    }
+}

@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+
+namespace Melnotro.Sdk.DxpAppServer.VaultServiceProxy
+{
+    /// <summary>
+    /// A vault item with its revisions (when they were asked for).
+    /// </summary>
+    public class ALU_Item : ALU_Object
+    {
+        public string ContentTypeGUID { get; set; }
+
+        public List<ALU_ItemRevision> Revisions { get; set; }
+    }
+}

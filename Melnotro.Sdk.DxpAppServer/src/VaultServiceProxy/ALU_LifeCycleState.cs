@@ -1,0 +1,10 @@
+namespace Melnotro.Sdk.DxpAppServer.VaultServiceProxy
+{
+    /// <summary>
+    /// A lifecycle state; its text colour is hexadecimal text ("FF0000").
+    /// </summary>
+    public class ALU_LifeCycleState : ALU_Object
+    {
+        public string TextColor { get; set; }
+    }
+}

@@ -1,0 +1,138 @@
+// The vault service's objects of the server stand-in (SOAP, /vault/vault.asmx, in the session):
+//   GetItems, GetItemLinks, GetItemRevisions, GetItemRevisionLinks, GetLifeCycleStates, GetFolders,
+//   GetTags   the objects of that kind a filter selects: "Field IN ('a','b')", "Field='a'" (field
+//             names and values in any case) or "" for all; an item comes with its revisions
+//   GetItemRevisionDownloadUrls   a URL per revision, GET /vault/download/<revision GUID>: a zip of
+//             the files added to the revision (404 for a revision without files)
+// Tests add objects through AddVaultObject (an element named after the object's data contract,
+// ALU_ItemRevision ..., its children the properties) and files through AddRevisionFile.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Xml.Linq;
+
+namespace ComponentSyncServer
+{
+    public sealed partial class StandInServer
+    {
+        private static readonly Dictionary<string, string> VaultKinds = new Dictionary<string, string>
+        {
+            ["GetItems"] = "ALU_Item",
+            ["GetItemLinks"] = "ALU_ItemLink",
+            ["GetItemRevisions"] = "ALU_ItemRevision",
+            ["GetItemRevisionLinks"] = "ALU_ItemRevisionLink",
+            ["GetLifeCycleStates"] = "ALU_LifeCycleState",
+            ["GetFolders"] = "ALU_Folder",
+            ["GetTags"] = "ALU_Tag",
+        };
+
+        private readonly List<XElement> vaultObjects = new List<XElement>();
+        private readonly Dictionary<string, Dictionary<string, string>> revisionFiles = new Dictionary<string, Dictionary<string, string>>(StringComparer.OrdinalIgnoreCase);
+
+        /// <summary>The GUID of the stand-in's vault.</summary>
+        public string VaultGuid { get; } = Guid.NewGuid().ToString().ToUpperInvariant();
+
+        /// <summary>How many revision downloads the vault has served.</summary>
+        public int Downloads { get; private set; }
+
+        public void AddVaultObject(XElement vaultObject)
+        {
+            lock (sync)
+                vaultObjects.Add(InServiceNamespace(vaultObject));
+        }
+
+        public void AddRevisionFile(string revisionGuid, string relativePath, string content)
+        {
+            lock (sync)
+            {
+                if (!revisionFiles.TryGetValue(revisionGuid, out var files))
+                    revisionFiles[revisionGuid] = files = new Dictionary<string, string>();
+                files[relativePath.Replace('\\', '/')] = content;
+            }
+        }
+
+        /// <summary>The result of a vault operation; null when the operation is not one of the vault's.</summary>
+        private XElement HandleVault(string operation, string name, Func<string, string> arg, XElement request)
+        {
+            if (operation == "/vault/vault.asmx#GetItemRevisionDownloadUrls")
+            {
+                var guids = request.Element(XName.Get("revisionGuids", Ns))?.Elements().Select(e => e.Value) ?? Enumerable.Empty<string>();
+                return Result(name, guids.Select(g => new XElement(XName.Get("string", Ns), Address + "/vault/download/" + g)));
+            }
+
+            if (!operation.StartsWith("/vault/vault.asmx#", StringComparison.Ordinal) || !VaultKinds.TryGetValue(name, out var kind))
+                return null;
+
+            var matches = Filter(arg("filter"));
+            lock (sync)
+            {
+                var found = vaultObjects.Where(o => o.Name.LocalName == kind && matches(o)).Select(o => new XElement(o)).ToList();
+                if (kind == "ALU_Item")
+                {
+                    foreach (var item in found)
+                    {
+                        var guid = (string)item.Element(XName.Get("GUID", Ns));
+                        item.Add(new XElement(XName.Get("Revisions", Ns), vaultObjects.Where(o => o.Name.LocalName == "ALU_ItemRevision"
+                            && string.Equals((string)o.Element(XName.Get("ItemGUID", Ns)), guid, StringComparison.OrdinalIgnoreCase))));
+                    }
+                }
+                return Result(name, found);
+            }
+        }
+
+        private void HandleDownload(string revisionGuid, HttpListenerResponse response)
+        {
+            Dictionary<string, string> files;
+            lock (sync)
+            {
+                if (!revisionFiles.TryGetValue(revisionGuid, out files))
+                {
+                    Write(response, 404, "text/plain", "No files for revision " + revisionGuid);
+                    return;
+                }
+                files = new Dictionary<string, string>(files);
+                Downloads++;
+            }
+
+            var zip = new MemoryStream();
+            using (var archive = new ZipArchive(zip, ZipArchiveMode.Create, true))
+            {
+                foreach (var file in files)
+                {
+                    using (var writer = new StreamWriter(archive.CreateEntry(file.Key).Open(), new UTF8Encoding(false)))
+                        writer.Write(file.Value);
+                }
+            }
+            response.StatusCode = 200;
+            response.ContentType = "application/zip";
+            response.ContentLength64 = zip.Length;
+            zip.Position = 0;
+            zip.CopyTo(response.OutputStream);
+            response.OutputStream.Close();
+        }
+
+        /// <summary>Which objects a vault filter selects.</summary>
+        private static Func<XElement, bool> Filter(string filter)
+        {
+            if (string.IsNullOrWhiteSpace(filter))
+                return o => true;
+            var match = Regex.Match(filter, @"^\s*(\w+)\s*(?:IN\s*\((.*)\)|=\s*('(?:[^']|'')*'))\s*$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+            if (!match.Success)
+                throw new ArgumentException("Unsupported vault filter: " + filter);
+            var field = match.Groups[1].Value;
+            var values = Regex.Matches(match.Groups[2].Success ? match.Groups[2].Value : match.Groups[3].Value, "'((?:[^']|'')*)'")
+                .Cast<Match>().Select(m => m.Groups[1].Value.Replace("''", "'")).ToList();
+            return o => o.Elements().Any(e => string.Equals(e.Name.LocalName, field, StringComparison.OrdinalIgnoreCase)
+                && values.Contains(e.Value, StringComparer.OrdinalIgnoreCase));
+        }
+
+        private static XElement InServiceNamespace(XElement element) =>
+            new XElement(XName.Get(element.Name.LocalName, Ns),
+                element.HasElements ? (object)element.Elements().Select(InServiceNamespace) : element.Value);
+    }
+}
