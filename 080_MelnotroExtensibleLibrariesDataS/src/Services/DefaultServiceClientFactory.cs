@@ -2,12 +2,14 @@ using System;
 using Melnotro.ExtensibleLibraries;
 using Melnotro.ExtensibleLibraries.Service;
 using Melnotro.Infrastructure.Composition;
+using Melnotro.Infrastructure.IO;
 
 namespace Melnotro.ExtensibleLibraries.DataSource
 {
     /// <summary>
     /// Makes the clients of library files: each source's Uri names the file, which the container's
-    /// "ExtensibleLibraryServiceFromFile" service keeps (read-only when the source is).
+    /// "ExtensibleLibraryServiceFromFile" service keeps (read-only when the source is), or the
+    /// resource that its "ExtensibleLibraryServiceFromStream" service reads.
     /// </summary>
     public class DefaultServiceClientFactory : IServiceClientFactory
     {
@@ -38,9 +40,20 @@ namespace Melnotro.ExtensibleLibraries.DataSource
             public IExtensibleLibraryService Service { get; private set; }
             public bool IsActive => Service != null;
 
-            /// <summary>Opens the file (an absent file is an empty library).</summary>
+            /// <summary>
+            /// Opens the file (an absent file is an empty library); a library that an assembly holds as a
+            /// resource (an altpack URI) is read from its stream.
+            /// </summary>
             public void Activate()
             {
+                if (!Uri.IsFile)
+                {
+                    using var stream = ResourceUriHelper.GetResourceStream(Uri);
+                    Service = container.Resolve<IExtensibleLibraryService>("ExtensibleLibraryServiceFromStream",
+                        new CtorParameterOverride("stream", stream));
+                    return;
+                }
+
                 Service = container.Resolve<IExtensibleLibraryService>("ExtensibleLibraryServiceFromFile",
                     new CtorParameterOverride("storageFilePath", Uri.LocalPath),
                     new CtorParameterOverride("isReadOnly", IsReadOnly));

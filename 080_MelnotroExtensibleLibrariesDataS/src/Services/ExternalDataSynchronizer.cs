@@ -32,6 +32,10 @@ namespace Melnotro.ExtensibleLibraries.DataSource.Services
                 {
                     var service = client.Service;
                     var pending = new Queue<TypeMetadataDto>(service.GetInheritedTypes(Guid.Empty) ?? Enumerable.Empty<TypeMetadataDto>());
+                    // A source's types may derive from the types of the sources before it.
+                    foreach (var known in DataContext.Types.Select(t => t.Id).ToList())
+                        foreach (var inherited in service.GetInheritedTypes(known) ?? Enumerable.Empty<TypeMetadataDto>())
+                            pending.Enqueue(inherited);
                     while (pending.Count > 0)
                     {
                         var dto = pending.Dequeue();
@@ -51,7 +55,26 @@ namespace Melnotro.ExtensibleLibraries.DataSource.Services
                         if (!DataContext.EntityExtensions.ContainsKey(dto.Id))
                             DataContext.EntityExtensions.Add(dataSource.DtoToDCMapper.Map(dto, new EntityExtension(dto.Id, client.Name)));
                 }
+
+                // The objects the container's provider links to the types and their properties (a layer
+                // type's schema extension ...).
+                var linkedObjectsProvider = dataSource.LinkedObjectsProvider;
+                if (linkedObjectsProvider != null)
+                {
+                    foreach (var type in DataContext.Types)
+                    {
+                        Link(type.LinkedObjects, linkedObjectsProvider.GetLinkedObjectsForType(type.Id));
+                        foreach (var property in type.Properties)
+                            Link(property.LinkedObjects, linkedObjectsProvider.GetLinkedObjectsForProperty(property.Id));
+                    }
+                }
             }
+        }
+
+        private static void Link(IDictionary<string, object> linkedObjects, IReadOnlyDictionary<string, object> provided)
+        {
+            foreach (var pair in provided ?? new Dictionary<string, object>())
+                linkedObjects[pair.Key] = pair.Value;
         }
 
         public void UpdateSources(ObjectStateTracker tracker)

@@ -22,6 +22,7 @@ using Melnotro.LayerStackManager.Implementation.TechnologyComponent;
 using Melnotro.LayerStackManager.Properties;
 using Melnotro.ExtensibleLibraries;
 using Melnotro.ExtensibleLibraries.DataSource;
+using Melnotro.ExtensibleLibraries.Service;
 
 namespace Melnotro.LayerStackManager.Component.Configuration
 {
@@ -75,12 +76,25 @@ namespace Melnotro.LayerStackManager.Component.Configuration
                     config.RegisterType<IMessenger, Melnotro.Infrastructure.Messaging.GalaSoftMessenger>(LifetimePolicy.Singleton);
                 if (!container.IsRegistered<IServiceClientFactory>())
                     config.RegisterType<IServiceClientFactory, DefaultServiceClientFactory>();
+                // The library services the client factory opens the layer schemas and libraries with, as
+                // the material library component registers them.
+                if (!container.IsRegistered<IExtensibleLibraryService>(ExtensibleLibraries.NamedImplementations.ExtensibleLibraryServiceFromFile))
+                    config.RegisterType<IExtensibleLibraryService, ExtensibleLibraryService>(
+                        ExtensibleLibraries.NamedImplementations.ExtensibleLibraryServiceFromFile,
+                        new CtorParameterOverride("storageFilePath", "storageFilePath parameter must be overriden"),
+                        new CtorParameterOverride("isReadOnly", true));
+                if (!container.IsRegistered<IExtensibleLibraryService>(ExtensibleLibraries.NamedImplementations.ExtensibleLibraryServiceFromStream))
+                    config.RegisterType<IExtensibleLibraryService, ExtensibleLibraryService>(
+                        ExtensibleLibraries.NamedImplementations.ExtensibleLibraryServiceFromStream,
+                        new CtorParameterOverride("stream", typeof(System.IO.Stream), "stream parameter must be overriden"));
                 if (!container.IsRegistered<IInteractiveProcessFactory>())
                     config.RegisterType<IInteractiveProcessFactory, Melnotro.Infrastructure.Wpf.Composition.InteractiveProcessFactory>(LifetimePolicy.Singleton);
 
                 config.RegisterType<IStackupTemplateProvider, DefaultStackupTemplateProvider>(NamedImplementations.DefaultStackupTemplateProvider, LifetimePolicy.Singleton);
                 config.RegisterType<IStackupDocumentDataSerializer, StackupDocumentDataSerializer>(LifetimePolicy.Singleton);
                 config.RegisterType<ITypeMetadataProvider, ExtensibleLibraryDataSource>(NamedImplementations.DefaultLayerSchema, LifetimePolicy.Singleton);
+                // The materials a technology that brings none of its own falls back on (an empty library).
+                config.RegisterType<IEntityLibrary, ExtensibleLibraryDataSource>(NamedImplementations.DefaultMaterialLibrary, LifetimePolicy.Singleton);
             });
 
             DataSerializerConfig.SetupSerializers(container);
