@@ -16,7 +16,10 @@ namespace Melnotro.BOM.Export
     {
         FullColor,
         GrayScale,
-        Monochrome
+        Monochrome,
+        // The names the Spire adapter (018) reads the kinds under.
+        Colored = FullColor,
+        NearMonochrome = GrayScale
     }
 
     public enum PrintQuality
@@ -34,7 +37,12 @@ namespace Melnotro.BOM.Export
     {
         Standard,
         Extents,
-        FitPageWidth
+        FitPageWidth,
+        // The names the Spire adapter (018) and the export's page options (015) read the modes under.
+        NormalPercent = Standard,
+        Paginated = Standard,
+        FitOnePageNormal = Extents,
+        FitPaperWidth = FitPageWidth
     }
 
     /// <summary>

@@ -1,4 +1,4 @@
-using Melnotro.BOM.Export.Excel.Contracts.Exporter;
+using Melnotro.BOM.Export.Excel;
 using Melnotro.BOM.Export.Excel.Contracts.Spreadsheets;
 
 namespace Melnotro.BOM.Export.Excel.Spire

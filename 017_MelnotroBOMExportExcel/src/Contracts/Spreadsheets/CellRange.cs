@@ -21,4 +21,5 @@ public struct CellRange
     public int Left => TopLeft.Column;
     public int Bottom => Top + Height - 1;
     public int Right => Left + Width - 1;
+    public bool IsVoid => Width <= 0 || Height <= 0;
 }

@@ -6,7 +6,8 @@ public enum ExcelFileFormat
 {
     Xls,
     Xlsx,
-    Xlsm
+    Xlsm,
+    XlsxModern
 }
 
 public interface IExcel : IDisposable
