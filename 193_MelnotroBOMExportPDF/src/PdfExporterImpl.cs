@@ -17,7 +17,7 @@ public class PdfExporterImpl : BomExporterImpl
         
         ExcelExporterImplBase.Export(spireExcel, Configuration, Manager, Progress);
 
-        spireExcel.ExportToPdf(Configuration.OutputFile, hideGridLines: true);
+        spireExcel.ExportToPdf(Configuration.OutputFile, firstSheetOnly: false);
         
         return new string[] { Configuration.OutputFile };
     }
