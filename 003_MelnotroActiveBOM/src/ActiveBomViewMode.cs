@@ -13,6 +13,11 @@ namespace Melnotro.ActiveBOM
     {
         [EnumMember(Value = "BaseView")]Base = 0,
         [EnumMember(Value = "FlatView")]Flat = 1,
-        [EnumMember(Value = "ConsolidatedView")]Consolidated = 2
+        [EnumMember(Value = "ConsolidatedView")]Consolidated = 2,
+        // The names the BOM export (015) maps the modes to the system BOM's under, one to one
+        // with the modes above (as in the system BOM's ViewMode).
+        Simple = Base,
+        Extended = Flat,
+        Parametric = Consolidated
     }
 }

@@ -501,7 +501,7 @@ namespace Melnotro.BOM
             return NativeMd5.GetHash(input);
         }
 
-        public static IEnumerable<string> GetAllVariants(IBomManager manager)
+        public static IEnumerable<string> GetAllVariants(this IBomManager manager)
         {
             var result = new List<string>();
             // In multi-variant mode the list starts with a null entry followed by every variant.
@@ -519,7 +519,7 @@ namespace Melnotro.BOM
             return result;
         }
 
-        public static string GetFirstVariantWithExistQuantity(IEnumerable<string> variants, IBomComponent component)
+        public static string GetFirstVariantWithExistQuantity(this IEnumerable<string> variants, IBomComponent component)
         {
             // Returns null when no variant has a non-zero quantity. That cannot be told apart from
             // a null variant entry.

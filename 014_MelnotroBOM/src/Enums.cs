@@ -27,7 +27,13 @@ namespace Melnotro.BOM
 		/// <summary>
 		/// Component was changed.
 		/// </summary>
-		Updated
+		Updated,
+
+		// The states under the names the BOM export's comparison (015) reads them by.
+		Add = Added,
+		Remove = Deleted,
+		Change = Updated,
+		Same = Unknown
 	}
 
 	/// <summary>

@@ -9,7 +9,11 @@ namespace Melnotro.SystemBOM
         Undefined,
         Warning,
         Error,
-        FatalError
+        FatalError,
+        // The names the BOM export (015) writes the levels under.
+        None = Clear,
+        Hint = Undefined,
+        Critical = FatalError
     }
     public enum LifecycleStatusId
     {
@@ -22,7 +26,15 @@ namespace Melnotro.SystemBOM
         Production = 2,
         NRND = 3,
         EOL = 4,
-        Obsolete = 5
+        Obsolete = 5,
+        // The names the BOM export (015) reads the states under, and its mature (volume
+        // production) state.
+        PreRelease = New,
+        Active = Production,
+        NotRecommendedForNewDesigns = NRND,
+        EndOfLife = EOL,
+        Discontinued = Obsolete,
+        Mature = 6
     }
     public enum PartSourceType
     {
@@ -30,16 +42,28 @@ namespace Melnotro.SystemBOM
         Alnevio,
         Odbc,
         Internal,
+        // The sources the BOM export (015) names.
+        Catalog,
+        File,
+        Server,
     }
     public enum SortDirection
     {
         Asc,
-        Desc
+        Desc,
+        // The names the BOM export (015) writes the directions under.
+        Ascending = Asc,
+        Descending = Desc
     }
     public enum ViewMode
     {
         Base,
         Flat,
-        Consolidated
+        Consolidated,
+        // The names the BOM export (015) maps the ActiveBOM's view modes under, one to one with
+        // the modes above (as in ActiveBomViewMode).
+        Simple = Base,
+        Extended = Flat,
+        Parametric = Consolidated
     }
 }

@@ -11,7 +11,7 @@ using Melnotro.BOM.Schema;
 
 namespace Melnotro.BOM.Catalog
 {
-    public abstract class BomCatalogItem : IBomCatalogItem
+    public abstract class BomCatalogItem : IBomCatalogItem, IImportable<Repository.IBomRepositoryComponent>, IExportable<Schema.IBomParameterDictionary>, ICopyable<IBomCatalogItem>
     {
         #region Constructors
 

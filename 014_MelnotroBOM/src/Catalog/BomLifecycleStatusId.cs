@@ -29,6 +29,10 @@ namespace Melnotro.BOM.Catalog
         Preview = New,
         Active = Production,
         Nrnd = NRND,
-        Discontinued = EOL
+        Discontinued = EOL,
+        // The states under the names the BOM export (015) reads them by.
+        PreRelease = New,
+        NotRecommendedForNewDesigns = NRND,
+        EndOfLife = EOL
     }
 }

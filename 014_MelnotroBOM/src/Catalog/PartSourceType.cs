@@ -22,5 +22,11 @@ namespace Melnotro.BOM.Catalog
         Files,
         [EnumMember(Value = "Csv")]
         Csv,
+        // The sources the system-BOM export (015) names.
+        File = Files,
+        [EnumMember(Value = "Catalog")]
+        Catalog,
+        [EnumMember(Value = "Server")]
+        Server,
     }
 }

@@ -66,6 +66,7 @@ namespace Melnotro.BOM.Options
 
         IBomGroupParametersOption GroupParameters { get; }
         IColumnsAliasesOption ColumnsAliases { get; }
+        IColumnsOption ColumnsOptions { get; }
 
         /// <summary>
         /// Shows part choices as alternate rows.

@@ -62,6 +62,7 @@ namespace Melnotro.BOM.Schema
         Simple,
         Number,
         Value,
+        Amount,
     }
 
     public interface IBomComponent 

@@ -29,6 +29,14 @@ namespace Melnotro.BOM.Validation
         // levels above.
         None = Clear,
         Info = Undefined,
+        // The names the BOM export (015) maps to the system BOM's levels, and the levels of a
+        // check turned off or not set (015, 002).
+        Hint = Undefined,
+        Critical = FatalError,
+        [EnumMember(Value = "Off")]
+        Off,
+        [EnumMember(Value = "NotSet")]
+        NotSet,
     }    
 
     public interface IBomCheck

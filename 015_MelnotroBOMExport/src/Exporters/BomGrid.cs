@@ -15,7 +15,7 @@ internal sealed class BomGrid
 		var paramNames = new HashSet<string>(visibleOrderWithHeaders.Values, StringComparer.OrdinalIgnoreCase);
 		// When the NoGUI feature is supported, raw parameter names are used as captions instead of
 		// headers.
-		var useNames = DXP.GlobalVars.Client.ProductInfo().SupportsUIFeature("NoGUI");
+		var useNames = DXP.GlobalVars.Client.ProductInfo().SupportsUIFeature("NoGUI", false);
 
 		Columns = Manager.Options.VisibleOrder
 			.Where(vo => visibleOrderWithHeaders.ContainsKey(vo.Item1))

@@ -13,8 +13,8 @@ public class BomCompareResultBuilder
     private readonly IBomCompareManagers bomComparisonManager;
     private readonly IBomManager sourceBomManager;
     private const string QuantityParameterName = "Quantity";
-    private readonly SystemBOM.SystemBom rightBom;
-    private readonly SystemBOM.SystemBom leftBom;
+    private readonly global::Melnotro.SystemBOM.SystemBom rightBom;
+    private readonly global::Melnotro.SystemBOM.SystemBom leftBom;
     private readonly HashSet<string> rightVisibleColumns;
     private readonly HashSet<string> leftVisibleColumns;
     private const string ManufacturerParameterName = "Manufacturer";
@@ -203,15 +203,15 @@ public class BomCompareResultBuilder
     /// Both BOMs go through the "SystemBOM" exporter into memory and are parsed back. The stream is
     /// rewound before Load reads it.
     /// </summary>
-    private SystemBOM.SystemBom GetSystemBom(IBomManager manager)
+    private global::Melnotro.SystemBOM.SystemBom GetSystemBom(IBomManager manager)
     {
-        SystemBOM.SystemBom systemBom;
+        global::Melnotro.SystemBOM.SystemBom systemBom;
         using (var stream = new MemoryStream())
         {
             manager.Export(SystemBomExporterName, stream, null);
             stream.Position = 0;
 
-            systemBom = SystemBOM.SystemBom.Load(stream);
+            systemBom = global::Melnotro.SystemBOM.SystemBom.Load(stream);
         }
 
         return systemBom;
@@ -231,7 +231,7 @@ public class BomCompareResultBuilder
 
     private const string variantQuantityPrefix = "Quantity@";
 
-    private List<string> GetSystemBomVariants(SystemBOM.SystemBom systemBom)
+    private List<string> GetSystemBomVariants(global::Melnotro.SystemBOM.SystemBom systemBom)
     {
         // Variant names come from keys "Quantity@<variant>" with a positive unsigned value. For
         // example, "Quantity@A"="2" yields "A", and plain "Quantity" yields the empty name. A
@@ -280,7 +280,7 @@ public class BomCompareResultBuilder
         };
     }
 
-    private BomTable BuildRevision(SystemBOM.SystemBom bom, string variantName, HashSet<string> visibleColumns)
+    private BomTable BuildRevision(global::Melnotro.SystemBOM.SystemBom bom, string variantName, HashSet<string> visibleColumns)
     {
         var table = new BomTable()
         {
@@ -301,7 +301,7 @@ public class BomCompareResultBuilder
         return table;
     }
 
-    private void BuildColumns(SystemBOM.SystemBom bom, HashSet<string> visibleColumns,
+    private void BuildColumns(global::Melnotro.SystemBOM.SystemBom bom, HashSet<string> visibleColumns,
         BomTable result)
     {
         List<Column> manufacturerColumns = ManufacturerFiller.GetColumns(bom).ToList();
@@ -402,7 +402,7 @@ public class BomCompareResultBuilder
         }
     }
 
-    private IEnumerable<Column> BuildBomColumns(SystemBOM.SystemBom bom)
+    private IEnumerable<Column> BuildBomColumns(global::Melnotro.SystemBOM.SystemBom bom)
     {
         return bom.Items
             .SelectMany(GetNonSystemParameters)
@@ -458,7 +458,7 @@ public class BomCompareResultBuilder
             : null;
     }
 
-    private IEnumerable<KeyValuePair<string, string>> GetNonSystemParameters(SystemBOM.BomItem bomItem)
+    private IEnumerable<KeyValuePair<string, string>> GetNonSystemParameters(global::Melnotro.SystemBOM.BomItem bomItem)
     {
         // Keys starting with "%" (such as the catalog id) and the "#" key are treated as system
         // parameters and get no column.
@@ -494,7 +494,7 @@ public class BomCompareResultBuilder
         return Schema.ParameterName.TryExtractNumberSuffix(prefix, argName) != null;
     }
 
-    private IEnumerable<Models.Item> BuildItems(SystemBOM.SystemBom bom, string variantName)
+    private IEnumerable<Models.Item> BuildItems(global::Melnotro.SystemBOM.SystemBom bom, string variantName)
     {
         // Items without a ParentId are main items, and those with one are alternates. Both are
         // kept only if their quantity for this variant is positive.
@@ -560,7 +560,7 @@ public class BomCompareResultBuilder
         return parentItems;
     }
 
-    private bool BomItemBelongsToVariant(SystemBOM.BomItem bomItem, string variantName)
+    private bool BomItemBelongsToVariant(global::Melnotro.SystemBOM.BomItem bomItem, string variantName)
     {
         // The empty variant uses the plain "Quantity" key. Variant "A" uses "Quantity@A". An item
         // without that key, or with a non-positive or unparseable value, does not belong.
@@ -585,13 +585,13 @@ public class BomCompareResultBuilder
         alternate.Parameters[DesignatorParameterName] = string.Empty;
     }
 
-    private IEnumerable<IGrouping<string, SystemBOM.BomItem>> GroupedItemsByCatalogId(
-        IEnumerable<SystemBOM.BomItem> items)
+    private IEnumerable<IGrouping<string, global::Melnotro.SystemBOM.BomItem>> GroupedItemsByCatalogId(
+        IEnumerable<global::Melnotro.SystemBOM.BomItem> items)
     {
         return items.Where(x => x.Parameters.ContainsKey(CatalogId)).GroupBy(x => x.Parameters[CatalogId]);
     }
 
-    private List<ItemInstance> GetInstances(IEnumerable<SystemBOM.BomItem> bomItems)
+    private List<ItemInstance> GetInstances(IEnumerable<global::Melnotro.SystemBOM.BomItem> bomItems)
     {
         var instances = new List<ItemInstance>();
 
@@ -627,8 +627,8 @@ public class BomCompareResultBuilder
         return instances;
     }
 
-    private Models.Item BuildItem(SystemBOM.BomItem bomItem, List<ItemInstance> instances,
-        string variantName, SystemBOM.SystemBom bom)
+    private Models.Item BuildItem(global::Melnotro.SystemBOM.BomItem bomItem, List<ItemInstance> instances,
+        string variantName, global::Melnotro.SystemBOM.SystemBom bom)
     {
         var item = new Models.Item
         {

@@ -3,6 +3,7 @@ using Melnotro.BOM.Export.JsonCompare.Models;
 using Melnotro.SystemBOM;
 using Newtonsoft.Json;
 using System.IO;
+using System.Threading.Tasks;
 
 namespace Melnotro.BOM.Export.JsonCompare
 {
@@ -51,6 +52,11 @@ namespace Melnotro.BOM.Export.JsonCompare
 
             // Returns the single path that was written, in the form the base exporter expects.
             return new[] { Configuration.OutputFile };
+        }
+
+        public override Task<string[]> ExportAsync()
+        {
+            return Task<string[]>.Factory.StartNew(Export);
         }
 
         private BomComparison GetBomComparison()

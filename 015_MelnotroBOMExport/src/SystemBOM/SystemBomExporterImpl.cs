@@ -395,7 +395,9 @@ namespace Melnotro.BOM.Export.SystemBOM
                 ProductionQuantity = (uint)manager.Options.ProductionQuantity,
                 Currency = manager.Options.Currency,
                 MultiVariant = manager.Options.MultiVariant,
-                DocumentDate = manager.Options.DocumentDate
+                DocumentDate = manager.Options.DocumentDate,
+                ParameterSources = manager.Schema.ParameterDefinitions.GroupBy(d => d.Name)
+                    .ToDictionary(g => g.Key, g => g.First().Source.ToString())
             };
 
             foreach (var component in manager.Schema.Components)

@@ -21,7 +21,9 @@ namespace Melnotro.Tests.SystemBOMRepository
 
         public SystemBomRepositoryTests()
         {
-            var clientApi = HostObject.Of<IClientAPI_Interface>(new Dictionary<string, Func<object[], object>>());
+            // The BOM's analytics monitor asks for the host's once per process (BOM export tests too).
+            var monitor = HostObject.Of<RT_AnalyticsMonitorInterface.IAnalyticsMonitor>(new Dictionary<string, Func<object[], object>>());
+            var clientApi = HostObject.Of<IClientAPI_Interface>(new Dictionary<string, Func<object[], object>> { ["GetAnalyticsMonitor"] = a => monitor });
             GlobalVars.Client = HostObject.Of<IClient>(new Dictionary<string, Func<object[], object>> { ["GetClientAPI"] = a => clientApi });
         }
 

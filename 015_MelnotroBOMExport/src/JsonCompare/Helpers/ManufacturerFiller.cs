@@ -1,4 +1,5 @@
 using System.Globalization;
+using EDP;
 using Melnotro.BOM.Export.JsonCompare.Models;
 using Melnotro.Dxp.Classes;
 using Melnotro.SystemBOM;

@@ -28,7 +28,7 @@ namespace Melnotro.BOM.Export.JsonCompare.Models
             set => Reannotation = (UpdateValue)value;
         }
 
-        public override ModifiedItemInstance Clone()
+        public override ItemInstance Clone()
         {            
             // Shallow copy: the clone shares the same Reannotation object.
             return (ModifiedItemInstance)MemberwiseClone();

@@ -84,6 +84,7 @@ namespace Melnotro.BOM.Export.Contracts.JsonCompare
         List<IItem> Alternates { get; }
         Dictionary<string, string> Parameters { get; }
         List<IItemInstance> Instances { get; set; }
+        List<IModifiedItemInstance> ModifiedInstances { get; set; }
         Dictionary<string, IRiskValue> Risks { get; }
         Dictionary<string, string> Urls { get; }
         Dictionary<string, IUpdateValue> Updates { get; set; }
@@ -123,7 +124,12 @@ namespace Melnotro.BOM.Export.Contracts.JsonCompare
         NotChanged = 0,
         Added,
         Removed,
-        Updated
+        Updated,
+        // The kinds the comparison's diff (015) gives.
+        AddComponent,
+        RemoveComponent,
+        ChangeParameter,
+        None
     }
 
     public enum RiskLevel
@@ -134,7 +140,12 @@ namespace Melnotro.BOM.Export.Contracts.JsonCompare
         Unknown = 0,
         NoRisk,
         Medium,
-        High
+        High,
+        // The levels the comparison's lifecycle risks (015) give.
+        Info,
+        Good,
+        Warning,
+        Error
     }
 
 }

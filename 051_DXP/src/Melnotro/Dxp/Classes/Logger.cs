@@ -45,6 +45,11 @@ namespace Melnotro.Dxp.Classes
             Instance?.Error(message + Environment.NewLine + ex);
         }
 
+        public static void Warn(string message)
+        {
+            Instance?.Warn(message);
+        }
+
         public static void Debug(string message)
         {
             Instance?.Debug(message);
