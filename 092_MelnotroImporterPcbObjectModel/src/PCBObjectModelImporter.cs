@@ -119,7 +119,7 @@ namespace Melnotro.Importer.PcbObjectModel
                     TCMP_LayerKind kind = PcbHelper.GetLayerKind(srcLayer);
                     // Mechanical layers are left out here and come from ImportMechanicalLayers
                     // instead.
-                    if (kind == TCMP_LayerKind.cklMechanical)
+                    if (kind == TCMP_LayerKind.Mechanical)
                     {
                         continue;
                     }
@@ -155,20 +155,20 @@ namespace Melnotro.Importer.PcbObjectModel
                     // are given a side, and all inner layers are unknown.
                     switch (srcLayer.V6_LayerID())
                     {
-                        case TV6_Layer.eTopOverlay:
-                        case TV6_Layer.eTopPaste:
-                        case TV6_Layer.eTopSolder:
-                        case TV6_Layer.eTopLayer:
-                            destLayer.SetLayerOrientation(TCMP_LayerOrientation.cloTop);
+                        case TV6_Layer.eV6_TopOverlay:
+                        case TV6_Layer.eV6_TopPaste:
+                        case TV6_Layer.eV6_TopSolder:
+                        case TV6_Layer.eV6_TopLayer:
+                            destLayer.SetLayerOrientation(TCMP_LayerOrientation.Top);
                             break;
-                        case TV6_Layer.eBottomOverlay:
-                        case TV6_Layer.eBottomPaste:
-                        case TV6_Layer.eBottomSolder:
-                        case TV6_Layer.eBottomLayer:
-                            destLayer.SetLayerOrientation(TCMP_LayerOrientation.cloBottom);
+                        case TV6_Layer.eV6_BottomOverlay:
+                        case TV6_Layer.eV6_BottomPaste:
+                        case TV6_Layer.eV6_BottomSolder:
+                        case TV6_Layer.eV6_BottomLayer:
+                            destLayer.SetLayerOrientation(TCMP_LayerOrientation.Bottom);
                             break;
                         default:
-                            destLayer.SetLayerOrientation(TCMP_LayerOrientation.cloUnknown);
+                            destLayer.SetLayerOrientation(TCMP_LayerOrientation.NotOriented);
                             break;
                     }
                 }
@@ -205,7 +205,7 @@ namespace Melnotro.Importer.PcbObjectModel
                 foreach (var layer in layers)
                 {
                     TCMP_LayerKind kind = PcbHelper.GetLayerKind(layer);
-                    if (kind == TCMP_LayerKind.cklMechanical)
+                    if (kind == TCMP_LayerKind.Mechanical)
                     {
                         continue;
                     }
@@ -243,15 +243,15 @@ namespace Melnotro.Importer.PcbObjectModel
 
                     switch (layer.GetState_CopperOrientation())
                     {
-                        case TLsmSdkCopperOrientation.eTop:
-                            destLayer.SetLayerOrientation(TCMP_LayerOrientation.cloTop);
+                        case TLsmSdkCopperOrientation.LsmCopperOrientation_Above:
+                            destLayer.SetLayerOrientation(TCMP_LayerOrientation.Top);
                             break;
-                        case TLsmSdkCopperOrientation.eBottom:
-                            destLayer.SetLayerOrientation(TCMP_LayerOrientation.cloBottom);
+                        case TLsmSdkCopperOrientation.LsmCopperOrientation_Below:
+                            destLayer.SetLayerOrientation(TCMP_LayerOrientation.Bottom);
                             break;
                         default:
                             // Copper orientation other than top or bottom leaves the orientation
-                            // unset, whereas the PCB-based importer writes cloUnknown for it.
+                            // unset, whereas the PCB-based importer writes NotOriented for it.
                             break;
                     }
 
@@ -308,7 +308,7 @@ namespace Melnotro.Importer.PcbObjectModel
             loadedLayers.Clear();
 
             // Make a table of loaded destination layers
-            List<ICMP_Layer> layers = PcbHelper.GetAllLayers(destBoard);
+            List<ICMP_Layer> layers = PcbHelper.GetAllLayers(destBoard).ToList();
             foreach (ICMP_Layer layer in layers)
             {
                 // Tag 0 is skipped, so layers without a PCB layer ID can never be found by
@@ -417,27 +417,27 @@ namespace Melnotro.Importer.PcbObjectModel
             }
 
             // For circle-shaped geometry, change shape on circle
-            if (srcShape == TShape.eShapeRounded && srcSizeX == srcSizeY)
+            if (srcShape == TShape.eRounded && srcSizeX == srcSizeY)
             {
-                srcShape = TShape.eShapeCirc;
+                srcShape = TShape.eCircleShape;
             }
 
             switch (srcShape)
             {
-                case TShape.eShapeCirc:
+                case TShape.eCircleShape:
                     ICMP_CircleGeometry destCircle = Factory.CreateCircleGeometry();
                     destCircle.SetCenterPoint(MathHelper.CoordsToPointInMil(centerX, centerY));
                     destCircle.SetRadius(MathHelper.CoordToMil(srcSizeX * 0.5));
                     return destCircle;
-                case TShape.eShapeSquare:
+                case TShape.eRectangular:
                     ICMP_RectGeometry destRect = Factory.CreateRectGeometry();
                     destRect.SetCenterPoint(MathHelper.CoordsToPointInMil(centerX, centerY));
                     destRect.SetSizeX(MathHelper.CoordToMil(srcSizeX));
                     destRect.SetSizeY(MathHelper.CoordToMil(srcSizeY));
                     return destRect;
-                case TShape.eShapeRounded:
-                case TShape.eShapeOctalSpheroidal:
-                case TShape.eShapeRoundedRectangular:
+                case TShape.eRounded:
+                case TShape.eOctagonal:
+                case TShape.eRoundedRectangular:
                     ICMP_RoundedRectGeometry destRoundRect = Factory.CreateRoundedRectGeometry();
                     destRoundRect.SetCenterPoint(MathHelper.CoordsToPointInMil(centerX, centerY));
                     destRoundRect.SetSizeX(MathHelper.CoordToMil(srcSizeX));

@@ -4,7 +4,8 @@ using System.Runtime.InteropServices;
 namespace RT_PCB
 {
     /// <summary>
-    /// The host's PCB fill (a filled rectangle): its location.
+    /// The host's PCB fill (a filled rectangle): its location, its corners before rotation and its
+    /// rotation in degrees.
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
@@ -13,5 +14,15 @@ namespace RT_PCB
         int GetState_LocationX();
 
         int GetState_LocationY();
+
+        int GetState_X1Location();
+
+        int GetState_Y1Location();
+
+        int GetState_X2Location();
+
+        int GetState_Y2Location();
+
+        double GetState_Rotation();
     }
 }

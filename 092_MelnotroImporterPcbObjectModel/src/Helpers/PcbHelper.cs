@@ -29,22 +29,22 @@ internal static class PcbHelper
             case "{31E48829-E750-4C28-95E0-1A8313F0158E}":
             case "{F59FAB94-C5ED-467D-94CD-F60A323C5D5B}":
             case "{B0827674-798C-4CF8-807C-8E6C2A11C145}":
-                return TCMP_LayerKind.TCMP_Signal;
+                return TCMP_LayerKind.Conductive;
             case "{C7EF040E-8D00-490B-B00C-A7E7823FF174}":
-                return TCMP_LayerKind.TCMP_Overlay;
+                return TCMP_LayerKind.SilkScreen;
             case "{E6A36257-B90F-45E5-9F8D-A213ECDB687C}":
-                return TCMP_LayerKind.TCMP_Paste;
+                return TCMP_LayerKind.PasteMask;
             case "{7B384237-13D8-4318-8BCB-ACCD8D9A51E7}":
-                return TCMP_LayerKind.TCMP_Resist;
+                return TCMP_LayerKind.SolderMask;
             case "{92B02D5E-8D69-48A8-880E-AC4B77DB099D}":
             case "{56EB1CA5-014A-4387-A43E-1485F44F081E}":
-                return TCMP_LayerKind.TCMP_Dielectric;
+                return TCMP_LayerKind.Dielectric;
             case "{136C62EF-1FA6-4897-AE71-7E797B632B92}":
-                return TCMP_LayerKind.TCMP_Dielectric_Prepreg;
+                return TCMP_LayerKind.Prepreg;
             case "{1A79611A-039D-4D40-A204-53C26C50F8B5}":
-                return TCMP_LayerKind.TCMP_Dielectric_Core;
+                return TCMP_LayerKind.Core;
         }
-        return TCMP_LayerKind.TCMP_Unknown;
+        return TCMP_LayerKind.Unknown;
     }
 
     public static TCMP_LayerKind GetLayerKind(this IPCB_LayerObject pcbLayer)
@@ -55,19 +55,19 @@ internal static class PcbHelper
         // GetLayerKindFromGuid.
         if (v7Layer.IsSignalLayer() || v7Layer.IsInternalPlaneLayer())
         {
-            return TCMP_LayerKind.TCMP_Signal;
+            return TCMP_LayerKind.Conductive;
         }
         if (v7Layer.IsOverlayLayer())
         {
-            return TCMP_LayerKind.TCMP_Overlay;
+            return TCMP_LayerKind.SilkScreen;
         }
         if (v7Layer.IsSolderMaskLayer())
         {
-            return TCMP_LayerKind.TCMP_Resist;
+            return TCMP_LayerKind.SolderMask;
         }
         if (v7Layer.IsPasteMaskLayer())
         {
-            return TCMP_LayerKind.TCMP_Paste;
+            return TCMP_LayerKind.PasteMask;
         }
 
         if (v7Layer.IsDielectricLayer())
@@ -78,13 +78,13 @@ internal static class PcbHelper
             // TCMP_Dielectric kind.
             switch (dielectricLayer.GetState_DielectricType())
             {
-                case TDielectricType.eDielectricType_Prepreg: return TCMP_LayerKind.TCMP_Dielectric_Prepreg;
-                case TDielectricType.eDielectricType_Core: return TCMP_LayerKind.TCMP_Dielectric_Core;
-                default: return TCMP_LayerKind.TCMP_Dielectric;
+                case TDielectricType.ePrePreg: return TCMP_LayerKind.Prepreg;
+                case TDielectricType.eCore: return TCMP_LayerKind.Core;
+                default: return TCMP_LayerKind.Dielectric;
             }
         }
 
-        return TCMP_LayerKind.TCMP_Unknown;
+        return TCMP_LayerKind.Unknown;
     }
 
     /// <summary>
@@ -115,7 +115,7 @@ internal static class PcbHelper
     public static bool NeedToLoad(this RT_PCB.IPCB_Primitive prim)
     {
         var layer = prim.GetState_Layer();
-        return !prim.GetState_IsKeepout() && layer != TV6_Layer.eTopPaste && layer != TV6_Layer.eBottomPaste;
+        return !prim.GetState_IsKeepout() && layer != TV6_Layer.eV6_TopPaste && layer != TV6_Layer.eV6_BottomPaste;
     }
 
     public static void GetViaLayerIds(this IPCB_Via via, out uint startLayerId, out uint endLayerId)

@@ -34,7 +34,7 @@ namespace Melnotro.Tests.SelsaRixImporter
             public override string SourceProductName => "Melnotro";
         }
 
-        private class TestImporter : Importer
+        private class TestImporter : SelsaRix.Importer.Importer
         {
             public TestImporter(ConfigurationModel configuration)
                 : base(configuration, new Context(), importer => Enumerable.Empty<ICADEntity>()) { }

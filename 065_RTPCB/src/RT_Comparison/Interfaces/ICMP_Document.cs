@@ -15,5 +15,7 @@ namespace RT_Comparison.Interfaces
 
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetSourcePath();
+
+        void SetSourcePath([In, MarshalAs(UnmanagedType.BStr)] string argValue);
     }
 }

@@ -4,7 +4,8 @@ using System.Runtime.InteropServices;
 namespace RT_Comparison.Interfaces;
 
 /// <summary>
-/// The parameters of a compared component: read by index (name, value) or looked up by name.
+/// The parameters of a compared component: read by index (name, value) or looked up by name;
+/// the importer adds them.
 /// </summary>
 [ComVisible(true)]
 [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
@@ -19,4 +20,5 @@ public interface ICMP_ParameterList
     bool Exists([In, MarshalAs(UnmanagedType.BStr)] string argName);
     [return: MarshalAs(UnmanagedType.BStr)]
     string GetValueByName([In, MarshalAs(UnmanagedType.BStr)] string argName);
+    void Add([In, MarshalAs(UnmanagedType.BStr)] string argName, [In, MarshalAs(UnmanagedType.BStr)] string argValue);
 }
