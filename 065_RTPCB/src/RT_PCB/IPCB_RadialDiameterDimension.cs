@@ -1,0 +1,15 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace RT_PCB
+{
+    /// <summary>
+    /// The host's radial diameter dimension, a radial dimension told apart by its interface; it adds no
+    /// members.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IPCB_RadialDiameterDimension : IPCB_RadialDimension, IPCB_Dimension, IPCB_Group, IPCB_Primitive
+    {
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace RT_PCB
+{
+    /// <summary>
+    /// The host's design rule IPCB_RuleMaxSignalBaseValue: the settings of its kind (max signal base
+    /// value) that the comparison, the changes applier and the constraints manager read and set.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IPCB_RuleMaxSignalBaseValue : IPCB_Rule, IPCB_Primitive
+    {
+        double GetState_Maximum();
+
+        void SetState_Maximum(double argValue);
+    }
+}
