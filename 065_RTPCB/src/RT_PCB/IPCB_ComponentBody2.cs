@@ -1,0 +1,18 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace RT_PCB
+{
+    /// <summary>
+    /// The host's component body with mesh parts: a part's DRC switch and opacity, by the part's name.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IPCB_ComponentBody2 : IPCB_ComponentBody, IPCB_Primitive
+    {
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetPartDRCEnabled(string argPartName);
+
+        float GetPartOpacity(string argPartName);
+    }
+}

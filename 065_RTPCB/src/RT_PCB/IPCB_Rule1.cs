@@ -1,0 +1,19 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace RT_PCB
+{
+    /// <summary>
+    /// The host's design rule with its constraint data as text, and its priority set.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IPCB_Rule1 : IPCB_Rule, IPCB_Primitive
+    {
+        string GetState_Data();
+
+        void SetState_Data(string argValue);
+
+        void SetState_Priority(ushort argValue);
+    }
+}
