@@ -16,5 +16,7 @@ namespace PCBInterfaces
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IPCB_ObjectClass3 : RT_PCB.IPCB_ObjectClass2
     {
+
+        void RemoveMemberByName(string argName);
     }
 }

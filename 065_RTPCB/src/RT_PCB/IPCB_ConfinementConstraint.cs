@@ -17,5 +17,11 @@ namespace RT_PCB
         TPolySegment GetState_Segments(int argI);
 
         void SetState_Segments(int argI, TPolySegment argValue);
+
+        void SetState_ConstraintLayer(TV6_Layer argValue);
+
+        void SetState_Kind(TConfinementStyle argValue);
+
+        void SetState_LockComponents([MarshalAs(UnmanagedType.I1)] bool argValue);
     }
 }

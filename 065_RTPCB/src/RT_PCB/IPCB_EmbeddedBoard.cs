@@ -12,5 +12,37 @@ namespace RT_PCB
     {
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetState_DocumentPath();
+
+        void SetState_ColCount(int argValue);
+
+        void SetState_ColMargin(int argValue);
+
+        void SetState_ColSpacing(int argValue);
+
+        void SetState_DocumentPath(string argValue);
+
+        void SetState_Mirror([MarshalAs(UnmanagedType.I1)] bool argValue);
+
+        void SetState_OriginMode(TEmbeddedBoardOriginMode argValue);
+
+        void SetState_Rotation(double argValue);
+
+        void SetState_RowCount(int argValue);
+
+        void SetState_RowMargin(int argValue);
+
+        void SetState_RowSpacing(int argValue);
+
+        void SetState_TransmitBoardShape([MarshalAs(UnmanagedType.I1)] bool argValue);
+
+        void SetState_TransmitDimensions([MarshalAs(UnmanagedType.I1)] bool argValue);
+
+        void SetState_TransmitDrillTable([MarshalAs(UnmanagedType.I1)] bool argValue);
+
+        void SetState_TransmitLayerStackTable([MarshalAs(UnmanagedType.I1)] bool argValue);
+
+        void SetState_XLocation(int argValue);
+
+        void SetState_YLocation(int argValue);
     }
 }

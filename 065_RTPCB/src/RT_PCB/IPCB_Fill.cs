@@ -24,5 +24,15 @@ namespace RT_PCB
         int GetState_Y2Location();
 
         double GetState_Rotation();
+
+        void SetState_LocationX(int argValue);
+
+        void SetState_LocationY(int argValue);
+
+        void SetState_Width(int argValue);
+
+        void SetState_Length(int argValue);
+
+        void SetState_Rotation(double argValue);
     }
 }

@@ -156,5 +156,13 @@ namespace RT_PCB
 
         [return: MarshalAs(UnmanagedType.Interface)]
         IPCB_PadViaTemplateLink GetState_TemplateLink();
+
+        void SetState_HoleNegativeTolerance(int argValue);
+
+        void SetState_HolePositiveTolerance(int argValue);
+
+        void SetState_JumperID(int argValue);
+
+        void SetState_SolderMaskExpansionFromHoleEdge([MarshalAs(UnmanagedType.I1)] bool argValue);
     }
 }

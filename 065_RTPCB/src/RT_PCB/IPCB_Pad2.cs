@@ -72,5 +72,7 @@ namespace RT_PCB
         IPCB_LayerIterator StackLayerIterator([MarshalAs(UnmanagedType.Interface)] IPCB_Board argBoard);
 
         int GetState_PinPackageLength();
+
+        void SetState_PinPackageLength(int argValue);
     }
 }

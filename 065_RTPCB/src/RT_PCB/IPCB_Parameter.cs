@@ -12,5 +12,7 @@ namespace RT_PCB
 
         [return: MarshalAs(UnmanagedType.Interface)]
         IPCB_ParameterAttributes GetAttributes();
+
+        void SetValue(string argValue);
     }
 }

@@ -13,5 +13,8 @@ namespace RT_PCB
 
         [return: MarshalAs(UnmanagedType.Interface)]
         IPCB_Parameter FindByName(string argName);
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool TryRemoveByName(string argName);
     }
 }

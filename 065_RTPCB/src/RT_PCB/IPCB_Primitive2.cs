@@ -13,5 +13,15 @@ namespace RT_PCB
         Guid GetGUID();
 
         void SetGUID(Guid argValue);
+
+        void SetState_PasteMaskEnabled([MarshalAs(UnmanagedType.I1)] bool argValue);
+
+        void SetState_PasteMaskExpansion(int argValue);
+
+        void SetState_PasteMaskExpansionMode(TMaskExpansionMode argValue);
+
+        void SetState_SolderMaskExpansion(int argValue);
+
+        void SetState_SolderMaskExpansionMode(TMaskExpansionMode argValue);
     }
 }

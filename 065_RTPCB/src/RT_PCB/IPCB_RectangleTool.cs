@@ -13,5 +13,25 @@ namespace RT_PCB
         int GetState_XCenter();
 
         int GetState_YCenter();
+
+        void Invalidate();
+
+        void SetState_ChamferFilletSize(int argValue);
+
+        void SetState_CornerMode(TPlaceRectangleCornerMode argValue);
+
+        void SetState_Height(int argValue);
+
+        void SetState_HoldAspectRatio([MarshalAs(UnmanagedType.I1)] bool argValue);
+
+        void SetState_LineWidth(int argValue);
+
+        void SetState_Rotation(double argValue);
+
+        void SetState_Width(int argValue);
+
+        void SetState_XCenter(int argValue);
+
+        void SetState_YCenter(int argValue);
     }
 }

@@ -15,5 +15,7 @@ namespace RT_PCB
         int GetState_Y();
 
         void AddHoleContour(IPCB_Contour argContour);
+
+        void SetState_ArcApproximation(int argValue);
     }
 }

@@ -16,5 +16,13 @@ namespace RT_PCB
 
         [return: MarshalAs(UnmanagedType.I1)]
         bool GetState_AdvanceSnapping();
+
+        void SetState_AdvanceSnapping([MarshalAs(UnmanagedType.I1)] bool argValue);
+
+        void SetState_MultilineTextAutoPosition(TTextAutoposition argValue);
+
+        void SetState_SnapPointX(int argValue);
+
+        void SetState_SnapPointY(int argValue);
     }
 }

@@ -12,5 +12,7 @@ namespace RT_PCB
     {
         [return: MarshalAs(UnmanagedType.Interface)]
         IPCB_ViaShieldingOptions GetState_Options();
+
+        void Invalidate();
     }
 }

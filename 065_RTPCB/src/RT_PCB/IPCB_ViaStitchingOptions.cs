@@ -12,5 +12,22 @@ namespace RT_PCB
     {
         [return: MarshalAs(UnmanagedType.Interface)]
         IPCB_Net GetState_Net();
+
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IPCB_Via GetState_TemplateVia();
+
+        void SetState_Net([MarshalAs(UnmanagedType.Interface)] IPCB_Net argValue);
+
+        void SetState_OffsetX(int argValue);
+
+        void SetState_OffsetY(int argValue);
+
+        void SetState_Pullback(int argValue);
+
+        void SetState_Stagger([MarshalAs(UnmanagedType.I1)] bool argValue);
+
+        void SetState_Step(int argValue);
+
+        void SetState_ViaPadClearance(int argValue);
     }
 }

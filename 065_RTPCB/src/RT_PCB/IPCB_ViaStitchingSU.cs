@@ -12,5 +12,11 @@ namespace RT_PCB
     {
         [return: MarshalAs(UnmanagedType.Interface)]
         IPCB_ViaStitchingOptions GetState_Options();
+
+        void DeserializeAreaShape(string argValue);
+
+        void Invalidate();
+
+        void SetState_IsConstrainArea([MarshalAs(UnmanagedType.I1)] bool argValue);
     }
 }

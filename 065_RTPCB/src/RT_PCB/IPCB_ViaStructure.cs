@@ -20,5 +20,7 @@ namespace RT_PCB
         IPCB_ViaStructure Replicate();
 
         string Serialize();
+
+        void Deserialize(string argValue);
     }
 }

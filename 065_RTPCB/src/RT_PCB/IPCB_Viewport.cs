@@ -9,5 +9,38 @@ namespace RT_PCB
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IPCB_Viewport
     {
+
+        void BeginModify();
+
+        void EndModify();
+
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IPCB_LayerSet GetState_VisibleLayers();
+
+        void SetState_Board([MarshalAs(UnmanagedType.Interface)] IPCB_Board argBoard);
+
+        void SetState_DocumentPath(string argValue);
+
+        void SetState_IsViewport([MarshalAs(UnmanagedType.I1)] bool argValue);
+
+        void SetState_Mirror([MarshalAs(UnmanagedType.I1)] bool argValue);
+
+        void SetState_Scale(double argValue);
+
+        void SetState_TitleFontColor(uint argValue);
+
+        void SetState_TitleFontName(string argValue);
+
+        void SetState_TitleFontSize(int argValue);
+
+        void SetState_ViewportRect(Basic.TCoordRect argValue);
+
+        void SetState_ViewportTitle(string argValue);
+
+        void SetState_ViewportVisible([MarshalAs(UnmanagedType.I1)] bool argValue);
+
+        void SetState_XLocation(int argValue);
+
+        void SetState_YLocation(int argValue);
     }
 }
