@@ -14,5 +14,7 @@ namespace RT_ComponentSearch
         public string ItemGUID;
         [MarshalAs(UnmanagedType.BStr)]
         public string RevisionGUID;
+        [MarshalAs(UnmanagedType.BStr)]
+        public string FootprintName;
     }
 }

@@ -891,7 +891,8 @@ namespace RT_Workspace
 		// The BOM-only replacement that the BOM repository (022) tells apart.
 		eTVK_BOM_Replacement = 3,
 		eVariationKind_None = eVariation_None,
-		eVariationKind_AlternateComponent = eVariation_Alternate
+		eVariationKind_AlternateComponent = eVariation_Alternate,
+		eAlternatePart = eVariation_Alternate
 	}
 	public static class TVariationKindConsts
 	{

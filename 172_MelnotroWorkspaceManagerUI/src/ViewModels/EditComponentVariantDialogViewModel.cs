@@ -328,7 +328,7 @@ namespace Melnotro.WorkspaceManager.UI.ViewModels
 
                 // The display path is worked out before the link is changed, from the vault and
                 // revision HRIDs.
-                string libraryIdentifier = libraryInterface.FindComponentDisplayPath(RT_Library.TLibIdentifierKind.eLibUsingPathName,
+                string libraryIdentifier = libraryInterface.FindComponentDisplayPath(RT_Library.TLibIdentifierKind.eLibIdentifierKind_FullPath,
                                                                                      vault.GetHRID(),
                                                                                      revision.GetHRID());
                 // The database table fields are cleared so that no file-library table name stays
@@ -345,7 +345,7 @@ namespace Melnotro.WorkspaceManager.UI.ViewModels
                 libraryLink.DM_SetSourceLibraryName(vault.GetHRID());
                 libraryLink.DM_SetUseLibraryName(true);
                 libraryLink.DM_SetLibraryIdentifier(libraryIdentifier);
-                libraryLink.DM_SetLibIdentifierKind(RT_Library.TLibIdentifierKind.eLibUsingPathName);
+                libraryLink.DM_SetLibIdentifierKind(RT_Library.TLibIdentifierKind.eLibIdentifierKind_FullPath);
                 libraryLink.DM_SetFootprint(component.FootprintName);
 
                 LoadAlternateComponentAsManagedComponent(vault, revision);
@@ -353,7 +353,7 @@ namespace Melnotro.WorkspaceManager.UI.ViewModels
 
             void ReloadLibraryLinkFromLibraryComponent(LibraryComponentIdentifier component)
             {
-                libraryInterface.FindLibraryInformation(RT_Library.TLibIdentifierKind.eLibUsingPathName,
+                libraryInterface.FindLibraryInformation(RT_Library.TLibIdentifierKind.eLibIdentifierKind_FullPath,
                                                         component.LibraryIdentifier,
                                                         component.DesignItemID,
                                                         out string libraryName,
@@ -368,7 +368,7 @@ namespace Melnotro.WorkspaceManager.UI.ViewModels
 
                 libraryLink.DM_SetDesignItemID(component.DesignItemID);
                 libraryLink.DM_SetLibraryIdentifier(component.LibraryIdentifier);
-                libraryLink.DM_SetLibIdentifierKind(RT_Library.TLibIdentifierKind.eLibUsingPathName);
+                libraryLink.DM_SetLibIdentifierKind(RT_Library.TLibIdentifierKind.eLibIdentifierKind_FullPath);
                 // Only the file name of the library is stored; a null or empty name also turns off
                 // UseLibraryName.
                 libraryLink.DM_SetSourceLibraryName(Path.GetFileName(libraryName));
