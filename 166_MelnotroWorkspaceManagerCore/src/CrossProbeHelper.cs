@@ -14,7 +14,7 @@ namespace Melnotro.WorkspaceManager.Core
             // object.
             if (PCB.GlobalVars.PCBServer == null) return;
 
-            DelphiObjects_Interfaces.IHashedPCBObject obj = dmObject as DelphiObjects_Interfaces.IHashedPCBObject;
+            WS_Interfaces.IHashedPCBObject obj = dmObject as WS_Interfaces.IHashedPCBObject;
             if (obj == null) return;
 
             obj.DM_DoCrossProbeBase();
@@ -66,7 +66,7 @@ namespace Melnotro.WorkspaceManager.Core
                 case RT_Workspace.TWorkspaceObjectId.wmFreeSchDocument:
                     break;
 
-                case RT_Workspace.TWorkspaceObjectId.wmHashedPCBObject:
+                case RT_Workspace.TWorkspaceObjectId.eIdHashedPCBObject:
                     DoCrossProbeHashedPCBObject(dmObject);
                     break;
 

@@ -466,9 +466,9 @@ namespace Melnotro.WorkspaceManager.Core
             return dmObjectHelper.GetProjectTreeViewDifferences(argProject);
         }
 
-        public static int GetImageIndexFromDocumentKind(string argDocumentKind)
+        public static int GetImageIndexFromDocumentKind(string argDocumentKind, bool argIgnoreWindowKind = false)
         {
-            return dmObjectHelper.GetImageIndexFromDocumentKind(argDocumentKind);
+            return dmObjectHelper.GetImageIndexFromDocumentKind(argDocumentKind, argIgnoreWindowKind);
         }
 
         public static void UpdateVariantOptions(IVariantOption argVariantOption)

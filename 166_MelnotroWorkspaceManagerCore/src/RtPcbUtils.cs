@@ -53,11 +53,11 @@ namespace Melnotro.WorkspaceManager.Core
                     return "FromTo";
                 case TObjectId.eDifferentialPairObject:
                     return "DifferentialPair";
-                case TObjectId.eViolation:
+                case TObjectId.eViolationObject:
                     return "Violation";
                 case TObjectId.eEmbeddedObject:
                     return "Embedded";
-                case TObjectId.eEmbeddedBoard:
+                case TObjectId.eEmbeddedBoardObject:
                     return "EmbeddedBoard";
                 case TObjectId.eTraceObject:
                     return "Trace";

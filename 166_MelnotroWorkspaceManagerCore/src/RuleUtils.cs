@@ -38,7 +38,7 @@ namespace Melnotro.WorkspaceManager.Core
             // && binds tighter than ||, so the name check applies only to eRuleKind_None. Among
             // rules with no kind, only "Clearance_KeepOut" counts as supported.
             return RuleKindsSupportedByConstraintManager.Contains(ruleKind) ||
-                    ruleKind == TRuleKind.eRuleKind_None && StringUtils.SameText(ruleName, "Clearance_KeepOut");
+                    ruleKind == TRuleKind.eRule_None && StringUtils.SameText(ruleName, "Clearance_KeepOut");
         }
     }
 }

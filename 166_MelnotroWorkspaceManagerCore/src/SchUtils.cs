@@ -14,7 +14,7 @@ namespace Melnotro.WorkspaceManager.Core
         static SchUtils()
         {
             // The classic schematic document ids plus free schematic documents.
-            schObjectIds = new List<TWorkspaceObjectId>(Consts.cClassicSchDocumentIds);
+            schObjectIds = new List<TWorkspaceObjectId>(RT_Workspace.Consts.cClassicSchDocumentIds);
             schObjectIds.Add(TWorkspaceObjectId.wmFreeSchDocument);
         }
 

@@ -11,7 +11,7 @@ namespace Melnotro.WorkspaceManager.Core
         /// </summary>
         public static bool IsPinInExternalNet(INetItem aPin)
         {
-            if (aPin.DM_OwnerDocument().DM_ObjectKind() == TWorkspaceObjectId.wmElectronicsSystemDesignDocument)
+            if (aPin.DM_OwnerDocument().DM_ObjectKind() == TWorkspaceObjectId.eIdDocumentElectronicsSystemDesign)
             {
                 return !string.IsNullOrEmpty(aPin.DM_GetStringParameterValue("ExternalNetName"));
             }
@@ -23,7 +23,7 @@ namespace Melnotro.WorkspaceManager.Core
 
         public static string GetSdPinExternalNetName(INetItem aPin)
         {
-            if (aPin.DM_OwnerDocument().DM_ObjectKind() == TWorkspaceObjectId.wmElectronicsSystemDesignDocument)
+            if (aPin.DM_OwnerDocument().DM_ObjectKind() == TWorkspaceObjectId.eIdDocumentElectronicsSystemDesign)
             {
                 return aPin.DM_GetStringParameterValue("ExternalNetName");
             }

@@ -11,18 +11,18 @@ namespace Melnotro.WorkspaceManager.Core
         /// StringsForObjects by (int)kind for every kind from First to Last, so both tables need an
         /// entry up to Last.
         /// </summary>
-        public const TWorkspaceObjectId TWorkspaceObjectIdFirst = TWorkspaceObjectId.wmEmpty;
-        public const TWorkspaceObjectId TWorkspaceObjectIdLast = TWorkspaceObjectId.wmEmbeddedConfiguration_CR639_CR1087;
+        public const TWorkspaceObjectId TWorkspaceObjectIdFirst = TWorkspaceObjectIdConsts.First;
+        public const TWorkspaceObjectId TWorkspaceObjectIdLast = TWorkspaceObjectId.eIdDocumentConstraintManagerSCH;
         /// <summary>
         /// Paired first/last values; each pair bounds an inclusive walk over its enum, so a new
         /// member outside the pair is skipped by such walks.
         /// </summary>
         public const TPCBClassMemberKind TPCBClassMemberKindFirst = TPCBClassMemberKind.eClassMemberKind_Net;
         public const TPCBClassMemberKind TPCBClassMemberKindLast = TPCBClassMemberKind.eClassMemberKind_Polygon;
-        public const TSystemParameterKind FirstSystemParameter = TSystemParameterKind.eSystemParameterKind_CurrentTime;
-        public const TSystemParameterKind LastSystemParameter = TSystemParameterKind.eSystemParameterKind_VariantName;
-        public const TDifferenceKind TDifferenceKindFirst = TDifferenceKind.eDifferenceKind_Unknown;
-        public const TDifferenceKind TDifferenceKindLast = TDifferenceKind.eDifferenceKind_ChangeVariantParameter;
+        public const TSystemParameterKind FirstSystemParameter = TSystemParameterKind.eSystemParameter_CurrentTime;
+        public const TSystemParameterKind LastSystemParameter = TSystemParameterKindConsts.Last;
+        public const TDifferenceKind TDifferenceKindFirst = TDifferenceKindConsts.First;
+        public const TDifferenceKind TDifferenceKindLast = TDifferenceKindConsts.Last;
         public const THighlightMethod THighlightMethodFirst = THighlightMethod.eHighlight_Filter;
         public const THighlightMethod THighlightMethodLast = THighlightMethod.eHighlight_ZoomCursor;
 

@@ -33,13 +33,13 @@ namespace Melnotro.WorkspaceManager.Core
                     return TWorkspaceObjectId.wmDevice;
 
                 case "BOARD":
-                    return TWorkspaceObjectId.wmPCBDocument;
+                    return TWorkspaceObjectId.eIdDocumentPCB;
                 case "HARNESS ENTRY":
                 case "CODE ENTRY":
-                    return TWorkspaceObjectId.wmHarnessConnector;
+                    return TWorkspaceObjectId.eIdHarnessConnector;
 
                 default:
-                    return TWorkspaceObjectId.wmConnective;
+                    return TWorkspaceObjectId.eIdConnective;
             }
         }
 
@@ -74,7 +74,7 @@ namespace Melnotro.WorkspaceManager.Core
                 case Rt_Schematic.TObjectId.ePowerObject: return 24;
                 case Rt_Schematic.TObjectId.eBasicFrame: return 4;
                 case Rt_Schematic.TObjectId.eTextFrame: return 4;
-                case Rt_Schematic.TObjectId.ePolyLine: return 19;
+                case Rt_Schematic.TObjectId.ePolyline: return 19;
                 case Rt_Schematic.TObjectId.eHarnessEntry: return 17;
                 case Rt_Schematic.TObjectId.eBus: return 16;
                 case Rt_Schematic.TObjectId.ePin: return 14;

@@ -12,5 +12,6 @@ namespace Rt_EDMS
         eReleasedFileType_Released,
         eReleasedFileType_BOM,
         eReleasedFileType_Images,
+        EDMS_FILE_RELEASED_AS_RECORDED = eReleasedFileType_Released,
     }
 }

@@ -123,5 +123,8 @@ namespace DelphiObjects_Interfaces
 
         [return: MarshalAs(UnmanagedType.Interface)]
         IEDIFParser CreateEDIFParser();
+
+        [return: MarshalAs(UnmanagedType.Interface)]
+        DMObjectInteraction.Interfaces.IDMObjectHelper DMObjectHelper();
     }
 }

@@ -139,7 +139,8 @@ namespace RT_PCB {
 	public enum TUnit : byte {
 		eMetric = 0,
 		eImperial = 1,
-		eMils = eImperial
+		eMils = eImperial,
+		eUnitMetric = eMetric
 	}
 
 	public static class TUnitConsts {

@@ -33,5 +33,7 @@ namespace RT_Workspace
         IComponentVariation DM_Variations(int argIndex);
         [return: MarshalAs(UnmanagedType.Interface)]
         IComponentVariation DM_AddComponentVariation();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IProject DM_Project();
     }
 }

@@ -152,5 +152,7 @@ namespace RT_Workspace
         ISchCompilator DM_GetSchCompilator([MarshalAs(UnmanagedType.I1)] bool argLoadAdvSch);
         [return: MarshalAs(UnmanagedType.Interface)]
         IDXPMessagesManager DM_MessagesManager();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        RT_AutomaticReleaser.IReleaseManager DM_GetReleaseManager();
     }
 }

@@ -254,6 +254,8 @@ public enum TWorkspaceObjectId : int
         eIdSDEntryDefinition,
         eIdSDComponentDefinition,
         eIdSDConnectionDefinition,
+        wmDevice,
+        wmFreeSchDocument,
 	};
 /// <summary>
 /// Bounds of the enum, used for range checks and iteration over the ids.
@@ -265,5 +267,5 @@ public static class TWorkspaceObjectIdConsts
     /// Must be updated whenever a member is appended after eIdSDConnectionDefinition, or the range
     /// silently drops the new ids.
     /// </summary>
-    public const TWorkspaceObjectId Last = TWorkspaceObjectId.eIdSDConnectionDefinition;
+    public const TWorkspaceObjectId Last = TWorkspaceObjectId.wmFreeSchDocument;
 }

@@ -200,7 +200,16 @@ public enum TObjectId
 	/// This is an upper sentinel with no object behind it. New kinds go before it, and it takes the
 	/// next number.
 	/// </summary>
-	eLastObjectId = 115
+	eLastObjectId = 115,
+	eBusBendMarker = 116,
+	eHarness = 117,
+	eNoConnector = 118,
+	ePowerPort = 119,
+	eBasicFrame = 120,
+	ePowerObject_or_ePort = 121,
+	eSchDocument = 122,
+	eTable = 123,
+	eCluster = 124
 }
 /// <summary>
 /// Defines the first and last values of a enum.
@@ -211,5 +220,5 @@ public static class TObjectIdConsts {
 	/// and 115.
 	/// </summary>
 	public const TObjectId First = TObjectId.eFirstObjectID;
-	public const TObjectId Last = TObjectId.eLastObjectId;
+	public const TObjectId Last = TObjectId.eCluster;
 }

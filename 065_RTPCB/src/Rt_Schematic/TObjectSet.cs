@@ -5,15 +5,15 @@ using System.Runtime.InteropServices;
 namespace Rt_Schematic;
 
 /// <summary>
-/// Set of schematic object kinds (TObjectId 0..115) stored as a bitset in RawData, marshalled as 15 inline bytes.
+/// Set of schematic object kinds (TObjectId 0..124) stored as a bitset in RawData, marshalled as 16 inline bytes.
 /// </summary>
 public struct TObjectSet
 {
     /// <summary>
-    /// SizeConst = 15 makes the marshaller copy exactly 15 bytes (one bit for each of the 116
-    /// TObjectId values), so RawData must hold 15 bytes when passed to native code.
+    /// SizeConst = 16 makes the marshaller copy exactly 16 bytes (one bit for each of the 125
+    /// TObjectId values), so RawData must hold 16 bytes when passed to native code.
     /// </summary>
-    [MarshalAs(UnmanagedType.ByValArray, SizeConst = 15)]
+    [MarshalAs(UnmanagedType.ByValArray, SizeConst = 16)]
     public byte[] RawData;
 
     public TObjectSet(params TObjectId[] values)

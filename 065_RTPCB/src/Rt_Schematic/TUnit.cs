@@ -11,5 +11,13 @@ public enum TUnit
 	eDXPs = 4,
 	eM = 5,
 	eAutomatic = 6,
-	eAutomaticMetric = 7
+	eAutomaticMetric = 7,
+	eUnitMIL = eImperial,
+	eUnitMM = eMetric,
+	eUnitIN = eInch,
+	eUnitCM = eCentimetres,
+	eUnitMILS = eDXPs,
+	eUnitMMS = eM,
+	eUnitAutoImperial = eAutomatic,
+	eUnitAutoMetric = eAutomaticMetric
 }

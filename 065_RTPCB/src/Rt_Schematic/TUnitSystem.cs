@@ -5,5 +5,7 @@ namespace Rt_Schematic;
 public enum TUnitSystem
 {
 	eImperial = 0,
-	eMetric = 1
+	eMetric = 1,
+	eUnitSystemImperial = eImperial,
+	eUnitSystemSI = eMetric
 }
