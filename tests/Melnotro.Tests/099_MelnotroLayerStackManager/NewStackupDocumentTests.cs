@@ -22,12 +22,16 @@ namespace Melnotro.Tests.LayerStackManagerImplementation
     /// </summary>
     public class NewStackupDocumentTests
     {
-        [Fact]
-        public void A_new_stack_built_layer_by_layer_is_saved_reopened_and_exported()
+        /// <summary>
+        /// The component as the layer stack module sets it up: the components of its folder (the common
+        /// ones and the given technologies) and the host's external features (neither rigid-flex 2 nor
+        /// single layer mode).
+        /// </summary>
+        internal static LayerStackManagerComponent CreateComponent(params RuntimeComponentDescriptor[] technologies)
         {
             var provider = new ComponentProvider();
             provider.AddRange(CommonAssemblyComponent.GetRuntimeComponentDescriptors());
-            provider.AddRange(StandardAssemblyComponent.GetRuntimeComponentDescriptors());
+            provider.AddRange(technologies);
             var externalFeatures = HostObject.Of<ILayerStackExternalFeaturesProvider>(new Dictionary<string, Func<object[], object>>
             {
                 ["IsRigidFlex2Enabled"] = a => false,
@@ -39,7 +43,13 @@ namespace Melnotro.Tests.LayerStackManagerImplementation
                 config.RegisterInstance(typeof(IComponentProvider), null, provider);
                 config.RegisterInstance(typeof(ILayerStackExternalFeaturesProvider), null, externalFeatures);
             });
-            var component = new LayerStackManagerComponent(null, container, null);
+            return new LayerStackManagerComponent(null, container, null);
+        }
+
+        [Fact]
+        public void A_new_stack_built_layer_by_layer_is_saved_reopened_and_exported()
+        {
+            var component = CreateComponent(StandardAssemblyComponent.GetRuntimeComponentDescriptors());
             var path = Path.Combine(Path.GetTempPath(), "lsm-" + Guid.NewGuid().ToString("N") + ".stackupx");
             var csv = Path.ChangeExtension(path, ".csv");
             try
