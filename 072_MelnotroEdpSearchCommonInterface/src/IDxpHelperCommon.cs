@@ -6,4 +6,6 @@ namespace Melnotro.Edp.Search.Common.Interfaces;
 /// </summary>
 public interface IDxpHelperCommon
 {
+    /// <summary>The actions of the host's action tree of that name.</summary>
+    IEnumerable<IDxpCommand> EnumCommandsByTreeName(string treeName);
 }

@@ -60,6 +60,44 @@ namespace Melnotro.Controls.Wpf
             return true;
         }
 
+        /// <summary>
+        /// Runs the task and waits for it; a failure is written to the trace, not thrown (callers
+        /// are often event handlers). With <paramref name="joinRunning"/>, a task of the same name
+        /// that still runs is waited for instead of starting another.
+        /// </summary>
+        protected async Task ExecuteTaskAsync(Func<Task> task, string taskName = null, bool joinRunning = false)
+        {
+            Task running;
+            lock (runningTasks)
+            {
+                if (!joinRunning || taskName == null || !runningTasks.TryGetValue(taskName, out running))
+                {
+                    running = task();
+                    if (taskName != null)
+                        runningTasks[taskName] = running;
+                }
+            }
+
+            try
+            {
+                await running;
+            }
+            catch (Exception e)
+            {
+                System.Diagnostics.Trace.TraceError($"{GetType().Name}: {taskName ?? "task"} failed: {e}");
+            }
+            finally
+            {
+                lock (runningTasks)
+                {
+                    if (taskName != null && runningTasks.TryGetValue(taskName, out var current) && current == running)
+                        runningTasks.Remove(taskName);
+                }
+            }
+        }
+
+        private readonly Dictionary<string, Task> runningTasks = new Dictionary<string, Task>();
+
         /// <summary>Stores the value and, when it changed, notifies every name given.</summary>
         protected bool SetAndNotifyChangedProperties<T>(ref T field, T value, params string[] propertyNames)
         {

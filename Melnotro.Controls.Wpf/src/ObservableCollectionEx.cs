@@ -11,7 +11,7 @@ namespace Melnotro.Controls.Wpf
     /// An ObservableCollection that can take many items at once and hold back its change events
     /// while a batch runs; one Reset follows a held-back batch that changed the collection.
     /// </summary>
-    public class ObservableCollectionEx<T> : ObservableCollection<T>
+    public class ObservableCollectionEx<T> : ObservableCollection<T>, ICollectionWithSuppressChangeEvents
     {
         private int suppressDepth;
         private bool changedWhileSuppressed;
@@ -58,6 +58,8 @@ namespace Melnotro.Controls.Wpf
 
         /// <summary>Whether change events are being held back by an open suppress block.</summary>
         public bool AreEventsSuppressed => suppressDepth > 0;
+
+        void ICollectionWithSuppressChangeEvents.ReplaceAll(System.Collections.IEnumerable items) => ReplaceAllSuppressChangeEvents(items.Cast<T>());
 
         /// <summary>Replaces the whole content: a Reset for the clearing, then one Add per item.</summary>
         public void ReplaceAll(IEnumerable<T> items)

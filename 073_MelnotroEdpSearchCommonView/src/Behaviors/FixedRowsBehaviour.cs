@@ -12,6 +12,7 @@ using Melnotro.Controls.Wpf;
 using DevExpress.Mvvm.UI.Interactivity;
 using DevExpress.Xpf.Core.Native;
 using DevExpress.Xpf.Grid;
+using ScrollViewer = System.Windows.Controls.ScrollViewer;
 namespace Melnotro.Edp.Search.Common.View.Behaviors
 {
     /// <summary>

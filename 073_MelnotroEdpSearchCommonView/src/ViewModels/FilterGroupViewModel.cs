@@ -138,7 +138,7 @@ public abstract class FilterGroupViewModel<T> : NotifyPropertyChangedBase where 
     public virtual void Update(FilterGroup group)
     {
         this.Group = group;
-        var selValues = new HashSet<FilterValue>(group.Values);
+        var selValues = new HashSet<ParameterFilterValue>(group.Values);
         var hasSelectedItems = GetFlatList().Any(v => v.IsSelected);
         foreach (var item in GetFlatList())
         {
@@ -170,7 +170,7 @@ public abstract class FilterGroupViewModel<T> : NotifyPropertyChangedBase where 
     public virtual void SetSelected(FilterGroup group)
     {
         this.Group = group;
-        var selValues = new HashSet<FilterValue>(group.Values);
+        var selValues = new HashSet<ParameterFilterValue>(group.Values);
         T? lastSelected = null;
         foreach (var value in GetFlatList())
         {
@@ -207,10 +207,10 @@ public abstract class FilterGroupViewModel<T> : NotifyPropertyChangedBase where 
         get => GetFlatList().ToList().FirstOrDefault(c => c.IsSelected);
         set
         {
-            var values = value == null ? Enumerable.Empty<FilterValue>() : new[] { value.Value };
+            var values = value == null ? Enumerable.Empty<ParameterFilterValue>() : new[] { value.Value };
             // The empty id and name are for transport only; SetSelected stores this group in
             // Group, so the id and name there become empty.
-            this.SetSelected(new FilterGroup(string.Empty, string.Empty, this.Group.Hrid, isRange: false, values.Cast<ParameterFilterValue>(), this.Group.ValueDescriptor));
+            this.SetSelected(new FilterGroup(string.Empty, string.Empty, this.Group.Hrid, isMostRelevant: false, values.Cast<ParameterFilterValue>(), this.Group.ValueDescriptor));
         }
     }
 

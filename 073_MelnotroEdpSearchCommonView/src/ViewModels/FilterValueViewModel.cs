@@ -27,7 +27,7 @@ public abstract class FilterValueViewModel : NotifyPropertyChangedBase
 
     protected IEventManager EventManager { get; }
 
-    public virtual FilterValue Value { get; }
+    public virtual ParameterFilterValue Value { get; }
 
     public ICommand UnselectCommand { get; }
 
@@ -63,7 +63,7 @@ public abstract class FilterValueViewModel : NotifyPropertyChangedBase
 
     protected virtual Task OnSelectionChangedAsync() => EventManager.RaiseEvent("ParameterFiltersChanged");
 
-    protected FilterValueViewModel(IEventManager eventManager, FilterValue value)
+    protected FilterValueViewModel(IEventManager eventManager, ParameterFilterValue value)
     {
         this.EventManager = eventManager;
         this.Value = value;

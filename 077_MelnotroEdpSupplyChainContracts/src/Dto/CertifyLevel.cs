@@ -7,5 +7,7 @@ public enum CertifyLevel
   /// </summary>
   NoModels = 0,
   Generic = 1,
-  ManufacturerSourced = 2
+  ManufacturerSourced = 2,
+  Verified = 3,
+  NotApproved = 4
 }

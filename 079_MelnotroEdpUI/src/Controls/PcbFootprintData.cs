@@ -8,5 +8,9 @@ namespace Melnotro.Edp.UI.Controls
     {
         public string Name = "";
         public string Description = "";
+        public Melnotro.Edp.UI.Classes.PreviewInfo PcbPreviewModel;
+        public string PinMap;
+        public string Guid;
+        public Melnotro.Controls.Wpf.ObservableCollectionEx<string> SelectedPins;
     }
 }

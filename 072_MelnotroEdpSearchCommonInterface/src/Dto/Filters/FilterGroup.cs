@@ -38,9 +38,9 @@ public class FilterGroup
 
     public bool IsMostRelevant { get; }
 
-    public IEnumerable<ParameterFilterValue> Values { get; }
+    public IEnumerable<ParameterFilterValue> Values { get; set; }
 
-    public bool IsRange { get; }
+    public bool IsRange { get; set; }
 
     public double Min { get; }
 

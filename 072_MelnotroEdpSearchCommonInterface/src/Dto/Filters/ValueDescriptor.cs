@@ -12,7 +12,7 @@ public sealed class ValueDescriptor
 
     public static readonly ValueDescriptor Text = new(ValueKind.String, null);
 
-    public ValueDescriptor(ValueKind valueKind, IDimUnit unit, bool preventUnitConversion = false)
+    public ValueDescriptor(ValueKind valueKind, IDimUnit unit = null, bool preventUnitConversion = false)
     {
         ValueKind = valueKind;
         Unit = unit;

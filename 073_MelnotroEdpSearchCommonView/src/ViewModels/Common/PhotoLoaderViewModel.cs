@@ -1,4 +1,3 @@
-using Melnotro.Interop;
 using System;
 using System.Net.Http;
 using System.Threading.Tasks;

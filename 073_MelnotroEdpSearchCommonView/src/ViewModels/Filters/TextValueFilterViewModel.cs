@@ -25,7 +25,7 @@ namespace Melnotro.Edp.Search.Common.View.ViewModels.Filters
             }
         }
 
-        public TextValueFilterViewModel(IEventManager eventManager, FilterValue value, string valueChangeEventId = "")
+        public TextValueFilterViewModel(IEventManager eventManager, ParameterFilterValue value, string valueChangeEventId = "")
           : base(eventManager, value)
         {
             this.valueChangeEventId = valueChangeEventId;

@@ -26,7 +26,9 @@ namespace Melnotro.Edp.Search.Common.View.ViewModels.ModelPreviews
         public abstract int SelectedIndex { get; }
         public abstract void Show();
         public abstract Task ShowAsync();
-        public abstract void Dispose();
+        public virtual void Dispose()
+        {
+        }
 
         /// <summary>
         /// Null when no loader was given; otherwise the load starts on first read and is shared

@@ -22,7 +22,7 @@ namespace Melnotro.Edp.Search.Common.View.ViewModels.ModelPreviews;
 public class SimModelPreviewViewModel : BasePreviewViewModel<SimPreview>
 {
     private readonly SharedAppearanceViewModel sharedAppearance;
-    public Melnotro.Common.Wpf.ObservableCollectionEx<SimModelContentViewModel> Simulations { get; } = new();
+    public ObservableCollectionEx<SimModelContentViewModel> Simulations { get; } = new();
     public override bool IsConfiguredVisible
     {
         get => sharedAppearance.ShowSimulations;

@@ -29,6 +29,23 @@ namespace Melnotro.SupplyChain.Views.ViewModels.PartExtraData
 
         public event EventHandler Initialized;
 
+        /// <summary>Raised when the part's overview page (a provider's URL of the part) changes.</summary>
+        public event EventHandler OverviewUrlChanged;
+
+        private string overviewUrl;
+
+        public string OverviewUrl
+        {
+            get => overviewUrl;
+            set
+            {
+                if (Set(ref overviewUrl, value))
+                {
+                    OverviewUrlChanged?.Invoke(this, EventArgs.Empty);
+                }
+            }
+        }
+
         /// <summary>
         /// Takes the results for this part whose parameter is among the requested ids, in the order
         /// of the ids, and announces them as external parameters; nothing is announced when none

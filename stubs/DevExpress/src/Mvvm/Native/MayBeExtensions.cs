@@ -18,6 +18,10 @@ namespace DevExpress.Mvvm.Native {
         }
     }
     public static class LinqExtensions {
+        /// <summary>The items in a new observable collection.</summary>
+        public static System.Collections.ObjectModel.ObservableCollection<T> ToObservableCollection<T>(this IEnumerable<T> source) {
+            return new System.Collections.ObjectModel.ObservableCollection<T>(source);
+        }
         /// <summary>A sequence of the one item.</summary>
         public static IEnumerable<T> Yield<T>(this T item) {
             yield return item;

@@ -43,6 +43,14 @@ namespace DevExpress.Xpf.Grid {
         /// <summary>The band this column or band sits in, if any.</summary>
         public BandBase ParentBand { get; internal set; }
 
+        /// <summary>Raised when a property of the column changes.</summary>
+        public event ColumnContentChangedEventHandler ContentChanged;
+
+        protected override void OnPropertyChanged(DependencyPropertyChangedEventArgs e) {
+            base.OnPropertyChanged(e);
+            ContentChanged?.Invoke(this, new ColumnContentChangedEventArgs(e.Property));
+        }
+
         /// <summary>Called when <see cref="Fixed"/> changes.</summary>
         protected virtual void OnFixedChanged() {
         }
@@ -90,6 +98,18 @@ namespace DevExpress.Xpf.Grid {
         protected virtual bool CanStartDragSingleColumn { get { return true; } }
         /// <summary>The type of the field's values, when the grid knows it.</summary>
         public Type FieldType { get; internal set; }
+        /// <summary>Whether rows are grouped by the column: never, the stand-in's grid has no group rows.</summary>
+        public bool IsGrouped { get { return false; } }
+    }
+
+    public delegate void ColumnContentChangedEventHandler(object sender, ColumnContentChangedEventArgs e);
+
+    /// <summary>Which property of a column changed.</summary>
+    public class ColumnContentChangedEventArgs : EventArgs {
+        public ColumnContentChangedEventArgs(DependencyProperty property) {
+            Property = property;
+        }
+        public DependencyProperty Property { get; }
     }
 
     /// <summary>A column of a <see cref="GridControl"/>.</summary>

@@ -1,0 +1,6 @@
+namespace Melnotro.Edp.Search.Common.View.Abstractions;
+
+public interface ISelectable
+{
+    bool IsSelected { get; set; }
+}

@@ -1,0 +1,7 @@
+namespace Melnotro.Edp.Search.Common.View.ViewModels.Parameters
+{
+    public interface INamedParameter
+    {
+        string Name { get; }
+    }
+}
