@@ -8,7 +8,7 @@ namespace RT_PCB
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface IPCB_ConfinementConstraint : IPCB_Primitive
+    public interface IPCB_ConfinementConstraint : IPCB_Rule, IPCB_Primitive
     {
         int GetState_PointCount();
 

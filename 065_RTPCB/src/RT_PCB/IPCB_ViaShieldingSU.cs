@@ -8,11 +8,9 @@ namespace RT_PCB
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface IPCB_ViaShieldingSU : IPCB_Primitive
+    public interface IPCB_ViaShieldingSU : IPCB_SmartUnionObject, IPCB_Primitive
     {
         [return: MarshalAs(UnmanagedType.Interface)]
         IPCB_ViaShieldingOptions GetState_Options();
-
-        void Invalidate();
     }
 }

@@ -8,14 +8,12 @@ namespace RT_PCB
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface IPCB_ViaStitchingSU : IPCB_Primitive
+    public interface IPCB_ViaStitchingSU : IPCB_SmartUnionObject, IPCB_Primitive
     {
         [return: MarshalAs(UnmanagedType.Interface)]
         IPCB_ViaStitchingOptions GetState_Options();
 
         void DeserializeAreaShape(string argValue);
-
-        void Invalidate();
 
         void SetState_IsConstrainArea([MarshalAs(UnmanagedType.I1)] bool argValue);
     }

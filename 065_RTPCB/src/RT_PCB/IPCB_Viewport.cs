@@ -7,17 +7,10 @@ namespace RT_PCB
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface IPCB_Viewport
+    public interface IPCB_Viewport : IPCB_Primitive
     {
-
-        void BeginModify();
-
-        void EndModify();
-
         [return: MarshalAs(UnmanagedType.Interface)]
         IPCB_LayerSet GetState_VisibleLayers();
-
-        void SetState_Board([MarshalAs(UnmanagedType.Interface)] IPCB_Board argBoard);
 
         void SetState_DocumentPath(string argValue);
 
