@@ -61,7 +61,7 @@ internal class AccordionChangesApplier : BaseChangesApplier
 
         // Additions use the new-side values of the property differences; modifications use the
         // object's full property values.
-        var enumProps = changes.GetChangesKind() == TCMP_ChangesKind.dkAdd
+        var enumProps = changes.GetChangesKind() == TCMP_ChangesKind.Added
             ? DiffHelper.EnumeratePropertyDifferences(changes).ConvertToPropertyValues().ToList()
             : DiffHelper.EnumeratePropertyValues(changes).ToList();
 
@@ -93,7 +93,7 @@ internal class AccordionChangesApplier : BaseChangesApplier
 
     private IPCB_Accordion2 CreateAccordion(ICMP_ObjectDifference changes, bool isDiffPair)
     {
-        var type = isDiffPair ? TSmartUnionObjectType.eSUTDiffPairLength : TSmartUnionObjectType.eSUTNetLength;
+        var type = isDiffPair ? TSmartUnionObjectType.eAccordionDiffPair : TSmartUnionObjectType.eAccordion;
         var unionManager = DestinationBoard.GetUnionManager();
         var accordion = unionManager.CreateSmartUnion(type) as IPCB_Accordion2;
         PcbHandles.SetHandle(accordion, changes.GetHandle());

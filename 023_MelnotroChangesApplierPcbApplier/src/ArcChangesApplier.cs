@@ -22,7 +22,7 @@ internal class ArcChangesApplier : BaseChangesApplier
 
     public override bool IsSupportedObjectKind(string objectKind)
     {
-        return objectKind == nameof(ObjectType.Arc);
+        return objectKind == "Arc";
     }
 
     /// <summary>

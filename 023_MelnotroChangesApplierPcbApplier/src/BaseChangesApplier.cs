@@ -832,11 +832,11 @@ public abstract partial class BaseChangesApplier
         if (layerV7.ID == 0)
         {
             // full stack
-            if (via.GetState_Mode() == TPadMode.eTopMiddleBottom)
+            if (via.GetState_Mode() == TPadMode.ePadMode_LocalStack)
             {
-                viaTr.SetProperty_ThermalReliefData(EdpHelper.ToV7_Layer(TV6_Layer.eTopLayer), thermalReliefData);
-                viaTr.SetProperty_ThermalReliefData(EdpHelper.ToV7_Layer(TV6_Layer.eMidLayer1), thermalReliefData);
-                viaTr.SetProperty_ThermalReliefData(EdpHelper.ToV7_Layer(TV6_Layer.eBottomLayer), thermalReliefData);
+                viaTr.SetProperty_ThermalReliefData(EdpHelper.ToV7_Layer(TV6_Layer.eV6_TopLayer), thermalReliefData);
+                viaTr.SetProperty_ThermalReliefData(EdpHelper.ToV7_Layer(TV6_Layer.eV6_MidLayer1), thermalReliefData);
+                viaTr.SetProperty_ThermalReliefData(EdpHelper.ToV7_Layer(TV6_Layer.eV6_BottomLayer), thermalReliefData);
             }
             else
             {

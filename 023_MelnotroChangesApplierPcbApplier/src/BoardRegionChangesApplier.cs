@@ -27,7 +27,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
         /// <inheritdoc />
         public override bool IsSupportedObjectKind(string objectKind)
         {
-            return objectKind == nameof(TCMP_ObjectKind.BoardRegion);
+            return objectKind == "BoardRegion";
         }
 
         /// <summary>

@@ -48,7 +48,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
             // When no source board this->DestinationBoard.BeginModify has no effect BEFORE first split line/bending line is created
             // what leads to not saving modified board. To prevent that call DestinationBoard.RebuildBoardOutline    
             if (DestinationBoard.GetState_BoardOutline() == null)
-                DestinationBoard.RebuildBoardOutline(ToV7_Layer(TV6_Layer.eMultiLayer));
+                DestinationBoard.RebuildBoardOutline(ToV7_Layer(TV6_Layer.eV6_MultiLayer));
 
             // Reached only when rebuilding could not create an outline.
             if (DestinationBoard.GetState_BoardOutline() is null)

@@ -33,7 +33,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
         /// <inheritdoc />
         public override bool IsSupportedObjectKind(string objectKind)
         {
-            return objectKind == nameof(TCMP_ObjectKind.ObjectClass);
+            return objectKind == "ObjectClass";
         }
 
         /// <summary>

@@ -125,8 +125,8 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
         {
             // The outputs start as "no layer" and default values so they are defined on every
             // early return.
-            startLayer = EdpHelper.ToV7_Layer(TV6_Layer.eNoLayer);
-            endLayer = EdpHelper.ToV7_Layer(TV6_Layer.eNoLayer);
+            startLayer = EdpHelper.ToV7_Layer(TV6_Layer.eV6_NoLayer);
+            endLayer = EdpHelper.ToV7_Layer(TV6_Layer.eV6_NoLayer);
             layerPairType = default;
             substackIds = null;
 

@@ -62,7 +62,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
         {
             var propertyValues = DiffHelper.EnumeratePropertyValues(changes).ToList();
 
-            var drillTable = EdpHelper.GetUnionManager(DestinationBoard).CreateSmartUnion(TSmartUnionObjectType.eDrillTableObject) as IPCB_DrillTableSU;
+            var drillTable = EdpHelper.GetUnionManager(DestinationBoard).CreateSmartUnion(TSmartUnionObjectType.eDrillTable) as IPCB_DrillTableSU;
             // A newly created smart union may already hold default columns. Clearing them means
             // the resulting columns are exactly those in the added differences.
             EdpHelper.RemoveAllColumns(drillTable);

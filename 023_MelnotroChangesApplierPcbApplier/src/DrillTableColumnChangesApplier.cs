@@ -4,7 +4,6 @@ using Comparison = TeldeZa;
 using DifferenceInterfaces = RT_Comparison.Interfaces;
 using Diff = TeldeZa.Helpers.DiffHelper;
 using Logger = RT_LoggerInterfaces;
-using PCB = RT_PCB;
 using ServerInterface = RT_ClientServerInterface;
 
 namespace Melnotro.ChangesApplier.Pcb.Appliers
@@ -51,7 +50,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
 
             // For added object we need to create via special function with mandatory parameters
             var columnTypeProp = Diff.FindPropertyByName(propertyValues, "ColumnType");
-            PCB.TDrillTableColumnType columnType;
+            RT_PCB.TDrillTableColumnType columnType;
             if (columnTypeProp == null || !GetEnumValue(columnTypeProp, out columnType))
             {
                 LogWithCallback(changes, false, "TargetNotFound",
@@ -142,7 +141,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
                     // ColumnType also appears here on add, so the type given to Add is set a
                     // second time through this case.
                     case "ColumnType":
-                        if (SetEnumValue(changes, propertyValue, (PCB.TDrillTableColumnType value) => drillTableColumn.SetState_ColumnType(value)))
+                        if (SetEnumValue(changes, propertyValue, (RT_PCB.TDrillTableColumnType value) => drillTableColumn.SetState_ColumnType(value)))
                             ++propsAppliedCount;
                         break;
                     case "Caption":
@@ -180,7 +179,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
                             ++propsAppliedCount;
                         break;
                     case "TextAlignment":
-                        if (SetEnumValue(changes, propertyValue, (PCB.TTextAlignment value) => drillTableColumn.SetState_TextAlignment(value)))
+                        if (SetEnumValue(changes, propertyValue, (RT_PCB.TTextAlignment value) => drillTableColumn.SetState_TextAlignment(value)))
                             ++propsAppliedCount;
                         break;
 

@@ -5,7 +5,6 @@ using Comparison = TeldeZa;
 using DifferenceInterfaces = RT_Comparison.Interfaces;
 using Diff = TeldeZa.Helpers.DiffHelper;
 using Logger = RT_LoggerInterfaces;
-using PCB = RT_PCB;
 using ServerInterface = RT_ClientServerInterface;
 
 namespace Melnotro.ChangesApplier.Pcb.Appliers
@@ -19,7 +18,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
         /// Only boards added through this applier are recorded here, so remove and update can find
         /// nothing else and report TargetNotFound.
         /// </summary>
-        private Dictionary<string, PCB.IPCB_EmbeddedBoard> embeddedBoardsDict = new Dictionary<string, PCB.IPCB_EmbeddedBoard>();
+        private Dictionary<string, RT_PCB.IPCB_EmbeddedBoard> embeddedBoardsDict = new Dictionary<string, RT_PCB.IPCB_EmbeddedBoard>();
 
         public EmbeddedBoardChangesApplier(ServerInterface.IClient client,
             Logger.ILogger logger = null)
@@ -31,9 +30,9 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
             return objectKind == "EmbeddedBoard";
         }
 
-        private PCB.IPCB_EmbeddedBoard FindEmbeddedBoardByHandle(string handle)
+        private RT_PCB.IPCB_EmbeddedBoard FindEmbeddedBoardByHandle(string handle)
         {
-            PCB.IPCB_EmbeddedBoard embeddedBoard;
+            RT_PCB.IPCB_EmbeddedBoard embeddedBoard;
             if (embeddedBoardsDict.TryGetValue(handle, out embeddedBoard))
                 return embeddedBoard;
             return null;
@@ -52,7 +51,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
 
             var propertyValues = Diff.EnumeratePropertyValues(changes).ToList();
 
-            var newEmbeddedBoard = Comparison.Helpers.EdpHelper.CreatePrimitive(Client, PCB.TObjectId.eEmbeddedBoardObject) as PCB.IPCB_EmbeddedBoard;
+            var newEmbeddedBoard = Comparison.Helpers.EdpHelper.CreatePrimitive(Client, RT_PCB.TObjectId.eEmbeddedBoardObject) as RT_PCB.IPCB_EmbeddedBoard;
             // The board is attached to the destination board before properties are set, so setters
             // that depend on the owning board already have it.
             newEmbeddedBoard.SetState_Board(DestinationBoard);
@@ -78,7 +77,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
 
         protected override void HandleRemoveObject(DifferenceInterfaces.ICMP_ObjectDifference changes, object parentObject = null)
         {
-            PCB.IPCB_EmbeddedBoard destinationEmbeddedBoard = FindEmbeddedBoardByHandle(changes.GetHandle());
+            RT_PCB.IPCB_EmbeddedBoard destinationEmbeddedBoard = FindEmbeddedBoardByHandle(changes.GetHandle());
             if (destinationEmbeddedBoard == null)
             {
                 LogWithCallback(changes, false, "TargetNotFound",
@@ -95,7 +94,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
 
         protected override void HandleUpdateObject(DifferenceInterfaces.ICMP_ObjectDifference changes, object parentObject = null)
         {
-            PCB.IPCB_EmbeddedBoard destinationEmbeddedBoard = FindEmbeddedBoardByHandle(changes.GetHandle());
+            RT_PCB.IPCB_EmbeddedBoard destinationEmbeddedBoard = FindEmbeddedBoardByHandle(changes.GetHandle());
             if (destinationEmbeddedBoard == null)
             {
                 LogWithCallback(changes, false, "TargetNotFound",
@@ -122,7 +121,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
         /// modification even when a setter throws.
         /// </summary>
         private bool SetEmbeddedBoardProperties(DifferenceInterfaces.ICMP_ObjectDifference changes,
-            PCB.IPCB_EmbeddedBoard embeddedBoard, IEnumerable<DifferenceInterfaces.ICMP_PropertyValue> propertyValues)
+            RT_PCB.IPCB_EmbeddedBoard embeddedBoard, IEnumerable<DifferenceInterfaces.ICMP_PropertyValue> propertyValues)
         {
             if (!propertyValues.Any())
                 return false;
@@ -172,7 +171,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
                                 ++propsAppliedCount;
                             break;
                         case "LinkLocation":
-                            if (SetEnumValue(changes, propertyValue, (PCB.TEmbeddedBoardOriginMode value) => embeddedBoard.SetState_OriginMode(value)))
+                            if (SetEnumValue(changes, propertyValue, (RT_PCB.TEmbeddedBoardOriginMode value) => embeddedBoard.SetState_OriginMode(value)))
                                 ++propsAppliedCount;
                             break;
                         case "ColumnMargin":

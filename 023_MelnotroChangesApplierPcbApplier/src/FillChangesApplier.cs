@@ -5,7 +5,6 @@ using Comparison = TeldeZa;
 using DifferenceInterfaces = RT_Comparison.Interfaces;
 using Diff = TeldeZa.Helpers.DiffHelper;
 using Logger = RT_LoggerInterfaces;
-using PCB = RT_PCB;
 using ServerInterface = RT_ClientServerInterface;
 
 namespace Melnotro.ChangesApplier.Pcb.Appliers
@@ -18,7 +17,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
         /// <summary>
         /// Only fills added by this applier can later be found for remove or update.
         /// </summary>
-        private Dictionary<string, PCB.IPCB_Fill> fillsDict = new Dictionary<string, PCB.IPCB_Fill>();
+        private Dictionary<string, RT_PCB.IPCB_Fill> fillsDict = new Dictionary<string, RT_PCB.IPCB_Fill>();
 
         public FillChangesApplier(ServerInterface.IClient client,
             Logger.ILogger logger = null)
@@ -30,9 +29,9 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
             return objectKind == "Fill";
         }
 
-        private PCB.IPCB_Fill FindFillByHandle(string handle)
+        private RT_PCB.IPCB_Fill FindFillByHandle(string handle)
         {
-            PCB.IPCB_Fill fill;
+            RT_PCB.IPCB_Fill fill;
             if (fillsDict.TryGetValue(handle, out fill))
                 return fill;
             return null;
@@ -51,7 +50,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
 
             // Unlike the embedded board, the new fill is not tied to the destination board before
             // its properties are set.
-            var newFill = Comparison.Helpers.EdpHelper.CreatePrimitive(Client, PCB.TObjectId.eFillObject) as PCB.IPCB_Fill;
+            var newFill = Comparison.Helpers.EdpHelper.CreatePrimitive(Client, RT_PCB.TObjectId.eFillObject) as RT_PCB.IPCB_Fill;
 
             if (propertyValues.Any() && !SetFillProperties(changes, newFill, propertyValues))
             {
@@ -73,7 +72,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
 
         protected override void HandleRemoveObject(DifferenceInterfaces.ICMP_ObjectDifference changes, object parentObject = null)
         {
-            PCB.IPCB_Fill destinationFill = FindFillByHandle(changes.GetHandle());
+            RT_PCB.IPCB_Fill destinationFill = FindFillByHandle(changes.GetHandle());
             if (destinationFill == null)
             {
                 LogWithCallback(changes, false, "TargetNotFound",
@@ -90,7 +89,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
 
         protected override void HandleUpdateObject(DifferenceInterfaces.ICMP_ObjectDifference changes, object parentObject = null)
         {
-            PCB.IPCB_Fill destinationFill = FindFillByHandle(changes.GetHandle());
+            RT_PCB.IPCB_Fill destinationFill = FindFillByHandle(changes.GetHandle());
             if (destinationFill == null)
             {
                 LogWithCallback(changes, false, "TargetNotFound",
@@ -112,7 +111,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
             LogWithCallback(changes, true, "Success", "\"" + changes.GetDisplayText() + "\" updated");
         }
 
-        private bool SetFillProperties(DifferenceInterfaces.ICMP_ObjectDifference changes, PCB.IPCB_Fill fill,
+        private bool SetFillProperties(DifferenceInterfaces.ICMP_ObjectDifference changes, RT_PCB.IPCB_Fill fill,
             IEnumerable<DifferenceInterfaces.ICMP_PropertyValue> propertyValues)
         {
             if (!propertyValues.Any())

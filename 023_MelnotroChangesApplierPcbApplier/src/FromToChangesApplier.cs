@@ -5,6 +5,7 @@ using RT_Comparison.Interfaces;
 using RT_LoggerInterfaces;
 using RT_ClientServerInterface;
 using TeldeZa.Helpers;
+using TeldeZa.Contracts;
 
 namespace Melnotro.ChangesApplier.Pcb.Appliers;
 
@@ -35,7 +36,7 @@ internal class FromToChangesApplier : BaseChangesApplier
 
     public override bool IsSupportedObjectKind(string objectKind)
     {
-        return objectKind == ObjectKind.FromTo;
+        return objectKind == "FromTo";
     }
 
 #endregion IChangesApplier overrides
@@ -52,9 +53,9 @@ internal class FromToChangesApplier : BaseChangesApplier
         if (string.IsNullOrEmpty(changes.GetHandle()))
         {
             LogWithCallback(changes,
-                    logEntryExists: false,
-                    logEntryType: LogEntryType.InvalidArgument,
-                    logMessage: $"Cannot add \"{changes.GetDisplayText()}\" because object handle is empty");
+                    false,
+                    ErrorCodes.InvalidArgument,
+                    $"Cannot add \"{changes.GetDisplayText()}\" because object handle is empty");
             return;
         }
 
@@ -68,9 +69,9 @@ internal class FromToChangesApplier : BaseChangesApplier
         if (propertyValues.Any() && !SetFromToProperties(changes, fromTo, propertyValues))
         {
             LogWithCallback(changes,
-                    logEntryExists: false,
-                    logEntryType: LogEntryType.UnknownError,
-                    logMessage: $"Cannot add \"{changes.GetDisplayText()}\"");
+                    false,
+                    ErrorCodes.UnknownError,
+                    $"Cannot add \"{changes.GetDisplayText()}\"");
             return;
         }
         // The handle is stored both on the object and as the map key, so later removes and updates
@@ -81,9 +82,9 @@ internal class FromToChangesApplier : BaseChangesApplier
         HasModifications = true;
 
         LogWithCallback(changes,
-                logEntryExists: true,
-                logEntryType: LogEntryType.Success,
-                logMessage: $"\"{changes.GetDisplayText()}\" added");
+                true,
+                ErrorCodes.Success,
+                $"\"{changes.GetDisplayText()}\" added");
     }
 
     protected override void HandleRemoveObject(ICMP_ObjectDifference changes, object? parentObject = null)
@@ -92,9 +93,9 @@ internal class FromToChangesApplier : BaseChangesApplier
         if (fromTo is null)
         {
             LogWithCallback(changes,
-                    logEntryExists: false,
-                    logEntryType: LogEntryType.TargetNotFound,
-                    logMessage: $"Cannot remove \"{changes.GetDisplayText()}\" because it was not found");
+                    false,
+                    ErrorCodes.TargetNotFound,
+                    $"Cannot remove \"{changes.GetDisplayText()}\" because it was not found");
             return;
         }
 
@@ -104,9 +105,9 @@ internal class FromToChangesApplier : BaseChangesApplier
         HasModifications = true;
 
         LogWithCallback(changes,
-                logEntryExists: true,
-                logEntryType: LogEntryType.Success,
-                logMessage: $"\"{changes.GetDisplayText()}\" removed");
+                true,
+                ErrorCodes.Success,
+                $"\"{changes.GetDisplayText()}\" removed");
     }
 
     protected override void HandleUpdateObject(ICMP_ObjectDifference changes, object? parentObject = null)
@@ -116,9 +117,9 @@ internal class FromToChangesApplier : BaseChangesApplier
         if (fromTo is null)
         {
             LogWithCallback(changes,
-                    logEntryExists: false,
-                    logEntryType: LogEntryType.TargetNotFound,
-                    logMessage: $"Cannot update \"{changes.GetDisplayText()}\" because it was not found");
+                    false,
+                    ErrorCodes.TargetNotFound,
+                    $"Cannot update \"{changes.GetDisplayText()}\" because it was not found");
             return;
         }
 
@@ -129,9 +130,9 @@ internal class FromToChangesApplier : BaseChangesApplier
         HasModifications = true;
 
         LogWithCallback(changes,
-                logEntryExists: true,
-                logEntryType: LogEntryType.Success,
-                logMessage: $"\"{changes.GetDisplayText()}\" updated");
+                true,
+                ErrorCodes.Success,
+                $"\"{changes.GetDisplayText()}\" updated");
     }
 
     private bool SetFromToProperties(ICMP_ObjectDifference changes, IPCB_FromTo fromTo, IEnumerable<ICMP_PropertyValue> propertyValues)
@@ -153,45 +154,45 @@ internal class FromToChangesApplier : BaseChangesApplier
             {
                 switch (propertyValue.GetName())
                 {
-                case ObjectPropertyName.FromPad:
+                case PropertyNames.FromPad:
                     fromTo.SetState_FromPad(propertyValue.GetValue());
                     numSetProperties++;
                     break;
 
-                case ObjectPropertyName.ToPad:
+                case PropertyNames.ToPad:
                     fromTo.SetState_ToPad(propertyValue.GetValue());
                     numSetProperties++;
                     break;
 
-                case ObjectPropertyName.NetName:
+                case PropertyNames.NetName:
                     fromTo.SetState_NetName(propertyValue.GetValue());
                     numSetProperties++;
                     break;
 
                 // Unmodifiable properties (read-only) which can be ignored by the setter
 
-                case ObjectPropertyName.Layer:
-                case ObjectPropertyName.Net:
-                case ObjectPropertyName.UniqueId:
-                case ObjectPropertyName.UnionIndex:
-                case ObjectPropertyName.IsTearDrop:
+                case PropertyNames.Layer:
+                case PropertyNames.Net:
+                case PropertyNames.UniqueId:
+                case PropertyNames.UnionIndex:
+                case PropertyNames.IsTearDrop:
                 case "Expansion.SolderMask.Mode":
                 case "Expansion.SolderMask":
                 case "Expansion.PasteMask.Mode":
                 case "Expansion.PasteMask":
-                case ObjectPropertyName.IsKeepOut:
-                case ObjectPropertyName.IsKeepOutForTrack:
-                case ObjectPropertyName.IsKeepOutForTHPad:
-                case ObjectPropertyName.IsKeepOutForCopper:
-                case ObjectPropertyName.IsKeepOutForSMDPad:
-                case ObjectPropertyName.IsKeepOutForVia:
+                case PropertyNames.IsKeepOut:
+                case PropertyNames.IsKeepOutForTrack:
+                case PropertyNames.IsKeepOutForTHPad:
+                case PropertyNames.IsKeepOutForCopper:
+                case PropertyNames.IsKeepOutForSMDPad:
+                case PropertyNames.IsKeepOutForVia:
                     break;
 
                 default:
                     LogWithCallback(changes,
-                            logEntryExists: false,
-                            logEntryType: LogEntryType.NotImplemented,
-                            logMessage: $"Applier for property \"{propertyValue.GetName()}\" of \"{changes.GetDisplayText()}\" not implemented");
+                            false,
+                            ErrorCodes.NotImplemented,
+                            $"Applier for property \"{propertyValue.GetName()}\" of \"{changes.GetDisplayText()}\" not implemented");
                     break;
                 }
             }

@@ -5,6 +5,7 @@ using RT_Comparison.Interfaces;
 using RT_LoggerInterfaces;
 using RT_ClientServerInterface;
 using TeldeZa.Helpers;
+using TeldeZa.Contracts;
 
 namespace Melnotro.ChangesApplier.Pcb.Appliers;
 
@@ -24,7 +25,7 @@ internal class ImpedanceProfileChangesApplier : BaseWithChildrenChangesApplier
 
     public override bool IsSupportedObjectKind(string objectKind)
     {
-        return objectKind == ObjectKind.ImpedanceProfile;
+        return objectKind == "ImpedanceProfile";
     }
 
 #endregion IChangesApplier overrides
@@ -53,9 +54,9 @@ internal class ImpedanceProfileChangesApplier : BaseWithChildrenChangesApplier
         if (string.IsNullOrEmpty(changes.GetHandle()))
         {
             LogWithCallback(changes,
-                    logEntryExists: false,
-                    logEntryType: LogEntryType.InvalidArgument,
-                    logMessage: $"Cannot add \"{changes.GetDisplayText()}\" because object handle is empty");
+                    false,
+                    ErrorCodes.InvalidArgument,
+                    $"Cannot add \"{changes.GetDisplayText()}\" because object handle is empty");
             return;
         }
 
@@ -74,17 +75,17 @@ internal class ImpedanceProfileChangesApplier : BaseWithChildrenChangesApplier
         {
             masterStack.RemoveImpedanceProfile(impProfile);
             LogWithCallback(changes,
-                    logEntryExists: false,
-                    logEntryType: LogEntryType.UnknownError,
-                    logMessage: $"Cannot add \"{changes.GetDisplayText()}\"");
+                    false,
+                    ErrorCodes.UnknownError,
+                    $"Cannot add \"{changes.GetDisplayText()}\"");
             return;
         }
         HasModifications = true;
 
         LogWithCallback(changes,
-                logEntryExists: true,
-                logEntryType: LogEntryType.Success,
-                logMessage: $"\"{changes.GetDisplayText()}\" added");
+                true,
+                ErrorCodes.Success,
+                $"\"{changes.GetDisplayText()}\" added");
     }
 
     protected override void HandleRemoveObject(ICMP_ObjectDifference changes, object? parentObject = null)
@@ -93,9 +94,9 @@ internal class ImpedanceProfileChangesApplier : BaseWithChildrenChangesApplier
         if (impProfile is null)
         {
             LogWithCallback(changes,
-                    logEntryExists: false,
-                    logEntryType: LogEntryType.TargetNotFound,
-                    logMessage: $"Cannot remove \"{changes.GetDisplayText()}\" because it was not found");
+                    false,
+                    ErrorCodes.TargetNotFound,
+                    $"Cannot remove \"{changes.GetDisplayText()}\" because it was not found");
             return;
         }
 
@@ -104,9 +105,9 @@ internal class ImpedanceProfileChangesApplier : BaseWithChildrenChangesApplier
         HasModifications = true;
 
         LogWithCallback(changes,
-                logEntryExists: true,
-                logEntryType: LogEntryType.Success,
-                logMessage: $"\"{changes.GetDisplayText()}\" removed");
+                true,
+                ErrorCodes.Success,
+                $"\"{changes.GetDisplayText()}\" removed");
     }
 
     protected override void HandleUpdateObject(ICMP_ObjectDifference changes, object? parentObject = null)
@@ -116,9 +117,9 @@ internal class ImpedanceProfileChangesApplier : BaseWithChildrenChangesApplier
         if (impProfile is null)
         {
             LogWithCallback(changes,
-                    logEntryExists: false,
-                    logEntryType: LogEntryType.TargetNotFound,
-                    logMessage: $"Cannot update \"{changes.GetDisplayText()}\" because it was not found");
+                    false,
+                    ErrorCodes.TargetNotFound,
+                    $"Cannot update \"{changes.GetDisplayText()}\" because it was not found");
             return;
         }
 
@@ -131,9 +132,9 @@ internal class ImpedanceProfileChangesApplier : BaseWithChildrenChangesApplier
         HasModifications = true;
 
         LogWithCallback(changes,
-                logEntryExists: true,
-                logEntryType: LogEntryType.Success,
-                logMessage: $"\"{changes.GetDisplayText()}\" updated");
+                true,
+                ErrorCodes.Success,
+                $"\"{changes.GetDisplayText()}\" updated");
     }
 
     private bool SetImpedanceProfileProperties(ICMP_ObjectDifference changes, IPCB_ImpedanceProfile impProfile, IEnumerable<ICMP_PropertyValue> propertyValues)
@@ -157,13 +158,13 @@ internal class ImpedanceProfileChangesApplier : BaseWithChildrenChangesApplier
                 // case moves on to the next value.
                 continue;
 
-            case ObjectPropertyName.Description:
+            case PropertyNames.Description:
                 // The description value goes to the profile's Name, not to a description field.
                 impProfile.SetState_Name(propertyValue.GetValue());
                 numSetProperties++;
                 continue;
 
-            case ObjectPropertyName.TargetImpedance:
+            case PropertyNames.TargetImpedance:
                 // The typed setters parse the value and report failure themselves. The counter
                 // only goes up when parsing and setting worked.
                 if (SetDoubleValue(changes, propertyValue, value => impProfile.SetState_Impedance(value)))
@@ -172,21 +173,21 @@ internal class ImpedanceProfileChangesApplier : BaseWithChildrenChangesApplier
                 }
                 continue;
 
-            case ObjectPropertyName.TargetTolerance:
+            case PropertyNames.TargetTolerance:
                 if (SetDoubleValue(changes, propertyValue, value => impProfile.SetState_ImpedanceTolerance(value)))
                 {
                     numSetProperties++;
                 }
                 continue;
 
-            case ObjectPropertyName.IsDiffPair:
+            case PropertyNames.IsDiffPair:
                 if (SetBoolValue(changes, propertyValue, value => impProfile.SetState_IsDiffPair(value)))
                 {
                     numSetProperties++;
                 }
                 continue;
 
-            case ObjectPropertyName.IsCoplanar:
+            case PropertyNames.IsCoplanar:
                 if (SetBoolValue(changes, propertyValue, value => impProfile.SetState_IsCoplanar(value)))
                 {
                     numSetProperties++;
@@ -195,9 +196,9 @@ internal class ImpedanceProfileChangesApplier : BaseWithChildrenChangesApplier
 
             default:
                 LogWithCallback(changes,
-                        logEntryExists: false,
-                        logEntryType: LogEntryType.NotImplemented,
-                        logMessage: $"Applier for property \"{propertyValue.GetName()}\" of \"{changes.GetDisplayText()}\" not implemented");
+                        false,
+                        ErrorCodes.NotImplemented,
+                        $"Applier for property \"{propertyValue.GetName()}\" of \"{changes.GetDisplayText()}\" not implemented");
                 continue;
             }
         }

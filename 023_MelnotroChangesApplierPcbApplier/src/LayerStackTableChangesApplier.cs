@@ -6,6 +6,7 @@ using RT_LoggerInterfaces;
 using RT_ClientServerInterface;
 using TeldeZa.Helpers;
 using PCBInterfaces;
+using TeldeZa.Contracts;
 
 namespace Melnotro.ChangesApplier.Pcb.Appliers;
 
@@ -25,7 +26,7 @@ internal partial class LayerStackTableChangesApplier : BaseWithChildrenChangesAp
 
     public override bool IsSupportedObjectKind(string objectKind)
     {
-        return objectKind == ObjectKind.LayerStackTable;
+        return objectKind == "LayerStackTable";
     }
 
 #endregion IChangesApplier overrides
@@ -61,7 +62,7 @@ internal partial class LayerStackTableChangesApplier : BaseWithChildrenChangesAp
         {
             if (int.TryParse(sortOrderStr, out var sortOrder))
             {
-                if (change.GetChangesKind() == RT_Comparison.Interfaces.TCMP_ChangesKind.eCMP_ObjectRemoved)
+                if (change.GetChangesKind() == RT_Comparison.Interfaces.TCMP_ChangesKind.Removed)
                 {   // flip column sorting for removes (from left instead from right) to prevent unintended shifts between added columns
                     // Example: removes of columns 2 and 5 map to 998 and 995. They sort after
                     // adds, which keep 0–999, so the remove of column 5 runs before column 2. This
@@ -95,18 +96,18 @@ internal partial class LayerStackTableChangesApplier : BaseWithChildrenChangesAp
         {
             EdpHelper.GetUnionManager(DestinationBoard).RemoveSmartUnion(layerStackTable as IPCB_SmartUnionObject);
             LogWithCallback(changes,
-                    logEntryExists: false,
-                    logEntryType: LogEntryType.UnknownError,
-                    logMessage: $"Cannot add \"{changes.GetDisplayText()}\"");
+                    false,
+                    ErrorCodes.UnknownError,
+                    $"Cannot add \"{changes.GetDisplayText()}\"");
             return;
         }
         PcbHandles.SetHandle(layerStackTable, changes.GetHandle());
         HasModifications = true;
 
         LogWithCallback(changes,
-                logEntryExists: true,
-                logEntryType: LogEntryType.Success,
-                logMessage: $"\"{changes.GetDisplayText()}\" added");
+                true,
+                ErrorCodes.Success,
+                $"\"{changes.GetDisplayText()}\" added");
     }
 
     protected override void HandleRemoveObject(ICMP_ObjectDifference changes, object? parentObject = null)
@@ -117,9 +118,9 @@ internal partial class LayerStackTableChangesApplier : BaseWithChildrenChangesAp
         if (layerStackTable is null)
         {
             LogWithCallback(changes,
-                    logEntryExists: false,
-                    logEntryType: LogEntryType.TargetNotFound,
-                    logMessage: $"Cannot remove \"{changes.GetDisplayText()}\" because it was not found");
+                    false,
+                    ErrorCodes.TargetNotFound,
+                    $"Cannot remove \"{changes.GetDisplayText()}\" because it was not found");
             return;
         }
 
@@ -127,9 +128,9 @@ internal partial class LayerStackTableChangesApplier : BaseWithChildrenChangesAp
         HasModifications = true;
 
         LogWithCallback(changes,
-                logEntryExists: true,
-                logEntryType: LogEntryType.Success,
-                logMessage: $"\"{changes.GetDisplayText()}\" removed");
+                true,
+                ErrorCodes.Success,
+                $"\"{changes.GetDisplayText()}\" removed");
     }
 
     protected override void HandleUpdateObject(ICMP_ObjectDifference changes, object? parentObject = null)
@@ -139,9 +140,9 @@ internal partial class LayerStackTableChangesApplier : BaseWithChildrenChangesAp
         if (layerStackTable is null)
         {
             LogWithCallback(changes,
-                    logEntryExists: false,
-                    logEntryType: LogEntryType.TargetNotFound,
-                    logMessage: $"Cannot update \"{changes.GetDisplayText()}\" because it was not found");
+                    false,
+                    ErrorCodes.TargetNotFound,
+                    $"Cannot update \"{changes.GetDisplayText()}\" because it was not found");
             return;
         }
 
@@ -154,17 +155,17 @@ internal partial class LayerStackTableChangesApplier : BaseWithChildrenChangesAp
         if (propertyValues.Any() && !SetLayerStackTableProperties(changes, layerStackTable, propertyValues))
         {
             LogWithCallback(changes,
-                    logEntryExists: false,
-                    logEntryType: LogEntryType.UnknownError,
-                    logMessage: $"Cannot update \"{changes.GetDisplayText()}\"");
+                    false,
+                    ErrorCodes.UnknownError,
+                    $"Cannot update \"{changes.GetDisplayText()}\"");
             return;
         }
         HasModifications = true;
 
         LogWithCallback(changes,
-                logEntryExists: true,
-                logEntryType: LogEntryType.Success,
-                logMessage: $"\"{changes.GetDisplayText()}\" updated");
+                true,
+                ErrorCodes.Success,
+                $"\"{changes.GetDisplayText()}\" updated");
     }
 
     /// <summary>
@@ -200,46 +201,46 @@ internal partial class LayerStackTableChangesApplier : BaseWithChildrenChangesAp
             // Rotation and Location are moved to the end so the location is applied after the
             // final rotation. UpdateTableLocation restores whatever rotation is current at that
             // point.
-            foreach (var propertyValue in CommonHelper.PutPropertiesAtEnd(propertyValues, ObjectPropertyName.Rotation, ObjectPropertyName.Location))
+            foreach (var propertyValue in CommonHelper.PutPropertiesAtEnd(propertyValues, PropertyNames.Rotation, PropertyNames.Location))
             {
                 switch (propertyValue.GetName())
                 {
-                case ObjectPropertyName.Location:
+                case PropertyNames.Location:
                     if (SetLocation(changes, propertyValue, (x, y) => UpdateTableLocation(layerStackTable, x, y)))
                     {
                         numSetProperties++;
                     }
                     break;
 
-                case ObjectPropertyName.Rotation:
+                case PropertyNames.Rotation:
                     if (SetRotation(changes, propertyValue, value => layerStackTable.SetState_Rotation(value)))
                     {
                         numSetProperties++;
                     }
                     break;
 
-                case ObjectPropertyName.ShowTotalThickness:
+                case PropertyNames.ShowTotalThickness:
                     if (SetBoolValue(changes, propertyValue, value => layerStackTable.SetState_ShowTotalThickness(value)))
                     {
                         numSetProperties++;
                     }
                     break;
 
-                case ObjectPropertyName.ShowBoardMap:
+                case PropertyNames.ShowBoardMap:
                     if (SetBoolValue(changes, propertyValue, value => layerStackTable.SetState_IsDrawMap(value)))
                     {
                         numSetProperties++;
                     }
                     break;
 
-                case ObjectPropertyName.BoardMapScale:
+                case PropertyNames.BoardMapScale:
                     if (SetIntValue(changes, propertyValue, value => layerStackTable.SetState_BoardMapScale(value)))
                     {
                         numSetProperties++;
                     }
                     break;
 
-                case ObjectPropertyName.TextHeight:
+                case PropertyNames.TextHeight:
                     // Text height and the font settings below go to the font object that
                     // GetState_UseFont returns, not to the table itself.
                     if (SetCoordValue(changes, propertyValue, value => layerStackTable.GetState_UseFont().SetState_Size(value)))
@@ -248,70 +249,70 @@ internal partial class LayerStackTableChangesApplier : BaseWithChildrenChangesAp
                     }
                     break;
 
-                case ObjectPropertyName.UseTrueTypeFont:
+                case PropertyNames.UseTrueTypeFont:
                     if (SetBoolValue(changes, propertyValue, value => layerStackTable.GetState_UseFont().SetState_UseTTFonts(value)))
                     {
                         numSetProperties++;
                     }
                     break;
 
-                case ObjectPropertyName.FontName:
+                case PropertyNames.FontName:
                     // The font name is stored as given, without parsing, so it always counts as
                     // set.
                     layerStackTable.GetState_UseFont().SetState_FontName(propertyValue.GetValue());
                     numSetProperties++;
                     break;
 
-                case ObjectPropertyName.FontId:
+                case PropertyNames.FontId:
                     if (SetIntValue(changes, propertyValue, value => layerStackTable.GetState_UseFont().SetState_FontID(value)))
                     {
                         numSetProperties++;
                     }
                     break;
 
-                case ObjectPropertyName.Bold:
+                case PropertyNames.Bold:
                     if (SetBoolValue(changes, propertyValue, value => layerStackTable.GetState_UseFont().SetState_Bold(value)))
                     {
                         numSetProperties++;
                     }
                     break;
 
-                case ObjectPropertyName.Italic:
+                case PropertyNames.Italic:
                     if (SetBoolValue(changes, propertyValue, value => layerStackTable.GetState_UseFont().SetState_Italic(value)))
                     {
                         numSetProperties++;
                     }
                     break;
 
-                case ObjectPropertyName.Inverted:
+                case PropertyNames.Inverted:
                     if (SetBoolValue(changes, propertyValue, value => layerStackTable.GetState_UseFont().SetState_Inverted(value)))
                     {
                         numSetProperties++;
                     }
                     break;
 
-                case ObjectPropertyName.Alignment:
+                case PropertyNames.Alignment:
                     if (SetEnumValue<TSmartUnionAlignmentType>(changes, propertyValue, value => layerStackTable.SetState_Alignment(value)))
                     {
                         numSetProperties++;
                     }
                     break;
 
-                case ObjectPropertyName.TableBorderWidth:
+                case PropertyNames.TableBorderWidth:
                     if (SetCoordValue(changes, propertyValue, value => layerStackTable.SetState_LineWidth(value)))
                     {
                         numSetProperties++;
                     }
                     break;
 
-                case ObjectPropertyName.StrokeWidth:
+                case PropertyNames.StrokeWidth:
                     if (SetCoordValue(changes, propertyValue, value => layerStackTable.GetState_UseFont().SetState_Width(value)))
                     {
                         numSetProperties++;
                     }
                     break;
 
-                case ObjectPropertyName.Units:
+                case PropertyNames.Units:
                     if (SetEnumValue<TUnit>(changes, propertyValue, value => layerStackTable.SetState_Units(value)))
                     {
                         numSetProperties++;
@@ -320,28 +321,28 @@ internal partial class LayerStackTableChangesApplier : BaseWithChildrenChangesAp
 
                 // Unmodifiable properties (read-only) which can be ignored by the setter
 
-                case ObjectPropertyName.UniqueId:
-                case ObjectPropertyName.IsKeepOutForCopper:
-                case ObjectPropertyName.IsKeepOutForSMDPad:
-                case ObjectPropertyName.UnionIndex:
-                case ObjectPropertyName.IsTearDrop:
-                case ObjectPropertyName.IsKeepOutForVia:
-                case ObjectPropertyName.IsKeepOut:
-                case ObjectPropertyName.Layer:
-                case ObjectPropertyName.Net:
+                case PropertyNames.UniqueId:
+                case PropertyNames.IsKeepOutForCopper:
+                case PropertyNames.IsKeepOutForSMDPad:
+                case PropertyNames.UnionIndex:
+                case PropertyNames.IsTearDrop:
+                case PropertyNames.IsKeepOutForVia:
+                case PropertyNames.IsKeepOut:
+                case PropertyNames.Layer:
+                case PropertyNames.Net:
                 case "Expansion.SolderMask.Mode":
                 case "Expansion.SolderMask":
                 case "Expansion.PasteMask.Mode":
                 case "Expansion.PasteMask":
-                case ObjectPropertyName.IsKeepOutForTrack:
-                case ObjectPropertyName.IsKeepOutForTHPad:
+                case PropertyNames.IsKeepOutForTrack:
+                case PropertyNames.IsKeepOutForTHPad:
                     break;
 
                 default:
                     LogWithCallback(changes,
-                            logEntryExists: false,
-                            logEntryType: LogEntryType.NotImplemented,
-                            logMessage: $"Applier for property \"{propertyValue.GetName()}\" of \"{changes.GetDisplayText()}\" not implemented");
+                            false,
+                            ErrorCodes.NotImplemented,
+                            $"Applier for property \"{propertyValue.GetName()}\" of \"{changes.GetDisplayText()}\" not implemented");
                     break;
                 }
             }

@@ -340,7 +340,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
             if (parentStack == null) return; // cannot delete layers inside innerlayers
             // Only layers of the main physical stack are deleted; layers in any other stack are
             // disabled instead.
-            if (parentStack.GetState_Type() == RT_PCB.TLayerStackType.TLS_MainPhysical)
+            if (parentStack.GetState_Type() == RT_PCB.TLayerStackType.eBoardLayerStack)
             {
                 lsmLayerEditor.DeleteLayer(layerToDelete.GetState_Id(), parentStack.GetState_Id());
             }
@@ -390,7 +390,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
 
                 // Through is the fallback type if the ViaType value cannot be parsed, because the
                 // result of SetEnumValue is ignored here.
-                var viaType = Rt_LayerStackManager.Interfaces.TLsmSdkViaSpanType.VSpT_Through;
+                var viaType = Rt_LayerStackManager.Interfaces.TLsmSdkViaSpanType.LsmViaSpanType_ThruVia;
                 SetEnumValue(changes, viaTypePropValue, (Rt_LayerStackManager.Interfaces.TLsmSdkViaSpanType value) => viaType = value);
 
                 viaSpan = lsmViaSpanEditor.InsertDefaultViaSpan(viaType, stackId);
@@ -580,7 +580,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
         bool SetLayerStackPosition(Rt_LayerStackManager.Interfaces.ILsmSdkLayer2 layer, int newStackPos)
         {
             var layerParentStack = layer.GetState_ParentStack();
-            if (layerParentStack == null || layerParentStack.GetState_Type() != RT_PCB.TLayerStackType.TLS_MainPhysical) return false;
+            if (layerParentStack == null || layerParentStack.GetState_Type() != RT_PCB.TLayerStackType.eBoardLayerStack) return false;
 
             var mainStackLayers = LsmHelper.GetLayers(layerParentStack).ToList();
             // Positions past the last layer are rejected instead of clamped, unlike the substack
@@ -804,11 +804,11 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
         void ApplyStackupChange(ICMP_ObjectDifference change)
         {
             var changeKind = change.GetChangesKind();
-            if (changeKind == TCMP_ChangesKind.Addition || changeKind == TCMP_ChangesKind.Removal)
+            if (changeKind == TCMP_ChangesKind.Added || changeKind == TCMP_ChangesKind.Removed)
             {
                 // Nothing can be removed or added
             }
-            else if (changeKind == TCMP_ChangesKind.Change)
+            else if (changeKind == TCMP_ChangesKind.Updated)
             {
                 HandleUpdateStackup(change);
             }
@@ -818,13 +818,13 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
         {
             switch (change.GetChangesKind())
             {
-                case TCMP_ChangesKind.Addition:
+                case TCMP_ChangesKind.Added:
                     HandleAddSubstack(change);
                     break;
-                case TCMP_ChangesKind.Removal:
+                case TCMP_ChangesKind.Removed:
                     HandleRemoveSubstack(change);
                     break;
-                case TCMP_ChangesKind.Change:
+                case TCMP_ChangesKind.Updated:
                     HandleUpdateSubstack(change);
                     break;
             }
@@ -833,13 +833,13 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
         {
             switch (change.GetChangesKind())
             {
-                case TCMP_ChangesKind.Addition:
+                case TCMP_ChangesKind.Added:
                     HandleAddLayer(change);
                     break;
-                case TCMP_ChangesKind.Removal:
+                case TCMP_ChangesKind.Removed:
                     HandleRemoveLayer(change);
                     break;
-                case TCMP_ChangesKind.Change:
+                case TCMP_ChangesKind.Updated:
                     HandleUpdateLayer(change);
                     break;
             }
@@ -849,13 +849,13 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
         {
             switch (change.GetChangesKind())
             {
-                case TCMP_ChangesKind.Addition:
+                case TCMP_ChangesKind.Added:
                     HandleAddViaSpan(change);
                     break;
-                case TCMP_ChangesKind.Removal:
+                case TCMP_ChangesKind.Removed:
                     HandleRemoveViaSpan(change);
                     break;
-                case TCMP_ChangesKind.Change:
+                case TCMP_ChangesKind.Updated:
                     HandleUpdateViaSpan(change);
                     break;
             }

@@ -68,7 +68,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
             {
                 // A newly created pad is tied to the destination board before properties are set,
                 // because setters such as counter holes and die-pad info work through the board.
-                pad = EdpHelper.CreatePrimitive(Client!, TObjectId.ePad) as IPCB_Pad;
+                pad = EdpHelper.CreatePrimitive(Client!, TObjectId.ePadObject) as IPCB_Pad;
                 pad!.SetState_Board(DestinationBoard);
             }
             pad!.SetHandle(changes.GetHandle());
@@ -145,7 +145,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
         {
             if (layerV7.ID == 0)
             {
-                if (pad.GetState_Mode() == TPadMode.ePad_LocalStack)
+                if (pad.GetState_Mode() == TPadMode.ePadMode_LocalStack)
                 {
                     pad.SetState_TopXSize(size);
                     pad.SetState_MidXSize(size);
@@ -176,7 +176,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
         {
             if (layerV7.ID == 0)
             {
-                if (pad.GetState_Mode() == TPadMode.ePad_LocalStack)
+                if (pad.GetState_Mode() == TPadMode.ePadMode_LocalStack)
                 {
                     pad.SetState_TopYSize(size);
                     pad.SetState_MidYSize(size);
@@ -207,11 +207,11 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
         {
             if (layerV7.ID == 0)
             {
-                if (pad.GetState_Mode() == TPadMode.ePad_LocalStack)
+                if (pad.GetState_Mode() == TPadMode.ePadMode_LocalStack)
                 {
-                    (pad as IPCB_Pad3)!.SetState_StackCRPctOnLayer(EdpHelper.ToV7_Layer(TV6_Layer.eTopLayer), (byte)radiusPercent);
-                    (pad as IPCB_Pad3)!.SetState_StackCRPctOnLayer(EdpHelper.ToV7_Layer(TV6_Layer.eMidLayer1), (byte)radiusPercent);
-                    (pad as IPCB_Pad3)!.SetState_StackCRPctOnLayer(EdpHelper.ToV7_Layer(TV6_Layer.eBottomLayer), (byte)radiusPercent);
+                    (pad as IPCB_Pad3)!.SetState_StackCRPctOnLayer(EdpHelper.ToV7_Layer(TV6_Layer.eV6_TopLayer), (byte)radiusPercent);
+                    (pad as IPCB_Pad3)!.SetState_StackCRPctOnLayer(EdpHelper.ToV7_Layer(TV6_Layer.eV6_MidLayer1), (byte)radiusPercent);
+                    (pad as IPCB_Pad3)!.SetState_StackCRPctOnLayer(EdpHelper.ToV7_Layer(TV6_Layer.eV6_BottomLayer), (byte)radiusPercent);
                 }
                 else
                 {
@@ -255,7 +255,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
 
             if (layerV7.ID == 0)
             {
-                if (pad.GetState_Mode() == TPadMode.ePad_LocalStack)
+                if (pad.GetState_Mode() == TPadMode.ePadMode_LocalStack)
                 {
                     pad.SetState_TopShape(shape);
                     pad.SetState_MidShape(shape);
@@ -268,7 +268,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
                     {
                         layerV7 = iterator.Layer();
                         pad.SetState_StackShapeOnLayer(layerV7, shape);
-                        if (shape == TShape.eCustom)
+                        if (shape == TShape.eCustomShape)
                         {
                             (pad as IPCB_CustomPadShape)!.SetProperty_CustomShapeKind(layerV7, kind);
                         }
@@ -278,7 +278,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
             else
             {
                 pad.SetState_StackShapeOnLayer(layerV7, shape);
-                if (shape == TShape.eCustom)
+                if (shape == TShape.eCustomShape)
                 {
                     (pad as IPCB_CustomPadShape)!.SetProperty_CustomShapeKind(layerV7, kind);
                 }
@@ -293,11 +293,11 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
         {
             if (layerV7.ID == 0)
             {
-                if (pad.GetState_Mode() == TPadMode.ePad_LocalStack)
+                if (pad.GetState_Mode() == TPadMode.ePadMode_LocalStack)
                 {
-                    (pad as IPCB_CustomPadShape)!.SetProperty_CustomShape(EdpHelper.ToV7_Layer(TV6_Layer.eTopLayer), shapeRegion);
-                    (pad as IPCB_CustomPadShape)!.SetProperty_CustomShape(EdpHelper.ToV7_Layer(TV6_Layer.eMidLayer1), shapeRegion);
-                    (pad as IPCB_CustomPadShape)!.SetProperty_CustomShape(EdpHelper.ToV7_Layer(TV6_Layer.eBottomLayer), shapeRegion);
+                    (pad as IPCB_CustomPadShape)!.SetProperty_CustomShape(EdpHelper.ToV7_Layer(TV6_Layer.eV6_TopLayer), shapeRegion);
+                    (pad as IPCB_CustomPadShape)!.SetProperty_CustomShape(EdpHelper.ToV7_Layer(TV6_Layer.eV6_MidLayer1), shapeRegion);
+                    (pad as IPCB_CustomPadShape)!.SetProperty_CustomShape(EdpHelper.ToV7_Layer(TV6_Layer.eV6_BottomLayer), shapeRegion);
                 }
                 else
                 {
@@ -341,7 +341,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
                 return true;
             }
 
-            value = EdpHelper.CreatePrimitive(Client!, TObjectId.eRegion) as IPCB_Region;
+            value = EdpHelper.CreatePrimitive(Client!, TObjectId.eRegionObject) as IPCB_Region;
             (value as IPCB_Region2)!.SetState_ArcApproximation(1000);
             return CommonHelper.SetGeometryFromJsonString(value!, Client!, s);
         }
@@ -358,7 +358,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
                 return true;
             }
 
-            value = EdpHelper.CreatePrimitive(Client!, TObjectId.eArc) as IPCB_Arc;
+            value = EdpHelper.CreatePrimitive(Client!, TObjectId.eArcObject) as IPCB_Arc;
             return CommonHelper.SetGeometryFromJsonString(value!, Client!, s);
         }
 
@@ -422,11 +422,11 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
 
             if (layerV7.ID == 0)
             {
-                if (pad.GetState_Mode() == TPadMode.ePad_LocalStack)
+                if (pad.GetState_Mode() == TPadMode.ePadMode_LocalStack)
                 {
-                    padTr.SetProperty_ThermalReliefData(EdpHelper.ToV7_Layer(TV6_Layer.eTopLayer), thermalReliefData);
-                    padTr.SetProperty_ThermalReliefData(EdpHelper.ToV7_Layer(TV6_Layer.eMidLayer1), thermalReliefData);
-                    padTr.SetProperty_ThermalReliefData(EdpHelper.ToV7_Layer(TV6_Layer.eBottomLayer), thermalReliefData);
+                    padTr.SetProperty_ThermalReliefData(EdpHelper.ToV7_Layer(TV6_Layer.eV6_TopLayer), thermalReliefData);
+                    padTr.SetProperty_ThermalReliefData(EdpHelper.ToV7_Layer(TV6_Layer.eV6_MidLayer1), thermalReliefData);
+                    padTr.SetProperty_ThermalReliefData(EdpHelper.ToV7_Layer(TV6_Layer.eV6_BottomLayer), thermalReliefData);
                 }
                 else
                 {

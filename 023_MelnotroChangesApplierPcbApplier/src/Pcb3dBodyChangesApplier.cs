@@ -4,6 +4,7 @@ using Melnotro.ChangesApplier.Pcb.Runner;
 using RT_ClientServerInterface;
 using TeldeZa.Helpers;
 using RT_Comparison.Interfaces;
+using TeldeZa.Contracts;
 
 namespace Melnotro.ChangesApplier.Pcb.Appliers
 {

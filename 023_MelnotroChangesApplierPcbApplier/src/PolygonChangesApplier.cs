@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using TeldeZa.Contracts;
 using TeldeZa.Helpers;
-using PCBInterfaces = Melnotro.Dxp.Interfaces.PCB;
 using RT_ClientServerInterface;
 using RT_Comparison.Interfaces;
 using RT_LoggerInterfaces;
@@ -385,7 +384,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
             if (HasModifications)
             {
                 // Check polygon repour option from Preferences -> PCB Editor -> General.
-                if (EdpHelper.GetSystemOptions(Client).GetState_PolygonRepour() == TPolygonRepourMode.eRepour_Always)
+                if (EdpHelper.GetSystemOptions(Client).GetState_PolygonRepour() == TPolygonRepourMode.eAlwayRepour)
                 {
                     (DestinationBoard as IPCB_BoardEx2).RepourAllPolygons();
                 }

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using TeldeZa.Contracts;
 using TeldeZa.Helpers;
-using PCBInterfaces = Melnotro.Dxp.Interfaces.PCB;
 using RT_ClientServerInterface;
 using RT_Comparison.Interfaces;
 using RT_LoggerInterfaces;
@@ -51,7 +50,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
         {
             var propertyValues = DiffHelper.EnumeratePropertyValues(changes).ToList();
             // The union manager creates the rectangle, so no separate AddPCBObject call follows.
-            var pcbRectangle = EdpHelper.GetUnionManager(DestinationBoard).CreateSmartUnion(TSmartUnionObjectType.eUnionRectangle) as IPCB_RectangleTool;
+            var pcbRectangle = EdpHelper.GetUnionManager(DestinationBoard).CreateSmartUnion(TSmartUnionObjectType.eRectangleSmartUnion) as IPCB_RectangleTool;
 
             if (propertyValues.Any() && !SetRectangleProperties(changes, pcbRectangle, propertyValues))
             {

@@ -7,7 +7,7 @@ using RT_LoggerInterfaces;
 using RT_PCB;
 using System.Collections.Generic;
 using System.Linq;
-using static Melnotro.ChangesApplier.Pcb.Appliers.CommonHelper;
+using static Melnotro.ChangesApplier.Pcb.CommonHelper;
 
 namespace Melnotro.ChangesApplier.Pcb.Appliers
 {
@@ -30,7 +30,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
         /// </summary>
         public override bool IsSupportedObjectKind(string objectKind)
         {
-            return objectKind == ObjectKinds.SHEET;
+            return objectKind == "Sheet";
         }
 
         protected override void HandleUpdateObject(ICMP_ObjectDifference changes, object? parentObject = null)
@@ -42,11 +42,11 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
             // success with HasModifications set.
             if (diffPropertiesList.Any() && !SetSheetProperties(changes, DestinationBoard.GetState_PCBSheet(), diffPropertiesList))
             {
-                LogWithCallback(changes, false, LogCodes.UNKNOWN_ERROR,$"Cannot update \"{changes.GetDisplayText()}\"");
+                LogWithCallback(changes, false, ErrorCodes.UnknownError,$"Cannot update \"{changes.GetDisplayText()}\"");
                 return;
             }
             HasModifications = true;
-            LogWithCallback(changes,  true, LogCodes.SUCCESS, $"\"{changes.GetDisplayText()}\" updated");
+            LogWithCallback(changes,  true, ErrorCodes.Success, $"\"{changes.GetDisplayText()}\" updated");
         }
         /// <summary>
         /// Устанавливает свойства листа
@@ -120,7 +120,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
                 }
                 else
                 {
-                    LogWithCallback(changes, false, LogCodes.NOT_IMPLEMENTED, $"Applier for property \"{propValue.GetName()}\" of \"{changes.GetDisplayText()}\" not implemented");
+                    LogWithCallback(changes, false, ErrorCodes.NotImplemented, $"Applier for property \"{propValue.GetName()}\" of \"{changes.GetDisplayText()}\" not implemented");
                 }
             }
 

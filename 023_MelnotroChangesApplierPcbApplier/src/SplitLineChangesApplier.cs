@@ -6,7 +6,7 @@ using RT_Comparison.Interfaces;
 using RT_LoggerInterfaces;
 using RT_PCB;
 using System.Linq;
-using static Melnotro.ChangesApplier.Pcb.Appliers.CommonHelper;
+using static Melnotro.ChangesApplier.Pcb.CommonHelper;
 
 namespace Melnotro.ChangesApplier.Pcb.Appliers
 {
@@ -28,7 +28,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
         /// </summary>
         public override bool IsSupportedObjectKind(string objectKind)
         {
-            return objectKind == ObjectKinds.SPLIT_LINE;
+            return objectKind == "SplitLine";
         }
         private IPCB_SplitBoardRegionLine? FindSplitLineByHandle(IPCB_Board board, string handle)
         {
@@ -42,17 +42,17 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
             var boardOutline = DestinationBoard.GetState_BoardOutline();
             if (boardOutline == null)
             {
-                LogWithCallback(changes, false, LogCodes.INVALID_ARGUMENT, $"Cannot add \"{changes.GetDisplayText()}\" because board outline is null");
+                LogWithCallback(changes, false, ErrorCodes.InvalidArgument, $"Cannot add \"{changes.GetDisplayText()}\" because board outline is null");
                 return;
             }
             // Both end points must be present in the added object's values; other properties are
             // ignored on add.
             var allPropValues = changes.EnumeratePropertyValues().ToList();
-            var fromPointProp = allPropValues.Where(p => p.GetName() == ObjectProperties.FROM_POINT).FirstOrDefault();
-            var toPointProp = allPropValues.Where(p => p.GetName() == ObjectProperties.TO_POINT).FirstOrDefault();
+            var fromPointProp = allPropValues.Where(p => p.GetName() == PropertyNames.FromPoint).FirstOrDefault();
+            var toPointProp = allPropValues.Where(p => p.GetName() == PropertyNames.ToPoint).FirstOrDefault();
             if (fromPointProp is null || toPointProp is null)
             {
-                LogWithCallback(changes, false, LogCodes.INVALID_ARGUMENT, $"Cannot add \"{changes.GetDisplayText()}\" because from/to point properties not found");
+                LogWithCallback(changes, false, ErrorCodes.InvalidArgument, $"Cannot add \"{changes.GetDisplayText()}\" because from/to point properties not found");
                 return;
             }
 
@@ -71,14 +71,14 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
             // Region geometry is not rebuilt here; Flush rebuilds it once after the whole batch.
             boardOutline.CreateSplitLine(fromPoint, toPoint);
             HasModifications = true;
-            LogWithCallback(changes, true, LogCodes.SUCCESS, $"\"{changes.GetDisplayText()}\" added");
+            LogWithCallback(changes, true, ErrorCodes.Success, $"\"{changes.GetDisplayText()}\" added");
         }
         protected override void HandleRemoveObject(ICMP_ObjectDifference changes, object? parentObject = null)
         {
             var boardOutline = DestinationBoard.GetState_BoardOutline();
             if (boardOutline == null)
             {
-                LogWithCallback(changes, false, LogCodes.INVALID_ARGUMENT, $"Cannot remove \"{changes.GetDisplayText()}\" because board outline is null");
+                LogWithCallback(changes, false, ErrorCodes.InvalidArgument, $"Cannot remove \"{changes.GetDisplayText()}\" because board outline is null");
                 return;
             }
 
@@ -86,13 +86,13 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
             var targetObject = FindSplitLineByHandle(DestinationBoard, changes.GetHandle());
             if (targetObject is null)
             {
-                LogWithCallback(changes, false, LogCodes.TARGET_NOT_FOUND, $"Cannot remove \"{changes.GetDisplayText()}\" because it was not found");
+                LogWithCallback(changes, false, ErrorCodes.TargetNotFound, $"Cannot remove \"{changes.GetDisplayText()}\" because it was not found");
                 return;
             }
 
             boardOutline.DeleteSplitLine(targetObject);
             HasModifications = true;
-            LogWithCallback(changes, true, LogCodes.SUCCESS, $"\"{changes.GetDisplayText()}\" removed");
+            LogWithCallback(changes, true, ErrorCodes.Success, $"\"{changes.GetDisplayText()}\" removed");
         }
         /// <summary>
         /// Updates to split lines are ignored and nothing is logged, so no success or failure is

@@ -7,7 +7,7 @@ using RT_LoggerInterfaces;
 using RT_PCB;
 using System.Collections.Generic;
 using System.Linq;
-using static Melnotro.ChangesApplier.Pcb.Appliers.CommonHelper;
+using static Melnotro.ChangesApplier.Pcb.CommonHelper;
 
 namespace Melnotro.ChangesApplier.Pcb.Appliers
 {
@@ -24,7 +24,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
         /// </summary>
         public override bool IsSupportedObjectKind(string objectKind)
         {
-            return objectKind == ObjectKinds.TEXT;
+            return objectKind == "Text";
         }
         /// <summary>
         /// Only component and dimension parents are searched; any other parent, or null, gives no
@@ -68,13 +68,13 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
             // text.
             if (string.IsNullOrEmpty(changes.GetHandle()))
             {
-                LogWithCallback(changes, false, LogCodes.INVALID_ARGUMENT, $"Cannot add \"{changes.GetDisplayText()}\" because object handle is empty");
+                LogWithCallback(changes, false, ErrorCodes.InvalidArgument, $"Cannot add \"{changes.GetDisplayText()}\" because object handle is empty");
                 return;
             }
 
             var allPropValues = changes.EnumeratePropertyValues().ToList();
-            var isDesignatorPropValue = allPropValues.FindPropertyByName(ObjectProperties.IS_DESIGNATOR);
-            var isCommentPropValue = allPropValues.FindPropertyByName(ObjectProperties.IS_COMMENT);
+            var isDesignatorPropValue = allPropValues.FindPropertyByName(PropertyNames.IsDesignator);
+            var isCommentPropValue = allPropValues.FindPropertyByName(PropertyNames.IsComment);
             // A missing or unparsable flag counts as false, so the text is then treated as a plain
             // text.
             bool isDesignator = false;
@@ -112,7 +112,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
             // and not attached to a parent.
             if (allPropValues.Any() && !SetTextProperties(changes, text, allPropValues))
             {
-                LogWithCallback(changes, false, LogCodes.UNKNOWN_ERROR, $"Cannot add \"{changes.GetDisplayText()}\"");
+                LogWithCallback(changes, false, ErrorCodes.UnknownError, $"Cannot add \"{changes.GetDisplayText()}\"");
                 return;
             }
             // The handle is written only after the properties succeed so later lookups by handle
@@ -124,7 +124,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
             EdpHelper.AddPCBObjectIfNotAdded(DestinationBoard, text);
             AddChildIfNeeded(parentObject, text);
             HasModifications = true;
-            LogWithCallback(changes, true, LogCodes.SUCCESS, $"\"{changes.GetDisplayText()}\" added");
+            LogWithCallback(changes, true, ErrorCodes.Success, $"\"{changes.GetDisplayText()}\" added");
         }
         protected override void HandleRemoveObject(ICMP_ObjectDifference changes, object? parentObject = null)
         {
@@ -133,13 +133,13 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
             var targetObject = FindTextByHandle(changes.GetHandle(), parentObject);
             if (targetObject is null)
             {
-                LogWithCallback(changes, false, LogCodes.TARGET_NOT_FOUND, $"Cannot remove \"{changes.GetDisplayText()}\" because it was not found");
+                LogWithCallback(changes, false, ErrorCodes.TargetNotFound, $"Cannot remove \"{changes.GetDisplayText()}\" because it was not found");
                 return;
             }
 
             DestinationBoard.RemovePCBObject(targetObject);
             HasModifications = true;
-            LogWithCallback(changes, true, LogCodes.SUCCESS, $"\"{changes.GetDisplayText()}\" removed");
+            LogWithCallback(changes, true, ErrorCodes.Success, $"\"{changes.GetDisplayText()}\" removed");
         }
         protected override void HandleUpdateObject(ICMP_ObjectDifference changes, object? parentObject = null)
         {
@@ -148,7 +148,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
             
             if (targetObject is null)
             {
-                LogWithCallback(changes, false, LogCodes.TARGET_NOT_FOUND, $"Cannot update \"{changes.GetDisplayText()}\" because it was not found");
+                LogWithCallback(changes, false, ErrorCodes.TargetNotFound, $"Cannot update \"{changes.GetDisplayText()}\" because it was not found");
                 return;
             }
 
@@ -158,12 +158,12 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
             // As with the sheet, an update with no differing properties is logged as a success.
             if (diffPropertiesList.Any() && !SetTextProperties(changes, targetObject, diffPropertiesList))
             {
-                LogWithCallback(changes, false, LogCodes.UNKNOWN_ERROR, $"Cannot update \"{changes.GetDisplayText()}\"");
+                LogWithCallback(changes, false, ErrorCodes.UnknownError, $"Cannot update \"{changes.GetDisplayText()}\"");
                 return;
             }
 
             HasModifications = true;
-            LogWithCallback(changes, true, LogCodes.SUCCESS, $"\"{changes.GetDisplayText()}\" updated");
+            LogWithCallback(changes, true, ErrorCodes.Success, $"\"{changes.GetDisplayText()}\" updated");
         }
 
         private bool SetTextLocation(ICMP_ObjectDifference changes, IPCB_Text text, ICMP_PropertyValue propValue)
@@ -213,39 +213,39 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
                 int propsChanged = SetBaseProperties(changes, text, propertyValues) ? 1 : 0;
                 // Location is moved to the end so the snap point is set after size, font, rotation
                 // and justification, which could otherwise shift it.
-                foreach (var propValue in PutPropertiesAtEnd(propertyValues, ObjectProperties.LOCATION))
+                foreach (var propValue in PutPropertiesAtEnd(propertyValues, PropertyNames.Location))
                 {
                     var propName = propValue.GetName();
                     switch (propName)
                     {
-                        case ObjectProperties.TEXT:
+                        case PropertyNames.Text:
                             // Text and font name are taken as raw strings with no parsing, so they
                             // always count as changed.
                             text.SetState_UnderlyingString(propValue.GetValue());
                             propsChanged++;
                             break;
-                        case ObjectProperties.LOCATION:
+                        case PropertyNames.Location:
                             if (!SetTextLocation(changes, text, propValue))
                             {
                                 break;
                             }
                             propsChanged++;
                             break;
-                        case ObjectProperties.ROTATION:
+                        case PropertyNames.Rotation:
                             if (!SetRotation(changes, propValue, (value) => { text.SetState_Rotation(value); }))
                             {
                                 break;
                             }
                             propsChanged++;
                             break;
-                        case ObjectProperties.MIRRORED:
+                        case PropertyNames.Mirrored:
                             if (!SetBoolValue(changes, propValue, (value) => { text.SetState_Mirror(value); }))
                             {
                                 break;
                             }
                             propsChanged++;
                             break;
-                        case ObjectProperties.IS_FRAME:
+                        case PropertyNames.IsFrame:
                             // IsFrame is written as the multiline flag; frame width and height
                             // below set the multiline box size.
                             if (!SetBoolValue(changes, propValue, (value) => { text.SetState_Multiline(value); }))
@@ -254,14 +254,14 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
                             }
                             propsChanged++;
                             break;
-                        case ObjectProperties.FRAME_WIDTH:
+                        case PropertyNames.FrameWidth:
                             if (!SetCoordValue(changes, propValue, (value) => { text.SetState_MultilineTextWidth(value); }))
                             {
                                 break;
                             }
                             propsChanged++;
                             break;
-                        case ObjectProperties.FRAME_HEIGHT:
+                        case PropertyNames.FrameHeight:
                             if (!SetCoordValue(changes, propValue, (value) => { text.SetState_MultilineTextHeight(value); }))
                             {
                                 break;
@@ -269,14 +269,14 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
                             propsChanged++;
                             break;
                         // Height sets the character size, not the frame height.
-                        case ObjectProperties.HEIGHT:
+                        case PropertyNames.Height:
                             if (!SetCoordValue(changes, propValue, (value) => { text.SetState_Size(value); }))
                             {
                                 break;
                             }
                             propsChanged++;
                             break;
-                        case ObjectProperties.FONT_TYPE:
+                        case PropertyNames.FontType:
                             if (!SetEnumValue<TTextKind>(
                                 changes,
                                 propValue,
@@ -286,45 +286,45 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
                             }
                             propsChanged++;
                             break;
-                        case ObjectProperties.JUSTIFICATION:
+                        case PropertyNames.Justification:
                             if (!SetTextJustification(changes, text, propValue))
                             {
                                 break;
                             }
                             propsChanged++;
                             break;
-                        case ObjectProperties.FONT_NAME:
+                        case PropertyNames.FontName:
                             text.SetState_FontName(propValue.GetValue()); propsChanged++;
                             break;
-                        case ObjectProperties.FONT_ID:
+                        case PropertyNames.FontId:
                             if (!SetIntValue(changes, propValue, (value) => { text.SetState_FontID(value); }))
                             {
                                 break;
                             }
                             propsChanged++;
                             break;
-                        case ObjectProperties.BOLD:
+                        case PropertyNames.Bold:
                             if (!SetBoolValue(changes, propValue, (value) => { text.SetState_Bold(value); }))
                             {
                                 break;
                             }
                             propsChanged++;
                             break;
-                        case ObjectProperties.ITALIC:
+                        case PropertyNames.Italic:
                             if (!SetBoolValue(changes, propValue, (value) => { text.SetState_Italic(value); }))
                             {
                                 break;
                             }
                             propsChanged++;
                             break;
-                        case ObjectProperties.INVERTED:
+                        case PropertyNames.Inverted:
                             if (!SetBoolValue(changes, propValue, (value) => { text.SetState_Inverted(value); }))
                             {
                                 break;
                             }
                             propsChanged++;
                             break;
-                        case ObjectProperties.STROKE_WIDTH:
+                        case PropertyNames.StrokeWidth:
                             if (!SetCoordValue(changes, propValue, (value) => { text.SetState_Width(value); }))
                             {
                                 break;
@@ -334,27 +334,27 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
                         // These properties are accepted and ignored on purpose so they are not
                         // reported as not implemented; IsDesignator and IsComment are used only
                         // when the text is added.
-                        case ObjectProperties.UNIQUE_ID: break;
-                        case ObjectProperties.UNION_INDEX: break;
-                        case ObjectProperties.IS_TEARDROP: break;
-                        case ObjectProperties.NET: break;
-                        case ObjectProperties.LAYER: break;
+                        case PropertyNames.UniqueId: break;
+                        case PropertyNames.UnionIndex: break;
+                        case PropertyNames.IsTearDrop: break;
+                        case PropertyNames.Net: break;
+                        case PropertyNames.Layer: break;
                         case "Expansion.SolderMask.Mode": break;
                         case "Expansion.SolderMask": break;
                         case "Expansion.PasteMask.Mode": break;
                         case "Expansion.PasteMask": break;
-                        case ObjectProperties.IS_KEEP_OUT: break;
-                        case ObjectProperties.IS_COMMENT: break;
-                        case ObjectProperties.IS_KEEP_OUT_FOR_TRACK: break;
-                        case ObjectProperties.IS_KEEP_OUT_FOR_TH_PAD: break;
-                        case ObjectProperties.IS_KEEP_OUT_FOR_COPPER: break;
-                        case ObjectProperties.IS_KEEP_OUT_FOR_SMD_PAD: break;
-                        case ObjectProperties.IS_KEEP_OUT_FOR_VIA: break;
-                        case ObjectProperties.IS_DESIGNATOR: break;
+                        case PropertyNames.IsKeepOut: break;
+                        case PropertyNames.IsComment: break;
+                        case PropertyNames.IsKeepOutForTrack: break;
+                        case PropertyNames.IsKeepOutForTHPad: break;
+                        case PropertyNames.IsKeepOutForCopper: break;
+                        case PropertyNames.IsKeepOutForSMDPad: break;
+                        case PropertyNames.IsKeepOutForVia: break;
+                        case PropertyNames.IsDesignator: break;
                         // An unknown property is logged but the other properties are still
                         // applied.
                         default:
-                            LogWithCallback(changes, false, LogCodes.NOT_IMPLEMENTED, $"Applier for property \"{propValue.GetName()}\" of \"{changes.GetDisplayText()}\" not implemented");
+                            LogWithCallback(changes, false, ErrorCodes.NotImplemented, $"Applier for property \"{propValue.GetName()}\" of \"{changes.GetDisplayText()}\" not implemented");
                             break;
                     }
                 }

@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
+using TeldeZa.Contracts;
 
 namespace Melnotro.ChangesApplier.Pcb.Appliers
 {
@@ -121,7 +122,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
         {
             if (string.IsNullOrEmpty(changes.GetHandle()))
             {
-                LogWithCallback(changes, false, TargetChangeResult.InvalidArgument, $"Cannot add \"{changes.GetDisplayText()}\" because object handle is empty");
+                LogWithCallback(changes, false, ErrorCodes.InvalidArgument, $"Cannot add \"{changes.GetDisplayText()}\" because object handle is empty");
                 return;
             }
 
@@ -130,7 +131,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
             var impedaceProfile = GetImpedaceProfileFromProperties(propertyValues);
             if (impedaceProfile == null)
             {
-                LogWithCallback(changes, false, TargetChangeResult.UnknownError, $"Cannot add \"{changes.GetDisplayText()}\" because parent object not found");
+                LogWithCallback(changes, false, ErrorCodes.UnknownError, $"Cannot add \"{changes.GetDisplayText()}\" because parent object not found");
                 return;
             }
 
@@ -138,7 +139,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
             var layer = GetLayerFromProperties(propertyValues);
             if (substack == null || layer.ID == 0u)
             {
-                LogWithCallback(changes, false, TargetChangeResult.UnknownError, $"Cannot add \"{changes.GetDisplayText()}\" because substack or layer is invalid");
+                LogWithCallback(changes, false, ErrorCodes.UnknownError, $"Cannot add \"{changes.GetDisplayText()}\" because substack or layer is invalid");
                 return;
             }
 
@@ -150,14 +151,14 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
             // property must apply.
             if (propertyValues.Any() && !SetTraceImpedanceProperties(changes, traceImpedance, propertyValues))
             {
-                LogWithCallback(changes, false, TargetChangeResult.UnknownError, $"Cannot add \"{changes.GetDisplayText()}\"");
+                LogWithCallback(changes, false, ErrorCodes.UnknownError, $"Cannot add \"{changes.GetDisplayText()}\"");
                 return;
             }
 
             // Set only on success so callers can tell whether the board was touched.
             HasModifications = true;
 
-            LogWithCallback(changes, true, TargetChangeResult.Success, $"\"{changes.GetDisplayText()}\" added");
+            LogWithCallback(changes, true, ErrorCodes.Success, $"\"{changes.GetDisplayText()}\" added");
         }
         protected override void HandleRemoveObject(ICMP_ObjectDifference changes, object parentObject = null)
         {
@@ -166,7 +167,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
             var traceImpedance = FindTraceImpedanceByHandle(changes.GetHandle(), out var parentImpedanceProfile);
             if (traceImpedance == null)
             {
-                LogWithCallback(changes, false, TargetChangeResult.TargetNotFound, $"Cannot remove \"{changes.GetDisplayText()}\" because it was not found");
+                LogWithCallback(changes, false, ErrorCodes.TargetNotFound, $"Cannot remove \"{changes.GetDisplayText()}\" because it was not found");
                 return;
             }
 
@@ -174,14 +175,14 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
 
             HasModifications = true;
 
-            LogWithCallback(changes, true, TargetChangeResult.Success, $"\"{changes.GetDisplayText()}\" removed");
+            LogWithCallback(changes, true, ErrorCodes.Success, $"\"{changes.GetDisplayText()}\" removed");
         }
         protected override void HandleUpdateObject(ICMP_ObjectDifference changes, object parentObject = null)
         {
             var traceImpedance = FindTraceImpedanceByHandle(changes.GetHandle(), out var parentImpedanceProfile);
             if (traceImpedance == null)
             {
-                LogWithCallback(changes, false, TargetChangeResult.TargetNotFound, $"Cannot update \"{changes.GetDisplayText()}\" because it was not found");
+                LogWithCallback(changes, false, ErrorCodes.TargetNotFound, $"Cannot update \"{changes.GetDisplayText()}\" because it was not found");
                 return;
             }
 
@@ -191,13 +192,13 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
 
             if (propertyValues.Any() && !SetTraceImpedanceProperties(changes, traceImpedance, propertyValues))
             {
-                LogWithCallback(changes, false, TargetChangeResult.UnknownError, $"Cannot update \"{changes.GetDisplayText()}\"");
+                LogWithCallback(changes, false, ErrorCodes.UnknownError, $"Cannot update \"{changes.GetDisplayText()}\"");
                 return;
             }
 
             HasModifications = true;
 
-            LogWithCallback(changes, true, TargetChangeResult.Success, $"\"{changes.GetDisplayText()}\" updated");
+            LogWithCallback(changes, true, ErrorCodes.Success, $"\"{changes.GetDisplayText()}\" updated");
         }
 
         /// <summary>
@@ -271,7 +272,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
                     case "ImpedanceProfile":
                         break;
                     default:
-                        LogWithCallback(changes, false, TargetChangeResult.NotImplemented, $"Applier for property \"{propVal.GetName()}\" of \"{changes.GetDisplayText()}\" not implemented");
+                        LogWithCallback(changes, false, ErrorCodes.NotImplemented, $"Applier for property \"{propVal.GetName()}\" of \"{changes.GetDisplayText()}\" not implemented");
                         break;
                 }
             }

@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
+using TeldeZa.Contracts;
 
 namespace Melnotro.ChangesApplier.Pcb.Appliers
 {
@@ -61,14 +62,14 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
 
             if (string.IsNullOrEmpty(handle))
             {
-                LogWithCallback(changes, false, TargetChangeResult.InvalidArgument, $"Cannot add \"{changes.GetDisplayText()}\" because object handle is empty");
+                LogWithCallback(changes, false, ErrorCodes.InvalidArgument, $"Cannot add \"{changes.GetDisplayText()}\" because object handle is empty");
                 return;
             }
 
             IPCB_Track track = FindTrackByHandle(handle, parentObject);
             if (track == null)
             {
-                track = EdpHelper.CreatePrimitive(Client, TObjectId.ePCB_TrackObject) as IPCB_Track;
+                track = EdpHelper.CreatePrimitive(Client, TObjectId.eTrackObject) as IPCB_Track;
                 // The new primitive must know its board before its properties are set.
                 track.SetState_Board(DestinationBoard);
             }
@@ -77,7 +78,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
 
             if (propertyValues.Any() && !SetTrackProperties(changes, track, propertyValues))
             {
-                LogWithCallback(changes, false, TargetChangeResult.UnknownError, $"Cannot add \"{changes.GetDisplayText()}\"");
+                LogWithCallback(changes, false, ErrorCodes.UnknownError, $"Cannot add \"{changes.GetDisplayText()}\"");
                 return;
             }
 
@@ -95,14 +96,14 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
 
             HasModifications = true;
 
-            LogWithCallback(changes, true, TargetChangeResult.Success, $"\"{changes.GetDisplayText()}\" added");
+            LogWithCallback(changes, true, ErrorCodes.Success, $"\"{changes.GetDisplayText()}\" added");
         }
         protected override void HandleRemoveObject(ICMP_ObjectDifference changes, object parentObject = null)
         {
             IPCB_Track track = FindTrackByHandle(changes.GetHandle(), parentObject);
             if (track == null)
             {
-                LogWithCallback(changes, false, TargetChangeResult.TargetNotFound, $"Cannot remove \"{changes.GetDisplayText()}\" because it was not found");
+                LogWithCallback(changes, false, ErrorCodes.TargetNotFound, $"Cannot remove \"{changes.GetDisplayText()}\" because it was not found");
                 return;
             }
 
@@ -112,14 +113,14 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
 
             HasModifications = true;
 
-            LogWithCallback(changes, true, TargetChangeResult.Success, $"\"{changes.GetDisplayText()}\" removed");
+            LogWithCallback(changes, true, ErrorCodes.Success, $"\"{changes.GetDisplayText()}\" removed");
         }
         protected override void HandleUpdateObject(ICMP_ObjectDifference changes, object parentObject = null)
         {
             IPCB_Track track = FindTrackByHandle(changes.GetHandle(), parentObject);
             if (track == null)
             {
-                LogWithCallback(changes, false, TargetChangeResult.TargetNotFound, $"Cannot update \"{changes.GetDisplayText()}\" because it was not found");
+                LogWithCallback(changes, false, ErrorCodes.TargetNotFound, $"Cannot update \"{changes.GetDisplayText()}\" because it was not found");
                 return;
             }
 
@@ -127,13 +128,13 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
 
             if (propertyValues.Any() && !SetTrackProperties(changes, track, propertyValues))
             {
-                LogWithCallback(changes, false, TargetChangeResult.UnknownError, $"Cannot update \"{changes.GetDisplayText()}\"");
+                LogWithCallback(changes, false, ErrorCodes.UnknownError, $"Cannot update \"{changes.GetDisplayText()}\"");
                 return;
             }
 
             HasModifications = true;
 
-            LogWithCallback(changes, true, TargetChangeResult.Success, $"\"{changes.GetDisplayText()}\" updated");
+            LogWithCallback(changes, true, ErrorCodes.Success, $"\"{changes.GetDisplayText()}\" updated");
         }
 
         void SetStart(IPCB_Track track, int x, int y)
@@ -216,7 +217,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
                         case "IsKeepOutForVia":
                             break;
                         default:
-                            LogWithCallback(changes, false, TargetChangeResult.NotImplemented, $"Applier for property \"{propVal.GetName()}\" of \"{changes.GetDisplayText()}\" not implemented");
+                            LogWithCallback(changes, false, ErrorCodes.NotImplemented, $"Applier for property \"{propVal.GetName()}\" of \"{changes.GetDisplayText()}\" not implemented");
                             break;
                     }
                 }

@@ -6,6 +6,7 @@ using RT_PCB;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
+using TeldeZa.Contracts;
 
 namespace Melnotro.ChangesApplier.Pcb.Appliers
 {
@@ -75,14 +76,14 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
             var unionIndexProp = DiffHelper.FindPropertyByName(propertyValues, "UnionIndex");
             if (unionIndexProp == null || !SetIntValue(changes, unionIndexProp, (int value) => { unionIndex = value; }) || unionIndex <= 0)
             {
-                LogWithCallback(changes, false, TargetChangeResult.TargetNotFound, $"Cannot add \"{changes.GetDisplayText()}\" because property \"UnionIndex\" not found or invalid");
+                LogWithCallback(changes, false, ErrorCodes.TargetNotFound, $"Cannot add \"{changes.GetDisplayText()}\" because property \"UnionIndex\" not found or invalid");
                 return;
             }
 
             var nameprop = DiffHelper.FindPropertyByName(propertyValues, "Name");
             if (string.IsNullOrEmpty(nameprop?.GetValue()))
             {
-                LogWithCallback(changes, false, TargetChangeResult.TargetNotFound, $"Cannot add \"{changes.GetDisplayText()}\" because property \"Name\" not found or invalid");
+                LogWithCallback(changes, false, ErrorCodes.TargetNotFound, $"Cannot add \"{changes.GetDisplayText()}\" because property \"Name\" not found or invalid");
                 return;
             }
 
@@ -93,7 +94,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
             var union = unionManager.GetState_UnionsByUnionIndex(unionIndex);
             if (union == null)
             {
-                LogWithCallback(changes, false, TargetChangeResult.TargetNotFound, $"\"{changes.GetDisplayText()}\" was not added for some unknown reason");
+                LogWithCallback(changes, false, ErrorCodes.TargetNotFound, $"\"{changes.GetDisplayText()}\" was not added for some unknown reason");
                 return;
             }
 
@@ -103,14 +104,14 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
 
             HasModifications = true;
 
-            LogWithCallback(changes, true, TargetChangeResult.Success, $"\"{changes.GetDisplayText()}\" added");
+            LogWithCallback(changes, true, ErrorCodes.Success, $"\"{changes.GetDisplayText()}\" added");
         }
         protected override void HandleRemoveObject(ICMP_ObjectDifference changes, object parentObject = null)
         {
             var union = FindUnionByHandle(changes.GetHandle());
             if (union == null)
             {
-                LogWithCallback(changes, false, TargetChangeResult.TargetNotFound, $"Cannot remove \"{changes.GetDisplayText()}\" because it was not found");
+                LogWithCallback(changes, false, ErrorCodes.TargetNotFound, $"Cannot remove \"{changes.GetDisplayText()}\" because it was not found");
                 return;
             }
 
@@ -120,14 +121,14 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
 
             HasModifications = true;
 
-            LogWithCallback(changes, true, TargetChangeResult.Success, $"\"{changes.GetDisplayText()}\" removed");
+            LogWithCallback(changes, true, ErrorCodes.Success, $"\"{changes.GetDisplayText()}\" removed");
         }
         protected override void HandleUpdateObject(ICMP_ObjectDifference changes, object parentObject = null)
         {
             var union = FindUnionByHandle(changes.GetHandle());
             if (union == null)
             {
-                LogWithCallback(changes, false, TargetChangeResult.TargetNotFound, $"Cannot update \"{changes.GetDisplayText()}\" because it was not found");
+                LogWithCallback(changes, false, ErrorCodes.TargetNotFound, $"Cannot update \"{changes.GetDisplayText()}\" because it was not found");
                 return;
             }
 
@@ -138,7 +139,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
             var nameprop = DiffHelper.FindPropertyByName(propertyValues, "Name");
             if (string.IsNullOrEmpty(nameprop?.GetValue()))
             {
-                LogWithCallback(changes, false, TargetChangeResult.TargetNotFound, $"Cannot update \"{changes.GetDisplayText()}\" because property \"Name\" not found or invalid");
+                LogWithCallback(changes, false, ErrorCodes.TargetNotFound, $"Cannot update \"{changes.GetDisplayText()}\" because property \"Name\" not found or invalid");
                 return;
             }
 
@@ -146,7 +147,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
 
             HasModifications = true;
 
-            LogWithCallback(changes, true, TargetChangeResult.Success, $"\"{changes.GetDisplayText()}\" updated");
+            LogWithCallback(changes, true, ErrorCodes.Success, $"\"{changes.GetDisplayText()}\" updated");
         }
     }
 }

@@ -71,7 +71,7 @@ internal class ViaChangesApplier : BaseChangesApplier
         var via = FindViaByHandle(changes.GetHandle(), parentObject);
         if (via == null)
         {
-            via = EdpHelper.CreatePrimitive(Client, TObjectId.ePCB_ViaObject) as IPCB_Via;
+            via = EdpHelper.CreatePrimitive(Client, TObjectId.eViaObject) as IPCB_Via;
             via.SetState_Board(DestinationBoard);
         }
 
@@ -79,7 +79,7 @@ internal class ViaChangesApplier : BaseChangesApplier
         // where nothing applies aborts the add.
         if (propertyValues.Any() && !SetViaProperties(changes, via, propertyValues))
         {
-            LogWithCallback(changes, false, DifferenceObjectErrorKind.UnknownError.ToString(),
+            LogWithCallback(changes, false, ErrorCodes.UnknownError.ToString(),
                 $"Cannot add \"{changes.GetDisplayText()}\"");
             return;
         }
@@ -99,7 +99,7 @@ internal class ViaChangesApplier : BaseChangesApplier
         CommonHelper.AddChildIfNeeded(parentObject, via);
         HasModifications = true;
 
-        LogWithCallback(changes, true, DifferenceObjectErrorKind.Success.ToString(),
+        LogWithCallback(changes, true, ErrorCodes.Success.ToString(),
             $"\"{changes.GetDisplayText()}\" added");
     }
 
@@ -111,7 +111,7 @@ internal class ViaChangesApplier : BaseChangesApplier
         var via = FindViaByHandle(changes.GetHandle());
         if (via == null)
         {
-            LogWithCallback(changes, false, DifferenceObjectErrorKind.TargetNotFound.ToString(),
+            LogWithCallback(changes, false, ErrorCodes.TargetNotFound.ToString(),
                 $"Cannot remove \"{changes.GetDisplayText()}\" because it was not found");
             return;
         }
@@ -130,7 +130,7 @@ internal class ViaChangesApplier : BaseChangesApplier
         }
 
         HasModifications = true;
-        LogWithCallback(changes, true, DifferenceObjectErrorKind.Success.ToString(),
+        LogWithCallback(changes, true, ErrorCodes.Success.ToString(),
             $"\"{changes.GetDisplayText()}\" removed");
     }
 
@@ -142,7 +142,7 @@ internal class ViaChangesApplier : BaseChangesApplier
         var via = FindViaByHandle(changes.GetHandle());
         if (via == null)
         {
-            LogWithCallback(changes, false, DifferenceObjectErrorKind.TargetNotFound.ToString(),
+            LogWithCallback(changes, false, ErrorCodes.TargetNotFound.ToString(),
                 $"Cannot update \"{changes.GetDisplayText()}\" because it was not found");
             return;
         }
@@ -151,7 +151,7 @@ internal class ViaChangesApplier : BaseChangesApplier
             DiffHelper.ConvertToPropertyValues(DiffHelper.EnumeratePropertyDifferences(changes)).ToList();
         if (propertyValues.Any() && !SetViaProperties(changes, via, propertyValues))
         {
-            LogWithCallback(changes, false, DifferenceObjectErrorKind.UnknownError.ToString(),
+            LogWithCallback(changes, false, ErrorCodes.UnknownError.ToString(),
                 $"Cannot update \"{changes.GetDisplayText()}\"");
             return;
         }
@@ -162,7 +162,7 @@ internal class ViaChangesApplier : BaseChangesApplier
                 via, parentUnion.GetState_UnionType());
 
         HasModifications = true;
-        LogWithCallback(changes, true, DifferenceObjectErrorKind.Success.ToString(),
+        LogWithCallback(changes, true, ErrorCodes.Success.ToString(),
             $"\"{changes.GetDisplayText()}\" updated");
     }
 

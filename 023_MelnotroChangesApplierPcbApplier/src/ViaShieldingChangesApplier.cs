@@ -62,13 +62,13 @@ internal class ViaShieldingChangesApplier : BaseWithChildrenChangesApplier
     {
         var propertyValues = DiffHelper.EnumeratePropertyValues(changes).ToList();
         var viaShielding = EdpHelper.GetUnionManager(DestinationBoard)
-            .CreateSmartUnion(TSmartUnionObjectType.eShieldingUnion) as IPCB_ViaShieldingSU;
+            .CreateSmartUnion(TSmartUnionObjectType.eViaShielding) as IPCB_ViaShieldingSU;
         // A new union whose properties all fail is removed again so no empty union stays on the
         // board.
         if (propertyValues.Any() && !SetViaShieldingProperties(changes, viaShielding, propertyValues))
         {
             EdpHelper.GetUnionManager(DestinationBoard).RemoveSmartUnion(viaShielding);
-            LogWithCallback(changes, false, DifferenceObjectErrorKind.UnknownError.ToString(),
+            LogWithCallback(changes, false, ErrorCodes.UnknownError.ToString(),
                 $"Cannot add \"{changes.GetDisplayText()}\"");
             return;
         }
@@ -82,7 +82,7 @@ internal class ViaShieldingChangesApplier : BaseWithChildrenChangesApplier
 
         HasModifications = true;
 
-        LogWithCallback(changes, true, DifferenceObjectErrorKind.Success.ToString(),
+        LogWithCallback(changes, true, ErrorCodes.Success.ToString(),
             $"\"{changes.GetDisplayText()}\" added");
     }
 
@@ -94,14 +94,14 @@ internal class ViaShieldingChangesApplier : BaseWithChildrenChangesApplier
         var viaShielding = FindViaShieldingByHandle(changes.GetHandle());
         if (viaShielding == null)
         {
-            LogWithCallback(changes, false, DifferenceObjectErrorKind.TargetNotFound.ToString(),
+            LogWithCallback(changes, false, ErrorCodes.TargetNotFound.ToString(),
                 $"Cannot remove \"{changes.GetDisplayText()}\" because it was not found");
             return;
         }
 
         EdpHelper.GetUnionManager(DestinationBoard).RemoveSmartUnion(viaShielding);
         HasModifications = true;
-        LogWithCallback(changes, true, DifferenceObjectErrorKind.Success.ToString(),
+        LogWithCallback(changes, true, ErrorCodes.Success.ToString(),
             $"\"{changes.GetDisplayText()}\" removed");
     }
 
@@ -110,7 +110,7 @@ internal class ViaShieldingChangesApplier : BaseWithChildrenChangesApplier
         var viaShielding = FindViaShieldingByHandle(changes.GetHandle());
         if (viaShielding == null)
         {
-            LogWithCallback(changes, false, DifferenceObjectErrorKind.TargetNotFound.ToString(),
+            LogWithCallback(changes, false, ErrorCodes.TargetNotFound.ToString(),
                 $"Cannot update \"{changes.GetDisplayText()}\" because it was not found");
             return;
         }
@@ -119,7 +119,7 @@ internal class ViaShieldingChangesApplier : BaseWithChildrenChangesApplier
             DiffHelper.ConvertToPropertyValues(DiffHelper.EnumeratePropertyDifferences(changes)).ToList();
         if (propertyValues.Any() && !SetViaShieldingProperties(changes, viaShielding, propertyValues))
         {
-            LogWithCallback(changes, false, DifferenceObjectErrorKind.UnknownError.ToString(),
+            LogWithCallback(changes, false, ErrorCodes.UnknownError.ToString(),
                 $"Cannot update \"{changes.GetDisplayText()}\"");
             return;
         }
@@ -128,7 +128,7 @@ internal class ViaShieldingChangesApplier : BaseWithChildrenChangesApplier
         ProcessChildren(GetChildrenChanges(changes), viaShielding);
 
         HasModifications = true;
-        LogWithCallback(changes, true, DifferenceObjectErrorKind.Success.ToString(),
+        LogWithCallback(changes, true, ErrorCodes.Success.ToString(),
             $"\"{changes.GetDisplayText()}\" updated");
     }
 

@@ -27,7 +27,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
 
         public override bool IsSupportedObjectKind(string objectKind)
         {
-            return objectKind == nameof(PCBExtensions.ObjectKind.ViaStitching);
+            return objectKind == "ViaStitching";
         }
 
         protected override void RegisterChildrenAppliers()
@@ -50,7 +50,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
 
             // The union comes back from the union manager before any property is set, so a failed
             // property pass must hand it back through RemoveSmartUnion.
-            var viaStitching = DestinationBoard.GetUnionManager().CreateSmartUnion(TSmartUnionObjectType.eSmartUnionObjectType_ViaStitching) as IPCB_ViaStitchingSU;
+            var viaStitching = DestinationBoard.GetUnionManager().CreateSmartUnion(TSmartUnionObjectType.eViaStitching) as IPCB_ViaStitchingSU;
             // With no property values the union is kept as created; only a property pass that
             // changed nothing removes it again.
             if (propValues.Any() && !SetViaStitchingProperties(changes, viaStitching, propValues))

@@ -33,7 +33,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
 
         public override bool IsSupportedObjectKind(string objectKind)
         {
-            return objectKind == nameof(PCBExtensions.ObjectKind.Wirebond);
+            return objectKind == "Wirebond";
         }
 
         private IPCB_Wirebond? FindWirebondByHandle(string handle)

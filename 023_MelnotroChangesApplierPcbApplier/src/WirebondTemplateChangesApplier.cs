@@ -9,7 +9,6 @@ using TeldeZa.Extensions;
 using TeldeZa.Helpers;
 using Melnotro.ChangesApplier.Pcb.Helpers;
 
-using static Melnotro.ChangesApplier.Extensions.DxpExtensions;
 
 namespace Melnotro.ChangesApplier.Pcb.Appliers
 {
@@ -26,7 +25,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
 
         public override bool IsSupportedObjectKind(string objectKind)
         {
-            return objectKind == nameof(PCBExtensions.ObjectKind.WirebondTemplate);
+            return objectKind == "WirebondTemplate";
         }
 
         /// <summary>

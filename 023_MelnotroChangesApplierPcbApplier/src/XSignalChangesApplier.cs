@@ -47,10 +47,10 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
             if (string.IsNullOrEmpty(changes.GetHandle()))
             {
                 LogWithCallback(
-                    changes: changes,
-                    status: false,
-                    code: "InvalidArgument",
-                    message: $"Cannot add \"{changes.GetDisplayText()}\" because object handle is empty");
+                    changes,
+                    false,
+                    "InvalidArgument",
+                    $"Cannot add \"{changes.GetDisplayText()}\" because object handle is empty");
                 return;
             }
 
@@ -64,10 +64,10 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
             if (string.IsNullOrEmpty(pinsDescriptors) && string.IsNullOrEmpty(pins))
             {
                 LogWithCallback(
-                    changes: changes,
-                    status: false,
-                    code: "InvalidArgument",
-                    message: $"Cannot add \"{changes.GetDisplayText()}\" because metadata is empty");
+                    changes,
+                    false,
+                    "InvalidArgument",
+                    $"Cannot add \"{changes.GetDisplayText()}\" because metadata is empty");
                 return;
             }
 
@@ -90,10 +90,10 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
                 // Reached only when properties were present but none of them could be set, so
                 // read-only properties alone also end up here.
                 LogWithCallback(
-                    changes: changes,
-                    status: false,
-                    code: "UnknownError",
-                    message: $"Cannot add \"{changes.GetDisplayText()}\"");
+                    changes,
+                    false,
+                    "UnknownError",
+                    $"Cannot add \"{changes.GetDisplayText()}\"");
                 return;
             }
 
@@ -101,10 +101,10 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
             // untouched.
             HasModifications = true;
             LogWithCallback(
-                changes: changes,
-                status: true,
-                code: "Success",
-                message: $"\"{changes.GetDisplayText()}\" added");
+                changes,
+                true,
+                "Success",
+                $"\"{changes.GetDisplayText()}\" added");
         }
 
         /// <inheritdoc/>
@@ -117,10 +117,10 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
             if (xsignal == null)
             {
                 LogWithCallback(
-                    changes: changes,
-                    status: false,
-                    code: "TargetNotFound",
-                    message: $"Cannot remove \"{changes.GetDisplayText()}\" because it was not found");
+                    changes,
+                    false,
+                    "TargetNotFound",
+                    $"Cannot remove \"{changes.GetDisplayText()}\" because it was not found");
                 return;
             }
 
@@ -129,10 +129,10 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
             // Marks the board as changed only after the delete has been issued.
             HasModifications = true;
             LogWithCallback(
-                changes: changes,
-                status: true,
-                code: "Success",
-                message: $"\"{changes.GetDisplayText()}\" removed");
+                changes,
+                true,
+                "Success",
+                $"\"{changes.GetDisplayText()}\" removed");
         }
 
         /// <inheritdoc/>
@@ -144,10 +144,10 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
             if (xsignal == null)
             {
                 LogWithCallback(
-                    changes: changes,
-                    status: false,
-                    code: "TargetNotFound",
-                    message: $"Cannot update \"{changes.GetDisplayText()}\" because it was not found");
+                    changes,
+                    false,
+                    "TargetNotFound",
+                    $"Cannot update \"{changes.GetDisplayText()}\" because it was not found");
                 return;
             }
 
@@ -169,10 +169,10 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
             SetXSignalProperties(changes, xsignal!, properties);
             HasModifications = true;
             LogWithCallback(
-                changes: changes,
-                status: true,
-                code: "Success",
-                message: $"\"{changes.GetDisplayText()}\" updated");
+                changes,
+                true,
+                "Success",
+                $"\"{changes.GetDisplayText()}\" updated");
         }
 
         /// <summary>
@@ -306,10 +306,10 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
                             // An unknown property is logged but does not stop the remaining
                             // properties from being applied.
                             LogWithCallback(
-                                changes: changes,
-                                status: false,
-                                code: "NotImplemented",
-                                message: $"Applier for property \"{prop.GetName()}\" of \"{changes.GetDisplayText()}\" not implemented");
+                                changes,
+                                false,
+                                "NotImplemented",
+                                $"Applier for property \"{prop.GetName()}\" of \"{changes.GetDisplayText()}\" not implemented");
                             break;
                     }
                 }

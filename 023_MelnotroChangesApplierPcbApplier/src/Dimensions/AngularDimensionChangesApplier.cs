@@ -3,6 +3,7 @@ using RT_ClientServerInterface;
 using RT_Comparison.Interfaces;
 using RT_LoggerInterfaces;
 using RT_PCB;
+using TeldeZa.Contracts;
 
 namespace Melnotro.ChangesApplier.Pcb.Appliers.Dimensions;
 
@@ -17,10 +18,10 @@ internal class AngularDimensionChangesApplier : DimensionChangesApplier
     
     public override bool IsSupportedObjectKind(string objectKind)
     {
-        return objectKind == Constants.ObjectKindAngularDimension;
+        return objectKind == "AngularDimension";
     }
 
-    protected override TViewableObjectID ViewableObjectID => TViewableObjectID.eAngularDimension;
+    protected override TViewableObjectID ViewableObjectID => TViewableObjectID.eViewableObject_AngularDimension;
 
     protected override TDimensionKind DimensionKind => TDimensionKind.eAngularDimension;
 
@@ -43,7 +44,7 @@ internal class AngularDimensionChangesApplier : DimensionChangesApplier
             {
                 switch (propValue.GetName())
                 {
-                    case Constants.PropertyNameRadius:
+                    case PropertyNames.Radius:
                         {
                             if (SetCoordValue(changes, propValue,
                                     value => angularDimension.SetState_Radius(value)))
@@ -53,7 +54,7 @@ internal class AngularDimensionChangesApplier : DimensionChangesApplier
                         }
                         break;
                     
-                    case Constants.PropertyNameSector:
+                    case PropertyNames.Sector:
                         {
                             if (SetIntValue(changes, propValue,
                                     value => angularDimension.SetState_Sector(value)))

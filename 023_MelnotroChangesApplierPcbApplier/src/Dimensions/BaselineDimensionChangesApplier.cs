@@ -4,6 +4,7 @@ using RT_ClientServerInterface;
 using RT_Comparison.Interfaces;
 using RT_LoggerInterfaces;
 using RT_PCB;
+using TeldeZa.Contracts;
 
 namespace Melnotro.ChangesApplier.Pcb.Appliers.Dimensions;
 
@@ -19,10 +20,10 @@ internal class BaselineDimensionChangesApplier : DimensionChangesApplier
     
     public override bool IsSupportedObjectKind(string objectKind)
     {
-        return objectKind == Constants.ObjectKindBaselineDimension;
+        return objectKind == "BaselineDimension";
     }
 
-    protected override TViewableObjectID ViewableObjectID => TViewableObjectID.eBaselineDimension;
+    protected override TViewableObjectID ViewableObjectID => TViewableObjectID.eViewableObject_BaselineDimension;
 
     protected override TDimensionKind DimensionKind => TDimensionKind.eBaselineDimension;
 
@@ -75,7 +76,7 @@ internal class BaselineDimensionChangesApplier : DimensionChangesApplier
             {
                 switch (propValue.GetName())
                 {
-                    case Constants.PropertyNameAngle:
+                    case PropertyNames.Angle:
                     {
                         if (SetAngleValue(changes, propValue, value => baseline.SetState_Angle(value)))
                         {
@@ -84,7 +85,7 @@ internal class BaselineDimensionChangesApplier : DimensionChangesApplier
                     }
                     break;
 
-                    case Constants.PropertyNameTextLocations:
+                    case PropertyNames.TextLocations:
                         {
                             if (SetTextLocations(changes, propValue, baseline))
                             {

@@ -3,6 +3,7 @@ using RT_ClientServerInterface;
 using RT_Comparison.Interfaces;
 using RT_LoggerInterfaces;
 using RT_PCB;
+using TeldeZa.Contracts;
 
 namespace Melnotro.ChangesApplier.Pcb.Appliers.Dimensions;
 
@@ -17,10 +18,10 @@ internal class CenterDimensionChangesApplier : DimensionChangesApplier
     
     public override bool IsSupportedObjectKind(string objectKind)
     {
-        return objectKind == Constants.ObjectKindCenterDimension;
+        return objectKind == "CenterDimension";
     }
 
-    protected override TViewableObjectID ViewableObjectID => TViewableObjectID.eCenterDimension;
+    protected override TViewableObjectID ViewableObjectID => TViewableObjectID.eViewableObject_CenterDimension;
 
     protected override TDimensionKind DimensionKind => TDimensionKind.eCenterDimension;
 
@@ -38,7 +39,7 @@ internal class CenterDimensionChangesApplier : DimensionChangesApplier
             
             foreach (var propValue in propertyValues)
             {
-                if (propValue.GetName() == Constants.PropertyNameAngle)
+                if (propValue.GetName() == PropertyNames.Angle)
                 {
                     if (SetAngleValue(changes, propValue, value => centerDimension.SetState_Angle(value)))
                     {

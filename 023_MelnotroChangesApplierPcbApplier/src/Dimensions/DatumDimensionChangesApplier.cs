@@ -3,6 +3,7 @@ using RT_ClientServerInterface;
 using RT_Comparison.Interfaces;
 using RT_LoggerInterfaces;
 using RT_PCB;
+using TeldeZa.Contracts;
 
 namespace Melnotro.ChangesApplier.Pcb.Appliers.Dimensions;
 
@@ -18,10 +19,10 @@ internal class DatumDimensionChangesApplier : DimensionChangesApplier
     
     public override bool IsSupportedObjectKind(string objectKind)
     {
-        return objectKind == Constants.ObjectKindOrdinateDimension;
+        return objectKind == "OrdinateDimension";
     }
 
-    protected override TViewableObjectID ViewableObjectID => TViewableObjectID.eOrdinateDimension;
+    protected override TViewableObjectID ViewableObjectID => TViewableObjectID.eViewableObject_OrdinateDimension;
 
     /// <summary>
     /// The object kind says ordinate while the created kind is datum, so the two must be kept
@@ -41,7 +42,7 @@ internal class DatumDimensionChangesApplier : DimensionChangesApplier
             
             foreach (var propValue in propertyValues)
             {
-                if (propValue.GetName() == Constants.PropertyNameAngle)
+                if (propValue.GetName() == PropertyNames.Angle)
                 {
                     if (SetAngleValue(changes, propValue, value => datumDimension.SetState_Angle(value)))
                     {

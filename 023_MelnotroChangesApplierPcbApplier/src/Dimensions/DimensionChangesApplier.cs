@@ -9,6 +9,7 @@ using RT_PCB;
 using static TeldeZa.Helpers.EdpHelper;
 using static TeldeZa.Helpers.PcbHandles;
 using static TeldeZa.Helpers.DiffHelper;
+using TeldeZa.Contracts;
 
 namespace Melnotro.ChangesApplier.Pcb.Appliers.Dimensions;
 
@@ -246,14 +247,14 @@ internal abstract class DimensionChangesApplier : BaseWithChildrenChangesApplier
         // overridden by size, angle or style changes applied after them. References come last of
         // all, after the points they may depend on.
         foreach (var propValue in CommonHelper.PutPropertiesAtEnd(propertyValues,
-                     Constants.PropertyNameLocation,
-                     Constants.PropertyNameLocation1,
-                     Constants.PropertyNameTextLocation,
-                     Constants.PropertyNameReferences))
+                     PropertyNames.Location,
+                     PropertyNames.Location1,
+                     PropertyNames.TextLocation,
+                     PropertyNames.References))
         {
             switch (propValue.GetName())
             {
-                case Constants.PropertyNameDimensionKind:
+                case PropertyNames.DimensionKind:
                 {
                     if (SetEnumValue<TDimensionKind>(changes, propValue,
                             value => dim.SetState_DimensionKind(value)))
@@ -263,7 +264,7 @@ internal abstract class DimensionChangesApplier : BaseWithChildrenChangesApplier
                 }
                 break;
 
-                case Constants.PropertyNameDimensionLocked:
+                case PropertyNames.DimensionLocked:
                 {
                     // The locked flag is stored inverted, as not moveable.
                     if (SetBoolValue(changes, propValue, value => dim.SetState_Moveable(!value)))
@@ -273,7 +274,7 @@ internal abstract class DimensionChangesApplier : BaseWithChildrenChangesApplier
                 }
                 break;
 
-                case Constants.PropertyNameLocation:
+                case PropertyNames.Location:
                 {
                     if (SetLocation(changes, propValue,
                             (x, y) => (dim as PCBInterfaces.IPCB_Dimension3)!.ChangeLocation(new TCoordPoint() { x = x, y = y })))
@@ -283,7 +284,7 @@ internal abstract class DimensionChangesApplier : BaseWithChildrenChangesApplier
                 }
                 break;
 
-                case Constants.PropertyNameLocation1:
+                case PropertyNames.Location1:
                 {
                     if (SetLocation(changes, propValue,
                             (x, y) =>
@@ -297,7 +298,7 @@ internal abstract class DimensionChangesApplier : BaseWithChildrenChangesApplier
                 }
                 break;
 
-                case Constants.PropertyNameTextLocation:
+                case PropertyNames.TextLocation:
                 {
                     if (SetLocation(changes, propValue,
                             (x, y) =>
@@ -311,7 +312,7 @@ internal abstract class DimensionChangesApplier : BaseWithChildrenChangesApplier
                 }
                 break;
 
-                case Constants.PropertyNameSize:
+                case PropertyNames.Size:
                 {
                     if (SetCoordValue(changes, propValue, value => dim.SetState_Size(value)))
                     {
@@ -320,7 +321,7 @@ internal abstract class DimensionChangesApplier : BaseWithChildrenChangesApplier
                 }
                 break;
 
-                case Constants.PropertyNameLineWidth:
+                case PropertyNames.LineWidth:
                 {
                     if (SetCoordValue(changes, propValue, value => dim.SetState_LineWidth(value)))
                     {
@@ -329,7 +330,7 @@ internal abstract class DimensionChangesApplier : BaseWithChildrenChangesApplier
                 }
                 break;
 
-                case Constants.PropertyNameTextHeight:
+                case PropertyNames.TextHeight:
                 {
                     if (SetCoordValue(changes, propValue, value => dim.SetState_TextHeight(value)))
                     {
@@ -338,7 +339,7 @@ internal abstract class DimensionChangesApplier : BaseWithChildrenChangesApplier
                 }
                 break;
 
-                case Constants.PropertyNameTextWidth:
+                case PropertyNames.TextWidth:
                 {
                     if (SetCoordValue(changes, propValue, value => dim.SetState_TextWidth(value)))
                     {
@@ -347,7 +348,7 @@ internal abstract class DimensionChangesApplier : BaseWithChildrenChangesApplier
                 }
                 break;
 
-                case Constants.PropertyNameFontId:
+                case PropertyNames.FontId:
                 {
                     if (SetIntValue(changes, propValue, value => dim.SetState_TextFont(value)))
                     {
@@ -356,7 +357,7 @@ internal abstract class DimensionChangesApplier : BaseWithChildrenChangesApplier
                 }
                 break;
 
-                case Constants.PropertyNameTextLineWidth:
+                case PropertyNames.TextLineWidth:
                 {
                     if (SetCoordValue(changes, propValue, value => dim.SetState_TextLineWidth(value)))
                     {
@@ -365,7 +366,7 @@ internal abstract class DimensionChangesApplier : BaseWithChildrenChangesApplier
                 }
                 break;
 
-                case Constants.PropertyNameTextPosition:
+                case PropertyNames.TextPosition:
                 {
                     if (SetEnumValue<TDimensionTextPosition>(changes, propValue,
                             value => dim.SetState_TextPosition(value)))
@@ -375,7 +376,7 @@ internal abstract class DimensionChangesApplier : BaseWithChildrenChangesApplier
                 }
                 break;
 
-                case Constants.PropertyNameTextGap:
+                case PropertyNames.TextGap:
                 {
                     if (SetCoordValue(changes, propValue, value => dim.SetState_TextGap(value)))
                     {
@@ -384,7 +385,7 @@ internal abstract class DimensionChangesApplier : BaseWithChildrenChangesApplier
                 }
                 break;
 
-                case Constants.PropertyNameTextFormat:
+                case PropertyNames.TextFormat:
                 {
                     // Free-text properties are taken as they are, with no parsing, so they always
                     // count as applied.
@@ -393,7 +394,7 @@ internal abstract class DimensionChangesApplier : BaseWithChildrenChangesApplier
                 }
                 break;
 
-                case Constants.PropertyNameTextDimensionUnit:
+                case PropertyNames.TextDimensionUnit:
                 {
                     if (SetEnumValue<TDimensionUnit>(changes, propValue,
                             value => dim.SetState_TextDimensionUnit(value)))
@@ -403,7 +404,7 @@ internal abstract class DimensionChangesApplier : BaseWithChildrenChangesApplier
                 }
                 break;
 
-                case Constants.PropertyNameTextPrecision:
+                case PropertyNames.TextPrecision:
                 {
                     if (SetIntValue(changes, propValue, value => dim.SetState_TextPrecision(value)))
                     {
@@ -412,21 +413,21 @@ internal abstract class DimensionChangesApplier : BaseWithChildrenChangesApplier
                 }
                 break;
 
-                case Constants.PropertyNameTextPrefix:
+                case PropertyNames.TextPrefix:
                 {
                     dim.SetState_TextPrefix(propValue.GetValue());
                     rc++;
                 }
                 break;
 
-                case Constants.PropertyNameTextSuffix:
+                case PropertyNames.TextSuffix:
                 {
                     dim.SetState_TextSuffix(propValue.GetValue());
                     rc++;
                 }
                 break;
 
-                case Constants.PropertyNameArrowSize:
+                case PropertyNames.ArrowSize:
                 {
                     if (SetCoordValue(changes, propValue, value => dim.SetState_ArrowSize(value)))
                     {
@@ -435,7 +436,7 @@ internal abstract class DimensionChangesApplier : BaseWithChildrenChangesApplier
                 }
                 break;
 
-                case Constants.PropertyNameArrowLineWidth:
+                case PropertyNames.ArrowLineWidth:
                 {
                     if (SetCoordValue(changes, propValue, value => dim.SetState_ArrowLineWidth(value)))
                     {
@@ -444,7 +445,7 @@ internal abstract class DimensionChangesApplier : BaseWithChildrenChangesApplier
                 }
                 break;
 
-                case Constants.PropertyNameArrowLength:
+                case PropertyNames.ArrowLength:
                 {
                     if (SetCoordValue(changes, propValue, value => dim.SetState_ArrowLength(value)))
                     {
@@ -453,7 +454,7 @@ internal abstract class DimensionChangesApplier : BaseWithChildrenChangesApplier
                 }
                 break;
 
-                case Constants.PropertyNameArrowPosition:
+                case PropertyNames.ArrowPosition:
                 {
                     if (SetEnumValue<TDimensionArrowPosition>(changes, propValue,
                             value => dim.SetState_ArrowPosition(value)))
@@ -463,7 +464,7 @@ internal abstract class DimensionChangesApplier : BaseWithChildrenChangesApplier
                 }
                 break;
 
-                case Constants.PropertyNameExtensionOffset:
+                case PropertyNames.ExtensionOffset:
                 {
                     if (SetCoordValue(changes, propValue, value => dim.SetState_ExtensionOffset(value)))
                     {
@@ -472,7 +473,7 @@ internal abstract class DimensionChangesApplier : BaseWithChildrenChangesApplier
                 }
                 break;
 
-                case Constants.PropertyNameExtensionLineWidth:
+                case PropertyNames.ExtensionLineWidth:
                 {
                     if (SetCoordValue(changes, propValue, value => dim.SetState_ExtensionLineWidth(value)))
                     {
@@ -481,7 +482,7 @@ internal abstract class DimensionChangesApplier : BaseWithChildrenChangesApplier
                 }
                 break;
 
-                case Constants.PropertyNameExtensionPickGap:
+                case PropertyNames.ExtensionPickGap:
                 {
                     if (SetCoordValue(changes, propValue, value => dim.SetState_ExtensionPickGap(value)))
                     {
@@ -490,7 +491,7 @@ internal abstract class DimensionChangesApplier : BaseWithChildrenChangesApplier
                 }
                 break;
 
-                case Constants.PropertyNameStyle:
+                case PropertyNames.Style:
                 {
                     if (SetEnumValue<TUnitStyle>(changes, propValue, value => dim.SetState_Style(value)))
                     {
@@ -499,7 +500,7 @@ internal abstract class DimensionChangesApplier : BaseWithChildrenChangesApplier
                 }
                 break;
 
-                case Constants.PropertyNameReferences:
+                case PropertyNames.References:
                 {
                     if (SetReferencesString(changes, propValue, dim))
                     {
@@ -508,7 +509,7 @@ internal abstract class DimensionChangesApplier : BaseWithChildrenChangesApplier
                 }
                 break;
 
-                case Constants.PropertyNameUseTTFonts:
+                case PropertyNames.UseTTFonts:
                 {
                     if (SetBoolValue(changes, propValue, value => dim.SetState_UseTTFonts(value)))
                     {
@@ -517,7 +518,7 @@ internal abstract class DimensionChangesApplier : BaseWithChildrenChangesApplier
                 }
                 break;
 
-                case Constants.PropertyNameBold:
+                case PropertyNames.Bold:
                 {
                     if (SetBoolValue(changes, propValue, value => dim.SetState_Bold(value)))
                     {
@@ -526,7 +527,7 @@ internal abstract class DimensionChangesApplier : BaseWithChildrenChangesApplier
                 }
                 break;
 
-                case Constants.PropertyNameItalic:
+                case PropertyNames.Italic:
                 {
                     if (SetBoolValue(changes, propValue, value => dim.SetState_Italic(value)))
                     {
@@ -535,14 +536,14 @@ internal abstract class DimensionChangesApplier : BaseWithChildrenChangesApplier
                 }
                 break;
 
-                case Constants.PropertyNameFontName:
+                case PropertyNames.FontName:
                 {
                     dim.SetState_FontName(propValue.GetValue());
                     rc++;
                 }
                 break;
 
-                case Constants.PropertyNameRebuildTTFPoly:
+                case PropertyNames.RebuildTTFPoly:
                 {
                     if (SetBoolValue(changes, propValue,
                             value => (dim as PCBInterfaces.IPCB_Dimension2)!.SetState_RebuildTTFPoly(value)))
@@ -554,17 +555,17 @@ internal abstract class DimensionChangesApplier : BaseWithChildrenChangesApplier
 
                 // These are general primitive properties that do not apply to dimensions. They are
                 // ignored silently, without logging.
-                case Constants.PropertyNameIsKeepOutForVia:
-                case Constants.PropertyNameUniqueId:
-                case Constants.PropertyNameIsKeepOut:
-                case Constants.PropertyNameUnionIndex:
-                case Constants.PropertyNameIsTearDrop:
-                case Constants.PropertyNameIsKeepOutForTrack:
-                case Constants.PropertyNameIsKeepOutForTHPad:
-                case Constants.PropertyNameIsKeepOutForCopper:
-                case Constants.PropertyNameIsKeepOutForSMDPad:
-                case Constants.PropertyNameLayer:
-                case Constants.PropertyNameNet:
+                case PropertyNames.IsKeepOutForVia:
+                case PropertyNames.UniqueId:
+                case PropertyNames.IsKeepOut:
+                case PropertyNames.UnionIndex:
+                case PropertyNames.IsTearDrop:
+                case PropertyNames.IsKeepOutForTrack:
+                case PropertyNames.IsKeepOutForTHPad:
+                case PropertyNames.IsKeepOutForCopper:
+                case PropertyNames.IsKeepOutForSMDPad:
+                case PropertyNames.Layer:
+                case PropertyNames.Net:
                 case "Expansion.SolderMask.Mode":
                 case "Expansion.SolderMask":
                 case "Expansion.PasteMask.Mode":

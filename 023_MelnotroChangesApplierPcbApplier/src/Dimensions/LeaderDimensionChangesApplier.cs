@@ -3,6 +3,7 @@ using RT_ClientServerInterface;
 using RT_Comparison.Interfaces;
 using RT_LoggerInterfaces;
 using RT_PCB;
+using TeldeZa.Contracts;
 
 namespace Melnotro.ChangesApplier.Pcb.Appliers.Dimensions;
 
@@ -17,10 +18,10 @@ internal class LeaderDimensionChangesApplier : DimensionChangesApplier
     
     public override bool IsSupportedObjectKind(string objectKind)
     {
-        return objectKind == Constants.ObjectKindLeaderDimension;
+        return objectKind == "LeaderDimension";
     }
 
-    protected override TViewableObjectID ViewableObjectID => TViewableObjectID.eLeaderDimension;
+    protected override TViewableObjectID ViewableObjectID => TViewableObjectID.eViewableObject_LeaderDimension;
 
     protected override TDimensionKind DimensionKind => TDimensionKind.eLeaderDimension;
 
@@ -43,7 +44,7 @@ internal class LeaderDimensionChangesApplier : DimensionChangesApplier
             {
                 switch (propValue.GetName())
                 {
-                    case Constants.PropertyNameDot:
+                    case PropertyNames.Dot:
                         {
                             if (SetBoolValue(changes, propValue,
                                     value => leaderDimension.SetState_Dot(value)))
@@ -53,7 +54,7 @@ internal class LeaderDimensionChangesApplier : DimensionChangesApplier
                         }
                         break;
                     
-                    case Constants.PropertyNameDotSize:
+                    case PropertyNames.DotSize:
                         {
                             if (SetCoordValue(changes, propValue,
                                     value => leaderDimension.SetState_DotSize(value)))
@@ -63,7 +64,7 @@ internal class LeaderDimensionChangesApplier : DimensionChangesApplier
                         }
                         break;
                     
-                    case Constants.PropertyNameShape:
+                    case PropertyNames.Shape:
                         {
                             if (SetEnumValue<TShape>(changes, propValue,
                                     value => leaderDimension.SetState_Shape(value)))

@@ -16,10 +16,10 @@ internal class LinearDiameterDimensionChangesApplier : LinearDimensionChangesApp
     
     public override bool IsSupportedObjectKind(string objectKind)
     {
-        return objectKind == Constants.ObjectKindLinearDiameterDimension;
+        return objectKind == "LinearDiameterDimension";
     }
 
-    protected override TViewableObjectID ViewableObjectID => TViewableObjectID.eLinearDiameterDimension;
+    protected override TViewableObjectID ViewableObjectID => TViewableObjectID.eViewableObject_LinearDiameterDimension;
 
     protected override TDimensionKind DimensionKind => TDimensionKind.eLinearDiameterDimension;
 }

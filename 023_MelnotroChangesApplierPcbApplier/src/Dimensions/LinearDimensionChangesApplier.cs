@@ -3,6 +3,7 @@ using RT_ClientServerInterface;
 using RT_Comparison.Interfaces;
 using RT_LoggerInterfaces;
 using RT_PCB;
+using TeldeZa.Contracts;
 
 namespace Melnotro.ChangesApplier.Pcb.Appliers.Dimensions;
 
@@ -18,10 +19,10 @@ internal class LinearDimensionChangesApplier : DimensionChangesApplier
     
     public override bool IsSupportedObjectKind(string objectKind)
     {
-        return objectKind == Constants.ObjectKindLinearDimension;
+        return objectKind == "LinearDimension";
     }
 
-    protected override TViewableObjectID ViewableObjectID => TViewableObjectID.eLinearDimension;
+    protected override TViewableObjectID ViewableObjectID => TViewableObjectID.eViewableObject_LinearDimension;
 
     protected override TDimensionKind DimensionKind => TDimensionKind.eLinearDimension;
 
@@ -39,7 +40,7 @@ internal class LinearDimensionChangesApplier : DimensionChangesApplier
             {
                 // Angle also reaches the base switch and is logged there as not implemented before
                 // being applied here.
-                if (propValue.GetName() == Constants.PropertyNameAngle)
+                if (propValue.GetName() == PropertyNames.Angle)
                 {
                     if (SetAngleValue(changes, propValue, value => linearDimension.SetState_Angle(value)))
                     {

@@ -18,10 +18,10 @@ internal class OriginalDimensionChangesApplier : DimensionChangesApplier
     
     public override bool IsSupportedObjectKind(string objectKind)
     {
-        return objectKind == Constants.ObjectKindStandardDimension;
+        return objectKind == "StandardDimension";
     }
 
-    protected override TViewableObjectID ViewableObjectID => TViewableObjectID.eStandardDimension;
+    protected override TViewableObjectID ViewableObjectID => TViewableObjectID.eViewableObject_StandardDimension;
 
     protected override TDimensionKind DimensionKind => TDimensionKind.eOriginalDimension;
 

@@ -27,7 +27,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers.Rules
         private bool ParseWidthValue(string item, out TV7_Layer layer, out double widthMil)
         {
             // Out values are reset first so callers get no-layer and zero when parsing fails.
-            layer = EdpHelper.ToV7_Layer(TV6_Layer.eNoLayer);
+            layer = EdpHelper.ToV7_Layer(TV6_Layer.eV6_NoLayer);
             widthMil = 0;
 
             string[]? parsedValues = item?.Split('=').ToArray();
@@ -69,10 +69,10 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers.Rules
             if (string.IsNullOrEmpty(propValue.GetMetadata()))
             {
                 LogWithCallback(
-                    changes: changes,
-                    status: false,
-                    code: "InvalidArgument",
-                    message: $"Cannot parse property \"{propValue.GetName()}\" of \"{changes.GetDisplayText()}\" because value \"{propValue.GetMetadata()}\" is invalid");
+                    changes,
+                    false,
+                    "InvalidArgument",
+                    $"Cannot parse property \"{propValue.GetName()}\" of \"{changes.GetDisplayText()}\" because value \"{propValue.GetMetadata()}\" is invalid");
                 return false;
             }
 
@@ -115,10 +115,10 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers.Rules
             if (string.IsNullOrEmpty(propValue.GetMetadata()))
             {
                 LogWithCallback(
-                    changes: changes,
-                    status: false,
-                    code: "InvalidArgument",
-                    message: $"Cannot parse property \"{propValue.GetName()}\" of \"{changes.GetDisplayText()}\" because value \"{propValue.GetMetadata()}\" is invalid");
+                    changes,
+                    false,
+                    "InvalidArgument",
+                    $"Cannot parse property \"{propValue.GetName()}\" of \"{changes.GetDisplayText()}\" because value \"{propValue.GetMetadata()}\" is invalid");
                 return false;
             }
 

@@ -6,6 +6,7 @@ using RT_PCB.Interfaces;
 using System.Linq;
 using System.Collections.Generic;
 using TeldeZa.Helpers;
+using TeldeZa.Contracts;
 
 namespace Melnotro.ChangesApplier.Pcb.Appliers.Rules
 {
@@ -155,7 +156,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers.Rules
             // without a valid one.
             if (propRuleKind == null || !GetEnumValue(propRuleKind, out RT_PCB.TRuleKind ruleKind))
             {
-                LogWithCallback(changes, false, ResultType.TargetNotFound.ToString(),
+                LogWithCallback(changes, false, ErrorCodes.TargetNotFound.ToString(),
                     $"Cannot add \"{changes.GetDisplayText()}\" because property \"{PropertyName.RuleKind}\" not found or invalid");
 
                 return;
@@ -165,7 +166,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers.Rules
             // board.
             if (string.IsNullOrEmpty(changes.GetHandle()))
             {
-                LogWithCallback(changes, false, ResultType.InvalidArgument.ToString(),
+                LogWithCallback(changes, false, ErrorCodes.InvalidArgument.ToString(),
                     $"Cannot add \"{changes.GetDisplayText()}\" because object handle is empty");
 
                 return;
@@ -182,7 +183,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers.Rules
             {
                 DestinationBoard.RemovePCBObject(rule as IPCB_Primitive);
 
-                LogWithCallback(changes, false, ResultType.UnknownError.ToString(),
+                LogWithCallback(changes, false, ErrorCodes.UnknownError.ToString(),
                     $"Cannot add \"{changes.GetDisplayText()}\"");
 
                 return;
@@ -200,7 +201,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers.Rules
             PcbHandles.SetHandle(rule as IPCB_Primitive, changes.GetHandle());
             HasModifications = true;
 
-            LogWithCallback(changes, true, ResultType.Success.ToString(), $"\"{changes.GetDisplayText()}\" added");
+            LogWithCallback(changes, true, ErrorCodes.Success.ToString(), $"\"{changes.GetDisplayText()}\" added");
         }
 
         /// <summary>
@@ -212,7 +213,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers.Rules
             var rule = FindRuleByHandle(changes.GetHandle());
             if (rule == null)
             {
-                LogWithCallback(changes, false, ResultType.TargetNotFound.ToString(),
+                LogWithCallback(changes, false, ErrorCodes.TargetNotFound.ToString(),
                     $"Cannot remove \"{changes.GetDisplayText()}\" because it was not found");
 
                 return;
@@ -221,7 +222,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers.Rules
             DestinationBoard.RemovePCBObject(rule as IPCB_Primitive);
             HasModifications = true;
 
-            LogWithCallback(changes, true, ResultType.Success.ToString(), $"\"{changes.GetDisplayText()}\" removed");
+            LogWithCallback(changes, true, ErrorCodes.Success.ToString(), $"\"{changes.GetDisplayText()}\" removed");
         }
 
         /// <summary>
@@ -233,7 +234,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers.Rules
             var rule = FindRuleByHandle(changes.GetHandle());
             if (rule == null)
             {
-                LogWithCallback(changes, false, ResultType.TargetNotFound.ToString(),
+                LogWithCallback(changes, false, ErrorCodes.TargetNotFound.ToString(),
                     $"Cannot update \"{changes.GetDisplayText()}\" because it was not found");
 
                 return;
@@ -253,7 +254,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers.Rules
 
             HasModifications = true;
 
-            LogWithCallback(changes, true, ResultType.Success.ToString(), $"\"{changes.GetDisplayText()}\" updated");
+            LogWithCallback(changes, true, ErrorCodes.Success.ToString(), $"\"{changes.GetDisplayText()}\" updated");
         }
 
         /// <summary>
@@ -345,7 +346,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers.Rules
                                 break;
                             }
 
-                            LogWithCallback(changes, false, ResultType.NotImplemented.ToString(),
+                            LogWithCallback(changes, false, ErrorCodes.NotImplemented.ToString(),
                                  $"Applier for property \"{propValue.GetName()}\" of \"{changes.GetDisplayText()}\" not implemented");
 
                             break;

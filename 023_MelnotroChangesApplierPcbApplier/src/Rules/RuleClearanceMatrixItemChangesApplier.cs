@@ -35,14 +35,14 @@ internal class RuleClearanceMatrixItemChangesApplier : RuleClearanceChangesAppli
 	{
 		if (string.IsNullOrEmpty(changes.GetHandle()))
 		{
-			LogWithCallback(changes, isSuccess: false, "InvalidArgument", "Cannot add \"" + changes.GetDisplayText() + "\" because object handle is empty");
+			LogWithCallback(changes, false, "InvalidArgument", "Cannot add \"" + changes.GetDisplayText() + "\" because object handle is empty");
 			return;
 		}
 		// Matrix items can only be applied beneath a matrix constraint parent; any other parent is
 		// logged as a failure and nothing changes.
 		if (!(parentObject is IPCB_ClearanceMatrixConstraint matrixRule))
 		{
-			LogWithCallback(changes, isSuccess: false, "InvalidArgument", "Cannot add \"" + changes.GetDisplayText() + "\" because parent object doesn't support " + "IPCB_ClearanceMatrixConstraint");
+			LogWithCallback(changes, false, "InvalidArgument", "Cannot add \"" + changes.GetDisplayText() + "\" because parent object doesn't support " + "IPCB_ClearanceMatrixConstraint");
 			return;
 		}
 		// The parse result is ignored, so the scopes and layer key come from whatever metadata the
@@ -52,14 +52,14 @@ internal class RuleClearanceMatrixItemChangesApplier : RuleClearanceChangesAppli
 		// layer entry.
 		UpdateMatrixRuleItem(matrixRule, availableMetadata.Scope1, availableMetadata.Scope2, availableMetadata.LayerKey.AsGapByLayer(), changes);
 		HasModifications = true;
-		LogWithCallback(changes, isSuccess: true, "Success", "\"" + changes.GetDisplayText() + "\" added");
+		LogWithCallback(changes, true, "Success", "\"" + changes.GetDisplayText() + "\" added");
 	}
 
 	protected override void HandleRemoveObject(ICMP_ObjectDifference changes, object parentObject = null)
 	{
 		if (!(parentObject is IPCB_ClearanceMatrixConstraint matrixRule))
 		{
-			LogWithCallback(changes, isSuccess: false, "InvalidArgument", "Cannot add \"" + changes.GetDisplayText() + "\" because parent object doesn't support " + "IPCB_ClearanceMatrixConstraint");
+			LogWithCallback(changes, false, "InvalidArgument", "Cannot add \"" + changes.GetDisplayText() + "\" because parent object doesn't support " + "IPCB_ClearanceMatrixConstraint");
 			return;
 		}
 		CommonHelper.TryParseJson<ClearanceMatrixRuleItemMetadata>(changes.GetMetadata(), out var clearanceMatrixRuleItemMetadata);
@@ -101,7 +101,7 @@ internal class RuleClearanceMatrixItemChangesApplier : RuleClearanceChangesAppli
 			}
 		}
 		HasModifications = true;
-		LogWithCallback(changes, isSuccess: true, "Success", "\"" + changes.GetDisplayText() + "\" removed");
+		LogWithCallback(changes, true, "Success", "\"" + changes.GetDisplayText() + "\" removed");
 	}
 
 	/// <summary>
@@ -162,13 +162,13 @@ internal class RuleClearanceMatrixItemChangesApplier : RuleClearanceChangesAppli
 	{
 		if (!(parentObject is IPCB_ClearanceMatrixConstraint matrixRule))
 		{
-			LogWithCallback(changes, isSuccess: false, "InvalidArgument", "Cannot add \"" + changes.GetDisplayText() + "\" because parent object doesn't support " + "IPCB_ClearanceMatrixConstraint");
+			LogWithCallback(changes, false, "InvalidArgument", "Cannot add \"" + changes.GetDisplayText() + "\" because parent object doesn't support " + "IPCB_ClearanceMatrixConstraint");
 			return;
 		}
 		CommonHelper.TryParseJson<ClearanceMatrixRuleItemMetadata>(changes.GetMetadata(), out var availableMetadata);
 		UpdateMatrixRuleItem(matrixRule, availableMetadata.Scope1, availableMetadata.Scope2, availableMetadata.LayerKey.AsGapByLayer(), changes);
 		HasModifications = true;
-		LogWithCallback(changes, isSuccess: true, "Success", "\"" + changes.GetDisplayText() + "\" updated");
+		LogWithCallback(changes, true, "Success", "\"" + changes.GetDisplayText() + "\" updated");
 	}
 
 	/// <summary>
@@ -199,7 +199,7 @@ internal class RuleClearanceMatrixItemChangesApplier : RuleClearanceChangesAppli
 		}
 		// Changed items apply only the differing properties; added items apply every recorded
 		// value.
-		IEnumerable<ICMP_PropertyValue> propertyValues = ((changes.GetChangesKind() != TCMP_ChangesKind.cckChanged) ? DiffHelper.EnumeratePropertyValues(changes, null).ToList() : DiffHelper.ConvertToPropertyValues(DiffHelper.EnumeratePropertyDifferences(changes, null)).ToList());
+		IEnumerable<ICMP_PropertyValue> propertyValues = ((changes.GetChangesKind() != TCMP_ChangesKind.Updated) ? DiffHelper.EnumeratePropertyValues(changes, null).ToList() : DiffHelper.ConvertToPropertyValues(DiffHelper.EnumeratePropertyDifferences(changes, null)).ToList());
 		SetRuleProperties(changes, ruleToUpdate2, propertyValues);
 		// For all layers, the new rule itself becomes the cell. For one layer, the entry goes into
 		// a copy of the cell, or into the cell itself for the default pair.
@@ -235,7 +235,7 @@ internal class RuleClearanceMatrixItemChangesApplier : RuleClearanceChangesAppli
 				// A failed property is logged but does not stop the rest.
 				if (!SetRuleProperty(changes, ruleToUpdate, propertyValue))
 				{
-					LogWithCallback(changes, isSuccess: false, "UnknownError", "Cannot set property \"" + changes.GetDisplayText() + "\"");
+					LogWithCallback(changes, false, "UnknownError", "Cannot set property \"" + changes.GetDisplayText() + "\"");
 				}
 			}
 		}
@@ -273,11 +273,11 @@ internal class RuleClearanceMatrixItemChangesApplier : RuleClearanceChangesAppli
 	{
 		if (scope2.HasValue)
 		{
-			ruleToUpdate.SetState_NetScope(TNetScope.eNS_DifferentNetsOnly);
+			ruleToUpdate.SetState_NetScope(TNetScope.eNetScope_DifferentNetsOnly);
 		}
 		else
 		{
-			ruleToUpdate.SetState_NetScope(TNetScope.eNS_SameNetOnly);
+			ruleToUpdate.SetState_NetScope(TNetScope.eNetScope_SameNetOnly);
 		}
 	}
 }

@@ -53,13 +53,13 @@ internal class RulePermittedLayersChangesApplier : BaseRuleChangesApplier
             // Only the top and bottom layer flags are handled; each bool toggles its layer in the
             // permitted set.
             case "TopLayerPermitted":
-                if (SetBoolValue(changes, propValue, (value) => EnableLayer(permittedLayersRule, TV6_Layer.eTopLayer, value)))
+                if (SetBoolValue(changes, propValue, (value) => EnableLayer(permittedLayersRule, TV6_Layer.eV6_TopLayer, value)))
                 {
                     return true;
                 }
                 break;
             case "BottomLayerPermitted":
-                if (SetBoolValue(changes, propValue, (value) => EnableLayer(permittedLayersRule, TV6_Layer.eBottomLayer, value)))
+                if (SetBoolValue(changes, propValue, (value) => EnableLayer(permittedLayersRule, TV6_Layer.eV6_BottomLayer, value)))
                 {
                     return true;
                 }

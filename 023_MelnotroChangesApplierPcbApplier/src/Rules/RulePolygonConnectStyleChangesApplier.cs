@@ -80,35 +80,35 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers.Rules
 				// primitive types unchanged.
 				case "THPad.PolygonConnectStyle":
 					if (SetEnumValue<TPlaneConnectStyle>(changes, propValue,
-						value => connectStyleRule.SetState_ConnectStyleByType(TPolygonConnectPrimitiveType.eConnectPrimitive_THPad, value)))
+						value => connectStyleRule.SetState_ConnectStyleByType(TPolygonConnectPrimitiveType.ePolyTHPad, value)))
 					{
 						return true;
 					}
 					break;
 				case "THPad.ReliefAngle":
 					if (SetEnumValue<TPolygonReliefAngle>(changes, propValue,
-						value => connectStyleRule.SetState_PolygonReliefAngleByType(TPolygonConnectPrimitiveType.eConnectPrimitive_THPad, value)))
+						value => connectStyleRule.SetState_PolygonReliefAngleByType(TPolygonConnectPrimitiveType.ePolyTHPad, value)))
 					{
 						return true;
 					}
 					break;
 				case "THPad.ReliefConductorWidth":
 					if (SetCoordValue(changes, propValue,
-						value => connectStyleRule.SetState_ReliefConductorWidthByType(TPolygonConnectPrimitiveType.eConnectPrimitive_THPad, value)))
+						value => connectStyleRule.SetState_ReliefConductorWidthByType(TPolygonConnectPrimitiveType.ePolyTHPad, value)))
 					{
 						return true;
 					}
 					break;
 				case "THPad.ReliefAirGap":
 					if (SetCoordValue(changes, propValue,
-						value => connectStyleRule.SetState_ReliefAirGapByType(TPolygonConnectPrimitiveType.eConnectPrimitive_THPad, value)))
+						value => connectStyleRule.SetState_ReliefAirGapByType(TPolygonConnectPrimitiveType.ePolyTHPad, value)))
 					{
 						return true;
 					}
 					break;
 				case "THPad.ReliefEntries":
 					if (SetIntValue(changes, propValue,
-						value => connectStyleRule.SetState_ReliefEntriesByType(TPolygonConnectPrimitiveType.eConnectPrimitive_THPad, value)))
+						value => connectStyleRule.SetState_ReliefEntriesByType(TPolygonConnectPrimitiveType.ePolyTHPad, value)))
 					{
 						return true;
 					}
@@ -117,35 +117,35 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers.Rules
 				// group, keyed by eConnectPrimitive_SMDPad.
 				case "SMDPad.PolygonConnectStyle":
 					if (SetEnumValue<TPlaneConnectStyle>(changes, propValue,
-						value => connectStyleRule.SetState_ConnectStyleByType(TPolygonConnectPrimitiveType.eConnectPrimitive_SMDPad, value)))
+						value => connectStyleRule.SetState_ConnectStyleByType(TPolygonConnectPrimitiveType.ePolySMDPad, value)))
 					{
 						return true;
 					}
 					break;
 				case "SMDPad.ReliefAngle":
 					if (SetEnumValue<TPolygonReliefAngle>(changes, propValue,
-						value => connectStyleRule.SetState_PolygonReliefAngleByType(TPolygonConnectPrimitiveType.eConnectPrimitive_SMDPad, value)))
+						value => connectStyleRule.SetState_PolygonReliefAngleByType(TPolygonConnectPrimitiveType.ePolySMDPad, value)))
 					{
 						return true;
 					}
 					break;
 				case "SMDPad.ReliefConductorWidth":
 					if (SetCoordValue(changes, propValue,
-						value => connectStyleRule.SetState_ReliefConductorWidthByType(TPolygonConnectPrimitiveType.eConnectPrimitive_SMDPad, value)))
+						value => connectStyleRule.SetState_ReliefConductorWidthByType(TPolygonConnectPrimitiveType.ePolySMDPad, value)))
 					{
 						return true;
 					}
 					break;
 				case "SMDPad.ReliefAirGap":
 					if (SetCoordValue(changes, propValue,
-						value => connectStyleRule.SetState_ReliefAirGapByType(TPolygonConnectPrimitiveType.eConnectPrimitive_SMDPad, value)))
+						value => connectStyleRule.SetState_ReliefAirGapByType(TPolygonConnectPrimitiveType.ePolySMDPad, value)))
 					{
 						return true;
 					}
 					break;
 				case "SMDPad.ReliefEntries":
 					if (SetIntValue(changes, propValue,
-						value => connectStyleRule.SetState_ReliefEntriesByType(TPolygonConnectPrimitiveType.eConnectPrimitive_SMDPad, value)))
+						value => connectStyleRule.SetState_ReliefEntriesByType(TPolygonConnectPrimitiveType.ePolySMDPad, value)))
 					{
 						return true;
 					}
@@ -154,35 +154,35 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers.Rules
 				// falls through to return false.
 				case "Via.PolygonConnectStyle":
 					if (SetEnumValue<TPlaneConnectStyle>(changes, propValue,
-						value => connectStyleRule.SetState_ConnectStyleByType(TPolygonConnectPrimitiveType.eConnectPrimitive_Via, value)))
+						value => connectStyleRule.SetState_ConnectStyleByType(TPolygonConnectPrimitiveType.ePolyVia, value)))
 					{
 						return true;
 					}
 					break;
 				case "Via.ReliefAngle":
 					if (SetEnumValue<TPolygonReliefAngle>(changes, propValue,
-						value => connectStyleRule.SetState_PolygonReliefAngleByType(TPolygonConnectPrimitiveType.eConnectPrimitive_Via, value)))
+						value => connectStyleRule.SetState_PolygonReliefAngleByType(TPolygonConnectPrimitiveType.ePolyVia, value)))
 					{
 						return true;
 					}
 					break;
 				case "Via.ReliefConductorWidth":
 					if (SetCoordValue(changes, propValue,
-						value => connectStyleRule.SetState_ReliefConductorWidthByType(TPolygonConnectPrimitiveType.eConnectPrimitive_Via, value)))
+						value => connectStyleRule.SetState_ReliefConductorWidthByType(TPolygonConnectPrimitiveType.ePolyVia, value)))
 					{
 						return true;
 					}
 					break;
 				case "Via.ReliefAirGap":
 					if (SetCoordValue(changes, propValue,
-						value => connectStyleRule.SetState_ReliefAirGapByType(TPolygonConnectPrimitiveType.eConnectPrimitive_Via, value)))
+						value => connectStyleRule.SetState_ReliefAirGapByType(TPolygonConnectPrimitiveType.ePolyVia, value)))
 					{
 						return true;
 					}
 					break;
 				case "Via.ReliefEntries":
 					if (SetIntValue(changes, propValue,
-						value => connectStyleRule.SetState_ReliefEntriesByType(TPolygonConnectPrimitiveType.eConnectPrimitive_Via, value)))
+						value => connectStyleRule.SetState_ReliefEntriesByType(TPolygonConnectPrimitiveType.ePolyVia, value)))
 					{
 						return true;
 					}

@@ -74,63 +74,63 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers.Rules
 				// surface-mount pads.
 				case "Pad.PlaneConnectStyle":
 					if (SetEnumValue<TPlaneConnectStyle>(changes, propValue,
-						value => connectStyleRule.SetState_PlaneConnectStyleByType(TPlaneConnectPrimitiveType.eConnectPrimitive_Pad, value)))
+						value => connectStyleRule.SetState_PlaneConnectStyleByType(TPlaneConnectPrimitiveType.ePlanePad, value)))
 					{
 						return true;
 					}
 					break;
 				case "Pad.ReliefExpansion":
 					if (SetCoordValue(changes, propValue,
-						value => connectStyleRule.SetState_ReliefExpansionByType(TPlaneConnectPrimitiveType.eConnectPrimitive_Pad, value)))
+						value => connectStyleRule.SetState_ReliefExpansionByType(TPlaneConnectPrimitiveType.ePlanePad, value)))
 					{
 						return true;
 					}
 					break;
 				case "Pad.ReliefConductorWidth":
 					if (SetCoordValue(changes, propValue,
-						value => connectStyleRule.SetState_ReliefConductorWidthByType(TPlaneConnectPrimitiveType.eConnectPrimitive_Pad, value)))
+						value => connectStyleRule.SetState_ReliefConductorWidthByType(TPlaneConnectPrimitiveType.ePlanePad, value)))
 					{
 						return true;
 					}
 					break;
 				case "Pad.ReliefAirGap":
 					if (SetCoordValue(changes, propValue,
-						value => connectStyleRule.SetState_ReliefAirGapByType(TPlaneConnectPrimitiveType.eConnectPrimitive_Pad, value)))
+						value => connectStyleRule.SetState_ReliefAirGapByType(TPlaneConnectPrimitiveType.ePlanePad, value)))
 					{
 						return true;
 					}
 					break;
 				case "Pad.ReliefEntries":
 					if (SetIntValue(changes, propValue,
-						value => connectStyleRule.SetState_ReliefEntriesByType(TPlaneConnectPrimitiveType.eConnectPrimitive_Pad, value)))
+						value => connectStyleRule.SetState_ReliefEntriesByType(TPlaneConnectPrimitiveType.ePlanePad, value)))
 					{
 						return true;
 					}
 					break;
 				case "Via.PlaneConnectStyle":
 					if (SetEnumValue<TPlaneConnectStyle>(changes, propValue,
-						value => connectStyleRule.SetState_PlaneConnectStyleByType(TPlaneConnectPrimitiveType.eConnectPrimitive_Via, value)))
+						value => connectStyleRule.SetState_PlaneConnectStyleByType(TPlaneConnectPrimitiveType.ePlaneVia, value)))
 					{
 						return true;
 					}
 					break;
 				case "Via.ReliefExpansion":
 					if (SetCoordValue(changes, propValue,
-						value => connectStyleRule.SetState_ReliefExpansionByType(TPlaneConnectPrimitiveType.eConnectPrimitive_Via, value)))
+						value => connectStyleRule.SetState_ReliefExpansionByType(TPlaneConnectPrimitiveType.ePlaneVia, value)))
 					{
 						return true;
 					}
 					break;
 				case "Via.ReliefConductorWidth":
 					if (SetCoordValue(changes, propValue,
-						value => connectStyleRule.SetState_ReliefConductorWidthByType(TPlaneConnectPrimitiveType.eConnectPrimitive_Via, value)))
+						value => connectStyleRule.SetState_ReliefConductorWidthByType(TPlaneConnectPrimitiveType.ePlaneVia, value)))
 					{
 						return true;
 					}
 					break;
 				case "Via.ReliefAirGap":
 					if (SetCoordValue(changes, propValue,
-						value => connectStyleRule.SetState_ReliefAirGapByType(TPlaneConnectPrimitiveType.eConnectPrimitive_Via, value)))
+						value => connectStyleRule.SetState_ReliefAirGapByType(TPlaneConnectPrimitiveType.ePlaneVia, value)))
 					{
 						return true;
 					}
@@ -138,7 +138,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers.Rules
 				// Entries is a count and uses the integer helper, like the polygon variant.
 				case "Via.ReliefEntries":
 					if (SetIntValue(changes, propValue,
-						value => connectStyleRule.SetState_ReliefEntriesByType(TPlaneConnectPrimitiveType.eConnectPrimitive_Via, value)))
+						value => connectStyleRule.SetState_ReliefEntriesByType(TPlaneConnectPrimitiveType.ePlaneVia, value)))
 					{
 						return true;
 					}

@@ -52,7 +52,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers.Rules
 		/// </summary>
 		private bool ParseLayerBoolValue(string item, out TV7_Layer layer, out bool enabled)
 		{
-			layer = TeldeZa.Helpers.EdpHelper.ToV7_Layer(TV6_Layer.eNoLayer);
+			layer = TeldeZa.Helpers.EdpHelper.ToV7_Layer(TV6_Layer.eV6_NoLayer);
 			enabled = true;
 
 			var parsed = item?.Split('=').ToArray();

@@ -38,7 +38,7 @@ internal class RuleTestPointStyleChangesApplier : BaseRuleChangesApplier
         }
         // The current set is copied to a list so that a single member can be added or removed.
         var allowedSides = testPointStyleRule.GetState_AllowedSide().GetValues().ToList();
-        var allowedSide = isTop ? TTestpointAllowedSide.eTopTestpointAllowedSide : TTestpointAllowedSide.eBottomTestpointAllowedSide;
+        var allowedSide = isTop ? TTestpointAllowedSide.eAllowTopSide : TTestpointAllowedSide.eAllowBottomSide;
 
         if (allowed)
         {

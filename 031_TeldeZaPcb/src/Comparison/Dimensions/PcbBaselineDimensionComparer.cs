@@ -1,3 +1,4 @@
+using RT_PCB;
 using System.Collections.Generic;
 using System.Drawing;
 using TeldeZa.Contracts;

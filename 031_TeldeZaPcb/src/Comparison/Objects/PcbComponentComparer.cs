@@ -1,3 +1,4 @@
+using RT_PCB;
 using TeldeZa.Contracts;
 using TeldeZa.Contracts.Differences;
 using TeldeZa.Contracts.Helpers;
@@ -7,8 +8,6 @@ using TeldeZa.Helpers;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.Linq;
-using RT_PCB = TeldeZa.PcbRT_Interfaces;
-using RT_Workspace = TeldeZa.WorkspaceRT_Interfaces;
 
 namespace TeldeZa.Pcb.Comparison.Objects;
 

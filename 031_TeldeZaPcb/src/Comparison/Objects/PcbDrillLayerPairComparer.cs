@@ -1,4 +1,4 @@
-using RT_PCB = Melnotro.Implementation.PcbObjectModel.PcbObjectModel;
+using RT_PCB;
 using TeldeZa.Contracts;
 using TeldeZa.Helpers;
 using Basic;

@@ -1,10 +1,9 @@
+using RT_PCB;
 using TeldeZa.Contracts;
 using TeldeZa.Contracts.Differences;
 using TeldeZa.Contracts.Helpers;
 using TeldeZa.Helpers;
 using System;
-using static RT_PCB;
-using static RT_PCB.RT_Enumerations;
 
 namespace TeldeZa.Pcb.Comparison.Objects
 {

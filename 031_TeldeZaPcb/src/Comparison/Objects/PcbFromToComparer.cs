@@ -1,7 +1,7 @@
+using RT_PCB;
 using TeldeZa.Contracts.Differences;
 using TeldeZa.Helpers;
 using System;
-using static RT_PCB;
 
 namespace TeldeZa.Pcb.Comparison.Objects
 {

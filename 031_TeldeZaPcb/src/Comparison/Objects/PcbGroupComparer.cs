@@ -1,11 +1,10 @@
+using RT_PCB;
 using TeldeZa.Contracts;
 using TeldeZa.Contracts.Differences;
 using TeldeZa.Contracts.Matching;
 using TeldeZa.Helpers;
 using System.Collections.Generic;
 using System.Linq;
-using static RT_PCB;
-using static RT_PCB.RT_Enumerations;
 
 namespace TeldeZa.Pcb.Comparison.Objects
 {

@@ -1,8 +1,8 @@
+using RT_PCB;
 using TeldeZa.Contracts;
 using TeldeZa.Contracts.Differences;
 using TeldeZa.Contracts.Matching;
 using TeldeZa.Helpers;
-using RT_PCB = Melnotro.Dxp.Interfaces.PCB;
 
 namespace TeldeZa.Pcb.Comparison.Objects;
 

@@ -1,7 +1,7 @@
 using TeldeZa.Contracts;
 using TeldeZa.Contracts.Serialization;
 using TeldeZa.Helpers;
-using TeldeZa.Pcb.Contracts;
+using TeldeZa.Contracts;
 using TeldeZa.Pcb.Types;
 using Melnotro.Dxp.Interfaces.PCB;
 using Newtonsoft.Json;

@@ -1,6 +1,5 @@
 using TeldeZa.Contracts;
 using TeldeZa.Helpers;
-using PCBInterfaces = Melnotro.Dxp.Interfaces.PCB;
 
 namespace TeldeZa.Pcb.Comparison.Objects;
 

@@ -1,3 +1,4 @@
+using RT_PCB;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -6,7 +7,6 @@ using TeldeZa.Contracts;
 using TeldeZa.Contracts.Differences;
 using TeldeZa.Helpers;
 using TeldeZa.Pcb.Helpers;
-using RT_PCB = RT_PCBObjectModel;
 
 namespace TeldeZa.Pcb.Comparison.Objects
 {

@@ -1,3 +1,4 @@
+using RT_PCB;
 using TeldeZa.Contracts;
 using TeldeZa.Contracts.Differences;
 using TeldeZa.Contracts.Matching;
@@ -5,8 +6,6 @@ using TeldeZa.Helpers;
 using TeldeZa.Pcb.Helpers;
 using System.Linq;
 using Basic;
-using RT = Melnotro.Dxp.Dsn;
-using RT_PCB = Melnotro.Dxp.Dsn.PCB;
 using TeldeZa.Pcb.Options;
 namespace TeldeZa.Pcb.Comparison.Objects;
 

@@ -1,3 +1,4 @@
+using RT_PCB;
 using TeldeZa.Contracts;
 using TeldeZa.Helpers;
 

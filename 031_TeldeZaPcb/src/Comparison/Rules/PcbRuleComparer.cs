@@ -1,3 +1,5 @@
+using Basic;
+using RT_PCB;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,7 +10,6 @@ using TeldeZa.Contracts.Serialization;
 using TeldeZa.Contracts.Differences;
 using TeldeZa.Helpers;
 
-using RT_PCB = Melnotro.RT_PCB;
 
 namespace TeldeZa.Pcb.Comparison.Rules
 {

@@ -1,7 +1,7 @@
+using RT_PCB;
 using TeldeZa.Contracts;
 using TeldeZa.Helpers;
 
-using RT_PCB = Melnotro.RT_PCB;
 
 namespace TeldeZa.Pcb.Comparison.Rules
 {

@@ -2,7 +2,6 @@ using TeldeZa.Contracts;
 
 namespace TeldeZa.Pcb.Comparison.Rules
 {
-    using RT_PCB = Melnotro.Edp.Interfaces.Pcb;
 
     //======================================================================
     /// <summary>

@@ -1,7 +1,7 @@
+using RT_PCB;
 using System.Drawing;
 using TeldeZa.Contracts;
 using TeldeZa.Helpers;
-using RT_PCB = Melnotro.Dxp.Interfaces.Scripting.RulesChecker.PcbInterface;
 
 namespace TeldeZa.Pcb.Comparison.Rules;
 

@@ -1,5 +1,5 @@
+using RT_PCB;
 using TeldeZa.Contracts;
-using RT_PCB = Melnotro.Dxp.Interfaces.Scripting.RulesChecker.PcbInterface;
 // ReSharper disable CompareOfFloatsByEqualityOperator
 
 namespace TeldeZa.Pcb.Comparison.Rules;

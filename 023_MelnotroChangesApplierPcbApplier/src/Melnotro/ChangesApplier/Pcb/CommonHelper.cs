@@ -143,11 +143,11 @@ internal static class CommonHelper
     {
         switch (diff.GetChangesKind())
         {
-            case TCMP_ChangesKind.dkRemove:
+            case TCMP_ChangesKind.Removed:
                 return 0;
-            case TCMP_ChangesKind.dkModify:
+            case TCMP_ChangesKind.Updated:
                 return 1;
-            case TCMP_ChangesKind.dkAdd:
+            case TCMP_ChangesKind.Added:
                 return 2;
             default:
                 return 100;
@@ -163,73 +163,73 @@ internal static class CommonHelper
         switch (diff.GetObjectKind())
         {
             // Generic notation
-            case nameof(ObjectType.Substack):
+            case "Substack":
                 return 0;
-            case nameof(ObjectType.Layer):
+            case "Layer":
                 return 1;
-            case nameof(ObjectType.MechanicalLayerPair):
+            case "MechanicalLayerPair":
                 return 2;
-            case nameof(ObjectType.MechanicalLayer):
+            case "MechanicalLayer":
                 return 3;
-            case nameof(ObjectType.BoardShape):
+            case "BoardShape":
                 return 4;
-            case nameof(ObjectType.SplitLine):
+            case "SplitLine":
                 return 5;
-            case nameof(ObjectType.BoardRegion):
+            case "BoardRegion":
                 return 6;
-            case nameof(ObjectType.BendingLine):
+            case "BendingLine":
                 return 7;
-            case nameof(ObjectType.ImpedanceProfile):
+            case "ImpedanceProfile":
                 return 8;
-            case nameof(ObjectType.TraceImpedance):
+            case "TraceImpedance":
                 return 9;
-            case nameof(ObjectType.Net):
+            case "Net":
                 return 10;
-            case nameof(ObjectType.ObjectClass):
+            case "ObjectClass":
                 return 11;
-            case nameof(ObjectType.DesignChannel):
+            case "DesignChannel":
                 return 12;
-            case nameof(ObjectType.Union):
+            case "Union":
                 return 13;
 
             // Specific notation
-            case nameof(ObjectType.DifferentialPair):
+            case "DifferentialPair":
                 return 15;
-            case nameof(ObjectType.Component):
+            case "Component":
                 return 16;
-            case nameof(ObjectType.Pad):
+            case "Pad":
                 return 17;
-            case nameof(ObjectType.Track):
+            case "Track":
                 return 18;
-            case nameof(ObjectType.Arc):
+            case "Arc":
                 return 19;
-            case nameof(ObjectType.DrillTable):
+            case "DrillTable":
                 return 20;
-            case nameof(ObjectType.DrillTableColumn):
+            case "DrillTableColumn":
                 return 21;
-            case nameof(ObjectType.LayerStackTable):
+            case "LayerStackTable":
                 return 22;
-            case nameof(ObjectType.LayerStackTableColumn):
+            case "LayerStackTableColumn":
                 return 23;
-            case nameof(ObjectType.Region):
+            case "Region":
                 return 24;
-            case nameof(ObjectType.Via):
+            case "Via":
                 return 25;
-            case nameof(ObjectType.PolygonPour):
+            case "PolygonPour":
                 return 26;
-            case nameof(ObjectType.ViaShielding):
+            case "ViaShielding":
                 return 27;
-            case nameof(ObjectType.ViaStitching):
+            case "ViaStitching":
                 return 28;
-            case nameof(ObjectType.WirebondTemplate):
+            case "WirebondTemplate":
                 return 29;
-            case nameof(ObjectType.Wirebond):
+            case "Wirebond":
                 return 30;
 
             default:
                 // Priority for all object belong to Rules group. We need to insert rules after
                 // dataroom object classes (but before any explicit rules of the board creation)
-                if (diff.GetObjectGroup() == nameof(ObjectType.Rules))
+                if (diff.GetObjectGroup() == "Rules")
                 {
                     // Rank 14 sits between Union (13) and DifferentialPair (15), the gap left for
                     // rule objects.

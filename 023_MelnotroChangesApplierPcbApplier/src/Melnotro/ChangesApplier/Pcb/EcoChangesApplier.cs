@@ -19,7 +19,7 @@ internal class EcoChangesApplier : BaseChangesApplier
 
     public override bool IsSupportedObjectKind(string objectKind)
     {
-        return objectKind == nameof(ObjectType.ECODifference);
+        return objectKind == "ECODifference";
     }
 
     public override void ApplyChanges(IPCB_Board destBoard, ICMP_ObjectDifference changes,
