@@ -64,8 +64,8 @@ namespace Melnotro.Sch.DataModel
         /// </summary>
         public static readonly TObjectId[] ComponentAlwaysAccessibleObjectIdSet = new[]
         {
-            TObjectId.ID_DESIGNATOR,
-            TObjectId.ID_PARAMETER
+            TObjectId.eDesignator,
+            TObjectId.eParameter
         };
 
         public static readonly TObjectId[] AdditionalObjectObjectIdSet = new[]
@@ -88,11 +88,11 @@ namespace Melnotro.Sch.DataModel
         public static readonly TObjectSet SpatialObjectSet = new TObjectSet(Consts.SpatialObjectsArray);
         public static readonly TObjectSet WireObjectsSet = new TObjectSet(Consts.WireObjectsArray);
 
-        public static readonly Rt_Schematic.TObjectSet ParameterObjectSet = new Rt_Schematic.TObjectSet(new[] {TObjectId.ID_PARAMETER});
-        public static readonly Rt_Schematic.TObjectSet PinObjectSet = new Rt_Schematic.TObjectSet(new [] { TObjectId.ID_PIN });
+        public static readonly Rt_Schematic.TObjectSet ParameterObjectSet = new Rt_Schematic.TObjectSet(new[] {TObjectId.eParameter});
+        public static readonly Rt_Schematic.TObjectSet PinObjectSet = new Rt_Schematic.TObjectSet(new [] { TObjectId.ePin });
         public static readonly Rt_Schematic.TObjectSet ComponentObjectSet = new Rt_Schematic.TObjectSet(new [] { TObjectId.ID_PART });
         public static readonly Rt_Schematic.TObjectSet ImplementationObjectSet = new Rt_Schematic.TObjectSet(new [] { TObjectId.ID_VGRAPHIC });
-        public static readonly Rt_Schematic.TObjectSet WireObjectSet = new Rt_Schematic.TObjectSet(new [] { TObjectId.ID_LINE });
+        public static readonly Rt_Schematic.TObjectSet WireObjectSet = new Rt_Schematic.TObjectSet(new [] { TObjectId.eLine });
         public static readonly Rt_Schematic.TObjectSet MapDefinerObjectSet = new Rt_Schematic.TObjectSet(new [] { TObjectId.ID_MAPDEFINERDATA });
 
         /// <summary>
@@ -105,23 +105,23 @@ namespace Melnotro.Sch.DataModel
 
         public static readonly Rt_Schematic.TObjectSet ComplexTextObjectSet = new Rt_Schematic.TObjectSet(new []
         {
-            TObjectId.ID_TEXTFRAME,               
-            TObjectId.ID_PARAMETER,
-            TObjectId.ID_LABEL,            
-            TObjectId.ID_DESIGNATOR,            
-            TObjectId.ID_NOTE, 
+            TObjectId.eTextFrame,               
+            TObjectId.eParameter,
+            TObjectId.eLabel,            
+            TObjectId.eDesignator,            
+            TObjectId.eNote, 
             TObjectId.ID_TEXT_ARRAY,
             TObjectId.ID_CROSSSHEET_DISTINCT_OBJECT,            
         });
 
         public static readonly Rt_Schematic.TObjectSet PolylineObjectSet = new Rt_Schematic.TObjectSet(new []
         {
-            TObjectId.ID_ARC,                       
-            TObjectId.ID_LINE,    
-            TObjectId.ID_IEEE_SYMBOL,
+            TObjectId.eArc,                       
+            TObjectId.eLine,    
+            TObjectId.eSymbol,
             TObjectId.ID_POLYLINE_ARRAY,
-            TObjectId.ID_POLYGON,     
-            TObjectId.ID_RECTANGLE,
+            TObjectId.ePolygon,     
+            TObjectId.eRectangle,
         });
 
         /// <summary>
@@ -146,19 +146,19 @@ namespace Melnotro.Sch.DataModel
 
         public static readonly TObjectSet NetLabelAndSchematicBlockSet = new TObjectSet
         (
-            TObjectId.ID_NETLABEL,
+            TObjectId.eNetLabel,
             TObjectId.ID_SCHPOLYGONBLOCK
         );
 
         public static readonly TObjectSet PortAndSchematicBlockSet = new TObjectSet
         (
-            TObjectId.ID_PORT,
+            TObjectId.ePort,
             TObjectId.ID_SCHPOLYGONBLOCK
         );
 
         public static readonly TObjectSet PowerObjectAndSchematicBlockSet = new TObjectSet
         (
-            TObjectId.ID_POWER_OBJECT,
+            TObjectId.ePowerObject,
             TObjectId.ID_SCHPOLYGONBLOCK
         );
 

@@ -139,11 +139,11 @@ namespace Melnotro.Sch.DataModel
                     return new SchDataTemplate(argOwner, argObjectId);
                 case TObjectId.eErrorMarker:
                     return new SchDataErrorMarker(argOwner, argObjectId);
-                case TObjectId.eClipboardContainer:
+                case TObjectId.eClipBoardContainer:
                     return new SchDataClipBoardContainer(argOwner, argObjectId);
                 case TObjectId.eSymbol:
                     return new SchDataSymbol(argOwner, argObjectId);
-                case TObjectId.eImplementationList:
+                case TObjectId.eImplementationsList:
                     return new SchDataImplementationList(argOwner, argObjectId);
                 case TObjectId.eParameterList:
                     return new SchDataParameterList(argOwner, argObjectId);
@@ -183,7 +183,7 @@ namespace Melnotro.Sch.DataModel
                     return new SchDataSheetEntry(argOwner, argObjectId);
                 case TObjectId.eRichTextDocument:
                     return new SchDataRichTextDocument(argOwner, argObjectId);
-                case TObjectId.eComponent:
+                case TObjectId.eSchComponent:
                     return new SchDataComponent(argOwner, argObjectId);
                 case TObjectId.eImplementationMapHolder:
                     return new SchDataImplementationMap(argOwner, argObjectId);
@@ -197,9 +197,9 @@ namespace Melnotro.Sch.DataModel
                     return new SchDataCommentThreadNote(argOwner, argObjectId);
                 case TObjectId.eSheet:
                     return new SchDataSheet(argOwner, argObjectId);
-                case TObjectId.eLibrary:
+                case TObjectId.eSchLib:
                     return new SchDataLibrary(argOwner, argObjectId);
-                case TObjectId.eHighLevelCode:
+                case TObjectId.eHighLevelCodeSymbol:
                     return new SchDataHighLevelCodeSymbol(argOwner, argObjectId);
                 // The holder id deliberately builds the same class as a sheet entry.
                 case TObjectId.eSheetEntryHolder:
@@ -273,7 +273,7 @@ namespace Melnotro.Sch.DataModel
                     return new SchDataHarnessLibrary(argOwner, argObjectId);
                 case TObjectId.eLineView:
                     return new SchDataLineView(argOwner, argObjectId);
-                case TObjectId.eHarnessLayoutCovering:
+                case TObjectId.eHarnessCovering:
                     return new SchDataHarnessLayoutCovering(argOwner, argObjectId);
                 case TObjectId.eHarnessWireBreak:
                     return new SchDataHarnessWireBreak(argOwner, argObjectId);
@@ -340,7 +340,7 @@ namespace Melnotro.Sch.DataModel
         {
             switch (argVersion)
             {
-                case TFileFormatVersion.eFormatVersion4:
+                case TFileFormatVersion.FFV_V4:
                     return new FileFormatV4();
                 case TFileFormatVersion.eFormatVersionJSON:
                     return new FileFormatV5(asTemplate);
@@ -572,7 +572,7 @@ namespace Melnotro.Sch.DataModel
             try
             {
                 var serializer = GetSerializer(argSerializerType, argLibraryFilePath, 0);
-                (serializer as SchDataSerializer)?.SetFileId(TObjectId.eLibrary);
+                (serializer as SchDataSerializer)?.SetFileId(TObjectId.eSchLib);
                 try
                 {
                     // Passing no library means the importer reads a single component by reference
@@ -668,7 +668,7 @@ namespace Melnotro.Sch.DataModel
             {
                 case TObjectId.eSheet:
                     return this.CreateSheetImporter(obj as ISchDataSheet, fileName, serializer, version, eventHandler);
-                case TObjectId.eLibrary:
+                case TObjectId.eSchLib:
                     return this.CreateLibraryImporter(obj as ISchDataLibrary, fileName, serializer, version, eventHandler);
             }
             throw new ApplicationException("Importer for object type " + obj.GetObjectID().ToString() + " is not supported");
@@ -678,7 +678,7 @@ namespace Melnotro.Sch.DataModel
         {
             switch (version)
             {
-                case TFileFormatVersion.eFormatVersion4:
+                case TFileFormatVersion.FFV_V4:
                     {
                         var serializerType = serializer.GetSerializerType();
                         // For V4 the importer depends on the serializer type, and only ASCII array
@@ -706,7 +706,7 @@ namespace Melnotro.Sch.DataModel
         {
             switch (version)
             {
-                case TFileFormatVersion.eFormatVersion4:
+                case TFileFormatVersion.FFV_V4:
                     return new SchDataImporterLibraryV4(library, fileName, serializer, eventHandler);
                 case TFileFormatVersion.eFormatVersionJSON:
                     return new SchDataImporterLibraryV5(library, fileName, serializer, eventHandler);
@@ -726,7 +726,7 @@ namespace Melnotro.Sch.DataModel
             {
                 case TObjectId.eSheet:
                     return this.CreateSheetExporter(obj as ISchDataSheet, fileName, serializer, version, eventHandler);
-                case TObjectId.eLibrary:
+                case TObjectId.eSchLib:
                     return this.CreateLibraryExporter(obj as ISchDataLibrary, fileName, serializer, version, eventHandler);
             }
             throw new ApplicationException($"Exporter for object type {obj.GetObjectID()} is not supported");
@@ -736,7 +736,7 @@ namespace Melnotro.Sch.DataModel
         {
             switch (version)
             {
-                case TFileFormatVersion.eFormatVersion4:
+                case TFileFormatVersion.FFV_V4:
                     return new SchDataExporterSheetV4(sheet, fileName, serializer, eventHandler);
                 case TFileFormatVersion.eFormatVersionJSON:
                     return new SchDataExporterSheetV5(sheet, fileName, serializer, eventHandler);
@@ -749,7 +749,7 @@ namespace Melnotro.Sch.DataModel
         {
             switch (version)
             {
-                case TFileFormatVersion.eFormatVersion4:
+                case TFileFormatVersion.FFV_V4:
                     return new SchDataExporterLibraryV4(library, fileName, serializer, eventHandler);
                 case TFileFormatVersion.eFormatVersionJSON:
                     return new SchDataExporterLibraryV5(library, fileName, serializer, eventHandler);

@@ -126,7 +126,7 @@ namespace Melnotro.Sch.DataModel
             }
             SchDataIterator iterator = new SchDataIterator(container);
             // eLookInto also searches nested children, not only direct ones.
-            iterator.SetDepth(TLookupDepth.eLookInto);
+            iterator.SetDepth(TLookupDepth.eLookupFirstLevel);
             iterator.AddObjectIdFilter(SchDataConsts.ParameterObjectSet);
             foreach (ISchDataObject objData in iterator)
             {
@@ -157,7 +157,7 @@ namespace Melnotro.Sch.DataModel
                     return 12;
                 case TObjectId.eJunction:
                     return 11;
-                case TObjectId.eNetlabel:
+                case TObjectId.eNetLabel:
                     return 10;
                 case TObjectId.ePort:
                     return 30;
@@ -183,7 +183,7 @@ namespace Melnotro.Sch.DataModel
                     return 6;
                 case TObjectId.eSchComponent:
                     return 27;
-                case TObjectId.eNoErc:
+                case TObjectId.eNoERC:
                     return 26;
                 case TObjectId.eLine:
                     return 5;

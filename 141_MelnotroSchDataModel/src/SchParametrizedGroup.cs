@@ -1,3 +1,5 @@
+using Melnotro.Sch.DataModel.EngineObjects.Utils;
+using Melnotro.Sch.DataModel.EngineObjects;
 using Melnotro.Edp.Classes.Utils;
 using Melnotro.Edp.Interfaces;
 using Melnotro.Sch.DataModel.EngineObjects.Iterator;

@@ -1,3 +1,4 @@
+using Melnotro.Sch.DataModel.EngineObjects;
 using Melnotro.Edp.Classes.StringParameters;
 using Melnotro.Sch.DataModel.Objects;
 using Rt_Schematic;

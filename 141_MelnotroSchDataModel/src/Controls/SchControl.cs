@@ -1,8 +1,9 @@
+using Melnotro.Sch.DataModel.EngineObjects.Utils;
 using Basic;
 using System.Collections.Generic;
 using rt_basic;
 using SCHInterfaces;
-using Melnotro.Sch.DataModel.EngineObjects.Utils.GeometryUtils;
+using static Melnotro.Sch.DataModel.EngineObjects.Utils.GeometryUtils;
 
 namespace Melnotro.Sch.DataModel.Controls
 {

@@ -326,7 +326,7 @@ namespace Melnotro.Sch.DataModel.CoveringPathCalculator
 
             // Sets that remain hold at least one line of the covered part. If none remain, the
             // branch below returns a single empty polygon.
-            lineSetsLists = lineSetsLists[leadingElementsToRemove..^trailingElementsToRemove];
+            lineSetsLists = lineSetsLists.GetRange(leadingElementsToRemove, lineSetsLists.Count - trailingElementsToRemove - leadingElementsToRemove);
 
             if (lineSetsLists.Count > 1)
             {
@@ -344,7 +344,7 @@ namespace Melnotro.Sch.DataModel.CoveringPathCalculator
 
                 // The slice holds Count - 2 sets, so only the middle sets are visited. Each one
                 // loses 400000 at both of its break ends.
-                for (int i = 0; i < lineSetsLists.Slice(1, lineSetsLists.Count - 1 - 1).Count; i++)
+                for (int i = 0; i < lineSetsLists.GetRange(1, lineSetsLists.Count - 1 - 1).Count; i++)
                 {
                     lineSetsLists[i + 1] = CutLineStrip(lineSetsLists[i + 1], 400000, 400000).ToList();
                 }
@@ -509,11 +509,11 @@ namespace Melnotro.Sch.DataModel.CoveringPathCalculator
             {
                 case Rt_Schematic.TSize.Smallest:
                     return baseWidth * SmallestThicknessNumerator / ThicknessDenominator;
-                case Rt_Schematic.TSize.Small:
+                case Rt_Schematic.TSize.eSmall:
                     return baseWidth * SmallThicknessNumerator / ThicknessDenominator;
-                case Rt_Schematic.TSize.Medium:
+                case Rt_Schematic.TSize.eMedium:
                     return baseWidth * MediumThicknessNumerator / ThicknessDenominator;
-                case Rt_Schematic.TSize.Large:
+                case Rt_Schematic.TSize.eLarge:
                     return baseWidth * LargeThicknessNumerator / ThicknessDenominator;
                 default:
                     return baseWidth * MediumThicknessNumerator / ThicknessDenominator;
@@ -642,9 +642,9 @@ namespace Melnotro.Sch.DataModel.CoveringPathCalculator
         private IEnumerable<CoveringPath> CollectPaths()
         {
             var visitedBundles = new List<ISchHarnessBundle>();
-            var allBundles = SchIterator.GetObjects<ISchHarnessBundle>(layoutDocument, TLookupDepth.FirstLevel, HarnessBundle).ToList();
+            var allBundles = SchIterator.GetObjects<ISchHarnessBundle>(layoutDocument, TLookupDepth.eLookupFirstLevel, HarnessBundle).ToList();
             var allConnectionPoints = SchIterator
-                .GetObjects<ISchHarnessLayoutConnectionPoint>(layoutDocument, TLookupDepth.FirstLevel, HarnessLayoutConnectionPoint)
+                .GetObjects<ISchHarnessLayoutConnectionPoint>(layoutDocument, TLookupDepth.eLookupFirstLevel, HarnessLayoutConnectionPoint)
                 .ToDictionary(k => k.GetState_UniqueId(), v => v);
 
             // This query is lazy, so it rereads visitedBundles on each step. Bundles already

@@ -220,7 +220,7 @@ public class CoveringTree
     public IEnumerable<Node> GetPathThroughObjects(IGraphicalObject[] containedObjects, bool allowPartial = false)
     {
         // Deepest nodes come first; objects not in the tree map to null and sort last.
-        var covObjNodes = containedObjects.Select(c => nodes.GetValueOrDefault(c)).OrderByDescending(n => n?.Depth)
+        var covObjNodes = containedObjects.Select(c => nodes.TryGetValue(c, out var node) ? node : null).OrderByDescending(n => n?.Depth)
             .ToArray();
 
         // Empty input, or an unknown object without allowPartial, gives null.

@@ -15,16 +15,11 @@ using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 using Melnotro.Dxp.Classes;
 using Melnotro.Dxp.Interfaces;
-using Melnotro.GenericComponents.Contracts.ReferenceDesignators;
 using Melnotro.Sch.DataModel.App;
 using Melnotro.Sch.DataModel.EngineContracts.Creators;
 using Melnotro.Sch.DataModel.EngineObjects.Creators;
 using Melnotro.Sch.Interfaces.Objects.Base;
 using Melnotro.Sch.Interfaces.Objects.Shared;
-using SCHServer;
-using Schematic.Algorithms;
-using SchMarker = Melnotro.Sch.DataModel.EngineObjects.Base.SchMarker;
-using SchPoint = Melnotro.Sch.DataModel.EngineObjects.Base.SchPoint;
 
 namespace Melnotro.Sch.DataModel.CoveringPathCalculator;
 
@@ -52,14 +47,14 @@ public class CoveringTreeCalculator(ISchHarnessLayoutDrawing layoutDocument)
         // Keys are unique ids; ToDictionary throws if two objects share an id.
         var allBundles = SchIterator.GetObjects<ISchHarnessBundle>(
                 layoutDocument,
-                TLookupDepth.ldDeep)
+                TLookupDepth.eLookupSheet)
             .ToDictionary(
                 k => k.GetState_UniqueId(),
                 v => v);
 
         var allConnectionPoints = SchIterator.GetObjects<ISchHarnessLayoutConnectionPoint>(
                 layoutDocument,
-                TLookupDepth.ldDeep)
+                TLookupDepth.eLookupSheet)
             .ToDictionary(
                 k => k.GetState_UniqueId(),
                 v => v);

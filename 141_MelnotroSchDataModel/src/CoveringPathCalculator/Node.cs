@@ -1,4 +1,5 @@
-using Melnotro.Sch.DataModel.EngineObjects.Utils.GeometryUtils;
+using Melnotro.Sch.DataModel.EngineObjects.Utils;
+using static Melnotro.Sch.DataModel.EngineObjects.Utils.GeometryUtils;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
@@ -342,11 +343,11 @@ namespace Melnotro.Sch.DataModel.CoveringPathCalculator
         }
 
         /// <summary>
-        /// Distance along the path from the start, or from the end when fromEnd is true, up to the
+        /// Distance along the path from the start, or from the end when isInverse is true, up to the
         /// point's projection on a segment. A negative segmentIndex means the nearest segment is
         /// found first. An index out of range yields 0.
         /// </summary>
-        public int DistanceToPointAlongLines(PointD point, int segmentIndex, bool fromEnd)
+        public int DistanceToPointAlongLines(PointD point, int segmentIndex, bool isInverse = false)
         {
             var signedDistance = 0;
             if (segmentIndex < 0)
@@ -355,7 +356,7 @@ namespace Melnotro.Sch.DataModel.CoveringPathCalculator
             if (segmentIndex < 0 || segmentIndex >= Lines.Length)
                 return default;
 
-            if (!fromEnd)
+            if (!isInverse)
             {
                 for (int i = 0; i < segmentIndex; i++)
                 {

@@ -41,11 +41,11 @@ namespace Melnotro.Sch.DataModel.Defaults
             TObjectId.eLine,
             TObjectId.eNetLabel,
             TObjectId.eNoERC,
-            TObjectId.eComponent,
+            TObjectId.eSchComponent,
             TObjectId.ePie,
             TObjectId.ePin,
             TObjectId.ePolygon,
-            TObjectId.ePolyLine,
+            TObjectId.ePolyline,
             TObjectId.ePort,
             TObjectId.eCrossSheetConnector,
             TObjectId.ePowerObject,
@@ -67,7 +67,7 @@ namespace Melnotro.Sch.DataModel.Defaults
             TObjectId.eParameterAlias,
             TObjectId.eDirective,
             TObjectId.eBlanket,
-            TObjectId.eHyperLink,
+            TObjectId.eHyperlink,
             TObjectId.ePolyline2,
             TObjectId.eHarnessWire,
             TObjectId.eHarnessComponent,
@@ -121,7 +121,7 @@ namespace Melnotro.Sch.DataModel.Defaults
             TObjectId.eHarnessCableData,
             TObjectId.eHarnessLibFile,
             TObjectId.eHarnessLibrary,
-            TObjectId.eHarnessLayoutCovering,
+            TObjectId.eHarnessCovering,
             TObjectId.eHarnessWireBreak,
         };
 
@@ -139,7 +139,7 @@ namespace Melnotro.Sch.DataModel.Defaults
         /// </summary>
         private static string GetFileNameForUnit(string fileName, TUnitSystem unitSystem)
         {
-            return Path.ChangeExtension(fileName, Consts.cDefaultPrimitivesFileExtension[unitSystem] ?? "");
+            return Path.ChangeExtension(fileName, Rt_Schematic.Consts.cDefaultPrimitivesFileExtension[unitSystem] ?? "");
         }
 
         /// <summary>
@@ -235,7 +235,7 @@ namespace Melnotro.Sch.DataModel.Defaults
         /// of the wrong class reaches Create as null. extendedObjectId matters only for wires,
         /// sheets and comment threads; every other type ignores it. Unsupported types return null.
         /// </summary>
-        public static ISch_BasicContainer CreateObject(TObjectId objectId, ISchDataObject dataObject = null, TExtendedObjectId extendedObjectId = TExtendedObjectId.eUnspecifiedExtendedObjectID)
+        public static ISch_BasicContainer CreateObject(TObjectId objectId, ISchDataObject dataObject = null, TExtendedObjectId extendedObjectId = TExtendedObjectId.xNoObjectId)
         {
             switch (objectId)
             {
@@ -269,7 +269,7 @@ namespace Melnotro.Sch.DataModel.Defaults
                     return SchJunction.Create(dataObject as SchDataJunction);
                 case TObjectId.ePolygon:
                     return SchPolygon.Create(dataObject as SchDataPolygon);
-                case TObjectId.ePolyLine:
+                case TObjectId.ePolyline:
                     return SchPolyline.Create(dataObject as SchDataPolyline);
                 case TObjectId.eWire:
                     // An intelligent wire shares the wire data class, so the same data object fits
@@ -283,13 +283,13 @@ namespace Melnotro.Sch.DataModel.Defaults
                     return SchBezier.Create(dataObject as SchDataBezier);
                 case TObjectId.eLabel:
                     return SchLabel.Create(dataObject as SchDataLabel);
-                case TObjectId.eHyperLink:
+                case TObjectId.eHyperlink:
                     return SchHyperlink.Create(dataObject as SchDataHyperlink);
                 case TObjectId.eNetLabel:
                     return SchNetLabel.Create(dataObject as SchDataNetLabel);
                 case TObjectId.eDesignator:
                     return SchDesignator.Create(dataObject as SchDataDesignator);
-                case TObjectId.eComponent:
+                case TObjectId.eSchComponent:
                     return SchComponent.Create(dataObject as SchDataComponent);
                 case TObjectId.eParameter:
                     return SchParameter.Create(dataObject as SchDataParameter);
@@ -306,7 +306,7 @@ namespace Melnotro.Sch.DataModel.Defaults
                     if (extendedObjectId == TExtendedObjectId.eNativeImportObject)
                         return SchSheetNativeImport.Create(dataObject as SchDataSheet);
                     return SchSheet.Create(dataObject as SchDataSheet);
-                case TObjectId.eSchLibrary:
+                case TObjectId.eSchLib:
                     return SchLib.Create(dataObject as SchDataLibrary);
                 case TObjectId.eSymbol:
                     return SchSymbol.Create(dataObject as SchDataSymbol);
@@ -334,7 +334,7 @@ namespace Melnotro.Sch.DataModel.Defaults
                     return SchImplementationMap.Create(dataObject as SchDataImplementationMap);
                 case TObjectId.eImplementation:
                     return SchImplementation.Create(dataObject as SchDataImplementation);
-                case TObjectId.eImplementationList:
+                case TObjectId.eImplementationsList:
                     return SchImplementationList.Create(dataObject as SchDataImplementationList);
                 case TObjectId.eCrossSheetConnector:
                     return SchCrossSheetConnector.Create(dataObject as SchDataCrossSheetConnector);
@@ -405,7 +405,7 @@ namespace Melnotro.Sch.DataModel.Defaults
                     return SchImageParameter.Create(dataObject as SchDataImageParameter);
                 case TObjectId.eHarnessLibrary:
                     return SchHarnessLibrary.Create(dataObject as SchDataHarnessLibrary);
-                case TObjectId.eHarnessLayoutCovering:
+                case TObjectId.eHarnessCovering:
                     return SchHarnessLayoutCovering.Create(dataObject as SchDataHarnessLayoutCovering);
                 case TObjectId.eLineView:
                     return SchLineView.Create(dataObject as SchDataLineView);
@@ -500,8 +500,8 @@ namespace Melnotro.Sch.DataModel.Defaults
             if (SaveLoadUtilsBase.LoadSheetFile(sheet, fileName, TSerializerType.eSerializerBinary, TFileFormatVersion.eFileFormatDefault, false))
             {
                 // Only spatial objects are visited, at every depth.
-                var schIterator = new SchIterator(sheet.DataObject, TLookupDepth.eDepthAll,
-                    new TObjectSet(Consts.SpatialObjectsArray));
+                var schIterator = new SchIterator(sheet.DataObject, TLookupDepth.eLookupSheet,
+                    new TObjectSet(Rt_Schematic.Consts.SpatialObjectsArray));
 
                 foreach (var spatialObject in schIterator)
                 {

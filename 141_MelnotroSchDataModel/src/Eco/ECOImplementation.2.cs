@@ -18,12 +18,10 @@ using Rt_Schematic;
 using RT_SchConstraintsECOHandler;
 using RT_SchConstraintsManager;
 using RT_SchDataModel;
-using Rt_UnifiedDataModel;
 using RT_Workspace;
 using SCHInterfaces;
 using ISchDocument = SCHInterfaces.ISchDocument;
 using ISchPort = SCHInterfaces.ISchPort;
-using IParameterSet = SCHInterfaces.IParameterSet;
 using IModelTypeManager = RT_IntegratedLibrary.IModelTypeManager;
 using TLocation = rt_basic.TLocation;
 
@@ -372,11 +370,11 @@ namespace Melnotro.Sch.DataModel.Eco {
             IDMObject objectToChange,
             IDMObject? referenceObject) {
             switch (mode) {
-                case TECO_Mode.eECO_Validate:
+                case TECO_Mode.eECO_ValidateAction:
                     return true;
-                case TECO_Mode.eECO_Check:
+                case TECO_Mode.eECO_CheckSupportForAction:
                     return true;
-                case TECO_Mode.eECO_Perform:
+                case TECO_Mode.eECO_PerformAction:
                     var anyModification = false;
                     var dmReferenceComponent = (IComponent)referenceObject!;
                     var dmComponent = (IComponent)objectToChange;
@@ -407,11 +405,11 @@ namespace Melnotro.Sch.DataModel.Eco {
             IDMObject objectToChange,
             IDMObject? referenceObject) {
             switch (mode) {
-                case TECO_Mode.eECO_Validate:
+                case TECO_Mode.eECO_ValidateAction:
                     return true;
-                case TECO_Mode.eECO_Check:
+                case TECO_Mode.eECO_CheckSupportForAction:
                     return true;
-                case TECO_Mode.eECO_Perform:
+                case TECO_Mode.eECO_PerformAction:
                     var anyModification = false;
                     var dmReferenceComponent = (IComponent)referenceObject;
                     var dmComponent = (IComponent)objectToChange;
@@ -464,11 +462,11 @@ namespace Melnotro.Sch.DataModel.Eco {
             IDMObject objectToChange,
             IDMObject? referenceObject) {
             switch (mode) {
-                case TECO_Mode.eECO_Validate:
+                case TECO_Mode.eECO_ValidateAction:
                     return true;
-                case TECO_Mode.eECO_Check:
+                case TECO_Mode.eECO_CheckSupportForAction:
                     return true;
-                case TECO_Mode.eECO_Perform:
+                case TECO_Mode.eECO_PerformAction:
                     var anyModification = false;
                     IComponent? dmReferenceComponent = (IComponent)referenceObject!;
                     var dmComponent = (IComponent)objectToChange;
@@ -545,9 +543,9 @@ namespace Melnotro.Sch.DataModel.Eco {
 
             return mode switch
             {
-                TECO_Mode.eECO_Perform => AnnotateSchComponent((IPart)objectToChange),
-                TECO_Mode.eECO_Validate => GetSchComponent((IPart)objectToChange) is not null,
-                TECO_Mode.eECO_Check => GetSchComponent((IPart)objectToChange) is not null,
+                TECO_Mode.eECO_PerformAction => AnnotateSchComponent((IPart)objectToChange),
+                TECO_Mode.eECO_ValidateAction => GetSchComponent((IPart)objectToChange) is not null,
+                TECO_Mode.eECO_CheckSupportForAction => GetSchComponent((IPart)objectToChange) is not null,
                 _ => throw new ArgumentOutOfRangeException(nameof(mode), mode, null)
             };
         }
@@ -556,11 +554,11 @@ namespace Melnotro.Sch.DataModel.Eco {
             IDMObject objectToChange,
             IDMObject? referenceObject) {
             switch (mode) {
-                case TECO_Mode.eECO_Check:
+                case TECO_Mode.eECO_CheckSupportForAction:
                     return true;
-                case TECO_Mode.eECO_Validate:
+                case TECO_Mode.eECO_ValidateAction:
                     return true;
-                case TECO_Mode.eECO_Perform:
+                case TECO_Mode.eECO_PerformAction:
                     var anyModification = false;
                     var dmReferenceobject = (IComponent)referenceObject;
                     var dmComponent = (IComponent)objectToChange;
@@ -597,9 +595,9 @@ namespace Melnotro.Sch.DataModel.Eco {
 
             DataModelSupports(objectToChange, out ISchComponent schComponent);
             switch (mode) {
-                case TECO_Mode.eECO_Check:
+                case TECO_Mode.eECO_CheckSupportForAction:
                     return true;
-                case TECO_Mode.eECO_Validate:
+                case TECO_Mode.eECO_ValidateAction:
                     if (ConfiguratorManager is null) {
                         return false;
                     }
@@ -610,7 +608,7 @@ namespace Melnotro.Sch.DataModel.Eco {
                     return !ConfiguratorManager.GetConfigurator(dmReferenceComponent.DM_ConfiguratorName())
                         .AreConfigurableParametersEquivalent(dmComponent.DM_ConfigurationParameters(),
                             dmReferenceComponent.DM_ConfigurationParameters());
-                case TECO_Mode.eECO_Perform:
+                case TECO_Mode.eECO_PerformAction:
                     if (schComponent is null) {
                         return false;
                     }
@@ -650,12 +648,12 @@ namespace Melnotro.Sch.DataModel.Eco {
             }
 
             switch (mode) {
-                case TECO_Mode.eECO_Check:
+                case TECO_Mode.eECO_CheckSupportForAction:
                     return true;
-                case TECO_Mode.eECO_Validate:
+                case TECO_Mode.eECO_ValidateAction:
                     return parameterOwner is not null &&
                            (component is null || CheckVirtualParameterValue(component, dmParameter));
-                case TECO_Mode.eECO_Perform:
+                case TECO_Mode.eECO_PerformAction:
                     // Virtual parameters, such as Description or the model types, change component
                     // state directly. A plain schematic parameter is written only when no virtual
                     // update happened.
@@ -708,12 +706,12 @@ namespace Melnotro.Sch.DataModel.Eco {
             }
 
             switch (mode) {
-                case TECO_Mode.eECO_Check:
+                case TECO_Mode.eECO_CheckSupportForAction:
                     return true;
-                case TECO_Mode.eECO_Validate:
+                case TECO_Mode.eECO_ValidateAction:
                     return parameterOwner is not null &&
                            (component is null || CheckVirtualParameterValue(component, dmParameter));
-                case TECO_Mode.eECO_Perform:
+                case TECO_Mode.eECO_PerformAction:
                     if (component is null) {
                         return false;
                     }
@@ -743,9 +741,9 @@ namespace Melnotro.Sch.DataModel.Eco {
             }
 
             switch (mode) {
-                case TECO_Mode.eECO_Check:
+                case TECO_Mode.eECO_CheckSupportForAction:
                     return true;
-                case TECO_Mode.eECO_Validate:
+                case TECO_Mode.eECO_ValidateAction:
                     var hasParameterOwner = parameterOwner != null;
                     if (hasParameterOwner) {
                         // System parameters cannot be renamed, so validation fails for them.
@@ -753,7 +751,7 @@ namespace Melnotro.Sch.DataModel.Eco {
                     }
 
                     return hasParameterOwner;
-                case TECO_Mode.eECO_Perform:
+                case TECO_Mode.eECO_PerformAction:
                     if (parameterOwner is null) {
                         return false;
                     }
@@ -776,11 +774,11 @@ namespace Melnotro.Sch.DataModel.Eco {
             IDMObject? referenceObject,
             IUpdateParameterOptions updateParameterOptions = null) {
             switch (mode) {
-                case TECO_Mode.eECO_Check:
+                case TECO_Mode.eECO_CheckSupportForAction:
                     return true;
-                case TECO_Mode.eECO_Validate:
+                case TECO_Mode.eECO_ValidateAction:
                     return true;
-                case TECO_Mode.eECO_Perform:
+                case TECO_Mode.eECO_PerformAction:
                     // Parts that carry vault GUIDs on both sides are reloaded from the vault, and
                     // the local reference component is not used.
                     if (IsUpdatePartFromVault(objectToChange, referenceObject)) {
@@ -817,11 +815,11 @@ namespace Melnotro.Sch.DataModel.Eco {
 
         private bool Modify_FullDeviceSheetUpdate(TECO_Mode mode, IDMObject objectToChange, IDMObject? referenceObject) {
             switch (mode) {
-                case TECO_Mode.eECO_Check:
+                case TECO_Mode.eECO_CheckSupportForAction:
                     return true;
-                case TECO_Mode.eECO_Validate:
+                case TECO_Mode.eECO_ValidateAction:
                     return true;
-                case TECO_Mode.eECO_Perform:
+                case TECO_Mode.eECO_PerformAction:
                     return UpdateSheetSymbol(objectToChange, referenceObject);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(mode));
@@ -856,16 +854,16 @@ namespace Melnotro.Sch.DataModel.Eco {
 
             return mode switch
             {
-                TECO_Mode.eECO_Perform => Modify_UpdatePartSymbol_Perform(),
-                TECO_Mode.eECO_Validate => true,
-                TECO_Mode.eECO_Check => true,
+                TECO_Mode.eECO_PerformAction => Modify_UpdatePartSymbol_Perform(),
+                TECO_Mode.eECO_ValidateAction => true,
+                TECO_Mode.eECO_CheckSupportForAction => true,
                 _ => throw new ArgumentOutOfRangeException(nameof(mode), mode, null)
             };
         }
 
         private static IImplementation FindImplementation(ISchComponent aSchComponent, string aModelName) {
             return SchIterator
-                .GetObjects<IImplementation>(aSchComponent, TLookupDepth.eContains, TObjectId.eComponentImplementation)
+                .GetObjects<IImplementation>(aSchComponent, TLookupDepth.eLookupFirstLevel, TObjectId.eComponentImplementation)
                 .FirstOrDefault(imp => imp.GetState_ModelName().Equals(aModelName));
         }
 
@@ -874,13 +872,13 @@ namespace Melnotro.Sch.DataModel.Eco {
             IImplementation schReferenceImplementation;
 
             switch (mode) {
-                case TECO_Mode.eECO_Check:
+                case TECO_Mode.eECO_CheckSupportForAction:
                     return true;
-                case TECO_Mode.eECO_Validate:
+                case TECO_Mode.eECO_ValidateAction:
                     return DataModelSupports(referenceObject, out schReferenceImplementation) &&
                            (DataModelSupports(objectToChange, out schImplementation) ||
                             objectToChange is IComponentImplementation);
-                case TECO_Mode.eECO_Perform:
+                case TECO_Mode.eECO_PerformAction:
                     if (!DataModelSupports(referenceObject, out schReferenceImplementation)) {
                         return false;
                     }
@@ -944,11 +942,11 @@ namespace Melnotro.Sch.DataModel.Eco {
             IDMObject referenceObject) {
             return mode switch
             {
-                TECO_Mode.eECO_Check => true,
-                TECO_Mode.eECO_Validate =>
+                TECO_Mode.eECO_CheckSupportForAction => true,
+                TECO_Mode.eECO_ValidateAction =>
                     DataModelSupports(objectToChange, out ISchComponent _) &&
                     DataModelSupports(referenceObject, out IImplementation _),
-                TECO_Mode.eECO_Perform =>
+                TECO_Mode.eECO_PerformAction =>
                     DataModelSupports(objectToChange, out ISchComponent schComponent) &&
                     DataModelSupports(referenceObject, out IImplementation schImplementation) &&
                     UpdateCurrentImplementation(schComponent, schImplementation),
@@ -961,7 +959,7 @@ namespace Melnotro.Sch.DataModel.Eco {
         /// parts exchanging ids do not hold the same id while the ECO runs.
         /// </summary>
         private bool Modify_ChangeSubPartId(TECO_Mode mode, IDMObject objectToChange, IDMObject referenceObject) {
-            if (mode == TECO_Mode.eECO_Check) {
+            if (mode == TECO_Mode.eECO_CheckSupportForAction) {
                 return true;
             }
 
@@ -981,7 +979,7 @@ namespace Melnotro.Sch.DataModel.Eco {
                 return false;
             }
 
-            if (mode != TECO_Mode.eECO_Perform) {
+            if (mode != TECO_Mode.eECO_PerformAction) {
                 return true;
             }
 
@@ -999,7 +997,7 @@ namespace Melnotro.Sch.DataModel.Eco {
         }
 
         private bool Modify_ChangePinName(TECO_Mode mode, IDMObject objectToChange, IDMObject referenceObject) {
-            if (mode == TECO_Mode.eECO_Check) {
+            if (mode == TECO_Mode.eECO_CheckSupportForAction) {
                 return true;
             }
 
@@ -1019,7 +1017,7 @@ namespace Melnotro.Sch.DataModel.Eco {
                 return false;
             }
 
-            if (mode != TECO_Mode.eECO_Perform) {
+            if (mode != TECO_Mode.eECO_PerformAction) {
                 return true;
             }
 
@@ -1037,11 +1035,11 @@ namespace Melnotro.Sch.DataModel.Eco {
 
         private bool Modify_ChangePinElectrical(TECO_Mode mode, IDMObject objectToChange, IDMObject referenceObject) {
             switch (mode) {
-                case TECO_Mode.eECO_Check:
+                case TECO_Mode.eECO_CheckSupportForAction:
                     return true;
-                case TECO_Mode.eECO_Validate:
+                case TECO_Mode.eECO_ValidateAction:
                     return true;
-                case TECO_Mode.eECO_Perform:
+                case TECO_Mode.eECO_PerformAction:
                     if (!(referenceObject is INetItem referencePin)) {
                         return false;
                     }
@@ -1076,12 +1074,12 @@ namespace Melnotro.Sch.DataModel.Eco {
             IDMObject? referenceObject) {
             return mode switch
             {
-                TECO_Mode.eECO_Check => true,
-                TECO_Mode.eECO_Validate =>
+                TECO_Mode.eECO_CheckSupportForAction => true,
+                TECO_Mode.eECO_ValidateAction =>
                     referenceObject is INetItem &&
                     objectToChange is INetItem referencePin &&
                     DataModelSupports(referencePin, out ISchPin _),
-                TECO_Mode.eECO_Perform => Modify_ChangePinPackageLength_Perform(),
+                TECO_Mode.eECO_PerformAction => Modify_ChangePinPackageLength_Perform(),
                 _ => throw new ArgumentOutOfRangeException(nameof(mode), mode, null)
             };
 
@@ -1112,11 +1110,11 @@ namespace Melnotro.Sch.DataModel.Eco {
 
         private bool Modify_ChangePortElectrical(TECO_Mode mode, IDMObject objectToChange, IDMObject? referenceObject) {
             switch (mode) {
-                case TECO_Mode.eECO_Check:
+                case TECO_Mode.eECO_CheckSupportForAction:
                     return true;
-                case TECO_Mode.eECO_Validate:
+                case TECO_Mode.eECO_ValidateAction:
                     return true;
-                case TECO_Mode.eECO_Perform:
+                case TECO_Mode.eECO_PerformAction:
                     if (!(referenceObject is INetItem reference)) {
                         return false;
                     }
@@ -1125,7 +1123,7 @@ namespace Melnotro.Sch.DataModel.Eco {
                         return false;
                     }
 
-                    var iterator = new SchIterator(DocumentObject(), TLookupDepth.eContains, TObjectId.ePort);
+                    var iterator = new SchIterator(DocumentObject(), TLookupDepth.eLookupFirstLevel, TObjectId.ePort);
                     var schPort = iterator.FirstSchObject() as ISchPort;
                     while (schPort != null) {
                         // Only the first port whose name matches the reference id, ignoring case,
@@ -1135,13 +1133,13 @@ namespace Melnotro.Sch.DataModel.Eco {
                             // Data-model electrical types map to port IO types. Anything other
                             // than input, output or input-output becomes unspecified.
                             if (reference.DM_Electric() == TPinElectrical.ePin_Input) {
-                                schPort.SetState_IOType(TPortIO.ePortIO_Input);
+                                schPort.SetState_IOType(TPortIO.ePortInput);
                             } else if (reference.DM_Electric() == TPinElectrical.ePin_Output) {
-                                schPort.SetState_IOType(TPortIO.ePortIO_Output);
+                                schPort.SetState_IOType(TPortIO.ePortOutput);
                             } else if (reference.DM_Electric() == TPinElectrical.ePin_InputOutput) {
-                                schPort.SetState_IOType(TPortIO.ePortIO_Bidirectional);
+                                schPort.SetState_IOType(TPortIO.ePortBidirectional);
                             } else {
-                                schPort.SetState_IOType(TPortIO.ePortIO_Unspecified);
+                                schPort.SetState_IOType(TPortIO.ePortUnspecified);
                             }
 
                             WriteLog($"Change Port Electrical: Port={schPort.GetState_Name()} " +
@@ -1162,11 +1160,11 @@ namespace Melnotro.Sch.DataModel.Eco {
 
         private bool Modify_ChangePortName(TECO_Mode mode, IDMObject objectToChange, IDMObject? referenceObject) {
             switch (mode) {
-                case TECO_Mode.eECO_Check:
+                case TECO_Mode.eECO_CheckSupportForAction:
                     return true;
-                case TECO_Mode.eECO_Validate:
+                case TECO_Mode.eECO_ValidateAction:
                     return true;
-                case TECO_Mode.eECO_Perform:
+                case TECO_Mode.eECO_PerformAction:
                     if (!(referenceObject is INetItem reference)) {
                         return false;
                     }
@@ -1175,7 +1173,7 @@ namespace Melnotro.Sch.DataModel.Eco {
                         return false;
                     }
 
-                    var iterator = new SchIterator(DocumentObject(), TLookupDepth.eContains, TObjectId.ePort);
+                    var iterator = new SchIterator(DocumentObject(), TLookupDepth.eLookupFirstLevel, TObjectId.ePort);
                     var schPort = iterator.FirstSchObject() as ISchPort;
                     while (schPort != null) {
                         if (target.DM_Id().EqualsIgnoreCase(schPort.GetState_Name())) {
@@ -1200,7 +1198,7 @@ namespace Melnotro.Sch.DataModel.Eco {
         private bool Modify_SwapPin(TECO_Mode mode, IDMObject objectToChange, IDMObject? referenceObject) {
             ISchNetLabel? removedSchNetLabel = null;
 
-            if (mode == TECO_Mode.eECO_Check) {
+            if (mode == TECO_Mode.eECO_CheckSupportForAction) {
                 return true;
             }
 
@@ -1241,11 +1239,11 @@ namespace Melnotro.Sch.DataModel.Eco {
             }
 
             switch (mode) {
-                case TECO_Mode.eECO_Check:
+                case TECO_Mode.eECO_CheckSupportForAction:
                     return true;
-                case TECO_Mode.eECO_Validate:
+                case TECO_Mode.eECO_ValidateAction:
                     return GetSchPin(objectToChange) is not null && GetSchPin(referenceObject) is not null;
-                case TECO_Mode.eECO_Perform:
+                case TECO_Mode.eECO_PerformAction:
                     var schPin1 = GetSchPin(objectToChange);
                     var schPin2 = GetSchPin(referenceObject);
                     if (schPin1 is null || schPin2 is null) {
@@ -1319,7 +1317,7 @@ namespace Melnotro.Sch.DataModel.Eco {
                 return null;
             }
 
-            if (mode == TECO_Mode.eECO_Check) {
+            if (mode == TECO_Mode.eECO_CheckSupportForAction) {
                 return true;
             }
 
@@ -1338,7 +1336,7 @@ namespace Melnotro.Sch.DataModel.Eco {
                 return false;
             }
 
-            if (mode != TECO_Mode.eECO_Perform) {
+            if (mode != TECO_Mode.eECO_PerformAction) {
                 return true;
             }
 
@@ -1382,11 +1380,11 @@ namespace Melnotro.Sch.DataModel.Eco {
             IParameterSet targetParameterSet = null;
             IParameterSet referenceParameterSet = null;
             switch (mode) {
-                case TECO_Mode.eECO_Check:
+                case TECO_Mode.eECO_CheckSupportForAction:
                     return true;
-                case TECO_Mode.eECO_Validate:
+                case TECO_Mode.eECO_ValidateAction:
                     return true;
-                case TECO_Mode.eECO_Perform:
+                case TECO_Mode.eECO_PerformAction:
                     if (!(referenceObject is INetItem reference)) {
                         return false;
                     }
@@ -1508,11 +1506,11 @@ namespace Melnotro.Sch.DataModel.Eco {
             IDMObject objectToChange,
             IDMObject referenceObject) {
             switch (mode) {
-                case TECO_Mode.eECO_Check:
+                case TECO_Mode.eECO_CheckSupportForAction:
                     return true;
-                case TECO_Mode.eECO_Validate:
+                case TECO_Mode.eECO_ValidateAction:
                     return true;
-                case TECO_Mode.eECO_Perform:
+                case TECO_Mode.eECO_PerformAction:
                     if (!(referenceObject is INetItem reference)) {
                         return false;
                     }
@@ -1545,11 +1543,11 @@ namespace Melnotro.Sch.DataModel.Eco {
 
         private bool Modify_Pin(TECO_Mode mode, IDMObject objectToChange, IDMObject referenceObject) {
             switch (mode) {
-                case TECO_Mode.eECO_Check:
+                case TECO_Mode.eECO_CheckSupportForAction:
                     return true;
-                case TECO_Mode.eECO_Validate:
+                case TECO_Mode.eECO_ValidateAction:
                     return true;
-                case TECO_Mode.eECO_Perform:
+                case TECO_Mode.eECO_PerformAction:
                     ISchPin schTPin;
                     if (!DataModelSupports(objectToChange, out schTPin)) {
                         return false;
@@ -1619,9 +1617,9 @@ namespace Melnotro.Sch.DataModel.Eco {
             // This is read before the mode switch, because Validate also needs it.
             TErrorKindSet errorKindSetToSuppress = referenceNoERC.GetErrorKindSetToSuppress();
             switch (mode) {
-                case TECO_Mode.eECO_Check:
+                case TECO_Mode.eECO_CheckSupportForAction:
                     return true;
-                case TECO_Mode.eECO_Validate:
+                case TECO_Mode.eECO_ValidateAction:
                     // A no-ERC marker that suppresses neither error kinds nor connection pairs
                     // fails validation. A warning is posted to the messages panel.
                     var validate = errorKindSetToSuppress.GetValues().Any() ||
@@ -1644,7 +1642,7 @@ namespace Melnotro.Sch.DataModel.Eco {
                     }
 
                     return validate;
-                case TECO_Mode.eECO_Perform:
+                case TECO_Mode.eECO_PerformAction:
                     BroadcastMessage(changeNoERC, cMessage_BeginModify);
                     if (changeNoERC.GetSuppressAll() != referenceNoERC.GetSuppressAll()) {
                         WriteLog($"Change NoERC SuppressAll Flag: " +
@@ -1716,9 +1714,9 @@ namespace Melnotro.Sch.DataModel.Eco {
             }
 
             switch (mode) {
-                case TECO_Mode.eECO_Check:
+                case TECO_Mode.eECO_CheckSupportForAction:
                     return true;
-                case TECO_Mode.eECO_Validate:
+                case TECO_Mode.eECO_ValidateAction:
                     if (!(referenceObject is INet)) {
                         return false;
                     }
@@ -1729,7 +1727,7 @@ namespace Melnotro.Sch.DataModel.Eco {
 
                     var project = FindProject();
                     return project is not null;
-                case TECO_Mode.eECO_Perform:
+                case TECO_Mode.eECO_PerformAction:
                     if (!(referenceObject is INet net)) {
                         return false;
                     }
@@ -1762,12 +1760,12 @@ namespace Melnotro.Sch.DataModel.Eco {
             IDMObject objectToChange,
             IDMObject? referenceObject) {
             switch (mode) {
-                case TECO_Mode.eECO_Check:
+                case TECO_Mode.eECO_CheckSupportForAction:
                     return true;
-                case TECO_Mode.eECO_Validate:
+                case TECO_Mode.eECO_ValidateAction:
                     return referenceObject is INetItem && objectToChange is INetItem reference &&
                            DataModelSupports(reference, out ISchPin _);
-                case TECO_Mode.eECO_Perform:
+                case TECO_Mode.eECO_PerformAction:
                     if (!(referenceObject is INetItem referencePin)) {
                         return false;
                     }
@@ -1925,11 +1923,11 @@ namespace Melnotro.Sch.DataModel.Eco {
             }
 
             switch (mode) {
-                case TECO_Mode.eECO_Check:
+                case TECO_Mode.eECO_CheckSupportForAction:
                     return true;
-                case TECO_Mode.eECO_Validate:
+                case TECO_Mode.eECO_ValidateAction:
                     return objectToChange != null && referenceObject != null;
-                case TECO_Mode.eECO_Perform:
+                case TECO_Mode.eECO_PerformAction:
                     if (!DataModelSupports(objectToChange, out ISchPin schPin)) {
                         return false;
                     }
@@ -2006,11 +2004,11 @@ namespace Melnotro.Sch.DataModel.Eco {
             int[] cUsedPortSizePerUnit = { 12000000, 11811024 };
             var portLocation = new TLocation();
             switch (mode) {
-                case TECO_Mode.eECO_Check:
+                case TECO_Mode.eECO_CheckSupportForAction:
                     return true;
-                case TECO_Mode.eECO_Validate:
+                case TECO_Mode.eECO_ValidateAction:
                     return true;
-                case TECO_Mode.eECO_Perform:
+                case TECO_Mode.eECO_PerformAction:
                     if (!(referenceObject is INetItem dmFreeNetItem)) {
                         return false;
                     }
@@ -2034,13 +2032,13 @@ namespace Melnotro.Sch.DataModel.Eco {
                     portLocation.Y = dmFreeNetItem.DM_LocationY();
                     schPort.SetState_Location(portLocation);
                     if (dmFreeNetItem.DM_Electric() == TPinElectrical.ePin_Input) {
-                        schPort.SetState_IOType(TPortIO.ePortIO_Input);
+                        schPort.SetState_IOType(TPortIO.ePortInput);
                     } else if (dmFreeNetItem.DM_Electric() == TPinElectrical.ePin_Output) {
-                        schPort.SetState_IOType(TPortIO.ePortIO_Output);
+                        schPort.SetState_IOType(TPortIO.ePortOutput);
                     } else if (dmFreeNetItem.DM_Electric() == TPinElectrical.ePin_InputOutput) {
-                        schPort.SetState_IOType(TPortIO.ePortIO_Bidirectional);
+                        schPort.SetState_IOType(TPortIO.ePortBidirectional);
                     } else {
-                        schPort.SetState_IOType(TPortIO.ePortIO_Unspecified);
+                        schPort.SetState_IOType(TPortIO.ePortUnspecified);
                     }
 
                     schDocument.AddContainedObject(schPort);
@@ -2172,11 +2170,11 @@ namespace Melnotro.Sch.DataModel.Eco {
 
         private bool Remove_Port(TECO_Mode mode, IDMObject objectToRemove) {
             switch (mode) {
-                case TECO_Mode.eECO_Check:
+                case TECO_Mode.eECO_CheckSupportForAction:
                     return true;
-                case TECO_Mode.eECO_Validate:
+                case TECO_Mode.eECO_ValidateAction:
                     return true;
-                case TECO_Mode.eECO_Perform:
+                case TECO_Mode.eECO_PerformAction:
                     if (!(objectToRemove is INetItem dmFreeNetItem)) {
                         return false;
                     }
@@ -2375,7 +2373,7 @@ namespace Melnotro.Sch.DataModel.Eco {
             bool anyModification = false;
             IBasicContainer parameterOwner;
             IImplementation implementation = null;
-            if (mode == TECO_Mode.eECO_Check) {
+            if (mode == TECO_Mode.eECO_CheckSupportForAction) {
                 return true;
             }
 
@@ -2407,7 +2405,7 @@ namespace Melnotro.Sch.DataModel.Eco {
                 }
             }
 
-            if (mode == TECO_Mode.eECO_Validate) {
+            if (mode == TECO_Mode.eECO_ValidateAction) {
                 return true;
             }
 
@@ -2540,11 +2538,11 @@ namespace Melnotro.Sch.DataModel.Eco {
             }
 
             switch (mode) {
-                case TECO_Mode.eECO_Check:
+                case TECO_Mode.eECO_CheckSupportForAction:
                     return true;
-                case TECO_Mode.eECO_Validate:
+                case TECO_Mode.eECO_ValidateAction:
                     return RemoveMember_Parameter_Validate((IParameter)memberObject);
-                case TECO_Mode.eECO_Perform:
+                case TECO_Mode.eECO_PerformAction:
                     return RemoveMember_Parameter_Perform((IParameter)memberObject);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(mode), mode, null);
@@ -2579,7 +2577,7 @@ namespace Melnotro.Sch.DataModel.Eco {
             IDMObject referenceMember,
             IDMObject referenceParent,
             IDMObject targetParent) {
-            bool isCheckOrValidate = mode == TECO_Mode.eECO_Check || mode == TECO_Mode.eECO_Validate;
+            bool isCheckOrValidate = mode == TECO_Mode.eECO_CheckSupportForAction || mode == TECO_Mode.eECO_ValidateAction;
             if (isCheckOrValidate) {
                 return true;
             }
@@ -2633,7 +2631,7 @@ namespace Melnotro.Sch.DataModel.Eco {
             // In a library context the implementation is locked only when the reference is the
             // same integrated-library component, matched by library name and lib reference,
             // ignoring case.
-            if (schDocument is null || schDocument!.GetState_ObjectId() == TObjectId.eSchLibDocument) {
+            if (schDocument is null || schDocument!.GetState_ObjectId() == TObjectId.eSchLib) {
                 if (referenceComponent is not null && referenceComponent.IsIntegratedComponent() &&
                     referenceComponent.GetState_SourceLibraryName().EqualsIgnoreCase(targetComponent.GetState_SourceLibraryName()) &&
                     referenceComponent.GetState_LibReference().EqualsIgnoreCase(targetComponent.GetState_LibReference())) {
@@ -2646,7 +2644,7 @@ namespace Melnotro.Sch.DataModel.Eco {
         }
 
         private bool RemoveMember_Implementation(TECO_Mode mode, IDMObject memberObject, IDMObject parentObject) {
-            bool isCheckOrValidate = mode == TECO_Mode.eECO_Check || mode == TECO_Mode.eECO_Validate;
+            bool isCheckOrValidate = mode == TECO_Mode.eECO_CheckSupportForAction || mode == TECO_Mode.eECO_ValidateAction;
             if (isCheckOrValidate) {
                 return true;
             }
@@ -2700,11 +2698,11 @@ namespace Melnotro.Sch.DataModel.Eco {
             IDMObject targetParent) {
             // Adding or removing components, and pins on components, is not handled here. Only
             // Check accepts it, so Validate and Perform return false.
-            return mode == TECO_Mode.eECO_Check;
+            return mode == TECO_Mode.eECO_CheckSupportForAction;
         }
 
         private bool RemoveMember_Component(TECO_Mode mode, IDMObject memberObject, IDMObject parentObject) {
-            return mode == TECO_Mode.eECO_Check;
+            return mode == TECO_Mode.eECO_CheckSupportForAction;
         }
 
         #region AddMemberToObject
@@ -2740,7 +2738,7 @@ namespace Melnotro.Sch.DataModel.Eco {
             IDMObject referenceMember,
             IDMObject referenceParent,
             IDMObject targetParent) {
-            return mode == TECO_Mode.eECO_Check;
+            return mode == TECO_Mode.eECO_CheckSupportForAction;
         }
 
         #endregion
@@ -2748,7 +2746,7 @@ namespace Melnotro.Sch.DataModel.Eco {
         #region RemoveMemberFromObject
 
         private bool RemoveMember_PinFromComponent(TECO_Mode mode, IDMObject memberObject, IDMObject parentObject) {
-            return mode == TECO_Mode.eECO_Check;
+            return mode == TECO_Mode.eECO_CheckSupportForAction;
         }
 
         private bool RemoveMember_ObjectClass(TECO_Mode mode, IDMObject memberObject, IObjectClass parentObject) {
@@ -2825,7 +2823,7 @@ namespace Melnotro.Sch.DataModel.Eco {
 
             BroadcastMessage(schComponent, cMessage_BeginModify);
             var schDocument = schReferenceComponent.GetOwnerDocumentExt() ?? schComponent.GetOwnerDocumentExt();
-            if (schDocument is null || schDocument!.GetState_ObjectId() == TObjectId.eSchLibDocument) {
+            if (schDocument is null || schDocument!.GetState_ObjectId() == TObjectId.eSchLib) {
                 if (schReferenceComponent.IsIntegratedComponent() &&
                     schReferenceComponent.GetState_SourceLibraryName().EqualsIgnoreCase(schComponent.GetState_SourceLibraryName()) &&
                     schReferenceComponent.GetState_LibReference().EqualsIgnoreCase(schComponent.GetState_LibReference())) {
@@ -2986,7 +2984,7 @@ namespace Melnotro.Sch.DataModel.Eco {
             }
 
             var componentVariation = variant.DM_FindComponentVariationByUniqueId(variationUniqueID);
-            if (componentVariation is null || componentVariation.DM_VariationKind() != TVariationKind.eVariationKind_Alternate) {
+            if (componentVariation is null || componentVariation.DM_VariationKind() != TVariationKind.eVariation_Alternate) {
                 return false;
             }
 
@@ -3266,7 +3264,7 @@ namespace Melnotro.Sch.DataModel.Eco {
         }
 
         private ISchComponent? GetSchComponentFromLibraryLink(ISchLib schLib, IComponentLibraryLink compLibraryLink) {
-            var iterator = new SchLibraryIterator(schLib.GetSchDataObject(), TLookupDepth.eAll, TObjectId.eSchComponent);
+            var iterator = new SchLibraryIterator(schLib.GetSchDataObject(), TLookupDepth.eLookupSheet, TObjectId.eSchComponent);
             var schComponent = (ISchComponent)iterator.FirstOrDefault();
             while (schComponent != null) {
                 bool isMatching;
@@ -3376,7 +3374,7 @@ namespace Melnotro.Sch.DataModel.Eco {
             INetItem referenceNetLabel = null;
             DMObjectInfo destroyedPinSubnetLabelInfo = default;
 
-            if (mode == TECO_Mode.eECO_Check) {
+            if (mode == TECO_Mode.eECO_CheckSupportForAction) {
                 return true;
             }
 
@@ -3405,9 +3403,9 @@ namespace Melnotro.Sch.DataModel.Eco {
             }
                 
             bool anyModification = false;
-            if (pinSubNetLabel is null || (mode == TECO_Mode.eECO_Perform && HasEquivalentSchematicObjectBeenDestroyed(pinSubNetLabel))) {
+            if (pinSubNetLabel is null || (mode == TECO_Mode.eECO_PerformAction && HasEquivalentSchematicObjectBeenDestroyed(pinSubNetLabel))) {
                 anyModification = true;
-                if (mode == TECO_Mode.eECO_Perform) {
+                if (mode == TECO_Mode.eECO_PerformAction) {
                     if (Server?.SchObjectFactory(TObjectId.eNetLabel) is ISchNetLabel netLabel) {
                         schNetLabelToPlace = netLabel;
 
@@ -3418,7 +3416,7 @@ namespace Melnotro.Sch.DataModel.Eco {
                         PlaceNetLabel(pinDocument, pinToMoveOnNewNet, schNetLabelToPlace, removedSchNetLabel);
                     }
                 }
-            } else if (DataModelSupports(pinSubNetLabel, out schNetLabelToPlace) || (mode != TECO_Mode.eECO_Perform && HasEquivalentSchematicObjectBeenDestroyed(pinSubNetLabel))) {
+            } else if (DataModelSupports(pinSubNetLabel, out schNetLabelToPlace) || (mode != TECO_Mode.eECO_PerformAction && HasEquivalentSchematicObjectBeenDestroyed(pinSubNetLabel))) {
                 anyModification = true;
             }
 
@@ -3426,7 +3424,7 @@ namespace Melnotro.Sch.DataModel.Eco {
                 return anyModification;
             }
 
-            if (mode != TECO_Mode.eECO_Perform) {
+            if (mode != TECO_Mode.eECO_PerformAction) {
                 return true;
             }
 
@@ -3459,7 +3457,7 @@ namespace Melnotro.Sch.DataModel.Eco {
             INetItem pinSubNetLabel = null;
             removedSchNetLabel = null;
 
-            if (mode == TECO_Mode.eECO_Check) {
+            if (mode == TECO_Mode.eECO_CheckSupportForAction) {
                 return true;
             }
             
@@ -3480,7 +3478,7 @@ namespace Melnotro.Sch.DataModel.Eco {
                 return false;
             }
 
-            if (mode != TECO_Mode.eECO_Perform) {
+            if (mode != TECO_Mode.eECO_PerformAction) {
                 return true;
             }
 

@@ -1,3 +1,4 @@
+using Melnotro.Sch.DataModel.EngineObjects;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -100,10 +101,10 @@ namespace Melnotro.Sch.DataModel.Eco {
         /// IndexOutOfRangeException.
         /// </summary>
         private static readonly TParameterType[] cWorkspaceToSchematicParameterKindMap = new[] {
-            TParameterType.eParameterType_STRING,
-            TParameterType.eParameterType_BOOLEAN,
-            TParameterType.eParameterType_INTEGER,
-            TParameterType.eParameterType_FLOAT
+            TParameterType.eParameterType_String,
+            TParameterType.eParameterType_Boolean,
+            TParameterType.eParameterType_Integer,
+            TParameterType.eParameterType_Float
         };
 
         protected override String DocumentFilename() {

@@ -56,9 +56,9 @@ namespace Melnotro.Sch.DataModel.Editor
         {
             // The depth is overridden to direct children, so only the container's first-level
             // objects are taken.
-            SchIterator schIterator = new SchIterator(container, TLookupDepth.eLookAllBelow)
+            SchIterator schIterator = new SchIterator(container, TLookupDepth.eLookupSheet)
             {
-                Depth = TLookupDepth.eLookDirectBelow
+                Depth = TLookupDepth.eLookupFirstLevel
             };
 
             SetObjects(schIterator.GetObjects<IGraphicalObject>().Select(s => (s as IDataObjectOwner)?.GetDataObject())

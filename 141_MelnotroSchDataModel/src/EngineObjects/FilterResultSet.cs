@@ -1,3 +1,4 @@
+using Melnotro.Sch.DataModel.Eco;
 using Melnotro.Sch.Base.Utils;
 using RT_ClientServerInterface;
 using RT_Workspace;
@@ -16,7 +17,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         protected HashSet<THighlightMethod> HighlightMethodSet { get; private set; } = new()
         {
             THighlightMethod.HighlightMethod_Graying,
-            THighlightMethod.HighlightMethod_Zoom
+            THighlightMethod.eHighlight_Zoom
         };
 
         private TLibraryScope libraryScope;

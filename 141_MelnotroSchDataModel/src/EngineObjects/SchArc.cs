@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.Numerics;
 using Rt_Schematic;
 using rt_basic;
-using Melnotro.Sch.Base.Constants.RtSchematic;
-using Melnotro.Sch.Base.Constants.StringParameters;
 using Melnotro.Sch.DataModel.EngineObjects.Utils;
 using Melnotro.Sch.Base.Density;
 using Melnotro.Sch.Base.Utils;

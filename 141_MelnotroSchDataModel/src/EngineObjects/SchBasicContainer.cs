@@ -1,6 +1,5 @@
 using Melnotro.Sch.Base;
 using Melnotro.Sch.Base.Extensions;
-using Melnotro.Sch.Base.Utils.Comparing.BuiltIn;
 using Melnotro.Sch.DataModel.EngineObjects.BaseObjects;
 using Melnotro.Sch.DataModel.EngineObjects.Interfaces;
 using Melnotro.Sch.DataModel.EngineObjects.Iterator;

@@ -67,7 +67,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         /// </summary>
         public override TObjectId GetState_ObjectId()
         {
-            return TObjectId.eClipboardContainer;
+            return TObjectId.eClipBoardContainer;
         }
 
         /// <summary>

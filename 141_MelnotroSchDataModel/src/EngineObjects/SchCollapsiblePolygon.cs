@@ -154,7 +154,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             var collapsedStr = DataObject.GetCollapsed() ? "Collapsed " : "Active ";
 
             // Depends on the lookup table holding an entry for this object id.
-            var objectString = Consts.cStringForObjectId[GetState_ObjectId()];
+            var objectString = Rt_Schematic.Consts.cStringForObjectId[GetState_ObjectId()];
             return collapsedStr + objectString;
         }
 

@@ -65,7 +65,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         /// </summary>
         public override string GetState_PopupString()
         {
-            return ((DataObject.GetCollapsed() ? "Collapsed " : "Active ") + Consts.cStringForObjectId[GetState_ObjectId()]);
+            return ((DataObject.GetCollapsed() ? "Collapsed " : "Active ") + Rt_Schematic.Consts.cStringForObjectId[GetState_ObjectId()]);
         }
 
         public override TCoordRect GetState_OwnBoundingRectangle()

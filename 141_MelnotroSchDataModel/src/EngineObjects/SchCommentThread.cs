@@ -1,5 +1,4 @@
 using Melnotro;
-using Melnotro.Dxp.Portal;
 using Rt_Comments.Interfaces;
 using Rt_TransientObjectManager.Interfaces;
 using System;
@@ -21,7 +20,6 @@ using Melnotro.Sch.DataModel.EngineObjects.Utils;
 using Melnotro.Sch.DataModel.Iterator;
 using Melnotro.Sch.DataModel.EngineObjects.Interfaces;
 using EDP_Interfaces;
-using static Melnotro.MoreMath;
 
 namespace Melnotro.Sch.DataModel.EngineObjects
 {
@@ -498,7 +496,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
                         // convert to SCH polyline
                         // set default values
-                        schPolyline.SetState_LineStyle(TLineStyle.eLineStyle_Solid);
+                        schPolyline.SetState_LineStyle(TLineStyle.eLineStyleSolid);
                         schPolyline.SetState_IsSolid(true);
                         schPolyline.SetState_Transparent(false);
 

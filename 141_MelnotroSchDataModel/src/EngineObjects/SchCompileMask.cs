@@ -5,7 +5,6 @@ using Melnotro.Sch.DataModel.Objects;
 using Rt_Schematic;
 using Basic;
 
-using static Melnotro.MoreMath;
 using RT_SafeInterfaceList;
 
 using SCHInterfaces;

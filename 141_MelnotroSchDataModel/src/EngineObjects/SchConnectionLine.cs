@@ -84,7 +84,7 @@ public class SchConnectionLine : SchLine, ISch_ConnectionLine, ISch_BusEntry, IS
 	public void SetState_IsInferred(bool value)
 	{
 		isInferred = value;
-		SetState_LineStyle(isInferred ? TLineStyle.TLineStyle_Dotted : TLineStyle.TLineStyle_Solid);
+		SetState_LineStyle(isInferred ? TLineStyle.eLineStyleDotted : TLineStyle.eLineStyleSolid);
 	}
 
 	public void SetState_DisplayString(string? value)

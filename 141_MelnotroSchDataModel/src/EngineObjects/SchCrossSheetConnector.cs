@@ -117,12 +117,12 @@ public class SchCrossSheetConnector : SchPowerObject, ISch_CrossSheetConnector, 
 		}
 		// Falls back to the default unit system when no owning document is found.
 		TUnitSystem argUnitSystem = GetOwnerDocumentExt()?.GetState_UnitSystem() ?? DefaultUnitSystem;
-		state_ParameterByName = AddParameter(TParameterType.TParameterType__eString, "CrossRef", value);
-		state_ParameterByName.SetState_ShowName(state: false);
+		state_ParameterByName = AddParameter(TParameterType.eParameterType_String, "CrossRef", value);
+		state_ParameterByName.SetState_ShowName(false);
 		state_ParameterByName.SetState_ReadOnlyState(TParameter_ReadOnlyState.TParameter_ReadOnlyState__ReadOnlyValueAndChild);
 		state_ParameterByName.SetState_IsHidden(GetState_DefaultCrossRefHidden(argUnitSystem));
-		state_ParameterByName.SetState_Justification(TTextJustification.TTextJustification__CenterLeft);
-		state_ParameterByName.SetState_EnableDraw(state: true);
+		state_ParameterByName.SetState_Justification(TTextJustification.eJustify_CenterLeft);
+		state_ParameterByName.SetState_EnableDraw(true);
 		// A new label is turned to the connector's orientation before the forced placement below.
 		state_ParameterByName.RotateBy90(state_Location, DataObject.GetOrientation());
 		resetCrossRefParamLocation = true;

@@ -46,7 +46,7 @@ public class SchDesignator : SchParameter, ISch_Designator, ISch_Parameter, ISch
 	protected override void Init()
 	{
 		base.Init();
-		SetState_ParamType(TParameterType.TParameterType__eString);
+		SetState_ParamType(TParameterType.eParameterType_String);
 		// Name and read-only state are set only for new objects, so loaded designators keep their
 		// stored values.
 		if (!base.CreatedByDataObject)

@@ -1,3 +1,5 @@
+using TSchAngleRange = Rt_Schematic.TSchAngleRange;
+using TSchangle = Rt_Schematic.TSchangle;
 using System.Collections.Generic;
 using Melnotro.Edp.Classes.StringParameters;
 using Melnotro.Sch.Base.Extensions;
@@ -7,8 +9,6 @@ using SCHInterfaces;
 using Melnotro.Sch.DataModel.EngineObjects.Utils;
 using Melnotro.Sch.DataModel.Objects;
 using rt_basic;
-using TSchAngleRange = Rt_Schematic.TSchAngleRange;
-using TSchangle = Rt_Schematic.TSchangle;
 
 namespace Melnotro.Sch.DataModel.EngineObjects
 {

@@ -1,3 +1,5 @@
+using TSchangle = Rt_Schematic.TSchangle;
+using TSchAngleRange = Rt_Schematic.TSchAngleRange;
 using System.Collections.Generic;
 using Melnotro.Edp.Classes.StringParameters;
 using Melnotro.Sch.Base.Extensions;
@@ -6,8 +8,6 @@ using Melnotro.Sch.DataModel.Objects;
 using Basic;
 using rt_basic;
 using Rt_Schematic;
-using TSchAngleRange = Rt_Schematic.TSchAngleRange;
-using TSchangle = Rt_Schematic.TSchangle;
 
 namespace Melnotro.Sch.DataModel.EngineObjects
 {

@@ -37,12 +37,12 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 BeginRefreshDocument(schDocument);
 
             foreach (var schObject in SchIterator
-                         .GetObjects<IBasicContainer>((IBasicContainer)schDocument.GetData(), TLookupDepth.lkObject,
+                         .GetObjects<IBasicContainer>((IBasicContainer)schDocument.GetData(), TLookupDepth.eLookupFirstLevel,
                              RtSchematicExt.SpatialObjectsSet))
             {
                 // Parameters are filtered even when they are not accessible.
                 if (schObject.GetState_IsAccessible() ||
-                    schObject.GetState_ObjectId() == Rt_Schematic.TObjectId.eObjSchParameter)
+                    schObject.GetState_ObjectId() == Rt_Schematic.TObjectId.eParameter)
                 {
                     FilterObject(schObject, doApplyFilter);
                 }
@@ -73,7 +73,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 iterator = new SchDataIterator(schDocument.GetISchLibrary().GetState_CurrentSchComponent());
             }
 
-            iterator.SetDepth(TLookupDepth.lkPin);
+            iterator.SetDepth(TLookupDepth.eLookupFirstLevel);
 
             var spatialObjectsSet = new Rt_Schematic.TObjectSet(Rt_Schematic.Consts.SpatialObjectsArray);
 
@@ -157,7 +157,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 if (HighlightMethodSet.Contains(THighlightMethod.HighlightMethod_SelectionMask))
                     schGraphicalObject.SetState_Selection(true);
 
-                if (HighlightMethodSet.Contains(THighlightMethod.HighlightMethod_Zoom))
+                if (HighlightMethodSet.Contains(THighlightMethod.eHighlight_Zoom))
                 {
                     Rt_Schematic.TObjectSet rtObjectsToDraw = new();
                     var boundingRect =
@@ -206,7 +206,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         {
             // Parameter sets never match.
             if (obj is not IGraphicalObject schGraphicalObject ||
-                schGraphicalObject.GetState_ObjectId() == Rt_Schematic.TObjectId.eObjSchParameterSet)
+                schGraphicalObject.GetState_ObjectId() == Rt_Schematic.TObjectId.eParameterSet)
                 return false;
 
             ExpressionEngine?.Value.SetObjectToCheck(schGraphicalObject);
@@ -253,7 +253,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 // or there is no zoom, since a zoom already triggers a redraw.
                 return HighlightMethodSet.Contains(THighlightMethod.HighlightMethod_Graying) && 
                        (string.IsNullOrWhiteSpace(Expression) ||
-                        !HighlightMethodSet.Contains(THighlightMethod.HighlightMethod_Zoom));
+                        !HighlightMethodSet.Contains(THighlightMethod.eHighlight_Zoom));
             }
 
             if (Aborted)
@@ -415,7 +415,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             base.DeleteObject(obj);
             if (obj is not IBasicContainer container)
                 return;
-            SchIterator it = new SchIterator(container, TLookupDepth.lkObject);
+            SchIterator it = new SchIterator(container, TLookupDepth.eLookupFirstLevel);
             IBasicContainer schObject = it.First();
             while (schObject != null)
             {
@@ -434,7 +434,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             if (schObject.GetState_Container() == null)
                 return false;
             return schObject.GetState_Container().GetState_ObjectId() !=
-                   Rt_Schematic.TObjectId.eObjSchParameterSet;
+                   Rt_Schematic.TObjectId.eParameterSet;
         }
         #endregion
         private static bool IsDocumentInCurrentProject(IServerDocument document)

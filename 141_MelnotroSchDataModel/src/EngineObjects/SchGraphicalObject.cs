@@ -306,7 +306,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         public virtual void SetState_Disabled(bool b)
         {
             disabled = b;
-            foreach (var obj in GetSpatialIterator(TLookupDepth.eImmediateOnly))
+            foreach (var obj in GetSpatialIterator(TLookupDepth.eLookupFirstLevel))
             {
                 var gObj = obj as SchGraphicalObject;
                 if (gObj != null)
@@ -321,7 +321,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             dimmed = b;
 
             // assign all children
-            foreach (var obj in GetSpatialIterator(TLookupDepth.eImmediateOnly))
+            foreach (var obj in GetSpatialIterator(TLookupDepth.eLookupFirstLevel))
             {
                 var gObj = obj as SchGraphicalObject;
                 if (gObj != null)
@@ -391,7 +391,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             var redrawGraphically = !(compilationMask == value);
 
             compilationMask = value;
-            foreach (var obj in GetSpatialIterator(TLookupDepth.eImmediateOnly))
+            foreach (var obj in GetSpatialIterator(TLookupDepth.eLookupFirstLevel))
             {
                 var gObj = obj as SchGraphicalObject;
                 if (gObj != null)
@@ -430,7 +430,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             var newLocation = GeometryUtils.RotateLocation(centerLocation, rotateBy, oldLocation);
             this.DataObject.SetLocation(newLocation);
 
-            foreach (var obj in GetSpatialIterator(TLookupDepth.eImmediateOnly))
+            foreach (var obj in GetSpatialIterator(TLookupDepth.eLookupFirstLevel))
             {
                 var gObj = obj as SchGraphicalObject;
                 if (gObj != null)
@@ -465,7 +465,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             var newLocation = GeometryUtils.MirrorCoords(axisLocation, oldLocation);
             this.DataObject.SetLocation(newLocation);
 
-            foreach (var obj in GetSpatialIterator(TLookupDepth.eImmediateOnly))
+            foreach (var obj in GetSpatialIterator(TLookupDepth.eLookupFirstLevel))
             {
                 var gObj = obj as SchGraphicalObject;
                 if (gObj != null)
@@ -556,7 +556,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             // current part are reset.
             if (DataObject.Count() > 0)
             {
-                var it = GetSpatialIterator(TLookupDepth.eImmediateOnly);
+                var it = GetSpatialIterator(TLookupDepth.eLookupFirstLevel);
                 it.AddFilter_CurrentPartPrimitives();
                 foreach (SchBasicContainer item in it)
                 {
@@ -636,7 +636,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 var objectId = GetState_ObjectId();
                 if (RtSchematicExt.ConnectiveObjectsSet.Contains(objectId))
                 {
-                    popupStr.Append(Consts.cStringForObjectId[objectId]);
+                    popupStr.Append(Rt_Schematic.Consts.cStringForObjectId[objectId]);
                     popupStr.Append(" ");
                     popupStr.Append(identifierString);
 
@@ -728,7 +728,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             enableAddToHotSpots = value;
 
             // assign all children
-            foreach (var obj in GetSpatialIterator(TLookupDepth.eAllLevels))
+            foreach (var obj in GetSpatialIterator(TLookupDepth.eLookupSheet))
             {
                 var gObj = obj as SchGraphicalObject;
                 if (gObj != null)
@@ -762,7 +762,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             enableDraw = b;
 
             // assign all children
-            foreach (var obj in GetSpatialIterator(TLookupDepth.eAllLevels))
+            foreach (var obj in GetSpatialIterator(TLookupDepth.eLookupSheet))
             {
                 var gObj = obj as SchGraphicalObject;
                 if (gObj != null)
@@ -873,7 +873,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
         public virtual void MarkStyleEntryInStyleTable()
         {
-            foreach (SchBasicContainer item in GetSpatialTemplateIterator(TLookupDepth.eImmediateOnly))
+            foreach (SchBasicContainer item in GetSpatialTemplateIterator(TLookupDepth.eLookupFirstLevel))
             {
                 SchGraphicalObject gObj = item as SchGraphicalObject;
                 if (gObj != null)
@@ -1052,20 +1052,20 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             return !boundsRectFull.IsCoordRectEmpty();
         }
 
-        protected SchIterator GetSpatialIterator(TLookupDepth depth = TLookupDepth.eImmediateOnly)
+        protected SchIterator GetSpatialIterator(TLookupDepth depth = TLookupDepth.eLookupFirstLevel)
         {
             // The iterator walks all levels, but Depth limits it to the requested depth, and only
             // spatial object ids are returned.
-            var it = new SchIterator(DataObject, TLookupDepth.eAllLevels) { Depth = depth };
+            var it = new SchIterator(DataObject, TLookupDepth.eLookupSheet) { Depth = depth };
             it.AddObjectIdFilter(RtSchematicExt.SpatialObjectsSet);
             return it;
         }
 
-        protected SchIterator GetSpatialTemplateIterator(TLookupDepth depth = TLookupDepth.eImmediateOnly)
+        protected SchIterator GetSpatialTemplateIterator(TLookupDepth depth = TLookupDepth.eLookupFirstLevel)
         {
-            var it = new SchIterator(DataObject, TLookupDepth.eAllLevels) { Depth = depth };
+            var it = new SchIterator(DataObject, TLookupDepth.eLookupSheet) { Depth = depth };
             // The same as the spatial iterator, with IEEE symbols added to the id filter.
-            var objectIds = new HashSet<TObjectId>(RtSchematicExt.SpatialObjectsSet) { TObjectId.IeeeSymbol };
+            var objectIds = new HashSet<TObjectId>(RtSchematicExt.SpatialObjectsSet) { TObjectId.eSymbol };
             it.AddObjectIdFilter(objectIds);
             return it;
         }

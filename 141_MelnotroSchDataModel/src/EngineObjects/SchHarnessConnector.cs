@@ -104,25 +104,25 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             // unchanged.
             result |= parameters.Process(barcode_chinaType_str2, v =>
             {
-                if (string.Equals(v, RtSchematicExt.GetStateString_LeftRightSide(TLeftRightSide.Left),
+                if (string.Equals(v, RtSchematicExt.GetStateString_LeftRightSide(TLeftRightSide.eLeftSide),
                         StringComparison.OrdinalIgnoreCase))
                 {
-                    DataObject.SetSide(TLeftRightSide.Left);
+                    DataObject.SetSide(TLeftRightSide.eLeftSide);
                 }
-                else if (string.Equals(v, RtSchematicExt.GetStateString_LeftRightSide(TLeftRightSide.Right),
+                else if (string.Equals(v, RtSchematicExt.GetStateString_LeftRightSide(TLeftRightSide.eRightSide),
                              StringComparison.OrdinalIgnoreCase))
                 {
-                    DataObject.SetSide(TLeftRightSide.Right);
+                    DataObject.SetSide(TLeftRightSide.eRightSide);
                 }
-                else if (string.Equals(v, RtSchematicExt.GetStateString_LeftRightSide(TLeftRightSide.Top),
+                else if (string.Equals(v, RtSchematicExt.GetStateString_LeftRightSide(TLeftRightSide.eTopSide),
                              StringComparison.OrdinalIgnoreCase))
                 {
-                    DataObject.SetSide(TLeftRightSide.Top);
+                    DataObject.SetSide(TLeftRightSide.eTopSide);
                 }
-                else if (string.Equals(v, RtSchematicExt.GetStateString_LeftRightSide(TLeftRightSide.Bottom),
+                else if (string.Equals(v, RtSchematicExt.GetStateString_LeftRightSide(TLeftRightSide.eBottomSide),
                              StringComparison.OrdinalIgnoreCase))
                 {
-                    DataObject.SetSide(TLeftRightSide.Bottom);
+                    DataObject.SetSide(TLeftRightSide.eBottomSide);
                 }
             });
 
@@ -154,17 +154,17 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
             switch (DataObject.GetSide())
             {
-                case TLeftRightSide.Left:
+                case TLeftRightSide.eLeftSide:
                     loc.Y -= GetState_PrimaryConnectionPosition();
                     break;
-                case TLeftRightSide.Right:
+                case TLeftRightSide.eRightSide:
                     loc.X += GetState_XSize();
                     loc.Y -= GetState_PrimaryConnectionPosition();
                     break;
-                case TLeftRightSide.Top:
+                case TLeftRightSide.eTopSide:
                     loc.X += GetState_PrimaryConnectionPosition();
                     break;
-                case TLeftRightSide.Bottom:
+                case TLeftRightSide.eBottomSide:
                     loc.X += GetState_PrimaryConnectionPosition();
                     loc.Y -= GetState_YSize();
 
@@ -226,7 +226,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         public bool IsVertical()
         {
             var side = DataObject.GetSide();
-            return side == TLeftRightSide.Top || side == TLeftRightSide.Bottom;
+            return side == TLeftRightSide.eTopSide || side == TLeftRightSide.eBottomSide;
         }
 
         public void SetState_HighlightBrace(bool value)
@@ -496,15 +496,15 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         public override void Mirror(TLocation axisLocation)
         {
             //左右翻转
-            if (DataObject.GetSide() == TLeftRightSide.Left)
+            if (DataObject.GetSide() == TLeftRightSide.eLeftSide)
             {
-                DataObject.SetSide(TLeftRightSide.Right);					
+                DataObject.SetSide(TLeftRightSide.eRightSide);					
             }
-            else if (DataObject.GetSide() == TLeftRightSide.Right)
+            else if (DataObject.GetSide() == TLeftRightSide.eRightSide)
             {
-                DataObject.SetSide(TLeftRightSide.Left);
+                DataObject.SetSide(TLeftRightSide.eLeftSide);
             }
-            else if(DataObject.GetSide().OneOf(TLeftRightSide.Top, TLeftRightSide.Bottom))
+            else if(DataObject.GetSide().OneOf(TLeftRightSide.eTopSide, TLeftRightSide.eBottomSide))
             {
                 // On Top or Bottom the side stays and the connection point mirrors along X, e.g.
                 // XSize 1000000 and position 300000 become 700000.
@@ -527,7 +527,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         /// </summary>
         public override void RotateBy90(TLocation centerLocation, TRotationBy90 rotateBy)
         {
-            if (rotateBy == TRotationBy90.None)
+            if (rotateBy == TRotationBy90.eRotate0)
             {
                 return;
             }
@@ -546,16 +546,16 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             thisLocation = GeometryUtils.RotateLocation(centerLocation, rotateBy, thisLocation);
             switch (rotateBy)
             {
-                case TRotationBy90.Rotate90:
+                case TRotationBy90.eRotate90:
                     thisLocation.Y += GetState_XSize() ;
                     break;
 
-                case TRotationBy90.Rotate180:
+                case TRotationBy90.eRotate180:
                     thisLocation.X -= GetState_XSize();
                     thisLocation.Y += GetState_YSize() ;
                     break;
 
-                case TRotationBy90.Rotate270:
+                case TRotationBy90.eRotate270:
                     thisLocation.X -= GetState_YSize();
                     break;
             }
@@ -564,7 +564,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
             // Quarter turns swap width and height; each setter applies its own minimum and
             // recomputes the arc radius.
-            if (rotateBy.OneOf(TRotationBy90.Rotate90, TRotationBy90.Rotate270))
+            if (rotateBy.OneOf(TRotationBy90.eRotate90, TRotationBy90.eRotate270))
             {
                 //This swap can' be moved up because side will use the dimensions.
                 var oldx = GetState_XSize();

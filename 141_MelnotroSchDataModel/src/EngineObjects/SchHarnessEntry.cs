@@ -132,7 +132,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             // Entries face the connector's opposite side; without an owner, Left is assumed.
             return harnessConnector != null
                 ? RtUtilEx.GetOppositeSide(harnessConnector.GetState_Side())
-                : TLeftRightSide.Left;
+                : TLeftRightSide.eLeftSide;
         }
 
         public override int GetState_SymbolWidth()
@@ -153,7 +153,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         public override bool IsVertical()
         {
             var side = GetState_Side();
-            return side == TLeftRightSide.Top || side == TLeftRightSide.Bottom;
+            return side == TLeftRightSide.eTopSide || side == TLeftRightSide.eBottomSide;
         }
 
 

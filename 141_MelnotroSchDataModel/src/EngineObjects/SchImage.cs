@@ -14,7 +14,6 @@ using System.Reflection;
 using System.Threading.Tasks;
 using Melnotro.Dxp.Classes.Basic;
 using Melnotro.Dxp.Interfaces;
-using Melnotro.Edp.Interfaces.API;
 using Melnotro.Sch.Base.Settings;
 using Melnotro.Sch.Base.Utils;
 using Melnotro.Sch.DataModel.Events.Interfaces;
@@ -28,7 +27,6 @@ using Melnotro.Sch.DataModel.Utils;
 using rt_basic;
 using Rt_Schematic;
 using Rt_Util;
-using DXP = Melnotro.Sch.DataModel.Utils.DXP;
 
 
 namespace Melnotro.Sch.DataModel.EngineObjects
@@ -500,7 +498,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             if (!File.Exists(path))
             {
                 var filePath = GetOwnerDocumentExt()
-                    ?.GetState_ParameterByName(Consts.cSystemParameterNames[TSystemParameterKind.eSystemParam_SchImageFolder])
+                    ?.GetState_ParameterByName(RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParam_SchImageFolder])
                     ?.GetState_Text();
 
                 if (FileHelper.IsValidPath(filePath))

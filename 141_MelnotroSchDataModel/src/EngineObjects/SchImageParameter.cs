@@ -1,10 +1,9 @@
+using OccProxy;
 using System;
 using Melnotro.Dxp.Interfaces;
-using Melnotro.Edp.Interfaces.API;
 using Melnotro.Sch.DataModel.FileCaching;
 using Melnotro.Sch.DataModel.Objects;
 using NLog;
-using OccProxy;
 using rt_basic;
 using Rt_Schematic;
 using RT_SchDataModel;

@@ -56,10 +56,10 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 			if (!base.CreatedByDataObject)
 			{
 				DataObject.SetDescription(string.Empty);
-				DataObject.SetUseComponentLibrary(value: false);
+				DataObject.SetUseComponentLibrary(false);
 				DataObject.SetModelName(string.Empty);
 				DataObject.SetModelType(string.Empty);
-				DataObject.SetIsCurrent(value: false);
+				DataObject.SetIsCurrent(false);
 				DataObject.SetModelVaultGUID(string.Empty);
 				DataObject.SetModelItemGUID(string.Empty);
 				DataObject.SetModelRevisionGUID(string.Empty);
@@ -231,12 +231,12 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 		{
 			// Every parameter of the target is destroyed first, then replaced by copies that are
 			// not linked to their originals.
-			foreach (ISchParameter objects in SchIterator.GetObjects<ISchParameter>(implementation, TLookupDepth.eContainerOnly, TObjectId.eParameter))
+			foreach (ISchParameter objects in SchIterator.GetObjects<ISchParameter>(implementation, TLookupDepth.eLookupFirstLevel, TObjectId.eParameter))
 			{
 				implementation.RemoveContainedObject(objects);
 				objects.DestroyObject();
 			}
-			foreach (ISchParameter objects2 in SchIterator.GetObjects<ISchParameter>(DataObject, TLookupDepth.eContainerOnly, TObjectId.eParameter))
+			foreach (ISchParameter objects2 in SchIterator.GetObjects<ISchParameter>(DataObject, TLookupDepth.eLookupFirstLevel, TObjectId.eParameter))
 			{
 				implementation.AddContainedObject(objects2.I_Replicate_ForgetOriginal());
 			}
@@ -263,7 +263,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 			{
 				item.SetState_Location(string.Empty);
 			}
-			DataObject.SetUseComponentLibrary(value: true);
+			DataObject.SetUseComponentLibrary(true);
 		}
 
 		public void LockDatabaseImplementation()
@@ -273,7 +273,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
 		public void UnLockImplementation()
 		{
-			DataObject.SetUseComponentLibrary(value: false);
+			DataObject.SetUseComponentLibrary(false);
 		}
 
 		public void UnLockDatabaseImplementation()
@@ -324,7 +324,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 				ISchParameter state_ParameterByName = GetState_ParameterByName(text);
 				if (state_ParameterByName == null)
 				{
-					AddParameter(TParameterType.eString, text, parseParameters.Value);
+					AddParameter(TParameterType.eParameterType_String, text, parseParameters.Value);
 				}
 				else
 				{
@@ -335,7 +335,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 					state_ParameterByName = component.GetState_ParameterByName(text);
 					if (state_ParameterByName == null)
 					{
-						component.AddParameter(TParameterType.eString, text, parseParameters.Value);
+						component.AddParameter(TParameterType.eParameterType_String, text, parseParameters.Value);
 					}
 					else
 					{
@@ -354,7 +354,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 			ISchParameter state_ParameterByName = GetState_ParameterByName(parameterName);
 			if (state_ParameterByName == null)
 			{
-				AddParameter(TParameterType.eString, parameterName, value);
+				AddParameter(TParameterType.eParameterType_String, parameterName, value);
 			}
 			else
 			{
@@ -401,7 +401,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 					ISchParameter state_ParameterByName = GetState_ParameterByName(value3);
 					if (state_ParameterByName == null)
 					{
-						AddParameter(TParameterType.eString, value3, value2);
+						AddParameter(TParameterType.eParameterType_String, value3, value2);
 					}
 					else
 					{
@@ -456,7 +456,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 					iSchParameter = pin.AddParameter();
 					iSchParameter.SetState_Name(paramName);
 					// Pin parameters created here are hidden.
-					iSchParameter.SetState_IsHidden(value: true);
+					iSchParameter.SetState_IsHidden(true);
 				}
 				iSchParameter.SetState_Text(value);
 			}
@@ -601,7 +601,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 			designatorInterface = designatorInterface ?? string.Empty;
 			// Matching ignores case, and every definer with that interface designator is removed.
 			// A definer is destroyed only if the map accepted its removal.
-			foreach (SchMapDefiner item in SchIterator.GetObjects<SchMapDefiner>(implementationMap.DataObject, TLookupDepth.eContainerOnly, TObjectId.eMapDefiner).Where((SchMapDefiner mapDefiner) => string.Equals(designatorInterface, mapDefiner.GetState_Designator_Interface(), StringComparison.OrdinalIgnoreCase)))
+			foreach (SchMapDefiner item in SchIterator.GetObjects<SchMapDefiner>(implementationMap.DataObject, TLookupDepth.eLookupFirstLevel, TObjectId.eMapDefiner).Where((SchMapDefiner mapDefiner) => string.Equals(designatorInterface, mapDefiner.GetState_Designator_Interface(), StringComparison.OrdinalIgnoreCase)))
 			{
 				if (implementationMap.RemoveMapDefinerIfPossible(item))
 				{
@@ -650,7 +650,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 			}
 			// Editing inside a schematic library uses the library context. Everywhere else uses
 			// the project context.
-			TModelEditContext editContext = ((!(GetOwnerDocumentExt() is ISchLib)) ? TModelEditContext.eProject : TModelEditContext.eSchLibrary);
+			TModelEditContext editContext = ((!(GetOwnerDocumentExt() is ISchLib)) ? TModelEditContext.eProject : TModelEditContext.eModelEditContext_Library);
 			if (readOnly)
 			{
 				// An editor without IModelEditor3 has no read-only mode, so the call falls through
@@ -679,7 +679,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 		public override void AddAllToListForSave(ISafeInterfaceList oldObjectsList, ISafeInterfaceList newObjectsList)
 		{
 			SchParameterList schParameterList = SchParameterList.Create(null);
-			foreach (ISchParameter objects in SchIterator.GetObjects<ISchParameter>(DataObject, TLookupDepth.eContainerOnly, TObjectId.eParameter))
+			foreach (ISchParameter objects in SchIterator.GetObjects<ISchParameter>(DataObject, TLookupDepth.eLookupFirstLevel, TObjectId.eParameter))
 			{
 				schParameterList.AddParameter(objects);
 				RemoveContainedObject(objects);
@@ -689,7 +689,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 			base.AddAllToListForSave(oldObjectsList, newObjectsList);
 			schParameterList.SetOwnerIndexForSave(count_ISafeInterfaceList);
 			schParameterList.AddAllForSave(oldObjectsList, newObjectsList);
-			foreach (ISchParameter objects2 in SchIterator.GetObjects<ISchParameter>((ISchDataObject)((SchContainedObject)schParameterList).DataObject, TLookupDepth.eContainerOnly, TObjectId.eParameter))
+			foreach (ISchParameter objects2 in SchIterator.GetObjects<ISchParameter>((ISchDataObject)((SchContainedObject)schParameterList).DataObject, TLookupDepth.eLookupFirstLevel, TObjectId.eParameter))
 			{
 				schParameterList.RemoveParameter(objects2);
 				AddContainedObject(objects2);

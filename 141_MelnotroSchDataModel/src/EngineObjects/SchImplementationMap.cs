@@ -155,7 +155,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         public void RemoveTrivialDefiners()
         {
             // Every definer that reports itself trivial is removed and then destroyed.
-            foreach (var definer in DataObject.GetObjects<SchMapDefiner>(TLookupDepth.ePARENT, TObjectId.eMapDefiner).Where(mapDefiner => mapDefiner.GetState_IsTrivial()))
+            foreach (var definer in DataObject.GetObjects<SchMapDefiner>(TLookupDepth.eLookupFirstLevel, TObjectId.eMapDefiner).Where(mapDefiner => mapDefiner.GetState_IsTrivial()))
             {
                 if (RemoveMapDefinerIfPossible(definer))
                 {
@@ -221,7 +221,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
         public override void ExportToDebug()
         {
-            foreach (var mapDefiner in DataObject.GetObjects<SchMapDefiner>(TLookupDepth.ePARENT, TObjectId.eMapDefiner))
+            foreach (var mapDefiner in DataObject.GetObjects<SchMapDefiner>(TLookupDepth.eLookupFirstLevel, TObjectId.eMapDefiner))
             {
                 mapDefiner.ExportToDebug();
             }

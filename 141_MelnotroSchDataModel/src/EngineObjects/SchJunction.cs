@@ -64,7 +64,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         {
             TLocation Loc = GetState_Location();
             // GetSize() indexes cJunctionSizeArray, so a size outside the array's range throws.
-            var size = Consts.cJunctionSizeArray[DataObject.GetSize()];
+            var size = Rt_Schematic.Consts.cJunctionSizeArray[DataObject.GetSize()];
             var offset = 3;
 
             // Half-width is size plus a 3-unit margin; for example, size 4 at X=100 gives Left 93

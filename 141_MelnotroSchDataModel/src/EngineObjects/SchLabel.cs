@@ -612,39 +612,39 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
             switch (DataObject.GetJustification())
             {
-                case TTextJustification.eBL:
+                case TTextJustification.eJustify_BottomLeft:
                     {
                         return GetStateBoundingRectangle_BottomLeft();
                     }
-                case TTextJustification.eBC:
+                case TTextJustification.eJustify_BottomCenter:
                     {
                         return GetStateBoundingRectangle_BottomCenter();
                     }
-                case TTextJustification.eBR:
+                case TTextJustification.eJustify_BottomRight:
                     {
                         return GetStateBoundingRectangle_BottomRight();
                     }
-                case TTextJustification.eCL:
+                case TTextJustification.eJustify_CenterLeft:
                     {
                         return GetStateBoundingRectangle_CenterLeft();
                     }
-                case TTextJustification.eCC:
+                case TTextJustification.eJustify_Center:
                     {
                         return GetStateBoundingRectangle_Center();
                     }
-                case TTextJustification.eCR:
+                case TTextJustification.eJustify_CenterRight:
                     {
                         return GetStateBoundingRectangle_CenterRight();
                     }
-                case TTextJustification.eTL:
+                case TTextJustification.eJustify_TopLeft:
                     {
                         return GetStateBoundingRectangle_TopLeft();
                     }
-                case TTextJustification.eTC:
+                case TTextJustification.eJustify_TopCenter:
                     {
                         return GetStateBoundingRectangle_TopCenter();
                     }
-                case TTextJustification.eTR:
+                case TTextJustification.eJustify_TopRight:
                     {
                         return GetStateBoundingRectangle_TopRight();
                     }
@@ -811,11 +811,11 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 var formulaText = DataObject.GetFormulaText();
                 if (String.Equals(formulaText, ".DATE", StringComparison.OrdinalIgnoreCase))
                 {
-                    text = '='+RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eDate];
+                    text = '='+RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_Date];
                 }
                 else if (String.Equals(formulaText, ".TIME", StringComparison.OrdinalIgnoreCase))
                 {
-                    text = '=' + RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eTime];
+                    text = '=' + RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_Time];
                 }
                 else if (String.Equals(formulaText, ".DOC_FILE_NAME", StringComparison.OrdinalIgnoreCase))
                 { 
@@ -842,7 +842,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             
 
             // Both older formats need the font recalculated from orientation after loading.
-            if ((version == RT_SchDataModel.TFileFormatVersion.eSchDoc) || (version == RT_SchDataModel.TFileFormatVersion.eVersion0to4))
+            if ((version == RT_SchDataModel.TFileFormatVersion.eSchDoc) || (version == RT_SchDataModel.TFileFormatVersion.FFV_V4))
             {
                 UpDateFontFromOrientation();
             }
@@ -862,11 +862,11 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             if (version == RT_SchDataModel.TFileFormatVersion.eSchDoc)
             {
                 string formula = GetState_Formula();
-                if (String.Equals(formula, RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eDate], StringComparison.OrdinalIgnoreCase))
+                if (String.Equals(formula, RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_Date], StringComparison.OrdinalIgnoreCase))
                 {
                     DataObject.SetFormulaText(".DATE");
                 }
-                else if (String.Equals(formula, RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eTime], StringComparison.OrdinalIgnoreCase))
+                else if (String.Equals(formula, RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_Time], StringComparison.OrdinalIgnoreCase))
                 {
                     DataObject.SetFormulaText(".TIME");
                 }
@@ -878,23 +878,23 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 {
                     DataObject.SetFormulaText(".DOC_FILE_NAME_NO_PATH");
                 }
-                else if (String.Equals(formula, RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eCompanyName], StringComparison.OrdinalIgnoreCase))
+                else if (String.Equals(formula, RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_CompanyName], StringComparison.OrdinalIgnoreCase))
                 {
                     DataObject.SetFormulaText(".ORGANIZATION");
                 }
-                else if (String.Equals(formula, RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eAddress1], StringComparison.OrdinalIgnoreCase))
+                else if (String.Equals(formula, RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_Address1], StringComparison.OrdinalIgnoreCase))
                 {
                     DataObject.SetFormulaText(".ADDRESS1");
                 }
-                else if (String.Equals(formula, RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eAddress2], StringComparison.OrdinalIgnoreCase))
+                else if (String.Equals(formula, RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_Address2], StringComparison.OrdinalIgnoreCase))
                 {
                     DataObject.SetFormulaText(".ADDRESS2");
                 }
-                else if (String.Equals(formula, RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eAddress3], StringComparison.OrdinalIgnoreCase))
+                else if (String.Equals(formula, RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_Address3], StringComparison.OrdinalIgnoreCase))
                 {
                     DataObject.SetFormulaText(".ADDRESS3");
                 }
-                else if (String.Equals(formula, RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eAddress4], StringComparison.OrdinalIgnoreCase))
+                else if (String.Equals(formula, RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_Address4], StringComparison.OrdinalIgnoreCase))
                 {
                     DataObject.SetFormulaText(".ADDRESS4");
                 }
@@ -949,47 +949,47 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         {
             switch (DataObject.GetJustification())
             {
-                case TTextJustification.eBL:
+                case TTextJustification.eJustify_BottomLeft:
                     {
                         MirrorJustification_BottomLeft();
                         break;
                     }
-                case TTextJustification.eBC:
+                case TTextJustification.eJustify_BottomCenter:
                     {
                         MirrorJustification_BottomCenter();
                         break;
                     }
-                case TTextJustification.eBR:
+                case TTextJustification.eJustify_BottomRight:
                     {
                         MirrorJustification_BottomRight();
                         break;
                     }
-                case TTextJustification.eCL:
+                case TTextJustification.eJustify_CenterLeft:
                     {
                         MirrorJustification_CenterLeft();
                         break;
                     }
-                case TTextJustification.eCC:
+                case TTextJustification.eJustify_Center:
                     {
                         MirrorJustification_Center();
                         break;
                     }
-                case TTextJustification.eCR:
+                case TTextJustification.eJustify_CenterRight:
                     {
                         MirrorJustification_CenterRight();
                         break;
                     }
-                case TTextJustification.eTL:
+                case TTextJustification.eJustify_TopLeft:
                     {
                         MirrorJustification_TopLeft();
                         break;
                     }
-                case TTextJustification.eTC:
+                case TTextJustification.eJustify_TopCenter:
                     {
                         MirrorJustification_TopCenter();
                         break;
                     }
-                case TTextJustification.eTR:
+                case TTextJustification.eJustify_TopRight:
                     {
                         MirrorJustification_TopRight();
                         break;
@@ -1007,22 +1007,22 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             {
                 case TRotationBy90.eRotate90:
                     {
-                        DataObject.SetJustification(TTextJustification.eTL);
+                        DataObject.SetJustification(TTextJustification.eJustify_TopLeft);
                         break;
                     }
                 case TRotationBy90.eRotate180:
                     {
-                        DataObject.SetJustification(TTextJustification.eBR);
+                        DataObject.SetJustification(TTextJustification.eJustify_BottomRight);
                         break;
                     }
                 case TRotationBy90.eRotate270:
                     {
-                        DataObject.SetJustification(TTextJustification.eTL);
+                        DataObject.SetJustification(TTextJustification.eJustify_TopLeft);
                         break;
                     }
                 default:
                     {
-                        DataObject.SetJustification(TTextJustification.eBR);
+                        DataObject.SetJustification(TTextJustification.eJustify_BottomRight);
                         break;
                     }
             }
@@ -1034,22 +1034,22 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             {
                 case TRotationBy90.eRotate90:
                     {
-                        DataObject.SetJustification(TTextJustification.eTC);
+                        DataObject.SetJustification(TTextJustification.eJustify_TopCenter);
                         break;
                     }
                 case TRotationBy90.eRotate180:
                     {
-                        DataObject.SetJustification(TTextJustification.eBC);
+                        DataObject.SetJustification(TTextJustification.eJustify_BottomCenter);
                         break;
                     }
                 case TRotationBy90.eRotate270:
                     {
-                        DataObject.SetJustification(TTextJustification.eTC);
+                        DataObject.SetJustification(TTextJustification.eJustify_TopCenter);
                         break;
                     }
                 default:
                     {
-                        DataObject.SetJustification(TTextJustification.eBC);
+                        DataObject.SetJustification(TTextJustification.eJustify_BottomCenter);
                         break;
                     }
             }
@@ -1061,22 +1061,22 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             {
                 case TRotationBy90.eRotate90:
                     {
-                        DataObject.SetJustification(TTextJustification.eTR);
+                        DataObject.SetJustification(TTextJustification.eJustify_TopRight);
                         break;
                     }
                 case TRotationBy90.eRotate180:
                     {
-                        DataObject.SetJustification(TTextJustification.eBL);
+                        DataObject.SetJustification(TTextJustification.eJustify_BottomLeft);
                         break;
                     }
                 case TRotationBy90.eRotate270:
                     {
-                        DataObject.SetJustification(TTextJustification.eTR);
+                        DataObject.SetJustification(TTextJustification.eJustify_TopRight);
                         break;
                     }
                 default:
                     {
-                        DataObject.SetJustification(TTextJustification.eBL);
+                        DataObject.SetJustification(TTextJustification.eJustify_BottomLeft);
                         break;
                     }
             }
@@ -1088,22 +1088,22 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             {
                 case TRotationBy90.eRotate90:
                     {
-                        DataObject.SetJustification(TTextJustification.eCL);
+                        DataObject.SetJustification(TTextJustification.eJustify_CenterLeft);
                         break;
                     }
                 case TRotationBy90.eRotate180:
                     {
-                        DataObject.SetJustification(TTextJustification.eCR);
+                        DataObject.SetJustification(TTextJustification.eJustify_CenterRight);
                         break;
                     }
                 case TRotationBy90.eRotate270:
                     {
-                        DataObject.SetJustification(TTextJustification.eCL);
+                        DataObject.SetJustification(TTextJustification.eJustify_CenterLeft);
                         break;
                     }
                 default:
                     {
-                        DataObject.SetJustification(TTextJustification.eCR);
+                        DataObject.SetJustification(TTextJustification.eJustify_CenterRight);
                         break;
                     }
             }
@@ -1122,22 +1122,22 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             {
                 case TRotationBy90.eRotate90:
                     {
-                        DataObject.SetJustification(TTextJustification.eCR);
+                        DataObject.SetJustification(TTextJustification.eJustify_CenterRight);
                         break;
                     }
                 case TRotationBy90.eRotate180:
                     {
-                        DataObject.SetJustification(TTextJustification.eCL);
+                        DataObject.SetJustification(TTextJustification.eJustify_CenterLeft);
                         break;
                     }
                 case TRotationBy90.eRotate270:
                     {
-                        DataObject.SetJustification(TTextJustification.eCR);
+                        DataObject.SetJustification(TTextJustification.eJustify_CenterRight);
                         break;
                     }
                 default:
                     {
-                        DataObject.SetJustification(TTextJustification.eCL);
+                        DataObject.SetJustification(TTextJustification.eJustify_CenterLeft);
                         break;
                     }
             }
@@ -1149,22 +1149,22 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             {
                 case TRotationBy90.eRotate90:
                     {
-                        DataObject.SetJustification(TTextJustification.eBL);
+                        DataObject.SetJustification(TTextJustification.eJustify_BottomLeft);
                         break;
                     }
                 case TRotationBy90.eRotate180:
                     {
-                        DataObject.SetJustification(TTextJustification.eTR);
+                        DataObject.SetJustification(TTextJustification.eJustify_TopRight);
                         break;
                     }
                 case TRotationBy90.eRotate270:
                     {
-                        DataObject.SetJustification(TTextJustification.eBL);
+                        DataObject.SetJustification(TTextJustification.eJustify_BottomLeft);
                         break;
                     }
                 default:
                     {
-                        DataObject.SetJustification(TTextJustification.eTR);
+                        DataObject.SetJustification(TTextJustification.eJustify_TopRight);
                         break;
                     }
             }
@@ -1176,22 +1176,22 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             {
                 case TRotationBy90.eRotate90:
                     {
-                        DataObject.SetJustification(TTextJustification.eBC);
+                        DataObject.SetJustification(TTextJustification.eJustify_BottomCenter);
                         break;
                     }
                 case TRotationBy90.eRotate180:
                     {
-                        DataObject.SetJustification(TTextJustification.eTC);
+                        DataObject.SetJustification(TTextJustification.eJustify_TopCenter);
                         break;
                     }
                 case TRotationBy90.eRotate270:
                     {
-                        DataObject.SetJustification(TTextJustification.eBC);
+                        DataObject.SetJustification(TTextJustification.eJustify_BottomCenter);
                         break;
                     }
                 default:
                     {
-                        DataObject.SetJustification(TTextJustification.eTC);
+                        DataObject.SetJustification(TTextJustification.eJustify_TopCenter);
                         break;
                     }
             }
@@ -1203,22 +1203,22 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             {
                 case TRotationBy90.eRotate90:
                     {
-                        DataObject.SetJustification(TTextJustification.eBR);
+                        DataObject.SetJustification(TTextJustification.eJustify_BottomRight);
                         break;
                     }
                 case TRotationBy90.eRotate180:
                     {
-                        DataObject.SetJustification(TTextJustification.eTL);
+                        DataObject.SetJustification(TTextJustification.eJustify_TopLeft);
                         break;
                     }
                 case TRotationBy90.eRotate270:
                     {
-                        DataObject.SetJustification(TTextJustification.eBR);
+                        DataObject.SetJustification(TTextJustification.eJustify_BottomRight);
                         break;
                     }
                 default:
                     {
-                        DataObject.SetJustification(TTextJustification.eTL);
+                        DataObject.SetJustification(TTextJustification.eJustify_TopLeft);
                         break;
                     }
             }

@@ -23,7 +23,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using Basic = BasProxy.Basic;
 
 namespace Melnotro.Sch.DataModel.EngineObjects;
 
@@ -138,7 +137,7 @@ public class SchLib
 
     public override Rt_Schematic.TObjectId GetState_ObjectId()
     {
-        return Rt_Schematic.TObjectId.eiSCHLib;
+        return Rt_Schematic.TObjectId.eSchLib;
     }
 
     protected override bool SetFromParameters(System.Collections.Generic.Dictionary<string, string> parameters)
@@ -540,7 +539,7 @@ public class SchLib
             {
                 schComponent.RemoveContainedObject(obj);
                 AddContainedObject(obj);
-                obj.SetState_IsAccessible(isAccessible: true);
+                obj.SetState_IsAccessible(true);
             }
             else if (DataObject.GetAlwaysShowCD())
             {
@@ -551,16 +550,16 @@ public class SchLib
                 {
                     designator.I_CopyTo_ForgetOriginal(editedDesignator);
                     editedDesignator.SetState_Name("Designator");
-                    editedDesignator.SetState_ShowName(isShowingName: false);
+                    editedDesignator.SetState_ShowName(false);
                     editedDesignator.SetState_ReadOnlyState(TParameter_ReadOnlyState.proREADONLYSTATE_SYSTEM);
                     AddContainedObject(editedDesignator);
-                    editedDesignator.SetState_IsAccessible(isAccessible: true);
+                    editedDesignator.SetState_IsAccessible(true);
                 }
                 else if (object.ReferenceEquals(obj, state_Comment) && obj is SCHInterfaces.ISchParameter schParameter && !schParameter.GetState_IsHidden())
                 {
                     schParameter.I_CopyTo_ForgetOriginal(editedComment);
                     AddContainedObject(editedComment);
-                    editedComment.SetState_IsAccessible(isAccessible: true);
+                    editedComment.SetState_IsAccessible(true);
                 }
             }
         }
@@ -627,7 +626,7 @@ public class SchLib
         TObjectSet objectsToRemove = default(TObjectSet);
         if (removeParameter)
         {
-            objectsToRemove.Set(TObjectId.eiParameter);
+            objectsToRemove.Set(TObjectId.eParameter);
         }
         if (removeModel)
         {
@@ -646,7 +645,7 @@ public class SchLib
         schLib.SetState_LifeCycleDefinitionGUID(DataObject.GetLifeCycleDefinitionGUID());
         schLib.SetState_RevisionNamingSchemeGUID(DataObject.GetRevisionNamingSchemeGUID());
         schLib.SetState_ReleaseVaultGUID(DataObject.GetReleaseVaultGUID());
-        foreach (SchBasicContainer item in new SchLibraryIterator(DataObject, TLookupDepth.propINSTANCE, TObjectId.eiComponent))
+        foreach (SchBasicContainer item in new SchLibraryIterator(DataObject, TLookupDepth.eLookupFirstLevel, TObjectId.eSchComponent))
         {
             SchComponent schComponent = item.I_Replicate_ForgetOriginal() as SchComponent;
             if (schComponent == null)
@@ -685,7 +684,7 @@ public class SchLib
     /// </summary>
     private void RemoveChildObjects(SCHInterfaces.ISchComponent component, TObjectSet objectsToRemove)
     {
-        SchIterator schIterator = new SchIterator(component, TLookupDepth.propINSTANCE, objectsToRemove);
+        SchIterator schIterator = new SchIterator(component, TLookupDepth.eLookupFirstLevel, objectsToRemove);
         SCHInterfaces.ISchParameter state_Comment = component.GetState_Comment();
         foreach (SchBasicContainer item in schIterator)
         {
@@ -775,7 +774,7 @@ public class SchLib
         if (!string.IsNullOrEmpty(state_ReleaseVaultGUID) && !string.Equals(state_ReleaseVaultGUID, value, System.StringComparison.OrdinalIgnoreCase))
         {
             SchDataLibraryIterator schDataLibraryIterator = new SchDataLibraryIterator(DataObject);
-            schDataLibraryIterator.AddObjectIdFilter(new TObjectSet(TObjectId.eiComponent));
+            schDataLibraryIterator.AddObjectIdFilter(new TObjectSet(TObjectId.eSchComponent));
             foreach (RT_SchDataModel.ISchDataObject item in schDataLibraryIterator)
             {
                 if (item.GetOwner() is SCHInterfaces.ISchComponent sCHInterfaces_ISchComponent)
@@ -818,7 +817,7 @@ public class SchLib
         return SchDataModel.Instance.Helper.SchLib_CreateLibraryValidator(this);
     }
 
-    protected override SCHInterfaces.ISch_SelectionFilter CreateSelectionFilter()
+    protected override Rt_Schematic.ISch_SelectionFilter CreateSelectionFilter()
     {
         return new SchLibrarySelectionFilter();
     }
@@ -887,8 +886,8 @@ public class SchLib
     {
         HashSet<string> names = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
         SchDataLibraryIterator schDataLibraryIterator = new SchDataLibraryIterator(DataObject);
-        schDataLibraryIterator.SetDepth(TLookupDepth.propINSTANCE);
-        schDataLibraryIterator.AddObjectIdFilter(new TObjectSet(TObjectId.eiComponent));
+        schDataLibraryIterator.SetDepth(TLookupDepth.eLookupFirstLevel);
+        schDataLibraryIterator.AddObjectIdFilter(new TObjectSet(TObjectId.eSchComponent));
         foreach (RT_SchDataModel.ISchDataObject item in schDataLibraryIterator)
         {
             if (item.GetOwner() is SCHInterfaces.ISchComponent sCHInterfaces_ISchComponent)
@@ -997,7 +996,7 @@ public class SchLib
     {
         LocationArray locationArray = new LocationArray();
         SCHInterfaces.IHotSpotArray hotSpotArray = HotSpotArrayFactory.Instance.CreateHotSpotArray();
-        IEnumerable<SCHInterfaces.IGraphicalObject> objects = SchIterator.GetObjects<SCHInterfaces.IGraphicalObject>(DataObject, TLookupDepth.propIMMEDIATEANDATTACHED, TObjectId.eiPin);
+        IEnumerable<SCHInterfaces.IGraphicalObject> objects = SchIterator.GetObjects<SCHInterfaces.IGraphicalObject>(DataObject, TLookupDepth.eLookupFirstLevel, TObjectId.ePin);
         foreach (SCHInterfaces.IGraphicalObject item in objects)
         {
             hotSpotArray.Reset();
@@ -1085,7 +1084,7 @@ public class SchLib
         {
             SCHInterfaces.IRobotManager robotManager = Melnotro.Sch.Base.Utils.IoCProvider.ResolveOptional<SCHInterfaces.IRobotManager>();
             robotManager?.SendMessage(schParameter, IntPtr.Zero, 2, IntPtr.Zero);
-            schParameter.SetEnableDraw(isEnabled: false);
+            schParameter.SetEnableDraw(false);
             schParameter.GraphicallyInvalidate();
             schParameter.PreProcess_Import_FromUser();
             try
@@ -1095,7 +1094,7 @@ public class SchLib
             finally
             {
                 schParameter.PostProcess_Import_FromUser();
-                schParameter.SetEnableDraw(isEnabled: true);
+                schParameter.SetEnableDraw(true);
                 schParameter.GraphicallyInvalidate();
                 robotManager?.SendMessage(schParameter, IntPtr.Zero, 3, IntPtr.Zero);
                 LibraryViewNotifier().Notify_EndUpdate();

@@ -121,7 +121,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
             // The rectangle grows on every side by the value Consts.LineWidthArrayC gives for the
             // current line width.
-            var inflateNumber = Consts.LineWidthArrayC[DataObject.GetLineWidth()];
+            var inflateNumber = Rt_Schematic.Consts.LineWidthArrayC[DataObject.GetLineWidth()];
 
             return GeometryUtils.InflateRect(boundingRect, inflateNumber, inflateNumber);
         }

@@ -130,7 +130,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         // method
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Design", "SouthbridgeCheck0029:Incomplete partial method implementation", Justification = "This property implementation has zero handwritten code. Regenerating this file will be an option in future.")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Design", "SouthbridgeCheck0007:A method without a body cannot have a modifier", Justification = "This is only a trivial use of partial method easily observable in C# language")]
-        public override TObjectId GetState_ObjectId() => TObjectId.eMapDefinerObject;
+        public override TObjectId GetState_ObjectId() => TObjectId.eMapDefiner;
 
         public override void ExportToDebug()
         {

@@ -1,3 +1,5 @@
+using SCHInterfaces;
+using rt_basic;
 using System;
 using Melnotro.Sch.Base.Utils;
 using Melnotro.Sch.DataModel.Objects;

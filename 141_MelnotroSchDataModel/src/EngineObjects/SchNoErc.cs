@@ -234,7 +234,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             {
                 case TNoERCSymbol.eCross:
                 case TNoERCSymbol.eBox:
-                case TNoERCSymbol.eTriangle:
+                case TNoERCSymbol.eNoERCSymbolTriangle:
                     rect = GeometryUtils.RectNoRotationFromHalfLengthAndOffset(location, size, 0, 0);
                     break;
                 case TNoERCSymbol.eCircle:

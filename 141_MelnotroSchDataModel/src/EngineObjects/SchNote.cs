@@ -1,6 +1,5 @@
 using Melnotro.Sch.DataModel.EngineObjects.Utils;
 using Melnotro.Sch.DataModel.Objects;
-using Melnotro.Sch.DataModel.Objects.Interfaces;
 using Melnotro.Sch.DataModel.Objects.SchDataModelSupport;
 using Rt_Schematic;
 using Rt_Data;
@@ -39,7 +38,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 		{ return Create(dataObject as SchDataNote); }
 
 		/// <inheritdoc/>
-		public override TObjectId GetState_ObjectId() => TObjectId.IdNoteObject;
+		public override TObjectId GetState_ObjectId() => TObjectId.eNote;
 
 		/// <summary>
 		/// Sets the value of note author.

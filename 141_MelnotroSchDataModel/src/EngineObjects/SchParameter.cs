@@ -1,12 +1,8 @@
 using Melnotro.Dxp.Interfaces;
-using Melnotro.Generic.Attributes;
-using Melnotro.Generic.Helpers;
-using Melnotro.RT_ObjectExport;
 using Melnotro.Sch.Base;
 using Melnotro.Sch.Base.Extensions;
 using Melnotro.Sch.Base.Interfaces;
 using Melnotro.Sch.Base.Utils;
-using Melnotro.Sch.Common.Attributes;
 using Melnotro.Sch.DataModel.EngineObjects.Extensions;
 using Melnotro.Sch.DataModel.EngineObjects.Iteration;
 using Melnotro.Sch.DataModel.EngineObjects.Utils;
@@ -64,7 +60,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
         public static SchParameter Create()
         {
-            return Create(new SchDataParameter(null, TObjectId.PARAMETER));
+            return Create(new SchDataParameter(null, TObjectId.eParameter));
         }
 
         public static SchParameter Create(SchDataParameter dataObject)
@@ -201,7 +197,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         /// </summary>
         public bool GetState_IsRule()
         {
-            var ruleName = Consts.cSystemParameterNames[TSystemParameterKind.RULE];
+            var ruleName = Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_Rule];
             return string.Equals(DataObject.GetName(), ruleName, StringComparison.OrdinalIgnoreCase);
         }
 
@@ -415,11 +411,11 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             string systemParameterValue = null;
 
             // "Current Date", "Time"
-            if (string.Equals(name, Consts.cSystemParameterNames[TSystemParameterKind.CURRENT_TIME], StringComparison.OrdinalIgnoreCase))
+            if (string.Equals(name, Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_CurrentTime], StringComparison.OrdinalIgnoreCase))
             {
                 systemParameterValue = RtUtilEx.GetCurrentTimeString();
             }
-            else if (string.Equals(name, Consts.cSystemParameterNames[TSystemParameterKind.CURRENT_DATE], StringComparison.OrdinalIgnoreCase))
+            else if (string.Equals(name, Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_CurrentDate], StringComparison.OrdinalIgnoreCase))
             {
                 systemParameterValue = RtUtilEx.GetCurrentDateString();
             }
@@ -447,7 +443,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 // "Document Date"
                 systemParameterValue = RtUtilEx.GetFileDateString(doc.GetState_DocumentName());
             }
-            else if (string.Equals(name, Consts.cSystemParameterNames[TSystemParameterKind.PROJECT_NAME], StringComparison.OrdinalIgnoreCase))
+            else if (string.Equals(name, Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_ProjectName], StringComparison.OrdinalIgnoreCase))
             {
                 // "Project Name"
                 systemParameterValue = Path.GetFileName(doc.GetOwnerProjectFullPath());
@@ -457,7 +453,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             // asked for the extended set.
             if (systemParameterValue == null && !onlyForBasicOnes)
             {
-                if (string.Equals(name, Consts.cSystemParameterNames[TSystemParameterKind.VCS_REVISION], StringComparison.OrdinalIgnoreCase))
+                if (string.Equals(name, Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_VcsRevision], StringComparison.OrdinalIgnoreCase))
                 {
                     systemParameterValue = GetVcsRevisionString();
                 }
@@ -577,7 +573,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
         public override TObjectId GetState_ObjectId()
         {
-            return TObjectId.PARAMETER;
+            return TObjectId.eParameter;
         }
 
         public override void HandleAfterImportEvent(ISchDataImportExportEvent schDataEvent)
@@ -654,7 +650,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         
         private bool IsDesignatorOrComment()
         {
-            return this.IsComment() || this.GetState_ObjectId() == TObjectId.DESIGNATOR;
+            return this.IsComment() || this.GetState_ObjectId() == TObjectId.eDesignator;
         }
     }
 }

@@ -1,7 +1,4 @@
 using Melnotro.Dxp.Interfaces;
-using Melnotro.Generic.Attributes;
-using Melnotro.Generic.Helpers;
-using Melnotro.RT_ObjectExport;
 using Melnotro.Sch.Base.Interfaces;
 using Melnotro.Sch.Base.Utils;
 using Melnotro.Sch.DataModel.EngineObjects.Attributes.Tags;
@@ -48,7 +45,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
         public override TObjectId GetState_ObjectId()
         {
-            return TObjectId.PARAMETER_LIST;
+            return TObjectId.eParameterList;
         }
 
         public override string GetState_Text()
@@ -84,7 +81,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         public ISchParameter GetState_FirstParameterByText(string parameterText)
         {
             parameterText = parameterText ?? string.Empty;
-            foreach (ISchParameter parameter in this.GetObjects<ISchParameter>(TLookupDepth.SAME_LEVEL, TObjectId.PARAMETER))
+            foreach (ISchParameter parameter in this.GetObjects<ISchParameter>(TLookupDepth.eLookupFirstLevel, TObjectId.eParameter))
             {
                 if (string.Equals(parameter.GetState_Text(), parameterText, StringComparison.OrdinalIgnoreCase))
                 {

@@ -31,7 +31,6 @@ namespace Melnotro.Sch.DataModel.EngineObjects
     /// A group of parameters that builds itself from directives, lays them out next to its own
     /// location, and reports bounds by style and orientation.
     /// </summary>
-    [Guid(GuidStrings.SchParameterSet)]
     public class SchParameterSet : SchParametrizedGroup, ISch_ParameterSet
     {
         #region Fields
@@ -369,7 +368,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             spatialObjects.Remove(TObjectId.eParameter);
 
             // Rotate all spatial objects except the parameters
-            foreach (IGraphicalObject item in SchIterator.GetObjects<IGraphicalObject>(DataObject, TLookupDepth.e1, spatialObjects))
+            foreach (IGraphicalObject item in SchIterator.GetObjects<IGraphicalObject>(DataObject, TLookupDepth.eLookupContainer, spatialObjects))
             {
                 item.RotateBy90(centerLocation, rotateBy);
             }
@@ -391,7 +390,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             // Builds the union of the child boxes, with Y growing upward: highest Top, lowest
             // Bottom, leftmost Left, rightmost Right. Parameters are included here even though
             // they were not rotated.
-            foreach (IGraphicalObject item in SchIterator.GetObjects<IGraphicalObject>(this.DataObject, TLookupDepth.e1, RtSchematicExt.SpatialObjectsSet))
+            foreach (IGraphicalObject item in SchIterator.GetObjects<IGraphicalObject>(this.DataObject, TLookupDepth.eLookupContainer, RtSchematicExt.SpatialObjectsSet))
             {
                 TCoordRect itemRegion = item.GetState_OwnBoundingRectangle();
                 if (itemRegion.Top > newMinRegion.Top || newMinRegion.Top == -1)
@@ -420,16 +419,16 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             // Top of 4000000 give dy = 5000000 - 1200000 - 4000000 = -200000.
             switch (DataObject.GetOrientation())
             {
-                case TRotationBy90.r0Degrees:
-                case TRotationBy90.r180Degrees:
-                case TRotationBy90.r270Degrees:
+                case TRotationBy90.eRotate0:
+                case TRotationBy90.eRotate180:
+                case TRotationBy90.eRotate270:
                     {
                         dx = oldBoundRegion.Left - newMinRegion.Left;
                         dy = oldBoundRegion.Bottom - 1200000 - newMinRegion.Top;
                         break;
                     }
 
-                case TRotationBy90.r90Degrees:
+                case TRotationBy90.eRotate90:
                     {
                         dx = oldBoundRegion.Left - newMinRegion.Left;
                         dy = oldBoundRegion.Top + 1200000 - newMinRegion.Bottom;
@@ -439,7 +438,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
             // Parameters are translated rather than rotated, so their own orientation is left as
             // it was.
-            foreach (ISchParameter item in SchIterator.GetObjects<ISchParameter>(DataObject, TLookupDepth.e1, TObjectId.eParameter))
+            foreach (ISchParameter item in SchIterator.GetObjects<ISchParameter>(DataObject, TLookupDepth.eLookupContainer, TObjectId.eParameter))
             {
                 TLocation tmpLocation = item.GetState_Location();
                 item.SetState_Location(new TLocation
@@ -465,28 +464,28 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             // Anchor of the parameter stack for each orientation, relative to the set's location.
             switch (DataObject.GetOrientation())
             {
-                case TRotationBy90.r0Degrees:
+                case TRotationBy90.eRotate0:
                     {
                         dx = location.X + 3200000;
                         dy = location.Y - height / 2;
                         break;
                     }
 
-                case TRotationBy90.r90Degrees:
+                case TRotationBy90.eRotate90:
                     {
                         dx = location.X + width / 2 + 400000;
                         dy = location.Y + height + 2400000;
                         break;
                     }
 
-                case TRotationBy90.r180Degrees:
+                case TRotationBy90.eRotate180:
                     {
                         dx = location.X - width - 1200000;
                         dy = location.Y - height / 2;
                         break;
                     }
 
-                case TRotationBy90.r270Degrees:
+                case TRotationBy90.eRotate270:
                     {
                         dx = location.X - width / 2 + 1000000;
                         dy = location.Y - height / 2 - 2200000;
@@ -532,7 +531,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             {
                 switch (DataObject.GetOrientation())
                 {
-                    case TRotationBy90.r0Degrees:
+                    case TRotationBy90.eRotate0:
                         {
                             result.Left = location.X;
                             result.Bottom = location.Y;
@@ -541,7 +540,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                             break;
                         }
 
-                    case TRotationBy90.r90Degrees:
+                    case TRotationBy90.eRotate90:
                         {
                             result.Left = location.X - 1000000;
                             result.Bottom = location.Y;
@@ -550,7 +549,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                             break;
                         }
 
-                    case TRotationBy90.r180Degrees:
+                    case TRotationBy90.eRotate180:
                         {
                             result.Left = location.X - 2150000;
                             result.Bottom = location.Y - 1000000 - 100000;
@@ -559,7 +558,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                             break;
                         }
 
-                    case TRotationBy90.r270Degrees:
+                    case TRotationBy90.eRotate270:
                         {
                             result.Left = location.X;
                             result.Bottom = location.Y - 2150000 - 100000;
@@ -590,7 +589,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
                     switch (DataObject.GetOrientation())
                     {
-                        case TRotationBy90.r0Degrees:
+                        case TRotationBy90.eRotate0:
                             {
                                 result.Top = location.Y + 600000;
                                 result.Bottom = location.Y - 600000;
@@ -601,7 +600,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                                 break;
                             }
 
-                        case TRotationBy90.r90Degrees:
+                        case TRotationBy90.eRotate90:
                             {
                                 result.Top = location.Y + 2400000;
                                 result.Bottom = location.Y;
@@ -612,7 +611,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                                 break;
                             }
 
-                        case TRotationBy90.r180Degrees:
+                        case TRotationBy90.eRotate180:
                             {
                                 result.Top = location.Y + 600000;
                                 result.Bottom = location.Y - 600000;
@@ -623,7 +622,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                                 break;
                             }
 
-                        case TRotationBy90.r270Degrees:
+                        case TRotationBy90.eRotate270:
                             {
                                 result.Top = location.Y;
                                 result.Bottom = location.Y - 2400000;
@@ -646,7 +645,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 {
                     switch (DataObject.GetOrientation())
                     {
-                        case TRotationBy90.r0Degrees:
+                        case TRotationBy90.eRotate0:
                         {
                             result.Top = location.Y + 200000;
                             result.Bottom = location.Y - 200000;
@@ -655,7 +654,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                             break;
                         }
 
-                        case TRotationBy90.r90Degrees:
+                        case TRotationBy90.eRotate90:
                         {
                             result.Top = location.Y + 800000;
                             result.Bottom = location.Y;
@@ -664,7 +663,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                             break;
                         }
 
-                        case TRotationBy90.r180Degrees:
+                        case TRotationBy90.eRotate180:
                         {
                             result.Top = location.Y + 200000;
                             result.Bottom = location.Y - 200000;
@@ -673,7 +672,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                             break;
                         }
 
-                        case TRotationBy90.r270Degrees:
+                        case TRotationBy90.eRotate270:
                         {
                             result.Top = location.Y;
                             result.Bottom = location.Y - 800000;

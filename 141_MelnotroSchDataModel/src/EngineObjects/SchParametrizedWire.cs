@@ -31,7 +31,6 @@ namespace Melnotro.Sch.DataModel.EngineObjects
     /// A wire with its own designator, comment and description. Parameter handling goes to
     /// ParametrizedWireImplementation, and designator reset goes to DesignatorOwnerImplementation.
     /// </summary>
-    [Guid(GuidStrings.SchParametrizedWire)]
     public abstract class SchParametrizedWire : SchWire,
         ISch_ParametrizedGroup,
         ISchHarnessDesignatedLine,
@@ -268,7 +267,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             if (designator.GetState_Autoposition())
             {
                 designator.MoveToXY(mid.X, mid.Y);
-                designator.SetState_Orientation(TRotationBy90.r0Degrees);
+                designator.SetState_Orientation(TRotationBy90.eRotate0);
                 designator.UpDateFontFromOrientation();
             }
 
@@ -278,7 +277,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 // midpoint. Both are reset to r0Degrees, and their fonts are refreshed after the
                 // orientation change.
                 comment.MoveToXY(mid.X, mid.Y - comment.GetState_YSize());
-                comment.SetState_Orientation(TRotationBy90.r0Degrees);
+                comment.SetState_Orientation(TRotationBy90.eRotate0);
                 comment.UpDateFontFromOrientation();
             }
         }

@@ -34,7 +34,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
         public override TObjectId GetState_ObjectId()
         {
-            return TObjectId.ePieObject;
+            return TObjectId.ePie;
         }
 
         protected override bool SetFromParameters(Dictionary<string, string> parameters)

@@ -6,16 +6,11 @@ using Melnotro.Sch.DataModel.EngineObjects.Harness;
 using Melnotro.Sch.DataModel.EngineObjects.Extensions;
 using Melnotro.Sch.DataModel.Events.Interfaces;
 using Melnotro.Sch.DataModel.Objects;
-using Melnotro.DbLinkContracts;
-using Melnotro.Diag;
 using Melnotro.Dxp.Classes.Util;
-using Melnotro.Dxp.DM.Classes;
 using Melnotro.Edp.Classes.DataSet;
 using Melnotro.Edp.Classes.MD;
 using Melnotro.Edp.Classes.StringParameters;
 using Melnotro.Edp.Interfaces;
-using Melnotro.OccProxy;
-using Melnotro.SafeFlags;
 using Melnotro.Sch.Base.Extensions;
 using Melnotro.Sch.DataModel.EngineObjects.Interfaces;
 using Melnotro.Sch.DataModel.FontManager;
@@ -34,13 +29,11 @@ using RT_SchDataModel;
 using RT_Workspace;
 using RT_Workspace.RenderInterfaces;
 using rt_basic;
-using rt_common;
 using rt_math_base;
 using Rt_Schematic;
 using SCHInterfaces;
 using SysBasePackage;
 using System.Runtime.InteropServices;
-using System.Text.Json.Nodes;
 using TextItem = System.Collections.Generic.KeyValuePair<string, string>;
 
 namespace Melnotro.Sch.DataModel.EngineObjects
@@ -105,7 +98,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         #endregion
         #region ISch_BasicContainer
 
-        public override TObjectId GetState_ObjectId() => TObjectId.eSchPin;
+        public override TObjectId GetState_ObjectId() => TObjectId.ePin;
 
 
         public override void SetState_Default(TUnitSystem unit, bool isNewObject, bool byDataObject)
@@ -205,7 +198,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             var ret = parameters.Process("PinName_PositionMode",
                 v => SetState_Name_PositionMode(
                     "Default".Equals(v, StringComparison.Ordinal)
-                        ? TPinItemMode.eDefault
+                        ? TPinItemMode.ePinItemMode_Default
                         : TPinItemMode.eManual));
 
             if (GetState_Name_PositionMode() == TPinItemMode.eManual)
@@ -229,7 +222,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             // mode ends up manual.
             ret |= parameters.Process("PinName_FontMode", v => SetState_Name_FontMode(
                     "Default".Equals(v, StringComparison.Ordinal)
-                        ? TPinItemMode.eDefault
+                        ? TPinItemMode.ePinItemMode_Default
                         : TPinItemMode.eManual));
 
             if (GetState_Name_FontMode() == TPinItemMode.eManual)
@@ -248,7 +241,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             var ret = parameters.Process("PinDesignator_PositionMode",
                 v => SetState_Designator_PositionMode(
                     "Default".Equals(v, StringComparison.Ordinal)
-                        ? TPinItemMode.eDefault
+                        ? TPinItemMode.ePinItemMode_Default
                         : TPinItemMode.eManual));
 
             if (GetState_Designator_PositionMode() == TPinItemMode.eManual)
@@ -270,7 +263,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
             ret |= parameters.Process("PinDesignator_FontMode", v => SetState_Designator_FontMode(
                     "Default".Equals(v, StringComparison.Ordinal)
-                        ? TPinItemMode.eDefault
+                        ? TPinItemMode.ePinItemMode_Default
                         : TPinItemMode.eManual));
 
             if (GetState_Designator_FontMode() == TPinItemMode.eManual)
@@ -402,7 +395,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             var owner = OwnerComponent();
             if (owner != null)
             {
-                var iter = new SchIterator(owner, TLookupDepth.eDeep, new TObjectSet(new[] { TObjectId.eSchPin }));
+                var iter = new SchIterator(owner, TLookupDepth.eLookupSheet, new TObjectSet(new[] { TObjectId.ePin }));
                 iter.AddFilter_PartPrimitives(GetState_OwnerPartId(), owner.GetState_DisplayMode());
                 foreach (var pin in iter.GetObjects<ISchPin>())
                 {
@@ -542,7 +535,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         public ISch_Component OwnerSchComponent()
         {
             var ownerObj = OwnerComponent() as ISch_Component;
-            if (ownerObj == null && Container != null && Container.GetState_ObjectId() == TObjectId.eSchSheet)
+            if (ownerObj == null && Container != null && Container.GetState_ObjectId() == TObjectId.eSheet)
             {
                 ownerObj = Container as ISch_Component;
             }
@@ -788,7 +781,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             // In default font mode the font follows the orientation: the horizontal system font
             // for 0 and 180, the vertical one for 90 and 270. Any other orientation value falls
             // through to the stored custom id.
-            if (DataObject.GetNameFontMode() == TPinItemMode.eDefault)
+            if (DataObject.GetNameFontMode() == TPinItemMode.ePinItemMode_Default)
             {
                 switch (GetState_Orientation())
                 {
@@ -816,7 +809,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         public uint GetState_Name_CustomColor()
         {
             // In default font mode the name uses the pin's own color, not the stored custom color.
-            if (DataObject.GetNameFontMode() == TPinItemMode.eDefault)
+            if (DataObject.GetNameFontMode() == TPinItemMode.ePinItemMode_Default)
             {
                 return GetState_Color();
             }
@@ -931,7 +924,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         {
             // Same rule as the name font: the default font is chosen by orientation, and the
             // stored id is used otherwise.
-            if (DataObject.GetDesignatorFontMode() == TPinItemMode.eDefault)
+            if (DataObject.GetDesignatorFontMode() == TPinItemMode.ePinItemMode_Default)
             {
                 switch (GetState_Orientation())
                 {
@@ -958,7 +951,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
         public uint GetState_Designator_CustomColor()
         {
-            if (DataObject.GetDesignatorFontMode() == TPinItemMode.eDefault)
+            if (DataObject.GetDesignatorFontMode() == TPinItemMode.ePinItemMode_Default)
             {
                 return GetState_Color();
             }

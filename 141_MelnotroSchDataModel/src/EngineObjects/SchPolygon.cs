@@ -1,5 +1,6 @@
 namespace Melnotro.Sch.DataModel.EngineObjects;
 
+using TSize = Rt_Schematic.TSize;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -22,7 +23,6 @@ using RT_SchDataModel;
 using rt_basic;
 using Rt_Schematic;
 using SCHInterfaces;
-using Sch.VisitorsInterfaces;
 
 
 public class SchPolygon : SchGraphicalObject, ISch_Polygon

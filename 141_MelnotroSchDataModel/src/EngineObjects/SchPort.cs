@@ -1,3 +1,4 @@
+using Basic;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -137,7 +138,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         {
             base.SetState_Default(unit, isNewObject, byDataObject);
 
-            connectedEnd = TPortConnectedEnd.eConnectedEnd_None;
+            connectedEnd = TPortConnectedEnd.ePortConnectedEnd_None;
             overrideDisplayString = string.Empty;
             harnessTypeInferred = false;
             isHarnessObject = false;
@@ -192,13 +193,13 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 // mirrors to -1000, and its new left edge is -1500.
                 location.X -= DataObject.GetWidth();
                 var align = DataObject.GetAlignment();
-                if (align == THorizontalAlign.eHorizAlign_Left)
+                if (align == THorizontalAlign.eLeftAlign)
                 {
-                    DataObject.SetAlignment(THorizontalAlign.eHorizAlign_Right);
+                    DataObject.SetAlignment(THorizontalAlign.eRightAlign);
                 }
-                else if (align == THorizontalAlign.eHorizAlign_Right)
+                else if (align == THorizontalAlign.eRightAlign)
                 {
-                    DataObject.SetAlignment(THorizontalAlign.eHorizAlign_Left);
+                    DataObject.SetAlignment(THorizontalAlign.eLeftAlign);
                 }
 
                 SetState_Location(location);
@@ -207,11 +208,11 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             var style = DataObject.GetStyle();
             if (style == TPortArrowStyle.ePortArrow_RightLeft)
             {
-                DataObject.SetStyle(TPortArrowStyle.ePortArrow_LeftRight);
-            }
-            else if (style == TPortArrowStyle.ePortArrow_LeftRight)
-            {
                 DataObject.SetStyle(TPortArrowStyle.ePortArrow_RightLeft);
+            }
+            else if (style == TPortArrowStyle.ePortLeftRight)
+            {
+                DataObject.SetStyle(TPortArrowStyle.ePortLeftRight);
             }
 
             if (isDefault)
@@ -228,7 +229,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
         public override void RotateBy90(TLocation center, TRotationBy90 rotateBy)
         {
-            if (rotateBy == TRotationBy90.e0)
+            if (rotateBy == TRotationBy90.eRotate0)
             {
                 return;
             }
@@ -286,19 +287,19 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 {
                     switch (align)
                     {
-                        case THorizontalAlign.eHorizAlign_Left: align = THorizontalAlign.eHorizAlign_Right; break;
-                        case THorizontalAlign.eHorizAlign_Right: align = THorizontalAlign.eHorizAlign_Left; break;
+                        case THorizontalAlign.eLeftAlign: align = THorizontalAlign.eRightAlign; break;
+                        case THorizontalAlign.eRightAlign: align = THorizontalAlign.eLeftAlign; break;
                     }
                 }
 
                 switch (style)
                 {
-                    case TPortArrowStyle.ePortArrow_None: style = TPortArrowStyle.ePortArrow_Up; break;
-                    case TPortArrowStyle.ePortArrow_LeftRight: style = TPortArrowStyle.ePortArrow_DownUp; break;
+                    case TPortArrowStyle.ePortNone: style = TPortArrowStyle.ePortArrow_Up; break;
+                    case TPortArrowStyle.ePortLeftRight: style = TPortArrowStyle.ePortArrow_DownUp; break;
                     case TPortArrowStyle.ePortArrow_RightLeft: style = TPortArrowStyle.ePortArrow_UpDown; break;
                     case TPortArrowStyle.ePortArrow_BitHatch: style = TPortArrowStyle.ePortArrow_BitHatchUp; break;
-                    case TPortArrowStyle.ePortArrow_Up: style = TPortArrowStyle.ePortArrow_None; break;
-                    case TPortArrowStyle.ePortArrow_UpDown: style = TPortArrowStyle.ePortArrow_LeftRight; break;
+                    case TPortArrowStyle.ePortArrow_Up: style = TPortArrowStyle.ePortNone; break;
+                    case TPortArrowStyle.ePortArrow_UpDown: style = TPortArrowStyle.ePortLeftRight; break;
                     case TPortArrowStyle.ePortArrow_DownUp: style = TPortArrowStyle.ePortArrow_RightLeft; break;
                     case TPortArrowStyle.ePortArrow_BitHatchUp: style = TPortArrowStyle.ePortArrow_BitHatch; break;
                     default: throw new ArgumentOutOfRangeException($"Unhandled value for port style: {DataObject.GetStyle()}");
@@ -470,10 +471,10 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 textRect.Right = textRect.Left + textHeight;
                 switch (GetState_Alignment())
                 {
-                    case THorizontalAlign.eHorizAlign_Center:
+                    case THorizontalAlign.eHorizontalCentreAlign:
                         textRect.Top = boundingRect.Top - (boundingRect.Height() - textWidth) / 2;
                         break;
-                    case THorizontalAlign.eHorizAlign_Right:
+                    case THorizontalAlign.eRightAlign:
                         textRect.Top = boundingRect.Bottom - 200000;
                         break;
                     default:
@@ -492,10 +493,10 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 textRect.Bottom = textRect.Top - textHeight;
                 switch (GetState_Alignment())
                 {
-                    case THorizontalAlign.eHorizAlign_Center:
+                    case THorizontalAlign.eHorizontalCentreAlign:
                         textRect.Left = boundingRect.Left + (boundingRect.Width() - textWidth) / 2;
                         break;
-                    case THorizontalAlign.eHorizAlign_Right:
+                    case THorizontalAlign.eRightAlign:
                         textRect.Left = boundingRect.Right + 200000;
                         break;
                     default:
@@ -709,7 +710,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
             if (!IsVertical())
             {
-                if (param.GetState_Orientation() != TRotationBy90.e0)
+                if (param.GetState_Orientation() != TRotationBy90.eRotate0)
                 {
                     // Turns the replica back to e0. The orientation is treated as a count of
                     // quarter turns, so an orientation of 3 gives 4 - 3 = 1 further quarter turn.
@@ -731,7 +732,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 // its start, or when it is right-aligned and not connected at its end. Otherwise
                 // it goes to the left. Either way it is offset by the same distance from the edge.
                 if (connectedEnd == TPortConnectedEnd.eConnectedEnd_Start
-                    || ((align == THorizontalAlign.eHorizAlign_Right) && (connectedEnd != TPortConnectedEnd.eConnectedEnd_End)))
+                    || ((align == THorizontalAlign.eRightAlign) && (connectedEnd != TPortConnectedEnd.eConnectedEnd_End)))
                 {
                     param.MoveByXY(boundings.Width() + distance, 0);
                     param.SetState_Justification(TTextJustification.JUST_CENTER_LEFT);
@@ -744,7 +745,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             }
             else
             {
-                if (param.GetState_Orientation() != TRotationBy90.e90)
+                if (param.GetState_Orientation() != TRotationBy90.eRotate90)
                 {
                     // Turns the replica to e90, wrapping negative counts. From e0 this gives 1 - 0
                     // = 1 turn, and from an orientation of 2 it gives 1 - 2 + 4 = 3 turns.
@@ -770,7 +771,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 // its end, or when it is right-aligned and not connected at its start. Otherwise
                 // it goes above the top.
                 if (connectedEnd == TPortConnectedEnd.eConnectedEnd_End
-                    || ((align == THorizontalAlign.eHorizAlign_Right) && (connectedEnd != TPortConnectedEnd.eConnectedEnd_Start)))
+                    || ((align == THorizontalAlign.eRightAlign) && (connectedEnd != TPortConnectedEnd.eConnectedEnd_Start)))
                 {
                     param.MoveByXY(0, -distance);
                     param.SetState_Justification(TTextJustification.JUST_CENTER_RIGHT);
@@ -803,7 +804,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             
             var unit = GetOwnerDocumentExt()?.GetState_UnitSystem() ?? DefaultUnitSystem;
 
-            param = AddParameter(TParameterType.parameter_string, "CrossRef", value);
+            param = AddParameter(TParameterType.eParameterType_String, "CrossRef", value);
             param.SetState_ShowName(false);
             param.SetState_ReadOnlyState(TParameter_ReadOnlyState.eParameterReadOnlyState_Locked); //PR#292815
 
@@ -1038,19 +1039,19 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             var style = DataObject.GetStyle();
             switch (style)
             {
-                case TPortArrowStyle.ePortArrow_LeftRight:
-                    return TRotationBy90.e0;
-                case TPortArrowStyle.ePortArrow_UpDown:
-                    return TRotationBy90.e90;
                 case TPortArrowStyle.ePortArrow_RightLeft:
-                    return TRotationBy90.e180;
+                    return TRotationBy90.eRotate0;
+                case TPortArrowStyle.ePortArrow_UpDown:
+                    return TRotationBy90.eRotate90;
+                case TPortArrowStyle.ePortLeftRight:
+                    return TRotationBy90.eRotate180;
                 case TPortArrowStyle.ePortArrow_DownUp:
-                    return TRotationBy90.e270;
+                    return TRotationBy90.eRotate270;
                 case TPortArrowStyle.ePortArrow_Up:
                 case TPortArrowStyle.ePortArrow_BitHatchUp:
-                    return TRotationBy90.e90;
+                    return TRotationBy90.eRotate90;
                 default:
-                    return TRotationBy90.e0;
+                    return TRotationBy90.eRotate0;
             }
         }
 
@@ -1065,8 +1066,8 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             // plain case is raised to 3000000.
             var width = DataObject.GetName().Length * 800000 + 400000;
             if (DataObject.GetStyle().OneOf(
-                TPortArrowStyle.ePortArrow_LeftRight,
                 TPortArrowStyle.ePortArrow_RightLeft,
+                TPortArrowStyle.ePortLeftRight,
                 TPortArrowStyle.ePortArrow_BitHatch)
             )
             {
@@ -1226,7 +1227,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         {
             // Going through the setter also repositions a CrossRef label that is still at its
             // default spot.
-            SetState_ConnectedEnd(TPortConnectedEnd.eConnectedEnd_None);
+            SetState_ConnectedEnd(TPortConnectedEnd.ePortConnectedEnd_None);
             SetState_HarnessType(string.Empty); // PR#279508
             SetState_HarnessTypeInferred(false);
             SetState_IsHarnessObject(false);
@@ -1305,7 +1306,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
                 // Copy object definition data
                 DataObject.ObjectDefinitionId = objectDefinition.DefinitionId;
-                objectDefinition.CopyToObject(this, TRotationBy90.e0);
+                objectDefinition.CopyToObject(this, TRotationBy90.eRotate0);
                 if (needsCorrection)
                 {
                     // Orientation is read from the style, so the definition is corrected only for
@@ -1343,7 +1344,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
         private int CorrectObjectDefinitionPosition(TRotationBy90 orientation)
         {
-            var isVertical = orientation == TRotationBy90.e90 || orientation == TRotationBy90.e270;
+            var isVertical = orientation == TRotationBy90.eRotate90 || orientation == TRotationBy90.eRotate270;
             if (isVertical)
             {
                 return 0;
@@ -1405,7 +1406,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 isLeft = componentNameLocation?.Y < componentLocation.Y;
             }
 
-            return isLeft ? THorizontalAlign.eHorizAlign_Left : THorizontalAlign.eHorizAlign_Right;
+            return isLeft ? THorizontalAlign.eLeftAlign : THorizontalAlign.eRightAlign;
         }
 
         private void RememberCorrection(ISchDataObjectDefinition objectDefinition, int dx)
@@ -1446,7 +1447,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             if ((GetDocument().GetSchDataObject() as ISchDataDocument)?.GetObjectDefinition(DataObject.ObjectDefinitionId) is {} objectDefinition)
             {
                 var needsCorrection = GetDocument().IsSheetOlderThan(12);
-                ApplyObjectDefinition(objectDefinition, null, THorizontalAlign.eHorizAlign_Center, needsCorrection);
+                ApplyObjectDefinition(objectDefinition, null, THorizontalAlign.eHorizontalCentreAlign, needsCorrection);
             }
         }
     }

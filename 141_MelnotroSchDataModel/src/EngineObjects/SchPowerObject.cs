@@ -59,7 +59,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
         public override TObjectId GetState_ObjectId()
         {
-            return TObjectId.ePowerObjectObject;
+            return TObjectId.ePowerObject;
         }
 
         protected override void CopyFieldsTo(SchBasicContainer container)
@@ -405,10 +405,10 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 TPowerObjectStyle.ePowerGndPower => 2000000,
                 TPowerObjectStyle.ePowerGndSignal => 2000000,
                 TPowerObjectStyle.ePowerGndEarth => 2000000,
-                TPowerObjectStyle.ePowerGOSTArrow => 1000000,
+                TPowerObjectStyle.eGOSTPowerArrow => 1000000,
                 TPowerObjectStyle.ePowerGOSTPowerGround => 2600000,
                 TPowerObjectStyle.ePowerGOSTEarth => 3000000,
-                TPowerObjectStyle.ePowerGOSTBar => 2000000,
+                TPowerObjectStyle.eGOSTPowerBar => 2000000,
                 _ => 10,
             };
         }
@@ -428,10 +428,10 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 TPowerObjectStyle.ePowerGndPower => 1000000,
                 TPowerObjectStyle.ePowerGndSignal => 1000000,
                 TPowerObjectStyle.ePowerGndEarth => 1500000,
-                TPowerObjectStyle.ePowerGOSTArrow => 300000,
+                TPowerObjectStyle.eGOSTPowerArrow => 300000,
                 TPowerObjectStyle.ePowerGOSTPowerGround => 1600000,
                 TPowerObjectStyle.ePowerGOSTEarth => 1600000,
-                TPowerObjectStyle.ePowerGOSTBar => 1600000,
+                TPowerObjectStyle.eGOSTPowerBar => 1600000,
                 _ => 10,
             };
         }
@@ -500,7 +500,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         {
             SetObjectDefinitionId(null);
             // Only children flagged ignore-on-save are removed. All other children stay.
-            foreach (SchBasicContainer item in from SchBasicContainer c in new SchIterator(DataObject, TLookupDepth.eSearchChildren)
+            foreach (SchBasicContainer item in from SchBasicContainer c in new SchIterator(DataObject, TLookupDepth.eLookupFirstLevel)
                                               where ((SchContainedObject)c).DataObject.GetIgnoreOnSave()
                                               select c)
             {
@@ -530,7 +530,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             if (GetState_IsCustomStyle())
             {
                 // Custom children are rotated first. The base call then rotates the object itself.
-                foreach (SCHInterfaces.IGraphicalObject item in SchIterator.GetObjects<SCHInterfaces.IGraphicalObject>(DataObject, TLookupDepth.eSearchChildren, RtSchematicExt.SpatialObjectsSet))
+                foreach (SCHInterfaces.IGraphicalObject item in SchIterator.GetObjects<SCHInterfaces.IGraphicalObject>(DataObject, TLookupDepth.eLookupFirstLevel, RtSchematicExt.SpatialObjectsSet))
                 {
                     item.RotateBy90(centerLocation, rotateBy);
                 }

@@ -131,7 +131,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 param.SetState_AllowLibrarySynchronize(false);
                 param.SetState_AllowDatabaseSynchronize(false);
                 param.SetState_ReadOnlyState(TParameter_ReadOnlyState.eParameter_ReadOnlyState_FormattedValue);
-                param.SetState_Justification(TTextJustification.eTextJustification_BottomLeft);
+                param.SetState_Justification(TTextJustification.eJustify_BottomLeft);
                 param.SetState_Location(location);
                 param.SetState_IsHidden(true);
             }
@@ -164,7 +164,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 param.SetState_AllowLibrarySynchronize(false);
                 param.SetState_AllowDatabaseSynchronize(false);
                 param.SetState_ReadOnlyState(TParameter_ReadOnlyState.eParameter_ReadOnlyState_FormattedValue);
-                param.SetState_Justification(TTextJustification.eTextJustification_BottomLeft);
+                param.SetState_Justification(TTextJustification.eJustify_BottomLeft);
                 param.SetState_Location(location);
                 param.SetState_IsHidden(true);
             }
@@ -264,7 +264,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             // are re-placed below by shifting them as a whole group.
             var includedObjTypes = new HashSet<TObjectId>(RtSchematicExt.SpatialObjectsSet);
             includedObjTypes.Remove(TObjectId.eParameter);
-            foreach (var obj in SchIterator.GetObjects<IGraphicalObject>(DataObject, TLookupDepth.eLookupBelow, includedObjTypes))
+            foreach (var obj in SchIterator.GetObjects<IGraphicalObject>(DataObject, TLookupDepth.eLookupFirstLevel, includedObjTypes))
             {
                 obj.RotateBy90(centerLocation, rotateBy);
             }
@@ -277,7 +277,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 Top = -1,
                 Bottom = -1
             };
-            foreach (var param in SchIterator.GetObjects<ISchParameter>(DataObject, TLookupDepth.eLookupBelow, TObjectId.eParameter))
+            foreach (var param in SchIterator.GetObjects<ISchParameter>(DataObject, TLookupDepth.eLookupFirstLevel, TObjectId.eParameter))
             {
                 if (!param.GetState_IsHidden())
                 {
@@ -323,7 +323,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
             // All parameters are shifted here, hidden ones too, although only visible ones were
             // used to build the combined box.
-            foreach (var param in SchIterator.GetObjects<ISchParameter>(DataObject, TLookupDepth.eLookupBelow, TObjectId.eParameter))
+            foreach (var param in SchIterator.GetObjects<ISchParameter>(DataObject, TLookupDepth.eLookupFirstLevel, TObjectId.eParameter))
             {
                 var location = param.GetState_Location();
                 param.SetState_Location(new TLocation
@@ -360,7 +360,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 if ("InstrumentProbe".Equals(v, StringComparison.OrdinalIgnoreCase))
                 {
                     SetState_Name("Instrument Probe");
-                    var netNameParam = AddParameter(TParameterType.eParameter_Type_String, "InstrumentProbe", "NetName");
+                    var netNameParam = AddParameter(TParameterType.eParameterType_String, "InstrumentProbe", "NetName");
                     // The net name label sits 1000000 above the tip, whatever the orientation.
                     netNameParam.MoveToXY(location.X, location.Y + 1000000);
                     netNameParam.SetState_ShowName(false);
@@ -390,7 +390,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                             parameterSimulationProbeValue = "P";
                         }
                     });
-                    var simulationProbeValueParam = AddParameter(TParameterType.eParameter_Type_String, "SimulationProbe", parameterSimulationProbeValue);
+                    var simulationProbeValueParam = AddParameter(TParameterType.eParameterType_String, "SimulationProbe", parameterSimulationProbeValue);
                     simulationProbeValueParam.SetState_ShowName(false);
                     simulationProbeValueParam.SetState_IsHidden(false);
                     simulationProbeValueParam.SetState_Color(255);
@@ -425,19 +425,19 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                     ISchParameter probe;
                     if (parameterSimulationProbeValue.StartsWith("VD", StringComparison.OrdinalIgnoreCase))
                     {
-                        probe = AddParameter(TParameterType.eParameter_Type_String, "ProbeVoltageDiff", "True");
+                        probe = AddParameter(TParameterType.eParameterType_String, "ProbeVoltageDiff", "True");
                     }
                     else if (parameterSimulationProbeValue.Equals("I", StringComparison.OrdinalIgnoreCase))
                     {
-                        probe = AddParameter(TParameterType.eParameter_Type_String, "ProbeCurrent", "True");
+                        probe = AddParameter(TParameterType.eParameterType_String, "ProbeCurrent", "True");
                     }
                     else if (parameterSimulationProbeValue.Equals("P", StringComparison.OrdinalIgnoreCase))
                     {
-                        probe = AddParameter(TParameterType.eParameter_Type_String, "ProbePower", "True");
+                        probe = AddParameter(TParameterType.eParameterType_String, "ProbePower", "True");
                     }
                     else
                     {
-                        probe = AddParameter(TParameterType.eParameter_Type_String, "ProbeVoltage", "True");
+                        probe = AddParameter(TParameterType.eParameterType_String, "ProbeVoltage", "True");
                     }
                     probe.SetState_IsHidden(true);
                     probe.SetState_ReadOnlyState(TParameter_ReadOnlyState.eParameter_ReadOnlyState_FormattedValue);
@@ -470,7 +470,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         /// </summary>
         private ISchParameter GetValueDisplayParameter()
         {
-            foreach (var param in SchIterator.GetObjects<ISchParameter>(DataObject, TLookupDepth.eLookupBoundary, TObjectId.eParameter))
+            foreach (var param in SchIterator.GetObjects<ISchParameter>(DataObject, TLookupDepth.eLookupFirstLevel, TObjectId.eParameter))
             {
                 if ("ProbeValueDisplay".Equals(param.GetState_Name(), StringComparison.OrdinalIgnoreCase))
                 {
@@ -482,7 +482,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
         private ISchParameter GetProbeNameParameter()
         {
-            foreach (var param in SchIterator.GetObjects<ISchParameter>(DataObject, TLookupDepth.eLookupBoundary, TObjectId.eParameter))
+            foreach (var param in SchIterator.GetObjects<ISchParameter>(DataObject, TLookupDepth.eLookupFirstLevel, TObjectId.eParameter))
             {
                 if ("ProbeName".Equals(param.GetState_Name(), StringComparison.OrdinalIgnoreCase))
                 {
@@ -494,7 +494,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
         private ISchParameter GetProbeCustomNameParameter()
         {
-            foreach (var param in SchIterator.GetObjects<ISchParameter>(DataObject, TLookupDepth.eLookupBoundary, TObjectId.eParameter))
+            foreach (var param in SchIterator.GetObjects<ISchParameter>(DataObject, TLookupDepth.eLookupFirstLevel, TObjectId.eParameter))
             {
                 if ("ProbeCustomName".Equals(param.GetState_Name(), StringComparison.OrdinalIgnoreCase))
                 {
@@ -530,7 +530,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             else
             {
                 parameter.SetState_Text("VD+");
-                vdIdParam = AddParameter(TParameterType.eParameter_Type_String, "VD_ID", SchDataUtils.GenerateNewUniqueId());
+                vdIdParam = AddParameter(TParameterType.eParameterType_String, "VD_ID", SchDataUtils.GenerateNewUniqueId());
                 vdIdParam.SetState_IsHidden(true);
                 vdIdParam.SetState_ReadOnlyState(TParameter_ReadOnlyState.eParameter_ReadOnlyState_FormattedValue);
             }

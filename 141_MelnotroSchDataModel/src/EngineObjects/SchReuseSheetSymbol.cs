@@ -183,7 +183,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         /// </summary>
         public void AddDocumentFileNameMapping(string originalDocFileName, string mappedDocFileName)
         {
-            DataObject.ReuseBlockInfo.DocsFileNamesMappings.TryAdd(originalDocFileName, mappedDocFileName);
+            if (!DataObject.ReuseBlockInfo.DocsFileNamesMappings.ContainsKey(originalDocFileName)) DataObject.ReuseBlockInfo.DocsFileNamesMappings.Add(originalDocFileName, mappedDocFileName);
         }
 
         public void ClearDocumentFileNameMapping()

@@ -20,7 +20,7 @@ using TMelnotroGuid = System.String;
 
 namespace Melnotro.Sch.DataModel.EngineObjects
 {
-    public class SchSchematicBlock : Utils.SchParametrizedGroup, ISch_SchematicBlock, ISchSchematicBlock, IDesignatorOwner,
+    public class SchSchematicBlock : SchParametrizedGroup, ISch_SchematicBlock, ISchSchematicBlock, IDesignatorOwner,
         ISchReuseBlockImplementation, ISch_ReuseBlockImplementation, ISchematicReuseBlock
     {
         private readonly SchDesignator designator;
@@ -139,7 +139,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             this.AddFieldToHash(parameters, "PcbSnippetItemRevisionGUID", DataObject.ReuseBlockInfo.PcbSnippetItemRevisionGuid);
         }
 
-        public override TObjectId GetState_ObjectId() => TObjectId.eSchSchematicBlock;
+        public override TObjectId GetState_ObjectId() => TObjectId.eSchematicBlock;
 
         /// <summary>
         /// Defaults applied while loading from a data object stop after the base call. The
@@ -183,7 +183,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             TCoordRect boundRect = GetState_OwnBoundingRectangle();
             designator.MoveToXY(boundRect.Left, boundRect.Top);
 
-            designator.SetState_Orientation(TRotationBy90.r0);
+            designator.SetState_Orientation(TRotationBy90.eRotate0);
             designator.UpDateFontFromOrientation();
         }
 
@@ -552,7 +552,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         /// </summary>
         public void AddDocumentFileNameMapping(string originalDocFileName, string mappedDocFileName)
         {
-            DataObject.ReuseBlockInfo.DocsFileNamesMappings.TryAdd(originalDocFileName, mappedDocFileName);
+            if (!DataObject.ReuseBlockInfo.DocsFileNamesMappings.ContainsKey(originalDocFileName)) DataObject.ReuseBlockInfo.DocsFileNamesMappings.Add(originalDocFileName, mappedDocFileName);
         }
 
         public void ClearDocumentFileNameMapping()

@@ -70,7 +70,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         public void SetState_ShowHiddenPins(bool value)
         {
             foreach (ISchComponent schComponent in
-                Iterator.SchIterator.GetObjects<ISchComponent>(this.DataObject, TLookupDepth.lkOnlyImmediateChildren, TObjectId.eSchComponent))
+                Iterator.SchIterator.GetObjects<ISchComponent>(this.DataObject, TLookupDepth.eLookupFirstLevel, TObjectId.eSchComponent))
             {
                 schComponent.SetState_ShowHiddenPins(value);
             }
@@ -207,7 +207,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         /// </summary>
         public void RemoveUnlockedJunctions()
         {
-            foreach (IJunction i in Iterator.SchIterator.GetObjects<IJunction>(this.DataObject, TLookupDepth.lkOnlyImmediateChildren, TObjectId.eSchJunction))
+            foreach (IJunction i in Iterator.SchIterator.GetObjects<IJunction>(this.DataObject, TLookupDepth.eLookupFirstLevel, TObjectId.eJunction))
             {
                 if (!i.GetState_Locked())
                 {
@@ -256,22 +256,22 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
             var objectIds = new TObjectId[]
             {
-                TObjectId.eSchCrossSheetConnector,
-                TObjectId.eSchPower,
-                TObjectId.eSchHarnessConnector,
-                TObjectId.eSchHarnessEntry,
+                TObjectId.eCrossSheetConnector,
+                TObjectId.ePowerObject,
+                TObjectId.eHarnessConnector,
+                TObjectId.eHarnessEntry,
                 TObjectId.eSchHarnessType,
                 TObjectId.eSchBackplaneConnector,
                 TObjectId.eSchSystemAddress,
-                TObjectId.eSchSignalHarness,
+                TObjectId.eSignalHarness,
                 TObjectId.eSchBackplaneFirmware,
                 TObjectId.eSchAccessPoint,
-                TObjectId.eSchPort,
+                TObjectId.ePort,
                 TObjectId.eSchOffSheetConnector,
-                TObjectId.eSchLine,
-                TObjectId.eSchPolyline,
-                TObjectId.eSchWire,
-                TObjectId.eSchBus
+                TObjectId.eLine,
+                TObjectId.ePolyline,
+                TObjectId.eWire,
+                TObjectId.eBus
             };
             var locationRec = new LocationRec();
             var tmpLocationArray = new List<LocationRec> { };
@@ -281,7 +281,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
             // Only connected objects of the listed kinds are visited, filtered to the current part
             // and display mode, so hidden part or mode primitives add no ends.
-            var iterator = new SchIterator(this.DataObject, TLookupDepth.lkObjectsConnected, new TObjectSet(objectIds));
+            var iterator = new SchIterator(this.DataObject, TLookupDepth.eLookupFirstLevel, new TObjectSet(objectIds));
             iterator.AddFilter_CurrentPartPrimitives();
             iterator.AddFilter_CurrentDisplayModePrimitives();
             foreach (var i in iterator.GetObjects<IGraphicalObject>())
@@ -295,15 +295,15 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 {
                     // A power object is both a connection point and a single-ended object, so its
                     // hotspots also carry the object for the single-end pass at the end.
-                    case TObjectId.eSchPower:
+                    case TObjectId.ePowerObject:
                         {
                             hasSingleEndLocation = true;
                             isBusOrWire = true;
                             break;
                         }
-                    case TObjectId.eSchPort:
-                    case TObjectId.eSchHarnessConnector:
-                    case TObjectId.eSchCrossSheetConnector:
+                    case TObjectId.ePort:
+                    case TObjectId.eHarnessConnector:
+                    case TObjectId.eCrossSheetConnector:
                     case TObjectId.eSchBackplaneFirmware:
                     case TObjectId.eSchAccessPoint:
                         {
@@ -313,10 +313,10 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                     // Lines, polylines, wires and buses are kept only as segments for the on-line
                     // test below; enableDraw is forced false so their own hotspots never enter the
                     // end list.
-                    case TObjectId.eSchLine:
-                    case TObjectId.eSchPolyline:
-                    case TObjectId.eSchWire:
-                    case TObjectId.eSchBus:
+                    case TObjectId.eLine:
+                    case TObjectId.ePolyline:
+                    case TObjectId.eWire:
+                    case TObjectId.eBus:
                         {
                             linesPolyLinesWires.Add(i as IPolygon);
                             enableDraw = false;
@@ -732,7 +732,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
             if (compatibilityData.Guid == Melnotro.Sch.Base.SchematicCompatibilityDataGUIDs.DesignReuse20)
             {
-                return this.DataObject.DissolvedReuseBlocks.Any() || SchIterator.GetObjects<IBasicContainer>(this, TLookupDepth.lkOnlyImmediateChildren, SchDataConsts.ReuseBlockObjectsSet).Any();
+                return this.DataObject.DissolvedReuseBlocks.Any() || SchIterator.GetObjects<IBasicContainer>(this, TLookupDepth.eLookupFirstLevel, SchDataConsts.ReuseBlockObjectsSet).Any();
             }
 
             return true;

@@ -322,15 +322,15 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         {
             switch (GetState_IOType())
             {
-                case TPortIO.eInput:
-                    SetState_IOType(TPortIO.eOutput);
+                case TPortIO.ePortInput:
+                    SetState_IOType(TPortIO.ePortOutput);
                     break;
-                case TPortIO.eOutput:
-                    SetState_IOType(TPortIO.eInput);
+                case TPortIO.ePortOutput:
+                    SetState_IOType(TPortIO.ePortInput);
                     break;
                 // Unknown and bidirectional have no opposite, so toggling leaves them as they are.
                 case TPortIO.eUnknown:
-                case TPortIO.eBidirectional:
+                case TPortIO.ePortBidirectional:
                     break;
                 default:
                     throw new ArgumentOutOfRangeException($"Unhandled value for sheet entry IO type: {GetState_IOType()}");
@@ -421,7 +421,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 }
 
                 location.X += textHeight;
-                orientation = TRotationBy90.e90Degrees;
+                orientation = TRotationBy90.eRotate90;
             }
             else
             {
@@ -439,7 +439,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 }
 
                 location.Y -= textHeight;
-                orientation = TRotationBy90.e0Degrees;
+                orientation = TRotationBy90.eRotate0;
             }
 
             return (location, justification, orientation);
@@ -459,7 +459,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             var stringSizeCalculator = IoCProvider.Resolve<IStringSizeCalculator>();
             var (location, justification, orientation) = CalculatePositionNextToName();
             ISch_Label lastLabel = GetState_ParameterByName("CrossRef") as ISch_Label;
-            foreach (var label in SchIterator.GetObjects<ISch_Label>(this, TLookupDepth.eAllDescendants, TObjectId.eParameter))
+            foreach (var label in SchIterator.GetObjects<ISch_Label>(this, TLookupDepth.eLookupSheet, TObjectId.eParameter))
             {
                 if (lastLabel != null)
                 {

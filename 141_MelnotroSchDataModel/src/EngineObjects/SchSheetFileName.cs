@@ -5,8 +5,6 @@ using Melnotro.Edp.Classes;
 using RT_SchDataModel;
 using SCHInterfaces;
 using Rt_Schematic;
-using recti = DataModelWrapper.recti;
-using wpoint = DataModelWrapper.wpoint;
 using Melnotro.Sch.DataModel.Compare;
 using Melnotro.Sch.DataModel.EngineObjects.Implementations;
 using Melnotro.Sch.DataModel.EngineObjects.Iterator;
@@ -15,11 +13,6 @@ using Melnotro.Sch.DataModel.Objects;
 using Melnotro.Sch.DataModel.Views;
 using static Rt_Schematic.Consts;
 using Basic;
-using milsPoint = DataModelWrapper.milsPoint;
-using milsRect = DataModelWrapper.milsRect;
-using twips = DataModelWrapper.twips;
-using twipsPoint = DataModelWrapper.twipsPoint;
-using twipsRect = DataModelWrapper.twipsRect;
 using Melnotro.Edp.Classes.StringParameters;
 
 #endregion

@@ -359,7 +359,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             }
 
             // Parameter positioning
-            IEnumerable<ISchParameter> parameters = DataModel.EngineObjects.Iterator.SchIterator.GetObjects<ISchParameter>(DataObject, TLookupDepth.eChild, TObjectId.eParameter);
+            IEnumerable<ISchParameter> parameters = DataModel.EngineObjects.Iterator.SchIterator.GetObjects<ISchParameter>(DataObject, TLookupDepth.eLookupFirstLevel, TObjectId.eParameter);
 
             foreach (ISchParameter schParameter in parameters)
             {
@@ -475,21 +475,21 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             TLocation temp = GeometryUtils.RotateLocation(center, rotateBy, oldLocation);
             switch (rotateBy)
             {
-                case TRotationBy90.eRotateBy90:
+                case TRotationBy90.eRotate90:
                     temp.Y += GetState_XSize();
                     break;
-                case TRotationBy90.eRotateBy180:
+                case TRotationBy90.eRotate180:
                     temp.X -= GetState_XSize();
                     temp.Y += GetState_YSize();
                     break;
-                case TRotationBy90.eRotateBy270:
+                case TRotationBy90.eRotate270:
                     temp.X -= GetState_YSize();
                     break;
             }
             SetState_Location(temp);
 
             // Only quarter turns exchange width and height; a 180-degree turn keeps the size.
-            if (rotateBy.OneOf(TRotationBy90.eRotateBy90, TRotationBy90.eRotateBy270))
+            if (rotateBy.OneOf(TRotationBy90.eRotate90, TRotationBy90.eRotate270))
             {
                 int tempSize = GetState_XSize();
                 SetState_XSize(GetState_YSize());
@@ -507,78 +507,78 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             {
                 switch (sheetEntry.GetState_Side())
                 {
-                    case TLeftRightSide.eLeft:
+                    case TLeftRightSide.eLeftSide:
                         switch (rotateBy)
                         {
-                            case TRotationBy90.eRotateBy90:
-                                sheetEntry.SetState_Side(TLeftRightSide.eBottom);
+                            case TRotationBy90.eRotate90:
+                                sheetEntry.SetState_Side(TLeftRightSide.eBottomSide);
                                 break;
 
-                            case TRotationBy90.eRotateBy180:
-                                sheetEntry.SetState_Side(TLeftRightSide.eRight);
+                            case TRotationBy90.eRotate180:
+                                sheetEntry.SetState_Side(TLeftRightSide.eRightSide);
                                 sheetEntry.SetState_DistanceFromTop(newYSize - sheetEntry.GetState_DistanceFromTop());
                                 break;
 
-                            case TRotationBy90.eRotateBy270:
-                                sheetEntry.SetState_Side(TLeftRightSide.eTop);
+                            case TRotationBy90.eRotate270:
+                                sheetEntry.SetState_Side(TLeftRightSide.eTopSide);
                                 sheetEntry.SetState_DistanceFromTop(newXSize - sheetEntry.GetState_DistanceFromTop());
                                 break;
                         }
                         break;
 
-                    case TLeftRightSide.eRight:
+                    case TLeftRightSide.eRightSide:
                         switch (rotateBy)
                         {
-                            case TRotationBy90.eRotateBy90:
-                                sheetEntry.SetState_Side(TLeftRightSide.eTop);
+                            case TRotationBy90.eRotate90:
+                                sheetEntry.SetState_Side(TLeftRightSide.eTopSide);
                                 break;
 
-                            case TRotationBy90.eRotateBy180:
-                                sheetEntry.SetState_Side(TLeftRightSide.eLeft);
+                            case TRotationBy90.eRotate180:
+                                sheetEntry.SetState_Side(TLeftRightSide.eLeftSide);
                                 sheetEntry.SetState_DistanceFromTop(newYSize - sheetEntry.GetState_DistanceFromTop());
                                 break;
 
-                            case TRotationBy90.eRotateBy270:
-                                sheetEntry.SetState_Side(TLeftRightSide.eBottom);
+                            case TRotationBy90.eRotate270:
+                                sheetEntry.SetState_Side(TLeftRightSide.eBottomSide);
                                 sheetEntry.SetState_DistanceFromTop(newXSize - sheetEntry.GetState_DistanceFromTop());
                                 break;
                         }
                         break;
 
-                    case TLeftRightSide.eTop:
+                    case TLeftRightSide.eTopSide:
                         switch (rotateBy)
                         {
-                            case TRotationBy90.eRotateBy90:
-                                sheetEntry.SetState_Side(TLeftRightSide.eLeft);
+                            case TRotationBy90.eRotate90:
+                                sheetEntry.SetState_Side(TLeftRightSide.eLeftSide);
                                 sheetEntry.SetState_DistanceFromTop(newYSize - sheetEntry.GetState_DistanceFromTop());
                                 break;
 
-                            case TRotationBy90.eRotateBy180:
-                                sheetEntry.SetState_Side(TLeftRightSide.eBottom);
+                            case TRotationBy90.eRotate180:
+                                sheetEntry.SetState_Side(TLeftRightSide.eBottomSide);
                                 sheetEntry.SetState_DistanceFromTop(newXSize - sheetEntry.GetState_DistanceFromTop());
                                 break;
 
-                            case TRotationBy90.eRotateBy270:
-                                sheetEntry.SetState_Side(TLeftRightSide.eRight);
+                            case TRotationBy90.eRotate270:
+                                sheetEntry.SetState_Side(TLeftRightSide.eRightSide);
                                 break;
                         }
                         break;
 
-                    case TLeftRightSide.eBottom:
+                    case TLeftRightSide.eBottomSide:
                         switch (rotateBy)
                         {
-                            case TRotationBy90.eRotateBy90:
-                                sheetEntry.SetState_Side(TLeftRightSide.eRight);
+                            case TRotationBy90.eRotate90:
+                                sheetEntry.SetState_Side(TLeftRightSide.eRightSide);
                                 sheetEntry.SetState_DistanceFromTop(newYSize - sheetEntry.GetState_DistanceFromTop());
                                 break;
 
-                            case TRotationBy90.eRotateBy180:
-                                sheetEntry.SetState_Side(TLeftRightSide.eTop);
+                            case TRotationBy90.eRotate180:
+                                sheetEntry.SetState_Side(TLeftRightSide.eTopSide);
                                 sheetEntry.SetState_DistanceFromTop(newXSize - sheetEntry.GetState_DistanceFromTop());
                                 break;
 
-                            case TRotationBy90.eRotateBy270:
-                                sheetEntry.SetState_Side(TLeftRightSide.eLeft);
+                            case TRotationBy90.eRotate270:
+                                sheetEntry.SetState_Side(TLeftRightSide.eLeftSide);
                                 break;
                         }
                         break;
@@ -665,7 +665,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             if (document == null || !RtSchematicExt.ConnectiveObjectsSet.Contains(GetState_ObjectId()))
                 return String.Empty;
 
-            string result = Consts.cStringForObjectId[GetState_ObjectId()] + " " + GetState_IdentifierString();
+            string result = Rt_Schematic.Consts.cStringForObjectId[GetState_ObjectId()] + " " + GetState_IdentifierString();
             if (GetState_CompilationMasked())
                 result += "\nRemoved by Compilation Mask";
 
@@ -688,7 +688,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
         public override string GetState_ContextHelpTopicName()
         {
-            if (this.GetState_SymbolType() == TSheetSymbolType.eDevice)
+            if (this.GetState_SymbolType() == TSheetSymbolType.eSheetSymbolType_DeviceSheet)
                 return "DeviceSheetSymbol";
 
             // A symbol counts as managed only when both the vault GUID and the revision GUID are
@@ -712,7 +712,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         public virtual void ChangeSymbolType(TSheetSymbolType type)
         {
             this.DataObject.SetSymbolType(type);
-            if (type != TSheetSymbolType.eNormal)
+            if (type != TSheetSymbolType.eSheetSymbolType_Normal)
                 this.SetState_AreaColor(10942152u);
         }
 
@@ -731,10 +731,10 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             // left entries of 300 and 500 with a right entry of 400 give a width of 900.
             foreach (var sheetEntry in this.GetState_AllSheetEntrys2())
             {
-                if (sheetEntry.GetState_Side().OneOf(TLeftRightSide.eLeft, TLeftRightSide.eRight))
+                if (sheetEntry.GetState_Side().OneOf(TLeftRightSide.eLeftSide, TLeftRightSide.eRightSide))
                 {
                     TCoordRect boundingRectangle = ((SchSheetEntry)sheetEntry).CalculateBoundingRectangle(schDoc);
-                    if (sheetEntry.GetState_Side() == TLeftRightSide.eLeft)
+                    if (sheetEntry.GetState_Side() == TLeftRightSide.eLeftSide)
                         maxLeftWidth = Math.Max(maxLeftWidth, boundingRectangle.Width());
                     else 
                         maxRightWidth = Math.Max(maxRightWidth, boundingRectangle.Width());

@@ -34,7 +34,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
         public static SchSourceSignalList GetSourceSignalList(IBasicContainer container)
         {
-            var iterator = new SchIterator((container as IDataObjectOwner)?.GetDataObject(), TLookupDepth.eChild, TObjectId.eTemplate);
+            var iterator = new SchIterator((container as IDataObjectOwner)?.GetDataObject(), TLookupDepth.eLookupFirstLevel, TObjectId.eTemplate);
 
             // The first template child with the key is used; any later ones are ignored. The
             // result is null when there is no such template, or when the container has no data

@@ -1,3 +1,4 @@
+using rt_basic;
 namespace Melnotro.Sch.DataModel.EngineObjects
 {
     using Melnotro.Edp.Classes.StringParameters;

@@ -1,5 +1,6 @@
 namespace Melnotro.Sch.DataModel.EngineObjects
 {
+    using ITextFrame = SCHInterfaces.ITextFrame;
     using Melnotro.Edp.Classes.StringParameters;
     using Melnotro.Sch.Base.Cache;
     using Melnotro.Sch.Base.Debug;

@@ -54,12 +54,12 @@ public class EsdJsonExporter
     {
         var iterator = new SchDataIterator();
         iterator.SetContainer(this.esdDocument);
-        iterator.SetDepth(RT_SchDataModel.TLookupDepth.Children);
+        iterator.SetDepth(RT_SchDataModel.TLookupDepth.eLookupFirstLevel);
 
         // Only direct children of the document are scanned, not deeper levels.
         foreach (var dataObj in iterator.GetObjects<ISchDataGraphicalObject>())
         {
-            if (dataObj.GetObjectID() == Rt_Schematic.TObjectId.FunctionalBlock)
+            if (dataObj.GetObjectID() == Rt_Schematic.TObjectId.eFunctionalBlock)
             {
                 this.AddFunctionalBlock(dataObj);
             }

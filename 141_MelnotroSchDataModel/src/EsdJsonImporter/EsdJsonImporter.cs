@@ -1,3 +1,4 @@
+using Melnotro.Sch.Interfaces.Objects;
 using Melnotro.Sch.Base;
 using Melnotro.Sch.Base.Utils;
 using Melnotro.Sch.DataModel.DataModelAdapters;
@@ -35,7 +36,7 @@ namespace Melnotro.Sch.DataModel.EsdJsonImporter
 
         private const int EsdDocumentMargin = 5000000;
 
-        private readonly Interfaces.Objects.ElectronicsSystemDesign.ISchDataElectronicsSystemDesignDocument esdDocument;
+        private readonly Melnotro.Sch.Interfaces.Objects.ElectronicsSystemDesign.ISchDataElectronicsSystemDesignDocument esdDocument;
         private readonly string filePath;
         private readonly IDataModelEventHandler eventHandler;
         private readonly TUnitSystem unitSystem;
@@ -48,7 +49,7 @@ namespace Melnotro.Sch.DataModel.EsdJsonImporter
 
         private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
 
-        public EsdJsonImporter(Interfaces.Objects.ElectronicsSystemDesign.ISchDataElectronicsSystemDesignDocument esdDocument,
+        public EsdJsonImporter(Melnotro.Sch.Interfaces.Objects.ElectronicsSystemDesign.ISchDataElectronicsSystemDesignDocument esdDocument,
             string filePath, IDataModelEventHandler eventHandler)
         {
             this.esdDocument = esdDocument;
@@ -412,7 +413,7 @@ namespace Melnotro.Sch.DataModel.EsdJsonImporter
             // eR0. A repeated id overwrites the earlier bytes.
             this.importedImagesToProcess[image.GetUniqueId()] = new Dictionary<TRotationBy90, (byte[], List<SchDataImage>)>
             {
-                { TRotationBy90.eR0, (imageData, new List<SchDataImage>{ image }) },
+                { TRotationBy90.eRotate0, (imageData, new List<SchDataImage>{ image }) },
             };
         }
 
@@ -1155,41 +1156,41 @@ namespace Melnotro.Sch.DataModel.EsdJsonImporter
         {
             if (horAlignStr.EqualsIgnoreCase("middle"))
             {
-                return THorizontalAlign.eCenter;
+                return THorizontalAlign.eHorizontalCentreAlign;
             }
 
             if (horAlignStr.EqualsIgnoreCase("left") || horAlignStr.EqualsIgnoreCase("start"))
             {
-                return THorizontalAlign.eLeft;
+                return THorizontalAlign.eLeftAlign;
             }
 
             if (horAlignStr.EqualsIgnoreCase("right"))
             {
-                return THorizontalAlign.eRight;
+                return THorizontalAlign.eRightAlign;
             }
 
             // Unknown values fall back to centred, the same result as "middle".
-            return THorizontalAlign.eCenter;
+            return THorizontalAlign.eHorizontalCentreAlign;
         }
 
         private static TVerticalAlign String2VerticalAlignment(string verAlignStr)
         {
             if (verAlignStr.EqualsIgnoreCase("middle"))
             {
-                return TVerticalAlign.eMiddle;
+                return TVerticalAlign.eVerticalAlign_Middle;
             }
 
             if (verAlignStr.EqualsIgnoreCase("top"))
             {
-                return TVerticalAlign.eTop;
+                return TVerticalAlign.eVerticalAlign_Top;
             }
 
             if (verAlignStr.EqualsIgnoreCase("bottom"))
             {
-                return TVerticalAlign.eBottom;
+                return TVerticalAlign.eVerticalAlign_Bottom;
             }
 
-            return TVerticalAlign.eMiddle;
+            return TVerticalAlign.eVerticalAlign_Middle;
         }
 
         private void UpdateDocumentAfterImport()

@@ -17,20 +17,20 @@ namespace Melnotro.Sch.DataModel.Extensions
         /// Adds the steps and wraps once. With the value order 0, 90, 180, 270, 270 + 180 gives
         /// 450, which wraps to 90.
         /// </summary>
-        public static TRotationBy90 RotateLeft(this TRotationBy90 orientation, TRotationBy90 rotateBy = TRotationBy90.eRotate90Degrees)
+        public static TRotationBy90 RotateLeft(this TRotationBy90 orientation, TRotationBy90 rotateBy = TRotationBy90.eRotate90)
         {
             var newOrientation = orientation + (int)rotateBy;
-            if (newOrientation > TRotationBy90.eRotate270Degrees)
+            if (newOrientation > TRotationBy90.eRotate270)
                 newOrientation -= RotationCount;
 
             return newOrientation;
         }
 
-        public static TRotationBy90 RotateRight(this TRotationBy90 orientation, TRotationBy90 rotateBy = TRotationBy90.eRotate90Degrees)
+        public static TRotationBy90 RotateRight(this TRotationBy90 orientation, TRotationBy90 rotateBy = TRotationBy90.eRotate90)
         {
             // Subtracts and wraps once. For example, 90 - 180 gives -90, which wraps to 270.
             var newOrientation = orientation - (int)rotateBy;
-            if (newOrientation < TRotationBy90.eRotate0Degrees)
+            if (newOrientation < TRotationBy90.eRotate0)
                 newOrientation += RotationCount;
 
             return newOrientation;
@@ -41,7 +41,7 @@ namespace Melnotro.Sch.DataModel.Extensions
             // Adding 4 first keeps the difference non-negative: 0 - 90 becomes 4 + 0 - 1 = 3,
             // which is 270.
             var subtractResult = RotationCount + (int)orientation - (int)endRotation;
-            if (subtractResult > (int)TRotationBy90.eRotate270Degrees)
+            if (subtractResult > (int)TRotationBy90.eRotate270)
                 subtractResult -= RotationCount;
 
             return (TRotationBy90)subtractResult;
@@ -51,7 +51,7 @@ namespace Melnotro.Sch.DataModel.Extensions
         {
             // The inverse rotation is 0 rotated right by the amount, so 90 becomes 270 and 0 stays
             // 0.
-            return TRotationBy90.eRotate0Degrees.RotateRight(rotateBy);
+            return TRotationBy90.eRotate0.RotateRight(rotateBy);
         }
 
         public static TRotationBy90 Mirror(this TRotationBy90 orientation)
@@ -60,7 +60,7 @@ namespace Melnotro.Sch.DataModel.Extensions
             // becomes 90.
             TRotationBy90 result = (TRotationBy90)(RotationCount - (int)orientation);
 
-            if (result > TRotationBy90.eRotate270Degrees)
+            if (result > TRotationBy90.eRotate270)
                 result -= RotationCount;
 
             return result;
@@ -81,7 +81,7 @@ namespace Melnotro.Sch.DataModel.Extensions
 
         public static bool IsInRange(this TSize size)
         {
-            return size >= TSize.Size_Small && size <= TSize.Size_MediumLarge;
+            return size >= TSize.eSmall && size <= TSize.Size_MediumLarge;
         }
         
         public static string SheetSizeDescription(this TSheetStyle sheetStyle, TUnitSystem unit)
@@ -95,7 +95,7 @@ namespace Melnotro.Sch.DataModel.Extensions
         }
 
         public static int GetConnectivityTolerance(this TUnitSystem unitSystem) =>
-            unitSystem == TUnitSystem.eUnitSystem_Imperial ? 20000 : 0;
+            unitSystem == TUnitSystem.eImperial ? 20000 : 0;
         
         /// <summary>
         /// These are direct numeric casts, so they depend on the two enums sharing their values.

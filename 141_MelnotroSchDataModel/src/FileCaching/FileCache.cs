@@ -1,4 +1,3 @@
-using Melnotro.Sch.Base.Data;
 using Melnotro.Sch.Base.Utils;
 using System;
 using System.Collections.Concurrent;

@@ -5,7 +5,6 @@ using OccProxy_DotNet;
 
 namespace Melnotro.Sch.DataModel.FileFormats
 {
-    using Rt_Schematic = RT_SchDataModel.Rt_Schematic;
     /// <summary>
     /// Base for one file format version. It routes each design object to its own Export or Import
     /// routine by object ID, and notifies the object's owner before and after each transfer. Adding
@@ -339,245 +338,245 @@ namespace Melnotro.Sch.DataModel.FileFormats
         {
             switch (argObject.GetObjectID())
             {
-                case Rt_Schematic.eObjectId_Arc:
+                case Rt_Schematic.TObjectId.eArc:
                     ExportArc(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_EllipticalArc:
+                case Rt_Schematic.TObjectId.eEllipticalArc:
                     ExportEllipticalArc(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Pie:
+                case Rt_Schematic.TObjectId.ePie:
                     ExportPie(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Ellipse:
+                case Rt_Schematic.TObjectId.eEllipse:
                     ExportEllipse(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_ErrorMarker:
+                case Rt_Schematic.TObjectId.eErrorMarker:
                     ExportErrorMarker(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_ClipBoard:
+                case Rt_Schematic.TObjectId.eClipBoardContainer:
                     ExportClipBoard(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Pin:
+                case Rt_Schematic.TObjectId.ePin:
                     ExportPin(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Port:
+                case Rt_Schematic.TObjectId.ePort:
                     ExportPort(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Junction:
+                case Rt_Schematic.TObjectId.eJunction:
                     ExportJunction(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Label:
+                case Rt_Schematic.TObjectId.eLabel:
                     ExportLabel(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Hyperlink:
+                case Rt_Schematic.TObjectId.eHyperlink:
                     ExportHyperlink(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_NetLabel:
+                case Rt_Schematic.TObjectId.eNetLabel:
                     ExportNetLabel(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_SheetFileName:
+                case Rt_Schematic.TObjectId.eSheetFileName:
                     ExportSheetFileName(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_SheetName:
+                case Rt_Schematic.TObjectId.eSheetName:
                     ExportSheetName(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Polygon:
+                case Rt_Schematic.TObjectId.ePolygon:
                     ExportPolygon(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Polyline:
+                case Rt_Schematic.TObjectId.ePolyline:
                     ExportPolyline(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Bezier:
+                case Rt_Schematic.TObjectId.eBezier:
                     ExportBezier(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Wire:
+                case Rt_Schematic.TObjectId.eWire:
                     ExportWire(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Bus:
+                case Rt_Schematic.TObjectId.eBus:
                     ExportBus(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Parameter:
+                case Rt_Schematic.TObjectId.eParameter:
                     ExportParameter(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Designator:
+                case Rt_Schematic.TObjectId.eDesignator:
                     ExportDesignator(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Power:
+                case Rt_Schematic.TObjectId.ePowerObject:
                     ExportPower(argSerializer, argObject);
                     break;
               
-                case Rt_Schematic.eObjectId_CrossSheetConnector:
+                case Rt_Schematic.TObjectId.eCrossSheetConnector:
                     ExportCrossSheetConnector(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_NoERC:
+                case Rt_Schematic.TObjectId.eNoERC:
                     ExportNoERC(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Rectangle:
+                case Rt_Schematic.TObjectId.eRectangle:
                     ExportRectangle(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_RoundRectangle:
+                case Rt_Schematic.TObjectId.eRoundRectangle:
                     ExportRoundRectangle(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Image:
+                case Rt_Schematic.TObjectId.eImage:
                     ExportImage(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Line:
+                case Rt_Schematic.TObjectId.eLine:
                     ExportLine(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_BusEntry:
+                case Rt_Schematic.TObjectId.eBusEntry:
                     ExportBusEntry(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_TaskHolder:
+                case Rt_Schematic.TObjectId.eTaskHolder:
                     ExportTaskHolder(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_TextFrame:
+                case Rt_Schematic.TObjectId.eTextFrame:
                     ExportTextFrame(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_SheetEntry:
+                case Rt_Schematic.TObjectId.eSheetEntry:
                     ExportSheetEntry(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessEntry:
+                case Rt_Schematic.TObjectId.eHarnessEntry:
                     ExportHarnessEntry(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Symbol:
+                case Rt_Schematic.TObjectId.eSymbol:
                     ExportSymbol(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Probe:
+                case Rt_Schematic.TObjectId.eProbe:
                     ExportProbe(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_SheetSymbol:
+                case Rt_Schematic.TObjectId.eSheetSymbol:
                     ExportSheetSymbol(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HighLevelCodeEntry:
+                case Rt_Schematic.TObjectId.eHighLevelCodeEntry:
                     ExportHighLevelCodeEntry(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HighLevelCodeSymbol:
+                case Rt_Schematic.TObjectId.eHighLevelCodeSymbol:
                     ExportHighLevelCodeSymbol(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessConnectorType:
+                case Rt_Schematic.TObjectId.eHarnessConnectorType:
                     ExportHarnessConnectorType(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessConnector:
+                case Rt_Schematic.TObjectId.eHarnessConnector:
                     ExportHarnessConnector(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_RTFLink:
+                case Rt_Schematic.TObjectId.eRTFLink:
                     ExportRTFLink(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_CompileMask:
+                case Rt_Schematic.TObjectId.eCompileMask:
                     ExportCompileMask(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Note:
+                case Rt_Schematic.TObjectId.eNote:
                     ExportNote(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_MapDefiner:
+                case Rt_Schematic.TObjectId.eMapDefiner:
                     ExportMapDefiner(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_ImplementationMap:
+                case Rt_Schematic.TObjectId.eImplementationMap:
                     ExportImplementationMap(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Implementation:
+                case Rt_Schematic.TObjectId.eImplementation:
                     ExportImplementation(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_ImplementationList:
+                case Rt_Schematic.TObjectId.eImplementationsList:
                     ExportImplementationList(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_ParameterList:
+                case Rt_Schematic.TObjectId.eParameterList:
                     ExportParameterList(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_SignalHarness:
+                case Rt_Schematic.TObjectId.eSignalHarness:
                     ExportSignalHarness(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_ParameterSet:
+                case Rt_Schematic.TObjectId.eParameterSet:
                     ExportParameterSet(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Template:
+                case Rt_Schematic.TObjectId.eTemplate:
                     ExportTemplate(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Blanket:
+                case Rt_Schematic.TObjectId.eBlanket:
                     ExportBlanket(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_RichTextDocument:
+                case Rt_Schematic.TObjectId.eRichTextDocument:
                     ExportRichTextDocument(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Component:
+                case Rt_Schematic.TObjectId.eSchComponent:
                     ExportComponent(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Library:
+                case Rt_Schematic.TObjectId.eSchLib:
                     ExportLibrary(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Sheet:
+                case Rt_Schematic.TObjectId.eSheet:
                     ExportSheet(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessWiringDiagram:
+                case Rt_Schematic.TObjectId.eHarnessWiringDiagram:
                     ExportHarnessWiringDiagram(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessLayoutDrawing:
+                case Rt_Schematic.TObjectId.eHarnessLayoutDrawing:
                     ExportHarnessLayoutDrawing(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessComponent:
+                case Rt_Schematic.TObjectId.eHarnessComponent:
                     ExportHarnessComponent(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessWire:
+                case Rt_Schematic.TObjectId.eHarnessWire:
                     ExportHarnessWire(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessSplice:
+                case Rt_Schematic.TObjectId.eHarnessSplice:
                     ExportHarnessSplice(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessLayoutLabel:
+                case Rt_Schematic.TObjectId.eHarnessLayoutLabel:
                     ExportHarnessLayoutLabel(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessLayoutConnectionPoint:
+                case Rt_Schematic.TObjectId.eHarnessLayoutConnectionPoint:
                     ExportHarnessLayoutConnectionPoint(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessBundle:
+                case Rt_Schematic.TObjectId.eHarnessBundle:
                     ExportHarnessBundle(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessLogicalSignal:
+                case Rt_Schematic.TObjectId.eHarnessLogicalSignal:
                     ExportHarnessLogicalSignal(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessPin:
+                case Rt_Schematic.TObjectId.eHarnessPin:
                     ExportHarnessPin(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessWireLabel:
+                case Rt_Schematic.TObjectId.eHarnessWireLabel:
                     ExportHarnessWireLabel(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessWireData:
+                case Rt_Schematic.TObjectId.eHarnessWireData:
                     ExportHarnessWireData(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessSpliceData:
+                case Rt_Schematic.TObjectId.eHarnessSpliceData:
                     ExportHarnessSpliceData(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessShield:
+                case Rt_Schematic.TObjectId.eHarnessShield:
                     ExportHarnessShield(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessTwist:
+                case Rt_Schematic.TObjectId.eHarnessTwist:
                     ExportHarnessTwist(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessNoConnect:
+                case Rt_Schematic.TObjectId.eHarnessNoConnect:
                     ExportHarnessNoConnect(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessNoConnectData:
+                case Rt_Schematic.TObjectId.eHarnessNoConnectData:
                     ExportHarnessNoConnectData(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessShieldData:
+                case Rt_Schematic.TObjectId.eHarnessShieldData:
                     ExportHarnessShieldData(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessTwistData:
+                case Rt_Schematic.TObjectId.eHarnessTwistData:
                     ExportHarnessTwistData(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessCable:
+                case Rt_Schematic.TObjectId.eHarnessCable:
                     ExportHarnessCable(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessCableData:
+                case Rt_Schematic.TObjectId.eHarnessCableData:
                     ExportHarnessCableData(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_ImageParameter:
+                case Rt_Schematic.TObjectId.eImageParameter:
                     ExportImageParameter(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessAssociatedParts:
+                case Rt_Schematic.TObjectId.eHarnessAssociatedParts:
                     ExportHarnessAssociatedParts(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_LineView:
+                case Rt_Schematic.TObjectId.eLineView:
                     ExportLineView(argSerializer, argObject);
                     break;
                 // Embedded libraries share the Library routine, so both are written in the same
@@ -585,38 +584,38 @@ namespace Melnotro.Sch.DataModel.FileFormats
                 case Rt_Schematic.eObjectId_EmbeddedLibrary:
                     ExportLibrary(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessLayoutCovering:
+                case Rt_Schematic.TObjectId.eHarnessCovering:
                     ExportHarnessLayoutCovering(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_ObjectDefinition:
+                case Rt_Schematic.TObjectId.eObjectDefinition:
                     ExportObjectDefinition(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessWireBreak:
+                case Rt_Schematic.TObjectId.eHarnessWireBreak:
                     ExportHarnessWireBreak(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_AssociatedObjects:
+                case Rt_Schematic.TObjectId.eAssociatedObjects:
                     ExportAssociatedObjects(argSerializer, argObject);
                     break;
                
-                case Rt_Schematic.eObjectId_ElectronicsSystemDesignDocument:
+                case Rt_Schematic.TObjectId.eElectronicsSystemDesignDocument:
                     ExportElectronicsSystemDesignDocument(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_FunctionalBlock:
+                case Rt_Schematic.TObjectId.eFunctionalBlock:
                     ExportFunctionalBlock(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_FunctionalConnectionLine:
+                case Rt_Schematic.TObjectId.eFunctionalConnectionLine:
                     ExportFunctionalConnectionLine(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_FunctionalTextFrame:
+                case Rt_Schematic.TObjectId.eFunctionalTextFrame:
                     ExportFunctionalTextFrame(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_SchematicBlock:
+                case Rt_Schematic.TObjectId.eSchematicBlock:
                     ExportSchematicBlock(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_ReuseSheetSymbol:
+                case Rt_Schematic.TObjectId.eReuseSheetSymbol:
                     ExportReuseSheetSymbol(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_ReuseBlockImplementationInfo:
+                case Rt_Schematic.TObjectId.eReuseBlockImplementationInfo:
                     ExportReuseBlockImplementationInfo(argSerializer, argObject);
                     break;
                 // Unknown IDs throw. ExportToFile still raises the after-export event from its
@@ -634,283 +633,283 @@ namespace Melnotro.Sch.DataModel.FileFormats
         {
             switch (argObject.GetObjectID())
             {
-                case Rt_Schematic.eObjectId_Arc:
+                case Rt_Schematic.TObjectId.eArc:
                     ImportArc(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_EllipticalArc:
+                case Rt_Schematic.TObjectId.eEllipticalArc:
                     ImportEllipticalArc(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Pie:
+                case Rt_Schematic.TObjectId.ePie:
                     ImportPie(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Ellipse:
+                case Rt_Schematic.TObjectId.eEllipse:
                     ImportEllipse(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_ErrorMarker:
+                case Rt_Schematic.TObjectId.eErrorMarker:
                     ImportErrorMarker(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_ClipBoard:
+                case Rt_Schematic.TObjectId.eClipBoardContainer:
                     ImportClipBoard(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Pin:
+                case Rt_Schematic.TObjectId.ePin:
                     ImportPin(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Port:
+                case Rt_Schematic.TObjectId.ePort:
                     ImportPort(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Junction:
+                case Rt_Schematic.TObjectId.eJunction:
                     ImportJunction(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Label:
+                case Rt_Schematic.TObjectId.eLabel:
                     ImportLabel(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Hyperlink:
+                case Rt_Schematic.TObjectId.eHyperlink:
                     ImportHyperlink(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_NetLabel:
+                case Rt_Schematic.TObjectId.eNetLabel:
                     ImportNetLabel(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_SheetFileName:
+                case Rt_Schematic.TObjectId.eSheetFileName:
                     ImportSheetFileName(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_SheetName:
+                case Rt_Schematic.TObjectId.eSheetName:
                     ImportSheetName(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Polygon:
+                case Rt_Schematic.TObjectId.ePolygon:
                     ImportPolygon(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Polyline:
+                case Rt_Schematic.TObjectId.ePolyline:
                     ImportPolyline(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Bezier:
+                case Rt_Schematic.TObjectId.eBezier:
                     ImportBezier(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Wire:
+                case Rt_Schematic.TObjectId.eWire:
                     ImportWire(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Bus:
+                case Rt_Schematic.TObjectId.eBus:
                     ImportBus(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Parameter:
+                case Rt_Schematic.TObjectId.eParameter:
                     ImportParameter(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Designator:
+                case Rt_Schematic.TObjectId.eDesignator:
                     ImportDesignator(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Power:
+                case Rt_Schematic.TObjectId.ePowerObject:
                     ImportPower(argSerializer, argObject);
                     break;
                
-                case Rt_Schematic.eObjectId_CrossSheetConnector:
+                case Rt_Schematic.TObjectId.eCrossSheetConnector:
                     ImportCrossSheetConnector(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_NoERC:
+                case Rt_Schematic.TObjectId.eNoERC:
                     ImportNoERC(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Rectangle:
+                case Rt_Schematic.TObjectId.eRectangle:
                     ImportRectangle(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_RoundRectangle:
+                case Rt_Schematic.TObjectId.eRoundRectangle:
                     ImportRoundRectangle(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Image:
+                case Rt_Schematic.TObjectId.eImage:
                     ImportImage(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Line:
+                case Rt_Schematic.TObjectId.eLine:
                     ImportLine(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_BusEntry:
+                case Rt_Schematic.TObjectId.eBusEntry:
                     ImportBusEntry(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_TaskHolder:
+                case Rt_Schematic.TObjectId.eTaskHolder:
                     ImportTaskHolder(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_TextFrame:
+                case Rt_Schematic.TObjectId.eTextFrame:
                     ImportTextFrame(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_SheetEntry:
+                case Rt_Schematic.TObjectId.eSheetEntry:
                     ImportSheetEntry(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessEntry:
+                case Rt_Schematic.TObjectId.eHarnessEntry:
                     ImportHarnessEntry(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Symbol:
+                case Rt_Schematic.TObjectId.eSymbol:
                     ImportSymbol(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Probe:
+                case Rt_Schematic.TObjectId.eProbe:
                     ImportProbe(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_SheetSymbol:
+                case Rt_Schematic.TObjectId.eSheetSymbol:
                     ImportSheetSymbol(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HighLevelCodeEntry:
+                case Rt_Schematic.TObjectId.eHighLevelCodeEntry:
                     ImportHighLevelCodeEntry(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HighLevelCodeSymbol:
+                case Rt_Schematic.TObjectId.eHighLevelCodeSymbol:
                     ImportHighLevelCodeSymbol(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessConnectorType:
+                case Rt_Schematic.TObjectId.eHarnessConnectorType:
                     ImportHarnessConnectorType(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessConnector:
+                case Rt_Schematic.TObjectId.eHarnessConnector:
                     ImportHarnessConnector(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_RTFLink:
+                case Rt_Schematic.TObjectId.eRTFLink:
                     ImportRTFLink(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_CompileMask:
+                case Rt_Schematic.TObjectId.eCompileMask:
                     ImportCompileMask(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Note:
+                case Rt_Schematic.TObjectId.eNote:
                     ImportNote(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_MapDefiner:
+                case Rt_Schematic.TObjectId.eMapDefiner:
                     ImportMapDefiner(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_ImplementationMap:
+                case Rt_Schematic.TObjectId.eImplementationMap:
                     ImportImplementationMap(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Implementation:
+                case Rt_Schematic.TObjectId.eImplementation:
                     ImportImplementation(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_ImplementationList:
+                case Rt_Schematic.TObjectId.eImplementationsList:
                     ImportImplementationList(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_ParameterList:
+                case Rt_Schematic.TObjectId.eParameterList:
                     ImportParameterList(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_SignalHarness:
+                case Rt_Schematic.TObjectId.eSignalHarness:
                     ImportSignalHarness(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_ParameterSet:
+                case Rt_Schematic.TObjectId.eParameterSet:
                     ImportParameterSet(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Template:
+                case Rt_Schematic.TObjectId.eTemplate:
                     ImportTemplate(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Blanket:
+                case Rt_Schematic.TObjectId.eBlanket:
                     ImportBlanket(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_RichTextDocument:
+                case Rt_Schematic.TObjectId.eRichTextDocument:
                     ImportRichTextDocument(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Component:
+                case Rt_Schematic.TObjectId.eSchComponent:
                     ImportComponent(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Library:
+                case Rt_Schematic.TObjectId.eSchLib:
                     ImportLibrary(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_Sheet:
+                case Rt_Schematic.TObjectId.eSheet:
                     ImportSheet(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessWiringDiagram:
+                case Rt_Schematic.TObjectId.eHarnessWiringDiagram:
                     ImportHarnessWiringDiagram(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessLayoutDrawing:
+                case Rt_Schematic.TObjectId.eHarnessLayoutDrawing:
                     ImportHarnessLayoutDrawing(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessComponent:
+                case Rt_Schematic.TObjectId.eHarnessComponent:
                     ImportHarnessComponent(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessWire:
+                case Rt_Schematic.TObjectId.eHarnessWire:
                     ImportHarnessWire(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessSplice:
+                case Rt_Schematic.TObjectId.eHarnessSplice:
                     ImportHarnessSplice(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessLayoutLabel:
+                case Rt_Schematic.TObjectId.eHarnessLayoutLabel:
                     ImportHarnessLayoutLabel(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessLayoutConnectionPoint:
+                case Rt_Schematic.TObjectId.eHarnessLayoutConnectionPoint:
                     ImportHarnessLayoutConnectionPoint(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessBundle:
+                case Rt_Schematic.TObjectId.eHarnessBundle:
                     ImportHarnessBundle(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessLogicalSignal:
+                case Rt_Schematic.TObjectId.eHarnessLogicalSignal:
                     ImportHarnessLogicalSignal(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessPin:
+                case Rt_Schematic.TObjectId.eHarnessPin:
                     ImportHarnessPin(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessWireLabel:
+                case Rt_Schematic.TObjectId.eHarnessWireLabel:
                     ImportHarnessWireLabel(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessWireData:
+                case Rt_Schematic.TObjectId.eHarnessWireData:
                     ImportHarnessWireData(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessSpliceData:
+                case Rt_Schematic.TObjectId.eHarnessSpliceData:
                     ImportHarnessSpliceData(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessShield:
+                case Rt_Schematic.TObjectId.eHarnessShield:
                     ImportHarnessShield(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessTwist:
+                case Rt_Schematic.TObjectId.eHarnessTwist:
                     ImportHarnessTwist(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessNoConnect:
+                case Rt_Schematic.TObjectId.eHarnessNoConnect:
                     ImportHarnessNoConnect(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessNoConnectData:
+                case Rt_Schematic.TObjectId.eHarnessNoConnectData:
                     ImportHarnessNoConnectData(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessShieldData:
+                case Rt_Schematic.TObjectId.eHarnessShieldData:
                     ImportHarnessShieldData(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessTwistData:
+                case Rt_Schematic.TObjectId.eHarnessTwistData:
                     ImportHarnessTwistData(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessCable:
+                case Rt_Schematic.TObjectId.eHarnessCable:
                     ImportHarnessCable(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessCableData:
+                case Rt_Schematic.TObjectId.eHarnessCableData:
                     ImportHarnessCableData(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_ImageParameter:
+                case Rt_Schematic.TObjectId.eImageParameter:
                     ImportImageParameter(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessAssociatedParts:
+                case Rt_Schematic.TObjectId.eHarnessAssociatedParts:
                     ImportHarnessAssociatedParts(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_LineView:
+                case Rt_Schematic.TObjectId.eLineView:
                     ImportLineView(argSerializer, argObject);
                     break;
                 // Embedded libraries are read with the Library routine, matching the export side.
                 case Rt_Schematic.eObjectId_EmbeddedLibrary:
                     ImportLibrary(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessLayoutCovering:
+                case Rt_Schematic.TObjectId.eHarnessCovering:
                     ImportHarnessLayoutCovering(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_ObjectDefinition:
+                case Rt_Schematic.TObjectId.eObjectDefinition:
                     ImportObjectDefinition(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_HarnessWireBreak:
+                case Rt_Schematic.TObjectId.eHarnessWireBreak:
                     ImportHarnessWireBreak(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_AssociatedObjects:
+                case Rt_Schematic.TObjectId.eAssociatedObjects:
                     ImportAssociatedObjects(argSerializer, argObject);
                     break;
                 
-                case Rt_Schematic.eObjectId_ElectronicsSystemDesignDocument:
+                case Rt_Schematic.TObjectId.eElectronicsSystemDesignDocument:
                     ImportElectronicsSystemDesignDocument(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_FunctionalBlock:
+                case Rt_Schematic.TObjectId.eFunctionalBlock:
                     ImportFunctionalBlock(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_FunctionalConnectionLine:
+                case Rt_Schematic.TObjectId.eFunctionalConnectionLine:
                     ImportFunctionalConnectionLine(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_FunctionalTextFrame:
+                case Rt_Schematic.TObjectId.eFunctionalTextFrame:
                     ImportFunctionalTextFrame(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_SchematicBlock:
+                case Rt_Schematic.TObjectId.eSchematicBlock:
                     ImportSchematicBlock(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_ReuseSheetSymbol:
+                case Rt_Schematic.TObjectId.eReuseSheetSymbol:
                     ImportReuseSheetSymbol(argSerializer, argObject);
                     break;
-                case Rt_Schematic.eObjectId_ReuseBlockImplementationInfo:
+                case Rt_Schematic.TObjectId.eReuseBlockImplementationInfo:
                     ImportReuseBlockImplementationInfo(argSerializer, argObject);
                     break;
                 // Unknown IDs throw. ImportFromFile still raises the after-import event from its

@@ -1,4 +1,3 @@
-using Melnotro.Common;
 using System;
 using System.IO;
 using System.Text;

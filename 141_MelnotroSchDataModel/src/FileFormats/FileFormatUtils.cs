@@ -243,7 +243,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
         {
             switch (version)
             {
-                case TFileFormatVersion.V4:
+                case TFileFormatVersion.FFV_V4:
                     switch (serializerType)
                     {
                         // For V4, Native and Power share the binary name, and Ascii and Fast share
@@ -254,20 +254,20 @@ namespace Melnotro.Sch.DataModel.FileFormats
                         case TSerializerType.Ascii:
                         case TSerializerType.Fast:
                             return "Advanced Schematic ascii(*.asc)";
-                        case TSerializerType.Json:
+                        case TSerializerType.eSerializeParamJSON:
                             return "Advanced Schematic json(*.json)";
                         default:
                             throw new ApplicationException(string.Format("Serializer type {0} is not supported", serializerType));
                     }
 
-                case TFileFormatVersion.V5:
+                case TFileFormatVersion.FFV_V5:
                     switch (serializerType)
                     {
                         case TSerializerType.Native:
                             return "Advanced Schematic binary v5.0 (*.sch)";
                         case TSerializerType.Ascii:
                             return "Advanced Schematic ascii(*.asc)";
-                        case TSerializerType.Json:
+                        case TSerializerType.eSerializeParamJSON:
                             return "Advanced Schematic json(*.json)";
                         default:
                             throw new ApplicationException(string.Format("Serializer type {0} is not supported", serializerType));
@@ -375,7 +375,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
                 case 34:
                     return new SchDataDesignator(null, TObjectId.eDesignator);
                 case 44:
-                    return new SchDataImplementationList(null, TObjectId.eImplementationList);
+                    return new SchDataImplementationList(null, TObjectId.eImplementationsList);
                 case 45:
                     return new SchDataImplementation(null, TObjectId.eImplementation);
                 case 46:
@@ -449,7 +449,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
                 case 126:
                     return new SchDataLineView(null, TObjectId.eLineView);
                 case 128:
-                    return new SchDataHarnessLayoutCovering(null, TObjectId.eHarnessLayoutCovering);
+                    return new SchDataHarnessLayoutCovering(null, TObjectId.eHarnessCovering);
                 case 129:
                     return new SchDataObjectDefinition((ISch_BasicContainer)null, TObjectId.eObjectDefinition);
                 case 130:
@@ -509,7 +509,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
             if (!DXP.Utils.FileExists(fileName))
             {
                 minorVersion = 0;
-                return TFileKind.Unknown;
+                return TFileKind.eUnknownFile;
             }
 
             // Ordered probes: the ascii reads need a CR LF inside the first 200 characters, and V5
@@ -565,7 +565,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
 
 			// minorVersion holds whatever the last probe wrote. On this path that is the zero set
 			// by the extension check.
-			return TFileKind.Unknown;
+			return TFileKind.eUnknownFile;
         }
         
         /// <summary>

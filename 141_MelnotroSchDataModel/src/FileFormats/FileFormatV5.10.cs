@@ -273,7 +273,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
 
             // TryAdd keeps any entry already in the map and drops later duplicates of a key. For
             // example, if "GND" is already mapped, a stored "GND" pair is ignored.
-            ImportStringMap(argSerializer, "PowerObjectsNameMappingsCount", "PowerObjectsNameOriginal", "PowerObjectsNameMapped").ForEach(entry => schematicBlock.PowerObjectsNameMappings.TryAdd(entry.Key, entry.Value));
+            ImportStringMap(argSerializer, "PowerObjectsNameMappingsCount", "PowerObjectsNameOriginal", "PowerObjectsNameMapped").ForEach(entry => { if (!schematicBlock.PowerObjectsNameMappings.ContainsKey(entry.Key)) schematicBlock.PowerObjectsNameMappings.Add(entry.Key, entry.Value); });
             ImportStringList(((ISchDataReuseBlockImplementation)schematicBlock).ServerParametersNames, argSerializer, "RBServerParametersCount", "RBServerParametersName");
             ImportReuseBlockImplementationInfo(argSerializer, ((ISchDataReuseBlockImplementation)schematicBlock).ReuseBlockInfo);
         }
@@ -381,7 +381,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
             if (!string.IsNullOrEmpty(tempUniqueObjectsIdsAsText))
                 reuseBlockInfo.ObjectsUniqueId.AddRange(tempUniqueObjectsIdsAsText.Split('|'));
             // TryAdd keeps mappings already present; a stored duplicate key is ignored.
-            ImportStringMap(argSerializer, "DocsFileNamesMappingsCount", "DocFileNameOriginal", "DocFileNameMapped").ForEach(entry => reuseBlockInfo.DocsFileNamesMappings.TryAdd(entry.Key, entry.Value));
+            ImportStringMap(argSerializer, "DocsFileNamesMappingsCount", "DocFileNameOriginal", "DocFileNameMapped").ForEach(entry => { if (!reuseBlockInfo.DocsFileNamesMappings.ContainsKey(entry.Key)) reuseBlockInfo.DocsFileNamesMappings.Add(entry.Key, entry.Value); });
             // Must follow the IsDissolved import above, because that flag decides whether
             // parameters were written.
             if (reuseBlockInfo.IsDissolved)
@@ -420,7 +420,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
             argSerializer.Import_Boolean(ref tempDesignatorLocked, "DesignatorLocked");
             ((ISchDataReuseBlockImplementation)reuseSheetSymbol).DesignatorLocked = tempDesignatorLocked;
             // TryAdd keeps existing entries and skips duplicate keys.
-            ImportStringMap(argSerializer, "PowerObjectsNameMappingsCount", "PowerObjectsNameOriginal", "PowerObjectsNameMapped").ForEach(entry => reuseSheetSymbol.PowerObjectsNameMappings.TryAdd(entry.Key, entry.Value));
+            ImportStringMap(argSerializer, "PowerObjectsNameMappingsCount", "PowerObjectsNameOriginal", "PowerObjectsNameMapped").ForEach(entry => { if (!reuseSheetSymbol.PowerObjectsNameMappings.ContainsKey(entry.Key)) reuseSheetSymbol.PowerObjectsNameMappings.Add(entry.Key, entry.Value); });
             ImportStringList(((ISchDataReuseBlockImplementation)reuseSheetSymbol).ServerParametersNames, argSerializer, "RBServerParametersCount", "RBServerParametersName");
             ImportReuseBlockImplementationInfo(argSerializer, ((ISchDataReuseBlockImplementation)reuseSheetSymbol).ReuseBlockInfo);
         }

@@ -1,9 +1,6 @@
-using Melnotro.Core.Data.Models.Classes.ProjectBases.Libraries.Databases;
-using Melnotro.Core.ObjectInterfaces;
-using Melnotro.Edp.Interfaces;
-using Melnotro.Sch.Base.Data;
-using Sci.Edp.Contracts.Types;
 using Melnotro.GenericComponents.Contracts;
+using Melnotro.Edp.Interfaces;
+using Sci.Edp.Contracts.Types;
 using Melnotro.Sch.BaseDataElements;
 using Melnotro.Sch.DataModel.ComponentParameters;
 using Melnotro.Sch.DataModel.Database;
@@ -31,10 +28,8 @@ using Melnotro.Sch.Interfaces.Melnotro_Sch_SP_INTERFACES;
 using Melnotro.Sch.Interfaces.Objects.Campaign;
 using Melnotro.Sch.Interfaces.Objects.Harness;
 using Melnotro.Sch.Interfaces.Objects.ImplementationLists;
-using Melnotro.Sch.Utils;
 using Melnotro.Sch.Interfaces.Serialization;
 using Melnotro.Sch.Interfaces.Serialization.Database;
-using Melnotro.Utils;
 using Newtonsoft.Json;
 using RT_SchDataModel;
 using System;
@@ -49,7 +44,6 @@ using Rt_Schematic;
 using SchDataConfigurationEvents;
 using SCHInterfaces;
 using RT_SchDataModel.Container;
-using SchDataUtils;
 using Melnotro.Sch.DataModel;
 using Melnotro.Sch.DataModel.FontManager;
 using Melnotro.Sch.DataModel.Serialization.Binary;
@@ -102,7 +96,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
 
             // Each local starts at the value used when the parameter is absent from the file; the
             // Import_ call only overwrites it when the parameter is read.
-            var side = Rt_Schematic.TLeftRightSide.LeftRightSide_Left;
+            var side = Rt_Schematic.TLeftRightSide.eLeftSide;
             argSerializer.Import_LeftRightSide (ref side, "Side");
             basicEntry.SetSide(side);
 
@@ -200,7 +194,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
             argSerializer.Import_Coord (ref ySize, "YSize");
             rectangularEntryContainer.SetYSize(ySize);
 
-            var lineWidth = Rt_Schematic.TSize.Size_Small;
+            var lineWidth = Rt_Schematic.TSize.eSmall;
             argSerializer.Import_Size (ref lineWidth, "LineWidth");
             rectangularEntryContainer.SetLineWidth(lineWidth);
 

@@ -145,7 +145,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
             {
                 // The two margin keys below are read only in custom mode; in normal mode the
                 // margins are not touched.
-                argPin.SetNamePositionMode(TPinItemMode.PinItemCustom);
+                argPin.SetNamePositionMode(TPinItemMode.ePinItemMode_Custom);
             
                 //Bit1 of conglomerate is the anchor.
                 var nameAnchor = ((int)(pinNameConglomerate & 0x2) != 0) ? TPinTextRotationAnchor.PinRotationAnchorOppEnd : TPinTextRotationAnchor.PinRotationAnchorPinBase;
@@ -175,7 +175,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
             {
                 // The font id and colour are read only when bit 4 is set; otherwise the pin keeps
                 // whatever custom font values it already had.
-                argPin.SetNameFontMode(TPinItemMode.PinItemCustom);
+                argPin.SetNameFontMode(TPinItemMode.ePinItemMode_Custom);
                 
                 int fontID = 0;
                 argSerializer.Import_ASCIIOnlyFontID(ref fontID, "Name_CustomFontID");
@@ -197,7 +197,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
             //If Bit0 of this conglomerate is 1 then divert the designator's position into custom position mode ie custom rotation and margins.
             if ((designatorConglomerate & 0x1) != 0)
             {
-                argPin.SetDesignatorPositionMode(TPinItemMode.PinItemCustom);
+                argPin.SetDesignatorPositionMode(TPinItemMode.ePinItemMode_Custom);
             
                 //Bit1 of conglomerate is the anchor.
                 var designatorAnchor = ((int)(designatorConglomerate & 0x2) != 0) ? TPinTextRotationAnchor.PinRotationAnchorOppEnd : TPinTextRotationAnchor.PinRotationAnchorPinBase;
@@ -225,7 +225,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
             //If Bit4 of this conglomerate is 1 then divert the designator's font into custom font and color.
             if ((designatorConglomerate & 0x10) != 0)
             {
-                argPin.SetDesignatorFontMode(TPinItemMode.PinItemCustom);
+                argPin.SetDesignatorFontMode(TPinItemMode.ePinItemMode_Custom);
                 
                 int fontID = 0;
                 argSerializer.Import_ASCIIOnlyFontID(ref fontID, "Designator_CustomFontID");
@@ -347,15 +347,15 @@ namespace Melnotro.Sch.DataModel.FileFormats
                 return;
             }
 
-            var style = TPortArrowStyle.eArrowStyleLeft;
+            var style = TPortArrowStyle.ePortLeft;
             argSerializer.Import_PortArrowStyle(ref style, "Style");
             // Left, left-right, right and no-arrow all collapse to Left; any other stored style
             // becomes Harness. Only these two styles come out of import.
-            style = style == TPortArrowStyle.eArrowStyleLeft ||
-                    style == TPortArrowStyle.eArrowStyleLeftRight || 
-                    style == TPortArrowStyle.eArrowStyleRight || 
+            style = style == TPortArrowStyle.ePortLeft ||
+                    style == TPortArrowStyle.ePortLeftRight || 
+                    style == TPortArrowStyle.ePortRight || 
                     style == TPortArrowStyle.eArrowStyleNoArrow
-                  ? TPortArrowStyle.eArrowStyleLeft
+                  ? TPortArrowStyle.ePortLeft
                   : TPortArrowStyle.eArrowStyleHarness;
             port.SetStyle(style);
 

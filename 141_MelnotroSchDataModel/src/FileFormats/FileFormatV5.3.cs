@@ -216,10 +216,10 @@ public sealed partial class FileFormatV5: FileFormatBase
         // Solid here and kept in full by ExportLineStyleExt further down.
         Rt_Schematic.TLineStyle lLineStyle = ((ISchDataPolygon?)lPolyline)?.GetLineStyle() switch
         {
-            TLineStyle.Solid => TLineStyle.Solid,
-            TLineStyle.Dashed => TLineStyle.Dashed,
-            TLineStyle.Dotted => TLineStyle.Dotted,
-            _ => TLineStyle.Solid,
+            TLineStyle.eLineStyleSolid => TLineStyle.eLineStyleSolid,
+            TLineStyle.eLineStyleDashed => TLineStyle.eLineStyleDashed,
+            TLineStyle.eLineStyleDotted => TLineStyle.eLineStyleDotted,
+            _ => TLineStyle.eLineStyleSolid,
         };
         argSerializer.Export_LineStyle(lLineStyle, "LineStyle");
         argSerializer.Export_LineShape(lPolyline.GetStartLineShape(), "StartLineShape");

@@ -17,7 +17,7 @@ namespace Melnotro.Sch.DataModel.FileFormats {
     //
     // ============================================================================================
 
-    public sealed class FileFormatV5 : FileFormatBase {
+    public sealed partial class FileFormatV5 : FileFormatBase {
 
         // ========================================================================================
         protected override void ImportDesignator(ISchDataSerializer argSerializer, ISchDataObject argObject) {
@@ -100,7 +100,7 @@ namespace Melnotro.Sch.DataModel.FileFormats {
             argSerializer.Import_Coord(ref tmpLocation.Y, "Location.Y");
             lObj.SetLocation(tmpLocation);
 
-            TRotationBy90 tmpRotation = TRotationBy90.e0Degrees;    // initial value required for ModelImportHelper.TryImport
+            TRotationBy90 tmpRotation = TRotationBy90.eRotate0;    // initial value required for ModelImportHelper.TryImport
             argSerializer.Import_RotationBy90(ref tmpRotation, "Orientation");
             lObj.SetOrientation(tmpRotation);
             uint tmpColor = 0;                                      // ditto
@@ -207,7 +207,7 @@ namespace Melnotro.Sch.DataModel.FileFormats {
             lObj.SetColor(tmpColor);
 
             // ----------------------------------------------------------------------------
-            TRotationBy90 tmpOrientation = TRotationBy90.e0Degrees;
+            TRotationBy90 tmpOrientation = TRotationBy90.eRotate0;
             argSerializer.Import_RotationBy90(ref tmpOrientation, "Orientation");
             lObj.SetOrientation(tmpOrientation);
 
@@ -464,7 +464,7 @@ namespace Melnotro.Sch.DataModel.FileFormats {
             argSerializer.Import_Coord(ref tmpCorner.Y, "Corner.Y");
             lObj.SetCorner(tmpCorner);
 
-            TRotationBy90 tmpOrientation = TRotationBy90.e0Degrees;
+            TRotationBy90 tmpOrientation = TRotationBy90.eRotate0;
             argSerializer.Import_RotationBy90(ref tmpOrientation, "Orientation");
             lObj.SetOrientation(tmpOrientation);
 
@@ -521,7 +521,7 @@ namespace Melnotro.Sch.DataModel.FileFormats {
             // Styles from eDashDotted onward are written to "LineStyle" as the default style, so a
             // reader that only knows the older range still gets a valid value. The exact style
             // always goes to "LineStyleExt" below.
-            TLineStyle lLineStyle = lObj.GetLineStyle() < TLineStyle.eDashDotted ? lObj.GetLineStyle() : default; // backwards compatible: kept if in the old range, default style otherwise
+            TLineStyle lLineStyle = lObj.GetLineStyle() < TLineStyle.eLineStyleDashDotted ? lObj.GetLineStyle() : default; // backwards compatible: kept if in the old range, default style otherwise
             argSerializer.Export_LineStyle(        lLineStyle         , "LineStyle");
 
             argSerializer.Export_Color(lObj.GetColor(), "Color");

@@ -277,7 +277,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
             bool flag = false;
             argSerializer.Import_Boolean(ref flag, "IsMirrored");
             myComponent.SetIsMirrored(flag);
-            TRotationBy90 rotationBy = TRotationBy90.e0Degrees;
+            TRotationBy90 rotationBy = TRotationBy90.eRotate0;
             argSerializer.Import_RotationBy90(ref rotationBy, "Orientation");
             myComponent.SetOrientation(rotationBy);
 
@@ -476,7 +476,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
             argSerializer.Import_Byte(ref sheetStyle, "SheetStyle");
             myLibrary.SetSheetStyle((TSheetStyle)sheetStyle);
 
-            TSheetOrientation workspaceOrientation = TSheetOrientation.et_LANDSCAPE;
+            TSheetOrientation workspaceOrientation = TSheetOrientation.eLandscape;
             argSerializer.Import_SheetOrientation(ref workspaceOrientation, "WorkspaceOrientation");
             myLibrary.SetWorkspaceOrientation(workspaceOrientation);
 

@@ -118,8 +118,8 @@ public sealed partial class FileFormatV5 : FileFormatBase
         bool argValue26 = false;
         argSerializer.Import_Boolean(ref argValue26, "ShowTemplateGraphics");
         document.SetShowTemplateGraphics(argValue26);
-        TUnit argValue27 = TUnit.TUnit_Imperial;
-        argSerializer.Import_DisplayUnit(ref argValue27, "Display_Unit", TUnit.TUnit_Imperial);
+        TUnit argValue27 = TUnit.eImperial;
+        argSerializer.Import_DisplayUnit(ref argValue27, "Display_Unit", TUnit.eImperial);
         // The unit read from the file goes through the minor-version migration before it is
         // applied, so the document never sees the raw stored value.
         document.SetDisplayUnit(MigrationMinorV2.MigrateTUnit(argValue27));
@@ -477,7 +477,7 @@ public sealed partial class FileFormatV5 : FileFormatBase
         serializer.Import_Coord(ref argValue4.X, "Location.X");
         serializer.Import_Coord(ref argValue4.Y, "Location.Y");
         harnessSplice.SetLocation(argValue4);
-        TRotationBy90 argValue5 = TRotationBy90.Rotate0;
+        TRotationBy90 argValue5 = TRotationBy90.eRotate0;
         serializer.Import_RotationBy90(ref argValue5, "Orientation");
         harnessSplice.SetOrientation(argValue5);
         uint argValue6 = 0u;

@@ -3,12 +3,9 @@ using Melnotro.Sch.BaseFormatLayer;
 using Melnotro.Sch.DataModel.CoveringPathCalculator;
 using Melnotro.Sch.DataModel.Import.Image;
 using Melnotro.Sch.DataModel.Import.NetLabel;
-using Melnotro.Sch.Drawing.Interfaces;
-using Melnotro.Sch.Drawing.Shapes;
 using Melnotro.Sch.Interfaces.Database;
 using Melnotro.Sch.Interfaces.Objects;
 using Melnotro.Sch.Interfaces.Objects.Harness;
-using Melnotro.Tom.Parser.Database;
 using Basic;
 using Newtonsoft.Json;
 using NLog;
@@ -19,17 +16,7 @@ using RT_Workspace;
 using RTL_TXML;
 using Rt_Schematic;
 using rt_basic;
-using SchServer;
-using SchServer.BaseFormatLayer;
-using SchServer.BaseFormatLayer.Adapters;
-using SchServer.BaseFormatLayer.Adapters.Harness;
-using SchServer.BaseFormatLayer.Export.StyleConverters;
-using SchServer.BaseFormatLayer.Import.ObjectCreators;
 using sch_rsrc;
-using SchServer.GenericRecordStore;
-using EleSymObj = RT_Schematic.Rt_ElectricalSymbol;
-using IPCable = SchServer.BaseFormatLayer.Import.ObjectCreators.Harness.IPCable;
-using SchDataLibraryConnectivity = Melnotro.Sch.Interfaces.Objects.Harness.SchDataLibraryConnectivity;
 
 namespace Melnotro.Sch.DataModel.FileFormats
 {

@@ -75,7 +75,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
             serializer.Import_Coord(ref location.Y, "Location.Y");
             harnessLayoutConnectionPoint.SetLocation(location);
             // A missing "Orientation" key leaves the point unrotated.
-            Schematic.TRotationBy90 Orientation = Schematic.TRotationBy90.Rotate0;
+            Schematic.TRotationBy90 Orientation = Schematic.TRotationBy90.eRotate0;
             serializer.Import_RotationBy90(ref Orientation, "Orientation");
             harnessLayoutConnectionPoint.SetOrientation(Orientation);
             uint Color = 0U;
@@ -502,7 +502,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
             serializer.Import_HarnessShieldStyle(ref style, "Style");
             harnessShield.Style = style;
             // A missing "Rotation" key leaves the shield at Rotate0.
-            Schematic.TRotationBy90 Orientation = Schematic.TRotationBy90.Rotate0;
+            Schematic.TRotationBy90 Orientation = Schematic.TRotationBy90.eRotate0;
             serializer.Import_RotationBy90(ref Orientation, "Rotation");
             harnessShield.Orientation = Orientation;
             harnessShield.ConnectedWiresUniqueIds = ImportConnectedObjectsUniqueIds(serializer, "ConnectedWiresUniqueIdsCount", "ConnectedWireUniqueId");
@@ -545,7 +545,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
             ImportHarnessLibraryConnectivity(serializer, harnessTwist);
             // A missing "Rotation" key leaves the twist at Rotate0, and DesignatorLocked defaults
             // to false.
-            Schematic.TRotationBy90 Orientation = Schematic.TRotationBy90.Rotate0;
+            Schematic.TRotationBy90 Orientation = Schematic.TRotationBy90.eRotate0;
             serializer.Import_RotationBy90(ref Orientation, "Rotation");
             harnessTwist.Orientation = Orientation;
             harnessTwist.ConnectedWiresUniqueIds = ImportConnectedObjectsUniqueIds(serializer, "ConnectedWiresUniqueIdsCount", "ConnectedWireUniqueId");
@@ -611,7 +611,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
             serializer.Import_Coord(ref location.X, "Location.X");
             serializer.Import_Coord(ref location.Y, "Location.Y");
             noConnect.SetLocation(location);
-            Schematic.TRotationBy90 Orientation = Schematic.TRotationBy90.Rotate0;
+            Schematic.TRotationBy90 Orientation = Schematic.TRotationBy90.eRotate0;
             serializer.Import_RotationBy90(ref Orientation, "Orientation");
             noConnect.SetOrientation(Orientation);
             uint Color = 0U;

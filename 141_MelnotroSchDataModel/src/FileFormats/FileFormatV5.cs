@@ -14,7 +14,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
     /// names its Export counterpart writes, so a key renamed on one side must be renamed on the
     /// other.
     /// </summary>
-    public sealed class FileFormatV5 : FileFormatBase
+    public sealed partial class FileFormatV5 : FileFormatBase
     {
         public FileFormatV5(bool asTemplate = false) : base(asTemplate)
         {
@@ -22,7 +22,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
 
         protected override TFileFormatVersion GetVersion()
         {
-            return TFileFormatVersion.eFileFormatV5;
+            return TFileFormatVersion.FFV_V5;
         }
 
         /// <summary>
@@ -447,14 +447,14 @@ namespace Melnotro.Sch.DataModel.FileFormats
 
             // --- Pin Name and Designator --- props
 
-            if ((lObject.GetNamePositionMode() == Rt_Schematic.TPinItemMode.pimCustom) ||
-                (lObject.GetNameFontMode() == Rt_Schematic.TPinItemMode.pimCustom))
+            if ((lObject.GetNamePositionMode() == Rt_Schematic.TPinItemMode.ePinItemMode_Custom) ||
+                (lObject.GetNameFontMode() == Rt_Schematic.TPinItemMode.ePinItemMode_Custom))
             {
                 // Reuses lByteValue; it must be reset here, or the pin flags from PinConglomerate
                 // would leak into this byte.
                 lByteValue = 0;
 
-                if (lObject.GetNamePositionMode() == Rt_Schematic.TPinItemMode.pimCustom)
+                if (lObject.GetNamePositionMode() == Rt_Schematic.TPinItemMode.ePinItemMode_Custom)
                 {
                     lByteValue |= 0x01;
 
@@ -470,21 +470,21 @@ namespace Melnotro.Sch.DataModel.FileFormats
                 }
 
                 // Bit 0x10 marks a custom font. Bits 0x20..0x80 are never set in this byte.
-                if (lObject.GetNameFontMode() == Rt_Schematic.TPinItemMode.pimCustom)
+                if (lObject.GetNameFontMode() == Rt_Schematic.TPinItemMode.ePinItemMode_Custom)
                     lByteValue |= 0x10;
 
                 argSerializer.Export_ASCIIOnlyByte(lByteValue, "PinName_PositionConglomerate");
 
                 // The margins are written only for a custom position, matching bit 0x01. A reader
                 // must check that bit before expecting these keys.
-                if (lObject.GetNamePositionMode() == Rt_Schematic.TPinItemMode.pimCustom)
+                if (lObject.GetNamePositionMode() == Rt_Schematic.TPinItemMode.ePinItemMode_Custom)
                 {
                     argSerializer.Export_ASCIIOnlyCoord(lObject.GetNameCustomPositionHorizontalMargin(), "Name_CustomPosition_Margin");
                     argSerializer.Export_ASCIIOnlyCoord(lObject.GetNameCustomPositionVerticalMargin(), "Name_CustomPosition_VerticalMargin");
                 }
 
                 // The font ID and color are written only for a custom font, matching bit 0x10.
-                if (lObject.GetNameFontMode() == Rt_Schematic.TPinItemMode.pimCustom)
+                if (lObject.GetNameFontMode() == Rt_Schematic.TPinItemMode.ePinItemMode_Custom)
                 {
                     argSerializer.Export_ASCIIOnlyFontID(lObject.GetNameCustomFontID(), "Name_CustomFontID");
                     argSerializer.Export_ASCIIOnlyColor(lObject.GetNameCustomColor(), "Name_CustomColor");
@@ -493,14 +493,14 @@ namespace Melnotro.Sch.DataModel.FileFormats
 
             // The designator block uses the same layout and the same conditions as the name block
             // above, but under its own keys.
-            if ((lObject.GetDesignatorPositionMode() == Rt_Schematic.TPinItemMode.pimCustom) ||
-                (lObject.GetDesignatorFontMode() == Rt_Schematic.TPinItemMode.pimCustom))
+            if ((lObject.GetDesignatorPositionMode() == Rt_Schematic.TPinItemMode.ePinItemMode_Custom) ||
+                (lObject.GetDesignatorFontMode() == Rt_Schematic.TPinItemMode.ePinItemMode_Custom))
             {
                 // Reset for the same reason as the name byte: the previous contents of lByteValue
                 // must not carry over.
                 lByteValue = 0;
 
-                if (lObject.GetDesignatorPositionMode() == Rt_Schematic.TPinItemMode.pimCustom)
+                if (lObject.GetDesignatorPositionMode() == Rt_Schematic.TPinItemMode.ePinItemMode_Custom)
                 {
                     lByteValue |= 0x01;
 
@@ -512,18 +512,18 @@ namespace Melnotro.Sch.DataModel.FileFormats
                     lByteValue |= (byte)(((byte)lObject.GetDesignatorCustomRotationRelative() << 2) & 12);
                 }
 
-                if (lObject.GetDesignatorFontMode() == Rt_Schematic.TPinItemMode.pimCustom)
+                if (lObject.GetDesignatorFontMode() == Rt_Schematic.TPinItemMode.ePinItemMode_Custom)
                     lByteValue |= 0x10;
 
                 argSerializer.Export_ASCIIOnlyByte(lByteValue, "PinDesignator_PositionConglomerate");
 
-                if (lObject.GetDesignatorPositionMode() == Rt_Schematic.TPinItemMode.pimCustom)
+                if (lObject.GetDesignatorPositionMode() == Rt_Schematic.TPinItemMode.ePinItemMode_Custom)
                 {
                     argSerializer.Export_ASCIIOnlyCoord(lObject.GetDesignatorCustomPositionHorizontalMargin(), "Designator_CustomPosition_Margin");
                     argSerializer.Export_ASCIIOnlyCoord(lObject.GetDesignatorCustomPositionVerticalMargin(), "Designator_CustomPosition_VerticalMargin");
                 }
 
-                if (lObject.GetDesignatorFontMode() == Rt_Schematic.TPinItemMode.pimCustom)
+                if (lObject.GetDesignatorFontMode() == Rt_Schematic.TPinItemMode.ePinItemMode_Custom)
                 {
                     argSerializer.Export_ASCIIOnlyFontID(lObject.GetDesignatorCustomFontID(), "Designator_CustomFontID");
                     argSerializer.Export_ASCIIOnlyColor(lObject.GetDesignatorCustomColor(), "Designator_CustomColor");

@@ -385,7 +385,7 @@ namespace Melnotro.Sch.DataModel.FontManager
             }
             if (fontInfo.StrikeOut)
             {
-                styles.Set(TFontStyle.fsStrikeout);
+                styles.Set(TFontStyle.fsStrikeOut);
             }
 
             return styles;

@@ -11,7 +11,6 @@ using Melnotro.Sch.DataModel.Utils;
 using Melnotro.Edp.Interfaces.Extensions;
 using Edp.Interfaces.Utils.CursorManager;
 
-using Basic = RT_Basic;
 using Workspace = RT_Workspace;
 using ClientServer = RT_ClientServerInterface;
 using SchDataModel = RT_SchDataModel;
@@ -116,7 +115,7 @@ public class HierarchySynchronizer : Interfaces.IHierarchySynchronizer
         DefaultMatchSheetEntriesAndPorts();
         return true;
     }
-    public bool SynchronizeSheetSymbol(Basic.TLocation location)
+    public bool SynchronizeSheetSymbol(rt_basic.TLocation location)
     {
         string documentName;
         using (cursorManager.ShowWaitCursor())
@@ -217,7 +216,7 @@ public class HierarchySynchronizer : Interfaces.IHierarchySynchronizer
 
     private void GatherSheetAndSymbolsPairs(Interfaces.ISchDocument document)
     {
-        var sheetSymbols = SchIterator.GetObjects<Interfaces.ISchSheetSymbol>(document, SchDataModel.TLookupDepth.eLookInside, Schematic.Consts.SheetSymbolObjectsArray);
+        var sheetSymbols = SchIterator.GetObjects<Interfaces.ISchSheetSymbol>(document, SchDataModel.TLookupDepth.eLookupFirstLevel, Schematic.Consts.SheetSymbolObjectsArray);
         // Compilation-masked symbols are left out, the same as for the location-based lookup.
         foreach (Interfaces.ISchSheetSymbol sheetSymbol in sheetSymbols.Where(s => !s.GetState_CompilationMasked()))
         {
@@ -225,7 +224,7 @@ public class HierarchySynchronizer : Interfaces.IHierarchySynchronizer
         }
     }
 
-    private Interfaces.ISchSheetSymbol? GetSheetSymbolAtLocation(Basic.TLocation location)
+    private Interfaces.ISchSheetSymbol? GetSheetSymbolAtLocation(rt_basic.TLocation location)
     {
         var filterObjs = new Schematic.TObjectSet(Schematic.Consts.SheetSymbolObjectsArray);
         var selectMore = default(Schematic.TObjectSet);

@@ -78,11 +78,11 @@ namespace Melnotro.Sch.DataModel.HitTest
             // The default filter is all spatial objects plus virtual parameters, with thread
             // comments only while the comments service shows threads.
             FilterObjectSet = new TObjectSet(SchDataConsts.SpatialObjectSet.GetValues());
-            FilterObjectSet.Set(TObjectId.eSchVirtualParameter);
+            FilterObjectSet.Set(TObjectId.eVirtualParameter);
 
             if (GetShowCommentThreads())
             {
-                FilterObjectSet.Set(TObjectId.eSchThreadComment);
+                FilterObjectSet.Set(TObjectId.eCommentThread);
             }
 
             Filtered = false;
@@ -203,7 +203,7 @@ namespace Melnotro.Sch.DataModel.HitTest
             IGraphicalObject highestPriorityObject = GetHighestPriorityObject();
             // A sheet symbol is passed over in favour of the next ranked object, which may be null
             // if it was the only hit.
-            if ((highestPriorityObject != null) && (highestPriorityObject.GetState_ObjectId() == TObjectId.eSchSheetSymbol))
+            if ((highestPriorityObject != null) && (highestPriorityObject.GetState_ObjectId() == TObjectId.eSheetSymbol))
             {
                 highestPriorityObject = GetSecondHighestPriorityObject();
             }
@@ -212,7 +212,7 @@ namespace Melnotro.Sch.DataModel.HitTest
             {
                 // Library primitives other than parameters are replaced by their owning component,
                 // so the hint describes the part and not one of its shapes.
-                if (RtSchematicExt.CreateExcept(new TObjectSet(Rt_Schematic.Consts.LibPrimitiveArray), new TObjectSet(TObjectId.eSchParameter)).ContainsValue(highestPriorityObject.GetState_ObjectId()))
+                if (RtSchematicExt.CreateExcept(new TObjectSet(Rt_Schematic.Consts.LibPrimitiveArray), new TObjectSet(TObjectId.eParameter)).ContainsValue(highestPriorityObject.GetState_ObjectId()))
                 {
                     if ((highestPriorityObject.GetState_Container() != null) && highestPriorityObject.GetState_Container().GetState_ObjectId() == TObjectId.eSchComponent)
                     {
@@ -542,7 +542,7 @@ namespace Melnotro.Sch.DataModel.HitTest
 
             if (retVal != null)
             {
-                if (RtSchematicExt.CreateExcept(new TObjectSet(Rt_Schematic.Consts.LibPrimitiveArray), new TObjectSet(TObjectId.eSchParameter)).ContainsValue(retVal.GetState_ObjectId()))
+                if (RtSchematicExt.CreateExcept(new TObjectSet(Rt_Schematic.Consts.LibPrimitiveArray), new TObjectSet(TObjectId.eParameter)).ContainsValue(retVal.GetState_ObjectId()))
                 {
                     if ((retVal.GetState_Container() != null) && retVal.GetState_Container().GetState_ObjectId() == TObjectId.eSchComponent)
                     {
@@ -575,80 +575,80 @@ namespace Melnotro.Sch.DataModel.HitTest
         /// </summary>
         private void CreateAllObjectHitTesters()
         {
-            objectHitTester.Add(TObjectId.eSchJunction, new HitTesterGraphicalObject());
-            objectHitTester.Add(TObjectId.eSchProbe, new HitTesterGraphicalObject());
-            objectHitTester.Add(TObjectId.eSchCrossSheetConnector, new HitTesterGraphicalObject());
-            objectHitTester.Add(TObjectId.eSchRectangle, new HitTesterRectangle());
-            objectHitTester.Add(TObjectId.eSchLine, new HitTesterLine());
-            objectHitTester.Add(TObjectId.eSchPin, new HitTesterLine());
-            objectHitTester.Add(TObjectId.eSchArc, new HitTesterArc());
-            objectHitTester.Add(TObjectId.eSchEllipticalArc, new HitTesterEllipticalArc());
-            objectHitTester.Add(TObjectId.eSchIeeeSymbol, new HitTesterGraphicalObject());
-            objectHitTester.Add(TObjectId.eSchLabel, new HitTesterGraphicalObject());
-            objectHitTester.Add(TObjectId.eSchNetLabel, new HitTesterGraphicalObject());
-            objectHitTester.Add(TObjectId.eSchPowerObject, new HitTesterGraphicalObject());
-            objectHitTester.Add(TObjectId.eSchPort, new HitTesterGraphicalObject());
-            objectHitTester.Add(TObjectId.eSchEllipse, new HitTesterEllipse());
-            objectHitTester.Add(TObjectId.eSchSheetSymbol, new HitTesterGraphicalObject());
-            objectHitTester.Add(TObjectId.eSchPolygon, new HitTesterPolygon());
-            objectHitTester.Add(TObjectId.eSchPolyline, new HitTesterPolyline());
-            objectHitTester.Add(TObjectId.eSchWire, new HitTesterPolyline());
-            objectHitTester.Add(TObjectId.eSchBus, new HitTesterPolyline());
-            objectHitTester.Add(TObjectId.eSchBezier, new HitTesterBezier());
-            objectHitTester.Add(TObjectId.eSchNoERC, new HitTesterGraphicalObject());
-            objectHitTester.Add(TObjectId.eSchDesignator, new HitTesterGraphicalObject());
-            objectHitTester.Add(TObjectId.eSchTextFrame, new HitTesterGraphicalObject());
-            objectHitTester.Add(TObjectId.eSchNote, new HitTesterGraphicalObject());
+            objectHitTester.Add(TObjectId.eJunction, new HitTesterGraphicalObject());
+            objectHitTester.Add(TObjectId.eProbe, new HitTesterGraphicalObject());
+            objectHitTester.Add(TObjectId.eCrossSheetConnector, new HitTesterGraphicalObject());
+            objectHitTester.Add(TObjectId.eRectangle, new HitTesterRectangle());
+            objectHitTester.Add(TObjectId.eLine, new HitTesterLine());
+            objectHitTester.Add(TObjectId.ePin, new HitTesterLine());
+            objectHitTester.Add(TObjectId.eArc, new HitTesterArc());
+            objectHitTester.Add(TObjectId.eEllipticalArc, new HitTesterEllipticalArc());
+            objectHitTester.Add(TObjectId.eSymbol, new HitTesterGraphicalObject());
+            objectHitTester.Add(TObjectId.eLabel, new HitTesterGraphicalObject());
+            objectHitTester.Add(TObjectId.eNetLabel, new HitTesterGraphicalObject());
+            objectHitTester.Add(TObjectId.ePowerObject, new HitTesterGraphicalObject());
+            objectHitTester.Add(TObjectId.ePort, new HitTesterGraphicalObject());
+            objectHitTester.Add(TObjectId.eEllipse, new HitTesterEllipse());
+            objectHitTester.Add(TObjectId.eSheetSymbol, new HitTesterGraphicalObject());
+            objectHitTester.Add(TObjectId.ePolygon, new HitTesterPolygon());
+            objectHitTester.Add(TObjectId.ePolyline, new HitTesterPolyline());
+            objectHitTester.Add(TObjectId.eWire, new HitTesterPolyline());
+            objectHitTester.Add(TObjectId.eBus, new HitTesterPolyline());
+            objectHitTester.Add(TObjectId.eBezier, new HitTesterBezier());
+            objectHitTester.Add(TObjectId.eNoERC, new HitTesterGraphicalObject());
+            objectHitTester.Add(TObjectId.eDesignator, new HitTesterGraphicalObject());
+            objectHitTester.Add(TObjectId.eTextFrame, new HitTesterGraphicalObject());
+            objectHitTester.Add(TObjectId.eNote, new HitTesterGraphicalObject());
             objectHitTester.Add(TObjectId.eSchComponent, new HitTesterComponent());
-            objectHitTester.Add(TObjectId.eSchSheetEntry, new HitTesterGraphicalObject());
-            objectHitTester.Add(TObjectId.eSchBusEntry, new HitTesterGraphicalObject());
-            objectHitTester.Add(TObjectId.eSchImage, new HitTesterGraphicalObject());
-            objectHitTester.Add(TObjectId.eSchSheetName, new HitTesterGraphicalObject());
-            objectHitTester.Add(TObjectId.eSchSheet, new HitTesterDocument());
-            objectHitTester.Add(TObjectId.eSchLibrary, new HitTesterDocument());
-            objectHitTester.Add(TObjectId.eSchSheetFileName, new HitTesterGraphicalObject());
-            objectHitTester.Add(TObjectId.eSchBlanket, new HitTesterGraphicalObject());
-            objectHitTester.Add(TObjectId.eSchCompileMask, new HitTesterGraphicalObject());
-            objectHitTester.Add(TObjectId.eSchParameter, new HitTesterGraphicalObject());
-            objectHitTester.Add(TObjectId.eSchParameterSet, new HitTesterGraphicalObject());
-            objectHitTester.Add(TObjectId.eSchHyperlink, new HitTesterGraphicalObject());
+            objectHitTester.Add(TObjectId.eSheetEntry, new HitTesterGraphicalObject());
+            objectHitTester.Add(TObjectId.eBusEntry, new HitTesterGraphicalObject());
+            objectHitTester.Add(TObjectId.eImage, new HitTesterGraphicalObject());
+            objectHitTester.Add(TObjectId.eSheetName, new HitTesterGraphicalObject());
+            objectHitTester.Add(TObjectId.eSheet, new HitTesterDocument());
+            objectHitTester.Add(TObjectId.eSchLib, new HitTesterDocument());
+            objectHitTester.Add(TObjectId.eSheetFileName, new HitTesterGraphicalObject());
+            objectHitTester.Add(TObjectId.eBlanket, new HitTesterGraphicalObject());
+            objectHitTester.Add(TObjectId.eCompileMask, new HitTesterGraphicalObject());
+            objectHitTester.Add(TObjectId.eParameter, new HitTesterGraphicalObject());
+            objectHitTester.Add(TObjectId.eParameterSet, new HitTesterGraphicalObject());
+            objectHitTester.Add(TObjectId.eHyperlink, new HitTesterGraphicalObject());
             objectHitTester.Add(TObjectId.eSchOffSheetConnector, new HitTesterGraphicalObject());
-            objectHitTester.Add(TObjectId.eSchRoundRectangle, new HitTesterGraphicalObject());
+            objectHitTester.Add(TObjectId.eRoundRectangle, new HitTesterGraphicalObject());
             objectHitTester.Add(TObjectId.eSchPieChart, new HitTesterGraphicalObject());
-            objectHitTester.Add(TObjectId.eSchErrorMarker, new HitTesterGraphicalObject());
+            objectHitTester.Add(TObjectId.eErrorMarker, new HitTesterGraphicalObject());
             objectHitTester.Add(TObjectId.eSchDifferentialPairDirective, new HitTesterGraphicalObject());
             objectHitTester.Add(TObjectId.eSchCompileMarker, new HitTesterGraphicalObject());
-            objectHitTester.Add(TObjectId.eSchSignalHarness, new HitTesterSignalHarness());
+            objectHitTester.Add(TObjectId.eSignalHarness, new HitTesterSignalHarness());
             objectHitTester.Add(TObjectId.eSchCollapsiblePolygon, new HitTesterCollapsiblePolygon());
             objectHitTester.Add(TObjectId.eSchCollapsibleRectangle, new HitTesterGraphicalObject());
-            objectHitTester.Add(TObjectId.eSchCommentThread, new HitTesterCommentThread());
-            objectHitTester.Add(TObjectId.eSchThreadComment, new HitTesterGraphicalObject());
-            objectHitTester.Add(TObjectId.eSchVirtualParameter, new HitTesterGraphicalObject());
+            objectHitTester.Add(TObjectId.eCommentThread, new HitTesterCommentThread());
+            objectHitTester.Add(TObjectId.eCommentThread, new HitTesterGraphicalObject());
+            objectHitTester.Add(TObjectId.eVirtualParameter, new HitTesterGraphicalObject());
             objectHitTester.Add(TObjectId.eSchHarnessDocument, new HitTesterDocument());
-            objectHitTester.Add(TObjectId.eSchHarnessLibrary, new HitTesterDocument());
-            objectHitTester.Add(TObjectId.eSchHarnessComponent, new HitTesterHarnessComponent());
-            objectHitTester.Add(TObjectId.eSchHarnessWire, new HitTesterPolyline());
-            objectHitTester.Add(TObjectId.eSchHarnessConnector, new HitTesterGraphicalObject());
+            objectHitTester.Add(TObjectId.eHarnessLibrary, new HitTesterDocument());
+            objectHitTester.Add(TObjectId.eHarnessComponent, new HitTesterHarnessComponent());
+            objectHitTester.Add(TObjectId.eHarnessWire, new HitTesterPolyline());
+            objectHitTester.Add(TObjectId.eHarnessConnector, new HitTesterGraphicalObject());
             objectHitTester.Add(TObjectId.eSchHarnessPort, new HitTesterGraphicalObject());
-            objectHitTester.Add(TObjectId.eSchHarnessLayoutConnectionPoint, new HitTesterHarnessLayoutConnectionPoint());
+            objectHitTester.Add(TObjectId.eHarnessLayoutConnectionPoint, new HitTesterHarnessLayoutConnectionPoint());
             objectHitTester.Add(TObjectId.eSchHarnessLayoutLine, new HitTesterPolyline());
-            objectHitTester.Add(TObjectId.eSchHarnessEntry, new HitTesterLine());
+            objectHitTester.Add(TObjectId.eHarnessEntry, new HitTesterLine());
             objectHitTester.Add(TObjectId.eSchHarnessConnectorArray, new HitTesterGraphicalObject());
             objectHitTester.Add(TObjectId.eSchHarnessPortArray, new HitTesterGraphicalObject());
             objectHitTester.Add(TObjectId.eSchHarnessConnectorPort, new HitTesterGraphicalObject());
             objectHitTester.Add(TObjectId.eSchHarnessLabel, new HitTesterGraphicalObject());
-            objectHitTester.Add(TObjectId.eSchHarnessSplice, new HitTesterGraphicalObject());
+            objectHitTester.Add(TObjectId.eHarnessSplice, new HitTesterGraphicalObject());
             objectHitTester.Add(TObjectId.eSchHarnessTable, new HitTesterGraphicalObject());
-            objectHitTester.Add(TObjectId.eSchImageParameter, new HitTesterImageParameter());
+            objectHitTester.Add(TObjectId.eImageParameter, new HitTesterImageParameter());
             objectHitTester.Add(TObjectId.eSchHarnessDrawingDocument, new HitTesterDocument());
-            objectHitTester.Add(TObjectId.eSchHarnessCovering, new HitTesterHarnessCovering());
+            objectHitTester.Add(TObjectId.eHarnessCovering, new HitTesterHarnessCovering());
             objectHitTester.Add(TObjectId.eSchHarnessNote, new HitTesterGraphicalObject());
             objectHitTester.Add(TObjectId.eSchHarnessDrawingLibrary, new HitTesterDocument());
-            objectHitTester.Add(TObjectId.eSchHarnessCable, new HitTesterGraphicalObject());
+            objectHitTester.Add(TObjectId.eHarnessCable, new HitTesterGraphicalObject());
             objectHitTester.Add(TObjectId.eSchHarnessCableLine, new HitTesterPolyline());
             objectHitTester.Add(TObjectId.eSchHarnessCableWire, new HitTesterGraphicalObject());
-            objectHitTester.Add(TObjectId.eSchHarnessTwist, new HitTesterGraphicalObject());
-            objectHitTester.Add(TObjectId.eSchHarnessShield, new HitTesterGraphicalObject());
+            objectHitTester.Add(TObjectId.eHarnessTwist, new HitTesterGraphicalObject());
+            objectHitTester.Add(TObjectId.eHarnessShield, new HitTesterGraphicalObject());
         }
 
         protected void GetAllObjectsAtHitLocation(List<IGraphicalObject> list)
@@ -689,9 +689,9 @@ namespace Melnotro.Sch.DataModel.HitTest
 
             // Virtual parameters are not iterated as children of their own; when the set asks for
             // them, each iterated object that carries one contributes it right after itself.
-            bool hasPseudoParameters = objectSet.ContainsValue(TObjectId.eSchVirtualParameter);
+            bool hasPseudoParameters = objectSet.ContainsValue(TObjectId.eVirtualParameter);
 
-            SchIterator iter = new SchIterator(testObject as IBasicContainer, TLookupDepth.eEI_AllChildren, objectSet);
+            SchIterator iter = new SchIterator(testObject as IBasicContainer, TLookupDepth.eLookupSheet, objectSet);
             // Objects whose owner flag is set are excluded, and only primitives of the current
             // part are visited.
             iter.AddFilter(new SchDataIteratorFilterOrdinal(TObjectAttribute.eSchDataOwner, SchDataIteratorFilterAbstract.BoolToInt(false)));
@@ -745,9 +745,9 @@ namespace Melnotro.Sch.DataModel.HitTest
         /// Shared static sets built once; the comment thread variant adds both thread kinds and is
         /// chosen per call from the comments preferences.
         /// </summary>
-        private static TObjectSet spatialVirtualObjectSet = RtSchematicExt.SumObjectSets(new TObjectSet(RtSchematicExt.SpatialObjectsSet.ToArray()), new TObjectSet(TObjectId.eSchVirtualParameter));
+        private static TObjectSet spatialVirtualObjectSet = RtSchematicExt.SumObjectSets(new TObjectSet(RtSchematicExt.SpatialObjectsSet.ToArray()), new TObjectSet(TObjectId.eVirtualParameter));
 
-        private static TObjectSet spatialVirtualThreadObjectSet = RtSchematicExt.SumObjectSets(new TObjectSet(RtSchematicExt.SpatialObjectsSet.ToArray()), new TObjectSet(TObjectId.eSchVirtualParameter, TObjectId.eSchCommentThread, TObjectId.eSchThreadComment));
+        private static TObjectSet spatialVirtualThreadObjectSet = RtSchematicExt.SumObjectSets(new TObjectSet(RtSchematicExt.SpatialObjectsSet.ToArray()), new TObjectSet(TObjectId.eVirtualParameter, TObjectId.eCommentThread, TObjectId.eCommentThread));
 
         public int GetState_HitTestCount()
         {
@@ -798,29 +798,29 @@ namespace Melnotro.Sch.DataModel.HitTest
             // Types not listed keep a tolerance of 0, so they must be hit exactly.
             switch (graphicalObject.GetState_ObjectId())
             {
-                case TObjectId.eSchPolyline:
-                case TObjectId.eSchWire:
-                case TObjectId.eSchBus:
-                case TObjectId.eSchSignalHarness:
-                case TObjectId.eSchHarnessWire:
+                case TObjectId.ePolyline:
+                case TObjectId.eWire:
+                case TObjectId.eBus:
+                case TObjectId.eSignalHarness:
+                case TObjectId.eHarnessWire:
                 case TObjectId.eSchHarnessLayoutLine:
                 case TObjectId.eSchHarnessCableLine:
                     tolerance = 300000;
                     break;
-                case TObjectId.eSchLine:
-                case TObjectId.eSchHarnessEntry:
+                case TObjectId.eLine:
+                case TObjectId.eHarnessEntry:
                     tolerance = 300000;
                     break;
-                case TObjectId.eSchPin:
+                case TObjectId.ePin:
                     tolerance = 500000;
                     break;
-                case TObjectId.eSchArc:
+                case TObjectId.eArc:
                     tolerance = 200000;
                     break;
-                case TObjectId.eSchEllipticalArc:
+                case TObjectId.eEllipticalArc:
                     tolerance = 200000;
                     break;
-                case TObjectId.eSchCommentThread:
+                case TObjectId.eCommentThread:
                     tolerance = 300000;
                     break;
             }

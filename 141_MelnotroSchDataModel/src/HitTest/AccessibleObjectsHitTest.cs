@@ -209,7 +209,7 @@ namespace Melnotro.Sch.DataModel.HitTest
 				switch (view.GetState_HitTestResult(graphicalObject, HitLocation.X, HitLocation.Y))
 				{
 				case THitTestResult.eNone:
-				case THitTestResult.eNoHit:
+				case THitTestResult.eHitTest_NoAction:
 				case THitTestResult.eInnerHit:
 				case THitTestResult.eBorderHit:
 					isHit = false;
@@ -270,7 +270,7 @@ namespace Melnotro.Sch.DataModel.HitTest
 
 		private static IEnumerable<IGraphicalObject> GetSchematicBlockObjects(IGraphicalObject schematicBlock)
 		{
-			SchIterator schIterator = new SchIterator((IBasicContainer)schematicBlock, TLookupDepth.eLookupChildren);
+			SchIterator schIterator = new SchIterator((IBasicContainer)schematicBlock, TLookupDepth.eLookupFirstLevel);
 			return from obj in schIterator.GetObjects<IGraphicalObject>()
 				where obj.GetState_IsSchematicBlockObject()
 				select obj;

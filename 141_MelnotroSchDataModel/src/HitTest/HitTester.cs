@@ -11,7 +11,7 @@ namespace Melnotro.Sch.DataModel.HitTest
 		/// </summary>
 		public THitTestResult GetState_HitTestResult(IGraphicalObject graphicalObject, int x, int y)
 		{
-			THitTestResult result = THitTestResult.eNoHit;
+			THitTestResult result = THitTestResult.eHitTest_NoAction;
 			if (graphicalObject == null)
 			{
 				return result;

@@ -346,7 +346,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
         private void UpdateAllFontIDs(bool displayAsRotated)
         {
             var iterator = new SchDataIterator(MainDataObject);
-            iterator.SetDepth(TLookupDepth.eAnywhere);
+            iterator.SetDepth(TLookupDepth.eLookupSheet);
             iterator.AddObjectIdFilter(SchDataConsts.SpatialObjectSet);
             foreach (ISchDataObject item in iterator)
             {

@@ -37,7 +37,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 
         protected override TFileFormatVersion GetVersion()
         {
-            return TFileFormatVersion.eVersion5;
+            return TFileFormatVersion.FFV_V5;
         }
     }
 }

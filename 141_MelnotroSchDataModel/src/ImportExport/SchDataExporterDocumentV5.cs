@@ -97,7 +97,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 
         protected override TFileFormatVersion GetVersion()
         {
-            return TFileFormatVersion.eVersion5;
+            return TFileFormatVersion.FFV_V5;
         }
 
         protected override void FillBaseAndAdditionalWarehouses()

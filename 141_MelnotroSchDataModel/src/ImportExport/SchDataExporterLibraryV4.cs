@@ -248,7 +248,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
             this.Serializer.Export_ShortInt(partCount - 1, "PartCount");
             // Border, component body and implementation objects are excluded. Only the part's
             // graphic primitives go into each part record.
-            var primitivesForPartExporting = Consts.SpatialObjectsArray.Where((TObjectId obj) => (obj != TObjectId.eIeBorderObject) && (obj != TObjectId.eIeComponentBodyObject) && (obj != TObjectId.eIeImplementationObject)).ToArray();
+            var primitivesForPartExporting = Rt_Schematic.Consts.SpatialObjectsArray.Where((TObjectId obj) => (obj != TObjectId.eIeBorderObject) && (obj != TObjectId.eIeComponentBodyObject) && (obj != TObjectId.eImplementation)).ToArray();
             var filter = new TObjectSet(primitivesForPartExporting);
             for (int i = 1; i < partCount; i++)
             {
@@ -288,7 +288,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
         {
             list.Clear();
             SchDataIterator schDataIterator = new SchDataIterator(component);
-            schDataIterator.SetDepth(TLookupDepth.eDepth_0);
+            schDataIterator.SetDepth(TLookupDepth.eLookupFirstLevel);
             schDataIterator.AddObjectIdFilter(SchDataConsts.ParameterObjectSet);
             foreach (ISchDataObject obj in schDataIterator)
             {
@@ -310,7 +310,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
         {
             list.Clear();
             SchDataIterator schDataIterator = new SchDataIterator(component);
-            schDataIterator.SetDepth(TLookupDepth.eDepth_0);
+            schDataIterator.SetDepth(TLookupDepth.eLookupFirstLevel);
             schDataIterator.AddObjectIdFilter(SchDataConsts.ParameterObjectSet);
             foreach (ISchDataObject obj in schDataIterator)
             {
@@ -418,7 +418,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
                 this.ExportFontTable();
                 this.Serializer.Export_ShortInt(componentCount, "ComponentCount");
                 SchDataLibraryIterator schDataLibraryIterator = new SchDataLibraryIterator(this.Library);
-                schDataLibraryIterator.SetDepth(TLookupDepth.eDepth_0);
+                schDataLibraryIterator.SetDepth(TLookupDepth.eLookupFirstLevel);
                 schDataLibraryIterator.AddObjectIdFilter(SchDataConsts.ComponentObjectSet);
                 // The FilePosition values written here are whatever the components held before
                 // this export. They only fill space until the second header pass.
@@ -482,7 +482,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
             weight = 0;
             componentCount = 0;
             SchDataLibraryIterator schDataLibraryIterator = new SchDataLibraryIterator(this.Library);
-            schDataLibraryIterator.SetDepth(TLookupDepth.eDepth_0);
+            schDataLibraryIterator.SetDepth(TLookupDepth.eLookupFirstLevel);
             schDataLibraryIterator.AddObjectIdFilter(SchDataConsts.ComponentObjectSet);
             foreach (ISchDataObject obj in schDataLibraryIterator)
             {

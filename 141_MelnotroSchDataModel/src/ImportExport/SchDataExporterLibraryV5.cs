@@ -57,7 +57,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
                     return "Cylelor for Windows - Schematic Library Editor Binary File Version 5.0";
                 case TSerializerType.eSchLib_AsciiFormat:
                     return "Cylelor for Windows - Schematic Library Editor Ascii File Version 5.0";
-                case TSerializerType.eSchLib_JsonFormat:
+                case TSerializerType.eSerializeParamJSON:
                     return "Melnotro Designer - Schematic Library Editor Json File Version 5.0";
                 default:
                     throw new ApplicationException("Serializer type " + Serializer.GetSerializerType() + " is not supported");
@@ -265,7 +265,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
                         // Makes the owner index relative to the component's position in the base
                         // list. For example, a pin owned by the component at index 40 is stored
                         // with owner index 0. JSON output keeps the absolute index.
-                        if (Serializer.GetSerializerType() != TSerializerType.eSchLib_JsonFormat)
+                        if (Serializer.GetSerializerType() != TSerializerType.eSerializeParamJSON)
                         {
                             obj.SetOwnerIndexForSave(obj.GetOwnerIndexForSave() - componentIndex);
                         }
@@ -614,13 +614,13 @@ namespace Melnotro.Sch.DataModel.ImportExport
             string parameters = string.Empty;
 
             int designatorVerticalMargin = pin.GetDesignatorCustomPositionVerticalMargin();
-            if (pin.GetDesignatorPositionMode() == TPinItemMode.eCUSTOM)
+            if (pin.GetDesignatorPositionMode() == TPinItemMode.ePinItemMode_Custom)
             {
                 _ = StrUtils.SetParameterValue(ref parameters, "PinDesignatorVerticalMargin", designatorVerticalMargin.ToString());
             }
 
             int nameVerticalMargin = pin.GetNameCustomPositionVerticalMargin();
-            if (pin.GetNamePositionMode() == TPinItemMode.eCUSTOM)
+            if (pin.GetNamePositionMode() == TPinItemMode.ePinItemMode_Custom)
             {
                 _ = StrUtils.SetParameterValue(ref parameters, "PinNameVerticalMargin", nameVerticalMargin.ToString());
             }
@@ -881,7 +881,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
         {
             byte options = 0;
 
-            if (positionMode == TPinItemMode.eCUSTOM)
+            if (positionMode == TPinItemMode.ePinItemMode_Custom)
             {
                 options |= (byte)TPinDataIsAvailableFlags.PositionMode_Available;
 
@@ -893,20 +893,20 @@ namespace Melnotro.Sch.DataModel.ImportExport
                 options |= (byte)(((byte)customRotationRelative << 2) & (byte)TPinDataIsAvailableFlags.CustomRelativeRotation_Mask);
             }
 
-            if (fontMode == TPinItemMode.eCUSTOM)
+            if (fontMode == TPinItemMode.ePinItemMode_Custom)
             {
                 options |= (byte)TPinDataIsAvailableFlags.FontMode_Available;
             }
 
             stream.WriteByte(options);
 
-            if (positionMode == TPinItemMode.eCUSTOM)
+            if (positionMode == TPinItemMode.ePinItemMode_Custom)
             {
                 byte[] customTextMarginHorizontalValueBytes = BitConverter.GetBytes(customHorizontalMargin);
                 stream.Write(customTextMarginHorizontalValueBytes, 0, customTextMarginHorizontalValueBytes.Length);
             }
 
-            if (fontMode == TPinItemMode.eCUSTOM)
+            if (fontMode == TPinItemMode.ePinItemMode_Custom)
             {
                 // Font IDs greater than the font manager's count fall back to 1 before
                 // translation. The translated ID is stored as a short.

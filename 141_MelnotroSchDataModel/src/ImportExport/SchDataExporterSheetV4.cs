@@ -49,7 +49,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
             try
             {
                 SchDataIterator iterator = new SchDataIterator(Sheet);
-                iterator.SetDepth(TLookupDepth.cLookupDepthTerminal);
+                iterator.SetDepth(TLookupDepth.eLookupFirstLevel);
                 // Clones the shared spatial object set before resizing it, so that appending the
                 // image id does not alter the shared array. Without the image id, the image
                 // section in ExportComponentsV3 would find nothing.
@@ -240,7 +240,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
         private void CopyComponentsIntoExportCache(List<ISchDataComponent> cache)
         {
             SchDataIterator iterator = new SchDataIterator(Sheet);
-            iterator.SetDepth(TLookupDepth.cLookupDepthParts);
+            iterator.SetDepth(TLookupDepth.eLookupFirstLevel);
             iterator.AddObjectIdFilter(SchDataConsts.ComponentObjectSet);
             foreach (ISchDataObject obj in iterator)
             {
@@ -420,7 +420,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
             List<TLocation> wireVertices = new List<TLocation>();
 
             SchDataIterator iterator = new SchDataIterator(sheet);
-            iterator.SetDepth(TLookupDepth.cLookupDepthTerminal);
+            iterator.SetDepth(TLookupDepth.eLookupFirstLevel);
             iterator.AddObjectIdFilter(SchDataConsts.WireObjectSet);
 
             foreach (ISchDataObject obj in iterator)

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 
 using Melnotro.DotNetSupport;
-using Melnotro.Sch.Base.Consts;
 using Melnotro.Sch.Base.Utils;
 using Melnotro.Sch.DataModel.EngineObjects.Interfaces;
 using Melnotro.Sch.DataModel.EngineObjects.Utilities;
@@ -29,7 +28,6 @@ using ISchDataDocument = Melnotro.Sch.Interfaces.Objects.ISchDataDocument;
 using ISchDataReuseBlockInfo = Melnotro.Sch.Interfaces.Objects.ISchDataReuseBlockInfo;
 using SchDataEmbeddedObject = Melnotro.Sch.DataModel.Objects.SchDataEmbeddedObject;
 using SchDataIterator = Melnotro.Sch.DataModel.Iterator.SchDataIterator;
-using TPropertyHandler = Melnotro.DotNetSupport.TOled.TPropertyHandler;
 
 namespace Melnotro.Sch.DataModel.ImportExport;
 
@@ -59,7 +57,7 @@ public class SchDataExporterSheetV5 : SchDataExporterDocumentV5
 				return "Cylelor for Windows - Schematic Capture Binary File Version 5.0";
 			case TSerializerType.eSchTextSerializer:
 				return "Cylelor for Windows - Schematic Capture Ascii File Version 5.0";
-			case TSerializerType.eSchJsonSerializer:
+			case TSerializerType.eSerializeParamJSON:
 				return "Melnotro Designer - Schematic Capture Json File Version 5.0";
 			default:
 				throw new ApplicationException(

@@ -45,7 +45,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
         {
             // One component and one parameter instance are reused for every stream; each record
             // overwrites them, and only the copied strings are kept.
-            SchDataComponent component = new SchDataComponent((ISch_BasicContainer)null, TObjectId.eComponent);
+            SchDataComponent component = new SchDataComponent((ISch_BasicContainer)null, TObjectId.eSchComponent);
             SchDataParameter param = new SchDataParameter(null, TObjectId.eParameter);
 
             FileFormatV5 format = new FileFormatV5(false);

@@ -217,7 +217,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
             for (int i = 0; i < list0_Count; i++)
             {
                 ISchDataObject tragetObject = BaseWarehouse.Get(i);
-                if (tragetObject != null && tragetObject.GetObjectID() == TObjectId.eComponent)
+                if (tragetObject != null && tragetObject.GetObjectID() == TObjectId.eSchComponent)
                 {
                     if (tragetObject is ISchDataComponent target)
                     {
@@ -238,7 +238,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
         #region Updates
         protected override TFileFormatVersion GetVersion()
         {
-            return TFileFormatVersion.fv_Version5;
+            return TFileFormatVersion.FFV_V5;
         }
         #endregion
     }

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using Melnotro.Sch.Base.Extensions;
-using Melnotro.Sch.DataModel.Base;
 using Melnotro.Sch.DataModel.Defaults.GlobalDataObjects;
 using Melnotro.Sch.DataModel.EngineObjects;
 using Melnotro.Sch.DataModel.EngineObjects.Utils;
@@ -205,7 +204,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
             var iterator = new SchDataIterator(container);
             // Depth 0 limits the search to the container's direct children.
             iterator.SetDepth(0);
-            iterator.AddObjectIdFilter(new TObjectSet(new[] {TObjectId.eSCH_HarnessConnector}));
+            iterator.AddObjectIdFilter(new TObjectSet(new[] {TObjectId.eHarnessConnector}));
             foreach (var partDesignator in iterator.GetObjects<ISchDataHarnessComponent>()) {
                 // Connectors without an id get a new GUID, so the owner's lists can refer to them
                 // by id.
@@ -235,7 +234,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
             cavitiesOwner.Cavities.Remove(itemType);
             var iterator = new SchDataIterator(container);
             iterator.SetDepth(0);
-            iterator.AddObjectIdFilter(new TObjectSet(new[] {TObjectId.eSCH_HarnessConnector}));
+            iterator.AddObjectIdFilter(new TObjectSet(new[] {TObjectId.eHarnessConnector}));
             foreach (var partDesignator in iterator.GetObjects<ISchDataHarnessComponent>()) {
                 if (string.IsNullOrEmpty(partDesignator.GetUniqueId())) {
                     partDesignator.SetUniqueId(Guid.NewGuid().ToString());
@@ -320,7 +319,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 
         protected override TFileFormatVersion GetVersion()
         {
-            return TFileFormatVersion.eFormat_5_0;
+            return TFileFormatVersion.FFV_V5;
         }
 
         protected override void ImportBaseWarehouse()
@@ -601,12 +600,12 @@ namespace Melnotro.Sch.DataModel.ImportExport
             // connector. This applies only when its id is exactly Power, so subclasses with other
             // ids keep their type.
             if (obj is ISchDataPower &&
-                obj.GetObjectID() == TObjectId.eSCH_Power &&
+                obj.GetObjectID() == TObjectId.ePowerObject &&
                 ((ISchDataPower)obj).GetIsCrossSheetConnector()) {
                 return CreateCrossSheetConnectorFromPower((ISchDataPower)obj, isGlobalDefaultsImport);
             }
 
-            if (obj is SchDataComponent component && component.GetObjectID() == TObjectId.eSCH_Component &&
+            if (obj is SchDataComponent component && component.GetObjectID() == TObjectId.eSchComponent &&
                 component.GetPartCount() > 2) {
                 return new SchDataMultiComponent(component);
             }
@@ -638,8 +637,8 @@ namespace Melnotro.Sch.DataModel.ImportExport
                 if (obj != null) {
                     var objId = obj.GetObjectID();
                     switch (objId) {
-                        case TObjectId.eSCH_Component:
-                        case TObjectId.eSCH_HarnessConnector:
+                        case TObjectId.eSchComponent:
+                        case TObjectId.eHarnessConnector:
                             var objAsComponent = obj as ISchDataComponent;
                             if (objAsComponent != null) {
                                 objAsComponent.ValidateImplementationsCurrentState();
@@ -651,7 +650,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
                             }
                             break;
 
-                        case TObjectId.eSCH_Template:
+                        case TObjectId.eTemplate:
                             var objAsTemplate = obj as ISchDataTemplate;
                             if (objAsTemplate != null) {
                                 // Imported templates are always made inaccessible.
@@ -700,7 +699,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
             // The new connector copies the power object's placement, ownership indexes, style and
             // text, so saved owner and sheet indexes still resolve.
             var crossSheetConnector = isGlobalDefaultsImport
-                ? new GlobalSchDataCrossSheetConnector(null, TObjectId.eSCH_CrossSheetConnector) : new SchDataCrossSheetConnector(null, TObjectId.eSCH_CrossSheetConnector);
+                ? new GlobalSchDataCrossSheetConnector(null, TObjectId.eCrossSheetConnector) : new SchDataCrossSheetConnector(null, TObjectId.eCrossSheetConnector);
 
             crossSheetConnector.SetIsAccessible(power.GetIsAccessible());
             crossSheetConnector.SetOwnerIndexForSaveAdditionalList(power.GetOwnerIndexForSaveAdditionalList());

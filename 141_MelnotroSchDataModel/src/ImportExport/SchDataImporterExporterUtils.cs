@@ -100,7 +100,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 			var vertices = new List<TLocation>();
 
 			var iterator = new SchDataIterator(document);
-			iterator.SetDepth(TLookupDepth.eFlat);
+			iterator.SetDepth(TLookupDepth.eLookupFirstLevel);
 			iterator.AddObjectIdFilter(SchDataConsts.WireObjectSet);
 
 			foreach (RT_SchDataModel.ISchDataObject item in iterator)
@@ -561,7 +561,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 		public static ISchDataImplementation FindSimulationImplementation(ISchDataComponent component)
 		{
 			var iterator = new SchDataIterator(component);
-			iterator.SetDepth(TLookupDepth.eFlat);
+			iterator.SetDepth(TLookupDepth.eLookupFirstLevel);
 			iterator.AddObjectIdFilter(SchDataConsts.ImplementationObjectSet);
 			// Returns the first flat child whose model type is "SIM" (case-insensitive), or null
 			// if there is none.
@@ -675,7 +675,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 			var pins = new List<ISchDataPin>();
 
 			var iterator = new SchDataIterator(component);
-			iterator.SetDepth(TLookupDepth.eFlat);
+			iterator.SetDepth(TLookupDepth.eLookupFirstLevel);
 			iterator.AddObjectIdFilter(SchDataConsts.PinObjectSet);
 
 			foreach (var item in iterator)
@@ -694,7 +694,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 			var parameters = new List<ISchDataParameter>();
 
 			var iterator = new SchDataIterator(component);
-			iterator.SetDepth(TLookupDepth.eFlat);
+			iterator.SetDepth(TLookupDepth.eLookupFirstLevel);
 			iterator.AddObjectIdFilter(SchDataConsts.ParameterObjectSet);
 
 			foreach (var item in iterator)

@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using Melnotro.DotNetSupport.Numerics;
 using Melnotro.Sch.DataModel.Events;
 using Melnotro.Sch.DataModel.FileFormats;
 using Melnotro.Sch.DataModel.ImportExport;
@@ -56,7 +55,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 			}
 
 			library.SetDataFormat("Advanced Schematic binary library v4.0 (*.lib)");
-			library.SetDisplayUnit(TUnit.eUnit_Inch);
+			library.SetDisplayUnit(TUnit.eInch);
 
 			string headerString = string.Empty;
 			Serializer.Import_String(ref headerString, "HEADER");
@@ -553,7 +552,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 		private void SetHiddenNetForHiddenPins(ISchDataLibrary library)
 		{
 			SchDataLibraryIterator iterator = new SchDataLibraryIterator(library);
-			iterator.SetDepth(TLookupDepth.eDepthRoot);
+			iterator.SetDepth(TLookupDepth.eLookupFirstLevel);
 			iterator.AddObjectIdFilter(SchDataConsts.ComponentObjectSet);
 			foreach (ISchDataObject obj in iterator)
 			{
@@ -568,7 +567,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 		private void ReduceComponentsCommonPins(ISchDataLibrary library)
 		{
 			SchDataLibraryIterator iterator = new SchDataLibraryIterator(library);
-			iterator.SetDepth(TLookupDepth.eDepthRoot);
+			iterator.SetDepth(TLookupDepth.eLookupFirstLevel);
 			iterator.AddObjectIdFilter(SchDataConsts.ComponentObjectSet);
 			foreach (ISchDataObject obj in iterator)
 			{
@@ -586,7 +585,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 		private void ReduceComponentsUnnecessaryParameters(ISchDataLibrary library)
 		{
 			SchDataLibraryIterator iterator = new SchDataLibraryIterator(library);
-			iterator.SetDepth(TLookupDepth.eDepthRoot);
+			iterator.SetDepth(TLookupDepth.eLookupFirstLevel);
 			iterator.AddObjectIdFilter(SchDataConsts.ComponentObjectSet);
 			foreach (ISchDataObject obj in iterator)
 			{
@@ -650,7 +649,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 		{
 			// Updates the document's existing system parameter if there is one. Otherwise it
 			// creates the parameter, so repeated imports do not duplicate it.
-			string systemParamName = Consts.cSystemParameterNames[kind];
+			string systemParamName = RT_Workspace.Consts.cSystemParameterNames[kind];
 			ISchDataParameter systemParam = Document.GetParameterByName(systemParamName);
 
 			if (systemParam != null)

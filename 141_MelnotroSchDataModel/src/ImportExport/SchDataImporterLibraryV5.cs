@@ -94,7 +94,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 
         protected override TFileFormatVersion GetVersion()
         {
-            return TFileFormatVersion.eFfv5;
+            return TFileFormatVersion.FFV_V5;
         }
 
         #endregion SchDataImporterLibrary overrides
@@ -507,7 +507,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
                 TRotationBy90 orientation = image.GetOrientation();
                 // Unrotated images are keyed by the bare stream name, and rotated ones by a
                 // composite key, so each rotation of the same embedded image is cached on its own.
-                string key = orientation == TRotationBy90.eR0
+                string key = orientation == TRotationBy90.eRotate0
                     ? embeddedStreamName
                     : string.Format("FileName={0}|Orientation={1}", embeddedStreamName,
                         SchematicUtils.RotationBy90ToString(orientation));
@@ -693,7 +693,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
         private List<ISchDataPin> GetPinListFromComponent(ISchDataComponent component)
         {
             SchDataIterator iterator = new SchDataIterator(component);
-            iterator.SetDepth(TLookupDepth.ePartInfo);
+            iterator.SetDepth(TLookupDepth.eLookupFirstLevel);
             iterator.AddObjectIdFilter(SchDataConsts.PinObjectSet);
 
             List<ISchDataPin> result = new List<ISchDataPin>();
@@ -1006,11 +1006,11 @@ namespace Melnotro.Sch.DataModel.ImportExport
             byte context = (byte)stream.ReadByte();
 
             customRotationAnchor = TPinTextRotationAnchor.ATOM_PIN_TEXT_ROT_ANCHOR_ORIGIN;
-            customRotationRelative = TRotationBy90.eR0;
+            customRotationRelative = TRotationBy90.eRotate0;
             customHorizontalMargin = 0;
 
-            positionMode = (context & 0x01) == 0 ? TPinItemMode.ePinItemModeAuto : TPinItemMode.ePinItemModeCustom;
-            if (positionMode == TPinItemMode.ePinItemModeCustom)
+            positionMode = (context & 0x01) == 0 ? TPinItemMode.ePinItemModeAuto : TPinItemMode.ePinItemMode_Custom;
+            if (positionMode == TPinItemMode.ePinItemMode_Custom)
             {
                 customRotationAnchor = (context & 0x02) == 0 ? TPinTextRotationAnchor.ATOM_PIN_TEXT_ROT_ANCHOR_ENDPOINT : TPinTextRotationAnchor.ATOM_PIN_TEXT_ROT_ANCHOR_ORIGIN;
                 customRotationRelative = (TRotationBy90)((context & 0x0C) >> 2);
@@ -1024,8 +1024,8 @@ namespace Melnotro.Sch.DataModel.ImportExport
 
             customFontID = -1;
             customColor = 0;
-            fontMode = (context & 0x10) == 0 ? TPinItemMode.ePinItemModeAuto : TPinItemMode.ePinItemModeCustom;
-            if (fontMode == TPinItemMode.ePinItemModeCustom)
+            fontMode = (context & 0x10) == 0 ? TPinItemMode.ePinItemModeAuto : TPinItemMode.ePinItemMode_Custom;
+            if (fontMode == TPinItemMode.ePinItemMode_Custom)
             {
                 byte[] buffer = new byte[sizeof(short)];
                 stream.Read(buffer, 0, buffer.Length);
@@ -1058,14 +1058,14 @@ namespace Melnotro.Sch.DataModel.ImportExport
                     {
                         ReadPinTextDataFromStream(stream, out TPinItemMode positionMode, out int customHorizontalMargin, out TRotationBy90 customRotationRelative, out TPinTextRotationAnchor customRotationAnchor, out TPinItemMode fontMode, out int customFontID, out uint customColor);
                         pin.SetNamePositionMode(positionMode);
-                        if (positionMode == TPinItemMode.ePinItemModeCustom)
+                        if (positionMode == TPinItemMode.ePinItemMode_Custom)
                         {
                             pin.SetNameCustomRotationAnchor(customRotationAnchor);
                             pin.SetNameCustomRotationRelative(customRotationRelative);
                             pin.SetNameCustomPositionHorizontalMargin(customHorizontalMargin);
                         }
                         pin.SetNameFontMode(fontMode);
-                        if (fontMode == TPinItemMode.ePinItemModeCustom)
+                        if (fontMode == TPinItemMode.ePinItemMode_Custom)
                         {
                             pin.SetNameCustomFontID(customFontID);
                             pin.SetNameCustomColor(customColor);
@@ -1075,14 +1075,14 @@ namespace Melnotro.Sch.DataModel.ImportExport
                         // stream position carried over from the first read must not be reset.
                         ReadPinTextDataFromStream(stream, out positionMode, out customHorizontalMargin, out customRotationRelative, out customRotationAnchor, out fontMode, out customFontID, out customColor);
                         pin.SetDesignatorPositionMode(positionMode);
-                        if (positionMode == TPinItemMode.ePinItemModeCustom)
+                        if (positionMode == TPinItemMode.ePinItemMode_Custom)
                         {
                             pin.SetDesignatorCustomRotationAnchor(customRotationAnchor);
                             pin.SetDesignatorCustomRotationRelative(customRotationRelative);
                             pin.SetDesignatorCustomPositionHorizontalMargin(customHorizontalMargin);
                         }
                         pin.SetDesignatorFontMode(fontMode);
-                        if (fontMode == TPinItemMode.ePinItemModeCustom)
+                        if (fontMode == TPinItemMode.ePinItemMode_Custom)
                         {
                             pin.SetDesignatorCustomFontID(customFontID);
                             pin.SetDesignatorCustomColor(customColor);
@@ -1252,7 +1252,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
                         if (int.TryParse(value, out int outValue))
                         {
                             // Also update designator position mode to custom, because in other case VM value do nothing.
-                            pin.SetDesignatorPositionMode(TPinItemMode.ePinItemModeCustom);
+                            pin.SetDesignatorPositionMode(TPinItemMode.ePinItemMode_Custom);
                             pin.SetDesignatorCustomPositionVerticalMargin(outValue);
                         }
                     }
@@ -1263,7 +1263,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
                         if (int.TryParse(value, out int outValue))
                         {
                             // Also update name position mode to custom, because in other case VM value do nothing.
-                            pin.SetNamePositionMode(TPinItemMode.ePinItemModeCustom);
+                            pin.SetNamePositionMode(TPinItemMode.ePinItemMode_Custom);
                             pin.SetNameCustomPositionVerticalMargin(outValue);
                         }
                     }

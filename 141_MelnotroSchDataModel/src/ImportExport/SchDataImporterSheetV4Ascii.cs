@@ -62,7 +62,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
                 UpdateObjectAfterImport(sheet);
                 // The display unit is set to inches after all objects are read, so it does not
                 // affect coordinates parsed during import.
-                sheet.SetDisplayUnit(TUnit.TUnit_Inch);
+                sheet.SetDisplayUnit(TUnit.eInch);
             }
             finally
             {
@@ -76,7 +76,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 
         protected override RT_SchDataModel.TFileFormatVersion GetVersion()
         {
-            return TFileFormatVersion.TFileFormatVersionV4ASCII;
+            return TFileFormatVersion.FFV_V4;
         }
 
         #endregion
@@ -191,7 +191,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
             // present.
             version = sheetVersion;
 
-            TSheetDocumentBorderStyle border = TSheetDocumentBorderStyle.TSheetDocumentBorderStyle_ANSI;
+            TSheetDocumentBorderStyle border = TSheetDocumentBorderStyle.eSheetDocumentBorderStyleAnsi;
             Serializer.Import_SheetDocumentBorderStyle(ref border, "DocumentBorderStyle");
             sheet.SetDocumentBorderStyle(border);
             // The SheetStyle variable is reset and reread, so the later non-zero check uses this
@@ -199,7 +199,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
             sheetStyle = 0;
             Serializer.Import_Byte(ref sheetStyle, "SheetStyle");
             sheet.SetSheetStyle((TSheetStyle)sheetStyle);
-            TSheetOrientation orientation = TSheetOrientation.TSheetOrientation_Landscape;
+            TSheetOrientation orientation = TSheetOrientation.eLandscape;
             Serializer.Import_SheetOrientation(ref orientation, "WorkspaceOrientation");
             sheet.SetWorkspaceOrientation(orientation);
             boolvalue = false;
@@ -265,7 +265,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
             // part blocks, then for junction blocks, because the file stores all part blocks
             // before the library and settings and all junction blocks after them.
             SchDataIterator iterator = new SchDataIterator(sheet);
-            iterator.SetDepth(TLookupDepth.TLookupDepth_Current);
+            iterator.SetDepth(TLookupDepth.eLookupFirstLevel);
             iterator.AddObjectIdFilter(SchDataConsts.SpatialObjectSet);
             foreach (ISchDataObject obj in iterator)
             {
@@ -720,7 +720,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
         {
             // An existing parameter with the same name is updated instead of duplicated, so a
             // repeated value replaces the earlier one.
-            string name = Consts.cSystemParameterNames[kind];
+            string name = RT_Workspace.Consts.cSystemParameterNames[kind];
 
             ISchDataParameter parameter = sheet.GetParameterByName(name);
             if (parameter != null)

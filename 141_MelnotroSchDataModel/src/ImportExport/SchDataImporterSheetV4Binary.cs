@@ -1,3 +1,4 @@
+using SCHInterfaces;
 using System;
 using Melnotro.Sch.DataModel.Events;
 using Melnotro.Sch.DataModel.FileFormats;
@@ -100,7 +101,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 			// Both reserved fields are read only to keep the stream position in step.
 			base.Serializer.Import_LongInt(ref reserved, "Reserved2");
 			base.Serializer.Import_LongInt(ref reserved, "Reserved3");
-			TSheetDocumentBorderStyle borderStyle = TSheetDocumentBorderStyle.eSheetAnsi;
+			TSheetDocumentBorderStyle borderStyle = TSheetDocumentBorderStyle.eSheetDocumentBorderStyleAnsi;
 			base.Serializer.Import_SheetDocumentBorderStyle(ref borderStyle, "DocumentBorderStyle");
 			sheet.SetDocumentBorderStyle(borderStyle);
 			byte sheetStyle = 0;
@@ -175,7 +176,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 			// must come in the same order as when the file was written. Objects of the other kind
 			// get null from the cast and read nothing.
 			SchDataIterator iterator = new SchDataIterator(sheet);
-			iterator.SetDepth(TLookupDepth.LOOKUP_ONE_LEVEL);
+			iterator.SetDepth(TLookupDepth.eLookupFirstLevel);
 			iterator.AddObjectIdFilter(SchDataConsts.SpatialObjectSet);
 			foreach (ISchDataObject dataObject in iterator)
 			{
@@ -239,7 +240,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 			if (instruction == 206)
 			{
 				SchDataIterator iterator = new SchDataIterator(sheet);
-				iterator.SetDepth(TLookupDepth.LOOKUP_ONE_LEVEL);
+				iterator.SetDepth(TLookupDepth.eLookupFirstLevel);
 				iterator.AddObjectIdFilter(SchDataConsts.SpatialObjectSet);
 				foreach (ISchDataObject dataObject in iterator)
 				{
@@ -324,7 +325,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 				base.Serializer.Import_Instruction(ref instruction, "RECORD");
 				ISchDataParameter parameter = CreateObject(41) as ISchDataParameter;
 				FileFormat.ImportFromFile(base.Serializer, parameter);
-				parameter.SetParamType(TParameterType.PARAM_STRING);
+				parameter.SetParamType(TParameterType.eParameterType_String);
 				parameter.SetName("Part Field" + (fieldIndex + 8));
 				parameter.SetGeneralField(100 + fieldIndex + 8);
 				component.AddEx(parameter);
@@ -464,7 +465,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 			// location.
 			base.Serializer.Import_DynamicString(ref name, "Name");
 			parameterSet.SetName("Simulation Probe");
-			AddDirectiveParameter(TParameterType.PARAM_STRING, "Probe", name, string.Empty, location, parameterSet);
+			AddDirectiveParameter(TParameterType.eParameterType_String, "Probe", name, string.Empty, location, parameterSet);
 		}
 
 		private void ConvertSimulationStimulus(ISchDataParameterSet parameterSet)
@@ -483,7 +484,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 			string code = string.Empty;
 			base.Serializer.Import_DynamicString(ref code, "Code");
 			parameterSet.SetName("Simulation Stimulus");
-			AddDirectiveParameter(TParameterType.PARAM_STRING, "Stimulus", code, string.Empty, location, parameterSet);
+			AddDirectiveParameter(TParameterType.eParameterType_String, "Stimulus", code, string.Empty, location, parameterSet);
 		}
 
 		private void ConvertSimulationVector(ISchDataParameterSet parameterSet)
@@ -502,7 +503,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 			string column = string.Empty;
 			base.Serializer.Import_DynamicString(ref column, "Column");
 			parameterSet.SetName("Test Vector");
-			AddDirectiveParameter(TParameterType.PARAM_STRING, "Column", column, string.Empty, location, parameterSet);
+			AddDirectiveParameter(TParameterType.eParameterType_String, "Column", column, string.Empty, location, parameterSet);
 		}
 
 		private void ImportAndConvertDirectives(byte code, ISchDataParameterSet parameterSet)
@@ -626,7 +627,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 			string name = "Rule";
 			string value = "RULEKIND{}" + "RoutingTopology" + "[]NETSCOPE{}" + "DifferentNets" + "[]LAYERKIND{}" + "SameLayer" + "[]NAME{}" + "Schematic Routing Topology" + "[]TOPOLOGY{}" + SCHInterfaces.Consts.cNetTopologyStrings[netTopology] + "[]PcbType{}" + "CylelorPcb";
 			string description = "Routing Topology [" + SCHInterfaces.Consts.cNetTopologyDescStrings[netTopology] + "]";
-			AddDirectiveParameter(TParameterType.PARAM_STRING, name, value, description, location, parameterSet);
+			AddDirectiveParameter(TParameterType.eParameterType_String, name, value, description, location, parameterSet);
 		}
 
 		private void AddRoutingPriorityDirectiveParameter(ISchDataParameterSet parameterSet, TLocation location, SCHInterfaces.TRoutePriority priority)
@@ -639,7 +640,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 			string name = "Rule";
 			string value = "RULEKIND{}" + "RoutingPriority" + "[]NETSCOPE{}" + "DifferentNets" + "[]LAYERKIND{}" + "SameLayer" + "[]NAME{}" + "Schematic Routing Priority" + "[]ROUTINGPRIORITY{}" + priorityText + "[]PcbType{}" + "CylelorPcb";
 			string description = "Routing Priority [Priority = " + priorityText + "]";
-			AddDirectiveParameter(TParameterType.PARAM_STRING, name, value, description, location, parameterSet);
+			AddDirectiveParameter(TParameterType.eParameterType_String, name, value, description, location, parameterSet);
 		}
 
 		private void AddRoutingLayerDirectiveParameter(ISchDataParameterSet parameterSet, TLocation location, TSignalLayer layer)
@@ -678,7 +679,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 				description += " BottomLayer - Disabled]";
 			}
 
-			AddDirectiveParameter(TParameterType.PARAM_STRING, name, value, description, location, parameterSet);
+			AddDirectiveParameter(TParameterType.eParameterType_String, name, value, description, location, parameterSet);
 		}
 	}
 }

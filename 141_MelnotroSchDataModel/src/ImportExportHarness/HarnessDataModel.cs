@@ -36,11 +36,11 @@ public class HarnessDataModel : SchDataModel
 
 		switch (obj.GetObjectID())
 			{
-			case Rt_Schematic.TObjectId.cObject_HarnessWiringDiagram:
+			case Rt_Schematic.TObjectId.eHarnessWiringDiagram:
 				return CreateHarnessWiringDiagramExporter(obj as ISchDataDocument, fileName, serializer, version, eventHandler);
-			case Rt_Schematic.TObjectId.cObject_HarnessLayoutDrawing:
+			case Rt_Schematic.TObjectId.eHarnessLayoutDrawing:
 				return CreateHarnessLayoutDrawingExporter(obj as ISchDataDocument, fileName, serializer, version, eventHandler);
-			case Rt_Schematic.TObjectId.cObject_HarnessLibrary:
+			case Rt_Schematic.TObjectId.eHarnessLibrary:
 				// Each factory accepts only the text file format and throws for any other version.
 				return CreateHarnessLibraryExporter(obj as ISchDataHarnessLibrary, fileName, serializer, version, eventHandler);
 			default:
@@ -97,11 +97,11 @@ public class HarnessDataModel : SchDataModel
 		
 		switch (obj.GetObjectID())
 			{
-			case Rt_Schematic.TObjectId.cObject_HarnessWiringDiagram:
+			case Rt_Schematic.TObjectId.eHarnessWiringDiagram:
 				return CreateHarnessWiringDiagramImporter(obj as ISchDataDocument, fileName, serializer, version, eventHandler);
-			case Rt_Schematic.TObjectId.cObject_HarnessLayoutDrawing:
+			case Rt_Schematic.TObjectId.eHarnessLayoutDrawing:
 				return CreateHarnessLayoutDrawingImporter(obj as ISchDataDocument, fileName, serializer, version, eventHandler);
-			case Rt_Schematic.TObjectId.cObject_HarnessLibrary:
+			case Rt_Schematic.TObjectId.eHarnessLibrary:
 				return CreateHarnessLibraryImporter(obj as ISchDataHarnessLibrary, fileName, serializer, version, eventHandler);
 			default:
 				throw new ApplicationException($"Importer for object type {obj.GetObjectID()} is not supported");

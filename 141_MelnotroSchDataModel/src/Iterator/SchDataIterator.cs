@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Melnotro.Sch.Base;
 using Melnotro.Sch.DataModel.EngineObjects;
 using Melnotro.Sch.DataModel.EngineObjects.Interfaces;
-using Melnotro.Sch.DataModel.EngineObjects.Objects.Sheet;
 using Melnotro.Sch.DataModel.EngineObjects.Utils.BoundingRectangle;
 using Melnotro.Sch.DataModel.Interfaces;
 using Melnotro.Sch.DataModel.Iterator.Filters;

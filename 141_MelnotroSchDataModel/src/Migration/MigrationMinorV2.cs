@@ -1,6 +1,5 @@
 using System;
 using Melnotro.Sch.DataModel.EngineObjects;
-using Melnotro.Sch.DataModel.EngineObjects.Objects.Sheet;
 using Melnotro.Sch.DataModel.Extensions;
 using Melnotro.Sch.DataModel.Objects;
 using Melnotro.Sch.Interfaces.Objects;
@@ -100,7 +99,7 @@ public class MigrationMinorV2 : IMigration
     private static void Fix(ISchDataParameter parameter)
     {
         if (!parameter.GetParamType().IsInRange())
-            parameter.SetParamType(TParameterType.eString);
+            parameter.SetParamType(TParameterType.eParameterType_String);
     }
 
     /// <summary>
@@ -163,7 +162,7 @@ public class MigrationMinorV2 : IMigration
     private static void Fix(ISchDataPolygon polygon)
     {
         if (!polygon.GetLineStyle().IsInRange())
-            polygon.SetLineStyle(TLineStyle.eSolid);
+            polygon.SetLineStyle(TLineStyle.eLineStyleSolid);
     }
     #endregion
 }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Melnotro.Sch.DataModel.EngineObjects.Objects.Sheet;
 using Melnotro.Sch.DataModel.Objects;
 
 namespace Melnotro.Sch.DataModel.Migration;

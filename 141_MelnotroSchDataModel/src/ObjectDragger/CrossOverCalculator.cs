@@ -87,7 +87,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger {
 			if (document == null) {
 				return;
 			}
-			SchIterator iterator = new SchIterator(document, TLookupDepth.eIterateFirstLevel, Rt_Schematic.TObjectId.Junction);
+			SchIterator iterator = new SchIterator(document, TLookupDepth.eLookupFirstLevel, Rt_Schematic.TObjectId.eJunction);
 			if (!GeometryUtils.IsCoordRectEmpty(rect)) {
 				iterator.AddFilter_Area(rect.x1, rect.y1, rect.x2, rect.y2);
 			}
@@ -122,7 +122,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger {
 			// Wires met before this wire in iteration order lie below it and those after lie
 			// above; flag flips when the wire itself is reached.
 			bool flag = true;
-			SchIterator schIterator = new SchIterator(schDocument, TLookupDepth.eIterateFirstLevel, wire.GetState_ObjectId());
+			SchIterator schIterator = new SchIterator(schDocument, TLookupDepth.eLookupFirstLevel, wire.GetState_ObjectId());
 			foreach (IWire item in schIterator.GetObjects<IWire>()) {
 				if (item == wire) {
 					flag = false;
@@ -146,7 +146,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger {
 				return;
 			}
 			Basic.TCoordRect state_OwnBoundingRectangle = wire.GetState_OwnBoundingRectangle();
-			SchIterator schIterator = new SchIterator(schDocument, TLookupDepth.eIterateFirstLevel, wire.GetState_ObjectId());
+			SchIterator schIterator = new SchIterator(schDocument, TLookupDepth.eLookupFirstLevel, wire.GetState_ObjectId());
 			foreach (IWire item in schIterator.GetObjects<IWire>()) {
 				// Only wires at or after the deleted wire's former index were above it, so only
 				// their hops can need removal.
@@ -166,7 +166,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger {
 			BrAllVisibleChildren boundingRectangleWire = new BrAllVisibleChildren(null);
 			Basic.TCoordRect ownBoundingRectangle = new BrAllVisibleChildren(wire).Calculate();
 			bool flag = true;
-			SchIterator schIterator = new SchIterator(schDocument, TLookupDepth.eIterateFirstLevel, wire.GetState_ObjectId());
+			SchIterator schIterator = new SchIterator(schDocument, TLookupDepth.eLookupFirstLevel, wire.GetState_ObjectId());
 			foreach (IWire item in schIterator.GetObjects<IWire>()) {
 				if (item == wire) {
 					flag = false;
@@ -231,14 +231,14 @@ namespace Melnotro.Sch.DataModel.ObjectDragger {
 				// blocks, before any is recalculated.
 				wire.GetState_CrossOversArray().ResetAll();
 				switch(wire.GetState_ObjectId()) {
-					case Rt_Schematic.TObjectId.Wire: wireList.Add(wire); break;
-					case Rt_Schematic.TObjectId.Bus: busList.Add(wire); break;
+					case Rt_Schematic.TObjectId.eWire: wireList.Add(wire); break;
+					case Rt_Schematic.TObjectId.eBus: busList.Add(wire); break;
 					case Rt_Schematic.TObjectId.Harness: harnessList.Add(wire); break;
 				}
 			}
 
 			var junctions = new List<rt_basic.TLocation>();
-			SchIterator iterator = new SchIterator(document, TLookupDepth.eIterateFirstLevel, SchDataConsts.WireObjectsSetWithSchematicBlock);
+			SchIterator iterator = new SchIterator(document, TLookupDepth.eLookupFirstLevel, SchDataConsts.WireObjectsSetWithSchematicBlock);
 			foreach (IGraphicalObject obj in iterator.GetObjects<IGraphicalObject>()) {
 				if (obj is SchSchematicBlock schSchematicBlock) {
 					schSchematicBlock.ForEachReuseObject<IWire>(SchDataConsts.WireObjectSet, setCrossOvers);
@@ -291,7 +291,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger {
 
 		public void BatchResetAllCrossOvers(ISchDocument document)
 		{
-			SchIterator iterator = new SchIterator(document, TLookupDepth.eIterateFirstLevel, SchDataConsts.WireObjectsSetWithSchematicBlock);
+			SchIterator iterator = new SchIterator(document, TLookupDepth.eLookupFirstLevel, SchDataConsts.WireObjectsSetWithSchematicBlock);
 			foreach (IGraphicalObject obj in iterator.GetObjects<IGraphicalObject>())
 			{
 				if (obj is SchSchematicBlock schSchematicBlock)

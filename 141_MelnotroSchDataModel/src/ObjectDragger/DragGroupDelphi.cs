@@ -68,7 +68,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
         /// <param name="newList"></param>
         private void GatherAndConvertObjectsToOptimizeFromDocument(Rt_Schematic.TObjectId objectId, List<SCHInterfaces.IBasicPolyline> newList)
         {
-            var iterator = new SchIterator(document, RT_SchDataModel.TLookupDepth.eLookupElement, objectId);
+            var iterator = new SchIterator(document, RT_SchDataModel.TLookupDepth.eLookupFirstLevel, objectId);
             foreach (SCHInterfaces.IBasicPolyline oldPolyline in iterator.GetObjects<SCHInterfaces.IBasicPolyline>())
             {
                 // Polylines already in the moving list are skipped, and so is the object being
@@ -141,7 +141,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
             {
                 return false;
             }
-            var iterator = new SchIterator(document, RT_SchDataModel.TLookupDepth.eLookupElement, objectId);
+            var iterator = new SchIterator(document, RT_SchDataModel.TLookupDepth.eLookupFirstLevel, objectId);
             
             foreach (SCHInterfaces.IWire wire in iterator.GetObjects<SCHInterfaces.IWire>())
             {
@@ -285,7 +285,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
 
         private void RemoveNetLabelsAndDirectives()
         {
-            var iterator = new SchIterator(document, RT_SchDataModel.TLookupDepth.eLookupElement, new Rt_Schematic.TObjectSet(ObjectDraggerUtils.WireBelongObjects));
+            var iterator = new SchIterator(document, RT_SchDataModel.TLookupDepth.eLookupFirstLevel, new Rt_Schematic.TObjectSet(ObjectDraggerUtils.WireBelongObjects));
             // Only objects in the DONT_DRAG state are considered. A label that is already moving
             // is not attached to a polyline again.
             foreach (var netLabelOrDirective in iterator.GetObjects<SCHInterfaces.IGraphicalObject>().Where(g => ObjectDraggerUtils.GetDragState(g) == 0))
@@ -357,11 +357,11 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
             IReadOnlyList<SCHInterfaces.IGraphicalObject> mainMoveObjects = nativeStaggerEngine.MainMoveObjects;
             // The final optimization runs wires first, then buses and harness types. The preview
             // passes use the reverse order.
-            OptimizePolyline.OptimizePolyLinesOfType(Rt_Schematic.TObjectId.OBJECT_WIRE, document, obj, mainMoveObjects, performSpatialAnalysis);
-            OptimizePolyline.OptimizePolyLinesOfType(Rt_Schematic.TObjectId.OBJECT_BUST, document, obj, mainMoveObjects, performSpatialAnalysis);
+            OptimizePolyline.OptimizePolyLinesOfType(Rt_Schematic.TObjectId.eWire, document, obj, mainMoveObjects, performSpatialAnalysis);
+            OptimizePolyline.OptimizePolyLinesOfType(Rt_Schematic.TObjectId.eBus, document, obj, mainMoveObjects, performSpatialAnalysis);
             OptimizePolyline.OptimizePolyLinesOfType(Rt_Schematic.TObjectId.OBJECT_HARNESS, document, obj, mainMoveObjects, performSpatialAnalysis);
-            OptimizePolyline.OptimizePolyLinesOfType(Rt_Schematic.TObjectId.OBJECT_HARNESS_WIRE, document, obj, mainMoveObjects, performSpatialAnalysis);
-            OptimizePolyline.OptimizePolyLinesOfType(Rt_Schematic.TObjectId.OBJECT_HARNESS_BUNDLE, document, obj, mainMoveObjects, performSpatialAnalysis);
+            OptimizePolyline.OptimizePolyLinesOfType(Rt_Schematic.TObjectId.eHarnessWire, document, obj, mainMoveObjects, performSpatialAnalysis);
+            OptimizePolyline.OptimizePolyLinesOfType(Rt_Schematic.TObjectId.eHarnessBundle, document, obj, mainMoveObjects, performSpatialAnalysis);
         }
         private void PerformWireOptimization(List<SCHInterfaces.IBasicPolyline> oldList, List<SCHInterfaces.IBasicPolyline> newList, Rt_Schematic.TObjectId objectId) => 
             OptimizePolyline.PerformWireOptimization(objectId, document, oldList, newList, nativeStaggerEngine.ObjectToMove, nativeStaggerEngine.MainMoveObjects);
@@ -374,20 +374,20 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
 
             // Harness bundles are done first and plain wires last, in the same order as
             // PreparePolyLinesForDrawing.
-            OptimizePolyline.OptimizePolyLinesOfType(Rt_Schematic.TObjectId.OBJECT_HARNESS_BUNDLE, document, changingList, collisionCheckingList, drawingLinesList);
-            OptimizePolyline.OptimizePolyLinesOfType(Rt_Schematic.TObjectId.OBJECT_HARNESS_WIRE, document, changingList, collisionCheckingList, drawingLinesList);
+            OptimizePolyline.OptimizePolyLinesOfType(Rt_Schematic.TObjectId.eHarnessBundle, document, changingList, collisionCheckingList, drawingLinesList);
+            OptimizePolyline.OptimizePolyLinesOfType(Rt_Schematic.TObjectId.eHarnessWire, document, changingList, collisionCheckingList, drawingLinesList);
             OptimizePolyline.OptimizePolyLinesOfType(Rt_Schematic.TObjectId.OBJECT_HARNESS, document, changingList, collisionCheckingList, drawingLinesList);
-            OptimizePolyline.OptimizePolyLinesOfType(Rt_Schematic.TObjectId.OBJECT_BUST, document, changingList, collisionCheckingList, drawingLinesList);
-            OptimizePolyline.OptimizePolyLinesOfType(Rt_Schematic.TObjectId.OBJECT_WIRE, document, changingList, collisionCheckingList, drawingLinesList);
+            OptimizePolyline.OptimizePolyLinesOfType(Rt_Schematic.TObjectId.eBus, document, changingList, collisionCheckingList, drawingLinesList);
+            OptimizePolyline.OptimizePolyLinesOfType(Rt_Schematic.TObjectId.eWire, document, changingList, collisionCheckingList, drawingLinesList);
         }
 
         private void PreparePolyLinesForDrawing()
         {
-            PreparePolyLinesOfType(Rt_Schematic.TObjectId.OBJECT_HARNESS_BUNDLE);
-            PreparePolyLinesOfType(Rt_Schematic.TObjectId.OBJECT_HARNESS_WIRE);
+            PreparePolyLinesOfType(Rt_Schematic.TObjectId.eHarnessBundle);
+            PreparePolyLinesOfType(Rt_Schematic.TObjectId.eHarnessWire);
             PreparePolyLinesOfType(Rt_Schematic.TObjectId.OBJECT_HARNESS);
-            PreparePolyLinesOfType(Rt_Schematic.TObjectId.OBJECT_BUST);
-            PreparePolyLinesOfType(Rt_Schematic.TObjectId.OBJECT_WIRE);
+            PreparePolyLinesOfType(Rt_Schematic.TObjectId.eBus);
+            PreparePolyLinesOfType(Rt_Schematic.TObjectId.eWire);
         }
 
         private void ClearLinesForDrawing()
@@ -515,8 +515,8 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
         {
             // Wire-owned objects, buses and junctions are left out of the filter. Their hot spots
             // would otherwise cut wires at their own ends or junctions.
-            var filter = new Rt_Schematic.TObjectSet(Rt_Schematic.Consts.SpatialObjectsArray.Except(ObjectDraggerUtils.WireBelongObjects.Append(Rt_Schematic.TObjectId.OBJECT_BUST).Append(Rt_Schematic.TObjectId.OBJECT_JUNCTION)).ToArray());
-            var iterator = new SchIterator(document, RT_SchDataModel.TLookupDepth.eLookupElement, filter);
+            var filter = new Rt_Schematic.TObjectSet(Rt_Schematic.Consts.SpatialObjectsArray.Except(ObjectDraggerUtils.WireBelongObjects.Append(Rt_Schematic.TObjectId.eBus).Append(Rt_Schematic.TObjectId.eJunction)).ToArray());
+            var iterator = new SchIterator(document, RT_SchDataModel.TLookupDepth.eLookupFirstLevel, filter);
             foreach (SCHInterfaces.IGraphicalObject n in iterator.GetObjects<SCHInterfaces.IGraphicalObject>())
             {
                 if (n is SCHInterfaces.ISchHarnessWire schHarnessWire)
@@ -564,7 +564,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
             OptimizePolyline.BreakWiresAtHotSpots(aWires, hotSpotArray, document, BeforeUpdate, AfterUpdate, enableSchHarnessAutoJunctions, changedList: changedList);
             if (changedList.Count > 0)
             {
-                OptimizePolyline.OptimizePolyLinesOfType(Rt_Schematic.TObjectId.OBJECT_HARNESS_WIRE, document, null, changedList);
+                OptimizePolyline.OptimizePolyLinesOfType(Rt_Schematic.TObjectId.eHarnessWire, document, null, changedList);
             }
         }
 
@@ -576,7 +576,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
         {
             return
                 !(changingList.Count == 1 && ReferenceEquals(changingList[0], graphicalObject)
-                    && (graphicalObject.GetState_ObjectId() == Rt_Schematic.TObjectId.OBJECT_NET_LABEL ||
+                    && (graphicalObject.GetState_ObjectId() == Rt_Schematic.TObjectId.eNetLabel ||
                         (graphicalObject.GetState_ObjectId() == Rt_Schematic.TObjectId.OBJECT_COMPONENT_BODY
                             && graphicalObject is SCHInterfaces.ISchComponent schComponent
                             && schComponent.GetState_ComponentKind() == RT_Workspace.TComponentKind.eComponentKind_Graphical)));
@@ -679,24 +679,24 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
 
             void GetWires()
             {
-                var iterator = new SchIterator(document, RT_SchDataModel.TLookupDepth.eLookupElement, SchDataConsts.WireObjectsSet);
+                var iterator = new SchIterator(document, RT_SchDataModel.TLookupDepth.eLookupFirstLevel, SchDataConsts.WireObjectsSet);
                 foreach (SCHInterfaces.IWire schPrimitive in iterator.GetObjects<SCHInterfaces.IWire>())
                 {
                     switch (schPrimitive.GetState_ObjectId())
                     {
-                        case Rt_Schematic.TObjectId.OBJECT_WIRE:
+                        case Rt_Schematic.TObjectId.eWire:
                             wires.Add(schPrimitive);
                             break;
-                        case Rt_Schematic.TObjectId.OBJECT_BUST:
+                        case Rt_Schematic.TObjectId.eBus:
                             busses.Add(schPrimitive);
                             break;
                         case Rt_Schematic.TObjectId.OBJECT_HARNESS:
                             harnesses.Add(schPrimitive);
                             break;
-                        case Rt_Schematic.TObjectId.OBJECT_HARNESS_WIRE:
+                        case Rt_Schematic.TObjectId.eHarnessWire:
                             harnessWires.Add(schPrimitive);
                             break;
-                        case Rt_Schematic.TObjectId.OBJECT_HARNESS_BUNDLE:
+                        case Rt_Schematic.TObjectId.eHarnessBundle:
                             harnessBundle.Add(schPrimitive);
                             break;
                         default: continue;
@@ -761,14 +761,14 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
         {
             foreach (SCHInterfaces.IGraphicalObject netlabelOrDirective in netLabelsAndDirectives)
             {
-                netlabelOrDirective.RotateBy90(aLocation, Rt_Schematic.TRotationBy90.eRotation180);
+                netlabelOrDirective.RotateBy90(aLocation, Rt_Schematic.TRotationBy90.eRotate180);
                 netlabelOrDirective.Mirror(aLocation);
-                if (netlabelOrDirective.GetState_ObjectId() == Rt_Schematic.TObjectId.OBJECT_NET_LABEL)
+                if (netlabelOrDirective.GetState_ObjectId() == Rt_Schematic.TObjectId.eNetLabel)
                 {
                     // Net labels are rotated back by 180 degrees about their own location after
                     // the flip. This keeps their text readable, while directives keep the flipped
                     // orientation.
-                    netlabelOrDirective.RotateBy90(netlabelOrDirective.GetState_Location(), Rt_Schematic.TRotationBy90.eRotation180);
+                    netlabelOrDirective.RotateBy90(netlabelOrDirective.GetState_Location(), Rt_Schematic.TRotationBy90.eRotate180);
                 }
             }
         }
@@ -833,7 +833,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
             schematicBlockController.RestoreVertices();
             nativeStaggerEngine.RotateBy90(aCenter, aRotation);
             Update();
-            redrawRequired = redrawRequired || aRotation != Rt_Schematic.TRotationBy90.eRotation0;
+            redrawRequired = redrawRequired || aRotation != Rt_Schematic.TRotationBy90.eRotate0;
             schematicBlockController.SaveVertices();
         }
 
@@ -854,15 +854,15 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
                 // The Y flip is built from a mirror in X followed by two 90-degree rotations. The
                 // whole sequence runs inside one update batch.
                 MirrorX(axis);
-                RotateBy90(axis, Rt_Schematic.TRotationBy90.eRotation90);
-                RotateBy90(axis, Rt_Schematic.TRotationBy90.eRotation90);
+                RotateBy90(axis, Rt_Schematic.TRotationBy90.eRotate90);
+                RotateBy90(axis, Rt_Schematic.TRotationBy90.eRotate90);
                 foreach (SCHInterfaces.IGraphicalObject o in nativeStaggerEngine.MainMoveObjects)
                 {
                     // Moved net labels are turned back by 180 degrees so that their text is not
                     // upside down, unless the engine excludes them from moving.
                     if (o is SCHInterfaces.ISchNetLabel netLabel && !nativeStaggerEngine.MoveExcludedObjects.Contains(o))
                     {
-                        netLabel.RotateBy90(netLabel.GetState_Location(), Rt_Schematic.TRotationBy90.eRotation180);
+                        netLabel.RotateBy90(netLabel.GetState_Location(), Rt_Schematic.TRotationBy90.eRotate180);
                     }
                 }
                 YFlipNetLabelsAndDirectives(axis);
@@ -966,11 +966,11 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
                         r2 = new BrAllVisibleChildren(g).Calculate();
                         break;
                     }
-                    case Rt_Schematic.TObjectId.OBJECT_WIRE:
-                    case Rt_Schematic.TObjectId.OBJECT_BUST:
+                    case Rt_Schematic.TObjectId.eWire:
+                    case Rt_Schematic.TObjectId.eBus:
                     case Rt_Schematic.TObjectId.OBJECT_HARNESS:
-                    case Rt_Schematic.TObjectId.OBJECT_HARNESS_BUNDLE:
-                    case Rt_Schematic.TObjectId.OBJECT_HARNESS_WIRE:
+                    case Rt_Schematic.TObjectId.eHarnessBundle:
+                    case Rt_Schematic.TObjectId.eHarnessWire:
                     {
                         // A wire only adds to the rectangle when the drag moves it entirely. Any
                         // other polyline type must be a main move object. Otherwise the previous
@@ -1057,11 +1057,11 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
                 // drawingLinesList below. Drawing both would invert the same pixels twice.
                 switch (g1.GetState_ObjectId())
                 {
-                    case Rt_Schematic.TObjectId.OBJECT_WIRE:
-                    case Rt_Schematic.TObjectId.OBJECT_BUST:
+                    case Rt_Schematic.TObjectId.eWire:
+                    case Rt_Schematic.TObjectId.eBus:
                     case Rt_Schematic.TObjectId.OBJECT_HARNESS:
-                    case Rt_Schematic.TObjectId.OBJECT_HARNESS_BUNDLE:
-                    case Rt_Schematic.TObjectId.OBJECT_HARNESS_WIRE:
+                    case Rt_Schematic.TObjectId.eHarnessBundle:
+                    case Rt_Schematic.TObjectId.eHarnessWire:
                         break;
                     default:
                         aView.DrawInverted(g1);
@@ -1104,14 +1104,14 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
             }
 
             // Draw all the objects that have been modified by optimization that aren't in the movement list.
-            DrawPolyLinesOfType(aView, Rt_Schematic.TObjectId.OBJECT_WIRE);
-            DrawPolyLinesOfType(aView, Rt_Schematic.TObjectId.OBJECT_BUST);
+            DrawPolyLinesOfType(aView, Rt_Schematic.TObjectId.eWire);
+            DrawPolyLinesOfType(aView, Rt_Schematic.TObjectId.eBus);
             DrawPolyLinesOfType(aView, Rt_Schematic.TObjectId.OBJECT_HARNESS);
-            DrawPolyLinesOfType(aView, Rt_Schematic.TObjectId.OBJECT_HARNESS_WIRE);
-            DrawPolyLinesOfType(aView, Rt_Schematic.TObjectId.OBJECT_HARNESS_BUNDLE);
+            DrawPolyLinesOfType(aView, Rt_Schematic.TObjectId.eHarnessWire);
+            DrawPolyLinesOfType(aView, Rt_Schematic.TObjectId.eHarnessBundle);
 
-            DrawJunctions(wireJunctions, existingWireJunctions, preferences.Get_WireDragJunctionsColor(), preferences.Get_WireAutoJunctionsSize(), Rt_Schematic.TObjectId.OBJECT_WIRE);
-            DrawJunctions(busJunctions, existingBusJunctions, preferences.Get_BusDragJunctionsColor(), preferences.Get_BusAutoJunctionsSize(), Rt_Schematic.TObjectId.OBJECT_BUST);
+            DrawJunctions(wireJunctions, existingWireJunctions, preferences.Get_WireDragJunctionsColor(), preferences.Get_WireAutoJunctionsSize(), Rt_Schematic.TObjectId.eWire);
+            DrawJunctions(busJunctions, existingBusJunctions, preferences.Get_BusDragJunctionsColor(), preferences.Get_BusAutoJunctionsSize(), Rt_Schematic.TObjectId.eBus);
 
             // Clearing the flag here means the view only redraws again after a later move, rotate,
             // mirror or line-mode change.
@@ -1163,11 +1163,11 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
                 {
                     var listOfOldPolyLines = new List<SCHInterfaces.IBasicPolyline>();
                     var listOfNewPolyLines = new List<SCHInterfaces.IBasicPolyline>();
-                    GatherPolyLinesOfType(Rt_Schematic.TObjectId.OBJECT_WIRE, listOfOldPolyLines, listOfNewPolyLines);
-                    GatherPolyLinesOfType(Rt_Schematic.TObjectId.OBJECT_BUST, listOfOldPolyLines, listOfNewPolyLines);
+                    GatherPolyLinesOfType(Rt_Schematic.TObjectId.eWire, listOfOldPolyLines, listOfNewPolyLines);
+                    GatherPolyLinesOfType(Rt_Schematic.TObjectId.eBus, listOfOldPolyLines, listOfNewPolyLines);
                     GatherPolyLinesOfType(Rt_Schematic.TObjectId.OBJECT_HARNESS, listOfOldPolyLines, listOfNewPolyLines);
-                    GatherPolyLinesOfType(Rt_Schematic.TObjectId.OBJECT_HARNESS_WIRE, listOfOldPolyLines, listOfNewPolyLines);
-                    GatherPolyLinesOfType(Rt_Schematic.TObjectId.OBJECT_HARNESS_BUNDLE, listOfOldPolyLines, listOfNewPolyLines);
+                    GatherPolyLinesOfType(Rt_Schematic.TObjectId.eHarnessWire, listOfOldPolyLines, listOfNewPolyLines);
+                    GatherPolyLinesOfType(Rt_Schematic.TObjectId.eHarnessBundle, listOfOldPolyLines, listOfNewPolyLines);
                     // A different count of old and new polylines means that merging or splitting
                     // took place. Net items found with the temporary geometry may then differ from
                     // those found with the real geometry.
@@ -1268,7 +1268,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
                 nativeStaggerEngine.MaintainOrthogonal = preferences.Get_MaintainOrthogonal();
 
                 var filter = new Rt_Schematic.TObjectSet(Rt_Schematic.Consts.SpatialObjectsArray);
-                var iterator = new SchIterator(document, RT_SchDataModel.TLookupDepth.eLookupElement, filter);
+                var iterator = new SchIterator(document, RT_SchDataModel.TLookupDepth.eLookupFirstLevel, filter);
                 bool hasObjectsInSchematicBlock = false;
                 var whatsNew = new List<SCHInterfaces.IGraphicalObject>();
                 // Every spatial object starts unmarked and in the DONT_DRAG state. AddToLists
@@ -1294,7 +1294,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
                 // Sheet entries are added to the wire filter so that they take part in segment
                 // collection and stagger search.
                 var wireFilter = SchDataConsts.WireObjectsSet;
-                wireFilter.Set(Rt_Schematic.TObjectId.OBJECT_SHEET_ENTRY);
+                wireFilter.Set(Rt_Schematic.TObjectId.eSheetEntry);
                 iterator.SetState_FilterAll();
                 iterator.AddFilter_ObjectSet(ref wireFilter);
                 iterator.SetState_IterationDepth(Rt_Schematic.TIterationDepth.eIterateFilteredLevels);
@@ -1432,7 +1432,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
             }
             void GetWiresAtLocation(HashSet<SchWire> wiresAtLocation, HashSet<SchWire> forbiddenWires, rt_basic.TLocation location, Rt_Schematic.TObjectId objectId)
             {
-                var iterator = new SchIterator(document, RT_SchDataModel.TLookupDepth.eLookupElement, objectId);
+                var iterator = new SchIterator(document, RT_SchDataModel.TLookupDepth.eLookupFirstLevel, objectId);
                 foreach (var pint in iterator.GetObjects<SCHInterfaces.IGraphicalObject>())
                 {
 
@@ -1496,8 +1496,8 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
             {
                 // movingWires is the forbidden set, so affectedWires holds only stationary wires
                 // that shared a vertex with a moving one.
-                GetWiresAtLocation(affectedWires, movingWires, junction, Rt_Schematic.TObjectId.OBJECT_WIRE);
-                GetWiresAtLocation(affectedWires, movingWires, junction, Rt_Schematic.TObjectId.OBJECT_BUST);
+                GetWiresAtLocation(affectedWires, movingWires, junction, Rt_Schematic.TObjectId.eWire);
+                GetWiresAtLocation(affectedWires, movingWires, junction, Rt_Schematic.TObjectId.eBus);
                 connections.RemoveAllConnectionsAt(junction);
                 busConnections.RemoveAllConnectionsAt(junction);
             }
@@ -1710,7 +1710,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
             }
 
             OptimizePolyline.ClearRedundantPolyVertices(document, SchDataConsts.WireObjectsSet);
-            var allWires = GetAllWires(Rt_Schematic.TObjectId.OBJECT_WIRE);
+            var allWires = GetAllWires(Rt_Schematic.TObjectId.eWire);
             // Moving and affected wires are excluded from the reference set. Their own vertices
             // must not prevent each other's redundant points from being cleared.
             movingWires.ForEach(x => allWires.Remove(x));
@@ -1727,7 +1727,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
             HashSet<SchWire> GetAllWires(Rt_Schematic.TObjectId objectId)
             {
                 var hs = new HashSet<SchWire>();
-                var iterator = new SchIterator(document, RT_SchDataModel.TLookupDepth.eLookupElement, objectId);
+                var iterator = new SchIterator(document, RT_SchDataModel.TLookupDepth.eLookupFirstLevel, objectId);
                 _ = iterator.SetState_FilterAll();
                 foreach (var g in iterator.GetObjects<SCHInterfaces.IGraphicalObject>())
                 {

@@ -81,13 +81,13 @@ internal class DragGroupDelphiSchematicBlockController
 
         schematicBlock.ResetGeneralFieldsForAllReuseObjects(objectSet);
 
-        schematicBlock.ForEachReuseObject(TObjectId.eComponent, (ISchComponent component) =>
+        schematicBlock.ForEachReuseObject(TObjectId.eSchComponent, (ISchComponent component) =>
         {
             affectedSchematicBlocksStaggerHooks.AddRange(component.GetPinEndLocations());
         });
 
-        schematicBlock.ForEachReuseObject<ISchBus>(TObjectId.eSchBus, CollectBusCarriers);
-        schematicBlock.ForEachReuseObject<ISchSignalHarness>(TObjectId.eSchSignalHarness, CollectBusCarriers);
+        schematicBlock.ForEachReuseObject<ISchBus>(TObjectId.eBus, CollectBusCarriers);
+        schematicBlock.ForEachReuseObject<ISchSignalHarness>(TObjectId.eSignalHarness, CollectBusCarriers);
 
         return true;
 

@@ -152,7 +152,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
 						IWire replica = (IWire)wire.I_Replicate_SetOriginal();
 						SetVertices(replica, list);
 						replica.SetState_xSizeySize();
-						replica.SetEnableDraw(enableDraw: false);
+						replica.SetEnableDraw(false);
 						gObject = replica;
 					}
 					dragGroup.SetupToMoveObject(gObject);
@@ -187,10 +187,10 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
 					}
 					// Drawing is turned off during the interactive edit and then on again,
 					// followed by a size refresh and a redraw.
-					gObject.SetEnableDraw(enableDraw: false);
+					gObject.SetEnableDraw(false);
 					gObject.GraphicallyInvalidate();
 					viewInterface.ObjectEditor().EditLocation(gObject, viewInterface, vertexMove: true);
-					gObject.SetEnableDraw(enableDraw: true);
+					gObject.SetEnableDraw(true);
 					gObject.SetState_xSizeySize();
 					gObject.GraphicallyInvalidate();
 				}

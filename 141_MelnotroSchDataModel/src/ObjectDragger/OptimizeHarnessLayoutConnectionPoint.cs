@@ -21,7 +21,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
         {
             // Deep lookup with any owner also finds connection points that are nested inside other
             // objects.
-            var iterator = new SchIterator(document, TLookupDepth.eLookupDepthDeepAnyOwner, TObjectId.eHarnessLayoutConnectionPoint);
+            var iterator = new SchIterator(document, TLookupDepth.eLookupSheet, TObjectId.eHarnessLayoutConnectionPoint);
             connectionPoints.AddRange(iterator.GetObjects<ISchHarnessLayoutConnectionPoint>());
         }
 

@@ -1,6 +1,5 @@
 using Melnotro.Dxp.Classes;
 using Melnotro.Dxp.Interfaces;
-using Melnotro.GenericComponents.Contracts.Objects;
 using Melnotro.Sch.Base.Extensions;
 using Melnotro.Sch.Base.Utils;
 using Melnotro.Sch.DataModel.EngineObjects;
@@ -820,7 +819,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
             IGraphicalObject objectToMove)
         {
             var objectsSet = new TObjectSet(objectId, TObjectId.eSchematicBlock);
-            var itrMainObjects = new SchIterator(document, TLookupDepth.ALL_CHILDREN, objectsSet);
+            var itrMainObjects = new SchIterator(document, TLookupDepth.eLookupSheet, objectsSet);
 
             foreach (var obj in itrMainObjects.GetObjects<IGraphicalObject>())
             {
@@ -849,7 +848,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
 
         private static void FillLineSegmentInfoList(TObjectId objectId, ISchDocument document, ICollection<LineSegmentInfo> segmentInfos)
         {
-            var itrMainObjects = new SchIterator(document, TLookupDepth.ALL_CHILDREN, objectId);
+            var itrMainObjects = new SchIterator(document, TLookupDepth.eLookupSheet, objectId);
 
             foreach (var polyline in itrMainObjects.GetObjects<IBasicPolyline>())
             {
@@ -1116,14 +1115,14 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
             {
                 if (polyline.IsVerticalLine())
                 {
-                    if (HasDesiredPin(hotSpotArray.GetState_HotSpotObjects(pinHotSpotIndex1), new[] { TRotationBy90.e0, TRotationBy90.e180 })
-                        && HasDesiredPin(hotSpotArray.GetState_HotSpotObjects(pinHotSpotIndex2), new[] { TRotationBy90.e0, TRotationBy90.e180 }))
+                    if (HasDesiredPin(hotSpotArray.GetState_HotSpotObjects(pinHotSpotIndex1), new[] { TRotationBy90.eRotate0, TRotationBy90.eRotate180 })
+                        && HasDesiredPin(hotSpotArray.GetState_HotSpotObjects(pinHotSpotIndex2), new[] { TRotationBy90.eRotate0, TRotationBy90.eRotate180 }))
                     {
                         hotSpotsFoundCount = 0;
                     }
                 }
-                else if (polyline.IsHorizontalLine() && HasDesiredPin(hotSpotArray.GetState_HotSpotObjects(pinHotSpotIndex1), new[] { TRotationBy90.e90, TRotationBy90.e270 }) &&
-                             HasDesiredPin(hotSpotArray.GetState_HotSpotObjects(pinHotSpotIndex2), new[] { TRotationBy90.e90, TRotationBy90.e270 }))
+                else if (polyline.IsHorizontalLine() && HasDesiredPin(hotSpotArray.GetState_HotSpotObjects(pinHotSpotIndex1), new[] { TRotationBy90.eRotate90, TRotationBy90.eRotate270 }) &&
+                             HasDesiredPin(hotSpotArray.GetState_HotSpotObjects(pinHotSpotIndex2), new[] { TRotationBy90.eRotate90, TRotationBy90.eRotate270 }))
                 {
                     hotSpotsFoundCount = 0;
                 }
@@ -1728,14 +1727,14 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
             vertices = new Dictionary<TLocation, bool>();
 
             var itrBoomLines =
-                new SchIterator(document, TLookupDepth.ALL_CHILDREN, new TObjectSet(TObjectId.eWire, TObjectId.eBus, TObjectId.eSignalHarness, TObjectId.eHarnessWire, TObjectId.eHarnessLine));
+                new SchIterator(document, TLookupDepth.eLookupSheet, new TObjectSet(TObjectId.eWire, TObjectId.eBus, TObjectId.eSignalHarness, TObjectId.eHarnessWire, TObjectId.eHarnessLine));
 
             foreach (var polyline in itrBoomLines.GetObjects<IBasicPolyline>())
             {
                 for (int i = 1, n = polyline.GetState_VerticesCount(); i <= n; i++)
                 {
                     // TryAdd keeps a location shared by several lines as a single entry.
-                    vertices.TryAdd(polyline.GetState_Vertex(i), false);
+                    if (!vertices.ContainsKey(polyline.GetState_Vertex(i))) vertices.Add(polyline.GetState_Vertex(i), false);
                 }
             }
         }
@@ -1799,7 +1798,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
             }
 
             documentLineList = new LineList(Consts.cSchInternalTolerance[document.GetState_UnitSystem()]);
-            var objectsIterator = new SchIterator(document, TLookupDepth.ALL_CHILDREN, objectsSet);
+            var objectsIterator = new SchIterator(document, TLookupDepth.eLookupSheet, objectsSet);
             foreach (var obj in objectsIterator.GetObjects<IGraphicalObject>())
             {
                 if (polygon != null)

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using Interfaces = Melnotro.Sch.DataModel.Interfaces;
-using SCHInterfaces = Melnotro.Sch.Interfaces;
-using Rt_Schematic = RT_ClientServerInterface.Schematic_;
 
 namespace Melnotro.Sch.DataModel.ObjectDragger;
 
@@ -10,7 +8,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger;
 /// IOptimizePolylineWrapper. Every member forwards its arguments unchanged and adds no checks or
 /// state.
 /// </summary>
-public class OptimizePolylineWrapper : Interfaces.IOptimizePolylineWrapper
+public class OptimizePolylineWrapper : IOptimizePolylineWrapper
 {
     public bool HarnessSpliceShouldBeInserted(SCHInterfaces.ISchDocument document)
     {

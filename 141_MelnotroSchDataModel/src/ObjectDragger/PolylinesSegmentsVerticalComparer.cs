@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using SCHInterfaces = Melnotro.Sch.Interfaces;
 
 namespace Melnotro.Sch.DataModel.ObjectDragger;
 

@@ -1,4 +1,3 @@
-using SCHInterfaces = Melnotro.Sch.Interfaces;
 using RT_ClientServerInterface;
 
 namespace Melnotro.Sch.DataModel.ObjectDragger;

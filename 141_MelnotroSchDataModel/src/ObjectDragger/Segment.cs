@@ -1,4 +1,3 @@
-using Rt_Schematic = RT_ClientServerInterface.Schematic_;
 using RT_Basic = rt_basic;
 
 namespace Melnotro.Sch.DataModel.ObjectDragger;
@@ -11,11 +10,11 @@ public class Segment
 {
     public Rt_Schematic.TObjectId ObjectId { get; }
     public int Index { get; }
-    public RT_Basic.TLocation StartLocation { get; }
-    public RT_Basic.TLocation EndLocation { get; }
+    public rt_basic.TLocation StartLocation { get; }
+    public rt_basic.TLocation EndLocation { get; }
 
-    public Segment(RT_ClientServerInterface.Schematic_.TObjectId objectId, int index, RT_Basic.TLocation startLocation,
-        RT_Basic.TLocation endLocation)
+    public Segment(Rt_Schematic.TObjectId objectId, int index, rt_basic.TLocation startLocation,
+        rt_basic.TLocation endLocation)
     {
         ObjectId = objectId;
         Index = index;

@@ -1,4 +1,3 @@
-using SCHInterfaces = Melnotro.Sch.Interfaces;
 
 namespace Melnotro.Sch.DataModel.ObjectDragger;
 

@@ -1,3 +1,4 @@
+using SCHInterfaces;
 using System;
 using System.Collections.Generic;
 using Melnotro.Sch.DataModel.EngineObjects.Utils;

@@ -35,15 +35,15 @@ public class DragStrategyContext : IDragStrategyContext
     /// Each access builds a new set, so callers get a snapshot and cannot change the internal state
     /// through it.
     /// </summary>
-    public IReadOnlySet<IGraphicalObject> MovedObjects => movedObjects.Keys.ToHashSet();
-    public IReadOnlySet<IWire>? MovedStaggerHooks => movedStaggerHooks?.ToHashSet();
-    public IReadOnlySet<IWire>? StaggeredWires => staggeredWires?.Keys.ToHashSet();
-    public IReadOnlySet<StaggeredWire>? StaggeredWiresExt => staggeredWires?.Values.ToHashSet();
+    public IReadOnlyCollection<IGraphicalObject> MovedObjects => movedObjects.Keys.ToHashSet();
+    public IReadOnlyCollection<IWire>? MovedStaggerHooks => movedStaggerHooks?.ToHashSet();
+    public IReadOnlyCollection<IWire>? StaggeredWires => staggeredWires?.Keys.ToHashSet();
+    public IReadOnlyCollection<StaggeredWire>? StaggeredWiresExt => staggeredWires?.Values.ToHashSet();
     /// <summary>
     /// Recomputes the centipede flags lazily when the selection has changed, and returns null
     /// instead of an empty set.
     /// </summary>
-    public IReadOnlySet<StaggeredWire>? Centipedes
+    public IReadOnlyCollection<StaggeredWire>? Centipedes
     {
         get
         {

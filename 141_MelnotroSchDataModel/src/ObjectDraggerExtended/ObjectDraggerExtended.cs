@@ -202,7 +202,7 @@ namespace Melnotro.Sch.DataModel.ObjectDraggerExtended
         /// Builds a new set on each read. It is null for object types not listed in the constructor
         /// and empty after ClearLocations.
         /// </summary>
-        public IReadOnlySet<TLocation>? Locations => locations?.ToHashSet();
+        public IReadOnlyCollection<TLocation>? Locations => locations?.ToHashSet();
         
         public MovedObject(IGraphicalObject movedObject) {
             Moved = movedObject;
@@ -281,9 +281,9 @@ namespace Melnotro.Sch.DataModel.ObjectDraggerExtended
         /// Returns positions of vertices to be moved. This collection could be presenting vertices that span
         /// the whole wire for a whole wire move.
         /// </summary>
-        public IReadOnlySet<int>? MovedVertexIndexes => Indexes;
+        public IReadOnlyCollection<int>? MovedVertexIndexes => Indexes;
 
-        public IReadOnlySet<IWire>? MovedStaggerHooks => movedStaggerHooks;
+        public IReadOnlyCollection<IWire>? MovedStaggerHooks => movedStaggerHooks;
 
         /// <param name="wire">A wire on the source sheet.</param>
         public StaggeredWire(IWire wire)

@@ -67,7 +67,7 @@ public class ObjectSelector : IObjectSelector
         // this selector on creation, and is null when the selection set is not a SelectedObjects.
         dragStrategy = (schDocument.GetState_SelectedObjects() as SelectedObjects)?.DragStrategy;
         dragStrategy?.DeSelectAll();
-        dragStrategy?.SetObjectSelectorState(acquire: true);
+        dragStrategy?.SetObjectSelectorState(true);
     }
 
     private void Document_DeSelectAll(ISchDocument document, bool redraw = true)
@@ -82,11 +82,11 @@ public class ObjectSelector : IObjectSelector
             (schDocument.GetState_SelectedObjects() as SelectedObjects)?.DragStrategy?.DeSelectAll();
             analyticsSch.SelectionTracker().SetSelectionScope(TSelectionScope.eSelection_All);
             if (document.GetState_ObjectId() == TObjectId.eSchLib && Preferences.Preferences.Instance.Get_LibraryScope() == TLibraryScope.eLibraryScope_CurrentPart)
-                foreach (var graphicalObject in SchIterator.GetObjects<SCHInterfaces.IGraphicalObject>(document, TLookupDepth.eIterateRecursively, Utils.RtSchematicExt.SpatialObjectsSet))
-                    graphicalObject.SetState_Selection(new_Selection: false);
+                foreach (var graphicalObject in SchIterator.GetObjects<SCHInterfaces.IGraphicalObject>(document, TLookupDepth.eLookupSheet, Utils.RtSchematicExt.SpatialObjectsSet))
+                    graphicalObject.SetState_Selection(false);
             else
-                foreach (var conObj in SchIterator.GetObjects<SCHInterfaces.IGraphicalObject>(document, TLookupDepth.eIterateRecursively, Utils.RtSchematicExt.SpatialObjectsSet))
-                    conObj.SetState_Selection(new_Selection: false);
+                foreach (var conObj in SchIterator.GetObjects<SCHInterfaces.IGraphicalObject>(document, TLookupDepth.eLookupSheet, Utils.RtSchematicExt.SpatialObjectsSet))
+                    conObj.SetState_Selection(false);
         }
         finally
         {
@@ -113,7 +113,7 @@ public class ObjectSelector : IObjectSelector
                 selected = false;
             }
         }
-        graphicalObject.SetState_Selection(new_Selection: selected);
+        graphicalObject.SetState_Selection(selected);
     }
 
     private enum RelativePosition
@@ -195,7 +195,7 @@ public class ObjectSelector : IObjectSelector
         analyticsSch.SelectionTracker().SetSelectionScope(TSelectionScope.eSelection_ReverseDragSelection);
         TObjectSet dummy = default;
         var aBoundingRectangle = BoundingRectangleFactory.Instance.Create(TBoundingRectangleType.eBRType_Swept, null, ref dummy);
-        var iterator = new SchIterator(schDocument, TLookupDepth.eIterateRecursively);
+        var iterator = new SchIterator(schDocument, TLookupDepth.eLookupSheet);
         iterator.SetState_IterationDepth(TIterationDepth.eIterateFirstLevel);
         iterator.AddObjectIdFilter(new TObjectSet(Consts.SpatialObjectsArray));
         iterator.AddFilter(new SchDataIteratorFilterOrdinal(TObjectAttribute.eAll_HasInvisibleObjects, SchDataIteratorFilterAbstract.BoolToInt(true)));
@@ -216,7 +216,7 @@ public class ObjectSelector : IObjectSelector
                 if (GeometryUtils.RectOutsideRect(rect, rectangle))
                     graphicalObject.SetState_Selection(newState);
                 else if (clearExistingSelection)
-                    graphicalObject.SetState_Selection(new_Selection: false);
+                    graphicalObject.SetState_Selection(false);
                 if (dragStrategy?.IsEnabled ?? false)
                 {
                     var objectInside = GeometryUtils.RectEnclosedInRect(rect, rectangle);
@@ -236,7 +236,7 @@ public class ObjectSelector : IObjectSelector
         analyticsSch.SelectionTracker().SetSelectionScope(TSelectionScope.eSelection_RectangleWithin);
         TObjectSet dummy = default;
         IBoundingRectangle aBoundingRectangle = BoundingRectangleFactory.Instance.Create(TBoundingRectangleType.eBRType_Swept, null, ref dummy);
-        var iterator = new SchIterator(schDocument, TLookupDepth.eIterateRecursively);
+        var iterator = new SchIterator(schDocument, TLookupDepth.eLookupSheet);
         iterator.SetState_IterationDepth(TIterationDepth.eIterateFirstLevel);
         iterator.AddObjectIdFilter(new TObjectSet(Consts.SpatialObjectsArray));
         iterator.AddFilter(new SchDataIteratorFilterOrdinal(TObjectAttribute.eAll_HasInvisibleObjects, SchDataIteratorFilterAbstract.BoolToInt(true)));
@@ -258,7 +258,7 @@ public class ObjectSelector : IObjectSelector
                     if (newState && SelectPolygonPointInRectangle(graphicalObject, rectangle, insideOnly: true, ControlKeyDown()))
                         CheckSetSelection(graphicalObject, isSelected: newState);
                     else if (clearExistingSelection)
-                        graphicalObject.SetState_Selection(new_Selection: false);
+                        graphicalObject.SetState_Selection(false);
                 }
                 if (dragStrategy?.IsEnabled ?? false)
                 {
@@ -305,7 +305,7 @@ public class ObjectSelector : IObjectSelector
         // Touching and line tests use the external bounding rectangle, while the inside and
         // outside tests use the swept rectangle.
         var aBoundingRectangle = BoundingRectangleFactory.Instance.Create(TBoundingRectangleType.eBRType_External, null, ref dummy);
-        var iterator = new SchIterator(schDocument, TLookupDepth.eIterateRecursively);
+        var iterator = new SchIterator(schDocument, TLookupDepth.eLookupSheet);
         iterator.SetState_IterationDepth(TIterationDepth.eIterateFirstLevel);
         iterator.AddObjectIdFilter(new TObjectSet(Consts.SpatialObjectsArray));
         iterator.AddFilter(new SchDataIteratorFilterOrdinal(TObjectAttribute.eIterateAll_IsCurrentPartPrimitive, SchDataIteratorFilterAbstract.BoolToInt(false)));
@@ -386,7 +386,7 @@ public class ObjectSelector : IObjectSelector
         analyticsSch.SelectionTracker().SetSelectionScope(TSelectionScope.eSelection_LineIntersect);
         TObjectSet dummy = default;
         var aBoundingRectangle = BoundingRectangleFactory.Instance.Create(TBoundingRectangleType.eBRType_External, null, ref dummy);
-        var iterator = new SchIterator(schDocument, TLookupDepth.eIterateRecursively);
+        var iterator = new SchIterator(schDocument, TLookupDepth.eLookupSheet);
         iterator.SetState_IterationDepth(TIterationDepth.eIterateFirstLevel);
         iterator.AddObjectIdFilter(new TObjectSet(Consts.SpatialObjectsArray));
         iterator.AddFilter(new SchDataIteratorFilterOrdinal(TObjectAttribute.eIterateAll_IsCurrentPartPrimitive, SchDataIteratorFilterAbstract.BoolToInt(false)));
@@ -442,7 +442,7 @@ public class ObjectSelector : IObjectSelector
         schDocument.GetState_SelectedObjects().BeginUpdate();
         try
         {
-            foreach (var item in SchIterator.GetObjects<SCHInterfaces.IGraphicalObject>(schDocument, TLookupDepth.eIterateImmediateObjectsOnly, Utils.RtSchematicExt.SpatialObjectsSet))
+            foreach (var item in SchIterator.GetObjects<SCHInterfaces.IGraphicalObject>(schDocument, TLookupDepth.eLookupFirstLevel, Utils.RtSchematicExt.SpatialObjectsSet))
             {
                 // Union membership is compared only among immediate objects of the document. The
                 // drag strategy is updated for every item, whether or not it matched.
@@ -482,7 +482,7 @@ public class ObjectSelector : IObjectSelector
         schDocument.GetState_SelectedObjects().BeginUpdate();
         try
         {
-            var iterator = new SchIterator(schDocument, TLookupDepth.eIterateRecursively);
+            var iterator = new SchIterator(schDocument, TLookupDepth.eLookupSheet);
             iterator.SetState_IterationDepth(TIterationDepth.eIterateFirstLevel);
             iterator.AddObjectIdFilter(new TObjectSet(Consts.SpatialObjectsArray));
             iterator.AddFilter(new SchDataIteratorFilterOrdinal(TObjectAttribute.eAll_HasInvisibleObjects, SchDataIteratorFilterAbstract.BoolToInt(true)));
@@ -497,7 +497,7 @@ public class ObjectSelector : IObjectSelector
                     && relativePosition == RelativePosition.rpInside)
                     CheckSetSelection(graphicalObject, isSelected);
                 else if (clearExisting)
-                    graphicalObject.SetState_Selection(new_Selection: false);
+                    graphicalObject.SetState_Selection(false);
                 if (dragStrategy?.IsEnabled ?? false)
                 {
                     dragStrategy.AddOrRemoveSelection(graphicalObject, relativePosition == RelativePosition.rpInside, relativePosition == RelativePosition.rpIntersect);
@@ -540,7 +540,7 @@ public class ObjectSelector : IObjectSelector
         try
         {
             analyticsSch.SelectionTracker().SetSelectionScope(TSelectionScope.eSelection_All);
-            var iterator = new SchIterator(schDocument, TLookupDepth.eIterateRecursively);
+            var iterator = new SchIterator(schDocument, TLookupDepth.eLookupSheet);
             iterator.SetState_IterationDepth(TIterationDepth.eIterateFirstLevel);
             iterator.AddFilter(new SchDataIteratorFilterOrdinal(TObjectAttribute.eAll_HasInvisibleObjects, SchDataIteratorFilterAbstract.BoolToInt(true)));
             iterator.AddFilter(new SchDataIteratorFilterOrdinal(TObjectAttribute.eIterateAll_IsCurrentPartPrimitive, SchDataIteratorFilterAbstract.BoolToInt(false)));
@@ -555,7 +555,7 @@ public class ObjectSelector : IObjectSelector
                 iterator.AddFilter_CurrentDisplayModePrimitives();
             foreach (var graphicalObject in iterator.GetObjects<SCHInterfaces.IGraphicalObject>())
             {
-                graphicalObject.SetState_Selection(new_Selection: true);
+                graphicalObject.SetState_Selection(true);
                 if (dragStrategy?.IsEnabled ?? false)
                 {
                     dragStrategy.AddOrRemoveSelection(graphicalObject, true, true);
@@ -652,7 +652,7 @@ public class ObjectSelector : IObjectSelector
         schDocument.GetState_SelectedObjects().BeginUpdate();
         try
         {
-            foreach (var item in SchIterator.GetObjects<SCHInterfaces.IGraphicalObject>(schDocument, TLookupDepth.eIterateRecursively, Utils.RtSchematicExt.SpatialObjectsSet))
+            foreach (var item in SchIterator.GetObjects<SCHInterfaces.IGraphicalObject>(schDocument, TLookupDepth.eLookupSheet, Utils.RtSchematicExt.SpatialObjectsSet))
             {
                 if (!item.GetState_Disabled())
                     item.SetState_Selection(true);
@@ -678,7 +678,7 @@ public class ObjectSelector : IObjectSelector
             // unlike SelectEnabledObjects, which iterates recursively.
             var objectIds = new HashSet<TObjectId>(Utils.RtSchematicExt.SpatialObjectsSet);
             objectIds.ExceptWith(objectSet.GetValues());
-            foreach (var item in SchIterator.GetObjects<SCHInterfaces.IGraphicalObject>(schDocument, TLookupDepth.eIterateFirstLevel, objectIds))
+            foreach (var item in SchIterator.GetObjects<SCHInterfaces.IGraphicalObject>(schDocument, TLookupDepth.eLookupFirstLevel, objectIds))
             {
                 if (!item.GetState_Disabled())
                     item.SetState_Selection(true);
@@ -800,7 +800,7 @@ public class ObjectSelector : IObjectSelector
         schDocument.GetState_SelectedObjects().BeginUpdate();
         try
         {
-            foreach (var item in SchIterator.GetObjects<SCHInterfaces.IGraphicalObject>(schDocument, TLookupDepth.eIterateRecursively, Utils.RtSchematicExt.SpatialObjectsSet))
+            foreach (var item in SchIterator.GetObjects<SCHInterfaces.IGraphicalObject>(schDocument, TLookupDepth.eLookupSheet, Utils.RtSchematicExt.SpatialObjectsSet))
             {
                 if (!item.GetState_Disabled())
                     item.SetState_Selection(false);
@@ -887,7 +887,7 @@ public class ObjectSelector : IObjectSelector
         }
         if (clearExisting)
         {
-            graphicalObject.SetState_Selection(new_Selection: false);
+            graphicalObject.SetState_Selection(false);
         }
     }
 
@@ -898,7 +898,7 @@ public class ObjectSelector : IObjectSelector
         // segments.
         if (!graphicalObject.GetState_Selection() && !checkSegments)
             return false;
-        if (!graphicalObject.GetState_ObjectId().OneOf(TObjectId.eSchWire, TObjectId.eBus, TObjectId.eBusEntry, TObjectId.ePolyline, TObjectId.ePolygon))
+        if (!graphicalObject.GetState_ObjectId().OneOf(TObjectId.eWire, TObjectId.eBus, TObjectId.eBusEntry, TObjectId.ePolyline, TObjectId.ePolygon))
             return false;
         if (graphicalObject is not IPolygon polygon)
             return false;

@@ -93,7 +93,7 @@ namespace Melnotro.Sch.DataModel.Objects
             // as their owner index so the loader can re-link them.
             int index = argList.Count() - 1;
             SchDataIterator schDataIterator = new SchDataIterator(this);
-            schDataIterator.SetDepth(TLookupDepth.ALL_CHILDREN);
+            schDataIterator.SetDepth(TLookupDepth.eLookupSheet);
             // The iterator already walks all depths, and each nested container recurses again, so
             // a grandchild container is reached both by the outer walk and by its parent's
             // recursion.
@@ -476,7 +476,7 @@ namespace Melnotro.Sch.DataModel.Objects
         public ISchDataParameter GetParameterByName(string name)
         {
             SchDataIterator schDataIterator = new SchDataIterator(this);
-            schDataIterator.SetDepth(TLookupDepth.ALL_CHILDREN);
+            schDataIterator.SetDepth(TLookupDepth.eLookupSheet);
             schDataIterator.AddObjectIdFilter(SchDataConsts.ParameterObjectSet);
             foreach (ISchDataObject item in schDataIterator)
             {
@@ -497,7 +497,7 @@ namespace Melnotro.Sch.DataModel.Objects
         public IEnumerable<ISchDataParameter> GetParametersByName(string name)
         {
             SchDataIterator schDataIterator = new SchDataIterator(this);
-            schDataIterator.SetDepth(TLookupDepth.ALL_CHILDREN);
+            schDataIterator.SetDepth(TLookupDepth.eLookupSheet);
             schDataIterator.AddObjectIdFilter(SchDataConsts.ParameterObjectSet);
             foreach (ISchDataObject item in schDataIterator)
             {
@@ -534,7 +534,7 @@ namespace Melnotro.Sch.DataModel.Objects
         {
             int num = 0;
             SchDataIterator schDataIterator = new SchDataIterator(this);
-            schDataIterator.SetDepth(TLookupDepth.ALL_CHILDREN);
+            schDataIterator.SetDepth(TLookupDepth.eLookupSheet);
             foreach (ISchDataObject item in schDataIterator)
             {
                 // Objects marked ignore-on-save are skipped, but the iterator may still have
@@ -604,7 +604,7 @@ namespace Melnotro.Sch.DataModel.Objects
             }
             // ALL_CHILDREN_AND_FIELDS descends even into containers that fail the filters, so
             // matching descendants of a rejected parent are still found.
-            if (filter.Depth == TLookupDepth.ALL_CHILDREN_AND_FIELDS || (filter.Depth == TLookupDepth.ALL_CHILDREN_ONLY && flag))
+            if (filter.Depth == TLookupDepth.eLookupSheet || (filter.Depth == TLookupDepth.eLookupContainer && flag))
             {
                 container.GetIteratedObjectList(filter);
             }

@@ -83,7 +83,7 @@ namespace Melnotro.Sch.DataModel.Objects
             radius = Rt_Schematic.Consts.cDefaultArcRadius[argUnit];
             startAngle = 30.0;
             endAngle = 330.0;
-            lineWidth = Rt_Schematic.TSize.TSize_Small;
+            lineWidth = Rt_Schematic.TSize.eSmall;
         }
 
         private double startAngle;

@@ -149,7 +149,7 @@ namespace Melnotro.Sch.DataModel.Objects
             this.harnessType = string.Empty;
             this.distanceFromTop = 0;
             this.textFontID = SchDataFontManager.Instance.GetDefaultHorizontalSysFontId();
-            this.textStyle = TBusTextStyle.BusTextStyle_Full;
+            this.textStyle = TBusTextStyle.eBusTextStyle_Full;
             this.textColor = SchDataColorPreferences.Instance.GetEntryText();
             // Colour and area colour are set after base.SetDefault, so the entry colours replace
             // whatever the base defaulted them to.

@@ -18,7 +18,7 @@ namespace Melnotro.Sch.DataModel.Objects
         public override void SetDefault(Rt_Schematic.TUnitSystem argUnit)
         {
             base.SetDefault(argUnit);
-            this.SetLineWidth(Rt_Schematic.TSize.TSize_Small);
+            this.SetLineWidth(Rt_Schematic.TSize.eSmall);
             this.SetColor(SchDataColorPreferences.Instance.GetBezier());
         }
     }

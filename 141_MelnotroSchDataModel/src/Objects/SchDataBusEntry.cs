@@ -19,7 +19,7 @@ namespace Melnotro.Sch.DataModel.Objects
         {
             base.SetDefault(argUnit);
             TLocation tlocation = default(TLocation);
-            tlocation.X = Consts.cBusEntryLength[argUnit];
+            tlocation.X = Rt_Schematic.Consts.cBusEntryLength[argUnit];
             // Y is set equal to X, so the default entry is diagonal with equal legs, for example
             // 10 by 10 when the table length is 10.
             tlocation.Y = tlocation.X;

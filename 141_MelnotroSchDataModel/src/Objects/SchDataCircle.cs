@@ -79,9 +79,9 @@ namespace Melnotro.Sch.DataModel.Objects
         public override void SetDefault(TUnitSystem argUnit)
         {
             base.SetDefault(argUnit);
-            lineWidth = TSize.TSize_Small;
+            lineWidth = TSize.eSmall;
             isSolid = false;
-            radius = Consts.cDefaultCircleRadius[argUnit];
+            radius = Rt_Schematic.Consts.cDefaultCircleRadius[argUnit];
             transparent = false;
         }
 

@@ -72,8 +72,8 @@ namespace Melnotro.Sch.DataModel.Objects
         public override void SetDefault(TUnitSystem unit)
         {
             base.SetDefault(unit);
-            corner.X = Consts.cDefaultRectangleCornerX[unit];
-            corner.Y = Consts.cDefaultRectangleCornerY[unit];
+            corner.X = Rt_Schematic.Consts.cDefaultRectangleCornerX[unit];
+            corner.Y = Rt_Schematic.Consts.cDefaultRectangleCornerY[unit];
         }
 
         /// <summary>

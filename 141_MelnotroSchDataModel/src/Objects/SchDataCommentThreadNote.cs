@@ -56,8 +56,8 @@ namespace Melnotro.Sch.DataModel.Objects
         public override void SetDefault(TUnitSystem unit)
         {
             base.SetDefault(unit);
-            this.corner.X = Consts.cDefaultRectangleCornerX[unit];
-            this.corner.Y = Consts.cDefaultRectangleCornerY[unit];
+            this.corner.X = Rt_Schematic.Consts.cDefaultRectangleCornerX[unit];
+            this.corner.Y = Rt_Schematic.Consts.cDefaultRectangleCornerY[unit];
         }
 
         public override void UpdateOwner(RT_SchDataModel.ISchDataObjectList list)

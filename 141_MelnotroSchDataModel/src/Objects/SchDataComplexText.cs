@@ -96,8 +96,8 @@ public class SchDataComplexText : SchDataLabel, ISchDataComplexText, ISchDataLab
 			base.SetDefault(argUnit);
 			isHidden = false;
 			autoPosition = true;
-			textHorzAnchor = Rt_Schematic.TTextHorzAnchor.eTextHorzAnchorLeft;
-			textVertAnchor = Rt_Schematic.TTextVertAnchor.eTextVertAnchorTop;
+			textHorzAnchor = Rt_Schematic.TTextHorzAnchor.eHorzAnchorLeft;
+			textVertAnchor = Rt_Schematic.TTextVertAnchor.eVertAnchorTop;
 			SetText("*");
 		}
 }

@@ -427,7 +427,7 @@ public class SchDataComponent : SchDataParametrizedGroup, ISchDataComponent, ISc
 		{
 			currentImplementationList.Clear();
 			SchDataIterator schDataIterator = new SchDataIterator(this);
-			schDataIterator.SetDepth(TLookupDepth.eLookupImmediateChildren);
+			schDataIterator.SetDepth(TLookupDepth.eLookupFirstLevel);
 			schDataIterator.AddObjectIdFilter(SchDataConsts.ImplementationObjectSet);
 			foreach (ISchDataObject item in schDataIterator)
 			{
@@ -715,7 +715,7 @@ public class SchDataComponent : SchDataParametrizedGroup, ISchDataComponent, ISc
 			// object.
 			SchDataImplementationList schDataImplementationList = new SchDataImplementationList(null, TObjectId.eImplementationsList);
 			SchDataIterator schDataIterator = new SchDataIterator(this);
-			schDataIterator.SetDepth(TLookupDepth.eLookupImmediateChildren);
+			schDataIterator.SetDepth(TLookupDepth.eLookupFirstLevel);
 			schDataIterator.AddObjectIdFilter(SchDataConsts.ImplementationObjectSet);
 			foreach (ISchDataObject item in schDataIterator)
 			{
@@ -730,7 +730,7 @@ public class SchDataComponent : SchDataParametrizedGroup, ISchDataComponent, ISc
 			// The implementations are moved back, so after the save the component holds them again
 			// as children.
 			SchDataIterator schDataIterator2 = new SchDataIterator(schDataImplementationList);
-			schDataIterator2.SetDepth(TLookupDepth.eLookupImmediateChildren);
+			schDataIterator2.SetDepth(TLookupDepth.eLookupFirstLevel);
 			schDataIterator2.AddObjectIdFilter(SchDataConsts.ImplementationObjectSet);
 			foreach (ISchDataObject item2 in schDataIterator2)
 			{
@@ -755,7 +755,7 @@ public class SchDataComponent : SchDataParametrizedGroup, ISchDataComponent, ISc
 		public void SetHiddenNetForHiddenPins()
 		{
 			SchDataIterator schDataIterator = new SchDataIterator(this);
-			schDataIterator.SetDepth(TLookupDepth.eLookupImmediateChildren);
+			schDataIterator.SetDepth(TLookupDepth.eLookupFirstLevel);
 			schDataIterator.AddObjectIdFilter(SchDataConsts.PinObjectSet);
 			foreach (ISchDataObject item in schDataIterator)
 			{
@@ -773,7 +773,7 @@ public class SchDataComponent : SchDataParametrizedGroup, ISchDataComponent, ISc
 			// argList is cleared first, so it holds only the matches from this call.
 			argList.Clear();
 			SchDataIterator schDataIterator = new SchDataIterator(this);
-			schDataIterator.SetDepth(TLookupDepth.eLookupImmediateChildren);
+			schDataIterator.SetDepth(TLookupDepth.eLookupFirstLevel);
 			schDataIterator.AddObjectIdFilter(SchDataConsts.ImplementationObjectSet);
 			foreach (ISchDataObject item in schDataIterator)
 			{
@@ -811,7 +811,7 @@ public class SchDataComponent : SchDataParametrizedGroup, ISchDataComponent, ISc
 			SchDataObjectList schDataObjectList = new SchDataObjectList();
 			List<string> list = new List<string>();
 			SchDataIterator schDataIterator = new SchDataIterator(this);
-			schDataIterator.SetDepth(TLookupDepth.eLookupImmediateChildren);
+			schDataIterator.SetDepth(TLookupDepth.eLookupFirstLevel);
 			schDataIterator.AddObjectIdFilter(SchDataConsts.ImplementationObjectSet);
 			foreach (ISchDataObject item in schDataIterator)
 			{
@@ -958,7 +958,7 @@ public class SchDataComponent : SchDataParametrizedGroup, ISchDataComponent, ISc
 			designatorLocked = false;
 			partIdLocked = true;
 			pinsMoveable = false;
-			componentKind = TComponentKind.eComponentStandard;
+			componentKind = TComponentKind.eComponentKind_Standard;
 			vaultGUID = string.Empty;
 			itemGUID = string.Empty;
 			revisionGUID = string.Empty;
@@ -977,7 +977,7 @@ public class SchDataComponent : SchDataParametrizedGroup, ISchDataComponent, ISc
 		public int PinCount()
 		{
 			SchDataIterator schDataIterator = new SchDataIterator(this);
-			schDataIterator.SetDepth(TLookupDepth.eLookupImmediateChildren);
+			schDataIterator.SetDepth(TLookupDepth.eLookupFirstLevel);
 			schDataIterator.AddObjectIdFilter(SchDataConsts.PinObjectSet);
 			// Only pins with owner display mode 0 are counted, so pins repeated in other display
 			// modes are not counted again.
@@ -987,7 +987,7 @@ public class SchDataComponent : SchDataParametrizedGroup, ISchDataComponent, ISc
 		public bool IsConnectedToAnyWire()
 		{
 			SchDataIterator schDataIterator = new SchDataIterator(this);
-			schDataIterator.SetDepth(TLookupDepth.eLookupImmediateChildren);
+			schDataIterator.SetDepth(TLookupDepth.eLookupFirstLevel);
 			schDataIterator.AddObjectIdFilter(SchDataConsts.PinObjectSet);
 			foreach (ISchDataPin pin in schDataIterator.GetObjects<ISchDataPin>())
 			{

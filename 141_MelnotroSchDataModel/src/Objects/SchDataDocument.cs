@@ -299,8 +299,8 @@ namespace Melnotro.Sch.DataModel.Objects
     public void MoveSpecialObjectsToTop()
     {
       SchDataIterator schDataIterator = new SchDataIterator((ISchDataObject) this);
-      schDataIterator.SetDepth(TLookupDepth.eToLeaves);
-      schDataIterator.AddObjectIdFilter(new TObjectSet(TObjectId.eObjectId_SchSheet, TObjectId.eObjectId_SchTemplate, TObjectId.eObjectId_SchDocumentOptions));
+      schDataIterator.SetDepth(TLookupDepth.eLookupSheet);
+      schDataIterator.AddObjectIdFilter(new TObjectSet(TObjectId.eSheet, TObjectId.eTemplate, TObjectId.eObjectId_SchDocumentOptions));
       foreach (ISchDataObject obj in schDataIterator)
         this.MoveObjectToEnd(obj);
     }
@@ -547,14 +547,14 @@ namespace Melnotro.Sch.DataModel.Objects
       this.showHiddenPins = false;
       // The preferred unit is used only for metric; the imperial branch below overwrites it.
       this.displayUnit = Preferences.Preferences.Instance.Get_DefaultUnit();
-      if (unit == TUnitSystem.eUnitSystem_Imperial)
+      if (unit == TUnitSystem.eImperial)
       {
-        this.displayUnit = TUnit.eUnit_Imperial;
+        this.displayUnit = TUnit.eImperial;
         this.snapGridSize = 1968504;
         this.visibleGridSize = 393701;
         this.hotSpotGridSize = 787402;
       }
-      this.documentBorderStyle = TSheetDocumentBorderStyle.eDocumentBorderStyle_Ansi;
+      this.documentBorderStyle = TSheetDocumentBorderStyle.eSheetDocumentBorderStyleAnsi;
       this.sheetStyle = TSheetStyle.eSheetSize_A4;
       this.useCustomSheet = false;
       // Custom size and margin come from per-unit-system tables indexed by the requested system.
@@ -568,7 +568,7 @@ namespace Melnotro.Sch.DataModel.Objects
       this.referenceZoneStyle = TSheetReferenceZoneStyle.eReferenceZoneStyle_Quartz;
       this.titleBlockOn = true;
       this.sheetNumberSpaceSize = 12;
-      this.workspaceOrientation = TSheetOrientation.eSheetOrientation_Landscape;
+      this.workspaceOrientation = TSheetOrientation.eLandscape;
       this.systemFont = SchDataFontManager.Instance.GetDefaultHorizontalSysFontId();
       this.customXZones = 600000;
       this.customYZones = 400000;
@@ -626,7 +626,7 @@ namespace Melnotro.Sch.DataModel.Objects
       {
         // On a sheet, designator and component managers may keep a duplicate id. They are then
         // registered under it and replace the earlier holder in the registry.
-        if (this.GetObjectID() != TObjectId.eObjectId_SchSheet || !obj.GetObjectID().OneOf<TObjectId>(TObjectId.eObjectId_SchDesignatorManager, TObjectId.eObjectId_SchComponentManager))
+        if (this.GetObjectID() != TObjectId.eSheet || !obj.GetObjectID().OneOf<TObjectId>(TObjectId.eObjectId_SchDesignatorManager, TObjectId.eObjectId_SchComponentManager))
           flag = true;
       }
       if (!flag)
@@ -739,7 +739,7 @@ namespace Melnotro.Sch.DataModel.Objects
       bool forceRotation,
       bool needsCorrection)
     {
-      SchDataObjectDefinition objectDefinition = new SchDataObjectDefinition((ISch_BasicContainer) null, TObjectId.eObjectId_SchObjectDefinition);
+      SchDataObjectDefinition objectDefinition = new SchDataObjectDefinition((ISch_BasicContainer) null, TObjectId.eObjectDefinition);
       objectDefinition.FillDataObjectDefinition(component, forceRotation, needsCorrection);
       ISchDataObjectDefinition targetObjectDefinition;
       if (!this.objectsDefinitions.TryGetValue((ISchDataObjectDefinition) objectDefinition, out targetObjectDefinition))
@@ -772,7 +772,7 @@ namespace Melnotro.Sch.DataModel.Objects
     {
       HashSet<string> existingDefinitions = new HashSet<string>();
       SchDataIterator schDataIterator = new SchDataIterator((ISchDataObject) this);
-      schDataIterator.SetDepth(TLookupDepth.eToLeaves);
+      schDataIterator.SetDepth(TLookupDepth.eLookupSheet);
       foreach (ISchDataObjectDefinitionContainer definitionContainer in (IEnumerable<ISchDataObjectDefinitionContainer>) ((IEnumerable<ISchDataObject>) schDataIterator).Where<ISchDataObject>((Func<ISchDataObject, bool>) (o => o is ISchDataObjectDefinitionContainer)).Cast<ISchDataObjectDefinitionContainer>())
         existingDefinitions.Add(definitionContainer.ObjectDefinitionId);
       this.objectsDefinitions.RemoveWhere((Predicate<ISchDataObjectDefinition>) (d => !existingDefinitions.Contains(d.DefinitionId)));

@@ -39,7 +39,7 @@ namespace Melnotro.Sch.DataModel.Objects
       // Base defaults are applied first, then the secondary radius is taken from the per-unit
       // table.
       base.SetDefault(argUnit);
-      this.secondaryRadius = Consts.cDefaultEllipticalArcSecondaryRadius[argUnit];
+      this.secondaryRadius = Rt_Schematic.Consts.cDefaultEllipticalArcSecondaryRadius[argUnit];
     }
   }
 }

@@ -146,9 +146,9 @@ public class SchDataGraphicalObject : SchDataContainer, ISchDataGraphicalObject
 		// Visits only direct children that are spatial objects or labels and lets each mark its
 		// own font entry.
 		SchDataIterator schDataIterator = new SchDataIterator(this);
-		schDataIterator.SetDepth(TLookupDepth.eLookdepthSingleNode);
+		schDataIterator.SetDepth(TLookupDepth.eLookupFirstLevel);
 		// Cloned before resizing so the shared constant array is never altered.
-		TObjectId[] array = Consts.SpatialObjectsArray.Clone() as TObjectId[];
+		TObjectId[] array = Rt_Schematic.Consts.SpatialObjectsArray.Clone() as TObjectId[];
 		System.Array.Resize(ref array, array.Length + 1);
 		array[array.Length - 1] = TObjectId.eLabel;
 		TObjectSet filterSet = new TObjectSet(array);

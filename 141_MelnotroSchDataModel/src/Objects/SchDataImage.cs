@@ -119,13 +119,13 @@ public class SchDataImage : SchDataRectangle, ISchDataImage
 		keepAspect = true;
 		embedImage = false;
 		SetLineWidth(TSize.eSmallest);
-		SetIsSolid(isSolid: false);
+		SetIsSolid(false);
 		SetColor(SchDataColorPreferences.Instance.GetBoxBorder());
 		// The default corner size depends on the unit system; argUnit must be a key of both corner
 		// tables.
 		TLocation corner = default(TLocation);
-		corner.X = Consts.cDefaultRectangleCornerX[argUnit];
-		corner.Y = Consts.cDefaultRectangleCornerY[argUnit];
+		corner.X = Rt_Schematic.Consts.cDefaultRectangleCornerX[argUnit];
+		corner.Y = Rt_Schematic.Consts.cDefaultRectangleCornerY[argUnit];
 		SetCorner(corner);
 	}
 }

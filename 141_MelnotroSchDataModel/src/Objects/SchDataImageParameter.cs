@@ -46,13 +46,13 @@ public class SchDataImageParameter : SchDataParameter, ISchDataImageParameter
 	{
 		// The image flag is set in the constructor and set again in SetDefault, so a reset to
 		// defaults never turns this back into a plain parameter.
-		SetIsImageParameter(isImageParameter: true);
+		SetIsImageParameter(true);
 	}
 
 	public override void SetDefault(TUnitSystem argUnit)
 	{
 		base.SetDefault(argUnit);
-		SetIsImageParameter(isImageParameter: true);
+		SetIsImageParameter(true);
 	}
 
 	public override void CopyFieldsTo(ISchDataObject argDataObject)

@@ -206,7 +206,7 @@ public class SchDataImplementation : SchDataContainer, ISchDataImplementation
 	{
 		SchDataParameterList schDataParameterList = new SchDataParameterList(null, TObjectId.eParameterSetList);
 		SchDataIterator schDataIterator = new SchDataIterator(this);
-		schDataIterator.SetDepth(TLookupDepth.eLookdepthSingleNode);
+		schDataIterator.SetDepth(TLookupDepth.eLookupFirstLevel);
 		schDataIterator.AddObjectIdFilter(SchDataConsts.ParameterObjectSet);
 		// Removing while iterating assumes the iterator tolerates changes to the container.
 		foreach (ISchDataObject item in schDataIterator)
@@ -218,7 +218,7 @@ public class SchDataImplementation : SchDataContainer, ISchDataImplementation
 		base.AddToListForSave(argBaseList, argAdditionalList);
 		schDataParameterList.AddToListForSave(argBaseList, argAdditionalList);
 		SchDataIterator schDataIterator2 = new SchDataIterator(schDataParameterList);
-		schDataIterator2.SetDepth(TLookupDepth.eLookdepthSingleNode);
+		schDataIterator2.SetDepth(TLookupDepth.eLookupFirstLevel);
 		schDataIterator2.AddObjectIdFilter(SchDataConsts.ParameterObjectSet);
 		foreach (ISchDataObject item2 in schDataIterator2)
 		{
@@ -256,7 +256,7 @@ public class SchDataImplementation : SchDataContainer, ISchDataImplementation
 		}
 		base.CopyAdditionalFieldsTo(destination);
 		SchDataIterator schDataIterator = new SchDataIterator(GetMap());
-		schDataIterator.SetDepth(TLookupDepth.eLookdepthSingleNode);
+		schDataIterator.SetDepth(TLookupDepth.eLookupFirstLevel);
 		schDataIterator.AddObjectIdFilter(SchDataConsts.MapDefinerObjectSet);
 		ISchDataImplementationMap map = schDataImplementation.GetMap();
 		foreach (ISchDataObject item in schDataIterator)

@@ -82,7 +82,7 @@ namespace Melnotro.Sch.DataModel.Objects
             corner.X = 0;
             corner.Y = 0;
             lineWidth = 1;
-            lineStyle = TLineStyle.eSolid;
+            lineStyle = TLineStyle.eLineStyleSolid;
         }
     }
 }

@@ -58,7 +58,7 @@ namespace Melnotro.Sch.DataModel.Objects
 			// The author starts as the placeholder text, not empty.
 			author = "Author";
 			collapsed = false;
-			SetShowBorder(argValue: true);
+			SetShowBorder(true);
 			SetColor(SchDataColorPreferences.Instance.GetNoteBorder());
 			SetAreaColor(SchDataColorPreferences.Instance.GetNoteFill());
 		}

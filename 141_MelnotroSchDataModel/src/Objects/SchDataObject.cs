@@ -159,7 +159,7 @@ namespace Melnotro.Sch.DataModel.Objects
 				return;
 			}
 			SchDataIterator schDataIterator = new SchDataIterator(this);
-			schDataIterator.SetDepth(TLookupDepth.eOneLevel);
+			schDataIterator.SetDepth(TLookupDepth.eLookupFirstLevel);
 			schDataIterator.AddObjectIdFilter(SchematicBlockObjectsSubSet);
 			schDataIterator.GetObjects<ISchDataGraphicalObject>().ForEach(delegate(ISchDataGraphicalObject dataObject)
 			{

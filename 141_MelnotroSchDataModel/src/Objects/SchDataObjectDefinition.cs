@@ -1,15 +1,13 @@
 namespace Melnotro.Sch.DataModel.Objects;
 
-using Melnotro.DotNetSupport.Base;
 using Melnotro.Sch.DataModel.EngineObjects;
 using Melnotro.Sch.DataModel.EngineObjects.BaseObjects;
 using Melnotro.Sch.Interfaces.Objects.Harness;
 using DataModel.Extensions;
 using DataModel.Iterator;
-using DataModel.Util;
 using DataModel.Utils;
 using Interfaces;
-using Interfaces.Objects;
+using Melnotro.Sch.Interfaces.Objects;
 using System;
 using System.Linq;
 using System.Xml.Serialization;
@@ -167,7 +165,7 @@ public class SchDataObjectDefinition : SchDataGraphicalObject, ISchDataObjectDef
     private void ResetComponentPosition(ISchDataComponent component, Rt_Schematic.TRotationBy90 pinOrientation)
     {
         component.SetIsMirrored(false);
-        (component.GetOwner() as SchComponent)?.RotateBy90(new rt_basic.TLocation { X = 0, Y = 0 }, Rt_Schematic.TRotationBy90.Rotation180.RotateRight(pinOrientation));
+        (component.GetOwner() as SchComponent)?.RotateBy90(new rt_basic.TLocation { X = 0, Y = 0 }, Rt_Schematic.TRotationBy90.eRotate180.RotateRight(pinOrientation));
         component.MoveToXY(0, 0);
     }
 
@@ -185,19 +183,19 @@ public class SchDataObjectDefinition : SchDataGraphicalObject, ISchDataObjectDef
 
         switch (pin.GetOrientation())
         {
-            case Rt_Schematic.TRotationBy90.Rotation0:
+            case Rt_Schematic.TRotationBy90.eRotate0:
                 location2.X += pin.GetPinLength();
                 break;
 
-            case Rt_Schematic.TRotationBy90.Rotation90:
+            case Rt_Schematic.TRotationBy90.eRotate90:
                 location2.Y += pin.GetPinLength();
                 break;
 
-            case Rt_Schematic.TRotationBy90.Rotation180:
+            case Rt_Schematic.TRotationBy90.eRotate180:
                 location2.X -= pin.GetPinLength();
                 break;
 
-            case Rt_Schematic.TRotationBy90.Rotation270:
+            case Rt_Schematic.TRotationBy90.eRotate270:
                 location2.Y -= pin.GetPinLength();
                 break;
         }
@@ -236,15 +234,15 @@ public class SchDataObjectDefinition : SchDataGraphicalObject, ISchDataObjectDef
         int num = 0;
         int num2 = 0;
         SchDataIterator iter = new(component);
-        iter.SetDepth(RT_SchDataModel.TLookupDepth.eLookupImmediateChildren);
+        iter.SetDepth(RT_SchDataModel.TLookupDepth.eLookupFirstLevel);
         iter.AddObjectIdFilter(new Rt_Schematic.TObjectSet(new[] { Rt_Schematic.TObjectId.ePin }));
         ISchDataPin pin = iter.GetObjects<ISchDataPin>().FirstOrDefault();
 
-        Rt_Schematic.TRotationBy90 pinOrientation = pin != null ? pin.GetOrientation() : Rt_Schematic.TRotationBy90.Rotation0;
+        Rt_Schematic.TRotationBy90 pinOrientation = pin != null ? pin.GetOrientation() : Rt_Schematic.TRotationBy90.eRotate0;
         // A reset is done when forced, or when correction is asked and the first pin is not
         // already at Rotation0. With no pin the orientation counts as Rotation0, so only
         // forceRotation triggers it.
-        if ((needsCorrection && pinOrientation != Rt_Schematic.TRotationBy90.Rotation0) || forceRotation)
+        if ((needsCorrection && pinOrientation != Rt_Schematic.TRotationBy90.eRotate0) || forceRotation)
         {
             ResetComponentPosition(component, pinOrientation);
         }
@@ -258,7 +256,7 @@ public class SchDataObjectDefinition : SchDataGraphicalObject, ISchDataObjectDef
         // The same iterator is reused, so the pin filter must be cleared before the
         // graphical-object set is applied.
         iter.ClearFilterList();
-        iter.SetDepth(RT_SchDataModel.TLookupDepth.eLookupImmediateChildren);
+        iter.SetDepth(RT_SchDataModel.TLookupDepth.eLookupFirstLevel);
         iter.AddObjectIdFilter(RtSchematicExt.GraphicalObjectsSet);
 
         foreach (RT_SchDataModel.ISchDataObject definition in iter)
@@ -282,7 +280,7 @@ public class SchDataObjectDefinition : SchDataGraphicalObject, ISchDataObjectDef
         SetIndexInSheetForSave(-1);
         int num = list.Count() - 1;
         SchDataIterator iter = new(this);
-        iter.SetDepth(RT_SchDataModel.TLookupDepth.eLookupImmediateChildren);
+        iter.SetDepth(RT_SchDataModel.TLookupDepth.eLookupFirstLevel);
         foreach (ISchDataContainer item in iter.Where(o => o is ISchDataContainer).Cast<ISchDataContainer>())
         {
             item.SetOwnerIndexForSave(num);
@@ -295,7 +293,7 @@ public class SchDataObjectDefinition : SchDataGraphicalObject, ISchDataObjectDef
     /// rotated about it, and then the object is moved back.
     /// </summary>
     public void CopyToObject(SCHInterfaces.IGraphicalObject graphicalObject, 
-        Rt_Schematic.TRotationBy90 orientation = Rt_Schematic.TRotationBy90.Rotation0)
+        Rt_Schematic.TRotationBy90 orientation = Rt_Schematic.TRotationBy90.eRotate0)
     {
         Rt_Schematic.TUnitSystem eUnit = graphicalObject.GetDocument().GetState_UnitSystem();
         rt_basic.TLocation location = graphicalObject.GetState_Location();
@@ -306,7 +304,7 @@ public class SchDataObjectDefinition : SchDataGraphicalObject, ISchDataObjectDef
         {
             rt_basic.TLocation location2 = default;
             SchDataIterator iter = new(this);
-            iter.SetDepth(RT_SchDataModel.TLookupDepth.eLookupImmediateChildren);
+            iter.SetDepth(RT_SchDataModel.TLookupDepth.eLookupFirstLevel);
             foreach (RT_SchDataModel.ISchDataObject item in iter.Where(o => o is ISchDataGraphicalObject))
             {
                 RT_SchDataModel.ISchDataObject schDataObject = item.Replicate();
@@ -316,7 +314,7 @@ public class SchDataObjectDefinition : SchDataGraphicalObject, ISchDataObjectDef
                 if (ObjectsFactory.Instance.CreateObjectByDataObject(schDataObject, eUnit) is SchGraphicalObject schGraphicalObject)
                 {
                     schGraphicalObject.ApplyDataObject(RT_SchDataModel.TFileFormatVersion.eSchDoc140_1004);
-                    if (orientation != Rt_Schematic.TRotationBy90.Rotation0)
+                    if (orientation != Rt_Schematic.TRotationBy90.eRotate0)
                     {
                         // location2 is the default (0,0), so rotation is about the origin before
                         // the move back.

@@ -1,3 +1,4 @@
+using Melnotro.Sch.Interfaces.Objects;
 namespace Melnotro.Sch.DataModel.Objects
 {
     using System.Collections.Generic;

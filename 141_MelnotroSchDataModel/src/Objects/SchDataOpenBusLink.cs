@@ -1,8 +1,6 @@
 namespace Melnotro.Sch.DataModel.Objects
 {
-    using DataModel.Util;
-    using Interfaces.Objects;
-    using Interfaces.Sch;
+    using Melnotro.Sch.Interfaces.Objects;
     using RT_SchDataModel;
     using Rt_Schematic;
 

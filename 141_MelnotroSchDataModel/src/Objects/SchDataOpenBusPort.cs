@@ -1,7 +1,7 @@
 namespace Melnotro.Sch.DataModel.Objects;
 
 using DataModel.Interfaces;
-using Interfaces.Objects;
+using Melnotro.Sch.Interfaces.Objects;
 using RT_SchDataModel;
 using Rt_Schematic;
 

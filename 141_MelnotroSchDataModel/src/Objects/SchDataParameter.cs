@@ -2,8 +2,8 @@ namespace Melnotro.Sch.DataModel.Objects;
 
 using DataModel.EngineObjects;
 using DataModel.Interfaces;
-using Interfaces.Objects;
-using Interfaces.Objects.Harness;
+using Melnotro.Sch.Interfaces.Objects;
+using Melnotro.Sch.Interfaces.Objects.Harness;
 using RT_SchDataModel;
 using Rt_Schematic;
 using System;
@@ -223,7 +223,7 @@ public class SchDataParameter : SchDataComplexText, ISchDataParameter
         {
             case TObjectId.eSchComponent:
             case TObjectId.eImplementation:
-            case TObjectId.eImplementationList:
+            case TObjectId.eImplementationsList:
             case TObjectId.eComponentImplementationLink:
             case TObjectId.eHarnessConnectorImplementationLink:
                 SetIsHidden(true);

@@ -1,3 +1,4 @@
+using Validations = Rt_Schematic.Validations;
 using Rt_GeneralUtils;
 using RT_SchDataModel;
 using RT_SchEditorGeometry;
@@ -5,7 +6,6 @@ using Rt_Schematic;
 using Rt_Schematic.XmlSchema;
 
 using Consts = Rt_Schematic.Consts;
-using Validations = Rt_Schematic.Validations;
 
 using Melnotro.Sch.DataModel.EngineObjects.Utils;
 using Melnotro.Sch.Interfaces.Objects;

@@ -1,3 +1,4 @@
+using Validations = Rt_Schematic.Validations;
 using Rt_GeneralUtils;
 using RT_SchDataModel;
 using RT_SchEditorGeometry;
@@ -5,7 +6,6 @@ using Rt_Schematic;
 using Rt_Schematic.XmlSchema;
 
 using Consts = Rt_Schematic.Consts;
-using Validations = Rt_Schematic.Validations;
 
 using Melnotro.Sch.DataModel.EngineObjects.Utils;
 using Melnotro.Sch.Interfaces.Objects;
@@ -80,7 +80,7 @@ namespace Melnotro.Sch.DataModel.Objects
         {
             base.SetDefault(argUnit);
 
-            orientation = Rt_Schematic.TRotationBy90.eR0;
+            orientation = Rt_Schematic.TRotationBy90.eRotate0;
             name = DefaultName;
 
             SetColor(SchDataColorPreferences.Instance.GetDirective());

@@ -1,8 +1,8 @@
+using Validations = Rt_Schematic.Validations;
 using Melnotro.Sch.Interfaces.Objects;
 using Rt_GeneralUtils;
 using Rt_Schematic;
 using Consts = Rt_Schematic.Consts;
-using Validations = Rt_Schematic.Validations;
 
 namespace Melnotro.Sch.DataModel.Objects
 {

@@ -1,3 +1,5 @@
+using Validations = Rt_Schematic.Validations;
+using SCHInterfaces;
 using Melnotro.Sch.DataModel.EngineObjects.Utils;
 using Melnotro.Sch.Interfaces.Objects;
 using Rt_GeneralUtils;
@@ -9,7 +11,6 @@ using RT_SchDataModel;
 using RT_SchEditorGeometry;
 using rt_basic;
 using RT_Workspace;
-using Validations = Rt_Schematic.Validations;
 using Melnotro.Sch.DataModel.Preferences;
 using Melnotro.Sch.DataModel.FontManager;
 using Melnotro.Sch.DataModel.Events;
@@ -462,11 +463,11 @@ namespace Melnotro.Sch.DataModel.Objects
             UpdateDataFromOwner();
             // Custom font IDs are flagged for saving only for labels in Custom mode; Auto labels
             // use the base fonts.
-            if (nameFontMode == TPinItemMode.Custom)
+            if (nameFontMode == TPinItemMode.ePinItemMode_Custom)
             {
                 SchDataFontManager.Instance.SetSaveFlag(nameCustomFontID);
             }
-            if (designatorFontMode == TPinItemMode.Custom)
+            if (designatorFontMode == TPinItemMode.ePinItemMode_Custom)
             {
                 SchDataFontManager.Instance.SetSaveFlag(designatorCustomFontID);
             }
@@ -570,7 +571,7 @@ namespace Melnotro.Sch.DataModel.Objects
 
             name = "0";
             designator = "0";
-            orientation = TRotationBy90.eR0;
+            orientation = TRotationBy90.eRotate0;
             electrical = TPinElectrical.ePinElectricalPassive;
             isHidden = false;
             hiddenNetName = string.Empty;
@@ -580,10 +581,10 @@ namespace Melnotro.Sch.DataModel.Objects
             formalType = TStdLogicState.eStdLogicStateU;
             defaultValue = string.Empty;
             description = string.Empty;
-            symbolInner = TIeeeSymbol.eNoIeeeSymbol;
-            symbolOuter = TIeeeSymbol.eNoIeeeSymbol;
-            symbolInnerEdge = TIeeeSymbol.eNoIeeeSymbol;
-            symbolOuterEdge = TIeeeSymbol.eNoIeeeSymbol;
+            symbolInner = TIeeeSymbol.eNoSymbol;
+            symbolOuter = TIeeeSymbol.eNoSymbol;
+            symbolInnerEdge = TIeeeSymbol.eNoSymbol;
+            symbolOuterEdge = TIeeeSymbol.eNoSymbol;
             symbolLineWidth = TSize.eZeroSize;
             swapIdPin = string.Empty;
             swapIdPair = string.Empty;
@@ -591,12 +592,12 @@ namespace Melnotro.Sch.DataModel.Objects
             pinPackageLength = 0;
             pinPropagationDelay = 0.0;
             namePositionMode = TPinItemMode.Auto;
-            nameCustomRotationRelative = TRotationBy90.eR0;
+            nameCustomRotationRelative = TRotationBy90.eRotate0;
             nameCustomRotationAnchor = TPinTextRotationAnchor.ePinTextRotationAnchorRootFollowsItem;
             nameFontMode = TPinItemMode.Auto;
             nameCustomFontID = SchDataFontManager.Instance.GetDefaultHorizontalSysFontId();
             designatorPositionMode = TPinItemMode.Auto;
-            designatorCustomRotationRelative = TRotationBy90.eR0;
+            designatorCustomRotationRelative = TRotationBy90.eRotate0;
             designatorCustomRotationAnchor = TPinTextRotationAnchor.ePinTextRotationAnchorRootFollowsItem;
             designatorFontMode = TPinItemMode.Auto;
             designatorCustomFontID = SchDataFontManager.Instance.GetDefaultHorizontalSysFontId();
@@ -727,25 +728,25 @@ namespace Melnotro.Sch.DataModel.Objects
                 var orientation = GetOrientation();
                 switch (orientation)
                 {
-                    case TRotationBy90.eR0:
+                    case TRotationBy90.eRotate0:
                         {
                             var pin = new TLocation(myLoc.X + pinLength, myLoc.Y);
                             endLocation = pin;
                             break;
                         }
-                    case TRotationBy90.eR90:
+                    case TRotationBy90.eRotate90:
                         {
                             var pin = new TLocation(myLoc.X, myLoc.Y + pinLength);
                             endLocation = pin;
                         }
                         break;
-                    case TRotationBy90.eR180:
+                    case TRotationBy90.eRotate180:
                         {
                             var pin = new TLocation(myLoc.X - pinLength, myLoc.Y);
                             endLocation = pin;
                         }
                         break;
-                    case TRotationBy90.eR270:
+                    case TRotationBy90.eRotate270:
                         {
                             var pin = new TLocation(myLoc.X, myLoc.Y - pinLength);
                             endLocation = pin;

@@ -140,7 +140,7 @@ namespace Melnotro.Sch.DataModel.Objects
             base.SetDefault(argUnit);
 
             lineWidth = TSize.Size3;
-            lineStyle = TLineStyle.Solid;
+            lineStyle = TLineStyle.eLineStyleSolid;
             isSolid = true;
             transparent = false;
         }

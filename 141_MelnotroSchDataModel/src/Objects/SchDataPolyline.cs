@@ -76,8 +76,8 @@ namespace Melnotro.Sch.DataModel.Objects
         {
             base.SetDefault(argUnit);
 
-            startLineShape = TLineShape.None;
-            endLineShape = TLineShape.None;
+            startLineShape = TLineShape.eLineShapeNone;
+            endLineShape = TLineShape.eLineShapeNone;
             lineShapeSize = TSize.Size0;
             SetLineWidth(TSize.Size1);
             SetColor(SchDataColorPreferences.Instance.GetPolyline());

@@ -202,9 +202,9 @@ namespace Melnotro.Sch.DataModel.Objects
 
             name = DefaultName;
             harnessType = String.Empty;
-            style = TPortArrowStyle.None;
-            portIOType = TPortIO.Unspecified;
-            alignment = THorizontalAlign.Right;
+            style = TPortArrowStyle.ePortNone;
+            portIOType = TPortIO.ePortUnspecified;
+            alignment = THorizontalAlign.eRightAlign;
             width = Consts.cDefaultPortWidth[unit];
             // The height is a fixed value and does not depend on the unit system, unlike width.
             height = 1000000;
@@ -244,10 +244,10 @@ namespace Melnotro.Sch.DataModel.Objects
         {
             switch (GetStyle())
             {
-                case TPortArrowStyle.None:
-                case TPortArrowStyle.Left:
-                case TPortArrowStyle.Right:
-                case TPortArrowStyle.LeftRight:
+                case TPortArrowStyle.ePortNone:
+                case TPortArrowStyle.ePortLeft:
+                case TPortArrowStyle.ePortRight:
+                case TPortArrowStyle.ePortLeftRight:
                     // For a port at (100, 200) with width 500 and no rectangle, PortLocation1 is
                     // (600, 200) on the Left side and PortLocation2 is (100, 200) on the Right
                     // side.
@@ -256,19 +256,19 @@ namespace Melnotro.Sch.DataModel.Objects
                             X = GetLocation().X + (boundingRect?.Width() ?? GetWidth()),
                             Y = GetLocation().Y
                         },
-                        TLeftRightSide.Left);
-                    PortLocation2 = Tuple.Create(new TPoint { X = GetLocation().X, Y = GetLocation().Y }, TLeftRightSide.Right);
+                        TLeftRightSide.eLeftSide);
+                    PortLocation2 = Tuple.Create(new TPoint { X = GetLocation().X, Y = GetLocation().Y }, TLeftRightSide.eRightSide);
                     break;
                 case TPortArrowStyle.Up:
                 case TPortArrowStyle.Down:
                 case TPortArrowStyle.UpDown:
                 case TPortArrowStyle.Vertical:
-                    PortLocation1 = Tuple.Create(new TPoint { X = GetLocation().X, Y = GetLocation().Y }, TLeftRightSide.Up);
+                    PortLocation1 = Tuple.Create(new TPoint { X = GetLocation().X, Y = GetLocation().Y }, TLeftRightSide.eTopSide);
                     PortLocation2 = Tuple.Create(new TPoint
                         {
                             X = GetLocation().X, Y = GetLocation().Y + (boundingRect?.Height() ?? GetWidth())
                         },
-                        TLeftRightSide.Down);
+                        TLeftRightSide.eBottomSide);
                     break;
                 default:
                     // Any style added to TPortArrowStyle must be handled here, otherwise moving or

@@ -79,12 +79,12 @@ namespace Melnotro.Sch.DataModel.Objects
         {
             base.SetDefault(argUnit);
 
-            style = TPowerObjectStyle.Bar;
+            style = TPowerObjectStyle.ePowerBar;
             isCrossSheetConnector = false;
             // style must be assigned before this line. Net names are shown only for styles outside
             // the ground-type set, and for the default Bar style that rule decides the initial
             // value.
-            showNetName = !Consts.cGroundTypeSet.Contains(style);
+            showNetName = !Rt_Schematic.Consts.cGroundTypeSet.Contains(style);
             ObjectDefinitionId = null;
 
             SetColor(SchDataColorPreferences.Instance.GetPower());

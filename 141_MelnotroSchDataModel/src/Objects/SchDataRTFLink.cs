@@ -4,7 +4,6 @@ using Melnotro.Sch.Interfaces.Objects;
 using RT_SchDataModel;
 using Rt_Schematic;
 using Melnotro.Sch.DataModel.Fonts;
-using Melnotro.Sch.Base.Constants;
 
 namespace Melnotro.Sch.DataModel.Objects
 {
@@ -18,7 +17,7 @@ namespace Melnotro.Sch.DataModel.Objects
         {
             // The comment parameter is created with no owner, so it exists even before any owner
             // is assigned.
-            comment = new SchDataParameter(null, TObjectId.eSchParameter);
+            comment = new SchDataParameter(null, TObjectId.eParameter);
         }
 
         public bool GetCollapsed()

@@ -89,7 +89,7 @@ namespace Melnotro.Sch.DataModel.Objects
         {
             base.SetDefault(unit);
 
-            lineStyle = TLineStyle.Solid;
+            lineStyle = TLineStyle.eLineStyleSolid;
             lineWidth = TSize.Size0;
             isSolid = true;
             transparent = false;
@@ -97,8 +97,8 @@ namespace Melnotro.Sch.DataModel.Objects
             // TLocation is a struct. Both fields are assigned before use, which satisfies definite
             // assignment.
             TLocation location;
-            location.X = Consts.cDefaultRectangleCornerX[unit];
-            location.Y = Consts.cDefaultRectangleCornerY[unit];
+            location.X = Rt_Schematic.Consts.cDefaultRectangleCornerX[unit];
+            location.Y = Rt_Schematic.Consts.cDefaultRectangleCornerY[unit];
             SetCorner(location);
 
             // Colours are set after base.SetDefault, so these rectangle-specific preferences take

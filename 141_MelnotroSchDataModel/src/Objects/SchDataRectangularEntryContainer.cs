@@ -40,8 +40,8 @@ namespace Melnotro.Sch.DataModel.Objects
             base.SetDefault(argUnit);
 
             lineWidth = TSize.Size0;
-            SetXSize(Consts.cDefaultSheetSymbolXSize[argUnit]);
-            SetYSize(Consts.cDefaultSheetSymbolYSize[argUnit]);
+            SetXSize(Rt_Schematic.Consts.cDefaultSheetSymbolXSize[argUnit]);
+            SetYSize(Rt_Schematic.Consts.cDefaultSheetSymbolYSize[argUnit]);
 
             SetColor(SchDataColorPreferences.Instance.GetEntryContainerBorder());
             SetAreaColor(SchDataColorPreferences.Instance.GetEntryContainerFill());

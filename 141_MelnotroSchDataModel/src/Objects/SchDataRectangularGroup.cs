@@ -54,8 +54,8 @@ namespace Melnotro.Sch.DataModel.Objects
         {
             base.SetDefault(argUnit);
 
-            groupXSize = Consts.cRectangularGroupDefaultXSize[argUnit];
-            groupYSize = Consts.cRectangularGroupDefaultYSize[argUnit];
+            groupXSize = Rt_Schematic.Consts.cRectangularGroupDefaultXSize[argUnit];
+            groupYSize = Rt_Schematic.Consts.cRectangularGroupDefaultYSize[argUnit];
         }
     }
 }

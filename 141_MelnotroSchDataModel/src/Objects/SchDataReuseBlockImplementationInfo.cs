@@ -1,3 +1,4 @@
+using RT_SchDataModel;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -12,7 +13,7 @@ namespace Melnotro.Sch.DataModel.Objects
     /// revision references, all compared ignoring case. ReuseBlockId, IsDissolved, mappings and
     /// parameters are left out.
     /// </summary>
-    public class SchDataReuseBlockImplementationInfo : SchDataGraphicalObject, Interfaces.Objects.ISchDataReuseBlockImplementationInfo, IEquatable<SchDataReuseBlockImplementationInfo>
+    public class SchDataReuseBlockImplementationInfo : SchDataGraphicalObject, Melnotro.Sch.Interfaces.Objects.ISchDataReuseBlockImplementationInfo, IEquatable<SchDataReuseBlockImplementationInfo>
     {
         #region Private Fields
 
@@ -217,7 +218,7 @@ namespace Melnotro.Sch.DataModel.Objects
         /// </summary>
         public override void CopyFieldsTo(ISchDataObject dataObject)
         {
-            if (dataObject is not Interfaces.Objects.ISchDataReuseBlockImplementationInfo target)
+            if (dataObject is not Melnotro.Sch.Interfaces.Objects.ISchDataReuseBlockImplementationInfo target)
             {
                 return;
             }

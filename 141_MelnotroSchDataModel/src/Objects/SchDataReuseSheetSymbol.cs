@@ -1,3 +1,4 @@
+using RT_SchDataModel;
 using Melnotro.Sch.DataModel.Iterator;
 using Melnotro.Sch.Interfaces.Objects;
 using Rt_Schematic;
@@ -108,7 +109,7 @@ namespace Melnotro.Sch.DataModel.Objects
             var iterator = new SchDataIterator(this);
             // Top level only, so parameters of nested children are not counted as block
             // parameters.
-            iterator.SetDepth(TLookupDepth.TOP_LEVEL);
+            iterator.SetDepth(TLookupDepth.eLookupFirstLevel);
             iterator.AddObjectIdFilter(new TObjectSet(TSch_ObjId.eParameter));
             return iterator.GetObjects<ISchDataParameter>().Select(param => new KeyValuePair<string, string>(param.GetName()!, param.GetText()!));
         }

@@ -1,3 +1,4 @@
+using RT_SchDataModel;
 using System;
 using Rt_Schematic;
 using Melnotro.Sch.DataModel.Interfaces;

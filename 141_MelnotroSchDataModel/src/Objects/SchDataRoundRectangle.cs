@@ -4,7 +4,6 @@ using Melnotro.Sch.DataModel.Utils;
 using Melnotro.Sch.Interfaces.Enumerations;
 using Melnotro.Sch.Interfaces.Objects;
 using RT_SchDataModel;
-using Melnotro.Sch.Base.Constants;
 
 namespace Melnotro.Sch.DataModel.Objects
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Melnotro.Sch.Base.Constants;
 using Melnotro.Sch.Base.Extensions;
 using Melnotro.Sch.DataModel.Iterator;
 using Melnotro.Sch.Interfaces.Enumerations;
@@ -146,8 +145,8 @@ namespace Melnotro.Sch.DataModel.Objects
         public override void SetDefault(TUnitSystem unit)
         {
             base.SetDefault(unit);
-            Corner = new TLocation { X = Consts.cDefaultRectangleCornerX[unit], Y = Consts.cDefaultRectangleCornerY[unit] };
-            LineStyle = TLineStyle.eLineStyle_Solid;
+            Corner = new TLocation { X = Rt_Schematic.Consts.cDefaultRectangleCornerX[unit], Y = Rt_Schematic.Consts.cDefaultRectangleCornerY[unit] };
+            LineStyle = TLineStyle.eLineStyleSolid;
             LineWidth = TSize.eSmall;
             Orientation = TRotationBy90.eRotate0;
             IsSolid = true;
@@ -200,8 +199,8 @@ namespace Melnotro.Sch.DataModel.Objects
         private IEnumerable<KeyValuePair<string, string>> GetParameters()
         {
             var iterator = new SchDataIterator(this);
-            iterator.SetDepth(TLookupDepth.OneLevel);
-            iterator.AddObjectIdFilter(new TObjectSet(TObjectId.eSchParameter));
+            iterator.SetDepth(TLookupDepth.eLookupFirstLevel);
+            iterator.AddObjectIdFilter(new TObjectSet(TObjectId.eParameter));
             return iterator
                 .GetObjects<ISchDataParameter>()
                 .Select(param => new KeyValuePair<string, string>(param.GetName(), param.GetText()));

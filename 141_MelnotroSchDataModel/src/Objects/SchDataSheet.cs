@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Threading;
-using Melnotro.Sch.Base.Constants;
 using Melnotro.Sch.DataModel.Consistency;
 using Melnotro.Sch.DataModel.Constants;
 using Melnotro.Sch.DataModel.Iterator;
@@ -92,7 +91,7 @@ namespace Melnotro.Sch.DataModel.Objects
         public void ResetPartsGeneralField()
         {
             var iterator = new SchDataIterator(this);
-            iterator.SetDepth(TLookupDepth.OneLevel);
+            iterator.SetDepth(TLookupDepth.eLookupFirstLevel);
             iterator.AddObjectIdFilter(SchDataConsts.ComponentObjectSet);
 
             foreach (ISchDataObject obj in iterator)

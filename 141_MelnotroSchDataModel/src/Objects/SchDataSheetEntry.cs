@@ -77,7 +77,7 @@ namespace Melnotro.Sch.DataModel.Objects
             base.SetDefault(argUnit);
             portIOType = TPortIO.eIn;
             style = TPortArrowStyle.eSolidArrow;
-            SetSide(TLeftRightSide.eLeft);
+            SetSide(TLeftRightSide.eLeftSide);
             arrowKind = TArrowKind.eNumberedArrow;
         }
 

@@ -124,7 +124,7 @@ public class SchDataSheetSymbol : SchDataRectangularEntryContainer, ISchDataShee
         base.SetDefault(argUnit);
         isSolid = true;
         showHiddenFields = false;
-        symbolType = TSheetSymbolType.eNormal;
+        symbolType = TSheetSymbolType.eSheetSymbolType_Normal;
         designItemId = string.Empty;
         sourceLibraryName = string.Empty;
         vaultGUID = string.Empty;

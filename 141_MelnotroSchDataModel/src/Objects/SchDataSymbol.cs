@@ -67,8 +67,8 @@ public class SchDataSymbol : SchDataGraphicalObject, ISchDataSymbol, ISchDataGra
     {
         base.SetDefault(argUnit);
         symbol = TIeeeSymbol.desink;
-        scaleFactor = Consts.cDefaultIEESymbolScale[argUnit];
-        orientation = TRotationBy90.r0;
+        scaleFactor = Rt_Schematic.Consts.cDefaultIEESymbolScale[argUnit];
+        orientation = TRotationBy90.eRotate0;
         lineWidth = TSize.eSmallest;
         isMirrored = false;
         // The color is set after base.SetDefault so it overrides any color the base sets.

@@ -164,7 +164,7 @@ public class SchDataTextFrame : SchDataRectangle, ISchDataTextFrame, ISchDataRec
         wordWrap = true;
         clipToRect = true;
         fontID = SchDataFontManager.Instance.GetDefaultHorizontalSysFontId();
-        alignment = THorizontalAlign.eLeft;
+        alignment = THorizontalAlign.eLeftAlign;
         textColor = SchDataColorPreferences.Instance.GetLongText();
         textMargin = GetDefaultTextMargin();
         SetColor(SchDataColorPreferences.Instance.GetBoxBorder());

@@ -1,3 +1,4 @@
+using SCHInterfaces;
 using System.Collections.Generic;
 using Rt_Schematic;
 
@@ -197,19 +198,19 @@ namespace Melnotro.Sch.DataModel.Preferences
                 case TGridPreset.eGridPresetDXPDefaults:
                     SetState_Defaults_DXPDefaults(unit);
                     break;
-                case TGridPreset.eGridPresetCoarse2:
+                case TGridPreset.eCoarse2:
                     SetState_Defaults_Coarse2(unit);
                     break;
-                case TGridPreset.eGridPresetCoarse3:
+                case TGridPreset.eCoarse3:
                     SetState_Defaults_Coarse3(unit);
                     break;
-                case TGridPreset.eGridPresetFine2:
+                case TGridPreset.eFine2:
                     SetState_Defaults_Fine2(unit);
                     break;
-                case TGridPreset.eGridPresetFine3:
+                case TGridPreset.eFine3:
                     SetState_Defaults_Fine3(unit);
                     break;
-                case TGridPreset.eGridPresetElectrical:
+                case TGridPreset.eElectrical:
                     SetState_Defaults_Electrical(unit);
                     break;
                 // Unknown presets leave the list unchanged.

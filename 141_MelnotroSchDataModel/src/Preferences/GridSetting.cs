@@ -1,3 +1,4 @@
+using SCHInterfaces;
 using Rt_Schematic;
 
 namespace Melnotro.Sch.DataModel.Preferences

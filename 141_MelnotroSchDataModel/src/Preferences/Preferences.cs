@@ -1,4 +1,7 @@
+using Melnotro.GenericComponents;
+using Melnotro.GenericComponents.Contracts;
 #nullable enable
+using TLibraryScope = rt_basic.TLibraryScope;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -6,8 +9,6 @@ using System.Runtime.InteropServices;
 using System.Text;
 using Melnotro.Dxp.Interfaces;
 using Melnotro.Edp.Classes.StringParameters;
-using Melnotro.GenericComponents;
-using Melnotro.GenericComponents.Contracts;
 using Melnotro.Sch.Base.Performance;
 using Melnotro.Sch.Base.SpatialIndex;
 using Melnotro.Sch.Base.Utils;
@@ -1332,7 +1333,7 @@ namespace Melnotro.Sch.DataModel.Preferences
             // Non-selectable ids and the extra ids listed here never enter the set, even when
             // their flag is true.
             var compatiblePrimitives = Rt_Schematic.Consts.cNonSelectableObjects.Concat(new TObjectId[] {
-                TObjectId.eImageBitmap, TObjectId.eHarnessType, TObjectId.eHarnessConnectorObject,
+                TObjectId.eImageBitmap, TObjectId.eHarnessType, TObjectId.eHarnessConnector,
                 TObjectId.eNotUsed, TObjectId.eNetPrimitivesWrapper
             }).ToArray();
             foreach (var objId in EnumUtils.Values<TObjectId>())
@@ -2772,7 +2773,7 @@ namespace Melnotro.Sch.DataModel.Preferences
             {
                 // By default only errors and fatal errors are displayed. Each level takes its
                 // colour from its error level.
-                violationsDisplay[level] = (level == TErrorLevel.eError || level == TErrorLevel.eFatalError, Melnotro.Sch.DataModel.Utils.RtWorkspaceExt.GetErrorLevelColor(level));
+                violationsDisplay[level] = (level == TErrorLevel.eErrorLevelError || level == TErrorLevel.eErrorLevelFatal, Melnotro.Sch.DataModel.Utils.RtWorkspaceExt.GetErrorLevelColor(level));
             }
 
             defaultSheetStyle = RtSchematicExt.GetDefaultSchSheetStyle();

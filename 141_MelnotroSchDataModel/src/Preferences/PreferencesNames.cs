@@ -31,9 +31,9 @@ namespace Melnotro.Sch.DataModel.Preferences
         {
             switch (unit)
             {
-                case Rt_Schematic.TUnitSystem.UnitSystem_Imperial:
+                case Rt_Schematic.TUnitSystem.eImperial:
                     return ImperialName;
-                case Rt_Schematic.TUnitSystem.UnitSystem_Metric:
+                case Rt_Schematic.TUnitSystem.eMetric:
                     return MetricName;
                 default:
                     throw new ArgumentOutOfRangeException("unit", unit, null);

@@ -60,17 +60,17 @@ namespace Melnotro.Sch.DataModel.Robots
         {
             switch (type)
             {
-                case TAssistantType.kAssistantType_CrossWires:
+                case TAssistantType.Assistant_CrossWires:
                     return new CrossWiresAssistant(this.AssistantContext);
                 case TAssistantType.kAssistantType_MultiWiresEditor:
                     return new MultiWiresEditorAssistant(this.AssistantContext);
-                case TAssistantType.kAssistantType_WireOptimizer:
+                case TAssistantType.Assistant_WireOptimizer:
                     return new WireOptimizerAssistant(this.AssistantContext);
-                case TAssistantType.kAssistantType_AutoJunction:
+                case TAssistantType.Assistant_AutoJunction:
                     return new AutoJunctionAssistant(this.AssistantContext);
-                case TAssistantType.kAssistantType_AutoFocus:
+                case TAssistantType.Assistant_AutoFocus:
                     return new AutoFocusAssistant(this.AssistantContext);
-                case TAssistantType.kAssistantType_AutoSheetEntry:
+                case TAssistantType.Assistant_AutoSheetEntry:
                     return new AutoSheetEntryAssistant(this.AssistantContext);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(type), type, "Assistant type not supported.");

@@ -14,12 +14,12 @@ namespace Melnotro.Sch.DataModel.Robots
         {
             this.notificationHandlers = new[]
             {
-                createAssistant(TAssistantType.kAssistantType_CrossWires),
+                createAssistant(TAssistantType.Assistant_CrossWires),
                 createAssistant(TAssistantType.kAssistantType_MultiWiresEditor),
-                createAssistant(TAssistantType.kAssistantType_WireOptimizer),
-                createAssistant(TAssistantType.kAssistantType_AutoJunction),
-                createAssistant(TAssistantType.kAssistantType_AutoFocus),
-                createAssistant(TAssistantType.kAssistantType_AutoSheetEntry),
+                createAssistant(TAssistantType.Assistant_WireOptimizer),
+                createAssistant(TAssistantType.Assistant_AutoJunction),
+                createAssistant(TAssistantType.Assistant_AutoFocus),
+                createAssistant(TAssistantType.Assistant_AutoSheetEntry),
             };
         }
 

@@ -152,7 +152,7 @@ namespace Melnotro.Sch.DataModel.Robots
                 // The non-bus refresh runs over the common set without buses. When both flags are
                 // set, both refreshes run in turn.
                 HashSet<TObjectId> startObjectSet = StartObjectSet;
-                startObjectSet.Remove(TObjectId.eBusId);
+                startObjectSet.Remove(TObjectId.eBus);
                 RefreshDocumentHotSpotArray(aDoc, startObjectSet.ToArray(), null, true);
             }
 
@@ -161,10 +161,10 @@ namespace Melnotro.Sch.DataModel.Robots
                 // The bus refresh drops wire, parameter-set, Bezier and arc ids from the start
                 // set, leaving the bus-related kinds.
                 HashSet<TObjectId> startObjectSet = StartObjectSet;
-                startObjectSet.Remove(TObjectId.eWireId);
-                startObjectSet.Remove(TObjectId.eParameterSetObject);
-                startObjectSet.Remove(TObjectId.eBezierObj);
-                startObjectSet.Remove(TObjectId.eArcId);
+                startObjectSet.Remove(TObjectId.eWire);
+                startObjectSet.Remove(TObjectId.eParameterSet);
+                startObjectSet.Remove(TObjectId.eBezier);
+                startObjectSet.Remove(TObjectId.eArc);
                 RefreshDocumentHotSpotArray(aDoc, startObjectSet.ToArray(), null, true);
             }
         }
@@ -205,17 +205,17 @@ namespace Melnotro.Sch.DataModel.Robots
             if (doRefreshNonBusHotSpotArray)
             {
                 HashSet<TObjectId> startObjectSet = StartObjectSet;
-                startObjectSet.Remove(TObjectId.eBusId);
+                startObjectSet.Remove(TObjectId.eBus);
                 RefreshDocumentHotSpotArray(aDoc, startObjectSet.ToArray(), null, true);
             }
 
             if (doRefreshBusHotSpotArray)
             {
                 HashSet<TObjectId> startObjectSet = StartObjectSet;
-                startObjectSet.Remove(TObjectId.eWireId);
-                startObjectSet.Remove(TObjectId.eParameterSetObject);
-                startObjectSet.Remove(TObjectId.eBezierObj);
-                startObjectSet.Remove(TObjectId.eArcId);
+                startObjectSet.Remove(TObjectId.eWire);
+                startObjectSet.Remove(TObjectId.eParameterSet);
+                startObjectSet.Remove(TObjectId.eBezier);
+                startObjectSet.Remove(TObjectId.eArc);
                 RefreshDocumentHotSpotArray(aDoc, startObjectSet.ToArray(), null, true);
             }
         }
@@ -240,7 +240,7 @@ namespace Melnotro.Sch.DataModel.Robots
             if (aDoc == null) return;
 
             // The LineList tolerance is chosen by the document's unit system.
-            LineList objects = new LineList(Consts.cSchInternalTolerance[aDoc.GetState_UnitSystem()]);
+            LineList objects = new LineList(Rt_Schematic.Consts.cSchInternalTolerance[aDoc.GetState_UnitSystem()]);
             if (shouldClearVertices)
             {
                 context.OptimizePolylineWrapper.ClearRedundantPolyVertices(aDoc, new TObjectSet(aObjectSet), objects);
@@ -294,7 +294,7 @@ namespace Melnotro.Sch.DataModel.Robots
                 // object is a harness wire.
                 if (updatedObjectList.Count > 0 || aGraphicalObject is ISchHarnessWire)
                 {
-                    context.OptimizePolylineWrapper.OptimizePolyLinesOfType(TObjectId.eParameterSetObject, aDoc, null, updatedObjectList);
+                    context.OptimizePolylineWrapper.OptimizePolyLinesOfType(TObjectId.eParameterSet, aDoc, null, updatedObjectList);
                 }
             }
 
@@ -314,7 +314,7 @@ namespace Melnotro.Sch.DataModel.Robots
             if (aGraphicalObject.GetState_ObjectId() == TObjectId.eSchFile)
             {
                 HashSet<TObjectId> startObjectSet = StartObjectSet;
-                startObjectSet.Remove(TObjectId.eBusId);
+                startObjectSet.Remove(TObjectId.eBus);
                 // Paste and clear refresh only the non-bus start set, always with splice
                 // insertion.
                 RefreshDocumentHotSpotArray(aDoc, startObjectSet.ToArray(), aGraphicalObject, true);
@@ -333,14 +333,14 @@ namespace Melnotro.Sch.DataModel.Robots
             // IsSupportedNonBusObject excludes ports that IsBusPort reports.
             if (IsSupportedNonBusObject(aGraphicalObject))
             {
-                startObjectSet.Remove(TObjectId.eBusId);
+                startObjectSet.Remove(TObjectId.eBus);
             }
             else if (IsSupportedBusObject(aGraphicalObject))
             {
-                startObjectSet.Remove(TObjectId.eWireId);
-                startObjectSet.Remove(TObjectId.eParameterSetObject);
-                startObjectSet.Remove(TObjectId.eBezierObj);
-                startObjectSet.Remove(TObjectId.eArcId);
+                startObjectSet.Remove(TObjectId.eWire);
+                startObjectSet.Remove(TObjectId.eParameterSet);
+                startObjectSet.Remove(TObjectId.eBezier);
+                startObjectSet.Remove(TObjectId.eArc);
             }
             else
             {
@@ -364,7 +364,7 @@ namespace Melnotro.Sch.DataModel.Robots
 
         private static bool IsSupportedBusObject(IGraphicalObject aGraphicalObject)
         {
-            bool isSupportedBusObject = aGraphicalObject.GetState_ObjectId() == TObjectId.eBusId;
+            bool isSupportedBusObject = aGraphicalObject.GetState_ObjectId() == TObjectId.eBus;
             if (!isSupportedBusObject && aGraphicalObject is ISchPort port)
             {
                 return IsBusPort(port);
@@ -491,11 +491,11 @@ namespace Melnotro.Sch.DataModel.Robots
             TObjectId objectId = aGraphicalObject.GetState_ObjectId();
             // Wires and non-bus ports use the wire connections, buses and bus ports use the bus
             // connections, and anything else returns without changes.
-            if (objectId == TObjectId.eWireId || (port != null && !IsBusPort(port)))
+            if (objectId == TObjectId.eWire || (port != null && !IsBusPort(port)))
             {
                 connArray = oSheet.GetState_WireConnections();
             }
-            else if (objectId == TObjectId.eBusId || (port != null && IsBusPort(port)))
+            else if (objectId == TObjectId.eBus || (port != null && IsBusPort(port)))
             {
                 connArray = oSheet.GetState_BusConnections();
             }
@@ -525,7 +525,7 @@ namespace Melnotro.Sch.DataModel.Robots
 
             num = hotSpotArray.GetState_Count();
             TObjectId objId = aGraphicalObject.GetState_ObjectId();
-            bool isWireOrBus = objId == TObjectId.eWireId || objId == TObjectId.eBusId;
+            bool isWireOrBus = objId == TObjectId.eWire || objId == TObjectId.eBus;
 
             for (int i = 1; i <= num; i++)
             {

@@ -120,7 +120,7 @@ namespace Melnotro.Sch.DataModel.Robots
 			}
 			IJunction? junction = null;
 			// The hit test is limited to objects of the same kind as the wire plus junctions.
-			TObjectSet hitRestrictSet = new TObjectSet(wire.GetState_ObjectId(), TObjectId.Junction);
+			TObjectSet hitRestrictSet = new TObjectSet(wire.GetState_ObjectId(), TObjectId.eJunction);
 			TObjectSet discardSet = default;
 			AccessibleObjectsHitTest hitter = new();
 			hitter.SetFilteredContext(doc, wire.GetState_Vertex(extremity), ref hitRestrictSet, ref discardSet);
@@ -252,8 +252,8 @@ namespace Melnotro.Sch.DataModel.Robots
 			}
 			Rt_Schematic.IConnection? connection = wire.GetState_ObjectId() switch
 			{
-				TObjectId.Wire => sheet.GetState_WireConnections().GetConnectionAt(locationToCheck),
-				TObjectId.Bus => sheet.GetState_BusConnections().GetConnectionAt(locationToCheck),
+				TObjectId.eWire => sheet.GetState_WireConnections().GetConnectionAt(locationToCheck),
+				TObjectId.eBus => sheet.GetState_BusConnections().GetConnectionAt(locationToCheck),
 				_ => null
 			};
 			if (connection == null)

@@ -76,7 +76,7 @@ namespace Melnotro.Sch.DataModel.Robots
 			int unitSystemType = doc.GetState_UnitSystem();
 			// The tolerance depends on the document unit system and is used as the index into the
 			// table.
-			int tolerance = Consts.cSchInternalTolerance[unitSystemType];
+			int tolerance = Rt_Schematic.Consts.cSchInternalTolerance[unitSystemType];
 			if (editedVertex!.VertexIndex == 1)
 			{
 				horizontal = SegmentIsHorizontal(editedVertex.OriginalWire.GetState_Vertex(1), editedVertex.OriginalWire.GetState_Vertex(2), tolerance);

@@ -161,7 +161,7 @@ namespace Melnotro.Sch.DataModel.Robots
             void RegisterObjectsForSpatialAnalysis() 
             {
                 foreach (var graphicalObject in SchIterator.GetObjects<IGraphicalObject>(mainObject,
-                    TLookupDepth.eObjectOnly, new TObjectSet(Consts.SpatialObjectsArray)))
+                    TLookupDepth.eLookupFirstLevel, new TObjectSet(Consts.SpatialObjectsArray)))
                 {
                     spatialAnalysisContext.RegisterObjectToBeUpdated(graphicalObject);
                 }
@@ -169,7 +169,7 @@ namespace Melnotro.Sch.DataModel.Robots
 
             void ConvertIntoSegments()
             {
-                foreach (var wire in SchIterator.GetObjects<IWire>(mainObject, TLookupDepth.eObjectOnly, new TObjectSet(Consts.eWire)))
+                foreach (var wire in SchIterator.GetObjects<IWire>(mainObject, TLookupDepth.eLookupFirstLevel, new TObjectSet(Consts.eWire)))
                 {
                      ConvertPolylineIntoSegments(wire);
                 }
@@ -342,7 +342,7 @@ namespace Melnotro.Sch.DataModel.Robots
             {
                 var eligibleObjects = new TObjectSet(Consts.eComponent, Consts.eHarnessSplice, Consts.eHarnessLayoutConnectionPoint);
 
-                foreach (var graphicalObject in SchIterator.GetObjects<IGraphicalObject>(mainObject, TLookupDepth.eObjectOnly, eligibleObjects))
+                foreach (var graphicalObject in SchIterator.GetObjects<IGraphicalObject>(mainObject, TLookupDepth.eLookupFirstLevel, eligibleObjects))
                 {
                     ObjectDragger.OptimizePolyline.BreakPolylinesWithObject(containedSegments, graphicalObject);
                 }

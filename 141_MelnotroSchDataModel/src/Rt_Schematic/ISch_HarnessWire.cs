@@ -1,4 +1,3 @@
-using Melnotro.Interfaces.Graphical.Graphics;
 using Melnotro.Sch.Interfaces.Objects;
 using Melnotro.Sch.Interfaces.Objects.Harness;
 using SCHInterfaces;

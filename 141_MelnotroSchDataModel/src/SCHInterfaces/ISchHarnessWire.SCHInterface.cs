@@ -1,5 +1,4 @@
 using System.Linq;
-using Melnotro.Interfaces.Graphical.Graphics;
 using RT_ComponentSearch;
 using RT_Workspace;
 

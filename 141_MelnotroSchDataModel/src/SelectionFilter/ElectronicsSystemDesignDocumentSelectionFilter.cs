@@ -17,9 +17,9 @@ public class ElectronicsSystemDesignDocumentSelectionFilter : SelectionFilter
             // Registration order sets the category ids (0, 1, 2 ...) and the order they are listed
             // in.
             RegisterSelectionObject("Drawing Objects", SelectionObjectsConst.DrawingObjectsIds);
-            RegisterSelectionObject("Functional Blocks", TObjectId.eSchFunctionalBlock);
+            RegisterSelectionObject("Functional Blocks", TObjectId.eFunctionalBlock);
             RegisterSelectionObject("Functional Connection Lines", TObjectId.eSchFunctionalConnection);
-            RegisterSelectionObject("Functional Text Frame", TObjectId.eSchFunctionalTextFrame);
+            RegisterSelectionObject("Functional Text Frame", TObjectId.eFunctionalTextFrame);
             // "Other" must be registered last; it takes every object id not claimed by the
             // categories above.
             RegisterOtherSelectionObject("Other");

@@ -13,14 +13,14 @@ namespace Melnotro.Sch.DataModel.SelectionFilter
             try
             {
                 RegisterSelectionObject("Components", TObjectId.eSchComponent);
-                RegisterSelectionObject("Wires", TObjectId.eSchWire);
-                RegisterSelectionObject("Buses", TObjectId.eSchBus);
-                RegisterSelectionObject("Sheet Symbols", TObjectId.eSchSheetSymbol);
-                RegisterSelectionObject("Sheet Entries", TObjectId.eSchSheetEntry);
-                RegisterSelectionObject("Net Labels", TObjectId.eTNetLabel);
+                RegisterSelectionObject("Wires", TObjectId.eWire);
+                RegisterSelectionObject("Buses", TObjectId.eBus);
+                RegisterSelectionObject("Sheet Symbols", TObjectId.eSheetSymbol);
+                RegisterSelectionObject("Sheet Entries", TObjectId.eSheetEntry);
+                RegisterSelectionObject("Net Labels", TObjectId.eNetLabel);
                 RegisterSelectionObject("Parameters", TObjectId.eParameter, TObjectId.eDesignator, TObjectId.eImplementationGuid, TObjectId.eImplementationModelType, TObjectId.eImplementationDescription);
-                RegisterSelectionObject("Ports", TObjectId.eSchPort);
-                RegisterSelectionObject("Power Ports", TObjectId.eSchPowerObject);
+                RegisterSelectionObject("Ports", TObjectId.ePort);
+                RegisterSelectionObject("Power Ports", TObjectId.ePowerObject);
                 RegisterSelectionObject("Texts", TObjectId.eText, TObjectId.eTextFrame, TObjectId.eBlanket);
                 RegisterSelectionObject("Drawing Objects", SelectionObjectsConst.DrawingObjectsIds);
                 // The functional categories appear only when the feature is available, so category
@@ -28,7 +28,7 @@ namespace Melnotro.Sch.DataModel.SelectionFilter
                 var p_systemFeatures = IoCProvider.Resolve<RT_ProductFeatureInterfaces.ISystemFeatures>();
                 if (p_systemFeatures.ElectronicsSystemDesignAvailable())
                 {
-                    RegisterSelectionObject("Functional Blocks", TObjectId.eSchFunctionalBlock);
+                    RegisterSelectionObject("Functional Blocks", TObjectId.eFunctionalBlock);
                     RegisterSelectionObject("Functional Connection Lines", TObjectId.eSchFunctionalConnection);
                 }
                 // Registered last so that it gathers all object ids left unmapped above.

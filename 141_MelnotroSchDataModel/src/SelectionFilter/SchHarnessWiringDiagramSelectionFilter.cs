@@ -13,13 +13,13 @@ public class SchHarnessWiringDiagramSelectionFilter : SelectionFilter
         try
         {
             RegisterSelectionObject("Components", TObjectId.eHarnessComponent, TObjectId.eHarnessConnector);
-            RegisterSelectionObject("Wires", TObjectId.eSchHarnessWire);
+            RegisterSelectionObject("Wires", TObjectId.eHarnessWire);
             // Splices and taps share one object id and are told apart by style. A splice of any
             // other style matches neither and falls under "Other".
-            RegisterSelectionObject("Splices", IsHarnessCircleSplice, TObjectId.eSchHarnessSplice);
-            RegisterSelectionObject("Taps", IsHarnessTap, TObjectId.eSchHarnessSplice);
+            RegisterSelectionObject("Splices", IsHarnessCircleSplice, TObjectId.eHarnessSplice);
+            RegisterSelectionObject("Taps", IsHarnessTap, TObjectId.eHarnessSplice);
             RegisterSelectionObject("Cables", TObjectId.eSchCable);
-            RegisterSelectionObject("Twists", TObjectId.eSchHarnessTwist);
+            RegisterSelectionObject("Twists", TObjectId.eHarnessTwist);
             RegisterSelectionObject("Shields", TObjectId.eShield);
             RegisterSelectionObject("No Connects", TObjectId.eSchNoConnect);
             RegisterSelectionObject("Wire Breaks", TObjectId.eCBreak);

@@ -11,7 +11,7 @@ public class SchLibrarySelectionFilter : SelectionFilter
         thrStates.BeginUpdate();
         try
         {
-            RegisterSelectionObject("Pins", TObjectId.eSchPin);
+            RegisterSelectionObject("Pins", TObjectId.ePin);
             RegisterSelectionObject("Texts", TObjectId.eText, TObjectId.eTextFrame, TObjectId.eBlanket);
             RegisterSelectionObject("Parameters", TObjectId.eParameter, TObjectId.eDesignator);
             RegisterSelectionObject("Lines", TObjectId.eLine, TObjectId.ePolyline);

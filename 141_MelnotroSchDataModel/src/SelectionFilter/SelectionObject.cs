@@ -1,3 +1,4 @@
+using Rt_Schematic;
 using SCHInterfaces;
 
 namespace Melnotro.Sch.DataModel.SelectionFilter

@@ -54,16 +54,16 @@ namespace Melnotro.Sch.DataModel.SelectionFilter
         /// reference. The elements can still be overwritten, and such a write changes the set for
         /// every reader.
         /// </summary>
-        public static readonly TObjectId[] DrawingObjectsIds = { TObjectId.kObjectId_Line,
-                                                                    TObjectId.kObjectId_Polyline,
-                                                                    TObjectId.kObjectId_Polygon,
-                                                                    TObjectId.kObjectId_Rectangle,
+        public static readonly TObjectId[] DrawingObjectsIds = { TObjectId.eLine,
+                                                                    TObjectId.ePolyline,
+                                                                    TObjectId.ePolygon,
+                                                                    TObjectId.eRectangle,
                                                                     TObjectId.kObjectId_Round,
-                                                                    TObjectId.kObjectId_Elliptical_Arc,
-                                                                    TObjectId.kObjectId_Bezier,
-                                                                    TObjectId.kObjectId_EllipticalArc,
-                                                                    TObjectId.kObjectId_Ellipse,
-                                                                    TObjectId.kObjectId_Text_Frame
+                                                                    TObjectId.eEllipticalArc,
+                                                                    TObjectId.eBezier,
+                                                                    TObjectId.eEllipticalArc,
+                                                                    TObjectId.eEllipse,
+                                                                    TObjectId.eTextFrame
                                                                 };
     }
 }

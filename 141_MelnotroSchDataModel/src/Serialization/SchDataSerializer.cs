@@ -1,13 +1,12 @@
+using Ionic.Zlib;
 using Melnotro.Sch.DataModel.FontManager;
 using Melnotro.Sch.DataModel.Serialization.Types;
-using DXP.Utils;
-using Ionic.Zlib;
+using static DXP.Utils;
 using RT_SchDataModel;
 using RT_Workspace;
 using Rt_Schematic;
 using System;
 using System.Collections.Generic;
-using System.Collections.Immutable;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
@@ -1630,11 +1629,11 @@ namespace Melnotro.Sch.DataModel.Serialization
         /// </summary>
         protected static readonly Dictionary<Rt_Schematic.TNoERCSymbol, string> NoERCSymbolStrings = new Dictionary<Rt_Schematic.TNoERCSymbol, string>()
         {
-            { Rt_Schematic.TNoERCSymbol.eNoERCSymbol_ThinCross, "Thin Cross" },
-            { Rt_Schematic.TNoERCSymbol.eNoERCSymbol_ThickCross, "Thick Cross" },
-            { Rt_Schematic.TNoERCSymbol.eNoERCSymbol_SmallCross, "Small Cross" },
-            { Rt_Schematic.TNoERCSymbol.eNoERCSymbol_Checkbox, "Checkbox" },
-            { Rt_Schematic.TNoERCSymbol.eNoERCSymbol_Triangle, "Triangle" },
+            { Rt_Schematic.TNoERCSymbol.eNoERCSymbolCrossThin, "Thin Cross" },
+            { Rt_Schematic.TNoERCSymbol.eNoERCSymbolCrossThick, "Thick Cross" },
+            { Rt_Schematic.TNoERCSymbol.eNoERCSymbolCrossSmall, "Small Cross" },
+            { Rt_Schematic.TNoERCSymbol.eNoERCSymbolCheckBox, "Checkbox" },
+            { Rt_Schematic.TNoERCSymbol.eNoERCSymbolTriangle, "Triangle" },
         };
 
         /// <summary>
@@ -1723,7 +1722,7 @@ namespace Melnotro.Sch.DataModel.Serialization
             { TErrorKind.eError_ConstraintConnectorCreationFailed, "Constraint connector creation failed in configuration" },
             { TErrorKind.eError_ConstraintDuplicateBoardInstance, "Constraint configuration has duplicate board instance" },
             { TErrorKind.eError_MissingChildHdlEntity, "Missing child HDL entity for sheet symbol" },
-            { TErrorKind.eError_ForbiddenOpenBusLink, "Forbidden OpenBus link" },
+            { TErrorKind.eError_OpenBusLinkForbidden, "Forbidden OpenBus link" },
             { TErrorKind.eError_MismatchedOpenBusPortWidths, "Mismatching address/data widths of OpenBus ports" },
             { TErrorKind.eError_ConflictingHarnessDefinition, "Conflicting harness definition" },
             { TErrorKind.eError_MissingHarnessType, "Missing harness type on harness" },
@@ -1737,10 +1736,10 @@ namespace Melnotro.Sch.DataModel.Serialization
             { TErrorKind.eError_OpenBusArbiterLoop, "Arbiter loop in OpenBus document" },
             { TErrorKind.eError_MissingExportedFunction, "Missing exported function in source file" },
             { TErrorKind.eError_NoExportedFunctions, "No exported functions in code symbol" },
-            { TErrorKind.eError_DuplicateCodeEntryNames, "Duplicate code entry names in code symbol" },
+            { TErrorKind.eError_CodeSymbolDuplicateCodeEntryNames, "Duplicate code entry names in code symbol" },
             { TErrorKind.eError_ReservedNamesInCodeSymbol, "Reserved names used in code symbol" },
             { TErrorKind.eError_IdentifierCaseMismatch, "Identifier case mismatch between code symbol and source file" },
-            { TErrorKind.eError_HdlIdentifierRenamed, "HDL identifier renamed" },
+            { TErrorKind.eError_HDLIdentifierRenamed, "HDL identifier renamed" },
             { TErrorKind.eError_AmbiguousDeviceSheetPath, "Ambiguous device sheet path resolution" },
             { TErrorKind.eError_SheetNamesClash, "Sheet names clash" },
             { TErrorKind.eError_MissingModelEditor, "Missing model editor" },
@@ -1748,10 +1747,10 @@ namespace Melnotro.Sch.DataModel.Serialization
             { TErrorKind.eError_FsmStateNoInputTransitions, "No input transitions to FSM state" },
             { TErrorKind.eError_FsmStateNoOutputTransitions, "No output transitions from FSM state" },
             { TErrorKind.eError_FsmMultipleTransitions, "Multiple transitions between FSM states" },
-            { TErrorKind.eError_FsmTransitionEmptyCondition, "FSM transition with empty condition" },
-            { TErrorKind.eError_FsmNoDefaultState, "No default FSM state specified" },
-            { TErrorKind.eError_FsmUnreachableStates, "Unreachable FSM states" },
-            { TErrorKind.eError_FsmUnusedPort, "Unused FSM port" },
+            { TErrorKind.eError_FSMTransitionEmptyCondition, "FSM transition with empty condition" },
+            { TErrorKind.eError_NoDefaultFSMState, "No default FSM state specified" },
+            { TErrorKind.eError_UnreachableFSMStates, "Unreachable FSM states" },
+            { TErrorKind.eError_UnusedFSMPort, "Unused FSM port" },
             { TErrorKind.eError_ComponentRevisionInapplicableState, "Component revision has inapplicable state" },
             { TErrorKind.eError_IncorrectVariantLink, "Incorrect link in project variant" },
             { TErrorKind.eError_ComponentRevisionOutOfDate, "Component revision is Out of Date" },
@@ -1765,9 +1764,9 @@ namespace Melnotro.Sch.DataModel.Serialization
             { TErrorKind.eError_UnsupportedMultiChannelAlternateItem, "Unsupported multi-channel alternate item" },
             { TErrorKind.eError_FailToAddAlternateItem, "Fail to add alternate item" },
             { TErrorKind.eError_UnsynchronizedNetNames, "External and Schematic Net Names are Unsynchronized" },
-            { TErrorKind.eError_ComponentDeleted, "Component has been deleted" },
+            { TErrorKind.eError_DeletedComponent, "Component has been deleted" },
             { TErrorKind.eError_GenericComponent, "Generic Component" },
-            { TErrorKind.eError_FloatingDirective, "Floating Directive Object" },
+            { TErrorKind.eError_FloatingDirectiveObject, "Floating Directive Object" },
             { TErrorKind.eError_SheetSymbolDuplicatedIndexes, "Sheet Symbols with duplicated indexes" },
             { TErrorKind.eError_DuplicatedProjectFiles, "Duplicated project files" },
             { TErrorKind.eError_UnwiredConnection, "Unwired connection" },
@@ -1805,7 +1804,7 @@ namespace Melnotro.Sch.DataModel.Serialization
             { TErrorKind.eError_I2CInterfaceWrongConnectivity, "I2C Interface implementation has wrong connectivity" },
             { TErrorKind.eError_I2CInterfaceNoPullUps, "I2C Interface implementation contains no pull-up resistors" },
             { TErrorKind.eError_ReuseBlockRevisionInapplicableState, "Reuse Block revision has inapplicable state" },
-            { TErrorKind.eError_ReuseBlockRevisionOutOfDate, "Reuse Block revision is Out of Date" },
+            { TErrorKind.eError_ReuseBlockOutOfDateRevision, "Reuse Block revision is Out of Date" },
             { TErrorKind.eError_DirectConnectionToReuseBlockObject, "Direct connection to Reuse Block's object" },
             { TErrorKind.eError_MismatchedWireSegmentParameters, "Mismatched parameters in connected wire segments" },
         };

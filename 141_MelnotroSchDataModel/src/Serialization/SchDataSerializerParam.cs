@@ -1,9 +1,9 @@
+using Ionic.Zlib;
+using OpenMcdf;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
-using Ionic.Zlib;
-using OpenMcdf;
 using Melnotro.Sch.Base;
 using Melnotro.Sch.DataModel.Serialization.Types;
 

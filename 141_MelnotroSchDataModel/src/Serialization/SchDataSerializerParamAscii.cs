@@ -1,9 +1,9 @@
+using Ionic.Zlib;
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
-using Ionic.Zlib;
 using Melnotro.Sch.Base;
 using Melnotro.Sch.DataModel.Serialization.Types;
 using RT_SchDataModel;

@@ -4,7 +4,6 @@ using Melnotro.Sch.Base.Utils;
 using Melnotro.Sch.Base.Win32;
 using Melnotro.Sch.DataModel.EngineObjects.Iterator;
 using Melnotro.Sch.DataModel.Preferences;
-using Melnotro.Sch.Resources;
 using Basic;
 using DXP;
 using rt_basic;
@@ -14,6 +13,7 @@ using RT_SchDataModel;
 using RT_Workspace;
 using Rt_Schematic;
 using SCHInterfaces;
+using ICommentThread = SCHInterfaces.ICommentThread;
 
 namespace Melnotro.Sch.DataModel.Utils
 {
@@ -53,7 +53,7 @@ namespace Melnotro.Sch.DataModel.Utils
         /// </summary>
         public static ICommentThread FindCommentThread(ISchDocument document, Predicate<ICommentThread> predicate)
         {
-            foreach (var commentThread in SchIterator.GetObjects<ICommentThread>(document, TLookupDepth.eLookInto, TObjectId.eSheetCommentThread))
+            foreach (var commentThread in SchIterator.GetObjects<ICommentThread>(document, TLookupDepth.eLookupFirstLevel, TObjectId.eSheetCommentThread))
             {
                 if (predicate(commentThread))
                 {

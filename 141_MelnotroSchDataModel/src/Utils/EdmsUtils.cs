@@ -1,9 +1,9 @@
+using OccProxy;
 namespace Melnotro.Sch.DataModel.Utils;
 
 using System;
 using System.IO;
 using System.Linq;
-using OccProxy;
 using RT_ClientServerInterface;
 using SCHInterfaces;
 

@@ -1,11 +1,10 @@
+using OccProxy;
 namespace Melnotro.Sch.DataModel.Utils;
 
 using System;
 using System.IO;
 using System.Runtime.InteropServices;
 using Melnotro.Sch.Base.Utils;
-using DXPInterfaces;
-using OccProxy;
 using RT_ClientServerInterface;
 using SCHInterfaces;
 

@@ -16,7 +16,7 @@ public static class HarnessWiringUtils
     public static TObjectId GetHarnessConnectivityObjectId(ISchComponent schComponent)
     {
         var connectivityObjects = schComponent
-                            .GetObjects<IGraphicalObject>(RT_SchDataModel.TLookupDepth.eLook_TopLevel,
+                            .GetObjects<IGraphicalObject>(RT_SchDataModel.TLookupDepth.eLookupFirstLevel,
                                                           RtSchematicExt.HarnessCableObjectsSet)
                             .ToList();
 
@@ -102,7 +102,7 @@ public static class HarnessWiringUtils
     {
         var objectsToExtract = new List<IGraphicalObject>();
         var objects =
-            placedComp.GetObjects<IGraphicalObject>(RT_SchDataModel.TLookupDepth.eLook_TopLevel,
+            placedComp.GetObjects<IGraphicalObject>(RT_SchDataModel.TLookupDepth.eLookupFirstLevel,
                                                     RtSchematicExt.HarnessCableObjectsSet);
         foreach (var graphicalObj in objects)
         {
@@ -158,7 +158,7 @@ public static class HarnessWiringUtils
     /// </summary>
     public static void MoveParameters(IBasicContainer basicContainer, IBasicContainer harnessObject)
     {
-        var parameters = basicContainer.GetObjects<ISchParameter>(RT_SchDataModel.TLookupDepth.eLook_TopLevel,
+        var parameters = basicContainer.GetObjects<ISchParameter>(RT_SchDataModel.TLookupDepth.eLookupFirstLevel,
                                                                   TObjectId.eParameter);
 
 
@@ -206,7 +206,7 @@ public static class HarnessWiringUtils
         var location = ParametrizedWireUtils.GetLocationInTheMiddleOfWire(harnessWire);
 
         var parameters =
-            harnessWire.GetObjects<ISchParameter>(RT_SchDataModel.TLookupDepth.eLook_TopLevel,
+            harnessWire.GetObjects<ISchParameter>(RT_SchDataModel.TLookupDepth.eLookupFirstLevel,
                                                   TObjectId.eParameter);
         foreach (var parameter in parameters)
         {
@@ -221,7 +221,7 @@ public static class HarnessWiringUtils
     public static void SetParametersEnableDraw(IWire globalWire, bool enableDraw)
     {
         var globalWireParameters =
-            globalWire.GetObjects<ISchParameter>(RT_SchDataModel.TLookupDepth.eLook_TopLevel,
+            globalWire.GetObjects<ISchParameter>(RT_SchDataModel.TLookupDepth.eLookupFirstLevel,
                                                  TObjectId.eParameter);
         foreach (var parameter in globalWireParameters)
         {

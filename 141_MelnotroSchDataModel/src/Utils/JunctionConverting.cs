@@ -187,13 +187,13 @@ namespace Melnotro.Sch.DataModel.Utils
         {
             // The tolerance depends on the unit system, so the same check is looser in units with
             // a larger internal tolerance.
-            int tolerance = Consts.cSchInternalTolerance[ unitSystem ];
+            int tolerance = Rt_Schematic.Consts.cSchInternalTolerance[ unitSystem ];
             return Math.Abs(l1.X - l2.X) <= tolerance && Math.Abs(l1.Y - l2.Y) <= tolerance;
         }
 
         private static bool LocationOnLineEx(TLocation end1, TLocation end2, TLocation l, bool diagonalCheck, TUnitSystem unitSystem) // diagonalCheck == true - diagonal, false - orthogonal
         {
-            int tolerance = Consts.cSchInternalTolerance[ unitSystem ];
+            int tolerance = Rt_Schematic.Consts.cSchInternalTolerance[ unitSystem ];
 
             // coincidence with the segment ends
             if (LocationsEqual(l, end1, unitSystem) || LocationsEqual(l, end2, unitSystem))

@@ -1,10 +1,10 @@
+using OccProxy;
 using System;
 using System.Numerics;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using Melnotro.Sch.Base.Utils;
-using OccProxy;
 
 namespace Melnotro.Sch.DataModel.Utils
 {

@@ -66,7 +66,7 @@ internal static class PcbComponentUtils
             {
                 resultStr = model.GetChecksum().ToString(CultureInfo.InvariantCulture);
             }
-            else if (model.GetState_ModelType() == T3DModelType.eCylinder
+            else if (model.GetState_ModelType() == T3DModelType.e3DModelType_Cylinder
                      && model is IPCB_ModelProperties_Cylinder cylinder)
             {
                 resultStr = $"Cylinder R={cylinder.GetState_Radius()} H={cylinder.GetState_Height()}";
@@ -83,9 +83,9 @@ internal static class PcbComponentUtils
                     {
                         var segment = shape.GetState_ShapeSegment(i);
                         resultStr += $" PolySegment ";
-                        resultStr += segment.Kind == TPolySegmentType.eSegmentLine ? "Line" : "Arc";
+                        resultStr += segment.Kind == TPolySegmentType.ePolySegmentLine ? "Line" : "Arc";
                         resultStr += $" : V {segment.vx}, {segment.vy}; ";
-                        if (segment.Kind == TPolySegmentType.eSegmentArc)
+                        if (segment.Kind == TPolySegmentType.ePolySegmentArc)
                         {
                             // Arc angles are rounded to whole degrees so tiny float noise does not
                             // change the hash.

@@ -1,6 +1,5 @@
 using RT_ProductFeatureInterfaces;
 using RT_ProductFeatures.Types;
-using EDP = Melnotro.Edp;
 
 namespace Melnotro.Sch.DataModel.Utils;
 

@@ -1,3 +1,4 @@
+using Melnotro.GenericComponents.Contracts;
 using System;
 using System.Collections;
 using System.Collections.Concurrent;
@@ -8,7 +9,6 @@ using System.IO;
 using System.Linq;
 using Melnotro.Dxp.Interfaces;
 using Melnotro.Edp.Interfaces;
-using Melnotro.GenericComponents.Contracts;
 using Melnotro.Sch.Base.Extensions;
 using Melnotro.Sch.Base.Utils;
 using Melnotro.Sch.Interfaces;
@@ -407,39 +407,39 @@ namespace Melnotro.Sch.DataModel.Utils
         public static readonly HashSet<TObjectId> EntryObjectsSet = new HashSet<TObjectId>(Consts.EntryObjectsArray);
 
         public static readonly HashSet<TIeeeSymbol> IeeeSymbolsInnerEdge = new HashSet<TIeeeSymbol>
-            { TIeeeSymbol.NoSymbol, TIeeeSymbol.Clock };
+            { TIeeeSymbol.eNoSymbol, TIeeeSymbol.eClock };
 
         public static readonly HashSet<TIeeeSymbol> IeeeSymbolsOuterEdge = new HashSet<TIeeeSymbol>
         {
-            TIeeeSymbol.NoSymbol, TIeeeSymbol.Dot, TIeeeSymbol.ActiveLowInput, TIeeeSymbol.ActiveLowOutput
+            TIeeeSymbol.eNoSymbol, TIeeeSymbol.eDot, TIeeeSymbol.eActiveLowInput, TIeeeSymbol.eActiveLowOutput
         };
 
         public static readonly HashSet<TIeeeSymbol> IeeeSymbolsInner = new HashSet<TIeeeSymbol>
         {
-            TIeeeSymbol.NoSymbol, TIeeeSymbol.OpenOutput, TIeeeSymbol.OpenEmiter,
-            TIeeeSymbol.OpenCollector, TIeeeSymbol.OpenCollector_PullUp, TIeeeSymbol.OpenEmiter_PullDown,
-            TIeeeSymbol.Hiz, TIeeeSymbol.HighCurrent, TIeeeSymbol.Pulse, TIeeeSymbol.Schmitt,
-            TIeeeSymbol.PostponedOutput, TIeeeSymbol.ShiftLeft, TIeeeSymbol.InternalPullDown,
-            TIeeeSymbol.InternalPullUp
+            TIeeeSymbol.eNoSymbol, TIeeeSymbol.OpenOutput, TIeeeSymbol.OpenEmiter,
+            TIeeeSymbol.eOpenCollector, TIeeeSymbol.eOpenCollectorPullUp, TIeeeSymbol.OpenEmiter_PullDown,
+            TIeeeSymbol.eHiz, TIeeeSymbol.eHighCurrent, TIeeeSymbol.ePulse, TIeeeSymbol.eSchmitt,
+            TIeeeSymbol.ePostPonedOutput, TIeeeSymbol.eShiftLeft, TIeeeSymbol.eInternalPullDown,
+            TIeeeSymbol.eInternalPullUp
         };
 
         public static readonly HashSet<TIeeeSymbol> IeeeSymbolsOuter = new HashSet<TIeeeSymbol>
         {
-            TIeeeSymbol.NoSymbol, TIeeeSymbol.RightLeftSignalFlow, TIeeeSymbol.AnalogSignalIn,
-            TIeeeSymbol.DigitalSignalIn, TIeeeSymbol.NotLogicConnection, TIeeeSymbol.LeftRightSignalFlow,
-            TIeeeSymbol.BidirectionalSignalFlow
+            TIeeeSymbol.eNoSymbol, TIeeeSymbol.eRightLeftSignalFlow, TIeeeSymbol.eAnalogSignalIn,
+            TIeeeSymbol.eDigitalSignalIn, TIeeeSymbol.eNotLogicConnection, TIeeeSymbol.eLeftRightSignalFlow,
+            TIeeeSymbol.eBidirectionalSignalFlow
         };
 
         public static readonly HashSet<TObjectId> HarnessCableObjectsSet = new HashSet<TObjectId>
         {
-            TObjectId.HarnessWire, TObjectId.HarnessCable, TObjectId.HarnessShield, TObjectId.HarnessTwist
+            TObjectId.eHarnessWire, TObjectId.eHarnessCable, TObjectId.eHarnessShield, TObjectId.eHarnessTwist
         };
 
         public static readonly TObjectSet GraphicalObjectsSet = new TObjectSet(new[]
         {
-            TObjectId.Arc, TObjectId.EllipticalArc, TObjectId.Ellipse, TObjectId.Pie, TObjectId.Polygon,
-            TObjectId.Line, TObjectId.Polyline, TObjectId.Rectangle, TObjectId.RoundRectangle, TObjectId.Bezier,
-            TObjectId.Label, TObjectId.Hyperlink, TObjectId.TextFrame, TObjectId.Image, TObjectId.Symbol
+            TObjectId.eArc, TObjectId.eEllipticalArc, TObjectId.eEllipse, TObjectId.ePie, TObjectId.ePolygon,
+            TObjectId.eLine, TObjectId.ePolyline, TObjectId.eRectangle, TObjectId.eRoundRectangle, TObjectId.eBezier,
+            TObjectId.eLabel, TObjectId.eHyperlink, TObjectId.eTextFrame, TObjectId.eImage, TObjectId.eSymbol
         });
 
         /// <summary>
@@ -447,9 +447,9 @@ namespace Melnotro.Sch.DataModel.Utils
         /// </summary>
         public static readonly Dictionary<TUnitSystem, List<TUnit>> UnitSystems = new Dictionary<TUnitSystem, List<TUnit>>
         {
-            [TUnitSystem.Metric] = new List<TUnit> { TUnit.mm, TUnit.Cm, TUnit.um, TUnit.M },
-            [TUnitSystem.Imperial] = new List<TUnit>
-                { TUnit.mil, TUnit.Inch, TUnit.Dxps, TUnit.Undefined_UnitPainter_CoordPoint }
+            [TUnitSystem.eMetric] = new List<TUnit> { TUnit.mm, TUnit.Cm, TUnit.um, TUnit.eM },
+            [TUnitSystem.eImperial] = new List<TUnit>
+                { TUnit.mil, TUnit.eInch, TUnit.eDXPs, TUnit.Undefined_UnitPainter_CoordPoint }
         };
 
         /// <summary>
@@ -459,102 +459,102 @@ namespace Melnotro.Sch.DataModel.Utils
         /// </summary>
         public static readonly Dictionary<TObjectId, int> BinCodeForObjectId = new Dictionary<TObjectId, int>
         {
-            [TObjectId.Rectangle] = 14,
-            [TObjectId.Line] = 13,
-            [TObjectId.BusEntry] = 37,
-            [TObjectId.Arc] = 12,
-            [TObjectId.EllipticalArc] = 11,
-            [TObjectId.RoundRectangle] = 10,
-            [TObjectId.Image] = 30,
-            [TObjectId.Pie] = 9,
-            [TObjectId.TextFrame] = 28,
+            [TObjectId.eRectangle] = 14,
+            [TObjectId.eLine] = 13,
+            [TObjectId.eBusEntry] = 37,
+            [TObjectId.eArc] = 12,
+            [TObjectId.eEllipticalArc] = 11,
+            [TObjectId.eRoundRectangle] = 10,
+            [TObjectId.eImage] = 30,
+            [TObjectId.ePie] = 9,
+            [TObjectId.eTextFrame] = 28,
             [TObjectId.RichText] = 240,
-            [TObjectId.Note] = 209,
-            [TObjectId.FSMNote] = 244,
-            [TObjectId.CompileMask] = 211,
-            [TObjectId.Probe] = 210,
-            [TObjectId.Ellipse] = 8,
-            [TObjectId.Junction] = 29,
-            [TObjectId.Polygon] = 7,
-            [TObjectId.Polyline] = 6,
-            [TObjectId.Wire] = 27,
-            [TObjectId.Bus] = 26,
-            [TObjectId.Bezier] = 5,
-            [TObjectId.Label] = 4,
-            [TObjectId.Hyperlink] = 226,
-            [TObjectId.NetLabel] = 25,
+            [TObjectId.eNote] = 209,
+            [TObjectId.eFSMNote] = 244,
+            [TObjectId.eCompileMask] = 211,
+            [TObjectId.eProbe] = 210,
+            [TObjectId.eEllipse] = 8,
+            [TObjectId.eJunction] = 29,
+            [TObjectId.ePolygon] = 7,
+            [TObjectId.ePolyline] = 6,
+            [TObjectId.eWire] = 27,
+            [TObjectId.eBus] = 26,
+            [TObjectId.eBezier] = 5,
+            [TObjectId.eLabel] = 4,
+            [TObjectId.eHyperlink] = 226,
+            [TObjectId.eNetLabel] = 25,
             [TObjectId.Harness] = 218,
-            [TObjectId.SchComponent] = 1,
-            [TObjectId.Parameter] = 41,
-            [TObjectId.ParameterSet] = 43,
-            [TObjectId.SheetName] = 32,
-            [TObjectId.SheetFileName] = 33,
-            [TObjectId.Sheet] = 31,
-            [TObjectId.SchLib] = 200,
-            [TObjectId.HarnessConnectorType] = 217,
-            [TObjectId.Symbol] = 3,
-            [TObjectId.NoERC] = 22,
-            [TObjectId.ErrorMarker] = 23,
-            [TObjectId.Pin] = 2,
-            [TObjectId.Port] = 18,
-            [TObjectId.PowerObject] = 17,
-            [TObjectId.SheetEntry] = 16,
-            [TObjectId.SheetSymbol] = 15,
-            [TObjectId.Template] = 39,
-            [TObjectId.TaskHolder] = 40,
-            [TObjectId.Designator] = 34,
-            [TObjectId.HarnessConnector] = 215,
-            [TObjectId.HarnessEntry] = 216,
-            [TObjectId.ImplementationList] = 44,
-            [TObjectId.Implementation] = 45,
-            [TObjectId.ImplementationMap] = 46,
-            [TObjectId.MapDefiner] = 47,
-            [TObjectId.ParameterList] = 48,
-            [TObjectId.CrossSheetConnector] = 17,
-            [TObjectId.OpenBusComponent] = 212,
-            [TObjectId.OpenBusLink] = 213,
-            [TObjectId.OpenBusDesignator] = 214,
-            [TObjectId.OpenBusPort] = 219,
-            [TObjectId.HighLevelCodeSymbol] = 220,
-            [TObjectId.HighLevelCodeEntry] = 221,
-            [TObjectId.OpenBusPinGroup] = 224,
-            [TObjectId.Blanket] = 225,
-            [TObjectId.RTFLink] = 241,
-            [TObjectId.FSMState] = 242,
-            [TObjectId.FSMTransition] = 243,
-            [TObjectId.HarnessWiringDiagram] = 104,
-            [TObjectId.HarnessLayoutDrawing] = 105,
-            [TObjectId.HarnessComponent] = 106,
-            [TObjectId.HarnessWire] = 107,
-            [TObjectId.HarnessSplice] = 108,
-            [TObjectId.HarnessLayoutLabel] = 109,
-            [TObjectId.HarnessLayoutConnectionPoint] = 110,
-            [TObjectId.HarnessBundle] = 111,
-            [TObjectId.HarnessLogicalSignal] = 112,
-            [TObjectId.HarnessPin] = 113,
-            [TObjectId.HarnessWireLabel] = 114,
-            [TObjectId.HarnessWireData] = 115,
-            [TObjectId.HarnessSpliceData] = 116,
-            [TObjectId.HarnessShield] = 117,
-            [TObjectId.HarnessTwist] = 118,
-            [TObjectId.HarnessNoConnect] = 119,
-            [TObjectId.HarnessNoConnectData] = 120,
-            [TObjectId.HarnessShieldData] = 121,
-            [TObjectId.HarnessTwistData] = 122,
-            [TObjectId.HarnessCable] = 123,
-            [TObjectId.HarnessCableData] = 124,
-            [TObjectId.HarnessAssociatedParts] = 125,
-            [TObjectId.HarnessLibrary] = 127,
-            [TObjectId.LineView] = 126,
-            [TObjectId.HarnessCovering] = 128,
-            [TObjectId.ObjectDefinition] = 129,
-            [TObjectId.HarnessWireBreak] = 130,
-            [TObjectId.AssociatedObjects] = 131,
-            [TObjectId.ElectronicsSystemDesignDocument] = 132,
-            [TObjectId.FunctionalBlock] = 133,
-            [TObjectId.FunctionalConnectionLine] = 134,
-            [TObjectId.FunctionalTextFrame] = 135,
-            [TObjectId.ReuseBlockImplementationInfo] = 138
+            [TObjectId.eSchComponent] = 1,
+            [TObjectId.eParameter] = 41,
+            [TObjectId.eParameterSet] = 43,
+            [TObjectId.eSheetName] = 32,
+            [TObjectId.eSheetFileName] = 33,
+            [TObjectId.eSheet] = 31,
+            [TObjectId.eSchLib] = 200,
+            [TObjectId.eHarnessConnectorType] = 217,
+            [TObjectId.eSymbol] = 3,
+            [TObjectId.eNoERC] = 22,
+            [TObjectId.eErrorMarker] = 23,
+            [TObjectId.ePin] = 2,
+            [TObjectId.ePort] = 18,
+            [TObjectId.ePowerObject] = 17,
+            [TObjectId.eSheetEntry] = 16,
+            [TObjectId.eSheetSymbol] = 15,
+            [TObjectId.eTemplate] = 39,
+            [TObjectId.eTaskHolder] = 40,
+            [TObjectId.eDesignator] = 34,
+            [TObjectId.eHarnessConnector] = 215,
+            [TObjectId.eHarnessEntry] = 216,
+            [TObjectId.eImplementationsList] = 44,
+            [TObjectId.eImplementation] = 45,
+            [TObjectId.eImplementationMap] = 46,
+            [TObjectId.eMapDefiner] = 47,
+            [TObjectId.eParameterList] = 48,
+            [TObjectId.eCrossSheetConnector] = 17,
+            [TObjectId.eOpenBusComponent] = 212,
+            [TObjectId.eOpenBusLink] = 213,
+            [TObjectId.eOpenBusDesignator] = 214,
+            [TObjectId.eOpenBusPort] = 219,
+            [TObjectId.eHighLevelCodeSymbol] = 220,
+            [TObjectId.eHighLevelCodeEntry] = 221,
+            [TObjectId.eOpenBusPinGroup] = 224,
+            [TObjectId.eBlanket] = 225,
+            [TObjectId.eRTFLink] = 241,
+            [TObjectId.eFSMState] = 242,
+            [TObjectId.eFSMTransition] = 243,
+            [TObjectId.eHarnessWiringDiagram] = 104,
+            [TObjectId.eHarnessLayoutDrawing] = 105,
+            [TObjectId.eHarnessComponent] = 106,
+            [TObjectId.eHarnessWire] = 107,
+            [TObjectId.eHarnessSplice] = 108,
+            [TObjectId.eHarnessLayoutLabel] = 109,
+            [TObjectId.eHarnessLayoutConnectionPoint] = 110,
+            [TObjectId.eHarnessBundle] = 111,
+            [TObjectId.eHarnessLogicalSignal] = 112,
+            [TObjectId.eHarnessPin] = 113,
+            [TObjectId.eHarnessWireLabel] = 114,
+            [TObjectId.eHarnessWireData] = 115,
+            [TObjectId.eHarnessSpliceData] = 116,
+            [TObjectId.eHarnessShield] = 117,
+            [TObjectId.eHarnessTwist] = 118,
+            [TObjectId.eHarnessNoConnect] = 119,
+            [TObjectId.eHarnessNoConnectData] = 120,
+            [TObjectId.eHarnessShieldData] = 121,
+            [TObjectId.eHarnessTwistData] = 122,
+            [TObjectId.eHarnessCable] = 123,
+            [TObjectId.eHarnessCableData] = 124,
+            [TObjectId.eHarnessAssociatedParts] = 125,
+            [TObjectId.eHarnessLibrary] = 127,
+            [TObjectId.eLineView] = 126,
+            [TObjectId.eHarnessCovering] = 128,
+            [TObjectId.eObjectDefinition] = 129,
+            [TObjectId.eHarnessWireBreak] = 130,
+            [TObjectId.eAssociatedObjects] = 131,
+            [TObjectId.eElectronicsSystemDesignDocument] = 132,
+            [TObjectId.eFunctionalBlock] = 133,
+            [TObjectId.eFunctionalConnectionLine] = 134,
+            [TObjectId.eFunctionalTextFrame] = 135,
+            [TObjectId.eReuseBlockImplementationInfo] = 138
         };
 
         /// <summary>
@@ -566,108 +566,108 @@ namespace Melnotro.Sch.DataModel.Utils
         /// </summary>
         public static readonly Dictionary<int, TObjectId> ObjectIdForBinCode = new Dictionary<int, TObjectId>
         {
-            [14] = TObjectId.Rectangle,
-            [13] = TObjectId.Line,
-            [37] = TObjectId.BusEntry,
-            [12] = TObjectId.Arc,
-            [11] = TObjectId.EllipticalArc,
-            [10] = TObjectId.RoundRectangle,
-            [30] = TObjectId.Image,
-            [9] = TObjectId.Pie,
-            [28] = TObjectId.TextFrame,
+            [14] = TObjectId.eRectangle,
+            [13] = TObjectId.eLine,
+            [37] = TObjectId.eBusEntry,
+            [12] = TObjectId.eArc,
+            [11] = TObjectId.eEllipticalArc,
+            [10] = TObjectId.eRoundRectangle,
+            [30] = TObjectId.eImage,
+            [9] = TObjectId.ePie,
+            [28] = TObjectId.eTextFrame,
             [240] = TObjectId.RichText,
-            [209] = TObjectId.Note,
-            [244] = TObjectId.FSMNote,
-            [211] = TObjectId.CompileMask,
-            [210] = TObjectId.Probe,
-            [8] = TObjectId.Ellipse,
-            [29] = TObjectId.Junction,
-            [7] = TObjectId.Polygon,
-            [6] = TObjectId.Polyline,
-            [27] = TObjectId.Wire,
-            [26] = TObjectId.Bus,
-            [5] = TObjectId.Bezier,
-            [4] = TObjectId.Label,
-            [226] = TObjectId.Hyperlink,
-            [25] = TObjectId.NetLabel,
+            [209] = TObjectId.eNote,
+            [244] = TObjectId.eFSMNote,
+            [211] = TObjectId.eCompileMask,
+            [210] = TObjectId.eProbe,
+            [8] = TObjectId.eEllipse,
+            [29] = TObjectId.eJunction,
+            [7] = TObjectId.ePolygon,
+            [6] = TObjectId.ePolyline,
+            [27] = TObjectId.eWire,
+            [26] = TObjectId.eBus,
+            [5] = TObjectId.eBezier,
+            [4] = TObjectId.eLabel,
+            [226] = TObjectId.eHyperlink,
+            [25] = TObjectId.eNetLabel,
             [218] = TObjectId.Harness,
-            [1] = TObjectId.SchComponent,
-            [41] = TObjectId.Parameter,
-            [43] = TObjectId.ParameterSet,
-            [32] = TObjectId.SheetName,
-            [33] = TObjectId.SheetFileName,
-            [31] = TObjectId.Sheet,
-            [200] = TObjectId.SchLib,
-            [217] = TObjectId.HarnessConnectorType,
-            [3] = TObjectId.Symbol,
-            [22] = TObjectId.NoERC,
-            [23] = TObjectId.ErrorMarker,
-            [2] = TObjectId.Pin,
-            [18] = TObjectId.Port,
-            [17] = TObjectId.PowerObject,
-            [16] = TObjectId.SheetEntry,
-            [15] = TObjectId.SheetSymbol,
-            [39] = TObjectId.Template,
-            [40] = TObjectId.TaskHolder,
-            [34] = TObjectId.Designator,
-            [215] = TObjectId.HarnessConnector,
-            [216] = TObjectId.HarnessEntry,
-            [44] = TObjectId.ImplementationList,
-            [45] = TObjectId.Implementation,
-            [46] = TObjectId.ImplementationMap,
-            [47] = TObjectId.MapDefiner,
-            [48] = TObjectId.ParameterList,
-            [212] = TObjectId.OpenBusComponent,
-            [213] = TObjectId.OpenBusLink,
-            [214] = TObjectId.OpenBusDesignator,
-            [219] = TObjectId.OpenBusPort,
-            [220] = TObjectId.HighLevelCodeSymbol,
-            [221] = TObjectId.HighLevelCodeEntry,
-            [224] = TObjectId.OpenBusPinGroup,
-            [225] = TObjectId.Blanket,
-            [241] = TObjectId.RTFLink,
-            [242] = TObjectId.FSMState,
-            [243] = TObjectId.FSMTransition,
-            [42] = TObjectId.SchComponent,
-            [24] = TObjectId.ParameterSet,
-            [21] = TObjectId.ParameterSet,
-            [20] = TObjectId.ParameterSet,
-            [19] = TObjectId.ParameterSet,
-            [104] = TObjectId.HarnessWiringDiagram,
-            [105] = TObjectId.HarnessLayoutDrawing,
-            [106] = TObjectId.HarnessComponent,
-            [107] = TObjectId.HarnessWire,
-            [108] = TObjectId.HarnessSplice,
-            [109] = TObjectId.HarnessLayoutLabel,
-            [110] = TObjectId.HarnessLayoutConnectionPoint,
-            [111] = TObjectId.HarnessBundle,
-            [112] = TObjectId.HarnessLogicalSignal,
-            [113] = TObjectId.HarnessPin,
-            [114] = TObjectId.HarnessWireLabel,
-            [115] = TObjectId.HarnessWireData,
-            [116] = TObjectId.HarnessSpliceData,
-            [117] = TObjectId.HarnessShield,
-            [118] = TObjectId.HarnessTwist,
-            [119] = TObjectId.HarnessNoConnect,
-            [120] = TObjectId.HarnessNoConnectData,
-            [121] = TObjectId.HarnessShieldData,
-            [122] = TObjectId.HarnessTwistData,
-            [123] = TObjectId.HarnessCable,
-            [124] = TObjectId.HarnessCableData,
-            [125] = TObjectId.HarnessAssociatedParts,
-            [127] = TObjectId.HarnessLibrary,
-            [126] = TObjectId.LineView,
-            [128] = TObjectId.HarnessCovering,
-            [129] = TObjectId.ObjectDefinition,
-            [130] = TObjectId.HarnessWireBreak,
-            [131] = TObjectId.AssociatedObjects,
-            [132] = TObjectId.ElectronicsSystemDesignDocument,
-            [133] = TObjectId.FunctionalBlock,
-            [134] = TObjectId.FunctionalConnectionLine,
-            [135] = TObjectId.FunctionalTextFrame,
-            [136] = TObjectId.SchematicBlock,
-            [137] = TObjectId.ReuseSheetSymbol,
-            [138] = TObjectId.ReuseBlockImplementationInfo
+            [1] = TObjectId.eSchComponent,
+            [41] = TObjectId.eParameter,
+            [43] = TObjectId.eParameterSet,
+            [32] = TObjectId.eSheetName,
+            [33] = TObjectId.eSheetFileName,
+            [31] = TObjectId.eSheet,
+            [200] = TObjectId.eSchLib,
+            [217] = TObjectId.eHarnessConnectorType,
+            [3] = TObjectId.eSymbol,
+            [22] = TObjectId.eNoERC,
+            [23] = TObjectId.eErrorMarker,
+            [2] = TObjectId.ePin,
+            [18] = TObjectId.ePort,
+            [17] = TObjectId.ePowerObject,
+            [16] = TObjectId.eSheetEntry,
+            [15] = TObjectId.eSheetSymbol,
+            [39] = TObjectId.eTemplate,
+            [40] = TObjectId.eTaskHolder,
+            [34] = TObjectId.eDesignator,
+            [215] = TObjectId.eHarnessConnector,
+            [216] = TObjectId.eHarnessEntry,
+            [44] = TObjectId.eImplementationsList,
+            [45] = TObjectId.eImplementation,
+            [46] = TObjectId.eImplementationMap,
+            [47] = TObjectId.eMapDefiner,
+            [48] = TObjectId.eParameterList,
+            [212] = TObjectId.eOpenBusComponent,
+            [213] = TObjectId.eOpenBusLink,
+            [214] = TObjectId.eOpenBusDesignator,
+            [219] = TObjectId.eOpenBusPort,
+            [220] = TObjectId.eHighLevelCodeSymbol,
+            [221] = TObjectId.eHighLevelCodeEntry,
+            [224] = TObjectId.eOpenBusPinGroup,
+            [225] = TObjectId.eBlanket,
+            [241] = TObjectId.eRTFLink,
+            [242] = TObjectId.eFSMState,
+            [243] = TObjectId.eFSMTransition,
+            [42] = TObjectId.eSchComponent,
+            [24] = TObjectId.eParameterSet,
+            [21] = TObjectId.eParameterSet,
+            [20] = TObjectId.eParameterSet,
+            [19] = TObjectId.eParameterSet,
+            [104] = TObjectId.eHarnessWiringDiagram,
+            [105] = TObjectId.eHarnessLayoutDrawing,
+            [106] = TObjectId.eHarnessComponent,
+            [107] = TObjectId.eHarnessWire,
+            [108] = TObjectId.eHarnessSplice,
+            [109] = TObjectId.eHarnessLayoutLabel,
+            [110] = TObjectId.eHarnessLayoutConnectionPoint,
+            [111] = TObjectId.eHarnessBundle,
+            [112] = TObjectId.eHarnessLogicalSignal,
+            [113] = TObjectId.eHarnessPin,
+            [114] = TObjectId.eHarnessWireLabel,
+            [115] = TObjectId.eHarnessWireData,
+            [116] = TObjectId.eHarnessSpliceData,
+            [117] = TObjectId.eHarnessShield,
+            [118] = TObjectId.eHarnessTwist,
+            [119] = TObjectId.eHarnessNoConnect,
+            [120] = TObjectId.eHarnessNoConnectData,
+            [121] = TObjectId.eHarnessShieldData,
+            [122] = TObjectId.eHarnessTwistData,
+            [123] = TObjectId.eHarnessCable,
+            [124] = TObjectId.eHarnessCableData,
+            [125] = TObjectId.eHarnessAssociatedParts,
+            [127] = TObjectId.eHarnessLibrary,
+            [126] = TObjectId.eLineView,
+            [128] = TObjectId.eHarnessCovering,
+            [129] = TObjectId.eObjectDefinition,
+            [130] = TObjectId.eHarnessWireBreak,
+            [131] = TObjectId.eAssociatedObjects,
+            [132] = TObjectId.eElectronicsSystemDesignDocument,
+            [133] = TObjectId.eFunctionalBlock,
+            [134] = TObjectId.eFunctionalConnectionLine,
+            [135] = TObjectId.eFunctionalTextFrame,
+            [136] = TObjectId.eSchematicBlock,
+            [137] = TObjectId.eReuseSheetSymbol,
+            [138] = TObjectId.eReuseBlockImplementationInfo
         };
 
         /// <summary>
@@ -765,72 +765,72 @@ namespace Melnotro.Sch.DataModel.Utils
             {
                 [TObjectId.NotPresented] = new TObjectAttributes(),
                 [TObjectId.Part] = new TObjectAttributes(),
-                [TObjectId.Note] = new TObjectAttributes(Consts.cAttributes_Note),
-                [TObjectId.Probe] = new TObjectAttributes(Consts.cAttributes_Probe),
-                [TObjectId.Rectangle] = new TObjectAttributes(Consts.cAttributes_Rectangle),
-                [TObjectId.Line] = new TObjectAttributes(Consts.cAttributes_Line),
-                [TObjectId.ConnectionLine] = new TObjectAttributes(),
-                [TObjectId.BusEntry] = new TObjectAttributes(Consts.cAttributes_BusEntry),
-                [TObjectId.Arc] = new TObjectAttributes(Consts.cAttributes_Arc),
-                [TObjectId.EllipticalArc] = new TObjectAttributes(Consts.cAttributes_EllipticalArc),
-                [TObjectId.RoundRectangle] = new TObjectAttributes(Consts.cAttributes_RoundRectangle),
-                [TObjectId.Image] = new TObjectAttributes(Consts.cAttributes_Image),
-                [TObjectId.Pie] = new TObjectAttributes(Consts.cAttributes_Pie),
-                [TObjectId.TextFrame] = new TObjectAttributes(Consts.cAttributes_TextFrame),
+                [TObjectId.eNote] = new TObjectAttributes(Consts.cAttributes_Note),
+                [TObjectId.eProbe] = new TObjectAttributes(Consts.cAttributes_Probe),
+                [TObjectId.eRectangle] = new TObjectAttributes(Consts.cAttributes_Rectangle),
+                [TObjectId.eLine] = new TObjectAttributes(Consts.cAttributes_Line),
+                [TObjectId.eConnectionLine] = new TObjectAttributes(),
+                [TObjectId.eBusEntry] = new TObjectAttributes(Consts.cAttributes_BusEntry),
+                [TObjectId.eArc] = new TObjectAttributes(Consts.cAttributes_Arc),
+                [TObjectId.eEllipticalArc] = new TObjectAttributes(Consts.cAttributes_EllipticalArc),
+                [TObjectId.eRoundRectangle] = new TObjectAttributes(Consts.cAttributes_RoundRectangle),
+                [TObjectId.eImage] = new TObjectAttributes(Consts.cAttributes_Image),
+                [TObjectId.ePie] = new TObjectAttributes(Consts.cAttributes_Pie),
+                [TObjectId.eTextFrame] = new TObjectAttributes(Consts.cAttributes_TextFrame),
                 [TObjectId.RichText] = new TObjectAttributes(Consts.cAttributes_RichTextDocument),
-                [TObjectId.Ellipse] = new TObjectAttributes(Consts.cAttributes_Ellipse),
-                [TObjectId.Junction] = new TObjectAttributes(Consts.cAttributes_Junction),
-                [TObjectId.Polygon] = new TObjectAttributes(Consts.cAttributes_Polygon),
-                [TObjectId.Polyline] = new TObjectAttributes(Consts.cAttributes_Polyline),
-                [TObjectId.Wire] = new TObjectAttributes(Consts.cAttributes_Wire),
-                [TObjectId.Bus] = new TObjectAttributes(Consts.cAttributes_Bus),
-                [TObjectId.Bezier] = new TObjectAttributes(Consts.cAttributes_Bezier),
-                [TObjectId.Label] = new TObjectAttributes(Consts.cAttributes_Label),
-                [TObjectId.Hyperlink] = new TObjectAttributes(Consts.cAttributes_Hyperlink),
-                [TObjectId.NetLabel] = new TObjectAttributes(Consts.cAttributes_NetLabel),
-                [TObjectId.Designator] = new TObjectAttributes(Consts.cAttributes_Designator),
-                [TObjectId.SchComponent] = new TObjectAttributes(Consts.cAttributes_SchComponent),
-                [TObjectId.Parameter] = new TObjectAttributes(Consts.cAttributes_Parameter),
-                [TObjectId.ParameterSet] = new TObjectAttributes(Consts.cAttributes_ParameterSet),
-                [TObjectId.ParameterList] = new TObjectAttributes(),
-                [TObjectId.SheetName] = new TObjectAttributes(Consts.cAttributes_SheetName),
-                [TObjectId.SheetFileName] = new TObjectAttributes(Consts.cAttributes_SheetFileName),
-                [TObjectId.Sheet] = new TObjectAttributes(Consts.cAttributes_Sheet),
-                [TObjectId.SchLib] = new TObjectAttributes(Consts.cAttributes_SchLib),
-                [TObjectId.Symbol] = new TObjectAttributes(Consts.cAttributes_Symbol),
-                [TObjectId.NoERC] = new TObjectAttributes(Consts.cAttributes_NoERC),
-                [TObjectId.ErrorMarker] = new TObjectAttributes(Consts.cAttributes_ErrorMarker),
-                [TObjectId.Pin] = new TObjectAttributes(Consts.cAttributes_Pin),
-                [TObjectId.Port] = new TObjectAttributes(Consts.cAttributes_Port),
-                [TObjectId.PowerObject] = new TObjectAttributes(Consts.cAttributes_PowerObject),
-                [TObjectId.SheetEntry] = new TObjectAttributes(Consts.cAttributes_SheetEntry),
-                [TObjectId.SheetSymbol] = new TObjectAttributes(Consts.cAttributes_SheetSymbol),
-                [TObjectId.Template] = new TObjectAttributes(),
-                [TObjectId.TaskHolder] = new TObjectAttributes(Consts.cAttributes_TaskHolder),
-                [TObjectId.MapDefiner] = new TObjectAttributes(),
-                [TObjectId.ImplementationMap] = new TObjectAttributes(),
-                [TObjectId.Implementation] = new TObjectAttributes(),
-                [TObjectId.ImplementationList] = new TObjectAttributes(),
-                [TObjectId.CrossSheetConnector] = new TObjectAttributes(Consts.cAttributes_CrossSheetConnector),
-                [TObjectId.CompileMask] = new TObjectAttributes(Consts.cAttributes_CompileMask),
-                [TObjectId.OpenBusComponent] = new TObjectAttributes(),
-                [TObjectId.OpenBusLink] = new TObjectAttributes(),
-                [TObjectId.OpenBusDesignator] = new TObjectAttributes(),
-                [TObjectId.HarnessConnector] = new TObjectAttributes(Consts.cAttributes_HarnessConnector),
-                [TObjectId.HarnessEntry] = new TObjectAttributes(Consts.cAttributes_HarnessEntry),
-                [TObjectId.HarnessConnectorType] = new TObjectAttributes(Consts.cAttributes_HarnessConnectorType),
+                [TObjectId.eEllipse] = new TObjectAttributes(Consts.cAttributes_Ellipse),
+                [TObjectId.eJunction] = new TObjectAttributes(Consts.cAttributes_Junction),
+                [TObjectId.ePolygon] = new TObjectAttributes(Consts.cAttributes_Polygon),
+                [TObjectId.ePolyline] = new TObjectAttributes(Consts.cAttributes_Polyline),
+                [TObjectId.eWire] = new TObjectAttributes(Consts.cAttributes_Wire),
+                [TObjectId.eBus] = new TObjectAttributes(Consts.cAttributes_Bus),
+                [TObjectId.eBezier] = new TObjectAttributes(Consts.cAttributes_Bezier),
+                [TObjectId.eLabel] = new TObjectAttributes(Consts.cAttributes_Label),
+                [TObjectId.eHyperlink] = new TObjectAttributes(Consts.cAttributes_Hyperlink),
+                [TObjectId.eNetLabel] = new TObjectAttributes(Consts.cAttributes_NetLabel),
+                [TObjectId.eDesignator] = new TObjectAttributes(Consts.cAttributes_Designator),
+                [TObjectId.eSchComponent] = new TObjectAttributes(Consts.cAttributes_SchComponent),
+                [TObjectId.eParameter] = new TObjectAttributes(Consts.cAttributes_Parameter),
+                [TObjectId.eParameterSet] = new TObjectAttributes(Consts.cAttributes_ParameterSet),
+                [TObjectId.eParameterList] = new TObjectAttributes(),
+                [TObjectId.eSheetName] = new TObjectAttributes(Consts.cAttributes_SheetName),
+                [TObjectId.eSheetFileName] = new TObjectAttributes(Consts.cAttributes_SheetFileName),
+                [TObjectId.eSheet] = new TObjectAttributes(Consts.cAttributes_Sheet),
+                [TObjectId.eSchLib] = new TObjectAttributes(Consts.cAttributes_SchLib),
+                [TObjectId.eSymbol] = new TObjectAttributes(Consts.cAttributes_Symbol),
+                [TObjectId.eNoERC] = new TObjectAttributes(Consts.cAttributes_NoERC),
+                [TObjectId.eErrorMarker] = new TObjectAttributes(Consts.cAttributes_ErrorMarker),
+                [TObjectId.ePin] = new TObjectAttributes(Consts.cAttributes_Pin),
+                [TObjectId.ePort] = new TObjectAttributes(Consts.cAttributes_Port),
+                [TObjectId.ePowerObject] = new TObjectAttributes(Consts.cAttributes_PowerObject),
+                [TObjectId.eSheetEntry] = new TObjectAttributes(Consts.cAttributes_SheetEntry),
+                [TObjectId.eSheetSymbol] = new TObjectAttributes(Consts.cAttributes_SheetSymbol),
+                [TObjectId.eTemplate] = new TObjectAttributes(),
+                [TObjectId.eTaskHolder] = new TObjectAttributes(Consts.cAttributes_TaskHolder),
+                [TObjectId.eMapDefiner] = new TObjectAttributes(),
+                [TObjectId.eImplementationMap] = new TObjectAttributes(),
+                [TObjectId.eImplementation] = new TObjectAttributes(),
+                [TObjectId.eImplementationsList] = new TObjectAttributes(),
+                [TObjectId.eCrossSheetConnector] = new TObjectAttributes(Consts.cAttributes_CrossSheetConnector),
+                [TObjectId.eCompileMask] = new TObjectAttributes(Consts.cAttributes_CompileMask),
+                [TObjectId.eOpenBusComponent] = new TObjectAttributes(),
+                [TObjectId.eOpenBusLink] = new TObjectAttributes(),
+                [TObjectId.eOpenBusDesignator] = new TObjectAttributes(),
+                [TObjectId.eHarnessConnector] = new TObjectAttributes(Consts.cAttributes_HarnessConnector),
+                [TObjectId.eHarnessEntry] = new TObjectAttributes(Consts.cAttributes_HarnessEntry),
+                [TObjectId.eHarnessConnectorType] = new TObjectAttributes(Consts.cAttributes_HarnessConnectorType),
                 [TObjectId.Harness] = new TObjectAttributes(Consts.cAttributes_Harness),
-                [TObjectId.OpenBusPort] = new TObjectAttributes(),
-                [TObjectId.HighLevelCodeSymbol] = new TObjectAttributes(),
-                [TObjectId.HighLevelCodeEntry] = new TObjectAttributes(),
-                [TObjectId.OpenBusPinGroup] = new TObjectAttributes(),
-                [TObjectId.Blanket] = new TObjectAttributes(Consts.cAttributes_Blanket),
-                [TObjectId.RTFLink] = new TObjectAttributes(Consts.cAttributes_RTFLink),
-                [TObjectId.FSMState] = new TObjectAttributes(),
-                [TObjectId.FSMTransition] = new TObjectAttributes(),
+                [TObjectId.eOpenBusPort] = new TObjectAttributes(),
+                [TObjectId.eHighLevelCodeSymbol] = new TObjectAttributes(),
+                [TObjectId.eHighLevelCodeEntry] = new TObjectAttributes(),
+                [TObjectId.eOpenBusPinGroup] = new TObjectAttributes(),
+                [TObjectId.eBlanket] = new TObjectAttributes(Consts.cAttributes_Blanket),
+                [TObjectId.eRTFLink] = new TObjectAttributes(Consts.cAttributes_RTFLink),
+                [TObjectId.eFSMState] = new TObjectAttributes(),
+                [TObjectId.eFSMTransition] = new TObjectAttributes(),
                 [TObjectId.Undefined_65] = new TObjectAttributes(),
                 [TObjectId.Undefined_66] = new TObjectAttributes(),
-                [TObjectId.FSMNote] = new TObjectAttributes(),
+                [TObjectId.eFSMNote] = new TObjectAttributes(),
                 [TObjectId.Undefined_68] = new TObjectAttributes(),
                 [TObjectId.Undefined_69] = new TObjectAttributes(),
                 [TObjectId.Undefined_70] = new TObjectAttributes(),
@@ -842,43 +842,43 @@ namespace Melnotro.Sch.DataModel.Utils
                 [TObjectId.Undefined_76] = new TObjectAttributes(),
                 [TObjectId.Undefined_77] = new TObjectAttributes(),
                 [TObjectId.Undefined_78] = new TObjectAttributes(),
-                [TObjectId.HarnessWiringDiagram] = new TObjectAttributes(Consts.cAttributes_HarnessWiringDiagram),
-                [TObjectId.HarnessLayoutDrawing] = new TObjectAttributes(Consts.cAttributes_HarnessLayoutDrawing),
-                [TObjectId.HarnessComponent] = new TObjectAttributes(Consts.cAttributes_HarnessComponent),
-                [TObjectId.HarnessWire] = new TObjectAttributes(Consts.cAttributes_HarnessWire),
-                [TObjectId.HarnessSplice] = new TObjectAttributes(Consts.cAttributes_HarnessSplice),
-                [TObjectId.HarnessLayoutLabel] = new TObjectAttributes(Consts.cAttributes_HarnessLayoutLabel),
-                [TObjectId.HarnessLayoutConnectionPoint] =
+                [TObjectId.eHarnessWiringDiagram] = new TObjectAttributes(Consts.cAttributes_HarnessWiringDiagram),
+                [TObjectId.eHarnessLayoutDrawing] = new TObjectAttributes(Consts.cAttributes_HarnessLayoutDrawing),
+                [TObjectId.eHarnessComponent] = new TObjectAttributes(Consts.cAttributes_HarnessComponent),
+                [TObjectId.eHarnessWire] = new TObjectAttributes(Consts.cAttributes_HarnessWire),
+                [TObjectId.eHarnessSplice] = new TObjectAttributes(Consts.cAttributes_HarnessSplice),
+                [TObjectId.eHarnessLayoutLabel] = new TObjectAttributes(Consts.cAttributes_HarnessLayoutLabel),
+                [TObjectId.eHarnessLayoutConnectionPoint] =
                     new TObjectAttributes(Consts.cAttributes_HarnessLayoutConnectionPoint),
-                [TObjectId.HarnessBundle] = new TObjectAttributes(Consts.cAttributes_HarnessBundle),
-                [TObjectId.HarnessLogicalSignal] = new TObjectAttributes(Consts.cAttributes_HarnessLogicalSignal),
-                [TObjectId.HarnessPin] = new TObjectAttributes(Consts.cAttributes_HarnessPin),
-                [TObjectId.HarnessWireLabel] = new TObjectAttributes(Consts.cAttributes_HarnessWireLabel),
-                [TObjectId.HarnessWireData] = new TObjectAttributes(Consts.cAttributes_HarnessWireData),
-                [TObjectId.HarnessSpliceData] = new TObjectAttributes(Consts.cAttributes_HarnessSpliceData),
-                [TObjectId.HarnessShield] = new TObjectAttributes(Consts.cAttributes_HarnessShield),
-                [TObjectId.HarnessTwist] = new TObjectAttributes(Consts.cAttributes_HarnessTwist),
-                [TObjectId.HarnessNoConnect] = new TObjectAttributes(Consts.cAttributes_HarnessNoConnect),
-                [TObjectId.HarnessNoConnectData] = new TObjectAttributes(Consts.cAttributes_HarnessNoConnectData),
-                [TObjectId.HarnessShieldData] = new TObjectAttributes(Consts.cAttributes_HarnessShieldData),
-                [TObjectId.HarnessTwistData] = new TObjectAttributes(Consts.cAttributes_HarnessTwistData),
-                [TObjectId.HarnessCable] = new TObjectAttributes(Consts.cAttributes_HarnessCable),
-                [TObjectId.HarnessCableData] = new TObjectAttributes(Consts.cAttributes_HarnessCableData),
-                [TObjectId.ImageParameter] = new TObjectAttributes(Consts.cAttributes_ImageParameter),
-                [TObjectId.HarnessAssociatedParts] = new TObjectAttributes(),
-                [TObjectId.HarnessLibrary] = new TObjectAttributes(Consts.cAttributes_SchLib),
-                [TObjectId.LineView] = new TObjectAttributes(Consts.cAttributes_BasicContainer),
-                [TObjectId.HarnessCovering] = new TObjectAttributes(Consts.cAttributes_HarnessCovering),
-                [TObjectId.HarnessWireBreak] = new TObjectAttributes(Consts.cAttributes_HarnessWireBreak),
-                [TObjectId.AssociatedObjects] = new TObjectAttributes(),
-                [TObjectId.ElectronicsSystemDesignDocument] =
+                [TObjectId.eHarnessBundle] = new TObjectAttributes(Consts.cAttributes_HarnessBundle),
+                [TObjectId.eHarnessLogicalSignal] = new TObjectAttributes(Consts.cAttributes_HarnessLogicalSignal),
+                [TObjectId.eHarnessPin] = new TObjectAttributes(Consts.cAttributes_HarnessPin),
+                [TObjectId.eHarnessWireLabel] = new TObjectAttributes(Consts.cAttributes_HarnessWireLabel),
+                [TObjectId.eHarnessWireData] = new TObjectAttributes(Consts.cAttributes_HarnessWireData),
+                [TObjectId.eHarnessSpliceData] = new TObjectAttributes(Consts.cAttributes_HarnessSpliceData),
+                [TObjectId.eHarnessShield] = new TObjectAttributes(Consts.cAttributes_HarnessShield),
+                [TObjectId.eHarnessTwist] = new TObjectAttributes(Consts.cAttributes_HarnessTwist),
+                [TObjectId.eHarnessNoConnect] = new TObjectAttributes(Consts.cAttributes_HarnessNoConnect),
+                [TObjectId.eHarnessNoConnectData] = new TObjectAttributes(Consts.cAttributes_HarnessNoConnectData),
+                [TObjectId.eHarnessShieldData] = new TObjectAttributes(Consts.cAttributes_HarnessShieldData),
+                [TObjectId.eHarnessTwistData] = new TObjectAttributes(Consts.cAttributes_HarnessTwistData),
+                [TObjectId.eHarnessCable] = new TObjectAttributes(Consts.cAttributes_HarnessCable),
+                [TObjectId.eHarnessCableData] = new TObjectAttributes(Consts.cAttributes_HarnessCableData),
+                [TObjectId.eImageParameter] = new TObjectAttributes(Consts.cAttributes_ImageParameter),
+                [TObjectId.eHarnessAssociatedParts] = new TObjectAttributes(),
+                [TObjectId.eHarnessLibrary] = new TObjectAttributes(Consts.cAttributes_SchLib),
+                [TObjectId.eLineView] = new TObjectAttributes(Consts.cAttributes_BasicContainer),
+                [TObjectId.eHarnessCovering] = new TObjectAttributes(Consts.cAttributes_HarnessCovering),
+                [TObjectId.eHarnessWireBreak] = new TObjectAttributes(Consts.cAttributes_HarnessWireBreak),
+                [TObjectId.eAssociatedObjects] = new TObjectAttributes(),
+                [TObjectId.eElectronicsSystemDesignDocument] =
                     new TObjectAttributes(Consts.cAttributes_ElectronicsSystemDesignDocument),
-                [TObjectId.FunctionalBlock] = new TObjectAttributes(Consts.cAttributes_FunctionalBlock),
-                [TObjectId.FunctionalConnectionLine] =
+                [TObjectId.eFunctionalBlock] = new TObjectAttributes(Consts.cAttributes_FunctionalBlock),
+                [TObjectId.eFunctionalConnectionLine] =
                     new TObjectAttributes(Consts.cAttributes_FunctionalConnectionLine),
-                [TObjectId.FunctionalTextFrame] = new TObjectAttributes(Consts.cAttributes_FunctionalTextFrame),
-                [TObjectId.SchematicBlock] = new TObjectAttributes(Consts.cAttributes_SchematicBlock),
-                [TObjectId.ReuseSheetSymbol] = new TObjectAttributes(Consts.cAttributes_ReuseSheetSymbol),
+                [TObjectId.eFunctionalTextFrame] = new TObjectAttributes(Consts.cAttributes_FunctionalTextFrame),
+                [TObjectId.eSchematicBlock] = new TObjectAttributes(Consts.cAttributes_SchematicBlock),
+                [TObjectId.eReuseSheetSymbol] = new TObjectAttributes(Consts.cAttributes_ReuseSheetSymbol),
                 [TObjectId.Undefined_115] = new TObjectAttributes()
             };
 
@@ -956,13 +956,13 @@ namespace Melnotro.Sch.DataModel.Utils
         /// Any unit other than the four metric ones, including Dxps and the undefined painter unit,
         /// is shown with imperial formatting.
         /// </summary>
-        public static string GetDisplayStringFromLocation(rt_basic.TLocation point, TUnit unit)
+        public static string GetDisplayStringFromLocation(this rt_basic.TLocation point, TUnit unit)
         {
             return RtSchematicExt.GetDisplayStringFromLocation(point,
-                unit.OneOf(TUnit.mm, TUnit.Cm, TUnit.um, TUnit.M) ? TUnitSystem.Metric : TUnitSystem.Imperial);
+                unit.OneOf(TUnit.mm, TUnit.Cm, TUnit.um, TUnit.eM) ? TUnitSystem.eMetric : TUnitSystem.eImperial);
         }
 
-        public static string GetDisplayStringFromLocation(rt_basic.TLocation point, TUnitSystem unit)
+        public static string GetDisplayStringFromLocation(this rt_basic.TLocation point, TUnitSystem unit)
         {
             return $"({Base.Utils.UnitConverter.CoordUnitToString(point.X, unit)},{Base.Utils.UnitConverter.CoordUnitToString(point.Y, unit)})";
         }
@@ -1073,73 +1073,73 @@ namespace Melnotro.Sch.DataModel.Utils
         {
             switch (symbol)
             {
-                case TIeeeSymbol.NoSymbol:
+                case TIeeeSymbol.eNoSymbol:
                     return "No Symbol";
 
-                case TIeeeSymbol.Dot:
+                case TIeeeSymbol.eDot:
                     return "Dot";
 
-                case TIeeeSymbol.RightLeftSignalFlow:
+                case TIeeeSymbol.eRightLeftSignalFlow:
                     return "Right Left Signal Flow";
 
-                case TIeeeSymbol.Clock:
+                case TIeeeSymbol.eClock:
                     return "Clock";
 
-                case TIeeeSymbol.ActiveLowInput:
+                case TIeeeSymbol.eActiveLowInput:
                     return "Active Low Input";
 
-                case TIeeeSymbol.AnalogSignalIn:
+                case TIeeeSymbol.eAnalogSignalIn:
                     return "Analog Signal In";
 
-                case TIeeeSymbol.NotLogicConnection:
+                case TIeeeSymbol.eNotLogicConnection:
                     return "Not Logic Connection";
 
-                case TIeeeSymbol.ShiftRight:
+                case TIeeeSymbol.eShiftRight:
                     return "Shift Right";
 
-                case TIeeeSymbol.PostponedOutput:
+                case TIeeeSymbol.ePostPonedOutput:
                     return "Postponed Output";
 
-                case TIeeeSymbol.OpenCollector:
+                case TIeeeSymbol.eOpenCollector:
                     return "Open Collector";
 
-                case TIeeeSymbol.Hiz:
+                case TIeeeSymbol.eHiz:
                     return "Hiz";
 
-                case TIeeeSymbol.HighCurrent:
+                case TIeeeSymbol.eHighCurrent:
                     return "High Current";
 
-                case TIeeeSymbol.Pulse:
+                case TIeeeSymbol.ePulse:
                     return "Pulse";
 
-                case TIeeeSymbol.Schmitt:
+                case TIeeeSymbol.eSchmitt:
                     return "Schmitt";
 
-                case TIeeeSymbol.Delay:
+                case TIeeeSymbol.eDelay:
                     return "Delay";
 
-                case TIeeeSymbol.GroupLine:
+                case TIeeeSymbol.eGroupLine:
                     return "Group Line";
 
-                case TIeeeSymbol.GroupBin:
+                case TIeeeSymbol.eGroupBin:
                     return "Group Bin";
 
-                case TIeeeSymbol.ActiveLowOutput:
+                case TIeeeSymbol.eActiveLowOutput:
                     return "Active Low Output";
 
-                case TIeeeSymbol.PiSymbol:
+                case TIeeeSymbol.ePiSymbol:
                     return "PiSymbol";
 
-                case TIeeeSymbol.GreaterEqual:
+                case TIeeeSymbol.eGreaterEqual:
                     return "GreaterThan/Equal";
 
-                case TIeeeSymbol.LessEqual:
+                case TIeeeSymbol.eLessEqual:
                     return "Less Than/Equal";
 
-                case TIeeeSymbol.Sigma:
+                case TIeeeSymbol.eSigma:
                     return "Sigma";
 
-                case TIeeeSymbol.OpenCollector_PullUp:
+                case TIeeeSymbol.eOpenCollectorPullUp:
                     return "Open Collector Pull Up";
 
                 case TIeeeSymbol.OpenEmiter:
@@ -1148,22 +1148,22 @@ namespace Melnotro.Sch.DataModel.Utils
                 case TIeeeSymbol.OpenEmiter_PullDown:
                     return "Open Emitter Pull Down";
 
-                case TIeeeSymbol.DigitalSignalIn:
+                case TIeeeSymbol.eDigitalSignalIn:
                     return "Digital Signal In";
 
-                case TIeeeSymbol.And:
+                case TIeeeSymbol.eAnd:
                     return "And";
 
-                case TIeeeSymbol.Invertor:
+                case TIeeeSymbol.eInvertor:
                     return "Invertor";
 
-                case TIeeeSymbol.Or:
+                case TIeeeSymbol.eOr:
                     return "Or";
 
-                case TIeeeSymbol.Xor:
+                case TIeeeSymbol.eXor:
                     return "Xor";
 
-                case TIeeeSymbol.ShiftLeft:
+                case TIeeeSymbol.eShiftLeft:
                     return "Shift Left";
 
                 case TIeeeSymbol.InOut:
@@ -1172,16 +1172,16 @@ namespace Melnotro.Sch.DataModel.Utils
                 case TIeeeSymbol.OpenOutput:
                     return "Open Output";
 
-                case TIeeeSymbol.LeftRightSignalFlow:
+                case TIeeeSymbol.eLeftRightSignalFlow:
                     return "Left Right Signal Flow";
 
-                case TIeeeSymbol.BidirectionalSignalFlow:
+                case TIeeeSymbol.eBidirectionalSignalFlow:
                     return "Bidirectional Signal Flow";
 
-                case TIeeeSymbol.InternalPullUp:
+                case TIeeeSymbol.eInternalPullUp:
                     return "Internal Pull Up";
 
-                case TIeeeSymbol.InternalPullDown:
+                case TIeeeSymbol.eInternalPullDown:
                     return "Internal Pull Down";
 
                 default:
@@ -1193,16 +1193,16 @@ namespace Melnotro.Sch.DataModel.Utils
         {
             switch (side)
             {
-                case TLeftRightSide.Left:
+                case TLeftRightSide.eLeftSide:
                     return "Left";
 
-                case TLeftRightSide.Right:
+                case TLeftRightSide.eRightSide:
                     return "Right";
 
-                case TLeftRightSide.Top:
+                case TLeftRightSide.eTopSide:
                     return "Top";
 
-                case TLeftRightSide.Bottom:
+                case TLeftRightSide.eBottomSide:
                     return "Bottom";
 
                 default:
@@ -1214,10 +1214,10 @@ namespace Melnotro.Sch.DataModel.Utils
         {
             switch (style)
             {
-                case TCrossSheetConnectorStyle.Left:
+                case TCrossSheetConnectorStyle.eCrossSheetConnectorLeft:
                     return "Left";
 
-                case TCrossSheetConnectorStyle.Right:
+                case TCrossSheetConnectorStyle.eCrossSheetConnectorRight:
                     return "Right";
 
                 default:
@@ -1279,16 +1279,16 @@ namespace Melnotro.Sch.DataModel.Utils
         {
             switch (portIo)
             {
-                case TPortIO.Unspecified:
+                case TPortIO.ePortUnspecified:
                     return "Unspecified";
 
-                case TPortIO.Output:
+                case TPortIO.ePortOutput:
                     return "Output";
 
-                case TPortIO.Input:
+                case TPortIO.ePortInput:
                     return "Input";
 
-                case TPortIO.Bidirectional:
+                case TPortIO.ePortBidirectional:
                     return "Bidirectional";
 
                 default:
@@ -1371,11 +1371,11 @@ namespace Melnotro.Sch.DataModel.Utils
                 return new RegionInfo(CultureInfo.CurrentCulture.Name).TwoLetterISORegionName.Equals("US",
                     StringComparison.OrdinalIgnoreCase)
                     ? TSheetStyle.USLetter
-                    : TSheetStyle.A4;
+                    : TSheetStyle.eSheet_A4;
             }
             catch (ArgumentException)
             {
-                return TSheetStyle.A4;
+                return TSheetStyle.eSheet_A4;
             }
         }
 
@@ -1441,13 +1441,13 @@ namespace Melnotro.Sch.DataModel.Utils
         {
             switch (horizontalAlign)
             {
-                case THorizontalAlign.Center:
+                case THorizontalAlign.eHorizontalCentreAlign:
                     return "Center";
 
-                case THorizontalAlign.Left:
+                case THorizontalAlign.eLeftAlign:
                     return "Left";
 
-                case THorizontalAlign.Right:
+                case THorizontalAlign.eRightAlign:
                     return "Right";
 
                 default:
@@ -1459,19 +1459,19 @@ namespace Melnotro.Sch.DataModel.Utils
         {
             switch (justification)
             {
-                case TTextJustification.BottomLeft:
-                case TTextJustification.MiddleLeft:
-                case TTextJustification.TopLeft:
+                case TTextJustification.eJustify_BottomLeft:
+                case TTextJustification.eJustify_CenterLeft:
+                case TTextJustification.eJustify_TopLeft:
                     return "Left";
 
-                case TTextJustification.BottomCenter:
-                case TTextJustification.MiddleCenter:
-                case TTextJustification.TopCenter:
+                case TTextJustification.eJustify_BottomCenter:
+                case TTextJustification.eJustify_Center:
+                case TTextJustification.eJustify_TopCenter:
                     return "Center";
 
-                case TTextJustification.BottomRight:
-                case TTextJustification.MiddleRight:
-                case TTextJustification.TopRight:
+                case TTextJustification.eJustify_BottomRight:
+                case TTextJustification.eJustify_CenterRight:
+                case TTextJustification.eJustify_TopRight:
                     return "Right";
 
                 default:
@@ -1483,19 +1483,19 @@ namespace Melnotro.Sch.DataModel.Utils
         {
             switch (justification)
             {
-                case TTextJustification.BottomLeft:
-                case TTextJustification.BottomCenter:
-                case TTextJustification.BottomRight:
+                case TTextJustification.eJustify_BottomLeft:
+                case TTextJustification.eJustify_BottomCenter:
+                case TTextJustification.eJustify_BottomRight:
                     return "Bottom";
 
-                case TTextJustification.MiddleLeft:
-                case TTextJustification.MiddleCenter:
-                case TTextJustification.MiddleRight:
+                case TTextJustification.eJustify_CenterLeft:
+                case TTextJustification.eJustify_Center:
+                case TTextJustification.eJustify_CenterRight:
                     return "Center";
 
-                case TTextJustification.TopLeft:
-                case TTextJustification.TopCenter:
-                case TTextJustification.TopRight:
+                case TTextJustification.eJustify_TopLeft:
+                case TTextJustification.eJustify_TopCenter:
+                case TTextJustification.eJustify_TopRight:
                     return "Top";
 
                 default:
@@ -1507,10 +1507,10 @@ namespace Melnotro.Sch.DataModel.Utils
         {
             switch (parameterSetStyle)
             {
-                case TParameterSetStyle.Large:
+                case TParameterSetStyle.eParameterSetLarge:
                     return "Large";
 
-                case TParameterSetStyle.Tiny:
+                case TParameterSetStyle.eParameterSetTiny:
                     return "Tiny";
 
                 default:
@@ -1562,7 +1562,7 @@ namespace Melnotro.Sch.DataModel.Utils
                 case TUnit.mm:
                 case TUnit.Cm:
                 case TUnit.um:
-                case TUnit.M:
+                case TUnit.eM:
                     return TUnit.mm;
 
                 default:
@@ -1605,22 +1605,22 @@ namespace Melnotro.Sch.DataModel.Utils
                 case TPortArrowStyle.NoneHorizontal:
                     return "None (Horizontal)";
 
-                case TPortArrowStyle.Left:
+                case TPortArrowStyle.ePortLeft:
                     return "Left";
 
-                case TPortArrowStyle.Right:
+                case TPortArrowStyle.ePortRight:
                     return "Right";
 
                 case TPortArrowStyle.LeftAndRight:
                     return "Left & Right";
 
-                case TPortArrowStyle.NoneVertical:
+                case TPortArrowStyle.ePortNoneVertical:
                     return "None (Vertical)";
 
-                case TPortArrowStyle.Top:
+                case TPortArrowStyle.ePortTop:
                     return "Top";
 
-                case TPortArrowStyle.Bottom:
+                case TPortArrowStyle.ePortBottom:
                     return "Bottom";
 
                 case TPortArrowStyle.TopAndBottom:
@@ -1635,16 +1635,16 @@ namespace Melnotro.Sch.DataModel.Utils
         {
             switch (portIo)
             {
-                case TPortIO.Unspecified:
+                case TPortIO.ePortUnspecified:
                     return "Unspecified";
 
-                case TPortIO.Output:
+                case TPortIO.ePortOutput:
                     return "Output";
 
-                case TPortIO.Input:
+                case TPortIO.ePortInput:
                     return "Input";
 
-                case TPortIO.Bidirectional:
+                case TPortIO.ePortBidirectional:
                     return "Bidirectional";
 
                 default:
@@ -1656,16 +1656,16 @@ namespace Melnotro.Sch.DataModel.Utils
         {
             switch (powerObjectStyle)
             {
-                case TPowerObjectStyle.Circle:
+                case TPowerObjectStyle.ePowerCircle:
                     return "Circle";
 
-                case TPowerObjectStyle.Arrow:
+                case TPowerObjectStyle.ePowerArrow:
                     return "Arrow";
 
-                case TPowerObjectStyle.Bar:
+                case TPowerObjectStyle.ePowerBar:
                     return "Bar";
 
-                case TPowerObjectStyle.Wave:
+                case TPowerObjectStyle.ePowerWave:
                     return "Wave";
 
                 case TPowerObjectStyle.PowerGround:
@@ -1677,7 +1677,7 @@ namespace Melnotro.Sch.DataModel.Utils
                 case TPowerObjectStyle.Earth:
                     return "Earth";
 
-                case TPowerObjectStyle.GOST_Arrow:
+                case TPowerObjectStyle.eGOSTPowerArrow:
                     return "GOST Arrow";
 
                 case TPowerObjectStyle.GOST_PowerGround:
@@ -1686,7 +1686,7 @@ namespace Melnotro.Sch.DataModel.Utils
                 case TPowerObjectStyle.GOST_Earth:
                     return "GOST Earth";
 
-                case TPowerObjectStyle.GOST_Bar:
+                case TPowerObjectStyle.eGOSTPowerBar:
                     return "GOST Bar";
 
                 default:

@@ -2,11 +2,6 @@ using System.Text;
 
 using Melnotro.Sch.Base.Utils;
 
-using Rt_MelnotroLibrary = RTInterfaces.SchematicInterfaces.MelnotroLibrary;
-using Rt_Schematic = RTInterfaces.SchematicInterfaces.Schematic;
-using RT_Supplier = RTInterfaces.SchematicInterfaces.Supplier;
-using RT_SupplierManager = RTInterfaces.SchematicInterfaces.SupplierManager;
-using RT_SupplyChain = RTInterfaces.SchematicInterfaces.SupplyChain;
 
 
 namespace Melnotro.Sch.DataModel.Utils

@@ -12,7 +12,7 @@ namespace Melnotro.Sch.DataModel.Utils
 {
     public static class RtWorkspaceExt
     {
-        public const TSystemParameterKind FirstSystemParameter = TSystemParameterKind.ParmIsHarness;
+        public const TSystemParameterKind FirstSystemParameter = TSystemParameterKind.eSystemParameter_CurrentTime;
         private static VariantOption variantOption;
         public static readonly HashSet<TSystemParameterKind> DocumentSystemParameters = new HashSet<TSystemParameterKind>()
         {
@@ -32,7 +32,7 @@ namespace Melnotro.Sch.DataModel.Utils
             TSystemParameterKind.ParmDocumentModifiedDate,
             TSystemParameterKind.ParmDocumentModifiedDateAndTime,
             TSystemParameterKind.ParmDocumentModifiedTime,
-            TSystemParameterKind.ParmIsHarness,
+            TSystemParameterKind.eSystemParameter_CurrentTime,
             TSystemParameterKind.ParmModifiedDate,
             TSystemParameterKind.ParmModifiedDateAndTime,
             TSystemParameterKind.ParmModifiedTime,
@@ -240,13 +240,13 @@ namespace Melnotro.Sch.DataModel.Utils
         {
             switch (level)
             {
-                case TErrorLevel.eError:
+                case TErrorLevel.eErrorLevelError:
                     return 0x008000;
                 case TErrorLevel.eMajor:
                     return 0xFF6666;
                 case TErrorLevel.eMinor:
                     return 0x4080FF;
-                case TErrorLevel.eWarning:
+                case TErrorLevel.eErrorLevelWarning:
                     return 0x0000FF;
                 default:
                     return 0;

@@ -1,3 +1,4 @@
+using Melnotro.Sch.DataModel.EngineObjects;
 namespace Melnotro.Sch.DataModel.Utils;
 
 using System;
@@ -128,7 +129,7 @@ public static class SheetSymbolUtils
     /// <param name="iterationDepth"></param>
     /// <param name="sheetSymbol"></param>
     /// <returns></returns>
-    public static IEnumerable<ISchSheetEntry> GetSheetEntries(this ISchSheetSymbol sheetSymbol, TLookupDepth iterationDepth = TLookupDepth.Children)
+    public static IEnumerable<ISchSheetEntry> GetSheetEntries(this ISchSheetSymbol sheetSymbol, TLookupDepth iterationDepth = TLookupDepth.eLookupFirstLevel)
     {
         return sheetSymbol == null
             ? Array.Empty<ISchSheetEntry>()

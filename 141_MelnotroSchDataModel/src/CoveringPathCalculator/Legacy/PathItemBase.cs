@@ -1,7 +1,8 @@
+using Melnotro.Sch.DataModel.EngineObjects.Utils;
 using System.Drawing;
 using rt_basic;
 using SCHInterfaces;
-using Melnotro.Sch.DataModel.EngineObjects.Utils.GeometryUtils;
+using static Melnotro.Sch.DataModel.EngineObjects.Utils.GeometryUtils;
 
 namespace Melnotro.Sch.DataModel.CoveringPathCalculator.Legacy
 {

@@ -17,7 +17,7 @@ namespace Melnotro.Sch.DataModel.Defaults.GlobalEngineObjects
         public static GlobalSchSheetEntry Create()
         {
             // Built without an owner container, then initialised before being handed out.
-            var schObject = new GlobalSchSheetEntry(new GlobalSchDataSheetEntry(null, Rt_Schematic.TObjectId.eSchSheetEntry));
+            var schObject = new GlobalSchSheetEntry(new GlobalSchDataSheetEntry(null, Rt_Schematic.TObjectId.eSheetEntry));
             schObject.Init();
 
             return schObject;

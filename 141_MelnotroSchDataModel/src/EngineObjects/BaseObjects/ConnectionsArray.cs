@@ -112,8 +112,8 @@ public class ConnectionsArray : IConnectionsArrayExt
     private void GraphicallyInvalidateConnection(Connection connection)
     {
         // Manual junctions get one unit of extra margin on top of their configured size.
-        var changedJunctionSize = connection.GetState_IsManualJunction() ? Consts.cJunctionSizeArray[Preferences.Preferences.Instance.Get_ManualJunctionsSize()] + 1
-            : Consts.cJunctionSizeArray[Preferences.Preferences.Instance.Get_WireAutoJunctionsSize()];
+        var changedJunctionSize = connection.GetState_IsManualJunction() ? Rt_Schematic.Consts.cJunctionSizeArray[Preferences.Preferences.Instance.Get_ManualJunctionsSize()] + 1
+            : Rt_Schematic.Consts.cJunctionSizeArray[Preferences.Preferences.Instance.Get_WireAutoJunctionsSize()];
 
         var startLocation = connection.GetState_Location();
         var showConnectionRectangle = new TCoordRect

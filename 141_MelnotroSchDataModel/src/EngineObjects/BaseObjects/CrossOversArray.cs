@@ -1,6 +1,5 @@
 using Melnotro.Sch.DataModel.Objects;
 using Melnotro.Sch.DataModel.Utils.CheckUtils;
-using Rt_Basic;
 using rt_basic;
 using Rt_Schematic;
 using SCHInterfaces;

@@ -1,5 +1,4 @@
 using Melnotro.Sch.DataModel.Objects;
-using Rt_Basic;
 using rt_basic;
 using RT_SchDataModel;
 using SCHInterfaces;

@@ -42,7 +42,7 @@ public class ObjectsFactory : IObjectsFactory
         return basicContainer;
     }
 
-    private ISch_BasicContainer CreateObject(TObjectId objectId, ISchDataObject dataObject, TExtendedObjectId extendedObjectId = TExtendedObjectId.eNoEID)
+    private ISch_BasicContainer CreateObject(TObjectId objectId, ISchDataObject dataObject, TExtendedObjectId extendedObjectId = TExtendedObjectId.xNoObjectId)
     {
         var result = Defaults.Defaults.CreateObject(
             objectId,
@@ -63,18 +63,18 @@ public class ObjectsFactory : IObjectsFactory
         return DocumentsMap.TryGetValue(schDocID, out var doc) ? doc : null;
     }
 
-    public ISch_BasicContainer GetGlobalObject(TObjectId objectId, TUnitSystem unitSystem, TExtendedObjectId extendedObjectId = TExtendedObjectId.eNoEID)
+    public ISch_BasicContainer GetGlobalObject(TObjectId objectId, TUnitSystem unitSystem, TExtendedObjectId extendedObjectId = TExtendedObjectId.xNoObjectId)
     {
         // The extended ID is not passed on; only the object ID and unit system pick the template.
         return defaults.GetGlobalObject(objectId, unitSystem);
     }
 
-    public ISch_BasicContainer GetGlobalCopy(TObjectId objectId, TUnitSystem unitSystem, TExtendedObjectId extendedObjectId = TExtendedObjectId.eNoEID)
+    public ISch_BasicContainer GetGlobalCopy(TObjectId objectId, TUnitSystem unitSystem, TExtendedObjectId extendedObjectId = TExtendedObjectId.xNoObjectId)
     {
         return GetGlobalCopyInternal(objectId, unitSystem, extendedObjectId) as ISch_BasicContainer;
     }
 
-    public ISch_BasicContainer CreateObjectById(TObjectId objectId, TExtendedObjectId extendedObjectId = TExtendedObjectId.eNoEID)
+    public ISch_BasicContainer CreateObjectById(TObjectId objectId, TExtendedObjectId extendedObjectId = TExtendedObjectId.xNoObjectId)
     {
         return CreateObject(objectId, null, extendedObjectId);
     }
@@ -99,7 +99,7 @@ public class ObjectsFactory : IObjectsFactory
         return (T)GetGlobalCopyInternal(objectId, unitSystem);
     }
 
-    private IBasicContainer GetGlobalCopyInternal(TObjectId objectId, TUnitSystem unitSystem, TExtendedObjectId extendedObjectId = TExtendedObjectId.eNoEID)
+    private IBasicContainer GetGlobalCopyInternal(TObjectId objectId, TUnitSystem unitSystem, TExtendedObjectId extendedObjectId = TExtendedObjectId.xNoObjectId)
     {
         // The template is copied, not shared, and the copy gets a fresh unique id so it is not the
         // same object as the template.

@@ -167,10 +167,10 @@ namespace Melnotro.Sch.DataModel.EngineObjects.BaseObjects
             var deselected = new HashSet<IGraphicalObject>(_oldSelection);
             deselected.ExceptWith(_sortedList);
 
-            var ignoredContainers = new Rt_Schematic.TObjectSet(Rt_Schematic.TObjectId.kObjectComponent,
-                                                   Rt_Schematic.TObjectId.kObjectHarnessConnector,
-                                                   Rt_Schematic.TObjectId.kObjectSignalHarness,
-                                                   Rt_Schematic.TObjectId.kObjectSheetSymbol,
+            var ignoredContainers = new Rt_Schematic.TObjectSet(Rt_Schematic.TObjectId.eSchComponent,
+                                                   Rt_Schematic.TObjectId.eHarnessConnector,
+                                                   Rt_Schematic.TObjectId.eSignalHarness,
+                                                   Rt_Schematic.TObjectId.eSheetSymbol,
                                                    Rt_Schematic.TObjectId.kObjectDeviceSheetSymbol);
 
             foreach (var graphicalObject in selected.Concat(deselected))
@@ -236,7 +236,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.BaseObjects
                 doc != _document ||
                 IncludesObjOrOwnerGroup(g) ||
                 Rt_Schematic.Consts.cNonSelectableObjects.Contains(g.GetState_ObjectId()) ||
-                g.GetState_Container().GetState_ObjectId() == Rt_Schematic.TObjectId.kObjectSheet ||
+                g.GetState_Container().GetState_ObjectId() == Rt_Schematic.TObjectId.eSheet ||
                 !doc.IsEditableInCurrentView(g) ||
                 !IsSelectionAllowed(g))
                 return;

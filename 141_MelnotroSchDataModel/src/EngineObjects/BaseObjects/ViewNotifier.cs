@@ -5,6 +5,7 @@ using Basic;
 using RT_ClientServerInterface;
 using RT_InteractiveProcess;
 using SCHInterfaces;
+using ExecutionContext = Melnotro.Sch.Base.Utils.ExecutionContext;
 
 namespace Melnotro.Sch.DataModel.EngineObjects.BaseObjects
 {

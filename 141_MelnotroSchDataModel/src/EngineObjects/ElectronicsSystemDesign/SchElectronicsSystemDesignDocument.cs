@@ -1,5 +1,4 @@
 using Melnotro.Dxp.Interfaces.Classes;
-using Melnotro.DXPDataServer;
 using Melnotro.Sch.Base.Cache;
 using Melnotro.Sch.Base.Utils;
 using Melnotro.Sch.DataModel.Commands;
@@ -15,7 +14,6 @@ using Melnotro.Sch.DataModel.Objects.ElectronicsSystemDesign;
 using Melnotro.Sch.DataModel.SelectionFilter;
 using Melnotro.Sch.DataModel.Utils;
 using Melnotro.Sch.Interfaces;
-using Melnotro.Sch.Runtime;
 using EDP.SRL;
 using RT_PreferencesInterfaces;
 using RT_ProductFeatureInterfaces;
@@ -28,7 +26,6 @@ using SCHApplication;
 using SCHInterfaces;
 using System;
 using System.Collections.Generic;
-using TBL.Api.Server.IntLib;
 using TPIntegration;
 
 namespace Melnotro.Sch.DataModel.EngineObjects.ElectronicsSystemDesign
@@ -61,7 +58,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.ElectronicsSystemDesign
             return new ElectronicsSystemDesignDocumentSelectionFilter();
         }
 
-        public override TObjectId GetState_ObjectId() => TObjectId.eSchElectronicsSystemDesignDocument;
+        public override TObjectId GetState_ObjectId() => TObjectId.eElectronicsSystemDesignDocument;
 
         protected override SchBasicContainer CreateInstance(object dataObject) => Create(dataObject as SchDataElectronicsSystemDesignDocument);
 

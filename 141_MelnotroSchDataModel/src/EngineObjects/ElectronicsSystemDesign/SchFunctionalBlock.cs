@@ -14,7 +14,6 @@ using Melnotro.Sch.DataModel.Objects.ElectronicsSystemDesign;
 using Melnotro.Sch.DataModel.Utils;
 using Melnotro.Sch.DataModel.Utils.Colors;
 using Melnotro.Sch.Interfaces;
-using Melnotro.Sch.Runtime;
 using EDP.SRL;
 using RT_PreferencesInterfaces;
 using RT_ProductFeatureInterfaces;
@@ -25,7 +24,6 @@ using SCHInterfaces;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using TBL.Api.Server.FN;
 
 namespace Melnotro.Sch.DataModel.EngineObjects.ElectronicsSystemDesign
 {
@@ -51,7 +49,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.ElectronicsSystemDesign
 
         protected override SchBasicContainer CreateInstance(object dataObject) => Create(dataObject as SchDataFunctionalBlock);
 
-        public override TObjectId GetState_ObjectId() => TObjectId.eSchFunctionalBlock;
+        public override TObjectId GetState_ObjectId() => TObjectId.eFunctionalBlock;
 
         public void SetState_FontId(int value)
         {

@@ -1,6 +1,5 @@
 using Melnotro.Sch.DataModel.EngineObjects.Interfaces;
 using Melnotro.Sch.DataModel.Objects.ElectronicsSystemDesign;
-using Rt_Basic;
 using Rt_Schematic;
 
 namespace Melnotro.Sch.DataModel.EngineObjects.ElectronicsSystemDesign;

@@ -1,6 +1,5 @@
 using Melnotro.Sch.DataModel.EngineObjects.Utils;
 using Melnotro.Sch.DataModel.Objects;
-using Melnotro.Sch.Runtime;
 using SCHInterfaces;
 
 namespace Melnotro.Sch.DataModel.EngineObjects.Extensions

@@ -197,7 +197,7 @@ public class SchHarnessBundle
     {
         // Only first-level objects of the owning document are searched.
         var connectionPoints = SchIterator
-            .GetObjects<ISchHarnessLayoutConnectionPoint>(GetOwnerDocumentExt(), TLookupDepth.eLookupOnlyFirstLevel,
+            .GetObjects<ISchHarnessLayoutConnectionPoint>(GetOwnerDocumentExt(), TLookupDepth.eLookupFirstLevel,
                 TObjectId.eHarnessLayoutConnectionPoint);
 
         foreach (var connectionPoint in connectionPoints)
@@ -216,7 +216,7 @@ public class SchHarnessBundle
     private void InvalidateLayoutCoverings()
     {
         var layoutCoverings = SchIterator
-            .GetObjects<ISchHarnessLayoutCovering>(GetOwnerDocumentExt(), TLookupDepth.eLookupOnlyFirstLevel, TObjectId.eHarnessLayoutCovering);
+            .GetObjects<ISchHarnessLayoutCovering>(GetOwnerDocumentExt(), TLookupDepth.eLookupFirstLevel, TObjectId.eHarnessCovering);
 
         foreach (var layoutCovering in layoutCoverings)
         {

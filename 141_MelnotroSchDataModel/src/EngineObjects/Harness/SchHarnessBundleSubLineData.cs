@@ -1,6 +1,6 @@
+using static Melnotro.Sch.Base.Utils.Enum<Rt_Schematic.THarnessWireLengthType>;
 using System;
 
-using static Melnotro.Sch.Base.Utils.Enum<Rt_Schematic.THarnessWireLengthType>;
 using Melnotro.Sch.DataModel.EngineObjects.Extensions;
 using Melnotro.Sch.DataModel.Objects.Harness;
 using SCHInterfaces;

@@ -233,7 +233,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
             if (designator.GetState_Autoposition())
             {
                 designator.MoveToXY(boundingRect.Left, boundingRect.Top);
-                designator.SetState_Orientation(Rt_Schematic.TRotationBy90.e12LRotate0);
+                designator.SetState_Orientation(Rt_Schematic.TRotationBy90.eRotate0);
                 designator.UpDateFontFromOrientation();
             }
 
@@ -242,7 +242,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
                 // Aligning the comment's bottom edge with the bounds' bottom: with Bottom 1000 and
                 // YSize 80 it is moved to Y 920.
                 comment.MoveToXY(boundingRect.Left, boundingRect.Bottom - comment.GetState_YSize());
-                comment.SetState_Orientation(Rt_Schematic.TRotationBy90.e12LRotate0);
+                comment.SetState_Orientation(Rt_Schematic.TRotationBy90.eRotate0);
                 comment.UpDateFontFromOrientation();
             }
         }

@@ -55,7 +55,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
         /// </summary>
         public void GraphicallyInvalidateReferenceItems()
         {
-            SchIterator schIterator = new SchIterator(this, TLookupDepth.eEntireChain, new TObjectSet(TObjectId.eSheet, TObjectId.eSheetSymbol));
+            SchIterator schIterator = new SchIterator(this, TLookupDepth.eLookupSheet, new TObjectSet(TObjectId.eSheet, TObjectId.eSheetSymbol));
             if (schIterator.GetObjects<ITextFrame>().Any(
                 textFrame => textFrame.CheckAndReportIfContainsAnyReferenceItems()))
             {

@@ -16,9 +16,7 @@ using Melnotro.Edp.Classes.StringParameters;
 using Melnotro.Sch.Base.EdpUtils;
 using Melnotro.Sch.Base.Utils;
 using Basic;
-using ComponentSearch;
 using Melnotro.Sch.Interfaces.Compilation;
-using Library;
 using RT_Component.Engine.Interfaces;
 using RT_ComponentSearch;
 using RT_Library;
@@ -176,8 +174,8 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
         /// </summary>
         private void CheckHarnessObjects(out bool coveringLengthUsed)
         {
-            SchIterator iterator = new(DataObject, TLookupDepth.eLookChild);
-            iterator.AddObjectIdFilter(new TObjectSet(TObjectId.eHarnessLayoutCovering));
+            SchIterator iterator = new(DataObject, TLookupDepth.eLookupFirstLevel);
+            iterator.AddObjectIdFilter(new TObjectSet(TObjectId.eHarnessCovering));
             
             coveringLengthUsed = false;
             

@@ -79,7 +79,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
 			Dictionary<TLocation, (int, bool)> objectCountPerLocation = new Dictionary<TLocation, (int, bool)>();
 			List<(TLocation, int, TSize, bool, bool)> list = new List<(TLocation, int, TSize, bool, bool)>();
 
-			foreach (ISchHarnessWire harnessWire in ((IBasicContainer)this).GetObjects<ISchHarnessWire>(TLookupDepth.eTopLevel, TObjectId.eHarnessWire))
+			foreach (ISchHarnessWire harnessWire in ((IBasicContainer)this).GetObjects<ISchHarnessWire>(TLookupDepth.eLookupFirstLevel, TObjectId.eHarnessWire))
 			{
 				int state_VerticesCount = harnessWire.GetState_VerticesCount();
 				for (int i = 1; i <= state_VerticesCount; i++)
@@ -98,7 +98,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
 				}
 			}
 
-			foreach (ISchHarnessShield harnessShield in ((IBasicContainer)this).GetObjects<ISchHarnessShield>(TLookupDepth.eTopLevel, TObjectId.eHarnessShield))
+			foreach (ISchHarnessShield harnessShield in ((IBasicContainer)this).GetObjects<ISchHarnessShield>(TLookupDepth.eLookupFirstLevel, TObjectId.eHarnessShield))
 			{
 				// Only shields styled to connect to no net mark a location; other shield styles
 				// leave the flag false.

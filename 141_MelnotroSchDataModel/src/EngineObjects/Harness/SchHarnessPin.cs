@@ -5,7 +5,6 @@ using Melnotro.Sch.DataModel.EngineObjects;
 using Melnotro.Sch.DataModel.EngineObjects.Base;
 using Melnotro.Sch.DataModel.EngineObjects.Utils;
 using Melnotro.Sch.DataModel.Objects.Harness;
-using Melnotro.Sch.Interfaces.Core.Harness;
 using Basic;
 using RT_SchDataModel;
 using Rt_Schematic;
@@ -128,6 +127,6 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
 			DataObject.Cavities.Remove(itemType);
 		}
 
-		private List<Interfaces.Objects.Harness.ISchDataHarnessComponent> GetCavitiesOfType(THarnessCavityPartType itemType) => DataObject.Cavities.GetValueOrDefault(itemType);
+		private List<Melnotro.Sch.Interfaces.Objects.Harness.ISchDataHarnessComponent> GetCavitiesOfType(THarnessCavityPartType itemType) => DataObject.Cavities.TryGetValue(itemType, out var cavities) ? cavities : null;
 	}
 }

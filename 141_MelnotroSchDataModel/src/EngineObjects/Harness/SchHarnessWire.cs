@@ -535,7 +535,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
         {
             // Every harness signal in the document is invalidated, not only those linked to this
             // wire.
-            foreach (var signal in ((IBasicContainer)GetOwnerDocumentExt()).GetObjects<ISchHarnessLogicalSignal>(default(TLookupDepth), TObjectId.eHarnessSignal))
+            foreach (var signal in ((IBasicContainer)GetOwnerDocumentExt()).GetObjects<ISchHarnessLogicalSignal>(default(TLookupDepth), TObjectId.eSignalHarness))
             {
                 signal.GraphicallyInvalidate();
             }

@@ -3,7 +3,6 @@ using Melnotro.Sch.Base.Utils;
 using SCHInterfaces;
 using Rt_Schematic;
 using Melnotro.Sch.Base.Objects;
-using Melnotro.DotNetSupport.Ui.Forms.DatExport;
 using Melnotro.Dxp.Interfaces.Services.Compilation;
 using Melnotro.Dxp.Interfaces.Services;
 using Melnotro.Sch.DataModel.Objects;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Melnotro.DotNetSupport.CompilerServices;
 using Melnotro.Edp.Interfaces.SchematicInterfaces;
 using Melnotro.Sch.Base.Services;
 using Melnotro.Sch.Base.Utils;
@@ -48,7 +47,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
             return Create(dataObject as Objects.Harness.SchDataHarnessWiringDiagram);
         }
         
-        protected override SCHInterfaces.ISch_SelectionFilter CreateSelectionFilter()
+        protected override Rt_Schematic.ISch_SelectionFilter CreateSelectionFilter()
         {
             return new SchHarnessWiringDiagramSelectionFilter();
         }

@@ -240,7 +240,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
             }
 
             PhysicalModelUtils.RotatePhysicalModel(bitmap, rotation);
-            var image = (SchImage)ObjectsFactory.Instance.CreateObjectById(TObjectId.eSchImage);
+            var image = (SchImage)ObjectsFactory.Instance.CreateObjectById(TObjectId.eImage);
 
             string uniqueId = ParametrizedOwner.GetOwnerDocumentExt()?.GenerateUniqueID() ?? Guid.NewGuid().ToString();
             (image.DataObject as SchDataImage)?.SetOrientation(oldRotation);
@@ -302,7 +302,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
                 schImageParameter.SetState_McadModelHash(hash);
             }
 
-            var lineView = (SchLineView)ObjectsFactory.Instance.CreateObjectById(TObjectId.eSchLineView);
+            var lineView = (SchLineView)ObjectsFactory.Instance.CreateObjectById(TObjectId.eLineView);
             lineView.SetState_Lines(coordRects);
             lineView.SetState_IsAccessible(false);
 

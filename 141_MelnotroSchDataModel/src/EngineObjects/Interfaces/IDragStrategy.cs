@@ -11,11 +11,11 @@ public interface IDragStrategyContext
 {
     bool IsValid { get; }
     IGraphicalObject MainMovedObject { get; }
-    IReadOnlySet<IGraphicalObject> MovedObjects { get; }
-    IReadOnlySet<IWire> MovedStaggerHooks { get; }
-    IReadOnlySet<IWire> StaggeredWires { get; }
-    IReadOnlySet<StaggeredWire> StaggeredWiresExt { get; }
-    IReadOnlySet<StaggeredWire> Centipedes { get; }
+    IReadOnlyCollection<IGraphicalObject> MovedObjects { get; }
+    IReadOnlyCollection<IWire> MovedStaggerHooks { get; }
+    IReadOnlyCollection<IWire> StaggeredWires { get; }
+    IReadOnlyCollection<StaggeredWire> StaggeredWiresExt { get; }
+    IReadOnlyCollection<StaggeredWire> Centipedes { get; }
     bool AddOrRemoveSelection(IGraphicalObject graphicalObject, bool isInside, bool isTouching);
     bool AddOrRemoveSelection(IGraphicalObject graphicalObject, bool isStaggeredWire);
     bool RemoveSelection(IGraphicalObject graphicalObject);

@@ -12,7 +12,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Iterator;
 /// </summary>
 public class SchLibraryIterator : SchIterator
 {
-    public SchLibraryIterator(ISchDataObject container) : base(container, TLookupDepth.eLookupAll)
+    public SchLibraryIterator(ISchDataObject container) : base(container, TLookupDepth.eLookupSheet)
     {
     }
 
@@ -47,12 +47,12 @@ public class SchLibraryIterator : SchIterator
                     {
                         this.ProcessObject(component, null);
 
-                        if (Depth == TLookupDepth.eLookupAll || Depth == TLookupDepth.eLookupFirstLevel)
+                        if (Depth == TLookupDepth.eLookupSheet || Depth == TLookupDepth.eLookupFirstLevel)
                         {
                             component.GetIteratedObjectList(this);
                         }
                     }
-                    else if (Depth == TLookupDepth.eLookupAll)
+                    else if (Depth == TLookupDepth.eLookupSheet)
                     {
                         component.GetIteratedObjectList(this);
                     }

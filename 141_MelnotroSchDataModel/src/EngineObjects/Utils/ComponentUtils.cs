@@ -175,7 +175,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
             {
                 partToUpdate.MirrorDontMoveAutoposParams(partToUpdate.GetState_Location(), false);
             }
-            if (partToUpdate.GetState_Orientation() != TRotationBy90.eRotation0)
+            if (partToUpdate.GetState_Orientation() != TRotationBy90.eRotate0)
             {
                 // Rotating by 4 minus the current quarter-turns returns the part to zero. For
                 // example, at 270 degrees (3) it rotates by 1.
@@ -335,7 +335,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
         public static void SaveModelInformation(Dictionary<string, string> modelInfoDict, SchComponent partToChange)
         {
             modelInfoDict.Clear();
-            foreach (var implementation in SchIterator.GetObjects<IImplementation>(partToChange.DataObject, TLookupDepth.eLookupChildren, TObjectId.eSchImplementation))
+            foreach (var implementation in SchIterator.GetObjects<IImplementation>(partToChange.DataObject, TLookupDepth.eLookupFirstLevel, TObjectId.eImplementation))
             {
                 var state_IsCurrent = implementation.GetState_IsCurrent();
                 var modelType = implementation.GetState_ModelType();
@@ -357,7 +357,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
             var implementationsByType = new Dictionary<string, List<IImplementation>>(StringComparer.OrdinalIgnoreCase);
             var implementedWithCurrentModel = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 
-            foreach (var implementation in SchIterator.GetObjects<IImplementation>(partToChange.DataObject, TLookupDepth.eLookupChildren, TObjectId.eSchImplementation))
+            foreach (var implementation in SchIterator.GetObjects<IImplementation>(partToChange.DataObject, TLookupDepth.eLookupFirstLevel, TObjectId.eImplementation))
             {
                 var modelType = implementation.GetState_ModelType();
                 if (!implementationsByType.TryGetValue(modelType, out var implementations))
@@ -419,7 +419,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
             {
                 partToUpdate.Mirror(partToUpdate.GetState_Location());
             }
-            if (partToUpdate.GetState_Orientation() != TRotationBy90.eRotation0)
+            if (partToUpdate.GetState_Orientation() != TRotationBy90.eRotate0)
             {
                 // For example, an orientation of 3 quarter-turns is undone here by rotating 1
                 // more.

@@ -7,7 +7,6 @@ using Melnotro.Sch.DataModel.Utils;
 using Melnotro.Sch.Interfaces.Design;
 using DXP;
 using RT_ClientServerInterface;
-using RT_LogicalDocument;
 using RT_Workspace;
 using RT_SchDataModel;
 using Rt_Schematic;
@@ -264,7 +263,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
         /// </summary>
         public static void SaveAllObjectsCurrentFilterStatus(SchDocument document)
         {
-            foreach (var obj in SchIterator.GetObjects<IGraphicalObject>(document.DataObject, TLookupDepth.SchLookdepth_Owned, RtSchematicExt.SpatialObjectsSet))
+            foreach (var obj in SchIterator.GetObjects<IGraphicalObject>(document.DataObject, TLookupDepth.eLookupFirstLevel, RtSchematicExt.SpatialObjectsSet))
             {
                 obj.SetState_GeneralField((ushort)(obj.GetState_Disabled() ? 0 : 1));
             }
@@ -272,7 +271,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
 
         public static void RestoreAllObjectsCurrentFilterStatus(SchDocument document)
         {
-            foreach (var obj in SchIterator.GetObjects<IGraphicalObject>(document.DataObject, TLookupDepth.SchLookdepth_Owned, RtSchematicExt.SpatialObjectsSet))
+            foreach (var obj in SchIterator.GetObjects<IGraphicalObject>(document.DataObject, TLookupDepth.eLookupFirstLevel, RtSchematicExt.SpatialObjectsSet))
             {
                 // Values other than 0 or 1 mean the state was never saved, and those objects are
                 // left unchanged.
@@ -301,13 +300,13 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
 
                 // In component scope a library walks only the current component; otherwise the
                 // whole document is walked at all depths.
-                if (document.GetState_ObjectId() == TObjectId.eSchLibrary && Preferences.Preferences.Instance.Get_LibraryScope() == TLibraryScope.eSchScopeComponent)
+                if (document.GetState_ObjectId() == TObjectId.eSchLib && Preferences.Preferences.Instance.Get_LibraryScope() == TLibraryScope.eSchScopeComponent)
                 {
-                    iterator = new SchLibraryIterator(document.DataObject, TLookupDepth.SchLookdepth_All, SchDataConsts.SpatialObjectSet);
+                    iterator = new SchLibraryIterator(document.DataObject, TLookupDepth.eLookupSheet, SchDataConsts.SpatialObjectSet);
                 }
                 else
                 {
-                    iterator = new SchIterator(document.DataObject, TLookupDepth.SchLookdepth_All, SchDataConsts.SpatialObjectSet);
+                    iterator = new SchIterator(document.DataObject, TLookupDepth.eLookupSheet, SchDataConsts.SpatialObjectSet);
                 }
 
                 var iterableList = iterator.GetObjects<IGraphicalObject>();
@@ -325,7 +324,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
 
         public static void FilterAllObjects(SchDocument document)
         {
-            foreach (var obj in SchIterator.GetObjects<IGraphicalObject>(document.DataObject, TLookupDepth.SchLookdepth_Owned, RtSchematicExt.SpatialObjectsSet))
+            foreach (var obj in SchIterator.GetObjects<IGraphicalObject>(document.DataObject, TLookupDepth.eLookupFirstLevel, RtSchematicExt.SpatialObjectsSet))
             {
                 obj.SetState_Disabled(false);
             }
@@ -364,7 +363,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
 
         public static bool IsDocumentObjectId(TObjectId objectId)
         {
-            return objectId.OneOf(TObjectId.eSchSheet, TObjectId.bcSCHObjectIdHarness, TObjectId.eSchHarnessSheet, TObjectId.eSchHarnessDefinition);
+            return objectId.OneOf(TObjectId.eSheet, TObjectId.bcSCHObjectIdHarness, TObjectId.eSchHarnessSheet, TObjectId.eSchHarnessDefinition);
         }
 
         public static bool IsDocumentObjectIdEx(ISchDocument document, out TObjectId objectId)
@@ -406,12 +405,12 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
 
             objectId = document.GetState_ObjectId();
 
-            return objectId.OneOf(TObjectId.eSchHarnessLibrary);
+            return objectId.OneOf(TObjectId.eHarnessLibrary);
         }
 
         public static bool IsLibraryObjectId(TObjectId objectId)
         {
-            return objectId.OneOf(TObjectId.eSchLibrary, TObjectId.eSchHarnessLibrary);
+            return objectId.OneOf(TObjectId.eSchLib, TObjectId.eHarnessLibrary);
         }
 
         public static bool IsDocumentOrLibraryObjectId(TObjectId objectId)

@@ -31,7 +31,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
         /// </summary>
         private static void InvalidateInternal(IGraphicalObject graphicalObject, ISchDocument schDocument)
         {
-            graphicalObject.InvalidateBoundsRect(cBRPolicy: true);
+            graphicalObject.InvalidateBoundsRect(true);
             schDocument?.GetState_ViewNotifier()?.Notify_RedrawGrafObject(graphicalObject);
         }
 

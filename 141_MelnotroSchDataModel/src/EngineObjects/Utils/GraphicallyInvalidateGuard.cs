@@ -1,6 +1,5 @@
 using System;
 using Melnotro.Sch.Base.Utils;
-using Rt_UnifiedDataModel;
 
 namespace Melnotro.Sch.DataModel.EngineObjects.Utils
 {

@@ -103,7 +103,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
         }
 
         private static IEnumerable<SchHarnessPin> EnumerateHarnessPins(SchComponent component) =>
-            SchIterator.GetObjects<ISchPin>(component, TLookupDepth.eLookupDefinedRecursive, component.GetPinType())
+            SchIterator.GetObjects<ISchPin>(component, TLookupDepth.eLookupSheet, component.GetPinType())
                 .OfType<SchHarnessPin>();
 
         private static Dictionary<PinInfo, Dictionary<THarnessCavityPartType, List<ISch_HarnessComponent>>> CollectCavitiesForPins(

@@ -101,7 +101,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
             // end 2 points to this container's unique id.
             foreach (SCHInterfaces.ISchHarnessLogicalSignal schObject in SchIterator
                          .GetObjects<SCHInterfaces.ISchHarnessLogicalSignal>(
-                             schContainer.GetOwnerDocumentExt(), RT_SchDataModel.TLookupDepth.eLookupDefinedRecursive,
+                             schContainer.GetOwnerDocumentExt(), RT_SchDataModel.TLookupDepth.eLookupSheet,
                              TObjectId.eHarnessLogicalSignal))
             {
                 if (string.Equals(associatedUniqueId, schObject.GetState_Connection1Comp()) ||

@@ -61,7 +61,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
         private static List<ISchImageParameter> CollectImageParameters(SchHarnessComponent schHarnessComponent)
         {
             List<ISchImageParameter> imageParameters = new List<ISchImageParameter>();
-            foreach(ISchImageParameter parameter in SchIterator.GetObjects<ISchImageParameter>(schHarnessComponent.DataObject, TLookupDepth.eLD_immediate_children, TObjectId.eImageParameter))
+            foreach(ISchImageParameter parameter in SchIterator.GetObjects<ISchImageParameter>(schHarnessComponent.DataObject, TLookupDepth.eLookupFirstLevel, TObjectId.eImageParameter))
             {
                 // Each parameter is replicated rather than kept by reference, so the stored copy
                 // does not depend on the original object that the update may replace.
@@ -78,7 +78,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
         {
             Dictionary<PinInfo, LayoutDrawingPinData> data = new Dictionary<PinInfo, LayoutDrawingPinData>();
             ISchDocument document = schHarnessComponent.GetOwnerDocumentExt();
-            foreach (ISchHarnessPin wiringDiagramPin in SchIterator.GetObjects<ISchHarnessPin>(schHarnessComponent.DataObject, TLookupDepth.eLD_immediate_children, TObjectId.eHarnessPin))
+            foreach (ISchHarnessPin wiringDiagramPin in SchIterator.GetObjects<ISchHarnessPin>(schHarnessComponent.DataObject, TLookupDepth.eLookupFirstLevel, TObjectId.eHarnessPin))
             {
                 if (wiringDiagramPin is SchHarnessPin schPin)
                 {
@@ -138,7 +138,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
         {
             // Walks the document's wire data on every call, so the collection cost grows with the
             // number of connected wires times the number of wire-data objects.
-            var data = SchIterator.GetObjects<ISchHarnessWireData>(document, TLookupDepth.eLD_immediate_children, TObjectId.eHarnessWireData);
+            var data = SchIterator.GetObjects<ISchHarnessWireData>(document, TLookupDepth.eLookupFirstLevel, TObjectId.eHarnessWireData);
             return data.FirstOrDefault(wireData => String.Equals(wireData.GetState_UniqueId(), wireDataId));
         }
 
@@ -158,7 +158,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
         /// </summary>
         private void RestorePinToConnectionData(SchHarnessComponent schHarnessComponent)
         {
-            foreach (ISchHarnessPin wiringDiagramPin in SchIterator.GetObjects<ISchHarnessPin>(schHarnessComponent.DataObject, TLookupDepth.eLD_immediate_children, TObjectId.eHarnessPin))
+            foreach (ISchHarnessPin wiringDiagramPin in SchIterator.GetObjects<ISchHarnessPin>(schHarnessComponent.DataObject, TLookupDepth.eLookupFirstLevel, TObjectId.eHarnessPin))
             {
                 if (wiringDiagramPin is SchHarnessPin schPin && pinToConnectionData.TryGetValue(new PinInfo(schPin), out LayoutDrawingPinData data))
                 {

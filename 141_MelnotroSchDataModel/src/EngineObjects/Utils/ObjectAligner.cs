@@ -182,7 +182,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
                     // bounds replace it. If nothing is selected, the later switches still receive
                     // this default rectangle.
                     var rect = RtSchematicExt.DefaultMaxMinRect;
-                    foreach (IGraphicalObject item in SchIterator.GetObjects<IGraphicalObject>(document, TLookupDepth.eLD_immediate_children, RtSchematicExt.SpatialObjectsSet))
+                    foreach (IGraphicalObject item in SchIterator.GetObjects<IGraphicalObject>(document, TLookupDepth.eLookupFirstLevel, RtSchematicExt.SpatialObjectsSet))
                     {
                         if (!item.GetState_Selection()) continue;
                         boundingRectangle.SetState_Object(item);
@@ -258,7 +258,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
         {
             TObjectSet set = new TObjectSet();
             IBoundingRectangle boundingRectangle = BoundingRectangleFactory.Instance.Create(TBoundingRectangleType.eBounding_RectWithNoText, null, ref set);
-            foreach (IGraphicalObject item in SchIterator.GetObjects<IGraphicalObject>(document, TLookupDepth.eLD_immediate_children, RtSchematicExt.SpatialObjectsSet))
+            foreach (IGraphicalObject item in SchIterator.GetObjects<IGraphicalObject>(document, TLookupDepth.eLookupFirstLevel, RtSchematicExt.SpatialObjectsSet))
             {
                 if (item.GetState_Selection())
                 {
@@ -277,7 +277,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
         {
             TObjectSet set = new TObjectSet();
             IBoundingRectangle boundingRectangle = BoundingRectangleFactory.Instance.Create(TBoundingRectangleType.eBounding_RectWithNoText, null, ref set);
-            foreach (IGraphicalObject item in SchIterator.GetObjects<IGraphicalObject>(document, TLookupDepth.eLD_immediate_children, RtSchematicExt.SpatialObjectsSet))
+            foreach (IGraphicalObject item in SchIterator.GetObjects<IGraphicalObject>(document, TLookupDepth.eLookupFirstLevel, RtSchematicExt.SpatialObjectsSet))
             {
                 if (item.GetState_Selection())
                 {
@@ -293,7 +293,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
         {
             TObjectSet set = new TObjectSet();
             IBoundingRectangle boundingRectangle = BoundingRectangleFactory.Instance.Create(TBoundingRectangleType.eBounding_RectWithNoText, null, ref set);
-            foreach (IGraphicalObject item in SchIterator.GetObjects<IGraphicalObject>(document, TLookupDepth.eLD_immediate_children, RtSchematicExt.SpatialObjectsSet))
+            foreach (IGraphicalObject item in SchIterator.GetObjects<IGraphicalObject>(document, TLookupDepth.eLookupFirstLevel, RtSchematicExt.SpatialObjectsSet))
             {
                 if (item.GetState_Selection())
                 {
@@ -362,7 +362,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
         {
             TObjectSet set = new TObjectSet();
             IBoundingRectangle boundingRectangle = BoundingRectangleFactory.Instance.Create(TBoundingRectangleType.eBounding_RectWithNoText, null, ref set);
-            foreach (IGraphicalObject item in SchIterator.GetObjects<IGraphicalObject>(document, TLookupDepth.eLD_immediate_children, RtSchematicExt.SpatialObjectsSet))
+            foreach (IGraphicalObject item in SchIterator.GetObjects<IGraphicalObject>(document, TLookupDepth.eLookupFirstLevel, RtSchematicExt.SpatialObjectsSet))
             {
                 if (item.GetState_Selection())
                 {
@@ -378,7 +378,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
         {
             TObjectSet set = new TObjectSet();
             IBoundingRectangle boundingRectangle = BoundingRectangleFactory.Instance.Create(TBoundingRectangleType.eBounding_RectWithNoText, null, ref set);
-            foreach (IGraphicalObject item in SchIterator.GetObjects<IGraphicalObject>(document, TLookupDepth.eLD_immediate_children, RtSchematicExt.SpatialObjectsSet))
+            foreach (IGraphicalObject item in SchIterator.GetObjects<IGraphicalObject>(document, TLookupDepth.eLookupFirstLevel, RtSchematicExt.SpatialObjectsSet))
             {
                 if (item.GetState_Selection())
                 {
@@ -394,7 +394,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
         {
             TObjectSet set = new TObjectSet();
             IBoundingRectangle boundingRectangle = BoundingRectangleFactory.Instance.Create(TBoundingRectangleType.eBounding_RectWithNoText, null, ref set);
-            foreach (IGraphicalObject item in SchIterator.GetObjects<IGraphicalObject>(document, TLookupDepth.eLD_immediate_children, RtSchematicExt.SpatialObjectsSet))
+            foreach (IGraphicalObject item in SchIterator.GetObjects<IGraphicalObject>(document, TLookupDepth.eLookupFirstLevel, RtSchematicExt.SpatialObjectsSet))
             {
                 if (item.GetState_Selection())
                 {

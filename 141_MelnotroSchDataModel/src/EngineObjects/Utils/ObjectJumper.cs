@@ -63,7 +63,7 @@ public class ObjectJumper : SCHInterfaces.IObjectJumper
         // one is zoomed to.
         var objects = SchIterator.GetObjects<SCHInterfaces.IGraphicalObject>(
             document,
-            RT_SchDataModel.TLookupDepth.ed2_Depth,
+            RT_SchDataModel.TLookupDepth.eLookupSheet,
             new Rt_Schematic.TObjectSet(Rt_Schematic.TObjectId.eSchString, Rt_Schematic.TObjectId.eBusEntry, Rt_Schematic.TObjectId.eNetLabel));
 
         foreach (var obj in objects)
@@ -78,7 +78,7 @@ public class ObjectJumper : SCHInterfaces.IObjectJumper
 
     public void JumpToPort(string portName)
     {
-        var ports = SchIterator.GetObjects<SCHInterfaces.ISchPort>(document, RT_SchDataModel.TLookupDepth.ed2_Depth, Rt_Schematic.TObjectId.ePort);
+        var ports = SchIterator.GetObjects<SCHInterfaces.ISchPort>(document, RT_SchDataModel.TLookupDepth.eLookupSheet, Rt_Schematic.TObjectId.ePort);
         foreach (var port in ports)
         {
             if (!string.Equals(port.GetState_Name(), portName, StringComparison.OrdinalIgnoreCase))
@@ -91,7 +91,7 @@ public class ObjectJumper : SCHInterfaces.IObjectJumper
 
     public void JumpToPin(string compDesignator, string pinDesignator)
     {
-        var pins = new SchIterator(document, RT_SchDataModel.TLookupDepth.ed2_Depth, new Rt_Schematic.TObjectSet(Rt_Schematic.TObjectId.ePin));
+        var pins = new SchIterator(document, RT_SchDataModel.TLookupDepth.eLookupSheet, new Rt_Schematic.TObjectSet(Rt_Schematic.TObjectId.ePin));
         // Restricts the pins to the current part, so pins of other parts of a multi-part component
         // are not matched.
         pins.AddFilter_CurrentPartPrimitives();
@@ -121,7 +121,7 @@ public class ObjectJumper : SCHInterfaces.IObjectJumper
             return;
 
         var project = schDoc.GetProject();
-        var objects = SchIterator.GetObjects<SCHInterfaces.ISchSheetEntry>(document, RT_SchDataModel.TLookupDepth.ed2_Depth, new Rt_Schematic.TObjectSet(Rt_Schematic.Consts.SheetEntryObjectsArray));
+        var objects = SchIterator.GetObjects<SCHInterfaces.ISchSheetEntry>(document, RT_SchDataModel.TLookupDepth.eLookupSheet, new Rt_Schematic.TObjectSet(Rt_Schematic.Consts.SheetEntryObjectsArray));
         foreach (var obj in objects)
         {
             if (obj.GetState_OwnerSheetSymbol() == null)
@@ -145,7 +145,7 @@ public class ObjectJumper : SCHInterfaces.IObjectJumper
         if (string.IsNullOrEmpty(sheetSymbolName))
             return;
 
-        var objects = SchIterator.GetObjects<SCHInterfaces.ISchSheetSymbol>(document, RT_SchDataModel.TLookupDepth.ed2_Depth, new Rt_Schematic.TObjectSet(Rt_Schematic.Consts.SheetSymbolObjectsArray));
+        var objects = SchIterator.GetObjects<SCHInterfaces.ISchSheetSymbol>(document, RT_SchDataModel.TLookupDepth.eLookupSheet, new Rt_Schematic.TObjectSet(Rt_Schematic.Consts.SheetSymbolObjectsArray));
         foreach (var obj in objects)
         {
             if (!string.Equals(obj.GetState_SheetName().GetState_Text(), sheetSymbolName, StringComparison.OrdinalIgnoreCase))
@@ -235,7 +235,7 @@ public class ObjectJumper : SCHInterfaces.IObjectJumper
 
     public void JumpToNetLabel(string netName)
     {
-        var netLabels = SchIterator.GetObjects<SCHInterfaces.ISchNetLabel>(document, RT_SchDataModel.TLookupDepth.ed2_Depth, Rt_Schematic.TObjectId.eNetLabel);
+        var netLabels = SchIterator.GetObjects<SCHInterfaces.ISchNetLabel>(document, RT_SchDataModel.TLookupDepth.eLookupSheet, Rt_Schematic.TObjectId.eNetLabel);
         foreach (var netLabel in netLabels)
         {
             if (!string.Equals(netLabel.GetState_Text(), netName, StringComparison.OrdinalIgnoreCase))
@@ -248,7 +248,7 @@ public class ObjectJumper : SCHInterfaces.IObjectJumper
 
     public void JumpToPowerObject(string powerName)
     {
-        var powerObjects = SchIterator.GetObjects<SCHInterfaces.ISchPowerObject>(document, RT_SchDataModel.TLookupDepth.ed2_Depth, Rt_Schematic.TObjectId.ePowerObject);
+        var powerObjects = SchIterator.GetObjects<SCHInterfaces.ISchPowerObject>(document, RT_SchDataModel.TLookupDepth.eLookupSheet, Rt_Schematic.TObjectId.ePowerObject);
         foreach (var powerObject in powerObjects)
         {
             if (!string.Equals(powerObject.GetState_Text(), powerName, StringComparison.OrdinalIgnoreCase))
@@ -264,7 +264,7 @@ public class ObjectJumper : SCHInterfaces.IObjectJumper
     /// </summary>
     public bool JumpToObjectById(string uniqueId, ref Rt_Schematic.TObjectSet objectSet)
     {
-        var graphicalObjects = SchIterator.GetObjects<SCHInterfaces.IGraphicalObject>(document, RT_SchDataModel.TLookupDepth.ed2_Depth, objectSet);
+        var graphicalObjects = SchIterator.GetObjects<SCHInterfaces.IGraphicalObject>(document, RT_SchDataModel.TLookupDepth.eLookupSheet, objectSet);
         foreach (var graphicalObject in graphicalObjects)
         {
             if (!string.Equals(graphicalObject.GetState_UniqueId(), uniqueId, StringComparison.OrdinalIgnoreCase))
@@ -280,7 +280,7 @@ public class ObjectJumper : SCHInterfaces.IObjectJumper
     {
         var parts = new List<SCHInterfaces.ISchComponent>();
         // Depth 0 returns top-level components only, with their text compared to the part name.
-        var schParts = SchIterator.GetObjects<SCHInterfaces.ISchComponent>(document, RT_SchDataModel.TLookupDepth.ed0_Depth, Rt_Schematic.TObjectId.eSchComponent);
+        var schParts = SchIterator.GetObjects<SCHInterfaces.ISchComponent>(document, RT_SchDataModel.TLookupDepth.eLookupFirstLevel, Rt_Schematic.TObjectId.eSchComponent);
         foreach (var part in schParts)
         {
             if (string.Equals(part.GetState_Text(), partName, StringComparison.OrdinalIgnoreCase))
@@ -303,7 +303,7 @@ public class ObjectJumper : SCHInterfaces.IObjectJumper
         // and not on their own text.
         bool isAutomaticNet = netName.StartsWith("Net");
         var wildcardChecker = new Melnotro.Sch.DataModel.EngineObjects.Utils.FindReplace.WildCardChecker();
-        var graphicalObjects = SchIterator.GetObjects<SCHInterfaces.IGraphicalObject>(document, RT_SchDataModel.TLookupDepth.ed2_Depth, objectSet);
+        var graphicalObjects = SchIterator.GetObjects<SCHInterfaces.IGraphicalObject>(document, RT_SchDataModel.TLookupDepth.eLookupSheet, objectSet);
 
         foreach (var graphicalObject in graphicalObjects)
         {

@@ -75,7 +75,7 @@ public class ParametrizedGroupImplementation
                 continue;
 
             parameter.MoveToXY(point.X, point.Y);
-            parameter.SetState_Orientation(Rt_Schematic.TRotationBy90.eRotation0);
+            parameter.SetState_Orientation(Rt_Schematic.TRotationBy90.eRotate0);
             parameter.UpDateFontFromOrientation();
         }
     }
@@ -224,7 +224,7 @@ public class ParametrizedGroupImplementation
         }
 
         foreach (var childObject in SchIterator.GetObjects<SCHInterfaces.IGraphicalObject>(GraphicalObject.GetSchDataObject(),
-                     RT_SchDataModel.TLookupDepth.ed0_Depth, Melnotro.Sch.DataModel.Utils.RtSchematicExt.SpatialObjectsSet))
+                     RT_SchDataModel.TLookupDepth.eLookupFirstLevel, Melnotro.Sch.DataModel.Utils.RtSchematicExt.SpatialObjectsSet))
         {
             if (ShouldGraphicalObjectBeLeftUntouched(childObject))
                 continue;
@@ -255,7 +255,7 @@ public class ParametrizedGroupImplementation
             GraphicalObject.SetState_Location(location);
         }
         
-        foreach (var childObject in SchIterator.GetObjects<SCHInterfaces.IGraphicalObject>(GraphicalObject.GetSchDataObject(), RT_SchDataModel.TLookupDepth.ed0_Depth, Melnotro.Sch.DataModel.Utils.RtSchematicExt.SpatialObjectsSet))
+        foreach (var childObject in SchIterator.GetObjects<SCHInterfaces.IGraphicalObject>(GraphicalObject.GetSchDataObject(), RT_SchDataModel.TLookupDepth.eLookupFirstLevel, Melnotro.Sch.DataModel.Utils.RtSchematicExt.SpatialObjectsSet))
         {
             if (!ShouldGraphicalObjectBeLeftUntouched(childObject))
                 childObject.Mirror(axisLocation);
@@ -266,7 +266,7 @@ public class ParametrizedGroupImplementation
 
     public void CopyParametersFrom(SCHInterfaces.ISchComponent harnessObject)
     {
-        foreach (var harnessParameter in SchIterator.GetObjects<SCHInterfaces.ISchParameter>(harnessObject, RT_SchDataModel.TLookupDepth.ed0_Depth, Rt_Schematic.TObjectId.eParameter))
+        foreach (var harnessParameter in SchIterator.GetObjects<SCHInterfaces.ISchParameter>(harnessObject, RT_SchDataModel.TLookupDepth.eLookupFirstLevel, Rt_Schematic.TObjectId.eParameter))
         {
             if (harnessParameter.IsComment())
                 continue;
@@ -317,7 +317,7 @@ public class ParametrizedGroupImplementation
     }
     
     private IEnumerable<SCHInterfaces.ISchParameter> EnumerateGraphicalObjectAllParameters() =>
-        SchIterator.GetObjects<SCHInterfaces.ISchParameter>(GraphicalObject.GetSchDataObject(), RT_SchDataModel.TLookupDepth.ed0_Depth, Rt_Schematic.TObjectId.eParameter);
+        SchIterator.GetObjects<SCHInterfaces.ISchParameter>(GraphicalObject.GetSchDataObject(), RT_SchDataModel.TLookupDepth.eLookupFirstLevel, Rt_Schematic.TObjectId.eParameter);
 
     private IEnumerable<SCHInterfaces.ISchParameter> EnumerateGraphicalObjectModifiableParameters() =>
         EnumerateGraphicalObjectAllParameters().Where(x => !ShouldParameterBeLeftUntouched(x));

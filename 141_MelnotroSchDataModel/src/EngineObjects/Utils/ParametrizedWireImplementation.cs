@@ -4,7 +4,6 @@ using Melnotro.Dxp.Interfaces;
 using Melnotro.Sch.DataModel.EngineObjects.Iterator;
 using Melnotro.Sch.DataModel.EngineObjects.StateComponents;
 using Melnotro.Sch.DataModel.Utils;
-using RT;
 using RT_SchDataModel;
 using Rt_Schematic;
 using rt_basic;
@@ -71,7 +70,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
         {
             // The order is taken before the base reset, so it reflects the old positions, highest
             // Y first. Comment and hidden parameters are left out.
-            var visibleParametersInInterestingOrder = GraphicalObject.GetSchDataObject().GetObjects<ISchParameter>(TLookupDepth.Current, TObjectId.eParameter)
+            var visibleParametersInInterestingOrder = GraphicalObject.GetSchDataObject().GetObjects<ISchParameter>(TLookupDepth.eLookupFirstLevel, TObjectId.eParameter)
                 .Where(parameter => !parameter.GetState_Name().Equals("Comment", StringComparison.OrdinalIgnoreCase))
                 .Where(parameter => !parameter.GetState_IsHidden())
                 .OrderByDescending(o => o.GetState_Location().Y).ToList();
@@ -95,7 +94,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
             }
             var startingVertex = GetPointForParameters();
             parameter.MoveToXY(startingVertex.X, startingVertex.Y);
-            parameter.SetState_Orientation(TRotationBy90.Rotate0);
+            parameter.SetState_Orientation(TRotationBy90.eRotate0);
             parameter.UpDateFontFromOrientation();
         }
     }

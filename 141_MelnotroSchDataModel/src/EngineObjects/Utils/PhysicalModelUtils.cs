@@ -46,13 +46,13 @@ public static class PhysicalModelUtils
     {
         switch (rotation)
         {
-            case TRotationBy90.Rotate90:
+            case TRotationBy90.eRotate90:
                 model.RotateFlip(RotateFlipType.Rotate270FlipNone);
                 break;
-            case TRotationBy90.Rotate180:
+            case TRotationBy90.eRotate180:
                 model.RotateFlip(RotateFlipType.Rotate180FlipNone);
                 break;
-            case TRotationBy90.Rotate270:
+            case TRotationBy90.eRotate270:
                 model.RotateFlip(RotateFlipType.Rotate90FlipNone);
                 break;
         }
@@ -66,7 +66,7 @@ public static class PhysicalModelUtils
     {
         ISchImageParameter GetImageParameterByName(string name)
         {
-            foreach (var modelParameter in container.GetObjects<ISchImageParameter>(TLookupDepth.Current, TObjectId.eImageParameter))
+            foreach (var modelParameter in container.GetObjects<ISchImageParameter>(TLookupDepth.eLookupFirstLevel, TObjectId.eImageParameter))
             {
                 if (modelParameter is ISchImageParameter image)
                 {

@@ -41,7 +41,7 @@ public class PinFunctionsState
 
     public PinFunctionsState(SchComponent schComponent)
     {
-        foreach (var obj in schComponent.DataObject.GetObjects<ISchPin>(TLookupDepth.Current, schComponent.GetPinType()))
+        foreach (var obj in schComponent.DataObject.GetObjects<ISchPin>(TLookupDepth.eLookupFirstLevel, schComponent.GetPinType()))
         {
             if (obj is SchPin schPin)
             {
@@ -67,7 +67,7 @@ public class PinFunctionsState
     {
         schComponent.GetState_AlternatePinFunctionHover().ClearHoverCache();
 
-        foreach (var obj in schComponent.DataObject.GetObjects<ISchPin>(TLookupDepth.Current, schComponent.GetPinType()))
+        foreach (var obj in schComponent.DataObject.GetObjects<ISchPin>(TLookupDepth.eLookupFirstLevel, schComponent.GetPinType()))
         {
             if (obj is SchPin schPin && pinsFunctions.TryGetValue(new PinInfo(schPin.DataObject), out var data))
             {

@@ -11,25 +11,25 @@ public static class PinSymbolUtils
     /// </summary>
     public static void SetState_SymbolOrientation(TIeeeSymbol symbol, TRotationBy90 pinOrientation, out TRotationBy90 symbolOrientation)
     {
-        if (pinOrientation == TRotationBy90.Rotate90 || pinOrientation == TRotationBy90.Rotate270)
+        if (pinOrientation == TRotationBy90.eRotate90 || pinOrientation == TRotationBy90.eRotate270)
         {
             symbolOrientation = pinOrientation;
         }
         else
         {
-            symbolOrientation = TRotationBy90.Rotate0;
+            symbolOrientation = TRotationBy90.eRotate0;
         }
 
-        if (symbol == TIeeeSymbol.BUBBLE && pinOrientation == TRotationBy90.Rotate0)
+        if (symbol == TIeeeSymbol.BUBBLE && pinOrientation == TRotationBy90.eRotate0)
         {
-            symbolOrientation = TRotationBy90.Rotate90;
+            symbolOrientation = TRotationBy90.eRotate90;
         }
 
-        if(symbol == TIeeeSymbol.out_left_01 || symbol == TIeeeSymbol.open_collector)
+        if(symbol == TIeeeSymbol.out_left_01 || symbol == TIeeeSymbol.eOpenCollector)
         {
-            if(pinOrientation == TRotationBy90.Rotate90)
+            if(pinOrientation == TRotationBy90.eRotate90)
             {
-                symbolOrientation = TRotationBy90.Rotate180;
+                symbolOrientation = TRotationBy90.eRotate180;
             }
         }
     }
@@ -37,7 +37,7 @@ public static class PinSymbolUtils
     public static void SetState_SymbolMirror(TRotationBy90 pinOrientation, out bool symbolMirror)
     {
         // Pins at 180 and 270 give a mirrored symbol.
-        symbolMirror = pinOrientation == TRotationBy90.Rotate180 || pinOrientation == TRotationBy90.Rotate270;
+        symbolMirror = pinOrientation == TRotationBy90.eRotate180 || pinOrientation == TRotationBy90.eRotate270;
     }
 
     /// <summary>
@@ -74,7 +74,7 @@ public static class PinSymbolUtils
                 xShift = bubbleXShift;
                 yShift = 0;
                 break;
-            case TIeeeSymbol.DOT:
+            case TIeeeSymbol.eDot:
                 xShift = 0;
                 yShift = 0;
                 break;
@@ -106,7 +106,7 @@ public static class PinSymbolUtils
                 xShift = -open_emitter_XShift;
                 yShift = -root_diodeXShift;
                 // For 180 and 270 the Y offset flips sign, matching the mirror rule above.
-                if(pinOrientation == TRotationBy90.Rotate180 || pinOrientation == TRotationBy90.Rotate270)
+                if(pinOrientation == TRotationBy90.eRotate180 || pinOrientation == TRotationBy90.eRotate270)
                 {
                     yShift = -yShift;
                 }
@@ -114,21 +114,21 @@ public static class PinSymbolUtils
             case TIeeeSymbol.signal_flow_up:
                 xShift = -open_emitter_XShift;
                 yShift = -root_diodeYShift;
-                if (pinOrientation == TRotationBy90.Rotate180 || pinOrientation == TRotationBy90.Rotate270)
+                if (pinOrientation == TRotationBy90.eRotate180 || pinOrientation == TRotationBy90.eRotate270)
                 {
                     yShift = -yShift;
                 }
                 break;
 
-            case TIeeeSymbol.active_low_input:
+            case TIeeeSymbol.eActiveLowInput:
                 xShift = -active_low_input_XShift;
                 yShift = 0;
                 break;
 
-            case TIeeeSymbol.open_collector:
+            case TIeeeSymbol.eOpenCollector:
                 xShift = -open_collectorXShift;
                 yShift = -YShift_for_switches;
-                if (pinOrientation == TRotationBy90.Rotate180 || pinOrientation == TRotationBy90.Rotate270)
+                if (pinOrientation == TRotationBy90.eRotate180 || pinOrientation == TRotationBy90.eRotate270)
                 {
                     yShift = -yShift;
                 }
@@ -146,7 +146,7 @@ public static class PinSymbolUtils
             case TIeeeSymbol.out_left_01:
                 xShift = shift_mem01;
                 yShift = shift_mem02;
-                if (pinOrientation == TRotationBy90.Rotate180 || pinOrientation == TRotationBy90.Rotate270)
+                if (pinOrientation == TRotationBy90.eRotate180 || pinOrientation == TRotationBy90.eRotate270)
                 {
                     yShift = -yShift;
                 }

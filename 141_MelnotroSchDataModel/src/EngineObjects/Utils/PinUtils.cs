@@ -11,14 +11,14 @@ public static class PinUtils
         switch (pin.GetState_Electrical())
         {
             case TPinElectrical.eElectricInput:
-                return TPortIO.PortInput;
+                return TPortIO.ePortInput;
             case TPinElectrical.eElectricIO:
                 return TPortIO.PortInputOutput;
             case TPinElectrical.eElectricOutput:
-                return TPortIO.PortOutput;
+                return TPortIO.ePortOutput;
             // Every other electrical type maps to an unspecified port direction.
             default:
-                return TPortIO.PortUnspecified;
+                return TPortIO.ePortUnspecified;
         }
     }
 

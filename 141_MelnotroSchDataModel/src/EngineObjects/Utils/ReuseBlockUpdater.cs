@@ -15,7 +15,6 @@ using Melnotro.Sch.DataModel.Utils;
 using Basic;
 using EDP.Classes;
 using EDP.Classes.Utils;
-using EDP.Interfaces;
 using RT_ClientServerInterface;
 using RT_Multiple_Documents;
 using RT_SafeInterfaceList;
@@ -222,7 +221,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
 
                     sheet.SetState_xSizeySize();
                     // Junctions and notes are left out of the copy.
-                    var iterator = new SchIterator(sheet, TLookupDepth.eDeepSearch, SchDataConsts.SpatialObjectSet.CreateExcept(new TObjectSet(new[] { TObjectId.eJunction, TObjectId.eNotes })));
+                    var iterator = new SchIterator(sheet, TLookupDepth.eLookupSheet, SchDataConsts.SpatialObjectSet.CreateExcept(new TObjectSet(new[] { TObjectId.eJunction, TObjectId.eNotes })));
                     foreach (IBasicContainer item in iterator.GetObjects<IBasicContainer>())
                     {
                         // Each object is copied and tagged with its id in the source file, which
@@ -243,7 +242,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
         {
             Dictionary<string, (string UniqueId, string Designator)> result = new Dictionary<string, (string UniqueId, string Designator)>();
 
-            var iterator = new SchIterator(schematicBlock, TLookupDepth.eDeepSearch, SchDataConsts.SpatialObjectSet.CreateExcept(new TObjectSet(new[] { TObjectId.eJunction })));
+            var iterator = new SchIterator(schematicBlock, TLookupDepth.eLookupSheet, SchDataConsts.SpatialObjectSet.CreateExcept(new TObjectSet(new[] { TObjectId.eJunction })));
             foreach (IBasicContainer child in iterator.GetObjects<IBasicContainer>())
             {
                 string uniqueIdInRb = child.GetState_UniqueIdInReuseBlock();

@@ -106,7 +106,7 @@ public static class SchParameterUtils
 
         // Every other visible sibling parameter is an obstacle, whether or not
         // considerNonParameters is set.
-        foreach (var existingParameter in SchIterator.GetObjects<ISchParameter>(component, RT_SchDataModel.TLookupDepth.Children, Rt_Schematic.TObjectId.eParameter))
+        foreach (var existingParameter in SchIterator.GetObjects<ISchParameter>(component, RT_SchDataModel.TLookupDepth.eLookupFirstLevel, Rt_Schematic.TObjectId.eParameter))
         {
             if (!existingParameter.GetState_IsHidden() && parameter != existingParameter)
             {
@@ -170,7 +170,7 @@ public static class SchParameterUtils
     public static Rt_Schematic.TParameterType Convert(RT_Workspace.TParameterKind parameterKind) =>
         parameterKind switch
         {
-            RT_Workspace.TParameterKind.UserDefined => Rt_Schematic.TParameterType.eTypeString,
+            RT_Workspace.TParameterKind.UserDefined => Rt_Schematic.TParameterType.eParameterType_String,
             RT_Workspace.TParameterKind.Template => Rt_Schematic.TParameterType.eTypeTemplate,
             RT_Workspace.TParameterKind.Device => Rt_Schematic.TParameterType.eTypeUndefined,
             RT_Workspace.TParameterKind.Component => Rt_Schematic.TParameterType.eTypeComponent,

@@ -273,7 +273,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
         private List<IGraphicalObject> GetAllSelectedObjects(ISchDocument schDocument)
         {
             TObjectSet spatialObjectSet = new TObjectSet(Consts.SpatialObjectsArray);
-            return schDocument.GetObjects<IGraphicalObject>(TLookupDepth.TLookupDepth_Basic, spatialObjectSet)
+            return schDocument.GetObjects<IGraphicalObject>(TLookupDepth.eLookupFirstLevel, spatialObjectSet)
                 .Where(obj => obj.GetState_Selection()).ToList();
         }
 
@@ -608,7 +608,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
 
             foreach (KeyValuePair<string, string> parameter in parameters)
             {
-                schematicBlock.AddParameter(TParameterType.TParameterType_String, parameter.Key, parameter.Value);
+                schematicBlock.AddParameter(TParameterType.eParameterType_String, parameter.Key, parameter.Value);
                 reuseBlock.AddServerParameterName(parameter.Key);
             }
 
@@ -637,7 +637,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
             // content is pasted.
             TObjectSet objSetNoTitleBlockNoSheet = SchDataConsts.SpatialObjectSet.CreateExcept(new TObjectSet(TObjectId.eTitleBlock,
                 TObjectId.eSheet));
-            IEnumerable<IBasicContainer> objectsToAdd = snippetSheet.GetObjects<IBasicContainer>(TLookupDepth.TLookupDepth_Basic, objSetNoTitleBlockNoSheet);
+            IEnumerable<IBasicContainer> objectsToAdd = snippetSheet.GetObjects<IBasicContainer>(TLookupDepth.eLookupFirstLevel, objSetNoTitleBlockNoSheet);
 
             // Every pasted object is given the highest union index already on the target document.
             // The pasted snippet therefore joins that union instead of keeping the indexes stored
@@ -699,7 +699,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
             TObjectSet objSetNoTitleBlockNoSheet = SchDataConsts.SpatialObjectSet.CreateExcept(new TObjectSet(TObjectId.eTitleBlock,
                 TObjectId.eSheet));
 
-            foreach (IBasicContainer basicContainer in schDocument.GetObjects<IBasicContainer>(TLookupDepth.TLookupDepth_Basic, objSetNoTitleBlockNoSheet))
+            foreach (IBasicContainer basicContainer in schDocument.GetObjects<IBasicContainer>(TLookupDepth.eLookupFirstLevel, objSetNoTitleBlockNoSheet))
             {
                 IBasicContainer clonedBasicContainer = basicContainer.I_Replicate_ForgetOriginal();
                 // Each clone keeps the unique id of its source object, so placed parts can later
@@ -922,7 +922,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
 
             foreach (KeyValuePair<string, string> parameter in parameters)
             {
-                reuseSheetSymbol.AddParameter(TParameterType.TParameterType_String, parameter.Key, parameter.Value);
+                reuseSheetSymbol.AddParameter(TParameterType.eParameterType_String, parameter.Key, parameter.Value);
                 reuseBlock.AddServerParameterName(parameter.Key);
             }
 

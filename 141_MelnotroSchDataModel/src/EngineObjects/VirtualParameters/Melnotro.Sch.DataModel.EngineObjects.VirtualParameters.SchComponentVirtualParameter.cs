@@ -63,7 +63,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.VirtualParameters
             for (int i = 0; i < state_PinsForAllParts_ForCurrentMode_Count; i++)
             {
                 ISchPin state_Pins_Pin = schComponent.GetState_Pins_Pin(i);
-                if (state_Pins_Pin.GetState_Orientation() == TRotationBy90.r0 || state_Pins_Pin.GetState_Orientation() == TRotationBy90.r180)
+                if (state_Pins_Pin.GetState_Orientation() == TRotationBy90.eRotate0 || state_Pins_Pin.GetState_Orientation() == TRotationBy90.eRotate180)
                 {
                     num2++;
                 }

@@ -54,19 +54,19 @@ namespace Melnotro.Sch.DataModel.EngineObjects.VirtualParameters
             // moves left by its own width as well, so it sits on that side of the point.
             switch (schPin.GetState_Orientation())
             {
-                case TRotationBy90.r0:
+                case TRotationBy90.eRotate0:
                     pinLocation.X += GapSize;
                     pinLocation.Y += GapSize;
                     break;
-                case TRotationBy90.r90:
+                case TRotationBy90.eRotate90:
                     pinLocation.X -= GapSize + TextLabel.GetState_XSize();
                     pinLocation.Y += GapSize;
                     break;
-                case TRotationBy90.r180:
+                case TRotationBy90.eRotate180:
                     pinLocation.X -= GapSize + TextLabel.GetState_XSize();
                     pinLocation.Y += GapSize;
                     break;
-                case TRotationBy90.r270:
+                case TRotationBy90.eRotate270:
                     pinLocation.X -= GapSize + TextLabel.GetState_XSize();
                     pinLocation.Y -= GapSize;
                     break;
@@ -89,25 +89,25 @@ namespace Melnotro.Sch.DataModel.EngineObjects.VirtualParameters
             int state_PinLength = pin.GetState_PinLength();
             switch (pin.GetState_Orientation())
             {
-                case TRotationBy90.r0:
+                case TRotationBy90.eRotate0:
                     return new TLocation
                     {
                         X = state_Location.X + state_PinLength,
                         Y = state_Location.Y
                     };
-                case TRotationBy90.r90:
+                case TRotationBy90.eRotate90:
                     return new TLocation
                     {
                         X = state_Location.X,
                         Y = state_Location.Y + state_PinLength
                     };
-                case TRotationBy90.r180:
+                case TRotationBy90.eRotate180:
                     return new TLocation
                     {
                         X = state_Location.X - state_PinLength,
                         Y = state_Location.Y
                     };
-                case TRotationBy90.r270:
+                case TRotationBy90.eRotate270:
                     return new TLocation
                     {
                         X = state_Location.X,

@@ -99,7 +99,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.VirtualParameters
             backgroundRectangle.SetState_CornerXRadius(Consts.cDefafultVirtualParameterCornerRadius[unit]);
             backgroundRectangle.SetState_CornerYRadius(Consts.cDefafultVirtualParameterCornerRadius[unit]);
             backgroundRectangle.SetState_IsSolid(true);
-            snapLine.SetState_LineStyle(TLineStyle.cLineStyleDotted);
+            snapLine.SetState_LineStyle(TLineStyle.eLineStyleDotted);
             snapLine.SetState_LineWidth(TSize.eSmall);
             // The snap line is reset to a single point until CalculateSnapLines places it; the
             // call after this brings the location count in step with the new coordinates.

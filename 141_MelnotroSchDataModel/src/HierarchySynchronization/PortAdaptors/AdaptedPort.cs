@@ -79,7 +79,7 @@ public sealed class AdaptedPort : IAdaptedPort
 
 	public ISchSheetEntry CreateSheetEntry(TUnitSystem unit, bool isHarnessesEnabled)
 	{
-		var sheetEntry = EngineObjects.BaseObjects.ObjectsFactory.Instance.GetGlobalCopy<ISchSheetEntry>(TObjectId.eSchSheetEntry, unit);
+		var sheetEntry = EngineObjects.BaseObjects.ObjectsFactory.Instance.GetGlobalCopy<ISchSheetEntry>(TObjectId.eSheetEntry, unit);
 		CopyToSheetEntry(sheetEntry, isHarnessesEnabled);
 		return sheetEntry;
 	}

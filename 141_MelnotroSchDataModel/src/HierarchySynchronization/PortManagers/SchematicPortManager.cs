@@ -70,7 +70,7 @@ internal sealed class SchematicPortManager : PortManager
 			var offsetY = sheetEntryList.Count - 1 - i;
 
 			var schPort = ObjectsFactory.Instance
-				.GetGlobalCopy<ISchPort>(TObjectId.eSchPort, sheet.GetState_UnitSystem());
+				.GetGlobalCopy<ISchPort>(TObjectId.ePort, sheet.GetState_UnitSystem());
 			schPort.SetState_Name(sheetEntry.ExtractPortName());
 			schPort.SetState_HarnessType(sheetEntry.GetState_HarnessType());
 			schPort.SetState_IOType(sheetEntry.GetState_IOType());
@@ -191,7 +191,7 @@ internal sealed class SchematicPortManager : PortManager
 		}
 
 		// Compilation-masked ports are left out and never take part in matching.
-		var schPorts = SchIterator.GetObjects<ISchPort>(schDoc.GetIData(), TLookupDepth.eLookupChildren, TObjectId.eSchPort)
+		var schPorts = SchIterator.GetObjects<ISchPort>(schDoc.GetIData(), TLookupDepth.eLookupFirstLevel, TObjectId.ePort)
 		                     .Where(p => p.GetState_CompilationMasked() == false);
 
 		foreach (var schPort in schPorts)

@@ -1,6 +1,5 @@
 namespace Melnotro.Sch.DataModel.HitTest.Testers;
 
-using Basic = RT_Basic;
 using Schematic = Rt_Schematic;
 using Interfaces = SCHInterfaces;
 using EngineObjects.Utils;
@@ -10,7 +9,7 @@ using EngineObjects.Utils;
 /// </summary>
 public class HitTesterImageParameter : HitTesterGraphicalObject
 {
-    public override bool Test(Interfaces.IGraphicalObject graphicalObject, Basic.TLocation location, int tolerance)
+    public override bool Test(Interfaces.IGraphicalObject graphicalObject, rt_basic.TLocation location, int tolerance)
     {
         if (graphicalObject is Interfaces.ISchImageParameter imageParameter)
         {

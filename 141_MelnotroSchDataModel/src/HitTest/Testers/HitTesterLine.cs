@@ -1,6 +1,5 @@
 namespace Melnotro.Sch.DataModel.HitTest.Testers;
 
-using Basic = RT_Basic;
 using Schematic = Rt_Schematic;
 using Interfaces = SCHInterfaces;
 using EngineObjects.Utils;
@@ -8,7 +7,7 @@ using Utils;
 
 public class HitTesterLine : HitTesterGraphicalObject
 {
-    public override bool Test(Interfaces.IGraphicalObject graphicalObject, Basic.TLocation location, int tolerance)
+    public override bool Test(Interfaces.IGraphicalObject graphicalObject, rt_basic.TLocation location, int tolerance)
     {
         // The base test runs first and rejects early, so the distance check below only refines a
         // hit the base already accepted.

@@ -1,6 +1,5 @@
 namespace Melnotro.Sch.DataModel.HitTest.Testers;
 
-using Basic = RT_Basic;
 using Schematic = Rt_Schematic;
 using Interfaces = SCHInterfaces;
 using EngineObjects.Utils;
@@ -11,7 +10,7 @@ using Utils;
 /// </summary>
 public class HitTesterPolyline : HitTesterPolygon
 {
-    public override bool Test(Interfaces.IGraphicalObject graphicalObject, Basic.TLocation location, int tolerance)
+    public override bool Test(Interfaces.IGraphicalObject graphicalObject, rt_basic.TLocation location, int tolerance)
     {
         if (graphicalObject is Interfaces.IBasicPolyline polyline)
         {

@@ -1,6 +1,5 @@
 namespace Melnotro.Sch.DataModel.HitTest.Testers;
 
-using Basic = RT_Basic;
 using Schematic = Rt_Schematic;
 using Interfaces = SCHInterfaces;
 using EngineObjects.Utils;
@@ -8,7 +7,7 @@ using Utils;
 
 public class HitTesterRectangle : HitTesterGraphicalObject
 {
-    public override bool Test(Interfaces.IGraphicalObject graphicalObject, Basic.TLocation location, int tolerance)
+    public override bool Test(Interfaces.IGraphicalObject graphicalObject, rt_basic.TLocation location, int tolerance)
     {
         var ret = false;
         if (graphicalObject is Interfaces.IRectangle rectangle)
@@ -26,8 +25,8 @@ public class HitTesterRectangle : HitTesterGraphicalObject
                 // whichever way round location and corner lie.
                 var sch1 = rectangle.GetState_Location();
                 var sch2 = rectangle.GetState_Corner();
-                var sch3 = new Basic.TLocation { X = sch1.X, Y = sch2.Y };
-                var sch4 = new Basic.TLocation { X = sch2.X, Y = sch1.Y };
+                var sch3 = new rt_basic.TLocation { X = sch1.X, Y = sch2.Y };
+                var sch4 = new rt_basic.TLocation { X = sch2.X, Y = sch1.Y };
                 ret = GeometryUtils.HitLineSegment(location, sch1, sch3, RtSchematicExt.LineWidthArray[(int)lineWidth], tolerance);
                 // Each edge is tested only while no earlier edge has hit, in the order location →
                 // (loc.X, corner.Y) → corner → (corner.X, loc.Y) → location.

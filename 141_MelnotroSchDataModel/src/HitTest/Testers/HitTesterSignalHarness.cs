@@ -2,7 +2,6 @@ namespace Melnotro.Sch.DataModel.HitTest.Testers;
 
 using Melnotro.Sch.Base.Extensions;
 using Base.Utils;
-using Basic = RT_Basic;
 using Schematic = Rt_Schematic;
 using Interfaces = SCHInterfaces;
 using EngineObjects.Utils;
@@ -10,7 +9,7 @@ using Utils;
 
 public class HitTesterSignalHarness : HitTesterPolyline
 {
-    public override bool Test(Interfaces.IGraphicalObject graphicalObject, Basic.TLocation location, int tolerance)
+    public override bool Test(Interfaces.IGraphicalObject graphicalObject, rt_basic.TLocation location, int tolerance)
     {
         if (graphicalObject is Interfaces.ISchSignalHarness harness)
         {

@@ -11,7 +11,7 @@ namespace Melnotro.Sch.DataModel.ImportExport.EventHandlers
 		/// A probe event shared by all callers; handlers that support it process its empty lists
 		/// and return true.
 		/// </summary>
-		private static readonly SchDataAfterImportDocumentEvent AfterImportDocumentEvent = new SchDataAfterImportDocumentEvent(new SchDataSheet(null, TObjectId.SHEET), new SchDataObjectList(), new SchDataObjectList());
+		private static readonly SchDataAfterImportDocumentEvent AfterImportDocumentEvent = new SchDataAfterImportDocumentEvent(new SchDataSheet(null, TObjectId.eSheet), new SchDataObjectList(), new SchDataObjectList());
 
 		/// <summary>
 		/// Sends the probe event to the handler, so the handler really runs its after-import code

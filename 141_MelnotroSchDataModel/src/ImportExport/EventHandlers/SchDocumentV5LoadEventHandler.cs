@@ -93,9 +93,9 @@ namespace Melnotro.Sch.DataModel.ImportExport.EventHandlers
 			SchContainedObject containedObject = (SchContainedObject) ObjectsFactory.Instance.CreateObjectByDataObject(dataObject, unitSystem);
 
 			// Takes the data object's state into the engine object using V5 rules.
-			containedObject.ApplyDataObject(TFileFormatVersion.FF_V5);
+			containedObject.ApplyDataObject(TFileFormatVersion.FFV_V5);
 
-			if (dataObject.GetObjectID() == TObjectId.COMPONENT)
+			if (dataObject.GetObjectID() == TObjectId.eSchComponent)
 			{
 				ProcessComponent(containedObject, minorVersion);
 			}

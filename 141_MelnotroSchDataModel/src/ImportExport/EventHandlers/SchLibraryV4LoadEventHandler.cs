@@ -60,7 +60,7 @@ namespace Melnotro.Sch.DataModel.ImportExport.EventHandlers
 
 			switch (objId)
 			{
-				case TObjectId.COMPONENT:
+				case TObjectId.eSchComponent:
 				{
 					ISchComponent schComponent = containedObject as ISchComponent;
 
@@ -77,7 +77,7 @@ namespace Melnotro.Sch.DataModel.ImportExport.EventHandlers
 
 					return true;
 				}
-				case TObjectId.I_LIB:
+				case TObjectId.eSchLib:
 				{
 					SchLib schLib = containedObject as SchLib;
 
@@ -88,7 +88,7 @@ namespace Melnotro.Sch.DataModel.ImportExport.EventHandlers
 
 					// When the library object itself has loaded, default parameter offsets are
 					// applied to every component in it.
-					TObjectSet objFilter = new TObjectSet(TObjectId.COMPONENT);
+					TObjectSet objFilter = new TObjectSet(TObjectId.eSchComponent);
 					SchDataLibraryIterator it = new SchDataLibraryIterator((ISchDataLibrary) schLib.GetDataObject());
 					it.AddObjectIdFilter(objFilter);
 

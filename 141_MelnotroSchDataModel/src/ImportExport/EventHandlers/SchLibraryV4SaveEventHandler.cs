@@ -61,7 +61,7 @@ namespace Melnotro.Sch.DataModel.ImportExport.EventHandlers
 
 			TObjectId objId = dataObject.GetObjectID();
 
-			if (objId == TObjectId.I_LIB)
+			if (objId == TObjectId.eSchLib)
 			{
 				ISchLib schLib = objContainer as ISchLib;
 				if (schLib == null)
@@ -102,7 +102,7 @@ namespace Melnotro.Sch.DataModel.ImportExport.EventHandlers
 
 			TObjectId objId = dataObject.GetObjectID();
 
-			if (objId == TObjectId.I_LIB)
+			if (objId == TObjectId.eSchLib)
 			{
 				ISchLib schLib = objContainer as ISchLib;
 				if (schLib == null)

@@ -45,7 +45,7 @@ public class SchLibraryV5SaveEventHandler : SchDataModelEventHandlerBase
 			return false;
 			}
 		
-		if (argEvent.GetDataObject().GetObjectID() == Rt_Schematic.TObjectId.cObject_SchLib)
+		if (argEvent.GetDataObject().GetObjectID() == Rt_Schematic.TObjectId.eSchLib)
 			{
 			if (containedObject is not SchLib schLibrary)
 				{
@@ -69,7 +69,7 @@ public class SchLibraryV5SaveEventHandler : SchDataModelEventHandlerBase
 			return false;
 			}
 
-		if (argEvent.GetDataObject().GetObjectID() == Rt_Schematic.TObjectId.cObject_SchLib)
+		if (argEvent.GetDataObject().GetObjectID() == Rt_Schematic.TObjectId.eSchLib)
 			{
 			if (containedObject is not SchLib schLibrary)
 				{

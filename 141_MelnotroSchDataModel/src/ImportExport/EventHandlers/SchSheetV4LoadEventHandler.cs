@@ -83,7 +83,7 @@ public class SchSheetV4LoadEventHandler : SchDocumentV4LoadEventHandler
 				schComponent.SetState_xSizeySize();
 				
 				return true;
-			case TObjectId.cObject_Sheet:
+			case TObjectId.eSheet:
 				if (containedObject is not ISheet schSheet)
 					{
 					return false;
@@ -92,7 +92,7 @@ public class SchSheetV4LoadEventHandler : SchDocumentV4LoadEventHandler
 				schSheet.SetState_xSizeySize();
 
 				return true;
-			case TObjectId.cObject_SheetSymbol:
+			case TObjectId.eSheetSymbol:
 				if (containedObject is not IParameterSet schSheetSymbol)
 					{
 					return false;
@@ -142,7 +142,7 @@ public class SchSheetV4LoadEventHandler : SchDocumentV4LoadEventHandler
 	/// </summary>
 	private static void UpdateComponentsV4AfterLoad(SchSheet sheet, IReadOnlyList<SchComponent> cachedComponents)
 	{
-		IEnumerable<SchComponent> schComponents = SchIterator.GetObjects<SchComponent>(sheet.GetDataObject(), RT_SchDataModel.TLookupDepth.Lookup_None, TObjectId.cObject_LibComponent);
+		IEnumerable<SchComponent> schComponents = SchIterator.GetObjects<SchComponent>(sheet.GetDataObject(), RT_SchDataModel.TLookupDepth.eLookupFirstLevel, TObjectId.cObject_LibComponent);
 
 		foreach (SchComponent sourceComponent in schComponents)
 			{
@@ -280,7 +280,7 @@ public class SchSheetV4LoadEventHandler : SchDocumentV4LoadEventHandler
 	/// </summary>
 	private static void CopyImplementations(SchComponent instantiatedComponent, SchComponent placedComponent)
 	{
-		IEnumerable<SchImplementation> sourceImplementations = SchIterator.GetObjects<SchImplementation>(instantiatedComponent.GetDataObject(), RT_SchDataModel.TLookupDepth.Lookup_None, TObjectId.cObject_Implementation);
+		IEnumerable<SchImplementation> sourceImplementations = SchIterator.GetObjects<SchImplementation>(instantiatedComponent.GetDataObject(), RT_SchDataModel.TLookupDepth.eLookupFirstLevel, TObjectId.eImplementation);
 		foreach (SchImplementation sourceImplementation in sourceImplementations)
 			{
 			string modelName = sourceImplementation.GetState_ModelName();
@@ -294,7 +294,7 @@ public class SchSheetV4LoadEventHandler : SchDocumentV4LoadEventHandler
 				sourceImplementation.CopyParametersTo(implementation);
 				}
 			
-			foreach (SchImplementation otherPlaceComponentImplementation in SchIterator.GetObjects<SchImplementation>(placedComponent.GetDataObject(), RT_SchDataModel.TLookupDepth.Lookup_None, TObjectId.cObject_Implementation))
+			foreach (SchImplementation otherPlaceComponentImplementation in SchIterator.GetObjects<SchImplementation>(placedComponent.GetDataObject(), RT_SchDataModel.TLookupDepth.eLookupFirstLevel, TObjectId.eImplementation))
 				{
 				if (string.Equals(otherPlaceComponentImplementation.GetState_ModelType(), modelType, StringComparison.OrdinalIgnoreCase))
 					{

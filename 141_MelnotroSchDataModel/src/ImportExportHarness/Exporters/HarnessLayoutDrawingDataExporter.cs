@@ -35,7 +35,7 @@ namespace Melnotro.Sch.DataModel.ImportExportHarness.Exporters
                     return "Melnotro Designer - Harness Layout Drawing Binary File Version 1.0";
                 case TSerializerType.eAsciiSerializer:
                     return "Melnotro Designer - Harness Layout Drawing Ascii File Version 1.0";
-                case TSerializerType.eJsonSerializer:
+                case TSerializerType.eSerializeParamJSON:
                     return "Melnotro Designer - Harness Layout Drawing JSON File Version 1.0";
             }
             // Any serializer type outside these three is rejected.

@@ -25,7 +25,7 @@ namespace Melnotro.Sch.DataModel.ImportExportHarness.Exporters
                     return "Melnotro Designer - Harness Library Binary File Version 1.0";
                 case TSerializerType.eAsciiSerializer:
                     return "Melnotro Designer - Harness Library Ascii File Version 1.0";
-                case TSerializerType.eJsonSerializer:
+                case TSerializerType.eSerializeParamJSON:
                     return "Melnotro Designer - Harness Library JSON File Version 1.0";
             }
             throw new ApplicationException($"Serializer type {Serializer.GetSerializerType()} is not supported");

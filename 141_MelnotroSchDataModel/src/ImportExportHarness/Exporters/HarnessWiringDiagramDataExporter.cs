@@ -25,7 +25,7 @@ namespace Melnotro.Sch.DataModel.ImportExportHarness.Exporters
                     return "Melnotro Designer - Harness Wiring Diagram Binary File Version 1.0";
                 case TSerializerType.eAsciiSerializer:
                     return "Melnotro Designer - Harness Wiring Diagram Ascii File Version 1.0";
-                case TSerializerType.eJsonSerializer:
+                case TSerializerType.eSerializeParamJSON:
                     return "Melnotro Designer - Harness Wiring Diagram JSON File Version 1.0";
             }
             throw new ApplicationException($"Serializer type {Serializer.GetSerializerType()} is not supported");

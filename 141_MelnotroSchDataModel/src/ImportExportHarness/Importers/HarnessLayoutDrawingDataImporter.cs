@@ -65,13 +65,13 @@ namespace Melnotro.Sch.DataModel.ImportExportHarness.Importers
             }
 
             if (item.GetObjectID().OneOf(
-                TObjectId.eSchDataHarnessCableData,
-                TObjectId.eSchDataHarnessShieldData,
-                TObjectId.eSchDataHarnessTwistData,
+                TObjectId.eHarnessCableData,
+                TObjectId.eHarnessShieldData,
+                TObjectId.eHarnessTwistData,
                 TObjectId.eSchDataHarnessPin,
-                TObjectId.eSchDataHarnessWireData,
-                TObjectId.eSchDataHarnessNoConnectData,
-                TObjectId.eSchDataHarnessSpliceData))
+                TObjectId.eHarnessWireData,
+                TObjectId.eHarnessNoConnectData,
+                TObjectId.eHarnessSpliceData))
             {
                 this.objectsToProcess.Add(item);
             }

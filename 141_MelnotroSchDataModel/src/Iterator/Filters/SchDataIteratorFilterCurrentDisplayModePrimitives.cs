@@ -49,9 +49,9 @@ public class SchDataIteratorFilterCurrentDisplayModePrimitives : SchDataIterator
         switch (ownerContainerId)
         {
             case TObjectId.eSchComponent:
-            case TObjectId.eSchHarnessComponent:
+            case TObjectId.eHarnessComponent:
                 return HandleComponentOwner(graphicalObject, graphicalObject.GetOwnerContainer());
-            case TObjectId.eSchLibrary:
+            case TObjectId.eSchLib:
                 return HandleLibraryOwner(graphicalObject, graphicalObject.GetOwnerContainer());
             // Objects whose owner is neither a component nor a library always pass, so sheet-level
             // objects are not filtered here.

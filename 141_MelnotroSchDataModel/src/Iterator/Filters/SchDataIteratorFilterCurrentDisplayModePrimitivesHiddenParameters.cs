@@ -31,9 +31,9 @@ public class SchDataIteratorFilterCurrentDisplayModePrimitivesHiddenParameters :
         switch (ownerContainerId)
         {
             case TObjectId.eSchComponent:
-            case TObjectId.eSchHarnessComponent:
+            case TObjectId.eHarnessComponent:
                 return HandleComponentOwner(graphicalObject, graphicalObject.GetOwnerContainer());
-            case TObjectId.eSchLibrary:
+            case TObjectId.eSchLib:
                 return HandleLibraryOwner(graphicalObject, graphicalObject.GetOwnerContainer());
             default:
                 // Objects not owned by a component or library always pass.

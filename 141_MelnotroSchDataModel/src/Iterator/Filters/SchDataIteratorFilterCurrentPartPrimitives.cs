@@ -56,12 +56,12 @@ public class SchDataIteratorFilterCurrentPartPrimitives : SchDataIteratorFilterP
         {
             case TObjectId.eSchComponent:
                 return HandleComponentOwner(graphicalObject, ownerContainer);
-            case TObjectId.eSchHarnessComponent:
+            case TObjectId.eHarnessComponent:
                 return HandleHarnessComponentOwner(graphicalObject, ownerContainer);
             // Objects owned by an image never pass, whatever their own kind.
-            case TObjectId.eSchImage:
+            case TObjectId.eImage:
                 return false;
-            case TObjectId.eSchLibrary:
+            case TObjectId.eSchLib:
                 return HandleLibraryOwner(graphicalObject, ownerContainer);
             default:
                 // Objects whose owner is not a component, harness component, image or library
@@ -112,9 +112,9 @@ public class SchDataIteratorFilterCurrentPartPrimitives : SchDataIteratorFilterP
                 // hidden-model check.
                 switch (ownerContainerId)
                 {
-                    case TObjectId.eSchDesignator:
-                    case TObjectId.eSchImage:
-                    case TObjectId.eSchParameter:
+                    case TObjectId.eDesignator:
+                    case TObjectId.eImage:
+                    case TObjectId.eParameter:
                         break;
                     default:
                     {
@@ -129,7 +129,7 @@ public class SchDataIteratorFilterCurrentPartPrimitives : SchDataIteratorFilterP
                     }
                 }
             }
-            else if (documentOwnerId == TObjectId.eSchHarnessConnector && ownerContainerId == TObjectId.eSchImage)
+            else if (documentOwnerId == TObjectId.eHarnessConnector && ownerContainerId == TObjectId.eImage)
             {
                 return false;
             }

@@ -1,4 +1,4 @@
-using Melnotro.Sch.Basic;
+using Basic;
 using Melnotro.Sch.DataModel.EngineObjects.Utils;
 using SCHInterfaces;
 

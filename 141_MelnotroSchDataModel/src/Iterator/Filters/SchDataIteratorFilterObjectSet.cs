@@ -1,4 +1,3 @@
-using Melnotro.Sch.Basic;
 using RT_SchDataModel;
 using Rt_Schematic;
 

@@ -21,7 +21,7 @@ public class SchDataIteratorFilterOrdinal(TObjectAttribute attribute, int value)
     {
         // For a pin with an owner component, an owner-part-ID filter instead compares whether the
         // pin is effectively hidden, as 1 or 0.
-        if (dataObject.GetObjectID() == TObjectId.eSchPin && attribute == TObjectAttribute.eOwnerPartId
+        if (dataObject.GetObjectID() == TObjectId.ePin && attribute == TObjectAttribute.eObjectAttribute_OwnerPartId
                                                           && dataObject.GetOwner() is ISchPin pin && pin.OwnerComponent() != null)
         {
             // Example: a hidden pin on a component that does not show hidden pins yields 1, so it

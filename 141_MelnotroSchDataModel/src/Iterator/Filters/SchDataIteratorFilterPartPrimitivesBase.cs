@@ -20,7 +20,7 @@ public abstract class SchDataIteratorFilterPartPrimitivesBase : SchDataIteratorF
     {
         switch (dataObject.GetObjectID())
         {
-            case TObjectId.eSchPin:
+            case TObjectId.ePin:
             {
                 if (dataObject is ISchDataPin schPin
                     && (showHiddenPins || !schPin.GetIsHidden())
@@ -33,14 +33,14 @@ public abstract class SchDataIteratorFilterPartPrimitivesBase : SchDataIteratorF
 
                 return false;
             }
-            case TObjectId.eSchParameter:
-            case TObjectId.eSchDesignator:
+            case TObjectId.eParameter:
+            case TObjectId.eDesignator:
             {
                 // Designators are tested as ISchDataParameter; one that is not such an object is
                 // rejected.
                 return dataObject is ISchDataParameter schParameter && (showHiddenFields || !schParameter.GetIsHidden());
             }
-            case TObjectId.eSchImage:
+            case TObjectId.eImage:
             {
                 // Image parameters pass only when not hidden; the show-hidden-fields flag does not
                 // apply to them.

@@ -1,3 +1,4 @@
+using SCHInterfaces;
 using System.Collections.Generic;
 using Melnotro.Sch.DataModel.Interfaces;
 using Melnotro.Sch.Interfaces;

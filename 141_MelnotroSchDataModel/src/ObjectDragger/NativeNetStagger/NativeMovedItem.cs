@@ -1,5 +1,4 @@
 using Melnotro.Sch.DataModel.Interfaces;
-using SCHInterfaces = Melnotro.Sch.Interfaces;
 using RT_ClientServerInterface;
 
 using RT_Basic = rt_basic;

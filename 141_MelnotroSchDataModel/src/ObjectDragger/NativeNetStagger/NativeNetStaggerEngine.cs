@@ -407,7 +407,7 @@ public class NativeNetStaggerEngine
 
     public void AddAllTheStaggeredMovingObjectsToTheMovingList()
     {        
-        SchIterator iterator = new(document, TLookupDepth.eLookDepthOnly, new TObjectSet(staggeredObjectFilter));
+        SchIterator iterator = new(document, TLookupDepth.eLookupFirstLevel, new TObjectSet(staggeredObjectFilter));
         foreach (IGraphicalObject graphicalObject in iterator.GetObjects<IGraphicalObject>())
         {
             int dragState = ObjectDraggerUtils.GetDragState(graphicalObject);
@@ -430,7 +430,7 @@ public class NativeNetStaggerEngine
                     case TObjectId.eBezier:
                     case TObjectId.eLine:
                     case TObjectId.eSpline:
-                    case TObjectId.eIEEESymbol:
+                    case TObjectId.eSymbol:
                     case TObjectId.eIEEESymbolLine:
                     case TObjectId.eParameterSet:
                     case TObjectId.eEllipticalArc:
@@ -797,7 +797,7 @@ public class NativeNetStaggerEngine
 
     private bool WireAlreadyInsertedAtLocation(TLocation location, TObjectId objectId)
     {
-        SchIterator iterator = new(document, TLookupDepth.eLookDepthOnly, objectId);
+        SchIterator iterator = new(document, TLookupDepth.eLookupFirstLevel, objectId);
         foreach (IGraphicalObject collectObject in iterator.GetObjects<IGraphicalObject>())
         {
             if (collectObject is not IWire existingWire)

@@ -25,7 +25,7 @@ namespace Melnotro.Sch.DataModel.ObjectDraggerExtended.CollisionAvoidance
       // Keyed by unique id. Dictionary.Add throws on a duplicate id, so each object id must appear
       // only once in the iteration.
       var toReturn = new Dictionary<string, CollisionData>();
-      var iterator = new SchIterator(document, TLookupDepth.eLookIn_Immediate,
+      var iterator = new SchIterator(document, TLookupDepth.eLookupFirstLevel,
         new TObjectSet(Consts.SpatialObjectsArray));
 
       // Only components, functional blocks and wires become obstacles. Any other spatial object is

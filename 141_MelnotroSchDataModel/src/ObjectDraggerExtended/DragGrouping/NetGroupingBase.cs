@@ -64,7 +64,7 @@ public abstract class NetGroupingBase : INetGrouping
     /// </summary>
     protected void AddNewGroup(string groupName, List<NativeStaggeredWire> staggeredWires, StaggerOrientation orientation, bool isMidPointFromGroup, bool isHalfBendPossible)
     {
-        GroupRepresentationDictionary.TryAdd(groupName,
+        if (!GroupRepresentationDictionary.ContainsKey(groupName)) GroupRepresentationDictionary.Add(groupName,
             new NetGroupRepresentation(groupName, staggeredWires, orientation, isMidPointFromGroup,
                 isHalfBendPossible));
     }

@@ -17,8 +17,8 @@ public class NativeMovedObjectProvider : IMovedObjectProvider
     {
         if (moveSelection)
         {
-            foreach (var gr in document.GetObjects<IGraphicalObject>(RT_SchDataModel.TLookupDepth.eLookupDepth_sheet,
-                         new TObjectSet(Consts.SpatialObjectsArray)).Where(g => g.GetState_Selection()))
+            foreach (var gr in document.GetObjects<IGraphicalObject>(RT_SchDataModel.TLookupDepth.eLookupSheet,
+                         new TObjectSet(Rt_Schematic.Consts.SpatialObjectsArray)).Where(g => g.GetState_Selection()))
             {
                 yield return gr;
             }

@@ -62,7 +62,7 @@ public static class UniqueIdGeneratorUtils
         {
             ISchDataSheet sheet when context != null => SchDataUtils.EncodeHandle(context.SheetName, sheet.GetUniqueId()),
             ISchDataComponent component when component.GetComponentKind() != TComponentKind.eComponentKind_MultipartPackageEmbedded => component.GetHandle(),
-            ISchDataSheetSymbol sheetSymbol when sheetSymbol.GetObjectID() == TObjectId.eSchSheetSymbol => sheetSymbol.GetHandle(),
+            ISchDataSheetSymbol sheetSymbol when sheetSymbol.GetObjectID() == TObjectId.eSheetSymbol => sheetSymbol.GetHandle(),
             _ => string.Empty,
         };
     }

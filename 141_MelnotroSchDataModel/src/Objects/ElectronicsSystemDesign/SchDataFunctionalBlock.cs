@@ -82,8 +82,8 @@ public class SchDataFunctionalBlock : SchDataRectangle, ISchDataFunctionalBlock
         TextColor = 0x000000;
         Name = string.Empty;
         SchematicFileName = string.Empty;
-        NameHorizontalAlignment = THorizontalAlign.Align_Left;
-        NameVerticalAlignment = TVerticalAlign.Align_Bottom;
+        NameHorizontalAlignment = THorizontalAlign.eLeftAlign;
+        NameVerticalAlignment = TVerticalAlign.eVerticalAlign_Bottom;
     }
 
     /// <summary>

@@ -69,7 +69,7 @@ public class SchDataFunctionalConnectionLine : SchDataHarnessDesignatedCord, ISc
     {
         base.SetDefault(unit);
 
-        SetLineWidth(TSize.Small);
+        SetLineWidth(TSize.eSmall);
         SetColor(SchDataColorPreferences.Instance.GetHarnessSignal());
         InstanceLabel = string.Empty;
         EndVertex1ConnectedObjectUniqueId = string.Empty;

@@ -52,7 +52,7 @@ public class SchDataFunctionalTextFrame : SchDataTextFrame, ISchDataFunctionalTe
     {
         base.SetDefault(unit);
 
-        VerticalAlignment = TVerticalAlign.Align_Bottom;
+        VerticalAlignment = TVerticalAlign.eVerticalAlign_Bottom;
         IsHidden = false;
         // Null means no key component is attached, and CopyFieldsTo then copies null as well.
         KeyComponent = null;

@@ -38,7 +38,7 @@ public static class SchDataDocumentExtensions
 
         // Landscape swaps width with height and the X zone count with the Y zone count together,
         // so each zone count still follows its own axis; the margin does not change.
-        if (dataDocument.GetWorkspaceOrientation() == TSheetOrientation.SheetOrientation_Landscape)
+        if (dataDocument.GetWorkspaceOrientation() == TSheetOrientation.eLandscape)
         {
             (boundX, boundY) = (boundY, boundX);
             (xZones, yZones) = (yZones, xZones);

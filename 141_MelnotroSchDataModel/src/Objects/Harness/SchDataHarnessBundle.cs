@@ -81,7 +81,7 @@ namespace Melnotro.Sch.DataModel.Objects.Harness
         public SchDataHarnessBundle(ISch_BasicContainer owner, TObjectId objectId)
             : base(owner, objectId, "Bundle1")
         {
-            lengthParameter = new SchDataParameter(null, TObjectId.ceParameter);
+            lengthParameter = new SchDataParameter(null, TObjectId.eParameter);
             lengthParameter.SetName("Length");
             lengthParameter.SetText("0");
             lengthParameter.SetIsHidden(true);

@@ -32,14 +32,14 @@ namespace Melnotro.Sch.DataModel.Objects.Harness
         public SchDataHarnessCable(ISch_BasicContainer owner, TObjectId objectId)
             : base(owner, objectId)
         {
-            comment = new SchDataParameter(null, TObjectId.ceParameter);
+            comment = new SchDataParameter(null, TObjectId.eParameter);
             comment.SetName("Comment");
 
-            description = new SchDataParameter(null, TObjectId.ceParameter);
+            description = new SchDataParameter(null, TObjectId.eParameter);
             description.SetName("Description");
             description.SetIsHidden(true);
 
-            designator = new SchDataDesignator(null, TObjectId.ceDesignator);
+            designator = new SchDataDesignator(null, TObjectId.eDesignator);
             designator.SetName("Designator");
         }
 
@@ -70,7 +70,7 @@ namespace Melnotro.Sch.DataModel.Objects.Harness
             ConnectedWiresUniqueIds = Melnotro.Sch.Base.Utils.ListUtils.EmptyStringList;
             // componentKind is reset directly, the others through their properties.
             componentKind = TComponentKind.eComponentKind_Standard;
-            SetLineWidth(TSize.SchSize_Small);
+            SetLineWidth(TSize.eSmall);
             // SetColor is given a fixed numeric colour value on reset.
             SetColor(1265191);
         }
@@ -134,7 +134,7 @@ namespace Melnotro.Sch.DataModel.Objects.Harness
 
             var designatorText = designator.GetText();
             var iterator = new SchDataIterator(document);
-            iterator.SetDepth(TLookupDepth.eLookIntoChildren);
+            iterator.SetDepth(TLookupDepth.eLookupSheet);
             iterator.AddObjectIdFilter(new TObjectSet(TObjectId.eCable));
             foreach (SchDataHarnessCable dataCable in iterator.GetObjects<SchDataHarnessCable>())
             {

@@ -71,7 +71,7 @@ namespace Melnotro.Sch.DataModel.Objects.Harness
             if (mainPhysicalModelChecked == false)
             {
                 mainPhysicalModel = SchDataIterator
-                    .GetObjects<ISchDataImageParameter>(this, TLookupDepth.eIncludeChildItems, TObjectId.ImageParameter)
+                    .GetObjects<ISchDataImageParameter>(this, TLookupDepth.eLookupSheet, TObjectId.eImageParameter)
                     .FirstOrDefault(model => model.GetIsMainModel());
                 mainPhysicalModelChecked = true;
             }

@@ -29,15 +29,15 @@ namespace Melnotro.Sch.DataModel.Objects.Harness
         {
             // Sub-objects are created with a null owner and are reached only through
             // GetFieldObjects.
-            comment = new SchDataParameter(null, TObjectId.Parameter);
+            comment = new SchDataParameter(null, TObjectId.eParameter);
             comment.SetName("Comment");
             comment.SetIsHidden(true);
 
-            designator = new SchDataDesignator(null, TObjectId.Designator);
+            designator = new SchDataDesignator(null, TObjectId.eDesignator);
             designator.SetName("Designator");
             designator.SetText(defaultDesignator);
 
-            description = new SchDataParameter(null, TObjectId.Parameter);
+            description = new SchDataParameter(null, TObjectId.eParameter);
             description.SetName("Description");
             description.SetIsHidden(true);
         }

@@ -27,11 +27,11 @@ namespace Melnotro.Sch.DataModel.Objects.Harness
             SetUseCustomSheet(false);
             // Default custom size and margin are looked up by unit system, so the sheet defaults
             // follow the unit passed in.
-            SetCustomX(Consts.cDefaultCustomSizeX_Sheet[unit]);
-            SetCustomY(Consts.cDefaultCustomSizeY_Sheet[unit]);
+            SetCustomX(Rt_Schematic.Consts.cDefaultCustomSizeX_Sheet[unit]);
+            SetCustomY(Rt_Schematic.Consts.cDefaultCustomSizeY_Sheet[unit]);
             SetCustomXZones(6);
             SetCustomYZones(4);
-            SetCustomMarginWidth(Consts.cDefaultCustomMarginWidth[unit]);
+            SetCustomMarginWidth(Rt_Schematic.Consts.cDefaultCustomMarginWidth[unit]);
 
             SetShowTemplateGraphics(false);
             SetTemplateFileName(string.Empty);

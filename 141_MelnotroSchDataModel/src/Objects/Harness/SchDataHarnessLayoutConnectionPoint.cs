@@ -54,7 +54,7 @@ namespace Melnotro.Sch.DataModel.Objects.Harness
 
             // Created before SetDefault runs, so GetFieldObjects always has a designator to yield
             // unless SetDesignator replaces it with null.
-            designator = new SchDataDesignator(null, TObjectId.Designator);
+            designator = new SchDataDesignator(null, TObjectId.eDesignator);
             designator.SetName("Designator");
         }
 
@@ -190,10 +190,10 @@ namespace Melnotro.Sch.DataModel.Objects.Harness
             connectedBundles = new List<SchDataHarnessBundle>();
             
             var iter = new SchDataIterator(GetOwnerContainer());
-            iter.SetDepth(TLookupDepth.eIncludeChildItems);
+            iter.SetDepth(TLookupDepth.eLookupSheet);
             // Bundles are filtered as bus objects, then checked by type and id; for each
             // candidate, Contains scans the id list from the start.
-            iter.AddObjectIdFilter(new TObjectSet(new[] { TObjectId.Bus }));
+            iter.AddObjectIdFilter(new TObjectSet(new[] { TObjectId.eBus }));
 
             foreach (var candidate in iter)
             {
@@ -209,7 +209,7 @@ namespace Melnotro.Sch.DataModel.Objects.Harness
             if (mainPhysicalModelChecked == false)
             {
                 mainPhysicalModel = SchDataIterator
-                    .GetObjects<ISchDataImageParameter>(this, TLookupDepth.eIncludeChildItems, TObjectId.ImageParameter)
+                    .GetObjects<ISchDataImageParameter>(this, TLookupDepth.eLookupSheet, TObjectId.eImageParameter)
                     .FirstOrDefault(model => model.GetIsMainModel());
                 mainPhysicalModelChecked = true;
             }

@@ -11,7 +11,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Melnotro.Sch.Base.Utils;
-using Melnotro.Sch.DataModel.EngineObjects.Utils.GeometryUtils;
+using static Melnotro.Sch.DataModel.EngineObjects.Utils.GeometryUtils;
 using Melnotro.Sch.DataModel.Utils;
 using Melnotro.Edp.Interfaces;
 using RT_ClientServerInterface;
@@ -628,7 +628,7 @@ namespace Melnotro.Sch.DataModel.Objects.Harness
                                     "Kind=" + "UpgradeObject" + "|" +
                                     "TargetFilename=" + fileName + "|" +
                                     "FullDocumentPath=" + filePath,
-                    iconRef: Consts.cImageIndex_ErrorLevels[TErrorLevel.eLevelInfo],
+                    iconRef: RT_ClientServerInterface.Consts.cImageIndex_ErrorLevels[TErrorLevel.eLevelInfo],
                     bDifferentLine: false,
                     customDescriptor: null,
                     customData: null);

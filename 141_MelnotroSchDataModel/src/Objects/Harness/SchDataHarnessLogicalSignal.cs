@@ -297,7 +297,7 @@ namespace Melnotro.Sch.DataModel.Objects.Harness
         private ConnectionPin GetPin(string componentId, string pinId)
         {
             var objectIterator = new SchDataIterator(GetOwnerContainer());
-            objectIterator.SetDepth(TLookupDepth.eLookIntoChildren);
+            objectIterator.SetDepth(TLookupDepth.eLookupSheet);
             objectIterator.AddObjectIdFilter(AllowedConnectedObjects);
             // If the component is found but none of its pins match, the search moves on to the
             // remaining objects instead of stopping.
@@ -311,7 +311,7 @@ namespace Melnotro.Sch.DataModel.Objects.Harness
                 if (dataObject is SchDataHarnessComponent dataHarnessComponent)
                 {
                     var pinIterator = new SchDataIterator(dataHarnessComponent);
-                    pinIterator.SetDepth(TLookupDepth.eLookIntoChildren);
+                    pinIterator.SetDepth(TLookupDepth.eLookupSheet);
                     pinIterator.AddObjectIdFilter(new TObjectSet(TObjectId.eWiringPin));
                     foreach (ISchDataObject childDataObject in pinIterator)
                     {
@@ -413,7 +413,7 @@ namespace Melnotro.Sch.DataModel.Objects.Harness
             }
 
             var objectIterator = new SchDataIterator(GetOwnerContainer());
-            objectIterator.SetDepth(TLookupDepth.eLookIntoChildren);
+            objectIterator.SetDepth(TLookupDepth.eLookupSheet);
             objectIterator.AddObjectIdFilter(new TObjectSet(TObjectId.eWire));
             foreach (ISchDataObject dataObject in objectIterator)
             {
@@ -439,7 +439,7 @@ namespace Melnotro.Sch.DataModel.Objects.Harness
             }
 
             var objectIterator = new SchDataIterator(GetOwnerContainer());
-            objectIterator.SetDepth(TLookupDepth.eLookIntoChildren);
+            objectIterator.SetDepth(TLookupDepth.eLookupSheet);
             objectIterator.AddObjectIdFilter(new TObjectSet(TObjectId.eHarnessComponent, TObjectId.eHarnessSplice, TObjectId.eHarnessNoConnect));
             foreach (ISchDataObject dataObject in objectIterator)
             {
@@ -471,7 +471,7 @@ namespace Melnotro.Sch.DataModel.Objects.Harness
                 if (dataObject is SchDataHarnessComponent dataHarnessComponent)
                 {
                     var pinIterator = new SchDataIterator(dataHarnessComponent);
-                    pinIterator.SetDepth(TLookupDepth.eLookIntoChildren);
+                    pinIterator.SetDepth(TLookupDepth.eLookupSheet);
                     pinIterator.AddObjectIdFilter(new TObjectSet(TObjectId.eWiringPin));
                     foreach (ISchDataObject childDataObject in pinIterator)
                     {
@@ -496,7 +496,7 @@ namespace Melnotro.Sch.DataModel.Objects.Harness
             foreach (string connectedInlineSplicesUniqueId in connectedInlineSplicesUniqueIds)
             {
                 var objectIterator = new SchDataIterator(GetOwnerContainer());
-                objectIterator.SetDepth(TLookupDepth.eLookIntoChildren);
+                objectIterator.SetDepth(TLookupDepth.eLookupSheet);
                 objectIterator.AddObjectIdFilter(new TObjectSet(TObjectId.eHarnessSplice));
                 foreach (ISchDataObject dataObject in objectIterator)
                 {

@@ -57,11 +57,11 @@ public class SchDataHarnessShield : SchDataHarnessLibraryConnectivity, ISchDataH
     public SchDataHarnessShield(ISch_BasicContainer owner, TObjectId objectId)
         : base(owner, objectId)
     {
-        designator = new SchDataDesignator(type: TObjectId.eDesignator);
+        designator = new SchDataDesignator(TObjectId.eDesignator);
         designator.SetName("Designator");
         designator.SetText("SH?");
 
-        comment = new SchDataParameter(type: TObjectId.eParameter);
+        comment = new SchDataParameter(TObjectId.eParameter);
         comment.SetName("Comment");
     }
 
@@ -196,7 +196,7 @@ public class SchDataHarnessShield : SchDataHarnessLibraryConnectivity, ISchDataH
         var designatorText = designator.GetText();
 
         var iterator = new SchDataIterator(document);
-        iterator.SetDepth(TLookupDepth.eSingleLevel);
+        iterator.SetDepth(TLookupDepth.eLookupFirstLevel);
         // Filters on this object's own ID, so only objects of the same kind are visited.
         iterator.AddObjectIdFilter(new TObjectSet(GetObjectID()));
 

@@ -35,7 +35,7 @@ public class SchDataHarnessTwist : SchDataHarnessLibraryConnectivity,
     public SchDataHarnessTwist(ISch_BasicContainer owner, TObjectId objectId)
         : base(owner, objectId)
     {
-        designator = new SchDataDesignator(type: TObjectId.eDesignator);
+        designator = new SchDataDesignator(TObjectId.eDesignator);
         designator.SetName("Designator");
         designator.SetText("Twist?");
     }
@@ -101,7 +101,7 @@ public class SchDataHarnessTwist : SchDataHarnessLibraryConnectivity,
         var designatorText = designator.GetText();
 
         var iterator = new SchDataIterator(document);
-        iterator.SetDepth(TLookupDepth.eSingleLevel);
+        iterator.SetDepth(TLookupDepth.eLookupFirstLevel);
         // Unlike the shield, this filters on the fixed eHarnessTwist ID rather than this object's
         // own ID.
         iterator.AddObjectIdFilter(new TObjectSet(TObjectId.eHarnessTwist));

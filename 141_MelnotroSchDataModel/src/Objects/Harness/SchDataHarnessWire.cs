@@ -7,8 +7,6 @@ using Melnotro.Sch.Interfaces.Base;
 using Melnotro.Sch.Interfaces.Base.Parameter;
 using Melnotro.Sch.Interfaces.DataProvider;
 using Melnotro.Sch.Interfaces.Objects.Harness;
-using Melnotro.Sch.Types.Base;
-using Melnotro.Sch.Types.Bus;
 using RT_Common.SerializationUtils;
 using RT_HdmModelRegistry.Registry;
 using RT_Object_Plugin;
@@ -413,7 +411,7 @@ namespace Melnotro.Sch.DataModel.Objects.Harness
             // container return only "B".
             var iter = new SchDataIterator(GetOwnerContainer());
             iter.SetDepth(TLookupDepth.eLookupContainer);
-            iter.AddObjectIdFilter(new TObjectSet(TObjectId.OBJ_PIN, TObjectId.OBJ_WIREBREAKER));
+            iter.AddObjectIdFilter(new TObjectSet(TObjectId.ePin, TObjectId.OBJ_WIREBREAKER));
             foreach (var obj in iter)
             {
                 // List.Remove drops only the first match, so if both ends hold the same id and one

@@ -1,7 +1,6 @@
 using Melnotro.Sch.DataModel.Preferences;
 using Melnotro.Sch.Interfaces.Base;
 using Melnotro.Sch.Interfaces.Objects.Harness;
-using Melnotro.Sch.Types.Primitives.Geometry;
 using RT_SchDataModel;
 using Rt_Schematic;
 using System.Collections.Generic;
@@ -112,7 +111,7 @@ namespace Melnotro.Sch.DataModel.Objects.Harness
 			BorderColor = uint.MaxValue;
 			// Falls back to an empty name when the default parameter table has no "Color" entry.
 			PrimaryColorName =
-				HarnessWireParametersNames.DefaultParametersName.GetValueOrDefault("Color", string.Empty);
+				HarnessWireParametersNames.DefaultParametersName.TryGetValue("Color", out var color) ? color : string.Empty;
 			SecondaryColorName = string.Empty;
 			TertiaryColorName = string.Empty;
 			BorderColorName = string.Empty;

@@ -3,8 +3,6 @@ using Melnotro.Sch.DataModel.Preferences;
 using Melnotro.Sch.Interfaces.Base;
 using Melnotro.Sch.Interfaces.Base.ParametrizedLength;
 using Melnotro.Sch.Interfaces.Objects;
-using Melnotro.Sch.Types.Enums;
-using Melnotro.Sch.Types.Primitives.Geometry;
 using RT_Common.SerializationUtils;
 using RT_Platform_Plugin.Localization;
 using Rt_Schematic;

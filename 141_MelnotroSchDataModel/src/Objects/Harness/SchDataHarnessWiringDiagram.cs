@@ -1,7 +1,5 @@
 using Melnotro.Sch.DataModel.Preferences;
 using Melnotro.Sch.Interfaces.Objects.Harness;
-using Melnotro.Sch.Types.Primitives.Display;
-using Melnotro.Sch.Types.Primitives.Geometry;
 using Rt_Schematic;
 
 namespace Melnotro.Sch.DataModel.Objects.Harness

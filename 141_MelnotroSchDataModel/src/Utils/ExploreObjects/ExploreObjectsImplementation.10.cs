@@ -1,16 +1,15 @@
+using OccProxy;
 using Melnotro.Sch.Base.Utils;
 using Melnotro.Sch.Utilities;
 using Rt_EDMS;
 using Rt_EDMSInterfaces;
 using Rt_Schematic;
-using SchInterfaces;
 using SCHInterfaces;
 using static Melnotro.Sch.Utilities.SchApplicationUtils;
 using Rt_EDesignData;
 using EDP;
 using Melnotro.Sch.Base.Analytics;
 using Rt_RationalVelocity;
-using OccProxy;
 using Rt_SchematicSheetObjects;
 using System.Collections.Concurrent;
 using NLog;

@@ -44,7 +44,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         label.SetState_Text(value);
                     }
                     break;
-                case TObjectAttribute.eObjAtt_Name:
+                case TObjectAttribute.eObjectAttribute_Name:
                     // Designator owners are checked first, so an object that is also a pin, port
                     // or entry gets its designator text, not its name.
                     if (basicContainer is IDesignatorOwner designatorOwner)
@@ -125,7 +125,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         }
                     }
                     break;
-                case TObjectAttribute.eObjAtt_Filename:
+                case TObjectAttribute.eObjectAttribute_FileName:
                     if (basicContainer is ISchImage image)
                     {
                         image.SetState_FileName(value);
@@ -157,7 +157,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         GetParametersList(parametrizedGroup);
                     }
                     break;
-                case TObjectAttribute.eObjAtt_Description:
+                case TObjectAttribute.eObjectAttribute_Description:
                     if (basicContainer is ISchPin pinDescription)
                     {
                         pinDescription.SetState_Description(value);
@@ -171,25 +171,25 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         reuseBlockImplementation.SetState_BlockDescription(value);
                     }
                     break;
-                case TObjectAttribute.eObjAtt_PinDefaultValue:
+                case TObjectAttribute.eObjectAttribute_PinDefaultValue:
                     if (basicContainer is ISchPin pinDefaultValue)
                     {
                         pinDefaultValue.SetState_DefaultValue(value);
                     }
                     break;
-                case TObjectAttribute.eObjAtt_PinDesignator:
+                case TObjectAttribute.eObjectAttribute_PinDesignator:
                     if (basicContainer is ISchPin pinDesignator)
                     {
                         pinDesignator.SetState_Designator(value);
                     }
                     break;
-                case TObjectAttribute.eObjAtt_PinHiddenNetName:
+                case TObjectAttribute.eObjectAttribute_PinHiddenNetName:
                     if (basicContainer is ISchPin pinHiddenNetName)
                     {
                         pinHiddenNetName.SetState_HiddenNetName(value);
                     }
                     break;
-                case TObjectAttribute.eObjAtt_SwapIdPin:
+                case TObjectAttribute.eObjectAttribute_PinSwapId_Pin:
                     if (basicContainer is ISchPin pinSwapIdPin)
                     {
                         pinSwapIdPin.SetState_SwapIdPin(value);
@@ -239,13 +239,13 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         componentDesignator.GetState_Designator().SetState_Text(value);
                     }
                     break;
-                case TObjectAttribute.eObjAtt_DataBaseTableName:
+                case TObjectAttribute.eObjectAttribute_DatabaseTableName:
                     if (basicContainer is ISchComponent componentDataBaseTableName)
                     {
                         componentDataBaseTableName.SetState_DatabaseTableName(value);
                     }
                     break;
-                case TObjectAttribute.eObjAtt_DesignItemId:
+                case TObjectAttribute.eObjectAttribute_DesignItemID:
                     if (basicContainer is ISchLibraryComponent libraryComponentDesignItemId)
                     {
                         libraryComponentDesignItemId.SetState_DesignItemId(value);
@@ -286,7 +286,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         sheetSymbolSheetName.GetState_SheetName().SetState_Text(value);
                     }
                     break;
-                case TObjectAttribute.eObjAtt_HarnessType:
+                case TObjectAttribute.eObjectAttribute_HarnessType:
                     if (basicContainer is ISchHarnessConnector harnessConnector)
                     {
                         harnessConnector.SetState_HarnessType(value);
@@ -310,7 +310,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         hyperlink.SetState_Url(value);
                     }
                     break;
-                case TObjectAttribute.eObjAtt_BundleToGoThroughAssignments:
+                case TObjectAttribute.eObjectAttribute_BundleToGoThroughAssignments:
                     if (basicContainer is ISchHarnessBundleSubLineData subLineData)
                     {
                         // Replaces the whole set of bundle ids parsed from value.
@@ -443,17 +443,17 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
         {
             switch (justification)
             {
-                case TTextJustification.eLeftBottom:
-                case TTextJustification.eLeftCenter:
-                case TTextJustification.eLeftTop:
+                case TTextJustification.eJustify_BottomLeft:
+                case TTextJustification.eJustify_CenterLeft:
+                case TTextJustification.eJustify_TopLeft:
                     return 0;
-                case TTextJustification.eCenterBottom:
-                case TTextJustification.eCenterCenter:
-                case TTextJustification.eCenterTop:
+                case TTextJustification.eJustify_BottomCenter:
+                case TTextJustification.eJustify_Center:
+                case TTextJustification.eJustify_TopCenter:
                     return 1;
-                case TTextJustification.eRightBottom:
-                case TTextJustification.eRightCenter:
-                case TTextJustification.eRightTop:
+                case TTextJustification.eJustify_BottomRight:
+                case TTextJustification.eJustify_CenterRight:
+                case TTextJustification.eJustify_TopRight:
                     return 2;
                 default:
                     // Any justification outside the nine combinations is rejected rather than
@@ -470,17 +470,17 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
         {
             switch (justification)
             {
-                case TTextJustification.eLeftBottom:
-                case TTextJustification.eCenterBottom:
-                case TTextJustification.eRightBottom:
+                case TTextJustification.eJustify_BottomLeft:
+                case TTextJustification.eJustify_BottomCenter:
+                case TTextJustification.eJustify_BottomRight:
                     return 0;
-                case TTextJustification.eLeftCenter:
-                case TTextJustification.eCenterCenter:
-                case TTextJustification.eRightCenter:
+                case TTextJustification.eJustify_CenterLeft:
+                case TTextJustification.eJustify_Center:
+                case TTextJustification.eJustify_CenterRight:
                     return 1;
-                case TTextJustification.eLeftTop:
-                case TTextJustification.eCenterTop:
-                case TTextJustification.eRightTop:
+                case TTextJustification.eJustify_TopLeft:
+                case TTextJustification.eJustify_TopCenter:
+                case TTextJustification.eJustify_TopRight:
                     return 2;
                 default:
                     throw new ArgumentOutOfRangeException($"Unhandled value for text justification: {justification}");
@@ -602,7 +602,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
         {
             if (parameter.GetState_Container() != null)
             {
-                return GetStringAttribute(parameter.GetState_GraphicalContainer(), TObjectAttribute.eObjAtt_Name);
+                return GetStringAttribute(parameter.GetState_GraphicalContainer(), TObjectAttribute.eObjectAttribute_Name);
             }
 
             if (parameter.GetOwnerDocumentExt() is ISchLib library)
@@ -669,33 +669,33 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
 
         private static bool IsJustified_Bottom(TTextJustification justification) =>
             justification.OneOf(
-                TTextJustification.eLeftBottom,
-                TTextJustification.eCenterBottom,
-                TTextJustification.eRightBottom);
+                TTextJustification.eJustify_BottomLeft,
+                TTextJustification.eJustify_BottomCenter,
+                TTextJustification.eJustify_BottomRight);
         private static bool IsJustified_VCenter(TTextJustification justification) =>
             justification.OneOf(
-                TTextJustification.eLeftCenter,
-                TTextJustification.eCenterCenter,
-                TTextJustification.eRightCenter);
+                TTextJustification.eJustify_CenterLeft,
+                TTextJustification.eJustify_Center,
+                TTextJustification.eJustify_CenterRight);
         private static bool IsJustified_Top(TTextJustification justification) =>
             justification.OneOf(
-                TTextJustification.eLeftTop,
-                TTextJustification.eCenterTop,
-                TTextJustification.eRightTop);
+                TTextJustification.eJustify_TopLeft,
+                TTextJustification.eJustify_TopCenter,
+                TTextJustification.eJustify_TopRight);
         private static bool IsJustified_Left(TTextJustification justification) =>
             justification.OneOf(
-                TTextJustification.eLeftBottom,
-                TTextJustification.eLeftCenter,
-                TTextJustification.eLeftTop);
+                TTextJustification.eJustify_BottomLeft,
+                TTextJustification.eJustify_CenterLeft,
+                TTextJustification.eJustify_TopLeft);
         private static bool IsJustified_HCenter(TTextJustification justification) =>
             justification.OneOf(
-                TTextJustification.eCenterBottom,
-                TTextJustification.eCenterCenter,
-                TTextJustification.eCenterTop);
+                TTextJustification.eJustify_BottomCenter,
+                TTextJustification.eJustify_Center,
+                TTextJustification.eJustify_TopCenter);
         private static bool IsJustified_Right(TTextJustification justification) =>
             justification.OneOf(
-                TTextJustification.eRightBottom,
-                TTextJustification.eRightCenter,
-                TTextJustification.eRightTop);
+                TTextJustification.eJustify_BottomRight,
+                TTextJustification.eJustify_CenterRight,
+                TTextJustification.eJustify_TopRight);
     }
 }

@@ -26,29 +26,29 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
             {
                 // Order matters only if the vertical tests can overlap; the first match wins.
                 case 0: // Left
-                    if (IsJustified_Bottom(justification)) return TTextJustification.txBottomLeft;
-                    if (IsJustified_VCenter(justification)) return TTextJustification.txLeftMiddle;
-                    if (IsJustified_Top(justification)) return TTextJustification.txTopLeft;
+                    if (IsJustified_Bottom(justification)) return TTextJustification.eJustify_BottomLeft;
+                    if (IsJustified_VCenter(justification)) return TTextJustification.eJustify_CenterLeft;
+                    if (IsJustified_Top(justification)) return TTextJustification.eJustify_TopLeft;
                     break;
 
                 case 1: // HCenter
-                    if (IsJustified_Bottom(justification)) return TTextJustification.txBottomCenter;
-                    if (IsJustified_VCenter(justification)) return TTextJustification.txCenterMiddle;
-                    if (IsJustified_Top(justification)) return TTextJustification.txMiddleTop;
+                    if (IsJustified_Bottom(justification)) return TTextJustification.eJustify_BottomCenter;
+                    if (IsJustified_VCenter(justification)) return TTextJustification.eJustify_Center;
+                    if (IsJustified_Top(justification)) return TTextJustification.eJustify_TopCenter;
                     break;
 
                 case 2: // Right
-                    if (IsJustified_Bottom(justification)) return TTextJustification.txBottomRight;
+                    if (IsJustified_Bottom(justification)) return TTextJustification.eJustify_BottomRight;
                     // The right-middle position is given by txRightBaseline, the name the enum
                     // uses for it.
-                    if (IsJustified_VCenter(justification)) return TTextJustification.txRightBaseline;
-                    if (IsJustified_Top(justification)) return TTextJustification.txTopRight;
+                    if (IsJustified_VCenter(justification)) return TTextJustification.eJustify_BottomRight;
+                    if (IsJustified_Top(justification)) return TTextJustification.eJustify_TopRight;
                     break;
             }
 
             // Fallback for an out-of-range ordinal or an unmatched vertical position; the input
             // justification is not kept.
-            return TTextJustification.txBottomLeft;
+            return TTextJustification.eJustify_BottomLeft;
         }
 
         /// <summary>
@@ -62,25 +62,25 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
             switch (value)
             {
                 case 0: // Bottom
-                    if (IsJustified_Left(justification)) return TTextJustification.txBottomLeft;
-                    if (IsJustified_HCenter(justification)) return TTextJustification.txBottomCenter;
-                    if (IsJustified_Right(justification)) return TTextJustification.txBottomRight;
+                    if (IsJustified_Left(justification)) return TTextJustification.eJustify_BottomLeft;
+                    if (IsJustified_HCenter(justification)) return TTextJustification.eJustify_BottomCenter;
+                    if (IsJustified_Right(justification)) return TTextJustification.eJustify_BottomRight;
                     break;
 
                 case 1: // VCenter
-                    if (IsJustified_Left(justification)) return TTextJustification.txLeftMiddle;
-                    if (IsJustified_HCenter(justification)) return TTextJustification.txCenterMiddle;
-                    if (IsJustified_Right(justification)) return TTextJustification.txRightBaseline;
+                    if (IsJustified_Left(justification)) return TTextJustification.eJustify_CenterLeft;
+                    if (IsJustified_HCenter(justification)) return TTextJustification.eJustify_Center;
+                    if (IsJustified_Right(justification)) return TTextJustification.eJustify_BottomRight;
                     break;
 
                 case 2: // Top
-                    if (IsJustified_Left(justification)) return TTextJustification.txTopLeft;
-                    if (IsJustified_HCenter(justification)) return TTextJustification.txMiddleTop;
-                    if (IsJustified_Right(justification)) return TTextJustification.txTopRight;
+                    if (IsJustified_Left(justification)) return TTextJustification.eJustify_TopLeft;
+                    if (IsJustified_HCenter(justification)) return TTextJustification.eJustify_TopCenter;
+                    if (IsJustified_Right(justification)) return TTextJustification.eJustify_TopRight;
                     break;
             }
 
-            return TTextJustification.txBottomLeft;
+            return TTextJustification.eJustify_BottomLeft;
         }
 
         /// <summary>
@@ -517,7 +517,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
         {
             // Internal units are 1/10000 mil. For example, coord 123456 becomes 12.3456 mil, which
             // rounds to "12.346" followed by the mil unit.
-            if (unit == TUnitSystem.eUnitSystem_Imperial)
+            if (unit == TUnitSystem.eImperial)
             {
                 const double milsConversion = 10000d;
                 // Rounding to even applies at the midpoint. The decimal conversion lets "0.###"

@@ -10,7 +10,6 @@ using Melnotro.Edp.Interfaces;
 using Melnotro.Sch.Base.Extensions;
 using Melnotro.Sch.Interfaces;
 
-using CRL;
 
 using Rt_Schematic;
 
@@ -122,7 +121,7 @@ public static partial class ExploreObjectsImplementation
 						// The name can be edited only when the parameter's read-only state is
 						// Enabled or Name. The Value case below uses Enabled or Value instead, so
 						// each state unlocks exactly one of the two fields.
-						enabled = parameter.GetState_ReadOnlyState().OneOf(TParameter_ReadOnlyState.Enabled, TParameter_ReadOnlyState.Name);
+						enabled = parameter.GetState_ReadOnlyState().OneOf(TParameter_ReadOnlyState.Enabled, TParameter_ReadOnlyState.eReadOnly_Name);
 					}
 
 					break;
@@ -133,13 +132,13 @@ public static partial class ExploreObjectsImplementation
 					if (basicContainer is ISchParameter parameter)
 					{
 						text = useControlStrings ? "{}" : parameter.GetState_Text();
-						enabled = parameter.GetState_ReadOnlyState().OneOf(TParameter_ReadOnlyState.Enabled, TParameter_ReadOnlyState.Value);
+						enabled = parameter.GetState_ReadOnlyState().OneOf(TParameter_ReadOnlyState.Enabled, TParameter_ReadOnlyState.eReadOnly_Value);
 					}
 
 					break;
 				}
 
-			case TObjectAttribute.ParameterType:
+			case TObjectAttribute.eObjectAttribute_ParameterType:
 				{
 					if (basicContainer is ISchParameter parameter)
 					{
@@ -176,7 +175,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.TextVertAnchor:
+			case TObjectAttribute.eObjectAttribute_TextVerticalAnchor:
 				{
 					if (basicContainer is ISchParameter parameter)
 					{
@@ -202,7 +201,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.LineWidth:
+			case TObjectAttribute.eObjectAttribute_LineWidth:
 				{
 					if (basicContainer is IEllipse ellipse)
 					{
@@ -233,7 +232,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.Radius:
+			case TObjectAttribute.eObjectAttribute_Radius:
 				{
 					if (basicContainer is IEllipse ellipse)
 					{
@@ -250,7 +249,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.SecondaryRadius:
+			case TObjectAttribute.eObjectAttribute_SecondaryRadius:
 				{
 					if (basicContainer is IEllipse ellipse)
 					{
@@ -280,7 +279,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.Location_X:
+			case TObjectAttribute.eObjectAttribute_LocationX:
 				{
 					if (basicContainer is IGraphicalObject o)
 					{
@@ -290,7 +289,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.Location_Y:
+			case TObjectAttribute.eObjectAttribute_LocationY:
 				{
 					if (basicContainer is IGraphicalObject o)
 					{
@@ -300,7 +299,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.UnionIndex:
+			case TObjectAttribute.eObjectAttribute_UnionIndex:
 				{
 					if (basicContainer is IGraphicalObject o)
 					{
@@ -321,7 +320,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.StartAngle:
+			case TObjectAttribute.eObjectAttribute_StartAngle:
 				{
 					if (basicContainer is IArc arc)
 					{
@@ -331,7 +330,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.EndAngle:
+			case TObjectAttribute.eObjectAttribute_EndAngle:
 				{
 					if (basicContainer is IArc arc)
 					{
@@ -392,7 +391,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.HorizontalJustification:
+			case TObjectAttribute.eObjectAttribute_HorizontalJustification:
 				{
 					if (basicContainer is ILabel label)
 					{
@@ -403,7 +402,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.VerticalJustification:
+			case TObjectAttribute.eObjectAttribute_VerticalJustification:
 				{
 					if (basicContainer is ILabel label)
 					{
@@ -418,7 +417,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.URL:
+			case TObjectAttribute.eObjectAttribute_Url:
 				{
 					if (basicContainer is IHyperlink hyperlink)
 					{
@@ -502,7 +501,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.LineStyle:
+			case TObjectAttribute.eObjectAttribute_LineStyle:
 				{
 					if (basicContainer is ISchLine line)
 					{
@@ -555,7 +554,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.BorderWidth:
+			case TObjectAttribute.eObjectAttribute_BorderWidth:
 				{
 					if (basicContainer is IPie pie)
 					{
@@ -591,7 +590,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.Pin_Width:
+			case TObjectAttribute.eObjectAttribute_PinWidth:
 				{
 					if (basicContainer is ISchPin pin)
 					{
@@ -601,7 +600,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.Pin_FormalType:
+			case TObjectAttribute.eObjectAttribute_PinFormalType:
 				{
 					if (basicContainer is ISchPin pin)
 					{
@@ -612,7 +611,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.Pin_DefaultValue:
+			case TObjectAttribute.eObjectAttribute_PinDefaultValue:
 				{
 					if (basicContainer is ISchPin pin)
 					{
@@ -622,7 +621,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.Description:
+			case TObjectAttribute.eObjectAttribute_Description:
 				{
 					if (basicContainer is ISchPin pin)
 					{
@@ -640,7 +639,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.Pin_Designator:
+			case TObjectAttribute.eObjectAttribute_PinDesignator:
 				{
 					if (basicContainer is ISchPin pin)
 					{
@@ -650,7 +649,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.PinLength:
+			case TObjectAttribute.eObjectAttribute_PinLength:
 				{
 					if (basicContainer is ISchPin pin)
 					{
@@ -671,7 +670,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.Pin_PackageLength:
+			case TObjectAttribute.eObjectAttribute_PinPackageLength:
 				{
 					if (basicContainer is ISchPin pin)
 					{
@@ -681,7 +680,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.Pin_Hidden_NetName:
+			case TObjectAttribute.eObjectAttribute_PinHiddenNetName:
 				{
 					if (basicContainer is ISchPin pin)
 					{
@@ -735,7 +734,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.SwapId_Pin:
+			case TObjectAttribute.eObjectAttribute_PinSwapId_Pin:
 				{
 					if (basicContainer is not ISchPin pin)
 					{
@@ -861,7 +860,7 @@ public static partial class ExploreObjectsImplementation
 						// This maps the rotation to two choices: index 1 for 90 or 270 (turned)
 						// and 0 for anything else. RotationRelativeDescription is expected to have
 						// those two entries in that order.
-						index = pin.GetState_Name_CustomPosition_RotationRelative().OneOf(TRotationBy90.Rotation90, TRotationBy90.Rotation270) ? 1 : 0;
+						index = pin.GetState_Name_CustomPosition_RotationRelative().OneOf(TRotationBy90.eRotate90, TRotationBy90.eRotate270) ? 1 : 0;
 					}
 
 					break;
@@ -915,7 +914,7 @@ public static partial class ExploreObjectsImplementation
 					if (basicContainer is ISchPin pin)
 					{
 						items = RotationRelativeDescription;
-						index = pin.GetState_Designator_CustomPosition_RotationRelative().OneOf(TRotationBy90.Rotation90, TRotationBy90.Rotation270) ? 1 : 0;
+						index = pin.GetState_Designator_CustomPosition_RotationRelative().OneOf(TRotationBy90.eRotate90, TRotationBy90.eRotate270) ? 1 : 0;
 					}
 
 					break;
@@ -954,7 +953,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.Pin_PropagationDelay:
+			case TObjectAttribute.eObjectAttribute_PinPropagationDelay:
 				{
 					if (basicContainer is ISchPin pin)
 					{
@@ -1044,7 +1043,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.StartLineShape:
+			case TObjectAttribute.eObjectAttribute_StartLineShape:
 				{
 					if (basicContainer is IPolyline polyline)
 					{
@@ -1055,7 +1054,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.EndLineShape:
+			case TObjectAttribute.eObjectAttribute_EndLineShape:
 				{
 					if (basicContainer is IPolyline polyline)
 					{
@@ -1066,7 +1065,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.LineShapeSize:
+			case TObjectAttribute.eObjectAttribute_LineShapeSize:
 				{
 					if (basicContainer is IPolyline polyline)
 					{
@@ -1077,7 +1076,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.HarnessType:
+			case TObjectAttribute.eObjectAttribute_HarnessType:
 				{
 					if (basicContainer is ISchPort port)
 					{
@@ -1115,7 +1114,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.PortIO_Type:
+			case TObjectAttribute.eObjectAttribute_PortIOType:
 				{
 					if (basicContainer is ISchPort port)
 					{
@@ -1154,7 +1153,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.Width:
+			case TObjectAttribute.eObjectAttribute_Width:
 				{
 					if (basicContainer is ISchPort port)
 					{
@@ -1164,7 +1163,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.Height:
+			case TObjectAttribute.eObjectAttribute_Height:
 				{
 					if (basicContainer is ISchPort port)
 					{
@@ -1174,7 +1173,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.PowerObjectStyle:
+			case TObjectAttribute.eObjectAttribute_PowerObjectStyle:
 				{
 					if (basicContainer is ISchPowerObject powerObject)
 					{
@@ -1185,7 +1184,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.SchLibraryComponentName:
+			case TObjectAttribute.eObjectAttribute_SchComponentLibraryName:
 				{
 					if (basicContainer is ISchComponent component)
 					{
@@ -1254,7 +1253,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.DesignItemId:
+			case TObjectAttribute.eObjectAttribute_DesignItemID:
 				{
 					if (basicContainer is ISchLibraryComponent component)
 					{
@@ -1286,7 +1285,7 @@ public static partial class ExploreObjectsImplementation
 				}
 
 				break;
-			case TObjectAttribute.ItemName:
+			case TObjectAttribute.eObjectAttribute_Name:
 				if (basicContainer is ISchComponent component3)
 				{
 					text = EDP.Utils.GetVaultManager()?.GetInstalledVaultByGUID(component3.GetState_VaultGUID())?.ItemByGUID(component3.GetState_ItemGUID())?.GetHRID()
@@ -1390,7 +1389,7 @@ public static partial class ExploreObjectsImplementation
 				}
 
 				break;
-			case TObjectAttribute.ComponentKind:
+			case TObjectAttribute.eObjectAttribute_SchComponentKind:
 				if (basicContainer is ISchComponent component12)
 				{
 					items = ComponentKindDescription;
@@ -1398,7 +1397,7 @@ public static partial class ExploreObjectsImplementation
 				}
 
 				break;
-			case TObjectAttribute.ArrowKind:
+			case TObjectAttribute.eObjectAttribute_ArrowKind:
 				if (basicContainer is ISchSheetEntry schSheetEntry)
 				{
 					items = ArrowKindDescription;
@@ -1406,14 +1405,14 @@ public static partial class ExploreObjectsImplementation
 				}
 
 				break;
-			case TObjectAttribute.SheetName:
+			case TObjectAttribute.eObjectAttribute_SheetName:
 				if (basicContainer is ISchSheetSymbol schGenericSheet)
 				{
 					text = schGenericSheet.GetState_SheetName().GetState_Text();
 				}
 
 				break;
-			case TObjectAttribute.Symbol:
+			case TObjectAttribute.eObjectAttribute_IeeeSymbol:
 				if (basicContainer is ISymbol schSymbol)
 				{
 					items = IeeeSymbolFullDescription;
@@ -1421,7 +1420,7 @@ public static partial class ExploreObjectsImplementation
 				}
 
 				break;
-			case TObjectAttribute.ScaleFactor:
+			case TObjectAttribute.eObjectAttribute_SymbolScaleFactor:
 				if (basicContainer is ISymbol schSymbol2)
 				{
 					text = schSymbol2.GetState_ScaleFactor().ToString();
@@ -1467,7 +1466,7 @@ public static partial class ExploreObjectsImplementation
 				}
 
 				break;
-			case TObjectAttribute.Author:
+			case TObjectAttribute.eObjectAttribute_Author:
 				if (basicContainer is INote note)
 				{
 					text = note.GetState_Author();
@@ -1512,7 +1511,7 @@ public static partial class ExploreObjectsImplementation
 
 				break;
 
-			case TObjectAttribute.HarnessBrush:
+			case TObjectAttribute.eObjectAttribute_HarnessBrush:
 				if (basicContainer is ISchHarnessLayoutCovering layoutCovering)
 				{
 					items = HarnessBrushDescription;
@@ -1520,7 +1519,7 @@ public static partial class ExploreObjectsImplementation
 				}
 
 				break;
-			case TObjectAttribute.Thickness:
+			case TObjectAttribute.eObjectAttribute_Thickness:
 				if (basicContainer is ISchHarnessLayoutCovering layoutCovering2)
 				{
 					items = SizeDescription;

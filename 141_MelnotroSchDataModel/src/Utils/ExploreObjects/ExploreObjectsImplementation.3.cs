@@ -1,6 +1,6 @@
+using Melnotro.GenericComponents.Contracts;
 using System;
 using Melnotro.Edp.Interfaces;
-using Melnotro.GenericComponents.Contracts;
 using Melnotro.Sch.DataModel.EngineObjects.Utils;
 using Melnotro.Sch.DataModel.FontManager;
 using Melnotro.Sch.DataModel.Utils;
@@ -9,6 +9,8 @@ using EDP;
 using SCHInterfaces;
 using Rt_Schematic;
 using RT_Workspace;
+using ITextFrame = SCHInterfaces.ITextFrame;
+using INote = SCHInterfaces.INote;
 using Consts = Rt_Schematic.Consts;
 
 namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
@@ -27,12 +29,12 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
             // objects.
             switch (attribute)
             {
-                case TObjectAttribute.oaObjectId:
+                case TObjectAttribute.eObjectAttribute_ObjectId:
                     // The object id is used as an index into a fixed string table. An id outside
                     // the table's range throws instead of falling through to the empty result.
                     return Consts.cStringForObjectId[basicContainer.GetState_ObjectId()];
 
-                case TObjectAttribute.oaAccessible: // bool
+                case TObjectAttribute.eObjectAttribute_Accessible: // bool
                     return GetStringFromBool(basicContainer.GetState_IsAccessible());
 
                 case TObjectAttribute.oaOwner:
@@ -41,24 +43,24 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     // string.
                     return basicContainer.GetOwnerDocumentExt()?.GetState_DocumentName() ?? string.Empty;
 
-                case TObjectAttribute.oaRadius:
+                case TObjectAttribute.eObjectAttribute_Radius:
                     if (basicContainer is IArc arc)
                         return CoordToString(arc.GetState_Radius(), arc.GetOwnerDocumentUnitSystem());
                     if (basicContainer is IEllipse ellipse)
                         return CoordToString(ellipse.GetState_Radius(), ellipse.GetOwnerDocumentUnitSystem());
                     break;
 
-                case TObjectAttribute.oaStartAngle: // angle
+                case TObjectAttribute.eObjectAttribute_StartAngle: // angle
                     if (basicContainer is IArc arc1)
                         return GetStringFromDouble(arc1.GetState_StartAngle());
                     break;
 
-                case TObjectAttribute.oaEndAngle: // angle
+                case TObjectAttribute.eObjectAttribute_EndAngle: // angle
                     if (basicContainer is IArc arc2)
                         return GetStringFromDouble(arc2.GetState_EndAngle());
                     break;
 
-                case TObjectAttribute.oaLineWidth:
+                case TObjectAttribute.eObjectAttribute_LineWidth:
                     // Line widths are shown through the size string table, indexed by the stored
                     // width. Every Consts table lookup in this method has the same range
                     // requirement as the object id lookup.
@@ -74,7 +76,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return Consts.cSizeStrings[symbol.GetState_LineWidth()];
                     break;
 
-                case TObjectAttribute.oaLineStyle:
+                case TObjectAttribute.eObjectAttribute_LineStyle:
                     if (basicContainer is ISchBlanket blanket)
                         return Consts.cLineStyleStrings[blanket.GetState_LineStyle()];
                     if (basicContainer is ISchLine line)
@@ -87,7 +89,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return Consts.cLineStyleStrings[schSchematicBlock.GetState_LineStyle()];
                     break;
 
-                case TObjectAttribute.oaCollapsed: // bool
+                case TObjectAttribute.eObjectAttribute_Collapsed: // bool
                     if (basicContainer is ICollapsibleRectangle collappsibleRectangle)
                         return GetStringFromBool(collappsibleRectangle.GetState_Collapsed());
                     if (basicContainer is INote note)
@@ -96,7 +98,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return GetStringFromBool(collapsiblePolygon.GetState_Collapsed());
                     break;
 
-                case TObjectAttribute.oaShowOnlyFirstLine: // bool
+                case TObjectAttribute.eObjectAttribute_ShowOnlyFirstLine: // bool
                     if (basicContainer is ISchHarnessLayoutLabel schHarnessLayoutLabel1)
                         return GetStringFromBool(schHarnessLayoutLabel1.GetState_ShowOnlyFirstLine());
                     break;
@@ -114,19 +116,19 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     // The recursive call with oaName can only return non-empty text when the
                     // container matches one of the interfaces tested in the oaName case.
                     if (basicContainer is IDesignator designator)
-                        return GetStringAttribute(designator.GetState_GraphicalContainer(), TObjectAttribute.oaName);
+                        return GetStringAttribute(designator.GetState_GraphicalContainer(), TObjectAttribute.eObjectAttribute_Name);
                     if (basicContainer is ISchParameter schParameter)
                         return GetOwnerName(schParameter);
                     if (basicContainer is ISchPin schPin)
-                        return GetStringAttribute(schPin.GetState_GraphicalContainer(), TObjectAttribute.oaName);
+                        return GetStringAttribute(schPin.GetState_GraphicalContainer(), TObjectAttribute.eObjectAttribute_Name);
                     if (basicContainer is ISchPinText schPinText)
-                        return GetStringAttribute(schPinText.GetState_GraphicalContainer(), TObjectAttribute.oaName);
+                        return GetStringAttribute(schPinText.GetState_GraphicalContainer(), TObjectAttribute.eObjectAttribute_Name);
                     if (basicContainer is ISheetFileName sheetFileName)
-                        return GetStringAttribute(sheetFileName.GetState_GraphicalContainer(), TObjectAttribute.oaName);
+                        return GetStringAttribute(sheetFileName.GetState_GraphicalContainer(), TObjectAttribute.eObjectAttribute_Name);
                     if (basicContainer is ISheetName sheetName)
-                        return GetStringAttribute(sheetName.GetState_GraphicalContainer(), TObjectAttribute.oaName);
+                        return GetStringAttribute(sheetName.GetState_GraphicalContainer(), TObjectAttribute.eObjectAttribute_Name);
                     if (basicContainer is IBasicEntry basicEntry)
-                        return GetStringAttribute(basicEntry.GetState_GraphicalContainer(), TObjectAttribute.oaName);
+                        return GetStringAttribute(basicEntry.GetState_GraphicalContainer(), TObjectAttribute.eObjectAttribute_Name);
                     break;
 
                 case TObjectAttribute.oaAutoPosition: // bool
@@ -144,7 +146,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return GetStringFromBool(sheetName1.GetState_Autoposition());
                     break;
 
-                case TObjectAttribute.oaSecondaryRadius:
+                case TObjectAttribute.eObjectAttribute_SecondaryRadius:
                     if (basicContainer is IEllipticalArc ellipticalArc)
                         return CoordToString(ellipticalArc.GetState_SecondaryRadius(), ellipticalArc.GetOwnerDocumentUnitSystem());
                     if (basicContainer is IEllipse ellipse2)
@@ -166,7 +168,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return GetStringFromBool(schSchematicBlock1.GetState_IsSolid());
                     break;
 
-                case TObjectAttribute.oaTransparent: // bool
+                case TObjectAttribute.eObjectAttribute_Transparent: // bool
                     if (basicContainer is IEllipse ellipse4)
                         return GetStringFromBool(ellipse4.GetState_Transparent());
                     if (basicContainer is IPolygon polygon2)
@@ -186,7 +188,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return label.GetState_Text();
                     break;
 
-                case TObjectAttribute.oaLocationX:
+                case TObjectAttribute.eObjectAttribute_LocationX:
                     // Location coordinates are converted with the owner document's unit system, so
                     // the same stored value can display differently in documents with different
                     // units.
@@ -194,12 +196,12 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return CoordToString(graphicalObject.GetState_Location().X, graphicalObject.GetOwnerDocumentUnitSystem());
                     break;
 
-                case TObjectAttribute.oaLocationY:
+                case TObjectAttribute.eObjectAttribute_LocationY:
                     if (basicContainer is IGraphicalObject graphicalObject1)
                         return CoordToString(graphicalObject1.GetState_Location().Y, graphicalObject1.GetOwnerDocumentUnitSystem());
                     break;
 
-                case TObjectAttribute.oaColor: // color
+                case TObjectAttribute.eObjectAttribute_Color: // color
                     // Any graphical object matches first, so the wire data branch is only reached
                     // for objects that are not graphical objects.
                     if (basicContainer is IGraphicalObject graphicalObject2)
@@ -208,19 +210,19 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return schHarnessWireData.GetState_Color().ToString();
                     break;
 
-                case TObjectAttribute.oaAreaColor: // Areacolor
+                case TObjectAttribute.eObjectAttribute_AreaColor: // Areacolor
                     if (basicContainer is IGraphicalObject graphicalObject3)
                         return graphicalObject3.GetState_AreaColor().ToString();
                     break;
 
-                case TObjectAttribute.oaErrorKind: // string, display only!
+                case TObjectAttribute.eObjectAttribute_ErrorKind: // string, display only!
                     // The workspace is resolved optionally on each call. If none is registered, or
                     // the description is null, the result is an empty string.
                     if (basicContainer is IGraphicalObject graphicalObject4)
                         return Melnotro.Sch.Base.Utils.IoCProvider.ResolveOptional<IWorkspace>()?.DM_ViolationTypeDescription(graphicalObject4.GetState_ErrorKind()) ?? String.Empty;
                     break;
 
-                case TObjectAttribute.oaUnionIndex: // Int
+                case TObjectAttribute.eObjectAttribute_UnionIndex: // Int
                     if (basicContainer is IGraphicalObject graphicalObject5)
                         return graphicalObject5.GetState_UnionIndex().ToString();
                     break;
@@ -230,7 +232,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return GetStringFromBool(graphicalObject6.GetState_GraphicallyLocked());
                     break;
 
-                case TObjectAttribute.oaDesignator:
+                case TObjectAttribute.eObjectAttribute_Designator:
                 case TObjectAttribute.oaDisplayName:
                     // The designator and display name attributes share this case, so both show the
                     // designator's text.
@@ -245,7 +247,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return GetStringFromBool(!parametrizedObject2.GetState_Designator().GetState_IsHidden());
                     break;
 
-                case TObjectAttribute.oaComment: // string
+                case TObjectAttribute.eObjectAttribute_Comment: // string
                     if (basicContainer is ISch_HarnessDesignatorAndCommentOwner schHarnessConnector1)
                         return schHarnessConnector1.GetState_SchComment().GetState_Text();
                     if (basicContainer is ISchHarnessWireData schHarnessWireData1)
@@ -268,7 +270,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return GetStringFromBool(schHarnessConnector3.GetState_HideHarnessConnectorType());
                     break;
 
-                case TObjectAttribute.oaPrimaryConnectionPosition:
+                case TObjectAttribute.eobjectAttribute_PrimaryConnectionPosition:
                     if (basicContainer is ISchHarnessConnector schHarnessConnector4)
                         return CoordToString(schHarnessConnector4.GetState_PrimaryConnectionPosition(), schHarnessConnector4.GetOwnerDocumentUnitSystem());
                     break;
@@ -278,7 +280,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return schHarnessConnector5.GetState_Side().GetStateString_LeftRightSide(); ;
                     break;
 
-                case TObjectAttribute.oaIsHidden: // bool
+                case TObjectAttribute.eObjectAttribute_IsHidden: // bool
                     if (basicContainer is IHarnessConnectorType harnessConnectorType2)
                         return GetStringFromBool(harnessConnectorType2.GetState_IsHidden());
                     if (basicContainer is ISchParameter schParameter8)
@@ -302,7 +304,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return Consts.cTextHorzAnchorStrings[sheetName3.GetState_TextHorzAnchor()];
                     break;
 
-                case TObjectAttribute.oaTextVertAnchor:
+                case TObjectAttribute.eObjectAttribute_TextVerticalAnchor:
                     if (basicContainer is IHarnessConnectorType harnessConnectorType4)
                         return Consts.cTextVertAnchorStrings[harnessConnectorType4.GetState_TextVertAnchor()];
                     if (basicContainer is ISchParameter schParameter10)
@@ -333,7 +335,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return textFrame1.GetState_Text();
                     break;
 
-                case TObjectAttribute.oaTextColor: // Color
+                case TObjectAttribute.eObjectAttribute_TextColor: // Color
                     if (basicContainer is ISchHarnessLayoutLabel schHarnessLayoutLabel3)
                         return schHarnessLayoutLabel3.GetState_TextColor().ToString();
                     if (basicContainer is ISchPort port1)
@@ -348,7 +350,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return noConnect.GetState_DisplayColor().ToString();
                     break;
 
-                case TObjectAttribute.oaAlignment:
+                case TObjectAttribute.eObjectAttribute_Alignment:
                     if (basicContainer is ISchHarnessLayoutLabel schHarnessLayoutLabel4)
                         return schHarnessLayoutLabel4.GetState_Alignment().GetStateString_HorizontalAlign();
                     if (basicContainer is ISchPort port2)
@@ -362,7 +364,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return Consts.cNoERCSymbolStrings[schHarnessNoConnect.GetState_Style()];
                     break;
 
-                case TObjectAttribute.oaFileName:
+                case TObjectAttribute.eObjectAttribute_FileName:
                     if (basicContainer is ISchImage schImage)
                         return schImage.GetState_FileName();
                     if (basicContainer is ISchComponent schComponent)
@@ -376,7 +378,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return GetStringFromBool(schImage1.GetState_KeepAspect());
                     break;
 
-                case TObjectAttribute.oaEmbedImage: // bool
+                case TObjectAttribute.eObjectAttribute_ImageEmbed: // bool
                     if (basicContainer is ISchImage schImage2)
                         return GetStringFromBool(schImage2.GetState_EmbedImage());
                     break;
@@ -393,7 +395,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return Consts.cSizeStrings[junction.GetState_Size()];
                     break;
 
-                case TObjectAttribute.oaOrientation:
+                case TObjectAttribute.eObjectAttribute_Orientation:
                     if (basicContainer is ILabel label2)
                         return label2.GetState_Orientation().RotationBy90ToString();
                     if (basicContainer is INoERC noERC)
@@ -437,7 +439,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return GetStringFromBool(symbol2.GetState_IsMirrored());
                     break;
 
-                case TObjectAttribute.oaURL:
+                case TObjectAttribute.eObjectAttribute_Url:
                     if (basicContainer is IHyperlink hyperlink)
                         return hyperlink.GetState_Url();
                     break;
@@ -482,17 +484,17 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return Consts.cNoERCSymbolStrings[noERC3.GetSymbol()];
                     break;
 
-                case TObjectAttribute.oaAuthor:
+                case TObjectAttribute.eObjectAttribute_Author:
                     if (basicContainer is INote note1)
                         return note1.GetState_Author();
                     break;
 
-                case TObjectAttribute.oaParamType: // enum TParameterType
+                case TObjectAttribute.eObjectAttribute_ParameterType: // enum TParameterType
                     if (basicContainer is ISchParameter schParameter2)
                         return Consts.cParameterTypeStrings[schParameter2.GetState_ParamType()];
                     break;
 
-                case TObjectAttribute.oaParamName: // string
+                case TObjectAttribute.eObjectAttribute_ParameterName: // string
                     if (basicContainer is ISchParameter schParameter3)
                         return schParameter3.GetState_Name();
                     break;
@@ -525,7 +527,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return GetStringFromBool(schParameter7.GetState_AllowLibrarySynchronize());
                     break;
 
-                case TObjectAttribute.oaName:
+                case TObjectAttribute.eObjectAttribute_Name:
                     if (basicContainer is IParameterSet parameterSet)
                         return parameterSet.GetState_Name();
                     if (basicContainer is ISchPin pin1)
@@ -581,7 +583,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return pin3.GetState_DefaultValue();
                     break;
 
-                case TObjectAttribute.oaDescription:
+                case TObjectAttribute.eObjectAttribute_Description:
                     if (basicContainer is ISchPin pin4)
                         return pin4.GetState_Description();
                     if (basicContainer is ISchComponent schComponent3)
@@ -600,7 +602,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return pin6.GetState_Electrical().GetStateString_PinElectrical();
                     break;
 
-                case TObjectAttribute.oaPinLength: // = Length
+                case TObjectAttribute.eObjectAttribute_PinLength: // = Length
                     if (basicContainer is ISchPin pin7)
                         return CoordToString(pin7.GetState_PinLength(), pin7.GetOwnerDocumentUnitSystem());
                     break;
@@ -630,7 +632,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return Consts.cSizeStrings[pin12.GetState_Symbol_LineWidth()];
                     break;
 
-                case TObjectAttribute.oaSwapIdPin:
+                case TObjectAttribute.eObjectAttribute_PinSwapId_Pin:
                     if (basicContainer is ISchPin pin13)
                         return pin13.GetState_SwapIdPin();
                     break;
@@ -727,7 +729,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return pin31.GetState_Designator_CustomColor().ToString();
                     break;
 
-                case TObjectAttribute.oaWidth:
+                case TObjectAttribute.eObjectAttribute_Width:
                     if (basicContainer is ISchPin pin32)
                         return pin32.GetState_Width().ToString();
                     break;
@@ -743,7 +745,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     break;
 
-                case TObjectAttribute.oaPinPropagationDelay:
+                case TObjectAttribute.eObjectAttribute_PinPropagationDelay:
                     if (basicContainer is ISchPin pin34)
                         return pin34.GetState_PropagationDelay().DelayToString();
                     break;
@@ -835,7 +837,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return sheetEntry1.GetState_IOType().GetStateString_PortIO();
                     break;
 
-                case TObjectAttribute.oaAutoSize:
+                case TObjectAttribute.eObjectAttribute_AutoSize:
                     if (basicContainer is ISchPort port5)
                         return GetStringFromBool(port5.GetState_AutoSize());
                     break;
@@ -845,17 +847,17 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return CoordToString(port6.GetState_Width(), port6.GetOwnerDocumentUnitSystem());
                     break;
 
-                case TObjectAttribute.oaHeight:
+                case TObjectAttribute.eObjectAttribute_Height:
                     if (basicContainer is ISchPort port7)
                         return CoordToString(port7.GetState_Height(), port7.GetOwnerDocumentUnitSystem());
                     break;
 
-                case TObjectAttribute.oaPowerObjectStyle:
+                case TObjectAttribute.eObjectAttribute_PowerObjectStyle:
                     if (basicContainer is ISchPowerObject schPowerObject1)
                         return schPowerObject1.GetState_Style().GetStateString_PowerObjectStyle();
                     break;
 
-                case TObjectAttribute.oaPowerObjectShowNetName: // bool
+                case TObjectAttribute.eObjectAttribute_PowerObjectShowNetName: // bool
                     if (basicContainer is ISchPowerObject schPowerObject2)
                         return GetStringFromBool(schPowerObject2.GetState_ShowNetName());
                     break;
@@ -875,17 +877,17 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return schComponent4.GetState_SourceLibraryName();
                     break;
 
-                case TObjectAttribute.oaUseComponentLibraryName:
+                case TObjectAttribute.oaLibraryUseComponentLibraryName:
                     if (basicContainer is ISchComponent schComponent5)
                         return GetStringFromBool(schComponent5.GetState_UseLibraryName());
                     break;
 
-                case TObjectAttribute.oaLibraryUseComponentLibraryName:
+                case TObjectAttribute.eObjectAttribute_SchComponentUseLibraryName:
                     if (basicContainer is ISch_LibraryComponent LibraryComponent1)
                         return GetStringFromBool(LibraryComponent1.GetState_UseLibraryName());
                     break;
 
-                case TObjectAttribute.oaDatabaseTableName:
+                case TObjectAttribute.eObjectAttribute_DatabaseTableName:
                     // This case reports the use-database-table-name flag as a bool, not the table
                     // name itself. The table name is reported under oaLibraryDatabaseTableName.
                     if (basicContainer is ISchComponent schComponent6)
@@ -902,7 +904,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return schComponent8.GetState_DatabaseTableName();
                     break;
 
-                case TObjectAttribute.oaTargetFilename:
+                case TObjectAttribute.eObjectAttribute_TargetFileName:
                     if (basicContainer is ISchComponent schComponent9)
                         return schComponent9.GetState_TargetFileName();
                     break;
@@ -932,12 +934,12 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return GetComponentFootprint(schComponent13);
                     break;
 
-                case TObjectAttribute.oaDesignatorLocked:
+                case TObjectAttribute.eObjectAttribute_DesignatorLocked:
                     if (basicContainer is ISchComponent schComponent14)
                         return GetStringFromBool(schComponent14.GetState_DesignatorLocked());
                     break;
 
-                case TObjectAttribute.oaPartIdLocked:
+                case TObjectAttribute.eObjectAttribute_PartIdLocked:
                     if (basicContainer is ISchComponent schComponent15)
                         return GetStringFromBool(schComponent15.GetState_PartIdLocked());
                     break;
@@ -947,12 +949,12 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return GetStringFromBool(!schComponent16.GetState_PinsMoveable());
                     break;
 
-                case TObjectAttribute.oaShowHiddenPins: // bool
+                case TObjectAttribute.eObjectAttribute_ShowHiddenPins: // bool
                     if (basicContainer is ISchComponent schComponent17)
                         return GetStringFromBool(schComponent17.GetShowHiddenPins());
                     break;
 
-                case TObjectAttribute.oaComponentKind:
+                case TObjectAttribute.eObjectAttribute_SchComponentKind:
                     if (basicContainer is ISchComponent schComponent18)
                         return RT_Workspace.Consts.cComponentKinds[schComponent18.GetState_ComponentKind()];
                     break;
@@ -1017,17 +1019,17 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return Consts.cArrowKindStrings[sheetEntry2.GetState_ArrowKind()];
                     break;
 
-                case TObjectAttribute.oaSheetFileName: // string
+                case TObjectAttribute.eObjectAttribute_SheetFileName: // string
                     if (basicContainer is ISchSheetSymbol sheetSymbol)
                         return sheetSymbol.GetState_SheetFileName().GetState_Text();
                     break;
 
-                case TObjectAttribute.oaSheetName: // string
+                case TObjectAttribute.eObjectAttribute_SheetName: // string
                     if (basicContainer is ISchSheetSymbol sheetSymbol1)
                         return sheetSymbol1.GetState_SheetName().GetState_Text();
                     break;
 
-                case TObjectAttribute.oaShowHiddenFields: // bool
+                case TObjectAttribute.eObjectAttribute_ShowHiddenFields: // bool
                     if (basicContainer is ISchSheetSymbol sheetSymbol2)
                         return GetStringFromBool(sheetSymbol2.GetState_ShowHiddenFields());
                     break;

@@ -19,7 +19,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
             {
                 // Each case checks the object's type itself; a start-angle request on a non-arc
                 // object falls through to the 0 result instead of failing.
-                case TObjectAttribute.OBJECT_STARTANGLE:
+                case TObjectAttribute.eObjectAttribute_StartAngle:
                     if (basicContainer is IArc arc)
                     {
                         return arc.GetState_StartAngle();
@@ -133,13 +133,13 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
 
                     break;
-                case TObjectAttribute.COMPONENT_DESIGNATOR:
+                case TObjectAttribute.eObjectAttribute_SchComponentDesignator:
                     if (basicContainer is ISchComponent comp)
                     {
                         return comp.GetState_Designator();
                     }
                     break;
-                case TObjectAttribute.COMPONENTCOMMENT:
+                case TObjectAttribute.eObjectAttribute_SchComponentComment:
                     if (basicContainer is ISchComponent comp2)
                     {
                         return comp2.GetState_Comment();

@@ -3,7 +3,6 @@ using Ec_CoreInterfaces;
 using System;
 using Ec_Element;
 using SCHInterfaces;
-using Sch;
 
 namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
 {
@@ -25,10 +24,10 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
             {
                 // Every container has an object id, so this cast needs no type test. Ids above
                 // Int32.MaxValue would not fit the returned Int32.
-                case TObjectAttribute.TObjectAttribute_ObjectId: return (System.Int32) basicContainer.GetState_ObjectId();
+                case TObjectAttribute.eObjectAttribute_ObjectId: return (System.Int32) basicContainer.GetState_ObjectId();
                 // IGraphicalObject is tested before the harness wire data interface. An object
                 // that implements both reports its graphical color.
-                case TObjectAttribute.TObjectAttribute_Color:
+                case TObjectAttribute.eObjectAttribute_Color:
                 {
                     // Color is tested against IGraphicalObject first, so graphical objects always
                     // answer from there.
@@ -46,7 +45,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 // Each kind exposes its text color through its own getter, so the kinds are tested
                 // one by one. The harness no-connect reports its display color here because that
                 // is the only color getter this code uses for it.
-                case TObjectAttribute.TObjectAttribute_TextColor:
+                case TObjectAttribute.eObjectAttribute_TextColor:
                 {
                     if (basicContainer is IBasicEntry basicEntry)
                     {
@@ -81,7 +80,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_AreaColor:
+                case TObjectAttribute.eObjectAttribute_AreaColor:
                 {
                     if (basicContainer is IGraphicalObject graphicalObject)
                     {
@@ -91,7 +90,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 }
                 // The X and Y cases each read the location separately. Location is only available
                 // on IGraphicalObject, and other kinds give 0.
-                case TObjectAttribute.TObjectAttribute_LocationX:
+                case TObjectAttribute.eObjectAttribute_LocationX:
                 {
                     if (basicContainer is IGraphicalObject graphicalObject)
                     {
@@ -99,7 +98,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_LocationY:
+                case TObjectAttribute.eObjectAttribute_LocationY:
                 {
                     if (basicContainer is IGraphicalObject graphicalObject)
                     {
@@ -170,7 +169,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     return 0;
                 }
                 // Only ports carry auto-size; everything else reports false as 0.
-                case TObjectAttribute.TObjectAttribute_AutoSize:
+                case TObjectAttribute.eObjectAttribute_AutoSize:
                 {
                     if (basicContainer is ISchPort schPort)
                     {
@@ -178,7 +177,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_Width:
+                case TObjectAttribute.eObjectAttribute_Width:
                 {
                     if (basicContainer is ISchPort schPort)
                     {
@@ -186,7 +185,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_Height:
+                case TObjectAttribute.eObjectAttribute_Height:
                 {
                     if (basicContainer is ISchPort schPort)
                     {
@@ -195,7 +194,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     return 0;
                 }
                 // Arcs are tested before ellipses. An object that is both reports the arc radius.
-                case TObjectAttribute.TObjectAttribute_Radius:
+                case TObjectAttribute.eObjectAttribute_Radius:
                 {
                     if (basicContainer is IArc arc)
                     {
@@ -244,7 +243,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     return 0;
                 }
                 // The transparency flag is read from the first matching kind, in the order listed.
-                case TObjectAttribute.TObjectAttribute_Transparent:
+                case TObjectAttribute.eObjectAttribute_Transparent:
                 {
                     if (basicContainer is IPolygon polygon)
                     {
@@ -274,7 +273,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 }
                 // The ellipse is tested before the elliptical arc, so an object implementing both
                 // reports the ellipse's secondary radius.
-                case TObjectAttribute.TObjectAttribute_SecondaryRadius:
+                case TObjectAttribute.eObjectAttribute_SecondaryRadius:
                 {
                     if (basicContainer is IEllipse ellipse)
                     {
@@ -289,7 +288,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 }
                 // IBasicPolyline is tested first, so any object that implements it reports its
                 // line style even if it is also a line or a rectangle.
-                case TObjectAttribute.TObjectAttribute_LineStyle:
+                case TObjectAttribute.eObjectAttribute_LineStyle:
                 {
                     if (basicContainer is IBasicPolyline basicPolyline)
                     {
@@ -319,7 +318,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 }
                 // Only IPolyline carries start and end line shapes and the shape size. Other
                 // line-like kinds give 0.
-                case TObjectAttribute.TObjectAttribute_StartLineShape:
+                case TObjectAttribute.eObjectAttribute_StartLineShape:
                 {
                     if (basicContainer is IPolyline polyline)
                     {
@@ -327,7 +326,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_EndLineShape:
+                case TObjectAttribute.eObjectAttribute_EndLineShape:
                 {
                     if (basicContainer is IPolyline polyline)
                     {
@@ -335,7 +334,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_LineShapeSize:
+                case TObjectAttribute.eObjectAttribute_LineShapeSize:
                 {
                     if (basicContainer is IPolyline polyline)
                     {
@@ -344,7 +343,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     return 0;
                 }
                 // The hidden flag is read from whichever of the five kinds matches first.
-                case TObjectAttribute.TObjectAttribute_IsHidden:
+                case TObjectAttribute.eObjectAttribute_IsHidden:
                 {
                     if (basicContainer is IHarnessConnectorType harnessConnectorType)
                     {
@@ -375,7 +374,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 // The order of these tests decides which orientation is reported when an object
                 // implements several of these interfaces. For example, an object that is both
                 // ILabel and ISymbol reports the label's orientation.
-                case TObjectAttribute.TObjectAttribute_Orientation:
+                case TObjectAttribute.eObjectAttribute_Orientation:
                 {
                     if (basicContainer is ILabel label)
                     {
@@ -448,7 +447,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_VerticalJustification:
+                case TObjectAttribute.eObjectAttribute_VerticalJustification:
                 {
                     if (basicContainer is ILabel label)
                     {
@@ -509,7 +508,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 }
                 // Text frame, port and harness layout label each keep their own alignment. The
                 // first match supplies it.
-                case TObjectAttribute.TObjectAttribute_Alignment:
+                case TObjectAttribute.eObjectAttribute_Alignment:
                 {
                     if (basicContainer is ITextFrame textFrame)
                     {
@@ -625,7 +624,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     return basicContainer.GetState_IsAccessible() ? 1 : 0;
                 }
                 // The show-name flag is read from the first of the four kinds that matches.
-                case TObjectAttribute.TObjectAttribute_ShowName:
+                case TObjectAttribute.eObjectAttribute_ShowName:
                 {
                     if (basicContainer is ISchParameter schParameter)
                     {
@@ -667,7 +666,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_DesignatorLocked:
+                case TObjectAttribute.eObjectAttribute_DesignatorLocked:
                 {
                     if (basicContainer is IDesignatorOwner designatorOwner)
                     {
@@ -675,7 +674,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_PartIdLocked:
+                case TObjectAttribute.eObjectAttribute_PartIdLocked:
                 {
                     if (basicContainer is ISchComponent schComponent)
                     {
@@ -784,7 +783,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_ShowDesignator:
+                case TObjectAttribute.eObjectAttribute_ShowDesignator:
                 {
                     if (basicContainer is ISchPin schPin)
                     {
@@ -800,7 +799,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_PinLength:
+                case TObjectAttribute.eObjectAttribute_PinLength:
                 {
                     if (basicContainer is ISchPin schPin)
                     {
@@ -970,7 +969,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_PowerObjectStyle:
+                case TObjectAttribute.eObjectAttribute_PowerObjectStyle:
                 {
                     if (basicContainer is ISchPowerObject schPowerObject)
                     {
@@ -1029,7 +1028,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 }
                 // Several harness kinds report a component kind here alongside components.
                 // Components are tested first.
-                case TObjectAttribute.TObjectAttribute_ComponentKind:
+                case TObjectAttribute.eObjectAttribute_SchComponentKind:
                 {
                     if (basicContainer is ISchComponent schComponent)
                     {
@@ -1112,7 +1111,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_Symbol:
+                case TObjectAttribute.eObjectAttribute_IeeeSymbol:
                 {
                     if (basicContainer is ISymbol symbol)
                     {
@@ -1161,7 +1160,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 }
                 // Collapsed is read from the polygon, rectangle or note interface, whichever
                 // matches first.
-                case TObjectAttribute.TObjectAttribute_Collapsed:
+                case TObjectAttribute.eObjectAttribute_Collapsed:
                 {
                     if (basicContainer is ICollapsiblePolygon collapsiblePolygon)
                     {
@@ -1179,7 +1178,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_ShowOnlyFirstLine:
+                case TObjectAttribute.eObjectAttribute_ShowOnlyFirstLine:
                 {
                     if (basicContainer is ISchHarnessLayoutLabel schHarnessLayoutLabel)
                     {
@@ -1233,7 +1232,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_UnionIndex:
+                case TObjectAttribute.eObjectAttribute_UnionIndex:
                 {
                     if (basicContainer is IGraphicalObject graphicalObject)
                     {
@@ -1249,7 +1248,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_UseLibraryName:
+                case TObjectAttribute.eObjectAttribute_UseLibraryName:
                 {
                     if (basicContainer is ISch_LibraryComponent schLibraryComponent)
                     {
@@ -1265,7 +1264,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_PrimaryConnectionPosition:
+                case TObjectAttribute.eobjectAttribute_PrimaryConnectionPosition:
                 {
                     if (basicContainer is ISchHarnessConnector schHarnessConnector)
                     {
@@ -1273,7 +1272,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_HarnessConnectorSide:
+                case TObjectAttribute.eObjectAttribute_HarnessConnectorSide:
                 {
                     if (basicContainer is ISchHarnessConnector schHarnessConnector)
                     {
@@ -1281,7 +1280,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_HideHarnessConnectorType:
+                case TObjectAttribute.eObjectAttribute_HideHarnessConnectorType:
                 {
                     if (basicContainer is ISchHarnessConnector schHarnessConnector)
                     {
@@ -1297,7 +1296,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_ArrowKind:
+                case TObjectAttribute.eObjectAttribute_ArrowKind:
                 {
                     if (basicContainer is ISchSheetEntry schSheetEntry)
                     {
@@ -1330,7 +1329,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_NoERCSymbol:
+                case TObjectAttribute.eObjectAttribute_NoERCSymbol:
                 {
                     if (basicContainer is INoERC noERC)
                     {
@@ -1477,7 +1476,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_ShowBreakSymbol:
+                case TObjectAttribute.eObjectAttribute_ShowBreakSymbol:
                 {
                     if (basicContainer is ISch_HarnessBundle schHarnessBundle)
                     {

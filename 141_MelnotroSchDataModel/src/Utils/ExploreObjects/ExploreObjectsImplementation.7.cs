@@ -26,7 +26,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     // This indexes the table directly by the object id. An id outside the table's
                     // range throws rather than returning null.
                     return Rt_Schematic.Consts.cStringForObjectId[basicContainer.GetState_ObjectId()];
-                case Rt_Schematic.TObjectAttribute.cSCHOBJECTATTRIBUTE_FILENAME:
+                case Rt_Schematic.TObjectAttribute.eObjectAttribute_FileName:
                     // The null-conditional covers an object with no owner document. Only the bare
                     // file name is returned, with any directory part removed by Path.GetFileName.
                     s = basicContainer.GetOwnerDocumentExt()?.GetState_DocumentName();
@@ -51,7 +51,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         // that holds it. The method calls itself with OWNERNAME on that container,
                         // so the result depends on the container's type and can be null if that
                         // type has no owner name.
-                        return GetStringAttribute(designator.GetState_GraphicalContainer(), Rt_Schematic.TObjectAttribute.cSCHOBJECTATTRIBUTE_OWNERNAME);
+                        return GetStringAttribute(designator.GetState_GraphicalContainer(), Rt_Schematic.TObjectAttribute.eObjectAttribute_OwnerName);
                     }
                     if (basicContainer is ISchParameter ownerName)
                     {
@@ -62,15 +62,15 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     // through the OWNERNAME checks and gives null, because a type pattern never
                     // matches null.
                     if (basicContainer is ISchPin pin)
-                        return GetStringAttribute(pin.GetState_GraphicalContainer(), Rt_Schematic.TObjectAttribute.cSCHOBJECTATTRIBUTE_OWNERNAME);
+                        return GetStringAttribute(pin.GetState_GraphicalContainer(), Rt_Schematic.TObjectAttribute.eObjectAttribute_OwnerName);
                     if (basicContainer is ISchPinText pinText)
-                        return GetStringAttribute(pinText.GetState_GraphicalContainer(), Rt_Schematic.TObjectAttribute.cSCHOBJECTATTRIBUTE_OWNERNAME);
+                        return GetStringAttribute(pinText.GetState_GraphicalContainer(), Rt_Schematic.TObjectAttribute.eObjectAttribute_OwnerName);
                     if (basicContainer is ISheetFileName sheetFileName)
-                        return GetStringAttribute(sheetFileName.GetState_GraphicalContainer(), Rt_Schematic.TObjectAttribute.cSCHOBJECTATTRIBUTE_OWNERNAME);
+                        return GetStringAttribute(sheetFileName.GetState_GraphicalContainer(), Rt_Schematic.TObjectAttribute.eObjectAttribute_OwnerName);
                     if (basicContainer is ISheetName sheetName)
-                        return GetStringAttribute(sheetName.GetState_GraphicalContainer(), Rt_Schematic.TObjectAttribute.cSCHOBJECTATTRIBUTE_OWNERNAME);
+                        return GetStringAttribute(sheetName.GetState_GraphicalContainer(), Rt_Schematic.TObjectAttribute.eObjectAttribute_OwnerName);
                     if (basicContainer is IBasicEntry entry)
-                        return GetStringAttribute(entry.GetState_GraphicalContainer(), Rt_Schematic.TObjectAttribute.cSCHOBJECTATTRIBUTE_OWNERNAME);
+                        return GetStringAttribute(entry.GetState_GraphicalContainer(), Rt_Schematic.TObjectAttribute.eObjectAttribute_OwnerName);
                     break;
                 case Rt_Schematic.TObjectAttribute.cSCHOBJECTATTRIBUTE_ERC_MESSAGETEXT:
                     if (basicContainer is IErrorMarker errorMarker)
@@ -86,7 +86,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return label.GetState_Text();
                     }
                     break;
-                case Rt_Schematic.TObjectAttribute.cSCHOBJECTATTRIBUTE_OWNERNAME:
+                case Rt_Schematic.TObjectAttribute.eObjectAttribute_OwnerName:
                     // A designator owner is tested first, so an object that is both a designator
                     // owner and one of the later types reports its designator text, not its own
                     // name.
@@ -148,7 +148,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return GetConnectorsAssignment(harnessLayoutConnectionPoint);
                     }
                     break;
-                case Rt_Schematic.TObjectAttribute.cSCHOBJECTATTRIBUTE_HARNESSTYPE:
+                case Rt_Schematic.TObjectAttribute.eObjectAttribute_HarnessType:
                     if (basicContainer is ISchHarnessConnector harnessConnector)
                     {
                         return harnessConnector.GetState_HarnessType();
@@ -205,7 +205,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     if (basicContainer is INote note)
                         return note.GetState_Author();
                     break;
-                case Rt_Schematic.TObjectAttribute.cSCHOBJECTATTRIBUTE_PARAMETERVALUE:
+                case Rt_Schematic.TObjectAttribute.eObjectAttribute_ParameterValue:
                     if (basicContainer is ISchParameter sparameter)
                         return sparameter.GetState_Text();
                     break;
@@ -265,7 +265,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     if (basicContainer is ISchLibraryComponent lComponent)
                         return lComponent.GetState_SourceLibraryName();
                     break;
-                case Rt_Schematic.TObjectAttribute.cSCHOBJECTATTRIBUTE_TARGETFILENAME:
+                case Rt_Schematic.TObjectAttribute.eObjectAttribute_TargetFileName:
                     // The target file name attribute returns the component's library reference,
                     // and the sheet part file name attribute further down returns its target file
                     // name. The attribute names and getters are not paired one-to-one, so keep
@@ -283,7 +283,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     if (basicContainer is ISchComponent component3)
                         return component3.GetState_TargetFileName();
                     break;
-                case Rt_Schematic.TObjectAttribute.cSCHOBJECTATTRIBUTE_COMMENT:
+                case Rt_Schematic.TObjectAttribute.eObjectAttribute_Comment:
                     if (basicContainer is ISchComponent component4)
                         return component4.GetState_Comment().GetState_Text();
                     break;
@@ -297,7 +297,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     if (basicContainer is ISchSchematicBlock block)
                         return block.GetState_DesignItemId();
                     break;
-                case Rt_Schematic.TObjectAttribute.cSCHOBJECTATTRIBUTE_ITEMVAULT:
+                case Rt_Schematic.TObjectAttribute.eObjectAttribute_Vault:
                     // The vault manager is optional. If it isn't registered, the vault isn't
                     // installed, or the GUID is unknown, the chain short-circuits and the result
                     // is String.Empty, not null.
@@ -308,7 +308,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     if (basicContainer is ISchReuseBlockImplementation reuseBlockImplementation1)
                         return IoCProvider.ResolveOptional<Rt_EDMS.IEDMS_VaultManager>()?.GetInstalledVaultByGUID(reuseBlockImplementation1.GetState_BlockVaultGUID())?.GetHRID() ?? String.Empty;
                     break;
-                case Rt_Schematic.TObjectAttribute.cSCHOBJECTATTRIBUTE_ITEMID:
+                case Rt_Schematic.TObjectAttribute.eObjectAttribute_ObjectId:
                     // The item lookup goes through the vault first. An item whose vault isn't
                     // installed yields String.Empty even when the item GUID is set.
                     if (basicContainer is ISchComponent component7)
@@ -318,7 +318,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     if (basicContainer is ISchReuseBlockImplementation reuseBlockImplementation2)
                         return IoCProvider.ResolveOptional<Rt_EDMS.IEDMS_VaultManager>()?.GetInstalledVaultByGUID(reuseBlockImplementation2.GetState_BlockVaultGUID())?.ItemByGUID(reuseBlockImplementation2.GetState_BlockItemGUID())?.GetHRID() ?? String.Empty;
                     break;
-                case Rt_Schematic.TObjectAttribute.cSCHOBJECTATTRIBUTE_ITEMREVISIONID:
+                case Rt_Schematic.TObjectAttribute.eObjectAttribute_Revision:
                     // Revisions are resolved the same way as items, through the installed vault,
                     // with String.Empty for any missing link.
                     if (basicContainer is ISchComponent component8)
@@ -334,7 +334,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     if (basicContainer is ISchComponent component9)
                         return IoCProvider.ResolveOptional<Rt_EDMS.IEDMS_VaultManager>()?.GetInstalledVaultByGUID(component9.GetState_SymbolVaultGUID())?.GetHRID() ?? String.Empty;
                     break;
-                case Rt_Schematic.TObjectAttribute.cSCHOBJECTATTRIBUTE_SYMBOL_ITEM_ID:
+                case Rt_Schematic.TObjectAttribute.eObjectAttribute_SymbolItem:
                     if (basicContainer is ISchComponent component10)
                         return IoCProvider.ResolveOptional<Rt_EDMS.IEDMS_VaultManager>()?.GetInstalledVaultByGUID(component10.GetState_SymbolVaultGUID())?.ItemByGUID(component10.GetState_SymbolItemGUID())?.GetHRID() ?? String.Empty;
                     break;
@@ -447,7 +447,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return schFunctionalConnectionLine.GetState_InstanceLabel();
                     }
                     break;
-                case Rt_Schematic.TObjectAttribute.cSCHOBJECTATTRIBUTE_ASSIGNEDKEYCOMPONENT:
+                case Rt_Schematic.TObjectAttribute.eObjectAttribute_AssignedKeyComponent:
                     if (basicContainer is ISchComponent schComponent1)
                     {
                         return schComponent1.GetState_AssignedKeyComponent();

@@ -6,8 +6,8 @@ using RT_Workspace;
 using Melnotro.Edp.Interfaces;
 using Melnotro.Dxp.Interfaces.Base.Mapi;
 using Melnotro.Edp.Classes;
-using Melnotro.Edp.Interfaces.Schematic;
 using Melnotro.Edp.Interfaces.Sch;
+using ITextFrame = SCHInterfaces.ITextFrame;
 
 namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
 {
@@ -26,7 +26,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
             {
                 #region Arc/Ellipse/Line/Polygon/Symbol LineWidth
 
-                case TObjectAttribute.eAttribute_LineWidth:
+                case TObjectAttribute.eObjectAttribute_LineWidth:
                 {
                     // Each line-width kind is tried in turn, and the first interface the object
                     // implements wins; the break ends the whole switch. Keep this order if an
@@ -65,7 +65,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
 
                 #region Blanket/Polyline/Line/Rectangle LineStyle
 
-                case TObjectAttribute.eAttribute_LineStyle:
+                case TObjectAttribute.eObjectAttribute_LineStyle:
                 {
                     // The kinds are tried in order, blanket first, and the first match wins, so an
                     // object that is both a blanket and a polyline only gets the blanket setter.
@@ -96,7 +96,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 #endregion
 
                 // CrossSheetConnectorStyle
-                case TObjectAttribute.eAttribute_CrossSheetConnectorStyle:
+                case TObjectAttribute.eObjectAttribute_CrossSheetConnectorStyle:
                 {
                     var crossSheetConnector = basicContainer as ICrossSheetConnector;
                     // The null-conditional call skips any object that is not a cross sheet
@@ -163,7 +163,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 }
 
                 // TextVertAnchor
-                case TObjectAttribute.eAttribute_TextVertAnchor:
+                case TObjectAttribute.eObjectAttribute_TextVerticalAnchor:
                 {
                     var connectorType = basicContainer as IHarnessConnectorType;
                     if (connectorType != null)
@@ -194,7 +194,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 }
 
                 // Alignment
-                case TObjectAttribute.eAttribute_Alignment:
+                case TObjectAttribute.eObjectAttribute_Alignment:
                 {
                     // Alignment takes a horizontal align value for every kind listed here, and the
                     // first match wins.
@@ -231,7 +231,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 #region NoERC/ParameterSet/SchPin/SchComponent/Symbol/SchHarnessLayoutLabel/Label/SchImage/SchLineView Orientation
 
                 // Orientation
-                case TObjectAttribute.eAttribute_Orientation:
+                case TObjectAttribute.eObjectAttribute_Orientation:
                 {
                     // Orientation is tried on many kinds in a fixed order, and the first match
                     // wins. Label comes after harness layout label, so a harness layout label that
@@ -301,7 +301,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 #endregion
 
                 // ParamType
-                case TObjectAttribute.eAttribute_ParamType:
+                case TObjectAttribute.eObjectAttribute_ParameterType:
                 {
                     var schParameter = basicContainer as ISchParameter;
                     schParameter?.SetState_ParamType((Rt_Schematic.TParameterType)value);
@@ -351,7 +351,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 #endregion
 
                 // Polyline StartLineShape
-                case TObjectAttribute.eAttribute_StartLineShape:
+                case TObjectAttribute.eObjectAttribute_StartLineShape:
                 {
                     var polyline = basicContainer as IPolyline;
                     polyline?.SetState_StartLineShape((Rt_Schematic.TLineShape)value);
@@ -360,7 +360,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 }
 
                 // Polyline EndLineShape
-                case TObjectAttribute.eAttribute_EndLineShape:
+                case TObjectAttribute.eObjectAttribute_EndLineShape:
                 {
                     var polyline = basicContainer as IPolyline;
                     polyline?.SetState_EndLineShape((Rt_Schematic.TLineShape)value);
@@ -369,7 +369,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 }
 
                 // Polyline LineShapeSize
-                case TObjectAttribute.eAttribute_LineShapeSize:
+                case TObjectAttribute.eObjectAttribute_LineShapeSize:
                 {
                     var polyline = basicContainer as IPolyline;
                     polyline?.SetState_LineShapeSize((Rt_Schematic.TSize)value);
@@ -639,7 +639,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 #endregion
 
                 // Harness connector side
-                case TObjectAttribute.eAttribute_HarnessConnectorSide:
+                case TObjectAttribute.eObjectAttribute_HarnessConnectorSide:
                 {
                     var harnessConnector = basicContainer as ISchHarnessConnector;
                     harnessConnector?.SetState_Side((Rt_Schematic.TLeftRightSide)value);
@@ -657,7 +657,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 }
 
                 // Sheet entry arrow kind
-                case TObjectAttribute.eAttribute_ArrowKind:
+                case TObjectAttribute.eObjectAttribute_ArrowKind:
                 {
                     var sheetEntry = basicContainer as ISchSheetEntry;
                     sheetEntry?.SetState_ArrowKind((Rt_Schematic.TArrowKind)value);
@@ -675,7 +675,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 }
 
                 // Thickness
-                case TObjectAttribute.eAttribute_Thickness:
+                case TObjectAttribute.eObjectAttribute_Thickness:
                 {
                     var layoutCovering = basicContainer as ISchHarnessLayoutCovering;
                     if (layoutCovering != null)
@@ -687,7 +687,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 #region HarnessNoConnect Style
 
                 // Style
-                case TObjectAttribute.eAttribute_Style_HarnessNoConnect:
+                case TObjectAttribute.eObjectAttribute_HarnessNoConnectStyle:
                 {
                     var noConnect = basicContainer as ISchHarnessNoConnect;
                     noConnect?.SetState_Style((Rt_Schematic.TNoERCSymbol)value);

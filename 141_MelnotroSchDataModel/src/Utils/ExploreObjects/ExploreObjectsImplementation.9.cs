@@ -45,7 +45,7 @@ public static partial class ExploreObjectsImplementation
                 }
                 break;
 
-            case Rt_Schematic.TObjectAttribute.Radius:
+            case Rt_Schematic.TObjectAttribute.eObjectAttribute_Radius:
                 switch (basicContainer)
                 {
                     case SCHInterfaces.IArc arcRadius when UnitConverter.StringToCoordUnit(value, arcRadius.GetOwnerDocumentUnitSystem(), out int radiusArc):
@@ -58,7 +58,7 @@ public static partial class ExploreObjectsImplementation
                 }
                 break;
 
-            case Rt_Schematic.TObjectAttribute.Secondary_Radius:
+            case Rt_Schematic.TObjectAttribute.eObjectAttribute_SecondaryRadius:
                 switch (basicContainer)
                 {
                     case SCHInterfaces.IEllipse ellipseSecondary when UnitConverter.StringToCoordUnit(value, ellipseSecondary.GetOwnerDocumentUnitSystem(), out int secondaryEllipse):
@@ -183,7 +183,7 @@ public static partial class ExploreObjectsImplementation
                 }
                 break;
 
-            case Rt_Schematic.TObjectAttribute.Area_Color:
+            case Rt_Schematic.TObjectAttribute.eObjectAttribute_AreaColor:
                 // The integer is stored unchanged as the union index.
                 if (basicContainer is SCHInterfaces.IGraphicalObject g && int.TryParse(value, out int gUnion))
                 {
@@ -191,7 +191,7 @@ public static partial class ExploreObjectsImplementation
                 }
                 break;
 
-            case Rt_Schematic.TObjectAttribute.Color:
+            case Rt_Schematic.TObjectAttribute.eObjectAttribute_Color:
                 switch (basicContainer)
                 {
                     // uint.TryParse accepts only decimal digits with an optional sign and
@@ -289,7 +289,7 @@ public static partial class ExploreObjectsImplementation
                 }
                 break;
 
-            case Rt_Schematic.TObjectAttribute.Name:
+            case Rt_Schematic.TObjectAttribute.eObjectAttribute_Name:
                 switch (basicContainer)
                 {
                     // Parameter sets are checked first, so an object matching several of these
@@ -333,7 +333,7 @@ public static partial class ExploreObjectsImplementation
                 }
                 break;
 
-            case Rt_Schematic.TObjectAttribute.Parameter_Value:
+            case Rt_Schematic.TObjectAttribute.eObjectAttribute_ParameterValue:
                 if (basicContainer is SCHInterfaces.ISchParameter sP)
                 {
                     sP.SetState_Text(useControlStrings ? RtUtilEx.ModifyStringByControlString(sP.GetState_Text(), value, "", true) : value);
@@ -431,7 +431,7 @@ public static partial class ExploreObjectsImplementation
                 }
                 break;
 
-            case Rt_Schematic.TObjectAttribute.Pin_Length:
+            case Rt_Schematic.TObjectAttribute.Pin_PinLength:
                 // This value is parsed as a plain integer, not as a coordinate, so no unit
                 // conversion applies.
                 if (basicContainer is SCHInterfaces.ISchPin pinWidth && int.TryParse(value, out int widthPin))
@@ -440,7 +440,7 @@ public static partial class ExploreObjectsImplementation
                 }
                 break;
 
-            case Rt_Schematic.TObjectAttribute.Pin_PinLength:
+            case Rt_Schematic.TObjectAttribute.Pin_Length:
                 // Pin lengths and margins below are coordinates converted with the owning
                 // document's units.
                 if (basicContainer is SCHInterfaces.ISchPin pinLength && UnitConverter.StringToCoordUnit(value, pinLength.GetOwnerDocumentUnitSystem(), out int widthLength))
@@ -449,14 +449,14 @@ public static partial class ExploreObjectsImplementation
                 }
                 break;
 
-            case Rt_Schematic.TObjectAttribute.Pin_PinPackageLength:
+            case Rt_Schematic.TObjectAttribute.eObjectAttribute_PinPackageLength:
                 if (basicContainer is SCHInterfaces.ISchPin pinPackageLength && UnitConverter.StringToCoordUnit(value, pinPackageLength.GetOwnerDocumentUnitSystem(), out int widthPackageLength))
                 {
                     pinPackageLength.SetState_PinPackageLength(widthPackageLength);
                 }
                 break;
 
-            case Rt_Schematic.TObjectAttribute.Pin_PropagationDelay:
+            case Rt_Schematic.TObjectAttribute.eObjectAttribute_PinPropagationDelay:
                 if (basicContainer is SCHInterfaces.ISchPin pinDelay)
                 {
                     // This is the only case that rewrites the input before parsing. It lower-cases
@@ -505,7 +505,7 @@ public static partial class ExploreObjectsImplementation
                 }
                 break;
 
-            case Rt_Schematic.TObjectAttribute.Pin_Default:
+            case Rt_Schematic.TObjectAttribute.eObjectAttribute_PinDefaultValue:
                 if (basicContainer is SCHInterfaces.ISchPin pinDefault)
                 {
                     pinDefault.SetState_DefaultValue(value);
@@ -529,63 +529,63 @@ public static partial class ExploreObjectsImplementation
                 }
                 break;
 
-            case Rt_Schematic.TObjectAttribute.Pin_Designator:
+            case Rt_Schematic.TObjectAttribute.eObjectAttribute_PinDesignator:
                 if (basicContainer is SCHInterfaces.ISchPin pinDesignator)
                 {
                     pinDesignator.SetState_Designator(useControlStrings ? RtUtilEx.ModifyStringByControlString(pinDesignator.GetState_Designator(), value, "", true) : value);
                 }
                 break;
 
-            case Rt_Schematic.TObjectAttribute.Pin_SwapIdPin:
+            case Rt_Schematic.TObjectAttribute.eObjectAttribute_PinSwapId_Pin:
                 if (basicContainer is SCHInterfaces.ISchPin pinSwapIDPin)
                 {
                     pinSwapIDPin.SetState_SwapIdPin(useControlStrings ? RtUtilEx.ModifyStringByControlString(pinSwapIDPin.GetState_SwapIdPin(), value, "", true) : value);
                 }
                 break;
 
-            case Rt_Schematic.TObjectAttribute.Pin_SwapIdPart:
+            case Rt_Schematic.TObjectAttribute.eObjectAttribute_PinSwapId_Part:
                 if (basicContainer is SCHInterfaces.ISchPin pinSwapIDPart)
                 {
                     pinSwapIDPart.SetState_SwapIdPart(useControlStrings ? RtUtilEx.ModifyStringByControlString(pinSwapIDPart.GetState_SwapIdPart(), value, "", true) : value);
                 }
                 break;
 
-            case Rt_Schematic.TObjectAttribute.Pin_SwapIdPartPin:
+            case Rt_Schematic.TObjectAttribute.eObjectAttribute_PinSwapId_PartPin:
                 if (basicContainer is SCHInterfaces.ISchPin pinSwapIDPartPin)
                 {
                     pinSwapIDPartPin.SetState_SwapIdPartPin(useControlStrings ? RtUtilEx.ModifyStringByControlString(pinSwapIDPartPin.GetState_SwapIdPartPin(), value, "", true) : value);
                 }
                 break;
 
-            case Rt_Schematic.TObjectAttribute.Pin_HiddenNetName:
+            case Rt_Schematic.TObjectAttribute.eObjectAttribute_PinHiddenNetName:
                 if (basicContainer is SCHInterfaces.ISchPin pinHNetName)
                 {
                     pinHNetName.SetState_HiddenNetName(value);
                 }
                 break;
 
-            case Rt_Schematic.TObjectAttribute.RoundRectangle_Corner_X_Radius:
+            case Rt_Schematic.TObjectAttribute.eObjectAttribute_RoundRectangleCornerRadiusX:
                 if (basicContainer is SCHInterfaces.IRoundRectangle roundCornerXRadius && UnitConverter.StringToCoordUnit(value, roundCornerXRadius.GetOwnerDocumentUnitSystem(), out int coordinateXRadius))
                 {
                     roundCornerXRadius.SetState_CornerXRadius(coordinateXRadius);
                 }
                 break;
 
-            case Rt_Schematic.TObjectAttribute.RoundRectangle_Corner_Y_Radius:
+            case Rt_Schematic.TObjectAttribute.eObjectAttribute_RoundRectangleCornerRadiusY:
                 if (basicContainer is SCHInterfaces.IRoundRectangle roundCornerYRadius && UnitConverter.StringToCoordUnit(value, roundCornerYRadius.GetOwnerDocumentUnitSystem(), out int coordinateYRadius))
                 {
                     roundCornerYRadius.SetState_CornerYRadius(coordinateYRadius);
                 }
                 break;
 
-            case Rt_Schematic.TObjectAttribute.File_Name:
+            case Rt_Schematic.TObjectAttribute.eObjectAttribute_FileName:
                 if (basicContainer is SCHInterfaces.ISchComponent compFileName)
                 {
                     compFileName.SetState_LibReference(useControlStrings ? RtUtilEx.ModifyStringByControlString(compFileName.GetState_LibReference(), value, "", true) : value);
                 }
                 break;
 
-            case Rt_Schematic.TObjectAttribute.Designator:
+            case Rt_Schematic.TObjectAttribute.eObjectAttribute_Designator:
                 if (basicContainer is SCHInterfaces.ISchComponent compDesig)
                 {
                     // The typed text goes to the designator object held by the component, not to
@@ -603,7 +603,7 @@ public static partial class ExploreObjectsImplementation
                 }
                 break;
 
-            case Rt_Schematic.TObjectAttribute.Item_ID:
+            case Rt_Schematic.TObjectAttribute.eObjectAttribute_ObjectId:
                 if (basicContainer is SCHInterfaces.ISchLibraryComponent libComp)
                 {
                     libComp.SetState_DesignItemId(useControlStrings ? RtUtilEx.ModifyStringByControlString(libComp.GetState_DesignItemId(), value, "", true) : value);
@@ -615,7 +615,7 @@ public static partial class ExploreObjectsImplementation
                 }
                 break;
 
-            case Rt_Schematic.TObjectAttribute.Comment:
+            case Rt_Schematic.TObjectAttribute.eObjectAttribute_Comment:
                 if (basicContainer is SCHInterfaces.ISchComponent compComment)
                 {
                     // Comments, harness comments and sheet names always take the raw text. Control
@@ -668,14 +668,14 @@ public static partial class ExploreObjectsImplementation
                 }
                 break;
 
-            case Rt_Schematic.TObjectAttribute.Sheet_Name:
+            case Rt_Schematic.TObjectAttribute.eObjectAttribute_SheetName:
                 if (basicContainer is SCHInterfaces.ISchSheetSymbol sheetName)
                 {
                     sheetName.GetState_SheetName().SetState_Text(value);
                 }
                 break;
 
-            case Rt_Schematic.TObjectAttribute.Symbol_ScaleFactor:
+            case Rt_Schematic.TObjectAttribute.eObjectAttribute_SymbolScaleFactor:
                 // The scale factor is a plain integer with no unit conversion.
                 if (basicContainer is SCHInterfaces.ISymbol symbol && int.TryParse(value, out int scaleFactor))
                 {

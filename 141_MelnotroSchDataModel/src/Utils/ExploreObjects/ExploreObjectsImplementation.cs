@@ -3,8 +3,7 @@ using SCHInterfaces;
 
 using Melnotro.Sch.Base.Extensions;
 using Melnotro.Sch.DataModel.EngineObjects.Utils;
-using Rt_Schematic = OccProxy.Rt_Schematic;
-using RtSchematicExt = Melnotro.Sch.DataModel.Database.RtSchematicExt;
+using RtSchematicExt = Melnotro.Sch.DataModel.Utils.RtSchematicExt;
 
 namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
 {
@@ -17,22 +16,22 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
         /// </summary>
         private static readonly Rt_Schematic.TObjectAttribute[] PinListMultiEditAttrs =
         {
-            Rt_Schematic.TObjectAttribute.eAttr_Pin_Name_PositionMode,
+            Rt_Schematic.TObjectAttribute.eObjectAttribute_PinName_PositionMode,
             Rt_Schematic.TObjectAttribute.eAttr_Pin_Name_CustomPosition_HorizontalMargin,
-            Rt_Schematic.TObjectAttribute.eAttr_Pin_Designator_PositionMode,
+            Rt_Schematic.TObjectAttribute.eObjectAttribute_PinDesignator_PositionMode,
             Rt_Schematic.TObjectAttribute.eAttr_Pin_Designator_CustomPosition_HorizontalMargin,
-            Rt_Schematic.TObjectAttribute.eAttr_Pin_Name_CustomPosition_VerticalMargin,
-            Rt_Schematic.TObjectAttribute.eAttr_Pin_Name_CustomPosition_RotationRelative,
-            Rt_Schematic.TObjectAttribute.eAttr_Pin_Name_CustomPosition_RotationAnchor,
-            Rt_Schematic.TObjectAttribute.eAttr_Pin_Name_FontMode,
+            Rt_Schematic.TObjectAttribute.eObjectAttribute_PinName_CustomPosition_VerticalMargin,
+            Rt_Schematic.TObjectAttribute.eObjectAttribute_PinName_CustomPosition_RotationRelative,
+            Rt_Schematic.TObjectAttribute.eObjectAttribute_PinName_CustomPosition_RotationAnchor,
+            Rt_Schematic.TObjectAttribute.eObjectAttribute_PinName_FontMode,
             Rt_Schematic.TObjectAttribute.eAttr_Pin_Name_CustomFontId,
-            Rt_Schematic.TObjectAttribute.eAttr_Pin_Name_CustomColor,
-            Rt_Schematic.TObjectAttribute.eAttr_Pin_Designator_CustomPosition_VerticalMargin,
-            Rt_Schematic.TObjectAttribute.eAttr_Pin_Designator_CustomPosition_RotationRelative,
-            Rt_Schematic.TObjectAttribute.eAttr_Pin_Designator_CustomPosition_RotationAnchor,
-            Rt_Schematic.TObjectAttribute.eAttr_Pin_Designator_FontMode,
+            Rt_Schematic.TObjectAttribute.eObjectAttribute_PinName_CustomColor,
+            Rt_Schematic.TObjectAttribute.eObjectAttribute_PinDesignator_CustomPosition_VerticalMargin,
+            Rt_Schematic.TObjectAttribute.eObjectAttribute_PinDesignator_CustomPosition_RotationRelative,
+            Rt_Schematic.TObjectAttribute.eObjectAttribute_PinDesignator_CustomPosition_RotationAnchor,
+            Rt_Schematic.TObjectAttribute.eObjectAttribute_PinDesignator_FontMode,
             Rt_Schematic.TObjectAttribute.eAttr_Pin_Designator_CustomFontId,
-            Rt_Schematic.TObjectAttribute.eAttr_Pin_Designator_CustomColor
+            Rt_Schematic.TObjectAttribute.eObjectAttribute_PinDesignator_CustomColor
         };
 
         #region Text const definitions
@@ -102,7 +101,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         || basicContainer is ISheetName
                         || basicContainer is IBasicEntry
                         || basicContainer is ISchPinText;
-                case Rt_Schematic.TObjectAttribute.eAttr_Component_Footprint:
+                case Rt_Schematic.TObjectAttribute.eObjectAttribute_SchComponentFootprint:
                 case Rt_Schematic.TObjectAttribute.eAttr_Component_DesignItemId:
                     return basicContainer is ISchComponent;
                 case Rt_Schematic.TObjectAttribute.eAttr_SheetSymbol_SheetFileName:
@@ -265,60 +264,60 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
 
                 switch (attribute)
                 {
-                    case Rt_Schematic.TObjectAttribute.eAttr_Pin_Name_PositionMode:
+                    case Rt_Schematic.TObjectAttribute.eObjectAttribute_PinName_PositionMode:
                         destinationPin.SetState_Name_PositionMode(pin.GetState_Name_PositionMode());
                         return;
                     case Rt_Schematic.TObjectAttribute.eAttr_Pin_Name_CustomPosition_HorizontalMargin:
                         destinationPin.SetState_Name_CustomPosition_HorizontalMargin(
                             pin.GetState_Name_CustomPosition_HorizontalMargin());
                         return;
-                    case Rt_Schematic.TObjectAttribute.eAttr_Pin_Name_CustomPosition_VerticalMargin:
+                    case Rt_Schematic.TObjectAttribute.eObjectAttribute_PinName_CustomPosition_VerticalMargin:
                         destinationPin.SetState_Name_CustomPosition_VerticalMargin(
                             pin.GetState_Name_CustomPosition_VerticalMargin());
                         return;
-                    case Rt_Schematic.TObjectAttribute.eAttr_Pin_Name_CustomPosition_RotationRelative:
+                    case Rt_Schematic.TObjectAttribute.eObjectAttribute_PinName_CustomPosition_RotationRelative:
                         destinationPin.SetState_Name_CustomPosition_RotationRelative(
                             pin.GetState_Name_CustomPosition_RotationRelative());
                         return;
-                    case Rt_Schematic.TObjectAttribute.eAttr_Pin_Name_CustomPosition_RotationAnchor:
+                    case Rt_Schematic.TObjectAttribute.eObjectAttribute_PinName_CustomPosition_RotationAnchor:
                         destinationPin.SetState_Name_CustomPosition_RotationAnchor(
                             pin.GetState_Name_CustomPosition_RotationAnchor());
                         return;
-                    case Rt_Schematic.TObjectAttribute.eAttr_Pin_Name_FontMode:
+                    case Rt_Schematic.TObjectAttribute.eObjectAttribute_PinName_FontMode:
                         destinationPin.SetState_Name_FontMode(pin.GetState_Name_FontMode());
                         return;
                     case Rt_Schematic.TObjectAttribute.eAttr_Pin_Name_CustomFontId:
                         destinationPin.SetState_Name_CustomFontID(pin.GetState_Name_CustomFontID());
                         return;
-                    case Rt_Schematic.TObjectAttribute.eAttr_Pin_Name_CustomColor:
+                    case Rt_Schematic.TObjectAttribute.eObjectAttribute_PinName_CustomColor:
                         destinationPin.SetState_Name_CustomColor(pin.GetState_Name_CustomColor());
                         return;
-                    case Rt_Schematic.TObjectAttribute.eAttr_Pin_Designator_PositionMode:
+                    case Rt_Schematic.TObjectAttribute.eObjectAttribute_PinDesignator_PositionMode:
                         destinationPin.SetState_Designator_PositionMode(pin.GetState_Designator_PositionMode());
                         return;
                     case Rt_Schematic.TObjectAttribute.eAttr_Pin_Designator_CustomPosition_HorizontalMargin:
                         destinationPin.SetState_Designator_CustomPosition_HorizontalMargin(
                             pin.GetState_Designator_CustomPosition_HorizontalMargin());
                         return;
-                    case Rt_Schematic.TObjectAttribute.eAttr_Pin_Designator_CustomPosition_VerticalMargin:
+                    case Rt_Schematic.TObjectAttribute.eObjectAttribute_PinDesignator_CustomPosition_VerticalMargin:
                         destinationPin.SetState_Designator_CustomPosition_VerticalMargin(
                             pin.GetState_Designator_CustomPosition_VerticalMargin());
                         return;
-                    case Rt_Schematic.TObjectAttribute.eAttr_Pin_Designator_CustomPosition_RotationRelative:
+                    case Rt_Schematic.TObjectAttribute.eObjectAttribute_PinDesignator_CustomPosition_RotationRelative:
                         destinationPin.SetState_Designator_CustomPosition_RotationRelative(
                             pin.GetState_Designator_CustomPosition_RotationRelative());
                         return;
-                    case Rt_Schematic.TObjectAttribute.eAttr_Pin_Designator_CustomPosition_RotationAnchor:
+                    case Rt_Schematic.TObjectAttribute.eObjectAttribute_PinDesignator_CustomPosition_RotationAnchor:
                         destinationPin.SetState_Designator_CustomPosition_RotationAnchor(
                             pin.GetState_Designator_CustomPosition_RotationAnchor());
                         return;
-                    case Rt_Schematic.TObjectAttribute.eAttr_Pin_Designator_FontMode:
+                    case Rt_Schematic.TObjectAttribute.eObjectAttribute_PinDesignator_FontMode:
                         destinationPin.SetState_Designator_FontMode(pin.GetState_Designator_FontMode());
                         return;
                     case Rt_Schematic.TObjectAttribute.eAttr_Pin_Designator_CustomFontId:
                         destinationPin.SetState_Designator_CustomFontID(pin.GetState_Designator_CustomFontID());
                         return;
-                    case Rt_Schematic.TObjectAttribute.eAttr_Pin_Designator_CustomColor:
+                    case Rt_Schematic.TObjectAttribute.eObjectAttribute_PinDesignator_CustomColor:
                         destinationPin.SetState_Designator_CustomColor(pin.GetState_Designator_CustomColor());
                         return;
                 }

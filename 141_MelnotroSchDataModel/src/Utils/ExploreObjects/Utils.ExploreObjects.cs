@@ -2,7 +2,7 @@ using SCHInterfaces;
 
 namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
 {
-    public static class ExploreObjectsImplementation
+    public static partial class ExploreObjectsImplementation
     {
         /// <summary>
         /// Applies one boolean grid value to the object, choosing the setter from the attribute and
@@ -20,7 +20,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         basicContainer.SetState_IsAccessible(value);
                         break;
 
-                    case Rt_Schematic.TObjectAttribute.oaCollapsed:
+                    case Rt_Schematic.TObjectAttribute.eObjectAttribute_Collapsed:
                         // The check order matters: an object that is both a collapsible rectangle
                         // and a note is treated only as the rectangle.
                         if (basicContainer is ICollapsibleRectangle collapsibleRectangle)
@@ -63,7 +63,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                             solidSheetSymbol.SetState_IsSolid(value);
                         break;
 
-                    case Rt_Schematic.TObjectAttribute.oaTransparent:
+                    case Rt_Schematic.TObjectAttribute.eObjectAttribute_Transparent:
                         if (basicContainer is IEllipse transparentEllipse)
                             transparentEllipse.SetState_Transparent(value);
                         else if (basicContainer is IPolygon transparentPolygon)
@@ -96,7 +96,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
 
                     // Here the container's own hidden flag receives the value directly, with no
                     // inversion.
-                    case Rt_Schematic.TObjectAttribute.oaIsHidden:
+                    case Rt_Schematic.TObjectAttribute.eObjectAttribute_IsHidden:
                         if (basicContainer is IHarnessConnectorType hiddenConnectorType)
                             hiddenConnectorType.SetState_IsHidden(value);
                         else if (basicContainer is ISchParameter hiddenParameter)
@@ -114,7 +114,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                             aspectImage.SetState_KeepAspect(value);
                         break;
 
-                    case Rt_Schematic.TObjectAttribute.oaEmbedImage:
+                    case Rt_Schematic.TObjectAttribute.eObjectAttribute_ImageEmbed:
                         if (basicContainer is ISchImage embeddedImage)
                             embeddedImage.SetState_EmbedImage(value);
                         break;
@@ -128,7 +128,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                             borderTextFrame.SetState_ShowBorder(value);
                         break;
 
-                    case Rt_Schematic.TObjectAttribute.oaShowName:
+                    case Rt_Schematic.TObjectAttribute.eObjectAttribute_ShowName:
                         if (basicContainer is ISchParameter nameParameter)
                             nameParameter.SetState_ShowName(value);
                         else if (basicContainer is ISchPin namePin)
@@ -147,12 +147,12 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                             databaseParameter.SetState_AllowDatabaseSynchronize(value);
                         break;
 
-                    case Rt_Schematic.TObjectAttribute.oaAutoSize:
+                    case Rt_Schematic.TObjectAttribute.eObjectAttribute_AutoSize:
                         if (basicContainer is ISchPort port)
                             port.SetState_AutoSize(value);
                         break;
 
-                    case Rt_Schematic.TObjectAttribute.oaShowDesignator:
+                    case Rt_Schematic.TObjectAttribute.eObjectAttribute_ShowDesignator:
                         if (basicContainer is ISchPin designatorPin)
                             designatorPin.SetState_ShowDesignator(value);
                         break;
@@ -162,7 +162,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                             powerObject.SetState_ShowNetName(value);
                         break;
 
-                    case Rt_Schematic.TObjectAttribute.oaDesignatorLocked:
+                    case Rt_Schematic.TObjectAttribute.eObjectAttribute_DesignatorLocked:
                         if (basicContainer is ISchComponent lockedComponent)
                             lockedComponent.SetState_DesignatorLocked(value);
                         break;
@@ -181,7 +181,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                             pinsComponent.SetState_PinsMoveable(!value);
                         break;
 
-                    case Rt_Schematic.TObjectAttribute.oaIsMirrored:
+                    case Rt_Schematic.TObjectAttribute.eObjectAttribute_IsMirrored:
                         if (basicContainer is ISchComponent mirroredComponent)
                         {
                             // Mirroring is a toggle, not a setter, so it runs only when the
@@ -205,19 +205,19 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         }
                         break;
 
-                    case Rt_Schematic.TObjectAttribute.oaShowHiddenFields:
+                    case Rt_Schematic.TObjectAttribute.eObjectAttribute_ShowHiddenFields:
                         if (basicContainer is ISchComponent fieldsComponent)
                             fieldsComponent.SetState_ShowHiddenFields(value);
                         else if (basicContainer is ISchSheetSymbol fieldsSheetSymbol)
                             fieldsSheetSymbol.SetState_ShowHiddenFields(value);
                         break;
 
-                    case Rt_Schematic.TObjectAttribute.oaShowHiddenPins:
+                    case Rt_Schematic.TObjectAttribute.eObjectAttribute_ShowHiddenPins:
                         if (basicContainer is ISchComponent hiddenPinsComponent)
                             hiddenPinsComponent.SetState_ShowHiddenPins(value);
                         break;
 
-                    case Rt_Schematic.TObjectAttribute.oaUseLibraryName:
+                    case Rt_Schematic.TObjectAttribute.eObjectAttribute_UseLibraryName:
                         if (basicContainer is ISchComponent libraryNameComponent)
                             libraryNameComponent.SetState_UseLibraryName(value);
                         break;
@@ -239,23 +239,23 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
 
                     // The grid value is inverted before it is stored: true calls
                     // SetSuppressAll(false), and false calls SetSuppressAll(true).
-                    case Rt_Schematic.TObjectAttribute.oaNoERC:
+                    case Rt_Schematic.TObjectAttribute.eObjectAttribute_NoERCSymbol:
                         if (basicContainer is INoERC suppressNoErc)
                             suppressNoErc.SetSuppressAll(!value);
                         break;
 
                     // Unlike oaNoERC, the active flag is passed through unchanged.
-                    case Rt_Schematic.TObjectAttribute.oaNoERCActive:
+                    case Rt_Schematic.TObjectAttribute.eObjectAttribute_NoERCActive:
                         if (basicContainer is INoERC activeNoErc)
                             activeNoErc.SetIsActive(value);
                         break;
 
-                    case Rt_Schematic.TObjectAttribute.oaShowOnlyFirstLine:
+                    case Rt_Schematic.TObjectAttribute.eObjectAttribute_ShowOnlyFirstLine:
                         if (basicContainer is ISchHarnessLayoutLabel firstLineLayoutLabel)
                             firstLineLayoutLabel.SetState_ShowOnlyFirstLine(value);
                         break;
 
-                    case Rt_Schematic.TObjectAttribute.oaHideHarnessConnectorType:
+                    case Rt_Schematic.TObjectAttribute.eObjectAttribute_HideHarnessConnectorType:
                         if (basicContainer is ISchHarnessConnector harnessConnector)
                             harnessConnector.SetState_HideHarnessConnectorType(value);
                         break;

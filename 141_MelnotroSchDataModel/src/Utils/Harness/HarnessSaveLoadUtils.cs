@@ -11,7 +11,6 @@ using RT_Library;
 using RT_SchDataModel;
 using SCHInterfaces;
 using Rt_Schematic;
-using Basic = Rt_Schematic.Basic;
 
 namespace Melnotro.Sch.DataModel.Utils.Harness
 {
@@ -303,7 +302,7 @@ namespace Melnotro.Sch.DataModel.Utils.Harness
         {
             if (string.IsNullOrEmpty(kind)) return TSerializerType.ST_BINARY;
             if (kind.Contains("ASCII", StringComparison.OrdinalIgnoreCase)) return TSerializerType.ST_ASCII;
-            if (kind.Contains("JSON", StringComparison.OrdinalIgnoreCase)) return TSerializerType.ST_JSON;
+            if (kind.Contains("JSON", StringComparison.OrdinalIgnoreCase)) return TSerializerType.eSerializeParamJSON;
             if (kind.Contains("BINARY", StringComparison.OrdinalIgnoreCase)) return TSerializerType.ST_BINARY;
             if (kind.Contains("TEMPLATE", StringComparison.OrdinalIgnoreCase)) return TSerializerType.ST_BINARY;
             throw new ArgumentException("GetSerializerType: Unexpected kind " + kind);
@@ -445,7 +444,7 @@ namespace Melnotro.Sch.DataModel.Utils.Harness
             {
                 return null;
             }
-            var harnessComponent = ObjectsFactory.Instance.CreateObjectById(TObjectId.HARNESSCOMPONENT_OBJECTID) as ISchHarnessComponent;
+            var harnessComponent = ObjectsFactory.Instance.CreateObjectById(TObjectId.eHarnessComponent) as ISchHarnessComponent;
             // Source data should be copied to the destination object fully.
             schComponent.I_CopyTo_ForgetOriginal(harnessComponent);
 

@@ -36,37 +36,37 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.BoundingRectangle
             // the rectangle, so adding a mode means adding both a case here and a class.
             switch (boundingRectangleTypeType)
             {
-                case TBoundingRectangleType.eBR_AllEnabledChildren:
+                case TBoundingRectangleType.brAllEnabledChildren:
                     return new BrAllEnabledChildren(grafObject);
-                case TBoundingRectangleType.eBR_AllSelectedChildren:
+                case TBoundingRectangleType.brAllSelectedChildren:
                     return new BrAllSelectedChildren(grafObject);
-                case TBoundingRectangleType.eBR_AllSelectedObjectsAndTheirChildrenForPainting:
+                case TBoundingRectangleType.brAllSelectedObjectsAndTheirChildrenForPainting:
                     return new BrAllSelectedObjectsAndTheirChildrenForPainting(grafObject);
-                case TBoundingRectangleType.eBR_AllVisibleChildren:
+                case TBoundingRectangleType.brAllVisibleChildren:
                     return new BrAllVisibleChildren(grafObject);
                 // Only the two exclude modes read objectSet; every other mode ignores it, so
                 // callers of those may pass any set.
-                case TBoundingRectangleType.eBR_ExcludeObjectSet:
+                case TBoundingRectangleType.brExcludeObjectSet:
                     // The set is passed by value into the constructor, so later changes to the
                     // caller's ref argument do not reach the created rectangle.
                     return new BrExcludeObjectSet(grafObject, objectSet);
-                case TBoundingRectangleType.eBR_ExcludeObjectSetAndHiddenObjects:
+                case TBoundingRectangleType.brExcludeObjectSetAndHiddenObjects:
                     return new BrExcludeObjectSetAndHiddenObjects(grafObject, objectSet);
-                case TBoundingRectangleType.eBR_NonAccessibleChildren:
+                case TBoundingRectangleType.brNonAccessibleChildren:
                     return new BrNonAccessibleChildren(grafObject);
-                case TBoundingRectangleType.eBR_NoParameter:
+                case TBoundingRectangleType.brNoParameter:
                     return new BrNoParameter(grafObject);
-                case TBoundingRectangleType.eBR_NoParameterNoHiddenObject:
+                case TBoundingRectangleType.brNoParameterNoHiddenObject:
                     return new BrNoParameterNoHiddenObject(grafObject);
-                case TBoundingRectangleType.eBR_NoPinNoParameter:
+                case TBoundingRectangleType.brNoPinNoParameter:
                     return new BrNoPinNoParameter(grafObject);
-                case TBoundingRectangleType.eBR_NoTemplateNoHiddenParameter:
+                case TBoundingRectangleType.brNoTemplateNoHiddenParameter:
                     return new BrNoTemplateNoHiddenParameter(grafObject);
-                case TBoundingRectangleType.eBR_Painting:
+                case TBoundingRectangleType.brPainting:
                     return new BrPainting(grafObject);
-                case TBoundingRectangleType.eBR_VisibleChildrenNoParameter:
+                case TBoundingRectangleType.brVisibleChildrenNoParameter:
                     return new BrVisibleChildrenNoParameter(grafObject);
-                case TBoundingRectangleType.eBR_VisibleChildrenNoPinNoParameter:
+                case TBoundingRectangleType.brVisibleChildrenNoPinNoParameter:
                     return new BrVisibleChildrenNoPinNoParameter(grafObject);
                 // An enum value without a case here fails fast instead of returning a rectangle
                 // with the wrong object selection.

@@ -24,7 +24,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.BoundingRectangle
             var iterator =
                 new Iterator.SchIterator(
                     (IBasicContainer)graphicalObj,
-                    RT_SchDataModel.TLookupDepth.eLookupDirectDescendants,
+                    RT_SchDataModel.TLookupDepth.eLookupFirstLevel,
                     SchDataConsts.SpatialObjectSet);
             iterator.AddFilter_CurrentPartPrimitives();
             // Hidden objects are dropped by the iterator, while the disabled state is checked per

@@ -28,7 +28,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.BoundingRectangle
             var iterator =
                 new Iterator.SchIterator(
                     (IBasicContainer)graphicalObj,
-                    RT_SchDataModel.TLookupDepth.eLookupDirectDescendants,
+                    RT_SchDataModel.TLookupDepth.eLookupFirstLevel,
                     SchDataConsts.SpatialObjectSet);
             iterator.AddFilter_CurrentPartPrimitives();
             iterator.AddFilter(new SchDataIteratorFilterOrdinal(

@@ -26,7 +26,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.BoundingRectangle
             var iterator =
                 new Iterator.SchIterator(
                     (IBasicContainer)graphicalObject,
-                    RT_SchDataModel.TLookupDepth.eLookupIndirectDescendants,
+                    RT_SchDataModel.TLookupDepth.eLookupSheet,
                     objectsFilter);
             iterator.AddFilter_CurrentPartPrimitives();
 

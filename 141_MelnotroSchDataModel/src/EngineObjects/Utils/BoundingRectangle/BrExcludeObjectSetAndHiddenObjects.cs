@@ -25,7 +25,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.BoundingRectangle
             var iterator =
                 new Iterator.SchIterator(
                     (IBasicContainer) graphicalObject,
-                    RT_SchDataModel.TLookupDepth.eLookupIndirectDescendants,
+                    RT_SchDataModel.TLookupDepth.eLookupSheet,
                     objectsFilter);
             // The hidden filter is added before the current-part filter; both apply together.
             iterator.AddFilter(new SchDataIteratorFilterOrdinal((Rt_Schematic.TObjectAttribute)RT_SchDataModel.TObjectAttribute.eObjectAttr_IsHidden, SchDataIteratorFilterAbstract.BoolToInt(false)));

@@ -15,7 +15,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.BoundingRectangle
         /// Static, so the set is built once and shared by every instance.
         /// </summary>
         private static readonly TObjectSet filter =
-            SchDataConsts.SpatialObjectSet.CreateExcept(new TObjectSet(new []{TObjectId.eObjectId_Parameter}));
+            SchDataConsts.SpatialObjectSet.CreateExcept(new TObjectSet(new []{TObjectId.eParameter}));
 
         #endregion
         #region Constructors
@@ -28,7 +28,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.BoundingRectangle
             var iterator =
                 new Iterator.SchIterator(
                     (IBasicContainer)graphicalObject,
-                    RT_SchDataModel.TLookupDepth.eLookupIndirectDescendants,
+                    RT_SchDataModel.TLookupDepth.eLookupSheet,
                     filter);
             iterator.AddFilter_CurrentPartPrimitives();
             foreach (SchBasicContainer container in iterator)

@@ -20,7 +20,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.BoundingRectangle
         private static readonly TObjectSet filter =
             SchDataConsts.SpatialObjectSet.CreateExcept(
                 new TObjectSet(
-                    new[] {       TObjectId.eObjectId_Parameter,
+                    new[] {       TObjectId.eParameter,
                                   TObjectId.eObjectId_GraphicalObject,
                                   TObjectId.eObjectId_SymbolMark}));
 
@@ -37,7 +37,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.BoundingRectangle
             var iterator =
                 new Iterator.SchIterator(
                     (IBasicContainer)graphicalObject,
-                    RT_SchDataModel.TLookupDepth.eLookupIndirectDescendants,
+                    RT_SchDataModel.TLookupDepth.eLookupSheet,
                     filter);
             iterator.AddFilter_CurrentPartPrimitives();
             // Hidden objects are removed here, since type exclusion alone does not cover them.

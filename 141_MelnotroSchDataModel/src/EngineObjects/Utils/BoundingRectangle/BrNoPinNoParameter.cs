@@ -20,8 +20,8 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.BoundingRectangle
             SchDataConsts.SpatialObjectSet.CreateExcept(
                 new TObjectSet(new[]
                 {
-                    TObjectId.eObjectId_Parameter,
-                    TObjectId.eObjectId_Designator,
+                    TObjectId.eParameter,
+                    TObjectId.eDesignator,
                     TObjectId.eObjectId_GraphicalObject,
                     TObjectId.eObjectId_ArcShape,
                     TObjectId.eObjectId_RectangleShape,
@@ -42,7 +42,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.BoundingRectangle
             var iterator =
                 new Iterator.SchIterator(
                     (IBasicContainer)graphicalObj,
-                    RT_SchDataModel.TLookupDepth.eLookupDirectDescendants,
+                    RT_SchDataModel.TLookupDepth.eLookupFirstLevel,
                     filter);
             iterator.AddFilter_CurrentPartPrimitives();
             iterator.AddFilter(new SchDataIteratorFilterOrdinal(

@@ -20,12 +20,12 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.BoundingRectangle
             // Built on every call; the result depends only on constants, so each call yields the
             // same set.
             var filterSet =
-                SchDataConsts.SpatialObjectSet.CreateExcept(new TObjectSet(new[] { TObjectId.eObjectId_Template }));
+                SchDataConsts.SpatialObjectSet.CreateExcept(new TObjectSet(new[] { TObjectId.eTemplate }));
 
             var iterator =
                 new Iterator.SchIterator(
                     (IBasicContainer)graphicalObj,
-                    RT_SchDataModel.TLookupDepth.eLookupDirectDescendants,
+                    RT_SchDataModel.TLookupDepth.eLookupFirstLevel,
                     filterSet);
             iterator.AddFilter_CurrentPartPrimitives();
             // Hidden objects of every type are dropped here, parameters included.

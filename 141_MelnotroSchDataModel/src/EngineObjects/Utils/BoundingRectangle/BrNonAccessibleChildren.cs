@@ -21,7 +21,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.BoundingRectangle
             var iterator =
                 new Iterator.SchIterator(
                     (IBasicContainer)graphicalObj,
-                    RT_SchDataModel.TLookupDepth.eLookupIndirectDescendants,
+                    RT_SchDataModel.TLookupDepth.eLookupSheet,
                     SchDataConsts.SpatialObjectSet);
             iterator.AddFilter_CurrentPartPrimitives();
             // Only the disabled attribute is filtered; visibility and selection are not checked.

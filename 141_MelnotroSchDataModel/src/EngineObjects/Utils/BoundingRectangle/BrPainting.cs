@@ -235,7 +235,7 @@ public class BrPainting : BrAllVisibleChildren
     /// </summary>
     private static SchLabel CreateTemplateLabel(ISchPin pinObj)
     {
-        var templateLabel = (SchLabel)ObjectsFactory.Instance.CreateObjectById(TObjectId.eSchLabel);
+        var templateLabel = (SchLabel)ObjectsFactory.Instance.CreateObjectById(TObjectId.eLabel);
         templateLabel.SetState_Orientation(TRotationBy90.eRotate0);
 
         // Container hierarchy is purely a technicality to get TextControl to work properly. It is UNDO-able, but for
@@ -413,17 +413,17 @@ public class BrPainting : BrAllVisibleChildren
 
     private static readonly HashSet<TObjectId> DrawingObjectsIds = new HashSet<TObjectId>()
     {
-        TObjectId.eSchEllipticalArc,
+        TObjectId.eEllipticalArc,
         TObjectId.eSchRectangleItem,
         TObjectId.eSchElipseItem,
-        TObjectId.eSchHyperlink,
-        TObjectId.eSchImage,
+        TObjectId.eHyperlink,
+        TObjectId.eImage,
         TObjectId.eSchRoundedRect,
-        TObjectId.eSchLine,
-        TObjectId.eSchPolygon,
-        TObjectId.eSchBezier,
-        TObjectId.eSchPie,
-        TObjectId.eSchPolyline
+        TObjectId.eLine,
+        TObjectId.ePolygon,
+        TObjectId.eBezier,
+        TObjectId.ePie,
+        TObjectId.ePolyline
     };
 
     private TCoordRect GetPortOwnBoundingRectangle(ISchPort portObj)

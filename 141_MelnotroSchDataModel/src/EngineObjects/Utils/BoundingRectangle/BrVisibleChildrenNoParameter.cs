@@ -32,7 +32,7 @@ public class BrVisibleChildrenNoParameter : BoundingRectangle
         }
         // Walks every depth, including subparts, and keeps only current-part primitives without an
         // owner.
-        var iterator = new SchIterator((IBasicContainer)graphicalObj, TLookupDepth.eAll);        //this iterator has access to subparts
+        var iterator = new SchIterator((IBasicContainer)graphicalObj, TLookupDepth.eLookupSheet);        //this iterator has access to subparts
         iterator.AddObjectIdFilter(objectsFilter);
         iterator.AddFilter_CurrentPartPrimitives();
         // Overlined Text doesn't scale with objects (items with Owner != nullptr are not processed),

@@ -23,15 +23,15 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.BoundingRectangle
         /// All spatial objects except parameters, GUIDs, pins and complex text objects.
         /// </summary>
         private static readonly TObjectSet filter = SchDataConsts.SpatialObjectSet.CreateExcept(new TObjectSet(
-            TObjectId.eSchParameter,
+            TObjectId.eParameter,
             TObjectId.eSchGUID,
-            TObjectId.eSchPin)).CreateExcept(SchDataConsts.ComplexTextObjectSet);
+            TObjectId.ePin)).CreateExcept(SchDataConsts.ComplexTextObjectSet);
 
         protected override void GetRelevantObjects(IGraphicalObject graphicalObj)
         {
             base.GetRelevantObjects(graphicalObj);
             // Overlined Text doesn't scale with objects.
-            var iterator = new SchIterator((IBasicContainer)graphicalObj, TLookupDepth.eAll, filter);
+            var iterator = new SchIterator((IBasicContainer)graphicalObj, TLookupDepth.eLookupSheet, filter);
             iterator.AddFilter_CurrentPartPrimitives();
             iterator.AddFilter(new SchDataIteratorFilterOrdinal(TObjectAttribute.Attr_Owner,
                 SchDataIteratorFilterAbstract.BoolToInt(false)));

@@ -3,7 +3,6 @@ using Melnotro.Sch.Base.Extensions;
 using Melnotro.Sch.Base.Utils;
 using Melnotro.Sch.DataModel.Preferences;
 using Melnotro.Sch.Interfaces.Compilation.DDM;
-using debug;
 using RT_Workspace;
 using SCHInterfaces;
 

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Melnotro.Sch.Base.Extensions;
 using RT_ClientServerInterface;
-using RT_LogicalDocument;
 using RT_SchDataModel;
 using RT_Workspace;
 using Melnotro.Sch.Base.Utils;
@@ -373,7 +372,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.FindReplace
         /// </summary>
         private static void MarkAllObjectsAsUnProcessed(ISchDocument document)
         {
-            var iter = new SchIterator(document, TLookupDepth.eLookInsideChildren, new TObjectSet(Melnotro.Sch.DataModel.Utils.RtSchematicExt.SpatialObjectsSet.ToArray()));
+            var iter = new SchIterator(document, TLookupDepth.eLookupSheet, new TObjectSet(Melnotro.Sch.DataModel.Utils.RtSchematicExt.SpatialObjectsSet.ToArray()));
             iter.AddFilter_CurrentPartPrimitives();
             IEnumerable<IGraphicalObject> iterObjects = iter.GetObjects<IGraphicalObject>();
             foreach (var graphicalObject in iterObjects)
@@ -404,7 +403,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.FindReplace
             replaceAborted = false;
             switch (findReplaceData.DocumentScope)
             {
-                case TFindReplaceSheetScope.eSheetScope_OpenDocuments:
+                case TFindReplaceSheetScope.eFindReplace_OpenDocuments:
                     PerformTextReplaceOnOpenDocuments();
                     break;
                 case TFindReplaceSheetScope.eSheetScope_AllDocumentsInProject:
@@ -476,7 +475,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.FindReplace
             List<ISchComponent> componentsShowingHiddenFields = new List<ISchComponent>();
             try
             {
-                var iter = new SchIterator(document, TLookupDepth.eLookInsideChildren, new TObjectSet(TObjectId.eSchComponent, TObjectId.eSchPin));
+                var iter = new SchIterator(document, TLookupDepth.eLookupSheet, new TObjectSet(TObjectId.eSchComponent, TObjectId.ePin));
                 foreach (var component in iter.GetObjects<ISchComponent>())
                 {
                     if (!component.GetState_ShowHiddenFields())
@@ -665,7 +664,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.FindReplace
             TDialogResult res = DXP.Utils.ConfirmNoYesCancel("Replace this occurrence of " + graphicalObject.GetState_Text());
             switch (res)
             {
-                case (TDialogResult.eDialogCancel):
+                case (TDialogResult.eDialogResultCancel):
                     {
                         replaceAborted = true;
                         return false;
@@ -693,7 +692,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.FindReplace
 
             switch (findReplaceData.DocumentScope)
             {
-                case TFindReplaceSheetScope.eSheetScope_OpenDocuments:
+                case TFindReplaceSheetScope.eFindReplace_OpenDocuments:
                     PerformTextFindOnOpenDocuments(foundObjects);
                     break;
 
@@ -789,7 +788,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.FindReplace
                 case TFindReplaceIdentifierScope.eIdentifierScope_ValueOnly:
                     return new TObjectSet(Melnotro.Sch.DataModel.Utils.RtSchematicExt.NetIdentifierObjectsSet.ToArray());
                 case TFindReplaceIdentifierScope.eIdentifierScope_NameOnly:
-                    return new TObjectSet(TObjectId.eSchComponent, TObjectId.eSchPin);
+                    return new TObjectSet(TObjectId.eSchComponent, TObjectId.ePin);
                 default:
                     return new TObjectSet(Melnotro.Sch.DataModel.Utils.RtSchematicExt.SpatialObjectsSet.ToArray());
             }
@@ -813,7 +812,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.FindReplace
                     BuildDocumentNameInstance(document.ServerDocument(), documentNameInstance);
                 }
 
-                var iter = new SchIterator(document, TLookupDepth.eLookInsideChildren, new TObjectSet(TObjectId.eSchComponent, TObjectId.eSchPin));
+                var iter = new SchIterator(document, TLookupDepth.eLookupSheet, new TObjectSet(TObjectId.eSchComponent, TObjectId.ePin));
                 foreach (var component in iter.GetObjects<ISchComponent>())
                 {
                     if (!component.GetState_ShowHiddenFields())

@@ -25,7 +25,7 @@ public static class HarnessHighlighter
         List<IHarnessAreaObject> selectedAreaObjects = new List<IHarnessAreaObject>();
         Dictionary<string, IHarnessHighlightObject> hightlightObjects = new Dictionary<string, IHarnessHighlightObject>();
 
-        SchIterator iter = new SchIterator(document, RT_SchDataModel.TLookupDepth.eLookupAny);
+        SchIterator iter = new SchIterator(document, RT_SchDataModel.TLookupDepth.eLookupSheet);
         iter.AddObjectIdFilter(RtSchematicExt.SpatialObjectsSet);
         foreach (IGraphicalObject graphicalObject in iter.GetObjects<IGraphicalObject>())
         {
@@ -86,7 +86,7 @@ public static class HarnessHighlighter
             return;
         }
 
-        SchIterator iter = new SchIterator(document, RT_SchDataModel.TLookupDepth.eLookupAny);
+        SchIterator iter = new SchIterator(document, RT_SchDataModel.TLookupDepth.eLookupSheet);
         iter.AddObjectIdFilter(RtSchematicExt.SpatialObjectsSet);
         foreach (IGraphicalObject graphicalObject in iter.GetObjects<IGraphicalObject>())
         {

@@ -13,7 +13,6 @@ using Melnotro.Sch.DataModel.Extensions;
 using Melnotro.Sch.DataModel.Objects.Extensions;
 using Melnotro.Sch.DataModel.Utils;
 using Melnotro.Sch.Interfaces.Objects.Harness;
-using debug;
 using RT_SchDataModel;
 using rt_basic;
 using Rt_Schematic;
@@ -51,13 +50,13 @@ internal class HarnessHighlighterSurfaceObjects
     /// Maps a wire's unique id to its graphical object. GetObject resolves section hits through it,
     /// so only wires added here can be returned by a lookup.
     /// </summary>
-    private Dictionary<string, SchInterfaces.IGraphicalObject> Dict { get; } = new();
+    private Dictionary<string, SCHInterfaces.IGraphicalObject> Dict { get; } = new();
 
-    private MultiMap<string, SchInterfaces.ISchHarnessCable> CablesMap { get; } = new(StringComparer.OrdinalIgnoreCase);
+    private MultiMap<string, SCHInterfaces.ISchHarnessCable> CablesMap { get; } = new(StringComparer.OrdinalIgnoreCase);
 
-    private MultiMap<string, SchInterfaces.ISchHarnessShield> ShieldsMap { get; } = new(StringComparer.OrdinalIgnoreCase);
+    private MultiMap<string, SCHInterfaces.ISchHarnessShield> ShieldsMap { get; } = new(StringComparer.OrdinalIgnoreCase);
 
-    private MultiMap<string, SchInterfaces.ISchHarnessTwist> TwistsMap { get; } = new(StringComparer.OrdinalIgnoreCase);
+    private MultiMap<string, SCHInterfaces.ISchHarnessTwist> TwistsMap { get; } = new(StringComparer.OrdinalIgnoreCase);
 
     /// <summary>
     /// Designators already handled during one GetConnectedObjectsIds run. They are never cleared,
@@ -88,7 +87,7 @@ internal class HarnessHighlighterSurfaceObjects
     private static Box2 CalculateBoundingBoxForShield(TLocation location, TLocation corner, TRotationBy90 orientation,
         THarnessShieldStyle style)
     {
-        if (style != THarnessShieldStyle.eHarnessShieldWithConnection)
+        if (style != THarnessShieldStyle.eShieldWithConnection)
         {
             return CalculateBoundingBox(location, corner);
         }
@@ -144,7 +143,7 @@ internal class HarnessHighlighterSurfaceObjects
         // Iterating all objects in this harness library file and populating surfaces and maps.
         var iterator = new SchIterator(HarnessLibrary);
         iterator.AddObjectIdFilter(RtSchematicExt.SpatialObjectsSet);
-        foreach (var graphicalObject in iterator.GetObjects<SchInterfaces.ISchHarnessWire>())
+        foreach (var graphicalObject in iterator.GetObjects<SCHInterfaces.ISchHarnessWire>())
         {
             CollectPointsFromWire(graphicalObject);
             // Dict.Add throws if the same unique id shows up twice, so each wire must come from a
@@ -161,13 +160,13 @@ internal class HarnessHighlighterSurfaceObjects
         {
             switch (areaObject)
             {
-                case SchInterfaces.ISchHarnessCable harnessCable:
+                case SCHInterfaces.ISchHarnessCable harnessCable:
                     CollectObjectsConnectedToCable(harnessCable, connectedObjectsIds);
                     break;
-                case SchInterfaces.ISchHarnessShield harnessShield:
+                case SCHInterfaces.ISchHarnessShield harnessShield:
                     CollectObjectsConnectedToShield(harnessShield, connectedObjectsIds);
                     break;
-                case SchInterfaces.ISchHarnessTwist harnessTwist:
+                case SCHInterfaces.ISchHarnessTwist harnessTwist:
                     CollectObjectsConnectedToTwist(harnessTwist, connectedObjectsIds);
                     break;
             }
@@ -186,7 +185,7 @@ internal class HarnessHighlighterSurfaceObjects
         {
             switch (areaObject)
             {
-                case SchInterfaces.ISchHarnessCable cable:
+                case SCHInterfaces.ISchHarnessCable cable:
                     var cableDesignator = cable.GetState_Designator().GetState_Text();
                     if (string.IsNullOrEmpty(cableDesignator))
                     {
@@ -195,7 +194,7 @@ internal class HarnessHighlighterSurfaceObjects
 
                     CablesMap.Add(cableDesignator, cable);
                     break;
-                case SchInterfaces.ISchHarnessShield shield:
+                case SCHInterfaces.ISchHarnessShield shield:
                     if (string.IsNullOrEmpty(shield.GetState_Designator().GetState_Text()))
                     {
                         continue;
@@ -203,7 +202,7 @@ internal class HarnessHighlighterSurfaceObjects
 
                     ShieldsMap.Add(shield.GetState_Designator().GetState_Text(), shield);
                     break;
-                case SchInterfaces.ISchHarnessTwist twist:
+                case SCHInterfaces.ISchHarnessTwist twist:
                     if (!string.IsNullOrEmpty(twist.GetState_Designator().GetState_Text()))
                     {
                         TwistsMap.Add(twist.GetState_Designator().GetState_Text(), twist);
@@ -218,7 +217,7 @@ internal class HarnessHighlighterSurfaceObjects
     /// </summary>
     /// <param name="selectedCable">Cable which designator is to be matched with all other designators if they are not null or empty.</param>
     /// <param name="connectedObjectsIds">The collection to which connected objects are to be added.</param>
-    private void CollectObjectsConnectedToCable(SchInterfaces.ISchHarnessCable selectedCable,
+    private void CollectObjectsConnectedToCable(SCHInterfaces.ISchHarnessCable selectedCable,
         ICollection<string> connectedObjectsIds)
     {
         // Empty when this designator was already processed. Otherwise the result is every cable
@@ -246,18 +245,18 @@ internal class HarnessHighlighterSurfaceObjects
     /// <param name="cable">Cable which designator is to be matched with all other designators if they are not null or empty.</param>
     /// <param name="designator">Input cable designator.</param>
     /// <returns>Returns collection of cables which management is to be handled in outside methods or empty collection.  Out parameter that contains input designator.</returns>
-    private IEnumerable<SchInterfaces.ISchHarnessCable> GetAssociatedCables(SchInterfaces.ISchHarnessCable cable, out string? designator)
+    private IEnumerable<SCHInterfaces.ISchHarnessCable> GetAssociatedCables(SCHInterfaces.ISchHarnessCable cable, out string? designator)
     {
         designator = cable.GetState_Designator().GetState_Text();
         if (CablesDesignatorsUsed.Contains(designator))
         {
-            return Enumerable.Empty<SchInterfaces.ISchHarnessCable>();
+            return Enumerable.Empty<SCHInterfaces.ISchHarnessCable>();
         }
         // When no entry exists, for example with an empty designator, the cable is processed on
         // its own.
         var cables = CablesMap.TryGetValue(designator, out var associatedCables)
             ? associatedCables!
-            : new List<SchInterfaces.ISchHarnessCable>() { cable };
+            : new List<SCHInterfaces.ISchHarnessCable>() { cable };
         return cables;
     }
     /// <summary>
@@ -265,7 +264,7 @@ internal class HarnessHighlighterSurfaceObjects
     /// </summary>
     /// <param name="selectedShield">Shield which designator is to be matched with all other designators if they are not null or empty.</param>
     /// <param name="connectedObjectsIds">The collection to which connected objects are to be added.</param>
-    private void CollectObjectsConnectedToShield(SchInterfaces.ISchHarnessShield selectedShield,
+    private void CollectObjectsConnectedToShield(SCHInterfaces.ISchHarnessShield selectedShield,
         ICollection<string> connectedObjectsIds)
     {
         var associatedShields = GetAssociatedShields(selectedShield, out var designator);
@@ -280,7 +279,7 @@ internal class HarnessHighlighterSurfaceObjects
 
             // A shield with connection also takes in any wire whose end point lies at its shield
             // pin location. These are added as the point entries' ids rather than as wire objects.
-            if (shield.GetState_Style() == THarnessShieldStyle.eHarnessShieldWithConnection)
+            if (shield.GetState_Style() == THarnessShieldStyle.eShieldWithConnection)
             {
                 foreach (var connectedWire in SurfaceObjectsUtils.GetObjects(SurfacePoints, shield.GetState_ShieldPinLocation().ToPoint(), ProximityDelta))
                 {
@@ -300,16 +299,16 @@ internal class HarnessHighlighterSurfaceObjects
     /// <param name="shield">Shield which designator is to be matched with all other designators if they are not null or empty.</param>
     /// <param name="designator">Input shield designator.</param>
     /// <returns>Returns collection of shield which management is to be handled in outside methods or empty collection.  Out parameter that contains input designator.</returns>
-    private IEnumerable<SchInterfaces.ISchHarnessShield> GetAssociatedShields(SchInterfaces.ISchHarnessShield shield, out string? designator)
+    private IEnumerable<SCHInterfaces.ISchHarnessShield> GetAssociatedShields(SCHInterfaces.ISchHarnessShield shield, out string? designator)
     {
         designator = shield.GetState_Designator().GetState_Text();
         if (ShieldsDesignatorsUsed.Contains(designator))
         {
-            return Enumerable.Empty<SchInterfaces.ISchHarnessShield>();
+            return Enumerable.Empty<SCHInterfaces.ISchHarnessShield>();
         }
         var shields = ShieldsMap.TryGetValue(designator!, out var associatedShields)
             ? associatedShields!
-            : new List<SchInterfaces.ISchHarnessShield>() { shield };
+            : new List<SCHInterfaces.ISchHarnessShield>() { shield };
         return shields;
     }
     /// <summary>
@@ -317,7 +316,7 @@ internal class HarnessHighlighterSurfaceObjects
     /// </summary>
     /// <param name="selectedTwist">Twist which designator is to be matched with all other designators if they are not null or empty.</param>
     /// <param name="connectedObjectsIds">The collection to which connected objects are to be added.</param>
-    private void CollectObjectsConnectedToTwist(SchInterfaces.ISchHarnessTwist selectedTwist,
+    private void CollectObjectsConnectedToTwist(SCHInterfaces.ISchHarnessTwist selectedTwist,
         ICollection<string> connectedObjectsIds)
     {
         var associatedTwists = GetAssociatedTwists(selectedTwist, out var designator);
@@ -341,23 +340,23 @@ internal class HarnessHighlighterSurfaceObjects
     /// <param name="twist">Twist which designator is to be matched with all other designators if they are not null or empty.</param>
     /// <param name="designator">Input twist designator.</param>
     /// <returns>Returns collection of twists which management is to be handled in outside methods or empty collection.  Out parameter that contains input designator.</returns>
-    private IEnumerable<SchInterfaces.ISchHarnessTwist> GetAssociatedTwists(SchInterfaces.ISchHarnessTwist twist, out string? designator)
+    private IEnumerable<SCHInterfaces.ISchHarnessTwist> GetAssociatedTwists(SCHInterfaces.ISchHarnessTwist twist, out string? designator)
     {
         designator = twist.GetState_Designator().GetState_Text();
         if (TwistsDesignatorsUsed.Contains(designator))
         {
-            return Enumerable.Empty<SchInterfaces.ISchHarnessTwist>();
+            return Enumerable.Empty<SCHInterfaces.ISchHarnessTwist>();
         }
         var twists = TwistsMap.TryGetValue(designator!, out var associatedTwists)
                             ? associatedTwists!
-                            : new List<SchInterfaces.ISchHarnessTwist>() { twist };
+                            : new List<SCHInterfaces.ISchHarnessTwist>() { twist };
         return twists;
     }
 
     /// <summary>
     /// Returns null for an id that is not in Dict.
     /// </summary>
-    private SchInterfaces.IGraphicalObject? GetObject(string objectId)
+    private SCHInterfaces.IGraphicalObject? GetObject(string objectId)
     {
         Dict.TryGetValue(objectId, out var result);
         return result;
@@ -365,7 +364,7 @@ internal class HarnessHighlighterSurfaceObjects
 
     /// <summary>Creates one section for each two vertices in a given wire.</summary>
     /// <param name="harnessWire">Wire in the current library to be added into the surface sections.</param>
-    private void CollectPointsFromWire(SchInterfaces.ISchHarnessWire harnessWire)
+    private void CollectPointsFromWire(SCHInterfaces.ISchHarnessWire harnessWire)
     {
         // A wire with fewer than two vertices has no section, so it gets no end points either and
         // can only be found through Dict.

@@ -61,7 +61,7 @@ public class Highlighter
         SchObjectsResolver resolver = new SchObjectsResolver(serverDocument);
 
         // The object id check keeps out other types that also implement ISchBus.
-        if (graphicalObject is ISchBus bus && bus.GetState_ObjectId() == Rt_Schematic.TObjectId.eSchBus)
+        if (graphicalObject is ISchBus bus && bus.GetState_ObjectId() == Rt_Schematic.TObjectId.eBus)
         {
             return resolver.Resolve(bus, null, document) as INet;
         }

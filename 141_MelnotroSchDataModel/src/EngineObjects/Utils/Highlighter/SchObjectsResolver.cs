@@ -1,7 +1,6 @@
 using System;
 using Melnotro.Sch.DataModel.EngineObjects.Iterator;
 using RT_ClientServerInterface;
-using RT_LogicalDocument;
 using RT_SchDataModel;
 using Rt_Schematic;
 using RT_Workspace;
@@ -67,7 +66,7 @@ public class SchObjectsResolver
 
     private IDMObject ResolveSchObject (ISchComponent component, INet net)
     {
-        SchIterator iter = new SchIterator(component, TLookupDepth.eLookupAny, TObjectId.eSchComponent);
+        SchIterator iter = new SchIterator(component, TLookupDepth.eLookupSheet, TObjectId.eSchComponent);
         // Only primitives of the component's current part are searched, so pins of other parts
         // never match.
         iter.AddFilter_CurrentPartPrimitives();
@@ -86,7 +85,7 @@ public class SchObjectsResolver
 
     private IDMObject ResolveSchObject (ISchSheetSymbol sheetSymbol, INet net)
     {
-        SchIterator iter = new SchIterator(sheetSymbol, TLookupDepth.eLookupAny, TObjectId.eSchSheetSymbol);
+        SchIterator iter = new SchIterator(sheetSymbol, TLookupDepth.eLookupSheet, TObjectId.eSheetSymbol);
 
         foreach (ISchSheetEntry sheetEntry in iter.GetObjects<ISchSheetEntry>())
         {
@@ -102,7 +101,7 @@ public class SchObjectsResolver
 
     private IDMObject ResolveSchObject (ISchHarnessConnector harnessConnector, INet net)
     {
-        SchIterator iter = new SchIterator(harnessConnector, TLookupDepth.eLookupAny, TObjectId.eSchHarnessConnector);
+        SchIterator iter = new SchIterator(harnessConnector, TLookupDepth.eLookupSheet, TObjectId.eHarnessConnector);
 
         foreach (ISchHarnessEntry harnessEntry in iter.GetObjects<ISchHarnessEntry>())
         {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Melnotro.Sch.Base;
 using Melnotro.Sch.DataModel.Utils;
-using Melnotro.Sch.Utils;
 using rt_basic;
 using RT_Cancun;
 using RT_SafeInterfaceList;
@@ -363,7 +362,7 @@ public static class HotSpotUtils
         if (graphicalObject is IPolygon polygon && polygon.GetState_VerticesCount() > 1)
         {
             TObjectId objectId = polygon.GetState_ObjectId();
-            if (objectId is TObjectId.eSchRectangle or TObjectId.eSchRoundRectangle or TObjectId.eSchEllipticalArc)
+            if (objectId is TObjectId.eRectangle or TObjectId.eRoundRectangle or TObjectId.eEllipticalArc)
             {
                 hotSpotArray.AddSingleLocation(polygon.GetState_Vertex(1));
             }

@@ -39,7 +39,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.HotSpot
                     ? new TObjectSet(TObjectId.ePin, TObjectId.eParameter)
                     : SchDataConsts.SpatialObjectSet;
 
-                var iterator = new SchIterator(graphicalObject, TLookupDepth.eLookupSelf, findObjectSet);
+                var iterator = new SchIterator(graphicalObject, TLookupDepth.eLookupFirstLevel, findObjectSet);
                 iterator.AddFilter(new SchDataIteratorFilterOrdinal(TObjectAttribute.eSelection,
                     SchDataIteratorFilterAbstract.BoolToInt(false)));
                 iterator.AddFilter_CurrentPartPrimitives();
@@ -201,7 +201,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.HotSpot
             if (!graphicalObject.GetState_EnableAddToHotSpots())
                 return;
 
-            var iterator = new SchIterator(graphicalObject, TLookupDepth.eLookupSelf, new TObjectSet(TObjectId.eSheetEntry, TObjectId.ePin));
+            var iterator = new SchIterator(graphicalObject, TLookupDepth.eLookupFirstLevel, new TObjectSet(TObjectId.eSheetEntry, TObjectId.ePin));
             iterator.AddFilter(new SchDataIteratorFilterOrdinal(TObjectAttribute.eSelection,
                 SchDataIteratorFilterAbstract.BoolToInt(false)));
 
@@ -232,19 +232,19 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.HotSpot
 
             switch (nts.GetState_Orientation())
             {
-                case TRotationBy90.e180:
+                case TRotationBy90.eRotate180:
                     {
                         l.X = nts.GetState_Location().X - nts.GetState_PinLength();
                         l.Y = nts.GetState_Location().Y;
                         break;
                     }
-                case TRotationBy90.e90:
+                case TRotationBy90.eRotate90:
                     {
                         l.X = nts.GetState_Location().X;
                         l.Y = nts.GetState_Location().Y + nts.GetState_PinLength();
                         break;
                     }
-                case TRotationBy90.e270:
+                case TRotationBy90.eRotate270:
                     {
                         l.X = nts.GetState_Location().X;
                         l.Y = nts.GetState_Location().Y - nts.GetState_PinLength();
@@ -272,7 +272,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.HotSpot
             if (!graphicalObject.GetState_EnableAddToHotSpots())
                 return;
 
-            var iterator = new SchIterator(graphicalObject, TLookupDepth.eLookupSelf, SchDataConsts.SpatialObjectSet);
+            var iterator = new SchIterator(graphicalObject, TLookupDepth.eLookupFirstLevel, SchDataConsts.SpatialObjectSet);
             iterator.AddFilter_CurrentPartPrimitives();
             foreach (var iteratorObject in iterator.GetObjects<IGraphicalObject>())
             {
@@ -299,7 +299,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.HotSpot
             if (!graphicalObject.GetState_EnableAddToHotSpots())
                 return;
 
-            var iterator = new SchIterator(graphicalObject, TLookupDepth.eLookupSelf, SchDataConsts.SpatialObjectSet);
+            var iterator = new SchIterator(graphicalObject, TLookupDepth.eLookupFirstLevel, SchDataConsts.SpatialObjectSet);
             iterator.AddFilter_CurrentPartPrimitives();
             foreach (var iteratorObject in iterator.GetObjects<IGraphicalObject>())
             {
@@ -324,7 +324,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.HotSpot
             if (!graphicalObject.GetState_EnableAddToHotSpots())
                 return;
 
-            var iterator = new SchIterator(graphicalObject, TLookupDepth.eLookupSelf, SchDataConsts.SpatialObjectSet);
+            var iterator = new SchIterator(graphicalObject, TLookupDepth.eLookupFirstLevel, SchDataConsts.SpatialObjectSet);
             iterator.AddFilter_CurrentPartPrimitives();
             foreach (var iteratorObject in iterator.GetObjects<IGraphicalObject>())
             {

@@ -1,5 +1,6 @@
 using System.IO;
 using Melnotro.Sch.DataModel.ImageCache;
+using Rt_Schematic;
 
 namespace Melnotro.Sch.DataModel.EngineObjects.Utils.Images;
 
@@ -11,7 +12,7 @@ public class ImagePng : ImageBmp
     public override string GraphicClass => ImageUtils.Png;
     public override bool IsBitmap => false;
 
-    public ImagePng(ImageId imageId, Stream rawData, SchRotationBy90 orientation) : base(imageId, rawData,
+    public ImagePng(ImageId imageId, Stream rawData, TRotationBy90 orientation) : base(imageId, rawData,
         orientation)
     {
     }

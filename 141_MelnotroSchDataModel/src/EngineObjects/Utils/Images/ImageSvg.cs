@@ -5,6 +5,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Numerics;
 using Melnotro.Sch.DataModel.ImageCache;
+using Rt_Schematic;
 using Svg;
 
 namespace Melnotro.Sch.DataModel.EngineObjects.Utils.Images;
@@ -32,7 +33,7 @@ public class ImageSvg : ImageBase
 
     public override string GraphicClass => ImageUtils.Svg;
 
-    public ImageSvg(ImageId imageId, Stream rawData, SchRotationBy90 orientation) : base(imageId, rawData,
+    public ImageSvg(ImageId imageId, Stream rawData, TRotationBy90 orientation) : base(imageId, rawData,
         orientation)
     {
         rawData.Position = 0;
@@ -135,7 +136,7 @@ public class ImageSvg : ImageBase
     /// <summary>
     /// Rotation is not supported; ImageId.Empty tells the caller that no rotated image exists.
     /// </summary>
-    protected override ImageId RotateInternal(SchRotationBy90 rotation, out string errorMessage)
+    protected override ImageId RotateInternal(TRotationBy90 rotation, out string errorMessage)
     {
         errorMessage = "Cannot rotate image with image/svg+xml format";
         return ImageId.Empty;

@@ -5,12 +5,13 @@ using System.Drawing.Imaging;
 using System.IO;
 using Melnotro.Sch.DataModel.Extensions;
 using Melnotro.Sch.DataModel.ImageCache;
+using Rt_Schematic;
 
 namespace Melnotro.Sch.DataModel.EngineObjects.Utils.Images;
 
 public class ImageWindowsMetafile : ImageBmp
 {
-    private SchRotationBy90 internalRotation;
+    private TRotationBy90 internalRotation;
 
     public override string GraphicClass => ImageUtils.Metafile;
 
@@ -21,7 +22,7 @@ public class ImageWindowsMetafile : ImageBmp
     {
         get
         {
-            if (Orientation == SchRotationBy90.D90 || Orientation == SchRotationBy90.D270)
+            if (Orientation == TRotationBy90.eRotate90 || Orientation == TRotationBy90.eRotate270)
                 return Picture?.Height ?? 0;
             return Picture?.Width ?? 0;
         }
@@ -31,7 +32,7 @@ public class ImageWindowsMetafile : ImageBmp
     {
         get
         {
-            if (Orientation == SchRotationBy90.D90 || Orientation == SchRotationBy90.D270)
+            if (Orientation == TRotationBy90.eRotate90 || Orientation == TRotationBy90.eRotate270)
                 return Picture?.Width ?? 0;
             return Picture?.Height ?? 0;
         }
@@ -45,7 +46,7 @@ public class ImageWindowsMetafile : ImageBmp
     /// <param name="imageId">original image Id</param>
     /// <param name="rawData">metadata stream</param>
     /// <param name="orientation">orientation</param>
-    public ImageWindowsMetafile(ImageId imageId, Stream rawData, SchRotationBy90 orientation) : base(imageId,
+    public ImageWindowsMetafile(ImageId imageId, Stream rawData, TRotationBy90 orientation) : base(imageId,
         rawData, orientation)
     {
         // The rotation travels with the raw data as a trailing byte, as RotateInternal and
@@ -102,18 +103,18 @@ public class ImageWindowsMetafile : ImageBmp
         var angle = 0.0f;
         switch (internalRotation)
         {
-            case SchRotationBy90.D90:
+            case TRotationBy90.eRotate90:
                 angle = 270;
                 y += height;
                 GeometryUtils.CoordSwap(ref width, ref height);
 
                 break;
-            case SchRotationBy90.D180:
+            case TRotationBy90.eRotate180:
                 angle = 180;
                 x += width;
                 y += height;
                 break;
-            case SchRotationBy90.D270:
+            case TRotationBy90.eRotate270:
                 angle = 90;
                 x += width;
                 GeometryUtils.CoordSwap(ref width, ref height);
@@ -130,7 +131,7 @@ public class ImageWindowsMetafile : ImageBmp
         return gstate;
     }
 
-    protected override ImageId RotateInternal(SchRotationBy90 rotation, out string errorMessage)
+    protected override ImageId RotateInternal(TRotationBy90 rotation, out string errorMessage)
     {
         var newRotation = internalRotation.RotateLeft(rotation);
 

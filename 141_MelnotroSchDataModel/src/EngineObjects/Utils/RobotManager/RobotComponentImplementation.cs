@@ -37,7 +37,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.RobotManager
 				return;
 
 			var iterator = new Melnotro.Sch.DataModel.EngineObjects.Iterator.SchIterator(
-				(IBasicContainer)Pin.OwnerComponent(), RT_SchDataModel.TLookupDepth.eLookup_Parent, Rt_Schematic.TObjectId.eImplementation);
+				(IBasicContainer)Pin.OwnerComponent(), RT_SchDataModel.TLookupDepth.eLookupFirstLevel, Rt_Schematic.TObjectId.eImplementation);
 
 			foreach (IImplementation imple in iterator.GetObjects<IImplementation>())
 			{

@@ -280,7 +280,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.SymbolData
         {
             switch (symbol)
             {
-                case TIeeeSymbol.Dot:
+                case TIeeeSymbol.eDot:
                     LoadGraphicsFor_Dot(location);
                     break;
                 case TIeeeSymbol.OutputRightLeftSignalFlow:
@@ -289,51 +289,51 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.SymbolData
                 case TIeeeSymbol.InputClock:
                     LoadGraphicsFor_Clock(location);
                     break;
-                case TIeeeSymbol.InputActiveLow:
+                case TIeeeSymbol.eActiveLowInput:
                     LoadGraphicsFor_ActiveLowInput(location);
                     break;
                 case TIeeeSymbol.InputAnalog:
                     LoadGraphicsFor_AnalogSignalIn(location);
                     break;
-                case TIeeeSymbol.NotLogicConnection:
+                case TIeeeSymbol.eNotLogicConnection:
                     LoadGraphicsFor_NotLogicConnection(location);
                     break;
                 case TIeeeSymbol.OutputRightShift:
                     LoadGraphicsFor_ShiftRight(location);
                     break;
-                case TIeeeSymbol.PostponedOutput:
+                case TIeeeSymbol.ePostPonedOutput:
                     LoadGraphicsFor_PostponedOutput(location);
                     break;
-                case TIeeeSymbol.OpenCollector:
+                case TIeeeSymbol.eOpenCollector:
                     LoadGraphicsFor_OpenCollector(location);
                     break;
-                case TIeeeSymbol.HiZ:
+                case TIeeeSymbol.eHiz:
                     LoadGraphicsFor_Hiz(location);
                     break;
-                case TIeeeSymbol.HighCurrent:
+                case TIeeeSymbol.eHighCurrent:
                     LoadGraphicsFor_HighCurrent(location);
                     break;
-                case TIeeeSymbol.Pulse:
+                case TIeeeSymbol.ePulse:
                     LoadGraphicsFor_Pulse(location);
                     break;
                 // Only Schmitt receives isMirrored by ref, and only Schmitt and InputDigital
                 // receive the orientation.
-                case TIeeeSymbol.Schmitt:
+                case TIeeeSymbol.eSchmitt:
                     LoadGraphicsFor_Schmitt(location, orientation, ref isMirrored);
                     break;
                 case TIeeeSymbol.DelayOutput:
                     LoadGraphicsFor_Delay(location);
                     break;
-                case TIeeeSymbol.GroupLine:
+                case TIeeeSymbol.eGroupLine:
                     LoadGraphicsFor_GroupLine(location);
                     break;
                 case TIeeeSymbol.GroupBinary:
                     LoadGraphicsFor_GroupBinary(location);
                     break;
-                case TIeeeSymbol.ActiveLowOutput:
+                case TIeeeSymbol.eActiveLowOutput:
                     LoadGraphicsFor_ActiveLowOutput(location);
                     break;
-                case TIeeeSymbol.PiSymbol:
+                case TIeeeSymbol.ePiSymbol:
                     LoadGraphicsFor_PiSymbol(location);
                     break;
                 case TIeeeSymbol.GE:
@@ -342,13 +342,13 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.SymbolData
                 case TIeeeSymbol.LE:
                     LoadGraphicsFor_LessEqual(location);
                     break;
-                case TIeeeSymbol.Sigma:
+                case TIeeeSymbol.eSigma:
                     LoadGraphicsFor_Sigma(location);
                     break;
-                case TIeeeSymbol.OpenCollectorPullUp:
+                case TIeeeSymbol.eOpenCollectorPullUp:
                     LoadGraphicsFor_OpenCollectorPullUp(location);
                     break;
-                case TIeeeSymbol.OpenEmitter:
+                case TIeeeSymbol.eOpenEmitter:
                     LoadGraphicsFor_OpenEmitter(location);
                     break;
                 case TIeeeSymbol.OpenEmitterPullDown:
@@ -357,37 +357,37 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.SymbolData
                 case TIeeeSymbol.InputDigital:
                     LoadGraphicsFor_DigitalSignalIn(location, orientation);
                     break;
-                case TIeeeSymbol.And:
+                case TIeeeSymbol.eAnd:
                     LoadGraphicsFor_AndGate(location);
                     break;
                 case TIeeeSymbol.NOT:
                     LoadGraphicsFor_Invertor(location);
                     break;
-                case TIeeeSymbol.OR:
+                case TIeeeSymbol.eOr:
                     LoadGraphicsFor_OrGate(location);
                     break;
-                case TIeeeSymbol.XOR:
+                case TIeeeSymbol.eXor:
                     LoadGraphicsFor_XorGate(location);
                     break;
                 case TIeeeSymbol.OutputLeftShift:
                     LoadGraphicsFor_ShiftLeft(location);
                     break;
-                case TIeeeSymbol.InputOutput:
+                case TIeeeSymbol.eInputOutput:
                     LoadGraphicsFor_InputOutput(location);
                     break;
-                case TIeeeSymbol.OpenCircuitOutput:
+                case TIeeeSymbol.eOpenCircuitOutput:
                     LoadGraphicsFor_OpenCircuitOutput(location);
                     break;
-                case TIeeeSymbol.LeftRightSignalFlow:
+                case TIeeeSymbol.eLeftRightSignalFlow:
                     LoadGraphicsFor_LeftRightSignalFlow(location);
                     break;
-                case TIeeeSymbol.BidirectionalSignalFlow:
+                case TIeeeSymbol.eBidirectionalSignalFlow:
                     LoadGraphicsFor_BidirectionalSignalFlow(location);
                     break;
-                case TIeeeSymbol.InternalPullUp:
+                case TIeeeSymbol.eInternalPullUp:
                     LoadGraphicsFor_InternalPullUp(location);
                     break;
-                case TIeeeSymbol.InternalPullDown:
+                case TIeeeSymbol.eInternalPullDown:
                     LoadGraphicsFor_InternalPullDown(location);
                     break;
             }

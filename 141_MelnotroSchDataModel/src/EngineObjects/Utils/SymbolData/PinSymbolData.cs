@@ -395,7 +395,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.SymbolData
         {
             // Rt_Degree0 and Rt_Degree90 share the unflipped shape. Rt_Degree180 gets its own
             // branch, and every other value, Rt_Degree270 included, falls to the final branch.
-            if ((orientation == Rt_Schematic.TRotationBy90.Rt_Degree0) || (orientation == Rt_Schematic.TRotationBy90.Rt_Degree90))
+            if ((orientation == Rt_Schematic.TRotationBy90.eRotate0) || (orientation == Rt_Schematic.TRotationBy90.eRotate90))
             {
                 // This is the reference outline. It starts at the anchor, spans x 0..16 and y
                 // 0..8, and returns to the anchor to close.
@@ -409,7 +409,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.SymbolData
                 base.AddLocationToPolyline(location.X, location.Y);
                 isMirrored = false;
             }
-            else if (orientation == Rt_Schematic.TRotationBy90.Rt_Degree180)
+            else if (orientation == Rt_Schematic.TRotationBy90.eRotate180)
             {
                 // This is the reference outline with x negated and shifted down 8. For example,
                 // (4,1) becomes (-4,-7) and (16,8) becomes (-16,0), so the shape extends left of
@@ -447,7 +447,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.SymbolData
         /// </summary>
         protected override void LoadGraphicsFor_DigitalSignalIn(rt_basic.TLocation location, Rt_Schematic.TRotationBy90 orientation)
         {
-            if ((orientation == Rt_Schematic.TRotationBy90.Rt_Degree0) || (orientation == Rt_Schematic.TRotationBy90.Rt_Degree90))
+            if ((orientation == Rt_Schematic.TRotationBy90.eRotate0) || (orientation == Rt_Schematic.TRotationBy90.eRotate90))
             {
                 base.AddPolyline();
                 base.AddLocationToPolyline(location.X - 2, location.Y + 0);

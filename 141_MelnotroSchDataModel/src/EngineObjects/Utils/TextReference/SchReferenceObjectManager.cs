@@ -16,7 +16,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.TextReference
         {
             AvailableObjectTypes = new[]
             {
-                ReferenceObjectType.PartSchematic,
+                ReferenceObjectType.SchematicPart,
                 ReferenceObjectType.ConnNetSchematic,
             };
         }
@@ -46,7 +46,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.TextReference
                     // ToList materialises the query so the cached list does not hold on to the
                     // flattened document.
                     return objectsNets.ToList();
-                case ReferenceObjectType.PartSchematic:
+                case ReferenceObjectType.SchematicPart:
                     var objectsParts = ListUtils.GetObjects<IComponent>(flatDocument.DM_ComponentCount(),
                             flatDocument.DM_Components).SelectMany(component =>
                             ListUtils.GetObjects<IPart>(component.DM_SubPartCount(), component.DM_SubParts))

@@ -675,7 +675,7 @@ public static class TextObjectParser
         text = null;
         schHandle = null;
         crossProbe = null;
-        objectType = ReferenceObjectType.UnKnown;
+        objectType = ReferenceObjectType.None;
         
         // Backslashes are doubled before deserializing, so a handle such as doc\item inside a JSON
         // string reaches the parser as a literal backslash instead of an escape sequence.
@@ -711,7 +711,7 @@ public static class TextObjectParser
         objectType = data.ObjectType;
         // A reference without a type is tried first as a part and then as a net, and the type
         // found is written back so the link carries it.
-        if (objectType == ReferenceObjectType.UnKnown)
+        if (objectType == ReferenceObjectType.None)
         {
             var foundPart = FindPart(itemId, document);
             if (foundPart != null)
@@ -939,7 +939,7 @@ public static class TextObjectParser
             string crossProbe = null,
             bool isOnlyText = true,
             bool error = false,
-            ReferenceObjectType objectType = ReferenceObjectType.UnKnown)
+            ReferenceObjectType objectType = ReferenceObjectType.None)
         {
             Text = text;
             CrossProbe = crossProbe;

@@ -193,8 +193,8 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.Undo
 
         internal static bool GroupObjectWarehouseSame(IBasicContainer p1, IBasicContainer p2)
         {
-            var firstObjects = new SchIterator(p1, TLookupDepth.eFullLookup).GetObjects<IBasicContainer>().ToList();
-            var secondObjects = new SchIterator(p2, TLookupDepth.eFullLookup).GetObjects<IBasicContainer>().ToList();
+            var firstObjects = new SchIterator(p1, TLookupDepth.eLookupSheet).GetObjects<IBasicContainer>().ToList();
+            var secondObjects = new SchIterator(p2, TLookupDepth.eLookupSheet).GetObjects<IBasicContainer>().ToList();
             if (firstObjects.Count != secondObjects.Count)
             {
                 return false;

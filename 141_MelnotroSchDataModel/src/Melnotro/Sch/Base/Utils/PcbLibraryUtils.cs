@@ -1,3 +1,4 @@
+using OccProxy;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -29,7 +30,6 @@ using RT_CompositeDocumentInterface;
 using Svg;
 using Melnotro.Sch.Interfaces.Presentation;
 using Melnotro.Dxp.Interfaces;
-using OccProxy;
 using RT_ProductFeatureInterfaces;
 
 namespace Melnotro.Sch.Base.Utils
@@ -62,12 +62,12 @@ namespace Melnotro.Sch.Base.Utils
         /// </summary>
         private static readonly Dictionary<TPhysicalModelViewSide, (int, int, int)> rotationToViewSide = new Dictionary<TPhysicalModelViewSide, (int xRotation, int yRotation, int zRotation)>()
         {
-            { TPhysicalModelViewSide.eSideFront,        (0,     0,      0) },
+            { TPhysicalModelViewSide.eFrontView,        (0,     0,      0) },
             { TPhysicalModelViewSide.eSideBack,         (90,    0,      180) },
-            { TPhysicalModelViewSide.eSideLeft,         (-90,   0,      0) },
-            { TPhysicalModelViewSide.eSideRight,        (180,   0,      180) },
-            { TPhysicalModelViewSide.eSideTop,          (0,     90,     -90) },
-            { TPhysicalModelViewSide.eSideBottom,       (0,     -90,    90) },
+            { TPhysicalModelViewSide.eLeftSideView,         (-90,   0,      0) },
+            { TPhysicalModelViewSide.eRightSideView,        (180,   0,      180) },
+            { TPhysicalModelViewSide.eTopView,          (0,     90,     -90) },
+            { TPhysicalModelViewSide.eBottomView,       (0,     -90,    90) },
             { TPhysicalModelViewSide.eSideIsometricAPfun,       (35,    45,     0) },
             { TPhysicalModelViewSide.eSideIsometricBPfun,       (-35,   45,     0) },
             { TPhysicalModelViewSide.eSideIsometricCPfun,       (35,    -45,    0) },
