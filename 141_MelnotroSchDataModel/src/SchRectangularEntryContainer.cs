@@ -1,3 +1,5 @@
+using Melnotro.Sch.DataModel.EngineObjects.Utils;
+using Melnotro.Sch.DataModel.EngineObjects;
 using System.Runtime.InteropServices;
 using Melnotro.Edp.Classes.StringParameters;
 using Melnotro.Edp.Classes.Utils;
@@ -59,14 +61,14 @@ public abstract class SchRectangularEntryContainer : SchRectangularGroup, IRecta
         var minTop = 0;
         var minLeft = 0;
 
-        foreach (var entry in SchIterator.GetObjects<IBasicEntry>(DataObject, TLookupDepth.Children, RtSchematicExt.EntryObjectsSet))
+        foreach (var entry in SchIterator.GetObjects<IBasicEntry>(DataObject, TLookupDepth.eLookupFirstLevel, RtSchematicExt.EntryObjectsSet))
         {
             var distanceFromTop = entry.GetState_DistanceFromTop();
             var side = entry.GetState_Side();
 
             switch (side)
             {
-                case TLeftRightSide.eLeft or TLeftRightSide.eRight:
+                case TLeftRightSide.eLeftSide or TLeftRightSide.eRightSide:
                 {
                     // A left or right entry's offset runs along Y. Because of the else-if, a value
                     // that raises the max is never checked as a new min in the same pass.
@@ -80,7 +82,7 @@ public abstract class SchRectangularEntryContainer : SchRectangularGroup, IRecta
                     }
                 }
                     break;
-                case TLeftRightSide.eTop or TLeftRightSide.eBottom:
+                case TLeftRightSide.eTopSide or TLeftRightSide.eBottomSide:
                 {
                     if (distanceFromTop > maxRight)
                     {
@@ -112,20 +114,20 @@ public abstract class SchRectangularEntryContainer : SchRectangularGroup, IRecta
             }
         }
 
-        foreach (var entry in SchIterator.GetObjects<IBasicEntry>(DataObject, TLookupDepth.Children, RtSchematicExt.EntryObjectsSet))
+        foreach (var entry in SchIterator.GetObjects<IBasicEntry>(DataObject, TLookupDepth.eLookupFirstLevel, RtSchematicExt.EntryObjectsSet))
         {
             var side = entry.GetState_Side();
 
             switch (side)
             {
-                case TLeftRightSide.eLeft or TLeftRightSide.eRight:
+                case TLeftRightSide.eLeftSide or TLeftRightSide.eRightSide:
                 {
                     // Entries are shifted by the negative minimum so that every offset becomes 0
                     // or more. For example, a min of -20 adds 20 to each offset.
                     entry.SetState_DistanceFromTop(entry.GetState_DistanceFromTop() - minLeft);
                 }
                     break;
-                case TLeftRightSide.eTop or TLeftRightSide.eBottom:
+                case TLeftRightSide.eTopSide or TLeftRightSide.eBottomSide:
                 {
                     entry.SetState_DistanceFromTop(entry.GetState_DistanceFromTop() - minTop);
                 }
@@ -160,7 +162,7 @@ public abstract class SchRectangularEntryContainer : SchRectangularGroup, IRecta
     /// </summary>
     public virtual void GetState_AllSheetEntrys(RT_SafeInterfaceList.ISafeInterfaceList list)
     {
-        foreach (var objItem in SchIterator.GetObjects<IBasicEntry>(DataObject, TLookupDepth.Children, RtSchematicExt.EntryObjectsSet))
+        foreach (var objItem in SchIterator.GetObjects<IBasicEntry>(DataObject, TLookupDepth.eLookupFirstLevel, RtSchematicExt.EntryObjectsSet))
         {
             list.Add_ISafeInterfaceList(objItem);
         }
@@ -171,7 +173,7 @@ public abstract class SchRectangularEntryContainer : SchRectangularGroup, IRecta
     /// </summary>
     protected List<ISchSheetEntry> GetState_AllSheetEntrys2()
     {
-        return SchIterator.GetObjects<ISchSheetEntry>(DataObject, TLookupDepth.Children, RtSchematicExt.EntryObjectsSet).ToList();
+        return SchIterator.GetObjects<ISchSheetEntry>(DataObject, TLookupDepth.eLookupFirstLevel, RtSchematicExt.EntryObjectsSet).ToList();
     }
 
     public virtual TSize GetState_LineWidth()
@@ -211,14 +213,14 @@ public abstract class SchRectangularEntryContainer : SchRectangularGroup, IRecta
         {
             switch (item.GetState_Side())
             {
-                case TLeftRightSide.eLeft:
-                    item.SetState_Side(TLeftRightSide.eRight);
+                case TLeftRightSide.eLeftSide:
+                    item.SetState_Side(TLeftRightSide.eRightSide);
                     break;
-                case TLeftRightSide.eRight:
-                    item.SetState_Side(TLeftRightSide.eLeft);
+                case TLeftRightSide.eRightSide:
+                    item.SetState_Side(TLeftRightSide.eLeftSide);
                     break;
-                case TLeftRightSide.eTop:
-                case TLeftRightSide.eBottom:
+                case TLeftRightSide.eTopSide:
+                case TLeftRightSide.eBottomSide:
                     // A top or bottom entry's offset is measured along X, so it is mirrored within
                     // the width. For example, with width 100, offset 30 becomes 70.
                     item.SetState_DistanceFromTop(GetState_XSize() - item.GetState_DistanceFromTop());
@@ -230,7 +232,7 @@ public abstract class SchRectangularEntryContainer : SchRectangularGroup, IRecta
             item.SetLocationFromSideAndDistanceFromTop(this);
         }
 
-        foreach (var complexText in SchIterator.GetObjects<IComplexText>(DataObject, TLookupDepth.Children, RtSchematicExt.SpatialObjectsSet))
+        foreach (var complexText in SchIterator.GetObjects<IComplexText>(DataObject, TLookupDepth.eLookupFirstLevel, RtSchematicExt.SpatialObjectsSet))
         {
             // Only texts that are not auto-positioned are mirrored here; auto-positioned ones are
             // placed again by OffsetParameters_Default.
@@ -242,4 +244,48 @@ public abstract class SchRectangularEntryContainer : SchRectangularGroup, IRecta
 
         OffsetParameters_Default();
     }
+
+    #region The rectangle of the container
+
+    private bool isSolid = true;
+    private bool transparent;
+    private TLineStyle lineStyle;
+
+    /// <summary>
+    /// The bottom-right corner; the location is the top-left one.
+    /// </summary>
+    public TLocation GetState_Corner()
+    {
+        var location = GetState_Location();
+        return new TLocation { X = location.X + GetState_XSize(), Y = location.Y - GetState_YSize() };
+    }
+
+    public void SetState_Corner(TLocation corner)
+    {
+        var location = GetState_Location();
+        SetState_XSize(corner.X - location.X);
+        SetState_YSize(location.Y - corner.Y);
+    }
+
+    public bool GetState_IsSolid() => isSolid;
+    public void SetState_IsSolid(bool value) => isSolid = value;
+    public bool GetState_Transparent() => transparent;
+    public void SetState_Transparent(bool value) => transparent = value;
+    public TLineStyle GetState_LineStyle() => lineStyle;
+    public void SetState_LineStyle(TLineStyle value) => lineStyle = value;
+
+    /// <summary>
+    /// The two corners span the new rectangle; its top-left one becomes the location.
+    /// </summary>
+    public void SetState_SizeChanged(TLocation newLocation, TLocation secondCorner, TSizeChangeDirection sizeChangeDirection)
+    {
+        MoveToXY(Math.Min(newLocation.X, secondCorner.X), Math.Max(newLocation.Y, secondCorner.Y));
+        SetState_XSize(Math.Abs(newLocation.X - secondCorner.X));
+        SetState_YSize(Math.Abs(newLocation.Y - secondCorner.Y));
+    }
+
+    public void SetState_IppSizeChanged(TLocation newLocation, TLocation secondCorner, TSizeChangeDirection sizeChangeDirection)
+        => SetState_SizeChanged(newLocation, secondCorner, sizeChangeDirection);
+
+    #endregion
 }

@@ -13,7 +13,6 @@ using Rt_sch.Common.Assert;
 using System.Runtime.InteropServices;
 using Melnotro.Sch.DataModel.Utils;
 using Melnotro.Sch.DataModel.EngineObjects.Utils;
-using System.Diagnostics.Metrics;
 using RT_AnalyticsSch;
 
 namespace Melnotro.Sch.DataModel.Editor
@@ -57,10 +56,10 @@ namespace Melnotro.Sch.DataModel.Editor
         private bool isCollectingAnalytics = false;
 
         // Global mode applies to all Melnotro documents.
-        private TLinePlaceMode globalPlacementMode = TLinePlaceMode.PlaceMode_90Start;
+        private TLinePlaceMode globalPlacementMode = TLinePlaceMode.eLine90Start;
         
         // In Harness layout. We need a different mode. 
-        private TLinePlaceMode harnessLayoutPlacementMode = TLinePlaceMode.PlaceMode_AnyAngle;
+        private TLinePlaceMode harnessLayoutPlacementMode = TLinePlaceMode.eLineAnyAngle;
 
         // This is an user setting shared between Schematic and Schematic Library editors. The state is stored in a registry file.
 
@@ -139,7 +138,7 @@ namespace Melnotro.Sch.DataModel.Editor
         {
             TLinePlaceMode prevMode = PlacementMode;
             PlacementMode = placementMode;
-            if (placementMode == TLinePlaceMode.PlaceMode_AutoWire)
+            if (placementMode == TLinePlaceMode.eAutoWire)
             {
                 if (!autoWirerCreated)
                 {
@@ -148,7 +147,7 @@ namespace Melnotro.Sch.DataModel.Editor
             }
             else
             {
-                if (prevMode == TLinePlaceMode.PlaceMode_AutoWire)
+                if (prevMode == TLinePlaceMode.eAutoWire)
                 {
                     StopCollectAnalytics();
                 }                
@@ -273,14 +272,14 @@ namespace Melnotro.Sch.DataModel.Editor
         /// </summary>
         private static readonly Dictionary<Rt_Schematic.TLinePlaceMode, string> LinePlaceModes = new Dictionary<Rt_Schematic.TLinePlaceMode, string>()
         {
-            {Rt_Schematic.TLinePlaceMode.PlaceMode_AnyAngle,    "LineAnyAngle" },
-            {Rt_Schematic.TLinePlaceMode.PlaceMode_90Start,     "Line90Start" },
-            {Rt_Schematic.TLinePlaceMode.PlaceMode_90End,       "Line90End" },
-            {Rt_Schematic.TLinePlaceMode.PlaceMode_45Start,     "Line45Start" },
-            {Rt_Schematic.TLinePlaceMode.PlaceMode_45End,       "Line45End" },
-            {Rt_Schematic.TLinePlaceMode.PlaceMode_ArcStart,    "LineArcStart" },
-            {Rt_Schematic.TLinePlaceMode.PlaceMode_ArcEnd,      "LineArcEnd" },
-            {Rt_Schematic.TLinePlaceMode.PlaceMode_AutoWire,    "AutoWire" },
+            {Rt_Schematic.TLinePlaceMode.eLineAnyAngle,    "LineAnyAngle" },
+            {Rt_Schematic.TLinePlaceMode.eLine90Start,     "Line90Start" },
+            {Rt_Schematic.TLinePlaceMode.eLine90End,       "Line90End" },
+            {Rt_Schematic.TLinePlaceMode.eLine45Start,     "Line45Start" },
+            {Rt_Schematic.TLinePlaceMode.eLine45End,       "Line45End" },
+            {Rt_Schematic.TLinePlaceMode.eLineArcStart,    "LineArcStart" },
+            {Rt_Schematic.TLinePlaceMode.eLineArcEnd,      "LineArcEnd" },
+            {Rt_Schematic.TLinePlaceMode.eAutoWire,    "AutoWire" },
         };
 
         private const string WirerDllName = "SchRouter.dll";
@@ -321,20 +320,20 @@ namespace Melnotro.Sch.DataModel.Editor
             TLinePlaceMode mode = PlacementMode;
             switch (mode)
             {
-                case TLinePlaceMode.PlaceMode_90Start:
-                    mode = TLinePlaceMode.PlaceMode_90End;
+                case TLinePlaceMode.eLine90Start:
+                    mode = TLinePlaceMode.eLine90End;
                     break;
 
-                case TLinePlaceMode.PlaceMode_90End:
-                    mode = TLinePlaceMode.PlaceMode_90Start;
+                case TLinePlaceMode.eLine90End:
+                    mode = TLinePlaceMode.eLine90Start;
                     break;
 
-                case TLinePlaceMode.PlaceMode_45Start:
-                    mode = TLinePlaceMode.PlaceMode_45End;
+                case TLinePlaceMode.eLine45Start:
+                    mode = TLinePlaceMode.eLine45End;
                     break;
 
-                case TLinePlaceMode.PlaceMode_45End:
-                    mode = TLinePlaceMode.PlaceMode_45Start;
+                case TLinePlaceMode.eLine45End:
+                    mode = TLinePlaceMode.eLine45Start;
                     break;
             }
             SetState_PlacementMode(mode);
@@ -349,28 +348,28 @@ namespace Melnotro.Sch.DataModel.Editor
             TLinePlaceMode mode = PlacementMode;
             switch (mode)
             {
-                case TLinePlaceMode.PlaceMode_AnyAngle:
-                    mode = TLinePlaceMode.PlaceMode_AutoWire;
+                case TLinePlaceMode.eLineAnyAngle:
+                    mode = TLinePlaceMode.eAutoWire;
                     break;
 
-                case TLinePlaceMode.PlaceMode_AutoWire:
-                    mode = TLinePlaceMode.PlaceMode_AnyAngle;
+                case TLinePlaceMode.eAutoWire:
+                    mode = TLinePlaceMode.eLineAnyAngle;
                     break;
 
-                case TLinePlaceMode.PlaceMode_90Start:
-                    mode = TLinePlaceMode.PlaceMode_90End;
+                case TLinePlaceMode.eLine90Start:
+                    mode = TLinePlaceMode.eLine90End;
                     break;
 
-                case TLinePlaceMode.PlaceMode_90End:
-                    mode = TLinePlaceMode.PlaceMode_90Start;
+                case TLinePlaceMode.eLine90End:
+                    mode = TLinePlaceMode.eLine90Start;
                     break;
 
-                case TLinePlaceMode.PlaceMode_45Start:
-                    mode = TLinePlaceMode.PlaceMode_45End;
+                case TLinePlaceMode.eLine45Start:
+                    mode = TLinePlaceMode.eLine45End;
                     break;
 
-                case TLinePlaceMode.PlaceMode_45End:
-                    mode = TLinePlaceMode.PlaceMode_45Start;
+                case TLinePlaceMode.eLine45End:
+                    mode = TLinePlaceMode.eLine45Start;
                     break;
             }
             SetState_PlacementMode(mode);
@@ -385,22 +384,22 @@ namespace Melnotro.Sch.DataModel.Editor
             TLinePlaceMode mode = PlacementMode;
             switch (mode)
             {
-                case TLinePlaceMode.PlaceMode_AnyAngle:
-                    mode = TLinePlaceMode.PlaceMode_AutoWire;
+                case TLinePlaceMode.eLineAnyAngle:
+                    mode = TLinePlaceMode.eAutoWire;
                     break;
 
-                case TLinePlaceMode.PlaceMode_AutoWire:
-                    mode = TLinePlaceMode.PlaceMode_90Start;
+                case TLinePlaceMode.eAutoWire:
+                    mode = TLinePlaceMode.eLine90Start;
                     break;
 
-                case TLinePlaceMode.PlaceMode_90Start:
-                case TLinePlaceMode.PlaceMode_90End:
-                    mode = TLinePlaceMode.PlaceMode_45Start;
+                case TLinePlaceMode.eLine90Start:
+                case TLinePlaceMode.eLine90End:
+                    mode = TLinePlaceMode.eLine45Start;
                     break;
 
-                case TLinePlaceMode.PlaceMode_45Start:
-                case TLinePlaceMode.PlaceMode_45End:
-                    mode = TLinePlaceMode.PlaceMode_AnyAngle;
+                case TLinePlaceMode.eLine45Start:
+                case TLinePlaceMode.eLine45End:
+                    mode = TLinePlaceMode.eLineAnyAngle;
                     break;
             }
             SetState_PlacementMode(mode);
@@ -412,16 +411,22 @@ namespace Melnotro.Sch.DataModel.Editor
         /// the mode follows the pin or wire the junction joins. Objects of any other kind leave the
         /// mode unchanged.
         /// </summary>
+        void SCHInterfaces.IWirerManager.SetModeFromAdjacentPrimitives(rt_basic.IBasicPolyline polyline, TLocation location)
+            => SetModeFromAdjacentPrimitives(polyline as SCHInterfaces.IBasicPolyline, location);
+
+        void SCHInterfaces.IWirerManager.SetModeFromEditedPolylineVertex(rt_basic.IBasicPolyline polyline, int pointIndex)
+            => SetModeFromEditedPolylineVertex(polyline as SCHInterfaces.IBasicPolyline, pointIndex);
+
         public void SetModeFromAdjacentPrimitives(SCHInterfaces.IBasicPolyline? polyline, TLocation location)
         {
-            if (PlacementMode == TLinePlaceMode.PlaceMode_AutoWire)
+            if (PlacementMode == TLinePlaceMode.eAutoWire)
                 return;
 
             var schDoc = polyline?.GetOwnerDocumentExt();
             if (schDoc == null)
                 return;
 
-            var hitTest = ((ISch_Document)schDoc).CreateHitTest(THitTestMode.HITTEST_ALL_OBJECTS, location);
+            var hitTest = ((ISch_Document)schDoc).CreateHitTest(THitTestMode.eHitTest_AllObjects, location);
             var objectHit = hitTest.GetState_HighestPriorityObject();
             
             if (objectHit is SCHInterfaces.IJunction)
@@ -469,11 +474,11 @@ namespace Melnotro.Sch.DataModel.Editor
                     // already in a 45 mode, it becomes 45Start. Otherwise the 90 variant is picked
                     // from the object's orientation. Vertical objects get 90End and horizontal
                     // objects get 90Start.
-                    placementMode = placementMode.OneOf(TLinePlaceMode.PlaceMode_45Start, TLinePlaceMode.PlaceMode_45End) ? TLinePlaceMode.PlaceMode_45Start : TLinePlaceMode.PlaceMode_90End;
+                    placementMode = placementMode.OneOf(TLinePlaceMode.eLine45Start, TLinePlaceMode.eLine45End) ? TLinePlaceMode.eLine45Start : TLinePlaceMode.eLine90End;
                 }
                 else
                 {
-                    placementMode = placementMode.OneOf(TLinePlaceMode.PlaceMode_45Start, TLinePlaceMode.PlaceMode_45End) ? TLinePlaceMode.PlaceMode_45Start : TLinePlaceMode.PlaceMode_90Start;
+                    placementMode = placementMode.OneOf(TLinePlaceMode.eLine45Start, TLinePlaceMode.eLine45End) ? TLinePlaceMode.eLine45Start : TLinePlaceMode.eLine90Start;
                 }
             }
 
@@ -485,11 +490,11 @@ namespace Melnotro.Sch.DataModel.Editor
             TLinePlaceMode placementMode = PlacementMode;
             if (powerObject.GetState_Orientation().OneOf(TRotationBy90.eRotate0, TRotationBy90.eRotate180))
             {
-                placementMode = placementMode.OneOf(TLinePlaceMode.PlaceMode_45Start, TLinePlaceMode.PlaceMode_45End) ? TLinePlaceMode.PlaceMode_45Start : TLinePlaceMode.PlaceMode_90Start;
+                placementMode = placementMode.OneOf(TLinePlaceMode.eLine45Start, TLinePlaceMode.eLine45End) ? TLinePlaceMode.eLine45Start : TLinePlaceMode.eLine90Start;
             }
             else
             {
-                placementMode = placementMode.OneOf(TLinePlaceMode.PlaceMode_45Start, TLinePlaceMode.PlaceMode_45End) ? TLinePlaceMode.PlaceMode_45Start : TLinePlaceMode.PlaceMode_90End;
+                placementMode = placementMode.OneOf(TLinePlaceMode.eLine45Start, TLinePlaceMode.eLine45End) ? TLinePlaceMode.eLine45Start : TLinePlaceMode.eLine90End;
             }
 
             SetState_PlacementMode(placementMode);
@@ -507,7 +512,7 @@ namespace Melnotro.Sch.DataModel.Editor
             if (Math.Abs(entryLocation.Y - entryLocation.X) == Math.Abs(cornerLocation.Y - cornerLocation.X) ||
                 Math.Abs(entryLocation.Y + entryLocation.X) == Math.Abs(cornerLocation.Y + cornerLocation.X))
             {
-                placementMode = TLinePlaceMode.PlaceMode_45End;
+                placementMode = TLinePlaceMode.eLine45End;
             }
 
             SetState_PlacementMode(placementMode);
@@ -550,19 +555,19 @@ namespace Melnotro.Sch.DataModel.Editor
             // new wire leaves at right angles to the segment.
             if (vertexStart.X == vertexEnd.X)
             {
-                placementMode = placementMode.OneOf(TLinePlaceMode.PlaceMode_45Start, TLinePlaceMode.PlaceMode_45End) ? TLinePlaceMode.PlaceMode_45Start : TLinePlaceMode.PlaceMode_90Start;
+                placementMode = placementMode.OneOf(TLinePlaceMode.eLine45Start, TLinePlaceMode.eLine45End) ? TLinePlaceMode.eLine45Start : TLinePlaceMode.eLine90Start;
             }
             else if (vertexStart.Y == vertexEnd.Y)
             {
-                placementMode = placementMode.OneOf(TLinePlaceMode.PlaceMode_45Start, TLinePlaceMode.PlaceMode_45End) ? TLinePlaceMode.PlaceMode_45Start : TLinePlaceMode.PlaceMode_90End;
+                placementMode = placementMode.OneOf(TLinePlaceMode.eLine45Start, TLinePlaceMode.eLine45End) ? TLinePlaceMode.eLine45Start : TLinePlaceMode.eLine90End;
             }
             else if (Math.Abs(vertexStart.X - vertexEnd.X) == Math.Abs(vertexStart.Y - vertexEnd.Y))
             {
-                placementMode = TLinePlaceMode.PlaceMode_45End;
+                placementMode = TLinePlaceMode.eLine45End;
             }
             else
             {
-                placementMode = TLinePlaceMode.PlaceMode_AnyAngle;
+                placementMode = TLinePlaceMode.eLineAnyAngle;
             }
 
             SetState_PlacementMode(placementMode);
@@ -585,18 +590,18 @@ namespace Melnotro.Sch.DataModel.Editor
 
             if (vertexLocation.X == adjacentVertexLocation.X)
             {
-                placementMode = placementMode.OneOf(TLinePlaceMode.PlaceMode_45Start, TLinePlaceMode.PlaceMode_45End) ? TLinePlaceMode.PlaceMode_45Start : TLinePlaceMode.PlaceMode_90End;
+                placementMode = placementMode.OneOf(TLinePlaceMode.eLine45Start, TLinePlaceMode.eLine45End) ? TLinePlaceMode.eLine45Start : TLinePlaceMode.eLine90End;
             }
             else if (vertexLocation.Y == adjacentVertexLocation.Y)
             {
-                placementMode = placementMode.OneOf(TLinePlaceMode.PlaceMode_45Start, TLinePlaceMode.PlaceMode_45End) ? TLinePlaceMode.PlaceMode_45Start : TLinePlaceMode.PlaceMode_90Start;
+                placementMode = placementMode.OneOf(TLinePlaceMode.eLine45Start, TLinePlaceMode.eLine45End) ? TLinePlaceMode.eLine45Start : TLinePlaceMode.eLine90Start;
             }
             else
             {
                 // Use the 45 mode if the polyline end vertex is diagonal to the adjacent vertex.
                 placementMode = (Math.Abs(adjacentVertexLocation.Y - adjacentVertexLocation.X) == Math.Abs(vertexLocation.Y - vertexLocation.X) ||
                     Math.Abs(adjacentVertexLocation.Y + adjacentVertexLocation.X) == Math.Abs(vertexLocation.Y + vertexLocation.X)) ?
-                    TLinePlaceMode.PlaceMode_45End : TLinePlaceMode.PlaceMode_AnyAngle;
+                    TLinePlaceMode.eLine45End : TLinePlaceMode.eLineAnyAngle;
             }
 
             SetState_PlacementMode(placementMode);
@@ -607,11 +612,11 @@ namespace Melnotro.Sch.DataModel.Editor
             TLinePlaceMode placementMode = PlacementMode;
             if (port.IsVertical())
             {
-                placementMode = placementMode.OneOf(TLinePlaceMode.PlaceMode_45Start, TLinePlaceMode.PlaceMode_45End) ? TLinePlaceMode.PlaceMode_45Start : TLinePlaceMode.PlaceMode_90End;
+                placementMode = placementMode.OneOf(TLinePlaceMode.eLine45Start, TLinePlaceMode.eLine45End) ? TLinePlaceMode.eLine45Start : TLinePlaceMode.eLine90End;
             }
             else
             {
-                placementMode = placementMode.OneOf(TLinePlaceMode.PlaceMode_45Start, TLinePlaceMode.PlaceMode_45End) ? TLinePlaceMode.PlaceMode_45Start : TLinePlaceMode.PlaceMode_90Start;
+                placementMode = placementMode.OneOf(TLinePlaceMode.eLine45Start, TLinePlaceMode.eLine45End) ? TLinePlaceMode.eLine45Start : TLinePlaceMode.eLine90Start;
             }
 
             SetState_PlacementMode(placementMode);
@@ -622,11 +627,11 @@ namespace Melnotro.Sch.DataModel.Editor
             TLinePlaceMode placementMode = PlacementMode;
             if (entry.IsVertical())
             {
-                placementMode = placementMode.OneOf(TLinePlaceMode.PlaceMode_45Start, TLinePlaceMode.PlaceMode_45End) ? TLinePlaceMode.PlaceMode_45Start : TLinePlaceMode.PlaceMode_90End;
+                placementMode = placementMode.OneOf(TLinePlaceMode.eLine45Start, TLinePlaceMode.eLine45End) ? TLinePlaceMode.eLine45Start : TLinePlaceMode.eLine90End;
             }
             else
             {
-                placementMode = placementMode.OneOf(TLinePlaceMode.PlaceMode_45Start, TLinePlaceMode.PlaceMode_45End) ? TLinePlaceMode.PlaceMode_45Start : TLinePlaceMode.PlaceMode_90Start;
+                placementMode = placementMode.OneOf(TLinePlaceMode.eLine45Start, TLinePlaceMode.eLine45End) ? TLinePlaceMode.eLine45Start : TLinePlaceMode.eLine90Start;
             }
 
             SetState_PlacementMode(placementMode);
@@ -637,11 +642,11 @@ namespace Melnotro.Sch.DataModel.Editor
             TLinePlaceMode placementMode = PlacementMode;
             if (pin.GetState_Orientation().OneOf(Rt_Schematic.TRotationBy90.eRotate0, Rt_Schematic.TRotationBy90.eRotate180))
             {
-                placementMode = placementMode.OneOf(TLinePlaceMode.PlaceMode_45Start, TLinePlaceMode.PlaceMode_45End) ? TLinePlaceMode.PlaceMode_45Start : TLinePlaceMode.PlaceMode_90Start;
+                placementMode = placementMode.OneOf(TLinePlaceMode.eLine45Start, TLinePlaceMode.eLine45End) ? TLinePlaceMode.eLine45Start : TLinePlaceMode.eLine90Start;
             }
             else
             {
-                placementMode = placementMode.OneOf(TLinePlaceMode.PlaceMode_45Start, TLinePlaceMode.PlaceMode_45End) ? TLinePlaceMode.PlaceMode_45Start : TLinePlaceMode.PlaceMode_90End;
+                placementMode = placementMode.OneOf(TLinePlaceMode.eLine45Start, TLinePlaceMode.eLine45End) ? TLinePlaceMode.eLine45Start : TLinePlaceMode.eLine90End;
             }
 
             SetState_PlacementMode(placementMode);
@@ -653,7 +658,7 @@ namespace Melnotro.Sch.DataModel.Editor
             // its vertex does not snap it to a right angle.
             if (polyline?.GetState_ObjectId() == Rt_Schematic.TObjectId.NET && polyline?.GetState_VerticesCount() == 2)
             {
-                SetState_PlacementMode(TLinePlaceMode.PlaceMode_AnyAngle);
+                SetState_PlacementMode(TLinePlaceMode.eLineAnyAngle);
                 return;
             }
 

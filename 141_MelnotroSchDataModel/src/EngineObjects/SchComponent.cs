@@ -441,7 +441,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             implementationList.AddAllForSave(oldObjectsList, newObjectsList);
 
             // Moves each implementation back from the temporary list to the component.
-            var iterator = SchIterator.GetObjects<IImplementation>(implementationList.DataObject, TLookupDepth.eCurrentDepth, TObjectId.eSchImplementation);
+            var iterator = SchIterator.GetObjects<IImplementation>(implementationList.DataObject, TLookupDepth.eLookupFirstLevel, TObjectId.eImplementation);
             foreach (IImplementation imp in iterator)
             {
                 implementationList.RemoveImplementation(imp);
@@ -508,7 +508,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             if (designator.GetState_Autoposition())
             {
                 var rectCalcContainerIterator = new BrExcludeObjectSetAndHiddenObjects(this, new TObjectSet(
-                    TObjectId.eSchParameter,
+                    TObjectId.eParameter,
                     TObjectId.eSchParameterSetVariant));
                 TCoordRect rect = rectCalcContainerIterator.Calculate();
                 designator.MoveToXY(rect.Left, rect.Top);
@@ -530,7 +530,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 return null;
             }
 
-            var iter = new SchIterator(implementation.GetDataObject(), TLookupDepth.eCurrentDepth, TObjectId.eSchParameter);
+            var iter = new SchIterator(implementation.GetDataObject(), TLookupDepth.eLookupFirstLevel, TObjectId.eParameter);
             return iter.GetObjects<ISchParameter>()
                 .FirstOrDefault(p => p.GetState_Name().Equals(name, StringComparison.OrdinalIgnoreCase));
         }
@@ -709,7 +709,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         {
             List<ISchParameter> parameters = new List<ISchParameter>();
 
-            IEnumerable<ISchParameter> iterator = SchIterator.GetObjects<ISchParameter>(component, TLookupDepth.eCurrentDepth, TObjectId.eSchParameter);
+            IEnumerable<ISchParameter> iterator = SchIterator.GetObjects<ISchParameter>(component, TLookupDepth.eLookupFirstLevel, TObjectId.eParameter);
             foreach (ISchParameter parameter in iterator)
             {
                 if (!parameter.GetState_Name().Contains("Text Field", StringComparison.OrdinalIgnoreCase) &&
@@ -819,7 +819,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                     DataObject.GetParameterList().Clear();
                     for (int j = 0; j < MaxPartFieldCount; j++)
                     {
-                        var p = ObjectsFactory.Instance.CreateObjectById(TObjectId.eSchParameter) as SchParameter;
+                        var p = ObjectsFactory.Instance.CreateObjectById(TObjectId.eParameter) as SchParameter;
                         DataObject.GetParameterList().Add(p.DataObject);
                         p.SetState_ParamType(TParameterType.eTEXT);
                         p.SetState_Name($"Part Field {(j + 1)}");
@@ -1032,7 +1032,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             TRotationBy90 rotation = TRotationBy90.eRotate0;
             TTextJustification justification = TTextJustification.eLeft;
             bool autoPosition = false;
-            TParameter_ReadOnlyState readOnlyState = TParameter_ReadOnlyState.eNONE;
+            TParameter_ReadOnlyState readOnlyState = TParameter_ReadOnlyState.eReadOnly_None;
             bool showName = false;
             bool isHidden = false;
             if (preserveParameterLocations)
@@ -1468,7 +1468,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         /// </summary>
         public void DeletePart(int partId)
         {
-            IEnumerable<IGraphicalObject> iterator = SchIterator.GetObjects<IGraphicalObject>(DataObject, TLookupDepth.eCurrentDepth, SchDataConsts.SpatialObjectSet);
+            IEnumerable<IGraphicalObject> iterator = SchIterator.GetObjects<IGraphicalObject>(DataObject, TLookupDepth.eLookupFirstLevel, SchDataConsts.SpatialObjectSet);
             foreach (IGraphicalObject primitive in iterator)
             {
                 int primitivePartId = primitive.GetState_OwnerPartId();
@@ -1498,8 +1498,8 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         /// </summary>
         public void DeleteDisplayMode(byte mode)
         {
-            var spatialIterator = new SchIterator(DataObject, TLookupDepth.eCurrentDepth);
-            spatialIterator.AddObjectIdFilter(IteratorHelper.SpatialObjectsExcept(TObjectId.eSchParameterSetVariant, TObjectId.eSchParameter));
+            var spatialIterator = new SchIterator(DataObject, TLookupDepth.eLookupFirstLevel);
+            spatialIterator.AddObjectIdFilter(IteratorHelper.SpatialObjectsExcept(TObjectId.eSchParameterSetVariant, TObjectId.eParameter));
             IEnumerable<IGraphicalObject> iterator = spatialIterator.GetObjects<IGraphicalObject>();
             foreach (IGraphicalObject primitive in iterator)
             {
@@ -1545,7 +1545,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 }
             }
 
-            var iterator = GetSpatialIterator(TLookupDepth.eCurrentDepth);
+            var iterator = GetSpatialIterator(TLookupDepth.eLookupFirstLevel);
             byte mode = 0;
             while ((DataObject.GetDisplayModeCount() > 1) && (mode <= (DataObject.GetDisplayModeCount()-1)))
             {
@@ -1634,7 +1634,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
             var iterator = new SchDataIterator();
             iterator.SetContainer(DataObject);
-            iterator.SetDepth(TLookupDepth.eCurrentDepth);
+            iterator.SetDepth(TLookupDepth.eLookupFirstLevel);
             IEnumerable<ISchDataGraphicalObject> allPrimitives = iterator.GetObjects<ISchDataGraphicalObject>();
             foreach (ISchDataGraphicalObject graphicalPrimitive in allPrimitives)
             {
@@ -1695,7 +1695,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 AddDisplayMode();
             }
 
-            var iter = new SchIterator(component, TLookupDepth.eCurrentDepth);
+            var iter = new SchIterator(component, TLookupDepth.eLookupFirstLevel);
             foreach (SchBasicContainer schObj in iter)
             {
                 if (schObj.I_Replicate_ForgetOriginal() is IGraphicalObject gfxObject)
@@ -1775,7 +1775,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         {
             tmpPinList.Clear();
 
-            IEnumerable<ISchPin> iterator = SchIterator.GetObjects<ISchPin>(DataObject, TLookupDepth.eCurrentDepth, new TObjectSet(GetPinType()));
+            IEnumerable<ISchPin> iterator = SchIterator.GetObjects<ISchPin>(DataObject, TLookupDepth.eLookupFirstLevel, new TObjectSet(GetPinType()));
             foreach (ISchPin pin in iterator)
             {
                 if (predicate(pin))
@@ -1836,7 +1836,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         private Dictionary<string, ISchPin> GetState_PinsForAllParts(Func<ISchPin, bool> predicate)
         {
             var pinsForCurrentMode = new Dictionary<string, ISchPin>();
-            var iter = SchIterator.GetObjects<ISchPin>(DataObject, TLookupDepth.eCurrentDepth, new TObjectSet(GetPinType()));
+            var iter = SchIterator.GetObjects<ISchPin>(DataObject, TLookupDepth.eLookupFirstLevel, new TObjectSet(GetPinType()));
 
             foreach (ISchPin pin in iter)
             {
@@ -1918,7 +1918,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         /// </summary>
         private IImplementation DoAddImplementation()
         {
-            SchImplementation item = SchImplementation.Create(new Melnotro.Sch.DataModel.Objects.SchDataImplementation(null, TObjectId.eSchImplementation));
+            SchImplementation item = SchImplementation.Create(new Melnotro.Sch.DataModel.Objects.SchDataImplementation(null, TObjectId.eImplementation));
             AddContainedObject(item);
             RebuildCurrentImplementationsList();
             return item;
@@ -1926,7 +1926,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
         public ISch_Implementation GetEmptyImplementation()
         {
-            return SchImplementation.Create(new Melnotro.Sch.DataModel.Objects.SchDataImplementation(null, TObjectId.eSchImplementation));
+            return SchImplementation.Create(new Melnotro.Sch.DataModel.Objects.SchDataImplementation(null, TObjectId.eImplementation));
         }
 
         public void AddImplementationToComponent(ISch_Implementation implementation)
@@ -2035,7 +2035,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             TLocation mirroredLocation = GeometryUtils.MirrorCoords(axis, GetState_Location());
             SetState_Location(mirroredLocation);
 
-            var gfxObjects = SchIterator.GetObjects<IGraphicalObject>(DataObject, TLookupDepth.eCurrentDepth, SchDataConsts.SpatialObjectSet);
+            var gfxObjects = SchIterator.GetObjects<IGraphicalObject>(DataObject, TLookupDepth.eLookupFirstLevel, SchDataConsts.SpatialObjectSet);
             foreach (IGraphicalObject gfxObject in gfxObjects)
             {
                 if (ShouldParamBeMoved(gfxObject, skipComplexText))
@@ -2165,7 +2165,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         {
             if (!DataObject.GetUseLibraryName())
             {
-                return TLibIdentifierKind.eIdentifierKindFullPath;
+                return TLibIdentifierKind.eLibIdentifierKind_FullPath;
             }
 
             return GetState_SourceLibraryName().GetLibIdentifierKindFromIdentifier(DataObject.GetVaultGUID());
@@ -2289,7 +2289,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
         private IEnumerable<IImplementation> GetAllImplementations()
         {
-            return SchIterator.GetObjects<IImplementation>(DataObject, TLookupDepth.eCurrentDepth, TObjectId.eSchImplementation);
+            return SchIterator.GetObjects<IImplementation>(DataObject, TLookupDepth.eLookupFirstLevel, TObjectId.eImplementation);
         }
 
         private IEnumerable<IImplementation> GetAllImplementations(Predicate<IImplementation> predicate)
@@ -2674,7 +2674,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         {
             UpdateAllPinCount();
 
-            IEnumerable<IGraphicalObject> iterator = SchIterator.GetObjects<IGraphicalObject>(DataObject, TLookupDepth.eCurrentDepth, SchDataConsts.SpatialObjectSet);
+            IEnumerable<IGraphicalObject> iterator = SchIterator.GetObjects<IGraphicalObject>(DataObject, TLookupDepth.eLookupFirstLevel, SchDataConsts.SpatialObjectSet);
 
             foreach (IGraphicalObject primitive in iterator)
             {
@@ -2804,8 +2804,8 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         {
             DoRotateBy90(center, rotation);
 
-            var iterator = new SchIterator(DataObject, TLookupDepth.eCurrentDepth);
-            iterator.AddObjectIdFilter(IteratorHelper.SpatialObjectsExcept(TObjectId.eSchParameter, TObjectId.eSchParameterSetVariant));
+            var iterator = new SchIterator(DataObject, TLookupDepth.eLookupFirstLevel);
+            iterator.AddObjectIdFilter(IteratorHelper.SpatialObjectsExcept(TObjectId.eParameter, TObjectId.eSchParameterSetVariant));
 
             foreach (SchBasicContainer primitive in iterator)
             {
@@ -2820,7 +2820,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         {
             DoRotateBy90(center, rotation);
 
-            var iterator = new SchIterator(DataObject, TLookupDepth.eCurrentDepth);
+            var iterator = new SchIterator(DataObject, TLookupDepth.eLookupFirstLevel);
             iterator.AddObjectIdFilter(RtSchematicExt.SpatialObjectsSet);
 
             foreach (SchBasicContainer primitive in iterator)
@@ -2842,8 +2842,8 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             TLocation mirroredLocation = GeometryUtils.MirrorCoords(axis, GetState_Location());
             SetState_Location(mirroredLocation);
 
-            var iterator = new SchIterator(DataObject, TLookupDepth.eCurrentDepth);
-            iterator.AddObjectIdFilter(IteratorHelper.SpatialObjectsExcept(TObjectId.eSchParameter, TObjectId.eSchParameterSetVariant));
+            var iterator = new SchIterator(DataObject, TLookupDepth.eLookupFirstLevel);
+            iterator.AddObjectIdFilter(IteratorHelper.SpatialObjectsExcept(TObjectId.eParameter, TObjectId.eSchParameterSetVariant));
 
             foreach (SchBasicContainer primitive in iterator)
             {
@@ -2861,12 +2861,12 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         public string GetGraphicalHash()
         {
             List<string> strings = new List<string>();
-            var iterator = new SchIterator(DataObject, TLookupDepth.eCurrentDepth);
-            iterator.AddObjectIdFilter(new TObjectSet(TObjectId.eSchPolyline, TObjectId.eSchArc, TObjectId.eSchBezier,
-                TObjectId.eSchRectangle, TObjectId.eSchRectRounded, TObjectId.eSchEllipse,
-                TObjectId.eSchEllipseArc, TObjectId.eSchLine,
-                TObjectId.eSchPolygon, TObjectId.eSchTextFrame, TObjectId.eSchLabel,
-                TObjectId.eSchImage, TObjectId.eSchNoERC, TObjectId.eSchNetLabel, GetPinType(), TObjectId.eSchWire));
+            var iterator = new SchIterator(DataObject, TLookupDepth.eLookupFirstLevel);
+            iterator.AddObjectIdFilter(new TObjectSet(TObjectId.ePolyline, TObjectId.eArc, TObjectId.eBezier,
+                TObjectId.eRectangle, TObjectId.eRoundRectangle, TObjectId.eEllipse,
+                TObjectId.eEllipticalArc, TObjectId.eLine,
+                TObjectId.ePolygon, TObjectId.eTextFrame, TObjectId.eLabel,
+                TObjectId.eImage, TObjectId.eNoERC, TObjectId.eNetLabel, GetPinType(), TObjectId.eWire));
 
             foreach (SchBasicContainer primitive in iterator)
             {
@@ -2886,14 +2886,14 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
         private void ResetAllTextJustification()
         {
-            IEnumerable<ISchParameter> iterator = SchIterator.GetObjects<ISchParameter>(DataObject, TLookupDepth.eCurrentDepth,
-                new TObjectSet(TObjectId.eSchParameter, TObjectId.eSchParameterSetVariant));
+            IEnumerable<ISchParameter> iterator = SchIterator.GetObjects<ISchParameter>(DataObject, TLookupDepth.eLookupFirstLevel,
+                new TObjectSet(TObjectId.eParameter, TObjectId.eSchParameterSetVariant));
 
             foreach (ISchParameter parameter in iterator)
             {
                 if (parameter.GetState_Autoposition())
                 {
-                    parameter.SetState_Justification(TTextJustification.eBottomLeft);
+                    parameter.SetState_Justification(TTextJustification.eJustify_BottomLeft);
                 }
             }
         }
@@ -2914,7 +2914,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         /// </summary>
         private ISchParameter GetFirstAutoPositionedVisibleParameter()
         {
-            var iterator = new SchIterator(DataObject, TLookupDepth.e0StructureKind, TObjectId.eSchParameter);
+            var iterator = new SchIterator(DataObject, TLookupDepth.eLookupFirstLevel, TObjectId.eParameter);
             iterator.AddFilter_CurrentPartPrimitives();
             iterator.AddFilter(new SchDataIteratorFilterOrdinal(TObjectAttribute.eIsShadow,
                 SchDataIteratorFilterAbstract.BoolToInt(false)));
@@ -2933,7 +2933,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
         private IEnumerable<ISchPin> GetNonHiddenPins()
         {
-            var nonHiddenPinsIterator = new SchIterator(DataObject, TLookupDepth.e0StructureKind);
+            var nonHiddenPinsIterator = new SchIterator(DataObject, TLookupDepth.eLookupFirstLevel);
             var pins = new TObjectSet(GetPinType());
             nonHiddenPinsIterator.AddFilter_ObjectSet(ref pins);
             nonHiddenPinsIterator.AddFilter_CurrentPartPrimitives();
@@ -3020,6 +3020,15 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         }
 
         /// <summary>
+        /// The component's body without its parameters and hidden objects.
+        /// </summary>
+        public TCoordRect ComponentRectangle()
+        {
+            BrNoParameterNoHiddenObject brNoParameterNoHiddenObject = new BrNoParameterNoHiddenObject(this);
+            return brNoParameterNoHiddenObject.Calculate();
+        }
+
+        /// <summary>
         /// Places the designator and the autopositioned parameters around the component body. The
         /// layout depends on which sides have pins, and a two-pin part can use a compact layout
         /// next to its right pin.
@@ -3027,13 +3036,13 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         public override void OffsetParameters_Default()
         {
             var componentBoundingRectangleIterator = new BrExcludeObjectSetAndHiddenObjects(this,
-                new TObjectSet(TObjectId.eSchParameter, GetPinType(), TObjectId.eSchParameterSetVariant));
+                new TObjectSet(TObjectId.eParameter, GetPinType(), TObjectId.eSchParameterSetVariant));
 
             TCoordRect componentBoundingRect = componentBoundingRectangleIterator.Calculate();
 
             var paramSetBoundingRectangleIterator = new BrExcludeObjectSetAndHiddenObjects(this, new TObjectSet(
-                    TObjectId.eSchImplementationsList, TObjectId.eSchParameter, TObjectId.eSchParameterSetVariant,
-                    TObjectId.eSchDesignator, TObjectId.eSchComponentComment));
+                    TObjectId.eImplementationsList, TObjectId.eParameter, TObjectId.eSchParameterSetVariant,
+                    TObjectId.eDesignator, TObjectId.eSchComponentComment));
 
             TCoordRect boundingRect = paramSetBoundingRectangleIterator.Calculate();
 
@@ -3052,7 +3061,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 ? GetFirstAutoPositionedVisibleParameter()
                 : this.comment;
             var autoPositionedVisibleParameters = SchIterator
-                .GetObjects<ISchParameter>(DataObject, TLookupDepth.eCurrentDepth, TObjectId.eSchParameter)
+                .GetObjects<ISchParameter>(DataObject, TLookupDepth.eLookupFirstLevel, TObjectId.eParameter)
                 .Where(CanAutoPositionParameter)
                 .ToList();
 
@@ -3387,7 +3396,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         {
             void ResetParameters()
             {
-                var iter = SchIterator.GetObjects<ISchParameter>(DataObject, TLookupDepth.eCurrentDepth, TObjectId.eSchParameter);
+                var iter = SchIterator.GetObjects<ISchParameter>(DataObject, TLookupDepth.eLookupFirstLevel, TObjectId.eParameter);
                 foreach (ISchParameter parameter in iter)
                 {
                     if (parameter.GetState_IsHidden())
@@ -3401,7 +3410,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 }
             }
 
-            var vars = new TObjectSet(TObjectId.eSchImplementation);
+            var vars = new TObjectSet(TObjectId.eImplementation);
             RemoveAndFreeChildObjects(ref vars);
             ResetParameters();
             SetState_FromDesignLibraryParameters(parameters ?? string.Empty);
@@ -3435,9 +3444,9 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 return true;
             }
 
-            var set = new TObjectSet(TObjectId.eSchParameterSetVariant, TObjectId.eSchImplementation, TObjectId.eSchModelDatafileLink, TObjectId.eSchImplementationParameters, TObjectId.eSchMapDefiner, TObjectId.eSchParameter, TObjectId.eSchParameterList);
-            List<IBasicContainer> gfxObjects = SchIterator.GetObjects<IBasicContainer>(DataObject, TLookupDepth.e2, set).ToList();
-            List<IBasicContainer> gfxObjectsE10 = SchIterator.GetObjects<IBasicContainer>(originalComponent, TLookupDepth.e2, set).ToList();
+            var set = new TObjectSet(TObjectId.eSchParameterSetVariant, TObjectId.eImplementation, TObjectId.eSchModelDatafileLink, TObjectId.eSchImplementationParameters, TObjectId.eMapDefiner, TObjectId.eParameter, TObjectId.eParameterList);
+            List<IBasicContainer> gfxObjects = SchIterator.GetObjects<IBasicContainer>(DataObject, TLookupDepth.eLookupSheet, set).ToList();
+            List<IBasicContainer> gfxObjectsE10 = SchIterator.GetObjects<IBasicContainer>(originalComponent, TLookupDepth.eLookupSheet, set).ToList();
             if (gfxObjects.Count != gfxObjectsE10.Count)
             {
                 return true;
@@ -3462,7 +3471,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         public bool HasConfiguredPinMapping()
         {
             IEnumerable<IImplementation> implementations = GetAllImplementations();
-            IEnumerable<ISchPin> pins = SchIterator.GetObjects<ISchPin>(DataObject, TLookupDepth.eCurrentDepth, GetPinType()).ToList();
+            IEnumerable<ISchPin> pins = SchIterator.GetObjects<ISchPin>(DataObject, TLookupDepth.eLookupFirstLevel, GetPinType()).ToList();
 
             foreach (IImplementation implementation in implementations)
             {
@@ -3510,9 +3519,9 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         private void CopyTo_PrimitivesOnly(ISchComponent component, int displayMode, bool allModes)
         {
             var c = (component as SchComponent).DataObject;
-            var spatialObjectSet = IteratorHelper.SpatialObjectsExcept(TObjectId.eSchParameter, TObjectId.eSchParameterSetVariant);
+            var spatialObjectSet = IteratorHelper.SpatialObjectsExcept(TObjectId.eParameter, TObjectId.eSchParameterSetVariant);
 
-            var pinIter = new SchIterator(c, TLookupDepth.eCurrentDepth);
+            var pinIter = new SchIterator(c, TLookupDepth.eLookupFirstLevel);
             pinIter.AddObjectIdFilter(spatialObjectSet);
             foreach (SchBasicContainer primitive in pinIter)
             {
@@ -3525,7 +3534,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 }
             }
 
-            var iter = new SchIterator(DataObject, TLookupDepth.eCurrentDepth);
+            var iter = new SchIterator(DataObject, TLookupDepth.eLookupFirstLevel);
             iter.AddObjectIdFilter(spatialObjectSet);
             foreach (SchBasicContainer schObj in iter)
             {
@@ -3619,11 +3628,11 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
             var cParam = new List<ISchParameter>();
             var cParamNew = new List<ISchParameter>();
-            LoadParameters(this, new[] { TObjectId.eSchParameter, TObjectId.eSchParameterSetVariant }, cParamNew);
+            LoadParameters(this, new[] { TObjectId.eParameter, TObjectId.eSchParameterSetVariant }, cParamNew);
 
             if (updateParameterMode)
             {
-                LoadParameters(component, new[] { TObjectId.eSchParameterSetVariant, TObjectId.eSchParameter }, cParam);
+                LoadParameters(component, new[] { TObjectId.eSchParameterSetVariant, TObjectId.eParameter }, cParam);
 
                 bool parameterOptionAdd = updateParameterOptions.GetAddParameters() == TAddRemoveParameterOption.aroReplaceValue;
                 bool parameterOptionRemove = updateParameterOptions.GetRemoveParameters() == TAddRemoveParameterOption.aroDontReplaceValue;
@@ -3654,7 +3663,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             }
             else
             {
-                LoadParameters(component, new[] { TObjectId.eSchParameter }, cParam);
+                LoadParameters(component, new[] { TObjectId.eParameter }, cParam);
                 foreach (ISchParameter param in cParamNew.Where(p => p != null))
                 {
                     CopyParameter(param, component, cParam, isComponentFromVault, preserveParameterLocation, preserveParameterVisibility);
@@ -3699,7 +3708,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             }  
             var cParam = new List<ISchParameter>();
             List<IEDM_Parameter> paramEDms = GetParametersFromRevision();
-            LoadParameters(this, new[] { TObjectId.eSchParameter, TObjectId.eSchParameterSetVariant }, cParam);
+            LoadParameters(this, new[] { TObjectId.eParameter, TObjectId.eSchParameterSetVariant }, cParam);
 
             foreach (ISchParameter param in cParam)
             {
@@ -3917,7 +3926,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         /// </summary>
         private void LoadParameters(ISchComponent component, TObjectId[] objectIds, List<ISchParameter> paramList)
         {
-            var iter = new SchIterator(component, TLookupDepth.eCurrentDepth);
+            var iter = new SchIterator(component, TLookupDepth.eLookupFirstLevel);
             var set = new TObjectSet(objectIds);
             iter.AddFilter_ObjectSet(ref set);
             foreach (SchParameter param in iter.GetObjects<SchParameter>())
@@ -4022,7 +4031,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             {
                 return;
             }
-            ISchSheetEntry sheetEntry = ObjectsFactory.Instance.GetGlobalCopy<ISchSheetEntry>(TObjectId.eSchSheetEntry, ownerDocument.GetState_UnitSystem());
+            ISchSheetEntry sheetEntry = ObjectsFactory.Instance.GetGlobalCopy<ISchSheetEntry>(TObjectId.eSheetEntry, ownerDocument.GetState_UnitSystem());
             if (sheetEntry == null)
             {
                 return;
@@ -4033,23 +4042,23 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             switch (pin.GetState_Orientation())
             {
                 case TRotationBy90.eRotate0:
-                    sheetEntry.SetState_Style(TPortArrowStyle.ePortArrowRight);
-                    sheetEntry.SetState_Side(TLeftRightSide.eRight);
+                    sheetEntry.SetState_Style(TPortArrowStyle.ePortRight);
+                    sheetEntry.SetState_Side(TLeftRightSide.eRightSide);
                     sheetEntry.SetState_DistanceFromTop(Math.Abs(pin.GetState_Location().Y - sheetSymbol.GetState_Location().Y));
                     break;
                 case TRotationBy90.eRotate90:
-                    sheetEntry.SetState_Style(TPortArrowStyle.ePortArrowTop);
-                    sheetEntry.SetState_Side(TLeftRightSide.eTop);
+                    sheetEntry.SetState_Style(TPortArrowStyle.ePortTop);
+                    sheetEntry.SetState_Side(TLeftRightSide.eTopSide);
                     sheetEntry.SetState_DistanceFromTop(Math.Abs(pin.GetState_Location().X - sheetSymbol.GetState_Location().X));
                     break;
                 case TRotationBy90.eRotate180:
-                    sheetEntry.SetState_Style(TPortArrowStyle.ePortArrowLeft);
-                    sheetEntry.SetState_Side(TLeftRightSide.eLeft);
+                    sheetEntry.SetState_Style(TPortArrowStyle.ePortLeft);
+                    sheetEntry.SetState_Side(TLeftRightSide.eLeftSide);
                     sheetEntry.SetState_DistanceFromTop(Math.Abs(pin.GetState_Location().Y - sheetSymbol.GetState_Location().Y));
                     break;
                 case TRotationBy90.eRotate270:
-                    sheetEntry.SetState_Style(TPortArrowStyle.ePortArrowBottom);
-                    sheetEntry.SetState_Side(TLeftRightSide.eBottom);
+                    sheetEntry.SetState_Style(TPortArrowStyle.ePortBottom);
+                    sheetEntry.SetState_Side(TLeftRightSide.eBottomSide);
                     sheetEntry.SetState_DistanceFromTop(Math.Abs(pin.GetState_Location().X - sheetSymbol.GetState_Location().X));
                     break;
             }
@@ -4078,7 +4087,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             sheetSymbolLocation.Y = boundingRect.y1 - (ownerDocument == null ? Rt_Schematic.Consts.cDefaultSheetFileNamePosition[TUnitSystem.eImperial] : Rt_Schematic.Consts.cDefaultSheetFileNamePosition[ownerDocument.GetState_UnitSystem()]);
             sheetFileName.SetState_Location(sheetSymbolLocation);
 
-            var iterator = new SchIterator(DataObject, TLookupDepth.e2);
+            var iterator = new SchIterator(DataObject, TLookupDepth.eLookupSheet);
             iterator.AddObjectIdFilter(new TObjectSet(GetPinType()));
             iterator.AddFilter_CurrentPartPrimitives();
 
@@ -4126,7 +4135,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 return null;
             }
 
-            ISchSheetSymbol sheetSymbol = ObjectsFactory.Instance.GetGlobalCopy<ISchSheetSymbol>(TObjectId.eSchSheetSymbol, ownerDocument.GetState_UnitSystem());
+            ISchSheetSymbol sheetSymbol = ObjectsFactory.Instance.GetGlobalCopy<ISchSheetSymbol>(TObjectId.eSheetSymbol, ownerDocument.GetState_UnitSystem());
 
             if (sheetSymbol == null)
             {
@@ -4160,7 +4169,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             TCoordRect boundRect = boundBrExcludeHiddenParams.Calculate();
             var pinsInNeededSide = new[] { false, false, false, false };
 
-            foreach (ISchPin pinPrimitive in SchIterator.GetObjects<ISchPin>(DataObject, TLookupDepth.eCurrentDepth, TObjectId.eSchPin))
+            foreach (ISchPin pinPrimitive in SchIterator.GetObjects<ISchPin>(DataObject, TLookupDepth.eLookupFirstLevel, TObjectId.ePin))
             {
                 TCoordRect pinRect = pinPrimitive.GetState_OwnBoundingRectangle();
                 TRotationBy90 pinRotation = pinPrimitive.GetState_Orientation();
@@ -4204,7 +4213,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 }
             }
 
-            ISchSheetSymbol sheetSymbol = ObjectsFactory.Instance.CreateObjectById(TObjectId.eSchSheetSymbol) as ISchSheetSymbol;
+            ISchSheetSymbol sheetSymbol = ObjectsFactory.Instance.CreateObjectById(TObjectId.eSheetSymbol) as ISchSheetSymbol;
             UpdateSheetSymbol(sheetSymbol, boundRect, transformPinNameToPortName);
             return sheetSymbol;
         }
@@ -4383,11 +4392,11 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
             switch (GetPinType())
             {
-                case TObjectId.eSchPin:
-                    pin = ObjectsFactory.Instance.GetGlobalCopy<ISchPin>(TObjectId.eSchPin, ownerDocument.GetState_UnitSystem());
+                case TObjectId.ePin:
+                    pin = ObjectsFactory.Instance.GetGlobalCopy<ISchPin>(TObjectId.ePin, ownerDocument.GetState_UnitSystem());
                     break;
-                case TObjectId.eSchHarnessPin:
-                    pin = ObjectsFactory.Instance.GetGlobalCopy<ISchHarnessPin>(TObjectId.eSchHarnessPin, ownerDocument.GetState_UnitSystem());
+                case TObjectId.eHarnessPin:
+                    pin = ObjectsFactory.Instance.GetGlobalCopy<ISchHarnessPin>(TObjectId.eHarnessPin, ownerDocument.GetState_UnitSystem());
                     break;
             }
 
@@ -4673,7 +4682,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         /// </summary>
         public string PrepareMessage()
         {
-            var iter = new SchIterator(DataObject, TLookupDepth.eCurrentDepth, new TObjectSet(TObjectId.eSchImplementation, TObjectId.eSchParameter));
+            var iter = new SchIterator(DataObject, TLookupDepth.eLookupFirstLevel, new TObjectSet(TObjectId.eImplementation, TObjectId.eParameter));
             foreach (SchBasicContainer schObj in iter)
             {
                 if (comment != schObj)
@@ -4779,7 +4788,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
         public virtual TObjectId GetPinType()
         {
-            return TObjectId.eSchPin;
+            return TObjectId.ePin;
         }
 
         protected override IEnumerable<ISchControl> GetControls()
@@ -4861,7 +4870,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             //put top and bottom rectangle borders on a grid line, and register X coordinates
             //to calculate left and right rectangle borders
             var overlaps = new OverlapChecker();
-            foreach (ISchPin schPin in SchIterator.GetObjects<ISchPin>(DataObject, TLookupDepth.eCurrentDepth, new TObjectSet(GetPinType())))
+            foreach (ISchPin schPin in SchIterator.GetObjects<ISchPin>(DataObject, TLookupDepth.eLookupFirstLevel, new TObjectSet(GetPinType())))
             {
                 int pinFontId = schPin.GetState_Name_CustomFontID();
                 int horizontalMargin = 0, verticalMargin = 0;
@@ -4930,7 +4939,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             componentLocation.X = ((componentLocation.X - remainder) / gridSize) * gridSize;
 
             var feature = new SchDataIterator(this);
-            feature.SetDepth(TLookupDepth.eCurrentDepth);
+            feature.SetDepth(TLookupDepth.eLookupFirstLevel);
             foreach (var obj in feature)
             {
                 switch (obj)

@@ -271,7 +271,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             }
             foreach (var entryName in entryNames)
             {
-                var entry = ObjectsFactory.Instance.GetGlobalCopy<ISchHarnessEntry>(TObjectId.ESH_OBJECT_HARNESS_ENTRY_ID, schDocument.GetState_UnitSystem());//创建ISchHarnessEntry对象
+                var entry = ObjectsFactory.Instance.GetGlobalCopy<ISchHarnessEntry>(TObjectId.eHarnessEntry, schDocument.GetState_UnitSystem());//创建ISchHarnessEntry对象
 
                 if (entry == null)
                 {
@@ -395,7 +395,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             var schDocument = GetOwnerDocumentExt() ?? SchInterfaces.GetCurrentSchDocument();
             var unitType = schDocument?.GetState_UnitSystem() ?? DefaultUnitSystem;
             var harnessEntry = ObjectsFactory.Instance.GetGlobalCopy<SchHarnessEntry>(
-                                        TObjectId.ESH_OBJECT_HARNESS_ENTRY_ID, unitType);
+                                        TObjectId.eHarnessEntry, unitType);
 
             if (harnessEntry == null)
             {
@@ -617,7 +617,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
         public override TObjectId GetState_ObjectId()
         {
-            return TObjectId.ESH_OBJECT_HARNESS_CONNECTOR_ID;
+            return TObjectId.eHarnessConnector;
         }
 
         

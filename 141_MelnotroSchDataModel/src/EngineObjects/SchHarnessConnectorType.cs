@@ -93,7 +93,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
         public override TObjectId GetState_ObjectId()
         {
-            return TObjectId.ESH_OBJECT_HARNESS_CONNECTOR_TYPE_ID;
+            return TObjectId.eHarnessConnectorType;
         }
         #endregion
     }

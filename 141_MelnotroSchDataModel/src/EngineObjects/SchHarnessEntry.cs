@@ -168,7 +168,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
         public override TObjectId GetState_ObjectId()
         {
-            return TObjectId.ESH_OBJECT_HARNESS_ENTRY_ID;
+            return TObjectId.eHarnessEntry;
         }
 
         public override void HandleAfterImportEvent(ISchDataImportExportEvent schDataEvent)

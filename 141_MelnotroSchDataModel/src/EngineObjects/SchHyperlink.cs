@@ -48,7 +48,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         /// <returns></returns>
         public override TObjectId GetState_ObjectId()
         {
-            return TObjectId.ESH_OBJECT_HYPERLINK_ID;
+            return TObjectId.eHyperlink;
         }
 
         public override void SetState_Text(string text)

@@ -353,7 +353,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
                 case 22:
                     return new SchDataNoERC(null, TObjectId.eNoERC);
                 case 23:
-                    return new SchDataErrorMarker(null, TObjectId.eErrorMarket);
+                    return new SchDataErrorMarker(null, TObjectId.eErrorMarker);
                 case 2:
                     return new SchDataPin(null, TObjectId.ePin);
                 case 43:

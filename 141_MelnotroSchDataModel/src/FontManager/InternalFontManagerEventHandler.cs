@@ -41,6 +41,28 @@ internal class InternalFontManagerEventHandler : ISchDataFontManagerEventHandler
 
 	public int HandleFontSizeNormalizing(int size) => size;
 
+	/// <summary>
+	/// A font made from the logical font description (face, height in pixels, weight, italic,
+	/// underline, strike-out); the handle keeps it alive until HandleIndirectFontDestroying.
+	/// </summary>
+	public void HandleIndirectFontCreating(ISchDataFontInfo fontInfo, out nint handle)
+	{
+		var style = FontStyle.Regular;
+		if (fontInfo.GetWeight() >= 700) style |= FontStyle.Bold;
+		if (fontInfo.GetItalic() != 0) style |= FontStyle.Italic;
+		if (fontInfo.GetUnderLine() != 0) style |= FontStyle.Underline;
+		if (fontInfo.GetStrikeOut() != 0) style |= FontStyle.Strikeout;
+		var font = new Font(fontInfo.GetFaceName(), Math.Max(1, Math.Abs(fontInfo.GetHeight())), style, GraphicsUnit.Pixel);
+		handle = GCHandle.ToIntPtr(GCHandle.Alloc(font));
+	}
+
+	public void HandleIndirectFontDestroying(nint handle)
+	{
+		var gcHandle = GCHandle.FromIntPtr(handle);
+		(gcHandle.Target as Font)?.Dispose();
+		gcHandle.Free();
+	}
+
 	#endregion
 	private readonly Lazy<InstalledFontCollection> fontCollection;
 }

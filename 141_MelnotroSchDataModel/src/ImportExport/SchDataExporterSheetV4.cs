@@ -55,7 +55,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
                 // section in ExportComponentsV3 would find nothing.
                 TObjectId[] objectIdArray = Rt_Schematic.Consts.SpatialObjectsArray.Clone() as TObjectId[];
                 System.Array.Resize(ref objectIdArray, objectIdArray.Length + 1);
-                objectIdArray[objectIdArray.Length - 1] = TObjectId.eSchDataObjectId_Image;
+                objectIdArray[objectIdArray.Length - 1] = TObjectId.eImage;
                 TObjectSet objectIdFilter = new TObjectSet(objectIdArray);
                 iterator.AddObjectIdFilter(objectIdFilter);
 
@@ -335,7 +335,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 
             if (fieldParameterCount < 8)
             {
-                ISchDataParameter parameter = new SchDataParameter(null, TObjectId.eSchDataObjectId_Parameter);
+                ISchDataParameter parameter = new SchDataParameter(null, TObjectId.eParameter);
                 parameter.MoveToXY(component.GetLocation().X, component.GetLocation().Y);
                 parameter.SetIsHidden(true);
                 for (int i = fieldParameterCount + 1; i <= 8; i++)
@@ -361,7 +361,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
             ISchDataGraphicalObject graphObj = obj as ISchDataGraphicalObject;
             if (graphObj != null &&
                 graphObj.GetObjectID() != TObjectId.eSchDataObjectId_GraphicalImage &&
-                graphObj.GetObjectID() != TObjectId.eSchDataObjectId_Parameter)
+                graphObj.GetObjectID() != TObjectId.eParameter)
             {
                 FileFormat.ExportToFile(Serializer, graphObj);
                 UpdateStatus(graphObj.CountAllLevels());
@@ -396,7 +396,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
                 // A temporary unlocked junction is built for each auto junction point so it uses
                 // the ordinary junction writer.
                 ISchDataJunction junction = SchDataModel.Instance.CreateDataModelObject(null,
-                    TObjectId.eSchDataObjectId_Junction) as ISchDataJunction;
+                    TObjectId.eJunction) as ISchDataJunction;
                 junction.SetLocation(autoJunctionList.GetLocation(point));
                 junction.SetLocked(false);
                 FileFormat.ExportToFile(Serializer, junction);

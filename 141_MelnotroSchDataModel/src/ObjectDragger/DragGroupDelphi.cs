@@ -359,7 +359,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
             // passes use the reverse order.
             OptimizePolyline.OptimizePolyLinesOfType(Rt_Schematic.TObjectId.eWire, document, obj, mainMoveObjects, performSpatialAnalysis);
             OptimizePolyline.OptimizePolyLinesOfType(Rt_Schematic.TObjectId.eBus, document, obj, mainMoveObjects, performSpatialAnalysis);
-            OptimizePolyline.OptimizePolyLinesOfType(Rt_Schematic.TObjectId.OBJECT_HARNESS, document, obj, mainMoveObjects, performSpatialAnalysis);
+            OptimizePolyline.OptimizePolyLinesOfType(Rt_Schematic.TObjectId.eSignalHarness, document, obj, mainMoveObjects, performSpatialAnalysis);
             OptimizePolyline.OptimizePolyLinesOfType(Rt_Schematic.TObjectId.eHarnessWire, document, obj, mainMoveObjects, performSpatialAnalysis);
             OptimizePolyline.OptimizePolyLinesOfType(Rt_Schematic.TObjectId.eHarnessBundle, document, obj, mainMoveObjects, performSpatialAnalysis);
         }
@@ -376,7 +376,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
             // PreparePolyLinesForDrawing.
             OptimizePolyline.OptimizePolyLinesOfType(Rt_Schematic.TObjectId.eHarnessBundle, document, changingList, collisionCheckingList, drawingLinesList);
             OptimizePolyline.OptimizePolyLinesOfType(Rt_Schematic.TObjectId.eHarnessWire, document, changingList, collisionCheckingList, drawingLinesList);
-            OptimizePolyline.OptimizePolyLinesOfType(Rt_Schematic.TObjectId.OBJECT_HARNESS, document, changingList, collisionCheckingList, drawingLinesList);
+            OptimizePolyline.OptimizePolyLinesOfType(Rt_Schematic.TObjectId.eSignalHarness, document, changingList, collisionCheckingList, drawingLinesList);
             OptimizePolyline.OptimizePolyLinesOfType(Rt_Schematic.TObjectId.eBus, document, changingList, collisionCheckingList, drawingLinesList);
             OptimizePolyline.OptimizePolyLinesOfType(Rt_Schematic.TObjectId.eWire, document, changingList, collisionCheckingList, drawingLinesList);
         }
@@ -385,7 +385,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
         {
             PreparePolyLinesOfType(Rt_Schematic.TObjectId.eHarnessBundle);
             PreparePolyLinesOfType(Rt_Schematic.TObjectId.eHarnessWire);
-            PreparePolyLinesOfType(Rt_Schematic.TObjectId.OBJECT_HARNESS);
+            PreparePolyLinesOfType(Rt_Schematic.TObjectId.eSignalHarness);
             PreparePolyLinesOfType(Rt_Schematic.TObjectId.eBus);
             PreparePolyLinesOfType(Rt_Schematic.TObjectId.eWire);
         }
@@ -690,7 +690,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
                         case Rt_Schematic.TObjectId.eBus:
                             busses.Add(schPrimitive);
                             break;
-                        case Rt_Schematic.TObjectId.OBJECT_HARNESS:
+                        case Rt_Schematic.TObjectId.eSignalHarness:
                             harnesses.Add(schPrimitive);
                             break;
                         case Rt_Schematic.TObjectId.eHarnessWire:
@@ -968,7 +968,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
                     }
                     case Rt_Schematic.TObjectId.eWire:
                     case Rt_Schematic.TObjectId.eBus:
-                    case Rt_Schematic.TObjectId.OBJECT_HARNESS:
+                    case Rt_Schematic.TObjectId.eSignalHarness:
                     case Rt_Schematic.TObjectId.eHarnessBundle:
                     case Rt_Schematic.TObjectId.eHarnessWire:
                     {
@@ -1059,7 +1059,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
                 {
                     case Rt_Schematic.TObjectId.eWire:
                     case Rt_Schematic.TObjectId.eBus:
-                    case Rt_Schematic.TObjectId.OBJECT_HARNESS:
+                    case Rt_Schematic.TObjectId.eSignalHarness:
                     case Rt_Schematic.TObjectId.eHarnessBundle:
                     case Rt_Schematic.TObjectId.eHarnessWire:
                         break;
@@ -1106,7 +1106,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
             // Draw all the objects that have been modified by optimization that aren't in the movement list.
             DrawPolyLinesOfType(aView, Rt_Schematic.TObjectId.eWire);
             DrawPolyLinesOfType(aView, Rt_Schematic.TObjectId.eBus);
-            DrawPolyLinesOfType(aView, Rt_Schematic.TObjectId.OBJECT_HARNESS);
+            DrawPolyLinesOfType(aView, Rt_Schematic.TObjectId.eSignalHarness);
             DrawPolyLinesOfType(aView, Rt_Schematic.TObjectId.eHarnessWire);
             DrawPolyLinesOfType(aView, Rt_Schematic.TObjectId.eHarnessBundle);
 
@@ -1165,7 +1165,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
                     var listOfNewPolyLines = new List<SCHInterfaces.IBasicPolyline>();
                     GatherPolyLinesOfType(Rt_Schematic.TObjectId.eWire, listOfOldPolyLines, listOfNewPolyLines);
                     GatherPolyLinesOfType(Rt_Schematic.TObjectId.eBus, listOfOldPolyLines, listOfNewPolyLines);
-                    GatherPolyLinesOfType(Rt_Schematic.TObjectId.OBJECT_HARNESS, listOfOldPolyLines, listOfNewPolyLines);
+                    GatherPolyLinesOfType(Rt_Schematic.TObjectId.eSignalHarness, listOfOldPolyLines, listOfNewPolyLines);
                     GatherPolyLinesOfType(Rt_Schematic.TObjectId.eHarnessWire, listOfOldPolyLines, listOfNewPolyLines);
                     GatherPolyLinesOfType(Rt_Schematic.TObjectId.eHarnessBundle, listOfOldPolyLines, listOfNewPolyLines);
                     // A different count of old and new polylines means that merging or splitting

@@ -337,8 +337,8 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
                 case TObjectId.eSignalHarness:
                     return universalDocument.GetState_BusConnections().GetConnectionAt(location);
 
-                case TObjectId.eHarnessWire:
                 case TObjectId.eHarnessLine:
+                case TObjectId.eHarnessWire:
                     return universalDocument.GetState_HarnessWireConnections().GetConnectionAt(location);
 
                 default:

@@ -18,7 +18,7 @@ public class ElectronicsSystemDesignDocumentSelectionFilter : SelectionFilter
             // in.
             RegisterSelectionObject("Drawing Objects", SelectionObjectsConst.DrawingObjectsIds);
             RegisterSelectionObject("Functional Blocks", TObjectId.eFunctionalBlock);
-            RegisterSelectionObject("Functional Connection Lines", TObjectId.eSchFunctionalConnection);
+            RegisterSelectionObject("Functional Connection Lines", TObjectId.eFunctionalConnectionLine);
             RegisterSelectionObject("Functional Text Frame", TObjectId.eFunctionalTextFrame);
             // "Other" must be registered last; it takes every object id not claimed by the
             // categories above.

@@ -29,7 +29,7 @@ namespace Melnotro.Sch.DataModel.SelectionFilter
                 if (p_systemFeatures.ElectronicsSystemDesignAvailable())
                 {
                     RegisterSelectionObject("Functional Blocks", TObjectId.eFunctionalBlock);
-                    RegisterSelectionObject("Functional Connection Lines", TObjectId.eSchFunctionalConnection);
+                    RegisterSelectionObject("Functional Connection Lines", TObjectId.eFunctionalConnectionLine);
                 }
                 // Registered last so that it gathers all object ids left unmapped above.
                 RegisterOtherSelectionObject("Other");

@@ -14,7 +14,7 @@ public class SchHarnessLayoutDrawingSelectionFilter : SelectionFilter
             // Connectors share the "Components" category with harness components.
             RegisterSelectionObject("Components", TObjectId.eHarnessComponent, TObjectId.eHarnessConnector);
             RegisterSelectionObject("Bundles", TObjectId.eHarnessBundle);
-            RegisterSelectionObject("Connection Points", TObjectId.eHarnessConnectionPoint);
+            RegisterSelectionObject("Connection Points", TObjectId.eHarnessLayoutConnectionPoint);
             RegisterSelectionObject("Layout Labels", TObjectId.eHarnessBundleLayoutLabel);
             RegisterSelectionObject("Coverings", TObjectId.eHarnessBundleCovering);
             // Designators have their own category here, unlike in schematic documents, where they

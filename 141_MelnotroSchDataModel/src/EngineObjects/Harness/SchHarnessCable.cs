@@ -60,7 +60,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
 
         public override Rt_Schematic.TObjectId GetState_ObjectId()
         {
-            return Rt_Schematic.TObjectId.e12LObjectIdHarnessCable;
+            return Rt_Schematic.TObjectId.eHarnessCable;
         }
 
         protected override bool SetFromParameters(Dictionary<string, string> parameters)
@@ -229,7 +229,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
 
             // The bounds exclude designators and parameters so the texts are placed against the
             // cable body, not against each other.
-            Basic.TCoordRect boundingRect = new BrExcludeObjectSetAndHiddenObjects(this, new Rt_Schematic.TObjectSet(Rt_Schematic.TObjectId.e12LObjectIdDesignator, Rt_Schematic.TObjectId.e12LObjectIdParameter)).Calculate();
+            Basic.TCoordRect boundingRect = new BrExcludeObjectSetAndHiddenObjects(this, new Rt_Schematic.TObjectSet(Rt_Schematic.TObjectId.eDesignator, Rt_Schematic.TObjectId.eParameter)).Calculate();
             if (designator.GetState_Autoposition())
             {
                 designator.MoveToXY(boundingRect.Left, boundingRect.Top);

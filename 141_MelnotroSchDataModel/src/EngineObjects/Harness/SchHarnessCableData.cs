@@ -37,7 +37,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
 
         public override Rt_Schematic.TObjectId GetState_ObjectId()
         {
-            return Rt_Schematic.TObjectId.e12LObjectIdHarnessCableData;
+            return Rt_Schematic.TObjectId.eHarnessCableData;
         }
 
         public void SetState_Designator(string designator)
@@ -99,7 +99,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
             // modification messages are sent.
             IRobotManager robotManager = Base.Utils.IoCProvider.ResolveOptional<IRobotManager>();
 
-            foreach (ISchHarnessWireData wireData in SchIterator.GetObjects<ISchHarnessWireData>(GetOwnerDocumentExt(), RT_SchDataModel.TLookupDepth.eLookupSheet, Rt_Schematic.TObjectId.e12LObjectIdHarnessWireData))
+            foreach (ISchHarnessWireData wireData in SchIterator.GetObjects<ISchHarnessWireData>(GetOwnerDocumentExt(), RT_SchDataModel.TLookupDepth.eLookupSheet, Rt_Schematic.TObjectId.eHarnessWireData))
             {
                 // Every wire data object in the document is scanned and only those whose unique id
                 // is in this segment's connected list are changed.

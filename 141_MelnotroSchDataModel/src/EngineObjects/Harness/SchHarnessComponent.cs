@@ -195,7 +195,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
         public IEnumerable<ISchHarnessLayoutConnectionPoint> GetConnectionPoints()
         {
             string connectorId = GetState_UniqueId();
-            foreach (var connectionPoint in SchIterator.GetObjects<ISchHarnessLayoutConnectionPoint>(GetOwnerDocumentExt(), TLookupDepth.eEntireChain, TObjectId.eHarnessConnectionPoint))
+            foreach (var connectionPoint in SchIterator.GetObjects<ISchHarnessLayoutConnectionPoint>(GetOwnerDocumentExt(), TLookupDepth.eLookupSheet, TObjectId.eHarnessLayoutConnectionPoint))
             {
                 if (connectionPoint.ContainsConnector(connectorId))
                     yield return connectionPoint;
@@ -331,12 +331,6 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
 
         #endregion
 
-        public TCoordRect ComponentRectangle()
-        {
-            BrNoParameterNoHiddenObject brNoParameterNoHiddenObject = new BrNoParameterNoHiddenObject(this);
-            return brNoParameterNoHiddenObject.Calculate();
-        }
-        
         internal void ApplyChosenComponentAsAssociatedPart(TComponentSearchResult destComponent)
         {
             var footprintName = Melnotro.Sch.DataModel.EngineObjects.Utils.ComponentLibraryUtils.ApplyChosenComponent(

@@ -218,7 +218,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
 
     public override TObjectId GetState_ObjectId()
     {
-      return TObjectId.eHarnessLayoutCovering;
+      return TObjectId.eHarnessCovering;
     }
 
     public override string GetState_IdentifierString()
@@ -228,7 +228,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
 
     public override string GetState_PopupString()
     {
-      return Consts.cStringForObjectId[this.GetState_ObjectId()] + " " + this.designator.GetState_Text();
+      return Rt_Schematic.Consts.cStringForObjectId[this.GetState_ObjectId()] + " " + this.designator.GetState_Text();
     }
 
     public void SetState_BorderSize(TSize value)
@@ -1185,6 +1185,11 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
     public void ResetAllSchParametersPosition()
     {
       this.parametrizedImplementation.ResetAllSchParametersPosition();
+    }
+
+    public bool AddImageParameter(string name, string value, out Rt_Schematic.ISch_Parameter parameter)
+    {
+      return this.parametrizedImplementation.AddImageParameter(name, value, out parameter);
     }
 
     public bool Add_Parameter(string name, string value, out Rt_Schematic.ISch_Parameter parameter)

@@ -18,8 +18,6 @@ using Melnotro.Edp.Classes.StringParameters;
 using Melnotro.Sch.Base.EdpUtils;
 using Melnotro.Sch.Base.Utils;
 using Basic;
-using ComponentSearch;
-using Library;
 using RT_Component.Engine.Interfaces;
 using RT_ComponentSearch;
 using RT_Library;
@@ -181,7 +179,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
         public override string GetState_PopupString()
         {
             StringBuilder sb = new();
-            sb.AppendLine($"{Consts.cStringForObjectId[GetState_ObjectId()]} {GetState_IdentifierString()}");
+            sb.AppendLine($"{Rt_Schematic.Consts.cStringForObjectId[GetState_ObjectId()]} {GetState_IdentifierString()}");
             sb.AppendLine(GetState_Text());
             if (GetState_CompilationMasked())
             {
@@ -461,6 +459,11 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
         public void ResetAllSchParametersPosition()
         {
             parametrizedImplementation.ResetAllSchParametersPosition();
+        }
+
+        public bool AddImageParameter(string name, string value, out ISch_Parameter parameter)
+        {
+            return parametrizedImplementation.AddImageParameter(name, value, out parameter);
         }
 
         public bool Add_Parameter(string name, string value, out ISch_Parameter parameter)

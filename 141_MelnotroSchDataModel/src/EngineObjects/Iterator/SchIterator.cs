@@ -34,7 +34,7 @@ public class SchIterator : IEnumerable<SchBasicContainer>, ISchDataObjectFilter,
     /// A container that is not a SchDataContainer leaves Container null, and the iterator then
     /// yields nothing rather than throwing.
     /// </summary>
-    public SchIterator(ISchDataObject? container, TLookupDepth depth = TLookupDepth.eLookupAll)
+    public SchIterator(ISchDataObject? container, TLookupDepth depth = TLookupDepth.eLookupSheet)
     {
         SetContainerToIterate(container);
         Depth = depth;
@@ -44,7 +44,7 @@ public class SchIterator : IEnumerable<SchBasicContainer>, ISchDataObjectFilter,
     /// Containers that do not own a data object fall through as null and produce an empty
     /// iteration.
     /// </summary>
-    public SchIterator(IBasicContainer container, TLookupDepth depth = TLookupDepth.eLookupAll)
+    public SchIterator(IBasicContainer container, TLookupDepth depth = TLookupDepth.eLookupSheet)
         : this((container as IDataObjectOwner)?.GetDataObject(), depth)
     {
     }
@@ -72,9 +72,21 @@ public class SchIterator : IEnumerable<SchBasicContainer>, ISchDataObjectFilter,
 
     protected SchDataContainer? Container { get; private set; }
 
-    public TLookupDepth Depth { get; set; } = TLookupDepth.eLookupAll;
+    public TLookupDepth Depth { get; set; } = TLookupDepth.eLookupSheet;
 
     public SchDataIteratorFilterList FilterList { get; } = new();
+
+    /// <summary>
+    /// Every object of the type in the container, at the iterator's default depth.
+    /// </summary>
+    public static IEnumerable<T> GetObjects<T>(ISchDataObject? container) => new SchIterator(container).GetObjects<T>();
+
+    public static IEnumerable<T> GetObjects<T>(IBasicContainer container) => new SchIterator(container).GetObjects<T>();
+
+    public static IEnumerable<T> GetObjects<T>(IBasicContainer container, TLookupDepth depth) => new SchIterator(container, depth).GetObjects<T>();
+
+    public static IEnumerable<T> GetObjects<T>(IBasicContainer container, TObjectId objectId)
+        => GetObjects<T>(container, TLookupDepth.eLookupSheet, objectId);
 
     public static IEnumerable<T> GetObjects<T>(ISchDataObject? container, TLookupDepth depth, TObjectId objectId)
     {
@@ -316,10 +328,10 @@ public class SchIterator : IEnumerable<SchBasicContainer>, ISchDataObjectFilter,
                 Depth = TLookupDepth.eLookupFirstLevel;
                 break;
             case TIterationDepth.iteratorDepthAll:
-                Depth = TLookupDepth.eLookupAll;
+                Depth = TLookupDepth.eLookupSheet;
                 break;
             case TIterationDepth.iteratorDepthFirstOnly:
-                Depth = TLookupDepth.eLookupOnlyFirstLevel;
+                Depth = TLookupDepth.eLookupFirstLevel;
                 break;
             default:
                 throw new ArgumentOutOfRangeException($"Unhandled value for iterator depth: {argIterationDepth}");

@@ -464,7 +464,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
                 {
                     var graphicalObject = selectedObjectsList.At(i);
 
-                    if ((checkPinsIfAllObjectsArePins & allSelectedObjectsIsPin) && graphicalObject.GetState_ObjectId() != TObjectId.bcSCHObjectId_Pin)
+                    if ((checkPinsIfAllObjectsArePins & allSelectedObjectsIsPin) && graphicalObject.GetState_ObjectId() != TObjectId.ePin)
                     {
                         allSelectedObjectsIsPin = false;
                     }

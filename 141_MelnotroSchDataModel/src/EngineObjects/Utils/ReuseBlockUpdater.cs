@@ -221,7 +221,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
 
                     sheet.SetState_xSizeySize();
                     // Junctions and notes are left out of the copy.
-                    var iterator = new SchIterator(sheet, TLookupDepth.eLookupSheet, SchDataConsts.SpatialObjectSet.CreateExcept(new TObjectSet(new[] { TObjectId.eJunction, TObjectId.eNotes })));
+                    var iterator = new SchIterator(sheet, TLookupDepth.eLookupSheet, SchDataConsts.SpatialObjectSet.CreateExcept(new TObjectSet(new[] { TObjectId.eJunction, TObjectId.eNote })));
                     foreach (IBasicContainer item in iterator.GetObjects<IBasicContainer>())
                     {
                         // Each object is copied and tagged with its id in the source file, which

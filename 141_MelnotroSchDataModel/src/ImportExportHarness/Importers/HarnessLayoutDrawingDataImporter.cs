@@ -68,7 +68,7 @@ namespace Melnotro.Sch.DataModel.ImportExportHarness.Importers
                 TObjectId.eHarnessCableData,
                 TObjectId.eHarnessShieldData,
                 TObjectId.eHarnessTwistData,
-                TObjectId.eSchDataHarnessPin,
+                TObjectId.eHarnessPin,
                 TObjectId.eHarnessWireData,
                 TObjectId.eHarnessNoConnectData,
                 TObjectId.eHarnessSpliceData))

@@ -13,7 +13,7 @@ namespace Melnotro.Sch.DataModel.ImportExportHarness.Importers
         /// receives a non-null library.
         /// </summary>
         public HarnessLibraryDataImporter(ISchDataHarnessLibrary library, string fileName, ISchDataSerializer serializer, IDataModelEventHandler eventHandler)
-            : base(library ?? new SchDataHarnessLibrary(null, Rt_Schematic.TObjectId.eSchDataHarnessLibrary), fileName, serializer, eventHandler)
+            : base(library ?? new SchDataHarnessLibrary(null, Rt_Schematic.TObjectId.eHarnessLibrary), fileName, serializer, eventHandler)
         {
         }
 

@@ -148,7 +148,7 @@ namespace Melnotro.Sch.DataModel.Objects.Harness
         {
             // Created with no owner and hidden, holding "*" until a real net name is set through
             // SetNetName.
-            netName = new SchDataParameter(null, TObjectId.OBJ_SCHPARAMETER);
+            netName = new SchDataParameter(null, TObjectId.eParameter);
             netName.SetName("Net");
             netName.SetText("*");
             netName.SetIsHidden(true);

@@ -414,11 +414,11 @@ public class BrPainting : BrAllVisibleChildren
     private static readonly HashSet<TObjectId> DrawingObjectsIds = new HashSet<TObjectId>()
     {
         TObjectId.eEllipticalArc,
-        TObjectId.eSchRectangleItem,
-        TObjectId.eSchElipseItem,
+        TObjectId.eRectangle,
+        TObjectId.eEllipse,
         TObjectId.eHyperlink,
         TObjectId.eImage,
-        TObjectId.eSchRoundedRect,
+        TObjectId.eRoundRectangle,
         TObjectId.eLine,
         TObjectId.ePolygon,
         TObjectId.eBezier,
