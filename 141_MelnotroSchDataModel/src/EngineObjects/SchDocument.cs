@@ -385,6 +385,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         public string GetTemplateRevisionGUID() => Document.GetTemplateRevisionGUID();
         public string GetTemplateRevisionHRID() => Document.GetTemplateRevisionHRID();
         public string GetTemplateVaultGUID() => Document.GetTemplateVaultGUID();
+        public string GetTemplateVaultHRID() => Document.GetTemplateVaultHRID();
 
         public string GetState_ReleasevaultGUID() => Document.GetReleaseVaultGUID();
         public string GetState_ReleaseVaultGUID() => Document.GetReleaseVaultGUID();
