@@ -23,7 +23,7 @@ namespace Melnotro.Sch.DataModel
         {
             TObjectId.eHarnessConnector, TObjectId.eEllipticalArc, TObjectId.eText, TObjectId.eSchComponent, TObjectId.eCrossSheetConnector,
             TObjectId.eEllipse, TObjectId.eNamedVariant, TObjectId.eHarnessEntry, TObjectId.eCrossSheetConnector, TObjectId.eNamedVariant, TObjectId.eNavigationObj_Harness,
-            TObjectId.eCompilePortLink, TObjectId.ePDFLine, TObjectId.eRichText, TObjectId.eGraphical, TObjectId.eTextFrame, TObjectId.eMultiLineText,
+            TObjectId.eCompilePortLink, TObjectId.ePDFLine, TObjectId.eRichTextDocument, TObjectId.eGraphical, TObjectId.eTextFrame, TObjectId.eMultiLineText,
             TObjectId.ePowerObject, TObjectId.eNavigationObj_Harness, TObjectId.eHyperLinkText
         };
 
@@ -225,7 +225,7 @@ namespace Melnotro.Sch.DataModel
                     return 17;
                 case TObjectId.eNavigationObj_Harness:
                     return 16;
-                case TObjectId.eHarnessType:
+                case TObjectId.eHarnessConnectorType:
                     return 15;
                 case TObjectId.eBusLine:
                     return 39;

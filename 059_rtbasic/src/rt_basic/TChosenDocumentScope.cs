@@ -10,6 +10,10 @@ namespace rt_basic
         eScope_SingleDocument,
         eScope_ProjectDocuments,
         eScope_OpenDocuments,
+        dsCurrentDocument,
+        dsAllDocuments,
+        dsCurrentProject,
+        cChosenDocumentScope_ProjectAndUnassociatedOpen
     }
     public static class TChosenDocumentScopeConsts
     {
@@ -17,6 +21,6 @@ namespace rt_basic
         /// Update Last whenever a member is appended, or range checks will miss it.
         /// </summary>
         public const TChosenDocumentScope First = TChosenDocumentScope.eScope_None;
-        public const TChosenDocumentScope Last = TChosenDocumentScope.eScope_OpenDocuments;
+        public const TChosenDocumentScope Last = TChosenDocumentScope.cChosenDocumentScope_ProjectAndUnassociatedOpen;
     }
 }

@@ -14,7 +14,10 @@ public enum TExtendedObjectId : int
 
     xReviewGraphicalObject = 2,
 
-    xNativeImport = 3
+    xNativeImport = 3,
+    eReviewContent = 4,
+    eNoEOId = 5,
+    eConnectorObject = 6
 
 }
 
@@ -22,6 +25,6 @@ public static class TExtendedObjectIdConsts
 {
     public const TExtendedObjectId First = TExtendedObjectId.xNoObjectId;
 
-    public const TExtendedObjectId Last = TExtendedObjectId.xNativeImport;
+    public const TExtendedObjectId Last = TExtendedObjectId.eConnectorObject;
 
 }

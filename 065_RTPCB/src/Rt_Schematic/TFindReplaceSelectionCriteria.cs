@@ -14,7 +14,9 @@ public enum TFindReplaceSelectionCriteria : int
 
     eFindReplace_DeSelectedObjects = 1,
 
-    eFindReplace_AllObjects = 2
+    eFindReplace_AllObjects = 2,
+    eSelectionCriteria_NoSearchCriteria = 3,
+    eSelectionCriteria_NonSelectedObjectsOnly = 4
 
 }
 
@@ -22,6 +24,6 @@ public static class TFindReplaceSelectionCriteriaConsts
 {
     public const TFindReplaceSelectionCriteria First = TFindReplaceSelectionCriteria.eFindReplace_SelectedObjects;
 
-    public const TFindReplaceSelectionCriteria Last = TFindReplaceSelectionCriteria.eFindReplace_AllObjects;
+    public const TFindReplaceSelectionCriteria Last = TFindReplaceSelectionCriteria.eSelectionCriteria_NonSelectedObjectsOnly;
 
 }

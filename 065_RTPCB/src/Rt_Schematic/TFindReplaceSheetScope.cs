@@ -16,7 +16,10 @@ public enum TFindReplaceSheetScope : int
 
     eFindReplace_OpenDocuments = 2,
 
-    eFindReplace_ProjectPhysicalDocuments = 3
+    eFindReplace_ProjectPhysicalDocuments = 3,
+    eSheetScope_AllDocumentsInProject = 4,
+    eSheetScope_CurrentSheet = 5,
+    eSheetScope_AllDocumentsInFocusedProject = 6
 
 }
 
@@ -24,6 +27,6 @@ public static class TFindReplaceSheetScopeConsts
 {
     public const TFindReplaceSheetScope First = TFindReplaceSheetScope.eFindReplace_CurrentDocument;
 
-    public const TFindReplaceSheetScope Last = TFindReplaceSheetScope.eFindReplace_ProjectPhysicalDocuments;
+    public const TFindReplaceSheetScope Last = TFindReplaceSheetScope.eSheetScope_AllDocumentsInFocusedProject;
 
 }

@@ -19,7 +19,8 @@ public enum TGridPreset : int
 
     eFine3 = 4,
 
-    eElectrical = 5
+    eElectrical = 5,
+    eGridPresetDXPDefaults = 6
 
 }
 
@@ -27,6 +28,6 @@ public static class TGridPresetConsts
 {
     public const TGridPreset First = TGridPreset.eDXPPreset;
 
-    public const TGridPreset Last = TGridPreset.eElectrical;
+    public const TGridPreset Last = TGridPreset.eGridPresetDXPDefaults;
 
 }

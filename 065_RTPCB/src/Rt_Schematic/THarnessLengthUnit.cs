@@ -17,7 +17,8 @@ public enum THarnessLengthUnit : int
 
     eInch = 3,
 
-    eFoot = 4
+    eFoot = 4,
+    HLU_Millimeters = 5
 
 }
 
@@ -25,6 +26,6 @@ public static class THarnessLengthUnitConsts
 {
     public const THarnessLengthUnit First = THarnessLengthUnit.eMillimeter;
 
-    public const THarnessLengthUnit Last = THarnessLengthUnit.eFoot;
+    public const THarnessLengthUnit Last = THarnessLengthUnit.HLU_Millimeters;
 
 }

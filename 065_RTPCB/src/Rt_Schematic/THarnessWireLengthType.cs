@@ -14,7 +14,16 @@ public enum THarnessWireLengthType : int
 
     eUserDefined = 1,
 
-    eMCADCoDesigner = 2
+    eMCADCoDesigner = 2,
+    e12LHarnessWireLengthTypeAutomatic = 3,
+    e12LHarnessWireLengthTypeFixed = 4,
+    eManual = 5,
+    eAuto = 6,
+    eOffset = 7,
+    HarnessWireLengthType_Automatic = 8,
+    HarnessWireLengthType_Manual = 9,
+    HarnessWireLengthType_SpecifiedValue = 10,
+    eHarnessWireLengthType_ConnectSchEFD = 11
 
 }
 
@@ -22,6 +31,6 @@ public static class THarnessWireLengthTypeConsts
 {
     public const THarnessWireLengthType First = THarnessWireLengthType.eCalculated;
 
-    public const THarnessWireLengthType Last = THarnessWireLengthType.eMCADCoDesigner;
+    public const THarnessWireLengthType Last = THarnessWireLengthType.eHarnessWireLengthType_ConnectSchEFD;
 
 }

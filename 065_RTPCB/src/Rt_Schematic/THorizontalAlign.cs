@@ -12,7 +12,12 @@ public enum THorizontalAlign : int
 
     eLeftAlign = 1,
 
-    eRightAlign = 2
+    eRightAlign = 2,
+    eHJustify_Left = 3,
+    eHJustify_Center = 4,
+    eHJustify_Right = 5,
+    THA_Left = 6,
+    HAlign_Center = 7
 
 }
 
@@ -20,6 +25,6 @@ public static class THorizontalAlignConsts
 {
     public const THorizontalAlign First = THorizontalAlign.eHorizontalCentreAlign;
 
-    public const THorizontalAlign Last = THorizontalAlign.eRightAlign;
+    public const THorizontalAlign Last = THorizontalAlign.HAlign_Center;
 
 }

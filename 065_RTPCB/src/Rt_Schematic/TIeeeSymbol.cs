@@ -80,7 +80,32 @@ public enum TIeeeSymbol : int
 
     eInternalPullDown = 36,
 
-    eOpenEmitterPullDown = 37
+    eOpenEmitterPullDown = 37,
+    eIeeeSymbol_None = 38,
+    BUBBLE = 39,
+    out_left_01 = 40,
+    TERMINATOR_DOT = 41,
+    TERMINATOR_CLOCK = 42,
+    positive_edge_clock = 43,
+    rectangle_up = 44,
+    rectangle_down = 45,
+    tristate = 46,
+    analog_sign = 47,
+    io_mode = 48,
+    io_bidirectional = 49,
+    active_high_output = 50,
+    signal_flow_down = 51,
+    signal_flow_up = 52,
+    curved_negative_edge_input = 53,
+    into_shape_01 = 54,
+    into_shape_03 = 55,
+    out_right_shape_04 = 56,
+    out_left_shape_05 = 57,
+    None = 58,
+    desink = 59,
+    OpenEmiter = 60,
+    OpenEmiter_PullDown = 61,
+    InOut = 62
 
 }
 
@@ -88,6 +113,6 @@ public static class TIeeeSymbolConsts
 {
     public const TIeeeSymbol First = TIeeeSymbol.eNoSymbol;
 
-    public const TIeeeSymbol Last = TIeeeSymbol.eOpenEmitterPullDown;
+    public const TIeeeSymbol Last = TIeeeSymbol.InOut;
 
 }

@@ -9,7 +9,12 @@ public enum TIterationDepth : int
 
     eIterateFilteredLevels = 1,
 
-    eIterateAllLevels = 2
+    eIterateAllLevels = 2,
+    iteratorDepthFirstLevel = 3,
+    iteratorDepthAll = 4,
+    iteratorDepthFirstOnly = 5,
+    TIterationDepth__AllLevelsIteration = 6,
+    eTopLevelObjects = 7
 
 }
 
@@ -17,6 +22,6 @@ public static class TIterationDepthConsts
 {
     public const TIterationDepth First = TIterationDepth.eIterateFirstLevel;
 
-    public const TIterationDepth Last = TIterationDepth.eIterateAllLevels;
+    public const TIterationDepth Last = TIterationDepth.eTopLevelObjects;
 
 }

@@ -9,7 +9,10 @@ public enum TLibraryAutoZoom : int
 
     lazRememberLast = 1,
 
-    lazCenter = 2
+    lazCenter = 2,
+    eLibraryAutoZoom_Disabled = 3,
+    LAUTOZOOM_NOCHANGE = 4,
+    LAUTOZOOM_REMEMBER = 5
 
 }
 
@@ -17,6 +20,6 @@ public static class TLibraryAutoZoomConsts
 {
     public const TLibraryAutoZoom First = TLibraryAutoZoom.lazNoZoomChange;
 
-    public const TLibraryAutoZoom Last = TLibraryAutoZoom.lazCenter;
+    public const TLibraryAutoZoom Last = TLibraryAutoZoom.LAUTOZOOM_REMEMBER;
 
 }

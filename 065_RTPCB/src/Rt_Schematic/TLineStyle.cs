@@ -11,7 +11,8 @@ public enum TLineStyle : int
 
     eLineStyleDotted = 2,
 
-    eLineStyleDashDotted = 3
+    eLineStyleDashDotted = 3,
+    ls_Solid = 4
 
 }
 
@@ -19,6 +20,6 @@ public static class TLineStyleConsts
 {
     public const TLineStyle First = TLineStyle.eLineStyleSolid;
 
-    public const TLineStyle Last = TLineStyle.eLineStyleDashDotted;
+    public const TLineStyle Last = TLineStyle.ls_Solid;
 
 }

@@ -13,12 +13,20 @@ public enum TPinItemMode
 	/// current visible variant changed it.
 	/// </summary>
 	ePinItemMode_Default = 0,
-	ePinItemMode_Custom = 1
+	ePinItemMode_Custom = 1,
+	eSchJPM_Default = 2,
+	eSchJPM_Custom = 3,
+	eManual = 4,
+	FollowPreferences = 5,
+	PinItemNormal = 6,
+	eAutoPLACE = 7,
+	ePinItemModeAuto = 8,
+	Auto = 9
 }
 /// <summary>
 /// Defines the first and last values of a enum.
 /// </summary>
 public static class TPinItemModeConsts {
 	public const TPinItemMode First = TPinItemMode.ePinItemMode_Default;
-	public const TPinItemMode Last = TPinItemMode.ePinItemMode_Custom;
+	public const TPinItemMode Last = TPinItemMode.Auto;
 }

@@ -25,7 +25,23 @@ public enum TPortArrowStyle
 	ePortNoneVertical = 4,
 	ePortTop = 5,
 	ePortBottom = 6,
-	ePortTopBottom = 7
+	ePortTopBottom = 7,
+	ePortArrow_RightLeft = 8,
+	ePortArrow_Up = 9,
+	ePortArrow_DownUp = 10,
+	ePortArrow_UpDown = 11,
+	ePortArrow_BitHatch = 12,
+	ePortArrow_BitHatchUp = 13,
+	eArrowStyleNoArrow = 14,
+	eArrowStyleHarness = 15,
+	Up = 16,
+	Down = 17,
+	UpDown = 18,
+	eSolidArrow = 19,
+	arrStd = 20,
+	arrArrowAndTailTop = 21,
+	arrDblArrow = 22,
+	arrTailTop = 23
 }
 /// <summary>
 /// Defines the first and last values of a enum.
@@ -35,5 +51,5 @@ public static class TPortArrowStyleConsts {
 	/// Valid styles run from 0 to 7.
 	/// </summary>
 	public const TPortArrowStyle First = TPortArrowStyle.ePortNone;
-	public const TPortArrowStyle Last = TPortArrowStyle.ePortTopBottom;
+	public const TPortArrowStyle Last = TPortArrowStyle.arrTailTop;
 }

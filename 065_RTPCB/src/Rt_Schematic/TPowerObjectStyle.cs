@@ -17,12 +17,17 @@ public enum TPowerObjectStyle
 	eGOSTPowerArrow = 7,
 	eGOSTPowerGndPower = 8,
 	eGOSTPowerGndEarth = 9,
-	eGOSTPowerBar = 10
+	eGOSTPowerBar = 10,
+	ePowerGOSTPowerGround = 11,
+	PowerGround = 12,
+	SignalGround = 13,
+	Earth = 14,
+	GOST_PowerGround = 15
 }
 /// <summary>
 /// Defines the first and last values of a enum.
 /// </summary>
 public static class TPowerObjectStyleConsts {
 	public const TPowerObjectStyle First = TPowerObjectStyle.ePowerCircle;
-	public const TPowerObjectStyle Last = TPowerObjectStyle.eGOSTPowerBar;
+	public const TPowerObjectStyle Last = TPowerObjectStyle.GOST_PowerGround;
 }

@@ -9,12 +9,14 @@ public enum TRectangleSelectionMode
 	/// its edge.
 	/// </summary>
 	rsmInside = 0,
-	rsmTouching = 1
+	rsmTouching = 1,
+	eRectSelection_Inside = 2,
+	eRectSelection_Touching = 3
 }
 /// <summary>
 /// Defines the first and last values of a enum.
 /// </summary>
 public static class TRectangleSelectionModeConsts {
 	public const TRectangleSelectionMode First = TRectangleSelectionMode.rsmInside;
-	public const TRectangleSelectionMode Last = TRectangleSelectionMode.rsmTouching;
+	public const TRectangleSelectionMode Last = TRectangleSelectionMode.eRectSelection_Touching;
 }

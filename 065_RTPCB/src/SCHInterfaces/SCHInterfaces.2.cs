@@ -227,6 +227,7 @@ namespace SCHInterfaces
 		Assistant_MultiWireEditor = 4,
 		/// <summary>  Assistant_WireOptimizer (5) </summary>
 		Assistant_WireOptimizer = 5,
+		kAssistantType_MultiWiresEditor = 6
 	}
 	
 	/// <summary> TAssistantType Constants </summary>
@@ -269,6 +270,14 @@ namespace SCHInterfaces
 		brVisibleChildrenNoParameter = 12,
 		/// <summary>  brVisibleChildrenNoPinNoParameter (13) </summary>
 		brVisibleChildrenNoPinNoParameter = 13,
+		eStandardIncPinsNoNets = 14,
+		eBounding_RectWithNoText = 15,
+		eComponentBoundingRectangle = 16,
+		eReducedBoundingRectangle = 17,
+		eBRType_Swept = 18,
+		eBRType_External = 19,
+		brtTextBox = 20,
+		eBRT_Sheet = 21
 	}
 	
 	/// <summary> TBoundingRectangleType Constants </summary>
@@ -522,6 +531,30 @@ namespace SCHInterfaces
 		eBottomRightBackView = 12,
 		/// <summary>  eBottomRightFrontView (13) </summary>
 		eBottomRightFrontView = 13,
+		eSideBack = 14,
+		eSideIsometricAPfun = 15,
+		eSideIsometricBPfun = 16,
+		eSideIsometricCPfun = 17,
+		eSideIsometricDPfun = 18,
+		eSideIsometricALfun = 19,
+		eSideIsometricBLfun = 20,
+		eSideIsometricCLfun = 21,
+		eSideIsometricDLfun = 22,
+		TPMVS_Auto = 23,
+		C_SCH_MODEL_VIEWSIDE_TOP = 24,
+		C_SCH_MODEL_VIEWSIDE_BOTTOM = 25,
+		C_SCH_MODEL_VIEWSIDE_FRONT = 26,
+		C_SCH_MODEL_VIEWSIDE_BACK = 27,
+		C_SCH_MODEL_VIEWSIDE_LEFT = 28,
+		C_SCH_MODEL_VIEWSIDE_RIGHT = 29,
+		C_SCH_MODEL_VIEWSIDE_TOP_LEFT_FRONT_NE = 30,
+		C_SCH_MODEL_VIEWSIDE_TOP_LEFT_FRONT = 31,
+		C_SCH_MODEL_VIEWSIDE_TOP_RIGHT_FRONT_NE = 32,
+		C_SCH_MODEL_VIEWSIDE_TOP_RIGHT_FRONT = 33,
+		C_SCH_MODEL_VIEWSIDE_BOTTOM_LEFT_BACK_SW = 34,
+		C_SCH_MODEL_VIEWSIDE_BOTTOM_LEFT_BACK = 35,
+		C_SCH_MODEL_VIEWSIDE_BOTTOM_RIGHT_BACK_SW = 36,
+		C_SCH_MODEL_VIEWSIDE_BOTTOM_RIGHT_BACK = 37
 	}
 	
 	/// <summary> TPhysicalModelViewSide Constants </summary>
@@ -540,6 +573,7 @@ namespace SCHInterfaces
 		ePhysicalView = 0,
 		/// <summary>  eLineView (1) </summary>
 		eLineView = 1,
+		ePhysicalModelImage = 2
 	}
 	
 	/// <summary> TPhysicalModelViewType Constants </summary>
@@ -690,6 +724,13 @@ namespace SCHInterfaces
 		eUndoRedo_MoveByXY = 5,
 		/// <summary>  eUndoRedo_Color (6) </summary>
 		eUndoRedo_Color = 6,
+		UNDO_ACTION_OBJECT_PROPERTIES_CHANGED = 7,
+		UNDO_ACTION_OBJECT_REPLACED = 8,
+		UNDO_ACTION_OBJECT_ADDED = 9,
+		UNDO_ACTION_OBJECT_DELETED = 10,
+		NoEvent = 11,
+		ModifiedEvent = 12,
+		Added = 13
 	}
 	
 	/// <summary> TUndoActionCode Constants </summary>

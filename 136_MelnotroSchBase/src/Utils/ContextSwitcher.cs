@@ -115,7 +115,9 @@ namespace Melnotro.Sch.Base.Utils
         public enum ExecutionContext
         {
             OffMainThread,
-            OnMainThread
+            OnMainThread,
+            UserThread,
+            EdpPrimary
         }
     }
 }

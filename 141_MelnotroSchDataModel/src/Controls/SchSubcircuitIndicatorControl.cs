@@ -18,7 +18,7 @@ namespace Melnotro.Sch.DataModel.Controls
 
         public override TControlId GetControlId()
         {
-            return TControlId.Subcircuit;
+            return TControlId.eSubcircuitIndicator;
         }
 
         public bool GetState_PlacementMode()

@@ -6,6 +6,7 @@ namespace Melnotro.Sch.DataModel.CoveringPathCalculator
     public enum CoveringLocation
     {
         StartLocation,
-        EndLocation
-    }
+        EndLocation,
+        FromStart
+}
 }

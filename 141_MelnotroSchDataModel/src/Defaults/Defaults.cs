@@ -274,7 +274,7 @@ namespace Melnotro.Sch.DataModel.Defaults
                 case TObjectId.eWire:
                     // An intelligent wire shares the wire data class, so the same data object fits
                     // either kind.
-                    if (extendedObjectId == TExtendedObjectId.eIntelligentWire)
+                    if (extendedObjectId == TExtendedObjectId.xIntelligentWire)
                         return SchIntelligentWire.Create(dataObject as SchDataWire);
                     return SchWire.Create(dataObject as SchDataWire);
                 case TObjectId.eBus:
@@ -303,7 +303,7 @@ namespace Melnotro.Sch.DataModel.Defaults
                     return SchSheetFileName.Create(dataObject as SchDataSheetFileName);
                 case TObjectId.eSheet:
                     // A native-import sheet is built from ordinary sheet data.
-                    if (extendedObjectId == TExtendedObjectId.eNativeImportObject)
+                    if (extendedObjectId == TExtendedObjectId.xNativeImport)
                         return SchSheetNativeImport.Create(dataObject as SchDataSheet);
                     return SchSheet.Create(dataObject as SchDataSheet);
                 case TObjectId.eSchLib:
@@ -344,7 +344,7 @@ namespace Melnotro.Sch.DataModel.Defaults
                     return SchHarnessConnector.Create(dataObject as SchDataHarnessConnector);
                 case TObjectId.eHarnessEntry:
                     return SchHarnessEntry.Create(dataObject as SchDataHarnessEntry);
-                case TObjectId.eHarnessType:
+                case TObjectId.eHarnessConnectorType:
                     return SchHarnessConnectorType.Create(dataObject as SchDataHarnessConnectorType);
                 case TObjectId.eSignalHarness:
                     return SchSignalHarness.Create(dataObject as SchDataSignalHarness);
@@ -463,7 +463,7 @@ namespace Melnotro.Sch.DataModel.Defaults
             }
 
             // Saved as binary in the default file format version.
-            SaveLoadUtilsBase.SaveSheetFile(sheet, fileName, TSerializerType.eSerializerBinary, TFileFormatVersion.eFileFormatDefault, false, false);
+            SaveLoadUtilsBase.SaveSheetFile(sheet, fileName, TSerializerType.eSerializeBinary, TFileFormatVersion.eFileFormatDefault, false, false);
             // Takes the shared default objects back off the temporary sheet and clears their
             // owner. Without this they would stay owned by a sheet that is thrown away.
             added.ForEach(o => sheet.RemoveContainedObjectAndClearOwnerContainer(o));
@@ -497,7 +497,7 @@ namespace Melnotro.Sch.DataModel.Defaults
             var sheet = SchSheet.Create(null);
             // Loaded into a temporary sheet. Values are copied onto the existing default objects,
             // so references handed out earlier by GetGlobalObject stay valid.
-            if (SaveLoadUtilsBase.LoadSheetFile(sheet, fileName, TSerializerType.eSerializerBinary, TFileFormatVersion.eFileFormatDefault, false))
+            if (SaveLoadUtilsBase.LoadSheetFile(sheet, fileName, TSerializerType.eSerializeBinary, TFileFormatVersion.eFileFormatDefault, false))
             {
                 // Only spatial objects are visited, at every depth.
                 var schIterator = new SchIterator(sheet.DataObject, TLookupDepth.eLookupSheet,

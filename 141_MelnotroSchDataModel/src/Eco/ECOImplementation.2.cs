@@ -1132,9 +1132,9 @@ namespace Melnotro.Sch.DataModel.Eco {
                             BroadcastMessage(schPort, cMessage_BeginModify);
                             // Data-model electrical types map to port IO types. Anything other
                             // than input, output or input-output becomes unspecified.
-                            if (reference.DM_Electric() == TPinElectrical.ePin_Input) {
+                            if (reference.DM_Electric() == TPinElectrical.eElectricInput) {
                                 schPort.SetState_IOType(TPortIO.ePortInput);
-                            } else if (reference.DM_Electric() == TPinElectrical.ePin_Output) {
+                            } else if (reference.DM_Electric() == TPinElectrical.eElectricOutput) {
                                 schPort.SetState_IOType(TPortIO.ePortOutput);
                             } else if (reference.DM_Electric() == TPinElectrical.ePin_InputOutput) {
                                 schPort.SetState_IOType(TPortIO.ePortBidirectional);
@@ -2031,9 +2031,9 @@ namespace Melnotro.Sch.DataModel.Eco {
                     portLocation.X = dmFreeNetItem.DM_LocationX();
                     portLocation.Y = dmFreeNetItem.DM_LocationY();
                     schPort.SetState_Location(portLocation);
-                    if (dmFreeNetItem.DM_Electric() == TPinElectrical.ePin_Input) {
+                    if (dmFreeNetItem.DM_Electric() == TPinElectrical.eElectricInput) {
                         schPort.SetState_IOType(TPortIO.ePortInput);
-                    } else if (dmFreeNetItem.DM_Electric() == TPinElectrical.ePin_Output) {
+                    } else if (dmFreeNetItem.DM_Electric() == TPinElectrical.eElectricOutput) {
                         schPort.SetState_IOType(TPortIO.ePortOutput);
                     } else if (dmFreeNetItem.DM_Electric() == TPinElectrical.ePin_InputOutput) {
                         schPort.SetState_IOType(TPortIO.ePortBidirectional);

@@ -265,8 +265,8 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         /// </summary>
         private TCoordRect GetDefaultTextRect(TUnitSystem unitSystem, TCoordRect areaRect)
         {
-            int defaultWidth = unitSystem == TUnitSystem.eUS_Imperial ? 10500000 : 10039370;
-            int defaultHeight = unitSystem == TUnitSystem.eUS_Imperial ? 5000000 : 5905512;
+            int defaultWidth = unitSystem == TUnitSystem.eImperial ? 10500000 : 10039370;
+            int defaultHeight = unitSystem == TUnitSystem.eImperial ? 5000000 : 5905512;
 
             return new TCoordRect()
             {
@@ -589,7 +589,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         public void AddLineToCommentThread(Rt_Comments.Interfaces.ICommentThread commentThread, IPolyline polyline)
         {
             ICommentThreadGraphical commentThreadGraphical = (ICommentThreadGraphical)commentThread;
-            IDrawingItem drawingItem = commentThreadGraphical.CreateDrawingItem(TDrawingItemType.eDrawingItem_Polyline);
+            IDrawingItem drawingItem = commentThreadGraphical.CreateDrawingItem(TDrawingItemType.ditPolyline);
             IPolylineDrawingItem polylineDrawingItem = (IPolylineDrawingItem)drawingItem;
             // polyline vertices are indexed from 1
             int count = polyline.GetState_VerticesCount();

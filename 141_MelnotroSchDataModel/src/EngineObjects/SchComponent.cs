@@ -4014,7 +4014,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             {
                 if (!quiet)
                 {
-                    (IoCProvider.Resolve<IServerModule>().GetProcessControl() as IProcessControlEx)?.AddPostProcessMessage(TMessageKind.eMsgWarning, Strings.CannotFindComponentInLibrary, true);
+                    (IoCProvider.Resolve<IServerModule>().GetProcessControl() as IProcessControlEx)?.AddPostProcessMessage(TMessageKind.mkWarning, Strings.CannotFindComponentInLibrary, true);
                 }
                 SetState_DesignItemId(saveDesignItemId ?? string.Empty);
                 return false;

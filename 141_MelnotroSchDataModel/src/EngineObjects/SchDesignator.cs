@@ -52,7 +52,7 @@ public class SchDesignator : SchParameter, ISch_Designator, ISch_Parameter, ISch
 		if (!base.CreatedByDataObject)
 		{
 			SetState_Name("Designator");
-			SetState_ReadOnlyState(TParameter_ReadOnlyState.TParameter_ReadOnlyState__ReadOnlyValue);
+			SetState_ReadOnlyState(TParameter_ReadOnlyState.eReadOnly_Value);
 		}
 	}
 

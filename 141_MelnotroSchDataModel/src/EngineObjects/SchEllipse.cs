@@ -1,5 +1,3 @@
-using TSchAngleRange = Rt_Schematic.TSchAngleRange;
-using TSchangle = Rt_Schematic.TSchangle;
 using System.Collections.Generic;
 using Melnotro.Edp.Classes.StringParameters;
 using Melnotro.Sch.Base.Extensions;

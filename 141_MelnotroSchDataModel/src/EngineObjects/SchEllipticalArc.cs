@@ -1,5 +1,3 @@
-using TSchangle = Rt_Schematic.TSchangle;
-using TSchAngleRange = Rt_Schematic.TSchAngleRange;
 using System.Collections.Generic;
 using Melnotro.Edp.Classes.StringParameters;
 using Melnotro.Sch.Base.Extensions;

@@ -898,7 +898,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 {
                     DataObject.SetFormulaText(".ADDRESS4");
                 }
-                else if (String.Equals(formula, RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eDocumentTitle], StringComparison.OrdinalIgnoreCase))
+                else if (String.Equals(formula, RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_Title], StringComparison.OrdinalIgnoreCase))
                 {
                     DataObject.SetFormulaText(".TITLE");
                 }
@@ -906,7 +906,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 {
                     DataObject.SetFormulaText(".DOCUMENTNUMBER");
                 }
-                else if (String.Equals(formula, RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eDocumentRevision], StringComparison.OrdinalIgnoreCase))
+                else if (String.Equals(formula, RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_Revision], StringComparison.OrdinalIgnoreCase))
                 {
                     DataObject.SetFormulaText(".REVISION");
                 }

@@ -184,12 +184,12 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
         public bool GetState_NameIsReadOnly()
         {
-            return DataObject.GetReadOnlyState().OneOf(TParameter_ReadOnlyState.NAME_READONLY, TParameter_ReadOnlyState.NAMEVALUE_READONLY);
+            return DataObject.GetReadOnlyState().OneOf(TParameter_ReadOnlyState.eReadOnly_Name, TParameter_ReadOnlyState.NAMEVALUE_READONLY);
         }
 
         public bool GetState_ValueIsReadOnly()
         {
-            return DataObject.GetReadOnlyState().OneOf(TParameter_ReadOnlyState.VALUE_READONLY, TParameter_ReadOnlyState.NAMEVALUE_READONLY);
+            return DataObject.GetReadOnlyState().OneOf(TParameter_ReadOnlyState.eReadOnly_Value, TParameter_ReadOnlyState.NAMEVALUE_READONLY);
         }
 
         /// <summary>
@@ -438,7 +438,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                     systemParameterValue = doc.GetState_DocumentName();
                 }
             }
-            else if (string.Equals(name, Consts.cSystemParameterNames[TSystemParameterKind.DOCUMENT_DATE], StringComparison.OrdinalIgnoreCase))
+            else if (string.Equals(name, Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_Date], StringComparison.OrdinalIgnoreCase))
             {
                 // "Document Date"
                 systemParameterValue = RtUtilEx.GetFileDateString(doc.GetState_DocumentName());

@@ -1171,7 +1171,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         public override TCoordRect GetState_OwnBoundingRectangle()
         {
             // Cross-axis half-width: the large bus line width for bus pins, otherwise 100000.
-            var designator = IsBusPin() ? Consts.BusLineWidthArrayC[TSize.esLarge] : 100000;
+            var designator = IsBusPin() ? Consts.BusLineWidthArrayC[TSize.eLarge] : 100000;
 
             var location = GetState_Location();
             var orientation = DataObject.GetOrientation();

@@ -735,12 +735,12 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                     || ((align == THorizontalAlign.eRightAlign) && (connectedEnd != TPortConnectedEnd.eConnectedEnd_End)))
                 {
                     param.MoveByXY(boundings.Width() + distance, 0);
-                    param.SetState_Justification(TTextJustification.JUST_CENTER_LEFT);
+                    param.SetState_Justification(TTextJustification.eJustify_CenterLeft);
                 }
                 else
                 {
                     param.MoveByXY(-distance, 0);
-                    param.SetState_Justification(TTextJustification.JUST_CENTER_RIGHT);
+                    param.SetState_Justification(TTextJustification.eJustify_CenterRight);
                 }
             }
             else
@@ -774,12 +774,12 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                     || ((align == THorizontalAlign.eRightAlign) && (connectedEnd != TPortConnectedEnd.eConnectedEnd_Start)))
                 {
                     param.MoveByXY(0, -distance);
-                    param.SetState_Justification(TTextJustification.JUST_CENTER_RIGHT);
+                    param.SetState_Justification(TTextJustification.eJustify_CenterRight);
                 }
                 else
                 {
                     param.MoveByXY(0, boundings.Height() + distance);
-                    param.SetState_Justification(TTextJustification.JUST_CENTER_LEFT);
+                    param.SetState_Justification(TTextJustification.eJustify_CenterLeft);
                 }
             }
            

@@ -407,7 +407,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 TPowerObjectStyle.ePowerGndEarth => 2000000,
                 TPowerObjectStyle.eGOSTPowerArrow => 1000000,
                 TPowerObjectStyle.ePowerGOSTPowerGround => 2600000,
-                TPowerObjectStyle.ePowerGOSTEarth => 3000000,
+                TPowerObjectStyle.eGOSTPowerGndEarth => 3000000,
                 TPowerObjectStyle.eGOSTPowerBar => 2000000,
                 _ => 10,
             };
@@ -430,7 +430,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 TPowerObjectStyle.ePowerGndEarth => 1500000,
                 TPowerObjectStyle.eGOSTPowerArrow => 300000,
                 TPowerObjectStyle.ePowerGOSTPowerGround => 1600000,
-                TPowerObjectStyle.ePowerGOSTEarth => 1600000,
+                TPowerObjectStyle.eGOSTPowerGndEarth => 1600000,
                 TPowerObjectStyle.eGOSTPowerBar => 1600000,
                 _ => 10,
             };

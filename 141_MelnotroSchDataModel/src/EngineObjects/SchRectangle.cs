@@ -191,13 +191,13 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             var newWidth = Math.Abs(newLocation.X - secondCorner.X);
             var newHeight = Math.Abs(newLocation.Y - secondCorner.Y);
 
-            if (sizeChangeDirection == TSizeChangeDirection.TSizeChange_TopCenter
-                || sizeChangeDirection == TSizeChangeDirection.TSizeChange_BottomCenter)
+            if (sizeChangeDirection == TSizeChangeDirection.cdTop
+                || sizeChangeDirection == TSizeChangeDirection.cdBottom)
             {
                 newWidth *= 2;
             }
-            else if (sizeChangeDirection == TSizeChangeDirection.TSizeChange_RightCenter
-                || sizeChangeDirection == TSizeChangeDirection.TSizeChange_LeftCenter)
+            else if (sizeChangeDirection == TSizeChangeDirection.cdRight
+                || sizeChangeDirection == TSizeChangeDirection.cdLeft)
             {
                 newHeight *= 2;
             }
@@ -211,20 +211,20 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
             switch (sizeChangeDirection)
             {
-                case TSizeChangeDirection.TSizeChange_BottomLeft:
+                case TSizeChangeDirection.cdBottomLeft:
                     newCorner.X -= newWidth;
                     newCorner.Y -= newHeight;
                     break;
-                case TSizeChangeDirection.TSizeChange_TopLeft:
+                case TSizeChangeDirection.cdLeftTop:
                     newCorner.X -= newWidth;
                     break;
-                case TSizeChangeDirection.TSizeChange_BottomRight:
+                case TSizeChangeDirection.cdRightBottom:
                     newCorner.Y -= newHeight;
                     break;
-                case TSizeChangeDirection.TSizeChange_BottomCenter:
+                case TSizeChangeDirection.cdBottom:
                     newCorner.Y = newLocation.Y;
                     break;
-                case TSizeChangeDirection.TSizeChange_LeftCenter:
+                case TSizeChangeDirection.cdLeft:
                     newCorner.X = newLocation.X;
                     break;
             }
@@ -295,13 +295,13 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 width = (int)ratioWidth;
                 height = (int)ratioHeight;
             }
-            else if (sizeChangeDirection == TSizeChangeDirection.TSizeChange_TopCenter
-                || sizeChangeDirection == TSizeChangeDirection.TSizeChange_BottomCenter)
+            else if (sizeChangeDirection == TSizeChangeDirection.cdTop
+                || sizeChangeDirection == TSizeChangeDirection.cdBottom)
             {
                 width = (int)ratioWidth;
             }
-            else if (sizeChangeDirection == TSizeChangeDirection.TSizeChange_RightCenter
-                || sizeChangeDirection == TSizeChangeDirection.TSizeChange_LeftCenter)
+            else if (sizeChangeDirection == TSizeChangeDirection.cdRight
+                || sizeChangeDirection == TSizeChangeDirection.cdLeft)
             {
                 height = (int)ratioHeight;
             }

@@ -25,7 +25,6 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using Rt_Schematic;
-using static Melnotro.Sch.Base.Utils.EnumExtensions;
 using UtilsStringExtensions = Melnotro.Sch.Base.Utils.StringExtensions;
 
 namespace Melnotro.Sch.DataModel.EsdJsonImporter
@@ -477,7 +476,7 @@ namespace Melnotro.Sch.DataModel.EsdJsonImporter
 
             if (TryGetDashAndBreakWidth(graphicalStyle.strokeDashArray, out int dashWidth, out int breakWidth))
             {
-                schDataPrimitiveRectangle.SetLineStyle(dashWidth > breakWidth ? TLineStyle.eDash : TLineStyle.eDots);
+                schDataPrimitiveRectangle.SetLineStyle(dashWidth > breakWidth ? TLineStyle.eLineStyleDashed : TLineStyle.eLineStyleDotted);
             }
 
             UpdateEsdDocumentSizesIfRequired(location, ref docSizeX, ref docSizeY);
@@ -561,7 +560,7 @@ namespace Melnotro.Sch.DataModel.EsdJsonImporter
 
             if (TryGetDashAndBreakWidth(graphicalStyle.strokeDashArray, out int dashWidth, out int breakWidth))
             {
-                schDataPolygon.SetLineStyle(dashWidth > breakWidth ? TLineStyle.eDash : TLineStyle.eDots);
+                schDataPolygon.SetLineStyle(dashWidth > breakWidth ? TLineStyle.eLineStyleDashed : TLineStyle.eLineStyleDotted);
             }
 
             UpdateEsdDocumentSizesIfRequired(location, ref docSizeX, ref docSizeY);
@@ -738,7 +737,7 @@ namespace Melnotro.Sch.DataModel.EsdJsonImporter
 
             if (TryGetDashAndBreakWidth(functionalConnectionLineObj.graphical.styles.strokeDashArray, out int dashWidth, out int breakWidth))
             {
-                schDataFunctionalConnectionLine.SetLineStyle(dashWidth > breakWidth ? TLineStyle.eDash : TLineStyle.eDots);
+                schDataFunctionalConnectionLine.SetLineStyle(dashWidth > breakWidth ? TLineStyle.eLineStyleDashed : TLineStyle.eLineStyleDotted);
             }
 
             ISchDataDesignator schDataDesignator = schDataFunctionalConnectionLine.GetDesignator();

@@ -14,6 +14,7 @@ namespace Melnotro.Sch.DataModel.EsdJsonImporter
         PinConfiguration,
         Text,
         Primitive,
-        Group
-    }
+        Group,
+        None
+}
 }

@@ -76,7 +76,7 @@ namespace Melnotro.Sch.DataModel.Extensions
 
         public static bool IsInRange(this TLineStyle lineStyle)
         {
-            return lineStyle >= TLineStyle.lsSolid && lineStyle <= TLineStyle.lsDotted;
+            return lineStyle >= TLineStyle.eLineStyleSolid && lineStyle <= TLineStyle.eLineStyleDotted;
         }
 
         public static bool IsInRange(this TSize size)

@@ -359,11 +359,11 @@ namespace Melnotro.Sch.DataModel.FileFormats
                   : TPortArrowStyle.eArrowStyleHarness;
             port.SetStyle(style);
 
-            var arrIOType = TPortIO.eIOTypeUnspecified;
+            var arrIOType = TPortIO.ePortUnspecified;
             argSerializer.Import_PortIO(ref arrIOType, "IOType");
             port.SetIOType(arrIOType);
 
-            var align = THorizontalAlign.eHAlignLeft;
+            var align = THorizontalAlign.eLeftAlign;
             argSerializer.Import_HorizontalAlign(ref align, "Alignment");
             port.SetAlignment(align);
 

@@ -58,7 +58,7 @@ public sealed partial class FileFormatV5 : FileFormatBase
         TSheetDocumentBorderStyle argValue7 = TSheetDocumentBorderStyle.SDBS_LEFTTOP;
         argSerializer.Import_SheetDocumentBorderStyle(ref argValue7, "DocumentBorderStyle");
         document.SetDocumentBorderStyle(argValue7);
-        TSheetOrientation argValue8 = TSheetOrientation.SO_LANDSCAPE;
+        TSheetOrientation argValue8 = TSheetOrientation.eLandscape;
         argSerializer.Import_SheetOrientation(ref argValue8, "WorkspaceOrientation");
         document.SetWorkspaceOrientation(argValue8);
         bool argValue9 = false;

@@ -189,7 +189,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
         /// </summary>
         protected override void UpdateBaseWarehouseOwnerIndex(ISchDataObject obj)
         {
-            if (Serializer.GetSerializerType() == TSerializerType.eBinary)
+            if (Serializer.GetSerializerType() == TSerializerType.eSerializeBinary)
             {
                 obj.SetOwnerIndexForSave(obj.GetOwnerIndexForSave() + 1);
             }
@@ -197,7 +197,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 
         protected override void UpdateAdditionalWarehouseOwnerIndex(ISchDataObject obj)
         {
-            if (Serializer.GetSerializerType() == TSerializerType.eBinary)
+            if (Serializer.GetSerializerType() == TSerializerType.eSerializeBinary)
             {
                 UpdateBaseWarehouseOwnerIndex(obj);
                 if (obj.GetOwnerIndexForSaveAdditionalList())

@@ -536,7 +536,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
             {
                 case TSerializerType.eSerializerType_Ascii:
                     return "Cylelor for Windows - Schematic Library Editor Ascii File Version 1.2 - 2.0";
-                case TSerializerType.eSerializerType_Binary:
+                case TSerializerType.eSerializeBinary:
                     return "Cylelor for Windows - Schematic Library Editor Binary File Version 1.2 - 2.0";
             }
             throw new ApplicationException("Serializer type " + this.Serializer.GetSerializerType().ToString() + " is not supported");

@@ -197,14 +197,14 @@ namespace Melnotro.Sch.DataModel.ImportExport
 
         private void ExportNameAddressParameters()
         {
-            ExportStringSystemParameter(TSystemParameterKind.eSP_ORGANIZATION, "Organisation");
-            ExportStringSystemParameter(TSystemParameterKind.eSP_ADDRESS1, "Address1");
-            ExportStringSystemParameter(TSystemParameterKind.eSP_ADDRESS2, "Address2");
-            ExportStringSystemParameter(TSystemParameterKind.eSP_ADDRESS3, "Address3");
-            ExportStringSystemParameter(TSystemParameterKind.eSP_ADDRESS4, "Address4");
-            ExportStringSystemParameter(TSystemParameterKind.eSP_TITLE, "Title");
+            ExportStringSystemParameter(TSystemParameterKind.eSystemParameter_Organization, "Organisation");
+            ExportStringSystemParameter(TSystemParameterKind.eSystemParameter_Address1, "Address1");
+            ExportStringSystemParameter(TSystemParameterKind.eSystemParameter_Address2, "Address2");
+            ExportStringSystemParameter(TSystemParameterKind.eSystemParameter_Address3, "Address3");
+            ExportStringSystemParameter(TSystemParameterKind.eSystemParameter_Address4, "Address4");
+            ExportStringSystemParameter(TSystemParameterKind.eSystemParameter_Title, "Title");
             ExportStringSystemParameter(TSystemParameterKind.eSP_DOCNUM, "DocNum");
-            ExportStringSystemParameter(TSystemParameterKind.eSP_REVISION, "Revision");
+            ExportStringSystemParameter(TSystemParameterKind.eSystemParameter_Revision, "Revision");
             ExportIntSystemParameter(TSystemParameterKind.eSP_SHEETNUMBER, "SheetNum");
             ExportIntSystemParameter(TSystemParameterKind.eSP_SHEETCOUNT, "SheetCount");
         }
@@ -505,19 +505,19 @@ namespace Melnotro.Sch.DataModel.ImportExport
         {
             switch (Sheet.GetSheetStyle())
             {
-                case TSheetStyle.eSheetStyle_Letter:
-                case TSheetStyle.eSheetStyle_Legal:
+                case TSheetStyle.eSheetLetter:
+                case TSheetStyle.eSheetLegal:
                 case TSheetStyle.eSheetStyle_OrCADA:
-                    return TSheetStyle.eSheetStyle_A;
-                case TSheetStyle.eSheetStyle_Tabloid:
+                    return TSheetStyle.eSheetA;
+                case TSheetStyle.eSheetTabloid:
                 case TSheetStyle.eSheetStyle_OrCADB:
-                    return TSheetStyle.eSheetStyle_B;
+                    return TSheetStyle.eSheetB;
                 case TSheetStyle.eSheetStyle_OrCADC:
-                    return TSheetStyle.eSheetStyle_C;
+                    return TSheetStyle.eSheetC;
                 case TSheetStyle.eSheetStyle_OrCADD:
-                    return TSheetStyle.eSheetStyle_D;
+                    return TSheetStyle.eSheetD;
                 case TSheetStyle.eSheetStyle_OrCADE:
-                    return TSheetStyle.eSheetStyle_E;
+                    return TSheetStyle.eSheetE;
                 default:
                     return Sheet.GetSheetStyle();
             }

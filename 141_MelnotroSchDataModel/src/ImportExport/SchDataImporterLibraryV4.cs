@@ -191,18 +191,18 @@ namespace Melnotro.Sch.DataModel.ImportExport
 		{
 			// The order of these reads must match the file layout and GetComponentFilePosition,
 			// which skips the same fields in the same order.
-			ImportStringSystemParameter(TSystemParameterKind.spkOrganization, "Organisation");
-			ImportStringSystemParameter(TSystemParameterKind.spkAddress1, "Address1");
-			ImportStringSystemParameter(TSystemParameterKind.spkAddress2, "Address2");
-			ImportStringSystemParameter(TSystemParameterKind.spkAddress3, "Address3");
-			ImportStringSystemParameter(TSystemParameterKind.spkAddress4, "Address4");
-			ImportStringSystemParameter(TSystemParameterKind.spkTitle, "Title");
+			ImportStringSystemParameter(TSystemParameterKind.eSystemParameter_Organization, "Organisation");
+			ImportStringSystemParameter(TSystemParameterKind.eSystemParameter_Address1, "Address1");
+			ImportStringSystemParameter(TSystemParameterKind.eSystemParameter_Address2, "Address2");
+			ImportStringSystemParameter(TSystemParameterKind.eSystemParameter_Address3, "Address3");
+			ImportStringSystemParameter(TSystemParameterKind.eSystemParameter_Address4, "Address4");
+			ImportStringSystemParameter(TSystemParameterKind.eSystemParameter_Title, "Title");
 			ImportStringSystemParameter(TSystemParameterKind.spkDocNumber, "DocNum");
-			ImportStringSystemParameter(TSystemParameterKind.spkRevision, "Revision");
+			ImportStringSystemParameter(TSystemParameterKind.eSystemParameter_Revision, "Revision");
 
 			// Sheet numbers are stored as short integers and kept as text parameters.
-			ImportIntSystemParameter(TSystemParameterKind.spkSheetNum, "SheetNum");
-			ImportIntSystemParameter(TSystemParameterKind.spkSheetCount, "SheetCount");
+			ImportIntSystemParameter(TSystemParameterKind.eSystemParameter_SheetNum, "SheetNum");
+			ImportIntSystemParameter(TSystemParameterKind.eSystemParameter_SheetCount, "SheetCount");
 		}
 
 		/// <summary>
@@ -689,7 +689,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 				return;
 
 			// With no document, falls back to metric units and minor version 0.
-			TUnitSystem unitSystem = Document != null ? SchDataUtils.GetUnitSystem(Document) : TUnitSystem.eUseMetric;
+			TUnitSystem unitSystem = Document != null ? SchDataUtils.GetUnitSystem(Document) : TUnitSystem.eMetric;
 			int minorVersion = Document != null ? Document.GetMinorVersion() : 0;
 
 			SchDataDataObjectImportExportEvent eventMessage = new SchDataDataObjectImportExportEvent(obj, unitSystem, minorVersion);
@@ -700,7 +700,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 		{
 			if (EventHandler != null)
 			{
-				TUnitSystem unitSystem = Document != null ? SchDataUtils.GetUnitSystem(Document) : TUnitSystem.eUseMetric;
+				TUnitSystem unitSystem = Document != null ? SchDataUtils.GetUnitSystem(Document) : TUnitSystem.eMetric;
 				SchDataDataObjectCreatingEvent eventMessage = new SchDataDataObjectCreatingEvent(binCode, unitSystem, null);
 				// The handler may supply the object. If it does not, the object is built directly
 				// by bin code in the library's unit system.

@@ -686,16 +686,16 @@ namespace Melnotro.Sch.DataModel.ImportExport
             // The section header line is consumed and discarded.
             Serializer.Import_FullLine(out instruction, "Organization"); // skip this
 
-            ImportStringSystemParameter(TSystemParameterKind.TSystemParameterKind_OrganizationName, "OrganizationName");
-            ImportStringSystemParameter(TSystemParameterKind.TSystemParameterKind_Address1, "Address1");
-            ImportStringSystemParameter(TSystemParameterKind.TSystemParameterKind_Address2, "Address2");
-            ImportStringSystemParameter(TSystemParameterKind.TSystemParameterKind_Address3, "Address3");
-            ImportStringSystemParameter(TSystemParameterKind.TSystemParameterKind_Address4, "Address4");
-            ImportStringSystemParameter(TSystemParameterKind.TSystemParameterKind_Title, "Title");
+            ImportStringSystemParameter(TSystemParameterKind.eSystemParameter_Organization, "OrganizationName");
+            ImportStringSystemParameter(TSystemParameterKind.eSystemParameter_Address1, "Address1");
+            ImportStringSystemParameter(TSystemParameterKind.eSystemParameter_Address2, "Address2");
+            ImportStringSystemParameter(TSystemParameterKind.eSystemParameter_Address3, "Address3");
+            ImportStringSystemParameter(TSystemParameterKind.eSystemParameter_Address4, "Address4");
+            ImportStringSystemParameter(TSystemParameterKind.eSystemParameter_Title, "Title");
             ImportStringSystemParameter(TSystemParameterKind.TSystemParameterKind_DocNumber, "DocNum");
-            ImportStringSystemParameter(TSystemParameterKind.TSystemParameterKind_Revision, "Revision");
+            ImportStringSystemParameter(TSystemParameterKind.eSystemParameter_Revision, "Revision");
             ImportIntSystemParameter(TSystemParameterKind.TSystemParameterKind_SheetNumber, "SheetNum");
-            ImportIntSystemParameter(TSystemParameterKind.TSystemParameterKind_SheetCount, "SheetCount");
+            ImportIntSystemParameter(TSystemParameterKind.eSystemParameter_SheetCount, "SheetCount");
 
             instruction = string.Empty;
             // The end marker is read as a dynamic string, unlike the full-line reads before it.

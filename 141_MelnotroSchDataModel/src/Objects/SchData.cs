@@ -565,7 +565,7 @@ namespace Melnotro.Sch.DataModel.Objects
             {
                 // Plug cavities are saved twice: once as harness associated parts here, and again
                 // below as an associated-objects container typed for Plug.
-                if (schDataHarnessCavitiesOwner.Cavities.TryGetValue(THarnessCavityPartType.Plug, out var value) && value.Any())
+                if (schDataHarnessCavitiesOwner.Cavities.TryGetValue(THarnessCavityPartType.hctPlug, out var value) && value.Any())
                 {
                     SchDataHarnessAssociatedParts partsContainer2 = new SchDataHarnessAssociatedParts(null, TObjectId.eHarnessAssociatedParts);
                     // All wrappers added in this method share the same owner index num, which

@@ -23,7 +23,7 @@ namespace Melnotro.Sch.DataModel.Objects
             this.SetIsSolid(false);
             this.SetTransparent(true);
             this.SetLineWidth(Rt_Schematic.TSize.TSize_Smallest);
-            this.SetLineStyle(TLineStyle.TLineStyle_Dash);
+            this.SetLineStyle(TLineStyle.eLineStyleDashed);
             this.SetColor(SchDataColorPreferences.Instance.GetBlanketBorder());
             this.SetAreaColor(SchDataColorPreferences.Instance.GetBlanketFill());
         }

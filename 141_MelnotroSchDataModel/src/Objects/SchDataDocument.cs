@@ -555,7 +555,7 @@ namespace Melnotro.Sch.DataModel.Objects
         this.hotSpotGridSize = 787402;
       }
       this.documentBorderStyle = TSheetDocumentBorderStyle.eSheetDocumentBorderStyleAnsi;
-      this.sheetStyle = TSheetStyle.eSheetSize_A4;
+      this.sheetStyle = TSheetStyle.eSheet_A4;
       this.useCustomSheet = false;
       // Custom size and margin come from per-unit-system tables indexed by the requested system.
       this.customX = Consts.cDefaultCustomSizeX_Sheet[unit];

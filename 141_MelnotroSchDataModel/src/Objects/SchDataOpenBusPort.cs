@@ -277,7 +277,7 @@ public class SchDataOpenBusPort : SchDataGraphicalObject, ISchDataOpenBusPort
     {
         base.SetDefault(argUnit);
         position = 0;
-        side = TOpenBusPortSide.eOpenBusPort_Left;
+        side = TOpenBusPortSide.psLeft;
         portType = TOpenBusPortType.eOpenBusPort_Out;
         hasText = false;
         caption = string.Empty;

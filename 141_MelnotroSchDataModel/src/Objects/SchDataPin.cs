@@ -572,7 +572,7 @@ namespace Melnotro.Sch.DataModel.Objects
             name = "0";
             designator = "0";
             orientation = TRotationBy90.eRotate0;
-            electrical = TPinElectrical.ePinElectricalPassive;
+            electrical = TPinElectrical.eElectricPassive;
             isHidden = false;
             hiddenNetName = string.Empty;
             showName = true;

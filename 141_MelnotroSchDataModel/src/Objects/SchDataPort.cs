@@ -262,7 +262,7 @@ namespace Melnotro.Sch.DataModel.Objects
                 case TPortArrowStyle.Up:
                 case TPortArrowStyle.Down:
                 case TPortArrowStyle.UpDown:
-                case TPortArrowStyle.Vertical:
+                case TPortArrowStyle.ePortNoneVertical:
                     PortLocation1 = Tuple.Create(new TPoint { X = GetLocation().X, Y = GetLocation().Y }, TLeftRightSide.eTopSide);
                     PortLocation2 = Tuple.Create(new TPoint
                         {

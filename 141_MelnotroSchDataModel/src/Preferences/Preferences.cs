@@ -255,7 +255,7 @@ namespace Melnotro.Sch.DataModel.Preferences
                 case TObjectId.eSignalHarnessEntry:
                     return 310;
 
-                case TObjectId.eError:
+                case TObjectId.eErrorMarker:
                     return 300;
 
                 case TObjectId.eTemplate:
@@ -1333,7 +1333,7 @@ namespace Melnotro.Sch.DataModel.Preferences
             // Non-selectable ids and the extra ids listed here never enter the set, even when
             // their flag is true.
             var compatiblePrimitives = Rt_Schematic.Consts.cNonSelectableObjects.Concat(new TObjectId[] {
-                TObjectId.eImageBitmap, TObjectId.eHarnessType, TObjectId.eHarnessConnector,
+                TObjectId.eImageBitmap, TObjectId.eHarnessConnectorType, TObjectId.eHarnessConnector,
                 TObjectId.eNotUsed, TObjectId.eNetPrimitivesWrapper
             }).ToArray();
             foreach (var objId in EnumUtils.Values<TObjectId>())
@@ -2704,7 +2704,7 @@ namespace Melnotro.Sch.DataModel.Preferences
                 primitivePriority[objectId] = GetPrimitiveDefaultPriority(objectId);
                 holdShiftToSelectObjectId[objectId] = true;
             }
-            polylineCutterMode = TPolylineCutterMode.ePolylineCutterMode_Fixed;
+            polylineCutterMode = TPolylineCutterMode.eCutterFixedLength;
             cutterGridSizeMultiple = 3;
             cutterFixedLength = 10;
             showCutterBoxMode = TShowCutterBoxMode.eShowCutterBoxMode_ShowWhenCutting;

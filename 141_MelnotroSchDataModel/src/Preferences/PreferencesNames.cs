@@ -52,7 +52,7 @@ namespace Melnotro.Sch.DataModel.Preferences
                     return "No Zoom Change";
                 case Rt_Schematic.TLibraryAutoZoom.LAUTOZOOM_REMEMBER:
                     return "Remember Last";
-                case Rt_Schematic.TLibraryAutoZoom.LAUTOZOOM_CENTER:
+                case Rt_Schematic.TLibraryAutoZoom.lazCenter:
                     return "Center";
                 default:
                     throw new ArgumentOutOfRangeException("libraryAutoZoom", libraryAutoZoom, null);

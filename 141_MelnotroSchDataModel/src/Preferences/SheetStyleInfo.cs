@@ -39,7 +39,7 @@ namespace Melnotro.Sch.DataModel.Preferences
         /// </summary>
         public void SetState_Default()
         {
-            SheetStyle = TSheetStyle.SheetStyle_B;
+            SheetStyle = TSheetStyle.eSheetB;
             XSize = DefaultXSize;
             YSize = DefaultYSize;
             XZones = DefaultXZones;

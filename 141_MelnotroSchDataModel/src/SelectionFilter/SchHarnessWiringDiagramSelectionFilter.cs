@@ -22,7 +22,7 @@ public class SchHarnessWiringDiagramSelectionFilter : SelectionFilter
             RegisterSelectionObject("Twists", TObjectId.eHarnessTwist);
             RegisterSelectionObject("Shields", TObjectId.eShield);
             RegisterSelectionObject("No Connects", TObjectId.eSchNoConnect);
-            RegisterSelectionObject("Wire Breaks", TObjectId.eCBreak);
+            RegisterSelectionObject("Wire Breaks", TObjectId.eHarnessWireBreak);
             RegisterSelectionObject("Designators", TObjectId.eDesignator);
             RegisterSelectionObject("Parameters", TObjectId.eParameter, TObjectId.eImplementationGuid, TObjectId.eImplementationModelType);
             RegisterSelectionObject("Texts", TObjectId.eText, TObjectId.eTextFrame, TObjectId.eBlanket);

@@ -58,7 +58,7 @@ namespace Melnotro.Sch.DataModel.SelectionFilter
                                                                     TObjectId.ePolyline,
                                                                     TObjectId.ePolygon,
                                                                     TObjectId.eRectangle,
-                                                                    TObjectId.kObjectId_Round,
+                                                                    TObjectId.eRoundRectangle,
                                                                     TObjectId.eEllipticalArc,
                                                                     TObjectId.eBezier,
                                                                     TObjectId.eEllipticalArc,

@@ -17,12 +17,12 @@ public static class EnumUtils
             case TUnit.Unit_MM:
             case TUnit.Unit_CM:
             case TUnit.Unit_Meters:
-            case TUnit.Unit_AutoMetric:
+            case TUnit.eMetric:
                 return TUnitSystem.eMetric;
             case TUnit.Unit_Mils:
             case TUnit.Unit_Inches:
             case TUnit.Unit_Internal:
-            case TUnit.Unit_AutoImperial:
+            case TUnit.eImperial:
                 return TUnitSystem.eImperial;
             default:
                 // New TUnit members must be added here, otherwise every caller throws.

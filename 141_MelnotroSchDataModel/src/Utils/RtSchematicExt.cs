@@ -416,7 +416,7 @@ namespace Melnotro.Sch.DataModel.Utils
 
         public static readonly HashSet<TIeeeSymbol> IeeeSymbolsInner = new HashSet<TIeeeSymbol>
         {
-            TIeeeSymbol.eNoSymbol, TIeeeSymbol.OpenOutput, TIeeeSymbol.OpenEmiter,
+            TIeeeSymbol.eNoSymbol, TIeeeSymbol.eOpenCircuitOutput, TIeeeSymbol.OpenEmiter,
             TIeeeSymbol.eOpenCollector, TIeeeSymbol.eOpenCollectorPullUp, TIeeeSymbol.OpenEmiter_PullDown,
             TIeeeSymbol.eHiz, TIeeeSymbol.eHighCurrent, TIeeeSymbol.ePulse, TIeeeSymbol.eSchmitt,
             TIeeeSymbol.ePostPonedOutput, TIeeeSymbol.eShiftLeft, TIeeeSymbol.eInternalPullDown,
@@ -468,7 +468,7 @@ namespace Melnotro.Sch.DataModel.Utils
             [TObjectId.eImage] = 30,
             [TObjectId.ePie] = 9,
             [TObjectId.eTextFrame] = 28,
-            [TObjectId.RichText] = 240,
+            [TObjectId.eRichTextDocument] = 240,
             [TObjectId.eNote] = 209,
             [TObjectId.eFSMNote] = 244,
             [TObjectId.eCompileMask] = 211,
@@ -575,7 +575,7 @@ namespace Melnotro.Sch.DataModel.Utils
             [30] = TObjectId.eImage,
             [9] = TObjectId.ePie,
             [28] = TObjectId.eTextFrame,
-            [240] = TObjectId.RichText,
+            [240] = TObjectId.eRichTextDocument,
             [209] = TObjectId.eNote,
             [244] = TObjectId.eFSMNote,
             [211] = TObjectId.eCompileMask,
@@ -777,7 +777,7 @@ namespace Melnotro.Sch.DataModel.Utils
                 [TObjectId.eImage] = new TObjectAttributes(Consts.cAttributes_Image),
                 [TObjectId.ePie] = new TObjectAttributes(Consts.cAttributes_Pie),
                 [TObjectId.eTextFrame] = new TObjectAttributes(Consts.cAttributes_TextFrame),
-                [TObjectId.RichText] = new TObjectAttributes(Consts.cAttributes_RichTextDocument),
+                [TObjectId.eRichTextDocument] = new TObjectAttributes(Consts.cAttributes_RichTextDocument),
                 [TObjectId.eEllipse] = new TObjectAttributes(Consts.cAttributes_Ellipse),
                 [TObjectId.eJunction] = new TObjectAttributes(Consts.cAttributes_Junction),
                 [TObjectId.ePolygon] = new TObjectAttributes(Consts.cAttributes_Polygon),
@@ -828,20 +828,20 @@ namespace Melnotro.Sch.DataModel.Utils
                 [TObjectId.eRTFLink] = new TObjectAttributes(Consts.cAttributes_RTFLink),
                 [TObjectId.eFSMState] = new TObjectAttributes(),
                 [TObjectId.eFSMTransition] = new TObjectAttributes(),
-                [TObjectId.Undefined_65] = new TObjectAttributes(),
-                [TObjectId.Undefined_66] = new TObjectAttributes(),
+                [TObjectId.eCommentThread] = new TObjectAttributes(),
+                [TObjectId.eCommentThreadNote] = new TObjectAttributes(),
                 [TObjectId.eFSMNote] = new TObjectAttributes(),
-                [TObjectId.Undefined_68] = new TObjectAttributes(),
-                [TObjectId.Undefined_69] = new TObjectAttributes(),
-                [TObjectId.Undefined_70] = new TObjectAttributes(),
-                [TObjectId.Undefined_71] = new TObjectAttributes(),
-                [TObjectId.Undefined_72] = new TObjectAttributes(),
-                [TObjectId.Undefined_73] = new TObjectAttributes(),
-                [TObjectId.Undefined_74] = new TObjectAttributes(),
-                [TObjectId.Undefined_75] = new TObjectAttributes(),
-                [TObjectId.Undefined_76] = new TObjectAttributes(),
-                [TObjectId.Undefined_77] = new TObjectAttributes(),
-                [TObjectId.Undefined_78] = new TObjectAttributes(),
+                [TObjectId.eDiagramModule] = new TObjectAttributes(),
+                [TObjectId.eDiagramModuleName] = new TObjectAttributes(),
+                [TObjectId.eDiagramModuleSource] = new TObjectAttributes(),
+                [TObjectId.eDiagramConnector] = new TObjectAttributes(),
+                [TObjectId.eDiagramBlock] = new TObjectAttributes(),
+                [TObjectId.eDiagramHarness] = new TObjectAttributes(),
+                [TObjectId.eDiagramHarnessName] = new TObjectAttributes(),
+                [TObjectId.eDiagramHarnessSource] = new TObjectAttributes(),
+                [TObjectId.eDiagramConnectorLink] = new TObjectAttributes(),
+                [TObjectId.eDiagramPin] = new TObjectAttributes(),
+                [TObjectId.eVirtualParameter] = new TObjectAttributes(),
                 [TObjectId.eHarnessWiringDiagram] = new TObjectAttributes(Consts.cAttributes_HarnessWiringDiagram),
                 [TObjectId.eHarnessLayoutDrawing] = new TObjectAttributes(Consts.cAttributes_HarnessLayoutDrawing),
                 [TObjectId.eHarnessComponent] = new TObjectAttributes(Consts.cAttributes_HarnessComponent),
@@ -879,7 +879,7 @@ namespace Melnotro.Sch.DataModel.Utils
                 [TObjectId.eFunctionalTextFrame] = new TObjectAttributes(Consts.cAttributes_FunctionalTextFrame),
                 [TObjectId.eSchematicBlock] = new TObjectAttributes(Consts.cAttributes_SchematicBlock),
                 [TObjectId.eReuseSheetSymbol] = new TObjectAttributes(Consts.cAttributes_ReuseSheetSymbol),
-                [TObjectId.Undefined_115] = new TObjectAttributes()
+                [TObjectId.eLastObjectId] = new TObjectAttributes()
             };
 
         /// <summary>
@@ -1169,7 +1169,7 @@ namespace Melnotro.Sch.DataModel.Utils
                 case TIeeeSymbol.InOut:
                     return "Input/Output";
 
-                case TIeeeSymbol.OpenOutput:
+                case TIeeeSymbol.eOpenCircuitOutput:
                     return "Open Output";
 
                 case TIeeeSymbol.eLeftRightSignalFlow:
@@ -1370,7 +1370,7 @@ namespace Melnotro.Sch.DataModel.Utils
             {
                 return new RegionInfo(CultureInfo.CurrentCulture.Name).TwoLetterISORegionName.Equals("US",
                     StringComparison.OrdinalIgnoreCase)
-                    ? TSheetStyle.USLetter
+                    ? TSheetStyle.eSheetLetter
                     : TSheetStyle.eSheet_A4;
             }
             catch (ArgumentException)
@@ -1522,28 +1522,28 @@ namespace Melnotro.Sch.DataModel.Utils
         {
             switch (pinElectrical)
             {
-                case TPinElectrical.Input:
+                case TPinElectrical.eElectricInput:
                     return "Input";
 
-                case TPinElectrical.IO:
+                case TPinElectrical.eElectricIO:
                     return "I/O";
 
-                case TPinElectrical.Output:
+                case TPinElectrical.eElectricOutput:
                     return "Output";
 
-                case TPinElectrical.OpenCollector:
+                case TPinElectrical.eElectricOpenCollector:
                     return "Open Collector";
 
-                case TPinElectrical.Passive:
+                case TPinElectrical.eElectricPassive:
                     return "Passive";
 
-                case TPinElectrical.HiZ:
+                case TPinElectrical.eElectricHiZ:
                     return "HiZ";
 
-                case TPinElectrical.OpenEmitter:
+                case TPinElectrical.eElectricOpenEmitter:
                     return "Open Emitter";
 
-                case TPinElectrical.Power:
+                case TPinElectrical.eElectricPower:
                     return "Power";
 
                 default:
@@ -1602,7 +1602,7 @@ namespace Melnotro.Sch.DataModel.Utils
         {
             switch (portArrowStyle)
             {
-                case TPortArrowStyle.NoneHorizontal:
+                case TPortArrowStyle.ePortNone:
                     return "None (Horizontal)";
 
                 case TPortArrowStyle.ePortLeft:
@@ -1611,7 +1611,7 @@ namespace Melnotro.Sch.DataModel.Utils
                 case TPortArrowStyle.ePortRight:
                     return "Right";
 
-                case TPortArrowStyle.LeftAndRight:
+                case TPortArrowStyle.ePortLeftRight:
                     return "Left & Right";
 
                 case TPortArrowStyle.ePortNoneVertical:
@@ -1623,7 +1623,7 @@ namespace Melnotro.Sch.DataModel.Utils
                 case TPortArrowStyle.ePortBottom:
                     return "Bottom";
 
-                case TPortArrowStyle.TopAndBottom:
+                case TPortArrowStyle.ePortTopBottom:
                     return "Top & Bottom";
 
                 default:
@@ -1683,7 +1683,7 @@ namespace Melnotro.Sch.DataModel.Utils
                 case TPowerObjectStyle.GOST_PowerGround:
                     return "GOST Power Ground";
 
-                case TPowerObjectStyle.GOST_Earth:
+                case TPowerObjectStyle.eGOSTPowerGndEarth:
                     return "GOST Earth";
 
                 case TPowerObjectStyle.eGOSTPowerBar:

@@ -141,7 +141,7 @@ namespace Melnotro.Sch.DataModel.Utils
                                 if (IsEncodedParameterForSourceRelationship(i, parameter.Name))
                                     currentParameter.SetState_ReadOnlyState(Rt_Schematic.TParameter_ReadOnlyState.RO_NAME_VALUE);
                                 else
-                                    currentParameter.SetState_ReadOnlyState(Rt_Schematic.TParameter_ReadOnlyState.RO_NONE);
+                                    currentParameter.SetState_ReadOnlyState(Rt_Schematic.TParameter_ReadOnlyState.eReadOnly_None);
                             }
 
                             // Hidden parameters are not drawn, so only visible ones need a redraw.
@@ -288,7 +288,7 @@ namespace Melnotro.Sch.DataModel.Utils
                                 if (IsEncodedParameterForSourceRelationship(i, parameter.Name))
                                     currentParameter.SetState_ReadOnlyState(Rt_Schematic.TParameter_ReadOnlyState.RO_NAME_VALUE);
                                 else
-                                    currentParameter.SetState_ReadOnlyState(Rt_Schematic.TParameter_ReadOnlyState.RO_NONE);
+                                    currentParameter.SetState_ReadOnlyState(Rt_Schematic.TParameter_ReadOnlyState.eReadOnly_None);
                             }
 
                             // Unlike the source-relationship path, existing supplier parameters of

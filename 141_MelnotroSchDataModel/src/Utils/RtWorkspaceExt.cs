@@ -18,9 +18,9 @@ namespace Melnotro.Sch.DataModel.Utils
         {
             TSystemParameterKind.ParmComponentName,
             TSystemParameterKind.ParmCRCValue,
-            TSystemParameterKind.ParmCurrentDate,
+            TSystemParameterKind.eSystemParameter_CurrentDate,
             TSystemParameterKind.ParmCurrentDateAndTime,
-            TSystemParameterKind.ParmCurrentTime,
+            TSystemParameterKind.eSystemParameter_CurrentTime,
             TSystemParameterKind.ParmDocumentCreateDate,
             TSystemParameterKind.ParmDocumentCreateDateAndTime,
             TSystemParameterKind.ParmDocumentCreateTime,
@@ -33,7 +33,7 @@ namespace Melnotro.Sch.DataModel.Utils
             TSystemParameterKind.ParmDocumentModifiedDateAndTime,
             TSystemParameterKind.ParmDocumentModifiedTime,
             TSystemParameterKind.eSystemParameter_CurrentTime,
-            TSystemParameterKind.ParmModifiedDate,
+            TSystemParameterKind.eSystemParameter_ModifiedDate,
             TSystemParameterKind.ParmModifiedDateAndTime,
             TSystemParameterKind.ParmModifiedTime,
             TSystemParameterKind.ParmPrintDate,
@@ -41,7 +41,7 @@ namespace Melnotro.Sch.DataModel.Utils
             TSystemParameterKind.ParmPrintTime,
             TSystemParameterKind.ParmSheetNumber,
             TSystemParameterKind.ParmSheetTotal,
-            TSystemParameterKind.ParmTime,
+            TSystemParameterKind.eSystemParameter_Time,
             TSystemParameterKind.ParmDocumentLocalPath,
             TSystemParameterKind.ParmSheetName,
         };
@@ -83,7 +83,7 @@ namespace Melnotro.Sch.DataModel.Utils
                 var project = document.Value?.DM_Project();
                 // Documents that belong to no real project report the free-documents container as
                 // their project. That is treated as "no owner" and yields null.
-                if (project != null && project.DM_ObjectKind() != TWorkspaceObjectId.eWorkspaceObject_FreeDocuments)
+                if (project != null && project.DM_ObjectKind() != TWorkspaceObjectId.eIdProjectFreeDocuments)
                 {
                     return project.DM_ProjectFullPath();
                 }

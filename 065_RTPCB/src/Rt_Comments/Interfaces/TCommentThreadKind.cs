@@ -30,6 +30,9 @@ namespace Rt_Comments.Interfaces
     ctkArea = 2,
     ctkObject = 3,
     ctk3DObject = 4,
+    eLarge = 5,
+    eSmall = 6,
+    eLine = 7
   }
 
   /// <summary>

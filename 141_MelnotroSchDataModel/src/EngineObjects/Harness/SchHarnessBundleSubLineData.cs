@@ -1,4 +1,3 @@
-using static Melnotro.Sch.Base.Utils.Enum<Rt_Schematic.THarnessWireLengthType>;
 using System;
 
 using Melnotro.Sch.DataModel.EngineObjects.Extensions;

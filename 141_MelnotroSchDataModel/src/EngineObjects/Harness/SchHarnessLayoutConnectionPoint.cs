@@ -297,7 +297,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
         protected override TCoordRect CalculateBoundingRectangle()
         {
             var location = GetState_Location();
-            if (GetState_Style() == THarnessLayoutConnectionPointStyle.eInsulator)
+            if (GetState_Style() == THarnessLayoutConnectionPointStyle.eHLInsulator)
             {
                 // Starts as a zero-size rectangle at the location so the Min/Max updates grow
                 // outward from it. The first call uses direction (1,0) with medium width, so an

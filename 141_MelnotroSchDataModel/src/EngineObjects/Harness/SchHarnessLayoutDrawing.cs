@@ -152,7 +152,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
             // present.
             DataObject.SetFileVersionInfo(implementedFileVersionInfo.ImplementedFileVersionInfo(compatibilityData =>
             {
-                if (compatibilityData.DocumentType != FileVersionDocumentType.FileVersionDocumentType_Harness_Layout_Drawing &&
+                if (compatibilityData.DocumentType != FileVersionDocumentType.HarnessLayoutDrawing &&
                     compatibilityData.DocumentType != FileVersionDocumentType.FileVersionDocumentType_Any)
                 {
                     return false;

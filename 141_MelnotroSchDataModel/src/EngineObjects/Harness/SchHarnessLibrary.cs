@@ -52,12 +52,12 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
 
 		public override void LoadFromFile(string vfsAddress)
 		{
-			HarnessSaveLoadUtils.Instance.LoadHarnessLibraryFile(this, vfsAddress ?? string.Empty, TSerializerType.eBinary, TFileFormatVersion.eCurrent, false);
+			HarnessSaveLoadUtils.Instance.LoadHarnessLibraryFile(this, vfsAddress ?? string.Empty, TSerializerType.eSerializeBinary, TFileFormatVersion.eCurrent, false);
 		}
 
 		public override void SaveToFile(string vfsAddress)
 		{
-			HarnessSaveLoadUtils.Instance.SaveHarnessLibraryFile(this, vfsAddress ?? string.Empty, TSerializerType.eBinary, TFileFormatVersion.eCurrent, true);
+			HarnessSaveLoadUtils.Instance.SaveHarnessLibraryFile(this, vfsAddress ?? string.Empty, TSerializerType.eSerializeBinary, TFileFormatVersion.eCurrent, true);
 		}
 
 		public IConnectionsArray GetState_WireConnections()

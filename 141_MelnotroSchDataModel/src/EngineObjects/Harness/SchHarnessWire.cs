@@ -673,7 +673,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
                 if (!quiet)
                 {
                     (IoCProvider.Resolve<RT_ClientServerInterface.IServerModule>().GetProcessControl() as IProcessControlEx)
-                        ?.AddPostProcessMessage(TMessageKind.eMsg_Warning, Strings.IncorrectComponentType, true);
+                        ?.AddPostProcessMessage(TMessageKind.mkWarning, Strings.IncorrectComponentType, true);
                 }
 
                 return false;
@@ -684,7 +684,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
                 if (!quiet)
                 {
                     (IoCProvider.Resolve<RT_ClientServerInterface.IServerModule>().GetProcessControl() as IProcessControlEx)
-                        ?.AddPostProcessMessage(TMessageKind.eMsg_Warning, Strings.CannotFindComponentInLibrary, true);
+                        ?.AddPostProcessMessage(TMessageKind.mkWarning, Strings.CannotFindComponentInLibrary, true);
                 }
                 
                 // When the component is not found, the previous design item id is put back, so the

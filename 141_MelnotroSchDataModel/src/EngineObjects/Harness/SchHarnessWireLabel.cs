@@ -45,7 +45,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
 
         public override TObjectId GetState_ObjectId()
         {
-            return TObjectId.eWireLabel;
+            return TObjectId.eHarnessWireLabel;
         }
 
         public string GetState_ConnectedWireUniqueId()

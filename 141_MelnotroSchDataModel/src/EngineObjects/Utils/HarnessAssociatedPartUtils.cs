@@ -154,13 +154,13 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
         {
             switch (cavityPartType)
             {
-                case THarnessCavityPartType.Crimp:
+                case THarnessCavityPartType.hctCrimp:
                     return "Crimp";
-                case THarnessCavityPartType.Seal:
+                case THarnessCavityPartType.hctSeal:
                     return "Seal";
-                case THarnessCavityPartType.Plug:
+                case THarnessCavityPartType.hctPlug:
                     return "Plug";
-                case THarnessCavityPartType.Other:
+                case THarnessCavityPartType.hctOther:
                     // Only Other is numbered, 1-based: index 0 gives "Other.1", so owner "J1"
                     // named "A" yields "J1.A.Other.1".
                     return $"Other.{index + 1}";

@@ -59,7 +59,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
                 {
                     var processControl = IoCProvider.Resolve<RT_ClientServerInterface.IServerModule>()
                         .GetProcessControl() as IProcessControlEx;
-                    processControl?.AddPostProcessMessage(TMessageKind.cErrorMessage,
+                    processControl?.AddPostProcessMessage(TMessageKind.mkError,
                         Strings.CannotFindComponentInLibrary, true);
                 }
 

@@ -134,7 +134,7 @@ public static class PinSymbolUtils
                 }
                 break;
 
-            case TIeeeSymbol.schmitt_hysteresis:
+            case TIeeeSymbol.eSchmitt:
                 xShift = -hysteresisXShift;
                 yShift = 0;
                 break;

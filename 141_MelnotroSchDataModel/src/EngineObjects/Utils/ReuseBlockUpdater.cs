@@ -212,7 +212,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
 
                 try
                 {
-                    if (!IoCProvider.Resolve<ISchematicUtils>().SaveLoadUtils().Load_SheetFile_v50(documentPath, TSerializerType.eSerializer_Primary_Binary, sheet, isEmbedded: false))
+                    if (!IoCProvider.Resolve<ISchematicUtils>().SaveLoadUtils().Load_SheetFile_v50(documentPath, TSerializerType.eSerializeBinary, sheet, isEmbedded: false))
                     {
                         // A failed load yields no items; the finally block still ends the load
                         // broadcast.

@@ -36,7 +36,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
             switch (FileFormatUtils.GetFileKindFromFileName(cachedFile))
             {
                 case TFileKind.eLibFile:
-                    return SaveLoadUtilsBase.LoadComponent(cachedFile, libReference, TSerializerType.eSerializer_Secondary_Binary, default(TFileFormatVersion));
+                    return SaveLoadUtilsBase.LoadComponent(cachedFile, libReference, TSerializerType.eSerializeBinary, default(TFileFormatVersion));
                 case TFileKind.eLibData:
                 case TFileKind.eLibDataCD:
                     return SaveLoadUtilsBase.LoadComponent(cachedFile, libReference);

@@ -87,7 +87,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
                 return;
             }
 
-            ISchHitTest schHitTest = (ISchHitTest)document.CreateHitTest(THitTestMode.eHitTest_All, aHitLocation);
+            ISchHitTest schHitTest = (ISchHitTest)document.CreateHitTest(THitTestMode.eHitTest_AllObjects, aHitLocation);
             IGraphicalObject hitObject = schHitTest.GetObject_AskUserIfAmbiguous();
             if (hitObject is null)
             {

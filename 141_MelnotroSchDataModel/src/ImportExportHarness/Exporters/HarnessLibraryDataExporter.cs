@@ -21,7 +21,7 @@ namespace Melnotro.Sch.DataModel.ImportExportHarness.Exporters
         {
             switch (Serializer.GetSerializerType())
             {
-                case TSerializerType.eBinarySerializer:
+                case TSerializerType.eSerializeBinary:
                     return "Melnotro Designer - Harness Library Binary File Version 1.0";
                 case TSerializerType.eAsciiSerializer:
                     return "Melnotro Designer - Harness Library Ascii File Version 1.0";

@@ -64,7 +64,7 @@ namespace Melnotro.Sch.DataModel.Objects.Harness
             DesignatorLocked = false;
             SetText(DefaultText);
             TextColor = 16711680u;
-            Alignment = THorizontalAlign.eHAlign_Left;
+            Alignment = THorizontalAlign.eLeftAlign;
             ShowOnlyFirstLine = false;
             SetAreaColor(58879u);
 

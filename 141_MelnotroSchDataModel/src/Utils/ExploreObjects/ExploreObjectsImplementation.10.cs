@@ -5,7 +5,6 @@ using Rt_EDMS;
 using Rt_EDMSInterfaces;
 using Rt_Schematic;
 using SCHInterfaces;
-using static Melnotro.Sch.Utilities.SchApplicationUtils;
 using Rt_EDesignData;
 using EDP;
 using Melnotro.Sch.Base.Analytics;

@@ -151,7 +151,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         param.SetState_Text(value);
                     }
                     break;
-                case TObjectAttribute.eObjAtt_Parameters:
+                case TObjectAttribute.eObjectAttribute_ParametersList:
                     if (basicContainer is IParametrizedGroup parametrizedGroup)
                     {
                         GetParametersList(parametrizedGroup);
@@ -207,7 +207,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         pinSwapIdPartPin.SetState_SwapIdPartPin(value);
                     }
                     break;
-                case TObjectAttribute.eObjAtt_PinName_CustomFontId:
+                case TObjectAttribute.eObjectAttribute_PinName_CustomFontID:
                     // Both the type test and a successful font lookup are required, so an
                     // unresolved font leaves the pin unchanged.
                     if ((basicContainer is ISchPin pinNameCustomFontId) && SchDataFontManager.Instance.GetFontIdFromFontProperties(value, out int nameCustomFontId))
@@ -215,7 +215,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         pinNameCustomFontId.SetState_Name_CustomFontID(nameCustomFontId);
                     }
                     break;
-                case TObjectAttribute.eObjAtt_PinDesignator_CustomFontId:
+                case TObjectAttribute.eObjectAttribute_PinDesignator_CustomFontID:
                     if ((basicContainer is ISchPin pinDesignatorCustomFontId) && SchDataFontManager.Instance.GetFontIdFromFontProperties(value, out int designatorCustomFontId))
                     {
                         pinDesignatorCustomFontId.SetState_Designator_CustomFontID(designatorCustomFontId);
@@ -227,7 +227,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         libraryComponentSourceLib.SetState_SourceLibraryName(value);
                     }
                     break;
-                case TObjectAttribute.eObjAtt_LibReference:
+                case TObjectAttribute.eObjectAttribute_SchComponentLibReference:
                     if (basicContainer is ISchComponent componentLibReference)
                     {
                         componentLibReference.SetState_LibReference(value);
@@ -317,7 +317,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         SetBundleToGoThroughAssignments(subLineData, value);
                     }
                     break;
-                case TObjectAttribute.eObjAtt_ConnectorsAssignment:
+                case TObjectAttribute.eObjectAttribute_ConnectionPointConnectorsAssignment:
                     if (basicContainer is ISchHarnessLayoutConnectionPoint connectionPoint)
                     {
                         // The value is parsed into connector assignments by a helper, in the

@@ -481,7 +481,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.CornerXRadius:
+			case TObjectAttribute.eObjectAttribute_RoundRectangleCornerRadiusX:
 				{
 					if (basicContainer is IRoundRectangle roundRectangle)
 					{
@@ -491,7 +491,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.CornerYRadius:
+			case TObjectAttribute.eObjectAttribute_RoundRectangleCornerRadiusY:
 				{
 					if (basicContainer is IRoundRectangle roundRectangle)
 					{
@@ -712,7 +712,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.Symbol_InnerEdge:
+			case TObjectAttribute.eObjectAttribute_PinIeeeSymbolInnerEdge:
 				{
 					if (basicContainer is ISchPin pin)
 					{
@@ -723,7 +723,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.Symbol_OuterEdge:
+			case TObjectAttribute.eObjectAttribute_PinIeeeSymbolOuterEdge:
 				{
 					if (basicContainer is ISchPin pin)
 					{
@@ -877,7 +877,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.NameFontMode:
+			case TObjectAttribute.eObjectAttribute_PinName_FontMode:
 				{
 					if (basicContainer is ISchPin pin)
 					{
@@ -931,7 +931,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.DesignatorFontMode:
+			case TObjectAttribute.eObjectAttribute_PinDesignator_FontMode:
 				{
 					if (basicContainer is ISchPin pin)
 					{
@@ -942,7 +942,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.Symbol_LineWidth:
+			case TObjectAttribute.eObjectAttribute_PinIeeeSymbolLineWidth:
 				{
 					if (basicContainer is ISchPin pin)
 					{
@@ -1098,7 +1098,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.PortStyle:
+			case TObjectAttribute.eObjectAttribute_PortArrowStyle:
 				{
 					if (basicContainer is ISchPort port)
 					{
@@ -1214,7 +1214,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.Footprint:
+			case TObjectAttribute.eObjectAttribute_SchComponentFootprint:
 				{
 					if (basicContainer is ISchComponent component)
 					{
@@ -1427,7 +1427,7 @@ public static partial class ExploreObjectsImplementation
 				}
 
 				break;
-			case TObjectAttribute.TextStyle:
+			case TObjectAttribute.eObjectAttribute_BusTextStyle:
 				if (basicContainer is IBasicEntry busEntry)
 				{
 					items = BusTextStyleDescription;
@@ -1443,7 +1443,7 @@ public static partial class ExploreObjectsImplementation
 				}
 
 				break;
-			case TObjectAttribute.DistanceFromTop:
+			case TObjectAttribute.eObjectAttribute_SheetEntryDistanceFromTop:
 				if (basicContainer is IBasicEntry busEntry3)
 				{
 					text = CoordToString(busEntry3.GetState_DistanceFromTop(), busEntry3.GetOwnerDocumentUnitSystem());

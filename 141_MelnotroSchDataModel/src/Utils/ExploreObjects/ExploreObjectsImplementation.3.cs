@@ -153,7 +153,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return CoordToString(ellipse2.GetState_SecondaryRadius(), ellipse2.GetOwnerDocumentUnitSystem());
                     break;
 
-                case TObjectAttribute.oaIsSolid:
+                case TObjectAttribute.eObjectAttribute_Solid:
                     if (basicContainer is IEllipse ellipse3)
                         return GetStringFromBool(ellipse3.GetState_IsSolid());
                     if (basicContainer is IPie pie)
@@ -265,7 +265,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return entry2.GetState_HarnessType();
                     break;
 
-                case TObjectAttribute.oaHideType: // bool
+                case TObjectAttribute.eObjectAttribute_HideHarnessConnectorType: // bool
                     if (basicContainer is ISchHarnessConnector schHarnessConnector3)
                         return GetStringFromBool(schHarnessConnector3.GetState_HideHarnessConnectorType());
                     break;
@@ -373,7 +373,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return sheetFileName2.GetState_Text();
                     break;
 
-                case TObjectAttribute.oaKeepAspect: // bool
+                case TObjectAttribute.eObjectAttribute_ImageKeepAspect: // bool
                     if (basicContainer is ISchImage schImage1)
                         return GetStringFromBool(schImage1.GetState_KeepAspect());
                     break;
@@ -383,7 +383,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return GetStringFromBool(schImage2.GetState_EmbedImage());
                     break;
 
-                case TObjectAttribute.oaShowFrame: // bool
+                case TObjectAttribute.eObjectAttribute_TextFrameShowBorder: // bool
                     if (basicContainer is ISchImage schImage3)
                         return GetStringFromBool(schImage3.GetState_IsSolid());
                     if (basicContainer is ITextFrame textFrame4)
@@ -504,7 +504,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return schParameter4.GetState_Text();
                     break;
 
-                case TObjectAttribute.oaReadOnlyState: // bool
+                case TObjectAttribute.eObjectAttribute_ParameterReadOnlyState: // bool
                     // Read-only state is shown from the show-name flag of the parameter, pin or
                     // no-connect.
                     if (basicContainer is ISchParameter schParameter5)
@@ -573,12 +573,12 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return Consts.cSizeStrings[schSchematicBlock6.GetState_LineWidth()];
                     break;
 
-                case TObjectAttribute.oaFormalType: // enum TSTD_Electrical_type
+                case TObjectAttribute.eObjectAttribute_PinFormalType: // enum TSTD_Electrical_type
                     if (basicContainer is ISchPin pin2)
                         return Consts.StdLogicStateStrings[pin2.GetState_FormalType()];
                     break;
 
-                case TObjectAttribute.oaDefaultValue:
+                case TObjectAttribute.eObjectAttribute_PinDefaultValue:
                     if (basicContainer is ISchPin pin3)
                         return pin3.GetState_DefaultValue();
                     break;
@@ -597,7 +597,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return pin5.GetState_Designator();
                     break;
 
-                case TObjectAttribute.oaElectrical: // enum TPinElectrical
+                case TObjectAttribute.eObjectAttribute_PinElectrical: // enum TPinElectrical
                     if (basicContainer is ISchPin pin6)
                         return pin6.GetState_Electrical().GetStateString_PinElectrical();
                     break;
@@ -617,17 +617,17 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return pin9.GetState_Symbol_Outer().GetStateString_IeeeSymbol();
                     break;
 
-                case TObjectAttribute.oaSymbolInnerEdge: // enum TPinSymbol
+                case TObjectAttribute.eObjectAttribute_PinIeeeSymbolInnerEdge: // enum TPinSymbol
                     if (basicContainer is ISchPin pin10)
                         return pin10.GetState_Symbol_InnerEdge().GetStateString_IeeeSymbol();
                     break;
 
-                case TObjectAttribute.oaSymbolOuterEdge: // enum TPinSymbol
+                case TObjectAttribute.eObjectAttribute_PinIeeeSymbolOuterEdge: // enum TPinSymbol
                     if (basicContainer is ISchPin pin11)
                         return pin11.GetState_Symbol_OuterEdge().GetStateString_IeeeSymbol();
                     break;
 
-                case TObjectAttribute.oaIEEESymbolLineWidth:
+                case TObjectAttribute.eObjectAttribute_PinIeeeSymbolLineWidth:
                     if (basicContainer is ISchPin pin12)
                         return Consts.cSizeStrings[pin12.GetState_Symbol_LineWidth()];
                     break;
@@ -649,7 +649,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return pin15.GetState_SwapIdPartPin();
                     break;
 
-                case TObjectAttribute.oaHiddenNetName:
+                case TObjectAttribute.eObjectAttribute_PinHiddenNetName:
                     if (basicContainer is ISchPin pin16)
                         return pin16.GetState_HiddenNetName();
                     break;
@@ -679,7 +679,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return Consts.cPinTextRotationAnchorStrings[pin21.GetState_Name_CustomPosition_RotationAnchor()];
                     break;
 
-                case TObjectAttribute.oaNameFontMode:
+                case TObjectAttribute.eObjectAttribute_PinName_FontMode:
                     if (basicContainer is ISchPin pin22)
                         return Consts.PinItemModeStrings[pin22.GetState_Name_FontMode()];
                     break;
@@ -714,7 +714,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return Consts.cPinTextRotationAnchorStrings[pin28.GetState_Designator_CustomPosition_RotationAnchor()];
                     break;
 
-                case TObjectAttribute.oaDesignatorFontMode:
+                case TObjectAttribute.eObjectAttribute_PinDesignator_FontMode:
                     if (basicContainer is ISchPin pin29)
                         return Consts.PinItemModeStrings[pin29.GetState_Designator_FontMode()];
                     break;
@@ -724,7 +724,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return SchDataFontManager.Instance.GetFontProperties(pin30.GetState_Designator_CustomFontID());
                     break;
 
-                case TObjectAttribute.oaDesignatorColor: // color
+                case TObjectAttribute.eObjectAttribute_PinDesignator_CustomColor: // color
                     if (basicContainer is ISchPin pin31)
                         return pin31.GetState_Designator_CustomColor().ToString();
                     break;
@@ -785,7 +785,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     break;
 
-                case TObjectAttribute.oaVertex2X: // Coord
+                case TObjectAttribute.eObjectAttribute_SelectedVertex2_X: // Coord
                     {
                         if (basicContainer is IPolygon polygon3)
                         {
@@ -798,7 +798,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     break;
 
-                case TObjectAttribute.oaVertex2Y: // Coord
+                case TObjectAttribute.eObjectAttribute_SelectedVertex2_Y: // Coord
                     {
                         if (basicContainer is IPolygon polygon3)
                         {
@@ -808,12 +808,12 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     break;
 
-                case TObjectAttribute.oaStartShape:
+                case TObjectAttribute.eObjectAttribute_StartLineShape:
                     if (basicContainer is IPolyline pl)
                         return Consts.cLineShapeStrings[pl.GetState_StartLineShape()];
                     break;
 
-                case TObjectAttribute.oaEndShape:
+                case TObjectAttribute.eObjectAttribute_EndLineShape:
                     if (basicContainer is IPolyline pl1)
                         return Consts.cLineShapeStrings[pl1.GetState_EndLineShape()];
                     break;
@@ -830,7 +830,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return sheetEntry.GetState_Style().GetStateString_PortArrowStyle();
                     break;
 
-                case TObjectAttribute.oaIOType:
+                case TObjectAttribute.eObjectAttribute_PortIOType:
                     if (basicContainer is ISchPort port4)
                         return port4.GetState_IOType().GetStateString_PortIO();
                     if (basicContainer is ISchSheetEntry sheetEntry1)
@@ -862,12 +862,12 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return GetStringFromBool(schPowerObject2.GetState_ShowNetName());
                     break;
 
-                case TObjectAttribute.oaCornerXRadius:
+                case TObjectAttribute.eObjectAttribute_RoundRectangleCornerRadiusX:
                     if (basicContainer is IRoundRectangle roundRectangle)
                         return CoordToString(roundRectangle.GetState_CornerXRadius(), roundRectangle.GetOwnerDocumentUnitSystem());
                     break;
 
-                case TObjectAttribute.oaCornerYRadius:
+                case TObjectAttribute.eObjectAttribute_RoundRectangleCornerRadiusY:
                     if (basicContainer is IRoundRectangle roundRectangle1)
                         return CoordToString(roundRectangle1.GetState_CornerYRadius(), roundRectangle1.GetOwnerDocumentUnitSystem());
                     break;
@@ -1039,22 +1039,22 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return symbol3.GetState_Symbol().GetStateString_IeeeSymbol();
                     break;
 
-                case TObjectAttribute.oaSymbolScale: // Int
+                case TObjectAttribute.eObjectAttribute_SymbolScaleFactor: // Int
                     if (basicContainer is ISymbol symbol4)
                         return symbol4.GetState_ScaleFactor().ToString();
                     break;
 
-                case TObjectAttribute.oaWordWrap: // bool
+                case TObjectAttribute.eObjectAttribute_TextFrameWordWrap: // bool
                     if (basicContainer is ITextFrame textFrame5)
                         return GetStringFromBool(textFrame5.GetState_WordWrap());
                     break;
 
-                case TObjectAttribute.oaClipToRect: // bool
+                case TObjectAttribute.eObjectAttribute_TextFrameClipToRect: // bool
                     if (basicContainer is ITextFrame textFrame6)
                         return GetStringFromBool(textFrame6.GetState_ClipToRect());
                     break;
 
-                case TObjectAttribute.oaTextStyle:
+                case TObjectAttribute.eObjectAttribute_BusTextStyle:
                     if (basicContainer is IBasicEntry entry1)
                         return Consts.cBusTextStyleStrings[entry1.GetState_TextStyle()];
                     break;
@@ -1064,7 +1064,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return entry3.GetState_Side().GetStateString_LeftRightSide();
                     break;
 
-                case TObjectAttribute.oaDistanceFromTop:
+                case TObjectAttribute.eObjectAttribute_SheetEntryDistanceFromTop:
                     if (basicContainer is IBasicEntry entry4)
                         return CoordToString(entry4.GetState_DistanceFromTop(), entry4.GetOwnerDocumentUnitSystem());
                     break;

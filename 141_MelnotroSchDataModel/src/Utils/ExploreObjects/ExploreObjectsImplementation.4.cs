@@ -31,7 +31,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return arc2.GetState_EndAngle();
                     }
                     break;
-                case TObjectAttribute.OBJECT_PROPAGATION_DELAY:
+                case TObjectAttribute.eObjectAttribute_PinPropagationDelay:
                     if (basicContainer is ISchPin schPin)
                     {
                         return schPin.GetState_PropagationDelay();

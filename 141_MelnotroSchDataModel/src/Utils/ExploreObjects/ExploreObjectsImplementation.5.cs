@@ -209,7 +209,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 }
                 // The six kinds each keep their own solid flag, and the first interface matched
                 // supplies it.
-                case TObjectAttribute.TObjectAttribute_IsSolid:
+                case TObjectAttribute.eObjectAttribute_Solid:
                 {
                     if (basicContainer is IPolygon polygon)
                     {
@@ -648,7 +648,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     return 0;
                 }
                 // Mirroring is checked on labels, then components, then symbols, in that order.
-                case TObjectAttribute.TObjectAttribute_Mirrored:
+                case TObjectAttribute.eObjectAttribute_IsMirrored:
                 {
                     if (basicContainer is ILabel label)
                     {
@@ -692,7 +692,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_IsKeepAspect:
+                case TObjectAttribute.eObjectAttribute_ImageKeepAspect:
                 {
                     if (basicContainer is ISchImage schImage)
                     {
@@ -700,7 +700,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_IsEmbedImage:
+                case TObjectAttribute.eObjectAttribute_ImageEmbed:
                 {
                     if (basicContainer is ISchImage schImage)
                     {
@@ -716,7 +716,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_AllowLibrarySynchronize:
+                case TObjectAttribute.eObjectAttribute_ParameterAllowLibrarySynchronize:
                 {
                     if (basicContainer is ISchParameter schParameter)
                     {
@@ -724,7 +724,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_AllowDatabaseSynchronize:
+                case TObjectAttribute.eObjectAttribute_ParameterAllowDatabaseSynchronize:
                 {
                     if (basicContainer is ISchParameter schParameter)
                     {
@@ -733,7 +733,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     return 0;
                 }
                 // Six kinds carry auto-position. The designator is tested first.
-                case TObjectAttribute.TObjectAttribute_Autoposition:
+                case TObjectAttribute.eObjectAttribute_TextAutoposition:
                 {
                     if (basicContainer is IDesignator designator)
                     {
@@ -775,7 +775,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_FormalType:
+                case TObjectAttribute.eObjectAttribute_PinFormalType:
                 {
                     if (basicContainer is ISchPin schPin)
                     {
@@ -791,7 +791,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_Electrical:
+                case TObjectAttribute.eObjectAttribute_PinElectrical:
                 {
                     if (basicContainer is ISchPin schPin)
                     {
@@ -828,7 +828,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_Symbol_InnerEdge:
+                case TObjectAttribute.eObjectAttribute_PinIeeeSymbolInnerEdge:
                 {
                     if (basicContainer is ISchPin schPin)
                     {
@@ -836,7 +836,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_Symbol_OuterEdge:
+                case TObjectAttribute.eObjectAttribute_PinIeeeSymbolOuterEdge:
                 {
                     if (basicContainer is ISchPin schPin)
                     {
@@ -844,7 +844,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_Name_PositionMode:
+                case TObjectAttribute.eObjectAttribute_PinName_PositionMode:
                 {
                     if (basicContainer is ISchPin schPin)
                     {
@@ -860,7 +860,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_Name_CustomPosition_RotationRelative:
+                case TObjectAttribute.eObjectAttribute_PinName_CustomPosition_RotationRelative:
                 {
                     if (basicContainer is ISchPin schPin)
                     {
@@ -868,7 +868,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_Name_CustomPosition_RotationAnchor:
+                case TObjectAttribute.eObjectAttribute_PinName_CustomPosition_RotationAnchor:
                 {
                     if (basicContainer is ISchPin schPin)
                     {
@@ -876,7 +876,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_Name_FontMode:
+                case TObjectAttribute.eObjectAttribute_PinName_FontMode:
                 {
                     if (basicContainer is ISchPin schPin)
                     {
@@ -884,7 +884,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_Name_CustomColor:
+                case TObjectAttribute.eObjectAttribute_PinName_CustomColor:
                 {
                     if (basicContainer is ISchPin schPin)
                     {
@@ -892,7 +892,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_Designator_PositionMode:
+                case TObjectAttribute.eObjectAttribute_PinDesignator_PositionMode:
                 {
                     if (basicContainer is ISchPin schPin)
                     {
@@ -908,7 +908,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_Designator_CustomPosition_RotationRelative:
+                case TObjectAttribute.eObjectAttribute_PinDesignator_CustomPosition_RotationRelative:
                 {
                     if (basicContainer is ISchPin schPin)
                     {
@@ -916,7 +916,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_Designator_CustomPosition_RotationAnchor:
+                case TObjectAttribute.eObjectAttribute_PinDesignator_CustomPosition_RotationAnchor:
                 {
                     if (basicContainer is ISchPin schPin)
                     {
@@ -924,7 +924,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_Designator_FontMode:
+                case TObjectAttribute.eObjectAttribute_PinDesignator_FontMode:
                 {
                     if (basicContainer is ISchPin schPin)
                     {
@@ -932,7 +932,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_Designator_CustomColor:
+                case TObjectAttribute.eObjectAttribute_PinDesignator_CustomColor:
                 {
                     if (basicContainer is ISchPin schPin)
                     {
@@ -956,7 +956,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     return 0;
                 }
                 // I/O type follows the same port-then-sheet-entry order as Style.
-                case TObjectAttribute.TObjectAttribute_IOType:
+                case TObjectAttribute.eObjectAttribute_PortIOType:
                 {
                     if (basicContainer is ISchPort schPort)
                     {
@@ -977,7 +977,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_ShowNetName:
+                case TObjectAttribute.eObjectAttribute_PowerObjectShowNetName:
                 {
                     if (basicContainer is ISchPowerObject schPowerObject)
                     {
@@ -994,7 +994,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_CornerXRadius:
+                case TObjectAttribute.eObjectAttribute_RoundRectangleCornerRadiusX:
                 {
                     if (basicContainer is IRoundRectangle roundRectangle)
                     {
@@ -1002,7 +1002,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_CornerYRadius:
+                case TObjectAttribute.eObjectAttribute_RoundRectangleCornerRadiusY:
                 {
                     if (basicContainer is IRoundRectangle roundRectangle)
                     {
@@ -1103,7 +1103,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_DistanceFromTop:
+                case TObjectAttribute.eObjectAttribute_SheetEntryDistanceFromTop:
                 {
                     if (basicContainer is IBasicEntry basicEntry)
                     {
@@ -1119,7 +1119,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_ScaleFactor:
+                case TObjectAttribute.eObjectAttribute_SymbolScaleFactor:
                 {
                     if (basicContainer is ISymbol symbol)
                     {
@@ -1127,7 +1127,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_WordWrap:
+                case TObjectAttribute.eObjectAttribute_TextFrameWordWrap:
                 {
                     if (basicContainer is ITextFrame textFrame)
                     {
@@ -1137,7 +1137,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 }
                 // An image answers this through its IsSolid flag, and a text frame answers through
                 // its own ShowBorder flag.
-                case TObjectAttribute.TObjectAttribute_ShowBorder:
+                case TObjectAttribute.eObjectAttribute_TextFrameShowBorder:
                 {
                     if (basicContainer is ISchImage schImage)
                     {
@@ -1150,7 +1150,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_ClipRect:
+                case TObjectAttribute.eObjectAttribute_TextFrameClipToRect:
                 {
                     if (basicContainer is ITextFrame textFrame)
                     {
@@ -1288,7 +1288,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_TextStyle:
+                case TObjectAttribute.eObjectAttribute_BusTextStyle:
                 {
                     if (basicContainer is IBasicEntry basicEntry)
                     {
@@ -1337,7 +1337,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_SymbolLineWidth:
+                case TObjectAttribute.eObjectAttribute_PinIeeeSymbolLineWidth:
                 {
                     if (basicContainer is ISchPin schPin)
                     {
@@ -1345,7 +1345,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_PackageLength:
+                case TObjectAttribute.eObjectAttribute_PinPackageLength:
                 {
                     if (basicContainer is ISchPin schPin)
                     {
@@ -1369,7 +1369,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_ConnectionPointStyle:
+                case TObjectAttribute.eObjectAttribute_HarnessConnectionPointStyle:
                 {
                     if (basicContainer is ISchHarnessLayoutConnectionPoint schHarnessLayoutConnectionPoint)
                     {
@@ -1400,7 +1400,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_NoConnectStyle:
+                case TObjectAttribute.eObjectAttribute_HarnessNoConnectStyle:
                 {
                     if (basicContainer is ISchHarnessNoConnect schHarnessNoConnect)
                     {
@@ -1408,7 +1408,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_ShieldStyle:
+                case TObjectAttribute.eObjectAttribute_HarnessShieldStyle:
                 {
                     if (basicContainer is ISchHarnessShield schHarnessShield)
                     {
@@ -1416,7 +1416,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_SpliceStyle:
+                case TObjectAttribute.eObjectAttribute_HarnessSpliceStyle:
                 {
                     if (basicContainer is ISchHarnessSplice schHarnessSplice)
                     {
@@ -1424,7 +1424,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_Brush:
+                case TObjectAttribute.eObjectAttribute_HarnessBrush:
                 {
                     if (basicContainer is ISchHarnessLayoutCovering schHarnessLayoutCovering)
                     {
@@ -1468,7 +1468,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_LengthIsSetManually:
+                case TObjectAttribute.eObjectAttribute_IsLengthSetManually:
                 {
                     if (basicContainer is ISch_HarnessBundle schHarnessBundle)
                     {

@@ -402,7 +402,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 #region Port/SheetEntry IOType
 
                 // IOType
-                case TObjectAttribute.eAttribute_IOType:
+                case TObjectAttribute.eObjectAttribute_PortIOType:
                 {
                     // Ports are checked before sheet entries here as well, so an object that
                     // implements both gets the port IO type.
@@ -422,7 +422,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 #endregion
 
                 // FormalType
-                case TObjectAttribute.eAttribute_FormalType:
+                case TObjectAttribute.eObjectAttribute_PinFormalType:
                 {
                     var schPin = basicContainer as ISchPin;
                     schPin?.SetState_FormalType((Rt_Schematic.TStdLogicState)value);
@@ -451,7 +451,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 }
 
                 // CustomNameRelativeRotation
-                case TObjectAttribute.eAttribute_CustomNameRelativeRotation:
+                case TObjectAttribute.eObjectAttribute_PinName_CustomPosition_RotationRelative:
                 {
                     var schPin = basicContainer as ISchPin;
                     schPin?.SetState_Name_CustomPosition_RotationRelative((Rt_Schematic.TRotationBy90)value);
@@ -460,7 +460,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 }
 
                 // CustomNameRotationAnchor
-                case TObjectAttribute.eAttribute_CustomNameRotationAnchor:
+                case TObjectAttribute.eObjectAttribute_PinName_CustomPosition_RotationAnchor:
                 {
                     var schPin = basicContainer as ISchPin;
                     schPin?.SetState_Name_CustomPosition_RotationAnchor((Rt_Schematic.TPinTextRotationAnchor)value);
@@ -469,7 +469,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 }
 
                 // NameFontMode
-                case TObjectAttribute.eAttribute_NameFontMode:
+                case TObjectAttribute.eObjectAttribute_PinName_FontMode:
                 {
                     var schPin = basicContainer as ISchPin;
                     schPin?.SetState_Name_FontMode((Rt_Schematic.TPinItemMode)value);
@@ -487,7 +487,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 }
 
                 // CustomDesignatorRelativeRotation
-                case TObjectAttribute.eAttribute_CustomDesignatorRelativeRotation:
+                case TObjectAttribute.eObjectAttribute_PinDesignator_CustomPosition_RotationRelative:
                 {
                     var schPin = basicContainer as ISchPin;
                     schPin?.SetState_Designator_CustomPosition_RotationRelative((Rt_Schematic.TRotationBy90)value);
@@ -496,7 +496,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 }
 
                 // CustomDesignatorRotationAnchor
-                case TObjectAttribute.eAttribute_CustomDesignatorRotationAnchor:
+                case TObjectAttribute.eObjectAttribute_PinDesignator_CustomPosition_RotationAnchor:
                 {
                     var schPin = basicContainer as ISchPin;
                     schPin?.SetState_Designator_CustomPosition_RotationAnchor((Rt_Schematic.TPinTextRotationAnchor)value);
@@ -505,7 +505,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 }
 
                 // DesignatorFontMode
-                case TObjectAttribute.eAttribute_DesignatorFontMode:
+                case TObjectAttribute.eObjectAttribute_PinDesignator_FontMode:
                 {
                     var schPin = basicContainer as ISchPin;
                     schPin?.SetState_Designator_FontMode((Rt_Schematic.TPinItemMode)value);
@@ -560,7 +560,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 }
 
                 // Pin symbol line width
-                case TObjectAttribute.eAttribute_SymbolLineWidth:
+                case TObjectAttribute.eObjectAttribute_PinIeeeSymbolLineWidth:
                 {
                     var schPin = basicContainer as ISchPin;
                     schPin?.SetState_Symbol_LineWidth((Rt_Schematic.TSize)value);
@@ -648,7 +648,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 }
 
                 // Entry text style
-                case TObjectAttribute.eAttribute_TextStyle:
+                case TObjectAttribute.eObjectAttribute_BusTextStyle:
                 {
                     var entry = basicContainer as IBasicEntry;
                     entry?.SetState_TextStyle((Rt_Schematic.TBusTextStyle)value);
@@ -666,7 +666,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 }
 
                 // Harness layout covering brush
-                case TObjectAttribute.eAttribute_Brush:
+                case TObjectAttribute.eObjectAttribute_HarnessBrush:
                 {
                     var layoutCovering = basicContainer as ISchHarnessLayoutCovering;
                     layoutCovering?.SetState_Brush((Rt_Schematic.THarnessBrush)value);
@@ -714,7 +714,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 #endregion
 
                 // Parameter Style
-                case TObjectAttribute.eAttribute_ParameterStyle:
+                case TObjectAttribute.eObjectAttribute_ParameterSetStyle:
                 {
                     var parameterSet = basicContainer as IParameterSet;
                     parameterSet?.SetState_Style((Rt_Schematic.TParameterSetStyle)value);

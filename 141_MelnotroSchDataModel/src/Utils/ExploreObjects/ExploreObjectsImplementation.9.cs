@@ -244,7 +244,7 @@ public static partial class ExploreObjectsImplementation
                 }
                 break;
 
-            case Rt_Schematic.TObjectAttribute.DesignatorColor:
+            case Rt_Schematic.TObjectAttribute.eObjectAttribute_PinDesignator_CustomColor:
                 if (basicContainer is SCHInterfaces.ISchPin pinDesig && uint.TryParse(value, out uint uintDesigClr))
                 {
                     pinDesig.SetState_Designator_CustomColor(uintDesigClr);
@@ -477,28 +477,28 @@ public static partial class ExploreObjectsImplementation
                 }
                 break;
 
-            case Rt_Schematic.TObjectAttribute.Pin_SymbolInnerEdge:
+            case Rt_Schematic.TObjectAttribute.eObjectAttribute_PinIeeeSymbolInnerEdge:
                 if (basicContainer is SCHInterfaces.ISchPin pinInnerEdge && UnitConverter.StringToCoordUnit(value, pinInnerEdge.GetOwnerDocumentUnitSystem(), out int widthInnerEdge))
                 {
                     pinInnerEdge.SetState_Name_CustomPosition_HorizontalMargin(widthInnerEdge);
                 }
                 break;
 
-            case Rt_Schematic.TObjectAttribute.Pin_SymbolOuterEdge:
+            case Rt_Schematic.TObjectAttribute.eObjectAttribute_PinIeeeSymbolOuterEdge:
                 if (basicContainer is SCHInterfaces.ISchPin pinOuterEdge && UnitConverter.StringToCoordUnit(value, pinOuterEdge.GetOwnerDocumentUnitSystem(), out int widthOuterEdge))
                 {
                     pinOuterEdge.SetState_Designator_CustomPosition_HorizontalMargin(widthOuterEdge);
                 }
                 break;
 
-            case Rt_Schematic.TObjectAttribute.Pin_NameVerticalMargin:
+            case Rt_Schematic.TObjectAttribute.eObjectAttribute_PinName_CustomPosition_VerticalMargin:
                 if (basicContainer is SCHInterfaces.ISchPin pinNameVertical && UnitConverter.StringToCoordUnit(value, pinNameVertical.GetOwnerDocumentUnitSystem(), out int nameVerticalMargin))
                 {
                     pinNameVertical.SetState_Name_CustomPosition_VerticalMargin(nameVerticalMargin);
                 }
                 break;
 
-            case Rt_Schematic.TObjectAttribute.Pin_DesignatorVerticalMargin:
+            case Rt_Schematic.TObjectAttribute.eObjectAttribute_PinDesignator_CustomPosition_VerticalMargin:
                 if (basicContainer is SCHInterfaces.ISchPin pinDesigVertical && UnitConverter.StringToCoordUnit(value, pinDesigVertical.GetOwnerDocumentUnitSystem(), out int designatorVerticalMargin))
                 {
                     pinDesigVertical.SetState_Designator_CustomPosition_VerticalMargin(designatorVerticalMargin);

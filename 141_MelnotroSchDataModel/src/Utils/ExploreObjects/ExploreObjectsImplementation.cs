@@ -24,13 +24,13 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
             Rt_Schematic.TObjectAttribute.eObjectAttribute_PinName_CustomPosition_RotationRelative,
             Rt_Schematic.TObjectAttribute.eObjectAttribute_PinName_CustomPosition_RotationAnchor,
             Rt_Schematic.TObjectAttribute.eObjectAttribute_PinName_FontMode,
-            Rt_Schematic.TObjectAttribute.eAttr_Pin_Name_CustomFontId,
+            Rt_Schematic.TObjectAttribute.eObjectAttribute_PinName_CustomFontID,
             Rt_Schematic.TObjectAttribute.eObjectAttribute_PinName_CustomColor,
             Rt_Schematic.TObjectAttribute.eObjectAttribute_PinDesignator_CustomPosition_VerticalMargin,
             Rt_Schematic.TObjectAttribute.eObjectAttribute_PinDesignator_CustomPosition_RotationRelative,
             Rt_Schematic.TObjectAttribute.eObjectAttribute_PinDesignator_CustomPosition_RotationAnchor,
             Rt_Schematic.TObjectAttribute.eObjectAttribute_PinDesignator_FontMode,
-            Rt_Schematic.TObjectAttribute.eAttr_Pin_Designator_CustomFontId,
+            Rt_Schematic.TObjectAttribute.eObjectAttribute_PinDesignator_CustomFontID,
             Rt_Schematic.TObjectAttribute.eObjectAttribute_PinDesignator_CustomColor
         };
 
@@ -286,7 +286,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     case Rt_Schematic.TObjectAttribute.eObjectAttribute_PinName_FontMode:
                         destinationPin.SetState_Name_FontMode(pin.GetState_Name_FontMode());
                         return;
-                    case Rt_Schematic.TObjectAttribute.eAttr_Pin_Name_CustomFontId:
+                    case Rt_Schematic.TObjectAttribute.eObjectAttribute_PinName_CustomFontID:
                         destinationPin.SetState_Name_CustomFontID(pin.GetState_Name_CustomFontID());
                         return;
                     case Rt_Schematic.TObjectAttribute.eObjectAttribute_PinName_CustomColor:
@@ -314,7 +314,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     case Rt_Schematic.TObjectAttribute.eObjectAttribute_PinDesignator_FontMode:
                         destinationPin.SetState_Designator_FontMode(pin.GetState_Designator_FontMode());
                         return;
-                    case Rt_Schematic.TObjectAttribute.eAttr_Pin_Designator_CustomFontId:
+                    case Rt_Schematic.TObjectAttribute.eObjectAttribute_PinDesignator_CustomFontID:
                         destinationPin.SetState_Designator_CustomFontID(pin.GetState_Designator_CustomFontID());
                         return;
                     case Rt_Schematic.TObjectAttribute.eObjectAttribute_PinDesignator_CustomColor:

@@ -16,7 +16,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
             {
                 switch (attribute)
                 {
-                    case Rt_Schematic.TObjectAttribute.oaIsAccessible:
+                    case Rt_Schematic.TObjectAttribute.eObjectAttribute_Accessible:
                         basicContainer.SetState_IsAccessible(value);
                         break;
 
@@ -31,7 +31,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                             note.SetState_Collapsed(value);
                         break;
 
-                    case Rt_Schematic.TObjectAttribute.oaAutoposition:
+                    case Rt_Schematic.TObjectAttribute.eObjectAttribute_TextAutoposition:
                         // First match wins here too. Reordering these checks changes which setter
                         // an object implementing several of these interfaces receives.
                         if (basicContainer is IDesignator designator)
@@ -48,7 +48,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                             sheetName.SetState_Autoposition(value);
                         break;
 
-                    case Rt_Schematic.TObjectAttribute.oaIsSolid:
+                    case Rt_Schematic.TObjectAttribute.eObjectAttribute_Solid:
                         // Solid fill is set through whichever shape interface matches first. Pie
                         // is checked here, but it is not listed under oaTransparent.
                         if (basicContainer is IEllipse solidEllipse)
@@ -109,7 +109,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                             hiddenSheetName.SetState_IsHidden(value);
                         break;
 
-                    case Rt_Schematic.TObjectAttribute.oaKeepAspect:
+                    case Rt_Schematic.TObjectAttribute.eObjectAttribute_ImageKeepAspect:
                         if (basicContainer is ISchImage aspectImage)
                             aspectImage.SetState_KeepAspect(value);
                         break;
@@ -137,12 +137,12 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                             harnessNoConnect.SetState_ShowName(value);
                         break;
 
-                    case Rt_Schematic.TObjectAttribute.oaAllowLibrarySynchronize:
+                    case Rt_Schematic.TObjectAttribute.eObjectAttribute_ParameterAllowLibrarySynchronize:
                         if (basicContainer is ISchParameter libraryParameter)
                             libraryParameter.SetState_AllowLibrarySynchronize(value);
                         break;
 
-                    case Rt_Schematic.TObjectAttribute.oaAllowDatabaseSynchronize:
+                    case Rt_Schematic.TObjectAttribute.eObjectAttribute_ParameterAllowDatabaseSynchronize:
                         if (basicContainer is ISchParameter databaseParameter)
                             databaseParameter.SetState_AllowDatabaseSynchronize(value);
                         break;
@@ -157,7 +157,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                             designatorPin.SetState_ShowDesignator(value);
                         break;
 
-                    case Rt_Schematic.TObjectAttribute.oaShowNetName:
+                    case Rt_Schematic.TObjectAttribute.eObjectAttribute_PowerObjectShowNetName:
                         if (basicContainer is ISchPowerObject powerObject)
                             powerObject.SetState_ShowNetName(value);
                         break;
@@ -222,17 +222,17 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                             libraryNameComponent.SetState_UseLibraryName(value);
                         break;
 
-                    case Rt_Schematic.TObjectAttribute.oaUseDBTableName:
+                    case Rt_Schematic.TObjectAttribute.eObjectAttribute_SchComponentUseDBTableName:
                         if (basicContainer is ISchComponent tableNameComponent)
                             tableNameComponent.SetState_UseDBTableName(value);
                         break;
 
-                    case Rt_Schematic.TObjectAttribute.oaWordWrap:
+                    case Rt_Schematic.TObjectAttribute.eObjectAttribute_TextFrameWordWrap:
                         if (basicContainer is ITextFrame wrapTextFrame)
                             wrapTextFrame.SetState_WordWrap(value);
                         break;
 
-                    case Rt_Schematic.TObjectAttribute.oaClipToRect:
+                    case Rt_Schematic.TObjectAttribute.eObjectAttribute_TextFrameClipToRect:
                         if (basicContainer is ITextFrame clipTextFrame)
                             clipTextFrame.SetState_ClipToRect(value);
                         break;

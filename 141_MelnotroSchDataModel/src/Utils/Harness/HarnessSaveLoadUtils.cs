@@ -300,11 +300,11 @@ namespace Melnotro.Sch.DataModel.Utils.Harness
         /// </summary>
         public TSerializerType GetSerializerType(string kind)
         {
-            if (string.IsNullOrEmpty(kind)) return TSerializerType.ST_BINARY;
+            if (string.IsNullOrEmpty(kind)) return TSerializerType.eSerializeBinary;
             if (kind.Contains("ASCII", StringComparison.OrdinalIgnoreCase)) return TSerializerType.ST_ASCII;
             if (kind.Contains("JSON", StringComparison.OrdinalIgnoreCase)) return TSerializerType.eSerializeParamJSON;
-            if (kind.Contains("BINARY", StringComparison.OrdinalIgnoreCase)) return TSerializerType.ST_BINARY;
-            if (kind.Contains("TEMPLATE", StringComparison.OrdinalIgnoreCase)) return TSerializerType.ST_BINARY;
+            if (kind.Contains("BINARY", StringComparison.OrdinalIgnoreCase)) return TSerializerType.eSerializeBinary;
+            if (kind.Contains("TEMPLATE", StringComparison.OrdinalIgnoreCase)) return TSerializerType.eSerializeBinary;
             throw new ArgumentException("GetSerializerType: Unexpected kind " + kind);
         }
 
@@ -422,7 +422,7 @@ namespace Melnotro.Sch.DataModel.Utils.Harness
             SchDataModel.Instance.Helper.FileCache_CacheDDBLibraryDocumentModel(libraryPath, libraryReference, ref libraryFilePath);
 
             // The library is always read as binary V5.
-            var schComponent = LoadComponent(libraryFilePath, libraryReference, TSerializerType.ST_BINARY, TFileFormatVersion.FFV_V5);
+            var schComponent = LoadComponent(libraryFilePath, libraryReference, TSerializerType.eSerializeBinary, TFileFormatVersion.FFV_V5);
             // The follow-up steps run in this order, and only on a component that actually loaded.
             schComponent?.ConvertLibraryData_OldToNew();
             schComponent?.SetCommentToLibRefIfNecessary();

@@ -177,7 +177,7 @@ public class BrPainting : BrAllVisibleChildren
                 designatorMainMargin = Preferences.Preferences.Instance.Get_PinDesignatorHorizontalMargin();
                 designatorSecondaryMargin = Preferences.Preferences.Instance.Get_PinDesignatorVerticalMargin();
                 break;
-            case TPinItemMode.CustomPosition:
+            case TPinItemMode.ePinItemMode_Custom:
                 designatorMainMargin = pinObj.GetState_Designator_CustomPosition_HorizontalMargin();
                 designatorSecondaryMargin = pinObj.GetState_Designator_CustomPosition_VerticalMargin();
                 break;
@@ -216,7 +216,7 @@ public class BrPainting : BrAllVisibleChildren
         int fontId;
         switch (mode)
         {
-            case TPinItemMode.CustomPosition:
+            case TPinItemMode.ePinItemMode_Custom:
                 fontId = customFontId;
                 break;
             default:

@@ -664,12 +664,12 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.FindReplace
             TDialogResult res = DXP.Utils.ConfirmNoYesCancel("Replace this occurrence of " + graphicalObject.GetState_Text());
             switch (res)
             {
-                case (TDialogResult.eDialogResultCancel):
+                case (TDialogResult.mrCancel):
                     {
                         replaceAborted = true;
                         return false;
                     }
-                case (TDialogResult.eDialogYes):
+                case (TDialogResult.mrYes):
                     {
                         return true;
                     }
@@ -1028,7 +1028,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.FindReplace
         private bool ObjectSatisfiesSelectionCriteria(IGraphicalObject graphicalObject)
         {
             if (findReplaceData.SelectionCriteria == TFindReplaceSelectionCriteria.eSelectionCriteria_NoSearchCriteria
-                || (findReplaceData.SelectionCriteria == TFindReplaceSelectionCriteria.eSelectionCriteria_SelectedObjectsOnly && graphicalObject.GetState_Selection())
+                || (findReplaceData.SelectionCriteria == TFindReplaceSelectionCriteria.eFindReplace_SelectedObjects && graphicalObject.GetState_Selection())
                 || (findReplaceData.SelectionCriteria == TFindReplaceSelectionCriteria.eSelectionCriteria_NonSelectedObjectsOnly && !graphicalObject.GetState_Selection()))
             {
                 return true;

@@ -109,8 +109,8 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.FindReplace
             }
             else if (optionsReader.ValueExists(IniSection, IniRestrictToNetId))
             {
-                IdentifierScope = optionsReader.ReadBoolean(IniSection, IniRestrictToNetId, IdentifierScope == Rt_Schematic.TFindReplaceIdentifierScope.Net ? true : false)
-                    ? Rt_Schematic.TFindReplaceIdentifierScope.Net : Rt_Schematic.TFindReplaceIdentifierScope.Global;
+                IdentifierScope = optionsReader.ReadBoolean(IniSection, IniRestrictToNetId, IdentifierScope == Rt_Schematic.TFindReplaceIdentifierScope.eFindReplace_NetIdentifiersOnly ? true : false)
+                    ? Rt_Schematic.TFindReplaceIdentifierScope.eFindReplace_NetIdentifiersOnly : Rt_Schematic.TFindReplaceIdentifierScope.Global;
             }
 
             // The integer read is cast to the enum with no range check, so an out-of-range stored

@@ -283,22 +283,22 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.SymbolData
                 case TIeeeSymbol.eDot:
                     LoadGraphicsFor_Dot(location);
                     break;
-                case TIeeeSymbol.OutputRightLeftSignalFlow:
+                case TIeeeSymbol.eRightLeftSignalFlow:
                     LoadGraphicsFor_RightLeftSignalFlow(location);
                     break;
-                case TIeeeSymbol.InputClock:
+                case TIeeeSymbol.eClock:
                     LoadGraphicsFor_Clock(location);
                     break;
                 case TIeeeSymbol.eActiveLowInput:
                     LoadGraphicsFor_ActiveLowInput(location);
                     break;
-                case TIeeeSymbol.InputAnalog:
+                case TIeeeSymbol.eAnalogSignalIn:
                     LoadGraphicsFor_AnalogSignalIn(location);
                     break;
                 case TIeeeSymbol.eNotLogicConnection:
                     LoadGraphicsFor_NotLogicConnection(location);
                     break;
-                case TIeeeSymbol.OutputRightShift:
+                case TIeeeSymbol.eShiftRight:
                     LoadGraphicsFor_ShiftRight(location);
                     break;
                 case TIeeeSymbol.ePostPonedOutput:
@@ -321,13 +321,13 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.SymbolData
                 case TIeeeSymbol.eSchmitt:
                     LoadGraphicsFor_Schmitt(location, orientation, ref isMirrored);
                     break;
-                case TIeeeSymbol.DelayOutput:
+                case TIeeeSymbol.eDelay:
                     LoadGraphicsFor_Delay(location);
                     break;
                 case TIeeeSymbol.eGroupLine:
                     LoadGraphicsFor_GroupLine(location);
                     break;
-                case TIeeeSymbol.GroupBinary:
+                case TIeeeSymbol.eGroupBin:
                     LoadGraphicsFor_GroupBinary(location);
                     break;
                 case TIeeeSymbol.eActiveLowOutput:
@@ -336,10 +336,10 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.SymbolData
                 case TIeeeSymbol.ePiSymbol:
                     LoadGraphicsFor_PiSymbol(location);
                     break;
-                case TIeeeSymbol.GE:
+                case TIeeeSymbol.eGreaterEqual:
                     LoadGraphicsFor_GreaterEqual(location);
                     break;
-                case TIeeeSymbol.LE:
+                case TIeeeSymbol.eLessEqual:
                     LoadGraphicsFor_LessEqual(location);
                     break;
                 case TIeeeSymbol.eSigma:
@@ -351,16 +351,16 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.SymbolData
                 case TIeeeSymbol.eOpenEmitter:
                     LoadGraphicsFor_OpenEmitter(location);
                     break;
-                case TIeeeSymbol.OpenEmitterPullDown:
+                case TIeeeSymbol.eOpenEmitterPullDown:
                     LoadGraphicsFor_OpenEmitterPullDown(location);
                     break;
-                case TIeeeSymbol.InputDigital:
+                case TIeeeSymbol.eDigitalSignalIn:
                     LoadGraphicsFor_DigitalSignalIn(location, orientation);
                     break;
                 case TIeeeSymbol.eAnd:
                     LoadGraphicsFor_AndGate(location);
                     break;
-                case TIeeeSymbol.NOT:
+                case TIeeeSymbol.eInvertor:
                     LoadGraphicsFor_Invertor(location);
                     break;
                 case TIeeeSymbol.eOr:
@@ -369,7 +369,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.SymbolData
                 case TIeeeSymbol.eXor:
                     LoadGraphicsFor_XorGate(location);
                     break;
-                case TIeeeSymbol.OutputLeftShift:
+                case TIeeeSymbol.eShiftLeft:
                     LoadGraphicsFor_ShiftLeft(location);
                     break;
                 case TIeeeSymbol.eInputOutput:

@@ -24,9 +24,9 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.TextReference
                 ReferenceObjectType.NetCable,
                 ReferenceObjectType.Splice,
                 ReferenceObjectType.InlineSplice,
-                ReferenceObjectType.HarnessLayoutLabel,
+                ReferenceObjectType.LayoutLabel,
                 ReferenceObjectType.NosConnectHarness,
-                ReferenceObjectType.ConnectionPointHarness,
+                ReferenceObjectType.ConnectionPoint,
                 ReferenceObjectType.Shield,
                 ReferenceObjectType.Twist
             };
@@ -55,11 +55,11 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.TextReference
                     return CollectReferenceObjects(referenceObjectType, RT_Workspace.TWorkspaceObjectId.Workspace_HarnessDocument, harnessDoc => ListUtils.GetObjects<IInlineSplice>(harnessDoc.DM_InlineSpliceCount(), harnessDoc.DM_InlineSplices));
                 case ReferenceObjectType.HarnessLayoutCovering:
                     return CollectReferenceObjects(referenceObjectType, RT_Workspace.TWorkspaceObjectId.Workspace_ConnLayoutDocument, harnessDoc => ListUtils.GetObjects<ILayoutCovering>(harnessDoc.DM_LayoutCoveringCount(), harnessDoc.DM_LayoutCoverings));
-                case ReferenceObjectType.HarnessLayoutLabel:
+                case ReferenceObjectType.LayoutLabel:
                     return CollectReferenceObjects(referenceObjectType, RT_Workspace.TWorkspaceObjectId.Workspace_ConnLayoutDocument, harnessDoc => ListUtils.GetObjects<ILayoutLabel>(harnessDoc.DM_LayoutLabelCount(), harnessDoc.DM_LayoutLabels));
                 case ReferenceObjectType.NosConnectHarness:
                     return CollectReferenceObjects(referenceObjectType, RT_Workspace.TWorkspaceObjectId.Workspace_HarnessDocument, harnessDoc => ListUtils.GetObjects<INoConnect>(harnessDoc.DM_NoConnectCount(), harnessDoc.DM_NoConnects));
-                case ReferenceObjectType.ConnectionPointHarness:
+                case ReferenceObjectType.ConnectionPoint:
                     return CollectReferenceObjects(referenceObjectType, RT_Workspace.TWorkspaceObjectId.Workspace_ConnLayoutDocument, harnessDoc => ListUtils.GetObjects<IConnectionPoint>(harnessDoc.DM_ConnectionPointCount(), harnessDoc.DM_ConnectionPoints));
                 case ReferenceObjectType.Shield:
                     return CollectReferenceObjects(referenceObjectType, RT_Workspace.TWorkspaceObjectId.Workspace_HarnessDocument, harnessDoc => ListUtils.GetObjects<IShield>(harnessDoc.DM_ShieldCount(), harnessDoc.DM_Shields));

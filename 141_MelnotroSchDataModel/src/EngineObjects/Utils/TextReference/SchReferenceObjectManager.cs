@@ -17,7 +17,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.TextReference
             AvailableObjectTypes = new[]
             {
                 ReferenceObjectType.SchematicPart,
-                ReferenceObjectType.ConnNetSchematic,
+                ReferenceObjectType.SchematicNet,
             };
         }
 
@@ -33,7 +33,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.TextReference
 
             switch (referenceObjectType)
             {
-                case ReferenceObjectType.ConnNetSchematic:
+                case ReferenceObjectType.SchematicNet:
                     // Nets are referenced by the handle of a wire; nets that are not IDDMNet or
                     // have no wire handle are dropped.
                     var objectsNets = ListUtils.GetObjects<INet>(flatDocument.DM_NetCount(),

@@ -618,9 +618,9 @@ public static class TextObjectParser
             case ReferenceObjectType.Part:
             case ReferenceObjectType.Pin:
                 return FindPart(itemId, document);
-            case ReferenceObjectType.Net:
+            case ReferenceObjectType.SchematicNet:
                 return FindNet(schHandle, document);
-            case ReferenceObjectType.Wire:
+            case ReferenceObjectType.HarnessWire:
             case ReferenceObjectType.BusEntry:
                 return FindHarnessWireOrBundle(itemId, document);
             case ReferenceObjectType.Cable:
@@ -724,7 +724,7 @@ public static class TextObjectParser
             if (foundNet != null)
             {
                 GetTextAndCrossProbe(foundNet, document, out text, out crossProbe);
-                objectType = ReferenceObjectType.Net;
+                objectType = ReferenceObjectType.SchematicNet;
                 return true;
             }
         }

@@ -25,7 +25,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.Undo
         ///     Describes how the <see cref="BasicContainer" /> should be altered upon undo/redo. The <see cref="UndoData" />
         ///     could be used as an additional argument.
         /// </summary>
-        public TUndoActionCode ActionCode { get; set; } = TUndoActionCode.UratModify;
+        public TUndoActionCode ActionCode { get; set; } = TUndoActionCode.eUndoRedo_Modify;
 
         /// <summary>
         ///     Replicate should copy entire object structure, instead of copying object as a lose pointer.
@@ -42,30 +42,30 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.Undo
             // restores the state.
             switch (this.ActionCode)
             {
-                case TUndoActionCode.UratPlace:
-                    this.ActionCode = TUndoActionCode.UratDelete;
+                case TUndoActionCode.eUndoRedo_Place:
+                    this.ActionCode = TUndoActionCode.eUndoRedo_Delete;
                     break;
 
-                case TUndoActionCode.UratDelete:
-                    this.ActionCode = TUndoActionCode.UratPlace;
+                case TUndoActionCode.eUndoRedo_Delete:
+                    this.ActionCode = TUndoActionCode.eUndoRedo_Place;
                     break;
 
-                case TUndoActionCode.UratModify:
+                case TUndoActionCode.eUndoRedo_Modify:
                     (this.UndoData.ModifyData.After, this.UndoData.ModifyData.Before) =
                         (this.UndoData.ModifyData.Before, this.UndoData.ModifyData.After);
                     break;
 
-                case TUndoActionCode.UratToggleSelection:
+                case TUndoActionCode.eUndoRedo_ToggleSelection:
                     // no need to do anything
                     break;
-                case TUndoActionCode.UratPositionInWarehouse:
+                case TUndoActionCode.eUndoRedo_PositionInWarehouse:
                     // no need to do anything
                     break;
-                case TUndoActionCode.UratMoveByXY:
+                case TUndoActionCode.eUndoRedo_MoveByXY:
                     this.UndoData.MoveData.Dx *= -1;
                     this.UndoData.MoveData.Dy *= -1;
                     break;
-                case TUndoActionCode.UratColor:
+                case TUndoActionCode.eUndoRedo_Color:
                     this.UndoData.ColorData.DeltaColor *= -1;
                     break;
 
@@ -91,7 +91,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.Undo
 
             // For a modify action the before and after states are replicated too, so later
             // inversion or restoring of the copy leaves this object's states untouched.
-            if (this.ActionCode == TUndoActionCode.UratModify)
+            if (this.ActionCode == TUndoActionCode.eUndoRedo_Modify)
             {
                 if (this.UndoData.ModifyData.Before is { } old)
                 {
@@ -120,25 +120,25 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.Undo
 
             switch (this.ActionCode)
             {
-                case TUndoActionCode.UratPlace:
+                case TUndoActionCode.eUndoRedo_Place:
                     PerformAction_Place();
                     break;
-                case TUndoActionCode.UratDelete:
+                case TUndoActionCode.eUndoRedo_Delete:
                     PerformAction_Delete();
                     break;
-                case TUndoActionCode.UratModify:
+                case TUndoActionCode.eUndoRedo_Modify:
                     PerformAction_Modify();
                     break;
-                case TUndoActionCode.UratToggleSelection:
+                case TUndoActionCode.eUndoRedo_ToggleSelection:
                     PerformAction_ToggleSelection();
                     break;
-                case TUndoActionCode.UratPositionInWarehouse:
+                case TUndoActionCode.eUndoRedo_PositionInWarehouse:
                     PerformAction_PositionInWareHouse();
                     break;
-                case TUndoActionCode.UratMoveByXY:
+                case TUndoActionCode.eUndoRedo_MoveByXY:
                     PerformAction_MoveByXY();
                     break;
-                case TUndoActionCode.UratColor:
+                case TUndoActionCode.eUndoRedo_Color:
                     PerformAction_Color();
                     break;
                 default:

@@ -11,6 +11,8 @@ namespace Melnotro.Sch.DataModel.ObjectDraggerExtended.CollisionAvoidance.Collis
         /// Combined values stand for hits from both opposite sides; they are not bit flags.
         /// </summary>
         HitFromBottomTop,
-        HitFromLeftRight
-    }
+        HitFromLeftRight,
+        PointWireCenter,
+        PointNetPort
+}
 }

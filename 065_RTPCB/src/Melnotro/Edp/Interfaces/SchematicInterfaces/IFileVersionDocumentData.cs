@@ -10,7 +10,10 @@ namespace Melnotro.Edp.Interfaces.SchematicInterfaces
       Harness_DEPRECATED,
       ConstraintManager,
       HarnessWiringDiagram,
-      HarnessLayoutDrawing
+      HarnessLayoutDrawing,
+      FileVersionDocumentType_Any,
+      eDocument_Harness,
+      eFD_SCHDOC
     }
 
     /// <summary>
