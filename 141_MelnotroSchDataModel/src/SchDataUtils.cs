@@ -401,7 +401,7 @@ namespace Melnotro.Sch.DataModel
         {
             if (document == null)
             {
-                return TUnitSystem.eUnitSystem_Mils;
+                return TUnitSystem.eImperial;
             }
             return EnumUtils.ToUnitSystem(document.GetDisplayUnit());
         }

@@ -78,12 +78,11 @@ namespace Rt_Util
         public const TMatchFileNameKind Last = TMatchFileNameKind.eMatchByFileName;
     }
 
-    public enum TPaintColorMode { ePaintColorMode_FullColor, ePaintColorMode_GrayScale, ePaintColorMode_Monochrome, ePaintColorMode_MonochromeBackground,
-    eMode_Color }
+    public enum TPaintColorMode { ePaintColorMode_FullColor, ePaintColorMode_GrayScale, ePaintColorMode_Monochrome, ePaintColorMode_MonochromeBackground }
     public static class TPaintColorModeConsts
     {
         public const TPaintColorMode First = TPaintColorMode.ePaintColorMode_FullColor;
-        public const TPaintColorMode Last = TPaintColorMode.eMode_Color;
+        public const TPaintColorMode Last = TPaintColorMode.ePaintColorMode_MonochromeBackground;
     }
 
     public enum TPaintScaleMode { psmScreen, psmDefault, psmPrint, ePaintScaleMode_AutoScale }

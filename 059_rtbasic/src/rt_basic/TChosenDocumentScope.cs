@@ -10,9 +10,6 @@ namespace rt_basic
         eScope_SingleDocument,
         eScope_ProjectDocuments,
         eScope_OpenDocuments,
-        dsCurrentDocument,
-        dsAllDocuments,
-        dsCurrentProject,
         cChosenDocumentScope_ProjectAndUnassociatedOpen
     }
     public static class TChosenDocumentScopeConsts

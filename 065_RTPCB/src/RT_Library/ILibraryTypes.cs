@@ -63,10 +63,9 @@ public static class TLibrarySourceConsts
          eIdentifierByGUID = 9,
          eLIBID_VaultRevision = 10,
          eIdentifierKindRevisionGUID = 11,
-         eLibIdentifierKind_Path = 12,
-         eLibIdentifierKind_Anonymous = 13,
-         cLibIdentifierKindManaged = 14,
-         cLibIdentifierKindInstalledLibrary = 15
+         eLibIdentifierKind_Anonymous = 12,
+         cLibIdentifierKindManaged = 13,
+         cLibIdentifierKindInstalledLibrary = 14
       };
       
 /// <summary>

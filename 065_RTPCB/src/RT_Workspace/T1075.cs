@@ -467,13 +467,12 @@ namespace RT_Workspace
 		eElectricPassive = 4,
 		eElectricHiZ = 5,
 		eElectricOpenEmitter = 6,
-		eElectricPower = 7,
-		ePin_InputOutput = 8
+		eElectricPower = 7
 	}
 	public static class TPinElectricalConsts
 	{
 		public const TPinElectrical First = TPinElectrical.eElectricInput;
-		public const TPinElectrical Last = TPinElectrical.ePin_InputOutput;
+		public const TPinElectrical Last = TPinElectrical.eElectricPower;
 	}
 	/// <summary>
 	/// ppcaNone is 0, so default(TProjectPanelClickAction) takes no action.

@@ -6,13 +6,11 @@ namespace RT_Workspace;
 public enum TLibraryScope
 {
     lsCurrentComponnet = 0,
-    lsAllComponents = 1,
-    eSchScopeComponent = 2,
-    eLibraryScope_CurrentPart = 3
+    lsAllComponents = 1
 }
 
 public static class TLibraryScopeConsts
 {
     public const TLibraryScope First = TLibraryScope.lsCurrentComponnet;
-    public const TLibraryScope Last = TLibraryScope.eLibraryScope_CurrentPart;
+    public const TLibraryScope Last = TLibraryScope.lsAllComponents;
 }

@@ -95,16 +95,14 @@ namespace RT_Workspace
         eComponentKind_Standard_NoBOM = 5,
         eComponentKind_Jumper = 6,
         ETK_SwapPartComponent = 7,
-        ETK_Normal = 8,
-        ETK_DiPolarComponent = 9,
-        eComponentKind_MultipartPackageEmbedded = 10,
-        eTComponentKind_Normal = 11
+        ETK_DiPolarComponent = 8,
+        eComponentKind_MultipartPackageEmbedded = 9
     }
 
     public static class TComponentKindConsts
     {
         public const TComponentKind First = TComponentKind.eComponentKind_Standard;
-        public const TComponentKind Last = TComponentKind.eTComponentKind_Normal;
+        public const TComponentKind Last = TComponentKind.eComponentKind_MultipartPackageEmbedded;
     }
 
     /// <summary>

@@ -1,7 +1,8 @@
 namespace Rt_Schematic;
 /// <summary>
-/// Host enumeration; no caller names a value of it.
+/// Host enumeration: how the document's polygon choosing runs (the lasso selection draws it freely).
 /// </summary>
 public enum TChoosePolygonMode
 {
+	ePolygonChoosingMode_Free
 }

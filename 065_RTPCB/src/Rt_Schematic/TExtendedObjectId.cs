@@ -16,8 +16,7 @@ public enum TExtendedObjectId : int
 
     xNativeImport = 3,
     eReviewContent = 4,
-    eNoEOId = 5,
-    eConnectorObject = 6
+    eConnectorObject = 5
 
 }
 

@@ -14,9 +14,7 @@ public enum TFindReplaceSelectionCriteria : int
 
     eFindReplace_DeSelectedObjects = 1,
 
-    eFindReplace_AllObjects = 2,
-    eSelectionCriteria_NoSearchCriteria = 3,
-    eSelectionCriteria_NonSelectedObjectsOnly = 4
+    eFindReplace_AllObjects = 2
 
 }
 
@@ -24,6 +22,6 @@ public static class TFindReplaceSelectionCriteriaConsts
 {
     public const TFindReplaceSelectionCriteria First = TFindReplaceSelectionCriteria.eFindReplace_SelectedObjects;
 
-    public const TFindReplaceSelectionCriteria Last = TFindReplaceSelectionCriteria.eSelectionCriteria_NonSelectedObjectsOnly;
+    public const TFindReplaceSelectionCriteria Last = TFindReplaceSelectionCriteria.eFindReplace_AllObjects;
 
 }

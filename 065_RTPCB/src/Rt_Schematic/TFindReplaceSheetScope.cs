@@ -17,9 +17,7 @@ public enum TFindReplaceSheetScope : int
     eFindReplace_OpenDocuments = 2,
 
     eFindReplace_ProjectPhysicalDocuments = 3,
-    eSheetScope_AllDocumentsInProject = 4,
-    eSheetScope_CurrentSheet = 5,
-    eSheetScope_AllDocumentsInFocusedProject = 6
+    eSheetScope_AllDocumentsInFocusedProject = 4
 
 }
 

@@ -19,8 +19,7 @@ public enum TGridPreset : int
 
     eFine3 = 4,
 
-    eElectrical = 5,
-    eGridPresetDXPDefaults = 6
+    eElectrical = 5
 
 }
 
@@ -28,6 +27,6 @@ public static class TGridPresetConsts
 {
     public const TGridPreset First = TGridPreset.eDXPPreset;
 
-    public const TGridPreset Last = TGridPreset.eGridPresetDXPDefaults;
+    public const TGridPreset Last = TGridPreset.eElectrical;
 
 }

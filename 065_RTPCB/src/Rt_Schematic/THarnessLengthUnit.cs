@@ -17,8 +17,7 @@ public enum THarnessLengthUnit : int
 
     eInch = 3,
 
-    eFoot = 4,
-    HLU_Millimeters = 5
+    eFoot = 4
 
 }
 
@@ -26,6 +25,6 @@ public static class THarnessLengthUnitConsts
 {
     public const THarnessLengthUnit First = THarnessLengthUnit.eMillimeter;
 
-    public const THarnessLengthUnit Last = THarnessLengthUnit.HLU_Millimeters;
+    public const THarnessLengthUnit Last = THarnessLengthUnit.eFoot;
 
 }

@@ -12,12 +12,7 @@ public enum THorizontalAlign : int
 
     eLeftAlign = 1,
 
-    eRightAlign = 2,
-    eHJustify_Left = 3,
-    eHJustify_Center = 4,
-    eHJustify_Right = 5,
-    THA_Left = 6,
-    HAlign_Center = 7
+    eRightAlign = 2
 
 }
 
@@ -25,6 +20,6 @@ public static class THorizontalAlignConsts
 {
     public const THorizontalAlign First = THorizontalAlign.eHorizontalCentreAlign;
 
-    public const THorizontalAlign Last = THorizontalAlign.HAlign_Center;
+    public const THorizontalAlign Last = THorizontalAlign.eRightAlign;
 
 }

@@ -10,11 +10,7 @@ public enum TIterationDepth : int
     eIterateFilteredLevels = 1,
 
     eIterateAllLevels = 2,
-    iteratorDepthFirstLevel = 3,
-    iteratorDepthAll = 4,
-    iteratorDepthFirstOnly = 5,
-    TIterationDepth__AllLevelsIteration = 6,
-    eTopLevelObjects = 7
+    iteratorDepthFirstOnly = 3
 
 }
 
@@ -22,6 +18,6 @@ public static class TIterationDepthConsts
 {
     public const TIterationDepth First = TIterationDepth.eIterateFirstLevel;
 
-    public const TIterationDepth Last = TIterationDepth.eTopLevelObjects;
+    public const TIterationDepth Last = TIterationDepth.iteratorDepthFirstOnly;
 
 }

@@ -10,9 +10,7 @@ public enum TLibraryAutoZoom : int
     lazRememberLast = 1,
 
     lazCenter = 2,
-    eLibraryAutoZoom_Disabled = 3,
-    LAUTOZOOM_NOCHANGE = 4,
-    LAUTOZOOM_REMEMBER = 5
+    eLibraryAutoZoom_Disabled = 3
 
 }
 
@@ -20,6 +18,6 @@ public static class TLibraryAutoZoomConsts
 {
     public const TLibraryAutoZoom First = TLibraryAutoZoom.lazNoZoomChange;
 
-    public const TLibraryAutoZoom Last = TLibraryAutoZoom.LAUTOZOOM_REMEMBER;
+    public const TLibraryAutoZoom Last = TLibraryAutoZoom.eLibraryAutoZoom_Disabled;
 
 }

@@ -11,8 +11,7 @@ public enum TLineStyle : int
 
     eLineStyleDotted = 2,
 
-    eLineStyleDashDotted = 3,
-    ls_Solid = 4
+    eLineStyleDashDotted = 3
 
 }
 
@@ -20,6 +19,6 @@ public static class TLineStyleConsts
 {
     public const TLineStyle First = TLineStyle.eLineStyleSolid;
 
-    public const TLineStyle Last = TLineStyle.ls_Solid;
+    public const TLineStyle Last = TLineStyle.eLineStyleDashDotted;
 
 }

@@ -14,14 +14,12 @@ public enum TPinItemMode
 	/// </summary>
 	ePinItemMode_Default = 0,
 	ePinItemMode_Custom = 1,
-	eSchJPM_Default = 2,
-	eSchJPM_Custom = 3,
-	eManual = 4,
-	FollowPreferences = 5,
-	PinItemNormal = 6,
-	eAutoPLACE = 7,
-	ePinItemModeAuto = 8,
-	Auto = 9
+	eManual = 2,
+	FollowPreferences = 3,
+	PinItemNormal = 4,
+	eAutoPLACE = 5,
+	ePinItemModeAuto = 6,
+	Auto = 7
 }
 /// <summary>
 /// Defines the first and last values of a enum.

@@ -22,8 +22,7 @@ public enum TPlacementResult
 	/// <summary>
 	/// This reports that the placement process has begun, not that it has finished.
 	/// </summary>
-	ePlacementProcessStarted = 3,
-	TPlacementResult_Successful = 4
+	ePlacementProcessStarted = 3
 }
 /// <summary>
 /// Defines the first and last values of a enum.
@@ -33,5 +32,5 @@ public static class TPlacementResultConsts {
 	/// Valid results run from 0 to 3.
 	/// </summary>
 	public const TPlacementResult First = TPlacementResult.eSingleObjectPlacementProcessAborted;
-	public const TPlacementResult Last = TPlacementResult.TPlacementResult_Successful;
+	public const TPlacementResult Last = TPlacementResult.ePlacementProcessStarted;
 }

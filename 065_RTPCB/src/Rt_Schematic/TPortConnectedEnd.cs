@@ -10,14 +10,12 @@ public enum TPortConnectedEnd
 	ePortConnectedEnd_None = 0,
 	ePortConnectedEnd_Origin = 1,
 	ePortConnectedEnd_Extremity = 2,
-	ePortConnectedEnd_Both = 3,
-	eConnectedEnd_Start = 4,
-	eConnectedEnd_End = 5
+	ePortConnectedEnd_Both = 3
 }
 /// <summary>
 /// Defines the first and last values of a enum.
 /// </summary>
 public static class TPortConnectedEndConsts {
 	public const TPortConnectedEnd First = TPortConnectedEnd.ePortConnectedEnd_None;
-	public const TPortConnectedEnd Last = TPortConnectedEnd.eConnectedEnd_End;
+	public const TPortConnectedEnd Last = TPortConnectedEnd.ePortConnectedEnd_Both;
 }

@@ -16,17 +16,12 @@ public enum TPortIO
 	ePortUnspecified = 0,
 	ePortOutput = 1,
 	ePortInput = 2,
-	ePortBidirectional = 3,
-	ePortNone = 4,
-	ePortInputOutput = 5,
-	eUnknown = 6,
-	PortInputOutput = 7,
-	eIn = 8
+	ePortBidirectional = 3
 }
 /// <summary>
 /// Defines the first and last values of a enum.
 /// </summary>
 public static class TPortIOConsts {
 	public const TPortIO First = TPortIO.ePortUnspecified;
-	public const TPortIO Last = TPortIO.eIn;
+	public const TPortIO Last = TPortIO.ePortBidirectional;
 }

@@ -17,17 +17,12 @@ public enum TPowerObjectStyle
 	eGOSTPowerArrow = 7,
 	eGOSTPowerGndPower = 8,
 	eGOSTPowerGndEarth = 9,
-	eGOSTPowerBar = 10,
-	ePowerGOSTPowerGround = 11,
-	PowerGround = 12,
-	SignalGround = 13,
-	Earth = 14,
-	GOST_PowerGround = 15
+	eGOSTPowerBar = 10
 }
 /// <summary>
 /// Defines the first and last values of a enum.
 /// </summary>
 public static class TPowerObjectStyleConsts {
 	public const TPowerObjectStyle First = TPowerObjectStyle.ePowerCircle;
-	public const TPowerObjectStyle Last = TPowerObjectStyle.GOST_PowerGround;
+	public const TPowerObjectStyle Last = TPowerObjectStyle.eGOSTPowerBar;
 }

@@ -9,14 +9,12 @@ public enum TRectangleSelectionMode
 	/// its edge.
 	/// </summary>
 	rsmInside = 0,
-	rsmTouching = 1,
-	eRectSelection_Inside = 2,
-	eRectSelection_Touching = 3
+	rsmTouching = 1
 }
 /// <summary>
 /// Defines the first and last values of a enum.
 /// </summary>
 public static class TRectangleSelectionModeConsts {
 	public const TRectangleSelectionMode First = TRectangleSelectionMode.rsmInside;
-	public const TRectangleSelectionMode Last = TRectangleSelectionMode.eRectSelection_Touching;
+	public const TRectangleSelectionMode Last = TRectangleSelectionMode.rsmTouching;
 }

@@ -12,13 +12,12 @@ public enum TRefactorDeviceSymbolTarget
 	/// Device symbol refactoring stops at project scope and has no workspace target.
 	/// </summary>
 	eRefactorDeviceSymbol_Single = 0,
-	eRefactorDeviceSymbol_Project = 1,
-	rdstCurrentProject = 2
+	eRefactorDeviceSymbol_Project = 1
 }
 /// <summary>
 /// Defines the first and last values of a enum.
 /// </summary>
 public static class TRefactorDeviceSymbolTargetConsts {
 	public const TRefactorDeviceSymbolTarget First = TRefactorDeviceSymbolTarget.eRefactorDeviceSymbol_Single;
-	public const TRefactorDeviceSymbolTarget Last = TRefactorDeviceSymbolTarget.rdstCurrentProject;
+	public const TRefactorDeviceSymbolTarget Last = TRefactorDeviceSymbolTarget.eRefactorDeviceSymbol_Project;
 }

@@ -14,13 +14,12 @@ public enum TRefactorNormalSymbolTarget
 	/// </summary>
 	eRefactorNormalSymbol_Single = 0,
 	eRefactorNormalSymbol_Project = 1,
-	eRefactorNormalSymbol_Workspace = 2,
-	rnstCurrentProject = 3
+	eRefactorNormalSymbol_Workspace = 2
 }
 /// <summary>
 /// Defines the first and last values of a enum.
 /// </summary>
 public static class TRefactorNormalSymbolTargetConsts {
 	public const TRefactorNormalSymbolTarget First = TRefactorNormalSymbolTarget.eRefactorNormalSymbol_Single;
-	public const TRefactorNormalSymbolTarget Last = TRefactorNormalSymbolTarget.rnstCurrentProject;
+	public const TRefactorNormalSymbolTarget Last = TRefactorNormalSymbolTarget.eRefactorNormalSymbol_Workspace;
 }

@@ -17,8 +17,7 @@ public enum TRotationBy90
 	eRotate0 = 0,
 	eRotate90 = 1,
 	eRotate180 = 2,
-	eRotate270 = 3,
-	Rotate0 = 4
+	eRotate270 = 3
 }
 /// <summary>
 /// Defines the first and last values of a enum.
@@ -28,5 +27,5 @@ public static class TRotationBy90Consts {
 	/// Valid rotations run from 0 to 3. Arithmetic on them should wrap modulo 4.
 	/// </summary>
 	public const TRotationBy90 First = TRotationBy90.eRotate0;
-	public const TRotationBy90 Last = TRotationBy90.Rotate0;
+	public const TRotationBy90 Last = TRotationBy90.eRotate270;
 }

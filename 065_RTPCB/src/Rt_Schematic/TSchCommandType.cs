@@ -18,14 +18,12 @@ public enum TSchCommandType
 	eEditLocationCmd = 8,
 	eComponentUpdate = 9,
 	eFlipSheetSymbol = 10,
-	eModifyCommand = 11,
-	eCmd_AlignToGrid = 12,
-	eCmd_Align = 13
+	eModifyCommand = 11
 }
 /// <summary>
 /// Defines the first and last values of a enum.
 /// </summary>
 public static class TSchCommandTypeConsts {
 	public const TSchCommandType First = TSchCommandType.eRotateSelectedObjects;
-	public const TSchCommandType Last = TSchCommandType.eCmd_Align;
+	public const TSchCommandType Last = TSchCommandType.eModifyCommand;
 }

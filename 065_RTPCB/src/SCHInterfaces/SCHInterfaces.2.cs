@@ -227,7 +227,6 @@ namespace SCHInterfaces
 		Assistant_MultiWireEditor = 4,
 		/// <summary>  Assistant_WireOptimizer (5) </summary>
 		Assistant_WireOptimizer = 5,
-		kAssistantType_MultiWiresEditor = 6
 	}
 	
 	/// <summary> TAssistantType Constants </summary>
@@ -724,13 +723,8 @@ namespace SCHInterfaces
 		eUndoRedo_MoveByXY = 5,
 		/// <summary>  eUndoRedo_Color (6) </summary>
 		eUndoRedo_Color = 6,
-		UNDO_ACTION_OBJECT_PROPERTIES_CHANGED = 7,
-		UNDO_ACTION_OBJECT_REPLACED = 8,
-		UNDO_ACTION_OBJECT_ADDED = 9,
-		UNDO_ACTION_OBJECT_DELETED = 10,
-		NoEvent = 11,
-		ModifiedEvent = 12,
-		Added = 13
+		UNDO_ACTION_OBJECT_REPLACED = 7,
+		NoEvent = 8
 	}
 	
 	/// <summary> TUndoActionCode Constants </summary>

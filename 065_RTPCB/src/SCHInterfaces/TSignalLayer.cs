@@ -47,8 +47,6 @@ namespace SCHInterfaces
         ePowerLayer4 = 20,
         /// <summary>  eMultiSignalLayer (21) </summary>
         eMultiSignalLayer = 21,
-        SIGLAYER_TOP_LAYER = 22,
-        SIGLAYER_BOTTOM_LAYER = 23
     }
 
     /// <summary> TSignalLayer Constants </summary>

@@ -13,8 +13,6 @@ namespace SCHInterfaces
         eDisplaySuperscriptIfDifferent = 3,
         /// <summary>  eAlwaysDisplaySuperscript (4) </summary>
         eAlwaysDisplaySuperscript = 4,
-        AlwaysAdd = 5,
-        AddIfDifferent = 6
     }
 
     /// <summary> TSuperscriptMode Constants </summary>

@@ -115,9 +115,7 @@ namespace Melnotro.Sch.Base.Utils
         public enum ExecutionContext
         {
             OffMainThread,
-            OnMainThread,
-            UserThread,
-            EdpPrimary
+            OnMainThread
         }
     }
 }

@@ -347,7 +347,7 @@ public class CoveringTree
             targetNode.MinDistanceToPoint(point, out _, out segmentIndex);
         }
 
-        if (fromLocation == CoveringLocation.FromStart)
+        if (fromLocation == CoveringLocation.StartLocation)
         {
             Node foundNode = null;
             for (int i = 0; i < path.Length; i++)

@@ -1136,7 +1136,7 @@ namespace Melnotro.Sch.DataModel.Eco {
                                 schPort.SetState_IOType(TPortIO.ePortInput);
                             } else if (reference.DM_Electric() == TPinElectrical.eElectricOutput) {
                                 schPort.SetState_IOType(TPortIO.ePortOutput);
-                            } else if (reference.DM_Electric() == TPinElectrical.ePin_InputOutput) {
+                            } else if (reference.DM_Electric() == TPinElectrical.eElectricIO) {
                                 schPort.SetState_IOType(TPortIO.ePortBidirectional);
                             } else {
                                 schPort.SetState_IOType(TPortIO.ePortUnspecified);
@@ -2035,7 +2035,7 @@ namespace Melnotro.Sch.DataModel.Eco {
                         schPort.SetState_IOType(TPortIO.ePortInput);
                     } else if (dmFreeNetItem.DM_Electric() == TPinElectrical.eElectricOutput) {
                         schPort.SetState_IOType(TPortIO.ePortOutput);
-                    } else if (dmFreeNetItem.DM_Electric() == TPinElectrical.ePin_InputOutput) {
+                    } else if (dmFreeNetItem.DM_Electric() == TPinElectrical.eElectricIO) {
                         schPort.SetState_IOType(TPortIO.ePortBidirectional);
                     } else {
                         schPort.SetState_IOType(TPortIO.ePortUnspecified);

@@ -2433,7 +2433,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             using (var focusedProject = new ComWrapperExt<IProject>(workspace.DM_FocusedProject(), workspace))
             {
                 IProject project = focusedProject.Value;
-                if (project == null || project.DM_ObjectKind() == TWorkspaceObjectId.eWorkspaceObjectId_FreeDocumnets)
+                if (project == null || project.DM_ObjectKind() == TWorkspaceObjectId.eIdProjectFreeDocuments)
                 {
                     return null;
                 }
@@ -4878,13 +4878,13 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 TPinTextRotationAnchor rotationAnchor = TPinTextRotationAnchor.eFixed;
                 switch (schPin.GetState_Name_PositionMode())
                 {
-                    case TPinItemMode.eSchJPM_Default:
+                    case TPinItemMode.ePinItemMode_Default:
                         horizontalMargin = Preferences.Preferences.Instance.Get_PinNameHorizontalMargin();
                         verticalMargin = Preferences.Preferences.Instance.Get_PinNameVerticalMargin();
                         rotation = TRotationBy90.eRotate0;
                         rotationAnchor = TPinTextRotationAnchor.eFixed;
                         break;
-                    case TPinItemMode.eSchJPM_Custom:
+                    case TPinItemMode.ePinItemMode_Custom:
                         horizontalMargin = schPin.GetState_Name_CustomPosition_HorizontalMargin();
                         verticalMargin = schPin.GetState_Name_CustomPosition_VerticalMargin();
                         rotation = schPin.GetState_Name_CustomPosition_RotationRelative();

@@ -236,7 +236,7 @@ public abstract class SchContainer : SchIdentifiedObject, IContainer
 	/// </summary>
 	public void GetIteratedObjects(TIterationDepth iterationDepth, ISafeInterfaceList? list)
 	{
-		bool iterateAllLevels = iterationDepth == TIterationDepth.TIterationDepth__AllLevelsIteration || iterationDepth == TIterationDepth.eIterateAllLevels;
+		bool iterateAllLevels = iterationDepth == TIterationDepth.eIterateAllLevels || iterationDepth == TIterationDepth.eIterateAllLevels;
 		void AddToList(SCHInterfaces.IBasicContainer basicContainer)
 		{
 			list.Add_ISafeInterfaceList(basicContainer);

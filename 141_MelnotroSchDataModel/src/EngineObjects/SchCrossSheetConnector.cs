@@ -155,7 +155,7 @@ public class SchCrossSheetConnector : SchPowerObject, ISch_CrossSheetConnector, 
 
 	public virtual void SetState_DefaultCrossRefHidden(TUnitSystem argUnitSystem, bool value)
 	{
-		if (ObjectsFactory.Instance.GetGlobalObject(GetState_ObjectId(), argUnitSystem, TExtendedObjectId.eNoEOId) is SchCrossSheetConnector schCrossSheetConnector)
+		if (ObjectsFactory.Instance.GetGlobalObject(GetState_ObjectId(), argUnitSystem, TExtendedObjectId.xNoObjectId) is SchCrossSheetConnector schCrossSheetConnector)
 		{
 			schCrossSheetConnector.SetState_DefaultCrossRefHidden(argUnitSystem, value);
 		}
@@ -163,7 +163,7 @@ public class SchCrossSheetConnector : SchPowerObject, ISch_CrossSheetConnector, 
 
 	public virtual bool GetState_DefaultCrossRefHidden(TUnitSystem argUnitSystem)
 	{
-		return (ObjectsFactory.Instance.GetGlobalObject(GetState_ObjectId(), argUnitSystem, TExtendedObjectId.eNoEOId) as SchCrossSheetConnector)?.GetState_DefaultCrossRefHidden(argUnitSystem) ?? false;
+		return (ObjectsFactory.Instance.GetGlobalObject(GetState_ObjectId(), argUnitSystem, TExtendedObjectId.xNoObjectId) as SchCrossSheetConnector)?.GetState_DefaultCrossRefHidden(argUnitSystem) ?? false;
 	}
 
 	/// <summary>

@@ -234,11 +234,11 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
             switch (IoCProvider.Resolve<IPreferences>().Get_DocumentScope())
             {
-                case TChosenDocumentScope.dsCurrentDocument:
+                case TChosenDocumentScope.eScope_SingleDocument:
                     return focDoc != null && focDoc == document;
-                case TChosenDocumentScope.dsAllDocuments:
+                case TChosenDocumentScope.eScope_OpenDocuments:
                     return true;
-                case TChosenDocumentScope.dsCurrentProject:
+                case TChosenDocumentScope.eScope_ProjectDocuments:
                     return IsDocumentInCurrentProject(document);
                 default:
                     return false;
@@ -334,7 +334,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             // In current-project scope, project documents of the same kind as the current document
             // are refreshed, and ones that are not open are opened. Without a current document,
             // nothing is refreshed.
-            if (IoCProvider.Resolve<IPreferences>().Get_DocumentScope() == TChosenDocumentScope.dsCurrentProject)
+            if (IoCProvider.Resolve<IPreferences>().Get_DocumentScope() == TChosenDocumentScope.eScope_ProjectDocuments)
             {
                 // In order to enumerate the whole project we should get the current document
                 IDocument GetCurrentDocument()

@@ -390,7 +390,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 return;
             }
 
-            if (colorMode == TPaintColorMode.eMode_Color)
+            if (colorMode == TPaintColorMode.ePaintColorMode_FullColor)
             {
                 using (var graphics = Graphics.FromHdc(handle))
                 {

@@ -62,7 +62,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             {
                 return;
             }
-            else if (superscriptMode == TSuperscriptMode.AlwaysAdd || (superscriptMode == TSuperscriptMode.AddIfDifferent && !labelString.Equals(superscriptString)))
+            else if (superscriptMode == TSuperscriptMode.eAlwaysDisplaySuperscript || (superscriptMode == TSuperscriptMode.eDisplaySuperscriptIfDifferent && !labelString.Equals(superscriptString)))
             {
                 superscriptString = superscriptString.Replace("\\", string.Empty);
                 bounds = IoCProvider.Resolve<IStringSizeCalculator>().GetStringBounds(position, superscriptString, GetState_SuperscriptFontId());

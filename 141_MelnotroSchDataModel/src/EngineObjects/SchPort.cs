@@ -731,8 +731,8 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 // The label goes to the right of a horizontal port when the port is connected at
                 // its start, or when it is right-aligned and not connected at its end. Otherwise
                 // it goes to the left. Either way it is offset by the same distance from the edge.
-                if (connectedEnd == TPortConnectedEnd.eConnectedEnd_Start
-                    || ((align == THorizontalAlign.eRightAlign) && (connectedEnd != TPortConnectedEnd.eConnectedEnd_End)))
+                if (connectedEnd == TPortConnectedEnd.ePortConnectedEnd_Origin
+                    || ((align == THorizontalAlign.eRightAlign) && (connectedEnd != TPortConnectedEnd.ePortConnectedEnd_Extremity)))
                 {
                     param.MoveByXY(boundings.Width() + distance, 0);
                     param.SetState_Justification(TTextJustification.eJustify_CenterLeft);
@@ -770,8 +770,8 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 // On a vertical port the label goes below the bottom when the port is connected at
                 // its end, or when it is right-aligned and not connected at its start. Otherwise
                 // it goes above the top.
-                if (connectedEnd == TPortConnectedEnd.eConnectedEnd_End
-                    || ((align == THorizontalAlign.eRightAlign) && (connectedEnd != TPortConnectedEnd.eConnectedEnd_Start)))
+                if (connectedEnd == TPortConnectedEnd.ePortConnectedEnd_Extremity
+                    || ((align == THorizontalAlign.eRightAlign) && (connectedEnd != TPortConnectedEnd.ePortConnectedEnd_Origin)))
                 {
                     param.MoveByXY(0, -distance);
                     param.SetState_Justification(TTextJustification.eJustify_CenterRight);
@@ -930,7 +930,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
         public TPortIO GetState_IOType()
         {
-            return isHarnessObject ? TPortIO.ePortNone : DataObject.GetIOType();
+            return isHarnessObject ? TPortIO.ePortUnspecified : DataObject.GetIOType();
         }
 
         public THorizontalAlign GetState_Alignment()
@@ -1108,9 +1108,9 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             var current = DataObject.GetIOType();
             if (wholeCycle)
             {
-                if (current == TPortIO.ePortInputOutput)
+                if (current == TPortIO.ePortBidirectional)
                 {
-                    DataObject.SetIOType(TPortIO.ePortNone);
+                    DataObject.SetIOType(TPortIO.ePortUnspecified);
                 }
                 else
                 {

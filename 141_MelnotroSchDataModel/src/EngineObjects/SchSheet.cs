@@ -725,7 +725,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         /// </summary>
         private bool GetSchematicCompabilityDataPredicate(Melnotro.Sch.Interfaces.Core.CompatibilityData.ICompatibilityData compatibilityData)
         {
-            if (compatibilityData.DocumentType != Melnotro.Edp.Interfaces.SchematicInterfaces.FileVersionDocumentType.eFD_SCHDOC)
+            if (compatibilityData.DocumentType != Melnotro.Edp.Interfaces.SchematicInterfaces.FileVersionDocumentType.Schematic)
             {
                 return false;
             }

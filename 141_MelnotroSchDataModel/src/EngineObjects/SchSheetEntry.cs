@@ -164,7 +164,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         public TPortIO GetState_IOType()
         {
             // Harness entries always report eUnknown, whatever the data object holds.
-            return GetState_IsHarnessObject() ? TPortIO.eUnknown : DataObject.GetIOType();
+            return GetState_IsHarnessObject() ? TPortIO.ePortUnspecified : DataObject.GetIOType();
         }
 
         public ISchSheetSymbol GetState_OwnerSheetSymbol()
@@ -329,7 +329,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                     SetState_IOType(TPortIO.ePortInput);
                     break;
                 // Unknown and bidirectional have no opposite, so toggling leaves them as they are.
-                case TPortIO.eUnknown:
+                case TPortIO.ePortUnspecified:
                 case TPortIO.ePortBidirectional:
                     break;
                 default:

@@ -226,7 +226,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
             argSerializer.Import_Coord(ref tempLocationExtent.Y, "Corner.Y");
             schematicBlock.Corner = tempLocationExtent;
 
-            LineStyle tempLineStyle = LineStyle.ls_Solid;
+            LineStyle tempLineStyle = LineStyle.eLineStyleSolid;
             argSerializer.Import_LineStyle(ref tempLineStyle, "LineStyleExt");
             schematicBlock.LineStyle = tempLineStyle;
 
@@ -234,7 +234,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
             argSerializer.Import_Size(ref tempLineWidth, "LineWidth");
             schematicBlock.LineWidth = tempLineWidth;
 
-            RotationBy90 tempOrientation = RotationBy90.Rotate0;
+            RotationBy90 tempOrientation = RotationBy90.eRotate0;
             argSerializer.Import_RotationBy90(ref tempOrientation, "Orientation");
             schematicBlock.Orientation = tempOrientation;
 

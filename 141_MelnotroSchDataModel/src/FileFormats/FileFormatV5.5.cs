@@ -69,7 +69,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
             argSerializer.Import_Boolean(ref showBorder, "ShowBorder");
             obj.SetShowBorder(showBorder);
 
-            THorizontalAlign alignment = THorizontalAlign.THA_Left;
+            THorizontalAlign alignment = THorizontalAlign.eLeftAlign;
             argSerializer.Import_HorizontalAlign(ref alignment, "Alignment");
             obj.SetAlignment(alignment);
 

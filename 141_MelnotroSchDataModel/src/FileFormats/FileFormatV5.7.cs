@@ -102,14 +102,14 @@ namespace Melnotro.Sch.DataModel.FileFormats
             // when it equals ETK_SwapPartComponent.
             if (myComponent.GetComponentKind() == TComponentKind.ETK_SwapPartComponent)
             {
-                argSerializer.Export_Byte((byte)TComponentKind.ETK_Normal, "ComponentKind");
-                argSerializer.Export_Byte((byte)TComponentKind.ETK_Normal, "ComponentKindVersion2");
+                argSerializer.Export_Byte((byte)TComponentKind.eComponentKind_Standard, "ComponentKind");
+                argSerializer.Export_Byte((byte)TComponentKind.eComponentKind_Standard, "ComponentKindVersion2");
                 argSerializer.Export_Byte((byte)TComponentKind.ETK_SwapPartComponent, "ComponentKindVersion3");
             }
             else if (myComponent.GetComponentKind() == TComponentKind.ETK_DiPolarComponent)
             {
                 // new component kind can't save into Component kind
-                argSerializer.Export_Byte((byte)TComponentKind.ETK_Normal, "ComponentKind");
+                argSerializer.Export_Byte((byte)TComponentKind.eComponentKind_Standard, "ComponentKind");
                 // DiPolar is written to ComponentKindVersion2 only, while ComponentKind stays
                 // Normal for older readers. On import any Version2 value at or above
                 // ETK_DiPolarComponent wins over ComponentKind.

@@ -213,7 +213,7 @@ public sealed partial class FileFormatV5 : FileFormatBase
         }
         ImportDocument(serializer, harnessDocument);
         // Millimetres apply when the file has no HarnessLengthUnit key.
-        THarnessLengthUnit argValue = THarnessLengthUnit.HLU_Millimeters;
+        THarnessLengthUnit argValue = THarnessLengthUnit.eMillimeter;
         serializer.Import_HarnessLengthUnit(ref argValue, "HarnessLengthUnit");
         harnessDocument.LengthUnit = argValue;
     }
@@ -554,7 +554,7 @@ public sealed partial class FileFormatV5 : FileFormatBase
         {
             return;
         }
-        THorizontalAlign argValue = THorizontalAlign.HAlign_Center;
+        THorizontalAlign argValue = THorizontalAlign.eHorizontalCentreAlign;
         serializer.Import_HorizontalAlign(ref argValue, "Alignment");
         harnessLayoutLabel.Alignment = argValue;
         uint argValue2 = 0u;

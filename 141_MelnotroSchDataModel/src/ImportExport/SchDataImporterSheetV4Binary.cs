@@ -649,17 +649,17 @@ namespace Melnotro.Sch.DataModel.ImportExport
 			string value = string.Empty;
 			// Only the top-layer case enables TopLayer alone. Any other layer disables TopLayer
 			// and enables the stored layer by name.
-			if (layer == TSignalLayer.SIGLAYER_TOP_LAYER)
+			if (layer == TSignalLayer.eTopSignalLayer)
 			{
-				value = "RULEKIND{}" + "RoutingLayers" + "[]NETSCOPE{}" + "DifferentNets" + "[]LAYERKIND{}" + "SameLayer" + "[]NAME{}" + "Schematic Routing Layers" + "[]" + SCHInterfaces.Consts.cSignalLayerStrings[TSignalLayer.SIGLAYER_TOP_LAYER] + "{}" + "TRUE" + "[]PcbType{}" + "CylelorPcb";
+				value = "RULEKIND{}" + "RoutingLayers" + "[]NETSCOPE{}" + "DifferentNets" + "[]LAYERKIND{}" + "SameLayer" + "[]NAME{}" + "Schematic Routing Layers" + "[]" + SCHInterfaces.Consts.cSignalLayerStrings[TSignalLayer.eTopSignalLayer] + "{}" + "TRUE" + "[]PcbType{}" + "CylelorPcb";
 			}
 			else
 			{
-				value = "RULEKIND{}" + "RoutingLayers" + "[]NETSCOPE{}" + "DifferentNets" + "[]LAYERKIND{}" + "SameLayer" + "[]NAME{}" + "Schematic Routing Layers" + "[]" + SCHInterfaces.Consts.cSignalLayerStrings[TSignalLayer.SIGLAYER_TOP_LAYER] + "{}" + "FALSE" + "[]" + SCHInterfaces.Consts.cSignalLayerStrings[layer] + "{}" + "True" + "[]PcbType{}" + "CylelorPcb";
+				value = "RULEKIND{}" + "RoutingLayers" + "[]NETSCOPE{}" + "DifferentNets" + "[]LAYERKIND{}" + "SameLayer" + "[]NAME{}" + "Schematic Routing Layers" + "[]" + SCHInterfaces.Consts.cSignalLayerStrings[TSignalLayer.eTopSignalLayer] + "{}" + "FALSE" + "[]" + SCHInterfaces.Consts.cSignalLayerStrings[layer] + "{}" + "True" + "[]PcbType{}" + "CylelorPcb";
 			}
 
 			string description = string.Empty;
-			if (layer == TSignalLayer.SIGLAYER_TOP_LAYER)
+			if (layer == TSignalLayer.eTopSignalLayer)
 			{
 				description = "Routing Layers [" + "TopLayer" + " - " + "Enabled";
 			}
@@ -670,7 +670,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 
 			// The description marks BottomLayer enabled only for the bottom layer. Other non-top
 			// layers show both layers as disabled.
-			if (layer == TSignalLayer.SIGLAYER_BOTTOM_LAYER)
+			if (layer == TSignalLayer.eBottomSignalLayer)
 			{
 				description += " BottomLayer - Enabled]";
 			}

@@ -81,7 +81,7 @@ public class ObjectSelector : IObjectSelector
         {
             (schDocument.GetState_SelectedObjects() as SelectedObjects)?.DragStrategy?.DeSelectAll();
             analyticsSch.SelectionTracker().SetSelectionScope(TSelectionScope.eSelection_All);
-            if (document.GetState_ObjectId() == TObjectId.eSchLib && Preferences.Preferences.Instance.Get_LibraryScope() == TLibraryScope.eLibraryScope_CurrentPart)
+            if (document.GetState_ObjectId() == TObjectId.eSchLib && Preferences.Preferences.Instance.Get_LibraryScope() == TLibraryScope.lsCurrentComponnet)
                 foreach (var graphicalObject in SchIterator.GetObjects<SCHInterfaces.IGraphicalObject>(document, TLookupDepth.eLookupSheet, Utils.RtSchematicExt.SpatialObjectsSet))
                     graphicalObject.SetState_Selection(false);
             else
@@ -595,10 +595,10 @@ public class ObjectSelector : IObjectSelector
             bool clear = !ShiftKeyDown() && Preferences.Preferences.Instance.Get_ClickClearsSelection();
             switch (mode)
             {
-                case TRectangleSelectionMode.eRectSelection_Inside:
+                case TRectangleSelectionMode.rsmInside:
                     SetState_SelectionInside(true, clear, rectangle);
                     break;
-                case TRectangleSelectionMode.eRectSelection_Touching:
+                case TRectangleSelectionMode.rsmTouching:
                     SetState_SelectionTouching(true, clear, rectangle);
                     break;
             }
@@ -624,7 +624,7 @@ public class ObjectSelector : IObjectSelector
         }
     }
 
-    public void SelectInside() => SelectByRectangle(TRectangleSelectionMode.eRectSelection_Inside, isModeChangeAllowed: false);
+    public void SelectInside() => SelectByRectangle(TRectangleSelectionMode.rsmInside, isModeChangeAllowed: false);
 
     public void SelectOutside()
     {
@@ -635,7 +635,7 @@ public class ObjectSelector : IObjectSelector
             SetState_SelectionOutside(true, !ShiftKeyDown(), rectangle);
     }
 
-    public void SelectTouching() => SelectByRectangle(TRectangleSelectionMode.eRectSelection_Touching, isModeChangeAllowed: false);
+    public void SelectTouching() => SelectByRectangle(TRectangleSelectionMode.rsmTouching, isModeChangeAllowed: false);
 
     public void SelectTouchingLine()
     {
@@ -745,10 +745,10 @@ public class ObjectSelector : IObjectSelector
         {
             switch (mode)
             {
-                case TRectangleSelectionMode.eRectSelection_Inside:
+                case TRectangleSelectionMode.rsmInside:
                     SetState_SelectionInside(false, false, rectangle);
                     break;
-                case TRectangleSelectionMode.eRectSelection_Touching:
+                case TRectangleSelectionMode.rsmTouching:
                     SetState_SelectionTouching(false, false, rectangle);
                     break;
             }
@@ -771,7 +771,7 @@ public class ObjectSelector : IObjectSelector
     }
 
     public void DeSelectInside()
-        => DeselectByRectangle(TRectangleSelectionMode.eRectSelection_Inside, false);
+        => DeselectByRectangle(TRectangleSelectionMode.rsmInside, false);
 
     public void DeSelectOutside()
     {
@@ -783,7 +783,7 @@ public class ObjectSelector : IObjectSelector
     }
 
     public void DeSelectTouching()
-        => DeselectByRectangle(TRectangleSelectionMode.eRectSelection_Touching, false);
+        => DeselectByRectangle(TRectangleSelectionMode.rsmTouching, false);
 
     public void DeSelectTouchingLine()
     {

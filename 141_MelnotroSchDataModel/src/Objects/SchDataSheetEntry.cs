@@ -75,7 +75,7 @@ namespace Melnotro.Sch.DataModel.Objects
         public override void SetDefault(TUnitSystem argUnit)
         {
             base.SetDefault(argUnit);
-            portIOType = TPortIO.eIn;
+            portIOType = TPortIO.ePortInput;
             style = TPortArrowStyle.eSolidArrow;
             SetSide(TLeftRightSide.eLeftSide);
             arrowKind = TArrowKind.eNumberedArrow;

@@ -195,7 +195,7 @@ namespace Melnotro.Sch.DataModel.Preferences
         {
             switch (gridPreset)
             {
-                case TGridPreset.eGridPresetDXPDefaults:
+                case TGridPreset.eDXPPreset:
                     SetState_Defaults_DXPDefaults(unit);
                     break;
                 case TGridPreset.eCoarse2:

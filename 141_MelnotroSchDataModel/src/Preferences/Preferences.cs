@@ -1551,7 +1551,7 @@ namespace Melnotro.Sch.DataModel.Preferences
         public TUnitSystem Get_DefaultUnitSystem()
         {
             // Any unit outside the US unit set counts as metric.
-            return RtSchematicExt.UnitSystems[TUnitSystem.eUSUnits].Contains(defaultUnit) ? TUnitSystem.eUSUnits : TUnitSystem.eMMUnits;
+            return RtSchematicExt.UnitSystems[TUnitSystem.eImperial].Contains(defaultUnit) ? TUnitSystem.eImperial : TUnitSystem.eMetric;
         }
 
         public TLibraryAutoZoom Get_LibraryAutoZoom()
@@ -2748,7 +2748,7 @@ namespace Melnotro.Sch.DataModel.Preferences
             libMenuId = DefaultSchLibMenu;
             openBusMenuId = DefaultOpenBusMenu;
             fsmMenuId = DefaultFSMMenu;
-            defaultUnit = Rt_Schematic.Consts.cDefaultUnit[TUnitSystem.eMMUnits];
+            defaultUnit = Rt_Schematic.Consts.cDefaultUnit[TUnitSystem.eMetric];
             displayStringsAsRotated = true;
             useIntelligentWirer = false;
             protectGraphicallyLockedObjects = false;
@@ -2758,8 +2758,8 @@ namespace Melnotro.Sch.DataModel.Preferences
             useHarnessColor = true;
             resetPartsDesignatorsOnPaste = true;
             refactorNormalSymbolPath = string.Empty;
-            refactorNormalSymbolTarget = TRefactorNormalSymbolTarget.rnstCurrentProject;
-            refactorDeviceSymbolTarget = TRefactorDeviceSymbolTarget.rdstCurrentProject;
+            refactorNormalSymbolTarget = TRefactorNormalSymbolTarget.eRefactorNormalSymbol_Project;
+            refactorDeviceSymbolTarget = TRefactorDeviceSymbolTarget.eRefactorDeviceSymbol_Project;
             defaultPrimOverridesLibraryComment = false;
             defaultPrimOverridesLibraryDesignator = false;
             netColorOverride = true;

@@ -48,9 +48,9 @@ namespace Melnotro.Sch.DataModel.Preferences
         {
             switch (libraryAutoZoom)
             {
-                case Rt_Schematic.TLibraryAutoZoom.LAUTOZOOM_NOCHANGE:
+                case Rt_Schematic.TLibraryAutoZoom.lazNoZoomChange:
                     return "No Zoom Change";
-                case Rt_Schematic.TLibraryAutoZoom.LAUTOZOOM_REMEMBER:
+                case Rt_Schematic.TLibraryAutoZoom.lazRememberLast:
                     return "Remember Last";
                 case Rt_Schematic.TLibraryAutoZoom.lazCenter:
                     return "Center";

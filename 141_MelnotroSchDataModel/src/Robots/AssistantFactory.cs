@@ -62,7 +62,7 @@ namespace Melnotro.Sch.DataModel.Robots
             {
                 case TAssistantType.Assistant_CrossWires:
                     return new CrossWiresAssistant(this.AssistantContext);
-                case TAssistantType.kAssistantType_MultiWiresEditor:
+                case TAssistantType.Assistant_MultiWireEditor:
                     return new MultiWiresEditorAssistant(this.AssistantContext);
                 case TAssistantType.Assistant_WireOptimizer:
                     return new WireOptimizerAssistant(this.AssistantContext);

@@ -15,7 +15,7 @@ namespace Melnotro.Sch.DataModel.Robots
             this.notificationHandlers = new[]
             {
                 createAssistant(TAssistantType.Assistant_CrossWires),
-                createAssistant(TAssistantType.kAssistantType_MultiWiresEditor),
+                createAssistant(TAssistantType.Assistant_MultiWireEditor),
                 createAssistant(TAssistantType.Assistant_WireOptimizer),
                 createAssistant(TAssistantType.Assistant_AutoJunction),
                 createAssistant(TAssistantType.Assistant_AutoFocus),

@@ -126,8 +126,8 @@ namespace Melnotro.Sch.DataModel.Robots
                 // Only NoEvent, ModifiedEvent and Added entries are considered; every other action
                 // code is skipped.
                 if (undoActionCode != TUndoActionCode.NoEvent &&
-                    undoActionCode != TUndoActionCode.ModifiedEvent &&
-                    undoActionCode != TUndoActionCode.Added)
+                    undoActionCode != TUndoActionCode.eUndoRedo_Modify &&
+                    undoActionCode != TUndoActionCode.eUndoRedo_Place)
                 {
                     continue;
                 }

@@ -79,7 +79,7 @@ namespace Melnotro.Sch.DataModel.Robots
             if (sheet == null) return;
 
             var documentObjectsList = new SafeInterfaceList(new List<object>());
-            mainObject.GetIteratedObjects(TIterationDepth.eTopLevelObjects, documentObjectsList);
+            mainObject.GetIteratedObjects(TIterationDepth.eIterateFirstLevel, documentObjectsList);
 
             var finder = new AutoJunctionFinder(sheet, documentObjectsList, context.HotSpotArrayFactory);
             finder.AddWireJunctionsToSheetConnections();

@@ -1668,19 +1668,19 @@ namespace Melnotro.Sch.DataModel.Utils
                 case TPowerObjectStyle.ePowerWave:
                     return "Wave";
 
-                case TPowerObjectStyle.PowerGround:
+                case TPowerObjectStyle.ePowerGndPower:
                     return "Power Ground";
 
-                case TPowerObjectStyle.SignalGround:
+                case TPowerObjectStyle.ePowerGndSignal:
                     return "Signal Ground";
 
-                case TPowerObjectStyle.Earth:
+                case TPowerObjectStyle.ePowerGndEarth:
                     return "Earth";
 
                 case TPowerObjectStyle.eGOSTPowerArrow:
                     return "GOST Arrow";
 
-                case TPowerObjectStyle.GOST_PowerGround:
+                case TPowerObjectStyle.eGOSTPowerGndPower:
                     return "GOST Power Ground";
 
                 case TPowerObjectStyle.eGOSTPowerGndEarth:

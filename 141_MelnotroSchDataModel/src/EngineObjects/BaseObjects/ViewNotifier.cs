@@ -15,7 +15,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.BaseObjects
     /// </summary>
     public class ViewNotifier : IViewNotifier
     {
-        private readonly ContextSwitcher contextSwitcher = new ContextSwitcher(ExecutionContext.UserThread);
+        private readonly ContextSwitcher contextSwitcher = new ContextSwitcher(ContextSwitcher.ExecutionContext.OffMainThread);
         private Lazy<IViewNotifier> viewNotifier;
         private int inUpdate;
 
@@ -152,8 +152,8 @@ namespace Melnotro.Sch.DataModel.EngineObjects.BaseObjects
             {
                 // Owner assignment must run in the primary context, so the current context is
                 // swapped for the call and then put back.
-                ExecutionContext context = contextSwitcher.Context;
-                contextSwitcher.Context = ExecutionContext.EdpPrimary;
+                ContextSwitcher.ExecutionContext context = contextSwitcher.Context;
+                contextSwitcher.Context = ContextSwitcher.ExecutionContext.OnMainThread;
                 Notify(n => n.SetOwner(argServerDocument));
                 // Restored only on normal return; an exception from the notifier leaves the
                 // context set to the primary one.

@@ -324,10 +324,10 @@ public class SchIterator : IEnumerable<SchBasicContainer>, ISchDataObjectFilter,
         // from eLookupFirstLevel.
         switch (argIterationDepth)
         {
-            case TIterationDepth.iteratorDepthFirstLevel:
+            case TIterationDepth.eIterateFirstLevel:
                 Depth = TLookupDepth.eLookupFirstLevel;
                 break;
-            case TIterationDepth.iteratorDepthAll:
+            case TIterationDepth.eIterateAllLevels:
                 Depth = TLookupDepth.eLookupSheet;
                 break;
             case TIterationDepth.iteratorDepthFirstOnly:

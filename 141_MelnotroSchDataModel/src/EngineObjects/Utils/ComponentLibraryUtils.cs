@@ -121,7 +121,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
                 {
                     var managedComponentIdentifier = new LibraryComponentIdentifier()
                     {
-                        LibraryIdentifier = RtLibraryExt.CalculateLibraryIdentifier(TLibIdentifierKind.eLibIdentifierKind_Path, libraryPath, dbTableName),
+                        LibraryIdentifier = RtLibraryExt.CalculateLibraryIdentifier(TLibIdentifierKind.eLibIdentifierKind_FullPath, libraryPath, dbTableName),
                         DesignItemID = libraryComponent.GetState_DesignItemId()
                     };
                     result = componentSearch.TrySelectLibraryComponentToReplace(managedComponentIdentifier, out componentSearchResult);
@@ -291,7 +291,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
 
                 // If the library cannot be resolved, nothing is written and an empty footprint
                 // name is returned.
-                if (libraryInterface.FindLibraryInformation(TLibIdentifierKind.eLibIdentifierKind_Path, libraryComponentIdentifier.LibraryIdentifier, libraryComponentIdentifier.DesignItemID,
+                if (libraryInterface.FindLibraryInformation(TLibIdentifierKind.eLibIdentifierKind_FullPath, libraryComponentIdentifier.LibraryIdentifier, libraryComponentIdentifier.DesignItemID,
                     out libraryFilePath, out databaseTableName))
                 {
                     // Vault identifiers are cleared so the component no longer points at a managed

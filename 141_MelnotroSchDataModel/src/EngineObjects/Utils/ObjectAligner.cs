@@ -91,7 +91,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
 
         public void AlignObjectsOnGrid()
         {
-            cmdManager.BeginTransaction(TSchCommandType.eCmd_AlignToGrid);
+            cmdManager.BeginTransaction(TSchCommandType.eAlignObjectsToGrid);
             cmdManager.SetSelectedObjects(document.GetState_SelectedObjects());
             cmdManager.AlignToGrid();
             cmdManager.UpdateSchData();
@@ -173,7 +173,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
             schServer.InitProcess();
             try
             {
-                cmdManager.BeginTransaction(TSchCommandType.eCmd_Align);
+                cmdManager.BeginTransaction(TSchCommandType.eAlignObjects);
                 try
                 {
                     TObjectSet set = new TObjectSet();

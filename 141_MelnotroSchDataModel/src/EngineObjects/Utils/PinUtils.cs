@@ -13,7 +13,7 @@ public static class PinUtils
             case TPinElectrical.eElectricInput:
                 return TPortIO.ePortInput;
             case TPinElectrical.eElectricIO:
-                return TPortIO.PortInputOutput;
+                return TPortIO.ePortBidirectional;
             case TPinElectrical.eElectricOutput:
                 return TPortIO.ePortOutput;
             // Every other electrical type maps to an unspecified port direction.

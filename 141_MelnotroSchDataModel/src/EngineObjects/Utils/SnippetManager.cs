@@ -626,7 +626,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
 
             return schView.ObjectEditor().PlaceObject(TObjectId.eSchematicBlock, null, false,
                 TPlacementMode.TPlacementMode_Normal, sheet, schView, ref placedObject, schematicBlock) ==
-                   TPlacementResult.TPlacementResult_Successful;
+                   TPlacementResult.eObjectPlacementSuccessfull;
         }
 
         private void AddSnippetObjectsToClipboard(ISheet snippetSheet, ISchClipboardWrapper clipboard, ISchDocument targetDocument, ISCH_GraphicalViewInterface schView, bool isReuseBlock = false)

@@ -149,7 +149,7 @@ public class SchDataHarnessShield : SchDataHarnessLibraryConnectivity, ISchDataH
         ConnectedPinWiresUniqueIds = ListUtils.EmptyStringList;
 
         // Sets the field directly; the copy path uses SetComponentKind, which has the same effect.
-        componentKind = TComponentKind.eTComponentKind_Normal;
+        componentKind = TComponentKind.eComponentKind_Standard;
 
         SetLineWidth(TSize.eSmall);
         SetColor(0x633707);

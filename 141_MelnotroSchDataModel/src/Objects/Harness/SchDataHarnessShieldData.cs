@@ -119,6 +119,6 @@ public class SchDataHarnessShieldData : SchDataConnectivityStorage, ISchDataHarn
         ConnectedWiresUniqueIds = ListUtils.EmptyStringList;
         ConnectedPinWiresUniqueIds = ListUtils.EmptyStringList;
 
-        componentKind = TComponentKind.eTComponentKind_Normal;
+        componentKind = TComponentKind.eComponentKind_Standard;
     }
 }

@@ -160,7 +160,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.FindReplace
                             findReplaceData.NavigateAfterFind = true;
                             findReplaceData.WholeWordOnly = true;
                             findReplaceData.IdentifierScope = TFindReplaceIdentifierScope.eIdentifierScope_NameOnly;
-                            findReplaceData.SelectionCriteria = TFindReplaceSelectionCriteria.eSelectionCriteria_NoSearchCriteria;
+                            findReplaceData.SelectionCriteria = TFindReplaceSelectionCriteria.eFindReplace_AllObjects;
 
                             stopwatch.Start();
                             PerformTextFind(schDocument, false, out newSearch);
@@ -406,10 +406,10 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.FindReplace
                 case TFindReplaceSheetScope.eFindReplace_OpenDocuments:
                     PerformTextReplaceOnOpenDocuments();
                     break;
-                case TFindReplaceSheetScope.eSheetScope_AllDocumentsInProject:
+                case TFindReplaceSheetScope.eFindReplace_ProjectDocuments:
                     PerformTextReplaceOnProjectDocuments(schDocument);
                     break;
-                case TFindReplaceSheetScope.eSheetScope_CurrentSheet:
+                case TFindReplaceSheetScope.eFindReplace_CurrentDocument:
                     PerformTextReplaceOnDocument(schDocument.GetIData());
                     break;
             }
@@ -696,11 +696,11 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.FindReplace
                     PerformTextFindOnOpenDocuments(foundObjects);
                     break;
 
-                case TFindReplaceSheetScope.eSheetScope_AllDocumentsInProject:
+                case TFindReplaceSheetScope.eFindReplace_ProjectDocuments:
                     PerformTextFindOnProjectDocuments(schDocument, foundObjects);
                     break;
 
-                case TFindReplaceSheetScope.eSheetScope_CurrentSheet:
+                case TFindReplaceSheetScope.eFindReplace_CurrentDocument:
                     using (var view = new ComWrapperExt<IServerDocumentView>(client.GetCurrentView(), client, false))
                     {
                         if (view.Value is ISCH_GraphicalViewInterface schGraphicalView &&
@@ -1027,9 +1027,9 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.FindReplace
 
         private bool ObjectSatisfiesSelectionCriteria(IGraphicalObject graphicalObject)
         {
-            if (findReplaceData.SelectionCriteria == TFindReplaceSelectionCriteria.eSelectionCriteria_NoSearchCriteria
+            if (findReplaceData.SelectionCriteria == TFindReplaceSelectionCriteria.eFindReplace_AllObjects
                 || (findReplaceData.SelectionCriteria == TFindReplaceSelectionCriteria.eFindReplace_SelectedObjects && graphicalObject.GetState_Selection())
-                || (findReplaceData.SelectionCriteria == TFindReplaceSelectionCriteria.eSelectionCriteria_NonSelectedObjectsOnly && !graphicalObject.GetState_Selection()))
+                || (findReplaceData.SelectionCriteria == TFindReplaceSelectionCriteria.eFindReplace_DeSelectedObjects && !graphicalObject.GetState_Selection()))
             {
                 return true;
             }

@@ -96,7 +96,7 @@ public static class TextObjectParser
             ApplyClipToRect(lines, margin, textFrame.GetState_Location(), textFrame.GetState_Corner(), textFrame.GetState_FontId());
         }
 
-        if (textFrame.GetState_Alignment() != THorizontalAlign.eHJustify_Left)
+        if (textFrame.GetState_Alignment() != THorizontalAlign.eLeftAlign)
         {
             ApplyAlignment(lines, margin, textFrame.GetState_Location(), textFrame.GetState_Corner(), textFrame.GetState_Alignment());
         }
@@ -184,12 +184,12 @@ public static class TextObjectParser
             var startX = 0;
             switch (alignment)
             {
-                case THorizontalAlign.eHJustify_Center:
+                case THorizontalAlign.eHorizontalCentreAlign:
                     // Integer division, so odd slack rounds toward the left. A line wider than the
                     // frame gets a negative shift.
                     startX = (rectWidth - line.Width) / 2;
                     break;
-                case THorizontalAlign.eHJustify_Right:
+                case THorizontalAlign.eRightAlign:
                     startX = rectWidth - line.Width;
                     break;
             }

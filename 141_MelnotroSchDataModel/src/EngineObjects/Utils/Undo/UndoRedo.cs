@@ -103,7 +103,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.Undo
             // delete.
             if (p != null && pBefore == p)
             {
-                newUndoRedoRecord.ActionCode = TUndoActionCode.UNDO_ACTION_OBJECT_PROPERTIES_CHANGED;
+                newUndoRedoRecord.ActionCode = TUndoActionCode.eUndoRedo_Modify;
                 newUndoRedoRecord.BasicContainer = p;
                 newUndoRedoRecord.UndoData.ModifyData.Before = pBefore;
             }
@@ -153,7 +153,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.Undo
             }
             else if (p != null)
             {
-                newUndoRedoRecord.ActionCode = TUndoActionCode.UNDO_ACTION_OBJECT_ADDED;
+                newUndoRedoRecord.ActionCode = TUndoActionCode.eUndoRedo_Place;
                 newUndoRedoRecord.BasicContainer = p;
                 if (newUndoRedoRecord.BasicContainer.GetState_Container() != null)
                 {
@@ -168,7 +168,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.Undo
             }
             else if (pBefore != null)
             {
-                newUndoRedoRecord.ActionCode = TUndoActionCode.UNDO_ACTION_OBJECT_DELETED;
+                newUndoRedoRecord.ActionCode = TUndoActionCode.eUndoRedo_Delete;
                 newUndoRedoRecord.BasicContainer = pBefore;
                 if (newUndoRedoRecord.BasicContainer.GetState_Container() != null)
                 {

@@ -12,8 +12,7 @@ namespace Melnotro.Edp.Interfaces.SchematicInterfaces
       HarnessWiringDiagram,
       HarnessLayoutDrawing,
       FileVersionDocumentType_Any,
-      eDocument_Harness,
-      eFD_SCHDOC
+      eDocument_Harness
     }
 
     /// <summary>
