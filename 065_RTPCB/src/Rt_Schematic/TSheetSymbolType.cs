@@ -8,7 +8,5 @@ public enum TSheetSymbolType
 	eSheetSymbolType_Normal = 0,
 	eSheetSymbolType_DeviceSheet = 1,
 	eSheetSymbolType_DesignItem = 2,
-	eVaultReference = 3,
-	eSymbolTypeUnmanagedSheet = 4,
-	eSheetSymbolType_Last = 5
+	eSheetSymbolType_Last = eSheetSymbolType_DesignItem
 }

@@ -412,7 +412,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         public override void PostProcess_Import_FromUser()
         {
             // If object reference changed due to update from vault, then run a 'Synchronize From Source'
-            if (DataObject.GetVaultGUID().Length != 0 && DataObject.GetRevisionGUID().Length != 0 && DataObject.GetSymbolType() == TSheetSymbolType.eVaultReference)
+            if (DataObject.GetVaultGUID().Length != 0 && DataObject.GetRevisionGUID().Length != 0 && DataObject.GetSymbolType() == TSheetSymbolType.eSheetSymbolType_DesignItem)
             {
                 if (!DataObject.GetRevisionGUID().Equals(saveRevisionGuid, StringComparison.OrdinalIgnoreCase))
                 {

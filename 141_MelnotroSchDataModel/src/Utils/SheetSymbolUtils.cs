@@ -282,7 +282,7 @@ public static class SheetSymbolUtils
             // These two messages wrap the field changes, as in the pre and post processing above.
             BroadcastMessage(sheetSymbolToChange, SehUpdateItemEditor);
 
-            sheetSymbolToChange.SetState_SymbolType(TSheetSymbolType.eSymbolTypeUnmanagedSheet);
+            sheetSymbolToChange.SetState_SymbolType(TSheetSymbolType.eSheetSymbolType_Normal);
             sheetSymbolToChange.SetState_DesignItemId(referenceSymbol.DM_DesignItemID());
             sheetSymbolToChange.SetState_RevisionGUID(referenceSymbol.DM_RevisionGUID());
             sheetSymbolToChange.SetState_SourceLibraryName(vault.Value.GetHRID());
