@@ -43,11 +43,11 @@ namespace Melnotro.Sch.DataModel.Preferences
             // Index starts equal to the kind's numeric value, but it can later be overwritten by
             // an import.
             index = (int) actionKind;
-            description = Consts.cMouseActionDescriptions[actionKind];
+            description = RT_MouseConfigurationOptions.Consts.cMouseActionDescriptions[actionKind];
             ctrlKeyPressed = defaultKeysState[(int) actionKind, 0];
             shiftKeyPressed = defaultKeysState[(int) actionKind, 1];
             altKeyPressed = defaultKeysState[(int) actionKind, 2];
-            mouseButtonAction = Consts.cDefaultMouseActions[actionKind];
+            mouseButtonAction = RT_MouseConfigurationOptions.Consts.cDefaultMouseActions[actionKind];
         }
 
         public TMouseActionKind GetState_Kind()
@@ -106,7 +106,7 @@ namespace Melnotro.Sch.DataModel.Preferences
 
             // Parameter names are prefixed with the action description, for example
             // "<description>.Index", so several actions can share one string.
-            String paramNamePrefix = Consts.cMouseActionDescriptions[actionKind] + ".";
+            String paramNamePrefix = RT_MouseConfigurationOptions.Consts.cMouseActionDescriptions[actionKind] + ".";
             params_.AddParameter(paramNamePrefix + ConfigMouseAction.IndexParamName, index);
             params_.AddParameter(paramNamePrefix + ConfigMouseAction.CtrlKeyPressedParamName, ctrlKeyPressed, true);
             params_.AddParameter(paramNamePrefix + ConfigMouseAction.ShiftKeyPressedParamName, shiftKeyPressed, true);
@@ -121,7 +121,7 @@ namespace Melnotro.Sch.DataModel.Preferences
         {
             ParameterList params_ = new ParameterList(parameters);
 
-            String paramNamePrefix = Consts.cMouseActionDescriptions[actionKind] + ".";
+            String paramNamePrefix = RT_MouseConfigurationOptions.Consts.cMouseActionDescriptions[actionKind] + ".";
             // The current values serve as fallbacks for parameters that are missing.
             params_.GetParameterValueAsInt(paramNamePrefix + ConfigMouseAction.IndexParamName, ref index);
             params_.GetParameterValueAsBool(paramNamePrefix + ConfigMouseAction.CtrlKeyPressedParamName, ref ctrlKeyPressed);
@@ -129,13 +129,13 @@ namespace Melnotro.Sch.DataModel.Preferences
             params_.GetParameterValueAsBool(paramNamePrefix + ConfigMouseAction.AltKeyPressedParamName, ref altKeyPressed);
             // The button action is not read from the string; it is always reset to the default for
             // this kind.
-            mouseButtonAction = Consts.cDefaultMouseActions[actionKind];
+            mouseButtonAction = RT_MouseConfigurationOptions.Consts.cDefaultMouseActions[actionKind];
         }
 
         public void ImportFromOptionsReader(IOptionsReader optionsReader)
         {
             // The section is "MouseConfiguration.<description>", one section per action.
-            string fullSectionName = MouseConfigurationSectionName + "." + Consts.cMouseActionDescriptions[actionKind];
+            string fullSectionName = MouseConfigurationSectionName + "." + RT_MouseConfigurationOptions.Consts.cMouseActionDescriptions[actionKind];
 
             index = optionsReader.ReadInteger(fullSectionName, IndexParamName, index);
             ctrlKeyPressed = optionsReader.ReadBoolean(fullSectionName, CtrlKeyPressedParamName, ctrlKeyPressed);
@@ -144,12 +144,12 @@ namespace Melnotro.Sch.DataModel.Preferences
 
             // The button action is written by ExportToOptionsWriter but not read back; it is
             // always reset to the default.
-            mouseButtonAction = Consts.cDefaultMouseActions[actionKind];
+            mouseButtonAction = RT_MouseConfigurationOptions.Consts.cDefaultMouseActions[actionKind];
         }
 
         public void ExportToOptionsWriter(IOptionsWriter optionsWriter)
         {
-            string fullSectionName = MouseConfigurationSectionName + "." + Consts.cMouseActionDescriptions[actionKind];
+            string fullSectionName = MouseConfigurationSectionName + "." + RT_MouseConfigurationOptions.Consts.cMouseActionDescriptions[actionKind];
 
             optionsWriter.WriteInteger(fullSectionName, IndexParamName, index);
             optionsWriter.WriteBoolean(fullSectionName, CtrlKeyPressedParamName, ctrlKeyPressed);
