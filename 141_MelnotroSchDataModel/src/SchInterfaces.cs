@@ -11,7 +11,7 @@ namespace Melnotro.Sch.DataModel
          /// <summary>
          /// Returns null for a null container.
          /// </summary>
-         public static ISchDocument GetOwnerDocument(IBasicContainer container)
+         public static ISchDocument GetOwnerDocument(this IBasicContainer container)
         {
             if (container == null)
             {
@@ -33,7 +33,7 @@ namespace Melnotro.Sch.DataModel
             return schDocument.GetState_Unit();
         }
 
-        public static TUnitSystem GetOwnerDocumentUnitSystem(IBasicContainer container)
+        public static TUnitSystem GetOwnerDocumentUnitSystem(this IBasicContainer container)
         {
             ISchDocument schDocument = SchInterfaces.GetOwnerDocument(container);
             if (schDocument == null)

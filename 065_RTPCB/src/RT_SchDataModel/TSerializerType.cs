@@ -16,18 +16,8 @@ namespace RT_SchDataModel
         TSerializerType_Default = 7,
         Native = 8,
         Power = 9,
-        Ascii = 10,
-        Fast = 11,
-        eSerializerType_Ascii = 12,
-        eSchLib_BinaryFormat = 13,
-        eSchLib_AsciiFormat = 14,
-        eSchBinarySerializer = 15,
-        eSchTextSerializer = 16,
-        eSerializer_ASCII = 17,
-        eBinaryMini = 18,
-        eAsciiSerializer = 19,
-        SER_Param = 20,
-        ecsdt_Ascii = 21,
-        ST_ASCII = 22
+        Fast = 10,
+        eSchLib_BinaryFormat = 11,
+        eSchLib_AsciiFormat = 12
     }
 }

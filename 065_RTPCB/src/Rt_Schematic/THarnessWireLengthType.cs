@@ -15,15 +15,9 @@ public enum THarnessWireLengthType : int
     eUserDefined = 1,
 
     eMCADCoDesigner = 2,
-    e12LHarnessWireLengthTypeAutomatic = 3,
-    e12LHarnessWireLengthTypeFixed = 4,
-    eManual = 5,
-    eAuto = 6,
-    eOffset = 7,
-    HarnessWireLengthType_Automatic = 8,
-    HarnessWireLengthType_Manual = 9,
-    HarnessWireLengthType_SpecifiedValue = 10,
-    eHarnessWireLengthType_ConnectSchEFD = 11
+    eOffset = 3,
+    HarnessWireLengthType_SpecifiedValue = 4,
+    eHarnessWireLengthType_ConnectSchEFD = 5
 
 }
 

@@ -81,31 +81,23 @@ public enum TIeeeSymbol : int
     eInternalPullDown = 36,
 
     eOpenEmitterPullDown = 37,
-    eIeeeSymbol_None = 38,
-    BUBBLE = 39,
-    out_left_01 = 40,
-    TERMINATOR_DOT = 41,
-    TERMINATOR_CLOCK = 42,
-    positive_edge_clock = 43,
-    rectangle_up = 44,
-    rectangle_down = 45,
-    tristate = 46,
-    analog_sign = 47,
-    io_mode = 48,
-    io_bidirectional = 49,
-    active_high_output = 50,
-    signal_flow_down = 51,
-    signal_flow_up = 52,
-    curved_negative_edge_input = 53,
-    into_shape_01 = 54,
-    into_shape_03 = 55,
-    out_right_shape_04 = 56,
-    out_left_shape_05 = 57,
-    None = 58,
-    desink = 59,
-    OpenEmiter = 60,
-    OpenEmiter_PullDown = 61,
-    InOut = 62
+    BUBBLE = 38,
+    out_left_01 = 39,
+    rectangle_up = 40,
+    rectangle_down = 41,
+    io_mode = 42,
+    active_high_output = 43,
+    signal_flow_down = 44,
+    signal_flow_up = 45,
+    curved_negative_edge_input = 46,
+    into_shape_01 = 47,
+    into_shape_03 = 48,
+    out_right_shape_04 = 49,
+    out_left_shape_05 = 50,
+    desink = 51,
+    TERMINATOR_DOT = 52,
+    TERMINATOR_CLOCK = 53,
+    positive_edge_clock = 54
 
 }
 
@@ -113,6 +105,6 @@ public static class TIeeeSymbolConsts
 {
     public const TIeeeSymbol First = TIeeeSymbol.eNoSymbol;
 
-    public const TIeeeSymbol Last = TIeeeSymbol.InOut;
+    public const TIeeeSymbol Last = TIeeeSymbol.positive_edge_clock;
 
 }

@@ -784,7 +784,8 @@ public enum TObjectAttribute
 	oaHideDesignator = 521,
 	oaSolidImage = 522,
 	oaIndividualPartsLocked = 523,
-	oaShowPinsFromAllParts = 524
+	oaShowPinsFromAllParts = 524,
+	oaLibraryUseComponentLibraryName = 525
 }
 /// <summary>
 /// Defines the first and last values of a enum.
@@ -798,5 +799,5 @@ public static class TObjectAttributeConsts {
 	/// <summary>
 	/// This must name the highest member, or values above it fall outside range checks.
 	/// </summary>
-	public const TObjectAttribute Last = TObjectAttribute.oaShowPinsFromAllParts;
+	public const TObjectAttribute Last = TObjectAttribute.oaLibraryUseComponentLibraryName;
 }

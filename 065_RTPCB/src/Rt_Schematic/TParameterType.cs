@@ -12,18 +12,14 @@ public enum TParameterType
 	eParameterType_Boolean = 1,
 	eParameterType_Integer = 2,
 	eParameterType_Float = 3,
-	eTEXT = 4,
-	eConstantParameter = 5,
-	eNameText = 6,
-	eRegularParameter = 7,
-	eTypeTemplate = 8,
-	eTypeUndefined = 9,
-	eTypeComponent = 10,
-	pmtText = 11,
-	TParameterType_Text = 12,
-	PARAM_AUTO = 13,
-	eParameter_NonVisible = 14,
-	TEXT = 15
+	eConstantParameter = 4,
+	eNameText = 5,
+	eRegularParameter = 6,
+	eTypeTemplate = 7,
+	eTypeUndefined = 8,
+	eTypeComponent = 9,
+	PARAM_AUTO = 10,
+	eParameter_NonVisible = 11
 }
 /// <summary>
 /// Defines the first and last values of a enum.
@@ -33,5 +29,5 @@ public static class TParameterTypeConsts {
 	/// Valid types run from 0 to 3.
 	/// </summary>
 	public const TParameterType First = TParameterType.eParameterType_String;
-	public const TParameterType Last = TParameterType.TEXT;
+	public const TParameterType Last = TParameterType.eParameter_NonVisible;
 }

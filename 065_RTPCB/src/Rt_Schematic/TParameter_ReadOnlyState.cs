@@ -17,15 +17,13 @@ public enum TParameter_ReadOnlyState
 	eREADONLYSTATE_DONT_COPY_PARAMETER_VALUE = 6,
 	TParameter_ReadOnlyState__ReadOnlyValueAndChild = 7,
 	proREADONLYSTATE_SYSTEM = 8,
-	NAMEVALUE_READONLY = 9,
-	eParameterReadOnlyState_Locked = 10,
-	eParameter_ReadOnlyState_FormattedValue = 11,
-	eParameter_ReadOnlyState_Format = 12,
-	eNameAndPosition = 13,
-	ePRSTATE_NOT_SET = 14,
-	PARAMETER_READONLYSTATE_ISNOTACCESSIBLE = 15,
-	Enabled = 16,
-	RO_NAME_VALUE = 17
+	eParameterReadOnlyState_Locked = 9,
+	eParameter_ReadOnlyState_FormattedValue = 10,
+	eParameter_ReadOnlyState_Format = 11,
+	eNameAndPosition = 12,
+	ePRSTATE_NOT_SET = 13,
+	PARAMETER_READONLYSTATE_ISNOTACCESSIBLE = 14,
+	Enabled = 15
 }
 /// <summary>
 /// Defines the first and last values of a enum.
@@ -35,5 +33,5 @@ public static class TParameter_ReadOnlyStateConsts {
 	/// Last is the combination of both flags.
 	/// </summary>
 	public const TParameter_ReadOnlyState First = TParameter_ReadOnlyState.eReadOnly_None;
-	public const TParameter_ReadOnlyState Last = TParameter_ReadOnlyState.RO_NAME_VALUE;
+	public const TParameter_ReadOnlyState Last = TParameter_ReadOnlyState.Enabled;
 }

@@ -32,16 +32,12 @@ public enum TPortArrowStyle
 	ePortArrow_UpDown = 11,
 	ePortArrow_BitHatch = 12,
 	ePortArrow_BitHatchUp = 13,
-	eArrowStyleNoArrow = 14,
-	eArrowStyleHarness = 15,
-	Up = 16,
-	Down = 17,
-	UpDown = 18,
-	eSolidArrow = 19,
-	arrStd = 20,
-	arrArrowAndTailTop = 21,
-	arrDblArrow = 22,
-	arrTailTop = 23
+	eArrowStyleHarness = 14,
+	eSolidArrow = 15,
+	arrStd = 16,
+	arrArrowAndTailTop = 17,
+	arrDblArrow = 18,
+	arrTailTop = 19
 }
 /// <summary>
 /// Defines the first and last values of a enum.

@@ -11,7 +11,7 @@ namespace Melnotro.Sch.Base.EdpUtils
 {
     public static class RtLibraryExt
     {
-        public static TLibIdentifierKind GetLibIdentifierKindFromIdentifier(string libIdentifier, string vaultGUID = null)
+        public static TLibIdentifierKind GetLibIdentifierKindFromIdentifier(this string libIdentifier, string vaultGUID = null)
         {
             // Order matters: empty, then vault, then the first path segment as rooted path,
             // document kind or plain name.
@@ -55,7 +55,7 @@ namespace Melnotro.Sch.Base.EdpUtils
             return eLibIdentifierKind_NameWithType;
         }
 
-        public static string CalculateLibraryIdentifier(TLibIdentifierKind kind, string libraryPath, string databaseTableName, string vaultGUID = null)
+        public static string CalculateLibraryIdentifier(this TLibIdentifierKind kind, string libraryPath, string databaseTableName, string vaultGUID = null)
         {
             string libIdentifier;
             // The kind picks the form: file name without extension, file name, full path, or vault

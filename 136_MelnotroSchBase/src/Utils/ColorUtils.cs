@@ -53,7 +53,7 @@ namespace Melnotro.Sch.Base.Utils
         /// Converts uint of BGR type to uint of RGB type
         /// </summary>
         /// <param name="bgr">Uint BGR type</param>
-        public static uint BgrToRgb(uint bgr)
+        public static uint BgrToRgb(this uint bgr)
         {
             uint r = bgr & 0xFF;
             uint g = (bgr >> 8) & 0xFF;

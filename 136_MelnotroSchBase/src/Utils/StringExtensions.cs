@@ -2,7 +2,7 @@ namespace Melnotro.Sch.Base.Utils
 {
     public static class StringExtensions
     {
-        public static bool EqualsIgnoreCase(string value0, string value1)
+        public static bool EqualsIgnoreCase(this string value0, string value1)
         {
             return string.Equals(value0, value1, StringComparison.OrdinalIgnoreCase);
         }

@@ -507,7 +507,7 @@ namespace Melnotro.Sch.DataModel.CoveringPathCalculator
             // Medium gives 50 * 230 / 100 = 115. Unknown sizes fall back to Medium.
             switch ((Rt_Schematic.TSize) thickness)
             {
-                case Rt_Schematic.TSize.Smallest:
+                case Rt_Schematic.TSize.eZeroSize:
                     return baseWidth * SmallestThicknessNumerator / ThicknessDenominator;
                 case Rt_Schematic.TSize.eSmall:
                     return baseWidth * SmallThicknessNumerator / ThicknessDenominator;

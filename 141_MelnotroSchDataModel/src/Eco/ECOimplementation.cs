@@ -623,7 +623,7 @@ namespace Melnotro.Sch.DataModel.Eco {
             string name = Path.GetFileNameWithoutExtension(filename);
             string extension = Path.GetExtension(filename);
             string stamp = FileUtils.RemoveBadCharactersFromFileName(
-                RtUtilEx.GetCurrentDateString() + " " + RtUtilEx.GetCurrentTimeString());
+                DXP.RtUtils.GetCurrentDateString() + " " + DXP.RtUtils.GetCurrentTimeString());
             string stampedFileName = name + " " + stamp + extension;
             if (!string.IsNullOrEmpty(directory)) {
                 return Path.Combine(directory, stampedFileName);

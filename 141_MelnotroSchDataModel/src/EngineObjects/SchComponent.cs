@@ -237,7 +237,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             // name.
             for (int i=1; i<=MaxDescriptionCount; ++i)
             {
-                result |= parameters.Process($"Description{i}", v => AddParameter(TParameterType.eTEXT, $"Description{i}", v));
+                result |= parameters.Process($"Description{i}", v => AddParameter(TParameterType.eParameterType_String, $"Description{i}", v));
             }
 
             return result;
@@ -821,7 +821,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                     {
                         var p = ObjectsFactory.Instance.CreateObjectById(TObjectId.eParameter) as SchParameter;
                         DataObject.GetParameterList().Add(p.DataObject);
-                        p.SetState_ParamType(TParameterType.eTEXT);
+                        p.SetState_ParamType(TParameterType.eParameterType_String);
                         p.SetState_Name($"Part Field {(j + 1)}");
                         p.SetState_GeneralField((ushort)(100 + j + 1));
                         AddContainedObject(p);
@@ -1165,7 +1165,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                     GetState_ParameterByName(parameterName);
                 if (param == null)
                 {
-                    param = AddParameter(TParameterType.eTEXT, parameterName, parameterValue);
+                    param = AddParameter(TParameterType.eParameterType_String, parameterName, parameterValue);
                     param.SetState_IsHidden(!isVisible);
                 }
                 else
@@ -3732,7 +3732,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
             foreach (IEDM_Parameter edmsParam in paramEDms)
             {
-                var param = AddParameter(TParameterType.eTEXT, edmsParam.GetParameterName(), edmsParam.GetParameterValue());
+                var param = AddParameter(TParameterType.eParameterType_String, edmsParam.GetParameterName(), edmsParam.GetParameterValue());
                 param.SetState_IsHidden(true);
                 param.SetState_Location(GetState_Location());
             }

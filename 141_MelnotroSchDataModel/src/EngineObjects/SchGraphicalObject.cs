@@ -863,7 +863,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
         public virtual bool IsBusObject()
         {
-            return RtUtilEx.IsBusString(this.GetState_Text());
+            return EDP.Utils.IsBusString(this.GetState_Text(), out int _);
         }
 
         public void MarkFontEntryInFontTable()

@@ -79,9 +79,9 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             harnessDefinitionEntry = harnessDefinitionEntry ?? string.Empty;
             // A "(HarnessType) Name" string sets both name and type; any other string becomes the
             // name alone.
-            if (RtUtilEx.IsHarnessIdString(harnessDefinitionEntry))//("(HarnessType) Name")
+            if (RtWorkspaceExt.IsHarnessIdString(harnessDefinitionEntry))//("(HarnessType) Name")
             {
-                RtUtilEx.ExtractHarnessIdAndInstanceName(harnessDefinitionEntry,
+                RtWorkspaceExt.ExtractHarnessIdAndInstanceName(harnessDefinitionEntry,
                     out string harnessId, out string instanceName);
 
                 SetState_Name(instanceName);

@@ -550,7 +550,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             // continues.
             try
             {
-                text = RtUtilEx.GetOwnerProjectFullPath(this);
+                text = RtWorkspaceExt.GetOwnerProjectFullPath(this);
             }
             catch
             {

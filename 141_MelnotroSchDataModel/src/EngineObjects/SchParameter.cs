@@ -184,12 +184,12 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
         public bool GetState_NameIsReadOnly()
         {
-            return DataObject.GetReadOnlyState().OneOf(TParameter_ReadOnlyState.eReadOnly_Name, TParameter_ReadOnlyState.NAMEVALUE_READONLY);
+            return DataObject.GetReadOnlyState().OneOf(TParameter_ReadOnlyState.eReadOnly_Name, TParameter_ReadOnlyState.eReadOnly_NameAndValue);
         }
 
         public bool GetState_ValueIsReadOnly()
         {
-            return DataObject.GetReadOnlyState().OneOf(TParameter_ReadOnlyState.eReadOnly_Value, TParameter_ReadOnlyState.NAMEVALUE_READONLY);
+            return DataObject.GetReadOnlyState().OneOf(TParameter_ReadOnlyState.eReadOnly_Value, TParameter_ReadOnlyState.eReadOnly_NameAndValue);
         }
 
         /// <summary>
@@ -413,11 +413,11 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             // "Current Date", "Time"
             if (string.Equals(name, Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_CurrentTime], StringComparison.OrdinalIgnoreCase))
             {
-                systemParameterValue = RtUtilEx.GetCurrentTimeString();
+                systemParameterValue = DXP.RtUtils.GetCurrentTimeString();
             }
             else if (string.Equals(name, Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_CurrentDate], StringComparison.OrdinalIgnoreCase))
             {
-                systemParameterValue = RtUtilEx.GetCurrentDateString();
+                systemParameterValue = DXP.RtUtils.GetCurrentDateString();
             }
             else if (string.Equals(name, Consts.cSystemParameterNames[TSystemParameterKind.DOCUMENT_NAME], StringComparison.OrdinalIgnoreCase))
             {
@@ -459,7 +459,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 }
                 else if (string.Equals(name, Consts.cSystemParameterNames[TSystemParameterKind.RELEASE_BUILD], StringComparison.OrdinalIgnoreCase))
                 {
-                    systemParameterValue = RtUtilEx.GetCurrentProductFullBuild();
+                    systemParameterValue = DXP.GlobalVars.ClientApi.GetCurrentProductFullBuild();
                 }
             }
 

@@ -1024,7 +1024,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             return s;
         }
 
-        public override bool IsBusObject() => RtUtilEx.IsBusString(DataObject.GetDesignator());
+        public override bool IsBusObject() => EDP.Utils.IsBusString(DataObject.GetDesignator(), out int _);
 
         public override void SetState_TextForFindReplace(string value)
         {

@@ -168,11 +168,11 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             string text = base.GetState_DisplayString();
             // The GND check runs first. Once text is "GND", the VCCBUS test cannot match, so a bus
             // string containing both becomes GND.
-            if (text.Contains("GNDBUS", StringComparison.OrdinalIgnoreCase) && RtUtilEx.IsBusString(text))
+            if (text.Contains("GNDBUS", StringComparison.OrdinalIgnoreCase) && EDP.Utils.IsBusString(text, out int _))
             {
                 text = "GND";
             }
-            if (text.Contains("VCCBUS", StringComparison.OrdinalIgnoreCase) && RtUtilEx.IsBusString(text))
+            if (text.Contains("VCCBUS", StringComparison.OrdinalIgnoreCase) && EDP.Utils.IsBusString(text, out int _))
             {
                 text = "VCC";
             }

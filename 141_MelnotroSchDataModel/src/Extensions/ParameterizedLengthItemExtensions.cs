@@ -12,8 +12,8 @@ namespace Melnotro.Sch.DataModel.Extensions
         {
             switch (item.LengthType)
             {
-                case THarnessWireLengthType.HarnessWireLengthType_Automatic: return calculatedLength + (addOffset ? item.LengthOffset : 0);
-                case THarnessWireLengthType.HarnessWireLengthType_Manual: return item.UserLength;
+                case THarnessWireLengthType.eCalculated: return calculatedLength + (addOffset ? item.LengthOffset : 0);
+                case THarnessWireLengthType.eUserDefined: return item.UserLength;
                 case THarnessWireLengthType.HarnessWireLengthType_SpecifiedValue: return item.Length;
                 default: return 0;
             }

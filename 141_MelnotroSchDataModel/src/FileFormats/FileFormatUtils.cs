@@ -251,7 +251,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
                         case TSerializerType.Native:
                         case TSerializerType.Power:
                             return "Advanced Schematic binary v4.0 (*.sch)";
-                        case TSerializerType.Ascii:
+                        case TSerializerType.eSerializeAsciiArray:
                         case TSerializerType.Fast:
                             return "Advanced Schematic ascii(*.asc)";
                         case TSerializerType.eSerializeParamJSON:
@@ -265,7 +265,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
                     {
                         case TSerializerType.Native:
                             return "Advanced Schematic binary v5.0 (*.sch)";
-                        case TSerializerType.Ascii:
+                        case TSerializerType.eSerializeAsciiArray:
                             return "Advanced Schematic ascii(*.asc)";
                         case TSerializerType.eSerializeParamJSON:
                             return "Advanced Schematic json(*.json)";

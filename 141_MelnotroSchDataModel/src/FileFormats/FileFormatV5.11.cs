@@ -401,7 +401,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
             serializer.Import_Coord(ref oldInt, "Length");
             sublineData.Length = oldInt;
             
-            var lengthType = THarnessWireLengthType.HarnessWireLengthType_Automatic;
+            var lengthType = THarnessWireLengthType.eCalculated;
             serializer.Import_HarnessWireLengthType(ref lengthType, "LengthType");
             sublineData.LengthType = lengthType;
             

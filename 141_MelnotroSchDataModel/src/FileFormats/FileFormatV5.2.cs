@@ -354,7 +354,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
             style = style == TPortArrowStyle.ePortLeft ||
                     style == TPortArrowStyle.ePortLeftRight || 
                     style == TPortArrowStyle.ePortRight || 
-                    style == TPortArrowStyle.eArrowStyleNoArrow
+                    style == TPortArrowStyle.ePortNone
                   ? TPortArrowStyle.ePortLeft
                   : TPortArrowStyle.eArrowStyleHarness;
             port.SetStyle(style);

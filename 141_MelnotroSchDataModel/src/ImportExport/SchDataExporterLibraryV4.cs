@@ -534,7 +534,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
             // anything more is written.
             switch (this.Serializer.GetSerializerType())
             {
-                case TSerializerType.eSerializerType_Ascii:
+                case TSerializerType.eSerializeAsciiArray:
                     return "Cylelor for Windows - Schematic Library Editor Ascii File Version 1.2 - 2.0";
                 case TSerializerType.eSerializeBinary:
                     return "Cylelor for Windows - Schematic Library Editor Binary File Version 1.2 - 2.0";

@@ -53,9 +53,9 @@ public class SchDataExporterSheetV5 : SchDataExporterDocumentV5
 	{
 		switch (this.Serializer.GetSerializerType())
 		{
-			case TSerializerType.eSchBinarySerializer:
+			case TSerializerType.eSerializeBinary:
 				return "Cylelor for Windows - Schematic Capture Binary File Version 5.0";
-			case TSerializerType.eSchTextSerializer:
+			case TSerializerType.eSerializeAsciiArray:
 				return "Cylelor for Windows - Schematic Capture Ascii File Version 5.0";
 			case TSerializerType.eSerializeParamJSON:
 				return "Melnotro Designer - Schematic Capture Json File Version 5.0";

@@ -553,7 +553,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 
         private void UpdateBaseWarehouseOwnerIndex(ISchDataObject obj)
         {
-            if (Serializer.GetSerializerType() == TSerializerType.eSerializer_ASCII) {
+            if (Serializer.GetSerializerType() == TSerializerType.eSerializeAsciiArray) {
                 // ASCII files store owner indexes one higher than binary files, so subtracting one
                 // here aligns them with the binary numbering. For example, a saved value of 5
                 // becomes 4.
@@ -563,7 +563,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 
         private void UpdateAdditionalWarehouseOwnerIndex(ISchDataObject obj)
         {
-            if (Serializer.GetSerializerType() == TSerializerType.eSerializer_ASCII) {
+            if (Serializer.GetSerializerType() == TSerializerType.eSerializeAsciiArray) {
                 UpdateBaseWarehouseOwnerIndex(obj);
                 if (obj.GetOwnerIndexForSaveAdditionalList()) {
                     // For an ASCII file whose flag selects the additional list, the index also

@@ -321,7 +321,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 				{
 					// Fields not taken as simulation parameters become hidden text parameters with
 					// the value "*". General field 100 + index tags them, giving 101 to 116.
-					AddParameter(TParameterType.pmtText, partFieldName.Trim(), "*", component, true).SetGeneralField(100 + i + 1);
+					AddParameter(TParameterType.eParameterType_String, partFieldName.Trim(), "*", component, true).SetGeneralField(100 + i + 1);
 				}
 			}
 
@@ -504,7 +504,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 				{
 					// Other fields are kept as hidden text parameters named by their 1-based slot.
 					// For example field index 0 becomes "Text Field1".
-					AddParameter(TParameterType.pmtText, $"Text Field{i + 1}", fieldString, component, true).SetIsHidden(true);
+					AddParameter(TParameterType.eParameterType_String, $"Text Field{i + 1}", fieldString, component, true).SetIsHidden(true);
 				}
 			}
 		}

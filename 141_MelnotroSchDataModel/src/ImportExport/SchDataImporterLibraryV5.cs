@@ -206,7 +206,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
                             // already absolute, so it is shifted down by one; other formats store
                             // it relative to the owning component, so the component's start index
                             // is added. Example: start index 12 and stored index 3 gives owner 15.
-                            if (Serializer.GetSerializerType() == TSerializerType.eBinaryMini)
+                            if (Serializer.GetSerializerType() == TSerializerType.eSerializeBinary)
                                 currentObject.SetOwnerIndexForSave(currentObject.GetOwnerIndexForSave() - 1);
                             else
                                 currentObject.SetOwnerIndexForSave(currentObject.GetOwnerIndexForSave() + startIndex);
@@ -227,7 +227,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
                         // Binary-mini streams mark the end of a component with a record code of 1
                         // instead of a zero record, so the next code is peeked without consuming
                         // it and the inner loop ends on that marker.
-                        if (Serializer.GetSerializerType() == TSerializerType.eBinaryMini)
+                        if (Serializer.GetSerializerType() == TSerializerType.eSerializeBinary)
                         {
                             int endOfComponentCode = 0;
 

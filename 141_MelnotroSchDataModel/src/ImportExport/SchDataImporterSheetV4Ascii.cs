@@ -126,7 +126,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 
                 ISchDataParameter parameter = CreateObject(41) as ISchDataParameter;
                 FileFormat.ImportFromFile(Serializer, parameter);
-                parameter.SetParamType(TParameterType.TParameterType_Text);
+                parameter.SetParamType(TParameterType.eParameterType_String);
                 parameter.SetName("Part Field" + (i + 8).ToString());
                 parameter.SetGeneralField(100 + i + 8);
                 component.AddEx((ISchDataObject)parameter);
@@ -583,7 +583,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
                     else if (trimmedUpperCaseText.StartsWith("DEFAULTS="))
                         simulationDefaults = text.Substring(9, text.Length - 9);
                     else
-                        AddParameter(TParameterType.TParameterType_Text, "Text Field" + (i + 1).ToString(), text, component, true);
+                        AddParameter(TParameterType.eParameterType_String, "Text Field" + (i + 1).ToString(), text, component, true);
                 }
             }
         }
@@ -626,7 +626,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
                 {
                     // Names that are not simulation fields become hidden placeholder parameters
                     // with value "*", numbered 101 to 116 by field position.
-                    ISchDataParameter parameter = AddParameter(TParameterType.TParameterType_Text, partFieldName.Trim(), "*", component, true);
+                    ISchDataParameter parameter = AddParameter(TParameterType.eParameterType_String, partFieldName.Trim(), "*", component, true);
                     parameter.SetGeneralField(100 + (i + 1));
                 }
             }

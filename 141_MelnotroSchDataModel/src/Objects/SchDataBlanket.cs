@@ -22,7 +22,7 @@ namespace Melnotro.Sch.DataModel.Objects
             base.SetDefault(argUnit);
             this.SetIsSolid(false);
             this.SetTransparent(true);
-            this.SetLineWidth(Rt_Schematic.TSize.TSize_Smallest);
+            this.SetLineWidth(Rt_Schematic.TSize.eZeroSize);
             this.SetLineStyle(TLineStyle.eLineStyleDashed);
             this.SetColor(SchDataColorPreferences.Instance.GetBlanketBorder());
             this.SetAreaColor(SchDataColorPreferences.Instance.GetBlanketFill());

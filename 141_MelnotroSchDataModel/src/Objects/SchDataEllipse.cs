@@ -43,7 +43,7 @@ namespace Melnotro.Sch.DataModel.Objects
       // width.
       this.secondaryRadius = Consts.cDefaultEllipseSecondaryRadius[argUnit];
       this.SetRadius(Consts.cDefaultEllipseRadius[argUnit]);
-      this.SetLineWidth(TSize.eLineSize_Smallest);
+      this.SetLineWidth(TSize.eZeroSize);
       this.SetIsSolid(true);
     }
   }

@@ -118,7 +118,7 @@ public class SchDataImage : SchDataRectangle, ISchDataImage
 		fileName = string.Empty;
 		keepAspect = true;
 		embedImage = false;
-		SetLineWidth(TSize.eSmallest);
+		SetLineWidth(TSize.eZeroSize);
 		SetIsSolid(false);
 		SetColor(SchDataColorPreferences.Instance.GetBoxBorder());
 		// The default corner size depends on the unit system; argUnit must be a key of both corner

@@ -139,7 +139,7 @@ namespace Melnotro.Sch.DataModel.Objects
         {
             base.SetDefault(argUnit);
 
-            lineWidth = TSize.Size3;
+            lineWidth = TSize.eLarge;
             lineStyle = TLineStyle.eLineStyleSolid;
             isSolid = true;
             transparent = false;

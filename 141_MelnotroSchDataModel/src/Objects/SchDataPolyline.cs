@@ -78,8 +78,8 @@ namespace Melnotro.Sch.DataModel.Objects
 
             startLineShape = TLineShape.eLineShapeNone;
             endLineShape = TLineShape.eLineShapeNone;
-            lineShapeSize = TSize.Size0;
-            SetLineWidth(TSize.Size1);
+            lineShapeSize = TSize.eZeroSize;
+            SetLineWidth(TSize.eSmall);
             SetColor(SchDataColorPreferences.Instance.GetPolyline());
         }
     }

@@ -209,7 +209,7 @@ namespace Melnotro.Sch.DataModel.Objects
             // The height is a fixed value and does not depend on the unit system, unlike width.
             height = 1000000;
             fontID = SchDataFontManager.Instance.GetDefaultHorizontalSysFontId();
-            borderWidth = TSize.Size0;
+            borderWidth = TSize.eZeroSize;
             autoSize = true;
             textColor = SchDataColorPreferences.Instance.GetPortText();
             ObjectDefinitionId = null;
@@ -259,9 +259,9 @@ namespace Melnotro.Sch.DataModel.Objects
                         TLeftRightSide.eLeftSide);
                     PortLocation2 = Tuple.Create(new TPoint { X = GetLocation().X, Y = GetLocation().Y }, TLeftRightSide.eRightSide);
                     break;
-                case TPortArrowStyle.Up:
-                case TPortArrowStyle.Down:
-                case TPortArrowStyle.UpDown:
+                case TPortArrowStyle.ePortTop:
+                case TPortArrowStyle.ePortBottom:
+                case TPortArrowStyle.ePortTopBottom:
                 case TPortArrowStyle.ePortNoneVertical:
                     PortLocation1 = Tuple.Create(new TPoint { X = GetLocation().X, Y = GetLocation().Y }, TLeftRightSide.eTopSide);
                     PortLocation2 = Tuple.Create(new TPoint

@@ -90,7 +90,7 @@ namespace Melnotro.Sch.DataModel.Objects
             base.SetDefault(unit);
 
             lineStyle = TLineStyle.eLineStyleSolid;
-            lineWidth = TSize.Size0;
+            lineWidth = TSize.eZeroSize;
             isSolid = true;
             transparent = false;
 

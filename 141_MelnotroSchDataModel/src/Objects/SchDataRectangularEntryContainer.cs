@@ -39,7 +39,7 @@ namespace Melnotro.Sch.DataModel.Objects
             // size defaults below then replace them.
             base.SetDefault(argUnit);
 
-            lineWidth = TSize.Size0;
+            lineWidth = TSize.eZeroSize;
             SetXSize(Rt_Schematic.Consts.cDefaultSheetSymbolXSize[argUnit]);
             SetYSize(Rt_Schematic.Consts.cDefaultSheetSymbolYSize[argUnit]);
 

@@ -69,7 +69,7 @@ public class SchDataSymbol : SchDataGraphicalObject, ISchDataSymbol, ISchDataGra
         symbol = TIeeeSymbol.desink;
         scaleFactor = Rt_Schematic.Consts.cDefaultIEESymbolScale[argUnit];
         orientation = TRotationBy90.eRotate0;
-        lineWidth = TSize.eSmallest;
+        lineWidth = TSize.eZeroSize;
         isMirrored = false;
         // The color is set after base.SetDefault so it overrides any color the base sets.
         SetColor(SchDataColorPreferences.Instance.GetDirective());

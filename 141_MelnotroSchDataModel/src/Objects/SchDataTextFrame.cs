@@ -73,7 +73,7 @@ public class SchDataTextFrame : SchDataRectangle, ISchDataTextFrame, ISchDataRec
     /// </summary>
     public void SetEncodedText(string value)
     {
-        SetTextInternal(RtUtilEx.DecodeMultiLine(value));
+        SetTextInternal(DXP.StringUtils.DecodeMultiline(value));
         encodedText = value;
     }
 
@@ -87,7 +87,7 @@ public class SchDataTextFrame : SchDataRectangle, ISchDataTextFrame, ISchDataRec
     public void SetText(string value)
     {
         SetTextInternal(value);
-        encodedText = RtUtilEx.EncodeMultiLine(value);
+        encodedText = DXP.StringUtils.EncodeMultiLine(value);
     }
 
     /// <summary>

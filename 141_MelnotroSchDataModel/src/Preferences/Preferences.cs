@@ -2790,24 +2790,24 @@ namespace Melnotro.Sch.DataModel.Preferences
         private void SetState_Default_SheetStyle()
         {
             //                                           XSIZE  YSIZE MARGIN  XZONES YZONES
-            SetState_SheetStyle(TSheetStyle.eSchA4Landscape, 1150, 760, 20, 4, 4);
-            SetState_SheetStyle(TSheetStyle.eSchA3Landscape, 1550, 1110, 20, 8, 4);
-            SetState_SheetStyle(TSheetStyle.eSchA2Landscape, 2230, 1570, 30, 8, 4);
-            SetState_SheetStyle(TSheetStyle.eSchA1Landscape, 3150, 2230, 30, 12, 4);
-            SetState_SheetStyle(TSheetStyle.eSchA0Landscape, 4460, 3150, 40, 16, 4);
-            SetState_SheetStyle(TSheetStyle.eSchA4Portrait, 950, 750, 20, 4, 4);
-            SetState_SheetStyle(TSheetStyle.eSchA3Portrait, 1500, 950, 20, 6, 4);
-            SetState_SheetStyle(TSheetStyle.eSchA2Portrait, 2000, 1500, 30, 6, 4);
-            SetState_SheetStyle(TSheetStyle.eSchA1Portrait, 3200, 2000, 30, 8, 4);
-            SetState_SheetStyle(TSheetStyle.eSchA0Portrait, 4200, 3200, 40, 16, 4);
-            SetState_SheetStyle(TSheetStyle.eSchLetterLandscape, 1100, 850, 20, 4, 4);
-            SetState_SheetStyle(TSheetStyle.eSchLegalLandscape, 1400, 850, 20, 4, 4);
-            SetState_SheetStyle(TSheetStyle.eSchTabloidLandscape, 1700, 1100, 20, 6, 4);
-            SetState_SheetStyle(TSheetStyle.eSchLetterPortrait, 990, 790, 20, 4, 4);
-            SetState_SheetStyle(TSheetStyle.eSchLegalPortrait, 1540, 990, 20, 6, 4);
-            SetState_SheetStyle(TSheetStyle.eSchTabloidPortrait, 2060, 1560, 30, 6, 4);
-            SetState_SheetStyle(TSheetStyle.eSchAnsiBLandscape, 3260, 2060, 30, 8, 4);
-            SetState_SheetStyle(TSheetStyle.eSchAnsiDLandscape, 4280, 3280, 40, 16, 4);
+            SetState_SheetStyle(TSheetStyle.eSheet_A4, 1150, 760, 20, 4, 4);
+            SetState_SheetStyle(TSheetStyle.eSheet_A3, 1550, 1110, 20, 8, 4);
+            SetState_SheetStyle(TSheetStyle.eSheet_A2, 2230, 1570, 30, 8, 4);
+            SetState_SheetStyle(TSheetStyle.eSheet_A1, 3150, 2230, 30, 12, 4);
+            SetState_SheetStyle(TSheetStyle.eSheet_A0, 4460, 3150, 40, 16, 4);
+            SetState_SheetStyle(TSheetStyle.eSheet_A4, 950, 750, 20, 4, 4);
+            SetState_SheetStyle(TSheetStyle.eSheet_A3, 1500, 950, 20, 6, 4);
+            SetState_SheetStyle(TSheetStyle.eSheet_A2, 2000, 1500, 30, 6, 4);
+            SetState_SheetStyle(TSheetStyle.eSheet_A1, 3200, 2000, 30, 8, 4);
+            SetState_SheetStyle(TSheetStyle.eSheet_A0, 4200, 3200, 40, 16, 4);
+            SetState_SheetStyle(TSheetStyle.eSheetLetter, 1100, 850, 20, 4, 4);
+            SetState_SheetStyle(TSheetStyle.eSheetLegal, 1400, 850, 20, 4, 4);
+            SetState_SheetStyle(TSheetStyle.eSheetTabloid, 1700, 1100, 20, 6, 4);
+            SetState_SheetStyle(TSheetStyle.eSheetLetter, 990, 790, 20, 4, 4);
+            SetState_SheetStyle(TSheetStyle.eSheetLegal, 1540, 990, 20, 6, 4);
+            SetState_SheetStyle(TSheetStyle.eSheetTabloid, 2060, 1560, 30, 6, 4);
+            SetState_SheetStyle(TSheetStyle.eSheetB, 3260, 2060, 30, 8, 4);
+            SetState_SheetStyle(TSheetStyle.eSheetD, 4280, 3280, 40, 16, 4);
         }
 
         #endregion Set State

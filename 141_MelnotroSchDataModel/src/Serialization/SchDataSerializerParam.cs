@@ -409,7 +409,7 @@ namespace Melnotro.Sch.DataModel.Serialization
 
         public override RT_SchDataModel.TSerializerType GetSerializerType()
         {
-            return RT_SchDataModel.TSerializerType.SER_Param;
+            return RT_SchDataModel.TSerializerType.eSerializeParamKeyword;
         }
 
         protected override void ReadByte(out byte data, string name)

@@ -470,7 +470,7 @@ public class SchDataSerializerParamAscii : SchDataSerializer
     /// <returns>Serializer type</returns>
     public override RT_SchDataModel.TSerializerType GetSerializerType()
     {
-        return TSerializerType.ecsdt_Ascii;
+        return TSerializerType.eSerializeAsciiArray;
     }
 
     /// <summary>

@@ -13,7 +13,7 @@ public static class HarnessWiringUtils
     /// Only a component holding exactly one top-level connectivity object that is a harness wire
     /// counts as a wire; zero, several, or a non-wire all give a cable.
     /// </summary>
-    public static TObjectId GetHarnessConnectivityObjectId(ISchComponent schComponent)
+    public static TObjectId GetHarnessConnectivityObjectId(this ISchComponent schComponent)
     {
         var connectivityObjects = schComponent
                             .GetObjects<IGraphicalObject>(RT_SchDataModel.TLookupDepth.eLookupFirstLevel,

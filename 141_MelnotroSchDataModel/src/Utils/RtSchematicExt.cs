@@ -416,8 +416,8 @@ namespace Melnotro.Sch.DataModel.Utils
 
         public static readonly HashSet<TIeeeSymbol> IeeeSymbolsInner = new HashSet<TIeeeSymbol>
         {
-            TIeeeSymbol.eNoSymbol, TIeeeSymbol.eOpenCircuitOutput, TIeeeSymbol.OpenEmiter,
-            TIeeeSymbol.eOpenCollector, TIeeeSymbol.eOpenCollectorPullUp, TIeeeSymbol.OpenEmiter_PullDown,
+            TIeeeSymbol.eNoSymbol, TIeeeSymbol.eOpenCircuitOutput, TIeeeSymbol.eOpenEmitter,
+            TIeeeSymbol.eOpenCollector, TIeeeSymbol.eOpenCollectorPullUp, TIeeeSymbol.eOpenEmitterPullDown,
             TIeeeSymbol.eHiz, TIeeeSymbol.eHighCurrent, TIeeeSymbol.ePulse, TIeeeSymbol.eSchmitt,
             TIeeeSymbol.ePostPonedOutput, TIeeeSymbol.eShiftLeft, TIeeeSymbol.eInternalPullDown,
             TIeeeSymbol.eInternalPullUp
@@ -900,7 +900,7 @@ namespace Melnotro.Sch.DataModel.Utils
         /// Filters by linear Contains over the exclude array, so the cost is the product of the two
         /// set sizes; order of objectSet is preserved.
         /// </summary>
-        public static TObjectSet CreateExcept(TObjectSet objectSet, TObjectSet excludeSet)
+        public static TObjectSet CreateExcept(this TObjectSet objectSet, TObjectSet excludeSet)
         {
             var excludeArray = excludeSet.GetValues();
             return new TObjectSet(objectSet.GetValues().Where(id => !excludeArray.Contains(id)).ToArray());
@@ -933,7 +933,7 @@ namespace Melnotro.Sch.DataModel.Utils
             return BinCodeForObjectId.TryGetValue(objectId, out retVal) ? retVal : 0;
         }
 
-        public static int GetBinCodeForObject(IBasicContainer container)
+        public static int GetBinCodeForObject(this IBasicContainer container)
         {
             var objectId = container.GetState_ObjectId();
            return RtSchematicExt.GetBinCodeForObjectId(objectId);
@@ -1069,7 +1069,7 @@ namespace Melnotro.Sch.DataModel.Utils
             return defaultSheetSymbolType;
         }
 
-        public static string GetStateString_IeeeSymbol(TIeeeSymbol symbol)
+        public static string GetStateString_IeeeSymbol(this TIeeeSymbol symbol)
         {
             switch (symbol)
             {
@@ -1142,10 +1142,10 @@ namespace Melnotro.Sch.DataModel.Utils
                 case TIeeeSymbol.eOpenCollectorPullUp:
                     return "Open Collector Pull Up";
 
-                case TIeeeSymbol.OpenEmiter:
+                case TIeeeSymbol.eOpenEmitter:
                     return "Open Emitter";
 
-                case TIeeeSymbol.OpenEmiter_PullDown:
+                case TIeeeSymbol.eOpenEmitterPullDown:
                     return "Open Emitter Pull Down";
 
                 case TIeeeSymbol.eDigitalSignalIn:
@@ -1166,7 +1166,7 @@ namespace Melnotro.Sch.DataModel.Utils
                 case TIeeeSymbol.eShiftLeft:
                     return "Shift Left";
 
-                case TIeeeSymbol.InOut:
+                case TIeeeSymbol.eInputOutput:
                     return "Input/Output";
 
                 case TIeeeSymbol.eOpenCircuitOutput:
@@ -1189,7 +1189,7 @@ namespace Melnotro.Sch.DataModel.Utils
             }
         }
 
-        public static string GetStateString_LeftRightSide(TLeftRightSide side)
+        public static string GetStateString_LeftRightSide(this TLeftRightSide side)
         {
             switch (side)
             {
@@ -1210,7 +1210,7 @@ namespace Melnotro.Sch.DataModel.Utils
             }
         }
 
-        public static string GetStateString_CrossSheetConnectorStyle(TCrossSheetConnectorStyle style)
+        public static string GetStateString_CrossSheetConnectorStyle(this TCrossSheetConnectorStyle style)
         {
             switch (style)
             {
@@ -1229,7 +1229,7 @@ namespace Melnotro.Sch.DataModel.Utils
         /// Returns null when the container has no owning document, when no workspace is passed in
         /// or registered, or when the workspace does not know the document path.
         /// </summary>
-        public static IProject Sch_GetOwnerProject(ISch_BasicContainer container, IWorkspace workspace = null)
+        public static IProject Sch_GetOwnerProject(this ISch_BasicContainer container, IWorkspace workspace = null)
         {
             var doc = container.GetState_OwnerSchDocument();
             if (doc == null) return null;
@@ -1275,7 +1275,7 @@ namespace Melnotro.Sch.DataModel.Utils
         /// Same text as GetStateString_PortIO, but unknown values give an empty string instead of
         /// throwing.
         /// </summary>
-        public static string GetStateStringPortIO(TPortIO portIo)
+        public static string GetStateStringPortIO(this TPortIO portIo)
         {
             switch (portIo)
             {
@@ -1300,7 +1300,7 @@ namespace Melnotro.Sch.DataModel.Utils
         /// Uses the required resolve, unlike Sch_GetOwnerProject, so it fails when no
         /// IDeviceSheetManager is registered.
         /// </summary>
-        public static string ConvertSheetFileNameToFullPath_DeviceSheet(string sheetFileName)
+        public static string ConvertSheetFileNameToFullPath_DeviceSheet(this string sheetFileName)
         {
             var devManager = Base.Utils.IoCProvider.Resolve<IDeviceSheetManager>();
             return devManager.FindDeviceSheetPath(sheetFileName);
@@ -1437,7 +1437,7 @@ namespace Melnotro.Sch.DataModel.Utils
             return Consts.cLineShapeStrings.FirstOrDefault(item => item.Value.Equals(value, StringComparison.OrdinalIgnoreCase)).Key;
         }
 
-        public static string GetStateString_HorizontalAlign(THorizontalAlign horizontalAlign)
+        public static string GetStateString_HorizontalAlign(this THorizontalAlign horizontalAlign)
         {
             switch (horizontalAlign)
             {
@@ -1455,7 +1455,7 @@ namespace Melnotro.Sch.DataModel.Utils
             }
         }
 
-        public static string GetStateString_HorizontalJustification(TTextJustification justification)
+        public static string GetStateString_HorizontalJustification(this TTextJustification justification)
         {
             switch (justification)
             {
@@ -1479,7 +1479,7 @@ namespace Melnotro.Sch.DataModel.Utils
             }
         }
 
-        public static string GetStateString_VerticalJustification(TTextJustification justification)
+        public static string GetStateString_VerticalJustification(this TTextJustification justification)
         {
             switch (justification)
             {
@@ -1503,7 +1503,7 @@ namespace Melnotro.Sch.DataModel.Utils
             }
         }
 
-        public static string GetStateString_ParameterSetStyle(TParameterSetStyle parameterSetStyle)
+        public static string GetStateString_ParameterSetStyle(this TParameterSetStyle parameterSetStyle)
         {
             switch (parameterSetStyle)
             {
@@ -1518,7 +1518,7 @@ namespace Melnotro.Sch.DataModel.Utils
             }
         }
 
-        public static string GetStateString_PinElectrical(TPinElectrical pinElectrical)
+        public static string GetStateString_PinElectrical(this TPinElectrical pinElectrical)
         {
             switch (pinElectrical)
             {
@@ -1593,12 +1593,12 @@ namespace Melnotro.Sch.DataModel.Utils
         /// The value is in seconds and is shown in picoseconds with up to three decimals; 1.5e-12
         /// gives "1.5ps".
         /// </summary>
-        public static string DelayToString(double value)
+        public static string DelayToString(this double value)
         {
             return $"{value / 1e-12:0.###}ps";
         }
 
-        public static string GetStateString_PortArrowStyle(TPortArrowStyle portArrowStyle)
+        public static string GetStateString_PortArrowStyle(this TPortArrowStyle portArrowStyle)
         {
             switch (portArrowStyle)
             {
@@ -1631,7 +1631,7 @@ namespace Melnotro.Sch.DataModel.Utils
             }
         }
 
-        public static string GetStateString_PortIO(TPortIO portIo)
+        public static string GetStateString_PortIO(this TPortIO portIo)
         {
             switch (portIo)
             {
@@ -1652,7 +1652,7 @@ namespace Melnotro.Sch.DataModel.Utils
             }
         }
 
-        public static string GetStateString_PowerObjectStyle(TPowerObjectStyle powerObjectStyle)
+        public static string GetStateString_PowerObjectStyle(this TPowerObjectStyle powerObjectStyle)
         {
             switch (powerObjectStyle)
             {
@@ -1698,7 +1698,7 @@ namespace Melnotro.Sch.DataModel.Utils
         /// Null or blank custom names fall back to "Alternate " plus the mode number, for example
         /// "Alternate 2".
         /// </summary>
-        public static string GetStateString_DisplayMode(byte mode, string customName)
+        public static string GetStateString_DisplayMode(this byte mode, string customName)
         {
             if (mode == 0)
             {
@@ -1773,7 +1773,7 @@ namespace Melnotro.Sch.DataModel.Utils
         /// and only if neither matches is the input returned unchanged. A list containing ';' or a
         /// null project skips matching entirely.
         /// </summary>
-        public static string GetResolvedSheetFileName(string originalSfn, IProject project,
+        public static string GetResolvedSheetFileName(this string originalSfn, IProject project,
             IClient client = null)
         {
             if (originalSfn.Contains(';') || project == null)

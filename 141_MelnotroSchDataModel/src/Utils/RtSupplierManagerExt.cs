@@ -135,11 +135,11 @@ namespace Melnotro.Sch.DataModel.Utils
                             // kept.
                             if (currentParameter is null)
                             {
-                                currentParameter = schComponent.AddParameter(Rt_Schematic.TParameterType.TEXT, parameter.Name, parameter.Value);
+                                currentParameter = schComponent.AddParameter(Rt_Schematic.TParameterType.eParameterType_String, parameter.Name, parameter.Value);
                                 currentParameter.SetState_IsHidden(!parameter.Visible);
                                 // Lock the SupplierName and SupplierPartNumber fields when adding new attributes
                                 if (IsEncodedParameterForSourceRelationship(i, parameter.Name))
-                                    currentParameter.SetState_ReadOnlyState(Rt_Schematic.TParameter_ReadOnlyState.RO_NAME_VALUE);
+                                    currentParameter.SetState_ReadOnlyState(Rt_Schematic.TParameter_ReadOnlyState.eReadOnly_NameAndValue);
                                 else
                                     currentParameter.SetState_ReadOnlyState(Rt_Schematic.TParameter_ReadOnlyState.eReadOnly_None);
                             }
@@ -217,7 +217,7 @@ namespace Melnotro.Sch.DataModel.Utils
                 SCHInterfaces.ISchParameter p = schComponent.GetState_ParameterByName(parameter.Name);
                 if (p is null)
                 {
-                    p = schComponent.AddParameter(Rt_Schematic.TParameterType.TEXT, parameter.Name, parameter.Value);
+                    p = schComponent.AddParameter(Rt_Schematic.TParameterType.eParameterType_String, parameter.Name, parameter.Value);
                     p.SetState_IsHidden(!parameter.Visible);
                 }
                 p.SetState_Name(parameter.Name);
@@ -282,11 +282,11 @@ namespace Melnotro.Sch.DataModel.Utils
                         {
                             if (currentParameter is null)
                             {
-                                currentParameter = schComponent.AddParameter(Rt_Schematic.TParameterType.TEXT, parameter.Name, parameter.Value);
+                                currentParameter = schComponent.AddParameter(Rt_Schematic.TParameterType.eParameterType_String, parameter.Name, parameter.Value);
                                 currentParameter.SetState_IsHidden(!parameter.Visible);
                                 // Lock the SupplierName and SupplierPartNumber fields when adding new attributes
                                 if (IsEncodedParameterForSourceRelationship(i, parameter.Name))
-                                    currentParameter.SetState_ReadOnlyState(Rt_Schematic.TParameter_ReadOnlyState.RO_NAME_VALUE);
+                                    currentParameter.SetState_ReadOnlyState(Rt_Schematic.TParameter_ReadOnlyState.eReadOnly_NameAndValue);
                                 else
                                     currentParameter.SetState_ReadOnlyState(Rt_Schematic.TParameter_ReadOnlyState.eReadOnly_None);
                             }

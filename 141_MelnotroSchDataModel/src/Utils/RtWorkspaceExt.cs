@@ -48,7 +48,7 @@ namespace Melnotro.Sch.DataModel.Utils
 
         // ## IWorkspace
 
-        public static string GetOwnerProjectFullPath(SCHInterfaces.IBasicContainer container)
+        public static string GetOwnerProjectFullPath(this SCHInterfaces.IBasicContainer container)
         {
             // The ?. below still guards release builds, where the assert is compiled out; a null
             // container then yields null.
@@ -92,7 +92,7 @@ namespace Melnotro.Sch.DataModel.Utils
             return null;
         }
 
-        public static IProject GetProjectByDocumentPath(string fullPath)
+        public static IProject GetProjectByDocumentPath(this string fullPath)
         {
             return IoCProvider.ResolveOptional<IWorkspace>()?.DM_GetDocumentFromPath(fullPath)?.DM_Project();
         }
@@ -112,7 +112,7 @@ namespace Melnotro.Sch.DataModel.Utils
 
         // ## Harness
         
-        public static bool IsHarnessIdString(string s)
+        public static bool IsHarnessIdString(this string s)
         {
             // True when the text contains a '{' anywhere and ends with '}'. The position of '{'
             // relative to the end is not checked.
@@ -154,7 +154,7 @@ namespace Melnotro.Sch.DataModel.Utils
         /// id "Y" and instance "A". With no '{', the whole name is the id and the instance is
         /// empty. A null entryName throws.
         /// </summary>
-        public static void ExtractHarnessIdAndInstanceName(string entryName, out string harnessId, out string harnessInstanceName)
+        public static void ExtractHarnessIdAndInstanceName(this string entryName, out string harnessId, out string harnessInstanceName)
         {
             harnessId = entryName;
             harnessInstanceName = string.Empty;

@@ -8,7 +8,7 @@ public static class SheetEntryUtils
     /// <param name="name">the name to be checked.</param>
     /// <param name="designator">the designator of that name. Only applicable if <paramref name="name"/> is a repeat name.</param>
     /// <returns>true if the specified value is in the REPEAT(designator) format; otherwise, false.</returns>
-    public static bool IsRepeatName(string name, out string designator)
+    public static bool IsRepeatName(this string name, out string designator)
     {
         // Only the first '(' and the first ')' after it count; any text after the ')' is ignored.
         var openParenthesisIdx = name.IndexOf('(');

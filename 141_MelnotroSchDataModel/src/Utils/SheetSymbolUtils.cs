@@ -29,7 +29,7 @@ public static class SheetSymbolUtils
     /// </summary>
     /// <param name="name"></param>
     /// <returns>true if the specified value is in the REPEAT(designator&lt;beginIdx>,&lt;endIdx>) format; otherwise, false.</returns>
-    public static bool IsRepeatName(string name) =>
+    public static bool IsRepeatName(this string name) =>
         IsRepeatName(name, out _, out _, out _);
 
     /// <summary>
@@ -40,7 +40,7 @@ public static class SheetSymbolUtils
     /// <param name="endIdx">the end index. Only applicable if <paramref name="name"/> is a repeat name. Must be equal to or greater than <paramref name="beginIdx"/>.</param>
     /// <param name="designator">the designator of that name. Only applicable if <paramref name="name"/> is a repeat name.</param>
     /// <returns>true if the specified value is in the REPEAT(designator&lt;beginIdx>,&lt;endIdx>) format; otherwise, false.</returns>
-    public static bool IsRepeatName(string name, out int beginIdx, out int endIdx, out string designator)
+    public static bool IsRepeatName(this string name, out int beginIdx, out int endIdx, out string designator)
     {
         var openParenthesisIdx = name.IndexOf('(');
 

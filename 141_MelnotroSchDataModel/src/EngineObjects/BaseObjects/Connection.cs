@@ -22,7 +22,7 @@ public class Connection : IConnection
     {
         this.location = location;
         objectsCount = 1;
-        size = TSize.eSmallest;
+        size = TSize.eZeroSize;
     }
     
     public Connection(TLocation location, int objectsCount, TSize size, bool isManualJunction, bool isPinConnection)

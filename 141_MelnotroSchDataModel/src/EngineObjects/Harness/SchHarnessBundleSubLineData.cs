@@ -90,8 +90,8 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
             // A length of 0 means automatic; any other value, negative included, is stored as
             // fixed.
             DataObject.LengthType = length == 0
-                ? Rt_Schematic.THarnessWireLengthType.e12LHarnessWireLengthTypeAutomatic 
-                : Rt_Schematic.THarnessWireLengthType.e12LHarnessWireLengthTypeFixed;
+                ? Rt_Schematic.THarnessWireLengthType.eCalculated 
+                : Rt_Schematic.THarnessWireLengthType.eUserDefined;
         }
 
         protected override void CopyFieldsTo(SchBasicContainer container)
@@ -112,7 +112,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
                 && GetDocument().IsHarnessLayoutDrawingOlderThan(12)
                 && DataObject.Length > 0)
             {
-                DataObject.LengthType = Rt_Schematic.THarnessWireLengthType.e12LHarnessWireLengthTypeFixed;
+                DataObject.LengthType = Rt_Schematic.THarnessWireLengthType.eUserDefined;
             }
         }
     }

@@ -361,12 +361,12 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
             return net.DM_TooltipText(physicalDocument);
         }
 
-        public static bool IsDocumentObjectId(TObjectId objectId)
+        public static bool IsDocumentObjectId(this TObjectId objectId)
         {
             return objectId.OneOf(TObjectId.eSheet, TObjectId.bcSCHObjectIdHarness, TObjectId.eSchHarnessSheet, TObjectId.eSchHarnessDefinition);
         }
 
-        public static bool IsDocumentObjectIdEx(ISchDocument document, out TObjectId objectId)
+        public static bool IsDocumentObjectIdEx(this ISchDocument document, out TObjectId objectId)
         {
             objectId = default;
 
@@ -380,7 +380,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
             return IsDocumentObjectId(objectId);
         }
 
-        public static bool IsHarnessDocumentObjectIdEx(ISchDocument document, out TObjectId objectId)
+        public static bool IsHarnessDocumentObjectIdEx(this ISchDocument document, out TObjectId objectId)
         {
             objectId = default;
 
@@ -394,7 +394,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
             return objectId.OneOf(TObjectId.eSchHarnessSheet, TObjectId.eSchHarnessDefinition);
         }
 
-        public static bool IsHarnessLibraryObjectIdEx(ISchDocument document, out TObjectId objectId)
+        public static bool IsHarnessLibraryObjectIdEx(this ISchDocument document, out TObjectId objectId)
         {
             objectId = default;
 
@@ -497,7 +497,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
         /// <summary>
         /// Gets corresponding <see cref="ISchematicParameterEvaluator"/> or <see cref="IHarnessParameterEvaluator"/> instance according to the document kind
         /// </summary>
-        public static IParameterEvaluator GetParameterEvaluator(ISchDocument schDocument)
+        public static IParameterEvaluator GetParameterEvaluator(this ISchDocument schDocument)
         {
             // Harness definitions and sheets use the harness evaluator; anything else, including a
             // null document, falls back to the schematic evaluator.

@@ -94,10 +94,10 @@ public static class PinSymbolUtils
 
             case TIeeeSymbol.rectangle_up:
             case TIeeeSymbol.rectangle_down:
-            case TIeeeSymbol.tristate:
-            case TIeeeSymbol.analog_sign:
+            case TIeeeSymbol.eHiz:
+            case TIeeeSymbol.eAnalogSignalIn:
             case TIeeeSymbol.io_mode:
-            case TIeeeSymbol.io_bidirectional:
+            case TIeeeSymbol.eInputOutput:
             case TIeeeSymbol.active_high_output:
                 xShift = -active_high_output_XShift;
                 yShift = 0;

@@ -21,7 +21,7 @@ public class HitTesterPolygon : HitTesterGraphicalObject
                 // has a hit band wider than the tolerance alone.
                 if (lineWidth == 0)
                 {
-                    lineWidth = Schematic.TSize.eSchLineWidthSmall;
+                    lineWidth = Schematic.TSize.eSmall;
                 }
                 // Vertices are 1-based: this walks edges 1→2 … (n-1)→n, returning on the first
                 // hit.

@@ -19,7 +19,7 @@ public class HitTesterRectangle : HitTesterGraphicalObject
                 var lineWidth = rectangle.GetState_LineWidth();
                 if (lineWidth == 0)
                 {
-                    lineWidth = Schematic.TSize.eSchLineWidthSmall;
+                    lineWidth = Schematic.TSize.eSmall;
                 }
                 // The other two corners are built from the stored opposite corners, so this works
                 // whichever way round location and corner lie.

@@ -17,7 +17,7 @@ public class HitTesterSignalHarness : HitTesterPolyline
             var hitTestLineWidth = RtSchematicExt.LineWidthArray[(int)lineWidth];
             // Medium and large harnesses test against half the table width, e.g. a table width of
             // 5 gives 2 by integer division; other widths use the full value.
-            if (lineWidth.OneOf(Schematic.TSize.eSchLineWidthMedium, Schematic.TSize.eSchLineWidthLarge))
+            if (lineWidth.OneOf(Schematic.TSize.eMedium, Schematic.TSize.eLarge))
             {
                 hitTestLineWidth /= 2;
             }

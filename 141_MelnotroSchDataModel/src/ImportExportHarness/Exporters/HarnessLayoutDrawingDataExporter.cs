@@ -33,7 +33,7 @@ namespace Melnotro.Sch.DataModel.ImportExportHarness.Exporters
             {
                 case TSerializerType.eSerializeBinary:
                     return "Melnotro Designer - Harness Layout Drawing Binary File Version 1.0";
-                case TSerializerType.eAsciiSerializer:
+                case TSerializerType.eSerializeAsciiArray:
                     return "Melnotro Designer - Harness Layout Drawing Ascii File Version 1.0";
                 case TSerializerType.eSerializeParamJSON:
                     return "Melnotro Designer - Harness Layout Drawing JSON File Version 1.0";

@@ -23,7 +23,7 @@ namespace Melnotro.Sch.DataModel.ImportExportHarness.Exporters
             {
                 case TSerializerType.eSerializeBinary:
                     return "Melnotro Designer - Harness Library Binary File Version 1.0";
-                case TSerializerType.eAsciiSerializer:
+                case TSerializerType.eSerializeAsciiArray:
                     return "Melnotro Designer - Harness Library Ascii File Version 1.0";
                 case TSerializerType.eSerializeParamJSON:
                     return "Melnotro Designer - Harness Library JSON File Version 1.0";

@@ -77,7 +77,7 @@ public class SchDataFunctionalBlock : SchDataRectangle, ISchDataFunctionalBlock
 
         SetAreaColor(0xFFFFFF);
         SetColor(0xDEDEE0);
-        SetLineWidth(TSize.Smallest);
+        SetLineWidth(TSize.eZeroSize);
         FontId = SchDataFontManager.Instance.GetDefaultHorizontalSysFontId();
         TextColor = 0x000000;
         Name = string.Empty;

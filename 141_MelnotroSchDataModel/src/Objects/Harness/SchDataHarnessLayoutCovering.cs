@@ -273,7 +273,7 @@ namespace Melnotro.Sch.DataModel.Objects.Harness
             CoveredItems.Clear();
             SetAreaColor(ColorEnum.GRAY);
             SetColor(ColorEnum.BLACK);
-            Border = TSize.SizeXsmall;
+            Border = TSize.eZeroSize;
             Transparent = true;
             Thickness = 2;
             VisualStartPointDistance = 0;

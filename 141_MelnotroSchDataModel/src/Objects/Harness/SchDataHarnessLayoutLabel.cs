@@ -29,8 +29,8 @@ namespace Melnotro.Sch.DataModel.Objects.Harness
         {
             // The text is kept decoded; EncodedText gives its multi-line form for storage as a
             // single value.
-            get => RtUtilEx.EncodeMultiLine(GetText());
-            set => SetText(RtUtilEx.DecodeMultiLine(value));
+            get => DXP.StringUtils.EncodeMultiLine(GetText());
+            set => SetText(DXP.StringUtils.DecodeMultiline(value));
         }
 
         public uint                TextColor { get; set; }

@@ -140,7 +140,7 @@ public static class StrUtils
         return double.TryParse(s, NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, numberFormatProvider, out result);
     }
 
-    public static bool TryParseExponent(string? s, out double result)
+    public static bool TryParseExponent(this string? s, out double result)
     {
         return double.TryParse(s, NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint | NumberStyles.AllowExponent, numberFormatProvider, out result);
     }
@@ -149,7 +149,7 @@ public static class StrUtils
     {
         return d.ToString(format, numberFormatProvider);
     }
-    public static string DelayToString(double value) => StrUtils.DoubleToString(value, "E");
+    public static string DelayToString(this double value) => StrUtils.DoubleToString(value, "E");
 
     private static string ReplaceSpecialParameterChars(string data)
     {

@@ -301,7 +301,7 @@ namespace Melnotro.Sch.DataModel.Utils.Harness
         public TSerializerType GetSerializerType(string kind)
         {
             if (string.IsNullOrEmpty(kind)) return TSerializerType.eSerializeBinary;
-            if (kind.Contains("ASCII", StringComparison.OrdinalIgnoreCase)) return TSerializerType.ST_ASCII;
+            if (kind.Contains("ASCII", StringComparison.OrdinalIgnoreCase)) return TSerializerType.eSerializeAsciiArray;
             if (kind.Contains("JSON", StringComparison.OrdinalIgnoreCase)) return TSerializerType.eSerializeParamJSON;
             if (kind.Contains("BINARY", StringComparison.OrdinalIgnoreCase)) return TSerializerType.eSerializeBinary;
             if (kind.Contains("TEMPLATE", StringComparison.OrdinalIgnoreCase)) return TSerializerType.eSerializeBinary;

@@ -267,7 +267,7 @@ public class BrPainting : BrAllVisibleChildren
         PinSymbolUtils.SetState_SymbolLocation(TIeeeSymbolPosition.eInnerEdge, symbolIsMirrored, symbolOuterEdge,
             orientation, pinLocation, out var symbolLocation);
 
-        if (symbolOuterEdge != TIeeeSymbol.eIeeeSymbol_None)
+        if (symbolOuterEdge != TIeeeSymbol.eNoSymbol)
         {
             outerSymbolRect = new PinSymbolData().GetSymbolBoundingRectangle(symbolLocation, symbolOrientation,
                 symbolIsMirrored, symbolOuterEdge, 10);
@@ -280,7 +280,7 @@ public class BrPainting : BrAllVisibleChildren
 
         // When an inner-edge symbol is present, the inner symbol is pushed 600000 further toward
         // the body along the pin's axis so the two do not overlap.
-        if (symbolOuterEdge != TIeeeSymbol.eIeeeSymbol_None)
+        if (symbolOuterEdge != TIeeeSymbol.eNoSymbol)
         {
             // Inner symbol is placed 60 mils away from the real border
             switch (orientation)
@@ -303,22 +303,22 @@ public class BrPainting : BrAllVisibleChildren
             }
         }
 
-        if (symbolInnerEdge != TIeeeSymbol.eIeeeSymbol_None)
+        if (symbolInnerEdge != TIeeeSymbol.eNoSymbol)
         {
             innerSymbolRect = new PinSymbolData().GetSymbolBoundingRectangle(symbolLocation, symbolOrientation,
                 symbolIsMirrored, symbolInnerEdge, 10);
         }
 
-        if (symbolOuterEdge == TIeeeSymbol.eIeeeSymbol_None && symbolInnerEdge == TIeeeSymbol.eIeeeSymbol_None)
+        if (symbolOuterEdge == TIeeeSymbol.eNoSymbol && symbolInnerEdge == TIeeeSymbol.eNoSymbol)
         {
             return ownPinRectangle; // No symbol - most pins.
         }
         TCoordRect symbolsRectangle = new TCoordRect();
-        if (symbolOuterEdge == TIeeeSymbol.eIeeeSymbol_None && symbolInnerEdge != TIeeeSymbol.eIeeeSymbol_None)
+        if (symbolOuterEdge == TIeeeSymbol.eNoSymbol && symbolInnerEdge != TIeeeSymbol.eNoSymbol)
             symbolsRectangle = innerSymbolRect;
-        if (symbolOuterEdge != TIeeeSymbol.eIeeeSymbol_None && symbolInnerEdge == TIeeeSymbol.eIeeeSymbol_None)
+        if (symbolOuterEdge != TIeeeSymbol.eNoSymbol && symbolInnerEdge == TIeeeSymbol.eNoSymbol)
             symbolsRectangle = outerSymbolRect;
-        if (symbolOuterEdge != TIeeeSymbol.eIeeeSymbol_None && symbolInnerEdge != TIeeeSymbol.eIeeeSymbol_None)
+        if (symbolOuterEdge != TIeeeSymbol.eNoSymbol && symbolInnerEdge != TIeeeSymbol.eNoSymbol)
             symbolsRectangle = GeometryUtils.EnclosingRectangle(innerSymbolRect, outerSymbolRect);
 
         return GeometryUtils.EnclosingRectangle(symbolsRectangle, ownPinRectangle);

@@ -119,7 +119,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.HotSpot
 
             if (graphicalObject is IWire w)
             {
-                bool altKeyDown = RtUtilEx.AltKeyDown();
+                bool altKeyDown = DXP.RtUtils.AltKeyDown;
                 // While an end point of a multi-vertex wire is being dragged in a document, an
                 // extra vertex is temporarily exposed so it also becomes a snap point; holding Alt
                 // disables this.

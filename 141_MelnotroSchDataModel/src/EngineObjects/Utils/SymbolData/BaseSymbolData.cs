@@ -72,7 +72,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.SymbolData
         {
             // A symbol of None gets a fixed 10 by 10 box with its lower-left corner at location.
             // No graphics are loaded for it and no scaling applies.
-            if (symbol == TIeeeSymbol.None)
+            if (symbol == TIeeeSymbol.eNoSymbol)
             {
                 return new Basic.TCoordRect {Left = location.X, Bottom = location.Y, Right = location.X + 10, Top = location.Y + 10};
             }
