@@ -655,7 +655,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 
             foreach (var embeddedObject in list)
             {
-                Serializer.Export_Instruction(Convert.ToByte(TBinInstructions.BINARy), "BINARY");
+                Serializer.Export_Instruction(Convert.ToByte(TBinInstructions.BINARY), "BINARY");
                 embeddedObject.ExportToFile(Serializer);
             }
 

@@ -267,7 +267,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
                 
                 var iterator = new SchDataIterator(dataObject);
                 iterator.SetDepth(0);
-                iterator.AddObjectIdFilter(new TObjectSet(new[] {(TObjectId) ESchDataObjectID.eSCH_ImageParameter}));
+                iterator.AddObjectIdFilter(new TObjectSet(new[] {(TObjectId) TObjectId.eImageParameter}));
                 
                 iterator.ForEach(physicalModel =>
                 {

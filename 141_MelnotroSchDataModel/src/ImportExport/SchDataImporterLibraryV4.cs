@@ -78,7 +78,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 					// The header table holds only a body offset and aliases for each component.
 					// Bodies are read later by seeking, so the table must be read completely
 					// first.
-					ISchDataComponent component = CreateObject((int)ESchDataObjectBinCode.Component) as ISchDataComponent;
+					ISchDataComponent component = CreateObject((int)FileFormats.BinaryFileCode.CSchComponent) as ISchDataComponent;
 
 					int componentFilePosition = 0;
 					Serializer.Import_LongInt(ref componentFilePosition, "FilePosition");
@@ -155,7 +155,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 				return null;
 			}
 
-			ISchDataComponent component = CreateObject((int)ESchDataObjectBinCode.Component) as ISchDataComponent;
+			ISchDataComponent component = CreateObject((int)FileFormats.BinaryFileCode.CSchComponent) as ISchDataComponent;
 			component.SetLibraryPath(FileName);
 			component.SetLibReference(libraryReference);
 			component.SetFilePosition(componentFilePosition);
@@ -658,7 +658,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 				return;
 			}
 
-			systemParam = CreateObject((int)ESchDataObjectBinCode.SimpleParameter) as ISchDataParameter;
+			systemParam = CreateObject((int)FileFormats.BinaryFileCode.CParameter) as ISchDataParameter;
 			systemParam.SetName(systemParamName);
 			systemParam.SetText(value);
 			Document.AddEx(systemParam);
@@ -693,7 +693,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 			int minorVersion = Document != null ? Document.GetMinorVersion() : 0;
 
 			SchDataDataObjectImportExportEvent eventMessage = new SchDataDataObjectImportExportEvent(obj, unitSystem, minorVersion);
-			EventHandler.HandleEvent((int)EDataModelEvent.DataObjectAfterImport, eventMessage);
+			EventHandler.HandleEvent((int)RT_SchDataModel.Consts.cSchDataEventCodeDataObjectAfterImport, eventMessage);
 		}
 
 		private ISchDataObject CreateObject(int binCode)
@@ -704,7 +704,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 				SchDataDataObjectCreatingEvent eventMessage = new SchDataDataObjectCreatingEvent(binCode, unitSystem, null);
 				// The handler may supply the object. If it does not, the object is built directly
 				// by bin code in the library's unit system.
-				if (EventHandler.HandleEvent((int)EDataModelEvent.DataObjectCreating, eventMessage))
+				if (EventHandler.HandleEvent((int)RT_SchDataModel.Consts.cSchDataEventCodeDataObjectCreating, eventMessage))
 				{
 					return eventMessage.GetDataObject();
 				}
@@ -718,7 +718,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 			if (EventHandler != null)
 			{
 				SchDataDataObjectDestroyingEvent eventMessage = new SchDataDataObjectDestroyingEvent(dataObject);
-				EventHandler.HandleEvent((int)EDataModelEvent.DataObjectDestroying, eventMessage);
+				EventHandler.HandleEvent((int)RT_SchDataModel.Consts.cSchDataEventCodeDataObjectDestroying, eventMessage);
 			}
 
 			dataObject = null;
@@ -729,7 +729,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 			if (EventHandler != null)
 			{
 				SchDataDataObjectAlignEvent eventMessage = new SchDataDataObjectAlignEvent(obj, objOwner);
-				EventHandler.HandleEvent((int)EDataModelEvent.DataObjectAlign, eventMessage);
+				EventHandler.HandleEvent((int)RT_SchDataModel.Consts.cSchDataEventCodeDataObjectAlign, eventMessage);
 			}
 		}
 
@@ -737,7 +737,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 		{
 			// Rebuilds the current implementation list after each addition so the new
 			// implementation is included.
-			ISchDataImplementation implementation = CreateObject((int)ESchDataObjectBinCode.Implementation) as ISchDataImplementation;
+			ISchDataImplementation implementation = CreateObject((int)FileFormats.BinaryFileCode.CImplementation) as ISchDataImplementation;
 			implementation.SetModelName(modelName);
 			implementation.SetModelType(modelType);
 			implementation.SetDescription(description);
@@ -748,7 +748,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 
 		private ISchDataParameter AddParameter(TParameterType type, string name, string value, ISchDataContainer container, bool alignRequired)
 		{
-			ISchDataParameter parameter = CreateObject((int)ESchDataObjectBinCode.SimpleParameter) as ISchDataParameter;
+			ISchDataParameter parameter = CreateObject((int)FileFormats.BinaryFileCode.CParameter) as ISchDataParameter;
 			parameter.SetParamType(type);
 			parameter.SetName(name);
 			parameter.SetText(value);
@@ -768,7 +768,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 			if (EventHandler != null)
 			{
 				SchDataAddComponentSimImplementationEvent eventMessage = new SchDataAddComponentSimImplementationEvent(component, simulationType, simulationModel, simulationFile, simulationPins, simulationNetlist, simulationDefaults);
-				EventHandler.HandleEvent((int)EDataModelEvent.AddComponentSimulationImplementation, eventMessage);
+				EventHandler.HandleEvent((int)RT_SchDataModel.Consts.cSchDataEventCodeAddComponentSimImplementation, eventMessage);
 			}
 		}
 

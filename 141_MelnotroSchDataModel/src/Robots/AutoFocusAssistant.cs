@@ -102,17 +102,17 @@ namespace Melnotro.Sch.DataModel.Robots
             // the set with an empty one.
             if (context.Preferences.Get_AF_PlacementDim())
             {
-                highlightMethods.Set(hmDimOtherObjects);
+                highlightMethods.Set(eHighlight_Dim);
             }
 
             if (context.Preferences.Get_AF_PlacementZoom())
             {
-                highlightMethods.Set(hmZoomOnRectangle);
+                highlightMethods.Set(eHighlight_Zoom);
             }
 
             // The view is saved before any zoom is applied so Stop can return to the exact
             // pre-edit view.
-            if (highlightMethods.ContainsValue(hmZoomOnRectangle))
+            if (highlightMethods.ContainsValue(eHighlight_Zoom))
             {
                 RememberCurrentZoomRectangle(view);
             }
@@ -174,7 +174,7 @@ namespace Melnotro.Sch.DataModel.Robots
                 // Thickening uses a fresh analysis that includes the just-placed object, so its
                 // new connections are part of the result.
                 var scrapDocument = PerformSpatialAnalysis(schDoc, graphicalObject);
-                var thickenSet = new RT_Workspace.THighlightMethodSet(hmThickenLines);
+                var thickenSet = new RT_Workspace.THighlightMethodSet(eHighlight_Thicken);
                 HighlightObjectsConnectedTo(graphicalObject, thickenSet, hmSpatialAnalysis, true, scrapDocument);
             }
         }
@@ -197,7 +197,7 @@ namespace Melnotro.Sch.DataModel.Robots
             ResetDocumentHotSpots();
             ConnectivityHighlighterReset(graphicalObject, highlightMethods);
 
-            if (highlightMethods.ContainsValue(hmZoomOnRectangle))
+            if (highlightMethods.ContainsValue(eHighlight_Zoom))
             {
                 SetCurrentZoomToRememberedRectangle(schDoc);
             }
@@ -229,15 +229,15 @@ namespace Melnotro.Sch.DataModel.Robots
 
             if (context.Preferences.Get_AF_EditPropertyDim())
             {
-                highlightMethods.Set(hmDimOtherObjects);
+                highlightMethods.Set(eHighlight_Dim);
             }
 
             if (context.Preferences.Get_AF_EditPropertyZoom())
             {
-                highlightMethods.Set(hmZoomOnRectangle);
+                highlightMethods.Set(eHighlight_Zoom);
             }
 
-            if (highlightMethods.ContainsValue(hmZoomOnRectangle))
+            if (highlightMethods.ContainsValue(eHighlight_Zoom))
             {
                 RememberCurrentZoomRectangle(view);
             }
@@ -269,7 +269,7 @@ namespace Melnotro.Sch.DataModel.Robots
                 // No object is registered here, unlike placement, so the analysis runs on the
                 // document as stored. The thicken preference is the edit-location one.
                 var scrapDocument = PerformSpatialAnalysis(schDoc);
-                var thickenSet = new RT_Workspace.THighlightMethodSet(hmThickenLines);
+                var thickenSet = new RT_Workspace.THighlightMethodSet(eHighlight_Thicken);
                 HighlightObjectsConnectedTo(graphicalObject, thickenSet, hmSpatialAnalysis, true, scrapDocument);
             }
         }
@@ -290,7 +290,7 @@ namespace Melnotro.Sch.DataModel.Robots
             ResetDocumentHotSpots();
             ConnectivityHighlighterReset(graphicalObject, highlightMethods);
 
-            if (highlightMethods.ContainsValue(hmZoomOnRectangle))
+            if (highlightMethods.ContainsValue(eHighlight_Zoom))
             {
                 SetCurrentZoomToRememberedRectangle(schDoc);
             }
@@ -322,15 +322,15 @@ namespace Melnotro.Sch.DataModel.Robots
 
             if (context.Preferences.Get_AF_EditLocationDim())
             {
-                highlightMethods.Set(hmDimOtherObjects);
+                highlightMethods.Set(eHighlight_Dim);
             }
 
             if (context.Preferences.Get_AF_EditLocationZoom())
             {
-                highlightMethods.Set(hmZoomOnRectangle);
+                highlightMethods.Set(eHighlight_Zoom);
             }
 
-            if (highlightMethods.ContainsValue(hmZoomOnRectangle))
+            if (highlightMethods.ContainsValue(eHighlight_Zoom))
             {
                 RememberCurrentZoomRectangle(view);
             }
@@ -354,7 +354,7 @@ namespace Melnotro.Sch.DataModel.Robots
             if (context.Preferences.Get_AF_EditLocationThicken())
             {
                 var scrapDocument = PerformSpatialAnalysis(schDoc);
-                var thickenSet = new RT_Workspace.THighlightMethodSet(hmThickenLines);
+                var thickenSet = new RT_Workspace.THighlightMethodSet(eHighlight_Thicken);
                 HighlightObjectsConnectedTo(graphicalObject, thickenSet, hmSpatialAnalysis, true, scrapDocument);
             }
         }
@@ -375,7 +375,7 @@ namespace Melnotro.Sch.DataModel.Robots
             ResetDocumentHotSpots();
             ConnectivityHighlighterReset(graphicalObject, highlightMethods);
 
-            if (highlightMethods.ContainsValue(hmZoomOnRectangle))
+            if (highlightMethods.ContainsValue(eHighlight_Zoom))
             {
                 SetCurrentZoomToRememberedRectangle(schDoc);
             }
@@ -403,15 +403,15 @@ namespace Melnotro.Sch.DataModel.Robots
 
             if (context.Preferences.Get_AF_EditInPlaceDim())
             {
-                highlightMethods.Set(hmDimOtherObjects);
+                highlightMethods.Set(eHighlight_Dim);
             }
 
             // Zoom restore for in-place text depends on this preference alone, not on the
-            // hmZoomOnRectangle flag. The matching Stop checks the same preference.
+            // eHighlight_Zoom flag. The matching Stop checks the same preference.
             if (context.Preferences.Get_AF_EditInPlaceZoomConnection())
             {
                 RememberCurrentZoomRectangle(view);
-                // With text-only zoom the view targets the text box itself, and hmZoomOnRectangle
+                // With text-only zoom the view targets the text box itself, and eHighlight_Zoom
                 // stays unset so the highlighter does not zoom again.
                 if (context.Preferences.Get_AF_EditInPlaceZoomText())
                 {
@@ -419,7 +419,7 @@ namespace Melnotro.Sch.DataModel.Robots
                 }
                 else
                 {
-                    highlightMethods.Set(hmZoomOnRectangle);
+                    highlightMethods.Set(eHighlight_Zoom);
                 }
 
                 HighlightObjectsConnectedTo(graphicalObject, highlightMethods, hmObjectLocation, true);

@@ -19,7 +19,7 @@ namespace Melnotro.Sch.DataModel.ImportExport.EventHandlers
 		/// </summary>
 		public static bool SupportsAfterImportDocumentEvent(this IDataModelEventHandler eventHandler)
 		{
-			return eventHandler.HandleEvent(DataModelEventConstants.AFTER_IMPORT_DOCUMENT, AfterImportDocumentEvent);
+			return eventHandler.HandleEvent(RT_SchDataModel.Consts.cSchDataEventCodeAfterImportDocument, AfterImportDocumentEvent);
 		}
 	}
 }

@@ -20,7 +20,7 @@ namespace Melnotro.Sch.DataModel.ImportExport.EventHandlers
 				return false;
 			}
 
-			if (code == DataModelEventConstants.AFTER_IMPORT_DOCUMENT)
+			if (code == RT_SchDataModel.Consts.cSchDataEventCodeAfterImportDocument)
 			{
 				return HandleAfterImportDocumentEvent(argEvent);
 			}

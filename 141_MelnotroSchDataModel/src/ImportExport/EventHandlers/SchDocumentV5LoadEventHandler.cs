@@ -36,7 +36,7 @@ namespace Melnotro.Sch.DataModel.ImportExport.EventHandlers
 				return false;
 			}
 
-			if (argCode == DataModelEventConstants.AFTER_IMPORT_DOCUMENT)
+			if (argCode == RT_SchDataModel.Consts.cSchDataEventCodeAfterImportDocument)
 			{
 				return HandleAfterImportDocumentEvent(argEvent as ISchDataAfterImportDocumentEvent);
 			}

@@ -33,15 +33,15 @@ namespace Melnotro.Sch.DataModel.ImportExport.EventHandlers
 
 			switch (argCode)
 			{
-				case DataModelEventConstants.AFTER_IMPORT_DATA_OBJECT:
+				case RT_SchDataModel.Consts.cSchDataEventCodeDataObjectAfterImport:
 					return HandleDataObjectAfterImportEvent(argEvent as ISchDataDataObjectImportExportEvent);
-				case DataModelEventConstants.CREATING_DATA_OBJECT:
+				case RT_SchDataModel.Consts.cSchDataEventCodeDataObjectCreating:
 					return HandleDataObjectCreatingEvent(argEvent as ISchDataDataObjectCreatingEvent);
-				case DataModelEventConstants.DESTROYING_DATA_OBJECT:
+				case RT_SchDataModel.Consts.cSchDataEventCodeDataObjectDestroying:
 					return HandleDataObjectDestroyingEvent(argEvent as ISchDataDataObjectDestroyingEvent);
-				case DataModelEventConstants.SCH_LIB_ADD_COMPONENT_SIM_IMPEMANTATION:
+				case RT_SchDataModel.Consts.cSchDataEventCodeAddComponentSimImplementation:
 					return HandleAddComponentSimImplementationEvent(argEvent as ISchDataAddComponentSimImplementationEvent);
-				case DataModelEventConstants.PREPARE_FOR_DATA_ALIGN:
+				case RT_SchDataModel.Consts.cSchDataEventCodeDataObjectAlign:
 					return HandleDataObjectAlignEvent(argEvent as ISchDataDataObjectAlignEvent);
 			}
 

@@ -29,9 +29,9 @@ namespace Melnotro.Sch.DataModel.ImportExport.EventHandlers
 
 			switch (argCode)
 			{
-				case DataModelEventConstants.BEFORE_EXPORT_DATA_OBJECT:
+				case RT_SchDataModel.Consts.cSchDataEventCodeDataObjectBeforeExport:
 					return HandleDataObjectBeforeExportEvent(argEvent);
-				case DataModelEventConstants.AFTER_EXPORT_DATA_OBJECT:
+				case RT_SchDataModel.Consts.cSchDataEventCodeDataObjectAfterExport:
 					return HandleDataObjectAfterExportEvent(argEvent);
 			}
 

@@ -23,9 +23,9 @@ public class SchLibraryV5SaveEventHandler : SchDataModelEventHandlerBase
 		
 		switch (argCode)
 			{
-			case RT_SchDataModel.cSchDataEventApi_DataObjectBeforeExport:
+			case RT_SchDataModel.Consts.cSchDataEventCodeDataObjectBeforeExport:
 				return HandleDataObjectBeforeExportEvent(argEvent as ISchDataDataObjectImportExportEvent);
-			case RT_SchDataModel.cSchDataEventApi_DataObjectAfterExport:
+			case RT_SchDataModel.Consts.cSchDataEventCodeDataObjectAfterExport:
 				return HandleDataObjectAfterExportEvent(argEvent as ISchDataDataObjectImportExportEvent);
 		default:
 			return false;

@@ -31,15 +31,15 @@ public class SchSheetV4LoadEventHandler : SchDocumentV4LoadEventHandler
 
 		switch (argCode)
 			{
-			case RT_SchDataModel.cSchDataEventApi_DataObjectAfterImport:
+			case RT_SchDataModel.Consts.cSchDataEventCodeDataObjectAfterImport:
 				return HandleDataObjectAfterImportEvent(argEvent as ISchDataDataObjectImportExportEvent);
-			case RT_SchDataModel.cSchDataEventApi_DataObjectCreating:
+			case RT_SchDataModel.Consts.cSchDataEventCodeDataObjectCreating:
 				return HandleDataObjectCreatingEvent(argEvent as ISchDataDataObjectCreatingEvent);
-			case RT_SchDataModel.cSchDataEventApi_DataObjectDestroying: 
+			case RT_SchDataModel.Consts.cSchDataEventCodeDataObjectDestroying: 
 				return HandleDataObjectDestroyingEvent(argEvent as ISchDataDataObjectDestroyingEvent);
-			case RT_SchDataModel.cSchDataEventApi_UpdateComponentList:
+			case RT_SchDataModel.Consts.cSchDataEventCodeUpdateComponentList:
 				return HandleUpdateComponentListEvent(argEvent as ISchDataUpdateComponentListEvent);
-			case RT_SchDataModel.cSchDataEventApi_AddComponentSimImplementation:
+			case RT_SchDataModel.Consts.cSchDataEventCodeAddComponentSimImplementation:
 				return HandleAddComponentSimImplementationEvent(argEvent as ISchDataAddComponentSimImplementationEvent);
 		default:
 			return false;

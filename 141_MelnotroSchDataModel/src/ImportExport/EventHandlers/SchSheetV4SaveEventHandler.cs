@@ -23,9 +23,9 @@ public class SchSheetV4SaveEventHandler : SchSheetSaveEventHandler
 		
 		switch (argCode)
 			{
-			case RT_SchDataModel.cSchDataEventApi_FillAutoJunctionList:
+			case RT_SchDataModel.Consts.cSchDataEventCodeFillAutoJunctionList:
 				return HandleFillAutoJunctionListEvent(argEvent as ISchDataFillAutoJunctionListEvent);
-			case RT_SchDataModel.cSchDataEventApi_DataObjectCloneForExport:
+			case RT_SchDataModel.Consts.cSchDataEventCodeDataObjectCloneForExport:
 				return HandleDataObjectCloneForExportEvent(argEvent as ISchDataDataObjectCloneForExportEvent);
 			default:
 				return false;

@@ -27,7 +27,7 @@ public class SchSheetV5SaveEventHandler : SchSheetSaveEventHandler
 		
 		switch (argCode)
 			{
-				case RT_SchDataModel.cSchDataEventApi_FillAutoJunctionList:
+				case RT_SchDataModel.Consts.cSchDataEventCodeFillAutoJunctionList:
 					return HandleFillAutoJunctionListEvent(argEvent as ISchDataFillAutoJunctionListEvent);
 			default:
 				return false;
