@@ -7,7 +7,8 @@ namespace Rt_Schematic
 {
     /// <summary>
     /// The display strings of schematic units, no-ERC symbols, sheet symbol types, object kinds, arrow
-    /// kinds, bus text styles, parameter types, pin item modes, pin text anchors and text anchors.
+    /// kinds, bus text styles, parameter types, pin item modes, pin text anchors, text anchors, sizes,
+    /// line styles and shapes, harness brushes, pin electrical types and standard logic states.
     /// The units are their usual abbreviations; the other tables are the declared names without
     /// their prefix, with a space before each inner capital (eSheetSymbol gives "Sheet Symbol",
     /// eNoERCSymbolCrossThin gives "Cross Thin").
@@ -45,6 +46,18 @@ namespace Rt_Schematic
         public static readonly IReadOnlyDictionary<TTextHorzAnchor, string> cTextHorzAnchorStrings = NamesOf<TTextHorzAnchor>("eHorzAnchor");
 
         public static readonly IReadOnlyDictionary<TTextVertAnchor, string> cTextVertAnchorStrings = NamesOf<TTextVertAnchor>("eVertAnchor");
+
+        public static readonly IReadOnlyDictionary<TSize, string> cSizeStrings = NamesOf<TSize>("e");
+
+        public static readonly IReadOnlyDictionary<TLineStyle, string> cLineStyleStrings = NamesOf<TLineStyle>("eLineStyle");
+
+        public static readonly IReadOnlyDictionary<TLineShape, string> cLineShapeStrings = NamesOf<TLineShape>("eLineShape");
+
+        public static readonly IReadOnlyDictionary<THarnessBrush, string> cHarnessBrushStrings = NamesOf<THarnessBrush>("eHarnessBrush");
+
+        public static readonly IReadOnlyDictionary<RT_Workspace.TPinElectrical, string> ElectricalStrings = NamesOf<RT_Workspace.TPinElectrical>("eElectric");
+
+        public static readonly IReadOnlyDictionary<SCHInterfaces.TStdLogicState, string> StdLogicStateStrings = NamesOf<SCHInterfaces.TStdLogicState>("eStdLogicState");
 
         private static IReadOnlyDictionary<T, string> NamesOf<T>(string prefix) where T : struct, Enum
         {
