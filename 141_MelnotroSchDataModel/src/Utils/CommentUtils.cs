@@ -1,3 +1,4 @@
+using WindowsApi;
 using System;
 using System.Drawing;
 using Melnotro.Sch.Base.Utils;

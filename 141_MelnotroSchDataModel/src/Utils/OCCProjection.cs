@@ -1,3 +1,4 @@
+using WindowsApi;
 using OccProxy;
 using System;
 using System.Numerics;

@@ -1,3 +1,4 @@
+using WindowsApi;
 using Melnotro.Sch.DataModel.Utils;
 using Melnotro.Sch.Interfaces;
 using SCHInterfaces;
@@ -82,10 +83,10 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.RobotManager
             {
                 // The range 0x0100 to 0x0109 covers the keyboard messages, and the final 1 removes
                 // what is found, so a key that is not Escape is taken from the queue as well.
-                bool wasFoundAbort = WinApi.PeekMessage(out WinApi.NativeMessage keyMsg, IntPtr.Zero, 0x0100, 0x0109, 1);
+                bool wasFoundAbort = WinApi.PeekMessage(out MSG keyMsg, IntPtr.Zero, 0x0100, 0x0109, 1);
                 // Only key-down (0x0100) and system key-down (0x0104) count; a key-up or a char
                 // message has the same wParam and would otherwise count twice.
-                wasFoundAbort = wasFoundAbort && keyMsg.msg is 0x0100u or 0x0104u;
+                wasFoundAbort = wasFoundAbort && keyMsg.message is 0x0100u or 0x0104u;
 
                 if (wasFoundAbort && (int)keyMsg.wParam == 27)
                 {
@@ -94,9 +95,9 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.RobotManager
 
                 // A pending mouse-move message (0x0200) is removed and sent straight to its
                 // window, so that mouse handling goes on during long work.
-                if (WinApi.PeekMessage(out WinApi.NativeMessage nativeMsg, IntPtr.Zero, 0x0200, 0x0200, 1))
+                if (WinApi.PeekMessage(out MSG nativeMsg, IntPtr.Zero, 0x0200, 0x0200, 1))
                 {
-                    WinApi.SendMessage(nativeMsg.handle, nativeMsg.msg, nativeMsg.wParam, nativeMsg.lParam);
+                    WinApi.SendMessage(nativeMsg.hwnd, nativeMsg.message, nativeMsg.wParam, nativeMsg.lParam);
                 }
             }
 
