@@ -289,7 +289,7 @@ namespace Melnotro.Sch.DataModel.EsdJsonImporter
                 return null;
             }
 
-            SchDataFunctionalBlock schDataFunctionalBlock = new SchDataFunctionalBlock(null, ObjectId.ffBlock);
+            SchDataFunctionalBlock schDataFunctionalBlock = new SchDataFunctionalBlock(null, TObjectId.eFunctionalBlock);
             //this is needed for hadling creatd Functional block
             schDataFunctionalBlock.SetDefault(this.unitSystem);
             schDataFunctionalBlock.SetUniqueId(functionalBlockObject.id);
@@ -353,7 +353,7 @@ namespace Melnotro.Sch.DataModel.EsdJsonImporter
                 return null;
             }
 
-            var schDataImage = new SchDataImage(null, ObjectId.ffImage);
+            var schDataImage = new SchDataImage(null, TObjectId.eImage);
             schDataImage.SetDefault(this.unitSystem);
             schDataImage.SetUniqueId(imageObject.id);
             schDataImage.SetLocation(location);
@@ -449,8 +449,8 @@ namespace Melnotro.Sch.DataModel.EsdJsonImporter
         private SchDataRectangle ImportPrimitiveRectangle(EsdObject primitiveObject, bool roundRect, TLocation location, TLocation corner, Styles graphicalStyle, ref int docSizeX, ref int docSizeY)
         {
             var schDataPrimitiveRectangle = roundRect
-                ? new SchDataRoundRectangle(null, ObjectId.ffRoundRect)
-                : new SchDataRectangle(null, ObjectId.ffRectangle);
+                ? new SchDataRoundRectangle(null, TObjectId.eRoundRectangle)
+                : new SchDataRectangle(null, TObjectId.eRectangle);
             schDataPrimitiveRectangle.SetDefault(this.unitSystem);
             schDataPrimitiveRectangle.SetUniqueId(primitiveObject.id);
             schDataPrimitiveRectangle.SetLocation(location);
@@ -487,7 +487,7 @@ namespace Melnotro.Sch.DataModel.EsdJsonImporter
 
         private SchDataEllipse ImportPrimitiveCircle(EsdObject primitiveCircle, TLocation location, TLocation corner, Styles graphicalStyle, ref int docSizeX, ref int docSizeY)
         {
-            var schDataEllipse = new SchDataEllipse(null, ObjectId.ffEllipse);
+            var schDataEllipse = new SchDataEllipse(null, TObjectId.eEllipse);
             schDataEllipse.SetDefault(this.unitSystem);
             schDataEllipse.SetUniqueId(primitiveCircle.id);
             ///As our primitive is defined to rectangle which is described with location and corner
@@ -529,7 +529,7 @@ namespace Melnotro.Sch.DataModel.EsdJsonImporter
 
         private SchDataPolygon ImportPrimitivePolygon(EsdObject primitivePolygon, TLocation location, Styles graphicalStyle, ref int docSizeX, ref int docSizeY)
         {
-            var schDataPolygon = new SchDataPolygon(null, ObjectId.ffPolygon);
+            var schDataPolygon = new SchDataPolygon(null, TObjectId.ePolygon);
             schDataPolygon.SetDefault(this.unitSystem);
             schDataPolygon.SetUniqueId(primitivePolygon.id);
 
@@ -616,7 +616,7 @@ namespace Melnotro.Sch.DataModel.EsdJsonImporter
                 return null;
             }
 
-            SchDataFunctionalTextFrame schDataFunctionalTextFrame = new SchDataFunctionalTextFrame(null, ObjectId.ffFunctionalTextFrame);
+            SchDataFunctionalTextFrame schDataFunctionalTextFrame = new SchDataFunctionalTextFrame(null, TObjectId.eFunctionalTextFrame);
             schDataFunctionalTextFrame.SetDefault(this.unitSystem);
             schDataFunctionalTextFrame.SetUniqueId(textFrameObject.id);
             schDataFunctionalTextFrame.SetLocation(location);
@@ -687,7 +687,7 @@ namespace Melnotro.Sch.DataModel.EsdJsonImporter
 
         private SchDataFunctionalConnectionLine ImportFunctionalConnectionLine(EsdObject functionalConnectionLineObj, ref int docSizeX, ref int docSizeY)
         {
-            var schDataFunctionalConnectionLine = new SchDataFunctionalConnectionLine(null, ObjectId.ffFunctionalConnectionLine);
+            var schDataFunctionalConnectionLine = new SchDataFunctionalConnectionLine(null, TObjectId.eFunctionalConnectionLine);
             schDataFunctionalConnectionLine.SetDefault(this.unitSystem);
 
             if (functionalConnectionLineObj.graphical.styles == null)
@@ -952,7 +952,7 @@ namespace Melnotro.Sch.DataModel.EsdJsonImporter
 
         private SchDataFunctionalTextFrame ImportKeyComponent(EsdObject keyComponentObj, ref int docSizeX, ref int docSizeY)
         {
-            SchDataFunctionalTextFrame schDataFunctionalTextFrame = new SchDataFunctionalTextFrame(null, ObjectId.ffFunctionalTextFrame);
+            SchDataFunctionalTextFrame schDataFunctionalTextFrame = new SchDataFunctionalTextFrame(null, TObjectId.eFunctionalTextFrame);
             schDataFunctionalTextFrame.SetDefault(this.unitSystem);
             schDataFunctionalTextFrame.SetUniqueId(keyComponentObj.id);
             schDataFunctionalTextFrame.SetText(keyComponentObj.name);

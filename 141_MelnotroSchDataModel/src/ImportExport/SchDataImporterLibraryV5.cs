@@ -945,7 +945,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
                 stream.Read(intBytes, 0, intBytes.Length);
                 int lengthInBytes = BitConverter.ToInt32(intBytes, 0);
                 int availableBytes = (int)(stream.Length - stream.Position);
-                lengthInBytes = Math.Clamp(lengthInBytes, 0, availableBytes);
+                lengthInBytes = Melnotro.Sch.Base.Utils.MathHelper.Clamp(lengthInBytes, 0, availableBytes);
                 byte[] textBytes = new byte[lengthInBytes];
                 stream.Read(textBytes, 0, textBytes.Length);
 
