@@ -24,8 +24,6 @@ namespace Melnotro.Sch.Base.Interactive { internal static class NamespaceMarker 
 namespace Melnotro.Sch.Base.Interfaces { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.Base.Kernel { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.Base.Localization { internal static class NamespaceMarker { } }
-namespace Melnotro.Sch.Base.MessageBus { internal static class NamespaceMarker { } }
-namespace Melnotro.Sch.Base.MessageBus.Messages { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.Base.Misc { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.Base.NonStandardImplementations { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.Base.ObjectPooling.ObjectsPools { internal static class NamespaceMarker { } }

@@ -6,6 +6,7 @@ using Melnotro.Sch.DataModel.Events;
 using Melnotro.Sch.DataModel.EsdJsonImporter.Dto;
 using Melnotro.Sch.DataModel.FontManager;
 using Melnotro.Sch.DataModel.ImageCache;
+using Melnotro.Sch.DataModel.ImportExport;
 using Melnotro.Sch.DataModel.ImportExport.EventHandlers;
 using Melnotro.Sch.DataModel.Objects;
 using Melnotro.Sch.DataModel.Objects.ElectronicsSystemDesign;
@@ -1213,7 +1214,7 @@ namespace Melnotro.Sch.DataModel.EsdJsonImporter
 
             SchDataAfterImportDocumentEvent evt = new SchDataAfterImportDocumentEvent(this.esdDocument, baseWarehouse, additionalWarehouse);
 
-            this.eventHandler.HandleEvent(EventType.AfterImportDocument, evt);
+            this.eventHandler.HandleEvent(RT_SchDataModel.Consts.cSchDataEventCodeAfterImportDocument, evt);
         }
     }
 }
