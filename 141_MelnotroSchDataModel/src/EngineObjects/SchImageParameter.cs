@@ -1,6 +1,7 @@
 using OccProxy;
 using System;
 using Melnotro.Dxp.Interfaces;
+using Melnotro.Sch.DataModel.Extensions;
 using Melnotro.Sch.DataModel.FileCaching;
 using Melnotro.Sch.DataModel.Objects;
 using NLog;

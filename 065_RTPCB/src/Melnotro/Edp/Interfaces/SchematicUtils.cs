@@ -10,7 +10,7 @@ namespace Melnotro.Edp.Interfaces
         /// <summary>
         /// A quarter-turn rotation as its angle in degrees ("0", "90", "180", "270").
         /// </summary>
-        public static string RotationBy90ToString(TRotationBy90 rotation)
+        public static string RotationBy90ToString(this TRotationBy90 rotation)
         {
             switch (rotation)
             {

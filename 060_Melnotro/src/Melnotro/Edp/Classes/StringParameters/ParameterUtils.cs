@@ -208,14 +208,14 @@ namespace Melnotro.Edp.Classes.StringParameters
 
         #region Process overloads
 
-        public static bool Process(Dictionary<string, string> values, string propName) => values.ContainsKey(propName);
+        public static bool Process(this Dictionary<string, string> values, string propName) => values.ContainsKey(propName);
 
         /// <remarks>
         /// Finds a boolean parameter and calls either `setAction(true)` or `setAction(false)`.
         /// If the parameter value is not a known boolean, `getAction(): bool` is called to receive a current value and the opposite
         /// of it is passed to `setAction`.
         /// </remarks>
-        public static bool Process(Dictionary<string, string> values, string propName, Action<bool> setAction, Func<bool> getAction)
+        public static bool Process(this Dictionary<string, string> values, string propName, Action<bool> setAction, Func<bool> getAction)
         {
             // Any value other than true or false, including an empty one, toggles the current
             // state read through getAction.
@@ -240,7 +240,7 @@ namespace Melnotro.Edp.Classes.StringParameters
             return false;
         }
 
-        public static bool Process(Dictionary<string, string> values, string propName, Action<string> action)
+        public static bool Process(this Dictionary<string, string> values, string propName, Action<string> action)
         {
             if (values.TryGetValue(propName, out var value))
             {
@@ -255,7 +255,7 @@ namespace Melnotro.Edp.Classes.StringParameters
         /// Any value other than "true" (case-insensitive) is passed as false, including unparseable
         /// text.
         /// </summary>
-        public static bool Process(Dictionary<string, string> values, string propName, Action<bool> action)
+        public static bool Process(this Dictionary<string, string> values, string propName, Action<bool> action)
         {
             if (values.TryGetValue(propName, out var value))
             {
@@ -270,7 +270,7 @@ namespace Melnotro.Edp.Classes.StringParameters
         /// Returns false, without calling the action, both when the key is missing and when the
         /// value is not an int.
         /// </summary>
-        public static bool Process(Dictionary<string, string> values, string propName, Action<int> action)
+        public static bool Process(this Dictionary<string, string> values, string propName, Action<int> action)
         {
             if (values.TryGetValue(propName, out var value) && int.TryParse(value, out var intValue))
             {
@@ -281,7 +281,7 @@ namespace Melnotro.Edp.Classes.StringParameters
             return false;
         }
 
-        public static bool Process(Dictionary<string, string> values, string propName, Action<uint> action)
+        public static bool Process(this Dictionary<string, string> values, string propName, Action<uint> action)
         {
             if (values.TryGetValue(propName, out var value) && uint.TryParse(value, out var uintValue))
             {
@@ -292,7 +292,7 @@ namespace Melnotro.Edp.Classes.StringParameters
             return false;
         }
 
-        public static bool Process(Dictionary<string, string> values, string propName, Action<double> action)
+        public static bool Process(this Dictionary<string, string> values, string propName, Action<double> action)
         {
             if (values.TryGetValue(propName, out var value) && double.TryParse(value, out var doubleValue))
             {
@@ -307,7 +307,7 @@ namespace Melnotro.Edp.Classes.StringParameters
         /// The value is read as the enum's integer value, not its name. Numbers with no matching
         /// member are still passed through without checking.
         /// </summary>
-        public static bool ProcessEnum<T>(Dictionary<string, string> values, string propName, Action<T> action)
+        public static bool ProcessEnum<T>(this Dictionary<string, string> values, string propName, Action<T> action)
         {
             if (values.TryGetValue(propName, out var value) && int.TryParse(value, out var enumIndexValue))
             {
@@ -322,7 +322,7 @@ namespace Melnotro.Edp.Classes.StringParameters
         /// An empty stored value is returned as is. The default applies only when the key is
         /// absent.
         /// </summary>
-        public static void Process(Dictionary<string, string> values, string propName, out string value, string defaultValue)
+        public static void Process(this Dictionary<string, string> values, string propName, out string value, string defaultValue)
         {
             if (!values.TryGetValue(propName, out value!))
             {
@@ -330,7 +330,7 @@ namespace Melnotro.Edp.Classes.StringParameters
             }
         }
 
-        public static void Process(Dictionary<string, string> values, string propName, out int value, int defaultValue)
+        public static void Process(this Dictionary<string, string> values, string propName, out int value, int defaultValue)
         {
             // A failed TryParse sets value to 0, so the default must be assigned again after a
             // parse failure as well as for a missing key.
@@ -340,7 +340,7 @@ namespace Melnotro.Edp.Classes.StringParameters
             }
         }
 
-        public static bool Process(Dictionary<string, string> values, string propName, ref uint value)
+        public static bool Process(this Dictionary<string, string> values, string propName, ref uint value)
         {
             if (values.TryGetValue(propName, out var rawValue))
             {
@@ -352,7 +352,7 @@ namespace Melnotro.Edp.Classes.StringParameters
             return false;
         }
 
-        public static bool Process(Dictionary<string, string> values, string propName, ref int value)
+        public static bool Process(this Dictionary<string, string> values, string propName, ref int value)
         {
             if (values.TryGetValue(propName, out var rawValue))
             {
@@ -362,10 +362,10 @@ namespace Melnotro.Edp.Classes.StringParameters
             return false;
         }
 
-        public static bool Process(Dictionary<string, string> values, string propName, ref string value) =>
+        public static bool Process(this Dictionary<string, string> values, string propName, ref string value) =>
             values.TryGetValue(propName, out value!);
 
-        public static bool Process(Dictionary<string, string> values, string propName, ref bool value)
+        public static bool Process(this Dictionary<string, string> values, string propName, ref bool value)
         {
             if (!values.TryGetValue(propName, out var rawValue))
             {
@@ -386,7 +386,7 @@ namespace Melnotro.Edp.Classes.StringParameters
             return true;
         }
 
-        public static bool Process<T>(Dictionary<string, string> values, string propName, ref T value)
+        public static bool Process<T>(this Dictionary<string, string> values, string propName, ref T value)
             where T : struct
         {
             // The value is parsed as a byte and cast through object. This succeeds only when T is
@@ -400,7 +400,7 @@ namespace Melnotro.Edp.Classes.StringParameters
             return false;
         }
 
-        public static void Process(Dictionary<string, string> values, string propName, out bool value, bool defaultValue)
+        public static void Process(this Dictionary<string, string> values, string propName, out bool value, bool defaultValue)
         {
             value = defaultValue;
 
@@ -412,7 +412,7 @@ namespace Melnotro.Edp.Classes.StringParameters
             }
         }
 
-        public static void Process(Dictionary<string, string> values, string propNameLeft, string propNameTop, string propNameRight, string propNameBottom, out Basic.TCoordRect value)
+        public static void Process(this Dictionary<string, string> values, string propNameLeft, string propNameTop, string propNameRight, string propNameBottom, out Basic.TCoordRect value)
         {
             // Each missing or unparseable edge falls back to 0 on its own, so a partly given
             // rectangle is filled with zeros.
