@@ -785,7 +785,8 @@ public enum TObjectAttribute
 	oaSolidImage = 522,
 	oaIndividualPartsLocked = 523,
 	oaShowPinsFromAllParts = 524,
-	oaLibraryUseComponentLibraryName = 525
+	oaLibraryUseComponentLibraryName = 525,
+	eObjectAttr_Disabled = 526
 }
 /// <summary>
 /// Defines the first and last values of a enum.
@@ -799,5 +800,5 @@ public static class TObjectAttributeConsts {
 	/// <summary>
 	/// This must name the highest member, or values above it fall outside range checks.
 	/// </summary>
-	public const TObjectAttribute Last = TObjectAttribute.oaLibraryUseComponentLibraryName;
+	public const TObjectAttribute Last = TObjectAttribute.eObjectAttr_Disabled;
 }

@@ -343,7 +343,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                     }
                     else
                     {
-                        area = new BoundingRectangle.BrNoParameter(commentedObject).Calculate();
+                        area = new Utils.BoundingRectangle.BrNoParameter(commentedObject).Calculate();
                     }
                 }
             }

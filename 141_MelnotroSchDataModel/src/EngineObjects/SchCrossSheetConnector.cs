@@ -172,7 +172,7 @@ public class SchCrossSheetConnector : SchPowerObject, ISch_CrossSheetConnector, 
 	protected override SCHInterfaces.ISchParameter? DoAddParameter()
 	{
 		SCHInterfaces.ISchParameter schParameter = base.DoAddParameter();
-		TCoordRect tCoordRect = new BoundingRectangle.BrAllVisibleChildren(this).Calculate();
+		TCoordRect tCoordRect = new Utils.BoundingRectangle.BrAllVisibleChildren(this).Calculate();
 		schParameter.MoveToXY(tCoordRect.Left, tCoordRect.Top);
 		return schParameter;
 	}

@@ -501,7 +501,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         public TCoordRect BoundingRectangle()
         {
             if (!BoundsRectIsValid())
-                this.boundsRect = new BoundingRectangle.BrVisibleChildrenNoParameter(this).Calculate();
+                this.boundsRect = new Utils.BoundingRectangle.BrVisibleChildrenNoParameter(this).Calculate();
             return boundsRect;
         }
 
@@ -513,7 +513,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         {
             if (!BoundsRectFullIsValid())
             {
-                boundsRectFull = new BoundingRectangle.BrPainting(this).Calculate();
+                boundsRectFull = new Utils.BoundingRectangle.BrPainting(this).Calculate();
             }
             return boundsRectFull;
         }
@@ -809,7 +809,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         /// </summary>
         public virtual TLocation GetState_CenterLocation()
         {
-            TCoordRect rect = new BoundingRectangle.BrNoParameterNoHiddenObject(this).Calculate();
+            TCoordRect rect = new Utils.BoundingRectangle.BrNoParameterNoHiddenObject(this).Calculate();
             return new TLocation
             {
                 X = GeometryUtils.CoordMean(rect.Left, rect.Right),

@@ -11,6 +11,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
     using Melnotro.Sch.DataModel.FontManager;
     using Melnotro.Sch.DataModel.Objects;
     using Basic;
+    using rt_basic;
     using RT_Workspace;
     using SCHInterfaces;
     using System;

@@ -145,11 +145,11 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
             
             foreach (SCHInterfaces.IWire wire in iterator.GetObjects<SCHInterfaces.IWire>())
             {
-                if (wire.IsPointOnPolyline(location) != Rt_Schematic.THitTest.eHitTest_None)
+                if (wire.IsPointOnPolyline(location, true) != 0)
                 {
                     foreach (rt_basic.TLocation key in changedNetItems)
                     {
-                        if (wire.IsPointOnPolyline(key) != Rt_Schematic.THitTest.eHitTest_None)
+                        if (wire.IsPointOnPolyline(key, true) != 0)
                         {
                             return true;
                         }
@@ -281,7 +281,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
         private bool IsLocationOnPolyline(SCHInterfaces.IGraphicalObject aPolyline, rt_basic.TLocation netLabelOrDirectiveLocation) => 
             aPolyline is SCHInterfaces.IBasicPolyline basicPolyline &&
             basicPolyline.GetState_ObjectId().OneOf(Rt_Schematic.Consts.WireObjectsArray) &&
-            basicPolyline.IsPointOnPolyline(netLabelOrDirectiveLocation) != Rt_Schematic.THitTest.eHitTest_None;
+            basicPolyline.IsPointOnPolyline(netLabelOrDirectiveLocation, true) != 0;
 
         private void RemoveNetLabelsAndDirectives()
         {
@@ -801,15 +801,15 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
 
             if (document is SCHInterfaces.ISheet)
             {
-                wireJunctions = new BaseObjects.ConnectionsArray((SCHInterfaces.ISheet)document);
-                busJunctions = new BaseObjects.ConnectionsArray((SCHInterfaces.ISheet)document);
-                existingWireJunctions = new BaseObjects.ConnectionsArray((SCHInterfaces.ISheet)document);
-                existingBusJunctions = new BaseObjects.ConnectionsArray((SCHInterfaces.ISheet)document);
+                wireJunctions = new EngineObjects.BaseObjects.ConnectionsArray((SCHInterfaces.ISheet)document);
+                busJunctions = new EngineObjects.BaseObjects.ConnectionsArray((SCHInterfaces.ISheet)document);
+                existingWireJunctions = new EngineObjects.BaseObjects.ConnectionsArray((SCHInterfaces.ISheet)document);
+                existingBusJunctions = new EngineObjects.BaseObjects.ConnectionsArray((SCHInterfaces.ISheet)document);
             }
 
             saveCursor = advSchUtils.GetCursor();
 
-            dragStrategy = (document.GetState_SelectedObjects() as BaseObjects.SelectedObjects)?.DragStrategy;
+            dragStrategy = (document.GetState_SelectedObjects() as EngineObjects.BaseObjects.SelectedObjects)?.DragStrategy;
 
             staggerEngineProviders = new(dragStrategy, true, null);
 

@@ -1518,7 +1518,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
                 var insertSpliceLocal = insertSplice;
                 if (harnessWire != null)
                 {
-                    if (harnessWire.IsPointOnPolyline(hotSpot, true) == SCHInterfaces.TStatus.FAILURE)
+                    if (harnessWire.IsPointOnPolyline(hotSpot, true) == 0)
                     {
                         continue;
                     }

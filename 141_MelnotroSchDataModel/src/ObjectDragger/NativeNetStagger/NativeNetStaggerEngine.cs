@@ -386,7 +386,7 @@ public class NativeNetStaggerEngine
                         IConnection connection = sheet.GetState_WireConnections().GetState_Connection(k);
                         // Connection points lying on the moving wire become primary hot spots so
                         // whatever meets the wire there is kept connected.
-                        if (((IWire)graphicalObject).IsPointOnPolyline(connection.GetState_Location()) != 0)
+                        if (((IWire)graphicalObject).IsPointOnPolyline(connection.GetState_Location(), true) != 0)
                         {
                             // found one, move out of the way
                             primaryHotSpots.AddSingleLocation(connection.GetState_Location());
@@ -743,7 +743,7 @@ public class NativeNetStaggerEngine
             TLocation hotspotLocation = wareHouseHotSpotArray.GetState_HotSpot(hsIdx);
             // IsPointOnPolyline returns the vertex before the hit segment, or 0 when the point is
             // off the line, so the new vertex goes right after it.
-            int polyInsertVertix = wire.IsPointOnPolyline(hotspotLocation);
+            int polyInsertVertix = wire.IsPointOnPolyline(hotspotLocation, true);
             // A hot spot of the wire's own vertices must not split it, otherwise every vertex
             // would be duplicated.
             if (polyInsertVertix != 0 && !ObjectDraggerUtils.LocationBelongsToWire(wire, wareHouseHotSpotArray.GetState_HotSpotObjects(hsIdx)))

@@ -30,7 +30,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.BoundingRectangle
             // Hidden objects are dropped by the iterator, while the disabled state is checked per
             // object in the loop below.
             iterator.AddFilter(new SchDataIteratorFilterOrdinal(
-                (Rt_Schematic.TObjectAttribute)RT_SchDataModel.TObjectAttribute.eObjectAttr_IsHidden,
+                (Rt_Schematic.TObjectAttribute)Rt_Schematic.TObjectAttribute.eObjectAttribute_IsHidden,
                 SchDataIteratorFilterAbstract.BoolToInt(false)));
 
             foreach (SchBasicContainer container in iterator)

@@ -25,7 +25,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.BoundingRectangle
                     SchDataConsts.SpatialObjectSet);
             iterator.AddFilter_CurrentPartPrimitives();
             iterator.AddFilter(new SchDataIteratorFilterOrdinal(
-                (Rt_Schematic.TObjectAttribute)RT_SchDataModel.TObjectAttribute.eObjectAttr_IsHidden,
+                (Rt_Schematic.TObjectAttribute)Rt_Schematic.TObjectAttribute.eObjectAttribute_IsHidden,
                 SchDataIteratorFilterAbstract.BoolToInt(false)));
 
             foreach (IGraphicalObject container in
@@ -59,10 +59,10 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.BoundingRectangle
                     SchDataConsts.SpatialObjectSet);
             iterator.AddFilter_CurrentPartPrimitives();
             iterator.AddFilter(new SchDataIteratorFilterOrdinal(
-                (Rt_Schematic.TObjectAttribute)RT_SchDataModel.TObjectAttribute.eObjectAttr_Disabled,
+                (Rt_Schematic.TObjectAttribute)Rt_Schematic.TObjectAttribute.eObjectAttr_Disabled,
                 SchDataIteratorFilterAbstract.BoolToInt(false)));
             iterator.AddFilter(new SchDataIteratorFilterOrdinal(
-                (Rt_Schematic.TObjectAttribute)RT_SchDataModel.TObjectAttribute.eObjectAttr_IsHidden,
+                (Rt_Schematic.TObjectAttribute)Rt_Schematic.TObjectAttribute.eObjectAttribute_IsHidden,
                 SchDataIteratorFilterAbstract.BoolToInt(false)));
 
             foreach (IGraphicalObject container in

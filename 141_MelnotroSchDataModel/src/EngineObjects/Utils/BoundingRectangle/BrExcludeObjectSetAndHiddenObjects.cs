@@ -28,7 +28,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.BoundingRectangle
                     RT_SchDataModel.TLookupDepth.eLookupSheet,
                     objectsFilter);
             // The hidden filter is added before the current-part filter; both apply together.
-            iterator.AddFilter(new SchDataIteratorFilterOrdinal((Rt_Schematic.TObjectAttribute)RT_SchDataModel.TObjectAttribute.eObjectAttr_IsHidden, SchDataIteratorFilterAbstract.BoolToInt(false)));
+            iterator.AddFilter(new SchDataIteratorFilterOrdinal((Rt_Schematic.TObjectAttribute)Rt_Schematic.TObjectAttribute.eObjectAttribute_IsHidden, SchDataIteratorFilterAbstract.BoolToInt(false)));
             iterator.AddFilter_CurrentPartPrimitives();
             foreach (IGraphicalObject container in
                      iterator.GetObjects<IGraphicalObject>())

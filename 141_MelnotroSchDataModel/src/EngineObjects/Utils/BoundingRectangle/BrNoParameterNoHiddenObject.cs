@@ -41,7 +41,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.BoundingRectangle
                     filter);
             iterator.AddFilter_CurrentPartPrimitives();
             // Hidden objects are removed here, since type exclusion alone does not cover them.
-            iterator.AddFilter(new SchDataIteratorFilterOrdinal((Rt_Schematic.TObjectAttribute)RT_SchDataModel.TObjectAttribute.eObjectAttr_IsHidden, SchDataIteratorFilterAbstract.BoolToInt(false)));
+            iterator.AddFilter(new SchDataIteratorFilterOrdinal((Rt_Schematic.TObjectAttribute)Rt_Schematic.TObjectAttribute.eObjectAttribute_IsHidden, SchDataIteratorFilterAbstract.BoolToInt(false)));
             foreach (SchBasicContainer container in iterator)
             {
                 if (container is IGraphicalObject contGraphicalObject)

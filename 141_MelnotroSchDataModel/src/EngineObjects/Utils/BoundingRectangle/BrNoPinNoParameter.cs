@@ -46,7 +46,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.BoundingRectangle
                     filter);
             iterator.AddFilter_CurrentPartPrimitives();
             iterator.AddFilter(new SchDataIteratorFilterOrdinal(
-                (Rt_Schematic.TObjectAttribute)RT_SchDataModel.TObjectAttribute.eObjectAttr_IsHidden,
+                (Rt_Schematic.TObjectAttribute)Rt_Schematic.TObjectAttribute.eObjectAttribute_IsHidden,
                 SchDataIteratorFilterAbstract.BoolToInt(false)));
 
             foreach (SchBasicContainer container in iterator)

@@ -30,7 +30,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.BoundingRectangle
             iterator.AddFilter_CurrentPartPrimitives();
             // Hidden objects of every type are dropped here, parameters included.
             iterator.AddFilter(new SchDataIteratorFilterOrdinal(
-                (Rt_Schematic.TObjectAttribute)RT_SchDataModel.TObjectAttribute.eObjectAttr_IsHidden,
+                (Rt_Schematic.TObjectAttribute)Rt_Schematic.TObjectAttribute.eObjectAttribute_IsHidden,
                 SchDataIteratorFilterAbstract.BoolToInt(false)));
             foreach (SchBasicContainer container in iterator)
             {

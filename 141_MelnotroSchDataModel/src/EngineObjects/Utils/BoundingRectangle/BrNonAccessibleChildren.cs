@@ -26,7 +26,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.BoundingRectangle
             iterator.AddFilter_CurrentPartPrimitives();
             // Only the disabled attribute is filtered; visibility and selection are not checked.
             iterator.AddFilter(new SchDataIteratorFilterOrdinal(
-                (Rt_Schematic.TObjectAttribute)RT_SchDataModel.TObjectAttribute.eObjectAttr_Disabled,
+                (Rt_Schematic.TObjectAttribute)Rt_Schematic.TObjectAttribute.eObjectAttr_Disabled,
                 SchDataIteratorFilterAbstract.BoolToInt(false)));
             foreach (IGraphicalObject graphicalObject in iterator.GetObjects<IGraphicalObject>())
             {
