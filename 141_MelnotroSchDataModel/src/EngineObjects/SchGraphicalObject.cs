@@ -1,5 +1,6 @@
 using Melnotro.Edp.Classes.StringParameters;
 using Melnotro.Sch.Base.Extensions;
+using Melnotro.Edp.Classes.Utils;
 using Melnotro.Sch.Base.Utils;
 using Melnotro.Sch.DataModel.EngineObjects.DataObjectContracts;
 using Melnotro.Sch.DataModel.EngineObjects.Interfaces;

@@ -4,6 +4,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
     using Melnotro.Edp.Classes.StringParameters;
     using Melnotro.Sch.Base.Cache;
     using Melnotro.Sch.Base.Debug;
+    using Melnotro.Edp.Classes.Utils;
     using Melnotro.Sch.Base.Utils;
     using Melnotro.Sch.DataModel.EngineObjects.BaseObjects;
     using Melnotro.Sch.DataModel.EngineObjects.Utils;

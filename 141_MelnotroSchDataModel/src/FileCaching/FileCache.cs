@@ -1,3 +1,4 @@
+using Melnotro.Edp.Classes.Utils;
 using Melnotro.Sch.Base.Utils;
 using System;
 using System.Collections.Concurrent;
