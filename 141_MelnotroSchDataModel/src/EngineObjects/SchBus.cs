@@ -68,11 +68,11 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             {
                 // Line width is used as an index into the width tables, so it must be a valid
                 // TSize.
-                var wireW = Consts.LineWidthArrayC[GetState_LineWidth()];
+                var wireW = Rt_Schematic.Consts.LineWidthArrayC[GetState_LineWidth()];
                 // Base rect appears to include the ordinary wire width; shrink by it first so the
                 // bus width is not added on top of it.
                 rect = rect.InflateRect(-wireW, -wireW);
-                var w = Consts.BusLineWidthArrayC[GetState_LineWidth()];
+                var w = Rt_Schematic.Consts.BusLineWidthArrayC[GetState_LineWidth()];
                 rect = rect.InflateRect(w, w);
             }
 

@@ -247,7 +247,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         {
             // Disabled objects and object ids listed as non-selectable never change their
             // selection flag.
-            if (!GetState_Disabled() && !GetState_ObjectId().OneOf(Consts.cNonSelectableObjects))
+            if (!GetState_Disabled() && !GetState_ObjectId().OneOf(Rt_Schematic.Consts.cNonSelectableObjects))
             {
                 var doc = GetOwnerDocumentExt();
                 if (doc == null)

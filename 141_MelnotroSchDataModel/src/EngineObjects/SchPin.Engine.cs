@@ -1171,7 +1171,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         public override TCoordRect GetState_OwnBoundingRectangle()
         {
             // Cross-axis half-width: the large bus line width for bus pins, otherwise 100000.
-            var designator = IsBusPin() ? Consts.BusLineWidthArrayC[TSize.eLarge] : 100000;
+            var designator = IsBusPin() ? Rt_Schematic.Consts.BusLineWidthArrayC[TSize.eLarge] : 100000;
 
             var location = GetState_Location();
             var orientation = DataObject.GetOrientation();
@@ -1267,7 +1267,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 s += " (Hidden)";
             }
 
-            return s + " " + Consts.ElectricalStrings[DataObject.GetElectrical()];
+            return s + " " + Rt_Schematic.Consts.ElectricalStrings[DataObject.GetElectrical()];
         }
 
         /// <summary>

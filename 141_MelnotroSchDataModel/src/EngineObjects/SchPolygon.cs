@@ -209,7 +209,7 @@ public class SchPolygon : SchGraphicalObject, ISch_Polygon
         // single vertex gives a point rectangle, and no vertices leaves the default rectangle.
         if (vertexCount > 1)
         {
-            outRect = GeometryUtils.InflateRect(outRect, Consts.LineWidthArrayC[DataObject.GetLineWidth()], Consts.LineWidthArrayC[DataObject.GetLineWidth()]);
+            outRect = GeometryUtils.InflateRect(outRect, Rt_Schematic.Consts.LineWidthArrayC[DataObject.GetLineWidth()], Rt_Schematic.Consts.LineWidthArrayC[DataObject.GetLineWidth()]);
         }
 
         return outRect;
@@ -600,13 +600,13 @@ public class SchPolygon : SchGraphicalObject, ISch_Polygon
         // last vertex to vertex 1 is tested last and reported as vertexCount.
         for (int i = 1; i <= vertexCount - 1; i++)
         {
-            if (GeometryUtils.HitLineSegment(hitLocation, VertexArray.GetLocation(i), VertexArray.GetLocation(i + 1), Consts.LineWidthArrayC[DataObject.GetLineWidth()], tolerance))
+            if (GeometryUtils.HitLineSegment(hitLocation, VertexArray.GetLocation(i), VertexArray.GetLocation(i + 1), Rt_Schematic.Consts.LineWidthArrayC[DataObject.GetLineWidth()], tolerance))
             {
                 return i;
             }
         }
 
-        if (GeometryUtils.HitLineSegment(hitLocation, VertexArray.GetLocation(vertexCount), VertexArray.GetLocation(1), Consts.LineWidthArrayC[DataObject.GetLineWidth()], tolerance))
+        if (GeometryUtils.HitLineSegment(hitLocation, VertexArray.GetLocation(vertexCount), VertexArray.GetLocation(1), Rt_Schematic.Consts.LineWidthArrayC[DataObject.GetLineWidth()], tolerance))
         {
             return vertexCount;
         }

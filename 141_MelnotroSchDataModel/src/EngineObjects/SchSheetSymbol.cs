@@ -384,7 +384,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 this.sheetName.SetState_Default(unit);
                 // The sheet name is offset from the file name by a unit-dependent constant, so
                 // that the two default texts do not overlap.
-                this.sheetName.MoveToXY(this.GetState_Location().X, this.GetState_Location().Y + Consts.cDefaultSheetFileNamePosition[unit]);
+                this.sheetName.MoveToXY(this.GetState_Location().X, this.GetState_Location().Y + Rt_Schematic.Consts.cDefaultSheetFileNamePosition[unit]);
 
                 // The owner link for the field objects is set only after both children have their
                 // defaults.

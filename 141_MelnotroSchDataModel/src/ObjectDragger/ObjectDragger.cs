@@ -141,7 +141,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
 				if (gObject.CanDragWires() && !gObject.GetState_ObjectId().OneOf((TObjectId)40, (TObjectId)54))
 				{
 					IDragGroup dragGroup = CreateDragGroup(document, false);
-					if (!IoCProvider.Resolve<ISchematicFeatures>().UseNewRouter() && gObject.GetState_ObjectId().OneOf(Consts.WireObjectsArray) && gObject is IWire wire)
+					if (!IoCProvider.Resolve<ISchematicFeatures>().UseNewRouter() && gObject.GetState_ObjectId().OneOf(Rt_Schematic.Consts.WireObjectsArray) && gObject is IWire wire)
 					{
 						// Without the new router only the hit straight run is dragged, using a
 						// hidden replica that holds just those vertices. 300000 is the hit

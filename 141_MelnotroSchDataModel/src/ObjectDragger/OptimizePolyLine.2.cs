@@ -1797,7 +1797,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
                 ownPolygonBoundingBox = mainItemBoundingQuery.Calculate();
             }
 
-            documentLineList = new LineList(Consts.cSchInternalTolerance[document.GetState_UnitSystem()]);
+            documentLineList = new LineList(Rt_Schematic.Consts.cSchInternalTolerance[document.GetState_UnitSystem()]);
             var objectsIterator = new SchIterator(document, TLookupDepth.eLookupSheet, objectsSet);
             foreach (var obj in objectsIterator.GetObjects<IGraphicalObject>())
             {

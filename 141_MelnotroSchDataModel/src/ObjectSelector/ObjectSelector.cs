@@ -197,7 +197,7 @@ public class ObjectSelector : IObjectSelector
         var aBoundingRectangle = BoundingRectangleFactory.Instance.Create(TBoundingRectangleType.eBRType_Swept, null, ref dummy);
         var iterator = new SchIterator(schDocument, TLookupDepth.eLookupSheet);
         iterator.SetState_IterationDepth(TIterationDepth.eIterateFirstLevel);
-        iterator.AddObjectIdFilter(new TObjectSet(Consts.SpatialObjectsArray));
+        iterator.AddObjectIdFilter(new TObjectSet(Rt_Schematic.Consts.SpatialObjectsArray));
         iterator.AddFilter(new SchDataIteratorFilterOrdinal(TObjectAttribute.eAll_HasInvisibleObjects, SchDataIteratorFilterAbstract.BoolToInt(true)));
         iterator.AddFilter(new SchDataIteratorFilterOrdinal(TObjectAttribute.eIterateAll_IsCurrentPartPrimitive, SchDataIteratorFilterAbstract.BoolToInt(false)));
         if (Preferences.Preferences.Instance.Get_ProtectGraphicallyLockedObjects())
@@ -238,7 +238,7 @@ public class ObjectSelector : IObjectSelector
         IBoundingRectangle aBoundingRectangle = BoundingRectangleFactory.Instance.Create(TBoundingRectangleType.eBRType_Swept, null, ref dummy);
         var iterator = new SchIterator(schDocument, TLookupDepth.eLookupSheet);
         iterator.SetState_IterationDepth(TIterationDepth.eIterateFirstLevel);
-        iterator.AddObjectIdFilter(new TObjectSet(Consts.SpatialObjectsArray));
+        iterator.AddObjectIdFilter(new TObjectSet(Rt_Schematic.Consts.SpatialObjectsArray));
         iterator.AddFilter(new SchDataIteratorFilterOrdinal(TObjectAttribute.eAll_HasInvisibleObjects, SchDataIteratorFilterAbstract.BoolToInt(true)));
         iterator.AddFilter(new SchDataIteratorFilterOrdinal(TObjectAttribute.eIterateAll_IsCurrentPartPrimitive, SchDataIteratorFilterAbstract.BoolToInt(false)));
         iterator.AddFilter_CurrentPartPrimitives();
@@ -307,7 +307,7 @@ public class ObjectSelector : IObjectSelector
         var aBoundingRectangle = BoundingRectangleFactory.Instance.Create(TBoundingRectangleType.eBRType_External, null, ref dummy);
         var iterator = new SchIterator(schDocument, TLookupDepth.eLookupSheet);
         iterator.SetState_IterationDepth(TIterationDepth.eIterateFirstLevel);
-        iterator.AddObjectIdFilter(new TObjectSet(Consts.SpatialObjectsArray));
+        iterator.AddObjectIdFilter(new TObjectSet(Rt_Schematic.Consts.SpatialObjectsArray));
         iterator.AddFilter(new SchDataIteratorFilterOrdinal(TObjectAttribute.eIterateAll_IsCurrentPartPrimitive, SchDataIteratorFilterAbstract.BoolToInt(false)));
         iterator.AddFilter_CurrentPartPrimitives();
         if (Preferences.Preferences.Instance.Get_ProtectGraphicallyLockedObjects())
@@ -388,7 +388,7 @@ public class ObjectSelector : IObjectSelector
         var aBoundingRectangle = BoundingRectangleFactory.Instance.Create(TBoundingRectangleType.eBRType_External, null, ref dummy);
         var iterator = new SchIterator(schDocument, TLookupDepth.eLookupSheet);
         iterator.SetState_IterationDepth(TIterationDepth.eIterateFirstLevel);
-        iterator.AddObjectIdFilter(new TObjectSet(Consts.SpatialObjectsArray));
+        iterator.AddObjectIdFilter(new TObjectSet(Rt_Schematic.Consts.SpatialObjectsArray));
         iterator.AddFilter(new SchDataIteratorFilterOrdinal(TObjectAttribute.eIterateAll_IsCurrentPartPrimitive, SchDataIteratorFilterAbstract.BoolToInt(false)));
         iterator.AddFilter_CurrentPartPrimitives();
         if (Preferences.Preferences.Instance.Get_ProtectGraphicallyLockedObjects())
@@ -484,7 +484,7 @@ public class ObjectSelector : IObjectSelector
         {
             var iterator = new SchIterator(schDocument, TLookupDepth.eLookupSheet);
             iterator.SetState_IterationDepth(TIterationDepth.eIterateFirstLevel);
-            iterator.AddObjectIdFilter(new TObjectSet(Consts.SpatialObjectsArray));
+            iterator.AddObjectIdFilter(new TObjectSet(Rt_Schematic.Consts.SpatialObjectsArray));
             iterator.AddFilter(new SchDataIteratorFilterOrdinal(TObjectAttribute.eAll_HasInvisibleObjects, SchDataIteratorFilterAbstract.BoolToInt(true)));
             iterator.AddFilter(new SchDataIteratorFilterOrdinal(TObjectAttribute.eIterateAll_IsCurrentPartPrimitive, SchDataIteratorFilterAbstract.BoolToInt(false)));
             iterator.AddFilter_CurrentPartPrimitives();
@@ -544,7 +544,7 @@ public class ObjectSelector : IObjectSelector
             iterator.SetState_IterationDepth(TIterationDepth.eIterateFirstLevel);
             iterator.AddFilter(new SchDataIteratorFilterOrdinal(TObjectAttribute.eAll_HasInvisibleObjects, SchDataIteratorFilterAbstract.BoolToInt(true)));
             iterator.AddFilter(new SchDataIteratorFilterOrdinal(TObjectAttribute.eIterateAll_IsCurrentPartPrimitive, SchDataIteratorFilterAbstract.BoolToInt(false)));
-            iterator.AddObjectIdFilter(new TObjectSet(Consts.SpatialObjectsArray));
+            iterator.AddObjectIdFilter(new TObjectSet(Rt_Schematic.Consts.SpatialObjectsArray));
             if (Preferences.Preferences.Instance.Get_ProtectGraphicallyLockedObjects())
                 iterator.AddFilter(new SchDataIteratorFilterOrdinal(TObjectAttribute.eAll_GraphicallyLocked, SchDataIteratorFilterAbstract.BoolToInt(false)));
             // Schematic documents restrict iteration to current-part primitives, and libraries

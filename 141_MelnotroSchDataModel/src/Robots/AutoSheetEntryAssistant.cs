@@ -92,13 +92,13 @@ namespace Melnotro.Sch.DataModel.Robots
 		{
 			// Sheet entries are in the filter too, so a hit on an entry is the top object; the
 			// cast to ISchSheetSymbol then gives null there.
-			TObjectSet aFilter = new TObjectSet(Consts.SheetSymbolObjectsArray.Concat(Consts.SheetEntryObjectsArray).ToArray());
+			TObjectSet aFilter = new TObjectSet(Rt_Schematic.Consts.SheetSymbolObjectsArray.Concat(Rt_Schematic.Consts.SheetEntryObjectsArray).ToArray());
 			TObjectSet aTest = default(TObjectSet);
 			return ((ISpatialIterator)context.SchematicUtils.CreateAccessibleObjectsHitTest_Filtered((IGraphicalObject)(object)aDocument, aLocation, ref aFilter, ref aTest)).GetTopObject() as ISchSheetSymbol;
 		}
 		private ISchSheetEntry GetSheetEntryAtLocation(ISchDocument aDocument, TLocation aLocation)
 		{
-			TObjectSet aFilter = new TObjectSet(Consts.SheetSymbolObjectsArray.Concat(Consts.SheetEntryObjectsArray).ToArray());
+			TObjectSet aFilter = new TObjectSet(Rt_Schematic.Consts.SheetSymbolObjectsArray.Concat(Rt_Schematic.Consts.SheetEntryObjectsArray).ToArray());
 			TObjectSet aTest = default(TObjectSet);
 			return ((ISpatialIterator)context.SchematicUtils.CreateAccessibleObjectsHitTest_Filtered((IGraphicalObject)(object)aDocument, aLocation, ref aFilter, ref aTest)).GetTopObject() as ISchSheetEntry;
 		}

@@ -161,7 +161,7 @@ namespace Melnotro.Sch.DataModel.Robots
             void RegisterObjectsForSpatialAnalysis() 
             {
                 foreach (var graphicalObject in SchIterator.GetObjects<IGraphicalObject>(mainObject,
-                    TLookupDepth.eLookupFirstLevel, new TObjectSet(Consts.SpatialObjectsArray)))
+                    TLookupDepth.eLookupFirstLevel, new TObjectSet(Rt_Schematic.Consts.SpatialObjectsArray)))
                 {
                     spatialAnalysisContext.RegisterObjectToBeUpdated(graphicalObject);
                 }

@@ -133,7 +133,7 @@ public static class SheetSymbolUtils
     {
         return sheetSymbol == null
             ? Array.Empty<ISchSheetEntry>()
-            : SchIterator.GetObjects<ISchSheetEntry>(sheetSymbol, iterationDepth, Consts.SheetEntryObjectsArray);
+            : SchIterator.GetObjects<ISchSheetEntry>(sheetSymbol, iterationDepth, Rt_Schematic.Consts.SheetEntryObjectsArray);
     }
 
     /// <summary>

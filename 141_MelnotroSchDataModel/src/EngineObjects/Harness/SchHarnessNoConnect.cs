@@ -195,7 +195,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
 			TCoordRect bounds = default(TCoordRect);
 			TLocation state_Location = GetState_Location();
 			// Throws if the style has no entry in the half-length table.
-			int halfLength = Consts.cNoERCSymbolHalfLengths[DataObject.Style];
+			int halfLength = Rt_Schematic.Consts.cNoERCSymbolHalfLengths[DataObject.Style];
 			// Dot, X and 60-degree cross are centred on the location; wide X is offset on both
 			// axes and round box on one axis only. Any other style leaves an empty rectangle.
 			switch (DataObject.Style)

@@ -272,7 +272,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
 
         private List<IGraphicalObject> GetAllSelectedObjects(ISchDocument schDocument)
         {
-            TObjectSet spatialObjectSet = new TObjectSet(Consts.SpatialObjectsArray);
+            TObjectSet spatialObjectSet = new TObjectSet(Rt_Schematic.Consts.SpatialObjectsArray);
             return schDocument.GetObjects<IGraphicalObject>(TLookupDepth.eLookupFirstLevel, spatialObjectSet)
                 .Where(obj => obj.GetState_Selection()).ToList();
         }

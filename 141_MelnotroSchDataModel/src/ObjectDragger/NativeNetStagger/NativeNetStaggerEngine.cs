@@ -79,7 +79,7 @@ public class NativeNetStaggerEngine
         {
             // Computed once per process and shared by all instances; wiring types are excluded
             // because they are handled through stagger, not as staggered objects.
-            staggeredObjectFilter = Consts.SpatialObjectsArray.Except([
+            staggeredObjectFilter = Rt_Schematic.Consts.SpatialObjectsArray.Except([
                 TObjectId.eBus,
                 TObjectId.eWire,
                 TObjectId.eHarness,
@@ -558,7 +558,7 @@ public class NativeNetStaggerEngine
 
     private void InsertConnectingWireOrBus(TLocation location, TObjectId objectId)
     {
-        if (!Consts.WireObjectsArray.Contains(objectId) || WireAlreadyInsertedAtLocation(location, objectId))
+        if (!Rt_Schematic.Consts.WireObjectsArray.Contains(objectId) || WireAlreadyInsertedAtLocation(location, objectId))
         {
             return;
         }

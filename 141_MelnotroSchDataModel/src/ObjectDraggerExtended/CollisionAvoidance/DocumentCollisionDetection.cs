@@ -26,7 +26,7 @@ namespace Melnotro.Sch.DataModel.ObjectDraggerExtended.CollisionAvoidance
       // only once in the iteration.
       var toReturn = new Dictionary<string, CollisionData>();
       var iterator = new SchIterator(document, TLookupDepth.eLookupFirstLevel,
-        new TObjectSet(Consts.SpatialObjectsArray));
+        new TObjectSet(Rt_Schematic.Consts.SpatialObjectsArray));
 
       // Only components, functional blocks and wires become obstacles. Any other spatial object is
       // passed over by the switch.
