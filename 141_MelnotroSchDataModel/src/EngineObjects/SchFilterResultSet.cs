@@ -63,7 +63,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             SchDataIterator iterator;
             // In current-component scope, the iterator walks the whole library and visits the
             // current component last; otherwise it walks only the current component.
-            if (IoCProvider.Resolve<IPreferences>().Get_LibraryScope() == Basic.TLibraryScope.lkCurrentComponent)
+            if (IoCProvider.Resolve<IPreferences>().Get_LibraryScope() == rt_basic.TLibraryScope.lsCurrentComponnet)
             {
                 iterator = new SchDataLibraryIterator(schDocument.GetISchLibrary());
                 ((SchDataLibraryIterator)iterator).SetGatherCurrentLast(true);

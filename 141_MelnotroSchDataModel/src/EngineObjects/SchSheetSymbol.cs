@@ -442,7 +442,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 {
                     var libraryReferenceLocation = GetState_Location();
                     sheetSymbol.MoveToXY(libraryReferenceLocation.X, libraryReferenceLocation.Y);
-                    Melnotro.Sch.DataModel.EngineObjects.Utils.SheetSymbolUtils.UpdateSheetSymbolFromReference_Full(this, sheetSymbol);
+                    Melnotro.Sch.DataModel.Utils.SheetSymbolUtils.UpdateSheetSymbolFromReference_Full(this, sheetSymbol);
                 }
             }
         }

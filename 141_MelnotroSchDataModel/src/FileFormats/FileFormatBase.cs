@@ -581,7 +581,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
                     break;
                 // Embedded libraries share the Library routine, so both are written in the same
                 // layout.
-                case Rt_Schematic.eObjectId_EmbeddedLibrary:
+                case Rt_Schematic.TObjectId.eObjectId_EmbeddedLibrary:
                     ExportLibrary(argSerializer, argObject);
                     break;
                 case Rt_Schematic.TObjectId.eHarnessCovering:
@@ -875,7 +875,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
                     ImportLineView(argSerializer, argObject);
                     break;
                 // Embedded libraries are read with the Library routine, matching the export side.
-                case Rt_Schematic.eObjectId_EmbeddedLibrary:
+                case Rt_Schematic.TObjectId.eObjectId_EmbeddedLibrary:
                     ImportLibrary(argSerializer, argObject);
                     break;
                 case Rt_Schematic.TObjectId.eHarnessCovering:

@@ -63,7 +63,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
 
             byte FormalType = 0;
             argSerializer.Import_Byte(ref FormalType, "FormalType");
-            argPin.SetFormalType((TStdLogicState)FormalType);
+            argPin.SetFormalType((SCHInterfaces.TStdLogicState)FormalType);
 
             // Passive is the electrical type kept when the serializer leaves the value unchanged.
             TPinElectrical eElectrical = TPinElectrical.eElectricPassive;

@@ -62,7 +62,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
 
             ImportGraphicalObject(serializer, harnessLayoutConnectionPoint);
             // If "Style" is absent, the style keeps the enum's default value.
-            Schematic.THarnessLayoutConnectionPointStyle Style = default;
+            Rt_Schematic.THarnessLayoutConnectionPointStyle Style = default;
             serializer.Import_HarnessLayoutConnectionPointStyle(ref Style, "Style");
             harnessLayoutConnectionPoint.Style = Style;
             harnessLayoutConnectionPoint.ConnectedBundlesUniqueIds = ImportConnectedObjectsUniqueIds(serializer, "ConnectedBundlesUniqueIdsCount", "ConnectedBundleUniqueId");
@@ -75,7 +75,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
             serializer.Import_Coord(ref location.Y, "Location.Y");
             harnessLayoutConnectionPoint.SetLocation(location);
             // A missing "Orientation" key leaves the point unrotated.
-            Schematic.TRotationBy90 Orientation = Schematic.TRotationBy90.eRotate0;
+            Rt_Schematic.TRotationBy90 Orientation = Rt_Schematic.TRotationBy90.eRotate0;
             serializer.Import_RotationBy90(ref Orientation, "Orientation");
             harnessLayoutConnectionPoint.SetOrientation(Orientation);
             uint Color = 0U;
@@ -455,7 +455,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
             serializer.Import_DynamicString(ref UniqueId, "UniqueID");
             wireSpliceData.SetUniqueId(UniqueId);
             // A missing "Style" leaves the splice style at the enum default.
-            Schematic.THarnessSpliceStyle Style = default;
+            Rt_Schematic.THarnessSpliceStyle Style = default;
             serializer.Import_HarnessSpliceStyle(ref Style, "Style");
             wireSpliceData.Style = Style;
         }
@@ -498,11 +498,11 @@ namespace Melnotro.Sch.DataModel.FileFormats
             }
 
             ImportHarnessLibraryConnectivity(serializer, harnessShield);
-            Schematic.THarnessShieldStyle style = default;
+            Rt_Schematic.THarnessShieldStyle style = default;
             serializer.Import_HarnessShieldStyle(ref style, "Style");
             harnessShield.Style = style;
             // A missing "Rotation" key leaves the shield at Rotate0.
-            Schematic.TRotationBy90 Orientation = Schematic.TRotationBy90.eRotate0;
+            Rt_Schematic.TRotationBy90 Orientation = Rt_Schematic.TRotationBy90.eRotate0;
             serializer.Import_RotationBy90(ref Orientation, "Rotation");
             harnessShield.Orientation = Orientation;
             harnessShield.ConnectedWiresUniqueIds = ImportConnectedObjectsUniqueIds(serializer, "ConnectedWiresUniqueIdsCount", "ConnectedWireUniqueId");
@@ -545,7 +545,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
             ImportHarnessLibraryConnectivity(serializer, harnessTwist);
             // A missing "Rotation" key leaves the twist at Rotate0, and DesignatorLocked defaults
             // to false.
-            Schematic.TRotationBy90 Orientation = Schematic.TRotationBy90.eRotate0;
+            Rt_Schematic.TRotationBy90 Orientation = Rt_Schematic.TRotationBy90.eRotate0;
             serializer.Import_RotationBy90(ref Orientation, "Rotation");
             harnessTwist.Orientation = Orientation;
             harnessTwist.ConnectedWiresUniqueIds = ImportConnectedObjectsUniqueIds(serializer, "ConnectedWiresUniqueIdsCount", "ConnectedWireUniqueId");
@@ -598,7 +598,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
             // This mirrors ExportHarnessNoConnect. ShowName defaults to true and location defaults
             // to the origin.
             ImportGraphicalObject(serializer, noConnect);
-            Schematic.TNoERCSymbol style = default;
+            Rt_Schematic.TNoERCSymbol style = default;
             serializer.Import_NoERCSymbol(ref style, "Style");
             noConnect.Style = style;
             var ShowName = true;
@@ -611,7 +611,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
             serializer.Import_Coord(ref location.X, "Location.X");
             serializer.Import_Coord(ref location.Y, "Location.Y");
             noConnect.SetLocation(location);
-            Schematic.TRotationBy90 Orientation = Schematic.TRotationBy90.eRotate0;
+            Rt_Schematic.TRotationBy90 Orientation = Rt_Schematic.TRotationBy90.eRotate0;
             serializer.Import_RotationBy90(ref Orientation, "Orientation");
             noConnect.SetOrientation(Orientation);
             uint Color = 0U;

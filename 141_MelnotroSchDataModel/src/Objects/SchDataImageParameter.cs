@@ -27,9 +27,9 @@ public class SchDataImageParameter : SchDataParameter, ISchDataImageParameter
 
 	public TRotationBy90 Rotation { set; get; }
 
-	public int Width { set; get; } = Utils.MMsToCoord(50.0);
+	public int Width { set; get; } = EDP.Utils.MMsToCoord(50.0);
 
-	public int Height { set; get; } = Utils.MMsToCoord(50.0);
+	public int Height { set; get; } = EDP.Utils.MMsToCoord(50.0);
 
 	public bool KeepAspectRatio { set; get; }
 

@@ -5,6 +5,6 @@ namespace Melnotro.Sch.DataModel.Preferences
 {
     public class DXPUtilsWrapper : IDXPUtilsWrapper
     {
-        public bool IsMelnotroViewer => Utils.IsMelnotroViewer();
+        public bool IsMelnotroViewer => DXP.Utils.IsMelnotroViewer();
     }
 }

@@ -54,7 +54,7 @@ namespace Melnotro.Sch.DataModel.ObjectDraggerExtended.CollisionAvoidance
         // Rects
         if (collisionElement is RectCollisionData rectData && ShouldDraw(CollisionDrawType.Rect))
         {
-          TCoordRect location = rectData.BoundRect;
+          Basic.TCoordRect location = rectData.BoundRect;
           AddRectDraw(location.Location1, location.Location2);
         }
 

@@ -994,7 +994,7 @@ public static partial class ExploreObjectsImplementation
                 SCHInterfaces.ISchPin? schPin4 = basicContainer as SCHInterfaces.ISchPin;
                 if (schPin4 != null)
                 {
-                    ((SCHInterfaces.ISchPin)schPin4).SetState_FormalType((Rt_Schematic.TStdLogicState)value);
+                    ((SCHInterfaces.ISchPin)schPin4).SetState_FormalType((SCHInterfaces.TStdLogicState)value);
                     break;
                 }
 

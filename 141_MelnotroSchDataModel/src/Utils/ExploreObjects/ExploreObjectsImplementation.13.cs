@@ -147,7 +147,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     var styles = Enum.GetValues(typeof(TCrossSheetConnectorStyle)).Cast<TCrossSheetConnectorStyle>();
                     foreach (var a in styles)
                     {
-                        stringBuilder.AppendLine(Rt_Schematic.Extensions.RtSchematicExt.GetStateString_CrossSheetConnectorStyle(a));
+                        stringBuilder.AppendLine(RtSchematicExt.GetStateString_CrossSheetConnectorStyle(a));
                     }
 
                     crossSheetConnectorStyleDescription = stringBuilder.ToString();

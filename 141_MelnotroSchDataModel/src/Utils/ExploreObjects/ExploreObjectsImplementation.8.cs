@@ -425,7 +425,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 case TObjectAttribute.eObjectAttribute_PinFormalType:
                 {
                     var schPin = basicContainer as ISchPin;
-                    schPin?.SetState_FormalType((Rt_Schematic.TStdLogicState)value);
+                    schPin?.SetState_FormalType((SCHInterfaces.TStdLogicState)value);
 
                     break;
                 }
