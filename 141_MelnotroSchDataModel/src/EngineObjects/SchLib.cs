@@ -1,3 +1,4 @@
+using Melnotro.Sch.DataModel.EngineObjects.Interfaces;
 using Melnotro.Edp.Classes;
 using Melnotro.Edp.Classes.StringParameters;
 using Melnotro.Edp.Classes.Utils;

@@ -1,3 +1,4 @@
+using RT_LibraryInterface;
 using System;
 using System.Collections.Generic;
 using System.Linq;

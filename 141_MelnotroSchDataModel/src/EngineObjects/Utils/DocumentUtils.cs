@@ -1,3 +1,4 @@
+using RT_LogicalDocument;
 using Melnotro.Dxp.Interfaces;
 using Melnotro.Sch.Base.Extensions;
 using Melnotro.Sch.Base.Utils;

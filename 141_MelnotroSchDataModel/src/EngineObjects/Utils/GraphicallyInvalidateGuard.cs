@@ -1,3 +1,4 @@
+using RT_Workspace;
 using System;
 using Melnotro.Sch.Base.Utils;
 

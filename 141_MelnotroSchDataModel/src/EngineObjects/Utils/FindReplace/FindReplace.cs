@@ -1,3 +1,4 @@
+using RT_LogicalDocument;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

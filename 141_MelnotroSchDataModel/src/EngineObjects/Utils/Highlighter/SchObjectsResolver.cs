@@ -1,3 +1,4 @@
+using RT_LogicalDocument;
 using System;
 using Melnotro.Sch.DataModel.EngineObjects.Iterator;
 using RT_ClientServerInterface;

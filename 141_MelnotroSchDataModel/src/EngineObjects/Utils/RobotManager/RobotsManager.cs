@@ -96,9 +96,9 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.RobotManager
 			try
 			{
 				var iid = typeof(ISch_BasicContainer).GUID;
-				if (!dataModel.SupportsDocument(source, iid, out sourceEx))
+				if (!dataModel.SupportsDocumentInterface(source, out sourceEx))
 					sourceEx = null;
-				if (!dataModel.Supports(messageData, iid, out messageDataEx))
+				if (!dataModel.SupportsInterface(messageData, out messageDataEx))
 					messageDataEx = null;
 			}
 			finally

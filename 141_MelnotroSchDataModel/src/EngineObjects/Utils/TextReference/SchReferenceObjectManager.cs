@@ -1,3 +1,4 @@
+using Melnotro.Sch.Interfaces.Design;
 using System.Collections.Generic;
 using System.Linq;
 using Melnotro.Edp.Interfaces.SchematicInterfaces.ReferenceObjects;
