@@ -70,6 +70,8 @@ namespace Rt_EDMS
         string GetParameterName([In] int argIndex);
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetParameterValue([In] int argIndex);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IEDM_Parameter GetParameter([In] int argIndex);
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetParameterByName([In, MarshalAs(UnmanagedType.BStr)] string argName);
         void SetParameter([In, MarshalAs(UnmanagedType.BStr)] string argName, [In, MarshalAs(UnmanagedType.BStr)] string argValue);
