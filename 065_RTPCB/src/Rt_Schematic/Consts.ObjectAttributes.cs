@@ -844,5 +844,47 @@ namespace Rt_Schematic
             TObjectAttribute.oaLineWidth2, TObjectAttribute.oaOwner, TObjectAttribute.oaStartLocationX,
             TObjectAttribute.oaStartLocationY,
         };
+
+        public static readonly TObjectAttribute[] cAttributes_HarnessLayoutConnectionPoint =
+        {
+            TObjectAttribute.TObjectAttribute_GraphicallyLocked, TObjectAttribute.TObjectAttribute_IsActive, TObjectAttribute.TObjectAttribute_OutlineView,
+            TObjectAttribute.TObjectAttribute_OutputError, TObjectAttribute.cSCHID_NAME, TObjectAttribute.cSCHOBJECTATTRIBUTE_CONNECTORASSIGNMENT,
+            TObjectAttribute.cSCHOBJECTATTRIBUTE_HARNESS_CONNECTORS, TObjectAttribute.eObjectAttribute_Accessible, TObjectAttribute.eObjectAttribute_AreaColor,
+            TObjectAttribute.eObjectAttribute_Color, TObjectAttribute.eObjectAttribute_ErrorKind, TObjectAttribute.eObjectAttribute_HarnessConnectionPointStyle,
+            TObjectAttribute.eObjectAttribute_LocationX, TObjectAttribute.eObjectAttribute_LocationY, TObjectAttribute.eObjectAttribute_Name,
+            TObjectAttribute.eObjectAttribute_OwnerName, TObjectAttribute.eObjectAttribute_ShowName, TObjectAttribute.eObjectAttribute_UnionIndex,
+            TObjectAttribute.oaGraphicallyLocked, TObjectAttribute.oaOwner,
+        };
+
+        public static readonly TObjectAttribute[] cAttributes_ElectronicsSystemDesignDocument =
+        {
+            TObjectAttribute.TObjectAttribute_GraphicallyLocked, TObjectAttribute.TObjectAttribute_IsActive, TObjectAttribute.TObjectAttribute_OutputError,
+            TObjectAttribute.cSCHID_NAME, TObjectAttribute.eObjectAttribute_Accessible, TObjectAttribute.eObjectAttribute_AreaColor,
+            TObjectAttribute.eObjectAttribute_Color, TObjectAttribute.eObjectAttribute_ErrorKind, TObjectAttribute.eObjectAttribute_LocationX,
+            TObjectAttribute.eObjectAttribute_LocationY, TObjectAttribute.eObjectAttribute_UnionIndex, TObjectAttribute.oaGraphicallyLocked,
+            TObjectAttribute.oaOwner,
+        };
+
+        public static readonly TObjectAttribute[] cAttributes_FunctionalConnectionLine =
+        {
+            TObjectAttribute.TObjectAttribute_GraphicallyLocked, TObjectAttribute.TObjectAttribute_IsActive, TObjectAttribute.TObjectAttribute_OutputError,
+            TObjectAttribute.cSCHID_NAME, TObjectAttribute.cSCHOBJECTATTRIBUTE_LINE_LABEL, TObjectAttribute.eObjectAttribute_Accessible,
+            TObjectAttribute.eObjectAttribute_AreaColor, TObjectAttribute.eObjectAttribute_Color, TObjectAttribute.eObjectAttribute_ErrorKind,
+            TObjectAttribute.eObjectAttribute_LocationX, TObjectAttribute.eObjectAttribute_LocationY, TObjectAttribute.eObjectAttribute_UnionIndex,
+            TObjectAttribute.oaGraphicallyLocked, TObjectAttribute.oaOwner,
+        };
+
+        public static readonly TObjectAttribute[] cAttributes_ReuseSheetSymbol =
+        {
+            TObjectAttribute.TObjectAttribute_Corner1X, TObjectAttribute.TObjectAttribute_Corner1Y, TObjectAttribute.TObjectAttribute_GraphicallyLocked,
+            TObjectAttribute.TObjectAttribute_IsActive, TObjectAttribute.TObjectAttribute_OutputError, TObjectAttribute.TObjectAttribute_Width_1,
+            TObjectAttribute.cSCHID_NAME, TObjectAttribute.cSCHOBJECTATTRIBUTE_PARAMETERLIST, TObjectAttribute.cSCHOBJECTATTRIBUTE_PIN_OR_ALTERNATE_DESCRIPTION,
+            TObjectAttribute.eObjectAttribute_Accessible, TObjectAttribute.eObjectAttribute_AreaColor, TObjectAttribute.eObjectAttribute_Color,
+            TObjectAttribute.eObjectAttribute_Description, TObjectAttribute.eObjectAttribute_ErrorKind, TObjectAttribute.eObjectAttribute_LocationX,
+            TObjectAttribute.eObjectAttribute_LocationY, TObjectAttribute.eObjectAttribute_ObjectId, TObjectAttribute.eObjectAttribute_Revision,
+            TObjectAttribute.eObjectAttribute_UnionIndex, TObjectAttribute.eObjectAttribute_Vault, TObjectAttribute.oaGraphicallyLocked,
+            TObjectAttribute.oaLineWidth2, TObjectAttribute.oaOwner, TObjectAttribute.oaParameterList,
+            TObjectAttribute.oaStartLocationX, TObjectAttribute.oaStartLocationY,
+        };
     }
 }

@@ -517,7 +517,7 @@ namespace Melnotro.Sch.Base.Utils
         /// </summary>
         /// <param name="fileName">The file name.</param>
         /// <returns> <see langword="true"/> if the file is a harness layout drawing, otherwise <see langword="false"/>.</returns>
-        public static bool IsHarnessLayoutDrawing(string? fileName) => fileName?.EndsWith(HarnessLayoutDrawingFileExtension, System.StringComparison.OrdinalIgnoreCase) ?? false;
+        public static bool IsHarnessLayoutDrawing(this string? fileName) => fileName?.EndsWith(HarnessLayoutDrawingFileExtension, System.StringComparison.OrdinalIgnoreCase) ?? false;
 
         /// <summary>
         /// Determines if the file is a harness library.

@@ -60,5 +60,26 @@ namespace Melnotro.Sch.Base.Utils
         {
             return value.AsSpan(startIndex, length).Trim(trimChar);
         }
+
+        /// <summary>
+        /// The text with its first character in upper case ("true" gives "True").
+        /// </summary>
+        public static string FirstCharToUpper(this string value)
+        {
+            return string.IsNullOrEmpty(value) ? value : char.ToUpperInvariant(value[0]) + value.Substring(1);
+        }
+
+        /// <summary>
+        /// The text without any occurrence of the character.
+        /// </summary>
+        public static string RemoveCharacter(this string value, char character)
+        {
+            return value.Replace(character.ToString(), string.Empty);
+        }
+
+        public static int IndexOfIgnoreCase(this string value, string part)
+        {
+            return value.IndexOf(part, StringComparison.OrdinalIgnoreCase);
+        }
     }
 }

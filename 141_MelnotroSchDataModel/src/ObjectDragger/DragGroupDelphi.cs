@@ -540,12 +540,12 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
 
         private void BeforeUpdate(SCHInterfaces.IGraphicalObject graphicalObject)
         {
-            robotManager?.SendMessage(graphicalObject, nint.Zero);
+            robotManager?.SendMessage(graphicalObject, IntPtr.Zero);
         }
 
         private void AfterUpdate(SCHInterfaces.IGraphicalObject graphicalObject)
         {
-            robotManager?.SendMessage(graphicalObject, nint.Zero, 3);
+            robotManager?.SendMessage(graphicalObject, IntPtr.Zero, 3);
         }
 
         /// <summary>
@@ -1535,12 +1535,12 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
             {
                 foreach (SCHInterfaces.IGraphicalObject o in netLabelsAndDirectives)
                 {
-                    robotManager.SendMessage(o, nint.Zero);
+                    robotManager.SendMessage(o, IntPtr.Zero);
                 }
 
                 foreach (SCHInterfaces.IGraphicalObject o in changingList)
                 {
-                    robotManager.SendMessage(o, nint.Zero);
+                    robotManager.SendMessage(o, IntPtr.Zero);
                 }
             }
 
@@ -1582,11 +1582,11 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
                 {
                     foreach (SCHInterfaces.IGraphicalObject o in netLabelsAndDirectives)
                     {
-                        robotManager.SendMessage(o, nint.Zero, 3);
+                        robotManager.SendMessage(o, IntPtr.Zero, 3);
                     }
                     foreach (SCHInterfaces.IGraphicalObject o in changingList)
                     {
-                        robotManager.SendMessage(o, nint.Zero, 3);
+                        robotManager.SendMessage(o, IntPtr.Zero, 3);
                     }
                 }
             }
@@ -1597,11 +1597,11 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
                 RestoreBackToTheOriginalState();
                 foreach (SCHInterfaces.IGraphicalObject o in netLabelsAndDirectives)
                 {
-                    robotManager?.SendMessage(o, nint.Zero, 5);
+                    robotManager?.SendMessage(o, IntPtr.Zero, 5);
                 }
                 foreach (SCHInterfaces.IGraphicalObject o in changingList)
                 {
-                    robotManager?.SendMessage(o, nint.Zero, 5);
+                    robotManager?.SendMessage(o, IntPtr.Zero, 5);
                 }
 
                 if (document.IsDocumentObjectIdEx(out var docObjectId))
@@ -1671,12 +1671,12 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
             {
                 foreach (SCHInterfaces.IGraphicalObject g in changingList)
                 {
-                    robotManager.SendMessage(g, nint.Zero);
+                    robotManager.SendMessage(g, IntPtr.Zero);
                 }
 
                 foreach (SCHInterfaces.IGraphicalObject g in changingList)
                 {
-                    robotManager.SendMessage(g, nint.Zero, 3);
+                    robotManager.SendMessage(g, IntPtr.Zero, 3);
                 }
             }
 
