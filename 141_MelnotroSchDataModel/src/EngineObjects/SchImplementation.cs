@@ -423,7 +423,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 				return;
 			}
 			// The wrapper is built with dispose false, so the pin model is not released here.
-			using (new ComWrapperExt<ISiPinModel>(p, obj, dispose: false))
+			using (new ComWrapperExt<ISiPinModel>(p, obj, false))
 			{
 				int num = component.GetState_PinsByDesignator_ForAllModes_Count(p.GetDesignator());
 				if (num == 0)
@@ -501,9 +501,9 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 				return false;
 			}
 			// dispose false means these wrappers do not release the type or the editor.
-			using (new ComWrapperExt<IModelType>(iModelType, iModelTypeManager, dispose: false))
+			using (new ComWrapperExt<IModelType>(iModelType, iModelTypeManager, false))
 			{
-				using (ComWrapperExt<IModelEditor> modelEditorWrapper = new ComWrapperExt<IModelEditor>(iModelType.Editor(), iModelType, dispose: false))
+				using (ComWrapperExt<IModelEditor> modelEditorWrapper = new ComWrapperExt<IModelEditor>(iModelType.Editor(), iModelType, false))
 				{
 					if (modelEditorWrapper.Value != null)
 					{
@@ -642,8 +642,8 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 		private bool DoImport_FromUser(bool readOnly)
 		{
 			IModelTypeManager modelTypeManager = IoCProvider.ResolveOptional<IModelTypeManager>();
-			using ComWrapperExt<IModelType> comWrapperExt = new ComWrapperExt<IModelType>(ModelTypeInfo(), modelTypeManager, dispose: false);
-			using ComWrapperExt<IModelEditor> comWrapperExt2 = new ComWrapperExt<IModelEditor>(ModelEditor(), comWrapperExt.Value, dispose: false);
+			using ComWrapperExt<IModelType> comWrapperExt = new ComWrapperExt<IModelType>(ModelTypeInfo(), modelTypeManager, false);
+			using ComWrapperExt<IModelEditor> comWrapperExt2 = new ComWrapperExt<IModelEditor>(ModelEditor(), comWrapperExt.Value, false);
 			if (comWrapperExt2.Value == null)
 			{
 				return false;

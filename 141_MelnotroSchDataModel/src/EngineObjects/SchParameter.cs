@@ -509,12 +509,12 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             {
                 // The wrappers do not own the native interfaces, so disposing them leaves the view
                 // and project alive.
-                using (var view = new ComWrapperExt<IServerDocumentView>(clientServer.GetCurrentView(), clientServer, ownsNativeInterface: false))
+                using (var view = new ComWrapperExt<IServerDocumentView>(clientServer.GetCurrentView(), clientServer, false))
                 {
                     if (view.Value is ISCH_GraphicalViewInterface sheetView)
                     {
                         var sheetName = sheetView.GetState_PhysicalSheetName();
-                        using (var project = new ComWrapperExt<IProject>(workspace.DM_FocusedProject(), workspace, ownsNativeInterface: false))
+                        using (var project = new ComWrapperExt<IProject>(workspace.DM_FocusedProject(), workspace, false))
                         {
                             if (project.Value is IProjectProperties projectProperties)
                             {
@@ -536,7 +536,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 return false;
             }
 
-            using (var project = new ComWrapperExt<IProject>(workspace.DM_FocusedProject(), workspace, ownsNativeInterface: false))
+            using (var project = new ComWrapperExt<IProject>(workspace.DM_FocusedProject(), workspace, false))
             {
                 // Editable only with a current project variant and when this parameter or its
                 // original sits in a component.

@@ -19,7 +19,7 @@ namespace Melnotro.Sch.DataModel.Objects.Harness
     /// Harness part that caches its main physical model and can be marked as an associated part of
     /// another object.
     /// </summary>
-    public class SchDataHarnessComponent : SchDataComponent, ISchDataHarnessComponent
+    public class SchDataHarnessComponent : SchDataComponent, ISchDataHarnessComponent, ISchDataHarnessAssociatedPartsOwner
     {
         private ISchDataImageParameter mainPhysicalModel;
         /// <summary>

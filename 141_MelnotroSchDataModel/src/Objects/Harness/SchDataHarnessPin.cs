@@ -9,7 +9,7 @@ namespace Melnotro.Sch.DataModel.Objects.Harness
     /// Harness pin that records the ids of attached wires and holds cavity components grouped by
     /// part type.
     /// </summary>
-    public class SchDataHarnessPin : SchDataPin, ISchDataHarnessPin
+    public class SchDataHarnessPin : SchDataPin, ISchDataHarnessPin, ISchDataHarnessCavitiesOwner
     {
         private IReadOnlyList<string> connectedWiresUniqueIds = ListUtils.EmptyStringList;
 
