@@ -38,9 +38,10 @@ namespace SCHInterfaces
         /// <summary>
         /// Source, destination and message data are passed as untyped interface pointers. The
         /// receiver must query them for the interface it expects; nothing here constrains their
-        /// type.
+        /// type. Without a message id the message is a begin-modify (SchEventId.SCH_EV_BEGINMODIFY),
+        /// without data it carries none.
         /// </summary>
-        void SendMessage([In, MarshalAs(UnmanagedType.Interface)] object argSource, [In, MarshalAs(UnmanagedType.Interface)] object argDestination, ushort argMessageID, [In, MarshalAs(UnmanagedType.Interface)] object argMessageData);
+        void SendMessage([In, MarshalAs(UnmanagedType.Interface)] object argSource, [In, MarshalAs(UnmanagedType.Interface)] object argDestination, ushort argMessageID = SchEventId.SCH_EV_BEGINMODIFY, [In, MarshalAs(UnmanagedType.Interface)] object argMessageData = null);
         /// <summary>
         /// The result is marshalled as an interface pointer, so the caller has to query it for the
         /// robot interface it needs.

@@ -12,7 +12,7 @@ namespace Melnotro.Sch.Base.Utils
     {
         public static readonly IReadOnlyList<string> EmptyStringList = new string[0];
 
-        public static IEnumerable<T> GetObjects<T>(int count, Func<int, T> getObject)
+        public static IEnumerable<T> GetObjects<T>(this int count, Func<int, T> getObject)
         {
             for (int i = 0; i < count; i++)
             {

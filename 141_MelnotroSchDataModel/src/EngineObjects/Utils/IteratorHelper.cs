@@ -34,6 +34,6 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
             return set;
         }
 
-        public static HashSet<TObjectId> SpatialObjectsExcept(TObjectId[] objectIds) => ObjectsExcept(RtSchematicExt.SpatialObjectsSet, objectIds);
+        public static HashSet<TObjectId> SpatialObjectsExcept(params TObjectId[] objectIds) => ObjectsExcept(RtSchematicExt.SpatialObjectsSet, objectIds);
     }
 }

@@ -5,9 +5,10 @@ using System.Collections.Generic;
 namespace Melnotro.Sch.Interfaces.Objects.Harness
 {
     /// <summary>
-    /// The schematic data model's HarnessAssociatedPartsOwner object (implemented by Melnotro.Sch.DataModel's SchDataHarnessAssociatedPartsOwner).
+    /// The schematic data model's objects with associated harness parts: harness components and
+    /// the labels SchDataHarnessAssociatedPartsOwner bases (splices, layout connection points).
     /// </summary>
-    public interface ISchDataHarnessAssociatedPartsOwner : ISchDataLabel
+    public interface ISchDataHarnessAssociatedPartsOwner
     {
         List<ISchDataHarnessComponent> AssociatedParts { get; }
     }

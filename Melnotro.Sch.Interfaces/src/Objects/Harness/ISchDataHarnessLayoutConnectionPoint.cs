@@ -8,7 +8,7 @@ namespace Melnotro.Sch.Interfaces.Objects.Harness
     /// <summary>
     /// The schematic data model's HarnessLayoutConnectionPoint object (implemented by Melnotro.Sch.DataModel's SchDataHarnessLayoutConnectionPoint).
     /// </summary>
-    public interface ISchDataHarnessLayoutConnectionPoint : ISchDataHarnessAssociatedPartsOwner
+    public interface ISchDataHarnessLayoutConnectionPoint : ISchDataHarnessAssociatedPartsOwner, ISchDataLabel
     {
         THarnessLayoutConnectionPointStyle Style { get; set; }
         IReadOnlyList<string> ConnectedBundlesUniqueIds { get; set; }

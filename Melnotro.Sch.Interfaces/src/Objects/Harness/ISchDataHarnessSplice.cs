@@ -8,7 +8,7 @@ namespace Melnotro.Sch.Interfaces.Objects.Harness
     /// <summary>
     /// The schematic data model's HarnessSplice object (implemented by Melnotro.Sch.DataModel's SchDataHarnessSplice).
     /// </summary>
-    public interface ISchDataHarnessSplice : ISchDataHarnessAssociatedPartsOwner
+    public interface ISchDataHarnessSplice : ISchDataHarnessAssociatedPartsOwner, ISchDataLabel
     {
         THarnessSpliceStyle Style { get; set; }
         bool ShowName { get; set; }
