@@ -91,5 +91,21 @@ namespace Rt_Schematic
         };
 
         public static readonly TObjectAttribute[] cReadOnlyAttributes = { TObjectAttribute.eObjectAttribute_ObjectId, TObjectAttribute.eObjectAttribute_DocumentName };
+
+        /// <summary>The attributes that place and size an object.</summary>
+        public static readonly TObjectAttribute[] cSpatialAttributes =
+        {
+            TObjectAttribute.eObjectAttribute_LocationX, TObjectAttribute.eObjectAttribute_LocationY, TObjectAttribute.eObjectAttribute_CornerLocationX,
+            TObjectAttribute.eObjectAttribute_CornerLocationY, TObjectAttribute.eObjectAttribute_Width, TObjectAttribute.eObjectAttribute_Height,
+            TObjectAttribute.eObjectAttribute_Radius, TObjectAttribute.eObjectAttribute_SecondaryRadius, TObjectAttribute.eObjectAttribute_StartAngle,
+            TObjectAttribute.eObjectAttribute_EndAngle, TObjectAttribute.eObjectAttribute_Orientation, TObjectAttribute.eObjectAttribute_SelectedVertex_X,
+            TObjectAttribute.eObjectAttribute_SelectedVertex_Y, TObjectAttribute.eObjectAttribute_SelectedVertex2_X, TObjectAttribute.eObjectAttribute_SelectedVertex2_Y,
+        };
+
+        /// <summary>The attributes an object's differences leave out: its kind and document.</summary>
+        public static readonly TObjectAttribute[] cNonPublishedAttributes = { TObjectAttribute.eObjectAttribute_ObjectId, TObjectAttribute.eObjectAttribute_DocumentName };
+
+        /// <summary>The attributes undo and redo do not compare: the document an object is in.</summary>
+        public static readonly TObjectAttribute[] cUndoRedo_IgnoreAttributes = { TObjectAttribute.eObjectAttribute_DocumentName };
     }
 }

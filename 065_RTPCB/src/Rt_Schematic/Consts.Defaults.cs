@@ -89,6 +89,20 @@ namespace Rt_Schematic
         public static readonly IReadOnlyDictionary<TSize, int> cDragJunctionSizeArray = PerSize(20, 40, 70, 100);
         public static readonly IReadOnlyDictionary<TSize, int> cDragStepArray = PerSize(1, 5, 10, 50);
 
+        public static readonly IReadOnlyDictionary<TUnitSystem, int> cDefaultSheetEntryGridSize = PerUnit(100, 2.5);
+        public static readonly IReadOnlyDictionary<TUnitSystem, int> cDefaultPortWidth = PerUnit(500, 12.5);
+        public static readonly IReadOnlyDictionary<TUnitSystem, int> cMinSheetSymbolBorderGap = PerUnit(100, 2.5);
+        public static readonly IReadOnlyDictionary<TUnitSystem, int> cDefafultVirtualParameterCornerRadius = PerUnit(20, 0.5);
+        public static readonly IReadOnlyDictionary<TUnitSystem, int> cDefafultVirtualParameterBorderSize = PerUnit(10, 0.25);
+        public static readonly IReadOnlyDictionary<TUnitSystem, int> cDefafultVirtualParameterGapSize = PerUnit(20, 0.5);
+        public static readonly IReadOnlyDictionary<TSize, int> cSymbolLineWidthArray = PerSize(0, 10, 30, 50);
+
+        /// <summary>The schematic's drawing primitives: the objects placed on a sheet.</summary>
+        public static readonly TObjectId[] SchPrimitiveArray = SpatialObjectsArray;
+
+        /// <summary>The objects shown on a sheet that no file holds (a component's virtual parameters).</summary>
+        public static readonly TObjectId[] VirtualObjectsSet = { TObjectId.eVirtualParameter };
+
         /// <summary>Half the arm of each no-connect symbol.</summary>
         public static readonly IReadOnlyDictionary<TNoERCSymbol, int> cNoERCSymbolHalfLengths = new Dictionary<TNoERCSymbol, int>
         {

@@ -59,6 +59,11 @@ namespace Rt_Schematic
 
         public static readonly IReadOnlyDictionary<SCHInterfaces.TStdLogicState, string> StdLogicStateStrings = NamesOf<SCHInterfaces.TStdLogicState>("eStdLogicState");
 
+        public static readonly IReadOnlyDictionary<TObjectAttribute, string> cObjectAttributeStrings_Filter = NamesOf<TObjectAttribute>("eObjectAttribute_");
+
+        /// <summary>The help topics of the object kinds, named as the kinds are shown.</summary>
+        public static readonly IReadOnlyDictionary<TObjectId, string> cContextHelpStringsByObjectId = NamesOf<TObjectId>("e");
+
         private static IReadOnlyDictionary<T, string> NamesOf<T>(string prefix) where T : struct, Enum
         {
             var result = new Dictionary<T, string>();

@@ -672,7 +672,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         return false;
       foreach (TObjectAttribute objectAttributes in SchDataConsts.ObjectAttributesList)
       {
-        if (!ignoreUndoRedoAttributes || !objectAttributes.OneOf<TObjectAttribute>(Consts.cUndoRedo_IgnoreAttributes))
+        if (!ignoreUndoRedoAttributes || !objectAttributes.OneOf<TObjectAttribute>(Rt_Schematic.Consts.cUndoRedo_IgnoreAttributes))
         {
           if (RtSchematicExt.ObjectAttributesSet[objectId].ContainsValue(objectAttributes) && this.CompareAttributeValues(objectAttributes, g, skipServerParameters) != 0)
             return false;
@@ -695,13 +695,13 @@ namespace Melnotro.Sch.DataModel.EngineObjects
       TObjectId objectId = this.GetState_ObjectId();
       if (objectId != g.GetState_ObjectId())
       {
-        diffDescription = "Diff0=" + Consts.cObjectAttributeStrings_Filter[(TObjectAttribute) 0];
+        diffDescription = "Diff0=" + Rt_Schematic.Consts.cObjectAttributeStrings_Filter[(TObjectAttribute) 0];
         return 1;
       }
       int num1 = 0;
-      HashSet<TObjectAttribute> attributesToIgnore = new HashSet<TObjectAttribute>((IEnumerable<TObjectAttribute>) Consts.cNonPublishedAttributes);
+      HashSet<TObjectAttribute> attributesToIgnore = new HashSet<TObjectAttribute>((IEnumerable<TObjectAttribute>) Rt_Schematic.Consts.cNonPublishedAttributes);
       if (ignoreSpatialAttributes)
-        attributesToIgnore.AddRange<TObjectAttribute>((IEnumerable<TObjectAttribute>) Consts.cSpatialAttributes);
+        attributesToIgnore.AddRange<TObjectAttribute>((IEnumerable<TObjectAttribute>) Rt_Schematic.Consts.cSpatialAttributes);
       TObjectAttributes objectAttributes = RtSchematicExt.ObjectAttributesSet[objectId];
       StringBuilder stringBuilder = new StringBuilder();
       foreach (TObjectAttribute attribute in ((IEnumerable<TObjectAttribute>) SchDataConsts.ObjectAttributesList).Where<TObjectAttribute>((Func<TObjectAttribute, bool>) (attribute => objectAttributes.ContainsValue(attribute) && !attributesToIgnore.Contains(attribute))).ToArray<TObjectAttribute>())
@@ -711,7 +711,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
           ++num1;
           if (stringBuilder.Length > 0)
             stringBuilder.Append("|");
-          stringBuilder.Append($"Diff{num1 - 1}={Consts.cObjectAttributeStrings_Filter[attribute]}");
+          stringBuilder.Append($"Diff{num1 - 1}={Rt_Schematic.Consts.cObjectAttributeStrings_Filter[attribute]}");
         }
       }
       diffDescription = stringBuilder.ToString();

@@ -686,7 +686,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
         public virtual string GetState_ContextHelpTopicName()
         {
-            return Consts.cContextHelpStringsByObjectId[GetState_ObjectId()];
+            return Rt_Schematic.Consts.cContextHelpStringsByObjectId[GetState_ObjectId()];
         }
 
         public int GetState_UnionIndex()

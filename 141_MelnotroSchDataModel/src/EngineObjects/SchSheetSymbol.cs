@@ -703,7 +703,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         public override int GetState_MinBorderGap()
         {
             TUnitSystem unitSystem = this.GetOwnerDocumentUnitSystem();
-            return Consts.cMinSheetSymbolBorderGap[unitSystem];
+            return Rt_Schematic.Consts.cMinSheetSymbolBorderGap[unitSystem];
         }
 
         #endregion Other Interface

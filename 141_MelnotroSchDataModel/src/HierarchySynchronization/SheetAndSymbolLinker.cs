@@ -242,7 +242,7 @@ public class SheetAndSymbolLinker : ISheetAndSymbolLinker
         sheetEntryOwnerDocument.GetState_SelectedObjects().Clear();
 
         var unitSystem = SchInterfaces.GetOwnerDocumentUnitSystem(SheetSymbol);
-        var gridSize = Consts.cDefaultSheetEntryGridSize[unitSystem];
+        var gridSize = Rt_Schematic.Consts.cDefaultSheetEntryGridSize[unitSystem];
         var startingDistanceFromTop = sheetEntryOwnerDocument.GridCoordinateUp(gridSize);
 
         var resultPorts = new List<PortSheetEntryLink>();
@@ -420,7 +420,7 @@ public class SheetAndSymbolLinker : ISheetAndSymbolLinker
         }
 
         var unitSystem = SchInterfaces.GetOwnerDocumentUnitSystem(SheetSymbol);
-        var gridSize = Consts.cDefaultSheetEntryGridSize[unitSystem];
+        var gridSize = Rt_Schematic.Consts.cDefaultSheetEntryGridSize[unitSystem];
         var startingDistanceFromTop = sheetEntryOwnerDocument.GridCoordinateUp(gridSize);
 
         var aList = ports

@@ -493,7 +493,7 @@ public class ObjectSelector : IObjectSelector
                 var relativePosition = GraphicalObjectToPolygonRelativePosition(graphicalObject, polygon);
                 // Without Control (withPrimitives false), only object ids in SchPrimitiveArray can
                 // be lasso-selected. An object that only intersects the lasso is never selected.
-                if ((withPrimitives || Consts.SchPrimitiveArray.Contains(graphicalObject.GetState_ObjectId()))
+                if ((withPrimitives || Rt_Schematic.Consts.SchPrimitiveArray.Contains(graphicalObject.GetState_ObjectId()))
                     && relativePosition == RelativePosition.rpInside)
                     CheckSetSelection(graphicalObject, isSelected);
                 else if (clearExisting)

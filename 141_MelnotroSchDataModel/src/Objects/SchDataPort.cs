@@ -205,7 +205,7 @@ namespace Melnotro.Sch.DataModel.Objects
             style = TPortArrowStyle.ePortNone;
             portIOType = TPortIO.ePortUnspecified;
             alignment = THorizontalAlign.eRightAlign;
-            width = Consts.cDefaultPortWidth[unit];
+            width = Rt_Schematic.Consts.cDefaultPortWidth[unit];
             // The height is a fixed value and does not depend on the unit system, unlike width.
             height = 1000000;
             fontID = SchDataFontManager.Instance.GetDefaultHorizontalSysFontId();

@@ -59,7 +59,7 @@ namespace Melnotro.Sch.DataModel.Robots
             // go into the edited lists. All others go into the contained lists that are later
             // matched against the document.
             if (ObjectIsBeingPlaced(originalPolyline) || ObjectIsBeingEdited(originalPolyline)
-                || mainObject.GetState_ObjectId() == Consts.eDocumentData && originalPolyline.IsContainedIn(mainObject))
+                || mainObject.GetState_ObjectId() == TObjectId.eSheet && originalPolyline.IsContainedIn(mainObject))
             {
                 polylineSegmentsList = editedSegments;
                 polylinesList = editedPolylines;
@@ -146,7 +146,7 @@ namespace Melnotro.Sch.DataModel.Robots
         private void PerformWireOptimizationForClipboard()
         {
             // Applies only to clipboard data.
-            if (mainObject.GetState_ObjectId() != Consts.eDocumentData)
+            if (mainObject.GetState_ObjectId() != TObjectId.eSheet)
                 return;
 
             var document = mainObject.GetOwnerDocumentExt();
@@ -169,7 +169,7 @@ namespace Melnotro.Sch.DataModel.Robots
 
             void ConvertIntoSegments()
             {
-                foreach (var wire in SchIterator.GetObjects<IWire>(mainObject, TLookupDepth.eLookupFirstLevel, new TObjectSet(Consts.eWire)))
+                foreach (var wire in SchIterator.GetObjects<IWire>(mainObject, TLookupDepth.eLookupFirstLevel, new TObjectSet(TObjectId.eWire)))
                 {
                      ConvertPolylineIntoSegments(wire);
                 }
@@ -248,9 +248,9 @@ namespace Melnotro.Sch.DataModel.Robots
             {
                 polylineSet = new TObjectSet(mainObject.GetState_ObjectId());
             }
-            else if (mainObject.GetState_ObjectId() == Consts.eDocumentData)
+            else if (mainObject.GetState_ObjectId() == TObjectId.eSheet)
             {
-                polylineSet = new TObjectSet(Consts.eWire, Consts.eSignalHarness, Consts.eHarnessLine);
+                polylineSet = new TObjectSet(TObjectId.eWire, TObjectId.eSignalHarness, TObjectId.eHarnessLine);
             }
             else
             {
@@ -338,9 +338,9 @@ namespace Melnotro.Sch.DataModel.Robots
             {
                 ObjectDragger.OptimizePolyline.BreakPolylinesWithObject(containedSegments, mainObject);
             }
-            else if (mainObject.GetState_ObjectId() == Consts.eDocumentData)
+            else if (mainObject.GetState_ObjectId() == TObjectId.eSheet)
             {
-                var eligibleObjects = new TObjectSet(Consts.eComponent, Consts.eHarnessSplice, Consts.eHarnessLayoutConnectionPoint);
+                var eligibleObjects = new TObjectSet(TObjectId.eSchComponent, TObjectId.eHarnessSplice, TObjectId.eHarnessLayoutConnectionPoint);
 
                 foreach (var graphicalObject in SchIterator.GetObjects<IGraphicalObject>(mainObject, TLookupDepth.eLookupFirstLevel, eligibleObjects))
                 {
@@ -448,7 +448,7 @@ namespace Melnotro.Sch.DataModel.Robots
 
             // Clipboard contents go through the clipboard path, which restores originals inside
             // the container. Any other object goes through the plain path.
-            if (mainObject.GetState_ObjectId() == Consts.eDocumentData)
+            if (mainObject.GetState_ObjectId() == TObjectId.eSheet)
             {
                 RegisterNewPolylinesForClipboard();
             }
@@ -663,7 +663,7 @@ namespace Melnotro.Sch.DataModel.Robots
 
             // Plain graphic polylines only have repeated vertices cleared and never take part in
             // wire optimisation.
-            if (mainObject.GetState_ObjectId() == Consts.ePolyLine)
+            if (mainObject.GetState_ObjectId() == TObjectId.ePolyline)
             {
                 if (mainObject is IPolyline polyLine)
                 {
@@ -710,7 +710,7 @@ namespace Melnotro.Sch.DataModel.Robots
 
             // Moving pasted clipboard data takes the clipboard path, which adds junctions and
             // restores originals in the container.
-            if (mainObject.GetState_ObjectId() == Consts.eDocumentData)
+            if (mainObject.GetState_ObjectId() == TObjectId.eSheet)
             {
                 PerformWireOptimizationForClipboard();
                 return;
@@ -893,8 +893,8 @@ namespace Melnotro.Sch.DataModel.Robots
 
             public void AddWireJunctionsToSheetConnections()
             {
-                AddWirePointsAsJunctionsByObjectId(Consts.eWire, sheet.GetState_WireConnections());
-                AddWirePointsAsJunctionsByObjectId(Consts.eBus, sheet.GetState_BusConnections());
+                AddWirePointsAsJunctionsByObjectId(TObjectId.eWire, sheet.GetState_WireConnections());
+                AddWirePointsAsJunctionsByObjectId(TObjectId.eBus, sheet.GetState_BusConnections());
             }
         }
     }

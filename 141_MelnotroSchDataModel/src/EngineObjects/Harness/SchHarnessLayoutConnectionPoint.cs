@@ -434,7 +434,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
             location.X += (int) (-200000 * directionX);
             location.Y += (int) (-200000 * directionY);
             var nextLocation = new TLocation {X = (int) (location.X + 1100000 * directionX), Y = (int) (location.Y + 1100000 * directionY)};
-            float lineParam = Consts.cSymbolLineWidthArray[lineWidth] + 300000;
+            float lineParam = Rt_Schematic.Consts.cSymbolLineWidthArray[lineWidth] + 300000;
             // (-dirY, dirX) is the direction turned 90 degrees, so dx and dy give the half-width
             // offset across the line.
             var dx = 0.5f * lineParam * -directionY;

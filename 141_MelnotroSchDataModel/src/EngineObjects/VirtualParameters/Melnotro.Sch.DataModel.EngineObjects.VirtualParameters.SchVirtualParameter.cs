@@ -96,8 +96,8 @@ namespace Melnotro.Sch.DataModel.EngineObjects.VirtualParameters
             SetState_FontId(1);
             SetState_Color(16777215u);
             SetState_BackgroundColor(16711680u);
-            backgroundRectangle.SetState_CornerXRadius(Consts.cDefafultVirtualParameterCornerRadius[unit]);
-            backgroundRectangle.SetState_CornerYRadius(Consts.cDefafultVirtualParameterCornerRadius[unit]);
+            backgroundRectangle.SetState_CornerXRadius(Rt_Schematic.Consts.cDefafultVirtualParameterCornerRadius[unit]);
+            backgroundRectangle.SetState_CornerYRadius(Rt_Schematic.Consts.cDefafultVirtualParameterCornerRadius[unit]);
             backgroundRectangle.SetState_IsSolid(true);
             snapLine.SetState_LineStyle(TLineStyle.eLineStyleDotted);
             snapLine.SetState_LineWidth(TSize.eSmall);
@@ -108,10 +108,10 @@ namespace Melnotro.Sch.DataModel.EngineObjects.VirtualParameters
             snapLine.X2 = 0;
             snapLine.Y2 = 0;
             snapLine.SynchronizeLocationCountFromInner();
-            borderSize = Consts.cDefafultVirtualParameterBorderSize[unit];
+            borderSize = Rt_Schematic.Consts.cDefafultVirtualParameterBorderSize[unit];
             // Gap size uses the default unit system and ignores unit, unlike the corner radius and
             // border size.
-            GapSize = Consts.cDefafultVirtualParameterGapSize[DefaultUnitSystem];
+            GapSize = Rt_Schematic.Consts.cDefafultVirtualParameterGapSize[DefaultUnitSystem];
         }
 
         protected override void GetFieldObjects(ICollection<SchBasicContainer> list)

@@ -38,7 +38,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.RobotManager
 
             // Only schematic primitive kinds are handled, and an object with no unique id cannot
             // match any thread.
-            if (!Consts.SchPrimitiveArray.Contains(commentedObject.GetState_ObjectId()))
+            if (!Rt_Schematic.Consts.SchPrimitiveArray.Contains(commentedObject.GetState_ObjectId()))
             {
                 return;
             }

@@ -104,7 +104,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.RobotManager
 
 			// Objects whose id is in the virtual set do not mark the document as modified, but the
 			// preview is still invalidated.
-			if (!Consts.VirtualObjectsSet.Contains(basicContainer.GetState_ObjectId()))
+			if (!Rt_Schematic.Consts.VirtualObjectsSet.Contains(basicContainer.GetState_ObjectId()))
 				serverDocument.SetModified(true);
 
 			Client.GetDocumentPreviewManager().InvalidatePreview(serverDocument);
