@@ -1985,7 +1985,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
         public bool IsIntegratedComponent()
         {
-            return "IntLibrary".Equals(ClientUtils.Instance.GetDocumentKindFromDocumentPath(DataObject.GetSourceLibraryName(), null), StringComparison.OrdinalIgnoreCase);
+            return "IntLibrary".Equals(Melnotro.Sch.Base.Utils.ClientUtils.Instance.GetDocumentKindFromDocumentPath(DataObject.GetSourceLibraryName(), null), StringComparison.OrdinalIgnoreCase);
         }
 
         /// <summary>
@@ -2085,7 +2085,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 return string.Empty;
             }
 
-            string libDocKind = ClientUtils.Instance.GetDocumentKindFromDocumentPath(libPath, null);
+            string libDocKind = Melnotro.Sch.Base.Utils.ClientUtils.Instance.GetDocumentKindFromDocumentPath(libPath, null);
             if (!"DATABASELIB".Equals(libDocKind, StringComparison.OrdinalIgnoreCase) &&
                 !"SVNDATABASELIB".Equals(libDocKind, StringComparison.OrdinalIgnoreCase))
             {

@@ -197,14 +197,14 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         /// </summary>
         public bool GetState_IsRule()
         {
-            var ruleName = Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_Rule];
+            var ruleName = RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_Rule];
             return string.Equals(DataObject.GetName(), ruleName, StringComparison.OrdinalIgnoreCase);
         }
 
         public bool GetState_IsSystemParameter()
         {
             var name = DataObject.GetName();
-            return Consts.cSystemParameterNames.Values.Any(n => n.Equals(name, StringComparison.OrdinalIgnoreCase));
+            return RT_Workspace.Consts.cSystemParameterNames.Values.Any(n => n.Equals(name, StringComparison.OrdinalIgnoreCase));
         }
 
         /// <summary>
@@ -213,9 +213,9 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         /// </summary>
         public bool GetState_IsConfigurable()
         {
-            string detailsName = Consts.cSystemParameterNames[TSystemParameterKind.SCH_DETAILED];
-            string summaryName = Consts.cSystemParameterNames[TSystemParameterKind.SCH_SUMMARY];
-            string prefix = Consts.cSystemParameterNames[TSystemParameterKind.SCH_CONFIG_PREFIX];
+            string detailsName = RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.SCH_DETAILED];
+            string summaryName = RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.SCH_SUMMARY];
+            string prefix = RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.SCH_CONFIG_PREFIX];
             string name = DataObject.GetName();
             return string.Equals(name, detailsName, StringComparison.OrdinalIgnoreCase)
                 || string.Equals(name, summaryName, StringComparison.OrdinalIgnoreCase)
@@ -411,20 +411,20 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             string systemParameterValue = null;
 
             // "Current Date", "Time"
-            if (string.Equals(name, Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_CurrentTime], StringComparison.OrdinalIgnoreCase))
+            if (string.Equals(name, RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_CurrentTime], StringComparison.OrdinalIgnoreCase))
             {
                 systemParameterValue = DXP.RtUtils.GetCurrentTimeString();
             }
-            else if (string.Equals(name, Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_CurrentDate], StringComparison.OrdinalIgnoreCase))
+            else if (string.Equals(name, RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_CurrentDate], StringComparison.OrdinalIgnoreCase))
             {
                 systemParameterValue = DXP.RtUtils.GetCurrentDateString();
             }
-            else if (string.Equals(name, Consts.cSystemParameterNames[TSystemParameterKind.DOCUMENT_NAME], StringComparison.OrdinalIgnoreCase))
+            else if (string.Equals(name, RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.DOCUMENT_NAME], StringComparison.OrdinalIgnoreCase))
             {
                 // "Document Name"
                 systemParameterValue = Path.GetFileName(doc.GetState_DocumentName());
             }
-            else if (string.Equals(name, Consts.cSystemParameterNames[TSystemParameterKind.FULL_DOCUMENT_NAME], StringComparison.OrdinalIgnoreCase))
+            else if (string.Equals(name, RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.FULL_DOCUMENT_NAME], StringComparison.OrdinalIgnoreCase))
             {
                 // "Full Document Name"
                 if (ClientUtils.Instance.SupportsUIFeature("NoGUI", false))
@@ -438,12 +438,12 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                     systemParameterValue = doc.GetState_DocumentName();
                 }
             }
-            else if (string.Equals(name, Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_Date], StringComparison.OrdinalIgnoreCase))
+            else if (string.Equals(name, RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_Date], StringComparison.OrdinalIgnoreCase))
             {
                 // "Document Date"
                 systemParameterValue = RtUtilEx.GetFileDateString(doc.GetState_DocumentName());
             }
-            else if (string.Equals(name, Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_ProjectName], StringComparison.OrdinalIgnoreCase))
+            else if (string.Equals(name, RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_ProjectName], StringComparison.OrdinalIgnoreCase))
             {
                 // "Project Name"
                 systemParameterValue = Path.GetFileName(doc.GetOwnerProjectFullPath());
@@ -453,11 +453,11 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             // asked for the extended set.
             if (systemParameterValue == null && !onlyForBasicOnes)
             {
-                if (string.Equals(name, Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_VcsRevision], StringComparison.OrdinalIgnoreCase))
+                if (string.Equals(name, RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_VcsRevision], StringComparison.OrdinalIgnoreCase))
                 {
                     systemParameterValue = GetVcsRevisionString();
                 }
-                else if (string.Equals(name, Consts.cSystemParameterNames[TSystemParameterKind.RELEASE_BUILD], StringComparison.OrdinalIgnoreCase))
+                else if (string.Equals(name, RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.RELEASE_BUILD], StringComparison.OrdinalIgnoreCase))
                 {
                     systemParameterValue = DXP.GlobalVars.ClientApi.GetCurrentProductFullBuild();
                 }
