@@ -23,7 +23,7 @@ namespace Melnotro.Sch.DataModel
         /// <summary>
         /// With no owner document, the unit comes from the global preferences.
         /// </summary>
-        public static TUnit GetOwnerDocumentUnit(IBasicContainer container)
+        public static TUnit GetOwnerDocumentUnit(this IBasicContainer container)
         {
             ISchDocument schDocument = SchInterfaces.GetOwnerDocument(container);
             if (schDocument == null)

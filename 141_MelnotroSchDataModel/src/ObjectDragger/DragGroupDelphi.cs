@@ -1280,7 +1280,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
                         hasObjectsInSchematicBlock = true;
                     }
                     ObjectDraggerUtils.ClearMovedListMark(o);
-                    ObjectDraggerUtils.SetDragState(o, EMoveTypeComputeFlag.DONT_DRAG);
+                    ObjectDraggerUtils.SetDragState(o, ObjectDraggerUtils.DontDrag);
                     whatsNew.Add(o);
                 }
 
@@ -1403,7 +1403,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
             foreach (SCHInterfaces.IGraphicalObject o in nativeStaggerEngine.MainMoveObjects)
             {
                 ObjectDraggerUtils.ClearMovedListMark(o);
-                ObjectDraggerUtils.SetDragState(o, EMoveTypeComputeFlag.DONT_DRAG);
+                ObjectDraggerUtils.SetDragState(o, ObjectDraggerUtils.DontDrag);
             }
             schematicBlockController.RestoreVertices();
             nativeStaggerEngine.SetMainMoveObject(null);

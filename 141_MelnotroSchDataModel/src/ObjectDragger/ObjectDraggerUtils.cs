@@ -33,6 +33,21 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
 
 		public const int MainMoveObjectIsWire = 1000;
 
+		/// <summary>
+		/// The states the net stagger gives the objects it drags: one it may drag, one it moved,
+		/// the primary object of the drag, a wire connected to the dragged objects alone, and one
+		/// left where it is.
+		/// </summary>
+		public const int DraggableObject = 2000;
+
+		public const int MovedObject = 2001;
+
+		public const int DragPrimaryObject = 2002;
+
+		public const int DragExclusivelyConnectedWire = 2003;
+
+		public const int DontDrag = 2004;
+
 		public static readonly TObjectId[] WireBelongObjects = new TObjectId[]
 		{
 			(TObjectId)24,

@@ -169,7 +169,7 @@ namespace Melnotro.Sch.DataModel.Utils
                 : string.Empty;
         }
 
-        public static string GetOwnerDocumentFullPath(SCHInterfaces.IBasicContainer container)
+        public static string GetOwnerDocumentFullPath(this SCHInterfaces.IBasicContainer container)
         {
             return container?.GetOwnerDocumentExt()?.GetState_DocumentName();
         }

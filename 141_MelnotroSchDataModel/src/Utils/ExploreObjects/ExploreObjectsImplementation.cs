@@ -131,7 +131,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
         /// Decides whether an attribute is editable for an object. multipleObjects is true when the
         /// edit applies to a whole selection.
         /// </summary>
-        private static bool CanEditAttributeBasic(
+        public static bool CanEditAttribute(
             IBasicContainer basicContainer,
             Rt_Schematic.TObjectAttribute attribute,
             bool multipleObjects)
