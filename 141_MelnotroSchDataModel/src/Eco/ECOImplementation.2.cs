@@ -6,6 +6,7 @@ using Melnotro.Edp.Classes.Vault;
 using Melnotro.Edp.Interfaces;
 using Melnotro.Sch.Base.Utils;
 using Melnotro.Sch.DataModel.EngineObjects.Iterator;
+using Melnotro.Sch.DataModel.EngineObjects;
 using Melnotro.Sch.DataModel.EngineObjects.Utils;
 using Melnotro.Sch.DataModel.Utils;
 using Melnotro.Sch.Interfaces.Compilation;

@@ -1,4 +1,5 @@
 using Melnotro.Sch.DataModel.EngineObjects.Utils;
+using Melnotro.Sch.DataModel.Utils;
 using SCHInterfaces;
 
 namespace Melnotro.Sch.DataModel.Extensions;

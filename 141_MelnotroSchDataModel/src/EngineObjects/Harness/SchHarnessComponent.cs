@@ -6,6 +6,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
     using Melnotro.Sch.Base;
     using Melnotro.Sch.Base.Extensions;
     using Melnotro.Sch.Base.Utils;
+    using Melnotro.Sch.DataModel.Objects;
     using Melnotro.Sch.DataModel.Utils.FootprintUtils;
     using Melnotro.Sch.DataModel.EngineObjects.BaseObjects;
     using Melnotro.Sch.DataModel.EngineObjects.Iterator;

@@ -7,6 +7,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
     using Melnotro.Sch.DataModel.Objects.Harness;
     using Melnotro.Sch.DataModel.Services.ContainerAccessExtension;
     using Melnotro.Sch.Base.Utils;
+    using Melnotro.Sch.DataModel.Objects;
     using Basic;
     using RT_ProductFeatureInterfaces;
     using RT_SchDataModel;
