@@ -18,9 +18,9 @@ public class SchComponentComment : SchParameter
 	/// Objects are built through Create so that Init runs once construction of the whole chain has
 	/// finished.
 	/// </summary>
-	public static SchComponentComment Create(SchDataParameter dataObject)
+	public static SchComponentComment Create(Melnotro.Sch.Interfaces.Objects.ISchDataParameter dataObject)
 	{
-		SchComponentComment schComponentComment = new SchComponentComment(dataObject);
+		SchComponentComment schComponentComment = new SchComponentComment((SchDataParameter)dataObject);
 		schComponentComment.Init();
 		return schComponentComment;
 	}

@@ -20,9 +20,9 @@ public class SchDesignator : SchParameter, ISch_Designator, ISch_Parameter, ISch
 	{
 	}
 
-	public static SchDesignator Create(SchDataDesignator dataObject)
+	public static SchDesignator Create(Melnotro.Sch.Interfaces.Objects.ISchDataDesignator dataObject)
 	{
-		SchDesignator schDesignator = new SchDesignator(dataObject);
+		SchDesignator schDesignator = new SchDesignator((SchDataDesignator)dataObject);
 		schDesignator.Init();
 		return schDesignator;
 	}

@@ -63,9 +63,9 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             return Create(new SchDataParameter(null, TObjectId.eParameter));
         }
 
-        public static SchParameter Create(SchDataParameter dataObject)
+        public static SchParameter Create(Melnotro.Sch.Interfaces.Objects.ISchDataParameter dataObject)
         {
-            var newInstance = new SchParameter(dataObject);
+            var newInstance = new SchParameter((SchDataParameter)dataObject);
             newInstance.Init();
             return newInstance;
         }
