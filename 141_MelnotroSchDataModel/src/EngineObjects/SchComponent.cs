@@ -198,12 +198,12 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         protected override bool SetFromParameters(Dictionary<string, string> parameters)
         {
             bool result = base.SetFromParameters(parameters);
-            result |= parameters.Process("CompDisplayMode", v => DataObject.SetDisplayMode((byte)v));
+            result |= parameters.Process("CompDisplayMode", (int v) => DataObject.SetDisplayMode((byte)v));
             result |= parameters.Process("AreaColor", SetState_AreaColor);
             result |= parameters.Process("PinColor", SetState_PinColor);
             result |= parameters.Process("FOverideColors", SetState_OverideColors, GetState_OverideColors); //OverideColors[sic]
             result |= parameters.Process("IsMirrored", SetState_IsMirrored, GetState_IsMirrored);
-            result |= parameters.Process("Orientation", v => SetState_Orientation((TRotationBy90)v));
+            result |= parameters.Process("Orientation", (int v) => SetState_Orientation((TRotationBy90)v));
             result |= parameters.Process("PartId", DataObject.SetCurrentPartID);
             result |= parameters.Process("ShowHiddenFields", SetState_ShowHiddenPins, GetState_ShowHiddenPins);
             result |= parameters.Process("PinsMoveable", SetState_PinsMoveable, GetState_PinsMoveable);
@@ -226,7 +226,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             result |= parameters.Process("SheetPartFileName", DataObject.SetSheetPartFileName);
             result |= parameters.Process("Configuration", DataObject.SetTargetFileName);
             result |= parameters.Process("DisplayFieldNames", DataObject.SetDisplayFieldNames, DataObject.GetDisplayFieldNames);
-            result |= parameters.Process("ComponentKind", v => DataObject.SetComponentKind((TComponentKind)v));
+            result |= parameters.Process("ComponentKind", (int v) => DataObject.SetComponentKind((TComponentKind)v));
             result |= parameters.Process("VaultGUID", DataObject.SetVaultGUID);
             result |= parameters.Process("ItemGUID", DataObject.SetItemGUID);
             result |= parameters.Process("RevisionGUID", DataObject.SetRevisionGUID);

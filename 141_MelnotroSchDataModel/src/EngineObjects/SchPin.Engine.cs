@@ -144,10 +144,10 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             return base.SetFromParameters(parameters)
                 | parameters.Process("Name", DataObject.SetName)
                 | parameters.Process("Number", DataObject.SetDesignator)
-                | parameters.Process("Orientation", v => DataObject.SetOrientation((TRotationBy90)v))
+                | parameters.Process("Orientation", (int v) => DataObject.SetOrientation((TRotationBy90)v))
                 | parameters.Process("Dot")
                 | parameters.Process("Clk")
-                | parameters.Process("Electrical", v => DataObject.SetElectrical((TPinElectrical)v))
+                | parameters.Process("Electrical", (int v) => DataObject.SetElectrical((TPinElectrical)v))
                 | parameters.Process("IsHidden", DataObject.SetIsHidden, DataObject.GetIsHidden)
                 | parameters.Process("ShowName", DataObject.SetShowName, DataObject.GetShowName)
                 | parameters.Process("ShowDesignator", DataObject.SetShowDesignator, DataObject.GetShowDesignator)
@@ -208,7 +208,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 ret |= parameters.Process("PinName_CustomPosition_RotationRelative",
                     v => SetState_Name_CustomPosition_RotationRelative((TRotationBy90)v));
 
-                ret |= parameters.Process("PinName_CustomPosition_RotationAnchor", v =>
+                ret |= parameters.Process("PinName_CustomPosition_RotationAnchor", (int v) =>
                 {
                     // An anchor of -1 is skipped, so the current anchor is kept.
                     if (v != -1)
@@ -251,7 +251,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 ret |= parameters.Process("PinDesignator_CustomPosition_RotationRelative",
                     v => SetState_Designator_CustomPosition_RotationRelative((TRotationBy90)v));
 
-                ret |= parameters.Process("PinDesignator_CustomPosition_RotationAnchor", v =>
+                ret |= parameters.Process("PinDesignator_CustomPosition_RotationAnchor", (int v) =>
                 {
                     // An anchor of -1 leaves the current designator anchor unchanged.
                     if (v != -1)

@@ -112,9 +112,9 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             // of them applied.
             return base.SetFromParameters(parameters)
                 | parameters.Process("Name", v => DataObject.SetName(v))
-                | parameters.Process("Style", v => DataObject.SetStyle((TPortArrowStyle) v))
-                | parameters.Process("IOType", v => DataObject.SetIOType((TPortIO) v))
-                | parameters.Process("Alignment", v => DataObject.SetAlignment((THorizontalAlign) v))
+                | parameters.Process("Style", (int v) => DataObject.SetStyle((TPortArrowStyle) v))
+                | parameters.Process("IOType", (int v) => DataObject.SetIOType((TPortIO) v))
+                | parameters.Process("Alignment", (int v) => DataObject.SetAlignment((THorizontalAlign) v))
                 | parameters.Process("Width", DataObject.SetWidth)
                 | parameters.Process("Height", DataObject.SetHeight)
                 | parameters.Process("AreaColor", SetState_AreaColor)
@@ -130,7 +130,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                     }
                 })
                 | parameters.Process("OverrideDisplayString", v => overrideDisplayString = v)
-                | parameters.Process("BorderWidth", v => DataObject.SetBorderWidth((TSize) v))
+                | parameters.Process("BorderWidth", (int v) => DataObject.SetBorderWidth((TSize) v))
                 ;
         }
 
