@@ -22,7 +22,7 @@ using SCHInterfaces;
 
 namespace Melnotro.Sch.DataModel.EngineObjects
 {
-    public class SchHarnessConnector : SchRectangularEntryContainer, ISch_HarnessConnector
+    public class SchHarnessConnector : SchRectangularEntryContainer, ISch_HarnessConnector, ISchHarnessConnector
     {
         //###############################################################################################################
         //

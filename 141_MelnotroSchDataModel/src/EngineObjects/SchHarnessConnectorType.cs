@@ -11,7 +11,7 @@ using SCHInterfaces;
 
 namespace Melnotro.Sch.DataModel.EngineObjects
 {
-    public class SchHarnessConnectorType : SchComplexText, ISch_HarnessConnectorType
+    public class SchHarnessConnectorType : SchComplexText, ISch_HarnessConnectorType, IHarnessConnectorType
     {
         //###############################################################################################################
         //

@@ -11,7 +11,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
     /// Maps one interface designator to a list of implementation designators, shown as
     /// "interface-implementations".
     /// </summary>
-    public class SchMapDefiner : SchBasicContainer, ISch_MapDefiner
+    public class SchMapDefiner : SchBasicContainer, ISch_MapDefiner, SCHInterfaces.IMapDefiner
     {
         internal SchDataMapDefiner DataObject { get; }
 
