@@ -51,7 +51,8 @@ namespace Melnotro.Sch.DataModel.Eco
 
                 // Closing the writer first matters, because the file cannot be moved while it is
                 // still open.
-                File.Move(tempPath, finalPath, overwrite: true);
+                File.Copy(tempPath, finalPath, true);
+                File.Delete(tempPath);
             }
             catch
             {

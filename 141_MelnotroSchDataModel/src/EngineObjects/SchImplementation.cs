@@ -71,7 +71,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 			implementationMap.Implementation = this;
 			// Defaults are applied only after the map exists, because they may reach the map
 			// through this object.
-			SetState_Default(DefaultUnitSystem, forceDefaults: true, base.CreatedByDataObject);
+			SetState_Default(DefaultUnitSystem, true, base.CreatedByDataObject);
 		}
 
 		public void SetState_Description(string value)

@@ -466,7 +466,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             {
                 return;
             }
-            ISchDataObjectDefinition schDataObjectDefinition = schDataDocument.GetOrCreateObjectDefinition(schComponent.GetSchDataObject() as ISchDataComponent, allowExpansion: true, needsCorrection);
+            ISchDataObjectDefinition schDataObjectDefinition = schDataDocument.GetOrCreateObjectDefinition(schComponent.GetSchDataObject() as ISchDataComponent, true, needsCorrection);
             if (schDataObjectDefinition != null)
             {
                 ApplyObjectDefinition(schDataObjectDefinition);

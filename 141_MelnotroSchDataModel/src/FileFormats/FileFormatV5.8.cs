@@ -34,7 +34,7 @@ public sealed partial class FileFormatV5 : FileFormatBase
         // UseMBCS is the only flag here read with an explicit default, and it is passed to the
         // serializer rather than to the document. It therefore shapes how the serializer handles
         // the string reads that follow.
-        argSerializer.Import_Boolean_WithDefault(ref argValue, "UseMBCS", defaultValue: true);
+        argSerializer.Import_Boolean_WithDefault(ref argValue, "UseMBCS", true);
         argSerializer.SetUseMBCS(argValue);
         bool argValue2 = false;
         // IsBOC is also stored on the serializer, not on the document, so it is set before the

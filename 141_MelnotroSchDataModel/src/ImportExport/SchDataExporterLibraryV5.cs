@@ -453,7 +453,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
             }
 
             string encodedData = string.Empty;
-            _ = StrUtils.SetParameterValue(ref encodedData, "PairSwapID", pin.GetSwapIdPair());
+            StrUtils.SetParameterValue(ref encodedData, "PairSwapID", pin.GetSwapIdPair());
 
             var obj = new SchDataEmbeddedObject();
             WriteStringToDataObject(obj, Encoding.Unicode, encodedData);
@@ -525,7 +525,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
             }
 
             string parameters = string.Empty;
-            _ = StrUtils.SetParameterValue(ref parameters, "SymBol_LineWidth", symbolLineWidth.ToString());
+            StrUtils.SetParameterValue(ref parameters, "SymBol_LineWidth", symbolLineWidth.ToString());
 
             var obj = new SchDataEmbeddedObject();
             WriteStringToDataObject(obj, Encoding.Unicode, parameters);
@@ -542,7 +542,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
             }
 
             string parameters = string.Empty;
-            _ = StrUtils.SetParameterValue(ref parameters, "PinPackageLength", pinPackageLength.ToString());
+            StrUtils.SetParameterValue(ref parameters, "PinPackageLength", pinPackageLength.ToString());
 
             var obj = new SchDataEmbeddedObject();
             WriteStringToDataObject(obj, Encoding.Unicode, parameters);
@@ -559,7 +559,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
             }
 
             string parameters = string.Empty;
-            _ = StrUtils.SetParameterValue(ref parameters, "PinPropagationDelay", StrUtils.DelayToString(propagationDelay));
+            StrUtils.SetParameterValue(ref parameters, "PinPropagationDelay", StrUtils.DelayToString(propagationDelay));
 
             var obj = new SchDataEmbeddedObject();
             WriteStringToDataObject(obj, Encoding.Unicode, parameters);
@@ -579,14 +579,14 @@ namespace Melnotro.Sch.DataModel.ImportExport
                     return;
                 }
 
-                _ = StrUtils.SetParameterValue(ref parameters, functionsCountArgument, functionCount.ToString());
+                StrUtils.SetParameterValue(ref parameters, functionsCountArgument, functionCount.ToString());
 
                 // Function indices run from 1 up to the count. The keys produced look like
                 // "PinSelectedFunction1".
                 for (int currentFunctionIndex = 1; currentFunctionIndex <= functionCount; currentFunctionIndex++)
                 {
                     string currentFunction = pinFunctions.GetFunction(currentFunctionIndex);
-                    _ = StrUtils.SetParameterValue(ref parameters, functionArgument + currentFunctionIndex.ToString(), currentFunction);
+                    StrUtils.SetParameterValue(ref parameters, functionArgument + currentFunctionIndex.ToString(), currentFunction);
                 }
             }
 
@@ -616,13 +616,13 @@ namespace Melnotro.Sch.DataModel.ImportExport
             int designatorVerticalMargin = pin.GetDesignatorCustomPositionVerticalMargin();
             if (pin.GetDesignatorPositionMode() == TPinItemMode.ePinItemMode_Custom)
             {
-                _ = StrUtils.SetParameterValue(ref parameters, "PinDesignatorVerticalMargin", designatorVerticalMargin.ToString());
+                StrUtils.SetParameterValue(ref parameters, "PinDesignatorVerticalMargin", designatorVerticalMargin.ToString());
             }
 
             int nameVerticalMargin = pin.GetNameCustomPositionVerticalMargin();
             if (pin.GetNamePositionMode() == TPinItemMode.ePinItemMode_Custom)
             {
-                _ = StrUtils.SetParameterValue(ref parameters, "PinNameVerticalMargin", nameVerticalMargin.ToString());
+                StrUtils.SetParameterValue(ref parameters, "PinNameVerticalMargin", nameVerticalMargin.ToString());
             }
 
             if (string.IsNullOrEmpty(parameters))
@@ -933,7 +933,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
         {
             if (NeedToSaveParameter(value))
             {
-                _ = StrUtils.SetParameterValue(ref parameters, name, value);
+                StrUtils.SetParameterValue(ref parameters, name, value);
             }
         }
 

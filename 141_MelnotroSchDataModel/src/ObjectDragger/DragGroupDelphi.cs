@@ -1728,7 +1728,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
             {
                 var hs = new HashSet<SchWire>();
                 var iterator = new SchIterator(document, RT_SchDataModel.TLookupDepth.eLookupFirstLevel, objectId);
-                _ = iterator.SetState_FilterAll();
+                iterator.SetState_FilterAll();
                 foreach (var g in iterator.GetObjects<SCHInterfaces.IGraphicalObject>())
                 {
                     if (g is SchWire s)

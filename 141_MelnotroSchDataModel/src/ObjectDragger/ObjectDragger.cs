@@ -189,7 +189,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
 					// followed by a size refresh and a redraw.
 					gObject.SetEnableDraw(false);
 					gObject.GraphicallyInvalidate();
-					viewInterface.ObjectEditor().EditLocation(gObject, viewInterface, vertexMove: true);
+					viewInterface.ObjectEditor().EditLocation(gObject, viewInterface, true);
 					gObject.SetEnableDraw(true);
 					gObject.SetState_xSizeySize();
 					gObject.GraphicallyInvalidate();

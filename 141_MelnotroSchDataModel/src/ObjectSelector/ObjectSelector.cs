@@ -450,7 +450,7 @@ public class ObjectSelector : IObjectSelector
                     item.SetState_Selection(selectionState);
                 if (dragStrategy?.IsEnabled ?? false)
                 {
-                    dragStrategy.AddOrRemoveSelection(item, item.GetState_Selection(), partially: true);
+                    dragStrategy.AddOrRemoveSelection(item, item.GetState_Selection(), true);
                 }
             }
         }
@@ -528,7 +528,7 @@ public class ObjectSelector : IObjectSelector
                     THighlightMethod.eHighlightMethod_Shadow,
                     THighlightMethod.eHighlightMethod_HollowOut
                     );
-                connectivityHighlighter.Value.HighlightObjectsConnectedTo(item as Rt_Schematic.ISch_GraphicalObject, aHighlightMethodSet, THighlightMode.eHigh_ReplaceEntireSelection, usePriorityBehavior: true, null);
+                connectivityHighlighter.Value.HighlightObjectsConnectedTo(item as Rt_Schematic.ISch_GraphicalObject, aHighlightMethodSet, THighlightMode.eHigh_ReplaceEntireSelection, true, null);
             }
         }
     }
@@ -631,7 +631,7 @@ public class ObjectSelector : IObjectSelector
         if (schView is null)
             return;
         Basic.TCoordRect rectangle = default;
-        if (schDataModelHelper.Document_ChooseRectangleInteractively(ref rectangle, Resources.MessageChooseCorner1, Resources.MessageChooseCorner2, enableModeChange: false))
+        if (schDataModelHelper.Document_ChooseRectangleInteractively(ref rectangle, Resources.MessageChooseCorner1, Resources.MessageChooseCorner2, false))
             SetState_SelectionOutside(true, !ShiftKeyDown(), rectangle);
     }
 
@@ -658,7 +658,7 @@ public class ObjectSelector : IObjectSelector
                     item.SetState_Selection(true);
                 if (dragStrategy?.IsEnabled ?? false)
                 {
-                    dragStrategy.AddOrRemoveSelection(item, selectedAfterAdd: true, true);
+                    dragStrategy.AddOrRemoveSelection(item, true, true);
                 }
             }
         }
@@ -684,7 +684,7 @@ public class ObjectSelector : IObjectSelector
                     item.SetState_Selection(true);
                 if (dragStrategy?.IsEnabled ?? false)
                 {
-                    dragStrategy.AddOrRemoveSelection(item, selectedAfterAdd: true, true);
+                    dragStrategy.AddOrRemoveSelection(item, true, true);
                 }
             }
         }
@@ -806,7 +806,7 @@ public class ObjectSelector : IObjectSelector
                     item.SetState_Selection(false);
                 if (dragStrategy?.IsEnabled ?? false)
                 {
-                    dragStrategy.AddOrRemoveSelection(item, selectedAfterAdd: true, true);
+                    dragStrategy.AddOrRemoveSelection(item, true, true);
                 }
             }
         }
@@ -970,7 +970,7 @@ public class ObjectSelector : IObjectSelector
                 {
                     loc.X = (polygon.GetState_Vertex(index).X + polygon.GetState_Vertex(index2).X) / 2;
                     loc.Y = (polygon.GetState_Vertex(index).Y + polygon.GetState_Vertex(index2).Y) / 2;
-                    polygon.SetSelectionWithHitLocation(add: false, loc);
+                    polygon.SetSelectionWithHitLocation(false, loc);
                     return true;
                 }
             }
@@ -979,7 +979,7 @@ public class ObjectSelector : IObjectSelector
         if (vertexIndexes.Count > 0 && !checkSegments)
         {
             var index = vertexIndexes.Values[0];
-            polygon.SetSelectionWithHitLocation(add: false, polygon.GetState_Vertex(index));
+            polygon.SetSelectionWithHitLocation(false, polygon.GetState_Vertex(index));
             return true;
         }
         // In touching mode with Control held and exactly one touching segment, the midpoint of
@@ -991,7 +991,7 @@ public class ObjectSelector : IObjectSelector
             int index2 = index + 1;
             loc.X = (polygon.GetState_Vertex(index).X + polygon.GetState_Vertex(index2).X) / 2;
             loc.Y = (polygon.GetState_Vertex(index).Y + polygon.GetState_Vertex(index2).Y) / 2;
-            polygon.SetSelectionWithHitLocation(add: false, loc);
+            polygon.SetSelectionWithHitLocation(false, loc);
             return true;
         }
         return false;

@@ -84,7 +84,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
                             // The stored copy's unique id is kept when it is re-added, so the
                             // object removed in RemoveOldCavities is replaced by one with the same
                             // identity.
-                            harnessPin.AddItem(cavityParts.Key, cavity, makeItAlone: true);
+                            harnessPin.AddItem(cavityParts.Key, cavity, true);
                         }
                     }
 
