@@ -1297,7 +1297,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             // Begin and end messages bracket the whole change. The finally block sends the end
             // message, clears the cached bounds and redraws, even when there is no name label and
             // the method returns early.
-            robotManager?.SendMessage(this, IntPtr.Zero, (ushort) eRobinMessages.eRobinMessages_BeginModify, IntPtr.Zero);
+            robotManager?.SendMessage(this, IntPtr.Zero, (ushort) SchEventId.SCH_EV_BEGINMODIFY, IntPtr.Zero);
             
             try
             {
@@ -1338,7 +1338,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 // text.
                 customBoundingRect = null;
                 GraphicallyInvalidate();
-                robotManager?.SendMessage(this, IntPtr.Zero, (ushort) eRobinMessages.eRobinMessages_EndModify, IntPtr.Zero);
+                robotManager?.SendMessage(this, IntPtr.Zero, (ushort) SchEventId.SCH_EV_ENDMODIFY, IntPtr.Zero);
             }
         }
 

@@ -32,7 +32,7 @@ namespace Melnotro.Sch.DataModel.Objects
         #region Public Methods and Members
 
         public SchDataReuseBlockImplementationInfo() :
-            this(null, (TObjectId)TSch_ObjId.eReuseBlockImplementationInfo)
+            this(null, (TObjectId)TObjectId.eReuseBlockImplementationInfo)
         { }
 
         public List<string> ObjectsUniqueId { get; } = new List<string>();

@@ -110,7 +110,7 @@ namespace Melnotro.Sch.DataModel.Objects
             // Top level only, so parameters of nested children are not counted as block
             // parameters.
             iterator.SetDepth(TLookupDepth.eLookupFirstLevel);
-            iterator.AddObjectIdFilter(new TObjectSet(TSch_ObjId.eParameter));
+            iterator.AddObjectIdFilter(new TObjectSet(TObjectId.eParameter));
             return iterator.GetObjects<ISchDataParameter>().Select(param => new KeyValuePair<string, string>(param.GetName()!, param.GetText()!));
         }
 

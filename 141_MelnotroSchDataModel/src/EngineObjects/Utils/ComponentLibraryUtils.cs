@@ -663,7 +663,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
         private static void FillGenericComponentSearchInfo(SchComponent schComponent, ref TGenericComponentSearchInfo searchInfo)
         {
             // Deep lookup, so parameters owned by nested objects are also included in the filters.
-            var parameters = SchIterator.GetObjects<ISchParameter>(schComponent.DataObject, TLookupDepth.eLookupSheet, SchObjectId.eSchConstDef_Parameter);
+            var parameters = SchIterator.GetObjects<ISchParameter>(schComponent.DataObject, TLookupDepth.eLookupSheet, TObjectId.eParameter);
             var stringParameters = new StringBuilder();
 
             // "Component Type" is matched ignoring case and kept out of the filter list. Its value
@@ -798,7 +798,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
 
             // Deep lookup also reaches nested implementations. Each one is locked before its model
             // vault links are cleared.
-            foreach (var implementation in SchIterator.GetObjects<IImplementation>(schComponent.DataObject, TLookupDepth.eLookupSheet, SchObjectId.eSchConstDef_Implementation))
+            foreach (var implementation in SchIterator.GetObjects<IImplementation>(schComponent.DataObject, TLookupDepth.eLookupSheet, TObjectId.eImplementation))
             {
                 implementation.LockDatabaseImplementation();
                 implementation.SetState_ModelVaultGUID(string.Empty);
