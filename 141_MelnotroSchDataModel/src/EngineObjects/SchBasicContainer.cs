@@ -103,9 +103,9 @@ namespace Melnotro.Sch.DataModel.EngineObjects
     protected virtual void CopyFieldObjectsTo(SchBasicContainer container)
     {
       List<SchBasicContainer> objectList1 = new List<SchBasicContainer>();
-      this.GetFieldObjects<SchBasicContainer>((ICollection<SchBasicContainer>) objectList1);
+      this.GetFieldObjects((ICollection<SchBasicContainer>) objectList1);
       List<SchBasicContainer> objectList2 = new List<SchBasicContainer>();
-      container.GetFieldObjects<SchBasicContainer>((ICollection<SchBasicContainer>) objectList2);
+      container.GetFieldObjects((ICollection<SchBasicContainer>) objectList2);
       if (objectList1.Count != objectList2.Count)
         return;
       for (int index = 0; index < objectList1.Count; ++index)
@@ -121,7 +121,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
     protected virtual void RestoreFieldObjectsFromCopy(SchBasicContainer container)
     {
       List<SchBasicContainer> objectList = new List<SchBasicContainer>();
-      container.GetFieldObjects<SchBasicContainer>((ICollection<SchBasicContainer>) objectList);
+      container.GetFieldObjects((ICollection<SchBasicContainer>) objectList);
       foreach (SchBasicContainer schBasicContainer in objectList)
       {
         if (schBasicContainer.GetState_Original() is SchBasicContainer original)
@@ -511,7 +511,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
     {
       RT_SchDataModel.ISchDataObject originalContainer = container.DataObject.GetOriginalContainer();
       List<SchBasicContainer> objectList1 = new List<SchBasicContainer>();
-      container.GetFieldObjects<SchBasicContainer>((ICollection<SchBasicContainer>) objectList1);
+      container.GetFieldObjects((ICollection<SchBasicContainer>) objectList1);
       List<SchBasicContainer> objectList2 = new List<SchBasicContainer>();
       foreach (SchBasicContainer schBasicContainer in objectList1)
         objectList2.Add((SchBasicContainer) schBasicContainer.GetState_Original());
@@ -564,7 +564,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
     public bool ContainsAsFieldObject(IBasicContainer? container)
     {
       HashSet<SchBasicContainer> collection = new HashSet<SchBasicContainer>();
-      this.GetFieldObjects<SchBasicContainer>((ICollection<SchBasicContainer>) collection);
+      this.GetFieldObjects((ICollection<SchBasicContainer>) collection);
       return collection.Contains((SchBasicContainer) container);
     }
 
@@ -785,8 +785,8 @@ namespace Melnotro.Sch.DataModel.EngineObjects
     {
       List<SchBasicContainer> objectList1 = new List<SchBasicContainer>();
       List<SchBasicContainer> objectList2 = new List<SchBasicContainer>();
-      this.GetFieldObjects<SchBasicContainer>((ICollection<SchBasicContainer>) objectList1);
-      container.GetFieldObjects<SchBasicContainer>((ICollection<SchBasicContainer>) objectList2);
+      this.GetFieldObjects((ICollection<SchBasicContainer>) objectList1);
+      container.GetFieldObjects((ICollection<SchBasicContainer>) objectList2);
       this.CopyTo_ForgetOriginal(container);
       container.DataObject.SetOriginalContainer(this.DataObject.GetOriginalContainer());
       for (int index = 0; index < objectList2.Count; ++index)
@@ -817,7 +817,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
     private void ClearFieldObjectsOriginal()
     {
       List<SchBasicContainer> objectList = new List<SchBasicContainer>();
-      this.GetFieldObjects<SchBasicContainer>((ICollection<SchBasicContainer>) objectList);
+      this.GetFieldObjects((ICollection<SchBasicContainer>) objectList);
       foreach (SchBasicContainer schBasicContainer in objectList)
         schBasicContainer.ClearOriginal();
     }

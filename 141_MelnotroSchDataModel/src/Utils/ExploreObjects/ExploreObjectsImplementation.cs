@@ -168,7 +168,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
         /// The comparison used depends on which typed list the attribute belongs to.
         /// </summary>
         public static int CompareAttributeValues(
-            IBasicContainer basicContainer,
+            this IBasicContainer basicContainer,
             Rt_Schematic.TObjectAttribute attribute,
             IBasicContainer containerToCompare,
             bool skipServerParameters = false)
