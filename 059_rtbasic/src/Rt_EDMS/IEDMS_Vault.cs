@@ -49,6 +49,10 @@ namespace Rt_EDMS
         [return: MarshalAs(UnmanagedType.Interface)]
         IULB_ItemRevision CreateItemRevision();
         [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_Item CreateItem();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_RevisionNamingScheme RevisionNamingSchemeByGUID([In, MarshalAs(UnmanagedType.BStr)] string argGUID);
+        [return: MarshalAs(UnmanagedType.Interface)]
         IULB_Folder FolderByGUID([In, MarshalAs(UnmanagedType.BStr)] string argGUID);
         [return: MarshalAs(UnmanagedType.Interface)]
         IULB_Folder FolderByHRID([In, MarshalAs(UnmanagedType.BStr)] string argHRID, [In, MarshalAs(UnmanagedType.BStr)] string argParentFolderGUID);

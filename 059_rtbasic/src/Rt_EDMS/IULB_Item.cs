@@ -24,6 +24,10 @@ namespace Rt_EDMS
         void SetContentTypeGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
         void SetLifeCycleDefinitionGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
         void SetRevisionNamingSchemeGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetLifeCycleDefinitionGUID();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetRevisionNamingSchemeGUID();
         int GetParameterCount();
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetParameterName([In] int argIndex);

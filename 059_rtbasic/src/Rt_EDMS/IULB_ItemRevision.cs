@@ -21,6 +21,7 @@ namespace Rt_EDMS
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetDescription();
         void SetDescription([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        void SetName([In, MarshalAs(UnmanagedType.BStr)] string argValue);
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetComment();
         void SetComment([In, MarshalAs(UnmanagedType.BStr)] string argValue);
