@@ -10,7 +10,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects;
 public class SchComponentComment : SchParameter
 {
 	protected SchComponentComment(SchDataParameter dataObject)
-		: base((RT_SchDataModel.ISchDataObject)dataObject)
+		: base(dataObject)
 	{
 	}
 

@@ -18,7 +18,7 @@ public class SchConnectionLine : SchLine, ISch_ConnectionLine, ISch_BusEntry, IS
 	private TConnectionNodeType connectionTypeEnd;
 
 	protected SchConnectionLine(SchDataConnectionLine dataObject)
-		: base((RT_SchDataModel.ISchDataObject)dataObject)
+		: base(dataObject)
 	{
 	}
 

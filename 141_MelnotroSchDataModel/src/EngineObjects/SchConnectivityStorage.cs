@@ -10,7 +10,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects;
 public abstract class SchConnectivityStorage : SchBasicContainer, ISchConnectivityStorage, SCHInterfaces.IBasicContainer, ISch_ConnectivityStorage, ISch_BasicContainer
 {
 	protected SchConnectivityStorage(SchDataConnectivityStorage dataObject)
-		: base((RT_SchDataModel.ISchDataObject)dataObject)
+		: base(dataObject)
 	{
 	}
 }

@@ -35,7 +35,7 @@ public class SchCrossSheetConnector : SchPowerObject, ISch_CrossSheetConnector, 
 	public SchDataCrossSheetConnector? DataObject => GetDataObject() as SchDataCrossSheetConnector;
 
 	protected SchCrossSheetConnector(SchDataCrossSheetConnector dataObject)
-		: base((RT_SchDataModel.ISchDataObject)dataObject)
+		: base(dataObject)
 	{
 	}
 

@@ -16,7 +16,7 @@ public class SchDesignator : SchParameter, ISch_Designator, ISch_Parameter, ISch
 	public SchDataDesignator? DataObject => GetDataObject() as SchDataDesignator;
 
 	protected SchDesignator(SchDataDesignator dataObject)
-		: base((RT_SchDataModel.ISchDataObject)dataObject)
+		: base(dataObject)
 	{
 	}
 

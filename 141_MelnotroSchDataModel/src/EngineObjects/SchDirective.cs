@@ -14,7 +14,7 @@ public class SchDirective : SchGraphicalObject, ISch_Directive, ISch_GraphicalOb
 	private string text = string.Empty;
 
 	protected SchDirective(SchDataDirective dataObject)
-		: base((RT_SchDataModel.ISchDataObject)dataObject)
+		: base(dataObject)
 	{
 	}
 

@@ -495,7 +495,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 				return false;
 			}
 			string modelType = DataObject.GetModelType();
-			IModelType iModelType = iModelTypeManager.ModelTypeFromName(new StringBuilder(modelType));
+			IModelType iModelType = iModelTypeManager.ModelTypeFromName(modelType);
 			if (iModelType == null)
 			{
 				return false;
@@ -523,7 +523,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 				return null;
 			}
 			string modelType = DataObject.GetModelType();
-			return iModelTypeManager.ModelTypeFromName(new StringBuilder(modelType));
+			return iModelTypeManager.ModelTypeFromName(modelType);
 		}
 
 		public IModelEditor ModelEditor()

@@ -12,7 +12,7 @@ namespace Melnotro.Sch.Interfaces.Objects.Harness
     /// <summary>
     /// The schematic data model's HarnessLayoutCovering object (implemented by Melnotro.Sch.DataModel's SchDataHarnessLayoutCovering).
     /// </summary>
-    public interface ISchDataHarnessLayoutCovering : ISchDataGraphicalObject
+    public interface ISchDataHarnessLayoutCovering : ISchDataGraphicalObject, ISchDataLibraryComponent
     {
         List<ICoveredItem> CoveredItems { get; }
         Rt_Schematic.TSize Border { get; set; }

@@ -8,7 +8,7 @@ namespace Melnotro.Sch.Interfaces.Objects.Harness
     /// <summary>
     /// The schematic data model's HarnessLayoutLabel object (implemented by Melnotro.Sch.DataModel's SchDataHarnessLayoutLabel).
     /// </summary>
-    public interface ISchDataHarnessLayoutLabel : ISchDataLabel
+    public interface ISchDataHarnessLayoutLabel : ISchDataLabel, ISchDataLibraryComponent
     {
         bool DesignatorLocked { get; set; }
         string EncodedText { get; set; }

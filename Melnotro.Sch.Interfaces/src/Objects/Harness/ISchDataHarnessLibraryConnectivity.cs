@@ -7,7 +7,7 @@ namespace Melnotro.Sch.Interfaces.Objects.Harness
     /// <summary>
     /// The schematic data model's HarnessLibraryConnectivity object (implemented by Melnotro.Sch.DataModel's SchDataHarnessLibraryConnectivity).
     /// </summary>
-    public interface ISchDataHarnessLibraryConnectivity : ISchDataRectangle
+    public interface ISchDataHarnessLibraryConnectivity : ISchDataRectangle, ISchDataLibraryComponent
     {
         string GetVaultGUID();
         void SetVaultGUID(string value);

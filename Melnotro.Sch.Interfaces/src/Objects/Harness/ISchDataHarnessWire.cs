@@ -7,7 +7,7 @@ namespace Melnotro.Sch.Interfaces.Objects.Harness
     /// <summary>
     /// The schematic data model's HarnessWire object (implemented by Melnotro.Sch.DataModel's SchDataHarnessWire).
     /// </summary>
-    public interface ISchDataHarnessWire : ISchDataHarnessDesignatedCord
+    public interface ISchDataHarnessWire : ISchDataHarnessDesignatedCord, ISchDataLibraryComponent
     {
         uint SecondaryColor { get; set; }
         uint TertiaryColor { get; set; }
