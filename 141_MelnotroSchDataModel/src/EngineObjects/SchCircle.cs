@@ -28,11 +28,11 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         protected override bool SetFromParameters(Dictionary<string, string> parameters)
         {
             return base.SetFromParameters(parameters) |
-                   parameters.Process<int>("Radius", SetState_Radius) |
-                   parameters.Process<int>("LineWidth", v => { SetState_LineWidth((TSize)v); }) |
-                   parameters.Process<bool>("IsSolid", v => DataObject.SetIsSolid(v),
+                   parameters.Process("Radius", SetState_Radius) |
+                   parameters.Process("LineWidth", (int v) => { SetState_LineWidth((TSize)v); }) |
+                   parameters.Process("IsSolid", v => DataObject.SetIsSolid(v),
                        () => DataObject.GetIsSolid()) |
-                   parameters.Process<bool>("Transparent", v => DataObject.SetTransparent(v),
+                   parameters.Process("Transparent", v => DataObject.SetTransparent(v),
                        () => DataObject.GetTransparent());
         }
 

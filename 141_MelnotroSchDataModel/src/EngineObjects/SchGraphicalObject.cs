@@ -98,8 +98,8 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             // parameters may give only X or only Y.
             set |= parameters.Process("Location.X", (int v) => SetState_Location(new TLocation { X = v, Y = GetState_Location().Y }));
             set |= parameters.Process("Location.Y", (int v) => SetState_Location(new TLocation { X = GetState_Location().X, Y = v }));
-            set |= parameters.Process<uint>("Color", SetState_Color);
-            set |= parameters.Process<bool>("Selection", SetState_Selection, GetState_Selection);
+            set |= parameters.Process("Color", SetState_Color);
+            set |= parameters.Process("Selection", SetState_Selection, GetState_Selection);
 
             return set;
         }

@@ -933,7 +933,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         /// </summary>
         public string GetState_FormulaFromText(string text)
         {
-            if (String.IsNullOrEmpty(text) || !text.StartsWith('='))
+            if (String.IsNullOrEmpty(text) || !text.StartsWith("="))
             {
                 return String.Empty;
             }

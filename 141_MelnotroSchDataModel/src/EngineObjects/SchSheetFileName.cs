@@ -104,7 +104,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
             // Only the hidden flag is read here; the getter lets Process report whether the value
             // actually changed.
-            changed |= parameters.Process<bool>("isHidden", SetState_IsHidden, GetState_IsHidden);
+            changed |= parameters.Process("isHidden", SetState_IsHidden, GetState_IsHidden);
 
             return changed;
         }

@@ -67,7 +67,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             bool changed = base.SetFromParameters(parameters);
 
             // Only the hidden flag is loaded here; other keys go through the base class.
-            changed |= parameters.Process<bool>("isHidden", SetState_IsHidden, GetState_IsHidden);
+            changed |= parameters.Process("isHidden", SetState_IsHidden, GetState_IsHidden);
 
             return changed;
         }

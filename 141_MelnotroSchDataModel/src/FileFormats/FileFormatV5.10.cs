@@ -303,7 +303,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
             argSerializer.Export_Boolean(reuseBlockInfo.IsDissolved, "IsDissolved");
             // The ids are joined with '|', so an id that itself contains '|' comes back as two ids
             // on load. For example, ["a","b"] is stored as "a|b".
-            string uniqueObjectsIdsAsText = string.Join('|', reuseBlockInfo.ObjectsUniqueId);
+            string uniqueObjectsIdsAsText = string.Join("|", reuseBlockInfo.ObjectsUniqueId);
             // An empty id list writes no key at all; import then reads an empty string and leaves
             // the list empty.
             if (!string.IsNullOrEmpty(uniqueObjectsIdsAsText))

@@ -60,6 +60,11 @@ public class SchIterator : IEnumerable<SchBasicContainer>, ISchDataObjectFilter,
     {
     }
 
+    public SchIterator(IBasicContainer container, TObjectSet objectSet)
+        : this(container, TLookupDepth.eLookupSheet, objectSet)
+    {
+    }
+
     public SchIterator(ISchDataObject container, TLookupDepth depth, TObjectId objectId)
         : this(container, depth, new TObjectSet(objectId))
     {

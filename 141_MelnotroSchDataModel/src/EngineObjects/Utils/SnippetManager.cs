@@ -359,7 +359,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
             {
                 // Document paths arrive as one string separated by '|'. A null or empty string
                 // gives no documents.
-                docs = documentsString.Split("|").ToList();
+                docs = documentsString.Split('|').ToList();
             }
 
             // Both the block and the schematic snippet need all three GUID parts. The PCB snippet

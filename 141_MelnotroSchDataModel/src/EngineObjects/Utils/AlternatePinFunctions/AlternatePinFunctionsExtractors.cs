@@ -38,7 +38,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.AlternatePinFunctions
             }
             // Drops blank parts and case-insensitive duplicates, keeping the first spelling. For
             // example, "A/a//B" gives ["A", "B"].
-            var result = pinName.Split(Separator, StringSplitOptions.None)
+            var result = pinName.Split(new[] { Separator }, StringSplitOptions.None)
                 .Where(f => !String.IsNullOrWhiteSpace(f))
                 .Distinct(StringComparer.OrdinalIgnoreCase)
                 .ToList();
