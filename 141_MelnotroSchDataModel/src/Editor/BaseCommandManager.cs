@@ -75,7 +75,7 @@ namespace Melnotro.Sch.DataModel.Editor
 
         public void SetObjectList(ISafeInterfaceList list)
         {
-            SetObjects(list.GetItems<IGraphicalObject>().Select(s => (s as IDataObjectOwner)?.GetDataObject())
+            SetObjects(Melnotro.Edp.Classes.Utils.SafeInterfaceList.GetItems<IGraphicalObject>(list).Select(s => (s as IDataObjectOwner)?.GetDataObject())
                 .ToList());
         }
 

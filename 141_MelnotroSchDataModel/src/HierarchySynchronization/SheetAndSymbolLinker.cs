@@ -189,7 +189,7 @@ public class SheetAndSymbolLinker : ISheetAndSymbolLinker
     {
         if (portManager == null) return null;
 
-        var schSheetEntryList = sheetEntryList.GetItems<ISchSheetEntry>().ToList();
+        var schSheetEntryList = Melnotro.Edp.Classes.Utils.SafeInterfaceList.GetItems<ISchSheetEntry>(sheetEntryList).ToList();
         var addedLinks = AddPorts(schSheetEntryList);
         return addedLinks != null ? addedLinks.FromEnumerable() : null;
     }
@@ -220,7 +220,7 @@ public class SheetAndSymbolLinker : ISheetAndSymbolLinker
     [CanBeNull]
     public ISafeInterfaceList? AddSheetEntries(ISafeInterfaceList portList)
     {
-        var schPortList = portList.GetItems<IAdaptedPort>().ToList();
+        var schPortList = Melnotro.Edp.Classes.Utils.SafeInterfaceList.GetItems<IAdaptedPort>(portList).ToList();
         var addedLinks = AddSheetEntries(schPortList);
         return addedLinks != null ? addedLinks.FromEnumerable() : null;
     }
@@ -313,7 +313,7 @@ public class SheetAndSymbolLinker : ISheetAndSymbolLinker
     /// <returns>Whether remove port operation succeed or fail.</returns>
     public bool RemovePorts(ISafeInterfaceList portList)
     {
-        var schPortList = portList.GetItems<IAdaptedPort>().ToList();
+        var schPortList = Melnotro.Edp.Classes.Utils.SafeInterfaceList.GetItems<IAdaptedPort>(portList).ToList();
         return RemovePorts(schPortList);
     }
 

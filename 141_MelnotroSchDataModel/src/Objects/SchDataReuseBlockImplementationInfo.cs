@@ -1,3 +1,4 @@
+using Melnotro.Edp.Interfaces.Extenstions;
 using RT_SchDataModel;
 using System;
 using System.Collections.Generic;

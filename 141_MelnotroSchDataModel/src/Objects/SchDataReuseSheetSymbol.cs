@@ -1,3 +1,4 @@
+using Melnotro.Edp.Interfaces.Extenstions;
 using RT_SchDataModel;
 using Melnotro.Sch.DataModel.Iterator;
 using Melnotro.Sch.Interfaces.Objects;
