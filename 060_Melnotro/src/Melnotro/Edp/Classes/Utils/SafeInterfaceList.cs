@@ -33,6 +33,11 @@ namespace Melnotro.Edp.Classes.Utils
 		internal static Exception ReadOnlyException() => new NotSupportedException("The list is read-only.");
 
 		/// <summary>
+		/// This list's items of type <typeparamref name="T"/>, in list order.
+		/// </summary>
+		public IEnumerable<T> GetItems<T>() => GetItems<T>(this);
+
+		/// <summary>
 		/// The items of the list that are of type <typeparamref name="T"/>, in list order; none for a null list.
 		/// </summary>
 		public static IEnumerable<T> GetItems<T>(ISafeInterfaceList list)
