@@ -23,6 +23,8 @@ namespace RT_PCB
 
         void GetState(out double argRotationX, out double argRotationY, out double argRotationZ, out int argStandoff);
 
+        RT_PCB.TCoordPoint GetOrigin();
+
         void SetState(double argRotationX, double argRotationY, double argRotationZ, int argStandoff);
     }
 }

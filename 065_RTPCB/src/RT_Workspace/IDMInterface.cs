@@ -5,10 +5,15 @@ using rt_basic;
 namespace RT_Workspace
 {
     /// <summary>
-    /// Host interface IDMInterface. No file of the tree calls a member on it.
+    /// Host interface IDMInterface: an interface of the system design, with its name and the
+    /// schematic handle of the objects it stands for.
     /// </summary>
     [ComVisible(true), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IDMInterface
     {
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string DM_Name();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string DM_SchHandle();
     }
 }

@@ -81,5 +81,31 @@ namespace Melnotro.Sch.Base.Utils
         {
             return value.IndexOf(part, StringComparison.OrdinalIgnoreCase);
         }
+
+        /// <summary>
+        /// Splits the text at the separator into exactly three parts; false when it holds more or
+        /// fewer ("U,2,3" gives "U", "2" and "3").
+        /// </summary>
+        public static bool SplitInto(this ReadOnlySpan<char> value, char separator, out ReadOnlySpan<char> first, out ReadOnlySpan<char> second, out ReadOnlySpan<char> third)
+        {
+            first = second = third = default;
+            int firstEnd = value.IndexOf(separator);
+            if (firstEnd < 0)
+            {
+                return false;
+            }
+
+            ReadOnlySpan<char> rest = value.Slice(firstEnd + 1);
+            int secondEnd = rest.IndexOf(separator);
+            if (secondEnd < 0 || rest.Slice(secondEnd + 1).IndexOf(separator) >= 0)
+            {
+                return false;
+            }
+
+            first = value.Slice(0, firstEnd);
+            second = rest.Slice(0, secondEnd);
+            third = rest.Slice(secondEnd + 1);
+            return true;
+        }
     }
 }

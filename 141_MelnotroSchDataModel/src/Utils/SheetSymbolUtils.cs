@@ -60,8 +60,8 @@ public static class SheetSymbolUtils
                     // more and end at least begin, so REPEAT(U,2,2) is valid and REPEAT(U,3,2) is
                     // not.
                     if (nameInParenthesis.SplitInto(',', out var designatorSpan, out var beginIdxSpan, out var endIdxSpan) &&
-                        int.TryParse(beginIdxSpan, out beginIdx) && beginIdx >= 0 &&
-                        int.TryParse(endIdxSpan, out endIdx) && endIdx - beginIdx >= 0)
+                        int.TryParse(beginIdxSpan.ToString(), out beginIdx) && beginIdx >= 0 &&
+                        int.TryParse(endIdxSpan.ToString(), out endIdx) && endIdx - beginIdx >= 0)
                     {
                         designator = designatorSpan.Trim().ToStringFromPool();
 
