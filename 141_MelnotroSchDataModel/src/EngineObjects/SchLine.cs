@@ -128,7 +128,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
         public override string GetState_IdentifierString()
         {
-            var displayUnit = GetOwnerDocumentUnit();
+            var displayUnit = this.GetOwnerDocumentUnit();
             // Both endpoints are shown in the owner document's unit, start first, then corner.
             return DataObject.GetLocation().GetDisplayStringFromLocation(displayUnit) + DataObject.GetCorner().GetDisplayStringFromLocation(displayUnit);
         }

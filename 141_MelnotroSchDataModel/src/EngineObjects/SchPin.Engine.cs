@@ -206,7 +206,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 ret |= parameters.Process("PinName_CustomPosition_Margin", SetState_Name_CustomPosition_HorizontalMargin);
                 ret |= parameters.Process("PinName_CustomPosition_VerticalMargin", SetState_Name_CustomPosition_VerticalMargin);
                 ret |= parameters.Process("PinName_CustomPosition_RotationRelative",
-                    v => SetState_Name_CustomPosition_RotationRelative((TRotationBy90)v));
+                    (int v) => SetState_Name_CustomPosition_RotationRelative((TRotationBy90)v));
 
                 ret |= parameters.Process("PinName_CustomPosition_RotationAnchor", (int v) =>
                 {
@@ -249,7 +249,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 ret |= parameters.Process("PinDesignator_CustomPosition_Margin", SetState_Designator_CustomPosition_HorizontalMargin);
                 ret |= parameters.Process("PinDesignator_CustomPosition_VerticalMargin", SetState_Designator_CustomPosition_VerticalMargin);
                 ret |= parameters.Process("PinDesignator_CustomPosition_RotationRelative",
-                    v => SetState_Designator_CustomPosition_RotationRelative((TRotationBy90)v));
+                    (int v) => SetState_Designator_CustomPosition_RotationRelative((TRotationBy90)v));
 
                 ret |= parameters.Process("PinDesignator_CustomPosition_RotationAnchor", (int v) =>
                 {

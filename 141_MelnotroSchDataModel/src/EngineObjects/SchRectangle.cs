@@ -119,11 +119,11 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                         Y = v
                     });
                 })
-                | ParameterUtils.Process(parameters, "LineWidth", v =>
+                | ParameterUtils.Process(parameters, "LineWidth", (int v) =>
                 {
                     DataObject.SetLineWidth((TSize)v);
                 })
-                | ParameterUtils.Process(parameters, "LineStyle", v =>
+                | ParameterUtils.Process(parameters, "LineStyle", (int v) =>
                 {
                     SetState_LineStyle((TLineStyle)v);
                 })

@@ -81,7 +81,7 @@ public class ObjectSelector : IObjectSelector
         {
             (schDocument.GetState_SelectedObjects() as SelectedObjects)?.DragStrategy?.DeSelectAll();
             analyticsSch.SelectionTracker().SetSelectionScope(TSelectionScope.eSelection_All);
-            if (document.GetState_ObjectId() == TObjectId.eSchLib && Preferences.Preferences.Instance.Get_LibraryScope() == TLibraryScope.lsCurrentComponnet)
+            if (document.GetState_ObjectId() == TObjectId.eSchLib && Preferences.Preferences.Instance.Get_LibraryScope() == rt_basic.TLibraryScope.lsCurrentComponnet)
                 foreach (var graphicalObject in SchIterator.GetObjects<SCHInterfaces.IGraphicalObject>(document, TLookupDepth.eLookupSheet, Utils.RtSchematicExt.SpatialObjectsSet))
                     graphicalObject.SetState_Selection(false);
             else

@@ -245,7 +245,7 @@ namespace Melnotro.Sch.DataModel.Objects
             target.DocsFileNamesMappings.Clear();
             // TryAdd skips a key that is already present, so copying never throws on a duplicate
             // key.
-            this.DocsFileNamesMappings.ForEach(entry => target.DocsFileNamesMappings.TryAdd(entry.Key, entry.Value));
+            this.DocsFileNamesMappings.ForEach(entry => { if (!target.DocsFileNamesMappings.ContainsKey(entry.Key)) target.DocsFileNamesMappings.Add(entry.Key, entry.Value); });
 
             target.ResetParameters();
             this.parameters?.ForEach(param => target.AddParameter(param.Key, param.Value));

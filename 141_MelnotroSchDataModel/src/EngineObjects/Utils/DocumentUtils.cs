@@ -301,7 +301,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
 
                 // In component scope a library walks only the current component; otherwise the
                 // whole document is walked at all depths.
-                if (document.GetState_ObjectId() == TObjectId.eSchLib && Preferences.Preferences.Instance.Get_LibraryScope() == TLibraryScope.lsCurrentComponnet)
+                if (document.GetState_ObjectId() == TObjectId.eSchLib && Preferences.Preferences.Instance.Get_LibraryScope() == rt_basic.TLibraryScope.lsCurrentComponnet)
                 {
                     iterator = new SchLibraryIterator(document.DataObject, TLookupDepth.eLookupSheet, SchDataConsts.SpatialObjectSet);
                 }
