@@ -43,6 +43,8 @@ namespace DXP
 
         public CommandLauncher CommandLauncher { get; }
 
+        public IProcessControl ProcessControl { get; } = new DXP.ProcessControl();
+
         public int DocumentCount => documents.Count;
 
         /// <summary>
@@ -145,6 +147,8 @@ namespace DXP
         {
             return views[argIndex];
         }
+
+        public IProcessControl GetProcessControl() => ProcessControl;
 
         public ICommandLauncher GetCommandLauncher()
         {

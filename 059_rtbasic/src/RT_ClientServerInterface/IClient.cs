@@ -24,6 +24,8 @@ namespace RT_ClientServerInterface
         [return: MarshalAs(UnmanagedType.Interface)]
         IServerDocumentView GetCurrentView();
         [return: MarshalAs(UnmanagedType.Interface)]
+        IMacroManager GetMacroManager();
+        [return: MarshalAs(UnmanagedType.Interface)]
         IOptionsManager GetOptionsManager();
         [return: MarshalAs(UnmanagedType.Interface)]
         IClientAPI_Interface GetClientAPI();

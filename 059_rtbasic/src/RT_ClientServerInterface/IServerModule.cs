@@ -20,5 +20,7 @@ namespace RT_ClientServerInterface
         IServerView GetViews([In] int argIndex);
         [return: MarshalAs(UnmanagedType.Interface)]
         ICommandLauncher GetCommandLauncher();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IProcessControl GetProcessControl();
     }
 }

@@ -72,6 +72,9 @@ namespace Host
         /// <summary>The open document's view; null when no document is open.</summary>
         IServerDocumentView IClient.GetCurrentView() => Document;
 
+        /// <summary>No macro is recorded here.</summary>
+        IMacroManager IClient.GetMacroManager() => null;
+
         /// <summary>
         /// A server that is not loaded yet is started: the host stand-in holds one, the schematic
         /// editor's ("SCH"), which has none of its documents; any other server it cannot start.
