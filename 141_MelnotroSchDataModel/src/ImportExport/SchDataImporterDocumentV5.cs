@@ -625,7 +625,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
             if (EventHandler != null) {
                 ClearBaseWarehouse();
                 var tEvent = new SchDataAfterImportDocumentEvent(Document, BaseWarehouse, AdditionalWarehouse);
-                EventHandler.HandleEvent((int)SchDataEventID.eSchDataAfterImportDocumentEvent, tEvent);
+                EventHandler.HandleEvent(RT_SchDataModel.Consts.cSchDataEventCodeAfterImportDocument, tEvent);
             }
         }
 

@@ -851,7 +851,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
                 ClearBaseWarehouse();
 
                 SchDataAfterImportDocumentEvent @event = new SchDataAfterImportDocumentEvent(Document, baseWarehouse, additionalWarehouse);
-                EventHandler.HandleEvent(DataModelEventType.ePostImportDocument, @event);
+                EventHandler.HandleEvent(RT_SchDataModel.Consts.cSchDataEventCodeAfterImportDocument, @event);
             }
         }
 

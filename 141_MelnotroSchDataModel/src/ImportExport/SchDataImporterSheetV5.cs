@@ -31,7 +31,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 
 		protected override int GetImportedDocumentBinaryCode()
 		{
-			return (int) TBasicTypes.BT_Sheet;
+			return (int) FileFormats.BinaryFileCode.CSheet;
 		}
 
 		protected override void ReadAndProcessReuseBlockInfoList()

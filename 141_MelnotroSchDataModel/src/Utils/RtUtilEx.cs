@@ -169,6 +169,13 @@ namespace Melnotro.Sch.DataModel.Utils
                 : string.Empty;
         }
 
+        /// <summary>
+        /// A library's default custom sheet size, the sheet's default in the unit system.
+        /// </summary>
+        public static int GetDefaultCustomSizeX_Library(TUnitSystem unitSystem) => Consts.cDefaultCustomSizeX_Sheet[unitSystem];
+
+        public static int GetDefaultCustomSizeY_Library(TUnitSystem unitSystem) => Consts.cDefaultCustomSizeY_Sheet[unitSystem];
+
         public static string GetOwnerDocumentFullPath(this SCHInterfaces.IBasicContainer container)
         {
             return container?.GetOwnerDocumentExt()?.GetState_DocumentName();
