@@ -93,16 +93,13 @@ namespace RT_Workspace
         eComponentKind_NetTie_BOM = 3,
         eComponentKind_NetTie_NoBOM = 4,
         eComponentKind_Standard_NoBOM = 5,
-        eComponentKind_Jumper = 6,
-        ETK_SwapPartComponent = 7,
-        ETK_DiPolarComponent = 8,
-        eComponentKind_MultipartPackageEmbedded = 9
+        eComponentKind_Jumper = 6
     }
 
     public static class TComponentKindConsts
     {
         public const TComponentKind First = TComponentKind.eComponentKind_Standard;
-        public const TComponentKind Last = TComponentKind.eComponentKind_MultipartPackageEmbedded;
+        public const TComponentKind Last = TComponentKind.eComponentKind_Jumper;
     }
 
     /// <summary>

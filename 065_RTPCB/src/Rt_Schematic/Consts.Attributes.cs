@@ -10,87 +10,58 @@ namespace Rt_Schematic
         /// <summary>The attributes read as whole numbers (enumerations, flags, counts, coordinates), compared by value.</summary>
         public static readonly TObjectAttribute[] cOrdinalAttributes =
         {
-            TObjectAttribute.TObjectAttribute_Active, TObjectAttribute.TObjectAttribute_AllPins, TObjectAttribute.TObjectAttribute_CamEntityStyle,
-            TObjectAttribute.TObjectAttribute_Corner1X, TObjectAttribute.TObjectAttribute_Corner1Y, TObjectAttribute.TObjectAttribute_CoveringThickness,
-            TObjectAttribute.TObjectAttribute_CrossSheetConnectorKind, TObjectAttribute.TObjectAttribute_CurrentPartId, TObjectAttribute.TObjectAttribute_Designator_CustomPosition_HorizontalMargin,
-            TObjectAttribute.TObjectAttribute_DisplayMode, TObjectAttribute.TObjectAttribute_GraphicallyLocked, TObjectAttribute.TObjectAttribute_HarnessSide,
-            TObjectAttribute.TObjectAttribute_InternalDesignatorIndex, TObjectAttribute.TObjectAttribute_InternalPinIndex, TObjectAttribute.TObjectAttribute_InverseWireColor,
-            TObjectAttribute.TObjectAttribute_InversetWireLengthColor, TObjectAttribute.TObjectAttribute_IsActive, TObjectAttribute.TObjectAttribute_IsDesignatorVisible,
-            TObjectAttribute.TObjectAttribute_JumpVertex2X, TObjectAttribute.TObjectAttribute_JumpVertex2Y, TObjectAttribute.TObjectAttribute_JumpVertexX,
-            TObjectAttribute.TObjectAttribute_JumpVertexY, TObjectAttribute.TObjectAttribute_Justification, TObjectAttribute.TObjectAttribute_Name_CustomPosition_HorizontalMargin,
-            TObjectAttribute.TObjectAttribute_OutlineView, TObjectAttribute.TObjectAttribute_OutputError, TObjectAttribute.TObjectAttribute_PartUseLocalColors,
-            TObjectAttribute.TObjectAttribute_PinsMovable, TObjectAttribute.TObjectAttribute_ShapeAlignments, TObjectAttribute.TObjectAttribute_ShowHidden,
-            TObjectAttribute.TObjectAttribute_Size, TObjectAttribute.TObjectAttribute_Style, TObjectAttribute.TObjectAttribute_Symbol_Inner,
-            TObjectAttribute.TObjectAttribute_Symbol_Outer, TObjectAttribute.TObjectAttribute_TextHorzAnchor, TObjectAttribute.TObjectAttribute_TextParameterType,
-            TObjectAttribute.TObjectAttribute_Upgraded, TObjectAttribute.TObjectAttribute_UseDatabaseTableName, TObjectAttribute.TObjectAttribute_Width_1,
-            TObjectAttribute.TObjectAttribute_Width_2, TObjectAttribute.TObjectAttribute_Width_5, TObjectAttribute.eObjectAttribute_Alignment,
-            TObjectAttribute.eObjectAttribute_AreaColor, TObjectAttribute.eObjectAttribute_ArrowKind, TObjectAttribute.eObjectAttribute_AutoSize,
-            TObjectAttribute.eObjectAttribute_BusTextStyle, TObjectAttribute.eObjectAttribute_Collapsed, TObjectAttribute.eObjectAttribute_Color,
-            TObjectAttribute.eObjectAttribute_DesignatorLocked, TObjectAttribute.eObjectAttribute_EndLineShape, TObjectAttribute.eObjectAttribute_HarnessBrush,
-            TObjectAttribute.eObjectAttribute_HarnessConnectionPointStyle, TObjectAttribute.eObjectAttribute_HarnessConnectorSide, TObjectAttribute.eObjectAttribute_HarnessNoConnectStyle,
-            TObjectAttribute.eObjectAttribute_HarnessShieldStyle, TObjectAttribute.eObjectAttribute_HarnessSpliceStyle, TObjectAttribute.eObjectAttribute_Height,
-            TObjectAttribute.eObjectAttribute_HideHarnessConnectorType, TObjectAttribute.eObjectAttribute_IeeeSymbol, TObjectAttribute.eObjectAttribute_ImageEmbed,
-            TObjectAttribute.eObjectAttribute_ImageKeepAspect, TObjectAttribute.eObjectAttribute_IsHidden, TObjectAttribute.eObjectAttribute_IsLengthSetManually,
-            TObjectAttribute.eObjectAttribute_IsMirrored, TObjectAttribute.eObjectAttribute_LineShapeSize, TObjectAttribute.eObjectAttribute_LineStyle,
-            TObjectAttribute.eObjectAttribute_LocationX, TObjectAttribute.eObjectAttribute_LocationY, TObjectAttribute.eObjectAttribute_NoERCSymbol,
-            TObjectAttribute.eObjectAttribute_ObjectId, TObjectAttribute.eObjectAttribute_Orientation, TObjectAttribute.eObjectAttribute_ParameterAllowDatabaseSynchronize,
-            TObjectAttribute.eObjectAttribute_ParameterAllowLibrarySynchronize, TObjectAttribute.eObjectAttribute_PartIdLocked, TObjectAttribute.eObjectAttribute_PinDesignator_CustomColor,
-            TObjectAttribute.eObjectAttribute_PinDesignator_CustomPosition_RotationAnchor, TObjectAttribute.eObjectAttribute_PinDesignator_CustomPosition_RotationRelative, TObjectAttribute.eObjectAttribute_PinDesignator_FontMode,
-            TObjectAttribute.eObjectAttribute_PinDesignator_PositionMode, TObjectAttribute.eObjectAttribute_PinElectrical, TObjectAttribute.eObjectAttribute_PinFormalType,
-            TObjectAttribute.eObjectAttribute_PinIeeeSymbolInnerEdge, TObjectAttribute.eObjectAttribute_PinIeeeSymbolLineWidth, TObjectAttribute.eObjectAttribute_PinIeeeSymbolOuterEdge,
-            TObjectAttribute.eObjectAttribute_PinLength, TObjectAttribute.eObjectAttribute_PinName_CustomColor, TObjectAttribute.eObjectAttribute_PinName_CustomPosition_RotationAnchor,
-            TObjectAttribute.eObjectAttribute_PinName_CustomPosition_RotationRelative, TObjectAttribute.eObjectAttribute_PinName_FontMode, TObjectAttribute.eObjectAttribute_PinName_PositionMode,
-            TObjectAttribute.eObjectAttribute_PinPackageLength, TObjectAttribute.eObjectAttribute_PortIOType, TObjectAttribute.eObjectAttribute_PowerObjectShowNetName,
-            TObjectAttribute.eObjectAttribute_PowerObjectStyle, TObjectAttribute.eObjectAttribute_Radius, TObjectAttribute.eObjectAttribute_RoundRectangleCornerRadiusX,
-            TObjectAttribute.eObjectAttribute_RoundRectangleCornerRadiusY, TObjectAttribute.eObjectAttribute_SchComponentKind, TObjectAttribute.eObjectAttribute_SecondaryRadius,
-            TObjectAttribute.eObjectAttribute_SheetEntryDistanceFromTop, TObjectAttribute.eObjectAttribute_ShowBreakSymbol, TObjectAttribute.eObjectAttribute_ShowDesignator,
-            TObjectAttribute.eObjectAttribute_ShowName, TObjectAttribute.eObjectAttribute_ShowOnlyFirstLine, TObjectAttribute.eObjectAttribute_Solid,
-            TObjectAttribute.eObjectAttribute_StartLineShape, TObjectAttribute.eObjectAttribute_SymbolScaleFactor, TObjectAttribute.eObjectAttribute_TextAutoposition,
-            TObjectAttribute.eObjectAttribute_TextColor, TObjectAttribute.eObjectAttribute_TextFrameClipToRect, TObjectAttribute.eObjectAttribute_TextFrameShowBorder,
-            TObjectAttribute.eObjectAttribute_TextFrameWordWrap, TObjectAttribute.eObjectAttribute_Transparent, TObjectAttribute.eObjectAttribute_UnionIndex,
-            TObjectAttribute.eObjectAttribute_UseLibraryName, TObjectAttribute.eObjectAttribute_VerticalJustification, TObjectAttribute.eObjectAttribute_Width,
-            TObjectAttribute.eobjectAttribute_PrimaryConnectionPosition,
+            TObjectAttribute.eObjectAttribute_Alignment, TObjectAttribute.eObjectAttribute_AreaColor, TObjectAttribute.eObjectAttribute_ArrowKind,
+            TObjectAttribute.eObjectAttribute_AutoSize, TObjectAttribute.eObjectAttribute_BusTextStyle, TObjectAttribute.eObjectAttribute_Collapsed,
+            TObjectAttribute.eObjectAttribute_Color, TObjectAttribute.eObjectAttribute_DesignatorLocked, TObjectAttribute.eObjectAttribute_EndLineShape,
+            TObjectAttribute.eObjectAttribute_HarnessBrush, TObjectAttribute.eObjectAttribute_HarnessConnectionPointStyle, TObjectAttribute.eObjectAttribute_HarnessConnectorSide,
+            TObjectAttribute.eObjectAttribute_HarnessNoConnectStyle, TObjectAttribute.eObjectAttribute_HarnessShieldStyle, TObjectAttribute.eObjectAttribute_HarnessSpliceStyle,
+            TObjectAttribute.eObjectAttribute_Height, TObjectAttribute.eObjectAttribute_HideHarnessConnectorType, TObjectAttribute.eObjectAttribute_IeeeSymbol,
+            TObjectAttribute.eObjectAttribute_ImageEmbed, TObjectAttribute.eObjectAttribute_ImageKeepAspect, TObjectAttribute.eObjectAttribute_IsHidden,
+            TObjectAttribute.eObjectAttribute_IsLengthSetManually, TObjectAttribute.eObjectAttribute_IsMirrored, TObjectAttribute.eObjectAttribute_LineShapeSize,
+            TObjectAttribute.eObjectAttribute_LineStyle, TObjectAttribute.eObjectAttribute_LocationX, TObjectAttribute.eObjectAttribute_LocationY,
+            TObjectAttribute.eObjectAttribute_NoERCSymbol, TObjectAttribute.eObjectAttribute_ObjectId, TObjectAttribute.eObjectAttribute_Orientation,
+            TObjectAttribute.eObjectAttribute_ParameterAllowDatabaseSynchronize, TObjectAttribute.eObjectAttribute_ParameterAllowLibrarySynchronize, TObjectAttribute.eObjectAttribute_PartIdLocked,
+            TObjectAttribute.eObjectAttribute_PinDesignator_CustomColor, TObjectAttribute.eObjectAttribute_PinDesignator_CustomPosition_RotationAnchor, TObjectAttribute.eObjectAttribute_PinDesignator_CustomPosition_RotationRelative,
+            TObjectAttribute.eObjectAttribute_PinDesignator_FontMode, TObjectAttribute.eObjectAttribute_PinDesignator_PositionMode, TObjectAttribute.eObjectAttribute_PinElectrical,
+            TObjectAttribute.eObjectAttribute_PinFormalType, TObjectAttribute.eObjectAttribute_PinIeeeSymbolInnerEdge, TObjectAttribute.eObjectAttribute_PinIeeeSymbolLineWidth,
+            TObjectAttribute.eObjectAttribute_PinIeeeSymbolOuterEdge, TObjectAttribute.eObjectAttribute_PinLength, TObjectAttribute.eObjectAttribute_PinName_CustomColor,
+            TObjectAttribute.eObjectAttribute_PinName_CustomPosition_RotationAnchor, TObjectAttribute.eObjectAttribute_PinName_CustomPosition_RotationRelative, TObjectAttribute.eObjectAttribute_PinName_FontMode,
+            TObjectAttribute.eObjectAttribute_PinName_PositionMode, TObjectAttribute.eObjectAttribute_PinPackageLength, TObjectAttribute.eObjectAttribute_PortIOType,
+            TObjectAttribute.eObjectAttribute_PowerObjectShowNetName, TObjectAttribute.eObjectAttribute_PowerObjectStyle, TObjectAttribute.eObjectAttribute_Radius,
+            TObjectAttribute.eObjectAttribute_RoundRectangleCornerRadiusX, TObjectAttribute.eObjectAttribute_RoundRectangleCornerRadiusY, TObjectAttribute.eObjectAttribute_SchComponentKind,
+            TObjectAttribute.eObjectAttribute_SecondaryRadius, TObjectAttribute.eObjectAttribute_SheetEntryDistanceFromTop, TObjectAttribute.eObjectAttribute_ShowBreakSymbol,
+            TObjectAttribute.eObjectAttribute_ShowDesignator, TObjectAttribute.eObjectAttribute_ShowName, TObjectAttribute.eObjectAttribute_ShowOnlyFirstLine,
+            TObjectAttribute.eObjectAttribute_Solid, TObjectAttribute.eObjectAttribute_StartLineShape, TObjectAttribute.eObjectAttribute_SymbolScaleFactor,
+            TObjectAttribute.eObjectAttribute_TextAutoposition, TObjectAttribute.eObjectAttribute_TextColor, TObjectAttribute.eObjectAttribute_TextFrameClipToRect,
+            TObjectAttribute.eObjectAttribute_TextFrameShowBorder, TObjectAttribute.eObjectAttribute_TextFrameWordWrap, TObjectAttribute.eObjectAttribute_Transparent,
+            TObjectAttribute.eObjectAttribute_UnionIndex, TObjectAttribute.eObjectAttribute_UseLibraryName, TObjectAttribute.eObjectAttribute_VerticalJustification,
+            TObjectAttribute.eObjectAttribute_Width,
         };
 
         /// <summary>The attributes read as real numbers (angles and delays), compared after normalizing angles.</summary>
         public static readonly TObjectAttribute[] cFloatAttributes =
         {
-            TObjectAttribute.ARC_ENDANGLE, TObjectAttribute.eObjectAttribute_PinPropagationDelay, TObjectAttribute.eObjectAttribute_StartAngle,
+            TObjectAttribute.eObjectAttribute_PinPropagationDelay, TObjectAttribute.eObjectAttribute_StartAngle,
         };
 
         /// <summary>The attributes read as text, compared without regard to case.</summary>
         public static readonly TObjectAttribute[] cStringAttributes =
         {
-            TObjectAttribute.cSCHID_NAME, TObjectAttribute.cSCHOBJECTATTRIBUTE_ASSIGNMENTS, TObjectAttribute.cSCHOBJECTATTRIBUTE_BUNDLE_COMPONENT_INSTANCES,
-            TObjectAttribute.cSCHOBJECTATTRIBUTE_CHILD_SHEET_TO_OPEN, TObjectAttribute.cSCHOBJECTATTRIBUTE_COMMENTTEXT, TObjectAttribute.cSCHOBJECTATTRIBUTE_COMP_DESIGNATOR,
-            TObjectAttribute.cSCHOBJECTATTRIBUTE_CONN1_COMP, TObjectAttribute.cSCHOBJECTATTRIBUTE_CONN1_PIN, TObjectAttribute.cSCHOBJECTATTRIBUTE_CONN2_COMP,
-            TObjectAttribute.cSCHOBJECTATTRIBUTE_CONN2_PIN, TObjectAttribute.cSCHOBJECTATTRIBUTE_CONNECTORASSIGNMENT, TObjectAttribute.cSCHOBJECTATTRIBUTE_DBTABLE_NAME,
-            TObjectAttribute.cSCHOBJECTATTRIBUTE_ERC_MESSAGETEXT, TObjectAttribute.cSCHOBJECTATTRIBUTE_FILENAME_WITH_SEMICOLON, TObjectAttribute.cSCHOBJECTATTRIBUTE_FONTPROPERTIES,
-            TObjectAttribute.cSCHOBJECTATTRIBUTE_FOOTPRINTISFOUND, TObjectAttribute.cSCHOBJECTATTRIBUTE_HARNESSWIREBREAK_BORDERCOLOR, TObjectAttribute.cSCHOBJECTATTRIBUTE_HARNESSWIREBREAK_PRIMARYCOLOR,
-            TObjectAttribute.cSCHOBJECTATTRIBUTE_HARNESSWIREBREAK_SECONDARYCOLOR, TObjectAttribute.cSCHOBJECTATTRIBUTE_HARNESSWIREBREAK_TERTIARYSCOLOR, TObjectAttribute.cSCHOBJECTATTRIBUTE_HARNESSWIRE_ASSIGNEDINTERFACE,
-            TObjectAttribute.cSCHOBJECTATTRIBUTE_HARNESSWIRE_ASSIGNEDINTERFACESIGNAL, TObjectAttribute.cSCHOBJECTATTRIBUTE_HARNESS_COMPONENT_INSTANCES, TObjectAttribute.cSCHOBJECTATTRIBUTE_HARNESS_CONNECTORS,
-            TObjectAttribute.cSCHOBJECTATTRIBUTE_HYPERLINK, TObjectAttribute.cSCHOBJECTATTRIBUTE_LIBRARYNAME, TObjectAttribute.cSCHOBJECTATTRIBUTE_LINE_LABEL,
-            TObjectAttribute.cSCHOBJECTATTRIBUTE_NAME, TObjectAttribute.cSCHOBJECTATTRIBUTE_NETNAME, TObjectAttribute.cSCHOBJECTATTRIBUTE_NOTEAUTHOR,
-            TObjectAttribute.cSCHOBJECTATTRIBUTE_OWNERDESIGNATOR, TObjectAttribute.cSCHOBJECTATTRIBUTE_PARAMETERLIST, TObjectAttribute.cSCHOBJECTATTRIBUTE_PARTSWAPPINNUM,
-            TObjectAttribute.cSCHOBJECTATTRIBUTE_PINALLFUNCTIONS, TObjectAttribute.cSCHOBJECTATTRIBUTE_PINCUSTOMFONT, TObjectAttribute.cSCHOBJECTATTRIBUTE_PINDESEGNATORCUSTOMFONT,
-            TObjectAttribute.cSCHOBJECTATTRIBUTE_PINNET, TObjectAttribute.cSCHOBJECTATTRIBUTE_PINNUM, TObjectAttribute.cSCHOBJECTATTRIBUTE_PINSELECTEDFUNCTIONS,
-            TObjectAttribute.cSCHOBJECTATTRIBUTE_PINSWAPGROUPID, TObjectAttribute.cSCHOBJECTATTRIBUTE_PINSWAPID, TObjectAttribute.cSCHOBJECTATTRIBUTE_PIN_OR_ALTERNATE_DESCRIPTION,
-            TObjectAttribute.cSCHOBJECTATTRIBUTE_SHEETPARTFILENAME, TObjectAttribute.cSCHOBJECTATTRIBUTE_SHEETSYMBOLTITLE, TObjectAttribute.cSCHOBJECTATTRIBUTE_SYMBOL_ITEM_REVISIONID,
-            TObjectAttribute.cSCHOBJECTATTRIBUTE_SYMBOL_ITEM_VAULT, TObjectAttribute.cSCHOBJECTATTRIBUTE_USERNOTE_DESIGNITEMID, TObjectAttribute.eObjectAttribute_AssignedKeyComponent,
-            TObjectAttribute.eObjectAttribute_Comment, TObjectAttribute.eObjectAttribute_FileName, TObjectAttribute.eObjectAttribute_HarnessType,
-            TObjectAttribute.eObjectAttribute_ObjectId, TObjectAttribute.eObjectAttribute_OwnerName, TObjectAttribute.eObjectAttribute_ParameterValue,
-            TObjectAttribute.eObjectAttribute_Revision, TObjectAttribute.eObjectAttribute_SymbolItem, TObjectAttribute.eObjectAttribute_TargetFileName,
-            TObjectAttribute.eObjectAttribute_Vault,
+            TObjectAttribute.eObjectAttribute_AssignedKeyComponent, TObjectAttribute.eObjectAttribute_Comment, TObjectAttribute.eObjectAttribute_FileName,
+            TObjectAttribute.eObjectAttribute_HarnessType, TObjectAttribute.eObjectAttribute_ObjectId, TObjectAttribute.eObjectAttribute_OwnerName,
+            TObjectAttribute.eObjectAttribute_ParameterValue, TObjectAttribute.eObjectAttribute_Revision, TObjectAttribute.eObjectAttribute_SymbolItem,
+            TObjectAttribute.eObjectAttribute_TargetFileName, TObjectAttribute.eObjectAttribute_Vault,
         };
 
         /// <summary>The attributes the server holds (vault, item and revision GUIDs), read from the server side when asked.</summary>
         public static readonly TObjectAttribute[] cServerAttributes =
         {
-            TObjectAttribute.kObjectAttribute_ItemGUID, TObjectAttribute.kObjectAttribute_SourceLibraryItemRevisionGUID, TObjectAttribute.kObjectAttribute_SymbolItemGUID,
-            TObjectAttribute.kObjectAttribute_SymbolItemRevisionGUID, TObjectAttribute.kObjectAttribute_SymbolVaultGUID, TObjectAttribute.kObjectAttribute_VaultSourceLibraryGUID,
         };
 
-        public static readonly TObjectAttribute[] cReadOnlyAttributes = { TObjectAttribute.eObjectAttribute_ObjectId, TObjectAttribute.eObjectAttribute_DocumentName };
+        public static readonly TObjectAttribute[] cReadOnlyAttributes =
+        {
+            TObjectAttribute.eObjectAttribute_ObjectId, TObjectAttribute.eObjectAttribute_DocumentName,
+        };
 
         /// <summary>The attributes that place and size an object.</summary>
         public static readonly TObjectAttribute[] cSpatialAttributes =
@@ -103,9 +74,15 @@ namespace Rt_Schematic
         };
 
         /// <summary>The attributes an object's differences leave out: its kind and document.</summary>
-        public static readonly TObjectAttribute[] cNonPublishedAttributes = { TObjectAttribute.eObjectAttribute_ObjectId, TObjectAttribute.eObjectAttribute_DocumentName };
+        public static readonly TObjectAttribute[] cNonPublishedAttributes =
+        {
+            TObjectAttribute.eObjectAttribute_ObjectId, TObjectAttribute.eObjectAttribute_DocumentName,
+        };
 
         /// <summary>The attributes undo and redo do not compare: the document an object is in.</summary>
-        public static readonly TObjectAttribute[] cUndoRedo_IgnoreAttributes = { TObjectAttribute.eObjectAttribute_DocumentName };
+        public static readonly TObjectAttribute[] cUndoRedo_IgnoreAttributes =
+        {
+            TObjectAttribute.eObjectAttribute_DocumentName,
+        };
     }
 }

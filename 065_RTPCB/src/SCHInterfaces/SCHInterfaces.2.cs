@@ -285,7 +285,7 @@ namespace SCHInterfaces
 		/// <summary> TBoundingRectangleType. First enum value </summary>
 		public const TBoundingRectangleType First = SCHInterfaces.TBoundingRectangleType.brAllEnabledChildren;
 		/// <summary> TBoundingRectangleType. Last enum value </summary>
-		public const TBoundingRectangleType Last = SCHInterfaces.TBoundingRectangleType.brVisibleChildrenNoPinNoParameter;
+		public const TBoundingRectangleType Last = SCHInterfaces.TBoundingRectangleType.eBRT_Sheet;
 	}
 	
 	/// <summary> TCommentThreadDisplayMode </summary>
@@ -562,7 +562,7 @@ namespace SCHInterfaces
 		/// <summary> TPhysicalModelViewSide. First enum value </summary>
 		public const TPhysicalModelViewSide First = SCHInterfaces.TPhysicalModelViewSide.eFrontView;
 		/// <summary> TPhysicalModelViewSide. Last enum value </summary>
-		public const TPhysicalModelViewSide Last = SCHInterfaces.TPhysicalModelViewSide.eBottomRightFrontView;
+		public const TPhysicalModelViewSide Last = SCHInterfaces.TPhysicalModelViewSide.C_SCH_MODEL_VIEWSIDE_BOTTOM_RIGHT_BACK;
 	}
 	
 	/// <summary> TPhysicalModelViewType </summary>
@@ -581,7 +581,7 @@ namespace SCHInterfaces
 		/// <summary> TPhysicalModelViewType. First enum value </summary>
 		public const TPhysicalModelViewType First = SCHInterfaces.TPhysicalModelViewType.ePhysicalView;
 		/// <summary> TPhysicalModelViewType. Last enum value </summary>
-		public const TPhysicalModelViewType Last = SCHInterfaces.TPhysicalModelViewType.eLineView;
+		public const TPhysicalModelViewType Last = SCHInterfaces.TPhysicalModelViewType.ePhysicalModelImage;
 	}
 	
 	/// <summary> TRadiusMode </summary>
@@ -733,7 +733,7 @@ namespace SCHInterfaces
 		/// <summary> TUndoActionCode. First enum value </summary>
 		public const TUndoActionCode First = SCHInterfaces.TUndoActionCode.eUndoRedo_Place;
 		/// <summary> TUndoActionCode. Last enum value </summary>
-		public const TUndoActionCode Last = SCHInterfaces.TUndoActionCode.eUndoRedo_Color;
+		public const TUndoActionCode Last = SCHInterfaces.TUndoActionCode.NoEvent;
 	}
 	#endregion
 }

@@ -42,6 +42,6 @@ namespace Rt_Comments.Interfaces
   public static class TCommentThreadKindConsts
   {
     public const Rt_Comments.Interfaces.TCommentThreadKind First = Rt_Comments.Interfaces.TCommentThreadKind.ctkUnknown;
-    public const Rt_Comments.Interfaces.TCommentThreadKind Last = Rt_Comments.Interfaces.TCommentThreadKind.ctk3DObject;
+    public const Rt_Comments.Interfaces.TCommentThreadKind Last = Rt_Comments.Interfaces.TCommentThreadKind.eLine;
   }
 }
