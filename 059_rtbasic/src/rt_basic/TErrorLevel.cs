@@ -9,9 +9,6 @@ namespace RT_ClientServerInterface
         eErrorLevelWarning,
         eErrorLevelError,
         eErrorLevelFatal,
-        eLevelInfo,
-        eMajor,
-        eMinor
     }
     public static class TErrorLevelConsts
     {
@@ -19,6 +16,6 @@ namespace RT_ClientServerInterface
         /// Inclusive bounds for iterating or validating a level.
         /// </summary>
         public const TErrorLevel First = TErrorLevel.eErrorLevelNoReport;
-        public const TErrorLevel Last = TErrorLevel.eMinor;
+        public const TErrorLevel Last = TErrorLevel.eErrorLevelFatal;
     }
 }

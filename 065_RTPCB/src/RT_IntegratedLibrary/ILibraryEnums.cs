@@ -46,7 +46,6 @@ public enum TModelEditContext : int
    eModelEditContext_Library   = 1,
    eModelEditContext_MelnotroLibrary = 2,
    eModelEditContext_DesignItemManager = 3,
-   eProject = 4
 };
 
 /// <summary>
@@ -62,5 +61,5 @@ public static class TLibraryTypeConsts
 public static class TModelEditContextConsts
 {
    public const TModelEditContext First = TModelEditContext.eModelEditContext_Schematic;
-   public const TModelEditContext Last = TModelEditContext.eProject;
+   public const TModelEditContext Last = TModelEditContext.eModelEditContext_DesignItemManager;
 }

@@ -8,9 +8,7 @@ namespace RT_PCB
         e3DModelType_Extruded = 0,
         e3DModelType_Generic = 1,
         e3DModelType_Cylinder = 2,
-        e3DModelType_Sphere = 3,
-        eGenericChecksum = 4,
-        eExtrudedFromFile = 5
+        e3DModelType_Sphere = 3
     }
 
     /// <summary>
@@ -19,6 +17,6 @@ namespace RT_PCB
     public static class T3DModelTypeConsts
     {
         public const T3DModelType First = T3DModelType.e3DModelType_Extruded;
-        public const T3DModelType Last = T3DModelType.eExtrudedFromFile;
+        public const T3DModelType Last = T3DModelType.e3DModelType_Sphere;
     }
 }

@@ -179,44 +179,6 @@ namespace RT_Workspace
 		eModification_ChangeSystemDesignConnectionDefinition,
 		eModification_RemoveSystemDesignConnectionDefinition,
 		eModification_ChangeHarnessComponent,
-		eModifyKind_PartAnnotate,
-		eModifyKind_PartDesignator,
-		eModifyKind_PartFootprint,
-		eModifyKind_PartComment,
-		eModifyKind_ConfigurableParameters,
-		eModifyKind_PartKind,
-		eModifyKind_ParamValue,
-		eModifyKind_ParamDesignItemID,
-		eModifyKind_ParamName,
-		eModifyKind_FullPartUpdate,
-		eModifyKind_FullUpdateSheetSymbol,
-		eModifyKind_UpdatePartSymbol,
-		eModifyKind_UpdateImplementation,
-		eModifyKind_UpdateCurrentImplementation,
-		eModifyKind_PinName,
-		eModifyKind_PartID,
-		eModifyKind_PinElectrical,
-		eModifyKind_PortElectrical,
-		eModifyKind_SwapPin,
-		eModifyKind_PinSwapIdPin,
-		eModifyKind_PortName,
-		eModifyKind_Pin,
-		eModifyKind_NoERC,
-		eModifyKind_Pin_Length,
-		eModifyKind_NetColor,
-		eModifyKind_SystemDesign_SwapPin,
-		eModifyKind_SystemDesign_PinNetName,
-		eModifyKind_Pin_PropagationDelay,
-		eModifyKind_ClearancesMatrix,
-		eModifyKind_PinPair,
-		eModifyKind_NetClass,
-		eModifyKind_ComponentClass,
-		eModifyKind_diffPairClass,
-		eModifyKind_PinClass,
-		eModifyKind_HarnessConnectorClass,
-		eModifyKind_Rule,
-		eModifyKind_PinFunctions,
-		eModifyKind_ConstraintManagerData
 	}
 	public static class TModificationKindConsts
 	{
@@ -230,7 +192,7 @@ namespace RT_Workspace
 		/// eModification_ChangeHarnessComponent stays outside First..Last until this line is moved
 		/// to it.
 		/// </summary>
-		public const TModificationKind Last = TModificationKind.eModifyKind_ConstraintManagerData;
+		public const TModificationKind Last = TModificationKind.eModification_ChangeHarnessComponent;
 	}
 	/// <summary>
 	/// Values are positional, from eStatusNone = 0 to eStatusFailedExecution = 6.
@@ -406,16 +368,12 @@ namespace RT_Workspace
 		eParameterKind_String = 0,
 		eParameterKind_Boolean = 1,
 		eParameterKind_Integer = 2,
-		eParameterKind_Float = 3,
-		UserDefined = 4,
-		Template = 5,
-		Device = 6,
-		Component = 7
+		eParameterKind_Float = 3
 	}
 	public static class TParameterKindConsts
 	{
 		public const TParameterKind First = TParameterKind.eParameterKind_String;
-		public const TParameterKind Last = TParameterKind.Component;
+		public const TParameterKind Last = TParameterKind.eParameterKind_Float;
 	}
 	/// <summary>
 	/// The zero value is the default mode here too, and the range is 0 to 2.
@@ -769,51 +727,7 @@ namespace RT_Workspace
 		eSystemParameter_SheetSymbolDesignator = 34,
 		eSystemParameter_VcsRevisionShort = 35,
 		eSystemParameter_ProjFolderVcsRevisionShort = 36,
-		eSystemParameter_SystemDesignComponentTerminationType = 37,
-		eSystemParameter_ConfigName = 38,
-		eSystemParameter_IsUserCongigurable = 39,
-		eSystemParameter_ConfigParameterString = 40,
-		eSystemParam_SchImageFolder = 41,
-		eSheetNumber = 42,
-		eDocumentNumber = 43,
-		eDocumentFullPathAndName = 44,
-		eDocumentName = 45,
-		eSheetTotal = 46,
-		SCH_DETAILED = 47,
-		SCH_SUMMARY = 48,
-		SCH_CONFIG_PREFIX = 49,
-		DOCUMENT_NAME = 50,
-		FULL_DOCUMENT_NAME = 51,
-		RELEASE_BUILD = 52,
-		eSP_DOCNUM = 53,
-		eSP_SHEETNUMBER = 54,
-		eSP_SHEETCOUNT = 55,
-		spkDocNumber = 56,
-		TSystemParameterKind_DocNumber = 57,
-		TSystemParameterKind_SheetNumber = 58,
-		ParmComponentName = 59,
-		ParmCRCValue = 60,
-		ParmCurrentDateAndTime = 61,
-		ParmDocumentCreateDate = 62,
-		ParmDocumentCreateDateAndTime = 63,
-		ParmDocumentCreateTime = 64,
-		ParmDocumentFileName = 65,
-		ParmDocumentFullPathAndName = 66,
-		ParmDocumentLastPrintDate = 67,
-		ParmDocumentLastPrintDateAndTime = 68,
-		ParmDocumentLastPrintTime = 69,
-		ParmDocumentModifiedDate = 70,
-		ParmDocumentModifiedDateAndTime = 71,
-		ParmDocumentModifiedTime = 72,
-		ParmModifiedDateAndTime = 73,
-		ParmModifiedTime = 74,
-		ParmPrintDate = 75,
-		ParmPrintDateAndTime = 76,
-		ParmPrintTime = 77,
-		ParmSheetNumber = 78,
-		ParmSheetTotal = 79,
-		ParmDocumentLocalPath = 80,
-		ParmSheetName = 81
+		eSystemParameter_SystemDesignComponentTerminationType = 37
 	}
 	public static class TSystemParameterKindConsts
 	{
@@ -821,7 +735,7 @@ namespace RT_Workspace
 		/// <summary>
 		/// Last is the highest number, 37. Range and count calculations give Last - First + 1 = 38.
 		/// </summary>
-		public const TSystemParameterKind Last = TSystemParameterKind.ParmSheetName;
+		public const TSystemParameterKind Last = TSystemParameterKind.eSystemParameter_SystemDesignComponentTerminationType;
 	}
 	/// <summary>
 	/// Numbers 0 to 27 are contiguous, 28 kinds in all. A new kind should take 28 and move Last

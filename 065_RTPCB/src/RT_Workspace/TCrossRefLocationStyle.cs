@@ -8,12 +8,11 @@ public enum TCrossRefLocationStyle
     eCrossRefLocationNone = 0,
     eCrossRefLocationZone = 1,
     eCrossRefLocationXY = 2,
-    eLocationBeforeDesignator = 3,
-    cCrossRefLocationStyle_SingleLetter = 4
+    eLocationBeforeDesignator = 3
 }
 
 public static class TCrossRefLocationStyleConsts
 {
     public const TCrossRefLocationStyle First = TCrossRefLocationStyle.eCrossRefLocationNone;
-    public const TCrossRefLocationStyle Last = TCrossRefLocationStyle.cCrossRefLocationStyle_SingleLetter;
+    public const TCrossRefLocationStyle Last = TCrossRefLocationStyle.eLocationBeforeDesignator;
 }

@@ -12,19 +12,11 @@ public enum THighlightMethod
     eHighlight_Dim = 4,
     eHighlight_Thicken = 5,
     eHighlight_ZoomCursor = 6,
-    eHighlight_ForceSmooth = 7,
-    HighlightMethod_Graying = 8,
-    HighlightMethod_SelectionMask = 9,
-    ehlmNotConnected = 10,
-    ehlmAlreadyTested = 11,
-    ehlmJustTested = 12,
-    eHighlightMethod_Solid = 13,
-    eHighlightMethod_Shadow = 14,
-    eHighlightMethod_HollowOut = 15
+    eHighlight_ForceSmooth = 7
 }
 
 public static class THighlightMethodConsts
 {
     public const THighlightMethod First = THighlightMethod.eHighlight_Filter;
-    public const THighlightMethod Last = THighlightMethod.eHighlightMethod_HollowOut;
+    public const THighlightMethod Last = THighlightMethod.eHighlight_ForceSmooth;
 }

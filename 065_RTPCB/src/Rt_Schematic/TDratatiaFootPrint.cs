@@ -19,13 +19,12 @@ public enum TDratatiaFootPrint
 	/// <summary>
 	/// eIgnore follows the part fields and marks that no part field is used.
 	/// </summary>
-	eIgnore = 8,
-	cDratatiaFootPrint_Optimum = 9
+	eIgnore = 8
 }
 /// <summary>
 /// Defines the first and last values of a enum.
 /// </summary>
 public static class TDratatiaFootPrintConsts {
 	public const TDratatiaFootPrint First = TDratatiaFootPrint.ePartfield1;
-	public const TDratatiaFootPrint Last = TDratatiaFootPrint.cDratatiaFootPrint_Optimum;
+	public const TDratatiaFootPrint Last = TDratatiaFootPrint.eIgnore;
 }

@@ -14,9 +14,7 @@ public enum TExtendedObjectId : int
 
     xReviewGraphicalObject = 2,
 
-    xNativeImport = 3,
-    eReviewContent = 4,
-    eConnectorObject = 5
+    xNativeImport = 3
 
 }
 
@@ -24,6 +22,6 @@ public static class TExtendedObjectIdConsts
 {
     public const TExtendedObjectId First = TExtendedObjectId.xNoObjectId;
 
-    public const TExtendedObjectId Last = TExtendedObjectId.eConnectorObject;
+    public const TExtendedObjectId Last = TExtendedObjectId.xNativeImport;
 
 }

@@ -16,8 +16,7 @@ public enum TFindReplaceSheetScope : int
 
     eFindReplace_OpenDocuments = 2,
 
-    eFindReplace_ProjectPhysicalDocuments = 3,
-    eSheetScope_AllDocumentsInFocusedProject = 4
+    eFindReplace_ProjectPhysicalDocuments = 3
 
 }
 
@@ -25,6 +24,6 @@ public static class TFindReplaceSheetScopeConsts
 {
     public const TFindReplaceSheetScope First = TFindReplaceSheetScope.eFindReplace_CurrentDocument;
 
-    public const TFindReplaceSheetScope Last = TFindReplaceSheetScope.eSheetScope_AllDocumentsInFocusedProject;
+    public const TFindReplaceSheetScope Last = TFindReplaceSheetScope.eFindReplace_ProjectPhysicalDocuments;
 
 }

@@ -14,8 +14,7 @@ public enum THarnessBrush : int
 
     eHarnessBrushYellowWeave = 2,
 
-    eHarnessBrushRedWeave = 3,
-    eBrushSolid = 4
+    eHarnessBrushRedWeave = 3
 
 }
 
@@ -23,6 +22,6 @@ public static class THarnessBrushConsts
 {
     public const THarnessBrush First = THarnessBrush.eHarnessBrushNone;
 
-    public const THarnessBrush Last = THarnessBrush.eBrushSolid;
+    public const THarnessBrush Last = THarnessBrush.eHarnessBrushRedWeave;
 
 }

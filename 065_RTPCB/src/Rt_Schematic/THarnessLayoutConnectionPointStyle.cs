@@ -9,8 +9,7 @@ public enum THarnessLayoutConnectionPointStyle : int
 
     eHLCSquare = 1,
 
-    eHLInsulator = 2,
-    eNone = 3
+    eHLInsulator = 2
 
 }
 
@@ -21,6 +20,6 @@ public static class THarnessLayoutConnectionPointStyleConsts
 {
     public const THarnessLayoutConnectionPointStyle First = THarnessLayoutConnectionPointStyle.eHLCCircle;
 
-    public const THarnessLayoutConnectionPointStyle Last = THarnessLayoutConnectionPointStyle.eNone;
+    public const THarnessLayoutConnectionPointStyle Last = THarnessLayoutConnectionPointStyle.eHLInsulator;
 
 }

@@ -10,10 +10,7 @@ public enum THarnessShieldStyle : int
     /// </summary>
     eShield = 0,
 
-    eShieldWithConnection = 1,
-    eHarnessShieldStyleConnectToNoNet = 2,
-    eRound = 3,
-    eUnrounded = 4
+    eShieldWithConnection = 1
 
 }
 
@@ -21,6 +18,6 @@ public static class THarnessShieldStyleConsts
 {
     public const THarnessShieldStyle First = THarnessShieldStyle.eShield;
 
-    public const THarnessShieldStyle Last = THarnessShieldStyle.eUnrounded;
+    public const THarnessShieldStyle Last = THarnessShieldStyle.eShieldWithConnection;
 
 }

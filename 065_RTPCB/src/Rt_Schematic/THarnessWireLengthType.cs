@@ -14,10 +14,7 @@ public enum THarnessWireLengthType : int
 
     eUserDefined = 1,
 
-    eMCADCoDesigner = 2,
-    eOffset = 3,
-    HarnessWireLengthType_SpecifiedValue = 4,
-    eHarnessWireLengthType_ConnectSchEFD = 5
+    eMCADCoDesigner = 2
 
 }
 
@@ -25,6 +22,6 @@ public static class THarnessWireLengthTypeConsts
 {
     public const THarnessWireLengthType First = THarnessWireLengthType.eCalculated;
 
-    public const THarnessWireLengthType Last = THarnessWireLengthType.eHarnessWireLengthType_ConnectSchEFD;
+    public const THarnessWireLengthType Last = THarnessWireLengthType.eMCADCoDesigner;
 
 }

@@ -80,24 +80,7 @@ public enum TIeeeSymbol : int
 
     eInternalPullDown = 36,
 
-    eOpenEmitterPullDown = 37,
-    BUBBLE = 38,
-    out_left_01 = 39,
-    rectangle_up = 40,
-    rectangle_down = 41,
-    io_mode = 42,
-    active_high_output = 43,
-    signal_flow_down = 44,
-    signal_flow_up = 45,
-    curved_negative_edge_input = 46,
-    into_shape_01 = 47,
-    into_shape_03 = 48,
-    out_right_shape_04 = 49,
-    out_left_shape_05 = 50,
-    desink = 51,
-    TERMINATOR_DOT = 52,
-    TERMINATOR_CLOCK = 53,
-    positive_edge_clock = 54
+    eOpenEmitterPullDown = 37
 
 }
 
@@ -105,6 +88,6 @@ public static class TIeeeSymbolConsts
 {
     public const TIeeeSymbol First = TIeeeSymbol.eNoSymbol;
 
-    public const TIeeeSymbol Last = TIeeeSymbol.positive_edge_clock;
+    public const TIeeeSymbol Last = TIeeeSymbol.eOpenEmitterPullDown;
 
 }

@@ -9,8 +9,7 @@ public enum TIterationDepth : int
 
     eIterateFilteredLevels = 1,
 
-    eIterateAllLevels = 2,
-    iteratorDepthFirstOnly = 3
+    eIterateAllLevels = 2
 
 }
 
@@ -18,6 +17,6 @@ public static class TIterationDepthConsts
 {
     public const TIterationDepth First = TIterationDepth.eIterateFirstLevel;
 
-    public const TIterationDepth Last = TIterationDepth.iteratorDepthFirstOnly;
+    public const TIterationDepth Last = TIterationDepth.eIterateAllLevels;
 
 }

@@ -9,8 +9,7 @@ public enum TLibraryAutoZoom : int
 
     lazRememberLast = 1,
 
-    lazCenter = 2,
-    eLibraryAutoZoom_Disabled = 3
+    lazCenter = 2
 
 }
 
@@ -18,6 +17,6 @@ public static class TLibraryAutoZoomConsts
 {
     public const TLibraryAutoZoom First = TLibraryAutoZoom.lazNoZoomChange;
 
-    public const TLibraryAutoZoom Last = TLibraryAutoZoom.eLibraryAutoZoom_Disabled;
+    public const TLibraryAutoZoom Last = TLibraryAutoZoom.lazCenter;
 
 }

@@ -14,8 +14,7 @@ public enum TOpenBusPortType
 	/// </summary>
 	obptUnspecified = 0,
 	obptMaster = 1,
-	obptSlave = 2,
-	eOpenBusPort_Out = 3
+	obptSlave = 2
 }
 /// <summary>
 /// Defines the first and last values of a enum.
@@ -25,5 +24,5 @@ public static class TOpenBusPortTypeConsts {
 	/// Valid port types run from 0 to 2.
 	/// </summary>
 	public const TOpenBusPortType First = TOpenBusPortType.obptUnspecified;
-	public const TOpenBusPortType Last = TOpenBusPortType.eOpenBusPort_Out;
+	public const TOpenBusPortType Last = TOpenBusPortType.obptSlave;
 }

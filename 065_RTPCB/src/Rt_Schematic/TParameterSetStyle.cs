@@ -12,10 +12,7 @@ public enum TParameterSetStyle
 	/// Large is 0, so it is the zero value of this type.
 	/// </summary>
 	eParameterSetLarge = 0,
-	eParameterSetTiny = 1,
-	eStyleFlying = 2,
-	eStyleGlobal = 3,
-	eNormal = 4
+	eParameterSetTiny = 1
 }
 /// <summary>
 /// Defines the first and last values of a enum.
@@ -25,5 +22,5 @@ public static class TParameterSetStyleConsts {
 	/// Only the two styles exist.
 	/// </summary>
 	public const TParameterSetStyle First = TParameterSetStyle.eParameterSetLarge;
-	public const TParameterSetStyle Last = TParameterSetStyle.eNormal;
+	public const TParameterSetStyle Last = TParameterSetStyle.eParameterSetTiny;
 }

@@ -11,15 +11,7 @@ public enum TParameterType
 	eParameterType_String = 0,
 	eParameterType_Boolean = 1,
 	eParameterType_Integer = 2,
-	eParameterType_Float = 3,
-	eConstantParameter = 4,
-	eNameText = 5,
-	eRegularParameter = 6,
-	eTypeTemplate = 7,
-	eTypeUndefined = 8,
-	eTypeComponent = 9,
-	PARAM_AUTO = 10,
-	eParameter_NonVisible = 11
+	eParameterType_Float = 3
 }
 /// <summary>
 /// Defines the first and last values of a enum.
@@ -29,5 +21,5 @@ public static class TParameterTypeConsts {
 	/// Valid types run from 0 to 3.
 	/// </summary>
 	public const TParameterType First = TParameterType.eParameterType_String;
-	public const TParameterType Last = TParameterType.eParameter_NonVisible;
+	public const TParameterType Last = TParameterType.eParameterType_Float;
 }

@@ -12,13 +12,12 @@ public enum TPlacementMode
 	/// Single placement places one object in one shot. Multiple placement repeats the placement.
 	/// </summary>
 	ePlacementMode_Single = 0,
-	ePlacementMode_Multiple = 1,
-	TPlacementMode_Normal = 2
+	ePlacementMode_Multiple = 1
 }
 /// <summary>
 /// Defines the first and last values of a enum.
 /// </summary>
 public static class TPlacementModeConsts {
 	public const TPlacementMode First = TPlacementMode.ePlacementMode_Single;
-	public const TPlacementMode Last = TPlacementMode.TPlacementMode_Normal;
+	public const TPlacementMode Last = TPlacementMode.ePlacementMode_Multiple;
 }

@@ -17,13 +17,12 @@ public enum TSchCommandType
 	eEditBasicEntryLocation = 7,
 	eEditLocationCmd = 8,
 	eComponentUpdate = 9,
-	eFlipSheetSymbol = 10,
-	eModifyCommand = 11
+	eFlipSheetSymbol = 10
 }
 /// <summary>
 /// Defines the first and last values of a enum.
 /// </summary>
 public static class TSchCommandTypeConsts {
 	public const TSchCommandType First = TSchCommandType.eRotateSelectedObjects;
-	public const TSchCommandType Last = TSchCommandType.eModifyCommand;
+	public const TSchCommandType Last = TSchCommandType.eFlipSheetSymbol;
 }

@@ -6,6 +6,5 @@ namespace Rt_Schematic;
 public enum TSheetOrientation
 {
 	eLandscape = 0,
-	ePortrait = 1,
-	eQuarter = 2
+	ePortrait = 1
 }

@@ -6,6 +6,5 @@ public enum TTextHorzAnchor
 {
 	eHorzAnchorLeft = 0,
 	eHorzAnchorCenter = 1,
-	eHorzAnchorRight = 2,
-	eHorzAnchorLeftBasline = 3
+	eHorzAnchorRight = 2
 }

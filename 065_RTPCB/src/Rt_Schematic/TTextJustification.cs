@@ -12,10 +12,5 @@ public enum TTextJustification
 	eJustify_CenterRight = 5,
 	eJustify_TopLeft = 6,
 	eJustify_TopCenter = 7,
-	eJustify_TopRight = 8,
-	eLeft = 9,
-	eCW180 = 10,
-	eNoJustification = 11,
-	eMiddle = 12,
-	eTextFull = 13
+	eJustify_TopRight = 8
 }
