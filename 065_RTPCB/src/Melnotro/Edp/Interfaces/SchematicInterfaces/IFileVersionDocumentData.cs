@@ -10,9 +10,7 @@ namespace Melnotro.Edp.Interfaces.SchematicInterfaces
       Harness_DEPRECATED,
       ConstraintManager,
       HarnessWiringDiagram,
-      HarnessLayoutDrawing,
-      FileVersionDocumentType_Any,
-      eDocument_Harness
+      HarnessLayoutDrawing
     }
 
     /// <summary>
