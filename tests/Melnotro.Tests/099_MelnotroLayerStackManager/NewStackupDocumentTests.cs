@@ -54,6 +54,10 @@ namespace Melnotro.Tests.LayerStackManagerImplementation
             var csv = Path.ChangeExtension(path, ".csv");
             try
             {
+                // The template list names the default template, the one a new document starts from.
+                var template = component.GetStackupTemplates().Single(t => t.IsDefault);
+                Assert.EndsWith("DefaultDocumentTemplate.lsx", template.Uri.AbsolutePath);
+
                 var document = component.CreateNewStackupDocument(path);
                 var stack = document.Stackup.Stacks.Single();
                 Assert.Equal(new[] { "Top Overlay", "Top Solder", "Top Layer", "Dielectric 1", "Bottom Layer", "Bottom Solder", "Bottom Overlay" },
