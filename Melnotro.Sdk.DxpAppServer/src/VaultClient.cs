@@ -87,6 +87,10 @@ namespace Melnotro.Sdk.DxpAppServer
         public List<ALU_Tag> GetTags(string filter, VaultRequestOptions options = null) =>
             Invoke<List<ALU_Tag>>("GetTags", ("filter", filter), ("options", options));
 
+        /// <summary>One page of the vault's search.</summary>
+        public ALU_RawSearchResult ALU_RawSearchVault(ALU_RawSearchParams parameters) =>
+            Invoke<ALU_RawSearchResult>("RawSearchVault", ("parameters", parameters));
+
         /// <summary>Where each revision's files are downloaded from, in the order of the GUIDs.</summary>
         public List<string> GetItemRevisionDownloadUrls(List<string> revisionGuids, VaultRequestOptions options) =>
             Invoke<List<string>>("GetItemRevisionDownloadUrls", ("revisionGuids", revisionGuids), ("options", options));

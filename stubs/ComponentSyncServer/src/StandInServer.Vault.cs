@@ -4,6 +4,8 @@
 //             names and values in any case) or "" for all; an item comes with its revisions
 //   GetItemRevisionDownloadUrls   a URL per revision, GET /vault/download/<revision GUID>: a zip of
 //             the files added to the revision (404 for a revision without files)
+//   RawSearchVault   the revisions a search condition selects (terms, wildcard and boolean queries
+//             over their fields, in any case), one page of them; no filter fields
 // Tests add objects through AddVaultObject (an element named after the object's data contract,
 // ALU_ItemRevision ..., its children the properties) and files through AddRevisionFile.
 using System;
@@ -65,6 +67,9 @@ namespace ComponentSyncServer
                 return Result(name, guids.Select(g => new XElement(XName.Get("string", Ns), Address + "/vault/download/" + g)));
             }
 
+            if (operation == "/vault/vault.asmx#RawSearchVault")
+                return Result(name, RawSearch(request.Element(XName.Get("parameters", Ns))));
+
             if (!operation.StartsWith("/vault/vault.asmx#", StringComparison.Ordinal) || !VaultKinds.TryGetValue(name, out var kind))
                 return null;
 
@@ -82,6 +87,60 @@ namespace ComponentSyncServer
                     }
                 }
                 return Result(name, found);
+            }
+        }
+
+        private static readonly XNamespace Xsi = "http://www.w3.org/2001/XMLSchema-instance";
+
+        /// <summary>One page of the revisions the search condition selects, as found items.</summary>
+        private IEnumerable<XElement> RawSearch(XElement parameters)
+        {
+            var condition = parameters.Element(XName.Get("Condition", Ns));
+            var offset = (int?)parameters.Element(XName.Get("Offset", Ns)) ?? 0;
+            var pageSize = (int?)parameters.Element(XName.Get("PageSize", Ns)) ?? 0;
+            List<XElement> found;
+            lock (sync)
+                found = vaultObjects.Where(o => o.Name.LocalName == "ALU_ItemRevision" && Matches(condition, o)).ToList();
+            var page = found.Skip(offset).Take(pageSize > 0 ? pageSize : found.Count);
+            return new[]
+            {
+                new XElement(XName.Get("SearchItems", Ns), page.Select(o => new XElement(XName.Get("ALU_SearchItemBase", Ns),
+                    new XAttribute(XNamespace.Xmlns + "v", Ns), new XAttribute(Xsi + "type", "v:ALU_SearchItem"),
+                    new XElement(XName.Get("GUID", Ns), (string)o.Element(XName.Get("GUID", Ns))),
+                    new XElement(XName.Get("HRID", Ns), (string)o.Element(XName.Get("HRID", Ns))),
+                    new XElement(XName.Get("Parameters", Ns), o.Elements().Select(f => new XElement(XName.Get("string", Ns), f.Name.LocalName + "=" + f.Value))),
+                    new XElement(XName.Get("TypedParameters", Ns), o.Elements().Select(f => new XElement(XName.Get("ALU_SearchItemParameter", Ns),
+                        new XElement(XName.Get("ParamName", Ns), f.Name.LocalName),
+                        new XElement(XName.Get("ParamValue", Ns), f.Value),
+                        new XElement(XName.Get("ParamType", Ns), "String"))))))),
+            };
+        }
+
+        private static bool Matches(XElement condition, XElement vaultObject)
+        {
+            if (condition == null)
+                return true;
+            string Field(XElement term) => (string)term?.Element(XName.Get("Field", Ns));
+            string Value(XElement term) => (string)term?.Element(XName.Get("Value", Ns));
+            IEnumerable<string> FieldValues(string field) =>
+                vaultObject.Elements().Where(e => string.Equals(e.Name.LocalName, field, StringComparison.OrdinalIgnoreCase)).Select(e => e.Value);
+            switch (((string)condition.Attribute(Xsi + "type"))?.Split(':').Last())
+            {
+                case "ALU_SearchConditionTerm":
+                    return FieldValues(Field(condition)).Contains(Value(condition), StringComparer.OrdinalIgnoreCase);
+                case "ALU_SearchConditionWildcardQuery":
+                    var term = condition.Element(XName.Get("Term", Ns));
+                    var pattern = "^" + Regex.Escape(Value(term) ?? "").Replace(@"\*", ".*").Replace(@"\?", ".") + "$";
+                    return FieldValues(Field(term)).Any(v => Regex.IsMatch(v, pattern, RegexOptions.IgnoreCase | RegexOptions.Singleline));
+                case "ALU_SearchConditionBooleanQuery":
+                    var clauses = condition.Element(XName.Get("Clauses", Ns))?.Elements()
+                        .Select(c => ((string)c.Element(XName.Get("Occur", Ns)), Matches(c.Element(XName.Get("Condition", Ns)), vaultObject))).ToList()
+                        ?? new List<(string, bool)>();
+                    if (clauses.Any(c => c.Item1 == "MustNot" && c.Item2) || clauses.Any(c => c.Item1 == "Must" && !c.Item2))
+                        return false;
+                    return clauses.Any(c => c.Item1 == "Must") || !clauses.Any(c => c.Item1 == "Should") || clauses.Any(c => c.Item1 == "Should" && c.Item2);
+                default:
+                    throw new ArgumentException("Unsupported vault search condition: " + condition);
             }
         }
 
