@@ -14,5 +14,7 @@ namespace RT_DotNetHelperFactory
         RT_InterfaceListAdapter.IInterfaceListAdapter CreateInterfaceListAdapter();
         [return: MarshalAs(UnmanagedType.Interface)]
         RT_InterfaceListAdapter.IInterfaceListAdapter CreateInterfaceListAdapter([In, MarshalAs(UnmanagedType.Interface)] rt_basic.IInterfaceList argList);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IScreenAdapter CreateScreenAdapter();
     }
 }

@@ -15,5 +15,11 @@ namespace PcbDotNetHelperFactory
         /// </summary>
         [return: MarshalAs(UnmanagedType.Interface)]
         RT_PCB.IPCB_Board CreateBoard();
+
+        /// <summary>
+        /// A new empty list of pad/via templates to drag onto the board editor.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        PadViaLibraryDragDrop.IDragDropPadViaTemplateList CreateDragDropPadViaTemplateList();
     }
 }

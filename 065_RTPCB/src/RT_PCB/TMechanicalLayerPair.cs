@@ -12,7 +12,7 @@ namespace RT_PCB
         public Basic.TV7_Layer Layer2;
     }
     /// <summary>
-    /// Pair kinds numbered 0 to 19 by position; undefined is 0.
+    /// Pair kinds numbered by position from 0; undefined is 0. New kinds go at the end, with Last.
     /// </summary>
     public enum TMechanicalLayerPairKind : byte
     {
@@ -35,12 +35,19 @@ namespace RT_PCB
         mlpCovering,
         mlpPlugging,
         mlpDiePads,
-        mlpWirebonding
+        mlpWirebonding,
+        // The component layer pair kinds and 3D pair kinds the board configuration panel (109) reads.
+        eComponentLayersPairKindTopOnly,
+        eComponentLayersPairKindBottomOnly,
+        eComponentLayersPairKindBoard,
+        eComponentLayersPairKindMechanical,
+        eMechPairKind3DWithMultipleChoice,
+        eMechPairKindStepModel
     }
     public static class TMechanicalLayerPairKindConsts
     {
         public const TMechanicalLayerPairKind First = TMechanicalLayerPairKind.mlpUndefined;
-        public const TMechanicalLayerPairKind Last = TMechanicalLayerPairKind.mlpWirebonding;
+        public const TMechanicalLayerPairKind Last = TMechanicalLayerPairKind.eMechPairKindStepModel;
     }
 
     /// <summary>

@@ -1171,16 +1171,19 @@ namespace RT_PCB
         cElectricalLayers = 91,
         cMechanicalLayers = 92,
         /// <summary>
-        /// cDielectricLayers is the highest value at 93, which is well within byte range. A new
-        /// member would need Last moved to it.
+        /// A new member goes at the end, with Last moved to it.
         /// </summary>
         cDielectricLayers = 93,
+        // The system colour layers the board configuration panel (109) reads.
+        eLayerConstantBoardOutlineColor = 94,
+        eLayerConstantJumperColor = 95,
+        eLayerConstantSelectColor = 96,
     }
 
     public static class TLayerConstantConsts
     {
         public const TLayerConstant First = TLayerConstant.cNoLayer;
-        public const TLayerConstant Last = TLayerConstant.cDielectricLayers;
+        public const TLayerConstant Last = TLayerConstant.eLayerConstantSelectColor;
     }
 
     /// <summary>

@@ -1,11 +1,11 @@
 using System.Collections.Generic;
 using System.Linq;
-using Melnotro.Basic;
-using Melnotro.GraphicalInterface;
-using Melnotro.GraphicalViewConfigurationInterface;
-using Melnotro.PCBInterfaces;
-using Melnotro.RT_ClientServerInterface;
-using Melnotro.RT_PCB;
+using Basic;
+using GraphicalInterface;
+using GraphicalViewConfigurationInterface;
+using PCBInterfaces;
+using RT_ClientServerInterface;
+using RT_PCB;
 using Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Models;
 
 namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Infra;
@@ -170,7 +170,7 @@ public class BoardModel : IDisposable
     public void UpdateView()
     {
         // Nets are rebuilt, but primitive caches are not.
-        board?.Update_PCBGraphicalView(updatePrimitivesCaches: false, rebuildNets: true);
+        board?.Update_PCBGraphicalView(false, true);
     }
 
     public void SetModified()
@@ -229,12 +229,12 @@ public class BoardModel : IDisposable
                 // Other partitions fall through to the board's own layer name.
                 switch (pcbLayer.LayerPartition())
                 {
-                    case TLayerPartition.eOverlayLayerTop: return "Top Overlay";
-                    case TLayerPartition.eOverlayLayerBottom: return "Bottom Overlay";
-                    case TLayerPartition.ePasteMaskLayerTop: return "Top Paste";
-                    case TLayerPartition.ePasteMaskLayerBottom: return "Bottom Paste";
-                    case TLayerPartition.eSolderMaskLayerTop: return "Top Solder";
-                    case TLayerPartition.eSolderMaskLayerBottom: return "Bottom Solder";
+                    case TLayerPartition.eV7_TopOverlay: return "Top Overlay";
+                    case TLayerPartition.eV7_BottomOverlay: return "Bottom Overlay";
+                    case TLayerPartition.eV7_TopPaste: return "Top Paste";
+                    case TLayerPartition.eV7_BottomPaste: return "Bottom Paste";
+                    case TLayerPartition.eV7_TopSolder: return "Top Solder";
+                    case TLayerPartition.eV7_BottomSolder: return "Bottom Solder";
                 }
             }
         }
@@ -325,7 +325,7 @@ public class BoardModel : IDisposable
 
             switch (pairKind)
             {
-                case TMechanicalLayerPairKind.eMechPairKind3DBody:
+                case TMechanicalLayerPairKind.mlp3DBody:
                 case TMechanicalLayerPairKind.eMechPairKind3DWithMultipleChoice:
                 case TMechanicalLayerPairKind.eMechPairKindStepModel:
                     break;
@@ -398,23 +398,23 @@ public class BoardModel : IDisposable
         }
         switch (mechLayerKind)
         {
-            case TMechanicalLayerKind.eMechanicalLayer1:
-                retLayer = mechLayerStack.LayerObject(TV6_Layer.V6_eTopOverlay);
+            case TMechanicalLayerKind.mlOverlayTop:
+                retLayer = mechLayerStack.LayerObject(TV6_Layer.eV6_TopOverlay);
                 break;
-            case TMechanicalLayerKind.eMechanicalLayer2:
-                retLayer = mechLayerStack.LayerObject(TV6_Layer.V6_eBottomOverlay);
+            case TMechanicalLayerKind.mlOverlayBottom:
+                retLayer = mechLayerStack.LayerObject(TV6_Layer.eV6_BottomOverlay);
                 break;
-            case TMechanicalLayerKind.eMechanicalLayer3:
-                retLayer = mechLayerStack.LayerObject(TV6_Layer.V6_eTopSolder);
+            case TMechanicalLayerKind.mlSolderTop:
+                retLayer = mechLayerStack.LayerObject(TV6_Layer.eV6_TopSolder);
                 break;
-            case TMechanicalLayerKind.eMechanicalLayer4:
-                retLayer = mechLayerStack.LayerObject(TV6_Layer.V6_eBottomSolder);
+            case TMechanicalLayerKind.mlSolderBottom:
+                retLayer = mechLayerStack.LayerObject(TV6_Layer.eV6_BottomSolder);
                 break;
-            case TMechanicalLayerKind.eMechanicalLayer5:
-                retLayer = mechLayerStack.LayerObject(TV6_Layer.V6_eTopPaste);
+            case TMechanicalLayerKind.mlPasteTop:
+                retLayer = mechLayerStack.LayerObject(TV6_Layer.eV6_TopPaste);
                 break;
-            case TMechanicalLayerKind.eMechanicalLayer6:
-                retLayer = mechLayerStack.LayerObject(TV6_Layer.V6_eBottomPaste);
+            case TMechanicalLayerKind.mlPasteBottom:
+                retLayer = mechLayerStack.LayerObject(TV6_Layer.eV6_BottomPaste);
                 break;                
             default:
                 break;
@@ -593,7 +593,7 @@ public class BoardModel : IDisposable
     
     public string GetExtendedName(IPCB_LayerObject layer)
     {
-        return layer.GetState_LayerDisplayName(TLayerNameDisplayMode.eNameDisplay_Extended);
+        return layer.GetState_LayerDisplayName(TLayerNameDisplayMode.eLayerNameDisplay_Long);
     }
 
     public bool CanClearLayer(TV7_Layer layer, bool silent = false)

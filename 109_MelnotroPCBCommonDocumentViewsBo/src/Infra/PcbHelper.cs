@@ -9,7 +9,7 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Infra
 	/// </summary>
 	public static class PcbHelper
 	{
-		public static System.Windows.Media.Color PcbToWpfColor(uint pcbColor)
+		public static System.Windows.Media.Color PcbToWpfColor(this uint pcbColor)
 		{
 			// Writing the whole word through the overlay exposes r in the lowest byte, g next,
 			// then b, with a in the top byte.
@@ -18,7 +18,7 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Infra
 			return System.Windows.Media.Color.FromArgb(0xFF, color.r, color.g, color.b);
 		}
 
-		public static uint WpfToPcbColor(System.Windows.Media.Color wpfColor)
+		public static uint WpfToPcbColor(this System.Windows.Media.Color wpfColor)
 		{
 			// The alpha byte is forced to zero, so any packed alpha must be reapplied afterwards
 			// with SetAlpha.

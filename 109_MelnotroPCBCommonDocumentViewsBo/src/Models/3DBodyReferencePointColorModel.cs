@@ -26,7 +26,7 @@ public class ThreeDBodyReferencePointColorModelReference : SystemColorModel
                 set
                 {
                         Board.GraphicalConfiguration2D.SetState_ComponentBodyRefPointColor(value);
-                        Board.RefreshViewAndSetModified(refreshSheet: false);
+                        Board.RefreshViewAndSetModified();
 
                 }
         }
@@ -43,7 +43,7 @@ public class ThreeDBodyReferencePointColorModelReference : SystemColorModel
                 set
                 {
                         Board.GraphicalConfiguration2D.SetState_ShowComponentSnapReference(value);
-                        Board.RefreshViewAndSetModified(refreshSheet: false);
+                        Board.RefreshViewAndSetModified();
                 }
         }
         public override bool CanBeHidden => true;
@@ -76,7 +76,7 @@ public class ThreeDBodyReferencePointColorModelCustom : SystemColorModel
                 {
                         Board.GraphicalConfiguration2D.SetState_ComponentBodySnapPointColor(value);
                         // Each change marks the board modified; the sheet itself is not refreshed.
-                        Board.RefreshViewAndSetModified(refreshSheet: false);
+                        Board.RefreshViewAndSetModified();
 
                 }
         }
@@ -91,7 +91,7 @@ public class ThreeDBodyReferencePointColorModelCustom : SystemColorModel
                 set
                 {
                         Board.GraphicalConfiguration2D.SetState_ShowComponentSnapCustom(value);
-                        Board.RefreshViewAndSetModified(refreshSheet: false);
+                        Board.RefreshViewAndSetModified();
                 }
         }
         public override bool CanBeHidden => true;

@@ -111,7 +111,7 @@ public class Copper3DLayer : ThreeDLayerModelBase
             }
             // In colour-by-layer mode the top layer colour is shown, so copper mirrors the top
             // signal layer's 2D colour.
-            return Model.IsColorByLayer ? Model.Board.SystemOptions.GetState_LayerColors(TV6_Layer.eTopLayer) : Model.Board.GraphicalConfiguration3D.GetState_3DCopperColor();
+            return Model.IsColorByLayer ? Model.Board.SystemOptions.GetState_LayerColors(TV6_Layer.eV6_TopLayer) : Model.Board.GraphicalConfiguration3D.GetState_3DCopperColor();
         }
         set
         {
@@ -124,7 +124,7 @@ public class Copper3DLayer : ThreeDLayerModelBase
             if (Model.IsRealisticColors)
             {
                 Model.Board.GraphicalConfiguration3D.SetState_3DCopperColor(value);
-                Model.Board.RefreshViewAndSetModified(refreshSheet: false);
+                Model.Board.RefreshViewAndSetModified();
             }
         }
     }
@@ -181,7 +181,7 @@ public class Core3DLayer : ThreeDLayerModelBase
             if (Model.IsRealisticColors)
             {
                 Model.Board.GraphicalConfiguration3D.SetState_3DBoardCoreColor(value);
-                Model.Board.RefreshViewAndSetModified(refreshSheet: false);
+                Model.Board.RefreshViewAndSetModified();
             }
         }
     }
@@ -204,7 +204,7 @@ public class Core3DLayer : ThreeDLayerModelBase
                 return;
             }
             Model.Board.GraphicalConfiguration3D.SetState_ShowBoardCore(value);
-            Model.Board.RefreshViewAndSetModified(refreshSheet: false);
+            Model.Board.RefreshViewAndSetModified();
         }
     }
 
@@ -269,7 +269,7 @@ public class TopSilk3DLayer : ThreeDLayerModelBase
                 Model.Board.GraphicalConfiguration3D.SetState_3DTopSilkScreenColor(value);
                 // Colour writes mark the board modified, whereas opacity writes only schedule a
                 // deferred redraw.
-                Model.Board.RefreshViewAndSetModified(refreshSheet: false);
+                Model.Board.RefreshViewAndSetModified();
             }
         }
     }
@@ -292,7 +292,7 @@ public class TopSilk3DLayer : ThreeDLayerModelBase
                 return;
             }
             Model.Board.GraphicalConfiguration3D.SetState_ShowTopSilkScreen(value);
-            Model.Board.RefreshViewAndSetModified(refreshSheet: false);
+            Model.Board.RefreshViewAndSetModified();
         }
     }
 
@@ -321,7 +321,7 @@ public class TopSilk3DLayer : ThreeDLayerModelBase
     /// <summary>
     /// Converted once per type from the top overlay layer ID and shared by all instances.
     /// </summary>
-    private static TV7_Layer topOverlayLayer = new V7_Layer(TV6_Layer.eTopOverlay).Data;
+    private static TV7_Layer topOverlayLayer = new V7_Layer(TV6_Layer.eV6_TopOverlay).Data;
 }
 
 /// <summary>
@@ -354,7 +354,7 @@ public class BotSilk3DLayer : ThreeDLayerModelBase
             if (Model.IsRealisticColors)
             {
                 Model.Board.GraphicalConfiguration3D.SetState_3DBotSilkScreenColor(value);
-                Model.Board.RefreshViewAndSetModified(refreshSheet: false);
+                Model.Board.RefreshViewAndSetModified();
             }
         }
     }
@@ -377,7 +377,7 @@ public class BotSilk3DLayer : ThreeDLayerModelBase
                 return;
             }
             Model.Board.GraphicalConfiguration3D.SetState_ShowBotSilkScreen(value);
-            Model.Board.RefreshViewAndSetModified(refreshSheet: false);
+            Model.Board.RefreshViewAndSetModified();
         }
     }
 
@@ -405,7 +405,7 @@ public class BotSilk3DLayer : ThreeDLayerModelBase
     /// <summary>
     /// Converted once from the bottom overlay layer ID and shared by all instances.
     /// </summary>
-    private static TV7_Layer bottomOverlayLayer = new V7_Layer(TV6_Layer.eBottomOverlay).Data;
+    private static TV7_Layer bottomOverlayLayer = new V7_Layer(TV6_Layer.eV6_BottomOverlay).Data;
 }
 
 /// <summary>
@@ -436,7 +436,7 @@ public class TopSolder3DLayer : ThreeDLayerModelBase
             if (Model.IsRealisticColors)
             {
                 Model.Board.GraphicalConfiguration3D.SetState_3DTopSolderMaskColor(value);
-                Model.Board.RefreshViewAndSetModified(refreshSheet: false);
+                Model.Board.RefreshViewAndSetModified();
             }
         }
     }
@@ -460,7 +460,7 @@ public class TopSolder3DLayer : ThreeDLayerModelBase
                 return;
             }
             Model.Board.GraphicalConfiguration3D.SetState_PositiveTopSolderMask(value);
-            Model.Board.RefreshViewAndSetModified(refreshSheet: false);
+            Model.Board.RefreshViewAndSetModified();
         }
     }
 
@@ -488,7 +488,7 @@ public class TopSolder3DLayer : ThreeDLayerModelBase
     /// <summary>
     /// Converted once from the top solder layer ID and shared by all instances.
     /// </summary>
-    private static TV7_Layer topSolderLayer = new V7_Layer(TV6_Layer.eTopSolder).Data;
+    private static TV7_Layer topSolderLayer = new V7_Layer(TV6_Layer.eV6_TopSolder).Data;
 }
 
 /// <summary>
@@ -519,7 +519,7 @@ public class BotSolder3DLayer : ThreeDLayerModelBase
             if (Model.IsRealisticColors)
             {
                 Model.Board.GraphicalConfiguration3D.SetState_3DBotSolderMaskColor(value);
-                Model.Board.RefreshViewAndSetModified(refreshSheet: false);
+                Model.Board.RefreshViewAndSetModified();
             }
         }
     }
@@ -543,7 +543,7 @@ public class BotSolder3DLayer : ThreeDLayerModelBase
                 return;
             }
             Model.Board.GraphicalConfiguration3D.SetState_PositiveBottomSolderMask(value);
-            Model.Board.RefreshViewAndSetModified(refreshSheet: false);
+            Model.Board.RefreshViewAndSetModified();
         }
     }
 
@@ -571,7 +571,7 @@ public class BotSolder3DLayer : ThreeDLayerModelBase
     /// <summary>
     /// Converted once from the bottom solder layer ID and shared by all instances.
     /// </summary>
-    private static TV7_Layer bottomSolderLayer = new V7_Layer(TV6_Layer.eBottomSolder).Data;
+    private static TV7_Layer bottomSolderLayer = new V7_Layer(TV6_Layer.eV6_BottomSolder).Data;
 }
 
 /// <summary>
@@ -604,7 +604,7 @@ public class TopPaste3DLayer : ThreeDLayerModelBase
             if (Model.IsRealisticColors)
             {
                 Model.Board.GraphicalConfiguration3D.SetState_3DTopPasteMaskColor(value);
-                Model.Board.RefreshViewAndSetModified(refreshSheet: false);
+                Model.Board.RefreshViewAndSetModified();
             }
         }
     }
@@ -627,7 +627,7 @@ public class TopPaste3DLayer : ThreeDLayerModelBase
                 return;
             }
             Model.Board.GraphicalConfiguration3D.SetState_ShowTopPasteMask(value);
-            Model.Board.RefreshViewAndSetModified(refreshSheet: false);
+            Model.Board.RefreshViewAndSetModified();
         }
     }
 
@@ -655,7 +655,7 @@ public class TopPaste3DLayer : ThreeDLayerModelBase
     /// <summary>
     /// Converted once from the top paste layer ID and shared by all instances.
     /// </summary>
-    private static TV7_Layer topPasteLayer = new V7_Layer(TV6_Layer.eTopPaste).Data;
+    private static TV7_Layer topPasteLayer = new V7_Layer(TV6_Layer.eV6_TopPaste).Data;
 }
 
 /// <summary>
@@ -688,7 +688,7 @@ public class BotPaste3DLayer : ThreeDLayerModelBase
             if (Model.IsRealisticColors)
             {
                 Model.Board.GraphicalConfiguration3D.SetState_3DBotPasteMaskColor(value);
-                Model.Board.RefreshViewAndSetModified(refreshSheet: false);
+                Model.Board.RefreshViewAndSetModified();
             }
         }
     }
@@ -711,7 +711,7 @@ public class BotPaste3DLayer : ThreeDLayerModelBase
                 return;
             }
             Model.Board.GraphicalConfiguration3D.SetState_ShowBotPasteMask(value);
-            Model.Board.RefreshViewAndSetModified(refreshSheet: false);
+            Model.Board.RefreshViewAndSetModified();
         }
     }
 
@@ -739,5 +739,5 @@ public class BotPaste3DLayer : ThreeDLayerModelBase
     /// <summary>
     /// Converted once from the bottom paste layer ID and shared by all instances.
     /// </summary>
-    private static TV7_Layer bottomPasteLayer = new V7_Layer(TV6_Layer.eBottomPaste).Data;
+    private static TV7_Layer bottomPasteLayer = new V7_Layer(TV6_Layer.eV6_BottomPaste).Data;
 }

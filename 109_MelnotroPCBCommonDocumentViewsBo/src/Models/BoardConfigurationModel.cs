@@ -28,9 +28,9 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Models
 
         public readonly Dictionary<TSectionViewMode, string> SectionViewModeString = new Dictionary<TSectionViewMode, string>
         {
-            {TSectionViewMode.SEC_Edit, "Edit"},
-            {TSectionViewMode.SEC_On, "On"},
-            {TSectionViewMode.SEC_Off, "Off"}
+            {TSectionViewMode.svFixed, "Edit"},
+            {TSectionViewMode.svOn, "On"},
+            {TSectionViewMode.svOff, "Off"}
         };
 
         public List<LayerModel> OtherLayers { get; } = new List<LayerModel>();
@@ -122,8 +122,8 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Models
             Board.UpdateView();
         }
         
-        private static readonly global::PCB.V7_Layer gridLayer = new global::PCB.V7_Layer(TLayerConstant.eMultilayerGridColor);
-        private static readonly global::PCB.V7_Layer coarseGridLayer = new global::PCB.V7_Layer(TLayerConstant.eCoarseGridColor);
+        private static readonly global::PCB.V7_Layer gridLayer = new global::PCB.V7_Layer(TLayerConstant.cGridColor1);
+        private static readonly global::PCB.V7_Layer coarseGridLayer = new global::PCB.V7_Layer(TLayerConstant.cGridColor10);
 
         public bool IsShowGrid
         {
@@ -558,7 +558,7 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Models
             SetLayerToolPathImpl(BoardConfigurationModel.noLayer.Data);
         }
 
-        private static readonly global::PCB.V7_Layer noLayer = new global::PCB.V7_Layer(TV6_Layer.eNoLayer);
+        private static readonly global::PCB.V7_Layer noLayer = new global::PCB.V7_Layer(TV6_Layer.eV6_NoLayer);
         private void SetLayerToolPathImpl(Basic.TV7_Layer layer)
         {
             if (!IsInitialized) return;
@@ -962,8 +962,8 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Models
                 
                 // True maps to SM_Never, so setting IsShow3DBodies to true hides bodies and STEP
                 // models in the 3D view.
-                Board.GraphicalConfiguration3D.SetState_ShowComponentBodiesOption(value ? TShowModel.SM_Never : TShowModel.SM_Always);
-                Board.GraphicalConfiguration3D.SetState_ShowComponentStepModelsOption(value ? TShowModel.SM_Never : TShowModel.SM_Always);
+                Board.GraphicalConfiguration3D.SetState_ShowComponentBodiesOption(value ? TShowModel.sbFalse : TShowModel.sbTrue);
+                Board.GraphicalConfiguration3D.SetState_ShowComponentStepModelsOption(value ? TShowModel.sbFalse : TShowModel.sbTrue);
                 Board.RefreshViewAndSetModified();
             }
         }
@@ -1196,13 +1196,13 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Models
                 if (!IsInitialized) return false;
                 
                 var displayNetNamesOnTracks = Board.GraphicalConfiguration2D.GetState_DisplayNetNamesOnTracks();
-                return displayNetNamesOnTracks == TDisplayNetNamesOnTracksKind.eDisplayRepeated;
+                return displayNetNamesOnTracks == TDisplayNetNamesOnTracksKind.eNetNamesDisplay_Repeated;
             }
             set
             {
                 if (!IsInitialized) return;
 
-                Board.GraphicalConfiguration2D.SetState_DisplayNetNamesOnTracks(value ? TDisplayNetNamesOnTracksKind.eDisplayRepeated : TDisplayNetNamesOnTracksKind.eDisplayOnce);
+                Board.GraphicalConfiguration2D.SetState_DisplayNetNamesOnTracks(value ? TDisplayNetNamesOnTracksKind.eNetNamesDisplay_Repeated : TDisplayNetNamesOnTracksKind.eNetNamesDisplay_SingleAndCentered);
                 Board.RefreshViewAndSetModified();
             }
         }

@@ -159,9 +159,9 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Models
             result = result.OrderBy(x => x.Top?.IndexInFamily ?? x.Bottom?.IndexInFamily ?? 0).ToList();
             // Each insert goes to index 0, so the row inserted last appears first. The final order
             // is overlay, solder, paste.
-            result.Insert(0, new ComponentLayerModel(model, model.Board.GetLayerByConstant(TLayerConstant.eConstantLayerTopPaste), model.Board.GetLayerByConstant(TLayerConstant.eConstantLayerBottomPaste)));
-            result.Insert(0, new ComponentLayerModel(model, model.Board.GetLayerByConstant(TLayerConstant.eConstantLayerTopSolder), model.Board.GetLayerByConstant(TLayerConstant.eConstantLayerBottomSolder)));
-            result.Insert(0, new ComponentLayerModel(model, model.Board.GetLayerByConstant(TLayerConstant.eConstantLayerTopOverlay), model.Board.GetLayerByConstant(TLayerConstant.eConstantLayerBottomOverlay)));
+            result.Insert(0, new ComponentLayerModel(model, model.Board.GetLayerByConstant(TLayerConstant.cTopPaste), model.Board.GetLayerByConstant(TLayerConstant.cBottomPaste)));
+            result.Insert(0, new ComponentLayerModel(model, model.Board.GetLayerByConstant(TLayerConstant.cTopSolder), model.Board.GetLayerByConstant(TLayerConstant.cBottomSolder)));
+            result.Insert(0, new ComponentLayerModel(model, model.Board.GetLayerByConstant(TLayerConstant.cTopOverlay), model.Board.GetLayerByConstant(TLayerConstant.cBottomOverlay)));
 
             return result;
         }
@@ -336,12 +336,12 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Models
 
         public override bool IsVisible
         {
-            get => Board.GraphicalConfiguration.GetState_KeepoutsDrawMode() != TDrawModeEx.eDrawer_NEVER;
+            get => Board.GraphicalConfiguration.GetState_KeepoutsDrawMode() != TDrawModeEx.eViewDrawHidden;
             set
             {
                 // When showing keepouts, the draft state cached in IsDraft picks draft or full
                 // drawing. If IsDraft has not been cached yet, drawing is full.
-                Board.GraphicalConfiguration.SetState_KeepoutsDrawMode(value ? IsDraft == true  ? TDrawModeEx.eDrawer_DRAFT : TDrawModeEx.eDrawer_FULL : TDrawModeEx.eDrawer_NEVER);
+                Board.GraphicalConfiguration.SetState_KeepoutsDrawMode(value ? IsDraft == true  ? TDrawModeEx.eViewDrawDraft : TDrawModeEx.eViewDrawFull : TDrawModeEx.eViewDrawHidden);
                 Board.RefreshViewAndSetModified(false);
             }
         }
@@ -367,7 +367,7 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Models
         {
             // The first read caches the board's draft state in IsDraft, and later reads return the
             // cached value.
-            get => (IsDraft ?? (IsDraft = Board.GraphicalConfiguration.GetState_KeepoutsDrawMode() == TDrawModeEx.eDrawer_DRAFT)).Value;
+            get => (IsDraft ?? (IsDraft = Board.GraphicalConfiguration.GetState_KeepoutsDrawMode() == TDrawModeEx.eViewDrawDraft)).Value;
             set
             {
                 // The draft choice is stored even while keepouts are hidden, so showing them later
@@ -375,7 +375,7 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Models
                 IsDraft = value;
                 if (IsVisible)
                 {
-                    Board.GraphicalConfiguration.SetState_KeepoutsDrawMode(value ? TDrawModeEx.eDrawer_DRAFT : TDrawModeEx.eDrawer_FULL);
+                    Board.GraphicalConfiguration.SetState_KeepoutsDrawMode(value ? TDrawModeEx.eViewDrawDraft : TDrawModeEx.eViewDrawFull);
                     Board.RefreshViewAndSetModified(false);
                 }
             }

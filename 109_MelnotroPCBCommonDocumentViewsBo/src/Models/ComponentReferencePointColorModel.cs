@@ -28,7 +28,7 @@ public class ComponentReferencePointColorModel : SystemColorModel
                 {
                         Board.GraphicalConfiguration2D.SetState_ComponentRefPointColor(value);
                         // Marks the board modified; the sheet is not refreshed.
-                        Board.RefreshViewAndSetModified(refreshSheet: false);
+                        Board.RefreshViewAndSetModified();
 
                 }
         }
@@ -43,7 +43,7 @@ public class ComponentReferencePointColorModel : SystemColorModel
                 set
                 {
                         Board.GraphicalConfiguration2D.SetState_ShowComponentRefPoint(value);
-                        Board.RefreshViewAndSetModified(refreshSheet: false);
+                        Board.RefreshViewAndSetModified();
                 }
         }
         public override bool CanBeHidden => true;

@@ -159,7 +159,7 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Models
         {
             // With separate component layers enabled, the display name is used, which requires the
             // layer object to be non-null.
-            return this.Board.EnableSeparateComponentLayers ? this.layer.GetState_LayerDisplayName(TLayerNameDisplayMode.eNameDisplayModeBoth) : this.Name;
+            return this.Board.EnableSeparateComponentLayers ? this.layer.GetState_LayerDisplayName(TLayerNameDisplayMode.eLayerNameDisplay_Long) : this.Name;
         }
 
         public virtual bool IsSingle

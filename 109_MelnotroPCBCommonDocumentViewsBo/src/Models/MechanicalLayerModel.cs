@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Infra;
-using Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Shared.Viewmodels;
 using Melnotro.Pcb.Common.Helpers;
 using RT_PCB;
 
@@ -39,8 +38,8 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Models
             if (!model.IsInitialized)
                 return enabled;
 
-            IPCB_LayerIterator it = model.Board.GetLayerIterator();
-            IPCB_LayerObject[] layers = model.Board.GetLayersByCategory(it, TLayerCategory.eCategoryMechanicalLayers);
+            IPCB_LayerObjectIterator it = model.Board.GetLayerIterator();
+            IPCB_LayerObject[] layers = model.Board.GetLayersByCategory(it, TLayerCategory.eCategoryMechanicalLayers).ToArray();
             foreach (IPCB_LayerObject layerObject in layers)
             {
                 // A layer object that is not an IPCB_MechanicalLayer becomes null through "as" and
@@ -62,8 +61,8 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Models
             if (!model.IsInitialized)
                 return avaliable;
 
-            IPCB_LayerIterator it = model.Board.GetLayerIterator_IncludeNonEditable();
-            IPCB_LayerObject[] layers = model.Board.GetLayersByCategory(it, TLayerCategory.eCategoryMechanicalLayers);
+            IPCB_LayerObjectIterator it = model.Board.GetLayerIterator_IncludeNonEditable();
+            IPCB_LayerObject[] layers = model.Board.GetLayersByCategory(it, TLayerCategory.eCategoryMechanicalLayers).ToArray();
             foreach (IPCB_LayerObject layerObject in layers)
             {
                 IPCB_MechanicalLayer mechLayer = layerObject as IPCB_MechanicalLayer;
@@ -102,56 +101,56 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Models
             {
                 switch (MechLayerKind)
                 {
-                    case TMechanicalLayerKind.eMechanicalLayerAssyBottom:
-                    case TMechanicalLayerKind.eMechanicalLayerAssyTop:
+                    case TMechanicalLayerKind.mlAssemblyBottom:
+                    case TMechanicalLayerKind.mlAssemblyTop:
                         return LayerPairKind.Assembly;
 
-                    case TMechanicalLayerKind.eMechanicalLayerCoatingBottom:
-                    case TMechanicalLayerKind.eMechanicalLayerCoatingTop:
+                    case TMechanicalLayerKind.mlCoatingBottom:
+                    case TMechanicalLayerKind.mlCoatingTop:
                         return LayerPairKind.Coating;
 
-                    case TMechanicalLayerKind.eMechanicalLayerComponentCenterBottom:
-                    case TMechanicalLayerKind.eMechanicalLayerComponentCenterTop:
+                    case TMechanicalLayerKind.mlComponentCenterBottom:
+                    case TMechanicalLayerKind.mlComponentCenterTop:
                         return LayerPairKind.ComponentCenter;
 
-                    case TMechanicalLayerKind.eMechanicalLayerComponentOutlineBottom:
-                    case TMechanicalLayerKind.eMechanicalLayerComponentOutlineTop:
+                    case TMechanicalLayerKind.mlComponentOutlineBottom:
+                    case TMechanicalLayerKind.mlComponentOutlineTop:
                         return LayerPairKind.ComponentOutline;
 
-                    case TMechanicalLayerKind.eMechanicalLayerCourtyardBottom:
-                    case TMechanicalLayerKind.eMechanicalLayerCourtyardTop:
+                    case TMechanicalLayerKind.mlCourtyardBottom:
+                    case TMechanicalLayerKind.mlCourtyardTop:
                         return LayerPairKind.Courtyard;
 
-                    case TMechanicalLayerKind.eMechanicalLayerDesignatorDisplayBottom:
-                    case TMechanicalLayerKind.eMechanicalLayerDesignatorDisplayTop:
+                    case TMechanicalLayerKind.mlDesignatorBottom:
+                    case TMechanicalLayerKind.mlDesignatorTop:
                         return LayerPairKind.Designator;
 
-                    case TMechanicalLayerKind.eMechanicalLayerDimensionBottom:
-                    case TMechanicalLayerKind.eMechanicalLayerDimensionTop:
+                    case TMechanicalLayerKind.mlDimensionsBottom:
+                    case TMechanicalLayerKind.mlDimensionsTop:
                         return LayerPairKind.Dimensions;
 
-                    case TMechanicalLayerKind.eMechanicalLayerGluePointsBottom:
-                    case TMechanicalLayerKind.eMechanicalLayerGluePointsTop:
+                    case TMechanicalLayerKind.mlGluePointsBottom:
+                    case TMechanicalLayerKind.mlGluePointsTop:
                         return LayerPairKind.GluePoints;
 
-                    case TMechanicalLayerKind.eMechanicalLayerGoldPlatingBottom:
-                    case TMechanicalLayerKind.eMechanicalLayerGoldPlatingTop:
+                    case TMechanicalLayerKind.mlGoldPlatingBottom:
+                    case TMechanicalLayerKind.mlGoldPlatingTop:
                         return LayerPairKind.GoldPlating;
 
-                    case TMechanicalLayerKind.eMechanicalLayerValueBottom:
-                    case TMechanicalLayerKind.eMechanicalLayerValueTop:
+                    case TMechanicalLayerKind.mlValueBottom:
+                    case TMechanicalLayerKind.mlValueTop:
                         return LayerPairKind.Value;
 
-                    case TMechanicalLayerKind.eMechanicalLayer3D_BodyBottom:
-                    case TMechanicalLayerKind.eMechanicalLayer3D_BodyTop:
+                    case TMechanicalLayerKind.ml3DBodyBottom:
+                    case TMechanicalLayerKind.ml3DBodyTop:
                         return LayerPairKind.ThreeDimensionalBody;
 
-                    case TMechanicalLayerKind.eMechanicalLayerDiePadsBottom:
-                    case TMechanicalLayerKind.eMechanicalLayerDiePadsTop:
+                    case TMechanicalLayerKind.mlDiePadsBottom:
+                    case TMechanicalLayerKind.mlDiePadsTop:
                         return LayerPairKind.DiePads;   
 
-                    case TMechanicalLayerKind.eMechanicalLayerWirebondingBottom:
-                    case TMechanicalLayerKind.eMechanicalLayerWirebondingTop:
+                    case TMechanicalLayerKind.mlWirebondingBottom:
+                    case TMechanicalLayerKind.mlWirebondingTop:
                         return LayerPairKind.Wirebonding;
 
                     default:
@@ -165,59 +164,59 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Models
                 switch (value)
                 {
                     case LayerPairKind.Assembly:
-                        MechLayerKind = IsTop ? TMechanicalLayerKind.eMechanicalLayerAssyTop : TMechanicalLayerKind.eMechanicalLayerAssyBottom;
+                        MechLayerKind = IsTop ? TMechanicalLayerKind.mlAssemblyTop : TMechanicalLayerKind.mlAssemblyBottom;
                         break;
 
                     case LayerPairKind.Coating:
-                        MechLayerKind = IsTop ? TMechanicalLayerKind.eMechanicalLayerCoatingTop : TMechanicalLayerKind.eMechanicalLayerCoatingBottom;
+                        MechLayerKind = IsTop ? TMechanicalLayerKind.mlCoatingTop : TMechanicalLayerKind.mlCoatingBottom;
                         break;
 
                     case LayerPairKind.ComponentCenter:
-                        MechLayerKind = IsTop ? TMechanicalLayerKind.eMechanicalLayerComponentCenterTop : TMechanicalLayerKind.eMechanicalLayerComponentCenterBottom;
+                        MechLayerKind = IsTop ? TMechanicalLayerKind.mlComponentCenterTop : TMechanicalLayerKind.mlComponentCenterBottom;
                         break;
 
                     case LayerPairKind.ComponentOutline:
-                        MechLayerKind = IsTop ? TMechanicalLayerKind.eMechanicalLayerComponentOutlineTop : TMechanicalLayerKind.eMechanicalLayerComponentOutlineBottom;
+                        MechLayerKind = IsTop ? TMechanicalLayerKind.mlComponentOutlineTop : TMechanicalLayerKind.mlComponentOutlineBottom;
                         break;
 
                     case LayerPairKind.Courtyard:
-                        MechLayerKind = IsTop ? TMechanicalLayerKind.eMechanicalLayerCourtyardTop : TMechanicalLayerKind.eMechanicalLayerCourtyardBottom;
+                        MechLayerKind = IsTop ? TMechanicalLayerKind.mlCourtyardTop : TMechanicalLayerKind.mlCourtyardBottom;
                         break;
 
                     case LayerPairKind.Designator:
-                        MechLayerKind = IsTop ? TMechanicalLayerKind.eMechanicalLayerDesignatorDisplayTop : TMechanicalLayerKind.eMechanicalLayerDesignatorDisplayBottom;
+                        MechLayerKind = IsTop ? TMechanicalLayerKind.mlDesignatorTop : TMechanicalLayerKind.mlDesignatorBottom;
                         break;
 
                     case LayerPairKind.Dimensions:
-                        MechLayerKind = IsTop ? TMechanicalLayerKind.eMechanicalLayerDimensionTop : TMechanicalLayerKind.eMechanicalLayerDimensionBottom;
+                        MechLayerKind = IsTop ? TMechanicalLayerKind.mlDimensionsTop : TMechanicalLayerKind.mlDimensionsBottom;
                         break;
 
                     case LayerPairKind.GluePoints:
-                        MechLayerKind = IsTop ? TMechanicalLayerKind.eMechanicalLayerGluePointsTop : TMechanicalLayerKind.eMechanicalLayerGluePointsBottom;
+                        MechLayerKind = IsTop ? TMechanicalLayerKind.mlGluePointsTop : TMechanicalLayerKind.mlGluePointsBottom;
                         break;
 
                     case LayerPairKind.GoldPlating:
-                        MechLayerKind = IsTop ? TMechanicalLayerKind.eMechanicalLayerGoldPlatingTop : TMechanicalLayerKind.eMechanicalLayerGoldPlatingBottom;
+                        MechLayerKind = IsTop ? TMechanicalLayerKind.mlGoldPlatingTop : TMechanicalLayerKind.mlGoldPlatingBottom;
                         break;
 
                     case LayerPairKind.Value:
-                        MechLayerKind = IsTop ? TMechanicalLayerKind.eMechanicalLayerValueTop : TMechanicalLayerKind.eMechanicalLayerValueBottom;
+                        MechLayerKind = IsTop ? TMechanicalLayerKind.mlValueTop : TMechanicalLayerKind.mlValueBottom;
                         break;
 
                     case LayerPairKind.ThreeDimensionalBody:
-                        MechLayerKind = IsTop ? TMechanicalLayerKind.eMechanicalLayer3D_BodyTop : TMechanicalLayerKind.eMechanicalLayer3D_BodyBottom;
+                        MechLayerKind = IsTop ? TMechanicalLayerKind.ml3DBodyTop : TMechanicalLayerKind.ml3DBodyBottom;
                         break;
 
                     case LayerPairKind.DiePads:
-                        MechLayerKind = IsTop ? TMechanicalLayerKind.eMechanicalLayerDiePadsTop : TMechanicalLayerKind.eMechanicalLayerDiePadsBottom;
+                        MechLayerKind = IsTop ? TMechanicalLayerKind.mlDiePadsTop : TMechanicalLayerKind.mlDiePadsBottom;
                         break;
 
                     case LayerPairKind.Wirebonding:
-                        MechLayerKind = IsTop ? TMechanicalLayerKind.eMechanicalLayerWirebondingTop : TMechanicalLayerKind.eMechanicalLayerWirebondingBottom;
+                        MechLayerKind = IsTop ? TMechanicalLayerKind.mlWirebondingTop : TMechanicalLayerKind.mlWirebondingBottom;
                         break;
 
                     default:
-                        MechLayerKind = TMechanicalLayerKind.eMechanicalLayerUnknown;
+                        MechLayerKind = TMechanicalLayerKind.mlUndefined;
                         break;
                 }
             }
@@ -239,7 +238,7 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Models
                     // The kind is read before it is cleared so it can be copied to the target
                     // layer; reading it after the next line would give Unknown.
                     var kind = MechLayerKind;
-                    MechLayerKind = TMechanicalLayerKind.eMechanicalLayerUnknown;
+                    MechLayerKind = TMechanicalLayerKind.mlUndefined;
                     IPCB_MechanicalLayer tmpMechLayer = Board.MasterLayerStack.GetMechanicalLayer(newIndex);
                     tmpMechLayer.SetState_LayerName(Name);
                     tmpMechLayer.SetState_Kind(kind);
@@ -264,10 +263,10 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Models
                 // whatever their number.
                 if (OptionsHelper.IsWirebondsImprovementEnabled())
                 {
-                    if (MechLayerKind == TMechanicalLayerKind.eMechanicalLayerDiePadsBottom ||
-                        MechLayerKind == TMechanicalLayerKind.eMechanicalLayerDiePadsTop ||
-                        MechLayerKind == TMechanicalLayerKind.eMechanicalLayerWirebondingBottom ||
-                        MechLayerKind == TMechanicalLayerKind.eMechanicalLayerWirebondingTop)
+                    if (MechLayerKind == TMechanicalLayerKind.mlDiePadsBottom ||
+                        MechLayerKind == TMechanicalLayerKind.mlDiePadsTop ||
+                        MechLayerKind == TMechanicalLayerKind.mlWirebondingBottom ||
+                        MechLayerKind == TMechanicalLayerKind.mlWirebondingTop)
                         return String.Empty;
                 }
                  
@@ -277,7 +276,7 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Models
                 if (IndexInFamily <= 32)
                     return "M" + ShortName;
 
-                return MechLayerKind == TMechanicalLayerKind.eMechanicalLayerUnknown ? "M" + ShortName : String.Empty;
+                return MechLayerKind == TMechanicalLayerKind.mlUndefined ? "M" + ShortName : String.Empty;
             }
         }
 
@@ -290,7 +289,7 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Models
                 // bring the old kind back.
                 if (!value)
                 {
-                    MechLayerKind = TMechanicalLayerKind.eMechanicalLayerUnknown;
+                    MechLayerKind = TMechanicalLayerKind.mlUndefined;
                 }
                 mechLayer.SetState_MechLayerEnabled(value);
                 Board.RefreshViewAndSetModified(false);
@@ -301,7 +300,7 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Models
 
         public override bool IsMechanical => true;
 
-        public bool IsRouteGuide => this.TV7Layer.N == DefaultRouteGuideMechanicalLayer;
+        public bool IsRouteGuide => ((RT_PCB.TV7_LayerWrapper)this.TV7Layer).Number() == DefaultRouteGuideMechanicalLayer;
     }
 
     public class TopMechanicalLayerModel : MechanicalLayerModel

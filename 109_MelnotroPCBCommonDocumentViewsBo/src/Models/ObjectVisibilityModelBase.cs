@@ -41,7 +41,7 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Models
             get
             {
                 // Any draw mode other than None counts as visible, whether drawn full or in draft.
-                return Board.GraphicalConfiguration.GetState_PrimDrawMode(objectId) != TDrawModeEx.eDrawModeNone;
+                return Board.GraphicalConfiguration.GetState_PrimDrawMode(objectId) != TDrawModeEx.eViewDrawHidden;
             }
             set
             {
@@ -49,11 +49,11 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Models
                 {
                     // Showing again restores draft drawing only when IsDraft is true; false or
                     // still unread gives full drawing.
-                    Board.GraphicalConfiguration.SetState_PrimDrawMode(objectId, (IsDraft == true) ? TDrawModeEx.eDrawModeLogical : TDrawModeEx.eDrawModeFull);
+                    Board.GraphicalConfiguration.SetState_PrimDrawMode(objectId, (IsDraft == true) ? TDrawModeEx.eViewDrawDraft : TDrawModeEx.eViewDrawFull);
                 }
                 else
                 {
-                    Board.GraphicalConfiguration.SetState_PrimDrawMode(objectId, TDrawModeEx.eDrawModeNone);
+                    Board.GraphicalConfiguration.SetState_PrimDrawMode(objectId, TDrawModeEx.eViewDrawHidden);
                 }
 
                 Board.RefreshViewAndSetModified();
@@ -62,7 +62,7 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Models
 
         private IEnumerable<IPCB_LayerObject> BoardGetAllAppropriateLayers
         {
-            get { return Board.GetAllLayers().Where(layer => layer.V7_LayerID().N != DefaultRouteGuideMechanicalLayer); }
+            get { return Board.GetAllLayers().Where(layer => ((RT_PCB.TV7_LayerWrapper)layer.V7_LayerID()).Number() != DefaultRouteGuideMechanicalLayer); }
         }
 
         public override float Opacity
@@ -94,7 +94,7 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Models
                 // Reads the draw mode once and caches it in IsDraft; later calls return the cached
                 // value even if the board changes elsewhere.
                 return IsDraft ??
-                  (IsDraft = (Board.GraphicalConfiguration.GetState_PrimDrawMode(objectId) == TDrawModeEx.eDrawModeLogical)).Value;
+                  (IsDraft = (Board.GraphicalConfiguration.GetState_PrimDrawMode(objectId) == TDrawModeEx.eViewDrawDraft)).Value;
             }
             set
             {
@@ -104,7 +104,7 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Models
 
                 if (IsVisible)
                 {
-                    Board.GraphicalConfiguration.SetState_PrimDrawMode(objectId, value ? TDrawModeEx.eDrawModeLogical : TDrawModeEx.eDrawModeFull);
+                    Board.GraphicalConfiguration.SetState_PrimDrawMode(objectId, value ? TDrawModeEx.eViewDrawDraft : TDrawModeEx.eViewDrawFull);
                     Board.RefreshViewAndSetModified();
                 }
             }

@@ -29,7 +29,7 @@ public class OriginMarkerColorModel : SystemColorModel
                     Board.GraphicalConfiguration2D.SetState_OriginMarkerColor(value);
                     // Marks the board modified but skips the sheet refresh, as the marker does not
                     // change the sheet.
-                    Board.RefreshViewAndSetModified(refreshSheet: false);
+                    Board.RefreshViewAndSetModified();
             }
         }
 
@@ -42,7 +42,7 @@ public class OriginMarkerColorModel : SystemColorModel
                 set
                 {
                         Board.GraphicalConfiguration.SetState_ShowOriginMarker(value);
-                        Board.RefreshViewAndSetModified(refreshSheet: false);
+                        Board.RefreshViewAndSetModified();
                 }
         }
 

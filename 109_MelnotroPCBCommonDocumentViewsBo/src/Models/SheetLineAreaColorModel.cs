@@ -22,9 +22,8 @@ public class SheetLineAreaColorModel : SystemColorModel
                 }
             set
             {
-                    // Each setter marks the board modified but passes refreshSheet false.
                     Board.SystemOptions.SetState_SheetLineColor(value);
-                    Board.RefreshViewAndSetModified(refreshSheet: false);
+                    Board.RefreshViewAndSetModified();
             }
         }
 
@@ -39,7 +38,7 @@ public class SheetLineAreaColorModel : SystemColorModel
             set
             {
                     Board.SystemOptions.SetState_SheetAreaColor(value);
-                    Board.RefreshViewAndSetModified(refreshSheet: false);
+                    Board.RefreshViewAndSetModified();
             }
         }
 
@@ -55,7 +54,7 @@ public class SheetLineAreaColorModel : SystemColorModel
                 set
                 {
                         Board.PCBSheet.SetState_ShowSheet(value);
-                        Board.RefreshViewAndSetModified(refreshSheet: false);
+                        Board.RefreshViewAndSetModified();
                 }
         }
         public override bool CanBeHidden => true;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Infra;
-using Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Shared.Viewmodels;
 using PCB;
 using RT_PCB;
 
@@ -27,7 +26,7 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Models
 			if (!model.IsInitialized)
 				return enabled;
 
-			IPCB_LayerObject[] layers = model.Board.GetLayersByCategory(model.Board.GetLayerIterator(), TLayerCategory.eCategorySignalLayers, TLayerCategory.eCategoryInternalPlanes);
+			IPCB_LayerObject[] layers = model.Board.GetLayersByCategory(model.Board.GetLayerIterator(), TLayerCategory.eCategorySignalLayers, TLayerCategory.eCategoryInternalPlanes).ToArray();
 			foreach (IPCB_LayerObject layerObject in layers)
 			{
 				enabled.Add(new SignalAndPlaneLayerModel(model, layerObject));

@@ -21,7 +21,7 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Models
         {
             return new List<SystemColorModel>
             {
-                new LayerSystemColorModel(boardModel,boardModel.GetLayerByConstant(TLayerConstant.eLayerConstantConnectionSelectionColor),DefaultColorForNewNetsName),
+                new LayerSystemColorModel(boardModel,boardModel.GetLayerByConstant(TLayerConstant.cConnectLayer),DefaultColorForNewNetsName),
                 new SelectionAndHighlightColorModel(boardModel),
                 new LayerSystemColorModel(boardModel, boardModel.GetLayerByConstant(TLayerConstant.eLayerConstantBoardOutlineColor)),
                 new LayerSystemColorModel(boardModel,boardModel.GetLayerByConstant(TLayerConstant.eLayerConstantJumperColor)),
@@ -29,8 +29,8 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Models
                 new ComponentReferencePointColorModel(boardModel), 
                 new ThreeDBodyReferencePointColorModelReference(boardModel), 
                 new ThreeDBodyReferencePointColorModelCustom(boardModel),
-                new DrcErrorMarkersColorModel(boardModel,boardModel.GetLayerByConstant(TLayerConstant.eLayerConstantVioDRCColor)),
-                new ViolationMarkersColorModel(boardModel,boardModel.GetLayerByConstant(TLayerConstant.eLayerConstantVioMethodColor)),
+                new DrcErrorMarkersColorModel(boardModel,boardModel.GetLayerByConstant(TLayerConstant.cDRCErrorLayer)),
+                new ViolationMarkersColorModel(boardModel,boardModel.GetLayerByConstant(TLayerConstant.cDRCDetailLayer)),
                 new BoardLineAreaColorModel(boardModel),
                 new SheetLineAreaColorModel(boardModel),
                 new WorkspaceStartEndColorModel(boardModel, false),
@@ -82,7 +82,7 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Models
     /// </summary>
     public class LayerSystemColorModel : SystemColorModel
     {
-        private static readonly V7_Layer v7highlightLayer = new V7_Layer(TV6_Layer.eHighlighted);
+        private static readonly V7_Layer v7highlightLayer = new V7_Layer(TV6_Layer.eV6_HighlightLayer);
         private readonly V7_Layer layer;
 
         public LayerSystemColorModel(BoardModel boardModel, IPCB_LayerObject layer, string name = "")

@@ -13,19 +13,19 @@ public class WirebondsVisibilityModel : VisibilityModelBase
     public override bool IsVisible
     {
         // Any draw mode other than hidden counts as visible, so draft mode is visible too.
-        get => Board.GraphicalConfiguration.GetState_WirebondsDrawMode() != RT_PCB.TDrawModeEx.eDrawHide;
+        get => Board.GraphicalConfiguration.GetState_WirebondsDrawMode() != RT_PCB.TDrawModeEx.eViewDrawHidden;
         set
         {
             if (value)
             {
                 // When IsDraft has not been read yet (null), bond wires are shown in normal mode,
                 // not draft.
-                var drawMode = IsDraft is true ? RT_PCB.TDrawModeEx.eDrawDraft : RT_PCB.TDrawModeEx.eDrawNormal;
+                var drawMode = IsDraft is true ? RT_PCB.TDrawModeEx.eViewDrawDraft : RT_PCB.TDrawModeEx.eViewDrawFull;
                 Board.GraphicalConfiguration.SetState_WirebondsDrawMode(drawMode);
             }
             else
             {
-                Board.GraphicalConfiguration.SetState_WirebondsDrawMode(RT_PCB.TDrawModeEx.eDrawHide);
+                Board.GraphicalConfiguration.SetState_WirebondsDrawMode(RT_PCB.TDrawModeEx.eViewDrawHidden);
             }
             Board.RefreshViewAndSetModified();
         }
@@ -52,7 +52,7 @@ public class WirebondsVisibilityModel : VisibilityModelBase
     {
         // Reads the draw mode from the board only once and caches it in IsDraft. ResetDraftState
         // forces a fresh read.
-        get => IsDraft ?? (IsDraft = Board.GraphicalConfiguration.GetState_WirebondsDrawMode() == RT_PCB.TDrawModeEx.eDrawDraft) ?? false;
+        get => IsDraft ?? (IsDraft = Board.GraphicalConfiguration.GetState_WirebondsDrawMode() == RT_PCB.TDrawModeEx.eViewDrawDraft) ?? false;
         set
         {
             // The choice is kept while bond wires are hidden, and the IsVisible setter applies it
@@ -60,7 +60,7 @@ public class WirebondsVisibilityModel : VisibilityModelBase
             IsDraft = value;
             if (!IsVisible) return;
             
-            Board.GraphicalConfiguration.SetState_WirebondsDrawMode(value ? RT_PCB.TDrawModeEx.eDrawDraft : RT_PCB.TDrawModeEx.eDrawNormal);
+            Board.GraphicalConfiguration.SetState_WirebondsDrawMode(value ? RT_PCB.TDrawModeEx.eViewDrawDraft : RT_PCB.TDrawModeEx.eViewDrawFull);
             Board.RefreshViewAndSetModified();
         }
     }

@@ -5,7 +5,6 @@ using Melnotro.PCB.Common.DocumentViews.BoardConfiguration.ViewModels.Messages;
 using Melnotro.Pcb.Common.Helpers;
 using JetBrains.Annotations;
 using System.Linq;
-using RT_PCB = Melnotro.Board.Common.Types.RT_PCB;
 
 namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.ViewModels
 {

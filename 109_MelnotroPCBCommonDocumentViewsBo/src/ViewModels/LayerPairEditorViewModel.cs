@@ -39,7 +39,7 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.ViewModels
                 {
                     // During Initialize, isloading keeps the loaded name from being replaced by
                     // the kind description.
-                    if (value != TMechanicalLayerPairKind.eMLTP_Nothing && !isloading && !isNameChanged)
+                    if (value != TMechanicalLayerPairKind.mlpUndefined && !isloading && !isNameChanged)
                     {
                         LayerName = LayerKindHelper.GetLayerPairKindDescription(value, true);
                     }

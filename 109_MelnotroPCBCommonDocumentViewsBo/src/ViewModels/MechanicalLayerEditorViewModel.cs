@@ -39,7 +39,7 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.ViewModels
                 // old kind.
                 if (IsDefaultName || LayerName == LayerKindHelper.GetMechanicalLayerKindDescription(MechLayerKind))
                 {
-                    if (value != TMechanicalLayerKind.eMKind_NoLayer && !isNameChanged)
+                    if (value != TMechanicalLayerKind.mlUndefined && !isNameChanged)
                     {
                         LayerName = LayerKindHelper.GetMechanicalLayerKindDescription(value);
                     }

@@ -62,7 +62,7 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.ViewModels
             {
                 // Without a kind the plain name is shown. When the name already is the kind
                 // description, it is shown once rather than as "X (X)".
-                if (MechLayerKind == TMechanicalLayerKind.eMKind_NoLayer)
+                if (MechLayerKind == TMechanicalLayerKind.mlUndefined)
                 {
                     return Model.Name;
                 }
@@ -100,12 +100,12 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.ViewModels
                 // order.
                 if (IsRouteToolPath)
                 {
-                    return TMechanicalLayerKind.eMKind_RouteToolPath;
+                    return TMechanicalLayerKind.mlRouteToolPath;
                 }
 
                 if (IsLinkedToSheet)
                 {
-                    return TMechanicalLayerKind.eMKind_LinkedToSheet;
+                    return TMechanicalLayerKind.mlSheet;
                 }
 
                 return Model.MechLayerKind;
@@ -118,7 +118,7 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.ViewModels
                 // the model kind changes, so it compares against the old kind.
                 if (IsDefaultName || Name == LayerKindHelper.GetMechanicalLayerKindDescription(Model.MechLayerKind))
                 {
-                    if (value != TMechanicalLayerKind.eMKind_NoLayer)
+                    if (value != TMechanicalLayerKind.mlUndefined)
                     {
                         Model.Name = LayerKindHelper.GetMechanicalLayerKindDescription(value);
                     }
@@ -127,14 +127,14 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.ViewModels
                 // Leaving the route-tool-path kind re-enables the layer and clears the board's
                 // tool-path layer. This has to happen before the kind is set, while
                 // IsRouteToolPath still reports the old state.
-                if (IsRouteToolPath && value != TMechanicalLayerKind.eMKind_RouteToolPath)
+                if (IsRouteToolPath && value != TMechanicalLayerKind.mlRouteToolPath)
                 {
                     var boardModel = configViewModel.GetConfigurationModel();
                     Model.IsEnabled = true;
                     boardModel.ClearLayerToolPath();
                 }
 
-                if (IsLinkedToSheet && value != TMechanicalLayerKind.eMKind_LinkedToSheet)
+                if (IsLinkedToSheet && value != TMechanicalLayerKind.mlSheet)
                 {
                     Model.IsEnabled = true;
                     Model.IsLinkedToSheet = false;
@@ -143,12 +143,12 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.ViewModels
                 Model.MechLayerKind = value;
 
                 // Choosing the route-tool-path kind makes this the board's tool-path layer.
-                if (Model.MechLayerKind == TMechanicalLayerKind.eMKind_RouteToolPath)
+                if (Model.MechLayerKind == TMechanicalLayerKind.mlRouteToolPath)
                 {
                     configViewModel.GetConfigurationModel().SetLayerToolPath(Model);
                 }
 
-                if (Model.MechLayerKind == TMechanicalLayerKind.eMKind_LinkedToSheet)
+                if (Model.MechLayerKind == TMechanicalLayerKind.mlSheet)
                 {
                     Model.IsLinkedToSheet = true;
                 }

@@ -34,7 +34,7 @@ public partial class BoardConfigurationPanel : PcbCommonPanelBase
     /// </summary>
     private void LoadExpanders(DependencyObject dependencyObject)
     {
-        var expanders = dependencyObject.FindVisualChildren<Expander>();
+        var expanders = dependencyObject.FindVisualChildren<System.Windows.Controls.Expander>();
         foreach (var expander in expanders)
         {
             expander.IsExpanded = true;

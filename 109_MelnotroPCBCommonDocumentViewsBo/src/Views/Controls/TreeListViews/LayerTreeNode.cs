@@ -150,13 +150,16 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Views.Controls.Tr
                         try
                         {
                             // Keyed by Data rather than by node, since the nodes are recreated.
-                            // TryAdd keeps the first entry when data repeats.
+                            // The first entry is kept when data repeats.
                             Dictionary<object, Visibility> storedVisibility = new Dictionary<object, Visibility>(Nodes.Count);
 
                             //Collect visibility states
                             for (int i = 0; i < Nodes.Count; i++)
                             {
-                                storedVisibility.TryAdd(Nodes[i].Data, Nodes[i].Visibility);
+                                if (!storedVisibility.ContainsKey(Nodes[i].Data))
+                                {
+                                    storedVisibility.Add(Nodes[i].Data, Nodes[i].Visibility);
+                                }
                             }
                             
                             // Group identities match case-insensitively when re-expanding.

@@ -4,7 +4,10 @@ using System.Windows;
 using System.Windows.Media;
 
 namespace DevExpress.Xpf.Core.Native {
-    /// <summary>Finds elements in the visual tree below an element, depth first.</summary>
+    /// <summary>
+    /// Finds elements in the visual tree below an element, depth first, and the nearest of a type
+    /// above one.
+    /// </summary>
     public static class LayoutHelper {
         public static T FindElementByType<T>(FrameworkElement root) where T : FrameworkElement {
             return (T)FindElement(root, element => element is T);
@@ -19,6 +22,20 @@ namespace DevExpress.Xpf.Core.Native {
             for(var i = 0; i < VisualTreeHelper.GetChildrenCount(root); i++) {
                 if(VisualTreeHelper.GetChild(root, i) is FrameworkElement child && FindElement(child, match) is FrameworkElement found)
                     return found;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// The nearest element of the type at or above the given one, through visual parents (logical
+        /// ones where an element has no visual parent); null when there is none.
+        /// </summary>
+        public static T FindParentObject<T>(DependencyObject child) where T : DependencyObject {
+            while(child != null) {
+                if(child is T found)
+                    return found;
+                var parent = child is Visual || child is System.Windows.Media.Media3D.Visual3D ? VisualTreeHelper.GetParent(child) : null;
+                child = parent ?? LogicalTreeHelper.GetParent(child);
             }
             return null;
         }

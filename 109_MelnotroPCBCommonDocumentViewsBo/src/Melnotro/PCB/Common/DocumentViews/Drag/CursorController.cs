@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Interop;
-using Basic.DotNetHelpers;
+using static Basic.DotNetHelpers;
 
 namespace Melnotro.PCB.Common.DocumentViews.Drag
 {

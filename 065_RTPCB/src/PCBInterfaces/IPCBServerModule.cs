@@ -1,0 +1,14 @@
+using System.Runtime.InteropServices;
+using RT_ClientServerInterface;
+
+namespace PCBInterfaces
+{
+    /// <summary>
+    /// The PCB server module as the host hands it out (GetServerModuleByName("PCB")).
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IPCBServerModule : IServerModule
+    {
+    }
+}
