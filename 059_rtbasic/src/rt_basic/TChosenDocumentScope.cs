@@ -10,6 +10,7 @@ namespace rt_basic
         eScope_SingleDocument,
         eScope_ProjectDocuments,
         eScope_OpenDocuments,
+        cChosenDocumentScope_ProjectAndUnassociatedOpen
     }
     public static class TChosenDocumentScopeConsts
     {
@@ -17,6 +18,6 @@ namespace rt_basic
         /// Update Last whenever a member is appended, or range checks will miss it.
         /// </summary>
         public const TChosenDocumentScope First = TChosenDocumentScope.eScope_None;
-        public const TChosenDocumentScope Last = TChosenDocumentScope.eScope_OpenDocuments;
+        public const TChosenDocumentScope Last = TChosenDocumentScope.cChosenDocumentScope_ProjectAndUnassociatedOpen;
     }
 }

@@ -8,6 +8,7 @@ namespace rt_basic
     {
         lsCurrentComponnet,
         lsAllComponents,
+        cLibraryScope_ProjectAndAllInstalled
     }
     public static class TLibraryScopeConsts
     {
@@ -15,6 +16,6 @@ namespace rt_basic
         /// Inclusive bounds of the two valid values.
         /// </summary>
         public const TLibraryScope First = TLibraryScope.lsCurrentComponnet;
-        public const TLibraryScope Last = TLibraryScope.lsAllComponents;
+        public const TLibraryScope Last = TLibraryScope.cLibraryScope_ProjectAndAllInstalled;
     }
 }

@@ -46,6 +46,7 @@ public enum TModelEditContext : int
    eModelEditContext_Library   = 1,
    eModelEditContext_MelnotroLibrary = 2,
    eModelEditContext_DesignItemManager = 3,
+   eProject = 4
 };
 
 /// <summary>
@@ -61,5 +62,5 @@ public static class TLibraryTypeConsts
 public static class TModelEditContextConsts
 {
    public const TModelEditContext First = TModelEditContext.eModelEditContext_Schematic;
-   public const TModelEditContext Last = TModelEditContext.eModelEditContext_DesignItemManager;
+   public const TModelEditContext Last = TModelEditContext.eProject;
 }

@@ -8,7 +8,9 @@ namespace RT_PCB
         e3DModelType_Extruded = 0,
         e3DModelType_Generic = 1,
         e3DModelType_Cylinder = 2,
-        e3DModelType_Sphere = 3
+        e3DModelType_Sphere = 3,
+        eGenericChecksum = 4,
+        eExtrudedFromFile = 5
     }
 
     /// <summary>
@@ -17,6 +19,6 @@ namespace RT_PCB
     public static class T3DModelTypeConsts
     {
         public const T3DModelType First = T3DModelType.e3DModelType_Extruded;
-        public const T3DModelType Last = T3DModelType.e3DModelType_Sphere;
+        public const T3DModelType Last = T3DModelType.eExtrudedFromFile;
     }
 }

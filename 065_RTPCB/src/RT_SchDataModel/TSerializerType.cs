@@ -10,6 +10,14 @@ namespace RT_SchDataModel
         eSerializeAsciiArray = 1,
         eSerializeParamKeyword = 2,
         eSerializeParamAsciiArray = 3,
-        eSerializeParamJSON = 4
+        eSerializeParamJSON = 4,
+        eBuffer = 5,
+        metzSchDoc = 6,
+        TSerializerType_Default = 7,
+        Native = 8,
+        Power = 9,
+        Fast = 10,
+        eSchLib_BinaryFormat = 11,
+        eSchLib_AsciiFormat = 12
     }
 }

@@ -368,12 +368,16 @@ namespace RT_Workspace
 		eParameterKind_String = 0,
 		eParameterKind_Boolean = 1,
 		eParameterKind_Integer = 2,
-		eParameterKind_Float = 3
+		eParameterKind_Float = 3,
+		UserDefined = 4,
+		Template = 5,
+		Device = 6,
+		Component = 7
 	}
 	public static class TParameterKindConsts
 	{
 		public const TParameterKind First = TParameterKind.eParameterKind_String;
-		public const TParameterKind Last = TParameterKind.eParameterKind_Float;
+		public const TParameterKind Last = TParameterKind.Component;
 	}
 	/// <summary>
 	/// The zero value is the default mode here too, and the range is 0 to 2.

@@ -8,11 +8,12 @@ public enum TCrossRefLocationStyle
     eCrossRefLocationNone = 0,
     eCrossRefLocationZone = 1,
     eCrossRefLocationXY = 2,
-    eLocationBeforeDesignator = 3
+    eLocationBeforeDesignator = 3,
+    cCrossRefLocationStyle_SingleLetter = 4
 }
 
 public static class TCrossRefLocationStyleConsts
 {
     public const TCrossRefLocationStyle First = TCrossRefLocationStyle.eCrossRefLocationNone;
-    public const TCrossRefLocationStyle Last = TCrossRefLocationStyle.eLocationBeforeDesignator;
+    public const TCrossRefLocationStyle Last = TCrossRefLocationStyle.cCrossRefLocationStyle_SingleLetter;
 }

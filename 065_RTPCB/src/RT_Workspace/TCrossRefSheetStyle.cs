@@ -8,11 +8,12 @@ public enum TCrossRefSheetStyle
     eCrossRefSheetNone = 0,
     eCrossRefSheetName = 1,
     eCrossRefSheetNumber = 2,
-    eDesignatorOnly = 3
+    eDesignatorOnly = 3,
+    cCrossRefSheetStyle_Left = 4
 }
 
 public static class TCrossRefSheetStyleConsts
 {
     public const TCrossRefSheetStyle First = TCrossRefSheetStyle.eCrossRefSheetNone;
-    public const TCrossRefSheetStyle Last = TCrossRefSheetStyle.eDesignatorOnly;
+    public const TCrossRefSheetStyle Last = TCrossRefSheetStyle.cCrossRefSheetStyle_Left;
 }

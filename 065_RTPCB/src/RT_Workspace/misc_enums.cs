@@ -8,7 +8,9 @@ namespace RT_Workspace
     {
         eAddRemoveYes = 0,
         eAddRemoveNo = 1,
-        eAddRemoveBlankConditional = 2
+        eAddRemoveBlankConditional = 2,
+        aroReplaceValue = 3,
+        aroDontReplaceValue = 4
     }
 
     /// <summary>
@@ -18,7 +20,7 @@ namespace RT_Workspace
     public static class TAddRemoveParameterOptionConsts
     {
         public const TAddRemoveParameterOption First = TAddRemoveParameterOption.eAddRemoveYes;
-        public const TAddRemoveParameterOption Last = TAddRemoveParameterOption.eAddRemoveBlankConditional;
+        public const TAddRemoveParameterOption Last = TAddRemoveParameterOption.aroDontReplaceValue;
     }
 
     public enum TChannelRoomNamingStyle : int
@@ -123,7 +125,25 @@ namespace RT_Workspace
         eCC_SheetEntryOutput = 13,
         eCC_SheetEntryBidirectional = 14,
         eCC_SheetEntryUnspecified = 15,
-        eCC_UnConnected = 16
+        eCC_UnConnected = 16,
+        eConnectionCodesPlusOne = 17,
+        cIntraPart = 18,
+        cBidirectPart = 19,
+        cOutputPart = 20,
+        cOpenCollectorPart = 21,
+        cPassivePart = 22,
+        cHighZPart = 23,
+        cOpenEmitterPart = 24,
+        cHiZCMosPowerPart = 25,
+        cIntraPackage = 26,
+        cGeneratePackage = 27,
+        cBidirectPackage = 28,
+        cUnusedPackage = 29,
+        cTriStatePart = 30,
+        cPowerPart = 31,
+        cBidirPartSignal = 32,
+        cUnusedSignal = 33,
+        cUnusedPart = 34
     }
 
     /// <summary>
@@ -132,7 +152,7 @@ namespace RT_Workspace
     public static class TConnectionCodeConsts
     {
         public const TConnectionCode First = TConnectionCode.eCC_PinInput;
-        public const TConnectionCode Last = TConnectionCode.eCC_UnConnected;
+        public const TConnectionCode Last = TConnectionCode.cUnusedPart;
     }
 
     /// <summary>

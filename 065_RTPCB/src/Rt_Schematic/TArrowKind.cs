@@ -9,5 +9,6 @@ public enum TArrowKind
 	eArrowKind_BlockAndTriangle = 0,
 	eArrowKind_Triangle = 1,
 	eArrowKind_Arrow = 2,
-	eArrowKind_ArrowTail = 3
+	eArrowKind_ArrowTail = 3,
+	eNumberedArrow = 4
 }

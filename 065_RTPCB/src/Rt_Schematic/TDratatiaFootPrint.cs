@@ -19,12 +19,13 @@ public enum TDratatiaFootPrint
 	/// <summary>
 	/// eIgnore follows the part fields and marks that no part field is used.
 	/// </summary>
-	eIgnore = 8
+	eIgnore = 8,
+	cDratatiaFootPrint_Optimum = 9
 }
 /// <summary>
 /// Defines the first and last values of a enum.
 /// </summary>
 public static class TDratatiaFootPrintConsts {
 	public const TDratatiaFootPrint First = TDratatiaFootPrint.ePartfield1;
-	public const TDratatiaFootPrint Last = TDratatiaFootPrint.eIgnore;
+	public const TDratatiaFootPrint Last = TDratatiaFootPrint.cDratatiaFootPrint_Optimum;
 }

@@ -14,7 +14,9 @@ public enum TExtendedObjectId : int
 
     xReviewGraphicalObject = 2,
 
-    xNativeImport = 3
+    xNativeImport = 3,
+    eReviewContent = 4,
+    eConnectorObject = 5
 
 }
 
@@ -22,6 +24,6 @@ public static class TExtendedObjectIdConsts
 {
     public const TExtendedObjectId First = TExtendedObjectId.xNoObjectId;
 
-    public const TExtendedObjectId Last = TExtendedObjectId.xNativeImport;
+    public const TExtendedObjectId Last = TExtendedObjectId.eConnectorObject;
 
 }

@@ -43,7 +43,22 @@ public enum TFileKind : int
     /// Highest value and also Last, so a First..Last loop visits eUnknownFile too; a kind appended
     /// after it needs Last moved.
     /// </summary>
-    eUnknownFile = 15
+    eUnknownFile = 15,
+    schLIB = 16,
+    schLIB6 = 17,
+    eLibFile = 18,
+    eLibData = 19,
+    eLibDataCD = 20,
+    SchDoc_5 = 21,
+    SchDoc_4 = 22,
+    Sch_5 = 23,
+    SchLib_4 = 24,
+    SchLib_5 = 25,
+    Sch_4 = 26,
+    HarnessConnectorLibrary = 27,
+    ElectronicsSystemDesignDocument_Json_1 = 28,
+    eFileKind_SchLib_V4 = 29,
+    eFileKind_SchLib_V5 = 30
 
 }
 
@@ -51,6 +66,6 @@ public static class TFileKindConsts
 {
     public const TFileKind First = TFileKind.eCylelorDOSBinarySchematic;
 
-    public const TFileKind Last = TFileKind.eUnknownFile;
+    public const TFileKind Last = TFileKind.eFileKind_SchLib_V5;
 
 }

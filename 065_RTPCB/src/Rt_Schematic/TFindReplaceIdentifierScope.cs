@@ -14,7 +14,10 @@ public enum TFindReplaceIdentifierScope : int
 
     eFindReplace_NetIdentifiersOnly = 1,
 
-    eFindReplace_DesignatorsOnly = 2
+    eFindReplace_DesignatorsOnly = 2,
+    eIdentifierScope_NameOnly = 3,
+    eIdentifierScope_ValueOnly = 4,
+    Global = 5
 
 }
 
@@ -22,6 +25,6 @@ public static class TFindReplaceIdentifierScopeConsts
 {
     public const TFindReplaceIdentifierScope First = TFindReplaceIdentifierScope.eFindReplace_AllIdentifiers;
 
-    public const TFindReplaceIdentifierScope Last = TFindReplaceIdentifierScope.eFindReplace_DesignatorsOnly;
+    public const TFindReplaceIdentifierScope Last = TFindReplaceIdentifierScope.Global;
 
 }

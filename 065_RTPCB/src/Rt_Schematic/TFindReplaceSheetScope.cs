@@ -16,7 +16,8 @@ public enum TFindReplaceSheetScope : int
 
     eFindReplace_OpenDocuments = 2,
 
-    eFindReplace_ProjectPhysicalDocuments = 3
+    eFindReplace_ProjectPhysicalDocuments = 3,
+    eSheetScope_AllDocumentsInFocusedProject = 4
 
 }
 
@@ -24,6 +25,6 @@ public static class TFindReplaceSheetScopeConsts
 {
     public const TFindReplaceSheetScope First = TFindReplaceSheetScope.eFindReplace_CurrentDocument;
 
-    public const TFindReplaceSheetScope Last = TFindReplaceSheetScope.eFindReplace_ProjectPhysicalDocuments;
+    public const TFindReplaceSheetScope Last = TFindReplaceSheetScope.eSheetScope_AllDocumentsInFocusedProject;
 
 }

@@ -14,7 +14,8 @@ public enum THarnessBrush : int
 
     eHarnessBrushYellowWeave = 2,
 
-    eHarnessBrushRedWeave = 3
+    eHarnessBrushRedWeave = 3,
+    eBrushSolid = 4
 
 }
 
@@ -22,6 +23,6 @@ public static class THarnessBrushConsts
 {
     public const THarnessBrush First = THarnessBrush.eHarnessBrushNone;
 
-    public const THarnessBrush Last = THarnessBrush.eHarnessBrushRedWeave;
+    public const THarnessBrush Last = THarnessBrush.eBrushSolid;
 
 }

@@ -9,7 +9,8 @@ public enum THarnessLayoutConnectionPointStyle : int
 
     eHLCSquare = 1,
 
-    eHLInsulator = 2
+    eHLInsulator = 2,
+    eNone = 3
 
 }
 
@@ -20,6 +21,6 @@ public static class THarnessLayoutConnectionPointStyleConsts
 {
     public const THarnessLayoutConnectionPointStyle First = THarnessLayoutConnectionPointStyle.eHLCCircle;
 
-    public const THarnessLayoutConnectionPointStyle Last = THarnessLayoutConnectionPointStyle.eHLInsulator;
+    public const THarnessLayoutConnectionPointStyle Last = THarnessLayoutConnectionPointStyle.eNone;
 
 }

@@ -10,7 +10,10 @@ public enum THarnessShieldStyle : int
     /// </summary>
     eShield = 0,
 
-    eShieldWithConnection = 1
+    eShieldWithConnection = 1,
+    eHarnessShieldStyleConnectToNoNet = 2,
+    eRound = 3,
+    eUnrounded = 4
 
 }
 
@@ -18,6 +21,6 @@ public static class THarnessShieldStyleConsts
 {
     public const THarnessShieldStyle First = THarnessShieldStyle.eShield;
 
-    public const THarnessShieldStyle Last = THarnessShieldStyle.eShieldWithConnection;
+    public const THarnessShieldStyle Last = THarnessShieldStyle.eUnrounded;
 
 }

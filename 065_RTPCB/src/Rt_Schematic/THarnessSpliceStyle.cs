@@ -10,7 +10,12 @@ public enum THarnessSpliceStyle : int
     /// </summary>
     eCircle = 0,
 
-    eInline = 1
+    eInline = 1,
+    eNone = 2,
+    HSST_Square8 = 3,
+    eI = 4,
+    eRectangular = 5,
+    eTap = 6
 
 }
 
@@ -18,6 +23,6 @@ public static class THarnessSpliceStyleConsts
 {
     public const THarnessSpliceStyle First = THarnessSpliceStyle.eCircle;
 
-    public const THarnessSpliceStyle Last = THarnessSpliceStyle.eInline;
+    public const THarnessSpliceStyle Last = THarnessSpliceStyle.eTap;
 
 }

@@ -14,7 +14,10 @@ public enum THarnessWireLengthType : int
 
     eUserDefined = 1,
 
-    eMCADCoDesigner = 2
+    eMCADCoDesigner = 2,
+    eOffset = 3,
+    HarnessWireLengthType_SpecifiedValue = 4,
+    eHarnessWireLengthType_ConnectSchEFD = 5
 
 }
 
@@ -22,6 +25,6 @@ public static class THarnessWireLengthTypeConsts
 {
     public const THarnessWireLengthType First = THarnessWireLengthType.eCalculated;
 
-    public const THarnessWireLengthType Last = THarnessWireLengthType.eMCADCoDesigner;
+    public const THarnessWireLengthType Last = THarnessWireLengthType.eHarnessWireLengthType_ConnectSchEFD;
 
 }

@@ -71,7 +71,66 @@ public enum THitTestResult : int
 
     eHitTest_Resize_HarnessConnectorPrimaryTop = 26,
 
-    eHitTest_Resize_HarnessConnectorPrimaryBottom = 27
+    eHitTest_Resize_HarnessConnectorPrimaryBottom = 27,
+    eHTR_MainHandle = 28,
+    eHTR_TopLeftHandle = 29,
+    eHTR_TopHandle = 30,
+    eHTR_TopRightHandle = 31,
+    eHTR_RightHandle = 32,
+    eHTR_BottomRightHandle = 33,
+    eHTR_BottomHandle = 34,
+    eHTR_BottomLeftHandle = 35,
+    eHTR_LeftHandle = 36,
+    eHTR_Handle2 = 37,
+    eHTR_Handle3 = 38,
+    eHTR_VertexHandle = 39,
+    eHTR_CollapsibleRectHandle = 40,
+    eHTR_CollapsibleRectLeftHandle = 41,
+    eHTR_CollapsibleRectTopHandle = 42,
+    eHTR_CollapsibleRectRightHandle = 43,
+    eHTR_CollapsibleRectBottomHandle = 44,
+    eHTR_PointArrowLeft = 45,
+    eHTR_PointArrowRight = 46,
+    eOuterHorizontalEdge = 47,
+    eOuterLeftEdge = 48,
+    eOuterRightEdge = 49,
+    eOuterTopEdge = 50,
+    eOuterUpperLeftCorner = 51,
+    eOuterLowerLeftCorner = 52,
+    eOuterUpperRightCorner = 53,
+    eOuterLowerRightCorner = 54,
+    eNone = 55,
+    eInnerHit = 56,
+    eBorderHit = 57,
+    eSimpleHit = 58,
+    Vertex = 59,
+    Line = 60,
+    Arc = 61,
+    Perimeter = 62,
+    SimStimulus = 63,
+    Object = 64,
+    GenericObject = 65,
+    SheetEntry = 66,
+    Port = 67,
+    NoERC = 68,
+    LayoutDirective = 69,
+    NetLabel = 70,
+    GenericVertex = 71,
+    RoundRectangleVertex = 72,
+    RectangleVertex = 73,
+    SimVector = 74,
+    GenericEdge = 75,
+    Rectangle = 76,
+    SheetSymbol = 77,
+    SimProbe = 78,
+    ErrorMarker = 79,
+    Bus = 80,
+    Wire = 81,
+    GenericArea = 82,
+    Location = 83,
+    Edge = 84,
+    Undefined = 85,
+    TextData = 86
 
 }
 
@@ -79,6 +138,6 @@ public static class THitTestResultConsts
 {
     public const THitTestResult First = THitTestResult.eHitTest_Fail;
 
-    public const THitTestResult Last = THitTestResult.eHitTest_Resize_HarnessConnectorPrimaryBottom;
+    public const THitTestResult Last = THitTestResult.TextData;
 
 }

@@ -80,7 +80,24 @@ public enum TIeeeSymbol : int
 
     eInternalPullDown = 36,
 
-    eOpenEmitterPullDown = 37
+    eOpenEmitterPullDown = 37,
+    BUBBLE = 38,
+    out_left_01 = 39,
+    TERMINATOR_DOT = 40,
+    TERMINATOR_CLOCK = 41,
+    positive_edge_clock = 42,
+    rectangle_up = 43,
+    rectangle_down = 44,
+    io_mode = 45,
+    active_high_output = 46,
+    signal_flow_down = 47,
+    signal_flow_up = 48,
+    curved_negative_edge_input = 49,
+    into_shape_01 = 50,
+    into_shape_03 = 51,
+    out_right_shape_04 = 52,
+    out_left_shape_05 = 53,
+    desink = 54
 
 }
 
@@ -88,6 +105,6 @@ public static class TIeeeSymbolConsts
 {
     public const TIeeeSymbol First = TIeeeSymbol.eNoSymbol;
 
-    public const TIeeeSymbol Last = TIeeeSymbol.eOpenEmitterPullDown;
+    public const TIeeeSymbol Last = TIeeeSymbol.desink;
 
 }

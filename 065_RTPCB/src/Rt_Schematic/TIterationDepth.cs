@@ -9,7 +9,8 @@ public enum TIterationDepth : int
 
     eIterateFilteredLevels = 1,
 
-    eIterateAllLevels = 2
+    eIterateAllLevels = 2,
+    iteratorDepthFirstOnly = 3
 
 }
 
@@ -17,6 +18,6 @@ public static class TIterationDepthConsts
 {
     public const TIterationDepth First = TIterationDepth.eIterateFirstLevel;
 
-    public const TIterationDepth Last = TIterationDepth.eIterateAllLevels;
+    public const TIterationDepth Last = TIterationDepth.iteratorDepthFirstOnly;
 
 }

@@ -9,7 +9,8 @@ public enum TLibraryAutoZoom : int
 
     lazRememberLast = 1,
 
-    lazCenter = 2
+    lazCenter = 2,
+    eLibraryAutoZoom_Disabled = 3
 
 }
 
@@ -17,6 +18,6 @@ public static class TLibraryAutoZoomConsts
 {
     public const TLibraryAutoZoom First = TLibraryAutoZoom.lazNoZoomChange;
 
-    public const TLibraryAutoZoom Last = TLibraryAutoZoom.lazCenter;
+    public const TLibraryAutoZoom Last = TLibraryAutoZoom.eLibraryAutoZoom_Disabled;
 
 }

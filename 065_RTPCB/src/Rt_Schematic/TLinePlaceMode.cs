@@ -19,7 +19,18 @@ public enum TLinePlaceMode : int
 
     eLineArcEnd = 6,
 
-    eAutoWire = 7
+    eAutoWire = 7,
+    eObliqueAndAngularLines = 8,
+    e90DegAndObliqueLines = 9,
+    eFollowTheMousePathOnly = 10,
+    eFreeFormDrag = 11,
+    eObliqueAndAngularLines_only_used_for_pin_and_line_drags = 12,
+    LINEPLACE_FIXED_X = 13,
+    LINEPLACE_FIXED_Y = 14,
+    LINEPLACE_NO_CONSTRAINTS = 15,
+    LINEPLACE_DIAGONAL_XY = 16,
+    LINEPLACE_DIAGONAL_YX = 17,
+    TLinePlaceMode_Draw = 18
 
 }
 
@@ -27,6 +38,6 @@ public static class TLinePlaceModeConsts
 {
     public const TLinePlaceMode First = TLinePlaceMode.eLineAnyAngle;
 
-    public const TLinePlaceMode Last = TLinePlaceMode.eAutoWire;
+    public const TLinePlaceMode Last = TLinePlaceMode.TLinePlaceMode_Draw;
 
 }

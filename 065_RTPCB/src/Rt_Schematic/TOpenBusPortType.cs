@@ -14,7 +14,8 @@ public enum TOpenBusPortType
 	/// </summary>
 	obptUnspecified = 0,
 	obptMaster = 1,
-	obptSlave = 2
+	obptSlave = 2,
+	eOpenBusPort_Out = 3
 }
 /// <summary>
 /// Defines the first and last values of a enum.
@@ -24,5 +25,5 @@ public static class TOpenBusPortTypeConsts {
 	/// Valid port types run from 0 to 2.
 	/// </summary>
 	public const TOpenBusPortType First = TOpenBusPortType.obptUnspecified;
-	public const TOpenBusPortType Last = TOpenBusPortType.obptSlave;
+	public const TOpenBusPortType Last = TOpenBusPortType.eOpenBusPort_Out;
 }

@@ -12,7 +12,10 @@ public enum TParameterSetStyle
 	/// Large is 0, so it is the zero value of this type.
 	/// </summary>
 	eParameterSetLarge = 0,
-	eParameterSetTiny = 1
+	eParameterSetTiny = 1,
+	eStyleFlying = 2,
+	eStyleGlobal = 3,
+	eNormal = 4
 }
 /// <summary>
 /// Defines the first and last values of a enum.
@@ -22,5 +25,5 @@ public static class TParameterSetStyleConsts {
 	/// Only the two styles exist.
 	/// </summary>
 	public const TParameterSetStyle First = TParameterSetStyle.eParameterSetLarge;
-	public const TParameterSetStyle Last = TParameterSetStyle.eParameterSetTiny;
+	public const TParameterSetStyle Last = TParameterSetStyle.eNormal;
 }

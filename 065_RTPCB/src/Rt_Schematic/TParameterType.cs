@@ -11,7 +11,15 @@ public enum TParameterType
 	eParameterType_String = 0,
 	eParameterType_Boolean = 1,
 	eParameterType_Integer = 2,
-	eParameterType_Float = 3
+	eParameterType_Float = 3,
+	eConstantParameter = 4,
+	eNameText = 5,
+	eRegularParameter = 6,
+	eTypeTemplate = 7,
+	eTypeUndefined = 8,
+	eTypeComponent = 9,
+	PARAM_AUTO = 10,
+	eParameter_NonVisible = 11
 }
 /// <summary>
 /// Defines the first and last values of a enum.
@@ -21,5 +29,5 @@ public static class TParameterTypeConsts {
 	/// Valid types run from 0 to 3.
 	/// </summary>
 	public const TParameterType First = TParameterType.eParameterType_String;
-	public const TParameterType Last = TParameterType.eParameterType_Float;
+	public const TParameterType Last = TParameterType.eParameter_NonVisible;
 }

@@ -11,7 +11,19 @@ public enum TParameter_ReadOnlyState
 	eReadOnly_None = 0,
 	eReadOnly_Name = 1,
 	eReadOnly_Value = 2,
-	eReadOnly_NameAndValue = 3
+	eReadOnly_NameAndValue = 3,
+	e12LParameter_ReadOnlyStatePhysical = 4,
+	eParamRoState_ReadOnly = 5,
+	eREADONLYSTATE_DONT_COPY_PARAMETER_VALUE = 6,
+	TParameter_ReadOnlyState__ReadOnlyValueAndChild = 7,
+	proREADONLYSTATE_SYSTEM = 8,
+	eParameterReadOnlyState_Locked = 9,
+	eParameter_ReadOnlyState_FormattedValue = 10,
+	eParameter_ReadOnlyState_Format = 11,
+	eNameAndPosition = 12,
+	ePRSTATE_NOT_SET = 13,
+	PARAMETER_READONLYSTATE_ISNOTACCESSIBLE = 14,
+	Enabled = 15
 }
 /// <summary>
 /// Defines the first and last values of a enum.
@@ -21,5 +33,5 @@ public static class TParameter_ReadOnlyStateConsts {
 	/// Last is the combination of both flags.
 	/// </summary>
 	public const TParameter_ReadOnlyState First = TParameter_ReadOnlyState.eReadOnly_None;
-	public const TParameter_ReadOnlyState Last = TParameter_ReadOnlyState.eReadOnly_NameAndValue;
+	public const TParameter_ReadOnlyState Last = TParameter_ReadOnlyState.Enabled;
 }

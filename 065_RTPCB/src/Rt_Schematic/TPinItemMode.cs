@@ -13,12 +13,18 @@ public enum TPinItemMode
 	/// current visible variant changed it.
 	/// </summary>
 	ePinItemMode_Default = 0,
-	ePinItemMode_Custom = 1
+	ePinItemMode_Custom = 1,
+	eManual = 2,
+	FollowPreferences = 3,
+	PinItemNormal = 4,
+	eAutoPLACE = 5,
+	ePinItemModeAuto = 6,
+	Auto = 7
 }
 /// <summary>
 /// Defines the first and last values of a enum.
 /// </summary>
 public static class TPinItemModeConsts {
 	public const TPinItemMode First = TPinItemMode.ePinItemMode_Default;
-	public const TPinItemMode Last = TPinItemMode.ePinItemMode_Custom;
+	public const TPinItemMode Last = TPinItemMode.Auto;
 }

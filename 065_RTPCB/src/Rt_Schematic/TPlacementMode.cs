@@ -12,12 +12,13 @@ public enum TPlacementMode
 	/// Single placement places one object in one shot. Multiple placement repeats the placement.
 	/// </summary>
 	ePlacementMode_Single = 0,
-	ePlacementMode_Multiple = 1
+	ePlacementMode_Multiple = 1,
+	TPlacementMode_Normal = 2
 }
 /// <summary>
 /// Defines the first and last values of a enum.
 /// </summary>
 public static class TPlacementModeConsts {
 	public const TPlacementMode First = TPlacementMode.ePlacementMode_Single;
-	public const TPlacementMode Last = TPlacementMode.ePlacementMode_Multiple;
+	public const TPlacementMode Last = TPlacementMode.TPlacementMode_Normal;
 }

@@ -25,7 +25,19 @@ public enum TPortArrowStyle
 	ePortNoneVertical = 4,
 	ePortTop = 5,
 	ePortBottom = 6,
-	ePortTopBottom = 7
+	ePortTopBottom = 7,
+	ePortArrow_RightLeft = 8,
+	ePortArrow_Up = 9,
+	ePortArrow_DownUp = 10,
+	ePortArrow_UpDown = 11,
+	ePortArrow_BitHatch = 12,
+	ePortArrow_BitHatchUp = 13,
+	eArrowStyleHarness = 14,
+	eSolidArrow = 15,
+	arrStd = 16,
+	arrArrowAndTailTop = 17,
+	arrDblArrow = 18,
+	arrTailTop = 19
 }
 /// <summary>
 /// Defines the first and last values of a enum.
@@ -35,5 +47,5 @@ public static class TPortArrowStyleConsts {
 	/// Valid styles run from 0 to 7.
 	/// </summary>
 	public const TPortArrowStyle First = TPortArrowStyle.ePortNone;
-	public const TPortArrowStyle Last = TPortArrowStyle.ePortTopBottom;
+	public const TPortArrowStyle Last = TPortArrowStyle.arrTailTop;
 }

@@ -17,12 +17,13 @@ public enum TSchCommandType
 	eEditBasicEntryLocation = 7,
 	eEditLocationCmd = 8,
 	eComponentUpdate = 9,
-	eFlipSheetSymbol = 10
+	eFlipSheetSymbol = 10,
+	eModifyCommand = 11
 }
 /// <summary>
 /// Defines the first and last values of a enum.
 /// </summary>
 public static class TSchCommandTypeConsts {
 	public const TSchCommandType First = TSchCommandType.eRotateSelectedObjects;
-	public const TSchCommandType Last = TSchCommandType.eFlipSheetSymbol;
+	public const TSchCommandType Last = TSchCommandType.eModifyCommand;
 }

@@ -5,5 +5,10 @@ namespace Rt_Schematic;
 public enum TSheetDocumentBorderStyle
 {
 	eSheetDocumentBorderStyleStandard = 0,
-	eSheetDocumentBorderStyleAnsi = 1
+	eSheetDocumentBorderStyleAnsi = 1,
+	et_None = 2,
+	SDBS_LEFTTOP = 3,
+	BS_RECT = 4,
+	eBorderStyle_Font = 5,
+	eMelnotroStyle = 6
 }

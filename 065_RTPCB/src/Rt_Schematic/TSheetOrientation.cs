@@ -6,5 +6,6 @@ namespace Rt_Schematic;
 public enum TSheetOrientation
 {
 	eLandscape = 0,
-	ePortrait = 1
+	ePortrait = 1,
+	eQuarter = 2
 }

@@ -6,5 +6,8 @@ namespace Rt_Schematic;
 public enum TSheetReferenceZoneStyle
 {
 	eSheetReferenceZoneStyleDefault = 0,
-	eSheetReferenceZoneStyleAsme = 1
+	eSheetReferenceZoneStyleAsme = 1,
+	sheetReferenceZoneStyle_LeftToRight = 2,
+	SRZS_NONE = 3,
+	eReferenceZoneStyle_Quartz = 4
 }

@@ -22,5 +22,12 @@ public enum TSheetStyle
 	eSheetE = 14,
 	eSheetLetter = 15,
 	eSheetLegal = 16,
-	eSheetTabloid = 17
+	eSheetTabloid = 17,
+	eSheetStyle_OrCADA = 18,
+	eSheetStyle_OrCADB = 19,
+	eSheetStyle_OrCADC = 20,
+	eSheetStyle_OrCADD = 21,
+	eSheetStyle_OrCADE = 22,
+	Full = 23,
+	SCH_SHEET_SIZE_CUSTOM = 24
 }

@@ -6,5 +6,6 @@ public enum TTextHorzAnchor
 {
 	eHorzAnchorLeft = 0,
 	eHorzAnchorCenter = 1,
-	eHorzAnchorRight = 2
+	eHorzAnchorRight = 2,
+	eHorzAnchorLeftBasline = 3
 }

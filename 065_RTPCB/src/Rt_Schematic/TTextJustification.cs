@@ -12,5 +12,10 @@ public enum TTextJustification
 	eJustify_CenterRight = 5,
 	eJustify_TopLeft = 6,
 	eJustify_TopCenter = 7,
-	eJustify_TopRight = 8
+	eJustify_TopRight = 8,
+	eLeft = 9,
+	eCW180 = 10,
+	eNoJustification = 11,
+	eMiddle = 12,
+	eTextFull = 13
 }

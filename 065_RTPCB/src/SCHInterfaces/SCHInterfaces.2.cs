@@ -269,6 +269,14 @@ namespace SCHInterfaces
 		brVisibleChildrenNoParameter = 12,
 		/// <summary>  brVisibleChildrenNoPinNoParameter (13) </summary>
 		brVisibleChildrenNoPinNoParameter = 13,
+		eStandardIncPinsNoNets = 14,
+		eBounding_RectWithNoText = 15,
+		eComponentBoundingRectangle = 16,
+		eReducedBoundingRectangle = 17,
+		eBRType_Swept = 18,
+		eBRType_External = 19,
+		brtTextBox = 20,
+		eBRT_Sheet = 21
 	}
 	
 	/// <summary> TBoundingRectangleType Constants </summary>
@@ -277,7 +285,7 @@ namespace SCHInterfaces
 		/// <summary> TBoundingRectangleType. First enum value </summary>
 		public const TBoundingRectangleType First = SCHInterfaces.TBoundingRectangleType.brAllEnabledChildren;
 		/// <summary> TBoundingRectangleType. Last enum value </summary>
-		public const TBoundingRectangleType Last = SCHInterfaces.TBoundingRectangleType.brVisibleChildrenNoPinNoParameter;
+		public const TBoundingRectangleType Last = SCHInterfaces.TBoundingRectangleType.eBRT_Sheet;
 	}
 	
 	/// <summary> TCommentThreadDisplayMode </summary>
@@ -522,6 +530,30 @@ namespace SCHInterfaces
 		eBottomRightBackView = 12,
 		/// <summary>  eBottomRightFrontView (13) </summary>
 		eBottomRightFrontView = 13,
+		eSideBack = 14,
+		eSideIsometricAPfun = 15,
+		eSideIsometricBPfun = 16,
+		eSideIsometricCPfun = 17,
+		eSideIsometricDPfun = 18,
+		eSideIsometricALfun = 19,
+		eSideIsometricBLfun = 20,
+		eSideIsometricCLfun = 21,
+		eSideIsometricDLfun = 22,
+		TPMVS_Auto = 23,
+		C_SCH_MODEL_VIEWSIDE_TOP = 24,
+		C_SCH_MODEL_VIEWSIDE_BOTTOM = 25,
+		C_SCH_MODEL_VIEWSIDE_FRONT = 26,
+		C_SCH_MODEL_VIEWSIDE_BACK = 27,
+		C_SCH_MODEL_VIEWSIDE_LEFT = 28,
+		C_SCH_MODEL_VIEWSIDE_RIGHT = 29,
+		C_SCH_MODEL_VIEWSIDE_TOP_LEFT_FRONT_NE = 30,
+		C_SCH_MODEL_VIEWSIDE_TOP_LEFT_FRONT = 31,
+		C_SCH_MODEL_VIEWSIDE_TOP_RIGHT_FRONT_NE = 32,
+		C_SCH_MODEL_VIEWSIDE_TOP_RIGHT_FRONT = 33,
+		C_SCH_MODEL_VIEWSIDE_BOTTOM_LEFT_BACK_SW = 34,
+		C_SCH_MODEL_VIEWSIDE_BOTTOM_LEFT_BACK = 35,
+		C_SCH_MODEL_VIEWSIDE_BOTTOM_RIGHT_BACK_SW = 36,
+		C_SCH_MODEL_VIEWSIDE_BOTTOM_RIGHT_BACK = 37
 	}
 	
 	/// <summary> TPhysicalModelViewSide Constants </summary>
@@ -530,7 +562,7 @@ namespace SCHInterfaces
 		/// <summary> TPhysicalModelViewSide. First enum value </summary>
 		public const TPhysicalModelViewSide First = SCHInterfaces.TPhysicalModelViewSide.eFrontView;
 		/// <summary> TPhysicalModelViewSide. Last enum value </summary>
-		public const TPhysicalModelViewSide Last = SCHInterfaces.TPhysicalModelViewSide.eBottomRightFrontView;
+		public const TPhysicalModelViewSide Last = SCHInterfaces.TPhysicalModelViewSide.C_SCH_MODEL_VIEWSIDE_BOTTOM_RIGHT_BACK;
 	}
 	
 	/// <summary> TPhysicalModelViewType </summary>
@@ -540,6 +572,7 @@ namespace SCHInterfaces
 		ePhysicalView = 0,
 		/// <summary>  eLineView (1) </summary>
 		eLineView = 1,
+		ePhysicalModelImage = 2
 	}
 	
 	/// <summary> TPhysicalModelViewType Constants </summary>
@@ -548,7 +581,7 @@ namespace SCHInterfaces
 		/// <summary> TPhysicalModelViewType. First enum value </summary>
 		public const TPhysicalModelViewType First = SCHInterfaces.TPhysicalModelViewType.ePhysicalView;
 		/// <summary> TPhysicalModelViewType. Last enum value </summary>
-		public const TPhysicalModelViewType Last = SCHInterfaces.TPhysicalModelViewType.eLineView;
+		public const TPhysicalModelViewType Last = SCHInterfaces.TPhysicalModelViewType.ePhysicalModelImage;
 	}
 	
 	/// <summary> TRadiusMode </summary>
@@ -690,6 +723,8 @@ namespace SCHInterfaces
 		eUndoRedo_MoveByXY = 5,
 		/// <summary>  eUndoRedo_Color (6) </summary>
 		eUndoRedo_Color = 6,
+		UNDO_ACTION_OBJECT_REPLACED = 7,
+		NoEvent = 8
 	}
 	
 	/// <summary> TUndoActionCode Constants </summary>
@@ -698,7 +733,7 @@ namespace SCHInterfaces
 		/// <summary> TUndoActionCode. First enum value </summary>
 		public const TUndoActionCode First = SCHInterfaces.TUndoActionCode.eUndoRedo_Place;
 		/// <summary> TUndoActionCode. Last enum value </summary>
-		public const TUndoActionCode Last = SCHInterfaces.TUndoActionCode.eUndoRedo_Color;
+		public const TUndoActionCode Last = SCHInterfaces.TUndoActionCode.NoEvent;
 	}
 	#endregion
 }

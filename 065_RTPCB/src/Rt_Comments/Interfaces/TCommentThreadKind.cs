@@ -30,6 +30,9 @@ namespace Rt_Comments.Interfaces
     ctkArea = 2,
     ctkObject = 3,
     ctk3DObject = 4,
+    eLarge = 5,
+    eSmall = 6,
+    eLine = 7
   }
 
   /// <summary>
@@ -39,6 +42,6 @@ namespace Rt_Comments.Interfaces
   public static class TCommentThreadKindConsts
   {
     public const Rt_Comments.Interfaces.TCommentThreadKind First = Rt_Comments.Interfaces.TCommentThreadKind.ctkUnknown;
-    public const Rt_Comments.Interfaces.TCommentThreadKind Last = Rt_Comments.Interfaces.TCommentThreadKind.ctk3DObject;
+    public const Rt_Comments.Interfaces.TCommentThreadKind Last = Rt_Comments.Interfaces.TCommentThreadKind.eLine;
   }
 }

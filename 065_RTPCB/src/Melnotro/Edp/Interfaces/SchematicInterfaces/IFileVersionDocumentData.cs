@@ -10,7 +10,9 @@ namespace Melnotro.Edp.Interfaces.SchematicInterfaces
       Harness_DEPRECATED,
       ConstraintManager,
       HarnessWiringDiagram,
-      HarnessLayoutDrawing
+      HarnessLayoutDrawing,
+      FileVersionDocumentType_Any,
+      eDocument_Harness
     }
 
     /// <summary>

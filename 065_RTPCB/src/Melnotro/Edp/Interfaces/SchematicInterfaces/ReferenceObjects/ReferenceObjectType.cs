@@ -22,6 +22,14 @@ namespace Melnotro.Edp.Interfaces.SchematicInterfaces.ReferenceObjects
         NoConnect         = 11,
         ConnectionPoint   = 12,
         Shield            = 13,
-        Twist             = 14
+        Twist             = 14,
+        Part = 15,
+        ConnNet = 16,
+        ConnNetLayout = 17,
+        HarnessLayoutCovering = 18,
+        NetCable = 19,
+        NosConnectHarness = 20,
+        Pin = 21,
+        BusEntry = 22
     }
 }
