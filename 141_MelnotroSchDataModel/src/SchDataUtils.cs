@@ -205,7 +205,7 @@ namespace Melnotro.Sch.DataModel
                     return 32;
                 case TObjectId.ePolyline:
                     return 33;
-                case TObjectId.ePieChart:
+                case TObjectId.ePie:
                     return 31;
                 case TObjectId.eHyperlink:
                     return 200;

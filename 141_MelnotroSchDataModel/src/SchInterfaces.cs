@@ -79,7 +79,7 @@ namespace Melnotro.Sch.DataModel
         {
             switch (docObjectId)
             {
-                case TObjectId.ePieChart:
+                case TObjectId.ePie:
                 case TObjectId.eArtworkMap_Component:
                     return getForSchematic();
                 case TObjectId.eHelperObject_Dragging:

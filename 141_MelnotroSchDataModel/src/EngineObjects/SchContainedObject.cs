@@ -72,7 +72,7 @@ public abstract class SchContainedObject : IContainedObject, IDataObjectEventsPr
 
     public virtual TObjectId GetState_ObjectId()
     {
-        return TObjectId.eNoObject;
+        return TObjectId.eFirstObjectID;
     }
 
     /// <summary>

@@ -1296,7 +1296,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         {
             var document = GetOwnerDocumentExt();
 
-            var docType = document?.GetState_ObjectId() ?? TObjectId.eNoObject;
+            var docType = document?.GetState_ObjectId() ?? TObjectId.eFirstObjectID;
 
             var isLib2Engine = document != null && document.GetState_Layer1EngineImportActive();
             if (!isLib2Engine && DocumentUtils.IsDocumentObjectId(docType))

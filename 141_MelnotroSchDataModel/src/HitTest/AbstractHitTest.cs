@@ -612,7 +612,7 @@ namespace Melnotro.Sch.DataModel.HitTest
             objectHitTester.Add(TObjectId.eParameter, new HitTesterGraphicalObject());
             objectHitTester.Add(TObjectId.eParameterSet, new HitTesterGraphicalObject());
             objectHitTester.Add(TObjectId.eHyperlink, new HitTesterGraphicalObject());
-            objectHitTester.Add(TObjectId.eSchOffSheetConnector, new HitTesterGraphicalObject());
+            objectHitTester.Add(TObjectId.eCrossSheetConnector, new HitTesterGraphicalObject());
             objectHitTester.Add(TObjectId.eRoundRectangle, new HitTesterGraphicalObject());
             objectHitTester.Add(TObjectId.eSchPieChart, new HitTesterGraphicalObject());
             objectHitTester.Add(TObjectId.eErrorMarker, new HitTesterGraphicalObject());

@@ -233,7 +233,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger {
 				switch(wire.GetState_ObjectId()) {
 					case Rt_Schematic.TObjectId.eWire: wireList.Add(wire); break;
 					case Rt_Schematic.TObjectId.eBus: busList.Add(wire); break;
-					case Rt_Schematic.TObjectId.Harness: harnessList.Add(wire); break;
+					case Rt_Schematic.TObjectId.eHarness: harnessList.Add(wire); break;
 				}
 			}
 

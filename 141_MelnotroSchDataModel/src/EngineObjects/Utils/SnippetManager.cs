@@ -635,7 +635,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
 
             // The title block and sheet objects of the snippet file are left out, so only design
             // content is pasted.
-            TObjectSet objSetNoTitleBlockNoSheet = SchDataConsts.SpatialObjectSet.CreateExcept(new TObjectSet(TObjectId.eTitleBlock,
+            TObjectSet objSetNoTitleBlockNoSheet = SchDataConsts.SpatialObjectSet.CreateExcept(new TObjectSet(TObjectId.eTemplate,
                 TObjectId.eSheet));
             IEnumerable<IBasicContainer> objectsToAdd = snippetSheet.GetObjects<IBasicContainer>(TLookupDepth.eLookupFirstLevel, objSetNoTitleBlockNoSheet);
 
@@ -696,7 +696,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
         private List<IBasicContainer> GetAllObjectsFromDocument(ISchDocument schDocument, Dictionary<string, string> docsFileNamesMappings)
         {
             List<IBasicContainer> objects = new List<IBasicContainer>();
-            TObjectSet objSetNoTitleBlockNoSheet = SchDataConsts.SpatialObjectSet.CreateExcept(new TObjectSet(TObjectId.eTitleBlock,
+            TObjectSet objSetNoTitleBlockNoSheet = SchDataConsts.SpatialObjectSet.CreateExcept(new TObjectSet(TObjectId.eTemplate,
                 TObjectId.eSheet));
 
             foreach (IBasicContainer basicContainer in schDocument.GetObjects<IBasicContainer>(TLookupDepth.eLookupFirstLevel, objSetNoTitleBlockNoSheet))

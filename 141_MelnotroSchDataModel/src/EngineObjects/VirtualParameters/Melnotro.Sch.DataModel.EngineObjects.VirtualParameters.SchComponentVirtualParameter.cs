@@ -22,7 +22,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.VirtualParameters
         /// </summary>
         public static SchComponentVirtualParameter Create(SchBasicContainer container)
         {
-            SchDataVirtualParameter dataObject = new SchDataVirtualParameter(null, TObjectId.eVirtualComponentParameter);
+            SchDataVirtualParameter dataObject = new SchDataVirtualParameter(null, TObjectId.eVirtualParameter);
             dataObject.SetOwnerContainer(container?.DataObject);
             dataObject.SetInContainer(container != null);
             SchComponentVirtualParameter schComponentVirtualParameter = new SchComponentVirtualParameter(container, dataObject);

@@ -24,7 +24,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.VirtualParameters
         {
             // Uses the same object id as the component parameter, so GetState_ObjectId does not
             // tell them apart.
-            SchDataVirtualParameter dataObject = new SchDataVirtualParameter(null, TObjectId.eVirtualComponentParameter);
+            SchDataVirtualParameter dataObject = new SchDataVirtualParameter(null, TObjectId.eVirtualParameter);
             dataObject.SetOwnerContainer(container?.DataObject);
             dataObject.SetInContainer(container != null);
             SchPinVirtualParameter schPinVirtualParameter = new SchPinVirtualParameter(container, dataObject);

@@ -86,7 +86,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.VirtualParameters
 
         public override TObjectId GetState_ObjectId()
         {
-            return TObjectId.eVirtualComponentParameter;
+            return TObjectId.eVirtualParameter;
         }
 
         public override void SetState_Default(TUnitSystem unit, bool isNewObject, bool byDataObject)

@@ -20,7 +20,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.VirtualParameters
         /// </summary>
         public static SchWireVirtualParameter Create(SchBasicContainer container)
         {
-            SchDataVirtualParameter dataObject = new SchDataVirtualParameter(null, TObjectId.eVirtualComponentParameter);
+            SchDataVirtualParameter dataObject = new SchDataVirtualParameter(null, TObjectId.eVirtualParameter);
             dataObject.SetOwnerContainer(container?.DataObject);
             dataObject.SetInContainer(container != null);
             SchWireVirtualParameter schWireVirtualParameter = new SchWireVirtualParameter(container, dataObject);

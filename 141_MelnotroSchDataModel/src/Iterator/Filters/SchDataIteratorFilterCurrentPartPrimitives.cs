@@ -106,7 +106,7 @@ public class SchDataIteratorFilterCurrentPartPrimitives : SchDataIteratorFilterP
             // This holds the kind of the object being tested, not the owner container's kind.
             TObjectId ownerContainerId = graphicalObject.GetObjectID();
 
-            if (documentOwnerId == TObjectId.eSchHarnessType)
+            if (documentOwnerId == TObjectId.eHarnessConnectorType)
             {
                 // In a harness type document, designators, images and parameters skip the
                 // hidden-model check.

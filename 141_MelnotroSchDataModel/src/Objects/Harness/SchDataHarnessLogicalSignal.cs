@@ -312,7 +312,7 @@ namespace Melnotro.Sch.DataModel.Objects.Harness
                 {
                     var pinIterator = new SchDataIterator(dataHarnessComponent);
                     pinIterator.SetDepth(TLookupDepth.eLookupSheet);
-                    pinIterator.AddObjectIdFilter(new TObjectSet(TObjectId.eWiringPin));
+                    pinIterator.AddObjectIdFilter(new TObjectSet(TObjectId.eHarnessPin));
                     foreach (ISchDataObject childDataObject in pinIterator)
                     {
                         if (childDataObject is ISchDataHarnessPin pin && string.Equals(pin.GetUniqueId(), pinId))
@@ -472,7 +472,7 @@ namespace Melnotro.Sch.DataModel.Objects.Harness
                 {
                     var pinIterator = new SchDataIterator(dataHarnessComponent);
                     pinIterator.SetDepth(TLookupDepth.eLookupSheet);
-                    pinIterator.AddObjectIdFilter(new TObjectSet(TObjectId.eWiringPin));
+                    pinIterator.AddObjectIdFilter(new TObjectSet(TObjectId.eHarnessPin));
                     foreach (ISchDataObject childDataObject in pinIterator)
                     {
                         if (childDataObject is ISchDataHarnessPin pin && string.Equals(pin.GetUniqueId(), uniqueId))
