@@ -31,5 +31,21 @@ namespace Melnotro.Sch.Base.Utils
         {
             return Path.GetDirectoryName(path);
         }
+
+        /// <summary>
+        /// True for a non-empty name without the characters a file name may not hold.
+        /// </summary>
+        public static bool IsValidFileName(string name)
+        {
+            return !string.IsNullOrWhiteSpace(name) && name.IndexOfAny(System.IO.Path.GetInvalidFileNameChars()) < 0;
+        }
+
+        /// <summary>
+        /// The path of an assembly file in a folder.
+        /// </summary>
+        public static string GetAssemblyFilePath(string folder, string assemblyFileName)
+        {
+            return System.IO.Path.Combine(folder ?? string.Empty, assemblyFileName);
+        }
     }
 }

@@ -52,7 +52,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         {
             // Without a document, a workspace or a project, the popup is only the object type
             // name. Mask and error notes are skipped in that case too.
-            string rec = Consts.cStringForObjectId[GetState_ObjectId()];
+            string rec = Rt_Schematic.Consts.cStringForObjectId[GetState_ObjectId()];
 
             ISchDocument document = GetOwnerDocumentExt();
             IWorkspace ws = Melnotro.Sch.Base.Utils.IoCProvider.ResolveOptional<IWorkspace>();
