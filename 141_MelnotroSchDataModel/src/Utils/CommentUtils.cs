@@ -100,7 +100,7 @@ namespace Melnotro.Sch.DataModel.Utils
         public static void ShowOfflineCommentsLimitExceededDialog()
         {
             // Offline comment limit exceeded, ask user to convert to managed project
-            if (DXP.Utils.ConfirmNoYesWithCaption(Resources.Resources.SaveToWorkspaceText, Resources.Resources.ShowOfflineCommentsLimitExceeded))
+            if (DXP.Utils.ConfirmNoYesWithCaption(Resources.SaveToWorkspaceText, Resources.ShowOfflineCommentsLimitExceeded))
             {
                 DXP.Utils.MessageRouterSendCommandToModule("WorkspaceManager:ConvertToManagedObject", string.Empty, null);
             }
