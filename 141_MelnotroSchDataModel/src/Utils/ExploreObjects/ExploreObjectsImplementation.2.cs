@@ -149,7 +149,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.TextHorzAnchor:
+			case TObjectAttribute.eObjectAttribute_TextHorizontalAnchor:
 				{
 					if (basicContainer is ISchParameter parameter)
 					{
@@ -340,7 +340,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.Rotation:
+			case TObjectAttribute.eObjectAttribute_Orientation:
 				{
 					if (basicContainer is ILabel label)
 					{
@@ -427,7 +427,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.Location_X2:
+			case TObjectAttribute.eObjectAttribute_CornerLocationX:
 				{
 					if (basicContainer is ISchLine line)
 					{
@@ -454,7 +454,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.Location_Y2:
+			case TObjectAttribute.eObjectAttribute_CornerLocationY:
 				{
 					if (basicContainer is ISchLine line)
 					{
@@ -659,7 +659,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.ElectricalType:
+			case TObjectAttribute.eObjectAttribute_PinElectrical:
 				{
 					if (basicContainer is ISchPin pin)
 					{
@@ -690,7 +690,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.Symbol_Inner:
+			case TObjectAttribute.eObjectAttribute_PinIeeeSymbolInner:
 				{
 					if (basicContainer is ISchPin pin)
 					{
@@ -701,7 +701,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.Symbol_Outer:
+			case TObjectAttribute.eObjectAttribute_PinIeeeSymbolOuter:
 				{
 					if (basicContainer is ISchPin pin)
 					{
@@ -768,7 +768,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.SwapId_Part:
+			case TObjectAttribute.eObjectAttribute_PinSwapId_Part:
 				{
 					if (basicContainer is not ISchPin pin)
 					{
@@ -831,7 +831,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.NameBitmapPositionMode:
+			case TObjectAttribute.eObjectAttribute_PinName_PositionMode:
 				{
 					if (basicContainer is ISchPin pin)
 					{
@@ -842,7 +842,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.NameBitmapCustomPosition_HorizontalMargin:
+			case TObjectAttribute.eObjectAttribute_PinName_CustomPosition_Margin:
 				{
 					if (basicContainer is ISchPin pin)
 					{
@@ -852,7 +852,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.NameBitmapCustomPosition_RotationRelative:
+			case TObjectAttribute.eObjectAttribute_PinName_CustomPosition_RotationRelative:
 				{
 					if (basicContainer is ISchPin pin)
 					{
@@ -866,7 +866,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.NameBitmapCustomPosition_RotationAnchor:
+			case TObjectAttribute.eObjectAttribute_PinName_CustomPosition_RotationAnchor:
 				{
 					if (basicContainer is ISchPin pin)
 					{
@@ -888,7 +888,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.DesignatorBitmapPositionMode:
+			case TObjectAttribute.eObjectAttribute_PinDesignator_PositionMode:
 				{
 					if (basicContainer is ISchPin pin)
 					{
@@ -899,7 +899,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.DesignatorBitmapCustomPosition_HorizontalMargin:
+			case TObjectAttribute.eObjectAttribute_PinDesignator_CustomPosition_Margin:
 				{
 					if (basicContainer is ISchPin pin)
 					{
@@ -909,7 +909,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.DesignatorBitmapCustomPosition_RotationRelative:
+			case TObjectAttribute.eObjectAttribute_PinDesignator_CustomPosition_RotationRelative:
 				{
 					if (basicContainer is ISchPin pin)
 					{
@@ -920,7 +920,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.DesignatorBitmapCustomPosition_RotationAnchor:
+			case TObjectAttribute.eObjectAttribute_PinDesignator_CustomPosition_RotationAnchor:
 				{
 					if (basicContainer is ISchPin pin)
 					{
@@ -963,7 +963,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.NameBitmapCustomPosition_VerticalMargin:
+			case TObjectAttribute.eObjectAttribute_PinName_CustomPosition_VerticalMargin:
 				{
 					if (basicContainer is ISchPin pin)
 					{
@@ -973,7 +973,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.DesignatorBitmapCustomPosition_VerticalMargin:
+			case TObjectAttribute.eObjectAttribute_PinDesignator_CustomPosition_VerticalMargin:
 				{
 					if (basicContainer is ISchPin pin)
 					{
@@ -983,7 +983,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.Points_X:
+			case TObjectAttribute.eObjectAttribute_SelectedVertex_X:
 				{
 					if (basicContainer is IPolygon polygon)
 					{
@@ -999,7 +999,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.Points_Y:
+			case TObjectAttribute.eObjectAttribute_SelectedVertex_Y:
 				{
 					if (basicContainer is IPolygon polygon)
 					{
@@ -1194,7 +1194,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.Designator_Text:
+			case TObjectAttribute.eObjectAttribute_SchComponentDesignator:
 				{
 					if (basicContainer is ISchComponent component)
 					{
@@ -1204,7 +1204,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.Comment_Text:
+			case TObjectAttribute.eObjectAttribute_SchComponentComment:
 				{
 					if (basicContainer is ISchComponent component)
 					{
@@ -1267,7 +1267,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.VaultName:
+			case TObjectAttribute.eObjectAttribute_Vault:
 				// These two checks are independent ifs, not else-if. If an object implemented both
 				// interfaces, the sheet symbol branch would run second and its result would be the
 				// one kept.
@@ -1300,7 +1300,7 @@ public static partial class ExploreObjectsImplementation
 				}
 
 				break;
-			case TObjectAttribute.ItemRevisionName:
+			case TObjectAttribute.eObjectAttribute_Revision:
 				if (basicContainer is ISchComponent component5)
 				{
 					text = EDP.Utils.GetVaultManager()?.GetInstalledVaultByGUID(component5.GetState_VaultGUID())?.ItemRevisionByGUID(component5.GetState_RevisionGUID())
@@ -1314,14 +1314,14 @@ public static partial class ExploreObjectsImplementation
 				}
 
 				break;
-			case TObjectAttribute.SymbolVaultName:
+			case TObjectAttribute.eObjectAttribute_SymbolVault:
 				if (basicContainer is ISchComponent component7)
 				{
 					text = EDP.Utils.GetVaultManager()?.GetInstalledVaultByGUID(component7.GetState_SymbolVaultGUID())?.GetHRID() ?? string.Empty;
 				}
 
 				break;
-			case TObjectAttribute.SymbolItemName:
+			case TObjectAttribute.eObjectAttribute_SymbolItem:
 				if (basicContainer is ISchComponent component8)
 				{
 					text = EDP.Utils.GetVaultManager()?.GetInstalledVaultByGUID(component8.GetState_SymbolVaultGUID())?.ItemByGUID(component8.GetState_SymbolItemGUID())?.GetHRID()
@@ -1329,7 +1329,7 @@ public static partial class ExploreObjectsImplementation
 				}
 
 				break;
-			case TObjectAttribute.SymbolItemRevisionName:
+			case TObjectAttribute.eObjectAttribute_SymbolRevision:
 				if (basicContainer is ISchComponent component9)
 				{
 					text = EDP.Utils.GetVaultManager()?.GetInstalledVaultByGUID(component9.GetState_SymbolVaultGUID())

@@ -25,7 +25,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return arc.GetState_StartAngle();
                     }
                     break;
-                case TObjectAttribute.ARC_ENDANGLE:
+                case TObjectAttribute.eObjectAttribute_EndAngle:
                     if (basicContainer is IArc arc2)
                     {
                         return arc2.GetState_EndAngle();

@@ -108,7 +108,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 }
                 // Each corner source is tried in order: a line's corner, a rectangle's corner, a
                 // size-derived corner, then a schematic block's corner.
-                case TObjectAttribute.TObjectAttribute_Corner1X:
+                case TObjectAttribute.eObjectAttribute_CornerLocationX:
                 {
                     if (basicContainer is ISchLine schLine)
                     {
@@ -140,7 +140,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 }
                 // This uses the same order of sources as the X corner, so both halves of a corner
                 // come from the same kind.
-                case TObjectAttribute.TObjectAttribute_Corner1Y:
+                case TObjectAttribute.eObjectAttribute_CornerLocationY:
                 {
                     if (basicContainer is ISchLine schLine)
                     {
@@ -457,7 +457,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     return 0;
                 }
                 // Only these four text-bearing kinds expose a horizontal anchor.
-                case TObjectAttribute.TObjectAttribute_TextHorzAnchor:
+                case TObjectAttribute.eObjectAttribute_TextHorizontalAnchor:
                 {
                     if (basicContainer is IHarnessConnectorType harnessConnectorType)
                     {
@@ -684,7 +684,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 }
                 // The stored PinsMoveable flag is negated, so this reports 1 when the getter
                 // returns false.
-                case TObjectAttribute.TObjectAttribute_PinsMovable:
+                case TObjectAttribute.eObjectAttribute_PinsMoveable:
                 {
                     if (basicContainer is ISchComponent schComponent)
                     {
@@ -810,7 +810,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 // Each pin symbol slot has its own lookup table, and the helper maps the stored
                 // symbol through that table. Passing the wrong table for a slot would give an
                 // integer from another symbol set.
-                case TObjectAttribute.TObjectAttribute_Symbol_Inner:
+                case TObjectAttribute.eObjectAttribute_PinIeeeSymbolInner:
                 {
                     if (basicContainer is ISchPin schPin)
                     {
@@ -820,7 +820,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_Symbol_Outer:
+                case TObjectAttribute.eObjectAttribute_PinIeeeSymbolOuter:
                 {
                     if (basicContainer is ISchPin schPin)
                     {
@@ -852,7 +852,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_Name_CustomPosition_HorizontalMargin:
+                case TObjectAttribute.eObjectAttribute_PinName_CustomPosition_Margin:
                 {
                     if (basicContainer is ISchPin schPin)
                     {
@@ -900,7 +900,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_Designator_CustomPosition_HorizontalMargin:
+                case TObjectAttribute.eObjectAttribute_PinDesignator_CustomPosition_Margin:
                 {
                     if (basicContainer is ISchPin schPin)
                     {
@@ -1010,7 +1010,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_DisplayMode:
+                case TObjectAttribute.eObjectAttribute_SchComponentDisplayMode:
                 {
                     if (basicContainer is ISchComponent schComponent)
                     {
@@ -1018,7 +1018,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_CurrentPartId:
+                case TObjectAttribute.eObjectAttribute_SchComponentPartId:
                 {
                     if (basicContainer is ISchComponent schComponent)
                     {
@@ -1256,7 +1256,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_UseDatabaseTableName:
+                case TObjectAttribute.eObjectAttribute_SchComponentUseDBTableName:
                 {
                     if (basicContainer is ISchComponent schComponent)
                     {

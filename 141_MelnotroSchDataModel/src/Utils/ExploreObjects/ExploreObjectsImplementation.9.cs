@@ -38,7 +38,7 @@ public static partial class ExploreObjectsImplementation
                 }
                 break;
 
-            case Rt_Schematic.TObjectAttribute.Sch_Arc_StartingAngle:
+            case Rt_Schematic.TObjectAttribute.eObjectAttribute_StartAngle:
                 if (basicContainer is SCHInterfaces.IArc arc && double.TryParse(value, out double angleArcStart))
                 {
                     arc.SetState_StartAngle(angleArcStart);
@@ -106,7 +106,7 @@ public static partial class ExploreObjectsImplementation
                 }
                 break;
 
-            case Rt_Schematic.TObjectAttribute.Sch_Corner_Point_X:
+            case Rt_Schematic.TObjectAttribute.eObjectAttribute_CornerLocationX:
                 switch (basicContainer)
                 {
                     case SCHInterfaces.ISchLine line when UnitConverter.StringToCoordUnit(value, line.GetOwnerDocumentUnitSystem(), out int x):
@@ -135,7 +135,7 @@ public static partial class ExploreObjectsImplementation
                 }
                 break;
 
-            case Rt_Schematic.TObjectAttribute.Sch_Corner_Point_Y:
+            case Rt_Schematic.TObjectAttribute.eObjectAttribute_CornerLocationY:
                 switch (basicContainer)
                 {
                     case SCHInterfaces.ISchLine line when UnitConverter.StringToCoordUnit(value, line.GetOwnerDocumentUnitSystem(), out int x):
@@ -176,7 +176,7 @@ public static partial class ExploreObjectsImplementation
                 break;
 
 
-            case Rt_Schematic.TObjectAttribute.Melnotro_Sch_Url:
+            case Rt_Schematic.TObjectAttribute.eObjectAttribute_Url:
                 if (basicContainer is SCHInterfaces.IHyperlink graphic)
                 {
                     graphic.SetState_Url(useControlStrings ? RtUtilEx.ModifyStringByControlString(graphic.GetState_Url(), value, "", true) : value);
@@ -216,7 +216,7 @@ public static partial class ExploreObjectsImplementation
                 }
                 break;
 
-            case Rt_Schematic.TObjectAttribute.Font_ID:
+            case Rt_Schematic.TObjectAttribute.eObjectAttribute_FontId:
                 switch (basicContainer)
                 {
                     // These branches store a colour value for this attribute. The first listed
@@ -237,7 +237,7 @@ public static partial class ExploreObjectsImplementation
                 }
                 break;
 
-            case Rt_Schematic.TObjectAttribute.NameColor:
+            case Rt_Schematic.TObjectAttribute.eObjectAttribute_PinName_CustomColor:
                 if (basicContainer is SCHInterfaces.ISchPin pinName && uint.TryParse(value, out uint uintNameClr))
                 {
                     pinName.SetState_Name_CustomColor(uintNameClr);
@@ -282,7 +282,7 @@ public static partial class ExploreObjectsImplementation
                 }
                 break;
 
-            case Rt_Schematic.TObjectAttribute.Note_Author:
+            case Rt_Schematic.TObjectAttribute.eObjectAttribute_Author:
                 if (basicContainer is SCHInterfaces.INote note)
                 {
                     note.SetState_Author(value);
@@ -340,7 +340,7 @@ public static partial class ExploreObjectsImplementation
                 }
                 break;
 
-            case Rt_Schematic.TObjectAttribute.Vertex_X:
+            case Rt_Schematic.TObjectAttribute.eObjectAttribute_SelectedVertex_X:
                 if (basicContainer is SCHInterfaces.IPolygon polygonX && UnitConverter.StringToCoordUnit(value, polygonX.GetOwnerDocumentUnitSystem(), out int coordVertexX))
                 {
                     // The vertex index comes from the polygon's current selection, not from the
@@ -362,7 +362,7 @@ public static partial class ExploreObjectsImplementation
                 }
                 break;
 
-            case Rt_Schematic.TObjectAttribute.Vertex_Y:
+            case Rt_Schematic.TObjectAttribute.eObjectAttribute_SelectedVertex_Y:
                 if (basicContainer is SCHInterfaces.IPolygon polygonY && UnitConverter.StringToCoordUnit(value, polygonY.GetOwnerDocumentUnitSystem(), out int coordVertexY))
                 {
                     int index = polygonY.GetState_SelectedVertexIndex();
@@ -417,21 +417,21 @@ public static partial class ExploreObjectsImplementation
                 }
                 break;
 
-            case Rt_Schematic.TObjectAttribute.Port_Width:
+            case Rt_Schematic.TObjectAttribute.eObjectAttribute_Width:
                 if (basicContainer is SCHInterfaces.ISchPort portWidth && UnitConverter.StringToCoordUnit(value, portWidth.GetOwnerDocumentUnitSystem(), out int portCoordinateWidth))
                 {
                     portWidth.SetState_Width(portCoordinateWidth);
                 }
                 break;
 
-            case Rt_Schematic.TObjectAttribute.Port_Height:
+            case Rt_Schematic.TObjectAttribute.eObjectAttribute_Height:
                 if (basicContainer is SCHInterfaces.ISchPort portHeight && UnitConverter.StringToCoordUnit(value, portHeight.GetOwnerDocumentUnitSystem(), out int portCoordinateHeight))
                 {
                     portHeight.SetState_Height(portCoordinateHeight);
                 }
                 break;
 
-            case Rt_Schematic.TObjectAttribute.Pin_PinLength:
+            case Rt_Schematic.TObjectAttribute.eObjectAttribute_PinLength:
                 // This value is parsed as a plain integer, not as a coordinate, so no unit
                 // conversion applies.
                 if (basicContainer is SCHInterfaces.ISchPin pinWidth && int.TryParse(value, out int widthPin))
@@ -512,7 +512,7 @@ public static partial class ExploreObjectsImplementation
                 }
                 break;
 
-            case Rt_Schematic.TObjectAttribute.Pin_Description:
+            case Rt_Schematic.TObjectAttribute.eObjectAttribute_Description:
                 switch (basicContainer)
                 {
                     case SCHInterfaces.ISchPin pinDescr:
@@ -654,14 +654,14 @@ public static partial class ExploreObjectsImplementation
                 }
                 break;
 
-            case Rt_Schematic.TObjectAttribute.Source_Library_Name:
+            case Rt_Schematic.TObjectAttribute.eObjectAttribute_SchComponentLibraryName:
                 if (basicContainer is SCHInterfaces.ISchComponent compSourceLibName)
                 {
                     compSourceLibName.SetState_SourceLibraryName(value);
                 }
                 break;
 
-            case Rt_Schematic.TObjectAttribute.Table_Name:
+            case Rt_Schematic.TObjectAttribute.eObjectAttribute_DatabaseTableName:
                 if (basicContainer is SCHInterfaces.ISchComponent compTableName)
                 {
                     compTableName.SetState_DatabaseTableName(value);
@@ -683,7 +683,7 @@ public static partial class ExploreObjectsImplementation
                 }
                 break;
 
-            case Rt_Schematic.TObjectAttribute.Sch_Bus_Entry_Distance_From_Top:
+            case Rt_Schematic.TObjectAttribute.eObjectAttribute_SheetEntryDistanceFromTop:
                 // The distance is a coordinate in the owning document's units.
                 if (basicContainer is SCHInterfaces.IBasicEntry basicEntryTop && UnitConverter.StringToCoordUnit(value, basicEntryTop.GetOwnerDocumentUnitSystem(), out int coordinateEntry))
                 {
