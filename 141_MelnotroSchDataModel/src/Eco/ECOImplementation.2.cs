@@ -864,7 +864,7 @@ namespace Melnotro.Sch.DataModel.Eco {
 
         private static IImplementation FindImplementation(ISchComponent aSchComponent, string aModelName) {
             return SchIterator
-                .GetObjects<IImplementation>(aSchComponent, TLookupDepth.eLookupFirstLevel, TObjectId.eComponentImplementation)
+                .GetObjects<IImplementation>(aSchComponent, TLookupDepth.eLookupFirstLevel, TObjectId.eImplementation)
                 .FirstOrDefault(imp => imp.GetState_ModelName().Equals(aModelName));
         }
 

@@ -455,7 +455,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
                 case 130:
                     return new SchDataHarnessWireBreak(null, TObjectId.eHarnessWireBreak);
                 case 131:
-                    return new SchDataAssociatedObjects((ISch_BasicContainer)null, TObjectId.eHarnessAssociatedObjects);
+                    return new SchDataAssociatedObjects((ISch_BasicContainer)null, TObjectId.eAssociatedObjects);
                 
                 // Electronics system design records, codes 132 to 135, yield null when that
                 // feature is unavailable, so callers must handle null.

@@ -614,7 +614,7 @@ namespace Melnotro.Sch.DataModel.HitTest
             objectHitTester.Add(TObjectId.eHyperlink, new HitTesterGraphicalObject());
             objectHitTester.Add(TObjectId.eCrossSheetConnector, new HitTesterGraphicalObject());
             objectHitTester.Add(TObjectId.eRoundRectangle, new HitTesterGraphicalObject());
-            objectHitTester.Add(TObjectId.eSchPieChart, new HitTesterGraphicalObject());
+            objectHitTester.Add(TObjectId.ePie, new HitTesterGraphicalObject());
             objectHitTester.Add(TObjectId.eErrorMarker, new HitTesterGraphicalObject());
             objectHitTester.Add(TObjectId.eSchDifferentialPairDirective, new HitTesterGraphicalObject());
             objectHitTester.Add(TObjectId.eSchCompileMarker, new HitTesterGraphicalObject());

@@ -252,7 +252,7 @@ namespace Melnotro.Sch.DataModel.Preferences
                     return 320;
 
                 case TObjectId.eBusEntry:
-                case TObjectId.eSignalHarnessEntry:
+                case TObjectId.eHarnessEntry:
                     return 310;
 
                 case TObjectId.eErrorMarker:
@@ -318,7 +318,7 @@ namespace Melnotro.Sch.DataModel.Preferences
                 case TObjectId.eLabel:
                     return 110;
 
-               case TObjectId.eEllipseArc:
+               case TObjectId.eEllipticalArc:
                     return 100;
 
                 case TObjectId.eEllipse:

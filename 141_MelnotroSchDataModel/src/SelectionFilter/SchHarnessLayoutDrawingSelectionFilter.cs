@@ -16,7 +16,7 @@ public class SchHarnessLayoutDrawingSelectionFilter : SelectionFilter
             RegisterSelectionObject("Bundles", TObjectId.eHarnessBundle);
             RegisterSelectionObject("Connection Points", TObjectId.eHarnessLayoutConnectionPoint);
             RegisterSelectionObject("Layout Labels", TObjectId.eHarnessBundleLayoutLabel);
-            RegisterSelectionObject("Coverings", TObjectId.eHarnessBundleCovering);
+            RegisterSelectionObject("Coverings", TObjectId.eHarnessCovering);
             // Designators have their own category here, unlike in schematic documents, where they
             // count as parameters.
             RegisterSelectionObject("Designators", TObjectId.eDesignator);

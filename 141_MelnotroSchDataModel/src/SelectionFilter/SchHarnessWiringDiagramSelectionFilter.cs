@@ -18,9 +18,9 @@ public class SchHarnessWiringDiagramSelectionFilter : SelectionFilter
             // other style matches neither and falls under "Other".
             RegisterSelectionObject("Splices", IsHarnessCircleSplice, TObjectId.eHarnessSplice);
             RegisterSelectionObject("Taps", IsHarnessTap, TObjectId.eHarnessSplice);
-            RegisterSelectionObject("Cables", TObjectId.eSchCable);
+            RegisterSelectionObject("Cables", TObjectId.eHarnessCable);
             RegisterSelectionObject("Twists", TObjectId.eHarnessTwist);
-            RegisterSelectionObject("Shields", TObjectId.eShield);
+            RegisterSelectionObject("Shields", TObjectId.eHarnessShield);
             RegisterSelectionObject("No Connects", TObjectId.eSchNoConnect);
             RegisterSelectionObject("Wire Breaks", TObjectId.eHarnessWireBreak);
             RegisterSelectionObject("Designators", TObjectId.eDesignator);

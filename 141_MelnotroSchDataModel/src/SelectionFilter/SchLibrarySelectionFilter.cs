@@ -16,7 +16,7 @@ public class SchLibrarySelectionFilter : SelectionFilter
             RegisterSelectionObject("Parameters", TObjectId.eParameter, TObjectId.eDesignator);
             RegisterSelectionObject("Lines", TObjectId.eLine, TObjectId.ePolyline);
             RegisterSelectionObject("Arcs", TObjectId.eArc, TObjectId.eArc3d, TObjectId.eEllipticalArc);
-            RegisterSelectionObject("Rectangles", TObjectId.eRectangle, TObjectId.eRoundRect);
+            RegisterSelectionObject("Rectangles", TObjectId.eRectangle, TObjectId.eRoundRectangle);
             RegisterSelectionObject("Regions", TObjectId.ePolygon);
             RegisterOtherSelectionObject("Other");
         }

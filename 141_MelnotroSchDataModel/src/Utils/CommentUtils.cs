@@ -54,7 +54,7 @@ namespace Melnotro.Sch.DataModel.Utils
         /// </summary>
         public static ICommentThread FindCommentThread(ISchDocument document, Predicate<ICommentThread> predicate)
         {
-            foreach (var commentThread in SchIterator.GetObjects<ICommentThread>(document, TLookupDepth.eLookupFirstLevel, TObjectId.eSheetCommentThread))
+            foreach (var commentThread in SchIterator.GetObjects<ICommentThread>(document, TLookupDepth.eLookupFirstLevel, TObjectId.eCommentThread))
             {
                 if (predicate(commentThread))
                 {

@@ -135,7 +135,7 @@ namespace Melnotro.Sch.DataModel.Objects.Harness
             var designatorText = designator.GetText();
             var iterator = new SchDataIterator(document);
             iterator.SetDepth(TLookupDepth.eLookupSheet);
-            iterator.AddObjectIdFilter(new TObjectSet(TObjectId.eCable));
+            iterator.AddObjectIdFilter(new TObjectSet(TObjectId.eHarnessCable));
             foreach (SchDataHarnessCable dataCable in iterator.GetObjects<SchDataHarnessCable>())
             {
                 // Reference inequality skips this cable so its own wires are not reported twice by
