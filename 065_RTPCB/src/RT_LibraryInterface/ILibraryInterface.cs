@@ -18,6 +18,15 @@ namespace RT_LibraryInterface
         bool PlaceSimModelIntoSchematic([In, MarshalAs(UnmanagedType.BStr)] string argVaultGUID, [In, MarshalAs(UnmanagedType.BStr)] string argVaultHRID, [In, MarshalAs(UnmanagedType.Interface)] Rt_EDMS.IULB_ItemRevision argModelRevision, [MarshalAs(UnmanagedType.I1)] bool argIsOfflineMode, [In, MarshalAs(UnmanagedType.BStr)] string argParameters);
         [return: MarshalAs(UnmanagedType.I1)]
         bool FindComponentAndModelLibraryPath(RT_Library.TLibIdentifierKind argLibIdentifierKind, [In, MarshalAs(UnmanagedType.BStr)] string argVaultGUID, [In, MarshalAs(UnmanagedType.BStr)] string argItemGUID, [In, MarshalAs(UnmanagedType.BStr)] string argRevisionGUID, [In, MarshalAs(UnmanagedType.BStr)] string argModelName, [In, MarshalAs(UnmanagedType.BStr)] string argModelType, [MarshalAs(UnmanagedType.BStr)] out string argFoundIn, [MarshalAs(UnmanagedType.BStr)] out string argLibraryPath);
-        void FindLibraryInformation(RT_Library.TLibIdentifierKind argLibIdentifierKind, [In, MarshalAs(UnmanagedType.BStr)] string argLibIdentifier, [In, MarshalAs(UnmanagedType.BStr)] string argDesignItemId, [MarshalAs(UnmanagedType.BStr)] out string argLibraryName, [MarshalAs(UnmanagedType.BStr)] out string argDatabaseTableName);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool FindLibraryInformation(RT_Library.TLibIdentifierKind argLibIdentifierKind, [In, MarshalAs(UnmanagedType.BStr)] string argLibIdentifier, [In, MarshalAs(UnmanagedType.BStr)] string argDesignItemId, [MarshalAs(UnmanagedType.BStr)] out string argLibraryName, [MarshalAs(UnmanagedType.BStr)] out string argDatabaseTableName);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool FindComponentModel(RT_Library.TLibIdentifierKind argLibIdentifierKind, [In, MarshalAs(UnmanagedType.BStr)] string argLibIdentifier, [In, MarshalAs(UnmanagedType.BStr)] string argDesignItemId, [In, MarshalAs(UnmanagedType.BStr)] string argContentTypeGUID, [In, MarshalAs(UnmanagedType.BStr)] string argLibraryExtension, [MarshalAs(UnmanagedType.BStr)] out string argLibraryPath, [MarshalAs(UnmanagedType.BStr)] out string argModelName);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetComponentPlacementParameters(RT_Library.TLibIdentifierKind argLibIdentifierKind, [In, MarshalAs(UnmanagedType.BStr)] string argLibIdentifier, [In, MarshalAs(UnmanagedType.BStr)] string argDesignItemId);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool FindLibraryComponent([In, MarshalAs(UnmanagedType.BStr)] string argLibIdentifier, [In, MarshalAs(UnmanagedType.BStr)] string argDesignItemId, [In, MarshalAs(UnmanagedType.BStr)] string argContentTypeGUID, [MarshalAs(UnmanagedType.Interface)] out Rt_EDMS.IULB_Component argComponent);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetDeviceSheetFullPath([In, MarshalAs(UnmanagedType.BStr)] string argDesignItemId, [In, MarshalAs(UnmanagedType.BStr)] string argSourceLibraryName, [In, MarshalAs(UnmanagedType.BStr)] string argVaultGUID);
     }
 }

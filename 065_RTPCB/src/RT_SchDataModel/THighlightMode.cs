@@ -7,6 +7,9 @@ namespace RT_SchDataModel
     public enum THighlightMode
     {
         eHigh_ReplaceEntireSelection = 0,
-        ehlmNetHighlight = 1
+        ehlmNetHighlight = 1,
+        hmInteractiveEditing = 2,
+        hmSpatialAnalysis = 3,
+        hmObjectLocation = 4
     }
 }

@@ -642,9 +642,9 @@ namespace Melnotro.Sch.DataModel.CoveringPathCalculator
         private IEnumerable<CoveringPath> CollectPaths()
         {
             var visitedBundles = new List<ISchHarnessBundle>();
-            var allBundles = SchIterator.GetObjects<ISchHarnessBundle>(layoutDocument, TLookupDepth.eLookupFirstLevel, TObjectId.eHarnessBundle).ToList();
+            var allBundles = SchIterator.GetObjects<ISchHarnessBundle>(layoutDocument, TLookupDepth.eLookupFirstLevel, Rt_Schematic.TObjectId.eHarnessBundle).ToList();
             var allConnectionPoints = SchIterator
-                .GetObjects<ISchHarnessLayoutConnectionPoint>(layoutDocument, TLookupDepth.eLookupFirstLevel, TObjectId.eHarnessLayoutConnectionPoint)
+                .GetObjects<ISchHarnessLayoutConnectionPoint>(layoutDocument, TLookupDepth.eLookupFirstLevel, Rt_Schematic.TObjectId.eHarnessLayoutConnectionPoint)
                 .ToDictionary(k => k.GetState_UniqueId(), v => v);
 
             // This query is lazy, so it rereads visitedBundles on each step. Bundles already
