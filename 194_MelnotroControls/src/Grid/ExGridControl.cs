@@ -9,7 +9,6 @@ using DevExpress.XtraGrid.Drawing;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.Utils.Drawing;
 using DevExpress.XtraGrid;
-using Melnotro.Controls.GridView;
 using Melnotro.Controls.Interfaces;
 using Melnotro.Controls.Skins;
 #endregion
