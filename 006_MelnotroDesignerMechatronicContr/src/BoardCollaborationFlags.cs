@@ -66,7 +66,8 @@ namespace Melnotro.Designer.Mechatronic.Contracts
     {
         Top,
         Bottom,
-        Both
+        Both,
+        Above
     }
 
     public enum BoardObjectType

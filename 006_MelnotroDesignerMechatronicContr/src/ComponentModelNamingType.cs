@@ -30,7 +30,12 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         /// <summary>
         /// Starts with custom property defined value (if not empty, no fallback in case of empty), then footprint, then Component Designator. 
         /// </summary>
-        CustomPropertyFirstFootprintThen
+        CustomPropertyFirstFootprintThen,
+
+        /// <summary>
+        /// Named after the model's revision.
+        /// </summary>
+        Revision
     }
 
     /// <summary>

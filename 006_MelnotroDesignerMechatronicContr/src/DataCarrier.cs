@@ -11,6 +11,8 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         HostPlatform,
 
         HostPlugin,
+
+        HostPlugin3D,
     }
 
     public enum HostProduct

@@ -8,6 +8,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         Undefined,
         StandoffHeightChanged,
         AppearanceShown,
-        AppearanceHidden
+        AppearanceHidden,
+        None
     }
 }

@@ -18,6 +18,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         Removed,
         PropertiesChanged,
         BoardRegionChanged,
-        AppearanceChanged
+        AppearanceChanged,
+        Undefined
     }
 }

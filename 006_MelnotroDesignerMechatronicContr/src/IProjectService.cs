@@ -5,13 +5,6 @@ using Melnotro.Designer.Mechatronic.Contracts.Settings.Caching;
 namespace Melnotro.Designer.Mechatronic.Contracts
 {
     /// <summary>
-    /// Delegate invoked after current project change (object might be null)
-    /// </summary>
-    /// <param name="sender">Source of event</param>
-    /// <param name="project">New project (null if there is no live connection or project)</param>
-    public delegate void ProjectChangedHandler(object sender, ProjectData project);
-
-    /// <summary>
     /// Service for providing information and manipulation with projects in server database
     /// </summary>
     public interface IProjectService : IApplicationSpecific

@@ -674,7 +674,7 @@ namespace Melnotro.Designer.Mechatronic
                                     // thickness of the layers before it. A component placed any
                                     // other way overwrites elevation and keeps walking, because
                                     // found stays false.
-                                    if (component.Placement == ComponentPlacement.Above)
+                                    if (component.Placement == BoardComponentPlacement.Above)
                                     {
                                         found = true;
                                     }
