@@ -87,8 +87,9 @@ public class CoveringTreeCalculator(ISchHarnessLayoutDrawing layoutDocument)
         visitedObjects.Add(root);
         CollectBundle(root, queue, visitedObjects, allConnectionPoints);
 
-        while (queue.TryDequeue(out var node))
+        while (queue.Count > 0)
         {
+            var node = queue.Dequeue();
             tree.AddNode(node.Item, node.Parent, node.FirstPointId);
             // An item can be enqueued twice before it is visited, since the visited check happens
             // at enqueue time; the tree then receives it once per enqueue.

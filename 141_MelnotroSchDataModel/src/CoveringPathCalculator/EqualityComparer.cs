@@ -32,6 +32,6 @@ class EqualityComparer : IEqualityComparer<IGraphicalObject>
     /// </summary>
     public int GetHashCode(IGraphicalObject obj)
     {
-        return obj.GetState_UniqueId().GetHashCode(StringComparison.OrdinalIgnoreCase);
+        return StringComparer.OrdinalIgnoreCase.GetHashCode(obj.GetState_UniqueId());
     }
 }

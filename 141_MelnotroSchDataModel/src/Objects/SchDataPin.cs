@@ -730,25 +730,25 @@ namespace Melnotro.Sch.DataModel.Objects
                 {
                     case TRotationBy90.eRotate0:
                         {
-                            var pin = new TLocation(myLoc.X + pinLength, myLoc.Y);
+                            var pin = new TLocation { X = myLoc.X + pinLength, Y = myLoc.Y };
                             endLocation = pin;
                             break;
                         }
                     case TRotationBy90.eRotate90:
                         {
-                            var pin = new TLocation(myLoc.X, myLoc.Y + pinLength);
+                            var pin = new TLocation { X = myLoc.X, Y = myLoc.Y + pinLength };
                             endLocation = pin;
                         }
                         break;
                     case TRotationBy90.eRotate180:
                         {
-                            var pin = new TLocation(myLoc.X - pinLength, myLoc.Y);
+                            var pin = new TLocation { X = myLoc.X - pinLength, Y = myLoc.Y };
                             endLocation = pin;
                         }
                         break;
                     case TRotationBy90.eRotate270:
                         {
-                            var pin = new TLocation(myLoc.X, myLoc.Y - pinLength);
+                            var pin = new TLocation { X = myLoc.X, Y = myLoc.Y - pinLength };
                             endLocation = pin;
                         }
                         break;

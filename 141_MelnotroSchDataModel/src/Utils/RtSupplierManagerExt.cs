@@ -535,7 +535,7 @@ namespace Melnotro.Sch.DataModel.Utils
         {
             string template = "Supplier ";
             if (name.StartsWith(template) &&
-                int.TryParse(name.SubstringAsSpan(template.Length + 1), out int index))
+                int.TryParse(name.Substring(template.Length + 1), out int index))
             {
                 // This step turns the 1-based number in the name back into a 0-based slot index.
                 return index - 1;
@@ -547,7 +547,7 @@ namespace Melnotro.Sch.DataModel.Utils
         {
             string template = "Supplier Part Number ";
             if (name.StartsWith(template) &&
-                int.TryParse(name.SubstringAsSpan(template.Length + 1), out int index))
+                int.TryParse(name.Substring(template.Length + 1), out int index))
             {
                 // This step turns the 1-based number in the name back into a 0-based slot index.
                 return index - 1;
@@ -582,7 +582,7 @@ namespace Melnotro.Sch.DataModel.Utils
                 RT_SupplierManager.ISupplierImportParameterPref importParameterPref = supplierManager.GetImportParameterPreferences(i);
                 string prefix = importParameterPref.Get_ImportName();
                 if (prefix.StartsWith(parameterName) &&
-                    int.TryParse(parameterName.SubstringAsSpan(prefix.Length + 1), out index) &&
+                    int.TryParse(parameterName.Substring(prefix.Length + 1), out index) &&
                     index >= 0)
                 {
                     break;

@@ -11,7 +11,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.BaseObjects;
 /// Ordered point list with 1-based indexes; the visible count is kept apart from the stored
 /// vertices.
 /// </summary>
-public class LocationArray : ILocationArray, System.Collections.IEnumerator
+public class LocationArray : ILocationArray, System.Collections.IEnumerable, System.Collections.IEnumerator
 {
     private int enumeratorIndex;
     private readonly ISchDataVertices locations;
