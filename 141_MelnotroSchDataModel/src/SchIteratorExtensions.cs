@@ -24,6 +24,9 @@ namespace Melnotro.Sch.DataModel
         public static IEnumerable<T> GetObjects<T>(this IBasicContainer container, TLookupDepth depth, HashSet<TObjectId> objectIds)
             => SchIterator.GetObjects<T>(container, depth, objectIds);
 
+        public static IEnumerable<T> GetObjects<T>(this ISchDataObject container)
+            => SchIterator.GetObjects<T>(container);
+
         public static IEnumerable<T> GetObjects<T>(this ISchDataObject container, TLookupDepth depth, TObjectId objectId)
             => SchIterator.GetObjects<T>(container, depth, objectId);
 

@@ -501,7 +501,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                         schPolyline.SetState_Transparent(false);
 
                         // custom values
-                        schPolyline.SetState_LineWidth(polylineDrawingItem.GetLineSize());
+                        schPolyline.SetState_LineWidth((TSize)polylineDrawingItem.GetLineSize());
                         schPolyline.SetState_Color(polylineDrawingItem.GetColor());
 
                         List<rt_basic.TLocation> vertices = GetVerticesFromPolylineDrawingItem(polylineDrawingItem);
@@ -598,7 +598,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 rt_basic.TLocation coordState = polyline.GetState_Vertex(i);
                 polylineDrawingItem.AddVertex(new Basic.TPoint() { X = coordState.X, Y = coordState.Y });
             }
-            polylineDrawingItem.SetLineSize(polyline.GetState_LineWidth());
+            polylineDrawingItem.SetLineSize((Rt_Comments.Interfaces.TDrawingLineSize)polyline.GetState_LineWidth());
             polylineDrawingItem.SetColor(polyline.GetState_Color());
 
             commentThreadGraphical.AddDrawingItem(drawingItem);

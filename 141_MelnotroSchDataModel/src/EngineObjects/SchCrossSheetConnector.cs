@@ -92,12 +92,12 @@ public class SchCrossSheetConnector : SchPowerObject, ISch_CrossSheetConnector, 
 
 	public TCrossSheetConnectorStyle GetCrossSheetConnectorStyle()
 	{
-		return GetState_Style();
+		return (TCrossSheetConnectorStyle)GetState_Style();
 	}
 
 	public void SetCrossSheetConnectorStyle(TCrossSheetConnectorStyle value)
 	{
-		SetState_Style(value);
+		SetState_Style((TPowerObjectStyle)value);
 	}
 
 	/// <summary>

@@ -258,7 +258,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             SchIterator iterator = new SchIterator(this, SchDataConsts.SpatialObjectSet);
             foreach (ISch_GraphicalObject graphicalObject in iterator.GetObjects<ISch_GraphicalObject>().Where(g => ((IGraphicalObject)g).GetState_IsSchematicBlockObject()))
             {
-                ((IGraphicalObject)graphicalObject).InvalidateBoundsRect();
+                ((IGraphicalObject)graphicalObject).InvalidateBoundsRect(true);
                 TCoordRect ownBoundRect = graphicalObject.BoundingRectangle_Full();
                 // The running rectangle starts at the max-min sentinel, so the first real object
                 // replaces it through EnclosingRectangle. Objects whose bounds equal the running

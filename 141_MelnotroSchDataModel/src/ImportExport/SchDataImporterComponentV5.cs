@@ -75,7 +75,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
                 // Code 1 is the component record and is loaded into the existing component instead
                 // of a new object.
                 ISchDataObject obj = instructionEA != 1
-                    ? FileFormatUtils.CreateObjectByBinaryCode(instructionEA)
+                    ? FileFormatUtils.CreateObjectByBinaryCode(instructionEA, SchDataUtils.GetUnitSystem(Document))
                     : component;
                 if (obj != null)
                 {
@@ -146,7 +146,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
                 // content.
                 if (instructionEA != 42)
                 {
-                    ISchDataObject obj = FileFormatUtils.CreateObjectByBinaryCode(instructionEA);
+                    ISchDataObject obj = FileFormatUtils.CreateObjectByBinaryCode(instructionEA, SchDataUtils.GetUnitSystem(Document));
                     if (obj != null)
                     {
                         FileFormat.ImportFromFile(Serializer, obj);

@@ -38,7 +38,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
         private readonly ISchDataLibrary library;
 
         public SchDataImporterLibraryV5(ISchDataLibrary library, string fileName, ISchDataSerializer serializer, IDataModelEventHandler eventHandler)
-            : base(library ?? new SchDataLibrary(), fileName, serializer, eventHandler)
+            : base(library ?? new SchDataLibrary(null, TObjectId.eSchLib), fileName, serializer, eventHandler)
         {
             this.library = this.Document as ISchDataLibrary;
 

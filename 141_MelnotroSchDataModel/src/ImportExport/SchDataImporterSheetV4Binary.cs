@@ -69,7 +69,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 			bool hotSpotGridOn = false;
 			// This first read only advances the stream. Its value is overwritten by the named
 			// "HotSpotGridOn" read on the next line.
-			base.Serializer.Import_Boolean(ref hotSpotGridOn);
+			base.Serializer.Import_Boolean(ref hotSpotGridOn, string.Empty);
 			base.Serializer.Import_Boolean(ref hotSpotGridOn, "HotSpotGridOn");
 			int hotSpotGridSize = 0;
 			base.Serializer.Import_Coord(ref hotSpotGridSize, "HotSpotGridSize");
@@ -117,7 +117,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 			base.Serializer.Import_Boolean(ref titleBlockOn, "TitleBlockOn");
 			sheet.SetTitleBlockOn(titleBlockOn);
 			uint color = 0u;
-			base.Serializer.Import_Color(ref color);
+			base.Serializer.Import_Color(ref color, string.Empty);
 			sheet.SetColor(color);
 			uint areaColor = 0u;
 			base.Serializer.Import_Color(ref areaColor, "AreaColor");

@@ -52,6 +52,12 @@ public class SchDataIterator : ISchDataIterator, IEnumerable<ISchDataObject>, IS
         FilterList = new SchDataIteratorFilterList();
     }
 
+    /// <summary>
+    /// One-shot helper over the container's objects at the default (sheet) depth, unfiltered; items
+    /// that are not of type T are skipped.
+    /// </summary>
+    public static IEnumerable<T> GetObjects<T>(ISchDataObject container) => new SchDataIterator(container).GetObjects<T>();
+
     public static IEnumerable<T> GetObjects<T>(ISchDataObject container, TLookupDepth depth, TObjectId objectId)
     {
         // One-shot helper that filters by object ids; items that are not of type T are skipped.

@@ -75,7 +75,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
                 // moved itself. Only the stationary lines are converted into obstacle segments.
                 if (!ObjectDraggerUtils.IsAddedToMovedList(oldPolyline) && (nativeStaggerEngine.ObjectToMove is not SCHInterfaces.IBasicPolyline oldLine || !ReferenceEquals(oldPolyline, oldLine)))
                 {
-                    OptimizePolyline.ConvertPolyLineIntoSegments(oldPolyline, newList);
+                    OptimizePolyline.ConvertPolyLineIntoSegments(oldPolyline, newList, null);
                 }
             }
         }
@@ -1319,7 +1319,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
                     // Wires are broken at hot spots before their segments are added, so the
                     // segments already reflect the split points.
                     nativeStaggerEngine.BreakPolylineAtHotSpots(wire);
-                    nativeStaggerEngine.AddPolyLineSegments(wire);
+                    nativeStaggerEngine.AddPolyLineSegments(wire, null);
                 }
 
                 if (hasObjectsInSchematicBlock)
@@ -1709,7 +1709,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
                 return hs;
             }
 
-            OptimizePolyline.ClearRedundantPolyVertices(document, SchDataConsts.WireObjectsSet);
+            OptimizePolyline.ClearRedundantPolyVertices(document, SchDataConsts.WireObjectsSet, null);
             var allWires = GetAllWires(Rt_Schematic.TObjectId.eWire);
             // Moving and affected wires are excluded from the reference set. Their own vertices
             // must not prevent each other's redundant points from being cleared.

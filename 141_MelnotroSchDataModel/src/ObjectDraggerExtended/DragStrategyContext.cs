@@ -165,7 +165,7 @@ public class DragStrategyContext : IDragStrategyContext
             return true;
         }
         
-        if (!movedObjects.Remove(graphicalObject!, out var moved))
+        if (!(movedObjects.TryGetValue(graphicalObject!, out var moved) && movedObjects.Remove(graphicalObject!)))
         {
             return false;
         }

@@ -916,7 +916,7 @@ public class ObjectSelector : IObjectSelector
                 if (GeometryUtils.LocationStrictlyInsideRect(polygon.GetState_Vertex(i), rectangle))
                     try
                     {
-                        vertexIndexes.Add(i, i);
+                        vertexIndexes.Add(new IntPtr(i), i);
                     }
                     catch (Exception)
                     {
@@ -937,7 +937,7 @@ public class ObjectSelector : IObjectSelector
                 if (GeometryUtils.RectTouchLine(rectangle, polygon.GetState_Vertex(i), polygon.GetState_Vertex(i + 1)))
                     try
                     {
-                        vertexIndexes.Add(i, i);
+                        vertexIndexes.Add(new IntPtr(i), i);
                     }
                     catch (Exception)
                     {

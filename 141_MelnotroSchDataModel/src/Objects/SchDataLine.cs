@@ -81,7 +81,7 @@ namespace Melnotro.Sch.DataModel.Objects
             // The corner defaults to the origin, not to the base location.
             corner.X = 0;
             corner.Y = 0;
-            lineWidth = 1;
+            lineWidth = TSize.eSmall;
             lineStyle = TLineStyle.eLineStyleSolid;
         }
     }

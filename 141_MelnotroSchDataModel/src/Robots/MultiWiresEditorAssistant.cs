@@ -73,7 +73,7 @@ namespace Melnotro.Sch.DataModel.Robots
 			}
 			bool vertical = false;
 			bool horizontal;
-			int unitSystemType = doc.GetState_UnitSystem();
+			var unitSystemType = doc.GetState_UnitSystem();
 			// The tolerance depends on the document unit system and is used as the index into the
 			// table.
 			int tolerance = Rt_Schematic.Consts.cSchInternalTolerance[unitSystemType];

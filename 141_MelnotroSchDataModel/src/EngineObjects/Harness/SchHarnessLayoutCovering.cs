@@ -797,7 +797,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
         // Length and offsets are recalculated from the covered bundle length before the path is
         // built, since the polygon calculator reads them.
         this.DataObject.CalculateLength(bundleLength);
-        this.DataObject.RecalculateOffsets(new int?(bundleLength));
+        this.DataObject.RecalculateOffsets(bundleLength);
         Node[] nodeArray;
         if (treeForCovering == null)
         {

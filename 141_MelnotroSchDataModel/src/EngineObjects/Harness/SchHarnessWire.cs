@@ -583,7 +583,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
             // object, and always before the base defaults run.
             if (!byDataObject)
             {
-                netName.SetState_Default(unit, false);
+                netName.SetState_Default(unit, false, byDataObject);
                 netName.SetState_Name("Net");
             }
 

@@ -93,6 +93,9 @@ public class SchIterator : IEnumerable<SchBasicContainer>, ISchDataObjectFilter,
     public static IEnumerable<T> GetObjects<T>(IBasicContainer container, TObjectId objectId)
         => GetObjects<T>(container, TLookupDepth.eLookupSheet, objectId);
 
+    public static IEnumerable<T> GetObjects<T>(IBasicContainer container, TObjectSet objectSet)
+        => GetObjects<T>(container, TLookupDepth.eLookupSheet, objectSet);
+
     public static IEnumerable<T> GetObjects<T>(ISchDataObject? container, TLookupDepth depth, TObjectId objectId)
     {
         return GetObjects<T>(container, depth, new TObjectSet(objectId));

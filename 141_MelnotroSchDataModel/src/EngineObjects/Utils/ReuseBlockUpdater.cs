@@ -331,7 +331,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
 
                 // Removing matched entries leaves only the block parameters the revision does not
                 // have.
-                if (parametersInReuseBlock.Remove(parameterName, out ISchParameter existingParameter))
+                if (parametersInReuseBlock.TryGetValue(parameterName, out ISchParameter existingParameter) && parametersInReuseBlock.Remove(parameterName))
                 {
                     // if parameter exists - update it
                     existingParameter.SetState_Text(parameterValue);

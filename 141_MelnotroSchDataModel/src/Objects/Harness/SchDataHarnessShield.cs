@@ -57,11 +57,11 @@ public class SchDataHarnessShield : SchDataHarnessLibraryConnectivity, ISchDataH
     public SchDataHarnessShield(ISch_BasicContainer owner, TObjectId objectId)
         : base(owner, objectId)
     {
-        designator = new SchDataDesignator(TObjectId.eDesignator);
+        designator = new SchDataDesignator(null, TObjectId.eDesignator);
         designator.SetName("Designator");
         designator.SetText("SH?");
 
-        comment = new SchDataParameter(TObjectId.eParameter);
+        comment = new SchDataParameter(null, TObjectId.eParameter);
         comment.SetName("Comment");
     }
 

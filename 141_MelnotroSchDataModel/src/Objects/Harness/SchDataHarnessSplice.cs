@@ -46,7 +46,7 @@ public class SchDataHarnessSplice : SchDataHarnessAssociatedPartsOwner,
     public SchDataHarnessSplice(ISch_BasicContainer owner, TObjectId objectId)
         : base(owner, objectId)
     {
-        designator = new SchDataDesignator(TObjectId.eDesignator);
+        designator = new SchDataDesignator(null, TObjectId.eDesignator);
         designator.SetName("Designator");
         designator.SetText("SPL1");
     }

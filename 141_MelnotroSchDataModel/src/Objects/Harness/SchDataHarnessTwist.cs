@@ -35,7 +35,7 @@ public class SchDataHarnessTwist : SchDataHarnessLibraryConnectivity,
     public SchDataHarnessTwist(ISch_BasicContainer owner, TObjectId objectId)
         : base(owner, objectId)
     {
-        designator = new SchDataDesignator(TObjectId.eDesignator);
+        designator = new SchDataDesignator(null, TObjectId.eDesignator);
         designator.SetName("Designator");
         designator.SetText("Twist?");
     }

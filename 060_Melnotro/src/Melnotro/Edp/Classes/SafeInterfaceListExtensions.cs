@@ -75,4 +75,24 @@ public static class SafeInterfaceListExtensions
         }
         return result;
     }
+    /// <summary>
+    /// Union in place (Delphi's Assign with laOr): appends the items of <paramref name="source"/>
+    /// that the list does not hold yet, in the source's order. A null source changes nothing.
+    /// </summary>
+    public static void AssignOr(this ISafeInterfaceList list, ISafeInterfaceList source)
+    {
+        if (source == null)
+        {
+            return;
+        }
+
+        for (int i = 0, count = source.GetCount_ISafeInterfaceList(); i < count; ++i)
+        {
+            var item = source.Get_ISafeInterfaceList(i);
+            if (list.IndexOf_ISafeInterfaceList(item) < 0)
+            {
+                list.Add_ISafeInterfaceList(item);
+            }
+        }
+    }
 }

@@ -6,6 +6,7 @@ using RT_SafeInterfaceList;
 using S = SCHInterfaces;
 using SCHInterfaces;
 using rt_basic;
+using Melnotro.Edp.Classes;
 using Melnotro.Edp.Classes.Utils;
 using Melnotro.Sch.Base.Collections;
 using Melnotro.Sch.Base.Utils;
