@@ -2,7 +2,7 @@ namespace RT_Workspace
 {
 	/// <summary>
 	/// Members carry no explicit values, so each value is its position: eModification_Unknown is 0
-	/// and eModification_ChangeHarnessComponent is 170, with 171 members in all. Inserting or
+	/// and eModification_ChangeHarnessConnectorClassName is 172, with 173 members in all. Inserting or
 	/// reordering a member shifts the number of every member after it, so add new kinds only at the
 	/// end.
 	/// </summary>
@@ -179,6 +179,8 @@ namespace RT_Workspace
 		eModification_ChangeSystemDesignConnectionDefinition,
 		eModification_RemoveSystemDesignConnectionDefinition,
 		eModification_ChangeHarnessComponent,
+		eModification_ChangePinClassName,
+		eModification_ChangeHarnessConnectorClassName,
 	}
 	public static class TModificationKindConsts
 	{
@@ -189,10 +191,10 @@ namespace RT_Workspace
 		public const TModificationKind First = TModificationKind.eModification_Unknown;
 		/// <summary>
 		/// Last names the final member and does not follow new ones. A kind appended after
-		/// eModification_ChangeHarnessComponent stays outside First..Last until this line is moved
+		/// eModification_ChangeHarnessConnectorClassName stays outside First..Last until this line is moved
 		/// to it.
 		/// </summary>
-		public const TModificationKind Last = TModificationKind.eModification_ChangeHarnessComponent;
+		public const TModificationKind Last = TModificationKind.eModification_ChangeHarnessConnectorClassName;
 	}
 	/// <summary>
 	/// Values are positional, from eStatusNone = 0 to eStatusFailedExecution = 6.

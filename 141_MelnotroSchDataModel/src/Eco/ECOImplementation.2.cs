@@ -2141,7 +2141,7 @@ namespace Melnotro.Sch.DataModel.Eco {
         }
 
         private static bool IsClearanceKeepOutRule(IRule rule) {
-            return rule.DM_RuleKind() == TRuleKind.eRule_Clearance &&
+            return rule.DM_RuleKind() == (int)RT_PCB.TRuleKind.eRule_Clearance &&
                    string.Equals(rule.DM_RuleName(), "Clearance_KeepOut");
         }
 

@@ -384,100 +384,100 @@ namespace Melnotro.Sch.DataModel.Eco {
             // The five class-name kinds all go to one handler, which covers net, component,
             // differential pair, pin and harness connector classes.
             switch (kind) {
-                case TModificationKind.eModifyKind_PartAnnotate:
+                case TModificationKind.eModification_AnnotateComponent:
                     return Modify_AnnotateComponent(mode, objectToChange, referenceObject);
 
-                case TModificationKind.eModifyKind_PartDesignator:
+                case TModificationKind.eModification_ChangeComponentDesignator:
                     return Modify_ComponentDesignator(mode, objectToChange, referenceObject);
 
-                case TModificationKind.eModifyKind_PartFootprint:
+                case TModificationKind.eModification_ChangeComponentFootPrint:
                     return Modify_ComponentFootprint(mode, objectToChange, referenceObject);
 
-                case TModificationKind.eModifyKind_PartComment:
+                case TModificationKind.eModification_ChangeComponentComment:
                     return Modify_ComponentComment(mode, objectToChange, referenceObject);
 
-                case TModificationKind.eModifyKind_ConfigurableParameters:
+                case TModificationKind.eModification_ChangeComponentConfigurableParameters:
                     return Modify_ComponentConfigurableParameters(mode, objectToChange, referenceObject);
 
-                case TModificationKind.eModifyKind_PartKind:
+                case TModificationKind.eModification_ChangeComponentKind:
                     return Modify_ComponentKind(mode, objectToChange, referenceObject);
 
-                case TModificationKind.eModifyKind_ParamValue:
+                case TModificationKind.eModification_ChangeParameterValue:
                     return Modify_ParameterValue(mode, objectToChange, referenceObject, updateParameterOptions);
 
-                case TModificationKind.eModifyKind_ParamDesignItemID:
+                case TModificationKind.eModification_ChangeComponentLibRef:
                     return Modify_DesignItemID(mode, objectToChange, referenceObject);
 
-                case TModificationKind.eModifyKind_ParamName:
+                case TModificationKind.eModification_ChangeParameterName:
                     return Modify_ParameterName(mode, objectToChange, referenceObject);
 
-                case TModificationKind.eModifyKind_FullPartUpdate:
+                case TModificationKind.eModification_FullPartUpdate:
                     return Modify_FullPartUpdate(mode, objectToChange, referenceObject, updateParameterOptions);
 
-                case TModificationKind.eModifyKind_FullUpdateSheetSymbol:
+                case TModificationKind.eModification_FullDeviceSheetUpdate:
                     return Modify_FullDeviceSheetUpdate(mode, objectToChange, referenceObject);
 
-                case TModificationKind.eModifyKind_UpdatePartSymbol:
+                case TModificationKind.eModification_UpdatePartSymbol:
                     return Modify_UpdatePartSymbol(mode, objectToChange, referenceObject, updateParameterOptions);
 
-                case TModificationKind.eModifyKind_UpdateImplementation:
+                case TModificationKind.eModification_UpdateImplementationValues:
                     return Modify_UpdateImplementation(mode, objectToChange, referenceObject);
 
-                case TModificationKind.eModifyKind_UpdateCurrentImplementation:
+                case TModificationKind.eModification_UpdateCurrentImplementation:
                     return Modify_UpdateCurrentImplementation(mode, objectToChange, referenceObject);
 
-                case TModificationKind.eModifyKind_PinName:
+                case TModificationKind.eModification_ChangePinName:
                     return Modify_ChangePinName(mode, objectToChange, referenceObject);
 
-                case TModificationKind.eModifyKind_PartID:
+                case TModificationKind.eModification_ChangeSubPartID:
                     return Modify_ChangeSubPartId(mode, objectToChange, referenceObject);
 
-                case TModificationKind.eModifyKind_PinElectrical:
+                case TModificationKind.eModification_ChangePinElectrical:
                     return Modify_ChangePinElectrical(mode, objectToChange, referenceObject);
 
-                case TModificationKind.eModifyKind_PortElectrical:
+                case TModificationKind.eModification_ChangePortElectrical:
                     return Modify_ChangePortElectrical(mode, objectToChange, referenceObject);
 
-                case TModificationKind.eModifyKind_SwapPin:
+                case TModificationKind.eModification_SwapPin:
                     return Modify_SwapPin(mode, objectToChange, referenceObject);
 
-                case TModificationKind.eModifyKind_PinSwapIdPin:
+                case TModificationKind.eModification_ChangePinSwapId_Pin:
                     return Modify_ChangePinSwapId_Pin(mode, objectToChange, referenceObject);
-                case TModificationKind.eModifyKind_PortName:
+                case TModificationKind.eModification_ChangePortName:
                     return Modify_ChangePortName(mode, objectToChange, referenceObject);
-                case TModificationKind.eModifyKind_Pin:
+                case TModificationKind.eModification_ChangePin:
                     return Modify_Pin(mode, objectToChange, referenceObject);
-                case TModificationKind.eModifyKind_NoERC:
+                case TModificationKind.eModification_ChangeNoERC:
                     return Modify_NoERC(mode, objectToChange, referenceObject);
-                case TModificationKind.eModifyKind_Pin_Length:
+                case TModificationKind.eModification_ChangePinPackageLength:
                     return Modify_ChangePinPackageLength(mode, objectToChange, referenceObject);
-                case TModificationKind.eModifyKind_NetColor:
+                case TModificationKind.eModification_ChangeNetColor:
                     return Modify_NetColor(mode, objectToChange, referenceObject);
-                case TModificationKind.eModifyKind_SystemDesign_SwapPin:
+                case TModificationKind.eModification_SystemDesignPinSwap:
                     return Modify_SystemDesignPinSwap(mode, objectToChange, referenceObject);
-                case TModificationKind.eModifyKind_SystemDesign_PinNetName:
+                case TModificationKind.eModification_ChangeSystemDesignPinNetName:
                     return Modify_SystemDesignPinNetName(mode, objectToChange, referenceObject);
-                case TModificationKind.eModifyKind_Pin_PropagationDelay:
+                case TModificationKind.eModification_ChangePinPropagationDelay:
                     return Modify_ChangePinPropagationDelay(mode, objectToChange, referenceObject);
-                case TModificationKind.eModifyKind_ClearancesMatrix:
+                case TModificationKind.eModification_ClearancesMatrix:
                     return Modify_ClearancesMatrix(mode, objectToChange, referenceObject);
-                case TModificationKind.eModifyKind_PinPair:
+                case TModificationKind.eModification_ChangePinPairName:
                     return Modify_PinPairName(mode, objectToChange, referenceObject);
-                case TModificationKind.eModifyKind_NetClass:
+                case TModificationKind.eModification_ChangeNetClassName:
                     return Modify_ObjectClassName(mode, objectToChange, referenceObject);
-                case TModificationKind.eModifyKind_ComponentClass:
+                case TModificationKind.eModification_ChangeComponentClassName:
                     return Modify_ObjectClassName(mode, objectToChange, referenceObject);
-                case TModificationKind.eModifyKind_diffPairClass:
+                case TModificationKind.eModification_DifferentialPairClassChangeName:
                     return Modify_ObjectClassName(mode, objectToChange, referenceObject);
-                case TModificationKind.eModifyKind_PinClass:
+                case TModificationKind.eModification_ChangePinClassName:
                     return Modify_ObjectClassName(mode, objectToChange, referenceObject);
-                case TModificationKind.eModifyKind_HarnessConnectorClass:
+                case TModificationKind.eModification_ChangeHarnessConnectorClassName:
                     return Modify_ObjectClassName(mode, objectToChange, referenceObject);
-                case TModificationKind.eModifyKind_Rule:
+                case TModificationKind.eModification_ChangeRule:
                     return Modify_Rule(mode, objectToChange, referenceObject);
-                case TModificationKind.eModifyKind_PinFunctions:
+                case TModificationKind.eModification_PinFunctions:
                     return Modify_PinFunctions(mode, objectToChange, referenceObject);
-                case TModificationKind.eModifyKind_ConstraintManagerData:
+                case TModificationKind.eModification_ChangeConstraintManagerData:
                     return Modify_ConstraintManagerData(mode, objectToChange, referenceObject);
                 default:
                     return false;

@@ -2262,7 +2262,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         /// </summary>
         public void SetState_IsUserConfigurable(bool value)
         {
-            string systemParamName = RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_IsUserCongigurable];
+            string systemParamName = RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_IsUserConfigurable];
             ISchParameter systemParam = GetState_ParameterByName(systemParamName);
             if (systemParam == null)
             {
@@ -2281,7 +2281,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         /// </summary>
         public bool GetState_IsUserConfigurable()
         {
-            string systemParamName = RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_IsUserCongigurable];
+            string systemParamName = RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_IsUserConfigurable];
             ISchParameter systemParam = GetState_ParameterByName(systemParamName);
 
             return systemParam == null || DelphiUtils.StrToBool(systemParam.GetState_Text());

@@ -350,7 +350,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             }
 
             var formula = GetState_Formula();
-            var sheetNumberVariableName = RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSheetNumber];
+            var sheetNumberVariableName = RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_SheetNum];
 
             if ((objId == TObjectId.eLabel) && (string.Equals(formula, sheetNumberVariableName, StringComparison.OrdinalIgnoreCase)))
             {
@@ -359,7 +359,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                     return CanDisplaySuperScriptString(superscriptMode, GetState_DisplayString(), GetState_SuperScriptDisplayString());
             }
 
-            var docNumberVariableName = RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eDocumentNumber];
+            var docNumberVariableName = RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_DocNum];
 
             if ((objId == TObjectId.eLabel) && (string.Equals(formula, docNumberVariableName, StringComparison.OrdinalIgnoreCase)))
             {
@@ -819,11 +819,11 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 }
                 else if (String.Equals(formulaText, ".DOC_FILE_NAME", StringComparison.OrdinalIgnoreCase))
                 { 
-                    text = '=' + RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eDocumentFullPathAndName];
+                    text = '=' + RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_DocFullPath];
                 }
                 else if (String.Equals(formulaText, ".DOC_FILE_NAME_NO_PATH", StringComparison.OrdinalIgnoreCase))
                 {
-                    text =  '=' + RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eDocumentName];
+                    text =  '=' + RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_DocName];
                 }
                 else if (!String.IsNullOrEmpty(formulaText) && formulaText.StartsWith("."))
                 {
@@ -870,11 +870,11 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 {
                     DataObject.SetFormulaText(".TIME");
                 }
-                else if (String.Equals(formula, RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eDocumentFullPathAndName], StringComparison.OrdinalIgnoreCase))
+                else if (String.Equals(formula, RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_DocFullPath], StringComparison.OrdinalIgnoreCase))
                 {
                     DataObject.SetFormulaText(".DOC_FILE_NAME");
                 }
-                else if (String.Equals(formula, RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eDocumentName], StringComparison.OrdinalIgnoreCase))
+                else if (String.Equals(formula, RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_DocName], StringComparison.OrdinalIgnoreCase))
                 {
                     DataObject.SetFormulaText(".DOC_FILE_NAME_NO_PATH");
                 }
@@ -902,7 +902,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 {
                     DataObject.SetFormulaText(".TITLE");
                 }
-                else if (String.Equals(formula, RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eDocumentNumber], StringComparison.OrdinalIgnoreCase))
+                else if (String.Equals(formula, RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_DocNum], StringComparison.OrdinalIgnoreCase))
                 {
                     DataObject.SetFormulaText(".DOCUMENTNUMBER");
                 }
@@ -910,11 +910,11 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 {
                     DataObject.SetFormulaText(".REVISION");
                 }
-                else if (String.Equals(formula, RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSheetNumber], StringComparison.OrdinalIgnoreCase))
+                else if (String.Equals(formula, RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_SheetNum], StringComparison.OrdinalIgnoreCase))
                 {
                     DataObject.SetFormulaText(".SHEETNUMBER");
                 }
-                else if (String.Equals(formula, RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSheetTotal], StringComparison.OrdinalIgnoreCase))
+                else if (String.Equals(formula, RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_SheetCount], StringComparison.OrdinalIgnoreCase))
                 {
                     DataObject.SetFormulaText(".SHEETTOTAL");
                 }

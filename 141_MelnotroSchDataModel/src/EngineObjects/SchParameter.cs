@@ -419,12 +419,12 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             {
                 systemParameterValue = DXP.RtUtils.GetCurrentDateString();
             }
-            else if (string.Equals(name, RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.DOCUMENT_NAME], StringComparison.OrdinalIgnoreCase))
+            else if (string.Equals(name, RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_DocName], StringComparison.OrdinalIgnoreCase))
             {
                 // "Document Name"
                 systemParameterValue = Path.GetFileName(doc.GetState_DocumentName());
             }
-            else if (string.Equals(name, RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.FULL_DOCUMENT_NAME], StringComparison.OrdinalIgnoreCase))
+            else if (string.Equals(name, RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_DocFullPath], StringComparison.OrdinalIgnoreCase))
             {
                 // "Full Document Name"
                 if (ClientUtils.Instance.SupportsUIFeature("NoGUI", false))
@@ -457,7 +457,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 {
                     systemParameterValue = GetVcsRevisionString();
                 }
-                else if (string.Equals(name, RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.RELEASE_BUILD], StringComparison.OrdinalIgnoreCase))
+                else if (string.Equals(name, RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_Application_BuildNumber], StringComparison.OrdinalIgnoreCase))
                 {
                     systemParameterValue = DXP.GlobalVars.ClientApi.GetCurrentProductFullBuild();
                 }

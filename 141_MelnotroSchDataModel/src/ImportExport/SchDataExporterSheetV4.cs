@@ -203,10 +203,10 @@ namespace Melnotro.Sch.DataModel.ImportExport
             ExportStringSystemParameter(TSystemParameterKind.eSystemParameter_Address3, "Address3");
             ExportStringSystemParameter(TSystemParameterKind.eSystemParameter_Address4, "Address4");
             ExportStringSystemParameter(TSystemParameterKind.eSystemParameter_Title, "Title");
-            ExportStringSystemParameter(TSystemParameterKind.eSP_DOCNUM, "DocNum");
+            ExportStringSystemParameter(TSystemParameterKind.eSystemParameter_DocNum, "DocNum");
             ExportStringSystemParameter(TSystemParameterKind.eSystemParameter_Revision, "Revision");
-            ExportIntSystemParameter(TSystemParameterKind.eSP_SHEETNUMBER, "SheetNum");
-            ExportIntSystemParameter(TSystemParameterKind.eSP_SHEETCOUNT, "SheetCount");
+            ExportIntSystemParameter(TSystemParameterKind.eSystemParameter_SheetNum, "SheetNum");
+            ExportIntSystemParameter(TSystemParameterKind.eSystemParameter_SheetCount, "SheetCount");
         }
 
         /// <summary>

@@ -197,7 +197,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 			ImportStringSystemParameter(TSystemParameterKind.eSystemParameter_Address3, "Address3");
 			ImportStringSystemParameter(TSystemParameterKind.eSystemParameter_Address4, "Address4");
 			ImportStringSystemParameter(TSystemParameterKind.eSystemParameter_Title, "Title");
-			ImportStringSystemParameter(TSystemParameterKind.spkDocNumber, "DocNum");
+			ImportStringSystemParameter(TSystemParameterKind.eSystemParameter_DocNum, "DocNum");
 			ImportStringSystemParameter(TSystemParameterKind.eSystemParameter_Revision, "Revision");
 
 			// Sheet numbers are stored as short integers and kept as text parameters.

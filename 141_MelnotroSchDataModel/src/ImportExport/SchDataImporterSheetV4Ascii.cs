@@ -692,9 +692,9 @@ namespace Melnotro.Sch.DataModel.ImportExport
             ImportStringSystemParameter(TSystemParameterKind.eSystemParameter_Address3, "Address3");
             ImportStringSystemParameter(TSystemParameterKind.eSystemParameter_Address4, "Address4");
             ImportStringSystemParameter(TSystemParameterKind.eSystemParameter_Title, "Title");
-            ImportStringSystemParameter(TSystemParameterKind.TSystemParameterKind_DocNumber, "DocNum");
+            ImportStringSystemParameter(TSystemParameterKind.eSystemParameter_DocNum, "DocNum");
             ImportStringSystemParameter(TSystemParameterKind.eSystemParameter_Revision, "Revision");
-            ImportIntSystemParameter(TSystemParameterKind.TSystemParameterKind_SheetNumber, "SheetNum");
+            ImportIntSystemParameter(TSystemParameterKind.eSystemParameter_SheetNum, "SheetNum");
             ImportIntSystemParameter(TSystemParameterKind.eSystemParameter_SheetCount, "SheetCount");
 
             instruction = string.Empty;
