@@ -16,7 +16,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         /// </summary>
         protected HashSet<THighlightMethod> HighlightMethodSet { get; private set; } = new()
         {
-            THighlightMethod.HighlightMethod_Graying,
+            THighlightMethod.eHighlight_Dim,
             THighlightMethod.eHighlight_Zoom
         };
 

@@ -657,7 +657,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             {
                 returnString += "\nRemoved by Compilation Mask";
             }
-            if (GetState_ErrorKind() != TErrorKind.eERROR_ALL && GetState_DisplayError() && GetState_ErrorString().Length != 0)
+            if (GetState_ErrorKind() != TErrorKind.eError_NoError && GetState_DisplayError() && GetState_ErrorString().Length != 0)
             {
                 returnString = returnString + "\n" + GetState_ErrorString();
             }

@@ -103,7 +103,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             }
             else
             {
-                if (HighlightMethodSet.Contains(THighlightMethod.HighlightMethod_Graying))
+                if (HighlightMethodSet.Contains(THighlightMethod.eHighlight_Dim))
                     schDocument.GetIData().SetState_IsMasked(true);
             }
         }
@@ -151,10 +151,10 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             if (filtered)
             {
                 // Object is passing the filter
-                if (HighlightMethodSet.Contains(THighlightMethod.HighlightMethod_Graying))
+                if (HighlightMethodSet.Contains(THighlightMethod.eHighlight_Dim))
                     schGraphicalObject.SetState_Disabled(false);
 
-                if (HighlightMethodSet.Contains(THighlightMethod.HighlightMethod_SelectionMask))
+                if (HighlightMethodSet.Contains(THighlightMethod.eHighlight_Select))
                     schGraphicalObject.SetState_Selection(true);
 
                 if (HighlightMethodSet.Contains(THighlightMethod.eHighlight_Zoom))
@@ -197,7 +197,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                     schGraphicalObject.GetOwnerDocumentExt()?.GetState_SelectedObjects().Delete(schGraphicalObject);
                 }
 
-                if (HighlightMethodSet.Contains(THighlightMethod.HighlightMethod_Graying))
+                if (HighlightMethodSet.Contains(THighlightMethod.eHighlight_Dim))
                     schGraphicalObject.SetState_Disabled(true);
             }
         }
@@ -251,7 +251,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             {
                 // A redraw is needed only when graying is on, and either the expression is empty
                 // or there is no zoom, since a zoom already triggers a redraw.
-                return HighlightMethodSet.Contains(THighlightMethod.HighlightMethod_Graying) && 
+                return HighlightMethodSet.Contains(THighlightMethod.eHighlight_Dim) && 
                        (string.IsNullOrWhiteSpace(Expression) ||
                         !HighlightMethodSet.Contains(THighlightMethod.eHighlight_Zoom));
             }

@@ -184,7 +184,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
         #region Error objects related
 
-        private TErrorKind errorKind = TErrorKind.eAll;
+        private TErrorKind errorKind = TErrorKind.eError_NoError;
         private string errorString = string.Empty;
         private uint errorColor = 255;
 
@@ -548,8 +548,8 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         {
             // A redraw is needed only when a visible error mark was present; resetting an already
             // clean object does not invalidate it.
-            bool redraw = (errorKind != TErrorKind.eAll) || (displayError == true);
-            this.errorKind = TErrorKind.eAll;
+            bool redraw = (errorKind != TErrorKind.eError_NoError) || (displayError == true);
+            this.errorKind = TErrorKind.eError_NoError;
             this.displayError = false;
             this.errorString = string.Empty;
 
@@ -658,7 +658,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                     }
 
                     //Do not overwrite the above text for the netlabels
-                    if ((errorKind != TErrorKind.eAll) && displayError && !string.IsNullOrEmpty(errorString))
+                    if ((errorKind != TErrorKind.eError_NoError) && displayError && !string.IsNullOrEmpty(errorString))
                     {
                         popupStr.Append('\r');
                         popupStr.Append('\n');

@@ -670,7 +670,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             if (GetState_CompilationMasked())
                 result += "\nRemoved by Compilation Mask";
 
-            if (GetState_ErrorKind() != TErrorKind.eErrOK && GetState_DisplayError() && GetState_ErrorString().Length != 0)
+            if (GetState_ErrorKind() != TErrorKind.eError_NoError && GetState_DisplayError() && GetState_ErrorString().Length != 0)
                 result = result + "\n" + GetState_ErrorString();
 
             return result;

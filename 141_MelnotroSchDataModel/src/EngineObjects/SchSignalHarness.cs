@@ -101,7 +101,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             if (GetState_CompilationMasked())
                 rec = rec + Environment.NewLine + "Removed by Compilation Mask";
 
-            if (GetState_ErrorKind() != TErrorKind.eErrOK && GetState_DisplayError() && !string.IsNullOrEmpty(GetState_ErrorString()))
+            if (GetState_ErrorKind() != TErrorKind.eError_NoError && GetState_DisplayError() && !string.IsNullOrEmpty(GetState_ErrorString()))
                 rec = rec + Environment.NewLine + GetState_ErrorString();
 
             return rec;

@@ -186,7 +186,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
                 sb.AppendLine("Removed by Compilation Mask");
             }
 
-            if (GetState_ErrorKind() != TErrorKind.eAllErrorKinds && GetState_DisplayError() && GetState_ErrorString().Length != 0)
+            if (GetState_ErrorKind() != TErrorKind.eError_NoError && GetState_DisplayError() && GetState_ErrorString().Length != 0)
             {
                 sb.AppendLine(GetState_ErrorString());
             }

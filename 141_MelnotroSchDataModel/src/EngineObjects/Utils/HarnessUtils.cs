@@ -86,7 +86,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
 
             // Error text is left out for the all-with-warnings error kind, when errors are not
             // displayed, or when there is no error string.
-            if (obj.GetState_ErrorKind() == RT_Workspace.TErrorKind.cErrKindAllWithWarnings ||
+            if (obj.GetState_ErrorKind() == RT_Workspace.TErrorKind.eError_NoError ||
                 !obj.GetState_DisplayError() 
                 || string.IsNullOrEmpty(obj.GetState_ErrorString()))
                 return harnessObjectPopupString;

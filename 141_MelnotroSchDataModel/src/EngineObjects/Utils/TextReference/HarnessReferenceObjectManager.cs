@@ -44,27 +44,27 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.TextReference
                 case ReferenceObjectType.Part:
                     return CollectParts();
                 case ReferenceObjectType.ConnNet:
-                    return CollectsNets(RT_Workspace.TWorkspaceObjectId.Workspace_HarnessDocument);
+                    return CollectsNets(RT_Workspace.TWorkspaceObjectId.eIdDocumentHarnessWiringDiagram);
                 case ReferenceObjectType.ConnNetLayout:
-                    return CollectsNets(RT_Workspace.TWorkspaceObjectId.Workspace_ConnLayoutDocument);
+                    return CollectsNets(RT_Workspace.TWorkspaceObjectId.eIdDocumentHarnessLayoutDrawing);
                 case ReferenceObjectType.NetCable:
-                    return CollectReferenceObjects(referenceObjectType, RT_Workspace.TWorkspaceObjectId.Workspace_HarnessDocument, harnessDoc => ListUtils.GetObjects<ICable>(harnessDoc.DM_CableCount(), harnessDoc.DM_Cables));
+                    return CollectReferenceObjects(referenceObjectType, RT_Workspace.TWorkspaceObjectId.eIdDocumentHarnessWiringDiagram, harnessDoc => ListUtils.GetObjects<ICable>(harnessDoc.DM_CableCount(), harnessDoc.DM_Cables));
                 case ReferenceObjectType.Splice:
-                    return CollectReferenceObjects(referenceObjectType, RT_Workspace.TWorkspaceObjectId.Workspace_HarnessDocument, harnessDoc => ListUtils.GetObjects<ISplice>(harnessDoc.DM_SpliceCount(), harnessDoc.DM_Splices));
+                    return CollectReferenceObjects(referenceObjectType, RT_Workspace.TWorkspaceObjectId.eIdDocumentHarnessWiringDiagram, harnessDoc => ListUtils.GetObjects<ISplice>(harnessDoc.DM_SpliceCount(), harnessDoc.DM_Splices));
                 case ReferenceObjectType.InlineSplice:
-                    return CollectReferenceObjects(referenceObjectType, RT_Workspace.TWorkspaceObjectId.Workspace_HarnessDocument, harnessDoc => ListUtils.GetObjects<IInlineSplice>(harnessDoc.DM_InlineSpliceCount(), harnessDoc.DM_InlineSplices));
+                    return CollectReferenceObjects(referenceObjectType, RT_Workspace.TWorkspaceObjectId.eIdDocumentHarnessWiringDiagram, harnessDoc => ListUtils.GetObjects<IInlineSplice>(harnessDoc.DM_InlineSpliceCount(), harnessDoc.DM_InlineSplices));
                 case ReferenceObjectType.HarnessLayoutCovering:
-                    return CollectReferenceObjects(referenceObjectType, RT_Workspace.TWorkspaceObjectId.Workspace_ConnLayoutDocument, harnessDoc => ListUtils.GetObjects<ILayoutCovering>(harnessDoc.DM_LayoutCoveringCount(), harnessDoc.DM_LayoutCoverings));
+                    return CollectReferenceObjects(referenceObjectType, RT_Workspace.TWorkspaceObjectId.eIdDocumentHarnessLayoutDrawing, harnessDoc => ListUtils.GetObjects<ILayoutCovering>(harnessDoc.DM_LayoutCoveringCount(), harnessDoc.DM_LayoutCoverings));
                 case ReferenceObjectType.LayoutLabel:
-                    return CollectReferenceObjects(referenceObjectType, RT_Workspace.TWorkspaceObjectId.Workspace_ConnLayoutDocument, harnessDoc => ListUtils.GetObjects<ILayoutLabel>(harnessDoc.DM_LayoutLabelCount(), harnessDoc.DM_LayoutLabels));
+                    return CollectReferenceObjects(referenceObjectType, RT_Workspace.TWorkspaceObjectId.eIdDocumentHarnessLayoutDrawing, harnessDoc => ListUtils.GetObjects<ILayoutLabel>(harnessDoc.DM_LayoutLabelCount(), harnessDoc.DM_LayoutLabels));
                 case ReferenceObjectType.NosConnectHarness:
-                    return CollectReferenceObjects(referenceObjectType, RT_Workspace.TWorkspaceObjectId.Workspace_HarnessDocument, harnessDoc => ListUtils.GetObjects<INoConnect>(harnessDoc.DM_NoConnectCount(), harnessDoc.DM_NoConnects));
+                    return CollectReferenceObjects(referenceObjectType, RT_Workspace.TWorkspaceObjectId.eIdDocumentHarnessWiringDiagram, harnessDoc => ListUtils.GetObjects<INoConnect>(harnessDoc.DM_NoConnectCount(), harnessDoc.DM_NoConnects));
                 case ReferenceObjectType.ConnectionPoint:
-                    return CollectReferenceObjects(referenceObjectType, RT_Workspace.TWorkspaceObjectId.Workspace_ConnLayoutDocument, harnessDoc => ListUtils.GetObjects<IConnectionPoint>(harnessDoc.DM_ConnectionPointCount(), harnessDoc.DM_ConnectionPoints));
+                    return CollectReferenceObjects(referenceObjectType, RT_Workspace.TWorkspaceObjectId.eIdDocumentHarnessLayoutDrawing, harnessDoc => ListUtils.GetObjects<IConnectionPoint>(harnessDoc.DM_ConnectionPointCount(), harnessDoc.DM_ConnectionPoints));
                 case ReferenceObjectType.Shield:
-                    return CollectReferenceObjects(referenceObjectType, RT_Workspace.TWorkspaceObjectId.Workspace_HarnessDocument, harnessDoc => ListUtils.GetObjects<IShield>(harnessDoc.DM_ShieldCount(), harnessDoc.DM_Shields));
+                    return CollectReferenceObjects(referenceObjectType, RT_Workspace.TWorkspaceObjectId.eIdDocumentHarnessWiringDiagram, harnessDoc => ListUtils.GetObjects<IShield>(harnessDoc.DM_ShieldCount(), harnessDoc.DM_Shields));
                 case ReferenceObjectType.Twist:
-                    return CollectReferenceObjects(referenceObjectType, RT_Workspace.TWorkspaceObjectId.Workspace_HarnessDocument, harnessDoc => ListUtils.GetObjects<ITwist>(harnessDoc.DM_TwistCount(), harnessDoc.DM_Twists));
+                    return CollectReferenceObjects(referenceObjectType, RT_Workspace.TWorkspaceObjectId.eIdDocumentHarnessWiringDiagram, harnessDoc => ListUtils.GetObjects<ITwist>(harnessDoc.DM_TwistCount(), harnessDoc.DM_Twists));
                 // Types not listed above, including the schematic ones, get an empty list rather
                 // than an error.
                 default:
@@ -116,7 +116,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.TextReference
         {
             var objects = new List<ReferenceObject>();
 
-            foreach (var document in GetHarnessDocumentsOfKind(RT_Workspace.TWorkspaceObjectId.Workspace_HarnessDocument))
+            foreach (var document in GetHarnessDocumentsOfKind(RT_Workspace.TWorkspaceObjectId.eIdDocumentHarnessWiringDiagram))
             {
                 var parts = ListUtils.GetObjects<IComponent>(document.DM_ComponentCount(), document.DM_Components)
                     .SelectMany(c => ListUtils.GetObjects<IPart>(c.DM_SubPartCount(), c.DM_SubParts)).Select(part => ((IReferenceObjectInfo)part).SchHandle)
