@@ -90,7 +90,7 @@ namespace Melnotro.Sch.DataModel
 
         public static readonly Rt_Schematic.TObjectSet ParameterObjectSet = new Rt_Schematic.TObjectSet(new[] {TObjectId.eParameter});
         public static readonly Rt_Schematic.TObjectSet PinObjectSet = new Rt_Schematic.TObjectSet(new [] { TObjectId.ePin });
-        public static readonly Rt_Schematic.TObjectSet ComponentObjectSet = new Rt_Schematic.TObjectSet(new [] { TObjectId.ID_PART });
+        public static readonly Rt_Schematic.TObjectSet ComponentObjectSet = new Rt_Schematic.TObjectSet(new [] { TObjectId.eSchComponent });
         public static readonly Rt_Schematic.TObjectSet ImplementationObjectSet = new Rt_Schematic.TObjectSet(new [] { TObjectId.ID_VGRAPHIC });
         public static readonly Rt_Schematic.TObjectSet WireObjectSet = new Rt_Schematic.TObjectSet(new [] { TObjectId.eLine });
         public static readonly Rt_Schematic.TObjectSet MapDefinerObjectSet = new Rt_Schematic.TObjectSet(new [] { TObjectId.ID_MAPDEFINERDATA });
@@ -140,7 +140,7 @@ namespace Melnotro.Sch.DataModel
         /// </summary>
         public static readonly TObjectSet ComponentAndSchematicBlockSet = new TObjectSet
         (
-            TObjectId.ID_PART,
+            TObjectId.eSchComponent,
             TObjectId.ID_SCHPOLYGONBLOCK
         );
 

@@ -123,9 +123,9 @@ namespace Melnotro.Sch.DataModel
                     return new SchDataHyperlink(argOwner, argObjectId);
                 case TObjectId.eLabel:
                     return new SchDataLabel(argOwner, argObjectId);
-                case TObjectId.eSheetFileLabel:
+                case TObjectId.eSheetFileName:
                     return new SchDataSheetFileName(argOwner, argObjectId);
-                case TObjectId.eSheetLabel:
+                case TObjectId.eSheetName:
                     return new SchDataSheetName(argOwner, argObjectId);
                 case TObjectId.eHarnessConnectorType:
                     return new SchDataHarnessConnectorType(argOwner, argObjectId);

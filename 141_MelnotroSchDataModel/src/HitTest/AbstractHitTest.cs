@@ -624,7 +624,7 @@ namespace Melnotro.Sch.DataModel.HitTest
             objectHitTester.Add(TObjectId.eCommentThread, new HitTesterCommentThread());
             objectHitTester.Add(TObjectId.eCommentThread, new HitTesterGraphicalObject());
             objectHitTester.Add(TObjectId.eVirtualParameter, new HitTesterGraphicalObject());
-            objectHitTester.Add(TObjectId.eSchHarnessDocument, new HitTesterDocument());
+            objectHitTester.Add(TObjectId.eHarnessWiringDiagram, new HitTesterDocument());
             objectHitTester.Add(TObjectId.eHarnessLibrary, new HitTesterDocument());
             objectHitTester.Add(TObjectId.eHarnessComponent, new HitTesterHarnessComponent());
             objectHitTester.Add(TObjectId.eHarnessWire, new HitTesterPolyline());
@@ -640,7 +640,7 @@ namespace Melnotro.Sch.DataModel.HitTest
             objectHitTester.Add(TObjectId.eHarnessSplice, new HitTesterGraphicalObject());
             objectHitTester.Add(TObjectId.eSchHarnessTable, new HitTesterGraphicalObject());
             objectHitTester.Add(TObjectId.eImageParameter, new HitTesterImageParameter());
-            objectHitTester.Add(TObjectId.eSchHarnessDrawingDocument, new HitTesterDocument());
+            objectHitTester.Add(TObjectId.eHarnessLayoutDrawing, new HitTesterDocument());
             objectHitTester.Add(TObjectId.eHarnessCovering, new HitTesterHarnessCovering());
             objectHitTester.Add(TObjectId.eSchHarnessNote, new HitTesterGraphicalObject());
             objectHitTester.Add(TObjectId.eSchHarnessDrawingLibrary, new HitTesterDocument());

@@ -153,7 +153,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 				var objectId = item.GetObjectID();
 				switch (objectId)
 				{
-					case TObjectId.eSchematicError:
+					case TObjectId.eErrorMarker:
 					case TObjectId.eFile:
 					case TObjectId.eEmbeddedRectCounted:
 					case TObjectId.eWarninigSign:

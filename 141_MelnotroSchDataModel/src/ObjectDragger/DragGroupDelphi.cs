@@ -960,7 +960,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
                 switch (g.GetState_ObjectId())
                 {
                     case Rt_Schematic.TObjectId.OBJECT_COMPONENT_BODY:
-                    case Rt_Schematic.TObjectId.OBJECT_SCH_DOCUMENT:
+                    case Rt_Schematic.TObjectId.eSchDocument:
                     case Rt_Schematic.TObjectId.OBJECT_SCH_HARNESS_WIRE_SMARTDOCK_COMPONENT:
                     {
                         r2 = new BrAllVisibleChildren(g).Calculate();

@@ -443,7 +443,7 @@ namespace Melnotro.Sch.DataModel.Objects
 			RT_SchDataModel.ISchDataObject schDataObject2;
 			do
 			{
-				if (schDataObject.GetObjectID() == TObjectId.eSchDataDocument)
+				if (schDataObject.GetObjectID() == TObjectId.eSchDocument)
 				{
 					return schDataObject;
 				}

@@ -21,7 +21,7 @@ public class SchHarnessWiringDiagramSelectionFilter : SelectionFilter
             RegisterSelectionObject("Cables", TObjectId.eHarnessCable);
             RegisterSelectionObject("Twists", TObjectId.eHarnessTwist);
             RegisterSelectionObject("Shields", TObjectId.eHarnessShield);
-            RegisterSelectionObject("No Connects", TObjectId.eSchNoConnect);
+            RegisterSelectionObject("No Connects", TObjectId.eNoConnector);
             RegisterSelectionObject("Wire Breaks", TObjectId.eHarnessWireBreak);
             RegisterSelectionObject("Designators", TObjectId.eDesignator);
             RegisterSelectionObject("Parameters", TObjectId.eParameter, TObjectId.eImplementationGuid, TObjectId.eImplementationModelType);

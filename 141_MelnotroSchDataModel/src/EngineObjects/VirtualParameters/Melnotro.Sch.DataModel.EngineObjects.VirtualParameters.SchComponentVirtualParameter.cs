@@ -40,7 +40,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.VirtualParameters
             SchComponent schComponent = Owner as SchComponent;
             // The snap line starts at the centre of the component's bounds, leaving out parameters
             // and hidden objects.
-            Basic.TCoordRect tCoordRect = new BrExcludeObjectSetAndHiddenObjects(schComponent, new TObjectSet(TObjectId.eParameter, TObjectId.eDesignatorParameterObject, TObjectId.eImplementationParameterObject)).Calculate();
+            Basic.TCoordRect tCoordRect = new BrExcludeObjectSetAndHiddenObjects(schComponent, new TObjectSet(TObjectId.eParameter, TObjectId.eDesignator, TObjectId.eImplementationParameterObject)).Calculate();
             return new TLocation
             {
                 X = tCoordRect.Left + tCoordRect.Width() / 2,
@@ -73,7 +73,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.VirtualParameters
                 }
             }
 
-            BrExcludeObjectSetAndHiddenObjects brExcludeObjectSetAndHiddenObjects = new BrExcludeObjectSetAndHiddenObjects(schComponent, new TObjectSet(TObjectId.eDesignatorParameterObject, TObjectId.eImplementationParameterObject));
+            BrExcludeObjectSetAndHiddenObjects brExcludeObjectSetAndHiddenObjects = new BrExcludeObjectSetAndHiddenObjects(schComponent, new TObjectSet(TObjectId.eDesignator, TObjectId.eImplementationParameterObject));
             Basic.TCoordRect tCoordRect = brExcludeObjectSetAndHiddenObjects.Calculate();
             TLocation result = default(TLocation);
             // When most pins are horizontal, the label is centred above the body so it avoids the

@@ -440,7 +440,7 @@ public class NativeNetStaggerEngine
                     // a new wire, bus or harness.
                     case TObjectId.eBusEntry:
                     case TObjectId.eNetLabel:
-                    case TObjectId.eHarnessConn:
+                    case TObjectId.eHarnessConnector:
                     case TObjectId.eHarnessEntry:
                     case TObjectId.eHarnessObject:
                         ConnectAllTheCommonHotSpotByWireOrBus(graphicalObject);
@@ -761,7 +761,7 @@ public class NativeNetStaggerEngine
     {
         // Labels and entries may touch wires, busses and harnesses at different hot spots, so each
         // kind gets its own pass with the matching connector.
-        if (graphicalObject.GetState_ObjectId().OneOf(TObjectId.eNetLabel, TObjectId.eBusEntry, TObjectId.eHarnessConn, TObjectId.eHarnessEntry))
+        if (graphicalObject.GetState_ObjectId().OneOf(TObjectId.eNetLabel, TObjectId.eBusEntry, TObjectId.eHarnessConnector, TObjectId.eHarnessEntry))
         {
             tempHotSpots.Reset();
             tempHotSpots.AddObjectHotSpots_NoBusObject(graphicalObject);
