@@ -201,7 +201,7 @@ public class ObjectSelector : IObjectSelector
         iterator.AddFilter(new SchDataIteratorFilterOrdinal(TObjectAttribute.eAll_HasInvisibleObjects, SchDataIteratorFilterAbstract.BoolToInt(true)));
         iterator.AddFilter(new SchDataIteratorFilterOrdinal(TObjectAttribute.eIterateAll_IsCurrentPartPrimitive, SchDataIteratorFilterAbstract.BoolToInt(false)));
         if (Preferences.Preferences.Instance.Get_ProtectGraphicallyLockedObjects())
-            iterator.AddFilter(new SchDataIteratorFilterOrdinal(TObjectAttribute.eAll_GraphicallyLocked, SchDataIteratorFilterAbstract.BoolToInt(false)));
+            iterator.AddFilter(new SchDataIteratorFilterOrdinal(TObjectAttribute.eObjectAttribute_Locked, SchDataIteratorFilterAbstract.BoolToInt(false)));
         iterator.AddFilter_CurrentPartPrimitives();
         schDocument.GetState_SelectedObjects().BeginUpdate();
         try
@@ -311,7 +311,7 @@ public class ObjectSelector : IObjectSelector
         iterator.AddFilter(new SchDataIteratorFilterOrdinal(TObjectAttribute.eIterateAll_IsCurrentPartPrimitive, SchDataIteratorFilterAbstract.BoolToInt(false)));
         iterator.AddFilter_CurrentPartPrimitives();
         if (Preferences.Preferences.Instance.Get_ProtectGraphicallyLockedObjects())
-            iterator.AddFilter(new SchDataIteratorFilterOrdinal(TObjectAttribute.eAll_GraphicallyLocked, SchDataIteratorFilterAbstract.BoolToInt(false)));
+            iterator.AddFilter(new SchDataIteratorFilterOrdinal(TObjectAttribute.eObjectAttribute_Locked, SchDataIteratorFilterAbstract.BoolToInt(false)));
         schDocument.GetState_SelectedObjects().BeginUpdate();
         try
         {
@@ -392,7 +392,7 @@ public class ObjectSelector : IObjectSelector
         iterator.AddFilter(new SchDataIteratorFilterOrdinal(TObjectAttribute.eIterateAll_IsCurrentPartPrimitive, SchDataIteratorFilterAbstract.BoolToInt(false)));
         iterator.AddFilter_CurrentPartPrimitives();
         if (Preferences.Preferences.Instance.Get_ProtectGraphicallyLockedObjects())
-            iterator.AddFilter(new SchDataIteratorFilterOrdinal(TObjectAttribute.eAll_GraphicallyLocked, SchDataIteratorFilterAbstract.BoolToInt(false)));
+            iterator.AddFilter(new SchDataIteratorFilterOrdinal(TObjectAttribute.eObjectAttribute_Locked, SchDataIteratorFilterAbstract.BoolToInt(false)));
         schDocument.GetState_SelectedObjects().BeginUpdate();
         try
         {
@@ -546,7 +546,7 @@ public class ObjectSelector : IObjectSelector
             iterator.AddFilter(new SchDataIteratorFilterOrdinal(TObjectAttribute.eIterateAll_IsCurrentPartPrimitive, SchDataIteratorFilterAbstract.BoolToInt(false)));
             iterator.AddObjectIdFilter(new TObjectSet(Rt_Schematic.Consts.SpatialObjectsArray));
             if (Preferences.Preferences.Instance.Get_ProtectGraphicallyLockedObjects())
-                iterator.AddFilter(new SchDataIteratorFilterOrdinal(TObjectAttribute.eAll_GraphicallyLocked, SchDataIteratorFilterAbstract.BoolToInt(false)));
+                iterator.AddFilter(new SchDataIteratorFilterOrdinal(TObjectAttribute.eObjectAttribute_Locked, SchDataIteratorFilterAbstract.BoolToInt(false)));
             // Schematic documents restrict iteration to current-part primitives, and libraries
             // restrict it to current display-mode primitives.
             if (DocumentUtils.IsDocumentObjectId(schDocument.GetState_ObjectId()))

@@ -609,7 +609,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     return 0;
                 }
                 // Every graphical object carries the lock flag. Non-graphical containers report 0.
-                case TObjectAttribute.TObjectAttribute_GraphicallyLocked:
+                case TObjectAttribute.eObjectAttribute_Locked:
                 {
                     if (basicContainer is IGraphicalObject graphicalObject)
                     {
@@ -1432,7 +1432,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     }
                     return 0;
                 }
-                case TObjectAttribute.TObjectAttribute_CoveringThickness:
+                case TObjectAttribute.eObjectAttribute_Thickness:
                 {
                     if (basicContainer is ISchHarnessLayoutCovering schHarnessLayoutCovering)
                     {

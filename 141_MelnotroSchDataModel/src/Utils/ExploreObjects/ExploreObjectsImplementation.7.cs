@@ -195,13 +195,13 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     if (basicContainer is ISheetFileName sheetFileName2)
                         return sheetFileName2.GetState_Text();
                     break;
-                case Rt_Schematic.TObjectAttribute.cSCHOBJECTATTRIBUTE_HYPERLINK:
+                case Rt_Schematic.TObjectAttribute.eObjectAttribute_Url:
                     if (basicContainer is IHyperlink hyperlink)
                     {
                         return hyperlink.GetState_Url();
                     }
                     break;
-                case Rt_Schematic.TObjectAttribute.cSCHOBJECTATTRIBUTE_NOTEAUTHOR:
+                case Rt_Schematic.TObjectAttribute.eObjectAttribute_Author:
                     if (basicContainer is INote note)
                         return note.GetState_Author();
                     break;
@@ -209,7 +209,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     if (basicContainer is ISchParameter sparameter)
                         return sparameter.GetState_Text();
                     break;
-                case Rt_Schematic.TObjectAttribute.cSCHOBJECTATTRIBUTE_PARAMETERLIST:
+                case Rt_Schematic.TObjectAttribute.eObjectAttribute_ParametersList:
                     if (basicContainer is IParametrizedGroup group)
                     {
                         return GetParametersList(group);
@@ -225,7 +225,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     if (basicContainer is ISchReuseBlockImplementation reuseBlockImplementation)
                         return reuseBlockImplementation.GetState_BlockDescription();
                     break;
-                case Rt_Schematic.TObjectAttribute.cSCHOBJECTATTRIBUTE_PINNUM:
+                case Rt_Schematic.TObjectAttribute.eObjectAttribute_PinDesignator:
                     if (basicContainer is ISchPin pin4)
                         return pin4.GetState_Designator();
                     break;
@@ -245,23 +245,23 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     if (basicContainer is ISchPin pin8)
                         return pin8.GetState_SwapIdPartPin();
                     break;
-                case Rt_Schematic.TObjectAttribute.cSCHOBJECTATTRIBUTE_PINCUSTOMFONT:
+                case Rt_Schematic.TObjectAttribute.eObjectAttribute_PinName_CustomFont:
                     if (basicContainer is ISchPin pin9)
                         return SchDataFontManager.Instance.GetFontProperties(pin9.GetState_Name_CustomFontID());
                     break;
-                case Rt_Schematic.TObjectAttribute.cSCHOBJECTATTRIBUTE_PINDESEGNATORCUSTOMFONT:
+                case Rt_Schematic.TObjectAttribute.eObjectAttribute_PinDesignator_CustomFont:
                     if (basicContainer is ISchPin pin10)
                         return SchDataFontManager.Instance.GetFontProperties(pin10.GetState_Designator_CustomFontID());
                     break;
-                case Rt_Schematic.TObjectAttribute.cSCHOBJECTATTRIBUTE_PINSELECTEDFUNCTIONS:
+                case Rt_Schematic.TObjectAttribute.eObjectAttribute_PinFunctions_Selected:
                     if (basicContainer is ISchPin pin11)
                         return pin11.GetSelectedFunctionsAsString();
                     break;
-                case Rt_Schematic.TObjectAttribute.cSCHOBJECTATTRIBUTE_PINALLFUNCTIONS:
+                case Rt_Schematic.TObjectAttribute.eObjectAttribute_PinFunctions_Defined:
                     if (basicContainer is ISchPin pin12)
                         return pin12.GetDefinedFunctionsAsString();
                     break;
-                case Rt_Schematic.TObjectAttribute.cSCHOBJECTATTRIBUTE_LIBRARYNAME:
+                case Rt_Schematic.TObjectAttribute.eObjectAttribute_SchComponentLibraryName:
                     if (basicContainer is ISchLibraryComponent lComponent)
                         return lComponent.GetState_SourceLibraryName();
                     break;
@@ -273,11 +273,11 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     if (basicContainer is ISchComponent component1)
                         return component1.GetState_LibReference();
                     break;
-                case Rt_Schematic.TObjectAttribute.cSCHOBJECTATTRIBUTE_DBTABLE_NAME:
+                case Rt_Schematic.TObjectAttribute.eObjectAttribute_DatabaseTableName:
                     if (basicContainer is ISchComponent component2)
                         return component2.GetState_DatabaseTableName();
                     break;
-                case Rt_Schematic.TObjectAttribute.cSCHOBJECTATTRIBUTE_SHEETPARTFILENAME:
+                case Rt_Schematic.TObjectAttribute.eObjectAttribute_SheetFileName:
                     // See the note on the target file name case: this attribute reads
                     // GetState_TargetFileName.
                     if (basicContainer is ISchComponent component3)
@@ -328,7 +328,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     if (basicContainer is ISchReuseBlockImplementation reuseBlockImplementation3)
                         return IoCProvider.ResolveOptional<Rt_EDMS.IEDMS_VaultManager>()?.GetInstalledVaultByGUID(reuseBlockImplementation3.GetState_BlockVaultGUID())?.ItemRevisionByGUID(reuseBlockImplementation3.GetState_BlockItemRevisionGUID())?.GetHRID() ?? String.Empty;
                     break;
-                case Rt_Schematic.TObjectAttribute.cSCHOBJECTATTRIBUTE_SYMBOL_ITEM_VAULT:
+                case Rt_Schematic.TObjectAttribute.eObjectAttribute_SymbolVault:
                     // Symbol vault, item and revision identifiers use the component's separate
                     // symbol GUIDs, not the component's own vault GUIDs.
                     if (basicContainer is ISchComponent component9)
@@ -338,7 +338,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     if (basicContainer is ISchComponent component10)
                         return IoCProvider.ResolveOptional<Rt_EDMS.IEDMS_VaultManager>()?.GetInstalledVaultByGUID(component10.GetState_SymbolVaultGUID())?.ItemByGUID(component10.GetState_SymbolItemGUID())?.GetHRID() ?? String.Empty;
                     break;
-                case Rt_Schematic.TObjectAttribute.cSCHOBJECTATTRIBUTE_SYMBOL_ITEM_REVISIONID:
+                case Rt_Schematic.TObjectAttribute.eObjectAttribute_SymbolRevision:
                     if (basicContainer is ISchComponent component11)
                         return IoCProvider.ResolveOptional<Rt_EDMS.IEDMS_VaultManager>()?.GetInstalledVaultByGUID(component11.GetState_SymbolVaultGUID())?.ItemRevisionByGUID(component11.GetState_SymbolRevisionGUID())?.GetHRID() ?? String.Empty;
                     break;
@@ -350,7 +350,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     if (basicContainer is ISchSheetSymbol sheetSymbol5)
                         return sheetSymbol5.GetState_SheetName().GetState_Text();
                     break;
-                case Rt_Schematic.TObjectAttribute.cSCHOBJECTATTRIBUTE_COMP_DESIGNATOR:
+                case Rt_Schematic.TObjectAttribute.eObjectAttribute_SchComponentDesignator:
                     if (basicContainer is ISchComponent component12)
                         return component12.GetState_Designator().GetState_Text();
                     break;
@@ -417,25 +417,25 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return stringBuilder.ToString();
                     }
                     break;
-                case Rt_Schematic.TObjectAttribute.cSCHOBJECTATTRIBUTE_CONN1_COMP:
+                case Rt_Schematic.TObjectAttribute.eObjectAttribute_Connection1Comp:
                     if (basicContainer is ISchHarnessLogicalSignal signal1)
                     {
                         return signal1.GetState_Connection1Comp();
                     }
                     break;
-                case Rt_Schematic.TObjectAttribute.cSCHOBJECTATTRIBUTE_CONN2_COMP:
+                case Rt_Schematic.TObjectAttribute.eObjectAttribute_Connection2Comp:
                     if (basicContainer is ISchHarnessLogicalSignal signal2)
                     {
                         return signal2.GetState_Connection2Comp();
                     }
                     break;
-                case Rt_Schematic.TObjectAttribute.cSCHOBJECTATTRIBUTE_CONN1_PIN:
+                case Rt_Schematic.TObjectAttribute.eObjectAttribute_Connection1Pin:
                     if (basicContainer is ISchHarnessLogicalSignal signal3)
                     {
                         return signal3.GetState_Connection1Pin();
                     }
                     break;
-                case Rt_Schematic.TObjectAttribute.cSCHOBJECTATTRIBUTE_CONN2_PIN:
+                case Rt_Schematic.TObjectAttribute.eObjectAttribute_Connection2Pin:
                     if (basicContainer is ISchHarnessLogicalSignal signal4)
                     {
                         return signal4.GetState_Connection2Pin();
@@ -453,13 +453,13 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return schComponent1.GetState_AssignedKeyComponent();
                     }
                     break;
-                case Rt_Schematic.TObjectAttribute.cSCHOBJECTATTRIBUTE_HARNESSWIRE_ASSIGNEDINTERFACE:
+                case Rt_Schematic.TObjectAttribute.eObjectAttribute_AssignedInterface:
                     if (basicContainer is IWire wire2)
                     {
                         return wire2.GetState_AssignedInterface();
                     }
                     break;
-                case Rt_Schematic.TObjectAttribute.cSCHOBJECTATTRIBUTE_HARNESSWIRE_ASSIGNEDINTERFACESIGNAL:
+                case Rt_Schematic.TObjectAttribute.eObjectAttribute_AssignedInterfaceSignal:
                     // A harness wire is tested before the generic wire, so its own
                     // assigned-interface-signal getter is used when an object implements both.
                     if (basicContainer is ISchHarnessWire harnessWire)
@@ -469,25 +469,25 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     if (basicContainer is IWire wire3)
                         return wire3.GetState_AssignedInterfaceSignal();
                     break;
-                case Rt_Schematic.TObjectAttribute.cSCHOBJECTATTRIBUTE_HARNESSWIREBREAK_PRIMARYCOLOR:
+                case Rt_Schematic.TObjectAttribute.eObjectAttribute_Color:
                     if (basicContainer is Rt_Schematic.ISch_HarnessWireBreak wireBreak)
                     {
                         return wireBreak.GetState_PrimaryColorString();
                     }
                     break;
-                case Rt_Schematic.TObjectAttribute.cSCHOBJECTATTRIBUTE_HARNESSWIREBREAK_SECONDARYCOLOR:
+                case Rt_Schematic.TObjectAttribute.eObjectAttribute_SecondaryColor:
                     if (basicContainer is Rt_Schematic.ISch_HarnessWireBreak wireBreak2)
                     {
                         return wireBreak2.GetState_SecondaryColorString();
                     }
                     break;
-                case Rt_Schematic.TObjectAttribute.cSCHOBJECTATTRIBUTE_HARNESSWIREBREAK_TERTIARYSCOLOR:
+                case Rt_Schematic.TObjectAttribute.eObjectAttribute_TertiaryColor:
                     if (basicContainer is Rt_Schematic.ISch_HarnessWireBreak wireBreak3)
                     {
                         return wireBreak3.GetState_TertiaryColorString();
                     }
                     break;
-                case Rt_Schematic.TObjectAttribute.cSCHOBJECTATTRIBUTE_HARNESSWIREBREAK_BORDERCOLOR:
+                case Rt_Schematic.TObjectAttribute.eObjectAttribute_BorderColor:
                     if (basicContainer is Rt_Schematic.ISch_HarnessWireBreak wireBreak4)
                     {
                         return wireBreak4.GetState_BorderColorString();

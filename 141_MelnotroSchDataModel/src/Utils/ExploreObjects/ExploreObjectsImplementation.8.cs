@@ -431,7 +431,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 }
 
                 // ElectricalType
-                case TObjectAttribute.eAttribute_ElectricalType:
+                case TObjectAttribute.eObjectAttribute_PinElectrical:
                 {
                     var schPin = basicContainer as ISchPin;
                     // The electrical type enum comes from the workspace namespace, not the
@@ -516,7 +516,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 #region Pin Symbols
 
                 // DecorationInner
-                case TObjectAttribute.eAttribute_DecorationInner:
+                case TObjectAttribute.eObjectAttribute_PinIeeeSymbolInner:
                 {
                     var schPin = basicContainer as ISchPin;
                     // The grid ordinal is an index into the inner symbol list rather than a raw
@@ -527,7 +527,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 }
 
                 // DecorationOuter
-                case TObjectAttribute.eAttribute_DecorationOuter:
+                case TObjectAttribute.eObjectAttribute_PinIeeeSymbolOuter:
                 {
                     var schPin = basicContainer as ISchPin;
                     schPin?.SetState_Symbol_Outer(GetIeeeSymbolFromOrdinalValue(value, RtSchematicExt.IeeeSymbolsOuter));
@@ -536,7 +536,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 }
 
                 // DecorationInnerEdge
-                case TObjectAttribute.eAttribute_DecorationInnerEdge:
+                case TObjectAttribute.eObjectAttribute_PinIeeeSymbolInnerEdge:
                 {
                     var schPin = basicContainer as ISchPin;
                     // This edge decoration is written into the inner symbol slot, the same slot
@@ -548,7 +548,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 }
 
                 // DecorationOuterEdge
-                case TObjectAttribute.eAttribute_DecorationOuterEdge:
+                case TObjectAttribute.eObjectAttribute_PinIeeeSymbolOuterEdge:
                 {
                     var schPin = basicContainer as ISchPin;
                     // This edge decoration is written into the outer symbol slot, the same slot
@@ -580,7 +580,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 }
 
                 // DisplayMode
-                case TObjectAttribute.eAttribute_DisplayMode:
+                case TObjectAttribute.eObjectAttribute_SchComponentDisplayMode:
                 {
                     var schComponent = basicContainer as ISchComponent;
                     // The display mode is narrowed to a byte. A value outside 0 to 255 keeps only
@@ -603,7 +603,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 }
 
                 // Current Part ID
-                case TObjectAttribute.eAttribute_CurrentPartId:
+                case TObjectAttribute.eObjectAttribute_SchComponentPartId:
                 {
                     var schComponent = basicContainer as ISchComponent;
                     // The grid value is zero-based but the part id is one-based, so a grid value
@@ -700,7 +700,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 #region NoERC Symbol
 
                 // NoERCSymbolStyle
-                case TObjectAttribute.eAttribute_NoERCSymbolStyle_NoERC:
+                case TObjectAttribute.eObjectAttribute_NoERCSymbol:
                 {
                     var noERC = basicContainer as INoERC;
                     // A NoERC object stores its style through SetSymbol. A harness no-connect uses

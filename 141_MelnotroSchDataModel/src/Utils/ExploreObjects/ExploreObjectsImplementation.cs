@@ -17,9 +17,9 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
         private static readonly Rt_Schematic.TObjectAttribute[] PinListMultiEditAttrs =
         {
             Rt_Schematic.TObjectAttribute.eObjectAttribute_PinName_PositionMode,
-            Rt_Schematic.TObjectAttribute.eAttr_Pin_Name_CustomPosition_HorizontalMargin,
+            Rt_Schematic.TObjectAttribute.eObjectAttribute_PinName_CustomPosition_Margin,
             Rt_Schematic.TObjectAttribute.eObjectAttribute_PinDesignator_PositionMode,
-            Rt_Schematic.TObjectAttribute.eAttr_Pin_Designator_CustomPosition_HorizontalMargin,
+            Rt_Schematic.TObjectAttribute.eObjectAttribute_PinDesignator_CustomPosition_Margin,
             Rt_Schematic.TObjectAttribute.eObjectAttribute_PinName_CustomPosition_VerticalMargin,
             Rt_Schematic.TObjectAttribute.eObjectAttribute_PinName_CustomPosition_RotationRelative,
             Rt_Schematic.TObjectAttribute.eObjectAttribute_PinName_CustomPosition_RotationAnchor,
@@ -102,10 +102,10 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         || basicContainer is IBasicEntry
                         || basicContainer is ISchPinText;
                 case Rt_Schematic.TObjectAttribute.eObjectAttribute_SchComponentFootprint:
-                case Rt_Schematic.TObjectAttribute.eAttr_Component_DesignItemId:
+                case Rt_Schematic.TObjectAttribute.eObjectAttribute_DesignItemID:
                     return basicContainer is ISchComponent;
-                case Rt_Schematic.TObjectAttribute.eAttr_SheetSymbol_SheetFileName:
-                case Rt_Schematic.TObjectAttribute.eAttr_SheetSymbol_SheetName:
+                case Rt_Schematic.TObjectAttribute.eObjectAttribute_SheetFileName:
+                case Rt_Schematic.TObjectAttribute.eObjectAttribute_SheetName:
                     return basicContainer is ISchSheetSymbol;
                 case Rt_Schematic.TObjectAttribute.eAttr_Harness_Destination:
                     return (basicContainer is ISchHarnessCable)
@@ -267,7 +267,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     case Rt_Schematic.TObjectAttribute.eObjectAttribute_PinName_PositionMode:
                         destinationPin.SetState_Name_PositionMode(pin.GetState_Name_PositionMode());
                         return;
-                    case Rt_Schematic.TObjectAttribute.eAttr_Pin_Name_CustomPosition_HorizontalMargin:
+                    case Rt_Schematic.TObjectAttribute.eObjectAttribute_PinName_CustomPosition_Margin:
                         destinationPin.SetState_Name_CustomPosition_HorizontalMargin(
                             pin.GetState_Name_CustomPosition_HorizontalMargin());
                         return;
@@ -295,7 +295,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     case Rt_Schematic.TObjectAttribute.eObjectAttribute_PinDesignator_PositionMode:
                         destinationPin.SetState_Designator_PositionMode(pin.GetState_Designator_PositionMode());
                         return;
-                    case Rt_Schematic.TObjectAttribute.eAttr_Pin_Designator_CustomPosition_HorizontalMargin:
+                    case Rt_Schematic.TObjectAttribute.eObjectAttribute_PinDesignator_CustomPosition_Margin:
                         destinationPin.SetState_Designator_CustomPosition_HorizontalMargin(
                             pin.GetState_Designator_CustomPosition_HorizontalMargin());
                         return;
@@ -329,7 +329,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
 
             // Wrapped text is copied as the frame's whole text. If either object is not a text
             // frame, the attribute falls through to the generic copy below.
-            if (attribute == Rt_Schematic.TObjectAttribute.eAttr_TextFrame_WrappedText)
+            if (attribute == Rt_Schematic.TObjectAttribute.eObjectAttribute_TextFrameWordWrap)
             {
                 ITextFrame textFrame = source as ITextFrame;
                 if (textFrame != null)
