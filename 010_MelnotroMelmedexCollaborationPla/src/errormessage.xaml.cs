@@ -6,7 +6,7 @@ namespace Melnotro.Melmedex.Collaboration.Platform.WpfViews
     /// <summary>
     /// Interaction logic for ErrorMessage.xaml
     /// </summary>
-    public partial class ErrorMessage : Controls.Wpf.Window
+    public partial class ErrorMessage : Melnotro.Controls.Wpf.Window
     {
         public ErrorMessage()
         {

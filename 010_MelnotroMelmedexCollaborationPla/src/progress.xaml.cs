@@ -9,7 +9,7 @@ namespace Melnotro.Melmedex.Collaboration.Platform.WpfViews
     /// <summary>
     /// Interaction logic for Progress.xaml
     /// </summary>
-    public partial class Progress : Controls.Wpf.Window
+    public partial class Progress : Melnotro.Controls.Wpf.Window
     {
         private int started;
 

@@ -8,7 +8,7 @@ namespace Melnotro.Melmedex.Collaboration.Platform.WpfViews
     /// <summary>
     /// Interaction logic for Question.xaml
     /// </summary>
-    public partial class Question : Controls.Wpf.Window
+    public partial class Question : Melnotro.Controls.Wpf.Window
     {
         public Question()
         {

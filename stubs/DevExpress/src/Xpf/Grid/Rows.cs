@@ -20,8 +20,13 @@ namespace DevExpress.Xpf.Grid {
             RowHandle = new RowHandle(rowHandle);
             Row = row;
         }
+        public RowData(int rowHandle, object row, DataViewBase view) : this(rowHandle, row) {
+            View = view;
+        }
         public RowHandle RowHandle { get; }
         public object Row { get; }
+        /// <summary>The view that shows the row.</summary>
+        public DataViewBase View { get; }
         /// <summary>The row data of an element inside a row, found through its DataContext; else null.</summary>
         public static RowData GetRowData(DependencyObject element) {
             for (var d = element; d != null; d = System.Windows.Media.VisualTreeHelper.GetParent(d)) {
