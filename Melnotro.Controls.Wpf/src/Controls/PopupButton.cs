@@ -1,8 +1,10 @@
 using System.Windows.Controls.Primitives;
+using System.Windows.Markup;
 
 namespace Melnotro.Controls.Wpf
 {
-    /// <summary>A button that opens a menu of <see cref="PopupMenuItems"/> below itself when clicked.</summary>
+    /// <summary>A button that opens a menu of <see cref="PopupMenuItems"/> (its XAML children) below itself when clicked.</summary>
+    [ContentProperty(nameof(PopupMenuItems))]
     public class PopupButton : System.Windows.Controls.Button
     {
         private readonly System.Windows.Controls.ContextMenu popupMenu = new System.Windows.Controls.ContextMenu();
