@@ -3,7 +3,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Threading;
 using Melnotro.Controls.Wpf;
-using DevExpress.Data.TreeList;
+
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.Grid.TreeList;
 using DevExpress.Xpf.Core;

@@ -109,7 +109,7 @@ namespace DevExpress.Xpf.Grid {
             var args = new GridStartDragEventArgs(pressedRow, rows);
             StartDrag?.Invoke(this, args);
             if (!args.CanDrag) return;
-            System.Windows.DragDrop.DoDragDrop(AssociatedObject, new DataObject(typeof(DraggedRowsData), new DraggedRowsData(rows)), DragDropEffects.Move);
+            System.Windows.DragDrop.DoDragDrop(AssociatedObject, new DataObject(typeof(DraggedRowsData), new DraggedRowsData(rows)), System.Windows.DragDropEffects.Move);
         }
 
         private GridDragOverEventArgs Target(System.Windows.DragEventArgs e, out IList rows) {
@@ -126,7 +126,7 @@ namespace DevExpress.Xpf.Grid {
             var args = Target(e, out _);
             if (args == null) return;
             DragOver?.Invoke(this, args);
-            e.Effects = args.AllowDrop ? DragDropEffects.Move : DragDropEffects.None;
+            e.Effects = args.AllowDrop ? System.Windows.DragDropEffects.Move : System.Windows.DragDropEffects.None;
             e.Handled = true;
         }
 
@@ -154,13 +154,5 @@ namespace DevExpress.Xpf.Grid {
             public DraggedRowsData(IList rows) { Rows = rows; }
             public IList Rows { get; }
         }
-    }
-}
-
-namespace DevExpress.Xpf.Grid.DragDrop {
-    public delegate void DragLeaveEventHandler(object sender, DragLeaveEventArgs e);
-
-    /// <summary>A drag left the grid.</summary>
-    public class DragLeaveEventArgs : RoutedEventArgs {
     }
 }

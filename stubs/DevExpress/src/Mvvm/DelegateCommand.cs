@@ -8,7 +8,7 @@ namespace DevExpress.Mvvm {
     /// there is none); Execute does nothing while CanExecute is false. CanExecuteChanged follows
     /// WPF's CommandManager and RaiseCanExecuteChanged.
     /// </summary>
-    public class DelegateCommand<T> : ICommand {
+    public class DelegateCommand<T> : ICommand<T> {
         readonly Action<T> execute;
         readonly Func<T, bool> canExecute;
         EventHandler canExecuteChanged;

@@ -1,5 +1,6 @@
 // Stand-in for the DevExpress library (see the README's stand-ins table): only what the tree calls.
 using System;
+using DevExpress.Data;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -114,7 +115,7 @@ namespace DevExpress.Xpf.Grid {
             if (ItemsSource is IEnumerable source) foreach (var item in source) items.Add(item);
             var indices = Enumerable.Range(0, items.Count).Where(IsRowVisible).ToList();
             var sorted = SortInfo.Count > 0
-                ? SortInfo.Where(i => i.SortOrder != ColumnSortOrder.None).Select(i => Tuple.Create((ColumnBase)(Columns[i.FieldName] ?? new GridColumn { FieldName = i.FieldName }), i.SortOrder)).ToList()
+                ? SortInfo.Select(i => Tuple.Create((ColumnBase)(Columns[i.FieldName] ?? new GridColumn { FieldName = i.FieldName }), i.SortOrder == ListSortDirection.Descending ? ColumnSortOrder.Descending : ColumnSortOrder.Ascending)).ToList()
                 : Columns.Where(c => c.SortOrder != ColumnSortOrder.None).OrderBy(c => c.SortIndex < 0 ? int.MaxValue : c.SortIndex).Select(c => Tuple.Create((ColumnBase)c, c.SortOrder)).ToList();
             if (sorted.Count > 0) {
                 // Equal rows keep their source order.
@@ -159,7 +160,7 @@ namespace DevExpress.Xpf.Grid {
             if (SortInfo.Count > 0) {
                 var i = SortInfo.FindIndex(x => x.FieldName == column.FieldName);
                 if (i >= 0) SortInfo.RemoveAt(i);
-                SortInfo.Insert(0, new GridSortInfo(column.FieldName, sortOrder));
+                if (sortOrder != ColumnSortOrder.None) SortInfo.Insert(0, new GridSortInfo(column.FieldName, sortOrder == ColumnSortOrder.Descending ? ListSortDirection.Descending : ListSortDirection.Ascending));
             }
             RefreshData();
         }

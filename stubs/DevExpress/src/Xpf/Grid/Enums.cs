@@ -1,12 +1,5 @@
 // Stand-in for the DevExpress library (see the README's stand-ins table): only what the tree calls.
 namespace DevExpress.Xpf.Grid {
-    /// <summary>The order a column sorts its rows in.</summary>
-    public enum ColumnSortOrder {
-        None,
-        Ascending,
-        Descending,
-    }
-
     /// <summary>Whether the grid copies to the clipboard with or without the column headers.</summary>
     public enum ClipboardCopyMode {
         None,
@@ -45,6 +38,13 @@ namespace DevExpress.Xpf.Grid {
 }
 
 namespace DevExpress.Data {
+    /// <summary>The order a column sorts its rows in.</summary>
+    public enum ColumnSortOrder {
+        None,
+        Ascending,
+        Descending,
+    }
+
     /// <summary>How a column sorts: by its values, by their display text, or by the caller's handler.</summary>
     public enum ColumnSortMode {
         Default,

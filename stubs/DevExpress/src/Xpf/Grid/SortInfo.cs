@@ -1,5 +1,7 @@
 // Stand-in for the DevExpress library (see the README's stand-ins table): only what the tree calls.
 using System;
+using System.ComponentModel;
+using DevExpress.Data;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 
@@ -7,12 +9,12 @@ namespace DevExpress.Xpf.Grid {
     /// <summary>One sort step of a grid: the field, its order, and its place among the steps.</summary>
     public class GridSortInfo {
         public GridSortInfo() { }
-        public GridSortInfo(string fieldName, ColumnSortOrder sortOrder) {
+        public GridSortInfo(string fieldName, ListSortDirection sortOrder) {
             FieldName = fieldName;
             SortOrder = sortOrder;
         }
         public string FieldName { get; set; }
-        public ColumnSortOrder SortOrder { get; set; }
+        public ListSortDirection SortOrder { get; set; }
         public int SortIndex { get; set; } = -1;
     }
 

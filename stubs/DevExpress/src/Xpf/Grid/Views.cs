@@ -1,5 +1,6 @@
 // Stand-in for the DevExpress library (see the README's stand-ins table): only what the tree calls.
 using System.Collections.Generic;
+using DevExpress.Data;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
