@@ -18,7 +18,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         {
             // Falls back to the base data object when none is given; it is null if that object is
             // not a round rectangle.
-            this.DataObject = dataObject ?? this.SchDataObject as SchDataRoundRectangle;
+            this.DataObject = dataObject ?? GetDataObject() as SchDataRoundRectangle;
         }
 
         public static SchRoundRectangle Create(SchDataRoundRectangle dataObject)

@@ -191,7 +191,7 @@ public class SheetAndSymbolLinker : ISheetAndSymbolLinker
 
         var schSheetEntryList = Melnotro.Edp.Classes.Utils.SafeInterfaceList.GetItems<ISchSheetEntry>(sheetEntryList).ToList();
         var addedLinks = AddPorts(schSheetEntryList);
-        return addedLinks != null ? addedLinks.FromEnumerable() : null;
+        return addedLinks != null ? Melnotro.Edp.Classes.Utils.SafeInterfaceList.FromEnumerable(addedLinks) : null;
     }
 
     [CanBeNull]
@@ -222,7 +222,7 @@ public class SheetAndSymbolLinker : ISheetAndSymbolLinker
     {
         var schPortList = Melnotro.Edp.Classes.Utils.SafeInterfaceList.GetItems<IAdaptedPort>(portList).ToList();
         var addedLinks = AddSheetEntries(schPortList);
-        return addedLinks != null ? addedLinks.FromEnumerable() : null;
+        return addedLinks != null ? Melnotro.Edp.Classes.Utils.SafeInterfaceList.FromEnumerable(addedLinks) : null;
     }
 
     [CanBeNull]

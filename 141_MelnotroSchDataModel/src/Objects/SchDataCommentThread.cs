@@ -44,7 +44,7 @@ namespace Melnotro.Sch.DataModel.Objects
 
             foreach (var childData in childList)
             {
-                yield return childData;
+                yield return (RT_SchDataModel.ISchDataObject)childData;
             }
         }
 

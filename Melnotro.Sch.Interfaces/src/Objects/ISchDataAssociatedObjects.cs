@@ -8,6 +8,6 @@ namespace Melnotro.Sch.Interfaces.Objects
     /// </summary>
     public interface ISchDataAssociatedObjects : ISchDataContainer
     {
-        AssociatedObjectType AssociatedObjectType { get; }
+        AssociatedObjectType AssociatedObjectType { get; set; }
     }
 }

@@ -97,7 +97,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
             SetLength(length);
             // The robot manager is optional; without one the wires are still updated but no
             // modification messages are sent.
-            IRobotManager robotManager = Base.Utils.IoCProvider.ResolveOptional<IRobotManager>();
+            IRobotManager robotManager = Melnotro.Sch.Base.Utils.IoCProvider.ResolveOptional<IRobotManager>();
 
             foreach (ISchHarnessWireData wireData in SchIterator.GetObjects<ISchHarnessWireData>(GetOwnerDocumentExt(), RT_SchDataModel.TLookupDepth.eLookupSheet, Rt_Schematic.TObjectId.eHarnessWireData))
             {

@@ -226,7 +226,7 @@ internal class HarnessHighlighterSurfaceObjects
         foreach (var cable in associatedCables)
         {
             var box = CalculateBoundingBox(cable.GetState_Location(), cable.GetState_Corner());
-            foreach (var wire in SurfaceObjectsUtils.GetSections(SurfaceSections, box, GetObject, ProximityDelta))
+            foreach (var wire in SurfaceObjectsUtils.GetSections<SCHInterfaces.IGraphicalObject, string, SCHInterfaces.IGraphicalObject?>(SurfaceSections, box, GetObject, ProximityDelta))
             {
                 connectedObjectsIds.Add(wire.GetState_UniqueId());
             }
@@ -272,7 +272,7 @@ internal class HarnessHighlighterSurfaceObjects
         {
             var box = CalculateBoundingBoxForShield(shield.GetState_Location(), shield.GetState_Corner(),
                 shield.GetState_Orientation(), shield.GetState_Style());
-            foreach (var connectedWire in SurfaceObjectsUtils.GetSections(SurfaceSections, box, GetObject, ProximityDelta))
+            foreach (var connectedWire in SurfaceObjectsUtils.GetSections<SCHInterfaces.IGraphicalObject, string, SCHInterfaces.IGraphicalObject?>(SurfaceSections, box, GetObject, ProximityDelta))
             {
                 connectedObjectsIds.Add(connectedWire.GetState_UniqueId());
             }
@@ -323,7 +323,7 @@ internal class HarnessHighlighterSurfaceObjects
         foreach (var twist in associatedTwists)
         {
             var box = CalculateBoundingBox(twist.GetState_Location(), twist.GetState_Corner());
-            foreach (var wire in SurfaceObjectsUtils.GetSections(SurfaceSections, box, GetObject, ProximityDelta))
+            foreach (var wire in SurfaceObjectsUtils.GetSections<SCHInterfaces.IGraphicalObject, string, SCHInterfaces.IGraphicalObject?>(SurfaceSections, box, GetObject, ProximityDelta))
             {
                 connectedObjectsIds.Add(wire.GetState_UniqueId());
             }
