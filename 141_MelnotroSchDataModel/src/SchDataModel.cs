@@ -189,7 +189,7 @@ namespace Melnotro.Sch.DataModel
                     return new SchDataImplementationMap(argOwner, argObjectId);
                 case TObjectId.eImplementation:
                     return new SchDataImplementation(argOwner, argObjectId);
-                case TObjectId.eMapDefinerList:
+                case TObjectId.eMapDefiner:
                     return new SchDataMapDefiner(argOwner, argObjectId);
                 case TObjectId.eCommentThread:
                     return new SchDataCommentThread(argOwner, argObjectId);
@@ -278,7 +278,7 @@ namespace Melnotro.Sch.DataModel
                 case TObjectId.eHarnessWireBreak:
                     return new SchDataHarnessWireBreak(argOwner, argObjectId);
                 //--------------------- ESD objects -------------------------------
-                case TObjectId.eElectronicsSystemDesignSchematic:
+                case TObjectId.eElectronicsSystemDesignDocument:
                     return new SchDataElectronicsSystemDesignDocument(argOwner, argObjectId);
                 case TObjectId.eFunctionalBlock:
                     return new SchDataFunctionalBlock(argOwner, argObjectId);

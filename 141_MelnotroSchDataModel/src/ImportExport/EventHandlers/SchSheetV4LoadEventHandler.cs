@@ -72,7 +72,7 @@ public class SchSheetV4LoadEventHandler : SchDocumentV4LoadEventHandler
 		TObjectId id = importExportEvent.GetDataObject().GetObjectID();
 		switch (id)
 			{
-			case TObjectId.cObject_LibComponent:
+			case TObjectId.eSchComponent:
 				if (containedObject is not ISchComponent schComponent)
 					{
 					return false;
@@ -142,7 +142,7 @@ public class SchSheetV4LoadEventHandler : SchDocumentV4LoadEventHandler
 	/// </summary>
 	private static void UpdateComponentsV4AfterLoad(SchSheet sheet, IReadOnlyList<SchComponent> cachedComponents)
 	{
-		IEnumerable<SchComponent> schComponents = SchIterator.GetObjects<SchComponent>(sheet.GetDataObject(), RT_SchDataModel.TLookupDepth.eLookupFirstLevel, TObjectId.cObject_LibComponent);
+		IEnumerable<SchComponent> schComponents = SchIterator.GetObjects<SchComponent>(sheet.GetDataObject(), RT_SchDataModel.TLookupDepth.eLookupFirstLevel, TObjectId.eSchComponent);
 
 		foreach (SchComponent sourceComponent in schComponents)
 			{

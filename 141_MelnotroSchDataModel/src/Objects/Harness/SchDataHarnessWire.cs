@@ -411,7 +411,7 @@ namespace Melnotro.Sch.DataModel.Objects.Harness
             // container return only "B".
             var iter = new SchDataIterator(GetOwnerContainer());
             iter.SetDepth(TLookupDepth.eLookupContainer);
-            iter.AddObjectIdFilter(new TObjectSet(TObjectId.ePin, TObjectId.OBJ_WIREBREAKER));
+            iter.AddObjectIdFilter(new TObjectSet(TObjectId.ePin, TObjectId.eHarnessWireBreak));
             foreach (var obj in iter)
             {
                 // List.Remove drops only the first match, so if both ends hold the same id and one
