@@ -84,7 +84,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         noConnect.SetState_Text(value);
                     }
                     break;
-                case TObjectAttribute.eObjAtt_FontId:
+                case TObjectAttribute.eObjectAttribute_FontId:
                     // The harness layout label is tested before ILabel so that it keeps its own
                     // font setter if it implements both.
                     if (basicContainer is ISchHarnessLayoutLabel layoutFrameLabel)
@@ -139,7 +139,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         sheetFillename.SetState_Text(value);
                     }
                     break;
-                case TObjectAttribute.eObjAtt_AuthorName:
+                case TObjectAttribute.eObjectAttribute_Author:
                     if (basicContainer is INote note)
                     {
                         note.SetState_Author(value);
@@ -195,13 +195,13 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         pinSwapIdPin.SetState_SwapIdPin(value);
                     }
                     break;
-                case TObjectAttribute.eObjAtt_SwapIdPart:
+                case TObjectAttribute.eObjectAttribute_PinSwapId_Part:
                     if (basicContainer is ISchPin pinSwapIdPart)
                     {
                         pinSwapIdPart.SetState_SwapIdPart(value);
                     }
                     break;
-                case TObjectAttribute.eObjAtt_SwapIdPartPin:
+                case TObjectAttribute.eObjectAttribute_PinSwapId_PartPin:
                     if (basicContainer is ISchPin pinSwapIdPartPin)
                     {
                         pinSwapIdPartPin.SetState_SwapIdPartPin(value);
@@ -233,7 +233,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         componentLibReference.SetState_LibReference(value);
                     }
                     break;
-                case TObjectAttribute.eObjAtt_CompPDesignator:
+                case TObjectAttribute.eObjectAttribute_SchComponentDesignator:
                     if (basicContainer is ISchComponent componentDesignator)
                     {
                         componentDesignator.GetState_Designator().SetState_Text(value);
@@ -255,26 +255,26 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         schematicBlock.SetState_DesignItemId(value);
                     }
                     break;
-                case TObjectAttribute.eObjAtt_CompPTargetFileName:
+                case TObjectAttribute.eObjectAttribute_TargetFileName:
                     if (basicContainer is ISchComponent componentTargetFileName)
                     {
                         componentTargetFileName.SetState_TargetFileName(value);
                     }
                     break;
-                case TObjectAttribute.eObjAtt_CompPComment:
+                case TObjectAttribute.eObjectAttribute_SchComponentComment:
                     if (basicContainer is ISchComponent componentComment)
                     {
                         componentComment.GetState_Comment().SetState_Text(value);
                     }
                     break;
-                case TObjectAttribute.eObjAtt_CompPFootprint:
+                case TObjectAttribute.eObjectAttribute_SchComponentFootprint:
                     if (basicContainer is ISchComponent componentFootprint)
                     {
                         // Footprint text goes through a helper rather than a plain setter.
                         SetComponentFootprint(componentFootprint, value);
                     }
                     break;
-                case TObjectAttribute.eObjAtt_SheetPSheetFileName:
+                case TObjectAttribute.eObjectAttribute_SheetFileName:
                     if (basicContainer is ISchSheetSymbol sheetSymbolSheetFileName)
                     {
                         sheetSymbolSheetFileName.GetState_SheetFileName().SetState_Text(value);
@@ -304,7 +304,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         basicEntry.SetState_HarnessType(value);
                     }
                     break;
-                case TObjectAttribute.eObjAtt_HyperlinkUrl:
+                case TObjectAttribute.eObjectAttribute_Url:
                     if (basicContainer is IHyperlink hyperlink)
                     {
                         hyperlink.SetState_Url(value);
@@ -325,43 +325,43 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         SetConnectorsAssignment(connectionPoint, value);
                     }
                     break;
-                case TObjectAttribute.eObjAtt_DesignatorAndCommentOwner_State_SchCommentText:
+                case TObjectAttribute.eObjectAttribute_Comment:
                     if (basicContainer is ISch_HarnessDesignatorAndCommentOwner designatorAndCommentOwner)
                     {
                         designatorAndCommentOwner.GetState_SchComment().SetState_Text(value);
                     }
                     break;
-                case TObjectAttribute.eObjAtt_DesignatorOwner_State_DesignatorText:
+                case TObjectAttribute.eObjectAttribute_Designator:
                     if (basicContainer is IDesignatorOwner designatorOwnder)
                     {
                         designatorOwnder.GetState_Designator().SetState_Text(value);
                     }
                     break;
-                case TObjectAttribute.eObjAtt_FunctionalConnectorLine_State_InstanceLabel:
+                case TObjectAttribute.eObjectAttribute_InstanceLabel:
                     if (basicContainer is ISchFunctionalConnectionLine functionalConnectionLine)
                     {
                         functionalConnectionLine.SetState_InstanceLabel(value);
                     }
                     break;
-                case TObjectAttribute.eObjAtt_HarnessWireBreak_State_PrimaryColorString:
+                case TObjectAttribute.eObjectAttribute_PrimaryColorName:
                     if (basicContainer is ISch_HarnessWireBreak primaryWireBreak)
                     {
                         primaryWireBreak.SetState_PrimaryColorString(value);
                     }
                     break;
-                case TObjectAttribute.eObjAtt_HarnessWireBreak_State_SecondaryColorString:
+                case TObjectAttribute.eObjectAttribute_SecondaryColorName:
                     if (basicContainer is ISch_HarnessWireBreak secondaryWireBreak)
                     {
                         secondaryWireBreak.SetState_SecondaryColorString(value);
                     }
                     break;
-                case TObjectAttribute.eObjAtt_HarnessWireBreak_State_TertiaryColorString:
+                case TObjectAttribute.eObjectAttribute_TertiaryColorName:
                     if (basicContainer is ISch_HarnessWireBreak tertiaryWireBreak)
                     {
                         tertiaryWireBreak.SetState_TertiaryColorString(value);
                     }
                     break;
-                case TObjectAttribute.eObjAtt_HarnessWireBreak_State_BorderColorString:
+                case TObjectAttribute.eObjectAttribute_BorderColorName:
                     if (basicContainer is ISch_HarnessWireBreak borderWireBreak)
                     {
                         borderWireBreak.SetState_BorderColorString(value);

@@ -227,7 +227,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return graphicalObject5.GetState_UnionIndex().ToString();
                     break;
 
-                case TObjectAttribute.oaGraphicallyLocked: // bool
+                case TObjectAttribute.eObjectAttribute_Locked: // bool
                     if (basicContainer is IGraphicalObject graphicalObject6)
                         return GetStringFromBool(graphicalObject6.GetState_GraphicallyLocked());
                     break;
@@ -293,7 +293,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return GetStringFromBool(sheetName2.GetState_IsHidden());
                     break;
 
-                case TObjectAttribute.oaTextHorzAnchor:
+                case TObjectAttribute.eObjectAttribute_TextHorizontalAnchor:
                     if (basicContainer is IHarnessConnectorType harnessConnectorType3)
                         return Consts.cTextHorzAnchorStrings[harnessConnectorType3.GetState_TextHorzAnchor()];
                     if (basicContainer is ISchParameter schParameter9)
@@ -430,7 +430,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return label5.GetState_Justification().GetStateString_VerticalJustification();
                     break;
 
-                case TObjectAttribute.oaMirror: // bool
+                case TObjectAttribute.eObjectAttribute_IsMirrored: // bool
                     if (basicContainer is ILabel label4)
                         return GetStringFromBool(label4.GetState_IsMirrored());
                     if (basicContainer is ISchComponent schComponent2)
@@ -515,14 +515,14 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return GetStringFromBool(schHarnessNoConnect1.GetState_ShowName());
                     break;
 
-                case TObjectAttribute.oaAllowDatabaseSynch: // bool
+                case TObjectAttribute.eObjectAttribute_ParameterAllowDatabaseSynchronize: // bool
                     if (basicContainer is ISchParameter schParameter6)
                         return GetStringFromBool(schParameter6.GetState_AllowLibrarySynchronize());
                     break;
 
                 // This case reads the same allow-library-synchronize flag as the database synch
                 // case above.
-                case TObjectAttribute.oaLibraryAllowLibrarySynch: // bool
+                case TObjectAttribute.eObjectAttribute_ParameterAllowLibrarySynchronize: // bool
                     if (basicContainer is ISchParameter schParameter7)
                         return GetStringFromBool(schParameter7.GetState_AllowLibrarySynchronize());
                     break;
@@ -549,7 +549,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return parameterSet2.GetState_Style().GetStateString_ParameterSetStyle();
                     break;
 
-                case TObjectAttribute.oaParameterList: // string
+                case TObjectAttribute.eObjectAttribute_ParametersList: // string
                     // The parameter list is built by GetParametersList from the group's
                     // parameters.
                     if (basicContainer is IParametrizedGroup group)
@@ -607,12 +607,12 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return CoordToString(pin7.GetState_PinLength(), pin7.GetOwnerDocumentUnitSystem());
                     break;
 
-                case TObjectAttribute.oaSymbolInner: // enum TPinSymbol
+                case TObjectAttribute.eObjectAttribute_PinIeeeSymbolInner: // enum TPinSymbol
                     if (basicContainer is ISchPin pin8)
                         return pin8.GetState_Symbol_Inner().GetStateString_IeeeSymbol();
                     break;
 
-                case TObjectAttribute.oaSymbolOuter: // enum TPinSymbol
+                case TObjectAttribute.eObjectAttribute_PinIeeeSymbolOuter: // enum TPinSymbol
                     if (basicContainer is ISchPin pin9)
                         return pin9.GetState_Symbol_Outer().GetStateString_IeeeSymbol();
                     break;
@@ -644,7 +644,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return pin14.GetState_SwapIdPart();
                     break;
 
-                case TObjectAttribute.oaSwapIdPart:
+                case TObjectAttribute.eObjectAttribute_PinSwapId_Part:
                     if (basicContainer is ISchPin pin15)
                         return pin15.GetState_SwapIdPartPin();
                     break;
@@ -654,7 +654,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return pin16.GetState_HiddenNetName();
                     break;
 
-                case TObjectAttribute.oaShowPinNumber: // bool
+                case TObjectAttribute.eObjectAttribute_PinShowDesignator: // bool
                     if (basicContainer is ISchPin pin17)
                         return GetStringFromBool(pin17.GetState_ShowDesignator());
                     break;
@@ -664,7 +664,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return Consts.PinItemModeStrings[pin18.GetState_Name_PositionMode()];
                     break;
 
-                case TObjectAttribute.oaNameMarginVal:
+                case TObjectAttribute.eObjectAttribute_PinName_CustomPosition_Margin:
                     if (basicContainer is ISchPin pin19)
                         return CoordToString(pin19.GetState_Name_CustomPosition_HorizontalMargin(), pin19.GetOwnerDocumentUnitSystem());
                     break;
@@ -684,12 +684,12 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return Consts.PinItemModeStrings[pin22.GetState_Name_FontMode()];
                     break;
 
-                case TObjectAttribute.oaNameFontName:
+                case TObjectAttribute.eObjectAttribute_PinName_CustomFont:
                     if (basicContainer is ISchPin pin23)
                         return SchDataFontManager.Instance.GetFontProperties(pin23.GetState_Name_CustomFontID());
                     break;
 
-                case TObjectAttribute.oaNameColor: // color
+                case TObjectAttribute.eObjectAttribute_PinName_CustomColor: // color
                     if (basicContainer is ISchPin pin24)
                         return pin24.GetState_Name_CustomColor().ToString();
                     break;
@@ -699,7 +699,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return Consts.PinItemModeStrings[pin25.GetState_Designator_PositionMode()];
                     break;
 
-                case TObjectAttribute.oaDesignatorMarginVal:
+                case TObjectAttribute.eObjectAttribute_PinDesignator_CustomPosition_Margin:
                     if (basicContainer is ISchPin pin26)
                         return CoordToString(pin26.GetState_Designator_CustomPosition_HorizontalMargin(), pin26.GetOwnerDocumentUnitSystem());
                     break;
@@ -719,7 +719,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return Consts.PinItemModeStrings[pin29.GetState_Designator_FontMode()];
                     break;
 
-                case TObjectAttribute.oaDesignatorFontName:
+                case TObjectAttribute.eObjectAttribute_PinDesignator_CustomFont:
                     if (basicContainer is ISchPin pin30)
                         return SchDataFontManager.Instance.GetFontProperties(pin30.GetState_Designator_CustomFontID());
                     break;
@@ -750,12 +750,12 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return pin34.GetState_PropagationDelay().DelayToString();
                     break;
 
-                case TObjectAttribute.oaNameVMarginVal:
+                case TObjectAttribute.eObjectAttribute_PinName_CustomPosition_VerticalMargin:
                     if (basicContainer is ISchPin pin36)
                         return CoordToString(pin36.GetState_Name_CustomPosition_VerticalMargin(), pin36.GetOwnerDocumentUnitSystem());
                     break;
 
-                case TObjectAttribute.oaDesignatorVMarginVal:
+                case TObjectAttribute.eObjectAttribute_PinDesignator_CustomPosition_VerticalMargin:
                     if (basicContainer is ISchPin pin37)
                         return CoordToString(pin37.GetState_Designator_CustomPosition_VerticalMargin(), pin37.GetOwnerDocumentUnitSystem());
                     break;
@@ -894,7 +894,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return GetStringFromBool(schComponent6.GetState_UseDBTableName());
                     break;
 
-                case TObjectAttribute.oaLibraryPartReference:
+                case TObjectAttribute.eObjectAttribute_SchComponentLibReference:
                     if (basicContainer is ISchComponent schComponent7)
                         return schComponent7.GetState_LibReference();
                     break;
@@ -909,14 +909,14 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return schComponent9.GetState_TargetFileName();
                     break;
 
-                case TObjectAttribute.oaDisplayMode:
+                case TObjectAttribute.eObjectAttribute_SchComponentDisplayMode:
                     // The custom display mode name is looked up for the current display mode and
                     // passed to the formatter along with that mode.
                     if (basicContainer is ISchComponent schComponent10)
                         return schComponent10.GetState_DisplayMode().GetStateString_DisplayMode(schComponent10.GetState_CustomDisplayModeName(schComponent10.GetState_DisplayMode()));
                     break;
 
-                case TObjectAttribute.oaCurrentPartId:
+                case TObjectAttribute.eObjectAttribute_SchComponentPartId:
                     if (basicContainer is ISchComponent schComponent11)
                         return schComponent11.PartIdString(schComponent11.GetState_CurrentPartID());
                     // The current part id is turned into text by the component itself, not by a
@@ -928,7 +928,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return schComponent12.GetState_Comment().GetState_Text();
                     break;
 
-                case TObjectAttribute.oaLibraryFootprintName:
+                case TObjectAttribute.eObjectAttribute_SchComponentFootprint:
                     // The footprint text comes from GetComponentFootprint.
                     if (basicContainer is ISchComponent schComponent13)
                         return GetComponentFootprint(schComponent13);
@@ -959,7 +959,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return RT_Workspace.Consts.cComponentKinds[schComponent18.GetState_ComponentKind()];
                     break;
 
-                case TObjectAttribute.oaComponentDesignItemId:
+                case TObjectAttribute.eObjectAttribute_DesignItemID:
                     if (basicContainer is ISchLibraryComponent component1)
                         return component1.GetState_DesignItemId();
                     if (basicContainer is ISchSchematicBlock component2)
@@ -996,18 +996,18 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return EDP.Utils.GetVaultManager()?.GetInstalledVaultByGUID(component5.GetState_VaultGUID())?
                             .ItemRevisionByGUID(component5.GetState_RevisionGUID())?.GetHRID() ?? string.Empty;
                     break;
-                case TObjectAttribute.oaComponentVaultGUID:
+                case TObjectAttribute.eObjectAttribute_Vault:
                     // Component vault values use the symbol vault GUID rather than the sheet-part
                     // vault GUID read in the cases above.
                     if (basicContainer is ISchComponent component3)
                         return EDP.Utils.GetVaultManager()?.GetInstalledVaultByGUID(component3.GetState_SymbolVaultGUID())?.GetHRID() ?? string.Empty;
                     break;
-                case TObjectAttribute.oaComponentItemGUID:
+                case TObjectAttribute.eObjectAttribute_Item:
                     if (basicContainer is ISchComponent component10)
                         return EDP.Utils.GetVaultManager()?.GetInstalledVaultByGUID(component10.GetState_SymbolVaultGUID())?
                             .ItemByGUID(component10.GetState_SymbolItemGUID())?.GetHRID() ?? string.Empty;
                     break;
-                case TObjectAttribute.oaComponentRevisionGUID:
+                case TObjectAttribute.eObjectAttribute_Revision:
                     // This case passes the symbol revision GUID to ItemByGUID, not to
                     // ItemRevisionByGUID as the sheet-part revision case does.
                     if (basicContainer is ISchComponent component11)
@@ -1069,7 +1069,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return CoordToString(entry4.GetState_DistanceFromTop(), entry4.GetOwnerDocumentUnitSystem());
                     break;
 
-                case TObjectAttribute.oaHarnessBrushIndex:
+                case TObjectAttribute.eObjectAttribute_HarnessBrush:
                     if (basicContainer is ISchHarnessLayoutCovering harnessLayoutCovering)
                         return Consts.cHarnessBrushStrings[harnessLayoutCovering.GetState_Brush()];
                     break;

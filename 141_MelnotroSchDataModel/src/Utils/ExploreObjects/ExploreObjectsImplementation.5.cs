@@ -986,7 +986,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     return 0;
                 }
                 // The connector style comes from a getter without the GetState_ prefix.
-                case TObjectAttribute.TObjectAttribute_CrossSheetConnectorKind:
+                case TObjectAttribute.eObjectAttribute_CrossSheetConnectorStyle:
                 {
                     if (basicContainer is ICrossSheetConnector iCrossSheetConnector)
                     {

@@ -22,7 +22,7 @@ public static partial class ExploreObjectsImplementation
 
             // Item and revision IDs come back prefixed with the vault ID and "|", so callers can
             // split out the vault; a lone vault ID has no separator.
-            case TObjectAttribute.kObjectAttribute_ItemGUID:
+            case TObjectAttribute.eObjectAttribute_Item:
                 if (basicContainer is ISchLibraryComponent comp2)
                 {
                     return comp2.GetState_VaultGUID() + "|" + comp2.GetState_ItemGUID();
@@ -38,21 +38,21 @@ public static partial class ExploreObjectsImplementation
 
             // The symbol attributes read from placed parts (ISchComponent), while the library
             // attributes above read from library parts (ISchLibraryComponent).
-            case TObjectAttribute.kObjectAttribute_SymbolVaultGUID:
+            case TObjectAttribute.eObjectAttribute_SymbolVault:
                 if (basicContainer is ISchComponent comp4)
                 {
                     return comp4.GetState_SymbolVaultGUID();
                 }
                 break;
 
-            case TObjectAttribute.kObjectAttribute_SymbolItemGUID:
+            case TObjectAttribute.eObjectAttribute_SymbolItem:
                 if (basicContainer is ISchComponent comp5)
                 {
                     return comp5.GetState_SymbolVaultGUID() + "|" + comp5.GetState_SymbolItemGUID();
                 }
                 break;
 
-            case TObjectAttribute.kObjectAttribute_SymbolItemRevisionGUID:
+            case TObjectAttribute.eObjectAttribute_SymbolRevision:
                 if (basicContainer is ISchComponent comp6)
                 {
                     return comp6.GetState_SymbolVaultGUID() + "|" + comp6.GetState_SymbolRevisionGUID();

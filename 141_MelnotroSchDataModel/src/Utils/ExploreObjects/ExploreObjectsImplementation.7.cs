@@ -237,11 +237,11 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     if (basicContainer is ISchPin pin6)
                         return pin6.GetState_SwapIdPin();
                     break;
-                case Rt_Schematic.TObjectAttribute.cSCHOBJECTATTRIBUTE_PINSWAPID:
+                case Rt_Schematic.TObjectAttribute.eObjectAttribute_PinSwapId_Pin:
                     if (basicContainer is ISchPin pin7)
                         return pin7.GetState_SwapIdPart();
                     break;
-                case Rt_Schematic.TObjectAttribute.cSCHOBJECTATTRIBUTE_PARTSWAPPINNUM:
+                case Rt_Schematic.TObjectAttribute.eObjectAttribute_PinSwapId_PartPin:
                     if (basicContainer is ISchPin pin8)
                         return pin8.GetState_SwapIdPartPin();
                     break;

@@ -133,7 +133,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 }
 
                 // TextHorzAnchor
-                case TObjectAttribute.eAttribute_TextHorzAnchor:
+                case TObjectAttribute.eObjectAttribute_TextHorizontalAnchor:
                 {
                     // The first kind the object implements takes the horizontal anchor; sheet name
                     // is tried last.
@@ -592,7 +592,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                 }
 
                 // ComponentType
-                case TObjectAttribute.eAttribute_ComponentType:
+                case TObjectAttribute.eObjectAttribute_SchComponentKind:
                 {
                     var schComponent = basicContainer as ISchComponent;
                     // The component kind also uses the workspace enum, so the grid ordinal must

@@ -74,7 +74,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                             layoutCovering.SetState_Transparent(value);
                         break;
 
-                    case Rt_Schematic.TObjectAttribute.oaGraphicallyLocked:
+                    case Rt_Schematic.TObjectAttribute.eObjectAttribute_Locked:
                         // Any graphical object can be locked. Objects that are not graphical
                         // objects are skipped.
                         if (basicContainer is IGraphicalObject graphicalObject)
