@@ -28,7 +28,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         parameter.SetState_Name(value);
                     }
                     break;
-                case TObjectAttribute.eObjAtt_String: // text
+                case TObjectAttribute.eObjectAttribute_StringText: // text
                     // The harness layout label is tested before the general label so that the more
                     // specific type takes precedence.
                     if (basicContainer is IErrorMarker errorMarker)
@@ -221,7 +221,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         pinDesignatorCustomFontId.SetState_Designator_CustomFontID(designatorCustomFontId);
                     }
                     break;
-                case TObjectAttribute.eObjAtt_SourceLib:
+                case TObjectAttribute.eObjectAttribute_SchComponentLibraryName:
                     if (basicContainer is ISchLibraryComponent libraryComponentSourceLib)
                     {
                         libraryComponentSourceLib.SetState_SourceLibraryName(value);

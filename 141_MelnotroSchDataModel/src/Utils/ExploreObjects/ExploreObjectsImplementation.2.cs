@@ -127,7 +127,7 @@ public static partial class ExploreObjectsImplementation
 					break;
 				}
 
-			case TObjectAttribute.Text_Value:
+			case TObjectAttribute.eObjectAttribute_StringText:
 				{
 					if (basicContainer is ISchParameter parameter)
 					{

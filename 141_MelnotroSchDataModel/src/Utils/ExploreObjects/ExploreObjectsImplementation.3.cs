@@ -131,7 +131,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return GetStringAttribute(basicEntry.GetState_GraphicalContainer(), TObjectAttribute.eObjectAttribute_Name);
                     break;
 
-                case TObjectAttribute.oaAutoPosition: // bool
+                case TObjectAttribute.eObjectAttribute_TextAutoposition: // bool
                     if (basicContainer is IDesignator designator1)
                         return GetStringFromBool(designator1.GetState_Autoposition());
                     if (basicContainer is IHarnessConnectorType harnessConnectorType)
@@ -181,7 +181,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return GetStringFromBool(schSchematicBlock2.GetState_Transparent());
                     break;
 
-                case TObjectAttribute.oaText: // String
+                case TObjectAttribute.eObjectAttribute_StringText: // String
                     if (basicContainer is IErrorMarker errorMarker)
                         return errorMarker.GetState_Text();
                     if (basicContainer is ILabel label)
@@ -315,7 +315,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return Consts.cTextVertAnchorStrings[sheetName4.GetState_TextVertAnchor()];
                     break;
 
-                case TObjectAttribute.oaFont: //Font name
+                case TObjectAttribute.eObjectAttribute_Font: //Font name
                     // Font attributes show the font manager's properties text for the stored font
                     // id, not just a name. Entries use their text font id.
                     if (basicContainer is ILabel label1)
@@ -499,7 +499,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return schParameter3.GetState_Name();
                     break;
 
-                case TObjectAttribute.oaValue:
+                case TObjectAttribute.eObjectAttribute_ParameterValue:
                     if (basicContainer is ISchParameter schParameter4)
                         return schParameter4.GetState_Text();
                     break;
@@ -818,7 +818,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return Consts.cLineShapeStrings[pl1.GetState_EndLineShape()];
                     break;
 
-                case TObjectAttribute.oaPlShapeSize:
+                case TObjectAttribute.eObjectAttribute_LineShapeSize:
                     if (basicContainer is IPolyline pl2)
                         return Consts.cSizeStrings[pl2.GetState_LineShapeSize()];
                     break;
@@ -872,7 +872,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         return CoordToString(roundRectangle1.GetState_CornerYRadius(), roundRectangle1.GetOwnerDocumentUnitSystem());
                     break;
 
-                case TObjectAttribute.oaSourceLibraryName:
+                case TObjectAttribute.eObjectAttribute_SchComponentLibraryName:
                     if (basicContainer is ISchComponent schComponent4)
                         return schComponent4.GetState_SourceLibraryName();
                     break;

@@ -162,7 +162,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     if (basicContainer is IBasicEntry entry3)
                         return entry3.GetState_HarnessType();
                     break;
-                case Rt_Schematic.TObjectAttribute.cSCHOBJECTATTRIBUTE_FONTPROPERTIES:
+                case Rt_Schematic.TObjectAttribute.eObjectAttribute_Font:
                     // The harness layout label is tested before the generic label. If it also
                     // implements ILabel, this order decides that its own font id is used.
                     if (basicContainer is ISchHarnessLayoutLabel layoutLabel2)
