@@ -550,7 +550,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         /// </summary>
         public ISchComponent OwnerComponent()
         {
-            var container = Container != null ? Container : GetState_OriginalContainer();
+            IBasicContainer? container = Container != null ? Container as IBasicContainer : GetState_OriginalContainer();
             if (container != null)
             {
                 var containerId = container.GetState_ObjectId();

@@ -171,7 +171,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         {
             // Falls back to the original container so a detached entry can still find its sheet
             // symbol.
-            return (Container ?? GetState_OriginalContainer()) as ISchSheetSymbol;
+            return (Container != null ? Container as IBasicContainer : GetState_OriginalContainer()) as ISchSheetSymbol;
         }
 
         public uint GetState_HarnessColor()

@@ -28,7 +28,7 @@ namespace Melnotro.Edp.Classes.StringParameters
         /// <remarks>
         /// Parameter keys are compared using <see cref="StringComparer.OrdinalIgnoreCase"/>.
         /// </remarks>
-        public static Dictionary<string, string> ParseParametersStateString(string? parameters)
+        public static Dictionary<string, string> ParseParametersStateString(this string? parameters)
         {
             // Keys are case-insensitive, so "Width" and "WIDTH" name the same entry both here and
             // in every lookup on the returned dictionary.
