@@ -7,6 +7,7 @@ using Melnotro.Sch.Base.Utils;
 using Melnotro.Sch.DataModel.EngineObjects.BaseObjects;
 using Melnotro.Sch.DataModel.EngineObjects.Iterator;
 using Melnotro.Sch.DataModel.EngineObjects.Utils;
+using Melnotro.Sch.DataModel.EngineObjects.Utils.HotSpot;
 using Melnotro.Sch.DataModel.EngineObjects.Utils.BoundingRectangle;
 using Melnotro.Sch.DataModel.EngineObjects.Utils.TextMarkChanged;
 using Melnotro.Sch.DataModel.FileFormats;
