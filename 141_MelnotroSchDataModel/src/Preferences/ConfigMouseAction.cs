@@ -111,7 +111,7 @@ namespace Melnotro.Sch.DataModel.Preferences
             params_.AddParameter(paramNamePrefix + ConfigMouseAction.CtrlKeyPressedParamName, ctrlKeyPressed, true);
             params_.AddParameter(paramNamePrefix + ConfigMouseAction.ShiftKeyPressedParamName, shiftKeyPressed, true);
             params_.AddParameter(paramNamePrefix + ConfigMouseAction.AltKeyPressedParamName, altKeyPressed, true);
-            params_.AddParameter(paramNamePrefix + ConfigMouseAction.MouseButtonActionParamName, mouseButtonAction);
+            params_.AddParameter(paramNamePrefix + ConfigMouseAction.MouseButtonActionParamName, ((Int32)mouseButtonAction).ToString(System.Globalization.CultureInfo.InvariantCulture));
 
             // The trailing "|" separates this action from the next when strings are concatenated.
             return params_.ToString() + "|";

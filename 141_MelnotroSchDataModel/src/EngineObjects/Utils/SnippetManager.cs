@@ -473,7 +473,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
                 return postCopyDocumentsFileNamesMappings;
             }
 
-            IProject project = sheet.Sch_GetOwnerProject(this.workspace);
+            IProject project = (sheet as Rt_Schematic.ISch_BasicContainer)?.Sch_GetOwnerProject(this.workspace);
             // Documents outside a real project are not copied, and the empty map leaves every file
             // name unchanged.
             if (project is IFreeDocumentsProject)
