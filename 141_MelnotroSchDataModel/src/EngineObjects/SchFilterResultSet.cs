@@ -70,7 +70,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             }
             else
             {
-                iterator = new SchDataIterator(schDocument.GetISchLibrary().GetState_CurrentSchComponent());
+                iterator = new SchDataIterator((Rt_Schematic.ISch_BasicContainer)schDocument.GetISchLibrary().GetState_CurrentSchComponent());
             }
 
             iterator.SetDepth(TLookupDepth.eLookupFirstLevel);
@@ -420,7 +420,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             while (schObject != null)
             {
                 base.DeleteObject(schObject);
-                schObject = it.NextSchObject();
+                schObject = (IBasicContainer)it.NextSchObject();
             }
         }
 

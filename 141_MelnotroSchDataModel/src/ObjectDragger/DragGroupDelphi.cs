@@ -181,12 +181,12 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
 
             if (g is SCHInterfaces.IWire wire)
             {
-                wireJunctions.AddJunctionsFromWire(sheet.GetState_WireConnections(), wire);
-                busJunctions.AddJunctionsFromWire(sheet.GetState_BusConnections(), wire);
+                wireJunctions.AddJunctionsFromWire(sheet.GetState_WireConnections(), (Rt_Schematic.ISch_Wire)wire);
+                busJunctions.AddJunctionsFromWire(sheet.GetState_BusConnections(), (Rt_Schematic.ISch_Wire)wire);
             }
             else if (g is SCHInterfaces.ISchComponent component)
             {
-                wireJunctions.AddJunctionsFromComponent(sheet.GetState_WireConnections(), component);
+                wireJunctions.AddJunctionsFromComponent(sheet.GetState_WireConnections(), (Rt_Schematic.ISch_Component)component);
             }
         }
 

@@ -109,7 +109,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
             // The user confirms, given the hit object and every member of its union; declining
             // leaves all indices unchanged.
             bool shouldBreakUnion =
-                SchDataModel.Instance.Helper.ImportFromUser_BreakUnion(hitObject, unionObjectList);
+                SchDataModel.Instance.Helper.ImportFromUser_BreakUnion((Rt_Schematic.ISch_GraphicalObject)hitObject, unionObjectList);
 
             if (!shouldBreakUnion)
             {

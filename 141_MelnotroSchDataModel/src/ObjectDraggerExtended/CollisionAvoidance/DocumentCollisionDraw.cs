@@ -88,7 +88,7 @@ namespace Melnotro.Sch.DataModel.ObjectDraggerExtended.CollisionAvoidance
       void AddRectDraw(TLocation loc1, TLocation loc2)
       {
         var debugRect = SchRectangle.Create(
-          new SchDataRectangle(doc.GetState_Container(), TObjectId.eRectangle));
+          new SchDataRectangle((Rt_Schematic.ISch_BasicContainer)doc.GetState_Container(), TObjectId.eRectangle));
         debugRect.SetState_Location(loc1);
         debugRect.SetState_Corner(loc2);
         debugRect.SetState_Color(DebugColor);
