@@ -335,7 +335,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
         internal void ApplyChosenComponentAsAssociatedPart(TComponentSearchResult destComponent)
         {
             var footprintName = Melnotro.Sch.DataModel.EngineObjects.Utils.ComponentLibraryUtils.ApplyChosenComponent(
-                destComponent, (ISchDataObject)DataObject, GetState_Comment());
+                destComponent, (Melnotro.Sch.Interfaces.Objects.ISchDataLibraryComponent)DataObject, GetState_Comment());
             ApplyUserParameters(destComponent);
             ApplyFootprint(footprintName);
         }

@@ -96,7 +96,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
     /// wrappers never exist for the same data; new ones are created only when none exist yet.
     /// </summary>
     protected SchHarnessLayoutCovering(SchDataHarnessLayoutCovering dataObject)
-      : base((SchDataObject) dataObject)
+      : base(dataObject)
     {
       this.saveDesignItemId = string.Empty;
       // A null argument falls back to the data object that the base class holds, read after the
@@ -995,7 +995,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
 
     public void ResetDesignator()
     {
-      this.designatorOwnerImplementation.ResetDesignator((Rt_Schematic.ISch_Designator) this.designator);
+      this.designatorOwnerImplementation.ResetDesignator(this.designator);
     }
 
     public ISchParameter GetState_Comment()
@@ -1147,7 +1147,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
 
     public void ApplyChosenComponent(TComponentSearchResult destComponent)
     {
-      ComponentLibraryUtils.ApplyChosenComponent(destComponent, (ISchDataObject) this.DataObject, this.GetState_Comment());
+      ComponentLibraryUtils.ApplyChosenComponent(destComponent, (Melnotro.Sch.Interfaces.Objects.ISchDataLibraryComponent) this.DataObject, this.GetState_Comment());
     }
 
     public void ShowInVaultExplorer()
@@ -1252,7 +1252,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
 
     public bool UpdateFromLibrary(ISchComponent newComponent)
     {
-      return ComponentLibraryUtils.UpdateComponent((ISchLibraryComponent) this, newComponent, this.parametrizedImplementation);
+      return ComponentLibraryUtils.UpdateComponent((Rt_Schematic.ISch_LibraryComponent) this, newComponent, this.parametrizedImplementation);
     }
 
     public override void HandleAfterImportEvent(ISchDataImportExportEvent schDataEvent)
