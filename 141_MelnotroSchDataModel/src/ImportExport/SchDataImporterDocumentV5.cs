@@ -387,7 +387,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
                         var connectorUniqueId = reader.ReadString();
                         // Connectors are rebuilt from the stream here, together with the pins
                         // listed under each one.
-                        ISch_HarnessLayoutConnectionPointConnector connector = point.AddConnector(connectorUniqueId, false);
+                        ISch_HarnessLayoutConnectionPointConnector connector = (ISch_HarnessLayoutConnectionPointConnector)point.AddConnector(connectorUniqueId, false);
 
                         var pinsCount = reader.ReadInt32();
                         for (int k = 0; k < pinsCount; k++) {

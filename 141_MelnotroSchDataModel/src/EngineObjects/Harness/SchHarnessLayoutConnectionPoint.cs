@@ -203,7 +203,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
 
         public ISch_HarnessLayoutConnectionPointConnector GetState_Connector(int index)
         {
-            return DataObject.Connectors[index];
+            return (ISch_HarnessLayoutConnectionPointConnector)DataObject.Connectors[index];
         }
 
         /// <summary>
@@ -213,7 +213,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
         /// <returns>The connector that has been added</returns>
         public ISch_HarnessLayoutConnectionPointConnector AddConnector(string connectorUniqueId)
         {
-            return DataObject.AddConnector(connectorUniqueId, false);
+            return (ISch_HarnessLayoutConnectionPointConnector)DataObject.AddConnector(connectorUniqueId, false);
         }
 
         /// <summary>

@@ -205,7 +205,7 @@ public class SchSheetV4LoadEventHandler : SchDocumentV4LoadEventHandler
 				instantiatedComponent.SetState_IsMirrored(true);
 				}
 
-			SchDataImporterExporterUtils.ReduceComponentCommonPins(instantiatedComponent.GetDataObject());
+			SchDataImporterExporterUtils.ReduceComponentCommonPins((ISchDataComponent)instantiatedComponent.GetDataObject());
 			// Copying back into sourceComponent keeps its identity in the sheet while taking the
 			// rebuilt content.
 			instantiatedComponent.I_CopyTo_ForgetOriginal(sourceComponent);
@@ -269,7 +269,7 @@ public class SchSheetV4LoadEventHandler : SchDocumentV4LoadEventHandler
 			}
 
 		instantiatedComponent.GetState_Comment().I_CopyTo_ForgetOriginal(placedComponent.GetState_Comment());
-		SchDataImporterExporterUtils.ReduceComponentUnnecessaryParameters(placedComponent.GetDataObject());
+		SchDataImporterExporterUtils.ReduceComponentUnnecessaryParameters((ISchDataComponent)placedComponent.GetDataObject());
 		ReduceAliasesInComponent(placedComponent);
 	}
 
@@ -374,7 +374,7 @@ public class SchSheetV4LoadEventHandler : SchDocumentV4LoadEventHandler
 
 		if (simImplementations.GetCount_ISafeInterfaceList() != 0)
 			{
-			SchDataImporterExporterUtils.UpdateComponentLibReferenceAndSimulationImplementation(placedComponent.GetDataObject(), placedComponent.GetState_LibReference(),
+			SchDataImporterExporterUtils.UpdateComponentLibReferenceAndSimulationImplementation((ISchDataComponent)placedComponent.GetDataObject(), placedComponent.GetState_LibReference(),
 				placedComponent.GetState_Comment().GetState_Text());
 
 			Edp.Classes.Utils.SafeInterfaceList parameters = new ();
