@@ -6,7 +6,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils;
 
 public static class PinUtils
 {
-    public static TPortIO PinToPortIo(ISchPin pin)
+    public static TPortIO PinToPortIo(this ISchPin pin)
     {
         switch (pin.GetState_Electrical())
         {
