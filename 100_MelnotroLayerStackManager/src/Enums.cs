@@ -18,7 +18,8 @@ namespace Melnotro.LayerStackManager
         Standard = 0,
 
         Printed = 1,
-        PCBWorks = 2
+        PCBWorks = 2,
+        Panel = 3
     }
 
     /// <summary>
@@ -59,7 +60,11 @@ namespace Melnotro.LayerStackManager
 
         FlexCoverlay = 2,
 
-        EmbeddedCircuitsVisiblePads = 3
+        EmbeddedCircuitsVisiblePads = 3,
+
+        None = 4,
+
+        Critical = 5
     }
 
     /// <summary>

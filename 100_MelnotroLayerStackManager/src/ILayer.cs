@@ -8,7 +8,7 @@ namespace Melnotro.LayerStackManager
     /// <summary>
     /// Live layer that can be walked within its stack and carries computed thickness and numbering.
     /// </summary>
-    public interface ILayer : ILayerData, IEntityDefinition
+    public interface ILayer : ILayerData, IEntity
     {
         LayerId LayerId { get; }
 

@@ -9,5 +9,8 @@ namespace Melnotro.MaterialLibrary
         void SetSources(IEnumerable<ISourceDefinition> sources);
 
         IEntityLibrary Library { get; }
+
+        /// <summary>Shows the library to edit; true when its changes were accepted.</summary>
+        bool ShowDialog();
     }
 }

@@ -6,4 +6,6 @@ namespace Melnotro.LayerStackManager.Services;
 /// </summary>
 public interface IDrillSpanEditorInternal : IDrillSpanEditor, IStackupEntityEditorInternal
 {
+    /// <summary>The via span a drill span drills (its start and stop layers).</summary>
+    ILayerSpanData GetViaSpan(DrillSpanId drillSpanId);
 }

@@ -6,6 +6,7 @@ using Melnotro.LayerStackManager.Implementation.DataModel;
 using Melnotro.Infrastructure.Features;
 using Melnotro.Infrastructure.Interactivity;
 using Melnotro.Infrastructure.Mapping;
+using Melnotro.Infrastructure.Validation;
 using Melnotro.LayerStackManager.Implementation.DataSource;
 using Melnotro.LayerStackManager.Parts;
 using Melnotro.MaterialLibrary;
@@ -40,6 +41,17 @@ public interface IStackupDocumentInternal : IStackupDocument, IServiceClient, IL
     IImpedanceCalculatorComponent ImpedanceCalculatorComponent { get; }
 
     IStackupTechnologyComponent TechnologyComponent { get; }
+
+    event EventHandler TechnologyComponentChanged;
+
+    /// <summary>Builds the document's layer schema again (after its material libraries changed).</summary>
+    void RebuildLayerSchema();
+
+    /// <summary>Builds the document's layer types again from its layer schema.</summary>
+    void RebuildLayerTypes();
+
+    /// <summary>The result of the document's last validation.</summary>
+    IValidationResult ValidationResult { get; }
 
     IEntityLibrary DefaultMaterialLibrary { get; }
 

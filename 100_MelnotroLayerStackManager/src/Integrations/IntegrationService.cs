@@ -41,7 +41,8 @@ namespace Melnotro.LayerStackManager.Integrations
         Impedance,
         ViaSpan,
         DrillSpan,
-        Board
+        Board,
+        EntityBoard
     }
 
     /// <summary>
@@ -50,6 +51,9 @@ namespace Melnotro.LayerStackManager.Integrations
     public enum NotificationType : byte
     {
         SelectionChanged,
-        EntityChanged
+        EntityChanged,
+        Update,
+        ValidationChanged,
+        TransactionComplete
     }
 }

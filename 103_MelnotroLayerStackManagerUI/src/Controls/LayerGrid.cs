@@ -212,7 +212,7 @@ public class LayerGrid : EntityGrid
         // The selected layer is always rebuilt from the entity id and the grid's current StackId.
         // It becomes null when either is null. This pairs with OnSelectedLayerIdChanged, which
         // writes only the Guid part back.
-        var layerId = SelectedEntityId == null || StackId == null ? null : new LayerId(SelectedEntityId.Value, StackId.Value);
+        var layerId = SelectedEntityId == null || StackId == null ? (LayerId?)null : new LayerId(SelectedEntityId.Value, StackId.Value);
         SelectedLayerId = layerId;
     }
 
@@ -325,7 +325,7 @@ public class LayerGrid : EntityGrid
             // runs to the end of the stack.
             var innerPart = layers.SkipWhile(l => l != topMainLayer).TakeWhile(l => l != firstBotOuterLayer);
 
-            layers = topOuterPart.Concat(innerPart.Reverse()).Concat(botOuterPart);
+            layers = topOuterPart.Concat(innerPart.Reverse()).Concat(botOuterPart).ToList();
         }
 
         // Hidden layers are never listed. Disabled layers are listed only when ShowMasterStack is
@@ -449,10 +449,10 @@ public class LayerGrid : EntityGrid
         // Stackup types other than these two pass through without coercion.
         switch (stackup.Type)
         {
-            case StackupType.StandardStackup:
+            case StackupType.Standard:
                 refLayerId = CoerceStandardStackInsertOperation(insertBefore, stackup, ref refLayer, layerType);
                 break;
-            case StackupType.PowerElectronicsStackup:
+            case StackupType.Printed:
                 refLayerId = CoercePEStackInsertOperation(ref insertBefore, stackup, ref refLayer, layerType);
                 break;
         }

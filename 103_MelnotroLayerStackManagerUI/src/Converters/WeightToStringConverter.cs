@@ -33,7 +33,7 @@ public class WeightToStringConverter : IValueConverter
         {
             return GetColumnEnumValueByWeightOrDefault(parameter, new DimValue(dimValue),
                 x => (string)x.DisplayName,
-                w => (string)Converter.Convert(w, typeof(string), MassValuePrecision?.DimUnitId, null));
+                w => (string)Converter.Convert(w, typeof(string), MassValuePrecision.DimUnitId, null));
         }
         return value?.ToString();
     }

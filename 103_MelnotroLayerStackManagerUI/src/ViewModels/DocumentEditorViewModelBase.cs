@@ -1218,11 +1218,11 @@ namespace Melnotro.LayerStackManager.UI.ViewModels
             this.UIService.ExceptionBarrier(() =>
             {
                 IInteractiveProcessFactory interactiveFactory = this.DocumentUIContainer.Resolve<IInteractiveProcessFactory>();
-                // Ids are not generated and no Abaqus output is written for this silent copy.
+                // The copy is written from the open document: neither read-only nor a new one.
                 var fileProvider = this.LsmComponent.CreateStackupDocumentDataFileProvider(
                     interactiveFactory,
-                    saveAbaqusOutput: false,
-                    generateIds: false,
+                    isReadOnly: false,
+                    createNewDocument: false,
                     ((IStackupDocument)this.Document).DocumentFileName, default);
 
                 fileProvider.SaveCopy((IStackupDocumentData)this.Document, pathStr);

@@ -5,7 +5,7 @@ using Melnotro.Infrastructure;
 using Melnotro.Infrastructure.Transactions;
 using Melnotro.Infrastructure.Validation;
 using Melnotro.Infrastructure.Wpf;
-using Melnotro.LayerStackManager.Component.Configuration.FeatureDescriptors;
+using Melnotro.LayerStackManager.Component.Configuration;
 using Melnotro.LayerStackManager.Messages;
 using Melnotro.LayerStackManager.Services;
 using Melnotro.LayerStackManager.UI.Messages;
@@ -222,7 +222,7 @@ namespace Melnotro.LayerStackManager.UI.ViewModels
         public bool IsPrintedType =>
             Document?.FeatureSetManager?.ActiveFeatureSet != null &&
             Document.FeatureSetManager.ActiveFeatureSet.ContainsKey(
-                PrintedElectronicsStackupFeature.Id);
+                FeatureDescriptors.PrintedElectronicsStackupFeature.Id);
 
         /// <summary>
         ///     Gets if document is Rigid-Flex

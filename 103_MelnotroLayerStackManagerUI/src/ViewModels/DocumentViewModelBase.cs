@@ -1024,7 +1024,7 @@ namespace Melnotro.LayerStackManager.UI.ViewModels
 
         private NavigationNodeModel[] CutNavigationPath(NavigationNodeModel[] navigationPath)
         {
-            var navList = navigationPath.Reverse().ToList().Take(2).ToList();
+            var navList = Enumerable.Reverse(navigationPath).ToList().Take(2).ToList();
             // Takes the last two nodes, deepest first. If the deepest is a branch, only that
             // branch is kept, so the path ends at a branch. Otherwise the path is its parent
             // followed by the stack node. Callers pass at least two nodes, so navList always has

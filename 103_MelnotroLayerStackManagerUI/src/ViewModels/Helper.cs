@@ -80,7 +80,7 @@ namespace Melnotro.LayerStackManager.UI.ViewModels
             float g = c.ScG / range;
             float b = c.ScB / range;
 
-            float max = MathF.Max(r, MathF.Max(g, b));
+            float max = Math.Max(r, Math.Max(g, b));
             if (max > 1.0f)
             {
                 c.ScR /= max;

@@ -48,10 +48,10 @@ public class ImpedanceSettingsViewModel : DocumentViewChildViewModelBase, IMainS
 
     #region Methods
     /// <summary>
-    /// The parent must be a DocumentSettingsDialogViewModel, or the cast throws
+    /// The document view model must be a DocumentSettingsDialogViewModel, or the cast throws
     /// InvalidCastException. The path is SettingsBasePath combined with "Impedance".
     /// </summary>
     protected override IEntityGridSettingsIdProvider CreateGridSettingsProvider() =>
-        new LayerGridSettingsIdProvider(ViewModelPath.Combine(((DocumentSettingsDialogViewModel)(object)ParentViewModel).SettingsBasePath, CViewDisplayName));
+        new LayerGridSettingsIdProvider(ViewModelPath.Combine(((DocumentSettingsDialogViewModel)DocumentViewModel).SettingsBasePath, CViewDisplayName));
     #endregion
 }

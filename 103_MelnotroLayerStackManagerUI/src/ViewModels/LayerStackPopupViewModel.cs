@@ -86,6 +86,7 @@ namespace Melnotro.LayerStackManager.UI.ViewModels
             this.Type = this.SourceStack.Type;
             this.IsFlex = this.SourceStack.IsFlex;
             this.IsSymmetric = this.SourceStack.IsSymmetric;
+            this.libraryCompliance = this.SourceStack.LibraryCompliance;
             // Editing depends on a stack editor being present; without one CanApply stays false.
             this.CanEdit = this.Document.DocumentEditor?.StackEditor != null;
             // Resetting after loading makes the freshly copied values the baseline, so reloading
@@ -95,6 +96,10 @@ namespace Melnotro.LayerStackManager.UI.ViewModels
 
         Guid ILayerStackData.Id => this.Id;
         string ILayerStackData.Name => this.Name;
+        Guid? ILayerStackData.TemplateId => this.SourceStack.TemplateId;
+        // Not edited in the popup: the stack keeps the source's value when the popup applies.
+        private bool libraryCompliance;
+        bool ILayerStackData.LibraryCompliance { get => this.libraryCompliance; set => this.libraryCompliance = value; }
         /// <summary>
         /// The popup edits only stack-level properties, so layer, via span and drill span lists are
         /// reported as null.
@@ -116,8 +121,7 @@ namespace Melnotro.LayerStackManager.UI.ViewModels
                     // it open with the user's edits.
                     this.Document.DocumentEditor.StackEditor!.UpdateStack(this);
                     popupButton.Close();
-                },
-                refreshAfterApply: false);
+                });
         }
 
         private bool CanApply()

@@ -127,7 +127,7 @@ public class LayerStacksViewModel : DocumentViewChildViewModelBase
 		{
 			// Read before the sync, because the selection restore below may clear SelectedStack;
 			// only an empty selection in single-layer mode jumps to the last stack.
-			var selectLastStackForSingleLayerMode = SelectedStack == null && Document.FeatureSetManager.ActiveFeatureSet.ContainsKey(Component.Configuration.FeatureDescriptors.SingleLayerModeFeature.Id);
+			var selectLastStackForSingleLayerMode = SelectedStack == null && Document.FeatureSetManager.ActiveFeatureSet.ContainsKey(LayerStackManager.Component.Configuration.FeatureDescriptors.SingleLayerModeFeature.Id);
 
 			// Update stacks, restore VM selection
 			SelectedStack = Stacks.UpdateListAndRestoreSelection(SelectedStack, () =>

@@ -35,7 +35,7 @@ namespace Melnotro.LayerStackManager.UI.ViewModels
          // Grid settings are stored under the parent's settings base path combined with the
          // display name, so renaming CViewDisplayName moves where saved grid layouts are looked
          // up.
-         return new LayerGridSettingsIdProvider(ViewModelPath.Combine(ParentViewModel.SettingsBasePath, CViewDisplayName));
+         return new LayerGridSettingsIdProvider(ViewModelPath.Combine(((DocumentSettingsDialogViewModel)DocumentViewModel).SettingsBasePath, CViewDisplayName));
       }
    }
 }

@@ -1,6 +1,5 @@
 using Melnotro.Infrastructure.Extensions;
 using Melnotro.LayerStackManager.LayerSchema.CrossSections;
-using type = Melnotro.LayerStackManager.LayerSchema.CrossSections.type;
 
 namespace Melnotro.LayerStackManager.UI.ViewModels;
 

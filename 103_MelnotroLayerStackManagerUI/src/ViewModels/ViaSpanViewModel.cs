@@ -401,7 +401,7 @@ public class ViaSpanViewModel
             string.Format(
                 Resources.UIAction_ChangeLayerProperty,
                 this.DisplayName),
-            () => this.Document.DocumentServices.ViaSpanEditor.UpdateViaSpan(this, this.SourceViaSpan.ViaSpanId.StackId));
+            () => this.Document.DocumentServices.ViaSpanEditor.UpdateViaSpan(this, this.SourceViaSpan.ViaSpanId.StackId, null));
     }
 
     /// <summary>

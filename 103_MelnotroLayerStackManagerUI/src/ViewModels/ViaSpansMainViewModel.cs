@@ -1,3 +1,4 @@
+using SimpleCommand = Melnotro.Infrastructure.Wpf.Commands.SimpleCommand;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -25,7 +26,6 @@ using Melnotro.LayerStackManager.UI.Messages;
 using Melnotro.LayerStackManager.UI.Settings;
 using Melnotro.LayerStackManager.UI.Utility;
 using Melnotro.LayerStackManager.UI.ViewModels.Abstracts;
-using type = Melnotro.LayerStackManager.LayerSchema.CrossSections.type;
 using ObjectType = Melnotro.LayerStackManager.Integrations.ObjectType;
 using NotificationType = Melnotro.LayerStackManager.Integrations.NotificationType;
 
@@ -424,7 +424,7 @@ namespace Melnotro.LayerStackManager.UI.ViewModels
         private void UpdateViaSpansFromSource()
         {
             var selectedStack = SelectedStackId is not null ? Document.Stackup.Stacks.Dictionary.GetOrDefault(SelectedStackId.Value) : null;
-            var sourceViaSpans = selectedStack?.ViaSpans ?? new List<IViaSpan>();
+            var sourceViaSpans = selectedStack?.ViaSpans ?? (IReadOnlyList<IViaSpan>)new List<IViaSpan>();
 
             var sourceViaSpanColumns = new List<Tuple<ViaSpanColumnType, IViaSpan>>();
 

@@ -33,14 +33,14 @@ namespace Melnotro.LayerStackManager.UI.ViewModels
         public ITypeMetadataProvider LayerSchema => Document.LayerSchema;
 
         /// <summary>
-        /// Assumes the parent is a DocumentSettingsDialogViewModel; any other parent makes the cast
+        /// Assumes the document view model is a DocumentSettingsDialogViewModel; any other makes the cast
         /// throw.
         /// </summary>
         protected override IEntityGridSettingsIdProvider CreateGridSettingsProvider()
         {
             return new LayerGridSettingsIdProvider(
                                     ViewModelPath.Combine(
-                                                    ((DocumentSettingsDialogViewModel)ParentViewModel).SettingsBasePath,
+                                                    ((DocumentSettingsDialogViewModel)DocumentViewModel).SettingsBasePath,
                                                     ViaSpansMainViewModel.CViewId));
         }
     }

@@ -232,6 +232,23 @@ namespace Melnotro.MaterialLibrary.Component
         /// <param name="typeId">Type Id of the Material to select</param>
         /// <param name="uiservice">DI implementation of UIService</param>
         /// <returns>Reference of selected material</returns>
+        public bool ShowDialog()
+        {
+            var uiservice = ComponentContainer.Resolve<IUIService>();
+            var result = uiservice.DialogService.ShowDialog<MaterialLibraryViewModel>(
+                "Material Library",
+                DialogButtons.OKCancel,
+                null,
+                ComponentContainer,
+                (wnd) =>
+                {
+                    wnd.Window.SizeToContent = System.Windows.SizeToContent.Manual;
+                    wnd.Window.Width = 800;
+                    wnd.Window.Height = 600;
+                });
+            return result == DialogResult.OK;
+        }
+
         public EntityReference? SelectEntityDialog(Guid typeId, IUIService? uiservice = null)
         {
             // use supplied IUIService or resolve default

@@ -24,7 +24,7 @@ namespace Melnotro.LayerStackManager.UI.Controls.BoardSectionGraphics
 	/// <summary>
 	/// Implements a boards section graphical render.
 	/// </summary>
-	public class BoardBranchSectionRender : Grid
+	public class BoardBranchSectionRender : System.Windows.Controls.Grid
 	{
 		#region Constants
 
@@ -1048,7 +1048,7 @@ namespace Melnotro.LayerStackManager.UI.Controls.BoardSectionGraphics
 				foreach (var overlaySettings in overlaySettingsList)
 				{
 					var validationOverlay1 = new MaterialMismatchOverlayRender(
-						overlaySettings, overlaySettings.IsCritical, displayTopMaterials: false, displayBottomMaterials: true)
+						overlaySettings, overlaySettings.IsCritical, showIcons: false, showBorder: true)
 						{
 							ToolTip = new ToolTip
 						        {
@@ -1065,7 +1065,7 @@ namespace Melnotro.LayerStackManager.UI.Controls.BoardSectionGraphics
 					// and the top materials in the icon area above the selection. Together they
 					// cover both halves of the indicator.
 					var validationOverlay2 = new MaterialMismatchOverlayRender(
-						overlaySettings, overlaySettings.IsCritical, displayTopMaterials: true, displayBottomMaterials: false)
+						overlaySettings, overlaySettings.IsCritical, showIcons: true, showBorder: false)
 						{
 							ToolTip = new ToolTip
 						         {
@@ -1425,7 +1425,7 @@ namespace Melnotro.LayerStackManager.UI.Controls.BoardSectionGraphics
 
 				if (idx == 0)
 				{
-					dragCanvas.SetTop(Canvas.GetTop(layerRender));
+					Canvas.SetTop(dragCanvas, Canvas.GetTop(layerRender));
 				}
 
 				Canvas.SetTop(clone, total);

@@ -63,6 +63,17 @@ public class BoardRenderBrushService
         /// Layer stack placement brush
         /// </summary>
         public static SolidColorBrush LayerStackPlacementBrush { get; } = ResourceHelper.GetSolidBrushByKey("LinkPressedBrush");
+
+        /// <summary>
+        /// Layout of a layer stack
+        /// </summary>
+        public static class Layout
+        {
+            /// <summary>
+            /// Height of a layer row of size ratio 1 (a layer render's height)
+            /// </summary>
+            public const double ROW_HEIGHT = Consts.DefaultLayerHeight;
+        }
     }
 
     /// <summary>

@@ -29,7 +29,7 @@ namespace Melnotro.LayerStackManager.UI.Controls.BoardSectionGraphics
 
         private void SubscribeEvents(BranchSectionViewModel model)
         {
-            WeakEventManager<Infrastructure.Data.ObservableObject, System.ComponentModel.PropertyChangedEventArgs>.AddHandler(model, nameof(BranchSectionStackViewModel.PropertyChanged), OnModelPropertyChanged);
+            WeakEventManager<Infrastructure.Wpf.ViewModelBase, System.ComponentModel.PropertyChangedEventArgs>.AddHandler(model, nameof(BranchSectionStackViewModel.PropertyChanged), OnModelPropertyChanged);
         }
 
         private void OnModelPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
@@ -77,7 +77,7 @@ namespace Melnotro.LayerStackManager.UI.Controls.BoardSectionGraphics
 
         private void AddLayerStackHeaders(BranchSectionViewModel model)
         {
-          AddHeader(new InfoColumnViewModel(model.IsBlank ? Resources.UIBoardRender_Blank : model.StackNames));
+          AddHeader(new InfoColumnViewModel(model.IsBlank ? Properties.Resources.UIBoardRender_Blank : model.StackNames));
           AddHeader(model.IsBlank ? new InfoColumnViewModel(string.Empty) : new InfoColumnViewModel(model.LayerCount));
           AddHeader(new InfoColumnViewModel(model.IsBlank ? string.Empty : model.ViaStructure));
           AddHeader(new InfoColumnViewModel(model.IsBlank ? string.Empty : model.SurfaceFinish));
@@ -275,7 +275,7 @@ namespace Melnotro.LayerStackManager.UI.Controls.BoardSectionGraphics
                     Left = Canvas.GetLeft(this) + 1,
                     Top = Canvas.GetTop(firstLayer) + 2,
                     IsCritical = true,
-                    Reason = stack.IsOverlapped ? Resources.UIBoard_Validations_StacksOverlapped : Resources.UIBoard_Validations_LayerStackConnectionError
+                    Reason = stack.IsOverlapped ? Properties.Resources.UIBoard_Validations_StacksOverlapped : Properties.Resources.UIBoard_Validations_LayerStackConnectionError
                 });
 
             }
@@ -779,7 +779,7 @@ namespace Melnotro.LayerStackManager.UI.Controls.BoardSectionGraphics
             processedPositions = Model.Layers.IndexOf(layerSequence[0].Model);
 
             //Get the geometry of the selection; 
-            if (layerSequence[0] != layerSequence[^1]) //Layer count more than 1
+            if (layerSequence[0] != layerSequence[layerSequence.Count - 1]) //Layer count more than 1
             {
                 layers = layerSequence.Select(x => x.Model).ToList();
             }

@@ -24,8 +24,11 @@ namespace Melnotro.LayerStackManager.UI.ViewModels.Board.SectionModels
     /// </summary>
     public class BoardBranchViewModel : DocumentViewChildViewModelBase, IBranchData
     {
-        public const string CViewId = nameof(BoardBranch);
+        public const string CViewId = "BoardBranch";
         private const int DefaultBranchRowCount = 10;
+        // The longest name and description a branch takes (net48 has no constants on IBranch).
+        private const int MaxNameLength = 255;
+        private const int MaxDescriptionLength = 1024;
         /// <summary>
         /// The id includes the branch id so each branch view is unique. A missing branch gets a
         /// fixed "(Null)" suffix.
@@ -58,8 +61,8 @@ namespace Melnotro.LayerStackManager.UI.ViewModels.Board.SectionModels
         /// <summary>
         /// Gets or sets the name.
         /// </summary>
-        [StringLength(IBranch.MaxNameLength)]
-        [DataAnnotations.Required]
+        [StringLength(MaxNameLength)]
+        [Required]
         public string Name
         {
             get => name;
@@ -71,7 +74,7 @@ namespace Melnotro.LayerStackManager.UI.ViewModels.Board.SectionModels
         /// <summary>
         /// Gets or sets the description.
         /// </summary>
-        [StringLength(IBranch.MaxDescriptionLength)]
+        [StringLength(MaxDescriptionLength)]
         public string Description
         {
             get => description;
@@ -188,7 +191,7 @@ namespace Melnotro.LayerStackManager.UI.ViewModels.Board.SectionModels
             if (!IsValidSourceObject())
                 return;
 
-            var sections = Document.Stackup.Branches.GetByKey(SourceBranch.Id).BranchSections ?? Array.Empty<IBranchSection>();
+            var sections = Document.Stackup.Branches.GetByKey(SourceBranch.Id).BranchSections ?? (IReadOnlyList<IBranchSection>)Array.Empty<IBranchSection>();
             branchSections.Clear();
             UsedLayerStacks.Clear();
 

@@ -11,7 +11,7 @@ using Melnotro.LayerStackManager.Implementation.Editors;
 using Melnotro.LayerStackManager.UI.ViewModels.Abstracts;
 using Melnotro.Infrastructure.Extensions;
 using Melnotro.Infrastructure.Wpf.Extensions;
-using Melnotro.LayerStackManager.UI.Resources;
+using Melnotro.LayerStackManager.UI.Properties;
 
 namespace Melnotro.LayerStackManager.UI.ViewModels.Board.SectionModels
 {

@@ -21,7 +21,7 @@ using Melnotro.LayerStackManager.Annotations;
 using Melnotro.LayerStackManager.Implementation.Editors;
 using Melnotro.LayerStackManager.Implementation.Validation;
 using Melnotro.LayerStackManager.UI.Data.Undo;
-using Melnotro.LayerStackManager.UI.Resources;
+using Melnotro.LayerStackManager.UI.Properties;
 using Melnotro.LayerStackManager.UI.Utils;
 #endregion
 
@@ -121,7 +121,7 @@ namespace Melnotro.LayerStackManager.UI.ViewModels.Board.SectionModels
             var branchSection = branch.BranchSections.GetByKey(this.SourceBranchSection.BranchSectionId.Id);
             // A null Stacks list is treated as empty, so the stack view models below are
             // synchronised to nothing.
-            var brancheSectionStacksData = branchSection.Stacks ?? new List<IBranchSectionStack>();
+            var brancheSectionStacksData = branchSection.Stacks ?? (IReadOnlyList<IBranchSectionStack>)new List<IBranchSectionStack>();
 
             var materials = new List<string>();
             var tempNames = new List<string>();

@@ -1,0 +1,30 @@
+// Namespaces files of this part import and that hold no type they use; each marker class lets
+// the using directive resolve.
+namespace DevExpress.Utils { internal static class NamespaceMarker { } }
+namespace Melnotro.Data.Dimensional.Wpf.ViewModels { internal static class NamespaceMarker { } }
+namespace Melnotro.ExtensibleLibraries.Infrastructure.Xpf.ComponentModel { internal static class NamespaceMarker { } }
+namespace Melnotro.ExtensibleLibraries.Infrastructure.Xpf.ViewModels { internal static class NamespaceMarker { } }
+namespace Melnotro.ExtensibleLibraries.Wpf.Commands { internal static class NamespaceMarker { } }
+namespace Melnotro.ExtensibleLibraries.Wpf.Controls { internal static class NamespaceMarker { } }
+namespace Melnotro.ExtensibleLibraries.Wpf.Views { internal static class NamespaceMarker { } }
+namespace Melnotro.LayerStackManager.Annotations { internal static class NamespaceMarker { } }
+namespace Melnotro.LayerStackManager.Compound { internal static class NamespaceMarker { } }
+namespace Melnotro.LayerStackManager.Data.Abstracts.Constants { internal static class NamespaceMarker { } }
+namespace Melnotro.LayerStackManager.Extensions { internal static class NamespaceMarker { } }
+namespace Melnotro.LayerStackManager.Implementation.Formats { internal static class NamespaceMarker { } }
+namespace Melnotro.LayerStackManager.Implementation.Formats.Constraints { internal static class NamespaceMarker { } }
+namespace Melnotro.LayerStackManager.Implementation.Validation { internal static class NamespaceMarker { } }
+namespace Melnotro.LayerStackManager.LayerSchema.CrossSections { internal static class NamespaceMarker { } }
+namespace Melnotro.LayerStackManager.LayerSchema.DimensionalData { internal static class NamespaceMarker { } }
+namespace Melnotro.LayerStackManager.UI.Commands { internal static class NamespaceMarker { } }
+namespace Melnotro.LayerStackManager.UI.Components { internal static class NamespaceMarker { } }
+namespace Melnotro.LayerStackManager.UI.Data.Undo { internal static class NamespaceMarker { } }
+namespace Melnotro.LayerStackManager.UI.Integrations { internal static class NamespaceMarker { } }
+namespace Melnotro.LayerStackManager.UI.LayerImageGeneration.Services { internal static class NamespaceMarker { } }
+namespace Melnotro.LayerStackManager.UI.TypeRepresentations.Default { internal static class NamespaceMarker { } }
+namespace Melnotro.LayerStackManager.UI.Utility { internal static class NamespaceMarker { } }
+namespace Melnotro.LayerStackManager.UI.ViewBuilders { internal static class NamespaceMarker { } }
+namespace Melnotro.LayerStackManager.UI.ViewModels.Layers.Boards { internal static class NamespaceMarker { } }
+namespace Melnotro.MaterialLibrary.Abstractions.Layers { internal static class NamespaceMarker { } }
+namespace Melnotro.MaterialLibrary.Abstractions.Models { internal static class NamespaceMarker { } }
+namespace PropertyChanged { internal static class NamespaceMarker { } }
