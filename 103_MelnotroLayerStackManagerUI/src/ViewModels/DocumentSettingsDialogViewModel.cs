@@ -18,13 +18,26 @@ namespace Melnotro.LayerStackManager.UI.ViewModels
         {
             SettingsBasePath = settingsBasePath;
             SelectedDocumentPartViewId = selectedDocumentPartViewId;
-            SettingsViewModels = new ViewModelsSource(Messenger, this, "MainSettings");
         }
 
         public override string ViewId => CViewId;
 
         public string SettingsBasePath { get; }
 
-        public ViewModelsSource SettingsViewModels { get; }
+        public ViewModelsSource SettingsViewModels { get; private set; }
+
+        /// <summary>The pages are asked of the layout once the dialog's view model is set up.</summary>
+        protected override void OnAfterInitialized()
+        {
+            base.OnAfterInitialized();
+            SettingsViewModels = new ViewModelsSource(Messenger, this, "MainSettings");
+            SettingsViewModels.UpdateCollection();
+        }
+
+        protected override void DisposeCore()
+        {
+            SettingsViewModels?.Dispose();
+            base.DisposeCore();
+        }
     }
 }
