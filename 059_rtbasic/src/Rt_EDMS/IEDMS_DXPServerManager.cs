@@ -48,5 +48,7 @@ namespace Rt_EDMS
         /// <summary>Renews the current session; false when it cannot be renewed.</summary>
         [return: MarshalAs(UnmanagedType.I1)]
         bool RefreshSession();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IEDMS_RequirementsManager GetRequirementsManager();
     }
 }

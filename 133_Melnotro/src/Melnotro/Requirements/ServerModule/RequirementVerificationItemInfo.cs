@@ -33,12 +33,12 @@ internal class RequirementVerificationItemInfo : IRequirementVerificationItemInf
 	/// </summary>
 	public string GetLastRunId()
 	{
-		Guid? lastItemRunId = model.LastItemRunId;
-		if (!lastItemRunId.HasValue)
+		string lastItemRunId = model.LastItemRunId;
+		if (string.IsNullOrEmpty(lastItemRunId))
 		{
 			return null;
 		}
-		return lastItemRunId.Value.ToString();
+		return lastItemRunId;
 	}
 
 	public string GetName()
@@ -48,7 +48,7 @@ internal class RequirementVerificationItemInfo : IRequirementVerificationItemInf
 
 	public TRequirementVerificationStatus GetStatus()
 	{
-		return model.Status;
+		return (TRequirementVerificationStatus)model.Status;
 	}
 
 	/// <summary>
@@ -61,6 +61,6 @@ internal class RequirementVerificationItemInfo : IRequirementVerificationItemInf
 
 	public void SetStatus(TRequirementVerificationStatus argStatus)
 	{
-		model.Status = argStatus;
+		model.Status = (VerificationStatus)argStatus;
 	}
 }
