@@ -819,7 +819,7 @@ namespace Melnotro.GeometryMaker
         /// </summary>
         public IntPtr GetDC()
         {
-            return gdiRenderTarget.GetDC(DeviceContextInitializeMode.None);
+            return gdiRenderTarget.GetDC(DeviceContextInitializeMode.Copy);
         }
 
         public void ReleaseDC()

@@ -160,7 +160,7 @@ namespace Melnotro.GeometryMaker
                 // so the text turns in place rather than around the surface origin.
                 if (fontInfo.TransformedRotation != 0f)
                 {
-                    using (PushTransform(Matrix3x2.CreateRotation(fontInfo.TransformedRotation.Radian(), new Vector2(x, y))))
+                    using (PushTransform(Matrix3x2.CreateRotation(GeometryUtils.Radian(fontInfo.TransformedRotation), new Vector2(x, y))))
                     {
                         graphics.DrawString(s, fontInfo.ToGdiFont(), brush.ToGdiBrush(),
                             x, y,

@@ -352,9 +352,9 @@ namespace Melnotro.GeometryMaker
         public static TRotationBy90 GetOrthogonalRotation(float rotation) => rotation switch
         {
             var x when IsApproximatelyEqual(x, 0.0f) => TRotationBy90.eRotate0,
-            var x when IsApproximatelyEqual(x, MathF.PI / 2f) => TRotationBy90.eRotate90,
-            var x when IsApproximatelyEqual(x, MathF.PI) => TRotationBy90.eRotate180,
-            var x when IsApproximatelyEqual(x, MathF.PI / -2f) => TRotationBy90.eRotate270,
+            var x when IsApproximatelyEqual(x, (float)Math.PI / 2f) => TRotationBy90.eRotate90,
+            var x when IsApproximatelyEqual(x, (float)Math.PI) => TRotationBy90.eRotate180,
+            var x when IsApproximatelyEqual(x, (float)Math.PI / -2f) => TRotationBy90.eRotate270,
             _ => throw new ArgumentException("Rotation angle not orthogonal!")
         };
 

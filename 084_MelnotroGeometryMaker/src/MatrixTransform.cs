@@ -55,9 +55,9 @@ namespace Melnotro.GeometryMaker
         /// </summary>
         public void ApplyRotation(ref double angle)
         {
-            var radians = angle.DegreesToRadians();
+            var radians = Utils.DegreesToRadians(angle);
             var vect = new Vector(Math.Cos(radians), Math.Sin(radians)) * Matrix;
-            angle = Math.Atan2(vect.Y, vect.X).RadiansToDegrees();
+            angle = Utils.RadiansToDegrees(Math.Atan2(vect.Y, vect.X));
         }
 
         /// <summary>

@@ -197,7 +197,7 @@ namespace Melnotro.GeometryMaker.GeometryItem
                     bounds = Items[0].GetBounds();
                     for (int i = 1; i < Items.Count; i++)
                     {
-                        bounds = bounds.Union(Items[i].GetBounds());
+                        bounds = RawRectangleFHelper.Union(bounds, Items[i].GetBounds());
                     }
                     hasBounds = true;
                 }
@@ -208,7 +208,7 @@ namespace Melnotro.GeometryMaker.GeometryItem
                     {
                         if (hasBounds)
                         {
-                            bounds = bounds.Union(groupBounds);
+                            bounds = RawRectangleFHelper.Union(bounds, groupBounds);
                         }
                         else
                         {

@@ -60,7 +60,7 @@ namespace Melnotro.GeometryMaker.GeometryItem
                 return dest;
             }
             m.Invert();
-            var res = new MatrixTransform(m).TransformBounds(new System.Windows.Rect(new System.Windows.Point(dest.Left, dest.Top),
+            var res = new System.Windows.Media.MatrixTransform(m).TransformBounds(new System.Windows.Rect(new System.Windows.Point(dest.Left, dest.Top),
                 new System.Windows.Point(dest.Right, dest.Bottom)));
             return new RawRectangleF((float) res.Left, (float) res.Top, (float) res.Right, (float) res.Bottom);
         }
@@ -126,7 +126,7 @@ namespace Melnotro.GeometryMaker.GeometryItem
             for (int i = 1; i < coords.Count; i++)
             {
                 coords.Get(i, out dest, out RawRectangleF destOther);
-                bounds = bounds.Union(destOther);
+                bounds = RawRectangleFHelper.Union(bounds, destOther);
             }
             x1 = bounds.Left;
             x2 = bounds.Right;

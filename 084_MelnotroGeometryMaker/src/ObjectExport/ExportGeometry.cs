@@ -10,7 +10,7 @@ namespace Melnotro.GeometryMaker.ObjectExport;
 /// </summary>
 public class ExportArcOperation : GraphicOperation, IGeometryOperationArc
 {
-    public ExportArcOperation(PenInfo pen, double centerX, double centerY, double width, double height, double startAngle, double endAngle) : base(TGeometryOperationType.GOT_ARC, null, pen)
+    public ExportArcOperation(PenInfo pen, double centerX, double centerY, double width, double height, double startAngle, double endAngle) : base(TGeometryOperationType.gotArc, null, pen)
     {
         this.centerX = centerX;
         this.centerY = centerY;
@@ -60,7 +60,7 @@ public class ExportArcOperation : GraphicOperation, IGeometryOperationArc
 
 public class ExportBeginGroupOperation : GraphicOperation, IGeometryOperationBeginGroup
 {
-    public ExportBeginGroupOperation(string parameters) : base(TGeometryOperationType.GOT_BEGIN_GROUP, null, null)
+    public ExportBeginGroupOperation(string parameters) : base(TGeometryOperationType.gotBeginGroup, null, null)
     {
         this.parameters = parameters;
     }
@@ -82,9 +82,9 @@ public class ExportBrushInfo : IGeometryBrushInfo
     {
         geometryBrushType = brush.Type switch
         {
-            BrushType.LinearGradient => TGeometryBrushType.GBRT_GRADIENT,
-            BrushType.Pattern => TGeometryBrushType.GBRT_PATTERN,
-            _ => TGeometryBrushType.GBRT_SOLID,
+            BrushType.LinearGradient => TGeometryBrushType.gbtLinearGradient,
+            BrushType.Pattern => TGeometryBrushType.gbtPattern,
+            _ => TGeometryBrushType.gbtSolid,
         };
         
         color = brush.Color.ToArgb();
@@ -169,7 +169,7 @@ public class ExportBrushInfo : IGeometryBrushInfo
 
 public class ExportEllipseOperation : GraphicOperation, IGeometryOperationEllipse
 {
-    public ExportEllipseOperation(PenInfo pen, BrushInfo brush, double centerX, double centerY, double width, double height) : base(TGeometryOperationType.GOT_ELLIPSE, brush, pen)
+    public ExportEllipseOperation(PenInfo pen, BrushInfo brush, double centerX, double centerY, double width, double height) : base(TGeometryOperationType.gotEllipse, brush, pen)
     {
         this.centerX = centerX;
         this.centerY = centerY;
@@ -205,7 +205,7 @@ public class ExportEllipseOperation : GraphicOperation, IGeometryOperationEllips
 
 public class ExportEndGroupOperation : GraphicOperation, IGeometryOperationEndGroup
 {
-    public ExportEndGroupOperation() : base(TGeometryOperationType.GOT_END_GROUP, null, null)
+    public ExportEndGroupOperation() : base(TGeometryOperationType.gotEndGroup, null, null)
     {
     }
 }

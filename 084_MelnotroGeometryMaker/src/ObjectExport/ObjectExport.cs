@@ -21,7 +21,7 @@ namespace Melnotro.GeometryMaker.ObjectExport
         private double alpha;
 
         public ExportImageOperation(Image image, RectangleD source, RectangleD dest, double alpha) : 
-            base(TGeometryOperationType.DrawImage, null, null)
+            base(TGeometryOperationType.gotImage, null, null)
         {
             // The image is cloned so this operation keeps a bitmap of its own, separate from the
             // caller's object, until it is saved.
@@ -83,7 +83,7 @@ namespace Melnotro.GeometryMaker.ObjectExport
         private System.Windows.Point[] points;
 
         public ExportLinesOperation(System.Windows.Point[] points, PenInfo pen) : 
-            base(TGeometryOperationType.DrawLines, null, pen)
+            base(TGeometryOperationType.gotLines, null, pen)
         {
             this.points = points;
         }
@@ -142,27 +142,27 @@ namespace Melnotro.GeometryMaker.ObjectExport
             switch (pen.DashStyle)
             {
                 case DashStyleInfo.Custom:
-                    this.style = TPenDashStyle.Custom;
+                    this.style = TPenDashStyle.pdsCustom;
                     break;
 
                 case DashStyleInfo.Dash:
-                    this.style = TPenDashStyle.Dash;
+                    this.style = TPenDashStyle.pdsDash;
                     break;
 
                 case DashStyleInfo.DashDot:
-                    this.style = TPenDashStyle.DashDot;
+                    this.style = TPenDashStyle.pdsDashDot;
                     break;
 
                 case DashStyleInfo.DashDotDot:
-                    this.style = TPenDashStyle.DashDotDot;
+                    this.style = TPenDashStyle.pdsDashDotDot;
                     break;
 
                 case DashStyleInfo.Dot:
-                    this.style = TPenDashStyle.Dot;
+                    this.style = TPenDashStyle.pdsDot;
                     break;
 
                 default:
-                    this.style = TPenDashStyle.Solid;
+                    this.style = TPenDashStyle.pdsSolid;
                     break;
             }
         }
@@ -174,15 +174,15 @@ namespace Melnotro.GeometryMaker.ObjectExport
             // Round.
             if (lineJoin == SharpDX.Direct2D1.LineJoin.Miter)
             {
-                this.lineJoin = TPenLineJoin.Miter;
+                this.lineJoin = TPenLineJoin.pljMiter;
             }
             else if (lineJoin == SharpDX.Direct2D1.LineJoin.Bevel)
             {
-                this.lineJoin = TPenLineJoin.Bevel;
+                this.lineJoin = TPenLineJoin.pljBevel;
             }
             else
             {
-                this.lineJoin = TPenLineJoin.Round;
+                this.lineJoin = TPenLineJoin.pljRound;
             }
         }
 
@@ -231,7 +231,7 @@ namespace Melnotro.GeometryMaker.ObjectExport
         /// ring in addition to the base conversion.
         /// </summary>
         public ExportPolygonsOperation(System.Windows.Point[][] points, PenInfo pen, BrushInfo brush) : 
-            base(TGeometryOperationType.DrawPolygon, brush, pen)
+            base(TGeometryOperationType.gotPolygons, brush, pen)
         {
             for (int i = 0; i < points.Length; i++)
             {
@@ -248,14 +248,14 @@ namespace Melnotro.GeometryMaker.ObjectExport
 
     public class ExportPopClipOperation : GraphicOperation, IGeometryOperationPopClip
     {
-        public ExportPopClipOperation() : base(TGeometryOperationType.PopClip, null, null)
+        public ExportPopClipOperation() : base(TGeometryOperationType.gotPopClip, null, null)
         {
         }
     }
 
     public class ExportPopTransformOperation : GraphicOperation, IGeometryOperationPopTransform
     {
-        public ExportPopTransformOperation() : base(TGeometryOperationType.PopTransform, null, null)
+        public ExportPopTransformOperation() : base(TGeometryOperationType.gotPopTransform, null, null)
         {
         }
     }
@@ -270,7 +270,7 @@ namespace Melnotro.GeometryMaker.ObjectExport
         private double x2;
         private double y2;
 
-        public ExportPushClipOperation(double x1, double y1, double x2, double y2) : base(TGeometryOperationType.PushClip, null, null)
+        public ExportPushClipOperation(double x1, double y1, double x2, double y2) : base(TGeometryOperationType.gotPushClip, null, null)
         {
             this.x1 = x1;
             this.y1 = y1;
@@ -303,7 +303,7 @@ namespace Melnotro.GeometryMaker.ObjectExport
         private double m31;
         private double m32;
 
-        public ExportPushTransformOperation(double m11, double m12, double m21, double m22, double m31, double m32) : base(TGeometryOperationType.PushTransform, null, null)
+        public ExportPushTransformOperation(double m11, double m12, double m21, double m22, double m31, double m32) : base(TGeometryOperationType.gotPushTransform, null, null)
         {
             this.m11 = m11;
             this.m12 = m12;
@@ -342,7 +342,7 @@ namespace Melnotro.GeometryMaker.ObjectExport
         private double cornerYRadius;
 
         public ExportRoundedRectangleOperation(PenInfo pen, BrushInfo brush, double x1, double y1, double x2, double y2, double cornerXRadius, double cornerYRadius) : 
-            base(TGeometryOperationType.DrawRoundedRectangle, brush, pen)
+            base(TGeometryOperationType.gotRoundedRectangle, brush, pen)
         {
             this.x1 = x1;
             this.y1 = y1;
@@ -382,7 +382,7 @@ namespace Melnotro.GeometryMaker.ObjectExport
         private ExportFontInfo font;
 
         public ExportStringOperation(string text, FontInfo font, BrushInfo brush, double x, double y) : 
-            base(TGeometryOperationType.DrawString, brush, null)
+            base(TGeometryOperationType.gotString, brush, null)
         {
             this.text = text;
             this.y = y;

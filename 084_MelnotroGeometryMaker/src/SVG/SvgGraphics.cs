@@ -10,7 +10,6 @@ using System.Text;
 using System.Xml;
 using SharpDX.Mathematics.Interop;
 using RectangleF = System.Drawing.RectangleF;
-using RT_Bool = Rt_Schematic.RT_Bool;
 using TRotationBy90 = Rt_Schematic.TRotationBy90;
 
 namespace Melnotro.GeometryMaker.SVG;
@@ -75,7 +74,7 @@ public class SvgGraphics : I2DGraphics
     /// </summary>
     private GeometryUtils.TransformParameters ApplyImageTransform(float x, float y, float imgWidth, float imgHeight)
     {
-        if (!transforms.TryPeek(out var transformMatrix))
+        if (transforms.Count == 0)
         {
             return new GeometryUtils.TransformParameters {
                 Height = imgHeight,
@@ -84,8 +83,9 @@ public class SvgGraphics : I2DGraphics
                 Y = y, 
             };
         }
+        var transformMatrix = transforms.Peek();
         var pOut = Vector2.Transform(new Vector2(x, y), transformMatrix);
-        var rotation = GeometryUtils.GetOrthogonalRotation(MathF.Atan2(transformMatrix.M12, transformMatrix.M11));
+        var rotation = GeometryUtils.GetOrthogonalRotation((float)Math.Atan2(transformMatrix.M12, transformMatrix.M11));
         var isSpin = rotation is TRotationBy90.eRotate90 or TRotationBy90.eRotate270;
         var result = new GeometryUtils.TransformParameters
         {
@@ -494,7 +494,7 @@ public class SvgGraphics : I2DGraphics
     {
         // A rough estimate with no real font metrics: every character is assumed to be one font
         // size wide.
-        return new SizeF(font.Size * text.Length, font.Size);
+        return new SizeF((float)(font.Size * text.Length), (float)font.Size);
     }
 
     public void ResetClip()
