@@ -150,8 +150,8 @@ namespace Melnotro.Dxf
             // saved database; the exporter is unusable afterwards because Save also disposes it.
             this.tran.Commit();
 
-            var format = argFileType.ToSaveFormat();
-            var version = argFileType.ToDwgVersion();
+            var format = ConstToEnumConverter.ToSaveFormat(argFileType);
+            var version = ConstToEnumConverter.ToDwgVersion(argFileType);
 
             if (format == SaveFormat.Dxf)
             {

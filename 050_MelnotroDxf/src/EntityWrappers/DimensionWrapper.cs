@@ -10,6 +10,7 @@ namespace Melnotro.Dxf.EntityWrappers
     {
         private readonly Dimension original;
         private readonly string blockName;
+        private readonly Teigha.Geometry.Point3d blockOrigin;
 
         public DimensionWrapper(Dimension original) : base(original)
         {
@@ -18,11 +19,25 @@ namespace Melnotro.Dxf.EntityWrappers
             // never disposed here.
             var block = (BlockTableRecord)original.DimBlockId.GetObject(OpenMode.ForRead);
             blockName = block.Name;
+            blockOrigin = block.Origin;
         }
 
         public string GetBlockName()
         {
             return blockName;
+        }
+
+        /// <summary>
+        /// The block is cloned from its origin (point 1) to the block position (point 2).
+        /// </summary>
+        public double GetInsertClonePointX1()
+        {
+            return blockOrigin.X;
+        }
+
+        public double GetInsertClonePointY1()
+        {
+            return blockOrigin.Y;
         }
 
         public double GetInsertClonePointX2()

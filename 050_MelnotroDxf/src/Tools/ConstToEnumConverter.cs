@@ -7,7 +7,7 @@ namespace Melnotro.Dxf.Tools
     /// Maps export file-type codes from the host tool onto drawing versions and save formats, and
     /// host colour and attachment values onto their drawing counterparts.
     /// </summary>
-    public class ConstToEnumConverter
+    public static class ConstToEnumConverter
     {
         /// <summary>
         /// Codes come in even/odd pairs that share a version; any code not listed falls back to
@@ -51,7 +51,7 @@ namespace Melnotro.Dxf.Tools
             }
         }
 
-        public static Color ToEntityColor(uint color)
+        public static Color ToEntityColor(this uint color)
         {
             // Zero and values of 32767 or more become ByBlock colour index 0; values in between
             // are cast to short as a direct colour index.
@@ -63,7 +63,7 @@ namespace Melnotro.Dxf.Tools
             return Color.FromColorIndex(ColorMethod.ByBlock, 0);
         }
         
-        public static Color ToLayerColor(uint color)
+        public static Color ToLayerColor(this uint color)
         {
             // The value is cast to short unchecked, so values above 32767 wrap to negative
             // indices.

@@ -9,21 +9,21 @@ namespace Melnotro.Dxf.Tools
     /// </summary>
     public static class EntityWrapper
     {
-        public static IAcadArc WrapArc(Arc original)
+        public static IAcadArc WrapArc(this Arc original)
         {
             return new ArcWrapper(original);
         }
-        public static IAcadLine WrapLine(Line original)
+        public static IAcadLine WrapLine(this Line original)
         {
             return new LineWrapper(original);
         }
 
-        public static BaseEntityWrapper WrapEntity(Entity original)
+        public static BaseEntityWrapper WrapEntity(this Entity original)
         {
             return new BaseEntityWrapper(original);
         }
 
-        public static BlockWrapper WrapBlock(BlockTableRecord original)
+        public static BlockWrapper WrapBlock(this BlockTableRecord original)
         {
             return new BlockWrapper(original);
         }
@@ -33,7 +33,7 @@ namespace Melnotro.Dxf.Tools
         /// .NET type. A type without the attribute gets an empty name and a plain
         /// BaseEntityWrapper.
         /// </summary>
-        public static BaseEntityWrapper WrapTypedEntity(Entity entity)
+        public static BaseEntityWrapper WrapTypedEntity(this Entity entity)
         {
             string className = WrapperAttributeReader.GetEntityName(entity);
             switch (className)

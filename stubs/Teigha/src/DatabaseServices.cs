@@ -1,10 +1,14 @@
 // Stand-in for Teigha.DatabaseServices (ODA's Teigha .NET): a drawing database held in memory,
-// with its block table and model space, object ids, transactions that commit or roll back the
-// objects added in them, and text entities.
+// with its block, layer and text style tables, model space, header values (extents, limits,
+// measurement), object ids, transactions that commit or roll back the objects added in them, and
+// text entities; it reads and writes DXF text (DxfFile.cs).
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using Teigha.Colors;
 using Teigha.Geometry;
+using Teigha.GraphicsInterface;
+using Teigha.Runtime;
 
 namespace Teigha.DatabaseServices
 {
@@ -31,6 +35,8 @@ namespace Teigha.DatabaseServices
         public long Handle { get; }
 
         public DBObject GetObject(OpenMode mode) => Database.Open(this);
+
+        public bool IsNull => Database == null;
     }
 
     public abstract class DBObject : IDisposable
@@ -42,14 +48,15 @@ namespace Teigha.DatabaseServices
         }
     }
 
-    public abstract class Entity : DBObject
+    public abstract partial class Entity : DBObject
     {
     }
 
     /// <summary>
     /// Single-line text.
     /// </summary>
-    public class DBText : Entity
+    [Wrapper("AcDbText")]
+    public partial class DBText : Entity
     {
         public string TextString { get; set; } = "";
 
@@ -61,13 +68,15 @@ namespace Teigha.DatabaseServices
     /// <summary>
     /// A block: the entities it holds, in the order they were appended.
     /// </summary>
-    public class BlockTableRecord : DBObject, IEnumerable<ObjectId>
+    public class BlockTableRecord : SymbolTableRecord, IEnumerable<ObjectId>
     {
         public const string ModelSpace = "*Model_Space";
 
         internal readonly List<ObjectId> Entities = new List<ObjectId>();
 
-        public string Name { get; internal set; }
+        public Point3d Origin { get; set; }
+
+        public ObjectId Id => ObjectId;
 
         public ObjectId AppendEntity(Entity entity)
         {
@@ -86,13 +95,93 @@ namespace Teigha.DatabaseServices
     /// <summary>
     /// The blocks of a database by name.
     /// </summary>
-    public class BlockTable : DBObject
+    public class BlockTable : SymbolTable<BlockTableRecord>
+    {
+    }
+
+    /// <summary>
+    /// A named record of a table.
+    /// </summary>
+    public abstract class SymbolTableRecord : DBObject
+    {
+        public string Name { get; set; }
+    }
+
+    /// <summary>
+    /// Records by name, enumerated in the order added; a record added under a taken name takes
+    /// its place.
+    /// </summary>
+    public abstract class SymbolTable<T> : DBObject, IEnumerable<ObjectId> where T : SymbolTableRecord
     {
         internal readonly Dictionary<string, ObjectId> Records = new Dictionary<string, ObjectId>(StringComparer.OrdinalIgnoreCase);
+        private readonly List<ObjectId> order = new List<ObjectId>();
 
         public ObjectId this[string name] => Records.TryGetValue(name, out var id)
             ? id
-            : throw new KeyNotFoundException("No block named " + name);
+            : throw new KeyNotFoundException("No record named " + name);
+
+        public bool Has(string name) => Records.ContainsKey(name);
+
+        public ObjectId Add(T record)
+        {
+            var id = ObjectId.Database.Add(record);
+            if (Records.TryGetValue(record.Name, out var old))
+                order.Remove(old);
+            Records[record.Name] = id;
+            order.Add(id);
+            return id;
+        }
+
+        public IEnumerator<ObjectId> GetEnumerator() => order.GetEnumerator();
+
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+
+    public class LayerTableRecord : SymbolTableRecord
+    {
+        public Color Color { get; set; } = Color.FromColorIndex(ColorMethod.ByAci, 7);
+
+        public bool IsFrozen { get; set; }
+    }
+
+    public class LayerTable : SymbolTable<LayerTableRecord>
+    {
+    }
+
+    public class TextStyleTableRecord : SymbolTableRecord
+    {
+        public FontDescriptor Font { get; set; }
+    }
+
+    public class TextStyleTable : SymbolTable<TextStyleTableRecord>
+    {
+    }
+
+    public enum MeasurementValue
+    {
+        English = 0,
+        Metric = 1
+    }
+
+    /// <summary>
+    /// The file versions a drawing is saved in.
+    /// </summary>
+    public enum DwgVersion
+    {
+        AC1009,
+        AC1012,
+        AC1014,
+        AC1015,
+        AC1800,
+        AC1021,
+        AC1024,
+        AC1027,
+        AC1032
+    }
+
+    public static class SymbolUtilityServices
+    {
+        public static ObjectId GetBlockModelSpaceId(Database database) => database.CurrentSpaceId;
     }
 
     /// <summary>
@@ -103,16 +192,55 @@ namespace Teigha.DatabaseServices
         private readonly Dictionary<long, DBObject> objects = new Dictionary<long, DBObject>();
         private long nextHandle = 1;
 
+        public Database() : this(true, false)
+        {
+        }
+
+        /// <summary>
+        /// The tables, model space and layer 0 are made either way; a file read in adds to them.
+        /// </summary>
         public Database(bool buildDefaultDrawing, bool noDocument)
         {
             TransactionManager = new TransactionManager(this);
             var table = new BlockTable();
             BlockTableId = Add(table);
-            var modelSpace = new BlockTableRecord { Name = BlockTableRecord.ModelSpace };
-            table.Records[modelSpace.Name] = Add(modelSpace);
+            CurrentSpaceId = table.Add(new BlockTableRecord { Name = BlockTableRecord.ModelSpace });
+            var layers = new LayerTable();
+            LayerTableId = Add(layers);
+            layers.Add(new LayerTableRecord { Name = "0" });
+            TextStyleTableId = Add(new TextStyleTable());
         }
 
         public ObjectId BlockTableId { get; }
+
+        public ObjectId LayerTableId { get; }
+
+        public ObjectId TextStyleTableId { get; }
+
+        public ObjectId CurrentSpaceId { get; }
+
+        public Point3d Extmin { get; set; }
+
+        public Point3d Extmax { get; set; }
+
+        public Point2d Limmin { get; set; }
+
+        public Point2d Limmax { get; set; } = new Point2d(12, 9);
+
+        public MeasurementValue Measurement { get; set; }
+
+        public void DxfIn(string fileName, string logFilename) => DxfFile.Read(this, fileName);
+
+        public void DxfOut(string fileName, int precision, DwgVersion dwgVersion) => DxfFile.Write(this, fileName, precision);
+
+        /// <summary>
+        /// DWG is ODA's binary format, which this stand-in neither reads nor writes.
+        /// </summary>
+        public void ReadDwgFile(string fileName, System.IO.FileShare mode, bool allowCPConversion, string password) =>
+            throw new NotSupportedException("The Teigha stand-in reads DXF only");
+
+        public void SaveAs(string fileName, DwgVersion version) =>
+            throw new NotSupportedException("The Teigha stand-in writes DXF only");
 
         public TransactionManager TransactionManager { get; }
 

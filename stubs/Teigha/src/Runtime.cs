@@ -12,10 +12,10 @@ namespace Teigha.Runtime
     {
         public WrapperAttribute(string nativeClassName)
         {
-            NativeClassName = nativeClassName;
+            WrappedClass = nativeClassName;
         }
 
-        public string NativeClassName { get; }
+        public string WrappedClass { get; }
     }
 
     [Flags]
@@ -42,5 +42,22 @@ namespace Teigha.Runtime
         public string GlobalName { get; }
 
         public CommandFlags Flags { get; }
+    }
+}
+
+namespace Teigha.Runtime
+{
+    /// <summary>
+    /// The runtime's services: activation takes the licensee's data and starts nothing here.
+    /// </summary>
+    public class Services : System.IDisposable
+    {
+        public static void odActivate(string userInfo, string userSignature)
+        {
+        }
+
+        public void Dispose()
+        {
+        }
     }
 }
