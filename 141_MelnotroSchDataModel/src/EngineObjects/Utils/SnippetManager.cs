@@ -625,7 +625,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
             schematicBlock.ResetDesignatorPosition();
 
             return schView.ObjectEditor().PlaceObject(TObjectId.eSchematicBlock, null, false,
-                TPlacementMode.TPlacementMode_Normal, sheet, schView, ref placedObject, schematicBlock) ==
+                TPlacementMode.TPlacementMode_Normal, sheet, schView, ref placedObject, schematicBlock, 0d) ==
                    TPlacementResult.eObjectPlacementSuccessfull;
         }
 
