@@ -583,7 +583,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 int fontId = Melnotro.Sch.DataModel.FontManager.SchDataFontManager.Instance.GetFontIdFromDescription(val);
                 if (fontId > 0)
                 {
-                    SetState_SystemFont(fontId);
+                    DataObject.SetSystemFont(fontId);
                 }
             };
             return hasChanges |
