@@ -372,7 +372,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
                 return;
             }
             SchDataDataObjectImportExportEvent eventData = new SchDataDataObjectImportExportEvent(obj, SchDataUtils.GetUnitSystem(this.Library), this.Library.GetMinorVersion());
-            this.EventHandler.HandleEvent(TIOEventType.eIOEvent_AfterExportObject, eventData);
+            this.EventHandler.HandleEvent(RT_SchDataModel.Consts.cSchDataEventCodeDataObjectAfterExport, eventData);
         }
 
         private void UpdateObjectBeforeExport(ISchDataObject obj)
@@ -382,7 +382,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
                 return;
             }
             SchDataDataObjectImportExportEvent eventData = new SchDataDataObjectImportExportEvent(obj, SchDataUtils.GetUnitSystem(this.Library), this.Library.GetMinorVersion());
-            this.EventHandler.HandleEvent(TIOEventType.eIOEvent_BeforeExportObject, eventData);
+            this.EventHandler.HandleEvent(RT_SchDataModel.Consts.cSchDataEventCodeDataObjectBeforeExport, eventData);
         }
 
         /// <summary>

@@ -625,7 +625,7 @@ namespace Melnotro.Sch.DataModel.Objects
         private void UpdateDataFromOwner()
         {
             var argevent = new SchDataImportExportEvent(TFileFormatVersion.FFV_2_9, false);
-            (GetOwner() as EngineObjects.Interfaces.IDataObjectEventsProcessor)?.HandleEvent(EngineObjects.Interfaces.DataObjectEventType.ImportExport, argevent);
+            (GetOwner() as EngineObjects.Interfaces.IDataObjectEventsProcessor)?.HandleEvent(RT_SchDataModel.Consts.cSchDataEventCodeBeforeExport, argevent);
         }
 
         public double GetPropagationDelay()
