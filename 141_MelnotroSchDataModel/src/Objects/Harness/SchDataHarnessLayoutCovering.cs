@@ -271,8 +271,8 @@ namespace Melnotro.Sch.DataModel.Objects.Harness
         {
             base.SetDefault(unit);
             CoveredItems.Clear();
-            SetAreaColor(ColorEnum.GRAY);
-            SetColor(ColorEnum.BLACK);
+            SetAreaColor(0x808080); // Delphi clGray
+            SetColor(0x000000); // Delphi clBlack
             Border = TSize.eZeroSize;
             Transparent = true;
             Thickness = 2;
