@@ -15,5 +15,11 @@ namespace RT_Workspace
         string DM_Name();
         [return: MarshalAs(UnmanagedType.BStr)]
         string DM_SchHandle();
+        /// <summary>
+        /// The nets of the interface (141 reads them for its signals; 138's adapter answers them).
+        /// </summary>
+        int DM_NetsCount();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IElectronicsSystemDesignNet DM_Net(int index);
     }
 }
