@@ -17,5 +17,10 @@ namespace RT_Workspace
         void EndRead();
         [return: MarshalAs(UnmanagedType.I1)]
         bool SupportsInterface([In, MarshalAs(UnmanagedType.BStr)] string argHandle, [MarshalAs(UnmanagedType.Interface)] out object argInterface);
+        /// <summary>
+        /// The document at the path, loaded if it is not yet (141 reads it; 167's UnifiedDataModel answers it).
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        object LoadDocumentByPath([In, MarshalAs(UnmanagedType.BStr)] string argFullPath);
     }
 }
