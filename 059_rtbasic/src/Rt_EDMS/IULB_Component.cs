@@ -16,5 +16,10 @@ namespace Rt_EDMS
         rt_basic.IInterfaceList GetSymbols();
         [return: MarshalAs(UnmanagedType.Interface)]
         rt_basic.IInterfaceList GetSimulations();
+        /// <summary>
+        /// The item revision of the component (141 reads its GUIDs, comment and description).
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_ItemRevision GetRevision();
     }
 }
