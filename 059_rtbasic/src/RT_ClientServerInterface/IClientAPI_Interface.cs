@@ -87,6 +87,11 @@ namespace RT_ClientServerInterface
         string ExtractWholeFileNameFromPath([In, MarshalAs(UnmanagedType.BStr)] string argPath);
         [return: MarshalAs(UnmanagedType.I1)]
         bool ExistSpecific([In, MarshalAs(UnmanagedType.BStr)] string argFileName);
+        /// <summary>
+        /// The file name placed in the host program's folder (141 probes it for files it looks for).
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string ConvertFileNameToExeFileName([In, MarshalAs(UnmanagedType.BStr)] string argFileName);
         [return: MarshalAs(UnmanagedType.I1)]
         bool GetPrefSuppressStartupScreen();
         void SetPrefSuppressStartupScreen([In, MarshalAs(UnmanagedType.I1)] bool argValue);

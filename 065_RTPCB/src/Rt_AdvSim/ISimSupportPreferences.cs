@@ -16,5 +16,10 @@ namespace Rt_AdvSim
         bool GetShowModelsInComponentsPanel();
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetSPICEModelPath();
+        /// <summary>
+        /// The global simulation model folder (141 and 289 read it).
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetModelPath();
     }
 }

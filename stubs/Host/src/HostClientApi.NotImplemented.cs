@@ -40,6 +40,7 @@ namespace Host
         string IClientAPI_Interface.GetCurrentProductFullBuild() => throw new NotImplementedException();
         string IClientAPI_Interface.ExtractWholeFileNameFromPath(string argPath) => throw new NotImplementedException();
         bool IClientAPI_Interface.ExistSpecific(string argFileName) => throw new NotImplementedException();
+        string IClientAPI_Interface.ConvertFileNameToExeFileName(string argFileName) => throw new NotImplementedException();
         bool IClientAPI_Interface.GetPrefSuppressStartupScreen() => throw new NotImplementedException();
         void IClientAPI_Interface.SetPrefSuppressStartupScreen(bool argValue) => throw new NotImplementedException();
         bool IClientAPI_Interface.GetPrefOpenTasksIfNothingOpen() => throw new NotImplementedException();
