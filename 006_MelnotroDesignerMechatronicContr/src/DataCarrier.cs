@@ -13,6 +13,10 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         HostPlugin,
 
         HostPlugin3D,
+
+        PCAD,
+
+        PCB,
     }
 
     public enum HostProduct

@@ -3,7 +3,7 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Net;
 using Melnotro.Designer.Mechatronic.Contracts;
-using Melnotro.Designer.Mechatronic.Core.Server.Utils;
+using Melnotro.Dxp.Classes.Utils;
 using Melnotro.Sdk.DxpAppServer;
 
 namespace Melnotro.Designer.Mechatronic.Utils
@@ -41,7 +41,7 @@ namespace Melnotro.Designer.Mechatronic.Utils
 
             // Since the ClientUtils injects ',' character into the UA (which is a violation of standards), we're replacing it with a ' ' char. to fix the multi-value behaviour. Otherwise, all headers except the first one will be scrapped.
             // (we don't control the _unit test env.)
-            if (errorHandlingService != null && !req.DefaultRequestHeaders.UserAgent.TryParseAdd(errorHandlingService.UserAgent.Replace(',', ' ')))
+            if (errorHandlingService != null && !req.DefaultRequestHeaders.UserAgent.TryParseAdd(errorHandlingService.ProductInformation.Replace(',', ' ')))
                 errorHandlingService.Logger.Debug("Cannot attach header to '" + apiendpoint + "' request");
 
             return req;

@@ -117,5 +117,16 @@ namespace Melnotro.Designer.Mechatronic.Plugin.Common.AutoTest
         }
 
         public bool AutomationAPIInProgress { get; set; }
+
+        // The client holds no channel (it is never connected), so no remote message or shutdown
+        // ever arrives; dropping it closes its channel.
+        public event AutoTestCommonMessageEventHandler OnRemoteMessage;
+
+        public event EventHandler OnShutdown;
+
+        public void Drop()
+        {
+            CloseChannel();
+        }
     }
 }
