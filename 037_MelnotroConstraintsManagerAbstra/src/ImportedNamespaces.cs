@@ -3,3 +3,12 @@
 // in it, so each holds one internal marker class that nothing uses.
 namespace Melnotro.ConstraintsManager.Abstractions.Services { internal static class NamespaceMarker { } }
 namespace Melnotro.ConstraintsManager.Abstractions.PredefinedValues { internal static class NamespaceMarker { } }
+namespace Melnotro.ConstraintsManager.Abstractions.Validation { internal static class NamespaceMarker { } }
+namespace Melnotro.ConstraintsManager.Abstractions.Globalization { internal static class NamespaceMarker { } }
+namespace Melnotro.ConstraintsManager.Abstractions.Editing { internal static class NamespaceMarker { } }
+namespace Melnotro.ConstraintsManager.Abstractions.Contract { internal static class NamespaceMarker { } }
+namespace Melnotro.ConstraintsManager.Abstractions.Utils { internal static class NamespaceMarker { } }
+namespace Melnotro.ConstraintsManager.Abstractions.UI { internal static class NamespaceMarker { } }
+namespace Melnotro.ConstraintsManager.Abstractions.DomainServices { internal static class NamespaceMarker { } }
+namespace Melnotro.ConstraintsManager.Abstractions.DataModel.Rules { internal static class NamespaceMarker { } }
+namespace Melnotro.ConstraintsManager.Abstractions.DataModel.ImportExport { internal static class NamespaceMarker { } }

@@ -287,6 +287,11 @@ namespace Melnotro.ConstraintsManager.Abstractions
         /// <summary>
         /// A kind the scope parser asks about that no rule class reports.
         /// </summary>
-        FlitterHoleSize = ReturnPath + 1
+        FlitterHoleSize = ReturnPath + 1,
+
+        /// <summary>
+        /// No one kind: a look-up by it finds no rule.
+        /// </summary>
+        AllRuleTypes
     }
 }

@@ -15,6 +15,8 @@ namespace Melnotro.Data.Dimensional
         /// <summary>The same quantity in another unit of the dimension.</summary>
         DimValue ConvertTo(DimUnitId unit);
 
+        string ToString(IFormatProvider provider, IDimPreferences preferences);
+
         string ToString(IFormatProvider provider, IDimPreferences preferences, bool insertSpace);
 
         /// <summary>Every digit in the invariant culture with the value's own unit, e.g. "10mil".</summary>

@@ -68,6 +68,9 @@ namespace Melnotro.Data.Dimensional
 
         public string ToString(string format, bool insertSpace) => ((DimValue)this).ToString(format, insertSpace);
 
+        /// <summary>In the current preferences' unit and precision; format "ND" leaves out the unit.</summary>
+        public string ToString(string format) => this.ToString(format, false);
+
         public string ToString(string format, IFormatProvider provider) => ((DimValue)this).ToString(format, provider);
 
         public string ToInvariantAsIsString() => ((DimValue)this).ToInvariantAsIsString();
@@ -899,6 +902,9 @@ namespace Melnotro.Data.Dimensional
 
         public static implicit operator DimValue(TimeNanosecondValue value) => new DimValue(value.Value, value.DimUnitId);
 
+        /// <summary>The same quantity as a time whose bare number is in seconds.</summary>
+        public static explicit operator TimeValue(TimeNanosecondValue value) => new TimeValue(value.Value, value.Unit);
+
         /// <summary>A value of another dimension throws InvalidCastException.</summary>
         public static explicit operator TimeNanosecondValue(DimValue value)
         {
@@ -1014,6 +1020,9 @@ namespace Melnotro.Data.Dimensional
         public int CompareTo(object obj) => ((DimValue)this).CompareTo(obj);
 
         public static implicit operator DimValue(TimePicosecondValue value) => new DimValue(value.Value, value.DimUnitId);
+
+        /// <summary>The same quantity as a time whose bare number is in seconds.</summary>
+        public static explicit operator TimeValue(TimePicosecondValue value) => new TimeValue(value.Value, value.Unit);
 
         /// <summary>A value of another dimension throws InvalidCastException.</summary>
         public static explicit operator TimePicosecondValue(DimValue value)

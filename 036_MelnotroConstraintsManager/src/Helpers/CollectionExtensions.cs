@@ -29,6 +29,21 @@ namespace Melnotro.ConstraintsManager.Helpers
             }
         }
 
+        /// <summary>
+        /// The items, or none for a missing sequence.
+        /// </summary>
+        public static IEnumerable<T> EmptyIfNull<T>(this IEnumerable<T> items) => items ?? Enumerable.Empty<T>();
+
+        /// <summary>
+        /// The item at the index of the list, when the index is in it.
+        /// </summary>
+        public static bool TryGetValue<T>(this IList<T> list, int index, out T value)
+        {
+            var found = index >= 0 && index < list.Count;
+            value = found ? list[index] : default;
+            return found;
+        }
+
         public static void AddRange<T>(this IList<T> list, IEnumerable<T> items)
         {
             foreach (var item in items)

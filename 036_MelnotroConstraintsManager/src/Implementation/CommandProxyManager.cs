@@ -59,7 +59,7 @@ namespace Melnotro.ConstraintsManager.Implementation
             return registeredCommand.ContainsKey(commandName);
         }
 
-        public void ExecuteCommand(string commandName, object parameters)
+        public void ExecuteCommand(string commandName, object parameters = null)
         {
             if (registeredCommand.ContainsKey(commandName))
             {
@@ -69,7 +69,7 @@ namespace Melnotro.ConstraintsManager.Implementation
             }
         }
 
-        public bool CanExecuteCommand(string commandName, object parameters)
+        public bool CanExecuteCommand(string commandName, object parameters = null)
         {
             if (registeredCommand.ContainsKey(commandName))
             {

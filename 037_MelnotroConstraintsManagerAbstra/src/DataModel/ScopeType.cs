@@ -116,6 +116,17 @@ namespace Melnotro.ConstraintsManager.Abstractions.DataModel
         RoomGroup,
         Source,
         TargetObject,
-        Diffp
+        Diffp,
+
+        // The kinds that the views of part 039 name and no kind above stands for.
+        Area,
+        DesignLayer,
+        FirstReferenceScope,
+        Generic,
+        LayerDefinition,
+        MasterLayer,
+        PlaneConnection,
+        Primary,
+        ViaClass
     }
 }

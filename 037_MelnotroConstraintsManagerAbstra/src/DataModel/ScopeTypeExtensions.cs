@@ -6,7 +6,7 @@ namespace Melnotro.ConstraintsManager.Abstractions.DataModel
     /// </summary>
     public static class ScopeTypeExtensions
     {
-        public static ScopeType? ToScopeType(this ScopeGroupType groupType, bool isClass)
+        public static ScopeType? ToScopeType(this ScopeGroupType groupType, bool isClass = false)
         {
             switch (groupType)
             {

@@ -27,8 +27,8 @@ namespace Melnotro.ConstraintsManager.Abstractions.Integrations
         /// Check CanExecuteCommand or IsCommandRegistered first, because behaviour for an unknown
         /// name is left to the implementer.
         /// </summary>
-        void ExecuteCommand(string commandName, object parameters);
+        void ExecuteCommand(string commandName, object parameters = null);
 
-        bool CanExecuteCommand(string commandName, object parameters);
+        bool CanExecuteCommand(string commandName, object parameters = null);
     }
 }

@@ -4,6 +4,7 @@ using System.Linq;
 using Melnotro.ConstraintsManager.Abstractions;
 using Melnotro.ConstraintsManager.Abstractions.DataModel;
 using Melnotro.ConstraintsManager.Editing;
+using Melnotro.ConstraintsManager.Helpers;
 using Melnotro.ConstraintsManager.Infrastructure.Models;
 using Melnotro.ConstraintsManager.UI.Models.Events;
 using Melnotro.ConstraintsManager.UI.Models.Rules;
@@ -405,7 +406,7 @@ namespace Melnotro.ConstraintsManager.UI.Models
             // Avoids enumerating the sequence more than once.
             var rulesArray = rules as BaseRule[] ?? rules.ToArray();
 
-            ruleCollection.AddRange(rulesArray.ToDictionary(r => r.GetRuleType(), r => r));
+            ruleCollection.AddRage(rulesArray.ToDictionary(r => r.GetRuleType(), r => r));
 
             if (Source != null && addRulesDataToSource)
             {

@@ -133,10 +133,10 @@ namespace Melnotro.ConstraintsManager.UI.Services
         public string GetDefaultRuleName(RuleType ruleType) => this.GenerateUniqueConstraintName(ruleType);
 
         /// <summary>
-        /// Falls back to RuleType.Nothing for names that are not known, and reads the name map
+        /// Falls back to RuleType.None for names that are not known, and reads the name map
         /// without initializing it first.
         /// </summary>
-        public RuleType GetRuleTypeByRuleName(string name) => this.ruleNameToRuleTypeMap.ContainsKey(name) ? this.ruleNameToRuleTypeMap[name] : RuleType.Nothing;
+        public RuleType GetRuleTypeByRuleName(string name) => this.ruleNameToRuleTypeMap.ContainsKey(name) ? this.ruleNameToRuleTypeMap[name] : RuleType.None;
 
         /// <summary>
         /// Starts from the display name and adds "_1", "_2" and so on until no rule of that type in

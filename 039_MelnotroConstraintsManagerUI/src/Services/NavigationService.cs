@@ -199,9 +199,9 @@ namespace Melnotro.ConstraintsManager.UI.Services
         /// Only new user actions record navigation. Undo and redo transactions are skipped, so
         /// replaying does not record further navigation commands.
         /// </summary>
-        private void CommandTransactionStartedHandler(Infrastructure.Interfaces.IDocumentContext sender, CommandTransactionEventArgs args)
+        private void CommandTransactionStartedHandler(Melnotro.Infrastructure.Interfaces.IDocumentContext sender, CommandTransactionEventArgs args)
         {
-            if (args.TransactionKind != TransactionKind.Do)
+            if (args.TransactionKind != TransactionKind.Regular)
             {
                 return;
             }

@@ -62,11 +62,11 @@ namespace Melnotro.ConstraintsManager.UI.Services
 						scopeList.Add(ScopeType.Layer);
 						scopeList.Add(ScopeType.MasterLayer);
 						break;
-					case ScopeGroupType.Nets:
+					case ScopeGroupType.Net:
 						scopeList.Add(ScopeType.Net);
 						scopeList.Add(ScopeType.NetClass);
 						break;
-					case ScopeGroupType.Components:
+					case ScopeGroupType.Component:
 						scopeList.Add(ScopeType.Component);
 						scopeList.Add(ScopeType.ComponentClass);
 						break;
@@ -102,7 +102,7 @@ namespace Melnotro.ConstraintsManager.UI.Services
 					// These pattern instances never get InitializeServices. They serve only as
 					// templates for type, title and scope groups.
 					var baseRule = (BaseRule)Activator.CreateInstance(t);
-					IRuleData ruleData = baseRule.CreateDefaultRuleData();
+					IRuleData ruleData = baseRule.CreateDefaultRuleData(false);
 					baseRule.AddRuleData(ruleData);
 					// A rule whose default data leaves RuleData null has no rule type to key on,
 					// so it is skipped.
@@ -180,7 +180,7 @@ namespace Melnotro.ConstraintsManager.UI.Services
 			// to add its own.
 			if (createDataModel)
 			{
-				IRuleData ruleData = rule.CreateDefaultRuleData();
+				IRuleData ruleData = rule.CreateDefaultRuleData(false);
 				rule.AddRuleData(ruleData);
 			}
 			return rule;

@@ -3,13 +3,13 @@ using System.Windows.Media;
 
 namespace Melnotro.ConstraintsManager.UI.Utils
 {
-    public class FindChildHelper
+    public static class FindChildHelper
     {
         /// <summary>
         /// Depth-first search that returns the first match. A null or empty name matches any T. A T
         /// whose name does not match is not searched further down. A null parent returns null.
         /// </summary>
-        public static T FindChild<T>(DependencyObject parent, string childName)
+        public static T FindChild<T>(this DependencyObject parent, string childName)
             where T : DependencyObject
         {
             if (parent == null)

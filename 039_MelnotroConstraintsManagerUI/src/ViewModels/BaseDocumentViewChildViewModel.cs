@@ -40,7 +40,7 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels
 
 		private bool isSelected;
 
-		protected BaseDocumentViewChildViewModel(IConstraintDocument document, ILifetimeScope container) : base(container.Resolve<IMessenger>())
+		protected BaseDocumentViewChildViewModel(IConstraintDocument document, ILifetimeScope container) : base(container.Resolve<global::Infrastructure.Messaging.Interfaces.IMessenger>())
 		{
 			Document = document;
 			Container = container;
@@ -146,8 +146,7 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels
 
 		public UnitSystem UnitSystem
 		{
-			// Falls back to metric when the preferences hold no unit system.
-			get => DimPreferences.Current.System ?? UnitSystem.Metric;
+			get => DimPreferences.Current.System;
 			// Setting does not store the value; it only sends a message, and the getter keeps
 			// reading the preferences.
 			set => Messenger.Send(new UnitSystemChangedMessage(this, value));
@@ -170,7 +169,7 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels
 
 		public virtual Abstractions.Integrations.IppIntegrations.ObjectType GetNotificationObjectType()
 		{
-			return Abstractions.Integrations.IppIntegrations.ObjectType.BaseObject;
+			return Abstractions.Integrations.IppIntegrations.ObjectType.Unknown;
 		}
 
 		/// <summary>
@@ -193,7 +192,7 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels
 			var adapter = IntegrationService?.ConstructEntityAdapter(GetNotificationObjectType(), this);
 
 			if (adapter != null)
-				IntegrationService.Notify(this, Abstractions.Integrations.IppIntegrations.NotificationType.ViewSelected, adapter);
+				IntegrationService.Notify(this, Abstractions.Integrations.IppIntegrations.NotificationType.SelectionChanged, adapter);
 		}
 
 		public virtual void ChangeUnitSystem()
@@ -204,7 +203,7 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels
 			var adapter = IntegrationService?.ConstructEntityAdapter(GetNotificationObjectType(), this);
 
 			if (adapter != null)
-				IntegrationService.Notify(this, Abstractions.Integrations.IppIntegrations.NotificationType.ViewChanged, adapter);
+				IntegrationService.Notify(this, Abstractions.Integrations.IppIntegrations.NotificationType.EntityChanged, adapter);
 
 			RefreshItemsView();
 		}
@@ -239,7 +238,7 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels
 			var adapter = IntegrationService?.ConstructEntityAdapter(GetNotificationObjectType(), this);
 
 			if (adapter != null)
-				IntegrationService.Notify(this, Abstractions.Integrations.IppIntegrations.NotificationType.ViewUnitsChanged, adapter);
+				IntegrationService.Notify(this, Abstractions.Integrations.IppIntegrations.NotificationType.DisplayUnitsChanged, adapter);
 
 			UnitSystemChanged?.Invoke(this, EventArgs.Empty);
 		}
@@ -249,7 +248,7 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels
 			var adapter = IntegrationService?.ConstructEntityAdapter(GetNotificationObjectType(), this);
 
 			if (adapter != null)
-				IntegrationService.Notify(this, Abstractions.Integrations.IppIntegrations.NotificationType.ViewValidated, adapter);
+				IntegrationService.Notify(this, Abstractions.Integrations.IppIntegrations.NotificationType.ValidationChanged, adapter);
 		}
 
 		public virtual void Reload()

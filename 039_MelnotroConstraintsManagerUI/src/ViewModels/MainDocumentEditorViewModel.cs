@@ -16,7 +16,6 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels
     using Melnotro.ConstraintsManager.Implementation.Scopes;
     using Melnotro.ConstraintsManager.Infrastructure;
     using Melnotro.ConstraintsManager.Infrastructure.ViewModels;
-    using Melnotro.ConstraintsManager.UI.Infrastructure;
     using Melnotro.ConstraintsManager.UI.Messages;
     using Melnotro.ConstraintsManager.UI.Models;
     using Melnotro.ConstraintsManager.UI.Models.Rules;
@@ -569,7 +568,7 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels
             {
                 switch (rule.RuleType)
                 {
-                    case RuleType.Room:
+                    case RuleType.ConfinementConstraint:
                         roomCount++;
                         continue;
                     default:

@@ -1,8 +1,10 @@
+using Melnotro.ConstraintsManager.Helpers;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
 using Melnotro.ConstraintsManager.Abstractions;
 using Melnotro.ConstraintsManager.Comparison.Implementation;
+using Melnotro.ConstraintsManager.UI.Models;
 using Melnotro.ConstraintsManager.UI.Models.Design;
 using Melnotro.ConstraintsManager.UI.Models.Events;
 using Melnotro.ConstraintsManager.UI.Models.Rules;

@@ -106,7 +106,7 @@ public class OverviewRuleViewModel : NotifyPropertyChangedBase
                 var routingViasRuleData = ruleData.Source as RoutingViasData;
                 // Via-style items show their templates as enabled flags, while other via types
                 // fall back to the reflected overview properties.
-                if (routingViasRuleData.ViaType == RoutingViaType.ViaStyle)
+                if (routingViasRuleData.ViaType == RoutingViaType.Template)
                 {
                     RuleDatas.Add(new OverviewRuleData(routingViasRuleData.Name, GetOverviewPropertyInfoRoutingViaType(sourceRule, routingViasRuleData), IsViolation, ruleData.ViolationDescriptions));
                 }
@@ -214,14 +214,14 @@ public class OverviewRuleViewModel : NotifyPropertyChangedBase
             var styleDisplayValue = (sourceRule as RoutingVias).Style.ToString();
             // The "Type" row is always added. When any item is a via style, templates are listed
             // instead of the reflected properties.
-            var hasViaStyle = (sourceRule as RoutingVias).RulesData.Any(r => r.ViaType == RoutingViaType.ViaStyle);
+            var hasViaStyle = (sourceRule as RoutingVias).RulesData.Any(r => r.ViaType == RoutingViaType.Template);
             if (hasViaStyle)
             {
                 var themeProperty = new OverviewRuleProperty(sourceRule, styleDisplayValue, "Type", new DisplayValue(sourceRule, styleDisplayValue, nameof(RoutingVias.Style)), viewType, navigationService);
                 Properties.Add(themeProperty);
                 foreach (var key in (sourceRule as RoutingVias).RulesData)
                 {
-                    if (key.ViaType == RoutingViaType.ViaStyle)
+                    if (key.ViaType == RoutingViaType.Template)
                     {
                         // Templates from every via-style item are appended in item order, so a
                         // name shared by two items appears twice.

@@ -51,14 +51,17 @@ namespace DevExpress.Xpf.Grid {
 
     /// <summary>Rows were dropped on a target row.</summary>
     public class GridDroppedEventArgs : RoutedEventArgs {
-        public GridDroppedEventArgs(IList draggedRows, object targetRow, DropTargetType dropTargetType) {
+        public GridDroppedEventArgs(IList draggedRows, object targetRow, DropTargetType dropTargetType, int targetRowHandle = DataControlBase.InvalidRowHandle) {
             DraggedRows = draggedRows;
             TargetRow = targetRow;
             DropTargetType = dropTargetType;
+            TargetRowHandle = targetRowHandle;
         }
         public IList DraggedRows { get; }
         public object TargetRow { get; }
         public DropTargetType DropTargetType { get; }
+        /// <summary>The handle of the row dropped on; InvalidRowHandle when the rows were dropped on no row.</summary>
+        public int TargetRowHandle { get; }
     }
 
     /// <summary>
@@ -135,7 +138,7 @@ namespace DevExpress.Xpf.Grid {
             if (over == null) return;
             DragOver?.Invoke(this, over);
             if (!over.AllowDrop) return;
-            var args = new GridDroppedEventArgs(rows, over.TargetRow, over.DropTargetType);
+            var args = new GridDroppedEventArgs(rows, over.TargetRow, over.DropTargetType, over.TargetRow == null ? DataControlBase.InvalidRowHandle : AssociatedObject.FindRow(over.TargetRow));
             Dropped?.Invoke(this, args);
             e.Handled = true;
             if (args.Handled || !(AssociatedObject.ItemsSource is IList list) || rows.Contains(over.TargetRow)) return;

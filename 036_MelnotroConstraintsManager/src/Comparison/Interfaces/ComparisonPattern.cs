@@ -18,6 +18,9 @@ namespace Melnotro.ConstraintsManager.Comparison.Interfaces
         [Display(Name = "Less Than")]
         LessThan,
         [Display(Name = "Not Found")]
-        NotFound
+        NotFound,
+
+        // The kinds that the views of part 039 name and no kind above stands for.
+        FullDifference
     }
 }

@@ -3,15 +3,10 @@ namespace Melnotro.ConstraintsManager.Infrastructure.EventArgs
     /// <summary>
     /// A property about to change: its name and the value it is to take.
     /// </summary>
-    public class PropertyChanging
+    public class PropertyChanging : PropertyChange
     {
-        public PropertyChanging(string propertyName, object newValue)
+        public PropertyChanging(string propertyName, object newValue) : base(propertyName, newValue)
         {
-            PropertyName = propertyName;
-            NewValue = newValue;
         }
-
-        public string PropertyName { get; }
-        public object NewValue { get; }
     }
 }

@@ -31,6 +31,14 @@ namespace Melnotro.ConstraintsManager.Validation.Interfaces
         /// <summary>
         /// The scope expression syntax kind under the name the validation brief uses.
         /// </summary>
-        Syntax = ScopeExpressionSyntax
+        Syntax = ScopeExpressionSyntax,
+
+        // The kinds that the views of part 039 name and no kind above stands for.
+        RulesOnly = RuleValueWarnings + 1,
+        ScopePartsRuleObjectDiffPairsPatternNotMatched,
+        Structure,
+        TrackWidth,
+        ViaDiameter,
+        ViaHoleSize
     }
 }

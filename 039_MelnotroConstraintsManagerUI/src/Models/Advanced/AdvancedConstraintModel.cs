@@ -77,7 +77,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Advanced
         private void SourceScopeGroupPropertiesChangedHandler(IObjectPropertiesChangeMessage message)
         {
             IScopeGroupData ChangedObject() => (IScopeGroupData)message.Object;
-            if (message.IsPropertyChanged(nameof(IConstraintData.Name)))
+            if (message.IsPropertyChanged(nameof(Abstractions.DataModel.IConstraintSetData.Name)))
                 SetName(ChangedObject().Name);
         }
 
@@ -88,7 +88,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Advanced
             // The cached description is cleared on every rule-data change, because any rule value
             // can appear in it.
             modelDescription = null;
-            if (message.IsPropertyChanged(nameof(IConstraintData.Name)))
+            if (message.IsPropertyChanged(nameof(Abstractions.DataModel.IConstraintSetData.Name)))
                 SetName(changedRuleData().Name);
 
             if (message.IsPropertyChanged(nameof(IRuleData.InternalPriority)))

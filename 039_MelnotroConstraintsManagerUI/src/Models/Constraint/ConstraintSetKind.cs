@@ -11,6 +11,9 @@ namespace Melnotro.ConstraintsManager.UI.Models.Constraint
         [Display(Name = "Manufacturing")]
         Manufacturing,
         [Display(Name = "Design")]
-        Design
+        Design,
+
+        // A kind its views name beside the two above.
+        DesignVariants
     }
 }

@@ -92,22 +92,22 @@ namespace Melnotro.ConstraintsManager.UI.Models.Constraint
             {
                 // Custom sets always report false, whatever the source says.
                 if (isCustom) return false;
-                return Source?.Used;
+                return (Source as IConstraintSetData)?.Used;
             }
             set
             {
                 if (IsCustomModel) return;
-                if (Source != null)
+                if (Source is IConstraintSetData setData)
                 {
                     if (value.HasValue)
                     {
-                        Source.Used = value.Value;
+                        setData.Used = value.Value;
                     }
                     else
                     {
                         // Null is written to the source as false, while the model field keeps the
                         // null.
-                        Source.Used = false;
+                        setData.Used = false;
                     }
                 }
                 Set(ref used, value);

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using Melnotro.Controls.Wpf;
 using Melnotro.ConstraintsManager.Helpers;
 using Melnotro.ConstraintsManager.UI.Models.Rules;
@@ -17,35 +18,35 @@ namespace Melnotro.ConstraintsManager.UI.Models.Presenters
         private readonly bool isRange;
         private readonly Lazy<string> factoryDisplayValue;
 
-        public DisplayValue(BaseRule rule, IDimValue from, IDimValue to, string propertyName)
+        public DisplayValue(BaseRule rule, IDimValue from, IDimValue to, [CallerMemberName] string propertyName = null)
         {
             this.Rule = rule;
             this.factoryDisplayValue = new Lazy<string>(() => GetDisplayValue(from, to));
             this.property = propertyName;
         }
 
-        public DisplayValue(BaseRule rule, TimeValue? from, TimeValue? to, string propertyName)
+        public DisplayValue(BaseRule rule, TimeValue? from, TimeValue? to, [CallerMemberName] string propertyName = null)
         {
             this.Rule = rule;
             this.factoryDisplayValue = new Lazy<string>(() => GetDisplayValue(from, to));
             this.property = propertyName;
         }
 
-        public DisplayValue(BaseRule rule, int? from, int? to, string propertyName)
+        public DisplayValue(BaseRule rule, int? from, int? to, [CallerMemberName] string propertyName = null)
         {
             this.Rule = rule;
             this.factoryDisplayValue = new Lazy<string>(() => GetDisplayValue(from, to));
             this.property = propertyName;
         }
         
-        public DisplayValue(BaseRule rule, bool? boolValue, string propertyName)
+        public DisplayValue(BaseRule rule, bool? boolValue, [CallerMemberName] string propertyName = null)
         {
             this.Rule = rule;
             this.factoryDisplayValue = new Lazy<string>(() => GetDisplayValue(boolValue));
             this.property = propertyName;
         }
         
-        public DisplayValue(BaseRule rule, string stringValue, string propertyName)
+        public DisplayValue(BaseRule rule, string stringValue, [CallerMemberName] string propertyName = null)
         {
             this.Rule = rule;
             // An empty rule shows the inherited text instead of the stored string.
@@ -53,7 +54,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Presenters
             this.property = propertyName;
         }
         
-        public DisplayValue(BaseRule rule, object enumValue, bool isRange, string propertyName)
+        public DisplayValue(BaseRule rule, object enumValue, bool isRange, [CallerMemberName] string propertyName = null)
         {
             this.isRange = isRange;
             this.Rule = rule;

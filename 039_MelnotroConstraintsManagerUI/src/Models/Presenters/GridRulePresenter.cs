@@ -1,3 +1,4 @@
+using Melnotro.ConstraintsManager.Helpers;
 using System.Collections.Generic;
 
 using Melnotro.ConstraintsManager.UI.Models.Rules;

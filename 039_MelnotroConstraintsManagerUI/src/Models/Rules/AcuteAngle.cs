@@ -22,8 +22,8 @@ public class AcuteAngle : BaseRule<AcuteAngleData>
     protected override void Initialize()
     {
         RegisterCompatibleProperty("Layers", "Layers",
-            x => GetDataValue(x, d => FormatScopesData(d, ScopeType.Layers)),
-            (d, d1) => CompareScopesData(d, d1, ScopeType.Layers));
+            x => GetDataValue(x, d => FormatScopesData(d, ScopeType.Layer)),
+            (d, d1) => CompareScopesData(d, d1, ScopeType.Layer));
 
         // CheckTracksOnly and MinimumAngle take part in the compatibility comparison. Rules that
         // differ in either one are treated as not matching.

@@ -33,19 +33,19 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
             RegisterCompatibleProperty("PreferredHole", "Preferred Hole Size", x => GetDataValue(x, data => data.PreferredHole), (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.PreferredHole == data2.PreferredHole), false);
             // Boolean fields are passed through Convert before they are exposed. Their comparison
             // still uses the raw bool.
-            RegisterCompatibleProperty("UseGrid", "Use Grid", x => GetDataValue(x, data => data.UseGrid.Convert()), (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.UseGrid == data2.UseGrid), false);
+            RegisterCompatibleProperty("UseGrid", "Use Grid", x => GetDataValue(x, data => BoolConverter.Convert(data.UseGrid)), (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.UseGrid == data2.UseGrid), false);
             RegisterCompatibleProperty("GridOriginX", "Grid Origin X", x => GetDataValue(x, data => data.GridOriginX), (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.GridOriginX == data2.GridOriginX), false);
             RegisterCompatibleProperty("GridOriginY", "Grid Origin Y", x => GetDataValue(x, data => data.GridOriginY), (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.GridOriginY == data2.GridOriginY), false);
             RegisterCompatibleProperty("GridSize", "Grid Size", x => GetDataValue(x, data => data.GridSize), (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.GridSize == data2.GridSize), false);
             RegisterCompatibleProperty("GridTolerance", "Grid Tolerance", x => GetDataValue(x, data => data.GridTolerance), (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.GridTolerance == data2.GridTolerance), false);
-            RegisterCompatibleProperty("UnderComponent", "Allow Under Component", x => GetDataValue(x, data => data.UnderComponent.Convert()), (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.UnderComponent == data2.UnderComponent), false);
+            RegisterCompatibleProperty("UnderComponent", "Allow Under Component", x => GetDataValue(x, data => BoolConverter.Convert(data.UnderComponent)), (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.UnderComponent == data2.UnderComponent), false);
             RegisterCompatibleProperty("MinInterSpacing", "Min Inter. Spacing", x => GetDataValue(x, data => data.MinInterSpacing), (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.MinInterSpacing == data2.MinInterSpacing), false);
             RegisterCompatibleProperty("ComponentBodyClearance", "Component Body Clearance", x => GetDataValue(x, data => data.ComponentBodyClearance), (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.ComponentBodyClearance == data2.ComponentBodyClearance), false);
             RegisterCompatibleProperty("BoardEdgeClearance", "Board Edge Clearance", x => GetDataValue(x, data => data.BoardEdgeClearance), (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.BoardEdgeClearance == data2.BoardEdgeClearance), false);
             RegisterCompatibleProperty("DistanceToPadHole", "Distance to Pad Hole Centers", x => GetDataValue(x, data => data.DistanceToPadHole), (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.DistanceToPadHole == data2.DistanceToPadHole), false);
             RegisterCompatibleProperty("DistanceToViaHole", "Distance to Via Hole Centers", x => GetDataValue(x, data => data.DistanceToViaHole), (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.DistanceToViaHole == data2.DistanceToViaHole), false);
-            RegisterCompatibleProperty("UseTopSide", "Use Top Side", x => GetDataValue(x, data => data.UseTopSide.Convert()), (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.UseTopSide == data2.UseTopSide), false);
-            RegisterCompatibleProperty("UseBottomSide", "Use Bottom Side", x => GetDataValue(x, data => data.UseBottomSide.Convert()), (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.UseBottomSide == data2.UseBottomSide), false);
+            RegisterCompatibleProperty("UseTopSide", "Use Top Side", x => GetDataValue(x, data => BoolConverter.Convert(data.UseTopSide)), (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.UseTopSide == data2.UseTopSide), false);
+            RegisterCompatibleProperty("UseBottomSide", "Use Bottom Side", x => GetDataValue(x, data => BoolConverter.Convert(data.UseBottomSide)), (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.UseBottomSide == data2.UseBottomSide), false);
         }
 
         /// <summary>

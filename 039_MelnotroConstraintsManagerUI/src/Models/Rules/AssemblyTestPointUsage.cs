@@ -40,7 +40,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
         {
             // Both Required and RequiredAtLeaf count as required, so selecting RequiredAtLeaf also
             // reports IsRequired as true.
-            get => CurrentDataKind == TestpointValidKind.Required || CurrentDataKind == TestpointValidKind.RequiredAtLeaf;
+            get => CurrentDataKind == TestpointValidKind.Require || CurrentDataKind == TestpointValidKind.RequireAtLeafs;
             set
             {
                 // Setting false leaves Kind unchanged. The four Is* flags act like radio buttons:
@@ -48,7 +48,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
                 // from one CurrentDataKind.
                 if (value)
                 {
-                    CurrentDataKind = TestpointValidKind.Required;
+                    CurrentDataKind = TestpointValidKind.Require;
                 }
                 // Every flag reads the same kind, so a change to one can flip the others. Each of
                 // them is raised again here.
@@ -62,12 +62,12 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
 
         public bool IsRequireAtLeafs
         {
-            get => CurrentDataKind == TestpointValidKind.RequiredAtLeaf;
+            get => CurrentDataKind == TestpointValidKind.RequireAtLeafs;
             set
             {
                 if (value)
                 {
-                    CurrentDataKind = TestpointValidKind.RequiredAtLeaf;
+                    CurrentDataKind = TestpointValidKind.RequireAtLeafs;
                 }
                 OnPropertyChanged(nameof(IsRequired));
                 OnPropertyChanged(nameof(CurrentDataKind));
@@ -79,12 +79,12 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
 
         public bool IsProhibited
         {
-            get => CurrentDataKind == TestpointValidKind.Prohibited;
+            get => CurrentDataKind == TestpointValidKind.Invalid;
             set
             {
                 if (value)
                 {
-                    CurrentDataKind = TestpointValidKind.Prohibited;
+                    CurrentDataKind = TestpointValidKind.Invalid;
                 }
                 OnPropertyChanged(nameof(IsProhibited));
                 OnPropertyChanged(nameof(IsRequired));
@@ -94,12 +94,12 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
 
         public bool IsDontCare
         {
-            get => CurrentDataKind == TestpointValidKind.DontCare;
+            get => CurrentDataKind == TestpointValidKind.Ignore;
             set
             {
                 if (value)
                 {
-                    CurrentDataKind = TestpointValidKind.DontCare;
+                    CurrentDataKind = TestpointValidKind.Ignore;
                 }
                 OnPropertyChanged(nameof(IsProhibited));
                 OnPropertyChanged(nameof(IsRequired));

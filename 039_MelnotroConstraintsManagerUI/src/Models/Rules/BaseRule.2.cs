@@ -4,7 +4,6 @@ using Melnotro.ConstraintsManager.Editing;
 using Melnotro.ConstraintsManager.Helpers;
 using Melnotro.ConstraintsManager.Implementation.Constraints;
 using Melnotro.ConstraintsManager.Implementation.Rules;
-using Melnotro.ConstraintsManager.UI.Implementation.Notification;
 using Melnotro.ConstraintsManager.UI.Models.Constraints;
 using Melnotro.ConstraintsManager.UI.Models.Events;
 using Melnotro.ConstraintsManager.UI.Services;
@@ -197,6 +196,9 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
             return (TValue)value;
         }
 
+        public TValue GetValueFromNullable<TValue>(TValue? value) where TValue : struct =>
+            GetValueFromNullable<TValue>((object)value);
+
         protected bool SetProperty<TValue>(T obj, TValue value, Expression<Func<T, TValue>> expression)
         {
             return Editor.SetProperty(obj, value, expression, null);
@@ -356,7 +358,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
                 OnPropertyChanged(prop);
                 OnPropertyChanged("Is" + prop + "Changed");
             }
-            NotifyPropertiesChanged(message.Object, DataChangingSource.Local);
+            NotifyPropertiesChanged(message.Object, DataChangingSource.External);
             OnRuleChanged();
             OnCurrentRuleChanged();
         }
@@ -450,6 +452,26 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
 
         protected bool CompareValues(IRuleData ruleData1, IRuleData ruleData2, Func<T, T, bool> compare) =>
             IsPassedDataCorrect(ruleData1, ruleData2, out T rd1, out T rd2) && compare.Invoke(rd1, rd2);
+
+        /// <summary>
+        /// True when both rule data are of this rule's kind, handed out as such; else both come out
+        /// null.
+        /// </summary>
+        protected bool IsPassedDataCorrect(IRuleData ruleData1, IRuleData ruleData2, out T data1, out T data2)
+        {
+            data1 = ruleData1 as T;
+            data2 = ruleData2 as T;
+            return data1 != null && data2 != null;
+        }
+
+        /// <summary>
+        /// A value read from rule data of this rule's kind; null for other data.
+        /// </summary>
+        public object GetDataValue<TValue>(IRuleData ruleData, Func<T, TValue> getValue) =>
+            ruleData is T data ? getValue(data) : null;
+
+        public object GetDataValue(IRuleData ruleData, Func<T, object> getValue) =>
+            ruleData is T data ? getValue(data) : null;
 
         /// <summary>
         /// True only when some entry's template rule is the stored template data.

@@ -12,7 +12,6 @@ using Melnotro.ConstraintsManager.Infrastructure.EventArgs;
 using Melnotro.ConstraintsManager.Infrastructure.Models;
 using Melnotro.ConstraintsManager.UI.Models.Events;
 using Melnotro.ConstraintsManager.UI.Models.Presenters;
-using Melnotro.ConstraintsManager.UI.Resources;
 using Melnotro.ConstraintsManager.UI.Services;
 using Melnotro.ConstraintsManager.Validation.Interfaces;
 using Melnotro.ConstraintsManager.Violation;
@@ -183,7 +182,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
         /// </summary>
         protected virtual void NotifyPropertiesChanged(object sender, DataChangingSource e)
         {
-            if (e == DataChangingSource.ViewModel)
+            if (e == DataChangingSource.Internal)
             {
                 OnPropertyChanged(null);
             }
@@ -265,7 +264,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
                     }
                     OnCurrentRuleDataChanged(oldValue, ruleData);
                     OnCurrentRuleChanged();
-                    NotifyPropertiesChanged(this, DataChangingSource.ViewModel);
+                    NotifyPropertiesChanged(this, DataChangingSource.Internal);
                 }
             }
         }

@@ -43,7 +43,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
             ObjectClearanceType.Region,
             ObjectClearanceType.Fill,
             ObjectClearanceType.Text,
-            ObjectClearanceType.Polygon
+            ObjectClearanceType.Poly
         };
 
         public override bool IsSupportScopePartsLayersInConstraintProfile => true;

@@ -64,7 +64,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
         /// </summary>
         private static ObjectClearanceType[] CopperClearanceTypes => new[]
         {
-            ObjectClearanceType.Polygon, ObjectClearanceType.Fill, ObjectClearanceType.Region
+            ObjectClearanceType.Poly, ObjectClearanceType.Fill, ObjectClearanceType.Region
         };
 
         private readonly LayerFilterManager clearanceLayerFilterManager = new LayerFilterManager();
@@ -423,11 +423,11 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
                 }
             }
 
-            else if (sourceType == ObjectClearanceType.Polygon && destType == ObjectClearanceType.Track ||
-                     (sourceType == ObjectClearanceType.Polygon && destType == ObjectClearanceType.Arc) ||
-                     (sourceType == ObjectClearanceType.Polygon && destType == ObjectClearanceType.SmdPad) ||
-                     (sourceType == ObjectClearanceType.Polygon && destType == ObjectClearanceType.ThPad) ||
-                     (sourceType == ObjectClearanceType.Polygon && destType == ObjectClearanceType.Via))
+            else if (sourceType == ObjectClearanceType.Poly && destType == ObjectClearanceType.Track ||
+                     (sourceType == ObjectClearanceType.Poly && destType == ObjectClearanceType.Arc) ||
+                     (sourceType == ObjectClearanceType.Poly && destType == ObjectClearanceType.SMDPad) ||
+                     (sourceType == ObjectClearanceType.Poly && destType == ObjectClearanceType.THPad) ||
+                     (sourceType == ObjectClearanceType.Poly && destType == ObjectClearanceType.Via))
             {
                 // Copper against a track, arc, pad or via sets every copper type's cell for that
                 // destination type.
@@ -437,7 +437,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
                     editingService.SetProperty(relatedClearanceData, value, x => x.Minimum);
                 }
             }
-            else if (sourceType == ObjectClearanceType.Polygon)
+            else if (sourceType == ObjectClearanceType.Poly)
             {
                 foreach (var type in copperClearanceTypes)
                 {
@@ -758,9 +758,9 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
                     var part = new ClearancePart(fromKey, ruleData.ClearanceByObjectTypeMatrix
                             .Where(x => x.Key.ClearanceType1 == fromKey)
                             .ToDictionary(x => x.Key.ClearanceType2, x => x.Value),
-                        this, EditingService, GetClearanceByTypeData, RuleType.Default);
+                        this, EditingService, GetClearanceByTypeData, RuleType.Clearance);
 
-                    if (!IsAdvancedMode && fromKey == ObjectClearanceType.Polygon)
+                    if (!IsAdvancedMode && fromKey == ObjectClearanceType.Poly)
                     {
                         part.Name = "Copper";
                     }
@@ -1097,7 +1097,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
             // New net-scoped clearance rules default to applying between different nets.
             if ((ruleData as ClearanceData) is ClearanceData clearanceData && GroupType == ScopeGroupType.Net)
             {
-                clearanceData.NetScope = NetScope.DifferentNets;
+                clearanceData.NetScope = NetScope.DifferentNetsOnly;
             }
             return ruleData;
         }

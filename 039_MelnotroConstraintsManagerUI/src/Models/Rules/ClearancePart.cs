@@ -177,8 +177,8 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
 
         public LengthValue? SmdPad
         {
-            get => GetValue(ObjectClearanceType.SmdPad);
-            set => SetValue(ObjectClearanceType.SmdPad, value.Value, propertyName: nameof(SmdPad), raiseChanging: true);
+            get => GetValue(ObjectClearanceType.SMDPad);
+            set => SetValue(ObjectClearanceType.SMDPad, value.Value, propertyName: nameof(SmdPad), raiseChanging: true);
         }
 
         public LengthValue? THPad
@@ -258,7 +258,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
                         return this.valueSets[key].Minimum;
                     }
                     break;
-                case ObjectClearanceType.SmdPad:
+                case ObjectClearanceType.SMDPad:
                     if ((GetAvailableColumns(nameof(SmdPad)).Contains(key.ToString().ToUpper()) && this.valueSets.ContainsKey(key)))
                     {
                         return this.valueSets[key].Minimum;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Melnotro.ConstraintsManager.Abstractions;
 using Melnotro.ConstraintsManager.Abstractions.DataModel;
 using Melnotro.ConstraintsManager.Helpers;
 using Melnotro.ConstraintsManager.Implementation.Attributes;
@@ -23,14 +24,14 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
                 x => GetDataValue(x, d => FormatScopeData(d.MeasureTo)),
                 (d, d1) => CompareValues(d, d1, (data1, data2) => CompareScopeData(data1.MeasureTo, data2.MeasureTo)),
                 true);
-            RegisterCompatibleProperty(nameof(Rooms), "Rooms",
+            RegisterCompatibleProperty("Rooms", "Rooms",
                 x => GetDataValue(x, d => FormatScopesData(d, ScopeType.Room)),
                 (d, d1) => CompareScopesData(d, d1, ScopeType.Room), true);
-            RegisterCompatibleProperty(nameof(Footprints), "Footprints",
+            RegisterCompatibleProperty("Footprints", "Footprints",
                 x => GetDataValue(x, d => FormatScopesData(d, ScopeType.Footprint)),
                 (d, d1) => CompareScopesData(d, d1, ScopeType.Footprint), true);
             RegisterCompatibleProperty(nameof(Vertical), "Minimum Vertical Clearance",
-                x => GetDataValue(x, d => d.VerticalMode != VerticalClearanceMode.UseDefaultMaximumHeight ? d.Vertical : UndefinedValue),
+                x => GetDataValue(x, d => d.VerticalMode != VerticalClearanceMode.Infinity ? d.Vertical : UndefinedValue),
                 CompareVerticalProperty, false);
             RegisterCompatibleProperty(nameof(Horizontal), "Minimum Horizontal Clearance",
                 x => GetDataValue(x, d => d.Horizontal),
@@ -38,14 +39,14 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
             RegisterCompatibleProperty(nameof(ShowActual), "Show Actual violation distance",
                 x => GetDataValue(x, d => BoolConverter.Convert(d.ShowActual)),
                 (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.ShowActual == data2.ShowActual), false);
-            RegisterCompatibleProperty(nameof(DontCheckWithout3DBody), "Do not check components without 3D body",
+            RegisterCompatibleProperty("DontCheckWithout3DBody", "Do not check components without 3D body",
                 x => GetDataValue(x, d => BoolConverter.Convert(d.DontCheckWithout3DBody)),
                 (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.DontCheckWithout3DBody == data2.DontCheckWithout3DBody), false);
-            RegisterCompatibleProperty(nameof(CheckByBoundary), "Check clearance by component boundary",
+            RegisterCompatibleProperty("CheckByBoundary", "Check clearance by component boundary",
                 x => GetDataValue(x, d => BoolConverter.Convert(d.CheckByBoundary)),
                 (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.CheckByBoundary == data2.CheckByBoundary), false);
             RegisterCompatibleProperty(nameof(IsInfiniteVertical), "Infinity Vertical Clearance",
-                x => GetDataValue(x, d => BoolConverter.Convert(d.VerticalMode == VerticalClearanceMode.UseDefaultMaximumHeight)),
+                x => GetDataValue(x, d => BoolConverter.Convert(d.VerticalMode == VerticalClearanceMode.Infinity)),
                 (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.VerticalMode == data2.VerticalMode), false);
         }
         
@@ -98,14 +99,14 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
         /// This is true only when every selected data item uses UseMaximumHeight. It is false when
         /// the data list is null or any item is infinite.
         /// </summary>
-        public bool IsVerticalAvailable => GetPropertyValues(data => data.VerticalMode)?.All(x => x == VerticalClearanceMode.UseMaximumHeight) ?? false;
+        public bool IsVerticalAvailable => GetPropertyValues(data => data.VerticalMode)?.All(x => x == VerticalClearanceMode.Specified) ?? false;
         public LengthValue? VerticalFrom => GetPropertyValues(data => data.Vertical)?.Min();
         public LengthValue? VerticalTo => GetPropertyValues(data => data.Vertical)?.Max();        
         public bool IsInfiniteVertical
         {
-            get => GetPropertyValue(data => data.VerticalMode) == VerticalClearanceMode.UseDefaultMaximumHeight;
+            get => GetPropertyValue(data => data.VerticalMode) == VerticalClearanceMode.Infinity;
             // Clearing the flag always selects UseMaximumHeight, whatever mode was set before.
-            set => SetPropertyValue(data => data.VerticalMode, value ? VerticalClearanceMode.UseDefaultMaximumHeight : VerticalClearanceMode.UseMaximumHeight, nameof(IsInfiniteVertical));
+            set => SetPropertyValue(data => data.VerticalMode, value ? VerticalClearanceMode.Infinity : VerticalClearanceMode.Specified, nameof(IsInfiniteVertical));
         }        
         
         protected override void OnGroupTypeChanged()

@@ -47,31 +47,31 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
             RegisterCompatibleProperty(
                 nameof(ZeroDegrees),
                 "0 Degrees",
-                x => GetDisplayValue(x, ComponentOrientationKind.Zero),
+                x => GetDisplayValue(x, ComponentOrientationKind.Rotation0),
                 CompareOrientations,
                 false);
             RegisterCompatibleProperty(
                 nameof(NinetyDegrees),
                 "90 Degrees",
-                x => GetDisplayValue(x, ComponentOrientationKind.Ninety),
+                x => GetDisplayValue(x, ComponentOrientationKind.Rotation90),
                 CompareOrientations,
                 false);
             RegisterCompatibleProperty(
                 nameof(OneHundredAndEightyDegrees),
                 "180 Degrees",
-                x => GetDisplayValue(x, ComponentOrientationKind.OneHundredAndEighty),
+                x => GetDisplayValue(x, ComponentOrientationKind.Rotation180),
                 CompareOrientations,
                 false);
             RegisterCompatibleProperty(
                 nameof(TwoHundredAndSeventyDegrees),
                 "270 Degrees",
-                x => GetDisplayValue(x, ComponentOrientationKind.TwoHundredAndSeventy),
+                x => GetDisplayValue(x, ComponentOrientationKind.Rotation270),
                 CompareOrientations,
                 false);
             RegisterCompatibleProperty(
                 nameof(AllDegrees),
                 "All Orientations",
-                x => GetDisplayValue(x, ComponentOrientationKind.All),
+                x => GetDisplayValue(x, ComponentOrientationKind.RotationsAll),
                 CompareOrientations,
                 false);
             RegisterDisplayProperty(nameof(OrientationsDisplayValue), () => OrientationsDisplayValue);
@@ -112,7 +112,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
         {
             // A null result means the selected rules disagree on the orientation mask, so the
             // checkbox shows an indeterminate state instead of the first rule's bits.
-            get => IsRangeValue ? null : GetValue(ComponentOrientationKind.Zero);
+            get => IsRangeValue ? null : GetValue(ComponentOrientationKind.Rotation0);
             set
             {
                 // A null coming back from an indeterminate checkbox carries no choice, so it
@@ -124,13 +124,13 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
 
                 // Passing false writes through SetPropertyValues, applying the same mask to every
                 // selected rule rather than only the current one.
-                SetValue(ComponentOrientationKind.Zero, value.Value, false);
+                SetValue(ComponentOrientationKind.Rotation0, value.Value, false);
             }
         }
 
         public bool? NinetyDegrees
         {
-            get => IsRangeValue ? null : GetValue(ComponentOrientationKind.Ninety);
+            get => IsRangeValue ? null : GetValue(ComponentOrientationKind.Rotation90);
             set
             {
                 if (value == null)
@@ -138,13 +138,13 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
                     return;
                 }
 
-                SetValue(ComponentOrientationKind.Ninety, value.Value, false);
+                SetValue(ComponentOrientationKind.Rotation90, value.Value, false);
             }
         }
 
         public bool? OneHundredAndEightyDegrees
         {
-            get => IsRangeValue ? null : GetValue(ComponentOrientationKind.OneHundredAndEighty);
+            get => IsRangeValue ? null : GetValue(ComponentOrientationKind.Rotation180);
             set
             {
                 if (value == null)
@@ -152,13 +152,13 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
                     return;
                 }
 
-                SetValue(ComponentOrientationKind.OneHundredAndEighty, value.Value, false);
+                SetValue(ComponentOrientationKind.Rotation180, value.Value, false);
             }
         }
 
         public bool? TwoHundredAndSeventyDegrees
         {
-            get => IsRangeValue ? null : GetValue(ComponentOrientationKind.TwoHundredAndSeventy);
+            get => IsRangeValue ? null : GetValue(ComponentOrientationKind.Rotation270);
             set
             {
                 if (value == null)
@@ -166,13 +166,13 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
                     return;
                 }
 
-                SetValue(ComponentOrientationKind.TwoHundredAndSeventy, value.Value, false);
+                SetValue(ComponentOrientationKind.Rotation270, value.Value, false);
             }
         }
 
         public bool? AllDegrees
         {
-            get => IsRangeValue ? null : GetValue(ComponentOrientationKind.All);
+            get => IsRangeValue ? null : GetValue(ComponentOrientationKind.RotationsAll);
             set
             {
                 if (value == null)
@@ -195,32 +195,32 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
 
                 // SetValue reads the mask after the clears above have been stored, so the single
                 // rotations cleared there stay cleared when the All bit is added.
-                SetValue(ComponentOrientationKind.All, value.Value, false);
+                SetValue(ComponentOrientationKind.RotationsAll, value.Value, false);
             }
         }
 
         public bool CurrentDataZeroDegrees
         {
-            get => GetValue(ComponentOrientationKind.Zero);
-            set => SetValue(ComponentOrientationKind.Zero, value);
+            get => GetValue(ComponentOrientationKind.Rotation0);
+            set => SetValue(ComponentOrientationKind.Rotation0, value);
         }
 
         public bool CurrentDataNinetyDegrees
         {
-            get => GetValue(ComponentOrientationKind.Ninety);
-            set => SetValue(ComponentOrientationKind.Ninety, value);
+            get => GetValue(ComponentOrientationKind.Rotation90);
+            set => SetValue(ComponentOrientationKind.Rotation90, value);
         }
 
         public bool CurrentDataOneHundredAndEightyDegrees
         {
-            get => GetValue(ComponentOrientationKind.OneHundredAndEighty);
-            set => SetValue(ComponentOrientationKind.OneHundredAndEighty, value);
+            get => GetValue(ComponentOrientationKind.Rotation180);
+            set => SetValue(ComponentOrientationKind.Rotation180, value);
         }
 
         public bool CurrentDataTwoHundredAndSeventyDegrees
         {
-            get => GetValue(ComponentOrientationKind.TwoHundredAndSeventy);
-            set => SetValue(ComponentOrientationKind.TwoHundredAndSeventy, value);
+            get => GetValue(ComponentOrientationKind.Rotation270);
+            set => SetValue(ComponentOrientationKind.Rotation270, value);
         }
 
         /// <summary>
@@ -229,7 +229,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
         /// </summary>
         public bool CurrentDataAllDegrees
         {
-            get => GetValue(ComponentOrientationKind.All);
+            get => GetValue(ComponentOrientationKind.RotationsAll);
             set
             {
                 if (value)
@@ -240,7 +240,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
                     CurrentDataTwoHundredAndSeventyDegrees = false;   
                 }
 
-                SetValue(ComponentOrientationKind.All, value);
+                SetValue(ComponentOrientationKind.RotationsAll, value);
             }
         }
 

@@ -1,5 +1,6 @@
 namespace Melnotro.ConstraintsManager.UI.Models.Rules
 {
+	using Melnotro.ConstraintsManager.Helpers;
 	using Abstractions;
 	using Abstractions.DataModel;
 	using Melnotro.ConstraintsManager.Editing.RuleEditing;
@@ -761,9 +762,9 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
 
 				// Only the first layer of each type is kept. The Top/Middle/Bottom row shows and
 				// edits the values of that layer.
-				var top = item.Value.FirstOrDefault(p => p.LayerType == Abstractions.DataModel.LayerTypeEnum.Top);
-				var mid = item.Value.FirstOrDefault(p => p.LayerType == Abstractions.DataModel.LayerTypeEnum.Middle);
-				var bot = item.Value.FirstOrDefault(p => p.LayerType == Abstractions.DataModel.LayerTypeEnum.Bottom);
+				var top = item.Value.FirstOrDefault(p => p.LayerType == Abstractions.DataModel.LayerTypeEnum.TopLayer);
+				var mid = item.Value.FirstOrDefault(p => p.LayerType == Abstractions.DataModel.LayerTypeEnum.MidLayer);
+				var bot = item.Value.FirstOrDefault(p => p.LayerType == Abstractions.DataModel.LayerTypeEnum.BottomLayer);
 
 				if (top != null)
 				{
@@ -795,7 +796,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
 			var result = false;
 			foreach (var dpRoutingItem in dataDiffPairsRoutingParts)
 			{
-				var midItems = dpRoutingItem.Value.Where(p => p.LayerType == LayerTypeEnum.Middle);
+				var midItems = dpRoutingItem.Value.Where(p => p.LayerType == LayerTypeEnum.MidLayer);
 				if (midItems != null && midItems.Any())
 				{
 					var midMinimumGapMin = midItems.Min(p => p.MinimumGap.LengthValue);
@@ -963,9 +964,9 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
 				{
 					foreach (var diffPairsRoutingByLayer in dpRoutingDict.Value)
 					{
-						if (diffPairsRoutingByLayer.LayerType == Abstractions.DataModel.LayerTypeEnum.Middle)
+						if (diffPairsRoutingByLayer.LayerType == Abstractions.DataModel.LayerTypeEnum.MidLayer)
 						{
-							var data = topMidBottomLayersItems[dpRoutingDict.Key].FirstOrDefault(p => p.LayerType == Abstractions.DataModel.LayerTypeEnum.Middle);
+							var data = topMidBottomLayersItems[dpRoutingDict.Key].FirstOrDefault(p => p.LayerType == Abstractions.DataModel.LayerTypeEnum.MidLayer);
 							if (data != null)
 							{
 								diffPairsRoutingByLayer.MinimumWidth.LengthValue = data.MinimumWidth.LengthValue;
@@ -1214,7 +1215,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
 			topMiddleBottomLayers.Add(new TopMiddleBottomLayers(this, 1, "Middle", EditingService));
 			topMiddleBottomLayers.Add(new TopMiddleBottomLayers(this, 2, "Bottom", EditingService));
 
-			сurrentDataDiffPairsRoutingParts.AddRange(topMiddleBottomLayers);
+			Melnotro.ConstraintsManager.Helpers.CollectionExtensions.AddRange(сurrentDataDiffPairsRoutingParts, topMiddleBottomLayers);
 		}
 
 		private void RefreshDataDataDiffPairsRoutingParts()
@@ -1390,13 +1391,13 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
 				switch (diffPairsRoutingLayers.LayerName)
 				{
 					case "Top":
-						SetDataWidthPartsValueByLayerType(columnViewModel, LayerTypeEnum.Top, newValue);
+						SetDataWidthPartsValueByLayerType(columnViewModel, LayerTypeEnum.TopLayer, newValue);
 						break;
 					case "Middle":
-						SetDataWidthPartsValueByLayerType(columnViewModel, LayerTypeEnum.Middle, newValue);
+						SetDataWidthPartsValueByLayerType(columnViewModel, LayerTypeEnum.MidLayer, newValue);
 						break;
 					case "Bottom":
-						SetDataWidthPartsValueByLayerType(columnViewModel, LayerTypeEnum.Bottom, newValue);
+						SetDataWidthPartsValueByLayerType(columnViewModel, LayerTypeEnum.BottomLayer, newValue);
 						break;
 				}
 			}
@@ -1479,13 +1480,13 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
 				switch (diffPairsRoutingLayers.LayerName)
 				{
 					case "Top":
-						value = topMidBottomItemsParl.FirstOrDefault(p => p.LayerType == LayerTypeEnum.Top);
+						value = topMidBottomItemsParl.FirstOrDefault(p => p.LayerType == LayerTypeEnum.TopLayer);
 						break;
 					case "Middle":
-						value = topMidBottomItemsParl.FirstOrDefault(p => p.LayerType == LayerTypeEnum.Middle);
+						value = topMidBottomItemsParl.FirstOrDefault(p => p.LayerType == LayerTypeEnum.MidLayer);
 						break;
 					case "Bottom":
-						value = topMidBottomItemsParl.FirstOrDefault(p => p.LayerType == LayerTypeEnum.Bottom);
+						value = topMidBottomItemsParl.FirstOrDefault(p => p.LayerType == LayerTypeEnum.BottomLayer);
 						break;
 					default:
 						value = null;
@@ -1568,9 +1569,9 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
 		{
 			get => GetPropertyValue(data => data.PreferredWidth);
 
-			// forceChange writes the value to every rule in the selection, even one that already
+			// The value is written to every rule in the selection, even one that already
 			// holds it.
-			set => SetPropertyValues(data => data.PreferredWidth, value, forceChange: true);
+			set => SetPropertyValues(data => data.PreferredWidth, value);
 		}
 
 		/// <summary>
@@ -1580,7 +1581,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
 		{
 			get => GetPropertyValue(data => data.PreferredGap);
 
-			set => SetPropertyValues(data => data.PreferredGap, value, forceChange: true);
+			set => SetPropertyValues(data => data.PreferredGap, value);
 		}
 
 		/// <summary>
@@ -1591,7 +1592,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
 			// Each width and gap property is shown per rule as its per-layer range, while equality
 			// is checked layer by layer through CompareLayerMaps.
 			RegisterCompatibleProperty("Rooms", "Rooms", 
-				x => GetDataValue(x, d => FormatScopesData(d, ScopeType.Room)), (d, d1) => CompareScopesData(d, d1, ScopeType.Room), forceDisplay: true);
+				x => GetDataValue(x, d => FormatScopesData(d, ScopeType.Room)), (d, d1) => CompareScopesData(d, d1, ScopeType.Room), true);
 			RegisterCompatibleProperty(nameof(MinimumWidth), MinimumWidthTitle, 
 				x => GetDataValue(x, d => RangeConverter.Convert(GetCurrentDataLimits(d, true, x => x.MinimumWidth, MinimumWidth), GetCurrentDataLimits(d, false, x => x.MinimumWidth, MinimumWidth))), CompareMinimumWidthProperty);
 			RegisterCompatibleProperty(nameof(PreferredWidth), "Preferred Width",
@@ -1768,7 +1769,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
 			{
 				EditingService.DoInTransaction(() =>
 				{
-					SetPropertyValues(data => data.MinimumWidth, value, forceChange: true);
+					SetPropertyValues(data => data.MinimumWidth, value);
 					EditingService.ExecuteOnCommit(this, obj => obj.ResetMinimumWidthDisplayValue());
 				});
 			}
@@ -1806,7 +1807,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
 			{
 				EditingService.DoInTransaction(() =>
 				{
-					SetPropertyValues(data => data.MaximumWidth, value, forceChange: true);
+					SetPropertyValues(data => data.MaximumWidth, value);
 					EditingService.ExecuteOnCommit(this, obj => obj.ResetMaximumWidthDisplayValue());
 				});
 			}
@@ -1844,7 +1845,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
 			{
 				EditingService.DoInTransaction(() =>
 				{
-					SetPropertyValues(data => data.MinimumGap, value, forceChange: true);
+					SetPropertyValues(data => data.MinimumGap, value);
 					EditingService.ExecuteOnCommit(this, obj => obj.ResetMinimumGapDisplayValue());
 				});
 			}
@@ -1882,7 +1883,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
 			{
 				EditingService.DoInTransaction(() =>
 				{
-					SetPropertyValues(data => data.MaximumGap, value, forceChange: true);
+					SetPropertyValues(data => data.MaximumGap, value);
 					EditingService.ExecuteOnCommit(this, obj => obj.ResetMaximumGapDisplayValue());
 				});
 			}
@@ -1920,7 +1921,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
 			{
 				EditingService.DoInTransaction(() =>
 				{
-					SetPropertyValues(data => data.MaximumUncoupledLength, value, forceChange: true);
+					SetPropertyValues(data => data.MaximumUncoupledLength, value);
 					EditingService.ExecuteOnCommit(this, obj => obj.ResetMaximumUncoupledLengthDisplayValue());
 				});
 			}

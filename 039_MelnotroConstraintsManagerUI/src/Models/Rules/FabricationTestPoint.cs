@@ -29,9 +29,9 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
     /// the class.
     /// </summary>
     [Implementation.Attributes.ExportRule(
-        name: "FabricationTestPoint",
-        title: "Fabrication Testpoint Style",
-        ruleClassType: RuleClassType.Options
+        "FabricationTestPoint",
+        "Fabrication Testpoint Style",
+        RuleClassType.Options
     )]
     public class FabricationTestPoint : BaseRule<FabricationTestpointData>
     {
@@ -56,157 +56,157 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
             // whether two rules hold the same value for that property. The comparer is handed to
             // CompareValues along with both rules' data.
             RegisterCompatibleProperty(
-                name: "MinSize",
-                displayName: "Min. Size",
-                displayValueGetter: x => GetDataValue(x, (d) => d.MinSize),
-                comparator: (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.MinSize == data2.MinSize), 
-                isEnum: false
+                "MinSize",
+                "Min. Size",
+                x => GetDataValue(x, (d) => d.MinSize),
+                (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.MinSize == data2.MinSize), 
+                false
             );
             
             RegisterCompatibleProperty(
-                name: "MinHole",
-                displayName: "Min. Hole Size",
-                displayValueGetter: x => GetDataValue(x, (d) => d.MinHole),
-                comparator: (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.MinHole == data2.MinHole), 
-                isEnum: false
+                "MinHole",
+                "Min. Hole Size",
+                x => GetDataValue(x, (d) => d.MinHole),
+                (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.MinHole == data2.MinHole), 
+                false
             );
             
             RegisterCompatibleProperty(
-                name: "MaxSize",
-                displayName: "Max. Size",
-                displayValueGetter: x => GetDataValue(x, (d) => d.MaxSize),
-                comparator: (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.MaxSize == data2.MaxSize), 
-                isEnum: false
+                "MaxSize",
+                "Max. Size",
+                x => GetDataValue(x, (d) => d.MaxSize),
+                (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.MaxSize == data2.MaxSize), 
+                false
             );
             
             RegisterCompatibleProperty(
-                name: "MaxHole",
-                displayName: "Max. Hole Size",
-                displayValueGetter: x => GetDataValue(x, (d) => d.MaxHole),
-                comparator: (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.MaxHole == data2.MaxHole), 
-                isEnum: false
+                "MaxHole",
+                "Max. Hole Size",
+                x => GetDataValue(x, (d) => d.MaxHole),
+                (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.MaxHole == data2.MaxHole), 
+                false
             );
             
             RegisterCompatibleProperty(
-                name: "PreferredSize",
-                displayName: "Preferred Size",
-                displayValueGetter: x => GetDataValue(x, (d) => d.PreferredSize),
-                comparator: (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.PreferredSize == data2.PreferredSize), 
-                isEnum: false
+                "PreferredSize",
+                "Preferred Size",
+                x => GetDataValue(x, (d) => d.PreferredSize),
+                (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.PreferredSize == data2.PreferredSize), 
+                false
             );
             
             RegisterCompatibleProperty(
-                name: "PreferredHole",
-                displayName: "Preferred Hole Size",
-                displayValueGetter: x => GetDataValue(x, (d) => d.PreferredHole),
-                comparator: (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.PreferredHole == data2.PreferredHole), 
-                isEnum: false
+                "PreferredHole",
+                "Preferred Hole Size",
+                x => GetDataValue(x, (d) => d.PreferredHole),
+                (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.PreferredHole == data2.PreferredHole), 
+                false
             );
             
             // Boolean flags pass through BoolConverter for display, but they are compared on the
             // raw bool values.
             RegisterCompatibleProperty(
-                name: "UseGrid",
-                displayName: "Use Grid",
-                displayValueGetter: x => GetDataValue(x, (d) => BoolConverter.Convert(d.UseGrid)),
-                comparator: (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.UseGrid == data2.UseGrid), 
-                isEnum: false
+                "UseGrid",
+                "Use Grid",
+                x => GetDataValue(x, (d) => BoolConverter.Convert(d.UseGrid)),
+                (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.UseGrid == data2.UseGrid), 
+                false
             );
             
             RegisterCompatibleProperty(
-                name: "GridOriginX",
-                displayName: "Grid Origin X",
-                displayValueGetter: x => GetDataValue(x, (d) => d.GridOriginX),
-                comparator: (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.GridOriginX == data2.GridOriginX), 
-                isEnum: false
+                "GridOriginX",
+                "Grid Origin X",
+                x => GetDataValue(x, (d) => d.GridOriginX),
+                (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.GridOriginX == data2.GridOriginX), 
+                false
             );
             
             RegisterCompatibleProperty(
-                name: "GridOriginY",
-                displayName: "Grid Origin Y",
-                displayValueGetter: x => GetDataValue(x, (d) => d.GridOriginY),
-                comparator: (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.GridOriginY == data2.GridOriginY), 
-                isEnum: false
+                "GridOriginY",
+                "Grid Origin Y",
+                x => GetDataValue(x, (d) => d.GridOriginY),
+                (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.GridOriginY == data2.GridOriginY), 
+                false
             );
             
             RegisterCompatibleProperty(
-                name: "GridSize",
-                displayName: "Grid Size",
-                displayValueGetter: x => GetDataValue(x, (d) => d.GridSize),
-                comparator: (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.GridSize == data2.GridSize), 
-                isEnum: false
+                "GridSize",
+                "Grid Size",
+                x => GetDataValue(x, (d) => d.GridSize),
+                (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.GridSize == data2.GridSize), 
+                false
             );
             
             RegisterCompatibleProperty(
-                name: "GridTolerance",
-                displayName: "Grid Tolerance",
-                displayValueGetter: x => GetDataValue(x, (d) => d.GridTolerance),
-                comparator: (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.GridTolerance == data2.GridTolerance), 
-                isEnum: false
+                "GridTolerance",
+                "Grid Tolerance",
+                x => GetDataValue(x, (d) => d.GridTolerance),
+                (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.GridTolerance == data2.GridTolerance), 
+                false
             );
             
             RegisterCompatibleProperty(
-                name: "UnderComponent",
-                displayName: "Allow Under Component",
-                displayValueGetter: x => GetDataValue(x, (d) => BoolConverter.Convert(d.UnderComponent)),
-                comparator: (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.UnderComponent == data2.UnderComponent), 
-                isEnum: false
+                "UnderComponent",
+                "Allow Under Component",
+                x => GetDataValue(x, (d) => BoolConverter.Convert(d.UnderComponent)),
+                (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.UnderComponent == data2.UnderComponent), 
+                false
             );
             
             RegisterCompatibleProperty(
-                name: "MinInterSpacing",
-                displayName: "Min Inter. Spacing",
-                displayValueGetter: x => GetDataValue(x, (d) => d.MinInterSpacing),
-                comparator: (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.MinInterSpacing == data2.MinInterSpacing), 
-                isEnum: false
+                "MinInterSpacing",
+                "Min Inter. Spacing",
+                x => GetDataValue(x, (d) => d.MinInterSpacing),
+                (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.MinInterSpacing == data2.MinInterSpacing), 
+                false
             );
             
             RegisterCompatibleProperty(
-                name: "ComponentBodyClearance",
-                displayName: "Component Body Clearance",
-                displayValueGetter: x => GetDataValue(x, (d) => d.ComponentBodyClearance),
-                comparator: (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.ComponentBodyClearance == data2.ComponentBodyClearance), 
-                isEnum: false
+                "ComponentBodyClearance",
+                "Component Body Clearance",
+                x => GetDataValue(x, (d) => d.ComponentBodyClearance),
+                (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.ComponentBodyClearance == data2.ComponentBodyClearance), 
+                false
             );
             
             RegisterCompatibleProperty(
-                name: "BoardEdgeClearance",
-                displayName: "Board Edge Clearance",
-                displayValueGetter: x => GetDataValue(x, (d) => d.BoardEdgeClearance),
-                comparator: (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.BoardEdgeClearance == data2.BoardEdgeClearance), 
-                isEnum: false
+                "BoardEdgeClearance",
+                "Board Edge Clearance",
+                x => GetDataValue(x, (d) => d.BoardEdgeClearance),
+                (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.BoardEdgeClearance == data2.BoardEdgeClearance), 
+                false
             );
             
             RegisterCompatibleProperty(
-                name: "DistanceToPadHole",
-                displayName: "Distance to Pad Hole Centers",
-                displayValueGetter: x => GetDataValue(x, (d) => d.DistanceToPadHole),
-                comparator: (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.DistanceToPadHole == data2.DistanceToPadHole), 
-                isEnum: false
+                "DistanceToPadHole",
+                "Distance to Pad Hole Centers",
+                x => GetDataValue(x, (d) => d.DistanceToPadHole),
+                (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.DistanceToPadHole == data2.DistanceToPadHole), 
+                false
             );
             
             RegisterCompatibleProperty(
-                name: "DistanceToViaHole",
-                displayName: "Distance to Via Hole Centers",
-                displayValueGetter: x => GetDataValue(x, (d) => d.DistanceToViaHole),
-                comparator: (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.DistanceToViaHole == data2.DistanceToViaHole), 
-                isEnum: false
+                "DistanceToViaHole",
+                "Distance to Via Hole Centers",
+                x => GetDataValue(x, (d) => d.DistanceToViaHole),
+                (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.DistanceToViaHole == data2.DistanceToViaHole), 
+                false
             );
             
             RegisterCompatibleProperty(
-                name: "UseTopSide",
-                displayName: "Use Top Side",
-                displayValueGetter: x => GetDataValue(x, (d) => BoolConverter.Convert(d.UseTopSide)),
-                comparator: (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.UseTopSide == data2.UseTopSide), 
-                isEnum: false
+                "UseTopSide",
+                "Use Top Side",
+                x => GetDataValue(x, (d) => BoolConverter.Convert(d.UseTopSide)),
+                (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.UseTopSide == data2.UseTopSide), 
+                false
             );
             
             RegisterCompatibleProperty(
-                name: "UseBottomSide",
-                displayName: "Use Bottom Side",
-                displayValueGetter: x => GetDataValue(x, (d) => BoolConverter.Convert(d.UseBottomSide)),
-                comparator: (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.UseBottomSide == data2.UseBottomSide), 
-                isEnum: false
+                "UseBottomSide",
+                "Use Bottom Side",
+                x => GetDataValue(x, (d) => BoolConverter.Convert(d.UseBottomSide)),
+                (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.UseBottomSide == data2.UseBottomSide), 
+                false
             );
             #endregion
         }
@@ -272,7 +272,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
         #region Properties
 
         [OverviewProperty("Minimum", 0)]
-        [Implementation.Attributes.ExportProperty(name: "MinSize", title:"Minimum", groupName:"Size", order:0,simple: true)]        
+        [Implementation.Attributes.ExportProperty("MinSize", "Minimum", "Size", 0, true)]        
         public LengthValue MinSize
         {
             get => GetPropertyValue<LengthValue>((data) => data.MinSize);
@@ -357,7 +357,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
         }
 
         [OverviewProperty("Preferred", 1)]
-        [Implementation.Attributes.ExportProperty(name: "PreferredSize", title:"Preferred", groupName:"Size", order:1,simple: true)]        
+        [Implementation.Attributes.ExportProperty("PreferredSize", "Preferred", "Size", 1, true)]        
         public LengthValue PreferredSize
         {
             get => GetPropertyValue<LengthValue>((data) => data.PreferredSize);
@@ -413,7 +413,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
         }
 
         [OverviewProperty("Maximum", 2)]
-        [Implementation.Attributes.ExportProperty(name: "MaxSize", title:"Maximum", groupName:"Size", order:2,simple: true)]        
+        [Implementation.Attributes.ExportProperty("MaxSize", "Maximum", "Size", 2, true)]        
         public LengthValue MaxSize
         {
             get => GetPropertyValue<LengthValue>((data) => data.MaxSize);
@@ -469,7 +469,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
         }
 
         [OverviewProperty("Minimum", 3)]
-        [Implementation.Attributes.ExportProperty(name: "MinHole", title:"Minimum", groupName:"Hole", order:3,simple: true)]        
+        [Implementation.Attributes.ExportProperty("MinHole", "Minimum", "Hole", 3, true)]        
         public LengthValue MinHole
         {
             get => GetPropertyValue<LengthValue>((data) => data.MinHole);
@@ -525,7 +525,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
         }
 
         [OverviewProperty("Preferred", 4)]
-        [Implementation.Attributes.ExportProperty(name: "PreferredHole", title:"Preferred", groupName:"Hole", order:4,simple: true)]        
+        [Implementation.Attributes.ExportProperty("PreferredHole", "Preferred", "Hole", 4, true)]        
         public LengthValue PreferredHole
         {
             get => GetPropertyValue<LengthValue>((data) => data.PreferredHole);
@@ -581,7 +581,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
         }
 
         [OverviewProperty("Maximum", 5)]
-        [Implementation.Attributes.ExportProperty(name: "MaxHole", title:"Maximum", groupName:"Hole", order:5,simple: true)]        
+        [Implementation.Attributes.ExportProperty("MaxHole", "Maximum", "Hole", 5, true)]        
         public LengthValue MaxHole
         {
             get => GetPropertyValue<LengthValue>((data) => data.MaxHole);

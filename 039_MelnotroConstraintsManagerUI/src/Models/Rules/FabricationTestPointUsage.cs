@@ -13,7 +13,7 @@ using System.Linq;
 
 namespace Melnotro.ConstraintsManager.UI.Models.Rules;
 
-[ExportRule("FabricationTestPointUsage", title: "Fabrication Testpoint Usage", classType: RuleClassType.Options)]
+[ExportRule("FabricationTestPointUsage", "Fabrication Testpoint Usage", RuleClassType.Options)]
 public class FabricationTestPointUsage : BaseRule<FabricationTestPointUsageData>
 {
     /// <summary>
@@ -45,12 +45,12 @@ public class FabricationTestPointUsage : BaseRule<FabricationTestPointUsageData>
     {
         // Required-at-leafs also counts as required, so both check boxes read true when that kind
         // is chosen.
-        get { return CurrentDataKind == TestpointValidKind.Required || CurrentDataKind == TestpointValidKind.MustToBeRequirableFromLeafs; }
+        get { return CurrentDataKind == TestpointValidKind.Require || CurrentDataKind == TestpointValidKind.RequireAtLeafs; }
         set
         {
             // Every flag is raised here because the chosen kind changes the answer of each one.
             // CurrentDataKind's setter already resets the display value.
-            if (value) { CurrentDataKind = TestpointValidKind.Required; }
+            if (value) { CurrentDataKind = TestpointValidKind.Require; }
             OnPropertyChanged(nameof(IsRequired));
             OnPropertyChanged(nameof(CurrentDataKind));
             OnPropertyChanged(nameof(IsRequireAtLeafs));
@@ -60,10 +60,10 @@ public class FabricationTestPointUsage : BaseRule<FabricationTestPointUsageData>
     }
     public bool IsRequireAtLeafs
     {
-        get { return CurrentDataKind == TestpointValidKind.MustToBeRequirableFromLeafs; }
+        get { return CurrentDataKind == TestpointValidKind.RequireAtLeafs; }
         set
         {
-            if (value) { CurrentDataKind = TestpointValidKind.MustToBeRequirableFromLeafs; }
+            if (value) { CurrentDataKind = TestpointValidKind.RequireAtLeafs; }
             OnPropertyChanged(nameof(IsRequired));
             OnPropertyChanged(nameof(CurrentDataKind));
             OnPropertyChanged(nameof(IsRequireAtLeafs));
@@ -73,12 +73,12 @@ public class FabricationTestPointUsage : BaseRule<FabricationTestPointUsageData>
     }
     public bool IsProhibited
     {
-        get { return CurrentDataKind == TestpointValidKind.Prohibited; }
+        get { return CurrentDataKind == TestpointValidKind.Invalid; }
         set
         {
             // Only three flags are raised here. IsRequireAtLeafs and CurrentDataKind are not, so
             // bindings to them are not told of this change.
-            if (value) { CurrentDataKind = TestpointValidKind.Prohibited; }
+            if (value) { CurrentDataKind = TestpointValidKind.Invalid; }
             OnPropertyChanged(nameof(IsProhibited));
             OnPropertyChanged(nameof(IsRequired));
             OnPropertyChanged(nameof(IsDontCare));
@@ -86,10 +86,10 @@ public class FabricationTestPointUsage : BaseRule<FabricationTestPointUsageData>
     }
     public bool IsDontCare
     {
-        get { return CurrentDataKind == TestpointValidKind.DontCare; }
+        get { return CurrentDataKind == TestpointValidKind.Ignore; }
         set
         {
-            if (value) { CurrentDataKind = TestpointValidKind.DontCare; }
+            if (value) { CurrentDataKind = TestpointValidKind.Ignore; }
             OnPropertyChanged(nameof(IsProhibited));
             OnPropertyChanged(nameof(IsRequired));
             OnPropertyChanged(nameof(IsDontCare));
@@ -103,8 +103,8 @@ public class FabricationTestPointUsage : BaseRule<FabricationTestPointUsageData>
 
     public override bool AllowEmpty => false;
 
-    [OverviewProperty("Testpoint(s)", placement: 0)]
-    [ExportProperty(nameof(Kind), "Testpoint(s)", unit: null, order: 0)]
+    [OverviewProperty("Testpoint(s)", 0)]
+    [ExportProperty(nameof(Kind), "Testpoint(s)", null, 0)]
     public TestpointValidKind? Kind
     {
         get { return GetPropertyValue<TestpointValidKind?>(data => data.Kind); }

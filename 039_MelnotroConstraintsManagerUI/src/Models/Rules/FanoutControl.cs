@@ -26,7 +26,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
 			// Footprints is registered with true as its last argument while the four settings pass
 			// false, so the scope takes part in the comparison in a different way from the
 			// settings.
-			RegisterCompatibleProperty(nameof(Footprints), nameof(Footprints), x => GetDataValue(x, d => FormatScopesData(d, ScopeType.Area)), (d, d1) => CompareScopesData(d, d1, ScopeType.Area), true);
+			RegisterCompatibleProperty("Footprints", "Footprints", x => GetDataValue(x, d => FormatScopesData(d, ScopeType.Area)), (d, d1) => CompareScopesData(d, d1, ScopeType.Area), true);
 			// Settings are shown by looking up their display text in the shared dictionaries, so
 			// every enum value must be present there or the indexer throws.
 			RegisterCompatibleProperty(nameof(Direction), DirectionTitle, x => GetDataValue(x, d => AvailableDirections[d.Direction]), (d, d1) => CompareValues(d, d1, (data1, data2) => data1.Direction == data2.Direction), false);

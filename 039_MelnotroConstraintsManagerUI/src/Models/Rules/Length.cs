@@ -23,8 +23,8 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
         protected override void Initialize()
         {
             // The final true argument is passed only for the layer scope entry.
-            RegisterCompatibleProperty(nameof(Layers), Layers, x => GetDataValue<string>(x, d => FormatScopesData(d,ScopeType.Layers)), (d, d1) => CompareScopesData(d, d1, ScopeType.Layers), true);
-            RegisterCompatibleProperty(nameof(UseDelayUnits), UseDelayUnitsTitle, x => GetDataValue<string>(x, d => d.UseDelayUnits.Convert()), (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.UseDelayUnits == data2.UseDelayUnits));
+            RegisterCompatibleProperty("Layers", "Layers", x => GetDataValue<string>(x, d => FormatScopesData(d,ScopeType.Layer)), (d, d1) => CompareScopesData(d, d1, ScopeType.Layer), true);
+            RegisterCompatibleProperty(nameof(UseDelayUnits), UseDelayUnitsTitle, x => GetDataValue<string>(x, d => BoolConverter.Convert(d.UseDelayUnits)), (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.UseDelayUnits == data2.UseDelayUnits));
             
             // Minimum and Maximum are the only value entries registered for comparison. Their
             // getters and comparers return the delay limits when delay units are on, so

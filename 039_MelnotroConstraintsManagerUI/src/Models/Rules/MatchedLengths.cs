@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using Melnotro.Common.Wpf;
+using Melnotro.Controls.Wpf;
 using Melnotro.ConstraintsManager.Abstractions;
 using Melnotro.ConstraintsManager.Abstractions.DataModel;
 using Melnotro.ConstraintsManager.Abstractions.DataModel.ImportExport;
@@ -20,10 +21,10 @@ using Melnotro.Data.Dimensional;
 namespace Melnotro.ConstraintsManager.UI.Models.Rules
 {
     [ExportRule(
-        name: "MatchedLengths",
-        title: "Matched Lengths",
-        ruleClassType: RuleClassType.HighSpeed,
-        supportedScopeGroupType: new[] { ScopeGroupType.ObjectScope, ScopeGroupType.PairClass, ScopeGroupType.ObjectClass })]
+        "MatchedLengths",
+        "Matched Lengths",
+        RuleClassType.HighSpeed,
+        new[] { ScopeGroupType.ObjectScope, ScopeGroupType.PairClass, ScopeGroupType.ObjectClass })]
     public class MatchedLengths : BaseRule<MatchedLengthsData>
     {
         #region Compatible

@@ -40,7 +40,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
 
         }
         [OverviewProperty("Minimum", 0)]
-        [ExportProperty("Minimum", "Minimum", order: 0, isVisible: true)]
+        [ExportProperty("Minimum", "Minimum", null, 0, true)]
         public ElectricResistanceValue Minimum
         {
             get
@@ -96,7 +96,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
         public ElectricResistanceValue? MinimumFrom => GetPropertyValues(data => data.Minimum, nameof(MinimumFrom))?.Min();
         public ElectricResistanceValue? MinimumTo => GetPropertyValues(data => data.Minimum, nameof(MinimumTo))?.Max();
         [OverviewProperty("Maximum", 1)]
-        [ExportProperty("Maximum", "Maximum", order: 1, isVisible: true)]
+        [ExportProperty("Maximum", "Maximum", null, 1, true)]
         public ElectricResistanceValue Maximum
         {
             get

@@ -4,6 +4,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
 {
     using System.Linq;
     using Abstractions;
+    using Helpers;
     using Implementation.Attributes;
     using Implementation.Rules;
     using Infrastructure.Attributes;

@@ -71,7 +71,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
         #region Sliver
 
         [OverviewProperty(nameof(Sliver))]
-        [ExportProperty(nameof(Sliver), nameof(Sliver), displayName: null, order: 0, isMain: true)]
+        [ExportProperty(nameof(Sliver), nameof(Sliver), null, 0, true)]
         public LengthValue Sliver
         {
             get { return GetPropertyValue(data => data.Sliver); }

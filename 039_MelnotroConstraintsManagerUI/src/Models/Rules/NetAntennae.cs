@@ -43,7 +43,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
         #region Tolerance
 
         [OverviewProperty(nameof(Tolerance))]
-        [ExportProperty(nameof(Tolerance), nameof(Tolerance), displayName: null, order: 0, isMain: true)]
+        [ExportProperty(nameof(Tolerance), nameof(Tolerance), null, 0, true)]
         public LengthValue Tolerance
         {
             get { return GetPropertyValue(data => data.Tolerance); }

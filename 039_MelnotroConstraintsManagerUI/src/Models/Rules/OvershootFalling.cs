@@ -32,7 +32,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
 
         }
         [OverviewProperty("Maximum", 0)]
-        [ExportProperty("Maximum", "Maximum", order: 0, isVisible: true)]
+        [ExportProperty("Maximum", "Maximum", null, 0, true)]
         public ElectricVoltageValue Maximum
         {
             get

@@ -23,8 +23,8 @@ public class PasteMaskExpansion : BaseRule<PasteMaskExpansionData>
         RegisterCompatibleProperty("Footprints", "Footprints",
             x => GetDataValue(x, d => FormatScopesData(d, ScopeType.Components)),
             (d, d1) => CompareScopesData(d, d1, ScopeType.Components), true);
-        RegisterCompatibleProperty("Layers", "Layers", x => GetDataValue(x, d => FormatScopesData(d, ScopeType.Layers)),
-            (d, d1) => CompareScopesData(d, d1, ScopeType.Layers), true);
+        RegisterCompatibleProperty("Layers", "Layers", x => GetDataValue(x, d => FormatScopesData(d, ScopeType.Layer)),
+            (d, d1) => CompareScopesData(d, d1, ScopeType.Layer), true);
         RegisterCompatibleProperty("Expansion", "Expansion", GetExpansionValue,
             (d1, d2) => CompareValues(d1, d2));
         RegisterCompatibleProperty("UsePaste", UsePasteTitle, x => GetDataValue(x, d => BoolConverter.Convert(d.UsePaste)),

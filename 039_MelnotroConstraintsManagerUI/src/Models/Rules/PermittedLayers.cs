@@ -42,7 +42,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
 
         #region Properties
         [OverviewProperty("Use Top", sortOrder: 0)]
-        [ExportProperty("UseTopLayer", "Use Top", sortOrder: 0, exportedInReports: true)]
+        [ExportProperty("UseTopLayer", "Use Top", null, 0, true)]
         public bool? UseTopLayer
         {
             // Collapses the values across all selected rules: when every one agrees, that shared
@@ -82,7 +82,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
 
         #region Properties
         [OverviewProperty("Use Bottom", sortOrder: 1)]
-        [ExportProperty("UseBottomLayer", "Use Bottom", sortOrder: 1, exportedInReports: true)]
+        [ExportProperty("UseBottomLayer", "Use Bottom", null, 1, true)]
         public bool? UseBottomLayer
         {
             get => AllBoolHaveSameValues(GetPropertyValues<bool>(data => data.UseBottomLayer)) ? GetPropertyValue<bool>(data => data.UseBottomLayer) : (bool?)null;

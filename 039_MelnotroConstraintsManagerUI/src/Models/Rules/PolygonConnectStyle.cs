@@ -28,18 +28,18 @@ public class PolygonConnectStyle : BaseRule<PolygonConnectStyleData>, IBinaryRul
             (d1, d2) => CompareValues(d1, d2,
                         (data1, data2) => CompareScopeData(data1.MeasureTo,
                                            data2.MeasureTo)),
-            usesDataProperty: true);
+            true);
         RegisterCompatibleProperty(
             "Footprints", "Footprints",
             x => GetDataValue(x,
                 d => FormatScopesData(d, ScopeType.Footprint)),
             (d, d1) => CompareScopesData(d, d1, ScopeType.Footprint),
-            usesDataProperty: true);
+            true);
         RegisterCompatibleProperty(
             "Layers", "Layers",
             x => GetDataValue(x, d => FormatScopesData(d, ScopeType.Layer)),
             (d, d1) => CompareScopesData(d, d1, ScopeType.Layer),
-            usesDataProperty: true);
+            true);
 
         // Indexing by the stored style throws for values outside the enum. The dictionary covers
         // every defined value.
@@ -545,8 +545,7 @@ public class PolygonConnectStyle : BaseRule<PolygonConnectStyleData>, IBinaryRul
     #region ViaStyle
 
     [OverviewProperty("Via Style", 2)]
-    [ExportProperty(nameof(ViaStyle), "Via Style", null,
-        PlanePropertyRuleType.PolygonConnectPad)]
+    [ExportProperty(nameof(ViaStyle), "Via Style", null, 2)]
     public PlaneConnectStyle? ViaStyle
     {
         get
@@ -810,11 +809,11 @@ public class PolygonConnectStyle : BaseRule<PolygonConnectStyleData>, IBinaryRul
 
     public bool IsCurrentDataFourConductorsCount
     {
-        get => CurrentDataConductorsCount == ConductorsCountType.FourConductors;
+        get => CurrentDataConductorsCount == ConductorsCountType.Four;
         // Setting false always means two conductors, never any other count type.
         set => CurrentDataConductorsCount = value
-            ? ConductorsCountType.FourConductors
-            : ConductorsCountType.TwoConductors;
+            ? ConductorsCountType.Four
+            : ConductorsCountType.Two;
     }
 
     /// <summary>
@@ -822,8 +821,8 @@ public class PolygonConnectStyle : BaseRule<PolygonConnectStyleData>, IBinaryRul
     /// </summary>
     public Dictionary<PlaneRotation, string>
         AvailableFourConductorsRotations => AvailableRotations.Where(x =>
-            x.Key == PlaneRotation.Horizontal ||
-            x.Key == PlaneRotation.Vertical).ToDictionary(x => x.Key, x => x.Value);
+            x.Key == PlaneRotation.ZeroDegrees ||
+            x.Key == PlaneRotation.NinetyDegrees).ToDictionary(x => x.Key, x => x.Value);
 
     /// <summary>
     /// Derived flags are not stored, so every property they depend on must raise them by name here.
@@ -865,7 +864,7 @@ public class PolygonConnectStyle : BaseRule<PolygonConnectStyleData>, IBinaryRul
     public PlaneRotation GetAvailableRotation(ConductorsCountType countType,
                                               PlaneRotation currentRotation)
     {
-        if (countType == ConductorsCountType.FourConductors)
+        if (countType == ConductorsCountType.Four)
         {
             if (AvailableFourConductorsRotations.ContainsKey(currentRotation))
                 return currentRotation;

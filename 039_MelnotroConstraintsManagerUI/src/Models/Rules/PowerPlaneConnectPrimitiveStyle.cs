@@ -187,8 +187,8 @@ public class PowerPlaneConnectPrimitiveStyle : EntityModel, IDisposable
         }
     }
 
-    public bool IsReliefConnect => ConnectStyle == PlaneConnectStyle.Relief;
-    public bool IsDirectConnect => ConnectStyle == PlaneConnectStyle.Direct;
+    public bool IsReliefConnect => ConnectStyle == PlaneConnectStyle.ReliefConnect;
+    public bool IsDirectConnect => ConnectStyle == PlaneConnectStyle.DirectConnect;
     public bool IsFourConductorsCount
     {
         get => ConductorsCount == ConductorsCountType.Four;

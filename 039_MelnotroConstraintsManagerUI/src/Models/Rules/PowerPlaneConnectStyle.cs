@@ -32,8 +32,8 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
             // The getter formats a value for display, and the comparer decides whether several
             // selected rules agree on it.
             RegisterCompatibleProperty("Layers", "Layers"
-                , x => GetDataValue(x, d => FormatScopesData(d, ScopeType.Layers))
-                , (d, d1) => CompareScopesData(d, d1, ScopeType.Layers)
+                , x => GetDataValue(x, d => FormatScopesData(d, ScopeType.Layer))
+                , (d, d1) => CompareScopesData(d, d1, ScopeType.Layer)
                 , true);
 
             // The text is the cached display name of the style, so the displayed name always comes
@@ -49,43 +49,43 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
                 , false);
 
             RegisterCompatibleProperty("PadConductors", "Pad Conductors"
-                , x => GetDataValue(x, d => GetPlaneConductorsValue(d, PlaneConnectPrimitiveType.PadStyle))
-                , (d1, d2) => CompareValues(d1, d2, (data1, data2) => ComparePlaneConductorsValue(PlaneConnectPrimitiveType.PadStyle, data1, data2))
+                , x => GetDataValue(x, d => GetPlaneConductorsValue(d, PlaneConnectPrimitiveType.Pad))
+                , (d1, d2) => CompareValues(d1, d2, (data1, data2) => ComparePlaneConductorsValue(PlaneConnectPrimitiveType.Pad, data1, data2))
                 , false);
 
             RegisterCompatibleProperty("ViaConductors", "Via Conductors"
-                , x => GetDataValue(x, d => GetPlaneConductorsValue(d, PlaneConnectPrimitiveType.ViaStyle))
-                , (d1, d2) => CompareValues(d1, d2, (data1, data2) => ComparePlaneConductorsValue(PlaneConnectPrimitiveType.ViaStyle, data1, data2))
+                , x => GetDataValue(x, d => GetPlaneConductorsValue(d, PlaneConnectPrimitiveType.Via))
+                , (d1, d2) => CompareValues(d1, d2, (data1, data2) => ComparePlaneConductorsValue(PlaneConnectPrimitiveType.Via, data1, data2))
                 , false);
 
             RegisterCompatibleProperty("PadConductorExpansion", "Pad Conductor Expansion"
-                , x => GetDataValue(x, d => GetPlaneExpansionValue(d, PlaneConnectPrimitiveType.PadStyle))
-                , (d1, d2) => CompareValues(d1, d2, (data1, data2) => ComparePlaneExpansionValue(PlaneConnectPrimitiveType.PadStyle, data1, data2))
+                , x => GetDataValue(x, d => GetPlaneExpansionValue(d, PlaneConnectPrimitiveType.Pad))
+                , (d1, d2) => CompareValues(d1, d2, (data1, data2) => ComparePlaneExpansionValue(PlaneConnectPrimitiveType.Pad, data1, data2))
                 , false);
 
             RegisterCompatibleProperty("ViaConductorExpansion", "Via Conductor Expansion"
-                , x => GetDataValue(x, d => GetPlaneExpansionValue(d, PlaneConnectPrimitiveType.ViaStyle))
-                , (d1, d2) => CompareValues(d1, d2, (data1, data2) => ComparePlaneExpansionValue(PlaneConnectPrimitiveType.ViaStyle, data1, data2))
+                , x => GetDataValue(x, d => GetPlaneExpansionValue(d, PlaneConnectPrimitiveType.Via))
+                , (d1, d2) => CompareValues(d1, d2, (data1, data2) => ComparePlaneExpansionValue(PlaneConnectPrimitiveType.Via, data1, data2))
                 , false);
 
             RegisterCompatibleProperty("PadAirGapWidth", "Pad Air Gap Width"
-                , x => GetDataValue(x, d => GetPlaneAirGapWidthValue(d, PlaneConnectPrimitiveType.PadStyle))
-                , (d1, d2) => CompareValues(d1, d2, (data1, data2) => ComparePlaneAirGapWidthValue(PlaneConnectPrimitiveType.PadStyle, data1, data2))
+                , x => GetDataValue(x, d => GetPlaneAirGapWidthValue(d, PlaneConnectPrimitiveType.Pad))
+                , (d1, d2) => CompareValues(d1, d2, (data1, data2) => ComparePlaneAirGapWidthValue(PlaneConnectPrimitiveType.Pad, data1, data2))
                 , false);
 
             RegisterCompatibleProperty("ViaAirGapWidth", "Via Air Gap Width"
-                , x => GetDataValue(x, d => GetPlaneAirGapWidthValue(d, PlaneConnectPrimitiveType.ViaStyle))
-                , (d1, d2) => CompareValues(d1, d2, (data1, data2) => ComparePlaneAirGapWidthValue(PlaneConnectPrimitiveType.ViaStyle, data1, data2))
+                , x => GetDataValue(x, d => GetPlaneAirGapWidthValue(d, PlaneConnectPrimitiveType.Via))
+                , (d1, d2) => CompareValues(d1, d2, (data1, data2) => ComparePlaneAirGapWidthValue(PlaneConnectPrimitiveType.Via, data1, data2))
                 , false);
 
             RegisterCompatibleProperty("PadConductorWidth", "Pad Conductor Width"
-                , x => GetDataValue(x, d => GetPlaneConductorWidthValue(d, PlaneConnectPrimitiveType.PadStyle))
-                , (d1, d2) => CompareValues(d1, d2, (data1, data2) => ComparePlaneConductorWidthValue(PlaneConnectPrimitiveType.PadStyle, data1, data2))
+                , x => GetDataValue(x, d => GetPlaneConductorWidthValue(d, PlaneConnectPrimitiveType.Pad))
+                , (d1, d2) => CompareValues(d1, d2, (data1, data2) => ComparePlaneConductorWidthValue(PlaneConnectPrimitiveType.Pad, data1, data2))
                 , false);
 
             RegisterCompatibleProperty("ViaConductorWidth", "Via Conductor Width"
-                , x => GetDataValue(x, d => GetPlaneConductorWidthValue(d, PlaneConnectPrimitiveType.ViaStyle))
-                , (d1, d2) => CompareValues(d1, d2, (data1, data2) => ComparePlaneConductorWidthValue(PlaneConnectPrimitiveType.ViaStyle, data1, data2))
+                , x => GetDataValue(x, d => GetPlaneConductorWidthValue(d, PlaneConnectPrimitiveType.Via))
+                , (d1, d2) => CompareValues(d1, d2, (data1, data2) => ComparePlaneConductorWidthValue(PlaneConnectPrimitiveType.Via, data1, data2))
                 , false);
 
             // Registers both cached display values so the base class can read them by name.
@@ -109,7 +109,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
             }
 
             if (st1?.ConnectStyle == PlaneConnectStyle.NoConnect ||
-                st1?.ConnectStyle == PlaneConnectStyle.Direct)
+                st1?.ConnectStyle == PlaneConnectStyle.DirectConnect)
             {
                 return false;
             }
@@ -142,7 +142,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
             }
 
             if (st1?.ConnectStyle == PlaneConnectStyle.NoConnect ||
-                st1?.ConnectStyle == PlaneConnectStyle.Direct)
+                st1?.ConnectStyle == PlaneConnectStyle.DirectConnect)
             {
                 return false;
             }
@@ -166,7 +166,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
             }
 
             if (st1?.ConnectStyle == PlaneConnectStyle.NoConnect ||
-                st1?.ConnectStyle == PlaneConnectStyle.Direct)
+                st1?.ConnectStyle == PlaneConnectStyle.DirectConnect)
             {
                 return false;
             }
@@ -196,7 +196,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
             }
 
             if (st1?.ConnectStyle == PlaneConnectStyle.NoConnect ||
-                st1?.ConnectStyle == PlaneConnectStyle.Direct)
+                st1?.ConnectStyle == PlaneConnectStyle.DirectConnect)
             {
                 return false;
             }
@@ -225,7 +225,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
             }
 
             if (st.ConnectStyle == PlaneConnectStyle.NoConnect ||
-                st.ConnectStyle == PlaneConnectStyle.Direct)
+                st.ConnectStyle == PlaneConnectStyle.DirectConnect)
             {
                 return UndefinedValue;
             }
@@ -242,7 +242,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
             }
 
             if (st.ConnectStyle == PlaneConnectStyle.NoConnect ||
-                st.ConnectStyle == PlaneConnectStyle.Direct)
+                st.ConnectStyle == PlaneConnectStyle.DirectConnect)
             {
                 return UndefinedValue;
             }
@@ -259,7 +259,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
             }
 
             if (st.ConnectStyle == PlaneConnectStyle.NoConnect ||
-                st.ConnectStyle == PlaneConnectStyle.Direct)
+                st.ConnectStyle == PlaneConnectStyle.DirectConnect)
             {
                 return UndefinedValue;
             }
@@ -276,7 +276,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
             }
 
             if (st.ConnectStyle == PlaneConnectStyle.NoConnect ||
-                st.ConnectStyle == PlaneConnectStyle.Direct)
+                st.ConnectStyle == PlaneConnectStyle.DirectConnect)
             {
                 return UndefinedValue;
             }
@@ -409,10 +409,10 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
         /// This is true only when every selected rule uses Relief. An empty selection also gives
         /// true.
         /// </summary>
-        public bool IsReliefConnect => RulesData.All(x => x.ConnectStyle == PlaneConnectStyle.Relief);
+        public bool IsReliefConnect => RulesData.All(x => x.ConnectStyle == PlaneConnectStyle.ReliefConnect);
 
-        public bool IsCurrentDataReliefConnect => CurrentDataConnectStyle == PlaneConnectStyle.Relief;
-        public bool IsCurrentDataDirectConnect => CurrentDataConnectStyle == PlaneConnectStyle.Direct;
+        public bool IsCurrentDataReliefConnect => CurrentDataConnectStyle == PlaneConnectStyle.ReliefConnect;
+        public bool IsCurrentDataDirectConnect => CurrentDataConnectStyle == PlaneConnectStyle.DirectConnect;
 
         /// <summary>
         /// The list is built once from the current rule and then cached. If RuleData is null, the
@@ -434,7 +434,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
             get => CurrentDataConductorsCount == ConductorsCountType.Four;
             // The checkbox maps true to Four and false to TwoOrOne. Unchecking therefore always
             // writes TwoOrOne, whatever the count was before.
-            set => CurrentDataConductorsCount = value ? ConductorsCountType.Four : ConductorsCountType.TwoOrOne;
+            set => CurrentDataConductorsCount = value ? ConductorsCountType.Four : ConductorsCountType.Two;
         }
         #endregion
 

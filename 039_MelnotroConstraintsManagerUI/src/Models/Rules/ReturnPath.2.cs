@@ -16,7 +16,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
         {
             // Registering GapDisplayValue here lets the base class refresh it together with the
             // other registered display values.
-            SupportedScopeGroups.Add(ScopeGroupType.Nets);
+            SupportedScopeGroups.Add(ScopeGroupType.Net);
             RegisterDisplayProperty(nameof(GapDisplayValue), () => GapDisplayValue);
         }
 

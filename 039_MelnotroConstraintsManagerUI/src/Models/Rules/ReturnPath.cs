@@ -13,7 +13,7 @@ using System.Linq;
 
 namespace Melnotro.ConstraintsManager.UI.Models.Rules
 {
-    [ExportRule("ReturnPath", "Return Path", RuleClassType.HighSpeed, ScopeGroupType.Nets)]
+    [ExportRule("ReturnPath", "Return Path", RuleClassType.HighSpeed, ScopeGroupType.Net)]
     public partial class ReturnPath : BaseRule<Implementation.Rules.ReturnPathData>
     {
         private ObservableCollection<ImpedanceProfile> availableImpedanceProfiles;

@@ -9,7 +9,6 @@ using Melnotro.ConstraintsManager.Infrastructure.Attributes;
 using Melnotro.ConstraintsManager.UI.Models.Presenters;
 using Melnotro.ConstraintsManager.UI.Models.Rules.ValueConverters;
 using Melnotro.Data.Dimensional;
-using Scope = Melnotro.ConstraintsManager.Abstractions.DataModel.Scope;
 
 namespace Melnotro.ConstraintsManager.UI.Models.Rules;
 

@@ -11,7 +11,6 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
     using Melnotro.ConstraintsManager.Infrastructure;
     using Melnotro.ConstraintsManager.Infrastructure.EventArgs;
     using Melnotro.ConstraintsManager.Infrastructure.Models;
-    using Melnotro.ConstraintsManager.UI.Infrastructure.Messages;
     using Melnotro.Infrastructure.Commands.Implementation;
     using Melnotro.Infrastructure.Commands.Messages;
 

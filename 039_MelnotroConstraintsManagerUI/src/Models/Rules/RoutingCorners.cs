@@ -24,7 +24,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
         {
             // Layers are compared by scope data, and the trailing flag is set only for this
             // registration; the other three compare one field each.
-            RegisterCompatibleProperty(nameof(Layers), nameof(Layers), x => GetDataValue(x, d => FormatScopesData(d, ScopeType.Layer)), (d, d1) => CompareScopesData(d, d1, ScopeType.Layer), true);
+            RegisterCompatibleProperty("Layers", "Layers", x => GetDataValue(x, d => FormatScopesData(d, ScopeType.Layer)), (d, d1) => CompareScopesData(d, d1, ScopeType.Layer), true);
 
             RegisterCompatibleProperty(nameof(MinSetBack), MinSetBackTitle,
                 x => GetDataValue(x, d => d.MinSetBack), (d1, d2) => CompareValues(d1, d2, (data1, data2) => data1.MinSetBack == data2.MinSetBack));

@@ -24,7 +24,7 @@ public class RoutingLayers : BaseRule<RoutingLayersData>
     private ObservableCollection<RoutingByLayer> currentDataEnabledLayers;
     private DisplayValue layersDisplayValue;
 
-    [ExportProperty("Layers")]
+    [ExportProperty("Layers", null)]
     [OverviewProperty("Layers", 0)]
     public string Layers
     {

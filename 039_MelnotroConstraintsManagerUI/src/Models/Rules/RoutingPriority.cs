@@ -16,7 +16,7 @@ public class RoutingPriority : BaseRule<RoutingPriorityData>
 {
     private DisplayValue priorityDisplayValue;
 
-    [ExportProperty("Priority")]
+    [ExportProperty("Priority", null)]
     [OverviewProperty("Priority", 0)]
     public int Priority
     {
@@ -25,7 +25,7 @@ public class RoutingPriority : BaseRule<RoutingPriorityData>
         // rebuilt only when the transaction commits.
         set => EditingService.DoInTransaction(() =>
         {
-            SetPropertyValues(data => data.Priority, value, true);
+            SetPropertyValues(data => data.Priority, value, raisePropertyChanging: true);
             EditingService.ExecuteOnCommit(this, obj => obj.ResetPriorityDisplayValue());
         });
     }

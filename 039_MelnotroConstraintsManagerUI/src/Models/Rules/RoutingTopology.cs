@@ -10,7 +10,7 @@ using Melnotro.ConstraintsManager.Infrastructure.Attributes;
 
 namespace Melnotro.ConstraintsManager.UI.Models.Rules
 {
-    [ExportRule("RoutingTopology", "Routing Topology", RuleClassType.Routing, new[] { ScopeGroupType.Nets })]
+    [ExportRule("RoutingTopology", "Routing Topology", RuleClassType.Routing, new[] { ScopeGroupType.Net })]
     public class RoutingTopology : BaseRule<RoutingTopologyData>
     {
         // Shared by every RoutingTopology instance, since the enum's display names do not depend
@@ -21,8 +21,8 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
         protected override void Initialize()
         {
             RegisterCompatibleProperty("Layers", "Layers",
-                x => GetDataValue<string>(x, d => FormatScopesData(d, ScopeType.Layers)),
-                (d, d1) => CompareScopesData(d, d1, ScopeType.Layers), true);
+                x => GetDataValue<string>(x, d => FormatScopesData(d, ScopeType.Layer)),
+                (d, d1) => CompareScopesData(d, d1, ScopeType.Layer), true);
 
             RegisterCompatibleProperty("Topology", TopologyTitle,
                 x => GetDataValue<string>(x, d => AvailableTopologys[d.Topology]),
@@ -31,7 +31,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
 
         public RoutingTopology()
         {
-            SupportedScopeGroups.Add(ScopeGroupType.Nets);
+            SupportedScopeGroups.Add(ScopeGroupType.Net);
 
             RegisterDisplayProperty("TopologyDisplayValue", () => TopologyDisplayValue); 
         }

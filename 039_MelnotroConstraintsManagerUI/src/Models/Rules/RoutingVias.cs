@@ -441,7 +441,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
                 {
                     return EditingService.DoInTransaction(() =>
                     {
-                        Style = RoutingViaType.None;
+                        Style = RoutingViaType.MinMax;
                         return base.SetPropertyValues(expression, value, callerName, raisePropertyChanging);
                     });
                 }
@@ -629,10 +629,10 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
 
         protected override void Initialize()
         {
-            RegisterCompatibleProperty(nameof(ScopeData.Rooms), nameof(ScopeData.Rooms), x => 
+            RegisterCompatibleProperty("Rooms", "Rooms", x => 
                                             GetDataValue<string>(x, d => FormatScopesData(d, ScopeType.Room)),
                                             (d, d1) => CompareScopesData(d, d1, ScopeType.Room), true);
-            RegisterCompatibleProperty(nameof(DrillPairScopes.DrillPairs), nameof(DrillPairScopes.DrillPairs), x => 
+            RegisterCompatibleProperty("DrillPairs", "DrillPairs", x => 
                                             GetDataValue<string>(x, d => FormatScopesData(d, ScopeType.DrillPair)),
                                             (d, d1) => CompareScopesData(d, d1, ScopeType.DrillPair), true);
             
@@ -646,34 +646,34 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
             // undefined marker, so rules are comparable on these values only when they share a
             // style.
             RegisterCompatibleProperty(nameof(ViaDiameterMin), ViaDiameterMinTitle,
-                                       x => GetDataValue(x, d => d.ViaType != RoutingViaType.None ? UndefinedValue : d.ViaDiameterMin),
+                                       x => GetDataValue(x, d => d.ViaType != RoutingViaType.MinMax ? UndefinedValue : d.ViaDiameterMin),
                                        CompareViaDiameterMinProperty, false);
 
             RegisterCompatibleProperty(nameof(ViaDiameterPreferred), "Preferred Diameter",
-                                       x => GetDataValue(x, d => d.ViaType != RoutingViaType.None ? UndefinedValue : d.ViaDiameterPreferred),
+                                       x => GetDataValue(x, d => d.ViaType != RoutingViaType.MinMax ? UndefinedValue : d.ViaDiameterPreferred),
                                        CompareViaDiameterPreferredProperty, false);
 
             RegisterCompatibleProperty(nameof(ViaDiameterMax), ViaDiameterMaxTitle,
-                                       x => GetDataValue(x, d => d.ViaType != RoutingViaType.None ? UndefinedValue : d.ViaDiameterMax),
+                                       x => GetDataValue(x, d => d.ViaType != RoutingViaType.MinMax ? UndefinedValue : d.ViaDiameterMax),
                                        CompareViaDiameterMaxProperty, false);
 
 
             RegisterCompatibleProperty(nameof(ViaHoleSizeMin), ViaHoleSizeMinTitle,
-                                       x => GetDataValue(x, d => d.ViaType != RoutingViaType.None ? UndefinedValue : d.ViaHoleSizeMin),
+                                       x => GetDataValue(x, d => d.ViaType != RoutingViaType.MinMax ? UndefinedValue : d.ViaHoleSizeMin),
                                        CompareViaHoleSizeMinProperty, false);
 
             RegisterCompatibleProperty(nameof(ViaHoleSizePreferred), "Preferred Size",
-                                       x => GetDataValue(x, d => d.ViaType != RoutingViaType.None ? UndefinedValue : d.ViaHoleSizePreferred),
+                                       x => GetDataValue(x, d => d.ViaType != RoutingViaType.MinMax ? UndefinedValue : d.ViaHoleSizePreferred),
                                        CompareViaHoleSizePreferredProperty, false);
 
             RegisterCompatibleProperty(nameof(ViaHoleSizeMax), ViaHoleSizeMaxTitle,
-                                       x => GetDataValue(x, d => d.ViaType != RoutingViaType.None ? UndefinedValue : d.ViaHoleSizeMax),
+                                       x => GetDataValue(x, d => d.ViaType != RoutingViaType.MinMax ? UndefinedValue : d.ViaHoleSizeMax),
                                        CompareViaHoleSizeMaxProperty, false);
 
             // Templates use the inverse test of the size entries: undefined under the None style,
             // the serialised template text otherwise.
             RegisterCompatibleProperty("Templates", "Templates",
-                                    x => GetDataValue<object>(x, d => d.ViaType == RoutingViaType.None ? UndefinedValue : d.TemplatesStr),
+                                    x => GetDataValue<object>(x, d => d.ViaType == RoutingViaType.MinMax ? UndefinedValue : d.TemplatesStr),
                                     (d, d1) => CompareValues(d, d1, (data1, data2) => data1.TemplatesStr == data2.TemplatesStr), false);
 
             RegisterDisplayProperty(nameof(ViaDiameterMinDisplayValue), GetViaDiameterMinDisplayValue);

@@ -67,7 +67,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
                 // Null is the indeterminate state read back from the editor; writing it would
                 // force one value onto rules that disagree, so it is ignored.
                 if (value.HasValue)
-                    SetPropertyValues<bool>(data => data.AnyAngel, value.Value, nameof(AnyAngel), useEditingService: true);
+                    SetPropertyValues<bool>(data => data.AnyAngel, value.Value, nameof(AnyAngel));
             }
         }
 
@@ -119,7 +119,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
             set
             {
                 if (value.HasValue)
-                    SetPropertyValues<bool>(data => data.Corner, value.Value, nameof(Corner), useEditingService: true);
+                    SetPropertyValues<bool>(data => data.Corner, value.Value, nameof(Corner));
             }
         }
         
@@ -164,7 +164,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
             set
             {
                 if (value.HasValue)
-                    SetPropertyValues<bool>(data => data.Side, value.Value, nameof(Side), useEditingService: true);
+                    SetPropertyValues<bool>(data => data.Side, value.Value, nameof(Side));
             }
         }
         

@@ -60,7 +60,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
                 // runs only once the transaction commits.
                 EditingService.DoInTransaction(() => 
                 {
-                    SetPropertyValues<RelativePercentValue>(data => data.NeckDown, value, nameof(NeckDown), useEditingService: true);
+                    SetPropertyValues<RelativePercentValue>(data => data.NeckDown, value, nameof(NeckDown));
                     EditingService.ExecuteOnCommit(this, (obj) => obj.ResetNeckDownDisplayValue());
                 }); 
             }

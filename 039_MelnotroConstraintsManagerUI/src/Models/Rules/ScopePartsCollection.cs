@@ -104,7 +104,7 @@ public class ScopePartsCollection : INotifyCollectionChanged, INotifyPropertyCha
     {
         // A change to Values also refreshes the view, not only a change to ScopeParts.
         if (message.IsPropertyChanged(nameof(IRuleData.ScopeParts)) ||
-            message.IsPropertyChanged(nameof(IRuleData.Values)))
+            message.IsPropertyChanged("Values"))
         {
             NotifyCollectionChanged();
         }

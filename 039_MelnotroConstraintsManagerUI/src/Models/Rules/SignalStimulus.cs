@@ -178,7 +178,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
             OnDisplayValueReset();
         }
 
-        [ExportProperty("StartTime", SignalStimulusConstants.StartTime.FriendlyName, null, 1)]
+        [ExportProperty("StartTime", "Start Time", null, 1)]
         /// <summary>
         /// Gets or sets the signal Start Time.
         /// </summary>

@@ -58,7 +58,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
                     {
                         // Writes the value to every selected rule's data; the single-item setter
                         // for the current data is below.
-                        SetPropertyValues(data => data.Minimum, value, true);
+                        SetPropertyValues(data => data.Minimum, value, raisePropertyChanging: true);
                         // Deferred to commit so the cached range is rebuilt once from the
                         // committed values, not partway through the transaction.
                         EditingService.ExecuteOnCommit(this, obj => obj.ResetMinimumDisplayValue());

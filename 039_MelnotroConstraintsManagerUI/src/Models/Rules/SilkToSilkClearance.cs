@@ -47,7 +47,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
         /// Returns or sets the silk to silk clearance constraint
         /// </summary>
 		[OverviewProperty(nameof(Clearance), 0)]
-        [ExportProperty(nameof(Clearance), caption: nameof(Clearance))]
+        [ExportProperty(nameof(Clearance), nameof(Clearance))]
         public LengthValue Clearance
         {
             get => this.GetPropertyValue(data => data.Clearance);
@@ -55,7 +55,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
 			// rebuilt only after commit and never shows values from a rolled-back edit.
 			set => this.EditingService.DoInTransaction(() =>
 			{
-				this.SetPropertyValues(data => data.Clearance, value, title: nameof(this.Clearance));
+				this.SetPropertyValues(data => data.Clearance, value, nameof(this.Clearance));
 				this.EditingService.ExecuteOnCommit(this, obj => obj.ResetClearanceDisplayValue());
 			});
         }

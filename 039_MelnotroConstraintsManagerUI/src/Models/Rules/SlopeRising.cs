@@ -58,7 +58,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
                     {
                         // Writes the value to every selected rule's data; the single-item setter
                         // for the current data is below.
-                        SetPropertyValues(data => data.Maximum, value, true);
+                        SetPropertyValues(data => data.Maximum, value, raisePropertyChanging: true);
                         // Deferred to commit so the range is rebuilt once from the committed
                         // values.
                         EditingService.ExecuteOnCommit(this, obj => obj.ResetMaximumDisplayValue());

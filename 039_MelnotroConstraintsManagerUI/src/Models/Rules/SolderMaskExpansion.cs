@@ -8,7 +8,6 @@ using Melnotro.ConstraintsManager.UI.Models.Presenters;
 using Melnotro.ConstraintsManager.UI.Models.Rules.ValueConverters;
 using Melnotro.Data.Dimensional;
 
-#if NET8_0
 
 namespace Melnotro.ConstraintsManager.UI.Models.Rules;
 
@@ -35,11 +34,11 @@ public class SolderMaskExpansion : BaseRule<SolderMaskExpansionData>
 
     protected override void Initialize()
     {
-        RegisterCompatibleProperty(nameof(Footprints), "Footprints", 
+        RegisterCompatibleProperty("Footprints", "Footprints", 
             x => GetDataValue(x, d => FormatScopesData(d, ScopeType.Footprint)),
             (d, d1) => CompareScopesData(d, d1, ScopeType.Footprint));
 
-        RegisterCompatibleProperty(nameof(Layers), "Layers", 
+        RegisterCompatibleProperty("Layers", "Layers", 
             x => GetDataValue(x, d => FormatScopesData(d, ScopeType.Layer)),
             (d, d1) => CompareScopesData(d, d1, ScopeType.Layer));
 
@@ -363,4 +362,3 @@ public class SolderMaskExpansion : BaseRule<SolderMaskExpansionData>
 
     public override RuleClassType RuleClassType => RuleClassType.Manufacturing;
 }
-#endif

@@ -14,7 +14,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
 
         public StubLength()
         {
-            SupportedScopeGroups.Add(ScopeGroupType.Nets);
+            SupportedScopeGroups.Add(ScopeGroupType.Net);
             RegisterDisplayProperty(nameof(LengthDisplayValue), () => LengthDisplayValue);
         }
 

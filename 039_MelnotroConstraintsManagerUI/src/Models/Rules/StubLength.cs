@@ -8,7 +8,7 @@ using Melnotro.Data.Dimensional;
 
 namespace Melnotro.ConstraintsManager.UI.Models.Rules
 {
-    [ExportRule("StubLength", "Stub Length", RuleClassType.HighSpeed, ScopeGroupType.Nets)]
+    [ExportRule("StubLength", "Stub Length", RuleClassType.HighSpeed, ScopeGroupType.Net)]
     public partial class StubLength : BaseRule<Implementation.Rules.StubLengthData>
     {
         private DisplayValue lengthDisplayValue;

@@ -22,12 +22,12 @@ public class ViasUnderSMD : BaseRule<ViasUnderSMDData>
     protected override void Initialize()
     {
         RegisterCompatibleProperty("Layers", "Layers",
-            x => GetDataValue(x, d => FormatScopesData(d, ScopeType.Layers)),
-            (d, d1) => CompareScopesData(d, d1, ScopeType.Layers));
+            x => GetDataValue(x, d => FormatScopesData(d, ScopeType.Layer)),
+            (d, d1) => CompareScopesData(d, d1, ScopeType.Layer));
 
         RegisterCompatibleProperty("Footprints", "Footprints",
-            x => GetDataValue(x, d => FormatScopesData(d, ScopeType.Footprints)),
-            (d, d1) => CompareScopesData(d, d1, ScopeType.Footprints));
+            x => GetDataValue(x, d => FormatScopesData(d, ScopeType.Footprint)),
+            (d, d1) => CompareScopesData(d, d1, ScopeType.Footprint));
 
         // Allow is compared by value only, so rules with different Allow settings still count as
         // compatible. The trailing false is passed the same way for every non-scope property.

@@ -1,3 +1,4 @@
+using Melnotro.ConstraintsManager.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -563,11 +564,11 @@ public class Width : BaseRule<WidthData>
             allLayerItem.Add(dictionary.Key, dictionary.Value.FirstOrDefault());
             ObservableCollection<WidthByLayer> midTopBottomLayers = new ObservableCollection<WidthByLayer>();
             WidthByLayer topLayerItem = dictionary.Value
-                .FirstOrDefault(p => p.LayerType == LayerTypeEnum.Top);
+                .FirstOrDefault(p => p.LayerType == LayerTypeEnum.TopLayer);
             WidthByLayer midLayerItem = dictionary.Value
-                .FirstOrDefault(p => p.LayerType == LayerTypeEnum.Mid);
+                .FirstOrDefault(p => p.LayerType == LayerTypeEnum.MidLayer);
             WidthByLayer bottomLayerItem = dictionary.Value
-                .FirstOrDefault(p => p.LayerType == LayerTypeEnum.Bottom);
+                .FirstOrDefault(p => p.LayerType == LayerTypeEnum.BottomLayer);
 
             if (topLayerItem != null)
             {
@@ -600,7 +601,7 @@ public class Width : BaseRule<WidthData>
         foreach (KeyValuePair<string, ObservableCollection<WidthByLayer>> dictionary in dataWidthParts)
         {
             IEnumerable<WidthByLayer> midLayersItems =
-                dictionary.Value.Where(p => p.LayerType == LayerTypeEnum.Mid);
+                dictionary.Value.Where(p => p.LayerType == LayerTypeEnum.MidLayer);
             if (midLayersItems != null && midLayersItems.Any())
             {
                 LengthValue minimumFrom = midLayersItems.Min(p => p.Minimum.LengthValue);
@@ -741,10 +742,10 @@ public class Width : BaseRule<WidthData>
             {
                 foreach (WidthByLayer widthByLayer in dictionary.Value)
                 {
-                    if (widthByLayer.LayerType == LayerTypeEnum.Mid)
+                    if (widthByLayer.LayerType == LayerTypeEnum.MidLayer)
                     {
                         WidthByLayer tempWidthByLayer = topMidBottomLayersItems[dictionary.Key]
-                            .FirstOrDefault(p => p.LayerType == LayerTypeEnum.Mid);
+                            .FirstOrDefault(p => p.LayerType == LayerTypeEnum.MidLayer);
                         if (tempWidthByLayer != null)
                         {
                             widthByLayer.Minimum.LengthValue = tempWidthByLayer.Minimum.LengthValue;
@@ -978,7 +979,7 @@ public class Width : BaseRule<WidthData>
         topMiddleBottomLayers.Add(new TopMiddleBottomLayers(this,0, "Top", EditingService));
         topMiddleBottomLayers.Add(new TopMiddleBottomLayers(this,1, "Middle", EditingService));
         topMiddleBottomLayers.Add(new TopMiddleBottomLayers(this,2, "Bottom", EditingService));
-        currentDataWidthParts.AddRange(topMiddleBottomLayers);
+        Melnotro.ConstraintsManager.Helpers.CollectionExtensions.AddRange(currentDataWidthParts, topMiddleBottomLayers);
     }
 
     private void RefreshDataWidthParts()
@@ -1229,13 +1230,13 @@ public class Width : BaseRule<WidthData>
             switch (widthLayers.LayerName)
             {
                 case "Top":
-                    SetDataWidthPartsValueByLayerType(columnViewModel, LayerTypeEnum.Top, newValue);
+                    SetDataWidthPartsValueByLayerType(columnViewModel, LayerTypeEnum.TopLayer, newValue);
                     break;
                 case "Middle":
-                    SetDataWidthPartsValueByLayerType(columnViewModel, LayerTypeEnum.Mid, newValue);
+                    SetDataWidthPartsValueByLayerType(columnViewModel, LayerTypeEnum.MidLayer, newValue);
                     break;
                 case "Bottom":
-                    SetDataWidthPartsValueByLayerType(columnViewModel, LayerTypeEnum.Bottom, newValue);
+                    SetDataWidthPartsValueByLayerType(columnViewModel, LayerTypeEnum.BottomLayer, newValue);
                     break;
             }
         }
@@ -1316,15 +1317,15 @@ public class Width : BaseRule<WidthData>
             {
                 case "Top":
                     result = topMidBottomDataWidthPartsBand
-                        .FirstOrDefault(p => p.LayerType == LayerTypeEnum.Top);
+                        .FirstOrDefault(p => p.LayerType == LayerTypeEnum.TopLayer);
                     break;
                 case "Middle":
                     result = topMidBottomDataWidthPartsBand
-                        .FirstOrDefault(p => p.LayerType == LayerTypeEnum.Mid);
+                        .FirstOrDefault(p => p.LayerType == LayerTypeEnum.MidLayer);
                     break;
                 case "Bottom":
                     result = topMidBottomDataWidthPartsBand
-                        .FirstOrDefault(p => p.LayerType == LayerTypeEnum.Bottom);
+                        .FirstOrDefault(p => p.LayerType == LayerTypeEnum.BottomLayer);
                     break;
                 default:
                     return null;

@@ -33,7 +33,7 @@ namespace Melnotro.ConstraintsManager.UI.Repositories.Advanced
         private readonly ILifetimeScope container;
         private IOpenFileDialogService openFileDialogService;
         private ISaveFileDialogService saveFileDialogService;
-        private IMessenger messenger;
+        private global::Infrastructure.Messaging.Interfaces.IMessenger messenger;
         private AdvancedRuleModelBuilder modelBuilder;
         private IRuleModelService ruleService;
         private IEditingService editingService;
@@ -50,7 +50,7 @@ namespace Melnotro.ConstraintsManager.UI.Repositories.Advanced
         /// Services are resolved from the container on first use and cached after that. The
         /// repository can therefore be built before those registrations are resolvable.
         /// </summary>
-        protected IMessenger Messenger => this.messenger ?? (this.messenger = container.Resolve<IMessenger>());
+        protected global::Infrastructure.Messaging.Interfaces.IMessenger Messenger => this.messenger ?? (this.messenger = container.Resolve<global::Infrastructure.Messaging.Interfaces.IMessenger>());
 
         protected AdvancedRuleModelBuilder ModelBuilder
             => this.modelBuilder ?? (this.modelBuilder = this.container.Resolve<IModelBuilder<AdvancedConstraintModel>>() as AdvancedRuleModelBuilder);
@@ -133,7 +133,7 @@ namespace Melnotro.ConstraintsManager.UI.Repositories.Advanced
                 if (model.Rule?.RuleData == null)
                     return false;
                 this.RuleService.GetDefaultService().RemoveDefaultForRule(model.Rule.RuleData.RuleType);
-                model.Rule?.RemoveRuleDataFromConstraint(model.Rule.RuleData);
+                model.Rule?.RemoveRuleDataFromConstraint(model.Rule.RuleData, true);
                 return true;
             }
             if (this.document.Constraints.Contains(model.Source))
@@ -144,7 +144,7 @@ namespace Melnotro.ConstraintsManager.UI.Repositories.Advanced
                 {
                     if (model.Rule?.RuleData == null)
                         return false;
-                    model.Rule?.RemoveRuleDataFromConstraint(model.Rule.RuleData);
+                    model.Rule?.RemoveRuleDataFromConstraint(model.Rule.RuleData, true);
                 }
                 else
                 {
@@ -407,7 +407,7 @@ namespace Melnotro.ConstraintsManager.UI.Repositories.Advanced
             var newConstraint = new AdvancedConstraintModel(new ConstraintData(
                 new ScopeGroupData(
                     RuleService.GetDefaultService().GetDefaultRuleName(currentRuleType.RuleType),
-                    ScopeGroupType.Scope), new List<IRuleData> { rule.RuleData }), this.EditingService, this.ValidationService, this.ViolationService, rule);
+                    ScopeGroupType.Scope, false, false, false), new List<IRuleData> { rule.RuleData }), this.EditingService, this.ValidationService, this.ViolationService, rule);
             newConstraint.SetFromScope(this.CreateNewExpression("All", "All"));
             if (currentRuleType.IsBinaryRule)
                 newConstraint.SetToScope(this.CreateNewExpression("All", "All"));
@@ -434,7 +434,7 @@ namespace Melnotro.ConstraintsManager.UI.Repositories.Advanced
             var newConstraint = new AdvancedConstraintModel(new ConstraintData(
                 new ScopeGroupData(
                     managedModel.Name,
-                    ScopeGroupType.Scope), new List<IRuleData> { rule.RuleData }),
+                    ScopeGroupType.Scope, false, false, false), new List<IRuleData> { rule.RuleData }),
                 EditingService, ValidationService, ViolationService, rule);
 
             // Scopes are parsed from the managed source and created without a name, so they are

@@ -64,9 +64,9 @@ namespace Melnotro.ConstraintsManager.UI.Repositories.Constraints
                     new ScopeGroupData(
                         model.Name,
                         model.Kind == ConstraintSetKind.Design ? model.ScopeType : ScopeGroupType.None,
-                        isPersistent: false,
-                        isSelected: true,
-                        isDefault: false),
+                        false,
+                        true,
+                        false),
                     createdRules.Select(r => r.RuleData))
                 {
                     Date = model.Date ?? DateTime.Now,

@@ -1,3 +1,4 @@
+using Melnotro.ConstraintsManager.Helpers;
 using Melnotro.ConstraintsManager.Abstractions;
 using Melnotro.ConstraintsManager.Abstractions.DataModel;
 using Melnotro.ConstraintsManager.Comparison.Implementation;

@@ -247,7 +247,7 @@ public class AdvancedRuleModelBuilder : IModelBuilder<AdvancedConstraintModel>
         var basePriority = (uint)(document.CustomRules.ContainsKey(ruleType) ? document.CustomRules[ruleType].Count : 0);
 
         // в конце, приоритизируем managed rules в соответствии со значением temp priority
-        constraintsForPriorityStaging.AssignTempPriority();
+        RulesPriority.AssignTempPriority(constraintsForPriorityStaging);
 
         // Internal priorities start at 1 because the counter is pre-incremented, following the
         // order set by the temp priority assigned just above; mirror copies never take a number.

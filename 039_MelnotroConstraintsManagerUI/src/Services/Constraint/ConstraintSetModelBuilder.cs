@@ -59,7 +59,7 @@ namespace Melnotro.ConstraintsManager.UI.Services.Constraint
                 // A set scoped to All goes under Design; any other scope type goes under
                 // DesignVariants.
                 var kind = model.ScopeGroup.GroupType == ScopeGroupType.All ? ConstraintSetKind.Design : ConstraintSetKind.DesignVariants;
-                var groupModel = new ConstraintSetModel(kind, ConstraintSetType.Single, model, editingService, validationService, violationService, isDefaultValue: false)
+                var groupModel = new ConstraintSetModel(kind, ConstraintSetType.Single, model, editingService, validationService, violationService, isDefault: false)
                 {
                     ScopeType = model.ScopeGroup.GroupType
                    
@@ -96,7 +96,7 @@ namespace Melnotro.ConstraintsManager.UI.Services.Constraint
         {
             // Group node for the kind, named by its display value. Design also gets a default set
             // item holding the default rules, and every kind ends with a customized placeholder.
-            var rootModel = new ConstraintSetModel(kind, ConstraintSetType.Group, null, editingService, validationService, violationService, isDefaultValue: true, false)
+            var rootModel = new ConstraintSetModel(kind, ConstraintSetType.Group, null, editingService, validationService, violationService, isDefault: true, false)
             {
                 Name = kind.GetDisplayValue()
             };
@@ -106,7 +106,7 @@ namespace Melnotro.ConstraintsManager.UI.Services.Constraint
             {
                 var defaultConstraintData = ruleService.GetDefaultService().DefaultConstraintData as IConstraintSetData;
                 var rootItem = new ConstraintSetModel(ConstraintSetKind.Design, ConstraintSetType.Single,
-                    defaultConstraintData, editingService, validationService, violationService,  isDefaultValue: true, isCustomized: false);
+                    defaultConstraintData, editingService, validationService, violationService,  isDefault: true, isCustom: false);
 
                 // When the default constraint data is not a constraint set, the default item is
                 // still added, but with no rules.
@@ -119,7 +119,7 @@ namespace Melnotro.ConstraintsManager.UI.Services.Constraint
             }
 
             rootModel.Children.Add(new ConstraintSetModel(kind, ConstraintSetType.Single,
-                null, editingService,validationService, violationService, false, isCustomized: true)
+                null, editingService,validationService, violationService, false, isCustom: true)
             {
                 Parent = rootModel
             });

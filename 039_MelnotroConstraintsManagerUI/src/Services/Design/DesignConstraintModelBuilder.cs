@@ -220,7 +220,7 @@ namespace Melnotro.ConstraintsManager.UI.Services.Design
         /// </summary>
         private void SetDefaultTypedScope(IConstraintData constraint, IRuleData[] rules)
         {
-            var scopeType = constraint.ScopeGroup.GroupType.ToScopeType(isSource: false);
+            var scopeType = constraint.ScopeGroup.GroupType.ToScopeType(false);
 
             if (scopeType != null)
             {

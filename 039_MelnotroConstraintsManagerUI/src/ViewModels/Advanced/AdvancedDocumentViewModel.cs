@@ -1,3 +1,4 @@
+using Melnotro.ConstraintsManager.Helpers;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -462,7 +463,7 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels.Advanced
                 foreach (var constraintModel in itemsToRemove.Where(cm => cm?.Rule?.RuleData != null))
                 {
                     AddConstraintHandlers(constraintModel);
-                    ValidationService.ValidateConstraint(constraintModel.Source);
+                    ValidationService.ValidateConstraint(constraintModel.Source, Validation.Interfaces.ValidationKind.RulesOnly);
                 }
 
                 obj.Items.ReplaceAllSuppressChangeEvents(oldItemCollection);
@@ -1509,7 +1510,7 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels.Advanced
 
         public override Abstractions.Integrations.IppIntegrations.ObjectType GetNotificationObjectType()
         {
-            return Abstractions.Integrations.IppIntegrations.ObjectType.AdvancedRules;
+            return Abstractions.Integrations.IppIntegrations.ObjectType.Advanced;
         }
 
         public AdvancedViewStates ViewStates => VisualStatesService.AdvancedViewStates;
@@ -1770,13 +1771,13 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels.Advanced
 
                 switch (answer)
                 {
-                    case ModifiedQueryActions.Ignore:
+                    case ModifiedQueryActions.Discard:
                         UpdateScopeFromViaCurrentItem();
                         break;
-                    case ModifiedQueryActions.Update:
+                    case ModifiedQueryActions.Replace:
                         Repository.SetExpression(CurrentItem.FromScope, CurrentScopeFromExpression);
                         break;
-                    case ModifiedQueryActions.Add:
+                    case ModifiedQueryActions.CreateNew:
 
                         AdvancedScopeExpressionModel addedItem = OpenCustomScopeManagerWithNewItem(Repository.GenerateUniqueScopeName(), CurrentScopeFromExpression);
                         if (addedItem != null)
@@ -1853,17 +1854,17 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels.Advanced
                 }
 
                 var answer = DialogsProvider?.OpenQueryExistDialog(!CurrentItem.ToScope.IsDefault) ??
-                             ModifiedQueryActions.Ignore;
+                             ModifiedQueryActions.Discard;
 
                 switch (answer)
                 {
-                    case ModifiedQueryActions.Ignore:
+                    case ModifiedQueryActions.Discard:
                         UpdateScopeToViaCurrentItem();
                         break;
-                    case ModifiedQueryActions.Update:
+                    case ModifiedQueryActions.Replace:
                         Repository.SetExpression(CurrentItem.ToScope, CurrentScopeToExpression);
                         break;
-                    case ModifiedQueryActions.Add:
+                    case ModifiedQueryActions.CreateNew:
 
                         AdvancedScopeExpressionModel addedItem = OpenCustomScopeManagerWithNewItem(Repository.GenerateUniqueScopeName(), CurrentScopeToExpression);
                         if (addedItem != null)

@@ -314,7 +314,7 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels.Constraints
         public ConstraintDetailViewType CurrentDetailView
         {
             get => this.currentDetailView;
-            set => SetAndRun(ref this.currentDetailView, value, this.OnCurrentDetailViewChanged);
+            set => SetAndRun(ref this.currentDetailView, value, () => this.OnCurrentDetailViewChanged(value));
         }
 
         private void OnCurrentDetailViewChanged(ConstraintDetailViewType newDetailView)
@@ -715,13 +715,13 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels.Constraints
                     dialogResult = dialogView.ShowDialog();
                     if (dialogResult == true)
                     {
-                        updateResult = this.Repository.Update(newModel, source);
+                        updateResult = this.Repository.Update(newModel, source) as UpdateConstraintSetOperationResult;
                         keepAsIs = dialogVM.KeepAsIs;
                     }
                 }
                 else
                 {
-                    updateResult = this.Repository.Update(newModel, source);
+                    updateResult = this.Repository.Update(newModel, source) as UpdateConstraintSetOperationResult;
                 }
 
                 // If the open rule is one being removed, the detail view goes back to the set
@@ -933,7 +933,7 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels.Constraints
 
         public override ObjectType GetNotificationObjectType()
         {
-            return ObjectType.Constraints;
+            return ObjectType.Constraint;
         }
         public override string AnaliticDisplayName => ViewDisplayName;
 

@@ -138,7 +138,7 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels.Design
 
         public override ObjectType GetNotificationObjectType()
         {
-            return ObjectType.Connection;
+            return ObjectType.Design;
         }
 
         /// <summary>
@@ -182,10 +182,10 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels.Design
             IScopeGroupData[] scopeGroupData = SelectedObjects.Select(x => x.ScopeGroupData).ToArray();
             string newClassName = string.Empty;
             // A missing dialog provider counts as a cancelled dialog.
-            if (DialogsProvider?.CreateObjectClassDialog(currentConstraintsGroup.ClassType, out newClassName, scopeGroupData: scopeGroupData) ??
+            if (DialogsProvider?.CreateObjectClassDialog(currentConstraintsGroup.ClassType, out newClassName, objects: scopeGroupData) ??
                 false)
             {
-                ScopeGroupData group = Repository.CreateScopeGroupData(newClassName, currentConstraintsGroup.ClassType);
+                ScopeGroupData group = Repository.CreateScopeGroupData(newClassName, currentConstraintsGroup.ClassType, true);
 
                 ResetScopeGroups();
                 var tag = new OperationTag("SetAsCurrent", true);
@@ -273,7 +273,7 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels.Design
             // other views are told only after commit so they never reload a half-applied change.
             EditingService.DoInTransaction(() =>
             {
-                CurrentRule.RemoveRuleDataFromConstraint(ruleData);
+                CurrentRule.RemoveRuleDataFromConstraint(ruleData, true);
                 Repository.CreateAdvancedRule(model, rule, ruleData);
                 EditingService.ExecuteOnCommit(this,
                                                obj =>
@@ -307,7 +307,7 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels.Design
                     // clear the link the copy must be re-linked to.
                     var measureTo = binaryRuleData.MeasureTo;
                     EditingService.ConstraintDataEditor.UnlinkMirroredRule(binaryRuleData);
-                    CurrentRule.AddRuleDataToConstraint(copy);
+                    CurrentRule.AddRuleDataToConstraint(copy, true);
                     if (CurrentRule is IBinaryRule)
                     {
                         EditingService.ConstraintDataEditor.LinkMirroredRule(binaryRuleData, CurrentItem.ScopeGroupData, measureTo);
@@ -316,7 +316,7 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels.Design
             }
             else
             {
-                CurrentRule.AddRuleDataToConstraint(copy);
+                CurrentRule.AddRuleDataToConstraint(copy, true);
             }
         }
 
@@ -440,7 +440,7 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels.Design
                                                }
                                                else
                                                {
-                                                   CurrentRule.CreateDefaultRuleData();
+                                                   CurrentRule.CreateDefaultRuleData(true);
                                                    AnalyticsService.TrackFeatureValue(ViewDisplayName, $"CreateRule.{CurrentRule.GetRuleType()}", CurrentRule.NumberRuleDatas);
                                                }
                                            });
@@ -479,7 +479,7 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels.Design
                                                    RuleService.GetDefaultService().RemoveDefaultForRule(ruleData.Source.RuleType);
                                                }
 
-                                               CurrentRule.RemoveRuleDataFromConstraint(ruleData.Source);
+                                               CurrentRule.RemoveRuleDataFromConstraint(ruleData.Source, true);
                                            });
         }
 
@@ -1003,9 +1003,9 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels.Design
                 column.IsVisible = ColumnSetManager.IsColumnAvailableForConstraintsGroup(group.ClassType, column.Id);
 
                 // Groups without a class name get only the availability check; stored visibility,
-                // default columns and the "has data" rule below all key on ClassName and are
+                // default columns and the "has data" rule below all key on DisplayName and are
                 // skipped.
-                if (string.IsNullOrEmpty(group.ClassName))
+                if (string.IsNullOrEmpty(group.DisplayName))
                 {
                     continue;
                 }
@@ -1018,35 +1018,35 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels.Design
                 // When no visibility has been stored for this group yet, rule columns start hidden
                 // except for one or two defaults per group type, e.g. Clearance and Width for
                 // nets.
-                if (!Document.GroupToColumnsVisibility.ContainsKey(group.ClassName))
+                if (!Document.GroupToColumnsVisibility.ContainsKey(group.DisplayName))
                 {
                     bool showSomeAnyway = false;
                     if (group.ClassType == ScopeGroupType.Net)
                     {
-                        if (column.Id == nameof(ScopeRulePropertyRegistry.Clearance) ||
-                            column.Id == nameof(ScopeRulePropertyRegistry.Width))
+                        if (column.Id == "Clearance" ||
+                            column.Id == "Width")
                         {
                             showSomeAnyway = true;
                         }
                     }
 
-                    if (group.ClassType == ScopeGroupType.DifferentialPair && column.Id == nameof(ScopeRulePropertyRegistry.DiffPairsRouting))
+                    if (group.ClassType == ScopeGroupType.DifferentialPair && column.Id == "DiffPairsRouting")
                     {
                         showSomeAnyway = true;
                     }
-                    else if (group.ClassType == ScopeGroupType.NetClass && column.Id == nameof(ScopeRulePropertyRegistry.MatchedLengths))
+                    else if (group.ClassType == ScopeGroupType.NetClass && column.Id == "MatchedLengths")
                     {
                         showSomeAnyway = true;
                     }
-                    else if (group.ClassType == ScopeGroupType.Polygon && column.Id == nameof(ScopeRulePropertyRegistry.PolygonConnectStyle))
+                    else if (group.ClassType == ScopeGroupType.Polygon && column.Id == "PolygonConnectStyle")
                     {
                         showSomeAnyway = true;
                     }
-                    else if (group.ClassType == ScopeGroupType.Component && column.Id == nameof(ScopeRulePropertyRegistry.ComponentClearance))
+                    else if (group.ClassType == ScopeGroupType.Component && column.Id == "ComponentClearance")
                     {
                         showSomeAnyway = true;
                     }
-                    else if (column.RuleClassType != RuleType.None && !showSomeAnyway && column.IsVisible)
+                    else if (column.RuleClassType != RuleClassType.None && !showSomeAnyway && column.IsVisible)
                     {
                         column.IsVisible = false;
                     }
@@ -1141,7 +1141,7 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels.Design
             // are attached, so the added-handler sees each item.
             foreach (var rule in constraintData.Rules)
             {
-                model.OnRuleDataAddedToSource(rule);
+                model.OnRuleDataAddedToSource(rule, false);
             }
 
             // Only additions tagged SetAsCurrent make the new row current; others leave the
@@ -1163,7 +1163,7 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels.Design
                 return;
             }
 
-            ScopeGroupData group = Repository.CreateScopeGroupData(newClassName, currentConstraintsGroup.ClassType);
+            ScopeGroupData group = Repository.CreateScopeGroupData(newClassName, currentConstraintsGroup.ClassType, true);
 
             ResetScopeGroups();
             var tag = new OperationTag("SetAsCurrent", true);
@@ -1537,16 +1537,16 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels.Design
             AddingConstraint?.Invoke(this, new EventArgs());
         }
 
-        public event EventHandler<NavigationEventArgs> NavigateToConstraint;
+        public event EventHandler<Models.Events.NavigationEventArgs> NavigateToConstraint;
 
         private void RaiseNavigateToConstraint(string name, bool isClass, ScopeGroupType? scopeType = null, bool sameColumn = false)
         {
-            NavigateToConstraint?.Invoke(this, new NavigationEventArgs(name, isClass, scopeType, sameColumn));
+            NavigateToConstraint?.Invoke(this, new Models.Events.NavigationEventArgs(name, isClass, scopeType, sameColumn));
         }
 
         private void RaiseNavigateToConstraints(string[] names, bool isClass, ScopeGroupType? scopeType = null, bool sameColumn = false)
         {
-            NavigateToConstraint?.Invoke(this, new NavigationEventArgs(names, isClass, scopeType, sameColumn));
+            NavigateToConstraint?.Invoke(this, new Models.Events.NavigationEventArgs(names, isClass, scopeType, sameColumn));
         }
 
         public event EventHandler<ShownDialogEventArgs> ShownDialog;
@@ -1864,29 +1864,29 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels.Design
         private void StoreColumnsStateForGroup(ConstraintsGroup group)
         {
             // Stored visibility for a group is fully replaced with the ids of columns visible now.
-            if (!Document.GroupToColumnsVisibility.ContainsKey(group.ClassName))
+            if (!Document.GroupToColumnsVisibility.ContainsKey(group.DisplayName))
             {
-                Document.GroupToColumnsVisibility.Add(group.ClassName, new List<string>());
+                Document.GroupToColumnsVisibility.Add(group.DisplayName, new List<string>());
             }
             else
             {
-                Document.GroupToColumnsVisibility[group.ClassName].Clear();
+                Document.GroupToColumnsVisibility[group.DisplayName].Clear();
             }
 
             foreach (var ruleColumn in Columns)
             {
                 if (ruleColumn.IsVisible)
                 {
-                    Document.GroupToColumnsVisibility[group.ClassName].Add(ruleColumn.Id);
+                    Document.GroupToColumnsVisibility[group.DisplayName].Add(ruleColumn.Id);
                 }
             }
         }
 
         private void RestoreColumnStateForGroup(ConstraintsGroup group, ColumnBandViewModel column)
         {
-            if (Document.GroupToColumnsVisibility.ContainsKey(group.ClassName))
+            if (Document.GroupToColumnsVisibility.ContainsKey(group.DisplayName))
             {
-                var columns = Document.GroupToColumnsVisibility[group.ClassName];
+                var columns = Document.GroupToColumnsVisibility[group.DisplayName];
                 // A column absent from the stored list is hidden.
                 column.IsVisible = columns.Contains(column.Id);
             }

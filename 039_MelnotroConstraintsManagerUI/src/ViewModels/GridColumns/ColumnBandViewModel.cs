@@ -1,4 +1,6 @@
+using Melnotro.ConstraintsManager.Helpers;
 using Melnotro.Common.Wpf;
+using Melnotro.Controls.Wpf;
 using Melnotro.ConstraintsManager.UI.Models.Rules;
 using DevExpress.Data;
 using DevExpress.Mvvm.Native;

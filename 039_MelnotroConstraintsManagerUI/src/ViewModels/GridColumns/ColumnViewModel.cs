@@ -43,7 +43,7 @@ public class ColumnViewModel : ColumnDisplayViewModel
     {
         // Builds a binding path such as "Presenter.Band.PropDisplayValue", with "DisplayValue"
         // added right after the property name.
-        return string.Concat(nameof(ColumnBandViewModel.Presenter), '.', bandName, '.', propertyName, "DisplayValue");
+        return string.Concat("Presenter", '.', bandName, '.', propertyName, "DisplayValue");
     }
 
     public string Id { get; }

@@ -288,7 +288,7 @@ namespace Melnotro.ConstraintsManager.UI.Views.Advanced
         {
             if (Keyboard.Modifiers == ModifierKeys.Control)
             {
-                var scrollViewer = (sender as GridControlEx)?.View?.ScrollContentPresenter?.TemplatedParent as ScrollViewer;
+                var scrollViewer = (sender as GridControlEx)?.View?.ScrollContentPresenter?.TemplatedParent as System.Windows.Controls.ScrollViewer;
                 if (scrollViewer != null)
                 {
                     // Control plus wheel scrolls sideways, and each unit of Delta is one line. A

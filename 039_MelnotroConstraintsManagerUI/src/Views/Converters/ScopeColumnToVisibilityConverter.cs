@@ -21,8 +21,8 @@ namespace Melnotro.ConstraintsManager.UI.Views.Converters
             }
 
 
-            if (editableDataObject.Column?.FieldName != nameof(AdvancedEmbeddingData.FromScope) &&
-                editableDataObject.Column?.FieldName != nameof(AdvancedEmbeddingData.ToScope))
+            if (editableDataObject.Column?.FieldName != "FromScope" &&
+                editableDataObject.Column?.FieldName != "ToScope")
             {
                 return Visibility.Collapsed;
             }

@@ -32,7 +32,7 @@ namespace Melnotro.ConstraintsManager.UI.Views.Converters
                         // No icon when the summary has no warnings; other kinds always get no
                         // icon.
                         return summary.HasWarnings ? images["ValidationWarning"] : null;
-                    case ConclusionKind.Failure:
+                    case ConclusionKind.Fail:
                         return summary.HasErrors ? images["ValidationError"] : null;
                     default:
                         break;

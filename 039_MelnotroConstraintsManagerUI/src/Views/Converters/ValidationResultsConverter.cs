@@ -27,7 +27,7 @@ namespace Melnotro.ConstraintsManager.UI.Views.Converters
                         // Null hides the icon; kinds other than Warning and Failure never show
                         // one.
                         return results.HasWarnings ? images["ValidationWarning"] : null;
-                    case ConclusionKind.Failure:
+                    case ConclusionKind.Fail:
                         return results.HasErrors ? images["ValidationError"] : null;
                     default:
                         break;

@@ -319,7 +319,7 @@ namespace Melnotro.ConstraintsManager.UI.Views.Design
         {
             RootGrid.Focus();
             tableView.SelectCell(rowHandle, currentColumn as GridColumn);
-            RootGrid.CurrentColumn = currentColumn;
+            RootGrid.CurrentColumn = currentColumn as GridColumn;
             Dispatcher?.BeginInvoke(new Action(() => { RootGrid.RefreshFocusedRow(); }));
         }
 
@@ -334,7 +334,7 @@ namespace Melnotro.ConstraintsManager.UI.Views.Design
             {
                 tableView.SelectCell(rowHandle, currentColumn as GridColumn);
             }
-            RootGrid.CurrentColumn = currentColumn;
+            RootGrid.CurrentColumn = currentColumn as GridColumn;
             Dispatcher?.BeginInvoke(new Action(() => { RootGrid.RefreshFocusedRow(); }));
         }
 
@@ -397,7 +397,7 @@ namespace Melnotro.ConstraintsManager.UI.Views.Design
             var hitInfo = view.CalcHitInfo(e.OriginalSource as DependencyObject);
             if (hitInfo.HitTest == TableViewHitTest.ColumnHeader && e.LeftButton == MouseButtonState.Pressed)
             {
-                (view.Grid as GridControl).CurrentColumn = hitInfo.Column;
+                (view.Grid as GridControl).CurrentColumn = hitInfo.Column as GridColumn;
                 e.Handled = true;
             }
         }

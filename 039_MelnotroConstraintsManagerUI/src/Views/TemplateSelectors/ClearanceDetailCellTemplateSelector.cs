@@ -66,7 +66,7 @@ namespace Melnotro.ConstraintsManager.UI.Views.TemplateSelectors
                             }
 
                             break;
-                        case ObjectClearanceType.SmdPad:
+                        case ObjectClearanceType.SMDPad:
                             {
                                 // Yields SmdPad, Arc and Track: the triangle up to the diagonal.
                                 availableCell = GetAvailableColumns("SmdPad");
@@ -78,7 +78,7 @@ namespace Melnotro.ConstraintsManager.UI.Views.TemplateSelectors
                             }
 
                             break;
-                        case ObjectClearanceType.ThPad:
+                        case ObjectClearanceType.THPad:
                             {
                                 // Yields THPad, Arc, Track and SmdPad.
                                 availableCell = GetAvailableColumns("THPad");

@@ -48,6 +48,26 @@ namespace Melnotro.ConstraintsManager.Implementation.Rules.Manufacturing
         PlaneThermalConnect,
         PolygonConnectEntryForDiffPair,
         PressfitHole,
-        SilkScreenOverComponents
+        SilkScreenOverComponents,
+
+        // The kinds that the views of part 039 name and no kind above stands for.
+        All,
+        BgaLayout,
+        Copper,
+        DiffPairsRouting,
+        FreeArc,
+        FreeFill,
+        FreePad,
+        FreePolygon,
+        FreeTrack,
+        HigtSpeedLayout,
+        MinimumHoleToHoleClearance,
+        MinimumSilkToSilkClearance,
+        MinimumSilkToSolderMask,
+        MinimumSolderMaskSliver,
+        MinimumTestPointAccess,
+        Neck,
+        Pad,
+        StandartLayout
     }
 }

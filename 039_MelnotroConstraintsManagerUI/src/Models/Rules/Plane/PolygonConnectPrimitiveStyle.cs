@@ -122,9 +122,9 @@ public class PolygonConnectPrimitiveStyle : EntityModel, IDisposable
 
 	public bool IsSMDPad => source.Type == PolygonConnectPrimitiveType.SMDPad;
 
-	public bool IsReliefConnect => ConnectStyle == PlaneConnectStyle.Relief;
+	public bool IsReliefConnect => ConnectStyle == PlaneConnectStyle.ReliefConnect;
 
-	public bool IsDirectConnect => ConnectStyle == PlaneConnectStyle.Direct;
+	public bool IsDirectConnect => ConnectStyle == PlaneConnectStyle.DirectConnect;
 
 	public bool IsNoConnect => ConnectStyle == PlaneConnectStyle.NoConnect;
 

@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
 using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Media;
@@ -16,7 +17,7 @@ using TextBox = Melnotro.Controls.Wpf.TextBox;
 namespace Melnotro.ConstraintsManager.UI.Views.Controls.ComboBoxes;
 
 [TemplatePart(Name = PartEditableTextBox, Type = typeof(TextBox))]
-public class ScopeGroupedComboBox : ComboBox
+public class ScopeGroupedComboBox : Melnotro.Controls.Wpf.ComboBox
 {
 	private const string PartEditableTextBox = "PART_EditableTextBox";
 

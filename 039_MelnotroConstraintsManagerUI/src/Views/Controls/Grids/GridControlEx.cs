@@ -20,7 +20,7 @@ namespace Melnotro.ConstraintsManager.UI.Views.Controls.Grids
     {
         static GridControlEx()
         {
-            DataControlBase.BandsSourceProperty.AddOwner(typeof(GridControlBandEx), new PropertyMetadata(null,
+            DataControlBase.BandsSourceProperty.AddOwner(typeof(GridControlEx), new PropertyMetadata(null,
                 OnBandedSourcePropertyChanged));
         }
 
@@ -225,7 +225,7 @@ namespace Melnotro.ConstraintsManager.UI.Views.Controls.Grids
                 View.DataControl.UnselectAll();
                 if (focusedCell != null)
                 {
-                    (View as TableViewEx)!.SelectCell(focusedCell.RowHandle, focusedCell.Column);
+                    (View as TableViewEx)!.SelectCell(focusedCell.RowHandle, focusedCell.Column as GridColumn);
                 }
             }
 

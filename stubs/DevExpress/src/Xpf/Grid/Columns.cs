@@ -114,6 +114,8 @@ namespace DevExpress.Xpf.Grid {
 
     /// <summary>A column of a <see cref="GridControl"/>.</summary>
     public class GridColumn : ColumnBase {
+        /// <summary>The column's place among the grouped columns; -1 when the grid is not grouped by it.</summary>
+        public int GroupIndex { get; set; } = -1;
     }
 
     /// <summary>A band: a header over a group of columns.</summary>
@@ -131,8 +133,19 @@ namespace DevExpress.Xpf.Grid {
     public class GridControlBand : BandBase {
     }
 
+    /// <summary>The bands of a grid, in the order they were added.</summary>
+    public class GridControlBandCollection : ObservableCollection<GridControlBand> {
+        /// <summary>The stand-in applies each change of the bands at once: a batch of changes needs no bracket.</summary>
+        public void BeginUpdate() { }
+        public void EndUpdate() { }
+    }
+
     /// <summary>The columns of a grid, in the order they were added.</summary>
     public class GridColumnCollection : ObservableCollection<GridColumn> {
+        /// <summary>The stand-in applies each change of the columns at once: a batch of changes needs no bracket.</summary>
+        public void BeginUpdate() { }
+        public void EndUpdate() { }
+        public GridColumn GetColumnByFieldName(string fieldName) { return this[fieldName]; }
         /// <summary>The column that shows the field, or null.</summary>
         public GridColumn this[string fieldName] {
             get {

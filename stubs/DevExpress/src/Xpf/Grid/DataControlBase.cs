@@ -46,7 +46,7 @@ namespace DevExpress.Xpf.Grid {
                 viewCore?.UpdateVisibleColumns();
                 RefreshData();
             };
-            Bands = new ObservableCollection<GridControlBand>();
+            Bands = new GridControlBandCollection();
             SelectedItems = new ObservableCollection<object>();
             SortInfo = new SortInfoCollection();
             SortInfo.CollectionChanged += (s, e) => {
@@ -67,7 +67,7 @@ namespace DevExpress.Xpf.Grid {
         public IEnumerable BandsSource { get { return (IEnumerable)GetValue(BandsSourceProperty); } set { SetValue(BandsSourceProperty, value); } }
         public bool EnableSmartColumnsGeneration { get { return (bool)GetValue(EnableSmartColumnsGenerationProperty); } set { SetValue(EnableSmartColumnsGenerationProperty, value); } }
         public GridColumnCollection Columns { get; }
-        public ObservableCollection<GridControlBand> Bands { get; }
+        public GridControlBandCollection Bands { get; }
         /// <summary>The number of rows shown.</summary>
         public int VisibleRowCount { get { return order.Count; } }
 
@@ -324,6 +324,18 @@ namespace DevExpress.Xpf.Grid {
         public AutoGenerateColumnsMode AutoGenerateColumns { get { return (AutoGenerateColumnsMode)GetValue(AutoGenerateColumnsProperty); } set { SetValue(AutoGenerateColumnsProperty, value); } }
         /// <summary>The stand-in groups no rows.</summary>
         public int GroupCount { get { return 0; } }
+        /// <summary>Marks the column as the next one the grid groups by (the stand-in shows no group rows).</summary>
+        public void GroupBy(GridColumn column, bool descending) {
+            var next = 0;
+            foreach (var c in Columns) if (c.GroupIndex >= next) next = c.GroupIndex + 1;
+            column.GroupIndex = next;
+            column.SortOrder = descending ? ColumnSortOrder.Descending : ColumnSortOrder.Ascending;
+        }
+        public void ClearGrouping() { foreach (var c in Columns) c.GroupIndex = -1; }
+        /// <summary>With no group rows there is nothing to expand.</summary>
+        public void ExpandAllGroups() { }
+        /// <summary>Reads the rows' values again.</summary>
+        public void RefreshRow(int rowHandle) { if (IsValidRowHandle(rowHandle)) RefreshData(); }
         public ObservableCollection<DataControlDetailDescriptor> DetailDescriptors { get; } = new ObservableCollection<DataControlDetailDescriptor>();
 
         public event RowEventHandler MasterRowExpanded;

@@ -142,6 +142,12 @@ namespace DevExpress.Xpf.Grid {
             return true;
         }
 
+        /// <summary>Checks the open editor's value as posting it does; false when validation refused it.</summary>
+        public bool ValidateEditor() { return PostEditor(); }
+
+        /// <summary>The stand-in's text editor has no selection to make: the argument changes nothing.</summary>
+        public void ShowEditor(bool selectAll) { ShowEditor(); }
+
         /// <summary>Closes the editor, posting its value first.</summary>
         public void CloseEditor() {
             if (!editorOpen) return;
@@ -227,6 +233,7 @@ namespace DevExpress.Xpf.Grid {
         public static readonly DependencyProperty ShowCheckBoxSelectorColumnProperty = DependencyProperty.Register("ShowCheckBoxSelectorColumn", typeof(bool), typeof(TableView), new FrameworkPropertyMetadata(false));
         public static readonly DependencyProperty RowMinHeightProperty = DependencyProperty.Register("RowMinHeight", typeof(double), typeof(TableView), new FrameworkPropertyMetadata(20d));
         public static readonly DependencyProperty ScrollingModeProperty = DependencyProperty.Register("ScrollingMode", typeof(ScrollingMode), typeof(TableView), new FrameworkPropertyMetadata(ScrollingMode.Deferred));
+        public static readonly DependencyProperty VerticalScrollbarVisibilityProperty = DependencyProperty.Register("VerticalScrollbarVisibility", typeof(System.Windows.Controls.ScrollBarVisibility), typeof(TableView), new FrameworkPropertyMetadata(System.Windows.Controls.ScrollBarVisibility.Auto));
         private readonly List<GridCell> selectedCells = new List<GridCell>();
         private int selectionLocks;
 
@@ -235,6 +242,7 @@ namespace DevExpress.Xpf.Grid {
         /// <summary>The height a row has at least (one line of text).</summary>
         public double RowMinHeight { get { return (double)GetValue(RowMinHeightProperty); } set { SetValue(RowMinHeightProperty, value); } }
         public ScrollingMode ScrollingMode { get { return (ScrollingMode)GetValue(ScrollingModeProperty); } set { SetValue(ScrollingModeProperty, value); } }
+        public System.Windows.Controls.ScrollBarVisibility VerticalScrollbarVisibility { get { return (System.Windows.Controls.ScrollBarVisibility)GetValue(VerticalScrollbarVisibilityProperty); } set { SetValue(VerticalScrollbarVisibilityProperty, value); } }
 
         public event FilterPopupEventHandler ShowFilterPopup;
         public event CustomFilterDisplayTextEventHandler CustomFilterDisplayText;

@@ -1,0 +1,32 @@
+// Namespaces that files of this part import and that hold no type these files use; declared here
+// so that their using directives resolve. Each holds one internal marker class that nothing uses.
+namespace Melnotro.ConstraintsManager.UI.Models.CalculatedRules.BaseClasses { internal static class NamespaceMarker { } }
+namespace Melnotro.ConstraintsManager.UI.Constants { internal static class NamespaceMarker { } }
+namespace Melnotro.ConstraintsManager.UI.Views.Contracts.Grids { internal static class NamespaceMarker { } }
+namespace Melnotro.ConstraintsManager.UI.Views.Common.Rules { internal static class NamespaceMarker { } }
+namespace Melnotro.ConstraintsManager.UI.ViewObjects.Queries { internal static class NamespaceMarker { } }
+namespace Melnotro.ConstraintsManager.UI.ViewModels.ManageViolations { internal static class NamespaceMarker { } }
+namespace Melnotro.ConstraintsManager.UI.ViewModels.Grids.ViewBase { internal static class NamespaceMarker { } }
+namespace Melnotro.ConstraintsManager.UI.ViewModels.Common { internal static class NamespaceMarker { } }
+namespace Melnotro.ConstraintsManager.UI.Singletons { internal static class NamespaceMarker { } }
+namespace Melnotro.ConstraintsManager.UI.Services.Implementation { internal static class NamespaceMarker { } }
+namespace Melnotro.ConstraintsManager.UI.Presenters.Attributes { internal static class NamespaceMarker { } }
+namespace Melnotro.ConstraintsManager.UI.Models.Scope { internal static class NamespaceMarker { } }
+namespace Melnotro.ConstraintsManager.UI.Models.DisplayValueManager.Abstract { internal static class NamespaceMarker { } }
+namespace Melnotro.ConstraintsManager.UI.Models.Dimensional.QuantityConverters { internal static class NamespaceMarker { } }
+namespace Melnotro.ConstraintsManager.UI.Models.CustomEditors { internal static class NamespaceMarker { } }
+namespace Melnotro.ConstraintsManager.UI.Models.Counts { internal static class NamespaceMarker { } }
+namespace Melnotro.ConstraintsManager.UI.Models.Constraints { internal static class NamespaceMarker { } }
+namespace Melnotro.ConstraintsManager.UI.Models.Constraint.Enums { internal static class NamespaceMarker { } }
+namespace Melnotro.ConstraintsManager.UI.Mappers { internal static class NamespaceMarker { } }
+namespace Melnotro.ConstraintsManager.UI.Extensions { internal static class NamespaceMarker { } }
+namespace Melnotro.ConstraintsManager.UI.Exceptions { internal static class NamespaceMarker { } }
+namespace Melnotro.ConstraintsManager.UI.Events { internal static class NamespaceMarker { } }
+namespace Melnotro.ConstraintsManager.UI.Editing { internal static class NamespaceMarker { } }
+namespace Melnotro.ConstraintsManager.UI.Common { internal static class NamespaceMarker { } }
+namespace Melnotro.ConstraintsManager.UI.CommandLine.Reports { internal static class NamespaceMarker { } }
+namespace Melnotro.ConstraintsManager.UI.Annotations { internal static class NamespaceMarker { } }
+namespace Melnotro.Core.Presentation.Wpf.Helpers { internal static class NamespaceMarker { } }
+namespace Melnotro.Dxp.Interfaces.Documents.Constraints { internal static class NamespaceMarker { } }
+namespace Validation.Models { internal static class NamespaceMarker { } }
+namespace Messages { internal static class NamespaceMarker { } }

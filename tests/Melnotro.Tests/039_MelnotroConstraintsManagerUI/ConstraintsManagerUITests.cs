@@ -1,0 +1,50 @@
+using System.Linq;
+using Melnotro.ConstraintsManager.Abstractions;
+using Melnotro.ConstraintsManager.Abstractions.DataModel;
+using Melnotro.ConstraintsManager.Implementation.Constraints;
+using Melnotro.ConstraintsManager.Implementation.Document;
+using Melnotro.ConstraintsManager.Implementation.Rules;
+using Melnotro.ConstraintsManager.Implementation.Scopes;
+using Melnotro.ConstraintsManager.UI.Models;
+using Melnotro.ConstraintsManager.UI.Repositories.Constraints;
+using Melnotro.Data.Dimensional;
+using Xunit;
+
+namespace Melnotro.Tests.MelnotroConstraintsManagerUI
+{
+    public class ConstraintsManagerUITests
+    {
+        [Fact]
+        public void A_design_group_has_its_class_type_first_then_its_single_type()
+        {
+            var types = ConstrainsGroupBuilder.GetConstraintsTypesByGroup(new ConstraintsGroup(ScopeGroupType.Net, "Nets"));
+
+            Assert.Equal(new[] { "Net Class", "Net" }, types.Select(t => t.Name));
+            Assert.Equal(new[] { true, false }, types.Select(t => t.IsClass));
+        }
+
+        [Fact]
+        public void A_constraint_set_is_used_where_a_rule_takes_it_as_template()
+        {
+            var document = new ConstraintDocument();
+            var set = new ConstraintSetData(new ScopeGroupData("High speed"), new IRuleData[0]);
+            document.AddConstraint(new ConstraintData(new ScopeGroupData("GND", ScopeGroupType.Net, true, false, false),
+                new IRuleData[] { new RoutingTopologyData { Template = set } }));
+            document.AddConstraint(new ConstraintData(new ScopeGroupData("VCC", ScopeGroupType.Net, false, false, false),
+                new IRuleData[] { new RoutingTopologyData() }));
+
+            var used = new ConstraintSetRepository(document, null).GetLinksToTemplate(set);
+
+            Assert.Equal("GND", used.Single().Name);
+            Assert.Equal("Nets Class", used.Single().Group);
+            Assert.Empty(new ConstraintSetRepository(document, null).GetLinksToTemplate(null));
+        }
+
+        [Fact]
+        public void A_range_shows_the_unit_once_and_equal_bounds_as_one_value()
+        {
+            Assert.Equal("2-5mm", RangeConverter.Convert(new LengthValue(2, LengthUnit.Millimeter), new LengthValue(5, LengthUnit.Millimeter)));
+            Assert.Equal("2mm", RangeConverter.Convert(new LengthValue(2, LengthUnit.Millimeter), new LengthValue(2, LengthUnit.Millimeter)));
+        }
+    }
+}
