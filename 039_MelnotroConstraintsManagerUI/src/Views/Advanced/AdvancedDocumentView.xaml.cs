@@ -648,7 +648,7 @@ namespace Melnotro.ConstraintsManager.UI.Views.Advanced
             }
         }
 
-        private void OnDragOver(object sender, GridDragOverEventArgs e)
+        private void OnDragOver(object sender, DevExpress.Xpf.Grid.GridDragOverEventArgs e)
         {
             // Dropping rows onto a managed target is refused only when all dragged rows are
             // managed. Mixed or unmanaged drags are allowed through, and OnDropped converts them.
@@ -665,7 +665,7 @@ namespace Melnotro.ConstraintsManager.UI.Views.Advanced
             // of the priority order. Drops of other kinds on it are not blocked here.
             if (IsEmptyRule(RootGrid.SelectedItem) || IsEmptyRule(e.TargetRow))
             {
-                if (e.DropTargetType == DropTargetType.InsertRowsBefore || e.DropTargetType == DropTargetType.InsertRowsAfter)
+                if (e.DropTargetType == DevExpress.Xpf.Grid.DropTargetType.InsertRowsBefore || e.DropTargetType == DevExpress.Xpf.Grid.DropTargetType.InsertRowsAfter)
                 {
                     e.AllowDrop = false;
                     e.Handled = true;
