@@ -71,6 +71,7 @@ namespace Melnotro.Controls
             MessageFormat.Alignment = StringAlignment.Center;
             MessageFormat.LineAlignment = StringAlignment.Center;
             CreatePrimitives();
+            DevExpress.XtraTab.Registrator.PaintStyleCollection.DefaultPaintStyles.Add(new Melnotro.Controls.TabControl.MelnotroTabControlRegistrator());
         }
 
         public static void Init()

@@ -50,6 +50,19 @@ namespace Melnotro.Tests.MelnotroControls
             form.Dispose();
         }
 
+        // The default style paints tab controls in the project's tab style, whose pages reach 4 pixels
+        // further on every side.
+        [Fact]
+        public void DefaultStyleGivesTabPagesTheProjectTabStyleBounds()
+        {
+            using (var tabs = new DevExpress.XtraTab.XtraTabControl { Size = new Size(200, 100) })
+            {
+                var before = tabs.DisplayRectangle;
+                Style.ApplyDefaultStyle(tabs);
+                Assert.Equal(new Rectangle(before.X - 4, before.Y - 4, before.Width + 8, before.Height + 8), tabs.DisplayRectangle);
+            }
+        }
+
         [Fact]
         public void FormShownWithRestoreLeavesTheFormerSynchronizationContext()
         {

@@ -4,8 +4,9 @@ using System.Runtime.InteropServices;
 namespace Rt_Comments.Interfaces
 {
     /// <summary>
-    /// The requirements module's service to the comments module: a requirement item by id, the item to
-    /// place, changes of the requirement threads of a project, and a verification item's status set.
+    /// What the requirements module offers the comments: requirement items by id or the one to
+    /// place a comment on, setting a verification item's status, and being told that the comment
+    /// threads placed on requirement items changed.
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
