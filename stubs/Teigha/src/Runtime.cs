@@ -48,12 +48,18 @@ namespace Teigha.Runtime
 namespace Teigha.Runtime
 {
     /// <summary>
-    /// The runtime's services: activation takes the licensee's data and starts nothing here.
+    /// The runtime's services. The library starts only once activated with the licensee's data,
+    /// which this stand-in cannot verify: no activation is accepted, so the services never start.
     /// </summary>
     public class Services : System.IDisposable
     {
         public static void odActivate(string userInfo, string userSignature)
         {
+        }
+
+        public Services()
+        {
+            throw new InvalidOperationException("The drawing library is not activated.");
         }
 
         public void Dispose()
