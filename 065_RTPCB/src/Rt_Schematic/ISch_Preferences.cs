@@ -62,5 +62,9 @@ namespace Rt_Schematic
         string Get_HarnessLayoutMenuID();
         string Get_HarnessWiringMenuID();
         string Get_LibMenuID();
+        /// <summary>
+        /// The popup menu of schematic documents (sheets); 141's Preferences answers it.
+        /// </summary>
+        string Get_DocMenuID();
     }
 }

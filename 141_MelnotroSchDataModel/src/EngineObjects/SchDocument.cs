@@ -98,7 +98,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         public virtual string GetPopupMenuID()
         {
             var serverInterface = Melnotro.Sch.Base.Utils.IoCProvider.ResolveOptional<ISch_ServerInterface>();
-            return serverInterface?.GetState_SchPreferences()?.Get_SheetMenuID() ?? string.Empty;
+            return serverInterface?.GetState_SchPreferences()?.Get_DocMenuID() ?? string.Empty;
         }
 
         #region Views and selection
