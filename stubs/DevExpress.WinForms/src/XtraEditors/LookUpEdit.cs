@@ -19,8 +19,6 @@ namespace DevExpress.XtraEditors
         /// <summary>The open popup, else null.</summary>
         public PopupBaseForm PopupForm { get; private set; }
 
-        public bool IsPopupOpen => PopupForm != null && PopupForm.Visible;
-
         protected override string GetDisplayText() => Properties.GetDisplayText(EditValue);
 
         /// <summary>The box shows the chosen row's text: typing changes no value.</summary>

@@ -167,15 +167,6 @@ namespace DevExpress.XtraGrid.Columns
 
         public int Add(GridColumn column) => List.Add(column);
 
-        /// <summary>A visible column of that field, captioned by its name.</summary>
-        public GridColumn AddField(string fieldName)
-        {
-            var column = new GridColumn { FieldName = fieldName, Name = "col" + fieldName, Caption = fieldName };
-            Add(column);
-            column.Visible = true;
-            return column;
-        }
-
         public void AddRange(GridColumn[] columns)
         {
             foreach (var c in columns) Add(c);

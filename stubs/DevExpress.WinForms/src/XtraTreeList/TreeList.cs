@@ -151,19 +151,6 @@ namespace DevExpress.XtraTreeList
             }
         }
 
-        /// <summary>Adds a node with a value per column (in column order) under a parent (null: at the root).</summary>
-        public TreeListNode AppendNode(object nodeData, TreeListNode parentNode)
-        {
-            var node = new TreeListNode(this);
-            if (nodeData is object[] values)
-                for (int i = 0; i < values.Length && i < Columns.Count; i++)
-                    node.SetValue(Columns[i], values[i]);
-            else
-                node.Tag = nodeData;
-            (parentNode?.Nodes ?? Nodes).Add(node);
-            return node;
-        }
-
         public void ClearNodes()
         {
             FocusedNode = null;
@@ -307,15 +294,6 @@ namespace DevExpress.XtraTreeList.Columns
         public TreeListColumn this[string fieldName] => List.Cast<TreeListColumn>().FirstOrDefault(c => c.FieldName == fieldName);
 
         public int Add(TreeListColumn column) => List.Add(column);
-
-        /// <summary>A visible column of that field, captioned by its name.</summary>
-        public TreeListColumn AddField(string fieldName)
-        {
-            var column = new TreeListColumn { FieldName = fieldName, Name = "col" + fieldName, Caption = fieldName };
-            Add(column);
-            column.Visible = true;
-            return column;
-        }
 
         public void AddRange(TreeListColumn[] columns)
         {
