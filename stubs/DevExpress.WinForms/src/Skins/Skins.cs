@@ -122,8 +122,6 @@ namespace DevExpress.Skins
 
         public static void EnableFormSkins() => AllowFormSkins = true;
 
-        public IEnumerable<string> SkinNames => skins.Keys;
-
         /// <summary>Registers the skins of an assembly's skin creators, once per assembly.</summary>
         public void RegisterAssembly(Assembly assembly)
         {

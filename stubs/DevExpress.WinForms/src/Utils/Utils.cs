@@ -61,6 +61,5 @@ namespace DevExpress.Utils
         public KeyShortcut() : this(Keys.None) { }
         public KeyShortcut(Keys key) { Key = key; }
         public Keys Key { get; }
-        public bool IsExist => Key != Keys.None;
     }
 }
