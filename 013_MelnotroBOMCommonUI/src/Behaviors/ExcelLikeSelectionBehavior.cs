@@ -9,6 +9,7 @@ using DevExpress.Xpf.Core.Native;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.Grid.TreeList;
 using Grid = Melnotro.Controls.Wpf.Grid;
+using ScrollViewer = System.Windows.Controls.ScrollViewer;
 
 namespace Melnotro.BOM.Common.UI.Behaviors;
 

@@ -26,7 +26,7 @@ namespace DevExpress.Xpf.Grid {
         public static readonly DependencyProperty SelectedItemProperty = DependencyProperty.Register("SelectedItem", typeof(object), typeof(DataControlBase), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((DataControlBase)d).OnSelectedItemChanged(e.OldValue, e.NewValue)));
         public static readonly DependencyProperty SelectedItemsProperty = DependencyProperty.Register("SelectedItems", typeof(IList), typeof(DataControlBase), new FrameworkPropertyMetadata(null));
         public static readonly DependencyProperty CurrentItemProperty = DependencyProperty.Register("CurrentItem", typeof(object), typeof(DataControlBase), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((DataControlBase)d).CurrentItemChanged?.Invoke(d, new CurrentItemChangedEventArgs(e.OldValue, e.NewValue))));
-        public static readonly DependencyProperty CurrentColumnProperty = DependencyProperty.Register("CurrentColumn", typeof(GridColumn), typeof(DataControlBase), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+        public static readonly DependencyProperty CurrentColumnProperty = DependencyProperty.Register("CurrentColumn", typeof(ColumnBase), typeof(DataControlBase), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
         public static readonly DependencyProperty SelectionModeProperty = DependencyProperty.Register("SelectionMode", typeof(MultiSelectMode), typeof(DataControlBase), new FrameworkPropertyMetadata(MultiSelectMode.None));
         public static readonly DependencyProperty ClipboardCopyModeProperty = DependencyProperty.Register("ClipboardCopyMode", typeof(ClipboardCopyMode), typeof(DataControlBase), new FrameworkPropertyMetadata(ClipboardCopyMode.Default));
         public static readonly DependencyProperty BandsSourceProperty = DependencyProperty.Register("BandsSource", typeof(IEnumerable), typeof(DataControlBase), new FrameworkPropertyMetadata(null));
@@ -61,7 +61,7 @@ namespace DevExpress.Xpf.Grid {
         public object SelectedItem { get { return GetValue(SelectedItemProperty); } set { SetValue(SelectedItemProperty, value); } }
         public IList SelectedItems { get { return (IList)GetValue(SelectedItemsProperty); } set { SetValue(SelectedItemsProperty, value); } }
         public object CurrentItem { get { return GetValue(CurrentItemProperty); } set { SetValue(CurrentItemProperty, value); } }
-        public GridColumn CurrentColumn { get { return (GridColumn)GetValue(CurrentColumnProperty); } set { SetValue(CurrentColumnProperty, value); } }
+        public ColumnBase CurrentColumn { get { return (ColumnBase)GetValue(CurrentColumnProperty); } set { SetValue(CurrentColumnProperty, value); } }
         public MultiSelectMode SelectionMode { get { return (MultiSelectMode)GetValue(SelectionModeProperty); } set { SetValue(SelectionModeProperty, value); } }
         public ClipboardCopyMode ClipboardCopyMode { get { return (ClipboardCopyMode)GetValue(ClipboardCopyModeProperty); } set { SetValue(ClipboardCopyModeProperty, value); } }
         public IEnumerable BandsSource { get { return (IEnumerable)GetValue(BandsSourceProperty); } set { SetValue(BandsSourceProperty, value); } }
@@ -259,6 +259,7 @@ namespace DevExpress.Xpf.Grid {
             RaiseSelectionChanged(new GridSelectionChangedEventArgs(CollectionChangeAction.Refresh, InvalidRowHandle));
         }
         public void UnselectAll() {
+            viewCore?.ClearSelectedCells();
             SelectedItems?.Clear();
             SelectedItem = null;
             RaiseSelectionChanged(new GridSelectionChangedEventArgs(CollectionChangeAction.Refresh, InvalidRowHandle));

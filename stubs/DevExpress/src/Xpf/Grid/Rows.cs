@@ -152,11 +152,11 @@ namespace DevExpress.Xpf.Grid {
         public TableViewHitInfo(TableViewHitTest hitTest, int rowHandle, ColumnBase column) {
             HitTest = hitTest;
             RowHandle = rowHandle;
-            Column = column;
+            Column = column as GridColumn;
         }
         public TableViewHitTest HitTest { get; }
         public int RowHandle { get; }
-        public ColumnBase Column { get; }
+        public GridColumn Column { get; }
         public bool InRow { get { return RowHandle != DataControlBase.InvalidRowHandle; } }
         public bool InRowCell { get { return InRow && Column != null; } }
         public bool InColumnHeader { get { return HitTest == TableViewHitTest.ColumnHeader; } }

@@ -22,6 +22,7 @@ namespace DevExpress.Xpf.Grid {
         public static readonly DependencyProperty AllowEditingProperty = DependencyProperty.Register("AllowEditing", typeof(bool), typeof(DataViewBase), new FrameworkPropertyMetadata(true));
         public static readonly DependencyProperty AllowPerPixelScrollingProperty = DependencyProperty.Register("AllowPerPixelScrolling", typeof(bool), typeof(DataViewBase), new FrameworkPropertyMetadata(false));
         public static readonly DependencyProperty VisibleColumnsProperty = DependencyProperty.Register("VisibleColumns", typeof(IList<GridColumn>), typeof(DataViewBase), new FrameworkPropertyMetadata(null));
+        public static readonly DependencyProperty EditorShowModeProperty = DependencyProperty.Register("EditorShowMode", typeof(EditorShowMode), typeof(DataViewBase), new FrameworkPropertyMetadata(EditorShowMode.Default));
         private object editorValue;
         private bool editorOpen;
         private DataControlBase dataControl;
@@ -46,6 +47,8 @@ namespace DevExpress.Xpf.Grid {
         public GridViewNavigationStyle NavigationStyle { get { return (GridViewNavigationStyle)GetValue(NavigationStyleProperty); } set { SetValue(NavigationStyleProperty, value); } }
         public bool AllowEditing { get { return (bool)GetValue(AllowEditingProperty); } set { SetValue(AllowEditingProperty, value); } }
         public bool AllowPerPixelScrolling { get { return (bool)GetValue(AllowPerPixelScrollingProperty); } set { SetValue(AllowPerPixelScrollingProperty, value); } }
+        /// <summary>When a click opens a cell's editor (the stand-in opens editors through <see cref="ShowEditor()"/> only).</summary>
+        public EditorShowMode EditorShowMode { get { return (EditorShowMode)GetValue(EditorShowModeProperty); } set { SetValue(EditorShowModeProperty, value); } }
         /// <summary>The columns shown, in visible-index order, as <see cref="SetVisibleColumns"/> last set them.</summary>
         public IList<GridColumn> VisibleColumns {
             get { return (IList<GridColumn>)GetValue(VisibleColumnsProperty) ?? new List<GridColumn>(); }
@@ -77,6 +80,9 @@ namespace DevExpress.Xpf.Grid {
 
         /// <summary>Called after the grid has refreshed its rows.</summary>
         internal virtual void OnRowsRefreshed() {
+        }
+        /// <summary>Called when the grid's selection is cleared: a view that selects cells clears them.</summary>
+        internal virtual void ClearSelectedCells() {
         }
         /// <summary>Called before the grid sorts its rows anew.</summary>
         internal virtual void OnStartSorting() {
@@ -291,6 +297,7 @@ namespace DevExpress.Xpf.Grid {
                 for (var c = System.Math.Min(c1, c2); c <= System.Math.Max(c1, c2) && c >= 0; c++) SelectCell(r, columns[c]);
         }
         public void UnselectAll() { selectedCells.Clear(); DataControl?.UnselectAll(); }
+        internal override void ClearSelectedCells() { selectedCells.Clear(); }
         public IList<GridCell> GetSelectedCells() { return selectedCells.ToList(); }
 
         /// <summary>Sets the column's width to the widest text among its header and cells.</summary>
@@ -447,6 +454,41 @@ namespace DevExpress.Xpf.Grid {
             CustomColumnSort?.Invoke(this, args);
             if (args.Handled) return args.Result;
             return System.Collections.Comparer.Default.Compare(value1, value2);
+        }
+
+        private readonly List<GridCell> selectedCells = new List<GridCell>();
+
+        /// <summary>Selects every cell of the rectangle between the two cells (rows by handle, columns by visible place).</summary>
+        public void SelectCells(int startRowHandle, ColumnBase startColumn, int endRowHandle, ColumnBase endColumn) {
+            var columns = VisibleColumns.Cast<ColumnBase>().ToList();
+            int c1 = columns.IndexOf(startColumn), c2 = columns.IndexOf(endColumn);
+            if (c1 < 0 || c2 < 0) return;
+            for (var r = System.Math.Min(startRowHandle, endRowHandle); r <= System.Math.Max(startRowHandle, endRowHandle); r++)
+                for (var c = System.Math.Min(c1, c2); c <= System.Math.Max(c1, c2); c++)
+                    if (!selectedCells.Any(x => x.RowHandle == r && x.Column == columns[c])) selectedCells.Add(new GridCell(r, columns[c]));
+        }
+        public void SelectCells(TreeListNode startNode, ColumnBase startColumn, TreeListNode endNode, ColumnBase endColumn) {
+            SelectCells(startNode.RowHandle, startColumn, endNode.RowHandle, endColumn);
+        }
+        internal override void ClearSelectedCells() { selectedCells.Clear(); }
+
+        /// <summary>
+        /// What lies under the element: a cell or row (from the row data it carries, the column from
+        /// an element tagged with it), a column header (its DataContext the column), else empty space.
+        /// </summary>
+        public TreeListViewHitInfo CalcHitInfo(DependencyObject element) {
+            var data = RowData.GetRowData(element);
+            ColumnBase column = null;
+            var header = false;
+            for (var d = element; d != null && column == null; d = d is Visual ? VisualTreeHelper.GetParent(d) : null) {
+                if (d is FrameworkElement fe && fe.Tag is ColumnBase c) column = c;
+                else if (d is GridColumnHeader h && h.DataContext is ColumnBase hc) {
+                    column = hc;
+                    header = true;
+                }
+            }
+            if (data != null) return new TreeListViewHitInfo(column != null ? TreeListViewHitTest.Cell : TreeListViewHitTest.Row, data.RowHandle.Value, column);
+            return new TreeListViewHitInfo(header ? TreeListViewHitTest.Column : TreeListViewHitTest.EmptySpace, DataControlBase.InvalidRowHandle, column);
         }
 
         public void ExpandNode(TreeListNode node) {

@@ -1,14 +1,16 @@
 // Stand-in for the DevExpress library (see the README's stand-ins table): only what the tree calls.
 using System;
+using System.ComponentModel;
 using System.Windows;
 
 namespace DevExpress.Mvvm.UI.Interactivity {
     /// <summary>
     /// Behaviour added to an element: Attach gives it its AssociatedObject and runs OnAttached;
     /// Detach runs OnDetaching and lets the object go. A behaviour is attached to one object at
-    /// a time. It is a Freezable, so bindings of its properties see the element's DataContext.
+    /// a time. It is a Freezable, so bindings of its properties see the element's DataContext;
+    /// its plain properties tell their changes through <see cref="RaisePropertyChanged"/>.
     /// </summary>
-    public abstract class Behavior : Freezable {
+    public abstract class Behavior : Freezable, INotifyPropertyChanged {
         readonly Type associatedType;
         DependencyObject associatedObject;
         protected Behavior(Type associatedType) {
@@ -34,6 +36,10 @@ namespace DevExpress.Mvvm.UI.Interactivity {
                 return;
             OnDetaching();
             associatedObject = null;
+        }
+        public event PropertyChangedEventHandler PropertyChanged;
+        protected void RaisePropertyChanged(string propertyName) {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
         protected virtual void OnAttached() {
         }

@@ -1,5 +1,6 @@
 // Stand-in for the DevExpress library (see the README's stand-ins table): only what the tree calls.
 using System;
+using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Media;
 
@@ -38,6 +39,14 @@ namespace DevExpress.Xpf.Core.Native {
                 child = parent ?? LogicalTreeHelper.GetParent(child);
             }
             return null;
+        }
+
+        /// <summary>The element's visual parents, nearest first (the element itself first when asked).</summary>
+        public static IEnumerable<DependencyObject> VisualParents(this DependencyObject element, bool includeThis) {
+            if(includeThis)
+                yield return element;
+            for(var parent = element is Visual ? VisualTreeHelper.GetParent(element) : null; parent != null; parent = parent is Visual ? VisualTreeHelper.GetParent(parent) : null)
+                yield return parent;
         }
     }
 }
