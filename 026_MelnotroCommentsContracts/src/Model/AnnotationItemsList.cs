@@ -7,7 +7,7 @@ namespace Melnotro.Comments.Contracts.Model;
 /// <summary>
 /// Keeps items in insertion order. The typed getters filter by runtime type and skip nulls.
 /// </summary>
-public class AnnotationItemsList<T>
+public class AnnotationItemsList<T> : IEnumerable<T>
 {
     private readonly List<T> items = new List<T>();
 
@@ -38,4 +38,8 @@ public class AnnotationItemsList<T>
     public void Clear() => items.Clear();
 
     public bool Any() => items.Any();
+
+    public IEnumerator<T> GetEnumerator() => items.GetEnumerator();
+
+    System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
 }

@@ -114,7 +114,7 @@ public abstract class CommentThread : AnnotationActivityBase, IAttachmentTarget
     {
         get
         {
-            return Attachments.GetItems(attachment => attachment.AttachmentType == AttachmentType.File);
+            return Attachments.GetItems<AttachmentContentBlockModel>(attachment => attachment.AttachmentType == AttachmentType.File);
         }
         // Setting Images replaces only the File attachments. Screenshots and every other
         // attachment type stay in place.

@@ -1,3 +1,5 @@
+using Melnotro.Comments.Helpers;
+
 namespace Melnotro.Comments.Contracts.Model;
 
 public class Mention
