@@ -42,7 +42,7 @@ namespace Melnotro.Comments.Helpers
         /// </summary>
         private static IProcessLauncher? ProcessLauncher => GlobalVars.Client is IProcessLauncher p ? p : throw new Exception("IProcessLauncher is not available");
 
-        private static IEDMS_AFSManager EDMS_AFSManager => GlobalVars.GetDXPAFSManager() ?? throw new Exception("IEDMS_AFSManager is not available");
+        private static IEDMS_AFSManager EDMS_AFSManager => DXP.Edms.GetAfsManager() ?? throw new Exception("IEDMS_AFSManager is not available");
 
         /// <summary>
         /// Throws when the manager is missing, so GetEnterpriseVault, IsConnectedToServer,
