@@ -78,7 +78,7 @@ public abstract class CommentThread : AnnotationActivityBase, IAttachmentTarget
 
     /// <summary>
     /// The kind is stored as text on the viewer binding. A missing, empty or unrecognised string
-    /// reads as ctDefault.
+    /// reads as ctkUnknown.
     /// </summary>
     public TCommentThreadKind Kind
     {
@@ -86,9 +86,9 @@ public abstract class CommentThread : AnnotationActivityBase, IAttachmentTarget
         {
             var string_type = ViewerBinding?.Type;
             if (string.IsNullOrEmpty(string_type))
-                return TCommentThreadKind.ctDefault;
+                return TCommentThreadKind.ctkUnknown;
 
-            foreach (var kvp in Consts.cCommentThreadKindStrings)
+            foreach (var kvp in Rt_Comments.Interfaces.Consts.cCommentThreadKindStrings)
             {
                 // SameText is used for the match, so an unusual casing in the stored type string
                 // does not change the kind that is read.
@@ -96,13 +96,13 @@ public abstract class CommentThread : AnnotationActivityBase, IAttachmentTarget
                     return kvp.Key;
             }
 
-            return TCommentThreadKind.ctDefault;
+            return TCommentThreadKind.ctkUnknown;
         }
         set
         {
             // The indexer throws when a kind has no entry in cCommentThreadKindStrings, and it
             // does so before any binding is created.
-            var string_type = Consts.cCommentThreadKindStrings[value]; 
+            var string_type = Rt_Comments.Interfaces.Consts.cCommentThreadKindStrings[value]; 
             BindingGuard<ViewerBindingModel>();
             ViewerBinding!.Type = string_type;
         }

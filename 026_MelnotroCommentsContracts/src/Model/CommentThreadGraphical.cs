@@ -19,7 +19,7 @@ public class CommentThreadGraphical : CommentThread
     public static CommentThreadGraphical CreateNew(bool isNativeAnnotationAPI) => new()
     {
         Id = StrictIDFactory.ToStrictID<AnnotationID>(System.Guid.NewGuid()),
-        Kind = TCommentThreadKind.ctDefault,
+        Kind = TCommentThreadKind.ctkUnknown,
         IsNew = true,
         Number = ThreadNumberPlaceholder,
         IsResolved = false,
@@ -76,10 +76,9 @@ public class CommentThreadGraphical : CommentThread
     }
 
     /// <summary>
-    /// Screenshot is not supported here, so DesignScreenshotUrl is normally null for graphical
-    /// threads.
+    /// Images (files), the drawn markup and the design screenshot.
     /// </summary>
-    public override bool Supports(AttachmentType attachmentType) => attachmentType is AttachmentType.File or AttachmentType.BinaryRepresentation or AttachmentType.DesignViewSnapshot;
+    public override bool Supports(AttachmentType attachmentType) => attachmentType is AttachmentType.File or AttachmentType.Drawing or AttachmentType.Screenshot;
 }
 
 public class DrawingItem : BaseCommentObject

@@ -106,7 +106,7 @@ namespace Melnotro.Comments.Contracts.Model
             return ((IDocument)DxpHelper.GetSourceDocument(document)).GetIdentity();
         }
 
-        public static IDocument FindDocument(IProject project, DocumentIdentity documentRef)
+        public static IDocument FindDocument(this IProject project, DocumentIdentity documentRef)
         {
             // BOM documents are never looked up by ID. The scan below returns the first document
             // whose kind is BOM.

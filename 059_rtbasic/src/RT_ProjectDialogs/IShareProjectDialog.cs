@@ -1,5 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
+using RT_ClientServerInterface;
+using RT_CommonInterfaces;
 
 namespace RT_ProjectDialogs
 {
@@ -10,5 +12,9 @@ namespace RT_ProjectDialogs
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IShareProjectDialog
     {
+        /// <summary>Shares the project, the given users' e-mails preset (none: no preset).</summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool RunForUsers([In, MarshalAs(UnmanagedType.Interface)] IDXPProject argProject,
+            [In, MarshalAs(UnmanagedType.Interface)] IStrings argUserEmailsToShare);
     }
 }

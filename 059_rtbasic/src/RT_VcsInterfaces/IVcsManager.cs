@@ -19,5 +19,7 @@ namespace RT_VcsInterfaces
         IVcsRevisions GetRevisions([In, MarshalAs(UnmanagedType.Interface)] IVcsProject argProject, [In, MarshalAs(UnmanagedType.BStr)] string argFileName);
         /// <summary>Refreshes the status the host shows for the files.</summary>
         void Refresh([In, MarshalAs(UnmanagedType.Interface)] RT_VCSFileNames.IVcsFileNames argFileNames);
+        /// <summary>The statuses the host holds for a document's file.</summary>
+        TVCSStatusSet GetDocumentStatus([In, MarshalAs(UnmanagedType.BStr)] string argFileName);
     }
 }

@@ -24,7 +24,7 @@ namespace Melnotro.Comments.Helpers
         /// <param name="fullPath">Полный путь к проекту (без него получение проекта не будет работать для проектов, location которых = PLACE_ANYWHERE)</param>
         public static IProject? GetProjectFromPath(string fullPath)
         {
-            return fullPath.GetProjectFromPath();
+            return EdpExtenstions.GetProjectFromPath(fullPath);
         }
 
         /// <summary>

@@ -26,6 +26,6 @@ public static class VCSHelper
         var statuses = vcsManager.GetDocumentStatus(fullPath);
         // A document can carry several statuses at once, so this tests membership instead of
         // comparing a single value.
-        return statuses.GetValues().Contains(TVCSStatus.VCS_STATUS_UNDER_VCS);
+        return statuses.GetValues().Contains(TVCSStatus.VCSStatus_Versioned);
     }
 }
