@@ -164,14 +164,14 @@ namespace Basic
     public struct SetInfo<T> where T : struct, IConvertible
     {
         public static readonly int Size;
-        public static readonly byte MinValue;
-        public static readonly byte MaxValue;
+        public static readonly int MinValue;
+        public static readonly int MaxValue;
 
         static SetInfo()
         {
             T[] allValues = (T[])Enum.GetValues(typeof(T));
-            MinValue = allValues.Min().ToByte(null);
-            MaxValue = allValues.Max().ToByte(null);
+            MinValue = allValues.Min().ToInt32(null);
+            MaxValue = allValues.Max().ToInt32(null);
             // Counts the bytes spanned from the byte holding MinValue to the byte holding
             // MaxValue. For example, with min 3 and max 17 this gives 2 - 0 + 1 = 3 bytes.
             Size = ((MaxValue / 8) - (MinValue / 8)) + 1;
@@ -182,8 +182,8 @@ namespace Basic
     {
         public static readonly T[] SetValues = (T[])Enum.GetValues(typeof(T));
         public static readonly int SetSize = SetInfo<T>.Size;
-        public static readonly byte SetMinValue = SetInfo<T>.MinValue;
-        public static readonly byte SetMaxValue = SetInfo<T>.MaxValue;
+        public static readonly int SetMinValue = SetInfo<T>.MinValue;
+        public static readonly int SetMaxValue = SetInfo<T>.MaxValue;
 
         public static byte[] SetToByteArray(params T[] values)
         {
@@ -205,9 +205,7 @@ namespace Basic
 
         public static void Include(byte[] byteArray, T itemLow, T itemHigh)
         {
-            // Reinterprets the first byte of each enum's storage as its bit position. Unlike
-            // ToByte, this does no range check.
-            SetRange(byteArray, System.Runtime.CompilerServices.Unsafe.As<T, byte>(ref itemLow), System.Runtime.CompilerServices.Unsafe.As<T, byte>(ref itemHigh));
+            SetRange(byteArray, itemLow.ToInt32(null), itemHigh.ToInt32(null));
         }
 
         private static void SetRange(byte[] data, int low, int high)
@@ -321,7 +319,7 @@ namespace Basic
             // SetValues is ordered by underlying value. SetValues[i] is therefore the value i only
             // when the enum's values run from 0 with no gaps. rawData must also reach
             // ByteIndex(SetMaxValue).
-            for (byte i = SetMinValue; i <= SetMaxValue; i++)
+            for (int i = SetMinValue; i <= SetMaxValue; i++)
             {
                 // ByteIndex: i / 8  -> which byte in the set contains the i-th bit 
                 // ByteMask: 1 << (i % 8) -> which bit in the byte is the i-th bit 
@@ -334,7 +332,7 @@ namespace Basic
         public static T[] Int32ToSet(Int32 value)
         {
             List<T> result = new List<T>();
-            for (byte i = SetMinValue; i <= SetMaxValue; i++)
+            for (int i = SetMinValue; i <= SetMaxValue; i++)
             {
                 if ((value & Int32Mask(i)) != 0)
                     result.Add(SetValues[i]);
@@ -346,7 +344,7 @@ namespace Basic
         public static T[] Int64ToSet(Int64 value)
         {
             List<T> result = new List<T>();
-            for (byte i = SetMinValue; i <= SetMaxValue; i++)
+            for (int i = SetMinValue; i <= SetMaxValue; i++)
             {
                 if ((value & Int64Mask(i)) != 0)
                     result.Add(SetValues[i]);
@@ -362,7 +360,7 @@ namespace Basic
             if (rawData == null)
                 rawData = new byte[SetSize];
 
-            byte sourceBitPosition = value.ToByte(null);
+            int sourceBitPosition = value.ToInt32(null);
             rawData[ByteIndex(sourceBitPosition)] |= ByteMask(sourceBitPosition);
         }
 
@@ -371,16 +369,16 @@ namespace Basic
             if (rawData == null)
                 rawData = new byte[SetSize];
 
-            byte bitPosition = value.ToByte(null);
+            int bitPosition = value.ToInt32(null);
             rawData[ByteIndex(bitPosition)] &= (byte)~ByteMask(bitPosition);
         }
 
         public static bool ContainsValue(T value, byte[] rawData)
         {
-            return ContainsValue(value.ToByte(null), rawData);
+            return ContainsValue(value.ToInt32(null), rawData);
         }
 
-        public static bool ContainsValue(byte index, byte[] rawData)
+        public static bool ContainsValue(int index, byte[] rawData)
         {
             // A null set is treated as empty.
             if (rawData == null)

@@ -9,6 +9,9 @@ namespace RT_ClientServerInterface
         eErrorLevelWarning,
         eErrorLevelError,
         eErrorLevelFatal,
+        eLevelInfo,
+        eMajor,
+        eMinor
     }
     public static class TErrorLevelConsts
     {
@@ -16,6 +19,6 @@ namespace RT_ClientServerInterface
         /// Inclusive bounds for iterating or validating a level.
         /// </summary>
         public const TErrorLevel First = TErrorLevel.eErrorLevelNoReport;
-        public const TErrorLevel Last = TErrorLevel.eErrorLevelFatal;
+        public const TErrorLevel Last = TErrorLevel.eMinor;
     }
 }

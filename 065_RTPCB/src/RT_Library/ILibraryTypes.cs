@@ -60,6 +60,12 @@ public static class TLibrarySourceConsts
          /// This library identifier kind denotes a component found by its name
          /// </summary>
          eLibIdentifierKind_ByName = 8,
+         eIdentifierByGUID = 9,
+         eLIBID_VaultRevision = 10,
+         eIdentifierKindRevisionGUID = 11,
+         eLibIdentifierKind_Anonymous = 12,
+         cLibIdentifierKindManaged = 13,
+         cLibIdentifierKindInstalledLibrary = 14
       };
       
 /// <summary>
@@ -69,7 +75,7 @@ public static class TLibrarySourceConsts
 public static class TLibIdentifierKindConsts
 {
    public const TLibIdentifierKind First = TLibIdentifierKind.eLibIdentifierKind_Any;
-   public const TLibIdentifierKind Last = TLibIdentifierKind.eLibIdentifierKind_ByName;
+   public const TLibIdentifierKind Last = TLibIdentifierKind.cLibIdentifierKindInstalledLibrary;
 }      
    // ************* Types used for library access ************************
    // --------------------------------------------------------

@@ -256,6 +256,8 @@ public enum TWorkspaceObjectId : int
         eIdSDConnectionDefinition,
         wmDevice,
         wmFreeSchDocument,
+        eObjectKind_SchHarnessLayoutCovering,
+        eWSObject_StorageLocation
 	};
 /// <summary>
 /// Bounds of the enum, used for range checks and iteration over the ids.
@@ -267,5 +269,5 @@ public static class TWorkspaceObjectIdConsts
     /// Must be updated whenever a member is appended after eIdSDConnectionDefinition, or the range
     /// silently drops the new ids.
     /// </summary>
-    public const TWorkspaceObjectId Last = TWorkspaceObjectId.wmFreeSchDocument;
+    public const TWorkspaceObjectId Last = TWorkspaceObjectId.eWSObject_StorageLocation;
 }

@@ -16,7 +16,18 @@ public enum TNoERCSymbol : int
 
     eNoERCSymbolCheckBox = 3,
 
-    eNoERCSymbolTriangle = 4
+    eNoERCSymbolTriangle = 4,
+    eNoERCSymbolDot = 5,
+    eNoERCSymbolX = 6,
+    eNoERCSymbolCross60 = 7,
+    eNoERCSymbolWideX = 8,
+    eNoERCSymbolRoundBox = 9,
+    eCross = 10,
+    eBox = 11,
+    eCircle = 12,
+    ePlus = 13,
+    eCrossBall = 14,
+    Cross = 15
 
 }
 
@@ -24,6 +35,6 @@ public static class TNoERCSymbolConsts
 {
     public const TNoERCSymbol First = TNoERCSymbol.eNoERCSymbolCrossThin;
 
-    public const TNoERCSymbol Last = TNoERCSymbol.eNoERCSymbolTriangle;
+    public const TNoERCSymbol Last = TNoERCSymbol.Cross;
 
 }

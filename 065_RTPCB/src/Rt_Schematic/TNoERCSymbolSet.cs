@@ -3,15 +3,15 @@ using System.Runtime.InteropServices;
 namespace Rt_Schematic;
 
 /// <summary>
-/// Set of No-ERC marker symbols (TNoERCSymbol 0..4) stored as a bitset in RawData, marshalled as
-/// one inline byte.
+/// Set of No-ERC marker symbols (TNoERCSymbol 0..15) stored as a bitset in RawData, marshalled as
+/// two inline bytes.
 /// </summary>
 public struct TNoERCSymbolSet
 {
     /// <summary>
-    /// SizeConst = 1: the five TNoERCSymbol values take one bit each of a single byte.
+    /// SizeConst = 2: the sixteen TNoERCSymbol values take one bit each of two bytes.
     /// </summary>
-    [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1)]
+    [MarshalAs(UnmanagedType.ByValArray, SizeConst = 2)]
     public byte[] RawData;
 
     public TNoERCSymbolSet(params TNoERCSymbol[] values)

@@ -3,15 +3,15 @@ using System.Runtime.InteropServices;
 namespace Rt_Schematic;
 
 /// <summary>
-/// Set of object attributes (TObjectAttribute 0..207) stored as a bitset in RawData, marshalled as
-/// 26 inline bytes: the attributes an object kind has.
+/// Set of object attributes (TObjectAttribute 0..369) stored as a bitset in RawData, marshalled as
+/// 47 inline bytes: the attributes an object kind has.
 /// </summary>
 public struct TObjectAttributes
 {
     /// <summary>
-    /// SizeConst = 26: the 208 TObjectAttribute values take one bit each.
+    /// SizeConst = 47: the 370 TObjectAttribute values take one bit each.
     /// </summary>
-    [MarshalAs(UnmanagedType.ByValArray, SizeConst = 26)]
+    [MarshalAs(UnmanagedType.ByValArray, SizeConst = 47)]
     public byte[] RawData;
 
     public TObjectAttributes(params TObjectAttribute[] values)

@@ -5,15 +5,15 @@ using System.Runtime.InteropServices;
 namespace Rt_Schematic;
 
 /// <summary>
-/// Set of schematic object kinds (TObjectId 0..124) stored as a bitset in RawData, marshalled as 16 inline bytes.
+/// Set of schematic object kinds (TObjectId 0..310) stored as a bitset in RawData, marshalled as 39 inline bytes.
 /// </summary>
 public struct TObjectSet
 {
     /// <summary>
-    /// SizeConst = 16 makes the marshaller copy exactly 16 bytes (one bit for each of the 125
-    /// TObjectId values), so RawData must hold 16 bytes when passed to native code.
+    /// SizeConst = 39 makes the marshaller copy exactly 39 bytes (one bit for each of the 311
+    /// TObjectId values), so RawData must hold 39 bytes when passed to native code.
     /// </summary>
-    [MarshalAs(UnmanagedType.ByValArray, SizeConst = 16)]
+    [MarshalAs(UnmanagedType.ByValArray, SizeConst = 39)]
     public byte[] RawData;
 
     public TObjectSet(params TObjectId[] values)
@@ -79,7 +79,7 @@ public struct TObjectSet
 
     public bool ContainsValue(TObjectId value)
     {
-        return Basic.SetConverter<TObjectId>.ContainsValue((byte)value, RawData);
+        return Basic.SetConverter<TObjectId>.ContainsValue(value, RawData);
     }
 
     /// <summary>

@@ -62,6 +62,18 @@ namespace Melnotro.Tests.RTPCB
         }
 
         [Fact]
+        public void SchematicObjectSetHoldsKindsPastTheByteRange()
+        {
+            // TObjectId runs to 310: bit 310 sits in byte 38 of the 39-byte set.
+            var set = new Rt_Schematic.TObjectSet(Rt_Schematic.TObjectId.Part, Rt_Schematic.TObjectId.eWire);
+            Assert.Equal(39, set.RawData.Length);
+            Assert.Equal(1 << (310 % 8), set.RawData[38]);
+            Assert.True(set.ContainsValue(Rt_Schematic.TObjectId.Part));
+            Assert.False(set.ContainsValue(Rt_Schematic.TObjectId.eNotUsed));
+            Assert.Equal(new[] { Rt_Schematic.TObjectId.eWire, Rt_Schematic.TObjectId.Part }, set.GetValues());
+        }
+
+        [Fact]
         public void LayerSetsUniteSubtractAndIntersect()
         {
             var left = new TV6_LayerSet(TV6_Layer.eV6_TopLayer, TV6_Layer.eV6_MidLayer1);
