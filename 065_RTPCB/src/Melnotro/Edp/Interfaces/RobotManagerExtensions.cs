@@ -283,6 +283,11 @@ public static class RobotManagerExtensions
         robotManager.BroadcastMessage(null, messageID);
     }
 
+    public static void BroadcastMessage(this IRobotManager robotManager, TRobotMessageId messageID)
+    {
+        robotManager.BroadcastMessage((ushort)messageID);
+    }
+
     /// <summary>
     /// Begin-modify goes out as soon as this returns. The caller owns the scope and must dispose it
     /// to send end-modify.
