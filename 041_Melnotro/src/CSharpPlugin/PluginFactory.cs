@@ -1,6 +1,6 @@
 using System.Runtime.InteropServices;
 using Melnotro.Designer.Engagement;
-using DXP = Melnotro.Dxp.Classes;
+using DXP;
 using RT_ClientServerInterface;
 
 namespace CSharpPlugin;

@@ -19,6 +19,16 @@ namespace DXP
         public string Name { get; set; }
 
         public string Value { get; set; }
+
+        /// <summary>
+        /// A value made fit for a parameter string in the encoded pattern (ParameterListConsts):
+        /// '=' written as "{}" and '|' as "[]", everything else as it is.
+        /// </summary>
+        public static string EncodeValue(string value)
+        {
+            return value?.Replace(ParameterListConsts.NameValueSeparator, ParameterListConsts.EncodedNameValueSeparator)
+                .Replace(ParameterListConsts.ParametersSeparator, ParameterListConsts.EncodedParametersSeparator);
+        }
     }
 
     /// <summary>

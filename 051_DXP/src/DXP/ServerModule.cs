@@ -133,9 +133,10 @@ namespace DXP
             return documents.Count;
         }
 
+        /// <summary>The document at the index; null past the documents (a module asks for its first, which may be none).</summary>
         public IServerDocument GetDocuments(int argIndex)
         {
-            return documents[argIndex];
+            return argIndex >= 0 && argIndex < documents.Count ? documents[argIndex] : null;
         }
 
         public int GetViewCount()

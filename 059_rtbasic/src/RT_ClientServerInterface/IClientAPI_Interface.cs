@@ -159,5 +159,10 @@ namespace RT_ClientServerInterface
         IOptionsManager GetOptionsManager();
         [return: MarshalAs(UnmanagedType.BStr)]
         string SpecialFolder_MelnotroSystemTemplates();
+        /// <summary>The document kinds the host does not reopen at its next start (preferences).</summary>
+        int GetPrefNoRestoreKindCount();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetPrefNoRestoreKind(int argIndex);
+        void SetPrefNoRestoreKindAdd([In, MarshalAs(UnmanagedType.BStr)] string argKind);
     }
 }

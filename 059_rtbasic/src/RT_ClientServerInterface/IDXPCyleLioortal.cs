@@ -20,5 +20,7 @@ namespace RT_ClientServerInterface
         string GetContentVaultServiceUrl();
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetPRT_GlobalServiceUrl([In, MarshalAs(UnmanagedType.BStr)] string argServiceName);
+        /// <summary>Signs in to the portal; argSilent: without asking the user.</summary>
+        void Login([MarshalAs(UnmanagedType.I1)] bool argSilent);
     }
 }

@@ -11,7 +11,8 @@ namespace RT_NetworkActivityMonitor
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface INetworkActivityMonitor
     {
+        /// <summary>Whether the user allows the area; stayQuiet: without asking the user.</summary>
         [return: MarshalAs(UnmanagedType.I1)]
-        bool AllowedInPreferences([In] TAllowedNetworkArea argArea);
+        bool AllowedInPreferences([In] TAllowedNetworkArea argArea, [MarshalAs(UnmanagedType.I1)] bool stayQuiet = false);
     }
 }

@@ -10,9 +10,7 @@ namespace Host
         IServerDocument IClient.GetDocumentByPath(string argDocumentPath) => throw new NotImplementedException();
         IServerDocument IClient.GetServerDocument(string argDocumentPath) => throw new NotImplementedException();
         object IClient.Internal_GetInternalOptions() => throw new NotImplementedException();
-        IProductInfo IClient.ProductInfo() => throw new NotImplementedException();
         IGUIManager IClient.GetGUIManager() => throw new NotImplementedException();
-        IDXPCyleLioortal IClient.GetDXPCyleLioortal() => throw new NotImplementedException();
         IPluginsRegistry IClient.GetPluginsRegistry() => throw new NotImplementedException();
         ILayoutSaveLoadManager IClient.GetLayoutSaveLoadManager() => throw new NotImplementedException();
         INavigationSystem IClient.GetNavigationSystem() => throw new NotImplementedException();
@@ -42,9 +40,7 @@ namespace Host
         IServerRecord IClient.GetServerRecord(int argIndex) => throw new NotImplementedException();
         void IClient.BroadcastNotificationAsynchronously(INotification argNotification) => throw new NotImplementedException();
         void IClient.DispatchNotification(IServerModule argServer, INotification argNotification) => throw new NotImplementedException();
-        void IClient.RegisterNotificationHandler(INotificationHandler argHandler) => throw new NotImplementedException();
         void IClient.RegisterFilteredNotificationHandler(INotificationHandler argHandler, string argFilter) => throw new NotImplementedException();
-        void IClient.UnregisterNotificationHandler(INotificationHandler argHandler) => throw new NotImplementedException();
         void IClient.DisableServerNotificationHandler(INotificationHandler argHandler) => throw new NotImplementedException();
         string IClient.GetProductName() => throw new NotImplementedException();
         string IClient.GetProductVersion() => throw new NotImplementedException();

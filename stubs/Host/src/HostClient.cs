@@ -17,6 +17,9 @@ namespace Host
         private readonly HostCommandLauncher commandLauncher;
         private readonly HostOptionsManager optionsManager = new HostOptionsManager();
         private readonly TextWriter output;
+        private readonly List<INotificationHandler> notificationHandlers = new List<INotificationHandler>();
+        private readonly HostProductInfo productInfo = new HostProductInfo();
+        private readonly HostPortal portal;
         private readonly Dictionary<String, IServerModule> modules = new Dictionary<String, IServerModule>(StringComparer.OrdinalIgnoreCase);
 
         public HostClient(TextWriter output, String libraryFolder, IDictionary<String, String> options)
@@ -25,6 +28,7 @@ namespace Host
             internalOptions = new HostInternalOptions(options);
             commandLauncher = new HostCommandLauncher(this, output);
             this.output = output;
+            portal = new HostPortal(output);
             Workspace = HostWorkspace.Create(output, null);
         }
 
@@ -100,11 +104,25 @@ namespace Host
 
         IOptionsManager IClient.GetOptionsManager() => optionsManager;
 
-        /// <summary>The host stand-in has no handlers of its own: a broadcast is printed.</summary>
+        /// <summary>
+        /// The host stand-in has no handlers of its own: a broadcast is printed, then handed to the
+        /// handlers the plug-ins registered.
+        /// </summary>
         void IClient.BroadcastNotification(INotification argNotification)
         {
             var type = argNotification is ITypedNotification typed ? typed.GetNotificationType() + " " : String.Empty;
             output.WriteLine($"Host: notification {type}{argNotification.GetCode()}");
+            foreach (var handler in notificationHandlers.ToArray())
+                handler.HandleNotification(argNotification);
         }
+
+        void IClient.RegisterNotificationHandler(INotificationHandler argHandler) => notificationHandlers.Add(argHandler);
+
+        void IClient.UnregisterNotificationHandler(INotificationHandler argHandler) => notificationHandlers.Remove(argHandler);
+
+        /// <summary>The host stand-in's product has no product information (no sections or values).</summary>
+        IProductInfo IClient.ProductInfo() => productInfo;
+
+        IDXPCyleLioortal IClient.GetDXPCyleLioortal() => portal;
     }
 }

@@ -73,7 +73,6 @@ namespace Host
         void IClientAPI_Interface.BeginCursor(int argCursor) => throw new NotImplementedException();
         void IClientAPI_Interface.EndCursor() => throw new NotImplementedException();
         IDxpNavigator IClientAPI_Interface.GetDxpNavigator() => throw new NotImplementedException();
-        RT_NetworkActivityMonitor.INetworkActivityMonitor IClientAPI_Interface.GetNetworkActivityMonitor() => throw new NotImplementedException();
         IInternalOptions IClientAPI_Interface.GetInternalOptions() => throw new NotImplementedException();
         void IClientAPI_Interface.DisableMainThreadWakeup() => throw new NotImplementedException();
         void IClientAPI_Interface.EnableMainThreadWakeup() => throw new NotImplementedException();

@@ -11,11 +11,14 @@ namespace Host
     {
         private readonly String libraryFolder;
         private readonly HostDialogManager dialogManager;
+        private readonly TextWriter output;
+        private readonly HostNetworkActivityMonitor networkActivityMonitor = new HostNetworkActivityMonitor();
 
         public HostClientApi(String libraryFolder, TextWriter output)
         {
             this.libraryFolder = libraryFolder == null ? String.Empty : Path.GetFullPath(libraryFolder);
             dialogManager = new HostDialogManager(output);
+            this.output = output;
         }
 
         public String SpecialFolder_MelnotroLibrary() => libraryFolder;
@@ -32,5 +35,8 @@ namespace Host
         public RT_LoggerInterfaces.ILogManager GetLogManager() => null;
 
         public IUIDialogManager GetUIDialogManager() => dialogManager;
+
+        /// <summary>The host stand-in works offline: its monitor allows no network area.</summary>
+        public RT_NetworkActivityMonitor.INetworkActivityMonitor GetNetworkActivityMonitor() => networkActivityMonitor;
     }
 }

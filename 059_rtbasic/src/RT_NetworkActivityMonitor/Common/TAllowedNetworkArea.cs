@@ -25,6 +25,8 @@ namespace RT_NetworkActivityMonitor.Common
         naServerPortalDomain,
         naServerPortalUpdateService,
         naDesignPortalDomain,
+        // The online home (engagement) page of the program.
+        ATAN_Online,
         // The portal area under the name DXP's PortalPreferencesUtils uses ("connect with Melnotro").
         Melnotro = ANACyleLioortal,
         // The vault server and part search under the names the BOM repository (022) uses.

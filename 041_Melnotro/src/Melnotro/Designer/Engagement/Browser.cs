@@ -1,5 +1,5 @@
 using RT_ClientServerInterface;
-using DXP = Melnotro.Dxp.Classes;
+using DXP;
 using System.IO;
 
 namespace Melnotro.Designer.Engagement
@@ -20,7 +20,7 @@ namespace Melnotro.Designer.Engagement
 
         public void OpenExternal()
         {
-            DXP.Utils.ProcessHelper.SafeStartProcess(Address);
+            Melnotro.Dxp.Classes.Utils.ProcessHelper.SafeStartProcess(Address);
         }
 
         public void LogIn()

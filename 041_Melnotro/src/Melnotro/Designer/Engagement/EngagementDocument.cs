@@ -1,4 +1,4 @@
-using DXP = Melnotro.Dxp.Classes;
+using DXP;
 using RT_ClientServerInterface;
 
 namespace Melnotro.Designer.Engagement

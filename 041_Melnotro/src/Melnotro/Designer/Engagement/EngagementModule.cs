@@ -1,6 +1,6 @@
 using System.Text;
 using RT_ClientServerInterface;
-using DXP = Melnotro.Dxp.Classes;
+using DXP;
 using RT_NetworkActivityMonitor;
 using RT_NetworkActivityMonitor.Common;
 using Rt_EDMS;
@@ -25,7 +25,7 @@ namespace Melnotro.Designer.Engagement
         /// Blocks until the background address lookup finishes; null when network activity was not
         /// allowed or no valid address was found.
         /// </summary>
-        public Uri? Website => DXP.AsyncHelper.RunSync(() => WebsiteAsync);
+        public Uri? Website => Melnotro.Dxp.Classes.AsyncHelper.RunSync(() => WebsiteAsync);
 
         public Task<Uri?> WebsiteAsync
         {
@@ -220,7 +220,7 @@ namespace Melnotro.Designer.Engagement
             {
                 return;
             }
-            IEDMS_ArchitectManager? architectManager = DXP.Edms.GetAfsManager();
+            IEDMS_AFSManager? architectManager = DXP.Edms.GetAfsManager();
             if (architectManager?.IsWorkspace(vault) != true)
             {
                 return;

@@ -1,8 +1,7 @@
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using RT_LoggerInterfaces;
-using RT_LoggerTypes;
-using DXP = Melnotro.Dxp.Classes;
+using DXP;
 
 namespace Melnotro.Designer.Engagement
 {

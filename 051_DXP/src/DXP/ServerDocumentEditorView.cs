@@ -1,0 +1,48 @@
+using System.Runtime.InteropServices;
+using RT_ClientServerInterface;
+
+namespace DXP
+{
+    /// <summary>
+    /// A document's editor view: a named view over its editor form, owned by its document. Focus
+    /// goes to the form; its handle is the form's window.
+    /// </summary>
+    [ComVisible(true)]
+    [ClassInterface(ClassInterfaceType.None)]
+    public class ServerDocumentEditorView : IServerDocumentView
+    {
+        private readonly string viewName;
+        private readonly IServerDocument ownerDocument;
+
+        public ServerDocumentEditorView(ServerEditorForm argForm, string argViewName, IServerDocument argOwnerDocument)
+        {
+            Form = argForm;
+            viewName = argViewName;
+            ownerDocument = argOwnerDocument;
+        }
+
+        public ServerEditorForm Form { get; }
+
+        public IServerDocument GetOwnerDocument() => ownerDocument;
+
+        public string GetViewName() => viewName;
+
+        public bool GetIsPanel() => false;
+
+        public virtual void PerformAutoZoom()
+        {
+        }
+
+        public virtual void ReceiveNotification(INotification argNotification)
+        {
+        }
+
+        public virtual void UpdateStatusBar()
+        {
+        }
+
+        public virtual void SetFocus() => Form?.Focus();
+
+        public int GetHandle() => (int)(Form?.Handle ?? System.IntPtr.Zero);
+    }
+}
