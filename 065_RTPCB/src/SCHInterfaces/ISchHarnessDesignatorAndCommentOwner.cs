@@ -3,12 +3,15 @@ using System.Runtime.InteropServices;
 namespace SCHInterfaces
 {
     /// <summary>
-    /// The engine side of a harness object that shows a designator and a comment (harness wires). No
-    /// file of the tree calls a member through it.
+    /// The engine side of a harness object that shows a designator and a comment (harness wires): the
+    /// two parameters, and putting them back at their default places.
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface ISchHarnessDesignatorAndCommentOwner
     {
+        IDesignator GetState_Designator();
+        ISchParameter GetState_Comment();
+        void ResetDesignatorAndCommentPosition();
     }
 }

@@ -14,7 +14,7 @@ namespace SCHInterfaces
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface ISchHarnessWireData : ISchHarnessBundleSubLineData, IGraphicalObject, IBasicContainer
+    public interface ISchHarnessWireData : ISchHarnessBundleSubLineData, IBasicContainer
     {
 
         /// <summary>
@@ -29,5 +29,7 @@ namespace SCHInterfaces
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetState_EndVertex2ConnectedObjectUniqueId();
         void SetState_Length(long length);
+        uint GetState_Color();
+        void SetState_Color(uint color);
     }
 }

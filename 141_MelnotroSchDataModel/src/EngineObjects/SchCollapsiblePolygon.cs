@@ -76,7 +76,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 };
 
                 // A candidate only counts when its centre lies inside the polygon.
-                if (!GeometryUtils.LocationInsidePolygon(testLocation, this))
+                if (!GeometryUtils.LocationInsidePolygon(testLocation, Enumerable.Range(1, GetState_VerticesCount()).Select(GetState_Vertex).ToList()))
                 {
                     return;
                 }

@@ -36,6 +36,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         private bool successfullyLoaded;
         private bool layer1EngineImportActive;
         private ViewNotifier viewNotifier;
+        private GraphicallyInvalidateCache invalidateCache;
         private ISch_SelectionFilter selectionFilter;
         private ConnectionsArray harnessWireConnections;
         private ISch_Component currentSchComponent;
@@ -107,6 +108,8 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             => new ViewNotifier(() => SchDataModel.Instance.Helper.Document_CreateViewNotifier(this) as IViewNotifier);
 
         public IViewNotifier GetState_ViewNotifier() => viewNotifier ??= GetViewNotifier();
+
+        public GraphicallyInvalidateCache GetInvalidateCache() => invalidateCache ??= new GraphicallyInvalidateCache(this);
 
         protected virtual ISch_SelectionFilter CreateSelectionFilter() => new SchDocumentSelectionFilter();
 
@@ -322,6 +325,14 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         public int GetState_SheetZonesX() => GetState_UseCustomSheet() ? GetState_CustomXZones() : Preferences.Preferences.Instance.Get_SheetStyle_XZones(GetState_SheetStyle());
         public int GetState_SheetZonesY() => GetState_UseCustomSheet() ? GetState_CustomYZones() : Preferences.Preferences.Instance.Get_SheetStyle_YZones(GetState_SheetStyle());
         public int GetState_SheetMarginWidth() => GetState_UseCustomSheet() ? GetState_CustomMarginWidth() : Preferences.Preferences.Instance.Get_SheetStyle_MarginWidth(GetState_SheetStyle());
+
+        /// <summary>
+        /// The sheet's sizes, zones and margin are read from its style on each call above, so no
+        /// copy of them waits to be refreshed here.
+        /// </summary>
+        public void Update_SheetStyle()
+        {
+        }
 
         public void SetState_BorderOn(bool value) => Document.SetBorderOn(value);
         public void SetState_CustomMarginWidth(int value) => Document.SetCustomMarginWidth(value);

@@ -383,7 +383,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         private static ComWrapper<ISchExpressionEngineWrapper> GetEngine()
         {
             return new ComWrapper<ISchExpressionEngineWrapper>(
-                SchDataModel.Instance.Helper.CreateSchExpressionEngineWrapper());
+                SchDataModel.Instance.Helper.CreateSchExpressionEngineWrapper() as ISchExpressionEngineWrapper);
         }
 
         public override void InvalidateDocument(IServerDocument document)

@@ -66,7 +66,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             // The text is parsed into a set that replaces the stored set rather than adding to it.
             ret |= ParameterUtils.Process(parameters, "ErrorKindSetToSuppress", (string v) =>
             {
-                var errorKindSet = BasicTypes.GetErrorKindSetFromString(v);
+                var errorKindSet = Melnotro.Sch.Base.Utils.BasicTypes.GetErrorKindSetFromString(v);
                 DataObject.SetErrorKindSetToSuppress(ref errorKindSet);
             });
 
@@ -112,7 +112,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         public void SetStrErrorKindSetToSuppress(string strErrorKindSet)
         {
             // Null is parsed as an empty string.
-            var errorKindSet = BasicTypes.GetErrorKindSetFromString(strErrorKindSet ?? string.Empty);
+            var errorKindSet = Melnotro.Sch.Base.Utils.BasicTypes.GetErrorKindSetFromString(strErrorKindSet ?? string.Empty);
             SetErrorKindSetToSuppress(ref errorKindSet);
         }
 
@@ -167,12 +167,12 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
         public string GetStrErrorKindSetToSuppress()
         {
-            return BasicTypes.GetStringFromErrorKindSet(GetErrorKindSetToSuppress());
+            return Melnotro.Sch.Base.Utils.BasicTypes.GetStringFromErrorKindSet(GetErrorKindSetToSuppress());
         }
 
         public string GetStrSuppressableErrors()
         {
-            return BasicTypes.GetStringFromErrorKindSet(GetSuppressableErrors());
+            return Melnotro.Sch.Base.Utils.BasicTypes.GetStringFromErrorKindSet(GetSuppressableErrors());
         }
 
         public bool GetSuppressAll()
@@ -197,7 +197,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             TErrorKindSet errorKindSetToSuppress = DataObject.GetErrorKindSetToSuppress();
             // Null is parsed as an empty string. Kinds that are not in the stored set are ignored
             // by the subtraction.
-            TErrorKindSet s = BasicTypes.GetErrorKindSetFromString(errorKind ?? string.Empty);
+            TErrorKindSet s = Melnotro.Sch.Base.Utils.BasicTypes.GetErrorKindSetFromString(errorKind ?? string.Empty);
             var errorKindSet = ErrorKindSetUtils.Subtract(errorKindSetToSuppress, s);
             DataObject.SetErrorKindSetToSuppress(ref errorKindSet);
         }

@@ -23,7 +23,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
     /// identifiers live in ReuseBlockInfo of the data object, and the file name is made read-only
     /// on construction.
     /// </summary>
-    public class SchReuseSheetSymbol : SchSheetSymbol, ISchReuseSheetSymbol
+    public class SchReuseSheetSymbol : SchSheetSymbol, ISchReuseSheetSymbol, ISchReuseBlockImplementation
     {
         private Objects.SchDataReuseSheetSymbol DataObject { get; }
 

@@ -561,7 +561,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
             List<SCHInterfaces.IGraphicalObject> changedList = new ();
             // Harness wires that were broken are collected in changedList and optimized again
             // afterwards.
-            OptimizePolyline.BreakWiresAtHotSpots(aWires, hotSpotArray, document, BeforeUpdate, AfterUpdate, enableSchHarnessAutoJunctions, changedList: changedList);
+            OptimizePolyline.BreakWiresAtHotSpots(aWires, hotSpotArray, document, BeforeUpdate, AfterUpdate, enableSchHarnessAutoJunctions, null, changedList);
             if (changedList.Count > 0)
             {
                 OptimizePolyline.OptimizePolyLinesOfType(Rt_Schematic.TObjectId.eHarnessWire, document, null, changedList);

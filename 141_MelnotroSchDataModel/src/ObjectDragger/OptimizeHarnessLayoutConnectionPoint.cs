@@ -229,7 +229,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
                 endVertexConnectedConnectionPointUniqueId = harnessBundle.GetState_EndVertex2ConnectedConnectionPointUniqueId();
             }
 
-            ISch_BasicContainer sch_BasicContainer;
+            SCHInterfaces.IBasicContainer sch_BasicContainer;
 
             // SupportsObject finds the object by unique id and type GUID, and the pattern match
             // confirms the concrete interface before the object is used.

@@ -5,7 +5,7 @@ using Rt_Schematic;
 
 namespace Melnotro.Sch.DataModel.EngineObjects.Harness
 {
-    public sealed class SchHarnessWireData : SchHarnessBundleSubLineData, ISch_HarnessWireData
+    public sealed class SchHarnessWireData : SchHarnessBundleSubLineData, ISch_HarnessWireData, SCHInterfaces.ISchHarnessWireData
     {
         public new Objects.Harness.SchDataHarnessWireData DataObject { get; }
 

@@ -605,7 +605,7 @@ namespace Melnotro.Sch.DataModel.Objects.Harness
             if (workspace == null || doc == null)
                 return;
 
-            var objKind = BasicTypes.GetWorkspaceObjectIdEnumAsString(TWorkspaceObjectId.eObjectKind_SchHarnessLayoutCovering);
+            var objKind = Melnotro.Sch.Base.Utils.BasicTypes.GetWorkspaceObjectIdEnumAsString(TWorkspaceObjectId.eObjectKind_SchHarnessLayoutCovering);
             // This handle and the parameter string below let the message cross-probe back to this
             // covering in its document.
             var schHandle = doc.GetState_UniqueId() + "\\" + GetUniqueId();
@@ -616,22 +616,22 @@ namespace Melnotro.Sch.DataModel.Objects.Harness
             using (ComWrapperExt<IDXPMessagesManager> msgManager = new ComWrapperExt<IDXPMessagesManager>(workspace.DM_MessagesManager(), workspace, false))
             {
                 msgManager.Value.AddMessage(
-                    msgClass: "[Covering Updated]",
-                    msgText: string.Format(messageText, primaryId),
-                    msgSource: "Layout Drawing",
-                    msgDocument: fileName,
-                    msgModuleReference: "WorkspaceManager:View",
-                    strParameters: "CrossProbeNotifySCH=" +
+                    argMessageClass: "[Covering Updated]",
+                    argMessageText: string.Format(messageText, primaryId),
+                    argMessageSource: "Layout Drawing",
+                    argMessageDocument: fileName,
+                    argMessageCallBackProcess: "WorkspaceManager:View",
+                    argMessageCallBackParameters: "CrossProbeNotifySCH=" +
                                     "ObjectKind=" + objKind + "|" +
                                     "SchHandle=" + schHandle + "|" +
                                     "PrimaryID=" + primaryId + "|" +
                                     "Kind=" + "UpgradeObject" + "|" +
                                     "TargetFilename=" + fileName + "|" +
                                     "FullDocumentPath=" + filePath,
-                    iconRef: RT_ClientServerInterface.Consts.cImageIndex_ErrorLevels[TErrorLevel.eLevelInfo],
-                    bDifferentLine: false,
-                    customDescriptor: null,
-                    customData: null);
+                    argImageIndex: RT_ClientServerInterface.Consts.cImageIndex_ErrorLevels[TErrorLevel.eLevelInfo],
+                    argReplaceLastMessageIfSameClass: false,
+                    argMessageCallBackProcess2: null,
+                    argMessageCallBackParameters2: null);
             }
         }
     }

@@ -5,7 +5,7 @@ namespace Melnotro.Sch.Interfaces.Compilation.DDM
     /// <summary>
     /// A compiled project: its file and its compiled documents.
     /// </summary>
-    public interface IDDMProjectBaseExt
+    public interface IDDMProjectBaseExt : Design.IDDMProjectBase
     {
         IEnumerable<IDDMDocument> GetDocuments();
 

@@ -19,6 +19,35 @@ public class SchObjectsResolver
     }
 
     /// <summary>
+    /// The object standing for the graphical object in the net: components, sheet symbols and
+    /// harness connectors resolve through their pins and entries, entries through their own lookup,
+    /// signal harnesses among the net's lines and any other object among the net's items. A bus
+    /// given with no net resolves to the net of the document that carries its handle.
+    /// </summary>
+    public IDMObject Resolve (IGraphicalObject graphicalObject, INet net, IDocument document)
+    {
+        switch (graphicalObject)
+        {
+            case null:
+                return null;
+            case ISchBus bus when net == null:
+                return document == null ? null : ResolveSchObject(bus.GetState_Handle(), document.DM_NetCount(), document.DM_Nets);
+            case ISchComponent component:
+                return ResolveSchObject(component, net);
+            case ISchSheetSymbol sheetSymbol:
+                return ResolveSchObject(sheetSymbol, net);
+            case ISchHarnessConnector harnessConnector:
+                return ResolveSchObject(harnessConnector, net);
+            case IBasicEntry basicEntry:
+                return ResolveSchObject(basicEntry, net);
+            case ISchSignalHarness:
+                return ResolveSchObject(graphicalObject.GetState_Handle(), net.DM_LineCount(), net.DM_Lines);
+            default:
+                return ResolveSchObject(graphicalObject.GetState_Handle(), net.DM_AllNetItemCount(), net.DM_AllNetItems);
+        }
+    }
+
+    /// <summary>
     /// Returns the first object with the exact handle whose physical room matches the active one,
     /// ignoring case. An empty room on either side counts as a match. The result is always null
     /// unless the server document is a logical document.

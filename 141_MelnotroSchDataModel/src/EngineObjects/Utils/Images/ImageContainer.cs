@@ -91,6 +91,22 @@ public class ImageContainer : IDisposable
         return SetImage(image, errorMessage);
     }
 
+    /// <summary>
+    /// Writes the picture in its own format; without a picture no file is written.
+    /// </summary>
+    public void SaveToFile(string fileName)
+    {
+        var image = Image;
+        if (image == null)
+        {
+            return;
+        }
+        using (var stream = File.Create(fileName))
+        {
+            image.SaveToStream(stream);
+        }
+    }
+
     public void Clear()
     {
         dataObject.ClearData();

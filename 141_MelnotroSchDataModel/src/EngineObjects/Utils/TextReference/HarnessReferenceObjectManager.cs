@@ -109,6 +109,18 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.TextReference
         }
 
         /// <summary>
+        /// The nets of the harness documents of the kind: wiring diagram nets are ConnNet references,
+        /// layout drawing nets ConnNetLayout ones.
+        /// </summary>
+        private IList<ReferenceObject> CollectsNets(RT_Workspace.TWorkspaceObjectId documentKind)
+        {
+            var objectType = documentKind == RT_Workspace.TWorkspaceObjectId.eIdDocumentHarnessLayoutDrawing
+                ? ReferenceObjectType.ConnNetLayout
+                : ReferenceObjectType.ConnNet;
+            return CollectReferenceObjects(objectType, documentKind, harnessDoc => ListUtils.GetObjects<INet>(harnessDoc.DM_NetCount(), harnessDoc.DM_Nets));
+        }
+
+        /// <summary>
         /// Parts use the bare SchHandle with no document prefix, unlike the other harness types, so
         /// duplicates across documents are not merged here.
         /// </summary>

@@ -763,7 +763,7 @@ public static class TextObjectParser
             schHandle = document.DM_DocumentID() + "\\" + schHandle;
         }
 
-        crossProbe = $"CrossProbeNotifySCH={"ObjectKind=" + BasicTypes.GetWorkspaceObjectIdEnumAsString(objectType) +
+        crossProbe = $"CrossProbeNotifySCH={"ObjectKind=" + Melnotro.Sch.Base.Utils.BasicTypes.GetWorkspaceObjectIdEnumAsString(objectType) +
                                            "|PrimaryId=" + referenceObjectInfo.CrossProbe +
                                            "|SchHandle=" + schHandle +
                                            "|Kind=ERCObject" + 

@@ -1,0 +1,15 @@
+using System.Runtime.InteropServices;
+
+namespace Rt_AdvSim
+{
+    /// <summary>
+    /// Host interface of the simulation support server module ("SIM"): its simulation model cache.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface ISimSupportServerModule
+    {
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ISimModelCache GetSimModelCacheManager();
+    }
+}
