@@ -3,6 +3,7 @@ namespace Melnotro.Edp.ComponentSearch.ServerWrapper
 	using Melnotro.Edp.ComponentSearch.Interfaces;
 	using Melnotro.Edp.ComponentSearch.Interfaces.Dto;
 	using Melnotro.Edp.ComponentSearch.Interfaces.SearchSources;
+	using Melnotro.Edp.ComponentSearch.ServerWrapper.Services;
 	using Melnotro.Edp.ComponentSearch.ServerWrapper.Services.SearchServiceRest;
 	using Sdk.DxpAppServer.Search;
 	using Melnotro.Sdk.DxpAppServer;

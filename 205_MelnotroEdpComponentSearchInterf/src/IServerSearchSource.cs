@@ -14,6 +14,16 @@ namespace Melnotro.Edp.ComponentSearch.Interfaces.SearchSources
         IDisposable
     {
         /// <summary>
+        /// The server's (vault's) id.
+        /// </summary>
+        string Guid { get; }
+
+        /// <summary>
+        /// Whether the server gives the category facet as a tree, with all categories' filters in one request.
+        /// </summary>
+        bool IsHierarchicalFacetsSupported { get; }
+
+        /// <summary>
         /// Determine if the server connection is offline.
         /// </summary>
         bool IsOffline { get; }

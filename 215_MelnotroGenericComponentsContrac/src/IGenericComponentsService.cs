@@ -34,7 +34,9 @@ namespace Melnotro.GenericComponents.Contracts
     {
         Unknown,
         Text,
-        Numeric
+        Numeric,
+        Range,
+        ParameterValue
     }
     
     /// <summary>

@@ -16,7 +16,7 @@ namespace Melnotro.Sdk.DxpAppServer
     public class VaultClient
     {
         private readonly string serviceUrl;
-        private readonly Func<string> sessionId;
+        private Func<string> sessionId;
         private readonly ConcurrentDictionary<string, object> memoryCache;
         private readonly bool cachesRequests;
         private VaultClient memoryCachedClient;
@@ -24,6 +24,12 @@ namespace Melnotro.Sdk.DxpAppServer
 
         public VaultClient(string serviceUrl, Func<string> sessionId)
             : this(serviceUrl, sessionId, new ConcurrentDictionary<string, object>(), false)
+        {
+        }
+
+        /// <summary>A client whose session is set through SessionID.</summary>
+        public VaultClient(string serviceUrl)
+            : this(serviceUrl, () => null)
         {
         }
 
@@ -35,12 +41,18 @@ namespace Melnotro.Sdk.DxpAppServer
             this.cachesRequests = cachesRequests;
         }
 
-        public string SessionID => sessionId();
+        public string SessionID
+        {
+            get => sessionId();
+            set => sessionId = () => value;
+        }
 
         /// <summary>The vault's GUID, asked of the vault once.</summary>
         public string Guid => guid ?? (guid = GetVaultInfo().GUID);
 
         public VaultInfo GetVaultInfo() => Invoke<VaultInfo>("GetVaultInfo");
+
+        public VaultInfo VaultInfo => GetVaultInfo();
 
         public VaultItemList GetItems(string filter, VaultRequestOptions options)
         {
@@ -62,10 +74,14 @@ namespace Melnotro.Sdk.DxpAppServer
         public _ALU_ItemRevisionList GetItemRevisions(List<string> revisionGuids, VaultRequestOptions options = null) =>
             Invoke<_ALU_ItemRevisionList>("GetItemRevisions", ("filter", DatabaseExtensions.GenerateSqlInClause(revisionGuids, ALU_Object.GUID_PropName)), ("options", options));
 
+        /// <summary>The revisions a filter selects.</summary>
+        public List<VaultItemRevision> GetItemRevisions(string filter, VaultRequestOptions options) =>
+            Invoke<_ALU_ItemRevisionList>("GetItemRevisions", ("filter", filter), ("options", options)).Select(r => new VaultItemRevision(r)).ToList();
+
         public _ALU_ItemRevisionList GetItemRevisionsByItemIds(List<string> itemGuids, VaultRequestOptions options = null) =>
             Invoke<_ALU_ItemRevisionList>("GetItemRevisions", ("filter", DatabaseExtensions.GenerateSqlInClause(itemGuids, "ItemGUID")), ("options", options));
 
-        public VaultItemRevisionLinkList GetItemRevisionLinks(string filter, VaultRequestOptions options)
+        public VaultItemRevisionLinkList GetItemRevisionLinks(string filter, VaultRequestOptions options = null)
         {
             var result = new VaultItemRevisionLinkList();
             result.AddRange(Invoke<List<ALU_ItemRevisionLink>>("GetItemRevisionLinks", ("filter", filter), ("options", options)).Select(l => new VaultItemRevisionLink(l)));
@@ -73,7 +89,7 @@ namespace Melnotro.Sdk.DxpAppServer
         }
 
         /// <summary>The lifecycle states with the given GUIDs; all of them for an empty list.</summary>
-        public _ALU_LifeCycleStateList GetLifeCycleStates(List<string> guids, VaultRequestOptions options) =>
+        public _ALU_LifeCycleStateList GetLifeCycleStates(List<string> guids, VaultRequestOptions options = null) =>
             Invoke<_ALU_LifeCycleStateList>("GetLifeCycleStates",
                 ("filter", guids.Any() ? DatabaseExtensions.GenerateSqlInClause(guids, ALU_Object.GUID_PropName) : ""), ("options", options));
 
@@ -94,6 +110,29 @@ namespace Melnotro.Sdk.DxpAppServer
         /// <summary>Where each revision's files are downloaded from, in the order of the GUIDs.</summary>
         public List<string> GetItemRevisionDownloadUrls(List<string> revisionGuids, VaultRequestOptions options) =>
             Invoke<List<string>>("GetItemRevisionDownloadUrls", ("revisionGuids", revisionGuids), ("options", options));
+
+        /// <summary>Where each image (by its key in the vault's storage) is downloaded from, in the order of the keys.</summary>
+        public List<string> GetImageDownloadUrls(List<string> imageKeys) =>
+            Invoke<List<string>>("GetImageDownloadUrls", ("imageKeys", imageKeys));
+
+        /// <summary>
+        /// A page of the items whose revisions use the item's revisions, with those revisions, the
+        /// relations, how many such items there are in all and whether the user may see them all.
+        /// </summary>
+        public void GetWhereUsedByItem(WhereUsedByItemParams parameters, out VaultItemList items, out List<WhereUsedRelation> relations,
+            out int totalCount, out bool isAllParentItemsAccessible, VaultRequestOptions options)
+        {
+            var result = Invoke<WhereUsedByItemResult>("GetWhereUsedByItem", ("parameters", parameters), ("options", options));
+            items = new VaultItemList();
+            items.AddRange(result.Items.Select(i => new VaultItem(i)));
+            relations = result.Relations;
+            totalCount = result.TotalCount;
+            isAllParentItemsAccessible = result.IsAllParentItemsAccessible;
+        }
+
+        public void GetWhereUsedByItem(WhereUsedByItemParams parameters, out VaultItemList items, out List<WhereUsedRelation> relations,
+            out int totalCount, VaultRequestOptions options) =>
+            GetWhereUsedByItem(parameters, out items, out relations, out totalCount, out _, options);
 
         /// <summary>
         /// Runs the requests on a client whose answers are kept in this client's memory: the same
@@ -135,7 +174,7 @@ namespace Melnotro.Sdk.DxpAppServer
             return result;
         }
 
-        private T Invoke<T>(string operation, params (string Name, object Value)[] arguments)
+        protected T Invoke<T>(string operation, params (string Name, object Value)[] arguments)
         {
             var all = new[] { ("sessionId", (object)sessionId()) }.Concat(arguments).ToArray();
             if (!cachesRequests)
@@ -156,6 +195,7 @@ namespace Melnotro.Sdk.DxpAppServer
     public class VaultInfo
     {
         public string GUID { get; set; }
+        public string HRID { get; set; }
         public string Name { get; set; }
         public string[] Parameters { get; set; } = new string[0];
     }

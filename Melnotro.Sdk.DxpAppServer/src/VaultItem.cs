@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Melnotro.Sdk.DxpAppServer.VaultServiceProxy;
 
 namespace Melnotro.Sdk.DxpAppServer
@@ -9,7 +10,7 @@ namespace Melnotro.Sdk.DxpAppServer
         {
         }
 
-        public List<ALU_ItemRevision> Revisions => Data.Revisions ?? new List<ALU_ItemRevision>();
+        public List<VaultItemRevision> Revisions => (Data.Revisions ?? new List<ALU_ItemRevision>()).Select(r => new VaultItemRevision(r)).ToList();
     }
 
     public class VaultItemList : List<VaultItem>

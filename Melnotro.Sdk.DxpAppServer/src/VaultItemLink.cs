@@ -8,6 +8,14 @@ namespace Melnotro.Sdk.DxpAppServer
         public VaultItemLink(ALU_ItemLink data) : base(data)
         {
         }
+
+        public string ParentItemGUID => Data.ParentItemGUID;
+
+        public string ChildItemGUID => Data.ChildItemGUID;
+
+        public string LinkTypeGUID => Data.LinkTypeGUID;
+
+        public List<ALU_ItemLinkParameter> LinkParameters => Data.LinkParameters;
     }
 
     public class VaultItemLinkList : List<VaultItemLink>

@@ -8,6 +8,8 @@ namespace Melnotro.Sdk.DxpAppServer
         public VaultItemRevisionLink(ALU_ItemRevisionLink data) : base(data)
         {
         }
+
+        public string ParentItemRevisionGUID => Data.ParentItemRevisionGUID;
     }
 
     public class VaultItemRevisionLinkList : List<VaultItemRevisionLink>

@@ -9,6 +9,14 @@ namespace Melnotro.Sdk.DxpAppServer
         FilterItemRevisions,
         FilterLink,
         FilterEnabledOnly,
-        ReturnZippedFile
+        ReturnZippedFile,
+        ExcludeBinaryData,
+        ExcludeLocalPath,
+        GetObjectItemRevision,
+        GetObjectFolder,
+        GetItem,
+        LatestRevision,
+        OnlyAccessible,
+        NLIBHistory
     }
 }

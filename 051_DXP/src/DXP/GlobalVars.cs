@@ -50,6 +50,9 @@ namespace DXP
 
         public static IGUIManager GUIManager => Client?.GetGUIManager();
 
+        /// <summary>The design data server, when the host has loaded it.</summary>
+        public static Rt_EDesignData.IEDesignDataInterface EDesignData => Client?.GetServerModuleByName("EDesignData") as Rt_EDesignData.IEDesignDataInterface;
+
         public static IUIDialogManager UIDialogManager => ClientAPI?.GetUIDialogManager();
 
         public static IDXPWorkSpace DXPWorkSpace => Client?.GetDXPWorkspace();

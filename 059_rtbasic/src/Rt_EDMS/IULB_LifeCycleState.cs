@@ -22,5 +22,8 @@ namespace Rt_EDMS
         bool GetIsVisible();
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetTextColor();
+        void SetGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        void SetHRID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        void SetTextColor([In, MarshalAs(UnmanagedType.BStr)] string argValue);
     }
 }

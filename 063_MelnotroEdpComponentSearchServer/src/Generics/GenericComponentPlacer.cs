@@ -64,7 +64,7 @@ namespace Melnotro.Edp.ComponentSearch.ServerWrapper.Generics
 
         private static bool Place(string kind, GenericComponentPlacementInfo info)
         {
-            var libraryInterface = DXP.Utils.GetLibraryInterface();
+            var libraryInterface = EDP.Utils.GetLibraryInterface();
             if (libraryInterface == null)
             {
                 return false;
@@ -130,7 +130,7 @@ namespace Melnotro.Edp.ComponentSearch.ServerWrapper.Generics
         {
             var result = new Search.Common.X2.DragDropObjects.DragDropGenericComponentObject(
                 dragImageHandler,
-                0,
+                IntPtr.Zero,
                 info.Symbol.VaultGuid,
                 info.Symbol.ItemGuid,
                 info.Symbol.RevisionGuid,

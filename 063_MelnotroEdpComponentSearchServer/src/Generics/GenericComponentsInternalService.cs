@@ -1,11 +1,9 @@
 using System.Collections.Concurrent;
 using Melnotro.Common.Wpf;
 using Melnotro.Data.Dimensional;
-using Melnotro.Dxp.Edms.VaultCachingClient.AFS.Models;
 using Melnotro.Edp.ComponentSearch.Interfaces.Dto;
 using Melnotro.Edp.ComponentSearch.Interfaces.Generics;
 using Melnotro.Edp.ComponentSearch.Interfaces.SearchSources;
-using Melnotro.Edp.ComponentSearch.Interfaces.Utils;
 using Melnotro.Edp.Interfaces.Extenstions;
 using Melnotro.Edp.Search.Common.AFS;
 using Melnotro.Edp.Search.Common.AFS.ComponentTemplates;
@@ -15,19 +13,6 @@ using Melnotro.Edp.SupplyChain.Contracts.AfsInteraction.Dto;
 using Melnotro.GenericComponents.Contracts;
 using Melnotro.GenericComponents.Contracts.Filters;
 using Melnotro.Sdk.DxpAppServer;
-using DxpServerSDK;
-using DxpServerSDK.Edm.AFS;
-using DxpServerSDK.Edm.FCS;
-using DxpServerSDK.Extensions;
-using Component = DxpServerSDK.Edm.FCS.Component;
-using ComponentModelLinkParameter = DxpServerSDK.Edm.AFS.ComponentModelLinkParameter;
-using ComponentParameter = DxpServerSDK.Edm.FCS.SearchOptionParameterDataType;
-using ComponentRevisionType = DxpServerSDK.Edm.FCS.ComponentRevisionType;
-using ComponentType = DxpServerSDK.Edm.FCS.ComponentType;
-using RelationItemCollection = DxpServerSDK.Edm.AFS.RelationItemCollection;
-using SearchInput = DxpServerSDK.Edm.AFS.SearchInput;
-using SearchOption = DxpServerSDK.Edm.FCS.SearchOption;
-using SearchOptions = Melnotro.Edp.Search.Common.Interfaces.Dto.Filters.SearchOptions;
 using Utils = Melnotro.Edp.Search.Common.X2.Utils;
 
 namespace Melnotro.Edp.ComponentSearch.ServerWrapper.Generics;
@@ -185,7 +170,7 @@ internal class GenericComponentsInternalService : IGenericComponentsInternalServ
 
     private async Task LoadTemplatesAsync()
     {
-        var basePath = Utils.GetSpecialFolderMelnotroAllUserApplicationData();
+        var basePath = Search.Common.X2.Utils.GetSpecialFolderMelnotroAllUserApplicationData();
         var componentTemplateDescriptors = await componentService.SearchComponentTemplateGuidsAsync(vaultClient).ConfigureAwait(false);
         var templates = await componentService.DownloadComponentTemplatesAsync(vaultClient, componentTemplateDescriptors, basePath).ConfigureAwait(false);
         templatesCache = templates.Where(IsGenericComponentTemplate).Select(Convert).ToList();

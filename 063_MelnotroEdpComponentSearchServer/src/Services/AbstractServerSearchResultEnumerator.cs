@@ -310,7 +310,7 @@ namespace Melnotro.Edp.ComponentSearch.ServerWrapper.Services
         /// </summary>
         protected SearchSourceFilters? Convert(
             IList<TFilterField> filterFields,
-            int? totalCount)
+            int? totalCount = null)
         {
             var filters = new Dictionary<string, FilterGroup>();
 

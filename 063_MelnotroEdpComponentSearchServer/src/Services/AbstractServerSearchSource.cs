@@ -150,7 +150,7 @@ namespace Melnotro.Edp.ComponentSearch.ServerWrapper.Services {
         // The path is built from HRIDs with a trailing backslash, e.g. "Passives\Resistors\".
         var pathNode = path + categoryValue.HRID + '\\';
         yield return new CategoryValue(pathNode, uniqueServerId, categoryValue.GUID, level, categoryValue.HRID,
-          GenerateTree(collection, level + 1, UniqueId, pathNode, categoryValue.GUID, false));
+          GenerateTree(collection, level + 1, UniqueId, pathNode, categoryValue.GUID, false), null);
       }
 
       // Only the root level gets the Uncategorized node and, when the option is on, one directory
@@ -162,7 +162,7 @@ namespace Melnotro.Edp.ComponentSearch.ServerWrapper.Services {
         var modelsSearchSourcesValues = ServerModelsSearchSources;
         foreach (var modelsSearch in modelsSearchSourcesValues) {
           yield return new CategoryValue(modelsSearch.Guid, modelsSearch.UniqueId, CategoryType.Directory, 1,
-            modelsSearch.Name, Enumerable.Empty<CategoryValue>(), kind: modelsSearch.Kind);
+            modelsSearch.Name, Enumerable.Empty<CategoryValue>(), null, modelSourceKind: modelsSearch.Kind);
         }
       }
     }

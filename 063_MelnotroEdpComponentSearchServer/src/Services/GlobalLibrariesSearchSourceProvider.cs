@@ -11,7 +11,6 @@ using Melnotro.Edp.ComponentSearch.Interfaces.SearchSourceProviders;
 using Melnotro.Edp.ComponentSearch.ServerWrapper.Utils;
 using Melnotro.Edp.Search.Common.Interfaces;
 using Melnotro.Edp.Search.Common.Interfaces.Gui;
-using static Melnotro.Edp.Search.Common.Interfaces.Constants.ProductNames;
 
 namespace Melnotro.Edp.ComponentSearch.ServerWrapper.Services {
   /// <summary>

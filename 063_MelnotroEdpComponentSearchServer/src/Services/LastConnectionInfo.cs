@@ -5,7 +5,6 @@ using Melnotro.Edp.ComponentSearch.Interfaces.SearchSources;
 using Melnotro.Edp.ComponentSearch.Interfaces.SearchSourceProviders;
 using Melnotro.Edp.Search.Common.Interfaces;
 using Melnotro.Edp.Search.Common.Interfaces.Gui;
-using static Melnotro.Edp.Search.Common.Interfaces.Constants.ProductNames;
 
 namespace Melnotro.Edp.ComponentSearch.ServerWrapper.Services
 {

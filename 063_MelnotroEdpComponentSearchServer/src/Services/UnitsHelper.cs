@@ -43,7 +43,7 @@ public static class UnitsHelper
     /// </summary>
     public static IDimUnit GetUnitByParameterTypeId(string typeGuid)
     {
-        ParameterType parameterType = Melnotro.Sdk.DxpAppServer.Utils.GuidToParameterType(typeGuid);
+        ParameterType parameterType = ParameterTypeUtils.GuidToParameterType(typeGuid);
         return parameterType switch
         {
             ParameterType.Blank => null,

@@ -28,5 +28,11 @@ namespace RT_LibraryInterface
         bool FindLibraryComponent([In, MarshalAs(UnmanagedType.BStr)] string argLibIdentifier, [In, MarshalAs(UnmanagedType.BStr)] string argDesignItemId, [In, MarshalAs(UnmanagedType.BStr)] string argContentTypeGUID, [MarshalAs(UnmanagedType.Interface)] out Rt_EDMS.IULB_Component argComponent);
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetDeviceSheetFullPath([In, MarshalAs(UnmanagedType.BStr)] string argDesignItemId, [In, MarshalAs(UnmanagedType.BStr)] string argSourceLibraryName, [In, MarshalAs(UnmanagedType.BStr)] string argVaultGUID);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetParametersForPlaceSimModelIntoSchematic([In, MarshalAs(UnmanagedType.BStr)] string argVaultGUID, [In, MarshalAs(UnmanagedType.BStr)] string argVaultHRID, [In, MarshalAs(UnmanagedType.Interface)] Rt_EDMS.IULB_ItemRevision argModelRevision, [MarshalAs(UnmanagedType.I1)] bool argIsOfflineMode, [In, MarshalAs(UnmanagedType.BStr)] string argParameters);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool PlaceGenericComponentIntoSchematic([In, MarshalAs(UnmanagedType.BStr)] string argVaultGUID, [In, MarshalAs(UnmanagedType.BStr)] string argSymbolItemGUID, [In, MarshalAs(UnmanagedType.BStr)] string argSymbolRevisionGUID, [In, MarshalAs(UnmanagedType.BStr)] string argFootprintRevisionGUID, [In, MarshalAs(UnmanagedType.BStr)] string argTemplateGUID, [In, MarshalAs(UnmanagedType.BStr)] string argParameters);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool PlaceHWPartIntoPCB([In, MarshalAs(UnmanagedType.BStr)] string argVaultGUID, [In, MarshalAs(UnmanagedType.BStr)] string argItemGUID, [In, MarshalAs(UnmanagedType.BStr)] string argRevisionGUID);
     }
 }

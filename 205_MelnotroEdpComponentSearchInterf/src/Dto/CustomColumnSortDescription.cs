@@ -2,7 +2,7 @@ namespace Melnotro.Edp.ComponentSearch.Interfaces.Dto;
 
 /// <summary>
 /// The sorting of one result column: its header (the parameter's display name), the parameter's
-/// name and the direction; no direction sorts descending.
+/// name and the direction (no direction sorts descending), and whether results are grouped by it.
 /// </summary>
 public class CustomColumnSortDescription
 {
@@ -11,4 +11,6 @@ public class CustomColumnSortDescription
     public string ParamName { get; set; }
 
     public bool? IsSortedAscending { get; set; }
+
+    public bool IsGroupingColumn { get; set; }
 }

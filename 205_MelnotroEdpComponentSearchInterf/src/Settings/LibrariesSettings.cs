@@ -7,4 +7,7 @@ namespace Melnotro.Edp.ComponentSearch.Interfaces.Settings;
 public class LibrariesSettings
 {
     public static LibrariesSettings Default => new();
+
+    /// <summary>Whether the server's categories list its PCB libraries and model sources too.</summary>
+    public bool ShowPcbLibsAndModels { get; set; }
 }

@@ -1,5 +1,4 @@
 using Melnotro.Sdk.DxpAppServer;
-using Melnotro.Sdk.DxpAppServer.CachingClients;
 using Melnotro.Sdk.DxpAppServer.VaultServiceProxy;
 using Melnotro.WhereUsed.Interfaces;
 using System.Linq.Expressions;

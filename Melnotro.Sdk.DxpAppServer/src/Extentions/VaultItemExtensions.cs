@@ -9,7 +9,7 @@ namespace Melnotro.Sdk.DxpAppServer.Extentions
         /// The item's effective revision: its released revision with the latest release date; null
         /// when there is no item or it has no released revision.
         /// </summary>
-        public static ALU_ItemRevision EffectiveRevision(this VaultItem item) =>
+        public static VaultItemRevision EffectiveRevision(this VaultItem item) =>
             item?.Revisions.Where(r => r.ReleaseDate > System.DateTime.MinValue)
                 .OrderByDescending(r => r.ReleaseDate).FirstOrDefault();
     }

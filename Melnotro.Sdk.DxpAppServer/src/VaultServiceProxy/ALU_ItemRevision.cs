@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace Melnotro.Sdk.DxpAppServer.VaultServiceProxy
 {
@@ -23,5 +24,26 @@ namespace Melnotro.Sdk.DxpAppServer.VaultServiceProxy
         public string Description { get; set; }
 
         public DateTime ReleaseDate { get; set; }
+
+        public string ItemHRID { get; set; }
+
+        public string AncestorItemRevisionGUID { get; set; }
+
+        public string CreatedByGUID { get; set; }
+
+        public string CreatedByName { get; set; }
+
+        public List<ALU_ItemRevisionParameter> RevisionParameters { get; set; } = new List<ALU_ItemRevisionParameter>();
+
+        /// <summary>The levels of the revision ID ("1", "A" ...), as the item's naming scheme numbers them.</summary>
+        public List<string> RevisionIdLevels { get; set; } = new List<string>();
+
+        public DateTime CreatedAt { get; set; }
+
+        /// <summary>Whether its item is active (not deleted).</summary>
+        public bool IsActive { get; set; }
+
+        /// <summary>Whether its lifecycle state lets it be used in designs.</summary>
+        public bool IsApplicable { get; set; }
     }
 }

@@ -6,5 +6,8 @@ namespace Melnotro.Sdk.DxpAppServer.VaultServiceProxy
     public class ALU_LifeCycleState : ALU_Object
     {
         public string TextColor { get; set; }
+
+        /// <summary>Whether revisions in this state may be used (placed) in designs.</summary>
+        public bool IsApplicable { get; set; }
     }
 }

@@ -10,6 +10,12 @@ namespace Melnotro.Sdk.DxpAppServer.VaultServiceProxy
     {
         public _ALU_SearchItemList SearchItems { get; set; }
 
+        /// <summary>How many items the search found on all pages.</summary>
+        public int TotalHits { get; set; }
+
+        /// <summary>Why the search failed.</summary>
+        public string Message { get; set; }
+
         public List<ALU_SearchFilterField> Filters { get; set; } = new List<ALU_SearchFilterField>();
     }
 

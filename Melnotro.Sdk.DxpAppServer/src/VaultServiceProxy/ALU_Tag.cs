@@ -5,5 +5,7 @@ namespace Melnotro.Sdk.DxpAppServer.VaultServiceProxy
     /// </summary>
     public class ALU_Tag : ALU_Object
     {
+        /// <summary>The tag above it in the tree of tags; none for a top tag.</summary>
+        public string ParentTagGUID { get; set; }
     }
 }

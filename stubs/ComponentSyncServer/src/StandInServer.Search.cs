@@ -4,6 +4,7 @@
 // value, a wildcard a field matching its pattern ('*', '?'; a "phrase" or a plain word the field
 // contains), a range a numeric field within it; a boolean query needs all its must items, none of
 // its must-not items and, without must items, one of its should items. Letter case is ignored.
+// Asked for facets, it counts the found documents' values of each field.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -54,6 +55,13 @@ namespace ComponentSyncServer
                 new JProperty("Success", true),
                 new JProperty("Total", found.Count),
                 new JProperty("Documents", new JArray(page)));
+            if ((bool?)search["IncludeFacets"] == true)
+                result.Add(new JProperty("FacetedCounters", new JArray(found.SelectMany(d => d)
+                    .GroupBy(f => f.Key, StringComparer.OrdinalIgnoreCase)
+                    .Select(facet => new JObject(
+                        new JProperty("FacetName", facet.Key),
+                        new JProperty("Counters", new JArray(facet.GroupBy(f => f.Value).Select(v => new JObject(
+                            new JProperty("Value", v.Key), new JProperty("Count", v.Count()))))))))));
             Write(response, 200, "application/json", result.ToString());
         }
 

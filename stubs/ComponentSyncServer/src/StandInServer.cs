@@ -166,6 +166,7 @@ namespace ComponentSyncServer
                 case "/vault/vault.asmx#GetVaultInfo":
                     result = Result(name,
                         new XElement(XName.Get("GUID", Ns), VaultGuid),
+                        new XElement(XName.Get("HRID", Ns), "Stand-in vault"),
                         new XElement(XName.Get("Name", Ns), "Stand-in vault"),
                         Strings("Parameters", "DBLibSyncSupport=True", "PLMCSVImportPartChoiceSupport=True", "PLMCSVKeepLifecycleStateSupport=True"));
                     break;

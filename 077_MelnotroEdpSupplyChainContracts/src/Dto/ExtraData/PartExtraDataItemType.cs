@@ -20,4 +20,5 @@ public enum PartExtraDataItemType
   SupplyChainParameter,
   RecommendMfrPartNumberList,
   RelatedPart,
+  Features,
 }

@@ -1,4 +1,4 @@
-using Melnotro.Sdk.DxpAppServer.Contracts.SearchService.DTO.Search;
+using Melnotro.Sdk.DxpAppServer.Contracts.SearchService.DTO.Search.Request;
 using Melnotro.Sdk.DxpAppServer.Contracts.SearchService.DTO.Search.SearchConditions;
 
 namespace Melnotro.Sdk.DxpAppServer.Contracts.SearchService.Messages
@@ -18,5 +18,14 @@ namespace Melnotro.Sdk.DxpAppServer.Contracts.SearchService.Messages
         public bool IncludeFacets { get; set; }
 
         public DtoSortSearchField[] SortFields { get; set; }
+
+        /// <summary>The fields each found document comes with; all of them when not set.</summary>
+        public string[] ReturnFields { get; set; }
+
+        /// <summary>Facets of the fields that split the found documents best only.</summary>
+        public bool UseOnlyBestFacets { get; set; }
+
+        /// <summary>Whether the total is counted exactly, however many documents are found.</summary>
+        public bool TrackTotalHits { get; set; }
     }
 }

@@ -5,7 +5,7 @@ namespace Melnotro.Sdk.DxpAppServer.Contracts.SearchService.Messages
 {
     /// <summary>
     /// The answer of the search service: whether the search ran (else its error), how many
-    /// documents met the condition and the documents of the requested page.
+    /// documents met the condition and the documents of the requested page, with the facets when asked for.
     /// </summary>
     public class SearchResponse
     {
@@ -15,6 +15,9 @@ namespace Melnotro.Sdk.DxpAppServer.Contracts.SearchService.Messages
 
         public int Total { get; set; }
 
-        public List<DtoScoredDocument> Documents { get; set; } = new List<DtoScoredDocument>();
+        public DtoScoredDocument[] Documents { get; set; } = new DtoScoredDocument[0];
+
+        /// <summary>The counts of the found documents' field values, when facets were asked for.</summary>
+        public DtoFacet[] FacetedCounters { get; set; } = new DtoFacet[0];
     }
 }

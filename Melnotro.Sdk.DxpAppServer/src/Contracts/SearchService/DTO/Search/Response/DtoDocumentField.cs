@@ -8,5 +8,7 @@ namespace Melnotro.Sdk.DxpAppServer.Contracts.SearchService.DTO.Search.Response
         public string Name { get; set; }
 
         public string Value { get; set; }
+
+        public DtoFieldType FieldType { get; set; }
     }
 }

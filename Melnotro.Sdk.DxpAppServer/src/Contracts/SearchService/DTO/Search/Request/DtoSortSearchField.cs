@@ -1,6 +1,6 @@
 using Melnotro.Sdk.DxpAppServer.Contracts.SearchService.DTO.Search.Enums;
 
-namespace Melnotro.Sdk.DxpAppServer.Contracts.SearchService.DTO.Search
+namespace Melnotro.Sdk.DxpAppServer.Contracts.SearchService.DTO.Search.Request
 {
     /// <summary>
     /// A field the search results are sorted by ("&lt;score&gt;" for the relevance), and its order.
