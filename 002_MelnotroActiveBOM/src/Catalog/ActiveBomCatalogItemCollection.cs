@@ -13,7 +13,7 @@ namespace Melnotro.ActiveBOM.Catalog
     /// <summary>
     /// A collection of ActiveBom catalog item objects.
     /// </summary>
-    internal sealed class ActiveBomCatalogItemCollection : IActiveBomCatalogItemCollection
+    internal sealed class ActiveBomCatalogItemCollection : IActiveBomCatalogItemCollection, IBomCatalogItemCollection
     {
         readonly IActiveBomCatalog catalog;
         readonly List<IActiveBomCatalogItem> items = new List<IActiveBomCatalogItem>();

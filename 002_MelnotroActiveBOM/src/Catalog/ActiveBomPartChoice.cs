@@ -9,7 +9,7 @@ namespace Melnotro.ActiveBOM.Catalog
     /// <summary>
     /// A part choice with import/export methods and Active BOM-specific members.
     /// </summary>
-    internal sealed class ActiveBomPartChoice : BomPartChoice, IActiveBomPartChoice
+    internal sealed class ActiveBomPartChoice : BomPartChoice, IActiveBomPartChoice, IEquatable<IActiveBomPartChoice>
     {
         BomPartChoiceType partChoiceType;
 

@@ -10,7 +10,7 @@ namespace Melnotro.ActiveBOM.Catalog;
 /// Holds the part choices of one catalog item and exposes them both as active choices and as plain
 /// BOM part choices over a single list, so both views always see the same items in the same order.
 /// </summary>
-internal sealed class ActiveBomPartChoiceCollection : IActiveBomPartChoiceCollection
+internal sealed class ActiveBomPartChoiceCollection : IActiveBomPartChoiceCollection, IBomPartChoiceCollection
 {
     private readonly List<IActiveBomPartChoice> items = new List<IActiveBomPartChoice>();
 

@@ -1,3 +1,4 @@
+using Melnotro.BOM;
 using Melnotro.BOM.Catalog;
 using Melnotro.BOM.Catalog.Updaters;
 
