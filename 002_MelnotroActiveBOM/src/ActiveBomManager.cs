@@ -6,6 +6,7 @@ using Melnotro.ActiveBOM.Catalog;
 using Melnotro.ActiveBOM.Options;
 using Melnotro.ActiveBOM.Validation;
 using Melnotro.BOM;
+using Melnotro.BOM.Catalog;
 using Melnotro.BOM.Options;
 using Melnotro.BOM.Repository;
 using Melnotro.BOM.Schema;

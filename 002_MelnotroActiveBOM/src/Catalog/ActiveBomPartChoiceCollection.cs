@@ -124,6 +124,19 @@ internal sealed class ActiveBomPartChoiceCollection : IActiveBomPartChoiceCollec
     /// Public so that callers changing a choice in place can make listeners rebuild their cached
     /// view.
     /// </summary>
+    /// <summary>
+    /// Replaces the choices with the updated ones, in their order.
+    /// </summary>
+    public bool Update(IEnumerable<IActiveBomPartChoice> updateItems)
+    {
+        items.Clear();
+        items.AddRange(updateItems);
+        OnCollectionChanged();
+        return true;
+    }
+
+    bool IBomPartChoiceCollection.Update(IEnumerable<MelnotroBomPartChoice> updateItems) => Update(updateItems.Cast<IActiveBomPartChoice>());
+
     public void OnCollectionChanged()
     {
         CollectionChanged?.Invoke(this, EventArgs.Empty);

@@ -69,6 +69,8 @@ internal sealed class ActiveBomSolution: Disposable, IActiveBomSolution
     }
     public string ProviderGuid => FirstPartChoiceWithManufacturerData?.ProviderGuid;
 
+    public string AlnevioId => FirstPartChoiceWithManufacturerData?.AlnevioId;
+
     public string Description => FirstPartChoiceWithManufacturerData?.Description ?? "";
 
     /// <summary>

@@ -18,6 +18,12 @@ namespace Melnotro.BOM.Catalog.Updaters
         {
         }
 
+        /// <summary>
+        /// Whether an item whose revision data read again is the same as it holds is left as it is
+        /// (and counts as unchanged).
+        /// </summary>
+        protected virtual bool CompareItemsBeforeUpdate => false;
+
         protected override IEnumerable<Task<IUpdateResult>> GetUpdateTasks(IPartChoiceCollector partChoiceCollector,
                                                                            CancellationToken cancellationToken)
         {
@@ -43,6 +49,8 @@ namespace Melnotro.BOM.Catalog.Updaters
                         item.UpdateResult.AddError(result.Error);
                         continue;
                     }
+                    if (CompareItemsBeforeUpdate && IsSame(item, result.Data))
+                        continue;
                     Assign(item, result.Data);
                     changed = true;
                 }
@@ -58,6 +66,10 @@ namespace Melnotro.BOM.Catalog.Updaters
                 return UpdateResult.Failed(ex);
             }
         }
+
+        private static bool IsSame(IBomVaultSupplyInfo item, IVaultRevisionInfo info) =>
+            item.HasRevisionData && item.RevisionId == info.RevisionId && item.RevisionHrid == info.RevisionHrid
+            && item.IsRevisionUpToDate == info.IsRevisionUpToDate && item.LifeCycleStateGuid == info.LifeCycleStateGuid && item.IsActive == info.IsActive;
 
         private static void Assign(IBomVaultSupplyInfo item, IVaultRevisionInfo info)
         {
