@@ -18,6 +18,11 @@ namespace Melnotro.ActiveBOM
         // with the modes above (as in the system BOM's ViewMode).
         Simple = Base,
         Extended = Flat,
-        Parametric = Consolidated
+        Parametric = Consolidated,
+        // The names the ActiveBOM (002) reads the modes under: the board's grouped rows, one row a
+        // variant of a parameter set (not grouped), the variants of a multi-board assembly side by side.
+        BoardLevel = Base,
+        ParametricVariant = Flat,
+        MultiAssemblyVariant = Consolidated
     }
 }

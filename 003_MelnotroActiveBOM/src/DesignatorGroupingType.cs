@@ -12,6 +12,13 @@ namespace Melnotro.ActiveBOM
         [EnumMember(Value="No")]NoGrouping = 0,
         [EnumMember(Value="Dash")]DashBetweenDesignators = 1,
         [EnumMember(Value="Dots")]DotsBetweenDesignators = 2,
-        [EnumMember(Value="Dash2")]DashBetweenNumbers = 3
+        [EnumMember(Value="Dash2")]DashBetweenNumbers = 3,
+        // The names the ActiveBOM (002) reads the groupings under (R1-R3, R1...R3, R1-3), and its
+        // flat designators of alternates.
+        None = NoGrouping,
+        Range = DashBetweenDesignators,
+        PrefixRange = DotsBetweenDesignators,
+        SuffixRange = DashBetweenNumbers,
+        [EnumMember(Value="Flatten")]Flatten = 4
     }
 }

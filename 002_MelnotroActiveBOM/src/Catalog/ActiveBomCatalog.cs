@@ -65,7 +65,7 @@ namespace Melnotro.ActiveBOM.Catalog
         {
             // The lookup ignores case, so "Price" and "price" resolve to the same definition. An
             // unknown id returns null rather than an empty data object.
-            var parameterDefinition = PartExtraDataProvider.ParameterDefinitions.Find(parameterId, ignoreCase: true);
+            var parameterDefinition = PartExtraDataProvider.ParameterDefinitions.Find(parameterId, true);
             return parameterDefinition is not null
                 ? new AdditionalParameterData
                 { ProviderName = parameterDefinition.Provider?.Name, IconSourceUri = parameterDefinition.Provider?.PngIcon16x16Url }
@@ -222,7 +222,7 @@ namespace Melnotro.ActiveBOM.Catalog
         /// </remarks>
         protected override IBomCatalogItemCollection GetBomCatalogItemCollection()
         {
-            return GetActiveBomCatalogItemCollection();
+            return (IBomCatalogItemCollection)GetActiveBomCatalogItemCollection();
         }
 
 

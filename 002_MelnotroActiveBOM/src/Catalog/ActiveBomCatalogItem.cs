@@ -273,8 +273,8 @@ internal abstract class ActiveBomCatalogItem : BomCatalogItem,
             if (sourceSolutions.TryGetValue(solution, out IActiveBomSolution sourceSolution))
             {
                 var sourceParameters = new ParameterList();
-                sourceSolution.AsExportable().ExportTo(sourceParameters);
-                solution.AsImportable().ImportFrom(sourceParameters);
+                sourceSolution.AsExportable<IParameterList>().ExportTo(sourceParameters);
+                solution.AsImportable<IParameterList>().ImportFrom(sourceParameters);
             }
         }
     }

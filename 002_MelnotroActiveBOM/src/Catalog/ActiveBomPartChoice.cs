@@ -91,7 +91,7 @@ namespace Melnotro.ActiveBOM.Catalog
             if (parameters.Get("Manual", false)) PartChoiceType = BomPartChoiceType.Manual;
             if (parameters.Get("ManualExisting", false)) PartChoiceType = BomPartChoiceType.ManualExisting;
 
-            if (parameters.TryGet<BomPartChoiceType>("PartChoiceType", out var newPartChoiceType))
+            if (parameters.TryGet("PartChoiceType", out BomPartChoiceType newPartChoiceType))
             {
                 PartChoiceType = newPartChoiceType;
             }
@@ -126,7 +126,7 @@ namespace Melnotro.ActiveBOM.Catalog
             // Lifecycles is always replaced, so a list without LifecycleCount yields an empty set
             // rather than keeping the old one.
             Lifecycles = lifecycles;
-            if (parameters.TryGet<int>("LifecycleCount", out var lifecycleCount))
+            if (parameters.TryGet("LifecycleCount", out int lifecycleCount))
             {
                 for (var i = 0; i < lifecycleCount; i++)
                 {
@@ -152,7 +152,7 @@ namespace Melnotro.ActiveBOM.Catalog
             LastUpdated = parameters.Get("LastUpdated", "");
             // The timestamp is stored as an OLE Automation date double; when the key is missing,
             // LastUpdatedAt keeps its previous value.
-            if (parameters.TryGet<double>("LastUpdatedAt", out var ole))
+            if (parameters.TryGet("LastUpdatedAt", out double ole))
             {
                 LastUpdatedAt = ole.ToDateTime();
             }
@@ -161,7 +161,7 @@ namespace Melnotro.ActiveBOM.Catalog
 
             // Price breaks are always cleared, so a list without PriceCount ends with none.
             PriceBreak.Clear();
-            if (parameters.TryGet<int>("PriceCount", out var priceCount))
+            if (parameters.TryGet("PriceCount", out int priceCount))
             {
                 var priceBreaks = new List<IBomPriceBreak>();
 
@@ -171,7 +171,7 @@ namespace Melnotro.ActiveBOM.Catalog
                     var unitPrice = parameters.Get($"P{i}", 0.0);
                     // OCP is only written when it differs from the unit price, so its absence
                     // means the two are equal.
-                    if (!parameters.TryGet<double>($"OCP{i}", out var originalCurrencyUnitPrice))
+                    if (!parameters.TryGet($"OCP{i}", out double originalCurrencyUnitPrice))
                     {
                         originalCurrencyUnitPrice = unitPrice;
                     }
@@ -197,7 +197,7 @@ namespace Melnotro.ActiveBOM.Catalog
             parameters.Set("PartChoiceType", PartChoiceType);
             parameters.Set("SupplierSource", SupplierSource);
             parameters.Set("Manufacturer", Manufacturer);
-            parameters.Set("ManufacturerAliases", string.Join('¦', ManufacturerAliases.Select(m => m.QuoteIfNeeded('"', '¦'))));
+            parameters.Set("ManufacturerAliases", string.Join("¦", ManufacturerAliases.Select(m => m.QuoteIfNeeded('"', '¦'))));
             parameters.Set("ManufacturerPartNo", ManufacturerPartNo);
             parameters.Set("AlnevioId", AlnevioId);
             parameters.Set("Supplier", Supplier);
@@ -215,7 +215,7 @@ namespace Melnotro.ActiveBOM.Catalog
             parameters.Set("ProductPhotoUrl", ProductPhotoUrl);
             parameters.Set("ManufacturerPackaging", ManufacturerPackaging);
             parameters.Set("SupplierPackaging", SupplierPackaging);
-            parameters.Set("Datasheets", string.Join('¦', Datasheets.Select(m => m.QuoteIfNeeded('"', '¦'))));
+            parameters.Set("Datasheets", string.Join("¦", Datasheets.Select(m => m.QuoteIfNeeded('"', '¦'))));
 
             // Unknown status, non-pinned state, unknown source type, no vault rank and empty offer
             // id are not written, so import falls back to its defaults for them.

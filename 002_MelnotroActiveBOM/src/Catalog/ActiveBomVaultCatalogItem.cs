@@ -34,9 +34,9 @@ internal class ActiveBomVaultCatalogItem : ActiveBomCatalogItem
         if (VaultSupplyInfo.LinkedToVault)
         {
             updaters.VaultPartChoiceUpdater.RegisterForUpdate(VaultSupplyInfo,
-               onCompleted: null);
+               onItemUpdated: null);
             updaters.VaultRevisionUpdater.RegisterForUpdate(VaultSupplyInfo,
-               onCompleted: OnRevisionDataUpdated);
+               onItemUpdated: OnRevisionDataUpdated);
         }
     }
 

@@ -10,7 +10,7 @@ namespace Melnotro.ActiveBOM.Catalog;
 internal sealed class AutomaticDbLinkCatalogItem : ActiveBomCatalogItem
 {
     public AutomaticDbLinkCatalogItem(IBomCatalog catalog)
-        : base(catalog, BomItemType.Automatic)
+        : base(catalog, BomItemType.AutoNonVault)
     {
     }
     protected override IBomSupplyInfo GetSupplyInfoInstance()
@@ -32,7 +32,7 @@ internal sealed class AutomaticDbLinkCatalogItem : ActiveBomCatalogItem
     {
         // All items of this kind register, with no completion callback.
         updaters.SupplierLinkUpdater.RegisterForUpdate(SupplyInfo,
-            onCompleted: null);
+            onItemUpdated: null);
     }
 
     private IBomDatabaseSupplyInfo DatabaseSupplyInfo => SupplyInfo.AsDatabaseSupplyInfo();

@@ -9,7 +9,7 @@ namespace Melnotro.ActiveBOM.Catalog;
 /// </summary>
 internal sealed class AutomaticNonVaultCatalogItem : ActiveBomCatalogItem
 {
-    public AutomaticNonVaultCatalogItem(IBomCatalog catalog) : base(catalog, BomItemType.Automatic)
+    public AutomaticNonVaultCatalogItem(IBomCatalog catalog) : base(catalog, BomItemType.AutoNonVault)
     {
     }
 
@@ -24,6 +24,6 @@ internal sealed class AutomaticNonVaultCatalogItem : ActiveBomCatalogItem
     {
         // Registers with the supplier link updater with no completion callback, just as the
         // database-linked item does.
-        updaters.SupplierLinkUpdater.RegisterForUpdate(SupplyInfo, onCompleted: null);
+        updaters.SupplierLinkUpdater.RegisterForUpdate(SupplyInfo, onItemUpdated: null);
     }
 }

@@ -13,7 +13,7 @@ namespace Melnotro.ActiveBOM.Catalog
     internal sealed class AutomaticVaultCatalogItem : ActiveBomVaultCatalogItem
     {
         public AutomaticVaultCatalogItem(IBomCatalog catalog)
-            : base(catalog, BomItemType.Automatic)
+            : base(catalog, BomItemType.AutoVault)
         {
         }
 

@@ -52,6 +52,37 @@ namespace Melnotro.ActiveBOM.Catalog
                 && !string.IsNullOrWhiteSpace(solution.ManufacturerPartNo);
         }
 
+        /// <summary>
+        /// A part choice has manufacturer data as a solution has: manufacturer and part number.
+        /// </summary>
+        public static bool HasManufacturerData(this IActiveBomPartChoice partChoice)
+        {
+            return !string.IsNullOrWhiteSpace(partChoice.Manufacturer)
+                && !string.IsNullOrWhiteSpace(partChoice.ManufacturerPartNo);
+        }
+
+        /// <summary>
+        /// A part choice has supplier data when supplier and supplier part number are both set.
+        /// </summary>
+        public static bool HasSupplierData(this IActiveBomPartChoice partChoice)
+        {
+            return !string.IsNullOrWhiteSpace(partChoice.Supplier)
+                && !string.IsNullOrWhiteSpace(partChoice.SupplierPartNo);
+        }
+
+        /// <summary>
+        /// Whole days since the part choice's data was read; null when it was never read.
+        /// </summary>
+        public static int? AgeInDays(this IActiveBomPartChoice partChoice)
+        {
+            return partChoice.LastUpdatedAt.HasValue ? (DateTime.Now - partChoice.LastUpdatedAt.Value).Days : (int?)null;
+        }
+
+        public static bool IsAlternate(this IActiveBomCatalogItem catalogItem)
+        {
+            return catalogItem.IsAlternateItem;
+        }
+
         #endregion
         #region IEnumerable<T>
 

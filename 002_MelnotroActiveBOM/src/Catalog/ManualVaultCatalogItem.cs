@@ -10,7 +10,7 @@ namespace Melnotro.ActiveBOM.Catalog
     internal class ManualVaultCatalogItem : ActiveBomVaultCatalogItem
     {
         public ManualVaultCatalogItem(IBomCatalog catalog)
-            : base(catalog, BomItemType.Manual)
+            : base(catalog, BomItemType.ManualVault)
         {
         }
 
@@ -33,7 +33,7 @@ namespace Melnotro.ActiveBOM.Catalog
 
         protected override IBomSupplyInfo GetSupplyInfoInstance()
         {
-            return new VaultSupplyInfo(this, new ActiveBomPartChoiceCollection(), hasPartChoices: true, hasManufacturerLinks: true);
+            return new VaultSupplyInfo(this, new ActiveBomPartChoiceCollection());
         }
 
         /// <summary>

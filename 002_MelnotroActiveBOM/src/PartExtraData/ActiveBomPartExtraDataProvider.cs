@@ -580,9 +580,9 @@ namespace Melnotro.ActiveBOM.PartExtraData
                 group: Validation.BomChecks.Group.SupplyChainRelated,
                 name: !string.IsNullOrEmpty(definition.Name) ? definition.Name : $"<{definition.HealthCheckId}>",
                 description: definition.Description,
-                level: issueLevel,
-                provider: definition.ProviderId,
-                parameters: definition.ExtraDataParameters,
+                defaultLevel: issueLevel,
+                providerId: definition.ProviderId,
+                extraDataParameterIds: definition.ExtraDataParameters,
                 partPaidDataUsageMode: FromDto(definition.PartPaidDataUsageMode));
         }
 

@@ -1,6 +1,7 @@
 namespace Melnotro.ActiveBOM.Transforms;
 
 using Melnotro.ActiveBOM.Catalog;
+using Melnotro.BOM;
 using Melnotro.BOM.Schema;
 using System.Linq;
 

@@ -77,12 +77,9 @@ internal static class BomValidation
 
     private static IEnumerable<ComponentIssue> GetSupplyChainIssues(IBomComponent component, IBomValidationSettings settings)
     {
-        // Priority choices come from the project registry or from the manager's priority options,
-        // depending on the catalog item flag; ToList keeps the many filters below from
-        // re-enumerating the source.
-        var priorityPartChoices = (component.CatalogItem.UseAbomOmsDx
-            ? component.Schema.Manager.Project.PriorityOptionsRegistry.Component(component.Id).PrioritySolutions
-            : ((ActiveBomManager)Extensions.Manager(component)).PriorityOptions.SolutionSchema(component.Schema).Component(component.Id).PrioritySolutions).ToList();
+        // The manager's priority solutions of the component's catalog item; ToList keeps the many
+        // filters below from re-enumerating the source.
+        var priorityPartChoices = component.Schema.Manager.AsActiveBom().GetPrioritySolutions(component.CatalogItem.AsActiveBom()).ToList();
 
         // Only solutions used in the BOM whose lifecycle is "not recommended for new designs";
         // both lifecycle checks and the low-quantity and multiple-manufacturer checks work on this

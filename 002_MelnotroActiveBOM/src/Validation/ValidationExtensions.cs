@@ -16,6 +16,14 @@ namespace Melnotro.ActiveBOM.Validation
         public const string NoSolutionInfoComment = "Solution is not recognized";
 
         /// <summary>
+        /// How many manufacturers the solution stands for (its manufacturer and its aliases).
+        /// </summary>
+        public static int AlternativeCount(IActiveBomSolution solution)
+        {
+            return solution.ManufacturerNames.Count;
+        }
+
+        /// <summary>
         /// Determines whether the component contains Vault revision data.
         /// </summary>
         /// <param name="component">The BOM component.</param>

@@ -16,6 +16,9 @@ namespace Melnotro.ActiveBOM.Catalog
         [EnumMember(Value="Not Linked")]NotLinked=4,
         [EnumMember(Value="Linked")]Linked=5,
         [EnumMember(Value="In BOM")]InBOM=6,
-        [EnumMember(Value="Ambiguous component")]EqualItemsWithDifferentParams=7
+        [EnumMember(Value="Ambiguous component")]EqualItemsWithDifferentParams=7,
+        // The names the ActiveBOM (002) reads the states under.
+        None=Unknown,
+        DifferentCompParams=EqualItemsWithDifferentParams
     }
 }

@@ -29,6 +29,22 @@ namespace Melnotro.ActiveBOM.Catalog
         [EnumMember(Value="Manual-Process")][Description("Extra-Process")]
         Manual_Process = 6,
         [EnumMember(Value="Manual-Custom")][Description("Extra-Row")]
-        Manual_Custom = 7
+        Manual_Custom = 7,
+        // The names the ActiveBOM (002) reads the types under, as aliases where they name a type
+        // above (its catalog reads a no-spec item as a place holder), and the kinds it adds.
+        NotSet = Unknown,
+        AutoVault = Automatic_Vault,
+        AutoNonVault = Automatic_NonVault,
+        ManualVault = Manual_ReleasedVault,
+        Reserved = Manual_Reserved,
+        PlaceHolder = Manual_PlaceHolder,
+        NoSpec = Manual_PlaceHolder,
+        Process = Manual_Process,
+        Custom = Manual_Custom,
+        CustomRow = 8,
+        Alternatives = 9,
+        VariantAlternatives = 10,
+        Manufacturer = 11,
+        Standard = 12
 	}
 }

@@ -13,6 +13,12 @@ namespace Melnotro.ActiveBOM.Catalog
         [EnumMember(Value="MANUAL")]Manual=1,
         [EnumMember(Value="MANUAL_EXISTING")]ManualExisting=2,
         [EnumMember(Value="AUTO_PCL")]AutoPCL=3,
-        [EnumMember(Value="AUTO_SCHLINKS")]AutoSchLinks=4
+        [EnumMember(Value="AUTO_SCHLINKS")]AutoSchLinks=4,
+        // The names the ActiveBOM (002) reads the types under: none, from the vault's part choice
+        // list (automatic), from the supplier and manufacturer links.
+        Invalid=Undefined,
+        Vault=AutoPCL,
+        Automatic=AutoPCL,
+        Vendor=AutoSchLinks
     }
 }

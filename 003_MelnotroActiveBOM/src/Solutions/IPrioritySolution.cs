@@ -12,7 +12,12 @@ namespace Melnotro.ActiveBOM.Solutions
         Best,
         Acceptable,
         Risky,
-        Lost
+        Lost,
+        // The names the ActiveBOM (002) reads the levels under.
+        NoRisk = Best,
+        Low = Acceptable,
+        Medium = Risky,
+        High = Lost
     }
 
     /// <summary>

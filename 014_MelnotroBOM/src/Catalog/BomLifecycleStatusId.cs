@@ -33,6 +33,9 @@ namespace Melnotro.BOM.Catalog
         // The states under the names the BOM export (015) reads them by.
         PreRelease = New,
         NotRecommendedForNewDesigns = NRND,
-        EndOfLife = EOL
+        EndOfLife = EOL,
+        // The states under the names the ActiveBOM (002) reads them by.
+        UnknownLifecycleStatus = Unknown,
+        NotRecommendForNewDesigns = NRND
     }
 }

@@ -14,6 +14,8 @@ namespace Melnotro.BOM.Options
         Check=CheckParameter,
         Ignore=IgnoreParameter,
         On=CheckParameter,
-        Off=IgnoreParameter
+        Off=IgnoreParameter,
+        // The ActiveBOM's (002) name: components whose values differ stay in separate lines.
+        Separate=CheckParameter
     }
 }

@@ -21,6 +21,8 @@ namespace Melnotro.BOM.Options
         ShowFittedOnly=Fitted,
         ShowAll=All,
         ShowNotFittedOnly=NotFitted,
-        IncludeReplacedWithDisplayed=Replaced
+        IncludeReplacedWithDisplayed=Replaced,
+        // The ActiveBOM's (002) name of the state that leaves fitting aside.
+        Unmasked=Ignore
     }
 }

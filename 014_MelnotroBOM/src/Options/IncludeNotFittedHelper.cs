@@ -13,7 +13,7 @@ namespace Melnotro.BOM.Options
 		/// </summary>
 		/// <param name="value">The value to be translated.</param>
 		/// <returns>The corresponding value from <see cref="IncludeNotFitted"/> enumeration.</returns>
-		public static IncludeNotFitted FromBool(bool value) => value ? IncludeNotFitted.All : IncludeNotFitted.Fitted;
+		public static IncludeNotFitted FromBool(this bool value) => value ? IncludeNotFitted.All : IncludeNotFitted.Fitted;
 
 		/// <summary>
 		/// Translates the <see cref="IncludeNotFitted"/> (excluding DNP) enumeration into a boolean.

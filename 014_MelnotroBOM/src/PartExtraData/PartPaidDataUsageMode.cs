@@ -7,6 +7,10 @@ namespace Melnotro.BOM.PartExtraData
     {
         Unknown,
         FreeOperations,
-        PaidOperations
+        PaidOperations,
+        // The names the ActiveBOM (002) reads the modes under, and its mode that forbids paid data.
+        FreeDataOnly = FreeOperations,
+        Bypass = PaidOperations,
+        Forbid
     }
 }

@@ -44,6 +44,15 @@ namespace Melnotro.BOM.Schema
         Variation,
         VariationSystem,
         DBLib,
+        // The sources the ActiveBOM (002) names: as aliases where they name a source above, else added.
+        CloudServices = Cloud,
+        ManuallyEdited = Manual,
+        Calculated = DBLib + 1,
+        Generated,
+        ComponentImported,
+        ExtraData,
+        SupplierData,
+        Supplier = SupplierData,
     }
 
     /// <summary>
@@ -63,6 +72,8 @@ namespace Melnotro.BOM.Schema
         Number,
         Value,
         Amount,
+        // The ActiveBOM's (002) name of a price: a decimal, as the engine's price columns.
+        Money = Decimal,
     }
 
     public interface IBomComponent 

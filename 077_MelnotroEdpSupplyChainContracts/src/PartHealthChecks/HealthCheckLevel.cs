@@ -10,5 +10,9 @@ public enum HealthCheckLevel
   Clean = 10,
   Warning = 20,
   Error = 30,
-  FatalError = 40
+  FatalError = 40,
+  // The names the ActiveBOM (002) reads the levels under.
+  Debug = Unknown,
+  Information = Clean,
+  Critical = FatalError
 }

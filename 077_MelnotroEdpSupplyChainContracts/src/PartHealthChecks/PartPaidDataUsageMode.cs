@@ -8,4 +8,8 @@ public enum PartPaidDataUsageMode
   Unknown,
   FreeOperations,
   PaidOperations,
+  // The names the ActiveBOM (002) reads the modes under, and its mode that forbids paid data.
+  FreeDataOnly = FreeOperations,
+  Bypass = PaidOperations,
+  Forbid,
 }

@@ -36,14 +36,11 @@ namespace Melnotro.BOM
         public static IBomManagerFactory Instance => FactoryInstance.Value;
 
         /// <summary>
-        /// Turns off auto grouping, clears the group order and includes alternatives, so each side
-        /// of a comparison is laid out the same way.
+        /// Lays each side of a comparison out the same way (011's SetManagerOptionsForCompare).
         /// </summary>
         public static void SetupOptionsForCompare(IBomManager bomManager)
         {
-            bomManager.Options.AutoGroup = false;
-            bomManager.Options.GroupOrder.Set(string.Empty);
-            bomManager.Options.IncludeAlternatives = true;
+            bomManager.SetManagerOptionsForCompare();
         }
 
         IBomManager IBomManagerFactory.GetManagerForProject(IProject project)
