@@ -285,7 +285,7 @@ internal abstract class ActiveBomCatalogItem : BomCatalogItem,
     /// </summary>
     public virtual void Assign(IActiveBomCatalogItem other)
     {
-        this.AsCopyable().Assign((IBomCatalogItem) other);
+        ((IBomCatalogItem) this).AsCopyable().Assign((IBomCatalogItem) other);
 
         this.TargetPrice = other.TargetPrice;
         this.Note = other.Note;

@@ -178,7 +178,7 @@ namespace Melnotro.ActiveBOM.Catalog
 
                     var priceBreak = ActiveBomCatalog.Factory.CreatePriceBreak(quantity: parameters.Get($"Q{i}", 0),
                                                                                 unitPrice: unitPrice,
-                                                                                originalCurrencyUnitPrice: originalCurrencyUnitPrice,
+                                                                                originalCurrencyPrice: originalCurrencyUnitPrice,
                                                                                 location: parameters.Get($"L{i}", (string?)null));
 
                     priceBreaks.Add(priceBreak);

@@ -78,11 +78,6 @@ namespace Melnotro.ActiveBOM.Catalog
             return partChoice.LastUpdatedAt.HasValue ? (DateTime.Now - partChoice.LastUpdatedAt.Value).Days : (int?)null;
         }
 
-        public static bool IsAlternate(this IActiveBomCatalogItem catalogItem)
-        {
-            return catalogItem.IsAlternateItem;
-        }
-
         #endregion
         #region IEnumerable<T>
 

@@ -348,7 +348,7 @@ namespace Melnotro.ActiveBOM.Document
 		{
 			// Alternates are left out of the top-level list; they are written through their parent
 			// catalog item.
-			var items = catalog.Items.Where(_ => !_.IsAlternate).ToList();
+			var items = catalog.Items.Where(_ => !_.IsAlternateItem).ToList();
 			// Lifecycles come before the catalog items so that readers meet provider records
 			// before they are needed.
 			WriteLifecycles(writer, catalog, items);
