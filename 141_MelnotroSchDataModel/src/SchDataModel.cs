@@ -316,7 +316,7 @@ namespace Melnotro.Sch.DataModel
                 case TSerializerType.eSerializeBinary:
                     return new SchDataSerializerBinary(argFileName, argMode);
                 case TSerializerType.eSerializeAsciiArray:
-                    return new SchDataSerializerAscii(argFileName, argMode);
+                    return new SchDataSerializerParamAscii(argFileName, argMode);
                 case TSerializerType.eSerializeParamKeyword:
                     return new SchDataSerializerParam(argFileName, argMode);
                 case TSerializerType.eSerializeParamAsciiArray:

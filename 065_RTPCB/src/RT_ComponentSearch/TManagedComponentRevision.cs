@@ -15,5 +15,7 @@ namespace RT_ComponentSearch
         public IULB_ItemRevision ItemRevision;
         [MarshalAs(UnmanagedType.BStr)]
         public string FootprintName;
+        [MarshalAs(UnmanagedType.BStr)]
+        public string VaultHRID;
     }
 }

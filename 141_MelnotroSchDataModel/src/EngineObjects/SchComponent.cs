@@ -1368,7 +1368,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
         public string GetState_ConfiguratorName()
         {
-            string configuratorNameParamName = RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_ConfigName];
+            string configuratorNameParamName = RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_Configuratorname];
             return GetState_ParameterByName(configuratorNameParamName)?.GetState_Text() ?? string.Empty;
         }
 
@@ -2353,13 +2353,13 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
         public string GetState_ConfigurationParameters()
         {
-            ISchParameter configParam = GetState_ParameterByName(RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_ConfigParameterString]);
+            ISchParameter configParam = GetState_ParameterByName(RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_ConfigurableComponent]);
             return configParam != null ? configParam.GetState_Text() : string.Empty;
         }
 
         public void SetState_ConfigurationParameters(string value)
         {
-            GetState_ParameterByName(RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_ConfigParameterString])?.SetState_Text(value ?? string.Empty);
+            GetState_ParameterByName(RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_ConfigurableComponent])?.SetState_Text(value ?? string.Empty);
         }
 
         public void ResetDesignator()
@@ -4282,7 +4282,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         private ISchParameter CreateConfiguratorNameParameter()
         {
             ISchParameter param = DoAddParameter();
-            param.SetState_Name(RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_ConfigName]);
+            param.SetState_Name(RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_Configuratorname]);
             param.SetState_Location(GetState_Location());
             param.SetState_ReadOnlyState(TParameter_ReadOnlyState.eREADONLYSTATE_DONT_COPY_PARAMETER_VALUE);
             param.SetState_IsHidden(true);
@@ -4295,7 +4295,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         /// </summary>
         public void AddConfiguratorNameIfNecessary()
         {
-            string configuratorNameParamName = RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_ConfigName];
+            string configuratorNameParamName = RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_Configuratorname];
             ISchParameter configuratorNameParam = GetState_ParameterByName(configuratorNameParamName);
             if (configuratorNameParam == null)
             {

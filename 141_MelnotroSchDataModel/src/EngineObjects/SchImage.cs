@@ -498,7 +498,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             if (!File.Exists(path))
             {
                 var filePath = GetOwnerDocumentExt()
-                    ?.GetState_ParameterByName(RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParam_SchImageFolder])
+                    ?.GetState_ParameterByName(RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_ImagePath])
                     ?.GetState_Text();
 
                 if (FileHelper.IsValidPath(filePath))
