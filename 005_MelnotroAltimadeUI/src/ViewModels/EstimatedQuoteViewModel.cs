@@ -9,7 +9,6 @@ using Melnotro.Altimade.Contracts.Model;
 using Melnotro.Altimade.Contracts.Model.ProjectDesignData;
 using Melnotro.Altimade.Contracts.Model.Validations;
 using Melnotro.Altimade.Contracts.Repositories;
-using Melnotro.Altimade.Contracts.Constants;
 using Melnotro.Altimade.UI.Converters;
 using Melnotro.Altimade.UI.Infrastructure;
 using Melnotro.Altimade.UI.Infrastructure.Validation;
@@ -155,7 +154,7 @@ public class EstimatedQuoteViewModel : ViewModelBase,
         {
             if (this.Violations.Count > 0)
             {
-                return this.Violations.Count(x => x.Severity == ViolationSeverity.Broken) > 0;
+                return this.Violations.Count(x => x.Severity == ViolationSeverity.Error) > 0;
             }
 
             return false;
@@ -172,7 +171,7 @@ public class EstimatedQuoteViewModel : ViewModelBase,
         {
             if (this.Violations.Count > 0)
             {
-                if (this.Violations.Count(x => x.Severity == ViolationSeverity.Warn) > 0)
+                if (this.Violations.Count(x => x.Severity == ViolationSeverity.Warning) > 0)
                 {
                     return !this.HasBrokenRules;
                 }
@@ -404,7 +403,7 @@ public class EstimatedQuoteViewModel : ViewModelBase,
         // fees 4, components 5 and any other type 6. Only NRE has a distinct short name.
         switch (item.CostType)
         {
-            case CostBreakdownType.Nre:
+            case CostBreakdownType.NRE:
                 return new CostBreakdownItemViewModel(
                     UI.Properties.Resources.Breakdown_NRE,
                     UI.Properties.Resources.Breakdown_NREShort,
@@ -414,7 +413,7 @@ public class EstimatedQuoteViewModel : ViewModelBase,
                         Percent = Math.Round(item.Value / totalValue * 100)
                     };
 
-            case CostBreakdownType.Pcb:
+            case CostBreakdownType.PCB:
                 return new CostBreakdownItemViewModel(
                     UI.Properties.Resources.Breakdown_PCB,
                     UI.Properties.Resources.Breakdown_PCB,

@@ -93,7 +93,7 @@ public class ProjectViewModel : ViewModelBase, IProjectViewModel
             
         OnPropertyChanged(nameof(ActiveWorkspaceConnectionType));
             
-        if (ConnectionState == ConnectionState.Ok)
+        if (ConnectionState == ConnectionState.Connected)
         {
             EstimatedQuote = new EstimatedQuoteViewModel(info, repository, Messenger);
             EstimatedQuote.LoadData();
@@ -106,7 +106,7 @@ public class ProjectViewModel : ViewModelBase, IProjectViewModel
     public void UpdateConnectionState()
     {
             
-        if (ConnectionState == ConnectionState.Ok)
+        if (ConnectionState == ConnectionState.Connected)
         {
             // Creates the child views on the first connection only; later calls refresh the
             // existing ones.
@@ -187,7 +187,7 @@ public class ProjectViewModel : ViewModelBase, IProjectViewModel
         get
         {
             if (IsWorkspace)
-                return WorkspaceConnectionType.VCS;
+                return WorkspaceConnectionType.Cloud;
 
             // An active workspace GUID missing from the available list is treated as legacy.
             if (workspaces.FirstOrDefault(x => x.Id.Equals(repository.GetConnectedWorkspaceGuid(), StringComparison.OrdinalIgnoreCase)) == null)

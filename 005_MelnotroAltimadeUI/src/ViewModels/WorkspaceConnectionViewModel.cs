@@ -51,9 +51,9 @@ public class WorkspaceConnectionViewModel : ViewModelBase
     {
         switch (ConnectionType)
         {
-            case WorkspaceConnectionType.VCS:
+            case WorkspaceConnectionType.Cloud:
 
-                // A VCS entry without connection details falls back to the interactive login.
+                // A cloud workspace entry without connection details falls back to the interactive login.
                 if (this.connection != null)
                 {
                     repository.LoginToWorkspace(this.connection);

@@ -78,11 +78,11 @@ namespace Melnotro.Altimade.UI.ViewModels.ViewModelItems
 
             OrderDescription = $"{order.BoardCount} {boardMessage}";
 
-            // At the Delivery stage no date is added. Delivered shows "delivered by" and other
+            // At the Shipping stage no date is added. Complete shows "delivered by" and other
             // stages show "delivery by", for example "3 boards, delivery by Mar 05".
-            if (Stage != ManufacturingStage.Delivery)
+            if (Stage != ManufacturingStage.Shipping)
             {
-                string dateMessage = Stage == ManufacturingStage.Delivered ? Resources.DeliveredByShort : Resources.DeliveryByShort;
+                string dateMessage = Stage == ManufacturingStage.Complete ? Resources.DeliveredByShort : Resources.DeliveryByShort;
                 // The format uses the current culture, so month names follow the user's locale.
                 OrderDescription += $", {dateMessage} {order.ExpectedDate:MMM dd}";
             }
