@@ -1,4 +1,4 @@
-using RT_CommonInterfaces;
+using RT_Outputs;
 
 namespace Melnotro.Comments.Exporter.Report;
 
