@@ -107,7 +107,11 @@ namespace Melnotro.Edp.ComponentSearch.ServerWrapper
 
         /// <summary>The actions the user may take on objects of the kind, asked of the server once.</summary>
         public ICollection<string> GetActionPermissions(string entityType) =>
-            actionPermissions.GetOrAdd(entityType, kind => Invoke<List<string>>("GetActionPermissions", ("entityType", kind)));
+            actionPermissions.GetOrAdd(entityType, kind =>
+            {
+                CheckActionPermissions(kind, out var actions, null);
+                return actions;
+            });
 
         public void ClearMemoryCache()
         {

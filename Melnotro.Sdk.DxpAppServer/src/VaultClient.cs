@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using Melnotro.Sdk.DxpAppServer.Extentions;
 using Melnotro.Sdk.DxpAppServer.VaultServiceProxy;
 
@@ -103,6 +104,42 @@ namespace Melnotro.Sdk.DxpAppServer
         public List<ALU_Tag> GetTags(string filter, VaultRequestOptions options = null) =>
             Invoke<List<ALU_Tag>>("GetTags", ("filter", filter), ("options", options));
 
+        /// <summary>All the vault's folders.</summary>
+        public VaultFolderList GetAllFolders() => GetFolders(string.Empty);
+
+        public void AddTags(ALU_Tag[] tags) => Invoke<object>("AddTags", ("tags", tags));
+
+        public void UpdateTags(ALU_Tag[] tags) => Invoke<object>("UpdateTags", ("tags", tags));
+
+        public void RemoveTags(ALU_Tag[] tags) => Invoke<object>("RemoveTags", ("tags", tags));
+
+        /// <summary>Whether any item has the tag.</summary>
+        public bool IsTagUsed(string tagGuid) => Invoke<bool>("IsTagUsed", ("tagGuid", tagGuid));
+
+        /// <summary>The items of the source tags get the target tag; the source tags go.</summary>
+        public Task MergeTagsAsync(List<string> sourceTagGuids, string targetTagGuid) =>
+            Task.Run(() => Invoke<object>("MergeTags", ("sourceTagGuids", sourceTagGuids), ("targetTagGuid", targetTagGuid)));
+
+        /// <summary>The items get the tag (of the tag's family, in place of the one they had).</summary>
+        public Task UpdateTagsForItems(List<string> itemGuids, string tagGuid) =>
+            Task.Run(() => Invoke<object>("UpdateTagsForItems", ("itemGuids", itemGuids), ("tagGuid", tagGuid)));
+
+        public List<VaultRevisionNamingScheme> GetRevisionNamingSchemes(string filter, VaultRequestOptions options) =>
+            Invoke<List<ALU_RevisionNamingScheme>>("GetRevisionNamingSchemes", ("filter", filter), ("options", options))
+                .Select(s => new VaultRevisionNamingScheme(s)).ToList();
+
+        /// <summary>Adds the (not yet released) revision to its item.</summary>
+        public void AddItemRevision(VaultItemRevision revision) =>
+            Invoke<object>("AddItemRevisions", ("revisions", new[] { revision.ToAlu() }));
+
+        /// <summary>Runs the script's commands, waiting for them to finish when asked to.</summary>
+        public void ExecuteScript(VaultScript script, bool waitForCompletion) =>
+            Invoke<object>("ExecuteScript", ("script", script), ("waitForCompletion", waitForCompletion));
+
+        /// <summary>The actions the user may take on objects of the kind.</summary>
+        public void CheckActionPermissions(string entityType, out List<string> permittedActions, VaultRequestOptions options) =>
+            permittedActions = Invoke<List<string>>("CheckActionPermissions", ("entityType", entityType), ("options", options)) ?? new List<string>();
+
         /// <summary>One page of the vault's search.</summary>
         public ALU_RawSearchResult ALU_RawSearchVault(ALU_RawSearchParams parameters) =>
             Invoke<ALU_RawSearchResult>("RawSearchVault", ("parameters", parameters));
@@ -174,7 +211,7 @@ namespace Melnotro.Sdk.DxpAppServer
             return result;
         }
 
-        protected T Invoke<T>(string operation, params (string Name, object Value)[] arguments)
+        private T Invoke<T>(string operation, params (string Name, object Value)[] arguments)
         {
             var all = new[] { ("sessionId", (object)sessionId()) }.Concat(arguments).ToArray();
             if (!cachesRequests)

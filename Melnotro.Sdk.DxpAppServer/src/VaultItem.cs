@@ -10,6 +10,8 @@ namespace Melnotro.Sdk.DxpAppServer
         {
         }
 
+        public string RevisionNamingSchemeGUID => Data.RevisionNamingSchemeGUID;
+
         public List<VaultItemRevision> Revisions => (Data.Revisions ?? new List<ALU_ItemRevision>()).Select(r => new VaultItemRevision(r)).ToList();
     }
 

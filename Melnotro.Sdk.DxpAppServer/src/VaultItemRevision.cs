@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Melnotro.Sdk.DxpAppServer.VaultServiceProxy;
 
 namespace Melnotro.Sdk.DxpAppServer
@@ -54,5 +55,44 @@ namespace Melnotro.Sdk.DxpAppServer
         public bool IsApplicable => Data.IsApplicable;
 
         public List<ALU_ItemRevisionParameter> RevisionParameters => Data.RevisionParameters;
+
+        /// <summary>The service's data of the revision.</summary>
+        public ALU_ItemRevision ToAlu() => Data;
+
+        /// <summary>
+        /// Gives the revision the ID that follows the previous revision's under the naming scheme:
+        /// the last level counted on (9 to 10, Z to AA), the levels before it kept; a first
+        /// revision starts each level at the scheme's start value.
+        /// </summary>
+        public void SetNextRevisionID(VaultRevisionNamingScheme namingScheme, VaultItemRevision previousRevision)
+        {
+            var levels = previousRevision?.RevisionIdLevels?.ToList() ?? new List<string>();
+            if (levels.Count == 0)
+                levels = namingScheme.LevelStartValues.ToList();
+            else
+                levels[levels.Count - 1] = NextLevelValue(levels[levels.Count - 1]);
+            RevisionIdLevels = levels;
+            RevisionId = string.Join(namingScheme.LevelSeparator ?? string.Empty, levels);
+        }
+
+        private static string NextLevelValue(string value)
+        {
+            if (int.TryParse(value, out var number))
+                return (number + 1).ToString(System.Globalization.CultureInfo.InvariantCulture);
+            var letters = value.ToCharArray();
+            for (var i = letters.Length - 1; i >= 0; i--)
+            {
+                var last = char.IsLower(letters[i]) ? 'z' : 'Z';
+                if (letters[i] != last)
+                {
+                    letters[i]++;
+                    return new string(letters);
+                }
+
+                letters[i] = char.IsLower(letters[i]) ? 'a' : 'A';
+            }
+
+            return (char.IsLower(value.FirstOrDefault()) ? "a" : "A") + new string(letters);
+        }
     }
 }

@@ -10,6 +10,8 @@ namespace Melnotro.Sdk.DxpAppServer
         }
 
         public string ParentItemRevisionGUID => Data.ParentItemRevisionGUID;
+
+        public string ChildItemRevisionGUID => Data.ChildItemRevisionGUID;
     }
 
     public class VaultItemRevisionLinkList : List<VaultItemRevisionLink>

@@ -17,6 +17,10 @@ namespace Melnotro.Sdk.DxpAppServer
         GetItem,
         LatestRevision,
         OnlyAccessible,
-        NLIBHistory
+        NLIBHistory,
+        AllItemInformation,
+        AllFolderInformation,
+        IncludeLatestRevisionOnly,
+        AllRevisionNamingSchemeInformation
     }
 }

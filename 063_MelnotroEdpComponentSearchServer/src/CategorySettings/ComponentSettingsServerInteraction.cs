@@ -350,7 +350,7 @@ namespace Melnotro.Edp.ComponentSearch.ServerWrapper.CategorySettings
 		/// is reused, and lastCreatedRevision is switched to the newest released one so content is
 		/// loaded from a released file.
 		/// </summary>
-		private VaultServiceProxy.ALU_ItemRevision CreateNewRevisionOrUpdateExisting(_ALU_ItemRevisionList existingRevisions, TemplateInfo templateInfo, ref ALU_ItemRevision lastCreatedRevision)
+		private ALU_ItemRevision CreateNewRevisionOrUpdateExisting(_ALU_ItemRevisionList existingRevisions, TemplateInfo templateInfo, ref ALU_ItemRevision lastCreatedRevision)
 		{
 			if (lastCreatedRevision.ReleaseDate != DateTime.MinValue)
 			{
@@ -477,7 +477,7 @@ namespace Melnotro.Edp.ComponentSearch.ServerWrapper.CategorySettings
 
 				releasedItems.AddRange(lastReleasedRevisions.GroupBy(r => r.GUID).Select(g => g.First()));
 
-				var templatesInfo = await this.afsComponentService.GetTemplates(releasedItems.Select(r => new ALU_ItemRevision { Comment = r.Comment, GUID = r.GUID }).ToList()).ConfigureAwait(false);
+				var templatesInfo = await this.afsComponentService.GetComponentTemplatesInfoAsync(this.vaultClient, releasedItems.Select(r => new ALU_ItemRevision { Comment = r.Comment, GUID = r.GUID }).ToList()).ConfigureAwait(false);
 				var folders = vaultClient.GetAllFolders();
 
 				return releasedItems.Select(r =>

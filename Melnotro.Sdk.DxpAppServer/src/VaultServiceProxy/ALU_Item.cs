@@ -9,6 +9,9 @@ namespace Melnotro.Sdk.DxpAppServer.VaultServiceProxy
     {
         public string ContentTypeGUID { get; set; }
 
+        /// <summary>How the item's revisions are named.</summary>
+        public string RevisionNamingSchemeGUID { get; set; }
+
         public List<ALU_ItemRevision> Revisions { get; set; }
     }
 }

@@ -1,3 +1,5 @@
+using System;
+
 namespace Melnotro.Sdk.DxpAppServer.VaultServiceProxy
 {
     /// <summary>
@@ -7,5 +9,10 @@ namespace Melnotro.Sdk.DxpAppServer.VaultServiceProxy
     {
         /// <summary>The tag above it in the tree of tags; none for a top tag.</summary>
         public string ParentTagGUID { get; set; }
+
+        /// <summary>The family of tags it belongs to (the component types' family among them).</summary>
+        public string TagFamilyGUID { get; set; }
+
+        public DateTime CreatedAt { get; set; }
     }
 }
