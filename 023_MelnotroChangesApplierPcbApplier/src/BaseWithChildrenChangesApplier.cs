@@ -40,7 +40,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
         /// </summary>
         protected virtual List<ICMP_ObjectDifference> GetChildrenChanges(ICMP_ObjectDifference parentChanges)
         {
-            var childrenChanges = DiffHelper.EnumerateObjectDifferences(parentChanges, false).ToList();
+            var childrenChanges = DiffHelper.EnumerateObjectDifferences(parentChanges, false, false).ToList();
             SortChanges(childrenChanges);
 
             return childrenChanges;

@@ -177,8 +177,8 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
         {
             // Differences whose kind is None are dropped before sorting, so they never reach an
             // applier.
-            var changedObjects = DiffHelper.EnumerateObjectDifferences(changes)
-                .Where(c => c.GetChangesKind() != CmpChangesKind.CmpChangesKind_None)
+            var changedObjects = DiffHelper.EnumerateObjectDifferences(changes, false, false)
+                .Where(c => c.GetChangesKind() != TCMP_ChangesKind.NotChanged)
                 .ToList();
             // Sorting groups changes handled by the same applier, so the flush check below runs
             // once per group.

@@ -1,3 +1,4 @@
+using TeldeZa.Contracts;
 using TeldeZa.Helpers;
 using ChangesUtilities.Kinds;
 using RT_ClientServerInterface;
@@ -40,7 +41,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
         {
             // The list is materialized before filtering, and the first region whose handle matches
             // wins; a missing handle yields null rather than throwing.
-            return board.GetBoardRegions()
+            return EdpHelper.GetBoardRegions(board)
                 .ToList()
                 .Where(r => r.GetHandle() == handle)
                 .FirstOrDefault();
@@ -169,7 +170,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
                 {
                     switch (propValue.GetName())
                     {
-                        case nameof(IPCB_BoardRegion.Name):
+                        case PropertyNames.Name:
                             boardRegion.SetState_Name(propValue.GetValue());
                             propertyCount++;
                             break;
@@ -182,34 +183,34 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
                             propertyCount++;
                             break;
 
-                        case nameof(IPCB_BoardRegion.CustomCoverlays):
+                        case PropertyNames.CustomCoverlays:
                             if (!SetBoolValue(changes, propValue, value => boardRegion.SetState_CustomCoverlays(value)))
                                 break;
                             propertyCount++;
                             break;
 
-                        case nameof(IPCB_BoardRegion.Locked3D):
+                        case PropertyNames.Locked3D:
                             if (!SetBoardRegionLocked3D(changes, boardRegion, propValue))
                                 break;
                             propertyCount++;
                             break;
 
-                        case nameof(IPCB_BoardRegion.LayerStack):
+                        case PropertyNames.LayerStack:
                             if (!SetBoardRegionLayerStack(changes, boardRegion, propValue))
                                 break;
                             propertyCount++;
                             break;
 
-                        case nameof(IPCB_BoardRegion.Geometry):
+                        case PropertyNames.Geometry:
                             // Geometry is counted as applied without being set, because region
                             // shape follows from the outline and split lines.
                             propertyCount++;
                             break;
 
                         // Ignore these properties
-                        case nameof(IPCB_BoardRegion.UniqueId):
-                        case nameof(IPCB_BoardRegion.Net):
-                        case nameof(IPCB_BoardRegion.Layer):
+                        case PropertyNames.UniqueId:
+                        case PropertyNames.Net:
+                        case PropertyNames.Layer:
                             break;
 
                         // Unknown properties are logged but do not fail the region by themselves;

@@ -1,3 +1,4 @@
+using TeldeZa.Contracts;
 using Melnotro.ChangesApplier.Pcb.Appliers;
 using TeldeZa.Helpers;
 using RT_ClientServerInterface;
@@ -48,7 +49,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
             // When no source board this->DestinationBoard.BeginModify has no effect BEFORE first split line/bending line is created
             // what leads to not saving modified board. To prevent that call DestinationBoard.RebuildBoardOutline    
             if (DestinationBoard.GetState_BoardOutline() == null)
-                DestinationBoard.RebuildBoardOutline(ToV7_Layer(TV6_Layer.eV6_MultiLayer));
+                DestinationBoard.RebuildBoardOutline(EdpHelper.ToV7_Layer(TV6_Layer.eV6_MultiLayer));
 
             // Reached only when rebuilding could not create an outline.
             if (DestinationBoard.GetState_BoardOutline() is null)
@@ -99,7 +100,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
             {
                 switch (propValue.GetName())
                 {
-                    case nameof(IPCB_Board.BoardOrigin):
+                    case PropertyNames.BoardOrigin:
                         // Both origin coordinates are set together from a single location value; a
                         // parse failure leaves both unchanged and uncounted.
                         if (!SetLocation(changes, propValue, (x, y) =>

@@ -1,3 +1,4 @@
+using TeldeZa.Contracts;
 using TeldeZa.Helpers;
 using ChangesUtilities.Kinds;
 using RT_ClientServerInterface;
@@ -55,13 +56,13 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
         {
             var propertyValues = DiffHelper.EnumeratePropertyValues(changes).ToList();
 
-            ICMP_PropertyValue? classKind = DiffHelper.FindPropertyByName(propertyValues, nameof(IPCB_ObjectClass.ClassKind));
+            ICMP_PropertyValue? classKind = DiffHelper.FindPropertyByName(propertyValues, PropertyNames.ClassKind);
             // The class kind is required up front because the class object cannot be created
             // without it.
             if (classKind is null || !GetEnumValue<TClassMemberKind>(classKind, out var typedKind))
             {
                 LogWithCallback(changes, false, "TargetNotFound",
-                   $"Cannot add \"{changes.GetDisplayText()}\" because property \"{nameof(IPCB_ObjectClass.ClassKind)}\" not found or invalid");
+                   $"Cannot add \"{changes.GetDisplayText()}\" because property \"{PropertyNames.ClassKind}\" not found or invalid");
                 return;
             }
 
@@ -76,7 +77,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
 
             // The new class is configured before being added to the board; if properties fail it
             // is never added or recorded.
-            IPCB_ObjectClass pcbClass = CreateObjectClass(Client, typedKind);
+            IPCB_ObjectClass pcbClass = EdpHelper.CreateObjectClass(Client, typedKind);
             if (propertyValues.Any() && !SetClassProperties(changes, pcbClass, propertyValues))
             {
                 LogWithCallback(changes, false, "UnknownError", "Cannot add \"" + changes.GetDisplayText() + "\"");
@@ -85,7 +86,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
 
             // Handle assignment, registration and adding to the board happen only after properties
             // succeed; a duplicate handle overwrites the earlier dictionary entry.
-            SetHandle(pcbClass, changes.GetHandle());
+            PcbHandles.SetHandle(pcbClass, changes.GetHandle());
             classesDict[changes.GetHandle()] = pcbClass;
             DestinationBoard.AddPCBObject(pcbClass);
             HasModifications = true;
@@ -211,12 +212,12 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
                 {
                     switch (propValue.GetName())
                     {
-                        case nameof(IPCB_ObjectClass.Name):
+                        case PropertyNames.Name:
                             objectClass.SetState_Name(propValue.GetValue());
                             validPropertyCount++;
                             break;
 
-                        case nameof(IPCB_ObjectClass.IsSuperClass):
+                        case PropertyNames.IsSuperClass:
                             if (!SetBoolValue(changes, propValue, value => objectClass.SetState_SuperClass(value)))
                                 break;
                             validPropertyCount++;

@@ -161,7 +161,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
             // gives { "a", "b" }. A missing or empty value leaves the list null, which means all
             // substacks.
             if (!string.IsNullOrEmpty(substacksValue?.GetMetadata()))
-                substackIds = CommonHelper.SplitAndTrim(substacksValue.GetMetadata(), ',');
+                substackIds = TeldeZa.Helpers.CommonHelper.SplitAndTrim(substacksValue.GetMetadata(), ',');
 
             return true;
         }

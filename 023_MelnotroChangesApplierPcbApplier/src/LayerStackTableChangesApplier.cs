@@ -48,7 +48,7 @@ internal partial class LayerStackTableChangesApplier : BaseWithChildrenChangesAp
     {
         // Sorting the child column changes fixes the order they are applied in, because columns
         // shift position as others are added or removed.
-        var childrenChanges = DiffHelper.EnumerateObjectDifferences(parentChanges).ToList();
+        var childrenChanges = DiffHelper.EnumerateObjectDifferences(parentChanges, false, false).ToList();
         SortChanges(childrenChanges, c => GetColumnSortOrder(c));
         return childrenChanges;
     }

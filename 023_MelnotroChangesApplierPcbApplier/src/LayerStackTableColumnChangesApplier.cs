@@ -1,3 +1,4 @@
+using TeldeZa.Contracts;
 using System.Collections.Generic;
 using System.Linq;
 using TeldeZa.Helpers;
@@ -52,17 +53,17 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
             }
 
             var properties = DiffHelper.EnumeratePropertyValues(changes).ToList();
-            var columnTypeProp = DiffHelper.FindPropertyByName(properties, nameof(RT_PCB.TLayerStackTableColumn.ColumnType));
+            var columnTypeProp = DiffHelper.FindPropertyByName(properties, PropertyNames.ColumnType);
 
             // A column cannot be created without a valid type, so the add stops before touching
             // the table.
             if (columnTypeProp == null || !GetEnumValue<RT_PCB.TLayerStackTableColumnType>(columnTypeProp, out var columnType))
             {
-                LogWithCallback(changes, false, "TargetNotFound", $"Cannot add \"{changes.GetDisplayText()}\" needed property \"{nameof(RT_PCB.TLayerStackTableColumn.ColumnType)}\" was not found or invalid");
+                LogWithCallback(changes, false, "TargetNotFound", $"Cannot add \"{changes.GetDisplayText()}\" needed property \"{PropertyNames.ColumnType}\" was not found or invalid");
                 return;
             }
 
-            var columnNameProp = DiffHelper.FindPropertyByName(properties, nameof(RT_PCB.TLayerStackTableColumn.Name));
+            var columnNameProp = DiffHelper.FindPropertyByName(properties, PropertyNames.Name);
             // Falls back to the difference's own name when no Name property is recorded.
             string columnName = columnNameProp != null ? columnNameProp.GetValue() : changes.GetName();
 
@@ -174,8 +175,8 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
             // ColumnType is moved to the front because changing the type replaces the column
             // object; every later setter must then act on the replacement, not on the removed
             // column.
-            var propValues = CommonHelper.PutPropertiesAtStart(propertyValues, nameof(RT_PCB.TLayerStackTableColumn.ColumnType));
-            var columnNameProp = DiffHelper.FindPropertyByName(propertyValues, nameof(RT_PCB.TLayerStackTableColumn.Name));
+            var propValues = CommonHelper.PutPropertiesAtStart(propertyValues, PropertyNames.ColumnType);
+            var columnNameProp = DiffHelper.FindPropertyByName(propertyValues, PropertyNames.Name);
             int appliedProperties = 0;
 
             foreach (var property in propValues)
@@ -183,43 +184,43 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
                 string propertyName = property.GetName();
                 switch (propertyName)
                 {
-                    case nameof(RT_PCB.TLayerStackTableColumn.ColumnType):
+                    case PropertyNames.ColumnType:
                         // The lambda passes the parameter by ref, so the reassignment inside
                         // ChangeColumnType is seen by all following cases in this loop.
                         if (SetEnumValue<RT_PCB.TLayerStackTableColumnType>(changes, property, (value) => ChangeColumnType(ref layerStackTableColumn, value, columnNameProp?.GetValue())))
                             appliedProperties++;
                         break;
-                    case nameof(RT_PCB.TLayerStackTableColumn.Caption):
+                    case PropertyNames.Caption:
                         layerStackTableColumn.SetState_Caption(property.GetValue());
                         appliedProperties++;
                         break;
-                    case nameof(RT_PCB.TLayerStackTableColumn.Visible):
+                    case PropertyNames.Visible:
                         if (SetBoolValue(changes, property, (value) => layerStackTableColumn.SetState_Visible(value)))
                             appliedProperties++;
                         break;
-                    case nameof(RT_PCB.TLayerStackTableColumn.ColumnMinWidth):
+                    case PropertyNames.ColumnMinWidth:
                         if (SetCoordValue(changes, property, (value) => layerStackTableColumn.SetState_MinWidth(value)))
                             appliedProperties++;
                         break;
-                    case nameof(RT_PCB.TLayerStackTableColumn.ColumnWidth):
+                    case PropertyNames.ColumnWidth:
                         if (SetCoordValue(changes, property, (value) => layerStackTableColumn.SetState_Width(value)))
                             appliedProperties++;
                         break;
-                    case nameof(RT_PCB.TLayerStackTableColumn.ColumnAutoSize):
+                    case PropertyNames.ColumnAutoSize:
                         if (SetBoolValue(changes, property, (value) => layerStackTableColumn.SetState_Autosize(value)))
                             appliedProperties++;
                         break;
-                    case nameof(RT_PCB.TLayerStackTableColumn.TextAlignment):
+                    case PropertyNames.TextAlignment:
                         if (SetEnumValue<TTextAlignment>(changes, property, (value) => layerStackTableColumn.SetState_CellAlignment(value)))
                             appliedProperties++;
                         break;
-                    case nameof(RT_PCB.TLayerStackTableColumn.HeaderAlignment):
+                    case PropertyNames.HeaderAlignment:
                         if (SetEnumValue<TTextAlignment>(changes, property, (value) => layerStackTableColumn.SetState_HeaderAlignment(value)))
                             appliedProperties++;
                         break;
                     // ColumnIndex is accepted but not applied and not counted, so a change with
                     // only this property returns false.
-                    case nameof(RT_PCB.TLayerStackTableColumn.ColumnIndex):
+                    case PropertyNames.ColumnIndex:
                         break;
                     // Unknown properties are logged one by one but do not stop the remaining
                     // properties from being applied.

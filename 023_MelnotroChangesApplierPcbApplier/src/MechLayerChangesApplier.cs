@@ -33,7 +33,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
         /// </summary>
         private IPCB_MechanicalLayer? FindMechLayerByHandle(string handle)
         {
-            return EdpHelper.GetLayerObjects(DestinationBoard!, false, true).Cast<IPCB_MechanicalLayer>().Where(l => PcbHandles.GetHandle(l) == handle).FirstOrDefault();
+            return EdpHelper.GetLayerObjects(DestinationBoard!, false, true, false, false).Cast<IPCB_MechanicalLayer>().Where(l => PcbHandles.GetHandle(l) == handle).FirstOrDefault();
         }
 
         protected override void HandleAddObject(ICMP_ObjectDifference changes, object? parentObject = null)

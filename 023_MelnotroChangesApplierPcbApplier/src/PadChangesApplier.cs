@@ -153,7 +153,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
                 }
                 else
                 {
-                    var iterator = pad.DefinitionLayerIterator();
+                    var iterator = (pad as IPCB_Pad2).DefinitionLayerIterator();
                     while (iterator.Next())
                     {
                         layerV7 = iterator.Layer();
@@ -184,7 +184,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
                 }
                 else
                 {
-                    var iterator = pad.DefinitionLayerIterator();
+                    var iterator = (pad as IPCB_Pad2).DefinitionLayerIterator();
                     while (iterator.Next())
                     {
                         layerV7 = iterator.Layer();
@@ -215,7 +215,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
                 }
                 else
                 {
-                    var iterator = pad.DefinitionLayerIterator();
+                    var iterator = (pad as IPCB_Pad2).DefinitionLayerIterator();
                     while (iterator.Next())
                     {
                         layerV7 = iterator.Layer();
@@ -263,7 +263,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
                 }
                 else
                 {
-                    var iterator = pad.DefinitionLayerIterator();
+                    var iterator = (pad as IPCB_Pad2).DefinitionLayerIterator();
                     while (iterator.Next())
                     {
                         layerV7 = iterator.Layer();
@@ -301,7 +301,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
                 }
                 else
                 {
-                    var iterator = pad.DefinitionLayerIterator();
+                    var iterator = (pad as IPCB_Pad2).DefinitionLayerIterator();
                     while (iterator.Next())
                     {
                         layerV7 = iterator.Layer();

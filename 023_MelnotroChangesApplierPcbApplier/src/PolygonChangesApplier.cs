@@ -384,7 +384,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
             if (HasModifications)
             {
                 // Check polygon repour option from Preferences -> PCB Editor -> General.
-                if (EdpHelper.GetSystemOptions(Client).GetState_PolygonRepour() == TPolygonRepourMode.eAlwayRepour)
+                if (EdpHelper.GetSystemOptions(Client).GetState_PolygonRepour() == TPolygonRepourMode.eAlwaysRepour)
                 {
                     (DestinationBoard as IPCB_BoardEx2).RepourAllPolygons();
                 }

@@ -122,7 +122,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
             // A reused designator or comment text may already be on the board, so adding is
             // guarded.
             EdpHelper.AddPCBObjectIfNotAdded(DestinationBoard, text);
-            AddChildIfNeeded(parentObject, text);
+            CommonHelper.AddChildIfNeeded(parentObject, text);
             HasModifications = true;
             LogWithCallback(changes, true, ErrorCodes.Success, $"\"{changes.GetDisplayText()}\" added");
         }
@@ -213,7 +213,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
                 int propsChanged = SetBaseProperties(changes, text, propertyValues) ? 1 : 0;
                 // Location is moved to the end so the snap point is set after size, font, rotation
                 // and justification, which could otherwise shift it.
-                foreach (var propValue in PutPropertiesAtEnd(propertyValues, PropertyNames.Location))
+                foreach (var propValue in CommonHelper.PutPropertiesAtEnd(propertyValues, PropertyNames.Location))
                 {
                     var propName = propValue.GetName();
                     switch (propName)

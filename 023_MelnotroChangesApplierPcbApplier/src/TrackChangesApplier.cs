@@ -37,7 +37,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
         /// </summary>
         IPCB_Track FindTrackByHandle(string handle, object parentObject = null)
         {
-            IPCB_Track track = FindInParent(handle, parentObject);
+            IPCB_Track track = FindInParent<IPCB_Track>(handle, parentObject);
             if (track != null)
             {
                 return track;

@@ -40,7 +40,7 @@ internal class ViaChangesApplier : BaseChangesApplier
     /// </summary>
     private IPCB_Via FindViaByHandle(string handle, object parentObject = null)
     {
-        if (FindInParent(handle, parentObject) is IPCB_Via via)
+        if (FindInParent<IPCB_Via>(handle, parentObject) is IPCB_Via via)
             return via;
 
         if (viasDict.TryGetValue(handle, out var viaByHandle))

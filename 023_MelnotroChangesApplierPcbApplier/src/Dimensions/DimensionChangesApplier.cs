@@ -43,7 +43,7 @@ internal abstract class DimensionChangesApplier : BaseWithChildrenChangesApplier
 
     protected override List<ICMP_ObjectDifference> GetChildrenChanges(ICMP_ObjectDifference parentChanges)
     {
-        return parentChanges.EnumerateObjectDifferences().ToList();
+        return parentChanges.EnumerateObjectDifferences(false, false).ToList();
     }
 
     private IPCB_Dimension? FindDimensionByHandle(string handle)
@@ -61,7 +61,7 @@ internal abstract class DimensionChangesApplier : BaseWithChildrenChangesApplier
         // Cleared before refilling so that handles from an earlier board do not survive. A
         // duplicate handle keeps the last primitive seen.
         primsDict.Clear();
-        foreach (var prim in DestinationBoard!.GetBoardObjects2())
+        foreach (var prim in DestinationBoard!.GetBoardObjects2(null, null))
         {
             primsDict[prim.GetHandle()] = prim;
         }
@@ -80,7 +80,7 @@ internal abstract class DimensionChangesApplier : BaseWithChildrenChangesApplier
         var propertyValues = changes.EnumeratePropertyValues().ToList();
         // The factory result is cast with as and then dereferenced with !, so a factory that
         // returns null or a non-dimension throws at the next line.
-        var dim = GetPcbServer(Client).PCBObjectFactory(TObjectId.eDimensionObject, 
+        var dim = EdpHelper.GetPcbServer(Client).PCBObjectFactory(TObjectId.eDimensionObject, 
             DimensionKind, TObjectCreationMode.eCreate_Default) as IPCB_Dimension;
 
         // The board is set before the properties because some setters may depend on the board
@@ -99,7 +99,7 @@ internal abstract class DimensionChangesApplier : BaseWithChildrenChangesApplier
 
         // The handle comes from the difference so that later remove and update requests can find
         // this object.
-        SetHandle(dim, changes.GetHandle());
+        PcbHandles.SetHandle(dim, changes.GetHandle());
         DestinationBoard!.AddPCBObject(dim);
         CommonHelper.AddChildIfNeeded(parentObject, dim);
         

@@ -19,7 +19,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers.Dimensions
         /// </summary>
         public override bool IsSupportedObjectKind(string objectKind) { return objectKind == "RadialDiameterDimension"; }
 
-        protected override ViewableObjKind ViewableObjectID => ViewableObjKind.TVID_RADIALDIMENSIONDIAMETER;
-        protected override DimKind DimensionKind => DimKind.RadialDimensionKind_Diameter;
+        protected override ViewableObjKind ViewableObjectID => ViewableObjKind.eViewableObject_RadialDiameterDimension;
+        protected override DimKind DimensionKind => DimKind.eRadialDiameterDimension;
     }
 }

@@ -16,8 +16,8 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers.Dimensions
 
         public override bool IsSupportedObjectKind(string objectKind) => objectKind == "RadialDimension";
 
-        protected override ViewableObjKind ViewableObjectID => ViewableObjKind.TVID_RADIALDIMENSIONRADIUS;
-        protected override DimKind DimensionKind => DimKind.RadialDimensionKind_Simple;
+        protected override ViewableObjKind ViewableObjectID => ViewableObjKind.eViewableObject_RadialDimension;
+        protected override DimKind DimensionKind => DimKind.eRadialDimension;
 
         protected override bool SetDimensionProperties(ICMP_ObjectDifference changes, IPCB_Dimension dim, IEnumerable<ICMP_PropertyValue> propertyValues)
         {

@@ -151,13 +151,13 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers.Rules
             // and by SetRuleProperties (Any and then foreach).
             var propValues = DiffHelper.EnumeratePropertyValues(changes).ToList();
 
-            var propRuleKind = DiffHelper.FindPropertyByName(propValues, PropertyName.RuleKind.ToString());
+            var propRuleKind = DiffHelper.FindPropertyByName(propValues, PropertyNames.RuleKind);
             // The rule kind decides which rule object EdpHelper creates, so nothing can be added
             // without a valid one.
             if (propRuleKind == null || !GetEnumValue(propRuleKind, out RT_PCB.TRuleKind ruleKind))
             {
                 LogWithCallback(changes, false, ErrorCodes.TargetNotFound.ToString(),
-                    $"Cannot add \"{changes.GetDisplayText()}\" because property \"{PropertyName.RuleKind}\" not found or invalid");
+                    $"Cannot add \"{changes.GetDisplayText()}\" because property \"{PropertyNames.RuleKind}\" not found or invalid");
 
                 return;
             }

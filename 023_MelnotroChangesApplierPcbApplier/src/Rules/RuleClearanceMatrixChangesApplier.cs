@@ -78,7 +78,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers.Rules
         /// </summary>
         private bool SetClearanceMatrixRuleScopes(IPCB_ClearanceMatrixConstraint matrixRule, ICMP_PropertyValue propValue)
         {
-            CommonHelper.TryParseJson(propValue.GetMetadata(), out List<ClearanceMatrixRuleScope> oldScopes);
+            TeldeZa.Helpers.CommonHelper.TryParseJson(propValue.GetMetadata(), out List<ClearanceMatrixRuleScope> oldScopes);
             var newScopes = PcbRulesHelper.CollectRuleScopes(matrixRule);
 
             UpdateMatrixItems(matrixRule.GetState_ClearanceRulesInfrastructure(), newScopes, oldScopes);
@@ -88,7 +88,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers.Rules
         private bool SetClearanceMatrixSameNetScopes(IPCB_ClearanceMatrixConstraint matrixRule,
             ICMP_PropertyValue propValue)
         {
-            CommonHelper.TryParseJson(propValue.GetMetadata(), out List<ClearanceMatrixRuleScope> oldScopes);
+            TeldeZa.Helpers.CommonHelper.TryParseJson(propValue.GetMetadata(), out List<ClearanceMatrixRuleScope> oldScopes);
             var newScopes = PcbRulesHelper.CollectSameNetScopes(matrixRule);
 
             UpdateMatrixItems(matrixRule.GetState_SameClearanceRulesInfrastructure(), newScopes, oldScopes);

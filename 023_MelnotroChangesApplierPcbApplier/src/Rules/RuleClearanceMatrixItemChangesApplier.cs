@@ -47,7 +47,7 @@ internal class RuleClearanceMatrixItemChangesApplier : RuleClearanceChangesAppli
 		}
 		// The parse result is ignored, so the scopes and layer key come from whatever metadata the
 		// parse produced.
-		CommonHelper.TryParseJson<ClearanceMatrixRuleItemMetadata>(changes.GetMetadata(), out var availableMetadata);
+		TeldeZa.Helpers.CommonHelper.TryParseJson<ClearanceMatrixRuleItemMetadata>(changes.GetMetadata(), out var availableMetadata);
 		// Add and update share one path, so adding an item that already exists overwrites its
 		// layer entry.
 		UpdateMatrixRuleItem(matrixRule, availableMetadata.Scope1, availableMetadata.Scope2, availableMetadata.LayerKey.AsGapByLayer(), changes);
@@ -62,7 +62,7 @@ internal class RuleClearanceMatrixItemChangesApplier : RuleClearanceChangesAppli
 			LogWithCallback(changes, false, "InvalidArgument", "Cannot add \"" + changes.GetDisplayText() + "\" because parent object doesn't support " + "IPCB_ClearanceMatrixConstraint");
 			return;
 		}
-		CommonHelper.TryParseJson<ClearanceMatrixRuleItemMetadata>(changes.GetMetadata(), out var clearanceMatrixRuleItemMetadata);
+		TeldeZa.Helpers.CommonHelper.TryParseJson<ClearanceMatrixRuleItemMetadata>(changes.GetMetadata(), out var clearanceMatrixRuleItemMetadata);
 		// A second scope marks a cell between two different scopes; without it the item is a
 		// same-net entry for the first scope alone.
 		if (clearanceMatrixRuleItemMetadata.Scope2.HasValue)
@@ -165,7 +165,7 @@ internal class RuleClearanceMatrixItemChangesApplier : RuleClearanceChangesAppli
 			LogWithCallback(changes, false, "InvalidArgument", "Cannot add \"" + changes.GetDisplayText() + "\" because parent object doesn't support " + "IPCB_ClearanceMatrixConstraint");
 			return;
 		}
-		CommonHelper.TryParseJson<ClearanceMatrixRuleItemMetadata>(changes.GetMetadata(), out var availableMetadata);
+		TeldeZa.Helpers.CommonHelper.TryParseJson<ClearanceMatrixRuleItemMetadata>(changes.GetMetadata(), out var availableMetadata);
 		UpdateMatrixRuleItem(matrixRule, availableMetadata.Scope1, availableMetadata.Scope2, availableMetadata.LayerKey.AsGapByLayer(), changes);
 		HasModifications = true;
 		LogWithCallback(changes, true, "Success", "\"" + changes.GetDisplayText() + "\" updated");
@@ -186,7 +186,7 @@ internal class RuleClearanceMatrixItemChangesApplier : RuleClearanceChangesAppli
 		IPCB_ClearanceConstraint ruleToUpdate2 = (isDefaultRule ? (EdpHelper.CreateRule(Client, TRuleKind.eRule_Clearance) as IPCB_ClearanceConstraint) : (ruleToUpdate.Replicate() as IPCB_ClearanceConstraint));
 		// The matrix flag is set before any cell is written, on add, update and default paths
 		// alike.
-		matrixRule.SetState_IsMatrix(_isMatrix: true);
+		matrixRule.SetState_IsMatrix(true);
 		if (ruleToUpdate2 != null)
 		{
 			ruleToUpdate2.SetState_Board(matrixRule.GetState_Board());

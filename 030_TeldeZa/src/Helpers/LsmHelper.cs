@@ -10,6 +10,14 @@ using RT_XLibrariesInterfaces;
 
 public static class LsmHelper
 {
+    /// <summary>
+    /// A property's text read as the type asked for (invariant culture).
+    /// </summary>
+    public static T GetValueFromString<T>(string value)
+    {
+        return (T)Convert.ChangeType(value, typeof(T), System.Globalization.CultureInfo.InvariantCulture);
+    }
+
     public static ILayerStackDocument GetNewLsmDocument(this IClient client)
     {
         // The board is created only to give the layer-stack document a PCB file to load from. The

@@ -4,7 +4,7 @@ using RT_PCB;
 namespace PCBInterfaces
 {
     /// <summary>
-    /// The board's wire-bond templates.
+    /// The board's wire-bond templates and the wire bonds made from them.
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
@@ -13,5 +13,9 @@ namespace PCBInterfaces
         /// <summary>Null when the board holds no wire-bond templates manager.</summary>
         [return: MarshalAs(UnmanagedType.Interface)]
         IPCB_WirebondTemplatesManager GetWirebondTemplatesManager();
+
+        /// <summary>A new wire bond, made from the template (none: the default one); not yet on the board.</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IPCB_Wirebond CreateWirebond([MarshalAs(UnmanagedType.Interface)] IPCB_WirebondTemplate argTemplate);
     }
 }

@@ -41,5 +41,14 @@ namespace PCBInterfaces
 
         [return: MarshalAs(UnmanagedType.I1)]
         bool CanClearLayerPair(TV7_Layer argLayerA, TV7_Layer argLayerB, [MarshalAs(UnmanagedType.I1)] bool argSilentMode);
+
+        /// <summary>Adds a drill pair of the kind between the two layers and returns it.</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IPCB_DrillLayerPair AddLayerPairEx(TV7_Layer argLowLayer, TV7_Layer argHighLayer, TDrillLayerPairType argDrillLayerPairType);
+
+        /// <summary>Takes the drill pair at the index (as GetState_LayerPair reads it) off the board's list.</summary>
+        void DeleteLayerPair(int argIndex);
+
+        void DestroyDrillLayerPair([MarshalAs(UnmanagedType.Interface)] IPCB_DrillLayerPair argLayerPair);
     }
 }

@@ -15,5 +15,12 @@ namespace PCBInterfaces
 
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetState_RestoreNetName();
+
+        /// <summary>Takes the pour off the board (its net kept to restore), or puts it back.</summary>
+        void Shelve();
+
+        void UnShelve();
+
+        void SetState_NeckWidthFromRule([MarshalAs(UnmanagedType.I1)] bool argValue);
     }
 }

@@ -9,7 +9,7 @@ namespace RT_PCB
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface IPCB_ClearanceGapByLayerConstraint : IPCB_Rule
+    public interface IPCB_ClearanceGapByLayerConstraint : IPCB_ClearanceConstraint
     {
         int GetState_Gap();
 

@@ -3,9 +3,12 @@ using System.Runtime.InteropServices;
 
 namespace RT_PCB
 {
+    /// <summary>
+    /// A component body is a region: its shape is read and set as a region's.
+    /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface IPCB_ComponentBody : IPCB_Primitive
+    public interface IPCB_ComponentBody : IPCB_Region
     {
         string GetState_Name();
 

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 namespace RT_PCB
 {
     /// <summary>
-    /// The host's component body with mesh parts: a part's DRC switch and opacity, by the part's name.
+    /// The host's component body with mesh parts: a part's DRC switch and opacity, read and set by the part's name.
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
@@ -14,5 +14,9 @@ namespace RT_PCB
         bool GetPartDRCEnabled(string argPartName);
 
         float GetPartOpacity(string argPartName);
+
+        void SetPartDRCEnabled(string argPartName, [MarshalAs(UnmanagedType.I1)] bool argValue);
+
+        void SetPartOpacity(string argPartName, float argValue);
     }
 }

@@ -16,5 +16,7 @@ namespace RT_PCB
 
         [return: MarshalAs(UnmanagedType.I1)]
         bool TryRemoveByName(string argName);
+
+        void Add([MarshalAs(UnmanagedType.Interface)] IPCB_Parameter argParameter);
     }
 }

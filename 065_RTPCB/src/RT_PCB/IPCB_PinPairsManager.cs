@@ -16,5 +16,13 @@ namespace RT_PCB
         IPCB_PinPair GetState_PinPairs(int argIndex);
 
         void Delete([MarshalAs(UnmanagedType.Interface)] IPCB_PinPair argPinPair);
+
+        /// <summary>Makes a pin pair (X-signal) from its pins' unique IDs, separated by "|".</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IPCB_PinPair CreateFromPinsUniqueIDs(string argPinsUniqueIDs);
+
+        /// <summary>Makes a pin pair from its pins' "designator-component" descriptors, separated by "|".</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IPCB_PinPair CreateFromPinsDescriptors(string argPinsDescriptors);
     }
 }

@@ -74,12 +74,13 @@ namespace RT_PCB {
 	public enum TThermalReliefDefinedType : byte {
 		trdRule = 0,
 		trdUser = 1,
-		trdDefault = 2
+		trdDefault = 2,
+		InheritedFromPadProperties = 3
 	}
 
 	public static class TThermalReliefDefinedTypeConsts {
 		public const RT_PCB.TThermalReliefDefinedType First = RT_PCB.TThermalReliefDefinedType.trdRule;
-		public const RT_PCB.TThermalReliefDefinedType Last = RT_PCB.TThermalReliefDefinedType.trdDefault;
+		public const RT_PCB.TThermalReliefDefinedType Last = RT_PCB.TThermalReliefDefinedType.InheritedFromPadProperties;
 	}
 
 	public enum TTurnDirection : byte {
@@ -704,12 +705,13 @@ namespace RT_PCB {
 	public enum TWirebondConnectStyle : byte {
 		wcsUnknown = 0,
 		wcsBall = 1,
-		wcsWedge = 2
+		wcsWedge = 2,
+		eWConnectStyle_Round = 3
 	}
 
 	public static class TWirebondConnectStyleConsts {
 		public const RT_PCB.TWirebondConnectStyle First = RT_PCB.TWirebondConnectStyle.wcsUnknown;
-		public const RT_PCB.TWirebondConnectStyle Last = RT_PCB.TWirebondConnectStyle.wcsWedge;
+		public const RT_PCB.TWirebondConnectStyle Last = RT_PCB.TWirebondConnectStyle.eWConnectStyle_Round;
 	}
 
 	public enum TWirebondStandard : byte {

@@ -34,12 +34,13 @@ namespace RT_PCB
         eBoardObject,
         eBoardOutlineObject,
         eNetClassObject,
-        eCopperCoinObject
+        eCopperCoinObject,
+        eViewportObject
     }
 
     public static class TObjectIdConsts
     {
         public const TObjectId First = TObjectId.eNoObject;
-        public const TObjectId Last = TObjectId.eCopperCoinObject;
+        public const TObjectId Last = TObjectId.eViewportObject;
     }
 }

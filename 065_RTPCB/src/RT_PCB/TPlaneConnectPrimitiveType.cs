@@ -7,11 +7,12 @@ namespace RT_PCB
     {
         ePlanePadAndVia,
         ePlanePad,
-        ePlaneVia
+        ePlaneVia,
+        eConnectPrimitive_PolyOrCopper
     }
     public static class TPlaneConnectPrimitiveTypeConsts
     {
         public const TPlaneConnectPrimitiveType First = TPlaneConnectPrimitiveType.ePlanePadAndVia;
-        public const TPlaneConnectPrimitiveType Last = TPlaneConnectPrimitiveType.ePlaneVia;
+        public const TPlaneConnectPrimitiveType Last = TPlaneConnectPrimitiveType.eConnectPrimitive_PolyOrCopper;
     }
 }

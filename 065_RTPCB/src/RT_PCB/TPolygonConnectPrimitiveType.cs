@@ -1,7 +1,7 @@
 namespace RT_PCB
 {
     /// <summary>
-    /// Values follow declaration order, 0 to 3. The combined pad-and-via choice is 0, so it is the
+    /// Values follow declaration order, 0 to 4. The combined pad-and-via choice is 0, so it is the
     /// default.
     /// </summary>
     public enum TPolygonConnectPrimitiveType : byte
@@ -10,14 +10,15 @@ namespace RT_PCB
         ePolyTHPad,
         ePolySMDPad,
         ePolyVia,
+        eConnectPrimitive_PolyOrCopper,
     }
 
     /// <summary>
-    /// First and Last bracket the range 0 to 3 and must move with any added member.
+    /// First and Last bracket the range 0 to 4 and must move with any added member.
     /// </summary>
     public static class TPolygonConnectPrimitiveTypeConsts
     {
         public const TPolygonConnectPrimitiveType First = TPolygonConnectPrimitiveType.ePolyPadAndVia;
-        public const TPolygonConnectPrimitiveType Last = TPolygonConnectPrimitiveType.ePolyVia;
+        public const TPolygonConnectPrimitiveType Last = TPolygonConnectPrimitiveType.eConnectPrimitive_PolyOrCopper;
     }
 }

@@ -1,7 +1,7 @@
 namespace RT_PCB
 {
     /// <summary>
-    /// eUnknown is 0, so a zeroed type reads as unknown. Values run up to eReuseBlock at 10.
+    /// eUnknown is 0, so a zeroed type reads as unknown. Values run up to eSimpleUnion at 12.
     /// </summary>
     public enum TSmartUnionObjectType : byte
     {
@@ -16,14 +16,16 @@ namespace RT_PCB
         eAccordionDiffPair,
         eRectangleSmartUnion,
         eReuseBlock,
+        eSmartUnionObjectType_OLE,
+        eSimpleUnion,
     }
 
     /// <summary>
-    /// First and Last bracket 0 to 10 and must move with new members.
+    /// First and Last bracket 0 to 12 and must move with new members.
     /// </summary>
     public static class TSmartUnionObjectTypeConsts
     {
         public const TSmartUnionObjectType First = TSmartUnionObjectType.eUnknown;
-        public const TSmartUnionObjectType Last = TSmartUnionObjectType.eReuseBlock;
+        public const TSmartUnionObjectType Last = TSmartUnionObjectType.eSimpleUnion;
     }
 }

@@ -4,7 +4,8 @@ namespace RT_PCB
 {
     /// <summary>
     /// V7 pad cache: the fields of TV6_PadCache in the same order, then the bottom solder mask
-    /// expansion that callers read from the V7 cache. Pack = 1 as in TV6_PadCache.
+    /// expansion and whether it is used separately, which callers read from the V7 cache. Pack = 1
+    /// as in TV6_PadCache.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
     public struct TV7_PadCache
@@ -28,5 +29,8 @@ namespace RT_PCB
         public TCacheState PowerPlaneClearanceValid;
         public TCacheState PlanesValid;
         public int SolderMaskBottomExpansion;
+        /// <summary>Whether the bottom solder-mask expansion is used apart from the shared one.</summary>
+        [MarshalAs(UnmanagedType.I1)]
+        public bool UseSeparateExpansions;
     }
 }

@@ -815,12 +815,14 @@ namespace RT_PCB
         eSpecificLayer = 0,
         eOuterLayers = 1,
         eInnerLayers = 2,
+        eTop = 3,
+        eBottom = 4,
     }
 
     public static class TGapByLayerLayerEnumConsts
     {
         public const TGapByLayerLayerEnum First = TGapByLayerLayerEnum.eSpecificLayer;
-        public const TGapByLayerLayerEnum Last = TGapByLayerLayerEnum.eInnerLayers;
+        public const TGapByLayerLayerEnum Last = TGapByLayerLayerEnum.eBottom;
     }
 
     /// <summary>

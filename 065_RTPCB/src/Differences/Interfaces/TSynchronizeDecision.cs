@@ -18,15 +18,16 @@ namespace Differences.Interfaces
         /// <summary>
         /// The object will be updated from document 1.
         /// </summary>
-        eUpdateDocument2 = 2
+        eUpdateDocument2 = 2,
+        UserAssignedToSourceChanges = 3
     }
     /// <summary>
-    /// First and Last bound the valid range 0 to 2; since the enum is byte-backed, any other byte
+    /// First and Last bound the valid range 0 to 3; since the enum is byte-backed, any other byte
     /// is not a defined decision.
     /// </summary>
     public static class TSynchronizeDecisionConsts
     {
         public const TSynchronizeDecision First = TSynchronizeDecision.eUpdateNone;
-        public const TSynchronizeDecision Last = TSynchronizeDecision.eUpdateDocument2;
+        public const TSynchronizeDecision Last = TSynchronizeDecision.UserAssignedToSourceChanges;
     }
 }

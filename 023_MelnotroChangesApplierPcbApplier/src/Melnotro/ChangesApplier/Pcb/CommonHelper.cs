@@ -530,7 +530,7 @@ internal static class CommonHelper
     /// </summary>
     public static void ClearPrimitivesLastState(this IPCB_Board board)
     {
-        var boardObjects = board.GetBoardObjects2();
+        var boardObjects = board.GetBoardObjects2(null, null);
         foreach (IPCB_Primitive? primitive in boardObjects)
         {
             (primitive as PCBInterfaces.IPCB_Primitive3).ClearLastState();
