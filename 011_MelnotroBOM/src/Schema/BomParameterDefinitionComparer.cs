@@ -10,8 +10,12 @@ namespace Melnotro.BOM.Schema
             new System.Lazy<IComparer<IBomParameterDefinition>>(() => Comparer<IBomParameterDefinition>.Create(CompareBySource));
 
         /// <summary>
-        /// A lower number sorts first, for example System (1) before Design (6). A source missing
-        /// from this table throws when compared.
+        /// A lower number sorts first, for example System (1) before Design (6). The sources of the
+        /// older version (which the repositories and the engine give) rank with the source of the
+        /// same meaning: what the BOM works out with System, document values with Header, values
+        /// entered by hand with Custom, a variant's values with Variation, the design's and
+        /// libraries' values with Design, defaults with None, supplier and cloud data with Sources.
+        /// A source missing from this table throws when compared.
         /// </summary>
         private static readonly Dictionary<BomParameterSource, int> SourcePriorities =
             new Dictionary<BomParameterSource, int>
@@ -24,6 +28,32 @@ namespace Melnotro.BOM.Schema
                 { BomParameterSource.Design, 6 },
                 { BomParameterSource.None, 7 },
                 { BomParameterSource.Sources, 8 },
+                { BomParameterSource.BOM, 1 },
+                { BomParameterSource.Calculated, 1 },
+                { BomParameterSource.Generated, 1 },
+                { BomParameterSource.Document, 2 },
+                { BomParameterSource.Manual, 3 },
+                { BomParameterSource.ForVariant, 5 },
+                { BomParameterSource.AlternateItem, 5 },
+                { BomParameterSource.SCH, 6 },
+                { BomParameterSource.PCB, 6 },
+                { BomParameterSource.DB, 6 },
+                { BomParameterSource.Vault, 6 },
+                { BomParameterSource.Database, 6 },
+                { BomParameterSource.Server, 6 },
+                { BomParameterSource.Schematic, 6 },
+                { BomParameterSource.Parameter, 6 },
+                { BomParameterSource.ParameterOptional, 6 },
+                { BomParameterSource.OwnerComponent, 6 },
+                { BomParameterSource.PcbParameter, 6 },
+                { BomParameterSource.MelnotroLibrary, 6 },
+                { BomParameterSource.DBLib, 6 },
+                { BomParameterSource.ComponentImported, 6 },
+                { BomParameterSource.Default, 7 },
+                { BomParameterSource.AddedByFilter, 7 },
+                { BomParameterSource.Cloud, 8 },
+                { BomParameterSource.ExtraData, 8 },
+                { BomParameterSource.SupplierData, 8 },
             };
 
         public static IComparer<IBomParameterDefinition> Default => NameComparer.Value;
