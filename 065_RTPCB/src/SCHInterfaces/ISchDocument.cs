@@ -402,5 +402,7 @@ namespace SCHInterfaces
         int GetState_CustomYZones();
         int GetState_CustomMarginWidth();
         bool GetState_Layer1EngineImportActive();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool CanDeleteObject([MarshalAs(UnmanagedType.Interface)] IGraphicalObject argObject);
     }
 }

@@ -111,6 +111,12 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
         public GraphicallyInvalidateCache GetInvalidateCache() => invalidateCache ??= new GraphicallyInvalidateCache(this);
 
+        /// <summary>
+        /// A document of this model keeps none of its objects from being deleted; the objects' own
+        /// rules (CanDelete) decide.
+        /// </summary>
+        public virtual bool CanDeleteObject(IGraphicalObject graphicalObject) => true;
+
         protected virtual ISch_SelectionFilter CreateSelectionFilter() => new SchDocumentSelectionFilter();
 
         public ISch_SelectionFilter GetState_SelectionFilter() => selectionFilter ??= CreateSelectionFilter();

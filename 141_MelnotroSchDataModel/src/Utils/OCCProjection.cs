@@ -32,7 +32,7 @@ namespace Melnotro.Sch.DataModel.Utils
                 Boolean bUseOpenCascade790 = EDP.GlobalVars.ProductFeatures?.GetPCBFeatures()?.UseOpenCascade790() ?? false;
                 occPath = Path.Combine(DXP.GlobalVars.Client.GetClientAPI().SpecialFolder_MelnotroSystem(), bUseOpenCascade790 ? "OCCWrapperDlls790" : "OCCWrapperDlls");
 
-                PCB.GlobalVars.PCBServer.GetOccWrapper();// refresh occWrapper.dll to an existing version
+                global::PCB.GlobalVars.PCBServer.GetOccWrapper();// refresh occWrapper.dll to an existing version
 
                 // A wrapper already loaded in the process overrides the computed folder, so its
                 // DLL dependencies resolve from the same directory.
@@ -161,7 +161,7 @@ namespace Melnotro.Sch.DataModel.Utils
                 {
                     // Only straight-line curves are kept; arcs and other curve types are dropped
                     // from the result.
-                    if (geomCurve.GetCurveType() == OCCGeomCurve.GeomCurveType.GeomCurveLine)
+                    if (geomCurve.GetCurveType() == OCCGeomCurve.GeomCurveType.Geom_Line)
                     {
                         OCCLine line = new OCCLine();
 

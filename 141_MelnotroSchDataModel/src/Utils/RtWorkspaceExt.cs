@@ -6,6 +6,7 @@ using RT_Workspace;
 using Melnotro.Sch.Base.Utils;
 using Melnotro.Sch.Interfaces.Compilation;
 using Melnotro.Sch.DataModel.EngineObjects.Utils;
+using Melnotro.WorkspaceManager.Preferences;
 
 
 namespace Melnotro.Sch.DataModel.Utils
