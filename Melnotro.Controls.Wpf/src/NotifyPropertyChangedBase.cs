@@ -10,7 +10,7 @@ namespace Melnotro.Controls.Wpf
     /// Base of the view models: raises PropertyChanged, and its Set helpers store a new value only
     /// when it differs from the old one, then notify (and run a follow-up action).
     /// </summary>
-    public abstract class NotifyPropertyChangedBase : INotifyPropertyChanged, INotifyPropertyChanging
+    public abstract partial class NotifyPropertyChangedBase : INotifyPropertyChanged, INotifyPropertyChanging
     {
         public event PropertyChangedEventHandler PropertyChanged;
 
@@ -27,7 +27,7 @@ namespace Melnotro.Controls.Wpf
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
 
-        protected void RaisePropertyChanged([CallerMemberName] string propertyName = null)
+        public void RaisePropertyChanged([CallerMemberName] string propertyName = null)
         {
             OnPropertyChanged(propertyName);
         }

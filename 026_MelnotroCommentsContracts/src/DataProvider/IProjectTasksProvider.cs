@@ -23,7 +23,7 @@ namespace Melnotro.Comments.Contracts.DataProvider
         Task AuthorizeUser();
         Task<List<UserProfileInfo>> SearchUsers(string query);
         Task<List<SearchItemModel>> SearchTasks(string query);
-        ValueTask<List<PropertyDefinitionModel>> GetTaskPropertyDefinitions(AnnotationID annotationId, string issueType);
+        ValueTask<List<PropertyDefinitionModel>> GetTaskPropertyDefinitions(AnnotationID annotationId, string issueType = null);
         void OpenTaskPage(TaskBindingModel taskBinding);
         Task UpdateTaskField(TaskID taskId, string fieldName, PropertyModel fieldValue);
         Task<CommentThread> CreateTaskThread(CommentThread commentThread);

@@ -17,6 +17,7 @@ namespace Melnotro.Comments.Contracts.Model
         DateTime = 8,
         Multiselect = 9,
         MultiselectCheckbox = 10,
-        IssueLink = 11
+        IssueLink = 11,
+        Radio = 12
     }
 }

@@ -7,6 +7,8 @@ namespace Melnotro.Comments.Contracts.Model
     {
         Default,
         LwTask,
-        Jira
+        Jira,
+        // The provider of the tasks made from comment threads.
+        CommentTask
     }
 }

@@ -7,6 +7,9 @@ namespace Melnotro.Comments.Contracts.Model
     {
         Cloud,
         Afs,
-        Custom
+        Custom,
+        // An on-premises server, signed in to by its vault; a connection to no workspace.
+        OnPrem,
+        NotConnected
     }
 }

@@ -149,7 +149,7 @@ public class CommentViewModel : CommentObjectBaseViewModel
             return;
         var mentions = new List<TextMentionModel>();
         var path = new List<Task<IEnumerable<TextMentionModel>>>();
-        string[] groupIds = textMentions.Where(m => m.Type == TrusteeType.UserGroup && !CommonHelper.IsNullOrEmptyGuid(m.Id))
+        string[] groupIds = textMentions.Where(m => m.Type == TrusteeType.Group && !CommonHelper.IsNullOrEmptyGuid(m.Id))
             .Select(m => m.Id).ToArray();
         // Masked users are left out, so their raw text stays as plain text.
         string[] userIds = textMentions.Where(m => m.Type == TrusteeType.User && !CommonHelper.IsNullOrEmptyGuid(m.Id) && !m.IsMasked)
@@ -245,7 +245,7 @@ public class CommentViewModel : CommentObjectBaseViewModel
                     {
                         mentions.Add(new TextMentionModel()
                         {
-                            MentionType = TrusteeType.UserGroup,
+                            MentionType = TrusteeType.Group,
                             OriginalString = $"{groupMatch.Groups[0]}",
                             ReplaceString = $"@{groupMatch.Groups[1]}",
                             StartIndex = groupMatch.Index,
@@ -274,7 +274,7 @@ public class CommentViewModel : CommentObjectBaseViewModel
         if (data.GetMentions().Any())
         {
             userMentions = new HashSet<string>(data.GetMentions().Where(m => m.Type == TrusteeType.User).Select(m => m.Id));
-            groupMentions = new HashSet<string>(data.GetMentions().Where(m => m.Type == TrusteeType.UserGroup).Select(m => m.Id));
+            groupMentions = new HashSet<string>(data.GetMentions().Where(m => m.Type == TrusteeType.Group).Select(m => m.Id));
         }
         if (!string.IsNullOrEmpty(assigneeID))
         {

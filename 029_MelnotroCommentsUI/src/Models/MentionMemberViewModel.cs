@@ -50,7 +50,7 @@ public class MentionMemberViewModel
             return MemberType switch
             {
                 TrusteeType.User => UserProfile?.UserNameDisplayString ?? "User",
-                TrusteeType.UserGroup => MemberName,
+                TrusteeType.Group => MemberName,
                 _ => "Unknown",
             };
         }
@@ -83,7 +83,7 @@ public class MentionMemberViewModel
             return MemberType switch
             {
                 TrusteeType.User => "@" + OriginalString,
-                TrusteeType.UserGroup => "{@" + OriginalString + "}",
+                TrusteeType.Group => "{@" + OriginalString + "}",
                 _ => null,
             };
         }

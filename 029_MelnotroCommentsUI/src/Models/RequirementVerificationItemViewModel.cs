@@ -31,10 +31,10 @@ namespace Melnotro.Comments.UI.Models
         /// </summary>
         private static TRequirementVerificationStatus[] statuses { get; } = new TRequirementVerificationStatus[]
         {
-            TRequirementVerificationStatus.NotSet,
-            TRequirementVerificationStatus.NotVerified,
-            TRequirementVerificationStatus.Skipped,
-            TRequirementVerificationStatus.Verified
+            TRequirementVerificationStatus.notStarted,
+            TRequirementVerificationStatus.failed,
+            TRequirementVerificationStatus.skipped,
+            TRequirementVerificationStatus.verified
         };
 
         private RequirementVerificationItemViewModel(IRequirementVerificationItemInfo verificationItemInfo, System.Action<IRequirementVerificationItemInfo> setStatusAction)
@@ -96,13 +96,13 @@ namespace Melnotro.Comments.UI.Models
         {
             switch (status)
             {
-                case TRequirementVerificationStatus.NotSet:
+                case TRequirementVerificationStatus.notStarted:
                     return Properties.Resources.VerificationNotSet;
-                case TRequirementVerificationStatus.NotVerified:
+                case TRequirementVerificationStatus.failed:
                     return Properties.Resources.VerificationNotVerified;
-                case TRequirementVerificationStatus.Skipped:
+                case TRequirementVerificationStatus.skipped:
                     return Properties.Resources.VerificationSkipped;
-                case TRequirementVerificationStatus.Verified:
+                case TRequirementVerificationStatus.verified:
                     return Properties.Resources.VerificationVerified;
                 // Statuses not listed fall back to the enum name, so new values still show text.
                 default:

@@ -54,7 +54,7 @@ namespace Melnotro.Comments.UI.Models
         {
             switch (ConnectionType)
             {
-                case WorkspaceConnectionType.Connected:
+                case WorkspaceConnectionType.Cloud:
 
                     // Without a stored connection, the id is matched case-insensitively via
                     // SameText against the available connections.

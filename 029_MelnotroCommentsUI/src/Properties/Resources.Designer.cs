@@ -312,6 +312,15 @@ namespace Melnotro.Comments.UI.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to This field is mandatory.
+        /// </summary>
+        public static string FieldValidationIsMandatory {
+            get {
+                return ResourceManager.GetString("FieldValidationIsMandatory", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Only numbers.
         /// </summary>
         public static string FieldValidationNumbersOnly {

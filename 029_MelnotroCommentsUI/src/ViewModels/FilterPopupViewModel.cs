@@ -58,7 +58,7 @@ namespace Melnotro.Comments.UI.ViewModels
         {
             get
             {
-                return model?.UserFrom ?? UsersFilter.All;
+                return model?.UserFrom ?? UsersFilter.all;
             }
             set
             {
@@ -67,7 +67,7 @@ namespace Melnotro.Comments.UI.ViewModels
                     // Any change to the filter switches IsFilterEnabled on, even if the new value
                     // equals the default.
                     EnableFilter();
-                    if (value == UsersFilter.Selected)
+                    if (value == UsersFilter.from)
                     {
                         // The UserFrom write is wrapped in SuppressRaiseEvent. UserFromID is then
                         // assigned below, either directly or through the SelectedUser setter,
@@ -159,7 +159,7 @@ namespace Melnotro.Comments.UI.ViewModels
         {
             get
             {
-                return model?.ProviderFrom ?? ProvidersFilter.All;
+                return model?.ProviderFrom ?? ProvidersFilter.all;
             }
             set
             {
@@ -192,9 +192,9 @@ namespace Melnotro.Comments.UI.ViewModels
                 // list, so default means nothing is selected; otherwise default means UserFrom is
                 // All. For example, no users selected, UnresolvedOnly true, ProviderFrom All and
                 // CurrentDocumentOnly false gives true.
-                var isOwned = (IsCommentTasksSupported || IsJiraSupported ? (SelectedUsers.Count == 0) : (UserFrom == UsersFilter.All));
+                var isOwned = (IsCommentTasksSupported || IsJiraSupported ? (SelectedUsers.Count == 0) : (UserFrom == UsersFilter.all));
 
-                return isOwned && UnresolvedOnly && (ProviderFrom == ProvidersFilter.All) && !CurrentDocumentOnly;
+                return isOwned && UnresolvedOnly && (ProviderFrom == ProvidersFilter.all) && !CurrentDocumentOnly;
             }
         }
 
@@ -262,7 +262,7 @@ namespace Melnotro.Comments.UI.ViewModels
                 Users.Clear();
                 // Logged-in users are left out, and the rest are sorted by display name.
                 Users.AddRange(userProfileInfos
-                .Where(userInfo => !currentUserIDs.Contains(userInfo.ID))
+                .Where(userInfo => !currentUserIDs.Contains(userInfo.UserID))
                 .Select(GetViewModel).OrderBy(userProfileViewModel => userProfileViewModel.UserNameDisplayString));
                 if (isTasksFilter)
                 {
@@ -320,10 +320,10 @@ namespace Melnotro.Comments.UI.ViewModels
             var str = new System.Text.StringBuilder();
             switch (UserFrom)
             {
-                case UsersFilter.All:
+                case UsersFilter.all:
                     str.Append("All ");
                     break;
-                case UsersFilter.Current:
+                case UsersFilter.my:
                     str.Append("My ");
                     break;
             }
@@ -335,13 +335,13 @@ namespace Melnotro.Comments.UI.ViewModels
 
             switch (ProviderFrom)
             {
-                case ProvidersFilter.Comments:
+                case ProvidersFilter.comment:
                     str.Append(" Comments");
                     break;
-                case ProvidersFilter.Tasks:
+                case ProvidersFilter.lwtask:
                     str.Append(" Tasks");
                     break;
-                case ProvidersFilter.Jira:
+                case ProvidersFilter.jira:
                     str.Append(" Jira issues");
                     break;
             }

@@ -26,6 +26,7 @@ using Melnotro.Comments.Contracts.Services;
 using Melnotro.Comments.UI.Interfaces;
 using Melnotro.Comments.UI.Utilities;
 using TextBox = Melnotro.Controls.Wpf.TextBox;
+using Window = System.Windows.Window;
 
 namespace Melnotro.Comments.UI.ViewModels
 {

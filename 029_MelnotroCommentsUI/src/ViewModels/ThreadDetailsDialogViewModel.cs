@@ -283,7 +283,7 @@ namespace Melnotro.Comments.UI.ViewModels
                && (SelectedThread?.IsGeneralTask ?? false)
                && SelectedThread?.RequirementsItemBinding != null;
         }
-        public bool ShowEditComment => SelectedThread?.TaskBinding?.Source != TaskProvider.GeneralTaskMetamodel;
+        public bool ShowEditComment => SelectedThread?.TaskBinding?.Source != TaskProvider.LwTask;
         /// <summary>
         /// Reads SelectedThread without a null check, so it must not be evaluated before a thread
         /// is loaded.
@@ -310,7 +310,7 @@ namespace Melnotro.Comments.UI.ViewModels
                 return;
             }
 
-            var invitableMentions = MemberMentionManager.GetAddedMentions().Where(m => m.MentionType == TrusteeType.Member);
+            var invitableMentions = MemberMentionManager.GetAddedMentions().Where(m => m.MentionType == TrusteeType.User);
 
             try
             {
@@ -371,7 +371,7 @@ namespace Melnotro.Comments.UI.ViewModels
                 // An empty current assignee always triggers an update; otherwise it triggers only
                 // when the id really differs. A null new id means the logged in user becomes the
                 // assignee.
-                if (string.IsNullOrEmpty(oldAssigneeId) || !SameText(oldAssigneeId, newAssigneeId))
+                if (string.IsNullOrEmpty(oldAssigneeId) || !CommonHelper.SameText(oldAssigneeId, newAssigneeId))
                 {
                     var assigneeId = newAssigneeId ?? projectCommentProvider.GetLoggedInProjectUserId();
                     thread.AssigneeUserInfo = new UserProfileInfo { UserID = assigneeId };
@@ -430,7 +430,7 @@ namespace Melnotro.Comments.UI.ViewModels
                 {
                     IsBusyProcessing = true;
 
-                    var invitableMentions = mentionOperations.Where(m => m.MentionType == TrusteeType.Member && m.OperationType == "add");
+                    var invitableMentions = mentionOperations.Where(m => m.MentionType == TrusteeType.User && m.OperationType == "add");
                     if (invitableMentions.Any())
                     {
                         if (!await editedComment.MemberMentionManager.CheckInviteUsersAsync(invitableMentions, (Window)DialogView))
@@ -487,11 +487,7 @@ namespace Melnotro.Comments.UI.ViewModels
             }
 
             var parentWindow = DialogView as Window;
-            if (DialogService.ShowDialog("Delete Comment",
-                    DialogButtons.OK,
-                    new InformationDialogViewModel(Utils.MessageBoxIconToPathConverter.Convert(MessageBoxImage.Warning, null, null, null), message),
-                    buttons: new[] { DialogButtons.OK, DialogButtons.Cancel },
-                    ownerWindowHandle: new WindowInteropHelper(parentWindow).Handle) == DialogResult.OK)
+            if (Melnotro.Controls.Wpf.Dialogs.MessageBox.Show("Delete Comment", message, MessageBoxImage.Warning, parentWindow, DialogButtons.OK, DialogButtons.Cancel) == DialogResult.OK)
             {
                 try
                 {
@@ -616,9 +612,9 @@ namespace Melnotro.Comments.UI.ViewModels
             // Navigation only happens when at least one thread other than the selected one exists;
             // a list holding only the current thread leaves the dialog as it is. A null list from
             // the provider is not guarded here, and Any would throw on it.
-            if (sortedThreads.Any(t => !SameText(t.Guid, SelectedThreadID)))
+            if (sortedThreads.Any(t => !CommonHelper.SameText(t.Guid, SelectedThreadID)))
             {
-                int threadIndex = sortedThreads.FindIndex(t => SameText(t.Guid, SelectedThreadID));
+                int threadIndex = sortedThreads.FindIndex(t => CommonHelper.SameText(t.Guid, SelectedThreadID));
                 CommentThread commentThreadToShow = null;
                 switch (direction)
                 {
@@ -670,7 +666,7 @@ namespace Melnotro.Comments.UI.ViewModels
 
                         // Update payloads may lack the design review name; the values already
                         // shown are carried over so the link is not lost.
-                        if (selectedThreadNew.DesignReviewBinding != null && !Defined(selectedThreadNew.DesignReviewBinding.DesignReviewName))
+                        if (selectedThreadNew.DesignReviewBinding != null && !CommonHelper.Defined(selectedThreadNew.DesignReviewBinding.DesignReviewName))
                         {
                             selectedThreadNew.DesignReviewBinding.DesignReviewName = SelectedThread.DesignReviewBinding?.DesignReviewName;
                             selectedThreadNew.DesignReviewBinding.DesignReviewUrl = SelectedThread.DesignReviewBinding?.DesignReviewUrl;
@@ -742,13 +738,13 @@ namespace Melnotro.Comments.UI.ViewModels
 
             // Threads without a task binding fall back to the comment task metamodel, so a task
             // provider may still be found for a plain comment thread.
-            var taskProvider = thread.TaskBinding?.Source ?? TaskProvider.CommentTaskMetamodel;
+            var taskProvider = thread.TaskBinding?.Source ?? TaskProvider.CommentTask;
             projectTaskProvider = projectCommentProvider.GetTaskProvider(taskProvider);
             CommentAttachmentManager.SetTarget(thread);
 
             // Only general tasks route mentions and assignment through the task provider; other
             // threads keep whatever the managers already had, which closing resets to null.
-            if (taskProvider == TaskProvider.GeneralTaskMetamodel)
+            if (taskProvider == TaskProvider.LwTask)
             {
                 AssignMemberManager.SetTaskProvider(projectTaskProvider);
                 MemberMentionManager.SetTaskProvider(projectTaskProvider);
@@ -877,19 +873,19 @@ namespace Melnotro.Comments.UI.ViewModels
                     var taskPropertyDefinitions = await projectTaskProvider.GetTaskPropertyDefinitions(SelectedThread.ThreadID).ConfigureAwait(false);
                     if (taskPropertyDefinitions != null)
                     {
-                        var priorityAllowedValues = taskPropertyDefinitions.FirstOrDefault(def => SameText(def.Id, "Priority"))?.Options;
+                        var priorityAllowedValues = taskPropertyDefinitions.FirstOrDefault(def => CommonHelper.SameText(def.Id, "Priority"))?.Options;
                         // The menu item query is deferred, so MenuItem objects are actually
                         // created inside the dispatcher call by AddRange, on the UI thread that
                         // WPF elements require.
-                        priorityItems = AsEmptyIfNull(priorityAllowedValues).OrderBy(p => p.Order).Select(prio => new MenuItem
+                        priorityItems = CommonHelper.AsEmptyIfNull(priorityAllowedValues).OrderBy(p => p.Order).Select(prio => new MenuItem
                         {
                             DataContext = prio,
                             CommandParameter = prio,
                             Command = SetTaskPriorityCommand
                         });
 
-                        var statusAllowedValues = taskPropertyDefinitions.FirstOrDefault(def => SameText(def.Id, "Status"))?.Options;
-                        statusItems = AsEmptyIfNull(statusAllowedValues).OrderBy(p => p.Order).Select(status => new MenuItem
+                        var statusAllowedValues = taskPropertyDefinitions.FirstOrDefault(def => CommonHelper.SameText(def.Id, "Status"))?.Options;
+                        statusItems = CommonHelper.AsEmptyIfNull(statusAllowedValues).OrderBy(p => p.Order).Select(status => new MenuItem
                         {
                             DataContext = status,
                             CommandParameter = status,
@@ -924,7 +920,7 @@ namespace Melnotro.Comments.UI.ViewModels
         {
             get
             {
-                if (ConnectionsProvider.IsCommentImagesFeatureSupported && SelectedThread.GetData().Supports(AttachmentType.ImageAttachment))
+                if (ConnectionsProvider.IsCommentImagesFeatureSupported && SelectedThread.GetData().Supports(AttachmentType.File))
                 {
                     return Melnotro.Comments.UI.Properties.Resources.WatermarkAddCommentWithImages;
                 }
@@ -958,7 +954,7 @@ namespace Melnotro.Comments.UI.ViewModels
         {
             // The name match is case-insensitive through SameText, and the filter check runs
             // before the status is sent, as in SetThreadStatus.
-            if (SameText(status.Name, "Resolved"))
+            if (CommonHelper.SameText(status.Name, "Resolved"))
             {
                 HandleResolvedThreadStatus();
             }

@@ -25,7 +25,7 @@ public class TaskProviderViewModel : NotifyPropertyChangedBase
         ProviderTasksSearchContext = new PopupSearchListContext<SearchItemModel>(SearchTasks, searchIssuesWatermark, searchIssuesWatermark);
         ProviderTasksSearchContext.SelectionChanged += ProviderTasksSearchContext_SelectionChanged;
         // Starts in link mode, so issue types are loaded only once create mode is chosen.
-        Mode = TaskCreateMode.LinkToTask;
+        Mode = TaskCreateMode.Link;
     }
 
     private void ProviderTasksSearchContext_SelectionChanged(object sender, EventArgs e)
@@ -37,7 +37,7 @@ public class TaskProviderViewModel : NotifyPropertyChangedBase
 
     public TaskProvider ProviderType { get; }
 
-    public TaskCreateMode[] TaskCreateModes => [TaskCreateMode.CreateTask, TaskCreateMode.LinkToTask];
+    public TaskCreateMode[] TaskCreateModes => [TaskCreateMode.Create, TaskCreateMode.Link];
 
     public bool IsBusyProcessing
     {
@@ -55,7 +55,7 @@ public class TaskProviderViewModel : NotifyPropertyChangedBase
         set
         {
             Set(ref mode, value);
-            if (mode == TaskCreateMode.CreateTask)
+            if (mode == TaskCreateMode.Create)
             {
                 // Each switch into create mode reloads the issue types and drops any fields filled
                 // in before.
@@ -156,10 +156,10 @@ public class TaskProviderViewModel : NotifyPropertyChangedBase
     {
         switch (Mode)
         {
-        case TaskCreateMode.LinkToTask:
+        case TaskCreateMode.Link:
             // Linking needs only a selected issue.
             return ProviderTasksSearchContext.SelectedItem != null;
-        case TaskCreateMode.CreateTask:
+        case TaskCreateMode.Create:
             // Creating needs loading to be finished and every field valid, including required ones
             // being filled.
             return !IsBusyProcessing && PropertyDefinitions.All(item => item.IsValid);
@@ -175,7 +175,7 @@ public class TaskProviderViewModel : NotifyPropertyChangedBase
 
         switch (mode)
         {
-        case TaskCreateMode.LinkToTask:
+        case TaskCreateMode.Link:
             // Links the thread to the selected issue; CanPost must be true here, since a null
             // selection would throw.
             TaskBindingModel binding = new TaskBindingModel
@@ -188,7 +188,7 @@ public class TaskProviderViewModel : NotifyPropertyChangedBase
 
             return taskProvider.CreateTaskThread(commentThread);
 
-        case TaskCreateMode.CreateTask:
+        case TaskCreateMode.Create:
 
             foreach (var propertyDefinition in PropertyDefinitions)
             {

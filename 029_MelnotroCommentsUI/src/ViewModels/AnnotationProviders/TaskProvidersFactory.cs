@@ -60,14 +60,14 @@ internal static class TaskProvidersFactory
         case PropertyType.Multiselect:
             taskPropertyViewModel = new TaskSelectPropertyViewModel(propertyDefinition);
             break;
-        case PropertyType.UserSearch:
+        case PropertyType.User:
             taskPropertyViewModel = new TaskUserSearchPropertyViewModel(propertyDefinition, taskProvider.SearchUsers);
             break;
-        case PropertyType.IssueSearch:
+        case PropertyType.IssueLink:
             taskPropertyViewModel = new TaskIssueSearchPropertyViewModel(propertyDefinition, taskProvider.SearchTasks);
             break;
         // Checkbox fields become a multi-choice list posted as a checkbox multiselect.
-        case PropertyType.Checkbox:
+        case PropertyType.MultiselectCheckbox:
             taskPropertyViewModel = new TaskMultiselectCheckboxPropertyViewModel(propertyDefinition);
             break;
         }

@@ -2,7 +2,6 @@ using System.Collections;
 using Melnotro.Comments.Contracts.Model;
 using Melnotro.Comments.Helpers;
 using Melnotro.Controls.Wpf;
-using Melnotro.Rest.Http.Exceptions;
 
 namespace Melnotro.Comments.UI.ViewModels.TaskProperties;
 
@@ -22,11 +21,11 @@ public abstract class TaskPropertyBaseViewModel : NotifyPropertyChangedBase
     }
 
     public string Id => PropertyDefinition.Id;
-    public bool IsRequired => PropertyDefinition.IsMandatory;
+    public bool IsRequired => PropertyDefinition.Required;
     /// <summary>
     /// Required fields get " *" appended to the label.
     /// </summary>
-    public string Label => PropertyDefinition.Description + (IsRequired ? " *" : null);
+    public string Label => PropertyDefinition.Name + (IsRequired ? " *" : null);
 
     public abstract bool HasValue { get; }
 

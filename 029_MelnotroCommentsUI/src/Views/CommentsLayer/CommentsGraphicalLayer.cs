@@ -65,7 +65,7 @@ namespace Melnotro.Comments.UI.Views.CommentsLayer
             if (e.LocationChanged)
             {
                 _ = painter.GetMarker(e.CommentThreadId, out CommentMarkerModel markerModel);
-                _ = CommentService.UpdateCommentThread(markerModel.CommentThread);
+                CommentService.UpdateCommentThread(markerModel.CommentThread);
             }
             else
             {
@@ -116,7 +116,7 @@ namespace Melnotro.Comments.UI.Views.CommentsLayer
             foreach (var newThread in (e.NewThreads).AsEmptyIfNull())
             {
                 var thread = CommentService.GetCommentThread(projectCommentProvider.ProjectInfo.ManagedProjectGUID, newThread.Guid);
-                _ = painter.UpdateMarker(thread);
+                painter.UpdateMarker(thread);
             }
         }
 
@@ -126,7 +126,7 @@ namespace Melnotro.Comments.UI.Views.CommentsLayer
             // detached before the field is replaced.
             var projectGuid = projectCommentProvider.ProjectInfo.ManagedProjectGUID;
             var documentIdentity = e.Document.GetIdentity();
-            var serverDocument = projectGuid.FindDocument(documentIdentity)?.DM_ServerDocument();
+            var serverDocument = EdpHelper.FindDocument(projectGuid, documentIdentity)?.DM_ServerDocument();
 
             // Unknown or unsupported documents clear the painter so markers from the previous
             // document do not stay on screen.
@@ -192,7 +192,7 @@ namespace Melnotro.Comments.UI.Views.CommentsLayer
             var marker = painter.DrawMarker(threadGraphical, false);
             _ = painter.GetCommentLocationOnScreen(marker, out System.Windows.Point commentLocation);
             var screenshot = painter.GetWorkingAreaScreenshotHbitmap();
-            _ = CommentService.AddCommentThread(threadGraphical, screenshot);
+            CommentService.AddCommentThread(threadGraphical, screenshot);
             ShowCommentDialog(threadGraphical.GetThreadId(), (int)commentLocation.X, (int)commentLocation.Y);
         }
 

@@ -93,7 +93,7 @@ namespace Melnotro.Comments.UI.Views.CommentsLayer
         private AIWin32Window GetOwnerWindow()
         {
             // The current document view is used as the owner, so the layer matches the inner document window
-            var ownerHandle = DXP.GlobalVars.Client.GetCurrentView()?.GetHandle() ?? IntPtr.Zero;
+            var ownerHandle = (IntPtr)(DXP.GlobalVars.Client.GetCurrentView()?.GetHandle() ?? 0);
             var ownerWindow = new ANativeWindow();
             ownerWindow.AssignHandle(ownerHandle);
             return ownerWindow;

@@ -32,7 +32,9 @@ namespace Rt_Comments.Interfaces
     ctk3DObject = 4,
     eLarge = 5,
     eSmall = 6,
-    eLine = 7
+    eLine = 7,
+    // A balloon: its commented area drawn as a filled ellipse.
+    TCK_Balloon = 8
   }
 
   /// <summary>
@@ -42,6 +44,6 @@ namespace Rt_Comments.Interfaces
   public static class TCommentThreadKindConsts
   {
     public const Rt_Comments.Interfaces.TCommentThreadKind First = Rt_Comments.Interfaces.TCommentThreadKind.ctkUnknown;
-    public const Rt_Comments.Interfaces.TCommentThreadKind Last = Rt_Comments.Interfaces.TCommentThreadKind.eLine;
+    public const Rt_Comments.Interfaces.TCommentThreadKind Last = Rt_Comments.Interfaces.TCommentThreadKind.TCK_Balloon;
   }
 }

@@ -29,6 +29,15 @@ namespace Melnotro.Comments.UI.Views.CommentsLayer.DocumentAdapters
 
         public IServerDocument ServerDocument => document as IServerDocument;
 
+        /// <summary>
+        /// Follows the document's camera moves, ray-cast hits and mouse clicks.
+        /// </summary>
+        public MbaDocumentAdapter(ICommentedMbaDocument document)
+        {
+            this.document = document;
+            notifications = new[] { TMBA_NotificationKind.nkCameraMove, TMBA_NotificationKind.nkRaycastHitReady, TMBA_NotificationKind.nkDocumentMouseClick };
+        }
+
         public void SubscribeOnDocumentNotifications()
         {
             // Only the notification kinds in the notifications array reach ReceiveNotification.
@@ -49,15 +58,13 @@ namespace Melnotro.Comments.UI.Views.CommentsLayer.DocumentAdapters
         {
             switch (argNotification.GetKind())
             {
-                case TMBA_NotificationKind.NOTIFKIND_POST_ZOOM:
-                case TMBA_NotificationKind.NOTIFKIND_POST_PAN:
-                case TMBA_NotificationKind.NOTIFKIND_POST_ZOOMPAN:
-                case TMBA_NotificationKind.NOTIFKIND_POST_CHANGEORIENTATION:
+                // Zoom, pan and orientation changes: the host's one camera-move kind.
+                case TMBA_NotificationKind.nkCameraMove:
                     DocumentViewChanged?.Invoke(this, EventArgs.Empty);
                     break;
                 // The hit result is read before leaving external mode, and a ray that hit nothing
                 // raises no event, so no thread is created for empty space.
-                case TMBA_NotificationKind.NOTIFKIND_POST_EXIT_EXTERNALMODE:
+                case TMBA_NotificationKind.nkRaycastHitReady:
                     IDocumentPoint documentPoint = document.GetHitResult();
                     document.ExitExternalMode();
                     if (documentPoint.GetState_ObjectKind() == TRaycastHitObject.RAYCAST_NONE)
@@ -67,7 +74,7 @@ namespace Melnotro.Comments.UI.Views.CommentsLayer.DocumentAdapters
 
                     DocumentHitResultReady?.Invoke(this, new DocumentHitResultEventArgs(documentPoint));
                     break;
-                case TMBA_NotificationKind.NOTIFKIND_POST_LBUTTONDOWN:
+                case TMBA_NotificationKind.nkDocumentMouseClick:
                     DocumentMouseClick?.Invoke(this, EventArgs.Empty);
                     break;
                 default:
@@ -114,7 +121,7 @@ namespace Melnotro.Comments.UI.Views.CommentsLayer.DocumentAdapters
                 string serializedMbaDocumentPointData = JsonConvert.SerializeObject(documentPoint);
                 thread.AddOrSetExtraProperty("MbaDocumentPoint", serializedMbaDocumentPointData);
                 thread.AddOrSetExtraProperty("DocumentType", ExtraPropertyDocumentTypeMba);
-                thread.SetKind(TCommentThreadKind.CommentThreadKind_Core);
+                thread.SetKind(TCommentThreadKind.ctk3DObject);
             }
         }
 

@@ -59,7 +59,7 @@ namespace Melnotro.Comments.UI.Views.CommentsLayer.DocumentAdapters
             {
                 if (commentMarker.CommentThread is ICommentThreadGraphical pcbCommentThread)
                 {
-                    bool isAreaThread = pcbCommentThread.GetKind() == TCommentThreadKind.CommentThreadKind_Area;
+                    bool isAreaThread = pcbCommentThread.GetKind() == TCommentThreadKind.ctkArea;
                     // A text position is treated as custom only when both its coordinates are
                     // positive, so zero or negative values fall back to a pin computed from the
                     // area.

@@ -94,7 +94,7 @@ namespace Melnotro.Comments.UI.Views.CommentsLayer.Markers
             {
                if (marker.CommentThread.GetKind() == TCommentThreadKind.TCK_Balloon)
                {
-                  var ellipseCenter = CenterPoint(commentedAreaRect);
+                  var ellipseCenter = commentedAreaRect.CenterPoint();
                   graphics.FillEllipse(CommentAreaBrush, commentedAreaRect);
                   graphics.DrawLine(CommentAreaPen, pinCenterPoint, ellipseCenter);
                }
@@ -169,7 +169,7 @@ namespace Melnotro.Comments.UI.Views.CommentsLayer.Markers
       private static Brush GetTextBrushForMarker(CommentMarkerModel commentMarker)
       {
          // The default thread status shows the number with half-alpha text.
-         var isDimmed = commentMarker.CommentThread.GetStatus() == default(TCommentThreadStatus);
+         var isDimmed = commentMarker.CommentThread.GetStatus() == 0;
 
          if (commentMarker.IsSelected)
          {
