@@ -32,7 +32,7 @@ namespace Melnotro.VersionControl.DomainServices
             {
                 // Environment variables are expanded before storing, so the stored path is the
                 // expanded form.
-                localHistoryManager.SetGlobalRepositoryPath(client.GetClientAPI().GetExpandedEnvironmentPath(localHistory.GlobalRepositoryPath));
+                localHistoryManager.SetGlobalRepositoryPath(Melnotro.Dxp.Classes.SettingsUtils.GetExpandedEnvironmentPath(localHistory.GlobalRepositoryPath));
             }
             else
             {

@@ -2,7 +2,6 @@ using Melnotro.Sdk.DxpAppServer;
 using Melnotro.Sdk.DxpAppServer.Contracts.ProjectsService.DTO.Repository;
 using Melnotro.VersionControl.Contracts.Interfaces;
 using Melnotro.VersionControl.Contracts.Models;
-using Melnotro.VersionControl.Contracts.Services;
 using Rt_EDMS;
 using RT_VCSFileNames;
 using RT_VcsInterfaces;

@@ -17,35 +17,35 @@ namespace Melnotro.VersionControl.DomainServices
     {
         public static readonly IReadOnlyDictionary<TProviderType, string> CVCSProviderTypeFileNames = new ReadOnlyDictionary<TProviderType, string>(new Dictionary<TProviderType, string>
         {
-            { TProviderType.None, string.Empty},
-            { TProviderType.ERP, string.Empty},
-            { TProviderType.SVN, "Vcs_SVN_Unicode.dll"},
-            { TProviderType.Perforce, string.Empty},
-            { TProviderType.Teamwork, string.Empty},
-            { TProviderType.Git, "Vcs_Git.dll"},
-            { TProviderType.Dummy, string.Empty}
+            { TProviderType.ptLocalOnly, string.Empty},
+            { TProviderType.ptCVS, string.Empty},
+            { TProviderType.ptSVN, "Vcs_SVN_Unicode.dll"},
+            { TProviderType.ptCloudVCS, string.Empty},
+            { TProviderType.ptSVNU, string.Empty},
+            { TProviderType.ptGIT, "Vcs_Git.dll"},
+            { TProviderType.ptISR, string.Empty}
         });
 
         public static readonly IReadOnlyDictionary<TProviderType, string> CVCSProviderTypeFolders = new ReadOnlyDictionary<TProviderType, string>(new Dictionary<TProviderType, string>
         {
-            { TProviderType.None, string.Empty},
-            { TProviderType.ERP, string.Empty},
-            { TProviderType.SVN, ".svn"},
-            { TProviderType.Perforce, string.Empty},
-            { TProviderType.Teamwork, string.Empty},
-            { TProviderType.Git, ".git"},
-            { TProviderType.Dummy, string.Empty}
+            { TProviderType.ptLocalOnly, string.Empty},
+            { TProviderType.ptCVS, string.Empty},
+            { TProviderType.ptSVN, ".svn"},
+            { TProviderType.ptCloudVCS, string.Empty},
+            { TProviderType.ptSVNU, string.Empty},
+            { TProviderType.ptGIT, ".git"},
+            { TProviderType.ptISR, string.Empty}
         });
 
         public static readonly IReadOnlyDictionary<TProviderType, string> CVCSProviderTypeStoreOption = new ReadOnlyDictionary<TProviderType, string>(new Dictionary<TProviderType, string>
         {
-            { TProviderType.None, string.Empty},
-            { TProviderType.ERP, string.Empty},
-            { TProviderType.SVN, "SVNRepoName"},
-            { TProviderType.Perforce, string.Empty},
-            { TProviderType.Teamwork, string.Empty},
-            { TProviderType.Git, "gitRepoName"},
-            { TProviderType.Dummy, string.Empty}
+            { TProviderType.ptLocalOnly, string.Empty},
+            { TProviderType.ptCVS, string.Empty},
+            { TProviderType.ptSVN, "SVNRepoName"},
+            { TProviderType.ptCloudVCS, string.Empty},
+            { TProviderType.ptSVNU, string.Empty},
+            { TProviderType.ptGIT, "gitRepoName"},
+            { TProviderType.ptISR, string.Empty}
         });
 
 
@@ -54,7 +54,7 @@ namespace Melnotro.VersionControl.DomainServices
         {
             // One entry per enum value, in enum order, so ProvidersMetadata always holds a None
             // entry for the fallbacks below.
-            foreach (var type in Enum.GetValues((typeof(TProviderType))).Cast<TProviderType>())
+            foreach (var type in Enum.GetValues((typeof(TProviderType))).Cast<TProviderType>().Distinct())
             {
                 var providerMetadata = new ProviderMetadata(
                     type,
@@ -85,7 +85,7 @@ namespace Melnotro.VersionControl.DomainServices
             if (providerMetadata == null)
             {
                 // unversioned provider built in type
-                providerMetadata = ProvidersMetadata.First(x => x.ProviderType == TProviderType.None);
+                providerMetadata = ProvidersMetadata.First(x => x.ProviderType == TProviderType.ptLocalOnly);
             }
 
             return providerMetadata;
@@ -102,7 +102,7 @@ namespace Melnotro.VersionControl.DomainServices
             if (providerMetadata == null)
             {
                 // unversioned provider built in type
-                providerMetadata = ProvidersMetadata.First(x => x.ProviderType == TProviderType.None);
+                providerMetadata = ProvidersMetadata.First(x => x.ProviderType == TProviderType.ptLocalOnly);
             }
 
             return providerMetadata;

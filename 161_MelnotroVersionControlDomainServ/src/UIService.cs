@@ -10,7 +10,6 @@ using Melnotro.VersionControl.Contracts.IoC;
 using Melnotro.VersionControl.DomainServices.Properties;
 using RT_VcsInterfaces;
 using System.Collections.ObjectModel;
-using DXPServerSDK.Contracts;
 using IUIDialogManager = RT_ClientServerInterface.IUIDialogManager;
 
 namespace Melnotro.VersionControl.DomainServices
@@ -82,7 +81,7 @@ namespace Melnotro.VersionControl.DomainServices
             commitToVcsDialog.IsShowCommentSection = true;
             commitToVcsDialog.IsShowCheckOutSection = isKeepCheckOutVisible;
             commitToVcsDialog.ProjectFullPath = commitProjectData.ProjectPath;
-            commitToVcsDialog.DialogType = DialogType.Checkin;
+            commitToVcsDialog.DialogType = DialogType.Commit;
             // Push needs both the caller's permission and a Git project; either one being false
             // hides it.
             commitToVcsDialog.IsPushAvailable = commitProjectData.PushAvailable && commitProjectData.VcsProject.ProviderType() == TProviderType.ptGit;
@@ -168,7 +167,7 @@ namespace Melnotro.VersionControl.DomainServices
 
         public bool GetUserConfirmation(string message)
         {
-            return dialogManager.ConfirmNoYes(message);
+            return dialogManager.ConfirmNoYes(message, Resource.DialogCaption_ServerModuleName);
         }
 
         public void ShowError(string message, string title)
@@ -264,7 +263,7 @@ namespace Melnotro.VersionControl.DomainServices
 
         public bool GetUserYesNoConfirmation(string message)
         {
-            return dialogManager.ConfirmNoYes(message);
+            return dialogManager.ConfirmNoYes(message, Resource.DialogCaption_ServerModuleName);
         }
 
         public bool GetUserYesNoConfirmationWithDetails(string question, string details)
@@ -282,7 +281,7 @@ namespace Melnotro.VersionControl.DomainServices
 
         public bool GetUserOKCancelConfirmation(string message)
         {
-            return dialogManager.ConfirmOKCancel(message);
+            return dialogManager.ConfirmOKCancel(message, Resource.DialogCaption_ServerModuleName);
         }
 
         public bool GetInputName(string title, string description, string okButton, string cancelButton, ref string input)

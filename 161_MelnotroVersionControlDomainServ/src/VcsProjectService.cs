@@ -4,15 +4,12 @@ using System.IO;
 using System.Linq;
 using Melnotro.Dxp.Classes;
 using Melnotro.Sdk.DxpAppServer;
-using Melnotro.Sdk.DxpAppServer.Settings;
-using Melnotro.VersionControl.Contracts.Enums;
 using Melnotro.VersionControl.Contracts.Interfaces;
 using Melnotro.VersionControl.Contracts.Interfaces.Background;
 using Melnotro.VersionControl.Contracts.Interfaces.Models;
 using Melnotro.VersionControl.Contracts.Models;
 using Melnotro.VersionControl.Contracts.Models.Helpers;
 using DXP;
-using DXP.Core.Settings;
 using RT_ClientServerInterface;
 using RT_CommonInterfaces;
 using RT_VcsInterfaces;
@@ -179,8 +176,8 @@ namespace Melnotro.VersionControl.DomainServices
         public TFileOwnershipWarningLevel GetWarningLevelSave()
         {
             var dxpPreferences = workSpace.DM_Preferences();
-            // Without workspace preferences the save warning falls back to FOWL_MessageLock.
-            return dxpPreferences?.GetFileOwnership_WarningLevelSave() ?? TFileOwnershipWarningLevel.FOWL_MessageLock;
+            // Without workspace preferences the save warning falls back to the message level.
+            return dxpPreferences?.GetFileOwnership_WarningLevelSave() ?? TFileOwnershipWarningLevel.eFileOwnershipWarningLevel_Message;
         }
 
         /// <summary>
@@ -395,7 +392,7 @@ namespace Melnotro.VersionControl.DomainServices
         public bool IsTasksSupported()
         {
             var dxpProject = workSpace.DM_FocusedProject();
-            if (dxpProject == null || !dxpProject.IsConnectedToProjectServer())
+            if (dxpProject == null || !Utils.IsConnectedToProjectServer(dxpProject))
             {
                 return false;
             }

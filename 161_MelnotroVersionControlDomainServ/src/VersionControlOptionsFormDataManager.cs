@@ -45,7 +45,7 @@ namespace Melnotro.VersionControl.DomainServices
         {
             // Must use the same filter as Load, or a flag saved here would never be read back, or
             // one read back would never have been saved.
-            foreach (var metadata in providerDefinitions.ProvidersMetadata.Where(x => x.ProviderType != RT_VcsInterfaces.TProviderType.None))
+            foreach (var metadata in providerDefinitions.ProvidersMetadata.Where(x => x.ProviderType != RT_VcsInterfaces.TProviderType.ptLocalOnly))
             {
                 optionsWriter.WriteBoolean(SectionVcsProviders, metadata.Id, vcsPreferences.GetProviderEnabled(metadata.ProviderType));
                 // A provider that is not loaded, or has no option page, is skipped without error;
@@ -62,7 +62,7 @@ namespace Melnotro.VersionControl.DomainServices
         private void Load(IOptionsReader optionsReader, System.Action<IOptionsFormDataManager> loadProviderSettingsCallback)
         {
             //We are not loading or saving IsEnabled status for master provider
-            foreach (var metadata in providerDefinitions.ProvidersMetadata.Where(x => x.ProviderType != RT_VcsInterfaces.TProviderType.None))
+            foreach (var metadata in providerDefinitions.ProvidersMetadata.Where(x => x.ProviderType != RT_VcsInterfaces.TProviderType.ptLocalOnly))
             {
                 // The current preference is the default, so a missing key leaves the enabled state
                 // unchanged instead of resetting it.

@@ -1,8 +1,11 @@
+using System.Threading.Tasks;
+using Melnotro.Sdk.DxpAppServer.Contracts.ProjectsService.DTO.Repository;
+
 namespace Melnotro.Sdk.DxpAppServer
 {
     /// <summary>
-    /// Client of the server's projects service, in the session set on it: a project by its GUID and
-    /// the preview of a project's work in progress.
+    /// Client of the server's projects service, in the session set on it: a project by its GUID, the
+    /// preview of a project's work in progress and the projects a repository holds.
     /// </summary>
     public class ProjectsClient
     {
@@ -21,5 +24,13 @@ namespace Melnotro.Sdk.DxpAppServer
         /// <summary>The preview file of the project's work in progress (of its variant, when named).</summary>
         public VirtualFile GetWIPPreviewFile(string projectGuid, string variantName) =>
             SoapInvoker.Invoke<VirtualFile>(serviceUrl, "GetWIPPreviewFile", ("sessionId", SessionID), ("projectGuid", projectGuid), ("variantName", variantName));
+
+        /// <summary>
+        /// The projects stored in the repository (with its subfolders when asked), from the start
+        /// index, at most pageSize of them, and how many there are in all.
+        /// </summary>
+        public Task<RepositoryProjectsResult> GetProjectsByRepositoryGuid(string repositoryGuid, bool includeSubfolders, int startIndex, int pageSize) =>
+            Task.Run(() => SoapInvoker.Invoke<RepositoryProjectsResult>(serviceUrl, "GetProjectsByRepositoryGuid", ("sessionId", SessionID),
+                ("repositoryGuid", repositoryGuid), ("includeSubfolders", includeSubfolders), ("startIndex", startIndex), ("pageSize", pageSize)));
     }
 }

@@ -316,14 +316,13 @@ namespace Basic
                 return new T[0];
 
             List<T> result = new List<T>();
-            // SetValues is ordered by underlying value. SetValues[i] is therefore the value i only
-            // when the enum's values run from 0 with no gaps. rawData must also reach
-            // ByteIndex(SetMaxValue).
+            // Each set bit i is the enum value i (named once even when the enum gives it several
+            // names). rawData must reach ByteIndex(SetMaxValue).
             for (int i = SetMinValue; i <= SetMaxValue; i++)
             {
                 // ByteIndex: i / 8  -> which byte in the set contains the i-th bit 
                 // ByteMask: 1 << (i % 8) -> which bit in the byte is the i-th bit 
-                if ((rawData[ByteIndex(i)] & ByteMask(i)) != 0) result.Add(SetValues[i]);
+                if ((rawData[ByteIndex(i)] & ByteMask(i)) != 0) result.Add((T)Enum.ToObject(typeof(T), i));
             }
 
             return result.ToArray();
@@ -335,7 +334,7 @@ namespace Basic
             for (int i = SetMinValue; i <= SetMaxValue; i++)
             {
                 if ((value & Int32Mask(i)) != 0)
-                    result.Add(SetValues[i]);
+                    result.Add((T)Enum.ToObject(typeof(T), i));
             }
 
             return result.ToArray();
@@ -347,7 +346,7 @@ namespace Basic
             for (int i = SetMinValue; i <= SetMaxValue; i++)
             {
                 if ((value & Int64Mask(i)) != 0)
-                    result.Add(SetValues[i]);
+                    result.Add((T)Enum.ToObject(typeof(T), i));
             }
 
             return result.ToArray();

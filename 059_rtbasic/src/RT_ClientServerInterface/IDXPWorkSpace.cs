@@ -40,5 +40,7 @@ namespace RT_ClientServerInterface
         bool DM_UseItemRevision([In, MarshalAs(UnmanagedType.BStr)] string argVaultGuid, [In, MarshalAs(UnmanagedType.BStr)] string argItemGUID, [In, MarshalAs(UnmanagedType.BStr)] string argRevisionGUID, [In, MarshalAs(UnmanagedType.BStr)] string argParams);
         [return: MarshalAs(UnmanagedType.BStr)]
         string DM_WorkspaceFileName();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        RT_LocalHistory.ILocalHistoryManager DM_LocalHistoryManager();
     }
 }

@@ -37,6 +37,7 @@ namespace RT_ClientServerInterface
         void SetFileModifiedDate([In] double argValue);
         void UpdateModifiedDate();
         void AcquireFileOwnership();
+        void ReleaseFileOwnership();
         void AcquireDataFileHandle();
         void ReleaseDataFileHandle();
         void NotifyViews([In, MarshalAs(UnmanagedType.Interface)] INotification argNotification);

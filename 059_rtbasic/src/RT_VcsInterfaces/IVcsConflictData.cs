@@ -15,5 +15,9 @@ namespace RT_VcsInterfaces
         void SetOurFilePath([In, MarshalAs(UnmanagedType.BStr)] string argValue);
         void SetTheirFilePath([In, MarshalAs(UnmanagedType.BStr)] string argValue);
         void SetAncestorFilePath([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        /// <summary>How our side changed the file.</summary>
+        TFileModificationKind GetOurFileModification();
+        /// <summary>How their side changed the file.</summary>
+        TFileModificationKind GetTheirFileModification();
     }
 }

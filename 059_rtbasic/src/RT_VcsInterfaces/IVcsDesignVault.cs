@@ -27,5 +27,14 @@ namespace RT_VcsInterfaces
         [return: MarshalAs(UnmanagedType.BStr)]
         string Status();
         int Internal_GetRepositoryType();
+        void SetName([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        /// <summary>Shows the vault's properties; true when they were confirmed.</summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool RunPropertiesForm([In, MarshalAs(UnmanagedType.Interface)] RT_VCSFileNames.IVcsFileNames argExistingNames, [In, MarshalAs(UnmanagedType.I1)] bool argCreateNew);
+        /// <summary>The provider the vault belongs to.</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IVcsProvider GetProvider();
+        /// <summary>Copies the vault's settings onto another vault of its provider.</summary>
+        void CopyTo([In, MarshalAs(UnmanagedType.Interface)] IVcsDesignVault argTarget);
     }
 }

@@ -21,5 +21,14 @@ namespace RT_VcsInterfaces
         void Refresh([In, MarshalAs(UnmanagedType.Interface)] RT_VCSFileNames.IVcsFileNames argFileNames);
         /// <summary>The statuses the host holds for a document's file.</summary>
         TVCSStatusSet GetDocumentStatus([In, MarshalAs(UnmanagedType.BStr)] string argFileName);
+        /// <summary>
+        /// Warns that the project's SVN repository is one the server no longer supports; true when
+        /// the command is not to run.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool WarnIfAES_SVN([In, MarshalAs(UnmanagedType.Interface)] IVcsProject argProject, [In, MarshalAs(UnmanagedType.I1)] bool argAllowDontShowThisAgain);
+        /// <summary>Where a revision of a file is put to be opened or compared.</summary>
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetTemporaryRevisionFilePath([In, MarshalAs(UnmanagedType.BStr)] string argFileName, [In, MarshalAs(UnmanagedType.BStr)] string argRevision);
     }
 }

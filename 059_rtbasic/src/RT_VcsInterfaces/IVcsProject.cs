@@ -32,5 +32,30 @@ namespace RT_VcsInterfaces
         IVcsRevisions GetRevisions([In, MarshalAs(UnmanagedType.BStr)] string argFileName, [In, MarshalAs(UnmanagedType.Interface)] IVcsBackgroundThread argThread);
         TVCSStatusSet GetLocalStatus([In, MarshalAs(UnmanagedType.BStr)] string argFileName);
         void SetAuxProj([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        void LoadFromFile([In, MarshalAs(UnmanagedType.BStr)] string argFileName);
+        int CheckIn([In, MarshalAs(UnmanagedType.Interface)] RT_VCSFileNames.IVcsFileNames argFileNames, [In, MarshalAs(UnmanagedType.BStr)] string argComment);
+        int CheckInKeep([In, MarshalAs(UnmanagedType.Interface)] RT_VCSFileNames.IVcsFileNames argFileNames, [In, MarshalAs(UnmanagedType.BStr)] string argComment);
+        int History([In, MarshalAs(UnmanagedType.Interface)] RT_VCSFileNames.IVcsFileNames argFileNames);
+        int Resolve([In, MarshalAs(UnmanagedType.Interface)] RT_VCSFileNames.IVcsFileNames argFileNames);
+        int CleanUp([In, MarshalAs(UnmanagedType.Interface)] RT_VCSFileNames.IVcsFileNames argFolders);
+        int Properties([In, MarshalAs(UnmanagedType.BStr)] string argFileName);
+        int Diff([In, MarshalAs(UnmanagedType.BStr)] string argFileName);
+        /// <summary>Writes the file at the revision to the revision file name; 0 on success.</summary>
+        int GetRevision([In, MarshalAs(UnmanagedType.BStr)] string argFileName, [In, MarshalAs(UnmanagedType.BStr)] string argRevision, [In, MarshalAs(UnmanagedType.BStr)] string argRevisionFileName);
+        int GetCommandOptions([In] TVcsCommand argCommand);
+        TVCSStatusSet GetStatusWithPrefetch([In, MarshalAs(UnmanagedType.BStr)] string argFileName, [In, MarshalAs(UnmanagedType.Interface)] IVcsBackgroundThread argThread);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsThreadSafe();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetLocationInRepository([In, MarshalAs(UnmanagedType.BStr)] string argFullPath);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string RevertEx([In, MarshalAs(UnmanagedType.Interface)] RT_VCSFileNames.IVcsFileNames argFileNames, [MarshalAs(UnmanagedType.Interface)] out RT_VCSFileNames.IVcsFileNames argReverterFileNames);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string Restore([In, MarshalAs(UnmanagedType.Interface)] RT_VCSFileNames.IVcsFileNames argFileNames, [In, MarshalAs(UnmanagedType.Interface)] RT_VCSFileNames.IVcsFileNames argRestoredFilenames);
+        void SetProject([In, MarshalAs(UnmanagedType.Interface)] RT_ClientServerInterface.IDXPProject argProject);
+        int Rename([In, MarshalAs(UnmanagedType.BStr)] string argOldName, [In, MarshalAs(UnmanagedType.BStr)] string argNewName);
+        void SetLocalProj([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string CheckoutProjectSilently();
     }
 }

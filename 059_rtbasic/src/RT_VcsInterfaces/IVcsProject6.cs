@@ -12,5 +12,10 @@ namespace RT_VcsInterfaces
     {
         [return: MarshalAs(UnmanagedType.Interface)]
         IVcsConflictDataList GetLocalConflictsData();
+        /// <summary>Marks the file merged at the revision; a null revision clears the mark.</summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool SetIsMerged([In, MarshalAs(UnmanagedType.BStr)] string argFullPath, [In, MarshalAs(UnmanagedType.BStr)] string argMergedRevision);
+        void SetConflictResolverCallback([In, MarshalAs(UnmanagedType.Interface)] IVCSResolveConflictCallback argConflictResolver);
+        int ResolveLocalConflicts([In, MarshalAs(UnmanagedType.Interface)] RT_VCSFileNames.IVcsFileNames argFileNames);
     }
 }

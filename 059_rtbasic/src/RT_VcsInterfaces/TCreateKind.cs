@@ -15,6 +15,10 @@ namespace RT_VcsInterfaces
         ckExistingNonRemovable,
         eCreate_FromGitHub,
         eCreateKind_SharedWithMe,
+        kCreateKind_VaultSpecific,
+        kCreateKind_MelnotroServer,
+        kCreateKind_VaultOwned,
+        kCreateKind_Local_NativeRepository,
         CK_Open = ckOpen,
     }
 }

@@ -16,5 +16,8 @@ namespace RT_VcsInterfaces
         xvcsUnknowRepository,
         RT_Git,
         Local,
+        kRepositoryType_Unset,
+        RepType_Internal = TRepositoryType_Internal,
+        kRepositoryType_Git = RT_Git,
     }
 }

@@ -24,6 +24,7 @@ namespace RT_VcsInterfaces
         vcsDeleted,
         vcsOutOfDate,
         ePROP_Unknown,
+        VCSSTATUS_NOSTATUS,
         VCSStatus_Versioned = vcsCheckedIn,
         VCSStatus_Added = vcsAdded,
         VCSStatus_Modified = vcsModified,
@@ -33,5 +34,8 @@ namespace RT_VcsInterfaces
         VCSStatus_Locked = vcsLocked,
         VCSStatus_Deleted = vcsDeleted,
         VCSStatus_Out_of_date = vcsOutOfDate,
+        VCSStatus_OldRev = vcsOutOfDate,
+        vcsStatusConflicted = vcsConflict,
+        VCSStatus_NotControlled = vcsNone,
     }
 }

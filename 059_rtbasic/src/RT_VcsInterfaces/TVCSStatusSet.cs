@@ -10,7 +10,7 @@ namespace RT_VcsInterfaces
     [StructLayout(LayoutKind.Sequential)]
     public struct TVCSStatusSet
     {
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 2)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
         public byte[] RawData;
 
         public TVCSStatusSet(params TVCSStatus[] values)

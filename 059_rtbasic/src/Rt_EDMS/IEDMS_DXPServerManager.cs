@@ -50,5 +50,7 @@ namespace Rt_EDMS
         bool RefreshSession();
         [return: MarshalAs(UnmanagedType.Interface)]
         IEDMS_RequirementsManager GetRequirementsManager();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IEDMS_VCSManager GetVCSManager();
     }
 }

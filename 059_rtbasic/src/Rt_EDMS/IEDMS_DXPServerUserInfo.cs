@@ -26,5 +26,8 @@ namespace Rt_EDMS
         string GetEmail();
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetOrganizationGUID();
+        /// <summary>The names of the licence features the user is allowed.</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        RT_CommonInterfaces.IStrings GetAllowedFeatures();
     }
 }

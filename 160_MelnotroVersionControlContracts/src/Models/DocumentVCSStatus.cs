@@ -9,6 +9,8 @@ namespace Melnotro.VersionControl.Contracts.Models
         ConflictDetected,
         ConflictPrevention,
         LocalModification,
-        UpToDate
+        UpToDate,
+        Missing,
+        ModifiedOutOfDate
     }
 }

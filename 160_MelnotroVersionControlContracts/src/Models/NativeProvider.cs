@@ -18,5 +18,8 @@ namespace Melnotro.VersionControl.Contracts.Models
         public IVcsProvider VcsProvider { get; }
 
         public bool Loaded => VcsProvider != null;
+
+        /// <summary>The provider's registered vaults; none when it did not load.</summary>
+        public int RegisteredDesignVaultCount() => VcsProvider?.RegisteredDesignVaultCount() ?? 0;
     }
 }

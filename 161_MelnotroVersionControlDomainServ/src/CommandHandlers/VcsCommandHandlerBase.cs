@@ -16,7 +16,6 @@ using Melnotro.VersionControl.Contracts.Models;
 using Melnotro.Controls.Wpf;
 using System.Windows;
 using System.Windows.Input;
-using Melnotro.VersionControl.Contracts.Interfaces.DocumentView;
 
 namespace Melnotro.VersionControl.DomainServices.CommandHandlers
 {
@@ -112,7 +111,7 @@ namespace Melnotro.VersionControl.DomainServices.CommandHandlers
         protected bool CheckWriteAccessRights(IVcsProject vcsProject)
         {
             // A read-only project can only commit locally, so the user must confirm with OK.
-            if (vcsProject.GetProject().DM_WriteAccessState() == TWriteAccessState.WriteAccessState_ReadOnly)
+            if (vcsProject.GetProject().DM_WriteAccessState() == TWriteAccessState.WASTATE_NOACCESS)
             {
                 var dialogResult = Melnotro.Controls.Wpf.MessageBox.Show(
                     "Only local commit can be performed, but data will not be sent to the server and become available to others. Are you sure you want to proceed?",
@@ -155,7 +154,7 @@ namespace Melnotro.VersionControl.DomainServices.CommandHandlers
             var initialSize = documents.Count;
             // Removes files owned by another process from the list; any removal aborts so no
             // handles are released on a partial set.
-            DXP.Utils.FileOwnershipRemoveFilesOwnedByOther(documents);
+            DXP.Utils.FileOwnershipRemoveFilesOwnedByOther(documents, DXP.GlobalVars.DXPWorkSpace?.DM_Preferences()?.GetFileOwnership_WarningLevelSave() ?? TFileOwnershipWarningLevel.eFileOwnershipWarningLevel_Message);
 
             if (initialSize != documents.Count)
             {

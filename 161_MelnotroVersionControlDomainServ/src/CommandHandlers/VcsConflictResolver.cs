@@ -1,7 +1,6 @@
 using Melnotro.VersionControl.Contracts.Interfaces.Background;
 using Melnotro.VersionControl.Contracts.Models;
 using DXP;
-using DXPServerSDK;
 using RT_ClientServerInterface;
 using RT_VCSFileNames;
 using RT_VcsInterfaces;

@@ -3,14 +3,11 @@ using Melnotro.VersionControl.Contracts.Interfaces.Background;
 using Melnotro.VersionControl.Contracts.Interfaces.Notification;
 using Melnotro.VersionControl.Contracts.Models;
 using Melnotro.VersionControl.Contracts.Models.Helpers;
-using Melnotro.VersionControl.Contracts.Models.Preferences;
 using Melnotro.VersionControl.InversionOfControl;
-using DXPServerSDK;
 using System;
 using System.ServiceModel;
 using System.Threading.Tasks;
 using RT_ClientServerInterface;
-using RT_Shell;
 using RT_VCSFileNames;
 using RT_VcsInterfaces;
 using Container = Melnotro.VersionControl.Contracts.IoC.Container;
@@ -57,7 +54,7 @@ public class VcsDocumentCommandHandler : VcsCommandHandlerBase, IVcsDocumentComm
 
             // For SVN, a first path that is a database-library file is loaded into the project
             // before adding; only the first item is checked, and an empty list skips this.
-            if (project.ProviderType() == TProviderType.vcsProviderSVN && documents.GetCount() > 0)
+            if (project.ProviderType() == TProviderType.ptSVN && documents.GetCount() > 0)
             {
                 var firstPath = documents.GetItems(0);
                 if (svnDblibService.IsSvnDblibPath(firstPath))
@@ -191,8 +188,8 @@ public class VcsDocumentCommandHandler : VcsCommandHandlerBase, IVcsDocumentComm
         {
             // Tags are only supported for managed-server projects whose repository is a design
             // vault and that implement IVcsProject3; anything else is a silent no-op.
-            if (vcsProject is not IVcsProject3 vcsProject3 || vcsProject.ProviderType() != TProviderType.vcsProviderT4Studio
-                || vcsProject.DesignVault()?.GetRepositoryType() != TVcsRepositoryType.vcsRepositoryTypeDesignVault)
+            if (vcsProject is not IVcsProject3 vcsProject3 || vcsProject.ProviderType() != TProviderType.ptCloudVCS
+                || vcsProject.DesignVault()?.GetRepositoryType() != TRepositoryType.TRepositoryType_Internal)
             {
                 return;
             }
@@ -375,7 +372,7 @@ public class VcsDocumentCommandHandler : VcsCommandHandlerBase, IVcsDocumentComm
 
             // Captured before Resolve because the resolve can change which files count as modified
             // by remote.
-            IVcsFileNames modifiedByRemoteFiles = vcsProject.ProviderType() == TProviderType.vcsProviderT4Studio
+            IVcsFileNames modifiedByRemoteFiles = vcsProject.ProviderType() == TProviderType.ptCloudVCS
                 ? GetModifiedAndOutdatedFiles(vcsProject)
                 : new VcsFileNames();
 
@@ -394,6 +391,24 @@ public class VcsDocumentCommandHandler : VcsCommandHandlerBase, IVcsDocumentComm
                 Refresh(vcsProject, fileNames);
                 SendNotification(TVCSNotifyCommand.vcsNCAfterMerge, fileNames, vcsProject.GetProject()?.DM_ManagedProjectGUID());
             }
+        }
+
+        /// <summary>
+        /// The project's documents changed both here and in the repository since they were taken.
+        /// </summary>
+        private IVcsFileNames GetModifiedAndOutdatedFiles(IVcsProject vcsProject)
+        {
+            var files = new VcsFileNames();
+            foreach (var document in GetProjectDocuments(vcsProject.GetProject()))
+            {
+                var status = BackgroundService.BackgroundGetStatus(vcsProject, document);
+                if (status.ContainsValue(TVCSStatus.VCSStatus_Modified) && status.ContainsValue(TVCSStatus.VCSStatus_OldRev))
+                {
+                    files.Add(document);
+                }
+            }
+
+            return files;
         }
 
         private string ChangeToDescription(TFileModificationKind modificationKind)
@@ -516,7 +531,7 @@ public class VcsDocumentCommandHandler : VcsCommandHandlerBase, IVcsDocumentComm
                 if (forceReset)
                 {
                     string resetTo = (project as IGitVcsProject).GetMergeBaseRevision();
-                    (project as IGitVcsProject).Reset(resetTo, hard: true);
+                    (project as IGitVcsProject).Reset(resetTo, argHard: true);
                     // Git resets the whole project, we don't want to deal with git diff
                     revertedFileNames = GetProjectDocuments(project.GetProject(), true).ToVcsFileNames();
                     // After a reset every project document counts as reverted, so fileNames is

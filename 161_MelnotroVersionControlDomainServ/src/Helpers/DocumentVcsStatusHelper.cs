@@ -26,15 +26,15 @@ namespace Melnotro.VersionControl.DomainServices.Helpers
                     return DocumentVcsStatus.ModifiedOutOfDate;
                 }
 
-                return DocumentVcsStatus.Modified;
+                return DocumentVcsStatus.LocalModification;
             }
 
             if (statusSet.ContainsValue(TVCSStatus.VCSStatus_OldRev))
             {
-                return DocumentVcsStatus.OutOfDate;
+                return DocumentVcsStatus.Outdated;
             }
 
-            return DocumentVcsStatus.Normal;
+            return DocumentVcsStatus.UpToDate;
         }
     }
 }

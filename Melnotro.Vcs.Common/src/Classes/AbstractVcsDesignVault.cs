@@ -54,6 +54,27 @@ namespace Melnotro.Vcs.Common.Classes
         public string Import(IVcsProject vcsProject, string path, string localPath, IVcsFileNames fileNames, string comment) => ImportImpl(vcsProject, path, localPath, fileNames, comment);
         public void Initialize(IVcsProject vcsProject, string path, string localPath) => InitializeImpl(vcsProject, path, localPath);
         public bool RunPropertiesForm(IVcsFileNames existingNames, bool createNew = false) => RunPropertiesFormImpl(existingNames, createNew);
+
+        /// <summary>The provider that made or registered the vault (set by AbstractVcsProvider).</summary>
+        public IVcsProvider Provider { get; set; }
+        public IVcsProvider GetProvider() => Provider;
+
+        /// <summary>Copies the stored settings onto another vault of this kind.</summary>
+        public void CopyTo(IVcsDesignVault target)
+        {
+            if (target is AbstractVcsDesignVault vault)
+            {
+                vault.Name = Name;
+                vault.RepositoryAddress = RepositoryAddress;
+                vault.DefaultWorkingCopy = DefaultWorkingCopy;
+                vault.CreateKind = CreateKind;
+                vault.RepositoryType = RepositoryType;
+                vault.ManagedRepositoryGUID = ManagedRepositoryGUID;
+                vault.Activated = Activated;
+                vault.userName = userName;
+                vault.password = password;
+            }
+        }
         /// <summary>Creates the repository of a new vault; empty on success, else the message.</summary>
         public string CommitCreation() => CommitCreationImpl();
         public bool SupportsService(string argServiceName) => SupportsServiceImpl(argServiceName);

@@ -41,9 +41,9 @@ namespace Melnotro.Vcs.Common.Classes
         public string Revert(string repositoryAddress, IVcsFileNames localPaths) => RevertImpl(repositoryAddress, localPaths);
         public string Move(string repositoryAddress, string srcPath, string destPath) => MoveImpl(repositoryAddress, srcPath, destPath);
         public bool CanCreateDesignVault() => CanCreateDesignVaultImpl();
-        public IVcsDesignVault CreateDesignVault() => CreateDesignVaultImpl();
-        public IVcsDesignVault AddRegisteredDesignVault() => AddRegisteredDesignVaultImpl();
-        public IVcsDesignVault GetRegisteredDesignVault(int i) => GetRegisteredDesignVaultImpl(i);
+        public IVcsDesignVault CreateDesignVault() => Own(CreateDesignVaultImpl());
+        public IVcsDesignVault AddRegisteredDesignVault() => Own(AddRegisteredDesignVaultImpl());
+        public IVcsDesignVault GetRegisteredDesignVault(int i) => Own(GetRegisteredDesignVaultImpl(i));
         public int RegisteredDesignVaultCount() => RegisteredDesignVaultCountImpl();
         public void ClearRegisteredDesignVaults() => ClearRegisteredDesignVaultsImpl();
         public IVcsDesignVault DesignVaultForFolder(string directory) => DesignVaultForFolderImpl(directory);
@@ -81,6 +81,17 @@ namespace Melnotro.Vcs.Common.Classes
         protected virtual string DeleteImpl(string repositoryAddress, IVcsFileNames localPaths) => NotSupported(nameof(Delete));
         protected virtual string RevertImpl(string repositoryAddress, IVcsFileNames localPaths) => NotSupported(nameof(Revert));
         protected virtual string MoveImpl(string repositoryAddress, string srcPath, string destPath) => NotSupported(nameof(Move));
+        /// <summary>Marks a vault of this provider as its own, so the vault answers GetProvider.</summary>
+        private IVcsDesignVault Own(IVcsDesignVault vault)
+        {
+            if (vault is AbstractVcsDesignVault designVault)
+            {
+                designVault.Provider = this;
+            }
+
+            return vault;
+        }
+
         protected abstract bool CanCreateDesignVaultImpl();
         protected abstract IVcsDesignVault CreateDesignVaultImpl();
         protected abstract IVcsDesignVault AddRegisteredDesignVaultImpl();

@@ -41,6 +41,8 @@ namespace Melnotro.Vcs.Common.Classes
             public void SetOurFilePath(string argValue) => OurFilePath = argValue;
             public void SetTheirFilePath(string argValue) => TheirFilePath = argValue;
             public void SetAncestorFilePath(string argValue) => AncestorFilePath = argValue;
+            public TFileModificationKind GetOurFileModification() => OurModification;
+            public TFileModificationKind GetTheirFileModification() => TheirModification;
         }
     }
 }

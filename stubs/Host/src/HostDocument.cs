@@ -76,6 +76,7 @@ namespace Host
         void IServerDocument.Focus() => throw new NotImplementedException();
         Boolean IServerDocument.GetIsShown() => throw new NotImplementedException();
         void IServerDocument.AcquireFileOwnership() => throw new NotImplementedException();
+        void IServerDocument.ReleaseFileOwnership() => throw new NotImplementedException();
         void IServerDocument.AcquireDataFileHandle() => throw new NotImplementedException();
         void IServerDocument.ReleaseDataFileHandle() => throw new NotImplementedException();
         void IServerDocument.NotifyViews(INotification argNotification) => throw new NotImplementedException();

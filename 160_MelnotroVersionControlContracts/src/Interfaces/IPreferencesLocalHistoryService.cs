@@ -1,0 +1,9 @@
+namespace Melnotro.VersionControl.Contracts.Interfaces
+{
+    public interface IPreferencesLocalHistoryService
+    {
+        void SaveSettings(ILocalHistoryPreferences localHistory);
+        ILocalHistoryPreferences GetLocalHistoryPreferences();
+        ILocalHistoryPreferences GetDefaultLocalHistoryPreferences();
+    }
+}

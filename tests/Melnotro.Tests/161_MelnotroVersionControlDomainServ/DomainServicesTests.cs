@@ -1,0 +1,158 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using LibGit2Sharp;
+using Melnotro.Tests.EdpUI;
+using Melnotro.Vcs.Common.Classes;
+using Melnotro.Vcs.Git.Contracts;
+using Melnotro.Vcs.Git.Contracts.Interfaces;
+using Melnotro.Vcs.Git.Contracts.Interfaces.Dialogs;
+using Melnotro.Vcs.Git.UI;
+using Melnotro.VersionControl.Contracts.Interfaces;
+using Melnotro.VersionControl.Contracts.Interfaces.Background;
+using Melnotro.VersionControl.Contracts.Models;
+using Melnotro.VersionControl.Contracts.Models.Cache;
+using Melnotro.VersionControl.DomainServices;
+using Melnotro.VersionControl.DomainServices.Cache;
+using Melnotro.VersionControl.DomainServices.Helpers;
+using Melnotro.VersionControl.InversionOfControl;
+using RT_ClientServerInterface;
+using Rt_EDMS;
+using RT_VcsInterfaces;
+using Xunit;
+using GitContainer = Melnotro.Vcs.Git.InversionOfControl;
+
+namespace Melnotro.Tests.VersionControlDomainServices
+{
+    /// <summary>
+    /// The version-control extension's domain services as its bootstrapper registers them, on the
+    /// host stand-in's client: the status of a file of a real Git working copy (the Git provider's
+    /// project) read through the background service and shown as text; the rules the services rest on.
+    /// </summary>
+    public class DomainServicesTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "melnotro-vcs-" + Guid.NewGuid().ToString("N"));
+
+        private static readonly FieldInfo ServerManagerField = typeof(EDP.Utils).GetField("dxpServerManager", BindingFlags.NonPublic | BindingFlags.Static);
+
+        public void Dispose()
+        {
+            ServerManagerField.SetValue(null, null);
+            DXP.GlobalVars.Client = null;
+            if (Directory.Exists(folder))
+            {
+                foreach (var file in Directory.GetFiles(folder, "*", SearchOption.AllDirectories))
+                    File.SetAttributes(file, FileAttributes.Normal);
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void TheStatusOfAFileOfAGitWorkingCopyIsReadThroughTheRegisteredServices()
+        {
+            string work = Path.Combine(folder, "work");
+            LibGit2Sharp.Repository.Init(work);
+            using (var repository = new LibGit2Sharp.Repository(work))
+            {
+                repository.Config.Set("user.name", "Designer");
+                repository.Config.Set("user.email", "designer@example.com");
+            }
+
+            string board = Path.Combine(work, "Board.PcbDoc"), projectFile = Path.Combine(work, "Board.PrjPcb");
+            File.WriteAllText(board, "first");
+            File.WriteAllText(projectFile, "[Document1]\nDocumentPath=Board.PcbDoc\n");
+            var project = CreateGitProject(work, projectFile);
+            var names = new VcsFileNames();
+            names.Add(board);
+            names.Add(projectFile);
+            Assert.Equal(0, project.Commit(names, "First board"));
+            File.WriteAllText(board, "changed");
+
+            var container = new DependencyContainer().RegisterInstanceFactoryMethodFor<IClient>(DXP.GlobalVars.Client, Lifetime.Container);
+            Melnotro.VersionControl.DomainServices.Bootstrapper.Initialize(container);
+            var backgroundService = container.Resolve<IVcsBackgroundService>();
+            // Asked in the background (the provider is thread-safe): NOSTATUS until the provider has
+            // reported. Mono's dispatcher lacks BeginInvoke(Delegate), so the change notification
+            // after the report fails there; the status is cached before it.
+            Assert.True(backgroundService.BackgroundGetStatus(project, board).ContainsValue(TVCSStatus.VCSSTATUS_NOSTATUS));
+            var deadline = DateTime.Now.AddSeconds(20);
+            while (backgroundService.GetCachedStatus(board).Value.ContainsValue(TVCSStatus.VCSSTATUS_NOSTATUS) && DateTime.Now < deadline)
+                System.Threading.Thread.Sleep(50);
+            var status = backgroundService.GetCachedStatus(board).Value;
+
+            Assert.True(status.ContainsValue(TVCSStatus.vcsCheckedOut));
+            Assert.Equal("Modified in Workspace", container.Resolve<IVcsStatusService>().GetStatusString(status));
+            Assert.Same(backgroundService, container.Resolve<IVcsBackgroundService>());
+        }
+
+        [Fact]
+        public void ProvidersAreFoundByTypeNameAndLibraryOnePerType()
+        {
+            var definitions = new ProviderDefinitions();
+
+            Assert.Equal(definitions.ProvidersMetadata.Count, definitions.ProvidersMetadata.Select(m => m.ProviderType).Distinct().Count());
+            Assert.Equal(TProviderType.ptGIT, definitions.GetProviderByName("git").ProviderType);
+            Assert.Equal(TProviderType.ptGIT, definitions.GetProviderByFileName(@"C:\Program Files\System\VCS_GIT.dll").ProviderType);
+            Assert.Equal(".git", definitions.GetProviderByType(TProviderType.ptGIT).Folder);
+            Assert.Equal(TProviderType.ptLocalOnly, definitions.GetProviderByName("Mercurial").ProviderType);
+            Assert.Equal(TProviderType.ptLocalOnly, definitions.GetProviderByFileName("Other.dll").ProviderType);
+        }
+
+        [Fact]
+        public void TheMetadataCacheKeysPathsByEitherSeparatorAndCase()
+        {
+            char separator = Path.DirectorySeparatorChar, alternative = Path.AltDirectorySeparatorChar;
+            var cache = new VcsProjectMetadataCache();
+            Assert.True(cache.AddOrUpdate(new VcsProjectMetadata($"p{alternative}Board.PcbDoc")));
+            Assert.False(cache.AddOrUpdate(new VcsProjectMetadata("")));
+            Assert.NotNull(cache.Get($"p{separator}Board.PcbDoc"));
+            Assert.Null(cache.Get($"P{separator}BOARD.PcbDoc"));
+
+            var folderCache = new ManagedMemoryCache<VcsProjectMetadata>(false);
+            folderCache.AddOrUpdate(new VcsProjectMetadata($"P{separator}A.SchDoc"));
+            folderCache.AddOrUpdate(new VcsProjectMetadata($"Q{separator}B.SchDoc"));
+            Assert.NotNull(folderCache.Get($"p{alternative}a.schdoc"));
+            Assert.Equal(new[] { $"p{separator}a.schdoc" }, folderCache.RemoveAll(k => k.StartsWith("p")));
+            Assert.Null(folderCache.Get($"P{separator}A.SchDoc"));
+            Assert.NotNull(folderCache.Get($"Q{separator}B.SchDoc"));
+        }
+
+        [Fact]
+        public void AStatusSetReadsAsOneDocumentStatusAndText()
+        {
+            var statusService = new VcsStatusService();
+
+            Assert.Equal(DocumentVcsStatus.Missing, DocumentVcsStatusHelper.GetDocumentVCSStatus(new TVCSStatusSet(TVCSStatus.VCSStatus_Missing, TVCSStatus.VCSStatus_Modified)));
+            Assert.Equal(DocumentVcsStatus.ModifiedOutOfDate, DocumentVcsStatusHelper.GetDocumentVCSStatus(new TVCSStatusSet(TVCSStatus.VCSStatus_Modified, TVCSStatus.VCSStatus_OldRev)));
+            Assert.Equal(DocumentVcsStatus.UpToDate, DocumentVcsStatusHelper.GetDocumentVCSStatus(new TVCSStatusSet(TVCSStatus.vcsNone)));
+
+            Assert.Equal("Refreshing status", statusService.GetStatusString(new TVCSStatusSet(TVCSStatus.VCSSTATUS_NOSTATUS, TVCSStatus.vcsMissing)));
+            Assert.Equal("Not in Version Control", statusService.GetStatusString(new TVCSStatusSet(TVCSStatus.vcsCheckedOut)));
+            Assert.Equal("No modification", statusService.GetStatusString(new TVCSStatusSet(TVCSStatus.vcsNone)));
+        }
+
+        private IVcsProject CreateGitProject(string work, string projectFile)
+        {
+            DXP.GlobalVars.Client = new Host.HostClient(TextWriter.Null, null, new Dictionary<string, string>());
+            ServerManagerField.SetValue(null, HostFake<IEDMS_DXPServerManager>.Of((m, a) => null));
+            Melnotro.Vcs.Git.Contracts.IoC.Container.Register<IUIFactory, UIFactory>(GitContainer.Lifetime.Singleton)
+                         .Register<IFileSystemDialog, NoFolderChosen>();
+            Melnotro.Vcs.Git.Bootstrapper.Initialize(Melnotro.Vcs.Git.Contracts.IoC.Container);
+            var project = Melnotro.Vcs.Git.Contracts.IoC.Container.Resolve<IGitProvider>().CreateProject();
+            project.SetLocalProj(work);
+            project.LoadFromFile(projectFile);
+            return project;
+        }
+
+        private class NoFolderChosen : IFileSystemDialog
+        {
+            public bool ChooseDirectory(string title, string initialDirectory, out string chosenFolder)
+            {
+                chosenFolder = null;
+                return false;
+            }
+        }
+    }
+}
