@@ -27,7 +27,7 @@ namespace BelviMex.VariantManager
 
         public ComponentLibraryLink(IComponentLibraryLink copy)
         {
-            copy.ComponentLibraryLinkCopyTo(this);
+            VariantsUtils.ComponentLibraryLinkCopyTo(copy, this);
         }
 
         public TLibIdentifierKind DM_LibIdentifierKind()
@@ -148,7 +148,7 @@ namespace BelviMex.VariantManager
 
         public void DM_SetState_Default()
         {
-            libIdentifierKind = TLibIdentifierKind.eLibIdentifierKindUnknown;
+            libIdentifierKind = TLibIdentifierKind.eLibIdentifierKind_Any;
             libraryIdentifier = null;
             symbolReference = null;
             designItemId = null;
@@ -350,7 +350,7 @@ namespace BelviMex.VariantManager
         {
             // Only vault-kind links are renamed, and values that are a generic vault HRID are left
             // as they are.
-            if (libIdentifierKind == TLibIdentifierKind.eLibIdentifierKindVaultGUID && !VaultUtils.IsVaultGenericHrid(value))
+            if (libIdentifierKind == TLibIdentifierKind.eLibIdentifierKind_VaultName && !VaultUtils.IsVaultGenericHrid(value))
             {
                 var currentVaultName = VaultUtils.FindVaultByGuid(vaultGuid)?.GetHRID();
                 // The value is replaced by the vault's current HRID only when that vault is found,
@@ -383,14 +383,14 @@ namespace BelviMex.VariantManager
                 if (string.IsNullOrEmpty(v))
                 {
                     // fix library kind when missed
-                    DM_SetLibIdentifierKind(TLibIdentifierKind.eLibIdentifierKindUnknown);
+                    DM_SetLibIdentifierKind(TLibIdentifierKind.eLibIdentifierKind_Any);
                     // This overwrites any LibraryIdentifier imported above, and is computed with
                     // the Unknown kind just set.
                     DM_SetLibraryIdentifier(VariantsUtils.CalculateLibraryIdentifier(libIdentifierKind, sourceLibraryName, databaseTableName));
                 }
                 else
                 {
-                    DM_SetLibIdentifierKind(VariantsUtils.LibIdentifierKindFromString(v));
+                    DM_SetLibIdentifierKind(VariantsUtils.LibIdentifierKindFromString(v, TLibIdentifierKind.eLibIdentifierKind_Any));
                 }
             });
             ParameterUtils.Process(paramMap, "AltLibLink_VaultGUID", DM_SetVaultGUID);
@@ -408,7 +408,7 @@ namespace BelviMex.VariantManager
             {
                 return;
             }
-            parameters["AltLibLink_LibIdentifierKind"] = Consts.cLibIdentifierKindStrings[DM_LibIdentifierKind()];
+            parameters["AltLibLink_LibIdentifierKind"] = RT_Library.Consts.cLibIdentifierKindStrings[DM_LibIdentifierKind()];
             parameters["AltLibLink_LibraryIdentifier"] = DM_LibraryIdentifier();
             parameters["AltLibLink_SymbolReference"] = DM_SymbolReference();
             parameters["AltLibLink_DesignItemID"] = DM_DesignItemID();

@@ -116,7 +116,7 @@ namespace BelviMex.VariantManager
         }
         public override TWorkspaceObjectId DM_ObjectKind()
         {
-            return TWorkspaceObjectId.WS_OBJ_COMPONENT_VARIATION;
+            return TWorkspaceObjectId.IDM_VARIANT_OBJECT;
         }
         public IProject DM_Project()
         {
@@ -552,7 +552,7 @@ namespace BelviMex.VariantManager
             ParameterUtils.Process(paramValues, "UniqueId", this.DM_SetUniqueId);
             // Kind is read before AlternatePart, because the alternate part is only applied when
             // the kind is alternate part.
-            ParameterUtils.Process(paramValues, "Kind", v => this.variationKind = (TVariationKind)v);
+            ParameterUtils.Process(paramValues, "Kind", (int v) => this.variationKind = (TVariationKind)v);
             ParameterUtils.Process(paramValues, "ReferenceGroupOption", this.DM_SetReferenceGroupOption);
             ParameterUtils.Process(paramValues, "AlternatePart", v =>
             {

@@ -39,7 +39,7 @@ namespace BelviMex.VariantManager
         public override TWorkspaceObjectId DM_ObjectKind()
         {
             // Reports the same object kind as a component variation.
-            return TWorkspaceObjectId.WS_OBJ_COMPONENT_VARIATION;
+            return TWorkspaceObjectId.IDM_VARIANT_OBJECT;
         }
         public string DM_ParameterName()
         {

@@ -87,5 +87,7 @@ namespace RT_SchDataModel
         Rt_Schematic.ISch_BasicContainer GetOwnerContainerOwner();
         void SetDefault(Rt_Schematic.TUnitSystem argUnit);
         void CopyFieldsTo(ISchDataObject argDataObject);
+            [return: MarshalAs(UnmanagedType.BStr)]
+        string GetHandle();
     }
 }

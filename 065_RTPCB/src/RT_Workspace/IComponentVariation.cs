@@ -34,8 +34,17 @@ namespace RT_Workspace
         IParameterVariation DM_Variations(int argIndex);
         void DM_RemoveParameterVariation(int argIndex);
         [return: MarshalAs(UnmanagedType.I1)]
-        bool DM_TryApplyAlternateComponent([MarshalAs(UnmanagedType.Interface)] SCHInterfaces.ISchComponent argReferenceComponent, [MarshalAs(UnmanagedType.I1)] bool argCheckOnly, [MarshalAs(UnmanagedType.I1)] bool argUpdateParameters);
+        bool DM_TryApplyAlternateComponent([MarshalAs(UnmanagedType.Interface)] object argReferenceComponent, [MarshalAs(UnmanagedType.I1)] bool argCheckOnly, [MarshalAs(UnmanagedType.I1)] bool argUpdateParameters);
         [return: MarshalAs(UnmanagedType.Interface)]
         IParameterVariation DM_AddParameterVariation();
+            [return: MarshalAs(UnmanagedType.Interface)]
+        IParameterVariation DM_AddVariation([MarshalAs(UnmanagedType.BStr)] string argParameterName, [MarshalAs(UnmanagedType.BStr)] string argVariedValue);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool DM_IsRedundant();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IProjectVariant DM_ProjectVariant();
+        void DM_RemoveParameterVariationByName([MarshalAs(UnmanagedType.BStr)] string argName);
+        void DM_RemoveRedundantParameterVariations();
+        void DM_SetNeedsUpdate([MarshalAs(UnmanagedType.I1)] bool argValue);
     }
 }

@@ -16,5 +16,11 @@ namespace RT_Workspace
         string DM_ParameterName();
         void DM_SetVariedValue([MarshalAs(UnmanagedType.BStr)] string argValue);
         void DM_SetParameterName([MarshalAs(UnmanagedType.BStr)] string argValue);
+            [return: MarshalAs(UnmanagedType.BStr)]
+        string DM_CalculatedValue([MarshalAs(UnmanagedType.Interface)] IComponent argComponent, [MarshalAs(UnmanagedType.Interface)] IComponentVariation argComponentVariation);
+        void DM_SetState_Used();
+        void DM_SetState_NotUsed();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool DM_Used();
     }
 }

@@ -35,5 +35,21 @@ namespace RT_Workspace
         IComponentVariation DM_AddComponentVariation();
         [return: MarshalAs(UnmanagedType.Interface)]
         IProject DM_Project();
+            [return: MarshalAs(UnmanagedType.I1)]
+        bool DM_OverwriteSchematicSymbol();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool DM_OverwritePCBFootprint();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool DM_AllowFabricationOutputs();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool DM_AllowVariationPastMask();
+        void DM_AddParameter([MarshalAs(UnmanagedType.BStr)] string argName, [MarshalAs(UnmanagedType.BStr)] string argValue);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool DM_FixVariationAfterUniqueIdChange([MarshalAs(UnmanagedType.BStr)] string argOldUniqueId, [MarshalAs(UnmanagedType.BStr)] string argNewUniqueId, [MarshalAs(UnmanagedType.BStr)] string argPhysicalDesignator, [MarshalAs(UnmanagedType.I1)] bool argRemoveOriginal);
+        void DM_SetUniqueId([MarshalAs(UnmanagedType.BStr)] string argValue);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IComponentVariation DM_FindComponentVariationByPart([MarshalAs(UnmanagedType.Interface)] IPart argComponent);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IComponentVariation DM_FindComponentVariationByUniqueIdName([MarshalAs(UnmanagedType.BStr)] string argUniqueId);
     }
 }

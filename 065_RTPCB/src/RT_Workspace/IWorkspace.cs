@@ -154,5 +154,7 @@ namespace RT_Workspace
         IDXPMessagesManager DM_MessagesManager();
         [return: MarshalAs(UnmanagedType.Interface)]
         RT_AutomaticReleaser.IReleaseManager DM_GetReleaseManager();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IWorkspaceManagerUIFactory DM_GetWorkspaceManagerUIFactory();
     }
 }

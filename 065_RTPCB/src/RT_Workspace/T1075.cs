@@ -898,7 +898,9 @@ namespace RT_Workspace
 		eTVK_BOM_Replacement = 3,
 		eVariationKind_None = eVariation_None,
 		eVariationKind_AlternateComponent = eVariation_Alternate,
-		eAlternatePart = eVariation_Alternate
+		eAlternatePart = eVariation_Alternate,
+		eVariationKind_NotFitted = eVariation_NotFitted,
+		eVariationKind_AlternatePart = eVariation_Alternate
 	}
 	public static class TVariationKindConsts
 	{

@@ -257,7 +257,8 @@ public enum TWorkspaceObjectId : int
         wmDevice,
         wmFreeSchDocument,
         eObjectKind_SchHarnessLayoutCovering,
-        eWSObject_StorageLocation
+        eWSObject_StorageLocation,
+        IDM_VARIANT_OBJECT,
 	};
 /// <summary>
 /// Bounds of the enum, used for range checks and iteration over the ids.
@@ -269,5 +270,5 @@ public static class TWorkspaceObjectIdConsts
     /// Must be updated whenever a member is appended after eIdSDConnectionDefinition, or the range
     /// silently drops the new ids.
     /// </summary>
-    public const TWorkspaceObjectId Last = TWorkspaceObjectId.eWSObject_StorageLocation;
+    public const TWorkspaceObjectId Last = TWorkspaceObjectId.IDM_VARIANT_OBJECT;
 }

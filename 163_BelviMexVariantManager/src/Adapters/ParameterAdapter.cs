@@ -24,7 +24,7 @@ public class ParameterAdapter : DMObjectAdapter, IParameter
 
     public override TWorkspaceObjectId DM_ObjectKind()
     {
-        return TWorkspaceObjectId.wso_SCH_Parameter_Variable;
+        return TWorkspaceObjectId.eIdParameter;
     }
 
     public override string DM_LongDescriptorString()
@@ -49,7 +49,7 @@ public class ParameterAdapter : DMObjectAdapter, IParameter
 
     public TParameterKind DM_Kind()
     {
-        return TParameterKind.pk_String;
+        return TParameterKind.eParameterKind_String;
     }
 
     public string DM_Value()

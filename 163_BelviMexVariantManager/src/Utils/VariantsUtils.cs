@@ -1,12 +1,7 @@
 using System.IO;
 using static RT_Library.Consts;
 using RT_Workspace;
-using CoreFoundation.SelectionService;
-using FileFormatsShared;
-using ProjectService;
 using RT_Library;
-using RT_Serialization;
-using RT_WorkspaceSystem;
 
 namespace BelviMex.VariantManager.Utils;
 
@@ -189,16 +184,16 @@ public static class VariantsUtils
     /// <summary>
     /// Builds the identifier the given kind asks for: a name without extension, a file name, or the
     /// full path. For a database library with a table name, "/table" is appended. For example,
-    /// "C:\x\Parts.DbLib" with table "Res" and lik_FileName gives "Parts/Res". Unknown kinds give
+    /// "C:\x\Parts.DbLib" with table "Res" and the name-without-type kind gives "Parts/Res". Unknown kinds give
     /// an empty string and never get a suffix.
     /// </summary>
     public static string CalculateLibraryIdentifier(TLibIdentifierKind kind, string libraryPath, string databaseTableName)
     {
         var libraryIdentifier = kind switch
         {
-            TLibIdentifierKind.lik_FileName => GetFileNameWithoutExtension(libraryPath),
-            TLibIdentifierKind.lik_File => GetFileName(libraryPath),
-            TLibIdentifierKind.lik_Path => libraryPath,
+            TLibIdentifierKind.eLibIdentifierKind_NameNoType => GetFileNameWithoutExtension(libraryPath),
+            TLibIdentifierKind.eLibIdentifierKind_NameWithType => GetFileName(libraryPath),
+            TLibIdentifierKind.eLibIdentifierKind_FullPath => libraryPath,
             _ => string.Empty,
         };
 
@@ -268,60 +263,60 @@ public static class VariantsUtils
 
     /// <summary>
     /// The match is exact and case-sensitive. The system-level kinds are recognised only when that
-    /// product feature is enabled; otherwise they map to wso_UnknownFile like any other unmatched
+    /// product feature is enabled; otherwise they map to the generic document like any other unmatched
     /// kind.
     /// </summary>
     public static TWorkspaceObjectId GetObjectIdFromDocumentKind(string documentKind)
     {
         var result = documentKind switch
         {
-            "EDIF" => TWorkspaceObjectId.wso_EdifFile,
-            "PROTELNETLIST" => TWorkspaceObjectId.wso_Netlist,
-            "PCAD16_NETLIST" => TWorkspaceObjectId.wso_Pcb16Netlist,
-            "PCB" => TWorkspaceObjectId.wso_PCB,
-            "SCH" => TWorkspaceObjectId.wso_Sch,
-            "SCHLIB" => TWorkspaceObjectId.wso_SchLib,
-            "PCBLIB" => TWorkspaceObjectId.wso_PCBLib,
-            "PVLIB" => TWorkspaceObjectId.wso_PVLib,
-            "CUPL" => TWorkspaceObjectId.wso_Cupl,
-            "MDL" => TWorkspaceObjectId.wso_Mdl,
-            "CKT" => TWorkspaceObjectId.wso_Ckt,
-            "VHDL" => TWorkspaceObjectId.wso_Vhdl,
-            "VERILOG" => TWorkspaceObjectId.wso_Verilog,
-            "CONSTRAINT" => TWorkspaceObjectId.wso_Constraint,
-            "VENDORCONSTRAINT" => TWorkspaceObjectId.wso_VendorConstraint,
-            "FREEDOCSPROJECT" => TWorkspaceObjectId.wso_FreeDocProject,
-            "PCBPROJECT" => TWorkspaceObjectId.wso_PCBProject,
-            "FPGAPROJECT" => TWorkspaceObjectId.wso_FPGAProject,
-            "COREPROJECT" => TWorkspaceObjectId.wso_COreProject,
-            "EMBEDDEDPROJECT" => TWorkspaceObjectId.wso_EmbeddedProject,
-            "INTEGRATEDLIBRARY" => TWorkspaceObjectId.wso_IntegratedLibraryProject,
-            "SCRIPTPROJECT" => TWorkspaceObjectId.wso_ScriptProject,
-            "PROJECTGROUP" => TWorkspaceObjectId.wso_Package,
-            "INTLIBRARY" => TWorkspaceObjectId.wso_IntLib,
-            "PCADPCB" => TWorkspaceObjectId.wso_PCAD_PCB,
-            "PCADLIB" => TWorkspaceObjectId.wso_PCAD_LIB,
-            "WAVE" or "WAVESIM" => TWorkspaceObjectId.wso_Waveform,
-            "LogicAnalyser" => TWorkspaceObjectId.wso_LogicAnalyser,
-            "OPENBUS" => TWorkspaceObjectId.wso_OpenBus,
-            "FSM" => TWorkspaceObjectId.wso_FSM,
-            "HARNESS" => TWorkspaceObjectId.wso_Harness,
-            "SIMDATA" => TWorkspaceObjectId.wso_SimData,
-            "C" => TWorkspaceObjectId.wso_C,
-            "H" => TWorkspaceObjectId.wso_H,
-            "HWPart" => TWorkspaceObjectId.wso_HWPartFile,
-            "BOM" => TWorkspaceObjectId.wso_BOMFile,
-            "PcbDrawing" => TWorkspaceObjectId.wso_PcbDrawingFile,
-            "LsmPcbDoc" => TWorkspaceObjectId.wso_LsmPcbDoc,
+            "EDIF" => TWorkspaceObjectId.eIdDocumentEDIF,
+            "PROTELNETLIST" => TWorkspaceObjectId.eIdDocumentCylelorNetlist,
+            "PCAD16_NETLIST" => TWorkspaceObjectId.eIdDocumentPCADNetlist,
+            "PCB" => TWorkspaceObjectId.eIdDocumentPCB,
+            "SCH" => TWorkspaceObjectId.eIdDocumentSCH,
+            "SCHLIB" => TWorkspaceObjectId.eIdDocumentSCHLIB,
+            "PCBLIB" => TWorkspaceObjectId.eIdDocumentPCBLIB,
+            "PVLIB" => TWorkspaceObjectId.eIdDocumentPVLIB,
+            "CUPL" => TWorkspaceObjectId.eIdDocumentCUPL,
+            "MDL" => TWorkspaceObjectId.eIdDocumentAdvSimModel,
+            "CKT" => TWorkspaceObjectId.eIdDocumentAdvSimSubCircuit,
+            "VHDL" => TWorkspaceObjectId.eIdDocumentVHDL,
+            "VERILOG" => TWorkspaceObjectId.eIdDocumentVERILOG,
+            "CONSTRAINT" => TWorkspaceObjectId.eIdDocumentConstraints,
+            "VENDORCONSTRAINT" => TWorkspaceObjectId.eIdDocumentVendorConstraints,
+            "FREEDOCSPROJECT" => TWorkspaceObjectId.eIdProjectFreeDocuments,
+            "PCBPROJECT" => TWorkspaceObjectId.eIdProjectBoardLevel,
+            "FPGAPROJECT" => TWorkspaceObjectId.eIdProjectFPGA,
+            "COREPROJECT" => TWorkspaceObjectId.eIdProjectCore,
+            "EMBEDDEDPROJECT" => TWorkspaceObjectId.eIdProjectEmbedded,
+            "INTEGRATEDLIBRARY" => TWorkspaceObjectId.eIdProjectLibrary,
+            "SCRIPTPROJECT" => TWorkspaceObjectId.eIdProjectScript,
+            "PROJECTGROUP" => TWorkspaceObjectId.eIdWorkspace,
+            "INTLIBRARY" => TWorkspaceObjectId.eIdDocumentIntegratedLib,
+            "PCADPCB" => TWorkspaceObjectId.eIdDocumentPCadPcb,
+            "PCADLIB" => TWorkspaceObjectId.eIdDocumentPCadLib,
+            "WAVE" or "WAVESIM" => TWorkspaceObjectId.eIdDocumentWave,
+            "LogicAnalyser" => TWorkspaceObjectId.eIdDocumentLogicAnalyser,
+            "OPENBUS" => TWorkspaceObjectId.eIdDocumentOpenBus,
+            "FSM" => TWorkspaceObjectId.eIdDocumentFSM,
+            "HARNESS" => TWorkspaceObjectId.eIdDocumentHarnessDefinitions,
+            "SIMDATA" => TWorkspaceObjectId.eIdDocumentSimData,
+            "C" => TWorkspaceObjectId.eIdDocumentC,
+            "H" => TWorkspaceObjectId.eIdDocumentH,
+            "HWPart" => TWorkspaceObjectId.eIdDocumentHWPartEditor,
+            "BOM" => TWorkspaceObjectId.eIdDocumentBOM,
+            "PcbDrawing" => TWorkspaceObjectId.eIdDocumentDraftsman,
+            "LsmPcbDoc" => TWorkspaceObjectId.eIdDocumentPcbLayerStack,
             _ => EDP.GlobalVars.ProductFeatures?.GetSystemFeatures().IsSystemLevelDesign() == true
                 ? documentKind switch
                 {
-                    "SystemDesign" or "SdDoc" => TWorkspaceObjectId.wso_MultiBoardSystem,
-                    "HarnessProject" => TWorkspaceObjectId.wso_HarnessProject,
-                    "MultiBoardAssembly" => TWorkspaceObjectId.wso_MultiBoardAssembly,
-                    _ => TWorkspaceObjectId.wso_UnknownFile
+                    "SystemDesign" or "SdDoc" => TWorkspaceObjectId.eIdDocumentSystemDesign,
+                    "HarnessProject" => TWorkspaceObjectId.eIdProjectHarness,
+                    "MultiBoardAssembly" => TWorkspaceObjectId.eIdDocumentMBA,
+                    _ => TWorkspaceObjectId.eIdDocumentGeneric
                 }
-                : TWorkspaceObjectId.wso_UnknownFile
+                : TWorkspaceObjectId.eIdDocumentGeneric
         };
         return result;
     }
