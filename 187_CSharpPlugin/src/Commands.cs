@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 
 using DXP;
-using ComponentLib;
 using EDP;
 using SCH;
 

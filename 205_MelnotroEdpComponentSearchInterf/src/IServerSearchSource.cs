@@ -24,6 +24,23 @@ namespace Melnotro.Edp.ComponentSearch.Interfaces.SearchSources
         bool IsHierarchicalFacetsSupported { get; }
 
         /// <summary>
+        /// Whether the server counts the results of each filter value.
+        /// </summary>
+        bool IsFacetCountSupported { get; }
+
+        /// <summary>
+        /// Whether the source offers parameter filters.
+        /// </summary>
+        bool HasFilters { get; }
+
+        /// <summary>
+        /// The result columns always shown, and those shown by default.
+        /// </summary>
+        List<string> FixedFields { get; }
+
+        List<string> DefaultFields { get; }
+
+        /// <summary>
         /// Determine if the server connection is offline.
         /// </summary>
         bool IsOffline { get; }

@@ -8,7 +8,7 @@ namespace Melnotro.Edp.ComponentSearch.ServerWrapper.Utils
     /// postfix, a parameter with the parameter postfix (and its type's GUID unless it is text), any
     /// special character hex-encoded; and the names the search shows for them.
     /// </summary>
-    internal static class ParameterUtils
+    public static class ParameterUtils
     {
         private const string ParameterPostfix = "DD420E8DDD8B445E911A0601BB2B6D53";
         private const string TextFieldPostfix = "C623975962814A5FAAD7FA1CD85DA0DB";

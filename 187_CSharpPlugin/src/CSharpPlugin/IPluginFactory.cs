@@ -7,6 +7,6 @@ namespace CSharpPlugin
   /// </summary>
   public interface IPluginFactory
   {
-    Object InvokePluginFactory(DXP.IClient a);
+    Object InvokePluginFactory(RT_ClientServerInterface.IClient a);
   }
 }
