@@ -139,17 +139,26 @@ namespace Melnotro.BOM.Schema
             public IBomParameterDefinition CreateParameterDefinition(
                 string name, BomParameterType type, BomParameterSource source, bool isSystem, IComparer<IBomParameter> comparer)
             {
-                // Only the four types mapped in Extensions are accepted; any other value throws
+                // Only the four types mapped in Extensions are accepted, each also under the names
+                // the repositories and the engine give it (Simple text; Int and Number whole
+                // numbers; Float, Decimal, Value and Amount real numbers); any other value throws
                 // BomException.
                 switch (type)
                 {
                     case BomParameterType.String:
+                    case BomParameterType.Simple:
                         return CreateParameterDefinition<string>(name, source, isSystem, comparer);
                     case BomParameterType.Boolean:
                         return CreateParameterDefinition<bool>(name, source, isSystem, comparer);
                     case BomParameterType.Integer:
+                    case BomParameterType.Int:
+                    case BomParameterType.Number:
                         return CreateParameterDefinition<int>(name, source, isSystem, comparer);
                     case BomParameterType.Double:
+                    case BomParameterType.Float:
+                    case BomParameterType.Decimal:
+                    case BomParameterType.Value:
+                    case BomParameterType.Amount:
                         return CreateParameterDefinition<double>(name, source, isSystem, comparer);
                     default:
                         throw new BomException($"Unknown parameter type: {type}");
@@ -171,17 +180,25 @@ namespace Melnotro.BOM.Schema
             /// <inheritdoc />
             public IBomParameter CreateParameter(string name, string value, BomParameterType type, IList<IDocumentReference> documentReferences, BomParameterSource source, bool isSystem, IComparer<IBomParameter> comparer)
             {
+                // The type names as in CreateParameterDefinition.
                 switch (type)
                 {
                     case BomParameterType.String:
+                    case BomParameterType.Simple:
                         return CreateParameter<string>(name, value, documentReferences, source, isSystem, comparer);
                     case BomParameterType.Boolean:
                         // The text is converted once here; what happens with unparsable text
                         // depends on ConvertFrom.
                         return CreateParameter<bool>(name, ConvertFrom<string>.ToBoolean(value), documentReferences, source, isSystem, comparer);
                     case BomParameterType.Integer:
+                    case BomParameterType.Int:
+                    case BomParameterType.Number:
                         return CreateParameter<int>(name, ConvertFrom<string>.ToInt32(value), documentReferences, source, isSystem, comparer);
                     case BomParameterType.Double:
+                    case BomParameterType.Float:
+                    case BomParameterType.Decimal:
+                    case BomParameterType.Value:
+                    case BomParameterType.Amount:
                         return CreateParameter<double>(name, ConvertFrom<string>.ToDouble(value), documentReferences, source, isSystem, comparer);
                     default:
                         throw new BomException($"Unknown parameter type: {type}");
