@@ -82,7 +82,7 @@ namespace Melnotro.Pcb
                     vObject.y1 = aShape.Segments[i].vy;
                     vObject.x2 = aShape.Segments[i + 1].vx;
                     vObject.y2 = aShape.Segments[i + 1].vy;
-                    vObject.Width = aWidth;
+                    vObject.Width = (PCBCoord.TPCBCoord)aWidth;
                     vObject.Layer = aLayer;
                     // A rejected Track is disposed here because it never reaches the container. An
                     // inserted one is left for the container to handle.
@@ -207,11 +207,11 @@ namespace Melnotro.Pcb
                 const double deg2rad = 0.017453292519943295;
                 double cx1, cy1, cx2, cy2, sine, cosine;
 
-                (sine, cosine) = Math.SinCos(deg2rad * seg1.Angle1);
+                (sine, cosine) = (Math.Sin(deg2rad * seg1.Angle1), Math.Cos(deg2rad * seg1.Angle1));
                 cx1 = seg1.Radius * cosine + seg1.cx;
                 cy1 = seg1.Radius * sine + seg1.cy;
 
-                (sine, cosine) = Math.SinCos(deg2rad * seg1.Angle2);
+                (sine, cosine) = (Math.Sin(deg2rad * seg1.Angle2), Math.Cos(deg2rad * seg1.Angle2));
                 cx2 = seg1.Radius * cosine + seg1.cx;
                 cy2 = seg1.Radius * sine + seg1.cy;
 
@@ -262,11 +262,11 @@ namespace Melnotro.Pcb
                         // Angles are swapped so the tessellated points follow the walking
                         // direction. Otherwise the arc would be added backwards and the contour
                         // would zigzag.
-                        contourMaker.AddArcToPolyContour(polycontour, seg1.Angle2, seg1.Angle1, seg1.cx, seg1.cy, seg1.Radius, true, tessBound);
+                        contourMaker.AddArcToPolyContour(polycontour, seg1.Angle2, seg1.Angle1, seg1.cx, seg1.cy, seg1.Radius, true, (PolygonClipperTypes.TArcTessBounds)tessBound);
                     }
                     else
                     {
-                        contourMaker.AddArcToPolyContour(polycontour, seg1.Angle1, seg1.Angle2, seg1.cx, seg1.cy, seg1.Radius, false, tessBound);
+                        contourMaker.AddArcToPolyContour(polycontour, seg1.Angle1, seg1.Angle2, seg1.cx, seg1.cy, seg1.Radius, false, (PolygonClipperTypes.TArcTessBounds)tessBound);
                     }
                 }
             }

@@ -43,7 +43,7 @@ namespace Melnotro.Pcb
         public T    GetCurrent()
         {
             // Reads the wrapped Current without advancing; call MoveNext first.
-            return FEnumerator.Current;
+            return FEnumerator.GetCurrent();
         }
 
         // Wrapped properties:

@@ -28,7 +28,7 @@ namespace Melnotro.Pcb
         }
         public T DoGetCurrent()
         {
-            return FEnumerator.Current;
+            return FEnumerator.GetCurrent();
         }
 
         /// <summary>
@@ -67,7 +67,7 @@ namespace Melnotro.Pcb
         }
         public T GetCurrent()
         {
-            return FEnumerator.Current;
+            return FEnumerator.GetCurrent();
         }
 
         public T Current => GetCurrent();

@@ -7,7 +7,6 @@ using Melnotro.Pcb.DataModel.Common;
 using Melnotro.Pcb.DataModel.Iterators;
 using Melnotro.Pcb.DataModel.Primitives;
 using Melnotro.Pcb.DataModel.Wrappers;
-using Melnotro.Pcb.PCBDMSupport;
 using Wrappers = Melnotro.Pcb.DataModel.Wrappers;
 
 namespace Melnotro.Pcb
@@ -232,7 +231,7 @@ namespace Melnotro.Pcb
 				{
 					if (Layer.IsMultiLayer() && (InComponent() && (vComponent != null)))
 					{
-						BoardRegion Result = OwnerBoard.BoardRegionAtPointWithLayer[Getstate_x(), Getstate_y(), vComponent.Layer];
+						BoardRegion Result = (BoardRegion)OwnerBoard.BoardRegionAtPointWithLayer[Getstate_x(), Getstate_y(), vComponent.Layer];
 						if (Result != null)
 						{
 							FBoardRegion = Result.GetWeakRef();
@@ -241,7 +240,7 @@ namespace Melnotro.Pcb
 				}
 				if (FBoardRegion == null)
 				{
-					BoardRegion Result = OwnerBoard.BoardRegionAtPoint[Getstate_x(), Getstate_y()];
+					BoardRegion Result = (BoardRegion)OwnerBoard.BoardRegionAtPoint[Getstate_x(), Getstate_y()];
 					if (Result != null)
 					{
 						FBoardRegion = Result.GetWeakRef();
@@ -1925,6 +1924,62 @@ namespace Melnotro.Pcb
 		}
 
 		/// <summary>
+		/// True when another primitive of the same net, not a polygon's, touches this object on
+		/// the layer.
+		/// </summary>
+		public bool PadConnectedOnLayer(RT_PCB.TV7_LayerWrapper layer) => TouchedOnLayer(layer, false);
+
+		/// <summary>
+		/// As PadConnectedOnLayer, with polygons' primitives counted too.
+		/// </summary>
+		public bool PadConnectedOnLayerEx(RT_PCB.TV7_LayerWrapper layer) => TouchedOnLayer(layer, true);
+
+		bool TouchedOnLayer(RT_PCB.TV7_LayerWrapper layer, bool countPolygons)
+		{
+			if (OwnerBoard == null)
+				return false;
+			RT_PCB.TCoordRectWrapper bR = Get_BoundingRectangle();
+			using (SpatialIterator iter = new SpatialIterator(OwnerBoard))
+			{
+				iter.SetState_FilterArea(bR.lx, bR.ly, bR.hx, bR.hy);
+				iter.SetState_FilterLayers(layer);
+				for (Primitive curPrim = iter.First(); curPrim != null; curPrim = iter.Next())
+				{
+					if (curPrim != PrimitiveWrapper && curPrim.GetLogicalNet() == GetLogicalNet()
+						&& (countPolygons || !curPrim.InPolygon())
+						&& PrimPrim.PrimPrimDistance(curPrim, PrimitiveWrapper) <= 0)
+						return true;
+				}
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// Adds to the container the primitives near this object (within the distance) that the
+		/// filter accepts; true when it found any.
+		/// </summary>
+		protected bool CollectNearPrimitives(Container aPrims, int aDistance, Func<Primitive, bool> aFilter)
+		{
+			if (OwnerBoard == null || aPrims == null)
+				return false;
+			bool found = false;
+			RT_PCB.TCoordRectWrapper bR = Get_BoundingRectangle();
+			using (SpatialIterator iter = new SpatialIterator(OwnerBoard))
+			{
+				iter.SetState_FilterArea(bR.lx - aDistance, bR.ly - aDistance, bR.hx + aDistance, bR.hy + aDistance);
+				for (Primitive curPrim = iter.First(); curPrim != null; curPrim = iter.Next())
+				{
+					if (curPrim != PrimitiveWrapper && aFilter(curPrim) && PrimPrim.PrimPrimDistance(curPrim, PrimitiveWrapper) <= aDistance)
+					{
+						aPrims.Insert(curPrim);
+						found = true;
+					}
+				}
+			}
+			return found;
+		}
+
+		/// <summary>
 		/// Reads the field, not BackDrills, so this stays false until the BackDrills getter has
 		/// created the wrapper.
 		/// </summary>
@@ -2265,7 +2320,7 @@ namespace Melnotro.Pcb
 		/// </summary>
 		public CalculatedReliefDataEnumerable_intf.ICalculatedReliefDataEnumerable GetCalculated_ReliefList(RT_PCB.TV7_LayerWrapper aLayer)
 		{
-			List<PcbCustomReliefDefs.TCalculatedReliefData> Result = new List<PcbCustomReliefDefs.TCalculatedReliefData>();
+			List<global::PcbCustomReliefDefs.TCalculatedReliefData> Result = new List<global::PcbCustomReliefDefs.TCalculatedReliefData>();
 			CustomReliefInfo customInfo = CustomReliefInfo[aLayer];
 			if ((customInfo == null) || (customInfo.Count() == 0))
 			{
@@ -2294,7 +2349,10 @@ namespace Melnotro.Pcb
 					Temp.y = Temp.y + YPadOffset[aLayer];
 					if (ObjectID == RT_PCB.TObjectId.evPadObject)
 					{
-						Temp = BaseGeometry.RotateCoordsAroundXY(Temp, RT_PCB.TCoordPointWrapper.FactoryCreate(0, 0), ((Wrappers.Pad)PrimitiveWrapper).Rotation);
+						int tempX = Temp.x, tempY = Temp.y;
+						BaseGeometry.RotateCoordsAroundXY(ref tempX, ref tempY, 0, 0, ((Wrappers.Pad)PrimitiveWrapper).Rotation);
+						Temp.x = tempX;
+						Temp.y = tempY;
 					}
 					Temp.x = Temp.x + x;
 					Temp.y = Temp.y + y;
@@ -2305,23 +2363,23 @@ namespace Melnotro.Pcb
 				RT_PCB.TCoordPointWrapper target = default;
 				RT_PCB.TCoordPointWrapper lOut = default;
 				RT_PCB.TCoordPointWrapper rOut = default;
-				foreach (PcbCustomReliefDefs.TCustomRelief locItem in customInfo)
+				foreach (global::PcbCustomReliefDefs.TCustomRelief locItem in customInfo)
 				{
-					if (customInfo.GetReliefLocation(polyShape, locItem, ref location))
+					if (customInfo.GetReliefLocation(polyShape, locItem, out location))
 					{
-						if (customInfo.GetReliefTarget(polyShape, locItem, airGap, ref target))
+						if (customInfo.GetReliefTarget(polyShape, locItem, airGap, out target))
 						{
-							PcbCustomReliefDefs.TCalculatedReliefData reliefData = new PcbCustomReliefDefs.TCalculatedReliefData();
+							global::PcbCustomReliefDefs.TCalculatedReliefData reliefData = new global::PcbCustomReliefDefs.TCalculatedReliefData();
 							reliefData.Location = TransformedPoint(location);
 							reliefData.TargetPoint = TransformedPoint(target);
 							reliefData.CustomRelief = locItem;
 							reliefData.LeftLocation = reliefData.Location;
 							reliefData.RightLocation = reliefData.Location;
-							if (customInfo.GetReliefOffsetProjectLocation(polyShape, locItem, true, width / 2d, airGap, ref lOut))
+							if (customInfo.GetReliefOffsetProjectLocation(polyShape, locItem, true, width / 2d, airGap, out lOut))
 							{
 								reliefData.LeftLocation = TransformedPoint(lOut);
 							}
-							if (customInfo.GetReliefOffsetProjectLocation(polyShape, locItem, false, width / 2d, airGap, ref rOut))
+							if (customInfo.GetReliefOffsetProjectLocation(polyShape, locItem, false, width / 2d, airGap, out rOut))
 							{
 								reliefData.RightLocation = TransformedPoint(rOut);
 							}
@@ -2343,12 +2401,12 @@ namespace Melnotro.Pcb
 		/// relief shape, with no offset, rotation or position applied. resultRelief changes only
 		/// when true is returned.
 		/// </summary>
-		public bool GetCalculatedReliefAtLocation(RT_PCB.TV7_LayerWrapper aLayer, RT_PCB.TCoordPointWrapper aLocation, ref PcbCustomReliefDefs.TCalculatedReliefData resultRelief)
+		public bool GetCalculatedReliefAtLocation(RT_PCB.TV7_LayerWrapper aLayer, RT_PCB.TCoordPointWrapper aLocation, ref global::PcbCustomReliefDefs.TCalculatedReliefData resultRelief)
 		{
 			PolygonalShape polyShape;
 			CustomReliefInfo customInfo;
 			int dumpIndex = 0;
-			PcbCustomReliefDefs.TCustomRelief item = default;
+			global::PcbCustomReliefDefs.TCustomRelief item = default;
 			RT_PCB.TCoordPointWrapper dump = default;
 			RT_PCB.TCoordPointWrapper dump1 = default;
 			RT_PCB.TCoordPointWrapper lOut = default;
@@ -2371,22 +2429,22 @@ namespace Melnotro.Pcb
 				customInfo = CustomReliefInfo[actualLayer];
 				if (customInfo != null)
 				{
-					if (customInfo.GetCustomReliefAtLocation(polyShape, aLocation, ref item, ref dumpIndex))
+					if (customInfo.GetCustomReliefAtLocation(polyShape, aLocation, out item, out dumpIndex))
 					{
-						if (customInfo.GetReliefLocation(polyShape, item, ref dump))
+						if (customInfo.GetReliefLocation(polyShape, item, out dump))
 						{
-							if (customInfo.GetReliefTarget(polyShape, item, airGap, ref dump1))
+							if (customInfo.GetReliefTarget(polyShape, item, airGap, out dump1))
 							{
 								resultRelief.Location = dump;
 								resultRelief.TargetPoint = dump1;
 								resultRelief.CustomRelief = item;
 								resultRelief.LeftLocation = resultRelief.Location;
 								resultRelief.RightLocation = resultRelief.Location;
-								if (customInfo.GetReliefOffsetProjectLocation(polyShape, item, true, width / 2d, airGap, ref lOut))
+								if (customInfo.GetReliefOffsetProjectLocation(polyShape, item, true, width / 2d, airGap, out lOut))
 								{
 									resultRelief.LeftLocation = lOut;
 								}
-								if (customInfo.GetReliefOffsetProjectLocation(polyShape, item, false, width / 2d, airGap, ref rOut))
+								if (customInfo.GetReliefOffsetProjectLocation(polyShape, item, false, width / 2d, airGap, out rOut))
 								{
 									resultRelief.RightLocation = rOut;
 								}
@@ -2543,7 +2601,7 @@ namespace Melnotro.Pcb
 		/// </summary>
 		public void AddCustomRelief(RT_PCB.TV7_LayerWrapper aLayer, int aEdgeIndex, double aParameter)
 		{
-			PcbCustomReliefDefs.TCustomRelief item = new PcbCustomReliefDefs.TCustomRelief();
+			global::PcbCustomReliefDefs.TCustomRelief item = new global::PcbCustomReliefDefs.TCustomRelief();
 			if (!PcbCustomReliefDefs.SupportCustomRelief())
 			{
 				return;
@@ -2593,7 +2651,7 @@ namespace Melnotro.Pcb
 
 		public void RemoveCustomRelief(RT_PCB.TV7_LayerWrapper aLayer, int aEdgeIndex, double aParameter)
 		{
-			PcbCustomReliefDefs.TCustomRelief item = new PcbCustomReliefDefs.TCustomRelief();
+			global::PcbCustomReliefDefs.TCustomRelief item = new global::PcbCustomReliefDefs.TCustomRelief();
 			if (!PcbCustomReliefDefs.SupportCustomRelief())
 			{
 				return;

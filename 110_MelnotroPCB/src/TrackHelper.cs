@@ -14,6 +14,6 @@ public class TrackHelper
             Layer = aLayer,
             OneEnd = aLine.StartPoint,
             OtherEnd = aLine.EndPoint,
-            Width = aWidth,
+            Width = (PCBCoord.TPCBCoord)aWidth,
         };
 }

@@ -237,6 +237,40 @@ namespace Melnotro.Pcb
             SetState_XSizeYSize();
         }
 
+        /// <summary>
+        /// Adds the surface-mount pads that touch the track to the container; true when there are any.
+        /// </summary>
+        public bool GetNeighbouringSMDPads(DataModel.Wrappers.Container aPrims)
+            => CollectTouching(aPrims, p => p is DataModel.Wrappers.Pad pad && pad.IsSMDPad());
+
+        /// <summary>
+        /// Adds the other tracks that touch the track on its layer to the container; true when
+        /// there are any.
+        /// </summary>
+        public bool GetTouchingTracks(DataModel.Wrappers.Container aPrims)
+            => CollectTouching(aPrims, p => p is DataModel.Wrappers.Track && p.Layer == Layer);
+
+        private bool CollectTouching(DataModel.Wrappers.Container aPrims, Func<DataModel.Wrappers.Primitive, bool> aFilter)
+        {
+            if (OwnerBoard == null || aPrims == null)
+                return false;
+            bool found = false;
+            RT_PCB.TCoordRectWrapper bR = Get_BoundingRectangle();
+            using (var iter = new DataModel.Iterators.SpatialIterator(OwnerBoard))
+            {
+                iter.SetState_FilterArea(bR.lx, bR.ly, bR.hx, bR.hy);
+                for (var curPrim = iter.First(); curPrim != null; curPrim = iter.Next())
+                {
+                    if (curPrim != PrimitiveWrapper && aFilter(curPrim) && DataModel.Common.PrimPrim.PrimPrimDistance(curPrim, PrimitiveWrapper) <= 0)
+                    {
+                        aPrims.Insert(curPrim);
+                        found = true;
+                    }
+                }
+            }
+            return found;
+        }
+
         public override RT_PCB.TChangeScope Import_FromUser_Execute(object aGraphicalInterface)
         {
             RT_PCB.IPCB_Board board;
@@ -524,7 +558,7 @@ namespace Melnotro.Pcb
             if (IsData3DDefined() && OwnerBoard != null)
                 return OwnerBoard.AdditionalRoutingInfo.RouteCore.GetLength(Melnotro.Pcb.DataModel.Common.Adapter_Base.TBaseAdapter.CreateAdapter(this.PrimitiveWrapper));
             else
-                return LineDistance(OneEnd, OtherEnd);
+                return LineDistance(OneEnd.x, OneEnd.y, OtherEnd.x, OtherEnd.y);
         }
 
         /// <summary>
@@ -577,7 +611,7 @@ namespace Melnotro.Pcb
         /// smaller y first when x is equal. Both coordinates are swapped together so the segment
         /// stays the same.
         /// </summary>
-        public override void EndModify(IntPtr eventData = 0)
+        public override void EndModify(IntPtr eventData = default)
         {
             if (this.x1 > this.x2)
             {

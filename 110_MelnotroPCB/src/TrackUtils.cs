@@ -89,8 +89,11 @@ public static class TrackUtils
     /// Writes straight into the wrapped point's fields; when no endpoints touch, both come back as
     /// zero.
     /// </summary>
-    public static bool GetTracksTouchPoint(Track aTrack1, Track aTrack2, out TCoordPointWrapper aPoint) =>
-        GetTracksTouchPoint(aTrack1, aTrack2, out aPoint.Value.x, out aPoint.Value.y);
+    public static bool GetTracksTouchPoint(Track aTrack1, Track aTrack2, out TCoordPointWrapper aPoint)
+    {
+        aPoint = default;
+        return GetTracksTouchPoint(aTrack1, aTrack2, out aPoint.Value.x, out aPoint.Value.y);
+    }
 
     /// <summary>
     /// Reorders endpoints in place so x1 &lt;= x2, and for vertical tracks y1 &lt;= y2; callers see

@@ -161,7 +161,7 @@ namespace Melnotro.Pcb
                         else if (ignoreLayers == null)
                             ignoreLayers = Utils.GetLayerSetUtils().Factory(aLayer);
                         else
-                            ignoreLayers.Include(aLayer);
+                            ignoreLayers.Include((Basic.TV7_Layer)aLayer);
                     }
                 );
                 // No inner layer had a custom size and the via is no longer a skip via, so
@@ -263,7 +263,7 @@ namespace Melnotro.Pcb
         protected override IPCBDM_Primitive CreateDMPrimitive()
         {
             return EntryPoint.Instance.GetIPCBDMObjectFactory().CreatePrimitive(TObjectId.eVia,
-                PrimitiveWrapper.ClientDataHandler);
+                PrimitiveWrapper.ClientDataHandler, null);
         }
 
         public IPCBDM_Via DMVia => GetProperty_DMVia();
@@ -893,6 +893,30 @@ namespace Melnotro.Pcb
             }
 
             return Cache.GetProperty_ViaHeight();
+        }
+
+        /// <summary>
+        /// The via's height: the vertical extent of the layers on which an object of its net that
+        /// the iterator hands out touches it (0 when none does), stored in the cache.
+        /// </summary>
+        private void RecalculateHeight(AbstractIterator iterator)
+        {
+            int lowX = 0, lowY = 0, highX = 0, highY = 0;
+            GetState_BoundingRectangle(ref lowX, ref lowY, ref highX, ref highY);
+            iterator.SetState_FilterArea(lowX, lowY, highX, highY);
+            int? top = null, bottom = null;
+            var layerStack = LayerStack;
+            for (var p = iterator.First(); p != null; p = iterator.Next())
+            {
+                if (p == PrimitiveWrapper || p.GetLogicalNet() != GetLogicalNet() || !p.Layer.IsSignalLayer()
+                    || PrimPrim.PrimPrimDistance(p, PrimitiveWrapper) > 0)
+                    continue;
+                int zTop = layerStack.Get_ZTop(p.Layer), zBottom = layerStack.Get_ZBottom(p.Layer);
+                top = top.HasValue ? Math.Max(top.Value, zTop) : zTop;
+                bottom = bottom.HasValue ? Math.Min(bottom.Value, zBottom) : zBottom;
+            }
+            Cache.SetProperty_ViaHeight(top.HasValue ? top.Value - bottom.Value : 0);
+            Cache.SetProperty_ViaHeightValid(TCacheState.eCacheValid_Yes);
         }
 
         /// <summary>
@@ -1646,7 +1670,7 @@ namespace Melnotro.Pcb
             {
                 if (OwnerBoard != null)
                 {
-                    if (OwnerBoard.ViaManager.GetViaSpan((Via)PrimitiveWrapper, ref spanFrom, ref spanTo, true))
+                    if (OwnerBoard.ViaManager.GetViaSpan((Via)PrimitiveWrapper, out spanFrom, out spanTo, true))
                     {
                         // A span is shown only when both ends are positive.
                         if (spanFrom > 0 && spanTo > 0)
@@ -1855,6 +1879,15 @@ namespace Melnotro.Pcb
         {
             get => GetProperty_MaxSizeInternalPlanes();
             set => SetProperty_MaxSizeInternalPlanes(value);
+        }
+
+        /// <summary>
+        /// The host's data model finds again which split plane the via connects to on each plane
+        /// layer.
+        /// </summary>
+        public override void RecalculateSplitPlaneConnections()
+        {
+            DMStackObject.RecalculateSplitPlaneConnections();
         }
 
         /// <summary>
@@ -2085,6 +2118,11 @@ namespace Melnotro.Pcb
         }
 
         public IPCB_ViaStructure CreateViaStructure() => CreateViaStructure(true, ViaStructureType);
+
+        /// <summary>
+        /// Adds the surface-mount pads that touch the via to the container; true when there are any.
+        /// </summary>
+        public bool GetTouchingSMDPads(Container aPrims) => CollectNearPrimitives(aPrims, 0, p => p is Pad pad && pad.IsSMDPad());
 
         public bool GetState_BoundingRectangle_ForSplitPlane(TV7_LayerWrapper l, out int lowX, out int lowY,
             out int highX, out int highY)

@@ -28,6 +28,8 @@ namespace Melnotro.Pcb.Common
             public double y;
 
             public double Length() => Math.Sqrt(x * x + y * y);
+
+            public double LenSqr() => x * x + y * y;
         }
 
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
@@ -183,5 +185,42 @@ namespace Melnotro.Pcb.Common
             dx = a.dx * b.m11 + a.dy * b.m21 + b.dx,
             dy = a.dx * b.m12 + a.dy * b.m22 + b.dy,
         };
+
+        /// <summary>
+        /// The angle in degrees in [0, 360).
+        /// </summary>
+        public static double NormalizeAngle(double angle)
+        {
+            angle %= 360;
+            return angle < 0 ? angle + 360 : angle;
+        }
+
+        /// <summary>
+        /// Points along an arc about a centre from a start to an end point (clockwise or not),
+        /// so that no chord strays from the arc by more than the tolerance; the end points are
+        /// included when asked.
+        /// </summary>
+        public static System.Collections.Generic.List<TPoint2D> GetArcApproximatedPoints(TPoint2D center, TPoint2D start, TPoint2D end, bool clockwise, double tolerance, bool includeEnds)
+        {
+            var result = new System.Collections.Generic.List<TPoint2D>();
+            double radius = Math.Sqrt((start.x - center.x) * (start.x - center.x) + (start.y - center.y) * (start.y - center.y));
+            double a1 = Math.Atan2(start.y - center.y, start.x - center.x);
+            double a2 = Math.Atan2(end.y - center.y, end.x - center.x);
+            double sweep = clockwise ? a1 - a2 : a2 - a1;
+            if (sweep <= 0)
+                sweep += 2 * Math.PI;
+            double step = radius > tolerance ? 2 * Math.Acos(1 - tolerance / radius) : sweep;
+            int count = Math.Max(1, (int)Math.Ceiling(sweep / step));
+            if (includeEnds)
+                result.Add(start);
+            for (int i = 1; i < count; i++)
+            {
+                double a = a1 + (clockwise ? -1 : 1) * sweep * i / count;
+                result.Add(Point2D(center.x + radius * Math.Cos(a), center.y + radius * Math.Sin(a)));
+            }
+            if (includeEnds)
+                result.Add(end);
+            return result;
+        }
     }
 }

@@ -25,6 +25,12 @@ namespace Basic
         public byte Species;
 
         /// <summary>
+        /// The layer index: the low 16 bits of ID.
+        /// </summary>
+        [FieldOffset(0)]
+        public ushort N;
+
+        /// <summary>
         /// The same byte as Species: the layer in the old numbering, where Flags is 0.
         /// </summary>
         [FieldOffset(0)]

@@ -180,7 +180,8 @@ namespace Basic
 
     public static class SetConverter<T> where T : struct, IConvertible
     {
-        public static readonly T[] SetValues = (T[])Enum.GetValues(typeof(T));
+        // One entry a value: an alias of another member does not take a bit of its own.
+        public static readonly T[] SetValues = ((T[])Enum.GetValues(typeof(T))).Distinct().ToArray();
         public static readonly int SetSize = SetInfo<T>.Size;
         public static readonly int SetMinValue = SetInfo<T>.MinValue;
         public static readonly int SetMaxValue = SetInfo<T>.MaxValue;

@@ -331,7 +331,7 @@ namespace RT_PCB
         /// A linear search comparing by ID. It returns false for an empty array and throws for a
         /// null one.
         /// </summary>
-        public bool InA(TV7_LayerWrapper[] layerArray)
+        public bool InA(params TV7_LayerWrapper[] layerArray)
         {
             bool result = true;
 
@@ -1891,6 +1891,15 @@ namespace RT_PCB
 	    public bool  IsMultiLayer()  {  return (this == MultiLayer());  }
 	    static public TV7_LayerWrapper  ConnectLayer()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eV6_ConnectLayer; return R;}
 	    public bool  IsConnectLayer()  {  return (this == ConnectLayer());  }
+	    // The layers under the names of the other version's layer constants (part 110 reads them so).
+	    public static TV7_LayerWrapper eNoLayer => NoLayer();
+	    public static TV7_LayerWrapper eTopLayer => TopLayer();
+	    public static TV7_LayerWrapper eBottomLayer => BottomLayer();
+	    public static TV7_LayerWrapper eInternalLayers => MidLayerFamily();
+	    public static TV7_LayerWrapper eTopSolder => TopSolder();
+	    public static TV7_LayerWrapper eBottomSolder => BottomSolder();
+	    public static TV7_LayerWrapper eMultiLayer => MultiLayer();
+	    public static TV7_LayerWrapper eConnectLayer => ConnectLayer();
 	    static public TV7_LayerWrapper  BackGroundLayer()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eV6_BackGroundLayer; return R;}
 	    public bool  IsBackGroundLayer()  {  return (this == BackGroundLayer());  }
 	    static public TV7_LayerWrapper  DRCErrorLayer()  { TV7_LayerWrapper R = new TV7_LayerWrapper(); R.Value.ID = (uint)TV6_Layer.eV6_DRCErrorLayer; return R;}

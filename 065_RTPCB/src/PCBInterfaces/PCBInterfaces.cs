@@ -168,7 +168,7 @@ namespace Pcbtypes
     [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto)]
     public struct TSetOfRuleKinds
     {
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 9)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 10)]
         public byte[] RawData;
 
         #region Class Methods

@@ -8,6 +8,12 @@ namespace Pcbtypes
     {
         eCacheInvalid = 0,
         eCacheValid = 1,
-        eCacheManual = 2
+        eCacheManual = 2,
+        eCacheValid_Manual = eCacheManual,
+        eCacheValid_No = eCacheInvalid,
+        eCacheValid_Yes = eCacheValid,
+        scsInvalid = eCacheInvalid,
+        scsManual = eCacheManual,
+        scsValid = eCacheValid,
     }
 }

@@ -32,7 +32,16 @@ namespace Pcbtypes
         eTraceObject = 23,
         eSpareViaObject = 24,
         eBoardObject = 25,
-        eBoardOutlineObject = 26
+        eBoardOutlineObject = 26,
+        Polygon = ePolygonObject,
+        Track = eTrackObject,
+        Via = eViaObject,
+        eDiffPairObject = eDifferentialPairObject,
+        eFromTo = eFromToObject,
+        eObjectClass = eClassObject,
+        eVia = eViaObject,
+        evPadObject = ePadObject,
+        evViaObject = eViaObject,
     }
 
     public static class TObjectIdConsts

@@ -7,7 +7,12 @@ namespace Pcbtypes
     {
         ePadMode_Simple = 0,
         ePadMode_LocalStack = 1,
-        ePadMode_ExternalStack = 2
+        ePadMode_ExternalStack = 2,
+        LayerStack = ePadMode_LocalStack,
+        Simple = ePadMode_Simple,
+        pmExternalStack = ePadMode_ExternalStack,
+        pmLocalStack = ePadMode_LocalStack,
+        pmSimple = ePadMode_Simple,
     }
 
     public static class TPadModeConsts

@@ -7,7 +7,9 @@ namespace Pcbtypes
     {
         ePlaneNoConnect = 0,
         ePlaneReliefConnect = 1,
-        ePlaneDirectConnect = 2
+        ePlaneDirectConnect = 2,
+        Direct = ePlaneDirectConnect,
+        Relief = ePlaneReliefConnect,
     }
 
     public static class TPlaneConnectionStyleConsts

@@ -6,7 +6,11 @@ namespace Pcbtypes
     public enum TPolySegmentType : byte
     {
         ePolySegmentLine = 0,
-        ePolySegmentArc = 1
+        ePolySegmentArc = 1,
+        eSegmentArc = ePolySegmentArc,
+        eSegmentLine = ePolySegmentLine,
+        pstArc = ePolySegmentArc,
+        pstSegment = ePolySegmentLine,
     }
 
     public static class TPolySegmentTypeConsts

@@ -8,7 +8,9 @@ namespace Pcbtypes
         ePolygonReliefAngle_45 = 0,
         ePolygonReliefAngle_90 = 1,
         ePolygonReliefAngle_0 = 2,
-        ePolygonReliefAngle_135 = 3
+        ePolygonReliefAngle_135 = 3,
+        e0 = ePolygonReliefAngle_0,
+        e90 = ePolygonReliefAngle_90,
     }
 
     public static class TPolygonReliefAngleConsts

@@ -76,7 +76,11 @@ namespace Pcbtypes
         eRule_ReturnPath = 66,
         eRule_RoutingNeckDown = 67,
         eRule_Wirebonding = 68,
-        eRule_ZAxisClearance = 69
+        eRule_ZAxisClearance = 69,
+        eRule_BackdrillingRule,
+        eRule_SystemNeckDown,
+        eRule_SystemZAxisClearance,
+        eRule_Wirebond,
     }
 
     public static class TRuleKindConsts
@@ -86,6 +90,6 @@ namespace Pcbtypes
         /// ZAxisClearance, or range loops will miss it.
         /// </summary>
         public const TRuleKind First = TRuleKind.eRule_Clearance;
-        public const TRuleKind Last = TRuleKind.eRule_ZAxisClearance;
+        public const TRuleKind Last = TRuleKind.eRule_Wirebond;
     }
 }

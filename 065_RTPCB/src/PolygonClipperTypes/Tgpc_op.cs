@@ -9,6 +9,9 @@ namespace PolygonClipperTypes
         gpc_diff,
         gpc_int,
         gpc_xor,
-        gpc_union
+        gpc_union,
+        Difference = gpc_diff,
+        Intersection = gpc_int,
+        Union = gpc_union,
     }
 }

@@ -168,7 +168,7 @@ public struct TLayerPartitionSet
     /// <summary>
     /// Marshalled as exactly 4 inline bytes, the packed bit form of the partition set.
     /// </summary>
-    [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
+    [MarshalAs(UnmanagedType.ByValArray, SizeConst = 5)]
     public byte[] RawData;
 
     public TLayerPartitionSet(params TLayerPartition[] values)

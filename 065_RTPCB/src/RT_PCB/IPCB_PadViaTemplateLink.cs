@@ -24,5 +24,7 @@ namespace RT_PCB
         string GetState_RevisionID();
         void SetState_LibraryID([MarshalAs(UnmanagedType.BStr), In] string argValue);
         void SetState_TemplateID([MarshalAs(UnmanagedType.BStr), In] string argValue);
+        void Clear();
+        void CopyTo([MarshalAs(UnmanagedType.Interface), In] IPCB_PadViaTemplateLink argTarget);
     }
 }

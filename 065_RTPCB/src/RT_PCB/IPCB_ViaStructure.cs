@@ -22,5 +22,6 @@ namespace RT_PCB
         string Serialize();
 
         void Deserialize(string argValue);
+        void CopyTo([MarshalAs(UnmanagedType.Interface)] IPCB_ViaStructure argTarget);
     }
 }

@@ -75,7 +75,8 @@ namespace RT_PCB {
 		trdRule = 0,
 		trdUser = 1,
 		trdDefault = 2,
-		InheritedFromPadProperties = 3
+		InheritedFromPadProperties = 3,
+		tdtManual = trdUser,
 	}
 
 	public static class TThermalReliefDefinedTypeConsts {
@@ -280,7 +281,50 @@ namespace RT_PCB {
 		/// </summary>
 		eV6_GridColor10 = 80,
 		eV6_PadHoleLayer = 81,
-		eV6_ViaHoleLayer = 82
+		eV6_ViaHoleLayer = 82,
+		eBackGroundLayer = eV6_BackGroundLayer,
+		eBottomLayer = eV6_BottomLayer,
+		eBottomOverlay = eV6_BottomOverlay,
+		eBottomPaste = eV6_BottomPaste,
+		eBottomSolder = eV6_BottomSolder,
+		eConnectLayer = eV6_ConnectLayer,
+		eDRCErrorLayer = eV6_DRCErrorLayer,
+		eDrillDrawing = eV6_DrillDrawing,
+		eDrillGuide = eV6_DrillGuide,
+		eGridColor1 = eV6_GridColor1,
+		eGridColor10 = eV6_GridColor10,
+		eHighlightLayer = eV6_HighlightLayer,
+		eInternalPlane1 = eV6_InternalPlane1,
+		eInternalPlane2 = eV6_InternalPlane2,
+		eInternalPlane3 = eV6_InternalPlane3,
+		eInternalPlane4 = eV6_InternalPlane4,
+		eKeepOutLayer = eV6_KeepOutLayer,
+		eMechanical1 = eV6_Mechanical1,
+		eMechanical2 = eV6_Mechanical2,
+		eMechanical3 = eV6_Mechanical3,
+		eMechanical4 = eV6_Mechanical4,
+		eMidLayer1 = eV6_MidLayer1,
+		eMidLayer10 = eV6_MidLayer10,
+		eMidLayer11 = eV6_MidLayer11,
+		eMidLayer12 = eV6_MidLayer12,
+		eMidLayer13 = eV6_MidLayer13,
+		eMidLayer14 = eV6_MidLayer14,
+		eMidLayer2 = eV6_MidLayer2,
+		eMidLayer3 = eV6_MidLayer3,
+		eMidLayer4 = eV6_MidLayer4,
+		eMidLayer5 = eV6_MidLayer5,
+		eMidLayer6 = eV6_MidLayer6,
+		eMidLayer7 = eV6_MidLayer7,
+		eMidLayer8 = eV6_MidLayer8,
+		eMidLayer9 = eV6_MidLayer9,
+		eMultiLayer = eV6_MultiLayer,
+		eNoLayer = eV6_NoLayer,
+		ePadHoleLayer = eV6_PadHoleLayer,
+		eTopLayer = eV6_TopLayer,
+		eTopOverlay = eV6_TopOverlay,
+		eTopPaste = eV6_TopPaste,
+		eTopSolder = eV6_TopSolder,
+		eViaHoleLayer = eV6_ViaHoleLayer,
 	}
 
 	public static class TV6_LayerConsts {
@@ -448,12 +492,66 @@ namespace RT_PCB {
 		eV6_DrillDrawing_Mid30_BottomPlot = 106,
 		eV6_DrillDrawing_SpecialPlot = 107,
 		eV6_TopPadMasterPlot = 108,
-		eV6_BottomPadMasterPlot = 109
+		eV6_BottomPadMasterPlot = 109,
+		ePlotLayerAllPads,
+		ePlotLayerAllVias,
+		ePlotLayerBackGroundLayer,
+		ePlotLayerConnectLayer,
+		ePlotLayerConnectionsLayer,
+		ePlotLayerDRCErrorLayer,
+		ePlotLayerDrillDrawing,
+		ePlotLayerDrillGuide,
+		ePlotLayerDrillPair1,
+		ePlotLayerDrillPair2,
+		ePlotLayerDrillPair3,
+		ePlotLayerDrillPair4,
+		ePlotLayerDrillPair5,
+		ePlotLayerDrillPair6,
+		ePlotLayerDrillPair7,
+		ePlotLayerDrillPair8,
+		ePlotLayerMultiLayer,
+		ePlotLayerViaHoles,
+		ePlotLayerBottomLayer = eV6_BottomLayerPlot,
+		ePlotLayerBottomOverlay = eV6_BottomOverlayPlot,
+		ePlotLayerBottomPaste = eV6_BottomPastePlot,
+		ePlotLayerBottomSolder = eV6_BottomSolderPlot,
+		ePlotLayerInternalPlane1 = eV6_InternalPlane1Plot,
+		ePlotLayerInternalPlane2 = eV6_InternalPlane2Plot,
+		ePlotLayerInternalPlane3 = eV6_InternalPlane3Plot,
+		ePlotLayerInternalPlane4 = eV6_InternalPlane4Plot,
+		ePlotLayerKeepOutLayer = eV6_KeepOutLayerPlot,
+		ePlotLayerMechanical1 = eV6_Mechanical1Plot,
+		ePlotLayerMechanical15 = eV6_Mechanical15Plot,
+		ePlotLayerMechanical16 = eV6_Mechanical16Plot,
+		ePlotLayerMechanical2 = eV6_Mechanical2Plot,
+		ePlotLayerMechanical3 = eV6_Mechanical3Plot,
+		ePlotLayerMechanical4 = eV6_Mechanical4Plot,
+		ePlotLayerMechanical5 = eV6_Mechanical5Plot,
+		ePlotLayerMechanical6 = eV6_Mechanical6Plot,
+		ePlotLayerMidLayer1 = eV6_MidLayer1Plot,
+		ePlotLayerMidLayer10 = eV6_MidLayer10Plot,
+		ePlotLayerMidLayer11 = eV6_MidLayer11Plot,
+		ePlotLayerMidLayer12 = eV6_MidLayer12Plot,
+		ePlotLayerMidLayer13 = eV6_MidLayer13Plot,
+		ePlotLayerMidLayer14 = eV6_MidLayer14Plot,
+		ePlotLayerMidLayer2 = eV6_MidLayer2Plot,
+		ePlotLayerMidLayer3 = eV6_MidLayer3Plot,
+		ePlotLayerMidLayer4 = eV6_MidLayer4Plot,
+		ePlotLayerMidLayer5 = eV6_MidLayer5Plot,
+		ePlotLayerMidLayer6 = eV6_MidLayer6Plot,
+		ePlotLayerMidLayer7 = eV6_MidLayer7Plot,
+		ePlotLayerMidLayer8 = eV6_MidLayer8Plot,
+		ePlotLayerMidLayer9 = eV6_MidLayer9Plot,
+		ePlotLayerNone = eV6_NullPlot,
+		ePlotLayerTopLayer = eV6_TopLayerPlot,
+		ePlotLayerTopOverlay = eV6_TopOverlayPlot,
+		ePlotLayerTopPaste = eV6_TopPastePlot,
+		ePlotLayerTopSolder = eV6_TopSolderPlot,
 	}
 
 	public static class TV6_PlotLayerConsts {
 		public const RT_PCB.TV6_PlotLayer First = RT_PCB.TV6_PlotLayer.eV6_NullPlot;
-		public const RT_PCB.TV6_PlotLayer Last = RT_PCB.TV6_PlotLayer.eV6_BottomPadMasterPlot;
+		public const RT_PCB.TV6_PlotLayer Last = RT_PCB.TV6_PlotLayer.ePlotLayerViaHoles;
 	}
 
 	public enum TVertexAction : byte {
@@ -517,7 +615,8 @@ namespace RT_PCB {
 		eViaStructureType_6A_FillingAndCovering = 10,
 		eViaStructureType_6B_FillingAndCovering = 11,
 		eViaStructureType_7_FillingAndCapping = 12,
-		eTraditionalVia = eViaStructureType_None
+		eTraditionalVia = eViaStructureType_None,
+		None = eViaStructureType_None,
 	}
 
 	public static class TViaStructureTypeConsts {
@@ -536,12 +635,14 @@ namespace RT_PCB {
 		Buried = 3,
 		BackdrillHole = 4,
 		MicroVia = 5,
-		SkipVia = 6
+		SkipVia = 6,
+		byStruct,
+		bySkip = SkipVia,
 	}
 
 	public static class TViaTypeConsts {
 		public const RT_PCB.TViaType First = RT_PCB.TViaType.InvalidVia;
-		public const RT_PCB.TViaType Last = RT_PCB.TViaType.SkipVia;
+		public const RT_PCB.TViaType Last = RT_PCB.TViaType.byStruct;
 	}
 
 	/// <summary>
@@ -694,19 +795,25 @@ namespace RT_PCB {
 		eViolation_WirebondAngleClearance = 5,
 		eViolation_DieToBondFingerClearance = 6,
 		eViolation_BondFingerToWireAlignment = 7,
-		eViolation_WirebondShortCircuit = 8
+		eViolation_WirebondShortCircuit = 8,
+		eViolKind_WirebondBondPadToFeatureMargin,
+		eViolKind_WirebondLength,
+		eViolKind_WirebondWireToWireDistance,
 	}
 
 	public static class TViolationKindConsts {
 		public const RT_PCB.TViolationKind First = RT_PCB.TViolationKind.eViolation_NotSpecified;
-		public const RT_PCB.TViolationKind Last = RT_PCB.TViolationKind.eViolation_WirebondShortCircuit;
+		public const RT_PCB.TViolationKind Last = RT_PCB.TViolationKind.eViolKind_WirebondWireToWireDistance;
 	}
 
 	public enum TWirebondConnectStyle : byte {
 		wcsUnknown = 0,
 		wcsBall = 1,
 		wcsWedge = 2,
-		eWConnectStyle_Round = 3
+		eWConnectStyle_Round = 3,
+		eTerminationBall = wcsBall,
+		eTerminationNone = wcsUnknown,
+		eTerminationWedge = wcsWedge,
 	}
 
 	public static class TWirebondConnectStyleConsts {

@@ -140,7 +140,7 @@ namespace RT_PCB
         /// Nine bytes of raw bits back this set, unlike the one-byte sets in this file. Any array
         /// handed to native code must match this length.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 9)] public byte[] RawData;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 10)] public byte[] RawData;
 
         public TRuleSet(params TRuleKind[] values)
         {

@@ -696,7 +696,7 @@ namespace RT_PCB
 	/// </summary>
 	public struct TClassMemberKinds
 	{
-		[MarshalAs(UnmanagedType.ByValArray, SizeConst = 2)] public byte[] RawData;
+		[MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)] public byte[] RawData;
 
 		public TClassMemberKinds(params TClassMemberKind[] values)
 		{

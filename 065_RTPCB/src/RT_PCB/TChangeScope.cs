@@ -12,12 +12,14 @@ namespace RT_PCB
         eChangeComponentDesignators = 4,
         eChangeComponentComments = 5,
         eChangeLibraryAllComponents = 6,
-        eChangeCancelled = 7
+        eChangeCancelled = 7,
+        eBackDrill,
+        eChange_Minimal,
     }
 
     public static class TChangeScopeConsts
     {
         public const TChangeScope First = TChangeScope.eChangeNone;
-        public const TChangeScope Last = TChangeScope.eChangeCancelled;
+        public const TChangeScope Last = TChangeScope.eChange_Minimal;
     }
 }

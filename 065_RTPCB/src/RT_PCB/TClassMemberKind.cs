@@ -18,12 +18,25 @@ namespace RT_PCB
         eClassMemberKind_ObjectClass = 9,
         eClassMemberKind_Signal = 10,
         eClassMemberKind_xNet = 11,
-        eClassMemberKind_xNetClass = 12
+        eClassMemberKind_xNetClass = 12,
+        eClassMemberKind_BoardOutlines,
+        eClassMemberKind_Structure,
+        eClassMember_ComponentClass,
+        eClassMember_CoordMeasurements,
+        eClassMember_PadClass,
+        eClassMember_PinPair,
+        eClassMember_RuleTargets,
+        eClassMember_Component = eClassMemberKind_Component,
+        eClassMember_DiffPair = eClassMemberKind_DifferentialPair,
+        eClassMember_FromTo = eClassMemberKind_FromTo,
+        eClassMember_Layer = eClassMemberKind_Layer,
+        eClassMember_Net = eClassMemberKind_Net,
+        eClassMember_Pad = eClassMemberKind_Pad,
     }
 
     public static class TClassMemberKindConsts
     {
         public const TClassMemberKind First = TClassMemberKind.eClassMemberKind_Net;
-        public const TClassMemberKind Last = TClassMemberKind.eClassMemberKind_xNetClass;
+        public const TClassMemberKind Last = TClassMemberKind.eClassMember_RuleTargets;
     }
 }

@@ -35,7 +35,20 @@ namespace RT_PCB
         eV7_DRCDetailLayer,
         eMidDielectricLayers,
         eTopCoverlayOutlineLayers,
-        eBottomCoverlayOutlineLayers
+        eBottomCoverlayOutlineLayers,
+        Invalid,
+        LayerStandard1,
+        LayerStandard3,
+        NonSignalLayers,
+        SignalLayers,
+        eLyObjectObject,
+        BottomLayer = eV7_BottomLayer,
+        NoLayer = eV7_NoLayer,
+        TopLayer = eV7_TopLayer,
+        eBottomLayer = eV7_BottomLayer,
+        ePartition_BottomSolder = eV7_BottomSolder,
+        ePartition_TopSolder = eV7_TopSolder,
+        eTopLayer = eV7_TopLayer,
     }
     /// <summary>
     /// First and Last bound the full range; keep Last pointing at the final member when extending.
@@ -43,6 +56,6 @@ namespace RT_PCB
     public static class TLayerPartitionConsts
     {
         public const TLayerPartition First = TLayerPartition.eV7_NoLayer;
-        public const TLayerPartition Last = TLayerPartition.eBottomCoverlayOutlineLayers;
+        public const TLayerPartition Last = TLayerPartition.eLyObjectObject;
     }
 }

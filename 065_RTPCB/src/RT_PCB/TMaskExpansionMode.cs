@@ -8,6 +8,11 @@ namespace RT_PCB
         eMaskExpansionMode_NoMask,
         eMaskExpansionMode_Rule,
         eMaskExpansionMode_Manual,
+        eMaskExpansionMode_RuleBased = eMaskExpansionMode_Rule,
+        eMaskExpansionMode_Rules = eMaskExpansionMode_Rule,
+        emmManual = eMaskExpansionMode_Manual,
+        emmNone = eMaskExpansionMode_NoMask,
+        emmRule = eMaskExpansionMode_Rule,
 
     }
     public static class TMaskExpansionModeConsts

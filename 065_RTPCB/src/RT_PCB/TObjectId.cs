@@ -35,12 +35,22 @@ namespace RT_PCB
         eBoardOutlineObject,
         eNetClassObject,
         eCopperCoinObject,
-        eViewportObject
+        eViewportObject,
+        eSignalLayerPolygonObject,
+        Track = eTrackObject,
+        Via = eViaObject,
+        eDiffPairObject = eDifferentialPairObject,
+        eFromTo = eFromToObject,
+        eObjectClass = eClassObject,
+        eVia = eViaObject,
+        evPadObject = ePadObject,
+        evViaObject = eViaObject,
+        Polygon = ePolyObject,
     }
 
     public static class TObjectIdConsts
     {
         public const TObjectId First = TObjectId.eNoObject;
-        public const TObjectId Last = TObjectId.eViewportObject;
+        public const TObjectId Last = TObjectId.eSignalLayerPolygonObject;
     }
 }

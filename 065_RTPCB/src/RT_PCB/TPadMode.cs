@@ -7,11 +7,19 @@ namespace RT_PCB
     {
         ePadMode_Simple,
         ePadMode_LocalStack,
-        ePadMode_ExternalStack
+        ePadMode_ExternalStack,
+        ePadFullStack,
+        ePadManual,
+        ePadTopMiddleBottom,
+        LayerStack = ePadMode_LocalStack,
+        Simple = ePadMode_Simple,
+        pmExternalStack = ePadMode_ExternalStack,
+        pmLocalStack = ePadMode_LocalStack,
+        pmSimple = ePadMode_Simple,
     }
     public static class TPadModeConsts
     {
         public const TPadMode First = TPadMode.ePadMode_Simple;
-        public const TPadMode Last = TPadMode.ePadMode_ExternalStack;
+        public const TPadMode Last = TPadMode.ePadTopMiddleBottom;
     }
 }

@@ -15,5 +15,9 @@ namespace RT_PCB
         public int ConductorWidth;
         public TPolygonReliefAngle Rotation;
         public uint Entries;
+        [MarshalAs(UnmanagedType.I1)]
+        public bool ConductorByPadEdge;
+        [MarshalAs(UnmanagedType.I1)]
+        public bool UseCustomRelief;
     }
 }

@@ -6,11 +6,13 @@ namespace RT_PCB
     public enum TPadViaThermalReliefDataType : byte
     {
         trtFromRule,
-        trtManual
+        trtManual,
+        eCustom,
+        tdtCustomRelief,
     }
     public static class TPadViaThermalReliefDataTypeConsts
     {
         public const TPadViaThermalReliefDataType First = TPadViaThermalReliefDataType.trtFromRule;
-        public const TPadViaThermalReliefDataType Last = TPadViaThermalReliefDataType.trtManual;
+        public const TPadViaThermalReliefDataType Last = TPadViaThermalReliefDataType.tdtCustomRelief;
     }
 }

@@ -7,7 +7,9 @@ namespace RT_PCB
     {
         ePlaneNoConnect,
         ePlaneReliefConnect,
-        ePlaneDirectConnect
+        ePlaneDirectConnect,
+        Direct = ePlaneDirectConnect,
+        Relief = ePlaneReliefConnect,
     }
     public static class TPlaneConnectionStyleConsts
     {

@@ -9,6 +9,10 @@ namespace RT_PCB
     {
         ePolySegmentLine,
         ePolySegmentArc,
+        eSegmentArc = ePolySegmentArc,
+        eSegmentLine = ePolySegmentLine,
+        pstArc = ePolySegmentArc,
+        pstSegment = ePolySegmentLine,
     }
 
     /// <summary>

@@ -10,6 +10,10 @@ namespace RT_PCB
         ePolygonReliefAngle_90,
         ePolygonReliefAngle_0,
         ePolygonReliefAngle_135,
+        e180,
+        e270,
+        e0 = ePolygonReliefAngle_0,
+        e90 = ePolygonReliefAngle_90,
     }
 
     /// <summary>
@@ -19,6 +23,6 @@ namespace RT_PCB
     public static class TPolygonReliefAngleConsts
     {
         public const TPolygonReliefAngle First = TPolygonReliefAngle.ePolygonReliefAngle_45;
-        public const TPolygonReliefAngle Last = TPolygonReliefAngle.ePolygonReliefAngle_135;
+        public const TPolygonReliefAngle Last = TPolygonReliefAngle.e270;
     }
 }

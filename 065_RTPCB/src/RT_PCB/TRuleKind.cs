@@ -81,6 +81,10 @@ namespace RT_PCB
         eRule_RoutingNeckDown,
         eRule_Wirebonding,
         eRule_ZAxisClearance,
+        eRule_BackdrillingRule,
+        eRule_SystemNeckDown,
+        eRule_SystemZAxisClearance,
+        eRule_Wirebond,
     }
 
     /// <summary>
@@ -89,6 +93,6 @@ namespace RT_PCB
     public static class TRuleKindConsts
     {
         public const TRuleKind First = TRuleKind.eRule_Clearance;
-        public const TRuleKind Last = TRuleKind.eRule_ZAxisClearance;
+        public const TRuleKind Last = TRuleKind.eRule_Wirebond;
     }
 }

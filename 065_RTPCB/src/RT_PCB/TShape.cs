@@ -16,6 +16,11 @@ namespace RT_PCB
         eRotatedRectShape,
         eRoundedRectangular,
         eCustomShape,
+        CustomShape = eCustomShape,
+        Octagonal = eOctagonal,
+        Rectangular = eRectangular,
+        Round = eRounded,
+        RoundedRectangle = eRoundedRectangular,
     }
 
     /// <summary>

@@ -160,12 +160,13 @@ namespace RT_PCB
         eFieldCopy = 1,
         eSelfOnly = 2,
         eCopyMode_NoChanges = 3,
+        cmExactDuplicate,
     }
 
     public static class TCopyModeConsts
     {
         public const TCopyMode First = TCopyMode.eFullCopy;
-        public const TCopyMode Last = TCopyMode.eCopyMode_NoChanges;
+        public const TCopyMode Last = TCopyMode.cmExactDuplicate;
     }
 
     public enum TCornerStyle : byte
@@ -193,12 +194,13 @@ namespace RT_PCB
     {
         eFromTopToBottom = 0,
         eFromBottomToTop = 1,
+        eCounterHoleDirection_FromTop,
     }
 
     public static class TCounterHoleDirectionConsts
     {
         public const TCounterHoleDirection First = TCounterHoleDirection.eFromTopToBottom;
-        public const TCounterHoleDirection Last = TCounterHoleDirection.eFromBottomToTop;
+        public const TCounterHoleDirection Last = TCounterHoleDirection.eCounterHoleDirection_FromTop;
     }
 
     public enum TCounterHoleMaterial : byte
@@ -271,6 +273,8 @@ namespace RT_PCB
         drcNone = 0,
         drcViolation = 1,
         drcWaived = 2,
+        eDRCState_Error = drcViolation,
+        eDRCState_Ok = drcNone,
     }
 
     public static class TDRCStateConsts
@@ -614,12 +618,13 @@ namespace RT_PCB
         Backdrill = 2,
         CounterHole = 3,
         BlindVia = 4,
+        eDrillLayerPairType_Exact,
     }
 
     public static class TDrillLayerPairTypeConsts
     {
         public const TDrillLayerPairType First = TDrillLayerPairType.Regular;
-        public const TDrillLayerPairType Last = TDrillLayerPairType.BlindVia;
+        public const TDrillLayerPairType Last = TDrillLayerPairType.eDrillLayerPairType_Exact;
     }
 
     public enum TDrillSymbol : byte
@@ -727,6 +732,9 @@ namespace RT_PCB
         eRoundHole = 0,
         eSquareHole = 1,
         eSlotHole = 2,
+        ETHT_Round = eRoundHole,
+        ETHT_Slot = eSlotHole,
+        ETHT_Square = eSquareHole,
     }
 
     public static class TExtendedHoleTypeConsts
@@ -1031,6 +1039,8 @@ namespace RT_PCB
         eKeepout_Copper = 2,
         eKeepout_SMDPad = 3,
         eKeepout_THPad = 4,
+        eKeepoutObjectVia = eKeepout_Via,
+        kKO_Track = eKeepout_Track,
     }
 
     public static class TKeepoutObjConsts
@@ -1180,12 +1190,15 @@ namespace RT_PCB
         eLayerConstantBoardOutlineColor = 94,
         eLayerConstantJumperColor = 95,
         eLayerConstantSelectColor = 96,
+        LayerMiddle,
+        BottomLayer = cBottomLayer,
+        MECHANICAL1 = cMechanical1,
     }
 
     public static class TLayerConstantConsts
     {
         public const TLayerConstant First = TLayerConstant.cNoLayer;
-        public const TLayerConstant Last = TLayerConstant.eLayerConstantSelectColor;
+        public const TLayerConstant Last = TLayerConstant.LayerMiddle;
     }
 
     /// <summary>

@@ -9,7 +9,10 @@ namespace RT_PolygonClipper
         GPC_DIFF,
         GPC_INT,
         GPC_XOR,
-        GPC_UNION
+        GPC_UNION,
+        Difference = GPC_DIFF,
+        Intersection = GPC_INT,
+        Union = GPC_UNION,
     }
 
     /// <summary>

@@ -1,4 +1,3 @@
-using static Melnotro.Pcb.Common.RT_EPointStyle;
 
 
 namespace Melnotro.Pcb.DataModel

@@ -1,5 +1,5 @@
 using Melnotro.Pcb.DataModel.Wrappers;
-using Melnotro.Pcb.RT_PCB;
+using RT_PCB;
 
 namespace Melnotro.Pcb.Direct
 {

@@ -1,5 +1,5 @@
 using Melnotro.Pcb.DataModel.Wrappers;
-using Melnotro.Pcb.RT_PCB;
+using RT_PCB;
 using System.Collections.Generic;
 
 namespace Melnotro.Pcb.Direct

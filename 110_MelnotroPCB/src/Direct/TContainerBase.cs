@@ -1,3 +1,4 @@
+using AbstractContainer;
 using Melnotro.Pcb.DataModel.Wrappers;
 
 namespace Melnotro.Pcb.Direct
@@ -65,10 +66,10 @@ namespace Melnotro.Pcb.Direct
         public override int Count() =>
             throw new EMethodCallNotAllowedException("Container doesn't support [Count] method.");
 
-        public override void ProcessItems(TItemMethod proc) =>
+        public override void ProcessItems(ItemMethod proc) =>
             throw new EMethodCallNotAllowedException("Container doesn't support [ProcessItems] method.");
 
-        public override void ProcessItemsAllowAbort(TItemFuncMethod funcMethod) =>
+        public override void ProcessItemsAllowAbort(ItemFuncMethod funcMethod) =>
             throw new EMethodCallNotAllowedException("Container doesn't support [ProcessItemsAllowAbort] method.");
 
         public override void Rebuild() =>

@@ -60,7 +60,7 @@ namespace Melnotro.Pcb.Direct
         {
         }
 
-        public override void ProcessItems(TItemMethod method)
+        public override void ProcessItems(ItemMethod method)
         {
             for (var item = First(); item is object; item = Next())
             {
@@ -68,7 +68,7 @@ namespace Melnotro.Pcb.Direct
             }
         }
 
-        public override void ProcessItemsAllowAbort(TItemFuncMethod funcMethod)
+        public override void ProcessItemsAllowAbort(ItemFuncMethod funcMethod)
         {
             ContainedObject item;
             var processingAborted = false;

@@ -1,6 +1,7 @@
 using Melnotro.Pcb.Common;
+using AbstractContainer;
 using Melnotro.Pcb.DataModel.Wrappers;
-using Melnotro.Pcb.RT_PCB;
+using RT_PCB;
 using System.Collections.Generic;
 
 namespace Melnotro.Pcb.Direct
@@ -166,9 +167,9 @@ namespace Melnotro.Pcb.Direct
 
         public override void FreeAll() => DeleteAll();
 
-        public sealed override void ProcessItems(TItemMethod proc) => new TSTreeContainerIterator(this).ProcessItems(proc);
+        public sealed override void ProcessItems(ItemMethod proc) => new TSTreeContainerIterator(this).ProcessItems(proc);
 
-        public sealed override void ProcessItemsAllowAbort(TItemFuncMethod funcMethod)
+        public sealed override void ProcessItemsAllowAbort(ItemFuncMethod funcMethod)
         {
             TSTreeContainerIterator i;
             ContainedObject o;
@@ -276,20 +277,20 @@ namespace Melnotro.Pcb.Direct
                 OnGetState_CustomBoundingRectangle.Invoke(containedObject, ref lowX, ref lowY, ref highX, ref highY);
                 return;
             }
-            containedObject.GetState_BoundingRectangle(out lowX, out lowY, out highX, out highY);
+            containedObject.GetState_BoundingRectangle(ref lowX, ref lowY, ref highX, ref highY);
         }
 
         private int FCachedCount;
         private STreeNode FHead;
         private ushort FResolution;
         private int FRebuildThreshold;
-        private TOnGetState_CustomBoundingRectangle FOnGetState_CustomBoundingRectangle;
+        private OnGetState_CustomBoundingRectangle FOnGetState_CustomBoundingRectangle;
         private List<ContainedObject> FOverFlow = new List<ContainedObject>();
 
         protected sealed override int GetRebuildThreshold() => FRebuildThreshold;
 
         protected sealed override void SetRebuildThreshold(int value) => FRebuildThreshold = value;
 
-        public TOnGetState_CustomBoundingRectangle OnGetState_CustomBoundingRectangle { get => FOnGetState_CustomBoundingRectangle; set => FOnGetState_CustomBoundingRectangle = value; }
+        public OnGetState_CustomBoundingRectangle OnGetState_CustomBoundingRectangle { get => FOnGetState_CustomBoundingRectangle; set => FOnGetState_CustomBoundingRectangle = value; }
     }
 }

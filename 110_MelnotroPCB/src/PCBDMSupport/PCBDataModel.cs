@@ -120,7 +120,7 @@ namespace PCBDMSupport
                 return false;
             }
             IntPtr unk = Marshal.GetComInterfaceForObject(_pcbdmObject, typeof(IPCBDM_ClientMapper));
-            int qiResult = Marshal.QueryInterface(unk, in iid, out intfPtr);
+            int qiResult = Marshal.QueryInterface(unk, ref iid, out intfPtr);
 
             // Only S_OK (zero) counts as success, and any other HRESULT reports false.
             return qiResult == 0;

@@ -3,12 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using Melnotro.Pcb.DataModel.Common;
 using Melnotro.Pcb.DataModel.Wrappers;
-using Melnotro.Pcb.RT_Types.Types.Zone.Polygon;
 
 using Pcb.Support.Tool;
 using Melnotro.Pcb.Common;
 using Melnotro.PolygonClipper;
-using Melnotro.Pcb.RT_Types;
 using Melnotro.Pcb.DataModel;
 using PolygonClipperTypes;
 
@@ -311,7 +309,7 @@ namespace Melnotro.Pcb.Tools {
             double stepInDeg;
             if (FArcResolution < radius)
             {
-                stepInDeg = double.RadiansToDegrees(Math.Acos(radius / (radius + FArcResolution * 1.0))) * 2;
+                stepInDeg = Math.Acos(radius / (radius + FArcResolution * 1.0)) * 180 / Math.PI * 2;
             }
             else
             {
@@ -1931,7 +1929,7 @@ namespace Melnotro.Pcb.Tools {
                 // The step is the widest angle whose circumscribing edge stays within
                 // FArcResolution of the circle: 2*acos(r/(r+res)). For example, r=10000 and
                 // res=100 give about 16.1 degrees.
-                stepInDeg = double.RadiansToDegrees(Math.Acos(radius / (radius + FArcResolution * 1.0))) * 2;
+                stepInDeg = Math.Acos(radius / (radius + FArcResolution * 1.0)) * 180 / Math.PI * 2;
             }
             else
             {
@@ -2013,8 +2011,8 @@ namespace Melnotro.Pcb.Tools {
 
             // The effective resolution is never below 100. Angles are converted to radians here.
             float resolution = Math.Max(100, FArcResolution);
-            startAngle = double.DegreesToRadians(startAngle);
-            endAngle = double.DegreesToRadians(endAngle);
+            startAngle = startAngle * Math.PI / 180;
+            endAngle = endAngle * Math.PI / 180;
             if (aClockwise)
             {
                 // The end angle is moved until the sweep runs in the requested direction. Equal

@@ -20,5 +20,7 @@ namespace DatamodelCompatibility_intf
         /// </summary>
         [return: MarshalAs(UnmanagedType.I1)]
         bool PerformUndoRedo([In, MarshalAs(UnmanagedType.Interface)] Boardobj_intf.IBoardImplementation argBoard);
+
+        void UpdateLayerStructure([In, MarshalAs(UnmanagedType.Interface)] StackObj_intf.IStackObjectImplementation argStackObject, [In, MarshalAs(UnmanagedType.I1)] bool argForce);
     }
 }

@@ -9,5 +9,9 @@ namespace api3DR
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface ICore
     {
+        /// <summary>
+        /// The routed length of a primitive in the 3D routing core.
+        /// </summary>
+        double GetLength([MarshalAs(UnmanagedType.Interface)] RT_PCB.IPCB_Primitive argPrimitive);
     }
 }

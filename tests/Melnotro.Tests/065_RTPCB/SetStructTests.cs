@@ -37,9 +37,10 @@ namespace Melnotro.Tests.RTPCB
                 var length = ((byte[])raw.GetValue(set)).Length;
                 if (length != size)
                     wrong.Add($"{type.FullName}: {length} bytes, SizeConst {size}");
-                // Reading the full set back must give every member once, in order.
+                // Reading the full set back must give every member once, in order (an alias of
+                // another member is that member).
                 var back = (Array)type.GetMethod("GetValues", Type.EmptyTypes)?.Invoke(set, null) ?? values;
-                if (!back.Cast<object>().SequenceEqual(values.Cast<object>()))
+                if (!back.Cast<object>().SequenceEqual(values.Cast<object>().Distinct()))
                     wrong.Add($"{type.FullName}: reads back {back.Length} of {values.Length} members");
             }
             Assert.Empty(wrong);

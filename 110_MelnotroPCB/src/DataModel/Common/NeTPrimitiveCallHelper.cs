@@ -13,7 +13,7 @@ internal static class NeTPrimitiveCallHelper
     // Connects are hidden only for a primitive that has a net; net-less primitives are skipped.
     if (((Primitive)p).vNet != null)
     {
-      ((Net)p).HideNetConnects();
+      ((Wrappers.Net)p).HideNetConnects();
     }
   }
 
@@ -22,14 +22,14 @@ internal static class NeTPrimitiveCallHelper
   /// </summary>
   internal static void Call_HidePrimitivesNetJumpers(ContainedObject p)
   {
-    ((Net)p).HideNetJumpers();
+    ((Wrappers.Net)p).HideNetJumpers();
   }
 
   internal static void Call_ShowPrimitivesNetConnects(ContainedObject p)
   {
     if (((Primitive)p).vNet != null)
     {
-      ((Net)p).ShowNetConnects();
+      ((Wrappers.Net)p).ShowNetConnects();
     }
   }
 
@@ -37,7 +37,7 @@ internal static class NeTPrimitiveCallHelper
   {
     if (((Primitive)p).vNet != null)
     {
-      ((Net)p).ShowNetJumpers();
+      ((Wrappers.Net)p).ShowNetJumpers();
     }
   }
 }

@@ -10,7 +10,7 @@ internal static class PCBInterfaceSupport
   /// </summary>
   public static bool ObjectSupports<IType>(ContainedObject primitive, out IType intf) where IType : class
   {
-    intf = Utils.ConvertManagedObjectToIPCB<IType>(primitive);
+    intf = Wrappers.Common.Utils.ConvertManagedObjectToIPCB<IType>(primitive);
     return intf != null;
   }
 }

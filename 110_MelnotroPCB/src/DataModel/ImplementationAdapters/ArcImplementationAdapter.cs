@@ -1,5 +1,5 @@
-using Melnotro.Pcb.Common.BaseGeometry;
-using Melnotro.Pcb.Common.DistanceGeometry;
+using static Melnotro.Pcb.Common.BaseGeometry;
+using static Melnotro.Pcb.Common.DistanceGeometry;
 using Melnotro.Pcb.DataModel.Common;
 using Melnotro.Pcb.DataModel.Wrappers;
 using ContainedObject_intf;

@@ -8,7 +8,7 @@ namespace Melnotro.Pcb.DataModel.ImplementationAdapters
     /// IManagedImplementationFactory and its dispatch layout stays fixed by that interface.
     /// </summary>
     [ClassInterface(ClassInterfaceType.None), ComVisible(true)]
-    internal sealed class ManagedImplementationFactory : IManagedImplementationFactory
+    internal sealed partial class ManagedImplementationFactory : IManagedImplementationFactory
     {
         /// <summary>
         /// A single shared instance that every caller receives; the field is public and not

@@ -7,6 +7,7 @@ using AdditionalPrimitive3DInformation_intf;
 using BaseImplementation_intf;
 using ContainedObject_intf;
 using Datalib0_intf;
+using PrimitiveImplementationEnumerable_intf;
 using RT_PCB;
 
 namespace Melnotro.Pcb.DataModel.ImplementationAdapters

@@ -299,7 +299,7 @@ namespace Melnotro.Pcb.DataModel.Iterators
 		{
 			// The subclass must have a public constructor taking the owner primitive.
 			AbstractIterator abstractIterator = (AbstractIterator)Activator.CreateInstance(GetType(), Owner);
-			ArgumentNullException.ThrowIfNull(abstractIterator, "result");
+			if (abstractIterator == null) throw new ArgumentNullException("result");
 			AssignTo(abstractIterator);
 			return abstractIterator;
 		}

@@ -82,7 +82,7 @@ namespace Melnotro.Pcb.DataModel.Iterators
 			}
 			// Layer-independent objects pass only if the set includes the non-signal-layer
 			// partition.
-			if (Consts.LayerIndependantObjects.Contains(objectID))
+			if (xPCBTypes.Consts.LayerIndependantObjects.Contains(objectID))
 			{
 				result = !FSearchLayerSet.Contains((Basic.TV7_Layer)new TV7_LayerWrapper(TLayerPartition.NonSignalLayers));
 				if (!result && !IsPrimitiveAcceptable(aPrimitive))

@@ -7,7 +7,7 @@ namespace Melnotro.Pcb.DataModel.Primitives
     /// <summary>
     /// A shared expression result cache
     /// </summary>
-    public class ExpressionResultsCache : Disposable
+    public class ExpressionResultsCache : Common.Disposable
     {
         /// <summary>
         /// Global counter read on every access; a change to it invalidates every cached result.

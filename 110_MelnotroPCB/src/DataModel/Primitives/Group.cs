@@ -88,7 +88,7 @@ namespace Melnotro.Pcb.DataModel.Primitives
                 {
                     // Processor is passed instead of aMethod, so the group only ever sees this
                     // instance's forwarding method.
-                    FGroup.ProcessItems(Processor, aObjectSet);
+                    FGroup.ProcessItems((ItemMethod)Processor, aObjectSet);
                 }
                 finally
                 {

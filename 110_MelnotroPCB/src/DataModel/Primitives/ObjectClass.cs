@@ -633,6 +633,14 @@ namespace Melnotro.Pcb.DataModel.Primitives
         }
 
         /// <summary>
+        /// The class's members on every layer.
+        /// </summary>
+        public IEnumerable<Wrappers.Primitive> GetClassMembersByLayers()
+        {
+            return GetClassMembersByLayers(Utils.GetLayerSetUtils().AllLayers());
+        }
+
+        /// <summary>
         /// iterateprimitiveswith override IteratorFilter
         /// </summary>
         /// <param name="aLayers">  stack</param>
@@ -644,18 +652,18 @@ namespace Melnotro.Pcb.DataModel.Primitives
             using (BoardIterator iterator = new BoardIterator())
             {
                 // Set the settings and InterfaceProps for the iterator.
-                iterator.AddFilter_IPCB_LayerSet(aLayers);
+                iterator.SetState_FilterLayers(aLayers);
                 // This requires OwnerBoard to be non-null. The enumeration throws only when it is
                 // first advanced, not at the call.
-                iterator.AddFilter_ObjectSet(this.OwnerBoard.SetState_LegacyObjectFilterCache());
+                iterator.SetState_FilterObject(Utils.AllObjects);
 
                 // Execute Iteration until first record is found or end-of-file.
-                var tmp = iterator.FirstPCBObject();
+                var tmp = iterator.First();
                 while (tmp != null)
                 {
                     if (IteratorFilter(tmp))
                         yield return tmp;
-                    tmp = iterator.NextPCBObject();
+                    tmp = iterator.Next();
                 }
             }
         }

@@ -4,8 +4,6 @@ using RT_PCB;
 using RT_ParameterList;
 using Basic;
 using Melnotro.Pcb.DataModel.Common;
-using Melnotro.Pcb.DataModel.Editor;
-using Melnotro.Pcb.DataModel.Common.DataLib0_ParamLib;
 
 namespace Melnotro.Pcb.DataModel.Primitives
 {
@@ -467,6 +465,31 @@ namespace Melnotro.Pcb.DataModel.Primitives
         }
 
         /// <summary>
+        /// The board's object classes of the class's member kind by name, for the descent into
+        /// nested cluster classes; null without a board.
+        /// </summary>
+        private Wrappers.StringHashMap BuildClusterClassesCache(Wrappers.ObjectClassBase aClass)
+        {
+            if (OwnerBoard == null)
+            {
+                return null;
+            }
+            var cache = new Wrappers.StringHashMap(16);
+            using (var iterator = new Iterators.BoardIterator(OwnerBoard))
+            {
+                iterator.SetState_FilterObject(new TObjectSet(TObjectId.eClassObject));
+                for (var p = iterator.First(); p != null; p = iterator.Next())
+                {
+                    if (p is Wrappers.ObjectClassBase objectClass && objectClass.MemberKind == aClass.MemberKind)
+                    {
+                        cache.Add(objectClass.GetState_Identifier(), objectClass);
+                    }
+                }
+            }
+            return cache;
+        }
+
+        /// <summary>
         /// Assumes a class object; a primitive of another kind would fail the cast.
         /// </summary>
         public override bool IsClusterMember(Wrappers.Primitive p)
@@ -476,7 +499,7 @@ namespace Melnotro.Pcb.DataModel.Primitives
             {
                 return result;
             }
-            if (!Consts.cClassClusterMemberKinds.Contains(((Wrappers.ObjectClassBase)p).MemberKind))
+            if (!RT_PCB.Consts.cClassClusterMemberKinds.Contains(((Wrappers.ObjectClassBase)p).MemberKind))
             {
                 result = IsMember(p);
             }

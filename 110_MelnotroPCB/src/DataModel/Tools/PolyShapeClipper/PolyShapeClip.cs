@@ -7,6 +7,7 @@ using Melnotro.Pcb.DataModel.Common;
 using Melnotro.Pcb.DataModel.Wrappers;
 
 using Melnotro.PolygonClipper;
+using RT_PCB;
 
 namespace Melnotro.Pcb.DataModel.Tools.PolyShapeClipper
 {

@@ -1,5 +1,6 @@
 using System;
 using Melnotro.Pcb.Common;
+using static Melnotro.Pcb.Common.RT_Geometry;
 using Basic;
 
 namespace Melnotro.Pcb.DataModel.Tools.PolyShapeClipper
