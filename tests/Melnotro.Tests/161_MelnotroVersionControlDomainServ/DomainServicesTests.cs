@@ -14,6 +14,7 @@ using Melnotro.VersionControl.Contracts.Interfaces;
 using Melnotro.VersionControl.Contracts.Interfaces.Background;
 using Melnotro.VersionControl.Contracts.Models;
 using Melnotro.VersionControl.Contracts.Models.Cache;
+using Melnotro.VersionControl.Contracts.Models.History;
 using Melnotro.VersionControl.DomainServices;
 using Melnotro.VersionControl.DomainServices.Cache;
 using Melnotro.VersionControl.DomainServices.Helpers;
@@ -131,6 +132,40 @@ namespace Melnotro.Tests.VersionControlDomainServices
             Assert.Equal("Refreshing status", statusService.GetStatusString(new TVCSStatusSet(TVCSStatus.VCSSTATUS_NOSTATUS, TVCSStatus.vcsMissing)));
             Assert.Equal("Not in Version Control", statusService.GetStatusString(new TVCSStatusSet(TVCSStatus.vcsCheckedOut)));
             Assert.Equal("No modification", statusService.GetStatusString(new TVCSStatusSet(TVCSStatus.vcsNone)));
+        }
+
+        [Fact]
+        public void CommentHistoryKeepsTheNewestCommentsOnceEach()
+        {
+            var registry = new MemoryRegistry();
+            var client = HostFake<IClient>.Of((m, a) => m == "GetClientAPI"
+                ? HostFake<IClientAPI_Interface>.Of((m2, a2) => m2 == "SpecialKey_SoftwareMelnotroAppDXP" ? "Software" : null)
+                : null);
+            var history = new Melnotro.VersionControl.DomainServices.History.CommentHistoryService(registry, client);
+            for (var i = 1; i <= history.MaxSize; i++)
+                history.Save(new Melnotro.VersionControl.Contracts.Models.History.CommentHistoryItem("comment " + i), "Commit");
+
+            history.Save(new Melnotro.VersionControl.Contracts.Models.History.CommentHistoryItem("COMMENT 7"), "Commit");
+            history.Save(new Melnotro.VersionControl.Contracts.Models.History.CommentHistoryItem("comment 51"), "Commit");
+
+            var items = history.GetAll("Commit").ToList();
+            Assert.Equal(history.MaxSize, items.Count);
+            Assert.Equal(Path.Combine("Software", "Forms"), registry.RootSubKey);
+            Assert.DoesNotContain(items, item => item.Value == "comment 1" || item.Value == "comment 7");
+            Assert.Equal(new[] { "COMMENT 7", "comment 51" }, items.OrderBy(item => item.ID).Skip(items.Count - 2).Select(item => item.Value));
+        }
+
+        private sealed class MemoryRegistry : Melnotro.VersionControl.Contracts.Interfaces.History.IRegistryService
+        {
+            private readonly List<RegistryValue> values = new List<RegistryValue>();
+
+            public string RootSubKey { get; set; }
+
+            public IEnumerable<RegistryValue> GetRegistryValues(string key) => values.ToList();
+
+            public void RemoveValue(string key, string valueName) => values.RemoveAll(v => v.Name == valueName);
+
+            public void AddValue(string key, string valueName, object value) => values.Add(new RegistryValue(valueName, value));
         }
 
         private IVcsProject CreateGitProject(string work, string projectFile)
