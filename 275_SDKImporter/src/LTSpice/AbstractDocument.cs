@@ -6,11 +6,10 @@ using System.Windows;
 using DXP;
 using SDKImporter.LogReport;
 using SDKImporter.LTSpice.SCH;
-using Handler_Status = PCB.IHandler_Status;
-using ILogSection = PCB.ILogSection;
-using ILogSectionHelper = PCB.ILogSectionHelper;
-using ILogReportOption = PCB.ILogReportOption;
-using TLogTextType = PCB.TLogTextType;
+using Handler_Status = RT_Importer.IHandler_Status;
+using ILogSection = RT_Importer.ILogSection;
+using ILogReportOption = RT_Importer.ILogReportOption;
+using TLogTextType = RT_Importer.TLogTextType;
 
 namespace SDKImporter.LTSpice
 {
@@ -73,17 +72,17 @@ namespace SDKImporter.LTSpice
 
         public void LogError(string message)
         {
-            ILogSectionHelper.AddLogText(currentLogSection, TLogTextType.eErrorLogType, message);
+            currentLogSection.AddLogText(TLogTextType.eLogTextType_Error, message);
         }
 
         public void LogWarning(string message)
         {
-            ILogSectionHelper.AddLogText(currentLogSection, TLogTextType.eWarningLogType, message);
+            currentLogSection.AddLogText(TLogTextType.eLogTextType_Warning, message);
         }
 
         public void LogEvent(string message)
         {
-            ILogSectionHelper.AddLogText(currentLogSection, TLogTextType.eEventLogType, message);
+            currentLogSection.AddLogText(TLogTextType.eLogTextType_Event, message);
         }
 
     }

@@ -5,9 +5,9 @@ using System.IO;
 using DXP;
 using SCH;
 using PCB;
-using Handler_Status = PCB.IHandler_Status;
-using ILogSection = PCB.ILogSection;
-using TLogTextType = PCB.TLogTextType;
+using Handler_Status = RT_Importer.IHandler_Status;
+using ILogSection = RT_Importer.ILogSection;
+using TLogTextType = RT_Importer.TLogTextType;
 using SDKImporter.LogReport;
 using SDKImporter.LTSpice.SCH;
 using SDKImporter.Common;
@@ -170,7 +170,7 @@ namespace SDKImporter.LTSpice
 
         // LogSection
 
-        public PCB.ILogSection LogSection { get; set; }
+        public RT_Importer.ILogSection LogSection { get; set; }
 
         // get parameter with name in component
 
@@ -250,7 +250,7 @@ namespace SDKImporter.LTSpice
                 dictParams.Add(attr.Name, schParam);
             }
             // create windows
-            DXP.Point p = new DXP.Point();
+            rt_basic.TLocation p = new rt_basic.TLocation();
 
             foreach (SCHSymAttrWindow window in windows)
             {

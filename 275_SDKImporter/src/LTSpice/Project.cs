@@ -1,5 +1,5 @@
-using EDP = Melnotro.SDK.Interfaces.Public.Editor.Project;
-using DXP = Melnotro.SDK.Interfaces.Public.Editor.Application.Manager;
+using EDP;
+using DXP;
 using SDKImporter.LTSpice.SCH;
 
 namespace SDKImporter.LTSpice;
@@ -15,7 +15,7 @@ class Project
     public string NameWithExtension => $"{Name}.{defaultExtension}";
     public string OutputDir { get; set; }
     public string ProjectFileName => Path.Combine(OutputDir, NameWithExtension);
-    public EDP.IProject WSMProject { get; private set; }
+    public RT_Workspace.IProject WSMProject { get; private set; }
     #endregion
 
     private ProjectManager owner;
@@ -74,7 +74,7 @@ class Project
         }
     }
 
-    public void Import(PCB.IHandler_Status fullImportStatus, PCB.IHandler_Status importStatus)
+    public void Import(RT_Importer.IHandler_Status fullImportStatus, RT_Importer.IHandler_Status importStatus)
     {
         Handler_StatusHelper.Set_StatusText1Safe(fullImportStatus, "Full importing progress:");
         // The overall bar counts one step per document, so documents that cannot import leave it
@@ -151,7 +151,7 @@ class Project
        }
     }
 
-    private void ImportDocument(AbstractDocument document, SchematicsLibraryImporter libraryImporter, PCB.IHandler_Status importStatus)
+    private void ImportDocument(AbstractDocument document, SchematicsLibraryImporter libraryImporter, RT_Importer.IHandler_Status importStatus)
     {
         DocumentImporter importer = CreateDocumentImporter(document, libraryImporter);
         importer.Run(importStatus);

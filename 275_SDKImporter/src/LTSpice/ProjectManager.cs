@@ -46,7 +46,7 @@ class ProjectManager
         return projectOutputDir;
     }
 
-    public void ImportProjects(string outputDir, PCB.IHandler_Status fullImportStatus, PCB.IHandler_Status importStatus)
+    public void ImportProjects(string outputDir, RT_Importer.IHandler_Status fullImportStatus, RT_Importer.IHandler_Status importStatus)
     {
         if (string.IsNullOrWhiteSpace(outputDir))
         {

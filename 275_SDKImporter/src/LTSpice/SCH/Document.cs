@@ -7,7 +7,7 @@ namespace SDKImporter.LTSpice.SCH
 {
     class SCHDocument : AbstractDocument
     {
-        public SCHDocument(Project project, string srcFileName, PCB.ILogReportOption reportOptions)
+        public SCHDocument(Project project, string srcFileName, RT_Importer.ILogReportOption reportOptions)
             : base(project, srcFileName, reportOptions)
         {
         }
@@ -27,7 +27,7 @@ namespace SDKImporter.LTSpice.SCH
         public ISch_Lib Library { get; set; }
         public List<string> SourceFiles { get; private set; }
 
-        public SCHLibraryDocument(Project project, string srcFileName, PCB.ILogReportOption reportOptions)
+        public SCHLibraryDocument(Project project, string srcFileName, RT_Importer.ILogReportOption reportOptions)
             : base(project, "LTSpiceLibrary.SchLib", reportOptions)
         {
             SourceFiles = new List<string>();

@@ -1,11 +1,4 @@
-using DXP = Melnotro.Client.Sdk.Base;
-using Melnotro.Client.Sdk.Base;
-using EDCore;
-using Melnotro.Client.Sdk.DXPMain;
-using EDCore.Document.EDDocumentModel;
-using EDCore.EnumsAndConsts;
-using EDCore.Import;
-using EDCore.Structure;
+using DXP;
 using EDP;
 using PCB;
 using SCH;
@@ -128,7 +121,7 @@ namespace SDKImporter.LTSpice.SCH
 		/// sBottom when it runs to lower Y. Only wire endpoints count. sMulti means two or more
 		/// wires end at p, and sNone means none do.
 		/// </summary>
-		Side FindSideForWire(DXP.Point p)
+		Side FindSideForWire(rt_basic.TLocation p)
 		{
 			Side side = Side.sNone;
 			// The assignment inside the lambda only changes its parameter. The returned side comes
@@ -140,8 +133,8 @@ namespace SDKImporter.LTSpice.SCH
 			for (int i = 0; i < netsList.Count; i++)
 			{
 				var wire = netsList[i];
-				DXP.Point p0 = wire.GetState_Vertex(1);
-				DXP.Point p1 = wire.GetState_Vertex(2);
+				rt_basic.TLocation p0 = wire.GetState_Vertex(1);
+				rt_basic.TLocation p1 = wire.GetState_Vertex(2);
 
 				if (p.X == p0.X && p.Y == p0.Y)
 				{
@@ -243,7 +236,7 @@ namespace SDKImporter.LTSpice.SCH
 					Project.WSMProject.DM_AddSourceDocument(destFile);
 				}
 				((DXP.IServerDocument)newDoc).Focus();
-				SCH.ISch_Document schDoc = ISch_ServerInterfaceHelper.GetSchDocumentByPath(GlobalVars.SCHServer, destFile);
+				ISch_Document schDoc = ISch_ServerInterfaceHelper.GetSchDocumentByPath(GlobalVars.SCHServer, destFile);
 
 
 
@@ -344,7 +337,7 @@ namespace SDKImporter.LTSpice.SCH
 			}
 		}
 
-		private void SetObjectOrientationByWire(ISch_Label schObj, DXP.Point p)
+		private void SetObjectOrientationByWire(ISch_Label schObj, rt_basic.TLocation p)
 		{
 			var side = FindSideForWire(p);
 			switch (side)
@@ -376,7 +369,7 @@ namespace SDKImporter.LTSpice.SCH
 
 		private object ImportFlag(SCHFlag flag)
 		{
-			DXP.Point location = new DXP.Point();
+			rt_basic.TLocation location = new rt_basic.TLocation();
 			location.X = MelnotroCoordX(flag.X);
 			location.Y = MelnotroCoordY(flag.Y);
 
@@ -464,7 +457,7 @@ namespace SDKImporter.LTSpice.SCH
 				}
 
 
-				DXP.Point refPoint = new DXP.Point();
+				rt_basic.TLocation refPoint = new rt_basic.TLocation();
 
 				switch (FindSideForWire(location))
 				{
@@ -503,7 +496,7 @@ namespace SDKImporter.LTSpice.SCH
 			// The source stores line breaks as the literal two characters \n.
 			string TText = text.Value.Replace("\\n", "\n");
 			t.SetState_Text(TText);
-			DXP.Point txtLoc = new DXP.Point();
+			rt_basic.TLocation txtLoc = new rt_basic.TLocation();
 			txtLoc.X = MelnotroCoordX(text.X);
 			txtLoc.Y = MelnotroCoordY(text.Y);
 			t.SetState_Location(txtLoc);
@@ -617,7 +610,7 @@ namespace SDKImporter.LTSpice.SCH
 			var comp = SearchCompByName(inst.Name, inst.GetAttrib("Value"));
 			CreateComponentParams(comp, inst.Windows, inst.Attribs);
 
-			DXP.Point centerRotPoint = new DXP.Point();
+			rt_basic.TLocation centerRotPoint = new rt_basic.TLocation();
 			centerRotPoint.X = 0;
 			centerRotPoint.Y = 0;
 			// Rotation angles are swapped (R90 becomes eRotate270) because the Y axis is flipped
@@ -764,8 +757,8 @@ namespace SDKImporter.LTSpice.SCH
 
 			ISch_Rectangle r = (ISch_Rectangle)rect.CreateSCHObject(TObjectId.eRectangle);
 
-			DXP.Point start = new DXP.Point();
-			DXP.Point end = new DXP.Point();
+			rt_basic.TLocation start = new rt_basic.TLocation();
+			rt_basic.TLocation end = new rt_basic.TLocation();
 			// Rectangle corners skip MelnotroCoordX/Y, so they get no sheet offset and no Y flip,
 			// unlike every other shape.
 			start.X = LTSpiceValueConvert(rect.X1);
@@ -801,7 +794,7 @@ namespace SDKImporter.LTSpice.SCH
 			// (10,5).
 			var r1 = Math.Abs(ax1 - ax2) / 2;
 			var r2 = Math.Abs(ay1 - ay2) / 2;
-			DXP.Point center = new DXP.Point();
+			rt_basic.TLocation center = new rt_basic.TLocation();
 			center.X = (ax1 + ax2) / 2;
 			center.Y = (ay1 + ay2) / 2;
 
@@ -818,18 +811,18 @@ namespace SDKImporter.LTSpice.SCH
 			return a;
 		}
 
-		public SCH.ISch_Arc ImportCircle(SCHCircle circ)
+		public ISch_Arc ImportCircle(SCHCircle circ)
 		{
-			DXP.Point p1 = new DXP.Point();
+			rt_basic.TLocation p1 = new rt_basic.TLocation();
 			p1.X = MelnotroCoordX(circ.X1);
 			p1.Y = MelnotroCoordY(circ.Y1);
-			DXP.Point p2 = new DXP.Point();
+			rt_basic.TLocation p2 = new rt_basic.TLocation();
 			p2.X = MelnotroCoordX(circ.X2);
 			p2.Y = MelnotroCoordY(circ.Y2);
 
 			var e = (ISch_EllipticalArc)circ.CreateSCHObject(TObjectId.eEllipticalArc);
 			e.SetState_OwnerPartId(1);
-			DXP.Point location = new DXP.Point();
+			rt_basic.TLocation location = new rt_basic.TLocation();
 			location.X = (p1.X + p2.X) / 2;
 			location.Y = (p1.Y + p2.Y) / 2;
 			var r1 = Math.Abs(p1.X - p2.X) / 2;
@@ -844,12 +837,12 @@ namespace SDKImporter.LTSpice.SCH
 			return e;
 		}
 
-		private SCH.ISch_Wire ImportWire(SCHWire wire)
+		private ISch_Wire ImportWire(SCHWire wire)
 		{
-			DXP.Point start = new DXP.Point();
+			rt_basic.TLocation start = new rt_basic.TLocation();
 			start.X = MelnotroCoordX(wire.X1);
 			start.Y = MelnotroCoordY(wire.Y1);
-			DXP.Point end = new DXP.Point();
+			rt_basic.TLocation end = new rt_basic.TLocation();
 			end.X = MelnotroCoordX(wire.X2);
 			end.Y = MelnotroCoordY(wire.Y2);
 
@@ -1684,8 +1677,8 @@ namespace SDKImporter.LTSpice.SCH
 						schText.SetState_FontId(ISch_ServerInterfaceHelper.GetState_FontManager(GlobalVars.SCHServer).GetFontID(CalcFontSize(text.FontSize) / 2, 0, false, false, true, false, BasicFontName));
 						schText.SetState_xSizeySize();
 						tf.SetState_Text(txText);
-						tf.SetState_Location(new DXP.Point(schText.BoundingRectangle_Full().Location1));
-						tf.SetState_Corner(new DXP.Point(schText.BoundingRectangle_Full().Location2));
+						tf.SetState_Location(new rt_basic.TLocation(schText.BoundingRectangle_Full().Location1));
+						tf.SetState_Corner(new rt_basic.TLocation(schText.BoundingRectangle_Full().Location2));
 						tf.SetState_TextMargin(10);
 						tf.SetState_ShowBorder(true);
 						tf.SetState_xSizeySize();
