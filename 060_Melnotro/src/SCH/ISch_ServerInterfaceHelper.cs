@@ -7,5 +7,12 @@ namespace SCH
     {
         public static ISch_Component LoadComponent(ISch_ServerInterface server, TLibIdentifierKind argLibIdentifierKind, string argLibraryIdentifier, string argDesignItemId)
             => server.LoadComponent(argLibIdentifierKind, argLibraryIdentifier, argDesignItemId);
+
+        public static ISch_BasicContainer SchObjectFactory(ISch_ServerInterface server, TObjectId argObjectId, TObjectCreationMode argCreationMode)
+            => server.SchObjectFactory(argObjectId, argCreationMode);
+
+        public static ISch_Document GetSchDocumentByPath(ISch_ServerInterface server, string argPath) => server.GetSchDocumentByPath(argPath);
+
+        public static ISch_FontManager GetState_FontManager(ISch_ServerInterface server) => server.GetState_FontManager();
     }
 }

@@ -300,5 +300,31 @@ namespace Rt_Schematic
 
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetTemplateVaultHRID();
+
+        void SetState_ReferenceZonesOn([MarshalAs(UnmanagedType.I1)] bool argValue);
+
+        void SetState_BorderOn([MarshalAs(UnmanagedType.I1)] bool argValue);
+
+        void SetState_TitleBlockOn([MarshalAs(UnmanagedType.I1)] bool argValue);
+
+        void SetState_UseCustomSheet([MarshalAs(UnmanagedType.I1)] bool argValue);
+
+        void SetState_VisibleGridSize(int argValue);
+
+        void SetState_SnapGridSize(int argValue);
+
+        void SetState_HotspotGridSize(int argValue);
+
+        void SetState_WorkspaceOrientation(TSheetOrientation argValue);
+
+        void SetState_CustomX(int argValue);
+
+        void SetState_CustomY(int argValue);
+
+        void UpdateDocumentProperties();
+
+        void LockViewUpdate();
+
+        void UnLockViewUpdate();
     }
 }

@@ -206,5 +206,15 @@ namespace Rt_Schematic
         uint GetState_TextColor();
 
         int GetState_FontId();
+
+        void SetState_IOType(TPortIO argValue);
+
+        void SetState_Width(int argValue);
+
+        void SetState_Height(int argValue);
+
+        void SetState_AutoSize([MarshalAs(UnmanagedType.I1)] bool argValue);
+
+        void SetState_FontId(int argFontId);
     }
 }

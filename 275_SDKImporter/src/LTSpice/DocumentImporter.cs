@@ -137,24 +137,24 @@ namespace SDKImporter.LTSpice
             // unknown value is logged, and the font is still applied.
             switch (justification.ToUpper())
             {
-                case ("LEFT"): ISch_LabelHelper.SetState_Justification(schText, TTextJustification.eTextJustify_MiddleLeft); break;
-                case ("TOP"): ISch_LabelHelper.SetState_Justification(schText, TTextJustification.eTextJustify_TopCenter); break;
-                case ("RIGHT"): ISch_LabelHelper.SetState_Justification(schText, TTextJustification.eTextJustify_MiddleRight); break;
-                case ("BOTTOM"): ISch_LabelHelper.SetState_Justification(schText, TTextJustification.eTextJustify_BottomCenter); break;
-                case ("VLEFT"): ISch_LabelHelper.SetState_Justification(schText, TTextJustification.eTextJustify_MiddleCenter); 
+                case ("LEFT"): ISch_LabelHelper.SetState_Justification(schText, TTextJustification.eJustify_CenterLeft); break;
+                case ("TOP"): ISch_LabelHelper.SetState_Justification(schText, TTextJustification.eJustify_TopCenter); break;
+                case ("RIGHT"): ISch_LabelHelper.SetState_Justification(schText, TTextJustification.eJustify_CenterRight); break;
+                case ("BOTTOM"): ISch_LabelHelper.SetState_Justification(schText, TTextJustification.eJustify_BottomCenter); break;
+                case ("VLEFT"): ISch_LabelHelper.SetState_Justification(schText, TTextJustification.eJustify_Center); 
                     ISch_LabelHelper.SetState_Orientation(schText, TRotationBy90.eRotate90); 
                     break;
-                case ("VTOP"): ISch_LabelHelper.SetState_Justification(schText, TTextJustification.eTextJustify_TopCenter);
+                case ("VTOP"): ISch_LabelHelper.SetState_Justification(schText, TTextJustification.eJustify_TopCenter);
                     ISch_LabelHelper.SetState_Orientation(schText, TRotationBy90.eRotate90);
                     break;
-                case ("VRIGHT"): ISch_LabelHelper.SetState_Justification(schText, TTextJustification.eTextJustify_MiddleRight);
+                case ("VRIGHT"): ISch_LabelHelper.SetState_Justification(schText, TTextJustification.eJustify_CenterRight);
                     ISch_LabelHelper.SetState_Orientation(schText, TRotationBy90.eRotate90);
                     break;
-                case ("VBOTTOM"):ISch_LabelHelper.SetState_Justification(schText, TTextJustification.eTextJustify_BottomCenter);
+                case ("VBOTTOM"):ISch_LabelHelper.SetState_Justification(schText, TTextJustification.eJustify_BottomCenter);
                     ISch_LabelHelper.SetState_Orientation(schText, TRotationBy90.eRotate90);
                     break;
-                case ("CENTER"): ISch_LabelHelper.SetState_Justification(schText, TTextJustification.eTextJustify_MiddleCenter); break;
-                case ("VCENTER"): ISch_LabelHelper.SetState_Justification(schText, TTextJustification.eTextJustify_MiddleCenter);
+                case ("CENTER"): ISch_LabelHelper.SetState_Justification(schText, TTextJustification.eJustify_Center); break;
+                case ("VCENTER"): ISch_LabelHelper.SetState_Justification(schText, TTextJustification.eJustify_Center);
                     ISch_LabelHelper.SetState_Orientation(schText, TRotationBy90.eRotate90);
                     break;
                 case ("INVISIBLE"): schText.SetState_IsHidden(true); break;

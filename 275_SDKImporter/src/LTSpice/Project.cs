@@ -96,7 +96,7 @@ class Project
 
             // The project file must exist on disk before the workspace can open it.
             ImporterUtils.CreateDocumentFile(ProjectFileName);
-            WSMProject = EDP.IWorkspaceHelper.DM_OpenProject(GlobalVars.Workspace, ProjectFileName, true);
+            WSMProject = GlobalVars.Workspace.DM_OpenProject(ProjectFileName, true);
 
             if (WSMProject == null)
             {

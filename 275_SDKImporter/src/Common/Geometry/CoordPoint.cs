@@ -13,5 +13,10 @@ namespace SDKImporter.Common.Geometry
             X = x;
             Y = y;
         }
+
+        public CoordPoint DeepCopy()
+        {
+            return new CoordPoint(X, Y);
+        }
     }
 }

@@ -86,7 +86,7 @@ namespace SDKImporter.LTSpice.SCH
 			base.Run(importStatus);
 			if (Project.WSMProject != null)
 			{
-				DXP.DocumentNotification msg = new DXP.DocumentNotification(DXP.DocumentNotification.DocumentAction.documentBeginAddSourceMessage,
+				DXP.DocumentNotification msg = new DXP.DocumentNotification(RT_ClientServerInterface.Consts.cProjectImportStarted,
 					IProjectHelper.DM_ServerDocument(Project.WSMProject));
 
 				GlobalVars.Client.BroadcastNotification(msg);
@@ -104,7 +104,7 @@ namespace SDKImporter.LTSpice.SCH
 
 			if (Project.WSMProject != null)
 			{
-				DXP.DocumentNotification msg = new DXP.DocumentNotification(DXP.DocumentNotification.DocumentAction.documentEndAddSourceMessage,
+				DXP.DocumentNotification msg = new DXP.DocumentNotification(RT_ClientServerInterface.Consts.cProjectImportFinished,
 					IProjectHelper.DM_ServerDocument(Project.WSMProject));
 
 				GlobalVars.Client.BroadcastNotification(msg);
@@ -228,14 +228,14 @@ namespace SDKImporter.LTSpice.SCH
 				var newDoc = CreateDocument(destFile);
 				// The document is saved once before it is added to the project and fetched by
 				// path.
-				SaveDocument((DXP.IServerDocument)newDoc);
+				SaveDocument((IServerDocument)newDoc);
 
 
 				if (Project.WSMProject != null)
 				{
 					Project.WSMProject.DM_AddSourceDocument(destFile);
 				}
-				((DXP.IServerDocument)newDoc).Focus();
+				((IServerDocument)newDoc).Focus();
 				ISch_Document schDoc = ISch_ServerInterfaceHelper.GetSchDocumentByPath(GlobalVars.SCHServer, destFile);
 
 
@@ -285,7 +285,7 @@ namespace SDKImporter.LTSpice.SCH
 					foreach (var rect in sheet.Rects)
 					{
 						DoProgress(progressCount++, MaxProgress, "Import Rects");
-						schDoc.AddSchObject(ImportRect(rect));
+						schDoc.AddSchObject((ISch_BasicContainer)ImportRect(rect));
 					}
 					#endregion
 					#region create parts
@@ -296,7 +296,7 @@ namespace SDKImporter.LTSpice.SCH
 						try
 						{
 							DoProgress(progressCount++, MaxProgress, string.Format("Import part {0}", part.GetAttrib("InstName").Value));
-							schDoc.AddSchObject(ImportPart(part, Path.GetDirectoryName(destFile)));
+							schDoc.AddSchObject((ISch_BasicContainer)ImportPart(part, Path.GetDirectoryName(destFile)));
 							++componentCount;
 						}
 						catch (Exception ex)
@@ -311,7 +311,7 @@ namespace SDKImporter.LTSpice.SCH
 					foreach (var flag in sheet.Flags)
 					{
 						DoProgress(progressCount++, MaxProgress, "Import flags");
-						schDoc.AddSchObject(ImportFlag(flag));
+						schDoc.AddSchObject((ISch_BasicContainer)ImportFlag(flag));
 					}
 					#endregion
 					#region set page properties
@@ -326,9 +326,9 @@ namespace SDKImporter.LTSpice.SCH
 				}
 
 				DoProgress(progressCount++, MaxProgress, "Save document");
-				SaveDocument((DXP.IServerDocument)newDoc);
+				SaveDocument((IServerDocument)newDoc);
 
-				GlobalVars.Client.CloseDocument((DXP.IServerDocument)newDoc);
+				GlobalVars.Client.CloseDocument((IServerDocument)newDoc);
 			}
 			catch (Exception ex)
 			{
@@ -409,19 +409,19 @@ namespace SDKImporter.LTSpice.SCH
 						switch (FindSideForWire(location))
 						{
 							case Side.sLeft:
-								ISch_LabelHelper.SetState_Justification(net, TTextJustification.eTopRight);
+								ISch_LabelHelper.SetState_Justification(net, TTextJustification.eJustify_TopRight);
 								break;
 							case Side.sRight:
-								ISch_LabelHelper.SetState_Justification(net, TTextJustification.eBottomLeft);
+								ISch_LabelHelper.SetState_Justification(net, TTextJustification.eJustify_BottomLeft);
 								break;
 							case Side.sTop:
-								ISch_LabelHelper.SetState_Justification(net, TTextJustification.eTopLeft);
+								ISch_LabelHelper.SetState_Justification(net, TTextJustification.eJustify_TopLeft);
 								break;
 							case Side.sBottom:
-								ISch_LabelHelper.SetState_Justification(net, TTextJustification.eBottomLeft);
+								ISch_LabelHelper.SetState_Justification(net, TTextJustification.eJustify_BottomLeft);
 								break;
 							default:
-								ISch_LabelHelper.SetState_Justification(net, TTextJustification.eBottomLeft);
+								ISch_LabelHelper.SetState_Justification(net, TTextJustification.eJustify_BottomLeft);
 								break;
 						}
 						return net;
@@ -442,7 +442,7 @@ namespace SDKImporter.LTSpice.SCH
 				switch (flag.Pin.Type)
 				{
 					case "BiDir":
-						ISch_PortHelper.SetState_IOType(port, TPortIO.ePortBiDirectional);
+						ISch_PortHelper.SetState_IOType(port, TPortIO.ePortBidirectional);
 						break;
 					case "Out":
 						ISch_PortHelper.SetState_IOType(port, TPortIO.ePortOutput);
@@ -504,24 +504,24 @@ namespace SDKImporter.LTSpice.SCH
 			{
 				case "LEFT":
 					if (TText.Contains("\n"))
-						ISch_LabelHelper.SetState_Justification(t, TTextJustification.eTopLeft);
+						ISch_LabelHelper.SetState_Justification(t, TTextJustification.eJustify_TopLeft);
 					else
-						ISch_LabelHelper.SetState_Justification(t, TTextJustification.eCenterLeft);
+						ISch_LabelHelper.SetState_Justification(t, TTextJustification.eJustify_CenterLeft);
 					break;
 				case "RIGHT":
 					if (TText.Contains("\n"))
-						ISch_LabelHelper.SetState_Justification(t, TTextJustification.eTopRight);
+						ISch_LabelHelper.SetState_Justification(t, TTextJustification.eJustify_TopRight);
 					else
-						ISch_LabelHelper.SetState_Justification(t, TTextJustification.eCenterRight);
+						ISch_LabelHelper.SetState_Justification(t, TTextJustification.eJustify_CenterRight);
 					break;
 				case "TOP":
-					ISch_LabelHelper.SetState_Justification(t, TTextJustification.eTopCenter);
+					ISch_LabelHelper.SetState_Justification(t, TTextJustification.eJustify_TopCenter);
 					break;
 				case "CENTER":
-					ISch_LabelHelper.SetState_Justification(t, TTextJustification.eCenter);
+					ISch_LabelHelper.SetState_Justification(t, TTextJustification.eJustify_Center);
 					break;
 				case "BOTTOM":
-					ISch_LabelHelper.SetState_Justification(t, TTextJustification.eBottomCenter);
+					ISch_LabelHelper.SetState_Justification(t, TTextJustification.eJustify_BottomCenter);
 					break;
 				case "INVISIBLE":
 					((ISch_GraphicalObject)t).SetState_Disabled(true);
@@ -558,8 +558,8 @@ namespace SDKImporter.LTSpice.SCH
 				try
 				{
 					var set = new TObjectSet();
-					set.Add(TObjectId.eComponent);
-					iterator.AddFilter_ObjectSet(set);
+					set.Add(TObjectId.eSchComponent);
+					ISch_IteratorHelper.AddFilter_ObjectSet(iterator, set);
 
 					ISch_Component comp = iterator.FirstSchObject() as ISch_Component;
 					while (comp != null)
@@ -669,7 +669,7 @@ namespace SDKImporter.LTSpice.SCH
 			{
 				var set = new TObjectSet();
 				set.Add(TObjectId.eImplementation);
-				it.AddFilter_ObjectSet(set);
+				ISch_IteratorHelper.AddFilter_ObjectSet(it, set);
 				ISch_Implementation impl = it.FirstSchObject() as ISch_Implementation;
 				while (impl != null)
 				{
@@ -725,14 +725,14 @@ namespace SDKImporter.LTSpice.SCH
 				if (param != null)
 				{
 					prefix = param.GetState_Text();
-					schModel.SchObjects.AddSchObject(CreateParameter("Spice Prefix", prefix));
+					schModel.AddSchObject(CreateParameter("Spice Prefix", prefix));
 				}
 			}
 			else
 			{
 				param = FindParam(schComp, "Prefix");
 				if (param == null)
-					schModel.SchObjects.AddSchObject(CreateParameter("Spice Prefix", prefix));
+					schModel.AddSchObject(CreateParameter("Spice Prefix", prefix));
 			}
 			schModel.SetState_ModelName(modelName);
 			schModel.SetState_Description(modelName);
@@ -798,8 +798,8 @@ namespace SDKImporter.LTSpice.SCH
 			center.X = (ax1 + ax2) / 2;
 			center.Y = (ay1 + ay2) / 2;
 
-			var startAngle = SchematicsUtils.GetAngleFromPoints(ax3, ay3, center.X, center.Y);
-			var endAngle = SchematicsUtils.GetAngleFromPoints(ax4, ay4, center.X, center.Y);
+			var startAngle = Melnotro.Pcb.Common.BaseGeometry.GetAngleFromPoints(ax3, ay3, center.X, center.Y);
+			var endAngle = Melnotro.Pcb.Common.BaseGeometry.GetAngleFromPoints(ax4, ay4, center.X, center.Y);
 
 			a.SetState_StartAngle(startAngle);
 			a.SetState_EndAngle(endAngle);
@@ -879,8 +879,8 @@ namespace SDKImporter.LTSpice.SCH
 		}
 		void SetDocumentSize(ISch_Document document, SCHSheet sheet)
 		{
-			document.Setstate_Default(TUnitSystem.eImperial);
-			document.SetState_Unit(TUnit.eDxpUnitImperial);
+			document.SetState_Default(TUnitSystem.eImperial);
+			document.SetState_Unit(TUnit.eImperial);
 			document.SetState_ReferenceZonesOn(false);
 			document.SetState_BorderOn(false);
 			document.SetState_TitleBlockOn(false);
@@ -893,12 +893,12 @@ namespace SDKImporter.LTSpice.SCH
 			{
 				var set = new TObjectSet();
 				set.Add(TObjectId.eWire);
-				set.Add(TObjectId.eComponent);
+				set.Add(TObjectId.eSchComponent);
 				set.Add(TObjectId.ePort);
 				set.Add(TObjectId.ePowerObject);
 				set.Add(TObjectId.eNoERC);
 				set.Add(TObjectId.eLabel);
-				iterator.AddFilter_ObjectSet(set);
+				ISch_IteratorHelper.AddFilter_ObjectSet(iterator, set);
 				ISch_GraphicalObject obj = iterator.FirstSchObject() as ISch_GraphicalObject;
 				while (obj != null)
 				{
@@ -910,7 +910,7 @@ namespace SDKImporter.LTSpice.SCH
 							continue;
 
 						obj.SetState_xSizeySize();
-						CoordRect rect = obj.BoundingRectangle_Full();
+						PCB.CoordRect rect = obj.BoundingRectangle_Full();
 						if (rect.Left < sheetMinX) sheetMinX = rect.Left;
 						if (rect.Bottom < sheetMinY) sheetMinY = rect.Bottom;
 						if (rect.Right > sheetMaxX) sheetMaxX = rect.Right;
@@ -965,13 +965,13 @@ namespace SDKImporter.LTSpice.SCH
 			// Custom X is always the longer side. Portrait swaps the values so that X holds h.
 			if (h > w)
 			{
-				document.SetState_WorkspaceOrientation(TSheetOrientation.eOrientationPortrait);
+				document.SetState_WorkspaceOrientation(TSheetOrientation.ePortrait);
 				document.SetState_CustomX(h);
 				document.SetState_CustomY(w);
 			}
 			else
 			{
-				document.SetState_WorkspaceOrientation(TSheetOrientation.eOrientationLandscape);
+				document.SetState_WorkspaceOrientation(TSheetOrientation.eLandscape);
 				document.SetState_CustomX(w);
 				document.SetState_CustomY(h);
 			}
@@ -1036,7 +1036,7 @@ namespace SDKImporter.LTSpice.SCH
 				if (t[i + 1].Contains('=') || t[i + 1].Equals("load", StringComparison.OrdinalIgnoreCase))
 					break;
 				var param = CreateParameter(n[i], t[i + 1]);
-				schModel.SchObjects.AddSchObject(param);
+				schModel.AddSchObject(param);
 			}
 			return true;
 		}
@@ -1078,7 +1078,7 @@ namespace SDKImporter.LTSpice.SCH
 				LogSectionHelper.AddError(LogSection, errmsg);
 				subkind = "DC Source";
 				ISch_Parameter p = CreateParameter("SubKind", subkind);
-				schModel.SchObjects.AddSchObject(p);
+				schModel.AddSchObject(p);
 				return "";
 			}
 
@@ -1087,7 +1087,7 @@ namespace SDKImporter.LTSpice.SCH
 				case "PULSE":
 					subkind = "Pulse";
 					ISch_Parameter param = CreateParameter("SubKind", subkind);
-					schModel.SchObjects.AddSchObject(param);
+					schModel.AddSchObject(param);
 
 					string[] str2 = { "Initial value 1", "Initial value 2", "Time delay", "Rise time", "Fall time", "Ton(s)", "Period", "Phase" };
 					FillParams(str2, tokens, schModel);
@@ -1097,7 +1097,7 @@ namespace SDKImporter.LTSpice.SCH
 				case "SINE":
 					subkind = "Sinusoidal";
 					param = CreateParameter("SubKind", subkind);
-					schModel.SchObjects.AddSchObject(param);
+					schModel.AddSchObject(param);
 
 					string[] str1 = { "Offset", "Amplitude", "Frequency", "Delay", "Theta (1/s)", "Phi(deg)", "Ncycles" };
 					FillParams(str1, tokens, schModel);
@@ -1106,7 +1106,7 @@ namespace SDKImporter.LTSpice.SCH
 				case "EXP":
 					subkind = "Exponential";
 					param = CreateParameter("SubKind", subkind);
-					schModel.SchObjects.AddSchObject(param);
+					schModel.AddSchObject(param);
 
 					string[] str3 = { "Initial value", "Pulsed value", "Rise Delay Time", "Rise Time Constant", "Fall Delay Time", "Fall Time Constant" };
 					FillParams(str3, tokens, schModel);
@@ -1115,7 +1115,7 @@ namespace SDKImporter.LTSpice.SCH
 				case "SFFM":
 					subkind = "Single-Frequency FM";
 					param = CreateParameter("SubKind", subkind);
-					schModel.SchObjects.AddSchObject(param);
+					schModel.AddSchObject(param);
 
 					string[] str4 = { "Offset", "Amplitude", "Carrier Frequency", "Modulation Inse", "Signal Frequency" };
 					FillParams(str4, tokens, schModel);
@@ -1124,7 +1124,7 @@ namespace SDKImporter.LTSpice.SCH
 				case "PWL":
 					subkind = "Piecewise Linear";
 					param = CreateParameter("SubKind", subkind);
-					schModel.SchObjects.AddSchObject(param);
+					schModel.AddSchObject(param);
 					FillPWLParams(schModel, tokens);
 
 					break;
@@ -1133,7 +1133,7 @@ namespace SDKImporter.LTSpice.SCH
 				case "TBL":
 					subkind = "TABLE";
 					param = CreateParameter("SubKind", subkind);
-					schModel.SchObjects.AddSchObject(param);
+					schModel.AddSchObject(param);
 
 					string[] str6 = { "Voltage1[V]", "Value1[A]", "Voltage2[V]", "Value2[A]", "Voltage3[V]", "Value3[A]", "Voltage4[V]", "Value4[A]" };
 					FillParams(str6, tokens, schModel);
@@ -1146,12 +1146,12 @@ namespace SDKImporter.LTSpice.SCH
 				default:
 					subkind = "DC Source";
 					param = CreateParameter("SubKind", subkind);
-					schModel.SchObjects.AddSchObject(param);
+					schModel.AddSchObject(param);
 
 					SCHSymAttr val;
 					inst.Attribs.TryGetValue("Value", out val);
 					param = CreateParameter("Value", val.Value);
-					schModel.SchObjects.AddSchObject(param);
+					schModel.AddSchObject(param);
 					break;
 			}
 
@@ -1199,7 +1199,7 @@ namespace SDKImporter.LTSpice.SCH
 						else if (v3.Equals("load", StringComparison.OrdinalIgnoreCase))
 						{
 							var param = CreateParameter("load", "true");
-							schModel.SchObjects.AddSchObject(param);
+							schModel.AddSchObject(param);
 						}
 					}
 				}
@@ -1223,11 +1223,11 @@ namespace SDKImporter.LTSpice.SCH
 			}
 
 			ISch_Parameter param = CreateParameter("SubKind", "Inductor");
-			schModel.SchObjects.AddSchObject(param);
+			schModel.AddSchObject(param);
 			SCHSymAttr val;
 			inst.Attribs.TryGetValue("Value", out val);
 			param = CreateParameter("Value", val.Value);
-			schModel.SchObjects.AddSchObject(param);
+			schModel.AddSchObject(param);
 
 			//optional Parasitics
 			SCHSymAttr att;
@@ -1249,27 +1249,27 @@ namespace SDKImporter.LTSpice.SCH
 					{
 						case "Ipk":
 							param = CreateParameter("Peak Current[A]", value2);
-							schModel.SchObjects.AddSchObject(param);
+							schModel.AddSchObject(param);
 							break;
 						case "Rser":
 							param = CreateParameter("Series Resistance", value2);
-							schModel.SchObjects.AddSchObject(param);
+							schModel.AddSchObject(param);
 							break;
 						case "Rpar":
 							param = CreateParameter("Parallel Resistance", value2);
-							schModel.SchObjects.AddSchObject(param);
+							schModel.AddSchObject(param);
 							break;
 						case "Cpar":
 							param = CreateParameter("Parallel Capacitance", value2);
-							schModel.SchObjects.AddSchObject(param);
+							schModel.AddSchObject(param);
 							break;
 						case "mfg":
 							param = CreateParameter("Manufacturer", value2);
-							schModel.SchObjects.AddSchObject(param);
+							schModel.AddSchObject(param);
 							break;
 						case "pn":
 							param = CreateParameter("Part Number", value2);
-							schModel.SchObjects.AddSchObject(param);
+							schModel.AddSchObject(param);
 							break;
 					}
 				}
@@ -1287,11 +1287,11 @@ namespace SDKImporter.LTSpice.SCH
 			}
 
 			ISch_Parameter param = CreateParameter("SubKind", "Capacitor");
-			schModel.SchObjects.AddSchObject(param);
+			schModel.AddSchObject(param);
 			SCHSymAttr val;
 			inst.Attribs.TryGetValue("Value", out val);
 			param = CreateParameter("Value", val.Value);
-			schModel.SchObjects.AddSchObject(param);
+			schModel.AddSchObject(param);
 
 			//optional Parasitics
 			SCHSymAttr att;
@@ -1310,39 +1310,39 @@ namespace SDKImporter.LTSpice.SCH
 					{
 						case "V":
 							param = CreateParameter("Voltage Rating [V]", value2);
-							schModel.SchObjects.AddSchObject(param);
+							schModel.AddSchObject(param);
 							break;
 						case "Irms":
 							param = CreateParameter("RMS Current Rating", value2);
-							schModel.SchObjects.AddSchObject(param);
+							schModel.AddSchObject(param);
 							break;
 						case "Rser":
 							param = CreateParameter("RSer", value2);
-							schModel.SchObjects.AddSchObject(param);
+							schModel.AddSchObject(param);
 							break;
 						case "Lser":
 							param = CreateParameter("LSer", value2);
-							schModel.SchObjects.AddSchObject(param);
+							schModel.AddSchObject(param);
 							break;
 						case "Rpar":
 							param = CreateParameter("RPar", value2);
-							schModel.SchObjects.AddSchObject(param);
+							schModel.AddSchObject(param);
 							break;
 						case "Cpar":
 							param = CreateParameter("CPar", value2);
-							schModel.SchObjects.AddSchObject(param);
+							schModel.AddSchObject(param);
 							break;
 						case "mfg":
 							param = CreateParameter("Manufacturer", value2);
-							schModel.SchObjects.AddSchObject(param);
+							schModel.AddSchObject(param);
 							break;
 						case "pn":
 							param = CreateParameter("Part Number", value2);
-							schModel.SchObjects.AddSchObject(param);
+							schModel.AddSchObject(param);
 							break;
 						case "type":
 							param = CreateParameter("Type", value2);
-							schModel.SchObjects.AddSchObject(param);
+							schModel.AddSchObject(param);
 							break;
 					}
 				}
@@ -1360,11 +1360,11 @@ namespace SDKImporter.LTSpice.SCH
 			}
 
 			ISch_Parameter param = CreateParameter("SubKind", "Resistor");
-			schModel.SchObjects.AddSchObject(param);
+			schModel.AddSchObject(param);
 			SCHSymAttr val;
 			inst.Attribs.TryGetValue("Value", out val);
 			param = CreateParameter("Value", val.Value);
-			schModel.SchObjects.AddSchObject(param);
+			schModel.AddSchObject(param);
 
 			//optional Parasitics
 			SCHSymAttr att;
@@ -1382,12 +1382,12 @@ namespace SDKImporter.LTSpice.SCH
 					if (name == "tol")
 					{
 						ISch_Parameter tolPar = CreateParameter("Tolerance", value2);
-						schModel.SchObjects.AddSchObject(tolPar);
+						schModel.AddSchObject(tolPar);
 					}
 					if (name == "pwr")
 					{
 						ISch_Parameter pwrPar = CreateParameter("Power Rating [W]", value2);
-						schModel.SchObjects.AddSchObject(pwrPar);
+						schModel.AddSchObject(pwrPar);
 					}
 				}
 			}
@@ -1407,7 +1407,7 @@ namespace SDKImporter.LTSpice.SCH
 				LogSectionHelper.AddError(LogSection, errmsg);
 				subkind = "DC Source";
 				ISch_Parameter p = CreateParameter("SubKind", subkind);
-				schModel.SchObjects.AddSchObject(p);
+				schModel.AddSchObject(p);
 				return "";
 			}
 
@@ -1416,7 +1416,7 @@ namespace SDKImporter.LTSpice.SCH
 				case "PULSE":
 					subkind = "Pulse";
 					ISch_Parameter param = CreateParameter("SubKind", subkind);
-					schModel.SchObjects.AddSchObject(param);
+					schModel.AddSchObject(param);
 
 					string[] str2 = { "Initial Value", "Pulsed Value", "Time Delay", "Rise Time", "Fall Time", "Pulse Width", "Period", "Phase" };
 
@@ -1427,7 +1427,7 @@ namespace SDKImporter.LTSpice.SCH
 				case "SINE":
 					subkind = "Sinusoidal";
 					param = CreateParameter("SubKind", subkind);
-					schModel.SchObjects.AddSchObject(param);
+					schModel.AddSchObject(param);
 
 					string[] str1 = { "Offset", "Amplitude", "Frequency", "Delay", "Damping Factor", "Phase", "Ncycles", "AC Magnitude", "AC Phase" };
 					FillParams(str1, tokens, schModel);
@@ -1436,7 +1436,7 @@ namespace SDKImporter.LTSpice.SCH
 				case "EXP":
 					subkind = "Exponential";
 					param = CreateParameter("SubKind", subkind);
-					schModel.SchObjects.AddSchObject(param);
+					schModel.AddSchObject(param);
 
 					string[] str3 = { "Initial Value", "Pulsed Value", "Rise Delay Time", "Rise Time Constant", "Fall Delay Time", "Fall Time Constant", "AC Magnitude", "AC Phase" };
 					FillParams(str3, tokens, schModel);
@@ -1445,7 +1445,7 @@ namespace SDKImporter.LTSpice.SCH
 				case "SFFM":
 					subkind = "Single - Frequency FM";
 					param = CreateParameter("SubKind", subkind);
-					schModel.SchObjects.AddSchObject(param);
+					schModel.AddSchObject(param);
 
 					string[] str4 = { "Offset", "Amplitude", "Carrier Frequency", "Modulation Index", "Signal Frequency" };
 					FillParams(str4, tokens, schModel);
@@ -1454,7 +1454,7 @@ namespace SDKImporter.LTSpice.SCH
 				case "PWL":
 					subkind = "Piecewise Linear";
 					param = CreateParameter("SubKind", subkind);
-					schModel.SchObjects.AddSchObject(param);
+					schModel.AddSchObject(param);
 
 					FillPWLParams(schModel, tokens);
 					break;
@@ -1467,11 +1467,11 @@ namespace SDKImporter.LTSpice.SCH
 
 					//handle equation differently
 					ISch_Parameter param1 = CreateParameter("SubKind", "Equation");
-					schModel.SchObjects.AddSchObject(param1);
+					schModel.AddSchObject(param1);
 					// An equation source keeps the full text up to ')' as its value. When v is
 					// empty, the earlier null-token check has already returned.
 					param1 = CreateParameter("Value", v);
-					schModel.SchObjects.AddSchObject(param1);
+					schModel.AddSchObject(param1);
 					break;
 			}
 
@@ -1504,12 +1504,12 @@ namespace SDKImporter.LTSpice.SCH
 						if (name.Equals("Cpar", StringComparison.OrdinalIgnoreCase))
 						{
 							ISch_Parameter cpar = CreateParameter("Parallel Capacitance", value2);
-							schModel.SchObjects.AddSchObject(cpar);
+							schModel.AddSchObject(cpar);
 						}
 						if (name.Equals("Rser", StringComparison.OrdinalIgnoreCase))
 						{
 							ISch_Parameter rser = CreateParameter("Series Resistance", value2);
-							schModel.SchObjects.AddSchObject(rser);
+							schModel.AddSchObject(rser);
 						}
 					}
 				}
@@ -1527,7 +1527,7 @@ namespace SDKImporter.LTSpice.SCH
 				str += tokens[i] + " ";
 
 			ISch_Parameter param = CreateParameter("Time-Value Pairs", str.Trim());
-			schModel.SchObjects.AddSchObject(param);
+			schModel.AddSchObject(param);
 		}
 
 		private static bool IsPathInFolder(string folder, string path)
@@ -1667,7 +1667,7 @@ namespace SDKImporter.LTSpice.SCH
 				default:
 					if (s[0].ToUpper().StartsWith("."))
 					{
-						ISch_TextFrame tf = ISch_ServerInterfaceHelper.SchObjectFactory(GlobalVars.SCHServer, TObjectId.eTextFrame, TObjectCreationMode.eObjectCreate) as ISch_TextFrame;
+						ISch_TextFrame tf = ISch_ServerInterfaceHelper.SchObjectFactory(GlobalVars.SCHServer, TObjectId.eTextFrame, TObjectCreationMode.eCreate_Default) as ISch_TextFrame;
 						//Create textframe to hold this content too. parsing later will only allow one text per sheet since it's all NSX
 						string txText = schText.GetState_Text();
 						// The ".NSX" header line goes in front, and the micro sign becomes u, so
@@ -1677,8 +1677,8 @@ namespace SDKImporter.LTSpice.SCH
 						schText.SetState_FontId(ISch_ServerInterfaceHelper.GetState_FontManager(GlobalVars.SCHServer).GetFontID(CalcFontSize(text.FontSize) / 2, 0, false, false, true, false, BasicFontName));
 						schText.SetState_xSizeySize();
 						tf.SetState_Text(txText);
-						tf.SetState_Location(new rt_basic.TLocation(schText.BoundingRectangle_Full().Location1));
-						tf.SetState_Corner(new rt_basic.TLocation(schText.BoundingRectangle_Full().Location2));
+						tf.SetState_Location(schText.BoundingRectangle_Full().Location1);
+						tf.SetState_Corner(schText.BoundingRectangle_Full().Location2);
 						tf.SetState_TextMargin(10);
 						tf.SetState_ShowBorder(true);
 						tf.SetState_xSizeySize();

@@ -68,7 +68,7 @@ namespace SDKImporter.LTSpice.SCH
                 return false;
             }
 
-            var comp = (ISch_Component)ISch_ServerInterfaceHelper.SchObjectFactory(GlobalVars.SCHServer, TObjectId.eComponent, TObjectCreationMode.eCreate_Default);
+            var comp = (ISch_Component)ISch_ServerInterfaceHelper.SchObjectFactory(GlobalVars.SCHServer, TObjectId.eSchComponent, TObjectCreationMode.eCreate_Default);
             comp.SetState_LibReference(symbolName);
             foreach (var line in symbol.Lines)
                 comp.AddSchObject(ImportLine(line));
@@ -78,8 +78,8 @@ namespace SDKImporter.LTSpice.SCH
                 comp.AddSchObject(ImportEllipse(circ.X1, circ.Y1, circ.X2, circ.Y2, circ, 0, 360));
             foreach (var arc in symbol.Arcs)
                 comp.AddSchObject(ImportEllipse(arc.X1, arc.Y1, arc.X2, arc.Y2, arc,
-                    SchematicsUtils.GetAngleFromPoints(Coord(arc.X3), Coord(-arc.Y3), Coord((arc.X1 + arc.X2) / 2), Coord(-(arc.Y1 + arc.Y2) / 2)),
-                    SchematicsUtils.GetAngleFromPoints(Coord(arc.X4), Coord(-arc.Y4), Coord((arc.X1 + arc.X2) / 2), Coord(-(arc.Y1 + arc.Y2) / 2))));
+                    Melnotro.Pcb.Common.BaseGeometry.GetAngleFromPoints(Coord(arc.X3), Coord(-arc.Y3), Coord((arc.X1 + arc.X2) / 2), Coord(-(arc.Y1 + arc.Y2) / 2)),
+                    Melnotro.Pcb.Common.BaseGeometry.GetAngleFromPoints(Coord(arc.X4), Coord(-arc.Y4), Coord((arc.X1 + arc.X2) / 2), Coord(-(arc.Y1 + arc.Y2) / 2))));
             int pinNumber = 0;
             foreach (var pin in symbol.Pins)
                 comp.AddSchObject(ImportPin(pin, ++pinNumber));

@@ -1,0 +1,12 @@
+using Rt_Schematic;
+
+namespace SCH
+{
+    /// <summary>
+    /// Calls on a schematic library given as an argument.
+    /// </summary>
+    public static class ISch_LibHelper
+    {
+        public static ISch_Iterator SchLibIterator_Create(ISch_Lib library) => library.SchLibIterator_Create();
+    }
+}
