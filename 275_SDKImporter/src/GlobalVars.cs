@@ -10,7 +10,7 @@ namespace SDKImporter
 
         public static ISch_ServerInterface SCHServer => global::SCH.GlobalVars.SchServer;
 
-        public static RT_Workspace.IWorkspace Workspace => EDP.GlobalVars.EDPWorkspace;
+        public static RT_Workspace.IWorkspace Workspace => DXP.GlobalVars.DXPWorkSpace as RT_Workspace.IWorkspace;
 
         /// <summary>
         /// The kind's default extension without its dot ("SCH" gives "SchDoc").

@@ -24,7 +24,7 @@ namespace Host
 
         public HostClient(TextWriter output, String libraryFolder, IDictionary<String, String> options)
         {
-            clientApi = new HostClientApi(libraryFolder, output);
+            clientApi = new HostClientApi(libraryFolder, output, optionsManager);
             internalOptions = new HostInternalOptions(options);
             commandLauncher = new HostCommandLauncher(this, output);
             this.output = output;
@@ -81,7 +81,8 @@ namespace Host
 
         /// <summary>
         /// A server that is not loaded yet is started: the host stand-in holds one, the schematic
-        /// editor's ("SCH"), which has none of its documents; any other server it cannot start.
+        /// editor's ("SCH", HostSchServer), which holds the documents opened new through the client;
+        /// any other server it cannot start.
         /// </summary>
         Boolean IClient.StartServer(String argServerName)
         {
@@ -89,10 +90,7 @@ namespace Host
                 return true;
             if (!String.Equals(argServerName, "SCH", StringComparison.OrdinalIgnoreCase))
                 return false;
-            modules["SCH"] = HostObject.Of<IServerModule>(new Dictionary<String, Func<Object[], Object>>
-            {
-                ["GetModuleName"] = a => "SCH",
-            }, typeof(Rt_Schematic.ISch_ServerInterface));
+            modules["SCH"] = SchServer.Module;
             return true;
         }
 

@@ -79,7 +79,6 @@ namespace Host
         void IClientAPI_Interface.CheckSynchronize() => throw new NotImplementedException();
         void IClientAPI_Interface.SetPrinotiareadingInUse(bool argValue) => throw new NotImplementedException();
         void IClientAPI_Interface.SetDisableClearFlag(bool argValue) => throw new NotImplementedException();
-        IOptionsManager IClientAPI_Interface.GetOptionsManager() => throw new NotImplementedException();
         string IClientAPI_Interface.SpecialFolder_MelnotroSystemTemplates() => throw new NotImplementedException();
     }
 }

@@ -1,5 +1,5 @@
 // Stands in for the native host program's client API (RT_ClientServerInterface.IClientAPI_Interface):
-// the special folders the plug-ins ask for, the dialog manager, the user's registry key of the program, and no log manager or analytics monitor. The library folder is the one given on the host's
+// the special folders the plug-ins ask for, the dialog manager, the user's registry key of the program, the client's options, and no log manager; its analytics monitor records nothing. The library folder is the one given on the host's
 // command line (--library); the system folder is the folder of the host and of Melnotro.DotNetSupport.
 using System;
 using System.IO;
@@ -13,9 +13,12 @@ namespace Host
         private readonly HostDialogManager dialogManager;
         private readonly TextWriter output;
         private readonly HostNetworkActivityMonitor networkActivityMonitor = new HostNetworkActivityMonitor();
+        private readonly HostAnalyticsMonitor analyticsMonitor = new HostAnalyticsMonitor();
+        private readonly IOptionsManager optionsManager;
 
-        public HostClientApi(String libraryFolder, TextWriter output)
+        public HostClientApi(String libraryFolder, TextWriter output, IOptionsManager optionsManager)
         {
+            this.optionsManager = optionsManager;
             this.libraryFolder = libraryFolder == null ? String.Empty : Path.GetFullPath(libraryFolder);
             dialogManager = new HostDialogManager(output);
             this.output = output;
@@ -23,13 +26,16 @@ namespace Host
 
         public String SpecialFolder_MelnotroLibrary() => libraryFolder;
 
+        /// <summary>The client's options (HostOptionsManager).</summary>
+        public IOptionsManager GetOptionsManager() => optionsManager;
+
         public String SpecialFolder_MelnotroSystem() => AppDomain.CurrentDomain.BaseDirectory;
 
         /// <summary>The program's key below HKEY_CURRENT_USER, under which plug-ins keep their settings.</summary>
         public String SpecialKey_SoftwareMelnotroAppDXP() => @"Software\Melnotro\Host";
 
-        /// <summary>The host stand-in tracks no usage: no analytics monitor.</summary>
-        public global::RT_AnalyticsMonitorInterface.IAnalyticsMonitor GetAnalyticsMonitor() => null;
+        /// <summary>The host stand-in tracks no usage: its monitor records nothing.</summary>
+        public global::RT_AnalyticsMonitorInterface.IAnalyticsMonitor GetAnalyticsMonitor() => analyticsMonitor;
 
         /// <summary>The host stand-in keeps no log: no log manager.</summary>
         public RT_LoggerInterfaces.ILogManager GetLogManager() => null;

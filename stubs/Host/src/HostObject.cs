@@ -1,7 +1,8 @@
 // Stands in for one object of the native host program that plug-ins reach through the host's wide
 // interfaces (workspace, project, document, component, variants, servers): each member the plug-ins
 // call answers through its function; any other member answers NotImplementedException. One object
-// may be several host interfaces at once, as the host's objects are.
+// may be several host interfaces at once, as the host's objects are. An object may also answer the
+// members it has no function for through one fallback (e.g. a schematic object's kept state).
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -15,26 +16,42 @@ namespace Host
     {
         private readonly IDictionary<String, Func<Object[], Object>> members;
         private readonly Type[] interfaces;
+        private readonly Func<MethodInfo, Object[], Object> fallback;
 
-        private HostObject(IDictionary<String, Func<Object[], Object>> members, Type[] interfaces) : base(interfaces[0])
+        private HostObject(IDictionary<String, Func<Object[], Object>> members, Type[] interfaces, Func<MethodInfo, Object[], Object> fallback) : base(interfaces[0])
         {
             this.members = members;
             this.interfaces = interfaces;
+            this.fallback = fallback;
         }
 
         public static T Of<T>(IDictionary<String, Func<Object[], Object>> members, params Type[] more)
         {
-            var all = new List<Type> { typeof(T) };
+            return (T)Of(typeof(T), members, null, more);
+        }
+
+        /// <summary>
+        /// An object of the interfaces given; a member without a function goes to the fallback.
+        /// </summary>
+        public static Object Of(Type type, IDictionary<String, Func<Object[], Object>> members, Func<MethodInfo, Object[], Object> fallback, params Type[] more)
+        {
+            var all = new List<Type> { type };
             all.AddRange(more);
-            return (T)new HostObject(members, all.ToArray()).GetTransparentProxy();
+            return new HostObject(members, all.ToArray(), fallback).GetTransparentProxy();
         }
 
         public override IMessage Invoke(IMessage message)
         {
             var call = (IMethodCallMessage)message;
-            if (!members.TryGetValue(call.MethodName, out var member))
-                return new ReturnMessage(new NotImplementedException($"{call.MethodBase.DeclaringType.Name}.{call.MethodName}"), call);
-            return new ReturnMessage(member(call.InArgs), null, 0, call.LogicalCallContext, call);
+            if (members.TryGetValue(call.MethodName, out var member))
+                return new ReturnMessage(member(call.InArgs), null, 0, call.LogicalCallContext, call);
+            if (fallback != null)
+            {
+                // The fallback gets every argument by position; a ref argument comes back as it left.
+                var args = call.Args;
+                return new ReturnMessage(fallback((MethodInfo)call.MethodBase, args), args, args.Length, call.LogicalCallContext, call);
+            }
+            return new ReturnMessage(new NotImplementedException($"{call.MethodBase.DeclaringType.Name}.{call.MethodName}"), call);
         }
 
         public String TypeName { get; set; }

@@ -2,8 +2,10 @@
 // IDXPWorkSpace) and the one project it holds in focus (--project): the project's file lists the
 // components of its compiled, flattened design, one "<designator><TAB><unique id>" a line. The
 // project keeps in memory the variants a plug-in adds (name, description, component variations with
-// their designator, unique id and kind). Output lines a plug-in adds are printed. Only the members
-// the plug-ins call are there (HostObject).
+// their designator, unique id and kind) and the source documents added to it (printed; saving the
+// project prints how many it holds). A project opened by its file is read the same way; unique ids
+// are numbered (HOST0001 ...). Output lines a plug-in adds are printed. Only the members the plug-ins
+// call are there (HostObject).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -18,10 +20,13 @@ namespace Host
     {
         public static IWorkspace Create(TextWriter output, String projectFile)
         {
-            IProject project = projectFile == null ? null : CreateProject(Path.GetFullPath(projectFile));
+            IProject project = projectFile == null ? null : CreateProject(Path.GetFullPath(projectFile), output);
+            var uniqueIds = 0;
             return HostObject.Of<IWorkspace>(new Dictionary<String, Func<Object[], Object>>
             {
                 ["DM_FocusedProject"] = a => project,
+                ["DM_OpenProject"] = a => CreateProject(Path.GetFullPath((String)a[0]), output),
+                ["DM_GenerateUniqueID"] = a => $"HOST{++uniqueIds:D4}",
                 ["DM_AddOutputLine"] = a =>
                 {
                     output.WriteLine($"Host: output {a[0]}");
@@ -30,7 +35,7 @@ namespace Host
             }, typeof(IDXPWorkSpace));
         }
 
-        private static IProject CreateProject(String file)
+        private static IProject CreateProject(String file, TextWriter output)
         {
             var components = File.ReadAllLines(file)
                 .Where(line => !String.IsNullOrWhiteSpace(line))
@@ -43,8 +48,25 @@ namespace Host
                 ["DM_Components"] = a => components[(Int32)a[0]],
             });
             var variants = new List<IProjectVariant>();
+            var sourceDocuments = new List<String>();
+            var projectDocument = HostObject.Of<IServerDocument>(new Dictionary<String, Func<Object[], Object>>
+            {
+                ["GetFileName"] = a => file,
+                ["DoFileSave"] = a =>
+                {
+                    output.WriteLine($"Host: saved project {file} ({sourceDocuments.Count} documents)");
+                    return true;
+                },
+            });
             return HostObject.Of<IProject>(new Dictionary<String, Func<Object[], Object>>
             {
+                ["DM_AddSourceDocument"] = a =>
+                {
+                    sourceDocuments.Add((String)a[0]);
+                    output.WriteLine($"Host: project {Path.GetFileName(file)} adds {a[0]}");
+                    return null;
+                },
+                ["DM_ServerDocument"] = a => projectDocument,
                 ["DM_ProjectFullPath"] = a => file,
                 ["DM_Compile"] = a => true,
                 ["DM_DocumentFlattened"] = a => flattened,

@@ -1,6 +1,8 @@
 // Stands in for the native host program: the part of its start that loads a .NET plug-in and its
 // command loop. It starts .NET through Melnotro.DotNetSupport as the host does, loads the plug-in
 // named on the command line and runs the given commands through the module the plug-in returns.
+// An importer (--importer <entry class>) is loaded as the host's import wizard loads it: its entry
+// class is created by name and hands out the importer, which imports the files named (Import=<file>).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -15,7 +17,8 @@ namespace Host
         public const String PluginFactoryClass = "CSharpPlugin.PluginFactory";
 
         public const String Usage =
-            "usage: Host.exe [--library <folder>] [--option <name>=<value>]... [--document <file>] [--project <file>] <plugin.dll> [<Module>:<Command>[=<parameters>]]...";
+            "usage: Host.exe [--library <folder>] [--option <name>=<value>]... [--document <file>] [--project <file>] <plugin.dll> [<Module>:<Command>[=<parameters>]]...\n" +
+            "       Host.exe --importer <entry class> <importer.dll> [Import=<file>]...";
 
         /// <summary>
         /// Exit codes: 0 all went well, 1 the plug-in could not be loaded, 2 wrong arguments,
@@ -28,7 +31,7 @@ namespace Host
 
         public static Int32 Run(String[] args, TextWriter output)
         {
-            if (!TryParse(args, out var libraryFolder, out var options, out var documentFile, out var projectFile, out var pluginFile, out var commands, out var error))
+            if (!TryParse(args, out var libraryFolder, out var options, out var documentFile, out var projectFile, out var importerClass, out var pluginFile, out var commands, out var error))
             {
                 output.WriteLine(error);
                 output.WriteLine(Usage);
@@ -71,6 +74,8 @@ namespace Host
             tools.SetClientInterface(client);
 
             var pluginPath = Path.GetFullPath(pluginFile);
+            if (importerClass != null)
+                return RunImporter(tools, pluginPath, importerClass, client, commands, output);
             Object module;
             try
             {
@@ -96,6 +101,60 @@ namespace Host
             {
                 if (!client.RunCommand(process, parameters))
                     result = 3;
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Creates the importer's entry by name, takes the importer it hands out and imports each
+        /// file named by Import=<file>, as the host's import wizard does for a file it can import.
+        /// </summary>
+        private static Int32 RunImporter(IDotNetTools tools, String pluginPath, String entryClass, HostClient client,
+            List<(String process, String parameters)> commands, TextWriter output)
+        {
+            RT_Importer.IImporterController importer;
+            try
+            {
+                var handle = tools.CreateObject(pluginPath, entryClass);
+                var entry = handle is ObjectHandle objectHandle ? objectHandle.Unwrap() : handle;
+                var method = entry.GetType().GetMethod("CreateImporter", BindingFlags.Public | BindingFlags.Instance)
+                             ?? throw new MissingMethodException(entry.GetType().FullName, "CreateImporter");
+                importer = (RT_Importer.IImporterController)method.Invoke(entry, new Object[] { client });
+            }
+            catch (Exception ex)
+            {
+                output.WriteLine($"Host: importer {entryClass} in {pluginPath} could not be loaded: {Describe(ex)}");
+                return 1;
+            }
+            var name = importer.Get_Name();
+            output.WriteLine($"Host: loaded {pluginPath} as importer {name}");
+
+            var result = 0;
+            foreach (var (process, file) in commands)
+            {
+                if (process != "Import")
+                {
+                    output.WriteLine($"Host: importer command {process} unknown");
+                    result = 3;
+                }
+                else if (!importer.CanImportFile(file))
+                {
+                    output.WriteLine($"Host: importer {name} cannot import {file}");
+                    result = 3;
+                }
+                else
+                {
+                    try
+                    {
+                        importer.ImportFile(file);
+                        output.WriteLine($"Host: imported {file} ({importer.GetDocKindForDocument(file)})");
+                    }
+                    catch (Exception ex)
+                    {
+                        output.WriteLine($"Host: import of {file} failed: {Describe(ex)}");
+                        result = 3;
+                    }
+                }
             }
             return result;
         }
@@ -127,9 +186,10 @@ namespace Host
         }
 
         private static Boolean TryParse(String[] args, out String libraryFolder, out Dictionary<String, String> options,
-            out String documentFile, out String projectFile, out String pluginFile, out List<(String process, String parameters)> commands, out String error)
+            out String documentFile, out String projectFile, out String importerClass, out String pluginFile, out List<(String process, String parameters)> commands, out String error)
         {
             libraryFolder = null;
+            importerClass = null;
             documentFile = null;
             projectFile = null;
             options = new Dictionary<String, String>(StringComparer.OrdinalIgnoreCase);
@@ -140,7 +200,7 @@ namespace Host
             for (var i = 0; i < args.Length; i++)
             {
                 var arg = args[i];
-                if (arg == "--library" || arg == "--option" || arg == "--document" || arg == "--project")
+                if (arg == "--library" || arg == "--option" || arg == "--document" || arg == "--project" || arg == "--importer")
                 {
                     if (i + 1 >= args.Length)
                     {
@@ -151,6 +211,11 @@ namespace Host
                     if (arg == "--library")
                     {
                         libraryFolder = value;
+                        continue;
+                    }
+                    if (arg == "--importer")
+                    {
+                        importerClass = value;
                         continue;
                     }
                     if (arg == "--document" || arg == "--project")

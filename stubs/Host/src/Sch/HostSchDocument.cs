@@ -1,0 +1,68 @@
+// Stands in for a schematic document or library the native host program opens new for a plug-in
+// (RT_ClientServerInterface.IServerDocument with its sheet, a HostSchObject of kind eSheet or
+// eSchLib): saving writes the sheet's objects as text to the document's file and prints how many it
+// holds.
+using System;
+using System.IO;
+using System.Text;
+using RT_ClientServerInterface;
+using Rt_Schematic;
+
+namespace Host
+{
+    public sealed class HostSchDocument : IServerDocument
+    {
+        private readonly String kind;
+        private readonly TextWriter output;
+        private String fileName;
+
+        public HostSchDocument(String kind, String name, TextWriter output)
+        {
+            this.kind = kind;
+            this.output = output;
+            fileName = name;
+            Sheet = String.Equals(kind, "SCHLIB", StringComparison.OrdinalIgnoreCase)
+                ? new HostSchObject(TObjectId.eSchLib, typeof(ISch_Lib))
+                : new HostSchObject(TObjectId.eSheet, typeof(ISch_Document));
+        }
+
+        public HostSchObject Sheet { get; }
+
+        public String GetKind() => kind;
+
+        public String GetFileName() => fileName;
+
+        public String SetFileName(String argFileName) => fileName = argFileName;
+
+        public Boolean DoFileSave(String argKind)
+        {
+            var text = new StringBuilder();
+            foreach (var o in Sheet.Children)
+                o.Write(text, "");
+            File.WriteAllText(fileName, text.ToString());
+            output.WriteLine($"Host: saved {fileName} ({Sheet.Children.Count} objects)");
+            return true;
+        }
+
+        public void Focus()
+        {
+        }
+
+        public Boolean GetModified() => throw new NotImplementedException();
+        public void SetModified(Boolean argValue) => throw new NotImplementedException();
+        public Double GetFileModifiedDate() => throw new NotImplementedException();
+        public void SetFileModifiedDate(Double argValue) => throw new NotImplementedException();
+        public void UpdateModifiedDate() => throw new NotImplementedException();
+        public Boolean DoFileLoad() => throw new NotImplementedException();
+        public Int32 GetCount() => throw new NotImplementedException();
+        public IServerDocumentView GetView(Int32 argIndex) => throw new NotImplementedException();
+        public IServerDocumentView GetViewByName(String argViewName) => throw new NotImplementedException();
+        public IServerModule GetServerModule() => throw new NotImplementedException();
+        public Boolean GetIsShown() => throw new NotImplementedException();
+        public void AcquireFileOwnership() => throw new NotImplementedException();
+        public void ReleaseFileOwnership() => throw new NotImplementedException();
+        public void AcquireDataFileHandle() => throw new NotImplementedException();
+        public void ReleaseDataFileHandle() => throw new NotImplementedException();
+        public void NotifyViews(INotification argNotification) => throw new NotImplementedException();
+    }
+}

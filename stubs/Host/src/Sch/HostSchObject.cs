@@ -1,0 +1,194 @@
+// Stands in for one object of the native host program's schematic editor (a document, library,
+// component, wire, parameter, pin, port ...), as its host interface (Rt_Schematic.ISch_<kind>):
+// it keeps what is set on it (SetState_X, read back by GetState_X; unset values read as empty),
+// the objects added to it (iterated with an object-kind filter), its location as moved, and its
+// designator and comment when it is a component. Saving a document writes its objects as text,
+// one a line, indented under their owner.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Text;
+using Rt_Schematic;
+using rt_basic;
+
+namespace Host
+{
+    public sealed class HostSchObject
+    {
+        private static readonly Dictionary<Object, HostSchObject> ByProxy = new Dictionary<Object, HostSchObject>(new SameObject());
+
+        private readonly Dictionary<String, Object> state = new Dictionary<String, Object>(StringComparer.Ordinal);
+
+        public HostSchObject(TObjectId id, params Type[] more)
+        {
+            Id = id;
+            Proxy = HostObject.Of(InterfaceOf(id), new Dictionary<String, Func<Object[], Object>>(), Answer, more);
+            ByProxy[Proxy] = this;
+            if (id == TObjectId.eSchComponent)
+            {
+                Children.Add(new HostSchObject(TObjectId.eDesignator));
+                var comment = new HostSchObject(TObjectId.eParameter);
+                comment.state["Name"] = "Comment";
+                Children.Add(comment);
+            }
+        }
+
+        public TObjectId Id { get; }
+
+        /// <summary>The object as the plug-ins see it (its host interface).</summary>
+        public Object Proxy { get; }
+
+        public List<HostSchObject> Children { get; } = new List<HostSchObject>();
+
+        public static HostSchObject Of(Object proxy) => proxy != null && ByProxy.TryGetValue(proxy, out var o) ? o : null;
+
+        public Object Get(String name) => state.TryGetValue(name, out var value) ? value : null;
+
+        // The host interface of a kind: Rt_Schematic.ISch_<kind without its e>, a component ISch_Component.
+        private static Type InterfaceOf(TObjectId id)
+        {
+            var name = id == TObjectId.eSchComponent ? "Component" : id.ToString().Substring(1);
+            return typeof(ISch_BasicContainer).Assembly.GetType("Rt_Schematic.ISch_" + name) ?? typeof(ISch_GraphicalObject);
+        }
+
+        private Object Answer(MethodInfo method, Object[] args)
+        {
+            var name = method.Name;
+            switch (name)
+            {
+                case "GetState_ObjectId":
+                    return Id;
+                case "AddSchObject":
+                case "AddAndPositionSchObject":
+                case "AddSchComponent":
+                    Children.Add(Of(args[0]));
+                    return null;
+                case "SchIterator_Create":
+                case "SchLibIterator_Create":
+                    return Iterator(Children.ToList());
+                case "SchIterator_Destroy":
+                    args[0] = null;
+                    return null;
+                case "AddSchImplementation":
+                    var implementation = new HostSchObject(TObjectId.eImplementation);
+                    Children.Add(implementation);
+                    return implementation.Proxy;
+                case "GetState_SchDesignator":
+                    return Children.First(c => c.Id == TObjectId.eDesignator).Proxy;
+                case "GetState_SchComment":
+                    return Children.First(c => c.Id == TObjectId.eParameter && (String)c.Get("Name") == "Comment").Proxy;
+                case "SetState_Vertex":
+                    state["Vertex" + args[0]] = args[1];
+                    return null;
+                case "GetState_Vertex":
+                    return state.TryGetValue("Vertex" + args[0], out var vertex) ? vertex : new TLocation();
+                case "MoveToXY":
+                    state["Location"] = new TLocation { X = (Int32)args[0], Y = (Int32)args[1] };
+                    return null;
+                case "MoveByXY":
+                    var at = state.TryGetValue("Location", out var location) ? (TLocation)location : new TLocation();
+                    state["Location"] = new TLocation { X = at.X + (Int32)args[0], Y = at.Y + (Int32)args[1] };
+                    return null;
+                case "RotateBy90":
+                    state["Rotation"] = args[1];
+                    return null;
+                case "Mirror":
+                    state["Mirrored"] = true;
+                    return null;
+                case "BoundingRectangle_Full":
+                    return Bounds();
+                case "SetState_xSizeySize":
+                case "GraphicallyInvalidate":
+                case "UpdateDocumentProperties":
+                case "LockViewUpdate":
+                case "UnLockViewUpdate":
+                    return null;
+            }
+            if (name.StartsWith("SetState_", StringComparison.Ordinal) && args.Length == 1)
+            {
+                state[name.Substring("SetState_".Length)] = args[0];
+                return null;
+            }
+            if (name.StartsWith("GetState_", StringComparison.Ordinal) && args.Length == 0)
+            {
+                if (state.TryGetValue(name.Substring("GetState_".Length), out var value))
+                    return value;
+                var type = method.ReturnType;
+                return type == typeof(String) ? String.Empty : type.IsValueType ? Activator.CreateInstance(type) : null;
+            }
+            throw new NotImplementedException($"{Proxy.GetType().Name} {Id}.{name}");
+        }
+
+        // The rectangle of the object's location and corner (a point when it has no corner).
+        private Basic.TCoordRect Bounds()
+        {
+            var a = state.TryGetValue("Location", out var l) ? (TLocation)l : new TLocation();
+            var b = state.TryGetValue("Corner", out var c) ? (TLocation)c : a;
+            return new Basic.TCoordRect { Left = Math.Min(a.X, b.X), Bottom = Math.Min(a.Y, b.Y), Right = Math.Max(a.X, b.X), Top = Math.Max(a.Y, b.Y) };
+        }
+
+        private static Object Iterator(List<HostSchObject> objects)
+        {
+            var kinds = (TObjectId[])null;
+            var next = 0;
+            Func<Object> nextObject = () =>
+            {
+                while (next < objects.Count)
+                {
+                    var o = objects[next++];
+                    if (kinds == null || kinds.Contains(o.Id))
+                        return o.Proxy;
+                }
+                return null;
+            };
+            return HostObject.Of<ISch_Iterator>(new Dictionary<String, Func<Object[], Object>>
+            {
+                ["AddFilter_ObjectSet"] = a =>
+                {
+                    kinds = ((TObjectSet)a[0]).GetValues();
+                    return null;
+                },
+                ["FirstSchObject"] = a =>
+                {
+                    next = 0;
+                    return nextObject();
+                },
+                ["NextSchObject"] = a => nextObject(),
+            });
+        }
+
+        /// <summary>A copy of the object with copies of its objects (a component placed from a library).</summary>
+        public HostSchObject Copy()
+        {
+            var copy = new HostSchObject(Id);
+            copy.Children.Clear();
+            foreach (var pair in state)
+                copy.state[pair.Key] = pair.Value;
+            copy.Children.AddRange(Children.Select(c => c.Copy()));
+            return copy;
+        }
+
+        /// <summary>The object and its objects as text: its kind, then what was set on it, sorted by name.</summary>
+        public void Write(StringBuilder text, String indent)
+        {
+            text.Append(indent).Append(Id);
+            foreach (var pair in state.OrderBy(p => p.Key, StringComparer.Ordinal))
+                text.Append(' ').Append(pair.Key).Append('=').Append(Text(pair.Value));
+            text.AppendLine();
+            foreach (var child in Children)
+                child.Write(text, indent + "  ");
+        }
+
+        private static String Text(Object value) => value is TLocation l ? $"{l.X},{l.Y}" : Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture).Replace("\n", "\\n");
+
+        // Proxies are told apart by reference: their own Equals and GetHashCode would be host calls.
+        private sealed class SameObject : IEqualityComparer<Object>
+        {
+            public new Boolean Equals(Object x, Object y) => ReferenceEquals(x, y);
+
+            public Int32 GetHashCode(Object obj) => RuntimeHelpers.GetHashCode(obj);
+        }
+    }
+}
