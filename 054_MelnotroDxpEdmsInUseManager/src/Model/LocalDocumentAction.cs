@@ -12,5 +12,6 @@ namespace Melnotro.Dxp.Edms.InUseManager.Model
         View,
         Edit,
         EditReadOnly,
+        None,
     }
 }

@@ -206,7 +206,7 @@ namespace Melnotro.Dxp.Edms.InUseManager.Services
                             RelativePath = projecDocumentState.RelativePath,
                             Usages = projecDocumentState.Usages?.Select(dto => new RemoteUsageInfo
                             {
-                                Action = dto.Action,
+                                Action = (RemoteUserAction)dto.Action,
                                 UserGuid = dto.UserGuid,
                                 LastUpdatedAt = dto.LastUpdatedAt?.ToLocalTime()
                             }).ToList() ?? new()

@@ -574,13 +574,13 @@ namespace Melnotro.Dxp.Edms.InUseManager.Services
             {
                 foreach (var documentChange in changes.DocumentReports)
                 {
-                    if ((documentChange.ChangeTypes & ChangeType.DocumentUserChanged) > 0)
+                    if ((documentChange.ChangeTypes & ChangeType.UsersChanged) > 0)
                     {
                         DocumentUsersChanged?.Invoke(this, 
                             new DocumentEventArgs(changes.ProjectGuid, documentChange.RelativePath));
                     }
 
-                    if ((documentChange.ChangeTypes & ChangeType.DocumentConflictAppeared) > 0)
+                    if ((documentChange.ChangeTypes & ChangeType.ConflictEditorAppeared) > 0)
                     {
                         log.Info($"Conflict editor appeared for {changes.ProjectGuid}:{documentChange.RelativePath}");
                         ConflictEditorAppeared?.Invoke(this, 

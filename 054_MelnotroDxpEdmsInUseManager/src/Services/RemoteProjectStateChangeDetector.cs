@@ -159,7 +159,7 @@ namespace Melnotro.Dxp.Edms.InUseManager.Services
                             }
 
                             // do not add empty docs
-                            if(report1.ChangeTypes != ChangeType.NoChange)
+                            if(report1.ChangeTypes != ChangeType.None)
                                 report0.DocumentReports.Add(report1);
                         }
                     }

@@ -52,5 +52,9 @@ namespace Rt_EDMS
         IEDMS_RequirementsManager GetRequirementsManager();
         [return: MarshalAs(UnmanagedType.Interface)]
         IEDMS_VCSManager GetVCSManager();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IEDMS_NotificationService GetNotificationService();
+        void RegisterTextMessageHandler([In, MarshalAs(UnmanagedType.Interface)] IEDMS_TextMessageHandler argHandler);
+        void UnRegisterTextMessageHandler([In, MarshalAs(UnmanagedType.Interface)] IEDMS_TextMessageHandler argHandler);
     }
 }
