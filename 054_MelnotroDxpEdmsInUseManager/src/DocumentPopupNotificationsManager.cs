@@ -14,6 +14,7 @@ using rt_basic;
 using System;
 using System.Collections.Generic;
 using Rt_EDMS;
+using RT_VcsInterfaces;
 
 namespace Melnotro.Dxp.Edms.InUseManager
 {
@@ -276,7 +277,8 @@ namespace Melnotro.Dxp.Edms.InUseManager
                 return;
             }
 
-            var userStates = inUseState?.GetUserStates().GetEnumerable<IEDMS_InUseUserState>();
+            var states = inUseState?.GetUserStates();
+            var userStates = states?.GetCount().GetEnumerable(i => (IEDMS_InUseUserState)states.GetItem(i));
             // A null state or no matching e-mail and action means the remote user stopped, so the
             // notice closes; otherwise it stays and is repositioned.
             var isUserRemoved = userStates is null || userStates.All(x =>

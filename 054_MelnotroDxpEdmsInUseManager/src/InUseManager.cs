@@ -9,6 +9,7 @@ using Melnotro.Dxp.Edms.InUseManager.Model;
 using Melnotro.Dxp.Edms.InUseManager.Services;
 using Melnotro.Sdk.DxpAppServer;
 using Rt_EDMS;
+using RT_VcsInterfaces;
 using RT_ClientServerInterface;
 using System.Threading;
 using System.Threading.Tasks;

@@ -4,8 +4,8 @@ using Melnotro.Sdk.DxpAppServer.Contracts.ProjectsService.DTO.Repository;
 namespace Melnotro.Sdk.DxpAppServer
 {
     /// <summary>
-    /// Client of the server's projects service, in the session set on it: a project by its GUID, the
-    /// preview of a project's work in progress and the projects a repository holds.
+    /// Client of the server's projects service, in the session set on it: a project by its GUID, whether it
+    /// warns of documents others edit, the preview of a project's work in progress and the projects a repository holds.
     /// </summary>
     public class ProjectsClient
     {
@@ -24,6 +24,10 @@ namespace Melnotro.Sdk.DxpAppServer
         /// <summary>The preview file of the project's work in progress (of its variant, when named).</summary>
         public VirtualFile GetWIPPreviewFile(string projectGuid, string variantName) =>
             SoapInvoker.Invoke<VirtualFile>(serviceUrl, "GetWIPPreviewFile", ("sessionId", SessionID), ("projectGuid", projectGuid), ("variantName", variantName));
+
+        /// <summary>Whether the project warns its users of documents others edit.</summary>
+        public bool IsProjectConflictPreventionWarningsEnabled(string projectGuid) =>
+            SoapInvoker.Invoke<bool>(serviceUrl, "IsProjectConflictPreventionWarningsEnabled", ("sessionId", SessionID), ("projectGuid", projectGuid));
 
         /// <summary>
         /// The projects stored in the repository (with its subfolders when asked), from the start

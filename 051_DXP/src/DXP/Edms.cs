@@ -39,10 +39,18 @@ namespace DXP
         //    EXTERNAL FUNCTIONS
         //===========================
 
+        /// <summary>
+        /// The server manager handed in by whoever hosts the plug-in (as GlobalVars.Client is);
+        /// while it is unset it is asked from EDMSInterface.dll.
+        /// </summary>
+        public static IEDMS_DXPServerManager DxpServerManager { get; set; }
+
         // Get the IEDMS_DXPServerManager from the EDMSInterface.DLL that is loaded in the process.
         public static IEDMS_DXPServerManager GetDxpServerManager()
         {
-            IEDMS_DXPServerManager manager = null;
+            IEDMS_DXPServerManager manager = DxpServerManager;
+            if (manager != null)
+                return manager;
 
             // The library is loaded once and its handle cached for the process. It is never freed.
             // A failed load is tried again on the next call.

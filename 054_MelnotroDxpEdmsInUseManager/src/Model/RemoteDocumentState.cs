@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text;
 
 namespace Melnotro.Dxp.Edms.InUseManager.Model
 {
@@ -21,5 +22,16 @@ namespace Melnotro.Dxp.Edms.InUseManager.Model
         }
 
         public override string ToString() => $"{RelativePath} ({Version}): {string.Join(", ", Usages)}";
+
+        /// <summary>One line per usage, each indented by the given number of spaces.</summary>
+        public string ToUsersDetailsString(int indent)
+        {
+            var sb = new StringBuilder();
+            foreach (var usage in Usages)
+            {
+                sb.AppendLine($"{new string(' ', indent)}{usage} {usage.LastUpdatedAt?.ToLocalTime()}");
+            }
+            return sb.ToString();
+        }
     }
 }

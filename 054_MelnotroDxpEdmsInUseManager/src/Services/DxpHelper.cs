@@ -33,10 +33,10 @@ namespace Melnotro.Dxp.Edms.InUseManager.Services
         /// repeated polling does not flood the log.
         /// </summary>
         private static readonly TimeSpan GetStatusIssuesLoggingPeriodicity = TimeSpan.FromMinutes(10);
-        private static readonly TVCSStatus[] ModifiedVcsStatusFlags = new[] { TVCSStatus.FS_Edited, TVCSStatus.FS_Added };
+        private static readonly TVCSStatus[] ModifiedVcsStatusFlags = new[] { TVCSStatus.vcsModified, TVCSStatus.vcsAdded };
         /// <summary>
         /// A cached status is kept for 10 seconds after it was last set. It is only read back when
-        /// a fresh query returns FS_Unknown.
+        /// a fresh query returns an unknown status.
         /// </summary>
         private static readonly TimeSpan ExpireCacheTime = TimeSpan.FromSeconds(10);
 
@@ -333,14 +333,14 @@ namespace Melnotro.Dxp.Edms.InUseManager.Services
         }
 
         /// <summary>
-        /// A status containing FS_Unknown is replaced by the last cached status for the path, if
+        /// A status containing an unknown one is replaced by the last cached status for the path, if
         /// one has not expired. This stops a transient unknown from overwriting a recent known
         /// state. With no cached value, the unknown result itself is cached and returned.
         /// </summary>
         private TVCSStatusSet GetVcsState(IVcsProject vcsProject, string fullPath)
         {
             var result = vcsManager.BackgroundGetStatus(vcsProject, fullPath);
-            if (result.ContainsValue(TVCSStatus.FS_Unknown))
+            if (result.ContainsValue(TVCSStatus.ePROP_Unknown))
             {
                 var previouslyCachedValue = this.vcsStateCache.Get(fullPath);
                 if (previouslyCachedValue != null)
@@ -377,7 +377,7 @@ namespace Melnotro.Dxp.Edms.InUseManager.Services
             IVcsFileNames oldFileNames = null;
             // GetOldPaths runs on a thread-pool thread. The out value is captured through the
             // closure.
-            await Task.Run(() => vcsProject.GetOldPaths(fileNames, out oldFileNames));
+            await Task.Run(() => ((IGitVcsProject)vcsProject).GetOldPaths(fileNames, out oldFileNames));
 
             return oldFileNames;
         }
@@ -389,7 +389,7 @@ namespace Melnotro.Dxp.Edms.InUseManager.Services
             {
                 ProjectGuid = dxpProject.DM_ManagedProjectGUID(),
                 ProjectFullPath = dxpProject.DM_ProjectFullPath(),
-                IsReadOnly = dxpProject.DM_WriteAccessState() == TWriteAccessState.wsReadOnly,
+                IsReadOnly = dxpProject.DM_WriteAccessState() == TWriteAccessState.WASTATE_NOACCESS,
             };
             projectState.ProjectFolder = Path.GetDirectoryName(projectState.ProjectFullPath);
 
@@ -474,7 +474,7 @@ namespace Melnotro.Dxp.Edms.InUseManager.Services
                 var vcsStatus = vcsProject == null 
                     ? default 
                     : this.GetVcsState(vcsProject, filePath);
-                documentState.VcsOutDated = vcsStatus.Allocated && vcsStatus.ContainsValue(TVCSStatus.FS_OutOfDate);
+                documentState.VcsOutDated = vcsStatus.Allocated && vcsStatus.ContainsValue(TVCSStatus.vcsOutOfDate);
 
                 // A rename alone marks the document modified, even when VCS reports no edit or add
                 // flag.
@@ -518,7 +518,7 @@ namespace Melnotro.Dxp.Edms.InUseManager.Services
                     : this.GetVcsState(vcsProject, projectPath);
                 var isModified = oldPath != projectPath ||
                     (vcsStatus.Allocated && ModifiedVcsStatusFlags.Any(f => vcsStatus.ContainsValue(f)));
-                var vcsOutDated = vcsStatus.Allocated && vcsStatus.ContainsValue(TVCSStatus.FS_OutOfDate);
+                var vcsOutDated = vcsStatus.Allocated && vcsStatus.ContainsValue(TVCSStatus.vcsOutOfDate);
 
                 string relativePath, error;
                 if (Utility.TryGetDocumentRelativePath(projectPath, projectState.ProjectFolder, out relativePath, out error) && 

@@ -389,7 +389,7 @@ namespace Melnotro.Dxp.Edms.InUseManager.Services
                             // The server sends only the documents that have a state. Every
                             // document known before but missing here is added as an entry with no
                             // usages, so the change detector treats it as cleared.
-                            deltaProject.Documents = new List<ProjectDocumentState>();
+                            deltaProject.Documents = new List<DocumentState>();
                         }
 
                         foreach (var remoteDocumentState in prevProject.DocumentStates)
@@ -397,7 +397,7 @@ namespace Melnotro.Dxp.Edms.InUseManager.Services
                             if (deltaProject.Documents?.FirstOrDefault(d =>
                                     d.RelativePath == remoteDocumentState.RelativePath) == null)
                             {
-                                deltaProject.Documents.Add(new ProjectDocumentState
+                                deltaProject.Documents.Add(new DocumentState
                                     {RelativePath = remoteDocumentState.RelativePath});
                             }
                         }

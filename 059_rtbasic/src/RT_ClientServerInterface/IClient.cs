@@ -124,5 +124,10 @@ namespace RT_ClientServerInterface
         void LoadCustomizationsFromFile([In, MarshalAs(UnmanagedType.BStr)] string argFileName);
         void LoadCustomizationsFromFileByMode([In, MarshalAs(UnmanagedType.BStr)] string argFileName, [In, MarshalAs(UnmanagedType.I1)] bool argMerge);
         void SaveCustomizationsForExport();
+        /// <summary>The number of server modules the client has loaded.</summary>
+        int GetCount();
+        /// <summary>The loaded server module at the index.</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IServerModule GetServerModule([In] int argIndex);
     }
 }

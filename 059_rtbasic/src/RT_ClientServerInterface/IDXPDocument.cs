@@ -18,5 +18,7 @@ namespace RT_ClientServerInterface
         string DM_DocumentKind();
         [return: MarshalAs(UnmanagedType.Interface)]
         IDXPProject DM_Project();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool DM_DocumentIsLoaded();
     }
 }

@@ -40,5 +40,7 @@ namespace RT_ClientServerInterface
         void BeginDragDrop([In, MarshalAs(UnmanagedType.Interface)] RT_DragDrop.IDragDropObject argDragDropObject);
         [return: MarshalAs(UnmanagedType.I1)]
         bool EditorVisibleForDocument([MarshalAs(UnmanagedType.Interface)] IServerDocument argDocument);
+        /// <summary>The screen rectangle of the in-use marker of the named user in a document view.</summary>
+        rt_basic.TRect GetInUseUserRect([In, MarshalAs(UnmanagedType.Interface)] IServerDocumentView argView, [In, MarshalAs(UnmanagedType.BStr)] string argUserName);
     }
 }

@@ -41,5 +41,8 @@ namespace RT_ClientServerInterface
         void AcquireDataFileHandle();
         void ReleaseDataFileHandle();
         void NotifyViews([In, MarshalAs(UnmanagedType.Interface)] INotification argNotification);
+        /// <summary>True when the document can read itself again from its file.</summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool SupportsReload();
     }
 }

@@ -30,5 +30,10 @@ namespace RT_VcsInterfaces
         /// <summary>Where a revision of a file is put to be opened or compared.</summary>
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetTemporaryRevisionFilePath([In, MarshalAs(UnmanagedType.BStr)] string argFileName, [In, MarshalAs(UnmanagedType.BStr)] string argRevision);
+        /// <summary>Makes the host's file-name lists.</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        RT_VCSFileNames.IFileNamesFactory GetVcsFileNamesFactory();
+        /// <summary>The file's statuses as the background status check last found them.</summary>
+        TVCSStatusSet BackgroundGetStatus([In, MarshalAs(UnmanagedType.Interface)] IVcsProject argProject, [In, MarshalAs(UnmanagedType.BStr)] string argFileName);
     }
 }

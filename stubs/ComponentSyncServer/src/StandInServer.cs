@@ -9,6 +9,8 @@
 //   GET|DELETE /eis/api/v1/integration/plm/sync2plm import state / stop
 //   GET  /eis/api/v1/integration/plm/logs/<request>/<task>
 //   POST /search/v1.0/search                         the search service (StandInServer.Search.cs)
+//   POST /inuse/v<version>/userstate, /states       the in-use service (StandInServer.InUse.cs)
+//   POST /ids/ids.asmx                              SOAP QueryUsersDetails, the user directory (StandInServer.Users.cs)
 // An uploaded zip is unpacked into <imports folder>/<request id>/ and imported at once: the
 // event service then reports SUCCESS for it and the state is IDLE.
 using System;
@@ -107,6 +109,13 @@ namespace ComponentSyncServer
                     else
                         HandleSearch(path, request, response);
                 }
+                else if (path.StartsWith("/inuse/", StringComparison.Ordinal))
+                {
+                    if (request.Headers["Authorization"] != "AFSSessionID " + sessionId)
+                        Write(response, 401, "application/json", "{\"Message\":\"Invalid session\"}");
+                    else
+                        HandleInUse(path, request, response);
+                }
                 else if (path.StartsWith("/eis/", StringComparison.Ordinal))
                 {
                     if (request.Headers["Authorization"] != "AFSSessionID " + sessionId)
@@ -192,6 +201,7 @@ namespace ComponentSyncServer
                 default:
                     string fault = null;
                     result = HandleVault(path.ToLowerInvariant() + "#" + name, name, Arg, operation)
+                        ?? HandleUsers(path.ToLowerInvariant() + "#" + name, name, Arg)
                         ?? HandleSharing(path.ToLowerInvariant() + "#" + name, name, Arg, out fault);
                     if (result == null)
                     {

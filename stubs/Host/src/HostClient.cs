@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using RT_ClientServerInterface;
 using RT_Workspace;
 
@@ -65,6 +66,10 @@ namespace Host
         {
             return modules.TryGetValue(argServerName, out var module) ? module : null;
         }
+
+        int IClient.GetCount() => modules.Count;
+
+        IServerModule IClient.GetServerModule(int argIndex) => modules.Values.ElementAt(argIndex);
 
         IServerModule IClient.Internal_GetServerModuleByName(String argServerName)
         {

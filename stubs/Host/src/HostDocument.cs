@@ -47,6 +47,8 @@ namespace Host
 
         public void UpdateModifiedDate() => modifiedDate = DateTime.Now.ToOADate();
 
+        public Boolean SupportsReload() => true;
+
         public Boolean DoFileLoad()
         {
             content = File.ReadAllBytes(fileName);
