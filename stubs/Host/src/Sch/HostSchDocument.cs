@@ -53,6 +53,8 @@ namespace Host
         public Double GetFileModifiedDate() => throw new NotImplementedException();
         public void SetFileModifiedDate(Double argValue) => throw new NotImplementedException();
         public void UpdateModifiedDate() => throw new NotImplementedException();
+        public Boolean SupportsReload() => false;
+
         public Boolean DoFileLoad() => throw new NotImplementedException();
         public Int32 GetCount() => throw new NotImplementedException();
         public IServerDocumentView GetView(Int32 argIndex) => throw new NotImplementedException();
