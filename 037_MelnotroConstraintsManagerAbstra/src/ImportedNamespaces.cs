@@ -12,3 +12,9 @@ namespace Melnotro.ConstraintsManager.Abstractions.UI { internal static class Na
 namespace Melnotro.ConstraintsManager.Abstractions.DomainServices { internal static class NamespaceMarker { } }
 namespace Melnotro.ConstraintsManager.Abstractions.DataModel.Rules { internal static class NamespaceMarker { } }
 namespace Melnotro.ConstraintsManager.Abstractions.DataModel.ImportExport { internal static class NamespaceMarker { } }
+namespace Melnotro.ConstraintsManager.Abstractions.Rules { internal static class NamespaceMarker { } }
+namespace Melnotro.ConstraintsManager.Abstractions.Rules.Placement { internal static class NamespaceMarker { } }
+namespace Melnotro.ConstraintsManager.Abstractions.Rules.ProjectData { internal static class NamespaceMarker { } }
+namespace Melnotro.ConstraintsManager.Abstractions.Layers { internal static class NamespaceMarker { } }
+namespace Melnotro.ConstraintsManager.Abstractions.Layers.Sets { internal static class NamespaceMarker { } }
+namespace Melnotro.ConstraintsManager.Abstractions.Primitives { internal static class NamespaceMarker { } }

@@ -292,6 +292,11 @@ namespace Melnotro.ConstraintsManager.Abstractions
         /// <summary>
         /// No one kind: a look-up by it finds no rule.
         /// </summary>
-        AllRuleTypes
+        AllRuleTypes,
+
+        // Kinds that 038 reads and this enum lacked.
+        BottomSolderMaskedDie,
+        MatchedLengthsTuningGap,
+        PolygonPour
     }
 }

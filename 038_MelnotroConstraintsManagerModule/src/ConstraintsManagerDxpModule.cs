@@ -8,13 +8,12 @@ using Melnotro.ConstraintsManager.Infrastructure;
 using Melnotro.ConstraintsManager.Module.DxpIntegration;
 using Melnotro.ConstraintsManager.UI.Messages;
 using Melnotro.ConstraintsManager.UI.Services;
-using Melnotro.Dimensional.DxpHelpers;
+using Melnotro.ConstraintsManager.Module.DxpIntegrations;
 using Autofac;
 using RT_ClientServerInterface;
-using RT_ClientServerInterface.Other;
 using RT_Workspace;
 using Rt_ConstraintsManager.Interfaces;
-using DXP = DXP_Controls.Doc_1_1;
+using DXP;
 using System.Text;
 
 namespace Melnotro.ConstraintsManager.Module
@@ -573,7 +572,7 @@ namespace Melnotro.ConstraintsManager.Module
                 return null;
             }
             return argParameters.Split('|')
-                    .Select(x => x.Split('=', 2))
+                    .Select(x => x.Split(new[] { '=' }, 2))
                     .ToDictionary(x => x[0].Trim().ToLower(), x => x[1].Trim());
         }
 

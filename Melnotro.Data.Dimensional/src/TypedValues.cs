@@ -905,6 +905,9 @@ namespace Melnotro.Data.Dimensional
         /// <summary>The same quantity as a time whose bare number is in seconds.</summary>
         public static explicit operator TimeValue(TimeNanosecondValue value) => new TimeValue(value.Value, value.Unit);
 
+        /// <summary>A time in its own unit, as this type holds it.</summary>
+        public static explicit operator TimeNanosecondValue(TimeValue value) => new TimeNanosecondValue(value.Value, value.Unit);
+
         /// <summary>A value of another dimension throws InvalidCastException.</summary>
         public static explicit operator TimeNanosecondValue(DimValue value)
         {
@@ -1023,6 +1026,9 @@ namespace Melnotro.Data.Dimensional
 
         /// <summary>The same quantity as a time whose bare number is in seconds.</summary>
         public static explicit operator TimeValue(TimePicosecondValue value) => new TimeValue(value.Value, value.Unit);
+
+        /// <summary>A time in its own unit, as this type holds it.</summary>
+        public static explicit operator TimePicosecondValue(TimeValue value) => new TimePicosecondValue(value.Value, value.Unit);
 
         /// <summary>A value of another dimension throws InvalidCastException.</summary>
         public static explicit operator TimePicosecondValue(DimValue value)

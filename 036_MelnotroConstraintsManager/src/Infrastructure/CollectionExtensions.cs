@@ -8,7 +8,7 @@ namespace Melnotro.ConstraintsManager.Infrastructure
     /// </summary>
     public static class CollectionExtensions
     {
-        public static IEnumerable<T> Empty<T>() => System.Linq.Enumerable.Empty<T>();
+        public static T[] Empty<T>() => System.Array.Empty<T>();
 
         public static TValue GetOrDefault<TKey, TValue>(this IReadOnlyDictionary<TKey, TValue> dictionary, TKey key) =>
             dictionary.TryGetValue(key, out var value) ? value : default;

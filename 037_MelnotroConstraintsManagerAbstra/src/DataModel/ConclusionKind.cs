@@ -10,6 +10,9 @@ namespace Melnotro.ConstraintsManager.Abstractions.DataModel
         Error,
 
         Fail,
-        Outside
+        Outside,
+
+        // Kinds that 038 reads and this enum lacked.
+        Info
     }
 }

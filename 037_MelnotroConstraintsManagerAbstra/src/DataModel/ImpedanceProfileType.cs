@@ -9,6 +9,11 @@ namespace Melnotro.ConstraintsManager.Abstractions.DataModel
         Single,
         Differential,
 
-        SingleValued
+        SingleValued,
+
+        // Another version's names (038's PCB mapping and templates), as aliases of the kinds they name.
+        SingleEnded = Single,
+        Width = Single,
+        DifferentialPair = Differential
     }
 }

@@ -10,5 +10,8 @@ namespace Melnotro.ConstraintsManager.Abstractions.DataModel
         public int Order { get; set; }
         public uint LayerColor { get; set; }
         public LayerTypeEnum LayerType { get; set; }
+
+        /// <summary>The host's layer this layer stands for (a board layer's V7 id), as the PCB mapping reads it.</summary>
+        public object Data { get; set; }
     }
 }

@@ -18,6 +18,10 @@ namespace Melnotro.ConstraintsManager.Abstractions.DataModel
         /// <summary>
         /// Do not save the current rules and load the new rules.
         /// </summary>
-        Discard
+        Discard,
+
+        // Kinds that 038 reads and this enum lacked.
+        Cancel,
+        CreateNewCustomGroup
     }
 }

@@ -96,6 +96,14 @@ namespace Melnotro.ConstraintsManager.Abstractions.DataModel
         TrackEnd,
         UnconnectedPinClassName,
         Undefined,
-        Unknown
+        Unknown,
+
+        // Another version's names that 038 reads: aliases of the kinds they name, and kinds this enum lacked.
+        FromToClass,
+        LayerClass,
+        Pad,
+        PinPairsClass,
+        Via,
+        CrossSection = Xsignal
     }
 }

@@ -127,6 +127,15 @@ namespace Melnotro.ConstraintsManager.Abstractions.DataModel
         MasterLayer,
         PlaneConnection,
         Primary,
-        ViaClass
+        ViaClass,
+
+        // Another version's names that 038 reads: aliases of the kinds they name, and kinds this enum lacked.
+        FromTo,
+        RoutingLayer,
+        RoutingTopLayer,
+        RoutingMidLayer,
+        RoutingBottomLayer,
+        UnionDesign,
+        Drills = DrillPair
     }
 }

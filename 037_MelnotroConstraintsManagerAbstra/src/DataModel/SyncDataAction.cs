@@ -19,5 +19,10 @@ namespace Melnotro.ConstraintsManager.Abstractions.DataModel
         /// Save the current rules and reload the updated rules.
         /// </summary>
         KeepRules,
+
+        // Kinds that 038 reads and this enum lacked.
+        SyncData,
+        SkipAction,
+        Cancel
     }
 }

@@ -106,7 +106,7 @@ namespace Melnotro.ConstraintsManager.Abstractions.DataProviders
         /// </summary>
         /// <param name="type">Impedance profile type to search for. Null - any type.</param>
         /// <returns>An object that contains impedance profiles.</returns>
-        IEnumerable<ImpedanceProfileData> GetImpedances(ImpedanceProfileType? type);
+        IEnumerable<ImpedanceProfileData> GetImpedances(ImpedanceProfileType? type = null);
 
         /// <summary>
         /// Gets layer stack-ups from data provider.

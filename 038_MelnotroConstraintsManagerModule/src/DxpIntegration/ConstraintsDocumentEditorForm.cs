@@ -67,8 +67,8 @@ public class ConstraintsDocumentEditorForm : ServerEditorForm
     {
         // Only Ctrl or Alt combinations and F1–F12 go to the host; plain typing stays in the WPF
         // view.
-        if ((Keyboard.Modifiers & ModifierKeys.Control) == ModifierKeys.Control ||
-            (Keyboard.Modifiers & ModifierKeys.Alt) == ModifierKeys.Alt ||
+        if ((Keyboard.Modifiers & System.Windows.Input.ModifierKeys.Control) == System.Windows.Input.ModifierKeys.Control ||
+            (Keyboard.Modifiers & System.Windows.Input.ModifierKeys.Alt) == System.Windows.Input.ModifierKeys.Alt ||
             (e.Key >= Key.F1 && e.Key <= Key.F12))
         {
             var virtualKey = Convert.ToUInt16(KeyInterop.VirtualKeyFromKey(e.Key));

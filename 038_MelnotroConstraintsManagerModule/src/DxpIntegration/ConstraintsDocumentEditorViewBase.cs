@@ -101,8 +101,11 @@ public abstract partial class ConstraintsDocumentEditorViewBase : DXP.ServerDocu
         {
             EditorForm.WpfHost.Child = null;
         }
+        OnDetached();
         isAttached = false;
     }
+
+    partial void OnDetached();
 
     protected override void Dispose(bool disposing)
     {

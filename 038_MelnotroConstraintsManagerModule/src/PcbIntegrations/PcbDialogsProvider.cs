@@ -264,7 +264,7 @@ namespace Melnotro.ConstraintsManager.Module.PcbIntegrations
                 case ScopeGroupType.PinPairsClass:
                     return TClassMemberKind.eClassMemberKind_DifferentialPair;
                 case ScopeGroupType.ComponentClass:
-                    return TClassMemberKind.eClassMemberKind_xSignal;
+                    return TClassMemberKind.eClassMemberKind_Signal;
                 case ScopeGroupType.FromToClass:
                     return TClassMemberKind.eClassMemberKind_Polygon;
                 case ScopeGroupType.LayerClass:

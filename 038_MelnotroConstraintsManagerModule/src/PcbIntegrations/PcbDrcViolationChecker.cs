@@ -71,7 +71,7 @@ namespace Melnotro.ConstraintsManager.Module.PcbIntegrations
                 processControl = new DXP.ProcessControl();
             }
 
-            processControl.PreProcess(board.GetState_ServerWindow(), null);
+            processControl.PreProcess(board.GetState_ServerWindow() as RT_ClientServerInterface.IServerDocumentView, null);
             try
             {
                 action.Invoke();
@@ -80,7 +80,7 @@ namespace Melnotro.ConstraintsManager.Module.PcbIntegrations
             {
                 // PostProcess runs in finally so each PreProcess is paired even when the action
                 // throws.
-                processControl.PostProcess(board.GetState_ServerWindow(), null);
+                processControl.PostProcess(board.GetState_ServerWindow() as RT_ClientServerInterface.IServerDocumentView, null);
             }
         }
     }

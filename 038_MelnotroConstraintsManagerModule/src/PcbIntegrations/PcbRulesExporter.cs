@@ -12,7 +12,7 @@ using Melnotro.ConstraintsManager.Implementation.Rules;
 using Melnotro.ConstraintsManager.Serialization;
 using Melnotro.ConstraintsManager.Serialization.DTO;
 using Microsoft.Win32;
-using Basic.DotNetHelpers;
+using static Basic.DotNetHelpers;
 
 using RuleData = Melnotro.ConstraintsManager.Abstractions.IRuleData;
 using ConstraintData = Melnotro.ConstraintsManager.Abstractions.IConstraintData;

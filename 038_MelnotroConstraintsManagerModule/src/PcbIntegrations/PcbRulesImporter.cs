@@ -13,6 +13,7 @@ using Melnotro.ConstraintsManager.Abstractions.DataModel;
 using Melnotro.ConstraintsManager.Abstractions.Integrations.PcbIntegration;
 using Melnotro.ConstraintsManager.Comparison.Implementation;
 using Melnotro.ConstraintsManager.Helpers;
+using Melnotro.ConstraintsManager.Module.PcbIntegrations.Helpers;
 using Melnotro.ConstraintsManager.Implementation.Constraints;
 using Melnotro.ConstraintsManager.Implementation.Document;
 using Melnotro.ConstraintsManager.Implementation.Parsers;
@@ -38,7 +39,7 @@ namespace Melnotro.ConstraintsManager.Module.PcbIntegrations
         private static readonly Regex EmptyCharacterRegexp = new Regex("[ ]{2,}");
 
         private readonly IPCB_Board4 board;
-        private readonly IContainer container;
+        private readonly Autofac.IContainer container;
         private readonly PcbDataProvider dataProvider;
         private readonly Dictionary<string, ExpressionScopeData> predefinedExpressions;
         private readonly Dictionary<IScopeGroupData, List<IRuleData>> scopeToRulesMap;
@@ -1591,7 +1592,7 @@ namespace Melnotro.ConstraintsManager.Module.PcbIntegrations
                 }
             }
 
-            foreach (ScopeGroupType scopeGroup in EnumHelper<ScopeGroupType>.GetValues(ScopeType.Unknown))
+            foreach (ScopeGroupType scopeGroup in EnumHelper<ScopeGroupType>.GetValues(ScopeGroupType.Unknown))
             {
                 if (scopeGroup != ScopeGroupType.Unknown)
                 {

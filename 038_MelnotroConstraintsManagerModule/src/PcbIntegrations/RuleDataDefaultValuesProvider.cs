@@ -5,6 +5,7 @@ using Melnotro.ConstraintsManager.Abstractions.DataModel;
 using Melnotro.ConstraintsManager.Abstractions.DataProviders;
 using Melnotro.ConstraintsManager.Implementation.Rules.Manufacturing;
 using Melnotro.ConstraintsManager.Helpers;
+using Melnotro.ConstraintsManager.Module.PcbIntegrations.Helpers;
 using Melnotro.ConstraintsManager.Implementation.Rules;
 using Melnotro.Data.Dimensional;
 using RT_PCB;
@@ -292,7 +293,7 @@ namespace Melnotro.ConstraintsManager.Module.PcbIntegrations
       {
         foreach (var clearanceId2 in possibleValues.Where(x => AvailableBoardOutlineClearanceTo.Contains(x)))
         {
-          var key = new ClearanceKey(clearanceId1, clearanceId2);
+          var key = new ClearanceKey(clearanceId1.ToClearanceType(), clearanceId2.ToClearanceType());
           var value = new ClearanceByTypeData(key, clearanceData)
           {
             Minimum = key.ClearanceType1 == ObjectClearanceType.BoardOutline ? new LengthValue(0, Units.Mil) : new LengthValue(10, Units.Mil)
@@ -312,7 +313,7 @@ namespace Melnotro.ConstraintsManager.Module.PcbIntegrations
       {
         foreach (var clearanceId2 in possibleValues.Where(x => AvailableClearance.Contains(x)))
         {
-          var key = new ClearanceKey(clearanceId1, clearanceId2);
+          var key = new ClearanceKey(clearanceId1.ToClearanceType(), clearanceId2.ToClearanceType());
           var value = new ClearanceByTypeData(key, clearanceData)
           {
             Minimum = key.ClearanceType1 == ObjectClearanceType.BoardArea ? new LengthValue(0, Units.Mil) : new LengthValue(10, Units.Mil)

@@ -7,6 +7,10 @@ namespace Melnotro.ConstraintsManager.UI.Messages
     {
         All,
         Group,
-        Column
+        Column,
+
+        // Another version's names that 038 reads: aliases of the kinds they name, and kinds this enum lacked.
+        ColumnVisibility,
+        ColumnGroup = Group
     }
 }

@@ -9,6 +9,9 @@ namespace Melnotro.ConstraintsManager.UI.Models
         None,
         Design,
         Constraints,
-        Advanced
+        Advanced,
+
+        // Kinds that 038 reads and this enum lacked.
+        Differential
     }
 }

@@ -110,6 +110,15 @@ namespace DXP
         }
 
         /// <summary>
+        /// The value in the Guid's plain text form (038's cross-probe parameters carry document and
+        /// object identities so).
+        /// </summary>
+        public void AddParameter(string name, Guid value)
+        {
+            AddParameter(name, value.ToString());
+        }
+
+        /// <summary>
         /// The value as "True"/"False" when useBoolStrs, else as "-1"/"0".
         /// </summary>
         public void AddParameter(string name, bool value, bool useBoolStrs)

@@ -5,11 +5,11 @@ namespace DXP
 {
     /// <summary>
     /// A document's editor view: a named view over its editor form, owned by its document. Focus
-    /// goes to the form; its handle is the form's window.
+    /// goes to the form; its handle is the form's window. Disposing the view disposes the form.
     /// </summary>
     [ComVisible(true)]
     [ClassInterface(ClassInterfaceType.None)]
-    public class ServerDocumentEditorView : IServerDocumentView
+    public class ServerDocumentEditorView : IServerDocumentView, System.IDisposable
     {
         private readonly string viewName;
         private readonly IServerDocument ownerDocument;
@@ -22,6 +22,8 @@ namespace DXP
         }
 
         public ServerEditorForm Form { get; }
+
+        public IServerDocument OwnerDocument => ownerDocument;
 
         public IServerDocument GetOwnerDocument() => ownerDocument;
 
@@ -44,5 +46,19 @@ namespace DXP
         public virtual void SetFocus() => Form?.Focus();
 
         public int GetHandle() => (int)(Form?.Handle ?? System.IntPtr.Zero);
+
+        public void Dispose()
+        {
+            Dispose(true);
+            System.GC.SuppressFinalize(this);
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                Form?.Dispose();
+            }
+        }
     }
 }

@@ -81,6 +81,23 @@ namespace DXP
             return document;
         }
 
+        /// <summary>
+        /// Makes a document of the kind for the file, as CreateDocumentImpl does, and asks the client
+        /// to show it when argShow is set; a hidden document stays open until it is shown or closed.
+        /// </summary>
+        protected IServerDocument CreateDocumentShowOrHide(string argKind, string argFileName, bool argShow)
+        {
+            return CreateDocumentShowOrHideImpl(argKind, argFileName, argShow);
+        }
+
+        protected virtual IServerDocument CreateDocumentShowOrHideImpl(string argKind, string argFileName, bool argShow)
+        {
+            IServerDocument document = CreateDocumentImpl(argKind, argFileName);
+            if (document != null && argShow)
+                GlobalVars.Client?.ShowDocument(document);
+            return document;
+        }
+
         public virtual void DestroyDocumentImpl(IServerDocument argDocument)
         {
             documents.Remove(argDocument);

@@ -25,7 +25,12 @@ namespace DXP
         Third = trButton3,
         eResult2 = trButton2,
         eResult3 = trButton3,
-        TDR_CUSTOM_BUTTON1 = trButton1
+        TDR_CUSTOM_BUTTON1 = trButton1,
+
+        // Another version's names that 038 reads: aliases of the kinds they name.
+        Button1 = trButton1,
+        Button2 = trButton2,
+        Button3 = trButton3
     }
 
     /// <summary>

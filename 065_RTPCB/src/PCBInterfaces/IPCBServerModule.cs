@@ -10,5 +10,8 @@ namespace PCBInterfaces
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IPCBServerModule : IServerModule
     {
+        /// <summary>The server's dialog manager (038's class dialogs).</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        RT_Kernel.IUIManager GetState_UIManager();
     }
 }

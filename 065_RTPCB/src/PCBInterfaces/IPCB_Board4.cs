@@ -50,5 +50,8 @@ namespace PCBInterfaces
         void DeleteLayerPair(int argIndex);
 
         void DestroyDrillLayerPair([MarshalAs(UnmanagedType.Interface)] IPCB_DrillLayerPair argLayerPair);
+
+        // Refreshes the board's layer data after its layers or rules changed (038's rules export).
+        void UpdateDataAfterLayersChanged([MarshalAs(UnmanagedType.I1)] bool argUpdateViews);
     }
 }

@@ -23,5 +23,15 @@ namespace RT_PCB
         void SetState_Kind(TConfinementStyle argValue);
 
         void SetState_LockComponents([MarshalAs(UnmanagedType.I1)] bool argValue);
+
+        // The room's bounds, kind and component lock as 038's room mapping reads them.
+        Basic.TCoordRect GetState_BoundingRectangle();
+
+        void SetState_BoundingRectangle(Basic.TCoordRect argValue);
+
+        TConfinementStyle GetState_Kind();
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_LockComponents();
     }
 }

@@ -55,5 +55,30 @@ namespace RT_PCB
         void SetState_MaxImpedance(double argValue);
 
         void SetState_FavoredImpedance(double argValue);
+
+        // The widths and gaps on one layer within one substack (038's differential pair mapping).
+        int GetState_MinWidthAtSubStack(Basic.TV7_Layer argLayer, string argSubStackId);
+
+        int GetState_MaxWidthAtSubStack(Basic.TV7_Layer argLayer, string argSubStackId);
+
+        int GetState_PreferedWidthAtSubStack(Basic.TV7_Layer argLayer, string argSubStackId);
+
+        int GetState_MinGapAtSubStack(Basic.TV7_Layer argLayer, string argSubStackId);
+
+        int GetState_MaxGapAtSubStack(Basic.TV7_Layer argLayer, string argSubStackId);
+
+        int GetState_PreferedGapAtSubStack(Basic.TV7_Layer argLayer, string argSubStackId);
+
+        void SetState_MinWidthAtSubStack(Basic.TV7_Layer argLayer, string argSubStackId, int argValue);
+
+        void SetState_MaxWidthAtSubStack(Basic.TV7_Layer argLayer, string argSubStackId, int argValue);
+
+        void SetState_PreferedWidthAtSubStack(Basic.TV7_Layer argLayer, string argSubStackId, int argValue);
+
+        void SetState_MinGapAtSubStack(Basic.TV7_Layer argLayer, string argSubStackId, int argValue);
+
+        void SetState_MaxGapAtSubStack(Basic.TV7_Layer argLayer, string argSubStackId, int argValue);
+
+        void SetState_PreferedGapAtSubStack(Basic.TV7_Layer argLayer, string argSubStackId, int argValue);
     }
 }

@@ -44,5 +44,18 @@ namespace RT_PCB
         Boolean GetState_CheckConnectedCopper();
 
         void SetState_CheckConnectedCopper([MarshalAs(UnmanagedType.I1)] Boolean argValue);
+
+        // The widths on one layer within one substack (038's width mapping; the substack by its id).
+        int GetState_MinWidthAtSubStack(Basic.TV7_Layer argLayer, string argSubStackId);
+
+        int GetState_MaxWidthAtSubStack(Basic.TV7_Layer argLayer, string argSubStackId);
+
+        int GetState_FavoredWidthAtSubStack(Basic.TV7_Layer argLayer, string argSubStackId);
+
+        void SetState_MinWidthAtSubStack(Basic.TV7_Layer argLayer, string argSubStackId, int argValue);
+
+        void SetState_MaxWidthAtSubStack(Basic.TV7_Layer argLayer, string argSubStackId, int argValue);
+
+        void SetState_FavoredWidthAtSubStack(Basic.TV7_Layer argLayer, string argSubStackId, int argValue);
     }
 }

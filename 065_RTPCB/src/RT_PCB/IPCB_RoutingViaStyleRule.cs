@@ -35,5 +35,18 @@ namespace RT_PCB
         Boolean GetState_UseViaTemplates();
 
         void SetState_UseViaTemplates([MarshalAs(UnmanagedType.I1)] Boolean argValue);
+
+        // The via templates the rule allows, by template id (038's via style mapping).
+        int GetViaTemplateCount();
+
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IPCB_PadViaTemplate GetViaTemplate(int argIndex);
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        Boolean IsViaTemplateUsed(string argTemplateId);
+
+        void AddViaTemplate(string argTemplateId, string argTemplateName);
+
+        void DeleteAllViaTemplates();
     }
 }

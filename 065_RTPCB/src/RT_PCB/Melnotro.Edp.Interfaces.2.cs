@@ -9,7 +9,7 @@ namespace RT_PCB {
 	/// </summary>
 	public static class TTestpointValidConsts {
 		public const RT_PCB.TTestpointValid First = RT_PCB.TTestpointValid.eRequire;
-		public const RT_PCB.TTestpointValid Last = RT_PCB.TTestpointValid.eRequireAtLeafs;
+		public const RT_PCB.TTestpointValid Last = RT_PCB.TTestpointValid.eTestpointValid_No;
 	}
 
 	/// <summary>
@@ -142,7 +142,11 @@ namespace RT_PCB {
 		eMetric = 0,
 		eImperial = 1,
 		eMils = eImperial,
-		eUnitMetric = eMetric
+		eUnitMetric = eMetric,
+
+		// Another version's names that 038 reads: aliases of the kinds they name.
+		eUnit_Metric = eMetric,
+		eUnit_Imperial = eImperial
 	}
 
 	public static class TUnitConsts {

@@ -1,7 +1,7 @@
 namespace RT_PCB
 {
     /// <summary>
-    /// Out and In bracket the four diagonal directions; Last is In at value 5.
+    /// Out and In bracket the four diagonal directions.
     /// </summary>
     public enum TBGAFanoutDirection : byte
     {
@@ -10,12 +10,20 @@ namespace RT_PCB
         eBGAFanoutDirection_SE = 2,
         eBGAFanoutDirection_SW = 3,
         eBGAFanoutDirection_NW = 4,
-        eBGAFanoutDirection_In = 5
+        eBGAFanoutDirection_In = 5,
+
+        // Kinds that 038 reads and this enum lacked.
+        eBGADirection_Unknown,
+        eBGADirection_Horizontal,
+        eBGADirection_Vertical,
+        eBGADirection_ClockWise,
+        eBGADirection_CounterClockWise,
+        eBGADirection_Windmill
     }
 
     public static class TBGAFanoutDirectionConsts
     {
         public const TBGAFanoutDirection First = TBGAFanoutDirection.eBGAFanoutDirection_Out;
-        public const TBGAFanoutDirection Last = TBGAFanoutDirection.eBGAFanoutDirection_In;
+        public const TBGAFanoutDirection Last = TBGAFanoutDirection.eBGADirection_Windmill;
     }
 }

@@ -11,11 +11,21 @@ namespace RT_PCB
         eNetTopology_DaisyChain_Simple,
         eNetTopology_DaisyChain_MidDriven,
         eNetTopology_DaisyChain_Balanced,
-        eNetTopology_Starburst
+        eNetTopology_Starburst,
+
+        // Another version's names that 038 reads: aliases of the kinds they name, and kinds this enum lacked.
+        eTopology_HDaisy,
+        eTopology_VDaisy,
+        eTopology_Steiner,
+        eTopology_TJunctionType1,
+        eTopology_TJunctionType2,
+        eTopology_Unknown,
+        eTopology_Shortest = eNetTopology_Shortest,
+        eTopology_StarBurst = eNetTopology_Starburst
     }
     public static class TNetTopologyConsts
     {
         public const TNetTopology First = TNetTopology.eNetTopology_Shortest;
-        public const TNetTopology Last = TNetTopology.eNetTopology_Starburst;
+        public const TNetTopology Last = TNetTopology.eTopology_Unknown;
     }
 }

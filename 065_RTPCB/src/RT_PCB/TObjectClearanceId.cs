@@ -24,12 +24,27 @@ namespace RT_PCB
         eObjectClearance_Custom,
         eObjectClearance_Xdp_Uniconnect,
         eObjectClearance_Xdp_Routingpair,
-        eObjectClearance_Xdp_RoutingFanout
+        eObjectClearance_Xdp_RoutingFanout,
+
+        // Another version's names that 038 reads: aliases of the kinds they name, and kinds this enum lacked.
+        ObjectClearanceType_Pad,
+        ObjectClearanceType_BoardOutline,
+        ObjectClearanceType_Component,
+        ObjectClearanceType_CoordMark,
+        ObjectClearanceType_Coordinate,
+        ObjectClearanceType_Dimension,
+        ObjectClearanceType_Arc = eObjectClearanceID_Arc,
+        ObjectClearanceType_Track = eObjectClearanceID_Track,
+        ObjectClearanceType_Via = eObjectClearanceID_Via,
+        ObjectClearanceType_Fill = eObjectClearanceID_Fill,
+        ObjectClearanceType_Polygon = eObjectClearanceID_Poly,
+        ObjectClearanceType_PolyRegion = eObjectClearanceID_Region,
+        ObjectClearanceType_String = eObjectClearanceID_Text
     }
 
     public static class TObjectClearanceIdConsts
     {
         public const TObjectClearanceId First = TObjectClearanceId.eObjectClearanceID_Arc;
-        public const TObjectClearanceId Last = TObjectClearanceId.eObjectClearance_Xdp_RoutingFanout;
+        public const TObjectClearanceId Last = TObjectClearanceId.ObjectClearanceType_Dimension;
     }
 }

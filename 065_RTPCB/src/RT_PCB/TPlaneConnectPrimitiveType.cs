@@ -8,11 +8,15 @@ namespace RT_PCB
         ePlanePadAndVia,
         ePlanePad,
         ePlaneVia,
-        eConnectPrimitive_PolyOrCopper
+        eConnectPrimitive_PolyOrCopper,
+
+        // Kinds that 038 reads and this enum lacked.
+        PlaneConnectTrack,
+        PlaneConnectArc
     }
     public static class TPlaneConnectPrimitiveTypeConsts
     {
         public const TPlaneConnectPrimitiveType First = TPlaneConnectPrimitiveType.ePlanePadAndVia;
-        public const TPlaneConnectPrimitiveType Last = TPlaneConnectPrimitiveType.eConnectPrimitive_PolyOrCopper;
+        public const TPlaneConnectPrimitiveType Last = TPlaneConnectPrimitiveType.PlaneConnectArc;
     }
 }

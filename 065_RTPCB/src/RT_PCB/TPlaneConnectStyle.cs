@@ -7,7 +7,12 @@ namespace RT_PCB
     {
         eReliefConnectToPlane,
         eDirectConnectToPlane,
-        eNoConnect
+        eNoConnect,
+
+        // Another version's names that 038 reads: aliases of the kinds they name.
+        PlaneRelief = eReliefConnectToPlane,
+        PlaneDirect = eDirectConnectToPlane,
+        PlaneNoConnect = eNoConnect
     }
     public static class TPlaneConnectStyleConsts
     {

@@ -11,6 +11,11 @@ namespace RT_PCB
         ePolySMDPad,
         ePolyVia,
         eConnectPrimitive_PolyOrCopper,
+
+        // Another version's names that 038 reads: aliases of the kinds they name, and kinds this enum lacked.
+        PolygonConnectPAD,
+        PolygonConnectTrack,
+        PolygonConnectVia = ePolyVia
     }
 
     /// <summary>
@@ -19,6 +24,6 @@ namespace RT_PCB
     public static class TPolygonConnectPrimitiveTypeConsts
     {
         public const TPolygonConnectPrimitiveType First = TPolygonConnectPrimitiveType.ePolyPadAndVia;
-        public const TPolygonConnectPrimitiveType Last = TPolygonConnectPrimitiveType.eConnectPrimitive_PolyOrCopper;
+        public const TPolygonConnectPrimitiveType Last = TPolygonConnectPrimitiveType.PolygonConnectTrack;
     }
 }

@@ -12,8 +12,15 @@ namespace RT_PCB
         ePolygonReliefAngle_135,
         e180,
         e270,
+        // A kind that 038 reads and this enum lacked (before the aliases, so it takes the next value).
+        PolygonRelief5Degrees,
         e0 = ePolygonReliefAngle_0,
         e90 = ePolygonReliefAngle_90,
+
+        // Another version's names that 038 reads: aliases of the kinds they name.
+        PolygonRelief0Degrees = ePolygonReliefAngle_0,
+        PolygonRelief45Degrees = ePolygonReliefAngle_45,
+        PolygonRelief90Degrees = ePolygonReliefAngle_90
     }
 
     /// <summary>
@@ -23,6 +30,6 @@ namespace RT_PCB
     public static class TPolygonReliefAngleConsts
     {
         public const TPolygonReliefAngle First = TPolygonReliefAngle.ePolygonReliefAngle_45;
-        public const TPolygonReliefAngle Last = TPolygonReliefAngle.e270;
+        public const TPolygonReliefAngle Last = TPolygonReliefAngle.PolygonRelief5Degrees;
     }
 }

@@ -85,14 +85,17 @@ namespace RT_PCB
         eRule_SystemNeckDown,
         eRule_SystemZAxisClearance,
         eRule_Wirebond,
+
+        // Kinds that 038 reads and this enum lacked.
+        eRule_HoleRepair
     }
 
     /// <summary>
-    /// The range 0 to 69 includes eRule_None. Loops over First to Last visit it too.
+    /// The range 0 to 74 includes eRule_None. Loops over First to Last visit it too.
     /// </summary>
     public static class TRuleKindConsts
     {
         public const TRuleKind First = TRuleKind.eRule_Clearance;
-        public const TRuleKind Last = TRuleKind.eRule_Wirebond;
+        public const TRuleKind Last = TRuleKind.eRule_HoleRepair;
     }
 }

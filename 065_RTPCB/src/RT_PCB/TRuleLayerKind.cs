@@ -7,6 +7,10 @@ namespace RT_PCB
     {
         eRuleLayerKind_SameLayer,
         eRuleLayerKind_AdjacentLayer,
+
+        // Another version's names that 038 reads: aliases of the kinds they name.
+        eRuleSameLayers = eRuleLayerKind_SameLayer,
+        eRuleAdjacentLayers = eRuleLayerKind_AdjacentLayer
     }
 
     /// <summary>

@@ -7,6 +7,10 @@ namespace RT_PCB
     {
         eLowLevel,
         eHighLevel,
+
+        // Another version's names that 038 reads: aliases of the kinds they name.
+        eSigLevel_Low = eLowLevel,
+        eSigLevel_High = eHighLevel
     }
 
     /// <summary>

@@ -8,6 +8,11 @@ namespace RT_PCB
         eConstantLevel,
         eSinglePulse,
         ePeriodicPulse,
+
+        // Another version's names that 038 reads: aliases of the kinds they name, and kinds this enum lacked.
+        eStimulus_NotDriven,
+        eStimulus_Pulse = eSinglePulse,
+        eStimulus_Periodic = ePeriodicPulse
     }
 
     /// <summary>
@@ -16,6 +21,6 @@ namespace RT_PCB
     public static class TStimulusTypeConsts
     {
         public const TStimulusType First = TStimulusType.eConstantLevel;
-        public const TStimulusType Last = TStimulusType.ePeriodicPulse;
+        public const TStimulusType Last = TStimulusType.eStimulus_NotDriven;
     }
 }

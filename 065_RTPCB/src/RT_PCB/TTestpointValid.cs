@@ -9,5 +9,11 @@ namespace RT_PCB
         eInvalid,
         eIgnore,
         eRequireAtLeafs,
+
+        // Kinds that 038 reads and this enum lacked.
+        eTestpointValid_Any,
+        eTestpointValid_Top,
+        eTestpointValid_Bottom,
+        eTestpointValid_No
     }
 }

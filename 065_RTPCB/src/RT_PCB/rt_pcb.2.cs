@@ -174,12 +174,17 @@ namespace RT_PCB
         eCornerStyle_90 = 0,
         eCornerStyle_45 = 1,
         eCornerStyle_Round = 2,
+
+        // Another version's names that 038 reads: aliases of the kinds they name, and kinds this enum lacked.
+        eArc90Corner,
+        eChamfered45Corner = eCornerStyle_45,
+        eRoundedCorner = eCornerStyle_Round
     }
 
     public static class TCornerStyleConsts
     {
         public const TCornerStyle First = TCornerStyle.eCornerStyle_90;
-        public const TCornerStyle Last = TCornerStyle.eCornerStyle_Round;
+        public const TCornerStyle Last = TCornerStyle.eArc90Corner;
     }
 
     [StructLayout(LayoutKind.Sequential, Pack = 8)]
@@ -766,12 +771,20 @@ namespace RT_PCB
         eFanoutDirection_InThenOut = 3,
         eFanoutDirection_OutThenIn = 4,
         eFanoutDirection_Alternating = 5,
+
+        // Another version's names that 038 reads: aliases of the kinds they name, and kinds this enum lacked.
+        eDirection_Unknown,
+        eFanoutDirection_InBound,
+        eFanoutDirection_ApexToBase,
+        eFanoutDirection_BaseToApex,
+        eFanoutDirection_ComponentSide,
+        eDirection_None = eFanoutDirection_None
     }
 
     public static class TFanoutDirectionConsts
     {
         public const TFanoutDirection First = TFanoutDirection.eFanoutDirection_None;
-        public const TFanoutDirection Last = TFanoutDirection.eFanoutDirection_Alternating;
+        public const TFanoutDirection Last = TFanoutDirection.eFanoutDirection_ComponentSide;
     }
 
     public enum TFanoutStyle : byte
@@ -781,12 +794,19 @@ namespace RT_PCB
         eFanoutStyle_Staggered = 2,
         eFanoutStyle_BGA = 3,
         eFanoutStyle_UnderPads = 4,
+
+        // Another version's names that 038 reads: aliases of the kinds they name, and kinds this enum lacked.
+        eNoFanout,
+        eUnknownStyle,
+        eInvertedVia,
+        eInvertedNoVia,
+        eAutoFanout = eFanoutStyle_Auto
     }
 
     public static class TFanoutStyleConsts
     {
         public const TFanoutStyle First = TFanoutStyle.eFanoutStyle_Auto;
-        public const TFanoutStyle Last = TFanoutStyle.eFanoutStyle_UnderPads;
+        public const TFanoutStyle Last = TFanoutStyle.eInvertedNoVia;
     }
 
     public enum TFromToDisplayMode : byte

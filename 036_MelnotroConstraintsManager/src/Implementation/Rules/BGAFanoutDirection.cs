@@ -19,6 +19,14 @@ namespace Melnotro.ConstraintsManager.Implementation.Rules
         [Display(Name = "North-West")]
         NW,
         [Display(Name = "Towards Between Pads")]
-        In
+        In,
+
+        // Kinds that 038 reads and this enum lacked.
+        FanoutBgaDirectionUnknown,
+        FanoutBgaDirectionHorizontal,
+        FanoutBgaDirectionVertical,
+        FanoutBgaDirectionClockWise,
+        FanoutBgaDirectionCounterClockWise,
+        FanoutBgaDirectionWindmill
     }
 }

@@ -10,6 +10,10 @@ namespace Melnotro.ConstraintsManager.Implementation.Rules
         [Display(Name = "Close To Pad (Follow Rules)")]
         Closest,
         [Display(Name = "Centered Between Pads")]
-        Centered
+        Centered,
+
+        // Kinds that 038 reads and this enum lacked.
+        FanoutBgaViaModeParallelToEscapeRouteUnknown,
+        FanoutBgaViaModeUnderTheBallPad
     }
 }

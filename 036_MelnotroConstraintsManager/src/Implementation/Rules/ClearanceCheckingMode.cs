@@ -10,6 +10,10 @@ namespace Melnotro.ConstraintsManager.Implementation.Rules
         [Display(Name = "Exposed Cooper")]
         ExposedCooper,
         [Display(Name = "Solder Mask Openings")]
-        SolderMaskOpenings
+        SolderMaskOpenings,
+
+        // Kinds that 038 reads and this enum lacked.
+        Connected,
+        Disconnected
     }
 }

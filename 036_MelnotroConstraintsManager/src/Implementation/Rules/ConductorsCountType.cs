@@ -6,6 +6,10 @@ namespace Melnotro.ConstraintsManager.Implementation.Rules
     public enum ConductorsCountType
     {
         Two,
-        Four
+        Four,
+
+        // Another version's names that 038 reads: aliases of the kinds they name.
+        TwoConductors = Two,
+        FourConductors = Four
     }
 }

@@ -19,6 +19,14 @@ namespace Melnotro.ConstraintsManager.Implementation.Rules
         [Display(Name = "Out Then In")]
         OutThenIn,
         [Display(Name = "Alternating In and Out")]
-        Alternating
+        Alternating,
+
+        // Another version's names that 038 reads: aliases of the kinds they name, and kinds this enum lacked.
+        FanoutDirectionUnknown,
+        FanoutDirectionInbound,
+        FanoutDirectionApexToBase,
+        FanoutDirectionBaseToApex,
+        FanoutDirectionComponentSide,
+        FanoutDirectionNone = None
     }
 }

@@ -16,6 +16,13 @@ namespace Melnotro.ConstraintsManager.Implementation.Rules
         [Display(Name = "BGA")]
         BGA,
         [Display(Name = "Under Pads")]
-        UnderPads
+        UnderPads,
+
+        // Another version's names that 038 reads: aliases of the kinds they name, and kinds this enum lacked.
+        FanoutNone,
+        FanoutUnknown,
+        FanoutInvertedVia,
+        FanoutInvertedNoVia,
+        FanoutAuto = Auto
     }
 }

@@ -11,5 +11,8 @@ namespace Melnotro.ConstraintsManager.Implementation.Rules
         Absolute,
         [Display(Name = "Percent")]
         Percent,
+
+        // Another version's names that 038 reads: aliases of the kinds they name.
+        Percents = Percent
     }
 }

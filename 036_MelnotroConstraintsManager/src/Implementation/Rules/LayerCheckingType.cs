@@ -17,6 +17,9 @@ namespace Melnotro.ConstraintsManager.Implementation.Rules
         ///     This option takes into account adjacent primitives and the same primitives.
         /// </summary>
         [Display(Name = "Adjacent Layer")]
-        Adjacent
+        Adjacent,
+
+        // Another version's names that 038 reads: aliases of the kinds they name.
+        SameLayer = Same
     }
 }

@@ -10,6 +10,10 @@ namespace Melnotro.ConstraintsManager.Implementation.Rules
         [Display(Name = "Pad Connection")]
         Pad,
         [Display(Name = "Via Connection")]
-        Via
+        Via,
+
+        // Kinds that 038 reads and this enum lacked.
+        Arc,
+        Track
     }
 }

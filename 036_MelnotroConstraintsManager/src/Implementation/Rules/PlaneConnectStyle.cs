@@ -12,6 +12,10 @@ namespace Melnotro.ConstraintsManager.Implementation.Rules
         [Display(Name = "Relief Connect")]
         ReliefConnect,
         [Display(Name = "Direct Connect")]
-        DirectConnect
+        DirectConnect,
+
+        // Another version's names that 038 reads: aliases of the kinds they name.
+        Direct = DirectConnect,
+        ReliefConnected = ReliefConnect
     }
 }

@@ -15,6 +15,12 @@ namespace Melnotro.ConstraintsManager.Implementation.Rules
         [Display(Name = "90 Degrees")]
         NinetyDegrees,
         [Display(Name = "135 Degrees")]
-        OneHundredThirtyFiveDegrees
+        OneHundredThirtyFiveDegrees,
+
+        // Another version's names that 038 reads: aliases of the kinds they name, and kinds this enum lacked.
+        _5Degrees,
+        _0Degrees = ZeroDegrees,
+        _45Degrees = FortyFiveDegrees,
+        _90Degrees = NinetyDegrees
     }
 }

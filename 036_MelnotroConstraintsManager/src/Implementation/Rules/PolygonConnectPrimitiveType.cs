@@ -12,6 +12,10 @@ namespace Melnotro.ConstraintsManager.Implementation.Rules
         [Display(Name = "SMD Pad Connection")]
         SMDPad,
         [Display(Name = "Via Connection")]
-        Via
+        Via,
+
+        // Kinds that 038 reads and this enum lacked.
+        Pad,
+        Track
     }
 }

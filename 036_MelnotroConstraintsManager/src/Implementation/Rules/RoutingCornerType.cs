@@ -12,6 +12,11 @@ namespace Melnotro.ConstraintsManager.Implementation.Rules
         [Display(Name = "45 Degrees")]
         Corner45,
         [Display(Name = "Rounded")]
-        CornerRound
+        CornerRound,
+
+        // Another version's names that 038 reads: aliases of the kinds they name, and kinds this enum lacked.
+        Arc,
+        Chamfered45 = Corner45,
+        Round = CornerRound
     }
 }

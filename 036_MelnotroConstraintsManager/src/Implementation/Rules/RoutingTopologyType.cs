@@ -21,6 +21,14 @@ namespace Melnotro.ConstraintsManager.Implementation.Rules
         [Display(Name = "Daisy-Balanced")]
         DaisyChain_Balanced,
         [Display(Name = "Starburst")]
-        Starburst
+        Starburst,
+
+        // Another version's names that 038 reads: aliases of the kinds they name, and kinds this enum lacked.
+        HDaisy,
+        VDaisy,
+        Steiner,
+        TeeType1,
+        TeeType2,
+        StarBurst = Starburst
     }
 }

@@ -10,6 +10,9 @@ namespace Melnotro.ConstraintsManager.Implementation.Rules
         [Display(Name = "Min/Max preferred")]
         MinMax,
         [Display(Name = "Template preferred")]
-        Template
+        Template,
+
+        // Kinds that 038 reads and this enum lacked.
+        Shape
     }
 }

@@ -10,6 +10,10 @@ namespace Melnotro.ConstraintsManager.Implementation.Rules
         [Display(Name = "Low Level")]
         LowLevel,
         [Display(Name = "High Level")]
-        HighLevel
+        HighLevel,
+
+        // Another version's names that 038 reads: aliases of the kinds they name.
+        Low = LowLevel,
+        High = HighLevel
     }
 }

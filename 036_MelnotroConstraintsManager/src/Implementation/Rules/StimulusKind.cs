@@ -12,6 +12,11 @@ namespace Melnotro.ConstraintsManager.Implementation.Rules
         [Display(Name = "Single Pulse")]
         SinglePulse,
         [Display(Name = "Periodic Pulse")]
-        PeriodicPulse
+        PeriodicPulse,
+
+        // Another version's names that 038 reads: aliases of the kinds they name, and kinds this enum lacked.
+        NotDriven,
+        Pulse = SinglePulse,
+        Periodic = PeriodicPulse
     }
 }

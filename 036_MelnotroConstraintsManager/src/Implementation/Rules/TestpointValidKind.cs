@@ -15,6 +15,12 @@ namespace Melnotro.ConstraintsManager.Implementation.Rules
         [Display(Name = "Don't Care")]
         Ignore,
         [Display(Name = "At Each Leaf Node")]
-        RequireAtLeafs
+        RequireAtLeafs,
+
+        // Kinds that 038 reads and this enum lacked.
+        Any,
+        Top,
+        Bottom,
+        No
     }
 }

@@ -10,6 +10,9 @@ namespace Melnotro.ConstraintsManager.Implementation.Rules
         [Display(Name = "Infinity")]
         Infinity,
         [Display(Name = "Specified")]
-        Specified
+        Specified,
+
+        // Another version's names that 038 reads: aliases of the kinds they name.
+        Infinite = Infinity
     }
 }

@@ -9,7 +9,7 @@ namespace Melnotro.ConstraintsManager.Implementation.Scopes
     /// </summary>
     public class ScopeGroupData : BaseScopeData, IScopeGroupData
     {
-        public ScopeGroupData(string name, ScopeGroupType groupType, bool isClass, bool isSet, bool isPredefined)
+        public ScopeGroupData(string name, ScopeGroupType groupType, bool isClass = false, bool isSet = false, bool isPredefined = false)
             : base(isPredefined)
         {
             this.Name = name;

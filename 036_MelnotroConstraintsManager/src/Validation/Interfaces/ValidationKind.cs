@@ -39,6 +39,10 @@ namespace Melnotro.ConstraintsManager.Validation.Interfaces
         Structure,
         TrackWidth,
         ViaDiameter,
-        ViaHoleSize
+        ViaHoleSize,
+
+        // Another version's names that 038 reads: aliases of the kinds they name.
+        DeadRule = DeadRules,
+        OverlappingClassMember = OverlappingClassMembers
     }
 }

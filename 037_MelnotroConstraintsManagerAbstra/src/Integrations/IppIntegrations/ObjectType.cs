@@ -12,6 +12,11 @@ namespace Melnotro.ConstraintsManager.Abstractions.Integrations.IppIntegrations
         Column,
         GroupColumn,
         CustomExpression,
-        Validation
+        Validation,
+
+        // Another version's names that 038 reads: aliases of the kinds they name, and kinds this enum lacked.
+        ConstraintSet,
+        RuleColumn = Column,
+        RuleColumnGroup = GroupColumn
     }
 }

@@ -21,4 +21,7 @@ public class NotificationMessageBase : IMessage, INotification, INotificationMes
     }
 
     public object Sender { get; }
+
+    /// <summary>The host reads a message's code through INotification too: the message's own notification code.</summary>
+    public int GetCode() => (this as ITypedNotification)?.GetNotificationCode() ?? 0;
 }

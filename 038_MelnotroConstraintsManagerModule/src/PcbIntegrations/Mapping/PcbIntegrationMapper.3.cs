@@ -9,13 +9,11 @@ using Melnotro.ConstraintsManager.Implementation.Rules.Signal;
 using Melnotro.Data.Dimensional;
 using Melnotro.Dxp.Interfaces;
 using Melnotro.Internal;
-using Melnotro.PCBInterfaces.Board;
 
 using PCBInterfaces;
 
 using RT_PCB;
 
-using CollectionUtils = PCBInterfaces.CollectionUtils;
 
 namespace Melnotro.ConstraintsManager.Module.PcbIntegrations.Mapping
 {
@@ -38,7 +36,7 @@ namespace Melnotro.ConstraintsManager.Module.PcbIntegrations.Mapping
 				                                         // The angle is passed through with no unit
 				                                         // conversion, unlike the length-based rules, so both
 				                                         // sides must use the same angle unit.
-				                                         itera.SetState_Minimum(data.MinimumAngle);
+				                                         itera.SetState_Minimum(data.MinimumAngle.Value);
 				                                         itera.SetState_CheckTracksOnly(data.CheckTracksOnly);
 			                                         });
 
@@ -50,7 +48,7 @@ namespace Melnotro.ConstraintsManager.Module.PcbIntegrations.Mapping
 				                                         // priority. A negative value would wrap to a large
 				                                         // number rather than fail.
 				                                         data.InternalPriority = (uint)itera.Priority();
-				                                         data.MinimumAngle = itera.GetState_Minimum();
+				                                         data.MinimumAngle = new AngleDegreeValue(itera.GetState_Minimum());
 				                                         data.CheckTracksOnly = itera.GetState_CheckTracksOnly();
 			                                         });
 
@@ -93,12 +91,8 @@ namespace Melnotro.ConstraintsManager.Module.PcbIntegrations.Mapping
 				                                       }
 				                                       else
 				                                       {
-					                                       // MinimumPercents and MaximumPercents are nullable.
-					                                       // Calling .Value throws InvalidOperationException
-					                                       // when either is null, so percent mode requires both
-					                                       // to be set.
-					                                       itera.SetState_MinPercent(data.MinimumPercents.Value);
-					                                       itera.SetState_MaxPercent(data.MaximumPercents.Value);
+					                                       itera.SetState_MinPercent((float)data.MinimumPercents.Value);
+					                                       itera.SetState_MaxPercent((float)data.MaximumPercents.Value);
 					                                       itera.SetState_AbsoluteValues(false);
 				                                       }
 			                                       });
@@ -119,8 +113,8 @@ namespace Melnotro.ConstraintsManager.Module.PcbIntegrations.Mapping
 				                                       }
 				                                       else
 				                                       {
-					                                       data.MinimumPercents = itera.GetState_MinPercent();
-					                                       data.MaximumPercents = itera.GetState_MaxPercent();
+					                                       data.MinimumPercents = new RelativePercentValue(itera.GetState_MinPercent());
+					                                       data.MaximumPercents = new RelativePercentValue(itera.GetState_MaxPercent());
 					                                       data.MeasurementMethod = HoleSizeMeasurementMethod.Percents;
 				                                       }
 
@@ -219,10 +213,10 @@ namespace Melnotro.ConstraintsManager.Module.PcbIntegrations.Mapping
 				                                          data.Tolerance = CoordToMils(itera.GetState_NetAntennaeTolerance()) * Length.Mil;
 			                                          });
 
-			// Board outline clearance has no rule-specific fields mapped here. It only carries the
-			// shared filter and layer settings.
-			RegisterDataToPcbMapping<BoardOutlineClearanceData>(SetDesignItemFiltersAndLayer);
-			RegisterPcbToDataMapping<BoardOutlineClearanceData>(GetDesignItemFiltersAndLayer);
+			// Board outline clearance maps its clearance matrix in both directions (its handlers
+			// stand in PcbIntegrationMapper.7).
+			RegisterDataToPcbMapping<BoardOutlineClearanceData>(BoardOutlineClearanceToPcb);
+			RegisterPcbToDataMapping<BoardOutlineClearanceData>(BoardOutlineClearanceFromPcb);
 
 			RegisterDataToPcbMapping<LayerPairsData>((data, constraint, provider) =>
 			                                         {
@@ -285,7 +279,7 @@ namespace Melnotro.ConstraintsManager.Module.PcbIntegrations.Mapping
 				                                                 data.Expansion = CoordToMils(itera.GetState_Expansion()) * Length.Mil;
 				                                                 data.UsePaste = itera.GetState_UsePaste();
 				                                                 data.UsePercents = itera.GetState_UsePercent();
-				                                                 data.Percents = itera.GetState_Percent();
+				                                                 data.Percents = new RelativePercentValue(itera.GetState_Percent());
 			                                                 });
 
 			RegisterDataToPcbMapping<SolderMaskExpansionData>((data, constraint, provider) =>
@@ -323,28 +317,28 @@ namespace Melnotro.ConstraintsManager.Module.PcbIntegrations.Mapping
 		}
 
 		/// <summary>
-		/// Placement rules carry no fields of their own here. Every type reuses the shared
-		/// design-item filter and layer handlers in both directions.
+		/// Each placement rule type is mapped by its own handlers in both directions (they stand in
+		/// PcbIntegrationMapper.7 and PcbIntegrationMapper.PermittedLayers).
 		/// </summary>
 		private static void CreatePlacementRuleTypeMapping()
 		{
-			RegisterDataToPcbMapping<ComponentClearanceData>(SetDesignItemFiltersAndLayer);
-			RegisterPcbToDataMapping<ComponentClearanceData>(GetDesignItemFiltersAndLayer);
+			RegisterDataToPcbMapping<ComponentClearanceData>(ComponentClearanceToPcb);
+			RegisterPcbToDataMapping<ComponentClearanceData>(ComponentClearanceFromPcb);
 
-			RegisterDataToPcbMapping<PermittedLayersData>(SetDesignItemFiltersAndLayer);
-			RegisterPcbToDataMapping<PermittedLayersData>(GetDesignItemFiltersAndLayer);
+			RegisterDataToPcbMapping<PermittedLayersData>(PermittedLayersToPcb);
+			RegisterPcbToDataMapping<PermittedLayersData>(PermittedLayersFromPcb);
 
-			RegisterDataToPcbMapping<HeightData>(SetDesignItemFiltersAndLayer);
-			RegisterPcbToDataMapping<HeightData>(GetDesignItemFiltersAndLayer);
+			RegisterDataToPcbMapping<HeightData>(HeightToPcb);
+			RegisterPcbToDataMapping<HeightData>(HeightFromPcb);
 
-			RegisterDataToPcbMapping<RoomDefinitionData>(SetDesignItemFiltersAndLayer);
-			RegisterPcbToDataMapping<RoomDefinitionData>(GetDesignItemFiltersAndLayer);
+			RegisterDataToPcbMapping<RoomDefinitionData>(RoomDefinitionToPcb);
+			RegisterPcbToDataMapping<RoomDefinitionData>(RoomDefinitionFromPcb);
 
-			RegisterDataToPcbMapping<NetsToIgnoreData>(SetDesignItemFiltersAndLayer);
-			RegisterPcbToDataMapping<NetsToIgnoreData>(GetDesignItemFiltersAndLayer);
+			RegisterDataToPcbMapping<NetsToIgnoreData>(NetsToIgnoreToPcb);
+			RegisterPcbToDataMapping<NetsToIgnoreData>(NetsToIgnoreFromPcb);
 			
-			RegisterDataToPcbMapping<ComponentOrientationsData>(SetDesignItemFiltersAndLayer);
-			RegisterPcbToDataMapping<ComponentOrientationsData>(GetDesignItemFiltersAndLayer);
+			RegisterDataToPcbMapping<ComponentOrientationsData>(ComponentOrientationsToPcb);
+			RegisterPcbToDataMapping<ComponentOrientationsData>(ComponentOrientationsFromPcb);
 		}
 
 		#endregion

@@ -25,7 +25,7 @@ public partial class PcbIntegrationMapper
         {
             foreach (var target in objectTypes.Where(type => RuleDataDefaultValuesProvider.AvailableClearance.Contains(type)))
             {
-                var key = new ClearanceKey(source, target);
+                var key = new ClearanceKey(source.ToClearanceType(), target.ToClearanceType());
                 if (data.ClearanceByObjectTypeMatrix.ContainsKey(key))
                 {
                     rule.SetClearance(source, target, PcbHelper.ToPCBCoords(data.ClearanceByObjectTypeMatrix[key].Minimum));
@@ -60,7 +60,7 @@ public partial class PcbIntegrationMapper
         {
             foreach (var target in objectTypes)
             {
-                var key = new ClearanceKey(source, target);
+                var key = new ClearanceKey(source.ToClearanceType(), target.ToClearanceType());
                 // Layout coordinates are converted to mils and then scaled to a Length, the
                 // inverse of PcbHelper.ToPCBCoords used when writing.
                 var minimum = CoordToMils(rule.GetClearance(source, target)) * Length.Mil;
@@ -99,7 +99,7 @@ public partial class PcbIntegrationMapper
         {
             foreach (var target in objectTypes.Where(type => RuleDataDefaultValuesProvider.AvailableBoardOutlineClearanceTo.Contains(type)))
             {
-                var key = new ClearanceKey(source, target);
+                var key = new ClearanceKey(source.ToClearanceType(), target.ToClearanceType());
                 if (data.ClearanceByObjectTypeMatrix.ContainsKey(key))
                 {
                     rule.SetClearance(source, target, PcbHelper.ToPCBCoords(data.ClearanceByObjectTypeMatrix[key].Minimum));
@@ -124,7 +124,7 @@ public partial class PcbIntegrationMapper
         {
             foreach (var target in objectTypes.Where(type => RuleDataDefaultValuesProvider.AvailableBoardOutlineClearanceTo.Contains(type)))
             {
-                var key = new ClearanceKey(source, target);
+                var key = new ClearanceKey(source.ToClearanceType(), target.ToClearanceType());
                 var minimum = CoordToMils(rule.GetClearance(source, target)) * Length.Mil;
                 if (data.ClearanceByObjectTypeMatrix.ContainsKey(key))
                 {
@@ -184,8 +184,8 @@ public partial class PcbIntegrationMapper
         var layers = rule.GetState_PermittedLayers();
         data.InternalPriority = (uint)rule.Priority();
         // Only top and bottom layers are mapped; other permitted layers are ignored.
-        data.UseTopLayer = layers.ContainsValue(TV6_Layer.eTopLayer);
-        data.UseBottomLayer = layers.ContainsValue(TV6_Layer.eBottomLayer);
+        data.UseTopLayer = layers.ContainsValue(TV6_Layer.eV6_TopLayer);
+        data.UseBottomLayer = layers.ContainsValue(TV6_Layer.eV6_BottomLayer);
     }
 
     private static void HeightToPcb(HeightData data, IPCB_Rule constraint, IDataProvider provider)
@@ -214,7 +214,7 @@ public partial class PcbIntegrationMapper
         rule.SetState_Moveable(!data.RoomLocked);
         // Any placement other than Top maps to the bottom layer, and any style other than Inside
         // maps to confine-out.
-        rule.SetState_Layer(data.Placement == RoomPlacementType.Top ? TV6_Layer.eTopLayer : TV6_Layer.eBottomLayer);
+        rule.SetState_Layer(data.Placement == RoomPlacementType.Top ? TV6_Layer.eV6_TopLayer : TV6_Layer.eV6_BottomLayer);
         rule.SetState_Kind(data.Style == ConfinementStyle.Inside ? TConfinementStyle.eConfineIn : TConfinementStyle.eConfineOut);
 
         var shape = (IPCB_RegionShape)constraint;
@@ -277,7 +277,7 @@ public partial class PcbIntegrationMapper
         data.Y1 = CoordToMils(bounds.y1 - board.GetState_YOrigin()) * Length.Mil;
         data.X2 = CoordToMils(bounds.x2 - board.GetState_XOrigin()) * Length.Mil;
         data.Y2 = CoordToMils(bounds.y2 - board.GetState_YOrigin()) * Length.Mil;
-        data.Placement = rule.GetState_Layer() == TV6_Layer.eTopLayer ? RoomPlacementType.Top : RoomPlacementType.Bottom;
+        data.Placement = rule.GetState_Layer() == TV6_Layer.eV6_TopLayer ? RoomPlacementType.Top : RoomPlacementType.Bottom;
         data.Style = rule.GetState_Kind() == TConfinementStyle.eConfineIn ? ConfinementStyle.Inside : ConfinementStyle.Outside;
 
         var shape = (IPCB_RegionShape2)constraint;

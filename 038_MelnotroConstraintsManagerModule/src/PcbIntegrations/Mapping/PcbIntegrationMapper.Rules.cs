@@ -143,11 +143,11 @@ public partial class PcbIntegrationMapper
             RT_PCB.TTestpointAllowedSideSet sideSet = new();
             if (data.UseTopSide)
             {
-                sideSet.Set(RT_PCB.TTestpointAllowedSide.eTestpoint_Top);
+                sideSet.Set(RT_PCB.TTestpointAllowedSide.eAllowTopSide);
             }
             if (data.UseBottomSide)
             {
-                sideSet.Set(RT_PCB.TTestpointAllowedSide.eTestpoint_Bottom);
+                sideSet.Set(RT_PCB.TTestpointAllowedSide.eAllowBottomSide);
             }
             c.SetState_AllowedSide(sideSet);
 
@@ -183,8 +183,8 @@ public partial class PcbIntegrationMapper
             // Each side flag is read independently from the set, so an empty set clears both
             // flags.
             RT_PCB.TTestpointAllowedSideSet sideSet = c.GetState_AllowedSide();
-            data.UseTopSide = sideSet.ContainsValue(RT_PCB.TTestpointAllowedSide.eTestpoint_Top);
-            data.UseBottomSide = sideSet.ContainsValue(RT_PCB.TTestpointAllowedSide.eTestpoint_Bottom);
+            data.UseTopSide = sideSet.ContainsValue(RT_PCB.TTestpointAllowedSide.eAllowTopSide);
+            data.UseBottomSide = sideSet.ContainsValue(RT_PCB.TTestpointAllowedSide.eAllowBottomSide);
         });
         RegisterDataToPcbMapping<FabricationTestpointData>((data, constraint, provider) =>
         {
@@ -214,11 +214,11 @@ public partial class PcbIntegrationMapper
             RT_PCB.TTestpointAllowedSideSet sideSet = new();
             if (data.UseTopSide)
             {
-                sideSet.Set(RT_PCB.TTestpointAllowedSide.eTestpoint_Top);
+                sideSet.Set(RT_PCB.TTestpointAllowedSide.eAllowTopSide);
             }
             if (data.UseBottomSide)
             {
-                sideSet.Set(RT_PCB.TTestpointAllowedSide.eTestpoint_Bottom);
+                sideSet.Set(RT_PCB.TTestpointAllowedSide.eAllowBottomSide);
             }
             c.SetState_AllowedSide(sideSet);
 
@@ -249,8 +249,8 @@ public partial class PcbIntegrationMapper
             data.DistanceToViaHole = CoordToMils(c.GetState_DistanceToViaHoleCenter()) * Length.Mil;
             data.MinInterSpacing = CoordToMils(c.GetState_MinSpacing()) * Length.Mil;
             RT_PCB.TTestpointAllowedSideSet sideSet = c.GetState_AllowedSide();
-            data.UseTopSide = sideSet.ContainsValue(RT_PCB.TTestpointAllowedSide.eTestpoint_Top);
-            data.UseBottomSide = sideSet.ContainsValue(RT_PCB.TTestpointAllowedSide.eTestpoint_Bottom);
+            data.UseTopSide = sideSet.ContainsValue(RT_PCB.TTestpointAllowedSide.eAllowTopSide);
+            data.UseBottomSide = sideSet.ContainsValue(RT_PCB.TTestpointAllowedSide.eAllowBottomSide);
         });
 
     }

@@ -103,8 +103,8 @@ namespace Melnotro.ConstraintsManager.Module.PcbIntegrations.Mapping
 
         private static void CreateElectricalRuleTypeMapping()
         {
-            RegisterDataToPcbMapping<ClearanceData>(PcbMapper.MapInternalRuleDataToClearanceRule);
-            RegisterPcbToDataMapping<ClearanceData>(PcbMapper.MapClearanceRuleToInternalRuleData);
+            RegisterDataToPcbMapping<ClearanceData>(ClearanceToPcb);
+            RegisterPcbToDataMapping<ClearanceData>(ClearanceFromPcb);
 
             RegisterDataToPcbMapping<ShortCircuitData>((data, constraint, provider) =>
             {

@@ -33,6 +33,9 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
         Options,
 
         [Display(Name = "Signal Integrity")]
-        SignalIntegrity
+        SignalIntegrity,
+
+        // Kinds that 038 reads and this enum lacked.
+        Differential
     }
 }

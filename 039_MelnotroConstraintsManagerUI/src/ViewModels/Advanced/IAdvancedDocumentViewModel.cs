@@ -7,7 +7,7 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels.Advanced
     /// <summary>
     /// Adds cross-probing and custom scope management to the basic constraint commands.
     /// </summary>
-    public interface IAdvancedDocumentViewModel : IConstraintsViewModel
+    public interface IAdvancedDocumentViewModel : IDocumentViewChildViewModel, IConstraintsViewModel
     {
         ICommand CrossProbeCommand { get; }
 

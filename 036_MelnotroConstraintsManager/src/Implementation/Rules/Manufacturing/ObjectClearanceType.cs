@@ -68,6 +68,15 @@ namespace Melnotro.ConstraintsManager.Implementation.Rules.Manufacturing
         MinimumTestPointAccess,
         Neck,
         Pad,
-        StandartLayout
+        StandartLayout,
+
+        // Kinds that 038 reads and this enum lacked.
+        BoardArea,
+        BoardOutline,
+        Component,
+        Net,
+        CoordMark,
+        Coordinate,
+        Dimension
     }
 }
