@@ -30,7 +30,7 @@ public class BrowserSceneExternalForm : HTMLViewExternalForm, INotificationHandl
         string expandedUrl;
         // Only http and https targets pass through unchanged; anything else is prefixed with
         // baseAddress.
-        if (Uri.TryCreate(URL, UriKind.RelativeOrAbsolute, out var fullAdress) && (fullAdress.Scheme == Uri.UriSchemeHttp || fullAdress.Scheme == Uri.UriSchemeHttps))
+        if (Uri.TryCreate(URL, UriKind.RelativeOrAbsolute, out var fullAdress) && fullAdress.IsAbsoluteUri && (fullAdress.Scheme == Uri.UriSchemeHttp || fullAdress.Scheme == Uri.UriSchemeHttps))
             expandedUrl = URL;
         else
         {
