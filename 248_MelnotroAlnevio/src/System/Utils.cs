@@ -48,7 +48,7 @@ namespace Melnotro.Alnevio.System
             return symbol;
         }
 
-        public static string ReadResponseAsString(HttpWebResponse response)
+        public static string ReadResponseAsString(this HttpWebResponse response)
         {
             // Falls back to UTF-8 only when no charset is reported. GetEncoding throws for a name
             // it does not know.

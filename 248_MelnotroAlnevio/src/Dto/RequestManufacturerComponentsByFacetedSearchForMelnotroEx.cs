@@ -1,0 +1,9 @@
+using Melnotro.Alnevio.Attributes;
+
+namespace Melnotro.Alnevio.Dto
+{
+    [Route("/RequestManufacturerComponentsByFacetedSearchForMelnotroEx")]
+    public class RequestManufacturerComponentsByFacetedSearchForMelnotroEx
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using Melnotro.Alnevio.Attributes;
+
+namespace Melnotro.Alnevio.Dto
+{
+    [Route("/RequestSupplierComponentsByManufacturerComponentId")]
+    public class RequestSupplierComponentsByManufacturerComponentId
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Melnotro.Alnevio.Dto
+{
+    public class SubscriptionStatus
+    {
+    }
+}

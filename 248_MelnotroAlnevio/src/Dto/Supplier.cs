@@ -1,0 +1,7 @@
+namespace Melnotro.Alnevio.Dto
+{
+    public class Supplier
+    {
+        public string SupName { get; set; }
+    }
+}
