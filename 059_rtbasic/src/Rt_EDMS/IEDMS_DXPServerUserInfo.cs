@@ -29,5 +29,7 @@ namespace Rt_EDMS
         /// <summary>The names of the licence features the user is allowed.</summary>
         [return: MarshalAs(UnmanagedType.Interface)]
         RT_CommonInterfaces.IStrings GetAllowedFeatures();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool FeatureAllowed([In, MarshalAs(UnmanagedType.BStr)] string argFeatureName);
     }
 }

@@ -12,6 +12,7 @@ namespace Rt_EDMS
         eReleasedFileType_Released,
         eReleasedFileType_BOM,
         eReleasedFileType_Images,
+        ULB_FT_PUBLICATION,
         EDMS_FILE_RELEASED_AS_RECORDED = eReleasedFileType_Released,
     }
 }

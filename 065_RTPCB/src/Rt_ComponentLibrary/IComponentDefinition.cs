@@ -37,7 +37,7 @@ namespace Rt_ComponentLibrary
     void SetParentGroup([MarshalAs(UnmanagedType.Interface)] Rt_ComponentLibrary.IAbstractGroup argValue);
 
     [return: MarshalAs(UnmanagedType.Interface)]
-    Rt_EDMS.IModelChoiceList ModelChoices();
+    Rt_ComponentLibrary.IModelChoiceList ModelChoices();
 
     [return: MarshalAs(UnmanagedType.Interface)]
     Rt_EDMS.IParameterList Parameters();

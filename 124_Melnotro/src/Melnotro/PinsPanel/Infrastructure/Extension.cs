@@ -58,7 +58,7 @@ namespace Melnotro.PinsPanel.Infrastructure
 
             try
             {
-                TObjectSet objectSet = new TObjectSet(TObjectId.eSchPin);
+                Rt_Schematic.TObjectSet objectSet = new Rt_Schematic.TObjectSet(Rt_Schematic.TObjectId.ePin);
                 pinsIterator.AddFilter_ObjectSet(ref objectSet);
                 // First level only, so pins are taken from this component and not from nested
                 // objects.

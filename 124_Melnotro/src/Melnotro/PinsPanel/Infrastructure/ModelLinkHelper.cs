@@ -240,7 +240,7 @@ namespace Melnotro.PinsPanel.Infrastructure
             ISch_Iterator iterator = library.SchLibIterator_Create() as ISch_Iterator;
             try
             {
-                TObjectSet objectSet = new TObjectSet(TObjectId.eSchComponent);
+                Rt_Schematic.TObjectSet objectSet = new Rt_Schematic.TObjectSet(Rt_Schematic.TObjectId.eSchComponent);
                 iterator.AddFilter_ObjectSet(ref objectSet);
                 ISch_BasicContainer container = iterator.FirstSchObject();
                 while (container != null)

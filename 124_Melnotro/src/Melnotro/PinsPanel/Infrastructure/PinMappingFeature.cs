@@ -3,8 +3,6 @@ using Melnotro.PinsPanel.Utils;
 using DXP;
 using EDP;
 using Rt_EDMS;
-using Rt_ServerInterface;
-using Rt_ServerInterfaceEnum;
 
 namespace Melnotro.PinsPanel.Infrastructure
 {
