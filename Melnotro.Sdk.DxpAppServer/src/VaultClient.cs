@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Melnotro.Sdk.DxpAppServer.Extentions;
+using Melnotro.Sdk.DxpAppServer.Vault;
 using Melnotro.Sdk.DxpAppServer.VaultServiceProxy;
 
 namespace Melnotro.Sdk.DxpAppServer
@@ -22,6 +23,8 @@ namespace Melnotro.Sdk.DxpAppServer
         private readonly bool cachesRequests;
         private VaultClient memoryCachedClient;
         private string guid;
+        private DateTime memoryCacheStarted = DateTime.UtcNow;
+        private VaultServiceProxyClient proxyClient;
 
         public VaultClient(string serviceUrl, Func<string> sessionId)
             : this(serviceUrl, sessionId, new ConcurrentDictionary<string, object>(), false)
@@ -42,6 +45,12 @@ namespace Melnotro.Sdk.DxpAppServer
             this.cachesRequests = cachesRequests;
         }
 
+        /// <summary>The vault service's edit operations, called with the API version and session.</summary>
+        protected VaultServiceProxyClient ProxyClient => proxyClient ?? (proxyClient = new VaultServiceProxyClient(serviceUrl));
+
+        /// <summary>The version of the vault service's API the edit operations ask for.</summary>
+        protected string VaultApiVersion => "1.0";
+
         public string SessionID
         {
             get => sessionId();
@@ -53,7 +62,7 @@ namespace Melnotro.Sdk.DxpAppServer
 
         public VaultInfo GetVaultInfo() => Invoke<VaultInfo>("GetVaultInfo");
 
-        public VaultInfo VaultInfo => GetVaultInfo();
+        public virtual VaultInfo VaultInfo => GetVaultInfo();
 
         public VaultItemList GetItems(string filter, VaultRequestOptions options)
         {
@@ -72,7 +81,7 @@ namespace Melnotro.Sdk.DxpAppServer
             return result;
         }
 
-        public _ALU_ItemRevisionList GetItemRevisions(List<string> revisionGuids, VaultRequestOptions options = null) =>
+        public virtual _ALU_ItemRevisionList GetItemRevisions(List<string> revisionGuids, VaultRequestOptions options = null) =>
             Invoke<_ALU_ItemRevisionList>("GetItemRevisions", ("filter", DatabaseExtensions.GenerateSqlInClause(revisionGuids, ALU_Object.GUID_PropName)), ("options", options));
 
         /// <summary>The revisions a filter selects.</summary>
@@ -82,7 +91,7 @@ namespace Melnotro.Sdk.DxpAppServer
         public _ALU_ItemRevisionList GetItemRevisionsByItemIds(List<string> itemGuids, VaultRequestOptions options = null) =>
             Invoke<_ALU_ItemRevisionList>("GetItemRevisions", ("filter", DatabaseExtensions.GenerateSqlInClause(itemGuids, "ItemGUID")), ("options", options));
 
-        public VaultItemRevisionLinkList GetItemRevisionLinks(string filter, VaultRequestOptions options = null)
+        public virtual VaultItemRevisionLinkList GetItemRevisionLinks(string filter, VaultRequestOptions options = null)
         {
             var result = new VaultItemRevisionLinkList();
             result.AddRange(Invoke<List<ALU_ItemRevisionLink>>("GetItemRevisionLinks", ("filter", filter), ("options", options)).Select(l => new VaultItemRevisionLink(l)));
@@ -94,12 +103,45 @@ namespace Melnotro.Sdk.DxpAppServer
             Invoke<_ALU_LifeCycleStateList>("GetLifeCycleStates",
                 ("filter", guids.Any() ? DatabaseExtensions.GenerateSqlInClause(guids, ALU_Object.GUID_PropName) : ""), ("options", options));
 
-        public VaultFolderList GetFolders(string filter, VaultRequestOptions options = null)
+        public virtual VaultFolderList GetFolders(string filter, VaultRequestOptions options = null)
         {
             var result = new VaultFolderList();
             result.AddRange(Invoke<List<ALU_Folder>>("GetFolders", ("filter", filter), ("options", options)).Select(f => new VaultFolder(f)));
             return result;
         }
+
+        public virtual void AddFolders(VaultFolderList folderList) =>
+            ProxyClient.AddALU_Folders(VaultApiVersion, folderList.FolderList, SessionID);
+
+        public virtual void UpdateFolders(VaultFolderList folderList) =>
+            ProxyClient.UpdateALU_Folders(VaultApiVersion, folderList.FolderList, SessionID);
+
+        public virtual void MoveFolders(VaultMoveFolderList moveFolderList) =>
+            ProxyClient.MoveALU_Folders(VaultApiVersion, null, moveFolderList.MoveFolderList, SessionID);
+
+        public virtual void DeleteFolders(List<string> guids, VaultRequestOptions options = null)
+        {
+            var list = new _StringList();
+            list.AddRange(guids);
+            ProxyClient.DeleteALU_Folders(VaultApiVersion, list, options, SessionID);
+        }
+
+        public virtual void DeleteFolderByGuid(string guid, VaultRequestOptions options = null) =>
+            DeleteFolders(new List<string> { guid }, options);
+
+        public virtual void MoveItems(VaultMoveItemList moveItemList) =>
+            ProxyClient.MoveALU_Items(VaultApiVersion, null, moveItemList.MoveItemList, SessionID);
+
+        /// <summary>The lifecycle states a filter selects.</summary>
+        public virtual VaultLifeCycleStateList GetLifeCycleStates(string filter, VaultRequestOptions options = null) =>
+            new VaultLifeCycleStateList(Invoke<_ALU_LifeCycleStateList>("GetLifeCycleStates", ("filter", filter), ("options", options)));
+
+        /// <summary>The lifecycle state with the GUID; null when there is none.</summary>
+        public VaultLifeCycleState GetLifeCycleStateByGuid(string guid) =>
+            string.IsNullOrEmpty(guid) ? null : ExecuteWithMemCache(v => v.GetLifeCycleStates(new List<string> { guid })).Select(s => new VaultLifeCycleState(s)).FirstOrDefault();
+
+        public virtual VaultFolderTypeList GetFolderTypes(string filter = "") =>
+            new VaultFolderTypeList(Invoke<_ALU_FolderTypeList>("GetFolderTypes", ("filter", filter)));
 
         public List<ALU_Tag> GetTags(string filter, VaultRequestOptions options = null) =>
             Invoke<List<ALU_Tag>>("GetTags", ("filter", filter), ("options", options));
@@ -148,6 +190,13 @@ namespace Melnotro.Sdk.DxpAppServer
         public List<string> GetItemRevisionDownloadUrls(List<string> revisionGuids, VaultRequestOptions options) =>
             Invoke<List<string>>("GetItemRevisionDownloadUrls", ("revisionGuids", revisionGuids), ("options", options));
 
+        /// <summary>Where each revision is downloaded from, with each one's result.</summary>
+        public virtual ALU_URLResultList GetItemRevisionDownloadUrls2(List<string> revisionGuids, VaultRequestOptions options = null) =>
+            Invoke<ALU_URLResultList>("GetItemRevisionDownloadUrls2", ("revisionGuids", revisionGuids), ("options", options));
+
+        public virtual string GetItemRevisionDownloadUrl(string itemRevisionGuid, VaultRequestOptions options = null) =>
+            GetItemRevisionDownloadUrls(new List<string> { itemRevisionGuid }, options).FirstOrDefault();
+
         /// <summary>Where each image (by its key in the vault's storage) is downloaded from, in the order of the keys.</summary>
         public List<string> GetImageDownloadUrls(List<string> imageKeys) =>
             Invoke<List<string>>("GetImageDownloadUrls", ("imageKeys", imageKeys));
@@ -175,6 +224,21 @@ namespace Melnotro.Sdk.DxpAppServer
         /// Runs the requests on a client whose answers are kept in this client's memory: the same
         /// request is asked of the vault once.
         /// </summary>
+        /// <summary>
+        /// As ExecuteWithMemCache(requests), with what the memory keeps dropped first when it is
+        /// older than <paramref name="expiration"/> or <paramref name="updateCache"/> asks so.
+        /// </summary>
+        public T ExecuteWithMemCache<T>(Func<VaultClient, T> requests, TimeSpan expiration, bool updateCache)
+        {
+            if (updateCache || DateTime.UtcNow - memoryCacheStarted > expiration)
+            {
+                memoryCache.Clear();
+                memoryCacheStarted = DateTime.UtcNow;
+            }
+
+            return ExecuteWithMemCache(requests);
+        }
+
         public T ExecuteWithMemCache<T>(Func<VaultClient, T> requests) =>
             requests(memoryCachedClient ?? (memoryCachedClient = new VaultClient(serviceUrl, sessionId, memoryCache, true)));
 

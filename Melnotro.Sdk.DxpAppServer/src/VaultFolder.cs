@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Melnotro.Sdk.DxpAppServer.VaultServiceProxy;
 
 namespace Melnotro.Sdk.DxpAppServer
@@ -16,5 +17,24 @@ namespace Melnotro.Sdk.DxpAppServer
 
     public class VaultFolderList : List<VaultFolder>
     {
+        public VaultFolderList()
+        {
+        }
+
+        public VaultFolderList(_ALU_FolderList folders)
+        {
+            AddRange(folders.Select(f => new VaultFolder(f)));
+        }
+
+        /// <summary>The folders' service objects.</summary>
+        public _ALU_FolderList FolderList
+        {
+            get
+            {
+                var list = new _ALU_FolderList();
+                list.AddRange(this.Select(f => f.Data));
+                return list;
+            }
+        }
     }
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Melnotro.Sdk.DxpAppServer.VaultServiceProxy;
 
 namespace Melnotro.Sdk.DxpAppServer
@@ -16,5 +17,13 @@ namespace Melnotro.Sdk.DxpAppServer
 
     public class VaultItemRevisionLinkList : List<VaultItemRevisionLink>
     {
+        public VaultItemRevisionLinkList()
+        {
+        }
+
+        public VaultItemRevisionLinkList(_ALU_ItemRevisionLinkList links)
+        {
+            AddRange(links.Select(l => new VaultItemRevisionLink(l)));
+        }
     }
 }

@@ -21,6 +21,14 @@ namespace Melnotro.Sdk.DxpAppServer
         AllItemInformation,
         AllFolderInformation,
         IncludeLatestRevisionOnly,
-        AllRevisionNamingSchemeInformation
+        AllRevisionNamingSchemeInformation,
+        loMetaData,
+        loReferences,
+        loLocalLinkDownload,
+        ExcludeDirtyItems,
+        IncludeSystemFolders,
+        RecursiveParentsRequest,
+        IncludeParentStructure,
+        IncludeSubFolders
     }
 }

@@ -576,7 +576,7 @@ namespace Melnotro.Dxp.Edms.VaultCachingClient.Cache
                 Name = p.ParamName,
                 FieldType = p.ParamType,
                 Value = p.ParamValue
-            }).ToArray();
+            }).ToList();
             return scoredDocument;
         }
 

@@ -569,7 +569,7 @@ namespace Melnotro.Dxp.Edms.VaultCachingClient.Cache2
             {
                 Fields = m.Parameters
                     .Select(p => new DtoDocumentField() { Name = p.ParamName, FieldType = p.ParamType, Value = p.ParamValue })
-                    .ToArray()
+                    .ToList()
             };
             return document;
         }

@@ -10,5 +10,13 @@ namespace Melnotro.Sdk.DxpAppServer.VaultServiceProxy
         public string ParentFolderGUID { get; set; }
 
         public List<ALU_FolderParameter> FolderParameters { get; set; }
+
+        public string FolderTypeGUID { get; set; }
+
+        /// <summary>The folder's attribute bits; bit 0 marks a system folder.</summary>
+        public int Attributes { get; set; }
+
+        /// <summary>The folder's subfolders, where a request asked for the structure.</summary>
+        public _ALU_FolderList SubFolders { get; set; }
     }
 }

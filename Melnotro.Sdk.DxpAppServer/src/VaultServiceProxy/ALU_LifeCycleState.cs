@@ -9,5 +9,8 @@ namespace Melnotro.Sdk.DxpAppServer.VaultServiceProxy
 
         /// <summary>Whether revisions in this state may be used (placed) in designs.</summary>
         public bool IsApplicable { get; set; }
+
+        /// <summary>True for the state a new revision starts in (planned).</summary>
+        public bool IsInitialState { get; set; }
     }
 }

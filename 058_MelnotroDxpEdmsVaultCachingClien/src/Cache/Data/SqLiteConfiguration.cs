@@ -18,5 +18,6 @@ public class SqLiteConfiguration : DbConfiguration
         // The EF6 factory supplies the provider services that are registered under the plain
         // provider name.
         SetProviderServices("System.Data.SQLite", (DbProviderServices) SQLiteProviderFactory.Instance.GetService(typeof(DbProviderServices)));
+        SetProviderFactoryResolver(new SQLiteProviderFactoryResolver());
     }
 }

@@ -2,6 +2,7 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Diagnostics.CodeAnalysis;
 using Melnotro.Sdk.DxpAppServer.Contracts.SearchService.DTO.Search.Enums;
+using Melnotro.Sdk.DxpAppServer.Contracts.SearchService.DTO.Search.Response;
 
 namespace Melnotro.Dxp.Edms.VaultCachingClient.Cache.Data.Models;
 

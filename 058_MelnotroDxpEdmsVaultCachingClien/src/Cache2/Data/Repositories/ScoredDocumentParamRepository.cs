@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Data.SQLite;
 using Melnotro.Sdk.DxpAppServer.Contracts.SearchService.DTO.Search.Enums;
+using Melnotro.Sdk.DxpAppServer.Contracts.SearchService.DTO.Search.Response;
 using Melnotro.Dxp.Edms.VaultCachingClient.Cache.Data.Models;
 
 namespace Melnotro.Dxp.Edms.VaultCachingClient.Cache2.Data.Repositories;

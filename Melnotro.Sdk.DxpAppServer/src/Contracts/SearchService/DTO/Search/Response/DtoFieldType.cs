@@ -7,6 +7,10 @@ namespace Melnotro.Sdk.DxpAppServer.Contracts.SearchService.DTO.Search.Response
     {
         String,
         Number,
-        DateTime
+        DateTime,
+        Long,
+        Double,
+        Float,
+        Integer
     }
 }
