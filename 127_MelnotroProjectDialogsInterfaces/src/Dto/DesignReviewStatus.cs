@@ -1,5 +1,3 @@
-using Melnotro.Sdk.DxpAppServer.DesignReview;
-
 namespace Melnotro.ProjectDialogs.Interfaces.Dto;
 
 /// <summary>

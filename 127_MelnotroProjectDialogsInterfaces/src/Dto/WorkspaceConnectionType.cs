@@ -1,5 +1,3 @@
-using Melnotro.Sdk.DxpAppServer.RcsApp;
-
 namespace Melnotro.ProjectDialogs.Interfaces.Dto;
 
 /// <summary>

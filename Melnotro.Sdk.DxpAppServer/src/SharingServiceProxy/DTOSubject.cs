@@ -1,0 +1,33 @@
+using System;
+
+namespace Melnotro.Sdk.DxpAppServer.SharingServiceProxy
+{
+    /// <summary>
+    /// A subject (a project) shared through the global sharing service: its id, the tenant it
+    /// comes from, who created it, its parameters and what the user may do with it.
+    /// </summary>
+    public class DTOSubject
+    {
+        public string Id { get; set; }
+
+        public string SourceId { get; set; }
+
+        public string Description { get; set; }
+
+        public string CreatedBy { get; set; }
+
+        public string CreatedByFirstName { get; set; }
+
+        public string CreatedByLastName { get; set; }
+
+        public DateTime OriginalTimestamp { get; set; }
+
+        public bool CanDownload { get; set; }
+
+        public SharingControl SharingControl { get; set; }
+
+        public bool CanUpdateSharingControl { get; set; }
+
+        public DTOSubjectParameter[] Parameters { get; set; }
+    }
+}
