@@ -21,7 +21,7 @@ internal class IconProvider(
                           string.Equals(activeConnectionProvider.GetServerGuid(), vaultGuid,
                               StringComparison.OrdinalIgnoreCase);
 
-        return DXP.GlobalVars.ImageService.GetIconPathFromProjectFileName(prjName, ImageSize.Large, isManaged,
+        return DXP.GlobalVars.ImageService.GetIconPathFromProjectFileName(prjName, ImageSize.x32, isManaged,
             isConnected);
     }
 

@@ -74,12 +74,12 @@ namespace Melnotro.ProjectDialogs.X2
 
         public bool IsWorkspaceAccountLicenseAvailable()
         {
-            return DXP.GlobalVars.GetDXPAFSManager().IsWorkspaceAccountLicenseAvailable();
+            return EDP.Utils.GetAFSManager().IsWorkspaceAccountLicenseAvailable();
         }
 
         public bool IsWorkspaceLoaded()
         {
-            return DXP.GlobalVars.GetDXPAFSManager().GetIsWorkspacesLoaded();
+            return EDP.Utils.GetAFSManager().GetIsWorkspacesLoaded();
         }
 
         public bool IsManagedProjectCreationTakenOver()
@@ -99,10 +99,10 @@ namespace Melnotro.ProjectDialogs.X2
             bool supported;
             switch (type)
             {
-                case ProjectType.SLD:
+                case ProjectType.SystemDesign:
                     supported = EDP.GlobalVars.ProductFeatures.GetSystemFeatures().IsSystemLevelDesign();
                     break;
-                case ProjectType.Harn:
+                case ProjectType.Harness:
                     supported = EDP.GlobalVars.ProductFeatures.GetSystemFeatures().HarnessDesignAvailable();
                     break;
                 default:
@@ -118,8 +118,8 @@ namespace Melnotro.ProjectDialogs.X2
         public bool IsViewOnlyProjectType(ProjectType type) =>
             type switch
             {
-                ProjectType.SLD => EDP.GlobalVars.ProductFeatures.GetSystemFeatures().SystemLevelDesignViewOnly(),
-                ProjectType.Harn => EDP.GlobalVars.ProductFeatures.GetSystemFeatures().HarnessDesignViewOnly(),
+                ProjectType.SystemDesign => EDP.GlobalVars.ProductFeatures.GetSystemFeatures().SystemLevelDesignViewOnly(),
+                ProjectType.Harness => EDP.GlobalVars.ProductFeatures.GetSystemFeatures().HarnessDesignViewOnly(),
                 _ => false
             };
 
@@ -136,8 +136,8 @@ namespace Melnotro.ProjectDialogs.X2
             }
 
             return EDP.GlobalVars.WorkspaceHelper.GetTemplateManager()
-                      .GetTemplateList(templateSource, TTemplateKind.TK_Sub_Project, false)
-                      .GetEnumerable()
+                      .GetTemplateList(templateSource, TTemplateKind.tkProject, false)
+                      .GetEnumerable<ITemplateInfo>()
                       .Select(t => new ProjectTemplate
                       {
                           Kind = t.SubKind(),
@@ -331,7 +331,7 @@ namespace Melnotro.ProjectDialogs.X2
             string description,
             bool useSimpleSync)
         {
-            var paramList = new ParameterList();
+            var paramList = new EDP.ParameterList();
 
             paramList.AddParameter("Silent", "True");
             paramList.AddParameter("ProjectName", projectName);
@@ -401,7 +401,7 @@ namespace Melnotro.ProjectDialogs.X2
                         var tempDir = CreateUniqueTempDirectory();
                         try
                         {
-                            versionControlProvider.TryCheckoutProjectNoUI(localVault, tempDir, repositoryPath, string.Empty);
+                            versionControlProvider.TryCheckoutProjectNoUI(localVault, tempDir, repositoryPath, string.Empty, -1);
                             string text = Path.Combine(tempDir, metadataFolder);
                             if (Directory.Exists(text))
                             {
@@ -441,7 +441,7 @@ namespace Melnotro.ProjectDialogs.X2
 
         private void SendRefreshVCSProjectCommand()
         {
-            var paramList = new ParameterList();
+            var paramList = new EDP.ParameterList();
 
             paramList.AddParameter("ObjectKind", "FocusedProject");
             paramList.AddParameter("Action", "RefreshProject");

@@ -74,15 +74,15 @@ namespace Melnotro.ProjectDialogs.X2
         public async Task<string> GetTokenForSubjectAsync(string tennantID, string subjectID)
         {
             // The share manager call runs synchronously on the caller's thread; the task only
-            // wraps the finished result.
-            return await Task.FromResult(shareManager.GetToken(connectionProvider.GlobalSessionId, tennantID,
-                                                            subjectID)).ConfigureAwait(false);
+            // wraps the finished result. The token is a read one (access level 1).
+            return await Task.FromResult(shareManager.GetTokenByAccessLevelWithError(connectionProvider.GlobalSessionId, tennantID,
+                                                            subjectID, 1, out _, out _)).ConfigureAwait(false);
         }
 
         public async Task<string> GetTokenByAccessLevelAsync(string tennantID, string subjectID, int argAccessLevel)
         {
-            return await Task.FromResult(shareManager.GetTokenByAccessLevel(connectionProvider.GlobalSessionId,
-                                                                            tennantID, subjectID, argAccessLevel)).ConfigureAwait(false);
+            return await Task.FromResult(shareManager.GetTokenByAccessLevelWithError(connectionProvider.GlobalSessionId,
+                                                                            tennantID, subjectID, argAccessLevel, out _, out _)).ConfigureAwait(false);
         }
 
         public async Task<string> GetServiceURLAsync(string serverGUID, string serviceType)

@@ -11,14 +11,14 @@ namespace Melnotro.ProjectDialogs.X2
         public TaskDialogResult RunQuestionTaskDialog(string title, string instruction, string details,
                                                       List<string> optionList, string helpAliasName = null)
         {
-            return DoRunTaskDialog(title, instruction, string.Empty, optionList, DXP.TaskDialogIcon.TDI_Question,
+            return DoRunTaskDialog(title, instruction, string.Empty, optionList, DXP.TaskDialogIcon.Question,
                                    helpAliasName);
         }
         
         public TaskDialogResult RunWarningTaskDialog(string title, string instruction, string details,
                                               List<string> optionList, bool hideCancelButton=false)
         {
-            return DoRunTaskDialog(title, instruction, details, optionList, DXP.TaskDialogIcon.TDI_Warning, null,
+            return DoRunTaskDialog(title, instruction, details, optionList, DXP.TaskDialogIcon.Warning, null,
                                    hideCancelButton);
         }
 
@@ -32,7 +32,8 @@ namespace Melnotro.ProjectDialogs.X2
             {
                 flags = DXP.TaskDialogFlags.TD_NoButton1;
             }
-            var result = DXP.Utils.RunTaskDialogEx(title, instruction, details, optionList, icon, out _, null,
+            var verifyValue = false;
+            var result = (TaskDialogResult)DXP.Utils.RunTaskDialogEx(title, instruction, details, optionList, icon, ref verifyValue, null,
                                                    flags, helpAliasName, hideCancelButton);
 
             return result;

@@ -47,7 +47,7 @@ namespace Melnotro.ProjectDialogs.X2
             }
 
             isExternal = vcsDesignVault != null
-                         && vcsDesignVault.GetProviderType() == TProviderType.Physical
+                         && vcsDesignVault.GetProviderType() == TProviderType.ptGIT
                          && vcsDesignVault.GetRepositoryType() == TRepositoryType.External;
 
             if (isExternal)
@@ -149,7 +149,7 @@ namespace Melnotro.ProjectDialogs.X2
                 vcsServerRepository.GetGUID(),
                 workingDir,
                 vcsServerRepository.GetProvider(),
-                TCreateKind.vcsUseCreateKind_AutoProject,
+                TCreateKind.ckAutoProject,
                 vcsServerRepository.GetKind());
 
             return true;
@@ -169,7 +169,7 @@ namespace Melnotro.ProjectDialogs.X2
         {
             // The VcsBasedProjectCommands getter throws if the VersionControl module is missing,
             // so the null check here only covers a module of the wrong type.
-            if (categoryType == ProjectCategoryType.Standard || VcsBasedProjectCommands == null)
+            if (categoryType == ProjectCategoryType.Local || VcsBasedProjectCommands == null)
             {
                 return null;
             }
@@ -205,8 +205,8 @@ namespace Melnotro.ProjectDialogs.X2
         /// </summary>
         public Repository GetDefaultServerRepository()
         {
-            Repository[] repositories = GetRepositories(ProjectCategoryType.Release);
-            return repositories?.FirstOrDefault(r => r.Provider.GetRepositoryType() == TRepositoryType.Server);
+            Repository[] repositories = GetRepositories(ProjectCategoryType.Server);
+            return repositories?.FirstOrDefault(r => r.Provider.GetRepositoryType() == TRepositoryType.TRepositoryType_Internal);
         }
 
         public bool TryCheckoutProjectNoUI(
@@ -319,7 +319,7 @@ namespace Melnotro.ProjectDialogs.X2
 
             TCreateKind createKind = vcsDesignVault.GetCreateKindKind();
 
-            if (createKind == TCreateKind.vcsUseCreateKind_AutoProject)
+            if (createKind == TCreateKind.ckAutoProject)
             {
                 return false;
             }
@@ -329,21 +329,21 @@ namespace Melnotro.ProjectDialogs.X2
                 return false;
             }
 
-            if (categoryType == ProjectCategoryType.Release)
+            if (categoryType == ProjectCategoryType.Server)
             {
-                if (createKind != TCreateKind.vcsUseCreateKind_AutoRelease || !IsAutoRepositoryAvailableForCurrentServer(vcsDesignVault))
+                if (createKind != TCreateKind.ckAuto || !IsAutoRepositoryAvailableForCurrentServer(vcsDesignVault))
                 {
                     return false;
                 }
             }
             else
             {
-                if (vcsDesignVault.GetProviderType() == TProviderType.Physical && vcsDesignVault.GetRepositoryType() == TRepositoryType.Server)
+                if (vcsDesignVault.GetProviderType() == TProviderType.ptGIT && vcsDesignVault.GetRepositoryType() == TRepositoryType.TRepositoryType_Internal)
                 {
                     return false;
                 }
 
-                if (categoryType == ProjectCategoryType.GitFlow && createKind == TCreateKind.vcsUseCreateKind_AutoRelease && !IsAutoRepositoryAvailableForCurrentServer(vcsDesignVault))
+                if (categoryType == ProjectCategoryType.VersionControl && createKind == TCreateKind.ckAuto && !IsAutoRepositoryAvailableForCurrentServer(vcsDesignVault))
                 {
                     return false;
                 }
@@ -363,7 +363,7 @@ namespace Melnotro.ProjectDialogs.X2
                 return true;
             }
 
-            return vcsDesignVault.GetRepositoryType() == TRepositoryType.Server;
+            return vcsDesignVault.GetRepositoryType() == TRepositoryType.TRepositoryType_Internal;
         }
 
         private bool IsRepositorySupported(IVcsDesignVault vcsDesignVault)

@@ -14,6 +14,7 @@ using RT_ClientServerInterface;
 using RT_CommonInterfaces;
 using RT_VcsInterfaces;
 using RT_VCSFileNames;
+using Utils = DXP.Utils;
 
 namespace Melnotro.VersionControl.DomainServices
 {

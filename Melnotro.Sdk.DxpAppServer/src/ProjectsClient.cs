@@ -21,6 +21,10 @@ namespace Melnotro.Sdk.DxpAppServer
         public ProjectInfo GetProjectByGuid(string projectGuid) =>
             SoapInvoker.Invoke<ProjectInfo>(serviceUrl, "GetProjectByGuid", ("sessionId", SessionID), ("projectGuid", projectGuid));
 
+        /// <summary>The project with that GUID as the projects service keeps it; null when it has none.</summary>
+        public Task<Projects.Project> GetProjectByGuidAsync(string projectGuid) =>
+            Task.Run(() => SoapInvoker.Invoke<Projects.Project>(serviceUrl, "GetProjectByGuid", ("sessionId", SessionID), ("projectGuid", projectGuid)));
+
         /// <summary>The preview file of the project's work in progress (of its variant, when named).</summary>
         public VirtualFile GetWIPPreviewFile(string projectGuid, string variantName) =>
             SoapInvoker.Invoke<VirtualFile>(serviceUrl, "GetWIPPreviewFile", ("sessionId", SessionID), ("projectGuid", projectGuid), ("variantName", variantName));

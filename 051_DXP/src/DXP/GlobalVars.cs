@@ -50,6 +50,11 @@ namespace DXP
 
         public static IGUIManager GUIManager => Client?.GetGUIManager();
 
+        /// <summary>
+        /// The host's icon files of projects and document kinds: its client API object serves them.
+        /// </summary>
+        public static Melnotro.Dxp.Interfaces.IImageService ImageService => ClientAPI as Melnotro.Dxp.Interfaces.IImageService;
+
         /// <summary>The design data server, when the host has loaded it.</summary>
         public static Rt_EDesignData.IEDesignDataInterface EDesignData => Client?.GetServerModuleByName("EDesignData") as Rt_EDesignData.IEDesignDataInterface;
 

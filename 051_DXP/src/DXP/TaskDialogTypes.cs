@@ -75,6 +75,7 @@ namespace DXP
     {
         None = 0,
         AllowDialogCancellation = 0x8,
-        UseCommandLinks = 0x10
+        UseCommandLinks = 0x10,
+        TD_NoButton1 = 0x20
     }
 }

@@ -12,5 +12,7 @@ namespace RT_ClientServerInterface
     {
         void SavePreview([In, MarshalAs(UnmanagedType.Interface)] IServerDocument argDocument);
         void InvalidatePreview([In, MarshalAs(UnmanagedType.Interface)] IServerDocument argDocument);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IPreviewImage CreatePreviewImage();
     }
 }

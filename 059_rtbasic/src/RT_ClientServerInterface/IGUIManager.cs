@@ -42,5 +42,8 @@ namespace RT_ClientServerInterface
         bool EditorVisibleForDocument([MarshalAs(UnmanagedType.Interface)] IServerDocument argDocument);
         /// <summary>The screen rectangle of the in-use marker of the named user in a document view.</summary>
         rt_basic.TRect GetInUseUserRect([In, MarshalAs(UnmanagedType.Interface)] IServerDocumentView argView, [In, MarshalAs(UnmanagedType.BStr)] string argUserName);
+        /// <summary>The info text of a tree node by its id (items '|'-separated, each key=value pairs ';'-separated).</summary>
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetNodeInfoByID([In, MarshalAs(UnmanagedType.BStr)] string argTreeId);
     }
 }

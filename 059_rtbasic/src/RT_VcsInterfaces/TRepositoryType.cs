@@ -17,6 +17,7 @@ namespace RT_VcsInterfaces
         RT_Git,
         Local,
         kRepositoryType_Unset,
+        External,
         RepType_Internal = TRepositoryType_Internal,
         kRepositoryType_Git = RT_Git,
     }

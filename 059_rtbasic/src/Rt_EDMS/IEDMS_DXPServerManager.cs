@@ -56,5 +56,12 @@ namespace Rt_EDMS
         IEDMS_NotificationService GetNotificationService();
         void RegisterTextMessageHandler([In, MarshalAs(UnmanagedType.Interface)] IEDMS_TextMessageHandler argHandler);
         void UnRegisterTextMessageHandler([In, MarshalAs(UnmanagedType.Interface)] IEDMS_TextMessageHandler argHandler);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IEDMS_ManagedProjectsService GetProjectsService();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IEDMS_ManagedProjectParameter CreateManagedProjectParameter();
+        /// <summary>A setting of the server (e.g. "Projects.VaultFolderDefaultPath") as last read from it.</summary>
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetCachedSetting([In, MarshalAs(UnmanagedType.BStr)] string argName);
     }
 }

@@ -10,5 +10,16 @@ namespace Rt_EDMS
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IEDMS_ManagedProjectParameter
     {
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetObjectGUID();
+        void SetObjectGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetParameterName();
+        void SetParameterName([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        TManagedProjectParameterSource GetParameterSource();
+        void SetParameterSource(TManagedProjectParameterSource argValue);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetParameterValue();
+        void SetParameterValue([In, MarshalAs(UnmanagedType.BStr)] string argValue);
     }
 }

@@ -10,5 +10,8 @@ namespace Rt_EDMS
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IEDMS_ManagedProjectsServicePreferences
     {
+        /// <summary>The local folder the user keeps the managed project's working copy in; false when none is recorded.</summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetManagedProjectLocalPath([In, MarshalAs(UnmanagedType.BStr)] string argUserGUID, [In, MarshalAs(UnmanagedType.BStr)] string argProjectGUID, [MarshalAs(UnmanagedType.BStr)] out string argPath);
     }
 }

@@ -14,5 +14,8 @@ namespace Rt_EDMS
         [return: MarshalAs(UnmanagedType.Interface)]
         IVCSRepository GetVCSRepositoryByIndex([In] int argIndex);
         void RemoveRepositoryByGuid([In, MarshalAs(UnmanagedType.BStr)] string argGuid);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IVCSRepository GetVCSRepositoryByGUID([In, MarshalAs(UnmanagedType.BStr)] string argGuid);
+        void RefreshVCSRepositoryList();
     }
 }

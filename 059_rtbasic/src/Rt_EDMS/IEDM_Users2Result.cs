@@ -11,5 +11,7 @@ namespace Rt_EDMS
     public interface IEDM_Users2Result : IEDM_AsyncResult
     {
 
+        [return: MarshalAs(UnmanagedType.Interface)]
+        RT_CommonInterfaces.IInterfaces GetUsers();
     }
 }

@@ -30,5 +30,7 @@ namespace EDP
         bool TryGetSeparateVCSProjectPath([In, MarshalAs(UnmanagedType.BStr)] string argProjectPath, [MarshalAs(UnmanagedType.BStr)] out string argRepositoryName, [MarshalAs(UnmanagedType.BStr)] out string argRepositoryRootPath, [MarshalAs(UnmanagedType.BStr)] out string argProjectRelativePath);
         [return: MarshalAs(UnmanagedType.Interface)]
         ITemplateParameterList ReadTemplateParametersFromFile([In, MarshalAs(UnmanagedType.BStr)] string argFileName);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ITemplateManager GetTemplateManager();
     }
 }

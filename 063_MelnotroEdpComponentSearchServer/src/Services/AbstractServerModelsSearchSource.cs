@@ -16,6 +16,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using Utils = Melnotro.Edp.Search.Common.X2.Utils;
 
 /// <summary>
 /// Generic server models search source implementation. Uses generic server search processing.

@@ -9,5 +9,8 @@ namespace DelphiObjects_Interfaces
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IRecentFilesManager
     {
+        /// <summary>The path of the recent project in the slot; empty past the last one.</summary>
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetRecentProjectPath(int argIndex);
     }
 }

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 namespace DelphiObjects_Interfaces
 {
     /// <summary>
-    /// Packs projects into archives. Its caller (DM_CreateProjectPackage) passes an IProjectPackagerConfig, a type no part declares yet, so no member is declared.
+    /// Packs projects into archives. Its caller (DM_CreateProjectPackage) passes an RT_Workspace.IProjectPackagerConfig; no member of the archiver is called yet.
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]

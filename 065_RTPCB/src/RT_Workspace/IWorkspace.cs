@@ -156,5 +156,6 @@ namespace RT_Workspace
         RT_AutomaticReleaser.IReleaseManager DM_GetReleaseManager();
         [return: MarshalAs(UnmanagedType.Interface)]
         IWorkspaceManagerUIFactory DM_GetWorkspaceManagerUIFactory();
+        void DM_CreateProjectPackage([MarshalAs(UnmanagedType.BStr)] string argProjectPath, [MarshalAs(UnmanagedType.Interface)] IProjectPackagerConfig argConfig);
     }
 }

@@ -9,4 +9,5 @@ public enum ProjectParameterSource
     Cad,
     AutoCommon,
     AutoInternal,
+    System,
 }

@@ -11,4 +11,5 @@ public enum ProjectType
     Script,
     Harness,
     OtherOrNone,
+    SystemDesign,
 }

@@ -89,7 +89,7 @@ namespace Melnotro.ProjectDialogs.X2.Mappers
 
         /// <summary>
         /// Type is derived from the project-type string, so unrecognised strings map to
-        /// ProjectType.Unknown while PROJECTTYPE keeps the raw value.
+        /// ProjectType.OtherOrNone while PROJECTTYPE keeps the raw value.
         /// </summary>
         public Project FromEdms(IEDMS_ManagedProject edmsProject)
         {
@@ -137,7 +137,7 @@ namespace Melnotro.ProjectDialogs.X2.Mappers
                 {
                     ObjectGuid = edmsParam.GetObjectGUID(),
                     ParameterName = edmsParam.GetParameterName(),
-                    ParameterSource = edmsParam.GetParameterSource(),
+                    ParameterSource = (Melnotro.ProjectDialogs.Interfaces.Enums.ProjectParameterSource)edmsParam.GetParameterSource(),
                     ParameterValue = edmsParam.GetParameterValue()
                 };
 
@@ -167,7 +167,7 @@ namespace Melnotro.ProjectDialogs.X2.Mappers
                 edmsParam.SetParameterSource((TManagedProjectParameterSource)parameter.PARAMETERSOURCE);
                 edmsParam.SetParameterValue(parameter.PARAMETERVALUE);
 
-                _ = edmsParameters.Add(edmsParam);
+                edmsParameters.Add(edmsParam);
             }
 
             return edmsParameters;

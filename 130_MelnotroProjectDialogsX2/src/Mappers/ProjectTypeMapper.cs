@@ -8,7 +8,7 @@ namespace Melnotro.ProjectDialogs.X2.Mappers
 {
     /// <summary>
     /// The string keys are matched case-insensitively. ToString returns the constant exactly as
-    /// listed, such as "SystemDesign" for ProjectType.System.
+    /// listed, such as "SystemDesign" for ProjectType.SystemDesign.
     /// </summary>
     public class ProjectTypeMapper : IProjectTypeMapper
     {
@@ -16,8 +16,8 @@ namespace Melnotro.ProjectDialogs.X2.Mappers
             new Dictionary<string, ProjectType>(StringComparer.OrdinalIgnoreCase)
             {
                 { "PCBPROJECT", ProjectType.Pcb },
-                { "SystemDesign", ProjectType.System },
-                { "INTEGRATEDLIBRARY", ProjectType.Library },
+                { "SystemDesign", ProjectType.SystemDesign },
+                { "INTEGRATEDLIBRARY", ProjectType.IntegratedLibrary },
                 { "SCRIPTPROJECT", ProjectType.Script },
                 { "HarnessDesign", ProjectType.Harness },
             };
@@ -33,7 +33,7 @@ namespace Melnotro.ProjectDialogs.X2.Mappers
         {
             if (string.IsNullOrEmpty(kind))
             {
-                return ProjectType.Unknown;
+                return ProjectType.OtherOrNone;
             }
 
             if (ConstantToEnumMap.TryGetValue(kind, out var result))
@@ -41,7 +41,7 @@ namespace Melnotro.ProjectDialogs.X2.Mappers
                 return result;
             }
 
-            return ProjectType.Unknown;
+            return ProjectType.OtherOrNone;
         }
 
         /// <summary>

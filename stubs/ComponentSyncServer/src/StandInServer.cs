@@ -11,6 +11,7 @@
 //   POST /search/v1.0/search                         the search service (StandInServer.Search.cs)
 //   POST /inuse/v<version>/userstate, /states       the in-use service (StandInServer.InUse.cs)
 //   POST /ids/ids.asmx                              SOAP QueryUsersDetails, the user directory (StandInServer.Users.cs)
+//   POST /projects/projects.asmx, /vcs/vcs.asmx      projects and repositories (StandInServer.Projects.cs)
 // An uploaded zip is unpacked into <imports folder>/<request id>/ and imported at once: the
 // event service then reports SUCCESS for it and the state is IDLE.
 using System;
@@ -202,6 +203,7 @@ namespace ComponentSyncServer
                     string fault = null;
                     result = HandleVault(path.ToLowerInvariant() + "#" + name, name, Arg, operation)
                         ?? HandleUsers(path.ToLowerInvariant() + "#" + name, name, Arg)
+                        ?? HandleProjects(path.ToLowerInvariant() + "#" + name, name, Arg)
                         ?? HandleSharing(path.ToLowerInvariant() + "#" + name, name, Arg, out fault);
                     if (result == null)
                     {

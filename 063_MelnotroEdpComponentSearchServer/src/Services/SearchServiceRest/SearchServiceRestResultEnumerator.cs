@@ -22,6 +22,7 @@ namespace Melnotro.Edp.ComponentSearch.ServerWrapper.Services.SearchServiceRest
 	using Melnotro.Sdk.DxpAppServer.Search;
 
 	using DtoSearchConditionBooleanQuery = Sdk.DxpAppServer.Contracts.SearchService.DTO.Search.SearchConditions.DtoSearchConditionBooleanQuery;
+	using Utils = Melnotro.Edp.ComponentSearch.ServerWrapper.Utils.Utils;
 
 	/// <summary>
 	/// Enumerates search-service results page by page, converting scored documents into component

@@ -25,5 +25,17 @@ namespace Melnotro.Dxp.Classes
         /// item that is not a T throws InvalidCastException).
         /// </summary>
         public static IEnumerable<T> GetEnumerableHardInterface<T>(this IInterfaceList list) => list.GetEnumerable<T>();
+
+        /// <summary>
+        /// The host's interfaces collection as a sequence of T, by index; an item that is not a T
+        /// throws InvalidCastException.
+        /// </summary>
+        public static IEnumerable<T> GetEnumerable<T>(this RT_CommonInterfaces.IInterfaces list)
+        {
+            for (int i = 0; i < list.GetCount(); i++)
+            {
+                yield return (T)list.GetItem(i);
+            }
+        }
     }
 }

@@ -50,6 +50,14 @@ namespace Melnotro.Dxp.Classes
             Instance?.Warn(message);
         }
 
+        public static void WarnIf(bool condition, string message)
+        {
+            if (condition)
+            {
+                Warn(message);
+            }
+        }
+
         public static void Debug(string message)
         {
             Instance?.Debug(message);

@@ -44,7 +44,7 @@ public static class EdpExtenstions
         }
     }
 
-    public static IProject GetProjectFromPath(string fullPath)
+    public static IProject GetProjectFromPath(this string fullPath)
     {
         return EDP.GlobalVars.EDPWorkspace.DM_GetProjectFromPath(fullPath);
     }
