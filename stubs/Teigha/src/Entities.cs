@@ -347,13 +347,6 @@ namespace Teigha.DatabaseServices
 
         public double ConstantWidth { get; set; }
 
-        public ObjectId AppendVertex(Vertex2d vertex)
-        {
-            var id = ObjectId.Database.Add(vertex);
-            Vertices.Add(id);
-            return id;
-        }
-
         private Vertex2d Vertex(int index) => (Vertex2d)Vertices[index].GetObject(OpenMode.ForRead);
 
         public override Point3d StartPoint

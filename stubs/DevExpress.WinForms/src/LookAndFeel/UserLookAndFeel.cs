@@ -43,8 +43,6 @@ namespace DevExpress.LookAndFeel
 
         public string ActiveSkinName => UseDefaultLookAndFeel && this != Default ? Default.ActiveSkinName : SkinName;
 
-        public LookAndFeelStyle ActiveStyle => UseDefaultLookAndFeel && this != Default ? Default.ActiveStyle : Style;
-
         public void SetSkinStyle(string skinName)
         {
             this.skinName = skinName;

@@ -36,13 +36,11 @@ namespace DevExpress.XtraTreeList
     public class TreeListOptionsSelection
     {
         public bool EnableAppearanceFocusedCell { get; set; } = true;
-        public bool MultiSelect { get; set; }
     }
     public class TreeListOptionsView
     {
         public DefaultBoolean ColumnHeaderAutoHeight { get; set; } = DefaultBoolean.Default;
         public DrawFocusRectStyle FocusRectStyle { get; set; } = DrawFocusRectStyle.CellFocus;
-        public bool ShowColumns { get; set; } = true;
     }
     public class TreeListOptionsBehavior { public bool Editable { get; set; } = true; }
     public class TreeListOptionsCustomization { public bool AllowColumnMoving { get; set; } = true; }
@@ -362,8 +360,6 @@ namespace DevExpress.XtraTreeList.Nodes
         public TreeListNode ParentNode { get; }
         public int Count => nodes.Count;
         public TreeListNode this[int index] => nodes[index];
-        public TreeListNode FirstNode => nodes.FirstOrDefault();
-        public TreeListNode LastNode => nodes.LastOrDefault();
 
         public void Add(TreeListNode node)
         {

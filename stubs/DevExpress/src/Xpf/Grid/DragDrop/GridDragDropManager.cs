@@ -56,15 +56,5 @@ namespace DevExpress.Xpf.Grid.DragDrop {
     public class GridDragDropManager : DataViewDragDropManager {
         public event GridDragOverEventHandler DragOver;
         public event DragLeaveEventHandler DragLeave;
-
-        /// <summary>Raises DragOver; whether the rows may be dropped there.</summary>
-        protected bool RaiseDragOver(GridDragOverEventArgs e) {
-            DragOver?.Invoke(this, e);
-            return AllowDrop && e.AllowDrop;
-        }
-
-        protected void RaiseDragLeave() {
-            DragLeave?.Invoke(this, new DragLeaveEventArgs());
-        }
     }
 }

@@ -20,10 +20,6 @@ namespace DevExpress.Xpf.Grid.Native {
 
         public GridViewInfo ViewInfo { get; }
 
-        public void ApplyResize(BaseColumn resizeColumn, double newWidth, double maxWidth, double indentWidth, bool correctWidths) {
-            ApplyResizeCore(resizeColumn, newWidth, maxWidth, indentWidth, correctWidths);
-        }
-
         protected virtual void ApplyResizeCore(BaseColumn resizeColumn, double newWidth, double maxWidth, double indentWidth, bool correctWidths, bool autoBestFit = false) {
             double width = Math.Max(resizeColumn.MinWidth, newWidth);
             if (correctWidths) width = Math.Min(width, Math.Max(resizeColumn.MinWidth, maxWidth - indentWidth));
