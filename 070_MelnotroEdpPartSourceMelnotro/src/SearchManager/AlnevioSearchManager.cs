@@ -174,6 +174,9 @@ namespace Melnotro.Edp.PartSource.Melnotro.SearchManager
 				_client = client;
 			}
 
+			protected override Task<List<MelnotroManufacturerComponent>> Execute(RequestComponentsByIdForMelnotro request, CancellationToken cancellationToken)
+				=> SyncToAsync(_client.GetManufacturerComponentsByIdForMelnotroRequest, request, cancellationToken);
+
 			protected override RequestComponentsByIdForMelnotro MakeRequest(IEnumerable<PartDescriptor> descriptors)
 			{
 				return new ()
@@ -230,6 +233,9 @@ namespace Melnotro.Edp.PartSource.Melnotro.SearchManager
 				_metadata = MetadataHelper.ToMetadataLine(request.Metadata);
 				_client = client;
 			}
+
+			protected override Task<List<List<MelnotroManufacturerComponent>>> Execute(RequestMultipleManufacturerComponentsByPartNumberForMelnotro request, CancellationToken cancellationToken)
+				=> SyncToAsync(_client.GetMultipleManufacturerComponentsByPartNumberForMelnotro, request, cancellationToken);
 
 			protected override RequestMultipleManufacturerComponentsByPartNumberForMelnotro MakeRequest(IEnumerable<PartDescriptor> descriptors)
 			{
@@ -296,6 +302,9 @@ namespace Melnotro.Edp.PartSource.Melnotro.SearchManager
 				_client = client;
 				_alnevioSettings = alnevioSettings;
 			}
+
+			protected override Task<List<List<ComponentManufactureSupplierPair>>> Execute(RequestMultipleSupplierComponentsByPartNumberForMelnotro request, CancellationToken cancellationToken)
+				=> SyncToAsync(_client.GetSupplierComponentsByMultiplePartNumbersForMelnotro, request, cancellationToken);
 
 			protected override RequestMultipleSupplierComponentsByPartNumberForMelnotro MakeRequest(IEnumerable<SupplierPartDescriptor> descriptors)
 			{
@@ -377,6 +386,9 @@ namespace Melnotro.Edp.PartSource.Melnotro.SearchManager
 				_metadata = MetadataHelper.ToMetadataLine(request.Metadata);
 				_client = client;
 			}
+
+			protected override Task<List<MelnotroSupplierComponent>> Execute(RequestSupplierComponentsForMelnotro request, CancellationToken cancellationToken)
+				=> SyncToAsync(_client.GetSupplierComponentsByManufacturerComponentIdsForMelnotro, request, cancellationToken);
 
 			protected override RequestSupplierComponentsForMelnotro MakeRequest(IEnumerable<string> ids)
 			{
