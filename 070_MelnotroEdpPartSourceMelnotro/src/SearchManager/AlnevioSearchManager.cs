@@ -8,7 +8,6 @@ using Melnotro.Edp.SupplyChain.Contracts;
 using Melnotro.Edp.SupplyChain.Contracts.Dto;
 using Melnotro.Edp.SupplyChain.Contracts.Dto.Alternatives;
 using Melnotro.Edp.SupplyChain.Contracts.Dto.AttrbiuteFilters;
-using Melnotro.Edp.SupplyChain.Contracts.Dto.Batch;
 using Melnotro.Edp.SupplyChain.Contracts.Dto.Categories;
 using Melnotro.Edp.SupplyChain.Contracts.Dto.Suggestions;
 using Melnotro.Edp.SupplyChain.Contracts.Dto.Suppliers;
@@ -20,7 +19,6 @@ using Melnotro.Edp.SupplyChain.Contracts.PartSearch.Dto.Alternatives;
 using Melnotro.Edp.SupplyChain.Contracts.PartSearch.Dto.Batch;
 using Melnotro.Edp.SupplyChain.Contracts.PartSearch.Dto.Search;
 using Melnotro.Edp.SupplyChain.Contracts.PartSearch.Dto.Suggestions;
-using Melnotro.Edp.SupplyChain.Contracts.Search;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -34,6 +32,7 @@ using ServerAttributeFilterValue = Melnotro.Alnevio.Dto.AttributeFilterValue;
 using ServerSelectedAttributeFilter = Melnotro.Alnevio.Dto.SelectedAttributeFilter;
 using Supplier = Melnotro.Edp.SupplyChain.Contracts.Dto.Suppliers.Supplier;
 using AlnevioSupplier = Melnotro.Alnevio.Dto.Supplier;
+using Stock = Melnotro.Edp.SupplyChain.Contracts.Dto.Stock;
 using Options = Melnotro.Edp.SupplyChain.Contracts.PartSearch.Dto.Options;
 
 namespace Melnotro.Edp.PartSource.Melnotro.SearchManager
