@@ -20,7 +20,7 @@ public static class Extensions
     /// <summary>
     /// Returns <see cref="CertifyLevel"/> value for given level id.
     /// </summary>
-    public static CertifyLevel GetCertifyLevel(int? certLevelId)
+    public static CertifyLevel GetCertifyLevel(this int? certLevelId)
     {
         // Only ids 0 and 1 map to a model level; null and every other id fall back to NoModels.
         return certLevelId switch

@@ -60,9 +60,9 @@ namespace Melnotro.Edp.PartSource.Melnotro.SearchManager
 		private const string TrueValue = "yes";
 		private const string FalseValue = "no";
 
-		public static PartProviderInfo PartProviderInfo { get; } = new(PartProviderName, PartProviderGuid, PartProviderType.Local);
+		public static PartProviderInfo PartProviderInfo { get; } = new(PartProviderName, PartProviderGuid, PartProviderType.Melnotro);
 
-		public static PartChoiceType PartChoiceType { get; } = PartChoiceType.FromList;
+		public static PartChoiceType PartChoiceType { get; } = PartChoiceType.Alnevio;
 
 		public static PartSourceType PartSourceType { get; } = PartSourceType.Alnevio;
 
@@ -417,7 +417,7 @@ namespace Melnotro.Edp.PartSource.Melnotro.SearchManager
 			cancellationToken.ThrowIfCancellationRequested();
 
 			var result = await SyncToAsync(
-					id => Client.GetManufacturerComponentsByIdForMelnotro(new RequestComponentsByIdForMelnotro
+					id => Client.GetManufacturerComponentsByIdForMelnotroRequest(new RequestComponentsByIdForMelnotro
 					{
 						ManufacturerComponentIds = new List<long> { long.Parse(id) },
 						Metadata = MetadataHelper.ToMetadataLine(request.Metadata)
@@ -444,7 +444,7 @@ namespace Melnotro.Edp.PartSource.Melnotro.SearchManager
 
 			var mpns = new List<string> { request.Descriptor.PartNumber };
 			var components = await SyncToAsync(
-					t => Client.GetManufacturerComponentsByPartNumberForMelnotro(new RequestMultipleManufacturerComponentsByPartNumberForMelnotro
+					t => Client.GetMultipleManufacturerComponentsByPartNumberForMelnotro(new RequestMultipleManufacturerComponentsByPartNumberForMelnotro
 					{
 						QueryItems = new List<ManufacturerComponentByPartNumberQueryItem> { FromDto(request.Descriptor) },
 						Limit = GetPartsLimit,
@@ -493,7 +493,7 @@ namespace Melnotro.Edp.PartSource.Melnotro.SearchManager
 
 			var mpns = new List<string> { request.Descriptor.SupplierPartNumber };
 			var components = await SyncToAsync(
-					t => Client.GetSupplierComponentsByPartNumber(new RequestMultipleSupplierComponentsByPartNumberForMelnotro
+					t => Client.GetSupplierComponentsByMultiplePartNumbersForMelnotro(new RequestMultipleSupplierComponentsByPartNumberForMelnotro
 					{
 						QueryItems = new List<ManufacturerComponentBySupplierPartNumberQueryItem>
 						{
@@ -592,19 +592,19 @@ namespace Melnotro.Edp.PartSource.Melnotro.SearchManager
 			// Category ids of zero or below are not sent to the server.
 			var categories = GetSelectedCategoryIds(request);
 			var componentsResult = await SyncToAsync(
-					r => Client.GetManufacturerComponentsForMelnotro(r),
-					new RequestComponents
+					r => Client.GetManufacturerComponentsByDescriptiveSearchForMelnotroEx(r),
+					new RequestManufacturerComponentsForMelnotroEx
 					{
 						Categories = (from category in categories where category > 0 select category).ToList(),
-						Query = request.Search.Query,
+						Query = request.SearchData,
 						AttributeFilters = null,
 						Limit = GetPartsLimit,
 						MelnotroFilterMode = GetMelnotroFilterMode(request),
 						IncludeTechs = false,
-						ExactMatch = request.Search.ExactMatch,
+						ExactMatch = request.ExactMatch,
 						Include = GetInclude(request.Options),
 						Metadata = MetadataHelper.ToMetadataLine(request.Metadata),
-						SortingMode = string.IsNullOrEmpty(request.Search.Query)
+						SortingMode = string.IsNullOrEmpty(request.SearchData)
 							? SortingMode.NameAsc
 							: SortingMode.SearchMatches
 					},
@@ -627,20 +627,20 @@ namespace Melnotro.Edp.PartSource.Melnotro.SearchManager
 			var facetedRequest = (FacetedSearchRequest)request;
 			var excludedIds = facetedRequest.ExcludedItemIds?.Select(long.Parse).ToList() ?? new List<long>();
 
-			var componentsResult = await SyncToAsync(r => Client.GetManufacturerComponentsByFacetedSearch(r),
-					new RequestManufacturerComponentsByFacetedSearch
+			var componentsResult = await SyncToAsync(r => Client.GetManufacturerComponentsByFacetedSearchForMelnotroEx(r),
+					new RequestManufacturerComponentsByFacetedSearchForMelnotroEx
 					{
 						AttributeFilters = GetSelectedFilters(facetedRequest),
-						Limit = string.Equals(request.Search.Query, request.SpecialFacets.ManufacturerFilterSentinel) ? 0 : GetPartsLimit,
+						Limit = string.Equals(request.SearchData, request.SpecialFacets.ManufacturerFilterSentinel) ? 0 : GetPartsLimit,
 						IncludeTechs = false,
-						Query = string.Equals(request.Search.Query, request.SpecialFacets.ManufacturerFilterSentinel) ? null : request.Search.Query,
-						ExactMatch = request.Search.ExactMatch,
-						Include = GetInclude(request.Options, request.FacetsSearchMode),
+						Query = string.Equals(request.SearchData, request.SpecialFacets.ManufacturerFilterSentinel) ? null : request.SearchData,
+						ExactMatch = request.ExactMatch,
+						Include = GetInclude(request.Options, facetedRequest.FacetsSearchMode),
 						Metadata = MetadataHelper.ToMetadataLine(request.Metadata),
 						Categories = (from category in GetSelectedCategoryIds(request) where category > 0 select category).ToList(),
-						ExcludeManufacturers = string.Equals(request.Search.Query, request.SpecialFacets.ManufacturerFilterSentinel) ? null : excludedIds.ToList(),
-						Manufacturers = string.Equals(request.Search.Query, request.SpecialFacets.ManufacturerFilterSentinel) ? excludedIds : GetSelectedManufacturerIds(facetedRequest),
-						SortingMode = (string.IsNullOrEmpty(request.Search.Query) | string.Equals(request.Search.Query, request.SpecialFacets.ManufacturerFilterSentinel))
+						ExcludeManufacturers = string.Equals(request.SearchData, request.SpecialFacets.ManufacturerFilterSentinel) ? null : excludedIds.ToList(),
+						Manufacturers = string.Equals(request.SearchData, request.SpecialFacets.ManufacturerFilterSentinel) ? excludedIds : GetSelectedManufacturerIds(facetedRequest),
+						SortingMode = (string.IsNullOrEmpty(request.SearchData) | string.Equals(request.SearchData, request.SpecialFacets.ManufacturerFilterSentinel))
 							? SortingMode.NameAsc
 							: SortingMode.SearchMatches
 					},
@@ -664,13 +664,13 @@ namespace Melnotro.Edp.PartSource.Melnotro.SearchManager
 		{
 			cancellationToken.ThrowIfCancellationRequested();
 
-			var components = await SyncToAsync(r => Client.GetAlternativeManufacturerComponents(r),
-					new RequestAlternativeManufacturerComponents
+			var components = await SyncToAsync(r => Client.GetAlternativeManufacturerComponentsById(r),
+					new RequestAlternativeManufacturerComponentsById
 					{
-						ManufacturerComponentId = long.Parse(request.ManufacturerPart.Id),
-						InStock = request.IncludeOnlyInStock,
-						Limit = request.PageSize,
-						Offset = request.PageSize * request.Page,
+						ManufacturerComponentId = long.Parse(request.Descriptor.Id),
+						InStock = request.InStock,
+						Limit = request.Size,
+						Offset = request.Size * request.Page,
 						AllowShadowComponents = false,
 						IncludeTechs = false,
 						MinConfidence = int.Parse(request.ConfidenceRateThreshold),
@@ -682,7 +682,7 @@ namespace Melnotro.Edp.PartSource.Melnotro.SearchManager
 
 			return new AlternativesResult
 			{
-				AlternativeParts = ToDto(components)
+				Parts = ToDto(components)
 			};
 		}
 
@@ -690,25 +690,25 @@ namespace Melnotro.Edp.PartSource.Melnotro.SearchManager
 		{
 			// Queries shorter than two characters return an empty result without calling the
 			// server.
-			if (request.Query.Length < MinSuggestionQueryLength)
+			if (request.SearchString.Length < MinSuggestionQueryLength)
 			{
 				return SuggestionsResult.CreateEmpty();
 			}
 
 			cancellationToken.ThrowIfCancellationRequested();
 
-			var suggestions = await SyncToAsync(r => Client.GetPartNumberSuggestions(r),
-				new RequestPartNumberSuggestions
+			var suggestions = await SyncToAsync(r => Client.GetPartNumberSuggestion(r),
+				new RequestPartNumberSuggestion
 				{
-					Limit = request.Limit,
-					Query = request.Query,
-					ExactQueryCount = request.Limit
+					Limit = request.Size,
+					Query = request.SearchString,
+					ExactQueryCount = request.Size
 				}, 
 				cancellationToken).ConfigureAwait(false);
 
 			return new SuggestionsResult
 			{
-				PartNumbers = ToDto(suggestions)
+				Suggestions = ToDto(suggestions)
 			};
 		}
 
@@ -717,14 +717,11 @@ namespace Melnotro.Edp.PartSource.Melnotro.SearchManager
 			cancellationToken.ThrowIfCancellationRequested();
 
 			var api = Client;
-			var tree = await SyncToAsync(r => api.GetCategoriesTree(r),
-				new RequestCategoriesTree(),
+			var tree = await SyncToAsync(r => api.GetComponentCategories(r),
+				new RequestGetComponentCategories(),
 				cancellationToken).ConfigureAwait(false);
 
-			return new CategoriesTree
-			{
-				Categories = (from item in tree where item.CategoryId > 0 select new CategoryInfo(item.Path)).ToList()
-			};
+			return CategoriesFactory.CreateCategoriesTree(tree);
 		}
 
 		public void SetLiveSession(string liveSessionId)
@@ -961,7 +958,7 @@ namespace Melnotro.Edp.PartSource.Melnotro.SearchManager
 				return null;
 			}
 
-			return source.ToDictionarySkipDuplicates(item => item.Name, item => item.AttributeNames);
+			return source.ToDictionarySkipDuplicates(item => item.Name, item => (IList<string>)item.AttributeNames);
 		}
 
 		/// <summary>
@@ -1100,11 +1097,11 @@ namespace Melnotro.Edp.PartSource.Melnotro.SearchManager
 		private static List<string> GetInclude(ISet<string> options, FacetsSearchMode? facetsSearchMode = null, bool allowShadowComponents = false)
 		{
 			var include = new List<string>();
-			if (options.Contains(Options.IncludeManufactureDocuments))
+			if (options.Contains(Options.IncludeManufacturDocuments))
 			{
 				include.Add("datasheets");
 			}
-			if (options.Contains(Options.IncludeManufactureParameters))
+			if (options.Contains(Options.IncludeManufacturParameters))
 			{
 				include.Add("techs");
 			}
@@ -1126,15 +1123,15 @@ namespace Melnotro.Edp.PartSource.Melnotro.SearchManager
             {
 				include.Add(Options.AllowShadowComponent);
 			}
-			if (facetsSearchMode == FacetsSearchMode.None)
+			if (facetsSearchMode == FacetsSearchMode.NoFacets)
 			{
 				include.Add("no-facets");
 			}
-			else if (facetsSearchMode == FacetsSearchMode.RelevantOnly)
+			else if (facetsSearchMode == FacetsSearchMode.RelevantFacetsOnly)
 			{
 				include.Add("relevant-facets-only");
 			}
-			else if (facetsSearchMode == FacetsSearchMode.FullOnly)
+			else if (facetsSearchMode == FacetsSearchMode.FullFacetsOnly)
 			{
 				include.Add("full-facets-only");
 			}
@@ -1262,18 +1259,18 @@ namespace Melnotro.Edp.PartSource.Melnotro.SearchManager
 		{
 			if (Options.HasOnlyWithModels(request.Options))
 			{
-				return MelnotroFilterMode.StrictWithMelnotroContentOnly;
+				return MelnotroFilterMode.MelnotroOnly;
 			}
 			
 			if (request is FacetedSearchRequest searchRequest)
 			{
 				if (ParseSpecialIdValue(searchRequest, SpecialIdHasModel) is { } hasModelValue)
 				{
-					return hasModelValue ? MelnotroFilterMode.StrictWithMelnotroContentOnly : default(MelnotroFilterMode);
+					return hasModelValue ? MelnotroFilterMode.MelnotroOnly : default(MelnotroFilterMode);
 				}
 			}
 
-			return MelnotroFilterMode.StrictWithMelnotroContentOnly | MelnotroFilterMode.StrictWithoutMelnotroContent;
+			return MelnotroFilterMode.All;
 		}
 
 		private static FacetedSearchResult EmptyResult()

@@ -251,7 +251,7 @@ namespace Melnotro.Edp.PartSource.Melnotro.Settings
             // Suppliers with null Aliases are left out. Names are compared ignoring case, so
             // "Digikey" and "DIGIKEY" map to one key, and ToDictionarySkipDuplicates keeps only
             // one entry for such a repeated name.
-            return allSuppliers.Where(s => s.Aliases != null).ToDictionarySkipDuplicates(s => s.SupName, s => s.Aliases,
+            return allSuppliers.Where(s => s.Aliases != null).ToDictionarySkipDuplicates(s => s.SupName, s => (IReadOnlyCollection<string>)s.Aliases,
                 StringComparer.OrdinalIgnoreCase);
         }
     }

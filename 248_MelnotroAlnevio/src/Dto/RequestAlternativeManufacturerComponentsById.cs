@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Melnotro.Alnevio.Attributes;
 using System.ComponentModel;
 
@@ -18,5 +19,19 @@ namespace Melnotro.Alnevio.Dto
         [Description("Max mumber of records to return; in range 0..100.")]
         [DefaultValue(20)]
         public int Limit { get; set; }
+
+        public int Offset { get; set; }
+
+        public bool InStock { get; set; }
+
+        public bool AllowShadowComponents { get; set; }
+
+        public bool IncludeTechs { get; set; }
+
+        public int MinConfidence { get; set; }
+
+        public List<string> Include { get; set; }
+
+        public string Metadata { get; set; }
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Melnotro.Alnevio.Attributes;
 
 namespace Melnotro.Alnevio.Dto
@@ -5,5 +6,7 @@ namespace Melnotro.Alnevio.Dto
     [Route("/RequestComponentsByIdForMelnotro")]
     public class RequestComponentsByIdForMelnotro
     {
+        public List<long> ManufacturerComponentIds { get; set; }
+        public string Metadata { get; set; }
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Melnotro.Alnevio.Attributes;
 
 namespace Melnotro.Alnevio.Dto
@@ -5,5 +6,10 @@ namespace Melnotro.Alnevio.Dto
     [Route("/RequestSupplierComponentsForMelnotro")]
     public class RequestSupplierComponentsForMelnotro
     {
+        public List<long> ManufacturerComponentIds { get; set; }
+        public bool InStock { get; set; }
+        public List<long> SupplierIds { get; set; }
+        public List<string> Include { get; set; }
+        public string Metadata { get; set; }
     }
 }

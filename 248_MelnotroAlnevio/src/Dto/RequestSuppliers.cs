@@ -5,5 +5,6 @@ namespace Melnotro.Alnevio.Dto
     [Route("/RequestSuppliers")]
     public class RequestSuppliers
     {
+        public bool IsPreferred { get; set; }
     }
 }

@@ -14,4 +14,6 @@ public class CategoriesTreeItem
     public int? ParentItemId { get; set; }
 
     public List<CategoriesTreeItem> Children { get; set; }
+
+    public CategoriesTreeItem Parent { get; set; }
 }

@@ -8,6 +8,13 @@ public class AlternativesRequest : PartsRequest
 {
     public int Size { get; set; }
 
+    public int Page { get; set; }
+
+    /// <summary>
+    /// The lowest confidence rate (percent, as text) an alternative needs; "0" takes all.
+    /// </summary>
+    public string ConfidenceRateThreshold { get; set; } = "0";
+
     public static AlternativesRequest Create(PartProviderInfo providerInfo, string id, int size)
     {
         var result = new AlternativesRequest

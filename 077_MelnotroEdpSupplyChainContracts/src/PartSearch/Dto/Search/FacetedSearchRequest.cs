@@ -10,6 +10,7 @@ public class FacetedSearchRequest : SearchRequest
 {
     public IReadOnlyCollection<SelectedAttributeFilter> AttributeFilters { get; set; }
     public FacetsSearchMode FacetsSearchMode { get; set; }
+    public IReadOnlyCollection<string>? ExcludedItemIds { get; set; }
 
     /// <summary>
     /// Collections and Filters are shared with the original rather than copied; FacetsSearchMode,

@@ -24,6 +24,10 @@ public class SearchRequest : RequestBase, System.ICloneable
 
     public ISearchContext? SearchContext { get; set; }
 
+    public bool ExactMatch { get; set; }
+
+    public SpecialFacets SpecialFacets { get; set; } = new SpecialFacets();
+
     protected override ISet<string> GetDefaultOptions()
     {
         var options = base.GetDefaultOptions();

@@ -9,4 +9,6 @@ using Melnotro.Edp.SupplyChain.Contracts.Dto.Suggestions;
 public class SuggestionsResult
 {
     public IList<Suggestion> Suggestions { get; set; }
+
+    public static SuggestionsResult CreateEmpty() => new SuggestionsResult { Suggestions = new List<Suggestion>() };
 }

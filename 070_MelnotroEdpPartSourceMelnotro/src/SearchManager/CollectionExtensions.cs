@@ -1,0 +1,27 @@
+using System;
+using System.Collections.Generic;
+
+namespace Melnotro.Edp.PartSource.Melnotro.SearchManager
+{
+    internal static class CollectionExtensions
+    {
+        /// <summary>
+        /// A dictionary of the items by key (compared by the comparer given, else the default one); of
+        /// items with the same key the first is kept.
+        /// </summary>
+        public static Dictionary<TKey, TValue> ToDictionarySkipDuplicates<TItem, TKey, TValue>(this IEnumerable<TItem> items, Func<TItem, TKey> key, Func<TItem, TValue> value, IEqualityComparer<TKey> comparer = null)
+        {
+            var result = new Dictionary<TKey, TValue>(comparer);
+            foreach (var item in items)
+            {
+                var itemKey = key(item);
+                if (!result.ContainsKey(itemKey))
+                {
+                    result.Add(itemKey, value(item));
+                }
+            }
+
+            return result;
+        }
+    }
+}
