@@ -12,6 +12,7 @@
 //   POST /inuse/v<version>/userstate, /states       the in-use service (StandInServer.InUse.cs)
 //   POST /ids/ids.asmx                              SOAP QueryUsersDetails, the user directory (StandInServer.Users.cs)
 //   POST /projects/projects.asmx, /vcs/vcs.asmx      projects and repositories (StandInServer.Projects.cs)
+//   POST /partsdata/api/...                          the parts data service (StandInServer.PartsData.cs)
 // An uploaded zip is unpacked into <imports folder>/<request id>/ and imported at once: the
 // event service then reports SUCCESS for it and the state is IDLE.
 using System;
@@ -116,6 +117,10 @@ namespace ComponentSyncServer
                         Write(response, 401, "application/json", "{\"Message\":\"Invalid session\"}");
                     else
                         HandleInUse(path, request, response);
+                }
+                else if (request.HttpMethod == "POST" && path.StartsWith(PartsDataPath + "/", StringComparison.Ordinal))
+                {
+                    HandlePartsData(path.Substring(PartsDataPath.Length), request, response);
                 }
                 else if (path.StartsWith("/eis/", StringComparison.Ordinal))
                 {
