@@ -1,3 +1,4 @@
+using Melnotro.ActiveBOM;
 using Melnotro.BOM.DataStorage;
 using Melnotro.BOM.Export.Contracts;
 using Melnotro.BOM.Output.Config;
