@@ -23,6 +23,9 @@ namespace Melnotro.ActiveBOM
         // variant of a parameter set (not grouped), the variants of a multi-board assembly side by side.
         BoardLevel = Base,
         ParametricVariant = Flat,
-        MultiAssemblyVariant = Consolidated
+        MultiAssemblyVariant = Consolidated,
+        // The BOM report's (021) name for the base view: the BOM document's own rows, the one view
+        // a plain BOM has, which the report may group by its own columns.
+        BomDoc = Base
     }
 }

@@ -21,6 +21,8 @@ namespace Melnotro.BOM
         Live,
         Supplier,
         VaultSupplierChain,
-        CloudSupplierChain
+        CloudSupplierChain,
+        // The BOM report's (021) name for the PCB source.
+        Pcb = PCB
     }
 }

@@ -10,8 +10,7 @@ using Melnotro.BOM.Report.ViewModels;
 using Melnotro.Edp.Classes.DataHelpers;
 using Rt_EDMS;
 using RT_Workspace;
-using Qualifier = Melnotro.BOM.Contracts.Qualifier;
-using FileUtils = Melnotro.BOM.Common.FileUtils;
+using FileUtils = Melnotro.BOM.FileUtils;
 
 namespace Melnotro.BOM.Report
 {

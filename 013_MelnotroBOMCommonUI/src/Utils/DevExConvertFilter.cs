@@ -10,7 +10,7 @@ namespace Melnotro.BOM.Common.UI.Utils
         /// Blank input yields null, meaning no filter, instead of a parse error; other invalid text
         /// throws from the evaluator.
         /// </summary>
-        public static CriteriaOperator FromStringToCriteria(string filterString)
+        public static CriteriaOperator FromStringToCriteria(this string filterString)
         {
             if (string.IsNullOrWhiteSpace(filterString))
             {
@@ -29,7 +29,7 @@ namespace Melnotro.BOM.Common.UI.Utils
         /// <summary>
         /// A null criteria gives an empty string, the inverse of the blank case above.
         /// </summary>
-        public static string FromCriteriaToString(CriteriaOperator filterCriteria)
+        public static string FromCriteriaToString(this CriteriaOperator filterCriteria)
         {
             if (filterCriteria == null)
             {

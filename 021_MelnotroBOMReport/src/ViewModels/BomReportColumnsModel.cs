@@ -10,6 +10,7 @@ using ContextMenu = System.Windows.Controls.ContextMenu;
 using Melnotro.BOM.Common.UI.Columns;
 using System.Windows.Input;
 using Melnotro.BOM.Common.UI;
+using DevExpress.Mvvm;
 
 namespace Melnotro.BOM.Report.ViewModels
 {

@@ -43,7 +43,7 @@ using OpenFileDialog = Microsoft.Win32.OpenFileDialog;
 
 namespace Melnotro.BOM.Report.ViewModels
 {
-    public class BomReportViewModel : NotifyPropertyChangedBase, BomParametersSelectorPanel.IBomParameterSourcesSelectionViewModel, IVariantViewModelContext
+    public class BomReportViewModel : NotifyPropertyChangedBase, Common.UI.BomParametersSelectorPanel.IBomParameterSourcesSelectionViewModel, IVariantViewModelContext
     {
         private const string ServerName = "BomReport";
         private const string LatestRevision = "";

@@ -13,6 +13,8 @@ namespace Rt_EDMS
         eReleasedFileType_BOM,
         eReleasedFileType_Images,
         ULB_FT_PUBLICATION,
+        // A revision's files kept as PDF in the vault cache (the BOM report's templates).
+        ITEMREVFILETYPE_PDF_CACHED,
         EDMS_FILE_RELEASED_AS_RECORDED = eReleasedFileType_Released,
     }
 }

@@ -488,6 +488,8 @@ namespace RT_Workspace
         IProjectVariant DM_CurrentProjectVariant();
         [return: MarshalAs(UnmanagedType.Interface)]
         IProjectVariant DM_ProjectVariants(int argIndex);
+        /// <summary>Makes the variant current without telling the project's listeners.</summary>
+        void DM_SetCurrentProjectVariantSilent([MarshalAs(UnmanagedType.Interface)] IProjectVariant argProjectVariant);
         [return: MarshalAs(UnmanagedType.Interface)]
         IComponentMappings DM_ComponentMappings([MarshalAs(UnmanagedType.BStr)] string argImplementationDocument);
             /// <summary>The formula's value for the object, with the variant's parameter variations in scope.</summary>

@@ -21,7 +21,7 @@ namespace DevExpress.Xpf.Grid {
         public static readonly DependencyProperty WidthProperty = DependencyProperty.Register("Width", typeof(GridColumnWidth), typeof(BaseColumn), new FrameworkPropertyMetadata(new GridColumnWidth(double.NaN, false, true), OnWidthChanged));
         public static readonly DependencyProperty MinWidthProperty = DependencyProperty.Register("MinWidth", typeof(double), typeof(BaseColumn), new FrameworkPropertyMetadata(0d));
         public static readonly DependencyProperty ActualWidthProperty = DependencyProperty.Register("ActualWidth", typeof(double), typeof(BaseColumn), new FrameworkPropertyMetadata(0d));
-        public static readonly DependencyProperty ActualHeaderWidthProperty = DependencyProperty.Register("ActualHeaderWidth", typeof(double), typeof(BaseColumn), new FrameworkPropertyMetadata(0d));
+        public static readonly DependencyProperty ActualHeaderWidthProperty = DependencyProperty.Register("ActualHeaderWidth", typeof(double), typeof(BaseColumn), new FrameworkPropertyMetadata(0d, (d, e) => ((BaseColumn)d).OnActualHeaderWidthChanged()));
         public static readonly DependencyProperty VisibleProperty = DependencyProperty.Register("Visible", typeof(bool), typeof(BaseColumn), new FrameworkPropertyMetadata(true, OnShownChanged));
         public static readonly DependencyProperty VisibleIndexProperty = DependencyProperty.Register("VisibleIndex", typeof(int), typeof(BaseColumn), new FrameworkPropertyMetadata(-1, OnShownChanged));
         public static readonly DependencyProperty FixedProperty = DependencyProperty.Register("Fixed", typeof(FixedStyle), typeof(BaseColumn), new FrameworkPropertyMetadata(FixedStyle.None, (d, e) => ((BaseColumn)d).OnFixedChanged()));
@@ -49,6 +49,10 @@ namespace DevExpress.Xpf.Grid {
         protected override void OnPropertyChanged(DependencyPropertyChangedEventArgs e) {
             base.OnPropertyChanged(e);
             ContentChanged?.Invoke(this, new ColumnContentChangedEventArgs(e.Property));
+        }
+
+        /// <summary>Called when <see cref="ActualHeaderWidth"/> changes.</summary>
+        protected virtual void OnActualHeaderWidthChanged() {
         }
 
         /// <summary>Called when <see cref="Fixed"/> changes.</summary>

@@ -64,6 +64,19 @@ namespace DevExpress.Xpf.Grid {
             return null;
         }
 
+        /// <summary>Sets the column's width to the widest text among its header and cells.</summary>
+        public void BestFitColumn(GridColumn column) {
+            if (column == null || DataControl == null) return;
+            var typeface = new Typeface(FontFamily, FontStyle, FontWeight, FontStretch);
+            double Measure(string text) {
+                return new FormattedText(text ?? string.Empty, System.Globalization.CultureInfo.CurrentCulture, FlowDirection.LeftToRight, typeface, FontSize, Brushes.Black, 1.0).WidthIncludingTrailingWhitespace;
+            }
+            var width = Measure(column.Header?.ToString());
+            for (var h = 0; h < DataControl.VisibleRowCount; h++) width = System.Math.Max(width, Measure(DataControl.GetCellDisplayText(h, column)));
+            column.Width = new GridColumnWidth(System.Math.Ceiling(width) + 12);
+        }
+        public void BestFitColumns() { foreach (var c in VisibleColumns) BestFitColumn(c); }
+
         /// <summary>Works out the shown columns (visible ones, in visible-index order) and hands them to <see cref="SetVisibleColumns"/>.</summary>
         internal void UpdateVisibleColumns() {
             var columns = DataControl == null ? new List<ColumnBase>() : DataControl.Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex < 0 ? int.MaxValue : c.VisibleIndex).Cast<ColumnBase>().ToList();
@@ -299,19 +312,6 @@ namespace DevExpress.Xpf.Grid {
         public void UnselectAll() { selectedCells.Clear(); DataControl?.UnselectAll(); }
         internal override void ClearSelectedCells() { selectedCells.Clear(); }
         public IList<GridCell> GetSelectedCells() { return selectedCells.ToList(); }
-
-        /// <summary>Sets the column's width to the widest text among its header and cells.</summary>
-        public void BestFitColumn(GridColumn column) {
-            if (column == null || DataControl == null) return;
-            var typeface = new Typeface(FontFamily, FontStyle, FontWeight, FontStretch);
-            double Measure(string text) {
-                return new FormattedText(text ?? string.Empty, System.Globalization.CultureInfo.CurrentCulture, FlowDirection.LeftToRight, typeface, FontSize, Brushes.Black, 1.0).WidthIncludingTrailingWhitespace;
-            }
-            var width = Measure(column.Header?.ToString());
-            for (var h = 0; h < DataControl.VisibleRowCount; h++) width = System.Math.Max(width, Measure(DataControl.GetCellDisplayText(h, column)));
-            column.Width = new GridColumnWidth(System.Math.Ceiling(width) + 12);
-        }
-        public void BestFitColumns() { foreach (var c in VisibleColumns) BestFitColumn(c); }
 
         /// <summary>What lies under the element: its row (from the row data it carries) and column.</summary>
         public TableViewHitInfo CalcHitInfo(DependencyObject element) {

@@ -1,0 +1,17 @@
+using System;
+using System.Runtime.InteropServices;
+using rt_basic;
+
+namespace RT_Workspace
+{
+    /// <summary>
+    /// Host interface IVaultConfiguration: a project's release configuration in the vault (its
+    /// name, and the item its releases are revisions of).
+    /// </summary>
+    [ComVisible(true), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IVaultConfiguration : IBaseConfiguration
+    {
+        [return: MarshalAs(UnmanagedType.Interface)]
+        Rt_EDMS.IULB_Item DM_ReleaseItem();
+    }
+}
