@@ -42,6 +42,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts
             DuplicatedBends,
             DisconnectedRegion,
             DuplicateHoleIdentifiers,
+            Undefined,
         }
 
         public LogType Type { get; set; }

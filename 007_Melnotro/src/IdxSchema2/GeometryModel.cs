@@ -205,6 +205,8 @@ namespace IdxSchema2
         MechanicalComponent,
         
         CustomElectroMechanicalComponent,
+        
+        Hole,
     }
 
     #endregion // EDMD.PDM
@@ -329,6 +331,10 @@ namespace IdxSchema2
         EmbeddedPassiveCapacitorDielectric,
         
         EmbeddedPassiveResistor,
+        
+        Dielectric,
+        
+        Signal,
     }
 
     #endregion // EDMD.PDM

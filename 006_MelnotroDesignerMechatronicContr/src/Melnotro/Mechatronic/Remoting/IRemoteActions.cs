@@ -48,7 +48,8 @@ namespace Melnotro.Mechatronic.Remoting
         public enum CompareFilter
         {
             All,
-            IgnoreChangedID
+            IgnoreChangedID,
+            None
         }
 
         /// <summary>

@@ -5,14 +5,13 @@ using Melnotro.Designer.Mechatronic.Contracts;
 
 namespace Melnotro.Designer.Mechatronic
 {
-    [Export(typeof(IDesignChangeDetectionService))]
     partial class DesignChangeDetectionService : IDesignChangeDetectionService
     {
         /// <summary>
         /// Yields one summary item first, then every region, split line and bending line change, so
         /// callers see the outline summary ahead of the detail items.
         /// </summary>
-        private IEnumerable<DesignChangeItem> DetectBoardOutlineChanges(IDesignData newDesign, IDesignData oldDesign)
+        private IEnumerable<DesignChangeItem> DetectMultiRegionBoardOutlineChanges(IDesignData newDesign, IDesignData oldDesign)
         {
             var changesList = new List<string>();
             // Contour shape is compared only for non-Rf20 models; Rf20 models are compared region

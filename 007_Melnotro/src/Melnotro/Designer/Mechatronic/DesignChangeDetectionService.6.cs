@@ -6,7 +6,7 @@ using Melnotro.Designer.Mechatronic.Contracts.Design;
 using Melnotro.Designer.Mechatronic.Contracts.Design.Board;
 using Melnotro.Designer.Mechatronic.Contracts.Design.Changes;
 using Melnotro.Designer.Mechatronic.Contracts.Design.Shapes;
-using Melnotro.Designer.Mechatronic.Contracts.LogEntry;
+using static Melnotro.Designer.Mechatronic.Contracts.LogEntry;
 using Melnotro.Designer.Mechatronic.Contracts.Settings.Caching;
 using Melnotro.Designer.Mechatronic.Contracts.Settings.Preferences;
 using Melnotro.Designer.Mechatronic.Contracts.Utilities;
