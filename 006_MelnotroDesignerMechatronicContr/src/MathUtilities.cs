@@ -203,5 +203,87 @@ namespace Melnotro.Designer.Mechatronic.Contracts
                 rotationZ = RadiansToDegrees(Math.Atan2(-r01, r11));
             }
         }
+
+        public static void Swap<T>(ref T a, ref T b)
+        {
+            var t = a;
+            a = b;
+            b = t;
+        }
+
+        /// <summary>
+        /// Angles close modulo a period: 1 and 359 are close with period 360, 0 and 90 with period 90.
+        /// </summary>
+        public static bool AreCloseAngle(double a, double b, double epsilon, double period)
+        {
+            return AreCloseNormalizedAngle(NormalizeAngle(a, period), NormalizeAngle(b, period), epsilon, period);
+        }
+
+        /// <summary>
+        /// Angles already in [0, period) close with wrap-around: 0.0005 and 359.9995 are within 0.001.
+        /// </summary>
+        public static bool AreCloseNormalizedAngle(double a, double b, double epsilon, double period)
+        {
+            var difference = Math.Abs(a - b);
+            return difference <= epsilon || period - difference <= epsilon;
+        }
+
+        public static DoubleMatrix MatrixIdentity()
+        {
+            return DoubleMatrix.Identity(4);
+        }
+
+        /// <summary>
+        /// Placement matrices equal where the rotation and scale entries are within rotationEpsilon
+        /// and the translation within translationEpsilon; onlyZTranslateDiffers tells that all
+        /// agrees but the translation along Z.
+        /// </summary>
+        public static bool AreTransformationMatricesEqual(DoubleMatrix a, DoubleMatrix b, double translationEpsilon, double rotationEpsilon, out bool onlyZTranslateDiffers)
+        {
+            onlyZTranslateDiffers = false;
+            for (int column = 0; column < 3; column++)
+            {
+                for (int row = 0; row < 3; row++)
+                {
+                    if (!AreClose(a[column, row], b[column, row], rotationEpsilon))
+                    {
+                        return false;
+                    }
+                }
+            }
+
+            if (!AreClose(a[3, 0], b[3, 0], translationEpsilon) || !AreClose(a[3, 1], b[3, 1], translationEpsilon))
+            {
+                return false;
+            }
+
+            if (!AreClose(a[3, 2], b[3, 2], translationEpsilon))
+            {
+                onlyZTranslateDiffers = true;
+                return false;
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        /// The start and end points of an arc given by its center, radius and start and end angles
+        /// (degrees, counter-clockwise), and its included angle in (0, 360]; clockwise runs it the
+        /// other way round.
+        /// </summary>
+        public static void ArcFromCenterRadiusTwoAnglesToStartEndIncludedAngle(double centerX, double centerY, double radius,
+            double startAngle, double endAngle, bool clockwise,
+            out double startX, out double startY, out double endX, out double endY, out double includedAngle)
+        {
+            startX = centerX + radius * Math.Cos(DegreesToRadians(startAngle));
+            startY = centerY + radius * Math.Sin(DegreesToRadians(startAngle));
+            endX = centerX + radius * Math.Cos(DegreesToRadians(endAngle));
+            endY = centerY + radius * Math.Sin(DegreesToRadians(endAngle));
+            includedAngle = NormalizeAngle(clockwise ? startAngle - endAngle : endAngle - startAngle, 360);
+            if (includedAngle == 0)
+            {
+                includedAngle = 360;
+            }
+        }
     }
 }

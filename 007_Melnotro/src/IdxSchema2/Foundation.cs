@@ -48,21 +48,26 @@ namespace IdxSchema2 {
         public EDMDTransformationType TransformationType { get; set; }
         public double xx { get; set; }
         public double xy { get; set; }
-        public double xz { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public System.Nullable<double> xz { get; set; }
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool xzSpecified { get; set; }
         public double yx { get; set; }
         public double yy { get; set; }
-        public double yz { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public System.Nullable<double> yz { get; set; }
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool yzSpecified { get; set; }
-        public double zx { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public System.Nullable<double> zx { get; set; }
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool zxSpecified { get; set; }
-        public double zy { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public System.Nullable<double> zy { get; set; }
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool zySpecified { get; set; }
-        public double zz { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public System.Nullable<double> zz { get; set; }
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool zzSpecified { get; set; }
         public EDMDLengthProperty tx { get; set; }

@@ -1,5 +1,6 @@
 // Stand-in for the Clipper library's ClipperLib (see the README's stand-ins table): the clipper,
-// its polygons handed to the served Clipper2 with the even-odd fill rule (version 4's default).
+// its polygons handed to the served Clipper2 with the even-odd fill rule (version 4's default), or
+// with the fill rule version 6's Execute names; version 6's point-in-polygon test.
 using System.Collections.Generic;
 using System.Linq;
 using Clipper2Lib;
@@ -20,8 +21,28 @@ namespace ClipperLib
             return true;
         }
 
+        /// <summary>Version 6's form: a closed path (open paths are not clipped here).</summary>
+        public bool AddPath(List<IntPoint> path, PolyType polyType, bool closed)
+        {
+            return closed && AddPolygon(path, polyType);
+        }
+
+        public bool AddPaths(List<List<IntPoint>> paths, PolyType polyType, bool closed)
+        {
+            var added = false;
+            foreach (var path in paths)
+                added |= AddPath(path, polyType, closed);
+            return added;
+        }
+
         /// <summary>The outer outlines and holes of the result, each a polygon of the list.</summary>
         public bool Execute(ClipType clipType, List<List<IntPoint>> solution)
+        {
+            return Execute(clipType, solution, PolyFillType.pftEvenOdd, PolyFillType.pftEvenOdd);
+        }
+
+        /// <summary>Version 6's form; Clipper2 takes one fill rule for both sets (the subject's).</summary>
+        public bool Execute(ClipType clipType, List<List<IntPoint>> solution, PolyFillType subjFillType, PolyFillType clipFillType)
         {
             solution.Clear();
             var clipper = new Clipper64();
@@ -35,10 +56,29 @@ namespace ClipperLib
                 ClipType.ctDifference => Clipper2Lib.ClipType.Difference,
                 _ => Clipper2Lib.ClipType.Xor,
             };
-            if (!clipper.Execute(operation, FillRule.EvenOdd, result))
+            var fillRule = subjFillType switch
+            {
+                PolyFillType.pftNonZero => FillRule.NonZero,
+                PolyFillType.pftPositive => FillRule.Positive,
+                PolyFillType.pftNegative => FillRule.Negative,
+                _ => FillRule.EvenOdd,
+            };
+            if (!clipper.Execute(operation, fillRule, result))
                 return false;
             solution.AddRange(result.Select(path => path.Select(p => new IntPoint(p.X, p.Y)).ToList()));
             return true;
+        }
+
+        /// <summary>0 when the point is outside the polygon, 1 inside, -1 on its boundary.</summary>
+        public static int PointInPolygon(IntPoint pt, List<IntPoint> path)
+        {
+            var polygon = new Path64(path.Select(p => new Point64(p.X, p.Y)));
+            return Clipper2Lib.Clipper.PointInPolygon(new Point64(pt.X, pt.Y), polygon) switch
+            {
+                PointInPolygonResult.IsOutside => 0,
+                PointInPolygonResult.IsInside => 1,
+                _ => -1,
+            };
         }
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for the Clipper library's ClipperLib (see the README's stand-ins table): what a polygon
-// is in a clip, and which operation runs.
+// is in a clip, which operation runs, and the fill rule of version 6's Execute.
 namespace ClipperLib
 {
     public enum ClipType
@@ -14,5 +14,13 @@ namespace ClipperLib
     {
         ptSubject,
         ptClip
+    }
+
+    public enum PolyFillType
+    {
+        pftEvenOdd,
+        pftNonZero,
+        pftPositive,
+        pftNegative
     }
 }

@@ -11,5 +11,11 @@ namespace ClipperLib
             X = x;
             Y = y;
         }
+
+        public IntPoint(double x, double y)
+        {
+            X = (long)x;
+            Y = (long)y;
+        }
     }
 }

@@ -1,6 +1,6 @@
 // Stand-in for LinearAlgebra.Matricies.DoubleMatrix (outside library, not served): a square
 // matrix of doubles. Its entries are addressed [column, row], as the callers write a
-// placement's translation at [3, 0], [3, 1], [3, 2]; products and inverses are the usual ones.
+// placement's translation at [3, 0], [3, 1], [3, 2]; products, differences and inverses are the usual ones.
 using System;
 
 namespace LinearAlgebra.Matricies
@@ -15,6 +15,10 @@ namespace LinearAlgebra.Matricies
         }
 
         public int Size => values.GetLength(0);
+
+        public int RowCount => values.GetLength(0);
+
+        public int ColumnCount => values.GetLength(1);
 
         public double this[int column, int row]
         {
@@ -45,6 +49,18 @@ namespace LinearAlgebra.Matricies
                         s += a.values[r, k] * b.values[k, c];
                     }
                     m.values[r, c] = s;
+                }
+            return m;
+        }
+
+        public static DoubleMatrix operator -(DoubleMatrix a, DoubleMatrix b)
+        {
+            int n = a.Size;
+            var m = new DoubleMatrix(n);
+            for (int r = 0; r < n; r++)
+                for (int c = 0; c < n; c++)
+                {
+                    m.values[r, c] = a.values[r, c] - b.values[r, c];
                 }
             return m;
         }

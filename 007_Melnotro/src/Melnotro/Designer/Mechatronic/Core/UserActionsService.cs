@@ -160,7 +160,7 @@ namespace Melnotro.Designer.Mechatronic.Core
           // and num2 = 256, which is tracked as Big because it is at least 256 KiB. If the
           // download takes no measurable time, totalSeconds is 0 and the division gives infinity
           // or NaN before the int cast.
-          double num1 = (double) new FileInfo(tempFileName).Length / 1024.0;
+          double num1 = (double) new System.IO.FileInfo(tempFileName).Length / 1024.0;
           double totalSeconds = (DateTime.Now - now).TotalSeconds;
           int num2 = (int) Math.Round(num1 / totalSeconds);
           if (num1 < 256.0)
@@ -1402,7 +1402,7 @@ namespace Melnotro.Designer.Mechatronic.Core
         }
         if (this.analyticsService.IsEnabled)
         {
-          double num1 = (double) new FileInfo(tempFileName).Length / 1024.0;
+          double num1 = (double) new System.IO.FileInfo(tempFileName).Length / 1024.0;
           double totalSeconds = (DateTime.Now - now).TotalSeconds;
           int num2 = (int) Math.Round(num1 / totalSeconds);
           if (num1 < 256.0)

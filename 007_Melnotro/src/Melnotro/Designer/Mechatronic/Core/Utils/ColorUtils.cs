@@ -1,3 +1,4 @@
+using Melnotro.Designer.Mechatronic.Contracts;
 using System.Drawing;
 
 namespace Melnotro.Designer.Mechatronic.Core.Utils;

@@ -58,7 +58,7 @@ public static class MatrixUtils
     /// Inverse layout of ConvertToTransformationMatrix. It always yields a 3D transformation with
     /// every z field marked specified, so a 2D input comes back as 3D.
     /// </summary>
-    public static EDMDTransformation ConvertDoubleMatrixToTransformation(DoubleMatrix transformationMatrix)
+    public static EDMDTransformation ConvertDoubleMatrixToTransformation(this DoubleMatrix transformationMatrix)
     {
         var result = new EDMDTransformation
         {
