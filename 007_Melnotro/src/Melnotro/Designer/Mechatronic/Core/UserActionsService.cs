@@ -1157,7 +1157,7 @@ namespace Melnotro.Designer.Mechatronic.Core
       ProjectData project,
       string commentText)
     {
-      using (new ScopesLogger((IScopedLogger) this.errorHandlingService))
+      using (new ScopesLogger(this.errorHandlingService))
       {
         List<NotificationMessage> result = new List<NotificationMessage>();
         UiProgressData uiProgressData = new UiProgressData();
