@@ -4,34 +4,42 @@ namespace IdxSchema2 {
     using System.Xml.Serialization;
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/administration")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/administration", IsNullable=true)]
     public partial class EDMDPerson : EDMDCollaborationObject {
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/administration")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/administration", IsNullable=true)]
     public partial class EDMDOrganisation : EDMDCollaborationObject {
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/administration")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/administration", IsNullable=true)]
     public abstract partial class EDMDRole : EDMDCollaborationObject {
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/administration")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/administration", IsNullable=true)]
     public abstract partial class EDMDRoleOnObject : EDMDRole {
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/administration")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/administration", IsNullable=true)]
     public partial class EDMDRoleOnConstraint : EDMDRoleOnObject {
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/administration")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/administration", IsNullable=true)]
     public partial class EDMDRoleOnItemInstance : EDMDRoleOnObject {
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/administration")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/administration", IsNullable=true)]
     public partial class EDMDRoleOnItem : EDMDRoleOnObject {
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/administration")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/administration", IsNullable=true)]
     public partial class EDMDRoleInOrganisation : EDMDRole {
     }
 

@@ -4,30 +4,37 @@ namespace IdxSchema2 {
     using System.Xml.Serialization;
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/annotation")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/annotation", IsNullable=true)]
     public partial class EDMDHistory : EDMDCollaborationObject {
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/annotation")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/annotation", IsNullable=true)]
     public partial class EDMDHistoryEntry : EDMDCollaborationObject {
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/annotation")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/annotation", IsNullable=true)]
     public partial class EDMDHistoryEntryChangeAcceptance : EDMDHistoryEntry {
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/annotation")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/annotation", IsNullable=true)]
     public partial class EDMDHistoryEntryAddItemInstance : EDMDHistoryEntry {
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/annotation")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/annotation", IsNullable=true)]
     public partial class EDMDHistoryEntryChangeOwnership : EDMDHistoryEntry {
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/annotation")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/annotation", IsNullable=true)]
     public partial class EDMDHistoryEntryAddComment : EDMDHistoryEntry {
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/annotation")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/annotation", IsNullable=true)]
     public partial class EDMDHistoryEntryChangeItemInstance : EDMDHistoryEntry {
     }
 

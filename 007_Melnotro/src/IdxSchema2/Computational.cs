@@ -3,11 +3,14 @@
 namespace IdxSchema2 {
     using System.Xml.Serialization;
 
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(EDMDProcessInstructionSendInformation))]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/computational")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/computational", IsNullable=true)]
     public abstract partial class EDMDProcessInstruction : EDMDExtensibleObject {
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/computational")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/computational", IsNullable=true)]
     public partial class EDMDProcessInstructionSendInformation : EDMDProcessInstruction {
     }
 

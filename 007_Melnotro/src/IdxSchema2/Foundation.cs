@@ -4,12 +4,14 @@ namespace IdxSchema2 {
     using System.Xml.Serialization;
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/foundation")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/foundation", IsNullable=true)]
     public abstract partial class EDMDObject {
         [System.Xml.Serialization.XmlAttributeAttribute(DataType="ID")]
         public string id { get; set; }
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/foundation")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/foundation", IsNullable=true)]
     public abstract partial class EDMDExtensibleObject : EDMDObject {
         public string Name { get; set; }
         public string Description { get; set; }
@@ -18,6 +20,7 @@ namespace IdxSchema2 {
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/foundation")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/foundation", IsNullable=false)]
     public partial class EDMDDataSet {
         public EDMDHeader Header { get; set; }
         public EDMDDataSetBody Body { get; set; }
@@ -26,6 +29,7 @@ namespace IdxSchema2 {
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/foundation")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/foundation", IsNullable=true)]
     public partial class EDMDHeader : EDMDExtensibleObject {
         public string CreatorSystem { get; set; }
         [System.Xml.Serialization.XmlElementAttribute(DataType="IDREF")]
@@ -33,17 +37,20 @@ namespace IdxSchema2 {
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/foundation")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/foundation", IsNullable=true)]
     public partial class EDMDName {
         public string SystemScope { get; set; }
         public string ObjectName { get; set; }
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/foundation")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/foundation", IsNullable=true)]
     public abstract partial class EDMDDesignator {
         public string SystemScope { get; set; }
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/foundation")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/foundation", IsNullable=true)]
     public partial class EDMDTransformation {
         public EDMDTransformationType TransformationType { get; set; }
         public double xx { get; set; }
@@ -76,10 +83,12 @@ namespace IdxSchema2 {
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/foundation")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/foundation", IsNullable=true)]
     public abstract partial class EDMDShapeDescription : EDMDCollaborationObject {
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/foundation")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/foundation", IsNullable=true)]
     public partial class EDMDShapeElement : EDMDCollaborationObject {
         public EDMDShapeElementType ShapeElementType { get; set; }
         [System.Xml.Serialization.XmlIgnoreAttribute()]
@@ -89,19 +98,23 @@ namespace IdxSchema2 {
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/foundation")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/foundation", IsNullable=true)]
     public abstract partial class EDMDItemShape : EDMDCollaborationObject {
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/foundation")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/foundation", IsNullable=true)]
     public abstract partial class EDMDDetailedGeometricModelElement : EDMDCollaborationObject {
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/foundation")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/foundation", IsNullable=true)]
     public partial class EDMDSystem : EDMDCollaborationObject {
         public string GlobalName { get; set; }
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/foundation")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/foundation", IsNullable=true)]
     public partial class EDMDExternalSource : EDMDCollaborationObject {
     }
 

@@ -4,6 +4,7 @@ namespace IdxSchema2 {
     using System.Xml.Serialization;
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/material")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/material", IsNullable=true)]
     public partial class EDMDMaterial : EDMDCollaborationObject {
     }
 

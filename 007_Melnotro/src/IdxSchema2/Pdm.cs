@@ -4,6 +4,7 @@ namespace IdxSchema2 {
     using System.Xml.Serialization;
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/pdm")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/pdm", IsNullable=true)]
     public partial class EDMDStratum : EDMDItemShape {
         [System.Xml.Serialization.XmlElementAttribute("ShapeElement", DataType="IDREF")]
         public string[] ShapeElement { get; set; }
@@ -16,6 +17,7 @@ namespace IdxSchema2 {
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/pdm")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/pdm", IsNullable=true)]
     public partial class EDMDAssemblyComponent : EDMDItemShape {
         [System.Xml.Serialization.XmlElementAttribute("ShapeElement", DataType="IDREF")]
         public string[] ShapeElement { get; set; }
@@ -25,14 +27,17 @@ namespace IdxSchema2 {
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/pdm")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/pdm", IsNullable=true)]
     public partial class EDMDFunctionalItemShape : EDMDItemShape {
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/pdm")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/pdm", IsNullable=true)]
     public partial class EDMDNonFeatureItemShape : EDMDItemShape {
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/pdm")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/pdm", IsNullable=true)]
     public partial class EDMDInterStratumFeature : EDMDItemShape {
         [System.Xml.Serialization.XmlElementAttribute("ShapeElement", DataType="IDREF")]
         public string[] ShapeElement { get; set; }
@@ -40,6 +45,7 @@ namespace IdxSchema2 {
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/pdm")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/pdm", IsNullable=true)]
     public abstract partial class EDMDKeepConstraint : EDMDItemShape {
         [System.Xml.Serialization.XmlElementAttribute("ShapeElement", DataType="IDREF")]
         public string[] ShapeElement { get; set; }
@@ -48,14 +54,17 @@ namespace IdxSchema2 {
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/pdm")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/pdm", IsNullable=true)]
     public partial class EDMDKeepIn : EDMDKeepConstraint {
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/pdm")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/pdm", IsNullable=true)]
     public partial class EDMDKeepOut : EDMDKeepConstraint {
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/pdm")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.prostep.org/ecad-mcad/edmd/2.0/pdm", IsNullable=true)]
     public partial class EDMDItemConstraint : EDMDCollaborationObject {
     }
 
