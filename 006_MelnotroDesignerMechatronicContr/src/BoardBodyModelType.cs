@@ -9,6 +9,8 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         PNG,
         SVG,
         X_T,
-        STEP
+        STEP,
+        COPPER_BODY,
+        FOOTPRINT_MODEL,
     }
 }

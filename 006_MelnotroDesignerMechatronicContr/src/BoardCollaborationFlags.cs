@@ -28,6 +28,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         Dielectric,
         Signal,
         InternalPlane,
+        Single,
     }
 
     public enum BoardLayerPhysicalCategory

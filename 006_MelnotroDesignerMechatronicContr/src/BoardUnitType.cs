@@ -11,6 +11,8 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         /// </summary>
         Metric,
         Imperial,
-        Coord
+        Coord,
+        Inch,
+        Mil,
     }
 }

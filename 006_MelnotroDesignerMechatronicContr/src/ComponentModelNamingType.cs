@@ -44,7 +44,8 @@ namespace Melnotro.Designer.Mechatronic.Contracts
     public enum ComponentRecognitionType
     {
         ByCCID,
-        ByName
+        ByName,
+        ByDesignators,
     }
 
     /// <summary>

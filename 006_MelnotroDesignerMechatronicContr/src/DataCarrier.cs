@@ -17,6 +17,12 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         PCAD,
 
         PCB,
+        Aca,
+        Designer,
+        Ecad,
+        Mcad,
+        Main,
+        Melnotro,
     }
 
     public enum HostProduct
@@ -34,6 +40,15 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         /// <summary>
         /// Fallback when the host cannot be identified.
         /// </summary>
-        Unknown
+        Unknown,
+        CreoManufacturing7,
+        CreoParametric,
+        ECAD,
+        FileHost,
+        MCADOther,
+        MCADSw,
+        Mcad,
+        PCAD2006,
+        Pcb,
     }
 }

@@ -27,5 +27,8 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         Polyline,
 
         ArcSimple,
+        ARCELLIEPSE,
+        ELLIPTICALARC,
+        ELLIPTICALARCELLIPSE,
     }
 }

@@ -16,5 +16,6 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         /// Unknown comes last, so it is not the default value; a zero value means Circular.
         /// </summary>
         Unknown,
+        Square,
     }
 }

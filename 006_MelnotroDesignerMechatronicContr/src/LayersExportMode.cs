@@ -4,5 +4,6 @@ public enum LayersExportMode
 {
     NoLayers = 0,
     AllLayers = 1,
-    OuterSignalLayersOnly = 2
+    OuterSignalLayersOnly = 2,
+    CopperAndDielectric,
 }

@@ -14,7 +14,10 @@ namespace Melnotro.Designer.Mechatronic.Contracts
             Warning,
             Error,
             Exception,
-            Notification
+            Notification,
+            Critical,
+            Info,
+            eLevel_Fatal,
         }
 
         /// <summary>

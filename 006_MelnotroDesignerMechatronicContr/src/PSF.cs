@@ -3,4 +3,5 @@ namespace Melnotro.Designer.Mechatronic.Contracts;
 public enum PSF
 {
     PSF_VariantDetectionEnabled,
+    HasVariants,
 }

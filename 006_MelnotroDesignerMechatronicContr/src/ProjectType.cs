@@ -4,5 +4,8 @@ public enum ProjectType
 {
     Other = 0,
     PCB = 1,
-    SystemDesign = 2
+    SystemDesign = 2,
+    Board,
+    MBA,
+    MCAD,
 }

@@ -4,5 +4,9 @@ namespace Melnotro.Designer.Mechatronic.Contracts;
 public enum RepositoryDomain
 {
     Ecad = 1,
-    Mcad = 2
+    Mcad = 2,
+    Develop,
+    Eda,
+    Pcb,
+    Platform,
 }

@@ -16,5 +16,9 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         YesNoQuestion,
         ExceptionForm,
         SSOLogin,
+        ComponentsAmountQuestion,
+        ErrorInformation,
+        ExceptionReport,
+        VpmDialog,
     }
 }

@@ -49,7 +49,8 @@ namespace Melnotro.Mechatronic.Remoting
         {
             All,
             IgnoreChangedID,
-            None
+            None,
+            Mechatronic,
         }
 
         /// <summary>

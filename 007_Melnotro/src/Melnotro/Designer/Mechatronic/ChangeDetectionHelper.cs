@@ -24,7 +24,7 @@ namespace Melnotro.Designer.Mechatronic
                 || Math.Abs(newBendingLine.Angle - oldBendingLine.Angle) > EpsilonAngle
                 || HasAffectedRegionsChange(newBendingLine, oldBendingLine))
             {
-                var change = new DesignChangeItem() { ObjectType = DataChangeObjectType.WallBendingLine,  OldObject = oldBendingLine, NewObject = newBendingLine, ChangeType = DataChangeType.PropertiesChange, BoardOutlineChangeDetails = "Bend properties" };
+                var change = new DesignChangeItem() { ObjectType = DataChangeObjectType.WallBendingLine,  OldObject = oldBendingLine, NewObject = newBendingLine, ChangeType = DataChangeType.PropertiesChanged, BoardOutlineChangeDetails = "Bend properties" };
                 changes.Add(change);
             }
             return changes;
@@ -176,7 +176,7 @@ namespace Melnotro.Designer.Mechatronic
 
             switch (hole1.HoleType)
             {
-                case HoleType.Round:
+                case HoleType.Circular:
                     if (!MathUtilities.AreClose(hole1.Diameter, hole2.Diameter, EpsilonInt))
                     {
                         return false;
@@ -213,7 +213,7 @@ namespace Melnotro.Designer.Mechatronic
 
             switch (hole1.HoleType)
             {
-                case HoleType.Round:
+                case HoleType.Circular:
                     break;
                 case HoleType.Square:
                 case HoleType.Slot:

@@ -496,7 +496,7 @@ namespace Melnotro.Designer.Mechatronic
         int minHeight,
         HashSet<string> removedComponentDesignators)
         {
-            if (hostingEnvironmentService.HostApp == HostingApplicationType.Fusion)
+            if (hostingEnvironmentService.HostProduct == HostProduct.Fusion)
             {
                 if (!designChangesPolicy.DetectComponentAppearanceChanges)
                     yield break;
@@ -711,7 +711,7 @@ namespace Melnotro.Designer.Mechatronic
                         ObjectType = DataChangeObjectType.Through_Hole,
                         AssociatedComponentDesignator = oldHole.AssociatedComponentDesignator,
                         BoardObject = oldHole,
-                        ChangeType = DataChangeType.ShapeChange,
+                        ChangeType = DataChangeType.ShapeChanged,
                         UniqueID = oldHole.UniqueID
                     };
                 }

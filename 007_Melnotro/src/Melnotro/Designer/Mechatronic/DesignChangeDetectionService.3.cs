@@ -30,7 +30,7 @@ namespace Melnotro.Designer.Mechatronic
             List<BoardArea> newChangedAreas = new List<BoardArea>();
             // Outside Creo this list stays empty, so the designator skips below never trigger, and
             // every area goes through the match, delete and add passes.
-            if (hostingEnvironmentService.HostApp == HostingApplicationType.Creo)
+            if (hostingEnvironmentService.HostProduct == HostProduct.Creo)
             {
                 newChangedAreas = newDesign.BoardAreas.Where(area => !(area is VirtualBoardArea)).ToList();
                 foreach (BoardArea newChangedBoardArea in newChangedAreas)
@@ -150,7 +150,7 @@ namespace Melnotro.Designer.Mechatronic
                         ObjectType = DataChangeObjectType.BoardArea,
                         BoardObject = boardarea,
                         NewObject = boardarea,
-                        ChangeType = DataChangeType.Add,
+                        ChangeType = DataChangeType.Added,
                         AcceptForbidden = true,
                         WarningMessage = Properties.LocalizedStrings.ToolTipRoomsAreNotSupportedInCM
                     };
@@ -163,7 +163,7 @@ namespace Melnotro.Designer.Mechatronic
                         ObjectType = DataChangeObjectType.BoardArea,
                         BoardObject = boardarea,
                         NewObject = boardarea,
-                        ChangeType = DataChangeType.Add
+                        ChangeType = DataChangeType.Added
                     };
                 }
 
@@ -185,7 +185,7 @@ namespace Melnotro.Designer.Mechatronic
             // Starts as every candidate for an Add. Each old cutout that finds its match is
             // removed from this set, so the set ends up holding only the Adds.
             HashSet<BoardCutout> newCutouts = new HashSet<BoardCutout>();
-            if (hostingEnvironmentService.HostApp == HostingApplicationType.Creo)
+            if (hostingEnvironmentService.HostProduct == HostProduct.Creo)
             {
                 // Under Creo, cutouts tied to a component are never reported as Adds. They can
                 // still appear as Delete, Move or Modify through an old cutout with the same
@@ -276,7 +276,7 @@ namespace Melnotro.Designer.Mechatronic
                 ObjectDesignator = cutout.Designator,
                 ObjectType = DataChangeObjectType.Cutout,
                 BoardObject = cutout,
-                ChangeType = DataChangeType.Add,
+                ChangeType = DataChangeType.Added,
                 AssociatedComponentDesignator = cutout.AssociatedComponentDesignator
             }));
 
@@ -307,7 +307,7 @@ namespace Melnotro.Designer.Mechatronic
 
                 // Inventor with component recognition falls back to matching an old Id against the
                 // new type's CompanyComponentId.
-                if (oldComponentType == null && hostingEnvironmentService.HostApp == HostingApplicationType.Inventor && serverSettingsCache.EnableComponentsRecognition)
+                if (oldComponentType == null && hostingEnvironmentService.HostProduct == HostProduct.Inventor && serverSettingsCache.EnableComponentsRecognition)
                 {
                     oldComponentType = oldComponentTypes.FirstOrDefault(type => type.Id.Equals(newComponentType.CompanyComponentId, StringComparison.OrdinalIgnoreCase));
                 }
@@ -316,7 +316,7 @@ namespace Melnotro.Designer.Mechatronic
                 {
                     // Under Inventor, a type is skipped completely if any of its old components
                     // uses its own 3D body. Even property changes are then not reported.
-                    if (hostingEnvironmentService.HostApp == HostingApplicationType.Inventor && oldComponentType.Components.Any(component => component.IsMcadUsesOwn3dBody))
+                    if (hostingEnvironmentService.HostProduct == HostProduct.Inventor && oldComponentType.Components.Any(component => component.IsMcadUsesOwn3dBody))
                     {
                         continue;
                     }
@@ -350,7 +350,7 @@ namespace Melnotro.Designer.Mechatronic
 
                     // The subset check is used here, and the exact Equals check below is used for
                     // Creo. How ContainsAndEqual differs from Equals is not shown.
-                    if (hostingEnvironmentService.HostApp != HostingApplicationType.Creo)
+                    if (hostingEnvironmentService.HostProduct != HostProduct.Creo)
                     {
                         //check BodyShape
                         int oldHeight = oldComponentType.BodyShape.Height;
@@ -360,7 +360,7 @@ namespace Melnotro.Designer.Mechatronic
                         {
                             yield return new DesignChangeItem()
                             {
-                                ObjectType = DataChangeObjectType.BoardComponent,
+                                ObjectType = DataChangeObjectType.Component,
                                 BoardComponentType = newComponentType,
                                 ChangeType = DataChangeType.PropertyChange,
                                 ComponentTypeId = newComponentType.Id
@@ -373,7 +373,7 @@ namespace Melnotro.Designer.Mechatronic
                         {
                             yield return new DesignChangeItem()
                             {
-                                ObjectType = DataChangeObjectType.BoardComponent,
+                                ObjectType = DataChangeObjectType.Component,
                                 BoardComponentType = newComponentType,
                                 ChangeType = DataChangeType.PropertyChange,
                                 ComponentTypeId = newComponentType.Id

@@ -64,7 +64,7 @@ internal partial class DesignChangeDetectionService : IDesignChangeDetectionServ
                             yield return new DesignChangeItem
                             {
                                 ObjectType = DataChangeObjectType.DECAL,
-                                ChangeType = noFootprint ? DataChangeType.Add : DataChangeType.Change,
+                                ChangeType = noFootprint ? DataChangeType.Added : DataChangeType.Change,
                                 ObjectDesignator = newModel.ModelDisplayName,
                                 HRID = newLayer.Name,
                                 OldObject = oldLayer,
@@ -90,7 +90,7 @@ internal partial class DesignChangeDetectionService : IDesignChangeDetectionServ
                             yield return new DesignChangeItem
                             {
                                 ObjectType = DataChangeObjectType.COPPER_PAD,
-                                ChangeType = noCopperFound ? DataChangeType.Add : DataChangeType.Change,
+                                ChangeType = noCopperFound ? DataChangeType.Added : DataChangeType.Change,
                                 ObjectDesignator = newModel.ModelDisplayName,
                                 HRID = newLayer.Name
                             };
@@ -160,7 +160,7 @@ internal partial class DesignChangeDetectionService : IDesignChangeDetectionServ
                     yield return new DesignChangeItem
                     {
                         ObjectType = DataChangeObjectType.DECAL,
-                        ChangeType = DataChangeType.Remove,
+                        ChangeType = DataChangeType.Removed,
                         ObjectDesignator = oldModel.ModelDisplayName,
                         HRID = oldLayer.Name,
                         OldObject = oldLayer,
@@ -174,7 +174,7 @@ internal partial class DesignChangeDetectionService : IDesignChangeDetectionServ
                     yield return new DesignChangeItem
                     {
                         ObjectType = DataChangeObjectType.COPPER_PAD,
-                        ChangeType = DataChangeType.Remove,
+                        ChangeType = DataChangeType.Removed,
                         ObjectDesignator = oldModel.ModelDisplayName,
                         HRID = oldLayer.Name
                     };
@@ -284,7 +284,7 @@ internal partial class DesignChangeDetectionService : IDesignChangeDetectionServ
                     yield return new DesignChangeItem
                     {
                         ObjectType = DataChangeObjectType.COPPER_LAYER,
-                        ChangeType = DataChangeType.Add,
+                        ChangeType = DataChangeType.Added,
                         ObjectDesignator = newLayer.Name,
                     };
                     continue;
@@ -319,7 +319,7 @@ internal partial class DesignChangeDetectionService : IDesignChangeDetectionServ
                 yield return new DesignChangeItem
                 {
                     ObjectType = DataChangeObjectType.COPPER_LAYER,
-                    ChangeType = DataChangeType.Remove,
+                    ChangeType = DataChangeType.Removed,
                     ObjectDesignator = oldLayer.Name,
                 };
             }
@@ -331,7 +331,7 @@ internal partial class DesignChangeDetectionService : IDesignChangeDetectionServ
             yield return new DesignChangeItem
             {
                 ObjectType = DataChangeObjectType.COPPER_PAD,
-                ChangeType = DataChangeType.Add,
+                ChangeType = DataChangeType.Added,
                 ObjectDesignator = DesignConstants.ViaLayerName
             };
         }
@@ -361,7 +361,7 @@ internal partial class DesignChangeDetectionService : IDesignChangeDetectionServ
             {
                 changeItems = new List<DesignChangeItem>
                 {
-                    new() { ChangeType = DataChangeType.BoardOutline, BoardOutlineChangeDetails = "Thickness", AcceptForbidden = hostingEnvironmentService.HostApp == HostingApplicationType.Ecad }
+                    new() { ChangeType = DataChangeType.BoardOutlineChanged, BoardOutlineChangeDetails = "Thickness", AcceptForbidden = hostingEnvironmentService.HostApp == HostingApplicationType.Ecad }
                 };
             }
         }
@@ -416,7 +416,7 @@ internal partial class DesignChangeDetectionService : IDesignChangeDetectionServ
             changeItems ??= new List<DesignChangeItem>();
             var changeItem = new DesignChangeItem
             {
-                ChangeType = DataChangeType.BoardOutline,
+                ChangeType = DataChangeType.BoardOutlineChanged,
                 BoardOutlineChangeDetails = detailsTxt
             };
 
@@ -500,16 +500,16 @@ internal partial class DesignChangeDetectionService : IDesignChangeDetectionServ
             this.DetectBoardRegionChanges,
             newItem => new DesignChangeItem
             {
-                ObjectType = DataChangeObjectType.REGION,
+                ObjectType = DataChangeObjectType.BoardRegion,
                 NewObject = newItem,
-                ChangeType = DataChangeType.Add,
+                ChangeType = DataChangeType.Added,
                 BoardOutlineChangeDetails = "Region added"
             },
             oldItem => new DesignChangeItem
             {
-                ObjectType = DataChangeObjectType.REGION,
+                ObjectType = DataChangeObjectType.BoardRegion,
                 OldObject = oldItem,
-                ChangeType = DataChangeType.Remove,
+                ChangeType = DataChangeType.Removed,
                 BoardOutlineChangeDetails = "Region removed"
             });
     }
@@ -528,7 +528,7 @@ internal partial class DesignChangeDetectionService : IDesignChangeDetectionServ
         {
             var changeItem = new DesignChangeItem
             {
-                ObjectType = DataChangeObjectType.REGION,
+                ObjectType = DataChangeObjectType.BoardRegion,
                 OldObject = oldBoardRegion,
                 NewObject = newBoardRegion,
                 ChangeType = DataChangeType.Update,
@@ -549,16 +549,16 @@ internal partial class DesignChangeDetectionService : IDesignChangeDetectionServ
             this.DetectSplitLineChanges,
             newItem => new DesignChangeItem
             {
-                ObjectType = DataChangeObjectType.SPLITLINE,
+                ObjectType = DataChangeObjectType.SplitLine,
                 NewObject = newItem,
-                ChangeType = DataChangeType.Add,
+                ChangeType = DataChangeType.Added,
                 BoardOutlineChangeDetails = "Splitline added"
             },
             oldItem => new DesignChangeItem
             {
-                ObjectType = DataChangeObjectType.SPLITLINE,
+                ObjectType = DataChangeObjectType.SplitLine,
                 OldObject = oldItem,
-                ChangeType = DataChangeType.Remove,
+                ChangeType = DataChangeType.Removed,
                 BoardOutlineChangeDetails = "Splitline removed"
             });
     }
@@ -571,7 +571,7 @@ internal partial class DesignChangeDetectionService : IDesignChangeDetectionServ
         {
             var changeItem = new DesignChangeItem
             {
-                ObjectType = DataChangeObjectType.SPLITLINE,
+                ObjectType = DataChangeObjectType.SplitLine,
                 OldObject = oldSplitLine,
                 NewObject = newSplitLine,
                 ChangeType = DataChangeType.Update,

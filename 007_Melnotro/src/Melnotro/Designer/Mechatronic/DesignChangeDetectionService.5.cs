@@ -77,7 +77,7 @@ namespace Melnotro.Designer.Mechatronic
                     }
                     else
                     {
-                        if (hostingEnvironmentService.HostApp == HostingApplicationType.Pcb)
+                        if (hostingEnvironmentService.HostApp == HostingApplicationType.PCB)
                         {
                             // On PCB, adding or removing a component without a CCID is forbidden.
                             if (!boardComponent.ComponentType.HasCCID)
@@ -120,7 +120,7 @@ namespace Melnotro.Designer.Mechatronic
             }
             // Outside PCB, an added hole whose component has a server model is checked against
             // flex placement. Designators are compared case-sensitively.
-            if (change.ObjectType == DataChangeObjectType.BoardHole && hostingEnvironmentService.HostApp != HostingApplicationType.Pcb && change.ChangeType == DataChangeType.Added)
+            if (change.ObjectType == DataChangeObjectType.Hole && hostingEnvironmentService.HostApp != HostingApplicationType.PCB && change.ChangeType == DataChangeType.Added)
             {
                 var associatedBoardComponent = newDesign.ComponentTypes
                     .SelectMany(ct => ct.Components)
@@ -199,7 +199,7 @@ namespace Melnotro.Designer.Mechatronic
                         appearanceChanges.Add(change);
                         continue;
                     }
-                    else if (change.ChangeType == DataChangeType.LockedStateChanged)
+                    else if (change.ChangeType == DataChangeType.LockedStateChange)
                     {
                         lockedStateChanges.Add(change);
                         continue;
@@ -212,7 +212,7 @@ namespace Melnotro.Designer.Mechatronic
                         aggregatedComponentChanges.Add(change.ObjectDesignator, itemViewModel);
                     }
                 }
-                else if (change.ObjectType == DataChangeObjectType.BoardHole || change.ObjectType == DataChangeObjectType.BoardCut)
+                else if (change.ObjectType == DataChangeObjectType.Hole || change.ObjectType == DataChangeObjectType.BoardCut)
                 {
                     // Holes and cuts linked to a component are collected by designator instead of
                     // getting their own rows. Unlinked ones fall through and are handled like any
@@ -291,7 +291,7 @@ namespace Melnotro.Designer.Mechatronic
                     viewModelItem = new DesignChangeItemsViewModel
                     {
                         ObjectName = changeDesignator,
-                        ObjectType = DataChangeObjectType.BoardHole.ToString(),
+                        ObjectType = DataChangeObjectType.Hole.ToString(),
                         ChangeType = "Sync Component Holes"
                     };
                     if (hostingEnvironmentService.Domain == RepositoryDomain.Mcad)
@@ -410,7 +410,7 @@ namespace Melnotro.Designer.Mechatronic
         {
             // PCB shouldn't allow component removing if comp is present on ECAD
             // But Flex-to-MCAD can delete components from design document so we should allow it.
-            if (hostingEnvironmentService.HostApp != HostingApplicationType.Pcb)
+            if (hostingEnvironmentService.HostApp != HostingApplicationType.PCB)
             {
                 return false;
             }
@@ -440,7 +440,7 @@ namespace Melnotro.Designer.Mechatronic
             // resolved by FindPairsForGroups.
             string GetMbaObjectKey(IMbaObject mbaObject)
             {
-                if (mbaObject.ObjectKind == MbaObjectKind.PartPcb)
+                if (mbaObject.ObjectKind == MbaObjectKind.PcbPart)
                 {
                     if (mbaObject is IMbaPartPcb mbaPartPcb)
                     {
@@ -449,7 +449,7 @@ namespace Melnotro.Designer.Mechatronic
                 }
 
 
-                if (mbaObject.ObjectKind == MbaObjectKind.PartBody)
+                if (mbaObject.ObjectKind == MbaObjectKind.BodyPart)
                 {
                     if (mbaObject is IMbaPartBody mbaPartBody)
                     {
@@ -468,11 +468,11 @@ namespace Melnotro.Designer.Mechatronic
             // always kept. This filter runs on both sides, so a filtered-out PCB part is neither
             // paired nor reported as unpaired.
             var oldGroups = oldDesign.Children
-                .Where(mbaObject => mbaObject.ObjectKind != MbaObjectKind.PartPcb || IsChildPcbProjectOnServer(mbaObject, childPcbProjects))
+                .Where(mbaObject => mbaObject.ObjectKind != MbaObjectKind.PcbPart || IsChildPcbProjectOnServer(mbaObject, childPcbProjects))
                 .GroupBy(GetMbaObjectKey);
 
             var newGroups = newDesign.Children
-                .Where(mbaObject => mbaObject.ObjectKind != MbaObjectKind.PartPcb || IsChildPcbProjectOnServer(mbaObject, childPcbProjects))
+                .Where(mbaObject => mbaObject.ObjectKind != MbaObjectKind.PcbPart || IsChildPcbProjectOnServer(mbaObject, childPcbProjects))
                 .GroupBy(GetMbaObjectKey).ToList();
 
             var processedNewGroupKeys = new List<string>();

@@ -22,7 +22,7 @@ namespace Melnotro.Designer.Mechatronic
         /// </summary>
         bool IsChildPcbProjectOnServer(IMbaObject mbaObject, List<ProjectData> childPcbProjects)
         {
-            if (mbaObject.ObjectKind == MbaObjectKind.Pcb)
+            if (mbaObject.ObjectKind == MbaObjectKind.PcbPart)
             {
                 IMbaPartPcb partPcb = mbaObject as IMbaPartPcb;
 
@@ -78,7 +78,7 @@ namespace Melnotro.Designer.Mechatronic
         /// </summary>
         private DataChangeObjectType ConvertMbaObjectTypeToChangeObjectType(MbaObjectKind mbaObjectKind)
         {
-            if (mbaObjectKind == MbaObjectKind.Pcb)
+            if (mbaObjectKind == MbaObjectKind.PcbPart)
             {
                 return DataChangeObjectType.PreparePcbPanelSnapshot;
             }
@@ -171,7 +171,7 @@ namespace Melnotro.Designer.Mechatronic
             {
                 switch (newObject.ObjectKind)
                 {
-                    case MbaObjectKind.Body:
+                    case MbaObjectKind.BodyPart:
                         foreach (var bodyChanges in CompareMbaBodyPart(newObject as IMbaPartBody, oldObject as IMbaPartBody))
                         {
                             yield return bodyChanges;
@@ -179,7 +179,7 @@ namespace Melnotro.Designer.Mechatronic
 
                         break;
 
-                    case MbaObjectKind.Pcb:
+                    case MbaObjectKind.PcbPart:
                         foreach (var pcbChanges in CompareMbaPcbPart(newObject as IMbaPartPcb, oldObject as IMbaPartPcb))
                         {
                             yield return pcbChanges;

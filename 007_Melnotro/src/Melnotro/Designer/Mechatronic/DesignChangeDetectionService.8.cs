@@ -261,7 +261,7 @@ namespace Melnotro.Designer.Mechatronic
                         foreach (var localBoardComponent in locals.Where(i => i != null))
                         {
                             logger.Trace($"Detected 'Removed' change for local unrecognized component {localBoardComponent} with key '{localBoardComponent.ComponentType.CompanyComponentId}'");
-                            yield return NewChangeItem(localBoardComponent, null, DataChangeType.Remove, DataChangeObjectType.Component, DataChangeSubType.Unspecified);
+                            yield return NewChangeItem(localBoardComponent, null, DataChangeType.Removed, DataChangeObjectType.Component, DataChangeSubType.Unspecified);
                         }
                     }
                 }
@@ -299,7 +299,7 @@ namespace Melnotro.Designer.Mechatronic
                             foreach (var rastComp in remoteCompsWithKnownModel.Where(m => StringComparisonEx.AreEqual(m?.ComponentType.BodyShape?.ModelData.ModelName, "SOLID")))
                             {
                                 logger.Trace($"Detected 'Added' change for remote unrecognized component {rastComp} with key '{rastComp.ComponentType.CompanyComponentId}'");
-                                yield return NewChangeItem(rastComp, rastComp, DataChangeType.Add, DataChangeObjectType.Component, DataChangeSubType.Unspecified);
+                                yield return NewChangeItem(rastComp, rastComp, DataChangeType.Added, DataChangeObjectType.Component, DataChangeSubType.Unspecified);
                             }
                         }
                         else
@@ -316,7 +316,7 @@ namespace Melnotro.Designer.Mechatronic
                             if (!string.IsNullOrEmpty(tashComp.Pattern))
                             {
                                 logger.Trace($"Detected 'Added' change for remote unrecognized component {tashComp} with key '{tashComp.ComponentType.CompanyComponentId}'");
-                                yield return NewChangeItem(tashComp, tashComp, DataChangeType.Add, DataChangeObjectType.Component, DataChangeSubType.Unspecified);
+                                yield return NewChangeItem(tashComp, tashComp, DataChangeType.Added, DataChangeObjectType.Component, DataChangeSubType.Unspecified);
                             }
                             else
                             {
@@ -332,7 +332,7 @@ namespace Melnotro.Designer.Mechatronic
                     foreach (var tashComp in remoteCompsWithKnownModel.Where(m => m != null && string.IsNullOrEmpty(m.Pattern)))
                     {
                         logger.Trace($"Detected 'Added' change for remote unrecognized component with key '{tashComp.ComponentType.CompanyComponentId}' with designator: {tashComp.Designator}");
-                        yield return NewChangeItem(tashComp, tashComp, DataChangeType.Add, DataChangeObjectType.Component, DataChangeSubType.Unspecified);
+                        yield return NewChangeItem(tashComp, tashComp, DataChangeType.Added, DataChangeObjectType.Component, DataChangeSubType.Unspecified);
                     }
                 }
             }

@@ -245,7 +245,7 @@ internal partial class DesignChangeDetectionService : IDesignChangeDetectionServ
                                     free3dPresent? DataChangeObjectType.Free3DModel : DataChangeObjectType.Component 
                                     : newComponentType != null ? DataChangeObjectType.ComponentModel
                                     : DataChangeObjectType.Model,
-                                ChangeType = DataChangeType.BoardRegion,
+                                ChangeType = DataChangeType.BoardRegionChanged,
                                 NewObject = newComponent,
                             };
                         }

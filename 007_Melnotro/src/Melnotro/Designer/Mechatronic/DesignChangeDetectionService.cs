@@ -314,19 +314,19 @@ namespace Melnotro.Designer.Mechatronic
             if (!MultiRegionUtilities.IsMultiRegion(newDesign))
                 return;
 
-            if (change.ObjectType != DataChangeObjectType.BoardComponent && change.ObjectType != DataChangeObjectType.Constraint)
+            if (change.ObjectType != DataChangeObjectType.Component && change.ObjectType != DataChangeObjectType.Constraint)
                 return;
 
             BoardComponent baseComponent = null;
             // For a Remove the component is taken from BoardObject; for an Add it is taken from
             // NewObject. Any other change type leaves baseComponent null, so nothing is logged.
-            if (change.ChangeType == DataChangeType.Remove)
+            if (change.ChangeType == DataChangeType.Removed)
             {
                 baseComponent = change.BoardObject as BoardComponent;
             }
 
             string componentName = null;
-            if (change.ChangeType == DataChangeType.Add)
+            if (change.ChangeType == DataChangeType.Added)
             {
                 baseComponent = change.NewObject as BoardComponent;
                 if (change.BoardObject is BoardComponent bc)
@@ -364,7 +364,7 @@ namespace Melnotro.Designer.Mechatronic
             // is a component stands for a part present in the incoming design, so these are the
             // parts that need a designator suggestion. Only components whose type has a CCID can
             // be looked up, and Distinct keeps a part listed twice from taking two suggestions.
-            var addedComponents = changeItems.Where(ch => ch.ChangeType == DataChangeType.Remove).Select(ch => ch.BoardObject).OfType<BoardComponent>().Where(bc => bc.ComponentType.HasCCID).Distinct().ToArray();
+            var addedComponents = changeItems.Where(ch => ch.ChangeType == DataChangeType.Removed).Select(ch => ch.BoardObject).OfType<BoardComponent>().Where(bc => bc.ComponentType.HasCCID).Distinct().ToArray();
             if (!addedComponents.Any())
             {
                 return; //avoid some unnecessary work

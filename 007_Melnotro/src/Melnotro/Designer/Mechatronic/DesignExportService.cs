@@ -96,7 +96,7 @@ namespace Melnotro.Designer.Mechatronic
                     return "IDX_DESIGN_SUMMARY_UNITS_MIL";
                 case (BoardUnitType.Metric):
                     return "IDX_DESIGN_SUMMARY_UNITS_MM";
-                case (BoardUnitType.MelnotroCoordinate):
+                case (BoardUnitType.Coord):
                     return "IDX_DESIGN_SUMMARY_UNITS_AD_COORD";
                 default:
                     throw new Exception();
@@ -111,7 +111,7 @@ namespace Melnotro.Designer.Mechatronic
                     return IdxSchema2.EDMDUnitLengthFundamental.mil;
                 case (BoardUnitType.Metric):
                     return IdxSchema2.EDMDUnitLengthFundamental.mm;
-                case (BoardUnitType.MelnotroCoordinate):
+                case (BoardUnitType.Coord):
                     // The native coordinate unit is declared as microinch, so values converted in
                     // this unit are read as microinches.
                     return IdxSchema2.EDMDUnitLengthFundamental.microinch;
@@ -166,9 +166,9 @@ namespace Melnotro.Designer.Mechatronic
         {
             switch (mbaObject.ObjectKind)
             {
-                case MbaObjectKind.PartBody:
+                case MbaObjectKind.BodyPart:
                     return MbaBodyPartProperties(mbaObject as IMbaPartBody);
-                case MbaObjectKind.PartPcb:
+                case MbaObjectKind.PcbPart:
                     return MbaPcbPartProperties(mbaObject as IMbaPartPcb);
 
                 default:
@@ -389,7 +389,7 @@ namespace Melnotro.Designer.Mechatronic
                     unitLengthValue = IdxSchema2.EDMDUnitLengthFundamental.mm;
                     unitString = "IDX_DESIGN_SUMMARY_UNITS_MM";
                     break;
-                case (BoardUnitType.MelnotroCoordinate):
+                case (BoardUnitType.Coord):
                     unitLengthValue = IdxSchema2.EDMDUnitLengthFundamental.microinch;
                     unitString = "IDX_DESIGN_SUMMARY_UNITS_AD_COORD";
                     break;
@@ -1280,7 +1280,7 @@ namespace Melnotro.Designer.Mechatronic
                 }
             }
 
-            var prefix = region.RegionType == BoardCopperRegionType.PadRegion ? "PAD_" : "";
+            var prefix = region.RegionType == BoardCopperRegionType.Pad ? "PAD_" : "";
 
             foreach (var pair in shapesInRegion)
             {
@@ -1947,7 +1947,7 @@ namespace Melnotro.Designer.Mechatronic
                             var isLocked = component.IsLocked;
                             // In the designer host, a component with constraints is also reported
                             // as locked, so the mechanical side will not move it.
-                            if (hostingEnvironmentService.HostApp == HostingApplicationType.MelnotroDesigner)
+                            if (hostingEnvironmentService.HostProduct == HostProduct.MelnotroDesigner)
                             {
                                 isLocked = component.IsLocked || component.HasConstraints;
                             }
@@ -2004,7 +2004,7 @@ namespace Melnotro.Designer.Mechatronic
                                 propertiesList.Add(new IdxSchema2.EDMDUserSimpleProperty
                                 {
                                     Key = [new IdxSchema2.EDMDName { SystemScope = EcadSystemId, ObjectName = "STRATUMNAME" }],
-                                    Value = component.Placement == BoardComponentPlacement.OnTop ? layTopCurrentName : layBotCurrentName
+                                    Value = component.Placement == BoardComponentPlacement.Top ? layTopCurrentName : layBotCurrentName
                                 });
                             }
                             if (!string.IsNullOrEmpty(component.BoardRegionName))
@@ -2074,7 +2074,7 @@ namespace Melnotro.Designer.Mechatronic
                         };
                     }
                     // Holes are always placed as if they were on top, so no mirroring is applied.
-                    curveSetInstance.Transformation = CreateTransformation(boardData, hole.Location, hole.Rotation, BoardComponentPlacement.OnTop);
+                    curveSetInstance.Transformation = CreateTransformation(boardData, hole.Location, hole.Rotation, BoardComponentPlacement.Top);
                 }
                 catch (Exception ex)
                 {
@@ -2120,7 +2120,7 @@ namespace Melnotro.Designer.Mechatronic
                             }
                         };
                     }
-                    curveSetInstance.Transformation = CreateTransformation(boardData, cutout.Location, cutout.Rotation, BoardComponentPlacement.OnTop);
+                    curveSetInstance.Transformation = CreateTransformation(boardData, cutout.Location, cutout.Rotation, BoardComponentPlacement.Top);
                 }
                 catch (Exception ex)
                 {
@@ -2137,10 +2137,10 @@ namespace Melnotro.Designer.Mechatronic
             var side = "ALL";
             switch (keepout.Placement)
             {
-                case BoardComponentPlacement.OnTop:
+                case BoardComponentPlacement.Top:
                     side = "TOP";
                     break;
-                case BoardComponentPlacement.OnBottom:
+                case BoardComponentPlacement.Bottom:
                     side = "BOTTOM";
                     break;
             }
@@ -2564,12 +2564,12 @@ namespace Melnotro.Designer.Mechatronic
             var xy = -sin;
             var yx = sin;
             // Bottom placement mirrors the Y axis by negating yy.
-            var yy = cos * (placement == BoardComponentPlacement.OnTop ? 1 : -1);
+            var yy = cos * (placement == BoardComponentPlacement.Top ? 1 : -1);
             if (cos == 0)
             {
                 // When cos is 0 the yy mirror has no effect, so for 90° and 270° the mirror is
                 // applied to yx instead. For example, 90° on the bottom gives xy = -1 and yx = -1.
-                yx = sin * (placement == BoardComponentPlacement.OnTop ? 1 : -1);
+                yx = sin * (placement == BoardComponentPlacement.Top ? 1 : -1);
             }
             var rot = new IdxSchema2.EDMDTransformation
             {
@@ -2633,7 +2633,7 @@ namespace Melnotro.Designer.Mechatronic
             // The unit is forced to the native coordinate system before anything is written. Every
             // later CoordToUnit call and the length-unit item depend on it, so the data set always
             // declares microinch as its fundamental unit, whatever unit the caller set.
-            collaborationDataOriginal.Unit = BoardUnitType.MelnotroCoordinate;
+            collaborationDataOriginal.Unit = BoardUnitType.Coord;
             // copperRegionIndex is an instance field that WriteCopperRegion advances across all
             // layers. It is reset here so that the shape ids of one export do not continue
             // numbering from the previous one.

@@ -33,13 +33,13 @@ namespace Melnotro.Designer.Mechatronic
 
             switch (source.ShapeType)
             {
-                case GeometricShapeType.ARC:
+                case GeometricShapeType.Arc:
                     return OneClosedArc(source as ArcShape);
-                case GeometricShapeType.BSPLINE:
+                case GeometricShapeType.BSpline:
                     return OneClosedBSpline(source as BSplineShape);
-                case GeometricShapeType.POLYLINE:
+                case GeometricShapeType.Polyline:
                     return OneClosedPolyline(source as PolylineShape, out isContourRepaired);
-                case GeometricShapeType.COMPLEX:
+                case GeometricShapeType.Complex:
                     return OneClosedComplex(source as ComplexShape, out isContourRepaired);
 
                 case GeometricShapeType.ARCELLIEPSE:
@@ -347,7 +347,7 @@ namespace Melnotro.Designer.Mechatronic
 
             switch (shape0.ShapeType)
             {
-                case GeometricShapeType.ARC:
+                case GeometricShapeType.Arc:
                     FixArcToShapeConnection(shape0 as ArcShape, shape1);
                     break;
                 case GeometricShapeType.ARCELLIEPSE:
@@ -356,7 +356,7 @@ namespace Melnotro.Designer.Mechatronic
                     break;
                 case GeometricShapeType.ELLIPTICALARCELLIPSE:
                     break;
-                case GeometricShapeType.POLYLINE:
+                case GeometricShapeType.Polyline:
                     FixPolylineToShapeConnection(shape0 as PolylineShape, shape1);
                     break;
             }
@@ -384,7 +384,7 @@ namespace Melnotro.Designer.Mechatronic
 
             switch (shape.ShapeType)
             {
-                case GeometricShapeType.ARC:
+                case GeometricShapeType.Arc:
                     var arc1 = shape as ArcShape;
                     arc1.StartPoint = currentPoint;
                     // The large-arc flag is taken from the moved start point and the old centre.
@@ -403,7 +403,7 @@ namespace Melnotro.Designer.Mechatronic
                     break;
                 case GeometricShapeType.ELLIPTICALARCELLIPSE:
                     break;
-                case GeometricShapeType.POLYLINE:                    
+                case GeometricShapeType.Polyline:                    
                     var polyline = shape as PolylineShape;
                     polyline.Points[0] = currentPoint;
                     break;
@@ -422,7 +422,7 @@ namespace Melnotro.Designer.Mechatronic
 
         private static bool CheckStartEndDistance(GeometricShape shape)
         {
-            var isArc = shape.ShapeType == GeometricShapeType.ARC;
+            var isArc = shape.ShapeType == GeometricShapeType.Arc;
 
             return CheckEdgeLength(shape.GetStartPoint(),
                                    shape.GetEndPoint(),
@@ -450,11 +450,11 @@ namespace Melnotro.Designer.Mechatronic
 
             switch (source.ShapeType)
             {
-                case GeometricShapeType.BSPLINE:
+                case GeometricShapeType.BSpline:
                     return ValidBSpline(source as BSplineShape, microsegmentPoints, out isContourRepaired);
-                case GeometricShapeType.ARC:
+                case GeometricShapeType.Arc:
                     return ValidArc(source as ArcShape, microsegmentPoints, out isContourRepaired);
-                case GeometricShapeType.POLYLINE:
+                case GeometricShapeType.Polyline:
                     return ValidPolyline(source as PolylineShape,
                                          false,
                                          microsegmentPoints,

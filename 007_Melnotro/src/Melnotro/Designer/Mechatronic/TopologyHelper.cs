@@ -19,7 +19,7 @@ namespace Melnotro.Designer.Mechatronic
 
             switch (fromShape.ShapeType)
             {
-                case GeometricShapeType.PolylineShape:
+                case GeometricShapeType.Polyline:
                     PolylineShape polyline = (PolylineShape)fromShape;
                     for (int i = 1; i < polyline.Points.Length; i++)
                     {
@@ -27,7 +27,7 @@ namespace Melnotro.Designer.Mechatronic
                         lines.Add(line);
                     }
                     break;
-                case GeometricShapeType.ArcShape:
+                case GeometricShapeType.Arc:
                     ArcShape arc = ((ArcShape) fromShape);
                     double angle = arc.WalkAngle;
                     // The step count grows with |sweep angle| times radius. The 0.001 guards
@@ -53,7 +53,7 @@ namespace Melnotro.Designer.Mechatronic
                     }
                     lines.Add(new BoardLine(arc.Evaluate(arc.StartAngle + angle * (count - 1)), arc.EndPoint));
                     break;
-                case GeometricShapeType.CircleShape:
+                case GeometricShapeType.Circle:
                     var circle = (CircleShape) fromShape;
                     int circleSteps = 36;// 36 * 10 deg
                     // The radius is halved with integer division, so an odd diameter loses half a
@@ -90,7 +90,7 @@ namespace Melnotro.Designer.Mechatronic
             }
 
             ComplexShape complexShape;
-            if (fromShape.ShapeType == GeometricShapeType.ComplexShape)
+            if (fromShape.ShapeType == GeometricShapeType.Complex)
             {
                 complexShape = (ComplexShape) fromShape;
             }
@@ -822,10 +822,10 @@ namespace Melnotro.Designer.Mechatronic
             {
                 switch(shape.ShapeType)
                 {
-                    case GeometricShapeType.ComplexShape:
+                    case GeometricShapeType.Complex:
                         result.AddRange(SplitShapeToPrimitives((shape as ComplexShape).Shapes));
                         break;
-                    case GeometricShapeType.PolylineShape:
+                    case GeometricShapeType.Polyline:
                         PolylineShape polyline = (shape as PolylineShape);
                         for (int i = 1; i < polyline.Points.Length; i++)
                         {
@@ -852,7 +852,7 @@ namespace Melnotro.Designer.Mechatronic
             GeometricShape neareshShape = null;
             foreach (var shape in shapes)
             {
-                if (GeometricShapeType.PolylineShape != shape.ShapeType)
+                if (GeometricShapeType.Polyline != shape.ShapeType)
                 {
                     continue;
                 }
@@ -887,7 +887,7 @@ namespace Melnotro.Designer.Mechatronic
             foreach (var shape in shapesTmp)
             {
                 // Не полилиния, не разрезать
-                if (GeometricShapeType.PolylineShape != shape.ShapeType)
+                if (GeometricShapeType.Polyline != shape.ShapeType)
                 {
                     shapes.Add(shape);
                     continue;

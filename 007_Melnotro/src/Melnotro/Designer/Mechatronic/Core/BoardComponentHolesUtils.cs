@@ -67,7 +67,7 @@ namespace Melnotro.Designer.Mechatronic.Core
                 newDesign.ComponentTypes = newDesign.ComponentTypes.Concat(componentTypesByHolesLocations);
             }
 
-            if (hostingEnvironmentService.HostApp == HostingApplicationType.MechanicalCad)
+            if (hostingEnvironmentService.HostApp == HostingApplicationType.Mcad)
             {
                 var componentDesignatorsHasBody = GetComponentDesignatorsWithBody(newDesign, oldDesign);
                 // Only bodyless components with more than one hole are checked for warnings;
@@ -108,7 +108,7 @@ namespace Melnotro.Designer.Mechatronic.Core
             // model display name; only types that disappeared are re-added with moved components.
             foreach (var oldComponentType in oldDesign.ComponentTypes)
             {
-                if (hostingEnvironmentService.HostApp == HostingApplicationType.ElectricalCad)
+                if (hostingEnvironmentService.HostApp == HostingApplicationType.Ecad)
                 {
                     //Catching-up 3DBody change/association updated since last sync.
                     if (!string.IsNullOrEmpty(oldComponentType?.BodyShape?.ModelData?.ModelIdOnServer))
@@ -116,7 +116,7 @@ namespace Melnotro.Designer.Mechatronic.Core
                         continue;
                     }
                 }
-                else if (hostingEnvironmentService.HostApp == HostingApplicationType.MechanicalCad && !oldComponentType.BodyShape.IsBodylessOnEcad)
+                else if (hostingEnvironmentService.HostApp == HostingApplicationType.Mcad && !oldComponentType.BodyShape.IsBodylessOnEcad)
                 {
                     //Could only process Body-less Type with multipes holes.
                     continue;
@@ -124,7 +124,7 @@ namespace Melnotro.Designer.Mechatronic.Core
 
                 // The recognition parameter is looked up with the company component id only on the
                 // electrical side; elsewhere null is passed.
-                var companyId = hostingEnvironmentService.HostApp == HostingApplicationType.ElectricalCad ?
+                var companyId = hostingEnvironmentService.HostApp == HostingApplicationType.Ecad ?
                     serverSettingsCache.ECompanyComponentId :
                     null;
 

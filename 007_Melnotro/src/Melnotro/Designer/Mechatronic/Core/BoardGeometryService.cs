@@ -45,7 +45,7 @@ public class BoardGeometryService : IBoardGeometryService
             
         // A circular hole looks the same at any rotation, so its rotation is forced to 0 and two
         // such holes never differ only by angle.
-        if (boardObject.ObjectType == BoardObjectType.BoardHole && ((BoardHole)boardObject).HoleType == HoleType.Circle)
+        if (boardObject.ObjectType == BoardObjectType.Hole && ((BoardHole)boardObject).HoleType == HoleType.Circular)
             placement.Rotation = 0;
         return placement;
     }
@@ -354,7 +354,7 @@ public class BoardGeometryService : IBoardGeometryService
 
     public GeometricShape GetHoleShape(BoardHole hole)
     {
-        if (hole.HoleType == HoleType.Circle)
+        if (hole.HoleType == HoleType.Circular)
         {
             // Hole shapes are built around the origin; the hole location is not applied here.
             return new CircleShape { Center = new BoardPoint(0, 0), Diameter = hole.Diameter };
@@ -449,13 +449,13 @@ public class BoardGeometryService : IBoardGeometryService
     {
         switch (boardObject.ObjectType)
         {
-            case BoardObjectType.BoardComponent:
+            case BoardObjectType.Component:
                     return boardData.GetComponentTypeById(((BoardComponent)boardObject).ComponentType.Id).BodyShape.Shape;
-            case BoardObjectType.BoardCutout:
+            case BoardObjectType.Cutout:
                     return ((BoardCutout)boardObject).Shape;
             case BoardObjectType.BoardArea:
                     return ((BoardArea)boardObject).Shape;
-            case BoardObjectType.BoardHole:
+            case BoardObjectType.Hole:
                     return GetHoleShape((BoardHole)boardObject);
             default:
                     throw new Exception();
@@ -870,7 +870,7 @@ public class BoardGeometryService : IBoardGeometryService
                     var parabola = (ParabolaShape)shape;
                     return GetParabolaBoundingBox(parabola, precise);
                 }
-            case GeometricShapeType.SimpleArc:
+            case GeometricShapeType.ArcSimple:
                 {
                     var arc = (SimpleArcShape)shape;
                     return GetArcSimpleBoundingBox(arc, precise);

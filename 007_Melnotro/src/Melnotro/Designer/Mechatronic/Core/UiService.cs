@@ -86,7 +86,7 @@ namespace Melnotro.Designer.Mechatronic.Core
 				YesAction = action
 			};
 
-			object window = (uiFactory as UiFactory).CreateUiForm(UiFormType.QuestionUiForm, questionViewModel);
+			object window = (uiFactory as UiFactory).CreateUiForm(UiFormType.Question, questionViewModel);
 			ShowUiForm(window, hostingService?.AllowsModalErrorDialogs == false);
 
 			return questionViewModel.YesSelected;
@@ -104,7 +104,7 @@ namespace Melnotro.Designer.Mechatronic.Core
 
 			if (!string.IsNullOrEmpty(message))
 			{
-				IssueDescriptorVM mainIssue = new IssueDescriptorVM(new Contracts.Issues.IssueDescriptor { Level = LogEntry.Status.eLevel_Error, Message = message })
+				IssueDescriptorVM mainIssue = new IssueDescriptorVM(new Contracts.Issues.IssueDescriptor { Level = LogEntry.Status.Error, Message = message })
 				{
 					Details = details
 				};
@@ -152,7 +152,7 @@ namespace Melnotro.Designer.Mechatronic.Core
 				new ErrorMessageVM(issues.Select(i => new IssueDescriptorVM(i)).ToList())
 				{
 					ProductInfo = errorHandlingService.ProductInformation,
-					Caption = (issues.Any(i => i.Level == LogEntry.Status.eLevel_Error || i.Level == LogEntry.Status.eLevel_Fatal) ? "Error - " : "Warning - ") + PlatformStrings.ProductName
+					Caption = (issues.Any(i => i.Level == LogEntry.Status.Error || i.Level == LogEntry.Status.eLevel_Fatal) ? "Error - " : "Warning - ") + PlatformStrings.ProductName
 				});
 
 			ShowUiForm(errorMessageWindow, hostingService?.AllowsModalErrorDialogs == false);
@@ -287,7 +287,7 @@ namespace Melnotro.Designer.Mechatronic.Core
 
 		public void ShowWarning(string warning, string caption)
 		{
-			object window = (uiFactory as UiFactory).CreateUiForm(UiFormType.WarningMessageDialog,
+			object window = (uiFactory as UiFactory).CreateUiForm(UiFormType.Warning,
 				new WarningMessageVM() { Message = warning, Caption = caption });
 			if (window != null)
 			{
@@ -303,7 +303,7 @@ namespace Melnotro.Designer.Mechatronic.Core
 		{
 			List<IssueDescriptorVM> issues = new List<IssueDescriptorVM>
 			{
-				new IssueDescriptorVM( new Contracts.Issues.IssueDescriptor { Level = LogEntry.Status.eLevel_Error, Message = message })
+				new IssueDescriptorVM( new Contracts.Issues.IssueDescriptor { Level = LogEntry.Status.Error, Message = message })
 				{
 					Details = details
 				}
@@ -324,14 +324,14 @@ namespace Melnotro.Designer.Mechatronic.Core
 		{
 			var viewModel = new SelectVariantVM(variants, preselectedVariantUniqueId, currentVariantNotValid);
 
-			var hidden = ShowModalForm(UiFormType.SelectVariantUiForm, viewModel);
+			var hidden = ShowModalForm(UiFormType.SelectVariant, viewModel);
 			selectedVariant = hidden ? viewModel.SelectedVariant.Variant : null;
 			return hidden;
 		}
 
 		public void ShowProgressCombined(object viewModel)
 		{
-			object formObj = (uiFactory as UiFactory).CreateUiForm(UiFormType.ProgressUiForm, viewModel);
+			object formObj = (uiFactory as UiFactory).CreateUiForm(UiFormType.Progress, viewModel);
 			var form = formObj as System.Windows.Window;
 			if (form == null)
 			{
@@ -359,7 +359,7 @@ namespace Melnotro.Designer.Mechatronic.Core
 
 			if (!skipFormCreation)
 			{
-				progressForm = (uiFactory as UiFactory).CreateUiForm(UiFormType.ProgressUiForm, viewModel);
+				progressForm = (uiFactory as UiFactory).CreateUiForm(UiFormType.Progress, viewModel);
 			}
 
 			if (progressForm == null)

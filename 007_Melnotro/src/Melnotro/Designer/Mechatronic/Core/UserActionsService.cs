@@ -104,12 +104,12 @@ namespace Melnotro.Designer.Mechatronic.Core
     /// </summary>
     private RepositoryDomain GetOppositeDomain(RepositoryDomain domain)
     {
-      return domain != RepositoryDomain.MCAD ? RepositoryDomain.MCAD : RepositoryDomain.ECAD;
+      return domain != RepositoryDomain.Mcad ? RepositoryDomain.Mcad : RepositoryDomain.Ecad;
     }
 
     private string GetDomainDisplayName(RepositoryDomain domain)
     {
-      return domain != RepositoryDomain.MCAD ? "ECAD" : "MCAD";
+      return domain != RepositoryDomain.Mcad ? "ECAD" : "MCAD";
     }
 
     /// <summary>
@@ -164,15 +164,15 @@ namespace Melnotro.Designer.Mechatronic.Core
           double totalSeconds = (DateTime.Now - now).TotalSeconds;
           int num2 = (int) Math.Round(num1 / totalSeconds);
           if (num1 < 256.0)
-            this.analyticsService.TrackValue(this.configuration.HostApplication == HostingApplicationType.MCAD ? "CoDesigner.MCAD.Pull.XmlDownload.Small" : "CoDesigner.ECAD.Pull.XmlDownload.Small", (long) num2);
+            this.analyticsService.TrackValue(this.configuration.HostApplication == HostingApplicationType.Mcad ? "CoDesigner.MCAD.Pull.XmlDownload.Small" : "CoDesigner.ECAD.Pull.XmlDownload.Small", (long) num2);
           else
-            this.analyticsService.TrackValue(this.configuration.HostApplication == HostingApplicationType.MCAD ? "CoDesigner.MCAD.Pull.XmlDownload.Big" : "CoDesigner.ECAD.Pull.XmlDownload.Big", (long) num2);
+            this.analyticsService.TrackValue(this.configuration.HostApplication == HostingApplicationType.Mcad ? "CoDesigner.MCAD.Pull.XmlDownload.Big" : "CoDesigner.ECAD.Pull.XmlDownload.Big", (long) num2);
           // 102400 KiB is 100 MiB; larger downloads also raise a separate alert event.
           if (num1 > 102400.0)
-            this.analyticsService.TrackEvent(this.configuration.HostApplication == HostingApplicationType.MCAD ? "CoDesigner.MCAD.Alert.Pull.Download.Big" : "CoDesigner.MCAD.Alert.Pull.Download.Big");
+            this.analyticsService.TrackEvent(this.configuration.HostApplication == HostingApplicationType.Mcad ? "CoDesigner.MCAD.Alert.Pull.Download.Big" : "CoDesigner.MCAD.Alert.Pull.Download.Big");
           if (totalSeconds > (double) Melnotro.Designer.Mechatronic.Contracts.Analitycs.Values.LongUpload.TotalSeconds)
-            this.analyticsService.TrackEvent(this.configuration.HostApplication == HostingApplicationType.MCAD ? "CoDesigner.MCAD.Alert.Pull.Download.Long" : "CoDesigner.MCAD.Alert.Pull.Download.Long");
-          this.analyticsService.TrackValue(this.configuration.HostApplication == HostingApplicationType.MCAD ? "CoDesigner.MCAD.Pull.Download.Time" : "CoDesigner.ECAD.Pull.Download.Time", (long) totalSeconds);
+            this.analyticsService.TrackEvent(this.configuration.HostApplication == HostingApplicationType.Mcad ? "CoDesigner.MCAD.Alert.Pull.Download.Long" : "CoDesigner.MCAD.Alert.Pull.Download.Long");
+          this.analyticsService.TrackValue(this.configuration.HostApplication == HostingApplicationType.Mcad ? "CoDesigner.MCAD.Pull.Download.Time" : "CoDesigner.ECAD.Pull.Download.Time", (long) totalSeconds);
         }
         // The stream is opened only after the download and the analytics step, so the file length
         // read above is the complete file.
@@ -617,7 +617,7 @@ namespace Melnotro.Designer.Mechatronic.Core
         string message = string.Format(LocalizedStrings.NoDesign0Side, (object) this.GetDomainDisplayName(this.OppositeDomain));
         if (this.autoTestService?.IsEnabled() ?? false)
         {
-          this.errorHandlingService.LogError(message, (Exception) null, LogEntry.LogType.Unknown, LogEntry.Status.Error);
+          this.errorHandlingService.LogError(message, (Exception) null, LogEntry.LogType.Undefined, LogEntry.Status.Error);
           return false;
         }
         throw new InformationMessageException(message);
@@ -636,7 +636,7 @@ namespace Melnotro.Designer.Mechatronic.Core
         if (cache.EnableComponentsRecognition)
           this.analyticsService.TrackEvent("MelmedexCollaboration.Pull.ComponentPlacement");
         if (MultiRegionUtilities.IsMultiRegion(latestDesignFromRepo))
-          this.analyticsService.TrackEvent(this.configuration.HostApplication == HostingApplicationType.MCAD ? "MelmedexCollaboration.MCAD.Pull.RigidFlex" : "MelmedexCollaboration.ECAD.Pull.RigidFlex");
+          this.analyticsService.TrackEvent(this.configuration.HostApplication == HostingApplicationType.Mcad ? "MelmedexCollaboration.MCAD.Pull.RigidFlex" : "MelmedexCollaboration.ECAD.Pull.RigidFlex");
       }
       // An empty board acts as the "current" design, so detection reports everything in the pulled
       // design as added.
@@ -741,13 +741,13 @@ namespace Melnotro.Designer.Mechatronic.Core
     /// </summary>
     private bool CheckSafePullComponentsAmount(IDesignData designData)
     {
-      if (this.hostingEnvironmentService.HostApp != HostingApplicationType.MCAD)
+      if (this.hostingEnvironmentService.HostApp != HostingApplicationType.Mcad)
         return true;
       int amountOfRecognizedComponents = designData.GetComponentTypesPassingByHeight(this.settingsService, this.measurementUnitsService).SelectMany<BoardComponentType, BoardComponent>((Func<BoardComponentType, IEnumerable<BoardComponent>>) (type => type.Components)).Count<BoardComponent>();
       if (amountOfRecognizedComponents <= this.boardDesignService.SafePullComponentsAmountTreshold)
         return true;
       ComponentsAmountQuestionResult? nullable = this.uiService.ShowComponentsAmountQuestionUi(amountOfRecognizedComponents);
-      ComponentsAmountQuestionResult amountQuestionResult = ComponentsAmountQuestionResult.Proceed;
+      ComponentsAmountQuestionResult amountQuestionResult = ComponentsAmountQuestionResult.BuildAnyway;
       if (!(nullable.GetValueOrDefault() == amountQuestionResult & nullable.HasValue))
         return true;
       this.settingsUiService?.ShowSettingsUi();
@@ -774,7 +774,7 @@ namespace Melnotro.Designer.Mechatronic.Core
       if (!(this.autoTestService?.IsEnabled() ?? false))
       {
         this.analyticsService.TrackEvent("MelmedexCollaboration.Pull");
-        this.analyticsService.TrackEvent(this.configuration.HostApplication == HostingApplicationType.MCAD ? "MelmedexCollaboration.MCAD.Pull.Multiboard" : "MelmedexCollaboration.ECAD.Pull.Multiboard");
+        this.analyticsService.TrackEvent(this.configuration.HostApplication == HostingApplicationType.Mcad ? "MelmedexCollaboration.MCAD.Pull.Multiboard" : "MelmedexCollaboration.ECAD.Pull.Multiboard");
       }
       uiProgressData.Update(LocalizedStrings.ApplyingChanges__, true, -1);
       List<DesignChangeItemsViewModel> changes = new List<DesignChangeItemsViewModel>();
@@ -787,7 +787,7 @@ namespace Melnotro.Designer.Mechatronic.Core
         });
         if (revision == null)
         {
-          this.errorHandlingService.LogError(string.Format(LocalizedStrings.NoDesign0Side, (object) this.GetDomainDisplayName(this.GetOppositeDomain(this.configuration.RepositoryDomain))), (Exception) null, LogEntry.LogType.Unknown, LogEntry.Status.Error);
+          this.errorHandlingService.LogError(string.Format(LocalizedStrings.NoDesign0Side, (object) this.GetDomainDisplayName(this.GetOppositeDomain(this.configuration.RepositoryDomain))), (Exception) null, LogEntry.LogType.Undefined, LogEntry.Status.Error);
           return false;
         }
         ServerSettingsLazyCache cache = new ServerSettingsLazyCache(this.serverSettingsService, this.serverConnectionService, this.errorHandlingService);
@@ -1230,7 +1230,7 @@ namespace Melnotro.Designer.Mechatronic.Core
                   {
                     this.analyticsService.TrackEvent("MelmedexCollaboration.Push");
                     if (MultiRegionUtilities.IsMultiRegion(keyValuePair.Value as IDesignData))
-                      this.analyticsService.TrackEvent(this.configuration.HostApplication == HostingApplicationType.MCAD ? "MelmedexCollaboration.MCAD.Push.RigidFlex" : "MelmedexCollaboration.ECAD.Push.RigidFlex");
+                      this.analyticsService.TrackEvent(this.configuration.HostApplication == HostingApplicationType.Mcad ? "MelmedexCollaboration.MCAD.Push.RigidFlex" : "MelmedexCollaboration.ECAD.Push.RigidFlex");
                   }
                 }
                 if (keyValuePair.Value is IMbaDesignData)
@@ -1238,7 +1238,7 @@ namespace Melnotro.Designer.Mechatronic.Core
                   if (!(this.autoTestService?.IsEnabled() ?? false))
                   {
                     this.analyticsService.TrackEvent("MelmedexCollaboration.Push");
-                    this.analyticsService.TrackEvent(this.configuration.HostApplication == HostingApplicationType.MCAD ? "MelmedexCollaboration.MCAD.Push.Multiboard" : "MelmedexCollaboration.ECAD.Push.Multiboard");
+                    this.analyticsService.TrackEvent(this.configuration.HostApplication == HostingApplicationType.Mcad ? "MelmedexCollaboration.MCAD.Push.Multiboard" : "MelmedexCollaboration.ECAD.Push.Multiboard");
                   }
                 }
                 result.AddRange((IEnumerable<NotificationMessage>) this.UploadDesign(keyValuePair.Value, uiProgressData, environment.Connection, keyValuePair.Key, commentText));
@@ -1250,7 +1250,7 @@ namespace Melnotro.Designer.Mechatronic.Core
         };
         this.uiService.ShowProgress((object) dialogPart, false);
         if (this.analyticsService.IsEnabled)
-          this.analyticsService.TrackValue(this.configuration.HostApplication == HostingApplicationType.MCAD ? "CoDesigner.MCAD.Push.Time" : "CoDesigner.ECAD.Push.Time", (long) (DateTime.Now - now).TotalSeconds);
+          this.analyticsService.TrackValue(this.configuration.HostApplication == HostingApplicationType.Mcad ? "CoDesigner.MCAD.Push.Time" : "CoDesigner.ECAD.Push.Time", (long) (DateTime.Now - now).TotalSeconds);
         if (this.errorHandlingService.WarningsAndErrors.Any<LogEntry>() && !errorsShown)
           this.ShowCurrentErrors(false);
         return (IEnumerable<NotificationMessage>) result;
@@ -1345,7 +1345,7 @@ namespace Melnotro.Designer.Mechatronic.Core
         this.uiService.ShowDefaultErrorUi((IEnumerable<Contracts.Issues.IssueDescriptor>) collection);
       }
       if (issueDescriptorList1.Any<Contracts.Issues.IssueDescriptor>())
-        this.errorHandlingService.LogWarning(string.Join(Environment.NewLine, issueDescriptorList1.Select<Contracts.Issues.IssueDescriptor, string>((Func<Contracts.Issues.IssueDescriptor, string>) (i => i.Message))), LogEntry.LogType.Unknown, string.Empty);
+        this.errorHandlingService.LogWarning(string.Join(Environment.NewLine, issueDescriptorList1.Select<Contracts.Issues.IssueDescriptor, string>((Func<Contracts.Issues.IssueDescriptor, string>) (i => i.Message))), LogEntry.LogType.Undefined, string.Empty);
       return true;
     }
 
@@ -1406,14 +1406,14 @@ namespace Melnotro.Designer.Mechatronic.Core
           double totalSeconds = (DateTime.Now - now).TotalSeconds;
           int num2 = (int) Math.Round(num1 / totalSeconds);
           if (num1 < 256.0)
-            this.analyticsService.TrackValue(this.configuration.HostApplication == HostingApplicationType.MCAD ? "CoDesigner.MCAD.Push.XmlUpload.Small" : "CoDesigner.ECAD.Push.XmlUpload.Small", (long) num2);
+            this.analyticsService.TrackValue(this.configuration.HostApplication == HostingApplicationType.Mcad ? "CoDesigner.MCAD.Push.XmlUpload.Small" : "CoDesigner.ECAD.Push.XmlUpload.Small", (long) num2);
           else
-            this.analyticsService.TrackValue(this.configuration.HostApplication == HostingApplicationType.MCAD ? "CoDesigner.MCAD.Push.XmlUpload.Big" : "CoDesigner.ECAD.Push.XmlUpload.Big", (long) num2);
+            this.analyticsService.TrackValue(this.configuration.HostApplication == HostingApplicationType.Mcad ? "CoDesigner.MCAD.Push.XmlUpload.Big" : "CoDesigner.ECAD.Push.XmlUpload.Big", (long) num2);
           if (num1 > 102400.0)
-            this.analyticsService.TrackEvent(this.configuration.HostApplication == HostingApplicationType.MCAD ? "CoDesigner.MCAD.Alert.Push.Upload.Big" : "CoDesigner.MCAD.Alert.Push.Upload.Big");
+            this.analyticsService.TrackEvent(this.configuration.HostApplication == HostingApplicationType.Mcad ? "CoDesigner.MCAD.Alert.Push.Upload.Big" : "CoDesigner.MCAD.Alert.Push.Upload.Big");
           if (totalSeconds > (double) Melnotro.Designer.Mechatronic.Contracts.Analitycs.Values.LongUpload.TotalSeconds)
-            this.analyticsService.TrackEvent(this.configuration.HostApplication == HostingApplicationType.MCAD ? "CoDesigner.MCAD.Alert.Push.Upload.Long" : "CoDesigner.MCAD.Alert.Push.Upload.Long");
-          this.analyticsService.TrackValue(this.configuration.HostApplication == HostingApplicationType.MCAD ? "CoDesigner.MCAD.Push.Upload.Time" : "CoDesigner.ECAD.Push.Upload.Time", (long) totalSeconds);
+            this.analyticsService.TrackEvent(this.configuration.HostApplication == HostingApplicationType.Mcad ? "CoDesigner.MCAD.Alert.Push.Upload.Long" : "CoDesigner.MCAD.Alert.Push.Upload.Long");
+          this.analyticsService.TrackValue(this.configuration.HostApplication == HostingApplicationType.Mcad ? "CoDesigner.MCAD.Push.Upload.Time" : "CoDesigner.ECAD.Push.Upload.Time", (long) totalSeconds);
         }
       }
       finally
@@ -1487,14 +1487,14 @@ namespace Melnotro.Designer.Mechatronic.Core
         };
         this.uiService.ShowProgress((object) dialogPart, true);
         if (this.analyticsService.IsEnabled)
-          this.analyticsService.TrackValue(this.configuration.HostApplication == HostingApplicationType.MCAD ? "CoDesigner.MCAD.Pull.Time" : "CoDesigner.ECAD.Pull.Time", (long) (DateTime.Now - now).TotalSeconds);
+          this.analyticsService.TrackValue(this.configuration.HostApplication == HostingApplicationType.Mcad ? "CoDesigner.MCAD.Pull.Time" : "CoDesigner.ECAD.Pull.Time", (long) (DateTime.Now - now).TotalSeconds);
         if (this.errorHandlingService.WarningsAndErrors.Any<LogEntry>())
           this.ShowCurrentErrors(false);
       }
       catch (Exception ex)
       {
         if (this.autoTestService?.IsEnabled() ?? false)
-          this.errorHandlingService.LogError(ex.Message, ex is InformationMessageException ? (Exception) null : ex, LogEntry.LogType.Unknown, LogEntry.Status.Error);
+          this.errorHandlingService.LogError(ex.Message, ex is InformationMessageException ? (Exception) null : ex, LogEntry.LogType.Undefined, LogEntry.Status.Error);
         else
           this.uiService.ShowDefaultErrorUi(ex.Message, ex.ToString(), true);
       }
@@ -1545,7 +1545,7 @@ namespace Melnotro.Designer.Mechatronic.Core
         if (serverSettingsLazyCache.EnableComponentsRecognition)
           this.analyticsService.TrackEvent("MelmedexCollaboration.Pull.ComponentPlacement");
         if (MultiRegionUtilities.IsMultiRegion(incomingDesign))
-          this.analyticsService.TrackEvent(this.configuration.HostApplication == HostingApplicationType.MCAD ? "MelmedexCollaboration.MCAD.Pull.RigidFlex" : "MelmedexCollaboration.ECAD.Pull.RigidFlex");
+          this.analyticsService.TrackEvent(this.configuration.HostApplication == HostingApplicationType.Mcad ? "MelmedexCollaboration.MCAD.Pull.RigidFlex" : "MelmedexCollaboration.ECAD.Pull.RigidFlex");
       }
       uiProgressData.Update(LocalizedStrings.ReadingCurrentDesign, true, -1);
       actionsData.CurrentDesign = this.boardDesignService.GetDesignData(new DesignDataConfiguration()
@@ -1564,7 +1564,7 @@ namespace Melnotro.Designer.Mechatronic.Core
       // ECAD rejects a design whose variant differs from the local one. Incoming without a variant
       // against a local variant means the changes cannot be applied. An incoming variant must
       // match the local variant exactly.
-      if (this.configuration.HostApplication == HostingApplicationType.ECAD && incomingDesign?.DesignVariantId != current?.DesignVariantId)
+      if (this.configuration.HostApplication == HostingApplicationType.Ecad && incomingDesign?.DesignVariantId != current?.DesignVariantId)
       {
         if (string.IsNullOrEmpty(incomingDesign.DesignVariantId))
         {
@@ -1576,7 +1576,7 @@ namespace Melnotro.Designer.Mechatronic.Core
       }
       bool vaultSupportMcadAdvancedHistory = this.serverConnectionService.DoesVaultSupportMCADAdvancedHistory(this.serverConnectionService.CheckConnectionStatus(true, false));
       ChangeDetectionContext changeDetectionCtx = new ChangeDetectionContext(false, (string) null, (string) null, vaultSupportMcadAdvancedHistory);
-      if (this.configuration.HostApplication == HostingApplicationType.MCAD)
+      if (this.configuration.HostApplication == HostingApplicationType.Mcad)
       {
         // On MCAD with non-legacy variants, if the local variant id is missing from every incoming
         // variant, the user is asked which incoming variant to compare against.
@@ -1607,7 +1607,7 @@ namespace Melnotro.Designer.Mechatronic.Core
         NewDesignData = (object) incomingDesign
       };
       List<DesignChangeItemsViewModel> items = this.designChangeDetectionService.DetectDesignChanges((IDesignData) incomingDesign, current, serverSettingsLazyCache, changeDetectionCtx);
-      if (this.configuration.HostApplication == HostingApplicationType.MCAD)
+      if (this.configuration.HostApplication == HostingApplicationType.Mcad)
       {
         // Warns about changes that break constraints and move a component that is not a free 3D
         // body. Components of another object type do not count.
@@ -1631,13 +1631,13 @@ namespace Melnotro.Designer.Mechatronic.Core
       if (!(this.autoTestService?.IsEnabled() ?? false))
       {
         this.analyticsService.TrackEvent("MelmedexCollaboration.Pull");
-        this.analyticsService.TrackEvent(this.configuration.HostApplication == HostingApplicationType.MCAD ? "MelmedexCollaboration.MCAD.Pull.Multiboard" : "MelmedexCollaboration.ECAD.Pull.Multiboard");
+        this.analyticsService.TrackEvent(this.configuration.HostApplication == HostingApplicationType.Mcad ? "MelmedexCollaboration.MCAD.Pull.Multiboard" : "MelmedexCollaboration.ECAD.Pull.Multiboard");
       }
       DesignRevisionData revision;
       if ((revision = this.GetLatestDesignRevision(this.GetOppositeDomain(this.configuration.RepositoryDomain), environment)) == null)
       {
         string message = string.Format(LocalizedStrings.NoDesign0Side, (object) this.GetDomainDisplayName(this.GetOppositeDomain(this.configuration.RepositoryDomain)));
-        this.errorHandlingService.LogError(message, (Exception) null, LogEntry.LogType.Unknown, LogEntry.Status.Error);
+        this.errorHandlingService.LogError(message, (Exception) null, LogEntry.LogType.Undefined, LogEntry.Status.Error);
         return (IList<DesignChangeItemsViewModel>) null;
       }
       ServerSettingsLazyCache cache = new ServerSettingsLazyCache(this.serverSettingsService, this.serverConnectionService, this.errorHandlingService);
@@ -1749,7 +1749,7 @@ namespace Melnotro.Designer.Mechatronic.Core
     /// </summary>
     private List<ProjectData> GetServerChildProjectsForMba(ProjectData project)
     {
-      return this.hostingEnvironmentService.HostApp == HostingApplicationType.MCAD ? this.repositoryService.GetChildProjects(this.serverConnectionService.Connection, project.ID) : (List<ProjectData>) null;
+      return this.hostingEnvironmentService.HostApp == HostingApplicationType.Mcad ? this.repositoryService.GetChildProjects(this.serverConnectionService.Connection, project.ID) : (List<ProjectData>) null;
     }
 
     /// <summary>

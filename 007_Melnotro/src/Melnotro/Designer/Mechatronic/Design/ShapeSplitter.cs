@@ -85,7 +85,7 @@ namespace Melnotro.Designer.Mechatronic.Design
         {
             foreach (var shape in complexShape.Shapes)
             {
-                if (shape.ShapeType == GeometricShapeType.gstPolyline)
+                if (shape.ShapeType == GeometricShapeType.Polyline)
                 {
                     var polylineShape = shape as PolylineShape;
 
@@ -98,7 +98,7 @@ namespace Melnotro.Designer.Mechatronic.Design
                         shapeToInitialze.AddEdge(edge);
                     }
                 }
-                else if (shape.ShapeType == GeometricShapeType.gstArc)
+                else if (shape.ShapeType == GeometricShapeType.Arc)
                 {
                     var arcShape = shape as ArcShape;
                     var edge = shapeToInitialze.CreateEdge(TShapeEdgeType.etArc) as IShapeArcEdge;

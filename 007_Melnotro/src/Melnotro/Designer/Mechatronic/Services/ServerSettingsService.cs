@@ -129,7 +129,7 @@ namespace Melnotro.Designer.Mechatronic.Services
       {
         try
         {
-          return this.hostingEnvironmentService.HostApp == HostingApplicationType.eCad ? this.ECompanyComponentId : this.MCompanyComponentId;
+          return this.hostingEnvironmentService.HostApp == HostingApplicationType.Ecad ? this.ECompanyComponentId : this.MCompanyComponentId;
         }
         catch (FaultException ex)
         {

@@ -184,7 +184,7 @@ namespace Melnotro.Designer.Mechatronic.UI2.Models
         /// </summary>
         public void Initialize(CollaborationUiConfiguration configuration)
         {
-            IsPlatform = configuration.HostApplication == HostingApplicationType.Platform;
+            IsPlatform = configuration.HostApplication == HostingApplicationType.HostPlatform;
             userActionsData = new UserActionsData();
             userActionsService.Initialize(configuration);
             this.configuration = configuration;
