@@ -13,7 +13,8 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         /// <summary>
         /// When this bit is clear, the baseline unit is taken as not imperial.
         /// </summary>
-        BaselineUnitImperial = 1 << 1 // 2
+        BaselineUnitImperial = 1 << 1, // 2
+        DetectMixedPlatedUnitedHolesDifference = 1 << 2 // 4
     }
 
     public enum BoardLayerPosition

@@ -183,7 +183,7 @@ namespace Melnotro.Designer.Mechatronic
 
                 // The flag is read from the local design only. When it is set, hole changes are
                 // not detected here at all.
-                if ((oldDesign.CollaborationFlags & CollaborationFlags.DetectMixedPlatedUnitedHolesDifference) == 0) 
+                if ((oldDesign.CollaborationFlags & BoardCollaborationFlags.DetectMixedPlatedUnitedHolesDifference) == 0) 
                 {
                     var holesChangesResult = DetectHolesChanges(newDesign, oldDesign);
                     changeItems.AddRange(holesChangesResult);
@@ -429,14 +429,14 @@ namespace Melnotro.Designer.Mechatronic
         private IEnumerable<DesignChangeItem> DetectComponentVariantChanges(IDesignData newDesign, IDesignData oldDesign, ServerSettingsLazyCache serverSettingsCache)
         {
             // If neither design has variants, nothing is returned. Otherwise components are
-            // compared again with ignoreExtraComponents set, so parts present on only one side are
-            // not reported a second time.
+            // compared again with variants set, so parts present on only one side are not
+            // reported a second time.
             if (newDesign.Variants == null && oldDesign.Variants == null)
             {
                 yield break;
             }
 
-            foreach (var change in DetectComponentsChanges(newDesign, oldDesign, serverSettingsCache, null, ignoreExtraComponents: true))
+            foreach (var change in DetectComponentsChanges(newDesign, oldDesign, serverSettingsCache, null, variants: true))
             {
                 yield return change;
             }
@@ -494,7 +494,7 @@ namespace Melnotro.Designer.Mechatronic
             // The Z range is shrunk by the deepening on the component's own side. For example, a
             // Front part with ZTop 100 and Deepening 5 uses a ZTop of 95 while the bottom stays
             // the same.
-            var mcadBodyTransformationOnBoard = local.Placement == ComponentPlacement.Front ? new BoardZRange(mcadBoardZRange.ZTop - local.Deepening, mcadBoardZRange.ZBottom) : new BoardZRange(mcadBoardZRange.ZTop, mcadBoardZRange.ZBottom + local.Deepening);
+            var mcadBodyTransformationOnBoard = local.Placement == BoardComponentPlacement.Top ? new BoardZRange(mcadBoardZRange.ZTop - local.Deepening, mcadBoardZRange.ZBottom) : new BoardZRange(mcadBoardZRange.ZTop, mcadBoardZRange.ZBottom + local.Deepening);
             // The three-argument placement overload is used when a model transform is involved:
             // either the remote MCAD uses its own body or the local type supplies a raw 3D model.
             // The local transform falls back to the 4x4 identity when there is none.

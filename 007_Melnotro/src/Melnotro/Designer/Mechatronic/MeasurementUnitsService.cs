@@ -79,8 +79,8 @@ namespace Melnotro.Designer.Mechatronic
             return (argM * 393700.78740157484);
         }
 
-        static private nint integratedLibraryHandle = nint.Zero;
-        static private nint edmsInterfaceLibraryHandle = nint.Zero;
+        static private nint integratedLibraryHandle = IntPtr.Zero;
+        static private nint edmsInterfaceLibraryHandle = IntPtr.Zero;
 
         public int UnitToCoord(BoardUnitType unit, double value)
         {

@@ -201,16 +201,16 @@ namespace Melnotro.Designer.Mechatronic.Services
           if (!string.IsNullOrEmpty(settingValue))
           {
             if (settingValue.Equals("ByName", StringComparison.OrdinalIgnoreCase))
-              return ComponentRecognitionType.Name;
+              return ComponentRecognitionType.ByName;
             if (settingValue.Equals("ByCCID", StringComparison.OrdinalIgnoreCase))
-              return ComponentRecognitionType.CCId;
+              return ComponentRecognitionType.ByCCID;
           }
         }
         catch (FaultException ex)
         {
           this.errorHandlingService.LogWarning($"Cannot obtain server setting {nameof(ComponentRecognitionType)} due to {ex.Message}.");
         }
-        return ComponentRecognitionType.CCId;
+        return ComponentRecognitionType.ByCCID;
       }
     }
 
