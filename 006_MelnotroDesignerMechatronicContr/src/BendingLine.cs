@@ -4,24 +4,27 @@ using System.Collections.Generic;
 namespace Melnotro.Designer.Mechatronic.Contracts
 {
     /// <summary>
-    /// A bending line of a rigid-flex board: the line between its two points, the fold order,
-    /// the bend radius and angle, and the names of the board regions it bends.
+    /// A bending line of a rigid-flex board: the board line between its two points, the fold
+    /// order, the bend radius and angle, and the names of the board regions it bends.
     /// </summary>
-    public class BendingLine : ICloneable
+    public class BendingLine : BoardLine
     {
-        public BendingLine()
+        public BendingLine(BoardPoint startPoint, BoardPoint endPoint) : base(startPoint, endPoint)
         {
         }
 
-        public BendingLine(BoardPoint startPoint, BoardPoint endPoint)
+        protected BendingLine(BendingLine other) : base(other)
         {
-            StartPoint = startPoint;
-            EndPoint = endPoint;
+            FoldIndex = other.FoldIndex;
+            Radius = other.Radius;
+            Angle = other.Angle;
+            AffectedRegions = other.AffectedRegions == null ? null : new List<string>(other.AffectedRegions);
         }
 
-        public BoardPoint StartPoint { get; set; }
-
-        public BoardPoint EndPoint { get; set; }
+        protected override object CloneCore()
+        {
+            return new BendingLine(this);
+        }
 
         public int FoldIndex { get; set; }
 
@@ -37,17 +40,6 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         public string FormatBoardLine(string format)
         {
             return string.Format(format, StartPoint, EndPoint);
-        }
-
-        public object Clone()
-        {
-            return new BendingLine(StartPoint, EndPoint)
-            {
-                FoldIndex = FoldIndex,
-                Radius = Radius,
-                Angle = Angle,
-                AffectedRegions = AffectedRegions == null ? null : new List<string>(AffectedRegions)
-            };
         }
     }
 }
