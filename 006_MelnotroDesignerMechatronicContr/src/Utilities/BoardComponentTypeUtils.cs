@@ -331,7 +331,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts.Utilities
         /// invariant culture so that comparisons do not depend on the user's culture. Returns null
         /// when neither is available.
         /// </summary>
-        public static string GetComponentRecognitionParameterValue(BoardComponentType type, string propertyName = null)
+        public static string GetComponentRecognitionParameterValue(this BoardComponentType type, string propertyName = null)
         {
             string value = null;
             if (type.HasCCID)

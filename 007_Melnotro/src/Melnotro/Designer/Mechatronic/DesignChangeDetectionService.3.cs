@@ -262,7 +262,7 @@ namespace Melnotro.Designer.Mechatronic
                         AssociatedComponentDesignator = oldCutout.AssociatedComponentDesignator,
                     };
 
-                    if (hostingEnvironmentService.Domain == RepositoryDomain.Develop && oldCutout.Shape.HasSpline())
+                    if (hostingEnvironmentService.Domain == RepositoryDomain.Develop && ComplexShape.HasSpline(oldCutout.Shape))
                     {
                         changeItem.WarningMessage = Properties.LocalizedStrings.WaringTooltipSplineIsInShape;
                     }
