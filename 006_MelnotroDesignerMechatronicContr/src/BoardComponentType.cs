@@ -69,6 +69,11 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         public string LibraryReference { get; set; }
         public bool IsFromLocalPcbLibrary { get; set; }
 
+        /// <summary>
+        /// The ids this type goes by: its id and, where one is set, its internal id.
+        /// </summary>
+        public IEnumerable<string> ComponentIds => new[] { Id, InternalId }.Distinct();
+
 
         public object Clone()
         {

@@ -21,6 +21,12 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         /// </remarks>
         public bool IsBodylessOnEcad { get; set; }
 
+        /// <summary>
+        /// How the body's model is recognised: by the hash of its model file when one is known.
+        /// </summary>
+        public BodyShapeModelType ModelType =>
+            string.IsNullOrEmpty(ModelData?.ModelFileHash) ? BodyShapeModelType.None : BodyShapeModelType.ByHash;
+
         #endregion
 
         #region Interface ICloneable

@@ -46,6 +46,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         ByCCID,
         ByName,
         ByDesignators,
+        SingleLineComponent,
     }
 
     /// <summary>

@@ -23,6 +23,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         Mcad,
         Main,
         Melnotro,
+        Easm,
     }
 
     public enum HostProduct

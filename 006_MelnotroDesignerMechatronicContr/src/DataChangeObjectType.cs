@@ -54,5 +54,8 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         PreparePcbPanelSnapshot,
         Through_Hole,
         WallBendingLine,
+        ComponentVariant,
+        NonComponentVariant,
+        Footprint,
     }
 }

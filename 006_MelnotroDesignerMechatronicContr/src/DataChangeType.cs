@@ -64,5 +64,6 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         SpiceNameChange,
         Update,
         VariantSelected,
+        Footprint,
     }
 }

@@ -31,6 +31,9 @@ namespace Melnotro.Designer.Mechatronic
             };
         }
 
+        // Another version's component comparison, over another component model (device, value, pins, four-state bodies ...);
+        // this version's, over the contracts' model, stand in DesignChangeDetectionService.8.cs and .9.cs. Left out (README).
+#if OTHER_VERSION
         /// <summary>
         /// Pairs each remote component with a local one by Id and yields one item per detected
         /// difference. A remote component with no local match is reported as new, but only when
@@ -297,6 +300,7 @@ namespace Melnotro.Designer.Mechatronic
                 }
             }
         }
+#endif
 
         /// <summary>
         /// Regroups loose components under synced copies of their component types, one copy per
@@ -325,6 +329,9 @@ namespace Melnotro.Designer.Mechatronic
             return list;
         }
 
+        // Another version's component comparison, over another component model (device, value, pins, four-state bodies ...);
+        // this version's, over the contracts' model, stand in DesignChangeDetectionService.8.cs and .9.cs. Left out (README).
+#if OTHER_VERSION
         /// <summary>
         /// Matches components without relying on a component id being shared across designs.
         /// Designator pairs come first, then added and removed types, SPICE name changes, and then
@@ -485,6 +492,7 @@ namespace Melnotro.Designer.Mechatronic
                 oldCTypes.Remove(newCType.Id);
             }
         }
+#endif
 
         /// <summary>
         /// Only the Fusion host with appearance detection enabled produces items. Components that

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Melnotro.Designer.Mechatronic.Contracts;
+using Melnotro.Designer.Mechatronic.Contracts.Settings.Caching;
 using Melnotro.Designer.Mechatronic.Properties;
 using NLog;
 
@@ -16,11 +17,11 @@ namespace Melnotro.Designer.Mechatronic
         /// below.
         /// </summary>
         public IEnumerable<DesignChangeItem> DetectComponentsChanges(
-            DesignData remoteDesign,
-            DesignData localDesign,
+            IDesignData remoteDesign,
+            IDesignData localDesign,
             IEnumerable<BoardComponentType> remoteComponents,
             IEnumerable<BoardComponentType> localComponents,
-            IServerSettings serverSettingsCache,
+            ServerSettingsLazyCache serverSettingsCache,
             bool variants,
             ChangeDetectionContext context)
         {
@@ -114,7 +115,7 @@ namespace Melnotro.Designer.Mechatronic
                 // materialized with ToList because the source lists are mutated during the loop.
                 var nearestNeighbors = locals.Where(i => !i.IsFree3DBody)
                     .SelectMany(local => remotes.Where(i => !i.IsFree3DBody), (local, remote) =>
-                    new { Local = local, Remote = remote, Distance = ComponentsDistanceSquare(local, remote) }).OrderBy(i => i.Distance).ToList();
+                    new { Local = local, Remote = remote, Distance = ComponentsDistance(local, remote) }).OrderBy(i => i.Distance).ToList();
 
 
                 // Pairs are visited in ascending squared distance, so this is a greedy
@@ -134,7 +135,7 @@ namespace Melnotro.Designer.Mechatronic
                     {
                         logger.Trace($"Detected 'Placement changed' by key '{nearestNeighbor.Local.ComponentType.CompanyComponentId}' for components: local - {nearestNeighbor.Local}, remote - {nearestNeighbor.Remote}, StandoffHeight only - {termsOnly}");
                         yield return NewChangeItem(nearestNeighbor.Local, nearestNeighbor.Remote,
-                            DataChangeType.Placement, DataChangeObjectType.Component, termsOnly ? DataChangeSubType.StandoffHeight : default);
+                            DataChangeType.Placement, DataChangeObjectType.Component, termsOnly ? DataChangeSubType.StandoffHeightChanged : default);
                         
                     }
 
@@ -146,7 +147,7 @@ namespace Melnotro.Designer.Mechatronic
                         {
                             logger.Trace($"Detected 'Properties changed' by key '{nearestNeighbor.Local.ComponentType.CompanyComponentId}' for components: local - {nearestNeighbor.Local}, remote - {nearestNeighbor.Remote}");
                             yield return NewChangeItem(nearestNeighbor.Local, nearestNeighbor.Remote,
-                                DataChangeType.Property, DataChangeObjectType.Component, DataChangeSubType.Unspecified);
+                                DataChangeType.PropertiesChanged, DataChangeObjectType.Component, DataChangeSubType.Undefined);
                         }
                     }
                     else
@@ -155,7 +156,7 @@ namespace Melnotro.Designer.Mechatronic
                         {
                             logger.Trace($"Detected 'Properties changed' by key '{nearestNeighbor.Local.ComponentType.CompanyComponentId}' for components: local - {nearestNeighbor.Local}, remote - {nearestNeighbor.Remote}");
                             yield return NewChangeItem(nearestNeighbor.Local, nearestNeighbor.Remote,
-                                DataChangeType.Property, DataChangeObjectType.Component, DataChangeSubType.Unspecified);
+                                DataChangeType.PropertiesChanged, DataChangeObjectType.Component, DataChangeSubType.Undefined);
                         }
                     }
 
@@ -183,7 +184,7 @@ namespace Melnotro.Designer.Mechatronic
                                     ? DataChangeObjectType.ComponentVariant
                                     : DataChangeObjectType.NonComponentVariant
                                 : DataChangeObjectType.Component,
-                                ChangeType = DataChangeType.LockedState,
+                                ChangeType = DataChangeType.LockedStateChange,
                                 NewObject = nearestNeighbor.Remote
                             };
                         }
@@ -261,7 +262,7 @@ namespace Melnotro.Designer.Mechatronic
                         foreach (var localBoardComponent in locals.Where(i => i != null))
                         {
                             logger.Trace($"Detected 'Removed' change for local unrecognized component {localBoardComponent} with key '{localBoardComponent.ComponentType.CompanyComponentId}'");
-                            yield return NewChangeItem(localBoardComponent, null, DataChangeType.Removed, DataChangeObjectType.Component, DataChangeSubType.Unspecified);
+                            yield return NewChangeItem(localBoardComponent, null, DataChangeType.Removed, DataChangeObjectType.Component, DataChangeSubType.Undefined);
                         }
                     }
                 }
@@ -294,17 +295,17 @@ namespace Melnotro.Designer.Mechatronic
                         // In single-line recognition, a group that contains any SOLID-model
                         // component is reported as added only for its SOLID members. Otherwise the
                         // whole non-null group goes to the known-model fallback.
-                        if (remoteCompsWithKnownModel.Any(m => StringComparisonEx.AreEqual(m?.ComponentType.BodyShape?.ModelData.ModelName, "SOLID")))
+                        if (remoteCompsWithKnownModel.Any(m => StringComparisonEx.AreEqual(m?.ComponentType.BodyShape?.ModelData.ModelDisplayName, "SOLID")))
                         {
-                            foreach (var rastComp in remoteCompsWithKnownModel.Where(m => StringComparisonEx.AreEqual(m?.ComponentType.BodyShape?.ModelData.ModelName, "SOLID")))
+                            foreach (var rastComp in remoteCompsWithKnownModel.Where(m => StringComparisonEx.AreEqual(m?.ComponentType.BodyShape?.ModelData.ModelDisplayName, "SOLID")))
                             {
                                 logger.Trace($"Detected 'Added' change for remote unrecognized component {rastComp} with key '{rastComp.ComponentType.CompanyComponentId}'");
-                                yield return NewChangeItem(rastComp, rastComp, DataChangeType.Added, DataChangeObjectType.Component, DataChangeSubType.Unspecified);
+                                yield return NewChangeItem(rastComp, rastComp, DataChangeType.Added, DataChangeObjectType.Component, DataChangeSubType.Undefined);
                             }
                         }
                         else
                         {
-                            addedComponentsWithKnownModels.AddRange(remoteCompsWithKnownModel.Where(m => m != null && !StringComparisonEx.AreEqual(m.ComponentType.BodyShape?.ModelData.ModelName, "SOLID")));
+                            addedComponentsWithKnownModels.AddRange(remoteCompsWithKnownModel.Where(m => m != null && !StringComparisonEx.AreEqual(m.ComponentType.BodyShape?.ModelData.ModelDisplayName, "SOLID")));
                         }
                     }
                     else
@@ -316,7 +317,7 @@ namespace Melnotro.Designer.Mechatronic
                             if (!string.IsNullOrEmpty(tashComp.Pattern))
                             {
                                 logger.Trace($"Detected 'Added' change for remote unrecognized component {tashComp} with key '{tashComp.ComponentType.CompanyComponentId}'");
-                                yield return NewChangeItem(tashComp, tashComp, DataChangeType.Added, DataChangeObjectType.Component, DataChangeSubType.Unspecified);
+                                yield return NewChangeItem(tashComp, tashComp, DataChangeType.Added, DataChangeObjectType.Component, DataChangeSubType.Undefined);
                             }
                             else
                             {
@@ -332,7 +333,7 @@ namespace Melnotro.Designer.Mechatronic
                     foreach (var tashComp in remoteCompsWithKnownModel.Where(m => m != null && string.IsNullOrEmpty(m.Pattern)))
                     {
                         logger.Trace($"Detected 'Added' change for remote unrecognized component with key '{tashComp.ComponentType.CompanyComponentId}' with designator: {tashComp.Designator}");
-                        yield return NewChangeItem(tashComp, tashComp, DataChangeType.Added, DataChangeObjectType.Component, DataChangeSubType.Unspecified);
+                        yield return NewChangeItem(tashComp, tashComp, DataChangeType.Added, DataChangeObjectType.Component, DataChangeSubType.Undefined);
                     }
                 }
             }

@@ -7,6 +7,7 @@ using System.Linq;
 using System.Text;
 using Melnotro.Designer.Mechatronic.App;
 using Melnotro.Designer.Mechatronic.Contracts;
+using Melnotro.Designer.Mechatronic.Contracts.Settings.Caching;
 using Melnotro.Designer.Mechatronic.Contracts.Utilities;
 using NLog;
 
@@ -21,9 +22,9 @@ internal partial class DesignChangeDetectionService : IDesignChangeDetectionServ
     /// types are walked first, then new components whose keys were never matched are reported as
     /// added, so callers should enumerate fully and only once per comparison.
     /// </summary>
-    private IEnumerable<DesignChangeItem> DetectChangesBetween(IEnumerable<BoardComponentType> oldComponentTypes,
-        IEnumerable<BoardComponentType> newComponentTypes, IDesignData oldDesign = null, IDesignData? newDesign = null,
-        bool variants = false)
+    private IEnumerable<DesignChangeItem> DetectComponentsChangesNoCCID(IDesignData newDesign, IDesignData oldDesign,
+        IEnumerable<BoardComponentType> newComponentTypes, IEnumerable<BoardComponentType> oldComponentTypes,
+        ServerSettingsLazyCache serverSettingsCache, bool variants)
     {
         var logger = errorHandlingService.Logger;
         logger.Trace("Begin changes detection for components without recognition");

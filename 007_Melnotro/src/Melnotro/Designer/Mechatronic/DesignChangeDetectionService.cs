@@ -172,7 +172,7 @@ namespace Melnotro.Designer.Mechatronic
                     var currentBoardVariantChanges = DetectCurrentBoardVariantChanges(oldDesign, changeDetectionContext);
                     changeItems.AddRange(currentBoardVariantChanges);
                 }
-                var subresult = DetectComponentsChanges(newDesign, oldDesign, serverSettingsCache, changeDetectionContext).ToList();
+                var subresult = DetectComponentsChanges(newDesign, oldDesign, null, null, serverSettingsCache, false, changeDetectionContext).ToList();
                 changeItems.AddRange(subresult);
 
                 if (productSpecificFlagsService[PSF.HasVariants])
@@ -436,7 +436,7 @@ namespace Melnotro.Designer.Mechatronic
                 yield break;
             }
 
-            foreach (var change in DetectComponentsChanges(newDesign, oldDesign, serverSettingsCache, null, variants: true))
+            foreach (var change in DetectComponentsChanges(newDesign, oldDesign, null, null, serverSettingsCache, true, null))
             {
                 yield return change;
             }
