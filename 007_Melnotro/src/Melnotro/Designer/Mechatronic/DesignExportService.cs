@@ -2774,4 +2774,114 @@ namespace Melnotro.Designer.Mechatronic
 
         #endregion
     }
+
+    // Another version's copies of BoardLayerDataContract, BoardCopperLayerDataContract, Board3dBodyModelDataContract and
+    // TupleDataContract, which BoardLayer.cs and Board3dBodyModelDataContract.cs hold over 006's model. Left out (README).
+#if OTHER_VERSION
+    #region DataContract for serialization
+    [System.Runtime.Serialization.DataContract]
+    public class BoardLayerDataContract
+    {
+        public BoardLayerDataContract()
+        {
+
+        }
+
+        /// <summary>
+        /// Copies only the fields that are serialized into the BoardLayers summary.
+        /// </summary>
+        public BoardLayerDataContract(BoardLayer layer)
+        {
+            LayerType = layer.LayerType;
+            LayerPosition = layer.LayerPosition;
+            Name = layer.Name;
+            Thickness = layer.Thickness;
+        }
+
+        [System.Runtime.Serialization.DataMember] public BoardLayerType LayerType;
+        [System.Runtime.Serialization.DataMember] public BoardLayerPosition LayerPosition;
+        [System.Runtime.Serialization.DataMember] public string Name;
+        [System.Runtime.Serialization.DataMember] public int Thickness;
+    }
+
+    [System.Runtime.Serialization.DataContract]
+    public class BoardCopperLayerDataContract
+    {
+        public BoardCopperLayerDataContract()
+        {
+
+        }
+
+        public BoardCopperLayerDataContract(BoardCopperLayer layer)
+        {
+            LayerName = layer.LayerName;
+            GeometryType = layer.GeometryType;
+        }
+
+        [System.Runtime.Serialization.DataMember] public string LayerName;
+        [System.Runtime.Serialization.DataMember] public BoardDataGeometryType GeometryType;
+    }
+
+    [System.Runtime.Serialization.DataContract]
+    public class Board3dBodyModelDataContract
+    {
+        public Board3dBodyModelDataContract()
+        {
+
+        }
+
+        /// <summary>
+        /// Null data leaves every member at its default.
+        /// </summary>
+        public Board3dBodyModelDataContract(Board3dBodyModelData data)
+        {
+            if (data != null)
+            {
+                ModelFileExtension = data.ModelFileExtension;
+                ModelFileDisplayName = data.ModelFileDisplayName;
+                ModelFilePublishPath = data.ModelFilePublishPath;
+                ModelFileHash = data.ModelFileHash;
+                ModelFileStore = data.ModelFileStore;
+                IsEcadProvidesRaw3dModel = data.IsEcadProvidesRaw3dModel;
+                ToleranceSmoothingLevel = data.ToleranceSmoothingLevel;
+                IsCylindricalModel = data.IsCylindricalModel;
+                ModelGapThickness = data.ModelGapThickness;
+                DmsToken = data.DmsToken;
+                DmsVersion = data.DmsVersion;
+                DmsModelICMUrl = data.DmsModelICMUrl;
+            }
+        }
+
+        [System.Runtime.Serialization.DataMember] public string ModelFileExtension { get; set; }
+        [System.Runtime.Serialization.DataMember] public string ModelFileDisplayName { get; set; }
+        [System.Runtime.Serialization.DataMember] public string ModelFilePublishPath { get; set; }
+        [System.Runtime.Serialization.DataMember] public string ModelFileHash { get; set; }
+        [System.Runtime.Serialization.DataMember] public int ModelFileStore { get; set; }
+        [System.Runtime.Serialization.DataMember] public long ToleranceSmoothingLevel { get; set; }
+        [System.Runtime.Serialization.DataMember] public long ModelGapThickness { get; set; }
+        [System.Runtime.Serialization.DataMember] public string DmsToken { get; set; }
+        [System.Runtime.Serialization.DataMember] public string DmsVersion { get; set; }
+        [System.Runtime.Serialization.DataMember] public string DmsModelICMUrl { get; set; }
+        [System.Runtime.Serialization.DataMember] public bool IsEcadProvidesRaw3dModel { get; set; }
+        [System.Runtime.Serialization.DataMember] public bool IsCylindricalModel { get; set; }
+    }
+
+    [System.Runtime.Serialization.DataContract]
+    public class TupleDataContract<T1, T2>
+    {
+        public TupleDataContract()
+        {
+
+        }
+        public TupleDataContract(Tuple<T1, T2> tuple)
+        {
+            Item1 = tuple.Item1;
+            Item2 = tuple.Item2;
+        }
+
+        [System.Runtime.Serialization.DataMember] public T1 Item1;
+        [System.Runtime.Serialization.DataMember] public T2 Item2;
+    }
+    #endregion
+#endif
 }
