@@ -26,6 +26,10 @@ namespace Melnotro.ActiveBOM
         MultiAssemblyVariant = Consolidated,
         // The BOM report's (021) name for the base view: the BOM document's own rows, the one view
         // a plain BOM has, which the report may group by its own columns.
-        BomDoc = Base
+        BomDoc = Base,
+        // The output jobs' (020) names: the base view (with the items' allocation), in which a
+        // compare reads both sides, and all variants side by side.
+        BomViewWithAllocation = Base,
+        All = Consolidated
     }
 }

@@ -19,7 +19,7 @@ public static class CompareParametersHelper
                 .Except(GetIgnoreParameters());
 
     public static IEnumerable<string> GetCompareParameters(
-        IEnumerable<IBomParameterDefinition> parameterDefinitions,
+        this IEnumerable<IBomParameterDefinition> parameterDefinitions,
         IEnumerable<Tuple<string, int>> customColumns,
         int solutionsPerItem,
         int suppliersPerSolution

@@ -75,7 +75,17 @@ namespace Melnotro.BOM
 		/// <summary>
 		/// BOM report export mode is Portable Document Format (PDF).
 		/// </summary>
-		PDF
+		PDF,
+
+		/// <summary>
+		/// The output job's default (020): the mode the report was last exported in.
+		/// </summary>
+		UsePreviousSettings,
+
+		/// <summary>
+		/// The output job's (020) name for the Excel workbook its supplier preview writes.
+		/// </summary>
+		Supliers = Excel
 	}
 
 	/// <summary>

@@ -19,7 +19,9 @@ namespace Melnotro.BOM.Export
         Monochrome,
         // The names the Spire adapter (018) reads the kinds under.
         Colored = FullColor,
-        NearMonochrome = GrayScale
+        NearMonochrome = GrayScale,
+        // The output jobs' (020) name.
+        Color = FullColor
     }
 
     public enum PrintQuality
@@ -27,7 +29,10 @@ namespace Melnotro.BOM.Export
         Draft,
         Low,
         Medium,
-        High
+        High,
+        // The output jobs' (020) names: the host's normal quality, and a quality it does not name.
+        Normal = Medium,
+        Unknown
     }
 
     /// <summary>
@@ -42,7 +47,11 @@ namespace Melnotro.BOM.Export
         NormalPercent = Standard,
         Paginated = Standard,
         FitOnePageNormal = Extents,
-        FitPaperWidth = FitPageWidth
+        FitPaperWidth = FitPageWidth,
+        // The output jobs' (020) names: no scaling, shrunk to the page's width, the whole document on a page.
+        None = Standard,
+        ShrinkToFit = FitPageWidth,
+        FitDocumentOnPage = Extents
     }
 
     /// <summary>

@@ -53,5 +53,13 @@ namespace Melnotro.ActiveBOM.Options
         /// </summary>
         public static IEnumerable<Tuple<string, int>> ToVisibleOrder(this IEnumerable<IGridColumnInfo> columns) =>
             columns.Select(column => Tuple.Create(column.ColumnParameterName, column.Width ?? -1)).ToList();
+
+        /// <summary>The columns of a text of name=width entries (an empty width, no stored width) split at the delimiter.</summary>
+        public static List<IGridColumnInfo> ToColumns(this string columns, char delimiter) =>
+            ParameterList.FromString(columns, delimiter, true).ToColumns();
+
+        /// <summary>The columns of a visible order (name and width; -1, no stored width).</summary>
+        public static List<IGridColumnInfo> ToColumns(this IEnumerable<Tuple<string, int>> visibleOrder) =>
+            visibleOrder.Select(entry => (IGridColumnInfo)new GridColumnInfo(entry.Item1, entry.Item2 < 0 ? null : entry.Item2)).ToList();
     }
 }

@@ -10,7 +10,7 @@ namespace Melnotro.BOM.Options
     /// indicating whether that column should be used for grouping (true)
     /// or not (false).
     /// </summary>
-    public sealed class GroupOrderOption : ParameterListOption<bool>, IBomGroupOrderOption
+    public sealed class GroupOrderOption : ParameterListOption<bool>, IBomGroupOrderOption, ICopyable<IBomGroupOrderOption>
     {
         public GroupOrderOption() { SetDefaults(); }
         public GroupOrderOption(IEnumerable<Tuple<string, bool>> option):base(option) { }

@@ -9,7 +9,7 @@ namespace Melnotro.BOM.Options
     /// providing change notification and exporting/importing capabilities.
     /// </summary>
     /// <typeparam name="T">The type of values contained in the parameter list.</typeparam>
-    public abstract class ParameterListOption<T> : NotifyPropertyChanged, IParameterListOption<T>
+    public abstract class ParameterListOption<T> : NotifyPropertyChanged, IParameterListOption<T>, ICopyable<IParameterListOption<T>>, IExportableImportable<IParameterList>
     {
         private readonly TupleList<string, T> option = new TupleList<string, T>();
         protected ParameterListOption() { }

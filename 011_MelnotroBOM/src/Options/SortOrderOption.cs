@@ -6,7 +6,7 @@ namespace Melnotro.BOM.Options;
 /// <summary>
 /// Sort direction per column, stored as "Up" for ascending and "Down" for descending.
 /// </summary>
-public sealed class SortOrderOption : ParameterListOption<ListSortDirection>, IBomSortOrderOption
+public sealed class SortOrderOption : ParameterListOption<ListSortDirection>, IBomSortOrderOption, ICopyable<IBomSortOrderOption>
 {
     /// <summary>
     /// Starts with no entries instead of the defaults the parameterless constructor applies.

@@ -5,7 +5,7 @@ namespace Melnotro.BOM.Options;
 /// <summary>
 /// Per-column display width, written back as decimal text.
 /// </summary>
-public sealed class VisibleOrderOption : ParameterListOption<int>, IBomVisibleOrderOption
+public sealed class VisibleOrderOption : ParameterListOption<int>, IBomVisibleOrderOption, ICopyable<IBomVisibleOrderOption>
 {
     public VisibleOrderOption()
     {

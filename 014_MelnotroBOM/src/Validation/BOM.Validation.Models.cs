@@ -37,6 +37,9 @@ namespace Melnotro.BOM.Validation
         Off,
         [EnumMember(Value = "NotSet")]
         NotSet,
+        // The output jobs' (020) names for a check turned off and for information.
+        Disabled = Off,
+        Infirmation = Info,
     }    
 
     public interface IBomCheck

@@ -199,7 +199,7 @@ internal sealed class BomOutputConfiguration : IBomOutputConfiguration, IExporta
         // 120 wide, grouped by Comment and Footprint.
         var config = new BomOutputConfiguration
                    {
-                       ColumnNameFormat    = nameof(BomItem.CaptionAsName),
+                       ColumnNameFormat    = "CaptionAsName",
                        FilterV1            = string.Empty,
                        Filter              = string.Empty,
                        General             = GeneralConfiguration.Defaults,
@@ -207,9 +207,9 @@ internal sealed class BomOutputConfiguration : IBomOutputConfiguration, IExporta
 
         // Entries are "Name=value" pairs separated by '|'; for example
         // "Comment=True|Footprint=True" groups by both columns.
-        config.GroupOrder.Set($"{nameof(BomItem.Comment)}=True|{nameof(BomItem.Footprint)}=True");
-        config.SortOrder.Set($"{nameof(BomItem.Designator)}=Up|{nameof(BomItem.Comment)}=Up|{nameof(BomItem.Footprint)}=Up");
-        config.VisibleOrder.Set($"{nameof(BomItem.Comment)}=120|{nameof(BomItem.Description)}=120|{nameof(BomItem.Designator)}=120|{nameof(BomItem.Footprint)}=120|{nameof(BomItem.LibRef)}=120|{nameof(BomItem.Quantity)}=120");
+        config.GroupOrder.Set($"Comment=True|Footprint=True");
+        config.SortOrder.Set($"Designator=Up|Comment=Up|Footprint=Up");
+        config.VisibleOrder.Set($"Comment=120|Description=120|Designator=120|Footprint=120|LibRef=120|Quantity=120");
         return config;
     }
 
@@ -219,7 +219,7 @@ internal sealed class BomOutputConfiguration : IBomOutputConfiguration, IExporta
         // separate, and puts a line number column and the compare state first.
         var config = CreateDefaultConfig();
         config.GroupOrder.Set(string.Empty);
-        config.VisibleOrder.Set($"Line #=80|{nameof(PlainStringOutput.ColumnName.CompareState)}=120|{nameof(BomItem.Comment)}=120|{nameof(BomItem.Description)}=120|{nameof(BomItem.Designator)}=120|{BOM.Schema.ParameterName.Manufacturer.PartNumber()}=120|{nameof(BomItem.Quantity)}=120");
+        config.VisibleOrder.Set($"Line #=80|{BOM.Schema.ParameterName.CompareState}=120|Comment=120|Description=120|Designator=120|{BOM.Schema.ParameterName.Manufacturer.PartNumber()}=120|Quantity=120");
         return config;
     }
 }

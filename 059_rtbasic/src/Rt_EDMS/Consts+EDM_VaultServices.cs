@@ -280,7 +280,15 @@ public partial class Consts
 				{TEDM_SpecialString.edm_AssemblyChildLineNumberAtParentRevisionLevelDotted,						"ItemRevisionLevel1"	},
 				{TEDM_SpecialString.edm_AssemblyChildLineNumberAtParentRevisionLevelDottedWithoutParentID,		"ItemRevisionLevel2"	},
 				{TEDM_SpecialString.edm_AssemblyChildLineNumberAtParentRevisionLevelDottedAndRevisionConfigID,	"ItemRevisionLevel1AndBase"	},
-				{TEDM_SpecialString.edm_AssemblyChildLineNumberAtParentRevisionLevelDottedWithoutParentIDAndRevisionID,	"ItemRevisionLevel2AndLevel1"	}
+				{TEDM_SpecialString.edm_AssemblyChildLineNumberAtParentRevisionLevelDottedWithoutParentIDAndRevisionID,	"ItemRevisionLevel2AndLevel1"	},
+				{TEDM_SpecialString.eSS_ITEM_NAME,																"ItemName"	},
+				{TEDM_SpecialString.eSS_ITEM_DESCRIPTION,														"ItemDescription"	},
+				{TEDM_SpecialString.eSS_ITEM_USAGE_DATE,														"ItemUsageDate"	},
+				{TEDM_SpecialString.eSS_ITEM_REVISION_IDENTIFIER,												"ItemRevisionIdentifier"	},
+				{TEDM_SpecialString.eSS_ITEM_STATE,																"ItemState"	},
+				{TEDM_SpecialString.eSS_REVISION_ABBREVIATION,													"RevisionAbbreviation"	},
+				{TEDM_SpecialString.eSS_REVISION_INT_ID,														"RevisionIntId"	},
+				{TEDM_SpecialString.eSS_REVISION_NUMBER,														"RevisionNumber"	}
 			}
 		);
 	#endregion

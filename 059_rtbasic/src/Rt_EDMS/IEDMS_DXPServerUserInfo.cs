@@ -31,5 +31,8 @@ namespace Rt_EDMS
         RT_CommonInterfaces.IStrings GetAllowedFeatures();
         [return: MarshalAs(UnmanagedType.I1)]
         bool FeatureAllowed([In, MarshalAs(UnmanagedType.BStr)] string argFeatureName);
+        /// <summary>Whether the server's licence itself grants the feature (no trial or default grant).</summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool StrictFeatureAllowed([In, MarshalAs(UnmanagedType.BStr)] string argFeatureName);
     }
 }

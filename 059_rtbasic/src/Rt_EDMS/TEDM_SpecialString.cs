@@ -34,5 +34,14 @@ namespace Rt_EDMS
         sspRevisionIDLevel_3,
         sspRevisionID_Reverse_1,
         sspRevisionID_Reverse_2,
+        // The release fields the BOM output jobs (020) write.
+        eSS_ITEM_NAME,
+        eSS_ITEM_DESCRIPTION,
+        eSS_ITEM_USAGE_DATE,
+        eSS_ITEM_REVISION_IDENTIFIER,
+        eSS_ITEM_STATE,
+        eSS_REVISION_ABBREVIATION,
+        eSS_REVISION_INT_ID,
+        eSS_REVISION_NUMBER,
     }
 }

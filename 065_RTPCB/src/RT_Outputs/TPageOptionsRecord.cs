@@ -26,4 +26,14 @@ public struct TPageOptionsRecord
     public double XCorrection;
     public double YCorrection;
     public int PrintQuality;
+    // The page's border and paper, as the BOM output jobs (020) hand them to the export.
+    public int BorderSize;
+    public int PaperLength;
+    public int PaperWidth;
+    public int PaperSource;
+    public int Scale;
+    public int MediaType;
+    public int DitherType;
+    [MarshalAs(UnmanagedType.I1)]
+    public bool SkipColorCheck;
 }

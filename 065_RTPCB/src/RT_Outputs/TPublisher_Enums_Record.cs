@@ -66,7 +66,11 @@ public enum TPrintScaleMode
 {
     ePrintStandard,
     ePrintExtents,
-    ePrintFitPageWidth
+    ePrintFitPageWidth,
+    // The names the BOM output jobs (020) read the modes under.
+    ePrintScaleNone = ePrintStandard,
+    ePrintScaleShrinkToFit = ePrintFitPageWidth,
+    ePrintScaleFitDocumentOnPage = ePrintExtents
 }
 
 public static class TPrintScaleModeConsts
@@ -79,7 +83,11 @@ public enum TPrintKind
 {
     ePrintKind_FullColor,
     ePrintKind_GrayScale,
-    ePrintKind_Monochrome
+    ePrintKind_Monochrome,
+    // The names the BOM output jobs (020) read the kinds under.
+    eColor = ePrintKind_FullColor,
+    eGrayScale = ePrintKind_GrayScale,
+    eMonochrome = ePrintKind_Monochrome
 }
 
 public static class TPrintKindConsts

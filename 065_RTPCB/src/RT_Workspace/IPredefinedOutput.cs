@@ -10,5 +10,13 @@ namespace RT_Workspace
     [ComVisible(true), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IPredefinedOutput
     {
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string DM_SetName();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string DM_SortOrder();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string DM_GroupOrder();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string DM_VisibleOrder();
     }
 }

@@ -6,12 +6,14 @@ namespace RT_Workspace
 {
     /// <summary>
     /// Host interface IVaultConfiguration: a project's release configuration in the vault (its
-    /// name, and the item its releases are revisions of).
+    /// name, the item its releases are revisions of, and the revision being released).
     /// </summary>
     [ComVisible(true), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IVaultConfiguration : IBaseConfiguration
     {
         [return: MarshalAs(UnmanagedType.Interface)]
         Rt_EDMS.IULB_Item DM_ReleaseItem();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        Rt_EDMS.IULB_ItemRevision DM_CurrentRevision();
     }
 }
