@@ -278,17 +278,17 @@ namespace Melnotro.CrashReport
         {
             builder.AppendLine($"date/time         : {ReportHelper.GetCurrentDateTime()}");
             builder.AppendLine($"computer name     : {Environment.MachineName}");
-            builder.AppendLine($"user name         : {Melnotro.Designer.Environment.EnvironmentInfo.GetUser()}");
-            builder.AppendLine($"operating system  : {Melnotro.Designer.Environment.EnvironmentInfo.GetOperationSystem()}");
+            builder.AppendLine($"user name         : {Melnotro.Designer.Mechatronic.ErrorReporting.EnvironmentInfo.GetUser()}");
+            builder.AppendLine($"operating system  : {Melnotro.Designer.Mechatronic.ErrorReporting.EnvironmentInfo.GetOperationSystem()}");
             builder.AppendLine($"system language   : {System.Globalization.CultureInfo.CurrentCulture.EnglishName}");
-            builder.AppendLine($"system up time    : {Melnotro.Designer.Environment.EnvironmentInfo.GetSystemUptime()}");
-            builder.AppendLine($"program up time   : {Melnotro.Designer.Environment.ProcessInfo.GetUptime()}");
-            builder.AppendLine($"processors        : {Melnotro.Designer.Environment.EnvironmentInfo.GetProcessor()}");
-            builder.AppendLine($"physical memory   : {Melnotro.Designer.Environment.EnvironmentInfo.GetPhysicalMemory()}");
-            builder.AppendLine($"free disk space   : {Melnotro.Designer.Environment.EnvironmentInfo.GetDiskSpace()}");
-            builder.AppendLine($"display mode      : {Melnotro.Designer.Environment.EnvironmentInfo.GetDisplay()}");
-            builder.AppendLine($"process id        : {Melnotro.Designer.Environment.ProcessInfo.GetId()}");
-            builder.AppendLine($"allocated memory  : {Melnotro.Designer.Environment.ProcessInfo.GetMemory()}");
+            builder.AppendLine($"system up time    : {Melnotro.Designer.Mechatronic.ErrorReporting.EnvironmentInfo.GetSystemUptime()}");
+            builder.AppendLine($"program up time   : {Melnotro.Designer.Mechatronic.ErrorReporting.ProcessInfo.GetUptime()}");
+            builder.AppendLine($"processors        : {Melnotro.Designer.Mechatronic.ErrorReporting.EnvironmentInfo.GetProcessor()}");
+            builder.AppendLine($"physical memory   : {Melnotro.Designer.Mechatronic.ErrorReporting.EnvironmentInfo.GetPhysicalMemory()}");
+            builder.AppendLine($"free disk space   : {Melnotro.Designer.Mechatronic.ErrorReporting.EnvironmentInfo.GetDiskSpace()}");
+            builder.AppendLine($"display mode      : {Melnotro.Designer.Mechatronic.ErrorReporting.EnvironmentInfo.GetDisplay()}");
+            builder.AppendLine($"process id        : {Melnotro.Designer.Mechatronic.ErrorReporting.ProcessInfo.GetId()}");
+            builder.AppendLine($"allocated memory  : {Melnotro.Designer.Mechatronic.ErrorReporting.ProcessInfo.GetMemory()}");
             builder.AppendLine($"command line      : {Environment.CommandLine}");
             builder.AppendLine($"executable        : {AppDomain.CurrentDomain.FriendlyName}");
             builder.AppendLine($"current module    : {ReportHelper.GetBaseExceptionModuleName(e)}");
