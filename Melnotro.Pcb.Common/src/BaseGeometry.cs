@@ -7,7 +7,7 @@ namespace Melnotro.Pcb.Common
     /// Board geometry on doubles in board coordinates: lines, thin arcs and circles given by centre,
     /// radius and angles in degrees (counter-clockwise from the x axis).
     /// </summary>
-    public static class BaseGeometry
+    public static partial class BaseGeometry
     {
         /// <summary>
         /// A point in board coordinates.
@@ -22,6 +22,51 @@ namespace Melnotro.Pcb.Common
             /// The squared distance to another point.
             /// </summary>
             public double DistQ(GeoPointType p) => (p.x - x) * (p.x - x) + (p.y - y) * (p.y - y);
+
+            public double Dist(GeoPointType p) => Math.Sqrt(DistQ(p));
+
+            /// <summary>
+            /// As vectors: the dot and cross products, the unit vector of the same direction (the zero
+            /// vector stays zero), sum and difference.
+            /// </summary>
+            public double Dot(GeoPointType p) => x * p.x + y * p.y;
+
+            public double Cross(GeoPointType p) => x * p.y - y * p.x;
+
+            public GeoPointType Normal()
+            {
+                var length = Math.Sqrt(x * x + y * y);
+                return length == 0 ? this : new GeoPointType { x = x / length, y = y / length };
+            }
+
+            public void Swap(ref GeoPointType p)
+            {
+                var other = p;
+                p = this;
+                this = other;
+            }
+
+            public static GeoPointType operator +(GeoPointType a, GeoPointType b) => new GeoPointType { x = a.x + b.x, y = a.y + b.y };
+
+            public static GeoPointType operator -(GeoPointType a, GeoPointType b) => new GeoPointType { x = a.x - b.x, y = a.y - b.y };
+
+            public static GeoPointType operator *(GeoPointType a, double factor) => new GeoPointType { x = a.x * factor, y = a.y * factor };
+
+            /// <summary>
+            /// Points are equal when both coordinates agree within CoordTolerance.
+            /// </summary>
+            public static bool operator ==(GeoPointType a, GeoPointType b) => CoordEqual(a.x, b.x) && CoordEqual(a.y, b.y);
+
+            public static bool operator !=(GeoPointType a, GeoPointType b) => !(a == b);
+
+            public override bool Equals(object obj) => obj is GeoPointType p && this == p;
+
+            public override int GetHashCode() => 0;
+
+            /// <summary>
+            /// As a vector: its length.
+            /// </summary>
+            public double Length() => Math.Sqrt(x * x + y * y);
         }
 
         [StructLayout(LayoutKind.Sequential)]
@@ -31,6 +76,13 @@ namespace Melnotro.Pcb.Common
             public double y1;
             public double x2;
             public double y2;
+
+            /// <summary>
+            /// The line's ends as points.
+            /// </summary>
+            public GeoPointType P1 { get => new GeoPointType { x = x1, y = y1 }; set { x1 = value.x; y1 = value.y; } }
+
+            public GeoPointType P2 { get => new GeoPointType { x = x2, y = y2 }; set { x2 = value.x; y2 = value.y; } }
         }
 
         /// <summary>

@@ -8,7 +8,7 @@ namespace Melnotro.Pcb.Common
     /// matrices. Matrices follow the row-vector convention (p' = p * M), so Mul(A, B) applies A
     /// first, then B.
     /// </summary>
-    public static class RT_Geometry
+    public static partial class RT_Geometry
     {
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
         public struct TPoint2D

@@ -6,8 +6,8 @@ namespace RT_Report
 {
     // --- ENUMS ---
 
-    public enum TColumnDataType : byte { ctNone, ctNumber }
-    public static class TColumnDataTypeConsts { public const TColumnDataType First = TColumnDataType.ctNone; public const TColumnDataType Last = TColumnDataType.ctNumber; }
+    public enum TColumnDataType : byte { ctNone, ctNumber, eTextCol }
+    public static class TColumnDataTypeConsts { public const TColumnDataType First = TColumnDataType.ctNone; public const TColumnDataType Last = TColumnDataType.eTextCol; }
 
     /// <summary>
     /// The byte values follow declaration order, so inserting a kind in the middle shifts every

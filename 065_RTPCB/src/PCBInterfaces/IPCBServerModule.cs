@@ -13,5 +13,9 @@ namespace PCBInterfaces
         /// <summary>The server's dialog manager (038's class dialogs).</summary>
         [return: MarshalAs(UnmanagedType.Interface)]
         RT_Kernel.IUIManager GetState_UIManager();
+
+        /// <summary>A new empty parameter list (the report display's file and document kind).</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        RT_ParameterList.IWideParameterList CreateParameterList();
     }
 }

@@ -39,6 +39,19 @@ namespace PCBInterfaces
         [return: MarshalAs(UnmanagedType.Interface)]
         IPCB_PercentController GetState_PercentController();
 
+        /// <summary>
+        /// The PCB server's dialog manager, the status bar's process messages and the placer's
+        /// options, as the board's tools reach them.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        RT_Kernel.IUIManager GetState_UIManager();
+
+        [return: MarshalAs(UnmanagedType.Interface)]
+        HeadsUpInterface.IProcessStatusMessage GetState_ProcessStatus();
+
+        [return: MarshalAs(UnmanagedType.Interface)]
+        RT_PCB.IPCB_AdvancedPlacerOptions GetState_PlacerOptions();
+
         [return: MarshalAs(UnmanagedType.Interface)]
         EventHandlerInterfaceDecl.IPCB_DataIntegrityMonitor GetState_DataIntegrityMonitor();
 

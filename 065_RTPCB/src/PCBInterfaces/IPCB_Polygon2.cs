@@ -22,5 +22,7 @@ namespace PCBInterfaces
         void UnShelve();
 
         void SetState_NeckWidthFromRule([MarshalAs(UnmanagedType.I1)] bool argValue);
+
+        void SetState_DrawDeadCopper([MarshalAs(UnmanagedType.I1)] bool argValue);
     }
 }

@@ -163,12 +163,12 @@ namespace Pcbtypes
     }
 
     /// <summary>
-    /// Nine bytes give room for up to 72 rule kinds, one bit each.
+    /// Eleven bytes give room for up to 88 rule kinds, one bit each.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto)]
     public struct TSetOfRuleKinds
     {
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 10)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 11)]
         public byte[] RawData;
 
         #region Class Methods

@@ -9,15 +9,16 @@ namespace Pcbtypes
         eEditAction_Move = 1,
         eEditAction_Change = 2,
         eEditAction_Delete = 3,
-        eEditAction_Select = 4
+        eEditAction_Select = 4,
+        eEdit_Toggle,
     }
 
     public static class TEditingActionConsts
     {
         /// <summary>
-        /// The inclusive range is 0 to 4.
+        /// The inclusive range is 0 to 5.
         /// </summary>
         public const TEditingAction First = TEditingAction.eEditAction_Focus;
-        public const TEditingAction Last = TEditingAction.eEditAction_Select;
+        public const TEditingAction Last = TEditingAction.eEdit_Toggle;
     }
 }

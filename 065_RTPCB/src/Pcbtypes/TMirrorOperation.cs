@@ -6,7 +6,8 @@ namespace Pcbtypes
     public enum TMirrorOperation : byte
     {
         eHMirror = 0,
-        eVMirror = 1
+        eVMirror = 1,
+        MirrorOperation_X = eHMirror,
     }
 
     public static class TMirrorOperationConsts

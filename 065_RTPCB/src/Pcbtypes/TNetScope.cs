@@ -7,7 +7,8 @@ namespace Pcbtypes
     {
         eNetScope_DifferentNetsOnly = 0,
         eNetScope_SameNetOnly = 1,
-        eNetScope_AnyNet = 2
+        eNetScope_AnyNet = 2,
+        eScope_SameNet = eNetScope_SameNetOnly,
     }
 
     public static class TNetScopeConsts

@@ -42,6 +42,10 @@ namespace Pcbtypes
         eVia = eViaObject,
         evPadObject = ePadObject,
         evViaObject = eViaObject,
+        eFill_Object = eFillObject,
+        ePad = ePadObject,
+        ePad_Object = ePadObject,
+        eVia_Object = eViaObject,
     }
 
     public static class TObjectIdConsts

@@ -13,6 +13,7 @@ namespace Pcbtypes
         pmExternalStack = ePadMode_ExternalStack,
         pmLocalStack = ePadMode_LocalStack,
         pmSimple = ePadMode_Simple,
+        ePadModeSimple = ePadMode_Simple,
     }
 
     public static class TPadModeConsts

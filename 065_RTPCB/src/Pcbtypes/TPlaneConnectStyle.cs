@@ -8,15 +8,16 @@ namespace Pcbtypes
     {
         eReliefConnectToPlane = 0,
         eDirectConnectToPlane = 1,
-        eNoConnect = 2
+        eNoConnect = 2,
+        ePlaneConnect_90Degree,
     }
 
     public static class TPlaneConnectStyleConsts
     {
         /// <summary>
-        /// The inclusive range is 0 to 2.
+        /// The inclusive range is 0 to 3.
         /// </summary>
         public const TPlaneConnectStyle First = TPlaneConnectStyle.eReliefConnectToPlane;
-        public const TPlaneConnectStyle Last = TPlaneConnectStyle.eNoConnect;
+        public const TPlaneConnectStyle Last = TPlaneConnectStyle.ePlaneConnect_90Degree;
     }
 }

@@ -81,6 +81,28 @@ namespace Pcbtypes
         eRule_SystemNeckDown,
         eRule_SystemZAxisClearance,
         eRule_Wirebond,
+        eRule_BackDrillingConstraint,
+        eRule_BrokenNet,
+        eRule_Confinement,
+        eRule_LayerPairs,
+        eRule_MaxSlewRateFall,
+        eRule_MaxSlewRateRise,
+        eRule_MaxUndershootFall,
+        eRule_MaxUndershootRise,
+        eRule_PlaneToSMD,
+        eRule_SMDNeckDownControl,
+        eRule_SilkToBoardRegionClearance,
+        eRule_SlopeFallingEdge,
+        eRule_SlopeRisingEdge,
+        eRule_WirebondConstraint,
+        eClearanceRule = eRule_Clearance,
+        eRule_AssyTestpointStyle = eRule_AssyTestPointStyle,
+        eRule_AssyTestpointUsage = eRule_AssyTestPointUsage,
+        eRule_FlightTime_Falling_Edge = eRule_FlightTime_FallingEdge,
+        eRule_FlightTime_Rising_Edge = eRule_FlightTime_RisingEdge,
+        eRule_SMDPadEntry = eRule_SMDPADEntry,
+        rkClearance = eRule_Clearance,
+        rkPolygonConnectStyle = eRule_PolygonConnectStyle,
     }
 
     public static class TRuleKindConsts
@@ -90,6 +112,6 @@ namespace Pcbtypes
         /// ZAxisClearance, or range loops will miss it.
         /// </summary>
         public const TRuleKind First = TRuleKind.eRule_Clearance;
-        public const TRuleKind Last = TRuleKind.eRule_Wirebond;
+        public const TRuleKind Last = TRuleKind.eRule_WirebondConstraint;
     }
 }

@@ -13,5 +13,6 @@ namespace PolygonClipperTypes
         Difference = gpc_diff,
         Intersection = gpc_int,
         Union = gpc_union,
+        GPC_UNION = gpc_union,
     }
 }

@@ -16,5 +16,22 @@ namespace RT_Kernel
     {
         [return: MarshalAs(UnmanagedType.I1)]
         bool EditSingleClass(IntPtr argParentWindow, [MarshalAs(UnmanagedType.Interface)] IPCB_ObjectClass argClass, [MarshalAs(UnmanagedType.Interface)] IPCB_Board2 argBoard);
+
+        // The tools' option dialogs (part 118): each returns whether the user confirmed it and
+        // leaves the chosen options in its argument.
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool RunPCBTeardropOptionsDialogEx([MarshalAs(UnmanagedType.Interface)] ITeardropOptions argOptions);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool RunRemoveUnusedPadsOptions(out PcbDlgTypes.TUnusedPadsOptions argOptions);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool RunChangeBoardReportOptionsDialog(ref xPCBTypes.TBoardReportOptionSet argOptions);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool ViaShielding_ImportInterfacedOptionsFromUser([MarshalAs(UnmanagedType.Interface)] IPCB_ViaShieldingSU argViaShielding, [MarshalAs(UnmanagedType.Interface)] RT_ClientServerInterface.IServerDocumentView argView);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool ViaStitching_ImportInterfacedFloodOptionsFromUser([MarshalAs(UnmanagedType.Interface)] IPCB_ViaStitchingSU argViaStitching, [MarshalAs(UnmanagedType.Interface)] RT_ClientServerInterface.IServerDocumentView argView);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool RunAlignDialog(ref PcbDlgTypes.TArrangerMethod argHorizontalOption, ref PcbDlgTypes.TArrangerMethod argVerticalOption, [MarshalAs(UnmanagedType.I1)] ref bool argArrangeToGrid);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool RunInterfacedRoomAlignDialog([MarshalAs(UnmanagedType.Interface)] IPCB_Board2 argBoard, [MarshalAs(UnmanagedType.Interface)] IPCB_RoomAlignParameters argParameters);
     }
 }

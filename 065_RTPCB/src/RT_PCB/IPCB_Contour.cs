@@ -29,6 +29,11 @@ namespace RT_PCB
 
         void Rotate(double argAngle);
 
+        /// <summary>
+        /// The contour's points as a native vertex list, as the polygon clipper takes it.
+        /// </summary>
+        IntPtr GetState_VertexList();
+
         [return: MarshalAs(UnmanagedType.Interface)]
         IPCB_Contour Replicate();
     }

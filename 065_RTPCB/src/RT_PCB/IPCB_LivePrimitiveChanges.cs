@@ -9,5 +9,9 @@ namespace RT_PCB
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IPCB_LivePrimitiveChanges
     {
+        /// <summary>
+        /// Drops a primitive shown while a tool runs (not yet on the board) from the changes.
+        /// </summary>
+        void RemoveDynamicPrimitive([MarshalAs(UnmanagedType.Interface)] IPCB_Primitive argPrimitive);
     }
 }

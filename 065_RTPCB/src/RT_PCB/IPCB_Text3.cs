@@ -24,5 +24,10 @@ namespace RT_PCB
         void SetState_SnapPointX(int argValue);
 
         void SetState_SnapPointY(int argValue);
+
+        /// <summary>
+        /// The rectangle the text's characters actually cover.
+        /// </summary>
+        Basic.TCoordRect GetActualTextBr();
     }
 }

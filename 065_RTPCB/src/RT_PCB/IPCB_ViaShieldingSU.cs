@@ -12,5 +12,13 @@ namespace RT_PCB
     {
         [return: MarshalAs(UnmanagedType.Interface)]
         IPCB_ViaShieldingOptions GetState_Options();
+
+        /// <summary>
+        /// Whether vias have been placed for the shielding.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_IsFilled();
+
+        void SetState_IsFilled([MarshalAs(UnmanagedType.I1)] bool argValue);
     }
 }

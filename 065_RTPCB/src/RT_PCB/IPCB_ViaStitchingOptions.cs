@@ -29,5 +29,9 @@ namespace RT_PCB
         void SetState_Step(int argValue);
 
         void SetState_ViaPadClearance(int argValue);
+
+        void Import_FromOptionsReader();
+
+        void Export_ToOptionsWriter();
     }
 }

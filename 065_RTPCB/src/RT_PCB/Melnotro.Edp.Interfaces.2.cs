@@ -130,12 +130,24 @@ namespace RT_PCB {
 		eUnionTypeID_Rectangle = 10,
 		eUnionTypeID_ReuseBlock = 11,
 		UnionType_PCB = eUnionTypeID_SimpleUnion,
-		eNoUnion = 12
+		eNoUnion = 12,
+		eUnionPad,
+		eUnionType_Arc,
+		eUnionType_Fill,
+		eUnionType_Pad,
+		eUnionType_Region,
+		eUnionType_StrokeShape,
+		eUnionType_Text,
+		eUnionType_Track,
+		eUnionType_Via,
+		eUndefined = eNoUnion,
+		eUnionType_None = eNoUnion,
+		eVIA_Shielding_Union = eUnionTypeID_ViaShielding,
 	}
 
 	public static class TUnionTypeIDConsts {
 		public const RT_PCB.TUnionTypeID First = RT_PCB.TUnionTypeID.eUnionTypeID_SimpleUnion;
-		public const RT_PCB.TUnionTypeID Last = RT_PCB.TUnionTypeID.eNoUnion;
+		public const RT_PCB.TUnionTypeID Last = RT_PCB.TUnionTypeID.eUnionType_Via;
 	}
 
 	public enum TUnit : byte {

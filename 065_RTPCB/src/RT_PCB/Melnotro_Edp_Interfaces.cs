@@ -131,16 +131,16 @@ namespace RT_PCB
     }
 
     /// <summary>
-    /// This flag set of TRuleKind works like TLogicalDrawingModeSet but has a wider, nine-byte
+    /// This flag set of TRuleKind works like TLogicalDrawingModeSet but has a wider, twelve-byte
     /// storage area.
     /// </summary>
     public struct TRuleSet
     {
         /// <summary>
-        /// Nine bytes of raw bits back this set, unlike the one-byte sets in this file. Any array
-        /// handed to native code must match this length.
+        /// Twelve bytes of raw bits (one a rule kind) back this set, unlike the one-byte sets in
+        /// this file. Any array handed to native code must match this length.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 10)] public byte[] RawData;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 12)] public byte[] RawData;
 
         public TRuleSet(params TRuleKind[] values)
         {

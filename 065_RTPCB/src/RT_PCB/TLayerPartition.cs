@@ -42,6 +42,7 @@ namespace RT_PCB
         NonSignalLayers,
         SignalLayers,
         eLyObjectObject,
+        eLayerPartition_AllLayers,
         BottomLayer = eV7_BottomLayer,
         NoLayer = eV7_NoLayer,
         TopLayer = eV7_TopLayer,
@@ -49,6 +50,10 @@ namespace RT_PCB
         ePartition_BottomSolder = eV7_BottomSolder,
         ePartition_TopSolder = eV7_TopSolder,
         eTopLayer = eV7_TopLayer,
+        eBottom = eV7_BottomLayer,
+        eBottomSolder = eV7_BottomSolder,
+        eTop = eV7_TopLayer,
+        eTopSolder = eV7_TopSolder,
     }
     /// <summary>
     /// First and Last bound the full range; keep Last pointing at the final member when extending.
@@ -56,6 +61,6 @@ namespace RT_PCB
     public static class TLayerPartitionConsts
     {
         public const TLayerPartition First = TLayerPartition.eV7_NoLayer;
-        public const TLayerPartition Last = TLayerPartition.eLyObjectObject;
+        public const TLayerPartition Last = TLayerPartition.eLayerPartition_AllLayers;
     }
 }

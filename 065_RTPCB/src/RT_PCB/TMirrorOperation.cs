@@ -6,7 +6,8 @@ namespace RT_PCB
     public enum TMirrorOperation : byte
     {
         eHMirror,
-        eVMirror
+        eVMirror,
+        MirrorOperation_X = eHMirror,
     }
     public static class TMirrorOperationConsts
     {

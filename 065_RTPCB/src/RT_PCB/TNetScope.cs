@@ -9,7 +9,8 @@ namespace RT_PCB
         eNetScope_SameNetOnly,
         eNetScope_AnyNet,
         eNetScope_DifferentDiffPairsOnly,
-        eNetScope_SameDiffPairOnly
+        eNetScope_SameDiffPairOnly,
+        eScope_SameNet = eNetScope_SameNetOnly,
     }
     public static class TNetScopeConsts
     {

@@ -46,6 +46,10 @@ namespace RT_PCB
         evPadObject = ePadObject,
         evViaObject = eViaObject,
         Polygon = ePolyObject,
+        eFill_Object = eFillObject,
+        ePad = ePadObject,
+        ePad_Object = ePadObject,
+        eVia_Object = eViaObject,
     }
 
     public static class TObjectIdConsts

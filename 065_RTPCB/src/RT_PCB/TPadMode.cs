@@ -16,6 +16,7 @@ namespace RT_PCB
         pmExternalStack = ePadMode_ExternalStack,
         pmLocalStack = ePadMode_LocalStack,
         pmSimple = ePadMode_Simple,
+        ePadModeSimple = ePadMode_Simple,
     }
     public static class TPadModeConsts
     {

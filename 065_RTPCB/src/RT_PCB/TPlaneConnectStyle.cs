@@ -8,6 +8,7 @@ namespace RT_PCB
         eReliefConnectToPlane,
         eDirectConnectToPlane,
         eNoConnect,
+        ePlaneConnect_90Degree,
 
         // Another version's names that 038 reads: aliases of the kinds they name.
         PlaneRelief = eReliefConnectToPlane,
@@ -17,6 +18,6 @@ namespace RT_PCB
     public static class TPlaneConnectStyleConsts
     {
         public const TPlaneConnectStyle First = TPlaneConnectStyle.eReliefConnectToPlane;
-        public const TPlaneConnectStyle Last = TPlaneConnectStyle.eNoConnect;
+        public const TPlaneConnectStyle Last = TPlaneConnectStyle.ePlaneConnect_90Degree;
     }
 }

@@ -15,7 +15,8 @@ namespace RT_PCB
         // Another version's names that 038 reads: aliases of the kinds they name, and kinds this enum lacked.
         PolygonConnectPAD,
         PolygonConnectTrack,
-        PolygonConnectVia = ePolyVia
+        PolygonConnectVia = ePolyVia,
+        eType_ViaPad = ePolyPadAndVia,
     }
 
     /// <summary>

@@ -8,6 +8,7 @@ namespace RT_PCB
         ePolygonPourOver_None,
         ePolygonPourOver_SameNet,
         ePolygonPourOver_SameNetPolygons,
+        eNoPourOver = ePolygonPourOver_None,
     }
 
     /// <summary>

@@ -87,7 +87,29 @@ namespace RT_PCB
         eRule_Wirebond,
 
         // Kinds that 038 reads and this enum lacked.
-        eRule_HoleRepair
+        eRule_HoleRepair,
+        eRule_BackDrillingConstraint,
+        eRule_BrokenNet,
+        eRule_Confinement,
+        eRule_LayerPairs,
+        eRule_MaxSlewRateFall,
+        eRule_MaxSlewRateRise,
+        eRule_MaxUndershootFall,
+        eRule_MaxUndershootRise,
+        eRule_PlaneToSMD,
+        eRule_SMDNeckDownControl,
+        eRule_SilkToBoardRegionClearance,
+        eRule_SlopeFallingEdge,
+        eRule_SlopeRisingEdge,
+        eRule_WirebondConstraint,
+        eClearanceRule = eRule_Clearance,
+        eRule_AssyTestpointStyle = eRule_AssyTestPointStyle,
+        eRule_AssyTestpointUsage = eRule_AssyTestPointUsage,
+        eRule_FlightTime_Falling_Edge = eRule_FlightTime_FallingEdge,
+        eRule_FlightTime_Rising_Edge = eRule_FlightTime_RisingEdge,
+        eRule_SMDPadEntry = eRule_SMDPADEntry,
+        rkClearance = eRule_Clearance,
+        rkPolygonConnectStyle = eRule_PolygonConnectStyle,
     }
 
     /// <summary>
@@ -96,6 +118,6 @@ namespace RT_PCB
     public static class TRuleKindConsts
     {
         public const TRuleKind First = TRuleKind.eRule_Clearance;
-        public const TRuleKind Last = TRuleKind.eRule_HoleRepair;
+        public const TRuleKind Last = TRuleKind.eRule_WirebondConstraint;
     }
 }

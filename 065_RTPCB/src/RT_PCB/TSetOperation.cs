@@ -9,6 +9,7 @@ namespace RT_PCB
         eSetOperation_Intersection,
         eSetOperation_ExculsiveOr,
         eSetOperation_Union,
+        eIntersection = eSetOperation_Intersection,
     }
 
     /// <summary>

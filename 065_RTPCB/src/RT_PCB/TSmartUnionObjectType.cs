@@ -18,6 +18,17 @@ namespace RT_PCB
         eReuseBlock,
         eSmartUnionObjectType_OLE,
         eSimpleUnion,
+        sphUnionObjectType_Arc,
+        sphUnionObjectType_Fill,
+        sphUnionObjectType_Pad,
+        sphUnionObjectType_Region,
+        sphUnionObjectType_StrokeShape,
+        sphUnionObjectType_Text,
+        sphUnionObjectType_Track,
+        sphUnionObjectType_Via,
+        eShieldingSmartUnion = eViaShielding,
+        eSmartUnion_Accordion = eAccordion,
+        eViaStitchingSmartUnion = eViaStitching,
     }
 
     /// <summary>
@@ -26,6 +37,6 @@ namespace RT_PCB
     public static class TSmartUnionObjectTypeConsts
     {
         public const TSmartUnionObjectType First = TSmartUnionObjectType.eUnknown;
-        public const TSmartUnionObjectType Last = TSmartUnionObjectType.eSimpleUnion;
+        public const TSmartUnionObjectType Last = TSmartUnionObjectType.sphUnionObjectType_Via;
     }
 }

@@ -8,10 +8,10 @@ namespace RT_PCB
     public struct TSmartUnionObjectTypeSet
     {
         /// <summary>
-        /// Marshalled inline as exactly two bytes, room for 16 member bits, with no pointer on the
+        /// Marshalled inline as exactly three bytes, room for 24 member bits, with no pointer on the
         /// native side.
         /// </summary>
-        [MarshalAsAttribute(UnmanagedType.ByValArray, SizeConst = 2)]
+        [MarshalAsAttribute(UnmanagedType.ByValArray, SizeConst = 3)]
         public Byte[] RawData;
 
         public TSmartUnionObjectTypeSet(params TSmartUnionObjectType[] values)

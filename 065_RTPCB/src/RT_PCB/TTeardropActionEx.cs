@@ -7,6 +7,8 @@ namespace RT_PCB
     {
         eTeardropAction_Add,
         eTeardropAction_Remove,
+        eAdd = eTeardropAction_Add,
+        eRemove = eTeardropAction_Remove,
     }
 
     /// <summary>

@@ -9,6 +9,12 @@ namespace RT_PCB
         eTeardropObject_Pad,
         eTeardropObject_Track,
         eTeardropObject_TJunction,
+        RT_Teardrop_ForBranching,
+        RT_Teardrop_OnPads,
+        eTrackCross,
+        ePad = eTeardropObject_Pad,
+        eTJunction = eTeardropObject_TJunction,
+        eViaPad = eTeardropObject_Via,
     }
 
     /// <summary>
@@ -17,6 +23,6 @@ namespace RT_PCB
     public static class TTeardropObjectConsts
     {
         public const TTeardropObject First = TTeardropObject.eTeardropObject_Via;
-        public const TTeardropObject Last = TTeardropObject.eTeardropObject_TJunction;
+        public const TTeardropObject Last = TTeardropObject.eTrackCross;
     }
 }

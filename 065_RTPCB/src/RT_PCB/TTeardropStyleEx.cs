@@ -7,6 +7,8 @@ namespace RT_PCB
     {
         eTeardropStyle_Curve,
         eTeardropStyle_Line,
+        RT_Teardrop_Style_Circle = eTeardropStyle_Curve,
+        RT_Teardrop_Style_Linear = eTeardropStyle_Line,
     }
 
     /// <summary>

@@ -161,12 +161,17 @@ namespace RT_PCB
         eSelfOnly = 2,
         eCopyMode_NoChanges = 3,
         cmExactDuplicate,
+        eCM_OnlyPoint,
+        eCopyMode_RemoveObject,
+        eCopyObjects,
+        eCopy_Storage,
+        rmData,
     }
 
     public static class TCopyModeConsts
     {
         public const TCopyMode First = TCopyMode.eFullCopy;
-        public const TCopyMode Last = TCopyMode.cmExactDuplicate;
+        public const TCopyMode Last = TCopyMode.rmData;
     }
 
     public enum TCornerStyle : byte
@@ -698,12 +703,13 @@ namespace RT_PCB
         eEditAction_NonGraphicalSelect = 5,
         eEditAction_Measure = 6,
         eEditAction_Dimension = 7,
+        eEdit_Toggle,
     }
 
     public static class TEditingActionConsts
     {
         public const TEditingAction First = TEditingAction.eEditAction_Focus;
-        public const TEditingAction Last = TEditingAction.eEditAction_Dimension;
+        public const TEditingAction Last = TEditingAction.eEdit_Toggle;
     }
 
     public enum TEmbeddedBoardOriginMode : byte

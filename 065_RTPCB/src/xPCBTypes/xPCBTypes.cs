@@ -207,7 +207,11 @@ public enum TBoardReportOption : byte
     eBoardReportOption_NetViaSize,
     eBoardReportOption_RoutingInfo,
     eBoardReportOption_SelectedObjects,
-    eBoardReportOption_CopperArea
+    eBoardReportOption_CopperArea,
+    eBoardReportOption_BottomLayerAnnularRings = eBoardReportOption_AnnularRingsBottomLayer,
+    eBoardReportOption_MidLayerAnnularRings = eBoardReportOption_AnnularRingsMidLayer1,
+    eBoardReportOption_Specs = eBoardReportOption_BoardSpecs,
+    eBoardReportOption_TopLayerAnnularRings = eBoardReportOption_AnnularRingsTopLayer,
 }
 
 public static class TBoardReportOptionConsts

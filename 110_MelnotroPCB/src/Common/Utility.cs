@@ -40,6 +40,29 @@ namespace Melnotro.Pcb.Common
             }
         }
 
+        /// <summary>
+        /// Reads a coordinate from text in mils when it names no unit; a text that is no number
+        /// leaves the coordinate as it was.
+        /// </summary>
+        public static bool String2Unit(string aText, ref int aCoord)
+        {
+            if (!String2Unit(TUnit.eImperial, aText, out var coord, out _))
+                return false;
+            aCoord = coord;
+            return true;
+        }
+
+        /// <summary>
+        /// A coordinate (a real number of board units) in millimetres or mils, without the unit.
+        /// </summary>
+        public static string GetRealUnitStringNoUnits(TUnit aUnit, double aCoord)
+            => TrimZeroes((aUnit == TUnit.eMetric ? aCoord * 0.0254 / 10000 : aCoord / 10000).ToString("0.####", System.Globalization.CultureInfo.InvariantCulture));
+
+        /// <summary>
+        /// A real number as text with at most three decimals and no trailing zeroes.
+        /// </summary>
+        public static string GetStringFromReal(float aValue) => aValue.ToString("0.###", System.Globalization.CultureInfo.InvariantCulture);
+
         public static bool Str2Cardinal(string aText, ref uint aValue)
         {
             if (!uint.TryParse(aText?.Trim(), out var value))

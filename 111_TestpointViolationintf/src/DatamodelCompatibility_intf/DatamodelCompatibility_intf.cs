@@ -50,7 +50,8 @@ public enum TCollisionCheckMode : byte
   /// </summary>
   eExcludeSameNetPrimitives = 0,
   eIncludeSameNetPrimitives = 1,
-  eSameNetOnly = 2
+  eSameNetOnly = 2,
+  eSameLayer,
 }
 
 // Defines the least and greatest values in enumeration TCollisionCheckMode
@@ -61,7 +62,7 @@ public static class TCollisionCheckModeConsts
   /// member is added after eSameNetOnly.
   /// </summary>
   public const TCollisionCheckMode First = TCollisionCheckMode.eExcludeSameNetPrimitives;
-  public const TCollisionCheckMode Last = TCollisionCheckMode.eSameNetOnly;
+  public const TCollisionCheckMode Last = TCollisionCheckMode.eSameLayer;
 }
 /// <summary>
 /// Getters for per-primitive values resolved from design rules rather than stored on the primitive

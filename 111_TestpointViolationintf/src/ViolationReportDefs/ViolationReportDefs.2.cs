@@ -11,7 +11,8 @@ namespace ViolationReportDefs
         optDisableSameNetClearanceRuleFilter = 0,
         optStopOnFirst = 1,
         optSkipPostProcess = 2,
-        optSkipOnlineCreepage = 3
+        optSkipOnlineCreepage = 3,
+        eReportOption_NoDisplay,
     }
     /// <summary>
     /// First and Last bound the option range for iteration over the set. Update Last when adding a
@@ -20,7 +21,7 @@ namespace ViolationReportDefs
     public static class TReportOptionConsts
     {
         public const TReportOption First = TReportOption.optDisableSameNetClearanceRuleFilter;
-        public const TReportOption Last = TReportOption.optSkipOnlineCreepage;
+        public const TReportOption Last = TReportOption.eReportOption_NoDisplay;
     }
     public enum TViolationReportOptions : byte
     {

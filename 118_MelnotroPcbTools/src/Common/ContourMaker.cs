@@ -13,7 +13,7 @@ namespace Melnotro.Pcb.Tools.Common
         /// The wrapper keeps one native contour maker. When that maker is null, the getter returns
         /// 0, the setter does nothing and MakeContour returns null.
         /// </summary>
-        private readonly IPCB_ContourMaker FContourMaker = PCB.GlobalVars.PCBServer.PCBContourMaker();
+        private readonly IPCB_ContourMaker FContourMaker = global::PCB.GlobalVars.PCBServer.PCBContourMaker();
 
         public ContourMaker() { }
 

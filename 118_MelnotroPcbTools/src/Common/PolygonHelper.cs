@@ -1,4 +1,3 @@
-using Melnotro.Pcb.DataModel.ProductFeatures.Iterators;
 using Melnotro.Pcb.DataModel.Wrappers;
 using Basic;
 using PCBDataModel.Interfaces.ObjectFactory;
@@ -8,7 +7,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Melnotro.Pcb.DataModel.Wrappers.Common;
 using Melnotro.Pcb.Common;
-using Melnotro.Pcb.DataModel.ProductFeatures.PCB;
+using static Melnotro.Pcb.DataModel.ProductFeatures.PCB;
 using TPoint2D = Melnotro.Pcb.Common.RT_Geometry.TPoint2D;
 
 namespace Melnotro.Pcb.Tools.Common
@@ -25,9 +24,9 @@ namespace Melnotro.Pcb.Tools.Common
 
         public PolygonHelper()
         {
-            objectFactory = EntryPoint.Instance.GetGlobalVariables().GetIPCBDMObjectFactory();
+            objectFactory = Melnotro.Pcb.DataModel.Wrappers.EntryPoint.Instance.GetGlobalVariables().GetIPCBDMObjectFactory();
             clipperService = NativeServices.Instance.CreatePolygonClipperService();
-            contourMaker = PCB.GlobalVars.PCBServer.PCBContourMaker();
+            contourMaker = global::PCB.GlobalVars.PCBServer.PCBContourMaker();
         }
 
         public PolygonalShape IContourToPolygonalShape(IContour contour)

@@ -2,12 +2,12 @@ using Melnotro.Pcb.Common;
 using Melnotro.Pcb.DataModel.Common;
 using Melnotro.Pcb.DataModel.Wrappers;
 using Basic;
-using PCBDataModel.Wrappers.Util;
 using PCBInterfaces;
 using RT_InterfaceListAdapter;
 using RT_PCB;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows;
 using WrappersUtils = Melnotro.Pcb.DataModel.Wrappers.Common.Utils;
@@ -327,6 +327,20 @@ namespace Melnotro.Pcb.Tools.Common {
                 // multiple up.
                 return val - r;
             }
+        }
+
+        /// <summary>
+        /// The board's components in reading order: from the top row down, left to right within a
+        /// row (by their origins).
+        /// </summary>
+        public static List<Comp> GetSpatialSortedComponents(Board board) {
+            var components = new List<Comp>();
+            board.ProcessAllComponents(p => {
+                if (p is Comp comp) {
+                    components.Add(comp);
+                }
+            });
+            return components.OrderByDescending(GetField.GetComponentY).ThenBy(GetField.GetComponentX).ToList();
         }
 
     }

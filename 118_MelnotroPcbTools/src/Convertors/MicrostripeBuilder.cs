@@ -10,9 +10,11 @@ using PCBInterfaces;
 using static System.Math;
 using static Melnotro.Pcb.Common.BaseGeometry;
 using static Melnotro.Pcb.Common.RT_Geometry;
+using static RT_PCB.RT_GeometryUtils;
 
+using Utils = Melnotro.Pcb.DataModel.Wrappers.Common.Utils;
 using CoordinateWrapper = System.Double;
-using PCBCoord = System.Int32;
+using TCoord = System.Int32;
 
 namespace Melnotro.Pcb.Tools.Convertors;
 
@@ -192,7 +194,7 @@ public class MicrostripeBuilder
             // Expansion 0 gives the plain track outline, with rounded ends at arc resolution 10.
             int a = 0; // 0 - без сдвига краев трека
             // получаем копию дорожки, сдвинутой на половину ширины
-            Polygon receivePolygon = new Polygon(new ContourMaker() {ArcResolution = 10}
+            Polygon receivePolygon = new Polygon(new Common.ContourMaker() {ArcResolution = 10}
                 .MakeContour(Track, a, Track.Layer)
                 .GetState_Polygon());
 
@@ -315,8 +317,8 @@ public class MicrostripeBuilder
                     RotateGeoCoordsAroundXY(ref aIntersectionPoints[aStartIndex], x2, y2, aTrackAngle,
                         LeftMirrored, TMirrorOperation.MirrorOperation_X, aXis);
                     TPolySegment newPolygonSegment = aNewPolygon.PolyShape.Segments[aIterator];
-                    newPolygonSegment.vx = (PCBCoord)Truncate(aIntersectionPoints[aStartIndex].x);
-                    newPolygonSegment.vy = (PCBCoord)Truncate(aIntersectionPoints[aStartIndex].y);
+                    newPolygonSegment.vx = (TCoord)Truncate(aIntersectionPoints[aStartIndex].x);
+                    newPolygonSegment.vy = (TCoord)Truncate(aIntersectionPoints[aStartIndex].y);
                     aNewPolygon.PolyShape.Segments[aIterator] = newPolygonSegment;
                     aIterator = aIterator + 1;
                     aStartIndex += step;
@@ -373,8 +375,8 @@ public class MicrostripeBuilder
                 iterator--;
                 CheckNeedMoreVertexForPolygon(newPolygon, iterator);
                 TPolySegment polySegment = newPolygon.PolyShape.Segments[iterator];
-                polySegment.vx = (PCBCoord) Truncate(Info.x);
-                polySegment.vy = (PCBCoord) Truncate(Info.y);
+                polySegment.vx = (TCoord) Truncate(Info.x);
+                polySegment.vy = (TCoord) Truncate(Info.y);
                 newPolygon.PolyShape.Segments[iterator] = polySegment;
 
                 newPolygon.PolyShape.SetState_PointCount(iterator);
@@ -403,8 +405,8 @@ public class MicrostripeBuilder
                     RotateGeoCoordsAroundXY(ref aIntersectionPoints[aStartIndex], x2, y2, aTrackAngle,
                         RightMirrored, TMirrorOperation.MirrorOperation_X, y2);
                     var shapeSegment = Shape.Segments[aIterator];
-                    shapeSegment.vx = (PCBCoord) Truncate(aIntersectionPoints[aStartIndex].x);
-                    shapeSegment.vy = (PCBCoord) Truncate(aIntersectionPoints[aStartIndex].y);
+                    shapeSegment.vx = (TCoord) Truncate(aIntersectionPoints[aStartIndex].x);
+                    shapeSegment.vy = (TCoord) Truncate(aIntersectionPoints[aStartIndex].y);
                     Shape.Segments[aIterator] = shapeSegment;
                     aStartIndex += step;
                     aIterator = aIterator + 1;
@@ -453,8 +455,8 @@ public class MicrostripeBuilder
 
             CheckNeedMoreVertexForPolygon(Contour, iterator);
             TPolySegment polySegment = Shape.Segments[iterator];
-            polySegment.vx = (PCBCoord) Truncate(Info.x);
-            polySegment.vy = (PCBCoord) Truncate(Info.y);
+            polySegment.vx = (TCoord) Truncate(Info.x);
+            polySegment.vy = (TCoord) Truncate(Info.y);
             Shape.Segments[iterator] = polySegment;
 
             Shape.SetState_PointCount(iterator);
@@ -498,7 +500,7 @@ public class MicrostripeBuilder
                     intersectionPoints[i] = intersectionPoints[p5];
             }
 
-            PCBCoord trackHalfWidth = (int) (Track.Width / 2);
+            TCoord trackHalfWidth = (int) (Track.Width / 2);
             if ((!LeftMitred) && RightMitred)
             {
                 FillRightEnd(trackHalfWidth);
@@ -842,17 +844,17 @@ public class MicrostripeBuilder
         bool aDoMirror = false, TMirrorOperation aMirrorOperation = TMirrorOperation.MirrorOperation_X, double aAxis = 0)
     {
         // или здесь из Floats в целые
-        var aX = (PCBCoord) Truncate(aPointToRotate.x);
-        var aY = (PCBCoord) Truncate(aPointToRotate.y);
+        var aX = (TCoord) Truncate(aPointToRotate.x);
+        var aY = (TCoord) Truncate(aPointToRotate.y);
 
         if (aDoMirror)
             // do it mirror
-            MirrorCoords(ref aX, ref aY, (PCBCoord) Truncate(aAxis), aMirrorOperation);
+            MirrorCoords(ref aX, ref aY, (TCoord) Truncate(aAxis), aMirrorOperation);
 
         // if do rotate
         if (aAngle != 0)
             // ЗДЕСЬ ИЗ double В Integer и ОБРАТНО
-            RotateCoordsAroundXY(ref aX, ref aY, (PCBCoord) Truncate(aAX), (PCBCoord) Truncate(aAY), aAngle);
+            RotateCoordsAroundXY(ref aX, ref aY, (TCoord) Truncate(aAX), (TCoord) Truncate(aAY), aAngle);
 
         aPointToRotate.x = aX;
         aPointToRotate.y = aY;

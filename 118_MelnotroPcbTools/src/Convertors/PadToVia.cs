@@ -1,4 +1,3 @@
-using Melnotro.Pcb.DataModel.ProductFeatures.Iterators;
 using Melnotro.Pcb.DataModel.Wrappers;
 using Basic;
 using RT_PCB;
@@ -50,7 +49,7 @@ namespace Melnotro.Pcb.Tools.Convertors
             // The net is read before the via leaves the primary warehouse, so the new pad can be
             // put into the same net.
             Net? net = (Net?)thisVia.vNet;
-            thisVia.OwnerBoard.CancelPrimaryWarehouseRegistration(p);
+            ((Board)thisVia.OwnerBoard).CancelPrimaryWarehouseRegistration(p);
             var pad = new Pad();
             pad.x = p.x;
             pad.y = p.y;
@@ -70,9 +69,9 @@ namespace Melnotro.Pcb.Tools.Convertors
             {
                 net.RegisterWithGroupWarehouse(pad);
             }
-            p.OwnerBoard.RegisterWithPrimaryWarehouse(pad);
+            ((Board)p.OwnerBoard).RegisterWithPrimaryWarehouse(pad);
             pad.Selected = true;
-            p.OwnerBoard.ViewManager.GraphicallyInvalidatePrimitive(pad);
+            ((Board)p.OwnerBoard).ViewManager.GraphicallyInvalidatePrimitive(pad);
         }
 
         /// <summary>
@@ -83,7 +82,7 @@ namespace Melnotro.Pcb.Tools.Convertors
         private static int ComputePadSizeOnLayer(Pad aPad, TV7_Layer aLayer)
         {
             int size = 0;
-            PCB.V7_Layer thisLayer = new(aLayer);
+            global::PCB.V7_Layer thisLayer = new(aLayer);
             if (!thisLayer.IsSignalLayer() && !thisLayer.IsSignalLayerFamily())
             {
                 return size;
@@ -181,9 +180,9 @@ namespace Melnotro.Pcb.Tools.Convertors
                 // A shape not listed in the switch gets size 0 on that layer.
                 via.StackSize[aV7Layer] = ComputePadSizeOnLayer(thisPad, aV7Layer);
             }
-            thisPad.OwnerBoard.RegisterWithPrimaryWarehouse(via);
+            ((Board)thisPad.OwnerBoard).RegisterWithPrimaryWarehouse(via);
             via.Selected = true;
-            thisPad.OwnerBoard.ViewManager.GraphicallyInvalidatePrimitive(via);
+            ((Board)thisPad.OwnerBoard).ViewManager.GraphicallyInvalidatePrimitive(via);
         }
     }
 }

@@ -8,9 +8,10 @@ using RT_PCB;
 using Datalib0_intf;
 using Melnotro.Pcb.DataModel.Wrappers.Common;
 using PCB;
+using TObjectSet = RT_PCB.TObjectSet;
 using Melnotro.Pcb.DataModel.Iterators;
 using Melnotro.Pcb.DataModel.Common;
-using Melnotro.Pcb.DataModel.ProductFeatures.PCB;
+using static Melnotro.Pcb.DataModel.ProductFeatures.PCB;
 
 namespace Melnotro.Pcb.Tools.Convertors
 {
@@ -67,7 +68,7 @@ namespace Melnotro.Pcb.Tools.Convertors
                     }
                     else
                     {
-                        var prim = board.GraphicalView?.GetLastClickedObject(aObjectKinds, TEditingAction.eEdit_Toggle);
+                        var prim = board.GraphicalView?.GetLastClickedObject(aObjectKinds, TEditingAction.eEdit_Toggle, null);
                         if (prim != null)
                         {
                             Primitive? thisPrimitive = Melnotro.Pcb.DataModel.Common.Utils.ConvertPrimitive<Primitive>(prim);
@@ -119,8 +120,8 @@ namespace Melnotro.Pcb.Tools.Convertors
                 }
                 else
                 {
-                        TLayerPartitionSet Layers = new TLayerPartitionSet(Consts.V7_AllLayers);
-                        var prim = board.GraphicalView?.GetObjectAtXYAskUserIfAmbiguous(ax, ay, aObjectKinds, Layers, TEditingAction.eEdit_Toggle);
+                        RT_PCB.TLayerPartitionSet Layers = new RT_PCB.TLayerPartitionSet(RT_PCB.Consts.V7_AllLayers);
+                        var prim = board.GraphicalView?.GetObjectAtXYAskUserIfAmbiguous(ax, ay, aObjectKinds, Layers, TEditingAction.eEdit_Toggle, null, false);
                         if (prim != null)
                         {
                             Primitive? thisPrimitive = Melnotro.Pcb.DataModel.Common.Utils.ConvertPrimitive<Primitive>(prim);
@@ -164,7 +165,7 @@ namespace Melnotro.Pcb.Tools.Convertors
 
             if (preproc != null)
             {
-                preproc((Datalib0_intf.IPrimitiveImplementation)group.Implementation);
+                preproc.Invoke((Datalib0_intf.IPrimitiveImplementation)group.Implementation);
             }
 
             List<Primitive> pouringList = [];

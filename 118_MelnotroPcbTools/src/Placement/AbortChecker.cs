@@ -1,9 +1,7 @@
-using DXP = Melnotro.Dxp.Classes;
 using Melnotro.Edp.Interfaces;
 using System;
 using System.Media;
 using System.Windows.Forms;
-using Melnotro.Pcb.DataModel.Wrappers.Interfaces;
 using Melnotro.Pcb.DataModel.Wrappers;
 
 namespace Melnotro.Pcb.Tools.Placement
@@ -12,7 +10,7 @@ namespace Melnotro.Pcb.Tools.Placement
     {
         private static object GetGlobalVariables()
         {
-            return EntryPoint.Instance.GetGlobalVariables();
+            return Melnotro.Pcb.DataModel.Wrappers.EntryPoint.Instance.GetGlobalVariables();
         }
 
         private static bool GetSystemAborted()
@@ -72,7 +70,7 @@ namespace Melnotro.Pcb.Tools.Placement
        /// </summary>
        public static void CheckAbortOnce()
         {
-            DatamodelCompatibility_intf.IGlobalVariables lGlobalVariables = EntryPoint.Instance.GetGlobalVariables();
+            DatamodelCompatibility_intf.IGlobalVariables lGlobalVariables = Melnotro.Pcb.DataModel.Wrappers.EntryPoint.Instance.GetGlobalVariables();
             
             DXP.WindowsAPI.MSG lMsg = new DXP.WindowsAPI.MSG();
             // WM_KEYDOWN is tried first, so when both kinds are queued the system key waits for

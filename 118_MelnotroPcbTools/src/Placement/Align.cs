@@ -549,7 +549,7 @@ public static partial class Align
 			// node itself stays put.
 			if (iPCB_Board.ChooseLocation(ref x0, ref y0, "Select a Primitive"))
 			{
-				RT_PCB.IPCB_ServerInterface pCBServer = PCB.GlobalVars.PCBServer;
+				RT_PCB.IPCB_ServerInterface pCBServer = global::PCB.GlobalVars.PCBServer;
 				if (pCBServer == null)
 				{
 					throw new ArgumentNullException("pcbServerInterface");
@@ -1611,7 +1611,7 @@ public static partial class Align
 			finally
 			{
 				GraphicallyInvalidate(mPrimitive);
-				roomObjects.ProcessItems(GraphicallyInvalidate, DataModelUtils.AllObjects);
+				roomObjects.ProcessItems((ItemMethod)GraphicallyInvalidate, DataModelUtils.AllObjects);
 			}
 		}
 
@@ -1637,7 +1637,7 @@ public static partial class Align
 				mPrimitive.EndModify(default(IntPtr));
 				RoomObjectsEndModify();
 				GraphicallyInvalidate(mPrimitive);
-				roomObjects.ProcessItems(GraphicallyInvalidate, DataModelUtils.AllObjects);
+				roomObjects.ProcessItems((ItemMethod)GraphicallyInvalidate, DataModelUtils.AllObjects);
 			}
 		}
 
@@ -1658,7 +1658,7 @@ public static partial class Align
 			RT_PCB.IPCB_Primitive iPCB_Primitive = WrapperUtils.ConvertPrimitive(primitive);
 			if (iPCB_Primitive != null)
 			{
-				RT_PCB.IPCB_ServerInterface pCBServer = PCB.GlobalVars.PCBServer;
+				RT_PCB.IPCB_ServerInterface pCBServer = global::PCB.GlobalVars.PCBServer;
 				if (pCBServer == null)
 				{
 					throw new ArgumentNullException("pcbServerInterface");

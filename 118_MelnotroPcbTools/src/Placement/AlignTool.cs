@@ -1,4 +1,3 @@
-using Melnotro.Pcb.DataModel.Wrappers.Interfaces;
 using GraphicalInterface;
 using Melnotro.Pcb.DataModel.Wrappers;
 using PCBInterfaces;

@@ -6,12 +6,10 @@ using System.Text;
 using Windows_NT_shared;
 using Melnotro.Pcb.Common;
 using Melnotro.Pcb.DataModel.Common;
-using Melnotro.Pcb.DataModel.Com;
 using GraphicalInterface;
 using Melnotro.Pcb.DataModel.Iterators;
 using Melnotro.Pcb.DataModel.Wrappers;
 using Melnotro.Pcb.DataModel.Wrappers.Common;
-using Melnotro.Pcb.DataModel.Wrappers.Designs;
 using Melnotro.Pcb.Tools.Common;
 using CodeSmithUtils;
 using DatamodelCompatibility_intf;
@@ -63,7 +61,7 @@ namespace Melnotro.Pcb.Tools.Placement
                 }
 
                 IPCB_Board2 lIPCB_main_board = DataModel.Wrappers.Common.Utils.GetIPCBBoard(aBoard);
-                IGlobalVariables localIGlobalVariables1 = EntryPoint.Instance.GetGlobalVariables();
+                IGlobalVariables localIGlobalVariables1 = Melnotro.Pcb.DataModel.Wrappers.EntryPoint.Instance.GetGlobalVariables();
                 lIPCB_main_board.GetState_PercentController().InitPercent("Moving components to grid... (ESC to abort)", true);
                 lIPCB_main_board.GetState_PercentController().SetTotalPercentCount(noOfComps);
                 localIGlobalVariables1.SetSystemAborted(false);
@@ -141,7 +139,7 @@ namespace Melnotro.Pcb.Tools.Placement
                         }
                         finally
                         {
-                            localComp1.EndModify(0);
+                            localComp1.EndModify(IntPtr.Zero);
                             ((Board)localComp1.OwnerBoard).ViewManager.GraphicallyInvalidatePrimitive(localComp1);
                         }
                     }
@@ -928,7 +926,7 @@ namespace Melnotro.Pcb.Tools.Placement
             int i;
             int noof_overlaps = NoOfOverLaps(p1);
             i = 0;
-            IGlobalVariables localIGlobalVariables1 = EntryPoint.Instance.GetGlobalVariables();
+            IGlobalVariables localIGlobalVariables1 = Melnotro.Pcb.DataModel.Wrappers.EntryPoint.Instance.GetGlobalVariables();
 
             // The marks are reset before the loop so FindOverLap starts from a known state for
             // this component.

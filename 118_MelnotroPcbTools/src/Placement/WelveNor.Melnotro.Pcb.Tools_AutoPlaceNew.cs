@@ -129,7 +129,7 @@ namespace Melnotro.Pcb.Tools.Placement
             TArrangerMethod lVerticalOption = default;
             bool lArrangeToGrid = false;
 
-            IPCB_Board2 IBoard = Utils.GetIPCBBoard(aBoard);
+            IPCB_Board2 IBoard = Melnotro.Pcb.DataModel.Wrappers.Common.Utils.GetIPCBBoard(aBoard);
             IBoard.GetState_UIManager().RunAlignDialog(ref lHorizontalOption, ref lVerticalOption, ref lArrangeToGrid);
 
             // Only left, centre, right and spread act here. Any other value, including ones with
@@ -215,7 +215,7 @@ namespace Melnotro.Pcb.Tools.Placement
             }
 
             //Otherwise we popup a dialog
-            IPCB_Board2 IBoard = Utils.GetIPCBBoard(aBoard);
+            IPCB_Board2 IBoard = Melnotro.Pcb.DataModel.Wrappers.Common.Utils.GetIPCBBoard(aBoard);
             bool lStatus = IBoard.ChooseRectangleByCorners("Choose first corner", "Choose second corner", ref x1, ref y1, ref x2, ref y2);
             // Repeats arranging into a new rectangle until the user cancels the corner pick. Each
             // pick starts from the previous corners.
@@ -223,6 +223,38 @@ namespace Melnotro.Pcb.Tools.Placement
             {
                 Align.RunArrangeToRectangle(aBoard, aPCBView_Graphical, x1, y1, x2, y2);
                 lStatus = IBoard.ChooseRectangleByCorners("Choose first corner", "Choose second corner", ref x1, ref y1, ref x2, ref y2);
+            }
+        }
+
+        /// <summary>
+        /// Arranges the selected components into the room the "Room" parameter names; without it
+        /// the user picks a point and the room holding it is used, until the pick is cancelled.
+        /// </summary>
+        public static void AutoPlaceToRoom(Board aBoard, IPCBGraphicalViewInterface aPCBView_Graphical, IWideParameterList parameters)
+        {
+            string roomName = null;
+            if (parameters != null && parameters.GetState_Parameter("Room", out roomName))
+            {
+                Align.RunArrangeToRoom(aBoard, aPCBView_Graphical, roomName);
+                return;
+            }
+
+            IPCB_Board2 IBoard = Melnotro.Pcb.DataModel.Wrappers.Common.Utils.GetIPCBBoard(aBoard);
+            int x = 0, y = 0;
+            while (IBoard.ChooseLocation(ref x, ref y, "Choose room"))
+            {
+                Rule room = null;
+                aBoard.ProcessAllRules(p =>
+                {
+                    int lx = 0, ly = 0, hx = 0, hy = 0;
+                    if (room != null || p is not ConfinementConstraint)
+                        return;
+                    p.GetState_BoundingRectangle(ref lx, ref ly, ref hx, ref hy);
+                    if (x >= lx && x <= hx && y >= ly && y <= hy)
+                        room = (Rule)p;
+                });
+                if (room != null)
+                    Align.RunArrangeToRoom(aBoard, aPCBView_Graphical, room);
             }
         }
 
@@ -235,7 +267,7 @@ namespace Melnotro.Pcb.Tools.Placement
 
         public static void ArrangeRooms(Board aBoard, IPCBGraphicalViewInterface aPCBView_Graphical, IParameterList parameters)
         {
-            IPCB_Board2 lBoard = Utils.GetIPCBBoard(aBoard);
+            IPCB_Board2 lBoard = Melnotro.Pcb.DataModel.Wrappers.Common.Utils.GetIPCBBoard(aBoard);
             IPCB_RoomAlignParameters lParameters = lBoard.CreateRoomAlignParameters();
 
             if (lBoard.GetState_UIManager().RunInterfacedRoomAlignDialog(lBoard, lParameters))

@@ -18,7 +18,8 @@ public partial class CompTool
 
     public CompTool(Board board)
     {
-        iBoard = Utils.GetIPCBBoard(board);
+        iBoard = Melnotro.Pcb.DataModel.Wrappers.Common.Utils.GetIPCBBoard(board);
+        fBoard = board;
     }
 
 

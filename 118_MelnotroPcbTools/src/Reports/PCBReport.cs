@@ -1,9 +1,9 @@
 using Melnotro.Pcb.DataModel.Wrappers;
-using DatamodelCompatibility_intf = Melnotro.PCBDataModel.Compatibility_Interfaces;
 using RT_ClientServerInterface;
 using RT_PCB;
 using RT_Report;
 using RT_Report_intf;
+using IReportOutputOptions = RT_Report_intf.IReportOutputOptions;
 using System.Runtime.InteropServices;
 
 namespace Melnotro.Pcb.Tools.Reports;
@@ -21,7 +21,7 @@ class PCBReport {
     public PCBReport(string title, string fileName) {
         // The report is made by the host's tools through EntryPoint.Instance, so this constructor
         // only works once that instance is set up inside the host.
-        reportIntf = EntryPoint.Instance.GetTools().CreateReport(title, fileName);
+        reportIntf = Melnotro.Pcb.DataModel.Wrappers.EntryPoint.Instance.GetTools().CreateReport(title, fileName);
     }
 
     /// <summary>

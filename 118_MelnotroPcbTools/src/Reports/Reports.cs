@@ -25,7 +25,7 @@ namespace Melnotro.Pcb.Tools.Reports
                 public static void ReportNetlistStatus(Board aBoard, string aFileName, IReportOutputOptions aReportOutputOptions)
                 {
                         TNetReporter netReporter = new TNetReporter(aBoard);
-                        IReport netReport = netReporter.CreateReport();
+                        PCBReport netReport = netReporter.CreateReport();
                         netReport.WriteToFile(aFileName, aReportOutputOptions);
                 }
 
@@ -93,7 +93,7 @@ namespace Melnotro.Pcb.Tools.Reports
                                 {
                                         // A user abort stops writing rows, but the partial file is
                                         // still finished, moved into place and displayed.
-                                        if (EntryPoint.Instance.GetGlobalVariables().GetSystemAborted())
+                                        if (Melnotro.Pcb.DataModel.Wrappers.EntryPoint.Instance.GetGlobalVariables().GetSystemAborted())
                                                 break;
 
                                         iBoard.GetState_PercentController().UpdatePercent();
@@ -168,10 +168,10 @@ namespace Melnotro.Pcb.Tools.Reports
                 /// </summary>
                 public static void DisplayReportFile(string aFileName, bool cSV)
                 {
-                        IWideParameterList parameterList = ((IPCBServerModule) PCB.GlobalVars.PCBServer).CreateParameterList();
+                        IWideParameterList parameterList = ((IPCBServerModule) global::PCB.GlobalVars.PCBServer).CreateParameterList();
                         parameterList.SetState_Parameter("FileName", aFileName);
 
-                        if (EntryPoint.Instance.GetGlobalVariables().GetSystemAborted())
+                        if (Melnotro.Pcb.DataModel.Wrappers.EntryPoint.Instance.GetGlobalVariables().GetSystemAborted())
                                 return;
 
                         if (cSV)
@@ -1037,7 +1037,7 @@ namespace Melnotro.Pcb.Tools.Reports
                                 fFilename = aFilename;
                                 Parameters = aParameters;
                                 fBoardInfoReportOptions = aBoardInfoReportOptions;
-                                ReportLayerInfo_objectToReport = new TObjectSet(Consts.PrimitiveObjects);
+                                ReportLayerInfo_objectToReport = new TObjectSet(xPCBTypes.Consts.PrimitiveObjects);
                                 ReportLayerInfo_objectToReport.Unset(TObjectId.eFill_Object);
                                 ReportLayerInfo_objectToReport.Unset(TObjectId.ePad_Object);
                                 ReportLayerInfo_objectToReport.Unset(TObjectId.eVia_Object);

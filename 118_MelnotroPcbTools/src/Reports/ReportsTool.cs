@@ -1,9 +1,6 @@
-using DXP = Melnotro.Dxp.Classes;
 using Microsoft.VisualBasic;
 using System.Windows.Forms;
 using Melnotro.Pcb.DataModel.Wrappers;
-using Melnotro.PcbDataModel.Wrappers;
-using Melnotro.Pcb.DataModel.Wrappers.Interfaces;
 
 
 namespace Melnotro.Pcb.Tools.Reports

@@ -154,7 +154,7 @@ public static partial class TeardropBuilder
 
             if (p.ObjectID == TObjectId.eTrackObject)
             {
-                result = ((Track)p).Width.Coord;
+                result = (int)((Track)p).Width;
             }
             else if (p.ObjectID == TObjectId.eArcObject)
             {
@@ -815,7 +815,7 @@ public static partial class TeardropBuilder
                         // Escape is virtual-key code 27; only that key prompts the user, every
                         // other message is sent back to its window so the UI keeps working while
                         // the loop drains the queue.
-                        if (msg.wParam == 27)
+                        if (msg.wParam.ToInt32() == 27)
                         {
                             // Declining the prompt forwards the Escape keydown to its window, so
                             // it is not swallowed; confirming latches fFilletAborted for the rest
@@ -926,7 +926,7 @@ public static partial class TeardropBuilder
                 {
                     p.BeginModify();
                     p.SetEnableDraw(aShow);
-                    p.EndModify(0);
+                    p.EndModify(IntPtr.Zero);
                 }
             }
         }

@@ -784,7 +784,7 @@ namespace Melnotro.Pcb.Tools.Teardrops
             {
                 CircleType circle = new CircleType();
 
-                var cc = new ContourMaker() { ArcResolution = cContourBuilderArcResolution };
+                var cc = new Common.ContourMaker() { ArcResolution = cContourBuilderArcResolution };
                 var inputContour = cc.MakeContour(aPad, cPadContourExpansion, aLayer);
 
                 var intContour = new Polygon(inputContour.GetState_Polygon());
@@ -926,7 +926,7 @@ namespace Melnotro.Pcb.Tools.Teardrops
                             double Track_Width = trackRec.Width;
                             GeoPointType shift0, shift2;
                             TeardropUtils.GetTrackSideOriginalPoints(
-                                trackRec.Line, Track_Width, tmp, out shift0, out shift2);
+                                trackRec.Line, (int)Track_Width, tmp, out shift0, out shift2);
                             // Orders the two edge points by the same cross-product rule for every
                             // track, so shift2 and shift0 face consecutive neighbours.
                             if ((shift0 - shift2).Cross(point - shift2) < 0)

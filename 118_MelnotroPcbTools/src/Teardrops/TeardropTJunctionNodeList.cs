@@ -1,18 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Melnotro.BasicTypes;
-using Melnotro.Pcb.Common.BaseGeometry;
+using static Melnotro.Pcb.Common.BaseGeometry;
 using Melnotro.Pcb.DataModel.Wrappers;
-using Melnotro.Pcb.DataModel.Internal;
 using RT_DocumentUtilities;
 using RT_GeometryFactory;
 using RT_GeometryInternal;
 using RT_PCB;
 using RT_PCB.UndoRedo;
 using RT_Polygon;
-using Event = RT_Installer.Event;
-using String = Melnotro.BasicTypes.String;
 using RT_Settings;
 using RT_Design.Document;
 using RT_Design.Document.Format;
@@ -21,11 +17,8 @@ using RT_Component.Generic;
 using RT_Footprint;
 using RT_Poly;
 using RT_DocumentUtilities.Building.CGAL;
-using Melnotro.PcbInternalTypes;
-using Melnotro.Pcb.DataModel.Wrappers.TextStrings;
 using RT_Math;
 using RT_DesignRules;
-using Melnotro.Pcb.DataModel.Wrappers.Fencing;
 using RT_DocumentUtilities.PCBToSchBridge.CoreModel;
 namespace Melnotro.Pcb.Tools.Teardrops;
 
@@ -155,6 +148,22 @@ public static class TeardropTJunctionNodeList
         public List<TNodeTrack> TrackList => fTrackList;
 
         /// <summary>
+        /// True when the node's point lies in a pad or via of the board on the node's layer.
+        /// </summary>
+        public bool CheckInPad(Board board)
+        {
+            bool inPad = false;
+            void Check(Primitive p)
+            {
+                if (!inPad && TeardropUtils.PointInPadOrVia(fNodePoint.X, fNodePoint.Y, p, fNodePoint.Layer))
+                    inPad = true;
+            }
+            board.ProcessAllPads(Check);
+            board.ProcessAllVias(Check);
+            return inPad;
+        }
+
+        /// <summary>
         /// Segments shorter than their own width are dropped, since such a stub is too short to
         /// join a teardrop; e.g. a 5-unit segment of width 10 is ignored.
         /// </summary>
@@ -222,8 +231,8 @@ public static class TeardropTJunctionNodeList
 
                 // The true argument together with isCrossed limits the result to a crossing within
                 // both segments.
-                global::RT_GeometryFactory.LineGeometry.LineLineInt(line1, line2, true, out aCollisionPoint1,
-                    out isCrossed);
+                LineLineInt(line1, line2, true, ref aCollisionPoint1,
+                    ref isCrossed);
                 result = isCrossed ? 1 : 0;
             }
             else if (aTrackOrArc1 is Arc && aTrackOrArc2 is Arc)

@@ -1,12 +1,8 @@
 using System;
-using Melnotro.BasicTypes;
-using Melnotro.Pcb.Common.BaseGeometry;
+using static Melnotro.Pcb.Common.BaseGeometry;
 using Melnotro.Pcb.DataModel.Wrappers;
-using Melnotro.Pcb.DataModel.Internal;
 using RT_PCB;
 using RT_PCB.UndoRedo;
-using Event = RT_Installer.Event;
-using String = Melnotro.BasicTypes.String;
 using RT_Settings;
 using RT_Design.Document;
 using RT_Design.Document.Format;
@@ -78,7 +74,7 @@ public static partial class TeardropTool
         fTeardropBuilder.Execute();
 
         // end modify
-        aBoard.EndModify(nint.Zero);
+        aBoard.EndModify(IntPtr.Zero);
     }
 
     /// <summary>

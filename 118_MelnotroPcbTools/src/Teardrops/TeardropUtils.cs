@@ -6,7 +6,8 @@ using Melnotro.Pcb.Common;
 using Melnotro.Pcb.DataModel.Wrappers;
 using static Melnotro.Pcb.Common.BaseGeometry;
 using static Melnotro.Pcb.Common.RT_Geometry;
-using static PolygonClipper_intf;
+using static RT_PCB.RT_GeometryUtils;
+using PolygonClipper_intf;
 
 namespace Melnotro.Pcb.Tools.Teardrops
 {
@@ -311,7 +312,7 @@ namespace Melnotro.Pcb.Tools.Teardrops
         {
             return aPoint2 - aPoint1;
         }
-        public static bool CheckSamePoint(GeoPointType aPoint1, GeoPointType aPoint2, bool aWithTolerance = true)
+        public static bool CheckSamePoint(this GeoPointType aPoint1, GeoPointType aPoint2, bool aWithTolerance = true)
         {
             // The tolerant branch uses the type's == operator. The other branch compares raw
             // coordinates exactly, and it is the one used when matching polygon vertices below.
@@ -464,7 +465,7 @@ namespace Melnotro.Pcb.Tools.Teardrops
             }
         }
 
-        public static LineType GetLineFromTrack(Primitive aPrimitive, double expansionFactor = 0)
+        public static LineType GetLineFromTrack(this Primitive aPrimitive, double expansionFactor = 0)
         {
             LineType result = default(LineType);
 
@@ -486,7 +487,7 @@ namespace Melnotro.Pcb.Tools.Teardrops
             return result;
         }
 
-        public static ThinArcType GetThinArcFromArc(Primitive aPrimitive)
+        public static ThinArcType GetThinArcFromArc(this Primitive aPrimitive)
         {
             ThinArcType result = default(ThinArcType);
 
@@ -543,7 +544,7 @@ namespace Melnotro.Pcb.Tools.Teardrops
             arcCircle.Cx = aArc.Cx;
             arcCircle.Cy = aArc.Cy;
             arcCircle.Radius = aArc.Radius;
-            CircleLineInt(arcCircle, aLine, ref intersectionSummary, ref aIntersectionPoint1, ref aIntersectionPoint2);
+            CircleLineInt(arcCircle, aLine, ref intersectionSummary, ref aIntersectionPoint1, ref aIntersectionPoint2, false);
             // Circle crossings that fall outside the arc's angular span are discarded. When the
             // first point is dropped, the second one moves into slot 1, so slot 1 always holds a
             // valid point whenever the count is at least 1.

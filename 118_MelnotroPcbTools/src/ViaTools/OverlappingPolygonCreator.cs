@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using Melnotro.Pcb.DataModel.WarehouseSubscription;
 using Melnotro.Pcb.DataModel.Wrappers;
 using PCB;
 using PCBDataModel.Interfaces.ObjectFactory;
@@ -29,8 +28,8 @@ namespace Melnotro.Pcb.Tools.ViaTools
             Options = aOption;
             ViaStitchingPolygon = aViaStitchingPolygon;
             GeometricPolygonsByLayer = new Dictionary<TV7_LayerWrapper, IPCB_GeometricPolygon>();
-            ObjectFactory = EntryPoint.Instance.GetGlobalVariables().GetIPCBDMObjectFactory();
-            ContUtilities = GlobalVars.PCBServer.PCBContourUtilities();
+            ObjectFactory = Melnotro.Pcb.DataModel.Wrappers.EntryPoint.Instance.GetGlobalVariables().GetIPCBDMObjectFactory();
+            ContUtilities = global::PCB.GlobalVars.PCBServer.PCBContourUtilities();
             PolyHelper = new PolygonHelper();
         }
 
@@ -75,7 +74,7 @@ namespace Melnotro.Pcb.Tools.ViaTools
                     unionDictionaryByLayer.Add(currentLayer, polyList);
                 }
 
-                Union(primitive, ref polyList, contourMaker);
+                AddGeomPoly(primitive, ref polyList, contourMaker);
             }
 
             // create geometric polygon for each layer

@@ -632,7 +632,7 @@ namespace Melnotro.Pcb.Tools.ViaTools
 			}
 
 			// Falls back to the top layer when no shielded layer is a signal layer.
-			return new PCB.V7_Layer(TV6_Layer.eTopLayer).Data;
+			return new global::PCB.V7_Layer(TV6_Layer.eTopLayer).Data;
 
 		}
 
@@ -651,7 +651,7 @@ namespace Melnotro.Pcb.Tools.ViaTools
 			if (ruleExists)
 				return false;
 
-			PolygonConnectStyleRule rule = Common.RuleUtils.CreateRule(TRuleKind.rkPolygonConnectStyle, ruleName, scope1, scope2) as PolygonConnectStyleRule;
+			PolygonConnectStyleRule rule = Common.RuleUtils.CreateRule(TRuleKind.rkPolygonConnectStyle, ruleName, scope1, scope2, TNetScope.eNetScope_AnyNet) as PolygonConnectStyleRule;
 			// Shielding vias join the pours they sit in with 90-degree spokes.
 			rule.PolygonConnectParams[TPolygonConnectPrimitiveType.eType_ViaPad] = new PolygonConnectStyleParams.TPolygonConnectParams { ConnectStyle = TPlaneConnectStyle.ePlaneConnect_90Degree };
 			board.RegisterWithPrimaryWarehouse(rule);
@@ -746,7 +746,7 @@ namespace Melnotro.Pcb.Tools.ViaTools
 				if (viaShielding.Options.AddPolyCutout && viaShielding.Options.FillInnerArea == false)
 				{
 					var contourToPlaceCutout = ExpandPoly(mergedPoly, viaShielding.Options.Distance, smoothValue);
-					PlacePolyCutout(board, contourToPlaceCutout, viaShielding.UnionIndex, new PCB.V7_Layer(TV6_Layer.eMultiLayer).Data);
+					PlacePolyCutout(board, contourToPlaceCutout, viaShielding.UnionIndex, new global::PCB.V7_Layer(TV6_Layer.eMultiLayer).Data);
 				}
 
 				if (viaShielding.Options.AddCopper && viaShielding.Options.FillInnerArea == false)

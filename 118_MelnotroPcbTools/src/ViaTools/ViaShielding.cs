@@ -51,14 +51,14 @@ namespace Melnotro.Pcb.Tools.ViaTools
 
         public ViaShieldingManager(Melnotro.Pcb.DataModel.Wrappers.Board board)
         {
-            ArgumentNullException.ThrowIfNull(board, nameof(board));
+            if (board == null) throw new ArgumentNullException(nameof(board));
 
             this.board = board;
-            this.pcbServerInterface = PCB.GlobalVars.PCBServer;
-            ArgumentNullException.ThrowIfNull(pcbServerInterface, nameof(pcbServerInterface));
+            this.pcbServerInterface = global::PCB.GlobalVars.PCBServer;
+            if (pcbServerInterface == null) throw new ArgumentNullException(nameof(pcbServerInterface));
 
             this.iBoard2 = Melnotro.Pcb.DataModel.Wrappers.Common.Utils.GetIPCBBoard(board);
-            ArgumentNullException.ThrowIfNull(iBoard2, "iBoard2");
+            if (iBoard2 == null) throw new ArgumentNullException("iBoard2");
         }
 
         private static ViaShieldingMode GetModeFromParameters(IWideParameterList parameters)

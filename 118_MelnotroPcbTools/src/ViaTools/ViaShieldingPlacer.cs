@@ -330,7 +330,7 @@ namespace Melnotro.Pcb.Tools.ViaTools
                     {
                         foreach (TV7_Layer tempLayer in layerSet)
                         {
-                            expandedPolygon = this.ClipperService.CreatePolygon(this.PolyHelper.GetContourMaker().MakeContour(prim, 0, PCB.V7_Layer.V7ToV6(tempLayer)).GetState_Polygon());
+                            expandedPolygon = this.ClipperService.CreatePolygon(this.PolyHelper.GetContourMaker().MakeContour(prim, 0, global::PCB.V7_Layer.V7ToV6(tempLayer)).GetState_Polygon());
                             expandedPolygon = PolyHelper.Expand(expandedPolygon, amount); //we perform the union of the polygon layers
                             if (expandedPolygon != null)
                             {
@@ -351,7 +351,7 @@ namespace Melnotro.Pcb.Tools.ViaTools
                 else
                 {
                     //We get a polygon from the pads
-                    expandedPolygon = this.ClipperService.CreatePolygon(this.PolyHelper.GetContourMaker().MakeContour(prim, 0, PCB.V7_Layer.V7ToV6(layer)).GetState_Polygon());
+                    expandedPolygon = this.ClipperService.CreatePolygon(this.PolyHelper.GetContourMaker().MakeContour(prim, 0, global::PCB.V7_Layer.V7ToV6(layer)).GetState_Polygon());
                     expandedPolygon = PolyHelper.Expand(expandedPolygon, amount); //we perform the union of the polygon layers
                     if (expandedPolygon != null)
                     {
@@ -420,7 +420,7 @@ namespace Melnotro.Pcb.Tools.ViaTools
                             {
                                 if (prim != null)
                                 {
-                                    tempPolygon = ClipperService.CreatePolygon(contourMaker.MakeContour(prim, 0, PCB.V7_Layer.V7ToV6(layer)).GetState_Polygon());
+                                    tempPolygon = ClipperService.CreatePolygon(contourMaker.MakeContour(prim, 0, global::PCB.V7_Layer.V7ToV6(layer)).GetState_Polygon());
                                     // Via centres go Distance plus half a via size out from the
                                     // object's outline. For example, Distance 10000 and a via size
                                     // of 8000 give 14000, which leaves a 10000 gap between the
@@ -495,7 +495,7 @@ namespace Melnotro.Pcb.Tools.ViaTools
                     || objId == TObjectId.eArcObject
                     || objId == TObjectId.eRegionObject
                     || objId == TObjectId.eFillObject
-                    ) && new PCB.V7_Layer(prim.GetState_V7Layer()).IsSignalLayer())
+                    ) && new global::PCB.V7_Layer(prim.GetState_V7Layer()).IsSignalLayer())
                 {
                     layerSet.Add(prim.GetState_V7Layer());
                 }
@@ -587,7 +587,7 @@ namespace Melnotro.Pcb.Tools.ViaTools
             else
             {
                 this.ProcessStatus.StatusBox1("Via shielding : Primitive processing");
-                MergePolygonsFor((DataModel.Wrappers.Net)DataModel.Common.Utils.ConvertPrimitive<DataModel.Wrappers.Primitive>(Options.GetState_Net()), forLayers, distance);
+                DoNetProcess((DataModel.Wrappers.Net)DataModel.Common.Utils.ConvertPrimitive<DataModel.Wrappers.Primitive>(Options.GetState_Net()), forLayers, distance);
 
                 // When the net belongs to a differential pair, the partner net is merged too, so
                 // both nets are shielded by one outline.
@@ -597,7 +597,7 @@ namespace Melnotro.Pcb.Tools.ViaTools
 
                 if (diffNet != null)
                 {
-                    MergePolygonsFor(
+                    DoNetProcess(
                         diffNet.GetOtherNet((DataModel.Wrappers.Net)DataModel.Common.Utils.ConvertPrimitive<DataModel.Wrappers.Primitive>(Options.GetState_Net())),
                         forLayers, distance);
                 }
@@ -682,7 +682,7 @@ namespace Melnotro.Pcb.Tools.ViaTools
                             {
                                 PCBInterfaces.IPCB_Polygon2 polygon = GlobalVars.PCBServer.PCBObjectFactory(TObjectId.ePolyObject, TDimensionKind.eNoDimension, TObjectCreationMode.eCreate_Default) as PCBInterfaces.IPCB_Polygon2;
                                 polygon.SetState_UnionIndex(this.unionIndex);
-                                polygon.SetState_Layer(PCB.V7_Layer.V7ToV6(layer));
+                                polygon.SetState_Layer(global::PCB.V7_Layer.V7ToV6(layer));
                                 polygon.SetState_Net(Options.GetState_ViaNet());
                                 polygon.SetState_PourOver(TPolygonPourOver.ePolygonPourOver_None);
                                 polygon.SetState_PolyHatchStyle(TPolyHatchStyle.ePolySolid);

@@ -13,7 +13,7 @@ using Wrap = Melnotro.Pcb.DataModel.Wrappers;
 using Melnotro.Pcb.Tools.Common;
 
 using C = Melnotro.Pcb.DataModel.Common;
-using Melnotro.Pcb.Common.RT_Geometry;
+using static Melnotro.Pcb.Common.RT_Geometry;
 using Melnotro.Pcb.Common;
 
 
@@ -26,7 +26,7 @@ namespace Melnotro.Pcb.Tools.ViaTools {
         /// feature flag picks the fencing manager over the standard one.
         /// </summary>
         public static void Tools_ApplyViaStitchingChanges(Board aBoard, int argUnionIndex) {
-            if (ProductFeatures.PCB.AdvancedViaFencing) {
+            if (DataModel.ProductFeatures.PCB.AdvancedViaFencing) {
                 var viaFencingMan = new ViaFencingManager(aBoard);
 
                 // Rebuild fencing via stitching with existing settings.
@@ -80,14 +80,14 @@ namespace Melnotro.Pcb.Tools.ViaTools {
             // Each dependency is checked as it is obtained, so a missing board, PCB server or
             // board interface fails here with ArgumentNullException rather than later inside a
             // tool run.
-            ArgumentNullException.ThrowIfNull(board);
+            if (board == null) throw new ArgumentNullException(nameof(board));
 
             this.board = board;
-            pcbServerInterface = GlobalVars.PCBServer;
-            ArgumentNullException.ThrowIfNull(pcbServerInterface);
+            pcbServerInterface = global::PCB.GlobalVars.PCBServer;
+            if (pcbServerInterface == null) throw new ArgumentNullException(nameof(pcbServerInterface));
 
             iBoard2 = Wrap.Common.Utils.GetIPCBBoard(board);
-            ArgumentNullException.ThrowIfNull(iBoard2);
+            if (iBoard2 == null) throw new ArgumentNullException(nameof(iBoard2));
         }
 
 
@@ -121,7 +121,7 @@ namespace Melnotro.Pcb.Tools.ViaTools {
             // Nothing is created or placed unless the user confirms the dialog.
             if (iBoard2.GetState_UIManager()
                 .ViaStitching_ImportInterfacedFloodOptionsFromUser(iViaStitching, aView)) {
-                IPCB_ViaStitchFloodOptions iOptions = iViaStitching.GetState_Options();
+                IPCB_ViaStitchingOptions iOptions = iViaStitching.GetState_Options();
                 IPCB_Via iDesign = iOptions.GetState_TemplateVia();
                 int origUnionIndex = iDesign.GetState_UnionIndex();
                 iDesign.SetState_UnionIndex(0); // Prevent the Design union from being registered in the manager, in ViaStitchingPlacer
@@ -224,7 +224,7 @@ namespace Melnotro.Pcb.Tools.ViaTools {
                 return false;
             }
 
-            DXP.Utils.BeginHourGlass(IPCB_ServerInterface.CrossProbeHourGlass);
+            DXP.Utils.BeginHourGlass(DXP.CursorIndex.crHourGlass);
             // Initialize display
             processStatus.SetStatusMessage(Wrap.Common.Utils.ConvertPrimitive(board).I_ObjectAddress(),"Analyzing Polygons And Planes...");
             // A constrain area needs at least three points to enclose anything; otherwise the
@@ -476,7 +476,7 @@ namespace Melnotro.Pcb.Tools.ViaTools {
                         }
                         // MaxViolationCount = 1 stops the report at the first violation, since one
                         // is enough to reject the spot.
-                        var viaStitchReport = new ViolationReport(new TRuleSet(TRuleKind.eClearanceRule), 0, false, true, false) {
+                        var viaStitchReport = new ViolationReport(new RT_PCB.TRuleSet(TRuleKind.eClearanceRule), 0, false, true, false) {
                             MaxViolationCount = 1
                         };
                         viaStitchReport.ReportViolationsForPrimitive(pStitchVia, true, new ViolationReportDefs.TReportOptionSet(ViolationReportDefs.TReportOption.eReportOption_NoDisplay));

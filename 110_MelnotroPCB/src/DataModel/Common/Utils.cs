@@ -11,7 +11,7 @@ namespace Melnotro.Pcb.DataModel.Common
     /// to its managed wrapper, layer sets from layers and partitions (by the host's layer-set
     /// utilities), and the set of every object kind.
     /// </summary>
-    internal static class Utils
+    public static class Utils
     {
         /// <summary>
         /// Every object kind.
@@ -23,6 +23,12 @@ namespace Melnotro.Pcb.DataModel.Common
 
         public static Primitive ConvertPrimitive(PCBDataModel.Interfaces.Primitive.IPCBDM_Primitive aPrimitive)
             => ConvertObject<Primitive>(((PCBDataModel.Interfaces.ClientMapper.IPCBDM_ClientMapper)aPrimitive)?.GetClientDataHandle());
+
+        /// <summary>
+        /// A host object's managed wrapper, found through its implementation.
+        /// </summary>
+        public static T ConvertPrimitive<T>(object aPrimitive) where T : BaseWrapper
+            => aPrimitive == null ? null : EntryPoint.GetManagedWrapper<T>(EntryPoint.Instance.GetDatamodelCompatibility().GetImplementationByIPCB((IPCB_Base)aPrimitive));
 
         /// <summary>
         /// The host's layer-set utilities.

@@ -6,6 +6,7 @@ using Melnotro.Pcb.Tools.Common;
 using DXP;
 using RT_ClientServerInterface;
 using RT_ParameterList;
+using RT_PCB;
 
 namespace Melnotro.Pcb.Tools.ViaTools.Fencing;
 
@@ -18,7 +19,7 @@ public class ViaFencingManager
     
     public ViaFencingManager(Board board)
     {
-        ArgumentNullException.ThrowIfNull(board);
+        if (board == null) throw new ArgumentNullException(nameof(board));
 
         this.board = board;
     }
@@ -68,7 +69,7 @@ public class ViaFencingManager
                         {
                             // The existing shielding is removed first, so that the net does not
                             // end up with two shielding groups.
-                            Melnotro.Pcb.Tools.Common.Utils.PerformRemoveUnionByIndex(board, oldViaShieldingSU.UnionIndex);
+                            Melnotro.Pcb.Tools.Common.Utils.PerformRemoveUnionByIndex(board, oldViaShieldingSU.UnionIndex, true);
                         }
                         else
                         {
@@ -235,7 +236,7 @@ public class ViaFencingManager
         // Reset on every setup so that a value restored from saved options cannot carry over. It
         // is turned back on below only when the selection holds usable copper.
         viaShielding.Options.MultipleObjects = false;
-        viaShielding.UnionIndex = board.TrivialUnionManager.GenerateUnionID(TUnionTypeID.eUnionType_Shielding);
+        viaShielding.UnionIndex = board.TrivialUnionManager.GenerateUnionID(TUnionTypeID.eUnionTypeID_ViaShielding);
         board.UnionManager.RegisterUnion(viaShielding);
 
         var objects = new List<Primitive>();
@@ -274,7 +275,7 @@ public class ViaFencingManager
     {
         viaStitching.SetState_Board(board);
         viaStitching.Options.Import_FromOptionsReader();
-        viaStitching.UnionIndex = board.TrivialUnionManager.GenerateUnionID(TUnionTypeID.eUnionType_Stitching);
+        viaStitching.UnionIndex = board.TrivialUnionManager.GenerateUnionID(TUnionTypeID.eUnionTypeID_ViaStitching);
 
         board.UnionManager.RegisterUnion(viaStitching);
     }

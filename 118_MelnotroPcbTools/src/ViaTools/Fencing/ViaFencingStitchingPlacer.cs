@@ -4,7 +4,7 @@ using Melnotro.Pcb.DataModel.Wrappers;
 using Melnotro.Pcb.DataModel.Wrappers.Common;
 using Melnotro.Pcb.DataModel.Common;
 using Melnotro.Pcb.Common;
-using Melnotro.Pcb.Common.RT_Geometry;
+using static Melnotro.Pcb.Common.RT_Geometry;
 using Utils = Melnotro.Pcb.DataModel.Wrappers.Common.Utils;
 using DataModelUtils = Melnotro.Pcb.DataModel.Common.Utils;
 using ToolUtils = Melnotro.Pcb.Tools.Common.Utils;
