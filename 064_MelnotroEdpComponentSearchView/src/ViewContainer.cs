@@ -4,7 +4,6 @@ using System.Collections.Generic;
 
 using System;
 
-using Melnotro.Edp.ComponentSearch.Core;
 using Melnotro.Edp.ComponentSearch.Interfaces;
 using Melnotro.Edp.ComponentSearch.View.ViewModels;
 using Autofac;

@@ -5,7 +5,6 @@ using Melnotro.Edp.ComponentSearch.View.ViewModels;
 using Melnotro.Edp.ComponentSearch.View.ViewModels.Breadcrumps;
 using Melnotro.Edp.ComponentSearch.View.ViewModels.ComponentDetailsAspects;
 using Melnotro.Edp.ComponentSearch.View.ViewModels.ComponentDetailsAspects.Interfaces;
-using Melnotro.Edp.ComponentSearch.View.Utils.DragAndDrop;
 using Melnotro.Edp.Search.Common.View.Converters;
 using Melnotro.Edp.Search.Common.View.Services;
 
@@ -13,7 +12,6 @@ using ManufacturerPartsAspect = Melnotro.Edp.ComponentSearch.View.ViewModels.Com
 using Melnotro.Edp.Search.Common.Interfaces;
 using Melnotro.Edp.Search.Common.View.ViewModels;
 using Melnotro.Edp.Search.Common.View.Utils;
-using Melnotro.Edp.Search.Common.Interfaces.Benchmark;
 using Melnotro.Edp.Search.Common.Interfaces.Gui;
 using Melnotro.Edp.Search.Common.View.ViewModels.Details;
 

@@ -11,7 +11,6 @@ using Melnotro.Edp.ComponentSearch.View.Utils;
 using Melnotro.Edp.ComponentSearch.View.ViewModels;
 using Melnotro.Edp.ComponentSearch.View.ViewModels.Filters;
 using Melnotro.Edp.ComponentSearch.View.Views;
-using Melnotro.Edp.Interfaces.Component;
 
 namespace Melnotro.Edp.ComponentSearch.View.Dialogs
 {

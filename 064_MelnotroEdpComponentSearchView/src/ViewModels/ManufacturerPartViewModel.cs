@@ -1,7 +1,5 @@
 using System.Collections.ObjectModel;
 using Melnotro.Edp.ComponentSearch.View.Utils;
-using Melnotro.Edp.ComponentSearch.View.WindowServices.DesignComponentLink;
-using Melnotro.Edp.PartSearch.Interfaces.Models;
 using Melnotro.Edp.PartSearch.Interfaces.SupplyChain;
 using Melnotro.Edp.SupplyChain.Contracts;
 using Melnotro.Edp.SupplyChain.Contracts.Dto.ExtraData;
@@ -11,7 +9,6 @@ using Melnotro.SupplyChain.Views.Helpers;
 using Melnotro.SupplyChain.Views.Services;
 using Melnotro.SupplyChain.Views.ViewModels;
 using Melnotro.SupplyChain.Views.ViewModels.PartExtraData;
-using Melnotro.SupplyChain.Views.ViewModels.SupplierParts;
 using PartLifecycle = Melnotro.Edp.SupplyChain.Contracts.Dto.PartLifecycle;
 
 namespace Melnotro.Edp.ComponentSearch.View.ViewModels

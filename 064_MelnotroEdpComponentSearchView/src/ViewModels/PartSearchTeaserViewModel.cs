@@ -1,9 +1,6 @@
 using Melnotro.Controls.Wpf;
-using Melnotro.Edp.Classes.Services;
 using Melnotro.Edp.ComponentSearch.View.Utils;
 using Melnotro.Edp.PartSearch.Interfaces;
-using Melnotro.Edp.PartSearch.Interfaces.BaseComponent;
-using Melnotro.Edp.PartSearch.Interfaces.Models;
 using System.Windows.Input;
 using Melnotro.Edp.SupplyChain.Contracts.PartProviders;
 

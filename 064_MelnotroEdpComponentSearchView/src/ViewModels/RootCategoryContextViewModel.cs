@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using Melnotro.Edp.ComponentSearch.Interfaces;
 using Melnotro.Edp.ComponentSearch.Interfaces.SearchSourceProviders;
 using Melnotro.Edp.ComponentSearch.Interfaces.SearchSources;
+using Melnotro.Edp.ComponentSearch.Interfaces.Settings;
 using Melnotro.Edp.ComponentSearch.View.Utils;
 using Melnotro.Edp.Search.Common.Interfaces.Dto.Filters;
 using Melnotro.Edp.Search.Common.Interfaces.Gui;

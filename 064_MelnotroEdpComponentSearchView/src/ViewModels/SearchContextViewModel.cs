@@ -8,25 +8,17 @@ using Melnotro.Controls.Wpf;
 using Melnotro.Controls.Wpf.Dialogs;
 using Melnotro.Data.Dimensional;
 using Melnotro.Dxp.Classes;
-using Melnotro.Edp.Classes.Extensions;
+using Melnotro.Edp.Classes;
 using Melnotro.Edp.ComponentSearch.ClientWrapper.Utils;
 using Melnotro.Edp.ComponentSearch.Interfaces.Dto;
-using Melnotro.Edp.ComponentSearch.View.Models;
-using Melnotro.Edp.ComponentSearch.View.Properties;
 using Melnotro.Edp.ComponentSearch.View.Utils;
-using Melnotro.Edp.ComponentSearch.View.Utils.Analytics;
-using Melnotro.Edp.ComponentSearch.View.Utils.DragAndDrop;
 using Melnotro.Edp.ComponentSearch.View.ViewModels.Breadcrumps;
 using Melnotro.Edp.ComponentSearch.View.ViewModels.Filters;
-using Melnotro.Edp.ComponentSearch.View.Views.Controls;
 using Melnotro.Edp.Interfaces;
-using Melnotro.Edp.Library.Managed.Dto;
 using Melnotro.Edp.Search.Common.Interfaces.Dto;
 using Melnotro.Edp.Search.Common.Interfaces.Dto.Filters;
-using Melnotro.Edp.Search.Common.Interfaces.Dto.Properties;
 using Melnotro.Edp.Search.Common.Interfaces.Utils;
 using Melnotro.Edp.Search.Common.View;
-using Melnotro.Edp.Search.Common.View.PartRequest.ViewModels.CommonTemplates;
 using Melnotro.Edp.Search.Common.View.Services;
 using Melnotro.Edp.Search.Common.View.Utils;
 using Melnotro.Edp.Search.Common.View.ViewModels;
@@ -46,10 +38,8 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
     using Melnotro.Edp.ComponentSearch.Interfaces.SearchSources;
     using Melnotro.Edp.ComponentSearch.Interfaces.Settings;
     using Melnotro.Edp.ComponentSearch.Interfaces.Settings.Filter;
-    using Melnotro.Edp.ComponentSearch.Interfaces.Utils;
     using Melnotro.Edp.ComponentSearch.View.ViewModels.Interfaces;
     using Melnotro.Edp.Search.Common.Interfaces.Gui;
-    using Melnotro.Edp.Search.Common.Interfaces.Benchmark;
 
     public class SearchContextViewModel : NotifyPropertyChangedBase
     {

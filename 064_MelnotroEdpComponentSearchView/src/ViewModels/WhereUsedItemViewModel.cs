@@ -7,7 +7,6 @@ using Melnotro.Controls.Wpf;
 using Melnotro.Dxp.Interfaces;
 using Melnotro.Edp.ComponentSearch.Interfaces;
 using Melnotro.Edp.UI.Utils;
-using Melnotro.Infrastructure.Extensions;
 using Melnotro.WhereUsed.Interfaces;
 
 namespace Melnotro.Edp.ComponentSearch.View.ViewModels

@@ -1,6 +1,5 @@
 using System.Threading.Tasks;
 using Melnotro.Edp.ComponentSearch.View.ViewModels.ComponentDetailsAspects.Base;
-using Melnotro.Edp.ComponentSearch.View.Properties;
 
 namespace Melnotro.Edp.ComponentSearch.View.ViewModels.ComponentDetailsAspects
 {

@@ -1,7 +1,6 @@
 using System.Linq;
 using System.Threading.Tasks;
 using Melnotro.Edp.ComponentSearch.Interfaces.CategorySettings;
-using Melnotro.Edp.ComponentSearch.View.Utils.Settings;
 using Melnotro.Edp.ComponentSearch.View.ViewModels;
 using Melnotro.Edp.Search.Common.Interfaces;
 

@@ -6,15 +6,9 @@ using Melnotro.Controls.Wpf;
 using Melnotro.Edp.ComponentSearch.Interfaces;
 using Melnotro.Edp.ComponentSearch.Interfaces.Generics;
 using Melnotro.Edp.ComponentSearch.Interfaces.Settings;
-using Melnotro.Edp.ComponentSearch.View.Licensing;
-using Melnotro.Edp.ComponentSearch.View.Utils.DragAndDrop;
-using Melnotro.Infrastructure.Contract.ClientServerInterface;
 using DXP;
-using Melnotro.Edp.ComponentSearch.Common;
-using Melnotro.Edp.ComponentSearch.Interfaces.Collection;
 using Melnotro.Edp.ComponentSearch.Interfaces.SearchSourceProviders;
 using Melnotro.Edp.Search.Common.Interfaces.Dto.Filters;
-using Melnotro.Edp.Search.Common.Interfaces.Filters;
 
 namespace Melnotro.Edp.ComponentSearch.View.ViewModels.Generics;
 

@@ -118,6 +118,10 @@ namespace DevExpress.Xpf.Grid {
         public event RowDoubleClickEventHandler RowDoubleClick;
 
         public object FocusedRow { get { return DataControl?.GetRow(FocusedRowHandle); } }
+        /// <summary>A click on a column's header sorts by it: ascending, then the other way at each click.</summary>
+        protected virtual void OnColumnHeaderClick(ColumnBase column, bool isShift, bool isCtrl) {
+            DataControl?.SortBy(column, column.SortOrder == ColumnSortOrder.Ascending ? ColumnSortOrder.Descending : ColumnSortOrder.Ascending);
+        }
         /// <summary>The value of the focused cell, or of the focused row's item when no column is current.</summary>
         public object GetFocusedValue() {
             if (DataControl == null) return null;
