@@ -1,7 +1,9 @@
 using Melnotro.Controls.Wpf;
 using Melnotro.Edp.ComponentSearch.Interfaces;
 using Melnotro.Edp.ComponentSearch.Interfaces.SearchSources;
+using Melnotro.Edp.ComponentSearch.View.Messages;
 using Melnotro.Edp.ComponentSearch.View.Utils;
+using Melnotro.Edp.ComponentSearch.View.Utils.HelperObjects;
 using Melnotro.Edp.ComponentSearch.View.ViewModels.ComponentDetailsAspects;
 using Melnotro.Edp.ComponentSearch.View.ViewModels.ComponentDetailsAspects.Base;
 using Melnotro.Edp.ComponentSearch.View.ViewModels.ComponentDetailsAspects.Interfaces;
