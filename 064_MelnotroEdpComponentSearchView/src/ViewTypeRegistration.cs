@@ -12,6 +12,7 @@ using ManufacturerPartsAspect = Melnotro.Edp.ComponentSearch.View.ViewModels.Com
 using Melnotro.Edp.Search.Common.Interfaces;
 using Melnotro.Edp.Search.Common.View.ViewModels;
 using Melnotro.Edp.Search.Common.View.Utils;
+using Melnotro.Edp.Search.Common.Interfaces.Benchmark;
 using Melnotro.Edp.Search.Common.Interfaces.Gui;
 using Melnotro.Edp.Search.Common.View.ViewModels.Details;
 

@@ -40,6 +40,7 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
     using Melnotro.Edp.ComponentSearch.Interfaces.Settings.Filter;
     using Melnotro.Edp.ComponentSearch.View.ViewModels.Interfaces;
     using Melnotro.Edp.Search.Common.Interfaces.Gui;
+    using Melnotro.Edp.Search.Common.Interfaces.Benchmark;
 
     public class SearchContextViewModel : NotifyPropertyChangedBase
     {

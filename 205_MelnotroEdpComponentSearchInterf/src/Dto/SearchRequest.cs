@@ -45,6 +45,14 @@ public class SearchRequest
 
     public bool IgnoreCategoriesProcessing { get; private set; }
 
+    /// <summary>
+    /// The request that asks nothing (no keyword, keys or filters): what a reader holds before its
+    /// first search and after a reset.
+    /// </summary>
+    public static SearchRequest Empty { get; } = new SearchRequest(null, null, 0, null, false, null, false, false);
+
+    public bool IsEmpty => Keyword == null && MultipleKeys == null && Filters == null;
+
     public void SetIgnoreCategoriesProcessing(bool ignoreCategoriesProcessing)
     {
         IgnoreCategoriesProcessing = ignoreCategoriesProcessing;
