@@ -24,6 +24,7 @@ using Melnotro.Edp.Search.Common.Interfaces.PartRequest;
 using Melnotro.Edp.Search.Common.View.PartRequest.ViewModels.States;
 using Melnotro.Edp.Search.Common.View.ViewModels;
 using Melnotro.Edp.Search.Common.View.ViewModels.Details;
+using Melnotro.Edp.Search.Common.View.Dialogs;
 using Melnotro.Edp.Search.Common.View.Services;
 using Autofac;
 using DevExpress.Mvvm;
