@@ -38,4 +38,11 @@ public class WpfServerPanelForm : DXP.ServerPanelForm
         }
         base.OnLoad(e);
     }
+
+    /// <summary>A control that hears the panel's visibility is told when the panel is shown or hidden.</summary>
+    protected override void OnVisibleChanged(EventArgs e)
+    {
+        base.OnVisibleChanged(e);
+        (host.Child as IVisibilityDependentPanel)?.VisibilityHandler?.VisibleChanged(Visible);
+    }
 }

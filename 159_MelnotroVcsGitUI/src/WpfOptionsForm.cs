@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Forms.Integration;
@@ -27,7 +28,7 @@ namespace Melnotro.Vcs.Git.UI
             set => theHost.Child = value;
         }
 
-        protected void OnPropertyChanged(string propertyName)
+        protected void OnPropertyChanged([CallerMemberName] string propertyName = null)
         {
             if (PropertyChanged != null)
             {
@@ -39,7 +40,7 @@ namespace Melnotro.Vcs.Git.UI
         /// Returns true and notifies only when the value differs by the default comparer. An
         /// omitted propertyName is raised as null.
         /// </summary>
-        protected bool Set<T>(ref T field, T value, string propertyName = null)
+        protected bool Set<T>(ref T field, T value, [CallerMemberName] string propertyName = null)
         {
             var changed = !EqualityComparer<T>.Default.Equals(field, value);
 

@@ -24,6 +24,18 @@ namespace Melnotro.Controls.Wpf
 
         public static void SetName(DependencyObject element, string value) => element.SetValue(NameProperty, value);
 
+        private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<object, HelpKey> Preferences = new();
+
+        /// <summary>Names the help topic of a preferences page (an options form of the host).</summary>
+        public static void RegisterHelpPreference(object page, string serverName, string name)
+        {
+            Preferences.Remove(page);
+            Preferences.Add(page, new HelpKey(serverName, name));
+        }
+
+        /// <summary>The help topic a preferences page was registered with; null when none.</summary>
+        public static HelpKey GetHelpPreference(object page) => Preferences.TryGetValue(page, out var key) ? key : null;
+
         private static void OnChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             if (d is FrameworkElement element && GetServerName(d) != null)

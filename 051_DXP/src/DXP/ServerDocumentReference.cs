@@ -12,6 +12,9 @@ namespace DXP
         }
 
         public IServerDocument Document { get; }
+
+        /// <summary>False once the client has closed the document.</summary>
+        public bool IsAlive { get; private set; } = true;
     }
 
     /// <summary>
@@ -32,6 +35,9 @@ namespace DXP
 
         public IServerDocument Document { get; }
 
+        /// <summary>False once the client has closed the document.</summary>
+        public bool IsAlive { get; private set; } = true;
+
         public event EventHandler<ServerDocumentReferenceEventArgs> OnDocumentClosing;
 
         public void HandleNotification(INotification argNotification)
@@ -40,6 +46,7 @@ namespace DXP
                 && (argNotification.GetCode() == Consts.cDocumentBeforeClose || argNotification.GetCode() == Consts.cDocumentClosing)
                 && Document != null && ReferenceEquals(documentNotification.GetServerDocument(), Document))
             {
+                IsAlive = false;
                 OnDocumentClosing?.Invoke(this, new ServerDocumentReferenceEventArgs(Document));
             }
         }

@@ -21,5 +21,9 @@ namespace RT_ClientServerInterface
         /// </summary>
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetPCBDocumentKind();
+        /// <summary>
+        /// The handle of the host's main image list (HIMAGELIST), whose images the panels show by index.
+        /// </summary>
+        IntPtr MainImageListHandle();
     }
 }

@@ -14,5 +14,8 @@ namespace RT_VCSFileNames
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetItems([In] int argIndex);
         void Add([In, MarshalAs(UnmanagedType.BStr)] string argFileName);
+        void Delete([In] int argIndex);
+        /// <summary>The index of the name; -1 when the list does not hold it.</summary>
+        int IndexOf([In, MarshalAs(UnmanagedType.BStr)] string argFileName);
     }
 }

@@ -36,5 +36,8 @@ namespace RT_VcsInterfaces
         IVcsProvider GetProvider();
         /// <summary>Copies the vault's settings onto another vault of its provider.</summary>
         void CopyTo([In, MarshalAs(UnmanagedType.Interface)] IVcsDesignVault argTarget);
+        /// <summary>Creates a new repository where the vault points; empty when done, else the errors.</summary>
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string CommitCreation();
     }
 }

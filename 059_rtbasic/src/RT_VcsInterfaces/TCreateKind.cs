@@ -20,5 +20,7 @@ namespace RT_VcsInterfaces
         kCreateKind_VaultOwned,
         kCreateKind_Local_NativeRepository,
         CK_Open = ckOpen,
+        CreateKind_None = kCreateKind_Local_NativeRepository + 1,
+        TCreateKind_pfs,
     }
 }

@@ -17,5 +17,10 @@ namespace RT_VcsInterfaces
         ptISR,
         ptGit = ptGIT,
         ePROVIDER_Git = ptGIT,
+        ProviderType_FTPProvider = ptISR + 1,
+        ProviderType_Webdav,
+        LIB_OCTOPART_UI,
+        PROVIDER_FILESARCHIVE,
+        PROVIDER_ALTIA,
     }
 }

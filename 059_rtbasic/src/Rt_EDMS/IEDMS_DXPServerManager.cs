@@ -63,5 +63,7 @@ namespace Rt_EDMS
         /// <summary>A setting of the server (e.g. "Projects.VaultFolderDefaultPath") as last read from it.</summary>
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetCachedSetting([In, MarshalAs(UnmanagedType.BStr)] string argName);
+        /// <summary>Shows the host's sign-in dialog for the server at the address (empty: the last one used).</summary>
+        void LoginWithUI([In, MarshalAs(UnmanagedType.BStr)] string argServerUrl);
     }
 }

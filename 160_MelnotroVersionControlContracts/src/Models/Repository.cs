@@ -25,6 +25,9 @@ namespace Melnotro.VersionControl.Contracts.Models
 
         public TProviderType ProviderType => vault.GetProviderType();
 
+        /// <summary>Empty when the repository can be used, else why not (the vault's status).</summary>
+        public string Status => vault.Status();
+
         public IVcsDesignVault GetNativeRepository() => vault;
 
         public IVcsProvider GetProvider() => vault.GetProvider();
@@ -55,6 +58,12 @@ namespace Melnotro.VersionControl.Contracts.Models
         /// Tells the list the vault's values may have changed.
         /// </summary>
         public void Refresh() => OnPropertyChanged(string.Empty);
+
+        /// <summary>Asks the vault for its status again.</summary>
+        public void ReInitStatus() => OnPropertyChanged(nameof(Status));
+
+        /// <summary>Creates the new repository; empty when done, else the errors.</summary>
+        public string CommitCreation() => vault.CommitCreation();
 
         public override string ToString() => Name;
     }

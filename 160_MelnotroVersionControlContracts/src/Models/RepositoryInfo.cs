@@ -19,6 +19,8 @@ namespace Melnotro.VersionControl.Contracts.Models
 
         public IVcsDesignVault GetRepository() => vault;
 
+        public IVcsProvider GetProvider() => vault.GetProvider();
+
         public string Name => vault.GetName();
 
         /// <summary>The repository address the vault points at.</summary>

@@ -18,7 +18,7 @@ namespace Melnotro.VersionControl.Wpf.Behaviors
 		/// the behavior.
 		/// </summary>
 		public static readonly DependencyProperty IsEnabledProperty =
-			DependencyProperty.Register(nameof(IsEnabled), typeof(bool), typeof(InputBindingsBehavior),
+			DependencyProperty.Register("IsEnabled", typeof(bool), typeof(InputBindingsBehavior),
 				new PropertyMetadata(OnIsEnabledChanged));
 
 		protected override void OnAttached()

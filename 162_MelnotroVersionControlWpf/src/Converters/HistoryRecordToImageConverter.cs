@@ -39,7 +39,7 @@ public class HistoryRecordToImageConverter : IValueConverter
 
     public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
     {
-        if (value is not ICombinedHistoryItemWrapper<HistoryItemBase> { HistoryType: HistoryType.File } item)
+        if (value is not ICombinedHistoryItemWrapper<HistoryItemBase> { HistoryType: HistoryType.SavedFile } item)
             return DefaultIcon;
 
         // The image is looked up from the item's identifier, treated as a file name.

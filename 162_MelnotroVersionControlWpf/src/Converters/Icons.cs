@@ -85,8 +85,8 @@ namespace Melnotro.VersionControl.Wpf.Converters
                 }
                 // Under non-default DPI scaling the icon is drawn at twice the size, so a 16 by 16
                 // request becomes a 32 by 32 bitmap.
-                var drawWidth = Scaling == DpiScaling.Default ? width : width * 2;
-                var drawHeight = Scaling == DpiScaling.Default ? height : height * 2;
+                var drawWidth = Scaling == DpiScaling.DpiNormal ? width : width * 2;
+                var drawHeight = Scaling == DpiScaling.DpiNormal ? height : height * 2;
                 image.Width = drawWidth;
                 image.Height = drawHeight;
                 

@@ -5,7 +5,6 @@ using System.Windows.Data;
 
 using Melnotro.Dxp.Classes.Wpf;
 
-using DxpServerSDK;
 
 using Melnotro.VersionControl.DomainServices.Properties;
 

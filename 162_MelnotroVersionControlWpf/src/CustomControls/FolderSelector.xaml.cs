@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Input;
 using Melnotro.Controls.Wpf;
 using Melnotro.Controls.Wpf.FileDialogs;
-using UserControl = System.Windows.Controls.UserControl;
 
 namespace Melnotro.VersionControl.Wpf.CustomControls
 {

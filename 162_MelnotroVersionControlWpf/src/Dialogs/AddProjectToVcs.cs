@@ -162,11 +162,11 @@ namespace Melnotro.VersionControl.Wpf.Dialogs
         {
             switch (viewModel.DialogType)
             {
-                case DialogType.ImportProject:
+                case DialogType.Add:
                     Title = Resources.AddProjectToVcsForm_Title;
                     HelpName = "ImportForm";
                     break;
-                case DialogType.CommitProject:
+                case DialogType.Commit:
                     // The save-to-server title names the document, so IsSaveToServerDialog and
                     // ProjectFullPath must be set before DialogType for it to show. Setting them
                     // afterwards does not refresh the title.
@@ -185,7 +185,7 @@ namespace Melnotro.VersionControl.Wpf.Dialogs
 
                     HelpName = "CommitForm";
                     break;
-                case DialogType.UpdateProject:
+                case DialogType.Update:
                     Title = Resources.UpdateProjectFromVcsForm_Title;
                     HelpName = "UpdateForm";
                     break;

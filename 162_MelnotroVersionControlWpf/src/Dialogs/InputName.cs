@@ -69,4 +69,9 @@ public class InputName : IInputNameDialog
         window.ShowDialog();
         return viewModel.DialogResult;
     }
+
+    public void Show()
+    {
+        window.Show();
+    }
 }

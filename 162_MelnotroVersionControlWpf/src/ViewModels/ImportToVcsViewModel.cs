@@ -9,6 +9,7 @@ using Melnotro.Controls.Wpf;
 using Melnotro.Dxp.Classes;
 using Melnotro.Dxp.Classes.Utils;
 using Melnotro.Dxp.Classes.Wpf;
+using NotifyPropertyChangedBase = Melnotro.Dxp.Classes.Wpf.NotifyPropertyChangedBase;
 using Melnotro.VersionControl.Contracts.Interfaces;
 using Melnotro.VersionControl.Contracts.Interfaces.Tree;
 using Melnotro.VersionControl.Contracts.Interfaces.ViewModels;
@@ -174,7 +175,7 @@ namespace Melnotro.VersionControl.Wpf.ViewModels
         /// <summary>
         /// Gets flag indicating workspaces are registered.
         /// </summary>
-        public bool HasWorkspaces => DXP.GlobalVars.GetDXPAFSManager()?.GetWorkspaces()?.GetEnumerable<IEDMS_UserWorkspaceInfo>().Any() ?? false;
+        public bool HasWorkspaces => DXP.Edms.GetAfsManager()?.GetWorkspaces()?.GetEnumerable<IEDMS_UserWorkspaceInfo>().Any() ?? false;
 
         /// <summary>
         /// Gets flag indicating whether any vaults presents.
@@ -194,7 +195,7 @@ namespace Melnotro.VersionControl.Wpf.ViewModels
         /// True only when connected and the manager reports the current vault is not a workspace; a
         /// missing manager gives null, which is not false, so it counts as not on-prem.
         /// </summary>
-        public bool IsOnPrem => IsConnected && DXP.GlobalVars.GetDXPAFSManager()?.IsWorkspace(CurrentVault) == false;
+        public bool IsOnPrem => IsConnected && DXP.Edms.GetAfsManager()?.IsWorkspace(CurrentVault) == false;
 
         /// <summary>
         /// Requires the product info entry UI/Melnotro365 to exist and parse as true; a missing or
@@ -342,7 +343,7 @@ namespace Melnotro.VersionControl.Wpf.ViewModels
         private bool CreateNewFolderCommandCanExecute()
         {
             // Creating folders is disabled for git vaults.
-            return SelectedDesignVault != null && SelectedFolder != null && SelectedDesignVault.ProviderType != TProviderType.TProviderType_git;
+            return SelectedDesignVault != null && SelectedFolder != null && SelectedDesignVault.ProviderType != TProviderType.ptGIT;
         }
 
         private void CreateNewFolderCommandExecute()
@@ -440,7 +441,7 @@ namespace Melnotro.VersionControl.Wpf.ViewModels
                         return;
                     }
 
-                    if (!IsConnected || DXP.GlobalVars.GetDXPAFSManager()?.IsWorkspace(CurrentVault) == false)
+                    if (!IsConnected || DXP.Edms.GetAfsManager()?.IsWorkspace(CurrentVault) == false)
                     {
                         FillDesignVaults();
                         DialogResult = false;
@@ -465,7 +466,7 @@ namespace Melnotro.VersionControl.Wpf.ViewModels
         private bool OKCommandCanExecute(object x)
         {
             // Git Auto External vault does not allow to create new repository custom folder
-            Predicate<object> canCreateRepository = p => SelectedDesignVault != null && SelectedDesignVault.ProviderType == TProviderType.TProviderType_git;
+            Predicate<object> canCreateRepository = p => SelectedDesignVault != null && SelectedDesignVault.ProviderType == TProviderType.ptGIT;
 
             // Proceeding needs a loaded tree, a selection and a supported protocol; a managed
             // vault bypasses those checks. At the root, only git vaults may proceed, because git
@@ -490,7 +491,7 @@ namespace Melnotro.VersionControl.Wpf.ViewModels
 
         private void ActivateWorkspaceCommandExecute()
         {
-            GlobalVars.GetDXPAFSManager()?.AddNewWorkspace();
+            DXP.Edms.GetAfsManager()?.AddNewWorkspace();
             // Adding a workspace is handled outside this dialog, so the dialog closes with false.
             DialogResult = false;
         }
@@ -504,7 +505,7 @@ namespace Melnotro.VersionControl.Wpf.ViewModels
                     return;
                 }
 
-                if (!IsConnected || DXP.GlobalVars.GetDXPAFSManager()?.IsWorkspace(CurrentVault) == false)
+                if (!IsConnected || DXP.Edms.GetAfsManager()?.IsWorkspace(CurrentVault) == false)
                 {
                     FillDesignVaults();
                     return;
@@ -597,20 +598,20 @@ namespace Melnotro.VersionControl.Wpf.ViewModels
                     links.Add(Resources.VersionControl_ProtocolNotSupported_LearnMore);
                 }
                 var textMap = string.Format(Resources.VersionControl_ProtocolNotSupported, protocol.ToUpper(), string.Join("/", supportedVCSProtocols));
-                var result = DXP.Utils.RunTaskDialog(string.Empty, textMap, string.Empty, links);
-                if (result == TaskDialogResult.IdYes)
+                var result = DXP.Utils.RunTaskDialog(string.Empty, textMap, string.Empty, links, TaskDialogIcon.Warning);
+                if (result == TaskDialogResult.trButton1)
                 {
                     ProcessHelper.SafeStartProcess(url);
                 }
 
                 switch (SelectedDesignVault.ProviderType)
                 {
-                    case TProviderType.TProviderType_aaf:
-                    case TProviderType.TProviderType_subVersion:
+                    case TProviderType.ptSVNU:
+                    case TProviderType.ptSVN:
                         Analytics.TrackServerScopeFeature("Project", $"VCS.Svn.Commit.Fail.{protocol}NotSupported");
                         break;
 
-                    case TProviderType.TProviderType_git:
+                    case TProviderType.ptGIT:
                         Analytics.TrackServerScopeFeature("Project", $"VCS.Git.Push.Fail.{protocol}NotSupported");
                         break;
                 }
@@ -630,8 +631,8 @@ namespace Melnotro.VersionControl.Wpf.ViewModels
 
             // Vaults created automatically as external are hidden unless allowAutoExternalVaults
             // is set (the default).
-            var isAutoExternalVault = designVault.GetCreateKindKind() == TCreateKind.TCreateKind_auto;
-            var isExternalVault = designVault.GetRepositoryType() == TRepositoryType.TRepositoryType_external;
+            var isAutoExternalVault = designVault.GetCreateKindKind() == TCreateKind.ckAuto;
+            var isExternalVault = designVault.GetRepositoryType() == TRepositoryType.External;
             if (!allowAutoExternalVaults && isAutoExternalVault && isExternalVault)
             {
                 return false;
@@ -639,10 +640,10 @@ namespace Melnotro.VersionControl.Wpf.ViewModels
 
             // Hosted Repository, Internal Git, External Git
             var justTracking = designVault.GetCreateKindKind() == TCreateKind.TCreateKind_pfs;
-            var autoExternal = designVault.GetCreateKindKind() == TCreateKind.TCreateKind_auto;
-            var internalVault = designVault.GetRepositoryType() == TRepositoryType.TRepositoryType_internal;
-            var gitProvider = designVault.GetProviderType() == TProviderType.TProviderType_git;
-            var svnProvider = designVault.GetProviderType() == TProviderType.TProviderType_subVersion;
+            var autoExternal = designVault.GetCreateKindKind() == TCreateKind.ckAuto;
+            var internalVault = designVault.GetRepositoryType() == TRepositoryType.TRepositoryType_Internal;
+            var gitProvider = designVault.GetProviderType() == TProviderType.ptGIT;
+            var svnProvider = designVault.GetProviderType() == TProviderType.ptSVN;
 
             // Outside the cloud offering, external vaults and non-git vaults are always listed;
             // internal git vaults only when allowInternalVaults is set.

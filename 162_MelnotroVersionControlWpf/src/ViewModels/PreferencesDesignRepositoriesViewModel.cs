@@ -6,10 +6,9 @@ using System.Windows.Threading;
 using Melnotro.Controls.Wpf;
 using Melnotro.Controls.Wpf.Extensions;
 using Melnotro.Dxp.Classes.Wpf;
+using NotifyPropertyChangedBase = Melnotro.Dxp.Classes.Wpf.NotifyPropertyChangedBase;
 using Melnotro.VersionControl.Contracts.Interfaces;
 using Melnotro.VersionControl.Contracts.Models;
-using Melnotro.VersionControl.Wpf.Dxp;
-using Melnotro.VersionControl.Wpf.Form;
 using Melnotro.VersionControl.Wpf.Properties;
 using DevExpress.Mvvm.Native;
 using RT_ClientServerInterface;
@@ -267,10 +266,10 @@ namespace Melnotro.VersionControl.Wpf.ViewModels
             // Notifications that are not system notifications give a null code and match no case.
             switch ((argNotification as ISystemNotification)?.GetCode())
             {
-                case (int)TDXPSystemNotifications.DXPSM_UI_CONFIGURATION_CHANGED:
+                case RT_ClientServerInterface.Consts.cVersionControlPreferencesChangedButNotYetApplied:
                     needsRefresh = true;
                     break;
-                case (int)TDXPSystemNotifications.DXPSM_PREFERENCES_CHANGED:
+                case RT_ClientServerInterface.Consts.cSystemPreferencesChanged:
                     // A preference change rebuilds the menus and reloads the repository list from
                     // the service.
                     SetStateControls();
@@ -278,7 +277,7 @@ namespace Melnotro.VersionControl.Wpf.ViewModels
             }
         }
 
-        public override int GetNotificationCode() => (int)TDXPSystemNotifications.DXPSM_VCS;
+        public override int GetNotificationCode() => RT_ClientServerInterface.Consts.cVersionControlPreferencesChanged;
 
         public override void SetDefaultState()
         {

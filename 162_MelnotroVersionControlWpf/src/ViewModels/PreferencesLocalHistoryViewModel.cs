@@ -31,7 +31,7 @@ namespace Melnotro.VersionControl.Wpf.ViewModels
             Help.RegisterHelpPreference(this, "VersionControl", "LocalHistorySetupForm");
         }
 
-        public override int GetNotificationCode() => (int) TDXPNotificationKind.DXPM_PREFERENCES_COMMON;
+        public override int GetNotificationCode() => RT_ClientServerInterface.Consts.cSystemPreferencesChanged;
 
         /// <summary>
         /// Saves the settings, then reloads them as the new baseline so GetModified compares

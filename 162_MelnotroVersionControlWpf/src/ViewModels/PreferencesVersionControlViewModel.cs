@@ -87,7 +87,7 @@ namespace Melnotro.VersionControl.Wpf.ViewModels
             // change, before the page is applied.
             if (e.PropertyName == nameof(Provider.IsEnabled))
             {
-                client.BroadcastNotification(new DXP.SystemNotification((int)TDXPSystemNotifications.DXPSM_UI_CONFIGURATION_CHANGED));
+                client.BroadcastNotification(new DXP.SystemNotification(RT_ClientServerInterface.Consts.cVersionControlPreferencesChangedButNotYetApplied));
             }
         }
 
@@ -166,14 +166,14 @@ namespace Melnotro.VersionControl.Wpf.ViewModels
                     result = new Provider(provider, vcsProviderDefinition);
                     // A newly created wrapper starts from the definition's default;
                     // SetStateControls then replaces this with the stored preference.
-                    result.IsEnabled = vcsProviderDefinition.EnabledByDefault;
+                    result.IsEnabled = vcsProviderDefinition.DefaultEnabled;
                     Providers.Add(result);
                 }
             }
             return result;
         }
         
-        public override int GetNotificationCode() => (int)TDXPSystemNotifications.DXPSM_VCS;
+        public override int GetNotificationCode() => RT_ClientServerInterface.Consts.cVersionControlPreferencesChanged;
 
         protected override IOptionsFormDataManager CreateDataManager() => optionsFormDataManager;
         

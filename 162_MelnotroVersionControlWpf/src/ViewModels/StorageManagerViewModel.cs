@@ -12,6 +12,7 @@ using Melnotro.Controls.Wpf;
 using Melnotro.Dxp.Classes;
 using Melnotro.Dxp.Classes.Utils;
 using Melnotro.Dxp.Classes.Wpf;
+using NotifyPropertyChangedBase = Melnotro.Dxp.Classes.Wpf.NotifyPropertyChangedBase;
 using Melnotro.Dxp.Interfaces;
 using Melnotro.Sdk.DxpAppServer;
 using Melnotro.VersionControl.Contracts.Interfaces;
@@ -633,16 +634,16 @@ namespace Melnotro.VersionControl.Wpf.ViewModels
             {
                 switch (vcsNotification.GetCode())
                 {
-                    case (int)RT_VCSFileNotifications.eVCSFileNotification_StatusChanged:
+                    case RT_ClientServerInterface.Consts.cVCSStatusChanged:
                         NotifyStatusChanges(fileNames);
                         break;
-                    case (int)RT_VCSFileNotifications.eVCSFileNotification_RevisionsChanged:
+                    case RT_ClientServerInterface.Consts.cVCSRevisionsChanged:
                         NotifyRevisionChanged(fileNames);
                         break;
-                    case (int)RT_VCSFileNotifications.eVCSFileNotification_LocationInRepositoryChanged:
+                    case RT_ClientServerInterface.Consts.cVCSLocationInRepositoryChanged:
                         NotifyLocationInRepositoryChanged(fileNames);
                         break;
-                    case (int)RT_VCSFileNotifications.eVCSFileNotification_FilesDeleted:
+                    case RT_ClientServerInterface.Consts.cVCSFilesDeleted:
                         NotifyFilesDeleted(fileNames);
                         break;
                 }
@@ -651,19 +652,19 @@ namespace Melnotro.VersionControl.Wpf.ViewModels
             {
                 switch (vcsNotification.GetCode())
                 {
-                    case (int)RT_VCSFileNotifications.eVCSFileNotification_StatusChanged:
+                    case RT_ClientServerInterface.Consts.cVCSStatusChanged:
                         // Each cache keeps only the latest list of its kind. A second notification
                         // of the same kind before Refresh replaces the first and does not merge
                         // with it.
                         cachedVcsStatusChangedFiles = fileNames;
                         break;
-                    case (int)RT_VCSFileNotifications.eVCSFileNotification_RevisionsChanged:
+                    case RT_ClientServerInterface.Consts.cVCSRevisionsChanged:
                         cachedVcsRevisionsChangedFiles = fileNames;
                         break;
-                    case (int)RT_VCSFileNotifications.eVCSFileNotification_LocationInRepositoryChanged:
+                    case RT_ClientServerInterface.Consts.cVCSLocationInRepositoryChanged:
                         cachedVcsLocationInRepositoryChangedFiles = fileNames;
                         break;
-                    case (int)RT_VCSFileNotifications.eVCSFileNotification_FilesDeleted:
+                    case RT_ClientServerInterface.Consts.cVCSFilesDeleted:
                         cachedVcsFilesDeletedFiles = fileNames;
                         break;
                 }
@@ -699,7 +700,7 @@ namespace Melnotro.VersionControl.Wpf.ViewModels
         {
             switch ((argNotification as ISystemNotification)?.GetCode())
             {
-                case (int)eSystemNotification_DataManagerDebugLevelChanged:
+                case RT_ClientServerInterface.Consts.cInternalOptionsChanged:
                     isRefreshNeeded = true;
                     // DoAction lets the visibility handler run the deferred refresh when it
                     // chooses, since isRefreshNeeded was just set.
@@ -707,8 +708,8 @@ namespace Melnotro.VersionControl.Wpf.ViewModels
                     break;
                 // These settings changes can change the stored banner-dismissed flags that
                 // IsNeedToShowPromo reads.
-                case (int)eSystemNotification_GlobalOptionsChange:
-                case (int)eSystemNotification_RefreshOptions:
+                case RT_ClientServerInterface.Consts.cSystemPreferencesChanged:
+                case RT_ClientServerInterface.Consts.cPreferencesChangedAndSaved:
                     UpdatePromotionBannerState();
                     break;
             }
@@ -720,8 +721,8 @@ namespace Melnotro.VersionControl.Wpf.ViewModels
             {
                 // The logon state decides which user flag and personal-use rule apply to the
                 // banner.
-                case (int)eCyleLioortalLogon:
-                case (int)eCyleLioortalLogout:
+                case RT_ClientServerInterface.Consts.cLoggedIn:
+                case RT_ClientServerInterface.Consts.cLoggedOut:
                     UpdatePromotionBannerState();
                     break;
             }
@@ -740,7 +741,7 @@ namespace Melnotro.VersionControl.Wpf.ViewModels
             var code = docNotification.GetCode();
             // While hidden, only a project-close notification is handled at once, so the panel
             // does not keep showing a closed project. Anything else is saved for Refresh.
-            if (!IsPanelVisible() && code != (int)eDocNoti_DocumentRelatedToAProjectHasClosed)
+            if (!IsPanelVisible() && code != RT_ClientServerInterface.Consts.cDocumentClosed)
             {
                 // PICKATASK documents are not cached, so they never replace the document to
                 // activate on the next refresh.
@@ -756,17 +757,17 @@ namespace Melnotro.VersionControl.Wpf.ViewModels
 
             switch (code)
             {
-                case (int)eDocNoti_DocumentAfterSaved:
+                case RT_ClientServerInterface.Consts.cDocumentSaved:
                     var fileName1 = serverDocument.GetFileName();
                     LocalHistoryViewModel.Refresh(fileName1);
                     break;
-                case (int)eDocNoti_FocusedDocumentChanged:
-                case (int)eDocNoti_DocumentActivated:
-                case (int)eDocNoti_DocumentRelatedToAProjectHasActivated:
-                case (int)eDocNoti_DocumentRelatedToAProjectHasCompiled:
+                case RT_ClientServerInterface.Consts.cDocumentActivating:
+                case RT_ClientServerInterface.Consts.cDocumentOpening:
+                case RT_ClientServerInterface.Consts.cDocumentProjectActivating:
+                case RT_ClientServerInterface.Consts.cDocumentCompiled:
                     ActivateProjectDocument(serverDocument);
                     break;
-                case (int)eDocNoti_DocumentRelatedToAProjectHasClosed:
+                case RT_ClientServerInterface.Consts.cDocumentClosed:
                     var fileName = serverDocument.GetFileName();
                     // Compared against both view models' project paths, because either may hold
                     // the project, for example a free document with a relative path.
@@ -801,8 +802,8 @@ namespace Melnotro.VersionControl.Wpf.ViewModels
                     }
                     UpdatePromotionBannerState();
                     break;
-                case (int)eDocNoti_FocusedDocumentModified:
-                case (int)eDocNoti_DocumentModified:
+                case RT_ClientServerInterface.Consts.cDocumentModifiedChanged:
+                case RT_ClientServerInterface.Consts.cDocumentChanged:
                     // With no focused document there is nothing to reactivate, so a full refresh
                     // is requested instead.
                     if (string.IsNullOrEmpty(FocusedDocument))
@@ -1135,7 +1136,7 @@ namespace Melnotro.VersionControl.Wpf.ViewModels
             {
                 // Personal use check
                 bool isProjectForPersonalUse = !string.Equals(project.DM_VaultGUID(), enterpriseVault.GetVaultGUID(), StringComparison.OrdinalIgnoreCase)
-                                               || (DXP.GlobalVars.GetDXPAFSManager()?.IsWorkspace(enterpriseVault) ?? true);
+                                               || (DXP.Edms.GetAfsManager()?.IsWorkspace(enterpriseVault) ?? true);
                 if (!isProjectForPersonalUse)
                 {
                     return false;

@@ -1,5 +1,6 @@
 using System.Windows.Input;
 using Melnotro.Controls.Wpf;
+using NotifyPropertyChangedBase = Melnotro.Dxp.Classes.Wpf.NotifyPropertyChangedBase;
 
 namespace Melnotro.VersionControl.Wpf.ViewModels;
 

@@ -1,5 +1,4 @@
 using Melnotro.Controls.Wpf;
-using Melnotro.Dxp.Interfaces.WPF;
 using Melnotro.VersionControl.Contracts.Interfaces;
 using Melnotro.VersionControl.Wpf.ViewModels;
 

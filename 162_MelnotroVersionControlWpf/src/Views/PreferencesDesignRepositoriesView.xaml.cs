@@ -1,6 +1,5 @@
 using System.Windows;
 using Melnotro.VersionControl.Contracts.Interfaces;
-using Melnotro.VersionControl.Contracts.Interfaces.Presenters;
 
 namespace Melnotro.VersionControl.Wpf.Views;
 

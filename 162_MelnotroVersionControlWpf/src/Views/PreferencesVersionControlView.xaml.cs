@@ -7,7 +7,6 @@ using RT_UIThemes;
 using System.Windows.Forms;
 using DockStyle = System.Windows.Forms.DockStyle;
 using Padding = System.Windows.Forms.Padding;
-using UserControl = System.Windows.Controls.UserControl;
 
 namespace Melnotro.VersionControl.Wpf.Views;
 

@@ -16,7 +16,7 @@ public class StorageManagerPanel : WpfServerView
 	/// </summary>
 	public void ViewPanelCreated()
 	{
-		((WpfServerPanelForm)Frm).Panel.DataContext = viewModel;
+		((WpfServerPanelForm)Frm).Control.DataContext = viewModel;
 	}
 
 	private readonly IStorageManagerViewModel viewModel;

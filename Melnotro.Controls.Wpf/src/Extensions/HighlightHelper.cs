@@ -36,6 +36,13 @@ namespace Melnotro.Controls.Wpf.Extensions
         /// Highlights the texts under <paramref name="element"/> that hold any of the comma-separated
         /// keywords (an options page's search), after taking back what the last call highlighted there.
         /// </summary>
+        /// <summary>Highlights the keywords in an element shown on a page; an element that is no framework element shows none.</summary>
+        public static void HighlightKeywords(this UIElement element, string commaList)
+        {
+            if (element is FrameworkElement frameworkElement)
+                frameworkElement.HighlightKeywords(commaList);
+        }
+
         public static void HighlightKeywords(this FrameworkElement element, string commaList)
         {
             if (element == null)

@@ -14,5 +14,12 @@ namespace Melnotro.Vcs.Common.Classes
         public int GetCount() => names.Count;
         /// <summary>Null for an index out of range.</summary>
         public string GetItems(int argIndex) => argIndex >= 0 && argIndex < names.Count ? names[argIndex] : null;
+        /// <summary>An index out of range removes nothing.</summary>
+        public void Delete(int argIndex)
+        {
+            if (argIndex >= 0 && argIndex < names.Count)
+                names.RemoveAt(argIndex);
+        }
+        public int IndexOf(string argFileName) => names.IndexOf(argFileName);
     }
 }

@@ -1,6 +1,6 @@
 // Stands in for the native host program's product information (RT_ClientServerInterface.IProductInfo):
 // the host stand-in's product names no sections or values, its UI features are the callers'
-// defaults and its PCB documents are of kind "PCB".
+// defaults, its PCB documents are of kind "PCB" and it has no main image list.
 using System;
 using RT_ClientServerInterface;
 
@@ -19,5 +19,7 @@ namespace Host
         }
 
         public String GetPCBDocumentKind() => "PCB";
+
+        public IntPtr MainImageListHandle() => IntPtr.Zero;
     }
 }

@@ -9,7 +9,7 @@ namespace Melnotro.VersionControl.Contracts.Models.Helpers
     /// </summary>
     public static class FileHelpers
     {
-        public static bool IsSameFile(string path1, string path2)
+        public static bool IsSameFile(this string path1, string path2)
         {
             if (path1 == null || path2 == null)
             {

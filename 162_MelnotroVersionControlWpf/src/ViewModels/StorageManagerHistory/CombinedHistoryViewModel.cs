@@ -63,7 +63,7 @@ public class CombinedHistoryViewModel : NotifyPropertyChangedBase, ICombinedHist
     }
 
     private bool CanLabelVersion(object obj) =>
-        SingleHistoryItemSelectedOfType(HistoryType.IcvanasServer);
+        SingleHistoryItemSelectedOfType(HistoryType.Revision);
 
     private void LabelVersionCommandExecute(object obj)
     {
@@ -80,7 +80,7 @@ public class CombinedHistoryViewModel : NotifyPropertyChangedBase, ICombinedHist
     /// </summary>
     private bool CanDeleteVersion(object obj) => 
         SelectedHistoryItems.Count != 0 && 
-        SelectedHistoryItems.All(x => x.HistoryType == HistoryType.IcvanasServer);
+        SelectedHistoryItems.All(x => x.HistoryType == HistoryType.Revision);
 
     private void DeleteVersionCommandExecute(object obj)
     {
@@ -92,7 +92,7 @@ public class CombinedHistoryViewModel : NotifyPropertyChangedBase, ICombinedHist
     /// Inverted match: enabled when exactly one item is selected and it is not a local one.
     /// </summary>
     private bool CanLocalRevert(object obj) =>
-        SingleHistoryItemSelectedOfType(HistoryType.IcvanasLocal, true);
+        SingleHistoryItemSelectedOfType(HistoryType.HistoryFile, true);
 
     private void LocalRevertCommandExecute(object obj)
     {
@@ -100,7 +100,7 @@ public class CombinedHistoryViewModel : NotifyPropertyChangedBase, ICombinedHist
     }
 
     private bool CanOpenVersion(object obj) =>
-        SingleHistoryItemSelectedOfType(HistoryType.IcvanasLocal, true);
+        SingleHistoryItemSelectedOfType(HistoryType.HistoryFile, true);
 
     private void OpenVersionCommandExecute(object obj)
     {

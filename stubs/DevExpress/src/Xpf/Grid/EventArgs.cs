@@ -170,10 +170,13 @@ namespace DevExpress.Xpf.Grid {
 
     /// <summary>A row was double-clicked: where, and whether the handler dealt with it.</summary>
     public class RowDoubleClickEventArgs : RoutedEventArgs {
-        public RowDoubleClickEventArgs(TableViewHitInfo hitInfo) {
+        public RowDoubleClickEventArgs(TableViewHitInfo hitInfo, System.Windows.Input.MouseButton changedButton = System.Windows.Input.MouseButton.Left) {
             HitInfo = hitInfo;
+            ChangedButton = changedButton;
         }
         public TableViewHitInfo HitInfo { get; }
+        /// <summary>The mouse button that was double-clicked.</summary>
+        public System.Windows.Input.MouseButton ChangedButton { get; }
     }
 
     /// <summary>The focused row moved.</summary>

@@ -1,0 +1,8 @@
+using RT_ClientServerInterface;
+
+namespace Melnotro.VersionControl.Contracts.Interfaces
+{
+    public interface IDesignRepositoriesOptionsFormDataManager : IOptionsFormDataManager
+    {
+    }
+}

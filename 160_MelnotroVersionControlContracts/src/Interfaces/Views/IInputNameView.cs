@@ -1,0 +1,9 @@
+namespace Melnotro.VersionControl.Contracts.Interfaces.Views
+{
+    /// <summary>
+    /// The view of the name input window; its dialog shows it with its view model as data context.
+    /// </summary>
+    public interface IInputNameView
+    {
+    }
+}

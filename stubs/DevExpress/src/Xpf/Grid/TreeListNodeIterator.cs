@@ -1,0 +1,25 @@
+// Stand-in for the DevExpress library (see the README's stand-ins table): only what the tree calls.
+using System.Collections.Generic;
+
+namespace DevExpress.Xpf.Grid {
+    /// <summary>Walks tree list nodes depth first: each node, then its children when the walk is deep.</summary>
+    public class TreeListNodeIterator {
+        private readonly IEnumerator<TreeListNode> nodes;
+
+        public TreeListNodeIterator(IEnumerable<TreeListNode> nodes, bool deep) {
+            this.nodes = Walk(nodes, deep).GetEnumerator();
+        }
+
+        public TreeListNode Current => nodes.Current;
+
+        public bool MoveNext() => nodes.MoveNext();
+
+        private static IEnumerable<TreeListNode> Walk(IEnumerable<TreeListNode> nodes, bool deep) {
+            foreach (var node in nodes) {
+                yield return node;
+                if (!deep) continue;
+                foreach (var child in Walk(node.Nodes, true)) yield return child;
+            }
+        }
+    }
+}
