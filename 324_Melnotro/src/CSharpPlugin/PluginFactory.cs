@@ -2,6 +2,7 @@ using RT_ClientServerInterface;
 using System.Runtime.InteropServices;
 using Melnotro.VersionControl.Contracts;
 using Melnotro.VersionControl.Contracts.Interfaces;
+using IoC = Melnotro.VersionControl.Contracts.IoC;
 
 namespace CSharpPlugin
 {
@@ -21,7 +22,7 @@ namespace CSharpPlugin
         {
             // The client argument is never read here; host services come from GlobalVars during
             // initialization, which must run before the resolve below.
-            Melnotro.VersionControl.Bootstrapper.Initialize( IoC.Container );
+            Melnotro.VersionControl.Bootstrapper.Initialize( IoC.Container.Instance );
 
             // This returns the same module instance the bootstrapper resolved, because it was
             // registered with container lifetime.

@@ -1,17 +1,12 @@
 using System.Linq;
 using Melnotro.Edp.Classes;
 using Melnotro.Edp.Interfaces;
-using Melnotro.VersionControl.Contracts.ExtensionMethods;
 using Melnotro.VersionControl.Contracts.Interfaces;
 using Melnotro.VersionControl.Contracts.Models;
 using Melnotro.VersionControl.InversionOfControl;
 using DXP;
 using RT_ClientServerInterface;
 using RT_CollaborativeEditing.Interfaces;
-using RT_EDPCORE;
-using RT_ExportDataParameter;
-using RT_ReferenceResolve;
-using RT_VCSProject;
 
 namespace Melnotro.VersionControl
 {
@@ -32,7 +27,9 @@ namespace Melnotro.VersionControl
 				.RegisterInstanceFactoryMethodFor<ICollaborativeEditingNotificationManager>( GlobalVars.Client.GetServerModuleByName( "CollaborativeEditing" ) as ICollaborativeEditingNotificationManager, Lifetime.Container )
 				.Register<IVersionControlServerModule, VersionControlServerModule>( Lifetime.Container )
 				.Register<RT_VCSFileNames.IVcsFileNames, VcsFileNames>()
-				.Register<IParameterParser, Commands.ParameterParser>();
+				.Register<IParameterParser, Commands.ParameterParser>()
+				.Register<IVcsCommandService, Commands.VcsCommandService>( Lifetime.Container )
+				.RegisterInstance( container, Lifetime.Container );
 
 			// Sub-bootstrappers run after the host registrations so their services can depend on
 			// them.

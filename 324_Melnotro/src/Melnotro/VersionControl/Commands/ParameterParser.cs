@@ -129,10 +129,10 @@ public class ParameterParser : IParameterParser
 		}
 		ParameterList parameters2 = new ParameterList(parameters);
 		vcsCommandData.ParameterList = parameters2;
-		vcsCommandData.TestConnection = parameters2.GetParameterValueDef("TestConnection", defValue: false);
-		vcsCommandData.ExecuteFetch = parameters2.GetParameterValueDef("ExecuteFetch", defValue: false);
-		vcsCommandData.SilentMode = parameters2.GetParameterValueDef("SilentMode", defValue: false);
-		vcsCommandData.DocumentPath = parameters2.GetParameterValueDef<string>("DocumentPath", (string)null);
+		vcsCommandData.TestConnection = parameters2.GetParameterValueDef("TestConnection", false);
+		vcsCommandData.ExecuteFetch = parameters2.GetParameterValueDef("ExecuteFetch", false);
+		vcsCommandData.SilentMode = parameters2.GetParameterValueDef("SilentMode", false);
+		vcsCommandData.DocumentPath = parameters2.GetParameterValueDef("DocumentPath", (string)null);
 		bool flag = false;
 		// The target comes from ObjectKind. A missing or unparseable ObjectKind is Unspecified,
 		// which returns null unless the DBLib checkout flag was set.

@@ -1,0 +1,120 @@
+using System;
+using System.Text;
+using DXP;
+using Melnotro.VersionControl.Commands;
+using Melnotro.VersionControl.Contracts.Interfaces;
+using Melnotro.VersionControl.Contracts.Interfaces.Background;
+using Melnotro.VersionControl.InversionOfControl;
+using RT_ClientServerInterface;
+using RT_VcsInterfaces;
+using RT_VCSFileNames;
+
+namespace Melnotro.VersionControl;
+
+/// <summary>
+/// The version-control server module ("VersionControl"): its commands (CommandsDefinitions) run
+/// through the command service; it answers the host's version-control manager (statuses,
+/// revisions, refresh) through the extension's services and its licence checks through the host.
+/// </summary>
+public class VersionControlServerModule : ServerModule, IVersionControlServerModule, IVcsManager, IServerSecurity
+{
+	private readonly DependencyContainer container;
+
+	public VersionControlServerModule(IClient client, DependencyContainer container)
+		: base(client, CommandsDefinitions.VersionControl)
+	{
+		this.container = container;
+	}
+
+	private IVcsCommandService CommandService => container.Resolve<IVcsCommandService>();
+
+	protected override IServerDocument NewDocumentInstance(string kind, string fileName) => null;
+
+	protected override void InitializeCommands()
+	{
+		var launcher = (CommandLauncher)CommandLauncher;
+		launcher.RegisterCommand(CommandsDefinitions.VersionControl, RunVersionControl, GetVersionControlState);
+		launcher.RegisterCommand(CommandsDefinitions.AddProjectUrl, (v, p) => CommandService.ExecuteVcsCommand(container.Resolve<IParameterParser>().GetVcsAddProjectCommandData(p.ToString())));
+		launcher.RegisterCommand(CommandsDefinitions.RevertToRevisionUrl, (v, p) => CommandService.ExecuteRevertToRevisionUrlCommand(p));
+		Register(CommandsDefinitions.CheckOut, _ => CommandService.ExecuteCheckOutCommand(), _ => CommandService.GetCheckOutCommandState());
+		Register(CommandsDefinitions.Open, p => CommandService.ExecuteOpenCommand(p), _ => CommandService.GetOpenCommandState());
+		Register(CommandsDefinitions.Delete, _ => CommandService.ExecuteDeleteCommand(), _ => CommandService.GetDeleteCommandState());
+		Register(CommandsDefinitions.Rename, _ => CommandService.ExecuteRenameCommand(), _ => CommandService.GetRenameCommandState());
+		Register(CommandsDefinitions.Copy, _ => CommandService.ExecuteCopyCommand(), _ => CommandService.GetCopyCommandState());
+		Register(CommandsDefinitions.Paste, _ => CommandService.ExecutePasteCommand(), _ => CommandService.GetPasteCommandState());
+		Register(CommandsDefinitions.DeleteFolder, _ => CommandService.ExecuteDeleteFolderCommand(), _ => CommandService.GetDeleteFolderCommandState());
+		Register(CommandsDefinitions.RenameFolder, _ => CommandService.ExecuteRenameFolderCommand(), _ => CommandService.GetRenameFolderCommandState());
+		Register(CommandsDefinitions.CompareHistory, p => CommandService.ExecuteCompareHistoryCommand(p), p => CommandService.GetCompareHistoryCommandState(p));
+		Register(CommandsDefinitions.ShowExplorer, _ => CommandService.ExecuteShowExplorerCommand(), _ => CommandService.GetShowExplorerCommandState());
+		Register(CommandsDefinitions.ShowHistory, _ => CommandService.ExecuteShowHistoryCommand(), _ => CommandService.GetShowHistoryCommandState());
+		Register(CommandsDefinitions.Refresh, p => CommandService.ExecuteRefreshCommand(p), p => CommandService.GetRefreshCommandState(p));
+		Register(CommandsDefinitions.NewFolder, _ => CommandService.ExecuteNewFolderCommand(), _ => CommandService.GetNewFolderCommandState());
+		Register(CommandsDefinitions.LocalRevert, _ => CommandService.ExecuteLocalRevertCommand(), _ => CommandService.GetLocalRevertCommandState());
+		Register(CommandsDefinitions.ShowAutobackups, _ => CommandService.ExecuteShowAutobackupsCommand(), _ => CommandService.GetShowAutobackupsCommandState());
+		Register(CommandsDefinitions.ToggleExplorerView, _ => CommandService.ExecuteToggleExplorerViewCommand(), _ => CommandService.GetToggleExplorerViewCommandState());
+		Register(CommandsDefinitions.LabelVersion, _ => CommandService.ExecuteLabelVersionCommand(), _ => CommandService.GetLabelVersionCommandState());
+		Register(CommandsDefinitions.DeleteVersion, _ => CommandService.ExecuteDeleteVersionCommand(), _ => CommandService.GetDeleteVersionCommandState());
+		Register(CommandsDefinitions.OpenVersion, _ => CommandService.ExecuteOpenVersionCommand(), _ => CommandService.GetOpenVersionCommandState());
+		Register(CommandsDefinitions.CompareRevisions, p => CommandService.ExecuteCompareRevisionsCommand(p), p => CommandService.GetCompareRevisionsCommandState(p));
+		Register(CommandsDefinitions.OpenRevision, _ => CommandService.ExecuteOpenRevisionCommand(), _ => CommandService.GetOpenRevisionCommandState());
+		Register(CommandsDefinitions.DeleteHistory, _ => CommandService.ExecutePurgeHistoryCommand(), _ => CommandService.GetPurgeHistoryCommandState());
+		Register(CommandsDefinitions.HideNotInProject, _ => CommandService.ExecuteHideNotInProjectCommand(), _ => CommandService.GetHideNotInProjectCommandState());
+		Register(CommandsDefinitions.CompareFiles, _ => CommandService.ExecuteCompareFilesCommand(), _ => CommandService.GetCompareFilesCommandState());
+		Register(CommandsDefinitions.ResolveConflict, p => RunVersionControl(null, p), p => GetVersionControlState(p));
+	}
+
+	private void Register(string name, Action<StringBuilder> run, Func<StringBuilder, ICommandState> state)
+	{
+		((CommandLauncher)CommandLauncher).RegisterCommand(name, (view, parameters) => run(parameters),
+			(IServerDocumentView view, StringBuilder parameters, ref bool enabled, ref bool @checked, ref bool visible, StringBuilder caption, StringBuilder imageFile) =>
+			{
+				var commandState = state(parameters);
+				enabled = commandState.Enabled;
+				visible = commandState.Visible;
+			});
+	}
+
+	/// <summary>The Action the parameters name, on the project, document or folder they name.</summary>
+	private void RunVersionControl(IServerDocumentView view, StringBuilder parameters)
+	{
+		var data = container.Resolve<IParameterParser>().GetVcsCommandData(parameters.ToString());
+		if (data != null)
+		{
+			data.View = view;
+			CommandService.ExecuteVcsCommand(data);
+		}
+	}
+
+	private ICommandState GetVersionControlState(StringBuilder parameters) =>
+		CommandService.GetVersionControlState(container.Resolve<IParameterParser>().GetVcsCommandData(parameters.ToString()));
+
+	private void GetVersionControlState(IServerDocumentView view, StringBuilder parameters, ref bool enabled, ref bool @checked, ref bool visible, StringBuilder caption, StringBuilder imageFile)
+	{
+		var state = GetVersionControlState(parameters);
+		enabled = state.Enabled;
+		visible = state.Visible;
+	}
+
+	private IVcsBackgroundService BackgroundService => container.Resolve<IVcsBackgroundService>();
+
+	public bool IsVCSActive() => container.Resolve<IVcsPreferences>().IsVcsEnabled();
+
+	public IVcsRevisions GetRevisions(IVcsProject argProject, string argFileName) => BackgroundService.GetRevisions(argProject, argFileName);
+
+	public void Refresh(IVcsFileNames argFileNames) => BackgroundService.InvalidateSilently(argFileNames);
+
+	public TVCSStatusSet GetDocumentStatus(string argFileName) => container.Resolve<IVcsProjectService>().GetFileStatusForFileInCurrentProject(argFileName);
+
+	public bool WarnIfAES_SVN(IVcsProject argProject, bool argAllowDontShowThisAgain) => CommandService.WarnIfAES_SVN(argProject, argAllowDontShowThisAgain);
+
+	public string GetTemporaryRevisionFilePath(string argFileName, string argRevision) =>
+		container.Resolve<IHistoryComparerService>().GetRevisionFileName(container.Resolve<IVcsProjectService>().GetVcsProjectFromPath(argFileName), argRevision, argFileName);
+
+	public IFileNamesFactory GetVcsFileNamesFactory() => container.Resolve<IVcsFileNamesFactory>() as IFileNamesFactory;
+
+	public TVCSStatusSet BackgroundGetStatus(IVcsProject argProject, string argFileName) => BackgroundService.BackgroundGetStatus(argProject, argFileName);
+
+	/// <summary>The host's licence decides; without the host's answer nothing is licensed.</summary>
+	public bool IsTechnologySetSupported(string argTechnologySet) =>
+		(Client?.GetClientAPI() as IClientAPI_AgileInterface)?.IsTechnologySetSupported(argTechnologySet) ?? false;
+}
