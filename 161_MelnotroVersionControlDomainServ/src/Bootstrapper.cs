@@ -31,6 +31,7 @@ namespace Melnotro.VersionControl.DomainServices
                      .Register<IProviderDefinitions, ProviderDefinitions>(Lifetime.Container)
                      .Register<IProviderLoader, ProviderLoader>(Lifetime.Container)
                      .Register<IVcsProviderManager, VcsProviderManager>(Lifetime.Container)
+                     .Register<IVcsPreferences, VcsPreferences>(Lifetime.Container)
                      .Register<IVcsProjectMetadataCacheStorage, VcsProjectMetadataCache>(Lifetime.Container)
                      .Register<INotificationService, NotificationService>(Lifetime.Container)
                      .Register<IVcsBackgroundService, VcsBackgroundService>(Lifetime.Container)

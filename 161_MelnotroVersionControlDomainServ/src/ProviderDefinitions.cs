@@ -10,8 +10,8 @@ using System.IO;
 namespace Melnotro.VersionControl.DomainServices
 {
     /// <summary>
-    /// Metadata for every TProviderType. The three tables below must have a key for each enum
-    /// value, or the constructor throws on the lookup.
+    /// Metadata for every provider type of the host's tables. The three tables below must have a
+    /// key for each of them, or the constructor throws on the lookup.
     /// </summary>
     public class ProviderDefinitions : IProviderDefinitions
     {
@@ -52,9 +52,10 @@ namespace Melnotro.VersionControl.DomainServices
 
         public ProviderDefinitions()
         {
-            // One entry per enum value, in enum order, so ProvidersMetadata always holds a None
-            // entry for the fallbacks below.
-            foreach (var type in Enum.GetValues((typeof(TProviderType))).Cast<TProviderType>().Distinct())
+            // One entry per provider the host's tables describe, in enum order, so ProvidersMetadata
+            // always holds a None entry for the fallbacks below; the kinds another version names
+            // (FTP, WebDAV ... at the enum's end) have no provider here.
+            foreach (var type in Enum.GetValues((typeof(TProviderType))).Cast<TProviderType>().Distinct().Where(Consts.cVCSProviderTypeIDs.ContainsKey))
             {
                 var providerMetadata = new ProviderMetadata(
                     type,

@@ -7,7 +7,6 @@ namespace Host
 {
     public partial class HostClientApi
     {
-        string IClientAPI_Interface.SpecialFolder_MelnotroApplicationData() => throw new NotImplementedException();
         string IClientAPI_Interface.GetPrevSettings_SpecialKey_SoftwareMelnotroAppDXP(int argPreviousVersionIndex) => throw new NotImplementedException();
         string IClientAPI_Interface.GetPrevSettings_SpecialFolder_MelnotroApplicationData(int argPreviousVersionIndex) => throw new NotImplementedException();
         IEncryptUtils IClientAPI_Interface.GetEncryptUtils() => throw new NotImplementedException();

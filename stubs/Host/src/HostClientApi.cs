@@ -1,5 +1,5 @@
 // Stands in for the native host program's client API (RT_ClientServerInterface.IClientAPI_Interface):
-// the special folders the plug-ins ask for, the dialog manager, the user's registry key of the program, the client's options, and no log manager; its analytics monitor records nothing. The library folder is the one given on the host's
+// the special folders the plug-ins ask for (the application data folder: Melnotro/Host in the user's), the dialog manager, the user's registry key of the program, the client's options, and no log manager; its analytics monitor records nothing. The library folder is the one given on the host's
 // command line (--library); the system folder is the folder of the host and of Melnotro.DotNetSupport.
 using System;
 using System.IO;
@@ -33,6 +33,10 @@ namespace Host
 
         /// <summary>The program's key below HKEY_CURRENT_USER, under which plug-ins keep their settings.</summary>
         public String SpecialKey_SoftwareMelnotroAppDXP() => @"Software\Melnotro\Host";
+
+        // The program's application data folder: Melnotro/Host in the user's.
+        public String SpecialFolder_MelnotroApplicationData() =>
+            Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Melnotro", "Host");
 
         /// <summary>The host stand-in tracks no usage: its monitor records nothing.</summary>
         public global::RT_AnalyticsMonitorInterface.IAnalyticsMonitor GetAnalyticsMonitor() => analyticsMonitor;

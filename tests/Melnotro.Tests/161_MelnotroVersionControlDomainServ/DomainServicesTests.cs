@@ -102,6 +102,29 @@ namespace Melnotro.Tests.VersionControlDomainServices
         }
 
         [Fact]
+        public void ProvidersNotStoredTakeTheirDefaultAndTheStoredOnesComeBackOnImport()
+        {
+            var client = new Host.HostClient(TextWriter.Null, null, new Dictionary<string, string>());
+            var definitions = new ProviderDefinitions();
+            var manager = HostFake<IVcsProviderManager>.Of((m, a) => null);
+            var preferences = new VcsPreferences(client, definitions, manager);
+            var git = definitions.GetProviderByType(TProviderType.ptGIT);
+            Assert.Equal(git.DefaultEnabled, preferences.GetProviderEnabled(TProviderType.ptGIT));
+
+            foreach (var metadata in definitions.ProvidersMetadata)
+                preferences.SetProviderEnabled(metadata.ProviderType, metadata.ProviderType == TProviderType.ptLocalOnly);
+            Assert.False(preferences.IsVcsEnabled());
+            preferences.SetProviderEnabled(TProviderType.ptGIT, true);
+            preferences.SetHideNotInProject(true);
+            preferences.ExportToIni();
+
+            var imported = new VcsPreferences(client, definitions, manager);
+            Assert.True(imported.IsVcsEnabled());
+            Assert.False(imported.GetProviderEnabled(TProviderType.ptSVN));
+            Assert.True(imported.GetHideNotInProject());
+        }
+
+        [Fact]
         public void TheMetadataCacheKeysPathsByEitherSeparatorAndCase()
         {
             char separator = Path.DirectorySeparatorChar, alternative = Path.AltDirectorySeparatorChar;
