@@ -2,11 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
-using Melnotro.Dxp.Edms.VaultClient.ClassicClientSyncContext;
-using Melnotro.Dxp.Edms.VaultClient.ULB;
 using Melnotro.Sdk.DxpAppServer;
 using Melnotro.Sdk.DxpAppServer.VaultServiceProxy;
-using Basic.DotNetHelpers;
 
 namespace Melnotro.Dxp.Edms.VaultClient;
 
@@ -338,7 +335,7 @@ internal static class EdmsExtensions
         {
             // New state changes are added through a list adapter over the revision's own
             // state-change collection.
-            RT_InterfaceListAdapter.IInterfaceListAdapter stateChanges = Factory.CreateInterfaceListAdapter(revision.GetLifeCycleStateChanges());
+            RT_InterfaceListAdapter.IInterfaceListAdapter stateChanges = Basic.DotNetHelpers.Factory.CreateInterfaceListAdapter(revision.GetLifeCycleStateChanges());
             foreach (ALU_LifeCycleStateChange aluStateChange in aluRevision.StateChanges)
             {
                 // Each state change gets the shared record fields first, then its revision,

@@ -92,7 +92,7 @@ namespace Melnotro.Dxp.Edms.VaultClient
             if (argOptions.ContainsValue(TEDMS_GetOption.GET_OPTION_RECURSIVE_SEARCH))
                 options.Add(VaultRequestOption.RecursiveSearch);
             if (argOptions.ContainsValue(TEDMS_GetOption.GET_OPTION_SEARCH_INCLUDE_SYSTEM_FOLDER))
-                options.Add(VaultRequestOption.IncludeSysFolder);
+                options.Add(VaultRequestOption.IncludeSystemFolders);
             if (argOptions.ContainsValue(TEDMS_GetOption.GET_OPTION_CONVERT_DATA_TO_ENUM))
                 options.Add(VaultRequestOption.ConvertDataToEnum);
             // A blank filter is passed to the result as true, so the result can tell a request for

@@ -29,6 +29,12 @@ namespace Melnotro.Sdk.DxpAppServer
         IncludeSystemFolders,
         RecursiveParentsRequest,
         IncludeParentStructure,
-        IncludeSubFolders
+        IncludeSubFolders,
+        Parameters,
+        BaseInfo,
+        DataFields,
+        RecursiveSearch,
+        ConvertDataToEnum,
+        NoFolderPath
     }
 }

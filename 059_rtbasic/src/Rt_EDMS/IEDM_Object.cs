@@ -10,5 +10,8 @@ namespace Rt_EDMS
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IEDM_Object
     {
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IEDM_Object Replicate();
+        void CopyTo([In, MarshalAs(UnmanagedType.Interface)] IEDM_Object argObject);
     }
 }

@@ -18,5 +18,6 @@ namespace Rt_EDMS
         void SetMessage([In, MarshalAs(UnmanagedType.BStr)] string argValue);
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetFirstErrorMessage();
+        void SetFaultCode([In, MarshalAs(UnmanagedType.BStr)] string argValue);
     }
 }

@@ -30,6 +30,13 @@ namespace Rt_EDMS
         [return: MarshalAs(UnmanagedType.I1)]
         bool GetCanUpdate();
         int GetParameterCount();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_FolderParameter GetParameter([In] int argIndex);
+        void RemoveAllParameters();
+        void AddFolderParameter([In, MarshalAs(UnmanagedType.Interface)] IULB_FolderParameter argParameter);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetIsShared();
+        void SetIsShared([In, MarshalAs(UnmanagedType.I1)] bool argValue);
         int GetSubFolderCount();
         [return: MarshalAs(UnmanagedType.Interface)]
         IULB_Folder GetSubFolder([In] int argIndex);

@@ -8,7 +8,7 @@ namespace Rt_EDMS
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface IULB_ItemRevision
+    public interface IULB_ItemRevision : IEDM_ParameterizedRecord
     {
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetGUID();
@@ -42,6 +42,9 @@ namespace Rt_EDMS
         string GetLifeCycleStateGUID();
         void SetLifeCycleStateGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
         void SetAncestorRevisionGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetAncestorRevisionGUID();
+        void ClearParameters();
         double GetReleaseDate();
         void SetReleaseDate([In] double argValue);
         double GetCreatedDate();
@@ -76,7 +79,7 @@ namespace Rt_EDMS
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetParameterByName([In, MarshalAs(UnmanagedType.BStr)] string argName);
         void SetParameter([In, MarshalAs(UnmanagedType.BStr)] string argName, [In, MarshalAs(UnmanagedType.BStr)] string argValue);
-        void SetParameterWithRealValue([In, MarshalAs(UnmanagedType.BStr)] string argName, [In, MarshalAs(UnmanagedType.BStr)] string argValue, [In, MarshalAs(UnmanagedType.BStr)] string argRealValue, [In, MarshalAs(UnmanagedType.BStr)] string argType);
+        void SetParameterWithRealValue([In, MarshalAs(UnmanagedType.BStr)] string argName, [In, MarshalAs(UnmanagedType.BStr)] string argValue, [In, MarshalAs(UnmanagedType.BStr)] string argType, [In] double argRealValue);
         [return: MarshalAs(UnmanagedType.I1)]
         bool IsSnippet();
         [return: MarshalAs(UnmanagedType.I1)]

@@ -25,5 +25,13 @@ namespace Rt_EDMS
         void SetGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
         void SetHRID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
         void SetTextColor([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        void SetDescription([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        void SetIndex([In] int argValue);
+        void SetStageGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        void SetDefinitionGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        void SetIsInitialState([In, MarshalAs(UnmanagedType.I1)] bool argValue);
+        void SetColor([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        void SetIsVisible([In, MarshalAs(UnmanagedType.I1)] bool argValue);
+        void SetIsApplicable([In, MarshalAs(UnmanagedType.I1)] bool argValue);
     }
 }

@@ -15,5 +15,9 @@ namespace Rt_EDMS
         double GetLastModifiedDate();
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetItemRevisionGUID();
+        void SetItemRevisionGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        void SetStateTransitionGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        void SetStateAfterGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        void SetNote([In, MarshalAs(UnmanagedType.BStr)] string argValue);
     }
 }

@@ -11,5 +11,8 @@ namespace Rt_EDMS
         eGO_ContextItems,
         eGO_WorkflowUrl,
         eEDMGetOption_CurrentCfg,
+        GET_OPTION_RECURSIVE_SEARCH,
+        GET_OPTION_SEARCH_INCLUDE_SYSTEM_FOLDER,
+        GET_OPTION_CONVERT_DATA_TO_ENUM,
     }
 }

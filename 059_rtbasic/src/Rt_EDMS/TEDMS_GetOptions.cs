@@ -28,5 +28,11 @@ namespace Rt_EDMS
                 Basic.SetConverter<TEDMS_GetOption>.Union(ref result.RawData, left.RawData, right.RawData);
             return result;
         }
+
+        public TEDMS_GetOption[] GetValues() => Basic.SetConverter<TEDMS_GetOption>.ByteArrayToSet(RawData);
+
+        public void Set(TEDMS_GetOption value) => Basic.SetConverter<TEDMS_GetOption>.SetValue(value, ref RawData);
+
+        public bool ContainsValue(TEDMS_GetOption value) => Basic.SetConverter<TEDMS_GetOption>.ContainsValue(value, RawData);
     }
 }

@@ -19,5 +19,7 @@ namespace Rt_EDMS
         eVF_AsyncComms,
         eEDMVAULT_RefreshIfOldTimeStampBased,
         eEDMVAULT_SavedStateIfPossible,
+        EDM_VAULT_UPDATE_CACHE,
+        EDM_VAULT_RUN_SYNCHRONOUSLY,
     }
 }

@@ -33,5 +33,7 @@ namespace Rt_EDMS
         {
             Basic.SetConverter<TEDMS_VaultFlag>.SetValue(value, ref RawData);
         }
+
+        public bool ContainsValue(TEDMS_VaultFlag value) => Basic.SetConverter<TEDMS_VaultFlag>.ContainsValue(value, RawData);
     }
 }

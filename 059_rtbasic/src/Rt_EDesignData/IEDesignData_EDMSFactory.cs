@@ -19,5 +19,13 @@ namespace Rt_EDesignData
         IULB_Folder CreateFolder();
         [return: MarshalAs(UnmanagedType.Interface)]
         IULB_LifeCycleState CreateLifeCycleState();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_LifeCycleStateChange CreateLifeCycleStateChange();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_FolderType CreateFolderType();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_FolderParameter CreateFolderParameter();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IEDM_RecordResult CreateRecordResult();
     }
 }

@@ -18,6 +18,8 @@ namespace Melnotro.Dxp.Edms.VaultClient.Objects
             message = argMessage;
         }
 
+        public string GetFirstErrorMessage() => success ? null : message;
+
         public void SetFaultCode(string argValue) => faultCode = argValue;
         public string GetFaultCode() => faultCode;
         /// <summary>

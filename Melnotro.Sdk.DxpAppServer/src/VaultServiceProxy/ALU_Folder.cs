@@ -8,6 +8,9 @@ namespace Melnotro.Sdk.DxpAppServer.VaultServiceProxy
     public class ALU_Folder : ALU_Object
     {
         public string ParentFolderGUID { get; set; }
+        public string Description { get; set; }
+        /// <summary>Whether the folder is shared with other users.</summary>
+        public bool IsShared { get; set; }
 
         public List<ALU_FolderParameter> FolderParameters { get; set; }
 

@@ -6,5 +6,6 @@ namespace Melnotro.Sdk.DxpAppServer.VaultServiceProxy
     public class ALU_FolderParameter : ALU_Object
     {
         public string DefaultValue { get; set; }
+        public string FolderGUID { get; set; }
     }
 }

@@ -29,16 +29,14 @@ namespace Melnotro.Sdk.DxpAppServer.VaultServiceProxy
 
         public string AncestorItemRevisionGUID { get; set; }
 
-        public string CreatedByGUID { get; set; }
-
-        public string CreatedByName { get; set; }
-
         public List<ALU_ItemRevisionParameter> RevisionParameters { get; set; } = new List<ALU_ItemRevisionParameter>();
 
         /// <summary>The levels of the revision ID ("1", "A" ...), as the item's naming scheme numbers them.</summary>
         public List<string> RevisionIdLevels { get; set; } = new List<string>();
-
-        public DateTime CreatedAt { get; set; }
+        public List<string> RevisionIdSeparators { get; set; } = new List<string>();
+        public string ItemDescription { get; set; }
+        /// <summary>The changes of lifecycle state the revision went through.</summary>
+        public List<ALU_LifeCycleStateChange> StateChanges { get; set; } = new List<ALU_LifeCycleStateChange>();
 
         /// <summary>Whether its item is active (not deleted).</summary>
         public bool IsActive { get; set; }

@@ -11,5 +11,9 @@ namespace Melnotro.Sdk.DxpAppServer.VaultServiceProxy
         public string ChildItemRevisionGUID { get; set; }
 
         public string Data { get; set; }
+        public string ParentVaultGUID { get; set; }
+        public string ChildVaultGUID { get; set; }
+        public string LinkTypeGUID { get; set; }
+        public System.Collections.Generic.List<ALU_ItemRevisionLinkParameter> LinkParameters { get; set; } = new System.Collections.Generic.List<ALU_ItemRevisionLinkParameter>();
     }
 }

@@ -6,5 +6,8 @@ namespace Melnotro.Sdk.DxpAppServer.VaultServiceProxy
     public class ALU_ItemRevisionParameter : ALU_Object
     {
         public string ParameterValue { get; set; }
+        /// <summary>The value as a number (invariant text), where the parameter's type has one.</summary>
+        public string ParameterRealValue { get; set; }
+        public string ParameterTypeGUID { get; set; }
     }
 }

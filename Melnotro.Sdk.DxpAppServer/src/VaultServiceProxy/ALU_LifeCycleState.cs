@@ -6,6 +6,14 @@ namespace Melnotro.Sdk.DxpAppServer.VaultServiceProxy
     public class ALU_LifeCycleState : ALU_Object
     {
         public string TextColor { get; set; }
+        public string Description { get; set; }
+        /// <summary>The state's position in its lifecycle.</summary>
+        public int StateIndex { get; set; }
+        public string LifeCycleStageGUID { get; set; }
+        public string LifeCycleDefinitionGUID { get; set; }
+        /// <summary>The state's colour, hexadecimal text as TextColor.</summary>
+        public string Color { get; set; }
+        public bool IsVisible { get; set; }
 
         /// <summary>Whether revisions in this state may be used (placed) in designs.</summary>
         public bool IsApplicable { get; set; }

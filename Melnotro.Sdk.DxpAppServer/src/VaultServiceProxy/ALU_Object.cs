@@ -11,5 +11,11 @@ namespace Melnotro.Sdk.DxpAppServer.VaultServiceProxy
         public string GUID { get; set; }
 
         public string HRID { get; set; }
+        public string CreatedByGUID { get; set; }
+        public string CreatedByName { get; set; }
+        public System.DateTime CreatedAt { get; set; }
+        public string LastModifiedByGUID { get; set; }
+        public string LastModifiedByName { get; set; }
+        public System.DateTime LastModifiedAt { get; set; }
     }
 }

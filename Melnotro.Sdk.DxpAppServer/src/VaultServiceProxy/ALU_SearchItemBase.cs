@@ -12,7 +12,6 @@ namespace Melnotro.Sdk.DxpAppServer.VaultServiceProxy
     {
         public List<string> Parameters { get; set; } = new List<string>();
 
-        public DateTime CreatedAt { get; set; }
     }
 
     /// <summary>A found object with its parameters typed.</summary>

@@ -13,6 +13,5 @@ namespace Melnotro.Sdk.DxpAppServer.VaultServiceProxy
         /// <summary>The family of tags it belongs to (the component types' family among them).</summary>
         public string TagFamilyGUID { get; set; }
 
-        public DateTime CreatedAt { get; set; }
     }
 }

@@ -1,0 +1,15 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Rt_EDMS
+{
+    /// <summary>
+    /// A type of vault folder.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IULB_FolderType
+    {
+        void SetDescription([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+    }
+}
