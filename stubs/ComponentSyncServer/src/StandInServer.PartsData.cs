@@ -11,6 +11,11 @@
 //   /RequestMultipleSupplierComponentsByPartNumberForMelnotro       per query item the offers of that supplier and supplier
 //                                                     part number with their components
 //   /RequestPartNumberSuggestion                      components whose part number starts with the query, up to the limit
+//   /RequestManufacturerComponentsByFacetedSearchForMelnotroEx      the keyword search within the categories asked for (all
+//                                                     without), with the count of found components per category
+//   /RequestGetComponentCategories                    the categories a test adds
+//   /4322A156-A806-4538-8D4C-8DE6FD7DE406             a component's alternatives a test adds, of at least the confidence
+//                                                     asked, most confident first, one page (offset, limit)
 // Part numbers and names compare ignoring case; an exact match compares whole part numbers, otherwise
 // a part number holding the asked one matches. Other requests answer 404; without the session, 401.
 using System;
@@ -29,6 +34,8 @@ namespace ComponentSyncServer
         private readonly List<JObject> partsDataSuppliers = new List<JObject>();
         private readonly List<JObject> partsDataComponents = new List<JObject>();
         private readonly List<JObject> partsDataOffers = new List<JObject>();
+        private readonly List<JObject> partsDataCategories = new List<JObject>();
+        private readonly List<(long Component, long Alternative, double Confidence)> partsDataAlternatives = new List<(long, long, double)>();
 
         /// <summary>The parts data service's address, as its client takes it.</summary>
         public string PartsDataAddress => Address + PartsDataPath;
@@ -40,12 +47,26 @@ namespace ComponentSyncServer
                     new JProperty("Aliases", new JArray(aliases)), new JProperty("IsPreferred", false)));
         }
 
-        public void AddPartsDataComponent(long id, string manufacturer, string partNumber, string description)
+        public void AddPartsDataComponent(long id, string manufacturer, string partNumber, string description, int? categoryId = null)
         {
             lock (sync)
                 partsDataComponents.Add(new JObject(new JProperty("ManufacturerComponentId", id),
                     new JProperty("ManufacturerName", manufacturer), new JProperty("ManufacturerPartNumber", partNumber),
-                    new JProperty("Description", description)));
+                    new JProperty("Description", description), new JProperty("CategoryId", categoryId)));
+        }
+
+        public void AddPartsDataCategory(int id, string name, int? parentId = null)
+        {
+            lock (sync)
+                partsDataCategories.Add(new JObject(new JProperty("CategoryId", id), new JProperty("CategoryName", name),
+                    new JProperty("ParentCategoryId", parentId)));
+        }
+
+        /// <summary>An alternative to a component, with the service's confidence in it (0-100).</summary>
+        public void AddPartsDataAlternative(long componentId, long alternativeId, double confidence)
+        {
+            lock (sync)
+                partsDataAlternatives.Add((componentId, alternativeId, confidence));
         }
 
         /// <summary>A supplier's offer of a component: its stock and one price break, at one location.</summary>
@@ -104,13 +125,37 @@ namespace ComponentSyncServer
 
                 case "/RequestManufacturerComponentsForMelnotroEx":
                 {
-                    var query = (string)body["Query"];
-                    var found = partsDataComponents.Where(c => string.IsNullOrEmpty(query)
-                            || new[] { "ManufacturerPartNumber", "ManufacturerName", "Description" }.Any(f => Holds((string)c[f], query)))
-                        .OrderBy(c => (string)c["ManufacturerPartNumber"], StringComparer.OrdinalIgnoreCase).ToList();
+                    var found = Found(body).ToList();
                     var limit = (int?)body["Limit"] ?? found.Count;
                     return new JObject(new JProperty("ComponentCount", found.Count),
                         new JProperty("ManufacturerComponents", new JArray(found.Take(limit))));
+                }
+
+                case "/RequestManufacturerComponentsByFacetedSearchForMelnotroEx":
+                {
+                    var categories = (body["Categories"] as JArray ?? new JArray()).Select(i => (int)i).ToList();
+                    var found = Found(body).Where(c => categories.Count == 0 || categories.Contains((int?)c["CategoryId"] ?? 0)).ToList();
+                    var limit = (int?)body["Limit"] ?? found.Count;
+                    var counts = found.Where(c => (int?)c["CategoryId"] != null).GroupBy(c => (int)c["CategoryId"])
+                        .Select(g => new JObject(new JProperty("Id", g.Key.ToString()), new JProperty("Count", g.Count()),
+                            new JProperty("Value", (string)partsDataCategories.FirstOrDefault(k => (int)k["CategoryId"] == g.Key)?["CategoryName"])));
+                    return new JObject(new JProperty("ComponentCount", found.Count),
+                        new JProperty("ManufacturerComponents", new JArray(found.Take(limit))),
+                        new JProperty("CategoryFilters", new JArray(new JObject(new JProperty("Kind", "Category"),
+                            new JProperty("Name", "Category"), new JProperty("Values", new JArray(counts))))));
+                }
+
+                case "/RequestGetComponentCategories":
+                    return new JArray(partsDataCategories);
+
+                case "/4322A156-A806-4538-8D4C-8DE6FD7DE406":
+                {
+                    var id = (long)body["ManufacturerComponentId"];
+                    var minimum = (int?)body["MinConfidence"] ?? 0;
+                    return new JArray(partsDataAlternatives.Where(a => a.Component == id && a.Confidence >= minimum)
+                        .OrderByDescending(a => a.Confidence).Skip((int?)body["Offset"] ?? 0).Take((int?)body["Limit"] ?? int.MaxValue)
+                        .Select(a => new JObject(partsDataComponents.First(c => (long)c["ManufacturerComponentId"] == a.Alternative).Properties())
+                            { ["Confidence"] = a.Confidence }));
                 }
 
                 case "/RequestMultipleManufacturerComponentsByPartNumberForMelnotro":
@@ -151,6 +196,15 @@ namespace ComponentSyncServer
                 default:
                     return null;
             }
+        }
+
+        /// <summary>The components whose part number, manufacturer or description holds the query (all without one), by part number.</summary>
+        private IEnumerable<JObject> Found(JObject body)
+        {
+            var query = (string)body["Query"];
+            return partsDataComponents.Where(c => string.IsNullOrEmpty(query)
+                    || new[] { "ManufacturerPartNumber", "ManufacturerName", "Description" }.Any(f => Holds((string)c[f], query)))
+                .OrderBy(c => (string)c["ManufacturerPartNumber"], StringComparer.OrdinalIgnoreCase);
         }
 
         private static IEnumerable<JToken> Items(JObject body) => body["QueryItems"] as JArray ?? new JArray();
