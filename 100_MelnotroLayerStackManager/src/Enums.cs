@@ -19,7 +19,14 @@ namespace Melnotro.LayerStackManager
 
         Printed = 1,
         PCBWorks = 2,
-        Panel = 3
+        Panel = 3,
+
+        // The board kinds that part 101's files (another version) name.
+        Regular = 4,
+        Flex = 5,
+        Core = 6,
+        Multilayer = 7,
+        Irregular = 8
     }
 
     /// <summary>
@@ -50,6 +57,12 @@ namespace Melnotro.LayerStackManager
         [Description("Embedded")]
         [System.ComponentModel.DataAnnotations.Display(Name = "Embedded")]
         Embedded,
+        [Description("Physical Blind/Buried")]
+        [System.ComponentModel.DataAnnotations.Display(Name = "Physical Blind/Buried")]
+        PhysicalBlindBuried,
+        [Description("Via In Pad")]
+        [System.ComponentModel.DataAnnotations.Display(Name = "Via In Pad")]
+        ViaInPad,
     }
 
     public enum MaterialUsage

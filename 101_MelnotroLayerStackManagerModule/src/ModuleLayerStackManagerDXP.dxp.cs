@@ -27,7 +27,7 @@ namespace Melnotro.LayerStackManager.Module;
 
 [ComVisible(true)]
 [ClassInterface(ClassInterfaceType.None)]
-public class LayerStackManagerDxpModule : DXP.ServerModule, ILayerStackManager, ILayerStackManagerDxpModule
+public class LayerStackManagerDxpModule : DXP.ServerModule, Rt_LayerStackManager.Interfaces.ILayerStackManager, ILayerStackManagerDxpModule
 {
     public const string ServerName = "LayerStackManager";
 
@@ -592,7 +592,7 @@ public class LayerStackManagerDxpModule : DXP.ServerModule, ILayerStackManager, 
                 var view = (doc as LsmPcbDocument)?.GetEditorView() as LsmDocumentEditorViewBase;
 
                 var navigationManager = new NavigationManager();
-                    navigationManager.SetStartupTab(int.Parse(parsedParams[TabIndexKey]));
+                    navigationManager.SetStartupTab(int.Parse(parsedParams[TabIndexKey]).ToString());
 
                 view?.SetNavigationManager(navigationManager);
             }
@@ -782,7 +782,7 @@ public class LayerStackManagerDxpModule : DXP.ServerModule, ILayerStackManager, 
     /// These members are reached over COM, so return values are marshalled as interfaces.
     /// </summary>
     [return: MarshalAs(UnmanagedType.Interface)]
-    ILayerStackDocument ILayerStackManager.CreateDocument()
+    ILayerStackDocument Rt_LayerStackManager.Interfaces.ILayerStackManager.CreateDocument()
     {
         return new LayerStackDocument(this.LsmModuleComponent, this.ProviderManager, null);
     }
@@ -797,7 +797,7 @@ public class LayerStackManagerDxpModule : DXP.ServerModule, ILayerStackManager, 
     }
 
     [return: MarshalAs(UnmanagedType.Interface)]
-    RT_PCB.IPCB_LayerStackupDocumentPainterView ILayerStackManager.CreateLayerStackPainterView()
+    RT_PCB.IPCB_LayerStackupDocumentPainterView Rt_LayerStackManager.Interfaces.ILayerStackManager.CreateLayerStackPainterView()
     {
         return new LayerStackPainterView(new LayerStackPainterForm());
     }

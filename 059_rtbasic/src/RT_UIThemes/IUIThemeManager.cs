@@ -12,5 +12,8 @@ namespace RT_UIThemes
     {
         [return: MarshalAs(UnmanagedType.Interface)]
         IUITheme CurrentUITheme();
+
+        /// <summary>How many UI themes the host has.</summary>
+        int GetUIThemeCount();
     }
 }

@@ -10,7 +10,15 @@ namespace PCB
     /// </summary>
     public partial class V7_Layer
     {
-        public int N => Number();
+        /// <summary>
+        /// Setting it keeps the kind (Flags) and puts the number in the low word (the layer stack
+        /// module numbers dielectric layers this way).
+        /// </summary>
+        public int N
+        {
+            get => Number();
+            set => Data.Ord = (Data.Ord & 0xFFFF0000u) | (ushort)value;
+        }
 
         public bool IsMiscLayer() => ((TV7_LayerWrapper)Data).IsMiscLayer();
 

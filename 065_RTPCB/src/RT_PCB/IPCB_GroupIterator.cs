@@ -31,4 +31,5 @@ public interface IPCB_GroupIterator : IPCB_AbstractIterator
     void AddFilter_LayerSetA(Basic.TV7_Layer[] argLayerSet);
     void AddFilter_Area(int argx1, int argy1, int argx2, int argy2);
     void AddFilter_AllLayers();
+    void AddFilter_AllObjects();
 }

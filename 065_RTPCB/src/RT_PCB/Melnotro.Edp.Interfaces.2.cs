@@ -156,9 +156,11 @@ namespace RT_PCB {
 		eMils = eImperial,
 		eUnitMetric = eMetric,
 
-		// Another version's names that 038 reads: aliases of the kinds they name.
+		// Another version's names that 038 and 101 read: aliases of the kinds they name.
 		eUnit_Metric = eMetric,
-		eUnit_Imperial = eImperial
+		eUnit_Imperial = eImperial,
+		eUnit_MM = eMetric,
+		eUnit_Mils = eImperial
 	}
 
 	public static class TUnitConsts {
@@ -654,11 +656,13 @@ namespace RT_PCB {
 		SkipVia = 6,
 		byStruct,
 		bySkip = SkipVia,
+		eViaPhysicalBlind = byStruct + 1,
+		eViaInPad,
 	}
 
 	public static class TViaTypeConsts {
 		public const RT_PCB.TViaType First = RT_PCB.TViaType.InvalidVia;
-		public const RT_PCB.TViaType Last = RT_PCB.TViaType.byStruct;
+		public const RT_PCB.TViaType Last = RT_PCB.TViaType.eViaInPad;
 	}
 
 	/// <summary>

@@ -11,10 +11,10 @@ namespace RT_PCB
 	public struct TViaTypeSet
 	{
 		/// <summary>
-		/// The marshaler expects exactly SizeConst bytes here (1 for this set). An array of a
-		/// different length does not match the native layout.
+		/// The marshaler expects exactly SizeConst bytes here (2 for this set: TViaType runs to
+		/// eViaInPad, 9). An array of a different length does not match the native layout.
 		/// </summary>
-		[MarshalAs(UnmanagedType.ByValArray, SizeConst = 1)] public byte[] RawData;
+		[MarshalAs(UnmanagedType.ByValArray, SizeConst = 2)] public byte[] RawData;
 
 		public TViaTypeSet(params TViaType[] values)
 		{

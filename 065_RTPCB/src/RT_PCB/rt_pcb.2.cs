@@ -410,12 +410,14 @@ namespace RT_PCB
         ePrePreg = 2,
         eSurfaceMaterial = 3,
         eFilm = 4,
+        eCoverlay = 5,
+        eSolderMask = 6,
     }
 
     public static class TDielectricTypeConsts
     {
         public const TDielectricType First = TDielectricType.eNoDielectric;
-        public const TDielectricType Last = TDielectricType.eFilm;
+        public const TDielectricType Last = TDielectricType.eSolderMask;
     }
 
     public enum TDimensionArrowPosition : byte
@@ -629,12 +631,13 @@ namespace RT_PCB
         CounterHole = 3,
         BlindVia = 4,
         eDrillLayerPairType_Exact,
+        ePhysicalBackdrillLayerPairType,
     }
 
     public static class TDrillLayerPairTypeConsts
     {
         public const TDrillLayerPairType First = TDrillLayerPairType.Regular;
-        public const TDrillLayerPairType Last = TDrillLayerPairType.eDrillLayerPairType_Exact;
+        public const TDrillLayerPairType Last = TDrillLayerPairType.ePhysicalBackdrillLayerPairType;
     }
 
     public enum TDrillSymbol : byte

@@ -1,3 +1,4 @@
+using System;
 namespace Melnotro.Infrastructure.Adapters
 {
     /// <summary>
@@ -32,6 +33,9 @@ namespace Melnotro.Infrastructure.Adapters
         protected abstract TTarget TargetObjectImpl { get; }
 
         public TTarget TargetObject => TargetObjectImpl;
+
+        /// <summary>The interface the adapter exports its source as.</summary>
+        protected Type TargetType => typeof(TTarget);
 
         object IExportAdapter.TargetObject => TargetObjectImpl;
     }

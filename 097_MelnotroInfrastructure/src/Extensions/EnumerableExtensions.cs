@@ -81,5 +81,15 @@ namespace Melnotro.Infrastructure.Extensions
             foreach (var item in removed)
                 (item as IDisposable)?.Dispose();
         }
+
+        /// <summary>
+        /// Runs the action on each item with its position in the sequence (0 first).
+        /// </summary>
+        public static void ForEach<T>(this IEnumerable<T> items, Action<T, int> action)
+        {
+            var index = 0;
+            foreach (var item in items)
+                action(item, index++);
+        }
     }
 }

@@ -16,9 +16,9 @@ public interface ICommandProxyManager
 
     bool IsCommandRegistred(string commandName);
 
-    void ExecuteCommand(string commandName, object parameters);
+    void ExecuteCommand(string commandName, object parameters = null);
 
-    bool CanExecuteCommand(string commandName, object parameters);
+    bool CanExecuteCommand(string commandName, object parameters = null);
 
     Dictionary<string, object> GetCommandState(string commandName);
 }

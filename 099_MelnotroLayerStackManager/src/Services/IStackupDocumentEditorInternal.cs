@@ -19,4 +19,7 @@ public interface IStackupDocumentEditorInternal : IStackupDocumentEditor, IStack
     new IImpedanceProfileEditorInternal ImpedanceProfileEditor { get; }
 
     new ITransmissionLineEditorInternal TransmissionLineEditor { get; }
+
+    void LoadDocumentData(IStackupDocumentData stackupDocument, bool isNewDocument = false,
+        LayerStackManager.Implementation.Editors.UpdateDocumentSource updateDocumentSource = LayerStackManager.Implementation.Editors.UpdateDocumentSource.UserEdit);
 }

@@ -34,6 +34,15 @@ public interface IStackupDocumentInternal : IStackupDocument, IServiceClient, IL
 
     IFeatureSetManager FeatureSetManager { get; }
 
+    /// <summary>The layer schema's library data source (the document's own layer types and extensions).</summary>
+    IExtensibleLibraryDataSource LayerSchemaDataSource { get; }
+
+    /// <summary>Hooks an integration sets while it runs editor calls on the document.</summary>
+    DocumentAutomationScope AutomationScope { get; }
+
+    /// <summary>Makes the document read-only (a preview).</summary>
+    void SetReadOnlyMode();
+
     IReadOnlyDictionary<Guid, FeatureComponents> GetActualFeatureSetComponents();
 
     IMaterialLibrary MaterialLibrary { get; }

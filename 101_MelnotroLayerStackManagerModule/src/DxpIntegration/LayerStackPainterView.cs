@@ -3,6 +3,7 @@ using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Forms.Integration;
 using Melnotro.Infrastructure.Composition;
+using Melnotro.Infrastructure.Wpf;
 using Melnotro.Infrastructure.Wpf.Composition;
 using Melnotro.Infrastructure.Wpf.Services;
 using Melnotro.Infrastructure.Wpf.Generic.Model;

@@ -100,7 +100,7 @@ public abstract class LsmDocumentBase : ServerDocument,
 
     internal LayerStackManagerDxpModule LsmDxpModule => (LayerStackManagerDxpModule) GetServerModule();
 
-    protected Component.ILayerStackManagerComponent LsmComponent => LsmDxpModule.LsmModuleComponent.LsmComponent;
+    protected Melnotro.LayerStackManager.Component.ILayerStackManagerComponent LsmComponent => LsmDxpModule.LsmModuleComponent.LsmComponent;
 
     internal IStackupDocumentInternal StackupDocument { get; private set; }
 
@@ -188,7 +188,7 @@ public abstract class LsmDocumentBase : ServerDocument,
     /// Returns an empty array, never null, when there is no integration service. With no
     /// StackupDocument, the query uses Guid.Empty.
     /// </summary>
-    public virtual ILayerStackEntity[] GetSelectedEntities() => documentEditorView.GetIntegrationService()?.GetSelectedEntities(StackupDocument?.DocumentId ?? Guid.Empty) ??
+    public virtual ILayerStackManagerEntity[] GetSelectedEntities() => documentEditorView.GetIntegrationService()?.GetSelectedEntities(StackupDocument?.DocumentId ?? Guid.Empty) ??
                                                                 new ILayerStackEntity[0];
 
     public LsmDocumentEditorViewBase GetEditorView() => documentEditorView;

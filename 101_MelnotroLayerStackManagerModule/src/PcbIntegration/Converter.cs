@@ -24,7 +24,7 @@ namespace Melnotro.LayerStackManager.Module.PcbIntegration
             // from zero.
             realValue = Math.Round(realValue, (unit == RT_PCB.TUnit.eUnit_MM)? 5 : 3, MidpointRounding.AwayFromZero);
             return 
-                realValue.ToString("G15", Data.Dimensional.DimPreferences.DefaultCulture) +  GetMeasurementUnitName(unit);
+                realValue.ToString("G15", DimPreferences.DefaultCulture) +  GetMeasurementUnitName(unit);
         }
 
         private static double InternalToBoardUnit(double value, RT_PCB.TUnit unit)

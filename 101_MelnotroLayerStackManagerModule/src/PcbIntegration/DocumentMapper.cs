@@ -62,7 +62,7 @@ namespace Melnotro.LayerStackManager.Module.PcbIntegration
                 // allow it; it is never turned off here.
                 if (dataModel.Stackup.DefaultStack.LayerStackInfo.IsValidLayerSymmetry && right.Stackup.IsSymmetric)
                 {
-                    dataModel.SetSymmetric(true, true);
+                    dataModel.SetSymmetric(true);
                 }
 
                 // Each stackup-wide setting is written only when it differs, so equal values cause
@@ -139,7 +139,7 @@ namespace Melnotro.LayerStackManager.Module.PcbIntegration
                 // active feature is never switched off.
                 if (availableFeatureForMerge.Contains(featureDescriptor.Id))
                 {
-                    if (left?.Document.FeatureSetManager?.GetActiveFeatureSetComponents()?.ContainsKey(featureDescriptor.Id) != true)
+                    if (left?.Document.FeatureSetManager?.ActiveFeatureSet?.ContainsKey(featureDescriptor.Id) != true)
                     {
                         left?.Document.FeatureSetManager?.ToggleFeature(featureDescriptor.Id);
                     }
@@ -161,7 +161,7 @@ namespace Melnotro.LayerStackManager.Module.PcbIntegration
 
                 if (dataModel.Stackup.DefaultStack.LayerStackInfo.IsValidLayerSymmetry)
                 {
-                    dataModel.SetSymmetric(true, true);
+                    dataModel.SetSymmetric(true);
                 }
 
                 // The drill-span feature is toggled only when some stack has drill spans and the
@@ -418,7 +418,7 @@ namespace Melnotro.LayerStackManager.Module.PcbIntegration
                     {
                         if (rightProfile.Tolerance <= RelativePercentValue.Zero)
                         {
-                            left.UpdateImpedanceProfileTolerance(leftProfile.Id, 10.0 * Relative.Percent);
+                            left.UpdateImpedanceProfileTolerance(leftProfile.Id, (RelativePercentValue)(10.0 * Relative.Percent));
                         }
                         else
                         {
@@ -738,6 +738,9 @@ namespace Melnotro.LayerStackManager.Module.PcbIntegration
 
         /// <inheritdoc cref="ILayerData.HasPrimitives"/>
         public bool HasPrimitives => layer.HasPrimitives;
+
+        /// <inheritdoc cref="ILayerData.IsShared"/>
+        public bool IsShared => layer.IsShared;
 
         #endregion
     }

@@ -7,7 +7,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows;
 using RT_ClientServerInterface;
-using Utils = DXP.Utils;
 
 namespace Melnotro.LayerStackManager.Module.PcbIntegration
 {
@@ -163,7 +162,7 @@ namespace Melnotro.LayerStackManager.Module.PcbIntegration
                         
             try
             {
-                var longPathsSupported = Utils.IsLongPathsSupported();
+                var longPathsSupported = DXP.Utils.IsLongPathsSupported();
                 // When long paths are supported, the file is saved to a short temp path first and
                 // then copied to the target. Otherwise it is saved straight to the target.
                 string tempPath = longPathsSupported ? Path.GetTempFileName() : path;   
@@ -289,7 +288,7 @@ namespace Melnotro.LayerStackManager.Module.PcbIntegration
             SetCellValue(newSheet, row, layerColumn, (row - startRow + 1).ToString());
             
             int column = startColumn;
-            var dimPrefs = new Melnotro.Data.Dimensional.DimPreferences();
+            var dimPrefs = Melnotro.Data.Dimensional.DimPreferences.CreateAsIsUnitPreferences();
             dimPrefs.System = (argSettings.GetState_Units()==TUnit.eUnit_MM) ? Melnotro.Data.Dimensional.UnitSystem.Metric : Melnotro.Data.Dimensional.UnitSystem.Imperial;
             for (int i = 0; i < argSettings.GetState_ColumnsCount(); ++i)
             {
@@ -317,7 +316,7 @@ namespace Melnotro.LayerStackManager.Module.PcbIntegration
                         break;
                     default:
                         string layerCustomProp = layer.GetState_CustomProperty(columnName);
-                        Melnotro.Data.Dimensional.DimValue dimValue; Exception error;
+                        Melnotro.Data.Dimensional.DimValue dimValue; string error;
                         if (Melnotro.Data.Dimensional.DimValue.TryParse(layerCustomProp, out dimValue, out error))
                             layerCustomProp =
                                 dimValue.ToString(

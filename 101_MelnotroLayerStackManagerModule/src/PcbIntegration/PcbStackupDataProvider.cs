@@ -67,7 +67,7 @@ namespace Melnotro.LayerStackManager.Module.PcbIntegration
         /// </summary>
         public override string UnitSystemDesignator => xPCBTypes.Consts.cUnitStrings[PcbBoard?.GetState_DisplayUnit() ?? RT_PCB.TUnit.eImperial];
 
-        public override bool IsRigidFlex2
+        public bool IsRigidFlex2
         {
             get
             {
@@ -246,7 +246,7 @@ namespace Melnotro.LayerStackManager.Module.PcbIntegration
             boardRegionIterator.AddFilter_ObjectSet(searchBoard);
 
             var cLayers = new RT_PCB.TV6_LayerSet();
-            cLayers.Set(RT_PCB.TV6_Layer.eMultiLayer);
+            cLayers.Set(RT_PCB.TV6_Layer.eV6_MultiLayer);
             boardRegionIterator.AddFilter_LayerSet(ref cLayers);
 
             boardRegionIterator.AddFilter_Method(RT_PCB.TIterationMethod.eProcessAll);

@@ -514,10 +514,10 @@ namespace Melnotro.LayerStackManager.Module.PcbIntegration
         {
             if (PcbBoard.GetState_LayerStack().Id().Equals(pcbSubstack.Id()?.ToUpperInvariant()))
             {
-                return TLayerStackType.eLayerStackType_Default;
+                return TLayerStackType.eBoardLayerStack;
             }
 
-            return TLayerStackType.eLayerStackType_Subset;
+            return TLayerStackType.eBoardRegionLayerStack;
         }
         private void ExportLayers()
         {
@@ -748,22 +748,22 @@ namespace Melnotro.LayerStackManager.Module.PcbIntegration
 
                 if (pcbLayer.IsTopSolder() && topLayerIndex < currentLayerIndex)
                 {
-                    return new PCB.V7_Layer(TLayerConstant.eBottomSolder).Data;
+                    return new PCB.V7_Layer(TLayerConstant.cBottomSolder).Data;
                 }
 
                 if (pcbLayer.IsTopOverlay() && topLayerIndex < currentLayerIndex)
                 {
-                    return new PCB.V7_Layer(TLayerConstant.eBottomOverlay).Data;
+                    return new PCB.V7_Layer(TLayerConstant.cBottomOverlay).Data;
                 }
 
                 if (pcbLayer.IsBottomSolder() && topLayerIndex > currentLayerIndex)
                 {
-                    return new PCB.V7_Layer(TLayerConstant.eTopSolder).Data;
+                    return new PCB.V7_Layer(TLayerConstant.cTopSolder).Data;
                 }
 
                 if (pcbLayer.IsBottomOverlay() && topLayerIndex > currentLayerIndex)
                 {
-                    return new PCB.V7_Layer(TLayerConstant.eTopOverlay).Data;
+                    return new PCB.V7_Layer(TLayerConstant.cTopOverlay).Data;
                 }
             }
 
@@ -1207,12 +1207,12 @@ namespace Melnotro.LayerStackManager.Module.PcbIntegration
         {
             switch (viaType)
             {
-                case ViaSpanType.Through:
-                    return TViaType.eViaThru;
-                case ViaSpanType.Blind:
-                    return TViaType.eViaBlind;
-                case ViaSpanType.Buried:
-                    return TViaType.eViaBuried;
+                case ViaSpanType.ThruVia:
+                    return TViaType.Thru;
+                case ViaSpanType.BlindVia:
+                    return TViaType.Blind;
+                case ViaSpanType.BuriedVia:
+                    return TViaType.Buried;
                 case ViaSpanType.PhysicalBlindBuried:
                     return TViaType.eViaPhysicalBlind;
                 case ViaSpanType.ViaInPad:
@@ -1226,13 +1226,13 @@ namespace Melnotro.LayerStackManager.Module.PcbIntegration
         {
             // Relies on the enum order: Through, Blind and Buried sit at or below Buried and get a
             // regular drill pair. Every later type is treated as a back-drill.
-            if (viaType <= ViaSpanType.Buried)
+            if (viaType <= ViaSpanType.BuriedVia)
             {
-                return TDrillLayerPairType.eRegularDrillLayerPairType;
+                return TDrillLayerPairType.Regular;
             }
             else
             {
-                return TDrillLayerPairType.eBackdrillLayerPairType;
+                return TDrillLayerPairType.Backdrill;
             }
         }
 
@@ -1240,9 +1240,9 @@ namespace Melnotro.LayerStackManager.Module.PcbIntegration
         {
             switch (viaType)
             {
-                case ViaSpanType.Through:
-                case ViaSpanType.Blind:
-                case ViaSpanType.Buried:
+                case ViaSpanType.ThruVia:
+                case ViaSpanType.BlindVia:
+                case ViaSpanType.BuriedVia:
                     return true;
             }
 
@@ -1409,7 +1409,7 @@ namespace Melnotro.LayerStackManager.Module.PcbIntegration
 
                             pcbTransmissionLine.SetState_IsEnabled(transmissionLine.IsEnabled);
                             pcbTransmissionLine.SetState_ImpedanceError((transmissionLine.ImpedanceError ?? Melnotro.Data.Dimensional.RelativePercentValue.Zero).ConvertTo(Melnotro.Data.Dimensional.RelativeUnit.Percent).Value);
-                            pcbTransmissionLine.SetState_EtchFactor((double)(transmissionLine.EtchFactor ?? (Melnotro.Data.Dimensional.DimensionlessValue)0d));
+                            pcbTransmissionLine.SetState_EtchFactor(transmissionLine.EtchFactor?.Value ?? 0d);
                             if (transmissionLine.IsDifferential)
                             {
                                 pcbTransmissionLine.SetState_CalculatedImpedance((transmissionLine.ElectricParameters?.Zdif ?? Melnotro.Data.Dimensional.ElectricResistanceValue.Zero).ConvertTo(Melnotro.Data.Dimensional.ElectricResistanceUnit.Ohms).Value);
@@ -1513,7 +1513,7 @@ namespace Melnotro.LayerStackManager.Module.PcbIntegration
                 if (transmissionLine.TLConfig is null)
                     return true;
                 var config = transmissionLine.TLConfig.Clone();
-                config = config.TraceOrientation == TLConductor.Orientation.Top ? config : config.MirrorV();
+                config = config.TraceOrientation == TLConductor.Orientation.Above ? config : config.MirrorV();
                 var calc = Document.ImpedanceCalculatorComponent?.GetCalculator();
                 if (calc is null)
                     return true;

@@ -4,8 +4,6 @@ using Melnotro.LayerStackManager.Component;
 using Melnotro.LayerStackManager.Module.PcbIntegration.Editors;
 using Melnotro.LayerStackManager.Module.PcbIntegration.Providers;
 using Melnotro.LayerStackManager.Services;
-using DXP = Melnotro.Dxp.Classes.DXP;
-using PCB = Melnotro.PCB.Classes.PCB;
 
 namespace Melnotro.LayerStackManager.Module.PcbIntegration;
 

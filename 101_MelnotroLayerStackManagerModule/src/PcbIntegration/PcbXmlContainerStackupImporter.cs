@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Text;
-using RT_PCB = Melnotro.Migration.RT_PCB;
 
 namespace Melnotro.LayerStackManager.Module.PcbIntegration;
 
@@ -10,14 +9,14 @@ namespace Melnotro.LayerStackManager.Module.PcbIntegration;
 /// </summary>
 public class PcbXmlContainerStackupImporter
 {
-    public PcbXmlContainerStackupImporter(PCBInterfaces.IPCB_Board4 pcbBoard, Services.IStackupDocumentDataSerializer documentSerializer)
+    public PcbXmlContainerStackupImporter(PCBInterfaces.IPCB_Board4 pcbBoard, LayerStackManager.Services.IStackupDocumentDataSerializer documentSerializer)
     {
         PcbBoard = pcbBoard;
         DocumentSerializer = documentSerializer;
     }
     
     public PCBInterfaces.IPCB_Board4 PcbBoard { get; }
-    public Services.IStackupDocumentDataSerializer DocumentSerializer { get; }
+    public LayerStackManager.Services.IStackupDocumentDataSerializer DocumentSerializer { get; }
     
     /// <summary>
     /// Returns null when the board has no stored stackup, or when any step fails, including

@@ -30,7 +30,7 @@ namespace Melnotro.LayerStackManager.Module.Sdk
         public void MakeStackupSymmetric([MarshalAs(UnmanagedType.Interface)] ILsmSdkStackup argStackup, TLsmSdkStackupSymmetricOptions argSymmetricOptions)
         {
             // The symmetry options enum is passed through without mapping.
-            SourceObject.MakeStackupSymmetric(argStackup as IStackupData, argSymmetricOptions);
+            SourceObject.MakeStackupSymmetric(argStackup as IStackupData, (MakeStackupSymmetricOptions)argSymmetricOptions);
         }
 
         public void UpdateStackup([MarshalAs(UnmanagedType.Interface)] ILsmSdkStackup argStackup)

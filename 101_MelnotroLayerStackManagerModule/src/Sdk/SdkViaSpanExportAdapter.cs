@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using Melnotro.Dxp.Interfaces.Edp;
-using Melnotro.Edp.Classes.Extensions;
+using static Melnotro.Edp.Classes.Extensions;
 using Melnotro.Infrastructure.Adapters;
 using Melnotro.LayerStackManager.Abstractions;
 using Melnotro.LayerStackManager.Rt;

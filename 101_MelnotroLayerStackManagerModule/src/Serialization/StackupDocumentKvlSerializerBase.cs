@@ -47,7 +47,7 @@ namespace Melnotro.LayerStackManager.Module.Serialization
             }
         }
 
-        public void Serialize(System.IO.Stream stream, IStackupDocumentData document)
+        public void Serialize(System.IO.Stream stream, IStackupDocumentData document, IStackupData masterStackupData)
         {
             using (var sw = new System.IO.StreamWriter(stream, System.Text.Encoding.UTF8, BufferSize, true))
             {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Melnotro.ExtensibleLibraries;
+using Melnotro.ExtensibleLibraries.Service;
 using Melnotro.Data.Dimensional;
 using Melnotro.ImpedanceCalculator;
 using Melnotro.Infrastructure.Extensions;
@@ -11,6 +12,7 @@ using Melnotro.LayerStackManager.Component.Configuration;
 using Melnotro.LayerStackManager.LayerSchema;
 using Melnotro.LayerStackManager.Implementation.DataSource;
 using Melnotro.Infrastructure.Collections;
+using Melnotro.Infrastructure.Globalization;
 
 namespace Melnotro.LayerStackManager.Module.Serialization
 {
@@ -278,7 +280,7 @@ namespace Melnotro.LayerStackManager.Module.Serialization
 
 			writer.WriteProperty(
 				$"{MasterStackPrefix}LIBRARYCOMPLIED",
-				stackup.LibraryCompliance);
+				stackup.Stacks.FirstOrDefault()?.LibraryCompliance == true);
 
 			writer.WriteProperty(
 				$"{MasterStackPrefix}ROUGHNESSTYPE",
@@ -475,18 +477,18 @@ namespace Melnotro.LayerStackManager.Module.Serialization
 			// set is written again below under the LSM prefix.
 			if (layerType.IsElectric())
 			{
-				WriteLayerProperty(writer, $"{layerPrefix}COPTHICK", layer, nameof(IStackupProperties.Thickness));
-				WriteLayerProperty(writer, $"{layerPrefix}COMPONENTPLACEMENT", layer, nameof(ISurfaceLayerProperties.ComponentPlacement));
-				WriteLayerProperty(writer, $"{layerPrefix}PULLBACKDISTANCE", layer, nameof(ISurfaceLayerProperties.PullbackDistance));
-				WriteLayerProperty(writer, $"{layerPrefix}COPPERORIENTATION", layer, nameof(ISurfaceLayerProperties.CopperOrientation));
+				WriteLayerProperty(writer, $"{layerPrefix}COPTHICK", layer, nameof(ILayer2.Thickness));
+				WriteLayerProperty(writer, $"{layerPrefix}COMPONENTPLACEMENT", layer, nameof(ILayer2.ComponentPlacement));
+				WriteLayerProperty(writer, $"{layerPrefix}PULLBACKDISTANCE", layer, nameof(ILayer2.PullbackDistance));
+				WriteLayerProperty(writer, $"{layerPrefix}COPPERORIENTATION", layer, nameof(ILayer2.CopperOrientation));
 			}
 			else if (layerType.IsIsolation() || layerType.IsSolderMask())
 			{
 				// Solder mask is also written as a dielectric with its own type, so
 				// GetDielectricType must handle it.
 				writer.WriteProperty($"{layerPrefix}DIELTYPE", this.GetDielectricType(layerType));
-				WriteLayerProperty(writer, $"{layerPrefix}DIELHEIGHT", layer, nameof(IStackupProperties.Thickness));
-				WriteLayerProperty(writer, $"{layerPrefix}DIELCONST", layer, nameof(IStackupProperties.DielectricConstant));
+				WriteLayerProperty(writer, $"{layerPrefix}DIELHEIGHT", layer, nameof(ILayer2.Thickness));
+				WriteLayerProperty(writer, $"{layerPrefix}DIELCONST", layer, nameof(ILayer2.DielectricConstant));
 				writer.WriteProperty($"{layerPrefix}DIELMATERIAL", this.GetMaterialName(layer));
 			}
 
@@ -499,7 +501,7 @@ namespace Melnotro.LayerStackManager.Module.Serialization
 			foreach (var property in layer.Properties)
 			{
 				// Export weight as a value that can be read by previous compilers: "0.5 Oz"
-				if (property.Key == nameof(ISurfaceLayerProperties.Weight))
+				if (property.Key == nameof(ILayer2.Weight))
 				{
 					var weightValue = property.Value;
 					// Imperial mass becomes ounces rounded to 3 places. For example, 0.49999 oz is
@@ -568,20 +570,20 @@ namespace Melnotro.LayerStackManager.Module.Serialization
 			// substitution in WriteLayerType.
 			if (layerType.IsIsolationPrepreg() || layerType.IsAdhesive())
 			{
-				return RT_PCB.TDielectricType.ePrepregDielectricType;
+				return RT_PCB.TDielectricType.ePrePreg;
 			}
 
 			if (layerType.IsIsolationCore() || layerType.IsStiffener())
 			{
-				return RT_PCB.TDielectricType.eCoreDielectricType;
+				return RT_PCB.TDielectricType.eCore;
 			}
 
 			if (layerType.IsSolderMask())
 			{
-				return RT_PCB.TDielectricType.eSMDielectricType;
+				return RT_PCB.TDielectricType.eSurfaceMaterial;
 			}
 
-			return RT_PCB.TDielectricType.eUndefinedDielectricType;
+			return RT_PCB.TDielectricType.eNoDielectric;
 		}
 
 		/// <summary>
@@ -591,7 +593,7 @@ namespace Melnotro.LayerStackManager.Module.Serialization
 		/// <returns>The material name, or <c>null</c>, if no material name found.</returns>
 		private string GetMaterialName(ILayerData layer)
 		{
-			if (layer.Properties.TryGetValue(nameof(IStackupProperties.Material), out var value) &&
+			if (layer.Properties.TryGetValue(StandardCoreLayerProperties.Material, out var value) &&
 				(value != null))
 			{
 				return value.ToString();
@@ -1050,7 +1052,7 @@ namespace Melnotro.LayerStackManager.Module.Serialization
 					break;
 				}
 
-				var extensionMetadata = (TypeExtensionMetadata)document.LayerTypeExtensions.GetOrDefault(typeExtensionId);
+				var extensionMetadata = (document.LayerTypeExtensions.GetOrDefault(typeExtensionId) as TypeExtensionMetadataView)?.Metadata;
 
 				if (extensionMetadata == null)
 				{
@@ -1059,7 +1061,7 @@ namespace Melnotro.LayerStackManager.Module.Serialization
 						ExtendedTypeId = extendedTypeId
 					};
 
-					document.LayerTypeExtensions.Add(extensionMetadata);
+					document.LayerTypeExtensions.Add(new TypeExtensionMetadataView(extensionMetadata));
 				}
 
 				// Loaded user properties are always typed as optional strings, because the file
@@ -1067,7 +1069,7 @@ namespace Melnotro.LayerStackManager.Module.Serialization
 				PropertyMetadata propertyMetadata = new PropertyMetadata(
 						new PropertyId(extendedTypeId, typeExtensionId, propertyName))
 				{
-					DisplayName = displayName,
+					DisplayName = (LString)displayName,
 					PropertyType = typeof(string),
 					IsOptional = true,
 					DefaultOrdering = defaultOrdering
@@ -1107,10 +1109,6 @@ namespace Melnotro.LayerStackManager.Module.Serialization
 			reader.ReadProperty(
 				$"{MasterStackPrefix}SYMMETRIC",
 				(bool v) => document.Stackup.IsSymmetric = v);
-
-			reader.ReadProperty(
-				$"{MasterStackPrefix}LIBRARYCOMPLIED",
-				(bool v) => document.Stackup.LibraryCompliance = v);
 
 			reader.ReadProperty(
 				$"{MasterStackPrefix}ROUGHNESSTYPE",
@@ -1260,6 +1258,11 @@ namespace Melnotro.LayerStackManager.Module.Serialization
 
 				document.Stackup.Stacks.Add(board);
 			}
+
+			// The master stack's library compliance is the first (board) stack's.
+			reader.ReadProperty(
+				$"{MasterStackPrefix}LIBRARYCOMPLIED",
+				(bool v) => document.Stackup.Stacks[0].LibraryCompliance = v);
 		}
 
 		/// <summary>
@@ -1417,7 +1420,7 @@ namespace Melnotro.LayerStackManager.Module.Serialization
 				// Not removable for backward compatibility reasons.
 				var dielectricType = reader.GetProperty(
 					$"{layerPrefix}DIELTYPE",
-					RT_PCB.TDielectricType.eUndefinedDielectricType);
+					RT_PCB.TDielectricType.eNoDielectric);
 
 				// Check data for missing or invalid layer types
 				Guid? newLayerTypeIdForLoadedDielectricType = this.GetLayerTypeIdFromDielectricType(dielectricType);
@@ -1690,17 +1693,17 @@ namespace Melnotro.LayerStackManager.Module.Serialization
 			if (start == 0 && end == signalLayerList.Count - 1)
 			{
 				// Through hole via.
-				return ViaSpanType.ThroughHole;
+				return ViaSpanType.ThruVia;
 			}
 
 			if (start == 0 || end == signalLayerList.Count - 1)
 			{
 				// Blind via.
-				return ViaSpanType.Blind;
+				return ViaSpanType.BlindVia;
 			}
 
 			// Buried via, start and end are both internal.
-			return ViaSpanType.Buried;
+			return ViaSpanType.BuriedVia;
 		}
 
 		/// <summary>
@@ -1907,11 +1910,11 @@ namespace Melnotro.LayerStackManager.Module.Serialization
 		{
 			switch (dielectricType)
 			{
-				case RT_PCB.TDielectricType.eCoreDielectricType:
+				case RT_PCB.TDielectricType.eCore:
 					return StandardLayerSchemaTypes.CoreLayerTypeId;
-				case RT_PCB.TDielectricType.ePrepregDielectricType:
+				case RT_PCB.TDielectricType.ePrePreg:
 					return StandardLayerSchemaTypes.PrepregLayerTypeId;
-				case RT_PCB.TDielectricType.eSMDielectricType:
+				case RT_PCB.TDielectricType.eSurfaceMaterial:
 					// Solder mask maps to the base dielectric type, which the override check in
 					// ReadLayerProperties accepts as a supertype.
 					return BaseLayerSchemaTypes.DielectricLayerTypeId;

@@ -2,6 +2,7 @@ using rt_basic;
 using Rt_EDesignData;
 using Rt_EDMS;
 using RT_Workspace;
+using RT_AutomaticReleaser;
 using System.Runtime.InteropServices;
 
 namespace Melnotro.LayerStackManager.Module.VaultIntegration

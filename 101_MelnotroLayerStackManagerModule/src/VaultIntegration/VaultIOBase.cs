@@ -16,6 +16,7 @@ namespace Melnotro.LayerStackManager.Module.VaultIntegration
         protected const string ParamNameHideMode = "HideMode";
         protected const string FolderReleaserModuleName = "FolderReleaser";
         protected const string DefaultStackupFileName = "Stackup";
+        protected const string StackupDocKind = "LsmDoc";
 
         public VaultIOBase(LayerStackManagerDxpModule dxpModule)
         {
@@ -44,7 +45,7 @@ namespace Melnotro.LayerStackManager.Module.VaultIntegration
         protected void ThrowOnError(IEDM_AsyncBasicResult asyncResult, string message)
         {
             // A null result list counts as failure and throws with the bare message.
-            IEDM_RecordResultList m_result = asyncResult.GetResult();
+            IEDM_Result m_result = asyncResult.GetResult();
 
             if (m_result == null)
                 throw new Exception(message);

@@ -145,11 +145,11 @@ namespace Melnotro.LayerStackManager.Module.ViewModels
                             {
                                 var viaData = viaspan as IViaSpanData;
                                 if (viaData != null)
-                                    Document.DocumentEditor.ViaSpanEditor.InsertViaSpan(viaData, SelectedStack.Id);
+                                    Document.DocumentEditor.ViaSpanEditor.InsertViaSpan(viaData, SelectedStack.Id, null, false);
 
                                 var holeData = viaspan as IDrillSpan;
                                 if (holeData != null)
-                                    Document.DocumentEditor.DrillSpanEditor.InsertDrillSpan(holeData, SelectedStack.Id);
+                                    Document.DocumentEditor.DrillSpanEditor.InsertDrillSpan(holeData, SelectedStack.Id, null, false);
                             }
                         });
 

@@ -1,6 +1,6 @@
 // Stands in for the native host program's client as a process launcher
 // (RT_ClientServerInterface.IProcessLauncher): a "Module:Command" sent or posted by a plug-in runs
-// at once through the host's command loop, which prints what happens.
+// at once through the host's command loop, which prints what happens; its state is the module's.
 using System;
 using System.Text;
 using RT_ClientServerInterface;
@@ -19,9 +19,8 @@ namespace Host
         void IProcessLauncher.PostMessage(StringBuilder argProcess, StringBuilder argParameters, Int32 argSize, IServerDocumentView argContext)
             => ((IProcessLauncher)this).SendMessage(argProcess, argParameters, argSize, argContext);
 
-        // No plug-in started by the host stand-in asks a command's state of the client.
         void IProcessLauncher.GetCommandState(StringBuilder argProcess, StringBuilder argParameters, IServerDocumentView argContext,
             ref Boolean argEnabled, ref Boolean argChecked, ref Boolean argVisible, StringBuilder argCaption, StringBuilder argImageFile)
-            => throw new NotImplementedException();
+            => commandLauncher.GetCommandState(argProcess, argParameters, argContext, ref argEnabled, ref argChecked, ref argVisible, argCaption, argImageFile);
     }
 }

@@ -18,5 +18,7 @@ namespace Host
         private readonly IUITheme theme = new PlainTheme();
 
         IUITheme IUIThemeManager.CurrentUITheme() => theme;
+
+        Int32 IUIThemeManager.GetUIThemeCount() => 1;
     }
 }

@@ -30,13 +30,28 @@ namespace Host
             return Run(argCommand, ref argParameters, argContext);
         }
 
-        // No plug-in started by the host stand-in calls these forms on the client's launcher.
+        // No plug-in started by the host stand-in calls this form on the client's launcher.
         void ICommandLauncher.LaunchCommand(StringBuilder argCommand, StringBuilder argParameters, Int32 argSize, IServerDocumentView argContext)
             => throw new NotImplementedException();
 
-        void ICommandLauncher.GetCommandState(StringBuilder argCommand, StringBuilder argParameters, IServerDocumentView argContext,
+        /// <summary>
+        /// The state of "Module:Command" as its module tells it; a command of a module the host does
+        /// not hold is disabled.
+        /// </summary>
+        public void GetCommandState(StringBuilder argCommand, StringBuilder argParameters, IServerDocumentView argContext,
             ref Boolean argEnabled, ref Boolean argChecked, ref Boolean argVisible, StringBuilder argCaption, StringBuilder argImageFile)
-            => throw new NotImplementedException();
+        {
+            var process = argCommand.ToString();
+            var colon = process.IndexOf(':');
+            var module = colon <= 0 ? null : client.GetServerModuleByName(process.Substring(0, colon));
+            if (module == null)
+            {
+                argEnabled = false;
+                return;
+            }
+            module.GetCommandLauncher().GetCommandState(new StringBuilder(process.Substring(colon + 1)), argParameters, argContext,
+                ref argEnabled, ref argChecked, ref argVisible, argCaption, argImageFile);
+        }
 
         /// <summary>False when the command could not be run (no such module or command, or it failed).</summary>
         public Boolean Run(String process, ref String parameters, Object context)

@@ -4,7 +4,8 @@
 // project keeps in memory the variants a plug-in adds (name, description, component variations with
 // their designator, unique id and kind) and the source documents added to it (printed; saving the
 // project prints how many it holds). A project opened by its file is read the same way; unique ids
-// are numbered (HOST0001 ...). Output lines a plug-in adds are printed. Only the members the plug-ins
+// are numbered (HOST0001 ...). Output lines a plug-in adds are printed, and so are the kinds of files
+// a plug-in registers as dependent on a document kind. Only the members the plug-ins
 // call are there (HostObject).
 using System;
 using System.Collections.Generic;
@@ -30,6 +31,11 @@ namespace Host
                 ["DM_AddOutputLine"] = a =>
                 {
                     output.WriteLine($"Host: output {a[0]}");
+                    return null;
+                },
+                ["DM_RegisterDependentDocuments"] = a =>
+                {
+                    output.WriteLine($"Host: workspace keeps {a[1]} files with {a[0]} documents");
                     return null;
                 },
             }, typeof(IDXPWorkSpace));

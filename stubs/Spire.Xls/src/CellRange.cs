@@ -19,6 +19,19 @@ namespace Spire.Xls
         public CellRange[] Rows => Enumerable.Range(Row, LastRow - Row + 1)
             .Select(row => Sheet.GetRange(row, Column, row, LastColumn)).ToArray();
 
+        public void Merge() => XL.Merge();
+
+        public void AutoFitColumns() => XL.Worksheet.Columns(Column, LastColumn).AdjustToContents();
+
+        public void AutoFitRows() => XL.Worksheet.Rows(Row, LastRow).AdjustToContents();
+
+        /// <summary>The width of the range's first column in characters; set on each of its columns.</summary>
+        public double ColumnWidth
+        {
+            get => Sheet.XL.Column(Column).Width;
+            set => Sheet.XL.Columns(Column, LastColumn).Width = value;
+        }
+
         /// <summary>The height of the range's first row in points; set on each of its rows.</summary>
         public double RowHeight
         {

@@ -64,6 +64,18 @@ namespace Spire.Xls
         OverThenDown
     }
 
+    public enum HorizontalAlignType
+    {
+        General,
+        Left,
+        Center,
+        Right,
+        Fill,
+        Justify,
+        CenterAcrossSelection,
+        Distributed
+    }
+
     public enum VerticalAlignType
     {
         Top,

@@ -1,5 +1,5 @@
 // Stand-in for Spire.XLS's Worksheet: one sheet of a workbook, kept by ClosedXML, with the members
-// part 018's adapter calls (one-based rows and columns, as in Spire).
+// part 018's adapter and 101's layer stack report call (one-based rows and columns, as in Spire).
 using System;
 using System.IO;
 using System.Linq;
@@ -91,6 +91,11 @@ namespace Spire.Xls
                     Core.Spreadsheet.XlsRange.SetCellValue(XL.Cell(firstRow + r, firstColumn + c), values[r, c]);
         }
 
+        /// <summary>Sets one cell's value as typed input (see XlsRange.SetCellValue).</summary>
+        public void SetValue(int row, int column, string value) => Core.Spreadsheet.XlsRange.SetCellValue(XL.Cell(row, column), value);
+
+        public PicturesCollection Pictures => new PicturesCollection(this);
+
         public void SetColumnWidth(int columnIndex, double width) => XL.Column(columnIndex).Width = width;
 
         public void AutoFitColumn(int columnIndex) => XL.Column(columnIndex).AdjustToContents();
@@ -103,6 +108,54 @@ namespace Spire.Xls
 
         internal CellRange GetRange(int row, int column, int lastRow, int lastColumn) =>
             new CellRange(this, XL.Range(row, column, lastRow, lastColumn));
+    }
+
+    /// <summary>The sheet's pictures; a picture is placed over cells by its corners (one-based).</summary>
+    public class PicturesCollection
+    {
+        private readonly Worksheet sheet;
+
+        internal PicturesCollection(Worksheet sheet) => this.sheet = sheet;
+
+        /// <summary>Puts the picture of the file with its top-left corner at the cell, at its own size.</summary>
+        public ExcelPicture Add(int topRow, int leftColumn, string fileName) =>
+            new ExcelPicture(sheet.XL.AddPicture(fileName).MoveTo(sheet.XL.Cell(topRow, leftColumn)), topRow, leftColumn);
+    }
+
+    /// <summary>
+    /// A picture on a sheet. Setting the bottom-right corner (row, column and offsets in pixels)
+    /// stretches it to end there.
+    /// </summary>
+    public class ExcelPicture
+    {
+        private readonly ClosedXML.Excel.Drawings.IXLPicture picture;
+        private int topRow, leftColumn, bottomRow, rightColumn;
+        private int topRowOffset, leftColumnOffset, bottomRowOffset, rightColumnOffset;
+
+        internal ExcelPicture(ClosedXML.Excel.Drawings.IXLPicture picture, int topRow, int leftColumn)
+        {
+            this.picture = picture;
+            this.topRow = topRow;
+            this.leftColumn = leftColumn;
+        }
+
+        public int BottomRow { get => bottomRow; set { bottomRow = value; Place(); } }
+        public int RightColumn { get => rightColumn; set { rightColumn = value; Place(); } }
+        public int TopRowOffset { get => topRowOffset; set { topRowOffset = value; Place(); } }
+        public int LeftColumnOffset { get => leftColumnOffset; set { leftColumnOffset = value; Place(); } }
+        public int BottomRowOffset { get => bottomRowOffset; set { bottomRowOffset = value; Place(); } }
+        public int RightColumnOffset { get => rightColumnOffset; set { rightColumnOffset = value; Place(); } }
+
+        private void Place()
+        {
+            var sheet = picture.Worksheet;
+            var from = sheet.Cell(topRow, leftColumn);
+            if (bottomRow > 0 && rightColumn > 0)
+                picture.MoveTo(from, new System.Drawing.Point(leftColumnOffset, topRowOffset),
+                    sheet.Cell(bottomRow, rightColumn), new System.Drawing.Point(rightColumnOffset, bottomRowOffset));
+            else
+                picture.MoveTo(from, new System.Drawing.Point(leftColumnOffset, topRowOffset));
+        }
     }
 
     public class HyperLinksCollection

@@ -9,7 +9,7 @@ namespace Melnotro.LayerStackManager.Implementation.DataSource
     /// A layer type extension kept in the library service's form, as the document data hands it
     /// out: its properties as property definitions keyed by their ids.
     /// </summary>
-    internal sealed class TypeExtensionMetadataView : ITypeExtensionMetadata
+    public sealed class TypeExtensionMetadataView : ITypeExtensionMetadata
     {
         private readonly TypeExtensionMetadata metadata;
 
@@ -17,6 +17,9 @@ namespace Melnotro.LayerStackManager.Implementation.DataSource
         {
             this.metadata = metadata;
         }
+
+        /// <summary>The type extension the view shows; properties added to it show through.</summary>
+        public TypeExtensionMetadata Metadata => metadata;
 
         public Guid Id => metadata.Id;
 

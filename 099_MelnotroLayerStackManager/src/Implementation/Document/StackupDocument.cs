@@ -721,6 +721,8 @@ namespace Melnotro.LayerStackManager.Implementation.Document
 
         #endregion
 
+        public DocumentAutomationScope AutomationScope { get; } = new DocumentAutomationScope();
+
         public void SetReadOnlyMode()
         {
             IsReadOnly = true;

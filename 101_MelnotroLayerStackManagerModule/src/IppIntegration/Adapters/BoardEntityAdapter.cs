@@ -302,11 +302,11 @@ namespace Melnotro.LayerStackManager.Module.IppIntegration.Adapters
         {
             if (currentBranch == null) return BoardStacksMatchStatus.Match;
             if (currentBranch.BranchSections.Any(x => x.HasStackErrors || x.IsOverlapped))
-                return BoardStacksMatchStatus.Error;
+                return BoardStacksMatchStatus.StacksMismatch;
             if (BranchLayers.Where(x => !x.IsNotCriticalMaterialsMismatch).Any(x => x.IsMaterialsMismatched))
-                return BoardStacksMatchStatus.MismatchedBoard;
+                return BoardStacksMatchStatus.CriticalMaterialMismatch;
             if (BranchLayers.Where(x => x.IsNotCriticalMaterialsMismatch).Any(x => x.IsMaterialsMismatched))
-                return BoardStacksMatchStatus.MismatchedBoardOnlyDesiredErrors;
+                return BoardStacksMatchStatus.NotCriticalMaterialMismatch;
             return BoardStacksMatchStatus.Match;
         }
 

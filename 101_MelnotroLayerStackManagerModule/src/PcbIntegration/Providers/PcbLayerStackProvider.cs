@@ -23,7 +23,7 @@ namespace Melnotro.LayerStackManager.Module.PcbIntegration.Providers
     /// </summary>
     public class PcbLayerStackProvider : ILayerStackProvider
     {
-        private readonly List<ILayerStackInfo> layerStacks = new List<ILayerStackInfo>();
+        private readonly List<Rt_LayerStackManager.Interfaces.ILayerStackInfo> layerStacks = new List<Rt_LayerStackManager.Interfaces.ILayerStackInfo>();
         private PcbLayerStackInfo defaultStack;
         private StackupDocumentData documentData;
         private StackupDocumentDataSerializer dataSerializer;
@@ -79,10 +79,10 @@ namespace Melnotro.LayerStackManager.Module.PcbIntegration.Providers
 
         private void ConfigureDependencies(Infrastructure.Composition.IDIContainer container)
         {
-            Component.Configuration.DataSerializerConfig.SetupSerializers(container);
+            LayerStackManager.Component.Configuration.DataSerializerConfig.SetupSerializers(container);
         }
 
-        public ILayerStackInfo GetDefaultStack() => this.defaultStack;
+        public Rt_LayerStackManager.Interfaces.ILayerStackInfo GetDefaultStack() => this.defaultStack;
             
         public int GetLayerStacksCount() => this.layerStacks.Count;
 
@@ -90,7 +90,7 @@ namespace Melnotro.LayerStackManager.Module.PcbIntegration.Providers
         /// Out-of-range positions return null rather than throwing, which is the convention across
         /// these providers.
         /// </summary>
-        public ILayerStackInfo GetLayerStackInfo(int position)
+        public Rt_LayerStackManager.Interfaces.ILayerStackInfo GetLayerStackInfo(int position)
         {
             if (position < 0 || position >= this.layerStacks.Count)
             {

@@ -1,5 +1,5 @@
-// Stand-in for Spire.XLS's core interfaces that part 018 names: a sheet, a range, a style, a border
-// and a page setup as the adapter sees them through the interfaces.
+// Stand-in for Spire.XLS's core interfaces that part 018 names: a sheet, a range, a style (its font, fill and
+// alignment), a border and a page setup as the adapter sees them through the interfaces.
 using System.Collections;
 using System.Drawing;
 
@@ -28,6 +28,20 @@ namespace Spire.Xls.Core
     {
         Color Color { get; set; }
         bool WrapText { get; set; }
+        IFont Font { get; }
+        IInterior Interior { get; }
+        HorizontalAlignType HorizontalAlignment { get; set; }
+    }
+
+    public interface IFont
+    {
+        double Size { get; set; }
+        bool IsBold { get; set; }
+    }
+
+    public interface IInterior
+    {
+        Color Color { get; set; }
     }
 
     public interface IBorders : IEnumerable

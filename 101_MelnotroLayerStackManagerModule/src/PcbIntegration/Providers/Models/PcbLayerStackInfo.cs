@@ -14,7 +14,7 @@ namespace Melnotro.LayerStackManager.Module.PcbIntegration.Providers.Models
     /// One stack's layers, ordered as in the stack data, with the union of their property keys and
     /// lazily built drill pairs.
     /// </summary>
-    public class PcbLayerStackInfo : ILayerStackInfo
+    public class PcbLayerStackInfo : Rt_LayerStackManager.Interfaces.ILayerStackInfo
     {
         private readonly LayerStackData layerStackData;
         private readonly PcbToLsmStackupMapping mapping;
@@ -58,7 +58,7 @@ namespace Melnotro.LayerStackManager.Module.PcbIntegration.Providers.Models
                     .FirstOrDefault(x => x.LsmDefaultLayer?.Id == layerData.Id)?.PcbLayerId ?? NoLayer);
                 this.layers.Add(layer);
 
-                if (Extensions.IsElectricalLayerTypeId(layerData.TypeId))
+                if (LayerSchema.Extensions.IsElectricalLayerTypeId(layerData.TypeId))
                 {
                     layer.SetLayerNumber(number);
                     number++;
@@ -165,7 +165,7 @@ namespace Melnotro.LayerStackManager.Module.PcbIntegration.Providers.Models
             foreach (var span in this.layerStackData.ViaSpans)
             {
                 // Both MicroVia and Buried spans are reported as micro vias.
-                var microVia = span.Type == ViaSpanType.MicroVia || span.Type == ViaSpanType.Buried;
+                var microVia = span.Type == ViaSpanType.StackedMicroVia || span.Type == ViaSpanType.BuriedVia;
 
                 var pcbLayerStart = this.mapping.LayerMapping.FirstOrDefault(
                     x => x.LsmDefaultLayer?.Id == span.StartLayerId)?.PcbLayerId ?? NoLayer;

@@ -93,6 +93,8 @@ namespace Spire.Xls.Core.Spreadsheet
             }
         }
 
+        public void BorderAround() => BorderAround(LineStyleType.Thin);
+
         public void BorderAround(LineStyleType lineStyle) => XL.Style.Border.OutsideBorder = XlsBorder.ToClosedXml(lineStyle);
 
         public void BorderInside(LineStyleType lineStyle) => XL.Style.Border.InsideBorder = XlsBorder.ToClosedXml(lineStyle);
@@ -163,6 +165,48 @@ namespace Spire.Xls.Core.Spreadsheet
             {
                 get => cells.Style.Alignment.WrapText;
                 set => cells.Style.Alignment.WrapText = value;
+            }
+
+            public IFont Font => new CellFont(cells);
+
+            public IInterior Interior => new CellInterior(cells);
+
+            public HorizontalAlignType HorizontalAlignment
+            {
+                get => (HorizontalAlignType)Enum.Parse(typeof(HorizontalAlignType), cells.Style.Alignment.Horizontal.ToString());
+                set => cells.Style.Alignment.Horizontal = (XLAlignmentHorizontalValues)Enum.Parse(typeof(XLAlignmentHorizontalValues), value.ToString());
+            }
+        }
+
+        private sealed class CellFont : IFont
+        {
+            private readonly IXLRange cells;
+
+            public CellFont(IXLRange cells) => this.cells = cells;
+
+            public double Size
+            {
+                get => cells.Style.Font.FontSize;
+                set => cells.Style.Font.FontSize = value;
+            }
+
+            public bool IsBold
+            {
+                get => cells.Style.Font.Bold;
+                set => cells.Style.Font.Bold = value;
+            }
+        }
+
+        private sealed class CellInterior : IInterior
+        {
+            private readonly IXLRange cells;
+
+            public CellInterior(IXLRange cells) => this.cells = cells;
+
+            public Color Color
+            {
+                get => cells.Style.Fill.BackgroundColor.Color;
+                set => cells.Style.Fill.BackgroundColor = XLColor.FromColor(value);
             }
         }
 

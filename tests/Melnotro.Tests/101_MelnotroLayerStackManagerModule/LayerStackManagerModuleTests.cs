@@ -1,0 +1,69 @@
+using System;
+using System.IO;
+using System.Linq;
+using Melnotro.LayerStackManager;
+using Melnotro.LayerStackManager.LayerSchema;
+using Melnotro.LayerStackManager.Module.PcbIntegration;
+using Melnotro.Tests.HostTests;
+using PCB;
+using Xunit;
+
+namespace Melnotro.Tests.LayerStackManagerModule
+{
+    /// <summary>
+    /// The layer stack module (101) as the host loads it, through part 240's loader, and the rule by
+    /// which its export maps the stack's layers onto the board's.
+    /// </summary>
+    public class LayerStackManagerModuleTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "lsm-" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose()
+        {
+            if (Directory.Exists(dir)) Directory.Delete(dir, true);
+        }
+
+        // The loader, with the option that picks the newer module, finds it in LayerStackManager2\ beside
+        // itself; the module registers the board's stackup files with the workspace, and opening a
+        // board's layer stack stops at its document, whose editor and 3D window are WPF's (not in Mono).
+        [Fact]
+        public void Loader_starts_the_module_up_to_its_wpf_document()
+        {
+            string plugin = HostRun.CopyPlugin("LayerStackManager.dll", dir);
+            HostRun.CopyPlugin("Melnotro.LayerStackManager.Module.dll", Path.Combine(dir, "LayerStackManager2"));
+
+            var (code, output) = HostRun.Run("--option", "PCB.RigidFlex.SubstackPlanning=true", plugin, "LayerStackManager:OpenPcbLayerStack");
+
+            Assert.True(code == 3, output);
+            Assert.Contains("Host: workspace keeps .pcbstackup files with PCB documents", output);
+            Assert.Contains("as module LayerStackManager", output);
+            Assert.Contains("LayerStackManager:OpenPcbLayerStack: failed", output);
+            Assert.Contains("PresentationFramework", output);
+        }
+
+        // A stack with fewer copper layers than the board keeps the board layer of the same id, then
+        // the one holding objects; the other board layer is dropped.
+        [Fact]
+        public void Stack_layers_keep_board_layers_of_their_id_then_those_holding_objects()
+        {
+            Guid top = Guid.NewGuid(), inner = Guid.NewGuid(), bottom = Guid.NewGuid(), added = Guid.NewGuid();
+            var board = new[]
+            {
+                new MapInfo { LayerId = top, V7Layer = V7_Layer.TopLayer() },
+                new MapInfo { LayerId = inner, V7Layer = V7_Layer.SignalLayer(2), HasPrimitives = true },
+                new MapInfo { LayerId = bottom, V7Layer = V7_Layer.BottomLayer() },
+            };
+            var stack = new[]
+            {
+                new MapInfo { LayerId = top, LayerTypeId = StandardLayerSchemaTypes.SignalLayerTypeId },
+                new MapInfo { LayerId = added, LayerTypeId = StandardLayerSchemaTypes.SignalLayerTypeId },
+            };
+
+            var mapper = new LayerMapper();
+            mapper.Map(board, stack, StackupType.Multilayer);
+
+            Assert.Equal(new[] { top, inner }, mapper.MapResult.Select(m => m.PcbId));
+            Assert.Equal(new[] { V7_Layer.TopLayer().ID, V7_Layer.SignalLayer(2).ID }, mapper.MapResult.Select(m => m.NewPcbLayerId.ID));
+        }
+    }
+}
