@@ -129,5 +129,8 @@ namespace RT_ClientServerInterface
         /// <summary>The loaded server module at the index.</summary>
         [return: MarshalAs(UnmanagedType.Interface)]
         IServerModule GetServerModule([In] int argIndex);
+        /// <summary>The local snippets' manager.</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ILocalSnippetManager GetLocalSnippetManager();
     }
 }
