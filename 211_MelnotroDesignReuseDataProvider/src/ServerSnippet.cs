@@ -70,8 +70,8 @@ namespace Melnotro.DesignReuse.DataProvider
                 return;
             }
 
-            const TEDMS_VaultFlags vaultFlags = default(TEDMS_VaultFlags);
-            var callbackDxp = new Edp.Utils.AsyncCallbackDxp(DataLoadedCallback);
+            var vaultFlags = default(TEDMS_VaultFlags);
+            var callbackDxp = new Edp.Classes.Utils.AsyncCallbackDxp(DataLoadedCallback);
             // The cache may finish synchronously; the handle is only kept while work is pending so
             // CancelLoad has something to cancel.
             var result = fileCache.GetCachedFilesForItemRevision(vault, RevisionGuid, vaultFlags, callbackDxp, null);

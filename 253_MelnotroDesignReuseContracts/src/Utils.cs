@@ -61,7 +61,7 @@ namespace Melnotro.DesignReuse.Contracts
             return string.Empty;
         }
 
-        public static bool IsSameText(string value1, string value2)
+        public static bool IsSameText(this string value1, string value2)
         {
             return string.Equals(value1, value2, StringComparison.OrdinalIgnoreCase);
         }

@@ -123,5 +123,8 @@ namespace Rt_EDMS
         IULB_ItemRevisionsResult SearchItemRevisions([In, MarshalAs(UnmanagedType.BStr)] string argHRID, [In, MarshalAs(UnmanagedType.BStr)] string argItemHRID, [In, MarshalAs(UnmanagedType.BStr)] string argName, [In, MarshalAs(UnmanagedType.BStr)] string argDescription, [In, MarshalAs(UnmanagedType.BStr)] string argComment, [In, MarshalAs(UnmanagedType.BStr)] string argContentTypeGUID, [In, MarshalAs(UnmanagedType.BStr)] string argFolderGUID, [In, MarshalAs(UnmanagedType.BStr)] string argLifeCycleState, int argMaxCount, TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
         [return: MarshalAs(UnmanagedType.Interface)]
         IULB_DataFoldersResult GetDataFilesForItemRevision([In, MarshalAs(UnmanagedType.BStr)] string argItemRevisionGUID, TULB_ReleasedFileTypeSet argFileTypes, TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
+        /// <summary>The items of the content types (GUIDs separated by '|'), each with its revisions.</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_ItemsResult GetItemsByContentTypes([In, MarshalAs(UnmanagedType.BStr)] string argContentTypeGUIDs, TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
     }
 }

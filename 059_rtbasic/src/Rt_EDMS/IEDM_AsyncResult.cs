@@ -18,5 +18,7 @@ namespace Rt_EDMS
         IEDM_AsyncContext GetContext();
         [return: MarshalAs(UnmanagedType.I1)]
         bool IsDone();
+        /// <summary>The request's callback is not called any more.</summary>
+        void CancelCallback();
     }
 }

@@ -13,5 +13,14 @@ namespace Rt_EDMS
         void Add([In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncResult argResult);
         [return: MarshalAs(UnmanagedType.I1)]
         bool WaitUntilDone(int argTimeoutSeconds);
+        void Remove([In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncResult argResult);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool ContainsResult([In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncResult argResult);
+        /// <summary>The number of requests still in the list.</summary>
+        int GetResultCount();
+        /// <summary>Cancels the callbacks of the listed requests; they stay in the list.</summary>
+        void CancelAllCallbacks();
+        /// <summary>Cancels the callbacks of the listed requests and empties the list.</summary>
+        void CancelAndClearAll();
     }
 }

@@ -40,5 +40,11 @@ namespace Rt_EDMS
         int GetSubFolderCount();
         [return: MarshalAs(UnmanagedType.Interface)]
         IULB_Folder GetSubFolder([In] int argIndex);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetCreatedByName();
+        double GetCreatedDate();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetLastModifiedByName();
+        double GetLastModifiedDate();
     }
 }

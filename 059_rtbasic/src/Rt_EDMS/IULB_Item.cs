@@ -35,5 +35,7 @@ namespace Rt_EDMS
         string GetParameterValue([In] int argIndex);
         [return: MarshalAs(UnmanagedType.I1)]
         bool GetIsActive();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        rt_basic.IInterfaceList GetRevisions();
     }
 }

@@ -29,5 +29,7 @@ namespace Rt_EDMS
         void SetParameter([In, MarshalAs(UnmanagedType.BStr)] string argName, [In, MarshalAs(UnmanagedType.BStr)] string argValue);
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetParameterByName([In, MarshalAs(UnmanagedType.BStr)] string argName);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetParentItemRevisionGUID();
     }
 }

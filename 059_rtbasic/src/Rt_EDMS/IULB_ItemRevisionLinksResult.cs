@@ -11,5 +11,7 @@ namespace Rt_EDMS
     public interface IULB_ItemRevisionLinksResult : IEDM_AsyncResult
     {
 
+        [return: MarshalAs(UnmanagedType.Interface)]
+        rt_basic.IInterfaceList GetItemRevisionLinks();
     }
 }

@@ -15,6 +15,9 @@ namespace Rt_EDMS
         ULB_FT_PUBLICATION,
         // A revision's files kept as PDF in the vault cache (the BOM report's templates).
         ITEMREVFILETYPE_PDF_CACHED,
+        // A revision's item reference file (a snippet's design document) and its PNG preview.
+        RFT_ITEMREF,
+        RFT_PNG,
         EDMS_FILE_RELEASED_AS_RECORDED = eReleasedFileType_Released,
     }
 }

@@ -113,7 +113,7 @@ namespace Melnotro.DesignReuse.DataProvider.DataProviders
             // and the load never completes.
             this.asyncResultList.Remove(itemsResult);            
 
-            foreach (var item in itemsResult.GetItems().GetEnumerable())
+            foreach (var item in itemsResult.GetItems().GetEnumerable<IULB_Item>())
             {
                 var effectiveItemRevision = FindEffectiveItemRevision(item);
                 if (effectiveItemRevision == null)
@@ -175,7 +175,7 @@ namespace Melnotro.DesignReuse.DataProvider.DataProviders
             this.asyncResultList.Remove(lifeCycleStatesResult);
 
             lifeCycleStateList.Clear();
-            foreach (var lifeCycleState in lifeCycleStatesResult.GetLifeCycleStates().GetEnumerable())
+            foreach (var lifeCycleState in lifeCycleStatesResult.GetLifeCycleStates().GetEnumerable<IULB_LifeCycleState>())
             {
                 var reuseItemsErrorStatus = new LifeCycleState(lifeCycleState);
                 lifeCycleStateList.Add(reuseItemsErrorStatus);
@@ -205,7 +205,7 @@ namespace Melnotro.DesignReuse.DataProvider.DataProviders
             this.asyncResultList.Remove(linksResult);
 
             var modelItemRevisionGuidsToLoad = new List<string>();
-            foreach (var itemRevisionLink in linksResult.GetItemRevisionLinks().GetEnumerable())
+            foreach (var itemRevisionLink in linksResult.GetItemRevisionLinks().GetEnumerable<IULB_ItemRevisionLink>())
             {
                 if (!IsSupportedItemRevisionLink(itemRevisionLink))
                 {
@@ -260,7 +260,7 @@ namespace Melnotro.DesignReuse.DataProvider.DataProviders
             this.asyncResultList.Remove(foldersResult);
             
             var parentFolderGuids = new List<string>();
-            foreach (var folder in foldersResult.GetFolders().GetEnumerable())
+            foreach (var folder in foldersResult.GetFolders().GetEnumerable<IULB_Folder>())
             {
                 // A guid may come back more than once across the upward walk; the first folder
                 // seen is kept.
@@ -306,7 +306,7 @@ namespace Melnotro.DesignReuse.DataProvider.DataProviders
 
             this.asyncResultList.Remove(itemRevisionsResult);
 
-            foreach (var itemRevision in itemRevisionsResult.GetItemRevisions().GetEnumerable())
+            foreach (var itemRevision in itemRevisionsResult.GetItemRevisions().GetEnumerable<IULB_ItemRevision>())
             {
                 this.modelItemRevisionList.Add(itemRevision);
             }
@@ -435,7 +435,7 @@ namespace Melnotro.DesignReuse.DataProvider.DataProviders
             // The effective revision is the most recently released one that is not in a planned
             // state; a revision with release date zero or less counts as not released, and an item
             // with none is left out.
-            return item.GetRevisions().GetEnumerable().Where(r => !RT_EDMSUtils.ItemRevisionInPlannedState(this.vault, r) && r.GetReleaseDate() > 0.0).OrderByDescending(r => r.GetReleaseDate()).FirstOrDefault();
+            return item.GetRevisions().GetEnumerable<IULB_ItemRevision>().Where(r => !RT_EDMSUtils.ItemRevisionInPlannedState(this.vault, r) && r.GetReleaseDate() > 0.0).OrderByDescending(r => r.GetReleaseDate()).FirstOrDefault();
         }
 
         private bool NeedToShowReuseItem(IULB_ItemRevision itemRevision) 
@@ -485,7 +485,7 @@ namespace Melnotro.DesignReuse.DataProvider.DataProviders
         /// </summary>
         private IReuseItemsFolder FindFirstReuseBlockFolder(List<IReuseItemsFolder> folderList, bool withContent)
         {
-            var folder = folderList.FirstOrDefault(f => f.FolderType == FolderType.Reuseable && 
+            var folder = folderList.FirstOrDefault(f => f.FolderType == FolderType.ReuseBlock && 
                                                         (!withContent || f.ReuseItems.Any(ri => ri.ItemType == TreeItemType.ReuseBlock)));
             
             if (folder != null)
@@ -720,8 +720,8 @@ namespace Melnotro.DesignReuse.DataProvider.DataProviders
         {
             // We put this check here, because there are no appropriate constant (at the vault side) that described this folder type guid
             return guid.IsSameText("96FDF5E0-D463-4C5C-916B-C2EC23EE8BF5")
-                ? FolderType.Reuseable
-                : FolderType.UserDefined;
+                ? FolderType.ReuseBlock
+                : FolderType.Generic;
         }
     }
 }

@@ -12,7 +12,6 @@ namespace Host
         object IClient.Internal_GetInternalOptions() => throw new NotImplementedException();
         IGUIManager IClient.GetGUIManager() => throw new NotImplementedException();
         IPluginsRegistry IClient.GetPluginsRegistry() => throw new NotImplementedException();
-        ILocalSnippetManager IClient.GetLocalSnippetManager() => throw new NotImplementedException();
         ILayoutSaveLoadManager IClient.GetLayoutSaveLoadManager() => throw new NotImplementedException();
         INavigationSystem IClient.GetNavigationSystem() => throw new NotImplementedException();
         IDocumentPreviewManager IClient.GetDocumentPreviewManager() => throw new NotImplementedException();

@@ -81,6 +81,11 @@ namespace Host
         /// <summary>The open document's view; null when no document is open.</summary>
         IServerDocumentView IClient.GetCurrentView() => Document;
 
+        private HostLocalSnippetManager localSnippetManager;
+        /// <summary>The snippets in the library folder's Snippets folder (HostLocalSnippetManager).</summary>
+        ILocalSnippetManager IClient.GetLocalSnippetManager() =>
+            localSnippetManager ??= new HostLocalSnippetManager(clientApi.SpecialFolder_MelnotroLibrary(), output);
+
         /// <summary>No macro is recorded here.</summary>
         IMacroManager IClient.GetMacroManager() => null;
 
