@@ -14,6 +14,7 @@ namespace Melnotro.Dxp.Edms.VaultClient.Async
         private readonly IEDM_AsyncContext context;
         private EdmResult result = new EdmResult();
         private volatile bool done;
+        private volatile bool callbackCanceled;
 
         protected EdmAsyncResult(IEDM_AsyncCallback callback, IEDM_AsyncContext context, string vaultGuid)
         {
@@ -31,6 +32,11 @@ namespace Melnotro.Dxp.Edms.VaultClient.Async
         public IEDM_AsyncContext GetContext() => context;
 
         public bool IsDone() => done;
+
+        /// <summary>
+        /// The result still completes, but the caller's callback is not called any more.
+        /// </summary>
+        public void CancelCallback() => callbackCanceled = true;
 
         public void OnTaskSucceeded(T output)
         {
@@ -58,7 +64,10 @@ namespace Melnotro.Dxp.Edms.VaultClient.Async
         private void Complete()
         {
             done = true;
-            callback?.HandleResult(this);
+            if (!callbackCanceled)
+            {
+                callback?.HandleResult(this);
+            }
         }
     }
 }
