@@ -20,9 +20,28 @@ namespace Melnotro.Tests.EdmsVaultClient
 {
     /// <summary>
     /// The vault client the host makes through the part's factory, reading the server stand-in's
-    /// vault into the design data server's objects, at once or in the background.
+    /// vault into the design data server's objects, at once or in the background. Each test runs in
+    /// its own application domain: the client's cache (058) sets Entity Framework's one configuration
+    /// of the process, which the uploader's tests (228) set otherwise.
     /// </summary>
-    public class VaultClientTests : IDisposable
+    public class VaultClientTests
+    {
+        [Fact]
+        public void Lifecycle_states_are_read_into_the_design_data_servers_objects() => InOwnDomain(c => c.LifecycleStatesAreRead());
+
+        [Fact]
+        public void A_background_read_reports_its_done_result_to_the_callback_and_a_refused_session_fails_it_with_the_servers_message()
+            => InOwnDomain(c => c.BackgroundReadAndRefusedSession());
+
+        private static void InOwnDomain(Action<Case> test)
+        {
+            var domain = AppDomain.CreateDomain("vault client", null, AppDomain.CurrentDomain.SetupInformation);
+            using (var c = (Case)domain.CreateInstanceAndUnwrap(typeof(Case).Assembly.FullName, typeof(Case).FullName))
+                test(c);
+        }
+    }
+
+    public class Case : MarshalByRefObject, IDisposable
     {
         /// <summary>The design data server's objects the conversions made (the client reads its factory once).</summary>
         private static readonly ConcurrentQueue<Record> Made = new ConcurrentQueue<Record>();
@@ -33,7 +52,7 @@ namespace Melnotro.Tests.EdmsVaultClient
 
         private readonly StandInServer server = new StandInServer(0, Path.Combine(Path.GetTempPath(), "vaultclient-" + Guid.NewGuid().ToString("N")));
 
-        public VaultClientTests()
+        public Case()
         {
             server.Start();
             server.AddVaultObject(new XElement("ALU_LifeCycleState", new XElement("GUID", "S-" + server.VaultGuid), new XElement("HRID", "Released"),
@@ -74,8 +93,7 @@ namespace Melnotro.Tests.EdmsVaultClient
 
         private Record State() => Made.Single(r => r.Get("GUID") as string == "S-" + server.VaultGuid);
 
-        [Fact]
-        public void Lifecycle_states_are_read_into_the_design_data_servers_objects()
+        public void LifecycleStatesAreRead()
         {
             var result = Client(server.SessionId).GetLifeCycleStates(new TEDMS_VaultFlags(TEDMS_VaultFlag.EDM_VAULT_RUN_SYNCHRONOUSLY), "", false, null, null);
 
@@ -85,8 +103,7 @@ namespace Melnotro.Tests.EdmsVaultClient
             Assert.Equal(new object[] { "Released", "Ready for use", 2, "00FF00", true }, new[] { state.Get("HRID"), state.Get("Description"), state.Get("Index"), state.Get("Color"), state.Get("IsApplicable") });
         }
 
-        [Fact]
-        public void A_background_read_reports_its_done_result_to_the_callback_and_a_refused_session_fails_it_with_the_servers_message()
+        public void BackgroundReadAndRefusedSession()
         {
             var results = new BlockingCollection<IEDM_AsyncResult>();
             var callback = HostObject.Of<IEDM_AsyncCallback>(new Dictionary<string, Func<object[], object>> { ["HandleResult"] = a => { results.Add((IEDM_AsyncResult)a[0]); return null; } });
