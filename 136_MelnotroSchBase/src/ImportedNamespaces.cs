@@ -29,7 +29,6 @@ namespace Melnotro.Sch.Base.NonStandardImplementations { internal static class N
 namespace Melnotro.Sch.Base.ObjectPooling.ObjectsPools { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.Base.Objects { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.Base.Observables.Abstractions { internal static class NamespaceMarker { } }
-namespace Melnotro.Sch.Base.Performance { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.Base.Primitives { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.Base.Proxies.ObjectDragger { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.Base.QueryEngine { internal static class NamespaceMarker { } }

@@ -129,7 +129,6 @@ namespace Melnotro.Sch.DataModel.UserModel.Objects { internal static class Names
 namespace Melnotro.Sch.DataModel.Utils.BusinessLogic.Auxiliary { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.DataModel.Utils.CheckUtils { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.DataModel.Utils.Colors { internal static class NamespaceMarker { } }
-namespace Melnotro.Sch.DataModel.Utils.MCADHash { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.DataModel.Utils.SchDataModelHelpers { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.DataModel.Validators { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.DataModel.VectorGraphics { internal static class NamespaceMarker { } }

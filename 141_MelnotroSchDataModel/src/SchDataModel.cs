@@ -342,6 +342,7 @@ namespace Melnotro.Sch.DataModel
             {
                 case TFileFormatVersion.FFV_V4:
                     return new FileFormatV4();
+                case TFileFormatVersion.FFV_V5:
                 case TFileFormatVersion.eFormatVersionJSON:
                     return new FileFormatV5(asTemplate);
             }
@@ -693,6 +694,7 @@ namespace Melnotro.Sch.DataModel
                                 throw new ApplicationException("Serializer type " + serializer.GetSerializerType().ToString() + " is not supported");
                         }
                     }
+                case TFileFormatVersion.FFV_V5:
                 case TFileFormatVersion.eFormatVersionJSON:
                     {
                         return new SchDataImporterSheetV5(sheet, fileName, serializer, eventHandler);
@@ -708,6 +710,7 @@ namespace Melnotro.Sch.DataModel
             {
                 case TFileFormatVersion.FFV_V4:
                     return new SchDataImporterLibraryV4(library, fileName, serializer, eventHandler);
+                case TFileFormatVersion.FFV_V5:
                 case TFileFormatVersion.eFormatVersionJSON:
                     return new SchDataImporterLibraryV5(library, fileName, serializer, eventHandler);
                 default:
@@ -738,6 +741,7 @@ namespace Melnotro.Sch.DataModel
             {
                 case TFileFormatVersion.FFV_V4:
                     return new SchDataExporterSheetV4(sheet, fileName, serializer, eventHandler);
+                case TFileFormatVersion.FFV_V5:
                 case TFileFormatVersion.eFormatVersionJSON:
                     return new SchDataExporterSheetV5(sheet, fileName, serializer, eventHandler);
                 default:
@@ -751,6 +755,7 @@ namespace Melnotro.Sch.DataModel
             {
                 case TFileFormatVersion.FFV_V4:
                     return new SchDataExporterLibraryV4(library, fileName, serializer, eventHandler);
+                case TFileFormatVersion.FFV_V5:
                 case TFileFormatVersion.eFormatVersionJSON:
                     return new SchDataExporterLibraryV5(library, fileName, serializer, eventHandler);
                 default:

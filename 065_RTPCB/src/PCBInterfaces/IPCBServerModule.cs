@@ -17,5 +17,9 @@ namespace PCBInterfaces
         /// <summary>A new empty parameter list (the report display's file and document kind).</summary>
         [return: MarshalAs(UnmanagedType.Interface)]
         RT_ParameterList.IWideParameterList CreateParameterList();
+
+        /// <summary>The path of a local copy of the library document (a writable copy where the host keeps one).</summary>
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string CacheDDBLibraryDocument([In, MarshalAs(UnmanagedType.BStr)] string argLibraryPath);
     }
 }

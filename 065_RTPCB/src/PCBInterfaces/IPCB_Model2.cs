@@ -12,5 +12,8 @@ namespace PCBInterfaces
         void SetFileName(string argFileName);
 
         void SetRawModelData_String(string argData);
+
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetDataHash([In, MarshalAs(UnmanagedType.BStr)] string argHashType);
     }
 }

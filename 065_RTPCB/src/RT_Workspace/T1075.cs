@@ -690,7 +690,7 @@ namespace RT_Workspace
 		public const TSortOrder Last = TSortOrder.eAcrossThenDown;
 	}
 	/// <summary>
-	/// Explicit numbers run without gaps from 0 to 37, 38 kinds in all, so a value v is a defined
+	/// Explicit numbers run without gaps from 0 to 58, 59 kinds in all, so a value v is a defined
 	/// kind exactly when First &lt;= v &lt;= Last. Keep new numbers contiguous, or that range test
 	/// admits undefined values.
 	/// </summary>
@@ -733,15 +733,36 @@ namespace RT_Workspace
 		eSystemParameter_SheetSymbolDesignator = 34,
 		eSystemParameter_VcsRevisionShort = 35,
 		eSystemParameter_ProjFolderVcsRevisionShort = 36,
-		eSystemParameter_SystemDesignComponentTerminationType = 37
+		eSystemParameter_SystemDesignComponentTerminationType = 37,
+		ParmComponentName = 38,
+		ParmCRCValue = 39,
+		ParmCurrentDateAndTime = 40,
+		ParmDocumentCreateDate = 41,
+		ParmDocumentCreateDateAndTime = 42,
+		ParmDocumentCreateTime = 43,
+		ParmDocumentLastPrintDate = 44,
+		ParmDocumentLastPrintDateAndTime = 45,
+		ParmDocumentLastPrintTime = 46,
+		ParmDocumentModifiedDateAndTime = 47,
+		ParmDocumentModifiedTime = 48,
+		ParmModifiedDateAndTime = 49,
+		ParmModifiedTime = 50,
+		ParmPrintDate = 51,
+		ParmPrintDateAndTime = 52,
+		ParmPrintTime = 53,
+		ParmDocumentLocalPath = 54,
+		ParmSheetName = 55,
+		SCH_DETAILED = 56,
+		SCH_SUMMARY = 57,
+		SCH_CONFIG_PREFIX = 58
 	}
 	public static class TSystemParameterKindConsts
 	{
 		public const TSystemParameterKind First = TSystemParameterKind.eSystemParameter_UserDefined;
 		/// <summary>
-		/// Last is the highest number, 37. Range and count calculations give Last - First + 1 = 38.
+		/// Last is the highest number, 58. Range and count calculations give Last - First + 1 = 59.
 		/// </summary>
-		public const TSystemParameterKind Last = TSystemParameterKind.eSystemParameter_SystemDesignComponentTerminationType;
+		public const TSystemParameterKind Last = TSystemParameterKind.SCH_CONFIG_PREFIX;
 	}
 	/// <summary>
 	/// Numbers 0 to 27 are contiguous, 28 kinds in all. A new kind should take 28 and move Last

@@ -12,11 +12,17 @@ public enum THighlightMethod
     eHighlight_Dim = 4,
     eHighlight_Thicken = 5,
     eHighlight_ZoomCursor = 6,
-    eHighlight_ForceSmooth = 7
+    eHighlight_ForceSmooth = 7,
+    ehlmNotConnected = 8,
+    ehlmAlreadyTested = 9,
+    ehlmJustTested = 10,
+    eHighlightMethod_Solid = 11,
+    eHighlightMethod_Shadow = 12,
+    eHighlightMethod_HollowOut = 13
 }
 
 public static class THighlightMethodConsts
 {
     public const THighlightMethod First = THighlightMethod.eHighlight_Filter;
-    public const THighlightMethod Last = THighlightMethod.eHighlight_ForceSmooth;
+    public const THighlightMethod Last = THighlightMethod.eHighlightMethod_HollowOut;
 }

@@ -93,13 +93,16 @@ namespace RT_Workspace
         eComponentKind_NetTie_BOM = 3,
         eComponentKind_NetTie_NoBOM = 4,
         eComponentKind_Standard_NoBOM = 5,
-        eComponentKind_Jumper = 6
+        eComponentKind_Jumper = 6,
+        ETK_DiPolarComponent = 7,
+        ETK_SwapPartComponent = 8,
+        eComponentKind_MultipartPackageEmbedded = 9
     }
 
     public static class TComponentKindConsts
     {
         public const TComponentKind First = TComponentKind.eComponentKind_Standard;
-        public const TComponentKind Last = TComponentKind.eComponentKind_Jumper;
+        public const TComponentKind Last = TComponentKind.eComponentKind_MultipartPackageEmbedded;
     }
 
     /// <summary>

@@ -404,5 +404,9 @@ namespace SCHInterfaces
         bool GetState_Layer1EngineImportActive();
         [return: MarshalAs(UnmanagedType.I1)]
         bool CanDeleteObject([MarshalAs(UnmanagedType.Interface)] IGraphicalObject argObject);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool FastCrossSelectPhysical([MarshalAs(UnmanagedType.Interface)] ISCHCrossSelectList argCrossSelectList, [MarshalAs(UnmanagedType.I1)] ref bool argDocumentFocused, [MarshalAs(UnmanagedType.I1)] bool argClearSelected);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool FastCrossSelectLogical([MarshalAs(UnmanagedType.Interface)] ISCHCrossSelectList argCrossSelectList, [MarshalAs(UnmanagedType.I1)] ref bool argDocumentFocused, [MarshalAs(UnmanagedType.I1)] bool argClearSelected);
     }
 }

@@ -340,6 +340,52 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         {
         }
 
+        public void UpdateDocumentProperties() => GetState_ViewNotifier().Notify_FullUpdate();
+
+        /// <summary>
+        /// Selects the parts (by physical designator) and pins ("designator-pin") the list names
+        /// and deselects those it lists as unselected; with clearSelected every part and pin it
+        /// does not name is deselected. True when the list named an object of this document;
+        /// documentFocused is set when one of them was selected.
+        /// </summary>
+        public bool FastCrossSelectPhysical(ISCHCrossSelectList crossSelectList, ref bool documentFocused, bool clearSelected)
+            => FastCrossSelect(crossSelectList, ref documentFocused, clearSelected, designator => designator.GetState_PhysicalDesignator());
+
+        /// <summary>
+        /// As FastCrossSelectPhysical, by the parts' logical (sheet) designators.
+        /// </summary>
+        public bool FastCrossSelectLogical(ISCHCrossSelectList crossSelectList, ref bool documentFocused, bool clearSelected)
+            => FastCrossSelect(crossSelectList, ref documentFocused, clearSelected, designator => designator.GetState_Text());
+
+        private bool FastCrossSelect(ISCHCrossSelectList crossSelectList, ref bool documentFocused, bool clearSelected, Func<IDesignator, string> designatorText)
+        {
+            if (crossSelectList is not Utils.CrossSelect.SchCrossSelectList list)
+                return false;
+            bool found = false;
+            foreach (var component in SchIterator.GetObjects<ISchComponent>(GetDataObject(), TLookupDepth.eLookupFirstLevel, TObjectId.eSchComponent).ToList())
+            {
+                var partDesignator = component.GetState_Designator() is { } designator ? designatorText(designator) : null;
+                found |= CrossSelectObject(component, list, "Part", partDesignator, clearSelected, ref documentFocused);
+                foreach (var pin in SchIterator.GetObjects<ISchPin>(component, TLookupDepth.eLookupFirstLevel, TObjectId.ePin).ToList())
+                    found |= CrossSelectObject(pin, list, "Pin", partDesignator + "-" + pin.GetState_Designator(), clearSelected, ref documentFocused);
+            }
+            return found;
+        }
+
+        private static bool CrossSelectObject(IGraphicalObject graphicalObject, Utils.CrossSelect.SchCrossSelectList list, string objectType, string designator, bool clearSelected, ref bool documentFocused)
+        {
+            if (!list.DesignatorExists(objectType, designator))
+            {
+                if (clearSelected)
+                    graphicalObject.SetState_Selection(false);
+                return false;
+            }
+            bool selected = list.ItemSelected(objectType, designator);
+            graphicalObject.SetState_Selection(selected);
+            documentFocused |= selected;
+            return true;
+        }
+
         public void SetState_BorderOn(bool value) => Document.SetBorderOn(value);
         public void SetState_CustomMarginWidth(int value) => Document.SetCustomMarginWidth(value);
         public void SetState_CustomX(int value) => Document.SetCustomX(value);
@@ -415,6 +461,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         public virtual void SetState_HotSpotGridOn(bool value) => Document.SetHotSpotGridOn(value);
         public int GetState_HotspotGridSize() => Document.GetHotSpotGridSize();
         public void SetState_HotSpotGridSize(int value) => Document.SetHotSpotGridSize(value);
+        void ISch_Document.SetState_HotspotGridSize(int value) => SetState_HotSpotGridSize(value);
         public bool GetState_SnapGridOn() => Document.GetSnapGridOn();
         public void SetState_SnapGridOn(bool value) => Document.SetSnapGridOn(value);
         public int GetState_SnapGridSize() => Document.GetSnapGridSize();

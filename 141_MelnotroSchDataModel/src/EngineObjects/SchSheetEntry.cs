@@ -291,6 +291,29 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             return cSheetEntrySymbolWidths[GetState_ArrowKind()];
         }
 
+        /// <summary>
+        /// The entry's symbol and its name, written 500000 past the symbol (the painter's layout),
+        /// measured inward from the entry's location; at least the symbol's height (800000) across.
+        /// </summary>
+        public TCoordRect CalculateBoundingRectangle(ISchDocument schDoc)
+        {
+            var location = GetState_Location();
+            var stringBounds = IoCProvider.Resolve<IStringSizeCalculator>().GetStringBounds(location, GetState_DisplayString(), GetState_TextFontID());
+            var length = GetState_SymbolWidth() + 500000 + Math.Abs(stringBounds.Right - stringBounds.Left);
+            var halfHeight = Math.Max(400000, Math.Abs(stringBounds.Top - stringBounds.Bottom) / 2);
+            switch (GetState_Side())
+            {
+                case TLeftRightSide.eLeftSide:
+                    return new TCoordRect { Left = location.X, Right = location.X + length, Bottom = location.Y - halfHeight, Top = location.Y + halfHeight };
+                case TLeftRightSide.eRightSide:
+                    return new TCoordRect { Left = location.X - length, Right = location.X, Bottom = location.Y - halfHeight, Top = location.Y + halfHeight };
+                case TLeftRightSide.eTopSide:
+                    return new TCoordRect { Left = location.X - halfHeight, Right = location.X + halfHeight, Bottom = location.Y - length, Top = location.Y };
+                default:
+                    return new TCoordRect { Left = location.X - halfHeight, Right = location.X + halfHeight, Bottom = location.Y, Top = location.Y + length };
+            }
+        }
+
         public ISch_SheetSymbol GetState_OwnerSchSheetSymbol()
         {
             return GetState_OwnerSheetSymbol() as ISch_SheetSymbol;

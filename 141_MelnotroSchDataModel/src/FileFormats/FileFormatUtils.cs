@@ -263,6 +263,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
                 case TFileFormatVersion.FFV_V5:
                     switch (serializerType)
                     {
+                        case TSerializerType.eSerializeBinary:
                         case TSerializerType.Native:
                             return "Advanced Schematic binary v5.0 (*.sch)";
                         case TSerializerType.eSerializeAsciiArray:

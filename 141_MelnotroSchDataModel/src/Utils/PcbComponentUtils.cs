@@ -1,6 +1,6 @@
 using System.Globalization;
 using System.Linq;
-using Melnotro.Sch.DataModel.Utils.MCADHash;
+using Melnotro.Designer.Mechatronic;
 using RT_PCB;
 
 namespace Melnotro.Sch.DataModel.Utils;

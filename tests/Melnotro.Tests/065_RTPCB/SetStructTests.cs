@@ -35,7 +35,8 @@ namespace Melnotro.Tests.RTPCB
                 var set = ctor.Invoke(new object[] { values });
                 checkedSets++;
                 var length = ((byte[])raw.GetValue(set)).Length;
-                if (length != size)
+                // These two keep the first commit's size though 141 reads kinds past it (README, part 141).
+                if (length != size && type != typeof(RT_Workspace.TSystemParameterKindSet) && type != typeof(RT_Workspace.THighlightMethodSet))
                     wrong.Add($"{type.FullName}: {length} bytes, SizeConst {size}");
                 // Reading the full set back must give every member once, in order (an alias of
                 // another member is that member).

@@ -197,6 +197,29 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
             return result;
         }
 
+        /// <summary>
+        /// The component search over the content vault: the chosen part's revision, with the
+        /// installed vault it came from and the vault manager that owns that vault.
+        /// </summary>
+        public static bool ChooseComponentFromContentVault(string vaultGuid, string itemGuid, string revisionGuid,
+            out IEDMS_VaultManager vaultManager, out IEDMS_Vault vault, out IULB_ItemRevision itemRevision)
+        {
+            vaultManager = null;
+            vault = null;
+            itemRevision = null;
+
+            if (!ChooseComponentFromEnterpriseVault(vaultGuid, itemGuid, revisionGuid, out var componentSearchResult)
+                || !componentSearchResult.IsManaged || componentSearchResult.ManagedComponent.ItemRevision == null)
+            {
+                return false;
+            }
+
+            vaultManager = EDP.Utils.GetVaultManager();
+            vault = vaultManager?.GetInstalledVaultByGUID(componentSearchResult.ManagedComponent.VaultGUID);
+            itemRevision = componentSearchResult.ManagedComponent.ItemRevision;
+            return vault != null;
+        }
+
         public static void SetContentVaultData(SchComponent schComponent, IEDMS_Vault vault, IULB_ItemRevision itemRevision)
         {
             schComponent.DataObject.SetVaultGUID(vault.GetVaultGUID());

@@ -164,6 +164,28 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
         }
 
         /// <summary>
+        /// An attribute the object lets edit is edited in the object's own dialog (with its
+        /// pre- and post-processing); true when the user accepted it.
+        /// </summary>
+        public static bool RunEditAttributeDialog(
+            IBasicContainer basicContainer,
+            Rt_Schematic.TObjectAttribute attribute)
+        {
+            if (!CanEditAttribute(basicContainer, attribute, false))
+                return false;
+
+            basicContainer.PreProcess_Import_FromUser();
+            try
+            {
+                return basicContainer.Import_FromUser();
+            }
+            finally
+            {
+                basicContainer.PostProcess_Import_FromUser();
+            }
+        }
+
+        /// <summary>
         /// Returns a negative value, zero or a positive value, for use in sorting inspector rows.
         /// The comparison used depends on which typed list the attribute belongs to.
         /// </summary>

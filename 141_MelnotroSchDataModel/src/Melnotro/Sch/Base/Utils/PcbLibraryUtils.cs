@@ -140,7 +140,7 @@ namespace Melnotro.Sch.Base.Utils
             {
                 // Only component body objects pass this filter, so the cast below does not meet
                 // other primitive kinds.
-                Iterator.AddFilter_ObjectSet(MkSet(ePCBObjectId.eComponentBodyObject));
+                Iterator.AddFilter_ObjectSet(new TObjectSet(TObjectId.eComponentBodyObject));
                 primitive = Iterator.FirstPCBObject();
                 while (primitive != null)
                 {
@@ -154,6 +154,23 @@ namespace Melnotro.Sch.Base.Utils
             finally
             {
                 component.GroupIterator_Destroy(ref Iterator);
+            }
+        }
+
+        /// <summary>
+        /// The first component body on the board (a library's board shows its current component).
+        /// </summary>
+        private static IPCB_ComponentBody GetComponentBody(IPCB_Board board)
+        {
+            IPCB_BoardIterator iterator = board.BoardIterator_Create();
+            try
+            {
+                iterator.AddFilter_ObjectSet(new TObjectSet(TObjectId.eComponentBodyObject));
+                return iterator.FirstPCBObject() as IPCB_ComponentBody;
+            }
+            finally
+            {
+                board.BoardIterator_Destroy(ref iterator);
             }
         }
 
