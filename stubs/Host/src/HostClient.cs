@@ -89,6 +89,15 @@ namespace Host
         /// <summary>No macro is recorded here.</summary>
         IMacroManager IClient.GetMacroManager() => null;
 
+        /// <summary>The registry of installed extensions: the stand-in installs none (the plug-in it
+        /// runs is the one it was handed), so the registry lists no item.</summary>
+        IPluginsRegistry IClient.GetPluginsRegistry() => HostObject.Of<IPluginsRegistry>(new Dictionary<String, Func<Object[], Object>>
+        {
+            ["Lock"] = a => null,
+            ["Unlock"] = a => null,
+            ["GetCount"] = a => 0,
+        });
+
         /// <summary>
         /// A server that is not loaded yet is started: the host stand-in holds one, the schematic
         /// editor's ("SCH", HostSchServer), which holds the documents opened new through the client;

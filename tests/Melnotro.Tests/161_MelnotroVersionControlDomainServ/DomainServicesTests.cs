@@ -36,7 +36,7 @@ namespace Melnotro.Tests.VersionControlDomainServices
     {
         private readonly string folder = Path.Combine(Path.GetTempPath(), "melnotro-vcs-" + Guid.NewGuid().ToString("N"));
 
-        private static readonly FieldInfo ServerManagerField = typeof(EDP.Utils).GetField("dxpServerManager", BindingFlags.NonPublic | BindingFlags.Static);
+        internal static readonly FieldInfo ServerManagerField = typeof(EDP.Utils).GetField("dxpServerManager", BindingFlags.NonPublic | BindingFlags.Static);
 
         public void Dispose()
         {
@@ -191,9 +191,9 @@ namespace Melnotro.Tests.VersionControlDomainServices
             public void AddValue(string key, string valueName, object value) => values.Add(new RegistryValue(valueName, value));
         }
 
-        private IVcsProject CreateGitProject(string work, string projectFile)
+        internal static IVcsProject CreateGitProject(string work, string projectFile, TextWriter output = null)
         {
-            DXP.GlobalVars.Client = new Host.HostClient(TextWriter.Null, null, new Dictionary<string, string>());
+            DXP.GlobalVars.Client = new Host.HostClient(output ?? TextWriter.Null, null, new Dictionary<string, string>());
             ServerManagerField.SetValue(null, HostFake<IEDMS_DXPServerManager>.Of((m, a) => null));
             Melnotro.Vcs.Git.Contracts.IoC.Container.Register<IUIFactory, UIFactory>(GitContainer.Lifetime.Singleton)
                          .Register<IFileSystemDialog, NoFolderChosen>();

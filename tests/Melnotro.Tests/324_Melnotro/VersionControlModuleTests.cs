@@ -8,6 +8,9 @@ using Melnotro.Vcs.Common.Classes;
 using Melnotro.VersionControl;
 using Melnotro.VersionControl.Commands;
 using Melnotro.VersionControl.Contracts.Interfaces;
+using Melnotro.VersionControl.Contracts.Interfaces.Dialogs;
+using Melnotro.VersionControl.Contracts.Models;
+using Melnotro.VersionControl.Contracts.Models.Helpers;
 using Melnotro.VersionControl.InversionOfControl;
 using RT_ClientServerInterface;
 using RT_VCSFileNames;
@@ -27,8 +30,14 @@ namespace Melnotro.Tests.VersionControlModule
 
         public void Dispose()
         {
+            Melnotro.Tests.VersionControlDomainServices.DomainServicesTests.ServerManagerField.SetValue(null, null);
             DXP.GlobalVars.Client = null;
-            if (Directory.Exists(dir)) Directory.Delete(dir, true);
+            if (Directory.Exists(dir))
+            {
+                foreach (var file in Directory.GetFiles(dir, "*", SearchOption.AllDirectories))
+                    File.SetAttributes(file, FileAttributes.Normal);
+                Directory.Delete(dir, true);
+            }
         }
 
         // The host stand-in starts the plug-in: its bootstrapper registers the extension's WPF
@@ -45,34 +54,24 @@ namespace Melnotro.Tests.VersionControlModule
             Assert.Contains("PresentationFramework", output);
         }
 
-        private static (VersionControlServerModule Module, List<string> Calls) Module(bool vcsEnabled)
+        // The module with the services its bootstrapper registers, but for the WPF views Mono cannot
+        // load: the host stand-in's client, its focused project kept in the Git working copy.
+        private static VersionControlServerModule Module(IDXPProject focusedProject)
         {
-            var calls = new List<string>();
-            var vcsProject = HostFake<IVcsProject>.Of((m, a) => null);
-            var project = HostFake<IDXPProject>.Of((m, a) => m == "DM_GetVCSProject" ? vcsProject : (object)@"C:\Work\Board.PrjPcb");
-            var workspace = HostFake<IDXPWorkSpace>.Of((m, a) => m == "DM_FocusedProject" ? project : null);
-            var preferences = HostFake<IVcsPreferences>.Of((m, a) => m == "IsVcsEnabled" ? (object)vcsEnabled : null);
-            var names = HostFake<IVcsFileNamesFactory>.Of((m, a) =>
-            {
-                var list = new VcsFileNames();
-                list.Add((string)a[0]);
-                return list;
-            });
-            var handler = HostFake<IVcsDocumentCommandHandler>.Of((m, a) =>
-            {
-                calls.Add($"{m} {(ReferenceEquals(a[0], vcsProject) ? "project" : "?")} {((IVcsFileNames)a[1]).GetItems(0)}");
-                return null;
-            });
-            var container = new DependencyContainer();
-            container.RegisterInstance(container)
-                     .RegisterInstance(workspace)
-                     .RegisterInstance(preferences)
-                     .RegisterInstance(names)
-                     .RegisterInstance(handler)
+            var container = Melnotro.VersionControl.Contracts.IoC.Container.Instance;
+            container.RegisterInstanceFactoryMethodFor<IClient>(DXP.GlobalVars.Client, Lifetime.Container)
+                     .RegisterInstanceFactoryMethodFor<IUIDialogManager>(DXP.GlobalVars.Client.GetClientAPI().GetUIDialogManager(), Lifetime.Container)
+                     .RegisterInstanceFactoryMethodFor<IDXPWorkSpace>(HostFake<IDXPWorkSpace>.Of((m, a) => m == "DM_FocusedProject" ? focusedProject : null), Lifetime.Container)
+                     .Register<IVersionControlServerModule, VersionControlServerModule>(Lifetime.Container)
                      .Register<IParameterParser, ParameterParser>()
-                     .Register<IVcsCommandService, VcsCommandService>(Lifetime.Container);
-            DXP.GlobalVars.Client = HostFake<IClient>.Of((m, a) => null);
-            return (new VersionControlServerModule(DXP.GlobalVars.Client, container), calls);
+                     .Register<IVcsCommandService, VcsCommandService>(Lifetime.Container)
+                     .RegisterInstance(container, Lifetime.Container);
+            Melnotro.VersionControl.Contracts.Bootstrapper.Initialize(container);
+            Melnotro.VersionControl.DomainServices.Bootstrapper.Initialize(container);
+            var module = (VersionControlServerModule)container.Resolve<IVersionControlServerModule>();
+            container.RegisterInstance<IVcsManager>(module, Lifetime.Container)
+                     .RegisterInstance<IServerSecurity>(module, Lifetime.Container);
+            return module;
         }
 
         private static void Run(VersionControlServerModule module, string parameters)
@@ -81,21 +80,43 @@ namespace Melnotro.Tests.VersionControlModule
             ((DXP.CommandLauncher)module.GetCommandLauncher()).LaunchCommand(CommandsDefinitions.VersionControl, ref text, null);
         }
 
-        // Action=CheckIn on the focused project checks in the project's file through the
-        // document command handler; an unknown action, or version control switched off, runs nothing.
+        // Action=Add2Server on the focused project adds the project's file to the Git working copy's
+        // index (module -> parser -> command service -> the domain services' document handler -> the
+        // Git provider). Action=CheckIn takes the user's comment, but Git checks in only by commit,
+        // and the commit stops at the licence check: the host stand-in licenses no editor.
         [Fact]
-        public void Check_in_of_the_focused_project_reaches_the_document_handler()
+        public void Adding_the_focused_project_stages_its_file_and_its_commit_is_refused_by_the_licence()
         {
-            var (module, calls) = Module(vcsEnabled: true);
+            string work = Path.Combine(dir, "work"), projectFile = Path.Combine(work, "Board.PrjPcb");
+            LibGit2Sharp.Repository.Init(work);
+            File.WriteAllText(projectFile, "[Document1]\n");
+            var output = new StringWriter();
+            var vcsProject = Melnotro.Tests.VersionControlDomainServices.DomainServicesTests.CreateGitProject(work, projectFile, output);
+            var project = HostFake<IDXPProject>.Of((m, a) => m == "DM_GetVCSProject" ? vcsProject : m == "DM_ProjectFullPath" ? projectFile : null);
+            var module = Module(project);
+            var comments = new List<string>();
+            Melnotro.VersionControl.Contracts.IoC.Container.Instance.RegisterInstance(HostFake<IEditCommentDialog>.Of((m, a) =>
+            {
+                comments.Add(m);
+                return m == "ShowUserDialog" ? (bool?)true : m == "get_Comment" ? "First board" : null;
+            }));
 
-            Run(module, "ObjectKind=FocusedProject|Action=checkin");
-            Run(module, "ObjectKind=FocusedProject|Action=NoSuchAction");
-
-            Assert.Equal(new[] { @"CheckIn project C:\Work\Board.PrjPcb" }, calls);
-
-            (module, calls) = Module(vcsEnabled: false);
+            Run(module, "ObjectKind=FocusedProject|Action=Add2Server");
             Run(module, "ObjectKind=FocusedProject|Action=CheckIn");
-            Assert.Empty(calls);
+            Melnotro.VersionControl.Contracts.IoC.Container.Resolve<IVcsCommandService>().ExecuteVcsCommand(new VcsCommandData
+            {
+                Command = TVcsCommand.vcsCommit,
+                VcsProject = vcsProject,
+                FileNames = new[] { projectFile }.ToVcsFileNames(),
+            });
+
+            using (var repository = new LibGit2Sharp.Repository(work))
+            {
+                Assert.Equal(LibGit2Sharp.FileStatus.NewInIndex, repository.RetrieveStatus(projectFile));
+                Assert.Null(repository.Head.Tip);
+            }
+            Assert.Contains("ShowUserDialog", comments);
+            Assert.Contains("Your current license does not support this operation", output.ToString());
         }
     }
 }
