@@ -1,5 +1,3 @@
-extern alias Mechatronic;
-
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
@@ -25,7 +23,7 @@ namespace Melnotro.Tests.Designer.Mechatronic
         private static IDesignChangeDetectionService Compose(out IErrorHandlingService errors)
         {
             // The part's services by name (its WPF types do not load under Mono, so no assembly catalog).
-            var part = typeof(Mechatronic::Melnotro.Designer.Mechatronic.MelnotroMD5).Assembly;
+            var part = typeof(Melnotro.Designer.Mechatronic.MelnotroMD5).Assembly;
             var container = new CompositionContainer(new TypeCatalog(new[]
             {
                 "DesignChangeDetectionService", "DesignChangesPolicy", "MeasurementUnitsService", "Core.BoardGeometryService",

@@ -1,5 +1,3 @@
-extern alias Mechatronic;
-
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
@@ -12,7 +10,6 @@ using Melnotro.Designer.Mechatronic;
 using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Tests.GalroZo;
 using Xunit;
-using IdxSchema2 = Mechatronic::IdxSchema2;
 
 namespace Melnotro.Tests.Designer.Mechatronic
 {
@@ -24,7 +21,7 @@ namespace Melnotro.Tests.Designer.Mechatronic
     {
         private static CompositionContainer Compose(IErrorHandlingService errors)
         {
-            var part = typeof(Mechatronic::Melnotro.Designer.Mechatronic.MelnotroMD5).Assembly;
+            var part = typeof(Melnotro.Designer.Mechatronic.MelnotroMD5).Assembly;
             var container = new CompositionContainer(new TypeCatalog(new[]
             {
                 "DesignExportService", "DataSerializationService", "MeasurementUnitsService", "Core.BoardGeometryService", "HashingService",
