@@ -264,7 +264,7 @@ namespace TeldeZa.Pcb
                 throw new System.ArgumentNullException("PCB board not assigned");
             }
 
-            var allObjects = pcbBoard.GetBoardObjects2();
+            var allObjects = pcbBoard.GetBoardObjects2(null, null);
 
             foreach (var prim in allObjects)
             {

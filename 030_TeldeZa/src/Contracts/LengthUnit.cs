@@ -5,5 +5,5 @@ namespace TeldeZa.Contracts
     /// <summary>
     /// Length unit used when lengths are shown as text.
     /// </summary>
-    public enum LengthUnit { Mils, Millimeters }
+    public enum LengthUnit { Mils, Millimeters, SameAsComparedObject }
 }

@@ -240,7 +240,7 @@ namespace TeldeZa.Helpers
             return milSize.ToStringInvariant();
         }
 
-        public static string GetSizeStrFromCoord(int coordSize)
+        public static string GetSizeStrFromCoord(this int coordSize)
         {
             return GetSizeStrFromMil(coordSize.CoordToMil());
         }
@@ -333,7 +333,7 @@ namespace TeldeZa.Helpers
             return value.HasValue ? value.Value.ToStringInvariant() : null;
         }
 
-        public static string GetDoubleStrFromNullableValue(double? value)
+        public static string GetDoubleStrFromNullableValue(this double? value)
         {
             return value.HasValue ? value.Value.ToStringInvariant() : null;
         }
@@ -351,7 +351,7 @@ namespace TeldeZa.Helpers
         /// <summary>
         /// Degrees are turned into radians, so all angle strings share one unit.
         /// </summary>
-        public static string GetAngleStrFromDeg(double angleInDeg)
+        public static string GetAngleStrFromDeg(this double angleInDeg)
         {
             return GetAngleStrFromRad(angleInDeg.ToRadians());
         }
@@ -382,7 +382,7 @@ namespace TeldeZa.Helpers
         /// <summary>
         /// Written as "x y" in mils with invariant formatting.
         /// </summary>
-        public static string GetLocationStrFromCoord(int coordX, int coordY)
+        public static string GetLocationStrFromCoord(this int coordX, int coordY)
         {
             return GetLocationStrFromMil(coordX.CoordToMil(), coordY.CoordToMil());
         }
@@ -593,7 +593,7 @@ namespace TeldeZa.Helpers
         }
 
         // Is this difference a subset of a given main difference's properties?
-        public static bool IsSubsetOf(ICMP_ObjectDifference mainDiff, ICMP_ObjectDifference subsetDiff, HashSet<string> skipProps = null)
+        public static bool IsSubsetOf(this ICMP_ObjectDifference mainDiff, ICMP_ObjectDifference subsetDiff, HashSet<string> skipProps = null)
         {
             if (mainDiff.GetHandle() != subsetDiff.GetHandle())
                 return false;
@@ -1101,7 +1101,7 @@ namespace TeldeZa.Helpers
         /// Flattens to "Object.Property" entries, the format IsPropInList and ParsePropertiesString
         /// expect, so writing and reading back round-trips.
         /// </summary>
-        public static HashSet<string> GetPropertiesList(Dictionary<string, HashSet<string>> properties)
+        public static HashSet<string> GetPropertiesList(this Dictionary<string, HashSet<string>> properties)
         {
             var result = new HashSet<string>();
             foreach (var pair in properties)

@@ -2023,6 +2023,18 @@ namespace TeldeZa.Helpers
         }
 
         /// <summary>
+        /// A board outline is not replicated as it stands: its shape becomes a new region on the
+        /// board shape layer.
+        /// </summary>
+        public static RT_PCB.IPCB_Primitive ReplicateBoardOutline(this RT_PCB.IPCB_BoardOutline boardOutline, IClient client)
+        {
+            var region = (RT_PCB.IPCB_Region)client.GetPcbServer().PCBObjectFactory(RT_PCB.TObjectId.eRegionObject, RT_PCB.TDimensionKind.eNoDimension, RT_PCB.TObjectCreationMode.eCreate_Default);
+            region.SetState_Layer(RT_PCB.TV6_Layer.LAYER_BOARD_SHAPE);
+            region.SetGeometricPolygon(boardOutline.BoardOutline_GeometricPolygon());
+            return region;
+        }
+
+        /// <summary>
         /// The stored auto position is used only for advanced-snapping, inverted or multiline text;
         /// other text is reported as bottom left.
         /// </summary>
@@ -2229,7 +2241,7 @@ namespace TeldeZa.Helpers
         /// Zero is returned unchanged so no division by zero occurs. For example, an etch factor of
         /// 2 gives 0.5.
         /// </summary>
-        public static double GetInverseEtchFactor(double etchFactor)
+        public static double GetInverseEtchFactor(this double etchFactor)
         {
             if (etchFactor == 0)
             {
@@ -2294,7 +2306,7 @@ namespace TeldeZa.Helpers
         /// <summary>
         /// Checks whether two <see cref="RT_PCB.IPCB_Board"/> are comparable.
         /// </summary>
-        public static bool BoardsAreComparable(RT_PCB.IPCB_Board pcbBoard1, RT_PCB.IPCB_Board pcbBoard2)
+        public static bool BoardsAreComparable(this RT_PCB.IPCB_Board pcbBoard1, RT_PCB.IPCB_Board pcbBoard2)
         {
             // If the intances do not share the same leading GUID then let's have a more thorough check.
             var guid1 = (pcbBoard1 as RT_PCB.IPCB_Primitive2).GetGUID();
@@ -2530,7 +2542,7 @@ namespace TeldeZa.Helpers
         /// <summary>
         /// Single-layer keys use the short layer name; outer and inner groups use fixed captions.
         /// </summary>
-        public static string GetLayerInfoKeyName(RT_PCB.TGapByLayerInfoKey layerInfoKey)
+        public static string GetLayerInfoKeyName(this RT_PCB.TGapByLayerInfoKey layerInfoKey)
         {
             switch (layerInfoKey.LayerType)
             {

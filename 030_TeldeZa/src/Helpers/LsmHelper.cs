@@ -336,7 +336,7 @@ public static class LsmHelper
         };
     }
 
-    public static string GetLayerTypeName(string layerTypeId)
+    public static string GetLayerTypeName(this string layerTypeId)
     {
         // Ids are upper-cased first so that lower-case GUID text also matches. A null id yields
         // "Unknown".

@@ -224,7 +224,7 @@ public static class MathHelper
     /// <summary>
     /// An unlisted unit is returned unchanged and treated as mils.
     /// </summary>
-    public static double LsmLengthUnitToMil(double value, TLsmSdkLengthUnit unit)
+    public static double LsmLengthUnitToMil(this double value, TLsmSdkLengthUnit unit)
     {
         switch (unit)
         {
@@ -246,7 +246,7 @@ public static class MathHelper
     /// <summary>
     /// An unlisted unit is returned unchanged and treated as ounces.
     /// </summary>
-    public static double LsmMassUnitToOunce(double value, TLsmSdkMassUnit unit)
+    public static double LsmMassUnitToOunce(this double value, TLsmSdkMassUnit unit)
     {
         switch (unit)
         {
@@ -303,7 +303,7 @@ public static class MathHelper
     /// digits the rounding is to 2 places, so a 0.004 mm difference counts as equal and 0.006 mm
     /// does not.
     /// </summary>
-    public static bool CoordValuesEqual(int value1, int value2, LengthUnit lengthUnit)
+    public static bool CoordValuesEqual(this int value1, int value2, LengthUnit lengthUnit)
     {
         var diff = (value1 - value2).CoordToUnit(lengthUnit);
 
@@ -324,7 +324,7 @@ public static class MathHelper
     /// Uses the wrap-aware difference, so 359.999° and 0° are equal. Differences under 0.005° round
     /// to zero.
     /// </summary>
-    public static bool AngleValuesEqual(double value1, double value2)
+    public static bool AngleValuesEqual(this double value1, double value2)
     {
         var diff = AngleDiffDeg(value1, value2);
         
@@ -336,7 +336,7 @@ public static class MathHelper
     /// subtracting, so equality is judged on side length with the same rounding as
     /// CoordValuesEqual.
     /// </summary>
-    public static bool AreaValuesEqual(double value1, double value2, LengthUnit lengthUnit)
+    public static bool AreaValuesEqual(this double value1, double value2, LengthUnit lengthUnit)
     {
         value1 = Math.Sqrt(value1);
         value2 = Math.Sqrt(value2);
@@ -571,7 +571,7 @@ public static class MathHelper
         return angle;
     }
 
-    public static double NormalizeAngleDeg(double angle)
+    public static double NormalizeAngleDeg(this double angle)
     {
         while (angle < 0)
             angle += 360.0;

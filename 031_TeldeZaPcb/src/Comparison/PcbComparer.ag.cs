@@ -32,6 +32,7 @@ using RT_Comparison.Interfaces;
 using RT_PCB;
 using Rt_LayerStackManager.Interfaces;
 using Environment = TeldeZa.Contracts.Environment;
+using Consts = TeldeZa.Pcb.Serialization.Consts;
 
 namespace TeldeZa.Pcb.Comparison
 {
@@ -499,13 +500,13 @@ namespace TeldeZa.Pcb.Comparison
             RegisterComparer(TViewableObjectID.eViewableObject_Board, new PcbBoardShapeComparer<IPCB_BoardOutline>(this, Context));
             RegisterComparer(TViewableObjectID.eViewableObject_Text, new PcbTextComparer<IPCB_Text>(this, Context));
             RegisterComparer(TViewableObjectID.eViewableObject_FromTo, new PcbFromToComparer<IPCB_FromTo>(this, Context));
-            RegisterComparer(TViewableObjectID.eViewableObject_Polygon, new PcbPolygonComparer<IPCB_Polygon>(this, Context));
+            RegisterComparer(TViewableObjectID.eViewableObject_Poly, new PcbPolygonComparer<IPCB_Polygon>(this, Context));
             RegisterComparer(TViewableObjectID.eViewableObject_DrillTable, new PcbDrillTableComparer<IPCB_DrillTableSU>(this, Context));
             RegisterComparer(TViewableObjectID.eViewableObject_LayerStackTable, new PcbLayerStackTableComparer<IPCB_LayerStackTable>(this, Context));
             RegisterComparer(TViewableObjectID.eViewableObject_Class, new PcbClassComparer<IPCB_ObjectClass>(this, Context));
             RegisterComparer(TViewableObjectID.eViewableObject_DifferentialPair, new PcbDiffPairComparer<IPCB_DifferentialPair>(this, Context));
             RegisterComparer(TViewableObjectID.eViewableObject_ComponentBody, new Pcb3dBodyComparer<IPCB_ComponentBody>(this, Context));
-            RegisterComparer(TViewableObjectID.eViewableObject_Accordion, new PcbAccordionComparer<IPCB_Accordion2>(this, Context));
+            RegisterComparer(TViewableObjectID.eViewableObject_AccordionObject, new PcbAccordionComparer<IPCB_Accordion2>(this, Context));
             RegisterComparer(TViewableObjectID.eViewableObject_EmbeddedBoard, new PcbEmbeddedBoardComparer<IPCB_EmbeddedBoard>(this, Context));
             RegisterComparer(TViewableObjectID.eViewableObject_ViaStitching, new PcbViaStitchingComparer<IPCB_ViaStitchingSU>(this, Context));
             RegisterComparer(TViewableObjectID.eViewableObject_ViaShielding, new PcbViaShieldingComparer<IPCB_ViaShieldingSU2>(this, Context));
@@ -823,7 +824,7 @@ namespace TeldeZa.Pcb.Comparison
             differenceManager.SetConnective1(document1);
             differenceManager.SetConnective2(document2);
             // Components in the two documents are paired by unique id.
-            runner.Run(differenceManager, TCompareMode.eCompareMode_Default, TComponentMappingMethod.eComponentMapping_UniqueId, new StringBuilder("PcbCollaboration"), new DXP.ADStrings());
+            runner.Run(differenceManager, TCompareMode.eCompareMode_Default, TComponentMappingMethod.eMapByUniqueId, new StringBuilder("PcbCollaboration"), new DXP.ADStrings());
 
             var result = new CollectionPropertyDifference("ECO", null);
             foreach (IDifference ecoDiff in differenceManager.Differences)
@@ -846,10 +847,10 @@ namespace TeldeZa.Pcb.Comparison
         private TCMP_ChangesKind GetEcoDifferenceKind(IDifference ecoDiff)
         {
             if (ecoDiff.GetObject1() == null)
-                return TCMP_ChangesKind.eCMP_Added;
+                return TCMP_ChangesKind.Added;
             if (ecoDiff.GetObject2() == null)
-                return TCMP_ChangesKind.eCMP_Removed;
-            return TCMP_ChangesKind.eCMP_Modified;
+                return TCMP_ChangesKind.Removed;
+            return TCMP_ChangesKind.Updated;
         }
 
         private void SetNetAndLayer(PrimMatching primPair)
@@ -906,11 +907,11 @@ namespace TeldeZa.Pcb.Comparison
                     return false;
                 switch (smartUnion.GetState_UnionType())
                 {
-                    case TSmartUnionObjectType.eSmartUnion_ViaStitching:
+                    case TSmartUnionObjectType.eViaStitching:
                         return CompareInsideViaStitching;
-                    case TSmartUnionObjectType.eSmartUnion_ViaShielding:
+                    case TSmartUnionObjectType.eViaShielding:
                         return CompareInsideViaShielding;
-                    case TSmartUnionObjectType.eSmartUnion_Accordion:
+                    case TSmartUnionObjectType.eAccordion:
                         return CompareInsideAccordion;
                     default:
                         return false;
@@ -967,7 +968,7 @@ namespace TeldeZa.Pcb.Comparison
 
             if (IsComparisonCanceled("Polygons"))
                 return null;
-            CompareObjectsOfKind<IPCB_Polygon>(TViewableObjectID.eViewableObject_Polygon, checkLayers, board1, board2, obj => acceptObject(obj), collectResult);
+            CompareObjectsOfKind<IPCB_Polygon>(TViewableObjectID.eViewableObject_Poly, checkLayers, board1, board2, obj => acceptObject(obj), collectResult);
 
             if (IsComparisonCanceled("Drill Tables"))
                 return null;
@@ -979,7 +980,7 @@ namespace TeldeZa.Pcb.Comparison
 
             if (IsComparisonCanceled("Accordion Objects"))
                 return null;
-            CompareObjectsOfKind<IPCB_Accordion2>(TViewableObjectID.eViewableObject_Accordion, checkLayers, board1, board2, obj => acceptObject(obj), collectResult);
+            CompareObjectsOfKind<IPCB_Accordion2>(TViewableObjectID.eViewableObject_AccordionObject, checkLayers, board1, board2, obj => acceptObject(obj), collectResult);
 
             if (IsComparisonCanceled("OLE Objects"))
                 return null;
@@ -1073,22 +1074,149 @@ namespace TeldeZa.Pcb.Comparison
             return primPairList;
         }
 
+        /// <summary>
+        /// Compares the boards' primitives into "All Primitives": each difference with its nets and
+        /// layers and the ids of the primitives it stands for (a net stands for its changed
+        /// primitives). With output files on, the changed primitives are copied onto a new board, one
+        /// mechanical layer per source layer and kind of change, the host writes that board as the
+        /// graphite file, and the meta file lists those layers. Null when the comparison is cancelled.
+        /// </summary>
+        private CollectionPropertyDifference ComparePrimsAndExportChanges(IPCB_Board board1, IPCB_Board board2, string graphiteFileName, string metaFileName)
+        {
+            List<PrimMatching> primPairs = CollectDifferences(board1, board2, GetCheckLayers());
+            if (primPairs == null)
+                return null;
+
+            HashSet<uint> changedIds1 = GetChangedPrimitiveIds(primPairs.Select(p => p.Primitive1));
+            HashSet<uint> changedIds2 = GetChangedPrimitiveIds(primPairs.Select(p => p.Primitive2));
+            Dictionary<string, IPCB_Net> nets1 = GetBoardNets(board1);
+            Dictionary<string, IPCB_Net> nets2 = GetBoardNets(board2);
+
+            var result = new CollectionPropertyDifference("All Primitives", null);
+            foreach (PrimMatching primPair in primPairs)
+            {
+                SetNetAndLayer(primPair);
+                primPair.Diff.Primitives_Base = GetPrimitiveIds(primPair.Primitive1, nets1, changedIds1);
+                primPair.Diff.Primitives_Target = GetPrimitiveIds(primPair.Primitive2, nets2, changedIds2);
+                result.AddItem(primPair.Diff);
+            }
+
+            if (WriteOutputFiles)
+                ExportChanges(board1, board2, primPairs, graphiteFileName, metaFileName);
+            return result;
+        }
+
+        private HashSet<uint> GetChangedPrimitiveIds(IEnumerable<IPCB_Primitive> prims)
+        {
+            return new HashSet<uint>(prims.Where(prim => prim != null && !(prim is IPCB_Net)).SelectMany(prim => prim.GetSubPrimitiveIds()));
+        }
+
+        private Dictionary<string, IPCB_Net> GetBoardNets(IPCB_Board board)
+        {
+            var nets = new Dictionary<string, IPCB_Net>();
+            foreach (IPCB_Net net in board.GetBoardObjects2(null, null, TViewableObjectID.eViewableObject_Net).OfType<IPCB_Net>())
+                nets[net.GetState_UniqueId()] = net;
+            return nets;
+        }
+
+        private uint[] GetPrimitiveIds(IPCB_Primitive prim, Dictionary<string, IPCB_Net> boardNetList, HashSet<uint> changedIds)
+        {
+            if (prim == null)
+                return null;
+            return GetNetSubPrimitiveIds(prim, boardNetList, changedIds) ?? (prim is IPCB_Net ? new uint[0] : prim.GetSubPrimitiveIds().ToArray());
+        }
+
+        /// <summary>
+        /// The source layers are the layers of the second board (then the first) that a changed
+        /// primitive lies on, in stack order; the board shape is copied from the second board.
+        /// </summary>
+        private void ExportChanges(IPCB_Board board1, IPCB_Board board2, List<PrimMatching> primPairs, string graphiteFileName, string metaFileName)
+        {
+            var changedPrims = new List<Tuple<IPCB_Primitive, ComparisonLayerKind>>();
+            foreach (PrimMatching primPair in primPairs)
+            {
+                foreach (IPCB_Primitive prim in ExpandForGraphite(primPair.Primitive1))
+                    changedPrims.Add(Tuple.Create(prim, ToComparisonLayerKind(primPair.Diff.ChangesKind, false)));
+                foreach (IPCB_Primitive prim in ExpandForGraphite(primPair.Primitive2))
+                    changedPrims.Add(Tuple.Create(prim, ToComparisonLayerKind(primPair.Diff.ChangesKind, true)));
+            }
+
+            var usedLayers = new HashSet<uint>(changedPrims.Select(c => c.Item1.GetPrimitiveLayer().ID));
+            var sourceLayers = new List<LayerAndIndex>();
+            int position = 0;
+            foreach (IPCB_LayerObject layerObj in board2.GetLayerObjects(true, true, true, false).Concat(board1.GetLayerObjects(true, true, true, false)))
+            {
+                TV7_Layer layer = layerObj.V7_LayerID();
+                if (usedLayers.Remove(layer.ID))
+                    sourceLayers.Add(new LayerAndIndex(sourceLayers.Count, position, layer) { LayerName = layerObj.GetState_LayerName() });
+                position++;
+            }
+
+            IPCB_Board exportBoard = Client.CreateBoard();
+            var comparisonLayers = PrepareBoardLayers(exportBoard, sourceLayers, false).ToList();
+            var layersByKind = comparisonLayers.ToDictionary(l => Tuple.Create(l.Item1.Layer.ID, l.Item2), l => l.Item3);
+            foreach (Tuple<IPCB_Primitive, ComparisonLayerKind> changedPrim in changedPrims)
+            {
+                if (!layersByKind.TryGetValue(Tuple.Create(changedPrim.Item1.GetPrimitiveLayer().ID, changedPrim.Item2), out IPCB_MechanicalLayer mechLayer))
+                    continue;
+                IPCB_Primitive clone = ClonePrimitiveForGraphite(changedPrim.Item1);
+                clone.SetState_V7Layer(mechLayer.V7_LayerID());
+                exportBoard.AddPCBObject(clone);
+            }
+            IPCB_BoardOutline boardOutline = board2.GetState_BoardOutline();
+            if (boardOutline != null)
+                exportBoard.AddPCBObject(ClonePrimitiveForGraphite(boardOutline));
+
+            var callbacks = new GraphiteCallbacks(Client);
+            ((IPCB_BoardEx)exportBoard).SaveToGraphiteFile(graphiteFileName, callbacks);
+
+            var layerMap = comparisonLayers.ToDictionary(l => l.Item3.V7_LayerID().ID, l => Tuple.Create(l.Item1, l.Item2));
+            var graphiteInfo = new GraphiteInfo
+            {
+                Layers = comparisonLayers.Select(l => new LayerInfo
+                {
+                    LayerId = (int)l.Item3.V7_LayerID().ID,
+                    LayerKind = (int)LayerKind.Mechanical,
+                    SearchName = l.Item3.GetState_LayerName(),
+                    LayerColor = PcbHelper.ColorToHexRGBA(PcbHelper.GetLayerColor(Client, l.Item3.V7_LayerID())),
+                    ReferenceLayerId = GetSourceLayerId(layerMap, l.Item3),
+                    Name = l.Item3.GetState_LayerName(),
+                    IsComparisonLayer = true,
+                    ComparisonLayerKind = GetChangeKind(layerMap, l.Item3),
+                    LayerPosition = l.Item1.PositionInStack,
+                    BoardShapeNodeItemId = (int)callbacks.BoardShapeNodeItemId,
+                }).ToList(),
+            };
+            File.WriteAllText(metaFileName, JsonConvert.SerializeObject(graphiteInfo));
+        }
+
+        /// <summary>
+        /// A component or other group is drawn through its children; nets, rules and other objects
+        /// without a layer are not drawn.
+        /// </summary>
+        private IEnumerable<IPCB_Primitive> ExpandForGraphite(IPCB_Primitive prim)
+        {
+            if (prim == null || prim is IPCB_Net)
+                return Enumerable.Empty<IPCB_Primitive>();
+            return prim.ExpandPrimitive(!(prim is IPCB_Group)).Where(p => p.GetPrimitiveLayer().ID != new PCB.V7_Layer(TV6_Layer.eV6_NoLayer).Data.ID);
+        }
+
         private IPCB_LayerSet GetCheckLayers()
         {
             IPCB_LayerSet layerSet = EdpHelper.GetPcbServer(Client).LayerSet().EmptySet();
             layerSet.IncludeSignalLayers();
             layerSet.IncludeInternalPlaneLayers();
             layerSet.IncludeMechanicalLayers();
-            layerSet.Include(TV6_Layer.eTopOverlay);
-            layerSet.Include(TV6_Layer.eBottomOverlay);
-            layerSet.Include(TV6_Layer.eMultiLayer);
-            layerSet.Include(TV6_Layer.eTopSolder);
-            layerSet.Include(TV6_Layer.eBottomSolder);
-            layerSet.Include(TV6_Layer.eTopPaste);
-            layerSet.Include(TV6_Layer.eBottomPaste);
-            layerSet.Include(TV6_Layer.eDrillGuide);
-            layerSet.Include(TV6_Layer.eDrillDrawing);
-            layerSet.Include(TV6_Layer.eKeepOutLayer);
+            layerSet.Include(TV6_Layer.eV6_TopOverlay);
+            layerSet.Include(TV6_Layer.eV6_BottomOverlay);
+            layerSet.Include(TV6_Layer.eV6_MultiLayer);
+            layerSet.Include(TV6_Layer.eV6_TopSolder);
+            layerSet.Include(TV6_Layer.eV6_BottomSolder);
+            layerSet.Include(TV6_Layer.eV6_TopPaste);
+            layerSet.Include(TV6_Layer.eV6_BottomPaste);
+            layerSet.Include(TV6_Layer.eV6_DrillGuide);
+            layerSet.Include(TV6_Layer.eV6_DrillDrawing);
+            layerSet.Include(TV6_Layer.eV6_KeepOutLayer);
             return layerSet;
         }
 
@@ -1103,9 +1231,9 @@ namespace TeldeZa.Pcb.Comparison
             if (via != null)
             {
                 IPCB_ServerInterface pcbServer = EdpHelper.GetPcbServer(Client);
-                IPCB_GeometricPolygon contour = pcbServer.PCBContourMaker().MakeContour(via, 0, TV6_Layer.eMultiLayer);
+                IPCB_GeometricPolygon contour = pcbServer.PCBContourMaker().MakeContour(via, 0, TV6_Layer.eV6_MultiLayer);
                 IPCB_Primitive region = pcbServer.PCBObjectFactory(TObjectId.eRegionObject, TDimensionKind.eNoDimension, TObjectCreationMode.eCreate_Default);
-                region.SetState_V7Layer(EdpHelper.ToV7_Layer(TV6_Layer.eTopLayer));
+                region.SetState_V7Layer(EdpHelper.ToV7_Layer(TV6_Layer.eV6_TopLayer));
                 (region as IPCB_Region).SetGeometricPolygon(contour);
                 return region;
             }
@@ -1186,7 +1314,7 @@ namespace TeldeZa.Pcb.Comparison
             // All Primitives collection is pruned; other collections keep their unchanged entries.
             for (int i = allPrimitives.Items.Count - 1; i >= 0; i--)
             {
-                if (allPrimitives.Items[i].ChangesKind == TCMP_ChangesKind.eCMP_NoChange)
+                if (allPrimitives.Items[i].ChangesKind == TCMP_ChangesKind.NotChanged)
                     allPrimitives.Items.RemoveAt(i);
             }
         }
@@ -1220,7 +1348,7 @@ namespace TeldeZa.Pcb.Comparison
             Context.OriginY = originY;
 
             var documentChanges = new DocumentChanges(pcbBoard1.GetState_FileName(), pcbBoard2.GetState_FileName(), "PCB", id1, id2);
-            var boardDiff = new ObjectDifference("PCB Board", null, pcbBoard1.GetState_FileName(), null, "Board", TCMP_ChangesKind.eCMP_Modified);
+            var boardDiff = new ObjectDifference("PCB Board", null, pcbBoard1.GetState_FileName(), null, "Board", TCMP_ChangesKind.Updated);
 
             // This also clears a cancel flag left by an earlier run of this instance.
             InitComparisonProgress(48);
@@ -1309,8 +1437,8 @@ namespace TeldeZa.Pcb.Comparison
                 // RemoveNotChangedDiffs deletes those unchanged entries.
                 FixPrimitiveIds(boardDiff.PropertyDifferences);
                 RemoveNotChangedDiffs(boardDiff.PropertyDifferences);
-                documentChanges.AddOutputFile(TCMP_OutputFileFormat.eCMP_OutputFileFormat_Graphite, graphiteFileName);
-                documentChanges.AddOutputFile(TCMP_OutputFileFormat.eCMP_OutputFileFormat_Meta, metaFileName);
+                documentChanges.AddOutputFile(TCMP_OutputFileFormat.Graphite, graphiteFileName);
+                documentChanges.AddOutputFile(TCMP_OutputFileFormat.GraphiteMetaFile, metaFileName);
             }
 
             // Metadata is attached whether or not output files are written.
@@ -1401,7 +1529,7 @@ namespace TeldeZa.Pcb.Comparison
 
             // Each call gets a fresh GUID as its identifier, and the result is always reported as
             // Modified.
-            var result = new ObjectDifference("Comparison result", null, Guid.NewGuid().ToString(), null, null, TCMP_ChangesKind.eCMP_Modified);
+            var result = new ObjectDifference("Comparison result", null, Guid.NewGuid().ToString(), null, null, TCMP_ChangesKind.Updated);
             CommonHelper.AddIfNotNull<PropertyDifference>(result.PropertyDifferences, ComparePrimitivesInternal(PcbHelper.AsEnumerable(argObjectList1), PcbHelper.AsEnumerable(argObjectList2)));
             return result;
         }
@@ -1498,11 +1626,11 @@ namespace TeldeZa.Pcb.Comparison
         {
             switch (changesKind)
             {
-                case TCMP_ChangesKind.eCMP_Added:
+                case TCMP_ChangesKind.Added:
                     return ComparisonLayerKind.Added;
-                case TCMP_ChangesKind.eCMP_Removed:
+                case TCMP_ChangesKind.Removed:
                     return ComparisonLayerKind.Removed;
-                case TCMP_ChangesKind.eCMP_Modified:
+                case TCMP_ChangesKind.Updated:
                     return isTarget ? ComparisonLayerKind.UpdatedTarget : ComparisonLayerKind.UpdatedBase;
                 default:
                     return ComparisonLayerKind.Added;
@@ -1641,7 +1769,7 @@ namespace TeldeZa.Pcb.Comparison
             {
                 "Output folder path",
                 boolValues,
-                $"{LengthUnit.Mil}|{LengthUnit.Mm}",
+                $"{LengthUnit.Mils}|{LengthUnit.Millimeters}",
                 "Comma separated Object.Property names",
                 "Comma separated Object names",
                 "Comma separated Object.Property names",

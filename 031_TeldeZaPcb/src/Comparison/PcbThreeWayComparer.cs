@@ -99,14 +99,14 @@ internal class PcbThreeWayComparer : ICMP_PCBThreeWayComparer
     {
         // Empty-handle diffs are skipped because the handle is the key that pairs the mine and
         // theirs sides.
-        foreach (ICMP_ObjectDifference change in docChanges.GetDifferences().EnumerateObjectDifferences(shouldExpand: false, false,
+        foreach (ICMP_ObjectDifference change in docChanges.GetDifferences().EnumerateObjectDifferences(false, false,
                      change => !change.IsEmptyHandle()))
         {
             // A clearance matrix is expanded into its sub-differences so each rule cell pairs by
             // its own handle.
             if (change.IsClearanceMatrix())
             {
-                foreach (var subChange in change.EnumerateObjectDifferences(shouldExpand: true, false,
+                foreach (var subChange in change.EnumerateObjectDifferences(false, true,
                              change => !change.IsEmptyHandle()))
                 {
                     yield return subChange;
@@ -179,8 +179,8 @@ internal class PcbThreeWayComparer : ICMP_PCBThreeWayComparer
             var mineChange = DiffHelper.GetReversedCopy(mineBaseChange);
 
             if (pcbComparer.AllowMergeObjectProperties &&
-                baseTheirsChange.GetChangesKind() == TCMP_ChangesKind.E_CMP_ChangesKind_Modified &&
-                mineChange.GetChangesKind() == TCMP_ChangesKind.E_CMP_ChangesKind_Modified &&
+                baseTheirsChange.GetChangesKind() == TCMP_ChangesKind.Updated &&
+                mineChange.GetChangesKind() == TCMP_ChangesKind.Updated &&
                 ObjectSupportsPropertiesMerge(baseTheirsChange) &&
                 !DiffHelper.HavePropertiesConflicts(mineChange, baseTheirsChange, readOnlyProperties))
             {
@@ -295,7 +295,7 @@ internal class PcbThreeWayComparer : ICMP_PCBThreeWayComparer
                     // in the expanded theirs list.
                     if (resolvedIsMine)
                     {
-                        foreach (var subDiff in theirs.EnumerateObjectDifferences(shouldExpand: false, false).ToList())
+                        foreach (var subDiff in theirs.EnumerateObjectDifferences(false, false).ToList())
                         {
                             if (theirsDiffsDictionary.TryGetValue(subDiff.GetHandle(), out var baseTheirsDiff))
                             {
@@ -309,7 +309,7 @@ internal class PcbThreeWayComparer : ICMP_PCBThreeWayComparer
                     // priority 1, gathered into one resolution group.
                     if (resolvedIsTheirs)
                     {
-                        foreach (var subDiff in mine.EnumerateObjectDifferences(shouldExpand: false, false).ToList())
+                        foreach (var subDiff in mine.EnumerateObjectDifferences(false, false).ToList())
                         {
                             if (mineDiffsDictionary.TryGetValue(subDiff.GetHandle(), out var mineBaseDiff))
                             {
@@ -332,14 +332,14 @@ internal class PcbThreeWayComparer : ICMP_PCBThreeWayComparer
                     {
                         // When mine is chosen, theirs becomes a no-op so the board keeps its
                         // current state.
-                        theirs.SetChangesKind(TCMP_ChangesKind.E_CMP_ChangesKind_Nop);
+                        theirs.SetChangesKind(TCMP_ChangesKind.NotChanged);
                         theirs.ClearPropertyDifferences();
                         theirs.ClearPropertyValues();
                     }
 
                     // A kept theirs deletion needs no follow-up mine update, since the object is
                     // gone.
-                    if (resolvedIsTheirs && theirs.GetChangesKind() != TCMP_ChangesKind.E_CMP_ChangesKind_Deleted)
+                    if (resolvedIsTheirs && theirs.GetChangesKind() != TCMP_ChangesKind.Removed)
                     {
                         // subdifferences pending update must have high apply priority
                         if (mineDiffsDictionary.TryGetValue(theirs.GetHandle(), out var baseMineDiff))

@@ -4,6 +4,7 @@ using System.Globalization;
 using TeldeZa.Helpers;
 using TeldeZa.Pcb.Context;
 using Melnotro.Dxp.Classes;
+using EDP;
 
 namespace TeldeZa.Pcb.Converters
 {

@@ -22,11 +22,11 @@ namespace TeldeZa.Pcb.Converters
             // millimetres.
             switch (context.LengthUnit)
             {
-                case LengthUnit.Mil:
+                case LengthUnit.Mils:
                     lengthUnit = "mil";
                     break;
 
-                case LengthUnit.Millimeter:
+                case LengthUnit.Millimeters:
                     lengthUnit = "mm";
                     value = MathHelper.MilToMillimeters(value);
                     break;

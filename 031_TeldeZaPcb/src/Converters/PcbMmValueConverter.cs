@@ -21,12 +21,12 @@ namespace TeldeZa.Pcb.Converters
             // only when the user's unit is mil.
             switch (context.LengthUnit)
             {
-                case LengthUnit.Mil:
+                case LengthUnit.Mils:
                     lengthUnit = "mil";
                     value = MathHelper.MillimetersToMil(value);
                     break;
 
-                case LengthUnit.Millimeter:
+                case LengthUnit.Millimeters:
                     lengthUnit = "mm";
                     break;
             }

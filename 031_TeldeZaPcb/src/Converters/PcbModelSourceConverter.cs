@@ -14,9 +14,9 @@ namespace TeldeZa.Pcb.Converters
             // rather than failing the comparison.
             return value switch
             {
-                RT_PCB.TModelSource.MODEL_SOURCE_UNDEFINED => "Undefined",
-                RT_PCB.TModelSource.MODEL_SOURCE_FILE => "File",
-                RT_PCB.TModelSource.MODEL_SOURCE_VAULT => "Vault",
+                RT_PCB.TModelSource.eModelSource_Undefined => "Undefined",
+                RT_PCB.TModelSource.eModelSource_File => "File",
+                RT_PCB.TModelSource.eModelsource_Vault => "Vault",
                 _ => "Unknown",
             };
         }

@@ -14,10 +14,10 @@ namespace TeldeZa.Pcb.Converters
             // the enum, falls through to "Unknown".
             return value switch
             {
-                RT_PCB.T3DModelType.PCB3D_EXTRUDED => "Extruded",
-                RT_PCB.T3DModelType.PCB3D_GENERIC => "Generic",
-                RT_PCB.T3DModelType.PCB3D_CYLINDER => "Cylinder",
-                RT_PCB.T3DModelType.PCB3D_SPHERE => "Sphere",
+                RT_PCB.T3DModelType.e3DModelType_Extruded => "Extruded",
+                RT_PCB.T3DModelType.e3DModelType_Generic => "Generic",
+                RT_PCB.T3DModelType.e3DModelType_Cylinder => "Cylinder",
+                RT_PCB.T3DModelType.e3DModelType_Sphere => "Sphere",
                 _ => "Unknown",
             };
         }

@@ -17,8 +17,8 @@ namespace TeldeZa.Pcb.Converters
                 RT_PCB.TNetScope.eNetScope_DifferentNetsOnly => "Different Nets Only",
                 RT_PCB.TNetScope.eNetScope_SameNetOnly => "Same Net Only",
                 RT_PCB.TNetScope.eNetScope_AnyNet => "Any Net",
-                RT_PCB.TNetScope.eNetScope_DifferentDPOnly => "Different Diff Pairs Only",
-                RT_PCB.TNetScope.eNetScope_SameDPOnly => "Same Diff Pair Only",
+                RT_PCB.TNetScope.eNetScope_DifferentDiffPairsOnly => "Different Diff Pairs Only",
+                RT_PCB.TNetScope.eNetScope_SameDiffPairOnly => "Same Diff Pair Only",
                 _ => "Unknown",
             };
         }

@@ -14,13 +14,13 @@ namespace TeldeZa.Pcb.Converters
             // word with the variant after it. Unlisted values show as "Unknown".
             return value switch
             {
-                RT_PCB.TNetTopology.eTopology_Shortest => "Shortest",
-                RT_PCB.TNetTopology.eTopology_Horizontal => "Horizontal",
-                RT_PCB.TNetTopology.eTopology_Vertical => "Vertical",
-                RT_PCB.TNetTopology.eTopology_DaisyChain_Simple => "DaisyChain Simple",
-                RT_PCB.TNetTopology.eTopology_DaisyChain_MidDriven => "DaisyChain MidDriven",
-                RT_PCB.TNetTopology.eTopology_DaisyChain_Balanced => "DaisyChain Balanced",
-                RT_PCB.TNetTopology.eTopology_Starburst => "Starburst",
+                RT_PCB.TNetTopology.eNetTopology_Shortest => "Shortest",
+                RT_PCB.TNetTopology.eNetTopology_Horizontal => "Horizontal",
+                RT_PCB.TNetTopology.eNetTopology_Vertical => "Vertical",
+                RT_PCB.TNetTopology.eNetTopology_DaisyChain_Simple => "DaisyChain Simple",
+                RT_PCB.TNetTopology.eNetTopology_DaisyChain_MidDriven => "DaisyChain MidDriven",
+                RT_PCB.TNetTopology.eNetTopology_DaisyChain_Balanced => "DaisyChain Balanced",
+                RT_PCB.TNetTopology.eNetTopology_Starburst => "Starburst",
                 _ => "Unknown",
             };
         }

@@ -13,8 +13,8 @@ namespace TeldeZa.Pcb.Converters
             return value switch
             {
                 RT_PCB.TPadMode.ePadMode_Simple => "Simple",
-                RT_PCB.TPadMode.ePadMode_TopMiddleBottom => "Top-Middle-Bottom",
-                RT_PCB.TPadMode.ePadMode_FullStack => "Full Stack",
+                RT_PCB.TPadMode.ePadMode_LocalStack => "Top-Middle-Bottom",
+                RT_PCB.TPadMode.ePadMode_ExternalStack => "Full Stack",
                 _ => "Unknown",
             };
         }

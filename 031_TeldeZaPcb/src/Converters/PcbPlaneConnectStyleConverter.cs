@@ -13,9 +13,9 @@ namespace TeldeZa.Pcb.Converters
             // Maps the plane connect style to a label. Unlisted styles show as "Unknown".
             return value switch
             {
-                RT_PCB.TPlaneConnectStyle.ePlaneNoConnect => "No Connect",
-                RT_PCB.TPlaneConnectStyle.ePlaneReliefConnect => "Relief Connect",
-                RT_PCB.TPlaneConnectStyle.ePlaneDirectConnect => "Direct Connect",
+                RT_PCB.TPlaneConnectStyle.eNoConnect => "No Connect",
+                RT_PCB.TPlaneConnectStyle.eReliefConnectToPlane => "Relief Connect",
+                RT_PCB.TPlaneConnectStyle.eDirectConnectToPlane => "Direct Connect",
                 _ => "Unknown",
             };
         }

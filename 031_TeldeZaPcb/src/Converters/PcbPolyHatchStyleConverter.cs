@@ -14,12 +14,12 @@ namespace TeldeZa.Pcb.Converters
             // Unlisted styles show as "Unknown".
             return value switch
             {
-                RT_PCB.TPolyHatchStyle.ePolyHatch_None => "No Hatch",
-                RT_PCB.TPolyHatchStyle.ePolyHatch_90 => "90deg",
-                RT_PCB.TPolyHatchStyle.ePolyHatch_45 => "45deg",
-                RT_PCB.TPolyHatchStyle.ePolyHatch_Vertical => "Vertical",
-                RT_PCB.TPolyHatchStyle.ePolyHatch_Horizontal => "Horizontal",
-                RT_PCB.TPolyHatchStyle.ePolyHatch_Solid => "Solid",
+                RT_PCB.TPolyHatchStyle.ePolyNoHatch => "No Hatch",
+                RT_PCB.TPolyHatchStyle.ePolyHatch90 => "90deg",
+                RT_PCB.TPolyHatchStyle.ePolyHatch45 => "45deg",
+                RT_PCB.TPolyHatchStyle.ePolyVHatch => "Vertical",
+                RT_PCB.TPolyHatchStyle.ePolyHHatch => "Horizontal",
+                RT_PCB.TPolyHatchStyle.ePolySolid => "Solid",
                 _ => "Unknown",
             };
         }

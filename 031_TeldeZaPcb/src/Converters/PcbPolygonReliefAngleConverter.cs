@@ -14,10 +14,10 @@ namespace TeldeZa.Pcb.Converters
             // cases has no effect. Unlisted angles show as "Unknown".
             return value switch
             {
-                RT_PCB.TPolygonReliefAngle.eAngle_45 => "45deg",
-                RT_PCB.TPolygonReliefAngle.eAngle_90 => "90deg",
-                RT_PCB.TPolygonReliefAngle.eAngle_0 => "0deg",
-                RT_PCB.TPolygonReliefAngle.eAngle_135 => "135deg",
+                RT_PCB.TPolygonReliefAngle.ePolygonReliefAngle_45 => "45deg",
+                RT_PCB.TPolygonReliefAngle.ePolygonReliefAngle_90 => "90deg",
+                RT_PCB.TPolygonReliefAngle.ePolygonReliefAngle_0 => "0deg",
+                RT_PCB.TPolygonReliefAngle.ePolygonReliefAngle_135 => "135deg",
                 _ => "Unknown",
             };
         }

@@ -14,9 +14,9 @@ namespace TeldeZa.Pcb.Converters
             // option. Unlisted modes show as "Unknown".
             return value switch
             {
-                RT_PCB.TPolygonPourOver.ePolyNoNetPour => "Don't Pour Over Same Net Objects",
-                RT_PCB.TPolygonPourOver.ePolyPourOver => "Pour Over All Same Net Objects",
-                RT_PCB.TPolygonPourOver.ePolyPourOverSameNetPolygon => "Pour Over Same Net Polygons Only",
+                RT_PCB.TPolygonPourOver.ePolygonPourOver_None => "Don't Pour Over Same Net Objects",
+                RT_PCB.TPolygonPourOver.ePolygonPourOver_SameNet => "Pour Over All Same Net Objects",
+                RT_PCB.TPolygonPourOver.ePolygonPourOver_SameNetPolygons => "Pour Over Same Net Polygons Only",
                 _ => "Unknown",
             };
         }

@@ -12,9 +12,9 @@ namespace TeldeZa.Pcb.Converters
         {
             return value switch
             {
-                RT_PCB.TPlaceRectangleCornerMode.ePlaceRectCorner_Rectangle => "Rectangle",
-                RT_PCB.TPlaceRectangleCornerMode.ePlaceRectCorner_Filleted => "Fillet",
-                RT_PCB.TPlaceRectangleCornerMode.ePlaceRectCorner_Chamfered => "Chamfer",
+                RT_PCB.TPlaceRectangleCornerMode.prcmRectangle => "Rectangle",
+                RT_PCB.TPlaceRectangleCornerMode.prcmFillet => "Fillet",
+                RT_PCB.TPlaceRectangleCornerMode.prcmChamfer => "Chamfer",
                 _ => "Unknown",
             };
         }

@@ -12,8 +12,8 @@ namespace TeldeZa.Pcb.Converters
         {
             return value switch
             {
-                RT_PCB.TReferenceNetKind.eReferenceNet => "Net",
-                RT_PCB.TReferenceNetKind.eReferenceNetClass => "NetClass",
+                RT_PCB.TReferenceNetKind.eReferenceNetKind_Net => "Net",
+                RT_PCB.TReferenceNetKind.eReferenceNetKind_NetClass => "NetClass",
                 _ => "Unknown",
             };
         }

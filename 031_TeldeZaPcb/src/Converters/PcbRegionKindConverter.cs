@@ -13,7 +13,7 @@ namespace TeldeZa.Pcb.Converters
             return value switch
             {
                 RT_PCB.TRegionKind.eRegionKind_Copper=>"Copper", 
-                RT_PCB.TRegionKind.eRegionKind_PolygonCutout=>"Polygon Cutout", 
+                RT_PCB.TRegionKind.eRegionKind_Cutout=>"Polygon Cutout", 
                 RT_PCB.TRegionKind.eRegionKind_NamedRegion=>"Named Region", 
                 RT_PCB.TRegionKind.eRegionKind_BoardCutout=>"Board Cutout", 
                 RT_PCB.TRegionKind.eRegionKind_Cavity=>"Cavity", 

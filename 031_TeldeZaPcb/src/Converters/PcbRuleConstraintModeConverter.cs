@@ -14,8 +14,8 @@ namespace TeldeZa.Pcb.Converters
             // but the label reads "Objects". Unlisted values show as "Unknown".
             return value switch
             {
-                RT_PCB.TClearanceConstraintMode.eClearanceConstraint_Single => "Single Clearance",
-                RT_PCB.TClearanceConstraintMode.eClearanceConstraint_Objets => "Objects Clearance",
+                RT_PCB.TClearanceConstraintMode.eClearanceConstraintMode_SingleClearance => "Single Clearance",
+                RT_PCB.TClearanceConstraintMode.eClearanceConstraintMode_ObjectsClearance => "Objects Clearance",
                 _ => "Unknown",
             };
         }

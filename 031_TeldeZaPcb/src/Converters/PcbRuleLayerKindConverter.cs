@@ -14,8 +14,8 @@ internal class PcbRuleLayerKindConverter : PcbValueConverter<RT_PCB.TRuleLayerKi
     {
         return value switch
         {
-            RT_PCB.TRuleLayerKind.SAME_LAYER => "Same Layer",
-            RT_PCB.TRuleLayerKind.ADJACENT_LAYER => "Adjacent Layer",
+            RT_PCB.TRuleLayerKind.eRuleLayerKind_SameLayer => "Same Layer",
+            RT_PCB.TRuleLayerKind.eRuleLayerKind_AdjacentLayer => "Adjacent Layer",
             _ => "Unknown"
         };
     }

@@ -14,8 +14,8 @@ internal class PcbRuleRoomKindConverter : PcbValueConverter<RT_PCB.TConfinementS
     {
         return value switch
         {
-            RT_PCB.TConfinementStyle.RT_KeepObjectsInside => "Keep Objects Inside",
-            RT_PCB.TConfinementStyle.RT_KeepObjectsOutside => "Keep Objects Outside",
+            RT_PCB.TConfinementStyle.eConfineIn => "Keep Objects Inside",
+            RT_PCB.TConfinementStyle.eConfineOut => "Keep Objects Outside",
             _ => "Unknown"
         };
     }

@@ -17,13 +17,13 @@ internal class PcbShapeKindConverter : PcbValueConverter<RT_PCB.TShape>
         return value switch
         {
             RT_PCB.TShape.eRounded => "Rounded",
-            RT_PCB.TShape.eRectangle => "Rectangular",
+            RT_PCB.TShape.eRectangular => "Rectangular",
             RT_PCB.TShape.eOctagonal => "Octagonal",
-            RT_PCB.TShape.eCircle => "Circle",
-            RT_PCB.TShape.eArc => "Arc",
+            RT_PCB.TShape.eCircleShape => "Circle",
+            RT_PCB.TShape.eArcShape => "Arc",
             RT_PCB.TShape.eTerminator => "Terminator",
-            RT_PCB.TShape.eRoundRectShape or RT_PCB.TShape.eRoundRectShape2 => "Rounded Rectangle",
-            RT_PCB.TShape.eRotatedRectangelShape => "Rotated Rectangle",
+            RT_PCB.TShape.eRoundRectShape or RT_PCB.TShape.eRoundedRectangular => "Rounded Rectangle",
+            RT_PCB.TShape.eRotatedRectShape => "Rotated Rectangle",
             RT_PCB.TShape.eCustomShape => "Custom Shape",
             _ => "Unknown"
         };

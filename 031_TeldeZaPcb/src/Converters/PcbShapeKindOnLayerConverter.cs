@@ -36,7 +36,7 @@ internal class PcbShapeKindOnLayerConverter : PcbPropertyOnLayerConverter<string
                 {
                     return "Unknown";
                 }
-                if (subKind != RT_PCB.TShapeSubKind.eShapeSubKind_None)
+                if (subKind != RT_PCB.TShapeSubKind.eNoKind)
                 {
                     return padShapeSubKindConverter.ToString(subKind, context);
 

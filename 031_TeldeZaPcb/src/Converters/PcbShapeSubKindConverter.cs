@@ -16,11 +16,11 @@ internal class PcbShapeSubKindConverter : PcbValueConverter<RT_PCB.TShapeSubKind
     {
         return value switch
         {
-            RT_PCB.TShapeSubKind.eShapeSubKind_None => "None",
-            RT_PCB.TShapeSubKind.eFingerOctagonalShape => "Octagonal Finger",
-            RT_PCB.TShapeSubKind.eFingerRoundedShape => "Rounded Finger",
-            RT_PCB.TShapeSubKind.eRoundedRectangularShape => "Rounded Rectangle",
-            RT_PCB.TShapeSubKind.eChamferedRectangularShape => "Chamfered Rectangle",
+            RT_PCB.TShapeSubKind.eNoKind => "None",
+            RT_PCB.TShapeSubKind.eOctagonalFinger => "Octagonal Finger",
+            RT_PCB.TShapeSubKind.eRoundedFinger => "Rounded Finger",
+            RT_PCB.TShapeSubKind.eRoundedRectangle => "Rounded Rectangle",
+            RT_PCB.TShapeSubKind.eChamferedRectangle => "Chamfered Rectangle",
             _ => "Unknown"
         };
     }

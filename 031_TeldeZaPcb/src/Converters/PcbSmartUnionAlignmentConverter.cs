@@ -14,8 +14,8 @@ internal class PcbSmartUnionAlignmentConverter : PcbValueConverter<RT_PCB.TSmart
     {
         return value switch
         {
-            RT_PCB.TSmartUnionAlignmentType.SMART_UNION_ALIGNMENT_TYPE_BOTTOM => "Bottom",
-            RT_PCB.TSmartUnionAlignmentType.SMART_UNION_ALIGNMENT_TYPE_TOP => "Top",
+            RT_PCB.TSmartUnionAlignmentType.eBottom => "Bottom",
+            RT_PCB.TSmartUnionAlignmentType.eTop => "Top",
             _ => "Unknown"
         };
     }

@@ -14,8 +14,8 @@ internal class PcbStartLevelConverter : PcbValueConverter<RT_PCB.TSignalLevel>
     {
         return value switch
         {
-            RT_PCB.TSignalLevel.LOW_LEVEL => "Low Level",
-            RT_PCB.TSignalLevel.HIGH_LEVEL => "High Level",
+            RT_PCB.TSignalLevel.eLowLevel => "Low Level",
+            RT_PCB.TSignalLevel.eHighLevel => "High Level",
             _ => "Unknown"
         };
     }

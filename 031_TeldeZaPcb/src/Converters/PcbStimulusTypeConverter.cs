@@ -14,9 +14,9 @@ internal class PcbStimulusTypeConverter : PcbValueConverter<RT_PCB.TStimulusType
     {
         return value switch
         {
-            RT_PCB.TStimulusType.CONSTANT_LEVEL => "Constant Level",
-            RT_PCB.TStimulusType.SINGLE_PULSE => "Single Pulse",
-            RT_PCB.TStimulusType.PERIODIC_PULSE => "Periodic Pulse",
+            RT_PCB.TStimulusType.eConstantLevel => "Constant Level",
+            RT_PCB.TStimulusType.eSinglePulse => "Single Pulse",
+            RT_PCB.TStimulusType.ePeriodicPulse => "Periodic Pulse",
             _ => "Unknown"
         };
     }

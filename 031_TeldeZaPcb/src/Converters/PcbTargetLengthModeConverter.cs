@@ -14,10 +14,10 @@ internal class PcbTargetLengthModeConverter : PcbValueConverter<RT_PCB.TTargetLe
     {
         return value switch
         {
-            RT_PCB.TTargetLengthMode.eManual => "Manual",
-            RT_PCB.TTargetLengthMode.eFromNetTarget => "From Net",
-            RT_PCB.TTargetLengthMode.eFromRules => "From Rules",
-            RT_PCB.TTargetLengthMode.eFromDiffPairs => "From DiffPairs",
+            RT_PCB.TTargetLengthMode.eTargetLength_Manual => "Manual",
+            RT_PCB.TTargetLengthMode.eTargetLength_FromNet => "From Net",
+            RT_PCB.TTargetLengthMode.eTargetLength_FromRules => "From Rules",
+            RT_PCB.TTargetLengthMode.eTargetLength_FromDiffPairs => "From DiffPairs",
             _ => "Unknown"
         };
     }

@@ -14,10 +14,10 @@ internal class PcbTestpointValidConverter : PcbValueConverter<RT_PCB.TTestpointV
     {
         return value switch
         {
-            RT_PCB.TTestpointValid.Ignore => "Ignore",
-            RT_PCB.TTestpointValid.Invalid => "Invalid",
-            RT_PCB.TTestpointValid.Require => "Require",
-            RT_PCB.TTestpointValid.RequireAtLeafs => "RequireAtLeafs",
+            RT_PCB.TTestpointValid.eIgnore => "Ignore",
+            RT_PCB.TTestpointValid.eInvalid => "Invalid",
+            RT_PCB.TTestpointValid.eRequire => "Require",
+            RT_PCB.TTestpointValid.eRequireAtLeafs => "RequireAtLeafs",
             _ => "Unknown"
         };
     }

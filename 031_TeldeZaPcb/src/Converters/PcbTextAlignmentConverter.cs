@@ -15,12 +15,12 @@ internal class PcbTextAlignmentConverter : PcbValueConverter<RT_PCB.TTextAlignme
     {
         return value switch
         {
-            RT_PCB.TTextAlignment.eNone => "None",
-            RT_PCB.TTextAlignment.eCenter => "Center",
-            RT_PCB.TTextAlignment.eLeft => "Left",
-            RT_PCB.TTextAlignment.eRight => "Right",
-            RT_PCB.TTextAlignment.eTop => "Top",
-            RT_PCB.TTextAlignment.eBottom => "Bottom",
+            RT_PCB.TTextAlignment.eNoneAlign => "None",
+            RT_PCB.TTextAlignment.eCentreAlign => "Center",
+            RT_PCB.TTextAlignment.eLeftAlign => "Left",
+            RT_PCB.TTextAlignment.eRightAlign => "Right",
+            RT_PCB.TTextAlignment.eTopAlign => "Top",
+            RT_PCB.TTextAlignment.eBottomAlign => "Bottom",
             _ => "Unknown"
         };
     }

@@ -14,9 +14,9 @@ internal class PcbTextKindConverter : PcbValueConverter<RT_PCB.TTextKind>
     {
         return value switch
         {
-            RT_PCB.TTextKind.Stroke => "Stroke",
-            RT_PCB.TTextKind.TrueType => "True Type",
-            RT_PCB.TTextKind.BarCode => "BarCode",
+            RT_PCB.TTextKind.eText_StrokeFont => "Stroke",
+            RT_PCB.TTextKind.eText_TrueTypeFont => "True Type",
+            RT_PCB.TTextKind.eText_BarCode => "BarCode",
             _ => "Unknown"
         };
     }

@@ -27,9 +27,9 @@ internal class PcbThermalReliefOnLayerConverter : PcbPropertyOnLayerConverter<RT
     {
         return value switch
         {
-            RT_PCB.TThermalReliefDefinedType.eDefinedByRule => "FromRule",
-            RT_PCB.TThermalReliefDefinedType.eDefined => "Manual",
-            RT_PCB.TThermalReliefDefinedType.eDefaulted => "Default",
+            RT_PCB.TThermalReliefDefinedType.trdRule => "FromRule",
+            RT_PCB.TThermalReliefDefinedType.trdUser => "Manual",
+            RT_PCB.TThermalReliefDefinedType.trdDefault => "Default",
             _ => "Unknown"
         };
     }
@@ -38,8 +38,8 @@ internal class PcbThermalReliefOnLayerConverter : PcbPropertyOnLayerConverter<RT
     {
         return value switch
         {
-            RT_PCB.TPlaneConnectStyle.eRelief => "Relief",
-            RT_PCB.TPlaneConnectStyle.eDirect => "Direct",
+            RT_PCB.TPlaneConnectStyle.eReliefConnectToPlane => "Relief",
+            RT_PCB.TPlaneConnectStyle.eDirectConnectToPlane => "Direct",
             RT_PCB.TPlaneConnectStyle.eNoConnect => "No",
             _ => "Unknown"
         };
@@ -49,10 +49,10 @@ internal class PcbThermalReliefOnLayerConverter : PcbPropertyOnLayerConverter<RT
     {
         return value switch
         {
-            RT_PCB.TPolygonReliefAngle.Deg_0 => "0",
-            RT_PCB.TPolygonReliefAngle.Deg_45 => "45",
-            RT_PCB.TPolygonReliefAngle.Deg_90 => "90",
-            RT_PCB.TPolygonReliefAngle.Deg_135 => "135",
+            RT_PCB.TPolygonReliefAngle.ePolygonReliefAngle_0 => "0",
+            RT_PCB.TPolygonReliefAngle.ePolygonReliefAngle_45 => "45",
+            RT_PCB.TPolygonReliefAngle.ePolygonReliefAngle_90 => "90",
+            RT_PCB.TPolygonReliefAngle.ePolygonReliefAngle_135 => "135",
             _ => "Unknown"
         };
     }
@@ -60,7 +60,7 @@ internal class PcbThermalReliefOnLayerConverter : PcbPropertyOnLayerConverter<RT
     private string ValueToStringUser(RT_PCB.TPadViaThermalReliefData value, IPcbComparisonContext context)
     {
         // Custom settings.
-        if (value.DefinedType == RT_PCB.TThermalReliefDefinedType.eDefined)
+        if (value.DefinedType == RT_PCB.TThermalReliefDefinedType.trdUser)
         {
             var sb = new List<string>();
             
@@ -68,14 +68,14 @@ internal class PcbThermalReliefOnLayerConverter : PcbPropertyOnLayerConverter<RT
 
             // Air gap applies to relief and no-connect styles. Direct connections have no gap, so
             // none is listed for them.
-            if (value.ConnectStyle == RT_PCB.TPlaneConnectStyle.eRelief || value.ConnectStyle == RT_PCB.TPlaneConnectStyle.eNoConnect)
+            if (value.ConnectStyle == RT_PCB.TPlaneConnectStyle.eReliefConnectToPlane || value.ConnectStyle == RT_PCB.TPlaneConnectStyle.eNoConnect)
             {
                 sb.Add(MathHelper.CoordToStr(value.AirGapWidth, context.LengthUnit, DiffHelper.DecimalDigits(context.LengthUnit)));
             }
 
             // Conductor width, spoke count and spoke angle only mean something for relief
             // connections. An example result is "Relief 10mil 10mil 4 45".
-            if (value.ConnectStyle == RT_PCB.TPlaneConnectStyle.eRelief)
+            if (value.ConnectStyle == RT_PCB.TPlaneConnectStyle.eReliefConnectToPlane)
             {
                 sb.Add(MathHelper.CoordToStr(value.ConductorWidth, context.LengthUnit, DiffHelper.DecimalDigits(context.LengthUnit)));
                 sb.Add(value.Entries.ToString());
@@ -99,7 +99,7 @@ internal class PcbThermalReliefOnLayerConverter : PcbPropertyOnLayerConverter<RT
     private string? ValueToStringMetadata(RT_PCB.TPadViaThermalReliefData value, IPcbComparisonContext context)
     {
         // Custom settings.
-        if (value.DefinedType == RT_PCB.TThermalReliefDefinedType.eDefined)
+        if (value.DefinedType == RT_PCB.TThermalReliefDefinedType.trdUser)
         {
             PcbThermalReliefData reliefData = new PcbThermalReliefData(value);
             return JsonConvert.SerializeObject(reliefData);

@@ -14,9 +14,9 @@ internal class PcbUnitStyleConverter : PcbValueConverter<RT_PCB.TUnitStyle>
     {
         return value switch
         {
-            RT_PCB.TUnitStyle.eNoUnitsStyle => "No Units",
-            RT_PCB.TUnitStyle.eWithUnitsStyle => "Yes Units",
-            RT_PCB.TUnitStyle.eParenthUnitsStyle => "Parenth Units",
+            RT_PCB.TUnitStyle.eNoUnits => "No Units",
+            RT_PCB.TUnitStyle.eYesUnits => "Yes Units",
+            RT_PCB.TUnitStyle.eParenthUnits => "Parenth Units",
             _ => "Unknown"
         };
     }

@@ -20,6 +20,7 @@ using System;
 using System.Drawing;
 using System.Globalization;
 using System.Linq;
+using EDP;
 
 namespace TeldeZa.Pcb.Converters
 {
@@ -55,11 +56,11 @@ namespace TeldeZa.Pcb.Converters
         {
             switch (value)
             {
-                case TAccordionStyle.eAccordionStyle_Mitered:
+                case TAccordionStyle.asMittered45DegreeLines:
                     return $"Mitired Lines";
-                case TAccordionStyle.eAccordionStyle_MiteredCurved:
+                case TAccordionStyle.asMitteredArcs:
                     return $"Mitired Arcs";
-                case TAccordionStyle.eAccordionStyle_Rounded:
+                case TAccordionStyle.asRounded:
                     return $"Rounded";
                 default:
                     return "Unknown";
@@ -73,17 +74,17 @@ namespace TeldeZa.Pcb.Converters
         {
             switch (value)
             {
-                case TBGAFanoutDirection.eBGAFanoutDirection_AlwaysFromCenter:
+                case TBGAFanoutDirection.eBGAFanoutDirection_Out:
                     return $"Always from Center";
-                case TBGAFanoutDirection.eBGAFanoutDirection_NorthEast:
+                case TBGAFanoutDirection.eBGAFanoutDirection_NE:
                     return $"North-East";
-                case TBGAFanoutDirection.eBGAFanoutDirection_SouthEast:
+                case TBGAFanoutDirection.eBGAFanoutDirection_SE:
                     return $"South-East";
-                case TBGAFanoutDirection.eBGAFanoutDirection_SouthWest:
+                case TBGAFanoutDirection.eBGAFanoutDirection_SW:
                     return $"South-West";
-                case TBGAFanoutDirection.eBGAFanoutDirection_NorthWest:
+                case TBGAFanoutDirection.eBGAFanoutDirection_NW:
                     return $"North-West";
-                case TBGAFanoutDirection.eBGAFanoutDirection_TowardsCenter:
+                case TBGAFanoutDirection.eBGAFanoutDirection_In:
                     return $"Towards Center";
                 default:
                     return "Unknown";
@@ -97,9 +98,9 @@ namespace TeldeZa.Pcb.Converters
         {
             switch (value)
             {
-                case TBGAFanoutViaMode.eBGAFanoutViaMode_CloseToPad:
+                case TBGAFanoutViaMode.eBGAFanoutVia_Closest:
                     return $"Close To Pad";
-                case TBGAFanoutViaMode.eBGAFanoutViaMode_CenteredBetweenPads:
+                case TBGAFanoutViaMode.eBGAFanoutVia_Centered:
                     return $"Centerd Between Pads";
                 default:
                     return "Unknown";
@@ -143,7 +144,7 @@ namespace TeldeZa.Pcb.Converters
                     return $"DesignChannel";
                 case TClassMemberKind.eClassMemberKind_DifferentialPair:
                     return $"DifferentialPair";
-                case TClassMemberKind.eClassMemberKind_PolygonPour:
+                case TClassMemberKind.eClassMemberKind_Polygon:
                     return $"PolygonPour";
                 case TClassMemberKind.eClassMemberKind_SplitPlane:
                     return $"SplitPlane";
@@ -169,15 +170,15 @@ namespace TeldeZa.Pcb.Converters
             {
                 // Track, Arc and Arc45 all show as "Track". A clearance entry that changes only
                 // among these three kinds will render the same text on both sides.
-                case TObjectClearanceId.eObjectClearance_Track:
-                case TObjectClearanceId.eObjectClearance_Arc:
+                case TObjectClearanceId.eObjectClearanceID_Track:
+                case TObjectClearanceId.eObjectClearanceID_Arc:
                 case TObjectClearanceId.eObjectClearance_Arc45:
                     return $"Track";
-                case TObjectClearanceId.eObjectClearance_SMDPad:
+                case TObjectClearanceId.eObjectClearanceID_SMDPad:
                     return $"SMDPad";
-                case TObjectClearanceId.eObjectClearance_THPad:
+                case TObjectClearanceId.eObjectClearanceID_THPad:
                     return $"THPad";
-                case TObjectClearanceId.eObjectClearance_Via:
+                case TObjectClearanceId.eObjectClearanceID_Via:
                     return $"Via";
                 // Polygon, PolygonPour and Dissolved are merged into a single "Copper" label. A
                 // change among them therefore shows no visible difference.
@@ -185,17 +186,17 @@ namespace TeldeZa.Pcb.Converters
                 case TObjectClearanceId.eObjectClearance_PolygonPour:
                 case TObjectClearanceId.eObjectClearance_Dissolved:
                     return $"Copper";
-                case TObjectClearanceId.eObjectClearance_Hole:
+                case TObjectClearanceId.eObjectClearanceID_Hole:
                     return $"Hole";
-                case TObjectClearanceId.eObjectClearance_OutlineEdge:
+                case TObjectClearanceId.eObjectClearanceID_OutlineEdge:
                     return $"OutlineEdge";
-                case TObjectClearanceId.eObjectClearance_CavityEdge:
+                case TObjectClearanceId.eObjectClearanceID_CavityEdge:
                     return $"CavityEdge";
-                case TObjectClearanceId.eObjectClearance_CutoutEdge:
+                case TObjectClearanceId.eObjectClearanceID_CutoutEdge:
                     return $"CutoutEdge";
-                case TObjectClearanceId.eObjectClearance_SplitBarrier:
+                case TObjectClearanceId.eObjectClearanceID_SplitBarrier:
                     return $"SplitBarrier";
-                case TObjectClearanceId.eObjectClearance_SplitContinuation:
+                case TObjectClearanceId.eObjectClearanceID_SplitContinuation:
                     return $"SplitContinuation";
 
                 // Any clearance id not listed above, including values added to the enum later,
@@ -212,9 +213,9 @@ namespace TeldeZa.Pcb.Converters
         {
             switch (value)
             {
-                case TCornerStyle.eCornerStyle_90Degrees:
+                case TCornerStyle.eCornerStyle_90:
                     return $"90deg";
-                case TCornerStyle.eCornerStyle_45Degrees:
+                case TCornerStyle.eCornerStyle_45:
                     return $"45deg";
                 case TCornerStyle.eCornerStyle_Round:
                     return $"Round";
@@ -231,11 +232,11 @@ namespace TeldeZa.Pcb.Converters
 
             switch (value)
             {
-                case TDaisyChainStyle.eDaisyChainStyle_Load:
+                case TDaisyChainStyle.eDaisyChainLoad:
                     return $"Load";
-                case TDaisyChainStyle.eDaisyChainStyle_Terminator:
+                case TDaisyChainStyle.eDaisyChainTerminator:
                     return $"Terminator";
-                case TDaisyChainStyle.eDaisyChainStyle_Source:
+                case TDaisyChainStyle.eDaisyChainSource:
                     return $"Source";
                 default:
                     return "Unknown";
@@ -249,9 +250,9 @@ namespace TeldeZa.Pcb.Converters
         {
             switch (value)
             {
-                case TDimensionArrowPosition.eDimensionArrowPosition_Inside:
+                case TDimensionArrowPosition.eInside:
                     return $"Inside";
-                case TDimensionArrowPosition.eDimensionArrowPosition_Outside:
+                case TDimensionArrowPosition.eOutside:
                     return $"Outside";
                 default:
                     return "Unknown";
@@ -266,27 +267,27 @@ namespace TeldeZa.Pcb.Converters
             switch (value)
             {
                 // NoDimension gets its own label instead of falling back to "Unknown".
-                case TDimensionKind.eDimensionKind_NoDimension:
+                case TDimensionKind.eNoDimension:
                     return $"No Dimension";
-                case TDimensionKind.eDimensionKind_LinearDimension:
+                case TDimensionKind.eLinearDimension:
                     return $"Linear Dimension";
-                case TDimensionKind.eDimensionKind_AngularDimension:
+                case TDimensionKind.eAngularDimension:
                     return $"Angular Dimension";
-                case TDimensionKind.eDimensionKind_RadialDimension:
+                case TDimensionKind.eRadialDimension:
                     return $"Radial Dimension";
-                case TDimensionKind.eDimensionKind_LeaderDimension:
+                case TDimensionKind.eLeaderDimension:
                     return $"Leader Dimension";
-                case TDimensionKind.eDimensionKind_DatumDimension:
+                case TDimensionKind.eDatumDimension:
                     return $"Datum Dimension";
-                case TDimensionKind.eDimensionKind_BaselineDimension:
+                case TDimensionKind.eBaselineDimension:
                     return $"Baseline Dimension";
-                case TDimensionKind.eDimensionKind_CenterDimension:
+                case TDimensionKind.eCenterDimension:
                     return $"Center Dimension";
-                case TDimensionKind.eDimensionKind_OriginalDimension:
+                case TDimensionKind.eOriginalDimension:
                     return $"Original Dimension";
-                case TDimensionKind.eDimensionKind_LinearDiameterDimension:
+                case TDimensionKind.eLinearDiameterDimension:
                     return $"Linear Diameter Dimension";
-                case TDimensionKind.eDimensionKind_RadialDiameterDimension:
+                case TDimensionKind.eRadialDiameterDimension:
                     return $"Radial Diameter Dimension";
                 default:
                     return "Unknown";
@@ -300,25 +301,25 @@ namespace TeldeZa.Pcb.Converters
         {
             switch (value)
             {
-                case TDimensionTextPosition.eDimensionTextPosition_Auto:
+                case TDimensionTextPosition.eTextAuto:
                     return $"Text Auto";
-                case TDimensionTextPosition.eDimensionTextPosition_Center:
+                case TDimensionTextPosition.eTextCenter:
                     return $"Text Center";
-                case TDimensionTextPosition.eDimensionTextPosition_Top:
+                case TDimensionTextPosition.eTextTop:
                     return $"Text Top";
-                case TDimensionTextPosition.eDimensionTextPosition_Bottom:
+                case TDimensionTextPosition.eTextBottom:
                     return $"Text Bottom";
-                case TDimensionTextPosition.eDimensionTextPosition_Right:
+                case TDimensionTextPosition.eTextRight:
                     return $"Text Right";
-                case TDimensionTextPosition.eDimensionTextPosition_Left:
+                case TDimensionTextPosition.eTextLeft:
                     return $"Text Left";
-                case TDimensionTextPosition.eDimensionTextPosition_InsideRight:
+                case TDimensionTextPosition.eTextInsideRight:
                     return $"Text Inside Right";
-                case TDimensionTextPosition.eDimensionTextPosition_InsideLeft:
+                case TDimensionTextPosition.eTextInsideLeft:
                     return $"Text Inside Left";
-                case TDimensionTextPosition.eDimensionTextPosition_UniDirectional:
+                case TDimensionTextPosition.eTextUniDirectional:
                     return $"Text UniDirectional";
-                case TDimensionTextPosition.eDimensionTextPosition_Manual:
+                case TDimensionTextPosition.eTextManual:
                     return $"Text Manual";
                 default:
                     return "Unknown";
@@ -332,21 +333,21 @@ namespace TeldeZa.Pcb.Converters
         {
             switch (value)
             {
-                case TDimensionUnit.eDimensionUnit_Mils:
+                case TDimensionUnit.eMils:
                     return $"Mils";
-                case TDimensionUnit.eDimensionUnit_Inches:
+                case TDimensionUnit.eInches:
                     return $"Inches";
-                case TDimensionUnit.eDimensionUnit_Millimeters:
+                case TDimensionUnit.eMillimeters:
                     return $"Millimeters";
-                case TDimensionUnit.eDimensionUnit_Centimeters:
+                case TDimensionUnit.eCentimeters:
                     return $"Centimeters";
-                case TDimensionUnit.eDimensionUnit_Degrees:
+                case TDimensionUnit.eDegrees:
                     return $"Degrees";
-                case TDimensionUnit.eDimensionUnit_Radians:
+                case TDimensionUnit.eRadians:
                     return $"Radians";
                 // Auto is labelled "Automatic Unit" so that it reads as a unit choice rather than
                 // a measurement.
-                case TDimensionUnit.eDimensionUnit_Auto:
+                case TDimensionUnit.eAutomaticUnit:
                     return $"Automatic Unit";
                 default:
                     return "Unknown";
@@ -360,13 +361,13 @@ namespace TeldeZa.Pcb.Converters
         {
             switch (value)
             {
-                case TDrillLayerPairType.eDrillLayerPairType_Regular:
+                case TDrillLayerPairType.Regular:
                     return $"Regular";
-                case TDrillLayerPairType.eDrillLayerPairType_MicroVia:
+                case TDrillLayerPairType.MicroViaDrill:
                     return $"Micro Via";
-                case TDrillLayerPairType.eDrillLayerPairType_BackDrill:
+                case TDrillLayerPairType.Backdrill:
                     return $"Backdrill";
-                case TDrillLayerPairType.eDrillLayerPairType_CounterHole:
+                case TDrillLayerPairType.CounterHole:
                     return $"Counter Hole";
                 default:
                     return "Unknown";
@@ -380,12 +381,12 @@ namespace TeldeZa.Pcb.Converters
         {
             switch (value)
             {
-                case TDrillSymbol.eDrillSymbol_Symbols:
+                case TDrillSymbol.eSymbols:
                     return $"Symbols";
-                case TDrillSymbol.eDrillSymbol_Numbers:
+                case TDrillSymbol.eNumbers:
                     return $"Numbers";
                 // StartingFromA is shown as "Letters".
-                case TDrillSymbol.eDrillSymbol_StartingFromA:
+                case TDrillSymbol.eLetters:
                     return $"Letters";
                 default:
                     return "Unknown";
@@ -399,47 +400,47 @@ namespace TeldeZa.Pcb.Converters
         {
             switch (value)
             {
-                case TDrillTableColumnType.eDrillTableColumnType_Symbol:
+                case TDrillTableColumnType.ctSymbol:
                     return $"Symbol";
                 // The Quantity column is labelled "Count".
-                case TDrillTableColumnType.eDrillTableColumnType_Quantity:
+                case TDrillTableColumnType.ctHitCount:
                     return $"Count";
-                case TDrillTableColumnType.eDrillTableColumnType_HoleSize:
+                case TDrillTableColumnType.ctToolSize:
                     return $"Hole Size";
-                case TDrillTableColumnType.eDrillTableColumnType_HoleLength:
+                case TDrillTableColumnType.ctLength:
                     return $"Hole Length";
-                case TDrillTableColumnType.eDrillTableColumnType_RoutPathLength:
+                case TDrillTableColumnType.ctRoutPathLength:
                     return $"Rout Path Length";
-                case TDrillTableColumnType.eDrillTableColumnType_Plated:
+                case TDrillTableColumnType.ctPlated:
                     return $"Plated";
-                case TDrillTableColumnType.eDrillTableColumnType_HoleType:
+                case TDrillTableColumnType.ctHoleType:
                     return $"Hole Type";
-                case TDrillTableColumnType.eDrillTableColumnType_CustomColumn:
+                case TDrillTableColumnType.ctCustom:
                     return $"Custom Column";
-                case TDrillTableColumnType.eDrillTableColumnType_DrillLayerPair:
+                case TDrillTableColumnType.ctLayerPairIndex:
                     return $"Drill Layer Pair";
                 // The components-list column is shown under the shorter label "Via/Pad".
                 case TDrillTableColumnType.eDrillTableColumnType_ViaPadComponentsList:
                     return $"Via/Pad";
-                case TDrillTableColumnType.eDrillTableColumnType_PadShape:
+                case TDrillTableColumnType.ctPadShape:
                     return $"Pad Shape";
-                case TDrillTableColumnType.eDrillTableColumnType_Template:
+                case TDrillTableColumnType.ctTemplateName:
                     return $"Template";
-                case TDrillTableColumnType.eDrillTableColumnType_Description:
+                case TDrillTableColumnType.ctTemplateDescription:
                     return $"Description";
-                case TDrillTableColumnType.eDrillTableColumnType_HoleTolerance:
+                case TDrillTableColumnType.ctHoleTolerance:
                     return $"Hole Tolerance";
-                case TDrillTableColumnType.eDrillTableColumnType_HoleTolerancePlus:
+                case TDrillTableColumnType.ctHolePositiveTolerance:
                     return $"Hole Tolerance (+)";
-                case TDrillTableColumnType.eDrillTableColumnType_HoleToleranceMinus:
+                case TDrillTableColumnType.ctHoleNegativeTolerance:
                     return $"Hole Tolerance (-)";
-                case TDrillTableColumnType.eDrillTableColumnType_ViaType:
+                case TDrillTableColumnType.ctViaStructureType:
                     return $"Via Type";
-                case TDrillTableColumnType.eDrillTableColumnType_ViaFeature:
+                case TDrillTableColumnType.ctViaStructureFeature:
                     return $"Via Feature";
-                case TDrillTableColumnType.eDrillTableColumnType_CounterholeDepth:
+                case TDrillTableColumnType.ctCounterHoleDepth:
                     return $"Counterhole Depth";
-                case TDrillTableColumnType.eDrillTableColumnType_CounterholeAngle:
+                case TDrillTableColumnType.ctCounterHoleAngle:
                     return $"Counterhole Angle";
                 default:
                     return "Unknown";
@@ -453,11 +454,11 @@ namespace TeldeZa.Pcb.Converters
         {
             switch (value)
             {
-                case TDrillTableStyle.eDrillTableStyle_OnlySelectedLayerPair:
+                case TDrillTableStyle.dtsSelectedLayerPairOnly:
                     return $"Selected Layer Pair Only";
-                case TDrillTableStyle.eDrillTableStyle_AllLayerPairsInOneTable:
+                case TDrillTableStyle.dtsAllLayerPairsInOneTable:
                     return $"All Layer Pairs In One Table";
-                case TDrillTableStyle.eDrillTableStyle_AllLayerPairsInMultipleTables:
+                case TDrillTableStyle.dtsAllLayerPairsInSeparateTables:
                     return $"All Layer Pairs In Separate Tables";
                 default:
                     return "Unknown";
@@ -471,9 +472,9 @@ namespace TeldeZa.Pcb.Converters
         {
             switch (value)
             {
-                case TEmbeddedBoardOriginMode.eEmbeddedBoardOriginMode_BoardOrigin:
+                case TEmbeddedBoardOriginMode.eOriginMode_BoardOrigin:
                     return $"Board Origin";
-                case TEmbeddedBoardOriginMode.eEmbeddedBoardOriginMode_BottomLeft:
+                case TEmbeddedBoardOriginMode.eOriginMode_BottomLeft:
                     return $"Bottom Left";
                 default:
                     return "Unknown";
@@ -487,7 +488,7 @@ namespace TeldeZa.Pcb.Converters
         {
             switch (value)
             {
-                case TFanoutDirection.eFanoutDirection_Disable:
+                case TFanoutDirection.eFanoutDirection_None:
                     return $"Disable";
                 case TFanoutDirection.eFanoutDirection_InOnly:
                     return $"In Only";
@@ -497,7 +498,7 @@ namespace TeldeZa.Pcb.Converters
                     return $"In Then Out";
                 case TFanoutDirection.eFanoutDirection_OutThenIn:
                     return $"Out Then In";
-                case TFanoutDirection.eFanoutDirection_AlternatingInOut:
+                case TFanoutDirection.eFanoutDirection_Alternating:
                     return $"Alternating In and Out";
                 default:
                     return "Unknown";
@@ -513,9 +514,9 @@ namespace TeldeZa.Pcb.Converters
             {
                 case TFanoutStyle.eFanoutStyle_Auto:
                     return $"Auto";
-                case TFanoutStyle.eFanoutStyle_InlineRows:
+                case TFanoutStyle.eFanoutStyle_Rows:
                     return $"Inline Roes";
-                case TFanoutStyle.eFanoutStyle_StaggeredRows:
+                case TFanoutStyle.eFanoutStyle_Staggered:
                     return $"Staggered Rows";
                 case TFanoutStyle.eFanoutStyle_BGA:
                     return $"BGA";
@@ -533,9 +534,9 @@ namespace TeldeZa.Pcb.Converters
         {
             switch (value)
             {
-                case THoleSortOrder.eHoleSortOrder_SizeCount:
+                case THoleSortOrder.eSortOrder_Size_Count:
                     return $"Size, Count";
-                case THoleSortOrder.eHoleSortOrder_CountSize:
+                case THoleSortOrder.eSortOrder_Count_Size:
                     return $"Count, Size";
                 default:
                     return "Unknown";
@@ -549,11 +550,11 @@ namespace TeldeZa.Pcb.Converters
         {
             switch (value)
             {
-                case TExtendedHoleType.eHoleShape_Round:
+                case TExtendedHoleType.eRoundHole:
                     return $"RoundHole";
-                case TExtendedHoleType.eHoleShape_Slot:
+                case TExtendedHoleType.eSlotHole:
                     return $"SlotHole";
-                case TExtendedHoleType.eHoleShape_Square:
+                case TExtendedHoleType.eSquareHole:
                     return $"SquareHole";
                 default:
                     return "Unknown";
@@ -567,19 +568,19 @@ namespace TeldeZa.Pcb.Converters
         {
             switch (value)
             {
-                case TLayerStackTableColumnType.eLayerStackTableColumnType_Layer:
+                case TLayerStackTableColumnType.eLayerNumber:
                     return $"Layer";
-                case TLayerStackTableColumnType.eLayerStackTableColumnType_Name:
+                case TLayerStackTableColumnType.eLayerName:
                     return $"Name";
-                case TLayerStackTableColumnType.eLayerStackTableColumnType_Material:
+                case TLayerStackTableColumnType.eLayerMaterial:
                     return $"Material";
-                case TLayerStackTableColumnType.eLayerStackTableColumnType_Thickness:
+                case TLayerStackTableColumnType.eLayerThickness:
                     return $"Thickness";
-                case TLayerStackTableColumnType.eLayerStackTableColumnType_Constant:
+                case TLayerStackTableColumnType.eLayerConstant:
                     return $"Constant";
-                case TLayerStackTableColumnType.eLayerStackTableColumnType_Gerber:
+                case TLayerStackTableColumnType.eLayerGerber:
                     return $"Gerber";
-                case TLayerStackTableColumnType.eLayerStackTableColumnType_Substack:
+                case TLayerStackTableColumnType.eSubstack:
                     return $"Substack";
                 default:
                     return "Unknown";
@@ -593,15 +594,15 @@ namespace TeldeZa.Pcb.Converters
         {
             switch (value)
             {
-                case TLsmSdkViaSpanType.Through:
+                case TLsmSdkViaSpanType.LsmViaSpanType_ThruVia:
                     return $"Through Via";
-                case TLsmSdkViaSpanType.Blind:
+                case TLsmSdkViaSpanType.LsmViaSpanType_BlindVia:
                     return $"Blind Via";
-                case TLsmSdkViaSpanType.Buried:
+                case TLsmSdkViaSpanType.LsmViaSpanType_BuriedVia:
                     return $"Buried Via";
-                case TLsmSdkViaSpanType.StackedMicroVia:
+                case TLsmSdkViaSpanType.LsmViaSpanType_StackedMicroVia:
                     return $"Stacked Micro Via";
-                case TLsmSdkViaSpanType.SkipMicroVia:
+                case TLsmSdkViaSpanType.LsmViaSpanType_SkipMicroVia:
                     return $"Skip Micro Via";
                 default:
                     return "Unknown";
@@ -616,19 +617,19 @@ namespace TeldeZa.Pcb.Converters
             switch (value)
             {
                 // None means no roughness model, which is shown as "Flat Conductors".
-                case TRoughnessModelType.eRoughnessModelType_None:
+                case TRoughnessModelType.RoughnessModel_NoRoughness:
                     return $"Flat Conductors";
                 // The HammerstadJensen model is labelled "Modified Hammerstad".
-                case TRoughnessModelType.eRoughnessModelType_HammerstadJensen:
+                case TRoughnessModelType.RoughnessModel_MHammerstad:
                     return $"Modified Hammerstad";
                 // Huray is labelled "Huray Snowball".
-                case TRoughnessModelType.eRoughnessModelType_Huray:
+                case TRoughnessModelType.RoughnessModel_HuraySnowball:
                     return $"Huray Snowball";
-                case TRoughnessModelType.eRoughnessModelType_ModGroiss:
+                case TRoughnessModelType.RoughnessModel_MGroiss:
                     return $"Modified Groiss";
-                case TRoughnessModelType.eRoughnessModelType_Hemispherical:
+                case TRoughnessModelType.RoughnessModel_Hemispherical:
                     return $"Hemispherical";
-                case TRoughnessModelType.eRoughnessModelType_HurayBracken:
+                case TRoughnessModelType.RoughnessModel_HurayBracken:
                     return $"Huray-Bracken";
                 default:
                     return "Unknown";
@@ -650,13 +651,13 @@ namespace TeldeZa.Pcb.Converters
                     return $"Graphical";
                 // NetTieBom and NetTie both start with "Net Tie" and differ only in the BOM
                 // suffix.
-                case TComponentKind.eComponentKind_NetTieBom:
+                case TComponentKind.eComponentKind_NetTie_BOM:
                     return $"Net Tie (In BOM)";
-                case TComponentKind.eComponentKind_NetTie:
+                case TComponentKind.eComponentKind_NetTie_NoBOM:
                     return $"Net Tie";
                 // StandardNoBom is shown as a variant of Standard, so the two read as related
                 // kinds.
-                case TComponentKind.eComponentKind_StandardNoBom:
+                case TComponentKind.eComponentKind_Standard_NoBOM:
                     return $"Standard (No BOM)";
                 case TComponentKind.eComponentKind_Jumper:
                     return $"Jumper";

@@ -19,18 +19,18 @@ internal class PcbViaStructureConverter : PcbValueConverter<RT_PCB.IPCB_ViaStruc
         return value switch
         {
             RT_PCB.TViaStructureType.eViaStructureType_None => "None",
-            RT_PCB.TViaStructureType.eViaStructureType_Tent1a => "Type1a - Tenting",
-            RT_PCB.TViaStructureType.eViaStructureType_Tent1b => "Type1b - Tenting",
-            RT_PCB.TViaStructureType.eViaStructureType_Cover2a => "Type2a - Tenting & Covering",
-            RT_PCB.TViaStructureType.eViaStructureType_Cover2b => "Type2b - Tenting & Covering",
-            RT_PCB.TViaStructureType.eViaStructureType_Plug3a => "Type3a - Plugging",
-            RT_PCB.TViaStructureType.eViaStructureType_Plug3b => "Type3b - Plugging",
-            RT_PCB.TViaStructureType.eViaStructureType_Plug4a => "Type4a - Plugging & Covering",
-            RT_PCB.TViaStructureType.eViaStructureType_Plug4b => "Type4b - Plugging & Covering",
-            RT_PCB.TViaStructureType.eViaStructureType_Fill5 => "Type5 - Filling",
-            RT_PCB.TViaStructureType.eViaStructureType_Fill6a => "Type6a - Filling & Covering",
-            RT_PCB.TViaStructureType.eViaStructureType_Fill6b => "Type6b - Filling & Covering",
-            RT_PCB.TViaStructureType.eViaStructureType_Fill7 => "Type7 - Filling & Capping",
+            RT_PCB.TViaStructureType.eViaStructureType_1A_Tenting => "Type1a - Tenting",
+            RT_PCB.TViaStructureType.eViaStructureType_1B_Tenting => "Type1b - Tenting",
+            RT_PCB.TViaStructureType.eViaStructureType_2A_TentingAndCovering => "Type2a - Tenting & Covering",
+            RT_PCB.TViaStructureType.eViaStructureType_2B_TentingAndCovering => "Type2b - Tenting & Covering",
+            RT_PCB.TViaStructureType.eViaStructureType_3A_Plugging => "Type3a - Plugging",
+            RT_PCB.TViaStructureType.eViaStructureType_3B_Plugging => "Type3b - Plugging",
+            RT_PCB.TViaStructureType.eViaStructureType_4A_PluggingAndCovering => "Type4a - Plugging & Covering",
+            RT_PCB.TViaStructureType.eViaStructureType_4B_PluggingAndCovering => "Type4b - Plugging & Covering",
+            RT_PCB.TViaStructureType.eViaStructureType_5_Filling => "Type5 - Filling",
+            RT_PCB.TViaStructureType.eViaStructureType_6A_FillingAndCovering => "Type6a - Filling & Covering",
+            RT_PCB.TViaStructureType.eViaStructureType_6B_FillingAndCovering => "Type6b - Filling & Covering",
+            RT_PCB.TViaStructureType.eViaStructureType_7_FillingAndCapping => "Type7 - Filling & Capping",
             _ => "Unknown"
         };
     }
@@ -52,9 +52,9 @@ internal class PcbViaStructureConverter : PcbValueConverter<RT_PCB.IPCB_ViaStruc
     {
         return value switch
         {
-            RT_PCB.TViaStructureFeatureSide.eViaStructureFeatureTopSide => "Top",
-            RT_PCB.TViaStructureFeatureSide.eViaStructureFeatureBottomSide => "Bottom",
-            RT_PCB.TViaStructureFeatureSide.eViaStructureFeatureBothSides => "Both",
+            RT_PCB.TViaStructureFeatureSide.eViaStructureFeatureSide_Top => "Top",
+            RT_PCB.TViaStructureFeatureSide.eViaStructureFeatureSide_Bottom => "Bottom",
+            RT_PCB.TViaStructureFeatureSide.eViaStructureFeatureSide_Both => "Both",
             _ => "Unknown"
         };
     }

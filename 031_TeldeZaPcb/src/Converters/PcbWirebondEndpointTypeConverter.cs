@@ -14,8 +14,8 @@ internal class PcbWirebondEndpointTypeConverter : PcbValueConverter<RT_PCB.TWire
     {
         return value switch
         {
-            RT_PCB.TWirebondConnectStyle.WIREBOND_END_WEDGE => "Wedge",
-            RT_PCB.TWirebondConnectStyle.WIREBOND_END_BALL => "Ball",
+            RT_PCB.TWirebondConnectStyle.wcsWedge => "Wedge",
+            RT_PCB.TWirebondConnectStyle.wcsBall => "Ball",
             _ => "Unknown"
         };
     }

@@ -18,6 +18,7 @@ using PCBInterfaces;
 using Rt_LayerStackManager.Interfaces;
 using RT_Comparison.Interfaces;
 using RT_PCB;
+using GlobalVars = DXP.GlobalVars;
 
 namespace TeldeZa.Pcb.Helpers
 {
@@ -223,7 +224,7 @@ namespace TeldeZa.Pcb.Helpers
             result.RoughnessModelType = (TRoughnessModelType)(byte)lsmStackup2.GetState_RoughnessModelType();
             // Roughness figures are read only when a model is set. Otherwise they stay at their
             // defaults.
-            if (result.RoughnessModelType != TRoughnessModelType.eNoRoughness)
+            if (result.RoughnessModelType != TRoughnessModelType.RoughnessModel_NoRoughness)
             {
                 result.SurfaceRoughness = lsmStackup2.GetState_RoughnessFactorModelSR_mm();
                 result.RoughnessFactor = lsmStackup2.GetState_RoughnessFactorModelRFPercent();
@@ -469,8 +470,8 @@ namespace TeldeZa.Pcb.Helpers
 
             // The fixed pairs follow all mechanical pairs, in the order paste, overlay, solder.
             // Each is yielded only when both its top and bottom layers are present.
-            var topPasteLayer = allLayers.FirstOrDefault(t => t.V6_LayerID() == TV6_Layer.eTopPaste);
-            var botPasteLayer = allLayers.FirstOrDefault(t => t.V6_LayerID() == TV6_Layer.eBottomPaste);
+            var topPasteLayer = allLayers.FirstOrDefault(t => t.V6_LayerID() == TV6_Layer.eV6_TopPaste);
+            var botPasteLayer = allLayers.FirstOrDefault(t => t.V6_LayerID() == TV6_Layer.eV6_BottomPaste);
             if (topPasteLayer != null && botPasteLayer != null)
             {
                 yield return new LayerPair
@@ -481,8 +482,8 @@ namespace TeldeZa.Pcb.Helpers
                 };
             }
 
-            var topSildesLayer = allLayers.FirstOrDefault(t => t.V6_LayerID() == TV6_Layer.eTopOverLay);
-            var botSildesLayer = allLayers.FirstOrDefault(t => t.V6_LayerID() == TV6_Layer.eBottomOverLay);
+            var topSildesLayer = allLayers.FirstOrDefault(t => t.V6_LayerID() == TV6_Layer.eV6_TopOverlay);
+            var botSildesLayer = allLayers.FirstOrDefault(t => t.V6_LayerID() == TV6_Layer.eV6_BottomOverlay);
             if (topSildesLayer != null && botSildesLayer != null)
             {
                 yield return new LayerPair
@@ -493,8 +494,8 @@ namespace TeldeZa.Pcb.Helpers
                 };
             }
 
-            var topSoldLayer = allLayers.FirstOrDefault(t => t.V6_LayerID() == TV6_Layer.eTopSolder);
-            var botSoldLayer = allLayers.FirstOrDefault(t => t.V6_LayerID() == TV6_Layer.eBottomSolder);
+            var topSoldLayer = allLayers.FirstOrDefault(t => t.V6_LayerID() == TV6_Layer.eV6_TopSolder);
+            var botSoldLayer = allLayers.FirstOrDefault(t => t.V6_LayerID() == TV6_Layer.eV6_BottomSolder);
             if (topSoldLayer != null && botSoldLayer != null)
             {
                 yield return new LayerPair
@@ -517,18 +518,18 @@ namespace TeldeZa.Pcb.Helpers
             // the sequence partway through.
             return mechanicalLayerKind switch
             {
-                TMechanicalLayerPairKind.eMechanicalPair_Undefined => "Undefined",
-                TMechanicalLayerPairKind.eMechanicalPair_Assembly => "Assembly",
-                TMechanicalLayerPairKind.eMechanicalPair_Coating => "Coating",
-                TMechanicalLayerPairKind.eMechanicalPair_ComponentCenter => "Component Center",
-                TMechanicalLayerPairKind.eMechanicalPair_ComponentOutline => "Component Outline",
-                TMechanicalLayerPairKind.eMechanicalPair_Courtyard => "Courtyard",
-                TMechanicalLayerPairKind.eMechanicalPair_Designator => "Designator",
-                TMechanicalLayerPairKind.eMechanicalPair_Dimensions => "Dimensions",
-                TMechanicalLayerPairKind.eMechanicalPair_GluePoints => "Glue Points",
-                TMechanicalLayerPairKind.eMechanicalPair_GoldPlating => "Gold Plating",
-                TMechanicalLayerPairKind.eMechanicalPair_Value => "Value",
-                TMechanicalLayerPairKind.eMechanicalPair_3DBody => "3D Body",
+                TMechanicalLayerPairKind.mlpUndefined => "Undefined",
+                TMechanicalLayerPairKind.mlpAssembly => "Assembly",
+                TMechanicalLayerPairKind.mlpCoating => "Coating",
+                TMechanicalLayerPairKind.mlpComponentCenter => "Component Center",
+                TMechanicalLayerPairKind.mlpComponentOutline => "Component Outline",
+                TMechanicalLayerPairKind.mlpCourtyard => "Courtyard",
+                TMechanicalLayerPairKind.mlpDesignator => "Designator",
+                TMechanicalLayerPairKind.mlpDimensions => "Dimensions",
+                TMechanicalLayerPairKind.mlpGluePoints => "Glue Points",
+                TMechanicalLayerPairKind.mlpGoldPlating => "Gold Plating",
+                TMechanicalLayerPairKind.mlpValue => "Value",
+                TMechanicalLayerPairKind.mlp3DBody => "3D Body",
                 _ => throw new ArgumentOutOfRangeException(nameof(mechanicalLayerKind), mechanicalLayerKind, null)
             };
         }
@@ -602,8 +603,8 @@ namespace TeldeZa.Pcb.Helpers
         public static string GetGeometryJsonString(this IPCB_BoardOutline pcbBoardOutline)
         {
             // A fresh serializer and converter are made on every call, so calls share no state.
-            var pcbObjectsSerializer = Factory.CreatePCBObjectsSerializer();
-            var pcbObject = Factory.CreateGeometryConverter(null).GetPCBBoardOutlineGeometry(pcbBoardOutline);
+            var pcbObjectsSerializer = Melnotro.Implementation.PcbObjectModel.Factory.CreatePCBObjectsSerializer();
+            var pcbObject = Melnotro.Implementation.PcbObjectModel.Factory.CreateGeometryConverter(null).GetPCBBoardOutlineGeometry(pcbBoardOutline);
             return pcbObjectsSerializer.Serialize(pcbObject);
         }
 
@@ -614,8 +615,8 @@ namespace TeldeZa.Pcb.Helpers
         /// <returns></returns>
         public static string GetGeometryJsonString(this IPCB_Polygon pcbPolygon)
         {
-            var pcbObjectsSerializer = Factory.CreatePCBObjectsSerializer();
-            var pcbObject = Factory.CreateGeometryConverter(null).GetPCBPolygonGeometry(pcbPolygon);
+            var pcbObjectsSerializer = Melnotro.Implementation.PcbObjectModel.Factory.CreatePCBObjectsSerializer();
+            var pcbObject = Melnotro.Implementation.PcbObjectModel.Factory.CreateGeometryConverter(null).GetPCBPolygonGeometry(pcbPolygon);
             return pcbObjectsSerializer.Serialize(pcbObject);
         }
 
@@ -626,8 +627,8 @@ namespace TeldeZa.Pcb.Helpers
         /// <returns></returns>
         public static string GetGeometryJsonString(this IPCB_Region pcbRegion)
         {
-            var pcbObjectsSerializer = Factory.CreatePCBObjectsSerializer();
-            var pcbObject = Factory.CreateGeometryConverter(null).GetPCBRegionGeometry(pcbRegion);
+            var pcbObjectsSerializer = Melnotro.Implementation.PcbObjectModel.Factory.CreatePCBObjectsSerializer();
+            var pcbObject = Melnotro.Implementation.PcbObjectModel.Factory.CreateGeometryConverter(null).GetPCBRegionGeometry(pcbRegion);
             return pcbObjectsSerializer.Serialize(pcbObject);
         }
 
@@ -638,15 +639,15 @@ namespace TeldeZa.Pcb.Helpers
         /// <returns></returns>
         public static string GetGeometryJsonString(this IPCB_GeometricPolygon pcbGeometricPolygon)
         {
-            var pcbObjectsSerializer = Factory.CreatePCBObjectsSerializer();
-            var pcbObject = Factory.CreateGeometryConverter(null).GetPCBGeometricPolygonGeometry(pcbGeometricPolygon);
+            var pcbObjectsSerializer = Melnotro.Implementation.PcbObjectModel.Factory.CreatePCBObjectsSerializer();
+            var pcbObject = Melnotro.Implementation.PcbObjectModel.Factory.CreateGeometryConverter(null).GetPCBGeometricPolygonGeometry(pcbGeometricPolygon);
             return pcbObjectsSerializer.Serialize(pcbObject);
         }
 
         public static string GetGeometryJsonString(this IPCB_Arc pcbArc)
         {
-            var pcbObjectsSerializer = Factory.CreatePCBObjectsSerializer();
-            var pcbObject = Factory.CreateGeometryConverter(null).GetPCBArcGeometry(pcbArc);
+            var pcbObjectsSerializer = Melnotro.Implementation.PcbObjectModel.Factory.CreatePCBObjectsSerializer();
+            var pcbObject = Melnotro.Implementation.PcbObjectModel.Factory.CreateGeometryConverter(null).GetPCBArcGeometry(pcbArc);
             return pcbObjectsSerializer.Serialize(pcbObject);
         }
 
@@ -698,6 +699,31 @@ namespace TeldeZa.Pcb.Helpers
                 "PCB.Rules.ReturnPathViaDetection",
                 false
             );
+        }
+    
+        /// <summary>The narrowest track or arc of the net, 0 when it has none.</summary>
+        public static int GetMinTrackArcWidth(IPCB_Net net)
+        {
+            var widths = GetTrackArcWidths(net).ToList();
+            return widths.Count > 0 ? widths.Min() : 0;
+        }
+
+        /// <summary>The widest track or arc of the net, 0 when it has none.</summary>
+        public static int GetMaxTrackArcWidth(IPCB_Net net)
+        {
+            var widths = GetTrackArcWidths(net).ToList();
+            return widths.Count > 0 ? widths.Max() : 0;
+        }
+
+        private static IEnumerable<int> GetTrackArcWidths(IPCB_Net net)
+        {
+            foreach (var prim in EdpHelper.GetGroupObjects(net, null, TObjectId.eTrackObject, TObjectId.eArcObject))
+            {
+                if (prim is IPCB_Track track)
+                    yield return track.GetState_Width();
+                else if (prim is IPCB_Arc arc)
+                    yield return arc.GetState_LineWidth();
+            }
         }
     }
 }

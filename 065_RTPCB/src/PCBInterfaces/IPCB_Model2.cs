@@ -15,5 +15,9 @@ namespace PCBInterfaces
 
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetDataHash([In, MarshalAs(UnmanagedType.BStr)] string argHashType);
+
+        string GetMD5Hash();
+
+        string GetRawModelData_String();
     }
 }

@@ -24,5 +24,8 @@ namespace PCBInterfaces
         void SetState_NeckWidthFromRule([MarshalAs(UnmanagedType.I1)] bool argValue);
 
         void SetState_DrawDeadCopper([MarshalAs(UnmanagedType.I1)] bool argValue);
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_NeckWidthFromRule();
     }
 }

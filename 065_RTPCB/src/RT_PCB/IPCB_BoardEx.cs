@@ -324,5 +324,10 @@ using System.Linq;
             /// Gets the single layer state of the board, if the board is a single layer mode, other layers will not show.
             /// </summary>
             bool GetState_SingleLayerMode();
+            /// <summary>
+            /// Writes the board's primitives as a graphite (2D view) file; the callbacks give each
+            /// node item its id and may colour the geometry (TeldeZa.Pcb's changes export).
+            /// </summary>
+            void SaveToGraphiteFile(string argFileName, [MarshalAs(UnmanagedType.Interface)] GraphicalInterface.IPCBView_Graphite_Callbacks argCallbacks);
         }
     }

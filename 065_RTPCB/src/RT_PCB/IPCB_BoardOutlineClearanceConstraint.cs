@@ -17,5 +17,7 @@ namespace RT_PCB
         void SetClearance(TObjectClearanceId argObjectId1, TObjectClearanceId argObjectId2, int argValue);
 
         void SetState_Gap(int argValue);
+
+        int GetState_Gap();
     }
 }

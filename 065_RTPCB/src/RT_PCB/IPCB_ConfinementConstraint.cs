@@ -29,6 +29,8 @@ namespace RT_PCB
 
         void SetState_BoundingRectangle(Basic.TCoordRect argValue);
 
+        TV6_Layer GetState_ConstraintLayer();
+
         TConfinementStyle GetState_Kind();
 
         [return: MarshalAs(UnmanagedType.I1)]

@@ -44,5 +44,39 @@ namespace RT_PCB
         void SetState_XLocation(int argValue);
 
         void SetState_YLocation(int argValue);
+
+        string GetState_RelativeDocumentPath();
+
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IPCB_Board GetState_ChildBoard();
+
+        int GetState_ColCount();
+
+        int GetState_ColMargin();
+
+        int GetState_ColSpacing();
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_Mirror();
+
+        TEmbeddedBoardOriginMode GetState_OriginMode();
+
+        int GetState_RowCount();
+
+        int GetState_RowMargin();
+
+        int GetState_RowSpacing();
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_TransmitBoardShape();
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_TransmitDimensions();
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_TransmitDrillTable();
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_TransmitLayerStackTable();
     }
 }

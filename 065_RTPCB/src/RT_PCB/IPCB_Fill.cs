@@ -34,5 +34,9 @@ namespace RT_PCB
         void SetState_Length(int argValue);
 
         void SetState_Rotation(double argValue);
+
+        int GetState_Length();
+
+        int GetState_Width();
     }
 }

@@ -21,5 +21,16 @@ namespace RT_PCB
         void SetState_MinLimit(int argValue);
 
         void SetState_MinPercent(float argValue);
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_AbsoluteValues();
+
+        int GetState_MaxLimit();
+
+        double GetState_MaxPercent();
+
+        int GetState_MinLimit();
+
+        double GetState_MinPercent();
     }
 }

@@ -14,5 +14,7 @@ namespace RT_PCB
 
         [return: MarshalAs(UnmanagedType.I1)]
         bool GetState_IsDisabledLength();
+
+        double GetState_DelayTotal();
     }
 }

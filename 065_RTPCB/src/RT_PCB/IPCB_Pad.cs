@@ -164,5 +164,14 @@ namespace RT_PCB
         void SetState_JumperID(int argValue);
 
         void SetState_SolderMaskExpansionFromHoleEdge([MarshalAs(UnmanagedType.I1)] bool argValue);
+
+        int GetState_HoleNegativeTolerance();
+
+        int GetState_HolePositiveTolerance();
+
+        int GetState_JumperID();
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_SolderMaskExpansionFromHoleEdge();
     }
 }

@@ -23,5 +23,9 @@ namespace RT_PCB
         void SetState_SolderMaskExpansion(int argValue);
 
         void SetState_SolderMaskExpansionMode(TMaskExpansionMode argValue);
+
+        TMaskExpansionMode GetState_PasteMaskExpansionMode();
+
+        TMaskExpansionMode GetState_SolderMaskExpansionMode();
     }
 }

@@ -33,5 +33,18 @@ namespace RT_PCB
         void SetState_XCenter(int argValue);
 
         void SetState_YCenter(int argValue);
+
+        int GetState_ChamferFilletSize();
+
+        TPlaceRectangleCornerMode GetState_CornerMode();
+
+        int GetState_Height();
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_HoldAspectRatio();
+
+        int GetState_LineWidth();
+
+        int GetState_Width();
     }
 }

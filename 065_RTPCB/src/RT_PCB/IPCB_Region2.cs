@@ -17,5 +17,7 @@ namespace RT_PCB
         void AddHoleContour(IPCB_Contour argContour);
 
         void SetState_ArcApproximation(int argValue);
+
+        int GetState_ArcApproximation();
     }
 }

@@ -33,5 +33,18 @@ namespace RT_PCB
         void Import_FromOptionsReader();
 
         void Export_ToOptionsWriter();
+
+        int GetState_OffsetX();
+
+        int GetState_OffsetY();
+
+        int GetState_Pullback();
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_Stagger();
+
+        int GetState_Step();
+
+        int GetState_ViaPadClearance();
     }
 }

@@ -16,5 +16,10 @@ namespace RT_PCB
         void DeserializeAreaShape(string argValue);
 
         void SetState_IsConstrainArea([MarshalAs(UnmanagedType.I1)] bool argValue);
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_IsConstrainArea();
+
+        string SerializeAreaShape();
     }
 }

@@ -23,5 +23,8 @@ namespace RT_PCB
 
         void Deserialize(string argValue);
         void CopyTo([MarshalAs(UnmanagedType.Interface)] IPCB_ViaStructure argTarget);
+
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IPCB_ViaStructureFeature GetState_Feature(int argIndex);
     }
 }

@@ -35,5 +35,26 @@ namespace RT_PCB
         void SetState_XLocation(int argValue);
 
         void SetState_YLocation(int argValue);
+
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IPCB_Board GetState_ChildBoard();
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_Mirror();
+
+        double GetState_Scale();
+
+        uint GetState_TitleFontColor();
+
+        string GetState_TitleFontName();
+
+        int GetState_TitleFontSize();
+
+        Basic.TCoordRect GetState_ViewportRect();
+
+        string GetState_ViewportTitle();
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_ViewportVisible();
     }
 }

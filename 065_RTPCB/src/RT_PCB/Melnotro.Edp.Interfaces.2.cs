@@ -77,11 +77,12 @@ namespace RT_PCB {
 		trdDefault = 2,
 		InheritedFromPadProperties = 3,
 		tdtManual = trdUser,
+		ePropertyNoChange = 4
 	}
 
 	public static class TThermalReliefDefinedTypeConsts {
 		public const RT_PCB.TThermalReliefDefinedType First = RT_PCB.TThermalReliefDefinedType.trdRule;
-		public const RT_PCB.TThermalReliefDefinedType Last = RT_PCB.TThermalReliefDefinedType.InheritedFromPadProperties;
+		public const RT_PCB.TThermalReliefDefinedType Last = RT_PCB.TThermalReliefDefinedType.ePropertyNoChange;
 	}
 
 	public enum TTurnDirection : byte {
@@ -343,11 +344,12 @@ namespace RT_PCB {
 		eTopPaste = eV6_TopPaste,
 		eTopSolder = eV6_TopSolder,
 		eViaHoleLayer = eV6_ViaHoleLayer,
+		LAYER_BOARD_SHAPE = 83
 	}
 
 	public static class TV6_LayerConsts {
 		public const RT_PCB.TV6_Layer First = RT_PCB.TV6_Layer.eV6_NoLayer;
-		public const RT_PCB.TV6_Layer Last = RT_PCB.TV6_Layer.eV6_ViaHoleLayer;
+		public const RT_PCB.TV6_Layer Last = RT_PCB.TV6_Layer.LAYER_BOARD_SHAPE;
 	}
 	/// <summary>
 	/// Pack = 1 removes all padding, so each field starts right after the one before it, such as

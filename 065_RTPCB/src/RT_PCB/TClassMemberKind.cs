@@ -26,6 +26,7 @@ namespace RT_PCB
         eClassMember_PadClass,
         eClassMember_PinPair,
         eClassMember_RuleTargets,
+        eClassMemberKind_XSignal,
         eClassMember_Component = eClassMemberKind_Component,
         eClassMember_DiffPair = eClassMemberKind_DifferentialPair,
         eClassMember_FromTo = eClassMemberKind_FromTo,
@@ -37,6 +38,6 @@ namespace RT_PCB
     public static class TClassMemberKindConsts
     {
         public const TClassMemberKind First = TClassMemberKind.eClassMemberKind_Net;
-        public const TClassMemberKind Last = TClassMemberKind.eClassMember_RuleTargets;
+        public const TClassMemberKind Last = TClassMemberKind.eClassMemberKind_XSignal;
     }
 }

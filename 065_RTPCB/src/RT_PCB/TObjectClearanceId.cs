@@ -1,7 +1,7 @@
 namespace RT_PCB
 {
     /// <summary>
-    /// Nineteen kinds, 0 to 18, by declaration order. Inserting a member renumbers every later kind
+    /// Twenty-nine kinds, 0 to 28, by declaration order. Inserting a member renumbers every later kind
     /// and breaks agreement with native code.
     /// </summary>
     public enum TObjectClearanceId : byte
@@ -33,6 +33,10 @@ namespace RT_PCB
         ObjectClearanceType_CoordMark,
         ObjectClearanceType_Coordinate,
         ObjectClearanceType_Dimension,
+        eObjectClearance_Arc45,
+        eObjectClearance_Polygon,
+        eObjectClearance_PolygonPour,
+        eObjectClearance_Dissolved,
         ObjectClearanceType_Arc = eObjectClearanceID_Arc,
         ObjectClearanceType_Track = eObjectClearanceID_Track,
         ObjectClearanceType_Via = eObjectClearanceID_Via,
@@ -45,6 +49,6 @@ namespace RT_PCB
     public static class TObjectClearanceIdConsts
     {
         public const TObjectClearanceId First = TObjectClearanceId.eObjectClearanceID_Arc;
-        public const TObjectClearanceId Last = TObjectClearanceId.ObjectClearanceType_Dimension;
+        public const TObjectClearanceId Last = TObjectClearanceId.eObjectClearance_Dissolved;
     }
 }

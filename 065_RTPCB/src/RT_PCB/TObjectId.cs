@@ -37,6 +37,7 @@ namespace RT_PCB
         eCopperCoinObject,
         eViewportObject,
         eSignalLayerPolygonObject,
+        eRouteObject,
         Track = eTrackObject,
         Via = eViaObject,
         eDiffPairObject = eDifferentialPairObject,
@@ -55,6 +56,6 @@ namespace RT_PCB
     public static class TObjectIdConsts
     {
         public const TObjectId First = TObjectId.eNoObject;
-        public const TObjectId Last = TObjectId.eSignalLayerPolygonObject;
+        public const TObjectId Last = TObjectId.eRouteObject;
     }
 }

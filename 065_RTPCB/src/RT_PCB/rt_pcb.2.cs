@@ -675,12 +675,13 @@ namespace RT_PCB
         ctViaStructureFeature = 17,
         ctCounterHoleDepth = 18,
         ctCounterHoleAngle = 19,
+        eDrillTableColumnType_ViaPadComponentsList = 20,
     }
 
     public static class TDrillTableColumnTypeConsts
     {
         public const TDrillTableColumnType First = TDrillTableColumnType.ctSymbol;
-        public const TDrillTableColumnType Last = TDrillTableColumnType.ctCounterHoleAngle;
+        public const TDrillTableColumnType Last = TDrillTableColumnType.eDrillTableColumnType_ViaPadComponentsList;
     }
 
     public enum TDrillTableStyle : byte

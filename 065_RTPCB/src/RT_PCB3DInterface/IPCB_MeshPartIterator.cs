@@ -9,5 +9,12 @@ namespace RT_PCB3DInterface
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IPCB_MeshPartIterator
     {
+        /// <summary>The first part, or null when the model has none.</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IPCB_MeshPart FirstPart();
+
+        /// <summary>The part after the last one returned, or null after the last part.</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IPCB_MeshPart NextPart();
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using TeldeZa.Contracts;
 using TeldeZa.Helpers;
 
@@ -236,6 +237,24 @@ namespace TeldeZa.Pcb.Helpers
             return GetSHA256Hash(stringBuilder.ToString());
         }
 
+
+        /// <summary>
+        /// One hash for all tracks and arcs of the net, each kind in handle order, so the same
+        /// routing on two boards gives the same hash.
+        /// </summary>
+        public static string GetGeometryHash(this RT_PCB.IPCB_Net obj)
+        {
+            var tracks = EdpHelper.GetGroupObjects(obj, null, RT_PCB.TObjectId.eTrackObject).OfType<RT_PCB.IPCB_Track>().ToList();
+            var arcs = EdpHelper.GetGroupObjects(obj, null, RT_PCB.TObjectId.eArcObject).OfType<RT_PCB.IPCB_Arc>().ToList();
+            tracks.SortByHandle();
+            arcs.SortByHandle();
+            var insideString = new System.Text.StringBuilder();
+            foreach (var track in tracks)
+                insideString.Append(track.GetGeometryHash());
+            foreach (var arc in arcs)
+                insideString.Append(arc.GetGeometryHash());
+            return GetSHA256Hash(insideString.ToString());
+        }
 
         #endregion Geometry
 

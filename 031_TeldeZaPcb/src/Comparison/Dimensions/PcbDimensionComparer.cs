@@ -64,48 +64,48 @@ internal class PcbDimensionComparer<TObj>(PcbComparer parent, IComparisonContext
         // report.
         base.RegisterProperties();
 
-        RegisterProperty(nameof(IPCB_Dimension.DimensionKind),
+        RegisterProperty(PropertyNames.DimensionKind,
             (obj) => obj.GetState_DimensionKind(),
             null,
             Parent.PcbDimensionKindConverter,
             (obj) => obj.GetState_DimensionKind().ToString());
         // Reported as a lock state, so the value is the inverse of Moveable: an immovable
         // dimension reads as locked.
-        RegisterProperty(nameof(IPCB_Dimension.DimensionLocked),
+        RegisterProperty(PropertyNames.DimensionLocked,
             (obj) => !obj.GetState_Moveable());
         
-        RegisterProperty(nameof(IPCB_Dimension.Location),
+        RegisterProperty(PropertyNames.Location,
             (obj) => new System.Drawing.Point(obj.GetState_XLocation(), obj.GetState_YLocation()),
             Parent.CoordPointComparer,
             Parent.CoordPointConverter,
             (obj) => DiffHelper.GetLocationStrFromCoord(obj.GetState_XLocation(), obj.GetState_YLocation()));
-        RegisterProperty(nameof(IPCB_Dimension.Location1),
+        RegisterProperty(PropertyNames.Location1,
             (obj) => new System.Drawing.Point(obj.GetState_X1Location(), obj.GetState_Y1Location()),
             Parent.CoordPointComparer,
             Parent.CoordPointConverter,
             (obj) => DiffHelper.GetLocationStrFromCoord(obj.GetState_X1Location(), obj.GetState_Y1Location()));
-        RegisterProperty(nameof(IPCB_Dimension.TextLocation),
+        RegisterProperty(PropertyNames.TextLocation,
             (obj) => new System.Drawing.Point(obj.GetState_TextX(), obj.GetState_TextY()),
             Parent.CoordPointComparer,
             Parent.CoordPointConverter,
             (obj) => DiffHelper.GetLocationStrFromCoord(obj.GetState_TextX(), obj.GetState_TextY()));
 
-        RegisterProperty(nameof(IPCB_Dimension.Size),
+        RegisterProperty(PropertyNames.Size,
             (obj) => obj.GetState_Size(),
             null,
             Parent.SizeConverter,
             (obj) => DiffHelper.GetSizeStrFromCoord(obj.GetState_Size()));
-        RegisterProperty(nameof(IPCB_Dimension.LineWidth),
+        RegisterProperty(PropertyNames.LineWidth,
             (obj) => obj.GetState_LineWidth(),
             null,
             Parent.SizeConverter,
             (obj) => DiffHelper.GetSizeStrFromCoord(obj.GetState_LineWidth()));
-        RegisterProperty(nameof(IPCB_Dimension.TextHeight),
+        RegisterProperty(PropertyNames.TextHeight,
             (obj) => obj.GetState_TextHeight(),
             null,
             Parent.SizeConverter,
             (obj) => DiffHelper.GetSizeStrFromCoord(obj.GetState_TextHeight()));
-        RegisterProperty(nameof(IPCB_Dimension.TextWidth),
+        RegisterProperty(PropertyNames.TextWidth,
             (obj) => obj.GetState_TextWidth(),
             null,
             Parent.SizeConverter,
@@ -114,74 +114,74 @@ internal class PcbDimensionComparer<TObj>(PcbComparer parent, IComparisonContext
         // stays fixed if TextFont is renamed.
         RegisterProperty("FontId",
             (obj) => obj.GetState_TextFont());
-        RegisterProperty(nameof(IPCB_Dimension.TextLineWidth),
+        RegisterProperty(PropertyNames.TextLineWidth,
             (obj) => obj.GetState_TextLineWidth(),
             null,
             Parent.SizeConverter,
             (obj) => DiffHelper.GetSizeStrFromCoord(obj.GetState_TextLineWidth()));
 
-        RegisterProperty(nameof(IPCB_Dimension.TextPosition),
+        RegisterProperty(PropertyNames.TextPosition,
             (obj) => obj.GetState_TextPosition(),
             null,
             Parent.PcbDimensionTextPositionConverter,
             (obj) => obj.GetState_TextPosition().ToString());
-        RegisterProperty(nameof(IPCB_Dimension.TextGap),
+        RegisterProperty(PropertyNames.TextGap,
             (obj) => obj.GetState_TextGap(),
             null,
             Parent.SizeConverter,
             (obj) => DiffHelper.GetSizeStrFromCoord(obj.GetState_TextGap()));
-        RegisterProperty(nameof(IPCB_Dimension.TextFormat),
+        RegisterProperty(PropertyNames.TextFormat,
             (obj) => obj.GetState_TextFormat());
-        RegisterProperty(nameof(IPCB_Dimension.TextDimensionUnit),
+        RegisterProperty(PropertyNames.TextDimensionUnit,
             (obj) => obj.GetState_TextDimensionUnit(),
             null,
             Parent.PcbDimensionUnitConverter,
             (obj) => obj.GetState_TextDimensionUnit().ToString());
-        RegisterProperty(nameof(IPCB_Dimension.TextPrecision),
+        RegisterProperty(PropertyNames.TextPrecision,
             (obj) => obj.GetState_TextPrecision());
-        RegisterProperty(nameof(IPCB_Dimension.TextPrefix),
+        RegisterProperty(PropertyNames.TextPrefix,
             (obj) => obj.GetState_TextPrefix());
-        RegisterProperty(nameof(IPCB_Dimension.TextSuffix),
+        RegisterProperty(PropertyNames.TextSuffix,
             (obj) => obj.GetState_TextSuffix());
 
-        RegisterProperty(nameof(IPCB_Dimension.ArrowSize),
+        RegisterProperty(PropertyNames.ArrowSize,
             (obj) => obj.GetState_ArrowSize(),
             null,
             Parent.SizeConverter,
             (obj) => DiffHelper.GetSizeStrFromCoord(obj.GetState_ArrowSize()));
-        RegisterProperty(nameof(IPCB_Dimension.ArrowLineWidth),
+        RegisterProperty(PropertyNames.ArrowLineWidth,
             (obj) => obj.GetState_ArrowLineWidth(),
             null,
             Parent.SizeConverter,
             (obj) => DiffHelper.GetSizeStrFromCoord(obj.GetState_ArrowLineWidth()));
-        RegisterProperty(nameof(IPCB_Dimension.ArrowLength),
+        RegisterProperty(PropertyNames.ArrowLength,
             (obj) => obj.GetState_ArrowLength(),
             null,
             Parent.SizeConverter,
             (obj) => DiffHelper.GetSizeStrFromCoord(obj.GetState_ArrowLength()));
-        RegisterProperty(nameof(IPCB_Dimension.ArrowPosition),
+        RegisterProperty(PropertyNames.ArrowPosition,
             (obj) => obj.GetState_ArrowPosition(),
             null,
             Parent.PcbDimensionArrowPositionConverter,
             (obj) => obj.GetState_ArrowPosition().ToString());
 
-        RegisterProperty(nameof(IPCB_Dimension.ExtensionOffset),
+        RegisterProperty(PropertyNames.ExtensionOffset,
             (obj) => obj.GetState_ExtensionOffset(),
             null,
             Parent.SizeConverter,
             (obj) => DiffHelper.GetSizeStrFromCoord(obj.GetState_ExtensionOffset()));
-        RegisterProperty(nameof(IPCB_Dimension.ExtensionLineWidth),
+        RegisterProperty(PropertyNames.ExtensionLineWidth,
             (obj) => obj.GetState_ExtensionLineWidth(),
             null,
             Parent.SizeConverter,
             (obj) => DiffHelper.GetSizeStrFromCoord(obj.GetState_ExtensionLineWidth()));
-        RegisterProperty(nameof(IPCB_Dimension.ExtensionPickGap),
+        RegisterProperty(PropertyNames.ExtensionPickGap,
             (obj) => obj.GetState_ExtensionPickGap(),
             null,
             Parent.SizeConverter,
             (obj) => DiffHelper.GetSizeStrFromCoord(obj.GetState_ExtensionPickGap()));
 
-        RegisterProperty(nameof(IPCB_Dimension.Style),
+        RegisterProperty(PropertyNames.Style,
             (obj) => obj.GetState_Style(),
             null,
             Parent.PcbUnitStyleConverter,
@@ -189,24 +189,24 @@ internal class PcbDimensionComparer<TObj>(PcbComparer parent, IComparisonContext
 
         // No comparer or converter is given, so the two user strings are compared as whole
         // strings; any single reference change marks the whole property as changed.
-        RegisterProperty(nameof(IPCB_Dimension.References),
+        RegisterProperty(PropertyNames.References,
             (obj) => GetReferencesString(obj, true),
             null,
             null,
             (obj) => GetReferencesString(obj, false));
 
 
-        RegisterProperty(nameof(IPCB_Dimension.UseTTFonts),
+        RegisterProperty(PropertyNames.UseTTFonts,
             (obj) => obj.GetState_UseTTFonts());
-        RegisterProperty(nameof(IPCB_Dimension.Bold),
+        RegisterProperty(PropertyNames.Bold,
             (obj) => obj.GetState_Bold());
-        RegisterProperty(nameof(IPCB_Dimension.Italic),
+        RegisterProperty(PropertyNames.Italic,
             (obj) => obj.GetState_Italic());
-        RegisterProperty(nameof(IPCB_Dimension.FontName),
+        RegisterProperty(PropertyNames.FontName,
             (obj) => obj.GetState_FontName());
         // The cast assumes every compared dimension also implements IPCB_Dimension2; for one that
         // does not, the null-forgiving access throws when this property is read.
-        RegisterProperty(nameof(IPCB_Dimension.RebuildTTFPoly),
+        RegisterProperty(PropertyNames.RebuildTTFPoly,
             (obj) => (obj as IPCB_Dimension2)!.GetState_RebuildTTFPoly());
     }
 }

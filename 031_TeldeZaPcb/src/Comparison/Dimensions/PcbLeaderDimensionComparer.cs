@@ -18,16 +18,16 @@ internal class PcbLeaderDimensionComparer<TObj>(PcbComparer parent, IComparisonC
     {
         base.RegisterProperties();
 
-        RegisterProperty(nameof(IPCB_LeaderDimension.Dot),
+        RegisterProperty(PropertyNames.Dot,
             (obj) => obj.GetState_Dot());
         // Unlike the other sizes, this one passes a size comparer, so dot size may be matched by
         // that comparer instead of exact equality.
-        RegisterProperty(nameof(IPCB_LeaderDimension.DotSize),
+        RegisterProperty(PropertyNames.DotSize,
             (obj) => obj.GetState_DotSize(),
             Parent.SizeComparer,
             Parent.SizeConverter,
             (obj) => DiffHelper.GetSizeStrFromCoord(obj.GetState_DotSize()));
-        RegisterProperty(nameof(IPCB_LeaderDimension.Shape),
+        RegisterProperty(PropertyNames.Shape,
             (obj) => obj.GetState_Shape(),
             null,
             Parent.PadShapeKindConverter,

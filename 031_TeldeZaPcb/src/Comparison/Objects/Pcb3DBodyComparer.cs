@@ -53,7 +53,7 @@ internal class Pcb3dBodyComparer<TObj> : PcbPrimitiveComparer<TObj>
     /// </summary>
     protected override string? GetDisplayName(TObj obj)
     {
-        if (obj.GetState_ModelType() == T3DModelType.e3DModelType_GenericModel)
+        if (obj.GetState_ModelType() == T3DModelType.e3DModelType_Generic)
         {
             return Path.GetFileName(obj.GetModel()?.GetFileName());
         }
@@ -322,9 +322,9 @@ internal class Pcb3dBodyComparer<TObj> : PcbPrimitiveComparer<TObj>
             null,
             null,
             obj => (obj.GetModel() as IPCB_Model2).GetRawModelData_String(),
-            (obj1, obj2) => obj1.GetState_ModelType() != T3DModelType.e3DModelType_GenericModel &&
-                    obj2.GetState_ModelType() != T3DModelType.e3DModelType_GenericModel,
-            obj => obj.GetState_ModelType() != T3DModelType.e3DModelType_GenericModel);
+            (obj1, obj2) => obj1.GetState_ModelType() != T3DModelType.e3DModelType_Generic &&
+                    obj2.GetState_ModelType() != T3DModelType.e3DModelType_Generic,
+            obj => obj.GetState_ModelType() != T3DModelType.e3DModelType_Generic);
         RegisterProperty("ModelRotationX", obj => GetRotationX(obj),
                 Parent.AngleComparer,
                 Parent.AngleConverter,

@@ -34,7 +34,7 @@ internal partial class PcbBoardShapeComparer<TObj>(PcbComparer parent, IComparis
         {
             AddCollectionPropertyDifference(
                 ref subDifferences,
-                lineComparer.Compare(matchedLines.Obj1, matchedLines.Obj2),
+                ((IObjectComparer)lineComparer).Compare(matchedLines.Obj1, matchedLines.Obj2),
                 "Items"
             );
         }
@@ -58,7 +58,7 @@ internal partial class PcbBoardShapeComparer<TObj>(PcbComparer parent, IComparis
         {
             AddCollectionPropertyDifference(
                 ref subDifferences,
-                lineComparer.Compare(matchedLines.Obj1, matchedLines.Obj2),
+                ((IObjectComparer)lineComparer).Compare(matchedLines.Obj1, matchedLines.Obj2),
                 "Items"
             );
         }

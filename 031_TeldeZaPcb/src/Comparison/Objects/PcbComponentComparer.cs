@@ -97,7 +97,7 @@ internal class PcbComponentComparer<TObj> : PcbGroupComparer<TObj> where TObj : 
             var paramComparer = new PcbParameterComparer<RT_PCB.IPCB_Parameter>(Parent, Context);
             foreach (var pair in pairs)
             {
-                var paramDiff = paramComparer.Compare(pair.Obj1, pair.Obj2);
+                var paramDiff = ((IObjectComparer)paramComparer).Compare(pair.Obj1, pair.Obj2);
                 // Each parameter difference is filed under "Items" on the shared difference, which
                 // may still be null if the base found nothing.
                 AddCollectionPropertyDifference(ref diff, paramDiff, "Items");
@@ -105,6 +105,11 @@ internal class PcbComponentComparer<TObj> : PcbGroupComparer<TObj> where TObj : 
         }
 
         return diff;
+    }
+
+    private static IEnumerable<RT_PCB.IPCB_ComponentBody> GetComponentBodies(RT_PCB.IPCB_Component obj)
+    {
+        return EdpHelper.GetGroupObjects(obj, null, RT_PCB.TObjectId.eComponentBodyObject).OfType<RT_PCB.IPCB_ComponentBody>();
     }
 
     private double? GetBodyOpacity3D(RT_PCB.IPCB_Component obj)
@@ -123,47 +128,47 @@ internal class PcbComponentComparer<TObj> : PcbGroupComparer<TObj> where TObj : 
 
         RegisterProperty("Designator", obj => obj.GetState_Name().GetState_Text());
         RegisterProperty("Designator.Visibility", obj => obj.GetState_NameOn());
-        RegisterProperty(nameof(RT_PCB.IPCB_Component.Comment), obj => obj.GetState_Comment().GetState_Text());
-        RegisterProperty($"{nameof(RT_PCB.IPCB_Component.Comment)}.Visibility", obj => obj.GetState_CommentOn());
+        RegisterProperty(PropertyNames.Comment, obj => obj.GetState_Comment().GetState_Text());
+        RegisterProperty($"{PropertyNames.Comment}.Visibility", obj => obj.GetState_CommentOn());
         RegisterProperty("BodyOpacity", obj => GetBodyOpacity3D(obj));
-        RegisterProperty(nameof(RT_PCB.IPCB_Component.EnablePinSwapping), obj => obj.GetState_EnablePinSwapping());
-        RegisterProperty(nameof(RT_PCB.IPCB_Component.EnablePartSwapping), obj => obj.GetState_EnablePartSwapping());
+        RegisterProperty(PropertyNames.EnablePinSwapping, obj => obj.GetState_EnablePinSwapping());
+        RegisterProperty(PropertyNames.EnablePartSwapping, obj => obj.GetState_EnablePartSwapping());
         RegisterProperty("ComponentType", obj => obj.GetState_ComponentKind(),
-            valueConverter: Parent.ComponentKindConverter, stringGetter: obj => obj.GetState_ComponentKind().ToString());
-        RegisterProperty(nameof(RT_PCB.IPCB_Component.Height), obj => obj.GetState_Height(),
-            valueComparer: Parent.SizeComparer, valueConverter: Parent.SizeConverter,
-            stringGetter: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_Height()));
-        RegisterProperty(nameof(RT_PCB.IPCB_Component.ChannelOffset), obj => obj.GetState_ChannelOffset(), valueConverter: Parent.UIntConverter,
-            stringGetter: obj => obj.GetState_ChannelOffset().ToString());
+            converter: Parent.ComponentKindConverter, getPropertyMetadataFunc: obj => obj.GetState_ComponentKind().ToString());
+        RegisterProperty(PropertyNames.Height, obj => obj.GetState_Height(),
+            comparer: Parent.SizeComparer, converter: Parent.SizeConverter,
+            getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_Height()));
+        RegisterProperty(PropertyNames.ChannelOffset, obj => obj.GetState_ChannelOffset(), converter: Parent.UIntConverter,
+            getPropertyMetadataFunc: obj => obj.GetState_ChannelOffset().ToString());
         // Location and rotation pass the primitive itself so the parent comparers can work from
         // absolute coordinates rather than a preformatted string; the string getter is for display
         // only.
-        RegisterProperty("Location", obj => (RT_PCB.IPCB_Primitive)obj, valueComparer: Parent.PrimLocationComparer,
-            valueConverter: Parent.PrimLocationConverter, stringGetter: obj =>
+        RegisterProperty("Location", obj => (RT_PCB.IPCB_Primitive)obj, comparer: Parent.PrimLocationComparer,
+            converter: Parent.PrimLocationConverter, getPropertyMetadataFunc: obj =>
                 DiffHelper.GetLocationStrFromCoord(PcbLocation.GetAbsX(obj), PcbLocation.GetAbsY(obj)));
-        RegisterProperty(nameof(RT_PCB.IPCB_Component.Rotation), obj => (RT_PCB.IPCB_Primitive)obj, valueComparer: Parent.PrimRotationComparer,
-            valueConverter: Parent.PrimRotationConverter, stringGetter: obj => DiffHelper.GetAngleStrFromDeg(PcbRotation.GetAbsRotation(obj)));
+        RegisterProperty(PropertyNames.Rotation, obj => (RT_PCB.IPCB_Primitive)obj, comparer: Parent.PrimRotationComparer,
+            converter: Parent.PrimRotationConverter, getPropertyMetadataFunc: obj => DiffHelper.GetAngleStrFromDeg(PcbRotation.GetAbsRotation(obj)));
         RegisterProperty("FootprintName", obj => obj.GetState_Pattern());
-        RegisterProperty(nameof(RT_PCB.IPCB_Component.FootprintDescription), obj => obj.GetState_FootprintDescription());
-        RegisterProperty(nameof(RT_PCB.IPCB_Component.FootprintConfiguratorName), obj => obj.GetState_FootprintConfiguratorName());
-        RegisterProperty(nameof(RT_PCB.IPCB_Component.SourceFootprintLibrary), obj => obj.GetState_SourceFootprintLibrary());
+        RegisterProperty(PropertyNames.FootprintDescription, obj => obj.GetState_FootprintDescription());
+        RegisterProperty(PropertyNames.FootprintConfiguratorName, obj => obj.GetState_FootprintConfiguratorName());
+        RegisterProperty(PropertyNames.SourceFootprintLibrary, obj => obj.GetState_SourceFootprintLibrary());
         RegisterProperty("SourceComponentDesignItemId", obj => obj.GetState_SourceCompDesignItemID());
-        RegisterProperty(nameof(RT_PCB.IPCB_Component.SourceUniqueId), obj => obj.GetState_SourceUniqueId());
-        RegisterProperty(nameof(RT_PCB.IPCB_Component.SourceHierarchicalPath), obj => obj.GetState_SourceHierarchicalPath());
-        RegisterProperty(nameof(RT_PCB.IPCB_Component.SourceDesignator), obj => obj.GetState_SourceDesignator());
-        RegisterProperty(nameof(RT_PCB.IPCB_Component.SourceComponentLibrary), obj => obj.GetState_SourceComponentLibrary());
-        RegisterProperty(nameof(RT_PCB.IPCB_Component.SourceDescription), obj => obj.GetState_SourceDescription());
-        RegisterProperty(nameof(RT_PCB.IPCB_Component.VaultGUID), obj => obj.GetState_VaultGUID());
-        RegisterProperty(nameof(RT_PCB.IPCB_Component.ItemGUID), obj => obj.GetState_ItemGUID());
-        RegisterProperty(nameof(RT_PCB.IPCB_Component.ItemRevisionGUID), obj => obj.GetState_ItemRevisionGUID());
+        RegisterProperty(PropertyNames.SourceUniqueId, obj => obj.GetState_SourceUniqueId());
+        RegisterProperty(PropertyNames.SourceHierarchicalPath, obj => obj.GetState_SourceHierarchicalPath());
+        RegisterProperty(PropertyNames.SourceDesignator, obj => obj.GetState_SourceDesignator());
+        RegisterProperty(PropertyNames.SourceComponentLibrary, obj => obj.GetState_SourceComponentLibrary());
+        RegisterProperty(PropertyNames.SourceDescription, obj => obj.GetState_SourceDescription());
+        RegisterProperty(PropertyNames.VaultGUID, obj => obj.GetState_VaultGUID());
+        RegisterProperty(PropertyNames.ItemGUID, obj => obj.GetState_ItemGUID());
+        RegisterProperty(PropertyNames.ItemRevisionGUID, obj => obj.GetState_ItemRevisionGUID());
         // The area cast assumes every part also implements the area-calculation interface;
         // otherwise the cast yields null.
         RegisterProperty("Area", obj => (obj as RT_PCB.IPCB_AreaCalculation).GetState_Area(),
-            valueComparer: Parent.AreaComparer, valueConverter: Parent.AreaConverter,
-            stringGetter: obj => DiffHelper.GetAreaStrFromCoord((obj as RT_PCB.IPCB_AreaCalculation).GetState_Area()));
+            comparer: Parent.AreaComparer, converter: Parent.AreaConverter,
+            getPropertyMetadataFunc: obj => DiffHelper.GetAreaStrFromCoord((obj as RT_PCB.IPCB_AreaCalculation).GetState_Area()));
         RegisterProperty("NameAutoPosition", obj => obj.GetState_NameAutoPos(),
-            valueConverter: Parent.TextAutopositionConverter, stringGetter: obj => obj.GetState_NameAutoPos().ToString());
+            converter: Parent.TextAutopositionConverter, getPropertyMetadataFunc: obj => obj.GetState_NameAutoPos().ToString());
         RegisterProperty("CommentAutoPosition", obj => obj.GetState_CommentAutoPos(),
-            valueConverter: Parent.TextAutopositionConverter, stringGetter: obj => obj.GetState_CommentAutoPos().ToString());
+            converter: Parent.TextAutopositionConverter, getPropertyMetadataFunc: obj => obj.GetState_CommentAutoPos().ToString());
     }
 }

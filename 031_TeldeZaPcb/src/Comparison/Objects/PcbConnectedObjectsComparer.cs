@@ -42,7 +42,7 @@ namespace TeldeZa.Pcb.Comparison.Objects
 
                 // Top overlay primitives still count toward finding the board but their layer is
                 // left out of the display list.
-                if (prim.GetState_Layer() != TV6_Layer.eTopOverlay)
+                if (prim.GetState_Layer() != TV6_Layer.eV6_TopOverlay)
                     layers.Add(prim.GetState_V7Layer());
 
                 if (ownerBoard == null)
@@ -67,7 +67,7 @@ namespace TeldeZa.Pcb.Comparison.Objects
             {
                 // Scans from the end so RemoveAt(j) does not shift entries still to be visited;
                 // after a removal the outer index moves on to j-1.
-                if (diffList[j].ChangesKind == TCMP_ChangesKind.Deleted)
+                if (diffList[j].ChangesKind == TCMP_ChangesKind.Removed)
                 {
                     for (int k = diffList.Count - 1; k >= 0; k--)
                     {
@@ -87,7 +87,7 @@ namespace TeldeZa.Pcb.Comparison.Objects
                                 // target, so the pair collapses into one unchanged entry.
                                 if (diff is null)
                                 {
-                                    diffList[k].SetChangesKind(TCMP_ChangesKind.NoChanges);
+                                    diffList[k].SetChangesKind(TCMP_ChangesKind.NotChanged);
                                     diffList.RemoveAt(j);
                                     // Each deleted entry is paired with at most one added entry.
                                     break;
@@ -173,7 +173,7 @@ namespace TeldeZa.Pcb.Comparison.Objects
                             comparer.GetHandle(pair.Obj1),
                             comparer.GetGroup(pair.Obj1),
                             comparer.GetKind(pair.Obj1),
-                            TCMP_ChangesKind.NoChanges);
+                            TCMP_ChangesKind.NotChanged);
                     diffList.Add(cmpDiff);
                 }
                 finally
@@ -189,7 +189,7 @@ namespace TeldeZa.Pcb.Comparison.Objects
 
             // When every entry is unchanged no collection difference is built and null is
             // returned; otherwise all entries, unchanged ones included, are added.
-            if (diffList.Any(c => c.ChangesKind != TCMP_ChangesKind.NoChanges))
+            if (diffList.Any(c => c.ChangesKind != TCMP_ChangesKind.NotChanged))
             {
                 // Sorting by handle keeps the item order stable no matter how the matcher ordered
                 // the pairs.

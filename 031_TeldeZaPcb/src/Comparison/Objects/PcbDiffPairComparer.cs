@@ -39,8 +39,8 @@ namespace TeldeZa.Pcb.Comparison.Objects
             {
                 NegativeNetName = diffPair.GetState_NegativeNet()?.GetState_Name(),
                 PositiveNetName = diffPair.GetState_PositiveNet()?.GetState_Name(),
-                NegativeNetHandle = diffPair.GetState_NegativeNet()?.GetHandle(withKind: false),
-                PositiveNetHandle = diffPair.GetState_PositiveNet()?.GetHandle(withKind: false),
+                NegativeNetHandle = diffPair.GetState_NegativeNet()?.GetHandle(),
+                PositiveNetHandle = diffPair.GetState_PositiveNet()?.GetHandle(),
                 NegativeNetSignalLength = diffPair.GetState_NegativeNet() is IPCB_Net2 net2n ? MathHelper.CoordToMil(net2n.GetState_SignalLength()) : 0,
                 PositiveNetSignalLength = diffPair.GetState_PositiveNet() is IPCB_Net2 net2p ? MathHelper.CoordToMil(net2p.GetState_SignalLength()) : 0,
                 NegativeNetRoutedLength = MathHelper.CoordToMil(diffPair.GetState_NegativeNet()?.GetState_RoutedLength() ?? 0),
@@ -54,8 +54,8 @@ namespace TeldeZa.Pcb.Comparison.Objects
         {
             base.RegisterProperties();
             RegisterProperty("Name", obj => obj.GetState_Name());
-            RegisterProperty("PositiveNet", obj => obj.GetState_PositiveNet()?.GetState_Name(), handle: obj => obj.GetState_PositiveNet()?.GetHandle(withKind: false));
-            RegisterProperty("NegativeNet", obj => obj.GetState_NegativeNet()?.GetState_Name(), handle: obj => obj.GetState_NegativeNet()?.GetHandle(withKind: false));
+            RegisterProperty("PositiveNet", obj => obj.GetState_PositiveNet()?.GetState_Name(), getPropertyMetadataFunc: obj => obj.GetState_PositiveNet()?.GetHandle());
+            RegisterProperty("NegativeNet", obj => obj.GetState_NegativeNet()?.GetState_Name(), getPropertyMetadataFunc: obj => obj.GetState_NegativeNet()?.GetHandle());
             RegisterProperty("GatherControl", obj => obj.GetState_GatherControl());
         }
     }

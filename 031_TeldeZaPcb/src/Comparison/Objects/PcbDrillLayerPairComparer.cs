@@ -24,7 +24,7 @@ internal class PcbDrillLayerPairComparer<TObj> : PcbObjectComparer<TObj>
 
     protected override string GetKind(TObj obj)
     {
-        return nameof(RT_PCB.TDrillLayerPairType.DrillLayerPair);
+        return "DrillLayerPair";
     }
     
 
@@ -63,13 +63,13 @@ internal class PcbDrillLayerPairComparer<TObj> : PcbObjectComparer<TObj>
       
         // The raw enum value is compared, and its ToString text is kept as the second
         // representation.
-        RegisterProperty("Kind", obj => obj.GetState_DrillLayerPairType(), obj => obj.GetState_DrillLayerPairType().ToString(), Parent.DrillLayerPairTypeConverter);
+        RegisterProperty("Kind", obj => obj.GetState_DrillLayerPairType(), converter: Parent.DrillLayerPairTypeConverter, getPropertyMetadataFunc: obj => obj.GetState_DrillLayerPairType().ToString());
         // Layers are compared through the parent's layer comparer. The layer ID, not its name, is
         // kept as the second representation.
-        RegisterProperty("StartLayer", obj => obj.GetStartLayer(), obj => obj.GetStartLayer().ID.ToString(), Parent.LayerV7Comparer, Parent.LayerV7Converter);
-        RegisterProperty("EndLayer", obj => obj.GetEndLayer(), obj => obj.GetEndLayer().ID.ToString(), Parent.LayerV7Comparer, Parent.LayerV7Converter);
+        RegisterProperty("StartLayer", obj => obj.GetStartLayer(), Parent.LayerV7Comparer, Parent.LayerV7Converter, obj => obj.GetStartLayer().ID.ToString());
+        RegisterProperty("EndLayer", obj => obj.GetEndLayer(), Parent.LayerV7Comparer, Parent.LayerV7Converter, obj => obj.GetEndLayer().ID.ToString());
 
         // defined on substacks
-        RegisterProperty("Substacks", obj => GetSubstacks(obj, userRepresentation: true), obj => GetSubstacks(obj, userRepresentation: false), null, null, (obj1, obj2) => true);
+        RegisterProperty("Substacks", obj => GetSubstacks(obj, userRepresentation: true), null, null, obj => GetSubstacks(obj, userRepresentation: false), (obj1, obj2) => true);
     }
 }

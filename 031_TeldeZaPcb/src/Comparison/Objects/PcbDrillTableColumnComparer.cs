@@ -39,7 +39,7 @@ internal class PcbDrillTableColumnComparer<TObj> : PcbObjectComparer<TObj>
     {
         // The name is the column type's converted text, not the caption, so two columns of the
         // same type get the same name.
-        return Parent.DrillTableColumnTypeConverter.ToString(obj.GetState_ColumnType());
+        return Parent.DrillTableColumnTypeConverter.ToString(obj.GetState_ColumnType(), Context);
     }
 
     public override void RegisterProperties()
@@ -47,7 +47,7 @@ internal class PcbDrillTableColumnComparer<TObj> : PcbObjectComparer<TObj>
         base.RegisterProperties();
 
         RegisterProperty("ColumnIndex", obj => obj.GetState_ColumnIndex());
-        RegisterProperty("ColumnType", obj => obj.GetState_ColumnType(), obj => obj.GetState_ColumnType().ToString(), Parent.DrillTableColumnTypeConverter);
+        RegisterProperty("ColumnType", obj => obj.GetState_ColumnType(), converter: Parent.DrillTableColumnTypeConverter, getPropertyMetadataFunc: obj => obj.GetState_ColumnType().ToString());
         RegisterProperty("Caption", obj => obj.GetState_Caption());
         RegisterProperty("Visible", obj => obj.GetState_Visible());
         // The three sort settings are registered separately, so a change in any one of them is
@@ -58,8 +58,8 @@ internal class PcbDrillTableColumnComparer<TObj> : PcbObjectComparer<TObj>
         // The width is compared with the size comparer, and its second representation is formatted
         // from coordinate units by DiffHelper. The extra equality and validity delegates both
         // depend on the Autosize flag of the objects involved.
-        RegisterProperty("ColumnWidth", obj => obj.GetState_Width(), obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_Width()), Parent.SizeComparer, Parent.SizeConverter, equalComparerFunc: (obj1, obj2) => obj1.GetState_Autosize() && obj2.GetState_Autosize(), validFunc: (obj) => obj.GetState_Autosize());
+        RegisterProperty("ColumnWidth", obj => obj.GetState_Width(), Parent.SizeComparer, Parent.SizeConverter, obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_Width()), getIgnoreInCompareFunc: (obj1, obj2) => obj1.GetState_Autosize() && obj2.GetState_Autosize(), getIgnoreInAddFunc: (obj) => obj.GetState_Autosize());
         RegisterProperty("ColumnAutoSize", obj => obj.GetState_Autosize());
-        RegisterProperty("TextAlignment", obj => obj.GetState_TextAlignment(), obj => obj.GetState_TextAlignment().ToString(), Parent.TextAlignmentConverter);
+        RegisterProperty("TextAlignment", obj => obj.GetState_TextAlignment(), converter: Parent.TextAlignmentConverter, getPropertyMetadataFunc: obj => obj.GetState_TextAlignment().ToString());
     }
 }

@@ -80,20 +80,20 @@ namespace TeldeZa.Pcb.Comparison.Objects
             base.RegisterProperty("ColumnMargin",
                                    obj => GetColMargin(obj),
                                    Parent.SizeComparer, Parent.SizeConverter,
-                                   getStr: obj => DiffHelper.GetSizeStrFromCoord(GetColMargin(obj)),
-                                   differentParentsComparisonInfo: (obj1, obj2) => !HasChildBoard(obj1) || !HasChildBoard(obj2));
+                                   getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(GetColMargin(obj)),
+                                   getIgnoreInCompareFunc: (obj1, obj2) => !HasChildBoard(obj1) || !HasChildBoard(obj2));
             base.RegisterProperty("RowSpacing",
                                    obj => GetRowSpacing(obj),
                                    Parent.SizeComparer, Parent.SizeConverter,
-                                   getStr: obj => DiffHelper.GetSizeStrFromCoord(GetRowSpacing(obj)));
+                                   getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(GetRowSpacing(obj)));
             base.RegisterProperty("ColumnSpacing", obj => GetColSpacing(obj),
                                    Parent.SizeComparer, Parent.SizeConverter,
-                                   getStr: obj => DiffHelper.GetSizeStrFromCoord(GetColSpacing(obj)));
+                                   getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(GetColSpacing(obj)));
             base.RegisterProperty("RowMargin",
                                    obj => GetRowMargin(obj),
                                    Parent.SizeComparer, Parent.SizeConverter,
-                                   getStr: obj => DiffHelper.GetSizeStrFromCoord(GetRowMargin(obj)),
-                                   differentParentsComparisonInfo: (obj1, obj2) => !HasChildBoard(obj1) || !HasChildBoard(obj2));
+                                   getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(GetRowMargin(obj)),
+                                   getIgnoreInCompareFunc: (obj1, obj2) => !HasChildBoard(obj1) || !HasChildBoard(obj2));
 
             // The four Transmit flags are plain booleans compared directly, with no converter or
             // display text.

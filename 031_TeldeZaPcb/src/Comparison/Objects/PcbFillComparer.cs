@@ -37,10 +37,10 @@ namespace TeldeZa.Pcb.Comparison.Objects
             // as board sizes rather than raw coordinates.
             base.RegisterProperty("Width", obj => obj.GetState_Width(),
                                   Parent.SizeComparer, Parent.SizeConverter,
-                                  getStr: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_Width()));
+                                  getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_Width()));
             base.RegisterProperty("Length", obj => obj.GetState_Length(),
                                   Parent.SizeComparer, Parent.SizeConverter,
-                                  getStr: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_Length()));
+                                  getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_Length()));
         }
     }
 }

@@ -36,10 +36,10 @@ namespace TeldeZa.Pcb.Comparison.Objects
 
             // Pads are compared by identifier but shown by handle; a missing pad yields null on
             // both sides.
-            base.RegisterProperty("FromPad", obj => obj.GetFromPad()?.GetState_Identifier(), getStr: obj => obj.GetFromPad()?.GetHandle());
-            base.RegisterProperty("ToPad", obj => obj.GetToPad()?.GetState_Identifier(), getStr: obj => obj.GetToPad()?.GetHandle());
+            base.RegisterProperty("FromPad", obj => obj.GetFromPad()?.GetState_Identifier(), getPropertyMetadataFunc: obj => obj.GetFromPad()?.GetHandle());
+            base.RegisterProperty("ToPad", obj => obj.GetToPad()?.GetState_Identifier(), getPropertyMetadataFunc: obj => obj.GetToPad()?.GetHandle());
             // The display uses GetNet without a null check, unlike the pad properties.
-            base.RegisterProperty("NetName", obj => obj.GetState_NetName(), getStr: obj => obj.GetNet().GetHandle());
+            base.RegisterProperty("NetName", obj => obj.GetState_NetName(), getPropertyMetadataFunc: obj => obj.GetNet().GetHandle());
         }
     }
 }

@@ -55,10 +55,10 @@ internal class PcbLayerComparer<TObj> : PcbObjectComparer<TObj>
         RegisterProperty("Name", obj => obj.Name);
         RegisterProperty("Thickness", obj => obj.Thickness, Parent.SizeComparer, Parent.SizeConverter, obj => DiffHelper.GetSizeStrFromCoord(obj.Thickness));
         RegisterProperty("Material", obj => obj.Material);
-        RegisterProperty<double?>("DielectricConstant", obj => obj.DielectricConstant, getDisplayValue: obj => obj.DielectricConstant.GetDoubleStrFromNullableValue());
-        RegisterProperty<double?>("LossTangent",  obj => obj.LossTangent, getDisplayValue: obj => obj.LossTangent.GetDoubleStrFromNullableValue());
+        RegisterProperty<double?>("DielectricConstant", obj => obj.DielectricConstant, getPropertyMetadataFunc: obj => obj.DielectricConstant.GetDoubleStrFromNullableValue());
+        RegisterProperty<double?>("LossTangent",  obj => obj.LossTangent, getPropertyMetadataFunc: obj => obj.LossTangent.GetDoubleStrFromNullableValue());
         // The compared value is the layer type name, while the displayed value is the raw type id.
-        RegisterProperty("LayerType", obj => obj.LayerTypeId.GetLayerTypeName(), getDisplayValue: obj => obj.LayerTypeId);
+        RegisterProperty("LayerType", obj => obj.LayerTypeId.GetLayerTypeName(), getPropertyMetadataFunc: obj => obj.LayerTypeId);
         RegisterProperty("PositionInStack", obj => obj.PositionInStack);
         // A missing weight compares as 0, but its display text comes from the nullable value.
         RegisterProperty<double>("Weight", obj => obj.Weight ?? 0, Parent.MassComparer, Parent.MassConverter, obj => DiffHelper.GetMassStrFromNullableValue(obj.Weight));

@@ -18,7 +18,7 @@ internal class PcbLayerStackTableColumnComparer<TObj> : PcbObjectComparer<TObj>
     /// The name is the column type converted to text, so it identifies the column by its kind
     /// rather than by its caption.
     /// </summary>
-    protected override string? GetName(TObj obj) => Parent.LayerStackTableColumnTypeConverter.ToString(obj.GetState_ColumnType());
+    protected override string? GetName(TObj obj) => Parent.LayerStackTableColumnTypeConverter.ToString(obj.GetState_ColumnType(), Context);
 
     protected override string GetKind(TObj obj) => "LayerStackTableColumn";
 
@@ -29,15 +29,15 @@ internal class PcbLayerStackTableColumnComparer<TObj> : PcbObjectComparer<TObj>
         RegisterProperty("ColumnIndex", obj => obj.GetState_Index());
         // The comparer is null, so column types are compared by the default comparison, and the
         // converter only renders them.
-        RegisterProperty("ColumnType", obj => obj.GetState_ColumnType(), null, Parent.LayerStackTableColumnTypeConverter, getDisplayValue: obj => obj.GetState_ColumnType().ToString());
+        RegisterProperty("ColumnType", obj => obj.GetState_ColumnType(), null, Parent.LayerStackTableColumnTypeConverter, getPropertyMetadataFunc: obj => obj.GetState_ColumnType().ToString());
         RegisterProperty("Caption", obj => obj.GetState_Caption());
         RegisterProperty("Visible", obj => obj.GetState_Visible());
         // Width is compared only when both columns report autosize; the last delegate supplies
         // each column's autosize state.
         RegisterProperty("ColumnWidth", obj => obj.GetState_Width(), Parent.SizeComparer, Parent.SizeConverter, obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_Width()), 
-            condition: (obj1, obj2) => obj1.GetState_Autosize() && obj2.GetState_Autosize(), obj => obj.GetState_Autosize());
+            getIgnoreInCompareFunc: (obj1, obj2) => obj1.GetState_Autosize() && obj2.GetState_Autosize(), obj => obj.GetState_Autosize());
         RegisterProperty("ColumnAutoSize", obj => obj.GetState_Autosize());
-        RegisterProperty("TextAlignment", obj => obj.GetState_CellAlignment(), null, Parent.TextAlignmentConverter, getDisplayValue: obj => obj.GetState_CellAlignment().ToString());
-        RegisterProperty("HeaderAlignment", obj => obj.GetState_HeaderAlignment(), null, Parent.TextAlignmentConverter, getDisplayValue: obj => obj.GetState_HeaderAlignment().ToString());
+        RegisterProperty("TextAlignment", obj => obj.GetState_CellAlignment(), null, Parent.TextAlignmentConverter, getPropertyMetadataFunc: obj => obj.GetState_CellAlignment().ToString());
+        RegisterProperty("HeaderAlignment", obj => obj.GetState_HeaderAlignment(), null, Parent.TextAlignmentConverter, getPropertyMetadataFunc: obj => obj.GetState_HeaderAlignment().ToString());
     }
 }

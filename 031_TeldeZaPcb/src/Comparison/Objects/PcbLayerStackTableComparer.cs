@@ -88,7 +88,7 @@ internal class PcbLayerStackTableComparer<TObj> : PcbPrimitiveComparer<TObj> whe
                                                                                              (TObj obj) => DiffHelper.GetSizeStrFromCoord(obj.GetState_UseFont().GetState_Size()));
 
         RegisterProperty("Alignment", (TObj obj) => obj.GetState_Alignment(), converter: Parent.SmartUnionAlignmentConverter,
-                                                                              valueToStrFunc: (TObj obj) => obj.GetState_Alignment().ToString());
+                                                                              getPropertyMetadataFunc: (TObj obj) => obj.GetState_Alignment().ToString());
 
         RegisterProperty("TableBorderWidth", (TObj obj) => obj.GetState_LineWidth(), Parent.SizeComparer, Parent.SizeConverter,
                                                                                      (TObj obj) => DiffHelper.GetSizeStrFromCoord(obj.GetState_LineWidth()));
@@ -109,6 +109,6 @@ internal class PcbLayerStackTableComparer<TObj> : PcbPrimitiveComparer<TObj> whe
         RegisterProperty("Inverted", (TObj obj) => obj.GetState_UseFont().GetState_Inverted());
 
         RegisterProperty("Units", (TObj obj) => obj.GetState_Units(), converter: Parent.UnitConverter,
-                                                                      valueToStrFunc: (TObj obj) => obj.GetState_Units().ToString());
+                                                                      getPropertyMetadataFunc: (TObj obj) => obj.GetState_Units().ToString());
     }
 }

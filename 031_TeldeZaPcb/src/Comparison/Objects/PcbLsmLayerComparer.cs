@@ -82,7 +82,7 @@ internal class PcbLsmLayerComparer<TObj> : PcbObjectComparer<TObj> where TObj : 
                                                                                   (TObj obj) => DiffHelper.GetDoubleStrFromNullableValue(obj.GetState_LossTangent()));
 
         // The compared value is the layer type name, while the displayed text is the raw type id.
-        RegisterProperty("LayerType", (TObj obj) => LsmHelper.GetLayerTypeName(obj.GetState_TypeId()), valueToStrFunc: (TObj obj) => obj.GetState_TypeId());
+        RegisterProperty("LayerType", (TObj obj) => LsmHelper.GetLayerTypeName(obj.GetState_TypeId()), getPropertyMetadataFunc: (TObj obj) => obj.GetState_TypeId());
 
         RegisterProperty("PositionInStack", (TObj obj) => obj.GetState_PositionInStack());
 

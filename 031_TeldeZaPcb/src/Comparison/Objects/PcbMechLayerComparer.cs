@@ -45,17 +45,17 @@ internal class PcbMechLayerComparer<TObj> : PcbObjectComparer<TObj> where TObj :
 
         RegisterProperty("Name", (TObj obj) => obj.GetState_LayerName());
 
-        // isDifferentFunc always returns true, so LayerId is treated as different for every
-        // compared pair.
+        // LayerId is compared for every pair and listed for an added layer, which is created with
+        // this id.
         RegisterProperty("LayerId", (TObj obj) =>
         {
             TV7_Layer layer = obj.V7_LayerID();
             return layer.ID.ToString();
-        }, isDifferentFunc: (TObj obj1, TObj obj2) => { return true; });
+        }, getIgnoreInCompareFunc: (TObj obj1, TObj obj2) => { return false; });
 
         // Kind values pass through this comparer's own kind converter instead of a converter taken
         // from the parent.
         RegisterProperty("Kind", (TObj obj) => obj.GetState_Kind(), converter: MechLayerKindConverter,
-                                 valueToStrFunc: (TObj obj) => obj.GetState_Kind().ToString());
+                                 getPropertyMetadataFunc: (TObj obj) => obj.GetState_Kind().ToString());
     }
 }

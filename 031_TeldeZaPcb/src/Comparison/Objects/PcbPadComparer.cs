@@ -67,7 +67,7 @@ namespace TeldeZa.Pcb.Comparison.Objects
         {
             body3DGuid = Guid.Empty;
             zCoord = 0;
-            layer = EdpHelper.ToV7_Layer(TV6_Layer.eNoLayer);
+            layer = EdpHelper.ToV7_Layer(TV6_Layer.eV6_NoLayer);
             
             if (!EdpHelper.IsDiePad(obj))
                 return false; //not die pad

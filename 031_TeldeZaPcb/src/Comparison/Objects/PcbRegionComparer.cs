@@ -78,8 +78,8 @@ internal class PcbRegionComparer<TObj>(PcbComparer parent, IComparisonContext co
         RegisterProperty(
             "Kind",
             obj => obj.GetState_Kind(),
-            valueConverter: Parent.RegionKindConverter,
-            getValueStr: obj => obj.GetState_Kind().ToString());
+            converter: Parent.RegionKindConverter,
+            getPropertyMetadataFunc: obj => obj.GetState_Kind().ToString());
 
         // Reads the value through an IPCB_Region2 cast; a region object without that interface
         // gives null here.
@@ -95,7 +95,7 @@ internal class PcbRegionComparer<TObj>(PcbComparer parent, IComparisonContext co
         RegisterProperty(
             "Geometry",
             obj => GeometryHasher.GetGeometryHash(obj),
-            getValueStr: obj => PcbHelper.GetGeometryJsonString(obj));
+            getPropertyMetadataFunc: obj => PcbHelper.GetGeometryJsonString(obj));
     }
     #endregion
 }

@@ -22,46 +22,46 @@ internal partial class PcbStackupComparer<TObj>
         RegisterProperty(
             "CopperResistivity",
             obj => obj.CopperResistance,
-            valueConverter: Parent.PcbNOhmResistivityValueConverter,
-            getValueStr: obj => MathHelper.ToStringInvariant(obj.CopperResistance));
+            converter: Parent.PcbNOhmResistivityValueConverter,
+            getPropertyMetadataFunc: obj => MathHelper.ToStringInvariant(obj.CopperResistance));
 
         // The source value is in mils, matching the mil converter.
         RegisterProperty(
             "ViaPlatingThickness",
             obj => obj.ViaPlatingThickness_mil,
-            valueConverter: Parent.PcbMilValueConverter,
-            getValueStr: obj => MathHelper.ToStringInvariant(obj.ViaPlatingThickness_mil));
+            converter: Parent.PcbMilValueConverter,
+            getPropertyMetadataFunc: obj => MathHelper.ToStringInvariant(obj.ViaPlatingThickness_mil));
 
         // Ambient temperature and temperature rise share the Celsius converter.
         RegisterProperty(
             "AmbientTemperature",
             obj => obj.AmbientTemperature,
-            valueConverter: Parent.PcbCelsiusTemperatureValueConverter,
-            getValueStr: obj => MathHelper.ToStringInvariant(obj.AmbientTemperature));
+            converter: Parent.PcbCelsiusTemperatureValueConverter,
+            getPropertyMetadataFunc: obj => MathHelper.ToStringInvariant(obj.AmbientTemperature));
 
         RegisterProperty(
             "TemperatureRise",
             obj => obj.TemperatureRise,
-            valueConverter: Parent.PcbCelsiusTemperatureValueConverter,
-            getValueStr: obj => MathHelper.ToStringInvariant(obj.TemperatureRise));
+            converter: Parent.PcbCelsiusTemperatureValueConverter,
+            getPropertyMetadataFunc: obj => MathHelper.ToStringInvariant(obj.TemperatureRise));
 
         // Roughness is converted in millimetres, unlike via plating, which is in mils.
         RegisterProperty(
             "SurfaceRoughness",
             obj => obj.SurfaceRoughness,
-            valueConverter: Parent.PcbMmValueConverter,
-            getValueStr: obj => MathHelper.ToStringInvariant(obj.SurfaceRoughness));
+            converter: Parent.PcbMmValueConverter,
+            getPropertyMetadataFunc: obj => MathHelper.ToStringInvariant(obj.SurfaceRoughness));
 
         // The factor has no converter, so it is compared without unit conversion.
         RegisterProperty(
             "RoughnessFactor",
             obj => obj.RoughnessFactor,
-            getValueStr: obj => MathHelper.ToStringInvariant(obj.RoughnessFactor));
+            getPropertyMetadataFunc: obj => MathHelper.ToStringInvariant(obj.RoughnessFactor));
 
         RegisterProperty(
             "Roughness.ModelType",
             obj => obj.RoughnessModelType,
-            valueConverter: Parent.RoughnessModelTypeConverter,
-            getValueStr: obj => obj.RoughnessModelType.ToString());
+            converter: Parent.RoughnessModelTypeConverter,
+            getPropertyMetadataFunc: obj => obj.RoughnessModelType.ToString());
     }
 }

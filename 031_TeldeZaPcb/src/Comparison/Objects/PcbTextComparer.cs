@@ -56,7 +56,7 @@ internal class PcbTextComparer<TObj>(PcbComparer parent, IComparisonContext cont
 
         RegisterProperty(
             "Text", obj => obj.GetState_UnderlyingString(),
-            ignoreCompare: (obj1, obj2) => IgnoreTextCompare(obj1, obj2));
+            getIgnoreInCompareFunc: (obj1, obj2) => IgnoreTextCompare(obj1, obj2));
 
         // Location is compared through the primitive comparer, but stored as absolute coordinates
         // of the text itself.
@@ -116,12 +116,12 @@ internal class PcbTextComparer<TObj>(PcbComparer parent, IComparisonContext cont
             "StrokeWidth", obj => obj.GetState_Width(), Parent.SizeComparer, Parent.SizeConverter,
             obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_Width()));
 
-        // Recorded for display and storage only; both flags are never compared and their compare
-        // switch is always off.
+        // Recorded for display and storage only (listed for an added text); both flags are never
+        // compared.
         RegisterProperty(
-            "IsDesignator", obj => obj.IsDesignator(), ignoreCompare: (_, _) => true, compareEnabled: _ => false);
+            "IsDesignator", obj => obj.IsDesignator(), getIgnoreInCompareFunc: (_, _) => true);
 
         RegisterProperty(
-            "IsComment", obj => obj.IsComment(), ignoreCompare: (_, _) => true, compareEnabled: _ => false);
+            "IsComment", obj => obj.IsComment(), getIgnoreInCompareFunc: (_, _) => true);
     }
 }

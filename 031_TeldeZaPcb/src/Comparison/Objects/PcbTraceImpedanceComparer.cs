@@ -37,12 +37,12 @@ internal class PcbTraceImpedanceComparer<TObj>(PcbComparer parent, IComparisonCo
         // Shown by display name but stored by ID; never counted as a difference.
         RegisterProperty(
             "ImpedanceProfile", obj => obj.GetState_ImpedanceProfile()?.GetState_DisplayName(),
-            valueSerializer: obj => obj.GetState_ImpedanceProfile()?.GetState_ID(), ignoreCompare: (_, _) => true);
+            getPropertyMetadataFunc: obj => obj.GetState_ImpedanceProfile()?.GetState_ID(), getIgnoreInCompareFunc: (_, _) => true);
 
         // Shown by name but stored by the substack Id.
         RegisterProperty(
             "Substack", obj => obj.GetState_SubStack()?.GetState_Name(),
-            valueSerializer: obj => obj.GetState_SubStack()?.Id());
+            getPropertyMetadataFunc: obj => obj.GetState_SubStack()?.Id());
 
         // Layers are stored by numeric ID, while the layer comparer and converter handle
         // comparison and display.

@@ -193,12 +193,12 @@ namespace TeldeZa.Pcb.Comparison.Objects
 
             // The constraint area is compared through a SHA-256 hash of its serialized form. The
             // full serialized text is kept only as the description.
-            RegisterProperty("ConstraintArea", obj => GeometryHasher.GetSHA256Hash(obj.GetState_Options2().SerializeConstraintArea()), description: obj => obj.GetState_Options2().SerializeConstraintArea());
+            RegisterProperty("ConstraintArea", obj => GeometryHasher.GetSHA256Hash(obj.GetState_Options2().SerializeConstraintArea()), getPropertyMetadataFunc: obj => obj.GetState_Options2().SerializeConstraintArea());
             RegisterProperty("FillInnerArea", obj => obj.GetState_Options2().GetState_FillInnerArea());
             RegisterProperty("KeepEqualViaPitch", obj => obj.GetState_Options2().GetState_KeepEqualViaPitch());
             // Layer pairs are compared by hash in the same way as ConstraintArea, with the
             // serialized text as description.
-            RegisterProperty("TemplateLayerPairs", obj => GeometryHasher.GetSHA256Hash(obj.GetState_Options2().SerializeTemplateLayerPairs()), description: obj => obj.GetState_Options2().SerializeTemplateLayerPairs());
+            RegisterProperty("TemplateLayerPairs", obj => GeometryHasher.GetSHA256Hash(obj.GetState_Options2().SerializeTemplateLayerPairs()), getPropertyMetadataFunc: obj => obj.GetState_Options2().SerializeTemplateLayerPairs());
             RegisterProperty<int>("ViaPitch", obj => obj.GetState_Options2().GetState_ViaPitch(), Parent.SizeComparer, Parent.SizeConverter, obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_Options2().GetState_ViaPitch()));
             RegisterProperty<int>("ViaPitchPositiveTolerance", obj => obj.GetState_Options2().GetState_ViaPitchPositiveTolerance(), Parent.SizeComparer, Parent.SizeConverter, obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_Options2().GetState_ViaPitchPositiveTolerance()));
             RegisterProperty<int>("ViaPitchNegativeTolerance", obj => obj.GetState_Options2().GetState_ViaPitchNegativeTolerance(), Parent.SizeComparer, Parent.SizeConverter, obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_Options2().GetState_ViaPitchNegativeTolerance()));

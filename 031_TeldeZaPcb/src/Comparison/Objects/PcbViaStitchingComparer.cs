@@ -47,7 +47,7 @@ internal class PcbViaStitchingComparer<TObj> : PcbPrimitiveComparer<TObj> where 
         // their own.
         foreach (var objPair in new ObjectListsMatcher<RT_PCB.IPCB_Via>(viaComparer.MatchingMethodsProvider).Match(EdpHelper.GetPrimitives(obj1).OfType<RT_PCB.IPCB_Via>(), EdpHelper.GetPrimitives(obj2).OfType<RT_PCB.IPCB_Via>())!)
         {
-            var diff = viaComparer.Compare(objPair.Obj1, objPair.Obj2);
+            var diff = ((IObjectComparer)viaComparer).Compare(objPair.Obj1, objPair.Obj2);
             // Each pair's difference is folded into collectionDiff under "Items". That collection
             // is created lazily, so it stays null when no via pair yields a difference.
             AddCollectionPropertyDifference(ref collectionDiff!, diff, "Items");

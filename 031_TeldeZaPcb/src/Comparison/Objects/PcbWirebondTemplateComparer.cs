@@ -17,10 +17,10 @@ internal class PcbWirebondTemplateComparer<TObj>(PcbComparer parent, IComparison
 
         RegisterProperty("Name", obj => obj.GetState_Name());
         // The raw style is compared through the converter, while the user text is the enum name.
-        RegisterProperty("StartPointStyle", obj => obj.GetState_StartStyle(), converter: Parent.WirebondEndpointTypeConverter, userRepresentation: obj => obj.GetState_StartStyle().ToString());
-        RegisterProperty("EndPointStyle", obj => obj.GetState_EndStyle(), converter: Parent.WirebondEndpointTypeConverter, userRepresentation: obj => obj.GetState_EndStyle().ToString());
+        RegisterProperty("StartPointStyle", obj => obj.GetState_StartStyle(), converter: Parent.WirebondEndpointTypeConverter, getPropertyMetadataFunc: obj => obj.GetState_StartStyle().ToString());
+        RegisterProperty("EndPointStyle", obj => obj.GetState_EndStyle(), converter: Parent.WirebondEndpointTypeConverter, getPropertyMetadataFunc: obj => obj.GetState_EndStyle().ToString());
         // The compared value is always the constant "WireLoop", so loop changes never count as a
         // difference; the JSON is only for display.
-        RegisterProperty("WireLoop", obj => "WireLoop", userRepresentation: obj => obj.GetState_WireLoop().GetWireLoopJsonString());
+        RegisterProperty("WireLoop", obj => "WireLoop", getPropertyMetadataFunc: obj => obj.GetState_WireLoop().GetWireLoopJsonString());
     }
 }

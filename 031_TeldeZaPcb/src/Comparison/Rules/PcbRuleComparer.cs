@@ -237,28 +237,28 @@ namespace TeldeZa.Pcb.Comparison.Rules
             AddRuleComparer(RT_PCB.TRuleKind.eRule_ComponentClearance, new PcbRuleComponentClearanceComparer<RT_PCB.IPCB_ComponentClearanceConstraint>(Parent, Context));
             AddRuleComparer(RT_PCB.TRuleKind.eRule_PermittedLayers, new PcbRulePermitedLayersComparer<RT_PCB.IPCB_PermittedLayersRule>(Parent, Context));
             AddRuleComparer(RT_PCB.TRuleKind.eRule_FanoutControl, new PcbRuleFanoutControlComparer<RT_PCB.IPCB_FanoutControlRule>(Parent, Context));
-            AddRuleComparer(RT_PCB.TRuleKind.eRule_MinimumMaximumWidth, new PcbRuleMaxMinWidthComparer<RT_PCB.IPCB_MaxMinWidthConstraint>(Parent, Context));
+            AddRuleComparer(RT_PCB.TRuleKind.eRule_MaxMinWidth, new PcbRuleMaxMinWidthComparer<RT_PCB.IPCB_MaxMinWidthConstraint>(Parent, Context));
             AddRuleComparer(RT_PCB.TRuleKind.eRule_DifferentialPairsRouting, new PcbRuleDiffPairsRoutingComparer<RT_PCB.IPCB_DifferentialPairsRoutingRule>(Parent, Context));
-            AddRuleComparer(RT_PCB.TRuleKind.eRule_RoomDefinition, new PcbRuleRoomDefinitionComparer<RT_PCB.IPCB_ConfinementConstraint>(Parent, Context));
+            AddRuleComparer(RT_PCB.TRuleKind.eRule_ConfinementConstraint, new PcbRuleRoomDefinitionComparer<RT_PCB.IPCB_ConfinementConstraint>(Parent, Context));
             AddRuleComparer(RT_PCB.TRuleKind.eRule_ParallelSegment, new PcbRuleParallelSegmentComparer<RT_PCB.IPCB_ParallelSegmentConstraint>(Parent, Context));
-            AddRuleComparer(RT_PCB.TRuleKind.eRule_MinimumMaximumLength, new PcbRuleMaxMinLengthComparer<RT_PCB.IPCB_MaxMinLengthConstraint>(Parent, Context));
+            AddRuleComparer(RT_PCB.TRuleKind.eRule_MaxMinLength, new PcbRuleMaxMinLengthComparer<RT_PCB.IPCB_MaxMinLengthConstraint>(Parent, Context));
             AddRuleComparer(RT_PCB.TRuleKind.eRule_MatchedLengths, new PcbRuleMatchednLengthComparer<RT_PCB.IPCB_MatchedNetLengthsConstraint>(Parent, Context));
             AddRuleComparer(RT_PCB.TRuleKind.eRule_ShortCircuit, new PcbRuleShortCircuitComparer<RT_PCB.IPCB_ShortCircuitConstraint>(Parent, Context));
             AddRuleComparer(RT_PCB.TRuleKind.eRule_ViasUnderSMD, new PcbRuleViasUnderSMDComparer<RT_PCB.IPCB_ViasUnderSMDConstraint>(Parent, Context));
             AddRuleComparer(RT_PCB.TRuleKind.eRule_MaximumViaCount, new PcbRuleMaximumViaCountComparer<RT_PCB.IPCB_MaximumViaCountRule>(Parent, Context));
             AddRuleComparer(RT_PCB.TRuleKind.eRule_SolderMaskExpansion, new PcbRuleSolderMaskExpansionComparer<RT_PCB.IPCB_SolderMaskExpansionRule>(Parent, Context));
-            AddRuleComparer(RT_PCB.TRuleKind.eRule_PlanePowerConnect, new PcbRulePowerPlaneConnectStyleComparer<RT_PCB.IPCB_PowerPlaneConnectStyleRule>(Parent, Context));
-            AddRuleComparer(RT_PCB.TRuleKind.eRule_PolygonConnect, new PcbRulePolygonConnectStyleComparer<RT_PCB.IPCB_PolygonConnectStyleRule>(Parent, Context));
-            AddRuleComparer(RT_PCB.TRuleKind.eRule_BrokenNet, new PcbRuleBrokenNetComparer<RT_PCB.IPCB_BrokenNetRule>(Parent, Context));
-            AddRuleComparer(RT_PCB.TRuleKind.eRule_ControlledReturnPath, new PcbRuleReturnPathComparer<RT_PCB.IPCB_ReturnPathRule>(Parent, Context));
-            AddRuleComparer(RT_PCB.TRuleKind.eRule_TestPointStyle, new PcbRuleAssyTestPointStyleComparer<RT_PCB.IPCB_TestPointStyleRule>(Parent, Context));
-            AddRuleComparer(RT_PCB.TRuleKind.eRule_DFT_TestPointStyle, new PcbRuleTestPointStyleComparer<RT_PCB.IPCB_TestPointStyleRule>(Parent, Context));
-            AddRuleComparer(RT_PCB.TRuleKind.eRule_TestPointUsage, new PcbRuleAssyTestPointUsageComparer<RT_PCB.IPCB_TestPointUsage>(Parent, Context));
-            AddRuleComparer(RT_PCB.TRuleKind.eRule_DFT_TestPointUsage, new PcbRuleTestPointUsageComparer<RT_PCB.IPCB_TestPointUsage>(Parent, Context));
-            AddRuleComparer(RT_PCB.TRuleKind.eRule_MinimumMaximumHeight, new PcbRuleMaxMinHeightComparer<RT_PCB.IPCB_MaxMinHeightConstraint>(Parent, Context));
+            AddRuleComparer(RT_PCB.TRuleKind.eRule_PowerPlaneConnectStyle, new PcbRulePowerPlaneConnectStyleComparer<RT_PCB.IPCB_PowerPlaneConnectStyleRule>(Parent, Context));
+            AddRuleComparer(RT_PCB.TRuleKind.eRule_PolygonConnectStyle, new PcbRulePolygonConnectStyleComparer<RT_PCB.IPCB_PolygonConnectStyleRule>(Parent, Context));
+            AddRuleComparer(RT_PCB.TRuleKind.eRule_BrokenNets, new PcbRuleBrokenNetComparer<RT_PCB.IPCB_BrokenNetRule>(Parent, Context));
+            AddRuleComparer(RT_PCB.TRuleKind.eRule_ReturnPath, new PcbRuleReturnPathComparer<RT_PCB.IPCB_ReturnPathRule>(Parent, Context));
+            AddRuleComparer(RT_PCB.TRuleKind.eRule_AssyTestPointStyle, new PcbRuleAssyTestPointStyleComparer<RT_PCB.IPCB_TestPointStyleRule>(Parent, Context));
+            AddRuleComparer(RT_PCB.TRuleKind.eRule_TestPointStyle, new PcbRuleTestPointStyleComparer<RT_PCB.IPCB_TestPointStyleRule>(Parent, Context));
+            AddRuleComparer(RT_PCB.TRuleKind.eRule_AssyTestPointUsage, new PcbRuleAssyTestPointUsageComparer<RT_PCB.IPCB_TestPointUsage>(Parent, Context));
+            AddRuleComparer(RT_PCB.TRuleKind.eRule_TestPointUsage, new PcbRuleTestPointUsageComparer<RT_PCB.IPCB_TestPointUsage>(Parent, Context));
+            AddRuleComparer(RT_PCB.TRuleKind.eRule_MaxMinHeight, new PcbRuleMaxMinHeightComparer<RT_PCB.IPCB_MaxMinHeightConstraint>(Parent, Context));
             AddRuleComparer(RT_PCB.TRuleKind.eRule_HoleToHoleClearance, new PcbRuleHoleToHoleClearanceComparer<RT_PCB.IPCB_HoleToHoleClearanceRule>(Parent, Context));
-            AddRuleComparer(RT_PCB.TRuleKind.eRule_AntennaRule, new PcbRuleNetAntennaeComparer<RT_PCB.IPCB_CheckNetAntennaeRule>(Parent, Context));
-            AddRuleComparer(RT_PCB.TRuleKind.eRule_HoleSize, new PcbRuleMaxMinHoleSizeComparer<RT_PCB.IPCB_MaxMinHoleSizeConstraint>(Parent, Context));
+            AddRuleComparer(RT_PCB.TRuleKind.eRule_NetAntennae, new PcbRuleNetAntennaeComparer<RT_PCB.IPCB_CheckNetAntennaeRule>(Parent, Context));
+            AddRuleComparer(RT_PCB.TRuleKind.eRule_MaxMinHoleSize, new PcbRuleMaxMinHoleSizeComparer<RT_PCB.IPCB_MaxMinHoleSizeConstraint>(Parent, Context));
             AddRuleComparer(RT_PCB.TRuleKind.eRule_RoutingTopology, new PcbRuleRoutingTopologyComparer<RT_PCB.IPCB_RoutingTopologyRule>(Parent, Context));
             AddRuleComparer(RT_PCB.TRuleKind.eRule_RoutingPriority, new PcbRuleRoutingPriorityComparer<RT_PCB.IPCB_RoutingPriorityRule>(Parent, Context));
             AddRuleComparer(RT_PCB.TRuleKind.eRule_RoutingLayers, new PcbRuleRoutingLayersComparer<RT_PCB.IPCB_RoutingLayersRule>(Parent, Context));
@@ -267,39 +267,39 @@ namespace TeldeZa.Pcb.Comparison.Rules
             AddRuleComparer(RT_PCB.TRuleKind.eRule_RoutingViaStyle, new PcbRuleRoutingViaStyleComparer<RT_PCB.IPCB_RoutingViaStyleRule>(Parent, Context));
             AddRuleComparer(RT_PCB.TRuleKind.eRule_PasteMaskExpansion, new PcbRulePasteMaskExpansionComparer<RT_PCB.IPCB_PasteMaskExpansionRule>(Parent, Context));
             AddRuleComparer(RT_PCB.TRuleKind.eRule_AcuteAngle, new PcbRuleAcuteAngleComparer<RT_PCB.IPCB_AcuteAngle>(Parent, Context));
-            AddRuleComparer(RT_PCB.TRuleKind.eRule_UnpouredPolygon, new PcbRuleUnpouredPolygonComparer<RT_PCB.IPCB_ModifiedPolygonRule>(Parent, Context));
+            AddRuleComparer(RT_PCB.TRuleKind.eRule_ModifiedPolygon, new PcbRuleUnpouredPolygonComparer<RT_PCB.IPCB_ModifiedPolygonRule>(Parent, Context));
             AddRuleComparer(RT_PCB.TRuleKind.eRule_DaisyChainStubLength, new PcbRuleDaisyChainStubLengthComparer<RT_PCB.IPCB_DaisyChainStubLengthConstraint>(Parent, Context));
-            AddRuleComparer(RT_PCB.TRuleKind.eRule_PlaneClearance, new PcbRulePowerPlaneClearanceComparer<RT_PCB.IPCB_PowerPlaneClearanceRule>(Parent, Context));
-            AddRuleComparer(RT_PCB.TRuleKind.eRule_CreepageDistance, new PcbRuleCreepageComparer<RT_PCB.IPCB_CreepageRule>(Parent, Context));
-            AddRuleComparer(RT_PCB.TRuleKind.eRule_SmdToCorner, new PcbRuleSmdToCornerComparer<RT_PCB.IPCB_SMDToCornerConstraint>(Parent, Context));
-            AddRuleComparer(RT_PCB.TRuleKind.eRule_SmdToPlane, new PcbRuleSmdToPlaneComparer<RT_PCB.IPCB_SMDToPlaneConstraint>(Parent, Context));
-            AddRuleComparer(RT_PCB.TRuleKind.eRule_SmdNeckDown, new PcbRuleSmdNeckDownComparer<RT_PCB.IPCB_SMDNeckDownConstraint>(Parent, Context));
-            AddRuleComparer(RT_PCB.TRuleKind.eRule_SMDPadEntry, new PcbRuleSmdEntryComparer<RT_PCB.IPCB_SMDPADEntryConstraint>(Parent, Context));
-            AddRuleComparer(RT_PCB.TRuleKind.eRule_LayerPairs, new PcbRuleLayerPairsComparer<RT_PCB.IPCB_LayerPairsRule>(Parent, Context));
+            AddRuleComparer(RT_PCB.TRuleKind.eRule_PowerPlaneClearance, new PcbRulePowerPlaneClearanceComparer<RT_PCB.IPCB_PowerPlaneClearanceRule>(Parent, Context));
+            AddRuleComparer(RT_PCB.TRuleKind.eRule_Creepage, new PcbRuleCreepageComparer<RT_PCB.IPCB_CreepageRule>(Parent, Context));
+            AddRuleComparer(RT_PCB.TRuleKind.eRule_SMDToCorner, new PcbRuleSmdToCornerComparer<RT_PCB.IPCB_SMDToCornerConstraint>(Parent, Context));
+            AddRuleComparer(RT_PCB.TRuleKind.eRule_SMDToPlane, new PcbRuleSmdToPlaneComparer<RT_PCB.IPCB_SMDToPlaneConstraint>(Parent, Context));
+            AddRuleComparer(RT_PCB.TRuleKind.eRule_SMDNeckDown, new PcbRuleSmdNeckDownComparer<RT_PCB.IPCB_SMDNeckDownConstraint>(Parent, Context));
+            AddRuleComparer(RT_PCB.TRuleKind.eRule_SMDPADEntry, new PcbRuleSmdEntryComparer<RT_PCB.IPCB_SMDPADEntryConstraint>(Parent, Context));
+            AddRuleComparer(RT_PCB.TRuleKind.eRule_LayerPair, new PcbRuleLayerPairsComparer<RT_PCB.IPCB_LayerPairsRule>(Parent, Context));
             AddRuleComparer(RT_PCB.TRuleKind.eRule_MinimumSolderMaskSliver, new PcbRuleMinimumSolderMaskSliverComparer<RT_PCB.IPCB_MinimumSolderMaskSliverRule>(Parent, Context));
             AddRuleComparer(RT_PCB.TRuleKind.eRule_SilkToSolderMaskClearance, new PcbRuleSilkToSolderMaskClearanceComparer<RT_PCB.IPCB_SilkToSolderMaskClearanceRule>(Parent, Context));
             AddRuleComparer(RT_PCB.TRuleKind.eRule_SilkToSilkClearance, new PcbRuleSilkToSilkClearanceComparer<RT_PCB.IPCB_SilkToSilkClearanceRule>(Parent, Context));
             AddRuleComparer(RT_PCB.TRuleKind.eRule_BoardOutlineClearance, new PcbRuleBoardOutlineClearanceComparer<RT_PCB.IPCB_BoardOutlineClearanceConstraint>(Parent, Context));
             AddRuleComparer(RT_PCB.TRuleKind.eRule_BackDrilling, new PcbRuleBackDrillingComparer<RT_PCB.IPCB_BackDrillingRule>(Parent, Context));
             AddRuleComparer(RT_PCB.TRuleKind.eRule_SignalStimulus, new PcbRuleSignalStimulusComparer<RT_PCB.IPCB_SignalStimulus>(Parent, Context));
-            AddRuleComparer(RT_PCB.TRuleKind.eRule_OvershootFallingEdge, new PcbRuleOvershootFallingEdgeComparer<RT_PCB.IPCB_MaxOvershootFall>(Parent, Context));
-            AddRuleComparer(RT_PCB.TRuleKind.eRule_OvershootRisingEdge, new PcbRuleOvershootRisingEdgeComparer<RT_PCB.IPCB_MaxOvershootRise>(Parent, Context));
-            AddRuleComparer(RT_PCB.TRuleKind.eRule_UndershootFallingEdge, new PcbRuleUndershootFallingEdgeComparer<RT_PCB.IPCB_MaxUndershootFall>(Parent, Context));
-            AddRuleComparer(RT_PCB.TRuleKind.eRule_UndershootRisingEdge, new PcbRuleUndershootRisingEdgeComparer<RT_PCB.IPCB_MaxUndershootRise>(Parent, Context));
+            AddRuleComparer(RT_PCB.TRuleKind.eRule_Overshoot_FallingEdge, new PcbRuleOvershootFallingEdgeComparer<RT_PCB.IPCB_MaxOvershootFall>(Parent, Context));
+            AddRuleComparer(RT_PCB.TRuleKind.eRule_Overshoot_RisingEdge, new PcbRuleOvershootRisingEdgeComparer<RT_PCB.IPCB_MaxOvershootRise>(Parent, Context));
+            AddRuleComparer(RT_PCB.TRuleKind.eRule_Undershoot_FallingEdge, new PcbRuleUndershootFallingEdgeComparer<RT_PCB.IPCB_MaxUndershootFall>(Parent, Context));
+            AddRuleComparer(RT_PCB.TRuleKind.eRule_Undershoot_RisingEdge, new PcbRuleUndershootRisingEdgeComparer<RT_PCB.IPCB_MaxUndershootRise>(Parent, Context));
             AddRuleComparer(RT_PCB.TRuleKind.eRule_MaxMinImpedance, new PcbRuleMaxMinImpedanceComparer<RT_PCB.IPCB_RuleMaxMinImpedance>(Parent, Context));
             AddRuleComparer(RT_PCB.TRuleKind.eRule_SignalTopValue, new PcbRuleSignalTopValueComparer<RT_PCB.IPCB_RuleMinSignalTopValue>(Parent, Context));
             AddRuleComparer(RT_PCB.TRuleKind.eRule_SignalBaseValue, new PcbRuleSignalBaseValueComparer<RT_PCB.IPCB_RuleMaxSignalBaseValue>(Parent, Context));
-            AddRuleComparer(RT_PCB.TRuleKind.eRule_FlightTimeRisingEdge, new PcbRuleFlightTimeRisingEdgeComparer<RT_PCB.IPCB_RuleFlightTime_RisingEdge>(Parent, Context));
-            AddRuleComparer(RT_PCB.TRuleKind.eRule_FlightTimeFallingEdge, new PcbRuleFlightTimeFallingEdgeComparer<RT_PCB.IPCB_RuleFlightTime_FallingEdge>(Parent, Context));
-            AddRuleComparer(RT_PCB.TRuleKind.eRule_MaxSlopeRisingEdge, new PcbRuleMaxSlopeRisingEdgeComparer<RT_PCB.IPCB_RuleMaxSlopeRisingEdge>(Parent, Context));
-            AddRuleComparer(RT_PCB.TRuleKind.eRule_MaxSlopeFallingEdge, new PcbRuleMaxSlopeFallingEdgeComparer<RT_PCB.IPCB_RuleMaxSlopeFallingEdge>(Parent, Context));
+            AddRuleComparer(RT_PCB.TRuleKind.eRule_FlightTime_RisingEdge, new PcbRuleFlightTimeRisingEdgeComparer<RT_PCB.IPCB_RuleFlightTime_RisingEdge>(Parent, Context));
+            AddRuleComparer(RT_PCB.TRuleKind.eRule_FlightTime_FallingEdge, new PcbRuleFlightTimeFallingEdgeComparer<RT_PCB.IPCB_RuleFlightTime_FallingEdge>(Parent, Context));
+            AddRuleComparer(RT_PCB.TRuleKind.eRule_MaxSlope_RisingEdge, new PcbRuleMaxSlopeRisingEdgeComparer<RT_PCB.IPCB_RuleMaxSlopeRisingEdge>(Parent, Context));
+            AddRuleComparer(RT_PCB.TRuleKind.eRule_MaxSlope_FallingEdge, new PcbRuleMaxSlopeFallingEdgeComparer<RT_PCB.IPCB_RuleMaxSlopeFallingEdge>(Parent, Context));
             AddRuleComparer(RT_PCB.TRuleKind.eRule_SupplyNets, new PcbRuleSupplyNetsComparer<RT_PCB.IPCB_RuleSupplyNets>(Parent, Context));
-            AddRuleComparer(RT_PCB.TRuleKind.eRule_UnConnectedPin, new PcbRuleUnconnectedPinComparer<RT_PCB.IPCB_UnConnectedPinRule>(Parent, Context));
+            AddRuleComparer(RT_PCB.TRuleKind.eRule_UnconnectedPin, new PcbRuleUnconnectedPinComparer<RT_PCB.IPCB_UnConnectedPinRule>(Parent, Context));
             AddRuleComparer(RT_PCB.TRuleKind.eRule_NetsToIgnore, new PcbRuleNetsToIgnoreComparer<RT_PCB.IPCB_NetsToIgnoreRule>(Parent, Context));
             AddRuleComparer(RT_PCB.TRuleKind.eRule_SilkToBoardRegion, new PcbRuleSilkToBoardRegionComparer<RT_PCB.IPCB_Rule>(Parent, Context));
-            AddRuleComparer(RT_PCB.TRuleKind.eRule_ComponentOrientations, new PcbRuleComponentOrientationsComparer<RT_PCB.IPCB_ComponentRotationsRule>(Parent, Context));
+            AddRuleComparer(RT_PCB.TRuleKind.eRule_ComponentRotations, new PcbRuleComponentOrientationsComparer<RT_PCB.IPCB_ComponentRotationsRule>(Parent, Context));
             AddRuleComparer(RT_PCB.TRuleKind.eRule_RoutingNeckDown, new PcbRuleRoutingNeckDownComparer<RT_PCB.IPCB_RoutingNeckDownRule>(Parent, Context));
-            AddRuleComparer(RT_PCB.TRuleKind.eRule_WirebondRule, new PcbRuleWirebondComparer<RT_PCB.IPCB_WirebondRule>(Parent, Context));
+            AddRuleComparer(RT_PCB.TRuleKind.eRule_Wirebonding, new PcbRuleWirebondComparer<RT_PCB.IPCB_WirebondRule>(Parent, Context));
             AddRuleComparer(RT_PCB.TRuleKind.eRule_ZAxisClearance, new PcbRuleZAxisClearanceComparer<RT_PCB.IPCB_ZAxisClearanceRule>(Parent, Context));
 
             // Register the properties of every rule comparer, otherwise all of the rules would be shown as one difference.
@@ -322,16 +322,16 @@ namespace TeldeZa.Pcb.Comparison.Rules
             // changes the output.
             RegisterProperty("Name", obj => obj.GetState_Name());
             RegisterProperty("RuleKind", obj => obj.GetState_RuleKind(),
-                valueConverter: Parent.PcbRuleKindConverter,
-                valueStringGetter: obj => obj.GetState_RuleKind().ToString());
+                converter: Parent.PcbRuleKindConverter,
+                getPropertyMetadataFunc: obj => obj.GetState_RuleKind().ToString());
             RegisterProperty("Scope1Expression", obj => obj.GetState_Scope1Expression());
             RegisterProperty("Scope2Expression", obj => obj.GetState_Scope2Expression());
             RegisterProperty("NetScope", obj => obj.GetState_NetScope(),
-                valueConverter: Parent.PcbNetScopeConverter,
-                valueStringGetter: obj => obj.GetState_NetScope().ToString());
+                converter: Parent.PcbNetScopeConverter,
+                getPropertyMetadataFunc: obj => obj.GetState_NetScope().ToString());
             RegisterProperty("RuleLayerKind", obj => obj.GetState_LayerKind(),
-                valueConverter: Parent.PcbRuleLayerKindConverter,
-                valueStringGetter: obj => obj.GetState_LayerKind().ToString());
+                converter: Parent.PcbRuleLayerKindConverter,
+                getPropertyMetadataFunc: obj => obj.GetState_LayerKind().ToString());
             // Priority is read through a method rather than a GetState accessor, and metadata uses
             // the same call.
             RegisterProperty("RulePriority", obj => obj.Priority());

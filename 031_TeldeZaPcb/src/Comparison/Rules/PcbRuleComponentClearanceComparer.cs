@@ -32,13 +32,13 @@ namespace TeldeZa.Pcb.Comparison.Rules
             // Gaps are compared with the parent's size comparer, not plain equality, and the raw
             // text uses the coordinate-to-size string format.
             RegisterProperty("HorizontalClearance", obj => obj.GetState_Gap(),
-                valueEqualityComparer: Parent.SizeComparer,
-                valueConverter: Parent.SizeConverter,
-                valueStringGetter: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_Gap()));
+                comparer: Parent.SizeComparer,
+                converter: Parent.SizeConverter,
+                getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_Gap()));
             RegisterProperty("VerticalClearance", obj => obj.GetState_VerticalGap(),
-                valueEqualityComparer: Parent.SizeComparer,
-                valueConverter: Parent.SizeConverter,
-                valueStringGetter: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_VerticalGap()));
+                comparer: Parent.SizeComparer,
+                converter: Parent.SizeConverter,
+                getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_VerticalGap()));
             RegisterProperty("ShowDistances", obj => obj.GetState_ShowDistances());
             RegisterProperty("DoNotCheckWithout3DBody", obj => obj.GetState_DoNotCheckWithout3DBody());
             RegisterProperty("CheckByComponentBoundary", obj => obj.GetState_CheckComponentBoundary());

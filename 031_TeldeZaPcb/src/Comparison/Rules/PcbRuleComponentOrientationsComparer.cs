@@ -20,8 +20,8 @@ namespace TeldeZa.Pcb.Comparison.Rules
             base.RegisterProperties();
             // The raw rotations value goes through the parent's shared converter for comparison,
             // while users see its plain ToString form.
-            RegisterProperty("AllowedOrientations", obj => obj.GetState_AllowedRotations(), valueConverter: Parent.RuleAllowedOrientationsConverter, 
-                                         userRepresentationFunc: obj => obj.GetState_AllowedRotations().ToString());
+            RegisterProperty("AllowedOrientations", obj => obj.GetState_AllowedRotations(), converter: Parent.RuleAllowedOrientationsConverter, 
+                                         getPropertyMetadataFunc: obj => obj.GetState_AllowedRotations().ToString());
         }
     }
 }

@@ -21,8 +21,8 @@ namespace TeldeZa.Pcb.Comparison.Rules
             base.RegisterProperties();
             // Distances are compared with the parent's size comparer rather than by exact
             // equality, and are shown as a size string built from the coordinate.
-            RegisterProperty("CheckDistance", obj => obj.GetState_CheckDistance(), comparer: Parent.SizeComparer, valueConverter: Parent.SizeConverter,
-                userRepresentationFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_CheckDistance()));
+            RegisterProperty("CheckDistance", obj => obj.GetState_CheckDistance(), comparer: Parent.SizeComparer, converter: Parent.SizeConverter,
+                getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_CheckDistance()));
             // Boolean flags need no comparer or converter, so they are registered with defaults
             // only.
             RegisterProperty("IgnoreInternalLayers", obj => obj.GetState_IgnoreInternalLayers());

@@ -21,8 +21,8 @@ namespace TeldeZa.Pcb.Comparison.Rules
             base.RegisterProperties();
             // The limit is a coordinate, so it uses the parent's size comparer and converter, like
             // other length-based rules.
-            RegisterProperty("MaxStubLength", obj => obj.GetState_Limit(), comparer: Parent.SizeComparer, valueConverter: Parent.SizeConverter,
-                userRepresentationFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_Limit()));
+            RegisterProperty("MaxStubLength", obj => obj.GetState_Limit(), comparer: Parent.SizeComparer, converter: Parent.SizeConverter,
+                getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_Limit()));
         }
     }
 }

@@ -35,36 +35,36 @@ namespace TeldeZa.Pcb.Comparison.Rules
             // a comparison form (true) or a display form (false), so both versions compare as a
             // whole.
             RegisterProperty("MinWidth", obj => GetWidthByLayerAsString(obj.GetState_Board(), l => obj.GetState_MinWidth(l), true),
-                userRepresentationFunc: obj => GetWidthByLayerAsString(obj.GetState_Board(), l => obj.GetState_MinWidth(l), false));
+                getPropertyMetadataFunc: obj => GetWidthByLayerAsString(obj.GetState_Board(), l => obj.GetState_MinWidth(l), false));
             RegisterProperty("MaxWidth", obj => GetWidthByLayerAsString(obj.GetState_Board(), l => obj.GetState_MaxWidth(l), true),
-                userRepresentationFunc: obj => GetWidthByLayerAsString(obj.GetState_Board(), l => obj.GetState_MaxWidth(l), false));
+                getPropertyMetadataFunc: obj => GetWidthByLayerAsString(obj.GetState_Board(), l => obj.GetState_MaxWidth(l), false));
             RegisterProperty("PreferredWidth", obj => GetWidthByLayerAsString(obj.GetState_Board(), l => obj.GetState_PreferedWidth(l), true),
-                userRepresentationFunc: obj => GetWidthByLayerAsString(obj.GetState_Board(), l => obj.GetState_PreferedWidth(l), false));
+                getPropertyMetadataFunc: obj => GetWidthByLayerAsString(obj.GetState_Board(), l => obj.GetState_PreferedWidth(l), false));
             RegisterProperty("MinGap", obj => GetWidthByLayerAsString(obj.GetState_Board(), l => obj.GetState_MinGap(l), true),
-                userRepresentationFunc: obj => GetWidthByLayerAsString(obj.GetState_Board(), l => obj.GetState_MinGap(l), false));
+                getPropertyMetadataFunc: obj => GetWidthByLayerAsString(obj.GetState_Board(), l => obj.GetState_MinGap(l), false));
             RegisterProperty("MaxGap", obj => GetWidthByLayerAsString(obj.GetState_Board(), l => obj.GetState_MaxGap(l), true),
-                userRepresentationFunc: obj => GetWidthByLayerAsString(obj.GetState_Board(), l => obj.GetState_MaxGap(l), false));
+                getPropertyMetadataFunc: obj => GetWidthByLayerAsString(obj.GetState_Board(), l => obj.GetState_MaxGap(l), false));
             RegisterProperty("PreferredGap", obj => GetWidthByLayerAsString(obj.GetState_Board(), l => obj.GetState_PreferedGap(l), true),
-                userRepresentationFunc: obj => GetWidthByLayerAsString(obj.GetState_Board(), l => obj.GetState_PreferedGap(l), false));
+                getPropertyMetadataFunc: obj => GetWidthByLayerAsString(obj.GetState_Board(), l => obj.GetState_PreferedGap(l), false));
             // No comparer is given here, unlike other size properties, so the default comparison
             // applies to the uncoupled length.
-            RegisterProperty("MaxUncoupledLength", obj => obj.GetState_MaxUncoupledLength(), valueConverter: Parent.SizeConverter,
-                userRepresentationFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_MaxUncoupledLength()));
+            RegisterProperty("MaxUncoupledLength", obj => obj.GetState_MaxUncoupledLength(), converter: Parent.SizeConverter,
+                getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_MaxUncoupledLength()));
             RegisterProperty("UseImpedanceProfile", obj => obj.GetState_ImpedanceDriven());
             // The profile is compared by id, not by display name, so renaming a profile alone does
             // not register as a change; the name is used only when a user representation is
             // requested.
             RegisterProperty<string>("ImpedanceProfile",
                 (obj, userRepresentation) => userRepresentation ? GetImpedanceProfileName(obj) : obj.GetState_ImpedanceProfileId(),
-                userRepresentationFunc: obj => obj.GetState_ImpedanceProfileId());
+                getPropertyMetadataFunc: obj => obj.GetState_ImpedanceProfileId());
             // Impedances use the parent's impedance comparer and are formatted with invariant
             // culture so output does not depend on locale.
-            RegisterProperty("MinImpedance", obj => obj.GetState_MinImpedance(), comparer: Parent.ImpedanceComparer, valueConverter: Parent.ImpedanceConverter,
-                userRepresentationFunc: obj => MathHelper.ToStringInvariant(obj.GetState_MinImpedance()));
-            RegisterProperty("MaxImpedance", obj => obj.GetState_MaxImpedance(), comparer: Parent.ImpedanceComparer, valueConverter: Parent.ImpedanceConverter,
-                userRepresentationFunc: obj => MathHelper.ToStringInvariant(obj.GetState_MaxImpedance()));
-            RegisterProperty("PreferredImpedance", obj => obj.GetState_FavoredImpedance(), comparer: Parent.ImpedanceComparer, valueConverter: Parent.ImpedanceConverter,
-                userRepresentationFunc: obj => MathHelper.ToStringInvariant(obj.GetState_FavoredImpedance()));
+            RegisterProperty("MinImpedance", obj => obj.GetState_MinImpedance(), comparer: Parent.ImpedanceComparer, converter: Parent.ImpedanceConverter,
+                getPropertyMetadataFunc: obj => MathHelper.ToStringInvariant(obj.GetState_MinImpedance()));
+            RegisterProperty("MaxImpedance", obj => obj.GetState_MaxImpedance(), comparer: Parent.ImpedanceComparer, converter: Parent.ImpedanceConverter,
+                getPropertyMetadataFunc: obj => MathHelper.ToStringInvariant(obj.GetState_MaxImpedance()));
+            RegisterProperty("PreferredImpedance", obj => obj.GetState_FavoredImpedance(), comparer: Parent.ImpedanceComparer, converter: Parent.ImpedanceConverter,
+                getPropertyMetadataFunc: obj => MathHelper.ToStringInvariant(obj.GetState_FavoredImpedance()));
         }
     }
 }

@@ -30,14 +30,14 @@ namespace TeldeZa.Pcb.Comparison.Rules
             base.RegisterProperties();
             // The enum value is compared through its converter, while users see its plain ToString
             // name.
-            RegisterProperty("FanoutStyle", obj => obj.GetState_FanoutStyle(), valueConverter: PcbFanoutStyleConverter,
-                userRepresentationFunc: obj => obj.GetState_FanoutStyle().ToString());
-            RegisterProperty("FanoutDirection", obj => obj.GetState_FanoutDirection(), valueConverter: PcbFanoutDirectionConverter,
-                userRepresentationFunc: obj => obj.GetState_FanoutDirection().ToString());
-            RegisterProperty("BGAFanoutDirection", obj => obj.GetState_BGAFanoutDirection(), valueConverter: PcbBGAFanoutDirectionConverter,
-                userRepresentationFunc: obj => obj.GetState_BGAFanoutDirection().ToString());
-            RegisterProperty("BGAFanoutViaMode", obj => obj.GetState_BGAFanoutViaMode(), valueConverter: PcbBGAFanoutViaModeConverter,
-                userRepresentationFunc: obj => obj.GetState_BGAFanoutViaMode().ToString());
+            RegisterProperty("FanoutStyle", obj => obj.GetState_FanoutStyle(), converter: PcbFanoutStyleConverter,
+                getPropertyMetadataFunc: obj => obj.GetState_FanoutStyle().ToString());
+            RegisterProperty("FanoutDirection", obj => obj.GetState_FanoutDirection(), converter: PcbFanoutDirectionConverter,
+                getPropertyMetadataFunc: obj => obj.GetState_FanoutDirection().ToString());
+            RegisterProperty("BGAFanoutDirection", obj => obj.GetState_BGAFanoutDirection(), converter: PcbBGAFanoutDirectionConverter,
+                getPropertyMetadataFunc: obj => obj.GetState_BGAFanoutDirection().ToString());
+            RegisterProperty("BGAFanoutViaMode", obj => obj.GetState_BGAFanoutViaMode(), converter: PcbBGAFanoutViaModeConverter,
+                getPropertyMetadataFunc: obj => obj.GetState_BGAFanoutViaMode().ToString());
         }
     }
 }

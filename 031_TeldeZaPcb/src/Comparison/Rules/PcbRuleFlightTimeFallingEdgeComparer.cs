@@ -19,8 +19,8 @@ namespace TeldeZa.Pcb.Comparison.Rules
             base.RegisterProperties();
             // Flight time is a double, so the parent's double comparer is used instead of exact
             // equality; the value is converted as seconds and printed culture-invariant.
-            RegisterProperty("Maximum", obj => obj.GetState_MaximumFlightTime(), comparer: Parent.DoubleComparer, valueConverter: Parent.SecondsConverter, 
-                userRepresentationFunc: obj => MathHelper.ToStringInvariant(obj.GetState_MaximumFlightTime()));
+            RegisterProperty("Maximum", obj => obj.GetState_MaximumFlightTime(), comparer: Parent.DoubleComparer, converter: Parent.SecondsConverter, 
+                getPropertyMetadataFunc: obj => MathHelper.ToStringInvariant(obj.GetState_MaximumFlightTime()));
         }
     }
 }

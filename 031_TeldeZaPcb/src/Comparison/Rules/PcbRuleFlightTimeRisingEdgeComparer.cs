@@ -20,8 +20,8 @@ namespace TeldeZa.Pcb.Comparison.Rules
             base.RegisterProperties();
             // Uses the parent's double comparer for the maximum, so small floating-point
             // differences are handled by that comparer rather than by exact equality.
-            RegisterProperty("Maximum", obj => obj.GetState_MaximumFlightTime(), comparer: Parent.DoubleComparer, valueConverter: Parent.SecondsConverter,
-                userRepresentationFunc: obj => MathHelper.ToStringInvariant(obj.GetState_MaximumFlightTime()));
+            RegisterProperty("Maximum", obj => obj.GetState_MaximumFlightTime(), comparer: Parent.DoubleComparer, converter: Parent.SecondsConverter,
+                getPropertyMetadataFunc: obj => MathHelper.ToStringInvariant(obj.GetState_MaximumFlightTime()));
         }
     }
 }

@@ -41,7 +41,7 @@ namespace TeldeZa.Pcb.Comparison.Rules
 			RegisterProperty("UseImpedanceProfile", obj => obj.GetState_ImpedanceDriven());
 			// For the user the profile shows by display name, which may be null; otherwise, and
 			// for comparison, the id is used.
-			RegisterProperty("ImpedanceProfile", (obj, userRepresentation) => userRepresentation ? GetImpedanceProfileName(obj) : obj.GetState_ImpedanceProfileId() ,(obj, userRepresentation) => obj.GetState_ImpedanceProfileId());
+			RegisterProperty("ImpedanceProfile", (obj, userRepresentation) => userRepresentation ? GetImpedanceProfileName(obj) : obj.GetState_ImpedanceProfileId(), getPropertyMetadataFunc: obj => obj.GetState_ImpedanceProfileId());
 			// Impedance values go through the parent's impedance comparer and converter, and their
 			// raw form is written invariant-culture so it does not depend on locale.
 			RegisterProperty("MinImpedance", obj => obj.GetState_MinImpedance(), Parent.ImpedanceComparer, Parent.ImpedanceConverter, obj => obj.GetState_MinImpedance().ToStringInvariant());

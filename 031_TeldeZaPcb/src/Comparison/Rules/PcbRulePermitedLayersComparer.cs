@@ -21,8 +21,8 @@ namespace TeldeZa.Pcb.Comparison.Rules
 			base.RegisterProperties();
 			// Only top and bottom membership is compared, so changes on other layers are not
 			// reported.
-			RegisterProperty("TopLayerPermitted", obj => obj.GetState_PermittedLayers().ContainsValue(RT_PCB.TV6_Layer.eTopLayer));
-			RegisterProperty("BottomLayerPermitted", obj => obj.GetState_PermittedLayers().ContainsValue(RT_PCB.TV6_Layer.eBottomLayer));
+			RegisterProperty("TopLayerPermitted", obj => obj.GetState_PermittedLayers().ContainsValue(RT_PCB.TV6_Layer.eV6_TopLayer));
+			RegisterProperty("BottomLayerPermitted", obj => obj.GetState_PermittedLayers().ContainsValue(RT_PCB.TV6_Layer.eV6_BottomLayer));
 		}
 	}
 

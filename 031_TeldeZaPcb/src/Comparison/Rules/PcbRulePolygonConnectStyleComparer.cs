@@ -54,135 +54,135 @@ internal class PcbRulePolygonConnectStyleComparer<TObj>(PcbComparer parent, ICom
         // groups is selected. If either condition changes, change it across both groups, or a pair
         // will show both groups or neither.
         RegisterProperty("PolygonConnectStyle",
-            obj => obj.GetState_ConnectStyleByType(TPolygonConnectPrimitiveType.ePolygonConnectForSurface),
+            obj => obj.GetState_ConnectStyleByType(TPolygonConnectPrimitiveType.eConnectPrimitive_PolyOrCopper),
             converter: PcbPlaneConnectStyleConverter,
-            getStrFunc: obj => obj.GetState_ConnectStyleByType(TPolygonConnectPrimitiveType.ePolygonConnectForSurface).ToString(),
-            filterFunc: (obj1, obj2) => !UseCommonPadViaParams(obj1, obj2),
-            filterFunc2: obj => true);
+            getPropertyMetadataFunc: obj => obj.GetState_ConnectStyleByType(TPolygonConnectPrimitiveType.eConnectPrimitive_PolyOrCopper).ToString(),
+            getIgnoreInCompareFunc: (obj1, obj2) => !UseCommonPadViaParams(obj1, obj2),
+            getIgnoreInAddFunc: obj => false);
 
         RegisterProperty("ReliefAngle",
-            obj => obj.GetState_PolygonReliefAngleByType(TPolygonConnectPrimitiveType.ePolygonConnectForSurface),
+            obj => obj.GetState_PolygonReliefAngleByType(TPolygonConnectPrimitiveType.eConnectPrimitive_PolyOrCopper),
             converter: PcbPolygonReliefAngleConverter,
-            getStrFunc: obj => obj.GetState_PolygonReliefAngleByType(TPolygonConnectPrimitiveType.ePolygonConnectForSurface).ToString(),
-            filterFunc: (obj1, obj2) => !UseCommonPadViaParams(obj1, obj2),
-            filterFunc2: obj => true);
+            getPropertyMetadataFunc: obj => obj.GetState_PolygonReliefAngleByType(TPolygonConnectPrimitiveType.eConnectPrimitive_PolyOrCopper).ToString(),
+            getIgnoreInCompareFunc: (obj1, obj2) => !UseCommonPadViaParams(obj1, obj2),
+            getIgnoreInAddFunc: obj => false);
 
         // Width and air gap are coordinates. They go through the parent's size converter for
         // comparison and through DiffHelper for the display string, so both show in the same unit.
         RegisterProperty("ReliefConductorWidth",
-            obj => obj.GetState_ReliefConductorWidthByType(TPolygonConnectPrimitiveType.ePolygonConnectForSurface),
+            obj => obj.GetState_ReliefConductorWidthByType(TPolygonConnectPrimitiveType.eConnectPrimitive_PolyOrCopper),
             converter: Parent.SizeConverter,
-            getStrFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_ReliefConductorWidthByType(TPolygonConnectPrimitiveType.ePolygonConnectForSurface)),
-            filterFunc: (obj1, obj2) => !UseCommonPadViaParams(obj1, obj2),
-            filterFunc2: obj => true);
+            getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_ReliefConductorWidthByType(TPolygonConnectPrimitiveType.eConnectPrimitive_PolyOrCopper)),
+            getIgnoreInCompareFunc: (obj1, obj2) => !UseCommonPadViaParams(obj1, obj2),
+            getIgnoreInAddFunc: obj => false);
 
         // Relief entries is compared and shown as its raw value, with no converter and no custom
         // string function.
         RegisterProperty("ReliefEntries",
-            obj => obj.GetState_ReliefEntriesByType(TPolygonConnectPrimitiveType.ePolygonConnectForSurface),
+            obj => obj.GetState_ReliefEntriesByType(TPolygonConnectPrimitiveType.eConnectPrimitive_PolyOrCopper),
             converter: null,
-            getStrFunc: null,
-            filterFunc: (obj1, obj2) => !UseCommonPadViaParams(obj1, obj2),
-            filterFunc2: obj => true);
+            getPropertyMetadataFunc: null,
+            getIgnoreInCompareFunc: (obj1, obj2) => !UseCommonPadViaParams(obj1, obj2),
+            getIgnoreInAddFunc: obj => false);
 
         RegisterProperty("ReliefAirGap",
-            obj => obj.GetState_ReliefAirGapByType(TPolygonConnectPrimitiveType.ePolygonConnectForSurface),
+            obj => obj.GetState_ReliefAirGapByType(TPolygonConnectPrimitiveType.eConnectPrimitive_PolyOrCopper),
             converter: Parent.SizeConverter,
-            getStrFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_ReliefAirGapByType(TPolygonConnectPrimitiveType.ePolygonConnectForSurface)),
-            filterFunc: (obj1, obj2) => !UseCommonPadViaParams(obj1, obj2),
-            filterFunc2: obj => true);
+            getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_ReliefAirGapByType(TPolygonConnectPrimitiveType.eConnectPrimitive_PolyOrCopper)),
+            getIgnoreInCompareFunc: (obj1, obj2) => !UseCommonPadViaParams(obj1, obj2),
+            getIgnoreInAddFunc: obj => false);
 
         // Each per-type block reads the same five values as the shared group, keyed by one
         // primitive type. Property names take the prefix "THPad.", "SMDPad." or "Via." so that
         // they stay distinct from the shared names.
         RegisterProperty("THPad.PolygonConnectStyle",
-            obj => obj.GetState_ConnectStyleByType(TPolygonConnectPrimitiveType.ePolygonConnectForTHPad),
+            obj => obj.GetState_ConnectStyleByType(TPolygonConnectPrimitiveType.ePolyTHPad),
             converter: PcbPlaneConnectStyleConverter,
-            getStrFunc: obj => obj.GetState_ConnectStyleByType(TPolygonConnectPrimitiveType.ePolygonConnectForTHPad).ToString(),
-            filterFunc: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
+            getPropertyMetadataFunc: obj => obj.GetState_ConnectStyleByType(TPolygonConnectPrimitiveType.ePolyTHPad).ToString(),
+            getIgnoreInCompareFunc: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
 
         RegisterProperty("THPad.ReliefAngle",
-            obj => obj.GetState_PolygonReliefAngleByType(TPolygonConnectPrimitiveType.ePolygonConnectForTHPad),
+            obj => obj.GetState_PolygonReliefAngleByType(TPolygonConnectPrimitiveType.ePolyTHPad),
             converter: PcbPolygonReliefAngleConverter,
-            getStrFunc: obj => obj.GetState_PolygonReliefAngleByType(TPolygonConnectPrimitiveType.ePolygonConnectForTHPad).ToString(),
-            filterFunc: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
+            getPropertyMetadataFunc: obj => obj.GetState_PolygonReliefAngleByType(TPolygonConnectPrimitiveType.ePolyTHPad).ToString(),
+            getIgnoreInCompareFunc: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
 
         RegisterProperty("THPad.ReliefConductorWidth",
-            obj => obj.GetState_ReliefConductorWidthByType(TPolygonConnectPrimitiveType.ePolygonConnectForTHPad),
+            obj => obj.GetState_ReliefConductorWidthByType(TPolygonConnectPrimitiveType.ePolyTHPad),
             converter: Parent.SizeConverter,
-            getStrFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_ReliefConductorWidthByType(TPolygonConnectPrimitiveType.ePolygonConnectForTHPad)),
-            filterFunc: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
+            getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_ReliefConductorWidthByType(TPolygonConnectPrimitiveType.ePolyTHPad)),
+            getIgnoreInCompareFunc: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
 
         RegisterProperty("THPad.ReliefEntries",
-            obj => obj.GetState_ReliefEntriesByType(TPolygonConnectPrimitiveType.ePolygonConnectForTHPad),
+            obj => obj.GetState_ReliefEntriesByType(TPolygonConnectPrimitiveType.ePolyTHPad),
             converter: null,
-            getStrFunc: null,
-            filterFunc: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
+            getPropertyMetadataFunc: null,
+            getIgnoreInCompareFunc: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
 
         RegisterProperty("THPad.ReliefAirGap",
-            obj => obj.GetState_ReliefAirGapByType(TPolygonConnectPrimitiveType.ePolygonConnectForTHPad),
+            obj => obj.GetState_ReliefAirGapByType(TPolygonConnectPrimitiveType.ePolyTHPad),
             converter: Parent.SizeConverter,
-            getStrFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_ReliefAirGapByType(TPolygonConnectPrimitiveType.ePolygonConnectForTHPad)),
-            filterFunc: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
+            getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_ReliefAirGapByType(TPolygonConnectPrimitiveType.ePolyTHPad)),
+            getIgnoreInCompareFunc: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
 
         RegisterProperty("SMDPad.PolygonConnectStyle",
-            obj => obj.GetState_ConnectStyleByType(TPolygonConnectPrimitiveType.ePolygonConnectForSMDPad),
+            obj => obj.GetState_ConnectStyleByType(TPolygonConnectPrimitiveType.ePolySMDPad),
             converter: PcbPlaneConnectStyleConverter,
-            getStrFunc: obj => obj.GetState_ConnectStyleByType(TPolygonConnectPrimitiveType.ePolygonConnectForSMDPad).ToString(),
-            filterFunc: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
+            getPropertyMetadataFunc: obj => obj.GetState_ConnectStyleByType(TPolygonConnectPrimitiveType.ePolySMDPad).ToString(),
+            getIgnoreInCompareFunc: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
 
         RegisterProperty("SMDPad.ReliefAngle",
-            obj => obj.GetState_PolygonReliefAngleByType(TPolygonConnectPrimitiveType.ePolygonConnectForSMDPad),
+            obj => obj.GetState_PolygonReliefAngleByType(TPolygonConnectPrimitiveType.ePolySMDPad),
             converter: PcbPolygonReliefAngleConverter,
-            getStrFunc: obj => obj.GetState_PolygonReliefAngleByType(TPolygonConnectPrimitiveType.ePolygonConnectForSMDPad).ToString(),
-            filterFunc: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
+            getPropertyMetadataFunc: obj => obj.GetState_PolygonReliefAngleByType(TPolygonConnectPrimitiveType.ePolySMDPad).ToString(),
+            getIgnoreInCompareFunc: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
 
         RegisterProperty("SMDPad.ReliefConductorWidth",
-            obj => obj.GetState_ReliefConductorWidthByType(TPolygonConnectPrimitiveType.ePolygonConnectForSMDPad),
+            obj => obj.GetState_ReliefConductorWidthByType(TPolygonConnectPrimitiveType.ePolySMDPad),
             converter: Parent.SizeConverter,
-            getStrFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_ReliefConductorWidthByType(TPolygonConnectPrimitiveType.ePolygonConnectForSMDPad)),
-            filterFunc: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
+            getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_ReliefConductorWidthByType(TPolygonConnectPrimitiveType.ePolySMDPad)),
+            getIgnoreInCompareFunc: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
 
         RegisterProperty("SMDPad.ReliefEntries",
-            obj => obj.GetState_ReliefEntriesByType(TPolygonConnectPrimitiveType.ePolygonConnectForSMDPad),
+            obj => obj.GetState_ReliefEntriesByType(TPolygonConnectPrimitiveType.ePolySMDPad),
             converter: null,
-            getStrFunc: null,
-            filterFunc: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
+            getPropertyMetadataFunc: null,
+            getIgnoreInCompareFunc: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
 
         RegisterProperty("SMDPad.ReliefAirGap",
-            obj => obj.GetState_ReliefAirGapByType(TPolygonConnectPrimitiveType.ePolygonConnectForSMDPad),
+            obj => obj.GetState_ReliefAirGapByType(TPolygonConnectPrimitiveType.ePolySMDPad),
             converter: Parent.SizeConverter,
-            getStrFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_ReliefAirGapByType(TPolygonConnectPrimitiveType.ePolygonConnectForSMDPad)),
-            filterFunc: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
+            getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_ReliefAirGapByType(TPolygonConnectPrimitiveType.ePolySMDPad)),
+            getIgnoreInCompareFunc: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
 
         RegisterProperty("Via.PolygonConnectStyle",
-            obj => obj.GetState_ConnectStyleByType(TPolygonConnectPrimitiveType.ePolygonConnectForVia),
+            obj => obj.GetState_ConnectStyleByType(TPolygonConnectPrimitiveType.ePolyVia),
             converter: PcbPlaneConnectStyleConverter,
-            getStrFunc: obj => obj.GetState_ConnectStyleByType(TPolygonConnectPrimitiveType.ePolygonConnectForVia).ToString(),
-            filterFunc: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
+            getPropertyMetadataFunc: obj => obj.GetState_ConnectStyleByType(TPolygonConnectPrimitiveType.ePolyVia).ToString(),
+            getIgnoreInCompareFunc: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
 
         RegisterProperty("Via.ReliefAngle",
-            obj => obj.GetState_PolygonReliefAngleByType(TPolygonConnectPrimitiveType.ePolygonConnectForVia),
+            obj => obj.GetState_PolygonReliefAngleByType(TPolygonConnectPrimitiveType.ePolyVia),
             converter: PcbPolygonReliefAngleConverter,
-            getStrFunc: obj => obj.GetState_PolygonReliefAngleByType(TPolygonConnectPrimitiveType.ePolygonConnectForVia).ToString(),
-            filterFunc: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
+            getPropertyMetadataFunc: obj => obj.GetState_PolygonReliefAngleByType(TPolygonConnectPrimitiveType.ePolyVia).ToString(),
+            getIgnoreInCompareFunc: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
 
         RegisterProperty("Via.ReliefConductorWidth",
-            obj => obj.GetState_ReliefConductorWidthByType(TPolygonConnectPrimitiveType.ePolygonConnectForVia),
+            obj => obj.GetState_ReliefConductorWidthByType(TPolygonConnectPrimitiveType.ePolyVia),
             converter: Parent.SizeConverter,
-            getStrFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_ReliefConductorWidthByType(TPolygonConnectPrimitiveType.ePolygonConnectForVia)),
-            filterFunc: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
+            getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_ReliefConductorWidthByType(TPolygonConnectPrimitiveType.ePolyVia)),
+            getIgnoreInCompareFunc: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
 
         RegisterProperty("Via.ReliefEntries",
-            obj => obj.GetState_ReliefEntriesByType(TPolygonConnectPrimitiveType.ePolygonConnectForVia),
+            obj => obj.GetState_ReliefEntriesByType(TPolygonConnectPrimitiveType.ePolyVia),
             converter: null,
-            getStrFunc: null,
-            filterFunc: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
+            getPropertyMetadataFunc: null,
+            getIgnoreInCompareFunc: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
 
         RegisterProperty("Via.ReliefAirGap",
-            obj => obj.GetState_ReliefAirGapByType(TPolygonConnectPrimitiveType.ePolygonConnectForVia),
+            obj => obj.GetState_ReliefAirGapByType(TPolygonConnectPrimitiveType.ePolyVia),
             converter: Parent.SizeConverter,
-            getStrFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_ReliefAirGapByType(TPolygonConnectPrimitiveType.ePolygonConnectForVia)),
-            filterFunc: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
+            getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_ReliefAirGapByType(TPolygonConnectPrimitiveType.ePolyVia)),
+            getIgnoreInCompareFunc: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
     }
 }

@@ -23,6 +23,6 @@ internal class PcbRulePowerPlaneClearanceComparer<TObj> : PcbRuleComparer<TObj>
         
         // The raw coordinate is compared through the size converter and displayed as a readable
         // size string.
-        this.RegisterProperty("PlaneClearance", obj => obj.GetState_Clearance(), converter: Parent.SizeConverter, toString: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_Clearance()));
+        this.RegisterProperty("PlaneClearance", obj => obj.GetState_Clearance(), converter: Parent.SizeConverter, getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_Clearance()));
     }
 }

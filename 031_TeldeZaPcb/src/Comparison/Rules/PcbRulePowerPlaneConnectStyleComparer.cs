@@ -39,108 +39,107 @@ internal class PcbRulePowerPlaneConnectStyleComparer<TObj> : PcbRuleComparer<TOb
     {
         base.RegisterProperties();
 
-        // The track or arc settings double as the common pad and via settings, so they are linked
-        // as changed only when the rules do not share one setting, and are always linked as
-        // different.
+        // The poly or copper settings double as the common pad and via settings, so they are
+        // compared only when both rules share one setting, and are always listed for an added rule.
         RegisterProperty(
             "PlaneConnectStyle",
-            obj => obj.GetState_PlaneConnectStyleByType(RT_PCB.TPlaneConnectPrimitiveType.ePlaneConnectPrimitive_TrackOrArc),
+            obj => obj.GetState_PlaneConnectStyleByType(RT_PCB.TPlaneConnectPrimitiveType.eConnectPrimitive_PolyOrCopper),
             converter: Parent.PlaneConnectStyleConverter,
-            toString: obj => obj.GetState_PlaneConnectStyleByType(RT_PCB.TPlaneConnectPrimitiveType.ePlaneConnectPrimitive_TrackOrArc).ToString(),
-            changedLinkPredicate: (obj1, obj2) => !UseCommonPadViaParams(obj1, obj2),
-            differentLinkPredicate: obj => true);
+            getPropertyMetadataFunc: obj => obj.GetState_PlaneConnectStyleByType(RT_PCB.TPlaneConnectPrimitiveType.eConnectPrimitive_PolyOrCopper).ToString(),
+            getIgnoreInCompareFunc: (obj1, obj2) => !UseCommonPadViaParams(obj1, obj2),
+            getIgnoreInAddFunc: obj => false);
         
         RegisterProperty(
             "ReliefExpansion",
-            obj => obj.GetState_ReliefExpansionByType(RT_PCB.TPlaneConnectPrimitiveType.ePlaneConnectPrimitive_TrackOrArc),
-            converter: Parent.SizeConverter, toString: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_ReliefExpansionByType(RT_PCB.TPlaneConnectPrimitiveType.ePlaneConnectPrimitive_TrackOrArc)),
-            changedLinkPredicate: (obj1, obj2) => !UseCommonPadViaParams(obj1, obj2),
-            differentLinkPredicate: obj => true);
+            obj => obj.GetState_ReliefExpansionByType(RT_PCB.TPlaneConnectPrimitiveType.eConnectPrimitive_PolyOrCopper),
+            converter: Parent.SizeConverter, getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_ReliefExpansionByType(RT_PCB.TPlaneConnectPrimitiveType.eConnectPrimitive_PolyOrCopper)),
+            getIgnoreInCompareFunc: (obj1, obj2) => !UseCommonPadViaParams(obj1, obj2),
+            getIgnoreInAddFunc: obj => false);
 
         RegisterProperty(
             "ReliefConductorWidth",
-            obj => obj.GetState_ReliefConductorWidthByType(RT_PCB.TPlaneConnectPrimitiveType.ePlaneConnectPrimitive_TrackOrArc),
-            converter: Parent.SizeConverter, toString: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_ReliefConductorWidthByType(RT_PCB.TPlaneConnectPrimitiveType.ePlaneConnectPrimitive_TrackOrArc)),
-            changedLinkPredicate: (obj1, obj2) => !UseCommonPadViaParams(obj1, obj2),
-            differentLinkPredicate: obj => true);
+            obj => obj.GetState_ReliefConductorWidthByType(RT_PCB.TPlaneConnectPrimitiveType.eConnectPrimitive_PolyOrCopper),
+            converter: Parent.SizeConverter, getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_ReliefConductorWidthByType(RT_PCB.TPlaneConnectPrimitiveType.eConnectPrimitive_PolyOrCopper)),
+            getIgnoreInCompareFunc: (obj1, obj2) => !UseCommonPadViaParams(obj1, obj2),
+            getIgnoreInAddFunc: obj => false);
 
         // Entries are a count rather than a coordinate, so no size converter or size string is
         // given.
         RegisterProperty(
             "ReliefEntries",
-            obj => obj.GetState_ReliefEntriesByType(RT_PCB.TPlaneConnectPrimitiveType.ePlaneConnectPrimitive_TrackOrArc),
-            changedLinkPredicate: (obj1, obj2) => !UseCommonPadViaParams(obj1, obj2),
-            differentLinkPredicate: obj => true);
+            obj => obj.GetState_ReliefEntriesByType(RT_PCB.TPlaneConnectPrimitiveType.eConnectPrimitive_PolyOrCopper),
+            getIgnoreInCompareFunc: (obj1, obj2) => !UseCommonPadViaParams(obj1, obj2),
+            getIgnoreInAddFunc: obj => false);
 
         RegisterProperty(
             "ReliefAirGap",
-            obj => obj.GetState_ReliefAirGapByType(RT_PCB.TPlaneConnectPrimitiveType.ePlaneConnectPrimitive_TrackOrArc),
-            converter: Parent.SizeConverter, toString: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_ReliefAirGapByType(RT_PCB.TPlaneConnectPrimitiveType.ePlaneConnectPrimitive_TrackOrArc)),
-            changedLinkPredicate: (obj1, obj2) => !UseCommonPadViaParams(obj1, obj2),
-            differentLinkPredicate: obj => true);
+            obj => obj.GetState_ReliefAirGapByType(RT_PCB.TPlaneConnectPrimitiveType.eConnectPrimitive_PolyOrCopper),
+            converter: Parent.SizeConverter, getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_ReliefAirGapByType(RT_PCB.TPlaneConnectPrimitiveType.eConnectPrimitive_PolyOrCopper)),
+            getIgnoreInCompareFunc: (obj1, obj2) => !UseCommonPadViaParams(obj1, obj2),
+            getIgnoreInAddFunc: obj => false);
 
         // Pad settings are linked as changed only when pad and via share one setting, the reverse
         // condition from the track or arc group above.
         RegisterProperty(
             "Pad.PlaneConnectStyle",
-            obj => obj.GetState_PlaneConnectStyleByType(RT_PCB.TPlaneConnectPrimitiveType.ePlaneConnectPrimitive_Pad),
+            obj => obj.GetState_PlaneConnectStyleByType(RT_PCB.TPlaneConnectPrimitiveType.ePlanePad),
             converter: Parent.PlaneConnectStyleConverter,
-            toString: obj => obj.GetState_PlaneConnectStyleByType(RT_PCB.TPlaneConnectPrimitiveType.ePlaneConnectPrimitive_Pad).ToString(),
-            changedLinkPredicate: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
+            getPropertyMetadataFunc: obj => obj.GetState_PlaneConnectStyleByType(RT_PCB.TPlaneConnectPrimitiveType.ePlanePad).ToString(),
+            getIgnoreInCompareFunc: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
         
         RegisterProperty(
             "Pad.ReliefExpansion",
-            obj => obj.GetState_ReliefExpansionByType(RT_PCB.TPlaneConnectPrimitiveType.ePlaneConnectPrimitive_Pad),
-            converter: Parent.SizeConverter, toString: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_ReliefExpansionByType(RT_PCB.TPlaneConnectPrimitiveType.ePlaneConnectPrimitive_Pad)),
-            changedLinkPredicate: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
+            obj => obj.GetState_ReliefExpansionByType(RT_PCB.TPlaneConnectPrimitiveType.ePlanePad),
+            converter: Parent.SizeConverter, getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_ReliefExpansionByType(RT_PCB.TPlaneConnectPrimitiveType.ePlanePad)),
+            getIgnoreInCompareFunc: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
 
         RegisterProperty(
             "Pad.ReliefConductorWidth", 
-            obj => obj.GetState_ReliefConductorWidthByType(RT_PCB.TPlaneConnectPrimitiveType.ePlaneConnectPrimitive_Pad),
-            converter: Parent.SizeConverter, toString: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_ReliefConductorWidthByType(RT_PCB.TPlaneConnectPrimitiveType.ePlaneConnectPrimitive_Pad)),
-            changedLinkPredicate: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
+            obj => obj.GetState_ReliefConductorWidthByType(RT_PCB.TPlaneConnectPrimitiveType.ePlanePad),
+            converter: Parent.SizeConverter, getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_ReliefConductorWidthByType(RT_PCB.TPlaneConnectPrimitiveType.ePlanePad)),
+            getIgnoreInCompareFunc: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
 
         // A count, like the track or arc entries, so it uses default comparison and text.
         RegisterProperty(
             "Pad.ReliefEntries", 
-            obj => obj.GetState_ReliefEntriesByType(RT_PCB.TPlaneConnectPrimitiveType.ePlaneConnectPrimitive_Pad),
-            changedLinkPredicate: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
+            obj => obj.GetState_ReliefEntriesByType(RT_PCB.TPlaneConnectPrimitiveType.ePlanePad),
+            getIgnoreInCompareFunc: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
 
         RegisterProperty(
             "Pad.ReliefAirGap",
-            obj => obj.GetState_ReliefAirGapByType(RT_PCB.TPlaneConnectPrimitiveType.ePlaneConnectPrimitive_Pad),
-            converter: Parent.SizeConverter, toString: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_ReliefAirGapByType(RT_PCB.TPlaneConnectPrimitiveType.ePlaneConnectPrimitive_Pad)),
-            changedLinkPredicate: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
+            obj => obj.GetState_ReliefAirGapByType(RT_PCB.TPlaneConnectPrimitiveType.ePlanePad),
+            converter: Parent.SizeConverter, getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_ReliefAirGapByType(RT_PCB.TPlaneConnectPrimitiveType.ePlanePad)),
+            getIgnoreInCompareFunc: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
         
         // Via settings follow the same shared-setting link condition as the pad settings.
         RegisterProperty(
             "Via.PlaneConnectStyle",
-            obj => obj.GetState_PlaneConnectStyleByType(RT_PCB.TPlaneConnectPrimitiveType.ePlaneConnectPrimitive_Via),
+            obj => obj.GetState_PlaneConnectStyleByType(RT_PCB.TPlaneConnectPrimitiveType.ePlaneVia),
             converter: Parent.PlaneConnectStyleConverter,
-            toString: obj => obj.GetState_PlaneConnectStyleByType(RT_PCB.TPlaneConnectPrimitiveType.ePlaneConnectPrimitive_Via).ToString(),
-            changedLinkPredicate: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
+            getPropertyMetadataFunc: obj => obj.GetState_PlaneConnectStyleByType(RT_PCB.TPlaneConnectPrimitiveType.ePlaneVia).ToString(),
+            getIgnoreInCompareFunc: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
         
         RegisterProperty(
             "Via.ReliefExpansion",
-            obj => obj.GetState_ReliefExpansionByType(RT_PCB.TPlaneConnectPrimitiveType.ePlaneConnectPrimitive_Via),
-            converter: Parent.SizeConverter, toString: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_ReliefExpansionByType(RT_PCB.TPlaneConnectPrimitiveType.ePlaneConnectPrimitive_Via)),
-            changedLinkPredicate: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
+            obj => obj.GetState_ReliefExpansionByType(RT_PCB.TPlaneConnectPrimitiveType.ePlaneVia),
+            converter: Parent.SizeConverter, getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_ReliefExpansionByType(RT_PCB.TPlaneConnectPrimitiveType.ePlaneVia)),
+            getIgnoreInCompareFunc: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
 
         RegisterProperty(
             "Via.ReliefConductorWidth", 
-            obj => obj.GetState_ReliefConductorWidthByType(RT_PCB.TPlaneConnectPrimitiveType.ePlaneConnectPrimitive_Via),
-            converter: Parent.SizeConverter, toString: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_ReliefConductorWidthByType(RT_PCB.TPlaneConnectPrimitiveType.ePlaneConnectPrimitive_Via)),
-            changedLinkPredicate: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
+            obj => obj.GetState_ReliefConductorWidthByType(RT_PCB.TPlaneConnectPrimitiveType.ePlaneVia),
+            converter: Parent.SizeConverter, getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_ReliefConductorWidthByType(RT_PCB.TPlaneConnectPrimitiveType.ePlaneVia)),
+            getIgnoreInCompareFunc: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
 
         RegisterProperty(
             "Via.ReliefEntries", 
-            obj => obj.GetState_ReliefEntriesByType(RT_PCB.TPlaneConnectPrimitiveType.ePlaneConnectPrimitive_Via),
-            changedLinkPredicate: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
+            obj => obj.GetState_ReliefEntriesByType(RT_PCB.TPlaneConnectPrimitiveType.ePlaneVia),
+            getIgnoreInCompareFunc: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
 
         RegisterProperty(
             "Via.ReliefAirGap",
-            obj => obj.GetState_ReliefAirGapByType(RT_PCB.TPlaneConnectPrimitiveType.ePlaneConnectPrimitive_Via),
-            converter: Parent.SizeConverter, toString: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_ReliefAirGapByType(RT_PCB.TPlaneConnectPrimitiveType.ePlaneConnectPrimitive_Via)),
-            changedLinkPredicate: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
+            obj => obj.GetState_ReliefAirGapByType(RT_PCB.TPlaneConnectPrimitiveType.ePlaneVia),
+            converter: Parent.SizeConverter, getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_ReliefAirGapByType(RT_PCB.TPlaneConnectPrimitiveType.ePlaneVia)),
+            getIgnoreInCompareFunc: (obj1, obj2) => UseCommonPadViaParams(obj1, obj2));
     }
 }

@@ -35,7 +35,7 @@ internal class PcbRuleReturnPathComparer<TObj> : PcbRuleComparer<TObj>
             "GapLimit", 
             obj => obj.GetState_GapLimit(),
             comparer: Parent.SizeComparer,
-            converter: Parent.SizeConverter, toString: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_GapLimit()));
+            converter: Parent.SizeConverter, getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_GapLimit()));
 
         RegisterProperty( "ImpedanceProfileId", obj => obj.GetState_ImpedanceProfileId());
         
@@ -51,7 +51,7 @@ internal class PcbRuleReturnPathComparer<TObj> : PcbRuleComparer<TObj>
             "MaxStitchViaDistance", 
             obj => obj.GetState_MaxStitchViaDistance(),
             comparer: Parent.SizeComparer,
-            converter: Parent.SizeConverter, toString: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_MaxStitchViaDistance()));
+            converter: Parent.SizeConverter, getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_MaxStitchViaDistance()));
 
         
         // Reference net properties are registered only when via detection for return path rules is
@@ -61,7 +61,7 @@ internal class PcbRuleReturnPathComparer<TObj> : PcbRuleComparer<TObj>
             RegisterProperty(
                 "ReferenceNetKind", 
                 obj => obj.GetState_ReferenceNetKind(),
-                converter: PcbReferenceNetKindConverter, toString: obj => obj.GetState_ReferenceNetKind().ToString());
+                converter: PcbReferenceNetKindConverter, getPropertyMetadataFunc: obj => obj.GetState_ReferenceNetKind().ToString());
             // Compared with the default comparer and text, since no converter or string function
             // is given.
             RegisterProperty("ReferenceNet", obj => obj.GetState_ReferenceNet());

@@ -40,7 +40,7 @@ namespace TeldeZa.Pcb.Comparison.Rules
 
             this.RegisterProperty<RT_PCB.TConfinementStyle>("RoomKind",
                 obj => obj.GetState_Kind(),
-                converter: Parent.RuleRoomKindConverter, toStringExactFunc: obj => obj.GetState_Kind().ToString());
+                converter: Parent.RuleRoomKindConverter, getPropertyMetadataFunc: obj => obj.GetState_Kind().ToString());
 
             // The compared value is a hash of the region, so any edit to a vertex counts as a
             // change, while the exact text gives the full geometry as JSON.

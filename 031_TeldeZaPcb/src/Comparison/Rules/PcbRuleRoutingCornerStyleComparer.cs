@@ -26,17 +26,17 @@ namespace TeldeZa.Pcb.Comparison.Rules
             // The converter gives a readable style name, and the exact text is the raw enum name.
             this.RegisterProperty<RT_PCB.TCornerStyle>("RoutingCornerStyle",
                 obj => obj.GetState_Style(),
-                converter: Parent.CornerStyleConverter, toStringExactFunc: obj => obj.GetState_Style().ToString());
+                converter: Parent.CornerStyleConverter, getPropertyMetadataFunc: obj => obj.GetState_Style().ToString());
 
             // Setbacks are compared as raw coordinates, and the readable text converts them to a
             // size string.
             this.RegisterProperty<int>("MinSetBack",
                 obj => obj.GetState_MinSetBack(),
-                converter: Parent.SizeConverter, toStringFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_MinSetBack()));
+                converter: Parent.SizeConverter, getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_MinSetBack()));
 
             this.RegisterProperty<int>("MaxSetBack",
                 obj => obj.GetState_MaxSetBack(),
-                converter: Parent.SizeConverter, toStringFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_MaxSetBack()));
+                converter: Parent.SizeConverter, getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_MaxSetBack()));
         }
     }
 }

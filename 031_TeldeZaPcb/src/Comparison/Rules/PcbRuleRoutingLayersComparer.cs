@@ -64,7 +64,7 @@ namespace TeldeZa.Pcb.Comparison.Rules
 
             this.RegisterProperty<string>("RoutingLayers",
                 obj => GetEnabledByLayerAsString(obj, (l) => obj.GetState_RoutingLayers(l), true),
-                toStringExactFunc: obj => GetEnabledByLayerAsString(obj, (l) => obj.GetState_RoutingLayers(l), false));
+                getPropertyMetadataFunc: obj => GetEnabledByLayerAsString(obj, (l) => obj.GetState_RoutingLayers(l), false));
         }
     }
 }

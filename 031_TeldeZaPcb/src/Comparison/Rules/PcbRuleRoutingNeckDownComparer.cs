@@ -26,7 +26,7 @@ namespace TeldeZa.Pcb.Comparison.Rules
             // helper, with readable and exact forms.
             this.RegisterProperty<string>("NeckDownMaxLength",
                 obj => GetWidthByLayerAsString(obj.GetState_Board(), (l) => obj.GetState_MaxLength().GetData(l), true),
-                toStringExactFunc: obj => GetWidthByLayerAsString(obj.GetState_Board(), (l) => obj.GetState_MaxLength().GetData(l), false));
+                getPropertyMetadataFunc: obj => GetWidthByLayerAsString(obj.GetState_Board(), (l) => obj.GetState_MaxLength().GetData(l), false));
         }
     }
 }

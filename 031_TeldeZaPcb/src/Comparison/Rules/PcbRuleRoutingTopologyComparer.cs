@@ -32,7 +32,7 @@ namespace TeldeZa.Pcb.Comparison.Rules
             // words it.
             this.RegisterProperty<RT_PCB.TNetTopology>("NetTopology",
                 obj => obj.GetState_Topology(),
-                converter: PcbNetTopologyConverter, toStringExactFunc: obj => obj.GetState_Topology().ToString());
+                converter: PcbNetTopologyConverter, getPropertyMetadataFunc: obj => obj.GetState_Topology().ToString());
         }
     }
 }

@@ -28,27 +28,27 @@ namespace TeldeZa.Pcb.Comparison.Rules
             // to a size string.
             this.RegisterProperty<int>("MinHoleSize",
                 obj => obj.GetState_MinHoleWidth(),
-                converter: Parent.SizeConverter, toStringFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_MinHoleWidth()));
+                converter: Parent.SizeConverter, getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_MinHoleWidth()));
 
             this.RegisterProperty<int>("MaxHoleSize",
                 obj => obj.GetState_MaxHoleWidth(),
-                converter: Parent.SizeConverter, toStringFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_MaxHoleWidth()));
+                converter: Parent.SizeConverter, getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_MaxHoleWidth()));
 
             this.RegisterProperty<int>("PreferredHoleSize",
                 obj => obj.GetState_PreferedHoleWidth(),
-                converter: Parent.SizeConverter, toStringFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_PreferedHoleWidth()));
+                converter: Parent.SizeConverter, getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_PreferedHoleWidth()));
 
             this.RegisterProperty<int>("MinSize",
                 obj => obj.GetState_MinWidth(),
-                converter: Parent.SizeConverter, toStringFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_MinWidth()));
+                converter: Parent.SizeConverter, getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_MinWidth()));
 
             this.RegisterProperty<int>("MaxSize",
                 obj => obj.GetState_MaxWidth(),
-                converter: Parent.SizeConverter, toStringFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_MaxWidth()));
+                converter: Parent.SizeConverter, getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_MaxWidth()));
 
             this.RegisterProperty<int>("PreferredSize",
                 obj => obj.GetState_PreferedWidth(),
-                converter: Parent.SizeConverter, toStringFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_PreferedWidth()));
+                converter: Parent.SizeConverter, getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_PreferedWidth()));
 
             // Compared as a separate flag, because with templates enabled the size limits may not
             // show the whole rule.

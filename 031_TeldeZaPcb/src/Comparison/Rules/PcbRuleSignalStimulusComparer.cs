@@ -26,26 +26,26 @@ namespace TeldeZa.Pcb.Comparison.Rules
             // Kind and level show converted names, and their exact forms are the raw enum names.
             this.RegisterProperty<RT_PCB.TStimulusType>("StimulusKind",
                 obj => obj.GetState_Kind(),
-                converter: Parent.StimulusTypeConverter, toStringExactFunc: obj => obj.GetState_Kind().ToString());
+                converter: Parent.StimulusTypeConverter, getPropertyMetadataFunc: obj => obj.GetState_Kind().ToString());
 
             this.RegisterProperty<RT_PCB.TSignalLevel>("StartLevel",
                 obj => obj.GetState_Level(),
-                converter: Parent.StartLevelConverter, toStringExactFunc: obj => obj.GetState_Level().ToString());
+                converter: Parent.StartLevelConverter, getPropertyMetadataFunc: obj => obj.GetState_Level().ToString());
 
             // Times go through the parent's double comparer, so tiny floating-point drift does not
             // report a change, and the exact text is invariant-culture so it is the same on every
             // machine.
             this.RegisterProperty<double>("StartTime",
                 obj => obj.GetState_StartTime(),
-                comparer: Parent.DoubleComparer, converter: Parent.SecondsConverter, toStringFunc: obj => MathHelper.ToStringInvariant(obj.GetState_StartTime()));
+                comparer: Parent.DoubleComparer, converter: Parent.SecondsConverter, getPropertyMetadataFunc: obj => MathHelper.ToStringInvariant(obj.GetState_StartTime()));
 
             this.RegisterProperty<double>("StopTime",
                 obj => obj.GetState_StopTime(),
-                comparer: Parent.DoubleComparer, converter: Parent.SecondsConverter, toStringFunc: obj => MathHelper.ToStringInvariant(obj.GetState_StopTime()));
+                comparer: Parent.DoubleComparer, converter: Parent.SecondsConverter, getPropertyMetadataFunc: obj => MathHelper.ToStringInvariant(obj.GetState_StopTime()));
 
             this.RegisterProperty<double>("PeriodTime",
                 obj => obj.GetState_PeriodTime(),
-                comparer: Parent.DoubleComparer, converter: Parent.SecondsConverter, toStringFunc: obj => MathHelper.ToStringInvariant(obj.GetState_PeriodTime()));
+                comparer: Parent.DoubleComparer, converter: Parent.SecondsConverter, getPropertyMetadataFunc: obj => MathHelper.ToStringInvariant(obj.GetState_PeriodTime()));
         }
     }
 }

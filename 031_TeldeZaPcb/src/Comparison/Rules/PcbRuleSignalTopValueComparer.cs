@@ -37,7 +37,7 @@ namespace TeldeZa.Pcb.Comparison.Rules
             // Base properties are registered first, then the minimum value is added without a
             // precision converter or custom display string.
             base.RegisterProperties();
-            RegisterProperty(nameof(IPCB_RuleMinSignalTopValue.Minimum), obj => obj.GetState_Minimum());
+            RegisterProperty(PropertyNames.Minimum, obj => obj.GetState_Minimum());
         }
     }
 }

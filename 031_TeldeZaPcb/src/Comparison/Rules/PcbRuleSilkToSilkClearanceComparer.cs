@@ -35,7 +35,7 @@ namespace TeldeZa.Pcb.Comparison.Rules
             base.RegisterProperties();
             // Clearance is compared through the size converter and displayed as a size string
             // built from the raw coordinate, so the text follows the unit-aware display.
-            RegisterProperty(nameof(IPCB_SilkToSilkClearanceRule.Clearance), obj => obj.GetState_SilkToSilkClearance(), precisionConverter: Parent.SizeConverter, getValueStr: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_SilkToSilkClearance()));
+            RegisterProperty(PropertyNames.Clearance, obj => obj.GetState_SilkToSilkClearance(), converter: Parent.SizeConverter, getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_SilkToSilkClearance()));
         }
     }
 }

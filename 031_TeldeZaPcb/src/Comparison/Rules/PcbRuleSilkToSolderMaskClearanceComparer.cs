@@ -30,10 +30,10 @@ namespace TeldeZa.Pcb.Comparison.Rules
             // Base properties are registered first; the two clearance-specific ones follow.
             base.RegisterProperties();
             // A flag registered without a converter, so it is compared by plain value.
-            RegisterProperty(nameof(IPCB_SilkToSolderMaskClearanceRule.ClearanceToExposedCopper), obj => obj.GetState_IsClearanceToExposedCopper());
+            RegisterProperty(PropertyNames.ClearanceToExposedCopper, obj => obj.GetState_IsClearanceToExposedCopper());
             // The gap is read from GetState_SilkToMaskGap but registered under the Clearance name,
             // and is compared and displayed as a size.
-            RegisterProperty(nameof(IPCB_SilkToSolderMaskClearanceRule.Clearance), obj => obj.GetState_SilkToMaskGap(), precisionConverter: Parent.SizeConverter, getValueStr: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_SilkToMaskGap()));
+            RegisterProperty(PropertyNames.Clearance, obj => obj.GetState_SilkToMaskGap(), converter: Parent.SizeConverter, getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_SilkToMaskGap()));
         }
     }
 }

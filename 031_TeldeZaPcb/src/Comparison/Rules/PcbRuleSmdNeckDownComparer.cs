@@ -33,7 +33,7 @@ namespace TeldeZa.Pcb.Comparison.Rules
             base.RegisterProperties();
             // The percentage uses the percent converter and an invariant-culture string, so the
             // displayed number does not depend on the current culture.
-            RegisterProperty(nameof(IPCB_SMDNeckDownConstraint.NeckDown), obj => obj.GetState_Percent(), precisionConverter: Parent.PercentConverter, getValueStr: obj => MathHelper.ToStringInvariant(obj.GetState_Percent()));
+            RegisterProperty(PropertyNames.NeckDown, obj => obj.GetState_Percent(), converter: Parent.PercentConverter, getPropertyMetadataFunc: obj => MathHelper.ToStringInvariant(obj.GetState_Percent()));
         }
     }
 }

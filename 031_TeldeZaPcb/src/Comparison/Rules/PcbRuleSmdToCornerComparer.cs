@@ -33,7 +33,7 @@ namespace TeldeZa.Pcb.Comparison.Rules
             base.RegisterProperties();
             // Distance is a coordinate, compared through the size converter and shown as a size
             // string.
-            RegisterProperty(nameof(IPCB_SMDToCornerConstraint.Distance), obj => obj.GetState_Distance(), precisionConverter: Parent.SizeConverter, getValueStr: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_Distance()));
+            RegisterProperty(PropertyNames.Distance, obj => obj.GetState_Distance(), converter: Parent.SizeConverter, getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_Distance()));
         }
     }
 }

@@ -33,7 +33,7 @@ namespace TeldeZa.Pcb.Comparison.Rules
             base.RegisterProperties();
             // Same handling as the corner distance: size converter plus a coordinate shown as a
             // size string.
-            RegisterProperty(nameof(IPCB_SMDToPlaneConstraint.Distance), obj => obj.GetState_Distance(), precisionConverter: Parent.SizeConverter, getValueStr: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_Distance()));
+            RegisterProperty(PropertyNames.Distance, obj => obj.GetState_Distance(), converter: Parent.SizeConverter, getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_Distance()));
         }
     }
 }

@@ -48,27 +48,27 @@ namespace TeldeZa.Pcb.Comparison.Rules
             base.RegisterProperties();
             // Tenting on each side is registered as its own flag under the IsTenting name with a
             // side suffix.
-            RegisterProperty(nameof(IPCB_SolderMaskExpansionRule.IsTenting) + ".Top", obj => obj.GetState_IsTenting_Top());
-            RegisterProperty(nameof(IPCB_SolderMaskExpansionRule.IsTenting) + ".Bottom", obj => obj.GetState_IsTenting_Bottom());
+            RegisterProperty("IsTenting" + ".Top", obj => obj.GetState_IsTenting_Top());
+            RegisterProperty("IsTenting" + ".Bottom", obj => obj.GetState_IsTenting_Bottom());
             // The plain Expansion entry is compared only when at least one side uses separate
-            // expansions; getTestValue always returns true for it.
-            RegisterProperty(nameof(IPCB_SolderMaskExpansionRule.Expansion), obj => obj.GetState_Expansion(),
-                precisionConverter: Parent.SizeConverter, getValueStr: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_Expansion()),
-                getDoCompare: (obj1, obj2) => !UseCommonExpansion(obj1, obj2), getTestValue: (obj) => true);
+            // expansions; it is always listed for an added rule.
+            RegisterProperty(PropertyNames.Expansion, obj => obj.GetState_Expansion(),
+                converter: Parent.SizeConverter, getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_Expansion()),
+                getIgnoreInCompareFunc: (obj1, obj2) => UseCommonExpansion(obj1, obj2), getIgnoreInAddFunc: (obj) => false);
             // The Top entry reads the same GetState_Expansion value as the plain entry; the
-            // getDoCompare conditions on this entry and the plain one are exact opposites, so only
+            // compare conditions on this entry and the plain one are exact opposites, so only
             // one of them is compared for any pair.
-            RegisterProperty(nameof(IPCB_SolderMaskExpansionRule.Expansion) + ".Top", obj => obj.GetState_Expansion(),
-                precisionConverter: Parent.SizeConverter, getValueStr: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_Expansion()),
-                getDoCompare: (obj1, obj2) => UseCommonExpansion(obj1, obj2));
+            RegisterProperty(PropertyNames.Expansion + ".Top", obj => obj.GetState_Expansion(),
+                converter: Parent.SizeConverter, getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_Expansion()),
+                getIgnoreInCompareFunc: (obj1, obj2) => !UseCommonExpansion(obj1, obj2));
             // The Bottom entry is compared under the same condition as Top.
-            RegisterProperty(nameof(IPCB_SolderMaskExpansionRule.Expansion) + ".Bottom", obj => obj.GetState_ExpansionBottom(),
-                precisionConverter: Parent.SizeConverter, getValueStr: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_ExpansionBottom()),
-                getDoCompare: (obj1, obj2) => UseCommonExpansion(obj1, obj2));
+            RegisterProperty(PropertyNames.Expansion + ".Bottom", obj => obj.GetState_ExpansionBottom(),
+                converter: Parent.SizeConverter, getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_ExpansionBottom()),
+                getIgnoreInCompareFunc: (obj1, obj2) => !UseCommonExpansion(obj1, obj2));
             // The switch itself is compared as well, so a change in mode still shows up as a
             // difference.
-            RegisterProperty(nameof(IPCB_SolderMaskExpansionRule.UseSeparateExpansions), obj => obj.GetState_UseSeparateExpansions());
-            RegisterProperty(nameof(IPCB_SolderMaskExpansionRule.SolderMaskFromHole), obj => obj.GetState_FromHoleEdge());
+            RegisterProperty(PropertyNames.UseSeparateExpansions, obj => obj.GetState_UseSeparateExpansions());
+            RegisterProperty(PropertyNames.SolderMaskFromHole, obj => obj.GetState_FromHoleEdge());
         }
     }
 }

@@ -35,7 +35,7 @@ namespace TeldeZa.Pcb.Comparison.Rules
             base.RegisterProperties();
             // Voltage is registered without a converter or display string, so it is compared and
             // shown as its raw value.
-            RegisterProperty(nameof(IPCB_RuleSupplyNets.Voltage), obj => obj.GetState_Voltage());
+            RegisterProperty(PropertyNames.Voltage, obj => obj.GetState_Voltage());
         }
     }
 }

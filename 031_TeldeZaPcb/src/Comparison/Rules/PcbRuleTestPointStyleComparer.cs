@@ -31,33 +31,33 @@ internal class PcbRuleTestPointStyleComparer<TObj> : PcbRuleComparer<TObj> where
         // the size converter and description for the difference report.
         RegisterProperty("MinSize", 
                 obj => obj.GetState_MinSize(),
-                valueConverter: Parent.SizeConverter,
-                descriptionFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_MinSize()));
+                converter: Parent.SizeConverter,
+                getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_MinSize()));
         
         RegisterProperty("MaxSize", 
                 obj => obj.GetState_MaxSize(),
-                valueConverter: Parent.SizeConverter,
-                descriptionFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_MaxSize()));
+                converter: Parent.SizeConverter,
+                getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_MaxSize()));
         
         RegisterProperty("PreferedSize", 
                 obj => obj.GetState_PreferedSize(),
-                valueConverter: Parent.SizeConverter,
-                descriptionFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_PreferedSize()));
+                converter: Parent.SizeConverter,
+                getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_PreferedSize()));
         
         RegisterProperty("MinHoleSize", 
                 obj => obj.GetState_MinHoleSize(),
-                valueConverter: Parent.SizeConverter,
-                descriptionFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_MinHoleSize()));
+                converter: Parent.SizeConverter,
+                getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_MinHoleSize()));
         
         RegisterProperty("MaxHoleSize", 
                 obj => obj.GetState_MaxHoleSize(),
-                valueConverter: Parent.SizeConverter,
-                descriptionFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_MaxHoleSize()));
+                converter: Parent.SizeConverter,
+                getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_MaxHoleSize()));
         
         RegisterProperty("PreferedHoleSize", 
                 obj => obj.GetState_PreferedHoleSize(),
-                valueConverter: Parent.SizeConverter,
-                descriptionFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_PreferedHoleSize()));
+                converter: Parent.SizeConverter,
+                getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_PreferedHoleSize()));
         
         // Registered without a converter or description, so the flag is compared and shown as its
         // plain value.
@@ -66,54 +66,54 @@ internal class PcbRuleTestPointStyleComparer<TObj> : PcbRuleComparer<TObj> where
         
         RegisterProperty("MinInterTestPointSpacing", 
                 obj => obj.GetState_MinSpacing(),
-                valueConverter: Parent.SizeConverter,
-                descriptionFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_MinSpacing()));
+                converter: Parent.SizeConverter,
+                getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_MinSpacing()));
         
         RegisterProperty("ComponentBodyClearance", 
                 obj => obj.GetState_CompBodyClearance(),
-                valueConverter: Parent.SizeConverter,
-                descriptionFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_CompBodyClearance()));
+                converter: Parent.SizeConverter,
+                getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_CompBodyClearance()));
         
         RegisterProperty("BoardEdgeClearance", 
                 obj => obj.GetState_BoardEdgeClearance(),
-                valueConverter: Parent.SizeConverter,
-                descriptionFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_BoardEdgeClearance()));
+                converter: Parent.SizeConverter,
+                getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_BoardEdgeClearance()));
 
         // The allowed side is a set, so top and bottom are registered as two separate flags,
         // letting a change to one side show up on its own.
         RegisterProperty("TopSideAllowed", 
-            obj => obj.GetState_AllowedSide().ContainsValue(RT_PCB.TTestpointAllowedSide.eTestpointAllowed_Top));
+            obj => obj.GetState_AllowedSide().ContainsValue(RT_PCB.TTestpointAllowedSide.eAllowTopSide));
         
         RegisterProperty("BottomSideAllowed", 
-            obj => obj.GetState_AllowedSide().ContainsValue(RT_PCB.TTestpointAllowedSide.eTestpointAllowed_Bottom));
+            obj => obj.GetState_AllowedSide().ContainsValue(RT_PCB.TTestpointAllowedSide.eAllowBottomSide));
         
         RegisterProperty("DistanceToViaHoleCenter", 
             obj => obj.GetState_DistanceToViaHoleCenter(),
-            valueConverter: Parent.SizeConverter,
-            descriptionFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_DistanceToViaHoleCenter()));
+            converter: Parent.SizeConverter,
+            getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_DistanceToViaHoleCenter()));
         
         RegisterProperty("DistanceToPadHoleCenter", 
             obj => obj.GetState_DistanceToPadHoleCenter(),
-            valueConverter: Parent.SizeConverter,
-            descriptionFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_DistanceToPadHoleCenter()));
+            converter: Parent.SizeConverter,
+            getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_DistanceToPadHoleCenter()));
         
         // The grid origin is rebuilt as a point so both axes compare as one value through the
         // coordinate point comparer rather than as two separate properties.
         RegisterProperty("GridOrigin", 
             obj => new Point(obj.GetState_GridOrigin().x, obj.GetState_GridOrigin().y),
-            valueComparer: Parent.CoordPointComparer,
-            valueConverter: Parent.CoordPointConverter,
-            descriptionFunc: obj => DiffHelper.GetLocationStrFromCoord(obj.GetState_GridOrigin().x, obj.GetState_GridOrigin().y));
+            comparer: Parent.CoordPointComparer,
+            converter: Parent.CoordPointConverter,
+            getPropertyMetadataFunc: obj => DiffHelper.GetLocationStrFromCoord(obj.GetState_GridOrigin().x, obj.GetState_GridOrigin().y));
         
         RegisterProperty("GridSize", 
             obj => obj.GetState_TestpointGrid(),
-            valueConverter: Parent.SizeConverter,
-            descriptionFunc: obj => DiffHelper.GetSizeStrFromCoord((obj.GetState_TestpointGrid())));
+            converter: Parent.SizeConverter,
+            getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord((obj.GetState_TestpointGrid())));
         
         RegisterProperty("GridTolerance", 
             obj => obj.GetState_GridTolerance(),
-            valueConverter: Parent.SizeConverter,
-            descriptionFunc: obj => DiffHelper.GetSizeStrFromCoord((obj.GetState_GridTolerance())));
+            converter: Parent.SizeConverter,
+            getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord((obj.GetState_GridTolerance())));
         
         RegisterProperty("TestPointUnderComponent", 
             obj => obj.GetState_TestpointUnderComponent());

@@ -30,7 +30,7 @@ internal class PcbRuleTestPointUsageComparer<TObj> : PcbRuleComparer<TObj> where
         // description is simply the value's own text form.
         RegisterProperty("TestPointValid",
             obj => obj.GetState_Valid(),
-            valueConverter: Parent.TestpointValidConverter,
-            descriptionFunc: obj => obj.GetState_Valid().ToString());
+            converter: Parent.TestpointValidConverter,
+            getPropertyMetadataFunc: obj => obj.GetState_Valid().ToString());
     }
 }

@@ -26,23 +26,23 @@ internal class PcbRuleWirebondComparer<TObj>(PcbComparer parent, IComparisonCont
         // raw coordinate formatted as a size for display.
         RegisterProperty("WireToWireGap", obj => obj.GetState_WireToWireGap(),
             converter: Parent.SizeConverter,
-            unitValueToString: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_WireToWireGap())
+            getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_WireToWireGap())
         );
         RegisterProperty("MinWireLength", obj => obj.GetState_MinWireLength(),
             converter: Parent.SizeConverter,
-            unitValueToString: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_MinWireLength())
+            getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_MinWireLength())
         );
         RegisterProperty("MaxWireLength", obj => obj.GetState_MaxWireLength(),
             converter: Parent.SizeConverter,
-            unitValueToString: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_MaxWireLength())
+            getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_MaxWireLength())
         );
         RegisterProperty("BondFingerSpace", obj => obj.GetState_BondFingerSpace(),
             converter: Parent.SizeConverter,
-            unitValueToString: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_BondFingerSpace())
+            getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_BondFingerSpace())
         );
         RegisterProperty("BondFingerMargin", obj => obj.GetState_BondFingerMargin(),
             converter: Parent.SizeConverter,
-            unitValueToString: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_BondFingerMargin())
+            getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_BondFingerMargin())
         );
         // Alignment is registered with no converter or text form, so its value is compared and
         // shown as it is, not through a size or angle unit.
@@ -53,7 +53,7 @@ internal class PcbRuleWirebondComparer<TObj>(PcbComparer parent, IComparisonCont
         RegisterProperty("WireAngle", obj => obj.GetState_Angle(),
             Parent.AngleComparer,
             Parent.AngleConverter,
-            unitValueToString: obj => DiffHelper.GetAngleStrFromDeg(obj.GetState_Angle())
+            getPropertyMetadataFunc: obj => DiffHelper.GetAngleStrFromDeg(obj.GetState_Angle())
         );
     }
 }

@@ -24,7 +24,7 @@ internal class PcbRuleZAxisClearanceComparer<TObj>(PcbComparer parent, IComparis
         {
             RegisterProperty("ZAxisClearance", obj => obj.GetState_ZAxisClearance(),
                 converter: Parent.SizeConverter,
-                unitValueToString: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_ZAxisClearance())
+                getPropertyMetadataFunc: obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_ZAxisClearance())
             );
         }
     }

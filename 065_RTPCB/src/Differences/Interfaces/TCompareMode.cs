@@ -22,7 +22,8 @@ namespace Differences.Interfaces
         /// <summary>
         /// Update document 2 from document 1.
         /// </summary>
-        eCompareAndUpdate2 = 3
+        eCompareAndUpdate2 = 3,
+        eCompareMode_Default = 4
     }
     /// <summary>
     /// First and Last bound the valid range 0 to 3; range checks or loops over the modes rely on
@@ -31,6 +32,6 @@ namespace Differences.Interfaces
     public static class TCompareModeConsts
     {
         public const TCompareMode First = TCompareMode.eCompareOnly;
-        public const TCompareMode Last = TCompareMode.eCompareAndUpdate2;
+        public const TCompareMode Last = TCompareMode.eCompareMode_Default;
     }
 }
