@@ -15,9 +15,6 @@ namespace PCB
             TV6_Layer.eV6_GridColor10, TV6_Layer.eV6_PadHoleLayer, TV6_Layer.eV6_ViaHoleLayer,
         };
 
-        /// <summary>A dielectric layer of the stack (solder masks count, as in IsDielectricLayer).</summary>
-        public bool InDielectricLayers() => ((TV7_LayerWrapper)Data).IsDielectricLayer();
-
         /// <summary>
         /// Whether objects can be placed on the layer: not a system layer (drill drawing,
         /// connections, background, DRC errors, highlight, grid colours, pad and via holes) nor a
