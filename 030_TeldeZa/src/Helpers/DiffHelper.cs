@@ -111,6 +111,7 @@ namespace TeldeZa.Helpers
                 DmObjectProperty.Footprint => "Footprint",
                 DmObjectProperty.Value => "Value",
                 DmObjectProperty.Name => "Name",
+                DmObjectProperty.LibrarySource => "Library Source",
                 _ => throw new NotImplementedException(property.ToString()),
             };
         }
@@ -163,6 +164,7 @@ namespace TeldeZa.Helpers
                     }
 
                 case DmObjectProperty.LibraryLink:
+                case DmObjectProperty.LibrarySource:
                     {
                         var part = obj as IPartProperties;
                         // All three library identifiers are joined into one string, so a change in
@@ -202,6 +204,9 @@ namespace TeldeZa.Helpers
 
                 case DmObjectProperty.Name:
                     {
+                        // A class's name, or a parameter's (the groups of parameter changes are named so).
+                        if (obj is IParameter parameter)
+                            return parameter.DM_Name();
                         var objCls = obj as IObjectClass;
                         return objCls != null ? objCls.DM_Name() : InappropriateObjectType();
                     }

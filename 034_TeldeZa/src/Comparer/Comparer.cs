@@ -11,7 +11,7 @@ namespace TeldeZa.Comparer
     {
         protected Contracts.Environment Environment { get; }
 
-        public Comparer(Environment environment)
+        public Comparer(Contracts.Environment environment)
         {
             Environment = environment;
         }
@@ -44,7 +44,7 @@ namespace TeldeZa.Comparer
         protected bool DoRun(IComparisonRunner runner, IDifferenceManager manager, TCompareMode mode)
         {
             DXP.ADStrings adStrings = new DXP.ADStrings();
-            bool success = runner.Run(manager, mode, TComponentMappingMethod.scmmAuto, null, adStrings);
+            bool success = runner.Run(manager, mode, TComponentMappingMethod.eMapByAny, null, adStrings);
             if (success)
                 Environment.LogInfo("Comparison was successful");
             else

@@ -125,12 +125,12 @@ internal class DifferenceManager : IDifferenceManager
     {
         // An ignored property is dropped before it reaches the report, and it is not logged
         // either.
-        if (componentPropertiesToIgnore.Contains(nameof(DmObjectProperty.ComponentComment)))
+        if (componentPropertiesToIgnore.Contains(nameof(DmObjectProperty.Comment)))
         {
             return;
         }
         
-        report.AddPropertyDifference(objectInDocument1, objectInDocument2, DmObjectProperty.ComponentComment);
+        report.AddPropertyDifference(objectInDocument1, objectInDocument2, DmObjectProperty.Comment);
         // The log uses the second object, so a pair with no second object would fail here after
         // the report entry is added.
         var obj = objectInDocument2;
@@ -139,36 +139,36 @@ internal class DifferenceManager : IDifferenceManager
 
     void IDifferenceManager.CreateDifferenceObject_ComponentDescription(IDMObject objectInDocument1, IDMObject objectInDocument2, IDocument document1, IDocument document2)
     {
-        if (componentPropertiesToIgnore.Contains(nameof(DmObjectProperty.ComponentDescription)))
+        if (componentPropertiesToIgnore.Contains(nameof(DmObjectProperty.Description)))
         {
             return;
         }
         
-        report.AddPropertyDifference(objectInDocument1, objectInDocument2, DmObjectProperty.ComponentDescription);
+        report.AddPropertyDifference(objectInDocument1, objectInDocument2, DmObjectProperty.Description);
         var obj = objectInDocument2;
         SystemLogger.Debug($"ComponentDescriptionChanged: {obj.DM_ObjectKind()}, {obj.DM_LongDescriptorString()}");
     }
 
     void IDifferenceManager.CreateDifferenceObject_ComponentDesignator(IDMObject objectInDocument1, IDMObject objectInDocument2, IDocument document1, IDocument document2)
     {
-        if (componentPropertiesToIgnore.Contains(nameof(DmObjectProperty.ComponentDesignator)))
+        if (componentPropertiesToIgnore.Contains(nameof(DmObjectProperty.Designator)))
         {
             return;
         }
         
-        report.AddPropertyDifference(objectInDocument1, objectInDocument2, DmObjectProperty.ComponentDesignator);
+        report.AddPropertyDifference(objectInDocument1, objectInDocument2, DmObjectProperty.Designator);
         var obj = objectInDocument2;
         SystemLogger.Debug($"ComponentDesignatorChanged: {obj.DM_ObjectKind()}, {obj.DM_LongDescriptorString()}");
     }
 
     void IDifferenceManager.CreateDifferenceObject_ComponentDesignItemID(IDMObject objectInDocument1, IDMObject objectInDocument2, IDocument document1, IDocument document2)
     {
-        if (componentPropertiesToIgnore.Contains(nameof(DmObjectProperty.ComponentDesignItemId)))
+        if (componentPropertiesToIgnore.Contains(nameof(DmObjectProperty.DesignItemId)))
         {
             return;
         }
         
-        report.AddPropertyDifference(objectInDocument1, objectInDocument2, DmObjectProperty.ComponentDesignItemId);
+        report.AddPropertyDifference(objectInDocument1, objectInDocument2, DmObjectProperty.DesignItemId);
         // The difference is already in the report before this cast. If the object is not
         // IPartProperties, the cast throws after the report entry has been added.
         var pp = (IPartProperties)objectInDocument2;
@@ -179,29 +179,29 @@ internal class DifferenceManager : IDifferenceManager
     {
         // The library link is treated as a component property and can be skipped through the same
         // ignore list.
-        if (componentPropertiesToIgnore.Contains(nameof(DmObjectProperty.ManagedComponentLibraryLink)))
+        if (componentPropertiesToIgnore.Contains(nameof(DmObjectProperty.LibraryLink)))
         {
             return;
         }
         
-        report.AddPropertyDifference(objectInDocument1, objectInDocument2, DmObjectProperty.ManagedComponentLibraryLink);
+        report.AddPropertyDifference(objectInDocument1, objectInDocument2, DmObjectProperty.LibraryLink);
         // Same ordering as above: the report is updated first, and the cast is needed only for the
         // log text.
         var pp = (IPartProperties)objectInDocument2;
-        SystemLogger.Debug("ManagedComponentLibraryLinkChanged: " + DiffHelper.GetPropertyValue(pp, DmObjectProperty.ManagedComponentLibraryLink));
+        SystemLogger.Debug("ManagedComponentLibraryLinkChanged: " + DiffHelper.GetPropertyValue(pp, DmObjectProperty.LibraryLink));
     }
 
     void IDifferenceManager.CreateDifferenceObject_ComponentFootprint(IDMObject objectInDocument1, IDMObject objectInDocument2, IDocument document1, IDocument document2)
     {
-        if (componentPropertiesToIgnore.Contains(nameof(DmObjectProperty.ComponentFootprint)))
+        if (componentPropertiesToIgnore.Contains(nameof(DmObjectProperty.Footprint)))
         {
             return;
         }
         
-        report.AddPropertyDifference(objectInDocument1, objectInDocument2, DmObjectProperty.ComponentFootprint);
+        report.AddPropertyDifference(objectInDocument1, objectInDocument2, DmObjectProperty.Footprint);
         // Here the object must be an IPart, not IPartProperties, for the log line to be built.
         var pp = (IPart)objectInDocument2;
-        SystemLogger.Debug("ComponentFootprintChanged: " + DiffHelper.GetPropertyValue(pp, DmObjectProperty.ComponentFootprint));
+        SystemLogger.Debug("ComponentFootprintChanged: " + DiffHelper.GetPropertyValue(pp, DmObjectProperty.Footprint));
     }
 
     void IDifferenceManager.CreateDifferenceObject_ComponentParameters(IInterfaces changes, IDMObject objectInDocument1, IDMObject objectInDocument2, IDocument document1, IDocument document2)
@@ -219,15 +219,15 @@ internal class DifferenceManager : IDifferenceManager
             // object-changes entry as a whole.
             var p2 = paramChanges.GetTargetParameter();
             var modificationKind = paramChanges.GetModificationKind();
-            if (modificationKind == TModificationKind.eGuardsModificationKind_SetParameterValue)
+            if (modificationKind == TModificationKind.eModification_ChangeParameterValue)
             {
                 // The base value is reported only when the text differs, even though the
                 // modification kind says a value was set. A set-value change whose base text is
                 // equal can still report variant differences below.
-                if (!DiffHelper.GetPropertyValue(p1, DmObjectProperty.ParameterValue)
-                        .SameText(DiffHelper.GetPropertyValue(p2, DmObjectProperty.ParameterValue)))
+                if (!DiffHelper.GetPropertyValue(p1, DmObjectProperty.Value)
+                        .SameText(DiffHelper.GetPropertyValue(p2, DmObjectProperty.Value)))
                 {
-                    report.AddPropertyDifference(p1, p2, objectInDocument1, objectInDocument2, DmObjectProperty.ParameterValue);
+                    report.AddPropertyDifference(p1, p2, objectInDocument1, objectInDocument2, DmObjectProperty.Value);
 
                     SystemLogger.Debug($"ComponentParameterValueChanged: {DiffHelper.GetDisplayText(objectInDocument2)} - {p1.DM_LongDescriptorString()}, {p2.DM_LongDescriptorString()}");
                 }
@@ -252,7 +252,7 @@ internal class DifferenceManager : IDifferenceManager
                         // side has an item at j. The variant name comes from the newer item when
                         // there is one.
                         var valueItem = valueItem2 ?? valueItem1;
-                        report.AddPropertyDifference(p1, p2, objectInDocument1, objectInDocument2, DmObjectProperty.ParameterValue,
+                        report.AddPropertyDifference(p1, p2, objectInDocument1, objectInDocument2, DmObjectProperty.Value,
                             valueItem.DM_VariantName(), value1, value2);
 
                         // The variant name is added to the log so that entries for different
@@ -320,7 +320,7 @@ internal class DifferenceManager : IDifferenceManager
     void IDifferenceManager.CreateDifferenceObject_ComponentClassName(IDMObject objectInDocument1, IDMObject objectInDocument2, IDocument document1, IDocument document2)
     {
         // Class-name differences are also recorded without consulting the ignore list.
-        report.AddPropertyDifference(objectInDocument1, objectInDocument2, DmObjectProperty.ComponentClassName);
+        report.AddPropertyDifference(objectInDocument1, objectInDocument2, DmObjectProperty.Name);
         var obj = objectInDocument2;
         SystemLogger.Debug($"ComponentClassName: {obj.DM_ObjectKind()}, {obj.DM_LongDescriptorString()}");
     }
@@ -339,7 +339,7 @@ internal class DifferenceManager : IDifferenceManager
 
     void IDifferenceManager.CreateDifferenceObject_DifferentialPairClassName(IDMObject objectInDocument1, IDMObject objectInDocument2, IDocument document1, IDocument document2)
     {
-        report.AddPropertyDifference(objectInDocument1, objectInDocument2, DmObjectProperty.ComponentClassName);
+        report.AddPropertyDifference(objectInDocument1, objectInDocument2, DmObjectProperty.Name);
         var obj = objectInDocument2;
         SystemLogger.Debug($"DifferentialPairClassName: {obj.DM_ObjectKind()}, {obj.DM_LongDescriptorString()}");
     }
@@ -386,7 +386,7 @@ internal class DifferenceManager : IDifferenceManager
 
     void IDifferenceManager.CreateDifferenceObject_NetClassName(IDMObject objectInDocument1, IDMObject objectInDocument2, IDocument document1, IDocument document2)
     {
-        report.AddPropertyDifference(objectInDocument1, objectInDocument2, DmObjectProperty.ComponentClassName);
+        report.AddPropertyDifference(objectInDocument1, objectInDocument2, DmObjectProperty.Name);
         var obj = objectInDocument2;
         SystemLogger.Debug($"NetClassName: {obj.DM_ObjectKind()}, {obj.DM_LongDescriptorString()}");
     }

@@ -17,6 +17,6 @@ internal class LogicalComparer : Comparer
 
     protected override void Run(IComparisonRunner runner, IDifferenceManager manager, ChangesReport report)
     {
-        DoRun(runner, manager, TCompareMode.cmCompareLogically);
+        DoRun(runner, manager, TCompareMode.eCompareOnly);
     }
 }

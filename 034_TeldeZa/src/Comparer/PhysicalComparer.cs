@@ -33,7 +33,7 @@ internal class PhysicalComparer : Comparer
             manager.SetConnective1(pair.BaseDocument);
             manager.SetConnective2(pair.Document);
 
-            DoRun(runner, manager, TCompareMode.cmComparePhysically);
+            DoRun(runner, manager, TCompareMode.eCompareOnlyPhysical);
         }
     }
 }

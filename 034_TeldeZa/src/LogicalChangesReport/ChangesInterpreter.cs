@@ -17,10 +17,10 @@ internal static class ChangesInterpreter
     {
         var defaultGroups = new Dictionary<TCMP_ChangesKind, ChangesGroup>
         {
-            [TCMP_ChangesKind.tCMP_ChangesUnassigned] = new("Parameters", 100),
-            [TCMP_ChangesKind.tCMP_ChangesAdded] = new("Added Parameters", 110),
-            [TCMP_ChangesKind.tCMP_ChangesRemoved] = new("Removed Parameters", 120),
-            [TCMP_ChangesKind.tCMP_ChangesModified] = new("Modified Parameters", 130)
+            [TCMP_ChangesKind.NotChanged] = new("Parameters", 100),
+            [TCMP_ChangesKind.Added] = new("Added Parameters", 110),
+            [TCMP_ChangesKind.Removed] = new("Removed Parameters", 120),
+            [TCMP_ChangesKind.Updated] = new("Modified Parameters", 130)
         };
         
         InterpretPropertiesChanges(objectChanges, defaultGroups);
@@ -35,13 +35,13 @@ internal static class ChangesInterpreter
             if (property.PropertyId == DmObjectProperty.LibraryLink)
                 TranslateLibraryLinkPropertyChange(objectChanges);
             else if (property.Group is null)
-                property.Group = defaultGroups[TCMP_ChangesKind.tCMP_ChangesModified];
+                property.Group = defaultGroups[TCMP_ChangesKind.Updated];
         }
     }
     
     private static void InterpretItems(ObjectChanges objectChanges, Dictionary<TCMP_ChangesKind, ChangesGroup> defaultGroups)
     {
-        var parameterDiffs = objectChanges.Items.Where(i => i.ObjectKind == TWorkspaceObjectId.eWorkspaceObject_Parameter).ToArray();
+        var parameterDiffs = objectChanges.Items.Where(i => i.ObjectKind == TWorkspaceObjectId.eIdParameter).ToArray();
         if (parameterDiffs.Any())
         {
             foreach (var parameterDiff in parameterDiffs)
@@ -104,7 +104,7 @@ internal static class ChangesInterpreter
                     DiffHelper.GetName(propertyId),
                     DiffHelper.GetPropertyValue(basePart, propertyId),
                     DiffHelper.GetPropertyValue(part, propertyId), 
-                    line: null);
+                    variantName: null);
                 objectChanges.AddChangedProperty(prop);
             }
             prop.Group = new ChangesGroup(summary, 90);

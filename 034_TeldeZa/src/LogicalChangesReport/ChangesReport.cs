@@ -134,7 +134,7 @@ namespace TeldeZa.LogicalChangesReport
             }
 
             // Create a dictionary with all pins from PCB documents in the project 
-            var throughProjectPinList = Documents.SelectMany(d => d.GetItemsRecursively()).Where(i => i.ObjectKind == TWorkspaceObjectId.OBJECT_PCB_PAD).GroupBy(i => GetPinKey((INetItem)i.AnyObject)).ToDictionary(g => g.Key, g => g.First());
+            var throughProjectPinList = Documents.SelectMany(d => d.GetItemsRecursively()).Where(i => i.ObjectKind == TWorkspaceObjectId.eIdPin).GroupBy(i => GetPinKey((INetItem)i.AnyObject)).ToDictionary(g => g.Key, g => g.First());
 
             // This step runs before indexing. AddNetItemsToIndex checks FindItemByUniqueIdPath and
             // skips members the net already holds, so replacements must be made first.
@@ -170,7 +170,7 @@ namespace TeldeZa.LogicalChangesReport
             // Only pads that exist in the base but not in the new version and carry no change kind
             // of their own are re-examined. An explicitly added, removed or changed pad keeps its
             // own record.
-            var removedItems = netChanges.Items.Where(objectChanges => objectChanges.BaseObject != null && objectChanges.Object == null && objectChanges.ChangesKind == TCMP_ChangesKind.ckNone && objectChanges.ObjectKind == TWorkspaceObjectId.OBJECT_PCB_PAD).ToList();
+            var removedItems = netChanges.Items.Where(objectChanges => objectChanges.BaseObject != null && objectChanges.Object == null && objectChanges.ChangesKind == TCMP_ChangesKind.NotChanged && objectChanges.ObjectKind == TWorkspaceObjectId.eIdPin).ToList();
 
             foreach (var removedObject in removedItems)
             {
@@ -214,7 +214,7 @@ namespace TeldeZa.LogicalChangesReport
                         // Net lines are matched by display text, other members by handle. The
                         // handle is resolved in the member's own document, so each member must
                         // belong to a document in this report.
-                        if (obj.DM_ObjectKind() == TWorkspaceObjectId.OBJECT_NETLINE)
+                        if (obj is ILine)
                         {
                             return obj.GetDisplayText();
                         }
@@ -251,7 +251,7 @@ namespace TeldeZa.LogicalChangesReport
                 }
 
                 var objChanges = docChanges.FindItemByHandle(objHandle);
-                if (objChanges == null && anyObjKind == TWorkspaceObjectId.OBJECT_PCB_PAD)
+                if (objChanges == null && anyObjKind == TWorkspaceObjectId.eIdPin)
                 {
                     throughProjectPinList.TryGetValue(GetPinKey((INetItem)anyObj), out objChanges);
                 }
@@ -259,18 +259,18 @@ namespace TeldeZa.LogicalChangesReport
                 // The kind comes only from which side of the match is present. A member present on
                 // both sides is ckNone even if its properties differ; property changes are
                 // recorded elsewhere.
-                var objChangesKind = baseObj == null && obj != null ? TCMP_ChangesKind.ckAdded :
-                    baseObj != null && obj == null ? TCMP_ChangesKind.ckRemoved :
-                    TCMP_ChangesKind.ckNone;
+                var objChangesKind = baseObj == null && obj != null ? TCMP_ChangesKind.Added :
+                    baseObj != null && obj == null ? TCMP_ChangesKind.Removed :
+                    TCMP_ChangesKind.NotChanged;
 
                 if (objChanges == null)
                 {
                     var forHighlighting = objChangesKind;
 
-                    if (anyObjKind == TWorkspaceObjectId.OBJECT_NETLINE)
+                    if (anyObj is ILine)
                     {
                         // Skip removed net lines unless the net itself was removed
-                        if (objChangesKind == TCMP_ChangesKind.ckRemoved && netChanges.ChangesKind != TCMP_ChangesKind.ckRemoved)
+                        if (objChangesKind == TCMP_ChangesKind.Removed && netChanges.ChangesKind != TCMP_ChangesKind.Removed)
                         {
                             continue;
                         }
@@ -281,7 +281,7 @@ namespace TeldeZa.LogicalChangesReport
 
                     docChanges.MarkObjectForDrawing(objHandle, forHighlighting);
                 }
-                else if (anyObjKind == TWorkspaceObjectId.OBJECT_PCB_PAD && objChanges.ChangesKind == TCMP_ChangesKind.ckNone && objChanges.ChangesKind != objChangesKind)
+                else if (anyObjKind == TWorkspaceObjectId.eIdPin && objChanges.ChangesKind == TCMP_ChangesKind.NotChanged && objChanges.ChangesKind != objChangesKind)
                 {
                     docChanges.MarkObjectForDrawing(objHandle, objChangesKind);
                 }
@@ -402,11 +402,11 @@ namespace TeldeZa.LogicalChangesReport
             {
                 // Extra net members mark the net as changed. Its graphical kind is ckNone, so net
                 // lines are not highlighted just because members moved.
-                var netChanges = GetOrAddNetChanges((INet)baseObject, (INet)obj, TCMP_ChangesKind.ckChanged);
-                netChanges.GraphicalChangesKind = TCMP_ChangesKind.ckNone;
+                var netChanges = GetOrAddNetChanges((INet)baseObject, (INet)obj, TCMP_ChangesKind.Updated);
+                netChanges.GraphicalChangesKind = TCMP_ChangesKind.NotChanged;
 
                 var docChanges = GetDocumentChanges(anyObject);
-                var netItemChanges = netChanges.AddItem(baseMember, member, docChanges, TCMP_ChangesKind.ckNone);
+                var netItemChanges = netChanges.AddItem(baseMember, member, docChanges, TCMP_ChangesKind.NotChanged);
                 netItemChanges.NetItemChangesKind = CommonHelper.AssumeNetItemChangesKind(baseMember, member);
             }
             else if (anyObject is IObjectClass)
@@ -420,16 +420,16 @@ namespace TeldeZa.LogicalChangesReport
         {
             switch (obj.DM_ObjectKind())
             {
-                case TWorkspaceObjectId.OBJECT_NET:
-                    GetOrAddNetChanges(null, (INet)obj, TCMP_ChangesKind.ckAdded);
+                case TWorkspaceObjectId.eIdNet:
+                    GetOrAddNetChanges(null, (INet)obj, TCMP_ChangesKind.Added);
                     break;
                 // Pads are handed to their document instead of getting a plain record, so pad
                 // routing can be tied to nets later.
-                case TWorkspaceObjectId.OBJECT_PCB_PAD:
+                case TWorkspaceObjectId.eIdPin:
                     GetDocumentChanges(obj).AddAddedObject(obj);
                     break;
                 default:
-                    AddObjectChanges(null, obj, TCMP_ChangesKind.ckAdded, false);
+                    AddObjectChanges(null, obj, TCMP_ChangesKind.Added, false);
                     break;
             }
         }
@@ -438,14 +438,14 @@ namespace TeldeZa.LogicalChangesReport
         {
             switch (obj.DM_ObjectKind())
             {
-                case TWorkspaceObjectId.OBJECT_NET:
-                    GetOrAddNetChanges((INet)obj, null, TCMP_ChangesKind.ckRemoved);
+                case TWorkspaceObjectId.eIdNet:
+                    GetOrAddNetChanges((INet)obj, null, TCMP_ChangesKind.Removed);
                     break;
-                case TWorkspaceObjectId.OBJECT_PCB_PAD:
+                case TWorkspaceObjectId.eIdPin:
                     GetDocumentChanges(obj).AddRemovedObject(obj);
                     break;
                 default:
-                    AddObjectChanges(obj, null, TCMP_ChangesKind.ckRemoved, false);
+                    AddObjectChanges(obj, null, TCMP_ChangesKind.Removed, false);
                     break;
             }
         }
@@ -467,21 +467,21 @@ namespace TeldeZa.LogicalChangesReport
         /// </summary>
         public void AddPropertyDifference(IDMObject baseObject, IDMObject obj, DmObjectProperty property)
         {
-            if (obj.DM_ObjectKind() == TWorkspaceObjectId.OBJECT_NET)
+            if (obj.DM_ObjectKind() == TWorkspaceObjectId.eIdNet)
             {
-                var netChanges = GetOrAddNetChanges((INet)baseObject, (INet)obj, TCMP_ChangesKind.ckChanged);
+                var netChanges = GetOrAddNetChanges((INet)baseObject, (INet)obj, TCMP_ChangesKind.Updated);
                 // An existing record may hold ckNone, so a property difference raises it to
                 // ckChanged. Added and removed kinds are left as they are.
-                if (netChanges.ChangesKind == TCMP_ChangesKind.ckNone)
+                if (netChanges.ChangesKind == TCMP_ChangesKind.NotChanged)
                 {
-                    netChanges.ChangesKind = TCMP_ChangesKind.ckChanged;
+                    netChanges.ChangesKind = TCMP_ChangesKind.Updated;
                 }
 
                 AddChangedProperty(baseObject, obj, property, netChanges);
             }
             else
             {
-                var objChanges = AddObjectChanges(baseObject, obj, TCMP_ChangesKind.ckChanged, true);
+                var objChanges = AddObjectChanges(baseObject, obj, TCMP_ChangesKind.Updated, true);
                 AddChangedProperty(baseObject, obj, property, objChanges);
             }
         }

@@ -60,7 +60,7 @@ namespace TeldeZa.LogicalChangesReport
         {
             ObjectChanges item;
             item = FindItemByHandle(objectHandle);
-            return item != null ? item.ChangesKind : TCMP_ChangesKind.TCMP_ChangesKind_None;
+            return item != null ? item.ChangesKind : TCMP_ChangesKind.NotChanged;
         }
 
         /// <summary>
@@ -127,11 +127,11 @@ namespace TeldeZa.LogicalChangesReport
                 return;
             switch (objectChanges.ChangesKind)
             {
-                case TCMP_ChangesKind.TCMP_ChangesKind_None:
+                case TCMP_ChangesKind.NotChanged:
                     break;
-                case TCMP_ChangesKind.TCMP_ChangesKind_Changed:
-                case TCMP_ChangesKind.TCMP_ChangesKind_Added:
-                case TCMP_ChangesKind.TCMP_ChangesKind_Removed:
+                case TCMP_ChangesKind.Updated:
+                case TCMP_ChangesKind.Added:
+                case TCMP_ChangesKind.Removed:
                     if (!itemsByHandle.ContainsKey(handle))
                         itemsByHandle.Add(handle, objectChanges);
                     break;
@@ -167,16 +167,16 @@ namespace TeldeZa.LogicalChangesReport
                 return;
             switch (changesKind)
             {
-                case TCMP_ChangesKind.TCMP_ChangesKind_Added:
+                case TCMP_ChangesKind.Added:
                     var pin = partChanges.FindItemByUniqueIdPath(EdpHelper.GetUniqueId(obj));
                     // An added pin may already be listed as unchanged by AddRemainingItems, so it
                     // is upgraded to Added instead of being listed twice.
                     if (pin == null)
                         partChanges.AddItem(null, obj);
-                    else if (pin.ChangesKind == TCMP_ChangesKind.TCMP_ChangesKind_None)
-                        pin.ChangesKind = TCMP_ChangesKind.TCMP_ChangesKind_Added;
+                    else if (pin.ChangesKind == TCMP_ChangesKind.NotChanged)
+                        pin.ChangesKind = TCMP_ChangesKind.Added;
                     break;
-                case TCMP_ChangesKind.TCMP_ChangesKind_Removed:
+                case TCMP_ChangesKind.Removed:
                     partChanges.AddItem(obj, null);
                     break;
                 default:
@@ -184,8 +184,8 @@ namespace TeldeZa.LogicalChangesReport
             }
             // A part that gained or lost a nested item counts as changed even if its own
             // properties are equal.
-            if (partChanges.ChangesKind == TCMP_ChangesKind.TCMP_ChangesKind_None)
-                partChanges.ChangesKind = TCMP_ChangesKind.TCMP_ChangesKind_Changed;
+            if (partChanges.ChangesKind == TCMP_ChangesKind.NotChanged)
+                partChanges.ChangesKind = TCMP_ChangesKind.Updated;
         }
 
         private void ProcessNestedObjects()
@@ -193,10 +193,10 @@ namespace TeldeZa.LogicalChangesReport
             // Removed objects go first; both lists are cleared so a second BuildReport does not
             // apply them again.
             foreach (var dmObject in removedObjects)
-                ProcessNestedObject(dmObject, TCMP_ChangesKind.TCMP_ChangesKind_Removed);
+                ProcessNestedObject(dmObject, TCMP_ChangesKind.Removed);
             removedObjects.Clear();
             foreach (var dmObject in addedObjects)
-                ProcessNestedObject(dmObject, TCMP_ChangesKind.TCMP_ChangesKind_Added);
+                ProcessNestedObject(dmObject, TCMP_ChangesKind.Added);
             addedObjects.Clear();
         }
 
@@ -230,7 +230,7 @@ namespace TeldeZa.LogicalChangesReport
                 GetObjectHandle(dmPart, out handle);
                 if (!string.IsNullOrEmpty(handle) && existingHandles.Contains(handle))
                     continue;
-                ObjectChanges pinChanges = new ObjectChanges(null, dmPart, TCMP_ChangesKind.TCMP_ChangesKind_None, this, uniqueId, handle, DiffHelper.GetDisplayText(dmPart));
+                ObjectChanges pinChanges = new ObjectChanges(null, dmPart, TCMP_ChangesKind.NotChanged, this, uniqueId, handle, DiffHelper.GetDisplayText(dmPart));
                 changes.AddItem(pinChanges);
             }
             foreach (var dmPin in EdpHelper.GetPins(component))
@@ -242,7 +242,7 @@ namespace TeldeZa.LogicalChangesReport
                 GetObjectHandle(dmPin, out handle);
                 if (!string.IsNullOrEmpty(handle) && existingHandles.Contains(handle))
                     continue;
-                var pinChanges = new ObjectChanges(null, dmPin, TCMP_ChangesKind.TCMP_ChangesKind_None, this, uniqueId, handle, DiffHelper.GetDisplayText(dmPin));
+                var pinChanges = new ObjectChanges(null, dmPin, TCMP_ChangesKind.NotChanged, this, uniqueId, handle, DiffHelper.GetDisplayText(dmPin));
                 changes.AddItem(pinChanges);
             }
         }
@@ -264,7 +264,7 @@ namespace TeldeZa.LogicalChangesReport
                 GetObjectHandle(dmParameter, out handle);
                 if (!string.IsNullOrEmpty(handle) && existingHandles.Contains(handle))
                     continue;
-                ObjectChanges pinChanges = new ObjectChanges(null, dmParameter, TCMP_ChangesKind.TCMP_ChangesKind_None, this, uniqueId, handle, DiffHelper.GetDisplayText(dmParameter));
+                ObjectChanges pinChanges = new ObjectChanges(null, dmParameter, TCMP_ChangesKind.NotChanged, this, uniqueId, handle, DiffHelper.GetDisplayText(dmParameter));
                 changes.AddItem(pinChanges);
             }
         }
@@ -287,7 +287,7 @@ namespace TeldeZa.LogicalChangesReport
                 var componentChanges = !string.IsNullOrEmpty(uniqueId) ? FindItemByUniqueIdPath(uniqueId) : FindItemByHandle(handle);
                 if (componentChanges == null)
                 {
-                    componentChanges = new ObjectChanges(null, dmComponent, TCMP_ChangesKind.TCMP_ChangesKind_None, this, uniqueId, handle, DiffHelper.GetDisplayText(dmComponent));
+                    componentChanges = new ObjectChanges(null, dmComponent, TCMP_ChangesKind.NotChanged, this, uniqueId, handle, DiffHelper.GetDisplayText(dmComponent));
                     AddItem(componentChanges);
                 }
                 AddRemainingItems(dmComponent, componentChanges);

@@ -37,9 +37,9 @@ namespace TeldeZa.LogicalChangesReport
 
         public void AssignGroup(ObjectChanges changes)
         {
-            if (changes.ObjectKind != TWorkspaceObjectId.WS_OT_EDPARAMETER)
+            if (changes.ObjectKind != TWorkspaceObjectId.eIdParameter)
                 return;
-            var groupKey = DiffHelper.GetPropertyValue(changes.AnyObject, DmObjectProperty.DMPROP_NAME);
+            var groupKey = DiffHelper.GetPropertyValue(changes.AnyObject, DmObjectProperty.Name);
             ChangesGroup group;
             // Parameters without a name get no group.
             if (string.IsNullOrEmpty(groupKey))
@@ -47,7 +47,7 @@ namespace TeldeZa.LogicalChangesReport
             string fullGroupKey = GetFullGroupKey(groupKey, changes);
             if (!groups.TryGetValue(fullGroupKey, out group))
             {
-                group = new ChangesGroup(groupKey);
+                group = new ChangesGroup(groupKey, null);
                 groups.Add(fullGroupKey, group);
             }
             changes.ChangesGroup = group;

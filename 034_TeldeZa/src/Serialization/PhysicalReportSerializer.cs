@@ -95,7 +95,7 @@ namespace TeldeZa.Serialization
             ComparisonObject result;
             // Modified objects carry their changed properties; every other kind carries a plain
             // property snapshot instead, so only one of the two arrays is filled.
-            if (objectDifference.ChangesKind == Contracts.Implementation.ChangesKind.Modified)
+            if (objectDifference.ChangesKind == TCMP_ChangesKind.Updated)
             {
                 result = new ChangedObject
                 {

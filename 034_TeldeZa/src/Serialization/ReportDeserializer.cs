@@ -126,7 +126,7 @@ namespace TeldeZa.Serialization
 
             // Wraps the objects in a synthetic Modified root with a fresh GUID handle, so each
             // call gives a different handle.
-            var result = new ObjectDifference(name: "Comparison result", displayText: null, handle: Guid.NewGuid().ToString(), group: null, kind: null, changesKind: Contracts.Implementation.ChangesKind.Modified)
+            var result = new ObjectDifference(name: "Comparison result", displayText: null, handle: Guid.NewGuid().ToString(), objectGroup: null, objectKind: null, changesKind: RT_Comparison.Interfaces.TCMP_ChangesKind.Updated)
             {
                 PropertyDifferences =
                 {
@@ -150,8 +150,8 @@ namespace TeldeZa.Serialization
                 name: comparisonObject.Name,
                 displayText: comparisonObject.DisplayText,
                 handle: handle,
-                group: comparisonObject.ObjectGroup,
-                kind: comparisonObject.ObjectKind,
+                objectGroup: comparisonObject.ObjectGroup,
+                objectKind: comparisonObject.ObjectKind,
                 changesKind: DiffHelper.GetChangesKind(comparisonObject.ModificationKind))
             {
                 Id = comparisonObject.ChangeId,

@@ -1,7 +1,7 @@
 namespace TeldeZa.Server;
 
 using Melnotro.Dxp.Interfaces;
-using Comparison.Serialization;
+using Serialization;
 using Contracts;
 using Contracts.Differences;
 using Contracts.Implementation;
@@ -11,18 +11,19 @@ using global::Melnotro.Implementation.PcbObjectModel.Lists;
 using System.Runtime.InteropServices;
 using DXP;
 using System.Text;
-using Comparison.Sch;
-using Comparison.Pcb;
-using Edp.Interfaces;
-using Infrastructure;
+using Sch;
+using Pcb;
+using global::Melnotro.Edp.Interfaces;
+//TMP using Infrastructure;
 using PcbObjectModel;
-using Dxp.Classes;
-using ChangesApplier.Pcb.Appliers;
+using global::Melnotro.Dxp.Classes;
+using global::Melnotro.ChangesApplier.Pcb.Appliers;
 using RT_PCB;
 using RT_ClientServerInterface;
-using PcbObjectModel.Exceptions;
+//TMP using PcbObjectModel.Exceptions;
 
 using Factory = global::Melnotro.Implementation.PcbObjectModel.Factory;
+using DocumentChanges = global::TeldeZa.Contracts.Implementation.DocumentChanges;
 
 /// <summary>
 /// Plug-in server that registers the Compare command and hands out comparers, appliers, serializers
@@ -100,7 +101,7 @@ public class ComparisonServerModule : ServerModule, RT_Comparison.Interfaces.ICM
             Directory.CreateDirectory(comparisonParameters.OutputPath);
         }
 
-        return Comparison.Pcb.Factory.CreateComparer(environment, comparisonParameters);
+        return Pcb.Factory.CreateComparer(environment, comparisonParameters);
     }
 
     /// <summary>
@@ -120,7 +121,7 @@ public class ComparisonServerModule : ServerModule, RT_Comparison.Interfaces.ICM
 
     [return: MarshalAs(UnmanagedType.Interface)]
     public RT_Comparison.Interfaces.ICMP_PCBDocument CreatePCBObjectModelDocument()
-        => Implementation.PcbObjectModel.Factory.CreatePCBDocument();
+        => Factory.CreatePCBDocument();
 
     [return: MarshalAs(UnmanagedType.Interface)]
     public RT_Comparison.Interfaces.ICMP_ChangesSerializer CreateChangesSerializer()
@@ -187,106 +188,106 @@ public class ComparisonServerModule : ServerModule, RT_Comparison.Interfaces.ICM
         => new CMP_PrimitiveList();
     [return: MarshalAs(UnmanagedType.Interface)]
     public RT_Comparison.Interfaces.ICMP_StackGeometry CreateStackGeometry()
-        => Implementation.PcbObjectModel.Factory.CreateStackGeometry();
+        => Factory.CreateStackGeometry();
 
     [return: MarshalAs(UnmanagedType.Interface)]
     public RT_Comparison.Interfaces.ICMP_PolygonGeometry CreatePolygonGeometry()
-        => Implementation.PcbObjectModel.Factory.CreatePolygonGeometry();
+        => Factory.CreatePolygonGeometry();
 
     [return: MarshalAs(UnmanagedType.Interface)]
     public RT_Comparison.Interfaces.ICMP_ContourGeometry CreateContourGeometry()
-        => Implementation.PcbObjectModel.Factory.CreateContourGeometry();
+        => Factory.CreateContourGeometry();
 
     [return: MarshalAs(UnmanagedType.Interface)]
     public RT_Comparison.Interfaces.ICMP_CurvedPolygonGeometry CreateCurvedPolygonGeometry()
-        => Implementation.PcbObjectModel.Factory.CreateCurvedPolygonGeometry();
+        => Factory.CreateCurvedPolygonGeometry();
 
     [return: MarshalAs(UnmanagedType.Interface)]
     public RT_Comparison.Interfaces.ICMP_CurvedContourGeometry CreateCurvedContourGeometry()
-        => Implementation.PcbObjectModel.Factory.CreateCurvedContourGeometry();
+        => Factory.CreateCurvedContourGeometry();
 
     //Primitive Geometry
     [return: MarshalAs(UnmanagedType.Interface)]
     public RT_Comparison.Interfaces.ICMP_RoundedRectGeometry CreateRoundedRectGeometry()
-        => Implementation.PcbObjectModel.Factory.CreateRoundedRectGeometry();
+        => Factory.CreateRoundedRectGeometry();
 
     [return: MarshalAs(UnmanagedType.Interface)]
     public RT_Comparison.Interfaces.ICMP_RectGeometry CreateRectGeometry()
-        => Implementation.PcbObjectModel.Factory.CreateRectGeometry();
+        => Factory.CreateRectGeometry();
 
     [return: MarshalAs(UnmanagedType.Interface)]
     public RT_Comparison.Interfaces.ICMP_CircleGeometry CreateCircleGeometry()
-        => Implementation.PcbObjectModel.Factory.CreateCircleGeometry();
+        => Factory.CreateCircleGeometry();
 
     [return: MarshalAs(UnmanagedType.Interface)]
     public RT_Comparison.Interfaces.ICMP_ArcGeometry CreateArcGeometry()
-        => Implementation.PcbObjectModel.Factory.CreateArcGeometry();
+        => Factory.CreateArcGeometry();
 
     [return: MarshalAs(UnmanagedType.Interface)]
     public RT_Comparison.Interfaces.ICMP_SegmentGeometry CreateSegmentGeometry()
-        => Implementation.PcbObjectModel.Factory.CreateSegmentGeometry();
+        => Factory.CreateSegmentGeometry();
 
     [return: MarshalAs(UnmanagedType.Interface)]
     public RT_Comparison.Interfaces.ICMP_Track CreateTrack()
-        => Implementation.PcbObjectModel.Factory.CreateTrack();
+        => Factory.CreateTrack();
 
     [return: MarshalAs(UnmanagedType.Interface)]
     public RT_Comparison.Interfaces.ICMP_Arc CreateArc()
-        => Implementation.PcbObjectModel.Factory.CreateArc();
+        => Factory.CreateArc();
 
     [return: MarshalAs(UnmanagedType.Interface)]
     public RT_Comparison.Interfaces.ICMP_Fill CreateFill()
-        => Implementation.PcbObjectModel.Factory.CreateFill();
+        => Factory.CreateFill();
 
     [return: MarshalAs(UnmanagedType.Interface)]
     public RT_Comparison.Interfaces.ICMP_Region CreateRegion()
-        => Implementation.PcbObjectModel.Factory.CreateRegion();
+        => Factory.CreateRegion();
 
     [return: MarshalAs(UnmanagedType.Interface)]
     public RT_Comparison.Interfaces.ICMP_PolygonPour CreatePolygonPour()
-        => Implementation.PcbObjectModel.Factory.CreatePolygonPour();
+        => Factory.CreatePolygonPour();
 
     [return: MarshalAs(UnmanagedType.Interface)]
     public RT_Comparison.Interfaces.ICMP_Via CreateVia()
-        => Implementation.PcbObjectModel.Factory.CreateVia();
+        => Factory.CreateVia();
 
     [return: MarshalAs(UnmanagedType.Interface)]
     public RT_Comparison.Interfaces.ICMP_Pad CreatePad()
-        => Implementation.PcbObjectModel.Factory.CreatePad();
+        => Factory.CreatePad();
 
     [return: MarshalAs(UnmanagedType.Interface)]
     public RT_Comparison.Interfaces.ICMP_Text CreateText()
-        => Implementation.PcbObjectModel.Factory.CreateText();
+        => Factory.CreateText();
 
     [return: MarshalAs(UnmanagedType.Interface)]
     public RT_Comparison.Interfaces.ICMP_Component CreateComponent()
-        => Implementation.PcbObjectModel.Factory.CreateComponent();
+        => Factory.CreateComponent();
 
     //Object model complex objects
     [return: MarshalAs(UnmanagedType.Interface)]
-    public RT_Comparison.Interfaces.ICMP_Net CreateNet() => Implementation.PcbObjectModel.Factory.CreateNet();
+    public RT_Comparison.Interfaces.ICMP_Net CreateNet() => Factory.CreateNet();
 
     [return: MarshalAs(UnmanagedType.Interface)]
-    public RT_Comparison.Interfaces.ICMP_SubStack CreateSubstack() => Implementation.PcbObjectModel.Factory.CreateSubStack();
+    public RT_Comparison.Interfaces.ICMP_SubStack CreateSubstack() => Factory.CreateSubStack();
 
     /// <summary>
     /// The kind is passed through unchanged; this method does not check it.
     /// </summary>
     [return: MarshalAs(UnmanagedType.Interface)]
     public RT_Comparison.Interfaces.ICMP_Layer CreateLayer([In] RT_Comparison.Interfaces.TCMP_LayerKind argKind)
-        => Implementation.PcbObjectModel.Factory.CreateLayer(argKind);
+        => Factory.CreateLayer(argKind);
 
     [return: MarshalAs(UnmanagedType.Interface)]
     public RT_Comparison.Interfaces.ICMP_PCBObjectsSerializer CreatePCBObjectsSerializer()
-        => Implementation.PcbObjectModel.Factory.CreatePCBObjectsSerializer();
+        => Factory.CreatePCBObjectsSerializer();
 
     [return: MarshalAs(UnmanagedType.Interface)]
     public RT_Comparison.Interfaces.ICMP_PCBGeometryConverter CreatePCBGeometryConverter()
-        => Implementation.PcbObjectModel.Factory.CreateGeometryConverter(this.client);
+        => Factory.CreateGeometryConverter(this.client);
 
     [return: MarshalAs(UnmanagedType.Interface)]
     public RT_Comparison.Interfaces.ICMP_PCBChangesGrouper CreateChangesGrouper() =>
-        Comparison.Pcb.Factory.CreateChangesGrouper();
+        Pcb.Factory.CreateChangesGrouper();
 
     /// <summary>
     /// The board arrives as an untyped COM object; anything that is not an IPCB_Board, null
@@ -296,7 +297,7 @@ public class ComparisonServerModule : ServerModule, RT_Comparison.Interfaces.ICM
     public RT_Comparison.Interfaces.ICMP_PCBObjectFinder CreatePCBObjectFinder([In][MarshalAs(UnmanagedType.Interface)] object argPCBBoard) =>
         argPCBBoard is not IPCB_Board board
             ? throw new ArgumentException("You need to pass valid IPCB_Board to search in")
-            : Comparison.Pcb.Factory.CreateObjectFinder(board);
+            : Pcb.Factory.CreateObjectFinder(board);
 
     /// <summary>
     /// All three boards must be IPCB_Board; if any one fails the check, including a null, nothing
@@ -306,5 +307,5 @@ public class ComparisonServerModule : ServerModule, RT_Comparison.Interfaces.ICM
     public RT_Comparison.Interfaces.ICMP_PCBThreeWayComparer CreatePCBThreeWayComparer([In][MarshalAs(UnmanagedType.Interface)] object argBasePCBBoard, [In][MarshalAs(UnmanagedType.Interface)] object argMinePCBBoard, [In][MarshalAs(UnmanagedType.Interface)] object argTheirsPCBBoard) =>
         argBasePCBBoard is not IPCB_Board baseBoard || argMinePCBBoard is not IPCB_Board mineBoard || argTheirsPCBBoard is not IPCB_Board theirsBoard
             ? throw new ArgumentException("You need to pass valid IPCB_Board objects to compare")
-            : Comparison.Pcb.Factory.CreateThreeWayComparer(new Contracts.Environment(this.client), baseBoard, mineBoard, theirsBoard);
+            : Pcb.Factory.CreateThreeWayComparer(new Contracts.Environment(this.client), baseBoard, mineBoard, theirsBoard);
 }

@@ -28,5 +28,7 @@ namespace TeldeZa.Contracts.Report
         Value,
 
         Name,
+
+        LibrarySource,
     }
 }

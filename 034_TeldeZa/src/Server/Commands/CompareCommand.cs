@@ -11,6 +11,7 @@ using TeldeZa.Pcb;
 using TeldeZa.Sch;
 using TeldeZa.Comparer;
 using TeldeZa.Serialization;
+using ChangesReport = TeldeZa.LogicalChangesReport.ChangesReport;
 using Newtonsoft.Json;
 using RT_Comparison.Interfaces;
 using RT_ClientServerInterface;
