@@ -140,8 +140,9 @@ namespace Melnotro.Sch.DataModel
         }
 
         /// <summary>
-        /// Maps an object kind to its numeric code in the binary file format. Kinds not listed give
-        /// 0. Several kinds share a code, e.g. 17 and 41, so the mapping cannot be reversed.
+        /// Maps an object kind to another version's numeric code. Kinds not listed give 0. Several
+        /// kinds share a code, e.g. 17 and 41, so the mapping cannot be reversed. Files are written
+        /// with RtSchematicExt's codes, which the readers' factory reads.
         /// </summary>
         public static int GetBinaryCodeByObjectId(TObjectId objectId)
         {
@@ -348,7 +349,7 @@ namespace Melnotro.Sch.DataModel
             {
                 return 223;
             }
-            return SchDataUtils.GetBinaryCodeByObjectId(argObject.GetObjectID());
+            return RtSchematicExt.GetBinCodeForObjectId(argObject.GetObjectID());
         }
 
         /// <summary>
