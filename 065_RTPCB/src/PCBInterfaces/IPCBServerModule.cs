@@ -21,5 +21,9 @@ namespace PCBInterfaces
         /// <summary>The path of a local copy of the library document (a writable copy where the host keeps one).</summary>
         [return: MarshalAs(UnmanagedType.BStr)]
         string CacheDDBLibraryDocument([In, MarshalAs(UnmanagedType.BStr)] string argLibraryPath);
+
+        /// <summary>The collaborate compare-and-merge engine of the boards (108's panel).</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IPCBCCMPanelManager GetCCMPanelManager();
     }
 }

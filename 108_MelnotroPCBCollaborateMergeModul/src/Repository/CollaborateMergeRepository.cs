@@ -101,9 +101,9 @@ namespace Melnotro.PCB.CollaborateMerge.Module.Repository
             // then up to date; the set only speeds up the two membership checks.
             var vcsStatusesSet = new HashSet<TVCSStatus>(vcsStatus.GetValues());
             return
-                vcsStatusesSet.Contains(TVCSStatus.eVCSS_OutOfDate)
+                vcsStatusesSet.Contains(TVCSStatus.vcsOutOfDate)
                     ? VcsStatus.OutOfDate
-                    : vcsStatusesSet.Contains(TVCSStatus.eVCSS_UpToDateWithLocaleSavedChanges)
+                    : vcsStatusesSet.Contains(TVCSStatus.vcsModified)
                         ? VcsStatus.UpToDateWithLocalSavedChanges
                         : compareNMergeManager.IsChangedLocally()
                             ? VcsStatus.UpToDateWithLocalChanges
@@ -120,6 +120,11 @@ namespace Melnotro.PCB.CollaborateMerge.Module.Repository
         public bool GetShowRegions()
         {
             return GetSystemOptions()?.GetState_ShowWIPOnEditor() ?? false;
+        }
+
+        public void SetShowRegions(bool value)
+        {
+            GetSystemOptions()?.SetState_ShowWIPOnEditor(value);
         }
 
         private IPCB_SystemOptions2 GetSystemOptions()

@@ -5,7 +5,7 @@ using Melnotro.PCB.CollaborateMerge.Module.Models;
 using Melnotro.PCB.CollaborateMerge.Module.ViewModels.Notifications;
 using Melnotro.PCB.CollaborateMerge.Module.VaultCommunication.Services.Interfaces;
 using DXP;
-using DXP.GlobalVars;
+using static DXP.GlobalVars;
 using Infrastructure.Messaging.Interfaces;
 using MergeInterfaces;
 using PCBInterfaces;

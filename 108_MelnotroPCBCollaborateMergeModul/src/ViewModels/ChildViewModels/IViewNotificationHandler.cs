@@ -3,7 +3,7 @@ using System.Windows;
 using Melnotro.PCB.CollaborateMerge.Module.Repository;
 using Melnotro.PCB.CollaborateMerge.Module.VaultCommunication.Adapters.Interfaces;
 using Melnotro.PCB.CollaborateMerge.Module.VaultCommunication.Adapters.Real;
-using DXP.GlobalVars;
+using static DXP.GlobalVars;
 using Infrastructure.Messaging.Interfaces;
 using PCBInterfaces;
 using PCBServer;
