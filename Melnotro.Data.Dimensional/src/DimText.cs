@@ -114,8 +114,10 @@ namespace Melnotro.Data.Dimensional
         private static bool TryFindUnit(string text, Dimension? dimension, out IDimUnit unit, out decimal prefix)
         {
             prefix = 1m;
+            // A resistance value holds resistivity units too (ElectricResistanceUnit.NanoohmMeter).
             var candidates = dimension.HasValue
-                ? DimUnitRepository.GetUnitsForDimension(dimension.Value)
+                ? DimUnitRepository.GetUnitsForDimension(dimension.Value).Concat(dimension == Dimension.ElectricResistance
+                    ? DimUnitRepository.GetUnitsForDimension(Dimension.ElectricResistivity) : new IDimUnit[0])
                 : (IEnumerable<IDimUnit>)DimUnitRepository.Units.Values;
             var list = candidates.ToList();
 

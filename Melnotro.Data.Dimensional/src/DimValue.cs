@@ -27,7 +27,7 @@ namespace Melnotro.Data.Dimensional
     /// A measured value of any dimension. Two values are equal when they are the same quantity,
     /// whatever their units (1 inch equals 1000 mil); comparing values of two dimensions throws.
     /// </summary>
-    public readonly struct DimValue : IDimValue, IEquatable<DimValue>, IComparable<DimValue>
+    public readonly struct DimValue : IDimValue, IEquatable<DimValue>, IComparable<DimValue>, IConvertible
     {
         public DimValue(double value, DimUnitId unit)
         {
@@ -133,6 +133,39 @@ namespace Melnotro.Data.Dimensional
 
             throw new ArgumentException("Not a measured value.", nameof(obj));
         }
+
+        /// <summary>
+        /// Convert.ChangeType of a value to a typed value of its dimension (LengthValue ...) or to
+        /// its number; any other type throws InvalidCastException.
+        /// </summary>
+        object IConvertible.ToType(Type conversionType, IFormatProvider provider)
+        {
+            if (conversionType == typeof(DimValue) || conversionType == typeof(object)) return this;
+            if (conversionType == typeof(double)) return this.Value;
+            if (conversionType == typeof(string)) return this.ToString(provider);
+            var cast = DimUnitRepository.DescriptorsByType.ContainsKey(conversionType)
+                ? conversionType.GetMethod("op_Explicit", new[] { typeof(DimValue) })
+                : null;
+            if (cast == null) throw new InvalidCastException($"A DimValue is not a {conversionType}.");
+            try { return cast.Invoke(null, new object[] { this }); }
+            catch (System.Reflection.TargetInvocationException e) { throw e.InnerException; }
+        }
+
+        TypeCode IConvertible.GetTypeCode() => TypeCode.Object;
+        double IConvertible.ToDouble(IFormatProvider provider) => this.Value;
+        bool IConvertible.ToBoolean(IFormatProvider provider) => throw new InvalidCastException();
+        byte IConvertible.ToByte(IFormatProvider provider) => throw new InvalidCastException();
+        char IConvertible.ToChar(IFormatProvider provider) => throw new InvalidCastException();
+        DateTime IConvertible.ToDateTime(IFormatProvider provider) => throw new InvalidCastException();
+        decimal IConvertible.ToDecimal(IFormatProvider provider) => throw new InvalidCastException();
+        short IConvertible.ToInt16(IFormatProvider provider) => throw new InvalidCastException();
+        int IConvertible.ToInt32(IFormatProvider provider) => throw new InvalidCastException();
+        long IConvertible.ToInt64(IFormatProvider provider) => throw new InvalidCastException();
+        sbyte IConvertible.ToSByte(IFormatProvider provider) => throw new InvalidCastException();
+        float IConvertible.ToSingle(IFormatProvider provider) => throw new InvalidCastException();
+        ushort IConvertible.ToUInt16(IFormatProvider provider) => throw new InvalidCastException();
+        uint IConvertible.ToUInt32(IFormatProvider provider) => throw new InvalidCastException();
+        ulong IConvertible.ToUInt64(IFormatProvider provider) => throw new InvalidCastException();
 
         public static bool operator ==(DimValue a, DimValue b) => a.Equals(b);
 

@@ -1,9 +1,16 @@
 using System;
 using System.IO;
 using System.Linq;
+using Melnotro.Infrastructure.Composition;
 using Melnotro.LayerStackManager;
+using Melnotro.LayerStackManager.Component;
+using Melnotro.LayerStackManager.DataModel.Documents;
 using Melnotro.LayerStackManager.LayerSchema;
 using Melnotro.LayerStackManager.Module.PcbIntegration;
+using Melnotro.LayerStackManager.Module.Serialization;
+using Melnotro.LayerStackManager.Services;
+using Melnotro.LayerStackManager.UI;
+using Melnotro.Tests.LayerStackManagerImplementation;
 using Melnotro.Tests.HostTests;
 using PCB;
 using Xunit;
@@ -64,6 +71,31 @@ namespace Melnotro.Tests.LayerStackManagerModule
 
             Assert.Equal(new[] { top, inner }, mapper.MapResult.Select(m => m.PcbId));
             Assert.Equal(new[] { V7_Layer.TopLayer().ID, V7_Layer.SignalLayer(2).ID }, mapper.MapResult.Select(m => m.NewPcbLayerId.ID));
+        }
+
+        // A stack built layer by layer is written in the module's own format (".stackup", KVL 8.0, the
+        // engine the module's container registers) and read back, layer by layer.
+        [Fact]
+        public void Stack_written_in_the_module_format_reads_back()
+        {
+            var component = NewStackupDocumentTests.CreateComponent(StandardAssemblyComponent.GetRuntimeComponentDescriptors());
+            var document = component.CreateNewStackupDocument(Path.Combine(dir, "Board.stackup"));
+            var stack = document.Stackup.Stacks.Single();
+            var top = stack.Layers.Single(l => l.Name == "Top Layer");
+            document.DocumentEditor.LayerEditor.InsertDefaultLayer(StandardLayerSchemaTypes.PlaneLayerTypeId, stack.Id, top.Id, false);
+
+            var engine = new StackupDocumentKvlSerializer_V8_0(document.LayerSchema);
+            var stream = new MemoryStream();
+            engine.Serialize(stream, (IStackupDocumentData)document, null);
+            stream.Position = 0;
+            Assert.True(engine.CanDeserializeFrom(stream));
+            stream.Position = 0;
+            var read = engine.Deserialize(stream);
+
+            var layers = read.Stackup.Stacks.Single().Layers;
+            Assert.Equal(stack.Layers.Select(l => l.Name), layers.Select(l => l.Name));
+            Assert.Equal(stack.Layers.Select(l => l.TypeId), layers.Select(l => l.TypeId));
+            Assert.Equal(document.Stackup.CopperResistance, read.Stackup.CopperResistance);
         }
     }
 }
