@@ -27,3 +27,4 @@ namespace Melnotro.Designer.Mechatronic.Contracts.Response { }
 namespace Melnotro.Designer.Mechatronic.Contracts.Serialization { }
 namespace Melnotro.Designer.Mechatronic.Contracts.Settings.Preferences { }
 namespace Melnotro.Designer.Mechatronic.Contracts.Utilities.Delegates { }
+namespace Melnotro.Designer.Mechatronic.Core.Design { }
