@@ -121,6 +121,9 @@ namespace PCBInterfaces
 
         void UnionManager_RegisterUnion([MarshalAs(UnmanagedType.Interface)] RT_PCB.IPCB_Primitive argUnion);
 
+        [return: MarshalAs(UnmanagedType.Interface)]
+        RT_PCB.IPCB_SmartUnionObject UnionManager_GetSmartUnionByIndex(int argUnionIndex);
+
         void ViaShielding_PerformRemove();
 
         void ViaShielding_PerformRemoveByIndex(int argUnionIndex);

@@ -231,5 +231,12 @@ namespace RT_PCB
         int PrimPrimDistance([MarshalAs(UnmanagedType.Interface)] IPCB_Primitive argPrimitive1, [MarshalAs(UnmanagedType.Interface)] IPCB_Primitive argPrimitive2);
         [return: MarshalAs(UnmanagedType.Interface)]
         IPCB_Rule FindDominantRuleForObjectPair([MarshalAs(UnmanagedType.Interface)] IPCB_Primitive argPrimitive1, [MarshalAs(UnmanagedType.Interface)] IPCB_Primitive argPrimitive2, TRuleKind argRuleKind);
+
+        /// <summary>
+        /// Where the board's cursor stands (the reuse topology's interactive move starts there).
+        /// </summary>
+        void SetState_XCursor(int argValue);
+
+        void SetState_YCursor(int argValue);
     }
 }

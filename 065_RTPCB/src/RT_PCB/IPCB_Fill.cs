@@ -38,5 +38,7 @@ namespace RT_PCB
         int GetState_Length();
 
         int GetState_Width();
+
+        void RotateAroundXY(int argX, int argY, double argngle);
     }
 }

@@ -16,5 +16,12 @@ namespace RT_PCB
         bool GetState_IsDisabledLength();
 
         double GetState_DelayTotal();
+
+        long GetState_RoutedLength64();
+
+        /// <summary>
+        /// The Manhattan length of the net's connections still unrouted (0 when all are routed).
+        /// </summary>
+        long GetState_ManhattanLength();
     }
 }

@@ -166,12 +166,13 @@ namespace RT_PCB
         eCopyObjects,
         eCopy_Storage,
         rmData,
+        eCopyMode_NoLocation,
     }
 
     public static class TCopyModeConsts
     {
         public const TCopyMode First = TCopyMode.eFullCopy;
-        public const TCopyMode Last = TCopyMode.rmData;
+        public const TCopyMode Last = TCopyMode.eCopyMode_NoLocation;
     }
 
     public enum TCornerStyle : byte

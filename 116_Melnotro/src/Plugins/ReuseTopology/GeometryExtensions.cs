@@ -41,7 +41,7 @@ internal static class GeometryExtensions
         return new Point(x, y);
     }
 
-    public static double NormalizeAngle(double rotationDegrees)
+    public static double NormalizeAngle(this double rotationDegrees)
     {
         // The % operator keeps the sign, so -90 becomes -90 here and 270 after the correction; 450
         // becomes 90.

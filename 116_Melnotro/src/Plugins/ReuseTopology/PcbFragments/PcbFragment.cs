@@ -9,6 +9,7 @@ using System.Linq;
 using System.Text;
 using System.Security.Cryptography;
 using System.Threading;
+using TObjectSet = RT_PCB.TObjectSet;
 
 namespace Melnotro.Plugins.ReuseTopology.PcbFragments
 {
@@ -285,7 +286,7 @@ namespace Melnotro.Plugins.ReuseTopology.PcbFragments
 
             var layerSet = GlobalVars.PCBServer.LayerSet().CreateLayerSet();
             layerSet.IncludeSignalLayers();
-            layerSet.Include(TV6_Layer.eTV6_MultiLayer);
+            layerSet.Include(TV6_Layer.eMultiLayer);
 
             foreach (var x in pads)
             {

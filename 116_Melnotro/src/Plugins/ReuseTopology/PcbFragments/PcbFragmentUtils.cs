@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json;
 using Melnotro.Plugins.ReuseTopology.Utils;
-using RT_PCB = EvraLinDelphiPCBScriptingInterface_TLB._Excluded_PCBScriptingInterface_TLB;
-using PCB_Script = EvraLinDelphiPCBScriptingInterface_TLB._Excluded_PCBScriptingInterface_TLB;
 
 namespace Melnotro.Plugins.ReuseTopology.PcbFragments
 {
@@ -247,7 +245,7 @@ namespace Melnotro.Plugins.ReuseTopology.PcbFragments
             int dx = targetText.GetState_XLocation() - sourceText.GetState_XLocation();
             int dy = targetText.GetState_YLocation() - sourceText.GetState_YLocation();
 
-            (sourceText as RT_PCB.IPCB_Text3).CopyTo(targetText, RT_PCB.TCopyMode.eCopyMode_NoLocation);
+            (sourceText as PCBInterfaces.IPCB_Primitive3).CopyTo(targetText, RT_PCB.TCopyMode.eCopyMode_NoLocation);
 
             targetText.SetState_Text(text);
             targetText.SetState_Component(comp);

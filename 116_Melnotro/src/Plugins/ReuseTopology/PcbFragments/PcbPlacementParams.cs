@@ -2,12 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Melnotro.Plugins.ReuseTopology.Utils;
-using RT_PCB = EvraLinDelphiPCBScriptingInterface_TLB._Excluded_PCBScriptingInterface_TLB;
-using PCB_Script = EvraLinDelphiPCBScriptingInterface_TLB._Excluded_PCBScriptingInterface_TLB;
-using PCB = Melnotro.Plugins.ReuseTopology.PcbPrimitives;
 
 namespace Melnotro.Plugins.ReuseTopology.PcbFragments
 {
+    using PCB = Melnotro.Plugins.ReuseTopology.PcbPrimitives;
+
     /// <summary>
     /// Offset, mirror axis and rotation that carry the source block onto one target block, applied
     /// to copies of source primitives.

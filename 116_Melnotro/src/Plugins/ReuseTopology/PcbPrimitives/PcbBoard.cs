@@ -1,4 +1,3 @@
-using ORMapping;
 using PCB;
 using RT_PCB;
 using System;

@@ -1,5 +1,4 @@
 using Melnotro.Plugins.ReuseTopology.PcbFootprints;
-using ORMapping;
 using PCB;
 using RT_PCB;
 using System;
