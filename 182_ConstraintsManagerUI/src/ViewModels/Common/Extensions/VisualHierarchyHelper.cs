@@ -20,7 +20,7 @@ namespace ConstraintsManager.UI.ViewModels.Common.Extensions
 		/// Walks up to the root so that every ancestor of a visible row is visible too; hidden rows
 		/// change nothing.
 		/// </summary>
-		public static void ShowParentIfChildIsVisible(IExpandableItem item)
+		public static void ShowParentIfChildIsVisible(this IExpandableItem item)
 		{
 			if (!item.IsVisible) return;
 

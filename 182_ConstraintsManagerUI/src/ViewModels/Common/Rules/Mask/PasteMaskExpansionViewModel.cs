@@ -39,17 +39,17 @@ namespace ConstraintsManager.UI.ViewModels.Common.Rules.Mask
         {
             // UsePercents is stored as a bool and shown as a two-value enum. True maps to Percents
             // and false maps to Absolute.
-            get => RuleData.UsePercents ? MaskMeasurementMethod.Percents : MaskMeasurementMethod.Absolute;
+            get => RuleData.UsePercents ? MaskMeasurementMethod.Percent : MaskMeasurementMethod.Absolute;
             set
             {
                 // The undo description is formatted with the chosen method, so the undo history
                 // names the new setting.
                 var desc = string.Format(Resources.UndoCmdDesc_Mask_PasteMaskExpansionMeasurement, value);
-                SetValueInTransaction(value, (data, val) => { Repository.Rules.PasteMaskExpansionSetUsePercents(data, val == MaskMeasurementMethod.Percents); }, desc);
+                SetValueInTransaction(value, (data, val) => { Repository.Rules.PasteMaskExpansionSetUsePercents(data, val == MaskMeasurementMethod.Percent); }, desc);
             }
         }
 
-        public bool UsePercents => MeasurementMethod == MaskMeasurementMethod.Percents;
+        public bool UsePercents => MeasurementMethod == MaskMeasurementMethod.Percent;
 
         public RelativePercentValue Percents => RuleData.Percents;
 
