@@ -53,17 +53,14 @@ namespace ConstraintsManager.UI.ViewModels.Commands { }
 namespace ConstraintsManager.UI.ViewModels.Common.ColumnInfo { }
 namespace ConstraintsManager.UI.ViewModels.Common.Enums { }
 namespace ConstraintsManager.UI.ViewModels.Common.HelpSource { }
-namespace ConstraintsManager.UI.ViewModels.Common.Helpers { }
 namespace ConstraintsManager.UI.ViewModels.Common.Interfaces { }
 namespace ConstraintsManager.UI.ViewModels.Common.LocalPresenters { }
 namespace ConstraintsManager.UI.ViewModels.Common.ObjectsSelect { }
-namespace ConstraintsManager.UI.ViewModels.Common.Rules.Common { }
 namespace ConstraintsManager.UI.ViewModels.Common.Rules.Electrical.CellPresenters { }
 namespace ConstraintsManager.UI.ViewModels.Common.Rules.Electrical.CellPresenters.Helpers { }
 namespace ConstraintsManager.UI.ViewModels.Common.Rules.Special { }
 namespace ConstraintsManager.UI.ViewModels.Common.Services { }
 namespace ConstraintsManager.UI.ViewModels.Electrical.Messages { }
-namespace ConstraintsManager.UI.ViewModels.Infrastructure.Undo { }
 namespace ConstraintsManager.UI.ViewModels.Rules.Base { }
 namespace ConstraintsManager.UI.ViewModels.Rules.Electrical { }
 namespace ConstraintsManager.UI.ViewModels.Rules.Physical { }

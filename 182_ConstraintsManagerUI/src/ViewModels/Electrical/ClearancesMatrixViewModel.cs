@@ -10,6 +10,9 @@ using ConstraintsManager.Contracts.Repositories;
 using ConstraintsManager.Contracts.Undo;
 using ConstraintsManager.UI.Helpers;
 using ConstraintsManager.UI.ViewModels.Clearances;
+using ConstraintsManager.Contracts.DataModels.Rules;
+using ConstraintsManager.UI.ViewModels.Common.Rules;
+using ConstraintsManager.UI.ViewModels.Common.Rules.Electrical;
 using Infrastructure.Messaging.Interfaces;
 
 namespace ConstraintsManager.UI.ViewModels.Electrical

@@ -15,5 +15,5 @@ public interface IImpedanceProfileData
     RelativeValue Tolerance { get; }
     Guid LayerStackId { get; }
     IReadOnlyList<ITraceImpedanceData> TransmissionLines { get; }
-    IReadOnlyList<ITraceImpedanceData> TransmissionLinesForStack(Guid layerStackId);
+    IDictionary<Guid, IReadOnlyList<ITraceImpedanceData>> TransmissionLinesForStack { get; }
 }

@@ -7,7 +7,6 @@ using ConstraintsManager.Contracts.Undo;
 using ConstraintsManager.Contracts.Views;
 using ConstraintsManager.UI.Infrastructure.ViewModels;
 using ConstraintsManager.UI.ViewModels.Common.GridSource;
-using ConstraintsManager.UI.ViewModels.Infrastructure.Undo;
 
 using Infrastructure.Messaging.Interfaces;
 

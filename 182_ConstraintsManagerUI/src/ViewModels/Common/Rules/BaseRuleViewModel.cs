@@ -10,6 +10,7 @@ using Infrastructure.Messaging.Interfaces;
 using System.Runtime.CompilerServices;
 using ConstraintsManager.Contracts.Repositories;
 using ConstraintsManager.UI.Helpers;
+using ConstraintsManager.UI.Infrastructure.ViewModels;
 
 namespace ConstraintsManager.UI.ViewModels.Common.Rules
 {

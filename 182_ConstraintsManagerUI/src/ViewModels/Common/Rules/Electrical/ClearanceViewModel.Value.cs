@@ -88,7 +88,11 @@ namespace ConstraintsManager.UI.ViewModels.Common.Rules.Electrical
                                                            MinimumFrom < LengthValue.Zero ||
                                                            MinimumTo < LengthValue.Zero;
 
-        public bool IsAdvancedMode => RuleData.IsAdvancedMode;
+        public bool IsAdvancedMode
+        {
+            get => RuleData.IsAdvancedMode;
+            set => Repository.Rules.ClearanceSetAdvancedMode(RuleData, value);
+        }
         public NetScope NetScope => RuleData.NetScope;
         public bool IgnorePadToPadClearance => RuleData.IgnorePadToPadClearance;
 

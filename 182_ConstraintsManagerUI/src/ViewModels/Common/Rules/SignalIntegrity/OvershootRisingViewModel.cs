@@ -1,5 +1,6 @@
 using Melnotro.Data.Dimensional;
 using ConstraintsManager.Contracts.DataModels.Rules.SignalIntegrity;
+using ConstraintsManager.Contracts.DataModels.Rules.SMT;
 using ConstraintsManager.Contracts.PropertiesEditing;
 using ConstraintsManager.Contracts.PropertiesEditing.EditableObjects;
 using ConstraintsManager.Contracts.Repositories;

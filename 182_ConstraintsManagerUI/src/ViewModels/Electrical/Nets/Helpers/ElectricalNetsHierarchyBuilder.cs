@@ -7,7 +7,6 @@ using ConstraintsManager.Contracts.DataModels;
 using ConstraintsManager.Contracts.DataModels.Constraints;
 using ConstraintsManager.Contracts.DataModels.Rules;
 using ConstraintsManager.Contracts.DataModels.Scopes;
-using ConstraintsManager.UI.ViewModels.Common.Helpers;
 using ConstraintsManager.UI.Infrastructure.Comparators;
 using Melnotro.Controls.Wpf;
 using ConstraintsManager.UI.Infrastructure.Configs;

@@ -1,6 +1,6 @@
 using ConstraintsManager.UI.Enums;
 
-namespace ConstraintsManager.UI.ViewModels.Common;
+namespace ConstraintsManager.UI.ViewModels;
 
 /// <summary>
 /// A domain view that tells when it is loaded and keeps the position of its splitter.
