@@ -48,7 +48,6 @@ namespace ConstraintsManager.UI.ViewModels.Base { }
 namespace ConstraintsManager.UI.ViewModels.Base.Messages { }
 namespace ConstraintsManager.UI.ViewModels.Clearances.CreateEdit { }
 namespace ConstraintsManager.UI.ViewModels.Clearances.Filter { }
-namespace ConstraintsManager.UI.ViewModels.Clearances.Messages { }
 namespace ConstraintsManager.UI.ViewModels.Commands { }
 namespace ConstraintsManager.UI.ViewModels.Common.ColumnInfo { }
 namespace ConstraintsManager.UI.ViewModels.Common.Enums { }
@@ -67,7 +66,6 @@ namespace ConstraintsManager.UI.ViewModels.Rules.Physical { }
 namespace ConstraintsManager.UI.ViewModels.Shared { }
 namespace ConstraintsManager.UI.Views.Common { }
 namespace ConstraintsManager.UI.Views.Edp.Controls { }
-namespace ConstraintsManager.UI.Views.Shared { }
 namespace Melnotro.Data.Dimensional.Extensions { }
 namespace Melnotro.Dxp.Interfaces.DataModels { }
 namespace Melnotro.Edp.Interfaces.Conversion { }

@@ -11,11 +11,20 @@ namespace RT_PCB
         mtDiffPair,
         mtDiffPairClass,
         mXNet,
-        mXNetClass
+        mXNetClass,
+
+        // Values 182's files read under the names of another version.
+        None,
+        Net,
+        Class,
+        ClassAndNet,
+        PinPair,
+        ClassAndPinPair,
+        DifferentialPair
     }
     public static class TMatrixItemTypeConsts
     {
         public const TMatrixItemType First = TMatrixItemType.mtNone;
-        public const TMatrixItemType Last = TMatrixItemType.mXNetClass;
+        public const TMatrixItemType Last = TMatrixItemType.DifferentialPair;
     }
 }

@@ -7,14 +7,20 @@ namespace RT_PCB
     {
         eReferenceNetKind_Net,
         eReferenceNetKind_NetClass,
+
+        // Values 182's files read under the names of another version.
+        kReferenceNetKind_Net,
+        kReferenceNetKind_NetClass,
+        eGnetRef,
+        eRnetRef
     }
 
     /// <summary>
-    /// First and Last bracket 0 to 1 for range checks.
+    /// First and Last bracket the values for range checks.
     /// </summary>
     public static class TReferenceNetKindConsts
     {
         public const TReferenceNetKind First = TReferenceNetKind.eReferenceNetKind_Net;
-        public const TReferenceNetKind Last = TReferenceNetKind.eReferenceNetKind_NetClass;
+        public const TReferenceNetKind Last = TReferenceNetKind.eRnetRef;
     }
 }

@@ -38,12 +38,17 @@ namespace RT_SchConstraintsManager
     {
         Discrete = 0,
         Source = 1,
-        Destination = 2
+        Destination = 2,
+
+        // Values 182's files read under the names of another version.
+        kFromToRole_Discrete,
+        kFromToRole_Source,
+        kFromToRole_Destination
     }
     public static class TConstraintFromToRoleConsts
     {
         public const TConstraintFromToRole First = TConstraintFromToRole.Discrete;
-        public const TConstraintFromToRole Last = TConstraintFromToRole.Destination;
+        public const TConstraintFromToRole Last = TConstraintFromToRole.kFromToRole_Destination;
     }
     
     /// <summary>

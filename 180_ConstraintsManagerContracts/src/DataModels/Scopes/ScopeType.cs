@@ -12,5 +12,27 @@ public enum ScopeType
     xNet,
     PinPair,
     Room,
-    NetGroup
+    NetGroup,
+
+    // Values 181's and 182's files read under the names of another version.
+    AllNets,
+    BusSignalMembership,
+    Clearance,
+    ComponentType3DBody,
+    ConstraintsSettings,
+    Custom,
+    DiffPairClass,
+    DifferentialPair,
+    DifferentialPairsClass,
+    Diffpair,
+    Global,
+    Layer,
+    NetClass,
+    NetClassNet,
+    Original,
+    PinPairScope,
+    SpecctraBoardDefaultScope,
+    Unassigned,
+    XNet,
+    xSignal
 }

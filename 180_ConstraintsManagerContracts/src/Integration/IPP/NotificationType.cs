@@ -8,5 +8,10 @@ public enum NotificationType
     SelectionChanged,
     EntityChanged,
     DisplayUnitsChanged,
-    ValidationChanged
+    ValidationChanged,
+
+    // Values 181's and 182's files read under the names of another version.
+    Changed,
+    DocumentSwitched,
+    PropertiesChanged
 }

@@ -12,5 +12,9 @@ public enum ObjectType
     ElectricalNet,
     ElectricalDiffPair,
     ElectricalPinPair,
-    AllRules
+    AllRules,
+
+    // Values 181's and 182's files read under the names of another version.
+    EditorPropertiesPanel,
+    Nets
 }

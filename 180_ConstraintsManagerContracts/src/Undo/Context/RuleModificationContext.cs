@@ -25,7 +25,7 @@ public class RuleModificationContext : ModificationContext
     /// <summary>
     /// Without rule info the edit counts as one of the rules list.
     /// </summary>
-    public static RuleModificationContext Create(string description, IRuleModificationInfoBase ruleInfo, RuleType ruleType, uint ruleId, bool shouldRefresh = true)
+    public static RuleModificationContext Create(string description, IRuleModificationInfoBase ruleInfo, RuleType ruleType, uint ruleId = 0, bool shouldRefresh = true)
     {
         return ruleInfo is IRuleByScopeModificationInfo scopeInfo
             ? new ScopedRuleModificationContext(description, scopeInfo.Domain, scopeInfo.Scope, ruleType, ruleId, shouldRefresh)

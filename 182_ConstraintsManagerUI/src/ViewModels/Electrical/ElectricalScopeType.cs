@@ -15,5 +15,8 @@ public enum ElectricalScopeType
     AllxNets,
     xNetClass,
     xSignal,
-    xSignalClass
+    xSignalClass,
+
+    // A value its readers use beside these.
+    PredefinedxNetClass
 }

@@ -6,5 +6,9 @@ namespace ConstraintsManager.Contracts.DataModels.Rules.Routing;
 public enum RoutingViaType
 {
     MinMax,
-    Template
+    Template,
+
+    // Values 181's and 182's files read under the names of another version.
+    Preferred,
+    Templates
 }

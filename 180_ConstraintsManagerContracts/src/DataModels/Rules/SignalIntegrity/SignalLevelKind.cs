@@ -6,5 +6,9 @@ namespace ConstraintsManager.Contracts.DataModels.Rules.SignalIntegrity;
 public enum SignalLevelKind
 {
     LowLevel,
-    HighLevel
+    HighLevel,
+
+    // Values 181's and 182's files read under the names of another version.
+    HIGH,
+    LOW
 }

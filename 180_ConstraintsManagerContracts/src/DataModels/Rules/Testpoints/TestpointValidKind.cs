@@ -8,5 +8,11 @@ public enum TestpointValidKind
     Require,
     Invalid,
     Ignore,
-    RequireAtLeafs
+    RequireAtLeafs,
+
+    // Values 181's and 182's files read under the names of another version.
+    DontCare,
+    MustHaveTestpoint,
+    MustHaveTestpointAtLeaves,
+    MustNotHaveTestpoint
 }

@@ -1053,7 +1053,7 @@ namespace ConstraintsManager.UI.ViewModels.Electrical.DiffPair
         protected override void NavigateToProjectionSource(BaseRuleViewModel ruleViewModel)
         {
             // For the aggregation, the source is looked up for the column last requested.
-            RuleType ruleType = ruleViewModel.RuleType == RuleType.DiffPairsRangeAggregation ? this.currentActiveRuleType : ruleViewModel.RuleType;
+            RuleType ruleType = ruleViewModel.RuleType == RuleType.Aggregator ? this.currentActiveRuleType : ruleViewModel.RuleType;
 
             this.Messenger.Send(new ElectricalDiffPairsCellNavigationMessage(this, this.GetConstraintByRuleType(ruleType).Scope, ruleType));
         }
@@ -1541,7 +1541,7 @@ namespace ConstraintsManager.UI.ViewModels.Electrical.DiffPair
             IElectricalDiffPairsConstraintData defaultDiffPairsConstraint = this.document.DefaultElectricalDiffPairsConstraint;
             if (defaultDiffPairsConstraint != null && !defaultDiffPairsConstraint.RulesByTypeMap.ContainsKey(ruleVm.RuleType))
             {
-                if (ruleVm.RuleType == RuleType.DiffPairsRangeAggregation)
+                if (ruleVm.RuleType == RuleType.Aggregator)
                 {
                     // Same rule as the per-scope path. The property name picks the underlying rule
                     // that the default constraint now owns.
@@ -1585,7 +1585,7 @@ namespace ConstraintsManager.UI.ViewModels.Electrical.DiffPair
             // edits go straight to the rule data through the view model and need no re-add.
             if (constraint != null && !constraint.RulesByTypeMap.ContainsKey(ruleVm.RuleType))
             {
-                if (ruleVm.RuleType == RuleType.DiffPairsRangeAggregation)
+                if (ruleVm.RuleType == RuleType.Aggregator)
                 {
                     // For the aggregated view model, the edited property name picks which
                     // underlying rule (routing, impedance or lengths) is being overridden. A null

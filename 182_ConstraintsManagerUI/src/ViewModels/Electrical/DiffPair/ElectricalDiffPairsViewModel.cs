@@ -580,7 +580,7 @@ namespace ConstraintsManager.UI.ViewModels.Electrical.DiffPair
                     return;
 
                 var dictionary = new Dictionary<RuleType, IRuleData>();
-                if (CurrentRule.RuleType == RuleType.Undefined)
+                if (CurrentRule.RuleType == RuleType.Aggregator)
                 {
                     var aggregationRule = (CurrentRule as ElectricalDiffPairsRangeAggregationRuleViewModel);
 
@@ -789,7 +789,7 @@ namespace ConstraintsManager.UI.ViewModels.Electrical.DiffPair
         private void RemoveRule()
         {
             
-            if (CurrentRule.RuleType == RuleType.Undefined)
+            if (CurrentRule.RuleType == RuleType.Aggregator)
             {
                 if (CurrentColumn is not { } col || col < 0 || Columns.Count <= col)
                 {
@@ -820,7 +820,7 @@ namespace ConstraintsManager.UI.ViewModels.Electrical.DiffPair
                 return true;
             }
 
-            if (CurrentRule.RuleType == RuleType.Undefined)
+            if (CurrentRule.RuleType == RuleType.Aggregator)
             {
                 if (CurrentColumn is not { } col || col < 0 || Columns.Count <= col)
                 {

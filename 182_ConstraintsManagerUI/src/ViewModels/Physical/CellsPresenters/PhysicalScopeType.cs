@@ -15,4 +15,7 @@ public enum PhysicalScopeType
     xNet,
     xNetClass,
     Room,
+
+    // A value its readers use beside these.
+    Nets
 }

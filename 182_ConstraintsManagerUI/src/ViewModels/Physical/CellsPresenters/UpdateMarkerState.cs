@@ -7,5 +7,12 @@ internal enum UpdateMarkerState
 {
     OutOfDate,
     UpToDate,
-    ReadOnly
+    ReadOnly,
+
+    // Values its readers use beside these.
+    Failure,
+    NonSynchronized,
+    NotSynchronized,
+    Success,
+    Synchronized
 }
