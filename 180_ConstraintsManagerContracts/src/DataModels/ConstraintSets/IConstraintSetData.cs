@@ -9,5 +9,10 @@ public interface IConstraintSetData
     Guid Identity { get; }
     string Name { get; }
     ConstraintSetType Type { get; }
+
+    /// <summary>
+    /// The board the set was taken from; empty for a set that belongs to no board.
+    /// </summary>
+    string OriginBoard { get; set; }
     void GenerateNewIdentity();
 }

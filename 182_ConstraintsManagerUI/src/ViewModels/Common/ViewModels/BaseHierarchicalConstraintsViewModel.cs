@@ -76,7 +76,7 @@ namespace ConstraintsManager.UI.ViewModels.Common.ViewModels
         /// </summary>
         protected Dictionary<IScopeData, HashSet<IScopeData>> LogicalHierarchy { get; set; } = new Dictionary<IScopeData, HashSet<IScopeData>>();
 
-        protected Dictionary<string, RuleType> ColumnToRuleTypeMap { get; } = new Dictionary<string, RuleType>();
+        public Dictionary<string, RuleType> ColumnToRuleTypeMap { get; } = new Dictionary<string, RuleType>();
 
         protected Dictionary<RuleType, string> RuleTypeToColumnMap { get; } = new Dictionary<RuleType, string>();
 
