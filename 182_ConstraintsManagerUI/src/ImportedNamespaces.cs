@@ -55,7 +55,6 @@ namespace ConstraintsManager.UI.ViewModels.Common.HelpSource { }
 namespace ConstraintsManager.UI.ViewModels.Common.Interfaces { }
 namespace ConstraintsManager.UI.ViewModels.Common.LocalPresenters { }
 namespace ConstraintsManager.UI.ViewModels.Common.ObjectsSelect { }
-namespace ConstraintsManager.UI.ViewModels.Common.Rules.Electrical.CellPresenters { }
 namespace ConstraintsManager.UI.ViewModels.Common.Rules.Electrical.CellPresenters.Helpers { }
 namespace ConstraintsManager.UI.ViewModels.Common.Rules.Special { }
 namespace ConstraintsManager.UI.ViewModels.Common.Services { }
@@ -70,4 +69,3 @@ namespace Melnotro.Data.Dimensional.Extensions { }
 namespace Melnotro.Dxp.Interfaces.DataModels { }
 namespace Melnotro.Edp.Interfaces.Conversion { }
 namespace Melnotro.Edp.Models.Ecs { }
-namespace Melnotro.Edp.UI.Controls { }

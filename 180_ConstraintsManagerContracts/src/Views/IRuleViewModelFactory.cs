@@ -7,7 +7,7 @@ public interface IRuleViewModelFactory
     /// <summary>
     /// The info provider lets the rule view model describe its changes for undo.
     /// </summary>
-    IRuleViewModel Construct(IRuleData ruleData,IRuleInfoProvider ruleInfoProvider);
+    IRuleViewModel Construct(IRuleData ruleData, IRuleInfoProvider ruleInfoProvider = null);
     /// <summary>
     /// Registers grid columns for one rule type.
     /// </summary>

@@ -85,7 +85,7 @@ namespace ConstraintsManager.UI.Factories
         /// This builds one editable row model for a single rule. The repository, messenger and undo
         /// manager given to this factory are shared by every row it builds.
         /// </summary>
-        public IRuleViewModel Construct(IRuleData ruleData, IRuleInfoProvider ruleInfoProvider)
+        public IRuleViewModel Construct(IRuleData ruleData, IRuleInfoProvider ruleInfoProvider = null)
         {
             // When no feature-support provider has been assigned, rows are built as editable. The
             // flag is read once per call, so a row keeps the mode it was built with even if the

@@ -556,6 +556,12 @@ public interface IRulesRepository
 	bool ClearanceItemGetOverridden(IClearanceData ruleData, ObjectClearanceType fromType, ObjectClearanceType toType);
 
 	void ClearanceItemSetOverridden([UndoItem] IClearanceData ruleData, ObjectClearanceType fromType, ObjectClearanceType toType, bool value, bool isAdvanced);
+
+	/// <summary>
+	/// The same change, made while the document's modification tracking and undo are not to record it.
+	/// </summary>
+	[IgnoreTrackModification]
+	void ClearanceItemSetOverriddenWithoutModification(IClearanceData ruleData, ObjectClearanceType fromType, ObjectClearanceType toType, bool value, bool isAdvanced);
     
 	/// <summary>
 	/// No [UndoItem] parameter, unlike the neighbouring clearance setters.

@@ -17,7 +17,7 @@ public sealed class ClearanceModificationContext : ModificationContext
 
     public IReadOnlyList<(IScopeData Scope, IScopeData RuleScope)> Scopes { get; }
 
-    public static ClearanceModificationContext Create(string description, DataDomain domain, IScopeData scope, IScopeData ruleScope) =>
+    public static ClearanceModificationContext Create(string description, DataDomain domain, IScopeData scope, IScopeData ruleScope, bool isCompoundContext = false) =>
         new ClearanceModificationContext(description, domain, new[] { (scope, ruleScope) });
 
     public static ClearanceModificationContext Create(string description, DataDomain domain, IEnumerable<(IScopeData Scope, IScopeData RuleScope)> scopes) =>

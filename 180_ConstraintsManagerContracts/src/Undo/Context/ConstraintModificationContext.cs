@@ -6,7 +6,8 @@ namespace ConstraintsManager.Contracts.Undo.Context;
 
 /// <summary>
 /// An edit of the constraints of scopes (a constraint set assigned, detached or edited, rules
-/// removed); IsConstraintSetModified tells that the set itself was edited.
+/// removed). A context of an edit of the set itself (isCompoundContext: the edit runs as one
+/// compound transaction) has IsConstraintSetModified set.
 /// </summary>
 public sealed class ConstraintModificationContext : ModificationContext
 {
@@ -21,11 +22,11 @@ public sealed class ConstraintModificationContext : ModificationContext
 
     public bool IsConstraintSetModified { get; }
 
-    public static ConstraintModificationContext Create(string description, DataDomain domain, IScopeData scope, bool isConstraintSetModified = false) =>
-        new ConstraintModificationContext(description, domain, new[] { scope }, isConstraintSetModified);
+    public static ConstraintModificationContext Create(string description, DataDomain domain, IScopeData scope, bool isCompoundContext = false) =>
+        new ConstraintModificationContext(description, domain, new[] { scope }, isCompoundContext);
 
-    public static ConstraintModificationContext Create(string description, DataDomain domain, IEnumerable<IScopeData> scopes, bool isConstraintSetModified = false) =>
-        new ConstraintModificationContext(description, domain, scopes.ToList(), isConstraintSetModified);
+    public static ConstraintModificationContext Create(string description, DataDomain domain, IEnumerable<IScopeData> scopes, bool isCompoundContext = false) =>
+        new ConstraintModificationContext(description, domain, scopes.ToList(), isCompoundContext);
 
     public override bool IsSpecific() => true;
 

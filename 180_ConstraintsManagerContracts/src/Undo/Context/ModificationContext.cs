@@ -24,4 +24,25 @@ public abstract class ModificationContext : IModificationContext
     public abstract bool IsSpecific();
 
     public abstract void ReportAnalytics(IAnalyticsService analyticsService, Operation operationType);
+
+    /// <summary>
+    /// A context for an edit of a domain as a whole (a constraint set saved ...).
+    /// </summary>
+    public static ModificationContext Create(string description, DataDomain domain, bool shouldRefresh = true) =>
+        new DomainModificationContext(description, domain, shouldRefresh);
+
+    private sealed class DomainModificationContext : ModificationContext
+    {
+        public DomainModificationContext(string description, DataDomain domain, bool shouldRefresh)
+            : base(description, domain, shouldRefresh)
+        {
+        }
+
+        public override bool IsSpecific() => false;
+
+        public override void ReportAnalytics(IAnalyticsService analyticsService, Operation operationType)
+        {
+            analyticsService?.TrackFeature(operationType.ToString(), Domain.ToString());
+        }
+    }
 }

@@ -26,7 +26,7 @@ namespace ConstraintsManager.UI.ViewModels.Clearances
 
         private readonly ObjectClearanceType currentClearanceType;
         private readonly Action linkedItemsChangedCallback;
-        private readonly List<ClearanceItemViewModel> linkedClearanceItems = new();
+        private readonly List<Common.Rules.Electrical.ClearanceItemViewModel> linkedClearanceItems = new();
 
         private bool suspendUpdate;
 
@@ -269,7 +269,7 @@ namespace ConstraintsManager.UI.ViewModels.Clearances
             UpdateRangeItems();
         }
 
-        private void RemoveLinkedItemAndUnsubscribe(ClearanceItemViewModel clearanceItem)
+        private void RemoveLinkedItemAndUnsubscribe(Common.Rules.Electrical.ClearanceItemViewModel clearanceItem)
         {
             // The handler is detached only when the item was actually linked, so unregistering the
             // same rule twice is harmless.
@@ -279,7 +279,7 @@ namespace ConstraintsManager.UI.ViewModels.Clearances
             }
         }
 
-        private void UpdateRangeValues(ClearanceItemViewModel clearanceItem)
+        private void UpdateRangeValues(Common.Rules.Electrical.ClearanceItemViewModel clearanceItem)
         {
             // The first linked item starts the ranges afresh, so leftovers from an earlier
             // selection cannot widen them; every later item only extends them.
@@ -295,7 +295,7 @@ namespace ConstraintsManager.UI.ViewModels.Clearances
             }
         }
 
-        private void UpdateRangeValuesImpl(ClearanceItemViewModel clearanceItem)
+        private void UpdateRangeValuesImpl(Common.Rules.Electrical.ClearanceItemViewModel clearanceItem)
         {
 
             TrackRange.AddRangeItem(clearanceItem.Track);
@@ -305,7 +305,7 @@ namespace ConstraintsManager.UI.ViewModels.Clearances
             CopperRange.AddRangeItem(clearanceItem.Copper);
         }
 
-        private void InitializeRangeValues(ClearanceItemViewModel clearanceItem)
+        private void InitializeRangeValues(Common.Rules.Electrical.ClearanceItemViewModel clearanceItem)
         {
             TrackRange.Initialize(clearanceItem.Track);
             SmdPadRange.Initialize(clearanceItem.SmdPad);
@@ -314,7 +314,7 @@ namespace ConstraintsManager.UI.ViewModels.Clearances
             CopperRange.Initialize(clearanceItem.Copper);
         }
 
-        private void AddLinkedItemAndSubscribe(ClearanceItemViewModel clearanceItem)
+        private void AddLinkedItemAndSubscribe(Common.Rules.Electrical.ClearanceItemViewModel clearanceItem)
         {
             // No duplicate check: registering the same rule twice links and subscribes its item
             // twice, and its values are counted twice.

@@ -22,6 +22,8 @@ namespace ConstraintsManager.UI.ViewModels.Clearances
 
         public string Name => layer.LayerName;
 
+        public LayerType LayerType => layer.LayerType;
+
         public bool IsPredefined => layer.LayerType is LayerType.AllLayers or LayerType.InnerLayers or LayerType.OuterLayers;
 
         public int SortValue => IsPredefined ? 0 : layer.Order;

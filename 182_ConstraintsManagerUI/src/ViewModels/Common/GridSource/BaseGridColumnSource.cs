@@ -45,6 +45,11 @@ namespace ConstraintsManager.UI.ViewModels.Common.GridSource
 
         protected IFeatureSupportInfoProvider FeatureSupportInfoProvider { get; }
 
+        /// <summary>
+        /// While set, value changes of the rows do not update the values gathered from them.
+        /// </summary>
+        public bool IsUpdateSuspended { get; set; }
+
         public bool IsReadOnly
         {
             get => isReadOnly;
@@ -166,6 +171,21 @@ namespace ConstraintsManager.UI.ViewModels.Common.GridSource
         }
 
         /// <summary>
+        /// Selects the value cells of a row (every column but the first, which names the row).
+        /// </summary>
+        protected void SelectRow(int row)
+        {
+            var cells = new int[Math.Max(Columns.Count - 1, 0), 2];
+            for (var column = 1; column < Columns.Count; column++)
+            {
+                cells[column - 1, 0] = row;
+                cells[column - 1, 1] = column;
+            }
+
+            SelectCells(cells);
+        }
+
+        /// <summary>
         /// Selects the cells given as [i, 0] row and [i, 1] column.
         /// </summary>
         protected void SelectCells(int[,] cells)
@@ -185,11 +205,37 @@ namespace ConstraintsManager.UI.ViewModels.Common.GridSource
 
         protected void ClearColumns() => state.ClearColumns();
 
+        IGridColumn IGridColumnSource.RegisterTextColumn<TSource, TProperty>(Expression<Func<TSource, TProperty>> expression, string displayName,
+            IGridCellValueConverter converter, int? width, Expression<Func<TSource, bool>> isReadonlyCondition, bool isHighlighted)
+        {
+            return RegisterTextColumn(expression, displayName, converter, width, isReadonlyCondition, isHighlighted);
+        }
+
         public IGridColumn RegisterTextColumn<TSource, TProperty>(Expression<Func<TSource, TProperty>> expression, string displayName,
             IGridCellValueConverter converter = null, int? width = DefaultColumnWidth,
-            Expression<Func<TSource, bool>> isReadonlyCondition = null, bool isHighlighted = false)
+            Expression<Func<TSource, bool>> isReadonlyCondition = null, bool isHighlighted = false, bool isUpdateSourceOnEveryChange = true)
         {
-            return AddColumn(GridModelState.CreateColumn(expression, displayName, GridCellEditorType.Text, converter, width, isReadonlyCondition, isHighlighted));
+            return AddColumn(GridModelState.CreateColumn(expression, displayName, GridCellEditorType.Text, converter, width, isReadonlyCondition, isHighlighted,
+                isUpdateSourceOnEveryChange: isUpdateSourceOnEveryChange));
+        }
+
+        /// <summary>
+        /// A text column over a property of the row items.
+        /// </summary>
+        public IGridColumn RegisterTextColumn<TProperty>(Expression<Func<TEntity, TProperty>> expression, string displayName,
+            IGridCellValueConverter converter = null, int? width = DefaultColumnWidth,
+            Expression<Func<TEntity, bool>> isReadonlyCondition = null, bool isHighlighted = false)
+        {
+            return RegisterTextColumn<TEntity, TProperty>(expression, displayName, converter, width, isReadonlyCondition, isHighlighted);
+        }
+
+        /// <summary>
+        /// A read-only text column over a property of the row items.
+        /// </summary>
+        public IGridColumn RegisterReadOnlyColumn(Expression<Func<TEntity, string>> expression, string displayName,
+            IGridCellValueConverter converter = null, int? width = DefaultColumnWidth)
+        {
+            return RegisterReadOnlyColumn<TEntity>(expression, displayName, converter, width);
         }
 
         public IGridColumn RegisterBoolColumn<TSource>(Expression<Func<TSource, bool>> expression, string displayName,

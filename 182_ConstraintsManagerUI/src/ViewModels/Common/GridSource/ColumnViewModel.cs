@@ -31,6 +31,14 @@ namespace ConstraintsManager.UI.ViewModels.Common.GridSource
         public abstract string FieldName { get; }
         public bool IsContentHighlighted { get; set; } = false;
         /// <summary>
+        /// The column is sized to its content.
+        /// </summary>
+        public bool IsBestFit { get; set; } = true;
+        /// <summary>
+        /// A cell's text is written to the row item while it is typed, not only when the edit ends.
+        /// </summary>
+        public bool IsUpdateSourceOnEveryChange { get; set; } = true;
+        /// <summary>
         /// Falls back from the header text to the address, then to the literal "Scope" when both
         /// are null.
         /// </summary>

@@ -71,11 +71,15 @@ namespace ConstraintsManager.UI.ViewModels.Common.GridSource
             IGridCellValueConverter converter,
             int? defaultWidth,
             Expression<Func<TEntity, bool>> isReadonlyCondition,
-            bool isHighlighted = false)
+            bool isHighlighted = false,
+            bool isBestFit = true,
+            bool isUpdateSourceOnEveryChange = true)
         {
             return new ColumnViewModel<TEntity, TProperty>(expression, null, displayName, editorType, defaultWidth, converter, isReadonlyCondition)
             {
-                IsContentHighlighted = isHighlighted
+                IsContentHighlighted = isHighlighted,
+                IsBestFit = isBestFit,
+                IsUpdateSourceOnEveryChange = isUpdateSourceOnEveryChange
             };
         }
 

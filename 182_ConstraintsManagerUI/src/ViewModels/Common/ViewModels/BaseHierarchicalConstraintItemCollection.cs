@@ -28,7 +28,7 @@ public class BaseHierarchicalConstraintItemCollection<TEntity> : ObservableColle
     public override void SetCapacity(int capacity)
     {
         base.SetCapacity(capacity);
-        indexByScope.EnsureCapacity(capacity);
+        // net48's Dictionary cannot be given more room once made; it grows as scopes are added.
     }
 
     protected override void ClearItems()

@@ -420,9 +420,10 @@ namespace ConstraintsManager.UI.ViewModels.Common.ViewModels
         protected void RegisterRowNumberColumn() => AddColumn(new RowNumberColumnViewModel());
 
         protected ColumnViewModel RegisterTextColumn<TSource, TProperty>(Expression<Func<TSource, TProperty>> expression, string displayName,
-            IGridCellValueConverter converter = null, int? width = DefaultColumnWidth, Expression<Func<TSource, bool>> isReadonlyCondition = null)
+            IGridCellValueConverter converter = null, int? width = DefaultColumnWidth, Expression<Func<TSource, bool>> isReadonlyCondition = null,
+            bool isBestFit = true)
         {
-            return AddColumn(GridModelState.CreateColumn(expression, displayName, GridCellEditorType.Text, converter, width, isReadonlyCondition));
+            return AddColumn(GridModelState.CreateColumn(expression, displayName, GridCellEditorType.Text, converter, width, isReadonlyCondition, isBestFit: isBestFit));
         }
 
         protected ColumnViewModel RegisterEnumColumn<TSource, TProperty>(Expression<Func<TSource, TProperty>> expression, string displayName,

@@ -22,13 +22,13 @@ namespace ConstraintsManager.UI.ViewModels.Common.Rules.Electrical
         public bool AllowShelved
         {
             get => RuleData.AllowShelved;
-            set => SetValueInTransaction(value, (data, val) => Repository.Rules.UnpouredPolygonSetAllowShelved(data, val), Resources.UndoCmdDesc_Electrical_UnpouredPolygonAllowShelved);
+            set => SetValueInTransaction(value, (data, val) => Repository.Rules.SetUnpouredPolygonAllowShelved(data, val), Resources.UndoCmdDesc_Electrical_UnpouredPolygonAllowShelved);
         }
 
         public bool AllowModified
         {
             get => RuleData.AllowModified;
-            set => SetValueInTransaction(value, (data, val) => Repository.Rules.UnpouredPolygonSetAllowModified(data, val), Resources.UndoCmdDesc_Electrical_UnpouredPolygonAllowModified);
+            set => SetValueInTransaction(value, (data, val) => Repository.Rules.SetUnpouredPolygonAllowModified(data, val), Resources.UndoCmdDesc_Electrical_UnpouredPolygonAllowModified);
         }
     }
 }

@@ -40,6 +40,7 @@ namespace ConstraintsManager.UI.ViewModels.Common.Rules.HighSpeed
             {
                 return RuleData.StubLength;
             }
+            set => SetValue(value, (data, val) => Repository.Rules.SetBackDrillingStubLength(data, val));
         }
 
         public LengthValue OverSize

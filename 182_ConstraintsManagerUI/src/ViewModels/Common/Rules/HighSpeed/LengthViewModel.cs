@@ -42,15 +42,35 @@ internal sealed class LengthViewModel : BaseRuleViewModel<ILengthData>, ITrackab
     {
     }
 
-    public LengthValue Minimum => RuleData.Minimum;
+    public LengthValue Minimum
+    {
+        get => RuleData.Minimum;
+        set => SetValue(value, (data, val) => Repository.Rules.SetLengthMinimum(data, val));
+    }
 
-    public LengthValue Maximum => RuleData.Maximum;
+    public LengthValue Maximum
+    {
+        get => RuleData.Maximum;
+        set => SetValue(value, (data, val) => Repository.Rules.SetLengthMaximum(data, val));
+    }
 
-    public TimePicosecondValue MaximumDelay => RuleData.MaximumDelay;
+    public TimePicosecondValue MaximumDelay
+    {
+        get => RuleData.MaximumDelay;
+        set => SetValue(value, (data, val) => Repository.Rules.SetLengthMaximumDelay(data, val));
+    }
     
-    public TimePicosecondValue MinimumDelay => RuleData.MinimumDelay;
+    public TimePicosecondValue MinimumDelay
+    {
+        get => RuleData.MinimumDelay;
+        set => SetValue(value, (data, val) => Repository.Rules.SetLengthMinimumDelay(data, val));
+    }
 
-    public bool UseDelayUnits => RuleData.UseDelayUnits;
+    public bool UseDelayUnits
+    {
+        get => RuleData.UseDelayUnits;
+        set => SetValue(value, (data, val) => Repository.Rules.SetLengthUseDelayUnits(data, val));
+    }
 
     /// <summary>
     /// True when the active range is inverted; equal bounds are valid, so a single value such as 5

@@ -36,11 +36,23 @@ internal class MatchedLengthsViewModel : BaseRuleViewModel<IMatchedLengthsData>
         AvailableSignals.Add(MatchedLengthSignalsViewModel.Empty);
     }
     //=== General Settings ====//
-    public LengthValue Tolerance => RuleData.Tolerance;
-    public TimePicosecondValue Delay => RuleData.Delay;
+    public LengthValue Tolerance
+    {
+        get => RuleData.Tolerance;
+        set => SetValue(value, (data, val) => Repository.Rules.SetMatchedLengthsTolerance(data, val));
+    }
+    public TimePicosecondValue Delay
+    {
+        get => RuleData.Delay;
+        set => SetValue(value, (data, val) => Repository.Rules.SetMatchedLengthsDelay(data, val));
+    }
     public bool WithinDiffPairLength => RuleData.WithinDiffPairLength;
 
-    public bool UseDelayUnits => RuleData.UseDelayUnits;
+    public bool UseDelayUnits
+    {
+        get => RuleData.UseDelayUnits;
+        set => SetValue(value, (data, val) => Repository.Rules.SetMatchedLengthsUseDelayUnits(data, val));
+    }
 
     //=== Source/Target pair setup ====//
     public MatchedLengthSignalsViewModel SourceTarget
@@ -56,10 +68,26 @@ internal class MatchedLengthsViewModel : BaseRuleViewModel<IMatchedLengthsData>
         }
     }
 
-    public bool PhaseMatching => RuleData.PhaseMatching;
-    public LengthValue PhaseTolerance => RuleData.PhaseTolerance;
-    public TimePicosecondValue PhaseDelayTolerance => RuleData.PhaseDelayTolerance;
-    public LengthValue PhaseDistance => RuleData.PhaseDistance;
+    public bool PhaseMatching
+    {
+        get => RuleData.PhaseMatching;
+        set => SetValue(value, (data, val) => Repository.Rules.SetMatchedLengthsPhaseMatching(data, val));
+    }
+    public LengthValue PhaseTolerance
+    {
+        get => RuleData.PhaseTolerance;
+        set => SetValue(value, (data, val) => Repository.Rules.SetMatchedLengthsPhaseTolerance(data, val));
+    }
+    public TimePicosecondValue PhaseDelayTolerance
+    {
+        get => RuleData.PhaseDelayTolerance;
+        set => SetValue(value, (data, val) => Repository.Rules.SetMatchedLengthsPhaseDelayTolerance(data, val));
+    }
+    public LengthValue PhaseDistance
+    {
+        get => RuleData.PhaseDistance;
+        set => SetValue(value, (data, val) => Repository.Rules.SetMatchedLengthsPhaseDistance(data, val));
+    }
 
     /// <summary>
     /// Should the check be made or not

@@ -33,7 +33,11 @@ internal sealed class MaximumViaCountViewModel : BaseRuleViewModel<IMaximumViaCo
     {
     }
 
-    public int ViaCount => RuleData.ViaCount;
+    public int ViaCount
+    {
+        get => RuleData.ViaCount;
+        set => SetValue(value, (data, val) => Repository.Rules.SetMaximumViaCountViaCount(data, val));
+    }
 
     /// <summary>
     /// Summary is the plain count, for example "4".

@@ -24,5 +24,9 @@ internal sealed class StubLengthViewModel : BaseRuleViewModel<IStubLengthData>
     {
     }
 
-    public LengthValue Length => RuleData.Length;
+    public LengthValue Length
+    {
+        get => RuleData.Length;
+        set => SetValue(value, (data, val) => Repository.Rules.SetStubLengthLength(data, val));
+    }
 }

@@ -66,6 +66,7 @@ namespace ConstraintsManager.UI.ViewModels.Common.Rules.Manufacturing
             {
                 return RuleData.Minimum;
             }
+            set => SetValue(value, (data, val) => Repository.Rules.HoleSizeSetMinimum(data, val));
         }
 
         public string MaximumValue
@@ -112,6 +113,7 @@ namespace ConstraintsManager.UI.ViewModels.Common.Rules.Manufacturing
             {
                 return RuleData.Maximum;
             }
+            set => SetValue(value, (data, val) => Repository.Rules.HoleSizeSetMaximum(data, val));
         }
 
         public RelativePercentValue MinimumPercents
@@ -120,6 +122,7 @@ namespace ConstraintsManager.UI.ViewModels.Common.Rules.Manufacturing
             {
                 return RuleData.MinimumPercents;
             }
+            set => SetValue(value, (data, val) => Repository.Rules.HoleSizeSetMinimumPercents(data, val));
         }
 
         public RelativePercentValue MaximumPercents
@@ -128,6 +131,7 @@ namespace ConstraintsManager.UI.ViewModels.Common.Rules.Manufacturing
             {
                 return RuleData.MaximumPercents;
             }
+            set => SetValue(value, (data, val) => Repository.Rules.HoleSizeSetMaximumPercents(data, val));
         }
 
         public HoleSizeMeasurementMethod MeasurementMethod

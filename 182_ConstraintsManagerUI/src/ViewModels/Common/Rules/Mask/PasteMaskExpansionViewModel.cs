@@ -21,7 +21,11 @@ namespace ConstraintsManager.UI.ViewModels.Common.Rules.Mask
         {
         }
 
-        public LengthValue Expansion => RuleData.Expansion;
+        public LengthValue Expansion
+        {
+            get => RuleData.Expansion;
+            set => SetValue(value, (data, val) => Repository.Rules.PasteMaskExpansionSetExpansion(data, val));
+        }
 
         public bool UsePaste => RuleData.UsePaste;
 
@@ -51,7 +55,11 @@ namespace ConstraintsManager.UI.ViewModels.Common.Rules.Mask
 
         public bool UsePercents => MeasurementMethod == MaskMeasurementMethod.Percent;
 
-        public RelativePercentValue Percents => RuleData.Percents;
+        public RelativePercentValue Percents
+        {
+            get => RuleData.Percents;
+            set => SetValue(value, (data, val) => Repository.Rules.PasteMaskExpansionSetPercents(data, val));
+        }
 
         public string ExpansionValue
         {

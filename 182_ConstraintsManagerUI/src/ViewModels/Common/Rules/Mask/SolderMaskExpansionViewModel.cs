@@ -36,8 +36,8 @@ namespace ConstraintsManager.UI.ViewModels.Common.Rules.Mask
                 // bottom tenting together.
                 ExecuteInTransaction(value, Resources.UndoCmdDesc_Mask_SolderMaskExpansionTopTenting, () =>
                 {
-                    Repository.Rules.SolderMaskExpansionSetEnableTentingTop(RuleData, value);
-                    Repository.Rules.SolderMaskExpansionSetEnableTentingBottom(RuleData, value);
+                    Repository.Rules.SolderMaskExpansionSetTentingTop(RuleData, value);
+                    Repository.Rules.SolderMaskExpansionSetTentingBottom(RuleData, value);
                 });
             }
         }

@@ -47,6 +47,7 @@ namespace ConstraintsManager.UI.ViewModels.Common.Rules.Placement
         public VerticalClearanceMode VerticalMode
         {
             get { return RuleData.VerticalMode; }
+            set => SetValue(value, (data, val) => Repository.Rules.SetComponentClearanceVerticalMode(data, val));
         }
 
         /// <summary>

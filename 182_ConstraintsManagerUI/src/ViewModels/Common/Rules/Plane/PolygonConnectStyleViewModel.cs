@@ -102,7 +102,7 @@ namespace ConstraintsManager.UI.ViewModels.Common.Rules.Plane
             {
                 ExecuteInTransaction(value, Resources.UndoCmdDesc_Physical_PolygonConnectStyleIsAdvanced, () =>
                 {
-                    Repository.Rules.PolygonConnectStyleAdvancedEnable(RuleData, value);
+                    Repository.Rules.PolygonConnectStyleSetAdvanced(RuleData, value);
                     // An empty property name tells WPF bindings that every property on the child
                     // has changed; switching advanced mode can change any value a child shows.
                     thpad.RaisePropertyChanged(string.Empty);

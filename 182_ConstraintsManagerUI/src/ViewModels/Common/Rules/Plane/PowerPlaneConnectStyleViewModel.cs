@@ -78,6 +78,7 @@ namespace ConstraintsManager.UI.ViewModels.Common.Rules.Plane
         public ConductorsCountType ConductorsCount
         {
             get { return RuleData.ConductorsCount; }
+            set => SetValue(value, (data, val) => Repository.Rules.PowerPlaneConnectStyleSetConductorsCount(data, val));
         }
 
         public PlaneConnectStyle PadStyle

@@ -574,7 +574,11 @@ namespace ConstraintsManager.UI.ViewModels.Common.Rules.Routing
             }
         }
 
-        public LengthValue MaximumUncoupledLength => RuleData.MaximumUncoupledLength;
+        public LengthValue MaximumUncoupledLength
+        {
+            get => RuleData.MaximumUncoupledLength;
+            set => SetValue(value, (data, val) => Repository.Rules.DiffPairsSetMaximumUncoupledLength(data, val));
+        }
 
         public bool UseImpedanceProfile => RuleData.UseImpedanceProfile;
 
