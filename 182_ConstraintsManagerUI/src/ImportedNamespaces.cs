@@ -7,7 +7,6 @@ namespace ConstraintsManager.Contracts.Constants { }
 namespace ConstraintsManager.Contracts.Converters { }
 namespace ConstraintsManager.Contracts.CrossProbe { }
 namespace ConstraintsManager.Contracts.DataAccess { }
-namespace ConstraintsManager.Contracts.DataModels.Comparers { }
 namespace ConstraintsManager.Contracts.DataModels.DataDomains { }
 namespace ConstraintsManager.Contracts.DataModels.ElectricalGraph { }
 namespace ConstraintsManager.Contracts.DataModels.Helpers { }

@@ -40,6 +40,7 @@ using ConstraintsManager.UI.ViewModels.Common.Rules.HighSpeed;
 using ConstraintsManager.UI.ViewModels.Common.Rules.Routing;
 using ConstraintsManager.UI.ViewModels.Common.Rules.ScopeExpressions;
 using ConstraintsManager.UI.ViewModels.Common.ScopeExpressions;
+using ConstraintsManager.UI.ViewModels.Electrical;
 using ConstraintsManager.UI.Views.Shared;
 using DevExpress.Xpf.Grid;
 using ConstraintsManager.UI.Undo;

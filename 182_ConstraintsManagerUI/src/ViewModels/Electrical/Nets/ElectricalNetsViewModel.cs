@@ -967,7 +967,7 @@ namespace ConstraintsManager.UI.ViewModels.Electrical.Nets
             // All generated groups are added inside one undo transaction.
             using (UndoManager.StartTransaction(context))
             {
-                IGeneratedConstraintsData<IConstraintXNetData> xNets = BaseServices.ConstraintObjectsGenerator.GenerateXNets(netMembersList);
+                IEnumerable<IConstraintXNetData> xNets = BaseServices.ConstraintObjectsGenerator.GenerateXNets(netMembersList);
 
                 foreach (IConstraintXNetData xNetData in xNets)
                 {
