@@ -1,9 +1,7 @@
 // Namespaces that files of this part import and that hold no type these files use; declared here
 // so that their using directives resolve.
 namespace ConstraintsManager.Contracts.Commands.BackwardCompatibility { }
-namespace ConstraintsManager.Contracts.Common.Documents.Extensions { }
 namespace ConstraintsManager.Contracts.Configuration { }
-namespace ConstraintsManager.Contracts.Constants { }
 namespace ConstraintsManager.Contracts.Converters { }
 namespace ConstraintsManager.Contracts.CrossProbe { }
 namespace ConstraintsManager.Contracts.DataAccess { }

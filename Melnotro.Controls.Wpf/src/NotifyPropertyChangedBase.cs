@@ -51,6 +51,15 @@ namespace Melnotro.Controls.Wpf
             return true;
         }
 
+        /// <summary>As <see cref="Set{T}"/>, then runs <paramref name="onChanged"/> with the new value when it changed.</summary>
+        protected bool SetAndRun<T>(ref T field, T value, Action<T> onChanged, [CallerMemberName] string propertyName = null)
+        {
+            if (!Set(ref field, value, propertyName))
+                return false;
+            onChanged?.Invoke(value);
+            return true;
+        }
+
         /// <summary>As <see cref="Set{T}"/>, then starts <paramref name="onChanged"/> when the value changed.</summary>
         protected bool SetAndRunTask<T>(ref T field, T value, Func<Task> onChanged, [CallerMemberName] string propertyName = null)
         {

@@ -1502,6 +1502,8 @@ namespace Melnotro.Data.Dimensional
 
         public string ToString(string format, bool insertSpace) => ((DimValue)this).ToString(format, insertSpace);
 
+        public string ToString(string format) => this.ToString(format, false);
+
         public string ToString(string format, IFormatProvider provider) => ((DimValue)this).ToString(format, provider);
 
         public string ToInvariantAsIsString() => ((DimValue)this).ToInvariantAsIsString();

@@ -48,4 +48,15 @@ public interface IGridColumnSource
         string displayName,
         IGridCellValueConverter converter = null, 
         int? defaultWidth = 150);
+
+    /// <summary>
+    /// A column whose cells offer the values of a list each row gives (sourceListExpression).
+    /// </summary>
+    IGridColumn RegisterListColumn<TEntity, TProperty>(
+        Expression<Func<TEntity, TProperty>> expression,
+        Expression<Func<TEntity, List<TProperty>>> sourceListExpression,
+        string displayName,
+        IGridCellValueConverter converter = null,
+        int? defaultWidth = 150,
+        Expression<Func<TEntity, bool>> isReadonlyCondition = null);
 }

@@ -15,16 +15,16 @@ public static class DXPHelper
     public static bool IsPCBRulesCheckReturnPathViaAvailable()
     {
         // These feature flags count as unavailable unless the host enables them.
-        return DXP.GlobalVars.Client.GetInternalOptions().ReadFeatureBoolean("PCB.Rules.CheckReturnPathVia", defaultValue: false);
+        return DXP.GlobalVars.Client.GetInternalOptions().ReadFeatureBoolean("PCB.Rules.CheckReturnPathVia", false);
     }
 
     public static bool IsPCBRulesDiffpairPhaseMatchingAvailable()
     {
-        return DXP.GlobalVars.Client.GetInternalOptions().ReadFeatureBoolean("PCB.Rules.DiffpairPhaseMatching", defaultValue: false);
+        return DXP.GlobalVars.Client.GetInternalOptions().ReadFeatureBoolean("PCB.Rules.DiffpairPhaseMatching", false);
     }
     
     public static bool IsPCBRulesCheckReturnPathViaDetectionAvailable()
     {
-        return DXP.GlobalVars.Client.GetInternalOptions().ReadFeatureBoolean("PCB.Rules.ReturnPathViaDetection", defaultValue: false);
+        return DXP.GlobalVars.Client.GetInternalOptions().ReadFeatureBoolean("PCB.Rules.ReturnPathViaDetection", false);
     }
 }

@@ -92,8 +92,8 @@ namespace ConstraintsManager.UI.ViewModels
             baseServices.Messenger.Register<LoadedViewMessage>(this, OnLoadedView);
             baseServices.Messenger.Register<ActivateDomainViewMessage>(this, OnActivateDomainViewMessage);
             baseServices.Messenger.Register<UndoExecutedMessage>(this, OnUndoExecuted);
-            CommandProxy.RegisterCommand(nameof(ShowDefaultValues), new SimpleCommand(ChangeShowDefaultValues), GetShowDefaultValuesState());
-            CommandProxy.RegisterCommand(nameof(ShowOnlyObjectsCustomValues), new SimpleCommand(ChangeShowOnlyObjectsCustomValuesCommand), GetShowOnlyObjectsCustomValuesCommandState());
+            CommandProxy.RegisterCommand("ShowDefaultValues", new SimpleCommand(ChangeShowDefaultValues), GetShowDefaultValuesState());
+            CommandProxy.RegisterCommand("ShowOnlyObjectsCustomValues", new SimpleCommand(ChangeShowOnlyObjectsCustomValuesCommand), GetShowOnlyObjectsCustomValuesCommandState());
 
             // The stack selector exists only when the feature is supported. A null Stacks hides
             // it, through IsStacksVisible.
@@ -1342,7 +1342,7 @@ namespace ConstraintsManager.UI.ViewModels
         {
             bool value = Repository.Settings.GetShowOnlyObjectsCustomValues();
             Repository.Settings.SetShowOnlyObjectsCustomValues(!value);
-            Messenger.Send(new ViewOptionsChangedMessage(this, nameof(ShowOnlyObjectsCustomValues)));
+            Messenger.Send(new ViewOptionsChangedMessage(this, "ShowOnlyObjectsCustomValues"));
         }
 
         private IReadOnlyDictionary<string, object> GetShowOnlyObjectsCustomValuesCommandState()
@@ -1360,7 +1360,7 @@ namespace ConstraintsManager.UI.ViewModels
         {
             bool value = Repository.Settings.GetShowDefaultValues();
             Repository.Settings.SetShowDefaultValues(!value);
-            Messenger.Send(new ViewOptionsChangedMessage(this, nameof(ShowDefaultValues)));
+            Messenger.Send(new ViewOptionsChangedMessage(this, "ShowDefaultValues"));
         }
 
         private IReadOnlyDictionary<string, object> GetShowDefaultValuesState()
@@ -1418,7 +1418,7 @@ namespace ConstraintsManager.UI.ViewModels
                 if (baseServices.FeatureSupportInfoProvider.SupportsImportFromDirectives()
                     & showImportDirectiveDialog)
                 {
-                    Repository?.DataProvider?.ImportFromDirectives(document, manualImport: true, interactive: true, out scopesWasAdded);
+                    Repository?.DataProvider?.ImportFromDirectives(document, true, false, out scopesWasAdded);
                     // The document stays marked outdated when the import added no scopes.
                     IsOutdated = !scopesWasAdded;
                 }

@@ -8,7 +8,7 @@ namespace ConstraintsManager.Contracts.DataModels.ConstraintSets;
 /// </summary>
 public interface IClearanceConstraintSetData : IConstraintSetData
 {
-    IReadOnlyDictionary<ILayerData, IClearanceData> ClearanceRulesMap { get; }
+    IReadOnlyDictionary<ILayerData, IRuleData> ClearanceRulesMap { get; }
     ICreepageData CreepageRule { get; }
     IZAxisClearanceData ZAxisClearanceRule { get; }
 }

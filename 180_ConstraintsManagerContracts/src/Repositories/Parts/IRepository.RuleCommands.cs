@@ -286,6 +286,10 @@ public interface IRulesRepository
 
 	void SetReturnPathMaxStitchViaDistance([UndoItem] IReturnPathData ruleData, LengthValue value);
 
+	void SetReturnPathReferenceNetName([UndoItem] IReturnPathData ruleData, string value);
+
+	void SetReturnPathReferenceNetKind([UndoItem] IReturnPathData ruleData, RT_PCB.TReferenceNetKind value);
+
 	/// <summary>
 	/// Returns a copy of the document's default creepage rule. Cloning is not tracked as an edit.
 	/// </summary>

@@ -11,15 +11,15 @@ namespace ConstraintsManager.Contracts.Undo.Context;
 /// </summary>
 public sealed class MultiScopedRuleModificationContext : ModificationContext, IMultiRuleModificationContext
 {
-    private readonly Dictionary<IScopeData, List<RuleType>> scopes = new();
+    private readonly Dictionary<IScopeData, HashSet<RuleType>> scopes = new();
 
     private MultiScopedRuleModificationContext(string description, DataDomain domain)
         : base(description, domain)
     {
     }
 
-    public IReadOnlyDictionary<IScopeData, IReadOnlyList<RuleType>> Scopes =>
-        scopes.ToDictionary(pair => pair.Key, pair => (IReadOnlyList<RuleType>)pair.Value);
+    public IReadOnlyDictionary<IScopeData, ISet<RuleType>> Scopes =>
+        scopes.ToDictionary(pair => pair.Key, pair => (ISet<RuleType>)pair.Value);
 
     public static MultiScopedRuleModificationContext Create(string description, DataDomain domain = DataDomain.Rules) =>
         new MultiScopedRuleModificationContext(description, domain);
@@ -30,13 +30,10 @@ public sealed class MultiScopedRuleModificationContext : ModificationContext, IM
         {
             if (!scopes.TryGetValue(ruleContext.Scope, out var ruleTypes))
             {
-                scopes[ruleContext.Scope] = ruleTypes = new List<RuleType>();
+                scopes[ruleContext.Scope] = ruleTypes = new HashSet<RuleType>();
             }
 
-            if (!ruleTypes.Contains(ruleContext.RuleType))
-            {
-                ruleTypes.Add(ruleContext.RuleType);
-            }
+            ruleTypes.Add(ruleContext.RuleType);
         }
     }
 

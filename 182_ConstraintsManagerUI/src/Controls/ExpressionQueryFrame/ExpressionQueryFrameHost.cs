@@ -414,7 +414,7 @@ namespace ConstraintsManager.UI.Controls.ExpressionQueryFrame
                                     // Returning non-zero instead of calling the next hook keeps
                                     // Enter from reaching the query box, even when nothing
                                     // changed.
-                                    return 1;
+                                    return (IntPtr)1;
                                 }
 
                                 // On Escape the form text is restored from ExpressionQuery and the
@@ -422,7 +422,7 @@ namespace ConstraintsManager.UI.Controls.ExpressionQueryFrame
                                 queryForm?.SetState_QueryExpression(ExpressionQuery);
                                 RaiseEvent(new RoutedEventArgs(CancelEditEvent));
 
-                                return 1;
+                                return (IntPtr)1;
                             }
                             finally
                             {

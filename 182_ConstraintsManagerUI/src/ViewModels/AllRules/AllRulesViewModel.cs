@@ -107,14 +107,14 @@ namespace ConstraintsManager.UI.ViewModels.AllRules
 
         public void Update()
         {
-            CurrentItem?.UpdateView();
+            CurrentItem?.UpdateViews();
         }
 
         public void UpdateView()
         {
             foreach (var item in Items)
             {
-                item.UpdateView();
+                item.UpdateViews();
             }
         }
 
@@ -124,6 +124,28 @@ namespace ConstraintsManager.UI.ViewModels.AllRules
 
         public void UpdateProperties()
         {
+        }
+
+        /// <summary>
+        /// Refreshes the rule lists after an undo or redo (the one of the edited kind takes its rules again).
+        /// </summary>
+        public void RefreshAfterUndo(Contracts.Undo.Context.IModificationContext context)
+        {
+            switch (context)
+            {
+                case Contracts.Undo.Context.CustomRuleModificationContext customRuleContext:
+                    Items.FirstOrDefault(item => item.RuleType == customRuleContext.RuleType)?.UpdateItems();
+                    break;
+                case Contracts.Undo.Context.MultiUnscopedRuleModificationContext multiContext:
+                    CurrentItem?.RefreshViewForUndo(multiContext.RuleIds, false);
+                    break;
+                case Contracts.Undo.Context.RuleModificationContext ruleContext:
+                    Items.FirstOrDefault(item => item.RuleType == ruleContext.RuleType)?.RefreshViewForUndo(new[] { ruleContext.RuleId }, false);
+                    break;
+                default:
+                    UpdateView();
+                    break;
+            }
         }
 
         public void SendViewLoadedMessage(LoadedViewType loadedViewType)

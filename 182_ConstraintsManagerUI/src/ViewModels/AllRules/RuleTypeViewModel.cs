@@ -49,7 +49,7 @@ using ConstraintsManager.Contracts.Undo.ModInfo;
 namespace ConstraintsManager.UI.ViewModels.AllRules
 {
     // ReSharper disable once ClassNeverInstantiated.Global - instantiated by factory
-    public class RuleTypeViewModel : 
+    public partial class RuleTypeViewModel : 
         BaseGridColumnSource<BaseRuleViewModel>,
         IRuleInfoProvider
     {

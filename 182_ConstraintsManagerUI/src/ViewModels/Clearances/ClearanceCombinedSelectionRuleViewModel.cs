@@ -1018,7 +1018,7 @@ namespace ConstraintsManager.UI.ViewModels.Clearances
         {
             foreach (var type in ObjectClearanceTypesMap)
             {
-                _ = clearanceObjectTypes[type].RegisterClearanceRule(clearance);
+                clearanceObjectTypes[type].RegisterClearanceRule(clearance);
             }
         }
 

@@ -1231,12 +1231,12 @@ namespace ConstraintsManager.UI.ViewModels.Clearances
                         if (useDocumentModification)
                         {
                             Repository?.Rules.ClearanceItemSetOverridden(
-                                ruleModel.GetRuleData(), primitive, olapType, isOverridden);
+                                ruleModel.GetRuleData(), primitive, olapType, isOverridden, ruleModel.IsAdvancedMode);
                         }
                         else
                         {
                             Repository?.Rules.ClearanceItemSetOverriddenWithoutModification(
-                                ruleModel.GetRuleData(), primitive, olapType, isOverridden);
+                                ruleModel.GetRuleData(), primitive, olapType, isOverridden, ruleModel.IsAdvancedMode);
                         }
                     }
                 }

@@ -104,14 +104,6 @@ namespace ConstraintsManager.UI.ViewModels.Physical
         }
 
         /// <summary>
-        /// Rebuilds the rows and redraws them.
-        /// </summary>
-        public void ForceRefresh()
-        {
-            RefreshViewAfterScopesModified();
-        }
-
-        /// <summary>
         /// Takes the current row again from the rows as they are now.
         /// </summary>
         public void RefreshSelection()

@@ -5,7 +5,6 @@ namespace ConstraintsManager.Contracts.DataModels.Rules.Electrical;
 /// <summary>
 /// A same-net clearance rule: one clearance per layer.
 /// </summary>
-public interface ISameNetClearanceData : IRuleData
+public interface ISameNetClearanceData : IPhysicalClearanceData
 {
-    IReadOnlyDictionary<ILayerData, IClearanceData> LayerToClearancePrimitivesMap { get; }
 }

@@ -14,7 +14,7 @@ public interface IReturnPathData : IRuleData
     LengthValue MaxStitchViaDistance { get; }
     bool MaxStitchViaDistanceEnabled { get; }
     string ReferenceNetName { get; }
-    ScopeType ReferenceNetKind { get; }
+    RT_PCB.TReferenceNetKind ReferenceNetKind { get; }
     IReadOnlyList<IImpedanceProfileData> Impedances { get; }
     IImpedanceProfileData Impedance { get; }
 }

@@ -8,8 +8,8 @@ namespace ConstraintsManager.Contracts.DataModels.Rules.Mask;
 public interface ISolderMaskExpansionData : IRuleData
 {
     LengthValue Expansion { get; }
-    bool Top { get; }
-    bool Bottom { get; }
+    LengthValue Top { get; }
+    LengthValue Bottom { get; }
     bool TopAndBottomLinked { get; }
     bool TentingTop { get; }
     bool TentingBottom { get; }

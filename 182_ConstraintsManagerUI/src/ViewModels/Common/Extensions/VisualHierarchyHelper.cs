@@ -8,7 +8,7 @@ namespace ConstraintsManager.UI.ViewModels.Common.Extensions
 		/// Collapses an expanded row whose visual parent is collapsed; rows without a parent are
 		/// left as they are.
 		/// </summary>
-		public static void CollapseIfParentCollapsed(IExpandableItem item)
+		public static void CollapseIfParentCollapsed(this IExpandableItem item)
 		{
 			if (item.IsExpanded && item.HasParent && !item.GetVisualParent().IsExpanded)
 			{
@@ -38,7 +38,7 @@ namespace ConstraintsManager.UI.ViewModels.Common.Extensions
 		/// <summary>
 		/// Same walk as above, but also expands every ancestor so the row can actually be seen.
 		/// </summary>
-		public static void ExpandParentIfChildIsVisible(IExpandableItem item)
+		public static void ExpandParentIfChildIsVisible(this IExpandableItem item)
 		{
 			if (!item.IsVisible) return;
 

@@ -79,6 +79,16 @@ namespace ConstraintsManager.UI.ViewModels.Common.GridSource
             return state.GetOrCreateCell(row, column, VisibleItems[row]);
         }
 
+        /// <summary>
+        /// The cell of a row item in a column, made for the column's editor (not cached).
+        /// </summary>
+        protected IFastGridCell CreateCell(int row, int column, TEntity item)
+        {
+            var cell = GridModelState.CreateCell(Columns[column], item);
+            (cell as BaseGridCellViewModel)?.SetPosition(row, column);
+            return cell;
+        }
+
         public virtual HashSet<int> GetFrozenColumns(IFastGridView view) => new HashSet<int>();
 
         public virtual HashSet<int> GetMergedRows(IFastGridView view) => new HashSet<int>();
@@ -255,6 +265,13 @@ namespace ConstraintsManager.UI.ViewModels.Common.GridSource
             Expression<Func<TSource, bool>> isReadonlyCondition = null)
         {
             return AddColumn(GridModelState.CreateColumn(expression, displayName, GridCellEditorType.ComboBox, converter, width, isReadonlyCondition));
+        }
+
+        public IGridColumn RegisterListColumn<TSource, TProperty>(Expression<Func<TSource, TProperty>> expression,
+            Expression<Func<TSource, List<TProperty>>> sourceListExpression, string displayName, IGridCellValueConverter converter = null,
+            int? width = DefaultColumnWidth, Expression<Func<TSource, bool>> isReadonlyCondition = null)
+        {
+            return AddColumn(GridModelState.CreateListColumn(expression, sourceListExpression, displayName, converter, width, isReadonlyCondition));
         }
 
         public IGridColumn RegisterReadOnlyColumn<TSource>(Expression<Func<TSource, string>> expression, string displayName,

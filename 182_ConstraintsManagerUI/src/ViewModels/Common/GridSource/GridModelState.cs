@@ -64,6 +64,21 @@ namespace ConstraintsManager.UI.ViewModels.Common.GridSource
             Cells.Clear();
         }
 
+        /// <summary>
+        /// A combo box column over a property, its choices from a list each row gives.
+        /// </summary>
+        public static ColumnViewModel CreateListColumn<TEntity, TProperty>(
+            Expression<Func<TEntity, TProperty>> expression,
+            Expression<Func<TEntity, List<TProperty>>> sourceListExpression,
+            string displayName,
+            IGridCellValueConverter converter,
+            int? defaultWidth,
+            Expression<Func<TEntity, bool>> isReadonlyCondition)
+        {
+            return new ColumnViewModel<TEntity, TProperty>(expression, sourceListExpression, displayName, GridCellEditorType.ComboBox, defaultWidth, converter,
+                isReadonlyCondition ?? (Expression<Func<TEntity, bool>>)(item => false));
+        }
+
         public static ColumnViewModel CreateColumn<TEntity, TProperty>(
             Expression<Func<TEntity, TProperty>> expression,
             string displayName,
@@ -91,6 +106,18 @@ namespace ConstraintsManager.UI.ViewModels.Common.GridSource
         {
             Type cellType;
             var typeArguments = new[] { columnViewModel.SourceType, columnViewModel.PropertyType };
+            if (columnViewModel.SourceListExpression != null)
+            {
+                return (IFastGridCell)Activator.CreateInstance(
+                    typeof(GridListComboBoxCellSourceViewModel<,>).MakeGenericType(typeArguments),
+                    columnViewModel.Expression,
+                    columnViewModel.SourceListExpression,
+                    item,
+                    columnViewModel.Converter,
+                    columnViewModel.IsReadonlyCondition,
+                    columnViewModel.IsContentHighlighted);
+            }
+
             switch (columnViewModel.GirdCellEditorType)
             {
                 case GridCellEditorType.Text:

@@ -75,7 +75,7 @@ namespace ConstraintsManager.UI.ViewModels.Common.GridSource
             var value = getterFunc.Invoke(SourceObject);
             // The getter returns the converted value, so GetValue and TextData both show the
             // display form.
-            return converter?.Convert(value, null) ?? value;
+            return converter?.Convert(value, null) ?? (object)value;
         }
 
         public override void SetValue(object value)

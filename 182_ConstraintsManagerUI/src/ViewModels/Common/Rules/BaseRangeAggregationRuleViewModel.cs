@@ -110,6 +110,14 @@ namespace ConstraintsManager.UI.ViewModels.Common.Rules
             }
         }
 
+        /// <summary>
+        /// Drops the rule of a kind (the scope's own was removed; the inherited one is registered again).
+        /// </summary>
+        public void UnregisterRule(RuleType ruleType)
+        {
+            rules.Remove(ruleType);
+        }
+
         public IRuleData GetRuleByType(RuleType ruleType) =>
             rules.TryGetValue(ruleType, out var rule) ? rule?.GetSourceObject() : null;
 

@@ -12,6 +12,7 @@ using ConstraintsManager.Contracts.Views;
 using ConstraintsManager.UI.Helpers;
 using ConstraintsManager.UI.Infrastructure.ViewModels;
 using ConstraintsManager.UI.Models;
+using ConstraintsManager.UI.ViewModels.Common.ConstraintSets;
 using ConstraintsManager.UI.ViewModels.Common.GridSource;
 using ConstraintsManager.UI.ViewModels.Common.Messages;
 using ConstraintsManager.UI.ViewModels.Common.Rules;
@@ -50,7 +51,23 @@ namespace ConstraintsManager.UI.ViewModels.Common.ViewModels
         /// </summary>
         public event EventHandler<(int row, int column)> NavigateToCell;
 
+        /// <summary>
+        /// The name of the row number column.
+        /// </summary>
+        protected const string RowNumber = RowNumberColumnViewModel.RowNumberColumnName;
+
+        private CreateConstraintSetViewModel createConstraintSetViewModel;
+
         public abstract DataDomain Domain { get; }
+
+        /// <summary>
+        /// The constraint set being made from the current row's rules (null while none is).
+        /// </summary>
+        public CreateConstraintSetViewModel CreateConstraintSetViewModel
+        {
+            get => createConstraintSetViewModel;
+            set => Set(ref createConstraintSetViewModel, value);
+        }
 
         protected IConstraintDocument Document { get; }
 
@@ -357,9 +374,23 @@ namespace ConstraintsManager.UI.ViewModels.Common.ViewModels
         }
 
         /// <summary>
-        /// Closes a cell editor left open: the views are redrawn from the values.
+        /// Closes a cell editor left open: the views are redrawn (with the cells built anew from
+        /// the values when refreshState is set).
         /// </summary>
-        protected void HideInlineEditor() => RefreshCellsData();
+        protected void HideInlineEditor(bool refreshState = true)
+        {
+            if (refreshState)
+            {
+                Cells.Clear();
+            }
+
+            NotifyRefresh();
+        }
+
+        /// <summary>
+        /// Rebuilds the rows and redraws them.
+        /// </summary>
+        public void ForceRefresh() => RefreshViewAfterScopesModified();
 
         /// <summary>
         /// The text a cell shows; empty outside the grid.

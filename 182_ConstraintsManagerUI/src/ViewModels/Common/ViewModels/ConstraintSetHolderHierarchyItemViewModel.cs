@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Input;
 using Melnotro.Controls.Wpf;
 using ConstraintsManager.Contracts.DataModels;
@@ -41,6 +42,11 @@ public abstract class ConstraintSetHolderHierarchyItemViewModel<TConstraintSetIt
     /// </summary>
     public ObservableCollectionEx<object> VisibleConstraintSets { get; } = new();
 
+    /// <summary>
+    /// The assigned constraint set changed.
+    /// </summary>
+    public event EventHandler ConstraintSetChanged;
+
     public abstract bool IsConstraintSetAssigned { get; }
 
     public TConstraintSetItemViewModel ConstraintSet
@@ -82,6 +88,7 @@ public abstract class ConstraintSetHolderHierarchyItemViewModel<TConstraintSetIt
     {
         this.OnPropertyChanged(nameof(this.ConstraintSet));
         this.OnPropertyChanged(nameof(this.IsConstraintSetAssigned));
+        this.ConstraintSetChanged?.Invoke(this, EventArgs.Empty);
     }
 
     protected abstract void UpdateConstraintSet(TConstraintSetItemViewModel setData);

@@ -40,7 +40,7 @@ using FastWpfGrid;
 
 namespace ConstraintsManager.UI.ViewModels.Electrical.Nets
 {
-    public sealed class ElectricalNetsViewModel : BaseHierarchicalConstraintsViewModel<ElectricalNetsItemViewModel>, IElectricalNetsViewModel
+    public sealed class ElectricalNetsViewModel : BaseHierarchicalConstraintsViewModel<ElectricalNetsItemViewModel>, IElectricalNetsViewModel, IElectricalChildViewModel
     {
         #region Consts and Fields
 

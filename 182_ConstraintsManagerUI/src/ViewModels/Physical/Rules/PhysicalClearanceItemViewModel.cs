@@ -150,7 +150,7 @@ namespace ConstraintsManager.UI.ViewModels.Physical.Rules
             if (IsInheritanceSupported)
             {
                 repository.Rules.ClearanceItemSetOverridden(rule.LayerToClearancePrimitivesMap[layerData], currentClearanceType,
-                    otherClearanceType, isOverridden: true, applyRecursive: false);
+                    otherClearanceType, true, false);
             }
         }
 

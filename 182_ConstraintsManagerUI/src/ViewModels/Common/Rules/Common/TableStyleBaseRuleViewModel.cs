@@ -154,6 +154,13 @@ namespace ConstraintsManager.UI.ViewModels.Common.Rules.Common
             return AddColumn(GridModelState.CreateColumn(expression, displayName, GridCellEditorType.ComboBox, converter, width, isReadonlyCondition));
         }
 
+        public IGridColumn RegisterListColumn<TSource, TProperty>(Expression<Func<TSource, TProperty>> expression,
+            Expression<Func<TSource, List<TProperty>>> sourceListExpression, string displayName, IGridCellValueConverter converter = null,
+            int? width = DefaultColumnWidth, Expression<Func<TSource, bool>> isReadonlyCondition = null)
+        {
+            return AddColumn(GridModelState.CreateListColumn(expression, sourceListExpression, displayName, converter, width, isReadonlyCondition));
+        }
+
         public IGridColumn RegisterReadOnlyColumn<TSource>(Expression<Func<TSource, string>> expression, string displayName,
             IGridCellValueConverter converter = null, int? width = DefaultColumnWidth)
         {

@@ -115,7 +115,11 @@ internal sealed class ReturnPathViewModel : BaseRuleViewModel<IReturnPathData>
     /// Falls back to the first available net, which is the default scope name once the list is
     /// gathered.
     /// </summary>
-    public string ReferenceNetName => RuleData.ReferenceNetName ?? availableNets.FirstOrDefault(); 
+    public string ReferenceNetName
+    {
+        get => RuleData.ReferenceNetName ?? availableNets.FirstOrDefault();
+        set => SetValue(value, (data, val) => Repository.Rules.SetReturnPathReferenceNetName(data, val));
+    }
 
     public List<string> AvailableNets => availableNets;
 
@@ -156,7 +160,7 @@ internal sealed class ReturnPathViewModel : BaseRuleViewModel<IReturnPathData>
         List<string> GetScopes(bool isClass) => document?.ScopesByType[ScopeType.Net]
                                                         .Where(scope => scope.IsClass == isClass && !scope.IsDeleted && !scope.IsPredefined)
                                                         .Select(s => s.Name)
-                                                        .Order()
+                                                        .OrderBy(name => name)
                                                         .ToList();
     }
 

@@ -59,6 +59,17 @@ namespace ConstraintsManager.UI.ViewModels.Common.Rules.Routing
         }
 
         /// <summary>
+        /// Writes the custom topology shown into the rule's data.
+        /// </summary>
+        public void UpdateTopologyData()
+        {
+            if (customData != null && !ReferenceEquals(customData, RuleData.TopologyData))
+            {
+                RuleData.TopologyData.CopyFrom(customData);
+            }
+        }
+
+        /// <summary>
         /// The pin pairs of the custom topology are taken again from the rule's data.
         /// </summary>
         public void RegeneratePinPairs()
