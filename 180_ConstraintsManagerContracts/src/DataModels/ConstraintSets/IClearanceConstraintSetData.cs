@@ -1,4 +1,5 @@
 using ConstraintsManager.Contracts.DataModels.Rules.Primitives;
+using ConstraintsManager.Contracts.DataModels.Rules;
 using ConstraintsManager.Contracts.DataModels.Rules.Electrical;
 
 namespace ConstraintsManager.Contracts.DataModels.ConstraintSets;

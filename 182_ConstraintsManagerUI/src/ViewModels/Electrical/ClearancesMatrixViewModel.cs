@@ -163,7 +163,7 @@ namespace ConstraintsManager.UI.ViewModels.Electrical
         public void CalculateMinValue()
         {
             var rules = this.subScopes.Select(scope => scope.RuleData);
-            var minVal = new LengthValue(double.MaxValue), maxVal = new LengthValue(double.MinValue);
+            LengthValue minVal = new LengthValue(double.MaxValue), maxVal = new LengthValue(double.MinValue);
             foreach (var rule in rules.Where(r => r.IsAdvanced == false && !RuleDataHelper.IsDefaultKeepOutRule(r)))
             {
                 // Min and Max throw on an empty sequence, so each counted rule needs at least one
@@ -205,7 +205,7 @@ namespace ConstraintsManager.UI.ViewModels.Electrical
             {
                 foreach (var scope in this.subScopes)
                 {
-                    scope.RuleData.Comment = value;
+                    this.repository.Rules.SetRuleComment(scope.RuleData, value);
                 }
             }
         }

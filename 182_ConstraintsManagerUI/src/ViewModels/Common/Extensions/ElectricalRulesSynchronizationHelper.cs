@@ -20,7 +20,7 @@ namespace ConstraintsManager.UI.ViewModels.Common.Extensions
 		/// Does nothing for a null rule or a rule type that is not a differential pair rule; only
 		/// the default scope and net class scopes get a mirrored rule.
 		/// </summary>
-		internal static void CreateElectricalDiffPairRuleByDifferentDomainIfRequired(IViewModelBaseServices services,
+		internal static void CreateElectricalDiffPairRuleByDifferentDomainIfRequired(this IViewModelBaseServices services,
 			IConstraintDocument document, IScopeData scope, IRuleData ruleData)
 		{
 			// ReSharper disable PossibleUnintendedReferenceComparison
@@ -72,7 +72,7 @@ namespace ConstraintsManager.UI.ViewModels.Common.Extensions
 		/// Unlike the create path, this does not filter by rule type or scope type; it removes only
 		/// when a constraint exists for the scope and holds a rule of that type.
 		/// </summary>
-		internal static void RemoveElectricalDiffPairRuleByDifferentDomainIfRequired(IViewModelBaseServices services,
+		internal static void RemoveElectricalDiffPairRuleByDifferentDomainIfRequired(this IViewModelBaseServices services,
 			IConstraintDocument document, IScopeData scope, RuleType ruleType)
 		{
 			var defaultScope = services.Repository.Scopes.GetDefaultScope(ScopeType.ConstraintsSettings);

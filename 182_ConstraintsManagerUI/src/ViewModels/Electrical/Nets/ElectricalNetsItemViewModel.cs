@@ -1912,8 +1912,8 @@ namespace ConstraintsManager.UI.ViewModels.Electrical.Nets
 
             foreach (var item in setData.RulesByTypeMap)
             {
-                var rule = this.Repository.Rules.CloneRule(item.Value, false);
-                this.Repository.ElectricalDomain.AddElectricalNetsRule(this.document, constraint, rule);
+                var clonedRule = this.Repository.Rules.CloneRule(item.Value, false);
+                this.Repository.ElectricalDomain.AddElectricalNetsRule(this.document, constraint, clonedRule);
                 this.ruleToLogicalParent.Remove(item.Key);
                 this.rules.Remove(item.Key);
                 foreach (var child in this.Children)
