@@ -66,3 +66,4 @@ namespace Melnotro.Data.Dimensional.Extensions { }
 namespace Melnotro.Dxp.Interfaces.DataModels { }
 namespace Melnotro.Edp.Interfaces.Conversion { }
 namespace Melnotro.Edp.Models.Ecs { }
+namespace ConstraintsManager.Contracts.Common.Documents.Extensions { }

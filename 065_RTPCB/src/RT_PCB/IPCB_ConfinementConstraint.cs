@@ -35,5 +35,10 @@ namespace RT_PCB
 
         [return: MarshalAs(UnmanagedType.I1)]
         bool GetState_LockComponents();
+
+        /// <summary>
+        /// Lets the user draw the room's outline anew in a view of the board.
+        /// </summary>
+        void RedefineShape(IPCB_Board argBoard, IPCB_GraphicalView argView);
     }
 }

@@ -6,7 +6,7 @@ namespace ConstraintsManager.Contracts.Constants;
 /// <summary>
 /// Values the rules share: the kinds of object the clearance matrix groups (tracks and arcs as
 /// tracks; polygons, fills and regions as copper), the kinds that get no row of their own, and the
-/// clearance a new rule starts with.
+/// clearances a new rule starts with (none, but for holes).
 /// </summary>
 public static class Rules
 {
@@ -25,5 +25,10 @@ public static class Rules
         ObjectClearanceType.Undefined, ObjectClearanceType.AllPrimitives
     };
 
-    public static readonly LengthValue DefaultClearance = new LengthValue(10, LengthUnit.Mils);
+    public static readonly LengthValue DefaultClearance = LengthValue.Zero;
+
+    /// <summary>
+    /// Holes keep a clearance even where nothing else is set.
+    /// </summary>
+    public static readonly LengthValue DefaultHoleClearance = new LengthValue(10, LengthUnit.Mils);
 }

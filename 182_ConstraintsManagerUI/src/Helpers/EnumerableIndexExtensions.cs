@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace ConstraintsManager.UI.Helpers;
+namespace ConstraintsManager.UI;
 
 /// <summary>
 /// The position of the first element of a sequence that matches a condition.

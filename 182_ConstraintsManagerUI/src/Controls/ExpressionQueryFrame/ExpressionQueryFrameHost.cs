@@ -8,7 +8,6 @@ using System.Windows.Interop;
 using System.Windows.Media;
 using System.Windows.Input;
 using Melnotro.Controls.Wpf;
-using Melnotro.Dxp.Classes;
 using Melnotro.Edp.UI.Controls;
 using ConstraintsManager.UI.Properties;
 using ConstraintsManager.Contracts;

@@ -25,4 +25,19 @@ public interface IDiffPairsRoutingByLayerData
     bool IsMinGapValueInvalid { get; }
     bool IsPrefGapValueInvalid { get; }
     bool IsMaxGapValueInvalid { get; }
+
+    /// <summary>
+    /// Any of the widths or gaps is out of order with the others of its kind.
+    /// </summary>
+    bool HasInvalidData { get; }
+
+    /// <summary>
+    /// The widths are still those a new layer entry starts with.
+    /// </summary>
+    bool HasDefaultWidthValues { get; }
+
+    /// <summary>
+    /// The gaps are still those a new layer entry starts with.
+    /// </summary>
+    bool HasDefaultGapValues { get; }
 }

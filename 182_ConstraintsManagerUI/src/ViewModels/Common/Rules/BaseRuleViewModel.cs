@@ -152,7 +152,7 @@ namespace ConstraintsManager.UI.ViewModels.Common.Rules
             if (ValidateScopeExpression(expression))
                 return (true, true);
 
-            return (false, MessageBox.ConfirmNoYes(Resources.ScopeInvalidMessageText, Resources.ScopeInvalidMessageTitle));
+            return (false, Melnotro.Controls.Wpf.MessageBox.ConfirmNoYes(Resources.ScopeInvalidMessageText, Resources.ScopeInvalidMessageTitle));
         }
 
         private bool scopeExpression1Valid = true;

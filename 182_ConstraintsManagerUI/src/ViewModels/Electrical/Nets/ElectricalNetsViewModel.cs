@@ -268,7 +268,7 @@ namespace ConstraintsManager.UI.ViewModels.Electrical.Nets
         {
             // Only the device sheet editing option affects these rows; all other preference
             // changes are ignored.
-            if (!string.Equals(message.OptionName, nameof(ApplicationPreferences.AllowDeviceSheetEditing)))
+            if (!string.Equals(message.OptionName, ApplicationPreferencesNames.AllowDeviceSheetEditing))
             {
                 return;
             }

@@ -10,6 +10,7 @@ using ConstraintsManager.UI.Infrastructure.ViewModels;
 using ConstraintsManager.UI.Messages;
 using ConstraintsManager.UI.Models;
 using ConstraintsManager.UI.Properties;
+using ConstraintsManager.UI.ViewModels.Common.Extensions;
 using ConstraintsManager.UI.ViewModels.Common.GridSource;
 using ConstraintsManager.UI.ViewModels.Electrical.PinPair.CellPresenters;
 using ConstraintsManager.UI.ViewModels.Electrical.PinPair.Helpers;

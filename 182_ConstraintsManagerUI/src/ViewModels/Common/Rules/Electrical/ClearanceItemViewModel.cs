@@ -63,7 +63,7 @@ namespace ConstraintsManager.UI.ViewModels.Common.Rules.Electrical
         /// the update-suspension flag; ruleInfoProvider may be null.
         /// </summary>
         public ClearanceItemViewModel(ClearanceViewModel ruleVm, ObjectClearanceType clearanceType,
-            IRepository repository, IUndoManager undoManager, IRuleInfoProvider ruleInfoProvider, bool isAdvanced,
+            IRepository repository, IUndoManager undoManager, IRuleInfoProvider ruleInfoProvider, bool isAdvanced = true,
             string name = null) : base(undoManager)
         {
             this.repository = repository;

@@ -66,6 +66,7 @@ internal class MatchedLengthsViewModel : BaseRuleViewModel<IMatchedLengthsData>
 
             return AvailableSignals.FirstOrDefault(signal => string.Equals(RuleData.SourceTarget, signal.Name));
         }
+        set => SetValue(value?.Name, (data, val) => Repository.Rules.SetMatchedLengthsSourceTarget(data, val));
     }
 
     public bool PhaseMatching

@@ -42,7 +42,7 @@ internal sealed class RoutingViasTemplateItemViewModel : ViewModelBase, IRowSour
 
     public string Name => template.Name;
 
-    public string Library => string.IsNullOrEmpty(template.Library) ? Resources.ViaTemplateLibrary_Unknown : template.Library;
+    public string Library => string.IsNullOrEmpty(template.Library) ? Resources.Data_ViaTemplateLibrary_Unknown : template.Library;
 
     public string Diameter => RuleFormatterHelper.GetRangeValue(template.MinDiameter, template.MaxDiameter);
 

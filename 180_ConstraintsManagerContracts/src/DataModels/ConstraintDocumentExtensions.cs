@@ -1,6 +1,4 @@
-using ConstraintsManager.Contracts.DataModels;
-
-namespace ConstraintsManager.Contracts.Common.Documents.Extensions;
+namespace ConstraintsManager.Contracts.DataModels;
 
 /// <summary>
 /// Questions asked of a constraints document as a whole.
