@@ -1,0 +1,97 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using ConstraintsManager.UI.Helpers;
+using ConstraintsManager.UI.Infrastructure.ViewModels;
+using ConstraintsManager.UI.ViewModels;
+using Xunit;
+
+namespace Melnotro.Tests.ConstraintsManagerUI
+{
+    public class ConstraintsManagerUiTests
+    {
+        private sealed class NamedItem : ViewModelBase, INamedViewModel
+        {
+            private string name;
+
+            public NamedItem(string name)
+            {
+                this.name = name;
+                // The rule holds when the name is not empty; its error is reported otherwise.
+                this.Rules.Add(nameof(Name), "A name is required",
+                    (item, property) => !string.IsNullOrEmpty(((NamedItem)item).Name));
+            }
+
+            public string Name
+            {
+                get => this.name;
+                set
+                {
+                    if (this.Set(ref this.name, value))
+                    {
+                        this.ApplyRules(nameof(Name));
+                    }
+                }
+            }
+        }
+
+        [Fact]
+        public void ErrorsFollowTheRulesOfAProperty()
+        {
+            var item = new NamedItem("GND");
+            var changed = new List<string>();
+            ((INotifyDataErrorInfo)item).ErrorsChanged += (sender, args) => changed.Add(args.PropertyName);
+
+            Assert.False(item.HasErrors);
+            Assert.Empty(item.GetErrors(nameof(NamedItem.Name)).Cast<object>());
+
+            item.Name = string.Empty;
+            Assert.True(item.HasErrors);
+            Assert.Equal(new object[] { "A name is required" }, item.GetErrors(nameof(NamedItem.Name)).Cast<object>());
+            Assert.Equal(new object[] { "A name is required" }, item.GetErrors().Cast<object>());
+
+            item.Name = "VCC";
+            Assert.False(item.HasErrors);
+            Assert.Equal(new[] { "Name", "Name" }, changed);
+        }
+
+        [Fact]
+        public void SearchMatchesAnyPartOfTheNameIgnoringCaseAndNavigatesToTheFirstMatch()
+        {
+            var items = new List<NamedItem> { new NamedItem("VCC"), new NamedItem("GND_NET"), new NamedItem("NET2") };
+
+            Assert.True(NavigationHelper.FilterBySearchString(items[1], "net"));
+            Assert.True(NavigationHelper.FilterBySearchString(items[0], string.Empty));
+            Assert.False(NavigationHelper.FilterBySearchString(items[0], "gnd"));
+
+            (int parentIndex, int itemIndex)? navigated = null;
+            object sender = null;
+            NavigationHelper.NavigateToScopeBySearchString(items, "Net",
+                (s, target) => { sender = s; navigated = target; });
+            Assert.Equal((1, 0), navigated);
+            Assert.Same(items, sender);
+
+            navigated = null;
+            NavigationHelper.NavigateToScopeBySearchString(items, "none", (s, target) => navigated = target);
+            Assert.Null(navigated);
+        }
+
+        [Fact]
+        public void MemberDifferencesAndBatchValues()
+        {
+            var (added, removed) = CollectionHelper.GetMemberDifferences(new[] { "A", "B" }, new[] { "B", "C" });
+            Assert.Equal(new[] { "C" }, added);
+            Assert.Equal(new[] { "A" }, removed);
+
+            (added, removed) = CollectionHelper.GetMemberDifferences(null, new[] { "B" });
+            Assert.Empty(added);
+            Assert.Empty(removed);
+
+            Assert.True(RuleFormatterHelper.IsBatchValues("10mil/12mil"));
+            Assert.False(RuleFormatterHelper.IsBatchValues("10mil"));
+            Assert.Equal(new[] { "a", "b" }, RuleFormatterHelper.GetBatchValues("a//b/"));
+            Assert.Equal(RuleFormatterHelper.NotAvailable,
+                RuleFormatterHelper.GetRangeValue(new List<int>(), _ => default));
+        }
+    }
+}
