@@ -5,6 +5,7 @@ using Melnotro.Edp.ComponentSearch.View.ViewModels;
 using Melnotro.Edp.ComponentSearch.View.ViewModels.Breadcrumps;
 using Melnotro.Edp.ComponentSearch.View.ViewModels.ComponentDetailsAspects;
 using Melnotro.Edp.ComponentSearch.View.ViewModels.ComponentDetailsAspects.Interfaces;
+using Melnotro.Edp.ComponentSearch.View.Utils.DragAndDrop;
 using Melnotro.Edp.Search.Common.View.Converters;
 using Melnotro.Edp.Search.Common.View.Services;
 
@@ -72,6 +73,7 @@ namespace Melnotro.Edp.ComponentSearch.View
             builder.RegisterInstancePerLifetimeScope<SimulationSymbolPreviewsAspect, IAspect>();
             builder.RegisterInstancePerLifetimeScope<SimulationModelPreviewsAspect, IAspect>(); 
             builder.RegisterInstancePerLifetimeScope<SharedAppearanceViewModel>();
+            builder.RegisterInstancePerLifetimeScope<ModeSelectionViewModel>();
            
             builder.RegisterSingeltone<CategoriesPanelViewModel>();
 

@@ -11,6 +11,7 @@ using Melnotro.Edp.ComponentSearch.Interfaces.Settings;
 using Melnotro.Edp.ComponentSearch.View.Dialogs;
 using Melnotro.Edp.ComponentSearch.View.Messages;
 using Melnotro.Edp.ComponentSearch.View.Utils;
+using Melnotro.Edp.ComponentSearch.View.Utils.DragAndDrop;
 using Melnotro.Edp.ComponentSearch.View.Utils.HelperObjects;
 using Melnotro.Edp.ComponentSearch.View.ViewModels.ComponentDetailsAspects;
 using Melnotro.Edp.ComponentSearch.View.ViewModels.Filters;
@@ -485,7 +486,7 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
         public ComponentSearchPromotionViewModel PromotionViewModel { get; }
         public object Filters { get; }
 
-        public ObservableCollectionEx<Search.Common.View.PartRequest.ViewModels.CommonTemplates.PartRequestCommandViewModel> PartRequestCommands => partRequestNotCreatedStateViewModel.Value.Commands.Commands;
+        public IEnumerable<Search.Common.Interfaces.PartRequest.IPartRequestCommand> PartRequestCommands => partRequestNotCreatedStateViewModel.Value.Commands.Commands;
 
         public FindSimilarComponentsViewModel CurrentFindSimilarViewModel { get; set; }
         public SearchBoxViewModel SearchBoxViewModel { get; }
@@ -549,7 +550,7 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
             LibraryReportCommand = new SimpleCommand(LibraryReportCommandExecute, CanLibraryReportCommandExecute);
             // Has nothing to execute; it is enabled only when part request commands exist, and
             // reading them creates the lazy view model.
-            SubmitRequestCommand = new SimpleCommand(() => { }, () => PartRequestCommands?.Count > 0);
+            SubmitRequestCommand = new SimpleCommand(() => { }, () => PartRequestCommands?.Any() == true);
             LoginCommand = new SimpleCommand(LoginCommandExecute);
             FindSimilarComponentsCommand = new SimpleCommand(() => FindSimilarComponentsCommandExecute(null), CanFindSimilarComponentsExecute);
             EditFindSimilarSearchSettingsCommand = new SimpleCommand(EditFindSimilarSearchSettingsCommandExecute);

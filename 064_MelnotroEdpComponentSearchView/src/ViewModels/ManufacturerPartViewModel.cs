@@ -9,6 +9,7 @@ using Melnotro.SupplyChain.Views.Helpers;
 using Melnotro.SupplyChain.Views.Services;
 using Melnotro.SupplyChain.Views.ViewModels;
 using Melnotro.SupplyChain.Views.ViewModels.PartExtraData;
+using Melnotro.SupplyChain.Views.ViewModels.SupplierParts;
 using PartLifecycle = Melnotro.Edp.SupplyChain.Contracts.Dto.PartLifecycle;
 
 namespace Melnotro.Edp.ComponentSearch.View.ViewModels

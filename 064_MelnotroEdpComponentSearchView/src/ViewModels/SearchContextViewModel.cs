@@ -12,6 +12,7 @@ using Melnotro.Edp.Classes;
 using Melnotro.Edp.ComponentSearch.ClientWrapper.Utils;
 using Melnotro.Edp.ComponentSearch.Interfaces.Dto;
 using Melnotro.Edp.ComponentSearch.View.Utils;
+using Melnotro.Edp.ComponentSearch.View.Utils.DragAndDrop;
 using Melnotro.Edp.ComponentSearch.View.ViewModels.Breadcrumps;
 using Melnotro.Edp.ComponentSearch.View.ViewModels.Filters;
 using Melnotro.Edp.Interfaces;

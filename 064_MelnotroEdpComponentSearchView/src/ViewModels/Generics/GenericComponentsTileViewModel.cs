@@ -6,6 +6,7 @@ using Melnotro.Controls.Wpf;
 using Melnotro.Edp.ComponentSearch.Interfaces;
 using Melnotro.Edp.ComponentSearch.Interfaces.Generics;
 using Melnotro.Edp.ComponentSearch.Interfaces.Settings;
+using Melnotro.Edp.ComponentSearch.View.Utils.DragAndDrop;
 using DXP;
 using Melnotro.Edp.ComponentSearch.Interfaces.SearchSourceProviders;
 using Melnotro.Edp.Search.Common.Interfaces.Dto.Filters;

@@ -1,0 +1,123 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Input;
+using Melnotro.Controls.Wpf;
+using Melnotro.Edp.SupplyChain.Contracts;
+using Melnotro.Edp.SupplyChain.Contracts.PartProviders;
+
+namespace Melnotro.SupplyChain.Views.ViewModels
+{
+    /// <summary>
+    /// The common view of a manufacturer part (search results, component details, supplier
+    /// links): its photo, number, manufacturer, datasheet, lifecycle, supply summary and the
+    /// pages it can be opened at; opening goes through the host's command sender.
+    /// </summary>
+    public abstract class ManufacturerPartViewModel : NotifyPropertyChangedBase
+    {
+        private readonly IDxpCommandSender commandSender;
+        private string datasheetUrl;
+        private string datasheetToolTip;
+        private LifecycleStatusViewModel lifecycleStatus;
+        private int solutionCount;
+        private long? totalStockValue;
+        private MoneyValue? priceValue;
+
+        protected ManufacturerPartViewModel(IDxpCommandSender commandSender)
+        {
+            this.commandSender = commandSender;
+            OpenUrlCommand = new RelayCommand<string>(OpenUrl, url => !string.IsNullOrEmpty(url));
+        }
+
+        public string ProductPictureUrl { get; set; }
+
+        public string MPN { get; set; }
+
+        public string ManufacturerName { get; set; }
+
+        public string Description { get; set; }
+
+        public PartSourceType PartSourceType { get; set; }
+
+        public string DetailsUrl { get; set; }
+
+        /// <summary>Tells the part's pages which place of the program the visit came from.</summary>
+        public string UtmContent { get; set; }
+
+        public bool CanEditRank { get; set; } = true;
+
+        public ExtraParametersViewModel Parameters { get; set; }
+
+        public string DatasheetUrl
+        {
+            get => datasheetUrl;
+            set => Set(ref datasheetUrl, value);
+        }
+
+        public string DatasheetToolTip
+        {
+            get => datasheetToolTip;
+            set => Set(ref datasheetToolTip, value);
+        }
+
+        public LifecycleStatusViewModel LifecycleStatus
+        {
+            get => lifecycleStatus;
+            set => Set(ref lifecycleStatus, value);
+        }
+
+        public int SolutionCount
+        {
+            get => solutionCount;
+            set => Set(ref solutionCount, value);
+        }
+
+        public long? TotalStockValue
+        {
+            get => totalStockValue;
+            set => Set(ref totalStockValue, value);
+        }
+
+        public string TotalStock => TotalStockValue?.ToString("N0") ?? "-";
+
+        public MoneyValue? PriceValue
+        {
+            get => priceValue;
+            set => Set(ref priceValue, value);
+        }
+
+        public string DisplayPrice => PriceValue is { } price ? $"{price.Amount:0.#####} {price.CurrencyCode}".Trim() : "-";
+
+        public abstract bool IsSupplyInfoShown { get; set; }
+
+        public abstract bool CanShowSupplyInfo { get; }
+
+        public ICommand OpenUrlCommand { get; }
+
+        /// <summary>The part's details page, and its overview page when extra data gave one.</summary>
+        public List<NavigateOption> NavigateToPartOptions
+        {
+            get
+            {
+                var options = new List<NavigateOption>();
+                if (!string.IsNullOrEmpty(DetailsUrl))
+                {
+                    options.Add(new NavigateOption("Part Details", DetailsUrl, OpenUrlCommand));
+                }
+
+                var overview = Parameters?.ExtraData?.OverviewUrl;
+                if (!string.IsNullOrEmpty(overview))
+                {
+                    options.Add(new NavigateOption("Part Overview", overview, OpenUrlCommand));
+                }
+
+                return options;
+            }
+        }
+
+        private void OpenUrl(string url)
+        {
+            commandSender.SendDxpCommand("Client:OpenDocument",
+                $"FileName={OctopartApi.AddUtmParameters(url, OctopartApi.c_melnotro_designer, UtmContent)}");
+        }
+    }
+}
