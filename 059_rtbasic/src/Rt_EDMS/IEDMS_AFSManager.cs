@@ -21,5 +21,6 @@ namespace Rt_EDMS
         bool IsWorkspaceAccountLicenseAvailable();
         [return: MarshalAs(UnmanagedType.I1)]
         bool GetIsWorkspacesLoaded();
+        void LoginWorkspace_Async([In, MarshalAs(UnmanagedType.BStr)] string argWorkspaceGUID);
     }
 }

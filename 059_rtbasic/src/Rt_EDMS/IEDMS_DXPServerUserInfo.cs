@@ -34,5 +34,7 @@ namespace Rt_EDMS
         /// <summary>Whether the server's licence itself grants the feature (no trial or default grant).</summary>
         [return: MarshalAs(UnmanagedType.I1)]
         bool StrictFeatureAllowed([In, MarshalAs(UnmanagedType.BStr)] string argFeatureName);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetIsAdmin();
     }
 }

@@ -16,5 +16,6 @@ namespace Rt_EDesignData
         IEDesignData_GUIActions GetGUIActions();
         [return: MarshalAs(UnmanagedType.Interface)]
         VaultExplorer.ReleasedItemForm.Interfaces.IReleasedItemForm GetReleasedItemForm(VaultExplorer.ReleasedItemForm.X2.TReleasedItemFormType argFormType, Rt_EDMS.IEDMS_Vault argVault);
+        void DeleteComponents([In, MarshalAs(UnmanagedType.I1)] bool argAskConfirmation, [In, MarshalAs(UnmanagedType.BStr)] string argVaultGUID, [In, MarshalAs(UnmanagedType.Interface)] RT_CommonInterfaces.IWideStrings argItemGUIDs, [In, MarshalAs(UnmanagedType.Interface)] RT_CommonInterfaces.IWideStrings argRevisionHRIDs);
     }
 }

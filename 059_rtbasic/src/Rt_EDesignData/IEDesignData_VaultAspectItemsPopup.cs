@@ -21,6 +21,8 @@ namespace Rt_EDesignData
         [return: MarshalAs(UnmanagedType.I1)]
         bool CanCloneItemRevision([In, MarshalAs(UnmanagedType.Interface)] IEDMS_Vault argVault, [In, MarshalAs(UnmanagedType.Interface)] IULB_Folder argFolder, [In, MarshalAs(UnmanagedType.Interface)] IULB_ItemRevision argRevision);
         void CloneItemRevision([In, MarshalAs(UnmanagedType.Interface)] IEDMS_Vault argVault, [In, MarshalAs(UnmanagedType.Interface)] IULB_Folder argFolder, [In, MarshalAs(UnmanagedType.Interface)] IULB_Item argItem, [In, MarshalAs(UnmanagedType.Interface)] IULB_ItemRevision argRevision);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool ChangeRevisionsState([In, MarshalAs(UnmanagedType.Interface)] IEDMS_Vault argVault, [In, MarshalAs(UnmanagedType.Interface)] rt_basic.IInterfaceList argRevisions);
         void SendStatisticUseItemRevisionsAsync([In, MarshalAs(UnmanagedType.Interface)] IEDMS_Vault argVault, [In, MarshalAs(UnmanagedType.Interface)] IStrings argRevisionGUIDs, [In, MarshalAs(UnmanagedType.BStr)] string argUsage);
     }
 }

@@ -24,7 +24,7 @@ namespace Melnotro.Edp.ComponentSearch.ClientWrapper.SearchSource
     /// This class searches one local library. It keeps the library's components in memory and
     /// filters, scores and sorts them locally.
     /// </summary>
-    internal class BaseLocalLibrarySearchSource : ICacheableSearchSource, INotInstalledLibrarySearchSource
+    internal class BaseLocalLibrarySearchSource : ICacheableSearchSource, INotInstalledLibrarySearchSource, Interfaces.SearchSources.ILocalLibrarySearchSource
     {
         private readonly LibraryRelatedDetails libraryRelatedDetails;
         private readonly ISdkRequestExecutor executor;
@@ -74,6 +74,13 @@ namespace Melnotro.Edp.ComponentSearch.ClientWrapper.SearchSource
         public string Name { get; }
         public string Path { get; }
         public SearchSourceType Type { get; }
+
+        /// <summary>A library file keeps no key fields here: components are keyed by their design item id.</summary>
+        public List<string> KeyFields { get; } = new List<string>();
+
+        public bool IsFacetCountSupported => false;
+
+        public List<string> DefaultFields { get; } = new List<string> { "Name", "Description" };
 
         public SearchRequest Request { get; protected set; }
 

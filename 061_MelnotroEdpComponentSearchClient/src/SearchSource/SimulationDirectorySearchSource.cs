@@ -35,6 +35,13 @@ namespace Melnotro.Edp.ComponentSearch.ClientWrapper.SearchSource
 
         public SearchSourceType Type => SearchSourceType.Simulation;
 
+        /// <summary>The models folder has no id of its own: its path stands for it.</summary>
+        public string Guid => Path;
+
+        public bool IsFacetCountSupported => false;
+
+        public List<string> DefaultFields { get; } = new List<string> { "Name", "Description" };
+
         public bool IsSimulationLibrarySource => true;
 
         public async Task<ISearchResultEnumerator> SearchAsync(SearchRequest request)

@@ -32,5 +32,14 @@ public class SearchDialogModel : DialogModelBase
 
     public bool CanAccept { get; set; }
 
+    /// <summary>The dialog window's title; the dialog's name until a presenter sets one.</summary>
+    public string Title
+    {
+        get => title ?? Name;
+        set => title = value;
+    }
+
+    private string title;
+
     public void Accept() => OnDialogAcceptRequested();
 }

@@ -36,9 +36,9 @@ public class UnmanagedCategoryFakeFiltersFactory
             Guid.NewGuid().ToString(), 
             CategoryType.LocalSearchLibraries, 
             0, 
-            key: unmanagedCategoryName, 
-            filterValues: new List<CategoryValue>(), 
-            componentCount: 100));
+            value: unmanagedCategoryName, 
+            subValues: new List<CategoryValue>(), 
+            resultCount: 100));
 
         // The int casts of negative powers of ten give 0, so those minimums and maximums become 0.
         // The trailing spaces in some keys and values keep them distinct; fieldFilters.Add throws
@@ -65,7 +65,7 @@ public class UnmanagedCategoryFakeFiltersFactory
                 new FilterGroup(descriptor.Id, descriptor.Key, descriptor.Hrid, true, CreateParameterValues(descriptor), new ValueDescriptor(descriptor.ValueKind, descriptor.Unit)));
         }
 
-        fakeFilters = new SearchSourceFilters(fieldFilters, categories, 200);
+        fakeFilters = new SearchSourceFilters(fieldFilters, new HashSet<CategoryValue>(categories), 200);
         return fakeFilters;
     }
 

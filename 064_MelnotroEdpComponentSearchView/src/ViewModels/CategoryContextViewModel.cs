@@ -156,7 +156,7 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
 				// non-root category asks only for its own.
 				var selectedCategories = CategoryViewModel.IsRoot
 					? null
-					: new[] { CategoryViewModel.Value };
+					: new[] { (CategoryValue)CategoryViewModel.Value };
 				var filters = await (SearchSource as IFiltersProvider).GetAvailableFiltersByCategoriesAsync(selectedCategories).ConfigureAwait(false);
 
 				return filters;
@@ -225,7 +225,7 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
 			var firstId = first.Id;
 			var secondId = second.Id;
 			// Ids are compared case-insensitively by lowering both sides.
-			return firstId.ToLower() == secondId.ToLower();
+			return firstId.ToString().ToLower() == secondId.ToString().ToLower();
 		}
 
 		public void UpdateResultCount(IEnumerable<CategoryValue> categories)
@@ -233,7 +233,7 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
 			// The whole category tree is flattened so a nested subcategory can be matched. If the
 			// category is not found, the count becomes 0.
 			var category = categories.GetFlatListFromTree(c => c.SubValues)
-				.FirstOrDefault(c => IsSameCategory(CategoryViewModel.Value, c));
+				.FirstOrDefault(c => IsSameCategory((CategoryValue)CategoryViewModel.Value, c));
 
 			CategoryViewModel.ResultsCount = category?.ResultsCount ?? 0;
 		}
@@ -299,7 +299,7 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
 		{
 			var key = GetCurrentSearchSourceKey();
 			var mode = SearchContextViewModel.ComponentSearchViewModel.Mode;
-			if (mode != ComponentsPanelMode.Search)
+			if (mode != ComponentsPanelMode.Normal)
 			{
 				// Outside Search mode, the mode is put in front of the key, for example
 				// "Browse:srv42". Each mode then keeps its own favourite filters.

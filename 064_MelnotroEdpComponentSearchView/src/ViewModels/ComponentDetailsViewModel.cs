@@ -1,6 +1,7 @@
 using Melnotro.Controls.Wpf;
 using Melnotro.Edp.ComponentSearch.Interfaces;
 using Melnotro.Edp.ComponentSearch.Interfaces.SearchSources;
+using Melnotro.Edp.ComponentSearch.Interfaces.Settings;
 using Melnotro.Edp.ComponentSearch.View.Messages;
 using Melnotro.Edp.ComponentSearch.View.Utils;
 using Melnotro.Edp.ComponentSearch.View.Utils.HelperObjects;

@@ -161,7 +161,7 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
             && CurrentCategoryContext.IsOnline
             && CurrentCategoryContext.CategoryViewModel?.IsAllCategory == true
             && string.IsNullOrEmpty(CurrentCategoryContext.SearchContextViewModel.SearchKeywordFilter.Text)
-            && CurrentCategoryContext.SearchContextViewModel.MultipleRevisionGuids.IsNullOrEmpty();
+            && CurrentCategoryContext.SearchContextViewModel.MultipleRevisionGuids is not { Count: > 0 };
 
         public SpecialViewType CurrentSpecialViewType => GetSpecialInfoViewType();
 
@@ -214,7 +214,7 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
                 // result keeps the previous list rather than clearing it.
                 dispatcher.Invoke(() =>
                 {
-                    var workSpaces = afsManager.GetWorkspaces().GetEnumerable().ToList();
+                    var workSpaces = afsManager.GetWorkspaces().GetEnumerable<IEDMS_UserWorkspaceInfo>().ToList();
                     if (workSpaces.Any())
                         availableWorkSpaces = workSpaces.Select(w => new WorkspaceInfoViewModel(w.GetSpaceSubscriptionGuid(), w.GetName(), afsManager)).ToList();
                 });
@@ -383,7 +383,7 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
             };
 
             var dlgResult = dlg.ShowDialog();
-            if (dlgResult == DialogResult.OK)
+            if (dlgResult == System.Windows.Forms.DialogResult.OK)
             {
                 commandSender.ShowMigrateLibraryDialog(dlg.FileName);
             }
@@ -447,7 +447,7 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
             // Creates the setting with the default when it is missing, so reading it also creates
             // it. SettingValueExists is checked before it in the visibility rules.
             var setting = settingsManager.GetOrCreateSetting<bool>(settingName, defaultValue);
-            return setting.SettingValue;
+            return (bool)setting.SettingValue;
         }
 
         private bool SettingValueExists(string settingName)
@@ -500,7 +500,7 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
 
         public bool IsCategoryContextChanging { get; private set; }
 
-        public bool IsWorkspaceConnection => DXP.GlobalVars.GetDXPAFSManager().IsWorkspace(EDP.Utils.GetDXPServerManager().GetEnterpriseVault());
+        public bool IsWorkspaceConnection => EDP.Utils.GetAFSManager().IsWorkspace(EDP.Utils.GetDXPServerManager().GetEnterpriseVault());
 
         public DrawingImage AfsServerIcon => DynamicExternalResources.AfsServerImage;
 
@@ -540,13 +540,13 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
             SearchSourcesViewModel = searchSourcesViewModel;
             GenericComponentsTileViewModel = genericComponentsTileViewModel;
 
-            AddRemoveLibrariesCommand = new AsyncCommand(OpenChangeLibrariesDialogAsync, IsLegacyLibrarySupported);
+            AddRemoveLibrariesCommand = new Melnotro.Controls.Wpf.AsyncCommand(OpenChangeLibrariesDialogAsync, IsLegacyLibrarySupported);
 
             Filters = SearchSourcesViewModel;
 
             eventManager.RegisterEventHandler("CategorySelected", OnSearchSourceChangedAsync);
 
-            RefreshCommand = new AsyncCommand(RefreshAllContexts);
+            RefreshCommand = new Melnotro.Controls.Wpf.AsyncCommand(RefreshAllContexts);
             LibraryReportCommand = new SimpleCommand(LibraryReportCommandExecute, CanLibraryReportCommandExecute);
             // Has nothing to execute; it is enabled only when part request commands exist, and
             // reading them creates the lazy view model.
@@ -559,7 +559,7 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
             MigrateLibraryCommand = new SimpleCommand(MigrateLibraryCommandExecute, CanMigrateLibraryCommandExecute);
             UseExistingComponentsCommand = new SimpleCommand(SetUserChoiceIsMadeAndShowData);
             UseCachedDataCommand = new SimpleCommand(SaveCachedDataChoiceAndExit);
-            DeleteCachedDataCommand = new AsyncCommand(ClearCachedData);
+            DeleteCachedDataCommand = new Melnotro.Controls.Wpf.AsyncCommand(ClearCachedData);
             ImportLibraryCommand = new SimpleCommand(ImportLibrary, CanImportLibrary);
             DeleteSampleDataCommand = new SimpleCommand(DeleteSampleData, CanDeleteSampleData);
             LearnMoreAboutCachingCommand = new SimpleCommand(LearnMoreAboutCaching);
@@ -803,7 +803,7 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
             var curContext = currentCategoryContext;
             if (curContext != null)
             {
-                using var disposable = ComponentSearchAnalytics.CreateServerPerformanceBenchmark("CS.Refresh", false);
+                using var disposable = ComponentSearchAnalytics.CreateServerPerformanceBenchmark("CS.Refresh");
                 ItemSelectionsToRestore = curContext.SearchContextViewModel.ComponentDetailsViewModel.GetSelectedItemsInfo();
                 curContext.SearchContextViewModel.IsLoading = true;
 
@@ -813,7 +813,7 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
                 var hasSelectedFilters = curContext.SearchContextViewModel.AnySelectedFilters;
                 var hasSearchKeyword = !string.IsNullOrWhiteSpace(SearchBoxViewModel.SearchKeywordFilter.Text);
 
-                SearchSourcesViewModel.ResetSourcesCache(reloadLocalSources: true);
+                SearchSourcesViewModel.ResetSourcesCache(refreshData: true);
 
                 curContext.SearchContextViewModel?.ComponentDetailsViewModel?.BeginContextUpdate();
                 // The cached filter views for the current id are dropped so they are built again

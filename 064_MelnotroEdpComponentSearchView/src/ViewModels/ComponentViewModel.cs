@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
+using Melnotro.Common.Wpf;
 using Melnotro.Controls.Wpf;
+using Melnotro.Edp.Search.Common.Interfaces.Dto.Component;
 using Melnotro.Edp.ComponentSearch.Interfaces;
 using Melnotro.Edp.ComponentSearch.Interfaces.Dto.Dialogs;
 using Melnotro.Edp.ComponentSearch.View.Utils;
@@ -111,6 +113,21 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
 
         public ComponentParametersViewModel ParametersView { get; private set; }
 
+        public ComponentDetailsViewModel ComponentDetailsViewModel => detailsViewModel;
+
+        /// <summary>
+        /// Whether the row is shown on its own in the details (the first or last of a selection,
+        /// the ones compared), not only counted in a multiple selection.
+        /// </summary>
+        public bool IsIndependent { get; private set; }
+
+        /// <summary>The commands' states depend on the selection and the host: asked again.</summary>
+        public void RaiseCommandCanExecuteStateChanged()
+        {
+            ((AsyncCommand<PlacementInvokeMethod>)PlaceCommand).RaiseCanExecuteChanged();
+            CommandManager.InvalidateRequerySuggested();
+        }
+
         public ManagedComponentId GetManagedId() => new ManagedComponentId { VaultGuid = SourceGuid, ItemGuid = ItemGuid };
 
         public ManagedComponentId GetManagedIdWithRevision() => new ManagedComponentId { VaultGuid = SourceGuid, ItemGuid = ItemGuid, RevisionGuid = Guid };
@@ -120,8 +137,9 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
         /// <summary>
         /// Builds the details once; the loaders start when an aspect shows them.
         /// </summary>
-        public void EnsureInitialized()
+        public void EnsureInitialized(bool ensureIndependent = false)
         {
+            IsIndependent = ensureIndependent;
             if (isInitialized)
             {
                 return;

@@ -11,6 +11,7 @@ using Melnotro.Dxp.Classes;
 using Melnotro.Edp.Classes;
 using Melnotro.Edp.ComponentSearch.ClientWrapper.Utils;
 using Melnotro.Edp.ComponentSearch.Interfaces.Dto;
+using Melnotro.Edp.ComponentSearch.View.Properties;
 using Melnotro.Edp.ComponentSearch.View.Utils;
 using Melnotro.Edp.ComponentSearch.View.Utils.DragAndDrop;
 using Melnotro.Edp.ComponentSearch.View.ViewModels.Breadcrumps;
@@ -26,6 +27,7 @@ using Melnotro.Edp.Search.Common.View.ViewModels;
 using Melnotro.Edp.Search.Common.View.ViewModels.Filters;
 using Basic;
 using DevExpress.Mvvm.Native;
+using Melnotro.Common.Wpf;
 using EDP;
 using RT_CommonInterfaces;
 using Rt_EDesignData;
@@ -738,7 +740,7 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
             {
                 if (!string.IsNullOrEmpty(error))
                 {
-                    MessageBox.Show(error, "Component type change error");
+                    Melnotro.Controls.Wpf.MessageBox.Show(error, "Component type change error");
                 }
 
                 ComponentSearchViewModel.RefreshContentWithDelay();
@@ -1034,7 +1036,7 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
 
         public bool HasAvailablePartRequestWorkFlow => IsOnline && ComponentSearchViewModel.PartRequestCommands.Any();
 
-        public bool SinglePartRequestWorkFlowAvailable => ComponentSearchViewModel.PartRequestCommands.Count == 1;
+        public bool SinglePartRequestWorkFlowAvailable => ComponentSearchViewModel.PartRequestCommands.Count() == 1;
 
         public ICommand SinglePartRequestCommand
         {
@@ -1387,7 +1389,7 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
 
             if (page.ErrorCode == SearchResultErrorCode.DataSetLimitsExceeded)
             {
-                MessageBox.ShowWarning("The maximum number of components that can be grouped in a category is 10,000. All components above this limit will not be presented.", "Warning");
+                Melnotro.Controls.Wpf.MessageBox.Show("The maximum number of components that can be grouped in a category is 10,000. All components above this limit will not be presented.", "Warning", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Warning);
             }
         }
 
@@ -1464,7 +1466,7 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
             // A facet loader is used only when the source supports facet counts. Otherwise the
             // filters are fetched from the category context.
             var filters = facetsLoader != null && SearchSource.IsFacetCountSupported
-                              ? (await facetsLoader.Value.ConfigureAwait(false)).GetValueOrDefault()
+                              ? (await facetsLoader.Value.ConfigureAwait(false)) ?? SearchSourceFilters.Empty
                               : await ComponentSearchViewModel.CurrentCategoryContext.GetFiltersAsync().ConfigureAwait(false);
             // A null FieldFilters gives null, and the caller then stops without updating.
             return filters.FieldFilters?.Values.ToList();
@@ -1545,7 +1547,7 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
 
             if (ComponentDetailsViewModel.SupressSelectedChanged)
             {
-                selectedComponentsProvider.ChangeSelection(itemsToHighlight, focusSelectedItem: false);
+                selectedComponentsProvider.ChangeSelection(itemsToHighlight, false);
                 return;
             }
 
@@ -1568,7 +1570,7 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
 
         private void InheritColumnSettingsCommandExecute()
         {
-            ComponentSearchViewModel.CurrentCategoryContext?.SaveGridAreaSettingsForCurrentContext(inheritGridSettings: true);
+            ComponentSearchViewModel.CurrentCategoryContext?.SaveGridAreaSettingsForCurrentContext(forceInheritColumnSettings: true);
         }
         
         public int MeasurePageSize()

@@ -176,7 +176,7 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
                 Columns.Add(new ColumnViewModel(field, true));
             }
 
-            var others = items.SelectMany(i => i.Component.DisplayedParameters ?? new List<Interfaces.Dto.ComponentParameter>())
+            var others = items.SelectMany(i => i.Component.DisplayedParameters ?? new List<Melnotro.Edp.ComponentSearch.Interfaces.Dto.ComponentParameter>())
                 .Select(p => p.Name).Distinct();
             foreach (var field in others.Where(f => Columns.All(c => c.FieldName != f)).ToList())
             {

@@ -1,6 +1,7 @@
 using Melnotro.Controls.Wpf;
 using Melnotro.Controls.Wpf.Settings;
 using Melnotro.Edp.ComponentSearch.Interfaces;
+using Melnotro.Edp.ComponentSearch.View.Properties;
 using Melnotro.Edp.ComponentSearch.View.Utils;
 using Melnotro.Edp.Search.Common.Interfaces.Dto.Filters;
 using Melnotro.Edp.Search.Common.View.ViewModels;

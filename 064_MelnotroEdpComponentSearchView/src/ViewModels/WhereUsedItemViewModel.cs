@@ -43,7 +43,7 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
                 LifeCycleStateColor = componentData.LifeCycleStateColor.PcbColorToColor();
             }
 
-            ChildItems.AddRange(whereUsedData.ChildData.Select(child => new WhereUsedItemViewModel(commandSender, child)));
+            foreach (var child in whereUsedData.ChildData) ChildItems.Add(new WhereUsedItemViewModel(commandSender, child));
             
             ChildItemsSummary = whereUsedData.ChildDataSummary;
             // Soft-deleted items never expand, even when they have children.
@@ -62,7 +62,7 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
                 // IconPath is null for them.
                 var docKind = GetDocumentKindString(ContentType);
                 return !string.IsNullOrEmpty(docKind) 
-                    ? DXP.GlobalVars.ImageService.GetIconPathFromDocumentKind(docKind, ImageSize.Normal) 
+                    ? DXP.GlobalVars.ImageService.GetIconPathFromDocumentKind(docKind, ImageSize.x16) 
                     : null;
             }
         }

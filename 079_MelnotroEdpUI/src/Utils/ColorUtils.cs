@@ -10,7 +10,7 @@ namespace Melnotro.Edp.UI.Utils
         /// The first three bytes of the uint become red, green and blue, and alpha is always 255.
         /// With little-endian BitConverter, 0x00FF0000 becomes blue 255.
         /// </summary>
-        public static Color PcbColorToColor(uint pcbColor)
+        public static Color PcbColorToColor(this uint pcbColor)
         {
             var bytes = BitConverter.GetBytes(pcbColor);
             // reverse byte order because of endianness

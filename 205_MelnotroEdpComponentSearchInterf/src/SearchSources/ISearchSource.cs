@@ -14,6 +14,15 @@ public interface ISearchSource
 
     SearchSourceType Type { get; }
 
+    /// <summary>The library's or server's id.</summary>
+    string Guid { get; }
+
+    /// <summary>Whether the source counts the results of each filter value.</summary>
+    bool IsFacetCountSupported { get; }
+
+    /// <summary>The result columns shown by default.</summary>
+    List<string> DefaultFields { get; }
+
     Task<ISearchResultEnumerator> SearchAsync(SearchRequest request);
 
     Task<ISearchResultEnumerator> SearchRevisionAsync(RevisionSearchRequest requestParameters);

@@ -1,5 +1,6 @@
 using System.Threading.Tasks;
 using Melnotro.Edp.ComponentSearch.View.ViewModels.ComponentDetailsAspects.Base;
+using Melnotro.Edp.ComponentSearch.View.Properties;
 
 namespace Melnotro.Edp.ComponentSearch.View.ViewModels.ComponentDetailsAspects
 {

@@ -90,7 +90,7 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels.Filters
         public void SetSettings(FavoriteFiltersSettings favoriteFilterGroupIdsParam)
         {
             favoriteSettingsByGroupId.Clear();
-            favoriteSettingsByGroupId.AddRange(favoriteFilterGroupIdsParam.FavoriteFiltersInfo.ToDictionary(x => x.GroupId));
+            foreach (var info in favoriteFilterGroupIdsParam.FavoriteFiltersInfo) favoriteSettingsByGroupId[info.GroupId] = info;
             UpdateFavoriteOnItems(Groups);
         }
 

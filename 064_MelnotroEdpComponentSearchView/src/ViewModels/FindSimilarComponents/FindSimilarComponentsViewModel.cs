@@ -39,7 +39,7 @@ public class FindSimilarComponentsViewModel : ViewModelBase, IFindSimilarCompone
             .FirstOrDefault(c => Equals(c.Id?.ToString(), componentViewModel.CategoryId) || c.Guid == componentViewModel.CategoryId);
         CategoryFilter = new CategoryFilterViewModel(componentCategory, roots);
 
-        foreach (var parameter in componentViewModel.Component.DisplayedParameters ?? new List<Interfaces.Dto.ComponentParameter>())
+        foreach (var parameter in componentViewModel.Component.DisplayedParameters ?? new List<Melnotro.Edp.ComponentSearch.Interfaces.Dto.ComponentParameter>())
         {
             if (parameter.Unit != null)
             {

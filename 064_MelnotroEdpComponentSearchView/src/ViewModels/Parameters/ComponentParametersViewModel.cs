@@ -120,7 +120,7 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels.Parameters
             Parameters.Cast<ComponentSearchParameterViewModel>().ToList()
                 .ForEach(p=> p.IsFavorite = false);
             SharedAppearance.FavoriteParameters.Clear();
-            UpdateVisibleParameters(needResetFavorite: true);
+            UpdateVisibleParameters(forceUpdate: true);
         }
 
         private void FavoriteParameterChanged(object sender, EventArgs e)

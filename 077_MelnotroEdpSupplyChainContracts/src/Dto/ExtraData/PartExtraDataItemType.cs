@@ -21,4 +21,5 @@ public enum PartExtraDataItemType
   RecommendMfrPartNumberList,
   RelatedPart,
   Features,
+  Models,
 }

@@ -1,0 +1,12 @@
+namespace Melnotro.Edp.ComponentSearch.Interfaces.SearchSources;
+
+/// <summary>
+/// A library file searched on this machine: its path and the fields that key its components (a
+/// database library's key fields; none for other libraries).
+/// </summary>
+public interface ILocalLibrarySearchSource : ISearchSource
+{
+    string Path { get; }
+
+    List<string> KeyFields { get; }
+}
