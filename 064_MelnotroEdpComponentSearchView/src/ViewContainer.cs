@@ -1,5 +1,6 @@
 using System.Linq;
 
+using Melnotro.Edp.ComponentSearch.Core;
 using System.Collections.Generic;
 
 using System;

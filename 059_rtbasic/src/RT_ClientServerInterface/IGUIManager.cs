@@ -45,5 +45,8 @@ namespace RT_ClientServerInterface
         /// <summary>The info text of a tree node by its id (items '|'-separated, each key=value pairs ';'-separated).</summary>
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetNodeInfoByID([In, MarshalAs(UnmanagedType.BStr)] string argTreeId);
+        /// <summary>The action items of a command tree by its name.</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        rt_basic.IInterfaceList GetActionListFromTree([In, MarshalAs(UnmanagedType.BStr)] string argTreeName);
     }
 }

@@ -80,6 +80,8 @@ namespace Melnotro.Edp.ComponentSearch.ClientWrapper.SearchSource
 
         public bool IsFacetCountSupported => false;
 
+        public bool IsSimulationLibrarySource => Type == SearchSourceType.Simulation || Type == SearchSourceType.EmbeddedSimulation;
+
         public List<string> DefaultFields { get; } = new List<string> { "Name", "Description" };
 
         public SearchRequest Request { get; protected set; }

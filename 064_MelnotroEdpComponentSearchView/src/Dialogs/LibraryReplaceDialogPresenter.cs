@@ -97,7 +97,7 @@ public class LibraryReplaceDialogPresenter : SearchDialogPresenterBase
                     await context.SearchContextViewModel.SearchForUnmanagedReplaceAsync(
                         foundItems => foundItems.FirstOrDefault(comp =>
                             string.Equals(comp.Name, component.DesignItemId)
-                            && string.Equals(comp.Component.FullSourcePath, component.LibraryPath, StringComparison.OrdinalIgnoreCase)));
+                            && string.Equals(comp.Component.SourcePath, component.LibraryPath, StringComparison.OrdinalIgnoreCase)));
                 }
                 catch (Exception ex)
                 {

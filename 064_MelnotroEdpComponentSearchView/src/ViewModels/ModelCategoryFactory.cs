@@ -22,8 +22,8 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
             {
                 yield return new CategoryValue(modelsSource.Guid, modelsSource.UniqueId,
                     CategoryType.ModelsFolder, 1, modelsSource.Name, Enumerable.Empty<CategoryValue>(),
-                    null, ignoreSearch: false, openByDefault: false, isSchLib: false,
-                    isSimulationSource: false, isIntLibSimulationSource: false, modelKind: modelsSource.Kind, true);
+                    null, isSearchIgnoring: false,
+                    isLocalSimulationLib: false, isLocalSimulationIntLib: false, modelSourceKind: modelsSource.Kind, useDefaultImage: true);
             }
         }
     }

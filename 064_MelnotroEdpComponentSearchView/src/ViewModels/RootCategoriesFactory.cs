@@ -69,7 +69,7 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
                     path = localLibrary.Path.Substring(localLibrary.Path.LastIndexOf('\\') + 1) + " - " + path;
                 }
                 
-                var fullPath = Path.GetFullPath(localLibrary.Path);
+                var fullPath = System.IO.Path.GetFullPath(localLibrary.Path);
                 // The library opens by default when its full path is a document of the focused
                 // project. When no set is passed in, the project is queried again for each call.
                 openByDefault = (prjDocPaths ?? GetProjectDocsPaths())?.Contains(fullPath) == true;

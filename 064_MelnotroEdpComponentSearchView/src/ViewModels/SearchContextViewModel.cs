@@ -400,7 +400,7 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
                 // The progress dialog is hidden in finally, so a failed revision lookup does not
                 // leave it open.
                 DialogService.ShowLoadingProgressDialog("Please, wait...", "", 200);
-                foreach (IULB_ItemRevision itemRevision in (await VaultItemsHelper.GetLastRevisionsAsync(vault, revisions, true)).GetEnumerable<IULB_ItemRevision>())
+                foreach (IULB_ItemRevision itemRevision in vault.GetLatestRevisionsByItemGUIDs(string.Join("|", revisions), false, new TEDMS_VaultFlags(TEDMS_VaultFlag.edmsForceRefresh), null, null).GetItemRevisions().GetEnumerable<IULB_ItemRevision>())
                 {
                     itemRevisionList.Add(itemRevision);
                 }

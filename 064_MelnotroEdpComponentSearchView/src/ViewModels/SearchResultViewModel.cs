@@ -12,7 +12,8 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
 {
     /// <summary>
     /// The results grid of a search context: the found components (with the closing row), the
-    /// columns and their settings, stored per category context by the options manager.
+    /// columns (kept by the context's column manager) and their settings, stored per category
+    /// context by the options manager.
     /// </summary>
     public class SearchResultViewModel : NotifyPropertyChangedBase
     {
@@ -21,16 +22,19 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
         private readonly EventsBlocker gridEventsBlocker = new EventsBlocker();
         private readonly LastRowViewModel lastRow = new LastRowViewModel();
 
-        public SearchResultViewModel(ComponentSearchViewModel componentSearchViewModel, IComponentSearchOptionsManager optionsManager)
+        private readonly ColumnManager columnManager;
+
+        public SearchResultViewModel(ComponentSearchViewModel componentSearchViewModel, IComponentSearchOptionsManager optionsManager, ColumnManager columnManager)
         {
             this.componentSearchViewModel = componentSearchViewModel;
             this.optionsManager = optionsManager;
+            this.columnManager = columnManager;
         }
 
         /// <summary>Names this result's filters (one filter view model a result).</summary>
         public string SearchResultKey { get; } = Guid.NewGuid().ToString();
 
-        public ObservableCollectionEx<ColumnViewModel> Columns { get; } = new ObservableCollectionEx<ColumnViewModel>();
+        public ObservableCollectionEx<ColumnViewModel> Columns => columnManager.Columns;
 
         public ObservableCollectionEx<ComponentViewModel> FoundComponents { get; } = new ObservableCollectionEx<ComponentViewModel>();
 
@@ -49,7 +53,12 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
             if (clearResult)
             {
                 FoundComponents.Clear();
-                EnsureColumns(searchSource, list);
+                if (!Columns.Any())
+                {
+                    ReloadSearchResultSettingsForCurrentContext();
+                }
+
+                columnManager.EnsureColumns(searchSource, list);
             }
 
             foreach (var item in list.Where(i => !FoundComponents.Contains(i)))
@@ -94,17 +103,7 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
             UpdateGridItems();
         }
 
-        public SearchResultSettings GetCurrentSearchResultSettings() => new SearchResultSettings
-        {
-            Columns = Columns.Select(c => new SearchResultColumnSettings
-            {
-                FieldName = c.FieldName,
-                IsVisible = c.IsVisible,
-                Width = c.Width,
-                SortOrder = (int)c.SortOrder,
-                GroupIndex = c.GroupIndex
-            }).ToList()
-        };
+        public SearchResultSettings GetCurrentSearchResultSettings() => columnManager.GetSettings();
 
         public void SaveSettings()
         {
@@ -127,7 +126,7 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
             }
 
             optionsManager.SaveSearchSettings(key, settings);
-            ApplySettings(settings);
+            columnManager.ApplySettings(settings);
         }
 
         public void ReloadSearchResultSettingsForCurrentContext()
@@ -135,52 +134,7 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
             var key = componentSearchViewModel.CurrentCategoryContext?.GetCurrentSearchSourceKey();
             if (key != null && optionsManager.IsSearchSettingExist(key))
             {
-                ApplySettings(optionsManager.LoadSearchSettings(key));
-            }
-        }
-
-        private void ApplySettings(SearchResultSettings settings)
-        {
-            if (settings?.Columns == null || settings.Columns.Count == 0)
-            {
-                return;
-            }
-
-            Columns.Clear();
-            foreach (var stored in settings.Columns)
-            {
-                Columns.Add(new ColumnViewModel(stored.FieldName, stored.IsVisible)
-                {
-                    Width = stored.Width,
-                    SortOrder = (ColumnSortOrder)stored.SortOrder,
-                    GroupIndex = stored.GroupIndex,
-                    NeedsBestFit = stored.Width <= 0
-                });
-            }
-        }
-
-        /// <summary>
-        /// The first results give the columns: the source's default fields shown, the other
-        /// parameters of the found components hidden; stored columns win.
-        /// </summary>
-        private void EnsureColumns(ISearchSource searchSource, IEnumerable<ComponentViewModel> items)
-        {
-            if (!Columns.Any())
-            {
-                ReloadSearchResultSettingsForCurrentContext();
-            }
-
-            var defaults = searchSource?.DefaultFields ?? new List<string>();
-            foreach (var field in defaults.Where(f => Columns.All(c => c.FieldName != f)))
-            {
-                Columns.Add(new ColumnViewModel(field, true));
-            }
-
-            var others = items.SelectMany(i => i.Component.DisplayedParameters ?? new List<Melnotro.Edp.ComponentSearch.Interfaces.Dto.ComponentParameter>())
-                .Select(p => p.Name).Distinct();
-            foreach (var field in others.Where(f => Columns.All(c => c.FieldName != f)).ToList())
-            {
-                Columns.Add(new ColumnViewModel(field, false));
+                columnManager.ApplySettings(optionsManager.LoadSearchSettings(key));
             }
         }
 

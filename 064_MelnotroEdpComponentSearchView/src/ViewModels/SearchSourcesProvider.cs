@@ -38,7 +38,7 @@ public sealed class SearchSourcesProvider : ISearchSourcesProvider
 
     public void ResetClientSources()
     {
-        clientSearchSourceProvider.ClearMemoryCache();
+        clientSearchSourceProvider.ClearMemoryCache(false);
         // Only the client provider's memory is cleared, but the whole merged cache is dropped,
         // because it holds client entries alongside the rest.
         searchSources = null;
@@ -173,7 +173,7 @@ public sealed class SearchSourcesProvider : ISearchSourcesProvider
         {
             (source as ServerSearchSourceCacheWrapper)?.Reset(ServerSearchSourceCacheWrapper.ResetMode.Categories | ServerSearchSourceCacheWrapper.ResetMode.Filters);
             await source.GetCategoriesAsync().ConfigureAwait(false);
-            await source.GetAvailableFiltersByCategoriesAsync().ConfigureAwait(false);
+            await source.GetAvailableFiltersByCategoriesAsync(null).ConfigureAwait(false);
         }
         catch (Exception)
         {

@@ -206,14 +206,14 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
                 // With no local library there is no global section header. Instead the All
                 // category is renamed with the root server label.
                 var firstAllLib = orderedCategories.FirstOrDefault(li => li.Type == CategoryType.AllLibrary);
-                firstAllLib?.UpdateCategoryDisplayValue(Resources.RootServerCategoryAll);
+                firstAllLib?.UpdateCategoryDisplayValue(Resources.RootServerCategoryAll, false);
             }
 
             var simDirNode = orderedCategories.FirstOrDefault(li => li.Type == CategoryType.Simulation);
 
             if (simDirNode != null)
             {
-                simDirNode.UpdateCategoryDisplayValue(Resources.RootSimulationDirCategory);
+                simDirNode.UpdateCategoryDisplayValue(Resources.RootSimulationDirCategory, false);
             }
 
             // This search runs after the first insertion, so its index already accounts for the

@@ -114,7 +114,7 @@ namespace Melnotro.Edp.ComponentSearch.View.Views
             // moves 120 lines; positive delta goes left.
             if ((Keyboard.Modifiers & ModifierKeys.Control) == ModifierKeys.Control)
             {
-                var scrollViewer = (ScrollViewer) ((Melnotro.Controls.Wpf.Grid) sender).View?.ScrollContentPresenter?.TemplatedParent;
+                var scrollViewer = (System.Windows.Controls.ScrollViewer) ((Melnotro.Controls.Wpf.Grid) sender).View?.ScrollContentPresenter?.TemplatedParent;
 
                 if (scrollViewer != null)
                 {

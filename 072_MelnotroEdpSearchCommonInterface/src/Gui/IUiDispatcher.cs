@@ -9,4 +9,7 @@ public interface IUiDispatcher
     void Invoke(Action action);
 
     T Invoke<T>(Func<T> func);
+
+    /// <summary>Runs the delegate later on the UI thread at the given priority; the task completes when it has run.</summary>
+    Task BeginInvoke(System.Windows.Threading.DispatcherPriority priority, Delegate method);
 }

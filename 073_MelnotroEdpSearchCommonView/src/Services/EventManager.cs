@@ -8,6 +8,8 @@ public class EventManager : IEventManager
 {
     private readonly Dictionary<string, List<Func<Task>>> handlers = new();
     private readonly Dictionary<string, int> frozen = new();
+    private readonly Dictionary<Func<Task>, Func<Task>> delayedWrappers = new();
+    private readonly Dictionary<string, Task> processing = new();
 
     public void RegisterEventHandler(string eventId, Func<Task> handler)
     {
@@ -19,14 +21,48 @@ public class EventManager : IEventManager
         list.Add(handler);
     }
 
-    public async Task RaiseEvent(string eventId)
+    public void RegisterEventHandlerDelayed(string eventId, Func<Task> handler, int delayMilliseconds)
+    {
+        int raised = 0;
+        Func<Task> wrapper = async () =>
+        {
+            int mine = ++raised;
+            await Task.Delay(delayMilliseconds);
+            if (mine == raised)
+            {
+                await handler();
+            }
+        };
+        delayedWrappers[handler] = wrapper;
+        RegisterEventHandler(eventId, wrapper);
+    }
+
+    public void UnregisterEventHandler(string eventId, Func<Task> handler)
+    {
+        if (handlers.TryGetValue(eventId, out var list))
+        {
+            list.Remove(delayedWrappers.TryGetValue(handler, out var wrapper) ? wrapper : handler);
+        }
+    }
+
+    public Task WaitForEventProcessingFinished(string eventId)
+        => processing.TryGetValue(eventId, out var task) ? task : Task.CompletedTask;
+
+    public Task RaiseEvent(string eventId)
     {
         if (frozen.TryGetValue(eventId, out var count) && count > 0 || !handlers.TryGetValue(eventId, out var list))
         {
-            return;
+            return Task.CompletedTask;
         }
 
-        foreach (var handler in list.ToList())
+        var task = RunHandlersAsync(list.ToList());
+        processing[eventId] = task;
+        return task;
+    }
+
+    private static async Task RunHandlersAsync(List<Func<Task>> list)
+    {
+        foreach (var handler in list)
         {
             await handler();
         }

@@ -16,5 +16,6 @@ public enum PartSourceType
   Files,
   Csv,
   LocalLibrary,
-  IntegratedLibrary
+  IntegratedLibrary,
+  ComponentsFolders
 }

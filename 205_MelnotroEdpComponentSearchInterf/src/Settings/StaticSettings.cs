@@ -9,4 +9,7 @@ public class StaticSettings
     public string SettingsServerName { get; set; }
 
     public string ColumnSelectionRegKeyPathFormat { get; set; }
+
+    /// <summary>The help server's name of the search panel's help pages.</summary>
+    public string HelpServerName { get; set; }
 }

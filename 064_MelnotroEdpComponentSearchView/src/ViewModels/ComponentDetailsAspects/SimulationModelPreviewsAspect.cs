@@ -46,7 +46,7 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels.ComponentDetailsAspects
             {
                 // Reads the file synchronously on the calling thread; the returned task is already
                 // complete.
-                var modelText = SimModelFile.ReadLocalSimModelContent(selectedComponent.Component.FullSourcePath, selectedComponent.Component.Name);
+                var modelText = SimModelFile.ReadLocalSimModelContent(selectedComponent.Component.SourcePath, selectedComponent.Component.Name);
                 CurrentComponentDesignItemId = selectedComponent.Component.Name;
                 return Task.FromResult(modelText);
             }

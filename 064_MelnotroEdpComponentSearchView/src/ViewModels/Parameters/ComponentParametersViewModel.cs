@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Melnotro.ComponentHealth.Common;
 using Melnotro.Edp.ComponentSearch.Interfaces;
 using Melnotro.Edp.Search.Common.View.ViewModels.Parameters;
 using Melnotro.Edp.Search.Common.View.ViewModels.Details;

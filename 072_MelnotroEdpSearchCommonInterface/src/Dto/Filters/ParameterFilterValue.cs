@@ -47,6 +47,9 @@ public class ParameterFilterValue : IEquatable<ParameterFilterValue>
         return Id?.GetHashCode() ?? 0;
     }
 
+    /// <summary>A copy of the value with all its fields, of the same type.</summary>
+    public virtual ParameterFilterValue Copy() => (ParameterFilterValue)MemberwiseClone();
+
     public override string ToString()
     {
         return Value;

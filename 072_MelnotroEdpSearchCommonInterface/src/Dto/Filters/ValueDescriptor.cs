@@ -24,4 +24,7 @@ public sealed class ValueDescriptor
     public IDimUnit Unit { get; }
 
     public bool PreventUnitConversion { get; }
+
+    /// <summary>The dimension of the values' unit; none for values without a unit.</summary>
+    public Dimension? Dimension => Unit?.Dimension;
 }

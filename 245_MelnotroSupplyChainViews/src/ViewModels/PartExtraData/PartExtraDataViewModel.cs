@@ -2,6 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Melnotro.Controls.Wpf;
+using System.Threading;
+using System.Threading.Tasks;
+using Melnotro.Edp.SupplyChain.Contracts;
+using Melnotro.Edp.SupplyChain.Contracts.Dto;
 using Melnotro.Edp.SupplyChain.Contracts.Dto.ExtraData;
 
 namespace Melnotro.SupplyChain.Views.ViewModels.PartExtraData
@@ -43,6 +47,49 @@ namespace Melnotro.SupplyChain.Views.ViewModels.PartExtraData
                 {
                     OverviewUrlChanged?.Invoke(this, EventArgs.Empty);
                 }
+            }
+        }
+
+        /// <summary>Raised when the part's extra data is asked for (the view shows it).</summary>
+        public event EventHandler ExtraDataRequested;
+
+        public event EventHandler LifecyclesChanged;
+
+        /// <summary>Raised when a provider gives the part's documents (its datasheets).</summary>
+        public event EventHandler<DocumentReferencesAddedEventArgs> PartExtraDocumentReferencesAdded;
+
+        /// <summary>The part's lifecycles as the providers describe them.</summary>
+        public IReadOnlyList<ProviderPartLifecycleInfo> Lifecycles { get; private set; } = new List<ProviderPartLifecycleInfo>();
+
+        public void RequestExtraData() => ExtraDataRequested?.Invoke(this, EventArgs.Empty);
+
+        /// <summary>Takes the part's lifecycles, described by the extra data manager's providers.</summary>
+        public void SetLifecycles(IEnumerable<PartLifecycle> lifecycles)
+        {
+            var manager = SupplyChainEntry.Instance.PartExtraDataManager;
+            Lifecycles = (lifecycles ?? Enumerable.Empty<PartLifecycle>())
+                .Select(lifecycle => manager?.GetLifecycleInfo(lifecycle))
+                .Where(info => info != null)
+                .ToList();
+            LifecyclesChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Reads the part's lifecycles from the part catalog (the component's revision names the
+        /// component they are asked for).
+        /// </summary>
+        public async Task InitializeLifecycles(string vaultGuid, string itemGuid, string revisionGuid)
+        {
+            var manager = SupplyChainEntry.Instance.PartExtraDataManager;
+            if (manager == null)
+            {
+                return;
+            }
+
+            var data = await manager.GetPartsData(new List<ManufacturerPartKey> { ManufacturerPartKey }, false, CancellationToken.None).ConfigureAwait(true);
+            if (data != null && data.TryGetValue(ManufacturerPartKey, out var partData))
+            {
+                SetLifecycles(partData.Lifecycles);
             }
         }
 

@@ -186,6 +186,8 @@ namespace DevExpress.Xpf.Grid {
         public int GetChildRowHandle(int rowHandle, int childIndex) { return InvalidRowHandle; }
         public object GetGroupRowValue(int rowHandle) { return null; }
         public bool ExpandGroupRow(int rowHandle) { return false; }
+        public bool CollapseGroupRow(int rowHandle) { return false; }
+        public bool IsGroupRowExpanded(int rowHandle) { return false; }
 
         /// <summary>The item of the row, or null for a handle out of range.</summary>
         public object GetRow(int rowHandle) { return IsValidRowHandle(rowHandle) ? items[order[rowHandle]] : null; }
@@ -333,6 +335,7 @@ namespace DevExpress.Xpf.Grid {
             column.SortOrder = descending ? ColumnSortOrder.Descending : ColumnSortOrder.Ascending;
         }
         public void ClearGrouping() { foreach (var c in Columns) c.GroupIndex = -1; }
+        public void UngroupBy(GridColumn column) { column.GroupIndex = -1; }
         /// <summary>With no group rows there is nothing to expand.</summary>
         public void ExpandAllGroups() { }
         /// <summary>Reads the rows' values again.</summary>

@@ -8,6 +8,7 @@ namespace DevExpress.Xpf.Grid {
     [TypeConverter(typeof(GridColumnWidthConverter))]
     public struct GridColumnWidth {
         public GridColumnWidth(double value) : this(value, false, false) { }
+        public GridColumnWidth(double value, GridColumnUnitType unitType) : this(value, unitType == GridColumnUnitType.Star, unitType == GridColumnUnitType.Auto) { }
         public GridColumnWidth(double value, bool isStar, bool isAuto) {
             Value = value;
             IsStar = isStar;
@@ -31,6 +32,9 @@ namespace DevExpress.Xpf.Grid {
             return IsAuto ? "Auto" : IsStar ? Value.ToString(CultureInfo.InvariantCulture) + "*" : Value.ToString(CultureInfo.InvariantCulture);
         }
     }
+
+    /// <summary>What a column's width counts: pixels, a star share, or Auto.</summary>
+    public enum GridColumnUnitType { Auto, Pixel, Star }
 
     /// <summary>Reads a <see cref="GridColumnWidth"/> from XAML text or a number.</summary>
     public class GridColumnWidthConverter : TypeConverter {

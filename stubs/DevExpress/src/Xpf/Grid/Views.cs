@@ -39,6 +39,11 @@ namespace DevExpress.Xpf.Grid {
         internal DataViewBehavior ViewBehavior { get; private set; }
         /// <summary>The grid of this view (null for a tree list's view).</summary>
         public GridControl Grid { get { return DataControl as GridControl; } }
+        /// <summary>The row whose item the element under the mouse shows, or an invalid handle.</summary>
+        public int GetRowHandleByMouseEventArgs(System.Windows.Input.MouseEventArgs e) {
+            var item = (e?.OriginalSource as FrameworkElement)?.DataContext;
+            return item == null || DataControl == null ? DataControlBase.InvalidRowHandle : DataControl.FindRow(item);
+        }
         public int FocusedRowHandle { get { return (int)GetValue(FocusedRowHandleProperty); } set { SetValue(FocusedRowHandleProperty, value); } }
         /// <summary>Whether the view's edit form is shown.</summary>
         public bool IsEditFormVisible { get; protected set; }

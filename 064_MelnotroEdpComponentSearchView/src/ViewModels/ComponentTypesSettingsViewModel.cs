@@ -1,9 +1,10 @@
 using System.Linq;
 using System.Threading.Tasks;
 using Melnotro.Edp.ComponentSearch.Interfaces.CategorySettings;
+using Melnotro.Edp.ComponentSearch.View.ViewModels.ComponentTypesSettings;
 using Melnotro.Edp.Search.Common.Interfaces;
 
-namespace Melnotro.Edp.ComponentSearch.View.ViewModels.ComponentTypesSettings
+namespace Melnotro.Edp.ComponentSearch.View.ViewModels
 {
     /// <summary>
     /// The component types of the connected server as a tree (with the templates they go with),

@@ -1,0 +1,16 @@
+using System;
+using System.Threading.Tasks;
+using Melnotro.Edp.SupplyChain.Contracts.PartProviders;
+
+namespace Melnotro.Edp.PartSearch.Interfaces
+{
+    /// <summary>The part search as other panels use it: its panel, and how much a text would find.</summary>
+    public interface IPartSearch
+    {
+        /// <summary>Shows the part search panel, searching the text.</summary>
+        void ShowSearchPanel(string searchString = "");
+
+        /// <summary>How many parts with models the text finds among the providers the filter keeps.</summary>
+        Task<FoundPartsIntro> GetPredictedPartSearchResultCountAsync(string searchString, Func<IPartProvider, bool> partSearchFilter = null);
+    }
+}
