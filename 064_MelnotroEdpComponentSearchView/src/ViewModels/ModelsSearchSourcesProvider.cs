@@ -39,7 +39,7 @@ public sealed class ModelsSearchSourcesProvider : ISearchSourcesProvider
 
         GetSearchSources()
             .OfType<ServerSearchSourceCacheWrapper>()
-            .ForEach(source => source.Reset(ServerSearchSourceCacheWrapper.ResetMode.All));
+            .ToList().ForEach(source => source.Reset(ServerSearchSourceCacheWrapper.ResetMode.All));
     }
 
     public void OnServerFoldersUpdated(List<string> guids)

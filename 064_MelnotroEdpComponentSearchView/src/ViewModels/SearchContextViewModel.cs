@@ -1499,7 +1499,7 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
 
         public void RaiseSelectedCommandsStateChanged()
         {
-            SelectedComponents.ForEach(c => c.RaiseCommandCanExecuteStateChanged());
+            SelectedComponents.ToList().ForEach(c => c.RaiseCommandCanExecuteStateChanged());
         }
 
         public async Task ResumeSearchAsync()

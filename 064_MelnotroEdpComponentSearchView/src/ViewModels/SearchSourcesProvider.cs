@@ -56,7 +56,7 @@ public sealed class SearchSourcesProvider : ISearchSourcesProvider
 
         // This runs after searchSources is set to null, so GetSearchSources rebuilds it and the
         // reset hits the new wrappers, not the discarded ones.
-        GetSearchSources().OfType<ServerSearchSourceCacheWrapper>().ForEach(source => source.Reset(ServerSearchSourceCacheWrapper.ResetMode.All));
+        GetSearchSources().OfType<ServerSearchSourceCacheWrapper>().ToList().ForEach(source => source.Reset(ServerSearchSourceCacheWrapper.ResetMode.All));
     }
 
     public void OnServerFoldersUpdated(List<string> guids)
@@ -74,7 +74,7 @@ public sealed class SearchSourcesProvider : ISearchSourcesProvider
     {
         // The async lambda makes each preload fire-and-forget. The call returns before categories
         // and filters arrive.
-        GetSearchSources().OfType<IServerSearchSource>().ForEach(async source => await PreloadServerSourceAsync(source).ConfigureAwait(true));
+        GetSearchSources().OfType<IServerSearchSource>().ToList().ForEach(async source => await PreloadServerSourceAsync(source).ConfigureAwait(true));
     }
 
     public bool TryGetSource(string sourceId, out ISearchSource source)
