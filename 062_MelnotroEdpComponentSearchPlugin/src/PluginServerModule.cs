@@ -124,7 +124,7 @@ namespace Melnotro.Edp.ComponentSearch.Plugin
 
         private void InitServices()
         {
-            UlbExtentions.Initialize();
+            UlbExtensions.Initialize();
             Interfaces.ServiceFactory.Init(new ServiceProvider());
             GenericComponentsServiceEntry.Init(new GenericComponentsService(viewContainer.Resolve<IGenericComponentsCache>()), new GenericTypedFiltersComparer());
         }
@@ -158,7 +158,7 @@ namespace Melnotro.Edp.ComponentSearch.Plugin
             // throws is swallowed, so a failed search never reaches the command launcher.
             Task.Run(async () =>
             {
-                await Application.Current.Dispatcher.BeginInvoke(async () =>
+                await System.Windows.Application.Current.Dispatcher.BeginInvoke(async () =>
                 {
                     try
                     {
@@ -254,7 +254,7 @@ namespace Melnotro.Edp.ComponentSearch.Plugin
             // which at most two can survive.
             string[] revisionGuidsList = string.IsNullOrEmpty(revisionGuids)
                 ? Array.Empty<string>()
-                : revisionGuids.Split('&', StringSplitOptions.None);
+                : revisionGuids.Split(new[] { '&' }, StringSplitOptions.None);
             List<string> validRevisionsGuidsList = new List<string>();
             // If revision GUIDs were supplied but none of them parses, the request is rejected
             // even when a health report is present. With no revision GUIDs at all, the health
@@ -458,7 +458,7 @@ namespace Melnotro.Edp.ComponentSearch.Plugin
 
             // Usage of generic components is reported at shutdown even when the panel never
             // started. Options are saved and content unloaded only when startup has completed.
-            IInternalOptions options = this.viewContainer?.Resolve<IInternalOptions>();
+            Interfaces.IInternalOptions options = this.viewContainer?.Resolve<Interfaces.IInternalOptions>();
             GenericComponentsMonitor.TrackIsGenericComponentEnabled(
                 options?.IsGenericComponentsLogicEnabled ?? false,
                 this.isGenericComponentsLoaded);
@@ -495,7 +495,7 @@ namespace Melnotro.Edp.ComponentSearch.Plugin
             }
 
             var endpoint = guiNotification.GetNotificationData() as IGUIManagerNotification;
-            string partRequestWorkflowRcsTreeName = Consts.PartRequestWorkflowRcsTreeName(PartRequestMode.SyncWithWorkflow);
+            string partRequestWorkflowRcsTreeName = Search.Common.Interfaces.PartRequest.Consts.PartRequestWorkflowRcsTreeName(PartRequestMode.SyncWithWorkflow);
             // Part request commands are reloaded only when the refreshed tree's data contains the
             // name of the workflow-synced part request tree.
             if (endpoint?.GetData()?.IndexOf(partRequestWorkflowRcsTreeName) >= 0)

@@ -8,4 +8,7 @@ public interface IDxpHelperCommon
 {
     /// <summary>The actions of the host's action tree of that name.</summary>
     IEnumerable<IDxpCommand> EnumCommandsByTreeName(string treeName);
+
+    /// <summary>Forgets the command trees read, so they are read again from the host.</summary>
+    void ResetCache();
 }

@@ -14,7 +14,7 @@ namespace DXP
     /// </summary>
     [ComVisible(true)]
     [ClassInterface(ClassInterfaceType.None)]
-    public abstract class ServerModule : IServerModule
+    public abstract class ServerModule : IServerModule, INotificationHandler
     {
         private readonly List<IServerDocument> documents = new List<IServerDocument>();
         private readonly List<IServerView> views = new List<IServerView>();
@@ -118,6 +118,16 @@ namespace DXP
                 views.Add(view);
             return view;
         }
+
+        /// <summary>Keeps a panel view a module made itself.</summary>
+        protected void AddServerView(IServerView view)
+        {
+            if (view != null && !views.Contains(view))
+                views.Add(view);
+        }
+
+        /// <summary>The host hands the module's handler what it hands the module.</summary>
+        void INotificationHandler.HandleNotification(INotification argNotification) => ReceiveNotification(argNotification);
 
         protected virtual IServerView CreateServerViewImpl(string argName)
         {

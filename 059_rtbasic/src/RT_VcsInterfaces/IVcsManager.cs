@@ -35,5 +35,8 @@ namespace RT_VcsInterfaces
         RT_VCSFileNames.IFileNamesFactory GetVcsFileNamesFactory();
         /// <summary>The file's statuses as the background status check last found them.</summary>
         TVCSStatusSet BackgroundGetStatus([In, MarshalAs(UnmanagedType.Interface)] IVcsProject argProject, [In, MarshalAs(UnmanagedType.BStr)] string argFileName);
+        /// <summary>The working folder of the SVN database libraries' repository.</summary>
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetState_SVNDbLibRepositoryWorkingFolder();
     }
 }

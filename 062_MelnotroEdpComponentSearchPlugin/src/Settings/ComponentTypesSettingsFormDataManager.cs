@@ -1,4 +1,3 @@
-using DXP = Melnotro.Dxp.Interfaces.Plugin;
 
 
 namespace Melnotro.Edp.ComponentSearch.Plugin.Settings;
@@ -13,6 +12,19 @@ public class ComponentTypesSettingsFormDataManager : DXP.OptionsFormDataManager
     private const string SectionNameComponentTypes = "Component Types"; 
     
     public ComponentTypesSettingsFormDataManager() : base()
+    {
+    }
+
+    /// <summary>The component types are the server's: no file of this machine keeps them.</summary>
+    public override void SaveSettingsToFiles(RT_CommonInterfaces.IStrings settingsFiles)
+    {
+    }
+
+    public override void LoadSettingsFromFiles(RT_CommonInterfaces.IStrings settingsFiles, string documentsInstallPath)
+    {
+    }
+
+    public override void LoadSettingsFromPreviousVersion(int previousVersionIndex)
     {
     }
 }

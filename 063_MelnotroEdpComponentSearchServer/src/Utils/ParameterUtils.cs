@@ -52,6 +52,9 @@ namespace Melnotro.Edp.ComponentSearch.ServerWrapper.Utils
             return parameterName;
         }
 
+        /// <summary>Makes the parameter tables on the thread that starts the search, before its sources use them.</summary>
+        public static void InitParameterUtils() => System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ParameterUtils).TypeHandle);
+
         public static bool IsDisplayed(this string parameterName) =>
             !string.IsNullOrEmpty(parameterName) && !HiddenFields.Contains(parameterName);
 

@@ -9,9 +9,14 @@ namespace Melnotro.Edp.ComponentSearch.ServerWrapper.Utils
     /// The vault service's objects as the host's vault objects (ULB), made by the design data
     /// server's factory; null when the host has no design data server.
     /// </summary>
-    internal static class UlbExtensions
+    public static class UlbExtensions
     {
-        private static IEDesignData_EDMSFactory Factory => DXP.GlobalVars.EDesignData as IEDesignData_EDMSFactory;
+        private static IEDesignData_EDMSFactory factory;
+
+        private static IEDesignData_EDMSFactory Factory => factory ?? DXP.GlobalVars.EDesignData as IEDesignData_EDMSFactory;
+
+        /// <summary>Takes the design data server's factory once, on the thread that starts the search.</summary>
+        public static void Initialize() => factory = DXP.GlobalVars.EDesignData as IEDesignData_EDMSFactory;
 
         public static IULB_ItemRevision ToUlb(this ALU_ItemRevision revision)
         {

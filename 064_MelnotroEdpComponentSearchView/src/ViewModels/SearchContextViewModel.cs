@@ -14,6 +14,7 @@ using Melnotro.Edp.ComponentSearch.Interfaces.Dto;
 using Melnotro.Edp.ComponentSearch.View.Properties;
 using Melnotro.Edp.ComponentSearch.View.Utils;
 using Melnotro.Edp.ComponentSearch.View.Utils.DragAndDrop;
+using Melnotro.Edp.ComponentSearch.View.Utils.Analytics;
 using Melnotro.Edp.ComponentSearch.View.ViewModels.Breadcrumps;
 using Melnotro.Edp.ComponentSearch.View.ViewModels.Filters;
 using Melnotro.Edp.Interfaces;

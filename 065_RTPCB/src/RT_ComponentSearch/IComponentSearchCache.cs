@@ -13,7 +13,7 @@ namespace RT_ComponentSearch
         [return: MarshalAs(UnmanagedType.I1)]
         bool GetVaultInfo([In, MarshalAs(UnmanagedType.BStr)] string argVaultGUID, [MarshalAs(UnmanagedType.BStr)] out string argVaultName);
         [return: MarshalAs(UnmanagedType.Interface)]
-        rt_basic.IInterfaceList GetItemRevisionLinkList([In, MarshalAs(UnmanagedType.BStr)] string argVaultGUID, [In, MarshalAs(UnmanagedType.BStr)] string argRevisionGUID);
+        RT_CommonInterfaces.IInterfaces GetItemRevisionLinkList([In, MarshalAs(UnmanagedType.BStr)] string argVaultGUID, [In, MarshalAs(UnmanagedType.BStr)] string argRevisionGUID);
         [return: MarshalAs(UnmanagedType.Interface)]
         Rt_EDMS.IULB_ItemRevision GetItemRevision([In, MarshalAs(UnmanagedType.BStr)] string argVaultGUID, [In, MarshalAs(UnmanagedType.BStr)] string argRevisionGUID);
         [return: MarshalAs(UnmanagedType.BStr)]

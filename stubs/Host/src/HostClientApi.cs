@@ -41,8 +41,10 @@ namespace Host
         /// <summary>The host stand-in tracks no usage: its monitor records nothing.</summary>
         public global::RT_AnalyticsMonitorInterface.IAnalyticsMonitor GetAnalyticsMonitor() => analyticsMonitor;
 
-        /// <summary>The host stand-in keeps no log: no log manager.</summary>
-        public RT_LoggerInterfaces.ILogManager GetLogManager() => null;
+        private readonly HostLogManager logManager = new HostLogManager();
+
+        /// <summary>The host stand-in keeps no log: its log manager has logging off.</summary>
+        public RT_LoggerInterfaces.ILogManager GetLogManager() => logManager;
 
         public IUIDialogManager GetUIDialogManager() => dialogManager;
 

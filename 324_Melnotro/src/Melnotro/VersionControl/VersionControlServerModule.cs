@@ -99,6 +99,8 @@ public class VersionControlServerModule : ServerModule, IVersionControlServerMod
 
 	public bool IsVCSActive() => container.Resolve<IVcsPreferences>().IsVcsEnabled();
 
+	public string GetState_SVNDbLibRepositoryWorkingFolder() => container.Resolve<IVcsPreferences>().SvnDbLibRepositoryWorkingFolder;
+
 	public IVcsRevisions GetRevisions(IVcsProject argProject, string argFileName) => BackgroundService.GetRevisions(argProject, argFileName);
 
 	public void Refresh(IVcsFileNames argFileNames) => BackgroundService.InvalidateSilently(argFileNames);

@@ -5,7 +5,7 @@ using Melnotro.Edp.Search.Common.Interfaces;
 using Melnotro.Edp.Search.Common.X2;
 using RT_ClientServerInterface;
 
-namespace Melnotro.Edp.ComponentSearch.View.Utils
+namespace Melnotro.Edp.ComponentSearch.Plugin
 {
     /// <summary>
     /// The host's visible actions of a command tree (the part request workflow's), read once a

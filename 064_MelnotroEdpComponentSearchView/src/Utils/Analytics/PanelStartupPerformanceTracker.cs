@@ -1,15 +1,21 @@
 using System.Diagnostics;
 
-namespace Melnotro.Edp.ComponentSearch.View.Utils
+namespace Melnotro.Edp.ComponentSearch.View.Utils.Analytics
 {
     /// <summary>
-    /// The time from the panel's start until its first search has ended, reported once to the
-    /// host's analytics.
+    /// The time from the panel's loading start (the plug-in's) until its first search has ended,
+    /// reported once to the host's analytics.
     /// </summary>
-    internal static class PanelStartupPerformanceTracker
+    public static class PanelStartupPerformanceTracker
     {
         private static readonly Stopwatch sinceStart = Stopwatch.StartNew();
         private static bool tracked;
+
+        public static void TrackPanelLoadingStarted()
+        {
+            tracked = false;
+            sinceStart.Restart();
+        }
 
         public static void TrackPanelIsReadyToUse()
         {
