@@ -1426,9 +1426,8 @@ namespace Melnotro.Sch.DataModel.Serialization
         protected TErrorKindSet ErrorKindSetFromString(string data)
         {
             var values = new List<TErrorKind>();
-            var raw_values = Enum.GetValues(typeof(TErrorKind));
             var names = data.Split(new[] { "," }, StringSplitOptions.RemoveEmptyEntries).ToHashSet(StringComparer.OrdinalIgnoreCase);
-            foreach (TErrorKind kind in raw_values)
+            foreach (TErrorKind kind in ErrorKindStrings.Keys)
             {
                 var str_field = ErrorKindStrings[kind];
                 if (names.Contains(str_field))

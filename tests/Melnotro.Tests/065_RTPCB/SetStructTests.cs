@@ -35,8 +35,9 @@ namespace Melnotro.Tests.RTPCB
                 var set = ctor.Invoke(new object[] { values });
                 checkedSets++;
                 var length = ((byte[])raw.GetValue(set)).Length;
-                // These two keep the first commit's size though 141 reads kinds past it (README, part 141).
-                if (length != size && type != typeof(RT_Workspace.TSystemParameterKindSet) && type != typeof(RT_Workspace.THighlightMethodSet))
+                // These keep the first commit's size though 141 and the schematic parts read kinds past it (README, part 141).
+                if (length != size && type != typeof(RT_Workspace.TSystemParameterKindSet) && type != typeof(RT_Workspace.THighlightMethodSet)
+                    && type != typeof(RT_Workspace.TErrorKindSet) && type != typeof(RT_Workspace.TErrorKinds))
                     wrong.Add($"{type.FullName}: {length} bytes, SizeConst {size}");
                 // Reading the full set back must give every member once, in order (an alias of
                 // another member is that member).
