@@ -73,29 +73,35 @@ namespace Melnotro.Tests.LayerStackManagerModule
             Assert.Equal(new[] { V7_Layer.TopLayer().ID, V7_Layer.SignalLayer(2).ID }, mapper.MapResult.Select(m => m.NewPcbLayerId.ID));
         }
 
-        // A stack built layer by layer is written in the module's own format (".stackup", KVL 8.0, the
-        // engine the module's container registers) and read back, layer by layer.
+        // A stack built layer by layer is saved in the module's own format (".stackup", KVL 8.0, the
+        // engine the module's container registers), reopened from it and exported to CSV.
         [Fact]
-        public void Stack_written_in_the_module_format_reads_back()
+        public void Stack_saved_in_the_module_format_reopens_and_exports_to_csv()
         {
             var component = NewStackupDocumentTests.CreateComponent(StandardAssemblyComponent.GetRuntimeComponentDescriptors());
-            var document = component.CreateNewStackupDocument(Path.Combine(dir, "Board.stackup"));
+            ((ILayerStackManagerComponent)component).ComponentContainer.Configure(config =>
+                config.RegisterType<IStackupDocumentDataSerializerEngine, StackupDocumentKvlSerializer_V8_0>("StackupDocumentKvlSerializer_V8_0"));
+            Directory.CreateDirectory(dir);
+            string path = Path.Combine(dir, "Board.stackup"), csv = Path.Combine(dir, "Board.csv");
+
+            var document = component.CreateNewStackupDocument(path);
             var stack = document.Stackup.Stacks.Single();
             var top = stack.Layers.Single(l => l.Name == "Top Layer");
             document.DocumentEditor.LayerEditor.InsertDefaultLayer(StandardLayerSchemaTypes.PlaneLayerTypeId, stack.Id, top.Id, false);
+            document.SaveSilentToFile(null);
+            Assert.StartsWith("|STACKUPVERSION=1|", File.ReadAllText(path));
 
-            var engine = new StackupDocumentKvlSerializer_V8_0(document.LayerSchema);
-            var stream = new MemoryStream();
-            engine.Serialize(stream, (IStackupDocumentData)document, null);
-            stream.Position = 0;
-            Assert.True(engine.CanDeserializeFrom(stream));
-            stream.Position = 0;
-            var read = engine.Deserialize(stream);
-
-            var layers = read.Stackup.Stacks.Single().Layers;
+            var reopened = component.OpenStackupDocument(path, true);
+            var layers = reopened.Stackup.Stacks.Single().Layers;
             Assert.Equal(stack.Layers.Select(l => l.Name), layers.Select(l => l.Name));
             Assert.Equal(stack.Layers.Select(l => l.TypeId), layers.Select(l => l.TypeId));
-            Assert.Equal(document.Stackup.CopperResistance, read.Stackup.CopperResistance);
+            Assert.Equal(document.Stackup.CopperResistance, reopened.Stackup.CopperResistance);
+
+            component.ExportDocument(reopened, csv, DocumentExportFormat.Csv, reopened.DimPreferences);
+            var lines = File.ReadAllLines(csv);
+            Assert.Equal(layers.Count + 1, lines.Length);
+            Assert.StartsWith("3,Top Layer,Signal,", lines[3]);
+            Assert.StartsWith("5,,Plane,", lines[5]);
         }
     }
 }

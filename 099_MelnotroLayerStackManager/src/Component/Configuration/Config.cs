@@ -98,6 +98,11 @@ namespace Melnotro.LayerStackManager.Component.Configuration
             });
 
             DataSerializerConfig.SetupSerializers(container);
+
+            // The default layer schema, which the serializer hands its engines, holds the layer types
+            // of the default provider (base, standard and printed electronics schemas).
+            ((IExtensibleLibraryDataSource)container.Resolve<ITypeMetadataProvider>(NamedImplementations.DefaultLayerSchema))
+                .SetSources(new DefaultLayerSchemaProvider().GetLayerSchemaSources());
         }
     }
 
