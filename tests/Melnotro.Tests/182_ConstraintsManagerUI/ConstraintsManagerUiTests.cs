@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using ConstraintsManager.Contracts.DataModels.Rules;
+using ConstraintsManager.Contracts.DataModels.Scopes;
 using ConstraintsManager.UI.Helpers;
 using ConstraintsManager.UI.Infrastructure.ViewModels;
 using ConstraintsManager.UI.ViewModels;
@@ -92,6 +94,20 @@ namespace Melnotro.Tests.ConstraintsManagerUI
             Assert.Equal(new[] { "a", "b" }, RuleFormatterHelper.GetBatchValues("a//b/"));
             Assert.Equal(RuleFormatterHelper.NotAvailable,
                 RuleFormatterHelper.GetRangeValue(new List<int>(), _ => default));
+        }
+
+        [Fact]
+        public void BinaryRulesTakeTwoScopesAndNetClassesCountAsNets()
+        {
+            Assert.True(RuleType.Clearance.IsBinaryRule());
+            Assert.True(RuleType.DifferentialPairsRouting.IsBinaryRule());
+            Assert.False(RuleType.Width.IsBinaryRule());
+
+            Assert.True(ScopeType.Net.IsNet());
+            Assert.True(ScopeType.NetClass.IsNet());
+            Assert.False(ScopeType.XNet.IsNet());
+            Assert.True(ScopeType.XNet.IsNetBaseObject());
+            Assert.False(ScopeType.Net.IsNetBaseObject());
         }
     }
 }
