@@ -7,7 +7,7 @@ namespace RT_GerberOutputs;
 public static class TGerberFileKindConsts
 {
     public const TGerberFileKind First = TGerberFileKind.gfkUndefined;
-    public const TGerberFileKind Last = TGerberFileKind.gfkMicroVias;
+    public const TGerberFileKind Last = TGerberFileKind.eFileKind_KAT3_Fab_Drill;
 }
 /// <summary>
 /// Values here are explicit and contiguous from 0, so each Consts class's First..Last covers every
@@ -35,11 +35,13 @@ public enum TLayerGroupType
     lgtOtherLayers = 7,
     lgtCustomLayers = 8,
     lgtViaStructures = 9,
+    gltBoardOutline = 10,
+    gltDrillDrawing = 11,
 }
 public static class TLayerGroupTypeConsts
 {
     public const TLayerGroupType First = TLayerGroupType.lgtNone;
-    public const TLayerGroupType Last = TLayerGroupType.lgtViaStructures;
+    public const TLayerGroupType Last = TLayerGroupType.gltDrillDrawing;
 }
 public enum TOriginPosition
 {
@@ -56,11 +58,13 @@ public enum TOutputFormat
 {
     eSingle = 0,
     eDifferent = 1,
+    ofkASCII = 2,
+    ovSingleOutput_ExtensionFormat = 3,
 }
 public static class TOutputFormatConsts
 {
     public const TOutputFormat First = TOutputFormat.eSingle;
-    public const TOutputFormat Last = TOutputFormat.eDifferent;
+    public const TOutputFormat Last = TOutputFormat.ovSingleOutput_ExtensionFormat;
 }
 public enum TZeroesMode
 {

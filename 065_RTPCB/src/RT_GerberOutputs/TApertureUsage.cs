@@ -7,7 +7,8 @@ namespace RT_GerberOutputs
     {
         eApertureFlashOnly,
         eApertureStrokeOnly,
-        eApertureFlashOrStroke
+        eApertureFlashOrStroke,
+        eApUsage_Other
     }
 
     public static class TApertureUsageConsts
@@ -17,6 +18,6 @@ namespace RT_GerberOutputs
         /// </summary>
         public const TApertureUsage First = TApertureUsage.eApertureFlashOnly;
 
-        public const TApertureUsage Last = TApertureUsage.eApertureFlashOrStroke;
+        public const TApertureUsage Last = TApertureUsage.eApUsage_Other;
     }
 }

@@ -21,6 +21,11 @@ namespace RT_GerberOutputs
         gfkOverlay,
         gfkPadMaster,
         gfkBackdrills,
-        gfkMicroVias
+        gfkMicroVias,
+        gk_OTHER,
+        gk_COMPONENT_LAYER,
+        eFileKind_KAT3_Plated_Drill,
+        eFileKind_KAT3_NPlated_Drill,
+        eFileKind_KAT3_Fab_Drill
     }
 }

@@ -43,6 +43,10 @@ namespace RT_PCB
         SignalLayers,
         eLyObjectObject,
         eLayerPartition_AllLayers,
+        ePartitionComponent,
+        ePartition_PAD,
+        ePartition_Paste,
+        ePartition_Mask,
         BottomLayer = eV7_BottomLayer,
         NoLayer = eV7_NoLayer,
         TopLayer = eV7_TopLayer,
@@ -61,6 +65,6 @@ namespace RT_PCB
     public static class TLayerPartitionConsts
     {
         public const TLayerPartition First = TLayerPartition.eV7_NoLayer;
-        public const TLayerPartition Last = TLayerPartition.eLayerPartition_AllLayers;
+        public const TLayerPartition Last = TLayerPartition.ePartition_Mask;
     }
 }

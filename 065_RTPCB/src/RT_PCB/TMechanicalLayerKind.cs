@@ -55,12 +55,19 @@ namespace RT_PCB
         mlDiePadsBottom,
         mlWirebondingTop,
         mlWirebondingBottom,
+        eLowerThanElectricalNoSpecialLayer,
+        eLowerThanElectricalLayer,
+        eBetweenElectricalNoSpecialLayer,
+        eBetweenElectricalLayer,
+        eSilkScreenTop,
+        eSilkScreenBottom,
+        eMechanicalLayer_Signal,
         eMechanicalLayer_NotAssigned = mlUndefined
     }
     public static class TMechanicalLayerKindConsts
     {
         public const TMechanicalLayerKind First = TMechanicalLayerKind.mlUndefined;
-        public const TMechanicalLayerKind Last = TMechanicalLayerKind.mlWirebondingBottom;
+        public const TMechanicalLayerKind Last = TMechanicalLayerKind.eMechanicalLayer_Signal;
     }
 
 }

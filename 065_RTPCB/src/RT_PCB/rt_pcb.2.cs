@@ -1241,5 +1241,6 @@ namespace RT_PCB
         eLayerNameDisplay_Short = 0,
         eLayerNameDisplay_Medium = 1,
         eLayerNameDisplay_Long = 2,
+        ePLNDM_CategoryPrefixName = 3,
     }
 }

@@ -27,6 +27,8 @@ namespace RT_PcbPrint
 		ePCBPrintOutLayerType_Iterated = 1,
 		ePCBPrintOutLayerType_Class = 2,
 		ePCBPrintOutLayerType_Explicit = 3,
+		ePCBPrintOutLayerType_LayerSet,
+		ePCBPrintOutLayerType_Multilayer
 	}
 	/// <summary>
 	/// Same rule here: Last must name the highest member.
@@ -34,7 +36,7 @@ namespace RT_PcbPrint
 	public static class TPCBPrintOutLayerTypeConsts
 	{
 		public const TPCBPrintOutLayerType First = TPCBPrintOutLayerType.ePCBPrintOutLayerType_Named;
-		public const TPCBPrintOutLayerType Last = TPCBPrintOutLayerType.ePCBPrintOutLayerType_Explicit;
+		public const TPCBPrintOutLayerType Last = TPCBPrintOutLayerType.ePCBPrintOutLayerType_Multilayer;
 	}
 
 	public enum TPCBPrintOutType : byte

@@ -176,7 +176,7 @@ namespace Melnotro.PCB.Dialogs.BoardStackReportPropertiesDialog.ViewModels
         private void SwitchUnit()
         {
             // Toggles between mils and mm; any other unit switches to mils.
-            MeasureUnit = MeasureUnit == Units.Mils ? Units.Mm : Units.Mils;
+            MeasureUnit = MeasureUnit == Units.Imperial ? Units.Metric : Units.Imperial;
         }
 
         public ObservableItemsCollection<BoardStackReportRowViewModel> TreeViewData

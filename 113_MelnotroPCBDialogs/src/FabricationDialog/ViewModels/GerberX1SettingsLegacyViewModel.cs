@@ -6,7 +6,6 @@ using Melnotro.Common.Dialogs.FabricationDialog.ViewModels;
 using Melnotro.Common.Dialogs.FabricationDialog.Views;
 using Melnotro.Controls.Wpf;
 using Melnotro.PCB.Dialogs.FabricationDialog.Models;
-using Messaging;
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
@@ -83,9 +82,9 @@ namespace Melnotro.PCB.Dialogs.FabricationDialog.ViewModels
             this.GenerateReliefShapes = this.Repository.GetGenerateReliefShapes();
 
             // The repository holds a single panelize flag, and it maps onto the two batch modes:
-            // true gives PanelizeLayers and false gives CreateJobFile.
-            this.BatchMode = (this.Repository.GetPanelize()) ? BatchModeType.PanelizeLayers : BatchModeType.CreateJobFile;
-            this.PositionOnFilm = this.Repository.GetOriginPosition();
+            // true gives PanelizeLayers and false gives PerLayer.
+            this.BatchMode = (this.Repository.GetPanelize()) ? BatchModeType.PanelizeLayers : BatchModeType.PerLayer;
+            this.PositionOnFilm = (PositionOnFilm)this.Repository.GetOriginPosition();
         }
 
         #endregion
@@ -105,7 +104,7 @@ namespace Melnotro.PCB.Dialogs.FabricationDialog.ViewModels
                 // These presets fill the new-aperture dialog: D-code 10, a round shape, 500000 for
                 // both sizes, and zero hole, offsets and angle.
                 mdl.Dcode = 10;
-                mdl.Shape = RT_GerberOutputs.TApertureShape.eAperRound;
+                mdl.Shape = RT_GerberOutputs.TApertureShape.eApertureRound;
                 mdl.Usage = RT_GerberOutputs.TApertureUsage.eApUsage_Other;
                 mdl.Xsize = 500000;
                 mdl.Ysize = 500000;
@@ -113,7 +112,7 @@ namespace Melnotro.PCB.Dialogs.FabricationDialog.ViewModels
                 mdl.Xoffset = 0;
                 mdl.Yoffset = 0;
                 mdl.Angle = 0;
-                mdl.HoleType = RT_PCB.TExtendedHoleType.eExtended_Round;
+                mdl.HoleType = RT_PCB.TExtendedHoleType.eRoundHole;
             }
             else
             {
@@ -367,7 +366,7 @@ namespace Melnotro.PCB.Dialogs.FabricationDialog.ViewModels
             get { return positionOnFilm; }
             set
             {
-                SetAndRun(ref positionOnFilm, value, () => Repository.SetOriginPosition(PositionOnFilm), nameof(PositionOnFilm));
+                SetAndRun(ref positionOnFilm, value, () => Repository.SetOriginPosition((RT_GerberOutputs.TOriginPosition)PositionOnFilm), nameof(PositionOnFilm));
             }
         }
 

@@ -7,7 +7,6 @@ using Melnotro.Controls.Wpf;
 using Melnotro.Dxp.Classes;
 using Melnotro.PCB.Dialogs.FabricationDialog.Models;
 using Melnotro.PCB.Dialogs.Properties;
-using Messaging;
 using System;
 using System.ComponentModel;
 using System.Linq;
@@ -104,7 +103,7 @@ namespace Melnotro.PCB.Dialogs.FabricationDialog.ViewModels
                 return;
             }
 
-            TreeListDataHelper.UpdateNames(TreeViewData, Repository, nameIndex: TreeListDataHelper.SettingsColumns.Name);
+            TreeListDataHelper.UpdateNames(TreeViewData, Repository);
         }
 
         #endregion
@@ -170,10 +169,10 @@ namespace Melnotro.PCB.Dialogs.FabricationDialog.ViewModels
                     return false;
                 }
 
-                // Default values are: CreateJobFile, embedded apertures on, border 10000000, film
+                // Default values are: PerLayer, embedded apertures on, border 10000000, film
                 // 200000000 by 160000000, flash fills off, flash pads on, relief shapes on, and no
                 // rows with a Tag. Any difference from these makes the tab show.
-                if (this.Legacy.BatchMode != BatchModeType.CreateJobFile ||
+                if (this.Legacy.BatchMode != BatchModeType.PerLayer ||
                     this.Legacy.EmbedAperture != true ||
                     this.Legacy.BorderSize != 10000000 ||
                     this.Legacy.FilmSizeX != 200000000 ||

@@ -5,7 +5,6 @@ using Melnotro.Common.Dialogs.FabricationDialog.Repositories;
 using Melnotro.Common.Dialogs.FabricationDialog.ViewModels;
 using Melnotro.PCB.Dialogs.FabricationDialog.Models;
 using Melnotro.PCB.Dialogs.Properties;
-using Messaging;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -100,7 +99,7 @@ namespace Melnotro.PCB.Dialogs.FabricationDialog.ViewModels
                 return;
             }
 
-            TreeListDataHelper.UpdateNames(TreeViewData, Repository, nameIndex: TreeListDataHelper.SettingsColumns.Name);
+            TreeListDataHelper.UpdateNames(TreeViewData, Repository);
         }
 
         #endregion

@@ -247,7 +247,7 @@ namespace Melnotro.PCB.Dialogs.FabricationDialog.ViewModels
         /// </summary>
         private static bool GetMidLayerOrderCore(global::PCB.V7_Layer layer, RT_PCB.IPCB_LayerStack layerStack, ref int returnValue)
         {
-            for (var layerObject = layerStack.First(RT_PCB.TLayerClassID.eLayerClassID_Electrical); layerObject != null; layerObject = layerStack.Next(RT_PCB.TLayerClassID.eLayerClassID_Electrical, layerObject))
+            for (var layerObject = layerStack.First(RT_PCB.TLayerClassID.eLayerClass_Electrical); layerObject != null; layerObject = layerStack.Next(RT_PCB.TLayerClassID.eLayerClass_Electrical, layerObject))
             {
                 var currLayer = new global::PCB.V7_Layer(layerObject.V7_LayerID());
                 if (currLayer.LayerPartition() == layer.LayerPartition())
@@ -497,19 +497,19 @@ namespace Melnotro.PCB.Dialogs.FabricationDialog.ViewModels
             // class.
             if (layer.IsTopOverlay() || layer.IsBottomOverlay())
             {
-                fileKind = RT_GerberOutputs.TGerberFileKind.gk_UNLAYERED_INFORMATION_LAYER;
+                fileKind = RT_GerberOutputs.TGerberFileKind.gfkOverlay;
             }
             else if (layer.IsTopPadMasterPlot() || layer.IsBottomPadMasterPlot())
             {
-                fileKind = RT_GerberOutputs.TGerberFileKind.gk_PADMIASTERPLOT_LAYER;
+                fileKind = RT_GerberOutputs.TGerberFileKind.gfkPadMaster;
             }
             else if (layer.IsDrillDrawing())
             {
-                fileKind = RT_GerberOutputs.TGerberFileKind.gk_DRILLDRAWING;
+                fileKind = RT_GerberOutputs.TGerberFileKind.gfkDrillDrawing;
             }
             else if (layer.IsDrillGuide())
             {
-                fileKind = RT_GerberOutputs.TGerberFileKind.gk_DRILLGUIDE;
+                fileKind = RT_GerberOutputs.TGerberFileKind.gfkDrillGuide;
             }
 
             // The name begins as "_" + prefix + "_" + label. An empty prefix or label leaves

@@ -25,9 +25,9 @@ using Melnotro.PCB.Dialogs.FabricationDialog.Views;
 using Melnotro.PCB.Dialogs.Properties;
 using Melnotro.Pcb.Common.Helpers;
 using Basic;
-using Messaging;
 using PCB;
 using CheckBox = Melnotro.Controls.Wpf.CheckBox;
+using Grid = System.Windows.Controls.Grid;
 
 namespace Melnotro.PCB.Dialogs.FabricationDialog.ViewModels
 {
@@ -212,15 +212,15 @@ namespace Melnotro.PCB.Dialogs.FabricationDialog.ViewModels
             switch (item)
             {
                 case TLayerGroupType.lgtOtherLayers:
-                    return RT_GerberOutputs.TLayerGroupType.gltOtherLayers;
+                    return RT_GerberOutputs.TLayerGroupType.lgtOtherLayers;
                 case TLayerGroupType.lgtPasteMask:
-                    return RT_GerberOutputs.TLayerGroupType.gltPasteMask;
+                    return RT_GerberOutputs.TLayerGroupType.lgtPasteMask;
                 case TLayerGroupType.lgtBoardOutline:
                     return RT_GerberOutputs.TLayerGroupType.gltBoardOutline;
                 case TLayerGroupType.lgtCopperLayers:
-                    return RT_GerberOutputs.TLayerGroupType.gltCooperLayers;
+                    return RT_GerberOutputs.TLayerGroupType.lgtCopperLayers;
                 case TLayerGroupType.lgtCustomLayers:
-                    return RT_GerberOutputs.TLayerGroupType.gltCustomLayers;
+                    return RT_GerberOutputs.TLayerGroupType.lgtCustomLayers;
                 case TLayerGroupType.lgtDrillDrawing:
                     return RT_GerberOutputs.TLayerGroupType.gltDrillDrawing;
                 case TLayerGroupType.lgtDrillGuide:
@@ -228,11 +228,11 @@ namespace Melnotro.PCB.Dialogs.FabricationDialog.ViewModels
                 case TLayerGroupType.lgtDrills:
                     return RT_GerberOutputs.TLayerGroupType.gltDrillDrawing;
                 case TLayerGroupType.lgtMechanicalLayers:
-                    return RT_GerberOutputs.TLayerGroupType.gltMechanicalLayers;
+                    return RT_GerberOutputs.TLayerGroupType.lgtMechanicalLayers;
                 case TLayerGroupType.lgtSilkscreen:
-                    return RT_GerberOutputs.TLayerGroupType.gltSilkscreen;
+                    return RT_GerberOutputs.TLayerGroupType.lgtSilkscreen;
                 case TLayerGroupType.lgtSolderMask:
-                    return RT_GerberOutputs.TLayerGroupType.gltSolderMask;
+                    return RT_GerberOutputs.TLayerGroupType.lgtSolderMask;
                 case TLayerGroupType.lgtLayerClass:
                     return RT_GerberOutputs.TLayerGroupType.gltBoardOutline;
                 default:
@@ -569,15 +569,15 @@ namespace Melnotro.PCB.Dialogs.FabricationDialog.ViewModels
                         // ask whether NPTH or PTH drills exist; other kinds ask about the row's
                         // own drill pair.
                         if (category.Tag is RT_GerberOutputs.TGerberFileKind fileKind
-                            && fileKind != RT_GerberOutputs.TGerberFileKind.gfkBoardProfile)
+                            && fileKind != RT_GerberOutputs.TGerberFileKind.gfkProfile)
                         {
                             var board = repository.GetBoard();
                             switch (fileKind)
                             {
-                                case RT_GerberOutputs.TGerberFileKind.gfkDrillNPTH:
+                                case RT_GerberOutputs.TGerberFileKind.gfkNPTH:
                                     newSate = repository.IsThroughHoleDrillsUsed(board, false);
                                     break;
-                                case RT_GerberOutputs.TGerberFileKind.gfkDrillPTH:
+                                case RT_GerberOutputs.TGerberFileKind.gfkPTH:
                                     newSate = repository.IsThroughHoleDrillsUsed(board, true);
                                     break;
                                 default:
@@ -1088,7 +1088,7 @@ namespace Melnotro.PCB.Dialogs.FabricationDialog.ViewModels
             // Drill subcategories are built only for Gerber X1. Layer classes are added only for
             // X2, and that happens after empty categories are removed, so their root category is
             // never pruned.
-            if (repository.GetGerberVersion() == RT_GerberOutputs.TGerberVersion.gvGerberX1)
+            if (repository.GetGerberVersion() == RT_GerberOutputs.TGerberVersion.e724X)
             {
                 PopulateDrillSubcategories(addMirrorColumn, repository, result, board, additionalColumns, layers);
             }
@@ -1099,7 +1099,7 @@ namespace Melnotro.PCB.Dialogs.FabricationDialog.ViewModels
             //Remove empty Categories
             RemoveEmptyCategories(result);
 
-            if (repository.GetGerberVersion() == RT_GerberOutputs.TGerberVersion.gvGerberX2)
+            if (repository.GetGerberVersion() == RT_GerberOutputs.TGerberVersion.eX2)
             {
                 PopulateLayerClasses(addMirrorColumn, repository, result, additionalColumns);
             }
@@ -1147,7 +1147,7 @@ namespace Melnotro.PCB.Dialogs.FabricationDialog.ViewModels
         {
             var cell = new TreeViewControlCell();
             cell.BindValue = layerName;
-            cell.Value = CreateTextEdit(repository, layer, RT_GerberOutputs.TGerberFileKind.gfkLayers, layers, cell, (s, e) =>
+            cell.Value = CreateTextEdit(repository, layer, RT_GerberOutputs.TGerberFileKind.gk_OTHER, layers, cell, (s, e) =>
             {
                 if (cell.IsUpdating)
                 {
@@ -1157,11 +1157,11 @@ namespace Melnotro.PCB.Dialogs.FabricationDialog.ViewModels
                 var name = ((FileEditor)s).TextValue;
 
                 if (ValidateNewLayerName(repository, board, layerId,
-                        RT_GerberOutputs.TGerberFileKind.gfkLayers, layers,
+                        RT_GerberOutputs.TGerberFileKind.gk_OTHER, layers,
                         name))
                 {
                     if (IsValidFileExtension(repository, layerId,
-                            RT_GerberOutputs.TGerberFileKind.gfkLayers,
+                            RT_GerberOutputs.TGerberFileKind.gk_OTHER,
                             name, out string hint))
                     {
                         repository.SetLayerName(layerId, GetLayerFileNameNonDefaultOnly(name,
@@ -1211,7 +1211,7 @@ namespace Melnotro.PCB.Dialogs.FabricationDialog.ViewModels
             var profileLayer = new TreeViewControlRow();
             profileLayer.Values = new List<TreeViewControlCell>();
             V7_Layer layerV7 = new V7_Layer();
-            RT_GerberOutputs.TGerberFileKind fileKind = RT_GerberOutputs.TGerberFileKind.gfkBoardProfile;
+            RT_GerberOutputs.TGerberFileKind fileKind = RT_GerberOutputs.TGerberFileKind.gfkProfile;
             bool mirrorChecked = repository.GetPlotDrillMirror(fileKind);
 
             // get board profile file name from the repository
@@ -1236,7 +1236,7 @@ namespace Melnotro.PCB.Dialogs.FabricationDialog.ViewModels
 
             var cell = new TreeViewControlCell();
             cell.BindValue = name;
-            cell.Value = CreateTextEdit(repository, layerV7.Data, RT_GerberOutputs.TGerberFileKind.gfkBoardProfile, layers, cell, (s, e) =>
+            cell.Value = CreateTextEdit(repository, layerV7.Data, RT_GerberOutputs.TGerberFileKind.gfkProfile, layers, cell, (s, e) =>
             {
                 if (cell.IsUpdating)
                 {
@@ -1296,7 +1296,7 @@ namespace Melnotro.PCB.Dialogs.FabricationDialog.ViewModels
             // The board outline category must still exist here. This runs before empty categories
             // are removed.
             var existingCategory = res.FirstOrDefault(n => (n as TreeViewControlCategory)?.Category == categories[TLayerGroupType.lgtBoardOutline]) as TreeViewControlCategory;
-            existingCategory.Tag = RT_GerberOutputs.TGerberFileKind.gfkBoardProfile;
+            existingCategory.Tag = RT_GerberOutputs.TGerberFileKind.gfkProfile;
 
             existingCategory.Children = new List<TreeViewControlRow>();
             existingCategory.Children.Add(profileLayer);
@@ -1334,23 +1334,23 @@ namespace Melnotro.PCB.Dialogs.FabricationDialog.ViewModels
                 }
 
                 var drillCategory = CreateTreeViewControlCategory(subCategories[drillFileKind], addMirrorColumn, additionalColumns, repository, existingCategory.Children, TLayerGroupType.lgtDrillDrawing);
-                RT_GerberOutputs.TGerberFileKind gerberFileKind = RT_GerberOutputs.TGerberFileKind.gfkLayers;
+                RT_GerberOutputs.TGerberFileKind gerberFileKind = RT_GerberOutputs.TGerberFileKind.gk_OTHER;
                 switch (drillFileKind)
                 {
                     case DrillFileKinds.gfkPTH:
-                        gerberFileKind = RT_GerberOutputs.TGerberFileKind.gfkDrillPTH;
+                        gerberFileKind = RT_GerberOutputs.TGerberFileKind.gfkPTH;
                         break;
                     case DrillFileKinds.gfkNPTH:
-                        gerberFileKind = RT_GerberOutputs.TGerberFileKind.gfkDrillNPTH;
+                        gerberFileKind = RT_GerberOutputs.TGerberFileKind.gfkNPTH;
                         break;
                     case DrillFileKinds.gfkBackDrills:
-                        gerberFileKind = RT_GerberOutputs.TGerberFileKind.gfkBlindViaPlotDrillBD;
+                        gerberFileKind = RT_GerberOutputs.TGerberFileKind.gfkBackdrills;
                         break;
                     case DrillFileKinds.gfkBlindViaHoles:
                         gerberFileKind = RT_GerberOutputs.TGerberFileKind.gfkBlindViaHoles;
                         break;
                     case DrillFileKinds.gfkMicroVias:
-                        gerberFileKind = RT_GerberOutputs.TGerberFileKind.gfkPlotDrillMicroViaPairs;
+                        gerberFileKind = RT_GerberOutputs.TGerberFileKind.gfkMicroVias;
                         break;
                 }
 
@@ -1374,7 +1374,7 @@ namespace Melnotro.PCB.Dialogs.FabricationDialog.ViewModels
                         gerberFileKind,
                         layerId1,
                         layerId2,
-                        RT_PCB.TDrillLayerPairType.ltUndefined);
+                        RT_PCB.TDrillLayerPairType.Regular);
 
                     // In ASCII output each drill file gets its own running number, shared across
                     // NPTH, PTH and the pair categories. Other formats pass -1, which means no
@@ -1416,7 +1416,7 @@ namespace Melnotro.PCB.Dialogs.FabricationDialog.ViewModels
                                     gerberFileKind,
                                     layerId1,
                                     layerId2,
-                                    RT_PCB.TDrillLayerPairType.ltUndefined,
+                                    RT_PCB.TDrillLayerPairType.Regular,
                                     GetLayerFileNameNonDefaultOnly(
                                         portText,
                                         defaultDrillFileName));
@@ -1430,7 +1430,7 @@ namespace Melnotro.PCB.Dialogs.FabricationDialog.ViewModels
                         layerId1,
                         layerId2,
                         board,
-                        RT_PCB.TDrillLayerPairType.ltUndefined);
+                        RT_PCB.TDrillLayerPairType.Regular);
                     if (additionalColumns != null && additionalColumns.Any())
                     {
                         foreach (var info in additionalColumns)
@@ -1445,7 +1445,7 @@ namespace Melnotro.PCB.Dialogs.FabricationDialog.ViewModels
                     drillsRow.Values.Add(new TreeViewControlCell { Value = CreateCheckedContent(checkedValue, (s, e) =>
                     {
                         var state = ((CheckBox)s).IsChecked.GetValueOrDefault();
-                        repository.SetPlotDrill(gerberFileKind, layerId1, layerId2, RT_PCB.TDrillLayerPairType.ltUndefined, state);
+                        repository.SetPlotDrill(gerberFileKind, layerId1, layerId2, RT_PCB.TDrillLayerPairType.Regular, state);
                         UpdateCategoriesState(addMirrorColumn, res, additionalColumns.Count());
                     }), IsLastCell = true });
 
@@ -1466,25 +1466,25 @@ namespace Melnotro.PCB.Dialogs.FabricationDialog.ViewModels
                         // The blind and buried group keeps only undefined-type pairs that do not
                         // run from top to bottom, so a full through pair is excluded.
                         if (drillFileKind == DrillFileKinds.gfkBlindViaHoles &&
-                            !(drillLayerPair.GetState_DrillLayerPairType() == RT_PCB.TDrillLayerPairType.ltUndefined
+                            !(drillLayerPair.GetState_DrillLayerPairType() == RT_PCB.TDrillLayerPairType.Regular
                               && !(lowLayer.IsTopLayer()
                                    && highLayer.IsBottomLayer()
                                    && drillLayerPair.GetState_DrillLayerPairType() ==
-                                   RT_PCB.TDrillLayerPairType.ltUndefined)))
+                                   RT_PCB.TDrillLayerPairType.Regular)))
                         {
                             continue;
                         }
 
                         if (drillFileKind == DrillFileKinds.gfkMicroVias &&
                             drillLayerPair.GetState_DrillLayerPairType() !=
-                            RT_PCB.TDrillLayerPairType.ltMicroVia)
+                            RT_PCB.TDrillLayerPairType.MicroViaDrill)
                         {
                             continue;
                         }
 
                         if (drillFileKind == DrillFileKinds.gfkBackDrills &&
                             drillLayerPair.GetState_DrillLayerPairType()
-                            != RT_PCB.TDrillLayerPairType.ltBackDrill)
+                            != RT_PCB.TDrillLayerPairType.Backdrill)
                         {
                             continue;
                         }
@@ -1498,7 +1498,7 @@ namespace Melnotro.PCB.Dialogs.FabricationDialog.ViewModels
                         drillsRow.LeftCorrection = leftCorrection;
                         drillsRow.Values = new List<TreeViewControlCell>();
 
-                        V7_Layer layerV7 = new V7_Layer(RT_PCB.TLayerConstant.eUndefined);
+                        V7_Layer layerV7 = new V7_Layer(RT_PCB.TLayerConstant.cNoLayer);
 
                         int from = LayersHelper.GetElectricalLayerNumber(board, lowLayer);
                         int to = LayersHelper.GetElectricalLayerNumber(board, highLayer);
@@ -1640,7 +1640,7 @@ namespace Melnotro.PCB.Dialogs.FabricationDialog.ViewModels
                     drillsRow.Values = new List<TreeViewControlCell>();
 
                     V7_Layer layerV7 = new V7_Layer(
-                        groupType == TLayerGroupType.lgtDrillGuide ? RT_PCB.TLayerConstant.eDrillGuideLayer : RT_PCB.TLayerConstant.eDrillDrawingLayer);
+                        groupType == TLayerGroupType.lgtDrillGuide ? RT_PCB.TLayerConstant.cDrillGuide : RT_PCB.TLayerConstant.cDrillDrawing);
 
                     var fileName = repository.GetPlotDrillFileName(gerberFileKind, drillLayerPair);
 
@@ -1653,7 +1653,7 @@ namespace Melnotro.PCB.Dialogs.FabricationDialog.ViewModels
                         layerV7,
                         repository.GetOutputFormat(),
                         drillFileCounter++,
-                        RT_GerberOutputs.TGerberFileKind.gfkLayers);
+                        RT_GerberOutputs.TGerberFileKind.gk_OTHER);
 
                     var checkedValue = repository.GetPlotDrillPair(gerberFileKind, drillLayerPair);
 
@@ -1735,10 +1735,10 @@ namespace Melnotro.PCB.Dialogs.FabricationDialog.ViewModels
             string prefix = "";
             switch (pairType)
             {
-                case RT_PCB.TDrillLayerPairType.ltMicroVia:
+                case RT_PCB.TDrillLayerPairType.MicroViaDrill:
                     prefix = "[uVia]";
                     break;
-                case RT_PCB.TDrillLayerPairType.ltBackDrill:
+                case RT_PCB.TDrillLayerPairType.Backdrill:
                     prefix = "[BD]";
                     break;
             }
@@ -2162,7 +2162,7 @@ namespace Melnotro.PCB.Dialogs.FabricationDialog.ViewModels
             // A board profile has no stored name to compare against, so the new name is used as
             // the old one. The check then passes only when the name has an extension, which the
             // comparison then matches against itself.
-            if (fileKind == RT_GerberOutputs.TGerberFileKind.gfkBoardProfile)
+            if (fileKind == RT_GerberOutputs.TGerberFileKind.gfkProfile)
             {
                 oldFileName = fileName;
             }
@@ -2228,7 +2228,7 @@ namespace Melnotro.PCB.Dialogs.FabricationDialog.ViewModels
                         clayerObject,
                         repository.GetOutputFormat(),
                         -1,
-                        RT_GerberOutputs.TGerberFileKind.gfkLayers);
+                        RT_GerberOutputs.TGerberFileKind.gk_OTHER);
                 }
 
                 if (newName == layerName)
@@ -2243,11 +2243,11 @@ namespace Melnotro.PCB.Dialogs.FabricationDialog.ViewModels
             {
                 RT_GerberOutputs.TGerberFileKind.gfkDrillGuide,
                 RT_GerberOutputs.TGerberFileKind.gfkDrillDrawing,
-                RT_GerberOutputs.TGerberFileKind.gfkDrillPTH,
-                RT_GerberOutputs.TGerberFileKind.gfkDrillNPTH,
-                RT_GerberOutputs.TGerberFileKind.gfkBlindViaPlotDrillBD,
+                RT_GerberOutputs.TGerberFileKind.gfkPTH,
+                RT_GerberOutputs.TGerberFileKind.gfkNPTH,
+                RT_GerberOutputs.TGerberFileKind.gfkBackdrills,
                 RT_GerberOutputs.TGerberFileKind.gfkBlindViaHoles,
-                RT_GerberOutputs.TGerberFileKind.gfkPlotDrillMicroViaPairs,
+                RT_GerberOutputs.TGerberFileKind.gfkMicroVias,
             };
 
             foreach (var gerberDrillFileKind in fileKinds)
@@ -2402,16 +2402,16 @@ namespace Melnotro.PCB.Dialogs.FabricationDialog.ViewModels
                         }
                         else
                         {
-                            RT_PCB.TLayerConstant layerConstant = RT_PCB.TLayerConstant.eUndefined;
+                            RT_PCB.TLayerConstant layerConstant = RT_PCB.TLayerConstant.cNoLayer;
                             // A row with no tag is a single-file row: NPTH, PTH or board profile.
                             // Its file kind comes from the parent category's Tag.
                             if (childRow.Tag == null)
                             {
                                 var fileKind = (RT_GerberOutputs.TGerberFileKind)row.Tag;
 
-                                bool isDrillFileCount = (fileKind == RT_GerberOutputs.TGerberFileKind.gfkDrillNPTH ||
+                                bool isDrillFileCount = (fileKind == RT_GerberOutputs.TGerberFileKind.gfkNPTH ||
                                      fileKind ==
-                                     RT_GerberOutputs.TGerberFileKind.gfkDrillPTH) &&
+                                     RT_GerberOutputs.TGerberFileKind.gfkPTH) &&
                                                         outputFormat == RT_GerberOutputs.TOutputFormat.ofkASCII;
                                 if (isDrillFileCount)
                                 {
@@ -2428,8 +2428,8 @@ namespace Melnotro.PCB.Dialogs.FabricationDialog.ViewModels
                                     isDrillFileCount ? counter : -1,
                                     fileKind);
 
-                                if (fileKind == RT_GerberOutputs.TGerberFileKind.gfkDrillNPTH ||
-                                    fileKind == RT_GerberOutputs.TGerberFileKind.gfkDrillPTH)
+                                if (fileKind == RT_GerberOutputs.TGerberFileKind.gfkNPTH ||
+                                    fileKind == RT_GerberOutputs.TGerberFileKind.gfkPTH)
                                 {
                                     var layerId1 = V7_Layer.V6ToV7(RT_PCB.TV6_Layer.eBottomLayer);
                                     var layerId2 = V7_Layer.V6ToV7(RT_PCB.TV6_Layer.eTopLayer);
@@ -2437,10 +2437,10 @@ namespace Melnotro.PCB.Dialogs.FabricationDialog.ViewModels
                                         fileKind,
                                         layerId1,
                                         layerId2,
-                                        RT_PCB.TDrillLayerPairType.ltUndefined,
+                                        RT_PCB.TDrillLayerPairType.Regular,
                                         "");
                                 }
-                                else if (fileKind == RT_GerberOutputs.TGerberFileKind.gfkBoardProfile)
+                                else if (fileKind == RT_GerberOutputs.TGerberFileKind.gfkProfile)
                                 {
                                     repository.SetPlotBoardProfileFileName("");
                                 }
@@ -2452,12 +2452,12 @@ namespace Melnotro.PCB.Dialogs.FabricationDialog.ViewModels
                                     RT_GerberOutputs.TGerberFileKind fileKind = (RT_GerberOutputs.TGerberFileKind)row.Tag;
                                     if (fileKind == RT_GerberOutputs.TGerberFileKind.gfkDrillGuide)
                                     {
-                                        layerConstant = RT_PCB.TLayerConstant.eDrillGuideLayer;
+                                        layerConstant = RT_PCB.TLayerConstant.cDrillGuide;
                                     }
 
                                     if (fileKind == RT_GerberOutputs.TGerberFileKind.gfkDrillDrawing)
                                     {
-                                        layerConstant = RT_PCB.TLayerConstant.eDrillDrawingLayer;
+                                        layerConstant = RT_PCB.TLayerConstant.cDrillDrawing;
                                     }
 
                                     bool isDrawingOrGuide = fileKind == RT_GerberOutputs.TGerberFileKind.gfkDrillDrawing ||
@@ -2577,7 +2577,7 @@ namespace Melnotro.PCB.Dialogs.FabricationDialog.ViewModels
                     layerObject,
                     repository.GetOutputFormat(),
                     -1,
-                    RT_GerberOutputs.TGerberFileKind.gfkLayers);
+                    RT_GerberOutputs.TGerberFileKind.gk_OTHER);
 
                 string layerName = null;
 
@@ -2673,7 +2673,7 @@ namespace Melnotro.PCB.Dialogs.FabricationDialog.ViewModels
                     validatedLayer,
                     repository.GetOutputFormat(),
                     outputFileNameExistsCheck.GetValueOrDefault() ? -1 : i,
-                    RT_GerberOutputs.TGerberFileKind.gfkLayers);
+                    RT_GerberOutputs.TGerberFileKind.gk_OTHER);
 
                 if (outputFileNameExistsCheck.GetValueOrDefault())
                 {

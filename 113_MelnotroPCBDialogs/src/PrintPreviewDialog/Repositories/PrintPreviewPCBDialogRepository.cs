@@ -4,13 +4,12 @@ using Melnotro.Common.Dialogs.PrintPreviewDialog.Models;
 using Melnotro.Common.Dialogs.PrintPreviewDialog.Repositories;
 using Melnotro.Controls.Wpf.Dialogs;
 using Melnotro.Dxp.Classes.Utils;
-using Melnotro.PCB.Dialogs.Common.Enums;
-using Melnotro.PCB.Dialogs.Common.Helpers;
 using Melnotro.PCB.Dialogs.PrintPreviewDialog.Helpers;
 using Melnotro.PCB.Dialogs.PrintPreviewDialog.Infrastructure;
 using Melnotro.PCB.Dialogs.PrintPreviewDialog.Models;
 using Melnotro.PCB.Dialogs.PrintPreviewDialog.Models.PagesAndLayers;
 using Melnotro.PCB.Dialogs.Properties;
+using Melnotro.PCB.Dialogs.Common.Helpers;
 using Melnotro.Pcb.Common.Helpers;
 using Basic;
 using PCB;
@@ -35,6 +34,8 @@ using System.Windows.Interop;
 using System.Windows.Media;
 using System.Windows.Threading;
 using MessageBox = Melnotro.Controls.Wpf.Dialogs.MessageBox;
+using TDrawMode = Pcbtypes.TDrawMode;
+using TCoordPoint = Pcbtypes.TCoordPoint;
 using NativeMethods = Melnotro.Common.Dialogs.PrintPreviewDialog.Helpers.NativeMethods;
 
 
@@ -743,7 +744,7 @@ namespace Melnotro.PCB.Dialogs.PrintPreviewDialog.Repositories
 
             // Only physical mode counts as printing physical designators. With no generator this
             // reads false, and setting false selects logical mode.
-            return generator.GetState_DesignatorDisplayMode() == TDesignatorDisplayMode.eDesignatorDisplayPhysical;
+            return generator.GetState_DesignatorDisplayMode() == TDesignatorDisplayMode.eDesignatorDisplayMode_Physical;
         }
 
         private void SaveDesignatorPrintSettings(DesignatorPrintSettings parameters)
@@ -756,7 +757,7 @@ namespace Melnotro.PCB.Dialogs.PrintPreviewDialog.Repositories
         /// </summary>
         public void SetPrintPhysicalDesignators(bool value)
         {
-            generator?.SetState_DesignatorDisplayMode(value ? TDesignatorDisplayMode.eDesignatorDisplayPhysical : TDesignatorDisplayMode.eDesignatorDisplayLogical);
+            generator?.SetState_DesignatorDisplayMode(value ? TDesignatorDisplayMode.eDesignatorDisplayMode_Physical : TDesignatorDisplayMode.eDesignatorDisplayMode_Logical);
         }
         #endregion Designator Print Settings
 
@@ -1011,11 +1012,11 @@ namespace Melnotro.PCB.Dialogs.PrintPreviewDialog.Repositories
             switch (colorSet)
             {
                 case PageColorSet.BlackAndWhite:
-                    return TPrintKind.ePrintMonochrome;
+                    return TPrintKind.eMonochrome;
                 case PageColorSet.GrayScale:
                     return TPrintKind.eGrayScale;
                 default:
-                    return TPrintKind.eColorAsPCB;
+                    return TPrintKind.eColor;
             }
         }
 
@@ -1028,11 +1029,11 @@ namespace Melnotro.PCB.Dialogs.PrintPreviewDialog.Repositories
 
             switch (printKind.Value)
             {
-                case TPrintKind.eColorAsPCB:
+                case TPrintKind.eColor:
                     return PageColorSet.FullColor;
                 case TPrintKind.eGrayScale:
                     return PageColorSet.GrayScale;
-                case TPrintKind.ePrintMonochrome:
+                case TPrintKind.eMonochrome:
                     return PageColorSet.BlackAndWhite;
                 default:
                     return PageColorSet.FullColor;
@@ -1138,9 +1139,9 @@ namespace Melnotro.PCB.Dialogs.PrintPreviewDialog.Repositories
             // An explicit scale only takes effect in scale-factor mode, so any other mode,
             // including fit-to-page, is switched over here. Setting a scale therefore always
             // leaves the mode at ePSMUseScaleFactor.
-            if (scaleMode != TPrintScaleMode.ePSMUseScaleFactor)
+            if (scaleMode != TPrintScaleMode.ePrintStandard)
             {
-                settings?.SetState_ScaleMode(TPrintScaleMode.ePSMUseScaleFactor);
+                settings?.SetState_ScaleMode(TPrintScaleMode.ePrintStandard);
             }
         }
 
@@ -1194,7 +1195,7 @@ namespace Melnotro.PCB.Dialogs.PrintPreviewDialog.Repositories
         private TPrintScaleMode GetPrintScaleMode(ScaleMode scaleMode)
         {
             // Every value other than UseScaleFactor maps to fit-to-page.
-            return scaleMode == ScaleMode.UseScaleFactor ? TPrintScaleMode.ePSMUseScaleFactor : TPrintScaleMode.ePSMFitToPage;
+            return scaleMode == ScaleMode.UseScaleFactor ? TPrintScaleMode.ePrintStandard : TPrintScaleMode.ePrintScaleFitDocumentOnPage;
         }
 
         private ScaleMode GetScaleMode(TPrintScaleMode? printScaleMode)
@@ -1206,12 +1207,12 @@ namespace Melnotro.PCB.Dialogs.PrintPreviewDialog.Repositories
 
             switch (printScaleMode)
             {
-                case TPrintScaleMode.ePSMUseScaleFactor:
+                case TPrintScaleMode.ePrintStandard:
                 // Shrink-to-fit has no dialog counterpart and is shown as a scale factor. Saving
                 // writes ePSMUseScaleFactor back, so a shrink-to-fit mode does not survive a save.
-                case TPrintScaleMode.ePSMShrinkToFitPage:
+                case TPrintScaleMode.ePrintScaleShrinkToFit:
                     return ScaleMode.UseScaleFactor;
-                case TPrintScaleMode.ePSMFitToPage:
+                case TPrintScaleMode.ePrintScaleFitDocumentOnPage:
                     return ScaleMode.FitToPage;
                 default:
                     return ScaleMode.UseScaleFactor;
@@ -1331,12 +1332,12 @@ namespace Melnotro.PCB.Dialogs.PrintPreviewDialog.Repositories
         {
             switch (value)
             {
-                case TPrintRange.ePrintRangeAll:
+                case TPrintRange.ePrintAllPages:
                     return PrintRange.All;
-                case TPrintRange.ePrintRangeSpecificRange:
+                case TPrintRange.ePrintRange:
                 // Current page is shown as a specific range. The current page stored in the engine
                 // is therefore not preserved as its own mode.
-                case TPrintRange.ePrintRangeCurrent:
+                case TPrintRange.ePrintCurrent:
                     return PrintRange.SpecificRange;
                 default:
                     return PrintRange.All;
@@ -1356,14 +1357,14 @@ namespace Melnotro.PCB.Dialogs.PrintPreviewDialog.Repositories
             switch (value)
             {
                 case PrintRange.All:
-                    return TPrintRange.ePrintRangeAll;
+                    return TPrintRange.ePrintAllPages;
                 case PrintRange.CurrentPage:
                 // The engine's range is written from the dialog's CurrentPage as a specific range.
                 // The start and stop pages saved just before decide which pages that covers.
                 case PrintRange.SpecificRange:
-                    return TPrintRange.ePrintRangeSpecificRange;
+                    return TPrintRange.ePrintRange;
                 default:
-                    return TPrintRange.ePrintRangeAll;
+                    return TPrintRange.ePrintAllPages;
             }
         }
         #endregion Printers Settings
@@ -1389,7 +1390,7 @@ namespace Melnotro.PCB.Dialogs.PrintPreviewDialog.Repositories
                 return false;
             }
 
-            return generator.GetState_PrintArea() == TPCBPrintArea.ePCBPrintEntireSheet;
+            return generator.GetState_PrintArea() == TPCBPrintArea.ePCBPrintArea_DesignExtent;
         }
 
         /// <summary>
@@ -1448,7 +1449,7 @@ namespace Melnotro.PCB.Dialogs.PrintPreviewDialog.Repositories
         /// </summary>
         public override void SetEntireSheet(bool value)
         {
-            generator?.SetState_PrintArea(value ? TPCBPrintArea.ePCBPrintEntireSheet : TPCBPrintArea.ePCBPrintCustomArea);
+            generator?.SetState_PrintArea(value ? TPCBPrintArea.ePCBPrintArea_DesignExtent : TPCBPrintArea.ePCBPrintArea_SpecificArea);
         }
 
         /// <summary>
@@ -2045,7 +2046,7 @@ namespace Melnotro.PCB.Dialogs.PrintPreviewDialog.Repositories
                 // The pair kind is added as a suffix unless the shared name already equals its
                 // description. For example, a pair named after its kind is not given the suffix
                 // twice.
-                if (kind != TMechanicalLayerPairKind.eMechanicalLayerPairKind_None && sharedName != LayerKindHelper.GetLayerPairKindDescription(kind, false))
+                if (kind != TMechanicalLayerPairKind.mlpUndefined && sharedName != LayerKindHelper.GetLayerPairKindDescription(kind, false))
                 {
                     sharedName = sharedName + " (" + LayerKindHelper.GetLayerPairKindDescription(kind, false) + ")";
                 }
@@ -2270,20 +2271,20 @@ namespace Melnotro.PCB.Dialogs.PrintPreviewDialog.Repositories
             string stackId = layerStack.Id();
             string stackName = layerStack.GetState_Name();
 
-            PageLayer pasteTopLayer = GetPageLayerByLayerConstant(model, layerStack, TLayerConstant.eLayerConstant_PasteTop);
-            PageLayer pasteBottomLayer = GetPageLayerByLayerConstant(model, layerStack, TLayerConstant.eLayerConstant_PasteBottom);
+            PageLayer pasteTopLayer = GetPageLayerByLayerConstant(model, layerStack, TLayerConstant.cTopPaste);
+            PageLayer pasteBottomLayer = GetPageLayerByLayerConstant(model, layerStack, TLayerConstant.cBottomPaste);
             PageLayerGroup pastePair = new PageLayerGroup(pasteTopLayer, pasteBottomLayer, Resource.PrintPreviewDialog_Layers_PasteLayer) { StackId = stackId, StackName = stackName };
             // Each Insert(0) pushes the earlier ones down, so the final order is overlay, solder
             // mask, then paste.
             result.Insert(0, pastePair);
 
-            PageLayer soderMaskTopLayer = GetPageLayerByLayerConstant(model, layerStack, TLayerConstant.eLayerConstant_SolderMaskTop);
-            PageLayer soderMaskBottomLayer = GetPageLayerByLayerConstant(model, layerStack, TLayerConstant.eLayerConstant_SolderMaskBottom);
+            PageLayer soderMaskTopLayer = GetPageLayerByLayerConstant(model, layerStack, TLayerConstant.cTopSolder);
+            PageLayer soderMaskBottomLayer = GetPageLayerByLayerConstant(model, layerStack, TLayerConstant.cBottomSolder);
             PageLayerGroup soderMask = new PageLayerGroup(soderMaskTopLayer, soderMaskBottomLayer, Resource.PrintPreviewDialog_Layers_SolderLayer) { StackId = stackId, StackName = stackName };
             result.Insert(0, soderMask);
 
-            PageLayer overlayTopLayer = GetPageLayerByLayerConstant(model, layerStack, TLayerConstant.eLayerConstant_TopOverlay);
-            PageLayer overlayBottomLayer = GetPageLayerByLayerConstant(model, layerStack, TLayerConstant.eLayerConstant_BottomOverlay);
+            PageLayer overlayTopLayer = GetPageLayerByLayerConstant(model, layerStack, TLayerConstant.cTopOverlay);
+            PageLayer overlayBottomLayer = GetPageLayerByLayerConstant(model, layerStack, TLayerConstant.cBottomOverlay);
 
             PageLayerGroup overlay = new PageLayerGroup(overlayTopLayer, overlayBottomLayer, Resource.PrintPreviewDialog_Layers_OverlayLayer) { StackId = stackId, StackName = stackName };
             result.Insert(0, overlay);
@@ -2417,15 +2418,15 @@ namespace Melnotro.PCB.Dialogs.PrintPreviewDialog.Repositories
             IPCBPrint_PrintOut printOut;
             if (page.PageType == PageType.Class)
             {
-                printOut = generator.AddTypedPrintOut(TPCBPrintOutType.ePCBPrintOut_Class, page.Name);
+                printOut = generator.AddTypedPrintOut(TPCBPrintOutType.ePCBPrintOutType_Class, page.Name);
             }
             else if (page.PageType == PageType.Drill)
             {
-                printOut = generator.AddTypedPrintOut(TPCBPrintOutType.ePCBPrintOut_Drill, page.Name);
+                printOut = generator.AddTypedPrintOut(TPCBPrintOutType.ePCBPrintOutType_Drill, page.Name);
             }
             else if (page.PageType == PageType.Set)
             {
-                printOut = generator.AddTypedPrintOut(TPCBPrintOutType.ePCBPrintOut_JobSet, page.Name);
+                printOut = generator.AddTypedPrintOut(TPCBPrintOutType.ePCBPrintOutType_Set, page.Name);
             }
             else
             {
@@ -2560,15 +2561,15 @@ namespace Melnotro.PCB.Dialogs.PrintPreviewDialog.Repositories
         {
             switch (printOutType)
             {
-                case TPCBPrintOutType.ePCBPrintOut_Single:
+                case TPCBPrintOutType.ePCBPrintOutType_Single:
                     return PageType.Single;
-                case TPCBPrintOutType.ePCBPrintOut_JobSet:
+                case TPCBPrintOutType.ePCBPrintOutType_Set:
                     return PageType.Set;
-                case TPCBPrintOutType.ePCBPrintOut_Class:
+                case TPCBPrintOutType.ePCBPrintOutType_Class:
                     return PageType.Class;
-                case TPCBPrintOutType.ePCBPrintOut_Drill:
+                case TPCBPrintOutType.ePCBPrintOutType_Drill:
                     return PageType.Drill;
-                case TPCBPrintOutType.ePCBPrintOut_Explicit:
+                case TPCBPrintOutType.ePCBPrintOutType_Explicit:
                     return PageType.Explicit;
                 default:
                     return PageType.Explicit;
@@ -2634,9 +2635,9 @@ namespace Melnotro.PCB.Dialogs.PrintPreviewDialog.Repositories
         {
             switch (pcbLayerType)
             {
-                case TPCBPrintOutLayerType.ePCBPrintOutLayerType_NamedLayer:
+                case TPCBPrintOutLayerType.ePCBPrintOutLayerType_Named:
                     return PageLayerType.Named;
-                case TPCBPrintOutLayerType.ePCBPrintOutLayerType_IteratedLayer:
+                case TPCBPrintOutLayerType.ePCBPrintOutLayerType_Iterated:
                     return PageLayerType.IteratedLayer;
                 case TPCBPrintOutLayerType.ePCBPrintOutLayerType_LayerSet:
                     return PageLayerType.LayerSet;
@@ -2871,11 +2872,11 @@ namespace Melnotro.PCB.Dialogs.PrintPreviewDialog.Repositories
                 // default(Color).
                 switch (settings?.GetState_PrintKind())
                 {
-                    case TPrintKind.eColorAsPCB:
+                    case TPrintKind.eColor:
                         return availableLayers[key].FullColor;
                     case TPrintKind.eGrayScale:
                         return availableLayers[key].GrayColor;
-                    case TPrintKind.ePrintMonochrome:
+                    case TPrintKind.eMonochrome:
                         return availableLayers[key].MonochromeColor;
                 }
             }
@@ -2898,7 +2899,7 @@ namespace Melnotro.PCB.Dialogs.PrintPreviewDialog.Repositories
                 // grayscale leaves the full and monochrome colours as they were.
                 switch (settings?.GetState_PrintKind())
                 {
-                    case TPrintKind.eColorAsPCB:
+                    case TPrintKind.eColor:
                         layer.FullColor = color;
                         advancedPreferences.SetState_ColorScaleColor(key, (uint)ColorUtils.ColorToPcbColor(color));
                         break;
@@ -2906,7 +2907,7 @@ namespace Melnotro.PCB.Dialogs.PrintPreviewDialog.Repositories
                         layer.GrayColor = color;
                         advancedPreferences.SetState_GrayScaleColor(key, (uint)ColorUtils.ColorToPcbColor(color));
                         break;
-                    case TPrintKind.ePrintMonochrome:
+                    case TPrintKind.eMonochrome:
                         layer.MonochromeColor = color;
                         advancedPreferences.SetState_MonochromeColor(key, (uint)ColorUtils.ColorToPcbColor(color));
                         break;
@@ -2922,7 +2923,7 @@ namespace Melnotro.PCB.Dialogs.PrintPreviewDialog.Repositories
             TV7_Layer layer = availableLayers.Keys.First(l => l.ID == layerId);
             string name = availableLayers[layer].Name;
             IPCBPrint_PrintOut printOut = generator.GetState_TypedPrintOut(pageIdx);
-            IPCBPrint_PrintOutLayer printOutLayer = printOut.AddTypedLayer(TPCBPrintOutLayerType.ePCBPrintOutLayerType_NamedLayer, name, layer);
+            IPCBPrint_PrintOutLayer printOutLayer = printOut.AddTypedLayer(TPCBPrintOutLayerType.ePCBPrintOutLayerType_Named, name, layer);
             SetDefaultDrillLayers(printOutLayer);
             // The engine appends new layers, so the new layer's index is always the last one,
             // count - 1.
@@ -2934,7 +2935,7 @@ namespace Melnotro.PCB.Dialogs.PrintPreviewDialog.Repositories
             IPCBPrint_PrintOut printOut = generator.GetState_TypedPrintOut(pageIdx);
             // A layer added by name has no board layer of its own and uses the component partition
             // ID as its source layer.
-            IPCBPrint_PrintOutLayer printOutLayer = printOut.AddTypedLayer(TPCBPrintOutLayerType.ePCBPrintOutLayerType_NamedLayer, name, new V7_Layer(TLayerPartition.ePartitionComponent).Data);
+            IPCBPrint_PrintOutLayer printOutLayer = printOut.AddTypedLayer(TPCBPrintOutLayerType.ePCBPrintOutLayerType_Named, name, new V7_Layer(TLayerPartition.ePartitionComponent).Data);
             SetDefaultDrillLayers(printOutLayer);
             return printOut.GetState_PrintOutLayerCount() - 1;
         }
@@ -2979,13 +2980,13 @@ namespace Melnotro.PCB.Dialogs.PrintPreviewDialog.Repositories
         {
             switch (drawMode)
             {
-                case TDrawMode.eDrawMode_Full:
+                case TDrawMode.eDrawFull:
                     return PageLayerPrimitiveState.Full;
-                case TDrawMode.eDrawMode_Draft:
+                case TDrawMode.eDrawDraft:
                     return PageLayerPrimitiveState.Draft;
-                case TDrawMode.eDrawMode_Hide:
+                case TDrawMode.eDrawHidden:
                     return PageLayerPrimitiveState.Hide;
-                case TDrawMode.eDrawMode_Thin:
+                case TDrawMode.eDrawThin:
                     return PageLayerPrimitiveState.Thin;
                 default:
                     // Unknown engine modes load as Undefined, and Undefined saves back as Full.
@@ -2998,15 +2999,15 @@ namespace Melnotro.PCB.Dialogs.PrintPreviewDialog.Repositories
             switch (state)
             {
                 case PageLayerPrimitiveState.Full:
-                    return TDrawMode.eDrawMode_Full;
+                    return TDrawMode.eDrawFull;
                 case PageLayerPrimitiveState.Draft:
-                    return TDrawMode.eDrawMode_Draft;
+                    return TDrawMode.eDrawDraft;
                 case PageLayerPrimitiveState.Hide:
-                    return TDrawMode.eDrawMode_Hide;
+                    return TDrawMode.eDrawHidden;
                 case PageLayerPrimitiveState.Thin:
-                    return TDrawMode.eDrawMode_Thin;
+                    return TDrawMode.eDrawThin;
                 default:
-                    return TDrawMode.eDrawMode_Full;
+                    return TDrawMode.eDrawFull;
             }
         }
 

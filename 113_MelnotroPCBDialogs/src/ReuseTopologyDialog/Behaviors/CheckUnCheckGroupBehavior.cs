@@ -109,7 +109,7 @@ internal class CheckUnCheckGroupBehavior : Behavior<CheckBox>
 
     private void OnComponentPropertyChanged(object sender, PropertyChangedEventArgs e)
     {
-        if (string.Equals(e.PropertyName, nameof(PcbComponentTargetBlockGroupViewModel.IsChecked)))
+        if (string.Equals(e.PropertyName, nameof(PcbComponentTargetGroupViewModel.IsChecked)))
         {
             UpdateStateOfCheckBox();
         }

@@ -105,7 +105,7 @@ internal class ExpandCollapseGroupBehavior : Behavior<LinkButton>
 
     private void OnComponentPropertyChanged(object sender, PropertyChangedEventArgs e)
     {
-        if (string.Equals(e.PropertyName, nameof(PcbComponentTargetBlockGroupViewModel.IsExpanded)))
+        if (string.Equals(e.PropertyName, nameof(PcbComponentTargetGroupViewModel.IsExpanded)))
         {
             UpdateStateOfLinkButton();
         }

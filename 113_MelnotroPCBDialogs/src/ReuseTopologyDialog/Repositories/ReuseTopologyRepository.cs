@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading;
 
 
-using Melnotro.Common.Modularity.Messaging;
 using Melnotro.PCB.Dialogs.ReuseTopologyDialog.Models;
 using Melnotro.PCB.Dialogs.ReuseTopologyDialog.ViewModels;
 using Melnotro.Plugins.ReuseTopology;
@@ -228,11 +227,11 @@ namespace Melnotro.PCB.Dialogs.ReuseTopologyDialog.Repositories
             if (analyticsMonitor == null || !analyticsMonitor.GetEnabled())
                 return;
 
-            analyticsMonitor.TrackFeatureBoolean(featureScope, "ComponentPlacement", options.HasFlag(Plugins.ReuseTopology.ReplicationOptions.MoveComponents));
-            analyticsMonitor.TrackFeatureBoolean(featureScope, "RoutedNets", options.HasFlag(Plugins.ReuseTopology.ReplicationOptions.UpdateRoutedNet));
-            analyticsMonitor.TrackFeatureBoolean(featureScope, "DesignatorCommentsFormatting", options.HasFlag(Plugins.ReuseTopology.ReplicationOptions.UpdateDesignatorComment));
-            analyticsMonitor.TrackFeatureBoolean(featureScope, "UnroutedObject", options.HasFlag(Plugins.ReuseTopology.ReplicationOptions.ReplicatePolygons));
-            analyticsMonitor.TrackFeatureBoolean(featureScope, "InteractivePlacement", options.HasFlag(Plugins.ReuseTopology.ReplicationOptions.ReplicateFragmentInteractively));
+            analyticsMonitor.TrackFeatureBoolean(featureScope, "ComponentPlacement", options.HasFlag(Plugins.ReuseTopology.ReplicationOptions.CopyComponentPlacement));
+            analyticsMonitor.TrackFeatureBoolean(featureScope, "RoutedNets", options.HasFlag(Plugins.ReuseTopology.ReplicationOptions.CopyRoutedNets));
+            analyticsMonitor.TrackFeatureBoolean(featureScope, "DesignatorCommentsFormatting", options.HasFlag(Plugins.ReuseTopology.ReplicationOptions.CopyDesignatorAndCommentFormatting));
+            analyticsMonitor.TrackFeatureBoolean(featureScope, "UnroutedObject", options.HasFlag(Plugins.ReuseTopology.ReplicationOptions.CopyUnroutedObjects));
+            analyticsMonitor.TrackFeatureBoolean(featureScope, "InteractivePlacement", options.HasFlag(Plugins.ReuseTopology.ReplicationOptions.UseTheInteractivePlacement));
 
             // Uses the total number of matches, not the number of blocks passed to Replicate.
             analyticsMonitor.TrackFeatureBoolean(featureScope, "IsSingleBlockDetected", RTContext.MatchedFragments.Count == 1);
@@ -294,7 +293,7 @@ namespace Melnotro.PCB.Dialogs.ReuseTopologyDialog.Repositories
                     replicatedCount++;
 
                     var targetBlock = (TargetBlock)block;
-                    if (options.HasFlag(Plugins.ReuseTopology.ReplicationOptions.ReplicateFragmentInteractively))
+                    if (options.HasFlag(Plugins.ReuseTopology.ReplicationOptions.UseTheInteractivePlacement))
                     {
                         if (!RTContext.ReplicateFragmentInteractively(targetBlock.PcbFragmentMapping, startCoordinate.X, startCoordinate.Y, options))
                         {

@@ -56,16 +56,16 @@ namespace Melnotro.PCB.Dialogs.SilkScreenDialogs.ViewModels
 
         private readonly Dictionary<TOverlayLayerScope, string> overlayLayers = new()
         {
-            { TOverlayLayerScope.OverlayTop, Resource.SilkScreenDialog_OverlayLayers_Top },
-            { TOverlayLayerScope.OverlayBottom, Resource.SilkScreenDialog_OverlayLayers_Bottom },
-            { TOverlayLayerScope.OverlayBoth, Resource.SilkScreenDialog_OverlayLayers_Both },
+            { TOverlayLayerScope.olsTop, Resource.SilkScreenDialog_OverlayLayers_Top },
+            { TOverlayLayerScope.olsBottom, Resource.SilkScreenDialog_OverlayLayers_Bottom },
+            { TOverlayLayerScope.olsBoth, Resource.SilkScreenDialog_OverlayLayers_Both },
         };
 
         private readonly Dictionary<TProcessAction, string> fillAndRegionActions = new()
         {
-            { TProcessAction.ProcessNone, Resource.SilkScreenDialogs_FillAndRegionAction_None },
-            { TProcessAction.ProcessClip, Resource.SilkScreenDialogs_FillAndRegionAction_Clip },
-            { TProcessAction.ProcessMove, Resource.SilkScreenDialogs_FillAndRegionAction_Move }
+            { TProcessAction.paNone, Resource.SilkScreenDialogs_FillAndRegionAction_None },
+            { TProcessAction.paClip, Resource.SilkScreenDialogs_FillAndRegionAction_Clip },
+            { TProcessAction.paMove, Resource.SilkScreenDialogs_FillAndRegionAction_Move }
         };
 
         /// <summary>

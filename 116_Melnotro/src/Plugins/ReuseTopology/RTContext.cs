@@ -491,6 +491,19 @@ namespace Melnotro.Plugins.ReuseTopology
             }
         }
 
+        /// <summary>
+        /// Empties the preview board before another block's preview is drawn on it.
+        /// </summary>
+        public void ClearPrimsInPreviewBoard()
+        {
+            if (PreviewBoard == null)
+                return;
+            foreach (IPCB_Primitive primitive in GetPrimitives(PreviewBoard).ToList())
+            {
+                PreviewBoard.RemovePCBObject(primitive);
+            }
+        }
+
         public void SetPreviewGeneratorParams(PreviewGenerator previewGenerator, PcbFragmentMapping pcbFragmentMapping, ReplicationOptions options, Size size)
         {
             PcbComponent targetBaseComponent = pcbFragmentMapping.GetTargetBaseComponent();

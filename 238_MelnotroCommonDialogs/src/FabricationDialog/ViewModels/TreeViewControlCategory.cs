@@ -1,5 +1,6 @@
 using Melnotro.Controls.Wpf;
 using System.Collections.Generic;
+using System.Windows;
 
 namespace Melnotro.Common.Dialogs.FabricationDialog.ViewModels
 {
@@ -14,6 +15,9 @@ namespace Melnotro.Common.Dialogs.FabricationDialog.ViewModels
         public TreeViewControlCategory() : base()
         {
         }
+
+        /// <summary>The margin the category's children are shifted by (the drills' sub-categories).</summary>
+        public Thickness AdditionalMargin { get; set; }
 
         public string CategoryLayersString
         {

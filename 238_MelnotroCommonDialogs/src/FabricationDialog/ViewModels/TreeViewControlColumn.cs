@@ -14,7 +14,7 @@ namespace Melnotro.Common.Dialogs.FabricationDialog.ViewModels
 
         private int width = DefaultWidth;
 
-        public string Header { get; set; }
+        public object Header { get; set; }
 
         public bool IsFirstColumn { get; set; }
 

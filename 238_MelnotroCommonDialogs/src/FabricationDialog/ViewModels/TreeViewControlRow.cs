@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Windows;
 using Melnotro.Controls.Wpf;
 
 namespace Melnotro.Common.Dialogs.FabricationDialog.ViewModels
@@ -8,6 +9,7 @@ namespace Melnotro.Common.Dialogs.FabricationDialog.ViewModels
     {
         private List<TreeViewControlCell> values;
         private object tag;
+        private Thickness leftCorrection;
 
         public TreeViewControlRow()
         {
@@ -23,6 +25,13 @@ namespace Melnotro.Common.Dialogs.FabricationDialog.ViewModels
         {
             get => tag;
             set => Set(ref tag, value);
+        }
+
+        /// <summary>How far the row's first cell is indented past its level (e.g. the drills' sub-rows).</summary>
+        public Thickness LeftCorrection
+        {
+            get => leftCorrection;
+            set => Set(ref leftCorrection, value);
         }
     }
 }

@@ -74,7 +74,7 @@ namespace Melnotro.PCB.Dialogs.PrintPreviewDialog.ViewModels.PagesAndLayers
 
                 // The layer list may be edited only when it holds plain layers or layer sets. A
                 // null list counts as editable.
-                return !list.Any(layer => layer.LayerType != PageLayerType.Layer && layer.LayerType != PageLayerType.LayerSet);
+                return !list.Any(layer => layer.LayerType != PageLayerType.Named && layer.LayerType != PageLayerType.LayerSet);
             }
         }
         /// <summary>

@@ -5,12 +5,6 @@ using System.Linq;
 using Melnotro.Common.Dialogs.FabricationDialog.Infrastructure;
 using Melnotro.Common.Dialogs.FabricationDialog.ViewModels;
 using Melnotro.Edp.Classes.DataHelpers;
-using Melnotro.Edp.Constants.Drawing;
-using Melnotro.Edp.Constants.PCB_Masks.Types;
-using Melnotro.Edp.Constants.PCB_Objects;
-using Melnotro.Edp.Constants.PCB_Objects.CoreTypes;
-using Melnotro.Edp.Constants.PCB_Objects.ManufacturingRules.GRC;
-using Melnotro.Edp.Constants.PCB_Objects.Primitives;
 
 using Basic;
 
@@ -18,7 +12,6 @@ using DXP;
 
 using EDP;
 
-using Gerber;
 
 using PCB;
 using RT_ClientServerInterface;
@@ -673,7 +666,7 @@ namespace Melnotro.Common.Dialogs.FabricationDialog.Repositories
             {
                 var dialogSettings = new Melnotro.PCB.Dialogs.FabricationDialog.Models.GerberDialogSettings(
                     "GerberDialogSettings", true);
-                if (GetGerberVersion() == TGerberVersion.Ex2)
+                if (GetGerberVersion() == TGerberVersion.eX2)
                 {
                     dialogSettings.SettingsBlocks.Add(new Melnotro.PCB.Dialogs.FabricationDialog.Models.GerberX2Settings("eX2", true));
                 }
@@ -712,12 +705,12 @@ namespace Melnotro.Common.Dialogs.FabricationDialog.Repositories
 
         public int MMsToCoord(double value)
         {
-            return Utils.MMsToCoord(value);
+            return EDP.Utils.MMsToCoord(value);
         }
 
         public int MilsToCoord(double value)
         {
-            return Utils.MilsToCoord(value);
+            return EDP.Utils.MilsToCoord(value);
         }
 
         public void SetApertureInfo(int argIndex, Melnotro.PCB.Dialogs.FabricationDialog.ViewModels.ApertureInfo argValue)

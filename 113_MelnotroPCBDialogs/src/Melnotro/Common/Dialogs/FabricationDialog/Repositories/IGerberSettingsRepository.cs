@@ -115,5 +115,39 @@ namespace Melnotro.Common.Dialogs.FabricationDialog.Repositories
 
 
         bool HasMirroredLayers();
+    
+
+        // The legacy Gerber (X1) settings: film, apertures, flashes and panelizing.
+        int GetApertureInfoCount();
+        bool GetEmbeddedApertures();
+        string GetFileComment();
+        int GetFilmBorderSize();
+        int GetFilmXSize();
+        int GetFilmYSize();
+        bool GetFlashAndFills();
+        bool GetFlashPadShapes();
+        bool GetG54OnApertureChange();
+        bool GetGenerateReliefShapes();
+        int GetMaximumApertureSize();
+        bool GetPanelize();
+        bool GetSoftwareArcs();
+        bool GetUsePolygonFormOctagonalParts();
+        void SetDeleteApertureInfo(int argIndex);
+        void SetEmbeddedApertures(bool argValue);
+        void SetFileComment(string argValue);
+        void SetFilmBorderSize(int argValue);
+        void SetFilmXSize(int argValue);
+        void SetFilmYSize(int argValue);
+        void SetFlashAndFills(bool argValue);
+        void SetFlashPadShapes(bool argValue);
+        void SetG54OnApertureChange(bool argValue);
+        void SetGenerateReliefShapes(bool argValue);
+        void SetLoadApertureInfo();
+        void SetMaximumApertureSize(int argValue);
+        void SetPanelize(bool argValue);
+        void SetPopulateApertureInfoFromPCB();
+        void SetSaveApertureInfo();
+        void SetSoftwareArcs(bool argValue);
+        void SetUsePolygonFormOctagonalParts(bool argValue);
     }
 }
