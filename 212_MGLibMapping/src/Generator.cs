@@ -48,7 +48,7 @@ internal abstract class Generator : IMGLibMappingGenerator
     get { return elements; }
   }
 
-  public void GenerateMappingData([In, MarshalAs(UnmanagedType.Interface)] EDP.IProject project, [In, MarshalAs(UnmanagedType.BStr)] string outputFileName,
+  public void GenerateMappingData([In, MarshalAs(UnmanagedType.Interface)] RT_Workspace.IProject project, [In, MarshalAs(UnmanagedType.BStr)] string outputFileName,
     [In, MarshalAs(UnmanagedType.Interface)] IHandler_Status handler, [In, MarshalAs(UnmanagedType.Interface)] ILogSection logSection)
   {
     // ReadComponentData must run first, otherwise nothing is written, not even the header.
@@ -284,7 +284,7 @@ internal abstract class Generator : IMGLibMappingGenerator
     return list[idx];
   }
 
-  public void GenerateCombinedList([In, MarshalAs(UnmanagedType.Interface)] EDP.IProject project, [In, MarshalAs(UnmanagedType.BStr)] string outputFolder, [In, MarshalAs(UnmanagedType.BStr)] string paramMapFileName, [In, MarshalAs(UnmanagedType.Interface)] IHandler_Status handler, [In, MarshalAs(UnmanagedType.Interface)] ILogSection logSection)
+  public void GenerateCombinedList([In, MarshalAs(UnmanagedType.Interface)] RT_Workspace.IProject project, [In, MarshalAs(UnmanagedType.BStr)] string outputFolder, [In, MarshalAs(UnmanagedType.BStr)] string paramMapFileName, [In, MarshalAs(UnmanagedType.Interface)] IHandler_Status handler, [In, MarshalAs(UnmanagedType.Interface)] ILogSection logSection)
   {
     if (!File.Exists(paramMapFileName))
     {
