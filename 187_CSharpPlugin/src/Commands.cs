@@ -258,7 +258,7 @@ public class Commands
 
     var componentDefinition = IComponentLibraryDocumentHelper.CreateComponentDefinition(componentLibraryDocument);
     // The ID is made unique within the default group before the definition is attached to it.
-    componentDefinition.SetId(GetUniqueComponentID(group, "Component"));
+    componentDefinition.SetID(GetUniqueComponentID(group, "Component"));
 
 	  var requiredPartChoiceList = IComponentSetHelper.RequiredPartChoices(componentSet);
     var partChoiceDataList = IComponentDefinitionHelper.GetPartChoiceDatas(componentDefinition); 

@@ -4,8 +4,8 @@ using System.Runtime.InteropServices;
 namespace Rt_EDMS
 {
     /// <summary>
-    /// The parameters of a component item (Rt_ComponentLibrary.IAbstractItem.Parameters); no caller
-    /// names a member.
+    /// A parameter list of the EDMS; no caller names a member (a component item's parameters are
+    /// Rt_ComponentLibrary.IParameterList).
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]

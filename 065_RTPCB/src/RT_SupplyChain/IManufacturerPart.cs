@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 namespace RT_SupplyChain
 {
     /// <summary>
-    /// A manufacturer part found by a part search: its id, manufacturer, part number, description, image, datasheet links and parameter count.
+    /// A manufacturer part found by a part search: its id, manufacturer, part number, description, image, datasheet links and parameters.
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
@@ -23,5 +23,7 @@ namespace RT_SupplyChain
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetDatasheetUrlAt(int argIndex);
         int GetParametersCount();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        Rt_MelnotroLibrary.IItemParameter GetParameterAt(int argIndex);
     }
 }

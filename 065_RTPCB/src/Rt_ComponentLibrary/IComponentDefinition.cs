@@ -40,7 +40,7 @@ namespace Rt_ComponentLibrary
     Rt_ComponentLibrary.IModelChoiceList ModelChoices();
 
     [return: MarshalAs(UnmanagedType.Interface)]
-    Rt_EDMS.IParameterList Parameters();
+    Rt_ComponentLibrary.IParameterList Parameters();
 
     [return: MarshalAs(UnmanagedType.Interface)]
     Rt_ComponentLibrary.IComponentType ComponentTypes();

@@ -34,5 +34,9 @@ namespace Rt_ComponentLibrary
         IPartChoiceData CreatePartChoiceData();
         [return: MarshalAs(UnmanagedType.Interface)]
         IRequiredPartChoice CreateRequiredPartChoice();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IRequiredParameter CreateRequiredParameter();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IComponentDefinition CreateComponentDefinition();
     }
 }

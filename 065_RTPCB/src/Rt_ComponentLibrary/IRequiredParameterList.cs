@@ -15,5 +15,7 @@ namespace Rt_ComponentLibrary
         Int32 Add([MarshalAs(UnmanagedType.Interface)] IRequiredParameter argItem);
         [return: MarshalAs(UnmanagedType.Interface)]
         IRequiredParameter FindOrCreate([In] [MarshalAs(UnmanagedType.BStr)] string argName);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IRequiredParameter Find([In] [MarshalAs(UnmanagedType.BStr)] string argName);
     }
 }

@@ -34,17 +34,19 @@ namespace CSharpPlugin
       // This module opens no documents of its own, so no document kind is created.
       return null;
     }
-    private void GetState_Execute(IServerDocumentView argContext, ref string argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, ref string argCaption, ref string argImageFile) 
+    private void GetState_Execute(IServerDocumentView argContext, System.Text.StringBuilder argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, System.Text.StringBuilder argCaption, System.Text.StringBuilder argImageFile) 
     {
       // A new handler is built on each call. Commands keeps no state between calls.
       Commands cmdHandler = new Commands(); 
-      cmdHandler.GetState_Execute(argContext, ref argParameters, ref argEnabled, ref argChecked, ref argVisible, ref argCaption, ref argImageFile);
+      string parameters = argParameters.ToString(), caption = argCaption.ToString(), imageFile = argImageFile.ToString();
+      cmdHandler.GetState_Execute(argContext, ref parameters, ref argEnabled, ref argChecked, ref argVisible, ref caption, ref imageFile);
     }
 
-    private void Command_Execute(IServerDocumentView argView, ref string argParameters) 
+    private void Command_Execute(IServerDocumentView argView, System.Text.StringBuilder argParameters) 
     {
       Commands cmdHandler = new Commands();
-      cmdHandler.Command_Execute(argView, ref argParameters); 
+      string parameters = argParameters.ToString();
+      cmdHandler.Command_Execute(argView, ref parameters); 
     }
   }
 }
