@@ -102,4 +102,12 @@ public static class WinApi
     [DllImport("gdi32.dll")]
     [return: MarshalAs(UnmanagedType.Bool)]
     public static extern bool SetViewportExtEx(nint hdc, int x, int y, nint lpsz = 0);
+
+    public const int HORZSIZE = 4;
+    public const int VERTSIZE = 6;
+    public const int HORZRES = 8;
+    public const int VERTRES = 10;
+
+    [DllImport("gdi32.dll")]
+    public static extern int GetDeviceCaps(nint hdc, int nIndex);
 }

@@ -75,6 +75,5 @@ namespace Melnotro.Sch.Interfaces.Utils.Classes { internal static class Namespac
 namespace Melnotro.Sch.Interfaces.Utils.DesignFit { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.Interfaces.Utils.Documents { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.Interfaces.Utils.Pcb { internal static class NamespaceMarker { } }
-namespace Melnotro.Sch.Interfaces.Validation { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.Interfaces.Validation.Enums { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.Interfaces.ViewState { internal static class NamespaceMarker { } }

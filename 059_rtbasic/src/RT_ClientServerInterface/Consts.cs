@@ -175,6 +175,16 @@ namespace RT_ClientServerInterface
         public const int cDocumentDataModified = 2;
         public const int cDocumentDataRefresh = 3;
 
+        // View notification ids the schematic documents handle (display settings loaded or
+        // changed, licence options changed, workspace closed) and system ids for a view made
+        // editable or read-only. Numbered here: the host's own numbers for them are not in the tree.
+        public const int cDisplaySettingsLoaded = 1001;
+        public const int cDisplaySettingsChanged = 1002;
+        public const int cLicenseOptionsChanged = 1003;
+        public const int cWorkspaceClosed = 1004;
+        public const int cViewEnabled = 1101;
+        public const int cViewDisabled = 1102;
+
         // System notification ids
         public const int cApplicationStartupComplete = 6;
 

@@ -48,5 +48,10 @@ namespace RT_ClientServerInterface
         /// <summary>The action items of a command tree by its name.</summary>
         [return: MarshalAs(UnmanagedType.Interface)]
         rt_basic.IInterfaceList GetActionListFromTree([In, MarshalAs(UnmanagedType.BStr)] string argTreeName);
+        /// <summary>The process launcher of a command active for a document kind; null when none.</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IProcessLauncherInfo GetActivePLByCommand([In, MarshalAs(UnmanagedType.BStr)] string argDocumentKind, [In, MarshalAs(UnmanagedType.BStr)] string argCommand, [In, MarshalAs(UnmanagedType.BStr)] string argParameters = "");
+        /// <summary>Refreshes the enabled state of the actions of the popup tree being shown.</summary>
+        void UpdateActionsForCurrentTreeAsPopup();
     }
 }

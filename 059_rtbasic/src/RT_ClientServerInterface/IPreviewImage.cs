@@ -5,7 +5,7 @@ namespace RT_ClientServerInterface
 {
     /// <summary>
     /// A document preview the preview manager makes: a document draws itself into the full-size
-    /// drawing it starts (the handle of its device context), and the picture comes back as a
+    /// drawing it starts (the handle of its device context) and ends, and the picture comes back as a
     /// bitmap handle (zero when there is none).
     /// </summary>
     [ComVisible(true)]
@@ -14,5 +14,7 @@ namespace RT_ClientServerInterface
     {
         IntPtr InitializeFullsizeDrawing(int argWidth, int argHeight);
         IntPtr CreateFullsizePictureBitmap();
+        /// <summary>Ends the full-size drawing InitializeFullsizeDrawing started.</summary>
+        void FinalizeFullsizeDrawing();
     }
 }

@@ -8,8 +8,7 @@ namespace RT_ClientServerInterface
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface ISystemNotification
+    public interface ISystemNotification : INotification
     {
-        int GetCode();
     }
 }

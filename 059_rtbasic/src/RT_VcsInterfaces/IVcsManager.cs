@@ -38,5 +38,8 @@ namespace RT_VcsInterfaces
         /// <summary>The working folder of the SVN database libraries' repository.</summary>
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetState_SVNDbLibRepositoryWorkingFolder();
+        /// <summary>The revision the document's working copy is at (short or full form); false when it is not under version control.</summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool TryToGetVcsRevisionStringForDocument([In, MarshalAs(UnmanagedType.BStr)] string argFileName, [In, MarshalAs(UnmanagedType.I1)] bool argShortFormat, [MarshalAs(UnmanagedType.BStr)] out string argRevision);
     }
 }

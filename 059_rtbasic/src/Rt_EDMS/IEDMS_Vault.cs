@@ -126,5 +126,11 @@ namespace Rt_EDMS
         /// <summary>The items of the content types (GUIDs separated by '|'), each with its revisions.</summary>
         [return: MarshalAs(UnmanagedType.Interface)]
         IULB_ItemsResult GetItemsByContentTypes([In, MarshalAs(UnmanagedType.BStr)] string argContentTypeGUIDs, TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
+        /// <summary>A new, empty context for a request (parameters the callback reads back).</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IEDM_AsyncContext CreateAsyncContext();
+        /// <summary>The links from the item to its child items.</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_ItemLinksResult GetItemLinks([In, MarshalAs(UnmanagedType.BStr)] string argParentItemGUID, TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
     }
 }

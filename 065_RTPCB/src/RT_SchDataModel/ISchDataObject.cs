@@ -89,5 +89,7 @@ namespace RT_SchDataModel
         void CopyFieldsTo(ISchDataObject argDataObject);
             [return: MarshalAs(UnmanagedType.BStr)]
         string GetHandle();
+        /// <summary>The owner of the document that holds this object (null outside a document).</summary>
+        Rt_Schematic.ISch_BasicContainer GetDocumentOwner();
     }
 }

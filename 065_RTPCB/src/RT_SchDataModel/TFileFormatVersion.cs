@@ -39,6 +39,7 @@ namespace RT_SchDataModel
         eFormatText = 31,
         eSchDoc140_1004 = 32,
         FFV_2_9 = 33,
-        eFormatVersionJSON = 34
+        eFormatVersionJSON = 34,
+        eFileFormatVersion_2020 = 35
     }
 }

@@ -14,5 +14,9 @@ namespace RT_Workspace
     {
         [return: MarshalAs(UnmanagedType.Interface)]
         IInterfaces GetTemplateList(TTemplateSource argSource, TTemplateKind argKind, [MarshalAs(UnmanagedType.I1)] bool argForceRefresh);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ITemplateInfo GetServerTemplate([MarshalAs(UnmanagedType.BStr)] string argVaultGUID, [MarshalAs(UnmanagedType.BStr)] string argItemRevisionGUID);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ITemplateInfo CreateServerTemplate(TTemplateKind argKind, [MarshalAs(UnmanagedType.BStr)] string argVaultGUID, [MarshalAs(UnmanagedType.BStr)] string argItemGUID, [MarshalAs(UnmanagedType.BStr)] string argItemRevisionGUID, [MarshalAs(UnmanagedType.BStr)] string argItemRevisionHRID);
     }
 }

@@ -157,5 +157,7 @@ namespace RT_Workspace
         [return: MarshalAs(UnmanagedType.Interface)]
         IWorkspaceManagerUIFactory DM_GetWorkspaceManagerUIFactory();
         void DM_CreateProjectPackage([MarshalAs(UnmanagedType.BStr)] string argProjectPath, [MarshalAs(UnmanagedType.Interface)] IProjectPackagerConfig argConfig);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ITemplateManager DM_GetTemplateManager();
     }
 }

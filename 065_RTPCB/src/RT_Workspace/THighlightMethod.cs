@@ -18,11 +18,12 @@ public enum THighlightMethod
     ehlmJustTested = 10,
     eHighlightMethod_Solid = 11,
     eHighlightMethod_Shadow = 12,
-    eHighlightMethod_HollowOut = 13
+    eHighlightMethod_HollowOut = 13,
+    eHighlight_Mask = 14
 }
 
 public static class THighlightMethodConsts
 {
     public const THighlightMethod First = THighlightMethod.eHighlight_Filter;
-    public const THighlightMethod Last = THighlightMethod.eHighlightMethod_HollowOut;
+    public const THighlightMethod Last = THighlightMethod.eHighlight_Mask;
 }

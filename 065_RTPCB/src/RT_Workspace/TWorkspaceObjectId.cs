@@ -259,6 +259,9 @@ public enum TWorkspaceObjectId : int
         eObjectKind_SchHarnessLayoutCovering,
         eWSObject_StorageLocation,
         IDM_VARIANT_OBJECT,
+        eWorkspaceObject_Document,
+        eWorkspaceObject_Project,
+        eWorkspaceDeviceSheetProject,
 	};
 /// <summary>
 /// Bounds of the enum, used for range checks and iteration over the ids.
@@ -270,5 +273,5 @@ public static class TWorkspaceObjectIdConsts
     /// Must be updated whenever a member is appended after eIdSDConnectionDefinition, or the range
     /// silently drops the new ids.
     /// </summary>
-    public const TWorkspaceObjectId Last = TWorkspaceObjectId.IDM_VARIANT_OBJECT;
+    public const TWorkspaceObjectId Last = TWorkspaceObjectId.eWorkspaceDeviceSheetProject;
 }

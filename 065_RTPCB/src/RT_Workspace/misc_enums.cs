@@ -146,7 +146,8 @@ namespace RT_Workspace
         cPowerPart = 31,
         cBidirPartSignal = 32,
         cUnusedSignal = 33,
-        cUnusedPart = 34
+        cUnusedPart = 34,
+        CC_NoReport = 35
     }
 
     /// <summary>
@@ -155,7 +156,7 @@ namespace RT_Workspace
     public static class TConnectionCodeConsts
     {
         public const TConnectionCode First = TConnectionCode.eCC_PinInput;
-        public const TConnectionCode Last = TConnectionCode.cUnusedPart;
+        public const TConnectionCode Last = TConnectionCode.CC_NoReport;
     }
 
     /// <summary>

@@ -14,5 +14,7 @@ namespace Rt_Schematic
         bool GetState_Enabled();
         void SetState_Enabled([In, MarshalAs(UnmanagedType.I1)] bool value);
         bool IsSelectionAllowed(SCHInterfaces.IGraphicalObject graphicalObject);
+        int GetState_SelectionObjectsCount();
+        ISch_SelectionObject GetState_SelectionObjects(int index);
     }
 }

@@ -395,7 +395,16 @@ public enum TObjectId
 	eHarnessBundleLayoutLabel = 307,
 	eArc3d = 308,
 	NotPresented = 309,
-	Part = 310
+	Part = 310,
+	eDocumentHeader_SCH = 311,
+	eDocumentHeader_SchLib = 312,
+	eImageContainer = 313,
+	eInstanceParameter = 314,
+	eSimulationData = 315,
+	eCommunicationChannel = 316,
+	eSchSplitter = 317,
+	eSchPartition = 318,
+	eSymbolReference = 319
 }
 /// <summary>
 /// Defines the first and last values of a enum.
@@ -406,5 +415,5 @@ public static class TObjectIdConsts {
 	/// and 115.
 	/// </summary>
 	public const TObjectId First = TObjectId.eFirstObjectID;
-	public const TObjectId Last = TObjectId.Part;
+	public const TObjectId Last = TObjectId.eSymbolReference;
 }

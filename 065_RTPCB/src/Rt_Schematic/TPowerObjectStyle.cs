@@ -17,12 +17,14 @@ public enum TPowerObjectStyle
 	eGOSTPowerArrow = 7,
 	eGOSTPowerGndPower = 8,
 	eGOSTPowerGndEarth = 9,
-	eGOSTPowerBar = 10
+	eGOSTPowerBar = 10,
+	ePowerGostIEC = 11,
+	ePowerGostEarthPowerGround = 12
 }
 /// <summary>
 /// Defines the first and last values of a enum.
 /// </summary>
 public static class TPowerObjectStyleConsts {
 	public const TPowerObjectStyle First = TPowerObjectStyle.ePowerCircle;
-	public const TPowerObjectStyle Last = TPowerObjectStyle.eGOSTPowerBar;
+	public const TPowerObjectStyle Last = TPowerObjectStyle.ePowerGostEarthPowerGround;
 }

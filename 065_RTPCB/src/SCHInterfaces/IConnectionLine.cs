@@ -13,5 +13,7 @@ namespace SCHInterfaces
         string GetState_DisplayString();
         void SetState_IsInferred(bool value);
         void SetState_DisplayString(string? value);
+        void SetState_ConnectionType_Start(Rt_Schematic.TConnectionNodeType connectionType);
+        void SetState_ConnectionType_End(Rt_Schematic.TConnectionNodeType connectionType);
     }
 }

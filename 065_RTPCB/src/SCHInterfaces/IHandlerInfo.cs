@@ -25,5 +25,12 @@ namespace SCHInterfaces
         string GetDescription();
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetShortcutText();
+        int GetKey();
+        TShiftState GetShift();
+        int GetKey2();
+        TShiftState GetShift2();
+        /// <summary>The same id, or the same two key bindings.</summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsSameHandler([In, MarshalAs(UnmanagedType.Interface)] IHandlerInfo argHandlerInfo);
     }
 }

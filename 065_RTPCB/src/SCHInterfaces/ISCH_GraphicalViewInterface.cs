@@ -105,5 +105,7 @@ namespace SCHInterfaces
         [return: MarshalAs(UnmanagedType.Interface)]
         ISubcircuitPlacer CreateSubcircuitPlacer([In, MarshalAs(UnmanagedType.Interface)] ISchComponent argComponent);
         int GetState_VerticalSysFontId();
+        /// <summary>Moves the cursor one grid step (a big step when asked) and pans the view when it leaves it.</summary>
+        void AutopanByArrowKeys(TCursorMove argDirection, [MarshalAs(UnmanagedType.I1)] bool argBigStep);
     }
 }

@@ -408,5 +408,19 @@ namespace SCHInterfaces
         bool FastCrossSelectPhysical([MarshalAs(UnmanagedType.Interface)] ISCHCrossSelectList argCrossSelectList, [MarshalAs(UnmanagedType.I1)] ref bool argDocumentFocused, [MarshalAs(UnmanagedType.I1)] bool argClearSelected);
         [return: MarshalAs(UnmanagedType.I1)]
         bool FastCrossSelectLogical([MarshalAs(UnmanagedType.Interface)] ISCHCrossSelectList argCrossSelectList, [MarshalAs(UnmanagedType.I1)] ref bool argDocumentFocused, [MarshalAs(UnmanagedType.I1)] bool argClearSelected);
+        void Zoom_Document();
+        void Zoom_All();
+        void Zoom_Selected();
+        void Zoom_Filter();
+        void UnregisterAndFreeAllObjectsOfKind(TObjectId argObjectId);
+        void Update_SheetStyle();
+        void SetVirtualWorldToWorkspaceSize();
+        void DocumentModifiedChanged([MarshalAs(UnmanagedType.I1)] bool argChanged);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool Import_FromUser_VisibleGrid();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool Import_FromUser_SnapGrid();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool Import_FromUser_ElectricalGrid();
     }
 }

@@ -132,7 +132,7 @@ namespace Melnotro.Sch.Base.Extensions
             return o == SchTerminalSide.eTopSide || o == SchTerminalSide.eBottomSide;
         }
 
-        public static bool AreConnected(Point p1, Point p2, int maxDelta)
+        public static bool AreConnected(this Point p1, Point p2, int maxDelta)
         {
             // common case for maxDelta == 0, fast return
             if (maxDelta == 0)

@@ -16,5 +16,25 @@ namespace Melnotro.Sch.Base.Utils
             graphicalObject?.SetState_Selection(true);
             DXP.GlobalVars.GUIManager?.SetPanelVisibleInCurrentForm(ServerDocumentViewsNames.SchInteractivePropertiesPanelView, true);
         }
+
+        /// <summary>
+        /// Shows the properties panel for the document itself (the document header was hit).
+        /// </summary>
+        public static void ShowDocumentPropertiesPanel()
+        {
+            DXP.GlobalVars.GUIManager?.SetPanelVisibleInCurrentForm(ServerDocumentViewsNames.SchInteractivePropertiesPanelView, true);
+        }
+
+        /// <summary>
+        /// Shows the comments panel in the current form when no form shows it (a comment thread was hit).
+        /// </summary>
+        public static void ShowCommentPanel()
+        {
+            var guiManager = DXP.GlobalVars.GUIManager;
+            if (guiManager != null && !guiManager.GetPanelIsVisibleInAnyForm("Comments"))
+            {
+                guiManager.SetPanelVisibleInCurrentForm("Comments", true);
+            }
+        }
     }
 }

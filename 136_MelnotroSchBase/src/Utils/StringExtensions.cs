@@ -77,6 +77,26 @@ namespace Melnotro.Sch.Base.Utils
             return value.Replace(character.ToString(), string.Empty);
         }
 
+        public static bool StartsWithIgnoreCase(this string value, string prefix)
+        {
+            return value.StartsWith(prefix, StringComparison.OrdinalIgnoreCase);
+        }
+
+        public static bool ContainsIgnoreCase(this string value, string part)
+        {
+            return value.IndexOf(part, StringComparison.OrdinalIgnoreCase) >= 0;
+        }
+
+        /// <summary>
+        /// The text with the first occurrence of search at or after startIndex replaced; unchanged
+        /// when there is none.
+        /// </summary>
+        public static string ReplaceFirst(this string value, string search, string replace, int startIndex = 0)
+        {
+            int index = value.IndexOf(search, startIndex, StringComparison.Ordinal);
+            return index < 0 ? value : value.Substring(0, index) + replace + value.Substring(index + search.Length);
+        }
+
         public static int IndexOfIgnoreCase(this string value, string part)
         {
             return value.IndexOf(part, StringComparison.OrdinalIgnoreCase);

@@ -179,6 +179,63 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             GetState_ViewNotifier().Notify_FullUpdate();
         }
 
+        /// <summary>Zooms the views onto the whole sheet.</summary>
+        public void Zoom_Document() => GetState_ViewNotifier().Notify_ZoomOnBoundingRectangle(this);
+
+        /// <summary>Zooms onto all objects of the sheet; onto the sheet when it holds none.</summary>
+        public void Zoom_All() => ZoomOnObjects(o => true);
+
+        /// <summary>Zooms onto the selected objects; onto the sheet when none is selected.</summary>
+        public void Zoom_Selected() => ZoomOnObjects(o => o.GetState_Selection());
+
+        /// <summary>Zooms onto the objects the filter leaves undimmed (all of them when the sheet is not masked).</summary>
+        public void Zoom_Filter() => ZoomOnObjects(o => !isMasked || !o.GetState_Dimmed());
+
+        private void ZoomOnObjects(Func<IGraphicalObject, bool> predicate)
+        {
+            var objects = SchIterator.GetObjects<IGraphicalObject>(GetDataObject(), TLookupDepth.eLookupSheet, SchDataConsts.SpatialObjectSet).Where(predicate).ToList();
+            if (objects.Count == 0)
+            {
+                Zoom_Document();
+                return;
+            }
+            GetState_ViewNotifier().Notify_ZoomOnRectangle(objects.Select(o => o.GetState_OwnBoundingRectangle()).Aggregate(GeometryUtils.EnclosingRectangle));
+        }
+
+        /// <summary>Unregisters every object of the kind from the document (and so from its views).</summary>
+        public void UnregisterAndFreeAllObjectsOfKind(TObjectId objectId)
+        {
+            foreach (var container in SchIterator.GetObjects<IBasicContainer>(GetDataObject(), TLookupDepth.eLookupSheet, objectId).ToList())
+            {
+                I_UnRegisterFromDocument(container);
+            }
+        }
+
+        /// <summary>The views' virtual world is the sheet's own rectangle.</summary>
+        public void SetVirtualWorldToWorkspaceSize() => GetState_ViewNotifier().Notify_SetStateVirtualWorld(GetState_OwnBoundingRectangle());
+
+        /// <summary>
+        /// Asks the user for the visible, snap or electrical grid (in the document's units); true
+        /// when a new size was set.
+        /// </summary>
+        public bool Import_FromUser_VisibleGrid() => ImportGridFromUser("Visible grid", GetState_VisibleGridSize(), SetState_VisibleGridSize);
+
+        public bool Import_FromUser_SnapGrid() => ImportGridFromUser("Snap grid", GetState_SnapGridSize(), SetState_SnapGridSize);
+
+        public bool Import_FromUser_ElectricalGrid() => ImportGridFromUser("Electrical grid", GetState_HotspotGridSize(), SetState_HotSpotGridSize);
+
+        private bool ImportGridFromUser(string caption, int current, Action<int> setSize)
+        {
+            var unitSystem = GetState_UnitSystem();
+            var text = Microsoft.VisualBasic.Interaction.InputBox(caption, caption, Melnotro.Sch.Base.Utils.UnitConverter.CoordUnitToString(current, unitSystem));
+            if (!Melnotro.Sch.Base.Utils.UnitConverter.StringToCoordUnit(text, unitSystem, out int size) || size <= 0 || size == current)
+            {
+                return false;
+            }
+            setSize(size);
+            return true;
+        }
+
         /// <summary>
         /// The page the document's preferences open on.
         /// </summary>

@@ -1412,7 +1412,7 @@ namespace Melnotro.Sch.DataModel.Utils
         /// An unmatched string returns default(KeyValuePair).Key, i.e. the enum's zero value,
         /// rather than failing. The same applies to StringToLineStyle and StringToLineShape.
         /// </summary>
-        public static TSize StringToSize(string value)
+        public static TSize StringToSize(this string value)
         {
             return Consts.cSizeStrings.FirstOrDefault(item => item.Value.Equals(value, StringComparison.OrdinalIgnoreCase)).Key;
         }
@@ -1422,7 +1422,7 @@ namespace Melnotro.Sch.DataModel.Utils
             return Consts.cLineStyleStrings[(TLineStyle)value];
         }
 
-        public static TLineStyle StringToLineStyle(string value)
+        public static TLineStyle StringToLineStyle(this string value)
         {
             return Consts.cLineStyleStrings.FirstOrDefault(item => item.Value.Equals(value, StringComparison.OrdinalIgnoreCase)).Key;
         }
@@ -1432,7 +1432,7 @@ namespace Melnotro.Sch.DataModel.Utils
             return Consts.cLineShapeStrings[(TLineShape)value];
         }
 
-        public static TLineShape StringToLineShape(string value)
+        public static TLineShape StringToLineShape(this string value)
         {
             return Consts.cLineShapeStrings.FirstOrDefault(item => item.Value.Equals(value, StringComparison.OrdinalIgnoreCase)).Key;
         }

@@ -27,7 +27,7 @@ namespace Melnotro.Sch.Layer2Base.Extensions
         {
             // Check for any other non-inline harness splice styles supported in the future
             // Currently there is a single harness splice style(inline)
-            if (harnessSplice.Style != THarnessSpliceStyle.Inline)
+            if (harnessSplice.Style != THarnessSpliceStyle.eInline)
             {
                 // Inline is the only style handled; any other style throws.
                 throw new ArgumentException($"Unhandled value for harness-splice style: {harnessSplice.Style}");
@@ -40,17 +40,17 @@ namespace Melnotro.Sch.Layer2Base.Extensions
             Point simulatedInlinePinEndLocation;
             switch (harnessSplice.GetOrientation())
             {
-                case TRotationBy90.Rotate0:
+                case TRotationBy90.eRotate0:
                     // Example: a splice at (200, 300) with Rotate0 ends at (1000200, 300).
                     simulatedInlinePinEndLocation = new Point(harnessSpliceLocation.X + 1000000, harnessSpliceLocation.Y);
                     break;
-                case TRotationBy90.Rotate90:
+                case TRotationBy90.eRotate90:
                     simulatedInlinePinEndLocation = new Point(harnessSpliceLocation.X, harnessSpliceLocation.Y + 1000000);
                     break;
-                case TRotationBy90.Rotate180:
+                case TRotationBy90.eRotate180:
                     simulatedInlinePinEndLocation = new Point(harnessSpliceLocation.X - 1000000, harnessSpliceLocation.Y);
                     break;
-                case TRotationBy90.Rotate270:
+                case TRotationBy90.eRotate270:
                     simulatedInlinePinEndLocation = new Point(harnessSpliceLocation.X, harnessSpliceLocation.Y - 1000000);
                     break;
                 default:

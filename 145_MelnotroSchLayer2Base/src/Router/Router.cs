@@ -242,7 +242,7 @@ public abstract class Router(IRouteCanvas canvas, IModelEditHandler editHandler)
                             pin.Orientation.Convert(),
                             conn2,
                             newJunc.Location,
-                            Orientations.North,
+                            Orientations.eTop,
                             [pin.Id],
                             [],
                             false);
@@ -269,7 +269,7 @@ public abstract class Router(IRouteCanvas canvas, IModelEditHandler editHandler)
 
                 var connectionOriginal = EditHandler.GetLayer2ObjectOriginal(pin.GetConnectionId()) as ILayer2Connection;
                 var connection = EditHandler.GetLayer2Object(pin.GetConnectionId()) as ILayer2Connection;
-                var connT = FindEndRouteLocation(connectionOriginal, connection, pinOrg.Location, pin.Orientation.Opposite().Convert(), pin);
+                var connT = FindEndRouteLocation(connectionOriginal, connection, pinOrg.Location, Melnotro.Sch.DataModel.Utils.RtUtilEx.GetOppositeSide(pin.Orientation).Convert(), pin);
 
                 connection = ((ILayer2Document)canvas).PrepareConnection(connT.Connection, connT.connectedPins, partOriginal.SchData.GetDocumentOwner() as ISchDocument, EditHandler);
 

@@ -38,14 +38,14 @@ namespace Melnotro.Sch.Layer2Base.Router
             this.obstacles = obstacles;
             // Step offsets indexed by TLeftRightSide; RecoverSolution walks back with the same
             // tables, so they must stay exact inverses per direction.
-            moveX[(int)TLeftRightSide.Right] = canvas.Grid;
-            moveX[(int)TLeftRightSide.Left] = -canvas.Grid;
-            moveX[(int)TLeftRightSide.Down] = 0;
-            moveX[(int)TLeftRightSide.Up] = 0;
-            moveY[(int)TLeftRightSide.Right] = 0;
-            moveY[(int)TLeftRightSide.Left] = 0;
-            moveY[(int)TLeftRightSide.Down] = canvas.Grid;
-            moveY[(int)TLeftRightSide.Up] = -canvas.Grid;
+            moveX[(int)TLeftRightSide.eRightSide] = canvas.Grid;
+            moveX[(int)TLeftRightSide.eLeftSide] = -canvas.Grid;
+            moveX[(int)TLeftRightSide.eBottomSide] = 0;
+            moveX[(int)TLeftRightSide.eTopSide] = 0;
+            moveY[(int)TLeftRightSide.eRightSide] = 0;
+            moveY[(int)TLeftRightSide.eLeftSide] = 0;
+            moveY[(int)TLeftRightSide.eBottomSide] = canvas.Grid;
+            moveY[(int)TLeftRightSide.eTopSide] = -canvas.Grid;
         }
 
         private void Enqueue(PriorityQueue<QueueNode> q, QueueNode move)
@@ -82,20 +82,20 @@ namespace Melnotro.Sch.Layer2Base.Router
         public int PossibleBestSolutionScore(Point location1, TLeftRightSide orientation1, Point location2, TLeftRightSide orientation2)
         {
             var dist = ManhattanDistance(location1, location2);
-            if (GeometryUtils.Opposite(orientation1) == orientation2)
+            if (Melnotro.Sch.DataModel.Utils.RtUtilEx.GetOppositeSide(orientation1) == orientation2)
             {
                 if (location1.Y == location2.Y)
                 {
-                    if (orientation1 == TLeftRightSide.Right && location1.X <= location2.X ||
-                        orientation1 == TLeftRightSide.Left && location1.X >= location2.X)
+                    if (orientation1 == TLeftRightSide.eRightSide && location1.X <= location2.X ||
+                        orientation1 == TLeftRightSide.eLeftSide && location1.X >= location2.X)
                     {
                         return dist;
                     }
                 }
                 else if (location1.X == location2.X)
                 {
-                    if (orientation1 == TLeftRightSide.Down && location1.Y <= location2.Y ||
-                        orientation1 == TLeftRightSide.Up && location1.Y >= location2.Y)
+                    if (orientation1 == TLeftRightSide.eBottomSide && location1.Y <= location2.Y ||
+                        orientation1 == TLeftRightSide.eTopSide && location1.Y >= location2.Y)
                     {
                         return dist;
                     }
@@ -144,14 +144,14 @@ namespace Melnotro.Sch.Layer2Base.Router
                     // A sideways first step is free only when the destination lies on the same
                     // column, so that leaving the pin sideways can be a straight run.
                     QueueNode node3 = locationSrc.X == locationDst.X ? node : node2;
-                    EnqueueCheck(queue, Move(node3, TLeftRightSide.Down));
-                    EnqueueCheck(queue, Move(node3, TLeftRightSide.Up));
+                    EnqueueCheck(queue, Move(node3, TLeftRightSide.eBottomSide));
+                    EnqueueCheck(queue, Move(node3, TLeftRightSide.eTopSide));
                 }
                 else
                 {
                     QueueNode node4 = locationSrc.Y == locationDst.Y ? node : node2;
-                    EnqueueCheck(queue, Move(node4, TLeftRightSide.Right));
-                    EnqueueCheck(queue, Move(node4, TLeftRightSide.Left));
+                    EnqueueCheck(queue, Move(node4, TLeftRightSide.eRightSide));
+                    EnqueueCheck(queue, Move(node4, TLeftRightSide.eLeftSide));
                 }
             }
             Search();
@@ -172,7 +172,7 @@ namespace Melnotro.Sch.Layer2Base.Router
             {
                 // Each point stores the direction it was entered from, so stepping the opposite
                 // way reaches its predecessor.
-                int direction = (int)GeometryUtils.Opposite(solutions.Get(current.X, current.Y).Direction);
+                int direction = (int)Melnotro.Sch.DataModel.Utils.RtUtilEx.GetOppositeSide(solutions.Get(current.X, current.Y).Direction);
                 current = new Point(current.X + moveX[direction], current.Y + moveY[direction]);
                 recovered.Add(current);
             }
@@ -230,10 +230,10 @@ namespace Melnotro.Sch.Layer2Base.Router
                 {
                     solution.Direction = current.Direction;
                     solution.Value = current.Value;
-                    foreach (TLeftRightSide direction in BasicTypes.AllDirections)
+                    foreach (TLeftRightSide direction in Enum.GetValues(typeof(TLeftRightSide)))
                     {
                         // Turning straight back is never allowed.
-                        if (direction != GeometryUtils.Opposite(current.Direction))
+                        if (direction != Melnotro.Sch.DataModel.Utils.RtUtilEx.GetOppositeSide(current.Direction))
                         {
                             var moved = Move(current, direction);
                             if (moved != null && canvas.IsInRange(moved.X, moved.Y))
@@ -262,16 +262,16 @@ namespace Melnotro.Sch.Layer2Base.Router
                 {
                     switch (direction)
                     {
-                        case TLeftRightSide.Right:
+                        case TLeftRightSide.eRightSide:
                             if (node.X - canvas.MinX < canvas.MaxX - node.X) value += RouterConfig.MoveStepAboveOptimal;
                             break;
-                        case TLeftRightSide.Left:
+                        case TLeftRightSide.eLeftSide:
                             if (node.X - canvas.MinX > canvas.MaxX - node.X) value += RouterConfig.MoveStepAboveOptimal;
                             break;
-                        case TLeftRightSide.Down:
+                        case TLeftRightSide.eBottomSide:
                             if (node.Y - canvas.MinY < canvas.MaxY - node.Y) value += RouterConfig.MoveStepAboveOptimal;
                             break;
-                        case TLeftRightSide.Up:
+                        case TLeftRightSide.eTopSide:
                             if (node.Y - canvas.MinY > canvas.MaxY - node.Y) value += RouterConfig.MoveStepAboveOptimal;
                             break;
                     }

@@ -20,13 +20,13 @@ namespace Melnotro.Sch.Layer2Base.Router
         public static List<(string, Solutions)> SolutionsList { get; } = new List<(string, Solutions)>();
 
         /// <summary>
-        /// Equal X picks a vertical result and compares Y; identical points give eDown.
+        /// Equal X picks a vertical result and compares Y; identical points give eBottom.
         /// </summary>
         public static Orientations GetOrientation(Point pointSrc, Point pointDst)
         {
             if (pointSrc.X == pointDst.X)
             {
-                return pointSrc.Y >= pointDst.Y ? Orientations.eDown : Orientations.eUp;
+                return pointSrc.Y >= pointDst.Y ? Orientations.eBottom : Orientations.eTop;
             }
 
             return pointSrc.X >= pointDst.X ? Orientations.eRight : Orientations.eLeft;

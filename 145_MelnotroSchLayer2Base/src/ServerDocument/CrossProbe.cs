@@ -79,7 +79,7 @@ public class CrossProbe
             case "Net":
                 return TObjectId.eFunctionalConnectionLine;
             default:
-                return TObjectId.eNoObject;
+                return TObjectId.eFirstObjectID;
         }
     }
 

@@ -11,6 +11,7 @@ using SCHInterfaces;
 using System.Collections.Generic;
 using System.Linq;
 using Melnotro.Sch.DataModel.EngineObjects.BaseObjects;
+using Consts = global::Rt_Schematic.Consts;
 
 namespace Melnotro.Sch.Layer2Base.ServerDocument
 {
@@ -136,19 +137,19 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
         /// </summary>
         public void HL_Perform()
         {
-            if(HighlightMethods.Contains(THighlightMethod.eHighlightMask))
+            if(HighlightMethods.Contains(THighlightMethod.eHighlight_Mask))
                Highlight_Mask();
 
-            if(HighlightMethods.Contains(THighlightMethod.eHighlightZoom))
+            if(HighlightMethods.Contains(THighlightMethod.eHighlight_Zoom))
                 Highlight_Zoom();
 
-            if(HighlightMethods.Contains(THighlightMethod.eHighlightSelect))
+            if(HighlightMethods.Contains(THighlightMethod.eHighlight_Select))
                 Highlight_Select();
 
-            if (HighlightMethods.Contains(THighlightMethod.eHighlightGraph))
+            if (HighlightMethods.Contains(THighlightMethod.eHighlight_Graph))
                 Highlight_Graph();
 
-            if (HighlightMethods.Contains(THighlightMethod.eHighlightDim))
+            if (HighlightMethods.Contains(THighlightMethod.eHighlight_Dim))
                 Highlight_Dim();
         }
 
@@ -180,19 +181,19 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
         {
             switch (highlightMethod)
             {
-                case THighlightMethod.eHighlightMask:
+                case THighlightMethod.eHighlight_Mask:
                     Highlight_ClearMask();
                     break;
-                case THighlightMethod.eHighlightZoom:
+                case THighlightMethod.eHighlight_Zoom:
                     Highlight_ClearZoom();
                     break;
-                case THighlightMethod.eHighlightSelect:
+                case THighlightMethod.eHighlight_Select:
                     Highlight_ClearSelect();
                     break;
-                case THighlightMethod.eHighlightGraph:
+                case THighlightMethod.eHighlight_Graph:
                     Highlight_ClearGraph();
                     break;
-                case THighlightMethod.eHighlightDim:
+                case THighlightMethod.eHighlight_Dim:
                     Highlight_ClearDim();
                     break;
             }
@@ -441,7 +442,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
         /// <summary>
         /// Correct the given zoomRect with the navigation zoom precision of the workspace
         /// </summary>
-        private static void CorrectWithNavigationZoomPrecision(ISchDocument schDocument, ref TCoordRect zoomRect)
+        internal static void CorrectWithNavigationZoomPrecision(ISchDocument schDocument, ref TCoordRect zoomRect)
         {
             var workspace = IoCProvider.ResolveOptional<IWorkspace>();
             if (workspace == null) return;
@@ -475,10 +476,10 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
 
             // When the rect already lies in the virtual view and that view is no larger than the
             // margins, the whole view is shown instead.
-            if (GeometryUtils.RectEnclosedInRect(zoomRect, virtualRect.ToCoordRect())
+            if (GeometryUtils.RectEnclosedInRect(zoomRect, virtualRect.MyRectToCoordRect())
                 && virtualRect.Width <= zoomMarginX && virtualRect.Height <= zoomMarginY)
             {
-                zoomRect = virtualRect.ToCoordRect();
+                zoomRect = virtualRect.MyRectToCoordRect();
                 return;
             }
 

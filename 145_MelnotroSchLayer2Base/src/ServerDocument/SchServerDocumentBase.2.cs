@@ -21,6 +21,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using ICommentThread = SCHInterfaces.ICommentThread;
+using Consts = global::Rt_Schematic.Consts;
 
 namespace Melnotro.Sch.Layer2Base.ServerDocument
 {
@@ -47,7 +48,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
 
             // PreProcess here pairs with the PostProcess in the outermost finally, so every return
             // below still closes the process.
-            GetServerModule().GetProcessControl().PreProcess(view, parameters);
+            GetServerModule().GetProcessControl().PreProcess(view, parameters.ToString());
             try
             {
                 // The view and selection updates are nested inside the process bracket. They end
@@ -75,7 +76,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
                             IGraphicalObject hitObject = hitTest.GetTopSelectedObjectHitOnHandle(graphicalInterface);
                             if (hitObject is not null)
                             {
-                                GraphicallyModifyObject(testLocation, graphicalInterface, hitObject, isHandleHit: true);
+                                GraphicallyModifyObject(testLocation, graphicalInterface, hitObject, true);
                                 return;
                             }
 
@@ -158,7 +159,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
             }
             finally
             {
-                GetServerModule().GetProcessControl().PostProcess(view, parameters);
+                GetServerModule().GetProcessControl().PostProcess(view, parameters.ToString());
             }
         }
         
@@ -188,7 +189,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
             
             CurrentPopupCommentThreadId = string.Empty;
 
-            SchDocument.UnregisterAndFreeAllObjectsOfKind(TObjectId.eCommentThreadId);
+            SchDocument.UnregisterAndFreeAllObjectsOfKind(TObjectId.eCommentThread);
 
             if (DXP.GlobalVars.Client.GetCurrentView() is ISCH_GraphicalViewInterface schGraphicalView)
             {
@@ -231,7 +232,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
             // Every thread with a matching id is removed. The others are invalidated so the view
             // repaints them. The lookup is single-level, so only threads held directly by the
             // document are searched.
-            foreach (ICommentThread commentThread in SchIterator.GetObjects<ICommentThread>(SchDocument, TLookupDepth.SingleLevel, TObjectId.eCommentThreadId))
+            foreach (ICommentThread commentThread in SchIterator.GetObjects<ICommentThread>(SchDocument, TLookupDepth.eLookupFirstLevel, TObjectId.eCommentThread))
             {
                 if (string.Equals(commentThread.GetThreadId(), threadId))
                 {
@@ -252,7 +253,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
 
         public void UpdateCommentThread(Rt_Comments.Interfaces.ICommentThread thread)
         {
-            foreach (ICommentThread commentThread in SchIterator.GetObjects<ICommentThread>(SchDocument, TLookupDepth.SingleLevel, TObjectId.eCommentThreadId))
+            foreach (ICommentThread commentThread in SchIterator.GetObjects<ICommentThread>(SchDocument, TLookupDepth.eLookupFirstLevel, TObjectId.eCommentThread))
             {
                 // Only the first thread with the id is updated. Ids are expected to be unique.
                 if (string.Equals(commentThread.GetThreadId(), thread.GetThreadId()))
@@ -286,7 +287,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
         /// </summary>
         private void AddCommentThreadInternal(Rt_Comments.Interfaces.ICommentThread thread, bool needRedraw)
         {
-            if (ObjectsFactory.Instance.CreateObjectById(TObjectId.eCommentThreadId) is not ICommentThread schCommentThread)
+            if (ObjectsFactory.Instance.CreateObjectById(TObjectId.eCommentThread) is not ICommentThread schCommentThread)
             {
                 return;
             }
@@ -441,8 +442,8 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
 
             if (SchDataModel.Instance.Helper.GetShowCommentThreads())
             {
-                objectSetValues.Set(TObjectId.eCommentThreadChild);
-                objectSetValues.Set(TObjectId.eCommentThreadId);
+                objectSetValues.Set(TObjectId.eCommentThreadNote);
+                objectSetValues.Set(TObjectId.eCommentThread);
             }
 
             Preferences preferences = Preferences.Instance;
@@ -477,7 +478,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
                 return;
             }
 
-            GetServerModule().GetProcessControl().PreProcess(view, parameters);
+            GetServerModule().GetProcessControl().PreProcess(view, parameters.ToString());
             try
             {
                 TLocation testLocation = new()
@@ -492,11 +493,11 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
 
                 if (SchDataModel.Instance.Helper.GetShowCommentThreads())
                 {
-                    ignoredObjectsSetDuringSelection.Set(TObjectId.eCommentThreadId);
+                    ignoredObjectsSetDuringSelection.Set(TObjectId.eCommentThread);
                 }
                 
                 TObjectSet selectableObjects = GetSelectableObjectsSet();
-                ISchHitTest hitTest = (ISchHitTest)((ISch_Document)SchDocument).CreateFilteredHitTest(THitTestMode.eHitTest_AskUserIfAmbiguous, testLocation, ref selectableObjects,
+                ISchHitTest hitTest = (ISchHitTest)((ISch_Document)SchDocument).CreateFilteredHitTest(THitTestMode.eHitTest_OnlyAccessible, testLocation, ref selectableObjects,
                     ref ignoredObjectsSetDuringSelection, true, true);
 
                 bool isFunctionalityLicenseLevelFull = IsFunctionalityLicenseLevelFull();
@@ -571,7 +572,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
             }
             finally
             {
-                GetServerModule().GetProcessControl().PostProcess(view, parameters);
+                GetServerModule().GetProcessControl().PostProcess(view, parameters.ToString());
             }
         }
         
@@ -579,7 +580,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
         /// Drawing is disabled for the first invalidate so the old extent is erased without
         /// repainting. After the collapsed flag flips, the second invalidate paints the new extent.
         /// </summary>
-        private void ChangeNoteCollapsedState(INote note)
+        private void ChangeNoteCollapsedState(SCHInterfaces.INote note)
         {
             if (!IsEditableInCurrentView(note))
             {
@@ -615,7 +616,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
 
             // The start and finish collapse broadcasts bracket the state change. Listeners see the
             // size change as one step.
-            RobotManager.SendMessage(polygon, Consts.c_BroadCast, (ushort)EPolyEvent.PolyEvent_StartToCollapse, Consts.c_NoEventData);
+            RobotManager.SendMessage(polygon, Consts.c_BroadCast, SchEventId.SCH_EV_BEGINMODIFY, Consts.c_NoEventData);
             
             polygon.SetState_EnableDraw(false);
             
@@ -627,7 +628,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
             
             polygon.GraphicallyInvalidate();
 
-            RobotManager.SendMessage(polygon, Consts.c_BroadCast, (ushort)EPolyEvent.PolyEvent_FinishToCollapse, Consts.c_NoEventData);
+            RobotManager.SendMessage(polygon, Consts.c_BroadCast, SchEventId.SCH_EV_ENDMODIFY, Consts.c_NoEventData);
         }
         
         private void ChangeRectangleCollapsedState(ICollapsibleRectangle rectangle)
@@ -637,7 +638,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
                 return;
             }
 
-            RobotManager.SendMessage(rectangle, Consts.c_BroadCast, (ushort)ERectEvent.RectEvent_StartToCollapse, Consts.c_NoEventData);
+            RobotManager.SendMessage(rectangle, Consts.c_BroadCast, SchEventId.SCH_EV_BEGINMODIFY, Consts.c_NoEventData);
 
             rectangle.SetState_EnableDraw(false);
             rectangle.GraphicallyInvalidate();
@@ -646,7 +647,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
             rectangle.SetState_Collapsed(!rectangle.GetState_Collapsed());
             rectangle.GraphicallyInvalidate();
 
-            RobotManager.SendMessage(rectangle, Consts.c_BroadCast, (ushort)ERectEvent.RectEvent_FinishToCollapse, Consts.c_NoEventData);
+            RobotManager.SendMessage(rectangle, Consts.c_BroadCast, SchEventId.SCH_EV_ENDMODIFY, Consts.c_NoEventData);
         }
         
         private void ChangeRTFLinkCollapsedState(IRTFLink rtfLink)
@@ -656,7 +657,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
                 return;
             }
             
-            RobotManager.SendMessage(rtfLink, Consts.c_BroadCast, (ushort)ERTFLinkEvent.eRTFLinkEvent_StartToCollapse, null);
+            RobotManager.SendMessage(rtfLink, Consts.c_BroadCast, SchEventId.SCH_EV_BEGINMODIFY, null);
             rtfLink.SetState_EnableDraw(false);
             
             rtfLink.GraphicallyInvalidate();
@@ -666,7 +667,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
             
             rtfLink.GraphicallyInvalidate();
 
-            RobotManager.SendMessage(rtfLink, Consts.c_BroadCast, (ushort)ERTFLinkEvent.eRTFLinkEvent_FinishToCollapse, null);
+            RobotManager.SendMessage(rtfLink, Consts.c_BroadCast, SchEventId.SCH_EV_ENDMODIFY, null);
         }
         #endregion
 
@@ -723,7 +724,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
                                 }
                                 else
                                 {
-                                    IPPUtils.ShowPropertiesPanelModalDialog(true, false);
+                                    IPPUtils.ShowPropertiesPanelModalDialog(hitObject);
                                 }
                             }
                         }
@@ -738,7 +739,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
 
         private ISchHitTest CreateAccessibleHitTest(TLocation testLocation)
         {
-            return (ISchHitTest)((ISch_Document)SchDocument).CreateHitTest(THitTestMode.eHitTest_AskUserIfAmbiguous, testLocation);
+            return (ISchHitTest)((ISch_Document)SchDocument).CreateHitTest(THitTestMode.eHitTest_OnlyAccessible, testLocation);
         }
 
         /// <summary>
@@ -775,7 +776,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
                         break;
                     }
 
-                case TObjectId.eCommentThreadId:
+                case TObjectId.eCommentThread:
                     {
                         IPPUtils.ShowCommentPanel();
                         break;
@@ -798,7 +799,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
                             }
                         }
 
-                        IPPUtils.ShowPropertiesPanelModalDialog(true, false);
+                        IPPUtils.ShowPropertiesPanelModalDialog(hitObject);
                         
                         break;
                     }

@@ -9,19 +9,17 @@ using Melnotro.Sch.DataModel.ObjectDragger;
 using Melnotro.Sch.DataModel.ObjectSelector;
 using Melnotro.Sch.DataModel.Preferences;
 using Melnotro.Sch.DataModel.Utils;
-using Melnotro.Sch.Layer2Base.SchManager;
 using Rt_Schematic;
-using Rt_Sch_Document;
 using RT_AnalyticsSch;
 using rt_basic;
 using RT_ClientServerInterface;
 using RT_SchDataModel;
-using RT_SchEngineObjects;
 using SCHInterfaces;
 using System;
 using System.Collections.Generic;
 using System.Text;
 using ParameterUtils = Melnotro.Edp.Classes.StringParameters.ParameterUtils;
+using Consts = global::Rt_Schematic.Consts;
 
 namespace Melnotro.Sch.Layer2Base.ServerDocument
 {
@@ -41,10 +39,10 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
 			HashSet<TObjectId> nonDeletableObjectIds = new HashSet<TObjectId>
 			{
 				TObjectId.eInstanceParameter,
-				TObjectId.eNoERCMarker,
-				TObjectId.eDifferencePair,
+				TObjectId.eNoERC,
+				TObjectId.eSchDifferentialPairDirective,
 				TObjectId.eParameterSet,
-				TObjectId.eImplementationListObject,
+				TObjectId.eImplementationsList,
 				TObjectId.eSimulationData,
 				TObjectId.eSignalHarness,
 				TObjectId.eBusEntry
@@ -52,13 +50,13 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
 			TLocation locationInGlobalSpace = default(TLocation);
 			while (ChooseLocation(graphicalViewInterface, Resources.ChooseObjectToDelete, ref locationInGlobalSpace))
 			{
-				IAccessibleHitTest hitTest = CreateAccessibleHitTest(locationInGlobalSpace);
+				ISchHitTest hitTest = CreateAccessibleHitTest(locationInGlobalSpace);
 				IGraphicalObject hitObject = hitTest.GetObject_AskUserIfAmbiguous();
 				if (hitObject == null || nonDeletableObjectIds.Contains(hitObject.GetState_ObjectId()) || !CheckParamForDelete(hitObject) || !hitObject.CanDelete() || !ConfirmUserLockedPrimitive(hitObject))
 				{
 					continue;
 				}
-				hitObject.SetState_EnableDraw(enableDraw: false);
+				hitObject.SetState_EnableDraw(false);
 				hitObject.GraphicallyInvalidate();
 				IBasicContainer container = hitObject.GetState_Container();
 				container.RemoveContainedObject(hitObject);
@@ -223,7 +221,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
 				{
 					if (SchDocument.GetState_SelectedObjects().Count() > 0)
 					{
-						moveSelectedObjects.SelectionDrag(deselectParent: true, excludeTextParameterEditor: false);
+						moveSelectedObjects.SelectionDrag(true, false);
 					}
 				}
 				else if (parameter.EqualsIgnoreCase("SingleObject"))
@@ -280,7 +278,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
 				JumpToLocationMark(locationMarkNumber, graphicalViewInterface);
 				return;
 			}
-			if (ParameterUtils.ParameterExistsAndEquals(parameters, "NewLocation", rValue: true))
+			if (ParameterUtils.ParameterExistsAndEquals(parameters, "NewLocation", true))
 			{
 				int x = graphicalViewInterface.GetState_CursorX();
 				int y = graphicalViewInterface.GetState_CursorY();
@@ -298,7 +296,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
 					graphicalViewInterface.JumpTo(x, y);
 				}
 			}
-			else if (ParameterUtils.ParameterExistsAndEquals(parameters, "Origin", rValue: true))
+			else if (ParameterUtils.ParameterExistsAndEquals(parameters, "Origin", true))
 			{
 				DoSaveLastViewRect(view);
 				graphicalViewInterface.JumpTo(0, 0);
@@ -404,7 +402,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
 			TLocation locationInGlobalSpace = default(TLocation);
 			while (ChooseLocation(graphicalViewInterface, Resources.ChooseObjectToMove, ref locationInGlobalSpace))
 			{
-				IAccessibleHitTest hitTest = CreateAccessibleHitTest(locationInGlobalSpace);
+				ISchHitTest hitTest = CreateAccessibleHitTest(locationInGlobalSpace);
 				IGraphicalObject hitObject = hitTest.GetObject_AskUserIfAmbiguous();
 				if (hitObject == null || DocumentUtils.IsDocumentObjectId(hitObject.GetState_ObjectId()))
 				{
@@ -414,15 +412,15 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
 				{
 					continue;
 				}
-				hitObject.SetEnableDraw(enableDraw: false);
+				hitObject.SetEnableDraw(false);
 				try
 				{
 					hitObject.GraphicallyInvalidate();
-					graphicalViewInterface.ObjectEditor().EditLocation(hitObject, graphicalViewInterface, dialog: true);
+					graphicalViewInterface.ObjectEditor().EditLocation(hitObject, graphicalViewInterface, true);
 				}
 				finally
 				{
-					hitObject.SetEnableDraw(enableDraw: true);
+					hitObject.SetEnableDraw(true);
 					hitObject.GraphicallyInvalidate();
 					hitObject.SetState_xSizeySize();
 					FlushUndoIfNotGroupUndo();
@@ -439,7 +437,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
 			TLocation locationInGlobalSpace = default(TLocation);
 			while (ChooseLocation(graphicalViewInterface, Resources.ChooseObjectToMoveToFront, ref locationInGlobalSpace))
 			{
-				IAccessibleHitTest hitTest = CreateAccessibleHitTest(locationInGlobalSpace);
+				ISchHitTest hitTest = CreateAccessibleHitTest(locationInGlobalSpace);
 				IGraphicalObject hitObject = hitTest.GetObject_AskUserIfAmbiguous();
 				if (hitObject == null || DocumentUtils.IsDocumentObjectId(hitObject.GetState_ObjectId()))
 				{
@@ -449,7 +447,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
 				{
 					continue;
 				}
-				hitObject.SetEnableDraw(enableDraw: false);
+				hitObject.SetEnableDraw(false);
 				try
 				{
 					hitObject.GraphicallyInvalidate();
@@ -457,7 +455,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
 					{
 						hitObject.SetState_GeneralField(1);
 					}
-					if (graphicalViewInterface.ObjectEditor().EditLocation(hitObject, graphicalViewInterface, dialog: true))
+					if (graphicalViewInterface.ObjectEditor().EditLocation(hitObject, graphicalViewInterface, true))
 					{
 						if (hitObject.GetState_Container() != null)
 						{
@@ -471,7 +469,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
 				}
 				finally
 				{
-					hitObject.SetEnableDraw(enableDraw: true);
+					hitObject.SetEnableDraw(true);
 					hitObject.GraphicallyInvalidate();
 					hitObject.SetState_xSizeySize();
 					FlushUndoIfNotGroupUndo();
@@ -489,7 +487,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
 			TLocation locationInGlobalSpace = default(TLocation);
 			ISelectedObjects selectedObjects = SchDocument.GetState_SelectedObjects();
 			Dictionary<string, string> parameters = ParameterUtils.ParseParametersStateString(parametersString.ToString());
-			if (ParameterUtils.ParameterExistsAndEquals(parameters, "ContextSensitive", rValue: true))
+			if (ParameterUtils.ParameterExistsAndEquals(parameters, "ContextSensitive", true))
 			{
 				selectedObjects.Clear();
 				locationInGlobalSpace.X = graphicalViewInterface.GetState_CursorClickPositionX();
@@ -497,7 +495,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
 				IGraphicalObject hitObject = CreateAccessibleHitTest(locationInGlobalSpace).GetObject_AskUserIfAmbiguous();
 				if (hitObject != null)
 				{
-					hitObject.SetState_Selection(selection: true);
+					hitObject.SetState_Selection(true);
 				}
 				else
 				{
@@ -509,15 +507,15 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
 				IGraphicalObject chosenObject = CreateAccessibleHitTest(locationInGlobalSpace).GetObject_AskUserIfAmbiguous();
 				if (chosenObject != null)
 				{
-					chosenObject.SetState_Selection(selection: true);
+					chosenObject.SetState_Selection(true);
 					if (chosenObject.GetState_GraphicallyLocked() && Melnotro.Sch.DataModel.Preferences.Preferences.Instance.Get_ProtectGraphicallyLockedObjects())
 					{
-						chosenObject.SetState_Selection(selection: false);
+						chosenObject.SetState_Selection(false);
 					}
 				}
 			}
 			int rotationObjectCount = selectedObjects.Count();
-			if (rotationObjectCount <= 0 || !DocumentUtils.ConfirmUserSelectedLockedObjects(SchDocument, forMoving: true, isTimerOwner: false))
+			if (rotationObjectCount <= 0 || !DocumentUtils.ConfirmUserSelectedLockedObjects(SchDocument, true, false))
 			{
 				return;
 			}
@@ -541,18 +539,18 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
 			{
 				locationInGlobalSpace = selectedObjects.GetStateCentrePoint();
 			}
-			TRotationBy90 rotationType = (!ParameterUtils.ParameterExistsAndEquals(parameters, "Action", "Clockwise")) ? TRotationBy90.eRotate90 : TRotationBy90.eRotate90Clockwise;
+			TRotationBy90 rotationType = (!ParameterUtils.ParameterExistsAndEquals(parameters, "Action", "Clockwise")) ? TRotationBy90.eRotate90 : TRotationBy90.eRotate270;
 			SchDocument.GetState_ViewNotifier().Notify_BatchUpdateBegin();
 			object robot = RobotManager.GetStateRobotByName("UpdateSelectionCentrePointRobot");
 			RobotManager.SendMessage(Consts.c_FromSystem, robot, 13, Consts.c_NoEventData);
 			try
 			{
-				commandManager.BeginTransaction(TSchCommandType.CmdType_Regular);
+				commandManager.BeginTransaction(TSchCommandType.eModifyCommand);
 				commandManager.SetSelectedObjects(selectedObjects);
 				commandManager.Rotate(locationInGlobalSpace, rotationType);
 				commandManager.UpdateSchData();
 				commandManager.StoreChanges();
-				EditObjectListNotification notification = new EditObjectListNotification(NotificationCommandType.eNCT_RotateSelectedObject);
+				EditObjectListNotification notification = new EditObjectListNotification((int)TSchCommandType.eRotateSelectedObjects);
 				for (int i = 0; i < selectedObjects.Count(); i++)
 				{
 					IGraphicalObject rotatedObject = selectedObjects.At(i);
@@ -590,7 +588,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
 			}
 			bool persistent = ParameterUtils.ParameterExistsAndEquals(parameters, "ClipboardMode", "Persistent");
 			bool resetDesignator = Melnotro.Sch.DataModel.Preferences.Preferences.Instance.Get_ResetPartsDesignatorsOnPaste();
-			clipboard.DoSelectionPaste(this, view, enableUndo: true, showWarningMessage: false, keepAnnotation: true, preserveSignals: false, persistent, autoplacePaste: true, justDoCopyPaste: false, resetDesignator, ignoreImplementationsRules: false, ignoreRules: false, null, null, setNameForProjectGroup: false);
+			clipboard.DoSelectionPaste(this, view, true, false, true, false, persistent, true, false, resetDesignator, false, false, null, null, false);
 		}
 
 		public void PlaceAnnotation(IServerDocumentView view, StringBuilder parameters)
@@ -598,7 +596,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
 			if (view is ISCH_GraphicalViewInterface graphicalViewInterface)
 			{
 				IGraphicalObject targetOwner = null;
-				graphicalViewInterface.ObjectEditor().PlaceObject(TObjectId.eText, parameters, dialog: true, TPlacementMode.eINTERACTIVE, SchDocument, graphicalViewInterface, ref targetOwner, null, 0d);
+				graphicalViewInterface.ObjectEditor().PlaceObject(TObjectId.eText, parameters, true, TPlacementMode.TPlacementMode_Normal, SchDocument, graphicalViewInterface, ref targetOwner, null, 0d);
 			}
 		}
 
@@ -607,7 +605,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
 			if (view is ISCH_GraphicalViewInterface graphicalViewInterface)
 			{
 				IGraphicalObject targetOwner = null;
-				graphicalViewInterface.ObjectEditor().PlaceObject(TObjectId.eCircularArc, parameters, dialog: true, TPlacementMode.eINTERACTIVE, SchDocument, graphicalViewInterface, ref targetOwner, null, 0d);
+				graphicalViewInterface.ObjectEditor().PlaceObject(TObjectId.eArc, parameters, true, TPlacementMode.TPlacementMode_Normal, SchDocument, graphicalViewInterface, ref targetOwner, null, 0d);
 			}
 		}
 
@@ -616,7 +614,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
 			if (view is ISCH_GraphicalViewInterface graphicalViewInterface)
 			{
 				IGraphicalObject targetOwner = null;
-				graphicalViewInterface.ObjectEditor().PlaceObject(TObjectId.eBezier, parameters, dialog: true, TPlacementMode.eINTERACTIVE, SchDocument, graphicalViewInterface, ref targetOwner, null, 0d);
+				graphicalViewInterface.ObjectEditor().PlaceObject(TObjectId.eBezier, parameters, true, TPlacementMode.TPlacementMode_Normal, SchDocument, graphicalViewInterface, ref targetOwner, null, 0d);
 			}
 		}
 	}

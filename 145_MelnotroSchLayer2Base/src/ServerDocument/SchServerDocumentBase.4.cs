@@ -4,7 +4,6 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
 	using global::Melnotro.Sch.Base.Utils;
 	using global::Melnotro.Sch.DataModel.EngineObjects.Utils;
 	using global::Melnotro.Sch.DataModel.FontManager;
-	using global::Melnotro.Sch.DataModel.Highlight;
 	using global::Melnotro.Sch.DataModel.Utils;
 	using global::Melnotro.Sch.DataModel.Utils.ExploreObjects;
 	using global::Basic;
@@ -19,6 +18,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
 	using System.Collections.Generic;
 	using System.Globalization;
 	using System.Text;
+	using Consts = global::Rt_Schematic.Consts;
 	using DXP = global::Melnotro.Dxp.Classes;
 
 	public abstract partial class SchServerDocumentBase
@@ -325,7 +325,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
 
 				// The rectangle is adjusted to the navigation zoom precision before the view is
 				// notified.
-				HighlightUtils.CorrectWithNavigationZoomPrecision(SchDocument, ref zoomRect);
+				HighlighterBase.CorrectWithNavigationZoomPrecision(SchDocument, ref zoomRect);
 
 				SchDocument.GetState_ViewNotifier().Notify_ZoomOnRectangle(zoomRect);
 			}
@@ -474,7 +474,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
 			// The value is first read as a named color. Otherwise the first character is dropped
 			// and the rest parsed as hex, so "$00FF00" yields 0x00FF00. This matches the "$X8"
 			// form written by GetAnyColorSelectState.
-			if (!BasicTypes.TryGetColor(value, out uint color) && !uint.TryParse(value.Remove(0, 1),
+			if (!value.TryGetColor(out uint color) && !uint.TryParse(value.Remove(0, 1),
 				NumberStyles.HexNumber, global::System.Globalization.CultureInfo.InvariantCulture, out color))
 			{
 				return;
@@ -488,7 +488,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
 
 				// Every change is bracketed by AboutToModify before and Modified after the setter,
 				// so listeners see the old and the new state. Keep this order for each object.
-				RobotManager.SendMessage(obj, Consts.c_BroadCast, (int)Consts.TMessages.c_MsgObjectAboutToModify, Consts.c_NoEventData);
+				RobotManager.SendMessage(obj, Consts.c_BroadCast, SchEventId.SCH_EV_BEGINMODIFY, Consts.c_NoEventData);
 
 				if (updateAreaColor)
 				{
@@ -499,7 +499,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
 					obj.SetState_Color(color);
 				}
 
-				RobotManager.SendMessage(obj, Consts.c_BroadCast, (int)Consts.TMessages.c_MsgObjectModified, Consts.c_NoEventData);
+				RobotManager.SendMessage(obj, Consts.c_BroadCast, SchEventId.SCH_EV_ENDMODIFY, Consts.c_NoEventData);
 
 				obj.GraphicallyInvalidate();
 			}
@@ -565,7 +565,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
 			for (int i = 0; i < selectionCount; i++)
 			{
 				IGraphicalObject obj = selectedObjects.At(i);
-				string fontString = ExploreObjectsImplementation.GetStringAttribute(obj, TObjectAttribute.eObjectAttribute_FontProperties);
+				string fontString = ExploreObjectsImplementation.GetStringAttribute(obj, TObjectAttribute.eObjectAttribute_Font);
 				// Objects whose font properties do not map to a font id are skipped and left
 				// unchanged.
 				if (SchDataFontManager.Instance.GetFontIdFromFontProperties(fontString, out int fontId))
@@ -595,11 +595,11 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
 
 					fontString = SchDataFontManager.Instance.GetFontProperties(fontId);
 
-					RobotManager.SendMessage(obj, Consts.c_BroadCast, (int)Consts.TMessages.c_MsgObjectAboutToModify, Consts.c_NoEventData);
+					RobotManager.SendMessage(obj, Consts.c_BroadCast, SchEventId.SCH_EV_BEGINMODIFY, Consts.c_NoEventData);
 
-					ExploreObjectsImplementation.SetStringAttribute(obj, TObjectAttribute.eObjectAttribute_FontProperties, fontString);
+					ExploreObjectsImplementation.SetStringAttribute(obj, TObjectAttribute.eObjectAttribute_Font, fontString);
 
-					RobotManager.SendMessage(obj, Consts.c_BroadCast, (int)Consts.TMessages.c_MsgObjectModified, Consts.c_NoEventData);
+					RobotManager.SendMessage(obj, Consts.c_BroadCast, SchEventId.SCH_EV_ENDMODIFY, Consts.c_NoEventData);
 
 					obj.GraphicallyInvalidate();
 				}
@@ -651,11 +651,11 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
 					// notifications.
 					if (ExploreObjectsImplementation.CanEditAttribute(obj, attrId, selectionCount > 0))
 					{
-						RobotManager.SendMessage(obj, Consts.c_BroadCast, (int)Consts.TMessages.c_MsgObjectAboutToModify, Consts.c_NoEventData);
+						RobotManager.SendMessage(obj, Consts.c_BroadCast, SchEventId.SCH_EV_BEGINMODIFY, Consts.c_NoEventData);
 
 						ExploreObjectsImplementation.SetOrdinalAttribute(obj, attrId, nValue);
 
-						RobotManager.SendMessage(obj, Consts.c_BroadCast, (int)Consts.TMessages.c_MsgObjectModified, Consts.c_NoEventData);
+						RobotManager.SendMessage(obj, Consts.c_BroadCast, SchEventId.SCH_EV_ENDMODIFY, Consts.c_NoEventData);
 
 						obj.GraphicallyInvalidate();
 
@@ -680,16 +680,16 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
 				return;
 			}
 
-			TLineShape startLineShape = TLineShape.eNoShape;
-			TLineShape endLineShape = TLineShape.eNoShape;
+			TLineShape startLineShape = TLineShape.eLineShapeNone;
+			TLineShape endLineShape = TLineShape.eLineShapeNone;
 			TSize lineSize = TSize.eSmall;
 
 			var parameterList = ParameterUtils.ParseParametersStateString(parameters.ToString());
 			// The three keys are looked up by the attribute names in ObjectAttributeStringsFilter,
 			// so the parameter names must match those strings. A key that is missing or empty
 			// leaves that attribute untouched on every selected object.
-			bool hasStartArrowValue = parameterList.TryGetValue(RtSchematicExt.ObjectAttributeStringsFilter[(int)TObjectAttribute.eObjectAttribute_LineStartShape], out string startLineShapeString) && startLineShapeString.Length > 0;
-			bool hasEndArrowValue = parameterList.TryGetValue(RtSchematicExt.ObjectAttributeStringsFilter[(int)TObjectAttribute.eObjectAttribute_LineEndShape], out string endLineShapeString) && endLineShapeString.Length > 0;
+			bool hasStartArrowValue = parameterList.TryGetValue(RtSchematicExt.ObjectAttributeStringsFilter[(int)TObjectAttribute.eObjectAttribute_StartLineShape], out string startLineShapeString) && startLineShapeString.Length > 0;
+			bool hasEndArrowValue = parameterList.TryGetValue(RtSchematicExt.ObjectAttributeStringsFilter[(int)TObjectAttribute.eObjectAttribute_EndLineShape], out string endLineShapeString) && endLineShapeString.Length > 0;
 			bool hasArrowSizeValue = parameterList.TryGetValue(RtSchematicExt.ObjectAttributeStringsFilter[(int)TObjectAttribute.eObjectAttribute_LineShapeSize], out string lineShapeSizeString) && lineShapeSizeString.Length > 0;
 			if (!(hasStartArrowValue || hasEndArrowValue || hasArrowSizeValue))
 			{
@@ -715,22 +715,22 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
 			{
 				IGraphicalObject obj = selectedObjects.At(i);
 
-				RobotManager.SendMessage(obj, Consts.c_BroadCast, (int)Consts.TMessages.c_MsgObjectAboutToModify, Consts.c_NoEventData);
+				RobotManager.SendMessage(obj, Consts.c_BroadCast, SchEventId.SCH_EV_BEGINMODIFY, Consts.c_NoEventData);
 
 				if (hasStartArrowValue)
 				{
-					ExploreObjectsImplementation.SetOrdinalAttribute(obj, TObjectAttribute.eObjectAttribute_LineStartShape, (int)startLineShape);
+					ExploreObjectsImplementation.SetOrdinalAttribute(obj, TObjectAttribute.eObjectAttribute_StartLineShape, (int)startLineShape);
 				}
 				if (hasEndArrowValue)
 				{
-					ExploreObjectsImplementation.SetOrdinalAttribute(obj, TObjectAttribute.eObjectAttribute_LineEndShape, (int)endLineShape);
+					ExploreObjectsImplementation.SetOrdinalAttribute(obj, TObjectAttribute.eObjectAttribute_EndLineShape, (int)endLineShape);
 				}
 				if (hasArrowSizeValue)
 				{
 					ExploreObjectsImplementation.SetOrdinalAttribute(obj, TObjectAttribute.eObjectAttribute_LineShapeSize, (int)lineSize);
 				}
 
-				RobotManager.SendMessage(obj, Consts.c_BroadCast, (int)Consts.TMessages.c_MsgObjectModified, Consts.c_NoEventData);
+				RobotManager.SendMessage(obj, Consts.c_BroadCast, SchEventId.SCH_EV_ENDMODIFY, Consts.c_NoEventData);
 
 				obj.GraphicallyInvalidate();
 			}
@@ -780,11 +780,11 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
 				return;
 			}
 
-			DXP.ParameterList paramList = new DXP.ParameterList(param);
+			global::DXP.ParameterList paramList = new global::DXP.ParameterList(param);
 
 			// Result is set to True and written back into the caller's parameter buffer only if
 			// the caller supplied a Result parameter.
-			DXP.Parameter resultParam = paramList.FindParameter("Result");
+			global::DXP.Parameter resultParam = paramList.FindParameter("Result");
 			if (resultParam is not null)
 			{
 				resultParam.Value = "True";
@@ -877,7 +877,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
 
 					// A color without a name is shown as "$" plus eight hex digits, for example
 					// "$00FF00A0". UpdateSelectColor accepts this form back.
-					if (!BasicTypes.TryGetColorString((uint)currentColor, out string name))
+					if (!((uint)currentColor).TryGetColorString(out string name))
 					{
 						name = $"${currentColor:X8}";
 					}

@@ -14,6 +14,7 @@ using RT_Workspace;
 using Rt_Comments.Interfaces;
 using Rt_Schematic;
 using SCHInterfaces;
+using Consts = global::Rt_Schematic.Consts;
 
 namespace Melnotro.Sch.Layer2Base.ServerDocument
 {
@@ -47,14 +48,14 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
                     IGraphicalObject graphObj = selObjects.At(idx);
                     // The third argument tells the check whether more than one object is being
                     // edited at once.
-                    if (!ExploreObjectsImplementation.CanEditAttribute(graphObj, TObjectAttribute.eFontId, (count > 1)))
+                    if (!ExploreObjectsImplementation.CanEditAttribute(graphObj, TObjectAttribute.eObjectAttribute_FontId, (count > 1)))
                     {
                         // Stopping here keeps whatever common value was gathered from the earlier
                         // objects. Only the enabled flag reflects the failed object.
                         enabled = false; // if one of selected object can't be updated disable command
                         break;
                     }
-                    var fontString = ExploreObjectsImplementation.GetStringAttribute(graphObj, TObjectAttribute.eFontId);
+                    var fontString = ExploreObjectsImplementation.GetStringAttribute(graphObj, TObjectAttribute.eObjectAttribute_FontId);
                     int fontId;
                     // An object whose font string does not resolve to a font id is skipped. It
                     // neither sets nor clears the common value.
@@ -133,7 +134,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
             enabled = SchDocument.GetState_SelectedObjects().Count() > 0;          
             // Outside a context menu the command always shows, greyed when disabled. In a context
             // menu it shows only when it can run.
-            visible = !this.IsContextSensitive(parameters.ToString()) || enabled;
+            visible = !IsContextSensitive(parameters.ToString()) || enabled;
         }
 
         /// <summary>
@@ -151,7 +152,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
             // Clear follows the same rule as Align: enabled only with a selection, hidden in a
             // context menu when disabled.
             enabled = SchDocument.GetState_SelectedObjects().Count() > 0;
-            visible = !this.IsContextSensitive(parameters.ToString()) || enabled;
+            visible = !IsContextSensitive(parameters.ToString()) || enabled;
         }
 
         public void GetState_Copy(IServerDocumentView view, StringBuilder parametersString, ref bool enabled, ref bool argChecked, ref bool visible, StringBuilder caption, StringBuilder image)
@@ -159,7 +160,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
             // Copy follows the same rule: enabled only with a selection, hidden in a context menu
             // when disabled.
             enabled = SchDocument.GetState_SelectedObjects().Count() > 0;
-            visible = !this.IsContextSensitive(parametersString.ToString()) || enabled;
+            visible = !IsContextSensitive(parametersString.ToString()) || enabled;
         }
 
         /// <summary>
@@ -185,7 +186,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
         {
             // Cut uses the same selection rule as Copy.
             enabled = SchDocument.GetState_SelectedObjects().Count() > 0;
-            visible = !this.IsContextSensitive(parametersString.ToString()) || enabled;
+            visible = !IsContextSensitive(parametersString.ToString()) || enabled;
         }
 
         /// <summary>
@@ -455,7 +456,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
             visible = !action.EqualsIgnoreCase("EditComponentSupplierLinks") || !(client?.GetState_AccessFeaturesInDevelopment() ?? false);
             
             //#7136 - pop up dropdown menu if there is nothing selected on the sheet.
-            if (!this.IsContextSensitive(commandParamater))
+            if (!IsContextSensitive(commandParamater))
             {
                 return;
             }
@@ -814,7 +815,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
 
             // Outside a context menu the command always shows. Inside one it shows only when
             // enabled.
-            visible = ((!this.IsContextSensitive(paramsString)) || enabled);
+            visible = ((!IsContextSensitive(paramsString)) || enabled);
         }
 
         /// <summary>
@@ -969,7 +970,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
             }
 
             // In a context menu the command is hidden when disabled.
-            visible = (!this.IsContextSensitive(paramsString) || enabled);
+            visible = (!IsContextSensitive(paramsString) || enabled);
         }
 
         public void GetState_PlaceBlanket(IServerDocumentView view, StringBuilder parametersString,
@@ -1250,7 +1251,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
 			
             // In a context menu redo is hidden unless it can run. Elsewhere it shows with its
             // explanatory caption.
-            visible = !this.IsContextSensitive(parameters.ToString()) || enabled;
+            visible = !IsContextSensitive(parameters.ToString()) || enabled;
         }
         
         /// <summary>

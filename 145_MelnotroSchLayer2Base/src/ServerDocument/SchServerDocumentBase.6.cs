@@ -9,8 +9,6 @@ using Melnotro.Edp.Classes.StringParameters;
 using Melnotro.Sch.Base.Utils;
 using Melnotro.Sch.DataModel.EngineObjects.Utils;
 using Melnotro.Sch.DataModel.Utils;
-using Melnotro.Sch.DataModel.Utils.ApiUtils;
-using Melnotro.Sch.DataModel.Utils.BasicUtils;
 using Melnotro.Sch.DataModel.Utils.ExploreObjects;
 using Melnotro.Sch.Interfaces.Utils.DesignFit;
 using RT_GeometryMaker;
@@ -18,15 +16,14 @@ using RT_LogicalDocument;
 using Rt_Comments.Interfaces;
 using Rt_EDMS;
 using Rt_Schematic;
-using Rt_Tracing;
 using RT_ClientServerInterface;
-using RT_Location;
 using RT_Workspace;
 using SCHInterfaces;
 using RT_VcsInterfaces;
 using Basic;
 using static Melnotro.Sch.DataModel.Utils.RtSchematicExt;
 using TObjectAttribute = Rt_Schematic.TObjectAttribute;
+using Consts = global::Rt_Schematic.Consts;
 
 namespace Melnotro.Sch.Layer2Base.ServerDocument;
 
@@ -284,8 +281,8 @@ public abstract partial class SchServerDocumentBase : HighlightedDocument, ISCHD
         ref bool enabled, ref bool argChecked, ref bool visible, StringBuilder argCaption, StringBuilder argImage)
     {
         //always try to find state of Line width, and if not - check Border width (first try found LINEWIDTH)
-        TObjectAttribute[] attrIds = new TObjectAttribute[] {TObjectAttribute.TObject_LineWidth,
-            TObjectAttribute.TObject_BorderWidth};
+        TObjectAttribute[] attrIds = new TObjectAttribute[] {TObjectAttribute.eObjectAttribute_LineWidth,
+            TObjectAttribute.eObjectAttribute_BorderWidth};
         GetPolylineAttrSelectState(parameters, ref enabled, ref argChecked, ref visible, attrIds, SizeToString);
 
         // The list items are written back into the same StringBuilder the caller passed in. This
@@ -302,7 +299,7 @@ public abstract partial class SchServerDocumentBase : HighlightedDocument, ISCHD
     public void GetState_LineStyleSelect(IServerDocumentView view, StringBuilder parameters,
         ref bool enabled, ref bool argChecked, ref bool visible, StringBuilder argCaption, StringBuilder argImage)
     {
-        TObjectAttribute[] attrIds = new TObjectAttribute[] { TObjectAttribute.TObject_LineStyle };
+        TObjectAttribute[] attrIds = new TObjectAttribute[] { TObjectAttribute.eObjectAttribute_LineStyle };
         GetPolylineAttrSelectState(parameters, ref enabled, ref argChecked, ref visible, attrIds, LineStyleToString);
 
         // As with line width, the style list is injected into the caller's parameters only after
@@ -404,13 +401,13 @@ public abstract partial class SchServerDocumentBase : HighlightedDocument, ISCHD
             // All three attributes must be processable for every selected object. The && stops at
             // the first failure, and then the whole command is disabled and hidden. Index 0 seeds
             // the reference strings that later objects are compared against.
-            if (ProcessAttribute(graphicalObject, TObjectAttribute.TObject_LineShape, LineShapeToString, i == 0,
+            if (ProcessAttribute(graphicalObject, TObjectAttribute.eObjectAttribute_StartLineShape, LineShapeToString, i == 0,
                     ref LinesShape1, ref selectedObjectsCount)
                 &&
-                ProcessAttribute(graphicalObject, TObjectAttribute.TObject_LineShape2, LineShapeToString, i == 0,
+                ProcessAttribute(graphicalObject, TObjectAttribute.eObjectAttribute_EndLineShape, LineShapeToString, i == 0,
                     ref LinesShape2, ref selectedObjectsCount)
                 &&
-                ProcessAttribute(graphicalObject, TObjectAttribute.TObject_LineShapeSize, SizeToString, i == 0,
+                ProcessAttribute(graphicalObject, TObjectAttribute.eObjectAttribute_LineShapeSize, SizeToString, i == 0,
                     ref LinesShapeSize, ref selectedObjectsCount))
             {
                 continue;
@@ -428,10 +425,33 @@ public abstract partial class SchServerDocumentBase : HighlightedDocument, ISCHD
             // shape, end shape and size) match the values shared by the whole selection. If any
             // attribute differed between objects, its string is empty, so a non-empty parameter
             // value can never match it.
-            argChecked = stateParams.TryGetValue(ObjectAttributeStringsFilter[(int)TObjectAttribute.TObject_LineShape], out var Check) && Check == LinesShape1 &&
-                         stateParams.TryGetValue(ObjectAttributeStringsFilter[(int)TObjectAttribute.TObject_LineShape2], out Check) && Check == LinesShape2 &&
-                         stateParams.TryGetValue(ObjectAttributeStringsFilter[(int)TObjectAttribute.TObject_LineShapeSize], out Check) && Check == LinesShapeSize;
+            argChecked = stateParams.TryGetValue(ObjectAttributeStringsFilter[(int)TObjectAttribute.eObjectAttribute_StartLineShape], out var Check) && Check == LinesShape1 &&
+                         stateParams.TryGetValue(ObjectAttributeStringsFilter[(int)TObjectAttribute.eObjectAttribute_EndLineShape], out Check) && Check == LinesShape2 &&
+                         stateParams.TryGetValue(ObjectAttributeStringsFilter[(int)TObjectAttribute.eObjectAttribute_LineShapeSize], out Check) && Check == LinesShapeSize;
         }
+    }
+
+    /// <summary>
+    /// One attribute of one selected object, as GetPolylineAttrSelectState reads it: false when the
+    /// object cannot edit it; otherwise the first object's value is kept and any other value clears it.
+    /// </summary>
+    private bool ProcessAttribute(IGraphicalObject graphicalObject, TObjectAttribute attrId, Func<int, string> attributeToString,
+        bool isFirst, ref string attrValueString, ref int selectedObjectsCount)
+    {
+        if (!ExploreObjectsImplementation.CanEditAttribute(graphicalObject, attrId, (selectedObjectsCount > 1)))
+        {
+            return false;
+        }
+        var objAttrValueString = attributeToString(ExploreObjects.Instance.GetOrdinalAttribute(graphicalObject, attrId));
+        if (isFirst)
+        {
+            attrValueString = objAttrValueString;
+        }
+        else if (objAttrValueString != attrValueString)
+        {
+            attrValueString = string.Empty;
+        }
+        return true;
     }
 
     // This handler is overriden in the client document, on the server there is nothing to be done
@@ -630,7 +650,7 @@ public abstract partial class SchServerDocumentBase : HighlightedDocument, ISCHD
         // the Unchanged version-control status.
         if (!project.DM_GetIsActiveOnlineSynchronization() && !isOfflineComment)
         {
-            if (!VCS.GlobalVars.VcsManager.GetDocumentStatus(GetFileName()).GetValues().Contains(TVCSStatus.Unchanged))
+            if (!VCS.GlobalVars.VcsManager.GetDocumentStatus(GetFileName()).GetValues().Contains(TVCSStatus.vcsCheckedIn))
             {
                 DXP.Utils.ShowWarning(Resources.DocumentIsNotUnderVersionControl, "");
                 return;
@@ -651,7 +671,7 @@ public abstract partial class SchServerDocumentBase : HighlightedDocument, ISCHD
         {
             if (!parameters.TryGetValue("ThreadId", out var threadId) || string.IsNullOrEmpty(threadId))
             {
-                ICommentThread? thread = CommentUtils.FindAnyActiveCommentThread(SchDocument);
+                SCHInterfaces.ICommentThread? thread = CommentUtils.FindAnyActiveCommentThread(SchDocument);
                 if (thread is not null)
                     threadId = thread.GetThreadId();
             }

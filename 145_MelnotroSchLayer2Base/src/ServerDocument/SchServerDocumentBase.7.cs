@@ -5,19 +5,14 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
 using Melnotro.Dxp.Classes;
-using Melnotro.Dxp.CommandManager;
-using Melnotro.Dxp.CommandManager.ContextHelp;
-using Melnotro.Dxp.CommandManager.TipPluginTree;
 using Melnotro.Dxp.Interfaces;
 using Melnotro.Edp.Classes;
 using Melnotro.Edp.Classes.Vault;
 using Melnotro.Edp.Interfaces;
 using Melnotro.Sch.Base;
 using Melnotro.Sch.Base.Utils;
-using Melnotro.Sch.DataModel.COM;
 using Melnotro.Sch.DataModel.ObjectDragger;
 using Melnotro.Sch.DataModel.Preferences;
-using Melnotro.Sch.DataModel.SOP;
 using Melnotro.Sch.DataModel.Utils;
 using Melnotro.Sch.Interfaces;
 using RT_ClientServerInterface;
@@ -30,6 +25,7 @@ using RT_Workspace;
 using rt_basic;
 using SCH;
 using SCHInterfaces;
+using WindowsApi;
 
 namespace Melnotro.Sch.Layer2Base.ServerDocument;
 
@@ -57,7 +53,7 @@ public abstract partial class SchServerDocumentBase :
             return schLibrary.GetState_CurrentSchComponent() as ISch_Component;
         }
 
-        var objectSet = new TObjectSet(TObjectId.eSchComponent, TObjectId.eSymbolReference);
+        var objectSet = new Rt_Schematic.TObjectSet(TObjectId.eSchComponent, TObjectId.eSymbolReference);
         return (view as ISCH_GraphicalViewInterface)
             ?.GetPopupMenuHitTest()?.GetTopObjectOfKind(ref objectSet) as ISch_Component;
     }
@@ -194,7 +190,7 @@ public abstract partial class SchServerDocumentBase :
 
     protected static bool IsContextSensitive(string parameters)
     {
-        var paramValueString = StringParameters.ParameterUtils.GetParamValueString(parameters ?? string.Empty, "ContextSensitive");
+        var paramValueString = Melnotro.Edp.Classes.StringParameters.ParameterUtils.GetParamValueString(parameters ?? string.Empty, "ContextSensitive");
         // Only the value True, in any letter case, counts; a missing or empty value is false.
         return !string.IsNullOrEmpty(paramValueString) && paramValueString.EqualsIgnoreCase(bool.TrueString);
     }
@@ -210,7 +206,7 @@ public abstract partial class SchServerDocumentBase :
         return Convert.ToBoolean(DXP.WindowsAPI.GetKeyState(0x10) & 0x8000);
     }
 
-    private void GraphicallyModifyObject(TLocation location, ISCH_GraphicalViewInterface view, IGraphicalObject hitObject, bool hitOnHandle)
+    private void GraphicallyModifyObject(TLocation location, ISCH_GraphicalViewInterface view, IGraphicalObject hitObject, bool hitOnHandle = false)
     {
         void NormalDragging()
         {
@@ -265,7 +261,7 @@ public abstract partial class SchServerDocumentBase :
             {
                 QuickReplicateSingleObject(this, view, hitObject);
             }
-            else if ((hitObject.GetState_Selection() && hitOnHandle) || hitObject.GetState_ObjectId() == TObjectId.eSchSheet)
+            else if ((hitObject.GetState_Selection() && hitOnHandle) || hitObject.GetState_ObjectId() == TObjectId.eSheet)
             {
                 view.ObjectEditor().EditProperty(hitObject, view, location);
             }
@@ -282,7 +278,7 @@ public abstract partial class SchServerDocumentBase :
         {
             QuickReplicateSingleObject(this, view, hitObject);
         }
-        else if (hitObject.GetState_Selection() || hitObject.GetState_ObjectId() == TObjectId.eSchSheet)
+        else if (hitObject.GetState_Selection() || hitObject.GetState_ObjectId() == TObjectId.eSheet)
         {
             view.ObjectEditor().EditProperty(hitObject, view, location);
         }
@@ -379,7 +375,7 @@ public abstract partial class SchServerDocumentBase :
         var hashSet = new HashSet<TObjectId>
         {
             TObjectId.eSchSplitter,
-            TObjectId.eSchTemplate
+            TObjectId.eTemplate
         };
         // Climbs toward the root but stops below a splitter or template, so the result is the
         // outermost container that is not inside one of those; an object with no container returns
@@ -427,7 +423,7 @@ public abstract partial class SchServerDocumentBase :
                     {
                         // A library component counts only when its container is a library; any
                         // other clearable object counts at once, so the first match ends the scan.
-                        if (graphicalObject.GetState_ObjectId() != TObjectId.eLibComponent)
+                        if (graphicalObject.GetState_ObjectId() != TObjectId.eSchComponent)
                         {
                             return true;
                         }
@@ -694,10 +690,10 @@ public abstract partial class SchServerDocumentBase :
             return false;
         }
 
-        var items = iulbLinksResult.GetItemLinks().GetEnumerable();
+        var items = iulbLinksResult.GetItemLinks().GetEnumerable<IULB_ItemLink>();
         if (!items.Any())
         {
-            var componentItemGUID = argResult.GetContext().GetParameter("ComponentItemGUID");
+            var componentItemGUID = argResult.GetContext().GetParameter("ComponentItemGUID", string.Empty);
             ReplaceWaitingDatasheetEntryWithEmptyOne(componentItemGUID);
         }
 
@@ -767,6 +763,23 @@ public abstract partial class SchServerDocumentBase :
                 AsynchronousDownloadDatasheetLinksFromVault(vault, comWrapperExt2, stateItemGUID);
             }
         }
+    }
+
+    /// <summary>Asks the vault for the item's links and waits for them.</summary>
+    private void SynchronousDownloadDatasheetLinksFromVault(IEDMS_Vault vault, ComWrapperExt<IEDM_AsyncContext> context, string itemGUID)
+    {
+        AddDataSheetsToLocalList(vault.GetItemLinks(itemGUID, TEDMS_VaultFlags.eVF_SOAP, null, context.Value));
+    }
+
+    /// <summary>
+    /// Marks the item as waiting and asks the vault for its links; the answer fills the list and
+    /// refreshes the popup actions.
+    /// </summary>
+    private void AsynchronousDownloadDatasheetLinksFromVault(IEDMS_Vault vault, ComWrapperExt<IEDM_AsyncContext> context, string itemGUID)
+    {
+        AddWaitingDatasheetEntry(itemGUID);
+        vault.GetItemLinks(itemGUID, TEDMS_VaultFlags.eVF_SOAP | TEDMS_VaultFlags.eVF_AsyncComms,
+            new Melnotro.Edp.Classes.Utils.AsyncCallbackDxp(result => HandleGetItemLinksResult((IEDM_AsyncResult)result)), context.Value);
     }
 
     private bool DatasheetListDownloaded(ISch_Component schComponent)

@@ -14,6 +14,7 @@ using Rt_Comments.Interfaces;
 using Rt_EDMS;
 using Rt_Schematic;
 using SCHInterfaces;
+using Consts = global::Rt_Schematic.Consts;
 
 namespace Melnotro.Sch.Layer2Base.ServerDocument
 {

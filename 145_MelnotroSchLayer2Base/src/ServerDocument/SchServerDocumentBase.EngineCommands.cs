@@ -1,16 +1,10 @@
 using DXP;
 using RT_LogicalDocument;
 using RT_ClientServerInterface;
-using RT_Geometry_Imaging;
 using RT_GeometryMaker;
 using rt_basic;
-using rt_basic.shared_interface;
-using RT_Structures;
-using RT_Trans;
-using RT_Utilities;
 using RT_Workspace;
 using SCHInterfaces;
-using SCHInterfaces.Preferences;
 using Rt_Schematic;
 using System;
 using Newtonsoft.Json;
@@ -18,18 +12,15 @@ using System.Linq;
 using System.Text;
 using Melnotro.Sch.Base.Utils;
 using Melnotro.Edp.Classes.StringParameters;
-using Melnotro.Sch.DataModel.Records.Json;
 using Melnotro.Sch.DataModel.EngineObjects.Utils;
 using Melnotro.Edp.Interfaces;
 using System.Drawing.Imaging;
 using Melnotro.Sch.DataModel.Preferences;
-using Melnotro.Sch.Layer2Base.Services.Clipboard;
 using Rt_Comments;
 using Rt_Comments.Interfaces;
 using System.Windows.Forms;
-using Sch_CommandServer;
 using JetBrains.Annotations;
-using RT_Platform_UI;
+using Consts = global::Rt_Schematic.Consts;
 
 namespace Melnotro.Sch.Layer2Base.ServerDocument
 {
@@ -56,8 +47,8 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
             {
                 // PlaceObject fills this through ref; it is not read afterwards here.
                 IGraphicalObject newObject = null;
-                graView.ObjectEditor().PlaceObject(TObjectId.kartEllipse, parameters, true,
-                    TPlacementMode.pmDefaultFirstVertex, SchDocument, graView, ref newObject, null, 0.0);
+                graView.ObjectEditor().PlaceObject(TObjectId.eEllipse, parameters, true,
+                    TPlacementMode.TPlacementMode_Normal, SchDocument, graView, ref newObject, null, 0.0);
             }
         }
 
@@ -66,8 +57,8 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
             if (view is ISCH_GraphicalViewInterface graView)
             {
                 IGraphicalObject newObject = null;
-                graView.ObjectEditor().PlaceObject(TObjectId.kartEArc, parameters, true,
-                    TPlacementMode.pmDefaultFirstVertex, SchDocument, graView, ref newObject, null, 0.0);
+                graView.ObjectEditor().PlaceObject(TObjectId.eEllipticalArc, parameters, true,
+                    TPlacementMode.TPlacementMode_Normal, SchDocument, graView, ref newObject, null, 0.0);
             }
         }
 
@@ -76,8 +67,8 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
             if (view is ISCH_GraphicalViewInterface graView)
             {
                 IGraphicalObject newObject = null;
-                graView.ObjectEditor().PlaceObject(TObjectId.kartGraphicImage, parameters, true,
-                    TPlacementMode.pmDefaultFirstVertex, SchDocument, graView, ref newObject, null, 0.0);
+                graView.ObjectEditor().PlaceObject(TObjectId.eImage, parameters, true,
+                    TPlacementMode.TPlacementMode_Normal, SchDocument, graView, ref newObject, null, 0.0);
             }
         }
 
@@ -116,8 +107,8 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
             if (view is ISCH_GraphicalViewInterface graView)
             {
                 IGraphicalObject newObject = null;
-                graView.ObjectEditor().PlaceObject(TObjectId.kartPolyline, parameters, true,
-                    TPlacementMode.pmDefaultFirstVertex, SchDocument, graView, ref newObject, null, 0.0);
+                graView.ObjectEditor().PlaceObject(TObjectId.ePolyline, parameters, true,
+                    TPlacementMode.TPlacementMode_Normal, SchDocument, graView, ref newObject, null, 0.0);
             }
         }
 
@@ -138,8 +129,8 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
             if( view is ISCH_GraphicalViewInterface graView) // defensive, might be being driven by echo
             {
                 IGraphicalObject newObject = null;
-                graView.ObjectEditor().PlaceObject(TObjectId.kartNote, parameters, true,
-                    TPlacementMode.pmDefaultFirstVertex, SchDocument, graView, ref newObject, null, 0.0);
+                graView.ObjectEditor().PlaceObject(TObjectId.eNote, parameters, true,
+                    TPlacementMode.TPlacementMode_Normal, SchDocument, graView, ref newObject, null, 0.0);
             }
         }
 
@@ -209,8 +200,8 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
             if (view is ISCH_GraphicalViewInterface graView)
             {
                 IGraphicalObject newObject = null;
-                graView.ObjectEditor().PlaceObject(TObjectId.kartPolygon, parameters, true,
-                    TPlacementMode.pmDefaultFirstVertex, SchDocument, graView, ref newObject, null, 0.0);
+                graView.ObjectEditor().PlaceObject(TObjectId.ePolygon, parameters, true,
+                    TPlacementMode.TPlacementMode_Normal, SchDocument, graView, ref newObject, null, 0.0);
             }
         }
 
@@ -240,8 +231,8 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
             if (view is ISCH_GraphicalViewInterface graView)
             {
                 IGraphicalObject newObject = null;
-                graView.ObjectEditor().PlaceObject(TObjectId.kartProbe, parameters, true,
-                    TPlacementMode.pmDefaultFirstVertex, SchDocument, graView, ref newObject, null, 0.0);
+                graView.ObjectEditor().PlaceObject(TObjectId.eProbe, parameters, true,
+                    TPlacementMode.TPlacementMode_Normal, SchDocument, graView, ref newObject, null, 0.0);
             }
         }
 
@@ -250,7 +241,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
             if (view is ISCH_GraphicalViewInterface graView)
             {
                 IGraphicalObject newObject = null;
-                graView.ObjectEditor().PlaceObject(TObjectId.kartRect, parameters, true, TPlacementMode.pmDefaultFirstVertex,
+                graView.ObjectEditor().PlaceObject(TObjectId.eRectangle, parameters, true, TPlacementMode.TPlacementMode_Normal,
                     SchDocument, graView, ref newObject, null, 0.0);
             }
         }
@@ -265,8 +256,8 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
             if (view is ISCH_GraphicalViewInterface graView)
             {
                 IGraphicalObject newObject = null;
-                graView.ObjectEditor().PlaceObject(TObjectId.kartRoundRect, parameters, true,
-                    TPlacementMode.pmDefaultFirstVertex, SchDocument, graView, ref newObject, null, 0.0);
+                graView.ObjectEditor().PlaceObject(TObjectId.eRoundRectangle, parameters, true,
+                    TPlacementMode.TPlacementMode_Normal, SchDocument, graView, ref newObject, null, 0.0);
             }
         }
 
@@ -295,8 +286,8 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
             if (view is ISCH_GraphicalViewInterface graView)
             {
                 IGraphicalObject newObject = null;
-                graView.ObjectEditor().PlaceObject(TObjectId.kartTextFrame, parameters, true,
-                    TPlacementMode.pmDefaultFirstVertex, SchDocument, graView, ref newObject, null, 0.0);
+                graView.ObjectEditor().PlaceObject(TObjectId.eTextFrame, parameters, true,
+                    TPlacementMode.TPlacementMode_Normal, SchDocument, graView, ref newObject, null, 0.0);
             }
         }
 
@@ -569,17 +560,17 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
                 THighlightMethodSet method = new();
                 if (zoom)
                 {
-                    method.Set(THighlightMethod.hmZoom);
+                    method.Set(THighlightMethod.eHighlight_Zoom);
                 }
 
                 if (select)
                 {
-                    method.Set(THighlightMethod.hmSelect);
+                    method.Set(THighlightMethod.eHighlight_Select);
                 }
 
                 if (mask)
                 {
-                    method.Set(THighlightMethod.hmMask);
+                    method.Set(THighlightMethod.eHighlight_Mask);
                 }
 
                 // ClearExisting is passed through separately from the method set and decides
@@ -613,7 +604,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
 
                 // The will-be-moved and moved notices bracket the reorder, and the finally block
                 // makes sure listeners get the moved notice even if the move throws.
-                RobotManager.SendMessage(obj, Consts.c_BroadCast, EventIDs.wmIeObjectWillBeMoved, Consts.c_NoEventData);
+                RobotManager.SendMessage(obj, Consts.c_BroadCast, SchEventId.SCH_EV_BEGINMODIFY, Consts.c_NoEventData);
 
                 try
                 {
@@ -630,7 +621,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
                 }
                 finally
                 {
-                    RobotManager.SendMessage(obj, Consts.c_BroadCast, EventIDs.wmIeObjectMoved, Consts.c_NoEventData);
+                    RobotManager.SendMessage(obj, Consts.c_BroadCast, SchEventId.SCH_EV_ENDMODIFY, Consts.c_NoEventData);
                 }
 
                 // Size and invalidation run after the move so the redraw uses the new order; the
@@ -677,7 +668,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
                         break;
                     }
 
-                    RobotManager.SendMessage(obj, Consts.c_BroadCast, EventIDs.wmIeObjectWillBeMoved, Consts.c_NoEventData);
+                    RobotManager.SendMessage(obj, Consts.c_BroadCast, SchEventId.SCH_EV_BEGINMODIFY, Consts.c_NoEventData);
 
                     try
                     {
@@ -694,7 +685,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
                     }
                     finally
                     {
-                        RobotManager.SendMessage(obj, Consts.c_BroadCast, EventIDs.wmIeObjectMoved, Consts.c_NoEventData);
+                        RobotManager.SendMessage(obj, Consts.c_BroadCast, SchEventId.SCH_EV_ENDMODIFY, Consts.c_NoEventData);
                     }
 
                     // Here the container is invalidated before the undo flush, and no size update
@@ -889,7 +880,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
             {
                 // The change notices bracket all six grid settings so listeners see one change,
                 // not six partial ones.
-                RobotManager?.SendMessage(SchDocument, Consts.c_BroadCast, EventIDs.wmIeObjectWillBeChanged, Consts.c_NoEventData);
+                RobotManager?.SendMessage(SchDocument, Consts.c_BroadCast, SchEventId.SCH_EV_BEGINMODIFY, Consts.c_NoEventData);
 
                 SchDocument.SetState_SnapGridSize(grid.GetState_SnapGridSize());
                 SchDocument.SetState_HotSpotGridSize(grid.GetState_HotspotGridSize());
@@ -902,7 +893,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
                 // depend on the combined grid state.
                 SchDocument.UpdateEnvironmentVariables();
                 
-                RobotManager?.SendMessage(SchDocument, Consts.c_BroadCast, EventIDs.wmIeObjectChanged, Consts.c_NoEventData);
+                RobotManager?.SendMessage(SchDocument, Consts.c_BroadCast, SchEventId.SCH_EV_ENDMODIFY, Consts.c_NoEventData);
 
                 SchDocument.GraphicallyInvalidate();
                 SchDocument.DocumentModifiedChanged(true);

@@ -1,3 +1,4 @@
+using static Basic.DotNetHelpers;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -10,7 +11,6 @@ using Melnotro.Sch.DataModel.EngineObjects.Utils;
 using Melnotro.Sch.DataModel.Preferences;
 using Melnotro.Sch.DataModel.Utils;
 using Basic;
-using Basic.DotNetHelpers;
 using DXP;
 using Rt_Comments.Interfaces;
 using RT_ClientServerInterface;
@@ -21,6 +21,7 @@ using RT_Workspace;
 using Rt_Schematic;
 using rt_basic;
 using SCHInterfaces;
+using Consts = global::Rt_Schematic.Consts;
 
 namespace Melnotro.Sch.Layer2Base.ServerDocument
 {
@@ -59,7 +60,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
 
         private readonly LocationMark[] locationMarks = new LocationMark[10];
 
-        private TChosenDocumentScope documentScope = TChosenDocumentScope.cDocumentScopeDocument;
+        private TChosenDocumentScope documentScope = TChosenDocumentScope.eScope_SingleDocument;
 
         private TCoordRect lastViewRect = RtSchematicExt.EmptyLastZoomRectangle;
 
@@ -99,16 +100,16 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
             {
                 // Display settings changes and license option changes all go through the same
                 // license refresh.
-                case IViewNotification.DISPLAY_SETTINGS_LOADED:
-                case IViewNotification.DISPLAY_SETTINGS_CHANGED:
-                case IViewNotification.LICENSE_OPTIONS_CHANGED:
+                case RT_ClientServerInterface.Consts.cDisplaySettingsLoaded:
+                case RT_ClientServerInterface.Consts.cDisplaySettingsChanged:
+                case RT_ClientServerInterface.Consts.cLicenseOptionsChanged:
                     {
                         LicensesChanged();
                         break;
                     }
                 // On workspace close both handlers unregister themselves so the client no longer
                 // calls back into this document.
-                case IViewNotification.WORKSPACE_CLOSED:
+                case RT_ClientServerInterface.Consts.cWorkspaceClosed:
                     {
                         if (viewHandler != null)
                         {
@@ -131,8 +132,8 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
             {
                 // Enable and disable events are forwarded to the view-only indicator so it can
                 // show whether the view may be edited.
-                case ISystemNotification.VIEW_ENABLE:
-                case ISystemNotification.VIEW_DISABLED:
+                case RT_ClientServerInterface.Consts.cViewEnabled:
+                case RT_ClientServerInterface.Consts.cViewDisabled:
                     {
                         ViewOnlyIndicatorWidgetView?.ReceiveNotification(notification);
                         break;
@@ -150,7 +151,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
 
         protected void SendDocumentCreatedNotification()
         {
-            SendDocumentNotification(IDocumentNotification.DOCUMENT_CREATED);
+            SendDocumentNotification(RT_ClientServerInterface.Consts.cDocumentCreated);
         }
 
         /// <summary>
@@ -431,7 +432,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
                 // HRID stored in the document.
                 if (currentTemplateInfo == null)
                 {
-                    currentTemplateInfo = templateManager.CreateServerTemplate(TTemplateKind.cTemplateKind_Schematic, docVaultGuid, SchDocument.GetTemplateItemGUID(), docRevisionGuid, SchDocument.GetTemplateRevisionHRID());
+                    currentTemplateInfo = templateManager.CreateServerTemplate(TTemplateKind.tkSchematic, docVaultGuid, SchDocument.GetTemplateItemGUID(), docRevisionGuid, SchDocument.GetTemplateRevisionHRID());
                 }
                 else if (docTemplate != null)
                 {
@@ -631,7 +632,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
 
                 // Begin and Done messages bracket the move, and finally guarantees Done is sent
                 // even if the move throws, so listeners always see a closed modification.
-                RobotManager.SendMessage(hitObject, Consts.c_BroadCast, SCH_RM_Message.eRM_BeginBeingModified, Consts.c_NoEventData);
+                RobotManager.SendMessage(hitObject, Consts.c_BroadCast, SchEventId.SCH_EV_BEGINMODIFY, Consts.c_NoEventData);
 
                 try
                 {
@@ -649,7 +650,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
                 }
                 finally
                 {
-                    RobotManager.SendMessage(hitObject, Consts.c_BroadCast, SCH_RM_Message.eRM_DoneBeingModified, Consts.c_NoEventData);
+                    RobotManager.SendMessage(hitObject, Consts.c_BroadCast, SchEventId.SCH_EV_ENDMODIFY, Consts.c_NoEventData);
                 }
 
                 // Size and invalidation are refreshed after the Done message, then undo is flushed
@@ -697,7 +698,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
                         return;
                     }
 
-                    RobotManager.SendMessage(hitObject, Consts.c_BroadCast, SCH_RM_Message.eRM_BeginBeingModified, Consts.c_NoEventData);
+                    RobotManager.SendMessage(hitObject, Consts.c_BroadCast, SchEventId.SCH_EV_BEGINMODIFY, Consts.c_NoEventData);
 
                     try
                     {
@@ -714,7 +715,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
                     }
                     finally
                     {
-                        RobotManager.SendMessage(hitObject, Consts.c_BroadCast, SCH_RM_Message.eRM_DoneBeingModified, Consts.c_NoEventData);
+                        RobotManager.SendMessage(hitObject, Consts.c_BroadCast, SchEventId.SCH_EV_ENDMODIFY, Consts.c_NoEventData);
                     }
 
                     InvalidateContainer(hitObject);

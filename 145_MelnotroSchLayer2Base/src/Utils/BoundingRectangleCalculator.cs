@@ -301,7 +301,7 @@ namespace Melnotro.Sch.Layer2Base.Utils
 
         private void GetPowerObjectDimensions( TPowerObjectStyle style, out int xsize, out int ysize )
         {
-            // The base unit is 100000, scaled per style. For example, ePowerGround gives 1,000,000
+            // The base unit is 100000, scaled per style. For example, ePowerGndPower gives 1,000,000
             // × 400,000. Unlisted styles fall back to 10 × 10.
             xsize = 100000;
             ysize = 100000;
@@ -309,7 +309,7 @@ namespace Melnotro.Sch.Layer2Base.Utils
             {
                 case TPowerObjectStyle.ePowerArrow:
                 case TPowerObjectStyle.ePowerBar:
-                case TPowerObjectStyle.ePowerSignalGround:
+                case TPowerObjectStyle.ePowerGndSignal:
                     {
                         xsize *= 10;
                         ysize *= 3;
@@ -321,26 +321,26 @@ namespace Melnotro.Sch.Layer2Base.Utils
                         ysize *= 5;
                         break;
                     }
-                case TPowerObjectStyle.ePowerGround:
+                case TPowerObjectStyle.ePowerGndPower:
                     {
                         xsize *= 10;
                         ysize *= 4;
                         break;
                     }
-                case TPowerObjectStyle.ePowerGost:
+                case TPowerObjectStyle.eGOSTPowerBar:
                 case TPowerObjectStyle.ePowerGostIEC:
                     {
                         xsize *= 20;
                         ysize *= 10;
                         break;
                     }
-                case TPowerObjectStyle.ePowerGostArrow:
+                case TPowerObjectStyle.eGOSTPowerArrow:
                     {
                         xsize *= 20;
                         ysize *= 15;
                         break;
                     }
-                case TPowerObjectStyle.ePowerGostEarth:
+                case TPowerObjectStyle.eGOSTPowerGndEarth:
                     {
                         xsize *= 26;
                         ysize *= 16;
@@ -352,7 +352,7 @@ namespace Melnotro.Sch.Layer2Base.Utils
                         ysize *= 16;
                         break;
                     }
-                case TPowerObjectStyle.ePowerGostPowerGround:
+                case TPowerObjectStyle.eGOSTPowerGndPower:
                     {
                         xsize *= 20;
                         ysize *= 16;
@@ -419,9 +419,9 @@ namespace Melnotro.Sch.Layer2Base.Utils
         private void ProcessPort( ISchDataPort port )
         {
             TLocation point = port.GetLocation();
-            // This relies on the enum order: every style from ePORTLEFTRIGHT onward is treated as
+            // This relies on the enum order: every style from ePortLeftRight onward is treated as
             // vertical.
-            bool vertical = port.GetStyle() >= TPortStyle.ePORTLEFTRIGHT;
+            bool vertical = port.GetStyle() >= TPortArrowStyle.ePortLeftRight;
             int width = port.GetWidth();
             // The port is centred on its location across its height and extends by width from the
             // location. For example, height 300 gives ±150.
@@ -650,7 +650,7 @@ namespace Melnotro.Sch.Layer2Base.Utils
 
             if( considerPolygonsLineWidth )
             {
-                TSize size = polygon.GetLineWidth();
+                Rt_Schematic.TSize size = polygon.GetLineWidth();
                 // The width enum value indexes the lookup table directly, with buses using their
                 // own table.
                 int offset = polygon is ISchDataBus ? RtSchematicExt.BusLineWidthArray[ (int)size ] : RtSchematicExt.LineWidthArray[ (int)size ];

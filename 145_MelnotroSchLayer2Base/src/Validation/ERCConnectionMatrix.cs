@@ -65,16 +65,16 @@ public class ERCConnectionMatrix : IERCConnectionMatrix
                 switch (ch)
                 {
                     case 'N':
-                        ercConnectionMatrix[i, j] = TErrorLevel.NoReport;
+                        ercConnectionMatrix[i, j] = TErrorLevel.eErrorLevelNoReport;
                         break;
                     case 'W':
-                        ercConnectionMatrix[i, j] = TErrorLevel.Warning;
+                        ercConnectionMatrix[i, j] = TErrorLevel.eErrorLevelWarning;
                         break;
                     case 'E':
-                        ercConnectionMatrix[i, j] = TErrorLevel.Error;
+                        ercConnectionMatrix[i, j] = TErrorLevel.eErrorLevelError;
                         break;
                     case 'F':
-                        ercConnectionMatrix[i, j] = TErrorLevel.FatalError;
+                        ercConnectionMatrix[i, j] = TErrorLevel.eErrorLevelFatal;
                         break;
                 }
             }

@@ -21,11 +21,11 @@ public class EmptyViolationsManager : IViolationsManager
     {
     }
 
-    public void ClearMessagesManager(IMessagesManager msgManager)
+    public void ClearMessagesManager(IDXPMessagesManager msgManager)
     {
     }
     
-    public int PopulateMessagesManager(IMessagesManager msgManager, bool showMessagePanel)
+    public int PopulateMessagesManager(IDXPMessagesManager msgManager, bool showMessagePanel)
     {
         return 0;
     }
@@ -62,13 +62,13 @@ public class EmptyViolationsManager : IViolationsManager
     /// </summary>
     public TErrorLevel GetErrorLevelByErrorKind(TErrorKind errorKind)
     {
-        return TErrorLevel.NoReport;
+        return TErrorLevel.eErrorLevelNoReport;
     }
     
     public TErrorLevel GetErrorLevelByConnectionCode(TConnectionCode code1,
         TConnectionCode code2)
     {
-        return TErrorLevel.NoReport;
+        return TErrorLevel.eErrorLevelNoReport;
     }
     
     public void DocumentChanged(string documentPath)

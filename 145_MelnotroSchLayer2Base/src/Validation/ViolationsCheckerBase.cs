@@ -17,10 +17,10 @@ namespace Melnotro.Sch.Layer2Base.Validation
         {
             foreach (var violation in check.GetViolations())
             {
-                violation.ErrorLevel = Consts.cErrorKindSetUseConnectionMatrix.Contains(violation.ErrorKind)
+                violation.ErrorLevel = RT_Workspace.Consts.cErrorKindSetUseConnectionMatrix.Contains(violation.ErrorKind)
                     ? ercConnectionMatrix.ErrorLevel(violation.Code1, violation.Code2)
                     : reportingOptions.GetErrorLevelByErrorKind(violation.ErrorKind);
-                if (violation.ErrorLevel != TErrorLevel.EL_None)
+                if (violation.ErrorLevel != TErrorLevel.eErrorLevelNoReport)
                 {
                     violations.Add(violation);
                 }
@@ -40,7 +40,7 @@ namespace Melnotro.Sch.Layer2Base.Validation
             return violations.OrderByDescending(
                 v =>
                 {
-                    if (v.ErrorLevel == TErrorLevel.EL_None)
+                    if (v.ErrorLevel == TErrorLevel.eErrorLevelNoReport)
                         return v.IsSuppressed ? 0 : 1;
 
                     var result = (int)v.ErrorLevel;

@@ -1,21 +1,17 @@
 using System.Collections.Generic;
 using System;
 using System.Linq;
-using Melnotro.Dxp.Interfaces.Common;
 using Melnotro.Edp.Interfaces;
-using static Melnotro.Edp.Interfaces.WorkspaceManager.Consts;
 using Melnotro.Sch.Base.Extensions;
 using Melnotro.Sch.Base.Utils;
-using Melnotro.Sch.DataModel.Consts;
-using Melnotro.Sch.DataModel.DmRules.Validation;
 using Melnotro.Sch.DataModel.EngineObjects.Utils;
 using Melnotro.Sch.Interfaces.Logging;
 using Melnotro.Sch.Interfaces.Validation;
 using Melnotro.Sch.Layer2Base.Exceptions;
 using NLog;
 using RT_ClientServerInterface;
-using RT_EDP.ViewModels.ModalDialogs.Annotations;
 using RT_Workspace;
+using Consts = global::RT_ClientServerInterface.Consts;
 
 
 namespace Melnotro.Sch.Layer2Base.Validation;
@@ -61,12 +57,12 @@ public abstract class ViolationsManagerBase : IViolationsManager
             Violations.Add(violation);
     }
 
-    public void ClearMessagesManager(IMessagesManager msgManager)
+    public void ClearMessagesManager(IDXPMessagesManager msgManager)
     {
         msgManager.ClearMessages();
     }
 
-    public int PopulateMessagesManager(IMessagesManager msgManager, bool showMessagePanel)
+    public int PopulateMessagesManager(IDXPMessagesManager msgManager, bool showMessagePanel)
     {
         int numErrorsPopulated = 0;
 
@@ -84,7 +80,7 @@ public abstract class ViolationsManagerBase : IViolationsManager
 
             var actualViolationsCount = 0;
 
-            foreach (var violation in violationsCopy.Where(v => v.DM_ErrorLevel() != TErrorLevel.eErrorLevel_NoReport))
+            foreach (var violation in violationsCopy.Where(v => v.DM_ErrorLevel() != TErrorLevel.eErrorLevelNoReport))
             {
                 SendViolationToMessageManager(violation, msgManager);
 
@@ -94,7 +90,7 @@ public abstract class ViolationsManagerBase : IViolationsManager
                 numErrorsPopulated++;
 
                 if (violation.DM_IsSuppressed()) continue;
-                if (violation.DM_ErrorLevel() is TErrorLevel.eErrorLevel_Error or TErrorLevel.eErrorLevel_Fatal)
+                if (violation.DM_ErrorLevel() is TErrorLevel.eErrorLevelError or TErrorLevel.eErrorLevelFatal)
                     actualViolationsCount++;
             }
 
@@ -107,7 +103,7 @@ public abstract class ViolationsManagerBase : IViolationsManager
                                       PathHelper.GetFileName(GetProjectFilePath()),
                                       null,
                                       null,
-                                      Consts.cImageIndex_ErrorLevels[TErrorLevel.eErrorLevel_NoReport],
+                                      Consts.cImageIndex_ErrorLevels[TErrorLevel.eErrorLevelNoReport],
                                       false, null, null);
             }
             else if (showMessagePanel)
@@ -136,7 +132,7 @@ public abstract class ViolationsManagerBase : IViolationsManager
             return Violations.ToList();
     }
 
-    private void SendViolationToMessageManager(IViolation violation, IMessagesManager msgManager)
+    private void SendViolationToMessageManager(IViolation violation, IDXPMessagesManager msgManager)
     {
         string description;
         string detailed;
@@ -159,7 +155,7 @@ public abstract class ViolationsManagerBase : IViolationsManager
         {
             description = "[" + Consts.cErrorLevelStrings[violation.DM_ErrorLevel()] + "]";
             detailed = violation.DM_DetailString();
-            imageIndex = cErrorLevelMarkerImages[violation.DM_ErrorLevel()];
+            imageIndex = Consts.cImageIndex_ErrorLevels[violation.DM_ErrorLevel()];
             detailedExtra = "Sch:PlaceNoERC";
             // Suppression options are only attached to unsuppressed violations. Suppressed ones
             // keep empty extra strings.
@@ -240,7 +236,7 @@ public abstract class ViolationsManagerBase : IViolationsManager
             // pair is given.
             default:
                 parameters.AddOrReplaceParameter("ErrorKindSetToSuppress",
-                                                 Consts.cErrorKindStrings[violation.DM_ErrorKind()]);
+                                                 RT_Workspace.Consts.cErrorKindStrings[violation.DM_ErrorKind()]);
                 break;
         }
 
@@ -270,7 +266,7 @@ public abstract class ViolationsManagerBase : IViolationsManager
 
     [Pure]
     private string StringFromConnectionPair(TConnectionCode code1, TConnectionCode code2) =>
-        $"{Consts.cConnectionCodeShortStrings[code1]}_{Consts.cConnectionCodeShortStrings[code2]}";
+        $"{RT_Workspace.Consts.cConnectionCodeShortStrings[code1]}_{RT_Workspace.Consts.cConnectionCodeShortStrings[code2]}";
 
     protected virtual void AddRelatedObjectAsSubItem(IDMObject relatedObject, AdMessageSubItem subItem)
     {
@@ -371,7 +367,7 @@ public abstract class ViolationsManagerBase : IViolationsManager
         var violationsWithHandle = new List<(string Handle, TErrorKind ErrorKind, bool IsSurpressed)>();
 
         // NoReport violations and navigator-content changes never mark schematic objects.
-        foreach (var violation in violationsCopy.Where(v => v.DM_ErrorLevel() != TErrorLevel.eErrorLevel_NoReport && v.DM_ErrorKind() != TErrorKind.eErrorKind_NavigatorContentChanged))
+        foreach (var violation in violationsCopy.Where(v => v.DM_ErrorLevel() != TErrorLevel.eErrorLevelNoReport && v.DM_ErrorKind() != TErrorKind.eErrorKind_NavigatorContentChanged))
         {
             for (int k = violation.DM_RelatedObjectCount(), i = 0; i < k; i++)
             {

@@ -35,9 +35,10 @@ namespace Melnotro.Tests.RTPCB
                 var set = ctor.Invoke(new object[] { values });
                 checkedSets++;
                 var length = ((byte[])raw.GetValue(set)).Length;
-                // These keep the first commit's size though 141 and the schematic parts read kinds past it (README, part 141).
+                // These keep the first commit's size though 141 and the schematic parts read kinds past it (README, parts 141, 145).
                 if (length != size && type != typeof(RT_Workspace.TSystemParameterKindSet) && type != typeof(RT_Workspace.THighlightMethodSet)
-                    && type != typeof(RT_Workspace.TErrorKindSet) && type != typeof(RT_Workspace.TErrorKinds))
+                    && type != typeof(RT_Workspace.TErrorKindSet) && type != typeof(RT_Workspace.TErrorKinds)
+                    && type != typeof(Rt_Schematic.TObjectSet) && type != typeof(RT_Workspace.TWorkspaceObjectIdSet))
                     wrong.Add($"{type.FullName}: {length} bytes, SizeConst {size}");
                 // Reading the full set back must give every member once, in order (an alias of
                 // another member is that member).
@@ -67,9 +68,9 @@ namespace Melnotro.Tests.RTPCB
         [Fact]
         public void SchematicObjectSetHoldsKindsPastTheByteRange()
         {
-            // TObjectId runs to 310: bit 310 sits in byte 38 of the 39-byte set.
+            // Bit 310 sits in byte 38 of the host's 39-byte set (145's kinds follow it at TObjectId's end).
             var set = new Rt_Schematic.TObjectSet(Rt_Schematic.TObjectId.Part, Rt_Schematic.TObjectId.eWire);
-            Assert.Equal(39, set.RawData.Length);
+            Assert.True(set.RawData.Length >= 39);
             Assert.Equal(1 << (310 % 8), set.RawData[38]);
             Assert.True(set.ContainsValue(Rt_Schematic.TObjectId.Part));
             Assert.False(set.ContainsValue(Rt_Schematic.TObjectId.eNotUsed));

@@ -21,23 +21,23 @@ namespace Melnotro.Sch.Layer2Base.Utils.SpecialStrings
         /// </summary>
         public static IEnumerable<KeyValuePair<string, string>> GetVcsParameters(string documentFilePath, string projectFilePath, ProjectSpecialStringResolver stringResolver)
         {
-            string vcsRevisionStringKey = TSystemParameterKind.kSystemParameter_VCS_Revision_String.DisplayValue();
+            string vcsRevisionStringKey = TSystemParameterKind.eSystemParameter_VcsRevision.DisplayValue();
             // The document lookup uses the document path, and the project lookup the project
             // directory; the resolver key for a document carries the document's path relative to
             // the project.
             string vcsRevisionString = GetVcsRevisionStringExt(GetDocumentRelatedParameterName(vcsRevisionStringKey, Path.GetDirectoryName(projectFilePath), documentFilePath), stringResolver, documentFilePath, false);
             yield return new KeyValuePair<string, string>(vcsRevisionStringKey, vcsRevisionString);
 
-            string vcsShortRevisionStringKey = TSystemParameterKind.kSystemParameter_VCS_Revision_String_Short.DisplayValue();
+            string vcsShortRevisionStringKey = TSystemParameterKind.eSystemParameter_VcsRevisionShort.DisplayValue();
             string vcsShortRevisionString = GetVcsRevisionStringExt(GetDocumentRelatedParameterName(vcsShortRevisionStringKey, Path.GetDirectoryName(projectFilePath), documentFilePath), stringResolver, documentFilePath, true);
             yield return new KeyValuePair<string, string>(vcsShortRevisionStringKey, vcsShortRevisionString);
 
-            string vcsRevisionStringProjectKey = TSystemParameterKind.kSystemParameter_VCS_Revision_String_Project.DisplayValue();
+            string vcsRevisionStringProjectKey = TSystemParameterKind.eSystemParameter_PrjFolderVcsRevision.DisplayValue();
             // Project-level keys are used as they stand, with no relative-path suffix.
             string vcsRevisionStringProject = GetVcsRevisionStringExt(vcsRevisionStringProjectKey, stringResolver, Path.GetDirectoryName(projectFilePath), false);
             yield return new KeyValuePair<string, string>(vcsRevisionStringProjectKey, vcsRevisionStringProject);
 
-            string vcsShortRevisionStringProjectKey = TSystemParameterKind.kSystemParameter_VCS_Revision_String_Project_Short.DisplayValue();
+            string vcsShortRevisionStringProjectKey = TSystemParameterKind.eSystemParameter_ProjFolderVcsRevisionShort.DisplayValue();
             string vcsShortRevisionStringProject = GetVcsRevisionStringExt(vcsShortRevisionStringProjectKey, stringResolver, Path.GetDirectoryName(projectFilePath), true);
             yield return new KeyValuePair<string, string>(vcsShortRevisionStringProjectKey, vcsShortRevisionStringProject);
 

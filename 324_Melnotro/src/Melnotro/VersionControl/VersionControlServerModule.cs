@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Text;
 using DXP;
 using Melnotro.VersionControl.Commands;
@@ -115,6 +116,28 @@ public class VersionControlServerModule : ServerModule, IVersionControlServerMod
 	public IFileNamesFactory GetVcsFileNamesFactory() => container.Resolve<IVcsFileNamesFactory>() as IFileNamesFactory;
 
 	public TVCSStatusSet BackgroundGetStatus(IVcsProject argProject, string argFileName) => BackgroundService.BackgroundGetStatus(argProject, argFileName);
+
+	/// <summary>
+	/// The newest revision of the file in its project's repository; the short form is its first seven
+	/// characters (a commit hash abbreviated as the repository tools do; revision numbers are shorter).
+	/// </summary>
+	public bool TryToGetVcsRevisionStringForDocument(string argFileName, bool argShortFormat, out string argRevision)
+	{
+		argRevision = null;
+		var project = container.Resolve<IVcsProjectService>().GetVcsProjectFromPath(argFileName);
+		var revisions = project == null ? null : GetRevisions(project, argFileName);
+		var newest = revisions == null ? null : Enumerable.Range(0, revisions.GetCount()).Select(revisions.GetItems).OrderByDescending(r => r.GetDateTime()).FirstOrDefault();
+		if (newest == null)
+		{
+			return false;
+		}
+		argRevision = newest.GetRevision();
+		if (argShortFormat && argRevision.Length > 7)
+		{
+			argRevision = argRevision.Substring(0, 7);
+		}
+		return true;
+	}
 
 	/// <summary>The host's licence decides; without the host's answer nothing is licensed.</summary>
 	public bool IsTechnologySetSupported(string argTechnologySet) =>

@@ -76,7 +76,7 @@ namespace Melnotro.Edp.Classes.StringParameters
         /// Writes pairs in dictionary enumeration order with no trimming or escaping. Values
         /// holding '|' or '=' would break a later parse unless encoded first.
         /// </summary>
-        public static string JoinParametersIntoString(Dictionary<string, string> parameters)
+        public static string JoinParametersIntoString(this Dictionary<string, string> parameters)
         {
             if (parameters.Count == 0)
                 return string.Empty;
@@ -192,7 +192,7 @@ namespace Melnotro.Edp.Classes.StringParameters
             return JoinParametersIntoString(values);
         }
 
-        public static bool ParameterExistsAndEquals(Dictionary<string, string> parameters, string parameterName, bool expectedValue)
+        public static bool ParameterExistsAndEquals(this Dictionary<string, string> parameters, string parameterName, bool expectedValue)
         {
             // Compares against "True" or "False" case-insensitively, so stored values like "true"
             // still match.
@@ -200,7 +200,7 @@ namespace Melnotro.Edp.Classes.StringParameters
             return ParameterExistsAndEquals(parameters, parameterName, expectedValueStr);
         }
 
-        public static bool ParameterExistsAndEquals(Dictionary<string, string> parameters, string parameterName, string expectedValue)
+        public static bool ParameterExistsAndEquals(this Dictionary<string, string> parameters, string parameterName, string expectedValue)
         {
             return parameters.TryGetValue(parameterName, out var actualValue) &&
                    actualValue.Equals(expectedValue, StringComparison.OrdinalIgnoreCase);

@@ -1,0 +1,12 @@
+namespace RT_PerformanceAnalytics
+{
+    /// <summary>
+    /// How a component was placed, as the placement analytics name it: by an action, or dragged
+    /// and dropped ("drag/drop").
+    /// </summary>
+    public enum TPlacementMode
+    {
+        action,
+        dragdrop
+    }
+}

@@ -1,0 +1,22 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Rt_EDMS
+{
+    /// <summary>
+    /// A link from a vault item to a child item (a component's datasheet ...), with the link's parameters.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IULB_ItemLink
+    {
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetParentItemGUID();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetChildVaultGUID();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetChildItemGUID();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetParameterByName([In, MarshalAs(UnmanagedType.BStr)] string argName);
+    }
+}

@@ -1,0 +1,7 @@
+namespace WindowsApi;
+
+/// <summary>The device context mapping modes (SetMapMode).</summary>
+public enum tagMapMode
+{
+    MM_ANISOTROPIC = 8,
+}
