@@ -1453,8 +1453,9 @@ namespace Melnotro.LayerStackManager.Module.Serialization
 			foreach (var key in reader.Properties.Keys.Where(x => x.StartsWith(lsmLayerPropertyPrefx)))
 			{
 				var value = key.Substring(lsmLayerPropertyPrefx.Length);
-				// Values are stored as read, without conversion to a typed value.
-				layer.Properties[value] = reader.Properties[key];
+				// A property the layer type declares is read as its declared type; any other stays text.
+				layer.Properties[value] = layerType.DefaultProperties.TryGetByKey(value, out var property)
+					? reader.ConvertFromString(reader.Properties[key], property.PropertyType) : reader.Properties[key];
 			}
 		}
 

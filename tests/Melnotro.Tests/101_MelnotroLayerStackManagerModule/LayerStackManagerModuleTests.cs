@@ -95,6 +95,7 @@ namespace Melnotro.Tests.LayerStackManagerModule
             var layers = reopened.Stackup.Stacks.Single().Layers;
             Assert.Equal(stack.Layers.Select(l => l.Name), layers.Select(l => l.Name));
             Assert.Equal(stack.Layers.Select(l => l.TypeId), layers.Select(l => l.TypeId));
+            Assert.Equal(((ILayer2)top).Thickness, ((ILayer2)layers.Single(l => l.Name == "Top Layer")).Thickness);
             Assert.Equal(document.Stackup.CopperResistance, reopened.Stackup.CopperResistance);
 
             component.ExportDocument(reopened, csv, DocumentExportFormat.Csv, reopened.DimPreferences);
