@@ -30,6 +30,13 @@ namespace Melnotro.ActiveBOM
         // The output jobs' (020) names: the base view (with the items' allocation), in which a
         // compare reads both sides, and all variants side by side.
         BomViewWithAllocation = Base,
-        All = Consolidated
+        All = Consolidated,
+        // The ActiveBOM server's (004) name for the variants side by side, and a mode no document
+        // is shown in (a line's surplus is reckoned only there).
+        Variants = Consolidated,
+        Undefined = 3,
+        // The view a system BOM is exported and compared in (004): the base view, as the output
+        // jobs' compare reads it.
+        System = Base
     }
 }

@@ -61,8 +61,8 @@ namespace Melnotro.ActiveBOM.Server
         {
             // Only Ctrl or Alt chords and the F1 to F12 keys go to the host; plain typing stays
             // with the WPF controls.
-            if (Keyboard.Modifiers.HasFlag(ModifierKeys.Control) ||
-                Keyboard.Modifiers.HasFlag(ModifierKeys.Alt) ||
+            if (Keyboard.Modifiers.HasFlag(System.Windows.Input.ModifierKeys.Control) ||
+                Keyboard.Modifiers.HasFlag(System.Windows.Input.ModifierKeys.Alt) ||
                 (e.Key >= Key.F1 && e.Key <= Key.F12))
             {
                 // The host expects a 16-bit Win32 virtual-key code, not the WPF Key value.

@@ -36,7 +36,7 @@ namespace Melnotro.ActiveBOM.Server
         }
 
         protected bool NonActualFileSavePerforming =>
-            GetServerModule()?.GetClient()?.InRecoverySave() == true;
+            (GetServerModule() as global::DXP.ServerModule)?.Client?.InRecoverySave() == true;
 
         /// <summary>
         /// When the document is already modified, SetModified(true) would not change the flag, so

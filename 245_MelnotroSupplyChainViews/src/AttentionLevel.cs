@@ -10,6 +10,17 @@ namespace Melnotro.SupplyChain.Views
         Good,
         Attention,
         Critical,
-        Unknown
+        Unknown,
+        // The ActiveBOM server's (004) names for the levels above, and its own level of a part not
+        // recommended for new designs.
+        Normal = Neutral,
+        Information = Neutral,
+        Informative = Neutral,
+        Warning = Attention,
+        Yellow = Attention,
+        Error = Critical,
+        Alarm = Critical,
+        Red = Critical,
+        NRFND = 5
     }
 }

@@ -54,6 +54,12 @@ namespace Melnotro.ActiveBOM.Options
         public static IEnumerable<Tuple<string, int>> ToVisibleOrder(this IEnumerable<IGridColumnInfo> columns) =>
             columns.Select(column => Tuple.Create(column.ColumnParameterName, column.Width ?? -1)).ToList();
 
+        /// <summary>
+        /// The columns as name and width options (noWidth for a column without a width).
+        /// </summary>
+        public static IEnumerable<Tuple<string, int>> ToOptions(this IEnumerable<IGridColumnInfo> columns, int noWidth) =>
+            columns.Select(column => Tuple.Create(column.ColumnParameterName, column.Width ?? noWidth)).ToList();
+
         /// <summary>The columns of a text of name=width entries (an empty width, no stored width) split at the delimiter.</summary>
         public static List<IGridColumnInfo> ToColumns(this string columns, char delimiter) =>
             ParameterList.FromString(columns, delimiter, true).ToColumns();

@@ -45,6 +45,23 @@ namespace Melnotro.ActiveBOM.Catalog
         Alternatives = 9,
         VariantAlternatives = 10,
         Manufacturer = 11,
-        Standard = 12
+        Standard = 12,
+        // The ActiveBOM server's (004) names: the extra rows under their descriptions, vault and
+        // unmanaged items, and the kinds of item a comparison may delete (a generic component, one
+        // found by a vault or remote part search, one whose vault part search is off).
+        Extra_Managed = Manual_ReleasedVault,
+        Extra_Reserved = Manual_Reserved,
+        Extra_PlaceHolder = Manual_PlaceHolder,
+        Extra_Process = Manual_Process,
+        Extra_Row = Manual_Custom,
+        Vault = Automatic_Vault,
+        Unmanaged = Automatic_NonVault,
+        Core = Automatic_Vault,
+        Core_Unmanaged = Automatic_NonVault,
+        Alternate = Alternatives,
+        Generic = 13,
+        VaultSearch = 14,
+        RemoteSearch = 15,
+        VaultPartSearchDisabled = 16
 	}
 }

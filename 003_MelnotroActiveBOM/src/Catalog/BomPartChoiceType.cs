@@ -19,6 +19,15 @@ namespace Melnotro.ActiveBOM.Catalog
         Invalid=Undefined,
         Vault=AutoPCL,
         Automatic=AutoPCL,
-        Vendor=AutoSchLinks
+        Vendor=AutoSchLinks,
+        // The ActiveBOM server's (004) names: entered by hand (kept from before: archived), from
+        // the vault's part choice list, from the component's supplier links (standard).
+        ManuallyEnteredPartChoice=Manual,
+        ArchivedPartChoice=ManualExisting,
+        VaultPartChoice=AutoPCL,
+        StandardPartChoice=AutoSchLinks,
+        ManualPrecedence=ManualExisting,
+        Component=AutoSchLinks,
+        ComponentPrecedence=AutoPCL
     }
 }

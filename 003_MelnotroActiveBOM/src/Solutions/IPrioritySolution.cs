@@ -17,7 +17,9 @@ namespace Melnotro.ActiveBOM.Solutions
         NoRisk = Best,
         Low = Acceptable,
         Medium = Risky,
-        High = Lost
+        High = Lost,
+        // The ActiveBOM server's (004) level of a choice the user entered.
+        User = 4
     }
 
     /// <summary>

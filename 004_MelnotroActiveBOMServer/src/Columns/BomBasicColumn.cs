@@ -1,7 +1,6 @@
 using System;
 using Melnotro.ActiveBOM.Server.ViewModels;
 using Melnotro.BOM.Schema;
-using Melnotro.Edp.Interfaces.Converters;
 using System.Windows.Data;
 
 namespace Melnotro.ActiveBOM.Server.Columns;

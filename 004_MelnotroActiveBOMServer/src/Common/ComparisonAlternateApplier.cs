@@ -1,5 +1,4 @@
 using Melnotro.BOM.Export.Contracts.JsonCompare;
-using Melnotro.Dxp.Client;
 using RT_Workspace;
 using System;
 using System.Collections.Generic;

@@ -6,7 +6,7 @@ using Melnotro.BOM.Repository;
 
 namespace Melnotro.ActiveBOM.Server.Common;
 
-public static class ComparisonExtensions
+public static partial class ComparisonExtensions
 {
 	/// <summary>
 	/// A component matches when its physical designator equals the designator of any instance of

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 
-using Melnotro.ActiveBOM.Contracts;
 using Melnotro.ActiveBOM.Server.ViewModels;
 using Melnotro.BOM;
 using DevExpress.Data;

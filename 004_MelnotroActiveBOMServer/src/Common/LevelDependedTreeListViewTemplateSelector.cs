@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
+using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.Grid.TreeList;
 
 namespace Melnotro.ActiveBOM.Server.Common;

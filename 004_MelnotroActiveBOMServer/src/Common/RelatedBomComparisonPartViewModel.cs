@@ -5,6 +5,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using Melnotro.ActiveBOM.Catalog;
 using Melnotro.BOM.Export.Contracts;
+using JsonCompare = Melnotro.BOM.Export.Contracts.JsonCompare;
 using Melnotro.BOM.Schema;
 using Melnotro.Controls.Wpf;
 using Melnotro.Edp.SupplyChain.Contracts.AfsInteraction.Dto.Bom;

@@ -4,10 +4,8 @@ using System.IO;
 using System.Linq;
 using System.Windows;
 using Melnotro.ActiveBOM.Catalog;
-using Melnotro.ActiveBOM.Server.Columns.Core.ColumnsSourceBehavior;
-using Melnotro.ActiveBOM.Server.Common.ComparisonResult;
 using Melnotro.BOM;
-using Melnotro.BOM.Common.Base;
+using Melnotro.BOM.Options;
 using Melnotro.BOM.Export.Contracts.JsonCompare;
 using Melnotro.Dxp.Classes.Utils;
 using Melnotro.Edp.SupplyChain.Contracts.AfsInteraction.Dto.Bom;
@@ -165,7 +163,7 @@ namespace Melnotro.ActiveBOM.Server.Common
                     // Options have to be configured before UpdateSchema so that the comparison
                     // uses the co-designer parameters.
                     ConfigureBomCompareManager(manager);
-                    manager.UpdateSchema();
+                    manager.UpdateSchema(false);
                 
                     manager.ExportSchemaEncoding("Json", comparisonResultPath, RT_BOM2.TBomExportEncoding.eBOM_ExpTextEncoding_UTF8);
                 }

@@ -4,7 +4,6 @@ namespace Melnotro.ActiveBOM.Server.Dialogs
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Linq;
-    using Melnotro.BOM.Common.UI.Converters;
     using Melnotro.BOM.Common.UI.Dialogs.Core;
     using Melnotro.BOM.Common.UI.Utils;
     using Melnotro.Controls.Wpf;

@@ -6,6 +6,7 @@ namespace Melnotro.ActiveBOM.Server.Dialogs
     using BOM.Common.UI.Dialogs.Core;
     using BOM.Common.UI.Utils;
     using ViewModels.Checking;
+    using Melnotro.GarneZa.Server.ViewModels.Checking;
 
     /// <summary>
     /// Wraps the check settings view model in a dialog shell with a fixed title.

@@ -2,16 +2,13 @@ using Melnotro.ActiveBOM.Server.Properties;
 using Melnotro.ActiveBOM.Server.ViewModels;
 using Melnotro.BOM;
 using Melnotro.BOM.Catalog;
-using Melnotro.BOM.Catalog.Contracts;
 using Melnotro.BOM.Common.UI.Dialogs.Core;
 using Melnotro.BOM.Common.UI.Utils;
-using Melnotro.BOM.Factory;
 using Melnotro.BOM.PartExtraData;
 using Melnotro.BOM.SupplyChain;
 using Melnotro.Controls.Wpf;
 using Melnotro.Dxp;
 using Melnotro.Edp.SupplyChain.Contracts.Dto.ExtraData;
-using DevExpress.Xpf.Core.ModalDialog;
 using DevExpress.Xpf.Core.Native;
 using RT_ClientServerInterface;
 using RT_Workspace;
@@ -266,7 +263,7 @@ namespace Melnotro.ActiveBOM.Server.Dialogs
             var allItems = new List<Item>();
             allItems.AddRange(supplierItems);
             var allPartSources = manager.Repository.SupplierDataProvider
-                .GetPartSources(presentCustomPartProviders: true)
+                .GetPartSources(false)
                 .Where(partSource => partSource.Type != PartSourceType.MelnotroBuiltIn)
                 .ToList();
 

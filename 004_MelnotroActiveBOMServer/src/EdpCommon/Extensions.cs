@@ -1,16 +1,10 @@
 using System.Collections.Generic;
 using System;
 using Melnotro.BOM;
-using Melnotro.BOM.Helpers;
-using Melnotro.BOM.UI.AB;
-using ItemManager.Core.Collections;
 using Newtonsoft.Json.Linq;
 using Melnotro.Edp.Interfaces;
 using RT_ClientServerInterface;
-using RT_ComponentDetails;
 using RT_ComponentSearch;
-using RT_ComponentSearch.PartAllocations;
-using RT_CompositeDocument;
 using RT_Library;
 using RT_Workspace;
 
@@ -40,7 +34,7 @@ public static class Extensions {
 	/// Null when the document or its server document is null.
 	/// </summary>
 	public static DateTime? GetModifiedDate(this IDocument document) {
-		return document?.DM_ServerDocument()?.GetDocumentModifiedDate().ToDateTime();
+		return (document?.DM_ServerDocument() as DXP.ServerDocument)?.GetDocumentModifiedDate().ToDateTime();
 	}
 
 	/// <summary>

@@ -12,15 +12,14 @@ using Melnotro.BOM.Schema;
 using Melnotro.Edp.Classes;
 using Melnotro.Edp.Classes.DataHelpers;
 using Melnotro.Edp.SupplyChain.Contracts;
-using Melnotro.Edp.SupplyChain.Contracts.Interfaces;
-using Melnotro.Edp.SupplyChain.Contracts.Interfaces.FlowDefinition;
 using Melnotro.SupplyChain.Views;
 using DXP;
 using RT_ClientServerInterface;
 using RT_ComponentSearch;
 using RT_Workspace;
 using Rt_EDMS;
-using TaskDialog;
+using IParameterList = Melnotro.BOM.IParameterList;
+
 
 namespace Melnotro.ActiveBOM.Server.EdpCommon
 {
@@ -364,7 +363,7 @@ namespace Melnotro.ActiveBOM.Server.EdpCommon
                     if (component.CatalogItem.SupplyInfo.IsVaultSupplyInfo())
                     {
                         var itemGuid = component.CatalogItem.SupplyInfo.AsVaultSupplyInfo().ItemGuid;
-                        var componentDesignator = component.Parameters.FirstOrDefault(p => p.Definition.Name == "Designator")?.Value?.ToString();
+                        var componentDesignator = component.Parameters.FirstOrDefault(p => p.Name == "Designator")?.Value?.ToString();
                         if (componentDesignator is not null)
                         {
                             var variantName = component.Parameters["Variant"]?.Value?.ToString();

@@ -11,28 +11,20 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Threading;
 using Melnotro.ActiveBOM.Catalog;
-using Melnotro.ActiveBOM.Contracts.Common.Model;
-using Melnotro.ActiveBOM.Contracts.Remote.Services.Common;
 using Melnotro.ActiveBOM.Options;
 using Melnotro.ActiveBOM.Server.Comments;
 using Melnotro.ActiveBOM.Server.Common;
 using Melnotro.ActiveBOM.Server.EdpCommon;
-using Melnotro.ActiveBOM.Server.Model;
-using Melnotro.ActiveBOM.Server.Validation;
 using Melnotro.ActiveBOM.Solutions;
 using Melnotro.ActiveBOM.Validation;
 using Melnotro.BOM;
 using Melnotro.BOM.Catalog;
 using Melnotro.BOM.Common.UI.Utils;
-using Melnotro.BOM.Export.Contracts.States;
-using Melnotro.BOM.Factory;
 using Melnotro.BOM.Options;
-using Melnotro.BOM.Options.Link;
 using Melnotro.BOM.PartExtraData;
 using Melnotro.BOM.Schema;
-using Melnotro.BOM.SupplyChain.Model.Catalog;
 using Melnotro.BOM.Validation;
-using Melnotro.BOM.WorkspaceDocumentKeeper;
+using static Melnotro.BOM.WorkspaceDocumentKeeper;
 using Melnotro.Controls.Wpf;
 using DXP;
 using RT_Workspace;
@@ -49,7 +41,7 @@ namespace Melnotro.ActiveBOM.Server.ViewModels
         private CancellationTokenSource runningSupplierDataUpdateCancellation;
         private Task<IAggregateUpdateResult> runningSupplierDataUpdate;
         private DateTime? sourceDocumentsLastModifiedDate;
-        private DocumentHandle projectHandle;
+        private DocumentHandle? projectHandle;
 
         private bool refreshFailed;
 
@@ -566,7 +558,7 @@ namespace Melnotro.ActiveBOM.Server.ViewModels
 
             // Supplier data is fetched synchronously, and the call blocks inside a long-operation
             // scope.
-            using (Utils.LongOperation.BeginEnd())
+            using (LongOperation.BeginEnd())
             {
                 catalogItem.UpdateSupplierData();
             }
@@ -632,7 +624,7 @@ namespace Melnotro.ActiveBOM.Server.ViewModels
 
                 if (updateSupplierData)
                 {
-                    using (Utils.LongOperation.BeginEnd())
+                    using (LongOperation.BeginEnd())
                     {
                         catalogItem.UpdateSupplierData();
                         OuterDataArrived?.Invoke(this, EventArgs.Empty);
@@ -790,7 +782,7 @@ namespace Melnotro.ActiveBOM.Server.ViewModels
 
         public void DeleteItems(IEnumerable<BomItem> items)
         {
-            using (Utils.LongOperation.BeginEnd())
+            using (LongOperation.BeginEnd())
             {
                 using (Changing.BeginEnd())
                 {
@@ -933,7 +925,7 @@ namespace Melnotro.ActiveBOM.Server.ViewModels
 
         private void Update()
         {
-            using (Utils.LongOperation.BeginEnd())
+            using (LongOperation.BeginEnd())
             {
                 // System parameters are excluded from the exposed parameter list.
                 var schemaDelta = Manager.Schema.ParameterDefinitions

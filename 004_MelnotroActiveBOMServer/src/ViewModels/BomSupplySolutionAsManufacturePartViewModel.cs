@@ -1,32 +1,21 @@
 using Melnotro.ActiveBOM.Catalog;
 using Melnotro.ActiveBOM.Server.Common;
-using Melnotro.ActiveBOM.Server.Common.Extensions;
-using Melnotro.ActiveBOM.Server.Views.GridSupplies;
+using static Melnotro.ActiveBOM.Server.Common.Extensions;
 using Melnotro.ActiveBOM.Solutions;
 using Melnotro.ActiveBOM.Validation;
 using Melnotro.BOM.Catalog;
-using Melnotro.BOM.Catalog.Suppliers;
-using Melnotro.BOM.Extensions;
+using static Melnotro.BOM.Extensions;
 using Melnotro.BOM.Validation;
-using Melnotro.Client.Common;
 using Melnotro.Controls.Wpf;
-using Melnotro.Dxp.Server.Common.Wrappers;
-using Melnotro.Edp.PartSearch.Interfaces.Contracts.ContextBased;
 using Melnotro.Edp.SupplyChain.Contracts.Dto.ExtraData;
-using Melnotro.Resources;
 using Melnotro.SupplyChain.Views;
 using Melnotro.SupplyChain.Views.Helpers;
-using Melnotro.SupplyChain.Views.Properties;
 using Melnotro.SupplyChain.Views.ViewModels;
-using Melnotro.SupplyChain.Views.ViewServices;
-using Melnotro.SupplyChain.Views.Views;
-using RT_ServerDocumentModelInterface;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
 
-using CatalogUnmodifiableMode = Melnotro.ActiveBOM.Server.Common.ComponentCatalogModifier.UnmodifiableMode;
 using LifecycleRiskLevel = Melnotro.BOM.Catalog.LifecycleRiskLevel;
 using SupplyChainStrings = Melnotro.SupplyChain.Views.Properties.Strings;
 

@@ -1,14 +1,13 @@
 using Melnotro.ActiveBOM.Catalog;
 using Melnotro.ActiveBOM.Server.Common;
 using Melnotro.BOM.Catalog;
-using Melnotro.BOM.Catalog.Suppliers;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Melnotro.SupplyChain.Views;
+using Melnotro.GarneZa.Server.ViewModels;
+using RiskLevel = Melnotro.SupplyChain.Views.SupplySolutionsView.RiskLevel;
 using LifecycleRiskLevel = Melnotro.BOM.Catalog.LifecycleRiskLevel;
-using PartCatalogUnmodifiableMode = Melnotro.BOM.Catalog.UnmodifiableMode;
-using CatalogUnmodifiableMode = Melnotro.ActiveBOM.Server.Common.ComponentCatalogModifier.UnmodifiableMode;
 
 namespace Melnotro.ActiveBOM.Server.ViewModels
 {

@@ -1,13 +1,14 @@
 using Melnotro.BOM.Catalog;
 using Melnotro.BOM.Schema;
 using Melnotro.SupplyChain.Views;
+using Melnotro.GarneZa.Server.ViewModels;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Melnotro.ActiveBOM.Server.Common;
-
-using Melnotro.ActiveBOM.Catalog;
 using Melnotro.ActiveBOM.Server.Properties;
+using Melnotro.ActiveBOM.Catalog;
+
 using Melnotro.ActiveBOM.Solutions;
 
 namespace Melnotro.ActiveBOM.Server.ViewModels
@@ -193,7 +194,7 @@ namespace Melnotro.ActiveBOM.Server.ViewModels
 		{
 			// Surplus is computed only in the Undefined view mode; other modes always report zero.
 			// Example: ordering 100 for a production quantity of 80 gives 20.
-			return bomItem.Bom.ViewMode == BomViewMode.Undefined ? OrderQuantity - bomItem.Component.GetProductionQuantity() : 0;
+			return bomItem.Bom.ViewMode == ActiveBomViewMode.Undefined ? OrderQuantity - bomItem.Component.GetProductionQuantity() : 0;
 		}
 
 		protected override string GetSupplierPackaging(IPriorityPartChoice partChoice)

@@ -6,7 +6,7 @@ using Melnotro.BOM;
 using Melnotro.BOM.Common.UI;
 using Melnotro.BOM.Export.Contracts.JsonCompare;
 using Melnotro.BOM.Options;
-using Melnotro.BOM.WorkspaceDocumentKeeper;
+using static Melnotro.BOM.WorkspaceDocumentKeeper;
 using Melnotro.Controls.Wpf;
 using Melnotro.Dxp.Classes.Utils;
 using Melnotro.Edp.SupplyChain.Contracts.AfsInteraction.Dto.Bom;
@@ -16,13 +16,15 @@ using MessageBox = Melnotro.Controls.Wpf.MessageBox;
 
 namespace Melnotro.ActiveBOM.Server.ViewModels;
 
+using HealthBomItem = Melnotro.Edp.SupplyChain.Contracts.AfsInteraction.Dto.Bom.BomItem;
+
 public class RelatedBomManagerViewModel : ViewModelBase
 {
     private readonly IActiveBomManager bomManager;
     private readonly BomTotals bomTotals;
 
     private readonly Action<IEnumerable<IActiveBomCatalogItem>, bool> setSelectedItems;
-    private DocumentHandle projectHandle;
+    private DocumentHandle? projectHandle;
 
     private string projectGuid;
     private string projectVaultGuid;
@@ -68,7 +70,7 @@ public class RelatedBomManagerViewModel : ViewModelBase
 
         this.Items = new ObservableCollectionEx<ManagedBomInfo>();
         this.Issues = new ObservableCollectionEx<ComponentIssuesViewModel>();
-        this.HealthBomItems = new ObservableCollectionEx<BomItem>();
+        this.HealthBomItems = new ObservableCollectionEx<HealthBomItem>();
 
         this.comparisonResultsV2 = new Dictionary<string, RelatedBomComparisonViewModel>();
         this.pricesResults = new Dictionary<string, BomDetailsResult>();
@@ -107,7 +109,7 @@ public class RelatedBomManagerViewModel : ViewModelBase
 
     public ObservableCollectionEx<ComponentIssuesViewModel> Issues { get; }
 
-    public ObservableCollectionEx<BomItem> HealthBomItems { get; }
+    public ObservableCollectionEx<HealthBomItem> HealthBomItems { get; }
 
     public IssueLevel CurrentIssueLevel
     {
@@ -528,7 +530,7 @@ public class RelatedBomManagerViewModel : ViewModelBase
     /// An empty or null item list yields Ok. Otherwise the helper picks the level from the distinct
     /// issue levels across all items.
     /// </summary>
-    private IssueLevel GetIssueLevel(List<BomItem> items)
+    private IssueLevel GetIssueLevel(List<HealthBomItem> items)
     {
         var issueLevel = IssueLevel.Ok;
         var levels = new HashSet<IssueLevel>();
@@ -739,7 +741,7 @@ public class RelatedBomManagerViewModel : ViewModelBase
         _ = Task.Run(async () => await this.GetHealth(forced).OnException(this.HandleException));
     }
 
-    public BomItem GetHealthBomItem(string designator)
+    public HealthBomItem GetHealthBomItem(string designator)
     {
         // While health data is loading, lookups return null and set a flag. GetHealth then
         // re-initialises the comparison once the items arrive.
@@ -752,7 +754,7 @@ public class RelatedBomManagerViewModel : ViewModelBase
         return this.HealthBomItems.FirstOrDefault(item => !item.IsAlternate && item.Designators.Contains(designator));
     }
 
-    public BomItem GetAlternativeHealthBomItem(string manufacturer, string partNumber)
+    public HealthBomItem GetAlternativeHealthBomItem(string manufacturer, string partNumber)
     {
         if (this.IsBusyHealth)
         {

@@ -3,10 +3,10 @@ using System.Windows.Input;
 using DevExpress.Mvvm;
 using System.Collections.Generic;
 
-using Melnotro.BOM.SupplyChain.Contracts;
 using Melnotro.Controls.Wpf;
 using Melnotro.Dxp.Classes.Utils;
 using Melnotro.SupplyChain.Views;
+using RiskLevel = Melnotro.SupplyChain.Views.SupplySolutionsView.RiskLevel;
 using Melnotro.ActiveBOM.Server.Common;
 using Melnotro.BOM.Contracts;
 

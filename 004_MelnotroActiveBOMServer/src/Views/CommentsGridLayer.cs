@@ -63,7 +63,7 @@ namespace Melnotro.ActiveBOM.Server.Views
 
             this.PlaceCommentCommand = new DelegateCommand(this.PlaceComment, this.GetPlaceCommentCommandState);
 
-            gridControl.View.AddHandler(ScrollViewer.ScrollChangedEvent, new ScrollChangedEventHandler(this.OnGridScrollChanged));
+            gridControl.View.AddHandler(System.Windows.Controls.ScrollViewer.ScrollChangedEvent, new ScrollChangedEventHandler(this.OnGridScrollChanged));
             gridControl.QueryCursor += this.OnGridQueryCursor;
             gridControl.ToolTipOpening += this.OnGridControlToolTipOpening;
             gridControl.View.ToolTipOpening += this.CommentsGridLayer_ToolTipOpening;

@@ -1,5 +1,6 @@
 // The assembly's resources: its Resources.resx is not in the tree. The cursors the grid behaviours
-// use (bold arrows, each at low and high DPI) are .cur files beside this one, embedded and read by name.
+// use (bold arrows, each at low and high DPI) and the add-comment cursor of part 004's comments layer are
+// .cur files beside this one, embedded and read by name.
 using System.IO;
 
 namespace Melnotro.BOM.Common.UI.Properties
@@ -10,6 +11,8 @@ namespace Melnotro.BOM.Common.UI.Properties
         internal static byte[] boldArrowVertHighDpi => Read(nameof(boldArrowVertHighDpi));
         internal static byte[] boldArrowToRightLowDpi => Read(nameof(boldArrowToRightLowDpi));
         internal static byte[] boldArrowToRightHighDpi => Read(nameof(boldArrowToRightHighDpi));
+        internal static byte[] addCommentLowDpi => Read(nameof(addCommentLowDpi));
+        internal static byte[] addCommentHighDpi => Read(nameof(addCommentHighDpi));
 
         private static byte[] Read(string name)
         {

@@ -40,5 +40,14 @@ namespace Melnotro.BOM.Common.UI.Utils
             foreach (var item in items)
                 Add(item);
         }
+
+        /// <summary>
+        /// Tells the views to read the items again (their values changed, not the items).
+        /// </summary>
+        public void RaiseChangedEvent()
+        {
+            OnCollectionChanged(new System.Collections.Specialized.NotifyCollectionChangedEventArgs(
+                System.Collections.Specialized.NotifyCollectionChangedAction.Reset));
+        }
     }
 }

@@ -36,6 +36,13 @@ namespace Melnotro.BOM.Catalog
         EndOfLife = EOL,
         // The states under the names the ActiveBOM (002) reads them by.
         UnknownLifecycleStatus = Unknown,
-        NotRecommendForNewDesigns = NRND
+        NotRecommendForNewDesigns = NRND,
+        // The states under the names the ActiveBOM server (004) reads them by.
+        NotRecommended = NRND,
+        Nrndfornew = NRND,
+        NotRecommdendedForNewDesign = NRND,
+        CriticalEol = EOL,
+        ObsoleteOrDead = Obsolete,
+        Nrd = 6
     }
 }

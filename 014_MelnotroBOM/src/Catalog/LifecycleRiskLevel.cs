@@ -8,6 +8,11 @@ namespace Melnotro.BOM.Catalog
         Unknown,
         NoRisk = 10,
         Medium = 20,
-        High = 30
+        High = 30,
+        // The ActiveBOM server's (004) names for the levels above, and the level of an obsolete part.
+        Normal = NoRisk,
+        Warning = Medium,
+        Error = High,
+        Obsolete = 40
     }
 }

@@ -28,5 +28,10 @@ namespace Melnotro.BOM.Catalog
         Catalog,
         [EnumMember(Value = "Server")]
         Server,
+        // The ActiveBOM server's (004) names: the program's own source, and a part choice with no
+        // supplier (sourced by the user).
+        MelnotroBuiltIn = Internal,
+        [EnumMember(Value = "Sourced")]
+        Sourced = 7,
     }
 }

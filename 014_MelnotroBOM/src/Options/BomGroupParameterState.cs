@@ -16,6 +16,10 @@ namespace Melnotro.BOM.Options
         On=CheckParameter,
         Off=IgnoreParameter,
         // The ActiveBOM's (002) name: components whose values differ stay in separate lines.
-        Separate=CheckParameter
+        Separate=CheckParameter,
+        // The ActiveBOM server's (004) names: a parameter that makes a line's category, or one
+        // left out of the grouping.
+        Category=CheckParameter,
+        Discarded=IgnoreParameter
     }
 }

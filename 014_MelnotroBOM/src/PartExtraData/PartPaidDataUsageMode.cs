@@ -11,6 +11,9 @@ namespace Melnotro.BOM.PartExtraData
         // The names the ActiveBOM (002) reads the modes under, and its mode that forbids paid data.
         FreeDataOnly = FreeOperations,
         Bypass = PaidOperations,
-        Forbid
+        Forbid,
+        // The ActiveBOM server's (004) names: paid data never, or when a check needs it.
+        Never = FreeOperations,
+        IfNeeded = PaidOperations
     }
 }

@@ -359,6 +359,11 @@ namespace Melnotro.BOM.Schema
 		/// </summary>
 		public const string RevisionGuid = "RevisionGUID";
 
+		// The ActiveBOM server's (004) names for the three above.
+		public const string VaultGUID = VaultGuid;
+		public const string ItemGUID = ItemGuid;
+		public const string RevisionGUID = RevisionGuid;
+
 		/// <summary>
 		/// Item ID parameter name.
 		/// </summary>

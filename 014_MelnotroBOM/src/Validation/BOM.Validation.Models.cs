@@ -40,6 +40,11 @@ namespace Melnotro.BOM.Validation
         // The output jobs' (020) names for a check turned off and for information.
         Disabled = Off,
         Infirmation = Info,
+        // The ActiveBOM server's (004) name for information, and the level a check it turns on
+        // reports at.
+        Information = Info,
+        [EnumMember(Value = "Report")]
+        Report = 7,
     }    
 
     public interface IBomCheck

@@ -30,7 +30,10 @@ namespace DXP
         // Another version's names that 038 reads: aliases of the kinds they name.
         Button1 = trButton1,
         Button2 = trButton2,
-        Button3 = trButton3
+        Button3 = trButton3,
+        // The ActiveBOM server's (004) names for the first and last command buttons.
+        CommandButton1 = trButton1,
+        CommandButton10 = trButton10
     }
 
     /// <summary>

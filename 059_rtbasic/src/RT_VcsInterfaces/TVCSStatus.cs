@@ -37,5 +37,7 @@ namespace RT_VcsInterfaces
         VCSStatus_OldRev = vcsOutOfDate,
         vcsStatusConflicted = vcsConflict,
         VCSStatus_NotControlled = vcsNone,
+        // The ActiveBOM server's (004) name: the file is in the repository (checked in).
+        VCS_IN_DB = vcsCheckedIn,
     }
 }

@@ -10,6 +10,9 @@ namespace Rt_EDMS
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IEDMS_ConnectivityMonitor
     {
+        /// <summary>Whether the server can be reached now.</summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool CheckConnectivity();
 
     }
 }

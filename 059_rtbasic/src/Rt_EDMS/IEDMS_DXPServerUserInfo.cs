@@ -36,5 +36,8 @@ namespace Rt_EDMS
         bool StrictFeatureAllowed([In, MarshalAs(UnmanagedType.BStr)] string argFeatureName);
         [return: MarshalAs(UnmanagedType.I1)]
         bool GetIsAdmin();
+        /// <summary>Whether the user is allowed the feature under its suffixed (edition) name.</summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool SuffixedFeatureAllowed([In, MarshalAs(UnmanagedType.BStr)] string argFeatureName);
     }
 }

@@ -50,6 +50,8 @@ namespace RT_BOM2
         IBomManagerOptions GetOptions();
         [return: MarshalAs(UnmanagedType.Interface)]
         IBomSchema GetSchema();
+        void UpdateSchema([MarshalAs(UnmanagedType.I1)] bool argDeferredUpdate);
+        void ExportSchemaEncoding([MarshalAs(UnmanagedType.BStr)] string argExporterName, [MarshalAs(UnmanagedType.BStr)] string argFileName, TBomExportEncoding argEncoding);
     }
 
     [ComVisible(true)]
@@ -58,6 +60,7 @@ namespace RT_BOM2
     {
         void SetAutoGroup([MarshalAs(UnmanagedType.I1)] bool value);
         void SetGroupOrder([MarshalAs(UnmanagedType.BStr)] string value);
+        void SetMultiVariant([MarshalAs(UnmanagedType.I1)] bool value);
     }
 
     [ComVisible(true)]

@@ -262,6 +262,8 @@ public enum TWorkspaceObjectId : int
         eWorkspaceObject_Document,
         eWorkspaceObject_Project,
         eWorkspaceDeviceSheetProject,
+        // The ActiveBOM server's (004) name for the free documents project.
+        WS_FREE_DOCUMENTS_PROJECT = eIdProjectFreeDocuments,
 	};
 /// <summary>
 /// Bounds of the enum, used for range checks and iteration over the ids.

@@ -1,10 +1,12 @@
-using Melnotro.ActiveBOM.Server.Common.TaskDialog;
+using static Melnotro.ActiveBOM.Server.Common.TaskDialog;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace Melnotro.ActiveBOM.Server.Dialogs.Core
 {
+    using Options = Melnotro.ActiveBOM.Server.Common.TaskDialog.Options;
+
     /// <summary>
     /// Test double: each dialog result comes from a delegate registered beforehand and used only
     /// once.

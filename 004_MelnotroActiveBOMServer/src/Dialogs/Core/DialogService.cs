@@ -1,7 +1,9 @@
-using Melnotro.ActiveBOM.Server.Common.TaskDialog;
+using static Melnotro.ActiveBOM.Server.Common.TaskDialog;
 
 namespace Melnotro.ActiveBOM.Server.Dialogs.Core
 {
+    using Options = Melnotro.ActiveBOM.Server.Common.TaskDialog.Options;
+
     /// <summary>
     /// Static access point that uses WPF dialogs unless another service has been substituted.
     /// </summary>

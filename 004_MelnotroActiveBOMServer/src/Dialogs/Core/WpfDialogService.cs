@@ -1,9 +1,11 @@
-using Melnotro.ActiveBOM.Server.Common.TaskDialog;
+using static Melnotro.ActiveBOM.Server.Common.TaskDialog;
 using Melnotro.BOM.Common.UI.Dialogs.Core;
 using System.Windows;
 
 namespace Melnotro.ActiveBOM.Server.Dialogs.Core
 {
+    using Options = Melnotro.ActiveBOM.Server.Common.TaskDialog.Options;
+
     public class WpfDialogService : IDialogService
     {
         public bool? ShowModalWindowFor(object viewModel)
@@ -19,7 +21,7 @@ namespace Melnotro.ActiveBOM.Server.Dialogs.Core
 
         public SelectionOption ShowTaskDialog(Options options)
         {
-            return Common.TaskDialog.TaskDialog.Show(options);
+            return Common.TaskDialog.Show(options);
         }
     }
 }

@@ -1,6 +1,7 @@
 using System.Collections.ObjectModel;
 
 using Melnotro.ActiveBOM.Server.Common;
+using Melnotro.GarneZa.Server.ViewModels.Checking;
 
 namespace Melnotro.ActiveBOM.Server.ViewModels.Checking;
 /// <summary>

@@ -129,7 +129,14 @@ namespace Melnotro.BOM.Export.Contracts.JsonCompare
         AddComponent,
         RemoveComponent,
         ChangeParameter,
-        None
+        None,
+        // The ActiveBOM server's (004) names for the kinds above.
+        Add = Added,
+        Delete = Removed,
+        Deleted = Removed,
+        Change = Updated,
+        Changed = Updated,
+        Modified = Updated
     }
 
     public enum RiskLevel

@@ -28,5 +28,9 @@ namespace Rt_Comments.Interfaces
         void ShowCommentThread(string argManagedProjectGUID, string argThreadId);
         ICommentThreadList GetDocumentCommentThreads(string managedProjectGuid, string documentUniqueId);
         void SetActivePopupPosition(int x, int y);
+        // Whether a managed project's comments are shown on its documents, and showing them on a
+        // document until it closes (004).
+        bool GetShowCommentsOnDocument(string managedProjectGuid);
+        void ShowCommentsOnDocumentTemporary(string managedProjectGuid, string documentUniqueId, string documentName);
     }
 }

@@ -34,7 +34,9 @@ namespace Rt_Comments.Interfaces
     eSmall = 6,
     eLine = 7,
     // A balloon: its commented area drawn as a filled ellipse.
-    TCK_Balloon = 8
+    TCK_Balloon = 8,
+    // The ActiveBOM server's (004) name for a thread on a graphical document's object.
+    CommentThread_Graphical = ctkObject
   }
 
   /// <summary>

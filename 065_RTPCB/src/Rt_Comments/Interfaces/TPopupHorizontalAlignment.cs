@@ -26,6 +26,9 @@ namespace Rt_Comments.Interfaces
   {
     phaLeft = 0,
     phaRight = 1,
+    // The ActiveBOM server's (004) names.
+    Left = phaLeft,
+    Right = phaRight,
   }
 
   /// <summary>

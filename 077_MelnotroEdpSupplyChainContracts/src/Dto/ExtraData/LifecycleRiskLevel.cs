@@ -12,5 +12,10 @@ public enum LifecycleRiskLevel
   High = 30,
   // The names another version gives the unknown and lowest levels.
   NA = Unknown,
-  Low = NoRisk
+  Low = NoRisk,
+  // The ActiveBOM server's (004) names for the levels above, and the level of an obsolete part.
+  Normal = NoRisk,
+  Warning = Medium,
+  Error = High,
+  Obsolete = 40
 }

@@ -74,6 +74,13 @@ namespace Melnotro.SupplyChain.Views.ViewModels.PartExtraData
             LifecyclesChanged?.Invoke(this, EventArgs.Empty);
         }
 
+        /// <summary>Takes the part's lifecycles as their providers already describe them.</summary>
+        public void SetLifecycles(IEnumerable<ProviderPartLifecycleInfo> lifecycles)
+        {
+            Lifecycles = (lifecycles ?? Enumerable.Empty<ProviderPartLifecycleInfo>()).ToList();
+            LifecyclesChanged?.Invoke(this, EventArgs.Empty);
+        }
+
         /// <summary>
         /// Reads the part's lifecycles from the part catalog (the component's revision names the
         /// component they are asked for).
@@ -115,6 +122,13 @@ namespace Melnotro.SupplyChain.Views.ViewModels.PartExtraData
             if (parameters.Count > 0)
             {
                 PartExtraParameterAdded?.Invoke(this, new ParametersAddedEventArgs(parameters));
+            }
+
+            foreach (var result in (results ?? Enumerable.Empty<PartExtraParameterValueResult>())
+                .Where(result => result?.Value?.DocumentReferences?.Count > 0 && (result.Part == null || Equals(result.Part, ManufacturerPartKey))))
+            {
+                PartExtraDocumentReferencesAdded?.Invoke(this,
+                    new DocumentReferencesAddedEventArgs(result.ParameterMetadata?.ProviderId, result.Value.DocumentReferences));
             }
         }
     }

@@ -11,4 +11,12 @@ public enum IssueLevel
   Warning,
   Information,
   Undefined,
+  // The ActiveBOM server's (004) names: an error the item's invalidity, information a notification,
+  // and a BOM or part with no issue.
+  Invalid = Error,
+  Notification = Information,
+  Valid = 4,
+  Ok = Valid,
+  Success = Valid,
+  None = Valid,
 }

@@ -26,6 +26,10 @@ namespace DevExpress.Mvvm.Native {
         public static IEnumerable<T> Yield<T>(this T item) {
             yield return item;
         }
+        /// <summary>An array of the one item.</summary>
+        public static T[] YieldToArray<T>(this T item) {
+            return new[] { item };
+        }
         /// <summary>Every item of the sequence and, depth first, every item below it.</summary>
         public static IEnumerable<T> Flatten<T>(this IEnumerable<T> source, Func<T, IEnumerable<T>> getItems) {
             var stack = new Stack<IEnumerator<T>>();

@@ -25,6 +25,8 @@ namespace DevExpress.Xpf.Grid {
         }
         public RowHandle RowHandle { get; }
         public object Row { get; }
+        /// <summary>Whether the row is shown (not filtered out, not under a collapsed node).</summary>
+        public bool IsRowVisible { get; set; } = true;
         /// <summary>The view that shows the row.</summary>
         public DataViewBase View { get; }
         /// <summary>The row data of an element inside a row, found through its DataContext; else null.</summary>

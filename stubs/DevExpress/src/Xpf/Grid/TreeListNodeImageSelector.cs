@@ -8,6 +8,8 @@ namespace DevExpress.Xpf.Grid {
             Node = node;
         }
         public TreeListNode Node { get; }
+        /// <summary>The node's depth (0 for a root node).</summary>
+        public int Level => Node.Level;
     }
 
     /// <summary>Picks the image a tree list shows in front of a node.</summary>

@@ -226,6 +226,14 @@ namespace DevExpress.Xpf.Grid {
 
         public void RefreshFocusedRow() { InvalidateVisual(); }
 
+        /// <summary>The width of the row indicator column (set; none shown when zero), and as laid out.</summary>
+        public double IndicatorWidth { get; set; }
+        public double ActualIndicatorWidth => IndicatorWidth;
+
+        /// <summary>The shown rows at the top level: one row data per visible row of the grid, in order.</summary>
+        public RowsContainer RootRowsContainer => new RowsContainer(DataControl == null ? new List<RowData>() :
+            Enumerable.Range(0, DataControl.VisibleRowCount).Select(h => new RowData(h, DataControl.GetRow(h), this)).ToList());
+
         /// <summary>The element a row is shown in, found among the view's visual children by its row data; else null.</summary>
         public FrameworkElement GetRowElementByRowHandle(int rowHandle) {
             return FindRowElement(this, rowHandle);

@@ -48,5 +48,14 @@ namespace DevExpress.Xpf.Core.Native {
             for(var parent = element is Visual ? VisualTreeHelper.GetParent(element) : null; parent != null; parent = parent is Visual ? VisualTreeHelper.GetParent(parent) : null)
                 yield return parent;
         }
+
+        /// <summary>The element's direct visual children, in order (none for an element that is no visual).</summary>
+        public static IEnumerable<DependencyObject> VisualChildren(this DependencyObject element) {
+            if(!(element is Visual || element is System.Windows.Media.Media3D.Visual3D))
+                yield break;
+            var count = VisualTreeHelper.GetChildrenCount(element);
+            for(var i = 0; i < count; i++)
+                yield return VisualTreeHelper.GetChild(element, i);
+        }
     }
 }

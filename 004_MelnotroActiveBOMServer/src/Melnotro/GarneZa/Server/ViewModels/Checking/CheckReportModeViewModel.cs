@@ -1,4 +1,4 @@
-using Melnotro.GarneZa.Validation;
+using Melnotro.ActiveBOM.Validation;
 using Melnotro.BOM.Validation;
 using DevExpress.Data;
 using System;
@@ -61,7 +61,7 @@ namespace Melnotro.GarneZa.Server.ViewModels.Checking
         public static IReadOnlyList<CheckReportModeViewModel> ReportNoReport { get; } =
             All.OfType<CheckReportModeViewModel>().Concat(new[] { NoReport }).ToList();
         
-        private CheckReportModeViewModel(Melnotro.GarneZa.Validation.BomCheckSettings settings, string displayText)
+        private CheckReportModeViewModel(Melnotro.ActiveBOM.Validation.BomCheckSettings settings, string displayText)
         {
             Settings = settings;
             DisplayText = displayText;

@@ -1,5 +1,6 @@
-using Melnotro.GarneZa.Server.Common;
-using Melnotro.GarneZa.Validation;
+using Melnotro.ActiveBOM.Server.Common;
+using Melnotro.ActiveBOM.Server.ViewModels.Checking;
+using Melnotro.ActiveBOM.Validation;
 using Melnotro.BOM;
 using Melnotro.BOM.Common.UI.Utils;
 using Melnotro.BOM.Validation;

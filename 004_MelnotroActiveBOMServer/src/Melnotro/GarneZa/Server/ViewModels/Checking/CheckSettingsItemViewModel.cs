@@ -1,5 +1,6 @@
-using Melnotro.GarneZa.Server.Common;
-using Melnotro.GarneZa.Validation;
+using Melnotro.ActiveBOM.Server.Common;
+using Melnotro.ActiveBOM.Server.ViewModels.Checking;
+using Melnotro.ActiveBOM.Validation;
 using Melnotro.BOM.PartExtraData;
 using Melnotro.BOM.Validation;
 using System;

@@ -1,5 +1,6 @@
-using Melnotro.GarneZa.Server.Common;
-using Melnotro.GarneZa.Validation;
+using Melnotro.ActiveBOM.Server.Common;
+using Melnotro.ActiveBOM.Server.ViewModels.Checking;
+using Melnotro.ActiveBOM.Validation;
 using Melnotro.BOM.Common.UI.Utils;
 using Melnotro.BOM.Validation;
 using Melnotro.Controls.Wpf;
@@ -18,7 +19,7 @@ namespace Melnotro.GarneZa.Server.ViewModels.Checking
     /// Edits its own copy of the BOM check settings. AssignFrom loads that copy and ApplyTo writes
     /// it back, so the caller's storage is untouched until ApplyTo.
     /// </summary>
-    public class CheckSettingsViewModel : Melnotro.GarneZa.Server.Common.ViewModelBase
+    public class CheckSettingsViewModel : Melnotro.ActiveBOM.Server.Common.ViewModelBase
     {
         private readonly IBomChecksProvider checksProvider;
 
