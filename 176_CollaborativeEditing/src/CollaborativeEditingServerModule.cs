@@ -50,10 +50,10 @@ namespace CollaborativeEditing
         private IMainViewModel mainViewModel;
         private CollaborativeEditingServerView serverView;
         /// <summary>
-        /// Read from the interface's GuidAttribute and compared against the braced GUID in a
-        /// notification's type.
+        /// The interface's GUID (its GuidAttribute where declared), compared against the braced GUID
+        /// in a notification's type.
         /// </summary>
-        private Guid pcbNotificationGuid = new Guid(((GuidAttribute)Attribute.GetCustomAttribute(typeof(IPCBNotification), typeof(GuidAttribute))).Value);
+        private Guid pcbNotificationGuid = typeof(IPCBNotification).GUID;
 
         public CollaborativeEditingServerModule()
             : base("CollaborativeEditing")
@@ -418,8 +418,8 @@ namespace CollaborativeEditing
                 }
 
                 var vcsStatus = lastRevisionInfo.GetVCSStatus();
-                if (!vcsStatus.ContainsValue(TVCSStatus.eVCSStatus_RemoteConflicting) &&
-                    !vcsStatus.ContainsValue(TVCSStatus.eVCSStatus_RemoteChanged))
+                if (!vcsStatus.ContainsValue(TVCSStatus.vcsConflict) &&
+                    !vcsStatus.ContainsValue(TVCSStatus.vcsOutOfDate))
                 {
                     continue;
                 }
@@ -615,7 +615,7 @@ namespace CollaborativeEditing
         private void HandleDocumentReverted(IVCSNotification notification)
         {
             // File names arrive as one newline-separated string.
-            var documents = notification?.GetFileNames()?.SplitString(Environment.NewLine);
+            var documents = notification?.GetFileNames()?.SplitString(System.Environment.NewLine);
             if (documents == null)
             {
                 return;

@@ -52,6 +52,21 @@ namespace Melnotro.Sdk.DxpAppServer
                 ("userName", filter.UserName), ("exact", filter.Exact), ("activationStatus", filter.ActivationStatus),
                 ("maxCount", maxCount)) ?? new IDSUsersResult();
 
+        /// <summary>
+        /// The users of the given accounts that match the filter, asked for off the caller's thread
+        /// (at most <paramref name="maxCount"/>; the order is the service's).
+        /// </summary>
+        public System.Threading.Tasks.Task<IDSServiceProxy.QueryUsersDetailsResponse> QueryUsersAsync(string[] accountIds, string fullName, string userName,
+            string email, string activationStatus, bool exact, int maxCount, string orderBy)
+        {
+            var filter = new IDSUserFilter
+            {
+                AccountId = accountIds == null || accountIds.Length == 0 ? null : string.Join(",", accountIds),
+                EMail = email, FullName = fullName, UserName = userName, Exact = exact, ActivationStatus = activationStatus,
+            };
+            return System.Threading.Tasks.Task.Run(() => new IDSServiceProxy.QueryUsersDetailsResponse { QueryResult = QueryUsersDetails(filter, maxCount) });
+        }
+
         public void Dispose()
         {
         }

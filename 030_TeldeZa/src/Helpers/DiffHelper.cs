@@ -447,7 +447,7 @@ namespace TeldeZa.Helpers
         /// recursive is passed straight to ExpandObjectDifferences. The list is expanded only when
         /// enumeration starts.
         /// </summary>
-        public static IEnumerable<ICMP_ObjectDifference> EnumerateObjectDifferences(this ICMP_ObjectDifference difference, bool addThis, bool recursive, Func<ICMP_ObjectDifference, bool> predicate = null)
+        public static IEnumerable<ICMP_ObjectDifference> EnumerateObjectDifferences(this ICMP_ObjectDifference difference, bool addThis = false, bool recursive = false, Func<ICMP_ObjectDifference, bool> predicate = null)
         {
             if (addThis)
                 if (predicate == null || predicate(difference))

@@ -1691,7 +1691,7 @@ namespace TeldeZa.Helpers
         /// Ids of zero or less are not valid layers and give false before any V7 layer is built;
         /// the multi-layer counts as electrical.
         /// </summary>
-        public static bool IsElectricalLayer(int layerId)
+        public static bool IsElectricalLayer(this int layerId)
         {
             if (layerId <= 0)
             {
@@ -1702,7 +1702,7 @@ namespace TeldeZa.Helpers
             return v7_layer.IsElectricalLayer() || v7_layer.IsMultiLayer();
         }
 
-        public static bool IsSilkScreenLayer(int layerId)
+        public static bool IsSilkScreenLayer(this int layerId)
         {
             if (layerId <= 0)
             {
@@ -1712,7 +1712,7 @@ namespace TeldeZa.Helpers
             return new PCB.V7_Layer() { ID = (uint)layerId }.IsOverlayLayer();
         }
 
-        public static bool IsMechanicalLayer(int layerId)
+        public static bool IsMechanicalLayer(this int layerId)
         {
             if (layerId <= 0)
             {
@@ -1722,7 +1722,7 @@ namespace TeldeZa.Helpers
             return new PCB.V7_Layer() { ID = (uint)layerId }.IsMechanicalLayer();
         }
 
-        public static bool IsSolderMaskLayer(int layerId)
+        public static bool IsSolderMaskLayer(this int layerId)
         {
             if (layerId <= 0)
             {
@@ -1732,7 +1732,7 @@ namespace TeldeZa.Helpers
             return new PCB.V7_Layer() { ID = (uint)layerId }.IsSolderMaskLayer();
         }
 
-        public static bool IsPasteMaskLayer(int layerId)
+        public static bool IsPasteMaskLayer(this int layerId)
         {
             if (layerId <= 0)
             {

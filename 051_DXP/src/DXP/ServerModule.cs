@@ -126,6 +126,11 @@ namespace DXP
                 views.Add(view);
         }
 
+        protected void RemoveServerView(IServerView view)
+        {
+            views.Remove(view);
+        }
+
         /// <summary>The host hands the module's handler what it hands the module.</summary>
         void INotificationHandler.HandleNotification(INotification argNotification) => ReceiveNotification(argNotification);
 

@@ -17,5 +17,8 @@ namespace RT_VcsInterfaces
         bool SetIsMerged([In, MarshalAs(UnmanagedType.BStr)] string argFullPath, [In, MarshalAs(UnmanagedType.BStr)] string argMergedRevision);
         void SetConflictResolverCallback([In, MarshalAs(UnmanagedType.Interface)] IVCSResolveConflictCallback argConflictResolver);
         int ResolveLocalConflicts([In, MarshalAs(UnmanagedType.Interface)] RT_VCSFileNames.IVcsFileNames argFileNames);
+        /// <summary>The files of the project in local conflict.</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        RT_VCSFileNames.IVcsFileNames GetLocalConflicts();
     }
 }

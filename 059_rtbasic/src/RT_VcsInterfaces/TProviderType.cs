@@ -22,5 +22,6 @@ namespace RT_VcsInterfaces
         LIB_OCTOPART_UI,
         PROVIDER_FILESARCHIVE,
         PROVIDER_ALTIA,
+        Unknown,
     }
 }

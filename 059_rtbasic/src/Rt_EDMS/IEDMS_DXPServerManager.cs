@@ -65,5 +65,8 @@ namespace Rt_EDMS
         string GetCachedSetting([In, MarshalAs(UnmanagedType.BStr)] string argName);
         /// <summary>Shows the host's sign-in dialog for the server at the address (empty: the last one used).</summary>
         void LoginWithUI([In, MarshalAs(UnmanagedType.BStr)] string argServerUrl);
+        /// <summary>The manager of who uses which document (conflict prevention checks).</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IEDMS_InUseManager GetInUseManager();
     }
 }

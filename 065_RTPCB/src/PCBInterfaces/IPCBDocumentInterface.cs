@@ -11,5 +11,8 @@ namespace PCBInterfaces
     {
         [return: MarshalAs(UnmanagedType.Interface)]
         IPCB_Board2 GetIBoard();
+        /// <summary>The document's file name (full path).</summary>
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetDocumentName();
     }
 }

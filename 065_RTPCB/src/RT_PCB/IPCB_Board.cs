@@ -238,5 +238,9 @@ namespace RT_PCB
         void SetState_XCursor(int argValue);
 
         void SetState_YCursor(int argValue);
+
+        /// <summary>Whether the board's view shows it in 3D.</summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_ViewConfigIs3D();
     }
 }

@@ -56,5 +56,12 @@ namespace RT_PCB
 
         [return: MarshalAs(UnmanagedType.I1)]
         bool GetState_ViewportVisible();
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_IsViewport();
+
+        int GetState_XLocation();
+
+        int GetState_YLocation();
     }
 }

@@ -14,11 +14,12 @@ namespace RT_PCB
         hsPlus,
         hsMinus,
         hsO,
-        hsLocked
+        hsLocked,
+        eHatch50Percent
     }
     public static class TMaterialHatchStyleConsts
     {
         public const TMaterialHatchStyle First = TMaterialHatchStyle.hsNone;
-        public const TMaterialHatchStyle Last = TMaterialHatchStyle.hsLocked;
+        public const TMaterialHatchStyle Last = TMaterialHatchStyle.eHatch50Percent;
     }
 }

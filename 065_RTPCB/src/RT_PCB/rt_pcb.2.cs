@@ -908,12 +908,13 @@ namespace RT_PCB
         gtCutout = 1,
         gtKeepout = 2,
         gtLayerMarks = 3,
+        gtOverlay = 4,
     }
 
     public static class TGeometryTypeConsts
     {
         public const TGeometryType First = TGeometryType.gtSolid;
-        public const TGeometryType Last = TGeometryType.gtLayerMarks;
+        public const TGeometryType Last = TGeometryType.gtOverlay;
     }
 
     public enum TGlossEffort : byte

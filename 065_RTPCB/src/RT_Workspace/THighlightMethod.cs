@@ -19,11 +19,12 @@ public enum THighlightMethod
     eHighlightMethod_Solid = 11,
     eHighlightMethod_Shadow = 12,
     eHighlightMethod_HollowOut = 13,
-    eHighlight_Mask = 14
+    eHighlight_Mask = 14,
+    hmHatch = 15
 }
 
 public static class THighlightMethodConsts
 {
     public const THighlightMethod First = THighlightMethod.eHighlight_Filter;
-    public const THighlightMethod Last = THighlightMethod.eHighlight_Mask;
+    public const THighlightMethod Last = THighlightMethod.hmHatch;
 }

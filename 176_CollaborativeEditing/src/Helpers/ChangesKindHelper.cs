@@ -17,9 +17,9 @@ namespace CollaborativeEditing.Helpers
         /// </summary>
         public static ChangesKind MapChangesKind(TCMP_ChangesKind changesKind) => changesKind switch
         {
-            TCMP_ChangesKind.eCMP_ItemAdded => ChangesKind.Added,
-            TCMP_ChangesKind.eCMP_ItemRemoved => ChangesKind.Removed,
-            TCMP_ChangesKind.eCMP_ItemModified => ChangesKind.Modified,
+            TCMP_ChangesKind.Added => ChangesKind.Added,
+            TCMP_ChangesKind.Removed => ChangesKind.Removed,
+            TCMP_ChangesKind.Updated => ChangesKind.Modified,
             _ => ChangesKind.NotUpdated,
         };
 
@@ -35,7 +35,7 @@ namespace CollaborativeEditing.Helpers
                     return false;
                 }
 
-                if (metadata.RegionKind == TRegionKind.eCutoutForPolygonPour)
+                if (metadata.RegionKind == TRegionKind.eRegionKind_Cutout)
                 {
                     return true;
                 }
@@ -107,7 +107,7 @@ namespace CollaborativeEditing.Helpers
                         return true;
                     }
 
-                    return metadata.RegionKind == TRegionKind.eCopperRegion;
+                    return metadata.RegionKind == TRegionKind.eRegionKind_Copper;
 
                 case "Track":
                 case "Arc":

@@ -276,7 +276,7 @@ public static class ObjectNameHelper
     /// </summary>
     public static string GetDescription(this ClearanceLayerKey layerKey)
     {
-        if (layerKey.LayerType == TGapByLayerLayerEnum.TGapByLayer_LayerId)
+        if (layerKey.LayerType == TGapByLayerLayerEnum.eSpecificLayer)
         {
             TV7_Layer v7layer = new TV7_Layer
             {
@@ -293,7 +293,7 @@ public static class ObjectNameHelper
                 return Resources.Resources.ViewModel_AllLayers;
             }
         }
-        else if (layerKey.LayerType == TGapByLayerLayerEnum.TGapByLayer_Outer)
+        else if (layerKey.LayerType == TGapByLayerLayerEnum.eOuterLayers)
         {
             return Resources.Resources.ViewModel_OuterLayers;
         }
@@ -307,15 +307,15 @@ public static class ObjectNameHelper
     {
         switch (type)
         {
-            case TMatrixItemType.eClMatrixRule_ObjectAny:
+            case TMatrixItemType.mtNone:
                 return Resources.Resources.ViewModel_MatrixTypeAll;
-            case TMatrixItemType.eClMatrixRule_ObjectNet:
+            case TMatrixItemType.mtNet:
                 return Resources.Resources.ViewModel_MatrixTypeNet;
-            case TMatrixItemType.eClMatrixRule_ObjectNetClass:
+            case TMatrixItemType.mtNetClass:
                 return Resources.Resources.ViewModel_MatrixTypeNetClass;
-            case TMatrixItemType.eClMatrixRule_ObjectDiffPair:
+            case TMatrixItemType.mtDiffPair:
                 return Resources.Resources.ViewModel_MatrixTypeDiffPair;
-            case TMatrixItemType.eClMatrixRule_ObjectDiffPairClass:
+            case TMatrixItemType.mtDiffPairClass:
                 return Resources.Resources.ViewModel_MatrixTypeDiffPairClass;
             default:
                 return string.Empty;
@@ -328,7 +328,7 @@ public static class ObjectNameHelper
     /// </summary>
     public static string GetMatrixItemTypeToStringWithDelimiter(TMatrixItemType type)
     {
-        if (type == TMatrixItemType.eClMatrixRule_ObjectAny)
+        if (type == TMatrixItemType.mtNone)
         {
             return string.Empty;
         }

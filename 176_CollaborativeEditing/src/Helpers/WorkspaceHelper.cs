@@ -2,6 +2,7 @@ using TeldeZa.Helpers;
 using Melnotro.Dxp.Classes;
 using Melnotro.Dxp.Classes.Utils;
 using CollaborativeEditing.Interfaces.VCS;
+using CollaborativeEditing.Interfaces;
 using CollaborativeEditing.Interfaces.Workspace;
 using CollaborativeEditing.Models.VCS;
 using CollaborativeEditing.Resources;
@@ -25,6 +26,7 @@ using System.IO;
 using System.Linq;
 using System.StateManagement;
 using System.Text;
+using GlobalVars = DXP.GlobalVars;
 
 namespace CollaborativeEditing.Helpers;
 
@@ -192,7 +194,7 @@ public static class WorkspaceHelper
         // ConvertToManagedObject.
         StringBuilder buffer = new StringBuilder();
         (GlobalVars.Client as RT_ClientServerInterface.IProcessLauncher)?.SendMessage(
-            connectionType == WorkspaceConnectionType.Enterprise ? new StringBuilder("WorkspaceManager:MakeAvailableOnline") : new StringBuilder("WorkspaceManager:ConvertToManagedObject"),
+            connectionType == WorkspaceConnectionType.Afs ? new StringBuilder("WorkspaceManager:MakeAvailableOnline") : new StringBuilder("WorkspaceManager:ConvertToManagedObject"),
             buffer, 
             buffer.Length,
             null);
@@ -453,7 +455,7 @@ public static class WorkspaceHelper
 
     public static bool IsMergedLocally(string filePath)
     {
-        return GetVcsStatus(filePath).Contains(TVCSStatus.vsChangedLocally);
+        return GetVcsStatus(filePath).Contains(TVCSStatus.vcsModified);
     }
 
     public static bool IsLocalConflict(string filePath)
@@ -636,7 +638,7 @@ public static class WorkspaceHelper
 
         // Every message is added with the "none" error level. This level picks both the level
         // string and the icon.
-        TErrorLevel errorLevel = TErrorLevel.elNone;
+        TErrorLevel errorLevel = TErrorLevel.eErrorLevelNoReport;
         // The file name shown against each message is the active view's document. It is null when
         // no view is open.
         string fileName = Path.GetFileName(GetCurrentDocument()?.GetFileName());
@@ -653,13 +655,13 @@ public static class WorkspaceHelper
             foreach (string msg in messages)
             {
                 manager.AddMessage(
-                    Consts.cErrorLevelStrings[errorLevel],
+                    RT_ClientServerInterface.Consts.cErrorLevelStrings[errorLevel],
                     msg,
                     Resources.Resources.CollaborativeEditing_Title,
                     fileName,
                     null,
                     null,
-                    Consts.cImageIndex_ErrorLevels[errorLevel],
+                    RT_ClientServerInterface.Consts.cImageIndex_ErrorLevels[errorLevel],
                     false,
                     null,
                     null);

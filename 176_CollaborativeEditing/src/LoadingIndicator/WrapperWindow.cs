@@ -16,7 +16,7 @@ namespace CollaborativeEditing.LoadingIndicator
 	/// Borderless, transparent, topmost child of the main window that keeps itself centred over it
 	/// as it moves.
 	/// </summary>
-	public class WrapperWindow : Window
+	public class WrapperWindow : System.Windows.Window
 	{
 		private const int MainWindowBorderWidth = 8;
 		/// <summary>

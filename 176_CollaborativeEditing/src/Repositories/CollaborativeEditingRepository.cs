@@ -16,6 +16,7 @@ using Melnotro.Dxp.Interfaces;
 using Melnotro.Sdk.DxpAppServer;
 using CollaborativeEditing.Enums;
 using CollaborativeEditing.Helpers;
+using ProjectInfo = CollaborativeEditing.Models.Workspace.ProjectInfo;
 using CollaborativeEditing.Interfaces;
 using CollaborativeEditing.Interfaces.Compare;
 using CollaborativeEditing.Interfaces.Overlay;
@@ -397,7 +398,7 @@ namespace CollaborativeEditing.Repositories
             {
                 // Remote comparison is supported only for projects stored with the A365 provider.
                 // Any other provider returns null without an error.
-                if (WorkspaceHelper.GetProjectProviderType(projectInfo) != TProviderType.ProviderType_A365)
+                if (WorkspaceHelper.GetProjectProviderType(projectInfo) != TProviderType.ptCloudVCS)
                 {
                     return null;
                 }
@@ -1216,7 +1217,7 @@ namespace CollaborativeEditing.Repositories
             var currentSingleLayerMode = viewConfiguration?.GetState_SingleLayerMode();
             // A null view configuration counts as single-layer mode, but the guard below skips it,
             // so the overlay is updated only when a configuration exists and its mode has changed.
-            var showOnlyCurrentLayer = currentSingleLayerMode != TSingleLayerMode.eSingleLayerMode_AllLayersGrayed;
+            var showOnlyCurrentLayer = currentSingleLayerMode != TSingleLayerMode.eGrayScaleOtherLayers;
             if (viewConfiguration != null && showOnlyCurrentLayer != isSingleLayerMode)
             {
                 isSingleLayerMode = showOnlyCurrentLayer;

@@ -407,7 +407,7 @@ public class StretchingTreeView : TreeView
         }
 
         // Clicks on the expander toggle return no item, so expanding never changes the selection.
-        if (dependencyObject is ToggleButton)
+        if (dependencyObject is System.Windows.Controls.Primitives.ToggleButton)
         {
             return null;
         }

@@ -46,7 +46,7 @@ public class StretchingTreeViewItem : System.Windows.Controls.TreeViewItem
 
         if (VisualChildrenCount > 0)
         {
-            if (GetVisualChild(0) is Grid grid)
+            if (GetVisualChild(0) is System.Windows.Controls.Grid grid)
             {
                 // With the three-column item template, the trailing column is dropped and the
                 // header column becomes star-sized, so the row fills the panel width. When Loaded

@@ -15,6 +15,7 @@ namespace CollaborativeEditing.Interfaces.Workspace
     {
         Cloud,
         Afs,
-        Custom
+        Custom,
+        Undefined
     }
 }

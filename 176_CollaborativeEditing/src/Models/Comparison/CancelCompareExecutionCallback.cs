@@ -23,7 +23,7 @@ namespace CollaborativeEditing.Models.Comparison
         {
             // Pumps pending window messages so the UI can repaint and a cancel click can set
             // CancelExecution while the comparison blocks this thread.
-            WinApiHelper.ProcessMessages(WinApiHelper.ProcessMessagesFilter.Any);
+            WinApiHelper.ProcessMessages(WinApiHelper.ProcessMessagesFilter.NoFilter);
 
             // Read after pumping so a cancel requested during that pump reaches the comparer on
             // this same report.

@@ -183,7 +183,7 @@ namespace CollaborativeEditing.Models.Overlay;
 
                 foreach (var obj in objectDifference.EnumerateObjectDifferences())
                 {
-                    if (ignorNotChanged && obj.GetChangesKind() == TCMP_ChangesKind.cmp_ChangeKind_NotChanged)
+                    if (ignorNotChanged && obj.GetChangesKind() == TCMP_ChangesKind.NotChanged)
                         continue;
 
                     var key = GetOverlayKey(obj, state, true);
@@ -367,22 +367,22 @@ namespace CollaborativeEditing.Models.Overlay;
             // lookup, so their graphics share groups with those layers.
             switch (gtype)
             {
-                case RT_PCB.TGeometryLayerType.ePadBottom:
+                case RT_PCB.TGeometryLayerType.rltTopSolder:
                     layer.ID = V7_Layer.V6ToV7(RT_PCB.TV6_Layer.eTopSolder).ID;
                     break;
-                case RT_PCB.TGeometryLayerType.ePadTop:
+                case RT_PCB.TGeometryLayerType.rltBottomSolder:
                     layer.ID = V7_Layer.V6ToV7(RT_PCB.TV6_Layer.eBottomSolder).ID;
                     break;
-                case RT_PCB.TGeometryLayerType.ePersistentInternalPlane1:
+                case RT_PCB.TGeometryLayerType.rltTopOverlay:
                     layer.ID = V7_Layer.V6ToV7(RT_PCB.TV6_Layer.eTopOverlay).ID;
                     break;
-                case RT_PCB.TGeometryLayerType.ePersistentInternalPlane2:
+                case RT_PCB.TGeometryLayerType.rltBottomOverlay:
                     layer.ID = V7_Layer.V6ToV7(RT_PCB.TV6_Layer.eBottomOverlay).ID;
                     break;
-                case RT_PCB.TGeometryLayerType.ePersistentInternalPlane3:
+                case RT_PCB.TGeometryLayerType.rltTopPaste:
                     layer.ID = V7_Layer.V6ToV7(RT_PCB.TV6_Layer.eTopPaste).ID;
                     break;
-                case RT_PCB.TGeometryLayerType.ePersistentInternalPlane4:
+                case RT_PCB.TGeometryLayerType.rltBottomPaste:
                     layer.ID = V7_Layer.V6ToV7(RT_PCB.TV6_Layer.eBottomPaste).ID;
                     break;
 
@@ -666,12 +666,12 @@ namespace CollaborativeEditing.Models.Overlay;
             uint color = uint.MaxValue;
             RT_PCB.TMaterialHatchStyle hatch = RT_PCB.TMaterialHatchStyle.eHatch50Percent;
             GetGraphicsParamsForObjDiff(objectDifference, mineObjFinder, ref mineObj, ref color, ref hatch);
-            GetGraphicsParamsForObjDiff(objectDifference, changeKind == TCMP_ChangesKind.cmp_ChangeKind_Inserted? mineObjFinder : theirsObjFinder, ref theirsObj, ref color, ref hatch);
+            GetGraphicsParamsForObjDiff(objectDifference, changeKind == TCMP_ChangesKind.Added? mineObjFinder : theirsObjFinder, ref theirsObj, ref color, ref hatch);
 
             // Hover graphics are drawn without hatching.
             if (graphics_override != null)
             {
-                hatch = RT_PCB.TMaterialHatchStyle.eNoHatch;
+                hatch = RT_PCB.TMaterialHatchStyle.hsNone;
             }
 
             // Local and remote versions are added under separate keys, each only once.
@@ -688,7 +688,7 @@ namespace CollaborativeEditing.Models.Overlay;
 
         private void AddChangedPrimToGraphicalOverlay(RT_PCB.IPCB_GeometryMaker geometryMaker, RT_PCB.IPCB_Primitive prim, RT_Comparison.Interfaces.TCMP_ChangesKind changeKind, uint color, RT_PCB.TMaterialHatchStyle hatch, bool isConnectionPart, bool fillPolygons, OverlayState state, IAdapter_GraphicalObject_Group graphics_override)
         {
-            RT_PCB.TMaterialHatchStyle hatchFiller = RT_PCB.TMaterialHatchStyle.eNoHatch;
+            RT_PCB.TMaterialHatchStyle hatchFiller = RT_PCB.TMaterialHatchStyle.hsNone;
 
             // Strokes all outlines and arcs unhatched (hatchFiller stays eNoHatch); only the
             // polygon fills take the caller's hatch. Keepout primitives read keepout geometry,
@@ -743,7 +743,7 @@ namespace CollaborativeEditing.Models.Overlay;
                     {
                         RT_PCB.IPCB_Region region = prim as RT_PCB.IPCB_Region;
 
-                        if (region?.GetState_Kind() == RT_PCB.TRegionKind.eRegionKind_PolygonCutout)
+                        if (region?.GetState_Kind() == RT_PCB.TRegionKind.eRegionKind_Cutout)
                         {
                             AddChangedPolygonCutoutToGraphicalOverlay(graphics, region, color);
                             continue;
@@ -871,7 +871,7 @@ namespace CollaborativeEditing.Models.Overlay;
                         p.x = (int)x1;
                         p.y = (int)y1;
 
-                        graphics.AddLine(p0, p, LineWidth, color, RT_PCB.TMaterialHatchStyle.eNoHatch);
+                        graphics.AddLine(p0, p, LineWidth, color, RT_PCB.TMaterialHatchStyle.hsNone);
                     }
                 }
             }
@@ -943,7 +943,7 @@ namespace CollaborativeEditing.Models.Overlay;
                 p1.x = contour.GetState_PointX(i);
                 p1.y = contour.GetState_PointY(i);
 
-                graphics.AddLine(p0, p1, LineWidth, color, RT_PCB.TMaterialHatchStyle.eNoHatch);
+                graphics.AddLine(p0, p1, LineWidth, color, RT_PCB.TMaterialHatchStyle.hsNone);
 
                 p0 = p1;
             }

@@ -417,7 +417,7 @@ namespace CollaborativeEditing.ViewModels.MergeAndCompare
 
                 await RestoreConflictPreventionDialog(oldConflictPreventValue);
 
-                WorkspaceHelper.FillMessagePanel(errorMessages, suppressNotification: true);
+                WorkspaceHelper.FillMessagePanel(errorMessages, showMessagePanel: false);
                 AnalyticsMonitor.TrackFeatureStop("PCB.CollaborativeEditing", "Merge");
             }
         }
@@ -454,7 +454,7 @@ namespace CollaborativeEditing.ViewModels.MergeAndCompare
 
             // Refresh compares again in the same direction the panel offers. Force is set so the
             // earlier result is not reused.
-            var mode = ShowSaveToServerButton ? CompareMode.Local : CompareMode.Remote;
+            var mode = ShowSaveToServerButton ? CompareMode.Local : CompareMode.Latest;
             parentViewModel.MoveToState(ViewKind.ReadyToCompare, new CompareStateParameters(mode, true));
             IsRefreshAvailable = false;
         }

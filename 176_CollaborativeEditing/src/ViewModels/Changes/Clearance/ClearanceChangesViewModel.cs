@@ -25,7 +25,7 @@ public class ClearanceChangesViewModel : BaseChangeViewModel
 
 
     public ClearanceChangesViewModel(ICMP_ObjectDifference diff) :
-        base(Resources.ViewModel_Clearances, ViewModelKind.Clearance)
+        base(Resources.Resources.ViewModel_Clearances, ViewModelKind.Clearance)
     {
         this.diff = diff;
         PopulatePropertyChange();
@@ -57,7 +57,7 @@ public class ClearanceChangesViewModel : BaseChangeViewModel
                 
                 // Rules that did not change, are hidden under this diff, or carry no clearance
                 // matrix metadata add nothing to the tree.
-                if (changesKind == TCMP_ChangesKind.TCMP_ChangesKind_NotUpdated ||
+                if (changesKind == TCMP_ChangesKind.NotChanged ||
                     ObjectNameHelper.IsChildObjectHidden(diff, ruleDiff) ||
                     !ruleDiff.GetClearanceMatrixMetadata(out var metadata))
                 {
@@ -95,7 +95,7 @@ public class ClearanceChangesViewModel : BaseChangeViewModel
 
                 // An added rule has no old values, so all its property values become differences;
                 // otherwise only the simple property differences are read.
-                var propertyDiffs = changesKind == TCMP_ChangesKind.TCMP_ChangesKind_Added
+                var propertyDiffs = changesKind == TCMP_ChangesKind.Added
                     ? ruleDiff.EnumeratePropertyValues().ConvertToPropertyDifferences().ToList()
                     : ruleDiff.EnumerateSimplePropertyDifferences().ToList();
 

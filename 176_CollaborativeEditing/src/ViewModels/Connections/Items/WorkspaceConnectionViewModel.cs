@@ -9,7 +9,7 @@ namespace CollaborativeEditing.ViewModels.Connections.Items;
 /// <summary>
 /// One workspace entry in the list; the connection info may be null.
 /// </summary>
-public class WorkspaceConnectionViewModel : ViewModelBase
+public class WorkspaceConnectionViewModel : NotifyPropertyChangedBase
 {
     private readonly IRepository repository;
 
