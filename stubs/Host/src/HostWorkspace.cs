@@ -28,6 +28,8 @@ namespace Host
                 ["DM_FocusedProject"] = a => project,
                 ["DM_OpenProject"] = a => CreateProject(Path.GetFullPath((String)a[0]), output),
                 ["DM_GenerateUniqueID"] = a => $"HOST{++uniqueIds:D4}",
+                // The workspace keeps no documents of its own: a path names none (176's Compare).
+                ["DM_GetDocumentFromPath"] = a => null,
                 ["DM_AddOutputLine"] = a =>
                 {
                     output.WriteLine($"Host: output {a[0]}");
