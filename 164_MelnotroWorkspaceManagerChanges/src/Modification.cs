@@ -1,6 +1,5 @@
 using System;
 using Melnotro.WorkspaceManager.Core;
-using DXP.IO;
 using RT_PCB;
 using RT_Workspace;
 

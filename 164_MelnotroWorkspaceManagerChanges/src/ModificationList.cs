@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using DXP;
-using DXP.Utils;
+using static DXP.Utils;
 using RT_Workspace;
 
 namespace Melnotro.WorkspaceManager.Changes

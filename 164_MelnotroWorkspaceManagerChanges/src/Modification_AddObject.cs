@@ -1,5 +1,4 @@
 using DMObjectInteraction.Interfaces;
-using RT_DocumentEditorExtended;
 using RT_Workspace;
 using RT_SystemDesign.ECO;
 using Melnotro.WorkspaceManager.Core;

@@ -1,7 +1,6 @@
 using DMObjectInteraction.Interfaces;
 using RT_Workspace;
 
-using RT_WorkspaceExtensions;
 using Melnotro.WorkspaceManager.Core;
 
 namespace Melnotro.WorkspaceManager.Changes

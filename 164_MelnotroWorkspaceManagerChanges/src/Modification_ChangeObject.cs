@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Melnotro.Dxp.Classes.Common;
-using Melnotro.Dxp.Interfaces.Kernel;
 using Melnotro.WorkspaceManager.Core;
-using Changes.Classes;
-using Changes.Interface.Classes;
 using Changes.Interfaces;
 using DXP;
 using EDP;

@@ -1,14 +1,14 @@
 using System;
 using System.Runtime.InteropServices;
-using rt_basic;
-using RT_Workspace;
+
 namespace Changes.Interfaces
 {
     /// <summary>
-    /// Host interface IChangeManager2. No file of the tree calls a member on it.
+    /// The change manager's newer interface; no file calls a member of its own.
     /// </summary>
-    [ComVisible(true), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface IChangeManager2
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IChangeManager2 : RT_Workspace.IChangeManager
     {
     }
 }
