@@ -6,6 +6,7 @@ using RT_Workspace;
 using RT_ClientServerInterface;
 
 using Melnotro.WorkspaceManager.Core;
+using Utils = DXP.Utils;
 
 namespace Melnotro.WorkspaceManager.Changes
 {
@@ -23,25 +24,25 @@ namespace Melnotro.WorkspaceManager.Changes
             try
             {
                 if (aModification.GetEnabled() &&
-                    aModification.ECO_Action(TECO_Mode.ecoMode_Prepare))
+                    aModification.ECO_Action(TECO_Mode.eECO_CheckSupportForAction))
                 {
                     Int32 count1 = messagesManager.MessagesCount();
-                    if (aModification.ECO_Action(TECO_Mode.ecoMode_Validate))
+                    if (aModification.ECO_Action(TECO_Mode.eECO_ValidateAction))
                     {
-                        aModification.SetStatus(TModificationStatus.ecoStatusValidationPassed);
-                        if (aModification.ECO_Action(TECO_Mode.ecoMode_Execute))
+                        aModification.SetStatus(TModificationStatus.eStatusPassedVerification);
+                        if (aModification.ECO_Action(TECO_Mode.eECO_PerformAction))
                         {
-                            aModification.SetStatus(TModificationStatus.ecoStatusExecutionPassed);
+                            aModification.SetStatus(TModificationStatus.eStatusPassedExecution);
                         }
                         else
                         {
-                            aModification.SetStatus(TModificationStatus.ecoStatusExecutionFailed);
+                            aModification.SetStatus(TModificationStatus.eStatusFailedExecution);
                             ioResult = false;
                         }
                     }
                     else
                     {
-                        aModification.SetStatus(TModificationStatus.ecoStatusValidationFailed);
+                        aModification.SetStatus(TModificationStatus.eStatusFailedVerification);
                         ioResult = false;
                     }
 
@@ -163,7 +164,7 @@ namespace Melnotro.WorkspaceManager.Changes
 
         private Boolean ProjectHasCompilationErrors(IProject aProject)
         {
-            return aProject != null && aProject.ContainsViolationsGreaterThanOrEqualToLevel(TErrorLevel.ecErrorLevel_Error);
+            return aProject != null && aProject.ContainsViolationsGreaterThanOrEqualToLevel(TErrorLevel.eErrorLevelError);
         }
 
         /// <summary>
@@ -189,12 +190,12 @@ namespace Melnotro.WorkspaceManager.Changes
                     if (!modification.GetEnabled())
                         continue;
 
-                    if (modification.GetStatus() == TModificationStatus.ecoStatusExecutionFailed
-                        || modification.GetStatus() == TModificationStatus.ecoStatusValidationFailed
+                    if (modification.GetStatus() == TModificationStatus.eStatusFailedExecution
+                        || modification.GetStatus() == TModificationStatus.eStatusFailedVerification
                         || !onlyIncludeErrors)
                     {
-                        if (modification.GetStatus() == TModificationStatus.ecoStatusExecutionFailed
-                            || modification.GetStatus() == TModificationStatus.ecoStatusValidationFailed)
+                        if (modification.GetStatus() == TModificationStatus.eStatusFailedExecution
+                            || modification.GetStatus() == TModificationStatus.eStatusFailedVerification)
                         {
                             strings.Add(
                                 GetProjectDescription() + Delimiter 

@@ -14,6 +14,10 @@ using Changes.Interfaces;
 using Melnotro.Dxp.Classes;
 
 using Melnotro.WorkspaceManager.Core;
+using Utils = DXP.Utils;
+using RtUtils = DXP.RtUtils;
+using RtEdmsUtils = Melnotro.WorkspaceManager.Core.RtEdmsUtils;
+using ReportUtils = Melnotro.WorkspaceManager.Core.ReportUtils;
 
 namespace Melnotro.WorkspaceManager.Changes
 {
@@ -281,7 +285,8 @@ namespace Melnotro.WorkspaceManager.Changes
             BeginChanges();
             try
             {
-                using (new ContinuousCompilationSuspendGuard())
+                using (new ContinuousCompilationSuspendGuard(project1?.DM_ProjectFullPath(), true))
+                using (new ContinuousCompilationSuspendGuard(project2?.DM_ProjectFullPath(), true))
                 {
                     IWSM_ChangeManagementDialog changeMgmtForm = ChangeManagementForm();
                     changeMgmtForm.SetState_AllControls();
@@ -322,7 +327,8 @@ namespace Melnotro.WorkspaceManager.Changes
             BeginChanges();
             try
             {
-                using (new ContinuousCompilationSuspendGuard())
+                using (new ContinuousCompilationSuspendGuard(project1?.DM_ProjectFullPath(), true))
+                using (new ContinuousCompilationSuspendGuard(project2?.DM_ProjectFullPath(), true))
                 {
                     if (argIsSilent)
                     {
@@ -387,7 +393,8 @@ namespace Melnotro.WorkspaceManager.Changes
         {
             Boolean function_result = false;
 
-            using (new ContinuousCompilationSuspendGuard())
+            using (new ContinuousCompilationSuspendGuard(project1?.DM_ProjectFullPath(), true))
+            using (new ContinuousCompilationSuspendGuard(project2?.DM_ProjectFullPath(), true))
             {
                 DocumentsComparer documentsComparer = new DocumentsComparer();
 
@@ -469,7 +476,7 @@ namespace Melnotro.WorkspaceManager.Changes
                                 // Without design reuse 2, removals generated for multi-channel
                                 // reuse blocks run before the add-component modifications
                                 // themselves.
-                                if (modificationKind == TModificationKind.ecoAddComponent &&
+                                if (modificationKind == TModificationKind.eModification_AddComponent &&
                                         !RtEdmsUtils.IsDesignReuse2Enabled)
                                 {
                                     //hanlding multi-channel generation for add component
@@ -699,18 +706,18 @@ namespace Melnotro.WorkspaceManager.Changes
                 IDXPMessagesManager messagesManager1 = DXP.GlobalVars.DXPWorkSpace.DM_MessagesManager();
 
                 if (modification1.GetEnabled() &&
-                    modification1.GetStatus() != TModificationStatus.ecoStatusExecutionPassed &&
-                    modification1.ECO_Action(TECO_Mode.ecoMode_Prepare))
+                    modification1.GetStatus() != TModificationStatus.eStatusPassedExecution &&
+                    modification1.ECO_Action(TECO_Mode.eECO_CheckSupportForAction))
                 {
                     Int32 messagesCount1 = messagesManager1.MessagesCount();
 
-                    if (modification1.ECO_Action(TECO_Mode.ecoMode_Validate))
+                    if (modification1.ECO_Action(TECO_Mode.eECO_ValidateAction))
                     {
-                        modification1.SetStatus(TModificationStatus.ecoStatusValidationPassed);
+                        modification1.SetStatus(TModificationStatus.eStatusPassedVerification);
                     }
                     else
                     {
-                        modification1.SetStatus(TModificationStatus.ecoStatusValidationFailed);
+                        modification1.SetStatus(TModificationStatus.eStatusFailedVerification);
                         result = false;
                     }
 
@@ -779,8 +786,8 @@ namespace Melnotro.WorkspaceManager.Changes
             Int32 result = 0;
             foreach (IModification modification in this.Modifications.ModificationsByKind(argModificationKind))
             {
-                if (modification.GetStatus() == TModificationStatus.ecoStatusExecutionFailed
-                    || modification.GetStatus() == TModificationStatus.ecoStatusValidationFailed)
+                if (modification.GetStatus() == TModificationStatus.eStatusFailedExecution
+                    || modification.GetStatus() == TModificationStatus.eStatusFailedVerification)
                 {
                     result++;
                 }
@@ -815,7 +822,7 @@ namespace Melnotro.WorkspaceManager.Changes
                 IProject modificationOwnerProject = ChangeManagerUtils.GetOwnerProject(aModification);
                 return modificationOwnerProject == null ||
                        modificationOwnerProject.GetModificationLevel(aModification.GetModificationKind())
-                       == TModificationLevel.mlProject;
+                       == TModificationLevel.eModificationLevel_On;
             }
 
             if (IsModificationValidForProject())
@@ -840,7 +847,7 @@ namespace Melnotro.WorkspaceManager.Changes
             }
 
             DXP.GlobalVars.Client.BroadcastNotification(
-                new DocumentNotification((Int32)TNotificationKind.neBeginBatchDocumentDataChange, projectServerDocument)
+                new DocumentNotification(RT_ClientServerInterface.Consts.cDocumentECO_Begin, projectServerDocument)
             );
         }
 
@@ -860,7 +867,7 @@ namespace Melnotro.WorkspaceManager.Changes
             }
 
             DXP.GlobalVars.Client.BroadcastNotification(
-                new DocumentNotification((Int32)TNotificationKind.neEndBatchDocumentDataChange, projectServerDocument)
+                new DocumentNotification(RT_ClientServerInterface.Consts.cDocumentECO_End, projectServerDocument)
             );
         }
 
@@ -933,7 +940,7 @@ namespace Melnotro.WorkspaceManager.Changes
                     // Prepare is run here as a filter, so modifications that fail to prepare add
                     // nothing to the cache.
                     if (modification != null && modification.GetEnabled() && modification.ECO_Action(
-                            TECO_Mode.ecoMode_Prepare))
+                            TECO_Mode.eECO_CheckSupportForAction))
                     {
                         IDMObject referenceObject = null;
                         if (modification is Modification_AddObject)

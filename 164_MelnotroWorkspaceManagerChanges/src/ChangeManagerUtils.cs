@@ -28,167 +28,167 @@ namespace Melnotro.WorkspaceManager.Changes
         /// </summary>
         public static readonly TModificationKind[] ModificationOrder =
     {
-            TModificationKind.eModificationKind_DissolveReuseBlocks,
-            TModificationKind.eModificationKind_AddReuseBlocks,
-            TModificationKind.eModificationKind_RemovePinsFromNets,
+            TModificationKind.eModification_ReuseBlockDissolved,
+            TModificationKind.eModification_AddReuseBlock,
+            TModificationKind.eModification_RemoveNode,
             TModificationKind.eModificationKind_ChangeConfigurableFootprint,
-            TModificationKind.eModificationKind_RemoveStructureClassMembers,
-            TModificationKind.eModificationKind_RemoveComponentClassMembers,
-            TModificationKind.eModificationKind_RemoveNetClassMembers,
-            TModificationKind.eModificationKind_RemoveChannelClassMembers,
-            TModificationKind.eModificationKind_RemoveRules,
-            TModificationKind.eModificationKind_RemoveNets,
-            TModificationKind.eModificationKind_RemoveComponents,
-            TModificationKind.eModificationKind_UpdateReuseBlocksRevisions,
-            TModificationKind.eModificationKind_RemoveReuseBlocks,
-            TModificationKind.eModificationKind_ChangeComponentDesignItemID,
-            TModificationKind.eModificationKind_ChangeFootprint,
-            TModificationKind.eModificationKind_ChangeComment,
-            TModificationKind.eModificationKind_ChangeDesignator,
-            TModificationKind.eModificationKind_ChangeDescription,
-            TModificationKind.eModificationKind_ChangeLibraries,
-            TModificationKind.eModificationKind_ChangeComponentType,
-            TModificationKind.eModificationKind_ChangeVaultGUID,
-            TModificationKind.eModificationKind_ChangeItemGUID,
-            TModificationKind.eModificationKind_ChangeRevisionGUID,
+            TModificationKind.eModification_RemoveClusterClassMember,
+            TModificationKind.eModification_RemoveComponentClassMember,
+            TModificationKind.eModification_RemoveNetClassMember,
+            TModificationKind.eModification_RemoveChannelClassMember,
+            TModificationKind.eModification_RemoveRule,
+            TModificationKind.eModification_RemoveNet,
+            TModificationKind.eModification_RemoveComponent,
+            TModificationKind.eModification_ReuseBlockItemRevisionId,
+            TModificationKind.eModification_RemoveReuseBlock,
+            TModificationKind.eModification_ChangeComponentLibRef,
+            TModificationKind.eModification_ChangeComponentFootPrint,
+            TModificationKind.eModification_ChangeComponentComment,
+            TModificationKind.eModification_ChangeComponentDesignator,
+            TModificationKind.eModification_ChangeComponentDescription,
+            TModificationKind.eModification_ChangeComponentLibrary,
+            TModificationKind.eModification_ChangeComponentKind,
+            TModificationKind.eModification_ChangeComponentVaultGUID,
+            TModificationKind.eModification_ChangeComponentItemGUID,
+            TModificationKind.eModification_ChangeComponentRevisionGUID,
             TModificationKind.eModificationKind_ChangeSystemParameter,
-            TModificationKind.eModificationKind_ChangePartParameters,
-            TModificationKind.eModificationKind_AnnotateComponent,
-            TModificationKind.eModificationKind_AddComponent,
-            TModificationKind.eModificationKind_AddPinsToNets,
-            TModificationKind.eModificationKind_AddNoConnects,
-            TModificationKind.eModificationKind_ChangeNetname,
-            TModificationKind.eModificationKind_ChangeNetColors,
-            TModificationKind.eModificationKind_AddNet,
-            TModificationKind.eModificationKind_RemoveNoConnects,
-            TModificationKind.eModificationKind_RemoveStructureClasses,
-            TModificationKind.eModificationKind_RemoveComponentClasses,
-            TModificationKind.eModificationKind_RemoveNetClasses,
-            TModificationKind.eModificationKind_RemoveDifferentialPairs,
-            TModificationKind.eModificationKind_RemoveChannelClasses,
-            TModificationKind.eModificationKind_ChangeComponentClassName,
-            TModificationKind.eModificationKind_ChangeNetClassName,
-            TModificationKind.eModificationKind_ChangeDifferentialPairPositiveNet,
-            TModificationKind.eModificationKind_ChangeDifferentialPairNegativeNet,
-            TModificationKind.eModificationKind_ChangeChannelClassName,
-            TModificationKind.eModificationKind_ChangeStructureClassName,
-            TModificationKind.eModificationKind_AddComponentClass,
-            TModificationKind.eModificationKind_AddNetClass,
-            TModificationKind.eModificationKind_AddDifferentialPair,
-            TModificationKind.eModificationKind_AddChannelClass,
-            TModificationKind.eModificationKind_AddStructureClass,
-            TModificationKind.eModificationKind_AddComponentClassMembers,
-            TModificationKind.eModificationKind_AddNetClassMembers,
-            TModificationKind.eModificationKind_AddChannelClassMembers,
-            TModificationKind.eModificationKind_AddStructureClassMembers,
-            TModificationKind.eModificationKind_RemoveRooms,
-            TModificationKind.eModificationKind_ChangeRooms,
-            TModificationKind.eModificationKind_AddRooms,
-            TModificationKind.eModificationKind_AddRules,
-            TModificationKind.eModificationKind_ChangeRules,
-            TModificationKind.eModificationKind_RemovePorts,
-            TModificationKind.eModificationKind_ChangePortName,
-            TModificationKind.eModificationKind_AddPorts,
-            TModificationKind.eModificationKind_RemoveParameter,
-            TModificationKind.eModificationKind_ChangeParameterValue,
-            TModificationKind.eModificationKind_ChangeParameterName,
-            TModificationKind.eModificationKind_ChangeParameterType,
-            TModificationKind.eModificationKind_RemoveConstraintGroup,
-            TModificationKind.eModificationKind_AddConstraintGroup,
-            TModificationKind.eModificationKind_AddParameter,
+            TModificationKind.eModification_ChangeComponentParameters,
+            TModificationKind.eModification_AnnotateComponent,
+            TModificationKind.eModification_AddComponent,
+            TModificationKind.eModification_AddNode,
+            TModificationKind.eModification_AddNoConnect,
+            TModificationKind.eModification_ChangeNetName,
+            TModificationKind.eModification_ChangeNetColor,
+            TModificationKind.eModification_AddNet,
+            TModificationKind.eModification_RemoveNoConnect,
+            TModificationKind.eModification_RemoveClusterClass,
+            TModificationKind.eModification_RemoveComponentClass,
+            TModificationKind.eModification_RemoveNetClass,
+            TModificationKind.eModification_RemoveDifferentialPair,
+            TModificationKind.eModification_RemoveChannelClass,
+            TModificationKind.eModification_ChangeComponentClassName,
+            TModificationKind.eModification_ChangeNetClassName,
+            TModificationKind.eModification_ChangeDifferentialPairPositiveNetName,
+            TModificationKind.eModification_ChangeDifferentialPairNegativeNetName,
+            TModificationKind.eModification_ChangeChannelClassName,
+            TModificationKind.eModification_ChangeClassClusterClassName,
+            TModificationKind.eModification_AddComponentClass,
+            TModificationKind.eModification_AddNetClass,
+            TModificationKind.eModification_AddDifferentialPair,
+            TModificationKind.eModification_AddChannelClass,
+            TModificationKind.eModification_AddClusterClass,
+            TModificationKind.eModification_AddComponentClassMember,
+            TModificationKind.eModification_AddNetClassMember,
+            TModificationKind.eModification_AddChannelClassMember,
+            TModificationKind.eModification_AddClusterClassMember,
+            TModificationKind.eModification_RemoveRoom,
+            TModificationKind.eModification_ChangeRoom,
+            TModificationKind.eModification_AddRoom,
+            TModificationKind.eModification_AddRule,
+            TModificationKind.eModification_ChangeRule,
+            TModificationKind.eModification_RemovePort,
+            TModificationKind.eModification_ChangePortName,
+            TModificationKind.eModification_AddPort,
+            TModificationKind.eModification_RemoveParameter,
+            TModificationKind.eModification_ChangeParameterValue,
+            TModificationKind.eModification_ChangeParameterName,
+            TModificationKind.eModification_ChangeParameterType,
+            TModificationKind.eModification_RemoveConstraintGroup,
+            TModificationKind.eModification_AddConstraintGroup,
+            TModificationKind.eModification_AddParameter,
             TModificationKind.eModificationKind_ReplacePart,
             TModificationKind.eModificationKind_ReplaceManagedSheet,
-            TModificationKind.eModificationKind_UpdatePartSymbol,
-            TModificationKind.eModificationKind_UpdateModelValue,
-            TModificationKind.eModificationKind_AddModel,
-            TModificationKind.eModificationKind_RemoveModel,
-            TModificationKind.eModificationKind_UpdateCurrentModel,
+            TModificationKind.eModification_UpdatePartSymbol,
+            TModificationKind.eModification_UpdateImplementationValues,
+            TModificationKind.eModification_AddImplementation,
+            TModificationKind.eModification_RemoveImplementation,
+            TModificationKind.eModification_UpdateCurrentImplementation,
             TModificationKind.eModificationKind_MovePinsToDifferentNets,
-            TModificationKind.eModificationKind_RenamePinsInParts,
-            TModificationKind.eModificationKind_ChangePinElectrical,
-            TModificationKind.eModificationKind_ChangePortElectrical,
-            TModificationKind.eModificationKind_ChangePinSwapId,
-            TModificationKind.eModificationKind_ChangePinOrPkgLength,
+            TModificationKind.eModification_ChangePinName,
+            TModificationKind.eModification_ChangePinElectrical,
+            TModificationKind.eModification_ChangePortElectrical,
+            TModificationKind.eModification_ChangePinSwapId_Pin,
+            TModificationKind.eModification_ChangePinPackageLength,
             TModificationKind.eModificationKind_SwapPinsAndParts,
             TModificationKind.eModificationKind_UpdatePartMappings,
-            TModificationKind.eModificationKind_ChangePhysicalFootprints,
-            TModificationKind.eModificationKind_ChangeFootprintParameters,
-            TModificationKind.eModificationKind_ChangeSubPartID,
+            TModificationKind.eModification_ChangePhysicalFootPrint,
+            TModificationKind.eModification_ChangeFootprintParameters,
+            TModificationKind.eModification_ChangeSubPartID,
             TModificationKind.eModificationKind_ChangePartDesignItemID,
-            TModificationKind.eModificationKind_AnnotatePhysicalComponent,
-            TModificationKind.eModificationKind_ChangeNoErcDirective,
-            TModificationKind.eModificationKind_RemoveFunctionalBlock,
-            TModificationKind.eModificationKind_RemoveDiagramPin,
-            TModificationKind.eModificationKind_RemoveMBAEmbeddedDocuments,
-            TModificationKind.eModificationKind_AddFunctionalBlock,
-            TModificationKind.eModificationKind_AddDiagramPin,
-            TModificationKind.eModificationKind_AddMBAEmbeddedDocuments,
-            TModificationKind.eModificationKind_UpdateFunctionalBlockProperties,
-            TModificationKind.eModificationKind_UpdateDiagramPinProperties,
-            TModificationKind.eModificationKind_ChangeMBAEmbeddedDocuments,
-            TModificationKind.eModificationKind_RemoveMultiBoardModules,
-            TModificationKind.eModificationKind_RemoveMultiBoardModuleConnector,
-            TModificationKind.eModificationKind_RemoveMultiBoardSchematicConnection,
-            TModificationKind.eModificationKind_AddMultiBoardModules,
-            TModificationKind.eModificationKind_AddMultiBoardModuleConnector,
-            TModificationKind.eModificationKind_AddMultiBoardSchematicConnection,
-            TModificationKind.eModificationKind_ChangeMultiBoardModules_LoadFromDifferentLocation,
-            TModificationKind.eModificationKind_ChangeMultiBoardModules,
+            TModificationKind.eModification_AnnotatePhysicalComponent,
+            TModificationKind.eModification_ChangeNoERC,
+            TModificationKind.eModification_RemoveFunctionalBlock,
+            TModificationKind.eModification_RemoveDiagramPin,
+            TModificationKind.eModification_RemoveMBAEmbeddedDocument,
+            TModificationKind.eModification_AddFunctionalBlock,
+            TModificationKind.eModification_AddDiagramPin,
+            TModificationKind.eModification_AddMBAEmbeddedDocument,
+            TModificationKind.eModification_ChangeFunctionalBlock,
+            TModificationKind.eModification_ChangeDiagramPin,
+            TModificationKind.eModification_ChangeMBAEmbeddedDocument,
+            TModificationKind.eModification_RemoveSystemDesignModule,
+            TModificationKind.eModification_RemoveSystemDesignModuleConnector,
+            TModificationKind.eModification_RemoveSystemDesignConnection,
+            TModificationKind.eModification_AddSystemDesignModule,
+            TModificationKind.eModification_AddSystemDesignModuleConnector,
+            TModificationKind.eModification_AddSystemDesignConnection,
+            TModificationKind.eModification_ChangeSystemDesignModuleFileName,
+            TModificationKind.eModification_ChangeSystemDesignModuleProperties,
             TModificationKind.eModificationKind_UpdateMultiBoardModules,
-            TModificationKind.eModificationKind_ChangeMultiBoardModuleConnector,
-            TModificationKind.eModificationKind_ChangeMultiBoardSchematicConnection,
-            TModificationKind.eModificationKind_ChangeMultiBoardPhysicalConnection,
-            TModificationKind.eModificationKind_AddMultiBoardPhysicalConnection,
-            TModificationKind.eModificationKind_RemoveMultiBoardPhysicalConnection,
-            TModificationKind.eModificationKind_RemovePins,
-            TModificationKind.eModificationKind_AddPins,
-            TModificationKind.eModificationKind_ChangePins,
-            TModificationKind.eModificationKind_SwapPins,
-            TModificationKind.eModificationKind_RemoveMultiBoardPinsFromNets,
-            TModificationKind.eModificationKind_ChangeMultiBoardNetName,
-            TModificationKind.eModificationKind_AddMultiBoardPinsToNets,
-            TModificationKind.eModificationKind_RemoveDifferentialPairClass,
-            TModificationKind.eModificationKind_AddDifferentialPairClass,
-            TModificationKind.eModificationKind_ChangeDifferentialPairClassName,
-            TModificationKind.eModificationKind_RemoveDifferentialPairClassMember,
-            TModificationKind.eModificationKind_AddDifferentialPairClassMember,
-            TModificationKind.eModificationKind_ChangeComponentLocation,
-            TModificationKind.eModificationKind_ChangePropagationDelays,
-            TModificationKind.eModificationKind_ChangeSimulationModelValue,
-            TModificationKind.eModificationKind_ChangeClearancesMatrixes,
+            TModificationKind.eModification_ChangeSystemDesignModuleConnector,
+            TModificationKind.eModification_ChangeSystemDesignConnection,
+            TModificationKind.eModification_ChangeSystemDesignPhysicalConnection,
+            TModificationKind.eModification_AddSystemDesignPhysicalConnection,
+            TModificationKind.eModification_RemoveSystemDesignPhysicalConnection,
+            TModificationKind.eModification_RemovePin,
+            TModificationKind.eModification_AddPin,
+            TModificationKind.eModification_ChangePin,
+            TModificationKind.eModification_SwapPin,
+            TModificationKind.eModification_RemoveSystemDesignPinFromNet,
+            TModificationKind.eModification_ChangeSystemDesignPinNetName,
+            TModificationKind.eModification_AddSystemDesignPinToNet,
+            TModificationKind.eModification_DifferentialPairClassRemove,
+            TModificationKind.eModification_DifferentialPairClassAdd,
+            TModificationKind.eModification_DifferentialPairClassChangeName,
+            TModificationKind.eModification_DifferentialPairClassMemberRemove,
+            TModificationKind.eModification_DifferentialPairClassMemberAdd,
+            TModificationKind.eModification_ChangeComponentLocation,
+            TModificationKind.eModification_ChangePinPropagationDelay,
+            TModificationKind.eModification_ChangeComponentSimulationModel,
+            TModificationKind.eModification_ClearancesMatrix,
             TModificationKind.eModificationKind_RemoveXSignals,
             TModificationKind.eModificationKind_ChangeXSignalName,
             TModificationKind.eModificationKind_AddXSignals,
-            TModificationKind.eModificationKind_RemoveXPrimitivesFromXSignal,
-            TModificationKind.eModificationKind_AddXPrimitivesToXSignals,
-            TModificationKind.eModificationKind_RemoveXSignalClass,
-            TModificationKind.eModificationKind_ChangeXSignalClassName,
-            TModificationKind.eModificationKind_AddXSignalClass,
-            TModificationKind.eModificationKind_AnnotateHarnessWire,
-            TModificationKind.eModificationKind_AnnotateHarnessCable,
-            TModificationKind.eModificationKind_AnnotateHarnessSplice,
-            TModificationKind.eModificationKind_AnnotateHarnessNoConnect,
-            TModificationKind.eModificationKind_AnnotateHarnessConnectionPoint,
-            TModificationKind.eModificationKind_AnnotateHarnessLayoutLabel,
-            TModificationKind.eModificationKind_AnnotateHarnessLayoutCovering,
-            TModificationKind.eModificationKind_AnnotateHarnessShield,
-            TModificationKind.eModificationKind_AnnotateHarnessTwist,
-            TModificationKind.eModificationKind_RemoveXNets,
-            TModificationKind.eModificationKind_ChangeNetsName,
-            TModificationKind.eModificationKind_AddNets,
-            TModificationKind.eModificationKind_RemoveNetClass,
-            TModificationKind.eModificationKind_ChangeXNetClassName,
-            TModificationKind.eModificationKind_AddXNetClass,
-            TModificationKind.eModificationKind_RemoveXSignalClassMember,
-            TModificationKind.eModificationKind_AddXSignalClassMember,
-            TModificationKind.eModificationKind_RemoveXNetMember,
-            TModificationKind.eModificationKind_AddXNetMember,
-            TModificationKind.eModificationKind_RemoveXNetClassMember,
-            TModificationKind.eModificationKind_AddXNetClassMember,
-            TModificationKind.eModificationKind_ChangePinFunctions,
-            TModificationKind.eModificationKind_AddConstraintManagerData,
-            TModificationKind.eModificationKind_ChangeConstraintManagerData,
-            TModificationKind.eModificationKind_RemoveConstraintManagerData,
+            TModificationKind.eModification_RemovePrimitive,
+            TModificationKind.eModification_AddPrimitive,
+            TModificationKind.eModification_RemovexSignalClass,
+            TModificationKind.eModification_ChangexSignalClassName,
+            TModificationKind.eModification_AddxSignalClass,
+            TModificationKind.eModification_AnnotateHarnessWire,
+            TModificationKind.eModification_AnnotateHarnessCable,
+            TModificationKind.eModification_AnnotateHarnessSplice,
+            TModificationKind.eModification_AnnotateHarnessNoConnect,
+            TModificationKind.eModification_AnnotateHarnessConnectionPoint,
+            TModificationKind.eModification_AnnotateHarnessLayoutLabel,
+            TModificationKind.eModification_AnnotateHarnessLayoutCovering,
+            TModificationKind.eModification_AnnotateHarnessShield,
+            TModificationKind.eModification_AnnotateHarnessTwist,
+            TModificationKind.eModification_RemovexNet,
+            TModificationKind.eModification_ChangexNetName,
+            TModificationKind.eModification_AddxNet,
+            TModificationKind.eModification_RemovexNetClass,
+            TModificationKind.eModification_ChangexNetClassName,
+            TModificationKind.eModification_AddxNetClass,
+            TModificationKind.eModification_RemovexSignalClassMember,
+            TModificationKind.eModification_AddxSignalClassMember,
+            TModificationKind.eModification_RemovexNetMember,
+            TModificationKind.eModification_AddxNetMember,
+            TModificationKind.eModification_RemovexNetClassMember,
+            TModificationKind.eModification_AddxNetClassMember,
+            TModificationKind.eModification_PinFunctions,
+            TModificationKind.eModification_AddConstraintManagerData,
+            TModificationKind.eModification_ChangeConstraintManagerData,
+            TModificationKind.eModification_RemoveConstraintManagerData,
             TModificationKind.eModificationKind_AddPartForCreateDesignItemMode,
             TModificationKind.eModificationKind_ChangeReferenceDesignator,
             TModificationKind.eModificationKind_ChangeComponentDesignator,
@@ -213,282 +213,282 @@ namespace Melnotro.WorkspaceManager.Changes
         {
             switch (aModificationKind)
             {
-                case TModificationKind.eModificationKind_AddComponent:
+                case TModificationKind.eModification_AddComponent:
                     return "Add Components";
-                case TModificationKind.eModificationKind_RemoveComponents:
+                case TModificationKind.eModification_RemoveComponent:
                     return "Remove Components";
-                case TModificationKind.eModificationKind_AddNet:
+                case TModificationKind.eModification_AddNet:
                     return "Add Nets";
-                case TModificationKind.eModificationKind_RemoveNets:
+                case TModificationKind.eModification_RemoveNet:
                     return "Remove Nets";
-                case TModificationKind.eModificationKind_AddNoConnects:		// sch
+                case TModificationKind.eModification_AddNoConnect:		// sch
                     return "Add No Connects";
-                case TModificationKind.eModificationKind_RemoveNoConnects:
+                case TModificationKind.eModification_RemoveNoConnect:
                     return "Remove No Connects";
-                case TModificationKind.eModificationKind_AddPinsToNets:
+                case TModificationKind.eModification_AddNode:
                     return "Add Pins To Nets";
-                case TModificationKind.eModificationKind_RemovePinsFromNets:
+                case TModificationKind.eModification_RemoveNode:
                     return "Remove Pins From Nets";
-                case TModificationKind.eModificationKind_AddComponentClass:
+                case TModificationKind.eModification_AddComponentClass:
                     return "Add Component Classes";
-                case TModificationKind.eModificationKind_RemoveComponentClasses:
+                case TModificationKind.eModification_RemoveComponentClass:
                     return "Remove Component Classes";
-                case TModificationKind.eModificationKind_AddNetClass:
+                case TModificationKind.eModification_AddNetClass:
                     return "Add Net Classes";
-                case TModificationKind.eModificationKind_RemoveNetClasses:
+                case TModificationKind.eModification_RemoveNetClass:
                     return "Remove Net Classes";
-                case TModificationKind.eModificationKind_AddDifferentialPair:
+                case TModificationKind.eModification_AddDifferentialPair:
                     return "Add Differential Pair";
-                case TModificationKind.eModificationKind_RemoveDifferentialPairs:
+                case TModificationKind.eModification_RemoveDifferentialPair:
                     return "Remove Differential Pair";
-                case TModificationKind.eModificationKind_AddChannelClass:
+                case TModificationKind.eModification_AddChannelClass:
                     return "Add Channel Classes";
-                case TModificationKind.eModificationKind_RemoveChannelClasses:
+                case TModificationKind.eModification_RemoveChannelClass:
                     return "Remove Channel Classes";
-                case TModificationKind.eModificationKind_AddComponentClassMembers:
+                case TModificationKind.eModification_AddComponentClassMember:
                     return "Add Component Class Members";
                 // Labels returned here are plain display text; reordering the cases has no effect
                 // on processing order, which is set only by ModificationOrder.
-                case TModificationKind.eModificationKind_RemoveComponentClassMembers:		// internal first MUST change the blocks over to the OCs
+                case TModificationKind.eModification_RemoveComponentClassMember:		// internal first MUST change the blocks over to the OCs
                     return "Remove Component Class Members";
-                case TModificationKind.eModificationKind_AddNetClassMembers:
+                case TModificationKind.eModification_AddNetClassMember:
                     return "Add Net Class Members";
-                case TModificationKind.eModificationKind_RemoveNetClassMembers:           // PR6147686
+                case TModificationKind.eModification_RemoveNetClassMember:           // PR6147686
                     return "Remove Net Class Members";
-                case TModificationKind.eModificationKind_AddChannelClassMembers:
+                case TModificationKind.eModification_AddChannelClassMember:
                     return "Add Channel Class Members";
-                case TModificationKind.eModificationKind_RemoveChannelClassMembers:       // PR6147686
+                case TModificationKind.eModification_RemoveChannelClassMember:       // PR6147686
                     return "Remove Channel Class Members";
-                case TModificationKind.eModificationKind_AddRules:
+                case TModificationKind.eModification_AddRule:
                     return "Add Rules";
-                case TModificationKind.eModificationKind_RemoveRules:
+                case TModificationKind.eModification_RemoveRule:
                     return "Remove Rules";
-                case TModificationKind.eModificationKind_AddRooms:
+                case TModificationKind.eModification_AddRoom:
                     return "Add Rooms";
-                case TModificationKind.eModificationKind_RemoveRooms:		// sch
+                case TModificationKind.eModification_RemoveRoom:		// sch
                     return "Remove Rooms";
-                case TModificationKind.eModificationKind_ChangeDesignator:
+                case TModificationKind.eModification_ChangeComponentDesignator:
                     return "Change Component Designators";
-                case TModificationKind.eModificationKind_AnnotateComponent:
+                case TModificationKind.eModification_AnnotateComponent:
                     return "Annotate Component";
-                case TModificationKind.eModificationKind_ChangeFootprint:
+                case TModificationKind.eModification_ChangeComponentFootPrint:
                     return "Change Component Footprints";
-                case TModificationKind.eModificationKind_ChangeComment:
+                case TModificationKind.eModification_ChangeComponentComment:
                     return "Change Component Comments";
-                case TModificationKind.eModificationKind_ChangeDescription:
+                case TModificationKind.eModification_ChangeComponentDescription:
                     return "Change Component Descriptions";
-                case TModificationKind.eModificationKind_ChangeLibraries:
+                case TModificationKind.eModification_ChangeComponentLibrary:
                     return "Change Component Libraries";
-                case TModificationKind.eModificationKind_ChangeComponentType:
+                case TModificationKind.eModification_ChangeComponentKind:
                     return "Change Component Type";
-                case TModificationKind.eModificationKind_ChangeVaultGUID:
+                case TModificationKind.eModification_ChangeComponentVaultGUID:
                     return "Change Component Vault GUID";
-                case TModificationKind.eModificationKind_ChangeItemGUID:
+                case TModificationKind.eModification_ChangeComponentItemGUID:
                     return "Change Component Item GUID";
-                case TModificationKind.eModificationKind_ChangeRevisionGUID:
+                case TModificationKind.eModification_ChangeComponentRevisionGUID:
                     return "Change Component Revision GUID";
-                case TModificationKind.eModificationKind_ChangeNetname:
+                case TModificationKind.eModification_ChangeNetName:
                     return "Change Net Names";
-                case TModificationKind.eModificationKind_ChangeNetColors:	// sch
+                case TModificationKind.eModification_ChangeNetColor:	// sch
                     return "Change Net Colors";
-                case TModificationKind.eModificationKind_ChangeChannelClassName:
+                case TModificationKind.eModification_ChangeChannelClassName:
                     return "Change Channel Class Names";
-                case TModificationKind.eModificationKind_ChangeComponentClassName:
+                case TModificationKind.eModification_ChangeComponentClassName:
                     return "Change Component Class Names";
-                case TModificationKind.eModificationKind_ChangeNetClassName:
+                case TModificationKind.eModification_ChangeNetClassName:
                     return "Change Net Class Names";
-                case TModificationKind.eModificationKind_ChangeDifferentialPairPositiveNet:
+                case TModificationKind.eModification_ChangeDifferentialPairPositiveNetName:
                     return "Change Differential Pair Positive Net Name";
-                case TModificationKind.eModificationKind_ChangeDifferentialPairNegativeNet:
+                case TModificationKind.eModification_ChangeDifferentialPairNegativeNetName:
                     return "Change Differential Pair Negative Net Name";
-                case TModificationKind.eModificationKind_ChangeRooms:
+                case TModificationKind.eModification_ChangeRoom:
                     return "Change Rooms";
-                case TModificationKind.eModificationKind_ChangeRules:
+                case TModificationKind.eModification_ChangeRule:
                     return "Change Rules";
 
-                case TModificationKind.eModificationKind_AddParameter:      // Parameter
+                case TModificationKind.eModification_AddParameter:      // Parameter
                     return "Add Parameter";
-                case TModificationKind.eModificationKind_RemoveParameter:   // Parameter
+                case TModificationKind.eModification_RemoveParameter:   // Parameter
                     return "Remove Parameter";
-                case TModificationKind.eModificationKind_ChangeParameterName: // Parameter
+                case TModificationKind.eModification_ChangeParameterName: // Parameter
                     return "Change Parameter Name";
-                case TModificationKind.eModificationKind_ChangeParameterValue: // Parameter 
+                case TModificationKind.eModification_ChangeParameterValue: // Parameter 
                     return "Change Parameter Value";
-                case TModificationKind.eModificationKind_ChangeParameterType: // Parameter 
+                case TModificationKind.eModification_ChangeParameterType: // Parameter 
                     return "Change Parameter Type";
 
                 case TModificationKind.eModificationKind_ReplacePart:
                     return "Replace Part";
                 case TModificationKind.eModificationKind_ReplaceManagedSheet:
                     return "Replace Managed Sheet";
-                case TModificationKind.eModificationKind_UpdatePartSymbol:
+                case TModificationKind.eModification_UpdatePartSymbol:
                     return "Update Part Symbol";
-                case TModificationKind.eModificationKind_UpdateModelValue:
+                case TModificationKind.eModification_UpdateImplementationValues:
                     return "Update Model Values";
-                case TModificationKind.eModificationKind_AddModel:
+                case TModificationKind.eModification_AddImplementation:
                     return "Add Model";
-                case TModificationKind.eModificationKind_RemoveModel:
+                case TModificationKind.eModification_RemoveImplementation:
                     return "Remove Model";
-                case TModificationKind.eModificationKind_UpdateCurrentModel:	// sch
+                case TModificationKind.eModification_UpdateCurrentImplementation:	// sch
                     return "Update Current Model";
-                case TModificationKind.eModificationKind_RenamePinsInParts:		// sch
+                case TModificationKind.eModification_ChangePinName:		// sch
                     return "Change Pin Names";
-                case TModificationKind.eModificationKind_ChangePinElectrical:		// sch
+                case TModificationKind.eModification_ChangePinElectrical:		// sch
                     return "Change Pin Electrical";
-                case TModificationKind.eModificationKind_ChangePortElectrical:		// sch
+                case TModificationKind.eModification_ChangePortElectrical:		// sch
                     return "Change Port Electrical";
 
                 case TModificationKind.eModificationKind_MovePinsToDifferentNets: // sch
                     return "Move Pins To Different Nets";
-                case TModificationKind.eModificationKind_ChangePinSwapId: //PR7420107
+                case TModificationKind.eModification_ChangePinSwapId_Pin: //PR7420107
                     return "Change Pin Swap Id";
 
-                case TModificationKind.eModificationKind_AddConstraintGroup: // sch
+                case TModificationKind.eModification_AddConstraintGroup: // sch
                     return "Add Constraint Group";
-                case TModificationKind.eModificationKind_RemoveConstraintGroup: // sch
+                case TModificationKind.eModification_RemoveConstraintGroup: // sch
                     return "Remove Constraint Group";
 
-                case TModificationKind.eModificationKind_AddPorts: //PR7420107
+                case TModificationKind.eModification_AddPort: //PR7420107
                     return "Add Port";
-                case TModificationKind.eModificationKind_RemovePorts: //PR7420107
+                case TModificationKind.eModification_RemovePort: //PR7420107
                     return "Remove Port";
-                case TModificationKind.eModificationKind_ChangePortName:
+                case TModificationKind.eModification_ChangePortName:
                     return "Change Port Name";
 
-                case TModificationKind.eModificationKind_ChangeComponentDesignItemID:
+                case TModificationKind.eModification_ChangeComponentLibRef:
                     return "Change Component Design Item ID";
 
 
                 case TModificationKind.eModificationKind_UpdatePartMappings: //PR7420107
                     return "Update Pin-Part Swapping Information";
-                case TModificationKind.eModificationKind_ChangePhysicalFootprints: //ALCRelease9 06/07/2007
+                case TModificationKind.eModification_ChangePhysicalFootPrint: //ALCRelease9 06/07/2007
                     return "Change Physical Footprints";
-                case TModificationKind.eModificationKind_ChangeFootprintParameters: //PR8157591
+                case TModificationKind.eModification_ChangeFootprintParameters: //PR8157591
                     return "Change Footprint Parameters";
 
-                case TModificationKind.eModificationKind_ChangeSubPartID: //PR6146207 PR6146178
+                case TModificationKind.eModification_ChangeSubPartID: //PR6146207 PR6146178
                     return "Change Sub-Part ID";
                 case TModificationKind.eModificationKind_ChangePartDesignItemID: //PR6146207 PR6146178
                     return "Change Part Design Item ID";
-                case TModificationKind.eModificationKind_AnnotatePhysicalComponent:
+                case TModificationKind.eModification_AnnotatePhysicalComponent:
                     return "Annotate Physical Component";
 
-                case TModificationKind.eModificationKind_AddStructureClass:
+                case TModificationKind.eModification_AddClusterClass:
                     return "Add Structure Classes";
-                case TModificationKind.eModificationKind_AddStructureClassMembers:
+                case TModificationKind.eModification_AddClusterClassMember:
                     return "Add Structure Class Members";
-                case TModificationKind.eModificationKind_RemoveStructureClasses:
+                case TModificationKind.eModification_RemoveClusterClass:
                     return "Remove Structure Classes";
-                case TModificationKind.eModificationKind_RemoveStructureClassMembers:
+                case TModificationKind.eModification_RemoveClusterClassMember:
                     return "Remove Structure Class Members";
-                case TModificationKind.eModificationKind_ChangeStructureClassName:
+                case TModificationKind.eModification_ChangeClassClusterClassName:
                     return "Change Structure Class Names";
                 case TModificationKind.eModificationKind_ChangeConfigurableFootprint: //PR7747033
                     return "Change Configurable Footprint";
-                case TModificationKind.eModificationKind_ChangeNoErcDirective:
+                case TModificationKind.eModification_ChangeNoERC:
                     return "Change NoERC Directive";
-                case TModificationKind.eModificationKind_ChangePinOrPkgLength:  //PR7130730
+                case TModificationKind.eModification_ChangePinPackageLength:  //PR7130730
                     return "Change Pin/Pkg Length";
-                case TModificationKind.eModificationKind_AddFunctionalBlock:
+                case TModificationKind.eModification_AddFunctionalBlock:
                     return "Add Functional Blocks";
-                case TModificationKind.eModificationKind_RemoveFunctionalBlock:
+                case TModificationKind.eModification_RemoveFunctionalBlock:
                     return "Remove Functional Blocks";
-                case TModificationKind.eModificationKind_UpdateFunctionalBlockProperties:
+                case TModificationKind.eModification_ChangeFunctionalBlock:
                     return "Change Functional Blocks";
 
-                case TModificationKind.eModificationKind_AddDiagramPin:
+                case TModificationKind.eModification_AddDiagramPin:
                     return "Add Diagram Pins";
-                case TModificationKind.eModificationKind_RemoveDiagramPin:
+                case TModificationKind.eModification_RemoveDiagramPin:
                     return "Remove Diagram Pins";
-                case TModificationKind.eModificationKind_UpdateDiagramPinProperties:
+                case TModificationKind.eModification_ChangeDiagramPin:
                     return "Change Diagram Pins";
 
-                case TModificationKind.eModificationKind_AddMBAEmbeddedDocuments:
+                case TModificationKind.eModification_AddMBAEmbeddedDocument:
                     return "Add MBA Embedded Documents";
-                case TModificationKind.eModificationKind_RemoveMBAEmbeddedDocuments:
+                case TModificationKind.eModification_RemoveMBAEmbeddedDocument:
                     return "Remove MBA Embedded Documents";
-                case TModificationKind.eModificationKind_ChangeMBAEmbeddedDocuments:
+                case TModificationKind.eModification_ChangeMBAEmbeddedDocument:
                     return "Change MBA Embedded Documents";
 
-                case TModificationKind.eModificationKind_ChangePartParameters:
+                case TModificationKind.eModification_ChangeComponentParameters:
                     return "Change Component Parameters";
 
-                case TModificationKind.eModificationKind_AddMultiBoardModules:
+                case TModificationKind.eModification_AddSystemDesignModule:
                     return "Add Multi-board Schematic Modules";
-                case TModificationKind.eModificationKind_RemoveMultiBoardModules:
+                case TModificationKind.eModification_RemoveSystemDesignModule:
                     return "Remove Multi-board Schematic Modules";
-                case TModificationKind.eModificationKind_ChangeMultiBoardModules:
+                case TModificationKind.eModification_ChangeSystemDesignModuleProperties:
                     return "Change Properties of Multi-board Schematic Modules";
-                case TModificationKind.eModificationKind_ChangeMultiBoardModules_LoadFromDifferentLocation:
+                case TModificationKind.eModification_ChangeSystemDesignModuleFileName:
                     return "Load Multi-board Schematic Modules From Different Locations";                
 
-                case TModificationKind.eModificationKind_AddMultiBoardModuleConnector:
+                case TModificationKind.eModification_AddSystemDesignModuleConnector:
                     return "Add Multi-board Schematic Module Connector";
-                case TModificationKind.eModificationKind_RemoveMultiBoardModuleConnector:
+                case TModificationKind.eModification_RemoveSystemDesignModuleConnector:
                     return "Remove Multi-board Schematic Module Connector";
-                case TModificationKind.eModificationKind_ChangeMultiBoardModuleConnector:
+                case TModificationKind.eModification_ChangeSystemDesignModuleConnector:
                     return "Change Multi-board Schematic Module Connector";
 
-                case TModificationKind.eModificationKind_AddMultiBoardSchematicConnection:
+                case TModificationKind.eModification_AddSystemDesignConnection:
                     return "Add Multi-board Schematic Connection";
-                case TModificationKind.eModificationKind_RemoveMultiBoardSchematicConnection:
+                case TModificationKind.eModification_RemoveSystemDesignConnection:
                     return "Remove Multi-board Schematic Connection";
-                case TModificationKind.eModificationKind_ChangeMultiBoardSchematicConnection:
+                case TModificationKind.eModification_ChangeSystemDesignConnection:
                     return "Change Multi-board Schematic Connection";
 
                 //PR8850579
-                case TModificationKind.eModificationKind_AddMultiBoardPhysicalConnection:
+                case TModificationKind.eModification_AddSystemDesignPhysicalConnection:
                     return "Add Multi-board Physical Connection";
-                case TModificationKind.eModificationKind_RemoveMultiBoardPhysicalConnection:
+                case TModificationKind.eModification_RemoveSystemDesignPhysicalConnection:
                     return "Remove Multi-board Physical Connection";
-                case TModificationKind.eModificationKind_ChangeMultiBoardPhysicalConnection:
+                case TModificationKind.eModification_ChangeSystemDesignPhysicalConnection:
                     return "Change Multi-board Physical Connection";
 
                 //Added on M12.2
-                case TModificationKind.eModificationKind_AddMultiBoardPinsToNets:
+                case TModificationKind.eModification_AddSystemDesignPinToNet:
                     // The multi-board pin and net kinds reuse the same labels as the single-board
                     // ones above, so a list that groups entries by label merges the two.
                     return "Add Pins To Nets";
-                case TModificationKind.eModificationKind_RemoveMultiBoardPinsFromNets:
+                case TModificationKind.eModification_RemoveSystemDesignPinFromNet:
                     return "Remove Pins From Nets";
-                case TModificationKind.eModificationKind_ChangeMultiBoardNetName:
+                case TModificationKind.eModification_ChangeSystemDesignPinNetName:
                     return "Change Net Names";
-                case TModificationKind.eModificationKind_SwapPins: //PR7421203
+                case TModificationKind.eModification_SwapPin: //PR7421203
                     return "Swap Pins";
-                case TModificationKind.eModificationKind_AddPins:
+                case TModificationKind.eModification_AddPin:
                     return "Add Pins";
-                case TModificationKind.eModificationKind_RemovePins:
+                case TModificationKind.eModification_RemovePin:
                     return "Remove Pins";
-                case TModificationKind.eModificationKind_ChangePins: //PR7421203
+                case TModificationKind.eModification_ChangePin: //PR7421203
                     return "Change Pins";
                 //PR6146200
-                case TModificationKind.eModificationKind_AddDifferentialPairClass:
+                case TModificationKind.eModification_DifferentialPairClassAdd:
                     return "Add Differential Pair Classes";
-                case TModificationKind.eModificationKind_RemoveDifferentialPairClass:
+                case TModificationKind.eModification_DifferentialPairClassRemove:
                     return "Remove Differential Pair Classes";
-                case TModificationKind.eModificationKind_ChangeDifferentialPairClassName:
+                case TModificationKind.eModification_DifferentialPairClassChangeName:
                     return "Change Differential Pair Class Names";
-                case TModificationKind.eModificationKind_AddDifferentialPairClassMember:
+                case TModificationKind.eModification_DifferentialPairClassMemberAdd:
                     return "Add Differential Pair Class Members";
-                case TModificationKind.eModificationKind_RemoveDifferentialPairClassMember:
+                case TModificationKind.eModification_DifferentialPairClassMemberRemove:
                     return "Remove Differential Pair Class Members";
 
                 //PR6148713
-                case TModificationKind.eModificationKind_ChangeComponentLocation:
+                case TModificationKind.eModification_ChangeComponentLocation:
                     return "Change Component Location";
 
                 //PR6148715
                 case TModificationKind.eModificationKind_ChangeSystemParameter:
                     return "Change System Component Parameters";
-                case TModificationKind.eModificationKind_ChangePropagationDelays:  //PR8042620
+                case TModificationKind.eModification_ChangePinPropagationDelay:  //PR8042620
                     return "Change Propagation Delay";
 
                 //PR7802043
-                case TModificationKind.eModificationKind_ChangeSimulationModelValue:
+                case TModificationKind.eModification_ChangeComponentSimulationModel:
                     return "Change Component Simulation Model";
                 
                 //PR7180097
-                case TModificationKind.eModificationKind_ChangeClearancesMatrixes:
+                case TModificationKind.eModification_ClearancesMatrix:
                     return "Change Clearances Matrixes";
                     
                 //PR7912641
@@ -498,83 +498,83 @@ namespace Melnotro.WorkspaceManager.Changes
                     return "Remove xSignals";
                 case TModificationKind.eModificationKind_ChangeXSignalName://PR8201103
                     return "Change xSignals Names";
-                case TModificationKind.eModificationKind_AddXPrimitivesToXSignals: //PR8201103
+                case TModificationKind.eModification_AddPrimitive: //PR8201103
                     return "Add Primitives To xSignals";
-                case TModificationKind.eModificationKind_RemoveXPrimitivesFromXSignal: //PR8201103
+                case TModificationKind.eModification_RemovePrimitive: //PR8201103
                     return "Remove Primitives From xSignals";
-                case TModificationKind.eModificationKind_AddXSignalClass:
+                case TModificationKind.eModification_AddxSignalClass:
                     return "Add xSignal Classes";
-                case TModificationKind.eModificationKind_RemoveXSignalClass:
+                case TModificationKind.eModification_RemovexSignalClass:
                     return "Remove xSignal Classes";
-                case TModificationKind.eModificationKind_ChangeXSignalClassName:
+                case TModificationKind.eModification_ChangexSignalClassName:
                     return "Change xSignal Classes Names";
 
-                case TModificationKind.eModificationKind_AnnotateHarnessWire:
+                case TModificationKind.eModification_AnnotateHarnessWire:
                     return "Annotate Harness Wire";
-                case TModificationKind.eModificationKind_AnnotateHarnessCable:
+                case TModificationKind.eModification_AnnotateHarnessCable:
                     return "Annotate Harness Cable";
-                case TModificationKind.eModificationKind_AnnotateHarnessSplice:
+                case TModificationKind.eModification_AnnotateHarnessSplice:
                     return "Annotate Harness Splice";
-                case TModificationKind.eModificationKind_AnnotateHarnessNoConnect:
+                case TModificationKind.eModification_AnnotateHarnessNoConnect:
                     return "Annotate Harness No Connect";
-                case TModificationKind.eModificationKind_AnnotateHarnessConnectionPoint:
+                case TModificationKind.eModification_AnnotateHarnessConnectionPoint:
                     return "Annotate Harness Connection Point";
-                case TModificationKind.eModificationKind_AnnotateHarnessLayoutLabel:
+                case TModificationKind.eModification_AnnotateHarnessLayoutLabel:
                     return "Annotate Harness Layout Label";
-                case TModificationKind.eModificationKind_AnnotateHarnessLayoutCovering:
+                case TModificationKind.eModification_AnnotateHarnessLayoutCovering:
                     return "Annotate Harness Layout Covering";
-                case TModificationKind.eModificationKind_AnnotateHarnessShield:
+                case TModificationKind.eModification_AnnotateHarnessShield:
                     return "Annotate Harness Shield";
-                case TModificationKind.eModificationKind_AnnotateHarnessTwist:
+                case TModificationKind.eModification_AnnotateHarnessTwist:
                     return "Annotate Harness Twist";
                 // AddNets is labelled as xNets, while AddNet further up is labelled as ordinary
                 // nets; the two enum names differ only by the plural.
-                case TModificationKind.eModificationKind_AddNets://PR8201103,
+                case TModificationKind.eModification_AddxNet://PR8201103,
                     return "Add xNets";
-                case TModificationKind.eModificationKind_RemoveXNets://PR8201103,
+                case TModificationKind.eModification_RemovexNet://PR8201103,
                     return "Remove xNets";
-                case TModificationKind.eModificationKind_ChangeNetsName://PR8201103,
+                case TModificationKind.eModification_ChangexNetName://PR8201103,
                     return "Change xNets Names";
-                case TModificationKind.eModificationKind_AddXNetClass:
+                case TModificationKind.eModification_AddxNetClass:
                     return "Add xNet Classes";
                 // RemoveNetClass, singular, is the xNet class removal; RemoveNetClasses, plural,
                 // is the ordinary net class removal further up.
-                case TModificationKind.eModificationKind_RemoveNetClass:
+                case TModificationKind.eModification_RemovexNetClass:
                     return "Remove xNet Classes";
-                case TModificationKind.eModificationKind_ChangeXNetClassName:
+                case TModificationKind.eModification_ChangexNetClassName:
                     return "Change xNet Classes Names";
-                case TModificationKind.eModificationKind_AddXSignalClassMember:
+                case TModificationKind.eModification_AddxSignalClassMember:
                     return "Add xSignal Class Members";
-                case TModificationKind.eModificationKind_RemoveXSignalClassMember:
+                case TModificationKind.eModification_RemovexSignalClassMember:
                     return "Remove xSignal Class Members";
-                case TModificationKind.eModificationKind_AddXNetMember:
+                case TModificationKind.eModification_AddxNetMember:
                     return "Add xNet Members";
-                case TModificationKind.eModificationKind_RemoveXNetMember:
+                case TModificationKind.eModification_RemovexNetMember:
                     return "Remove xNet Members";
-                case TModificationKind.eModificationKind_AddXNetClassMember:
+                case TModificationKind.eModification_AddxNetClassMember:
                     return "Add xNet Class Members";
-                case TModificationKind.eModificationKind_RemoveXNetClassMember:
+                case TModificationKind.eModification_RemovexNetClassMember:
                     return "Remove xNet Class Members";
                 //PR7352705
-                case TModificationKind.eModificationKind_ChangePinFunctions:
+                case TModificationKind.eModification_PinFunctions:
                     return "Change Pin Functions";
 
                 //PR7374467
-                case TModificationKind.eModificationKind_AddReuseBlocks:
+                case TModificationKind.eModification_AddReuseBlock:
                     return "Add Reuse Blocks";
-                case TModificationKind.eModificationKind_RemoveReuseBlocks:
+                case TModificationKind.eModification_RemoveReuseBlock:
                     return "Remove Reuse Blocks";
-                case TModificationKind.eModificationKind_DissolveReuseBlocks:
+                case TModificationKind.eModification_ReuseBlockDissolved:
                     return "Dissolve Reuse Blocks";
-                case TModificationKind.eModificationKind_UpdateReuseBlocksRevisions:
+                case TModificationKind.eModification_ReuseBlockItemRevisionId:
                     return "Update Reuse Blocks Revisions";
 
                 //PR7534598
-                case TModificationKind.eModificationKind_AddConstraintManagerData:
+                case TModificationKind.eModification_AddConstraintManagerData:
                     return "Add Constraint Manager Data";
-                case TModificationKind.eModificationKind_ChangeConstraintManagerData:
+                case TModificationKind.eModification_ChangeConstraintManagerData:
                     return "Change Constraint Manager Data";
-                case TModificationKind.eModificationKind_RemoveConstraintManagerData:
+                case TModificationKind.eModification_RemoveConstraintManagerData:
                     return "Remove Constraint Manager Data";
 
                 //PR6147907

@@ -81,20 +81,20 @@ namespace Melnotro.WorkspaceManager.Changes
                 switch (MemberObject.DM_ObjectKind())
                 {
                     case TWorkspaceObjectId.DM_PARAMETER_VARIATION:
-                        ModificationKind = TModificationKind.DM_Parameter_Remove;
+                        ModificationKind = TModificationKind.eModification_RemoveParameter;
                         break;
                     case TWorkspaceObjectId.DM_SCH_LIB_COMPONENT:
                         ModificationKind = TModificationKind.DM_Library_Symbol_Remove;
                         break;
-                    case TWorkspaceObjectId.DM_NET:
+                    case TWorkspaceObjectId.eIdNet:
                         ModificationKind = GetModificationKind_RemoveNet();
                         break;
-                    case TWorkspaceObjectId.DM_NET_CLASS:
+                    case TWorkspaceObjectId.eIdNetClass:
                     case TWorkspaceObjectId.DM_NCL:
                         ModificationKind = TModificationKind.DM_Class_RemoveClass;
                         break;
-                    case TWorkspaceObjectId.DM_COMPONENT:
-                    case TWorkspaceObjectId.DM_COMPONENT_CLASS:
+                    case TWorkspaceObjectId.eIdPart:
+                    case TWorkspaceObjectId.eIdComponentClass:
                     case TWorkspaceObjectId.DM_COMPONENT_SCOPE_CLASS:
                         ModificationKind = TModificationKind.DM_Class_RemoveModule;
                         break;
@@ -119,7 +119,7 @@ namespace Melnotro.WorkspaceManager.Changes
                         // Member kinds not listed keep the kind passed to the base constructor,
                         // unless the object is a parameter variation.
                         if (MemberObject is IParameterVariation)
-                            ModificationKind = TModificationKind.DM_Parameter_Remove;
+                            ModificationKind = TModificationKind.eModification_RemoveParameter;
                         break;
                 }
             }
@@ -182,7 +182,7 @@ namespace Melnotro.WorkspaceManager.Changes
                 {
                     IDocument doc = ParentObject.DM_OwnerDocument();
                     if (doc != null && ((TWorkspaceObjectId) doc.DM_ObjectKind() == TWorkspaceObjectId.DM_SCH_PROJECT
-                        || (TWorkspaceObjectId) doc.DM_ObjectKind() == TWorkspaceObjectId.DM_PCB_PROJECT))
+                        || (TWorkspaceObjectId) doc.DM_ObjectKind() == TWorkspaceObjectId.eIdProjectBoardLevel))
                     {
                         advInfo = ChangeManagerUtils.GetSourceStrFromSdModule(DMObjectHelper.FindOwnerModule(doc,ParentObject), "From ");
                     }

@@ -29,8 +29,8 @@ namespace Melnotro.WorkspaceManager.Changes
                 case TWorkspaceObjectId.DM_NCL:
                     ModificationKind = TModificationKind.DM_RemoveClass;
                     break;
-                case TWorkspaceObjectId.DM_NET:
-                    ModificationKind = TModificationKind.DM_RemoveNet;
+                case TWorkspaceObjectId.eIdNet:
+                    ModificationKind = TModificationKind.eModification_RemoveNet;
                     break;
                 case TWorkspaceObjectId.DM_TEMPLATE:
                     ModificationKind = TModificationKind.DM_Template_Remove;
@@ -47,8 +47,8 @@ namespace Melnotro.WorkspaceManager.Changes
                 case TWorkspaceObjectId.DM_CUSTOM_ECO:
                     ModificationKind = TModificationKind.DM_CustomECO_Remove;
                     break;
-                case TWorkspaceObjectId.DM_RULE:
-                    ModificationKind = TModificationKind.DM_Rule_Remove;
+                case TWorkspaceObjectId.eIdRule:
+                    ModificationKind = TModificationKind.eModification_RemoveRule;
                     break;
                 case TWorkspaceObjectId.DM_ENGINEERING_CHANGE_ORDER:
                     ModificationKind = TModificationKind.DM_EngineeringChangeOrder_Remove;
@@ -93,17 +93,17 @@ namespace Melnotro.WorkspaceManager.Changes
                 case TWorkspaceObjectId.DM_RS_STACKUP_OBJECT:
                     ModificationKind = TModificationKind.DM_RS_StackupObject_Remove;
                     break;
-                case TWorkspaceObjectId.DM_SDCNCT_DEFINITION:
+                case TWorkspaceObjectId.eIdSDConnectionDefinition:
                     ModificationKind = TModificationKind.DM_ModuleDefinition_RemoveConnection;
                     break;
-                case TWorkspaceObjectId.DM_SDCOMP_DEFINITION:
+                case TWorkspaceObjectId.eIdSDComponentDefinition:
                     ModificationKind = TModificationKind.DM_ModuleDefinition_RemoveEntry;
                     break;
             }
 
             // A rule removal is enabled only when a logical document defines the rule or the
             // constraint manager supports it.
-            if (ObjectToRemove.DM_ObjectKind() == TWorkspaceObjectId.DM_RULE)
+            if (ObjectToRemove.DM_ObjectKind() == TWorkspaceObjectId.eIdRule)
             {
                 IRule rule = (IRule) ObjectToRemove;
                 Enabled = (DMObjectHelper.GetDefinedByLogicalDocument(rule) || IsRuleSupportedByConstraintManager(rule));
@@ -115,7 +115,7 @@ namespace Melnotro.WorkspaceManager.Changes
 
         private void StoreModificationInfo()
         {
-            if (ModificationKind == TModificationKind.DM_Rule_Remove)
+            if (ModificationKind == TModificationKind.eModification_RemoveRule)
             {
                 IRule rule = (IRule)ObjectToRemove;
                 // A rule is shown by its description followed by its first scope expression.

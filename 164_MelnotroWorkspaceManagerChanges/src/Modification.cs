@@ -25,7 +25,7 @@ namespace Melnotro.WorkspaceManager.Changes
 			TargetDocument = aDocument;
 			ModificationKind = aModificationKind;
 			LinkNode = IntPtr.Zero;
-			Status = TModificationStatus.eModificationStatus_Unknown;
+			Status = TModificationStatus.eStatusNone;
 			Enabled = true;
 			ErrorMessage = string.Empty;
 			documentLoaded = false;
@@ -109,9 +109,9 @@ namespace Melnotro.WorkspaceManager.Changes
 			// without loading.
 			switch (argMode)
 			{
-				case TECO_Mode.eECOMode_CheckExecute:
+				case TECO_Mode.eECO_PerformAction:
 				case TECO_Mode.eECOMode_Undo:
-				case TECO_Mode.eECOMode_Check:
+				case TECO_Mode.eECO_ValidateAction:
 					break;
 				default:
 					return;
@@ -234,7 +234,7 @@ namespace Melnotro.WorkspaceManager.Changes
 		public IntPtr DM_ObjectAdress()
 		{
 			// Uses the hash code as an identity token, not a real memory address.
-			return GetHashCode();
+			return (IntPtr)GetHashCode();
 		}
 		public virtual string GetAffectedDocumentDescriptorString()
 		{
@@ -284,7 +284,7 @@ namespace Melnotro.WorkspaceManager.Changes
 		{
 			// True only when the project supports constraint-manager flow and the rule kind and
 			// name are supported there. The rule kind is narrowed through a byte before the cast.
-			return OwnerDocument.DM_Project() is RT_Workspace.IProjectProperties iProjectProperties && iProjectProperties.DM_ConstraintManagerFlow() && RuleUtils.IsRuleSupportedByConstraintManager((TRuleKind)(byte)aRule.DM_RuleKind(), aRule.DM_RuleName());
+			return OwnerDocument.DM_Project() is RT_Workspace.IProject iProject && iProject.DM_ConstraintManagerFlow() && RuleUtils.IsRuleSupportedByConstraintManager((TRuleKind)(byte)aRule.DM_RuleKind(), aRule.DM_RuleName());
 		}
 		public string GetState_ReportString()
 		{

@@ -26,13 +26,13 @@ namespace Melnotro.WorkspaceManager.Changes
 				if (modificationOrder == null)
 				{
 					// Built once on first use as the inverse of
-					// ChangeManagerUtils.ModificationOrder: that table maps a kind to its slot,
-					// and this one maps a slot back to a kind. The size 171 must cover every kind
-					// index, or the loop stops short.
-					modificationOrder = new int[171];
-					for (TModificationKind modificationKind = TModificationKind.eModification_NullAction; (int)modificationKind < modificationOrder.Length; modificationKind++)
+					// ChangeManagerUtils.ModificationOrder: that table lists the kinds slot by
+					// slot, and this one maps a kind's value to its slot. It covers every kind's
+					// value; a kind the order does not list takes slot 0.
+					modificationOrder = new int[(int)TModificationKindConsts.Last + 1];
+					for (int slot = 0; slot < ChangeManagerUtils.ModificationOrder.Length; slot++)
 					{
-						modificationOrder[(int)ChangeManagerUtils.ModificationOrder[(int)modificationKind]] = (int)modificationKind;
+						modificationOrder[(int)ChangeManagerUtils.ModificationOrder[slot]] = slot;
 					}
 				}
 				return modificationOrder;

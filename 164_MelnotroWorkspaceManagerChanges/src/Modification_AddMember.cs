@@ -12,7 +12,7 @@ namespace Melnotro.WorkspaceManager.Changes
 		public IDMObject ReferenceParent { get; }
 		public IDMObject ReferenceMember { get; }
 		public Modification_AddMember(IDocument aTargetDocument, IDMObject aReferenceMember, IDMObject aReferenceParent, IDMObject aTargetParent)
-			: base(aTargetDocument, TModificationKind.eModification_NullAction)
+			: base(aTargetDocument, TModificationKind.eModification_Unknown)
 		{
 			ReferenceMember = aReferenceMember;
 			ReferenceParent = aReferenceParent;
@@ -28,7 +28,7 @@ namespace Melnotro.WorkspaceManager.Changes
 			TModificationKind GetModificationKind_AddNet()
 			{
 				// A net joining a net class counts as class membership, not as a new net.
-				if (ReferenceParent.DM_ObjectKind() == TWorkspaceObjectId.eRuleScopeObject_NetClass)
+				if (ReferenceParent.DM_ObjectKind() == TWorkspaceObjectId.eIdNetClass)
 				{
 					return TModificationKind.eModification_MemberOfNetClass;
 				}
@@ -43,20 +43,20 @@ namespace Melnotro.WorkspaceManager.Changes
 			}
 			switch (ReferenceMember.DM_ObjectKind())
 			{
-				case TWorkspaceObjectId.eSchematicObject_Netlabel:
+				case TWorkspaceObjectId.eIdNetLabel:
 					ModificationKind = TModificationKind.eModification_AddLabelToSch;
 					break;
-				case TWorkspaceObjectId.eSchematicObject_Power:
+				case TWorkspaceObjectId.eIdPowerObject:
 					ModificationKind = TModificationKind.eModification_AddGlobalPower;
 					break;
-				case TWorkspaceObjectId.ePCBObject_Net:
+				case TWorkspaceObjectId.eIdNet:
 					ModificationKind = GetModificationKind_AddNet();
 					break;
 				case TWorkspaceObjectId.ePCBObject_RuleClear:
 				case TWorkspaceObjectId.ePCBObject_RuleWidth:
 					ModificationKind = TModificationKind.eModification_AddRule;
 					break;
-				case TWorkspaceObjectId.ePCBObject_RoomDefinition:
+				case TWorkspaceObjectId.eIdRoom:
 				case TWorkspaceObjectId.ePCBObject_RoomComponentClass:
 				case TWorkspaceObjectId.ePCBObject_RoomChannel:
 					ModificationKind = TModificationKind.eModification_AddRoom;
@@ -75,7 +75,7 @@ namespace Melnotro.WorkspaceManager.Changes
 				case TWorkspaceObjectId.eComponentMapping:
 					ModificationKind = TModificationKind.eModification_AddModuleMemberComp;
 					break;
-				case TWorkspaceObjectId.eRuleScopeObject_NetClass:
+				case TWorkspaceObjectId.eIdNetClass:
 					ModificationKind = TModificationKind.eModification_AddModuleMemberNetClass;
 					break;
 				default:

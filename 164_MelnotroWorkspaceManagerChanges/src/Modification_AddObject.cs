@@ -20,7 +20,7 @@ namespace Melnotro.WorkspaceManager.Changes
         /// straight away.
         /// </summary>
         public Modification_AddObject(IDocument aTargetDocument, IDMObject aReferenceObject)
-                                  : base(aTargetDocument, TModificationKind.DMMK_NOT_INITED)
+                                  : base(aTargetDocument, TModificationKind.eModification_Unknown)
         {
             ReferenceObject = aReferenceObject;
 
@@ -28,9 +28,9 @@ namespace Melnotro.WorkspaceManager.Changes
             // ParameterVariation both map to VARIATION_PARAMETER_ADD.
             switch(ReferenceObject.DM_ObjectKind())
             {
-                case TWorkspaceObjectId.DMObjectKind_Component:                     ModificationKind = TModificationKind.DMMK_COMPONENT;                      break;
+                case TWorkspaceObjectId.eIdPart:                     ModificationKind = TModificationKind.eModification_AddComponent;                      break;
                 case TWorkspaceObjectId.DMObjectKind_Class:                         ModificationKind = TModificationKind.DMMK_CLASS;                          break;
-                case TWorkspaceObjectId.DMObjectKind_Rule:                          ModificationKind = TModificationKind.DMMK_RULE;                           break;
+                case TWorkspaceObjectId.eIdRule:                          ModificationKind = TModificationKind.eModification_AddRule;                           break;
                 case TWorkspaceObjectId.DMObjectKind_UserSignal:                    ModificationKind = TModificationKind.DMMK_USERSIGNAL;                     break;
                 case TWorkspaceObjectId.DMObjectKind_ConstraintReturn:              ModificationKind = TModificationKind.DMMK_CONSTRAINTRETURN;               break;
                 case TWorkspaceObjectId.DMObjectKind_ConstraintSet:                 ModificationKind = TModificationKind.DMMK_CONSTRAINTSET;                  break;
@@ -59,7 +59,7 @@ namespace Melnotro.WorkspaceManager.Changes
             // Rules get an extra check, and a rule stays disabled unless it is defined by a
             // logical document or the constraint manager supports it. Other kinds keep the Enabled
             // value the base sets.
-            if( ReferenceObject.DM_ObjectKind() == TWorkspaceObjectId.DMObjectKind_Rule)
+            if( ReferenceObject.DM_ObjectKind() == TWorkspaceObjectId.eIdRule)
             {
                 IRule r = (IRule)ReferenceObject;
 
@@ -89,7 +89,7 @@ namespace Melnotro.WorkspaceManager.Changes
         {
             // Rules, connection definitions and component definitions get richer labels. The casts
             // rely on the kind having been derived from the object itself, so they match.
-            if(ModificationKind == TModificationKind.DMMK_RULE)
+            if(ModificationKind == TModificationKind.eModification_AddRule)
             {
                 IRule r = (IRule)ReferenceObject;
                 return r.DM_Description() + " " + r.DM_Scope1Expression();

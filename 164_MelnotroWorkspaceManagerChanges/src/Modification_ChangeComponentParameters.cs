@@ -29,8 +29,8 @@ namespace Melnotro.WorkspaceManager.Changes
         {
             // Parameter changes show the parameter icon and not the icon of the object being
             // changed.
-            if (this.ModificationKind == TModificationKind.DMMK_COMPONENT_PARAMETERS)
-                return Core.WMBasicTypes.ImageIndicesForObjects[(int)(TWorkspaceObjectId.DMObjectKind_Parameter)];
+            if (this.ModificationKind == TModificationKind.eModification_ChangeComponentParameters)
+                return Core.WMBasicTypes.ImageIndicesForObjects[(int)(TWorkspaceObjectId.eIdParameter)];
             else
                 return base.ImageIndex();
         }
@@ -40,7 +40,7 @@ namespace Melnotro.WorkspaceManager.Changes
             // for now only parameters get changed within this modifications. 
             // however, there are different modifications using this class. if the class really needs to change 
             // for different objects these lines need to get refactored to support those additions
-            if (ModificationKind != TModificationKind.DMMK_COMPONENT_PARAMETERS || changes == null)
+            if (ModificationKind != TModificationKind.eModification_ChangeComponentParameters || changes == null)
                 return base.GetAffectedObjectDescriptorString();
 
             List<string> parameterNames = new List<string>();

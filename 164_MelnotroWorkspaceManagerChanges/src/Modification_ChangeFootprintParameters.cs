@@ -32,8 +32,8 @@ namespace Melnotro.WorkspaceManager.Changes
         public override int ImageIndex()
         {
             // Footprint parameter changes show the parameter icon.
-            if (ModificationKind == TModificationKind.DMMK_CHANGE_FOOTPRINT_PARAMETERS)
-                return Core.WMBasicTypes.ImageIndicesForObjects[(int)(TWorkspaceObjectId.DMObjectKind_Parameter)];
+            if (ModificationKind == TModificationKind.eModification_ChangeFootprintParameters)
+                return Core.WMBasicTypes.ImageIndicesForObjects[(int)(TWorkspaceObjectId.eIdParameter)];
             else
                 return base.ImageIndex();
         }
@@ -43,7 +43,7 @@ namespace Melnotro.WorkspaceManager.Changes
             // for now only parameters get changed within this modifications. 
             // however, there are different modifications using this class. if the class really needs to change 
             // for different objects these lines need to get refactored to support those additions
-            if (ModificationKind != TModificationKind.DMMK_CHANGE_FOOTPRINT_PARAMETERS || affectedParameters == null)
+            if (ModificationKind != TModificationKind.eModification_ChangeFootprintParameters || affectedParameters == null)
                 return base.GetAffectedObjectDescriptorString();
 
             List<string> parameterNames = new List<string>();

@@ -7,6 +7,9 @@ using EDP;
 using Rt_Schematic;
 using RT_SystemDesign.ECO;
 using RT_Workspace;
+using RtEdmsUtils = Melnotro.WorkspaceManager.Core.RtEdmsUtils;
+using RtSchUtils = Melnotro.WorkspaceManager.Core.RtSchUtils;
+using Consts = RT_Workspace.Consts;
 
 namespace Melnotro.WorkspaceManager.Changes
 {
@@ -27,7 +30,7 @@ namespace Melnotro.WorkspaceManager.Changes
             // Rule entries are enabled only when the reference rule is defined by a logical
             // document or the constraint manager supports it. Every other kind keeps the Enabled
             // value set by the base class.
-            if (referenceObject.DM_ObjectKind() ==  TWorkspaceObjectId.DMObjects_Rule)
+            if (referenceObject.DM_ObjectKind() ==  TWorkspaceObjectId.eIdRule)
             {
                 var rule = (IRule)referenceObject;
                 Enabled = DMObjectHelper.GetDefinedByLogicalDocument(rule) || IsRuleSupportedByConstraintManager(rule);
@@ -326,7 +329,7 @@ namespace Melnotro.WorkspaceManager.Changes
             }
                 break;
 
-            case TModificationKind.cModificationKind_ParameterValue:
+            case TModificationKind.eModification_ChangeParameterValue:
             {
                 var param = (IParameter)objectToChange;
                 // The old and new values both come from the parameter being changed. The reference
@@ -335,7 +338,7 @@ namespace Melnotro.WorkspaceManager.Changes
             }
                 break;
 
-            case TModificationKind.cModificationKind_ParameterName:
+            case TModificationKind.eModification_ChangeParameterName:
             {
                 var param = (IParameter)objectToChange;
                 // No separator is placed between the descriptor and "Name:", so the two appear run
@@ -348,31 +351,31 @@ namespace Melnotro.WorkspaceManager.Changes
                 modDetails = GetDesignator(objectToChange) + " -> " + GetDesignator(referenceObject);
             break;
 
-            case TModificationKind.cModificationKind_Footprint:
+            case TModificationKind.eModification_ChangeComponentFootPrint:
                 modDetails = GetStringForFootprintChange();
             break;
 
-            case TModificationKind.cModificationKind_Comment:
+            case TModificationKind.eModification_ChangeComponentComment:
                 modDetails = $"{((IComponent)objectToChange).DM_Comment()} -> {((IComponent)referenceObject).DM_Comment()} [{((IComponent)objectToChange).DM_LogicalDesignator()}]";
             break;
 
-            case TModificationKind.cModificationKind_DesignItemId:
+            case TModificationKind.eModification_ChangeComponentLibRef:
                 modDetails = $"{((IPartProperties)objectToChange).DM_DesignItemID()} -> {((IPartProperties)referenceObject).DM_DesignItemID()} [{((IComponent)objectToChange).DM_LogicalDesignator()}]";
             break;
 
-            case TModificationKind.cModificationKind_Description:
+            case TModificationKind.eModification_ChangeComponentDescription:
                 modDetails = $"{((IComponent)objectToChange).DM_Description()} -> {((IComponent)referenceObject).DM_Description()} [{((IComponent)objectToChange).DM_LogicalDesignator()}]";
             break;
 
-            case TModificationKind.cModificationKind_SourceLibraryName:
+            case TModificationKind.eModification_ChangeComponentLibrary:
                 modDetails = $"{((IComponent)objectToChange).DM_SourceLibraryName()} -> {((IComponent)referenceObject).DM_SourceLibraryName()} [{((IComponent)objectToChange).DM_LogicalDesignator()}]";
             break;
 
-            case TModificationKind.cModificationKind_NetName:
+            case TModificationKind.eModification_ChangeNetName:
                 modDetails = ((INet)objectToChange).DM_FullNetName() + " -> " + ((INet)referenceObject).DM_FullNetName();
             break;
 
-            case TModificationKind.cModificationKind_NetColor:
+            case TModificationKind.eModification_ChangeNetColor:
             {
                 var delphi = DelphiServiceConcentrator.Instance.DelphiFunctions();
                 // Colors are turned into readable text by the shared helper, so both sides use the
@@ -381,21 +384,21 @@ namespace Melnotro.WorkspaceManager.Changes
             }
             break;
 
-            case TModificationKind.cModificationKind_ClassNameChange_Component:
-                modDetails = ((IComponentClass)objectToChange).DM_Name() + " -> " + ((IComponentClass)referenceObject).DM_Name();
+            case TModificationKind.eModification_ChangeComponentClassName:
+                modDetails = ((IObjectClass)objectToChange).DM_Name() + " -> " + ((IObjectClass)referenceObject).DM_Name();
             break;
 
-            case TModificationKind.cModificationKind_ClassNameChange_Net:
-                modDetails = ((INetClass)objectToChange).DM_Name() + " -> " + ((INetClass)referenceObject).DM_Name();
+            case TModificationKind.eModification_ChangeNetClassName:
+                modDetails = ((IObjectClass)objectToChange).DM_Name() + " -> " + ((IObjectClass)referenceObject).DM_Name();
             break;
 
-            case TModificationKind.cModificationKind_ClassNameChange_DiffPair1:
+            case TModificationKind.eModification_ChangeDifferentialPairPositiveNetName:
                 // DiffPair1 and DiffPair2 compare the first and second member, at index 0 and 1,
                 // of each pair.
                 modDetails = ((IDifferentialPair)objectToChange).DM_Members(0) + " -> " + ((IDifferentialPair)referenceObject).DM_Members(0);
             break;
 
-            case TModificationKind.cModificationKind_ClassNameChange_DiffPair2:
+            case TModificationKind.eModification_ChangeDifferentialPairNegativeNetName:
                 modDetails = ((IDifferentialPair)objectToChange).DM_Members(1) + " -> " + ((IDifferentialPair)referenceObject).DM_Members(1);
             break;
 
@@ -409,29 +412,29 @@ namespace Melnotro.WorkspaceManager.Changes
                 modDetails = ((IRule)objectToChange).DM_Description() + " " + ((IRule)objectToChange).DM_Scope1Expression() + " -> " + ((IRule)referenceObject).DM_Description() + " " + ((IRule)referenceObject).DM_Scope1Expression();
             break;
 
-            case TModificationKind.cModificationKind_ComponentKind:
+            case TModificationKind.eModification_ChangeComponentKind:
                 // The component kind value is used directly as an index into the kind name table,
                 // so it must fall within that table.
                 modDetails = Consts.cComponentKinds[((IComponent)objectToChange).DM_ComponentKind()] + " -> " + Consts.cComponentKinds[((IComponent)referenceObject).DM_ComponentKind()];
             break;
 
-            case TModificationKind.cModificationKind_VaultGuid:
+            case TModificationKind.eModification_ChangeComponentVaultGUID:
                 modDetails = ((IPartProperties)objectToChange).DM_VaultGUID() + " -> " + ((IPartProperties)referenceObject).DM_VaultGUID();
             break;
 
-            case TModificationKind.cModificationKind_ItemGuid:
+            case TModificationKind.eModification_ChangeComponentItemGUID:
                 modDetails = ((IPartProperties)objectToChange).DM_ItemGUID() + " -> " + ((IPartProperties)referenceObject).DM_ItemGUID();
             break;
 
-            case TModificationKind.cModificationKind_RevisionGuid:
+            case TModificationKind.eModification_ChangeComponentRevisionGUID:
                 modDetails = ((IPartProperties)objectToChange).DM_RevisionGUID() + " -> " + ((IPartProperties)referenceObject).DM_RevisionGUID();
             break;
 
-            case TModificationKind.cModificationKind_ManagedCompLibraryLinkChange:
+            case TModificationKind.eModification_ChangeManagedComponentLibraryLink:
                 modDetails = GetStringForManagedComponentLibraryLinkChange();
             break;
 
-            case TModificationKind.cModificationKind_NameChange_ObjectClassCluster:
+            case TModificationKind.eModification_ChangeClassClusterClassName:
                 modDetails = ((IObjectClassCluster)objectToChange).DM_Name() + " -> " + ((IObjectClassCluster)referenceObject).DM_Name();
             break;
 
@@ -450,9 +453,9 @@ namespace Melnotro.WorkspaceManager.Changes
                 // other kind adds nothing after the arrow.
                 if (referenceObject == null)
                     modDetails += "[No Net]";
-                else if (referenceObject.DM_ObjectKind() == TWorkspaceObjectId.DMObjects_Net)
+                else if (referenceObject.DM_ObjectKind() == TWorkspaceObjectId.eIdNet)
                     modDetails += ((INet)referenceObject).DM_FullNetName();
-                else if (referenceObject.DM_ObjectKind() == TWorkspaceObjectId.DMObjects_Pin)
+                else if (referenceObject.DM_ObjectKind() == TWorkspaceObjectId.eIdPin)
                     modDetails += ((INetItem)referenceObject).DM_OwnerNetLogical().DM_HiddenNetName();
                 break;
 
@@ -464,7 +467,7 @@ namespace Melnotro.WorkspaceManager.Changes
             }
             break;
 
-            case TModificationKind.cModificationKind_SchDoc_PinChangeSwapId:
+            case TModificationKind.eModification_ChangePinSwapId_Pin:
                 {
                     // get pin from other (original) sheet
                     INetItem originalPin = null;
@@ -489,7 +492,7 @@ namespace Melnotro.WorkspaceManager.Changes
             }
             break;
 
-            case TModificationKind.cModificationKind_SchDoc_PinChangeElectricalType:
+            case TModificationKind.eModification_ChangePinElectrical:
                 modDetails = $"{((INetItem)objectToChange).DM_ShortDescriptorString()}  {((INetItem)objectToChange).DM_ElectricalString()} -> {((INetItem)referenceObject).DM_ElectricalString()}";
             break;
 
@@ -503,7 +506,7 @@ namespace Melnotro.WorkspaceManager.Changes
                 modDetails = ((IPartProperties)referenceObject).DM_DesignItemID() + " -> " + ((IParameter)objectToChange).DM_NewValue();
             break;
 
-            case TModificationKind.cModificationKind_SchDoc_PinChangeName:
+            case TModificationKind.eModification_ChangePinName:
             {
                 INetItem originalPin = null;
                 var firstComponent = (IComponent)objectToChange;
@@ -529,7 +532,7 @@ namespace Melnotro.WorkspaceManager.Changes
                 modDetails = ((INetItem)objectToChange).DM_ShortDescriptorString() + " -> " + ((INetItem)referenceObject).DM_ShortDescriptorString();
             break;
 
-            case TModificationKind.cModificationKind_Sch_Pin_ChangeNoERC:
+            case TModificationKind.eModification_ChangeNoERC:
                 // The physical owner net is preferred over the logical one. When the pin has
                 // neither, the text is just "NoERC".
                 if (((INetItem)objectToChange).DM_OwnerNetPhysical() != null)
@@ -542,7 +545,7 @@ namespace Melnotro.WorkspaceManager.Changes
                     modDetails = "NoERC";
             break;
 
-            case TModificationKind.cModificationKind_Sch_PinChangePackageLength:
+            case TModificationKind.eModification_ChangePinPackageLength:
                 {
                     // Without an owner project or a matching document, the unit stays at the TUnit
                     // default. It is then passed to the default-unit helper below.
@@ -616,7 +619,7 @@ namespace Melnotro.WorkspaceManager.Changes
                 modDetails = objectToChange.DM_ShortDescriptorString() + " -> " + referenceObject.DM_ShortDescriptorString();
                 break;
 
-            case TModificationKind.cModificationKind_SchDoc_PinChangePropagationDelay:
+            case TModificationKind.eModification_ChangePinPropagationDelay:
             {
                 // Delays are formatted with the same conversion on both sides so they can be
                 // compared directly.
@@ -624,7 +627,7 @@ namespace Melnotro.WorkspaceManager.Changes
             }
             break;
 
-            case TModificationKind.cModificationKind_SchDoc_ClearancesMatrix:
+            case TModificationKind.eModification_ClearancesMatrix:
             {
                 var objectAsClearancesMatrix = (IClearancesMatrix) objectToChange;
                 var referenceMatrix = (IClearancesMatrix) referenceObject;
@@ -668,13 +671,13 @@ namespace Melnotro.WorkspaceManager.Changes
                 }
                 break;
 
-            case TModificationKind.cModificationKind_SchDoc_PinFunctionsChange:
+            case TModificationKind.eModification_PinFunctions:
                 {
                     modDetails = GetPinFunctionsChangeDescription();
                 }
                 break;
 
-            case TModificationKind.cModificationKind_SchDoc_ConstraintManagerData:
+            case TModificationKind.eModification_ChangeConstraintManagerData:
             {
                 modDetails = ((IConstraintManagerData)objectToChange).GetState_Name() + " -> " +
                              ((IConstraintManagerData)referenceObject).GetState_Name();

@@ -270,7 +270,7 @@ namespace Melnotro.WorkspaceManager.Changes
                 }
 
             }
-            HashCodeComparer<IDMObject> hashCodeComparer = new HashCodeComparer<IDMObject>();
+            Core.HashCodeComparer<IDMObject> hashCodeComparer = new Core.HashCodeComparer<IDMObject>();
             // BinarySearch below uses the same hash code comparer. Sorting with any other comparer
             // would make the lookups miss.
             removedObjects.Sort(hashCodeComparer);

@@ -414,9 +414,26 @@ namespace Melnotro.WorkspaceManager.Core
             return dmObjectHelper.IsSdPinInExternalNet(argPin);
         }
 
-        public static string GetSdPinExternalNetName(this IPin argPin)
+        public static string GetSdPinExternalNetName(this INetItem argPin)
         {
             return dmObjectHelper.GetSdPinExternalNetName(argPin);
+        }
+
+        /// <summary>The pin's selected functions joined by the separator; empty for an object that is no pin.</summary>
+        public static string GetSelectedPinFunctions(this IDMObject argPin, char argSeparator)
+        {
+            if (!(argPin is INetItem pin))
+                return string.Empty;
+            var functions = new string[dmObjectHelper.Pin_GetSelectedPinFunctionsCount(pin)];
+            for (int i = 0; i < functions.Length; i++)
+                functions[i] = dmObjectHelper.Pin_GetSelectedPinFunction(pin, i);
+            return string.Join(argSeparator.ToString(), functions);
+        }
+
+        /// <summary>The symbolic name of a pin's function configuration; empty for other objects.</summary>
+        public static string GetPinSymbolicName(this IDMObject argPin)
+        {
+            return (argPin as IPinConfiguration)?.DM_SymbolicName() ?? string.Empty;
         }
 
         public static int GetSelectedPinFunctionsCount(this IPin argPin)

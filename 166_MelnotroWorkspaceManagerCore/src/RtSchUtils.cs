@@ -293,7 +293,7 @@ namespace Melnotro.WorkspaceManager.Core
         /// formatting throws. Auto units count as imperial or metric through IsImperialUnit, which
         /// chooses the entry to swap.
         /// </summary>
-        public static string CoordUnitToString(int c, TUnit u, int accuracy)
+        public static string CoordUnitToString(this int c, TUnit u, int accuracy)
         {
             var lUnitSystem = IsImperialUnit(u) ? TUnitSystem.eUnitSystemImperial : TUnitSystem.eUnitSystemSI;
             var digitsOld = RtSchUtils.Digits[(int)lUnitSystem];
@@ -308,7 +308,7 @@ namespace Melnotro.WorkspaceManager.Core
             }
         }
 
-        public static string DelayToString(double aValue)
+        public static string DelayToString(this double aValue)
         {
             // Dividing seconds by 1e-12 gives picoseconds: 2.5e-11 gives "25ps", with at most 3
             // decimals.
@@ -320,7 +320,7 @@ namespace Melnotro.WorkspaceManager.Core
         /// <summary>
         /// Only the metric board unit maps to auto metric; every other value becomes auto imperial.
         /// </summary>
-        public static TUnit PcbUnitToSchUnit(RT_PCB.TUnit aPcbUnit)
+        public static TUnit PcbUnitToSchUnit(this RT_PCB.TUnit aPcbUnit)
         {
             if (aPcbUnit == RT_PCB.TUnit.eUnitMetric)
                 return TUnit.eUnitAutoMetric;

@@ -25,7 +25,7 @@ namespace DXP
         /// <summary>
         /// Less than zero, zero or more than zero as s1 sorts before, with or after s2, ignoring case.
         /// </summary>
-        public static int CompareText(string s1, string s2) => string.Compare(Unnull(s1), Unnull(s2), StringComparison.OrdinalIgnoreCase);
+        public static int CompareText(this string s1, string s2) => string.Compare(Unnull(s1), Unnull(s2), StringComparison.OrdinalIgnoreCase);
 
         /// <summary>
         /// Puts multi-line text on one line: a backslash becomes "\\" and each line break (CR LF,

@@ -12,6 +12,8 @@ namespace DelphiObjects_Interfaces
     {
         [return: MarshalAs(UnmanagedType.BStr)]
         string ExtractRelativePath([MarshalAs(UnmanagedType.BStr)] string argBaseName, [MarshalAs(UnmanagedType.BStr)] string argDestName);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string ColorToHRString(uint argColor);
         long HashLineInt([MarshalAs(UnmanagedType.BStr)] string argLine, [MarshalAs(UnmanagedType.I1)] bool argIgnoreCase, [MarshalAs(UnmanagedType.I1)] bool argIgnoreBlanks);
     }
 }

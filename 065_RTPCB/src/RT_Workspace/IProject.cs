@@ -492,6 +492,8 @@ namespace RT_Workspace
         void DM_SetCurrentProjectVariantSilent([MarshalAs(UnmanagedType.Interface)] IProjectVariant argProjectVariant);
         [return: MarshalAs(UnmanagedType.Interface)]
         IComponentMappings DM_ComponentMappings([MarshalAs(UnmanagedType.BStr)] string argImplementationDocument);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        RT_ClientServerInterface.IServerDocument GetConstraintsServerSchDocument();
             /// <summary>The formula's value for the object, with the variant's parameter variations in scope.</summary>
         [return: MarshalAs(UnmanagedType.BStr)]
         string DM_CalculateFormula([MarshalAs(UnmanagedType.Interface)] IDMObject argDMObject, [MarshalAs(UnmanagedType.BStr)] string argFormula, [MarshalAs(UnmanagedType.I1)] bool argForComponentVariation, [MarshalAs(UnmanagedType.Interface)] IProjectVariant argProjectVariant, [MarshalAs(UnmanagedType.Interface)] RT_SafeInterfaceList.ISafeInterfaceList argVariations);

@@ -22,5 +22,9 @@ namespace RT_Workspace
         /// </summary>
         [return: MarshalAs(UnmanagedType.Interface)]
         object LoadDocumentByPath([In, MarshalAs(UnmanagedType.BStr)] string argFullPath);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetDocumentPath([In, MarshalAs(UnmanagedType.BStr)] string argHandle);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool FindDocumentInterfaceByPath([In, MarshalAs(UnmanagedType.BStr)] string argFullPath, [MarshalAs(UnmanagedType.Interface)] out object argDocumentInterface);
     }
 }

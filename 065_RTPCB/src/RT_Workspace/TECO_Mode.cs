@@ -8,11 +8,12 @@ public enum TECO_Mode
     eECO_PerformAction = 0,
     eECO_ValidateAction = 1,
     eECO_CheckSupportForAction = 2,
-    eECOMode_Apply_Default = 3
+    eECOMode_Apply_Default = 3,
+    eECOMode_Undo,
 }
 
 public static class TECO_ModeConsts
 {
     public const TECO_Mode First = TECO_Mode.eECO_PerformAction;
-    public const TECO_Mode Last = TECO_Mode.eECOMode_Apply_Default;
+    public const TECO_Mode Last = TECO_Mode.eECOMode_Undo;
 }

@@ -17,6 +17,14 @@ namespace Melnotro.Dxp.Classes
             list.Insert(index, item);
         }
 
+        /// <summary>Inserts <paramref name="item"/> where <paramref name="comparer"/> sorts it, unless an equal item is in the list already.</summary>
+        public static void AddToSortedIgnoreDuplicate<T>(this List<T> list, T item, IComparer<T> comparer)
+        {
+            int index = list.BinarySearch(item, comparer);
+            if (index < 0)
+                list.Insert(~index, item);
+        }
+
         /// <summary>Removes the list's null items, keeping the others in order (Delphi's TList.Pack).</summary>
         public static void Pack<T>(this List<T> list) where T : class
         {

@@ -1,0 +1,71 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.Remoting;
+using Changes.Interfaces;
+using Melnotro.DotNetSupport;
+using Melnotro.Tests.GalroZo;
+using Melnotro.Tests.HostTests;
+using RT_Workspace;
+using Xunit;
+
+namespace Melnotro.Tests.WorkspaceManagerChanges
+{
+    /// <summary>
+    /// The change service the host creates by name (164's Entry): the change manager it makes for two
+    /// projects gathers the engineering change orders the comparison asks for and lists them in the
+    /// order they are applied (removals, changes, additions), each with its report line. (A document
+    /// of no project: the project's ECO options are asked of the host's data-model helper, which the
+    /// native workspace library hands out and Mono cannot load.)
+    /// </summary>
+    public class ChangeServiceTests
+    {
+        private static IChangeService CreateService()
+        {
+            DotNetToolsConstructor.CreateDotNetTools(out var tools);
+            var handle = ((IDotNetTools)tools).CreateObject(Path.Combine(HostRun.OutputFolder, "Melnotro.WorkspaceManager.Changes.dll"),
+                "Melnotro.WorkspaceManager.Changes.Entry");
+            return ((IChangeServiceFactory)((ObjectHandle)handle).Unwrap()).GetChangeService();
+        }
+
+        private static T Host<T>(Dictionary<string, Func<object[], object>> answers, params Type[] more) => HostObject.Of<T>(answers, more);
+
+        private static IComponent Component(string designator, string comment) => Host<IComponent>(new Dictionary<string, Func<object[], object>>
+        {
+            ["DM_ObjectKind"] = _ => TWorkspaceObjectId.eIdPart,
+            ["DM_LogicalDesignator"] = _ => designator,
+            ["DM_Comment"] = _ => comment,
+            ["DM_ShortDescriptorString"] = _ => designator,
+        });
+
+        [Fact]
+        public void Change_manager_lists_the_enabled_changes_in_the_order_they_are_applied()
+        {
+            var document = Host<IDocument>(new Dictionary<string, Func<object[], object>>
+            {
+                ["DM_FileName"] = _ => "Main.SchDoc",
+                ["DM_DocumentKind"] = _ => "SCH",
+            });
+            var net = Host<INet>(new Dictionary<string, Func<object[], object>>
+            {
+                ["DM_ObjectKind"] = _ => TWorkspaceObjectId.eIdNet,
+                ["DM_ShortDescriptorString"] = _ => "VCC",
+                ["DM_FullNetName"] = _ => "VCC",
+            });
+
+            var service = CreateService();
+            var manager = service.CreateChangeManager(null, null, null, false);
+            manager.CreateECO_AddObject(document, Component("R2", "1k"));
+            manager.CreateECO_ChangeObject(document, TModificationKind.eModification_ChangeComponentComment, Component("R1", "10k"), Component("R1", "22k"));
+            manager.CreateECO_RemoveObject(document, net);
+
+            Assert.Equal(3, manager.GetModificationCount());
+            var kinds = new List<string>();
+            for (int i = 0; i < 3; i++)
+                kinds.Add(((IModification2)manager.GetModification(i)).GetModificationKind().ToString());
+            Assert.Equal(new[] { "eModification_RemoveNet", "eModification_ChangeComponentComment", "eModification_AddComponent" }, kinds);
+            Assert.Equal("Main.SchDoc|SCH|Change Component Comments|Modify|10k -> 22k [R1]|In|Main.SchDoc|10k -> 22k [R1]", manager.GetModification(1).GetState_ReportString());
+            Assert.Equal("Remove Nets", service.GetModificationTypeDescription(TModificationKind.eModification_RemoveNet));
+        }
+    }
+}
