@@ -128,13 +128,13 @@ namespace Melnotro.WorkspaceManager.Changes
         {
             // Items of the wrong type become null entries here instead of being skipped, so the
             // list length always equals GetCount().
-            List<DMObjectInteraction.Interfaces.IComponentParametersChange> paramChanges = 
-                new List<DMObjectInteraction.Interfaces.IComponentParametersChange>();
+            List<Differences.Interfaces.IComponentParametersChange> paramChanges = 
+                new List<Differences.Interfaces.IComponentParametersChange>();
 
             int changesCount = argChanges.GetCount();
             for (int it = 0; it < changesCount; it++)
             {
-                paramChanges.Add(argChanges.Get(it) as DMObjectInteraction.Interfaces.IComponentParametersChange);
+                paramChanges.Add(argChanges.Get(it) as Differences.Interfaces.IComponentParametersChange);
             }
 
             Modification_ChangeComponentParameters modification =

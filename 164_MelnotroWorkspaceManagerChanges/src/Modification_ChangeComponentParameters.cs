@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Melnotro.Dxp.Classes;
 using DMObjectInteraction.Interfaces;
+using IComponentParametersChange = Differences.Interfaces.IComponentParametersChange;
 using RT_Workspace;
 using System;
 using System.Linq;
