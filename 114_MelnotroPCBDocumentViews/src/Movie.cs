@@ -1,6 +1,8 @@
 using Melnotro.Dxp.Classes.Wpf;
 using Melnotro.PCB.DocumentViews.MovieNavigatorPanel.Models;
 using RT_PCB3DMovieMakerInterface;
+using Melnotro.Controls.Wpf;
+using NotifyPropertyChangedBase = Melnotro.Dxp.Classes.Wpf.NotifyPropertyChangedBase;
 
 namespace Melnotro.PCB.DocumentViews
 {

@@ -10,12 +10,12 @@ namespace DXP
     {
         private int depth;
 
-        public void PreProcess(IServerDocumentView argContext, string argParameters)
+        public void PreProcess(object argContext, string argParameters)
         {
             depth++;
         }
 
-        public void PostProcess(IServerDocumentView argContext, string argParameters)
+        public void PostProcess(object argContext, string argParameters)
         {
             if (depth > 0)
             {

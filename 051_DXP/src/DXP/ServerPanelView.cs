@@ -28,7 +28,7 @@ namespace DXP
 
         public string GetViewName() => viewName;
 
-        public void Show() => ShowImpl();
+        public virtual void Show() => ShowImpl();
 
         public void Hide() => HideImpl();
 

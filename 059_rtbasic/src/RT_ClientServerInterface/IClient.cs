@@ -132,5 +132,8 @@ namespace RT_ClientServerInterface
         /// <summary>The local snippets' manager.</summary>
         [return: MarshalAs(UnmanagedType.Interface)]
         ILocalSnippetManager GetLocalSnippetManager();
+        /// <summary>The technology sets the client's licence holds, comma separated; the licence state is handed back in the argument.</summary>
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetTechnologySets(ref uint argState);
     }
 }

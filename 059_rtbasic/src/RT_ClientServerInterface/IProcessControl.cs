@@ -5,14 +5,14 @@ namespace RT_ClientServerInterface
 {
     /// <summary>
     /// A server module's process control: each editing process is bracketed by PreProcess and
-    /// PostProcess on the view it runs in, and nested processes raise the depth.
+    /// PostProcess on its context (the view it runs in, or its document), and nested processes raise the depth.
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IProcessControl
     {
-        void PreProcess([In, MarshalAs(UnmanagedType.Interface)] IServerDocumentView argContext, [In, MarshalAs(UnmanagedType.BStr)] string argParameters);
-        void PostProcess([In, MarshalAs(UnmanagedType.Interface)] IServerDocumentView argContext, [In, MarshalAs(UnmanagedType.BStr)] string argParameters);
+        void PreProcess([In, MarshalAs(UnmanagedType.Interface)] object argContext, [In, MarshalAs(UnmanagedType.BStr)] string argParameters);
+        void PostProcess([In, MarshalAs(UnmanagedType.Interface)] object argContext, [In, MarshalAs(UnmanagedType.BStr)] string argParameters);
         int GetProcessDepth();
     }
 }

@@ -53,5 +53,13 @@ namespace PCBInterfaces
 
         // Refreshes the board's layer data after its layers or rules changed (038's rules export).
         void UpdateDataAfterLayersChanged([MarshalAs(UnmanagedType.I1)] bool argUpdateViews);
+
+        // The board's custom rule sets (114's rules and violations panel).
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IPCB_RuleSetManager GetState_RuleSetManager();
+
+        // The board's 3D movies (114's 3D movies panel), as the data model's board hands them out.
+        [return: MarshalAs(UnmanagedType.Interface)]
+        PCB3DMovieMakerInterfaces.IPCB3DMovieManager GetState_PCB3DMovieManager();
     }
 }

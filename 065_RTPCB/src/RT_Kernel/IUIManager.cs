@@ -33,5 +33,14 @@ namespace RT_Kernel
         bool RunAlignDialog(ref PcbDlgTypes.TArrangerMethod argHorizontalOption, ref PcbDlgTypes.TArrangerMethod argVerticalOption, [MarshalAs(UnmanagedType.I1)] ref bool argArrangeToGrid);
         [return: MarshalAs(UnmanagedType.I1)]
         bool RunInterfacedRoomAlignDialog([MarshalAs(UnmanagedType.Interface)] IPCB_Board2 argBoard, [MarshalAs(UnmanagedType.Interface)] IPCB_RoomAlignParameters argParameters);
+
+        // The rules and violations panel (part 114): the zoom control of a board view, one rule's
+        // edit dialog (true when confirmed) and the waived violation info dialog (true when
+        // confirmed; the info entered is handed back in its argument).
+        void RunZoomControl([MarshalAs(UnmanagedType.Interface)] GraphicalInterface.IPCBGraphicalViewInterface argView, [MarshalAs(UnmanagedType.BStr)] string argParameters);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool RunEditSingleRule(IntPtr argParentWindow, [MarshalAs(UnmanagedType.Interface)] IPCB_Rule argRule, [MarshalAs(UnmanagedType.Interface)] IPCB_Board2 argBoard, [MarshalAs(UnmanagedType.Interface)] GraphicalInterface.IPCBGraphicalViewInterface argView);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool EditWaivedViolationInfo([MarshalAs(UnmanagedType.Interface)] ref IPCB_WaivedViolationInfo argInfo);
     }
 }

@@ -20,11 +20,13 @@ public enum THighlightMethod
     eHighlightMethod_Shadow = 12,
     eHighlightMethod_HollowOut = 13,
     eHighlight_Mask = 14,
-    hmHatch = 15
+    hmHatch = 15,
+    hmUseClassicalHighlighMethod = 16,
+    hmUseAlphaBlendingHighliteMethod = 17
 }
 
 public static class THighlightMethodConsts
 {
     public const THighlightMethod First = THighlightMethod.eHighlight_Filter;
-    public const THighlightMethod Last = THighlightMethod.hmHatch;
+    public const THighlightMethod Last = THighlightMethod.hmUseAlphaBlendingHighliteMethod;
 }

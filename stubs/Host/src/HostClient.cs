@@ -117,6 +117,13 @@ namespace Host
 
         IInternalOptions IClient.GetInternalOptions() => internalOptions;
 
+        /// <summary>The host stand-in holds no licence, so no technology set (state 0).</summary>
+        string IClient.GetTechnologySets(ref uint argState)
+        {
+            argState = 0;
+            return String.Empty;
+        }
+
         ICommandLauncher IClient.GetCommandLauncher() => commandLauncher;
 
         IOptionsManager IClient.GetOptionsManager() => optionsManager;

@@ -207,9 +207,9 @@ namespace Melnotro.PCB.DocumentViews.GlossPanel.Repositories
         {
             switch (huggingStyle)
             {
-                case HuggingStyle.Mixed: return RT_PCB.THuggingStyle.HuggingStyle_Mixed;
-                case HuggingStyle.Rounded: return RT_PCB.THuggingStyle.HuggingStyle_Rounded;
-                default: return RT_PCB.THuggingStyle.HuggingStyle_Degrees;
+                case HuggingStyle.Mixed: return RT_PCB.THuggingStyle.eStyleMixed;
+                case HuggingStyle.Rounded: return RT_PCB.THuggingStyle.eStyleRounded;
+                default: return RT_PCB.THuggingStyle.eStyleDegrees;
             }
         }
 
@@ -221,9 +221,9 @@ namespace Melnotro.PCB.DocumentViews.GlossPanel.Repositories
         {
             switch (effort)
             {
-                case GlossEffortType.Weak: return RT_PCB.TGlossEffort.GlossEffort_Weak;
-                case GlossEffortType.Strong: return RT_PCB.TGlossEffort.GlossEffort_Strong;
-                default: return RT_PCB.TGlossEffort.GlossEffort_None;
+                case GlossEffortType.Weak: return RT_PCB.TGlossEffort.eGlossEffort_Weak;
+                case GlossEffortType.Strong: return RT_PCB.TGlossEffort.eGlossEffort_Strong;
+                default: return RT_PCB.TGlossEffort.eGlossEffort_None;
             }
         }
 
@@ -234,8 +234,8 @@ namespace Melnotro.PCB.DocumentViews.GlossPanel.Repositories
         {
             switch (internalEffort)
             {
-                case RT_PCB.TGlossEffort.GlossEffort_Weak: return GlossEffortType.Weak;
-                case RT_PCB.TGlossEffort.GlossEffort_Strong: return GlossEffortType.Strong;
+                case RT_PCB.TGlossEffort.eGlossEffort_Weak: return GlossEffortType.Weak;
+                case RT_PCB.TGlossEffort.eGlossEffort_Strong: return GlossEffortType.Strong;
                 default: return GlossEffortType.None;
             }
         }
@@ -247,8 +247,8 @@ namespace Melnotro.PCB.DocumentViews.GlossPanel.Repositories
         {
             switch (internalStyle)
             {
-                case RT_PCB.THuggingStyle.HuggingStyle_Mixed: return HuggingStyle.Mixed;
-                case RT_PCB.THuggingStyle.HuggingStyle_Rounded: return HuggingStyle.Rounded;
+                case RT_PCB.THuggingStyle.eStyleMixed: return HuggingStyle.Mixed;
+                case RT_PCB.THuggingStyle.eStyleRounded: return HuggingStyle.Rounded;
                 default: return HuggingStyle.Degrees;
             }
         }

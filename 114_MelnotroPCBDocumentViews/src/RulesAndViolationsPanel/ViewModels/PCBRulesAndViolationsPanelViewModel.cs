@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Input;
 using System.Linq;
 using Melnotro.Controls.Wpf;
-using Melnotro.PCB.DocumentViews.RulesAndViolationsPanel.Helper;
 using Melnotro.PCB.DocumentViews.RulesAndViolationsPanel.Models;
 
 using Melnotro.Dxp.Classes;
@@ -15,7 +14,7 @@ using Melnotro.Pcb.Common;
 using Melnotro.Pcb.Common.Helpers;
 using Melnotro.PCB.DocumentViews.Properties;
 
-using Basic.DotNetHelpers;
+using static Basic.DotNetHelpers;
 using DevExpress.Mvvm.Native;
 
 using DXP;
@@ -30,8 +29,10 @@ using RT_Workspace;
 using rt_basic;
 using xPCBTypes;
 using IPCBDocumentInterface = PCBInterfaces.IPCBDocumentInterface;
+using IUIManager = RT_Kernel.IUIManager;
 
 using Convert = System.Convert;
+using NotifyPropertyChangedBase = Melnotro.Controls.Wpf.NotifyPropertyChangedBase;
 
 namespace Melnotro.PCB.DocumentViews.RulesAndViolationsPanel.ViewModels
 {
@@ -677,7 +678,7 @@ namespace Melnotro.PCB.DocumentViews.RulesAndViolationsPanel.ViewModels
                 var highlightSet = new THighlightMethodSet();
                 // Zoom is always on here, whatever the Zoom check box says, and selection is never
                 // added; only the mask kind follows the settings.
-                highlightSet.Set(THighlightMethod.hmZoomOnSelection);
+                highlightSet.Set(THighlightMethod.eHighlight_Zoom);
 
                 switch (this.SelectedMaskKind)
                 {
@@ -1039,7 +1040,8 @@ namespace Melnotro.PCB.DocumentViews.RulesAndViolationsPanel.ViewModels
             // row.
             RuleKindList.Add(new RuleClass { RuleKind = null, Data = pcbBoard });
 
-            foreach (TRuleKind ruleKind in Enum.GetValues(typeof(TRuleKind)))
+            // Each kind once: TRuleKind also holds other names (aliases) of the same values.
+            foreach (TRuleKind ruleKind in Enum.GetValues(typeof(TRuleKind)).Cast<TRuleKind>().Distinct())
             {
                 if (pcbServerInterface.IsObsoleteRuleKind(ruleKind))
                 {
@@ -1630,12 +1632,12 @@ namespace Melnotro.PCB.DocumentViews.RulesAndViolationsPanel.ViewModels
 
             if (selectCheckBoxChecked)
             {
-                highlightSet.Set(THighlightMethod.hmSelect);
+                highlightSet.Set(THighlightMethod.eHighlight_Select);
             }
 
             if (zoomCheckBoxChecked)
             {
-                highlightSet.Set(THighlightMethod.hmZoomOnSelection);
+                highlightSet.Set(THighlightMethod.eHighlight_Zoom);
             }
 
             switch (maskKind)
