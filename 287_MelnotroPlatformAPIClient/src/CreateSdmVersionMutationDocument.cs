@@ -432,7 +432,7 @@ namespace Melnotro.PlatformAPIClient
         /// copy of Body on each call.
         /// </summary>
         public override string ToString()
-            => global::System.Text.Encoding.UTF8.GetString(Body);
+            => global::System.Text.Encoding.UTF8.GetString(Body.ToArray());
 
         /// <summary>
         /// The instance is created once when the type is first used and is shared from then on.

@@ -39,7 +39,7 @@ namespace Melnotro.PlatformAPIClient
 
         public override string ToString()
         {
-            return global::System.Text.Encoding.UTF8.GetString(Body);
+            return global::System.Text.Encoding.UTF8.GetString(Body.ToArray());
         }
 
         public static DesPartSearchQueryDocument Instance { get; } = new DesPartSearchQueryDocument();

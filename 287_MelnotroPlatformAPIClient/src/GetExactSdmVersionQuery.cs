@@ -31,7 +31,7 @@ namespace Melnotro.PlatformAPIClient
 
         public override string ToString()
         {
-            return global::System.Text.Encoding.UTF8.GetString(Body);
+            return global::System.Text.Encoding.UTF8.GetString(Body.ToArray());
         }
 
         public static GetExactSdmVersionQueryDocument Instance { get; } = new GetExactSdmVersionQueryDocument();

@@ -75,7 +75,7 @@ namespace Melnotro.PlatformAPIClient
         {
             // Body is rebuilt as a fresh array on every access, so ToString decodes a new copy
             // each time; callers that need the text often should keep the result.
-            return global::System.Text.Encoding.UTF8.GetString(Body);
+            return global::System.Text.Encoding.UTF8.GetString(Body.ToArray());
         }
 
         /// <summary>

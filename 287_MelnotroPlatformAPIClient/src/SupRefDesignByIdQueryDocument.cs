@@ -56,7 +56,7 @@ namespace Melnotro.PlatformAPIClient
         public override string ToString()
         {
             // Body allocates a new array on each read, so each ToString call decodes a fresh copy.
-            return global::System.Text.Encoding.UTF8.GetString(Body);
+            return global::System.Text.Encoding.UTF8.GetString(Body.ToArray());
         }
 
         /// <summary>

@@ -26,7 +26,7 @@ namespace Melnotro.PlatformAPIClient.State
         {
             // Any other info type is rejected with ArgumentException, so this factory works only
             // with the info class it is paired with.
-            if (dataInfo is global::Melnotro.PlatformAPIClient.CreateSdmVersionResultInfo info)
+            if (dataInfo is global::Melnotro.PlatformAPIClient.State.CreateSdmVersionResultInfo info)
             {
                 return new global::Melnotro.PlatformAPIClient.CreateSdmVersionResult(
                     MapNonNullableICreateSdmVersion_SysSdmCreateSystemModelVersion(info.SysSdmCreateSystemModelVersion)

@@ -9,7 +9,7 @@ namespace Melnotro.PlatformAPIClient.State
     /// A factory for creating instances of <see cref="global::Melnotro.PlatformAPIClient.State.LatestSdmVersionResultInfo" />.
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("StrawberryShake", "13.8.1.0")]
-    public class LatestSdmVersionResultFactory : global::StrawberryShake.IOperationResultDataFactory<global::Melnotro.PlatformAPIClient.State.LatestSdmVersionResult>
+    public class LatestSdmVersionResultFactory : global::StrawberryShake.IOperationResultDataFactory<global::Melnotro.PlatformAPIClient.LatestSdmVersionResult>
     {
         /// <summary>
         /// Initializes new instances of the <see cref="global::Melnotro.PlatformAPIClient.State.LatestSdmVersionResultFactory" />.
@@ -18,7 +18,7 @@ namespace Melnotro.PlatformAPIClient.State
         {
         }
 
-        System.Type global::StrawberryShake.IOperationResultDataFactory.ResultType => typeof(global::Melnotro.PlatformAPIClient.State.ILatestSdmVersionResult);
+        System.Type global::StrawberryShake.IOperationResultDataFactory.ResultType => typeof(global::Melnotro.PlatformAPIClient.ILatestSdmVersionResult);
 
         /// <summary>
         /// Creates a new instance of <see cref="global::Melnotro.PlatformAPIClient.State.LatestSdmVersionResultInfo" />.
@@ -32,13 +32,13 @@ namespace Melnotro.PlatformAPIClient.State
         /// <returns>
         /// Returns a new instance of <see cref="global::Melnotro.PlatformAPIClient.State.LatestSdmVersionResultInfo" />.
         /// </returns>
-        public global::Melnotro.PlatformAPIClient.State.LatestSdmVersionResult Create(
+        public global::Melnotro.PlatformAPIClient.LatestSdmVersionResult Create(
             global::StrawberryShake.IOperationResultDataInfo dataInfo,
             global::StrawberryShake.IEntityStoreSnapshot? snapshot = default)
         {
             if (dataInfo is global::Melnotro.PlatformAPIClient.State.LatestSdmVersionResultInfo info1)
             {
-                return new global::Melnotro.PlatformAPIClient.State.LatestSdmVersionResult(MapNonNullableILatestSdmVersion_SysSdmSystemModelById(info1.SysSdmSystemModelById));
+                return new global::Melnotro.PlatformAPIClient.LatestSdmVersionResult(MapNonNullableILatestSdmVersion_SysSdmSystemModelById(info1.SysSdmSystemModelById));
             }
             else
             {
@@ -46,12 +46,12 @@ namespace Melnotro.PlatformAPIClient.State
             }
         }
 
-        private global::Melnotro.PlatformAPIClient.State.ILatestSdmVersion_SysSdmSystemModelById MapNonNullableILatestSdmVersion_SysSdmSystemModelById(global::Melnotro.PlatformAPIClient.State.SysSdmSystemModelData data)
+        private global::Melnotro.PlatformAPIClient.ILatestSdmVersion_SysSdmSystemModelById MapNonNullableILatestSdmVersion_SysSdmSystemModelById(global::Melnotro.PlatformAPIClient.State.SysSdmSystemModelData data)
         {
-            global::Melnotro.PlatformAPIClient.State.ILatestSdmVersion_SysSdmSystemModelById retVal;
+            global::Melnotro.PlatformAPIClient.ILatestSdmVersion_SysSdmSystemModelById retVal;
             if (data.__typename.Equals("SysSdmSystemModel", global::System.StringComparison.Ordinal))
             {
-                retVal = new global::Melnotro.PlatformAPIClient.State.LatestSdmVersion_SysSdmSystemModelById_SysSdmSystemModel(MapNonNullableILatestSdmVersion_SysSdmSystemModelById_LatestVersion(data.LatestVersion ?? throw new global::System.ArgumentNullException()), data.Id ?? throw new global::System.ArgumentNullException(), data.Name ?? throw new global::System.ArgumentNullException());
+                retVal = new global::Melnotro.PlatformAPIClient.LatestSdmVersion_SysSdmSystemModelById_SysSdmSystemModel(MapNonNullableILatestSdmVersion_SysSdmSystemModelById_LatestVersion(data.LatestVersion ?? throw new global::System.ArgumentNullException()), data.Id ?? throw new global::System.ArgumentNullException(), data.Name ?? throw new global::System.ArgumentNullException());
             }
             else
             {
@@ -60,16 +60,16 @@ namespace Melnotro.PlatformAPIClient.State
             return retVal;
         }
 
-        private global::Melnotro.PlatformAPIClient.State.ILatestSdmVersion_SysSdmSystemModelById_LatestVersion MapNonNullableILatestSdmVersion_SysSdmSystemModelById_LatestVersion(global::Melnotro.PlatformAPIClient.State.SysSdmSystemModelVersionData data)
+        private global::Melnotro.PlatformAPIClient.ILatestSdmVersion_SysSdmSystemModelById_LatestVersion MapNonNullableILatestSdmVersion_SysSdmSystemModelById_LatestVersion(global::Melnotro.PlatformAPIClient.State.SysSdmSystemModelVersionData data)
         {
-            global::Melnotro.PlatformAPIClient.State.ILatestSdmVersion_SysSdmSystemModelById_LatestVersion retVal;
+            global::Melnotro.PlatformAPIClient.ILatestSdmVersion_SysSdmSystemModelById_LatestVersion retVal;
             if (data.__typename.Equals("SysSdmSystemModelVersion", global::System.StringComparison.Ordinal))
             {
                 if (!data.Version.HasValue)
                 {
                     throw new global::System.ArgumentNullException();
                 }
-                retVal = new global::Melnotro.PlatformAPIClient.State.LatestSdmVersion_SysSdmSystemModelById_LatestVersion_SysSdmSystemModelVersion(data.Version.GetValueOrDefault(), data.DownloadUrl ?? throw new global::System.ArgumentNullException(), data.Name, data.Id ?? throw new global::System.ArgumentNullException(), data.SchemaVersion);
+                retVal = new global::Melnotro.PlatformAPIClient.LatestSdmVersion_SysSdmSystemModelById_LatestVersion_SysSdmSystemModelVersion(data.Version.GetValueOrDefault(), data.DownloadUrl ?? throw new global::System.ArgumentNullException(), data.Name, data.Id ?? throw new global::System.ArgumentNullException(), data.SchemaVersion);
             }
             else
             {
@@ -122,7 +122,7 @@ namespace Melnotro.PlatformAPIClient.State
     /// A factory for creating instances of <see cref="global::Melnotro.PlatformAPIClient.State.SolSolutionsResultInfo" />.
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("StrawberryShake", "13.8.1.0")]
-    public class SolSolutionsResultFactory : global::StrawberryShake.IOperationResultDataFactory<global::Melnotro.PlatformAPIClient.State.SolSolutionsResult>
+    public class SolSolutionsResultFactory : global::StrawberryShake.IOperationResultDataFactory<global::Melnotro.PlatformAPIClient.SolSolutionsResult>
     {
         /// <summary>
         /// Initializes new instances of the <see cref="global::Melnotro.PlatformAPIClient.State.SolSolutionsResultFactory" />.
@@ -131,7 +131,7 @@ namespace Melnotro.PlatformAPIClient.State
         {
         }
 
-        System.Type global::StrawberryShake.IOperationResultDataFactory.ResultType => typeof(global::Melnotro.PlatformAPIClient.State.ISolSolutionsResult);
+        System.Type global::StrawberryShake.IOperationResultDataFactory.ResultType => typeof(global::Melnotro.PlatformAPIClient.ISolSolutionsResult);
 
         /// <summary>
         /// Creates a new instance of <see cref="global::Melnotro.PlatformAPIClient.State.SolSolutionsResultInfo" />.
@@ -145,13 +145,13 @@ namespace Melnotro.PlatformAPIClient.State
         /// <returns>
         /// Returns a new instance of <see cref="global::Melnotro.PlatformAPIClient.State.SolSolutionsResultInfo" />.
         /// </returns>
-        public global::Melnotro.PlatformAPIClient.State.SolSolutionsResult Create(
+        public global::Melnotro.PlatformAPIClient.SolSolutionsResult Create(
             global::StrawberryShake.IOperationResultDataInfo dataInfo,
             global::StrawberryShake.IEntityStoreSnapshot? snapshot = default)
         {
             if (dataInfo is global::Melnotro.PlatformAPIClient.State.SolSolutionsResultInfo info1)
             {
-                return new global::Melnotro.PlatformAPIClient.State.SolSolutionsResult(MapNonNullableISolSolutions_SolSolutionsNonNullableArray(info1.SolSolutions));
+                return new global::Melnotro.PlatformAPIClient.SolSolutionsResult(MapNonNullableISolSolutions_SolSolutionsNonNullableArray(info1.SolSolutions));
             }
             else
             {
@@ -159,14 +159,14 @@ namespace Melnotro.PlatformAPIClient.State
             }
         }
 
-        private global::System.Collections.Generic.IReadOnlyList<global::Melnotro.PlatformAPIClient.State.ISolSolutions_SolSolutions> MapNonNullableISolSolutions_SolSolutionsNonNullableArray(
+        private global::System.Collections.Generic.IReadOnlyList<global::Melnotro.PlatformAPIClient.ISolSolutions_SolSolutions> MapNonNullableISolSolutions_SolSolutionsNonNullableArray(
             global::System.Collections.Generic.IReadOnlyList<global::Melnotro.PlatformAPIClient.State.SolSolutionData> list)
         {
             if (list == null) {
                 throw new global::System.ArgumentNullException();
             }
 
-            var retVal_1 = new global::System.Collections.Generic.List<global::Melnotro.PlatformAPIClient.State.ISolSolutions_SolSolutions>();
+            var retVal_1 = new global::System.Collections.Generic.List<global::Melnotro.PlatformAPIClient.ISolSolutions_SolSolutions>();
 
 
             foreach (var variable_0 in list)
@@ -177,16 +177,16 @@ namespace Melnotro.PlatformAPIClient.State
             return retVal_1;
         }
 
-        private global::Melnotro.PlatformAPIClient.State.ISolSolutions_SolSolutions MapNonNullableISolSolutions_SolSolutions(global::Melnotro.PlatformAPIClient.State.SolSolutionData data)
+        private global::Melnotro.PlatformAPIClient.ISolSolutions_SolSolutions MapNonNullableISolSolutions_SolSolutions(global::Melnotro.PlatformAPIClient.State.SolSolutionData data)
         {
-            global::Melnotro.PlatformAPIClient.State.ISolSolutions_SolSolutions retVal;
+            global::Melnotro.PlatformAPIClient.ISolSolutions_SolSolutions retVal;
             if (data.__typename.Equals("SolSolution", global::System.StringComparison.Ordinal))
             {
                 if (!data.CreatedAt.HasValue)
                 {
                     throw new global::System.ArgumentNullException();
                 }
-                retVal = new global::Melnotro.PlatformAPIClient.State.SolSolutions_SolSolutions_SolSolution(data.CreatedAt.GetValueOrDefault(), data.CreatedById ?? throw new global::System.ArgumentNullException(), data.Description, data.FolderId ?? throw new global::System.ArgumentNullException(), data.Id ?? throw new global::System.ArgumentNullException(), data.ModifiedAt, data.ModifiedById, data.Name ?? throw new global::System.ArgumentNullException(), data.PreviewUrl ?? throw new global::System.ArgumentNullException(), MapNonNullableISolSolutions_SolSolutions_AttachmentsNonNullableArray(data.Attachments ?? throw new global::System.ArgumentNullException()), MapNonNullableISolSolutions_SolSolutions_HardwareProjectsNonNullableArray(data.HardwareProjects ?? throw new global::System.ArgumentNullException()), MapNonNullableISolSolutions_SolSolutions_EsdDocumentsNonNullableArray(data.EsdDocuments ?? throw new global::System.ArgumentNullException()), MapNonNullableISolSolutions_SolSolutions_SoftwareProjectsNonNullableArray(data.SoftwareProjects ?? throw new global::System.ArgumentNullException()));
+                retVal = new global::Melnotro.PlatformAPIClient.SolSolutions_SolSolutions_SolSolution(data.CreatedAt.GetValueOrDefault(), data.CreatedById ?? throw new global::System.ArgumentNullException(), data.Description, data.FolderId ?? throw new global::System.ArgumentNullException(), data.Id ?? throw new global::System.ArgumentNullException(), data.ModifiedAt, data.ModifiedById, data.Name ?? throw new global::System.ArgumentNullException(), data.PreviewUrl ?? throw new global::System.ArgumentNullException(), MapNonNullableISolSolutions_SolSolutions_AttachmentsNonNullableArray(data.Attachments ?? throw new global::System.ArgumentNullException()), MapNonNullableISolSolutions_SolSolutions_HardwareProjectsNonNullableArray(data.HardwareProjects ?? throw new global::System.ArgumentNullException()), MapNonNullableISolSolutions_SolSolutions_EsdDocumentsNonNullableArray(data.EsdDocuments ?? throw new global::System.ArgumentNullException()), MapNonNullableISolSolutions_SolSolutions_SoftwareProjectsNonNullableArray(data.SoftwareProjects ?? throw new global::System.ArgumentNullException()));
             }
             else
             {
@@ -195,14 +195,14 @@ namespace Melnotro.PlatformAPIClient.State
             return retVal;
         }
 
-        private global::System.Collections.Generic.IReadOnlyList<global::Melnotro.PlatformAPIClient.State.ISolSolutions_SolSolutions_Attachments> MapNonNullableISolSolutions_SolSolutions_AttachmentsNonNullableArray(
+        private global::System.Collections.Generic.IReadOnlyList<global::Melnotro.PlatformAPIClient.ISolSolutions_SolSolutions_Attachments> MapNonNullableISolSolutions_SolSolutions_AttachmentsNonNullableArray(
             global::System.Collections.Generic.IReadOnlyList<global::Melnotro.PlatformAPIClient.State.SolAttachmentData> list)
         {
             if (list == null) {
                 throw new global::System.ArgumentNullException();
             }
 
-            var retVal_1 = new global::System.Collections.Generic.List<global::Melnotro.PlatformAPIClient.State.ISolSolutions_SolSolutions_Attachments>();
+            var retVal_1 = new global::System.Collections.Generic.List<global::Melnotro.PlatformAPIClient.ISolSolutions_SolSolutions_Attachments>();
 
 
             foreach (var variable_0 in list)
@@ -213,9 +213,9 @@ namespace Melnotro.PlatformAPIClient.State
             return retVal_1;
         }
 
-        private global::Melnotro.PlatformAPIClient.State.ISolSolutions_SolSolutions_Attachments MapNonNullableISolSolutions_SolSolutions_Attachments(global::Melnotro.PlatformAPIClient.State.SolAttachmentData data)
+        private global::Melnotro.PlatformAPIClient.ISolSolutions_SolSolutions_Attachments MapNonNullableISolSolutions_SolSolutions_Attachments(global::Melnotro.PlatformAPIClient.State.SolAttachmentData data)
         {
-            global::Melnotro.PlatformAPIClient.State.ISolSolutions_SolSolutions_Attachments retVal;
+            global::Melnotro.PlatformAPIClient.ISolSolutions_SolSolutions_Attachments retVal;
             if (data.__typename.Equals("SolAttachment", global::System.StringComparison.Ordinal))
             {
                 if (data.AttachmentId == null)
@@ -230,7 +230,7 @@ namespace Melnotro.PlatformAPIClient.State
                 {
                     throw new global::System.ArgumentNullException();
                 }
-                retVal = new global::Melnotro.PlatformAPIClient.State.SolSolutions_SolSolutions_Attachments_SolAttachment(data.AttachmentId, data.Name, data.Size.GetValueOrDefault(), data.Type ?? throw new global::System.ArgumentNullException(), data.Url ?? throw new global::System.ArgumentNullException());
+                retVal = new global::Melnotro.PlatformAPIClient.SolSolutions_SolSolutions_Attachments_SolAttachment(data.AttachmentId, data.Name, data.Size.GetValueOrDefault(), data.Type ?? throw new global::System.ArgumentNullException(), data.Url ?? throw new global::System.ArgumentNullException());
             }
             else
             {
@@ -239,14 +239,14 @@ namespace Melnotro.PlatformAPIClient.State
             return retVal;
         }
 
-        private global::System.Collections.Generic.IReadOnlyList<global::Melnotro.PlatformAPIClient.State.ISolSolutions_SolSolutions_HardwareProjects> MapNonNullableISolSolutions_SolSolutions_HardwareProjectsNonNullableArray(
+        private global::System.Collections.Generic.IReadOnlyList<global::Melnotro.PlatformAPIClient.ISolSolutions_SolSolutions_HardwareProjects> MapNonNullableISolSolutions_SolSolutions_HardwareProjectsNonNullableArray(
             global::System.Collections.Generic.IReadOnlyList<global::Melnotro.PlatformAPIClient.State.DesProjectData> list)
         {
             if (list == null) {
                 throw new global::System.ArgumentNullException();
             }
 
-            var retVal_1 = new global::System.Collections.Generic.List<global::Melnotro.PlatformAPIClient.State.ISolSolutions_SolSolutions_HardwareProjects>();
+            var retVal_1 = new global::System.Collections.Generic.List<global::Melnotro.PlatformAPIClient.ISolSolutions_SolSolutions_HardwareProjects>();
 
 
             foreach (var variable_0 in list)
@@ -257,9 +257,9 @@ namespace Melnotro.PlatformAPIClient.State
             return retVal_1;
         }
 
-        private global::Melnotro.PlatformAPIClient.State.ISolSolutions_SolSolutions_HardwareProjects MapNonNullableISolSolutions_SolSolutions_HardwareProjects(global::Melnotro.PlatformAPIClient.State.DesProjectData data)
+        private global::Melnotro.PlatformAPIClient.ISolSolutions_SolSolutions_HardwareProjects MapNonNullableISolSolutions_SolSolutions_HardwareProjects(global::Melnotro.PlatformAPIClient.State.DesProjectData data)
         {
-            global::Melnotro.PlatformAPIClient.State.ISolSolutions_SolSolutions_HardwareProjects retVal;
+            global::Melnotro.PlatformAPIClient.ISolSolutions_SolSolutions_HardwareProjects retVal;
             if (data.__typename.Equals("DesProject", global::System.StringComparison.Ordinal))
             {
                 if (!data.CreatedAt.HasValue)
@@ -286,7 +286,7 @@ namespace Melnotro.PlatformAPIClient.State
                 {
                     throw new global::System.ArgumentNullException();
                 }
-                retVal = new global::Melnotro.PlatformAPIClient.State.SolSolutions_SolSolutions_HardwareProjects_DesProject(data.CreatedAt.GetValueOrDefault(), data.Description, data.Id, data.Name, data.PreviewUrl, data.ProjectId, data.ProjectType.GetValueOrDefault(), data.RequirementsBlockId, data.UpdatedAt.GetValueOrDefault(), data.Url ?? throw new global::System.ArgumentNullException(), data.WorkspaceUrl ?? throw new global::System.ArgumentNullException());
+                retVal = new global::Melnotro.PlatformAPIClient.SolSolutions_SolSolutions_HardwareProjects_DesProject(data.CreatedAt.GetValueOrDefault(), data.Description, data.Id, data.Name, data.PreviewUrl, data.ProjectId, data.ProjectType.GetValueOrDefault(), data.RequirementsBlockId, data.UpdatedAt.GetValueOrDefault(), data.Url ?? throw new global::System.ArgumentNullException(), data.WorkspaceUrl ?? throw new global::System.ArgumentNullException());
             }
             else
             {
@@ -295,14 +295,14 @@ namespace Melnotro.PlatformAPIClient.State
             return retVal;
         }
 
-        private global::System.Collections.Generic.IReadOnlyList<global::Melnotro.PlatformAPIClient.State.ISolSolutions_SolSolutions_EsdDocuments> MapNonNullableISolSolutions_SolSolutions_EsdDocumentsNonNullableArray(
+        private global::System.Collections.Generic.IReadOnlyList<global::Melnotro.PlatformAPIClient.ISolSolutions_SolSolutions_EsdDocuments> MapNonNullableISolSolutions_SolSolutions_EsdDocumentsNonNullableArray(
             global::System.Collections.Generic.IReadOnlyList<global::Melnotro.PlatformAPIClient.State.SysEsdDocumentData> list)
         {
             if (list == null) {
                 throw new global::System.ArgumentNullException();
             }
 
-            var retVal_1 = new global::System.Collections.Generic.List<global::Melnotro.PlatformAPIClient.State.ISolSolutions_SolSolutions_EsdDocuments>();
+            var retVal_1 = new global::System.Collections.Generic.List<global::Melnotro.PlatformAPIClient.ISolSolutions_SolSolutions_EsdDocuments>();
 
 
             foreach (var variable_0 in list)
@@ -313,16 +313,16 @@ namespace Melnotro.PlatformAPIClient.State
             return retVal_1;
         }
 
-        private global::Melnotro.PlatformAPIClient.State.ISolSolutions_SolSolutions_EsdDocuments MapNonNullableISolSolutions_SolSolutions_EsdDocuments(global::Melnotro.PlatformAPIClient.State.SysEsdDocumentData data)
+        private global::Melnotro.PlatformAPIClient.ISolSolutions_SolSolutions_EsdDocuments MapNonNullableISolSolutions_SolSolutions_EsdDocuments(global::Melnotro.PlatformAPIClient.State.SysEsdDocumentData data)
         {
-            global::Melnotro.PlatformAPIClient.State.ISolSolutions_SolSolutions_EsdDocuments retVal;
+            global::Melnotro.PlatformAPIClient.ISolSolutions_SolSolutions_EsdDocuments retVal;
             if (data.__typename.Equals("SysEsdDocument", global::System.StringComparison.Ordinal))
             {
                 if (!data.CreatedAt.HasValue)
                 {
                     throw new global::System.ArgumentNullException();
                 }
-                retVal = new global::Melnotro.PlatformAPIClient.State.SolSolutions_SolSolutions_EsdDocuments_SysEsdDocument(data.CreatedAt.GetValueOrDefault(), data.CreatedById ?? throw new global::System.ArgumentNullException(), data.FolderId ?? throw new global::System.ArgumentNullException(), data.Id ?? throw new global::System.ArgumentNullException(), data.ModifiedAt, data.ModifiedById, data.Name ?? throw new global::System.ArgumentNullException());
+                retVal = new global::Melnotro.PlatformAPIClient.SolSolutions_SolSolutions_EsdDocuments_SysEsdDocument(data.CreatedAt.GetValueOrDefault(), data.CreatedById ?? throw new global::System.ArgumentNullException(), data.FolderId ?? throw new global::System.ArgumentNullException(), data.Id ?? throw new global::System.ArgumentNullException(), data.ModifiedAt, data.ModifiedById, data.Name ?? throw new global::System.ArgumentNullException());
             }
             else
             {
@@ -331,14 +331,14 @@ namespace Melnotro.PlatformAPIClient.State
             return retVal;
         }
 
-        private global::System.Collections.Generic.IReadOnlyList<global::Melnotro.PlatformAPIClient.State.ISolSolutions_SolSolutions_SoftwareProjects> MapNonNullableISolSolutions_SolSolutions_SoftwareProjectsNonNullableArray(
+        private global::System.Collections.Generic.IReadOnlyList<global::Melnotro.PlatformAPIClient.ISolSolutions_SolSolutions_SoftwareProjects> MapNonNullableISolSolutions_SolSolutions_SoftwareProjectsNonNullableArray(
             global::System.Collections.Generic.IReadOnlyList<global::Melnotro.PlatformAPIClient.State.SftSoftwareProjectData> list)
         {
             if (list == null) {
                 throw new global::System.ArgumentNullException();
             }
 
-            var retVal_1 = new global::System.Collections.Generic.List<global::Melnotro.PlatformAPIClient.State.ISolSolutions_SolSolutions_SoftwareProjects>();
+            var retVal_1 = new global::System.Collections.Generic.List<global::Melnotro.PlatformAPIClient.ISolSolutions_SolSolutions_SoftwareProjects>();
 
 
             foreach (var variable_0 in list)
@@ -349,16 +349,16 @@ namespace Melnotro.PlatformAPIClient.State
             return retVal_1;
         }
 
-        private global::Melnotro.PlatformAPIClient.State.ISolSolutions_SolSolutions_SoftwareProjects MapNonNullableISolSolutions_SolSolutions_SoftwareProjects(global::Melnotro.PlatformAPIClient.State.SftSoftwareProjectData data)
+        private global::Melnotro.PlatformAPIClient.ISolSolutions_SolSolutions_SoftwareProjects MapNonNullableISolSolutions_SolSolutions_SoftwareProjects(global::Melnotro.PlatformAPIClient.State.SftSoftwareProjectData data)
         {
-            global::Melnotro.PlatformAPIClient.State.ISolSolutions_SolSolutions_SoftwareProjects retVal;
+            global::Melnotro.PlatformAPIClient.ISolSolutions_SolSolutions_SoftwareProjects retVal;
             if (data.__typename.Equals("SftSoftwareProject", global::System.StringComparison.Ordinal))
             {
                 if (!data.CreatedAt.HasValue)
                 {
                     throw new global::System.ArgumentNullException();
                 }
-                retVal = new global::Melnotro.PlatformAPIClient.State.SolSolutions_SolSolutions_SoftwareProjects_SftSoftwareProject(data.CreatedAt.GetValueOrDefault(), data.CreatedById ?? throw new global::System.ArgumentNullException(), data.Description, data.FolderId ?? throw new global::System.ArgumentNullException(), data.Id ?? throw new global::System.ArgumentNullException(), data.ModifiedAt, data.ModifiedById, data.Name ?? throw new global::System.ArgumentNullException(), data.RepositoryUrl ?? throw new global::System.ArgumentNullException());
+                retVal = new global::Melnotro.PlatformAPIClient.SolSolutions_SolSolutions_SoftwareProjects_SftSoftwareProject(data.CreatedAt.GetValueOrDefault(), data.CreatedById ?? throw new global::System.ArgumentNullException(), data.Description, data.FolderId ?? throw new global::System.ArgumentNullException(), data.Id ?? throw new global::System.ArgumentNullException(), data.ModifiedAt, data.ModifiedById, data.Name ?? throw new global::System.ArgumentNullException(), data.RepositoryUrl ?? throw new global::System.ArgumentNullException());
             }
             else
             {
@@ -411,7 +411,7 @@ namespace Melnotro.PlatformAPIClient.State
     /// A factory for creating instances of <see cref="global::Melnotro.PlatformAPIClient.State.SolSolutionsByPageResultInfo" />.
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("StrawberryShake", "13.8.1.0")]
-    public class SolSolutionsByPageResultFactory : global::StrawberryShake.IOperationResultDataFactory<global::Melnotro.PlatformAPIClient.State.SolSolutionsByPageResult>
+    public class SolSolutionsByPageResultFactory : global::StrawberryShake.IOperationResultDataFactory<global::Melnotro.PlatformAPIClient.SolSolutionsByPageResult>
     {
         /// <summary>
         /// Initializes new instances of the <see cref="global::Melnotro.PlatformAPIClient.State.SolSolutionsByPageResultFactory" />.
@@ -420,7 +420,7 @@ namespace Melnotro.PlatformAPIClient.State
         {
         }
 
-        System.Type global::StrawberryShake.IOperationResultDataFactory.ResultType => typeof(global::Melnotro.PlatformAPIClient.State.ISolSolutionsByPageResult);
+        System.Type global::StrawberryShake.IOperationResultDataFactory.ResultType => typeof(global::Melnotro.PlatformAPIClient.ISolSolutionsByPageResult);
 
         /// <summary>
         /// Creates a new instance of <see cref="global::Melnotro.PlatformAPIClient.State.SolSolutionsByPageResultInfo" />.
@@ -434,13 +434,13 @@ namespace Melnotro.PlatformAPIClient.State
         /// <returns>
         /// Returns a new instance of <see cref="global::Melnotro.PlatformAPIClient.State.SolSolutionsByPageResultInfo" />.
         /// </returns>
-        public global::Melnotro.PlatformAPIClient.State.SolSolutionsByPageResult Create(
+        public global::Melnotro.PlatformAPIClient.SolSolutionsByPageResult Create(
             global::StrawberryShake.IOperationResultDataInfo dataInfo,
             global::StrawberryShake.IEntityStoreSnapshot? snapshot = default)
         {
             if (dataInfo is global::Melnotro.PlatformAPIClient.State.SolSolutionsByPageResultInfo info1)
             {
-                return new global::Melnotro.PlatformAPIClient.State.SolSolutionsByPageResult(MapNonNullableISolSolutionsByPage_SolSolutionsByPagev2(info1.SolSolutionsByPagev2));
+                return new global::Melnotro.PlatformAPIClient.SolSolutionsByPageResult(MapNonNullableISolSolutionsByPage_SolSolutionsByPagev2(info1.SolSolutionsByPagev2));
             }
             else
             {
@@ -448,9 +448,9 @@ namespace Melnotro.PlatformAPIClient.State
             }
         }
 
-        private global::Melnotro.PlatformAPIClient.State.ISolSolutionsByPage_SolSolutionsByPagev2 MapNonNullableISolSolutionsByPage_SolSolutionsByPagev2(global::Melnotro.PlatformAPIClient.State.SolSolutionsByPagePayloadData data)
+        private global::Melnotro.PlatformAPIClient.ISolSolutionsByPage_SolSolutionsByPagev2 MapNonNullableISolSolutionsByPage_SolSolutionsByPagev2(global::Melnotro.PlatformAPIClient.State.SolSolutionsByPagePayloadData data)
         {
-            global::Melnotro.PlatformAPIClient.State.ISolSolutionsByPage_SolSolutionsByPagev2 retVal;
+            global::Melnotro.PlatformAPIClient.ISolSolutionsByPage_SolSolutionsByPagev2 retVal;
             if (data.__typename.Equals("SolSolutionsByPagePayload", global::System.StringComparison.Ordinal))
             {
                 var solutions = MapNonNullableISolSolutionsByPage_SolSolutionsByPagev2_SolutionsNonNullableArray(data.Solutions ?? throw new global::System.ArgumentNullException());
@@ -458,7 +458,7 @@ namespace Melnotro.PlatformAPIClient.State
                 {
                     throw new global::System.ArgumentNullException();
                 }
-                retVal = new global::Melnotro.PlatformAPIClient.State.SolSolutionsByPage_SolSolutionsByPagev2_SolSolutionsByPagePayload(solutions, data.TotalCount.GetValueOrDefault());
+                retVal = new global::Melnotro.PlatformAPIClient.SolSolutionsByPage_SolSolutionsByPagev2_SolSolutionsByPagePayload(solutions, data.TotalCount.GetValueOrDefault());
             }
             else
             {
@@ -467,14 +467,14 @@ namespace Melnotro.PlatformAPIClient.State
             return retVal;
         }
 
-        private global::System.Collections.Generic.IReadOnlyList<global::Melnotro.PlatformAPIClient.State.ISolSolutionsByPage_SolSolutionsByPagev2_Solutions> MapNonNullableISolSolutionsByPage_SolSolutionsByPagev2_SolutionsNonNullableArray(
+        private global::System.Collections.Generic.IReadOnlyList<global::Melnotro.PlatformAPIClient.ISolSolutionsByPage_SolSolutionsByPagev2_Solutions> MapNonNullableISolSolutionsByPage_SolSolutionsByPagev2_SolutionsNonNullableArray(
             global::System.Collections.Generic.IReadOnlyList<global::Melnotro.PlatformAPIClient.State.SolSolutionData> list)
         {
             if (list == null) {
                 throw new global::System.ArgumentNullException();
             }
 
-            var retVal_1 = new global::System.Collections.Generic.List<global::Melnotro.PlatformAPIClient.State.ISolSolutionsByPage_SolSolutionsByPagev2_Solutions>();
+            var retVal_1 = new global::System.Collections.Generic.List<global::Melnotro.PlatformAPIClient.ISolSolutionsByPage_SolSolutionsByPagev2_Solutions>();
 
 
             foreach (var variable_0 in list)
@@ -485,12 +485,12 @@ namespace Melnotro.PlatformAPIClient.State
             return retVal_1;
         }
 
-        private global::Melnotro.PlatformAPIClient.State.ISolSolutionsByPage_SolSolutionsByPagev2_Solutions MapNonNullableISolSolutionsByPage_SolSolutionsByPagev2_Solutions(global::Melnotro.PlatformAPIClient.State.SolSolutionData data)
+        private global::Melnotro.PlatformAPIClient.ISolSolutionsByPage_SolSolutionsByPagev2_Solutions MapNonNullableISolSolutionsByPage_SolSolutionsByPagev2_Solutions(global::Melnotro.PlatformAPIClient.State.SolSolutionData data)
         {
-            global::Melnotro.PlatformAPIClient.State.ISolSolutionsByPage_SolSolutionsByPagev2_Solutions retVal;
+            global::Melnotro.PlatformAPIClient.ISolSolutionsByPage_SolSolutionsByPagev2_Solutions retVal;
             if (data.__typename.Equals("SolSolution", global::System.StringComparison.Ordinal))
             {
-                retVal = new global::Melnotro.PlatformAPIClient.State.SolSolutionsByPage_SolSolutionsByPagev2_Solutions_SolSolution(data.Id ?? throw new global::System.ArgumentNullException(), data.Name ?? throw new global::System.ArgumentNullException(), data.Description, MapNonNullableISolSolutionsByPage_SolSolutionsByPagev2_Solutions_AttachmentsNonNullableArray(data.Attachments ?? throw new global::System.ArgumentNullException()), MapNonNullableISolSolutionsByPage_SolSolutionsByPagev2_Solutions_EsdDocumentsNonNullableArray(data.EsdDocuments ?? throw new global::System.ArgumentNullException()), MapNonNullableISolSolutionsByPage_SolSolutionsByPagev2_Solutions_SoftwareProjectsNonNullableArray(data.SoftwareProjects ?? throw new global::System.ArgumentNullException()), MapNonNullableISolSolutionsByPage_SolSolutionsByPagev2_Solutions_HardwareProjectsNonNullableArray(data.HardwareProjects ?? throw new global::System.ArgumentNullException()));
+                retVal = new global::Melnotro.PlatformAPIClient.SolSolutionsByPage_SolSolutionsByPagev2_Solutions_SolSolution(data.Id ?? throw new global::System.ArgumentNullException(), data.Name ?? throw new global::System.ArgumentNullException(), data.Description, MapNonNullableISolSolutionsByPage_SolSolutionsByPagev2_Solutions_AttachmentsNonNullableArray(data.Attachments ?? throw new global::System.ArgumentNullException()), MapNonNullableISolSolutionsByPage_SolSolutionsByPagev2_Solutions_EsdDocumentsNonNullableArray(data.EsdDocuments ?? throw new global::System.ArgumentNullException()), MapNonNullableISolSolutionsByPage_SolSolutionsByPagev2_Solutions_SoftwareProjectsNonNullableArray(data.SoftwareProjects ?? throw new global::System.ArgumentNullException()), MapNonNullableISolSolutionsByPage_SolSolutionsByPagev2_Solutions_HardwareProjectsNonNullableArray(data.HardwareProjects ?? throw new global::System.ArgumentNullException()));
             }
             else
             {
@@ -499,14 +499,14 @@ namespace Melnotro.PlatformAPIClient.State
             return retVal;
         }
 
-        private global::System.Collections.Generic.IReadOnlyList<global::Melnotro.PlatformAPIClient.State.ISolSolutionsByPage_SolSolutionsByPagev2_Solutions_Attachments> MapNonNullableISolSolutionsByPage_SolSolutionsByPagev2_Solutions_AttachmentsNonNullableArray(
+        private global::System.Collections.Generic.IReadOnlyList<global::Melnotro.PlatformAPIClient.ISolSolutionsByPage_SolSolutionsByPagev2_Solutions_Attachments> MapNonNullableISolSolutionsByPage_SolSolutionsByPagev2_Solutions_AttachmentsNonNullableArray(
             global::System.Collections.Generic.IReadOnlyList<global::Melnotro.PlatformAPIClient.State.SolAttachmentData> list)
         {
             if (list == null) {
                 throw new global::System.ArgumentNullException();
             }
 
-            var retVal_1 = new global::System.Collections.Generic.List<global::Melnotro.PlatformAPIClient.State.ISolSolutionsByPage_SolSolutionsByPagev2_Solutions_Attachments>();
+            var retVal_1 = new global::System.Collections.Generic.List<global::Melnotro.PlatformAPIClient.ISolSolutionsByPage_SolSolutionsByPagev2_Solutions_Attachments>();
 
 
             foreach (var variable_0 in list)
@@ -517,16 +517,16 @@ namespace Melnotro.PlatformAPIClient.State
             return retVal_1;
         }
 
-        private global::Melnotro.PlatformAPIClient.State.ISolSolutionsByPage_SolSolutionsByPagev2_Solutions_Attachments MapNonNullableISolSolutionsByPage_SolSolutionsByPagev2_Solutions_Attachments(global::Melnotro.PlatformAPIClient.State.SolAttachmentData data)
+        private global::Melnotro.PlatformAPIClient.ISolSolutionsByPage_SolSolutionsByPagev2_Solutions_Attachments MapNonNullableISolSolutionsByPage_SolSolutionsByPagev2_Solutions_Attachments(global::Melnotro.PlatformAPIClient.State.SolAttachmentData data)
         {
-            global::Melnotro.PlatformAPIClient.State.ISolSolutionsByPage_SolSolutionsByPagev2_Solutions_Attachments retVal;
+            global::Melnotro.PlatformAPIClient.ISolSolutionsByPage_SolSolutionsByPagev2_Solutions_Attachments retVal;
             if (data.__typename.Equals("SolAttachment", global::System.StringComparison.Ordinal))
             {
                 if (data.Name == null)
                 {
                     throw new global::System.ArgumentNullException();
                 }
-                retVal = new global::Melnotro.PlatformAPIClient.State.SolSolutionsByPage_SolSolutionsByPagev2_Solutions_Attachments_SolAttachment(data.Name);
+                retVal = new global::Melnotro.PlatformAPIClient.SolSolutionsByPage_SolSolutionsByPagev2_Solutions_Attachments_SolAttachment(data.Name);
             }
             else
             {
@@ -535,14 +535,14 @@ namespace Melnotro.PlatformAPIClient.State
             return retVal;
         }
 
-        private global::System.Collections.Generic.IReadOnlyList<global::Melnotro.PlatformAPIClient.State.ISolSolutionsByPage_SolSolutionsByPagev2_Solutions_EsdDocuments> MapNonNullableISolSolutionsByPage_SolSolutionsByPagev2_Solutions_EsdDocumentsNonNullableArray(
+        private global::System.Collections.Generic.IReadOnlyList<global::Melnotro.PlatformAPIClient.ISolSolutionsByPage_SolSolutionsByPagev2_Solutions_EsdDocuments> MapNonNullableISolSolutionsByPage_SolSolutionsByPagev2_Solutions_EsdDocumentsNonNullableArray(
             global::System.Collections.Generic.IReadOnlyList<global::Melnotro.PlatformAPIClient.State.SysEsdDocumentData> list)
         {
             if (list == null) {
                 throw new global::System.ArgumentNullException();
             }
 
-            var retVal_1 = new global::System.Collections.Generic.List<global::Melnotro.PlatformAPIClient.State.ISolSolutionsByPage_SolSolutionsByPagev2_Solutions_EsdDocuments>();
+            var retVal_1 = new global::System.Collections.Generic.List<global::Melnotro.PlatformAPIClient.ISolSolutionsByPage_SolSolutionsByPagev2_Solutions_EsdDocuments>();
 
 
             foreach (var variable_0 in list)
@@ -553,16 +553,16 @@ namespace Melnotro.PlatformAPIClient.State
             return retVal_1;
         }
 
-        private global::Melnotro.PlatformAPIClient.State.ISolSolutionsByPage_SolSolutionsByPagev2_Solutions_EsdDocuments MapNonNullableISolSolutionsByPage_SolSolutionsByPagev2_Solutions_EsdDocuments(global::Melnotro.PlatformAPIClient.State.SysEsdDocumentData data)
+        private global::Melnotro.PlatformAPIClient.ISolSolutionsByPage_SolSolutionsByPagev2_Solutions_EsdDocuments MapNonNullableISolSolutionsByPage_SolSolutionsByPagev2_Solutions_EsdDocuments(global::Melnotro.PlatformAPIClient.State.SysEsdDocumentData data)
         {
-            global::Melnotro.PlatformAPIClient.State.ISolSolutionsByPage_SolSolutionsByPagev2_Solutions_EsdDocuments retVal;
+            global::Melnotro.PlatformAPIClient.ISolSolutionsByPage_SolSolutionsByPagev2_Solutions_EsdDocuments retVal;
             if (data.__typename.Equals("SysEsdDocument", global::System.StringComparison.Ordinal))
             {
                 if (data.Name == null)
                 {
                     throw new global::System.ArgumentNullException();
                 }
-                retVal = new global::Melnotro.PlatformAPIClient.State.SolSolutionsByPage_SolSolutionsByPagev2_Solutions_EsdDocuments_SysEsdDocument(data.Name);
+                retVal = new global::Melnotro.PlatformAPIClient.SolSolutionsByPage_SolSolutionsByPagev2_Solutions_EsdDocuments_SysEsdDocument(data.Name);
             }
             else
             {
@@ -571,14 +571,14 @@ namespace Melnotro.PlatformAPIClient.State
             return retVal;
         }
 
-        private global::System.Collections.Generic.IReadOnlyList<global::Melnotro.PlatformAPIClient.State.ISolSolutionsByPage_SolSolutionsByPagev2_Solutions_SoftwareProjects> MapNonNullableISolSolutionsByPage_SolSolutionsByPagev2_Solutions_SoftwareProjectsNonNullableArray(
+        private global::System.Collections.Generic.IReadOnlyList<global::Melnotro.PlatformAPIClient.ISolSolutionsByPage_SolSolutionsByPagev2_Solutions_SoftwareProjects> MapNonNullableISolSolutionsByPage_SolSolutionsByPagev2_Solutions_SoftwareProjectsNonNullableArray(
             global::System.Collections.Generic.IReadOnlyList<global::Melnotro.PlatformAPIClient.State.SftSoftwareProjectData> list)
         {
             if (list == null) {
                 throw new global::System.ArgumentNullException();
             }
 
-            var retVal_1 = new global::System.Collections.Generic.List<global::Melnotro.PlatformAPIClient.State.ISolSolutionsByPage_SolSolutionsByPagev2_Solutions_SoftwareProjects>();
+            var retVal_1 = new global::System.Collections.Generic.List<global::Melnotro.PlatformAPIClient.ISolSolutionsByPage_SolSolutionsByPagev2_Solutions_SoftwareProjects>();
 
 
             foreach (var variable_0 in list)
@@ -589,16 +589,16 @@ namespace Melnotro.PlatformAPIClient.State
             return retVal_1;
         }
 
-        private global::Melnotro.PlatformAPIClient.State.ISolSolutionsByPage_SolSolutionsByPagev2_Solutions_SoftwareProjects MapNonNullableISolSolutionsByPage_SolSolutionsByPagev2_Solutions_SoftwareProjects(global::Melnotro.PlatformAPIClient.State.SftSoftwareProjectData data)
+        private global::Melnotro.PlatformAPIClient.ISolSolutionsByPage_SolSolutionsByPagev2_Solutions_SoftwareProjects MapNonNullableISolSolutionsByPage_SolSolutionsByPagev2_Solutions_SoftwareProjects(global::Melnotro.PlatformAPIClient.State.SftSoftwareProjectData data)
         {
-            global::Melnotro.PlatformAPIClient.State.ISolSolutionsByPage_SolSolutionsByPagev2_Solutions_SoftwareProjects retVal;
+            global::Melnotro.PlatformAPIClient.ISolSolutionsByPage_SolSolutionsByPagev2_Solutions_SoftwareProjects retVal;
             if (data.__typename.Equals("SftSoftwareProject", global::System.StringComparison.Ordinal))
             {
                 if (data.Name == null)
                 {
                     throw new global::System.ArgumentNullException();
                 }
-                retVal = new global::Melnotro.PlatformAPIClient.State.SolSolutionsByPage_SolSolutionsByPagev2_Solutions_SoftwareProjects_SftSoftwareProject(data.Name);
+                retVal = new global::Melnotro.PlatformAPIClient.SolSolutionsByPage_SolSolutionsByPagev2_Solutions_SoftwareProjects_SftSoftwareProject(data.Name);
             }
             else
             {
@@ -607,14 +607,14 @@ namespace Melnotro.PlatformAPIClient.State
             return retVal;
         }
 
-        private global::System.Collections.Generic.IReadOnlyList<global::Melnotro.PlatformAPIClient.State.ISolSolutionsByPage_SolSolutionsByPagev2_Solutions_HardwareProjects> MapNonNullableISolSolutionsByPage_SolSolutionsByPagev2_Solutions_HardwareProjectsNonNullableArray(
+        private global::System.Collections.Generic.IReadOnlyList<global::Melnotro.PlatformAPIClient.ISolSolutionsByPage_SolSolutionsByPagev2_Solutions_HardwareProjects> MapNonNullableISolSolutionsByPage_SolSolutionsByPagev2_Solutions_HardwareProjectsNonNullableArray(
             global::System.Collections.Generic.IReadOnlyList<global::Melnotro.PlatformAPIClient.State.DesProjectData> list)
         {
             if (list == null) {
                 throw new global::System.ArgumentNullException();
             }
 
-            var retVal_1 = new global::System.Collections.Generic.List<global::Melnotro.PlatformAPIClient.State.ISolSolutionsByPage_SolSolutionsByPagev2_Solutions_HardwareProjects>();
+            var retVal_1 = new global::System.Collections.Generic.List<global::Melnotro.PlatformAPIClient.ISolSolutionsByPage_SolSolutionsByPagev2_Solutions_HardwareProjects>();
 
 
             foreach (var variable_0 in list)
@@ -625,9 +625,9 @@ namespace Melnotro.PlatformAPIClient.State
             return retVal_1;
         }
 
-        private global::Melnotro.PlatformAPIClient.State.ISolSolutionsByPage_SolSolutionsByPagev2_Solutions_HardwareProjects MapNonNullableISolSolutionsByPage_SolSolutionsByPagev2_Solutions_HardwareProjects(global::Melnotro.PlatformAPIClient.State.DesProjectData data)
+        private global::Melnotro.PlatformAPIClient.ISolSolutionsByPage_SolSolutionsByPagev2_Solutions_HardwareProjects MapNonNullableISolSolutionsByPage_SolSolutionsByPagev2_Solutions_HardwareProjects(global::Melnotro.PlatformAPIClient.State.DesProjectData data)
         {
-            global::Melnotro.PlatformAPIClient.State.ISolSolutionsByPage_SolSolutionsByPagev2_Solutions_HardwareProjects retVal;
+            global::Melnotro.PlatformAPIClient.ISolSolutionsByPage_SolSolutionsByPagev2_Solutions_HardwareProjects retVal;
             if (data.__typename.Equals("DesProject", global::System.StringComparison.Ordinal))
             {
                 if (!data.ProjectType.HasValue)
@@ -638,7 +638,7 @@ namespace Melnotro.PlatformAPIClient.State
                 {
                     throw new global::System.ArgumentNullException();
                 }
-                retVal = new global::Melnotro.PlatformAPIClient.State.SolSolutionsByPage_SolSolutionsByPagev2_Solutions_HardwareProjects_DesProject(data.ProjectType.GetValueOrDefault(), data.ProjectId, data.Name);
+                retVal = new global::Melnotro.PlatformAPIClient.SolSolutionsByPage_SolSolutionsByPagev2_Solutions_HardwareProjects_DesProject(data.ProjectType.GetValueOrDefault(), data.ProjectId, data.Name);
             }
             else
             {
@@ -691,7 +691,7 @@ namespace Melnotro.PlatformAPIClient.State
     /// A factory for creating instances of <see cref="global::Melnotro.PlatformAPIClient.State.SupRefDesignByIdResultInfo" />.
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("StrawberryShake", "13.8.1.0")]
-    public class SupRefDesignByIdResultFactory : global::StrawberryShake.IOperationResultDataFactory<global::Melnotro.PlatformAPIClient.State.SupRefDesignByIdResult>
+    public class SupRefDesignByIdResultFactory : global::StrawberryShake.IOperationResultDataFactory<global::Melnotro.PlatformAPIClient.SupRefDesignByIdResult>
     {
         /// <summary>
         /// Initializes new instances of the <see cref="global::Melnotro.PlatformAPIClient.State.SupRefDesignByIdResultFactory" />.
@@ -700,7 +700,7 @@ namespace Melnotro.PlatformAPIClient.State
         {
         }
 
-        System.Type global::StrawberryShake.IOperationResultDataFactory.ResultType => typeof(global::Melnotro.PlatformAPIClient.State.ISupRefDesignByIdResult);
+        System.Type global::StrawberryShake.IOperationResultDataFactory.ResultType => typeof(global::Melnotro.PlatformAPIClient.ISupRefDesignByIdResult);
 
         /// <summary>
         /// Creates a new instance of <see cref="global::Melnotro.PlatformAPIClient.State.SupRefDesignByIdResultInfo" />.
@@ -714,13 +714,13 @@ namespace Melnotro.PlatformAPIClient.State
         /// <returns>
         /// Returns a new instance of <see cref="global::Melnotro.PlatformAPIClient.State.SupRefDesignByIdResultInfo" />.
         /// </returns>
-        public global::Melnotro.PlatformAPIClient.State.SupRefDesignByIdResult Create(
+        public global::Melnotro.PlatformAPIClient.SupRefDesignByIdResult Create(
             global::StrawberryShake.IOperationResultDataInfo dataInfo,
             global::StrawberryShake.IEntityStoreSnapshot? snapshot = default)
         {
             if (dataInfo is global::Melnotro.PlatformAPIClient.State.SupRefDesignByIdResultInfo info1)
             {
-                return new global::Melnotro.PlatformAPIClient.State.SupRefDesignByIdResult(MapISupRefDesignById_SupRefDesignById(info1.SupRefDesignById));
+                return new global::Melnotro.PlatformAPIClient.SupRefDesignByIdResult(MapISupRefDesignById_SupRefDesignById(info1.SupRefDesignById));
             }
             else
             {
@@ -728,13 +728,13 @@ namespace Melnotro.PlatformAPIClient.State
             }
         }
 
-        private global::Melnotro.PlatformAPIClient.State.ISupRefDesignById_SupRefDesignById? MapISupRefDesignById_SupRefDesignById(global::Melnotro.PlatformAPIClient.State.SupRefDesignData? data)
+        private global::Melnotro.PlatformAPIClient.ISupRefDesignById_SupRefDesignById? MapISupRefDesignById_SupRefDesignById(global::Melnotro.PlatformAPIClient.State.SupRefDesignData? data)
         {
             if (data is null)
             {
                 return default;
             }
-            global::Melnotro.PlatformAPIClient.State.ISupRefDesignById_SupRefDesignById? retVal;
+            global::Melnotro.PlatformAPIClient.ISupRefDesignById_SupRefDesignById? retVal;
             if (data?.__typename.Equals("SupRefDesign", global::System.StringComparison.Ordinal) == true)
             {
                 if (data.ApplicationIds == null)
@@ -781,7 +781,7 @@ namespace Melnotro.PlatformAPIClient.State
                 {
                     throw new global::System.ArgumentNullException();
                 }
-                retVal = new global::Melnotro.PlatformAPIClient.State.SupRefDesignById_SupRefDesignById_SupRefDesign(data.ApplicationIds, data.BomId, data.CreatedAt.GetValueOrDefault(), data.Description, data.EvaluationKitIds, data.HasEvalBoard.GetValueOrDefault(), data.Id, data.IsVerified.GetValueOrDefault(), data.PublisherId, data.SourceUrl, data.StableName, data.Subtitle, data.Title, data.UpdatedAt.GetValueOrDefault(), MapNonNullableISupRefDesignById_SupRefDesignById_DesignFilesArray(data.DesignFiles ?? throw new global::System.ArgumentNullException()));
+                retVal = new global::Melnotro.PlatformAPIClient.SupRefDesignById_SupRefDesignById_SupRefDesign(data.ApplicationIds, data.BomId, data.CreatedAt.GetValueOrDefault(), data.Description, data.EvaluationKitIds, data.HasEvalBoard.GetValueOrDefault(), data.Id, data.IsVerified.GetValueOrDefault(), data.PublisherId, data.SourceUrl, data.StableName, data.Subtitle, data.Title, data.UpdatedAt.GetValueOrDefault(), MapNonNullableISupRefDesignById_SupRefDesignById_DesignFilesArray(data.DesignFiles ?? throw new global::System.ArgumentNullException()));
             }
             else
             {
@@ -790,14 +790,14 @@ namespace Melnotro.PlatformAPIClient.State
             return retVal;
         }
 
-        private global::System.Collections.Generic.IReadOnlyList<global::Melnotro.PlatformAPIClient.State.ISupRefDesignById_SupRefDesignById_DesignFiles> MapNonNullableISupRefDesignById_SupRefDesignById_DesignFilesArray(
+        private global::System.Collections.Generic.IReadOnlyList<global::Melnotro.PlatformAPIClient.ISupRefDesignById_SupRefDesignById_DesignFiles> MapNonNullableISupRefDesignById_SupRefDesignById_DesignFilesArray(
             global::System.Collections.Generic.IReadOnlyList<global::Melnotro.PlatformAPIClient.State.SupRefDesignFileData> list)
         {
             if (list == null) {
                 throw new global::System.ArgumentNullException();
             }
 
-            var retVal_1 = new global::System.Collections.Generic.List<global::Melnotro.PlatformAPIClient.State.ISupRefDesignById_SupRefDesignById_DesignFiles>();
+            var retVal_1 = new global::System.Collections.Generic.List<global::Melnotro.PlatformAPIClient.ISupRefDesignById_SupRefDesignById_DesignFiles>();
 
 
             foreach (var variable_0 in list)
@@ -808,16 +808,16 @@ namespace Melnotro.PlatformAPIClient.State
             return retVal_1;
         }
 
-        private global::Melnotro.PlatformAPIClient.State.ISupRefDesignById_SupRefDesignById_DesignFiles? MapISupRefDesignById_SupRefDesignById_DesignFiles(global::Melnotro.PlatformAPIClient.State.SupRefDesignFileData? data)
+        private global::Melnotro.PlatformAPIClient.ISupRefDesignById_SupRefDesignById_DesignFiles? MapISupRefDesignById_SupRefDesignById_DesignFiles(global::Melnotro.PlatformAPIClient.State.SupRefDesignFileData? data)
         {
             if (data is null)
             {
                 return default;
             }
-            global::Melnotro.PlatformAPIClient.State.ISupRefDesignById_SupRefDesignById_DesignFiles? retVal;
+            global::Melnotro.PlatformAPIClient.ISupRefDesignById_SupRefDesignById_DesignFiles? retVal;
             if (data?.__typename.Equals("SupRefDesignFile", global::System.StringComparison.Ordinal) == true)
             {
-                retVal = new global::Melnotro.PlatformAPIClient.State.SupRefDesignById_SupRefDesignById_DesignFiles_SupRefDesignFile(data.Extension ?? throw new global::System.ArgumentNullException(), data.Name ?? throw new global::System.ArgumentNullException(), data.Type ?? throw new global::System.ArgumentNullException(), data.Url ?? throw new global::System.ArgumentNullException());
+                retVal = new global::Melnotro.PlatformAPIClient.SupRefDesignById_SupRefDesignById_DesignFiles_SupRefDesignFile(data.Extension ?? throw new global::System.ArgumentNullException(), data.Name ?? throw new global::System.ArgumentNullException(), data.Type ?? throw new global::System.ArgumentNullException(), data.Url ?? throw new global::System.ArgumentNullException());
             }
             else
             {

@@ -13,6 +13,7 @@
 //   POST /ids/ids.asmx                              SOAP QueryUsersDetails, the user directory (StandInServer.Users.cs)
 //   POST /projects/projects.asmx, /vcs/vcs.asmx      projects and repositories (StandInServer.Projects.cs)
 //   POST /partsdata/api/...                          the parts data service (StandInServer.PartsData.cs)
+//   POST /platformapi/graphql                        the platform API, GraphQL (StandInServer.PlatformApi.cs)
 // An uploaded zip is unpacked into <imports folder>/<request id>/ and imported at once: the
 // event service then reports SUCCESS for it and the state is IDLE.
 using System;
@@ -121,6 +122,10 @@ namespace ComponentSyncServer
                 else if (request.HttpMethod == "POST" && path.StartsWith(PartsDataPath + "/", StringComparison.Ordinal))
                 {
                     HandlePartsData(path.Substring(PartsDataPath.Length), request, response);
+                }
+                else if (request.HttpMethod == "POST" && path == PlatformApiPath)
+                {
+                    HandlePlatformApi(request, response);
                 }
                 else if (path.StartsWith("/eis/", StringComparison.Ordinal))
                 {

@@ -6,7 +6,7 @@ namespace Microsoft.Extensions.DependencyInjection
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("StrawberryShake", "13.8.1.0")]
     public static class PlatformAPIServiceCollectionExtensions
     {
-        public static global::StrawberryShake.IClientBuilder<Melnotro.PlatformAPIClient.State.PlatformAPIStoreAccessor> AddPlatformAPI(
+        public static global::StrawberryShake.IClientBuilder<Melnotro.PlatformAPIClient.State.PlatformAPIClientStoreAccessor> AddPlatformAPI(
             this IServiceCollection services,
             global::StrawberryShake.ExecutionStrategy strategy = global::StrawberryShake.ExecutionStrategy.NetworkOnly)
         {
@@ -30,7 +30,7 @@ namespace Microsoft.Extensions.DependencyInjection
             });
             // The store accessor is created in the host container, not the inner one. The returned
             // builder is typed on it.
-            services.AddSingleton<Melnotro.PlatformAPIClient.State.PlatformAPIStoreAccessor>(sp => new Melnotro.PlatformAPIClient.State.PlatformAPIStoreAccessor());
+            services.AddSingleton<Melnotro.PlatformAPIClient.State.PlatformAPIClientStoreAccessor>(sp => new Melnotro.PlatformAPIClient.State.PlatformAPIClientStoreAccessor());
             // Each operation is resolved inside the client container and exposed to the host as a
             // singleton. Host and client therefore share one instance per operation.
             services.AddSingleton<Melnotro.PlatformAPIClient.CreateSdmVersionMutation>(sp => sp.GetRequiredService<ClientServiceProvider>().GetRequiredService<Melnotro.PlatformAPIClient.CreateSdmVersionMutation>());
@@ -49,7 +49,7 @@ namespace Microsoft.Extensions.DependencyInjection
 
             // The name passed here must match the named HttpClient that the connection requests
             // from IHttpClientFactory.
-            return new global::StrawberryShake.ClientBuilder<Melnotro.PlatformAPIClient.State.PlatformAPIStoreAccessor>(
+            return new global::StrawberryShake.ClientBuilder<Melnotro.PlatformAPIClient.State.PlatformAPIClientStoreAccessor>(
                 "PlatformAPI",
                 services,
                 clientServices);

@@ -1,0 +1,9 @@
+// The GetSolutions operation's result types that the generated files name and hold nowhere (written
+// from their callers: the result data factory, the result classes and the operation's interfaces).
+namespace Melnotro.PlatformAPIClient
+{
+    [global::System.CodeDom.Compiler.GeneratedCode("StrawberryShake", "13.8.1.0")]
+    public partial interface IGetSolutions_SolSolutions_SolSolution : IGetSolutions_SolSolutions
+    {
+    }
+}
