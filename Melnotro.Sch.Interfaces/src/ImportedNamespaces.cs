@@ -57,7 +57,6 @@ namespace Melnotro.Sch.Interfaces.Objects.ImplementationLists { internal static 
 namespace Melnotro.Sch.Interfaces.Objects.Shared { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.Interfaces.Presentation { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.Interfaces.Primitives { internal static class NamespaceMarker { } }
-namespace Melnotro.Sch.Interfaces.Project { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.Interfaces.Rendering { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.Interfaces.Robots { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.Interfaces.SchServer { internal static class NamespaceMarker { } }

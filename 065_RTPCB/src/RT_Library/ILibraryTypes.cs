@@ -65,17 +65,19 @@ public static class TLibrarySourceConsts
          eIdentifierKindRevisionGUID = 11,
          eLibIdentifierKind_Anonymous = 12,
          cLibIdentifierKindManaged = 13,
-         cLibIdentifierKindInstalledLibrary = 14
+         cLibIdentifierKindInstalledLibrary = 14,
+         SchLib = 15,
+         ikIntegrated = 16
       };
       
 /// <summary>
-/// First and Last span 0 through 7 with no gaps, so a byte from an outside source is a declared
+/// First and Last span 0 through 16 with no gaps, so a byte from an outside source is a declared
 /// kind only if it lies in this range.
 /// </summary>
 public static class TLibIdentifierKindConsts
 {
    public const TLibIdentifierKind First = TLibIdentifierKind.eLibIdentifierKind_Any;
-   public const TLibIdentifierKind Last = TLibIdentifierKind.cLibIdentifierKindInstalledLibrary;
+   public const TLibIdentifierKind Last = TLibIdentifierKind.ikIntegrated;
 }      
    // ************* Types used for library access ************************
    // --------------------------------------------------------

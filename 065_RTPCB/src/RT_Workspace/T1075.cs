@@ -461,18 +461,20 @@ namespace RT_Workspace
 		public const TPCBClassMemberKind Last = TPCBClassMemberKind.eClassMemberKind_ObjectClass;
 	}
 	/// <summary>
-	/// Completion levels 0 to 2 run from none through sheet to project.
+	/// Completion levels 0 to 2 run from none through sheet to project; 3 is the external
+	/// completion part 140 names.
 	/// </summary>
 	public enum TPackageCompletion : int
 	{
 		ePackageCompletion_None = 0,
 		ePackageCompletion_Sheet = 1,
-		ePackageCompletion_Project = 2
+		ePackageCompletion_Project = 2,
+		CompleteExternal = 3
 	}
 	public static class TPackageCompletionConsts
 	{
 		public const TPackageCompletion First = TPackageCompletion.ePackageCompletion_None;
-		public const TPackageCompletion Last = TPackageCompletion.ePackageCompletion_Project;
+		public const TPackageCompletion Last = TPackageCompletion.CompleteExternal;
 	}
 	/// <summary>
 	/// default(TParameterAddMode) is eParameterAdd_Default (0), so a field never assigned reads as
@@ -796,27 +798,32 @@ namespace RT_Workspace
 	public enum TSortLocation : int
 	{
 		aslDesignator = 0,
-		aslPart = 1
+		aslPart = 1,
+		Left = 2,
+		TSL_INDOCUMENT = 3
 	}
 	public static class TSortLocationConsts
 	{
 		public const TSortLocation First = TSortLocation.aslDesignator;
-		public const TSortLocation Last = TSortLocation.aslPart;
+		public const TSortLocation Last = TSortLocation.TSL_INDOCUMENT;
 	}
 	/// <summary>
-	/// Four scan orders, 0 to 3. default(TSortOrder) is eUpThenAcross.
+	/// Four scan orders, 0 to 3, then the orders part 140 names that none of them means (4, 5).
+	/// default(TSortOrder) is eUpThenAcross.
 	/// </summary>
 	public enum TSortOrder : int
 	{
 		eUpThenAcross = 0,
 		eDownThenAcross = 1,
 		eAcrossThenUp = 2,
-		eAcrossThenDown = 3
+		eAcrossThenDown = 3,
+		Default = 4,
+		TSO_ACROSS = 5
 	}
 	public static class TSortOrderConsts
 	{
 		public const TSortOrder First = TSortOrder.eUpThenAcross;
-		public const TSortOrder Last = TSortOrder.eAcrossThenDown;
+		public const TSortOrder Last = TSortOrder.TSO_ACROSS;
 	}
 	/// <summary>
 	/// Explicit numbers run without gaps from 0 to 58, 59 kinds in all, so a value v is a defined

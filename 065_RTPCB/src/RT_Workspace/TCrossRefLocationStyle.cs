@@ -9,11 +9,13 @@ public enum TCrossRefLocationStyle
     eCrossRefLocationZone = 1,
     eCrossRefLocationXY = 2,
     eLocationBeforeDesignator = 3,
-    cCrossRefLocationStyle_SingleLetter = 4
+    cCrossRefLocationStyle_SingleLetter = 4,
+    LineNumber = 5,
+    TCRLS_REFERENCE_C_R_NET = 6
 }
 
 public static class TCrossRefLocationStyleConsts
 {
     public const TCrossRefLocationStyle First = TCrossRefLocationStyle.eCrossRefLocationNone;
-    public const TCrossRefLocationStyle Last = TCrossRefLocationStyle.cCrossRefLocationStyle_SingleLetter;
+    public const TCrossRefLocationStyle Last = TCrossRefLocationStyle.TCRLS_REFERENCE_C_R_NET;
 }

@@ -8,11 +8,12 @@ public enum TCrossRefPorts
     eCrossRefPortsDisabled = 0,
     eCrossRefPortsSheetEntry = 1,
     eCrossRefPortsPorts = 2,
-    eCrossRefPortsSheetEntryAndPorts = 3
+    eCrossRefPortsSheetEntryAndPorts = 3,
+    Hierarchical = 4
 }
 
 public static class TCrossRefPortsConsts
 {
     public const TCrossRefPorts First = TCrossRefPorts.eCrossRefPortsDisabled;
-    public const TCrossRefPorts Last = TCrossRefPorts.eCrossRefPortsSheetEntryAndPorts;
+    public const TCrossRefPorts Last = TCrossRefPorts.Hierarchical;
 }

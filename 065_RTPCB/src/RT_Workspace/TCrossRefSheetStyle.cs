@@ -9,11 +9,13 @@ public enum TCrossRefSheetStyle
     eCrossRefSheetName = 1,
     eCrossRefSheetNumber = 2,
     eDesignatorOnly = 3,
-    cCrossRefSheetStyle_Left = 4
+    cCrossRefSheetStyle_Left = 4,
+    Mixed = 5,
+    TCRSS_LINE = 6
 }
 
 public static class TCrossRefSheetStyleConsts
 {
     public const TCrossRefSheetStyle First = TCrossRefSheetStyle.eCrossRefSheetNone;
-    public const TCrossRefSheetStyle Last = TCrossRefSheetStyle.cCrossRefSheetStyle_Left;
+    public const TCrossRefSheetStyle Last = TCrossRefSheetStyle.TCRSS_LINE;
 }

@@ -9,11 +9,12 @@ public enum TFlattenMode
     eFlatten_Flat = 1,
     eFlatten_Hierarchical_GlobalPorts = 2,
     eFlatten_Global = 3,
-    eFlatten_Hierarchical_Strict = 4
+    eFlatten_Hierarchical_Strict = 4,
+    CompileAll = 5
 }
 
 public static class TFlattenModeConsts
 {
     public const TFlattenMode First = TFlattenMode.eFlatten_Smart;
-    public const TFlattenMode Last = TFlattenMode.eFlatten_Hierarchical_Strict;
+    public const TFlattenMode Last = TFlattenMode.CompileAll;
 }

@@ -29,13 +29,15 @@ namespace RT_Workspace
         eChannelRoomNamingStyle_FlatAlphaWithNames = 1,
         eChannelRoomNamingStyle_NumericNamePath = 2,
         eChannelRoomNamingStyle_AlphaNamePath = 3,
-        eChannelRoomNamingStyle_MixedNamePath = 4
+        eChannelRoomNamingStyle_MixedNamePath = 4,
+        OnlyChildSheetName = 5,
+        RoomName = 6
     }
 
     public static class TChannelRoomNamingStyleConsts
     {
         public const TChannelRoomNamingStyle First = TChannelRoomNamingStyle.eChannelRoomNamingStyle_FlatNumericWithNames;
-        public const TChannelRoomNamingStyle Last = TChannelRoomNamingStyle.eChannelRoomNamingStyle_MixedNamePath;
+        public const TChannelRoomNamingStyle Last = TChannelRoomNamingStyle.RoomName;
     }
 
     public enum TChooseDocumentMode : int

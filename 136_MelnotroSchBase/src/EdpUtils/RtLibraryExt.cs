@@ -109,7 +109,7 @@ namespace Melnotro.Sch.Base.EdpUtils
             return VaultUtils.IsVaultGenericHrid(libraryIdentifier);
         }
 
-        public static TLibIdentifierKind LibIdentifierKindFromString(string strValue, TLibIdentifierKind defaultValue)
+        public static TLibIdentifierKind LibIdentifierKindFromString(string strValue, TLibIdentifierKind defaultValue = TLibIdentifierKind.eLibIdentifierKind_Any)
         {
             // Case-insensitive linear search; an unmatched or null strValue gives defaultValue.
             foreach (TLibIdentifierKind enumValue in cLibIdentifierKindStrings.Keys)

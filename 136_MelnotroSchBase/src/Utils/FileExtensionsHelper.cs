@@ -602,7 +602,7 @@ namespace Melnotro.Sch.Base.Utils
         /// </summary>
         /// <param name="fileName">The file name.</param>
         /// <returns> <see langword="true"/> if the file is a supported document, otherwise <see langword="false"/>.</returns>
-        public static bool IsSupportedSchDocument(string? fileName)
+        public static bool IsSupportedSchDocument(this string? fileName)
         {
             // A null name is rejected by both checks, so the result is false.
             return IsSchematicDocument(fileName) || IsElectronicsSystemDesignDocument(fileName);

@@ -122,7 +122,7 @@ namespace Melnotro.Sch.Base.Utils
         /// </summary>
         /// <param name="filePath">The name of the file to open for reading.</param>
         /// <returns>Contents of a file or empty.</returns>
-        public static string[] ReadFileSafe(string filePath)
+        public static string[] ReadFileSafe(this string filePath)
         {
             // A missing file gives an empty array without retrying.
             if (!File.Exists(filePath))

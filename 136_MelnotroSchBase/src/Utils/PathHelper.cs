@@ -41,6 +41,23 @@ namespace Melnotro.Sch.Base.Utils
         }
 
         /// <summary>
+        /// A file's path from the folder of a base file (a project file) when the file lies below
+        /// it, else the file's path as given.
+        /// </summary>
+        public static string GetRelativeFilePath(string filePath, string basePath)
+        {
+            string baseDirectory = Path.GetDirectoryName(basePath) ?? string.Empty;
+            if (baseDirectory.Length != 0 && filePath.Length > baseDirectory.Length &&
+                filePath.StartsWith(baseDirectory, System.StringComparison.OrdinalIgnoreCase) &&
+                (filePath[baseDirectory.Length] == '\\' || filePath[baseDirectory.Length] == '/'))
+            {
+                return filePath.Substring(baseDirectory.Length + 1);
+            }
+
+            return filePath;
+        }
+
+        /// <summary>
         /// The path of an assembly file in a folder.
         /// </summary>
         public static string GetAssemblyFilePath(string folder, string assemblyFileName)

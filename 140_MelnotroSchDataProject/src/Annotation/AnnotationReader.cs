@@ -168,7 +168,7 @@ namespace Melnotro.Sch.Data.Project.Annotation
                 start++;
             }
             int index;
-            return !int.TryParse(key.Slice(start), out index) || (index >= 0 && index < count);
+            return !int.TryParse(key.Slice(start).ToString(), out index) || (index >= 0 && index < count);
         }
         
         /// <summary>
@@ -184,7 +184,7 @@ namespace Melnotro.Sch.Data.Project.Annotation
                 return default(T);
             }
             int index;
-            if (!int.TryParse(value.Slice(expectedPrefix.Length), out index) || index < 0)
+            if (!int.TryParse(value.Slice(expectedPrefix.Length).ToString(), out index) || index < 0)
             {
                 return default(T);
             }

@@ -29,7 +29,7 @@ namespace Melnotro.Sch.Data.Project.Harness
                             HarnessConnectorDef harnessConnectorDef = new HarnessConnectorDef(harnessType, typeStart != 0);
                             // Splits on every comma and keeps empty pieces, so "T=a,,b" yields
                             // "a", "", "b".
-                            foreach (string entry in from lineSlice in line.Substring(separatorIndex + 1).Split(',', StringSplitOptions.None)
+                            foreach (string entry in from lineSlice in line.Substring(separatorIndex + 1).Split(new[] { ',' }, StringSplitOptions.None)
                                                      select lineSlice.Trim())
                             {
                                 harnessConnectorDef.AddEntry(entry);

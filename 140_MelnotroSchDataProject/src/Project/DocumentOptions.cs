@@ -73,9 +73,9 @@ namespace Melnotro.Sch.Data.Project.Project
             // included, throws InvalidCastException.
             return value switch
             {
-                "None" => RT_Workspace.TDocAutoNetClassScope.ncScopeNone, //0
-                "Local Nets Only" => RT_Workspace.TDocAutoNetClassScope.ncScopeLocalNets, //1
-                "All Nets" => RT_Workspace.TDocAutoNetClassScope.ncScopeAllNets, //2
+                "None" => RT_Workspace.TDocAutoNetClassScope.eDocAutoNetClassScope_None, //0
+                "Local Nets Only" => RT_Workspace.TDocAutoNetClassScope.eDocAutoNetClassScope_LocalOnly, //1
+                "All Nets" => RT_Workspace.TDocAutoNetClassScope.eDocAutoNetClassScope_All, //2
                 _ => throw new InvalidCastException($"Cannot cast string \"{value}\" to {nameof(RT_Workspace.TDocAutoNetClassScope)}")
             };
         }
@@ -85,9 +85,9 @@ namespace Melnotro.Sch.Data.Project.Project
             // Same rule: only these three exact texts map. Anything else throws.
             return value switch
             {
-                "All" => RT_Workspace.TDocAnnotationScope.dasAll,
-                "Ignore Selected Parts" => RT_Workspace.TDocAnnotationScope.dasIgnoreSelectedParts,
-                "Only Selected Parts" => RT_Workspace.TDocAnnotationScope.dasOnlySelectedParts,
+                "All" => RT_Workspace.TDocAnnotationScope.eDocAnnotationScope_All,
+                "Ignore Selected Parts" => RT_Workspace.TDocAnnotationScope.eDocAnnotationScope_IgnoreSelected,
+                "Only Selected Parts" => RT_Workspace.TDocAnnotationScope.eDocAnnotationScope_OnlySelected,
                 _ => throw new InvalidCastException($"Cannot cast string \"{value}\" to {nameof(RT_Workspace.TDocAnnotationScope)}")
             };
         }

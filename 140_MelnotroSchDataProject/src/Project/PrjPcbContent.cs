@@ -96,7 +96,7 @@ namespace Melnotro.Sch.Data.Project.Project
                 ConvertToBool(GetIntValue("CrossRefCrossSheets"), true), ConvertToBool(GetIntValue("CrossRefSheetEntries"), false),
                 CollectDiffPairSuffixes(), (TSortOrder)ConvertToInt(GetIntValue("SortOrder"), (int)TSortOrder.Default),
                 (TSortLocation)ConvertToInt(GetIntValue("SortLocation"), (int)TSortLocation.Left), (TPackageCompletion)ConvertToInt(GetIntValue("PackageCompletion"), (int)TPackageCompletion.CompleteExternal),
-                (TReplaceSubparts)ConvertToInt(GetIntValue("ReplaceSubparts"), (int)TReplaceSubparts.Never), CollectAnnotationMatchParameters(), CollectXNetsGenOptions(),
+                (TReplaceSubparts)ConvertToInt(GetIntValue("ReplaceSubparts"), (int)TReplaceSubparts.eReplaceSubparts_Off), CollectAnnotationMatchParameters(), CollectXNetsGenOptions(),
                 ConvertToInt(GetIntValue("AutoCrossReferences"), -1), GetStringValue("PhysicalNamingFormat"), (TSortOrder)ConvertToInt(GetIntValue("GlobalIndexSortOrder"), (int)TSortOrder.Default),
                 (TSortLocation)ConvertToInt(GetIntValue("GlobalIndexSortLocation"), (int)TSortLocation.Left));
         }
@@ -182,9 +182,8 @@ namespace Melnotro.Sch.Data.Project.Project
 
 
         /// <summary>
-        /// Throws InvalidOperationException when a bracketed line matches none of the known section
-        /// prefixes, so every section header the file can contain must be listed in
-        /// ProjectFileStates.
+        /// ProjectFileStates ends with a bare "[", so a header of any other section is the
+        /// project's section.
         /// </summary>
         private ProjectFileState GetCurrentState(string line)
         {
@@ -553,7 +552,7 @@ namespace Melnotro.Sch.Data.Project.Project
         {
             // Applied after the values read from the file, so this warning kind is always reported
             // as information whatever the file says.
-            options.SetErrorLevel(TErrorKind.AdiWarning, TErrorLevel.INFO);
+            options.SetErrorLevel(TErrorKind.AdiWarning, TErrorLevel.eLevelInfo);
         }
 
         /// <summary>
@@ -589,15 +588,15 @@ namespace Melnotro.Sch.Data.Project.Project
                             var variationKind = ConvertToVariationKind(variationDataArr[2].Substring("Kind=".Length));
                             // The alternate part and library link are kept only for Alternate
                             // variations; other kinds get an empty part and a null link.
-                            var alternatePart = variationKind == TVariationKind.Alternate ? variationDataArr[3].Substring("AlternatePart=".Length) : string.Empty;
+                            var alternatePart = variationKind == TVariationKind.eVariation_Alternate ? variationDataArr[3].Substring("AlternatePart=".Length) : string.Empty;
 
-                            var alternateLinkData = variationKind == TVariationKind.Alternate ?
+                            var alternateLinkData = variationKind == TVariationKind.eVariation_Alternate ?
                                 GetVariationAlternateLibraryLink(variationDataArr, 4, projectVariant) : null;
 
                             // If Alternate LibLink is invalid, the kind of the Variation should be changed to NotFitted
                             if (alternateLinkData is not null && !alternateLinkData.IsValid())
                             {
-                                variationKind = TVariationKind.NotFitted;
+                                variationKind = TVariationKind.eVariation_NotFitted;
                             }
 
                             var variationData = new VariationData(designator, variationUniqueId, variationKind, alternatePart, alternateLinkData);
@@ -884,7 +883,7 @@ namespace Melnotro.Sch.Data.Project.Project
                 {
                     // NumberStyles.HexNumber takes no "0x" prefix. Example: "$00FF0000" gives
                     // 0x00FF0000, or 16711680.
-                    valid = uint.TryParse(sectionRecordNetColorStr.SubstringAsSpan(1), NumberStyles.HexNumber, NumberFormatInfo.CurrentInfo, out sectionRecordNetColor);
+                    valid = uint.TryParse(sectionRecordNetColorStr.Substring(1), NumberStyles.HexNumber, NumberFormatInfo.CurrentInfo, out sectionRecordNetColor);
                 }
                 else
                 {
@@ -930,9 +929,10 @@ namespace Melnotro.Sch.Data.Project.Project
                         break;
                     }
 
-                    if (TryGetUniqueIdMapping(sectionData.Substring(sectionRecordPrefix.Length), out string sectionRecordSchHandle, out string sectionRecordUniqueIdMapping))
+                    if (TryGetUniqueIdMapping(sectionData.Substring(sectionRecordPrefix.Length), out string sectionRecordSchHandle, out string sectionRecordUniqueIdMapping) &&
+                        !result.ContainsKey(sectionRecordSchHandle))
                     {
-                        result.TryAdd(sectionRecordSchHandle, sectionRecordUniqueIdMapping);
+                        result.Add(sectionRecordSchHandle, sectionRecordUniqueIdMapping);
                     }
                 }
             }

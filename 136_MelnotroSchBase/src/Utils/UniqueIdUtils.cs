@@ -1,0 +1,53 @@
+namespace Melnotro.Sch.Base.Utils
+{
+    /// <summary>
+    /// The unique ids of a project's documents: eight capitals made from a seed (the document's
+    /// path within the project), so a document keeps its id while the project keeps its path,
+    /// and the id that follows one when it is taken.
+    /// </summary>
+    public static class UniqueIdUtils
+    {
+        private const int UniqueIdLength = 8;
+
+        public static string GenerateUniqueId(this string seed)
+        {
+            // FNV-1a over the seed's characters, case-insensitively, as paths are.
+            ulong hash = 14695981039346656037UL;
+            foreach (char c in (seed ?? string.Empty).ToUpperInvariant())
+            {
+                hash = (hash ^ c) * 1099511628211UL;
+            }
+
+            string chars = UniqueIdsConsts.AvailableChars;
+            char[] uniqueId = new char[UniqueIdLength];
+            for (int i = UniqueIdLength - 1; i >= 0; i--)
+            {
+                uniqueId[i] = chars[(int)(hash % (ulong)chars.Length)];
+                hash /= (ulong)chars.Length;
+            }
+
+            return new string(uniqueId);
+        }
+
+        /// <summary>
+        /// Counts on in the id's letters, the last one first: "AAAAAAAZ" gives "AAAAAABA" and
+        /// "ZZZZZZZZ" gives "AAAAAAAA".
+        /// </summary>
+        public static string GetNextUniqueId(this string uniqueId)
+        {
+            string chars = UniqueIdsConsts.AvailableChars;
+            char[] nextId = uniqueId.ToCharArray();
+            for (int i = nextId.Length - 1; i >= 0; i--)
+            {
+                int index = chars.IndexOf(nextId[i]);
+                nextId[i] = chars[(index + 1) % chars.Length];
+                if (index + 1 < chars.Length)
+                {
+                    break;
+                }
+            }
+
+            return new string(nextId);
+        }
+    }
+}
