@@ -44,7 +44,7 @@ public class BrowserViewModel : NotifyPropertyChangedBase, IDisposable
 
         this.NavigateToProjectHistoryCommand = new SimpleCommand(this.NavigateToProjectHistoryCommandExecute);
 
-        var options = new TBrowserOptionsSet(new[] { TBrowserOptions.bBrowserAcceleratorKeys });
+        var options = new TBrowserOptions(TBrowserOptionsValues.bBrowserAcceleratorKeys);
         var module = IClientHelper.GetServerModuleByName(GlobalVars.Client, "WebAppHost") as IWebAppHostModule;
         this.Browser = (IHTMLViewExternalForm)(module == null
             ? null

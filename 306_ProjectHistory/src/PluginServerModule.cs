@@ -95,8 +95,8 @@ namespace ProjectHistory
                 return;
             }
 
-            int notificationCode = argNotification.GetNotificationCode();
-            string notificationType = argNotification.GetNotificationType();
+            int notificationCode = (argNotification as ITypedNotification)?.GetNotificationCode() ?? 0;
+            string notificationType = (argNotification as ITypedNotification)?.GetNotificationType() ?? string.Empty;
 
             // The numeric codes below are compared as the host sends them; each matching group
             // reacts to a connection, focus or project-close event.
@@ -233,7 +233,7 @@ namespace ProjectHistory
             return document;
         }
 
-        protected override void DestroyDocumentImpl(IServerDocument argDocument)
+        public override void DestroyDocumentImpl(IServerDocument argDocument)
         {
             var document = (ProjectHistoryServerDocument)argDocument;
             // Removing the entry lets a later open build a fresh page for the same id.
@@ -274,7 +274,7 @@ namespace ProjectHistory
             }
         }
 
-        private void GetState_ShowProjectHistory(IServerDocumentView argContext, ref string argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, ref string argCaption, ref string argImageFile)
+        private void GetState_ShowProjectHistory(IServerDocumentView argContext, System.Text.StringBuilder argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, System.Text.StringBuilder argCaption, System.Text.StringBuilder argImageFile)
         {
             var workspace = this.interactor.GetWorkspace();
             string focusedDocumentKind = workspace?.DM_FocusedDocument()?.DM_DocumentKind();
@@ -286,7 +286,7 @@ namespace ProjectHistory
                 return;
             }
 
-            var projectInfo = this.interactor.GetTargetProjectInfo(argParameters);
+            var projectInfo = this.interactor.GetTargetProjectInfo(argParameters.ToString());
             // Solutions never get a history command.
             if (projectInfo == null || projectInfo.IsSolution)
             {
@@ -309,7 +309,7 @@ namespace ProjectHistory
                 var portal = IClientHelper.GetDXPCyleLioortal(GlobalVars.Client);
                 // The command is visible when the user is signed in to the portal, or when the
                 // target server is connected without a workspace connection.
-                argVisible = (portal != null && portal.LoggedIn()) || (isServerConnected && !EDP.Utils.IsConnectedToWorkspace());
+                argVisible = (portal != null && portal.LoggedIn()) || (isServerConnected && !Edms.IsConnectedToWorkspace());
                 if (!argVisible)
                 {
                     return;
@@ -318,13 +318,13 @@ namespace ProjectHistory
                 // While disconnected, capabilities cannot be checked yet, so the command is kept
                 // visible.
                 argVisible = !isServerConnected ||
-                    (this.interactor.IsEnabled && (!this.IsSingleDocumentHistory(argParameters) || this.interactor.IsServerSupportsFileHistory));
+                    (this.interactor.IsEnabled && (!this.IsSingleDocumentHistory(argParameters.ToString()) || this.interactor.IsServerSupportsFileHistory));
                 if (!argVisible)
                 {
                     return;
                 }
 
-                argVisible = this.CheckCompareMode(argParameters);
+                argVisible = this.CheckCompareMode(argParameters.ToString());
                 if (!argVisible)
                 {
                     return;
@@ -332,7 +332,7 @@ namespace ProjectHistory
 
                 // Compare requests end here, so the shared-with-me rule and the icon choice below
                 // do not apply to them.
-                if (this.IsCompareMode(argParameters))
+                if (this.IsCompareMode(argParameters.ToString()))
                 {
                     argVisible = this.interactor.IsProjectSupportsPCBCollaborationComparison(projectInfo.ManagedProjectGuid);
                     return;
@@ -345,26 +345,26 @@ namespace ProjectHistory
                 }
 
                 // The icon shows whether the target server is connected or disconnected.
-                argImageFile = isServerConnected ? ImageNameShowCloudProjectHistoryConnected : ImageNameShowCloudProjectHistoryDisconnected;
+                argImageFile.Clear().Append(isServerConnected ? ImageNameShowCloudProjectHistoryConnected : ImageNameShowCloudProjectHistoryDisconnected);
                 return;
             }
 
             if (this.interactor.IsEnabled &&
-                (!this.IsSingleDocumentHistory(argParameters) || this.interactor.IsServerSupportsFileHistory))
+                (!this.IsSingleDocumentHistory(argParameters.ToString()) || this.interactor.IsServerSupportsFileHistory))
             {
-                argVisible = !string.IsNullOrEmpty(projectInfo.ProjectHistoryUrl) && this.CheckCompareMode(argParameters);
+                argVisible = !string.IsNullOrEmpty(projectInfo.ProjectHistoryUrl) && this.CheckCompareMode(argParameters.ToString());
                 if (!argVisible)
                 {
                     return;
                 }
 
-                if (this.IsCompareMode(argParameters))
+                if (this.IsCompareMode(argParameters.ToString()))
                 {
                     argVisible = this.interactor.IsProjectSupportsComparison(projectInfo.ManagedProjectGuid);
                     return;
                 }
 
-                argImageFile = ImageNameShowProjectHistory;
+                argImageFile.Clear().Append(ImageNameShowProjectHistory);
                 return;
             }
 
@@ -373,9 +373,9 @@ namespace ProjectHistory
             argVisible = false;
         }
 
-        private void Command_ShowProjectHistory(IServerDocumentView argView, ref string argParameters)
+        private void Command_ShowProjectHistory(IServerDocumentView argView, System.Text.StringBuilder argParameters)
         {
-            var projectInfo = this.interactor.GetTargetProjectInfo(argParameters);
+            var projectInfo = this.interactor.GetTargetProjectInfo(argParameters.ToString());
             if (projectInfo == null || string.IsNullOrEmpty(projectInfo.ManagedProjectGuid) || string.IsNullOrEmpty(projectInfo.VaultGuid))
             {
                 return;
@@ -405,16 +405,16 @@ namespace ProjectHistory
                     return;
                 }
 
-                if (this.IsSingleDocumentHistory(argParameters) && !this.interactor.IsServerSupportsFileHistory)
+                if (this.IsSingleDocumentHistory(argParameters.ToString()) && !this.interactor.IsServerSupportsFileHistory)
                 {
                     Melnotro.Controls.Wpf.MessageBox.ShowError("Project server does not support single file history", "Error");
                     return;
                 }
             }
 
-            if (this.IsSingleDocumentHistory(argParameters))
+            if (this.IsSingleDocumentHistory(argParameters.ToString()))
             {
-                string documentPath = this.GetDocumentRelativePath(argParameters);
+                string documentPath = this.GetDocumentRelativePath(argParameters.ToString());
                 // A single-document request needs a path relative to the project folder; without
                 // one, no page is opened.
                 if (string.IsNullOrEmpty(documentPath))
@@ -425,13 +425,13 @@ namespace ProjectHistory
                 this.interactor.ActiveDocumentPath = documentPath;
             }
 
-            string compareMode = this.GetCompareMode(argParameters);
+            string compareMode = this.GetCompareMode(argParameters.ToString());
             if (!string.IsNullOrEmpty(compareMode))
             {
                 this.interactor.CompareMode = compareMode;
             }
 
-            string compareType = this.GetCompareType(argParameters);
+            string compareType = this.GetCompareType(argParameters.ToString());
             if (!string.IsNullOrEmpty(compareType))
             {
                 this.interactor.CompareType = compareType;
@@ -439,8 +439,8 @@ namespace ProjectHistory
 
             // These interactor fields act as call arguments for NewDocumentInstance, which runs
             // inside the OpenObject call below.
-            this.interactor.ActiveDocumentFullPath = this.GetDocumentFullPath(argParameters);
-            this.interactor.Parameters = argParameters;
+            this.interactor.ActiveDocumentFullPath = this.GetDocumentFullPath(argParameters.ToString());
+            this.interactor.Parameters = argParameters.ToString();
             try
             {
                 Utils.RunCommand("WorkspaceManager:OpenObject", "ObjectKind=NewAnything|Kind=ProjectHistory");
@@ -457,9 +457,9 @@ namespace ProjectHistory
             }
         }
 
-        private void Command_ShowProjectHistoryURL(IServerDocumentView argView, ref string argParameters)
+        private void Command_ShowProjectHistoryURL(IServerDocumentView argView, System.Text.StringBuilder argParameters)
         {
-            var parameters = UrlCommandHelper.ParseParameters(argParameters);
+            var parameters = UrlCommandHelper.ParseParameters(argParameters.ToString());
             if (!parameters.TryGetValue("VaultGUID", out var vaultGuid) || !parameters.TryGetValue("ProjectGUID", out var projectGuid))
             {
                 return;
@@ -490,9 +490,9 @@ namespace ProjectHistory
             }
         }
 
-        private void Command_OpenProjectRevision(IServerDocumentView argView, ref string argParameters)
+        private void Command_OpenProjectRevision(IServerDocumentView argView, System.Text.StringBuilder argParameters)
         {
-            var parameters = UrlCommandHelper.ParseParameters(argParameters);
+            var parameters = UrlCommandHelper.ParseParameters(argParameters.ToString());
             if (!parameters.TryGetValue("ProjectGUID", out var projectGuid))
             {
                 throw new ArgumentException("ProjectGUID parameter is not provider or the syntax is incorrect.");
@@ -513,9 +513,9 @@ namespace ProjectHistory
             TaskHelper.FireAndForget(ProjectCommands.OpenProjectRevisionAsync(this.interactor.GetSessionId(), projectGuid, vcsRevision), false);
         }
 
-        private void Command_OpenProjectCopy(IServerDocumentView argView, ref string argParameters)
+        private void Command_OpenProjectCopy(IServerDocumentView argView, System.Text.StringBuilder argParameters)
         {
-            var parameters = UrlCommandHelper.ParseParameters(argParameters);
+            var parameters = UrlCommandHelper.ParseParameters(argParameters.ToString());
             if (!parameters.TryGetValue("revisionGuids", out var revisionGuids))
             {
                 throw new ArgumentException("revisionGuids parameter is not provider or the syntax is incorrect.");
@@ -531,19 +531,19 @@ namespace ProjectHistory
             TaskHelper.FireAndForget(ProjectCommands.OpenProjectCopyAsync(this.interactor.GetSessionId(), revisionGuids, revisionName), false);
         }
 
-        private void Command_CompareLocalSCH(IServerDocumentView argView, ref string argParameters)
+        private void Command_CompareLocalSCH(IServerDocumentView argView, System.Text.StringBuilder argParameters)
         {
-            CompareLocalProjectDocuments(argView, argParameters, TLocalComparisonDocumentType.eSchematic);
+            CompareLocalProjectDocuments(argView, argParameters.ToString(), TLocalComparisonDocumentType.eSchematic);
         }
 
-        private void Command_CompareLocalPCB(IServerDocumentView argView, ref string argParameters)
+        private void Command_CompareLocalPCB(IServerDocumentView argView, System.Text.StringBuilder argParameters)
         {
-            CompareLocalProjectDocuments(argView, argParameters, TLocalComparisonDocumentType.ePCB);
+            CompareLocalProjectDocuments(argView, argParameters.ToString(), TLocalComparisonDocumentType.ePCB);
         }
 
-        private void Command_CompareLocalBOM(IServerDocumentView argView, ref string argParameters)
+        private void Command_CompareLocalBOM(IServerDocumentView argView, System.Text.StringBuilder argParameters)
         {
-            CompareLocalProjectDocuments(argView, argParameters, TLocalComparisonDocumentType.eBillOfMaterials);
+            CompareLocalProjectDocuments(argView, argParameters.ToString(), TLocalComparisonDocumentType.eBillOfMaterials);
         }
 
         private void CompareLocalProjectDocuments(IServerDocumentView argView, string argParameters, TLocalComparisonDocumentType documentType)
@@ -677,7 +677,7 @@ namespace ProjectHistory
                 IServerDocument document = this.GetDocuments(i);
                 for (int j = 0; j < document.GetCount(); j++)
                 {
-                    IServerView serverView = document.GetView(j);
+                    IServerView serverView = (IServerView)document.GetView(j);
                     yield return serverView;
                 }
             }
@@ -685,7 +685,7 @@ namespace ProjectHistory
 
         private bool CheckServerConnection(string serverGuid)
         {
-            var serverManager = Utils.GetDXPServerManager();
+            var serverManager = Edms.GetDxpServerManager();
             if (serverManager == null)
                 return false;
 
@@ -737,18 +737,18 @@ namespace ProjectHistory
             var serverConnectionResult = Utils.RunTaskDialog(
                 "Project history",
                 "Target server specified in current project is not connected.",
-                extraButtons: msgLines, icon: TaskDialogIcon.Warning);
+                commandButtons: msgLines, icon: TaskDialogIcon.Warning);
 
             // The login button is the second option, so SecondOption means the user chose to log
             // in.
-            return serverConnectionResult == TaskDialogResult.taskDialog_SecondOption;
+            return serverConnectionResult == TaskDialogResult.Second;
         }
 
         private bool CheckTargetServerConnected(string serverGuid)
         {
             // The GUID is compared without regard to case, so the same GUID in different letter
             // case counts as the same server.
-            var connectedVault = Utils.GetDXPServerManager().GetEnterpriseVault();
+            var connectedVault = Edms.GetDxpServerManager().GetEnterpriseVault();
             return connectedVault != null && string.Equals(connectedVault.GetVaultGUID(), serverGuid, StringComparison.OrdinalIgnoreCase);
         }
 

@@ -1,4 +1,4 @@
-using Melnotro.DXPDesignERBase.Framework.Runtime;
+using DXP;
 using Melnotro.EDAPlatformExtension.Utils;
 using ProjectHistory.Serialization;
 using ProjectHistory.Utility;
@@ -8,8 +8,7 @@ using System.IO;
 using System.Linq;
 using System.Runtime.Serialization.Json;
 using System.Text;
-using DXP = Melnotro.DXPDesignERBase.Framework.Runtime;
-using Utils = Melnotro.EDAPlatformExtension.Utils.Utils;
+using Utils = EDP.Utils;
 
 namespace ProjectHistory
 {
@@ -114,7 +113,7 @@ namespace ProjectHistory
                 // A connection that is not a workspace connection counts as logged in even when
                 // the portal reports no login.
                 IsLoggedIn = IClientHelper.GetDXPCyleLioortal(GlobalVars.Client).LoggedIn()
-                             || IsConnected && !Utils.IsConnectedToWorkspace();
+                             || IsConnected && !Edms.IsConnectedToWorkspace();
                 projectsServiceUiUrl = IEDMS_DXPServerManagerHelper.GetDiscoveryService(serverCliMgr)
                                                                    ?.GetServiceURL("PROJECTSUI") ?? string.Empty;
 
@@ -202,7 +201,7 @@ namespace ProjectHistory
             var dxpWorkspace = IClientHelper.GetDXPWorkspace(GlobalVars.Client);
             // The default PCB type comes from the workspace's focused project, not from dxpPrj, so
             // they can differ when a non-focused project is requested.
-            var workspaceProject = (dxpWorkspace as IWorkspace)?.Internal_DM_FocusedProject() as IProject;
+            var workspaceProject = (dxpWorkspace as IWorkspace)?.DM_FocusedProject();
 
             var guid = dxpPrj.DM_ManagedProjectGUID();
             // A project with a managed GUID from another vault is not treated as a server project.
@@ -215,16 +214,16 @@ namespace ProjectHistory
             var serverCliMgr = Utils.GetDXPServerManager();
             var vault = serverCliMgr == null ? null : IEDMS_DXPServerManagerHelper.GetEnterpriseVault(serverCliMgr);
             return new ProjectInfo(
-                id: guid,
-                name: dxpPrj.DM_ProjectFileName(),
+                managedProjectGuid: guid,
+                fileName: dxpPrj.DM_ProjectFileName(),
                 vaultGuid: dxpPrj.DM_VaultGUID(),
                 path: dxpPrj.DM_ProjectFullPath(),
-                uiUrl: url,
+                projectHistoryUrl: url,
                 defaultPcbType: workspaceProject?.DM_GetDefaultPcbType(),
                 canShowLocalChanges: CanShowLocalChanges(guid, vault),
                 isSharedWithMe: dxpPrj.DM_IsSharedWithMe(),
-                isVirtualSolution: dxpPrj.DM_IsSolution(),
-                available: true);
+                isSolution: dxpPrj.DM_IsSolution(),
+                isActive: true);
         }
 
         /// <summary>
@@ -256,16 +255,16 @@ namespace ProjectHistory
             }
             var available = GetAvailableCommands(project.GetProjectType());
             return new ProjectInfo(
-                id: projectGuid,
-                name: project.GetHRID(),
+                managedProjectGuid: projectGuid,
+                fileName: project.GetHRID(),
                 vaultGuid: projectVaultGuid,
                 path: string.Empty,
-                uiUrl: string.Format(ProjectHistoryPageUrlFormat01, projectsServiceUiUrl, projectGuid, available),
+                projectHistoryUrl: string.Format(ProjectHistoryPageUrlFormat01, projectsServiceUiUrl, projectGuid, available),
                 defaultPcbType: string.Empty,
                 canShowLocalChanges: CanShowLocalChanges(projectGuid, vault),
                 isSharedWithMe: false,
-                isVirtualSolution: false,
-                available: false);
+                isSolution: false,
+                isActive: false);
         }
 
         /// <summary>
@@ -330,7 +329,7 @@ namespace ProjectHistory
                 !(IClientHelper.GetDXPWorkspace(GlobalVars.Client) is IWorkspace workspace))
                 return;
 
-            var project = IWorkspaceHelper.DM_GetProjectFromPath(workspace, projectInfo.Path);
+            var project = workspace.DM_GetProjectFromPath(projectInfo.Path);
             project?.DM_SetAsCurrentProject();
         }
 
@@ -355,7 +354,7 @@ namespace ProjectHistory
 
             if (!(prj.DM_GetVCSProject() is IVcsProject vcsPrj)
                 || IVcsProjectHelper.DesignVault(vcsPrj) is not IVcsDesignVault designVault
-                || IVcsDesignVaultHelper.GetRepositoryType(designVault) != TRepositoryType.TRT_THINCLIENTXK)
+                || IVcsDesignVaultHelper.GetRepositoryType(designVault) != TRepositoryType.TRepositoryType_Internal)
                 return false;
             return true;
         }
@@ -389,7 +388,7 @@ namespace ProjectHistory
                 // Conflicted or locally modified documents are excluded; outdated and
                 // conflict-prevention states still allow the comparison.
                 var status = GetVcsDocumentStatus(ILastRevisionsInfoHelper.GetVCSStatus(revisionInfo));
-                return IVcsDesignVaultHelper.GetRepositoryType(designVault) == TRepositoryType.TRT_THINCLIENTXK &&
+                return IVcsDesignVaultHelper.GetRepositoryType(designVault) == TRepositoryType.TRepositoryType_Internal &&
                                     (status != DocumentVcsStatus.ConflictDetected &&
                                      status != DocumentVcsStatus.LocalModification);
 
@@ -531,13 +530,13 @@ namespace ProjectHistory
             // passes the filter with an empty change status.
             if (string.Equals(compareType, "SelectRevision", StringComparison.OrdinalIgnoreCase))
             {
-                var fileStatus = new TVCSStatusSet { TVCSStatus.TVCST_Locked };
+                var fileStatus = new TVCSStatusSet(TVCSStatus.vcsLocked);
                 projectLocalChanges.AffectedFiles.Add(PrepareAffectedFileInfo(projectFolder, activeDocumentFullPath, fileStatus, vcsProject, vcsManager, compareType));
             }
             else
             {
                 // The project file is checked first, then logical documents, then deleted files.
-                var fileInfo = PrepareAffectedFileInfo(projectFolder, dxpProject.DM_ProjectFullPath(), null, vcsProject, vcsManager, compareType);
+                var fileInfo = PrepareAffectedFileInfo(projectFolder, dxpProject.DM_ProjectFullPath(), default, vcsProject, vcsManager, compareType);
                 if (fileInfo != null)
                     projectLocalChanges.AffectedFiles.Add(fileInfo);
 
@@ -546,7 +545,7 @@ namespace ProjectHistory
                     var docFullPath = IDXPProjectHelper.DM_LogicalDocuments(dxpProject, i)?.DM_FullPath();
                     if (!string.IsNullOrEmpty(docFullPath))
                     {
-                        fileInfo = PrepareAffectedFileInfo(projectFolder, docFullPath, null, vcsProject, vcsManager, compareType);
+                        fileInfo = PrepareAffectedFileInfo(projectFolder, docFullPath, default, vcsProject, vcsManager, compareType);
                         if (fileInfo != null)
                             projectLocalChanges.AffectedFiles.Add(fileInfo);
                     }
@@ -555,7 +554,7 @@ namespace ProjectHistory
                 var deletedFiles = IVcsManagerHelper.GetDeletedFileList(vcsManager, vcsProject);
                 if (deletedFiles != null)
                 {
-                    var deletedFileStatus = new TVCSStatusSet { TVCSStatus.TVCST_Locked, TVCSStatus.TVCST_Deleted };
+                    var deletedFileStatus = new TVCSStatusSet(TVCSStatus.vcsLocked, TVCSStatus.vcsDeleted);
                     for (int i = 0; i < deletedFiles.GetCount(); ++i)
                     {
                         var fileFullPath = deletedFiles.GetItems(i);
@@ -586,10 +585,10 @@ namespace ProjectHistory
             if (string.IsNullOrEmpty(fullFilePath) || !fullFilePath.StartsWith(projectFolderPath, StringComparison.OrdinalIgnoreCase))
                 return null;
 
-            var status = fileStatus ?? IVcsManagerHelper.BackgroundGetStatus(vcsManager, vcsProject, fullFilePath);
+            var status = fileStatus.Allocated ? fileStatus : IVcsManagerHelper.BackgroundGetStatus(vcsManager, vcsProject, fullFilePath);
             // Only locked files are reported; an explicitly passed status bypasses the
             // version-control query.
-            if (!status.Contains(TVCSStatus.TVCST_Locked))
+            if (!status.ContainsValue(TVCSStatus.vcsLocked))
                 return null;
 
             if (string.Equals(compareType, "SelectRevision", StringComparison.OrdinalIgnoreCase))
@@ -597,13 +596,13 @@ namespace ProjectHistory
 
             // Order matters: a file both included and modified is reported as Added, and Deleted
             // is checked last.
-            if (status.Contains(TVCSStatus.TVCST_IncludedInRepository))
+            if (status.ContainsValue(TVCSStatus.vcsAdded))
                 return CreateAffectedFileInfo(projectFolderPath, fullFilePath, "Added");
 
-            if (status.Contains(TVCSStatus.TVCST_Modified))
+            if (status.ContainsValue(TVCSStatus.vcsModified))
                 return CreateAffectedFileInfo(projectFolderPath, fullFilePath, "Modified");
 
-            if (status.Contains(TVCSStatus.TVCST_Deleted))
+            if (status.ContainsValue(TVCSStatus.vcsDeleted))
                 return CreateAffectedFileInfo(projectFolderPath, fullFilePath, "Deleted");
 
             return null;
@@ -625,18 +624,18 @@ namespace ProjectHistory
         /// </summary>
         private DocumentVcsStatus GetVcsDocumentStatus(TVCSStatusSet vcsStatus)
         {
-            if (vcsStatus == null)
+            if (!vcsStatus.Allocated)
                 return DocumentVcsStatus.UpToDate;
 
-            if (vcsStatus.Contains(TVCSStatus.TVCST_Confict))
+            if (vcsStatus.ContainsValue(TVCSStatus.vcsConflict))
                 return DocumentVcsStatus.ConflictDetected;
 
-            if (vcsStatus.Contains(TVCSStatus.TVCST_OutOfDate))
-                return vcsStatus.Contains(TVCSStatus.TVCST_Modified)
+            if (vcsStatus.ContainsValue(TVCSStatus.vcsOutOfDate))
+                return vcsStatus.ContainsValue(TVCSStatus.vcsModified)
                     ? DocumentVcsStatus.ConflictPrevention
                     : DocumentVcsStatus.Outdated;
 
-            return vcsStatus.Contains(TVCSStatus.TVCST_Modified)
+            return vcsStatus.ContainsValue(TVCSStatus.vcsModified)
                 ? DocumentVcsStatus.LocalModification
                 : DocumentVcsStatus.UpToDate;
         }

@@ -1,3 +1,7 @@
+using System;
+using System.IO;
+using System.Net.Http;
+using System.ServiceModel;
 using System.Threading.Tasks;
 using Melnotro.Sdk.DxpAppServer.Contracts.ProjectsService.DTO.Repository;
 
@@ -5,10 +9,12 @@ namespace Melnotro.Sdk.DxpAppServer
 {
     /// <summary>
     /// Client of the server's projects service, in the session set on it: a project by its GUID, whether it
-    /// warns of documents others edit, the preview of a project's work in progress and the projects a repository holds.
+    /// warns of documents others edit, the preview of a project's work in progress, the projects a repository holds and the zip of a
+    /// project's working files at a revision or of a release.
     /// </summary>
     public class ProjectsClient
     {
+        private static readonly HttpClient Http = new HttpClient();
         private readonly string serviceUrl;
 
         public ProjectsClient(string serviceUrl)
@@ -40,5 +46,26 @@ namespace Melnotro.Sdk.DxpAppServer
         public Task<RepositoryProjectsResult> GetProjectsByRepositoryGuid(string repositoryGuid, bool includeSubfolders, int startIndex, int pageSize) =>
             Task.Run(() => SoapInvoker.Invoke<RepositoryProjectsResult>(serviceUrl, "GetProjectsByRepositoryGuid", ("sessionId", SessionID),
                 ("repositoryGuid", repositoryGuid), ("includeSubfolders", includeSubfolders), ("startIndex", startIndex), ("pageSize", pageSize)));
+
+        /// <summary>The project's working files at a VCS revision, as one zip (downloaded beside the service).</summary>
+        public Task<Stream> DownloadWorkingFilesForRevisionAsync(string projectGuid, string vcsRevision) =>
+            DownloadAsync($"download/workingfiles?projectGuid={Uri.EscapeDataString(projectGuid ?? string.Empty)}&vcsRevision={Uri.EscapeDataString(vcsRevision ?? string.Empty)}");
+
+        /// <summary>The files of a project's release (its revisions' GUIDs), as one zip.</summary>
+        public Task<Stream> DownloadProjectReleaseAsync(string revisionGuids) =>
+            DownloadAsync($"download/release?revisionGuids={Uri.EscapeDataString(revisionGuids ?? string.Empty)}");
+
+        /// <summary>The downloaded content in memory; a refused download throws a FaultException with the service's message.</summary>
+        private async Task<Stream> DownloadAsync(string relativeUrl)
+        {
+            var message = new HttpRequestMessage(HttpMethod.Get, new Uri(new Uri(serviceUrl), relativeUrl));
+            message.Headers.TryAddWithoutValidation("Authorization", "AFSSessionID " + SessionID);
+            using (var response = await Http.SendAsync(message).ConfigureAwait(false))
+            {
+                if (!response.IsSuccessStatusCode)
+                    throw new FaultException(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
+                return new MemoryStream(await response.Content.ReadAsByteArrayAsync().ConfigureAwait(false));
+            }
+        }
     }
 }

@@ -12,5 +12,7 @@ namespace DXP
         public static IEDMS_DiscoveryServiceManager GetDiscoveryService(IEDMS_DXPServerManager manager) => manager.GetDiscoveryService();
 
         public static IEDMS_DXPServerUserInfo GetUserInfo(IEDMS_DXPServerManager manager) => manager.GetUserInfo();
+
+        public static IEDMS_ManagedProjectsService GetProjectsService(IEDMS_DXPServerManager manager) => manager.GetProjectsService();
     }
 }

@@ -9,5 +9,7 @@ namespace DXP
     public static class IVcsProjectHelper
     {
         public static IDXPProject GetProject(IVcsProject vcsProject) => vcsProject?.GetProject();
+
+        public static IVcsDesignVault DesignVault(IVcsProject vcsProject) => vcsProject.DesignVault();
     }
 }

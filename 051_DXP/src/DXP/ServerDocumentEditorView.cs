@@ -5,11 +5,12 @@ namespace DXP
 {
     /// <summary>
     /// A document's editor view: a named view over its editor form, owned by its document. Focus
-    /// goes to the form; its handle is the form's window. Disposing the view disposes the form.
+    /// goes to the form; its handle is the form's window; it supports no services unless a derived
+    /// view names them. Disposing the view disposes the form.
     /// </summary>
     [ComVisible(true)]
     [ClassInterface(ClassInterfaceType.None)]
-    public class ServerDocumentEditorView : IServerDocumentView, System.IDisposable
+    public class ServerDocumentEditorView : IServerDocumentView, ISupportService, System.IDisposable
     {
         private readonly string viewName;
         private readonly IServerDocument ownerDocument;
@@ -44,6 +45,10 @@ namespace DXP
         }
 
         public virtual void SetFocus() => Form?.Focus();
+
+        public bool SupportsService(string argServiceName) => SupportsServiceImpl(argServiceName);
+
+        protected virtual bool SupportsServiceImpl(string argServiceName) => false;
 
         public int GetHandle() => (int)(Form?.Handle ?? System.IntPtr.Zero);
 

@@ -41,5 +41,8 @@ namespace RT_VcsInterfaces
         /// <summary>The revision the document's working copy is at (short or full form); false when it is not under version control.</summary>
         [return: MarshalAs(UnmanagedType.I1)]
         bool TryToGetVcsRevisionStringForDocument([In, MarshalAs(UnmanagedType.BStr)] string argFileName, [In, MarshalAs(UnmanagedType.I1)] bool argShortFormat, [MarshalAs(UnmanagedType.BStr)] out string argRevision);
+        /// <summary>The project's files that version control holds and that are deleted locally.</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        RT_VCSFileNames.IVcsFileNames GetDeletedFileList([In, MarshalAs(UnmanagedType.Interface)] IVcsProject argProject);
     }
 }

@@ -10,5 +10,7 @@ namespace RT_WebAppHost
     {
         SuppressScriptErrors,
         AutonomousBrowserRegion,
+        // The browser handles its accelerator keys itself (the project history page, 306).
+        bBrowserAcceleratorKeys,
     }
 }

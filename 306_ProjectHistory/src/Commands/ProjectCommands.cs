@@ -122,7 +122,7 @@ namespace ProjectHistory.Commands
             if (prjFiles.Length > 1)
             {
                 // Attempt to find project file by name from DM.
-                string fileName = Path.GetFileNameWithoutExtension(IDXPWorkSpaceHelper.DM_FocusedProject(IClientHelper.GetDXPWorkspace(GlobalVars.Client)).DM_ProjectFileName());
+                string fileName = Path.GetFileNameWithoutExtension(IDXPWorkSpaceHelper.DM_FocusedProject(IClientHelper.GetDXPWorkspace(DXP.GlobalVars.Client)).DM_ProjectFileName());
                 if (!string.IsNullOrWhiteSpace(fileName))
                 {
                     string result = null;
@@ -147,7 +147,7 @@ namespace ProjectHistory.Commands
 
         private static void OpenProject(string prjFilePath)
         {
-            ((EDP.IWorkspace)IClientHelper.GetDXPWorkspace(GlobalVars.Client)).Internal_DM_OpenProject(prjFilePath, true);
+            ((RT_Workspace.IWorkspace)IClientHelper.GetDXPWorkspace(DXP.GlobalVars.Client)).DM_OpenProject(prjFilePath, true);
         }
 
         /// <summary>

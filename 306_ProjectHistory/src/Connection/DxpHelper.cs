@@ -4,12 +4,12 @@ using System.Linq;
 using Melnotro.Sdk.DxpAppServer;
 using DXP;
 
-using EDMS_AFSManager = DXP.IEDMS_AFSManager;
-using EDMS_Vault = DXP.IEDMS_Vault;
+using EDMS_AFSManager = Rt_EDMS.IEDMS_AFSManager;
+using EDMS_Vault = Rt_EDMS.IEDMS_Vault;
 using EDP_Utils = EDP.Utils;
 
 
-using EDMS_UserWorkspaceInfo = DXP.IEDMS_UserWorkspaceInfo;
+using EDMS_UserWorkspaceInfo = Rt_EDMS.IEDMS_UserWorkspaceInfo;
 
 namespace ProjectHistory.Connection
 {
@@ -60,14 +60,14 @@ namespace ProjectHistory.Connection
         public void LoginOnPremServer(string id, string name)
         {
             string param = string.Empty;
-            Utils.SetParamterValue(ref param, "VaultGUID", id);
-            Utils.SetParamterValue(ref param, "VaultHRID", name);
+            DXP.Utils.SetParamterValue(ref param, "VaultGUID", id);
+            DXP.Utils.SetParamterValue(ref param, "VaultHRID", name);
             ProcessLauncher.SendMessage("EDMSInterface:LoginOnPremServer", ref param, null);
         }
 
         public void LoginToWorkspace(IWorkspaceConnectionInfo workspaceInfo)
         {
-            EDP_Utils.LoginToWorkspace(workspaceInfo.Id);
+            Edms.LoginToWorkspace(workspaceInfo.Id);
         }
 
         /// <summary>
@@ -88,7 +88,7 @@ namespace ProjectHistory.Connection
         /// <summary>
         /// With emptyIfNull false a null list throws; GetCount is read again on each step.
         /// </summary>
-        private static IEnumerable<T> GetEnumerable<T>(IInterfaceList list, bool emptyIfNull = false)
+        private static IEnumerable<T> GetEnumerable<T>(rt_basic.IInterfaceList list, bool emptyIfNull = false)
         {
             if (list == null && emptyIfNull)
             {
@@ -98,9 +98,10 @@ namespace ProjectHistory.Connection
             if (list == null)
                 throw new NullReferenceException();
 
-            for (int i = 0; i < list.GetCount(); i++)
+            var adapter = Basic.DotNetHelpers.Factory.CreateInterfaceListAdapter(list);
+            for (int i = 0; i < adapter.GetCount(); i++)
             {
-                yield return (T)list.Get(i);
+                yield return (T)adapter.Get(i);
             }
         }
 
@@ -116,7 +117,7 @@ namespace ProjectHistory.Connection
             string url = DXP.IClientHelper.GetDXPCyleLioortal(GlobalVars.Client).GetPRT_GlobalServiceUrl("A365SignUp");
             if (!string.IsNullOrEmpty(url))
             {
-                DXP.ProcessHelper.SafeStartProcess(url);
+                Melnotro.Dxp.Classes.Utils.ProcessHelper.SafeStartProcess(url);
             }
         }
     }

@@ -58,7 +58,7 @@ namespace ProjectHistory.Hosting
         /// </summary>
         public void Dispose()
         {
-            View.Frm.Dispose();
+            View.Form.Dispose();
         }
 
     }
@@ -71,7 +71,7 @@ namespace ProjectHistory.Hosting
         }
 
         public ProjectHistoryServerDocument Document => (ProjectHistoryServerDocument)OwnerDocument;
-        public BrowserViewModel BrowserViewModel => ((ProjectHistoryServerEditorForm)Frm).BrowserViewModel;
+        public BrowserViewModel BrowserViewModel => ((ProjectHistoryServerEditorForm)Form).BrowserViewModel;
 
         /// <summary>
         /// Adds drag-and-drop as a target service on top of what the base view supports.

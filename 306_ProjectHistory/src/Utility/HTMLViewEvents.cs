@@ -1,4 +1,4 @@
-using Melnotro.DXPDesignERBase.Framework.Runtime;
+using DXP;
 using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;

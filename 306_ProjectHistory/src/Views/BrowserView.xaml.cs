@@ -1,4 +1,4 @@
-using Melnotro.DXPDesignERBase.Framework.Runtime;
+using DXP;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -14,7 +14,7 @@ namespace ProjectHistory.Views
 
             DataContext = browserViewModel;
             // The browser form must be attached to the hosted panel before Loaded navigates it.
-            new ExternalFormComponent(Host.Child).SetExternalForm(browserViewModel.Browser);
+            new ExternalFormComponent(Host.Child).SetExternalForm((RT_ClientServerInterface.IExternalForm)browserViewModel.Browser);
 
             Loaded += OnLoaded;
         }

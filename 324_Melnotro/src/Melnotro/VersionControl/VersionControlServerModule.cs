@@ -117,6 +117,15 @@ public class VersionControlServerModule : ServerModule, IVersionControlServerMod
 
 	public TVCSStatusSet BackgroundGetStatus(IVcsProject argProject, string argFileName) => BackgroundService.BackgroundGetStatus(argProject, argFileName);
 
+	/// <summary>The project's documents that are no longer on disk, as the file service finds them.</summary>
+	public IVcsFileNames GetDeletedFileList(IVcsProject argProject)
+	{
+		var names = container.Resolve<IVcsFileNames>();
+		foreach (var file in container.Resolve<IVcsFileService>().GetDeletedFiles(argProject))
+			names.Add(file.FullName);
+		return names;
+	}
+
 	/// <summary>
 	/// The newest revision of the file in its project's repository; the short form is its first seven
 	/// characters (a commit hash abbreviated as the repository tools do; revision numbers are shorter).
