@@ -66,7 +66,8 @@ namespace Melnotro.Dxp.Edms.SessionManager
         {
             if (exception is HttpRequestException httpRequestException)
             {
-                return httpRequestException.StatusCode == HttpStatusCode.Unauthorized;
+                // net48's HttpRequestException holds no status code; EnsureSuccessStatusCode names it in the message.
+                return httpRequestException.Message.Contains($": {(int)HttpStatusCode.Unauthorized} (");
             }
 
             return false;

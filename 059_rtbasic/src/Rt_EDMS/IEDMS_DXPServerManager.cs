@@ -68,5 +68,8 @@ namespace Rt_EDMS
         /// <summary>The manager of who uses which document (conflict prevention checks).</summary>
         [return: MarshalAs(UnmanagedType.Interface)]
         IEDMS_InUseManager GetInUseManager();
+        /// <summary>Renews the session that a call failed in (the failure's exception type and message); false when it is not renewed.</summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool TryRenewSessionOnError([In, MarshalAs(UnmanagedType.BStr)] string argErrorType, [In, MarshalAs(UnmanagedType.BStr)] string argErrorMessage, [In, MarshalAs(UnmanagedType.BStr)] string argSessionId, [MarshalAs(UnmanagedType.BStr)] out string argNewSessionId);
     }
 }
