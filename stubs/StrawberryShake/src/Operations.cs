@@ -73,26 +73,23 @@ namespace StrawberryShake
         string Code { get; }
         IReadOnlyList<object> Path { get; }
         Exception Exception { get; }
-        IReadOnlyDictionary<string, object> Extensions { get; }
     }
 
     public sealed class ClientError : IClientError
     {
         public ClientError(string message, string code = null, IReadOnlyList<object> path = null,
-            Exception exception = null, IReadOnlyDictionary<string, object> extensions = null)
+            Exception exception = null)
         {
             Message = message;
             Code = code;
             Path = path;
             Exception = exception;
-            Extensions = extensions;
         }
 
         public string Message { get; }
         public string Code { get; }
         public IReadOnlyList<object> Path { get; }
         public Exception Exception { get; }
-        public IReadOnlyDictionary<string, object> Extensions { get; }
     }
 
     public class GraphQLClientException : Exception
@@ -115,8 +112,6 @@ namespace StrawberryShake
     public interface IOperationResult
     {
         object Data { get; }
-        Type DataType { get; }
-        IOperationResultDataInfo DataInfo { get; }
         IReadOnlyList<IClientError> Errors { get; }
     }
 
@@ -127,17 +122,14 @@ namespace StrawberryShake
 
     public sealed class OperationResult<T> : IOperationResult<T> where T : class
     {
-        public OperationResult(T data, IOperationResultDataInfo dataInfo, IReadOnlyList<IClientError> errors)
+        public OperationResult(T data, IReadOnlyList<IClientError> errors)
         {
             Data = data;
-            DataInfo = dataInfo;
             Errors = errors ?? Array.Empty<IClientError>();
         }
 
         public T Data { get; }
         object IOperationResult.Data => Data;
-        public Type DataType => typeof(T);
-        public IOperationResultDataInfo DataInfo { get; }
         public IReadOnlyList<IClientError> Errors { get; }
     }
 
@@ -149,8 +141,6 @@ namespace StrawberryShake
             if (result.Errors.Count > 0)
                 throw new GraphQLClientException(result.Errors);
         }
-
-        public static bool IsErrorResult(this IOperationResult result) => result.Errors.Count > 0;
     }
 
     public readonly struct EntityId
@@ -222,7 +212,6 @@ namespace StrawberryShake
         public IOperationResult<TResultData> Build(Response<JsonDocument> response)
         {
             TResultData data = null;
-            IOperationResultDataInfo dataInfo = null;
             var errors = new List<IClientError>();
             try
             {
@@ -231,8 +220,7 @@ namespace StrawberryShake
                     var root = response.Body.RootElement;
                     if (root.TryGetProperty("data", out var dataElement) && dataElement.ValueKind == JsonValueKind.Object)
                     {
-                        dataInfo = BuildData(dataElement);
-                        data = ResultDataFactory.Create(dataInfo);
+                        data = ResultDataFactory.Create(BuildData(dataElement));
                     }
                     if (root.TryGetProperty("errors", out var errorsElement) && errorsElement.ValueKind == JsonValueKind.Array)
                         errors.AddRange(errorsElement.EnumerateArray().Select(ParseError));
@@ -246,7 +234,7 @@ namespace StrawberryShake
             if (response.Exception != null && errors.Count == 0)
                 errors.Add(new ClientError(response.Exception.Message, exception: response.Exception));
 
-            return new OperationResult<TResultData>(data, dataInfo, errors);
+            return new OperationResult<TResultData>(data, errors);
         }
 
         private static IClientError ParseError(JsonElement error)

@@ -26,7 +26,6 @@ namespace StrawberryShake.Serialization
         public const string Date = "Date";
         public const string ByteArray = "ByteArray";
         public const string TimeSpan = "TimeSpan";
-        public const string Any = "Any";
         public const string JSON = "JSON";
     }
 
