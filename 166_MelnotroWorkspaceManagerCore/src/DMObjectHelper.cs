@@ -409,7 +409,7 @@ namespace Melnotro.WorkspaceManager.Core
             return dmObjectHelper.NetItem_FullNetName(argNetItem);
         }
 
-        public static bool IsSdPinInExternalNet(this IPin argPin)
+        public static bool IsSdPinInExternalNet(this INetItem argPin)
         {
             return dmObjectHelper.IsSdPinInExternalNet(argPin);
         }

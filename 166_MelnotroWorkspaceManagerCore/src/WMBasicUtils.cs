@@ -8,6 +8,16 @@ namespace Melnotro.WorkspaceManager.Core
     public static class WMBasicUtils
     {
         /// <summary>
+        /// The description of the host's window kind of that name (e.g. "Schematic"); an empty or
+        /// unknown kind reads as "Document".
+        /// </summary>
+        public static string GetDescriptionForDocumentKind(string documentKind)
+        {
+            var serverWindow = string.IsNullOrEmpty(documentKind) ? null : DXP.GlobalVars.Client?.GetWindowKindByName(documentKind);
+            return serverWindow == null ? "Document" : serverWindow.GetWindowKindDescription();
+        }
+
+        /// <summary>
         /// Reverse of StringsForObjects. The first table match in enum order wins, then a few extra
         /// aliases apply. Every other string, including null, yields wmConnective and never an
         /// error.
@@ -105,7 +115,7 @@ namespace Melnotro.WorkspaceManager.Core
         /// Only arcs, tracks, regions and polygons have their own icon. Every other primitive falls
         /// back to 72.
         /// </summary>
-        public static int GetImageIndexFromPcbObject(RT_PCB.TObjectId objectId)
+        public static int GetImageIndexFromPcbObject(this RT_PCB.TObjectId objectId)
         {
             switch (objectId)
             {

@@ -27,7 +27,7 @@ namespace Melnotro.WorkspaceManager.Differences
             var document1 = Document1;
             var document2 = Document2;
 
-            if (RT_Workspace.Consts.DifferenceToModificationMap[DifferenceKind] == TModificationKind.eDMModificationKind_Designator &&
+            if (RT_Workspace.Consts.DifferenceToModificationMap[DifferenceKind] == TModificationKind.eModification_ChangeComponentDesignator &&
                 document1 != null && document2 != null)
             {
                 // Only the side being changed is redirected; the other document is passed only for
@@ -75,10 +75,10 @@ namespace Melnotro.WorkspaceManager.Differences
         {
             switch (SynchronizeDecision)
             {
-                case TSynchronizeDecision.eSynchronizeDecision_From_1_To_2:
+                case TSynchronizeDecision.eUpdateDocument1:
                     return DifferenceManagerTypes.SynchronizeAction.eChangeObjectInDocument1;
 
-                case TSynchronizeDecision.eSynchronizeDecision_From_2_To_1:
+                case TSynchronizeDecision.eUpdateDocument2:
                     return DifferenceManagerTypes.SynchronizeAction.eChangeObjectInDocument2;
 
                 default:

@@ -48,7 +48,7 @@ namespace Melnotro.WorkspaceManager.Differences
         {
             OwnerDocument = aOwnerDocument;
             DifferenceKind = aDifferenceKind;
-            SynchronizeDecision = TSynchronizeDecision.eSynchronizeDecision_NotDefined;
+            SynchronizeDecision = TSynchronizeDecision.eUpdateNone;
             RelatedObjects = new List<IDMObject>();
             LinkNode = null;
             Document1 = aDocument1;
@@ -91,12 +91,12 @@ namespace Melnotro.WorkspaceManager.Differences
         {
             // The hash code stands for the address; ShowDifference looks differences up by a hash
             // value.
-            return GetHashCode();
+            return (IntPtr)GetHashCode();
         }
 
         public TWorkspaceObjectId GetObjectKind()
         {
-            return TWorkspaceObjectId.eDMDifferenceObjectKind;
+            return TWorkspaceObjectId.eIdDifference;
         }
 
         public TDifferenceKind GetDifferenceKind()
@@ -214,12 +214,12 @@ namespace Melnotro.WorkspaceManager.Differences
         /// </summary>
         public bool IsActionValid(TSynchronizeDecision argSynchronizeDecision)
         {
-            if (argSynchronizeDecision == TSynchronizeDecision.eSynchronizeDecision_NotDefined) return true;
+            if (argSynchronizeDecision == TSynchronizeDecision.eUpdateNone) return true;
             var saved = SynchronizeDecision;
             try
             {
                 SynchronizeDecision = argSynchronizeDecision;
-                return ECO_Action(TECO_Mode.eModeProcess);
+                return ECO_Action(TECO_Mode.eECO_CheckSupportForAction);
             }
             finally 
             {
@@ -276,7 +276,7 @@ namespace Melnotro.WorkspaceManager.Differences
         {
             // Documents are loaded only in these modes; other modes assume they are already
             // loaded.
-            if (mode == TECO_Mode.eModeProcess || mode == TECO_Mode.eModeValid || mode == TECO_Mode.eModeReport)
+            if (mode == TECO_Mode.eECO_CheckSupportForAction || mode == TECO_Mode.eECO_ValidateAction || mode == TECO_Mode.eModeReport)
             {
                 Document1?.DM_LoadDocument();
                 Document2?.DM_LoadDocument();
@@ -467,10 +467,10 @@ namespace Melnotro.WorkspaceManager.Differences
             if (SynchronizeAction() == DifferenceManagerTypes.SynchronizeAction.eNoAction) return String.Empty;
             switch (SynchronizeDecision)
             {
-                case TSynchronizeDecision.eSynchronizeDecision_From_1_To_2:
+                case TSynchronizeDecision.eUpdateDocument1:
                     return DocumentDescriptor1();
 
-                case TSynchronizeDecision.eSynchronizeDecision_From_2_To_1:
+                case TSynchronizeDecision.eUpdateDocument2:
                     return DocumentDescriptor2();
 
                 default:
@@ -516,7 +516,7 @@ namespace Melnotro.WorkspaceManager.Differences
                         THighlightMethodSet methodSet = EDP.GlobalVars.EDPWorkspace.DM_Preferences().GetHighlightMethodSet();
                         // This walks every enum value from the first method to the last, relying
                         // on their order, and adds each one the preferences enable.
-                        for (THighlightMethod method = THighlightMethod.eHighlightMethod_Solid_Line_Color; method <= THighlightMethod.eHighlightMethod_Empty; method++)
+                        for (THighlightMethod method = THighlightMethodConsts.First; method <= THighlightMethodConsts.Last; method++)
                         {
                             if (methodSet.ContainsValue(method))
                             {

@@ -101,21 +101,20 @@ namespace Melnotro.WorkspaceManager.Differences
             RT_Workspace.IProject ownerProject = GetOwnerProject(aDifference);
             if (ownerProject != null)
             {
-                // The project is cast directly, so a project object that does not implement
-                // IProjectProperties throws InvalidCastException here.
-                RT_Workspace.IProjectProperties projectProperties = (RT_Workspace.IProjectProperties)ownerProject;
+                // The project's difference levels are read from the project itself.
+                RT_Workspace.IProject projectProperties = ownerProject;
                 switch (projectProperties.DM_GetDifferenceLevel(aDifference.DifferenceKind))
                 {
                     // Any other level keeps the difference.
                     default:
                         return true;
 
-                    case RT_Workspace.TDifferenceCheckLevel.eDiffCheckLevel_DoNothing:
+                    case RT_Workspace.TDifferenceCheckLevel.eDifferenceCheck_Off:
                         return false;
 
                     // At the case-only level, a difference that differs only in letter case is
                     // dropped, and every other difference falls through and is kept.
-                    case RT_Workspace.TDifferenceCheckLevel.eDiffCheckLevel_CaseOnly:
+                    case RT_Workspace.TDifferenceCheckLevel.eDifferenceCheck_On:
                         if (aDifference.IsDifferenceInCaseOnly())
                             return false;
                         break;
@@ -150,77 +149,77 @@ namespace Melnotro.WorkspaceManager.Differences
                 default:
                     return null;
 
-                case RT_Workspace.TWorkspaceObjectId.ePcbComponentObject:
-                    return new Difference_ExtraComponent(aOwnerDocument, RT_Workspace.TDifferenceKind.eDifferenceKind_ExtraComponent, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
+                case RT_Workspace.TWorkspaceObjectId.eIdPart:
+                    return new Difference_ExtraComponent(aOwnerDocument, RT_Workspace.TDifferenceKind.eDifference_ExtraComponent, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
 
-                case RT_Workspace.TWorkspaceObjectId.ePcbNetObject:
-                    return new Difference_ExtraNet(aOwnerDocument, RT_Workspace.TDifferenceKind.eDifferenceKind_ExtraNet, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
+                case RT_Workspace.TWorkspaceObjectId.eIdNet:
+                    return new Difference_ExtraNet(aOwnerDocument, RT_Workspace.TDifferenceKind.eDifference_ExtraNet, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
 
-                case RT_Workspace.TWorkspaceObjectId.eSchNoERC:
-                    return new Difference_ExtraNoConnect(aOwnerDocument, RT_Workspace.TDifferenceKind.eDifferenceKind_ExtraNoConnection, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
+                case RT_Workspace.TWorkspaceObjectId.eIdNoConnect:
+                    return new Difference_ExtraNoConnect(aOwnerDocument, RT_Workspace.TDifferenceKind.eDifference_ExtraNoConnect, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
 
-                case RT_Workspace.TWorkspaceObjectId.ePcbComponentClass:
-                    return new Difference_ExtraComponentClass(aOwnerDocument, RT_Workspace.TDifferenceKind.eDifferenceKind_ExtraComponentClass, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
+                case RT_Workspace.TWorkspaceObjectId.eIdComponentClass:
+                    return new Difference_ExtraComponentClass(aOwnerDocument, RT_Workspace.TDifferenceKind.eDifference_ExtraComponentClass, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
 
-                case RT_Workspace.TWorkspaceObjectId.ePcbNetClass:
-                    return new Difference_ExtraNetClass(aOwnerDocument, RT_Workspace.TDifferenceKind.eDifferenceKind_ExtraNetClass, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
+                case RT_Workspace.TWorkspaceObjectId.eIdNetClass:
+                    return new Difference_ExtraNetClass(aOwnerDocument, RT_Workspace.TDifferenceKind.eDifference_ExtraNetClass, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
 
-                case RT_Workspace.TWorkspaceObjectId.ePcbDifferentialPairRule:
-                    return new Difference_ExtraDifferentialPair(aOwnerDocument, RT_Workspace.TDifferenceKind.eDifferenceKind_ExtraDifferentialPair, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
+                case RT_Workspace.TWorkspaceObjectId.eIdDifferentialPair:
+                    return new Difference_ExtraDifferentialPair(aOwnerDocument, RT_Workspace.TDifferenceKind.eDifference_ExtraDifferentialPair, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
 
-                case RT_Workspace.TWorkspaceObjectId.ePcbDifferentialPairClass:
-                    return new Difference_ExtraDifferentialPairClass(aOwnerDocument, RT_Workspace.TDifferenceKind.eDifferenceKind_ExtraDifferentialPairClass, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
+                case RT_Workspace.TWorkspaceObjectId.eIdDifferentialPairClass:
+                    return new Difference_ExtraDifferentialPairClass(aOwnerDocument, RT_Workspace.TDifferenceKind.eDifference_ExtraDifferentialPairClass, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
 
-                case RT_Workspace.TWorkspaceObjectId.ePcbChannelClass:
-                    return new Difference_ExtraChannelClass(aOwnerDocument, RT_Workspace.TDifferenceKind.eDifferenceKind_ExtraChannelClass, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
+                case RT_Workspace.TWorkspaceObjectId.eIdChannelClass:
+                    return new Difference_ExtraChannelClass(aOwnerDocument, RT_Workspace.TDifferenceKind.eDifference_ExtraChannelClass, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
 
-                case RT_Workspace.TWorkspaceObjectId.ePcbRoomDefinition:
-                    return new Difference_ExtraRoomDefinition(aOwnerDocument, RT_Workspace.TDifferenceKind.eDifferenceKind_ExtraRoomDefinition, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
+                case RT_Workspace.TWorkspaceObjectId.eIdRoom:
+                    return new Difference_ExtraRoomDefinition(aOwnerDocument, RT_Workspace.TDifferenceKind.eDifference_ExtraRoomDefinition, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
 
                 // Both schematic object kinds produce the same extra-schematic difference, and the
                 // two PCB object kinds further down do the same for PCB objects.
-                case RT_Workspace.TWorkspaceObjectId.eSchObject:
-                    return new Difference_ExtraSchematicObject(aOwnerDocument, RT_Workspace.TDifferenceKind.eDifferenceKind_ExtraSchematicObject, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
+                case RT_Workspace.TWorkspaceObjectId.eIdHashedSCHObject:
+                    return new Difference_ExtraSchematicObject(aOwnerDocument, RT_Workspace.TDifferenceKind.eDifference_ExtraSchematicObject, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
 
-                case RT_Workspace.TWorkspaceObjectId.ePcbObject:
-                    return new Difference_ExtraPcbObject(aOwnerDocument, RT_Workspace.TDifferenceKind.eDifferenceKind_ExtraPcbObject, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
+                case RT_Workspace.TWorkspaceObjectId.eIdHashedPCBObject:
+                    return new Difference_ExtraPcbObject(aOwnerDocument, RT_Workspace.TDifferenceKind.eDifference_ExtraPcbObject, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
 
-                case RT_Workspace.TWorkspaceObjectId.ePcbRule:
+                case RT_Workspace.TWorkspaceObjectId.eIdRule:
                     return DifferenceManager.CreateDifference_ExtraRule(objectAvailable, aOwnerDocument, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
 
-                case RT_Workspace.TWorkspaceObjectId.ePcbPinPair:
-                    return new Difference_ExtraPinPair(aOwnerDocument, RT_Workspace.TDifferenceKind.eDifferenceKind_ExtraPinPair, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
+                case RT_Workspace.TWorkspaceObjectId.eIdPinPair:
+                    return new Difference_ExtraPinPair(aOwnerDocument, RT_Workspace.TDifferenceKind.eDifference_ExtraPinPair, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
 
-                case RT_Workspace.TWorkspaceObjectId.eERC_xSignalClass:
-                    return new Difference_ExtraxSignalClass(aOwnerDocument, RT_Workspace.TDifferenceKind.eDifferenceKind_ExtraxSignalClass, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
+                case RT_Workspace.TWorkspaceObjectId.eIdxSignalClass:
+                    return new Difference_ExtraxSignalClass(aOwnerDocument, RT_Workspace.TDifferenceKind.eDifference_ExtraxSignalClass, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
 
-                case RT_Workspace.TWorkspaceObjectId.eERC_xNet:
-                    return new Difference_ExtraxNet(aOwnerDocument, RT_Workspace.TDifferenceKind.eDifferenceKind_ExtraxNet, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
+                case RT_Workspace.TWorkspaceObjectId.eIdxNet:
+                    return new Difference_ExtraxNet(aOwnerDocument, RT_Workspace.TDifferenceKind.eDifference_ExtraxNet, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
 
-                case RT_Workspace.TWorkspaceObjectId.eERC_xNetClass:
-                    return new Difference_ExtraxNetClass(aOwnerDocument, RT_Workspace.TDifferenceKind.eDifferenceKind_ExtraxNetClass, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
+                case RT_Workspace.TWorkspaceObjectId.eIdxNetClass:
+                    return new Difference_ExtraxNetClass(aOwnerDocument, RT_Workspace.TDifferenceKind.eDifference_ExtraxNetClass, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
 
                 case RT_Workspace.TWorkspaceObjectId.eSchLogicalObject:
-                    return new Difference_ExtraSchematicObject(aOwnerDocument, RT_Workspace.TDifferenceKind.eDifferenceKind_ExtraSchematicObject, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
+                    return new Difference_ExtraSchematicObject(aOwnerDocument, RT_Workspace.TDifferenceKind.eDifference_ExtraSchematicObject, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
 
                 case RT_Workspace.TWorkspaceObjectId.ePcbSchLogicalObject:
-                    return new Difference_ExtraPcbObject(aOwnerDocument, RT_Workspace.TDifferenceKind.eDifferenceKind_ExtraPcbObject, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
+                    return new Difference_ExtraPcbObject(aOwnerDocument, RT_Workspace.TDifferenceKind.eDifference_ExtraPcbObject, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
 
-                case RT_Workspace.TWorkspaceObjectId.ePcbClassClusterDefinition:
-                    return new Difference_ExtraClassCluster(aOwnerDocument, RT_Workspace.TDifferenceKind.eDifferenceKind_ExtraClassCluster, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
+                case RT_Workspace.TWorkspaceObjectId.eIdClassCluster:
+                    return new Difference_ExtraClassCluster(aOwnerDocument, RT_Workspace.TDifferenceKind.eDifference_ExtraClassCluster, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
 
-                case RT_Workspace.TWorkspaceObjectId.eSchReuseBlock:
-                    return new Difference_ExtraReuseBlock(aOwnerDocument, RT_Workspace.TDifferenceKind.eDifferenceKind_ExtraReuseBlock, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
+                case RT_Workspace.TWorkspaceObjectId.eIdReuseBlock:
+                    return new Difference_ExtraReuseBlock(aOwnerDocument, RT_Workspace.TDifferenceKind.eDifference_ExtraReuseBlock, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
 
                 // Sheet objects and sheet ports both become an extra system design module.
-                case RT_Workspace.TWorkspaceObjectId.eSchSheetObject:
+                case RT_Workspace.TWorkspaceObjectId.eIdSLDiagramModule:
                 case RT_Workspace.TWorkspaceObjectId.eSchSheetPort:
                     return DifferenceManager.CreateDifference_ExtraSystemDesignModule(aOwnerDocument, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
 
-                case RT_Workspace.TWorkspaceObjectId.eSchSheetEntry:
+                case RT_Workspace.TWorkspaceObjectId.eIdSLDiagramConnection:
                     return DifferenceManager.CreateDifference_ExtraSystemDesignConnection(aOwnerDocument, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
 
-                case RT_Workspace.TWorkspaceObjectId.eSchPhysicalConnection:
+                case RT_Workspace.TWorkspaceObjectId.eIdSLDiagramPhysicalConnection:
                     return DifferenceManager.CreateDifference_ExtraSystemDesignPhysicalConnection(aOwnerDocument, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
             }
         }
@@ -234,7 +233,7 @@ namespace Melnotro.WorkspaceManager.Differences
         private static ExtraObjectDifference CreateDifference_ExtraRule(RT_Workspace.IDMObject aExtraObject, RT_Workspace.IDocument aOwnerDocument, RT_Workspace.IDocument aDocument1, RT_Workspace.IDocument aDocument2, RT_Workspace.IDMObject aObjectInDocument1, RT_Workspace.IDMObject aObjectInDocument2)
         {
             // This guard repeats the caller's switch so the cast to IRule below cannot fail.
-            if (aExtraObject.DM_ObjectKind() != RT_Workspace.TWorkspaceObjectId.ePcbRule)
+            if (aExtraObject.DM_ObjectKind() != RT_Workspace.TWorkspaceObjectId.eIdRule)
             {
                 return null;
             }
@@ -242,7 +241,7 @@ namespace Melnotro.WorkspaceManager.Differences
             // The project comes from the first document, so aDocument1 must not be null even for
             // rules that exist only in the second document.
             RT_Workspace.IProject owningProject = aDocument1.DM_Project();
-            Comparators.Interfaces.IComparisonOption compareOption = owningProject == null ? null : Core.DMObjectHelper.GetComparisonOptions(owningProject, RT_Workspace.TWorkspaceObjectId.ePcbRule);
+            Comparators.Interfaces.IComparisonOption compareOption = owningProject == null ? null : Core.DMObjectHelper.GetComparisonOptions(owningProject, RT_Workspace.TWorkspaceObjectId.eIdRule);
             if (compareOption == null)
             {
                 return null;
@@ -251,7 +250,7 @@ namespace Melnotro.WorkspaceManager.Differences
             RT_Workspace.IRule ruleToCompare = (RT_Workspace.IRule)aExtraObject;
             if (Core.DMObjectHelper.GetDefinedByLogicalDocument(ruleToCompare) || compareOption.GetIncludeAllRules() || IsDifferenceValidForConstraintManager(ruleToCompare, aOwnerDocument))
             {
-                return new Difference_ExtraRule(aOwnerDocument, RT_Workspace.TDifferenceKind.eDifferenceKind_ExtraRule, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
+                return new Difference_ExtraRule(aOwnerDocument, RT_Workspace.TDifferenceKind.eDifference_ExtraRule, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
             }
             else
             {
@@ -265,7 +264,7 @@ namespace Melnotro.WorkspaceManager.Differences
         /// </summary>
         private static bool IsDifferenceValidForConstraintManager(RT_Workspace.IRule aExtraRule, RT_Workspace.IDocument aOwnerDocument)
         {
-            RT_Workspace.IProjectProperties projectProperties = aOwnerDocument.DM_Project() as RT_Workspace.IProjectProperties;
+            RT_Workspace.IProject projectProperties = aOwnerDocument.DM_Project();
             // The rule kind is narrowed to a byte before it is cast to the PCB rule kind enum, so
             // only its low eight bits carry over.
             return projectProperties != null &&
@@ -281,7 +280,7 @@ namespace Melnotro.WorkspaceManager.Differences
         {
             if (Core.ProductFeatures.IsSystemLevelDesign)
             {
-                return new Difference_ExtraSystemDesignModule(aOwnerDocument, RT_Workspace.TDifferenceKind.eDifferenceKind_ExtraSystemDesignModule, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
+                return new Difference_ExtraSystemDesignModule(aOwnerDocument, RT_Workspace.TDifferenceKind.eDifference_ExtraSystemDesignModule, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
             }
             return null;
         }
@@ -290,7 +289,7 @@ namespace Melnotro.WorkspaceManager.Differences
         {
             if (Core.ProductFeatures.IsSystemLevelDesign)
             {
-                return new Difference_ExtraSystemDesignConnection(aOwnerDocument, RT_Workspace.TDifferenceKind.eDifferenceKind_ExtraSystemDesignConnection, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
+                return new Difference_ExtraSystemDesignConnection(aOwnerDocument, RT_Workspace.TDifferenceKind.eDifference_ExtraSystemDesignConnection, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
             }
             return null;
         }
@@ -299,7 +298,7 @@ namespace Melnotro.WorkspaceManager.Differences
         {
             if (Core.ProductFeatures.IsSystemLevelDesign)
             {
-                return new Difference_ExtraSystemDesignPhysicalConnection(aOwnerDocument, RT_Workspace.TDifferenceKind.eDifferenceKind_ExtraSystemDesignPhysicalConnection, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
+                return new Difference_ExtraSystemDesignPhysicalConnection(aOwnerDocument, RT_Workspace.TDifferenceKind.eDifference_ExtraSystemDesignPhysicalConnection, aDocument1, aDocument2, aObjectInDocument1, aObjectInDocument2);
             }
             return null;
         }
@@ -409,7 +408,7 @@ namespace Melnotro.WorkspaceManager.Differences
         /// </summary>
         public IntPtr ObjectAdress()
         {
-            return this.GetHashCode();
+            return (IntPtr)this.GetHashCode();
         }
 
         public RT_Workspace.IDMObject GetConnective1()
@@ -502,7 +501,7 @@ namespace Melnotro.WorkspaceManager.Differences
             int result = 0;
             foreach (Difference aDifference in Differences)
             {
-                if (aDifference.SynchronizeAction() != Difference.TSynchronizeActions.sdA_Nothing)
+                if (aDifference.SynchronizeAction() != DifferenceManagerTypes.SynchronizeAction.eNoAction)
                 {
                     result++;
                 }
@@ -524,7 +523,7 @@ namespace Melnotro.WorkspaceManager.Differences
                 }
                 else
                 {
-                    aDifference.SynchronizeDecision = global::Differences.Interfaces.TSynchronizeDecision.sd_None;
+                    aDifference.SynchronizeDecision = global::Differences.Interfaces.TSynchronizeDecision.eUpdateNone;
                 }
             }
         }
@@ -544,7 +543,7 @@ namespace Melnotro.WorkspaceManager.Differences
 
             foreach (Difference aDifference in Differences)
             {
-                if (aDifference.ECO_Action(RT_Workspace.TECO_Mode.eECOM_Fix)) // Hence "FIX" owner(OR source) for both documents
+                if (aDifference.ECO_Action(RT_Workspace.TECO_Mode.eECO_ValidateAction)) // Hence "FIX" owner(OR source) for both documents
                 {
                     aDifference.CreateECO(changeManager);
                 }
@@ -573,7 +572,7 @@ namespace Melnotro.WorkspaceManager.Differences
 
             foreach (Difference aDifference in Differences)
             {
-                if (aDifference.ECO_Action(RT_Workspace.TECO_Mode.eECOM_Fix)) // Hence "FIX" owner(OR source) for both documents
+                if (aDifference.ECO_Action(RT_Workspace.TECO_Mode.eECO_ValidateAction)) // Hence "FIX" owner(OR source) for both documents
                 {
                     aDifference.CreateECO(changeManager);
                 }
@@ -597,15 +596,15 @@ namespace Melnotro.WorkspaceManager.Differences
             DialogManager.Interfaces.IWSM_DialogManager2 dlgManager = (DialogManager.Interfaces.IWSM_DialogManager2)(EDP.GlobalVars.EDPWorkspace.DM_GetDialogManager());
             switch (dlgManager.RunDifferenceMangementForm(this))
             {
-                case DialogManager.Interfaces.TDifferenceAnalyserResult.tdiff_Cancel:
+                case DialogManager.Interfaces.TDifferenceAnalyserResult.eDifferenceAnalyser_NoAction:
                     return false;
-                case DialogManager.Interfaces.TDifferenceAnalyserResult.tdiff_Report:
+                case DialogManager.Interfaces.TDifferenceAnalyserResult.eDifferenceAnalyser_Report:
                     Action_ReportDifferences();
                     break;
-                case DialogManager.Interfaces.TDifferenceAnalyserResult.tdiff_ExecuteECO:
+                case DialogManager.Interfaces.TDifferenceAnalyserResult.eDifferenceAnalyser_ECO:
                     Action_CreateECOs();
                     break;
-                case DialogManager.Interfaces.TDifferenceAnalyserResult.tdiff_Explore:
+                case DialogManager.Interfaces.TDifferenceAnalyserResult.eDifferenceAnalyser_Explore:
                     Action_ExploreDifferences();
                     break;
             }
@@ -652,7 +651,7 @@ namespace Melnotro.WorkspaceManager.Differences
             argStrings.Add(FieldDefinitionString);
             // Kinds run from zero up to eDifferenceKindCount - 1, so this relies on the enum
             // values being contiguous and starting at zero.
-            for (RT_Workspace.TDifferenceKind aDifferenceKind = 0; aDifferenceKind <= RT_Workspace.TDifferenceKind.eDifferenceKindCount - 1; aDifferenceKind++)
+            for (RT_Workspace.TDifferenceKind aDifferenceKind = 0; aDifferenceKind <= RT_Workspace.TDifferenceKindConsts.Last; aDifferenceKind++)
             {
                 int totalKindCount = CountDifferencesBy_Kind(aDifferenceKind);
 
@@ -689,7 +688,7 @@ namespace Melnotro.WorkspaceManager.Differences
             // The owner document is taken from the first object, so these creators require
             // argObjectInDocument1 to be non-null.
             Difference theDifference = new Difference_NetName(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_NetName, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_NetName, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(ref theDifference);
         }
 
@@ -697,7 +696,7 @@ namespace Melnotro.WorkspaceManager.Differences
                             RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             Difference theDifference = new Difference_NetColor(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_NetColor, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_NetColor, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(ref theDifference);
         }
 
@@ -705,7 +704,7 @@ namespace Melnotro.WorkspaceManager.Differences
                             RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             Difference theDifference = new Difference_ComponentComment(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_ComponentComment, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_ComponentComment, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(ref theDifference);
         }
 
@@ -713,7 +712,7 @@ namespace Melnotro.WorkspaceManager.Differences
                             RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             Difference theDifference = new Difference_ComponentLocation(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_ComponentLocation, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_ComponentLocation, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(ref theDifference);
         }
 
@@ -721,7 +720,7 @@ namespace Melnotro.WorkspaceManager.Differences
                             RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             Difference theDifference = new Difference_ComponentDesignator(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_ComponentDesignator, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_ComponentDesignator, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(ref theDifference);
         }
 
@@ -729,7 +728,7 @@ namespace Melnotro.WorkspaceManager.Differences
                             RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             Difference theDifference = new Difference_ComponentFootprint(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_ComponentFootprint, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_ComponentFootprint, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(ref theDifference);
         }
 
@@ -737,7 +736,7 @@ namespace Melnotro.WorkspaceManager.Differences
                             RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             Difference theDifference = new Difference_ComponentKind(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_ComponentKind, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_ComponentKind, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(ref theDifference);
         }
 
@@ -745,7 +744,7 @@ namespace Melnotro.WorkspaceManager.Differences
                             RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             Difference theDifference = new Difference_ComponentDesignItemID(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_ComponentDesignItemID, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_ComponentDesignItemID, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(ref theDifference);
         }
 
@@ -753,7 +752,7 @@ namespace Melnotro.WorkspaceManager.Differences
                             RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             Difference theDifference = new Difference_ConfigurableFootprintParameters(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_ConfigurableFootprintParameters, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_ConfigurableParameters, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(ref theDifference);
         }
 
@@ -761,7 +760,7 @@ namespace Melnotro.WorkspaceManager.Differences
                             RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             Difference theDifference = new Difference_ComponentDescription(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_ComponentDescription, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_ComponentDescription, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(ref theDifference);
         }
 
@@ -769,7 +768,7 @@ namespace Melnotro.WorkspaceManager.Differences
                             RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             Difference theDifference = new Difference_VaultGUID(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_ComponentVaultGUID, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_ComponentVaultGUID, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(ref theDifference);
         }
 
@@ -777,7 +776,7 @@ namespace Melnotro.WorkspaceManager.Differences
                             RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             Difference theDifference = new Difference_ItemGUID(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_ComponentItemGUID, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_ComponentItemGUID, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(ref theDifference);
         }
 
@@ -785,7 +784,7 @@ namespace Melnotro.WorkspaceManager.Differences
                             RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             Difference theDifference = new Difference_RevisionGUID(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_ComponentRevisionId, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_ComponentRevisionGUID, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(ref theDifference);
         }
 
@@ -793,7 +792,7 @@ namespace Melnotro.WorkspaceManager.Differences
                             RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             Difference theDifference = new Difference_ComponentLibrary(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_ComponentLibrary, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_ComponentLibrary, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(ref theDifference);
         }
 
@@ -801,7 +800,7 @@ namespace Melnotro.WorkspaceManager.Differences
                             RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             Difference theDifference = new Difference_ManagedComponentLibraryLink(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_ComponentLibraryLink, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_ManagedComponentLibraryLink, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(ref theDifference);
         }
 
@@ -809,7 +808,7 @@ namespace Melnotro.WorkspaceManager.Differences
                             RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             Difference theDifference = new Difference_RoomDefinition(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_RoomDefinition, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_RoomDefinition, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(ref theDifference);
         }
 
@@ -817,7 +816,7 @@ namespace Melnotro.WorkspaceManager.Differences
                             RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             Difference theDifference = new Difference_ComponentClassName(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_ComponentClass, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_ComponentClassName, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(ref theDifference);
         }
 
@@ -825,7 +824,7 @@ namespace Melnotro.WorkspaceManager.Differences
                             RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             Difference theDifference = new Difference_NetClassName(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_NetClass, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_NetClassName, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(ref theDifference);
         }
 
@@ -833,7 +832,7 @@ namespace Melnotro.WorkspaceManager.Differences
                             RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             Difference theDifference = new Difference_DifferentialPairClassName(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_DifferentialPairClass, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_DifferentialPairClassName, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(ref theDifference);
         }
 
@@ -841,7 +840,7 @@ namespace Melnotro.WorkspaceManager.Differences
                             RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             Difference theDifference = new Difference_DifferentialPairPositiveNet(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_DifferentialPairPositiveNet, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_DifferentialPairPositiveNet, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(ref theDifference);
         }
 
@@ -849,7 +848,7 @@ namespace Melnotro.WorkspaceManager.Differences
                             RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             Difference theDifference = new Difference_DifferentialPairNegativeNet(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_DifferentialPairNegativeNet, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_DifferentialPairNegativeNet, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(ref theDifference);
         }
 
@@ -857,7 +856,7 @@ namespace Melnotro.WorkspaceManager.Differences
                             RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             Difference theDifference = new Difference_ChannelClassName(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_ChannelClass, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_ChannelClassName, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(ref theDifference);
         }
 
@@ -865,7 +864,7 @@ namespace Melnotro.WorkspaceManager.Differences
                             RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             Difference theDifference = new Difference_Rule(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_Rule, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_Rule, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(ref theDifference);
         }
 
@@ -873,7 +872,7 @@ namespace Melnotro.WorkspaceManager.Differences
                             RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             Difference theDifference = new Difference_SchematicObject(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_SchematicObject, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_ChangedSchematicObject, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(ref theDifference);
         }
 
@@ -881,7 +880,7 @@ namespace Melnotro.WorkspaceManager.Differences
                             RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             Difference theDifference = new Difference_PcbObject(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_PcbObject, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_ChangedPcbObject, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(ref theDifference);
         }
 
@@ -889,14 +888,14 @@ namespace Melnotro.WorkspaceManager.Differences
                             RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             Difference theDifference = new Difference_PinPackageLength(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_PinPackageLength, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_ChangedPinPackageLength, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(ref theDifference);
         }
 
         public void CreateDifferenceObject_ClassClusterName(RT_Workspace.IDMObject argObjectInDocument1,
                             RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
-            Difference theDifference = new Difference_ClassClusterClassName(argObjectInDocument1.DM_OwnerDocument(), RT_Workspace.TDifferenceKind.eDifferenceKind_ClassCluster,
+            Difference theDifference = new Difference_ClassClusterClassName(argObjectInDocument1.DM_OwnerDocument(), RT_Workspace.TDifferenceKind.eDifference_ClassClusterClassName,
                                                     argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(ref theDifference);
         }
@@ -916,32 +915,32 @@ namespace Melnotro.WorkspaceManager.Differences
             switch (extraObjectId)
             {
                 case RT_Workspace.TWorkspaceObjectId.ePcbLibCompDef:
-                    theDifference = new Difference_ExtraComponentClassMember(argOwnerDocument, RT_Workspace.TDifferenceKind.eDifferenceKind_ExtraComponentClassMember,
+                    theDifference = new Difference_ExtraComponentClassMember(argOwnerDocument, RT_Workspace.TDifferenceKind.eDifference_ExtraComponentClassMember,
                                 argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2, argParentOfObject1, argParentOfObject2);
                     break;
 
                 // A component whose document is a schematic sheet file becomes a module connector,
                 // and any other component becomes a component class member.
-                case RT_Workspace.TWorkspaceObjectId.ePcbComponentObject:
+                case RT_Workspace.TWorkspaceObjectId.eIdPart:
                     theDifference = DifferenceManager.CreateDifference_ExtraFullComponent(argOwnerDocument, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2, argParentOfObject1, argParentOfObject2);
                     break;
 
                 // The net member type depends on whether either parent is an xNet.
-                case RT_Workspace.TWorkspaceObjectId.ePcbNetObject:
+                case RT_Workspace.TWorkspaceObjectId.eIdNet:
                     theDifference = DifferenceManager.CreateDifference_ExtraNet(argOwnerDocument, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2, argParentOfObject1, argParentOfObject2);
                     break;
 
-                case RT_Workspace.TWorkspaceObjectId.ePcbDifferentialPairRule:
-                    theDifference = new Difference_ExtraDifferentialPairClassMember(argOwnerDocument, RT_Workspace.TDifferenceKind.eDifferenceKind_ExtraDifferentialPairClassMember,
+                case RT_Workspace.TWorkspaceObjectId.eIdDifferentialPair:
+                    theDifference = new Difference_ExtraDifferentialPairClassMember(argOwnerDocument, RT_Workspace.TDifferenceKind.eDifference_ExtraDifferentialPairClassMember,
                                 argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2, argParentOfObject1, argParentOfObject2);
                     break;
 
-                case RT_Workspace.TWorkspaceObjectId.ePcbPad:
+                case RT_Workspace.TWorkspaceObjectId.eIdPin:
                     theDifference = DifferenceManager.CreateDifference_ExtraPin((argObjectInDocument1 ?? argObjectInDocument2), argOwnerDocument, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2, argParentOfObject1, argParentOfObject2);
                     break;
 
-                case RT_Workspace.TWorkspaceObjectId.ePcbParameter:
-                    theDifference = new Difference_ExtraParameter(argOwnerDocument, RT_Workspace.TDifferenceKind.eDifferenceKind_ExtraParameter,
+                case RT_Workspace.TWorkspaceObjectId.eIdParameter:
+                    theDifference = new Difference_ExtraParameter(argOwnerDocument, RT_Workspace.TDifferenceKind.eDifference_ExtraParameter,
                                 argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2, argParentOfObject1, argParentOfObject2);
                     break;
 
@@ -949,26 +948,26 @@ namespace Melnotro.WorkspaceManager.Differences
                 case RT_Workspace.TWorkspaceObjectId.ePcbAddMember:
                 case RT_Workspace.TWorkspaceObjectId.ePcbChannel:
                 case RT_Workspace.TWorkspaceObjectId.ePcbChannelClassMember:
-                    theDifference = new Difference_ExtraChannelClassMember(argOwnerDocument, RT_Workspace.TDifferenceKind.eDifferenceKind_ExtraChannelClassMember,
+                    theDifference = new Difference_ExtraChannelClassMember(argOwnerDocument, RT_Workspace.TDifferenceKind.eDifference_ExtraChannelClassMember,
                                 argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2, argParentOfObject1, argParentOfObject2);
                     break;
 
                 // Component classes, net classes and clusters found as members all become class
                 // cluster members.
-                case RT_Workspace.TWorkspaceObjectId.ePcbComponentClass:
-                case RT_Workspace.TWorkspaceObjectId.ePcbNetClass:
-                case RT_Workspace.TWorkspaceObjectId.ePcbClassClusterDefinition:
-                    theDifference = new Difference_ExtraClassClusterMember(argOwnerDocument, RT_Workspace.TDifferenceKind.eDifferenceKind_ExtraClassClusterMember,
+                case RT_Workspace.TWorkspaceObjectId.eIdComponentClass:
+                case RT_Workspace.TWorkspaceObjectId.eIdNetClass:
+                case RT_Workspace.TWorkspaceObjectId.eIdClassCluster:
+                    theDifference = new Difference_ExtraClassClusterMember(argOwnerDocument, RT_Workspace.TDifferenceKind.eDifference_ExtraClassClusterMember,
                                 argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2, argParentOfObject1, argParentOfObject2);
                     break;
 
-                case RT_Workspace.TWorkspaceObjectId.ePcbPinPair:
-                    theDifference = new Difference_ExtraxSignalClassMember(argOwnerDocument, RT_Workspace.TDifferenceKind.eDifferenceKind_ExtraxSignalClassMember,
+                case RT_Workspace.TWorkspaceObjectId.eIdPinPair:
+                    theDifference = new Difference_ExtraxSignalClassMember(argOwnerDocument, RT_Workspace.TDifferenceKind.eDifference_ExtraxSignalClassMember,
                                 argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2, argParentOfObject1, argParentOfObject2);
                     break;
 
-                case RT_Workspace.TWorkspaceObjectId.eERC_xNet:
-                    theDifference = new Difference_ExtraxNetClassMember(argOwnerDocument, RT_Workspace.TDifferenceKind.eDifferenceKind_ExtraxNetClassMember,
+                case RT_Workspace.TWorkspaceObjectId.eIdxNet:
+                    theDifference = new Difference_ExtraxNetClassMember(argOwnerDocument, RT_Workspace.TDifferenceKind.eDifference_ExtraxNetClassMember,
                                 argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2, argParentOfObject1, argParentOfObject2);
                     break;
             }
@@ -985,30 +984,30 @@ namespace Melnotro.WorkspaceManager.Differences
         /// </summary>
         private static ExtraMemberDifference CreateDifference_ExtraFullComponent(RT_Workspace.IDocument argOwnerDocument, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2, RT_Workspace.IDMObject argObjectInDocument1, RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDMObject argParentOfObject1, RT_Workspace.IDMObject argParentOfObject2)
         {
-            if ((argDocument1 != null && argDocument1.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eSchSheetFile) ||
-                (argDocument2 != null && argDocument2.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eSchSheetFile))
+            if ((argDocument1 != null && argDocument1.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eIdDocumentSystemDesign) ||
+                (argDocument2 != null && argDocument2.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eIdDocumentSystemDesign))
             {
-                return new Difference_ExtraSystemDesignModuleConnector(argOwnerDocument, RT_Workspace.TDifferenceKind.eDifferenceKind_ExtraSystemDesignModuleConnector,
+                return new Difference_ExtraSystemDesignModuleConnector(argOwnerDocument, RT_Workspace.TDifferenceKind.eDifference_ExtraSystemDesignModuleConnector,
                                    argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2, argParentOfObject1, argParentOfObject2);
             }
             else
             {
-                return new Difference_ExtraComponentClassMember(argOwnerDocument, RT_Workspace.TDifferenceKind.eDifferenceKind_ExtraComponentClassMember,
+                return new Difference_ExtraComponentClassMember(argOwnerDocument, RT_Workspace.TDifferenceKind.eDifference_ExtraComponentClassMember,
                                     argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2, argParentOfObject1, argParentOfObject2);
             }
         }
 
         private static ExtraMemberDifference CreateDifference_ExtraNet(RT_Workspace.IDocument argOwnerDocument, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2, RT_Workspace.IDMObject argObjectInDocument1, RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDMObject argParentOfObject1, RT_Workspace.IDMObject argParentOfObject2)
         {
-            if ((argParentOfObject1 != null && argParentOfObject1.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eERC_xNet) ||
-                (argParentOfObject2 != null && argParentOfObject2.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eERC_xNet))
+            if ((argParentOfObject1 != null && argParentOfObject1.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eIdxNet) ||
+                (argParentOfObject2 != null && argParentOfObject2.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eIdxNet))
             {
-                return new Difference_ExtraxNetMember(argOwnerDocument, RT_Workspace.TDifferenceKind.eDifferenceKind_ExtraxNetMember,
+                return new Difference_ExtraxNetMember(argOwnerDocument, RT_Workspace.TDifferenceKind.eDifference_ExtraxNetMember,
                                    argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2, argParentOfObject1, argParentOfObject2);
             }
             else
             {
-                return new Difference_ExtraNetClassMember(argOwnerDocument, RT_Workspace.TDifferenceKind.eDifferenceKind_ExtraNetClassMember,
+                return new Difference_ExtraNetClassMember(argOwnerDocument, RT_Workspace.TDifferenceKind.eDifference_ExtraNetClassMember,
                                     argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2, argParentOfObject1, argParentOfObject2);
             }
         }
@@ -1021,18 +1020,18 @@ namespace Melnotro.WorkspaceManager.Differences
         {
             if (Core.ProductFeatures.IsSystemLevelDesign && Core.DMObjectHelper.IsDiagramPin(aExtraObject))
             {
-                return new Difference_ExtraSystemDesignModuleConnector(argOwnerDocument, RT_Workspace.TDifferenceKind.eDifferenceKind_ExtraSystemDesignModuleConnector,
+                return new Difference_ExtraSystemDesignModuleConnector(argOwnerDocument, RT_Workspace.TDifferenceKind.eDifference_ExtraSystemDesignModuleConnector,
                                 argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2, argParentOfObject1, argParentOfObject2);
             }
-            else if ((argDocument1 != null && argDocument1.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eSchSheetFile) ||
-                     (argDocument2 != null && argDocument2.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eSchSheetFile))
+            else if ((argDocument1 != null && argDocument1.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eIdDocumentSystemDesign) ||
+                     (argDocument2 != null && argDocument2.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eIdDocumentSystemDesign))
             {
-                return new Difference_SystemDesignExtraPin(argOwnerDocument, RT_Workspace.TDifferenceKind.eDifferenceKind_ExtraSystemDesignPin,
+                return new Difference_SystemDesignExtraPin(argOwnerDocument, RT_Workspace.TDifferenceKind.eDifference_ExtraSystemDesignPin,
                                argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2, argParentOfObject1, argParentOfObject2);
             }
             else
             {
-                return new Difference_ExtraNode(argOwnerDocument, RT_Workspace.TDifferenceKind.eDifferenceKind_ExtraNode,
+                return new Difference_ExtraNode(argOwnerDocument, RT_Workspace.TDifferenceKind.eDifference_ExtraNode,
                                     argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2, argParentOfObject1, argParentOfObject2);
             }
         }
@@ -1041,7 +1040,7 @@ namespace Melnotro.WorkspaceManager.Differences
                             RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             Difference theDifference = new Difference_ParameterValue(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_ParameterValue, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_ParameterValue, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(ref theDifference);
         }
 
@@ -1049,7 +1048,7 @@ namespace Melnotro.WorkspaceManager.Differences
                             RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             Difference theDifference = new Difference_ParameterType(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_ParameterType, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_ParameterType, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(ref theDifference);
         }
 
@@ -1057,7 +1056,7 @@ namespace Melnotro.WorkspaceManager.Differences
                             RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             Difference theDifference = new Difference_ChangedSystemDesignObject(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_ChangedSystemDesignModule, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_ChangedSystemDesignModuleProperties, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(ref theDifference);
         }
 
@@ -1065,7 +1064,7 @@ namespace Melnotro.WorkspaceManager.Differences
                             RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             Difference theDifference = new Difference_ChangedSystemDesignObject(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_ChangedSystemDesignModuleFileName, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_ChangedSystemDesignModuleFileName, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(ref theDifference);
         }
 
@@ -1073,7 +1072,7 @@ namespace Melnotro.WorkspaceManager.Differences
                             RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             Difference theDifference = new Difference_SystemDesignPin(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_SystemDesignPin, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_ChangedSystemDesignPin, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(ref theDifference);
         }
 
@@ -1081,7 +1080,7 @@ namespace Melnotro.WorkspaceManager.Differences
                             RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             Difference theDifference = new Difference_PinSwap(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_SystemDesignPinSwap, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_SystemDesignPinSwap, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(ref theDifference);
         }
 
@@ -1089,7 +1088,7 @@ namespace Melnotro.WorkspaceManager.Differences
                             RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             Difference theDifference = new Difference_ExtraSystemDesignPinInNet(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_ExtraSystemDesignPinInNet, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_ExtraSystemDesignPinInNet, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(ref theDifference);
         }
 
@@ -1097,7 +1096,7 @@ namespace Melnotro.WorkspaceManager.Differences
                             RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             Difference theDifference = new Difference_SystemDesignPinNetName(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_SystemDesignPinNetName, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_ChangedSystemDesignPinNetName, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(ref theDifference);
         }
 
@@ -1105,7 +1104,7 @@ namespace Melnotro.WorkspaceManager.Differences
                             RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             Difference theDifference = new Difference_ChangedSystemDesignObject(argOwnerDocument,
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_ChangedSystemDesignInstance, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_ChangedSystemDesignFunctionalBlock, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(ref theDifference);
         }
 
@@ -1114,7 +1113,7 @@ namespace Melnotro.WorkspaceManager.Differences
                             RT_Workspace.IDMObject argParentOfObject1, RT_Workspace.IDMObject argParentOfObject2)
         {
             Difference theDifference = new Difference_ExtraSystemDesignFunctionalBlock(argOwnerDocument,
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_ExtraSystemDesignInstance, argDocument1, argDocument2,
+                                RT_Workspace.TDifferenceKind.eDifference_ExtraSystemDesignFunctionalBlock, argDocument1, argDocument2,
                                 argObjectInDocument1, argObjectInDocument2, argParentOfObject1, argParentOfObject2);
             AddDifference(ref theDifference);
         }
@@ -1123,7 +1122,7 @@ namespace Melnotro.WorkspaceManager.Differences
                             RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             Difference theDifference = new Difference_ChangedSystemDesignObject(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_ChangedSystemDesignConnection, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_ChangedSystemDesignConnection, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(ref theDifference);
         }
 
@@ -1131,7 +1130,7 @@ namespace Melnotro.WorkspaceManager.Differences
                             RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             Difference theDifference = new Difference_ChangedSystemDesignObject(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_ChangedSystemDesignPhysicalConnection, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_ChangedSystemDesignPhysicalConnection, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(ref theDifference);
         }
 
@@ -1162,7 +1161,7 @@ namespace Melnotro.WorkspaceManager.Differences
         public global::Differences.Interfaces.IDifference_HierarchicalPCBObject CreateDifferenceObject_HierarchicalPCBObject(RT_Workspace.IDMObject argObjectInDocument1, RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             global::Differences.Interfaces.IDifference_HierarchicalPCBObject theDifference = new Difference_HierarchicalPCBObject(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_PcbObject, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_ChangedPcbObject, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             // This goes through the interface overload, so a rejected difference is not reported
             // back. The new object is still returned to the caller either way.
             AddDifference((Difference)theDifference);
@@ -1173,7 +1172,7 @@ namespace Melnotro.WorkspaceManager.Differences
         public global::Differences.Interfaces.IDifference_HierarchicalPCBObject CreateDifferenceObject_HierarchicalPCBObject_2(global::Differences.Interfaces.IDifference_HierarchicalObject argOwnerDifference, RT_Workspace.IDMObject argObjectInDocument1, RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             global::Differences.Interfaces.IDifference_HierarchicalPCBObject theDifference = new Difference_HierarchicalPCBObject(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_PcbObject, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_ChangedPcbObject, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             // As a child, this difference skips the manager list, the project filter and the
             // message step.
             argOwnerDifference.AddChildDifference(theDifference);
@@ -1184,7 +1183,7 @@ namespace Melnotro.WorkspaceManager.Differences
         public global::Differences.Interfaces.IDifference_HierarchicalSCHObject CreateDifferenceObject_HierarchicalSCHObject(RT_Workspace.IDMObject argObjectInDocument1, RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             global::Differences.Interfaces.IDifference_HierarchicalSCHObject theDifference = new Difference_HierarchicalSCHObject(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_SchematicObject, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_ChangedSchematicObject, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference((Difference)theDifference);
 
             return theDifference;
@@ -1193,7 +1192,7 @@ namespace Melnotro.WorkspaceManager.Differences
         public global::Differences.Interfaces.IDifference_HierarchicalSCHObject CreateDifferenceObject_HierarchicalSCHObject_2(global::Differences.Interfaces.IDifference_HierarchicalObject argOwnerDifference, RT_Workspace.IDMObject argObjectInDocument1, RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             global::Differences.Interfaces.IDifference_HierarchicalSCHObject theDifference = new Difference_HierarchicalSCHObject(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_SchematicObject, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_ChangedSchematicObject, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             argOwnerDifference.AddChildDifference(theDifference);
 
             return theDifference;
@@ -1207,13 +1206,13 @@ namespace Melnotro.WorkspaceManager.Differences
                             RT_Workspace.IDMObject argObjectInDocument1, RT_Workspace.IDMObject argObjectInDocument2,
                             RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
-            List<DMObjectInteraction.Interfaces.IComponentParametersChange> comparameters = new
-                        List<DMObjectInteraction.Interfaces.IComponentParametersChange>();
+            List<global::Differences.Interfaces.IComponentParametersChange> comparameters = new
+                        List<global::Differences.Interfaces.IComponentParametersChange>();
 
             int argCount = argChanges.GetCount();
             for (int argIndex = 0; argIndex < argCount; argIndex++)
             {
-                comparameters.Add(argChanges.GetItem(argIndex) as DMObjectInteraction.Interfaces.IComponentParametersChange);
+                comparameters.Add(argChanges.GetItem(argIndex) as global::Differences.Interfaces.IComponentParametersChange);
             }
 
             // This difference gets its kind from its own constructor, and none is passed here.
@@ -1225,7 +1224,7 @@ namespace Melnotro.WorkspaceManager.Differences
                             RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             Difference theDifference = new Difference_PinPropagationDelay(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_PinPropagationDelay, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_ChangedPinPropagationDelay, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(ref theDifference);
         }
 
@@ -1233,7 +1232,7 @@ namespace Melnotro.WorkspaceManager.Differences
                             RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             Difference theDifference = new Difference_ClearancesMatrix(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_ClearancesMatrix, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_ClearancesMatrix, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(ref theDifference);
         }
 
@@ -1241,7 +1240,7 @@ namespace Melnotro.WorkspaceManager.Differences
                             RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             Difference theDifference = new Difference_PinPairName(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_PinPairName, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_PinPairName, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(ref theDifference);
         }
 
@@ -1249,7 +1248,7 @@ namespace Melnotro.WorkspaceManager.Differences
                             RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             Difference theDifference = new Difference_xSignalClassName(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_xSignalClass, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_xSignalClassName, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(ref theDifference);
         }
 
@@ -1257,7 +1256,7 @@ namespace Melnotro.WorkspaceManager.Differences
                             RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             Difference theDifference = new Difference_xNetName(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_xNetName, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_xNetName, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(ref theDifference);
         }
 
@@ -1265,35 +1264,35 @@ namespace Melnotro.WorkspaceManager.Differences
                             RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             Difference theDifference = new Difference_xNetClassName(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_xNetClass, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_xNetClassName, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(ref theDifference);
         }
 
         public void CreateDifferenceObject_ComponentSimulationModel(RT_Workspace.IDMObject argObjectInDocument1, RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             Difference theDifference = new Difference_ComponentSimulationModel(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_ComponentSimulationModel, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_ComponentSimulationModel, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(ref theDifference);
         }
 
         public void CreateDifferenceObject_PinFunctions(RT_Workspace.IDMObject argObjectInDocument1, RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             Difference theDifference = new Difference_PinFunctions(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_PinFunctions, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_PinFunctions, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(ref theDifference);
         }
 
         public void CreateDifferenceObject_ReuseBlockDissolved(RT_Workspace.IDMObject argObjectInDocument1, RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             Difference theDifference = new Difference_ReuseBlockDissolved(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_ReuseBlockDissolved, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_ReuseBlockDissolved, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(ref theDifference);
         }
 
         public void CreateDifferenceObject_ConstraintManagerData(RT_Workspace.IDMObject argObjectInDocument1, RT_Workspace.IDMObject argObjectInDocument2, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2)
         {
             global::Differences.Interfaces.IDifference theDifference = new Difference_ConstraintManagerData(argObjectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_ConstraintManagerData, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_ChangeConstraintManagerData, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             // Calls the interface overload, which ignores the difference if the cast to Difference
             // fails.
             AddDifference(theDifference);
@@ -1302,14 +1301,14 @@ namespace Melnotro.WorkspaceManager.Differences
         public void CreateDifferenceObject_ExtraConstraintManagerData(RT_Workspace.IDocument argOwnerDocument, RT_Workspace.IDocument argDocument1, RT_Workspace.IDocument argDocument2, RT_Workspace.IDMObject argObjectInDocument1, RT_Workspace.IDMObject argObjectInDocument2)
         {
             Difference theDifference = new Difference_ExtraConstraintManagerData(argOwnerDocument,
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_ExtraConstraintManagerData, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_ExtraConstraintManagerData, argDocument1, argDocument2, argObjectInDocument1, argObjectInDocument2);
             AddDifference(theDifference);
         }
 
         public void CreateDifferenceObject_ReuseBlockItemRevisionId(RT_Workspace.IDMObject objectInDocument1, RT_Workspace.IDMObject objectInDocument2, RT_Workspace.IDocument document1, RT_Workspace.IDocument document2)
         {
             Difference theDifference = new Difference_ReuseBlockItemRevisionId(objectInDocument1.DM_OwnerDocument(),
-                                RT_Workspace.TDifferenceKind.eDifferenceKind_ReuseBlockItemRevisionId, document1, document2, objectInDocument1, objectInDocument2);
+                                RT_Workspace.TDifferenceKind.eDifference_ReuseBlockItemRevisionId, document1, document2, objectInDocument1, objectInDocument2);
             AddDifference(ref theDifference);
         }
 
@@ -1317,7 +1316,7 @@ namespace Melnotro.WorkspaceManager.Differences
         {
             global::Differences.Interfaces.IDifference theDifference = new Difference_SystemDesignDefinitionComponent(
                     argOwnerDocument,
-                    RT_Workspace.TDifferenceKind.eDifferenceKind_ChangedSystemDesignDefinitionComponent,
+                    RT_Workspace.TDifferenceKind.eDifference_SystemDesignDefinitionComponent,
                     argDocument1,
                     argDocument2,
                     argObjectInDocument1,
@@ -1330,7 +1329,7 @@ namespace Melnotro.WorkspaceManager.Differences
         {
             global::Differences.Interfaces.IDifference theDifference = new Difference_ExtraSystemDesignDefinitionComponent(
                     argOwnerDocument,
-                    RT_Workspace.TDifferenceKind.eDifferenceKind_ExtraSystemDesignDefinitionComponent,
+                    RT_Workspace.TDifferenceKind.eDifference_ExtraSystemDesignDefinitionComponent,
                     argDocument1,
                     argDocument2,
                     argObjectInDocument1,
@@ -1343,7 +1342,7 @@ namespace Melnotro.WorkspaceManager.Differences
         {
             global::Differences.Interfaces.IDifference theDifference = new Difference_SystemDesignDefinitionConnection(
                     argOwnerDocument,
-                    RT_Workspace.TDifferenceKind.eDifferenceKind_ChangedSystemDesignDefinitionConnection,
+                    RT_Workspace.TDifferenceKind.eDifference_SystemDesignDefinitionConnection,
                     argDocument1,
                     argDocument2,
                     argObjectInDocument1,
@@ -1356,7 +1355,7 @@ namespace Melnotro.WorkspaceManager.Differences
         {
             global::Differences.Interfaces.IDifference theDifference = new Difference_ExtraSystemDesignDefinitionConnection(
                     argOwnerDocument,
-                    RT_Workspace.TDifferenceKind.eDifferenceKind_ExtraSystemDesignDefinitionConnection,
+                    RT_Workspace.TDifferenceKind.eDifference_ExtraSystemDesignDefinitionConnection,
                     argDocument1,
                     argDocument2,
                     argObjectInDocument1,
@@ -1369,7 +1368,7 @@ namespace Melnotro.WorkspaceManager.Differences
         {
             global::Differences.Interfaces.IDifference theDifference = new Difference_SystemDesignDefinitionEntry(
                     argOwnerDocument,
-                    RT_Workspace.TDifferenceKind.eDifferenceKind_ChangedSystemDesignDefinitionEntry,
+                    RT_Workspace.TDifferenceKind.eDifference_SystemDesignDefinitionEntry,
                     argDocument1,
                     argDocument2,
                     argObjectInDocument1,
@@ -1382,7 +1381,7 @@ namespace Melnotro.WorkspaceManager.Differences
         {
             global::Differences.Interfaces.IDifference theDifference = new Difference_HarnessComponent(
                     argOwnerDocument,
-                    RT_Workspace.TDifferenceKind.eDifferenceKind_ChangedHarnessComponent,
+                    RT_Workspace.TDifferenceKind.eDifference_HarnessComponent,
                     argDocument1,
                     argDocument2,
                     argObjectInDocument1,
@@ -1403,9 +1402,9 @@ namespace Melnotro.WorkspaceManager.Differences
             // Else check all differences
             foreach (Difference aDifference in Differences)
             {
-                if (!aDifference.ECO_Action(RT_Workspace.TECO_Mode.eECOM_Fix))
+                if (!aDifference.ECO_Action(RT_Workspace.TECO_Mode.eECO_ValidateAction))
                 {
-                    aDifference.SynchronizeDecision = global::Differences.Interfaces.TSynchronizeDecision.sd_None;
+                    aDifference.SynchronizeDecision = global::Differences.Interfaces.TSynchronizeDecision.eUpdateNone;
                     result = false;
                 }
             }
@@ -1462,7 +1461,7 @@ namespace Melnotro.WorkspaceManager.Differences
                 // Example: five differences give the root caption "Differences Detected(5)".
                 rootNode = Core.TreeListUtils.AddTreeNode(argTree, argNode, "Differences Detected(" + Differences.Count + ")", 8, null);
 
-                for (RT_Workspace.TDifferenceKind aDifferenceKind = 0, stop = RT_Workspace.TDifferenceKind.eDifferenceKindCount - 1; aDifferenceKind <= stop; aDifferenceKind++)
+                for (RT_Workspace.TDifferenceKind aDifferenceKind = 0, stop = RT_Workspace.TDifferenceKindConsts.Last; aDifferenceKind <= stop; aDifferenceKind++)
                 {
                     var differenceCount = CountDifferencesBy_Kind(aDifferenceKind);
                     // Kinds with no differences get no node.
@@ -1508,7 +1507,7 @@ namespace Melnotro.WorkspaceManager.Differences
             argTree.BeginUpdate();
             try
             {
-                for (RT_Workspace.TDifferenceKind aDifferenceKind = 0; aDifferenceKind <= RT_Workspace.TDifferenceKind.eDifferenceKindCount - 1; aDifferenceKind++)
+                for (RT_Workspace.TDifferenceKind aDifferenceKind = 0; aDifferenceKind <= RT_Workspace.TDifferenceKindConsts.Last; aDifferenceKind++)
                 {
                     var differenceCount = CountDifferencesBy_Kind(aDifferenceKind);
                     if (differenceCount == 0)

@@ -24,7 +24,7 @@ namespace Melnotro.WorkspaceManager.Differences
             bool Doc1IsFlattened(IProject aProject)
             {
                 if (aProject == null) return false;
-                return doc1.DM_ObjectKind() == TWorkspaceObjectId.eDMCompositeDocumentObjectKind && DMObjectHelper.DoPushECOToAnnotationFile(aProject) &&
+                return doc1.DM_ObjectKind() == TWorkspaceObjectId.eIdDocumentFlattened && DMObjectHelper.DoPushECOToAnnotationFile(aProject) &&
                        StringUtils.SameText(aProject.DM_DocumentFlattened().DM_ObjectRevisionId(), doc1.DM_ObjectRevisionId());
             }
 
@@ -32,7 +32,7 @@ namespace Melnotro.WorkspaceManager.Differences
             var toObjectKind = doc2.DM_ObjectKind();
             // The redirect applies only when the other side is an integrated library or a
             // composite document.
-            if ((toObjectKind == TWorkspaceObjectId.eDMIntegratedLibraryObjectKind || toObjectKind == TWorkspaceObjectId.eDMCompositeDocumentObjectKind) && Doc1IsFlattened(p))
+            if ((toObjectKind == TWorkspaceObjectId.eIdDocumentIntegratedLib || toObjectKind == TWorkspaceObjectId.eIdDocumentFlattened) && Doc1IsFlattened(p))
             {
                 // The annotation file is created first so the lookup below can find it; if the
                 // lookup still returns null, doc1 is kept.

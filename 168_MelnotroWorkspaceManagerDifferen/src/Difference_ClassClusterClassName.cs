@@ -1,4 +1,4 @@
-using RT_DifferenceManagerCore;
+using RT_Workspace;
 using static DXP.Utils;
 
 namespace Melnotro.WorkspaceManager.Differences;

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using DMObjectInteraction.Interfaces;
+using IComponentParametersChange = Differences.Interfaces.IComponentParametersChange;
 using RT_InterfaceListAdapter;
-using static DXP.Consts;
 using static DXP.Utils;
 
 namespace Melnotro.WorkspaceManager.Differences;
@@ -19,7 +19,7 @@ internal class Difference_ComponentParameters(
     IDMObject aObjectInDocument2) :
         ChangedObjectDifference(
             aOwnerDocument,
-            TDifferenceKind.DMD_Differ_Affects_PartSemantics,
+            TDifferenceKind.eDifference_ComponentParameters,
             aDocument1,
             aDocument2,
             aObjectInDocument1,
@@ -35,7 +35,7 @@ internal class Difference_ComponentParameters(
         // Builds a fresh adapter on each call, copying the changes in list order.
         IInterfaceListAdapter GetChangeList()
         {
-            IInterfaceListAdapter list = Melnotro.Basic.DotNetHelpers.Factory.CreateInterfaceListAdapter();
+            IInterfaceListAdapter list = Basic.DotNetHelpers.Factory.CreateInterfaceListAdapter();
             for (int i = 0, loopTo = changes.Count; i < loopTo; i++)
             {
                 list.Add(changes[i]);
@@ -51,14 +51,14 @@ internal class Difference_ComponentParameters(
                 // Document1 is modified using Document2's object as the source; the modification
                 // kind is looked up from the fixed PartSemantics kind.
                 aChangeManager.CreateECO_ChangeComponentParameters(Document1,
-                    Consts.DifferenceToModificationMap[DifferenceKind], ObjectInDocument1, ObjectInDocument2,
+                    RT_Workspace.Consts.DifferenceToModificationMap[DifferenceKind], ObjectInDocument1, ObjectInDocument2,
                     GetChangeList());
                 break;
 
             case DifferenceManagerTypes.SynchronizeAction.eChangeObjectInDocument2:
                 // Mirror case: Document2 is changed and ObjectInDocument1 supplies the values.
                 aChangeManager.CreateECO_ChangeComponentParameters(Document2,
-                    Consts.DifferenceToModificationMap[DifferenceKind], ObjectInDocument2, ObjectInDocument1,
+                    RT_Workspace.Consts.DifferenceToModificationMap[DifferenceKind], ObjectInDocument2, ObjectInDocument1,
                     GetChangeList());
                 break;
         }

@@ -21,7 +21,7 @@ internal class Difference_ExtraNode(
         string descr = base.ObjectDescriptor1();
         // The net name is appended only when the object exists and its parent reports the net
         // kind.
-        if (ObjectInDocument1 != null && ParentOfObject1 != null && ParentOfObject1.DM_ObjectKind() == TWorkspaceObjectId.wsoNet)
+        if (ObjectInDocument1 != null && ParentOfObject1 != null && ParentOfObject1.DM_ObjectKind() == TWorkspaceObjectId.eIdNet)
         {
             // Pattern check also guards the cast, so a parent of net kind that is not an INet
             // leaves the base label.
@@ -37,7 +37,7 @@ internal class Difference_ExtraNode(
     protected override string ObjectDescriptor2()
     {
         string descr = base.ObjectDescriptor2();
-        if (ObjectInDocument2 != null && ParentOfObject2 != null && ParentOfObject2.DM_ObjectKind() == TWorkspaceObjectId.wsoNet)
+        if (ObjectInDocument2 != null && ParentOfObject2 != null && ParentOfObject2.DM_ObjectKind() == TWorkspaceObjectId.eIdNet)
         {
             if (ParentOfObject2 is INet net)
             {

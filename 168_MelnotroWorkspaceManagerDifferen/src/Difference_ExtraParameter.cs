@@ -1,5 +1,5 @@
 using Melnotro.WorkspaceManager.Core;
-using RT_DifferenceManagerCore;
+using RT_Workspace;
 using static DXP.Utils;
 
 namespace Melnotro.WorkspaceManager.Differences;

@@ -1,6 +1,6 @@
 using RT_Workspace;
 using Rt_TreeListAdapter;
-using DifferenceManagerTypes;
+using static Melnotro.WorkspaceManager.Differences.DifferenceManagerTypes;
 using Melnotro.WorkspaceManager.Core;
 
 namespace Melnotro.WorkspaceManager.Differences
@@ -32,14 +32,14 @@ namespace Melnotro.WorkspaceManager.Differences
                         // it is added to document 1 under ParentOfObject1.
                         if (ObjectInDocument1 is null)
                         {
-                            aChangeManager.CreateECO_AddMember_2(Document1, ObjectInDocument2, ParentOfObject2, ParentOfObject1, TModificationKind.eModificationKind_SdInterfaceConnectionMemberGenericAdd);
+                            aChangeManager.CreateECO_AddMember_2(Document1, ObjectInDocument2, ParentOfObject2, ParentOfObject1, TModificationKind.eModification_AddFunctionalBlock);
                         }
                         else
                         {
                             // Otherwise the document 1 member is copied into document 2 under
                             // ParentOfObject2; the source parent is always passed before the
                             // target parent.
-                            aChangeManager.CreateECO_AddMember_2(Document2, ObjectInDocument1, ParentOfObject1, ParentOfObject2, TModificationKind.eModificationKind_SdInterfaceConnectionMemberGenericAdd);
+                            aChangeManager.CreateECO_AddMember_2(Document2, ObjectInDocument1, ParentOfObject1, ParentOfObject2, TModificationKind.eModification_AddFunctionalBlock);
                         }
 
                         break;
@@ -50,11 +50,11 @@ namespace Melnotro.WorkspaceManager.Differences
                         // ObjectInDocument1 is null, else document 1.
                         if (ObjectInDocument1 is null)
                         {
-                            aChangeManager.CreateECO_RemoveMember_2(Document2, ObjectInDocument2, ParentOfObject2, TModificationKind.eModificationKind_SdInterfaceConnectionMemberGenericRemove);
+                            aChangeManager.CreateECO_RemoveMember_2(Document2, ObjectInDocument2, ParentOfObject2, TModificationKind.eModification_RemoveFunctionalBlock);
                         }
                         else
                         {
-                            aChangeManager.CreateECO_RemoveMember_2(Document1, ObjectInDocument1, ParentOfObject1, TModificationKind.eModificationKind_SdInterfaceConnectionMemberGenericRemove);
+                            aChangeManager.CreateECO_RemoveMember_2(Document1, ObjectInDocument1, ParentOfObject1, TModificationKind.eModification_RemoveFunctionalBlock);
                         }
 
                         break;

@@ -1,6 +1,6 @@
 using RT_Workspace;
 using Rt_TreeListAdapter;
-using DifferenceManagerTypes;
+using static Melnotro.WorkspaceManager.Differences.DifferenceManagerTypes;
 using Melnotro.WorkspaceManager.Core;
 
 namespace Melnotro.WorkspaceManager.Differences
@@ -32,13 +32,13 @@ namespace Melnotro.WorkspaceManager.Differences
                         // it is added to document 1 with the document 2 parent as source.
                         if (ObjectInDocument1 is null)
                         {
-                            aChangeManager.CreateECO_AddMember_2(Document1, ObjectInDocument2, ParentOfObject2, ParentOfObject1, TModificationKind.eModificationKind_SdModuleConnectorMemberGenericAdd);
+                            aChangeManager.CreateECO_AddMember_2(Document1, ObjectInDocument2, ParentOfObject2, ParentOfObject1, TModificationKind.eModification_AddSystemDesignModuleConnector);
                         }
                         else
                         {
                             // Otherwise the member is added to document 2 from document 1, source
                             // parent first.
-                            aChangeManager.CreateECO_AddMember_2(Document2, ObjectInDocument1, ParentOfObject1, ParentOfObject2, TModificationKind.eModificationKind_SdModuleConnectorMemberGenericAdd);
+                            aChangeManager.CreateECO_AddMember_2(Document2, ObjectInDocument1, ParentOfObject1, ParentOfObject2, TModificationKind.eModification_AddSystemDesignModuleConnector);
                         }
 
                         break;
@@ -54,12 +54,12 @@ namespace Melnotro.WorkspaceManager.Differences
                                 Document2,
                                 ObjectInDocument2,
                                 ParentOfObject2,
-                                TModificationKind.eModificationKind_SdModuleConnectorMemberGenericRemove
+                                TModificationKind.eModification_RemoveSystemDesignModuleConnector
                                 );
                         }
                         else
                         {
-                            aChangeManager.CreateECO_RemoveMember_2(Document1, ObjectInDocument1, ParentOfObject1, TModificationKind.eModificationKind_SdModuleConnectorMemberGenericRemove);
+                            aChangeManager.CreateECO_RemoveMember_2(Document1, ObjectInDocument1, ParentOfObject1, TModificationKind.eModification_RemoveSystemDesignModuleConnector);
                         }
 
                         break;

@@ -1,5 +1,5 @@
 using RT_Workspace;
-using DifferenceManagerTypes;
+using static Melnotro.WorkspaceManager.Differences.DifferenceManagerTypes;
 using Melnotro.WorkspaceManager.Core;
 
 namespace Melnotro.WorkspaceManager.Differences
@@ -30,11 +30,11 @@ namespace Melnotro.WorkspaceManager.Differences
                 case DifferenceManagerTypes.SynchronizeAction.eChangeObjectInDocument1:
                     if (lDoc1InNotConnected && lDoc2InNotConnected is false)
                     {
-                        return TModificationKind.eModificationKind_SdPinDisconnect;
+                        return TModificationKind.eModification_RemoveSystemDesignPinFromNet;
                     }
                     else if (lDoc1InNotConnected is false && lDoc2InNotConnected)
                     {
-                        return TModificationKind.eModificationKind_SdPinConnect;
+                        return TModificationKind.eModification_AddSystemDesignPinToNet;
                     }
                     else
                     {
@@ -45,11 +45,11 @@ namespace Melnotro.WorkspaceManager.Differences
                 case DifferenceManagerTypes.SynchronizeAction.eChangeObjectInDocument2:
                     if (lDoc1InNotConnected && lDoc2InNotConnected is false)
                     {
-                        return TModificationKind.eModificationKind_SdPinConnect;
+                        return TModificationKind.eModification_AddSystemDesignPinToNet;
                     }
                     else if (lDoc1InNotConnected is false && lDoc2InNotConnected)
                     {
-                        return TModificationKind.eModificationKind_SdPinDisconnect;
+                        return TModificationKind.eModification_RemoveSystemDesignPinFromNet;
                     }
                     else
                     {

@@ -1,10 +1,7 @@
 using System;
 using Melnotro.Edp.Interfaces.V1;
 using Melnotro.WorkspaceManager.Core;
-using Melnotro.WorkspaceManager.RT_Workspace.DM_Switches;
-using DXP = Melnotro.Dxp.Classes.V1;
 using EDPI = Melnotro.Edp.Interfaces.V1;
-using EDP = Melnotro.Edp.Classes.V1;
 using RT_Workspace;
 
 namespace Melnotro.WorkspaceManager.Differences

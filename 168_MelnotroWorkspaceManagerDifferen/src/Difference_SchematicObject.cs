@@ -1,5 +1,4 @@
 using System;
-using Melnotro.WorkspaceManager.RT_Workspace.DM_Switches;
 using EDPI = Melnotro.Edp.Interfaces.V1;
 using EDP = Melnotro.Edp.Classes.V1;
 using RT_Workspace;

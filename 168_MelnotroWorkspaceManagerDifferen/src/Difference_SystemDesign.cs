@@ -1,6 +1,5 @@
 using System;
 using Melnotro.WorkspaceManager.Core;
-using Melnotro.WorkspaceManager.RT_Workspace.DM_Switches;
 using EDPI = Melnotro.Edp.Interfaces.V1;
 using EDP = Melnotro.Edp.Classes.V1;
 using RT_Workspace;
@@ -153,16 +152,16 @@ namespace Melnotro.WorkspaceManager.Differences
                     // Document1 lacks the pin, so it is added there from the side-2 object under
                     // its side-2 parent, with ParentOfObject1 as the target.
                     if (ObjectInDocument1 == null)
-                        aChangeManager.CreateECO_AddMember_2(Document1, ObjectInDocument2, ParentOfObject2, ParentOfObject1, TModificationKind.eModification_AddMemberTo);
+                        aChangeManager.CreateECO_AddMember_2(Document1, ObjectInDocument2, ParentOfObject2, ParentOfObject1, TModificationKind.eModificationKind_AddMember);
                     else
-                        aChangeManager.CreateECO_AddMember_2(Document2, ObjectInDocument1, ParentOfObject1, ParentOfObject2, TModificationKind.eModification_AddMemberTo);
+                        aChangeManager.CreateECO_AddMember_2(Document2, ObjectInDocument1, ParentOfObject1, ParentOfObject2, TModificationKind.eModificationKind_AddMember);
                     break;
                 case DifferenceManagerTypes.SynchronizeAction.eRemoveMemberFromObject:
                     // Removal happens in whichever document holds the pin.
                     if (ObjectInDocument1 == null)
-                        aChangeManager.CreateECO_RemoveMember_2(Document2, ObjectInDocument2, ParentOfObject2, TModificationKind.eModification_RemoveMemberFrom);
+                        aChangeManager.CreateECO_RemoveMember_2(Document2, ObjectInDocument2, ParentOfObject2, TModificationKind.eModificationKind_RemoveMember);
                     else
-                        aChangeManager.CreateECO_RemoveMember_2(Document1, ObjectInDocument1, ParentOfObject1, TModificationKind.eModification_RemoveMemberFrom);
+                        aChangeManager.CreateECO_RemoveMember_2(Document1, ObjectInDocument1, ParentOfObject1, TModificationKind.eModificationKind_RemoveMember);
                     break;
             }
         }

@@ -82,11 +82,11 @@ namespace Melnotro.WorkspaceManager.Differences
         {
             switch (SynchronizeDecision)
             {
-                case global::Differences.Interfaces.TSynchronizeDecision.eSynchronizeOne:
+                case global::Differences.Interfaces.TSynchronizeDecision.eUpdateDocument1:
                     if (ObjectInDocument1 != null)
                         return DifferenceManagerTypes.SynchronizeAction.eRemoveMemberFromObject;
                     else return DifferenceManagerTypes.SynchronizeAction.eAddMemberToObject;
-                case global::Differences.Interfaces.TSynchronizeDecision.eSynchronizeOtherWay:
+                case global::Differences.Interfaces.TSynchronizeDecision.eUpdateDocument2:
                     if (ObjectInDocument1 != null)
                         return DifferenceManagerTypes.SynchronizeAction.eAddMemberToObject;
                     else return DifferenceManagerTypes.SynchronizeAction.eRemoveMemberFromObject;

@@ -1,4 +1,3 @@
-using Melnotro.WorkspaceManager.RT_Workspace.DM_Switches;
 using DXP = Melnotro.Dxp.Classes.V1;
 using EDPI = Melnotro.Edp.Interfaces.V1;
 using EDP = Melnotro.Edp.Classes.V1;
@@ -67,11 +66,11 @@ namespace Melnotro.WorkspaceManager.Differences
         {
             switch (SynchronizeDecision)
             {
-                case global::Differences.Interfaces.TSynchronizeDecision.eSynchronizeOne:
+                case global::Differences.Interfaces.TSynchronizeDecision.eUpdateDocument1:
                     if (ObjectInDocument1 != null)
                         return DifferenceManagerTypes.SynchronizeAction.eRemoveObjectFromDocument;
                     else return DifferenceManagerTypes.SynchronizeAction.eAddObjectToDocument;
-                case global::Differences.Interfaces.TSynchronizeDecision.eSynchronizeOtherWay:
+                case global::Differences.Interfaces.TSynchronizeDecision.eUpdateDocument2:
                     if (ObjectInDocument1 != null)
                         return DifferenceManagerTypes.SynchronizeAction.eAddObjectToDocument;
                     else return DifferenceManagerTypes.SynchronizeAction.eRemoveObjectFromDocument;

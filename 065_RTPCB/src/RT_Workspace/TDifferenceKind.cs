@@ -101,7 +101,10 @@ public enum TDifferenceKind
     eDifference_ExtraSystemDesignDefinitionComponent = 91,
     eDifference_SystemDesignDefinitionConnection = 92,
     eDifference_ExtraSystemDesignDefinitionConnection = 93,
-    eDifference_HarnessComponent = 94
+    eDifference_HarnessComponent = 94,
+    // Another version's kinds (part 168) with no declared kind of the same meaning.
+    eDifferenceKind_Extra_WorkspaceOrLibrarySource,
+    eDifferenceKind_ItemRevisionChanged
 }
 
 /// <summary>
@@ -111,5 +114,5 @@ public enum TDifferenceKind
 public static class TDifferenceKindConsts
 {
     public const TDifferenceKind First = TDifferenceKind.eDifference_Undefined;
-    public const TDifferenceKind Last = TDifferenceKind.eDifference_HarnessComponent;
+    public const TDifferenceKind Last = TDifferenceKind.eDifferenceKind_ItemRevisionChanged;
 }

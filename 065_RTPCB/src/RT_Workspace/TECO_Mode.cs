@@ -10,10 +10,14 @@ public enum TECO_Mode
     eECO_CheckSupportForAction = 2,
     eECOMode_Apply_Default = 3,
     eECOMode_Undo,
+    // Another version's modes (part 168) with no declared mode of the same meaning.
+    eModeReport,
+    eECOCreateReporting,
+    DiffDlg_ECOModeFinished,
 }
 
 public static class TECO_ModeConsts
 {
     public const TECO_Mode First = TECO_Mode.eECO_PerformAction;
-    public const TECO_Mode Last = TECO_Mode.eECOMode_Undo;
+    public const TECO_Mode Last = TECO_Mode.DiffDlg_ECOModeFinished;
 }

@@ -329,6 +329,18 @@ public enum TWorkspaceObjectId : int
         eSystemDesignObject_Module,
         eSystemDesignObject_Project,
         eSystemDesignObject_System,
+        // Another version's kinds (part 168, differences) with no declared kind of the same meaning.
+        eSchLogicalObject,
+        ePcbSchLogicalObject,
+        eSchSheetPort,
+        ePcbLibCompDef,
+        ePcbAddMember,
+        ePcbChannel,
+        ePcbChannelClassMember,
+        eParameterSet,
+        eVariant,
+        eMovedSchObjects,
+        eDMExtraObjectKind,
         // The ActiveBOM server's (004) name for the free documents project.
         WS_FREE_DOCUMENTS_PROJECT = eIdProjectFreeDocuments,
 	};
@@ -342,5 +354,5 @@ public static class TWorkspaceObjectIdConsts
     /// Must be updated whenever a member is appended after eIdSDConnectionDefinition, or the range
     /// silently drops the new ids.
     /// </summary>
-    public const TWorkspaceObjectId Last = TWorkspaceObjectId.eSystemDesignObject_System;
+    public const TWorkspaceObjectId Last = TWorkspaceObjectId.eDMExtraObjectKind;
 }

@@ -366,4 +366,49 @@ public partial class EcoDifferenceManager
     {
         AddDifference(new EcoDifference(TDifferenceKind.eDifference_ReuseBlockItemRevisionId, objectInDocument1, objectInDocument2));
     }
+
+    void IDifferenceManager.CreateDifferenceObject_ComponentSimulationModel(IDMObject objectInDocument1, IDMObject objectInDocument2, IDocument document1, IDocument document2)
+    {
+        AddDifference(new EcoDifference(TDifferenceKind.eDifference_ComponentSimulationModel, objectInDocument1, objectInDocument2));
+    }
+
+    void IDifferenceManager.CreateDifferenceObject_ConstraintManagerData(IDMObject objectInDocument1, IDMObject objectInDocument2, IDocument document1, IDocument document2)
+    {
+        AddDifference(new EcoDifference(TDifferenceKind.eDifference_ChangeConstraintManagerData, objectInDocument1, objectInDocument2));
+    }
+
+    void IDifferenceManager.CreateDifferenceObject_ExtraConstraintManagerData(IDocument ownerDocument, IDocument document1, IDocument document2, IDMObject objectInDocument1, IDMObject objectInDocument2)
+    {
+        AddDifference(new EcoDifference(TDifferenceKind.eDifference_ExtraConstraintManagerData, objectInDocument1, objectInDocument2));
+    }
+
+    void IDifferenceManager.CreateDifferenceObject_SystemDesignDefinitionComponent(IDocument ownerDocument, IDMObject objectInDocument1, IDMObject objectInDocument2, IDocument document1, IDocument document2)
+    {
+        AddDifference(new EcoDifference(TDifferenceKind.eDifference_SystemDesignDefinitionComponent, objectInDocument1, objectInDocument2));
+    }
+
+    void IDifferenceManager.CreateDifferenceObject_ExtraSystemDesignDefinitionComponent(IDocument ownerDocument, IDMObject objectInDocument1, IDMObject objectInDocument2, IDocument document1, IDocument document2)
+    {
+        AddDifference(new EcoDifference(TDifferenceKind.eDifference_ExtraSystemDesignDefinitionComponent, objectInDocument1, objectInDocument2));
+    }
+
+    void IDifferenceManager.CreateDifferenceObject_SystemDesignDefinitionConnection(IDocument ownerDocument, IDMObject objectInDocument1, IDMObject objectInDocument2, IDocument document1, IDocument document2)
+    {
+        AddDifference(new EcoDifference(TDifferenceKind.eDifference_SystemDesignDefinitionConnection, objectInDocument1, objectInDocument2));
+    }
+
+    void IDifferenceManager.CreateDifferenceObject_ExtraSystemDesignDefinitionConnection(IDocument ownerDocument, IDMObject objectInDocument1, IDMObject objectInDocument2, IDocument document1, IDocument document2)
+    {
+        AddDifference(new EcoDifference(TDifferenceKind.eDifference_ExtraSystemDesignDefinitionConnection, objectInDocument1, objectInDocument2));
+    }
+
+    void IDifferenceManager.CreateDifferenceObject_SystemDesignDefinitionEntry(IDocument ownerDocument, IDMObject objectInDocument1, IDMObject objectInDocument2, IDocument document1, IDocument document2)
+    {
+        AddDifference(new EcoDifference(TDifferenceKind.eDifference_SystemDesignDefinitionEntry, objectInDocument1, objectInDocument2));
+    }
+
+    void IDifferenceManager.CreateDifferenceObject_HarnessComponent(IDocument ownerDocument, IDMObject objectInDocument1, IDMObject objectInDocument2, IDocument document1, IDocument document2)
+    {
+        AddDifference(new EcoDifference(TDifferenceKind.eDifference_HarnessComponent, objectInDocument1, objectInDocument2));
+    }
 }
