@@ -30,7 +30,7 @@ namespace Melnotro.Vcs.SVN.Unicode.Common
         bool ExtractRevision(string svnPath, int revision, string extractTo);
         bool ExtractRevisionEx(string svnPath, int revision, string extractTo);
         Uri GetRepositoryRoot(string svnPath);
-        TVCSStatusSet GetStatus(string fileName, string username, string password, bool fromServer);
+        TVCSStatusSet GetStatus(string fileName, string username, string password, bool fromServer = true);
         TVCSStatusSet GetStatusWithPrefetch(IVcsBackgroundThread thread, IVcsProject vcsProject, string fileName, string username, string password);
         bool IsInRepository(string path);
         IVcsFileNames GetList(string uri, bool recursive, string username, string password, out string reply);

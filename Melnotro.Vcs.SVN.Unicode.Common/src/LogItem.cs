@@ -10,7 +10,7 @@ namespace Melnotro.Vcs.SVN.Unicode.Common
         public long Revision { get; }
         public string Author { get; }
         public string LogMessage { get; }
-        public DateTime Time { get; }
+        public DateTime Time { get; set; }
 
         public LogItem(long revision, string author, string logMessage, DateTime time)
         {

@@ -10,6 +10,8 @@ namespace DXP
     {
         public static IVcsFileNames GetDeletedFileList(IVcsManager manager, IVcsProject project) => manager.GetDeletedFileList(project);
 
+        public static TVCSStatusSet GetDocumentStatus(IVcsManager manager, string fileName) => manager.GetDocumentStatus(fileName);
+
         public static TVCSStatusSet BackgroundGetStatus(IVcsManager manager, IVcsProject project, string fileName) =>
             manager.BackgroundGetStatus(project, fileName);
     }

@@ -11,5 +11,9 @@ namespace DXP
         public static IDXPProject GetProject(IVcsProject vcsProject) => vcsProject?.GetProject();
 
         public static IVcsDesignVault DesignVault(IVcsProject vcsProject) => vcsProject.DesignVault();
+
+        public static TProviderType ProviderType(IVcsProject vcsProject) => vcsProject.ProviderType();
+
+        public static TVCSStatusSet GetStatus(IVcsProject vcsProject, string fileName, IVcsBackgroundThread thread) => vcsProject.GetStatus(fileName, thread);
     }
 }

@@ -33,7 +33,12 @@ namespace DXP
         Button3 = trButton3,
         // The ActiveBOM server's (004) names for the first and last command buttons.
         CommandButton1 = trButton1,
-        CommandButton10 = trButton10
+        CommandButton10 = trButton10,
+
+        // The SVN provider's (323) answers of a Yes/No/Cancel confirmation.
+        Yes = trButton10 + 1,
+        No,
+        Cancel = trCancel
     }
 
     /// <summary>

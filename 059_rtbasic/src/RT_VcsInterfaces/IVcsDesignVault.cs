@@ -20,6 +20,10 @@ namespace RT_VcsInterfaces
         string GetManagedRepositoryGUID();
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetRepositoryAddress();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetUserName();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetPassword();
         [return: MarshalAs(UnmanagedType.I1)]
         bool GetActivated();
         TRepositoryType GetRepositoryType();

@@ -44,5 +44,11 @@ namespace RT_VcsInterfaces
         /// <summary>The project's files that version control holds and that are deleted locally.</summary>
         [return: MarshalAs(UnmanagedType.Interface)]
         RT_VCSFileNames.IVcsFileNames GetDeletedFileList([In, MarshalAs(UnmanagedType.Interface)] IVcsProject argProject);
+        /// <summary>Where the file or folder of the project lies in its repository.</summary>
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetLocationInRepository([In, MarshalAs(UnmanagedType.Interface)] IVcsProject argProject, [In, MarshalAs(UnmanagedType.BStr)] string argFullPath);
+        /// <summary>The SVN database library's working folder for a search path of the repository at the URL.</summary>
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetSVNDblibWorkingDirectoryNameFromRepositoryPath([In, MarshalAs(UnmanagedType.BStr)] string argRepositoryPath, [In, MarshalAs(UnmanagedType.BStr)] string argRepositoryURL);
     }
 }

@@ -34,6 +34,7 @@ namespace RT_VcsInterfaces
         void SetAuxProj([In, MarshalAs(UnmanagedType.BStr)] string argValue);
         void LoadFromFile([In, MarshalAs(UnmanagedType.BStr)] string argFileName);
         int CheckIn([In, MarshalAs(UnmanagedType.Interface)] RT_VCSFileNames.IVcsFileNames argFileNames, [In, MarshalAs(UnmanagedType.BStr)] string argComment);
+        int Update([In, MarshalAs(UnmanagedType.Interface)] RT_VCSFileNames.IVcsFileNames argFileNames, [MarshalAs(UnmanagedType.I1)] bool argForce);
         int CheckInKeep([In, MarshalAs(UnmanagedType.Interface)] RT_VCSFileNames.IVcsFileNames argFileNames, [In, MarshalAs(UnmanagedType.BStr)] string argComment);
         int History([In, MarshalAs(UnmanagedType.Interface)] RT_VCSFileNames.IVcsFileNames argFileNames);
         int Resolve([In, MarshalAs(UnmanagedType.Interface)] RT_VCSFileNames.IVcsFileNames argFileNames);
@@ -43,6 +44,7 @@ namespace RT_VcsInterfaces
         /// <summary>Writes the file at the revision to the revision file name; 0 on success.</summary>
         int GetRevision([In, MarshalAs(UnmanagedType.BStr)] string argFileName, [In, MarshalAs(UnmanagedType.BStr)] string argRevision, [In, MarshalAs(UnmanagedType.BStr)] string argRevisionFileName);
         int GetCommandOptions([In] TVcsCommand argCommand);
+        TVCSStatusSet GetStatus([In, MarshalAs(UnmanagedType.BStr)] string argFileName, [In, MarshalAs(UnmanagedType.Interface)] IVcsBackgroundThread argThread);
         TVCSStatusSet GetStatusWithPrefetch([In, MarshalAs(UnmanagedType.BStr)] string argFileName, [In, MarshalAs(UnmanagedType.Interface)] IVcsBackgroundThread argThread);
         [return: MarshalAs(UnmanagedType.I1)]
         bool IsThreadSafe();

@@ -25,6 +25,8 @@ namespace RT_VcsInterfaces
         vcsOutOfDate,
         ePROP_Unknown,
         VCSSTATUS_NOSTATUS,
+        // The SVN provider's (323): the file is ignored by version control.
+        eVcsStatus_Ignored,
         VCSStatus_Versioned = vcsCheckedIn,
         VCSStatus_Added = vcsAdded,
         VCSStatus_Modified = vcsModified,

@@ -5,6 +5,6 @@ namespace CSharpProviderFactory_Plugin
         /// <summary>
         /// Returns the provider object built for the given client.
         /// </summary>
-        object InvokeProviderFactory(DXP.IClient client);
+        object InvokeProviderFactory(IClient client);
     }
 }

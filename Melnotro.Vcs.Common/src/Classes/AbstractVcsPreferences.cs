@@ -35,6 +35,12 @@ namespace Melnotro.Vcs.Common.Classes
                 return;
 
             LoadFromIni_Options(reader, sectionName);
+            LoadFromIni_DesignVaults(reader, sectionName);
+        }
+
+        /// <summary>The design vaults kept in the section, added to those held.</summary>
+        public void LoadFromIni_DesignVaults(IOptionsReader reader, string sectionName)
+        {
             var count = reader.ReadInteger(sectionName, "DesignVaultCount", 0);
             for (var i = 0; i < count; i++)
             {

@@ -1,6 +1,6 @@
 // Stands in for the native host program's client as its UI theme manager
-// (RT_UIThemes.IUIThemeManager): the stand-in shows one plain theme, the light one, with no
-// attributes of its own and the default layout.
+// (RT_UIThemes.IUIThemeManager): the stand-in shows one plain theme, the light one, with the default
+// layout and its palette of colours ("Name=#RRGGBB" lines, the names the controls' theme reads).
 using System;
 using RT_UIThemes;
 
@@ -11,7 +11,14 @@ namespace Host
         private sealed class PlainTheme : IUITheme
         {
             public String GetHRID() => "Light";
-            public String GetAttributeDictionary() => String.Empty;
+            public String GetAttributeDictionary() => String.Join(Environment.NewLine,
+                "TextColor=#1F1F1F", "TextDisabledColor=#A0A0A0", "PlaceholderColor=#8C8C8C", "LinkColor=#0066CC",
+                "AccentColor=#2B93F2", "ErrorColor=#D32F2F", "WarningTextColor=#B26A00", "BorderColor=#C8C8C8",
+                "ControlBorderColor=#BDBDBD", "FocusBorderColor=#2B93F2", "ContentPanelBorderColor=#D0D0D0",
+                "ControlBackgroundColor=#FFFFFF", "ControlBackgroundDisabledColor=#F0F0F0", "ControlBlueBackgroundColor=#E3F0FC",
+                "ContainerBackgroundColor=#F5F5F5", "FieldBackgroundColor=#FFFFFF", "HeaderBackgroundColor=#EDEDED",
+                "ListBackgroundColor=#FFFFFF", "PanelBackgroundColor=#F7F7F7", "TablePanelBackgroundColor=#FAFAFA",
+                "WindowInactiveBackgroundColor=#E6E6E6", "SystemWizardHeader=#FFFFFF", "VaultExplorerButton=#E8E8E8");
             public String GetLayoutId() => String.Empty;
         }
 

@@ -117,6 +117,11 @@ public class VersionControlServerModule : ServerModule, IVersionControlServerMod
 
 	public TVCSStatusSet BackgroundGetStatus(IVcsProject argProject, string argFileName) => BackgroundService.BackgroundGetStatus(argProject, argFileName);
 
+	public string GetLocationInRepository(IVcsProject argProject, string argFullPath) => argProject.GetLocationInRepository(argFullPath);
+
+	public string GetSVNDblibWorkingDirectoryNameFromRepositoryPath(string argRepositoryPath, string argRepositoryURL) =>
+		container.Resolve<ISvnDbLibService>().SVNDblibDoc_GetWorkingDirectoryNameFromRepositoryPath(argRepositoryPath, argRepositoryURL);
+
 	/// <summary>The project's documents that are no longer on disk, as the file service finds them.</summary>
 	public IVcsFileNames GetDeletedFileList(IVcsProject argProject)
 	{

@@ -311,7 +311,7 @@ namespace Melnotro.Vcs.SVN.Unicode
             // For the file protocol the subdirectory is joined with backslashes under
             // FileRepositoryLocation and the port is dropped; every other method joins with '/'
             // under NetworkRepositoryServer and keeps the port.
-            if (VcsUtils.SameText(Method, "file"))
+            if (StringUtils.SameText(Method, "file"))
             {
                 rootSubDirectory = SVNUtil.AppendSubDirectory(FileRepositoryLocation, SubDirectoryInRepository, '\\');
                 return EncodeRepositoryInfo(Method, string.Empty, SVNUtil.SlashesToBackSlashes(rootSubDirectory), validate);
@@ -327,7 +327,7 @@ namespace Melnotro.Vcs.SVN.Unicode
 
             // Normalize directory attributes according to the selected protocol
             string rootSubDirectory;
-            if (VcsUtils.SameText(Method, "file"))
+            if (StringUtils.SameText(Method, "file"))
             {
                 rootSubDirectory = SVNUtil.AppendSubDirectory(FileRepositoryLocation, SubDirectoryInRepository, '\\');
                 rootSubDirectory = SVNUtil.AppendSubDirectory(rootSubDirectory, subItemToConnection, '\\');
@@ -356,7 +356,7 @@ namespace Melnotro.Vcs.SVN.Unicode
 
             DecodeRepositoryInfo(fullConnectionString, ref this.method, ref this.userName, ref this.password,
                 ref this.networkRepositoryPort, ref subDirectoryPath);
-            if (VcsUtils.SameText(Method, "file"))
+            if (StringUtils.SameText(Method, "file"))
             {
                 if (!string.IsNullOrEmpty(repositoryRoot))
                 {
@@ -472,7 +472,7 @@ namespace Melnotro.Vcs.SVN.Unicode
             }
 
             method = info.Substring(0, ixProtocol);
-            if (VcsUtils.SameText(method, "file"))
+            if (StringUtils.SameText(method, "file"))
             {
                 if (Uri.TryCreate(info, UriKind.RelativeOrAbsolute, out var uri))
                 {
@@ -529,7 +529,7 @@ namespace Melnotro.Vcs.SVN.Unicode
         /// </summary>
         private string EncodeRepositoryInfo(string method, string port, string path, bool validate = false)
         {
-            if (VcsUtils.SameText(method, "file"))
+            if (StringUtils.SameText(method, "file"))
             {
                 if (string.IsNullOrEmpty(path))
                 {

@@ -15,7 +15,7 @@ namespace Melnotro.Vcs.SVN.Unicode
     /// </summary>
     public class SVNDesignVault : AbstractVcsDesignVault
     {
-        public SVNDesignVault() : base(TProviderType.eProviderType_SVN_Unicode){}
+        public SVNDesignVault() : base(TProviderType.ptSVNU){}
 
         /// <summary>
         /// Implementation of 'CommitCreationOfDesignVault' method
@@ -78,7 +78,7 @@ namespace Melnotro.Vcs.SVN.Unicode
             // checked.
             for (int i = fileNames.GetCount() - 1; i >= 0; i--)
             {
-                if (((HashSet<TVCSStatus>)IVcsProjectHelper.GetStatus(vcsProject, fileNames.GetItems(i), null)).Contains(TVCSStatus.eVcsStatus_Ignored))
+                if (IVcsProjectHelper.GetStatus(vcsProject, fileNames.GetItems(i), null).ContainsValue(TVCSStatus.eVcsStatus_Ignored))
                 {
                     fileNames.Delete(i);
                 }
@@ -166,8 +166,8 @@ namespace Melnotro.Vcs.SVN.Unicode
         {
             // Server-backed vaults require a signed-in vault user before any repository check is
             // attempted.
-            if (this.CreateKind == TCreateKind.eCreateKind_MelnotroServer &&
-                (IEDMS_DXPServerManagerHelper.GetUserInfo(DxpServerManager) == null))
+            if (this.CreateKind == TCreateKind.kCreateKind_MelnotroServer &&
+                (IEDMS_DXPServerManagerHelper.GetUserInfo(Edms.GetDxpServerManager()) == null))
             {
                 return "Please, sign in to Melnotro Vault in order to use this repository";
             }
@@ -178,7 +178,7 @@ namespace Melnotro.Vcs.SVN.Unicode
             connectionString.Password = this.Password;
 
             var runFlags = new SvnRunFlags();
-            if (GetRepositoryTypeImpl() == TRepositoryType.eRepositoryType_MelnotroServer)
+            if (GetRepositoryTypeImpl() == TRepositoryType.TRepositoryType_Internal)
             {
                 // For server repositories the password prompt is suppressed, so a missing
                 // credential fails the check instead of blocking on a dialog.

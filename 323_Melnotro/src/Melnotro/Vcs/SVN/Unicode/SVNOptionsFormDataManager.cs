@@ -11,7 +11,7 @@ namespace Melnotro.Vcs.SVN.Unicode
     {
         private const string PreferencesFileName = "DataManagement_VersionControl_SVN.ini";
 
-        protected override void SaveSettingsToFilesImpl(IStrings settingsFiles)
+        public override void SaveSettingsToFiles(IStrings settingsFiles)
         {
             // Only the SVN version is exported. The file is reported to the caller only if it
             // actually exists at a rooted path after the flush.
@@ -28,7 +28,7 @@ namespace Melnotro.Vcs.SVN.Unicode
             }
         }
 
-        protected override void LoadSettingsFromFilesImpl(IStrings settingsFiles, string documentsInstallPath)
+        public override void LoadSettingsFromFiles(IStrings settingsFiles, string documentsInstallPath)
         {
             // Picks the first settings file whose name matches, ignoring case. When none matches,
             // prefPath is null and the reader is asked for a null path, so the "1.9" default is
@@ -44,7 +44,7 @@ namespace Melnotro.Vcs.SVN.Unicode
             SVNPreferences.GetInstance().SaveToIni();
         }
 
-        protected override void LoadSettingsFromPreviousVersionImpl(int previousVersionIndex)
+        public override void LoadSettingsFromPreviousVersion(int previousVersionIndex)
         {
             var previousPreferencesPath = IClientHelper.GetClientAPI(GlobalVars.Client).GetPrevSettings_SpecialKey_SoftwareMelnotroAppDXP(previousVersionIndex);
             if (String.IsNullOrEmpty(previousPreferencesPath))

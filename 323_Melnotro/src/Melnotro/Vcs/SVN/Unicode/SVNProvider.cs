@@ -105,7 +105,7 @@ namespace Melnotro.Vcs.SVN.Unicode
             var status = vcsManager.GetDocumentStatus(workingFile);
             // Local modification is tested before out of date, so a file that is both gets the
             // "lose your local changes" prompt.
-            if (status.Contains(TVCSStatus.eVCSStatus_LocallyModified))
+            if (status.ContainsValue(TVCSStatus.vcsModified))
             {
                 var r = SVNUtil.ConfirmNoYesCancel(workingFile
                     + "\nis modified locally.\nWould you like to update it from the repository and lose your local changes?");
@@ -127,7 +127,7 @@ namespace Melnotro.Vcs.SVN.Unicode
                 }
             }
             // check if local file is out of date
-            else if (status.Contains(TVCSStatus.eVCSStatus_OutOfDate))
+            else if (status.ContainsValue(TVCSStatus.vcsOutOfDate))
             {
                 var r = SVNUtil.ConfirmNoYesCancel(workingFile
                     + "\nis out of date.\nWould you like to update it from the repository?");
@@ -149,7 +149,7 @@ namespace Melnotro.Vcs.SVN.Unicode
                 }
             }
             // check status
-            else if (status.Count == 1 && status.Contains(TVCSStatus.eVCSStatus_None))
+            else if (status.GetValues().Length == 1 && status.ContainsValue(TVCSStatus.vcsNone))
             {
                 reverting = false;
                 result = true;
@@ -203,9 +203,9 @@ namespace Melnotro.Vcs.SVN.Unicode
             var relPath = relativePath?.Trim();
 
             if (string.IsNullOrEmpty(relPath))
-                return Utils.AddSlash(addr, '/');
+                return DXP.Utils.AddSlash(addr, '/');
 
-            return Utils.AddSlash(addr, '/') + relPath.Replace('\\', '/');
+            return DXP.Utils.AddSlash(addr, '/') + relPath.Replace('\\', '/');
         }
 
         /// <summary>
@@ -575,7 +575,7 @@ namespace Melnotro.Vcs.SVN.Unicode
             string searchDirectories, string repositoryURL)
         {
             IVcsManager vcsManager = null;
-            if (!VcsUtils.GetVcsManager(ref vcsManager))
+            if (!EDP.RtVcsUtils.GetVCSManager(ref vcsManager))
             {
                 return false;
             }

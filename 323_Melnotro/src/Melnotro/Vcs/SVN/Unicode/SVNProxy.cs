@@ -106,7 +106,7 @@ namespace Melnotro.Vcs.SVN.Unicode
 			// repository on disk; every other scheme uses the default.
 			if (!repositoryUrlEmpty && repositoryNameEmpty)
             {
-                return VcsUtils.SameText(connection.GetState_Method(), "file")
+                return StringUtils.SameText(connection.GetState_Method(), "file")
                     ? GetSharpSvnProxyByUrlOrWorkingCopy(connection.GetState_AsURL()) ?? GetDefaultSvnProxy()
                     : GetDefaultSvnProxy();
             }
@@ -130,7 +130,7 @@ namespace Melnotro.Vcs.SVN.Unicode
 				return proxy;
 			}
 
-			if (!repositoryUrlEmpty && !repositoryNameEmpty && VcsUtils.SameText(connection.GetState_Method(), "file"))
+			if (!repositoryUrlEmpty && !repositoryNameEmpty && StringUtils.SameText(connection.GetState_Method(), "file"))
             {
                 return GetSharpSvnProxyByUrlAndWorkingCopy(connection.GetState_AsURL(), connection.GetState_WorkingCopyFullPath()) ?? GetDefaultSvnProxy();
             }
@@ -142,7 +142,7 @@ namespace Melnotro.Vcs.SVN.Unicode
 		{
 			ISVNConnectionString connection = new SVNConnectionString();
 			connection.SetState_AsURL(uri);
-			return VcsUtils.SameText(connection.GetState_Method(), "file");
+			return StringUtils.SameText(connection.GetState_Method(), "file");
 		}
 
 		private static ISharpSVNProxy GetSharpSvnProxyByUrlOrWorkingCopy(string urlOrWorkingCopy)
@@ -567,7 +567,7 @@ namespace Melnotro.Vcs.SVN.Unicode
 
 					IVcsManager vcsManager = null;
 
-					TVCSStatusSet fileStatus = VcsUtils.GetVcsManager(ref vcsManager) ? IVcsManagerHelper.GetDocumentStatus(vcsManager, fileName) : new TVCSStatusSet();
+					TVCSStatusSet fileStatus = EDP.RtVcsUtils.GetVCSManager(ref vcsManager) ? IVcsManagerHelper.GetDocumentStatus(vcsManager, fileName) : new TVCSStatusSet();
 					if (File.Exists(fileName))
 					{
 						// The file is renamed aside before the delete, so a rename that throws
@@ -590,7 +590,7 @@ namespace Melnotro.Vcs.SVN.Unicode
 					// A status holding both up-to-date and out-of-date is updated first; if the
 					// update makes the local file disappear, it was already deleted remotely and
 					// is left out of the delete list.
-					if (fileStatus.Contains(TVCSStatus.vcsStatusUp_to_date) && fileStatus.Contains(TVCSStatus.vcsStatusOut_of_date))
+					if (fileStatus.ContainsValue(TVCSStatus.vcsCheckedIn) && fileStatus.ContainsValue(TVCSStatus.vcsOutOfDate))
 					{
 						IVcsFileNames singleFileNames = new VcsFileNames();
 						singleFileNames.Add(fileName);
@@ -684,14 +684,14 @@ namespace Melnotro.Vcs.SVN.Unicode
 				string fileName = fileNames.GetItems(i);
 
 				IVcsManager vcsManager = null;
-				TVCSStatusSet fileStatus = VcsUtils.GetVcsManager(ref vcsManager)  
+				TVCSStatusSet fileStatus = EDP.RtVcsUtils.GetVCSManager(ref vcsManager)  
 					? IVcsManagerHelper.GetDocumentStatus(vcsManager, fileName) 
 					: new TVCSStatusSet();
 
 				// Only files that are both up to date and locally modified need the prompt. "Yes"
 				// deletes the local copy before the update, "No" leaves the file out of the
 				// update, and "Cancel" stops before anything is deleted.
-				if (fileStatus.Contains(TVCSStatus.vcsStatusUp_to_date) && fileStatus.Contains(TVCSStatus.vcsStatusModified))
+				if (fileStatus.ContainsValue(TVCSStatus.vcsCheckedIn) && fileStatus.ContainsValue(TVCSStatus.vcsModified))
 				{
 					TaskDialogResult response = force 
 						? TaskDialogResult.Yes 
@@ -863,7 +863,7 @@ namespace Melnotro.Vcs.SVN.Unicode
 			string newReply = reply;
 
 			IVcsManager vcsManager = null;
-			if (!VcsUtils.GetVcsManager(ref vcsManager))
+			if (!EDP.RtVcsUtils.GetVCSManager(ref vcsManager))
             {
                 return newReply;
             }
@@ -875,7 +875,7 @@ namespace Melnotro.Vcs.SVN.Unicode
 			int count = fileNames.GetCount();
 			for (int i = 0; i < count; i++)
 			{
-                if (IVcsManagerHelper.GetDocumentStatus(vcsManager, fileNames.GetItems(i)).Contains(TVCSStatus.vcsStatusOut_of_date))
+                if (IVcsManagerHelper.GetDocumentStatus(vcsManager, fileNames.GetItems(i)).ContainsValue(TVCSStatus.vcsOutOfDate))
                 {
                     fileNamesToUpdate.Add(fileNames.GetItems(i));
                 }
@@ -1047,7 +1047,7 @@ namespace Melnotro.Vcs.SVN.Unicode
 		public bool ExtractRevision(SVNConnectionString connectionString, string fileName, string revision, string revisionFileName, IVcsProject vcsProject)
 		{
 			IVcsManager vcsManager = null;
-			VcsUtils.GetVcsManager(ref vcsManager);
+			EDP.RtVcsUtils.GetVCSManager(ref vcsManager);
 
 			// The repository path is the folder's location plus "/" and the file name. int.Parse
 			// throws on a revision that is not a plain number.

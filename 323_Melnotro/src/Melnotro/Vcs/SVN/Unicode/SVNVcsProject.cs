@@ -23,7 +23,7 @@ namespace Melnotro.Vcs.SVN.Unicode
         private string userName;
         private string projectName;
         private SVNConnectionString connectionString;
-        private DXP.IDXPProject project;
+        private IDXPProject project;
         private ConcurrentDictionary<string, SVNFileEditInfo> fileEditInfoCache;
 
         #region Implementation of ISVNUnicodeProject
@@ -88,7 +88,7 @@ namespace Melnotro.Vcs.SVN.Unicode
         {
         }
 
-        protected override int GetProjPathImpl(DXP.IVcsDesignVault designVault)
+        protected override int GetProjPathImpl(IVcsDesignVault designVault)
         {
             return (int) ErrorCodeEnum.VERR_CANCEL;
         }
@@ -104,7 +104,7 @@ namespace Melnotro.Vcs.SVN.Unicode
             return (int) ErrorCodeEnum.VSTAT_OK;
         }
 
-        protected override int RemoveProjectImpl(DXP.IVcsFileNames fileNames, string comment)
+        protected override int RemoveProjectImpl(IVcsFileNames fileNames, string comment)
         {
             // The proxy's boolean result is mapped to OK or PROCESSING.
             var result = SVNProxy.GetInstance().Remove(connectionString, comment, fileNames)
@@ -113,12 +113,12 @@ namespace Melnotro.Vcs.SVN.Unicode
             return result;
         }
 
-        protected override int RunVcsImpl(DXP.IVcsFileNames fileNames)
+        protected override int RunVcsImpl(IVcsFileNames fileNames)
         {
             return (int) ErrorCodeEnum.VSTAT_OK;
         }
 
-        protected override DXP.TVCSStatusSet GetStatus(string fileName, DXP.IVcsBackgroundThread thread)
+        public override TVCSStatusSet GetStatus(string fileName, IVcsBackgroundThread thread)
         {
             UpdateCredentials(connectionString);
             // Status calls use the proxy bound to the background thread, with credentials
@@ -126,7 +126,7 @@ namespace Melnotro.Vcs.SVN.Unicode
             return SVNProxy.GetInstance(thread).GetStatus(connectionString, fileName, thread, this);
         }
 
-        protected override DXP.TVCSStatusSet GetLocalStatus(string fileName)
+        public override TVCSStatusSet GetLocalStatus(string fileName)
         {
             UpdateCredentials(connectionString);
             return SVNProxy.GetInstance().GetLocalStatus(connectionString, fileName, this);
@@ -143,19 +143,19 @@ namespace Melnotro.Vcs.SVN.Unicode
             return (int) ErrorCodeEnum.VSTAT_OK;
         }
 
-        protected override DXP.TVCSStatusSet GetStatusWithPrefetch(string fileName, DXP.IVcsBackgroundThread thread)
+        public override TVCSStatusSet GetStatusWithPrefetch(string fileName, IVcsBackgroundThread thread)
         {
             UpdateCredentials(connectionString);
             return SVNProxy.GetInstance(thread).GetStatusWithPrefetch(connectionString, fileName, thread, this);
         }
 
-        protected override string AddImpl(DXP.IVcsFileNames fileNames, string comment, DXP.TVcsAddFlagSet flags)
+        protected override string AddImpl(IVcsFileNames fileNames, string comment, TVcsAddFlags flags)
         {
             UpdateCredentials(connectionString);
             // The force flag passed to the proxy is true only when ADD_FORCE is present in the
             // flag set.
             return SVNProxy.GetInstance()
-                .AddFiles(connectionString, comment, fileNames, flags.Contains(DXP.TVcsAddFlag.ADD_FORCE));
+                .AddFiles(connectionString, comment, fileNames, flags.HasFlag(TVcsAddFlags.ADD_FORCE));
         }
 
         protected override string GetOldPathImpl(string path)
@@ -164,62 +164,62 @@ namespace Melnotro.Vcs.SVN.Unicode
             return SVNProxy.GetInstance().GetOldPath(connectionString, path);
         }
 
-        protected override DXP.IVcsFileNames GetOldPathsImpl(DXP.IVcsFileNames fileNames)
+        protected override IVcsFileNames GetOldPathsImpl(IVcsFileNames fileNames)
         {
             UpdateCredentials(connectionString);
             return SVNProxy.GetInstance().GetOldPaths(connectionString, fileNames);
         }
 
-        protected override int CheckInImpl(DXP.IVcsFileNames fileNames, string comment)
+        protected override int CheckInImpl(IVcsFileNames fileNames, string comment)
         {
             return (int) ErrorCodeEnum.VSTAT_OK;
         }
 
-        protected override int CheckInKeepImpl(DXP.IVcsFileNames fileNames, string comment)
+        protected override int CheckInKeepImpl(IVcsFileNames fileNames, string comment)
         {
             // Keep-style check-in behaves exactly like a normal check-in.
             return CheckInImpl(fileNames, comment);
         }
 
-        protected override int LockImpl(DXP.IVcsFileNames fileNames, string comment)
+        protected override int LockImpl(IVcsFileNames fileNames, string comment)
         {
             UpdateCredentials(connectionString);
             SVNProxy.GetInstance().Lock(connectionString, fileNames, comment);
             return (int) ErrorCodeEnum.VSTAT_OK;
         }
 
-        protected override int RemoveImpl(DXP.IVcsFileNames fileNames, string comment)
+        protected override int RemoveImpl(IVcsFileNames fileNames, string comment)
         {
             UpdateCredentials(connectionString);
             SVNProxy.GetInstance().Remove(connectionString, comment, fileNames);
             return (int) ErrorCodeEnum.VSTAT_OK;
         }
 
-        protected override int UnlockImpl(DXP.IVcsFileNames fileNames)
+        protected override int UnlockImpl(IVcsFileNames fileNames)
         {
             UpdateCredentials(connectionString);
             SVNProxy.GetInstance().Unlock(connectionString, fileNames);
             return (int) ErrorCodeEnum.VSTAT_OK;
         }
 
-        protected override int GetImpl(DXP.IVcsFileNames fileNames)
+        protected override int GetImpl(IVcsFileNames fileNames)
         {
             return (int) ErrorCodeEnum.VSTAT_OK;
         }
 
-        protected override int HistoryImpl(DXP.IVcsFileNames fileNames)
+        protected override int HistoryImpl(IVcsFileNames fileNames)
         {
             return (int) ErrorCodeEnum.VSTAT_OK;
         }
 
-        protected override int UpdateImpl(DXP.IVcsFileNames fileNames, bool force, bool refreshAfterUpdate)
+        protected override int UpdateImpl(IVcsFileNames fileNames, bool force, bool refreshAfterUpdate)
         {
             UpdateCredentials(connectionString);
             SVNProxy.GetInstance().Update(connectionString, fileNames, force, true, false);
             return (int) ErrorCodeEnum.VSTAT_OK;
         }
 
-        protected override int CommitImpl(DXP.IVcsFileNames fileNames, string comment)
+        protected override int CommitImpl(IVcsFileNames fileNames, string comment)
         {
             UpdateCredentials(connectionString);
             var commitInfo = SVNProxy.GetInstance().Commit(connectionString, comment, fileNames, true);
@@ -233,7 +233,7 @@ namespace Melnotro.Vcs.SVN.Unicode
             return (int)ErrorCodeEnum.VSTAT_OK;
         }
 
-        protected override int ResolveImpl(DXP.IVcsFileNames fileNames)
+        protected override int ResolveImpl(IVcsFileNames fileNames)
         {
             const string title = "Confirm";
             // Resolving needs a Yes from the user. If the user declines, the method returns
@@ -248,17 +248,17 @@ namespace Melnotro.Vcs.SVN.Unicode
             return (int)ErrorCodeEnum.VSTAT_OK;
         }
 
-        protected override DXP.IVcsFileNames GetLocalConflictsImpl()
+        protected override IVcsFileNames GetLocalConflictsImpl()
         {
             return null;
         }
 
-        protected override DXP.IVcsConflictDataList GetLocalConflictsDataImpl()
+        protected override IVcsConflictDataList GetLocalConflictsDataImpl()
         {
             return null;
         }
 
-        protected override int ResolveLocalConflictsImpl(DXP.IVcsFileNames fileNames)
+        protected override int ResolveLocalConflictsImpl(IVcsFileNames fileNames)
         {
             UpdateCredentials(connectionString);
             SVNProxy.GetInstance().Resolve(connectionString, fileNames);
@@ -270,7 +270,7 @@ namespace Melnotro.Vcs.SVN.Unicode
             return false;
         }
 
-        protected override DXP.IVcsRevisions GetRevisions(string fileName, DXP.IVcsBackgroundThread thread)
+        public override IVcsRevisions GetRevisions(string fileName, IVcsBackgroundThread thread)
         {
             string url = fileName;
             string repo, svnAppend;
@@ -293,12 +293,12 @@ namespace Melnotro.Vcs.SVN.Unicode
                 // When Info fails, for example for a file not yet versioned, the URL is built from
                 // the repository location of the file's folder plus its file name.
                 IVcsManager vcsMgr = null;
-                VcsUtils.GetVcsManager(ref vcsMgr);
+                EDP.RtVcsUtils.GetVCSManager(ref vcsMgr);
 
                 var repoLoc = vcsMgr.GetLocationInRepository(this, Path.GetDirectoryName(fileName));
                 url = repoLoc + "/" + Path.GetFileName(SVNUtil.GetTrueFilePath(fileName));
             }
-            IVcsRevisions result = new VCSRevisions();
+            VCSRevisions result = new VCSRevisions();
             System.Collections.ObjectModel.Collection<LogItem> logs = null;
 
             if (SVNProxy.GetInstance(thread).Log(connectionString, url, thread, out logs) && logs != null)
@@ -331,7 +331,7 @@ namespace Melnotro.Vcs.SVN.Unicode
             return SVNProxy.GetInstance().ExtractRevision(connectionString, fileName, revision, revisionFileName, this) ? (int) ErrorCodeEnum.VSTAT_OK : (int) ErrorCodeEnum.VERR_PROCESSING;
         }
 
-        protected override string RevertExImpl(DXP.IVcsFileNames fileNames, DXP.IVcsFileNames revertedFileNames)
+        protected override string RevertExImpl(IVcsFileNames fileNames, IVcsFileNames revertedFileNames)
         {
             // An empty list returns at once without calling the proxy. A null list is still passed
             // on to Revert.
@@ -344,7 +344,7 @@ namespace Melnotro.Vcs.SVN.Unicode
             return SVNProxy.GetInstance().Revert(connectionString, fileNames, revertedFileNames);
         }
 
-        protected override string RestoreImpl(DXP.IVcsFileNames filenames, DXP.IVcsFileNames restoredFilenames = null)
+        protected override string RestoreImpl(IVcsFileNames filenames, IVcsFileNames restoredFilenames = null)
         {
             // Same rule as in revert: an empty list is a no-op, while null goes through to
             // Restore.
@@ -366,8 +366,8 @@ namespace Melnotro.Vcs.SVN.Unicode
                 : (int) ErrorCodeEnum.VERR_PROCESSING;
             if (result == (int) ErrorCodeEnum.VSTAT_OK)
             {
-                DXP.IVcsManager vcsManager = null;
-                if (VcsUtils.GetVcsManager(ref vcsManager))
+                IVcsManager vcsManager = null;
+                if (EDP.RtVcsUtils.GetVCSManager(ref vcsManager))
                 {
                     // Both the old and the new name are refreshed, so the manager drops the state
                     // of the old path and picks up the state of the new one.
@@ -377,36 +377,36 @@ namespace Melnotro.Vcs.SVN.Unicode
             return result;
         }
 
-        protected override int GetCommandOptionsImpl(DXP.TVcsCommand command)
+        protected override int GetCommandOptionsImpl(TVcsCommand command)
         {
             return (int) ErrorCodeEnum.VSTAT_OK;
         }
 
-        protected override bool SupportsCommandImpl(DXP.TVcsCommand command, string fileName)
+        protected override bool SupportsCommandImpl(TVcsCommand command, string fileName)
         {
             var dxpProject = DXP.IDXPWorkSpaceHelper.DM_GetProjectFromPath(DXP.IClientHelper.GetDXPWorkspace(DXP.GlobalVars.Client), fileName);
             if (dxpProject != null)
             {
                 switch (command)
                 {
-                    case DXP.TVcsCommand.VCMD_ADD:
-                    case DXP.TVcsCommand.VCMD_ADD_EX:
-                    case DXP.TVcsCommand.VCMD_CHECKOUT:
-                    case DXP.TVcsCommand.VCMD_COMMIT:
-                    case DXP.TVcsCommand.VCMD_GET_OLD_PATH:
-                    case DXP.TVcsCommand.VCMD_HISTORY:
-                    case DXP.TVcsCommand.VCMD_LIST:
-                    case DXP.TVcsCommand.VCMD_LOCK:
-                    case DXP.TVcsCommand.VCMD_LOCK_MANY:
-                    case DXP.TVcsCommand.VCMD_OPEN_PROJECT:
-                    case DXP.TVcsCommand.VCMD_OPTIONS:
-                    case DXP.TVcsCommand.VCMD_REMOVE:
-                    case DXP.TVcsCommand.VCMD_REMOVE_MANY:
-                    case DXP.TVcsCommand.VCMD_RENAME:
-                    case DXP.TVcsCommand.VCMD_UNLOCK:
-                    case DXP.TVcsCommand.VCMD_UNLOCK_MANY:
-                    case DXP.TVcsCommand.VCMD_UPDATE:
-                    case DXP.TVcsCommand.VCMD_UPDATE_MANY:
+                    case TVcsCommand.VCMD_ADD:
+                    case TVcsCommand.VCMD_ADD_EX:
+                    case TVcsCommand.VCMD_CHECKOUT:
+                    case TVcsCommand.VCMD_COMMIT:
+                    case TVcsCommand.VCMD_GET_OLD_PATH:
+                    case TVcsCommand.VCMD_HISTORY:
+                    case TVcsCommand.VCMD_LIST:
+                    case TVcsCommand.VCMD_LOCK:
+                    case TVcsCommand.VCMD_LOCK_MANY:
+                    case TVcsCommand.VCMD_OPEN_PROJECT:
+                    case TVcsCommand.VCMD_OPTIONS:
+                    case TVcsCommand.VCMD_REMOVE:
+                    case TVcsCommand.VCMD_REMOVE_MANY:
+                    case TVcsCommand.VCMD_RENAME:
+                    case TVcsCommand.VCMD_UNLOCK:
+                    case TVcsCommand.VCMD_UNLOCK_MANY:
+                    case TVcsCommand.VCMD_UPDATE:
+                    case TVcsCommand.VCMD_UPDATE_MANY:
                         return true;
                     default:
                         return false;
@@ -414,24 +414,24 @@ namespace Melnotro.Vcs.SVN.Unicode
             }
             switch (command)
             {
-                case DXP.TVcsCommand.VCMD_ADD:
-                case DXP.TVcsCommand.VCMD_ADD_EX:
-                case DXP.TVcsCommand.VCMD_CHECKOUT:
-                case DXP.TVcsCommand.VCMD_COMMIT:
-                case DXP.TVcsCommand.VCMD_GET_OLD_PATH:
-                case DXP.TVcsCommand.VCMD_HISTORY:
-                case DXP.TVcsCommand.VCMD_LIST:
-                case DXP.TVcsCommand.VCMD_LOCK:
-                case DXP.TVcsCommand.VCMD_LOCK_MANY:
-                case DXP.TVcsCommand.VCMD_OPEN_PROJECT:
-                case DXP.TVcsCommand.VCMD_OPTIONS:
-                case DXP.TVcsCommand.VCMD_REMOVE:
-                case DXP.TVcsCommand.VCMD_REMOVE_MANY:
-                case DXP.TVcsCommand.VCMD_RENAME:
-                case DXP.TVcsCommand.VCMD_UNLOCK:
-                case DXP.TVcsCommand.VCMD_UNLOCK_MANY:
-                case DXP.TVcsCommand.VCMD_UPDATE:
-                case DXP.TVcsCommand.VCMD_UPDATE_MANY:
+                case TVcsCommand.VCMD_ADD:
+                case TVcsCommand.VCMD_ADD_EX:
+                case TVcsCommand.VCMD_CHECKOUT:
+                case TVcsCommand.VCMD_COMMIT:
+                case TVcsCommand.VCMD_GET_OLD_PATH:
+                case TVcsCommand.VCMD_HISTORY:
+                case TVcsCommand.VCMD_LIST:
+                case TVcsCommand.VCMD_LOCK:
+                case TVcsCommand.VCMD_LOCK_MANY:
+                case TVcsCommand.VCMD_OPEN_PROJECT:
+                case TVcsCommand.VCMD_OPTIONS:
+                case TVcsCommand.VCMD_REMOVE:
+                case TVcsCommand.VCMD_REMOVE_MANY:
+                case TVcsCommand.VCMD_RENAME:
+                case TVcsCommand.VCMD_UNLOCK:
+                case TVcsCommand.VCMD_UNLOCK_MANY:
+                case TVcsCommand.VCMD_UPDATE:
+                case TVcsCommand.VCMD_UPDATE_MANY:
                     return true;
                 default:
                     return false;
@@ -500,7 +500,7 @@ namespace Melnotro.Vcs.SVN.Unicode
             connectionString.ImportFrom_FullConnectionString(value);
         }
 
-        protected override string CheckoutProjectImpl(DXP.IVcsDesignVault designVault, string path, string localPath, string relPath, bool needLocalHistory)
+        protected override string CheckoutProjectImpl(IVcsDesignVault designVault, string path, string localPath, string relPath, bool needLocalHistory)
         {
             // A null path is treated as empty, so the import receives the repository root followed
             // by a trailing slash.
@@ -518,7 +518,7 @@ namespace Melnotro.Vcs.SVN.Unicode
             return DoCheckoutProject(true, true);
         }
 
-        private void UpdateCredentials(SVNConnectionString connection, DXP.IVcsDesignVault designVault = null)
+        private void UpdateCredentials(SVNConnectionString connection, IVcsDesignVault designVault = null)
         {
             // An explicit vault wins over a lookup by URL. When no vault is found, the user name
             // and password are cleared, so credentials from a previous repository are not reused.
@@ -535,7 +535,7 @@ namespace Melnotro.Vcs.SVN.Unicode
             }
         }
 
-        protected override void InitializeAndAddFilesImpl(DXP.IVCSAddFilesSettings settings)
+        protected override void InitializeAndAddFilesImpl(TVCSAddFilesSettings settings)
         {
         }
 
@@ -577,7 +577,7 @@ namespace Melnotro.Vcs.SVN.Unicode
             return DoCheckoutProject(false, false);
         }
 
-        string GetFullRepositoryAddress(DXP.IVcsDesignVault gitVault, string path, string localPath, out string clonePath)
+        string GetFullRepositoryAddress(IVcsDesignVault gitVault, string path, string localPath, out string clonePath)
         {
             // For repository type 1 the address is used as it stands, and the clone goes into the
             // local path with the sub-path removed. For example, local "C:\Work\Proj" with path
@@ -601,17 +601,17 @@ namespace Melnotro.Vcs.SVN.Unicode
             return reositoryAddress;
         }
 
-        protected override void SwitchToImpl(DXP.IVcsProject targetVcsProject, string targetRepositoryPath, DXP.IStrings filesToMigrate)
+        protected override void SwitchToImpl(IVcsProject targetVcsProject, string targetRepositoryPath, IStrings filesToMigrate)
         {
             // Migration needs both a GIT provider type and a Git project interface. Anything else
             // shows an error and returns without changing either repository.
-            if (DXP.IVcsProjectHelper.ProviderType(targetVcsProject) != DXP.TProviderType.GIT || !(targetVcsProject is DXP.IGitVcsProject))
+            if (DXP.IVcsProjectHelper.ProviderType(targetVcsProject) != TProviderType.ptGIT || !(targetVcsProject is IGitVcsProject))
             {
                 MessageBox.ShowError("Target repository type is not supported", "Migration Error");
                 return;
             }
 
-            Melnotro.Vcs.SVN.Unicode.Utils.SVNMigrateHelper.Migrate((DXP.IGitVcsProject)targetVcsProject, targetRepositoryPath, this.ConnectionString);
+            Melnotro.Vcs.SVN.Unicode.Utils.SVNMigrateHelper.Migrate((IGitVcsProject)targetVcsProject, targetRepositoryPath, this.ConnectionString);
         }
 
         protected override string GetWorkingCopyRootImpl()
@@ -634,7 +634,7 @@ namespace Melnotro.Vcs.SVN.Unicode
             return string.Empty;
         }
 
-        protected override void GetAllRepositoryFilesImpl(DXP.IVcsFileNames fileNames)
+        protected override void GetAllRepositoryFilesImpl(IVcsFileNames fileNames)
         {
             var root = GetWorkingCopyRootImpl();
             if (!string.IsNullOrEmpty(root))
@@ -643,7 +643,7 @@ namespace Melnotro.Vcs.SVN.Unicode
                 {
                     // Only files for which SVN reports at least one status entry are added. Files
                     // that yield no entry are skipped.
-                    if (this.ConnectionString.SharpSVNProxy.GetStatus(filename, this.ConnectionString.UserName, this.ConnectionString.Password, false).Any())
+                    if (this.ConnectionString.SharpSVNProxy.GetStatus(filename, this.ConnectionString.UserName, this.ConnectionString.Password, false).GetValues().Any())
                     {
                         fileNames.Add(filename);
                     }
@@ -651,15 +651,15 @@ namespace Melnotro.Vcs.SVN.Unicode
             }
         }
 
-        protected override void ListImpl(string localFolderFullPath, DXP.IVcsFileNames fileNames)
+        protected override void ListImpl(string localFolderFullPath, IVcsFileNames fileNames)
         {
             // A separate connection for the listed folder keeps the project's connection string
             // unchanged.
             var connection = new SVNConnectionString();
             connection.WorkingCopyFullPath = localFolderFullPath;
 
-            DXP.IVcsManager vcsManager = null;
-            VcsUtils.GetVcsManager(ref vcsManager);
+            IVcsManager vcsManager = null;
+            EDP.RtVcsUtils.GetVCSManager(ref vcsManager);
             // The repository address comes from the manager. Without one, the method returns and
             // leaves fileNames untouched.
             var repoAddress = vcsManager.GetLocationInRepository(this, localFolderFullPath);
@@ -684,19 +684,19 @@ namespace Melnotro.Vcs.SVN.Unicode
             }
         }
 
-        protected override int CleanUpImpl(DXP.IVcsFileNames folders)
+        protected override int CleanUpImpl(IVcsFileNames folders)
         {
             UpdateCredentials(connectionString);
             SVNProxy.GetInstance().CleanUp(connectionString, folders);
             return (int)ErrorCodeEnum.VSTAT_OK;
         }
 
-        protected override DXP.IDXPProject GetProjectImpl()
+        protected override IDXPProject GetProjectImpl()
         {
             return project;
         }
 
-        protected override void SetProjectImpl(DXP.IDXPProject value)
+        protected override void SetProjectImpl(IDXPProject value)
         {
             project = value;
         }
@@ -733,7 +733,7 @@ namespace Melnotro.Vcs.SVN.Unicode
             return url.Replace(repo, appendUrl);
         }
 
-        protected override DXP.IVcsDesignVault DesignVault()
+        public override IVcsDesignVault DesignVault()
         {
             // The vault is looked up by the repository URL of this connection. When preferences
             // hold no match, the result is null.
@@ -741,9 +741,9 @@ namespace Melnotro.Vcs.SVN.Unicode
             return SVNPreferences.GetInstance().GetDesignVaultForURL(URL);
         }
 
-        protected override DXP.TProviderType ProviderType()
+        public override TProviderType ProviderType()
         {
-            return DXP.TProviderType.SVN;
+            return TProviderType.ptSVNU;
         }
 
         protected override bool IsThreadSafeImpl()
@@ -751,13 +751,13 @@ namespace Melnotro.Vcs.SVN.Unicode
             return true;
         }
 
-        protected override string DeleteImpl(DXP.IVcsFileNames fileNames)
+        protected override string DeleteImpl(IVcsFileNames fileNames)
         {
             UpdateCredentials(connectionString);
             return SVNProxy.GetInstance().Delete(connectionString, fileNames);
         }
 
-        protected override string RevertImpl(DXP.IVcsFileNames fileNames)
+        protected override string RevertImpl(IVcsFileNames fileNames)
         {
             UpdateCredentials(connectionString);
             return SVNProxy.GetInstance().Revert(connectionString, fileNames, null);
@@ -800,7 +800,7 @@ namespace Melnotro.Vcs.SVN.Unicode
             fileEditInfoCache.AddOrUpdate(filePath, svnFileEditInfo, delegate(string key, SVNFileEditInfo value) { return svnFileEditInfo; });
         }
 
-        protected override DXP.IVcsRevisionInfo GetLastRevisionFromCacheImpl(String fileName, Boolean useRemoteHistory)
+        protected override IVcsRevisionInfo GetLastRevisionFromCacheImpl(String fileName, Boolean useRemoteHistory)
         {
             if (String.IsNullOrEmpty(fileName))
             {
@@ -827,12 +827,12 @@ namespace Melnotro.Vcs.SVN.Unicode
             return (int)ErrorCodeEnum.VERR_ERROR;
         }
 
-        protected override String CheckoutProjectWithOptionalHistoryImpl(DXP.IVcsDesignVault designVault, String path, String localPath, String relPath, Boolean needLocalHistory)
+        protected override String CheckoutProjectWithOptionalHistoryImpl(IVcsDesignVault designVault, String path, String localPath, String relPath, Boolean needLocalHistory)
         {
             return String.Empty; // needLocalHistory is ignored by SVN
         }
 
-        protected override void SetConflictResolverCallbackImpl(DXP.IVCSResolveConflictCallback resolverCallback)
+        protected override void SetConflictResolverCallbackImpl(IVCSResolveConflictCallback resolverCallback)
         {
             // The resolver callback is set on the shared proxy instance.
             var proxy = SVNProxy.GetInstance();

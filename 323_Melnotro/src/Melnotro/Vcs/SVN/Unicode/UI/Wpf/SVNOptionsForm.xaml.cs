@@ -47,7 +47,7 @@ public class SvnOptionsViewModel : WpfOptionsForm
     }
  
 
-    protected override DXP.IOptionsFormDataManager CreateDataManager()
+    protected override IOptionsFormDataManager CreateDataManager()
     {
         return new SvnOptionsFormDataManager();
     }
@@ -75,31 +75,31 @@ public class SvnOptionsViewModel : WpfOptionsForm
         set => SelectVersion(value);
     }
 
-    protected override bool GetModifiedImpl()
+    public override bool GetModified()
     {
         // The case-insensitive compare keeps a stored "1.9" from showing as a change against the
         // checked "1.9" entry.
         return !string.Equals(GetVersion() , SVNPreferences.GetInstance().SvnVersion, StringComparison.OrdinalIgnoreCase);
     }
 
-    protected override void GetStateControlsImpl()
+    public override void GetStateControls()
     {
         // The preference is set before SaveToIni so the saved file holds the new version.
         SVNPreferences.GetInstance().SvnVersion = GetVersion();
         SVNPreferences.GetInstance().SaveToIni();
     }
 
-    protected override void SetStateControlsImpl()
+    public override void SetStateControls()
     {
         CurrentVersion = SVNPreferences.GetInstance().SvnVersion;
     }
 
-    protected override int GetNotificationCodeImpl()
+    public override int GetNotificationCode()
     {
         return -1;
     }
 
-    protected override void SetDefaultStateImpl()
+    public override void SetDefaultState()
     {
         CurrentVersion = SVNConsts.SvnDefaultVersion;
     }
