@@ -102,6 +102,11 @@ namespace RT_PCB
         eRule_SlopeFallingEdge,
         eRule_SlopeRisingEdge,
         eRule_WirebondConstraint,
+        // Kinds that the schematic's file version notes (144) name: the differential pairs'
+        // matched lengths, and all rules (a note that names no kind).
+        eRule_Routing_MatchedLengths_Differential,
+        eRule_Constraints_AllRules,
+        eRule_Routing_RoutingNeckWidth = eRule_RoutingNeckDown,
         eClearanceRule = eRule_Clearance,
         eRule_AssyTestpointStyle = eRule_AssyTestPointStyle,
         eRule_AssyTestpointUsage = eRule_AssyTestPointUsage,
@@ -113,11 +118,11 @@ namespace RT_PCB
     }
 
     /// <summary>
-    /// The range 0 to 74 includes eRule_None. Loops over First to Last visit it too.
+    /// The range 0 to 86 includes eRule_None. Loops over First to Last visit it too.
     /// </summary>
     public static class TRuleKindConsts
     {
         public const TRuleKind First = TRuleKind.eRule_Clearance;
-        public const TRuleKind Last = TRuleKind.eRule_WirebondConstraint;
+        public const TRuleKind Last = TRuleKind.eRule_Constraints_AllRules;
     }
 }

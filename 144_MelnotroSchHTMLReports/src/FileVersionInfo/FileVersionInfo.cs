@@ -160,7 +160,7 @@ namespace Melnotro.Sch.HTMLReports.FileVersionInfo
                 "This project contains Groups definitions for Constraint Manager. These will be lost " + 
                     "when opening the project in a version of Melnotro Designer that does not support this functionality.");
             AddConstraintManagerDataCompatibilityData("{E189E5DC-5E4E-49F6-8984-4B7A8ED61275}", FileVersionDocumentType.PcbDoc, 6, "25.5.0", CompatibilityType.BackwardCompatibility, 
-                ConstraintManagerDataType.XNetDiffPairs, "CAUTION: The Constraint Manager contains differential pairs created from xNets, which are not supported in this " + 
+                ConstraintManagerDataType.XNetDiffPair, "CAUTION: The Constraint Manager contains differential pairs created from xNets, which are not supported in this " + 
                 "version. These will be presented as regular diff pairs when opening the Constraint Manager in this version. If you save the Constraint Manager in this older " + 
                 "version, the enhanced xNet diff pair data will be lost.");
             AddHarnessCompatibilityData("{6D178168-67BF-416D-8682-2C8A6E81B261}", "{5AF7F845-0324-4D17-A403-3F6097950E00}", FileVersionDocumentType.ProjDoc, 13, "25.5.0", CompatibilityType.BackwardCompatibility,

@@ -17,7 +17,7 @@ namespace Melnotro.Sch.HTMLReports.FileVersionInfo
     /// </summary>
     public class FileVersionInfoManager : IFileVersionInfoManager
     {
-        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        private static readonly NLog.Logger Logger = LogManager.GetCurrentClassLogger();
 
         /// <summary>
         /// Keyed by the warning's Guid, so a warning shared by several documents appears once in

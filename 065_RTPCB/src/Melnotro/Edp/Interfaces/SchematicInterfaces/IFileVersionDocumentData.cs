@@ -12,7 +12,16 @@ namespace Melnotro.Edp.Interfaces.SchematicInterfaces
       HarnessWiringDiagram,
       HarnessLayoutDrawing,
       FileVersionDocumentType_Any,
-      eDocument_Harness
+      eDocument_Harness,
+      // The document kinds the file version notes of 144 name: its manager's application
+      // versions per sheet, symbol and library, and the schematic library.
+      Sheet,
+      Symbol,
+      Library,
+      SchLib,
+      SchDoc = Schematic,
+      PcbDoc = ConstraintManager,
+      ProjDoc = HarnessLayoutDrawing
     }
 
     /// <summary>
