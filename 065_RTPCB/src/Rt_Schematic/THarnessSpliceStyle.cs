@@ -15,7 +15,9 @@ public enum THarnessSpliceStyle : int
     HSST_Square8 = 3,
     eI = 4,
     eRectangular = 5,
-    eTap = 6
+    eTap = 6,
+    // A plain splice (not a tap), as 148's connection point assignment tells them apart.
+    HSS_Plain = 7
 
 }
 
@@ -23,6 +25,6 @@ public static class THarnessSpliceStyleConsts
 {
     public const THarnessSpliceStyle First = THarnessSpliceStyle.eCircle;
 
-    public const THarnessSpliceStyle Last = THarnessSpliceStyle.eTap;
+    public const THarnessSpliceStyle Last = THarnessSpliceStyle.HSS_Plain;
 
 }

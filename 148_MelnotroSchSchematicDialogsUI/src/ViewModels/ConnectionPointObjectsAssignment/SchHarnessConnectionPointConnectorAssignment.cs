@@ -82,9 +82,9 @@ namespace Melnotro.Sch.SchematicDialogs.UI.ViewModels.ConnectionPointObjectsAssi
         /// </summary>
         public bool IsSplice => connector is ISch_HarnessSpliceData data && data.GetState_Style() == THarnessSpliceStyle.HSS_Plain;
 
-        public bool IsTap => connector is ISch_HarnessSpliceData spliceData && spliceData.GetState_Style() == THarnessSpliceStyle.HSS_Tap;
+        public bool IsTap => connector is ISch_HarnessSpliceData spliceData && spliceData.GetState_Style() == THarnessSpliceStyle.eTap;
         
-        public bool IsShieldWithConnection => connector is ISchHarnessShieldData data && data.GetState_Style() == THarnessShieldStyle.Style_Connection;
+        public bool IsShieldWithConnection => connector is ISchHarnessShieldData data && data.GetState_Style() == THarnessShieldStyle.eShieldWithConnection;
         
         public string AssociatedConnectionPointNames => string.Join(", ", AssociatedConnectionPointNamesEnumerable);
         
@@ -107,7 +107,7 @@ namespace Melnotro.Sch.SchematicDialogs.UI.ViewModels.ConnectionPointObjectsAssi
                 ISch_Iterator schIterator = Document.SchIterator_Create();
                 try
                 {
-                    TObjectSet objectsFilter = new TObjectSet(TObjectId.HarnessLayoutConnectionPoint);
+                    TObjectSet objectsFilter = new TObjectSet(TObjectId.eHarnessLayoutConnectionPoint);
                     schIterator.AddFilter_ObjectSet(ref objectsFilter);
                     schIterator.SetState_IterationDepth(TIterationDepth.eIterateFirstLevel);
                     ISch_HarnessLayoutConnectionPoint? iteratedConnectionPoint = schIterator.FirstSchObject() as ISch_HarnessLayoutConnectionPoint;

@@ -1,0 +1,5 @@
+// Namespaces that files of this part import and that hold no type these files use; declared here
+// so that their using directives resolve.
+namespace DXP.Enumerations { }
+namespace DXP.Interfaces { }
+namespace Rt_Project { }
