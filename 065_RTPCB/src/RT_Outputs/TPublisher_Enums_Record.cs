@@ -53,7 +53,11 @@ public enum TPrintRange
 {
     ePrintAllPages,
     ePrintCurrent,
-    ePrintRange
+    ePrintRange,
+    // The names the schematic print preview (142) reads the ranges under.
+    ePrintRangeAll = ePrintAllPages,
+    ePrintRangeCurrentPage = ePrintCurrent,
+    ePrintRangeRange = ePrintRange
 }
 
 public static class TPrintRangeConsts
@@ -70,7 +74,11 @@ public enum TPrintScaleMode
     // The names the BOM output jobs (020) read the modes under.
     ePrintScaleNone = ePrintStandard,
     ePrintScaleShrinkToFit = ePrintFitPageWidth,
-    ePrintScaleFitDocumentOnPage = ePrintExtents
+    ePrintScaleFitDocumentOnPage = ePrintExtents,
+    // And those the schematic print preview (142) reads them under.
+    ePrintScaleModeCustomScale = ePrintStandard,
+    ePrintScaleModeScaleToFit = ePrintFitPageWidth,
+    ePrintScaleModeScaleToFitDocument = ePrintExtents
 }
 
 public static class TPrintScaleModeConsts
@@ -87,7 +95,10 @@ public enum TPrintKind
     // The names the BOM output jobs (020) read the kinds under.
     eColor = ePrintKind_FullColor,
     eGrayScale = ePrintKind_GrayScale,
-    eMonochrome = ePrintKind_Monochrome
+    eMonochrome = ePrintKind_Monochrome,
+    // And those the schematic print preview (142) reads them under.
+    eColored = ePrintKind_FullColor,
+    eBlackAndWhite = ePrintKind_Monochrome
 }
 
 public static class TPrintKindConsts

@@ -331,7 +331,12 @@ namespace TeldeZa
         /// When this value is selected, print only the rectangle given by Set_PrintAreaRect. It is
         /// the last value, 1. Adding a value after it requires updating TSCHPrintAreaConsts.Last.
         /// </summary>
-        eSCHPrintArea_SpecificArea = 1
+        eSCHPrintArea_SpecificArea = 1,
+
+        // The names the schematic print preview (142) reads the areas under: the whole sheet, a
+        // custom rectangle.
+        ePrintArea_AllCurrentSheet = eSCHPrintArea_DesignExtent,
+        ePrintArea_Custom = eSCHPrintArea_SpecificArea
     }
 
     /// <summary>

@@ -326,5 +326,9 @@ namespace Rt_Schematic
         void LockViewUpdate();
 
         void UnLockViewUpdate();
+
+        /// <summary>The user picks a rectangle on the document's view, seeded with argRect; false when cancelled.</summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool ChooseRectangleInteractively(ref TCoordRect argRect, [In, MarshalAs(UnmanagedType.BStr)] string argPrompt1, [In, MarshalAs(UnmanagedType.BStr)] string argPrompt2);
     }
 }

@@ -495,6 +495,13 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         public void UnLockViewUpdate() => GetState_ViewNotifier().Notify_EndUpdate();
 
         /// <summary>
+        /// The host's interactive pick of two corners on the current view (the data model's helper);
+        /// false when cancelled or with no helper.
+        /// </summary>
+        public bool ChooseRectangleInteractively(ref TCoordRect argRect, string argPrompt1, string argPrompt2)
+            => SchDataModel.Instance.Helper?.Document_ChooseRectangleInteractively(ref argRect, argPrompt1, argPrompt2, false) ?? false;
+
+        /// <summary>
         /// The data model keeps the release vault by its GUID only, so there is no name to refresh.
         /// </summary>
         public void UpdateVaultNameFromGUID()
