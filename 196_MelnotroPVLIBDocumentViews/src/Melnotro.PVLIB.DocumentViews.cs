@@ -54,7 +54,7 @@ namespace Melnotro.PVLIB.DocumentViews
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-            ((ExternalForm) padViaLibraryNavigator)?.Dispose();
+            ((System.IDisposable) padViaLibraryNavigator)?.Dispose();
             // Clearing the field keeps a second Dispose call from reaching the disposed form.
             padViaLibraryNavigator = null;
 
