@@ -649,7 +649,7 @@ namespace Melnotro.WorkspaceManager.Differences
         public void GetDifferencesReport(RT_CommonInterfaces.IStrings argStrings)
         {
             argStrings.Add(FieldDefinitionString);
-            // Kinds run from zero up to eDifferenceKindCount - 1, so this relies on the enum
+            // Kinds run from zero up to the last kind, so this relies on the enum
             // values being contiguous and starting at zero.
             for (RT_Workspace.TDifferenceKind aDifferenceKind = 0; aDifferenceKind <= RT_Workspace.TDifferenceKindConsts.Last; aDifferenceKind++)
             {

@@ -3,7 +3,7 @@ namespace RT_Workspace;
 /// <summary>
 /// Difference kinds are stored and passed as integers, so existing numbers must never be renumbered
 /// or reused. Undefined is 0, so a zeroed value reads as Undefined. New kinds go after 94, with
-/// Last moved to the new member. Loops from First to Last cover all 95 values.
+/// Last moved to the new member. Loops from First to Last cover every value.
 /// </summary>
 public enum TDifferenceKind
 {
