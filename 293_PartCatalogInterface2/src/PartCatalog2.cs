@@ -17,14 +17,21 @@ using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
-using ComponentDynamicData = SCH.ComponentDynamicData;
-using PartParameter = SCH.PartParameter;
-using PartSourceData = SCH.PartSourceData;
-using PriceItem = SCH.PriceItem;
-using PriceItemList = SCH.PriceItemList;
-using StockItem = SCH.StockItem;
-using StockItemList = SCH.StockItemList;
-using SupplierComponent = SCH.SupplierComponent3;
+using ComponentDynamicData = PartCatalog.ComponentDynamicData;
+using PartParameter = PartCatalog.PartParameter;
+using PartSourceData = PartCatalog.PartSourceData;
+using PriceItem = PartCatalog.PriceItem;
+using PriceItemList = PartCatalog.PriceItemList;
+using StockItem = PartCatalog.StockItem;
+using StockItemList = PartCatalog.StockItemList;
+using SupplierComponent = PartCatalog.SupplierComponent3;
+using PartCatalog;
+using RT_Catalog2;
+using IPartCatalog2 = SCH.IPartCatalog2;
+using IStrings = RT_CommonInterfaces.IStrings;
+using TDynamicDataParameter = Melnotro.Dxp.Interging.Data.Base.TDynamicDataParameter;
+using Rt_EDMS;
+using PartIdentifier = Melnotro.Services.PartCatalog.Contracts.Dto.Common.PartIdentifier;
 
 namespace PartCatalogInterface2
 {
@@ -122,7 +129,7 @@ namespace PartCatalogInterface2
             if (partSourceList == null)
             {
                 partCatalogClient = CreatePartCatalogClient();
-                partSourceList = AsyncHelper.RunSync(() => partCatalogClient.PartSources.GetPartSourcesAsync(sessionId));
+                partSourceList = AsyncHelper.RunSync(() => partCatalogClient.GetPartSourcesAsync(sessionId));
             }
 
             return partSourceList;
@@ -149,9 +156,9 @@ namespace PartCatalogInterface2
                 }
 
                 //VS-1275: the server(2025.2x908) does not return part choice type always, so only if type is not defined check part source type
-                if (!Enum.IsDefined(typeof(TPartChoiceType), partChoiceExt.Type))
+                if (!Enum.IsDefined(typeof(TPartChoiceType), (int)partChoiceExt.Type))
                 {
-                    partChoiceExt.Type = (int)Utils.GetPartChoiceType(tempPartSourceType, partChoiceExt.PartId);
+                    partChoiceExt.Type = (PartChoiceType)Utils.GetPartChoiceType(tempPartSourceType, partChoiceExt.PartId);
                 }
 
                 PartChoice5 partChoice = new PartChoice5(
@@ -168,7 +175,7 @@ namespace PartCatalogInterface2
                 (int)partChoiceExt.Type,
                 argActionPartChoice);
 
-                ((IInterfaceList)argDestination).Add(partChoice);
+                Basic.DotNetHelpers.Factory.CreateInterfaceListAdapter(argDestination).Add(partChoice);
             }
         }
 
@@ -201,7 +208,7 @@ namespace PartCatalogInterface2
 
                 foreach (string itemGuid in argItemGUIDs)
                 {
-                    List<PartChoice> partChoices = AsyncHelper.RunSync(() => partCatalogClient.PartChoices.GetPartChoicesByComponentAsync(sessionId, itemGuid));
+                    List<PartChoice> partChoices = AsyncHelper.RunSync(() => partCatalogClient.GetPartChoicesByComponentAsync(sessionId, itemGuid));
                     ConvertPartChoices(partChoices, result.GetPartChoiceList(), TActionPartChoice.acUpdate);
                 }
 
@@ -243,7 +250,7 @@ namespace PartCatalogInterface2
                         break;
                     }
 
-                    List<PartChoice> partChoices = AsyncHelper.RunSync(() => partCatalogClient.PartChoices.GetPartChoicesByMultipleComponentsAsync(sessionId, tempGUIDs));
+                    List<PartChoice> partChoices = AsyncHelper.RunSync(() => partCatalogClient.GetPartChoicesByMultipleComponentsAsync(sessionId, tempGUIDs));
                     ConvertPartChoices(partChoices, result.GetPartChoiceList(), TActionPartChoice.acUpdate);
                 }
 
@@ -269,7 +276,7 @@ namespace PartCatalogInterface2
 
                 foreach (PartIdentifier partIdentifier in argPartIdentifierList)
                 {
-                    List<PartChoice> partChoices = AsyncHelper.RunSync(() => partCatalogClient.PartChoices.GetPartChoicesByPartIdentifierAsync(sessionId, partIdentifier));
+                    List<PartChoice> partChoices = AsyncHelper.RunSync(() => partCatalogClient.GetPartChoicesByPartIdentifierAsync(sessionId, partIdentifier));
                     ConvertPartChoices(partChoices, result.GetPartChoiceList(), TActionPartChoice.acCreate);
                 }
 
@@ -358,7 +365,7 @@ namespace PartCatalogInterface2
                         break;
                     }
 
-                    List<PartChoice> tempPartChoices = AsyncHelper.RunSync(() => partCatalogClient.PartChoices.GetPartChoicesByPartIdentifiersAsync(sessionId, tempPartIdentifiers));
+                    List<PartChoice> tempPartChoices = AsyncHelper.RunSync(() => partCatalogClient.GetPartChoicesByPartIdentifiersAsync(sessionId, tempPartIdentifiers));
                     ConvertPartChoices(tempPartChoices.ToList(), result.GetPartChoiceList(), TActionPartChoice.acCreate);
                 }
 
@@ -367,7 +374,7 @@ namespace PartCatalogInterface2
                 {
                     {
                         List<PartIdentifier> partIdentifiers = pi.Where(pi => keyPartChoice.Equals(GetKeyPartChoice(pi.ManufacturerName, pi.Mpn))).ToList();
-                        List<PartChoice> tempPartChoices = AsyncHelper.RunSync(() => partCatalogClient.PartChoices.GetPartChoicesByPartIdentifiersAsync(sessionId, partIdentifiers));
+                        List<PartChoice> tempPartChoices = AsyncHelper.RunSync(() => partCatalogClient.GetPartChoicesByPartIdentifiersAsync(sessionId, partIdentifiers));
                         ConvertPartChoices(tempPartChoices.ToList(), result.GetPartChoiceList(), TActionPartChoice.acCreate);
                     }
                 }
@@ -405,7 +412,7 @@ namespace PartCatalogInterface2
 
             for (int i = 0; i < argDestination.GetPartChoiceList().GetCount(); i++)
             {
-                IPartChoice2 pc = argDestination.GetPartChoiceList().Get(i);
+                IPartChoice2 pc = argDestination.GetPartChoiceList().GetPartChoice(i);
                 string tMpn = pc.GetMPN();
                 string keyPartChoice = GetKeyPartChoice(pc.GetManufacturerName(), tMpn);
                 string keyPartChoicePartSource = GetKeyPartChoice(pc.GetPartSourceGUID(), pc.GetPartID());
@@ -471,7 +478,7 @@ namespace PartCatalogInterface2
             HashSet<string> mpnFoundSet = new HashSet<string>();
             for (int i = 0; i < result.GetPartChoiceList().GetCount(); i++)
             {
-                IPartChoice2 pc = result.GetPartChoiceList().Get(i);
+                IPartChoice2 pc = result.GetPartChoiceList().GetPartChoice(i);
                 string keyPartChoice = GetKeyPartChoice(pc.GetManufacturerName(), pc.GetMPN());
 
                 if (!mpnFoundSet.Contains(keyPartChoice))
@@ -562,7 +569,7 @@ namespace PartCatalogInterface2
             {
                 IPartCatalogClient partCatalogClient = CreatePartCatalogClient();
 
-                List<PartSource> partSources = AsyncHelper.RunSync(() => partCatalogClient.PartSources.GetActiveSuppliersAsync(sessionId));
+                List<PartSource> partSources = AsyncHelper.RunSync(() => partCatalogClient.GetActiveSuppliersAsync(sessionId));
 
                 bool containActive3TBuild = false;
                 List<PartSource> lPartSourceList = GetPartSourceList();
@@ -632,7 +639,7 @@ namespace PartCatalogInterface2
             try
             {
                 IPartCatalogClient partCatalogClient = CreatePartCatalogClient();
-                List<PartSourceOptions> tempOptions = AsyncHelper.RunSync(() => partCatalogClient.PartSources.GetPartSourcesOptionsAsync(sessionId));
+                List<PartSourceOptions> tempOptions = AsyncHelper.RunSync(() => partCatalogClient.GetPartSourcesOptionsAsync(sessionId));
 
                 List<PartSource> lPartSourceList = GetPartSourceList();
                 if (lPartSourceList == null)
@@ -724,7 +731,7 @@ namespace PartCatalogInterface2
             {
                 IPartCatalogClient partCatalogClient = CreatePartCatalogClient();
                 return new CanChangePartChoicesResult(
-                    AsyncHelper.RunSync(() => partCatalogClient.Permissions.HasOperationPartChoiceManagementAsync(sessionId)));
+                    AsyncHelper.RunSync(() => partCatalogClient.HasOperationPartChoiceManagementAsync(sessionId)));
             }
             catch (Exception ex)
             {
@@ -742,7 +749,7 @@ namespace PartCatalogInterface2
         {
             if (capabilities == null)
             {
-                List<string> result = await client.Capabilities.GetCapabilitiesAsync(sessionId).ConfigureAwait(false);
+                List<string> result = await client.GetCapabilitiesAsync(sessionId).ConfigureAwait(false);
                 capabilities = result;
             }
 
@@ -801,12 +808,12 @@ namespace PartCatalogInterface2
             {
                 // The POST variant always uses pages of 50. The other variant's page size depends
                 // on the client generation.
-                return new CanChangePartChoicesMethodInfo() { Method = client.Permissions.CanChangePartChoicesPostAsync, PageSize = 50 };
+                return new CanChangePartChoicesMethodInfo() { Method = client.CanChangePartChoicesAsync, PageSize = 50 };
             }
             else
             {
                 int pageSize = IsWcfClientGeneration() ? 50 : 500; // WCF generation has request url #100 character limit
-                return new CanChangePartChoicesMethodInfo() { Method = client.Permissions.CanChangePartChoicesAsync, PageSize = pageSize };
+                return new CanChangePartChoicesMethodInfo() { Method = client.GetCanChangePartChoicesAsync, PageSize = pageSize };
             }
         }
 
@@ -864,7 +871,7 @@ namespace PartCatalogInterface2
             try
             {
                 IPartCatalogClient partCatalogClient = CreatePartCatalogClient();
-                List<PartSource> lPartSourceList = AsyncHelper.RunSync(() => partCatalogClient.PartSources.GetActiveSuppliersAsync(sessionId));
+                List<PartSource> lPartSourceList = AsyncHelper.RunSync(() => partCatalogClient.GetActiveSuppliersAsync(sessionId));
                 foreach (PartSource partSource in lPartSourceList)
                 {
                     AggregatorSupplier aS = new AggregatorSupplier(
@@ -896,7 +903,7 @@ namespace PartCatalogInterface2
             try
             {
                 IPartCatalogClient partCatalogClient = CreatePartCatalogClient();
-                List<PartSourceOptions> lPartSourceOptionsList = AsyncHelper.RunSync(() => partCatalogClient.PartSources.GetPartSourcesOptionsAsync(sessionId));
+                List<PartSourceOptions> lPartSourceOptionsList = AsyncHelper.RunSync(() => partCatalogClient.GetPartSourcesOptionsAsync(sessionId));
                 foreach (PartSourceOptions partSourceOptions in lPartSourceOptionsList)
                 {
                     ProviderSupplierOptions pSO = new ProviderSupplierOptions(partSourceOptions.Guid,
@@ -950,7 +957,7 @@ namespace PartCatalogInterface2
                 partIdentifierExt.ManufacturerName = partIdentifier.GetManufacturerName();
 
                 partCatalogClient = CreatePartCatalogClient();
-                List<PartChoice> lPartChoiceList = AsyncHelper.RunSync(() => partCatalogClient.PartChoices.GetPartChoicesByPartIdentifierAsync(sessionId, partIdentifierExt));
+                List<PartChoice> lPartChoiceList = AsyncHelper.RunSync(() => partCatalogClient.GetPartChoicesByPartIdentifierAsync(sessionId, partIdentifierExt));
                 foreach (PartChoice partChoiceExt in lPartChoiceList)
                 {
 
@@ -988,7 +995,7 @@ namespace PartCatalogInterface2
             try
             {
                 partCatalogClient = CreatePartCatalogClient();
-                AsyncHelper.RunSync(() => partCatalogClient.PartChoices.RemovePartChoicesByComponentAsync(sessionId, argItemGuid));
+                AsyncHelper.RunSync(() => partCatalogClient.RemovePartChoicesByComponentAsync(sessionId, argItemGuid));
 
             }
             catch (Exception ex)
@@ -1015,7 +1022,7 @@ namespace PartCatalogInterface2
                 }
                 partCatalogClient = CreatePartCatalogClient();
 
-                List<PartChoice> lPartChoiceList = AsyncHelper.RunSync(() => partCatalogClient.PartChoices.GetPartChoicesByComponentAsync(sessionId, argItemGuid));
+                List<PartChoice> lPartChoiceList = AsyncHelper.RunSync(() => partCatalogClient.GetPartChoicesByComponentAsync(sessionId, argItemGuid));
                 foreach (PartChoice partChoiceExt in lPartChoiceList)
                 {
                     PartChoice4 partChoice = new PartChoice4(
@@ -1300,7 +1307,7 @@ namespace PartCatalogInterface2
         {
             var partCatalogClient = CreatePartCatalogClient();
 
-            var response = AsyncHelper.RunSync(() => partCatalogClient.PartChoices.GetComponentDynamicDataAsync(sessionId, itemGuidList, options));
+            var response = AsyncHelper.RunSync(() => partCatalogClient.GetComponentDynamicDataAsync(sessionId, itemGuidList, options));
 
             var results = response?.Results;
             if (results != null)
@@ -1343,7 +1350,7 @@ namespace PartCatalogInterface2
         /// Builds the client-side manufacturer record with rank 0 and the update action. Parameters
         /// are copied in the server's order when present.
         /// </summary>
-        private SCH.IComponentDynamicData GetManufacturerComponent(string itemGuid, ManufacturerPart manufacturerPart)
+        private RT_Catalog2.IComponentDynamicData GetManufacturerComponent(string itemGuid, ManufacturerPart manufacturerPart)
         {
             // part choice data
             PartChoice3 partChoice = new PartChoice3(
@@ -1365,14 +1372,14 @@ namespace PartCatalogInterface2
                 foreach (var parameter in manufacturerPart.Parameters)
                 {
                     PartParameter parameterInfo = new PartParameter(parameter.Name, parameter.Value, parameter.ParamUnit);
-                    parameters.Add(parameterInfo);
+                    Basic.DotNetHelpers.Factory.CreateInterfaceListAdapter(parameters).Add(parameterInfo);
                 }
             }
 
             return new ComponentDynamicData(partChoice);
         }
 
-        private SCH.ISupplierComponent GetSupplierComponent(SupplierPart supplierPart)
+        private RT_Catalog2.ISupplierComponent GetSupplierComponent(SupplierPart supplierPart)
         {
             var supplierComponent = new SupplierComponent(
                 supplierPart.SupplierName,

@@ -16,19 +16,19 @@ namespace PartCatalogInterface2
 {
     public interface IPartCatalog2Entry
     {
-        object CreatePartCatalog2(DXP.IClient client);
-        object CreatePartChoicesClient(DXP.IClient client);
+        object CreatePartCatalog2(RT_ClientServerInterface.IClient client);
+        object CreatePartChoicesClient(RT_ClientServerInterface.IClient client);
     }
 
     [ClassInterface(ClassInterfaceType.None)]
     public class PartCatalog2Entry : IPartCatalog2Entry
     {
-        public object CreatePartCatalog2(DXP.IClient client)
+        public object CreatePartCatalog2(RT_ClientServerInterface.IClient client)
         {
             return new PartCatalog2();
         }
 
-        public object CreatePartChoicesClient(DXP.IClient client)
+        public object CreatePartChoicesClient(RT_ClientServerInterface.IClient client)
         {
             return new PartChoicesClient();
         }
@@ -126,12 +126,12 @@ namespace PartCatalogInterface2
             // message instead of being thrown across the automation boundary.
             try
             {
-                AsyncHelper.RunSync(() => PartChoiceUpserter.UpsertAsync((SCH.IPartChoice2List)argPartChoiceList, CreatePartCatalogClient, sessionId));
-                return new SCH.PartChoicesClientResult(true, "");
+                AsyncHelper.RunSync(() => PartChoiceUpserter.UpsertAsync((RT_Catalog2.IPartChoice2List)argPartChoiceList, CreatePartCatalogClient, sessionId));
+                return new PartCatalog.PartChoicesClientResult(true, "");
             }
             catch (Exception e)
             {
-                return new SCH.PartChoicesClientResult(false, e.Message);
+                return new PartCatalog.PartChoicesClientResult(false, e.Message);
             }
         }
 
@@ -146,7 +146,7 @@ namespace PartCatalogInterface2
             return vault.IsFeatureSupported("MergeCustomOffersSupport");
         }
 
-        private void FillPartChoiceList(IEnumerable<ComponentDynamicData> source, SCH.IPartChoice2List destination, SCH.IPartSourceList partSourceList)
+        private void FillPartChoiceList(IEnumerable<ComponentDynamicData> source, RT_Catalog2.IPartChoice2List destination, RT_Catalog2.IPartSourceList partSourceList)
         {
             if (source == null)
                 return;
@@ -161,7 +161,7 @@ namespace PartCatalogInterface2
                         // replaced by one derived from the part source type and part id.
                         if (!Enum.IsDefined(typeof(TPartChoiceType), type))
                             type = (int)Utils.GetPartChoiceType(partSourceType, manufacturerPartData.PartId);
-                        var destPartChoice = new SCH.PartChoice6(
+                        var destPartChoice = new PartCatalog.PartChoice6(
                             manufacturerPartData.PartChoiceGuid,
                             sourceData.ComponentGuid,
                             sourceData.ComponentRevisionGuid,
@@ -189,18 +189,18 @@ namespace PartCatalogInterface2
                                     continue;
                                 // Sub choices carry only their GUID and component GUID; every
                                 // other field is left empty and rank and type are zero.
-                                var subPartChoice = new SCH.PartChoice2(customSupplierPart.PartChoiceGuid, sourceData.ComponentGuid, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, 0, 0);
+                                var subPartChoice = new PartCatalog.PartChoice2(customSupplierPart.PartChoiceGuid, sourceData.ComponentGuid, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, 0, 0);
                                 destPartChoice.GetSubPartChoiceList().Add(subPartChoice);
                             }
                         }
-                        destination.Add(destPartChoice);
+                        Basic.DotNetHelpers.Factory.CreateInterfaceListAdapter(destination).Add(destPartChoice);
                     }
             }
         }
 
-        private SCH.PartChoice2ExtListResult GetPartChoicesByMultipleComponents(SCH.IPartChoiceComponentIDList componentIdList, SCH.IPartSourceList partSourceList)
+        private PartCatalog.PartChoice2ExtListResult GetPartChoicesByMultipleComponents(RT_Catalog2.IPartChoiceComponentIDList componentIdList, RT_Catalog2.IPartSourceList partSourceList)
         {
-            var result = new SCH.PartChoice2ExtListResult();
+            var result = new PartCatalog.PartChoice2ExtListResult();
             try
             {
                 // An empty id list returns the default result without contacting the service.
@@ -238,7 +238,7 @@ namespace PartCatalogInterface2
         [EditorBrowsable(EditorBrowsableState.Never)]
         public object Internal_GetPartChoicesByMultipleComponents(object argComponentIDList, object argPartSourceList)
         {
-            return GetPartChoicesByMultipleComponents((SCH.IPartChoiceComponentIDList)argComponentIDList, (SCH.IPartSourceList)argPartSourceList);
+            return GetPartChoicesByMultipleComponents((RT_Catalog2.IPartChoiceComponentIDList)argComponentIDList, (RT_Catalog2.IPartSourceList)argPartSourceList);
         }
 
         protected override bool SupportsServiceImpl(string argServiceName)
@@ -246,15 +246,15 @@ namespace PartCatalogInterface2
             return base.SupportsServiceImpl(argServiceName) || argServiceName == "PartChoicesClient";
         }
 
-        private void ConvertPartChoices(List<Melnotro.Services.PartCatalog.Contracts.Dto.PartChoices.PartChoice> source, SCH.IPartChoice2List destination, SCH.IPartSourceList partSourceList)
+        private void ConvertPartChoices(List<Melnotro.Services.PartCatalog.Contracts.Dto.PartChoices.PartChoice> source, RT_Catalog2.IPartChoice2List destination, RT_Catalog2.IPartSourceList partSourceList)
         {
             foreach (var sourcePartChoice in source)
             {
                 FindPartSourceInfo(sourcePartChoice.PartSourceGuid, partSourceList, out var partSourceName, out var partSourceType);
-                var type = sourcePartChoice.Type;
+                var type = (int)sourcePartChoice.Type;
                 if (!Enum.IsDefined(typeof(TPartChoiceType), type))
                     type = (int)Utils.GetPartChoiceType(partSourceType, sourcePartChoice.PartId);
-                var destPartChoice = new SCH.PartChoice5(
+                var destPartChoice = new PartCatalog.PartChoice5(
                     sourcePartChoice.Guid,
                     sourcePartChoice.ComponentGuid,
                     sourcePartChoice.ComponentRevisionGuid,
@@ -267,11 +267,11 @@ namespace PartCatalogInterface2
                     sourcePartChoice.Rank ?? 0,
                     type,
                     0);
-                destination.Add(destPartChoice);
+                Basic.DotNetHelpers.Factory.CreateInterfaceListAdapter(destination).Add(destPartChoice);
             }
         }
 
-        private void FindPartSourceInfo(string partSourceGuid, SCH.IPartSourceList partSourceList, out string partSourceName, out Melnotro.Services.PartCatalog.Contracts.Dto.PartSources.PartSourceType partSourceType)
+        private void FindPartSourceInfo(string partSourceGuid, RT_Catalog2.IPartSourceList partSourceList, out string partSourceName, out Melnotro.Services.PartCatalog.Contracts.Dto.PartSources.PartSourceType partSourceType)
         {
             // Defaults used when no active part source matches the GUID or the list is null: the
             // provider name and the default part source type.
@@ -299,7 +299,7 @@ namespace PartCatalogInterface2
             }
         }
 
-        private List<ComponentGetDetails> ConvertComponentIdList(SCH.IPartChoiceComponentIDList componentIdList)
+        private List<ComponentGetDetails> ConvertComponentIdList(RT_Catalog2.IPartChoiceComponentIDList componentIdList)
         {
             var result = new List<ComponentGetDetails>();
             var count = componentIdList.GetCount();
@@ -316,9 +316,9 @@ namespace PartCatalogInterface2
             return result;
         }
 
-        private bool IsPartChoiceExists(string partChoiceGuid, SCH.IPartChoice2List partChoiceList)
+        private bool IsPartChoiceExists(string partChoiceGuid, RT_Catalog2.IPartChoice2List partChoiceList)
         {
-            for (var i = 0; i < partChoiceList.GetCount(); i++)
+            for (var i = 0; i < Basic.DotNetHelpers.Factory.CreateInterfaceListAdapter(partChoiceList).GetCount(); i++)
             {
                 if (string.Equals(partChoiceList.GetPartChoice(i).GetGUID(), partChoiceGuid, StringComparison.OrdinalIgnoreCase))
                     return true;
@@ -329,7 +329,7 @@ namespace PartCatalogInterface2
 
     static class PartChoiceUpserter
     {
-        public static async System.Threading.Tasks.Task UpsertAsync(SCH.IPartChoice2List partChoices, Func<IPartCatalogClient> getClient, string sessionId)
+        public static async System.Threading.Tasks.Task UpsertAsync(RT_Catalog2.IPartChoice2List partChoices, Func<IPartCatalogClient> getClient, string sessionId)
         {
             // The changes list is materialized so its count can be checked and grouping does not
             // re-read the editor list.
@@ -390,38 +390,38 @@ namespace PartCatalogInterface2
                 yield return Get();
         }
 
-        public static IEnumerable<SCH.IPartChoice2> GetItems(this SCH.IPartChoice2List list)
+        public static IEnumerable<RT_Catalog2.IPartChoice2> GetItems(this RT_Catalog2.IPartChoice2List list)
         {
-            var count = list.GetCount();
+            var count = Basic.DotNetHelpers.Factory.CreateInterfaceListAdapter(list).GetCount();
             for (var i = 0; i < count; i++)
             {
                 yield return list.GetPartChoice(i);
             }
         }
 
-        public static Melnotro.Services.PartCatalog.Contracts.Dto.PartChoices.PartChoice ToDto(this SCH.IPartChoice2 partChoice)
+        public static Melnotro.Services.PartCatalog.Contracts.Dto.PartChoices.PartChoice ToDto(this RT_Catalog2.IPartChoice2 partChoice)
         {
             return new Melnotro.Services.PartCatalog.Contracts.Dto.PartChoices.PartChoice
             {
                 Guid = partChoice.GetGUID(),
                 ComponentGuid = partChoice.GetItemGUID(),
-                ComponentRevisionGuid = (partChoice as SCH.IPartChoice5)?.GetItemRevisionGUID(),
+                ComponentRevisionGuid = (partChoice as RT_Catalog2.IPartChoice5)?.GetItemRevisionGUID(),
                 PartSourceGuid = partChoice.GetPartSourceGUID(),
                 PartId = partChoice.GetPartID(),
                 Mpn = partChoice.GetMPN(),
                 ManufacturerName = partChoice.GetManufacturerName(),
                 Description = partChoice.GetDescription(),
-                Type = partChoice.GetPartChoiceType(),
-                Rank = (partChoice as SCH.IPartChoice4)?.GetRank() ?? 0
+                Type = (Melnotro.Services.PartCatalog.Contracts.Dto.PartChoices.PartChoiceType)partChoice.GetPartChoiceType(),
+                Rank = (partChoice as RT_Catalog2.IPartChoice4)?.GetRank() ?? 0
             };
         }
 
-        public static PartChoiceChange ToChange(this SCH.IPartChoice2 partChoice)
+        public static PartChoiceChange ToChange(this RT_Catalog2.IPartChoice2 partChoice)
         {
             return new PartChoiceChange
             {
                 PartChoice = partChoice.ToDto(),
-                Action = partChoice.GetAction()
+                Action = partChoice.GetAction() == RT_Catalog2.TActionPartChoice.acCreate ? ActionPartChoice.Added : ActionPartChoice.Updated
             };
         }
     }

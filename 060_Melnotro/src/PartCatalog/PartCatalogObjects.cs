@@ -224,6 +224,7 @@ namespace PartCatalog
         private IStrings supportingDocuments = new DXP.ADStrings();
         private IStrings manufacturerAliases = new DXP.ADStrings();
         private string productPhotoURL;
+        private PartParameterList parameters;
         public PartChoice3(
             string argGuid,
             string argItemGuid,
@@ -308,12 +309,9 @@ namespace PartCatalog
             return manufacturerAliases;
         }
 
-        /// <summary>
-        /// Calling this always throws.
-        /// </summary>
         public IPartParameterList GetParameters()
         {
-            throw new NotImplementedException();
+            return parameters ?? (parameters = new PartParameterList());
         }
 
         void SetSupportingDocuments(IEnumerable<string> argSupportingDocuments)

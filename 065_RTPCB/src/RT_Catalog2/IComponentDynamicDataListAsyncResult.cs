@@ -10,5 +10,7 @@ namespace RT_Catalog2
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IComponentDynamicDataListAsyncResult : IPartCatalog2AsyncResult
     {
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IComponentDynamicDataList GetComponentDynamicDataList();
     }
 }

@@ -9,6 +9,8 @@ namespace Melnotro.Services.PartCatalog.Contracts.Dto.DynamicData
     {
         public string ComponentGuid { get; set; }
 
+        public string ComponentRevisionGuid { get; set; }
+
         public List<ManufacturerPartWithPartChoiceInfo> ManufacturerParts { get; set; }
     }
 }

@@ -9,6 +9,8 @@ namespace Melnotro.Services.PartCatalog.Contracts.Dto.PartSources
 		Unknown=0,
 		Alnevio=1,
 		Odbc=2,
-		Internal=3
+		Internal=3,
+		RsDirect=4,
+		DKI=5
 	}
 }
