@@ -54,6 +54,7 @@ namespace Host
             // The host exports its client to every assembly of the process (ClientAPI_GetClientInterface);
             // in this process the plug-ins read it from GlobalVars.
             DXP.GlobalVars.Client = client;
+            DXP.Edms.DxpServerManager = HostDxpServerManager.Create(output);
 
             if (DotNetToolsConstructor.CreateDotNetTools(out var toolsObject) != 0)
             {
