@@ -7,12 +7,32 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
+using Melnotro.ActiveBOM.Contracts;
 using Melnotro.ActiveBOM.Proxy;
 using Melnotro.ActiveBOM.Server.Notifications;
 using Melnotro.ActiveBOM.Server.ViewModels;
+using Melnotro.Assembler.Server;
 using Melnotro.BOM;
 using Melnotro.BOM.Catalog;
+using Melnotro.BOM.Common.UI.Controls.PartSearch.Parameters;
+using Melnotro.BOM.Common.UI.Proxy.PartSearch;
+using Melnotro.BOM.Common.UI.Views.Services;
 using Melnotro.BOM.Proxy;
+using Melnotro.BOM.Service;
+using Melnotro.BOM.Service.ChangeTracking;
+using Melnotro.BOM.Service.ChangeTracking.Events;
+using Melnotro.BOM.Service.References;
+using Melnotro.BOM.Service.Services;
+using Melnotro.BOM.Service.Utils;
+using Melnotro.BOM.Store;
+using Melnotro.BOM.Workflow.Services;
+using Melnotro.Common.Host;
+using Melnotro.Documentation.Manufacturing.Export.Contracts;
+using Melnotro.Documentation.Server;
+using Melnotro.DomainModel.VaultServices;
+using Melnotro.Edp.Classes.Enums;
+using Melnotro.Edp.Extensions;
+using Melnotro.Edp.PartSearch.Interfaces;
 using Melnotro.BOM.Common.UI.Utils;
 
 
@@ -30,11 +50,15 @@ using Melnotro.BOM.Common.UI.Utils;
 
 
 using Melnotro.Edp.SupplyChain.Contracts;
+using Melnotro.Edp.Classes.Interfaces;
+using Melnotro.PcbPrinting.Extensions;
 using Melnotro.SupplyChain.Views;
 using DXP;
+using InteractiveProperties.Contracts;
 using Rt_Comments.Interfaces;
 using RT_ClientServerInterface;
 using RT_Workspace;
+using TaskDialog;
 using IProject = RT_Workspace.IProject;
 
 namespace Melnotro.ActiveBOM.Server

@@ -1,8 +1,13 @@
+using Melnotro.BOM.DataStorage;
 using Melnotro.ActiveBOM;
 using Melnotro.BOM.Export.Contracts;
 using Melnotro.BOM.Options;
 using Melnotro.BOM.Output.Config;
 using Melnotro.BOM.Output.OutputJob;
+using Melnotro.BOM.Report.OutputConfiguration;
+using Melnotro.BOM.Report.Reporting;
+using Melnotro.Dxp.Service.Contracts.Generics;
+using Melnotro.Dxp.System.ThirdParty;
 using RT_Workspace;
 using System;
 using System.Collections.Generic;

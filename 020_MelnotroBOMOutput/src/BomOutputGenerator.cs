@@ -4,8 +4,10 @@ using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
 using Melnotro.ActiveBOM;
+using Melnotro.ActiveBOM.Contracts;
 using Melnotro.ActiveBOM.Options;
 using Melnotro.BOM;
+using Melnotro.BOM.Common.XTraceLogging;
 using Melnotro.BOM.Contracts;
 using Melnotro.BOM.Export;
 using Melnotro.BOM.Export.Contracts;
@@ -17,10 +19,13 @@ using Melnotro.BOM.Repository;
 using Melnotro.BOM.Schema;
 using Melnotro.BOM.Validation;
 using Melnotro.Controls.Wpf.Dialogs;
+using Melnotro.Dxp.Contracts;
+using Melnotro.Dxp.Interfaces.Common;
 using Melnotro.Edp.Classes;
 using Melnotro.Edp.Interfaces;
 using RT_ClientServerInterface;
 using RT_Workspace;
+using RT_TypedValue;
 using Rt_EDMS;
 
 namespace Melnotro.BOM.Output

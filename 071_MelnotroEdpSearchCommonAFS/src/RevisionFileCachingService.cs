@@ -1,5 +1,6 @@
 using Melnotro.Edp.Search.Common.Interfaces.Tasks;
 using Melnotro.Sdk.DxpAppServer;
+using Melnotro.Sdk.DxpAppServer.Cryptography;
 using Melnotro.Infrastructure.Cryptography;
 using Ionic.Zip;
 using System;

@@ -22,3 +22,5 @@ namespace Melnotro.LayerStackManager.Module.Services { }
 namespace Melnotro.LayerStackManager.Force { }
 namespace Melnotro.LayerStackManager.Module.Services.Impedance { }
 namespace Melnotro.LayerStackManager.UI.ViewModels.Commands { }
+namespace Melnotro.LayerStackManager.Module.PcbIntegration.Utils { }
+namespace RT_PCB.PrimComponents { }

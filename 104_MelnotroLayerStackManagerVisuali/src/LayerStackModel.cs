@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Media.Media3D;
+using Melnotro.LayerStackManager.Abstractions.Objects;
 using HelixToolkit.Wpf;
 
 namespace Melnotro.LayerStackManager.Visualization;

@@ -11,6 +11,7 @@ using Melnotro.Infrastructure.Settings;
 using Melnotro.Infrastructure.Components;
 using Melnotro.LayerStackManager.Component;
 using Melnotro.Infrastructure.Composition;
+using Melnotro.ExtensibleLibraries.Domain;
 
 using HelixToolkit.Wpf;
 

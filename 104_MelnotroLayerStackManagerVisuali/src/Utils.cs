@@ -11,6 +11,7 @@ using Melnotro.Data.Dimensional;
 using Melnotro.ExtensibleLibraries;
 using Melnotro.Infrastructure.Extensions;
 using Melnotro.LayerStackManager.Abstractions;
+using Melnotro.LayerStackManager.Contracts.IdTypes;
 using HelixToolkit.Wpf;
 using ClipperLib;
 using Point = System.Windows.Point;

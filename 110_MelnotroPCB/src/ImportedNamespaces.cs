@@ -22,3 +22,12 @@ namespace RT_Shape_factory { }
 namespace RT_UndoRedo { }
 namespace xPCBTypes_v2 { }
 namespace ParameterList_intf { }
+namespace Melnotro.Pcb.DataModel.Common.DataLib0_ParamLib { }
+namespace Melnotro.Pcb.DataModel.Common.DataLib0_Tools { }
+namespace Melnotro.Pcb.DataModel.Editor { }
+namespace Melnotro.Pcb.DataModel.Interop { }
+namespace Melnotro.Pcb.DataModel.Wrappers.Abstract { }
+namespace Melnotro.Pcb.DataModel.Wrappers.DataModelAdapters { }
+namespace Melnotro.Pcb.PCBDMSupport { }
+namespace Melnotro.Pcb.RT_Types { }
+namespace Melnotro.Pcb.RT_Types.Types.Zone.Polygon { }

@@ -7,6 +7,7 @@ using Melnotro.Pcb.DataModel.Common;
 using Melnotro.Pcb.DataModel.Iterators;
 using Melnotro.Pcb.DataModel.Primitives;
 using Melnotro.Pcb.DataModel.Wrappers;
+using Melnotro.Pcb.PCBDMSupport;
 using Wrappers = Melnotro.Pcb.DataModel.Wrappers;
 
 namespace Melnotro.Pcb

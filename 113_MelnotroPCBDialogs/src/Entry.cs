@@ -13,6 +13,7 @@ using Melnotro.PCB.Dialogs.PrintPreviewDialog.Repositories;
 using Melnotro.Common.Dialogs.FabricationDialog.Repositories;
 using Melnotro.Common.Dialogs.FabricationDialog.Factories;
 using Melnotro.Controls.Wpf.Dialogs;
+using Melnotro.PCB.Dialogs.FabricationDialog.Factories;
 using Melnotro.PCB.Dialogs.FabricationDialog.ViewModels;
 using Melnotro.PCB.Dialogs.FabricationDialog.Views;
 using Melnotro.PCB.Dialogs.BoardStackReportPropertiesDialog.Repositories;
@@ -29,6 +30,7 @@ using Melnotro.PCB.Dialogs.SilkScreenDialogs.ViewModels;
 using Melnotro.PCB.Dialogs.SilkscreenDialogs.Views;
 using Melnotro.PCB.Dialogs.ReuseTopologyDialog.ViewModels;
 using Melnotro.PCB.Dialogs.FontsSubstitutionDialog.Views;
+using Melnotro.PCB.Dialogs.CommonInterfaces;
 using DXP;
 using MessageBox = Melnotro.Controls.Wpf.MessageBox;
 

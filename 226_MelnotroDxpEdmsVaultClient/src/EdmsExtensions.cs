@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using Melnotro.Dxp.Edms.VaultClient.ClassicClientSyncContext;
+using Melnotro.Dxp.Edms.VaultClient.ULB;
 using Melnotro.Sdk.DxpAppServer;
 using Melnotro.Sdk.DxpAppServer.VaultServiceProxy;
 

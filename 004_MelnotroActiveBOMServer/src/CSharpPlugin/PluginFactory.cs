@@ -3,9 +3,13 @@ using System.Runtime.InteropServices;
 using Melnotro.ActiveBOM.Server;
 using Melnotro.Controls.Wpf.Themes;
 using System.Windows;
+using Melnotro.BOM.Common.UI.ViewModel.Localization;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Grid;
+using Melnotro.BOM.Service;
+using Melnotro.BOM.Common.UI.ViewModel.Services;
 using Melnotro.BOM.Common.UI.Properties;
+using Melnotro.BOM.Common.UI.Views.Services;
 
 namespace CSharpPlugin
 {

@@ -1,6 +1,7 @@
 using System;
 using Melnotro.ActiveBOM.Server.ViewModels;
 using Melnotro.BOM.Schema;
+using Melnotro.Edp.Interfaces.Converters;
 using System.Windows.Data;
 
 namespace Melnotro.ActiveBOM.Server.Columns;

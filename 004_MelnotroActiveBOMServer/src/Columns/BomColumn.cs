@@ -5,6 +5,7 @@ using Melnotro.BOM;
 using Melnotro.BOM.Options;
 using Melnotro.BOM.Schema;
 using Melnotro.Controls.Wpf;
+using Melnotro.Edp.Interfaces.Converters;
 using Melnotro.SupplyChain.Views;
 
 namespace Melnotro.ActiveBOM.Server.Columns;

@@ -1,4 +1,5 @@
 using Melnotro.BOM.Export.Contracts.JsonCompare;
+using Melnotro.Dxp.Client;
 using RT_Workspace;
 using System;
 using System.Collections.Generic;

@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Melnotro.ActiveBOM.Catalog;
+using Melnotro.ActiveBOM.Server.Comparison;
 using Melnotro.ActiveBOM.Server.Properties;
+using Melnotro.BOM.Export.Contracts.Enums;
 using Melnotro.BOM.Export.Contracts.JsonCompare;
 using Melnotro.Edp.SupplyChain.Contracts.Dto.ExtraData;
 

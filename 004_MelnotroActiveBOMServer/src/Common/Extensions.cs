@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using Melnotro.ActiveBOM.Contracts;
 
 using Melnotro.ActiveBOM.Server.ViewModels;
 using Melnotro.BOM;

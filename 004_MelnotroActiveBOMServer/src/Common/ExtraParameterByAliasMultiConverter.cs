@@ -5,6 +5,7 @@ using System.Globalization;
 using System.Windows.Data;
 
 using Melnotro.BOM;
+using Melnotro.ActiveBOM.Contracts;
 using Melnotro.ActiveBOM.Server.ViewModels;
 
 

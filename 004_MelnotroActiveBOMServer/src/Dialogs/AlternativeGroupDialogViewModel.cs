@@ -4,6 +4,7 @@ namespace Melnotro.ActiveBOM.Server.Dialogs
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Linq;
+using Melnotro.BOM.Common.UI.Converters;
     using Melnotro.BOM.Common.UI.Dialogs.Core;
     using Melnotro.BOM.Common.UI.Utils;
     using Melnotro.Controls.Wpf;

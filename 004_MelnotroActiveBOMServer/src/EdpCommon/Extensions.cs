@@ -1,10 +1,16 @@
 using System.Collections.Generic;
 using System;
 using Melnotro.BOM;
+using Melnotro.BOM.Helpers;
+using Melnotro.BOM.UI.AB;
+using ItemManager.Core.Collections;
 using Newtonsoft.Json.Linq;
 using Melnotro.Edp.Interfaces;
 using RT_ClientServerInterface;
+using RT_ComponentDetails;
 using RT_ComponentSearch;
+using RT_ComponentSearch.PartAllocations;
+using RT_CompositeDocument;
 using RT_Library;
 using RT_Workspace;
 

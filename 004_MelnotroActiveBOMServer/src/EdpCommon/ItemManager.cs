@@ -12,12 +12,15 @@ using Melnotro.BOM.Schema;
 using Melnotro.Edp.Classes;
 using Melnotro.Edp.Classes.DataHelpers;
 using Melnotro.Edp.SupplyChain.Contracts;
+using Melnotro.Edp.SupplyChain.Contracts.Interfaces;
+using Melnotro.Edp.SupplyChain.Contracts.Interfaces.FlowDefinition;
 using Melnotro.SupplyChain.Views;
 using DXP;
 using RT_ClientServerInterface;
 using RT_ComponentSearch;
 using RT_Workspace;
 using Rt_EDMS;
+using TaskDialog;
 using IParameterList = Melnotro.BOM.IParameterList;
 
 

@@ -1,6 +1,7 @@
 using Melnotro.ActiveBOM.Catalog;
 using Melnotro.ActiveBOM.Server.Common;
 using Melnotro.BOM.Catalog;
+using Melnotro.BOM.Catalog.Suppliers;
 using System;
 using System.Collections.Generic;
 using System.Linq;

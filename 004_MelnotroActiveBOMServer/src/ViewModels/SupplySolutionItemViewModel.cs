@@ -2,6 +2,7 @@ using System.Collections.ObjectModel;
 using System.Windows.Input;
 using DevExpress.Mvvm;
 using System.Collections.Generic;
+using Melnotro.BOM.SupplyChain.Contracts;
 
 using Melnotro.Controls.Wpf;
 using Melnotro.Dxp.Classes.Utils;

@@ -9,6 +9,7 @@ using Melnotro.Altimade.Contracts.Model;
 using Melnotro.Altimade.Contracts.Model.ProjectDesignData;
 using Melnotro.Altimade.Contracts.Model.Validations;
 using Melnotro.Altimade.Contracts.Repositories;
+using Melnotro.Altimade.Contracts.Constants;
 using Melnotro.Altimade.UI.Converters;
 using Melnotro.Altimade.UI.Infrastructure;
 using Melnotro.Altimade.UI.Infrastructure.Validation;

@@ -1,4 +1,5 @@
 using Melnotro.Altimade.Contracts.Services;
+using Melnotro.Altimade.Contracts.Services.Analytics;
 using Melnotro.Altimade.UI.Infrastructure.ViewModels;
 using Melnotro.Data.Dimensional;
 using Melnotro.Data.Dimensional.Collections;

@@ -1,9 +1,11 @@
 using System.Collections.Concurrent;
 using Melnotro.Common.Wpf;
 using Melnotro.Data.Dimensional;
+using Melnotro.Dxp.Edms.VaultCachingClient.AFS.Models;
 using Melnotro.Edp.ComponentSearch.Interfaces.Dto;
 using Melnotro.Edp.ComponentSearch.Interfaces.Generics;
 using Melnotro.Edp.ComponentSearch.Interfaces.SearchSources;
+using Melnotro.Edp.ComponentSearch.Interfaces.Utils;
 using Melnotro.Edp.Interfaces.Extenstions;
 using Melnotro.Edp.Search.Common.AFS;
 using Melnotro.Edp.Search.Common.AFS.ComponentTemplates;
@@ -13,6 +15,10 @@ using Melnotro.Edp.SupplyChain.Contracts.AfsInteraction.Dto;
 using Melnotro.GenericComponents.Contracts;
 using Melnotro.GenericComponents.Contracts.Filters;
 using Melnotro.Sdk.DxpAppServer;
+using DxpServerSDK;
+using DxpServerSDK.Edm.AFS;
+using DxpServerSDK.Edm.FCS;
+using DxpServerSDK.Extensions;
 using Utils = Melnotro.Edp.Search.Common.X2.Utils;
 
 namespace Melnotro.Edp.ComponentSearch.ServerWrapper.Generics;

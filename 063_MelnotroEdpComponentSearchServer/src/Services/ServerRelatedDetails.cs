@@ -2,6 +2,7 @@ using Melnotro.Edp.ComponentSearch.Interfaces.Generics;
 using Melnotro.Edp.ComponentSearch.ServerWrapper.Utils;
 using Melnotro.Edp.Search.Common.AFS;
 using Melnotro.Edp.Search.Common.Interfaces;
+using Melnotro.Edp.SupplyChain.Contracts.Parameters;
 
 namespace Melnotro.Edp.ComponentSearch.ServerWrapper.Services;
 

@@ -1,8 +1,10 @@
+using Melnotro.Common.Tasks;
 using Melnotro.Controls.Wpf;
 using Melnotro.Controls.Wpf.Dialogs;
 using Melnotro.Controls.Wpf.Resources;
 using Melnotro.Controls.Wpf.Settings;
 using Melnotro.Dxp.Classes;
+using Melnotro.Dxp.Classes.SystemServices;
 using Melnotro.Dxp.Classes.Utils;
 using Melnotro.Edp.ComponentSearch.ClientWrapper;
 using Melnotro.Edp.ComponentSearch.Interfaces;
@@ -27,6 +29,7 @@ using Melnotro.Edp.Search.Common.View.ViewModels;
 using Melnotro.Edp.Search.Common.View.ViewModels.Details;
 using Melnotro.Edp.Search.Common.View.Dialogs;
 using Melnotro.Edp.Search.Common.View.Services;
+using Melnotro.Infrastructure.Extensions;
 using Autofac;
 using DevExpress.Mvvm;
 using EDP;

@@ -7,6 +7,7 @@ using Melnotro.Controls.Wpf;
 using Melnotro.Dxp.Interfaces;
 using Melnotro.Edp.ComponentSearch.Interfaces;
 using Melnotro.Edp.UI.Utils;
+using Melnotro.Infrastructure.Extensions;
 using Melnotro.WhereUsed.Interfaces;
 
 namespace Melnotro.Edp.ComponentSearch.View.ViewModels

@@ -1,4 +1,5 @@
 using System;
+using Melnotro.Common.Extensions;
 using Melnotro.Data.Dimensional;
 using Melnotro.Edp.Search.Common.Interfaces.Dto.Filters;
 using Melnotro.Controls.Wpf;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Melnotro.Infrastructure.Dimensional;
 using Melnotro.Infrastructure.Extensions;
+using Melnotro.LayerStackManager.Module.PcbIntegration.Utils;
 
 namespace Melnotro.LayerStackManager.Module.PcbIntegration;
 

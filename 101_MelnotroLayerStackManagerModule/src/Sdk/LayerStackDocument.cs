@@ -1,3 +1,4 @@
+using RT_PCB.PrimComponents;
 using RT_PCB;
 using Melnotro.Infrastructure.Adapters;
 using Melnotro.Dxp.Interfaces;

@@ -1,15 +1,21 @@
 #region Using Directives
+using Melnotro.ExtensibleLibraries.Components;
+using Melnotro.ExtensibleLibraries.Services;
 using Melnotro.Infrastructure.Components;
 using Melnotro.Infrastructure.Composition;
 using Melnotro.Infrastructure.Features;
+using Melnotro.LayerStackManager.Implementation.DataModel.Object;
 using Melnotro.LayerStackManager.Implementation.TechnologyComponent;
 using Melnotro.LayerStackManager.Parts;
 using Melnotro.LayerStackManager.Services;
 using Melnotro.LayerStackManager.LayerSchema;
 using Melnotro.LayerStackManager.PEStackup.Component.Configuration;
 using Melnotro.LayerStackManager.PEStackup.Services;
+using Melnotro.LayerStackManager.LayerStackRuleChecker.Component;
 using Melnotro.LayerStackManager.Component.Configuration;
+using Melnotro.LayerStackManager.LayerStackRuleChecker.Runtime;
 using Melnotro.LayerStackManager.Implementation.DataModel;
+using Melnotro.LayerStackManager.Implementation.Extensions;
 
 #endregion
 

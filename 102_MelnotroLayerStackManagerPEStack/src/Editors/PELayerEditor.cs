@@ -1,10 +1,15 @@
 #region Using Directives
 using Melnotro.ExtensibleLibraries;
 using Melnotro.Infrastructure.Events;
+using Melnotro.LayerStackManager.Implementation.DataModel.Object;
+using Melnotro.LayerStackManager.Implementation.Events;
+using Melnotro.LayerStackManager.Implementation.Extensions;
 using Melnotro.LayerStackManager.Services;
 using Melnotro.LayerStackManager.Implementation.Editors;
 using Melnotro.LayerStackManager.Implementation.DataModel;
+using Melnotro.ExtensibleLibraries.Services;
 using Melnotro.LayerStackManager.LayerSchema;
+using Melnotro.LayerStackManager.UI.Messages;
 using Melnotro.Infrastructure.Extensions;
 using System.Runtime.InteropServices;
 

@@ -1,4 +1,5 @@
 using Melnotro.ExtensibleLibraries;
+using Melnotro.LayerStackManager.Implementation.DataModel.Object;
 using Melnotro.LayerStackManager.Implementation.DataModel;
 using Melnotro.LayerStackManager.Implementation.Editors;
 using Melnotro.LayerStackManager.Services;

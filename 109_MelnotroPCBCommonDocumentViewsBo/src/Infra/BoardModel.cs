@@ -1,5 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
+using Melnotro.GraphicalInterface;
+using Melnotro.GraphicalViewConfigurationInterface;
+using Melnotro.RT_ClientServerInterface;
 using Basic;
 using GraphicalInterface;
 using GraphicalViewConfigurationInterface;

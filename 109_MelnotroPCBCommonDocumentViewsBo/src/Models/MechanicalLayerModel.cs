@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Infra;
+using Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Shared.Viewmodels;
 using Melnotro.Pcb.Common.Helpers;
 using RT_PCB;
 

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Infra;
+using Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Shared.Viewmodels;
 using PCB;
 using RT_PCB;
 

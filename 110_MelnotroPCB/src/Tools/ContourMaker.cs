@@ -3,10 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using Melnotro.Pcb.DataModel.Common;
 using Melnotro.Pcb.DataModel.Wrappers;
+using Melnotro.Pcb.RT_Types.Types.Zone.Polygon;
 
 using Pcb.Support.Tool;
 using Melnotro.Pcb.Common;
 using Melnotro.PolygonClipper;
+using Melnotro.Pcb.RT_Types;
 using Melnotro.Pcb.DataModel;
 using PolygonClipperTypes;
 

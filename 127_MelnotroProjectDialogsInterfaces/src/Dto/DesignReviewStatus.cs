@@ -1,3 +1,4 @@
+using Melnotro.Sdk.DxpAppServer.DesignReview;
 namespace Melnotro.ProjectDialogs.Interfaces.Dto;
 
 /// <summary>

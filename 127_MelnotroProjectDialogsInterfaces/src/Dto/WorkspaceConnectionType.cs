@@ -1,3 +1,4 @@
+using Melnotro.Sdk.DxpAppServer.RcsApp;
 namespace Melnotro.ProjectDialogs.Interfaces.Dto;
 
 /// <summary>

@@ -13,6 +13,7 @@ using Melnotro.ConstraintsManager.Abstractions.Rules.ProjectData;
 using Melnotro.ConstraintsManager.Implementation.Validation.ProjectData;
 using Melnotro.Data.Dimensional;
 using Melnotro.ConstraintsManager.Implementation.Rules.Routing;
+using Melnotro.ConstraintsManager.Implementation.Abstractions.PcbAccess;
 using RT_PCB;
 
 namespace Melnotro.ConstraintsManager.Module.PcbIntegrations.Mapping;

@@ -1,7 +1,10 @@
 using Melnotro.Controls.Wpf.Dialogs;
+using Melnotro.Data.Service;
+using Melnotro.Data.Utils;
 using Melnotro.Edp.ComponentSearch.Interfaces;
 using Melnotro.Edp.ComponentSearch.Interfaces.CategorySettings;
 using Melnotro.Edp.Search.Common.Interfaces;
+using Melnotro.Edp.Search.Common.QueryInterface;
 using System.Windows.Controls;
 using Melnotro.Edp.ComponentSearch.View.ViewModels;
 using Melnotro.Controls.Wpf.Extensions;

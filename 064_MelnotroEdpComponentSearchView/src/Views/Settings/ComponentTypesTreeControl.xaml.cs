@@ -3,6 +3,8 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using Melnotro.Controls.Wpf.TreeGrid;
+using Melnotro.Dxp.Wpf.Extensions;
+using Melnotro.Edp.ComponentSearch.Shared;
 using Melnotro.Edp.ComponentSearch.View.ViewModels;
 using DevExpress.Mvvm.UI.Interactivity;
 

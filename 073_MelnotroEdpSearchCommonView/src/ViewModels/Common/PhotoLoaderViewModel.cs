@@ -1,3 +1,4 @@
+using Melnotro.Interop;
 using System;
 using System.Net.Http;
 using System.Threading.Tasks;

@@ -20,6 +20,7 @@ using Melnotro.Infrastructure.Wpf.Interactivity.Choice;
 using Melnotro.Infrastructure.Wpf.Interactivity.FileDialogs;
 using Melnotro.LayerStackManager.Integrations;
 using Melnotro.LayerStackManager.Module.DxpIntegration;
+using Melnotro.LayerStackManager.Module.DxpSettings;
 using Melnotro.MaterialLibrary.Module.Settings;
 using Melnotro.LayerStackManager.Module.IppIntegration;
 using Melnotro.LayerStackManager.Module.Serialization;

@@ -1,9 +1,14 @@
 #region Using Directives
 
+using Melnotro.ExtensibleLibraries.Services;
 using Melnotro.Infrastructure.Composition;
+using Melnotro.LayerStackManager.Component.Configuration.OutOfProc;
 using Melnotro.LayerStackManager.Services;
 using Melnotro.LayerStackManager.LayerSchema;
+using Melnotro.LayerStackManager.UI.Services;
+using Melnotro.LayerStackManager.Implementation.LayerSchema;
 using Melnotro.LayerStackManager.PEStackup.Services;
+using Melnotro.LayerStackManager.PEStackup.Implementation.Handlers;
 using Melnotro.LayerStackManager.PEStackup.Component;
 
 #endregion

@@ -3,6 +3,8 @@ using System.Runtime.InteropServices;
 using Melnotro.Pcb.DataModel.Common;
 using Melnotro.Pcb.DataModel.Primitives;
 using Melnotro.Pcb.DataModel.Wrappers;
+using Melnotro.Pcb.DataModel.Wrappers.Abstract;
+using Melnotro.Pcb.DataModel.Wrappers.DataModelAdapters;
 using AbstractContainer_intf;
 using AdditionalPrimitive3DInformation_intf;
 using BaseImplementation_intf;

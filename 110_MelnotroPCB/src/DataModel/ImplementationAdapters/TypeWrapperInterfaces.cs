@@ -2,6 +2,7 @@ using System.Collections.Generic;
 
 using Melnotro.Pcb.DataModel.Common;
 using Melnotro.Pcb.DataModel.Wrappers;
+using Melnotro.Pcb.DataModel.Interop;
 
 //Define types that will be exposed to native operations
 

@@ -1,6 +1,7 @@
 using RT_PCB;
 using Basic;
 using Melnotro.Pcb.DataModel.Wrappers;
+using Melnotro.Pcb.DataModel.Editor;
 using Melnotro.Pcb.DataModel.Common;
 
 namespace Melnotro.Pcb.DataModel.Primitives

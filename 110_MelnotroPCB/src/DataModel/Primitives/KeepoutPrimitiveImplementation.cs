@@ -2,6 +2,7 @@ using System;
 using RT_PCB;
 using RT_Editor;
 using RT_ParameterList;
+using Melnotro.Pcb.DataModel.Common.DataLib0_Tools;
 
 namespace Melnotro.Pcb.DataModel.Primitives
 {

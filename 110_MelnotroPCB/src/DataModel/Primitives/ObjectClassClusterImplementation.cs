@@ -4,6 +4,8 @@ using RT_PCB;
 using RT_ParameterList;
 using Basic;
 using Melnotro.Pcb.DataModel.Common;
+using Melnotro.Pcb.DataModel.Editor;
+using Melnotro.Pcb.DataModel.Common.DataLib0_ParamLib;
 
 namespace Melnotro.Pcb.DataModel.Primitives
 {

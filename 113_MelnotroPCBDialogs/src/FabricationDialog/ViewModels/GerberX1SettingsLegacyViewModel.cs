@@ -6,6 +6,7 @@ using Melnotro.Common.Dialogs.FabricationDialog.ViewModels;
 using Melnotro.Common.Dialogs.FabricationDialog.Views;
 using Melnotro.Controls.Wpf;
 using Melnotro.PCB.Dialogs.FabricationDialog.Models;
+using Messaging;
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;

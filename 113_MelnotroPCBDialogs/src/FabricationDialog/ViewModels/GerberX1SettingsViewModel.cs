@@ -7,6 +7,7 @@ using Melnotro.Controls.Wpf;
 using Melnotro.Dxp.Classes;
 using Melnotro.PCB.Dialogs.FabricationDialog.Models;
 using Melnotro.PCB.Dialogs.Properties;
+using Messaging;
 using System;
 using System.ComponentModel;
 using System.Linq;

@@ -5,6 +5,7 @@ using Melnotro.Common.Dialogs.FabricationDialog.Repositories;
 using Melnotro.Common.Dialogs.FabricationDialog.ViewModels;
 using Melnotro.PCB.Dialogs.FabricationDialog.Models;
 using Melnotro.PCB.Dialogs.Properties;
+using Messaging;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

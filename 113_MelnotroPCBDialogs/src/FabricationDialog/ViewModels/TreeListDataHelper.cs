@@ -25,6 +25,7 @@ using Melnotro.PCB.Dialogs.FabricationDialog.Views;
 using Melnotro.PCB.Dialogs.Properties;
 using Melnotro.Pcb.Common.Helpers;
 using Basic;
+using Messaging;
 using PCB;
 using CheckBox = Melnotro.Controls.Wpf.CheckBox;
 using Grid = System.Windows.Controls.Grid;

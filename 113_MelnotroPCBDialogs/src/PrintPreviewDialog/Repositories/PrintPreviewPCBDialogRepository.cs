@@ -4,6 +4,7 @@ using Melnotro.Common.Dialogs.PrintPreviewDialog.Models;
 using Melnotro.Common.Dialogs.PrintPreviewDialog.Repositories;
 using Melnotro.Controls.Wpf.Dialogs;
 using Melnotro.Dxp.Classes.Utils;
+using Melnotro.PCB.Dialogs.Common.Enums;
 using Melnotro.PCB.Dialogs.PrintPreviewDialog.Helpers;
 using Melnotro.PCB.Dialogs.PrintPreviewDialog.Infrastructure;
 using Melnotro.PCB.Dialogs.PrintPreviewDialog.Models;

@@ -5,6 +5,7 @@ using Melnotro.PCB.Dialogs.Properties;
 using Melnotro.Common.Dialogs.PrintPreviewDialog.Infrastructure;
 using Melnotro.Common.Dialogs.PrintPreviewDialog.ViewModels;
 using System.Runtime.CompilerServices;
+using CommsObjLibMessaging;
 using Melnotro.Controls.Wpf;
 
 namespace Melnotro.PCB.Dialogs.PrintPreviewDialog.ViewModels

@@ -3,6 +3,7 @@ using Melnotro.PCB.Dialogs.PrintPreviewDialog.Messages;
 using Melnotro.PCB.Dialogs.PrintPreviewDialog.Models;
 using Melnotro.Common.Dialogs.PrintPreviewDialog.Infrastructure;
 using Melnotro.Common.Dialogs.PrintPreviewDialog.ViewModels;
+using CommsObjLibMessaging;
 using Melnotro.Common.Dialogs.PrintPreviewDialog.Messages;
 
 namespace Melnotro.PCB.Dialogs.PrintPreviewDialog.ViewModels

@@ -8,6 +8,7 @@ using Melnotro.Common.Dialogs.PrintPreviewDialog.ViewModels;
 using System;
 using System.Runtime.CompilerServices;
 using System.Windows.Input;
+using CommsObjLibMessaging;
 using Melnotro.Controls.Wpf;
 
 namespace Melnotro.PCB.Dialogs.PrintPreviewDialog.ViewModels

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Threading;
+using Melnotro.Common.Modularity.Messaging;
 
 
 using Melnotro.PCB.Dialogs.ReuseTopologyDialog.Models;

@@ -6,6 +6,7 @@ using System.Windows;
 using System.Windows.Input;
 using System.Linq;
 using Melnotro.Controls.Wpf;
+using Melnotro.PCB.DocumentViews.RulesAndViolationsPanel.Helper;
 using Melnotro.PCB.DocumentViews.RulesAndViolationsPanel.Models;
 
 using Melnotro.Dxp.Classes;

@@ -1,3 +1,10 @@
+using Melnotro.Client.Sdk.Base;
+using EDCore;
+using Melnotro.Client.Sdk.DXPMain;
+using EDCore.Document.EDDocumentModel;
+using EDCore.EnumsAndConsts;
+using EDCore.Import;
+using EDCore.Structure;
 using DXP;
 using EDP;
 using PCB;

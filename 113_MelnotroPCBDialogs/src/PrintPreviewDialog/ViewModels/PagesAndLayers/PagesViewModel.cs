@@ -10,6 +10,7 @@ using Melnotro.PCB.Dialogs.PrintPreviewDialog.Infrastructure;
 using Melnotro.PCB.Dialogs.PrintPreviewDialog.Messages;
 using Melnotro.PCB.Dialogs.PrintPreviewDialog.Models.PagesAndLayers;
 using Melnotro.PCB.Dialogs.Properties;
+using Messaging;
 using  PageSetType = Melnotro.PCB.Dialogs.PrintPreviewDialog.Models.PagesAndLayers.PageSetType;
 using  PageType = Melnotro.PCB.Dialogs.PrintPreviewDialog.Models.PagesAndLayers.PageType;
 

@@ -1,3 +1,4 @@
+using ORMapping;
 using PCB;
 using RT_PCB;
 using System;

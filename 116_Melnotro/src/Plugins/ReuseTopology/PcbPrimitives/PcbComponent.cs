@@ -1,4 +1,5 @@
 using Melnotro.Plugins.ReuseTopology.PcbFootprints;
+using ORMapping;
 using PCB;
 using RT_PCB;
 using System;

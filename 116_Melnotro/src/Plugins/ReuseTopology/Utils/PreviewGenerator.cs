@@ -1,12 +1,15 @@
 using System.Linq;
 using Melnotro.Plugins.ReuseTopology.PcbFootprints;
 using Melnotro.Plugins.ReuseTopology.PcbFragments;
+using RT_Basic;
 using RT_PCB;
 using System.Collections.Generic;
 using System.Drawing;
+using ORMapping;
 using PCB;
 using PCBInterfaces;
 using rt_basic;
+using rt_graphinterfaces;
 using Graphics = System.Drawing.Graphics;
 using Size = System.Drawing.Size;
 using System;

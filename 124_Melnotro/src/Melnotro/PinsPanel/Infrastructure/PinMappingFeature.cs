@@ -3,6 +3,8 @@ using Melnotro.PinsPanel.Utils;
 using DXP;
 using EDP;
 using Rt_EDMS;
+using Rt_ServerInterface;
+using Rt_ServerInterfaceEnum;
 
 namespace Melnotro.PinsPanel.Infrastructure
 {

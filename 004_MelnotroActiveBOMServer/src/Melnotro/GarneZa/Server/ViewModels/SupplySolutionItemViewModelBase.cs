@@ -6,6 +6,7 @@ using Melnotro.BOM.Validation;
 using Melnotro.Controls.Wpf;
 using Melnotro.Dxp.Interfaces;
 using Melnotro.Edp.SupplyChain.Contracts;
+using Melnotro.SupplyChain.BomAdapters;
 using Melnotro.SupplyChain.Views;
 using Melnotro.ActiveBOM.Server.ViewModels;
 using RiskLevel = Melnotro.SupplyChain.Views.SupplySolutionsView.RiskLevel;

@@ -1,3 +1,4 @@
+using Melnotro.GarneZa.Validation;
 using Melnotro.ActiveBOM.Validation;
 using Melnotro.BOM.Validation;
 using DevExpress.Data;

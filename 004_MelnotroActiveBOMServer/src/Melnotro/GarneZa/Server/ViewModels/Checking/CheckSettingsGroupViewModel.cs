@@ -1,3 +1,5 @@
+using Melnotro.GarneZa.Server.Common;
+using Melnotro.GarneZa.Validation;
 using Melnotro.ActiveBOM.Server.Common;
 using Melnotro.ActiveBOM.Server.ViewModels.Checking;
 using Melnotro.ActiveBOM.Validation;

@@ -5,12 +5,19 @@ using System.Linq;
 using Melnotro.Common.Dialogs.FabricationDialog.Infrastructure;
 using Melnotro.Common.Dialogs.FabricationDialog.ViewModels;
 using Melnotro.Edp.Classes.DataHelpers;
+using Melnotro.Edp.Constants.Drawing;
+using Melnotro.Edp.Constants.PCB_Masks.Types;
+using Melnotro.Edp.Constants.PCB_Objects;
+using Melnotro.Edp.Constants.PCB_Objects.CoreTypes;
+using Melnotro.Edp.Constants.PCB_Objects.ManufacturingRules.GRC;
+using Melnotro.Edp.Constants.PCB_Objects.Primitives;
 
 using Basic;
 
 using DXP;
 
 using EDP;
+using Gerber;
 
 
 using PCB;

@@ -1,0 +1,5 @@
+// Namespaces that the files of this part import (from other versions of the code) and that hold nothing
+// they use: declared empty, so the imports stand.
+
+namespace Melnotro.Common.Extensions { }
+namespace Melnotro.Interop { }

@@ -1,0 +1,5 @@
+// Namespaces that the files of this part import (from other versions of the code) and that hold nothing
+// they use: declared empty, so the imports stand.
+
+namespace Rt_ServerInterface { }
+namespace Rt_ServerInterfaceEnum { }
