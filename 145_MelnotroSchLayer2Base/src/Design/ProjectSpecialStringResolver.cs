@@ -58,7 +58,7 @@ namespace Melnotro.Sch.Layer2Base.Design
                 JObject data = JObject.Parse(File.ReadAllText(filePath));
                 if (data.TryGetValue("Parameters", out var paraDictValue))
                 {
-                    foreach (var entry in paraDictValue.Values())
+                    foreach (var entry in paraDictValue.Children())
                     {
                         if (entry is JProperty property)
                         {
@@ -73,7 +73,7 @@ namespace Melnotro.Sch.Layer2Base.Design
 
                 if (data.TryGetValue("ManagedParameters", out var mangedParaDictValue))
                 {
-                    foreach (var entry in mangedParaDictValue.Values())
+                    foreach (var entry in mangedParaDictValue.Children())
                     {
                         if (entry is JProperty property)
                         {
