@@ -50,8 +50,8 @@ namespace Melnotro.WorkspaceManager.Preferences
         /// Bounds of the unit loop in TryExtractMeasureUnit; they must cover every entry of
         /// MeasureUnitSuffixes.
         /// </summary>
-        private const TMeasureUnit TMeasureUnitLow = TMeasureUnit.eMil;
-        private const TMeasureUnit TMeasureUnitHigh = TMeasureUnit.eM;
+        private const TMeasureUnit TMeasureUnitLow = TMeasureUnit.cUnitMil;
+        private const TMeasureUnit TMeasureUnitHigh = TMeasureUnit.cUnitM;
 
 		/// <summary>
 		/// Strips a unit suffix if one is present, otherwise uses aDefaultUnit, then parses the
@@ -139,7 +139,7 @@ namespace Melnotro.WorkspaceManager.Preferences
         {
             // A string without a recognised suffix is taken as millimetres. On a failed parse the
             // width or height is left unchanged.
-            if (TryStrToMeasureValue(argValue, TMeasureUnit.eMM, out double doubleVal, out TMeasureUnit tMeasureUnitVal))
+            if (TryStrToMeasureValue(argValue, TMeasureUnit.cUnitMM, out double doubleVal, out TMeasureUnit tMeasureUnitVal))
             { 
                 Height = doubleVal; 
                 HeightUnit = tMeasureUnitVal;
@@ -149,7 +149,7 @@ namespace Melnotro.WorkspaceManager.Preferences
         }
         public bool TrySetWidthStr(String argValue)
         {
-            if (TryStrToMeasureValue(argValue, TMeasureUnit.eMM, out double doubleVal, out TMeasureUnit tMeasureUnitVal))
+            if (TryStrToMeasureValue(argValue, TMeasureUnit.cUnitMM, out double doubleVal, out TMeasureUnit tMeasureUnitVal))
             { 
                 Width = doubleVal; 
                 WidthUnit = tMeasureUnitVal;

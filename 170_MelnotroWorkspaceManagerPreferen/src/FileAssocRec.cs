@@ -1,4 +1,3 @@
-using Melnotro.EDP;
 using Microsoft.Win32;
 using System.Collections;
 
@@ -218,7 +217,7 @@ namespace Melnotro.WorkspaceManager.Preferences
     /// </summary>
     static bool SystemLevelDesignSupported()
     {
-      return Melnotro.EDP.GlobalVars.ProductFeatures.GetSystemFeatures().IsSystemLevelDesign();
+      return EDP.GlobalVars.ProductFeatures.GetSystemFeatures().IsSystemLevelDesign();
     }
 
     /// <summary>
@@ -226,7 +225,7 @@ namespace Melnotro.WorkspaceManager.Preferences
     /// </summary>
     static bool ObsoleteFileTypesSupported()
     {
-      return Melnotro.EDP.GlobalVars.ProductFeatures.GetSystemFeatures().ObsoleteButSupportedFileTypes();
+      return EDP.GlobalVars.ProductFeatures.GetSystemFeatures().ObsoleteButSupportedFileTypes();
     }
   }
 }

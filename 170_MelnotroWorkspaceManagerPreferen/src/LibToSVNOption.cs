@@ -71,7 +71,7 @@ namespace Melnotro.WorkspaceManager.Preferences
 			SVNBaseRepository = DefaultSVNBaseRepository;
 			SVNSCHFolder = DefaultSVNSCHFolder;
 			SVNPCBFolder = DefaultSVNPCBFolder;
-			OverwriteFile = TOption_OverwriteFile.Overwrite_Append_Counter; ;
+			OverwriteFile = TOption_OverwriteFile.eOverwriteFile_Increment; ;
 			RemoveParameter = true;
 			RemoveModel = true;
 			OutputFilePath = DefaultOutputFilePath;

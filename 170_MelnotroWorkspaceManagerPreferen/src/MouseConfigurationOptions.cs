@@ -21,12 +21,12 @@ namespace Melnotro.WorkspaceManager.Preferences
 
 		// Mouse actions here
 		public static readonly TMouseActionKind[] AllMouseActionKindSet = {
-			TMouseActionKind.mkMultipleFileLaunchAction,
-			TMouseActionKind.mkSheetMouseActions,
-			TMouseActionKind.mkPlacesOptionsAction,
-			TMouseActionKind.mkExtensionsAction,
-			TMouseActionKind.mkSchPreviewPopupAction,
-			TMouseActionKind.mkPcbPreviewPopupAction
+			TMouseActionKind.eZoom,
+			TMouseActionKind.eScrollVertical,
+			TMouseActionKind.eScrollHorizontal,
+			TMouseActionKind.eRunBoardInsight,
+			TMouseActionKind.eChangeLayer,
+			TMouseActionKind.eChangeChannel
 		};
 
 		public MouseConfigurationOptions() :
@@ -36,8 +36,8 @@ namespace Melnotro.WorkspaceManager.Preferences
 
 		public MouseConfigurationOptions(TMouseActionKind[] aUsedActions)
 		{
-			for (TMouseActionKind i = TMouseActionKind.mkMultipleFileLaunchAction;
-				 (int)i <= (int)TMouseActionKind.mkPcbPreviewPopupAction; i++)
+			for (TMouseActionKind i = TMouseActionKind.eZoom;
+				 (int)i <= (int)TMouseActionKind.eChangeChannel; i++)
 			{
 				Actions[(int)i] = new ConfigMouseAction(i);
 			}
@@ -49,8 +49,8 @@ namespace Melnotro.WorkspaceManager.Preferences
 		/// </summary>
 		public void EnumUsedMouseActions(IEnumMouseActionsProc enumMouseActionsProc)
 		{
-			for (TMouseActionKind i = TMouseActionKind.mkMultipleFileLaunchAction;
-				 (int)i <= (int)TMouseActionKind.mkPcbPreviewPopupAction; i++)
+			for (TMouseActionKind i = TMouseActionKind.eZoom;
+				 (int)i <= (int)TMouseActionKind.eChangeChannel; i++)
 			{
 				if (UsedActions.Contains(i))
 				{
@@ -117,8 +117,8 @@ namespace Melnotro.WorkspaceManager.Preferences
 		/// </summary>
 		public void SetState_Default()
 		{
-			for (TMouseActionKind i = TMouseActionKind.mkMultipleFileLaunchAction;
-				 (int)i <= (int)TMouseActionKind.mkPcbPreviewPopupAction; i++)
+			for (TMouseActionKind i = TMouseActionKind.eZoom;
+				 (int)i <= (int)TMouseActionKind.eChangeChannel; i++)
 				Actions[(int)i].SetState_Default();
 		}
 	}

@@ -58,25 +58,25 @@ namespace Melnotro.WorkspaceManager.Preferences
 
             // Each flag is set or unset explicitly, so a false value in the file clears a method
             // that is currently enabled.
-            if (aIniFile.ReadBoolean(wkFName_HighlightMethod, "Zoom", tmpHighlightMethod.ContainsValue(RT_Workspace.THighlightMethod.Zoom)))
-                tmpHighlightMethod.Set(RT_Workspace.THighlightMethod.Zoom);
+            if (aIniFile.ReadBoolean(wkFName_HighlightMethod, "Zoom", tmpHighlightMethod.ContainsValue(RT_Workspace.THighlightMethod.eHighlight_Zoom)))
+                tmpHighlightMethod.Set(RT_Workspace.THighlightMethod.eHighlight_Zoom);
             else
-                tmpHighlightMethod.Unset(RT_Workspace.THighlightMethod.Zoom);
+                tmpHighlightMethod.Unset(RT_Workspace.THighlightMethod.eHighlight_Zoom);
 
-            if (aIniFile.ReadBoolean(wkFName_HighlightMethod, "Select", tmpHighlightMethod.ContainsValue(RT_Workspace.THighlightMethod.Select)))
-                tmpHighlightMethod.Set(RT_Workspace.THighlightMethod.Select);
+            if (aIniFile.ReadBoolean(wkFName_HighlightMethod, "Select", tmpHighlightMethod.ContainsValue(RT_Workspace.THighlightMethod.eHighlight_Select)))
+                tmpHighlightMethod.Set(RT_Workspace.THighlightMethod.eHighlight_Select);
             else
-                tmpHighlightMethod.Unset(RT_Workspace.THighlightMethod.Select);
+                tmpHighlightMethod.Unset(RT_Workspace.THighlightMethod.eHighlight_Select);
 
-            if (aIniFile.ReadBoolean(wkFName_HighlightMethod, "Filter", tmpHighlightMethod.ContainsValue(RT_Workspace.THighlightMethod.Filter)))
-                tmpHighlightMethod.Set(RT_Workspace.THighlightMethod.Filter);
+            if (aIniFile.ReadBoolean(wkFName_HighlightMethod, "Filter", tmpHighlightMethod.ContainsValue(RT_Workspace.THighlightMethod.eHighlight_Filter)))
+                tmpHighlightMethod.Set(RT_Workspace.THighlightMethod.eHighlight_Filter);
             else
-                tmpHighlightMethod.Unset(RT_Workspace.THighlightMethod.Filter);
+                tmpHighlightMethod.Unset(RT_Workspace.THighlightMethod.eHighlight_Filter);
 
-            if (aIniFile.ReadBoolean(wkFName_HighlightMethod, "Graph", tmpHighlightMethod.ContainsValue(RT_Workspace.THighlightMethod.Graph)))
-                tmpHighlightMethod.Set(RT_Workspace.THighlightMethod.Graph);
+            if (aIniFile.ReadBoolean(wkFName_HighlightMethod, "Graph", tmpHighlightMethod.ContainsValue(RT_Workspace.THighlightMethod.eHighlight_Graph)))
+                tmpHighlightMethod.Set(RT_Workspace.THighlightMethod.eHighlight_Graph);
             else
-                tmpHighlightMethod.Unset(RT_Workspace.THighlightMethod.Graph);
+                tmpHighlightMethod.Unset(RT_Workspace.THighlightMethod.eHighlight_Graph);
 
             WsmPrefs.SetHighlightMethodSet(tmpHighlightMethod);
 
@@ -106,42 +106,42 @@ namespace Melnotro.WorkspaceManager.Preferences
 
             RT_Workspace.TWorkspaceObjectIdSet tmpObjectsToDisplay = WsmPrefs.GetObjectsToDisplay();
 
-            if (aIniFile.ReadBoolean(wkFName_DisplayedObject, "Pin", tmpObjectsToDisplay.ContainsValue(RT_Workspace.TWorkspaceObjectId.Pin)))
-                tmpObjectsToDisplay.Set(RT_Workspace.TWorkspaceObjectId.Pin);
+            if (aIniFile.ReadBoolean(wkFName_DisplayedObject, "Pin", tmpObjectsToDisplay.ContainsValue(RT_Workspace.TWorkspaceObjectId.eIdPin)))
+                tmpObjectsToDisplay.Set(RT_Workspace.TWorkspaceObjectId.eIdPin);
             else
-                tmpObjectsToDisplay.Unset(RT_Workspace.TWorkspaceObjectId.Pin);
+                tmpObjectsToDisplay.Unset(RT_Workspace.TWorkspaceObjectId.eIdPin);
 
-            if (aIniFile.ReadBoolean(wkFName_DisplayedObject, "NetLabel", tmpObjectsToDisplay.ContainsValue(RT_Workspace.TWorkspaceObjectId.NetLabel)))
-                tmpObjectsToDisplay.Set(RT_Workspace.TWorkspaceObjectId.NetLabel);
+            if (aIniFile.ReadBoolean(wkFName_DisplayedObject, "NetLabel", tmpObjectsToDisplay.ContainsValue(RT_Workspace.TWorkspaceObjectId.eIdNetLabel)))
+                tmpObjectsToDisplay.Set(RT_Workspace.TWorkspaceObjectId.eIdNetLabel);
             else
-                tmpObjectsToDisplay.Unset(RT_Workspace.TWorkspaceObjectId.NetLabel);
+                tmpObjectsToDisplay.Unset(RT_Workspace.TWorkspaceObjectId.eIdNetLabel);
 
-            if (aIniFile.ReadBoolean(wkFName_DisplayedObject, "Port", tmpObjectsToDisplay.ContainsValue(RT_Workspace.TWorkspaceObjectId.Port)))
-                tmpObjectsToDisplay.Set(RT_Workspace.TWorkspaceObjectId.Port);
+            if (aIniFile.ReadBoolean(wkFName_DisplayedObject, "Port", tmpObjectsToDisplay.ContainsValue(RT_Workspace.TWorkspaceObjectId.eIdPort)))
+                tmpObjectsToDisplay.Set(RT_Workspace.TWorkspaceObjectId.eIdPort);
             else
-                tmpObjectsToDisplay.Unset(RT_Workspace.TWorkspaceObjectId.Port);
+                tmpObjectsToDisplay.Unset(RT_Workspace.TWorkspaceObjectId.eIdPort);
 
-            if (aIniFile.ReadBoolean(wkFName_DisplayedObject, "SheetEntry", tmpObjectsToDisplay.ContainsValue(RT_Workspace.TWorkspaceObjectId.SheetEntry)))
-                tmpObjectsToDisplay.Set(RT_Workspace.TWorkspaceObjectId.SheetEntry);
+            if (aIniFile.ReadBoolean(wkFName_DisplayedObject, "SheetEntry", tmpObjectsToDisplay.ContainsValue(RT_Workspace.TWorkspaceObjectId.eIdSheetEntry)))
+                tmpObjectsToDisplay.Set(RT_Workspace.TWorkspaceObjectId.eIdSheetEntry);
             else
-                tmpObjectsToDisplay.Unset(RT_Workspace.TWorkspaceObjectId.SheetEntry);
+                tmpObjectsToDisplay.Unset(RT_Workspace.TWorkspaceObjectId.eIdSheetEntry);
 
-            if (aIniFile.ReadBoolean(wkFName_DisplayedObject, "CrossSheet", tmpObjectsToDisplay.ContainsValue(RT_Workspace.TWorkspaceObjectId.CrossSheet)))
-                tmpObjectsToDisplay.Set(RT_Workspace.TWorkspaceObjectId.CrossSheet);
+            if (aIniFile.ReadBoolean(wkFName_DisplayedObject, "CrossSheet", tmpObjectsToDisplay.ContainsValue(RT_Workspace.TWorkspaceObjectId.eIdCrossSheet)))
+                tmpObjectsToDisplay.Set(RT_Workspace.TWorkspaceObjectId.eIdCrossSheet);
             else
-                tmpObjectsToDisplay.Unset(RT_Workspace.TWorkspaceObjectId.CrossSheet);
+                tmpObjectsToDisplay.Unset(RT_Workspace.TWorkspaceObjectId.eIdCrossSheet);
 
             // The key is SheetSymbol but the flag is Sheet. The Save method must use the same
             // pairing.
-            if (aIniFile.ReadBoolean(wkFName_DisplayedObject, "SheetSymbol", tmpObjectsToDisplay.ContainsValue(RT_Workspace.TWorkspaceObjectId.Sheet)))
-                tmpObjectsToDisplay.Set(RT_Workspace.TWorkspaceObjectId.Sheet);
+            if (aIniFile.ReadBoolean(wkFName_DisplayedObject, "SheetSymbol", tmpObjectsToDisplay.ContainsValue(RT_Workspace.TWorkspaceObjectId.eIdSheetSymbol)))
+                tmpObjectsToDisplay.Set(RT_Workspace.TWorkspaceObjectId.eIdSheetSymbol);
             else
-                tmpObjectsToDisplay.Unset(RT_Workspace.TWorkspaceObjectId.Sheet);
+                tmpObjectsToDisplay.Unset(RT_Workspace.TWorkspaceObjectId.eIdSheetSymbol);
 
-            if (aIniFile.ReadBoolean(wkFName_DisplayedObject, "Line", tmpObjectsToDisplay.ContainsValue(RT_Workspace.TWorkspaceObjectId.Line)))
-                tmpObjectsToDisplay.Set(RT_Workspace.TWorkspaceObjectId.Line);
+            if (aIniFile.ReadBoolean(wkFName_DisplayedObject, "Line", tmpObjectsToDisplay.ContainsValue(RT_Workspace.TWorkspaceObjectId.eIdLine)))
+                tmpObjectsToDisplay.Set(RT_Workspace.TWorkspaceObjectId.eIdLine);
             else
-                tmpObjectsToDisplay.Unset(RT_Workspace.TWorkspaceObjectId.Line);
+                tmpObjectsToDisplay.Unset(RT_Workspace.TWorkspaceObjectId.eIdLine);
 
             // The set is passed by reference to the setter.
             WsmPrefs.SetObjectsToDisplay(ref tmpObjectsToDisplay);
@@ -190,10 +190,10 @@ namespace Melnotro.WorkspaceManager.Preferences
 
             RT_Workspace.THighlightMethodSet tmpHighlightMethod = WsmPrefs.GetHighlightMethodSet();
 
-            aIniFile.WriteBoolean(wkFName_HighlightMethod, "Zoom", tmpHighlightMethod.ContainsValue(RT_Workspace.THighlightMethod.Zoom));
-            aIniFile.WriteBoolean(wkFName_HighlightMethod, "Select", tmpHighlightMethod.ContainsValue(RT_Workspace.THighlightMethod.Select));
-            aIniFile.WriteBoolean(wkFName_HighlightMethod, "Filter", tmpHighlightMethod.ContainsValue(RT_Workspace.THighlightMethod.Filter));
-            aIniFile.WriteBoolean(wkFName_HighlightMethod, "Graph", tmpHighlightMethod.ContainsValue(RT_Workspace.THighlightMethod.Graph));
+            aIniFile.WriteBoolean(wkFName_HighlightMethod, "Zoom", tmpHighlightMethod.ContainsValue(RT_Workspace.THighlightMethod.eHighlight_Zoom));
+            aIniFile.WriteBoolean(wkFName_HighlightMethod, "Select", tmpHighlightMethod.ContainsValue(RT_Workspace.THighlightMethod.eHighlight_Select));
+            aIniFile.WriteBoolean(wkFName_HighlightMethod, "Filter", tmpHighlightMethod.ContainsValue(RT_Workspace.THighlightMethod.eHighlight_Filter));
+            aIniFile.WriteBoolean(wkFName_HighlightMethod, "Graph", tmpHighlightMethod.ContainsValue(RT_Workspace.THighlightMethod.eHighlight_Graph));
             aIniFile.WriteBoolean(wkFName_HighlightMethod, "IncludePower", WsmPrefs.GetHighlightConnectedPowerParts());
             aIniFile.WriteInteger(wkFName_HighlightMethod, "ZoomPrecision", WsmPrefs.GetZoomPrecision());
 
@@ -215,13 +215,13 @@ namespace Melnotro.WorkspaceManager.Preferences
 
             RT_Workspace.TWorkspaceObjectIdSet tmpObjectsToDisplay = WsmPrefs.GetObjectsToDisplay();
 
-            aIniFile.WriteBoolean(wkFName_DisplayedObject, "Pin", tmpObjectsToDisplay.ContainsValue(RT_Workspace.TWorkspaceObjectId.Pin));
-            aIniFile.WriteBoolean(wkFName_DisplayedObject, "NetLabel", tmpObjectsToDisplay.ContainsValue(RT_Workspace.TWorkspaceObjectId.NetLabel));
-            aIniFile.WriteBoolean(wkFName_DisplayedObject, "Port", tmpObjectsToDisplay.ContainsValue(RT_Workspace.TWorkspaceObjectId.Port));
-            aIniFile.WriteBoolean(wkFName_DisplayedObject, "SheetEntry", tmpObjectsToDisplay.ContainsValue(RT_Workspace.TWorkspaceObjectId.SheetEntry));
-            aIniFile.WriteBoolean(wkFName_DisplayedObject, "CrossSheet", tmpObjectsToDisplay.ContainsValue(RT_Workspace.TWorkspaceObjectId.CrossSheet));
-            aIniFile.WriteBoolean(wkFName_DisplayedObject, "SheetSymbol", tmpObjectsToDisplay.ContainsValue(RT_Workspace.TWorkspaceObjectId.Sheet));
-            aIniFile.WriteBoolean(wkFName_DisplayedObject, "Line", tmpObjectsToDisplay.ContainsValue(RT_Workspace.TWorkspaceObjectId.Line));
+            aIniFile.WriteBoolean(wkFName_DisplayedObject, "Pin", tmpObjectsToDisplay.ContainsValue(RT_Workspace.TWorkspaceObjectId.eIdPin));
+            aIniFile.WriteBoolean(wkFName_DisplayedObject, "NetLabel", tmpObjectsToDisplay.ContainsValue(RT_Workspace.TWorkspaceObjectId.eIdNetLabel));
+            aIniFile.WriteBoolean(wkFName_DisplayedObject, "Port", tmpObjectsToDisplay.ContainsValue(RT_Workspace.TWorkspaceObjectId.eIdPort));
+            aIniFile.WriteBoolean(wkFName_DisplayedObject, "SheetEntry", tmpObjectsToDisplay.ContainsValue(RT_Workspace.TWorkspaceObjectId.eIdSheetEntry));
+            aIniFile.WriteBoolean(wkFName_DisplayedObject, "CrossSheet", tmpObjectsToDisplay.ContainsValue(RT_Workspace.TWorkspaceObjectId.eIdCrossSheet));
+            aIniFile.WriteBoolean(wkFName_DisplayedObject, "SheetSymbol", tmpObjectsToDisplay.ContainsValue(RT_Workspace.TWorkspaceObjectId.eIdSheetSymbol));
+            aIniFile.WriteBoolean(wkFName_DisplayedObject, "Line", tmpObjectsToDisplay.ContainsValue(RT_Workspace.TWorkspaceObjectId.eIdLine));
 
             #endregion
 

@@ -45,59 +45,59 @@ namespace Melnotro.WorkspaceManager.Preferences
             TProjectPanelGrouping grouping = projectPanelPreferences.GetGrouping();
             // If the key is missing, the default is true only for the current grouping, which is
             // then set again, so nothing changes.
-            if ( aIniFile.ReadBoolean(aSection, "PRP Group None", grouping == TProjectPanelGrouping.ePPG_None))
-            projectPanelPreferences.SetGrouping(TProjectPanelGrouping.ePPG_None);
-            if ( aIniFile.ReadBoolean(aSection, "PRP Group By Type", grouping == TProjectPanelGrouping.ePPG_ByItemType))
-            projectPanelPreferences.SetGrouping(TProjectPanelGrouping.ePPG_ByItemType);
-            if ( aIniFile.ReadBoolean(aSection, "PRP Group By Class", grouping == TProjectPanelGrouping.ePPG_ByStorageType))
-            projectPanelPreferences.SetGrouping(TProjectPanelGrouping.ePPG_ByStorageType);
+            if ( aIniFile.ReadBoolean(aSection, "PRP Group None", grouping == TProjectPanelGrouping.ppgNone))
+            projectPanelPreferences.SetGrouping(TProjectPanelGrouping.ppgNone);
+            if ( aIniFile.ReadBoolean(aSection, "PRP Group By Type", grouping == TProjectPanelGrouping.ppgByType))
+            projectPanelPreferences.SetGrouping(TProjectPanelGrouping.ppgByType);
+            if ( aIniFile.ReadBoolean(aSection, "PRP Group By Class", grouping == TProjectPanelGrouping.ppgByClass))
+            projectPanelPreferences.SetGrouping(TProjectPanelGrouping.ppgByClass);
 
             // Sorting works like grouping: one flag per mode, and the last true flag wins, in the
             // order Name, Order, Status, VCS Status.
             TProjectPanelSorting sorting = projectPanelPreferences.GetSorting();
-            if ( aIniFile.ReadBoolean(aSection, "PRP Sort By Name", sorting == TProjectPanelSorting.ePPS_Name))
-            projectPanelPreferences.SetSorting(TProjectPanelSorting.ePPS_Name);
-            if ( aIniFile.ReadBoolean(aSection, "PRP Sort By Order", sorting == TProjectPanelSorting.ePPS_Order))
-            projectPanelPreferences.SetSorting(TProjectPanelSorting.ePPS_Order);
-            if ( aIniFile.ReadBoolean(aSection, "PRP Sort By Status", sorting == TProjectPanelSorting.ePPS_Status))
-            projectPanelPreferences.SetSorting(TProjectPanelSorting.ePPS_Status);
-            if ( aIniFile.ReadBoolean(aSection, "PRP Sort By VCS Status", sorting == TProjectPanelSorting.ePPS_VCSStatus))
-            projectPanelPreferences.SetSorting(TProjectPanelSorting.ePPS_VCSStatus);
+            if ( aIniFile.ReadBoolean(aSection, "PRP Sort By Name", sorting == TProjectPanelSorting.ppsByName))
+            projectPanelPreferences.SetSorting(TProjectPanelSorting.ppsByName);
+            if ( aIniFile.ReadBoolean(aSection, "PRP Sort By Order", sorting == TProjectPanelSorting.ppsByOrder))
+            projectPanelPreferences.SetSorting(TProjectPanelSorting.ppsByOrder);
+            if ( aIniFile.ReadBoolean(aSection, "PRP Sort By Status", sorting == TProjectPanelSorting.ppsByStatus))
+            projectPanelPreferences.SetSorting(TProjectPanelSorting.ppsByStatus);
+            if ( aIniFile.ReadBoolean(aSection, "PRP Sort By VCS Status", sorting == TProjectPanelSorting.ppsByVCSStatus))
+            projectPanelPreferences.SetSorting(TProjectPanelSorting.ppsByVCSStatus);
 
             projectPanelPreferences.SetSortAscending(aIniFile.ReadBoolean(aSection, "PRP Sort Ascending", projectPanelPreferences.GetSortAscending()));
 
             // Each show flag is set or cleared explicitly, so a value read as false removes a flag
             // that is currently on.
             TProjectPanelShowFlags showFlags = projectPanelPreferences.GetShowFlags();
-            if (aIniFile.ReadBoolean(aSection, "PRP Show Status", showFlags.ContainsValue(TProjectPanelShowFlagsValues.ePPSF_ShowStatus)))
-                showFlags.Set(TProjectPanelShowFlagsValues.ePPSF_ShowStatus);
+            if (aIniFile.ReadBoolean(aSection, "PRP Show Status", showFlags.ContainsValue(TProjectPanelShowFlagsValues.ppsfStatus)))
+                showFlags.Set(TProjectPanelShowFlagsValues.ppsfStatus);
             else
-                showFlags.Unset(TProjectPanelShowFlagsValues.ePPSF_ShowStatus);
+                showFlags.Unset(TProjectPanelShowFlagsValues.ppsfStatus);
 
-            if (aIniFile.ReadBoolean(aSection, "PRP Show Position", showFlags.ContainsValue(TProjectPanelShowFlagsValues.ePPSF_ShowPosition)))
-                showFlags.Set(TProjectPanelShowFlagsValues.ePPSF_ShowPosition);
+            if (aIniFile.ReadBoolean(aSection, "PRP Show Position", showFlags.ContainsValue(TProjectPanelShowFlagsValues.ppsfPosition)))
+                showFlags.Set(TProjectPanelShowFlagsValues.ppsfPosition);
             else
-                showFlags.Unset(TProjectPanelShowFlagsValues.ePPSF_ShowPosition);
+                showFlags.Unset(TProjectPanelShowFlagsValues.ppsfPosition);
 
-            if (aIniFile.ReadBoolean(aSection, "PRP Show Grid", showFlags.ContainsValue(TProjectPanelShowFlagsValues.ePPSF_ShowInvisibleGridLines)))
-                showFlags.Set(TProjectPanelShowFlagsValues.ePPSF_ShowInvisibleGridLines);
+            if (aIniFile.ReadBoolean(aSection, "PRP Show Grid", showFlags.ContainsValue(TProjectPanelShowFlagsValues.ppsfGrid)))
+                showFlags.Set(TProjectPanelShowFlagsValues.ppsfGrid);
             else
-                showFlags.Unset(TProjectPanelShowFlagsValues.ePPSF_ShowInvisibleGridLines);
+                showFlags.Unset(TProjectPanelShowFlagsValues.ppsfGrid);
 
-            if (aIniFile.ReadBoolean(aSection, "PRP Show VCS Status", showFlags.ContainsValue(TProjectPanelShowFlagsValues.ePPSF_ShowVCSStatus)))
-                showFlags.Set(TProjectPanelShowFlagsValues.ePPSF_ShowVCSStatus);
+            if (aIniFile.ReadBoolean(aSection, "PRP Show VCS Status", showFlags.ContainsValue(TProjectPanelShowFlagsValues.ppsfVCSStatus)))
+                showFlags.Set(TProjectPanelShowFlagsValues.ppsfVCSStatus);
             else
-                showFlags.Unset(TProjectPanelShowFlagsValues.ePPSF_ShowVCSStatus);
+                showFlags.Unset(TProjectPanelShowFlagsValues.ppsfVCSStatus);
 
-            if (aIniFile.ReadBoolean(aSection, "PRP Show Automatic Sheet Numbering", showFlags.ContainsValue(TProjectPanelShowFlagsValues.ePPSF_ShowAutoSheetNumbering)))
-                showFlags.Set(TProjectPanelShowFlagsValues.ePPSF_ShowAutoSheetNumbering);
+            if (aIniFile.ReadBoolean(aSection, "PRP Show Automatic Sheet Numbering", showFlags.ContainsValue(TProjectPanelShowFlagsValues.ppsfSheetNumbers)))
+                showFlags.Set(TProjectPanelShowFlagsValues.ppsfSheetNumbers);
             else
-                showFlags.Unset(TProjectPanelShowFlagsValues.ePPSF_ShowAutoSheetNumbering);
+                showFlags.Unset(TProjectPanelShowFlagsValues.ppsfSheetNumbers);
 
-            if (aIniFile.ReadBoolean(aSection, "PRP Show Components And Nets", showFlags.ContainsValue(TProjectPanelShowFlagsValues.ePPSF_ShowComponentsAndNets)))
-                showFlags.Set(TProjectPanelShowFlagsValues.ePPSF_ShowComponentsAndNets);
+            if (aIniFile.ReadBoolean(aSection, "PRP Show Components And Nets", showFlags.ContainsValue(TProjectPanelShowFlagsValues.ppsfComponentsAndNets)))
+                showFlags.Set(TProjectPanelShowFlagsValues.ppsfComponentsAndNets);
             else
-                showFlags.Unset(TProjectPanelShowFlagsValues.ePPSF_ShowComponentsAndNets);
+                showFlags.Unset(TProjectPanelShowFlagsValues.ppsfComponentsAndNets);
 
             // The flags are changed on a local value and only take effect once they are written
             // back here.
@@ -106,51 +106,51 @@ namespace Melnotro.WorkspaceManager.Preferences
             // Click action is tried in order: Open first, then Activate, and if neither is true it
             // becomes Off. There is no key for Off, so two false flags mean Off.
             TProjectPanelClickAction action = projectPanelPreferences.GetClickAction();
-            if ( aIniFile.ReadBoolean(aSection, "PRP One Click Open", action == TProjectPanelClickAction.ePPCA_SingleClickOpens ))
-            projectPanelPreferences.SetClickAction(TProjectPanelClickAction.ePPCA_SingleClickOpens);
-            else if ( aIniFile.ReadBoolean(aSection, "PRP One Click Activate", action == TProjectPanelClickAction.ePPCA_SingleClickActivates))
-                projectPanelPreferences.SetClickAction(TProjectPanelClickAction.ePPCA_SingleClickActivates);
+            if ( aIniFile.ReadBoolean(aSection, "PRP One Click Open", action == TProjectPanelClickAction.ppcaOpen ))
+            projectPanelPreferences.SetClickAction(TProjectPanelClickAction.ppcaOpen);
+            else if ( aIniFile.ReadBoolean(aSection, "PRP One Click Activate", action == TProjectPanelClickAction.ppcaActivate))
+                projectPanelPreferences.SetClickAction(TProjectPanelClickAction.ppcaActivate);
             else
-                projectPanelPreferences.SetClickAction(TProjectPanelClickAction.ePPCA_Off);
+                projectPanelPreferences.SetClickAction(TProjectPanelClickAction.ppcaNone);
 
             // Expanding follows the same last-true-wins rule as grouping, ending with All.
             TProjectPanelExpanding expanding = projectPanelPreferences.GetExpanding();
-            if ( aIniFile.ReadBoolean(aSection, "PRP Expand None", expanding == TProjectPanelExpanding.ePPE_None))
-            projectPanelPreferences.SetExpanding(TProjectPanelExpanding.ePPE_None);
-            if ( aIniFile.ReadBoolean(aSection, "PRP Expand One Level", expanding == TProjectPanelExpanding.ePPE_OneLevel))
-            projectPanelPreferences.SetExpanding(TProjectPanelExpanding.ePPE_OneLevel);
-            if ( aIniFile.ReadBoolean(aSection, "PRP Expand Source", expanding == TProjectPanelExpanding.ePPE_Sources))
-            projectPanelPreferences.SetExpanding(TProjectPanelExpanding.ePPE_Sources);
-            if ( aIniFile.ReadBoolean(aSection, "PRP Expand All", expanding == TProjectPanelExpanding.ePPE_All))
-            projectPanelPreferences.SetExpanding(TProjectPanelExpanding.ePPE_All);
+            if ( aIniFile.ReadBoolean(aSection, "PRP Expand None", expanding == TProjectPanelExpanding.ppxNone))
+            projectPanelPreferences.SetExpanding(TProjectPanelExpanding.ppxNone);
+            if ( aIniFile.ReadBoolean(aSection, "PRP Expand One Level", expanding == TProjectPanelExpanding.ppxOneLevel))
+            projectPanelPreferences.SetExpanding(TProjectPanelExpanding.ppxOneLevel);
+            if ( aIniFile.ReadBoolean(aSection, "PRP Expand Source", expanding == TProjectPanelExpanding.ppxSource))
+            projectPanelPreferences.SetExpanding(TProjectPanelExpanding.ppxSource);
+            if ( aIniFile.ReadBoolean(aSection, "PRP Expand All", expanding == TProjectPanelExpanding.ppxAll))
+            projectPanelPreferences.SetExpanding(TProjectPanelExpanding.ppxAll);
 
             // The structure flags are collected locally and take effect only through
             // SetShowStructure below.
             TProjectPanelShowStructure showStructure = projectPanelPreferences.GetShowStructure();
-            if (aIniFile.ReadBoolean(aSection, "PRP Show Project Structure", showStructure.ContainsValue(TProjectPanelShowStructureValues.eShowStructureFlagsValue_ShowProjects)))
-                showStructure.Set(TProjectPanelShowStructureValues.eShowStructureFlagsValue_ShowProjects);
+            if (aIniFile.ReadBoolean(aSection, "PRP Show Project Structure", showStructure.ContainsValue(TProjectPanelShowStructureValues.ppssProject)))
+                showStructure.Set(TProjectPanelShowStructureValues.ppssProject);
             else
-                showStructure.Unset(TProjectPanelShowStructureValues.eShowStructureFlagsValue_ShowProjects);
+                showStructure.Unset(TProjectPanelShowStructureValues.ppssProject);
 
-            if (aIniFile.ReadBoolean(aSection, "PRP Show Document Structure", showStructure.ContainsValue(TProjectPanelShowStructureValues.eShowStructureFlagsValue_ShowDocuments)))
-                showStructure.Set(TProjectPanelShowStructureValues.eShowStructureFlagsValue_ShowDocuments);
+            if (aIniFile.ReadBoolean(aSection, "PRP Show Document Structure", showStructure.ContainsValue(TProjectPanelShowStructureValues.ppssDocument)))
+                showStructure.Set(TProjectPanelShowStructureValues.ppssDocument);
             else
-                showStructure.Unset(TProjectPanelShowStructureValues.eShowStructureFlagsValue_ShowDocuments);
+                showStructure.Unset(TProjectPanelShowStructureValues.ppssDocument);
 
-            if (aIniFile.ReadBoolean(aSection, "PRP Show Schematic Documents", showStructure.ContainsValue(TProjectPanelShowStructureValues.eShowStructureFlagsValue_ShowSchDocuments)))
-                showStructure.Set(TProjectPanelShowStructureValues.eShowStructureFlagsValue_ShowSchDocuments);
+            if (aIniFile.ReadBoolean(aSection, "PRP Show Schematic Documents", showStructure.ContainsValue(TProjectPanelShowStructureValues.ppssSchDocument)))
+                showStructure.Set(TProjectPanelShowStructureValues.ppssSchDocument);
             else
-                showStructure.Unset(TProjectPanelShowStructureValues.eShowStructureFlagsValue_ShowSchDocuments);
+                showStructure.Unset(TProjectPanelShowStructureValues.ppssSchDocument);
 
-            if (aIniFile.ReadBoolean(aSection, "PRP Show Sheet Symbols", showStructure.ContainsValue(TProjectPanelShowStructureValues.eShowStructureFlagsValue_ShowSheetSymbols)))
-                showStructure.Set(TProjectPanelShowStructureValues.eShowStructureFlagsValue_ShowSheetSymbols);
+            if (aIniFile.ReadBoolean(aSection, "PRP Show Sheet Symbols", showStructure.ContainsValue(TProjectPanelShowStructureValues.ppssSymbol)))
+                showStructure.Set(TProjectPanelShowStructureValues.ppssSymbol);
             else
-                showStructure.Unset(TProjectPanelShowStructureValues.eShowStructureFlagsValue_ShowSheetSymbols);
+                showStructure.Unset(TProjectPanelShowStructureValues.ppssSymbol);
 
-            if (aIniFile.ReadBoolean(aSection, "PRP Show Components", showStructure.ContainsValue(TProjectPanelShowStructureValues.eShowStructureFlagsValue_ShowComponents)))
-                showStructure.Set(TProjectPanelShowStructureValues.eShowStructureFlagsValue_ShowComponents);
+            if (aIniFile.ReadBoolean(aSection, "PRP Show Components", showStructure.ContainsValue(TProjectPanelShowStructureValues.ppssComponent)))
+                showStructure.Set(TProjectPanelShowStructureValues.ppssComponent);
             else
-                showStructure.Unset(TProjectPanelShowStructureValues.eShowStructureFlagsValue_ShowComponents);
+                showStructure.Unset(TProjectPanelShowStructureValues.ppssComponent);
             projectPanelPreferences.SetShowStructure(showStructure);
 
             // decode from string
@@ -173,43 +173,43 @@ namespace Melnotro.WorkspaceManager.Preferences
             // Enums are stored as one boolean per value, so exactly one key per group is true in a
             // saved file.
             TProjectPanelGrouping grouping = projectPanelPreferences.GetGrouping();
-            aIniFile.WriteBoolean( aSection, "PRP Group None", grouping == TProjectPanelGrouping.ePPG_None);
-            aIniFile.WriteBoolean( aSection, "PRP Group By Type", grouping == TProjectPanelGrouping.ePPG_ByItemType);
-            aIniFile.WriteBoolean( aSection, "PRP Group By Class", grouping == TProjectPanelGrouping.ePPG_ByStorageType);
+            aIniFile.WriteBoolean( aSection, "PRP Group None", grouping == TProjectPanelGrouping.ppgNone);
+            aIniFile.WriteBoolean( aSection, "PRP Group By Type", grouping == TProjectPanelGrouping.ppgByType);
+            aIniFile.WriteBoolean( aSection, "PRP Group By Class", grouping == TProjectPanelGrouping.ppgByClass);
 
             TProjectPanelSorting sorting = projectPanelPreferences.GetSorting();
-            aIniFile.WriteBoolean( aSection, "PRP Sort By Name", sorting == TProjectPanelSorting.ePPS_Name);
-            aIniFile.WriteBoolean( aSection, "PRP Sort By Order", sorting == TProjectPanelSorting.ePPS_Order);
-            aIniFile.WriteBoolean( aSection, "PRP Sort By Status", sorting == TProjectPanelSorting.ePPS_Status);
-            aIniFile.WriteBoolean( aSection, "PRP Sort By VCS Status", sorting == TProjectPanelSorting.ePPS_VCSStatus);
+            aIniFile.WriteBoolean( aSection, "PRP Sort By Name", sorting == TProjectPanelSorting.ppsByName);
+            aIniFile.WriteBoolean( aSection, "PRP Sort By Order", sorting == TProjectPanelSorting.ppsByOrder);
+            aIniFile.WriteBoolean( aSection, "PRP Sort By Status", sorting == TProjectPanelSorting.ppsByStatus);
+            aIniFile.WriteBoolean( aSection, "PRP Sort By VCS Status", sorting == TProjectPanelSorting.ppsByVCSStatus);
 
             aIniFile.WriteBoolean( aSection, "PRP Sort Ascending", projectPanelPreferences.GetSortAscending());
 
             TProjectPanelShowFlags showFlags = projectPanelPreferences.GetShowFlags();
-            aIniFile.WriteBoolean( aSection, "PRP Show Status", showFlags.ContainsValue(TProjectPanelShowFlagsValues.ePPSF_ShowStatus));
-            aIniFile.WriteBoolean( aSection, "PRP Show Position", showFlags.ContainsValue(TProjectPanelShowFlagsValues.ePPSF_ShowPosition));
-            aIniFile.WriteBoolean( aSection, "PRP Show Grid", showFlags.ContainsValue(TProjectPanelShowFlagsValues.ePPSF_ShowInvisibleGridLines));
-            aIniFile.WriteBoolean( aSection, "PRP Show VCS Status", showFlags.ContainsValue(TProjectPanelShowFlagsValues.ePPSF_ShowVCSStatus));
-            aIniFile.WriteBoolean( aSection, "PRP Show Automatic Sheet Numbering", showFlags.ContainsValue(TProjectPanelShowFlagsValues.ePPSF_ShowAutoSheetNumbering));
-            aIniFile.WriteBoolean( aSection, "PRP Show Components And Nets", showFlags.ContainsValue(TProjectPanelShowFlagsValues.ePPSF_ShowComponentsAndNets));
+            aIniFile.WriteBoolean( aSection, "PRP Show Status", showFlags.ContainsValue(TProjectPanelShowFlagsValues.ppsfStatus));
+            aIniFile.WriteBoolean( aSection, "PRP Show Position", showFlags.ContainsValue(TProjectPanelShowFlagsValues.ppsfPosition));
+            aIniFile.WriteBoolean( aSection, "PRP Show Grid", showFlags.ContainsValue(TProjectPanelShowFlagsValues.ppsfGrid));
+            aIniFile.WriteBoolean( aSection, "PRP Show VCS Status", showFlags.ContainsValue(TProjectPanelShowFlagsValues.ppsfVCSStatus));
+            aIniFile.WriteBoolean( aSection, "PRP Show Automatic Sheet Numbering", showFlags.ContainsValue(TProjectPanelShowFlagsValues.ppsfSheetNumbers));
+            aIniFile.WriteBoolean( aSection, "PRP Show Components And Nets", showFlags.ContainsValue(TProjectPanelShowFlagsValues.ppsfComponentsAndNets));
 
             // Off is stored as both click flags false, which the loader reads back as Off.
             TProjectPanelClickAction action = projectPanelPreferences.GetClickAction();
-            aIniFile.WriteBoolean( aSection, "PRP One Click Open", action == TProjectPanelClickAction.ePPCA_SingleClickOpens);
-            aIniFile.WriteBoolean( aSection, "PRP One Click Activate", action == TProjectPanelClickAction.ePPCA_SingleClickActivates);
+            aIniFile.WriteBoolean( aSection, "PRP One Click Open", action == TProjectPanelClickAction.ppcaOpen);
+            aIniFile.WriteBoolean( aSection, "PRP One Click Activate", action == TProjectPanelClickAction.ppcaActivate);
 
             TProjectPanelExpanding expanding = projectPanelPreferences.GetExpanding();
-            aIniFile.WriteBoolean( aSection, "PRP Expand None", expanding == TProjectPanelExpanding.ePPE_None);
-            aIniFile.WriteBoolean( aSection, "PRP Expand One Level", expanding == TProjectPanelExpanding.ePPE_OneLevel);
-            aIniFile.WriteBoolean( aSection, "PRP Expand Source", expanding == TProjectPanelExpanding.ePPE_Sources);
-            aIniFile.WriteBoolean( aSection, "PRP Expand All", expanding == TProjectPanelExpanding.ePPE_All);
+            aIniFile.WriteBoolean( aSection, "PRP Expand None", expanding == TProjectPanelExpanding.ppxNone);
+            aIniFile.WriteBoolean( aSection, "PRP Expand One Level", expanding == TProjectPanelExpanding.ppxOneLevel);
+            aIniFile.WriteBoolean( aSection, "PRP Expand Source", expanding == TProjectPanelExpanding.ppxSource);
+            aIniFile.WriteBoolean( aSection, "PRP Expand All", expanding == TProjectPanelExpanding.ppxAll);
 
             TProjectPanelShowStructure showStructure = projectPanelPreferences.GetShowStructure();
-            aIniFile.WriteBoolean( aSection, "PRP Show Project Structure", showStructure.ContainsValue(TProjectPanelShowStructureValues.eShowStructureFlagsValue_ShowProjects));
-            aIniFile.WriteBoolean( aSection, "PRP Show Document Structure", showStructure.ContainsValue(TProjectPanelShowStructureValues.eShowStructureFlagsValue_ShowDocuments));
-            aIniFile.WriteBoolean( aSection, "PRP Show Schematic Documents", showStructure.ContainsValue(TProjectPanelShowStructureValues.eShowStructureFlagsValue_ShowSchDocuments));
-            aIniFile.WriteBoolean( aSection, "PRP Show Sheet Symbols", showStructure.ContainsValue(TProjectPanelShowStructureValues.eShowStructureFlagsValue_ShowSheetSymbols));
-            aIniFile.WriteBoolean( aSection, "PRP Show Components", showStructure.ContainsValue(TProjectPanelShowStructureValues.eShowStructureFlagsValue_ShowComponents));
+            aIniFile.WriteBoolean( aSection, "PRP Show Project Structure", showStructure.ContainsValue(TProjectPanelShowStructureValues.ppssProject));
+            aIniFile.WriteBoolean( aSection, "PRP Show Document Structure", showStructure.ContainsValue(TProjectPanelShowStructureValues.ppssDocument));
+            aIniFile.WriteBoolean( aSection, "PRP Show Schematic Documents", showStructure.ContainsValue(TProjectPanelShowStructureValues.ppssSchDocument));
+            aIniFile.WriteBoolean( aSection, "PRP Show Sheet Symbols", showStructure.ContainsValue(TProjectPanelShowStructureValues.ppssSymbol));
+            aIniFile.WriteBoolean( aSection, "PRP Show Components", showStructure.ContainsValue(TProjectPanelShowStructureValues.ppssComponent));
 
             // encode in readable string
             aIniFile.WriteString( aSection, "Components Group By", WorkspacePreferencesUtils.ProjectPanelComponentsGroupByStrings[(int)projectPanelPreferences.GetComponentsGrouping()]);

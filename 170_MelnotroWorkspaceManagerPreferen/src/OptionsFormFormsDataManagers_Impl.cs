@@ -1,9 +1,5 @@
 using System;
 using System.IO;
-using RT_ClientServerInterface = Melnotro.Edp.Interfaces.ClientServerInterface;
-using RT_CommonInterfaces = Melnotro.Dxp.Interfaces.CommonInterfaces;
-using RT_MouseConfigurationOptions = Melnotro.Dxp.Interfaces.OptionsDataManager.MouseConfiguration;
-using RT_Workspace = Melnotro.Dxp.Interfaces.Workspace;
 
 namespace Melnotro.WorkspaceManager.Preferences
 {
@@ -112,10 +108,10 @@ namespace Melnotro.WorkspaceManager.Preferences
 
             // Workspace preferences related to highlight selected document
             RT_Workspace.THighlightMethodSet set = WsmPrefs.GetHighlightMethodSet();
-            optionsWriter.WriteBoolean(aHighlight, "Zoom", set.ContainsValue(RT_Workspace.THighlightMethod.him_ZOOM));
-            optionsWriter.WriteBoolean(aHighlight, "Select", set.ContainsValue(RT_Workspace.THighlightMethod.him_SELECT));
-            optionsWriter.WriteBoolean(aHighlight, "Filter", set.ContainsValue(RT_Workspace.THighlightMethod.him_FILTER));
-            optionsWriter.WriteBoolean(aHighlight, "Graph", set.ContainsValue(RT_Workspace.THighlightMethod.him_GRAPH));
+            optionsWriter.WriteBoolean(aHighlight, "Zoom", set.ContainsValue(RT_Workspace.THighlightMethod.eHighlight_Zoom));
+            optionsWriter.WriteBoolean(aHighlight, "Select", set.ContainsValue(RT_Workspace.THighlightMethod.eHighlight_Select));
+            optionsWriter.WriteBoolean(aHighlight, "Filter", set.ContainsValue(RT_Workspace.THighlightMethod.eHighlight_Filter));
+            optionsWriter.WriteBoolean(aHighlight, "Graph", set.ContainsValue(RT_Workspace.THighlightMethod.eHighlight_Graph));
 
             optionsWriter.WriteBoolean(aHighlight, "IncludePower", WsmPrefs.GetHighlightConnectedPowerParts());
 
@@ -123,13 +119,13 @@ namespace Melnotro.WorkspaceManager.Preferences
 
             // Workspace preferences related to the placed object in schematic document
             RT_Workspace.TWorkspaceObjectIdSet workSet = WsmPrefs.GetObjectsToDisplay();
-            optionsWriter.WriteBoolean(aObject, "Pin", workSet.ContainsValue(RT_Workspace.TWorkspaceObjectId.wsoid_PIN));
-            optionsWriter.WriteBoolean(aObject, "NetLabel", workSet.ContainsValue(RT_Workspace.TWorkspaceObjectId.wsoid_NET_LABEL));
-            optionsWriter.WriteBoolean(aObject, "Port", workSet.ContainsValue(RT_Workspace.TWorkspaceObjectId.wsoid_PORT));
-            optionsWriter.WriteBoolean(aObject, "SheetEntry", workSet.ContainsValue(RT_Workspace.TWorkspaceObjectId.wsoid_SHEET_ENTRY));
-            optionsWriter.WriteBoolean(aObject, "CrossSheet", workSet.ContainsValue(RT_Workspace.TWorkspaceObjectId.wsoid_CROSS_SHEET));
-            optionsWriter.WriteBoolean(aObject, "SheetSymbol", workSet.ContainsValue(RT_Workspace.TWorkspaceObjectId.wsoid_SHEET_SYMBOL));
-            optionsWriter.WriteBoolean(aObject, "Line", workSet.ContainsValue(RT_Workspace.TWorkspaceObjectId.wsoid_LINE));
+            optionsWriter.WriteBoolean(aObject, "Pin", workSet.ContainsValue(RT_Workspace.TWorkspaceObjectId.eIdPin));
+            optionsWriter.WriteBoolean(aObject, "NetLabel", workSet.ContainsValue(RT_Workspace.TWorkspaceObjectId.eIdNetLabel));
+            optionsWriter.WriteBoolean(aObject, "Port", workSet.ContainsValue(RT_Workspace.TWorkspaceObjectId.eIdPort));
+            optionsWriter.WriteBoolean(aObject, "SheetEntry", workSet.ContainsValue(RT_Workspace.TWorkspaceObjectId.eIdSheetEntry));
+            optionsWriter.WriteBoolean(aObject, "CrossSheet", workSet.ContainsValue(RT_Workspace.TWorkspaceObjectId.eIdCrossSheet));
+            optionsWriter.WriteBoolean(aObject, "SheetSymbol", workSet.ContainsValue(RT_Workspace.TWorkspaceObjectId.eIdSheetSymbol));
+            optionsWriter.WriteBoolean(aObject, "Line", workSet.ContainsValue(RT_Workspace.TWorkspaceObjectId.eIdLine));
 
             // Workspace preferences related to Cross Selecting Mode
             optionsWriter.WriteBoolean(aHighlight, "CrossSelectMode", WsmPrefs.GetCrossSelectMode());
@@ -161,25 +157,25 @@ namespace Melnotro.WorkspaceManager.Preferences
             RT_Workspace.THighlightMethodSet set = WsmPrefs.GetHighlightMethodSet();
             // Each read defaults to the value currently in the set. A key absent from the file
             // leaves that flag as it is, instead of clearing it.
-            if (optionsReader.ReadBoolean(aHighlight, "Zoom", set.ContainsValue(RT_Workspace.THighlightMethod.him_ZOOM)))
-                set.Set(RT_Workspace.THighlightMethod.him_ZOOM);
+            if (optionsReader.ReadBoolean(aHighlight, "Zoom", set.ContainsValue(RT_Workspace.THighlightMethod.eHighlight_Zoom)))
+                set.Set(RT_Workspace.THighlightMethod.eHighlight_Zoom);
             else
-                set.Unset(RT_Workspace.THighlightMethod.him_ZOOM);
+                set.Unset(RT_Workspace.THighlightMethod.eHighlight_Zoom);
 
-            if (optionsReader.ReadBoolean(aHighlight, "Select", set.ContainsValue(RT_Workspace.THighlightMethod.him_SELECT)))
-                set.Set(RT_Workspace.THighlightMethod.him_SELECT);
+            if (optionsReader.ReadBoolean(aHighlight, "Select", set.ContainsValue(RT_Workspace.THighlightMethod.eHighlight_Select)))
+                set.Set(RT_Workspace.THighlightMethod.eHighlight_Select);
             else
-                set.Unset(RT_Workspace.THighlightMethod.him_SELECT);
+                set.Unset(RT_Workspace.THighlightMethod.eHighlight_Select);
 
-            if (optionsReader.ReadBoolean(aHighlight, "Filter", set.ContainsValue(RT_Workspace.THighlightMethod.him_FILTER)))
-                set.Set(RT_Workspace.THighlightMethod.him_FILTER);
+            if (optionsReader.ReadBoolean(aHighlight, "Filter", set.ContainsValue(RT_Workspace.THighlightMethod.eHighlight_Filter)))
+                set.Set(RT_Workspace.THighlightMethod.eHighlight_Filter);
             else
-                set.Unset(RT_Workspace.THighlightMethod.him_FILTER);
+                set.Unset(RT_Workspace.THighlightMethod.eHighlight_Filter);
 
-            if (optionsReader.ReadBoolean(aHighlight, "Graph", set.ContainsValue(RT_Workspace.THighlightMethod.him_GRAPH)))
-                set.Set(RT_Workspace.THighlightMethod.him_GRAPH);
+            if (optionsReader.ReadBoolean(aHighlight, "Graph", set.ContainsValue(RT_Workspace.THighlightMethod.eHighlight_Graph)))
+                set.Set(RT_Workspace.THighlightMethod.eHighlight_Graph);
             else
-                set.Unset(RT_Workspace.THighlightMethod.him_GRAPH);
+                set.Unset(RT_Workspace.THighlightMethod.eHighlight_Graph);
 
             // The edited set is written back only after all four flags are applied, so the
             // preferences see one combined change.
@@ -191,40 +187,40 @@ namespace Melnotro.WorkspaceManager.Preferences
 
             // LOAD Workspace preferences related to the placed objects in SCH documents
             RT_Workspace.TWorkspaceObjectIdSet workSet = WsmPrefs.GetObjectsToDisplay();
-            if (optionsReader.ReadBoolean(aObject, "Pin", workSet.ContainsValue(RT_Workspace.TWorkspaceObjectId.wsoid_PIN)))
-                workSet.Set(RT_Workspace.TWorkspaceObjectId.wsoid_PIN);
+            if (optionsReader.ReadBoolean(aObject, "Pin", workSet.ContainsValue(RT_Workspace.TWorkspaceObjectId.eIdPin)))
+                workSet.Set(RT_Workspace.TWorkspaceObjectId.eIdPin);
             else
-                workSet.Unset(RT_Workspace.TWorkspaceObjectId.wsoid_PIN);
+                workSet.Unset(RT_Workspace.TWorkspaceObjectId.eIdPin);
 
-            if (optionsReader.ReadBoolean(aObject, "NetLabel", workSet.ContainsValue(RT_Workspace.TWorkspaceObjectId.wsoid_NET_LABEL)))
-                workSet.Set(RT_Workspace.TWorkspaceObjectId.wsoid_NET_LABEL);
+            if (optionsReader.ReadBoolean(aObject, "NetLabel", workSet.ContainsValue(RT_Workspace.TWorkspaceObjectId.eIdNetLabel)))
+                workSet.Set(RT_Workspace.TWorkspaceObjectId.eIdNetLabel);
             else
-                workSet.Unset(RT_Workspace.TWorkspaceObjectId.wsoid_NET_LABEL);
+                workSet.Unset(RT_Workspace.TWorkspaceObjectId.eIdNetLabel);
 
-            if (optionsReader.ReadBoolean(aObject, "Port", workSet.ContainsValue(RT_Workspace.TWorkspaceObjectId.wsoid_PORT)))
-                workSet.Set(RT_Workspace.TWorkspaceObjectId.wsoid_PORT);
+            if (optionsReader.ReadBoolean(aObject, "Port", workSet.ContainsValue(RT_Workspace.TWorkspaceObjectId.eIdPort)))
+                workSet.Set(RT_Workspace.TWorkspaceObjectId.eIdPort);
             else
-                workSet.Unset(RT_Workspace.TWorkspaceObjectId.wsoid_PORT);
+                workSet.Unset(RT_Workspace.TWorkspaceObjectId.eIdPort);
 
-            if (optionsReader.ReadBoolean(aObject, "SheetEntry", workSet.ContainsValue(RT_Workspace.TWorkspaceObjectId.wsoid_SHEET_ENTRY)))
-                workSet.Set(RT_Workspace.TWorkspaceObjectId.wsoid_SHEET_ENTRY);
+            if (optionsReader.ReadBoolean(aObject, "SheetEntry", workSet.ContainsValue(RT_Workspace.TWorkspaceObjectId.eIdSheetEntry)))
+                workSet.Set(RT_Workspace.TWorkspaceObjectId.eIdSheetEntry);
             else
-                workSet.Unset(RT_Workspace.TWorkspaceObjectId.wsoid_SHEET_ENTRY);
+                workSet.Unset(RT_Workspace.TWorkspaceObjectId.eIdSheetEntry);
 
-            if (optionsReader.ReadBoolean(aObject, "CrossSheet", workSet.ContainsValue(RT_Workspace.TWorkspaceObjectId.wsoid_CROSS_SHEET)))
-                workSet.Set(RT_Workspace.TWorkspaceObjectId.wsoid_CROSS_SHEET);
+            if (optionsReader.ReadBoolean(aObject, "CrossSheet", workSet.ContainsValue(RT_Workspace.TWorkspaceObjectId.eIdCrossSheet)))
+                workSet.Set(RT_Workspace.TWorkspaceObjectId.eIdCrossSheet);
             else
-                workSet.Unset(RT_Workspace.TWorkspaceObjectId.wsoid_CROSS_SHEET);
+                workSet.Unset(RT_Workspace.TWorkspaceObjectId.eIdCrossSheet);
 
-            if (optionsReader.ReadBoolean(aObject, "SheetSymbol", workSet.ContainsValue(RT_Workspace.TWorkspaceObjectId.wsoid_SHEET_SYMBOL)))
-                workSet.Set(RT_Workspace.TWorkspaceObjectId.wsoid_SHEET_SYMBOL);
+            if (optionsReader.ReadBoolean(aObject, "SheetSymbol", workSet.ContainsValue(RT_Workspace.TWorkspaceObjectId.eIdSheetSymbol)))
+                workSet.Set(RT_Workspace.TWorkspaceObjectId.eIdSheetSymbol);
             else
-                workSet.Unset(RT_Workspace.TWorkspaceObjectId.wsoid_SHEET_SYMBOL);
+                workSet.Unset(RT_Workspace.TWorkspaceObjectId.eIdSheetSymbol);
 
-            if (optionsReader.ReadBoolean(aObject, "Line", workSet.ContainsValue(RT_Workspace.TWorkspaceObjectId.wsoid_LINE)))
-                workSet.Set(RT_Workspace.TWorkspaceObjectId.wsoid_LINE);
+            if (optionsReader.ReadBoolean(aObject, "Line", workSet.ContainsValue(RT_Workspace.TWorkspaceObjectId.eIdLine)))
+                workSet.Set(RT_Workspace.TWorkspaceObjectId.eIdLine);
             else
-                workSet.Unset(RT_Workspace.TWorkspaceObjectId.wsoid_LINE);
+                workSet.Unset(RT_Workspace.TWorkspaceObjectId.eIdLine);
 
             // The object set is passed by ref here, unlike the highlight set above. The callee may
             // therefore replace the caller's variable.

@@ -17,16 +17,20 @@ namespace Melnotro.WorkspaceManager.Preferences
 		/// </summary>
 		private readonly TProjectPanelShowFlags cDefaultShowFlags;
 		private readonly TProjectPanelShowStructure cDefaultShowStructure;
-		private const TProjectPanelComponentsGrouping DefaultComponentsGrouping = TProjectPanelComponentsGrouping.cgName;
-		private const TProjectPanelExpanding DefaultExpanding = TProjectPanelExpanding.chSource;
-		private const TProjectPanelGrouping DefaultGrouping = TProjectPanelGrouping.cgType;
+		private const TProjectPanelComponentsGrouping DefaultComponentsGrouping = TProjectPanelComponentsGrouping.ppcgByDesignator;
+		private const TProjectPanelExpanding DefaultExpanding = TProjectPanelExpanding.ppxSource;
+		private const TProjectPanelGrouping DefaultGrouping = TProjectPanelGrouping.ppgByType;
 		private const bool DefaultSortAscending = true;
-		private const TProjectPanelSorting DefaultSorting = TProjectPanelSorting.csOrder;
+		private const TProjectPanelSorting DefaultSorting = TProjectPanelSorting.ppsByOrder;
 		/// <summary>
-		/// Never assigned in this class, so SortingChanged works only if this field is set some
-		/// other way.
+		/// The owner, told when the sorting changes.
 		/// </summary>
 		private readonly WorkspacePreferences workspacePreferences;
+
+		public ProjectPanelPreferences(WorkspacePreferences workspacePreferences)
+		{
+			this.workspacePreferences = workspacePreferences;
+		}
 
 		public TProjectPanelClickAction ClickAction { get; set; }
 		public TProjectPanelComponentsGrouping ComponentsGrouping { get; set; }
@@ -108,96 +112,96 @@ namespace Melnotro.WorkspaceManager.Preferences
 		public void ImportFromOptions(IOptionsReader reader)
 		{
 			// Project panel grouping
-			if (reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Group None", Grouping == TProjectPanelGrouping.cgNone))
+			if (reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Group None", Grouping == TProjectPanelGrouping.ppgNone))
 			{
-				Grouping = TProjectPanelGrouping.cgNone;
+				Grouping = TProjectPanelGrouping.ppgNone;
 			}
-			if (reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Group By Type", Grouping == TProjectPanelGrouping.cgType))
+			if (reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Group By Type", Grouping == TProjectPanelGrouping.ppgByType))
 			{
-				Grouping = TProjectPanelGrouping.cgType;
+				Grouping = TProjectPanelGrouping.ppgByType;
 			}
-			if (reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Group By Class", Grouping == TProjectPanelGrouping.cgClass))
+			if (reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Group By Class", Grouping == TProjectPanelGrouping.ppgByClass))
 			{
-				Grouping = TProjectPanelGrouping.cgClass;
+				Grouping = TProjectPanelGrouping.ppgByClass;
 			}
 
 			// Project panel sorting
-			if (reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Sort By Name", Sorting == TProjectPanelSorting.csName))
+			if (reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Sort By Name", Sorting == TProjectPanelSorting.ppsByName))
 			{
-				SetSortingSilently(TProjectPanelSorting.csName);
+				SetSortingSilently(TProjectPanelSorting.ppsByName);
 			}
-			if (reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Sort By Order", Sorting == TProjectPanelSorting.csOrder))
+			if (reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Sort By Order", Sorting == TProjectPanelSorting.ppsByOrder))
 			{
-				SetSortingSilently(TProjectPanelSorting.csOrder);
+				SetSortingSilently(TProjectPanelSorting.ppsByOrder);
 			}
-			if (reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Sort By Status", Sorting == TProjectPanelSorting.csStatus))
+			if (reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Sort By Status", Sorting == TProjectPanelSorting.ppsByStatus))
 			{
-				SetSortingSilently(TProjectPanelSorting.csStatus);
+				SetSortingSilently(TProjectPanelSorting.ppsByStatus);
 			}
-			if (reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Sort By VCS Status", Sorting == TProjectPanelSorting.csVcsStatus))
+			if (reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Sort By VCS Status", Sorting == TProjectPanelSorting.ppsByVCSStatus))
 			{
-				SetSortingSilently(TProjectPanelSorting.csVcsStatus);
+				SetSortingSilently(TProjectPanelSorting.ppsByVCSStatus);
 			}
 			// Sets the field directly so loading never fires the sorting change notice.
 			sortAscending = reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Sort Ascending", SortAscending);
 
 			// Project panel show flag
-			if (reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Show Status", ShowFlags.ContainsValue(TProjectPanelShowFlagsValues.pcsStatus)))
+			if (reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Show Status", ShowFlags.ContainsValue(TProjectPanelShowFlagsValues.ppsfStatus)))
 			{
-				ShowFlags.Set(TProjectPanelShowFlagsValues.pcsStatus);
+				ShowFlags.Set(TProjectPanelShowFlagsValues.ppsfStatus);
 			}
 			else
 			{
-				ShowFlags.Unset(TProjectPanelShowFlagsValues.pcsStatus);
+				ShowFlags.Unset(TProjectPanelShowFlagsValues.ppsfStatus);
 			}
-			if (reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Show Position", ShowFlags.ContainsValue(TProjectPanelShowFlagsValues.pcsPosition)))
+			if (reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Show Position", ShowFlags.ContainsValue(TProjectPanelShowFlagsValues.ppsfPosition)))
 			{
-				ShowFlags.Set(TProjectPanelShowFlagsValues.pcsPosition);
+				ShowFlags.Set(TProjectPanelShowFlagsValues.ppsfPosition);
 			}
 			else
 			{
-				ShowFlags.Unset(TProjectPanelShowFlagsValues.pcsPosition);
+				ShowFlags.Unset(TProjectPanelShowFlagsValues.ppsfPosition);
 			}
 
-			if (reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Show Grid", ShowFlags.ContainsValue(TProjectPanelShowFlagsValues.pcsGrid)))
+			if (reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Show Grid", ShowFlags.ContainsValue(TProjectPanelShowFlagsValues.ppsfGrid)))
 			{
-				ShowFlags.Set(TProjectPanelShowFlagsValues.pcsGrid);
+				ShowFlags.Set(TProjectPanelShowFlagsValues.ppsfGrid);
 			}
 			else
 			{
-				ShowFlags.Unset(TProjectPanelShowFlagsValues.pcsGrid);
+				ShowFlags.Unset(TProjectPanelShowFlagsValues.ppsfGrid);
 			}
 
-			if (reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Show VCS Status", ShowFlags.ContainsValue(TProjectPanelShowFlagsValues.pcsVcsStatus)))
+			if (reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Show VCS Status", ShowFlags.ContainsValue(TProjectPanelShowFlagsValues.ppsfVCSStatus)))
 			{
-				ShowFlags.Set(TProjectPanelShowFlagsValues.pcsVcsStatus);
+				ShowFlags.Set(TProjectPanelShowFlagsValues.ppsfVCSStatus);
 			}
 			else
 			{
-				ShowFlags.Unset(TProjectPanelShowFlagsValues.pcsVcsStatus);
+				ShowFlags.Unset(TProjectPanelShowFlagsValues.ppsfVCSStatus);
 			}
-			if (reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Show Automatic Sheet Numbering", ShowFlags.ContainsValue(TProjectPanelShowFlagsValues.pcsAutomaticOutputNumbering)))
+			if (reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Show Automatic Sheet Numbering", ShowFlags.ContainsValue(TProjectPanelShowFlagsValues.ppsfSheetNumbers)))
 			{
-				ShowFlags.Set(TProjectPanelShowFlagsValues.pcsAutomaticOutputNumbering);
+				ShowFlags.Set(TProjectPanelShowFlagsValues.ppsfSheetNumbers);
 			}
 			else
 			{
-				ShowFlags.Unset(TProjectPanelShowFlagsValues.pcsAutomaticOutputNumbering);
+				ShowFlags.Unset(TProjectPanelShowFlagsValues.ppsfSheetNumbers);
 			}
 
-			if (reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Show Components And Nets", ShowFlags.ContainsValue(TProjectPanelShowFlagsValues.pcsComponentsAndNets)))
+			if (reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Show Components And Nets", ShowFlags.ContainsValue(TProjectPanelShowFlagsValues.ppsfComponentsAndNets)))
 			{
-				ShowFlags.Set(TProjectPanelShowFlagsValues.pcsComponentsAndNets);
+				ShowFlags.Set(TProjectPanelShowFlagsValues.ppsfComponentsAndNets);
 			}
 			else
 			{
-				ShowFlags.Unset(TProjectPanelShowFlagsValues.pcsComponentsAndNets);
+				ShowFlags.Unset(TProjectPanelShowFlagsValues.ppsfComponentsAndNets);
 			}
 
 			// Project panel click action
-			if (reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP One Click Open", ClickAction == TProjectPanelClickAction.cpOpenDoc))
+			if (reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP One Click Open", ClickAction == TProjectPanelClickAction.ppcaOpen))
 			{
-				ClickAction = TProjectPanelClickAction.cpOpenDoc;
+				ClickAction = TProjectPanelClickAction.ppcaOpen;
 			}
 			else if (reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP One Click Activate", ClickAction == TProjectPanelClickAction.cpPreviewDoc))
 			{
@@ -205,67 +209,67 @@ namespace Melnotro.WorkspaceManager.Preferences
 			}
 			else
 			{
-				ClickAction = TProjectPanelClickAction.cpNothing;
+				ClickAction = TProjectPanelClickAction.ppcaNone;
 			}
 
 			// Project panel expanding
-			if (reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Expand None", Expanding == TProjectPanelExpanding.chNone))
+			if (reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Expand None", Expanding == TProjectPanelExpanding.ppxNone))
 			{
-				Expanding = TProjectPanelExpanding.chNone;
+				Expanding = TProjectPanelExpanding.ppxNone;
 			}
-			if (reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Expand One Level", Expanding == TProjectPanelExpanding.chOneLevel))
+			if (reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Expand One Level", Expanding == TProjectPanelExpanding.ppxOneLevel))
 			{
-				Expanding = TProjectPanelExpanding.chOneLevel;
+				Expanding = TProjectPanelExpanding.ppxOneLevel;
 			}
-			if (reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Expand Source", Expanding == TProjectPanelExpanding.chSource))
+			if (reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Expand Source", Expanding == TProjectPanelExpanding.ppxSource))
 			{
-				Expanding = TProjectPanelExpanding.chSource;
+				Expanding = TProjectPanelExpanding.ppxSource;
 			}
-			if (reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Expand All", Expanding == TProjectPanelExpanding.chAll))
+			if (reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Expand All", Expanding == TProjectPanelExpanding.ppxAll))
 			{
-				Expanding = TProjectPanelExpanding.chAll;
+				Expanding = TProjectPanelExpanding.ppxAll;
 			}
 			// Edits a local copy and assigns it back once all five flags are read.
 			TProjectPanelShowStructure newShowStructure = ShowStructure;
-			if (reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Show Project Structure", newShowStructure.ContainsValue(TProjectPanelShowStructureValues.pcssProject)))
+			if (reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Show Project Structure", newShowStructure.ContainsValue(TProjectPanelShowStructureValues.ppssProject)))
 			{
-				newShowStructure.Set(TProjectPanelShowStructureValues.pcssProject);
+				newShowStructure.Set(TProjectPanelShowStructureValues.ppssProject);
 			}
 			else
 			{
-				newShowStructure.Unset(TProjectPanelShowStructureValues.pcssProject);
+				newShowStructure.Unset(TProjectPanelShowStructureValues.ppssProject);
 			}
-			if (reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Show Document Structure", newShowStructure.ContainsValue(TProjectPanelShowStructureValues.pcssSource)))
+			if (reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Show Document Structure", newShowStructure.ContainsValue(TProjectPanelShowStructureValues.ppssSchDocument)))
 			{
-				newShowStructure.Set(TProjectPanelShowStructureValues.pcssSource);
-			}
-			else
-			{
-				newShowStructure.Unset(TProjectPanelShowStructureValues.pcssSource);
-			}
-			if (reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Show Schematic Documents", newShowStructure.ContainsValue(TProjectPanelShowStructureValues.pcssDocuments)))
-			{
-				newShowStructure.Set(TProjectPanelShowStructureValues.pcssDocuments);
+				newShowStructure.Set(TProjectPanelShowStructureValues.ppssSchDocument);
 			}
 			else
 			{
-				newShowStructure.Unset(TProjectPanelShowStructureValues.pcssDocuments);
+				newShowStructure.Unset(TProjectPanelShowStructureValues.ppssSchDocument);
 			}
-			if (reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Show Sheet Symbols", newShowStructure.ContainsValue(TProjectPanelShowStructureValues.pcssSheetSymbols)))
+			if (reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Show Schematic Documents", newShowStructure.ContainsValue(TProjectPanelShowStructureValues.ppssDocument)))
 			{
-				newShowStructure.Set(TProjectPanelShowStructureValues.pcssSheetSymbols);
-			}
-			else
-			{
-				newShowStructure.Unset(TProjectPanelShowStructureValues.pcssSheetSymbols);
-			}
-			if (reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Show Components", newShowStructure.ContainsValue(TProjectPanelShowStructureValues.pcssComponents)))
-			{
-				newShowStructure.Set(TProjectPanelShowStructureValues.pcssComponents);
+				newShowStructure.Set(TProjectPanelShowStructureValues.ppssDocument);
 			}
 			else
 			{
-				newShowStructure.Unset(TProjectPanelShowStructureValues.pcssComponents);
+				newShowStructure.Unset(TProjectPanelShowStructureValues.ppssDocument);
+			}
+			if (reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Show Sheet Symbols", newShowStructure.ContainsValue(TProjectPanelShowStructureValues.ppssSymbol)))
+			{
+				newShowStructure.Set(TProjectPanelShowStructureValues.ppssSymbol);
+			}
+			else
+			{
+				newShowStructure.Unset(TProjectPanelShowStructureValues.ppssSymbol);
+			}
+			if (reader.ReadBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Show Components", newShowStructure.ContainsValue(TProjectPanelShowStructureValues.ppssComponent)))
+			{
+				newShowStructure.Set(TProjectPanelShowStructureValues.ppssComponent);
+			}
+			else
+			{
+				newShowStructure.Unset(TProjectPanelShowStructureValues.ppssComponent);
 			}
 			ShowStructure = newShowStructure;
 
@@ -286,41 +290,41 @@ namespace Melnotro.WorkspaceManager.Preferences
 		public void ExportToOptions(IOptionsWriter writer)
 		{
 			// Project panel grouping
-			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Group None", Grouping == TProjectPanelGrouping.cgNone);
-			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Group By Type", Grouping == TProjectPanelGrouping.cgType);
-			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Group By Class", Grouping == TProjectPanelGrouping.cgClass);
+			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Group None", Grouping == TProjectPanelGrouping.ppgNone);
+			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Group By Type", Grouping == TProjectPanelGrouping.ppgByType);
+			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Group By Class", Grouping == TProjectPanelGrouping.ppgByClass);
 
 			// Project panel sorting
-			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Sort By Name", Sorting == TProjectPanelSorting.csName);
-			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Sort By Order", Sorting == TProjectPanelSorting.csOrder);
-			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Sort By Status", Sorting == TProjectPanelSorting.csStatus);
-			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Sort By VCS Status", Sorting == TProjectPanelSorting.csVcsStatus);
+			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Sort By Name", Sorting == TProjectPanelSorting.ppsByName);
+			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Sort By Order", Sorting == TProjectPanelSorting.ppsByOrder);
+			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Sort By Status", Sorting == TProjectPanelSorting.ppsByStatus);
+			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Sort By VCS Status", Sorting == TProjectPanelSorting.ppsByVCSStatus);
 			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Sort Ascending", SortAscending);
 
 			// Project panel show flag
-			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Show Status", ShowFlags.ContainsValue(TProjectPanelShowFlagsValues.pcsStatus));
-			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Show Position", ShowFlags.ContainsValue(TProjectPanelShowFlagsValues.pcsPosition));
-			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Show Grid", ShowFlags.ContainsValue(TProjectPanelShowFlagsValues.pcsGrid));
-			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Show VCS Status", ShowFlags.ContainsValue(TProjectPanelShowFlagsValues.pcsVcsStatus));
+			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Show Status", ShowFlags.ContainsValue(TProjectPanelShowFlagsValues.ppsfStatus));
+			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Show Position", ShowFlags.ContainsValue(TProjectPanelShowFlagsValues.ppsfPosition));
+			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Show Grid", ShowFlags.ContainsValue(TProjectPanelShowFlagsValues.ppsfGrid));
+			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Show VCS Status", ShowFlags.ContainsValue(TProjectPanelShowFlagsValues.ppsfVCSStatus));
 
 			// Project panel click action
-			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP One Click Open", ClickAction == TProjectPanelClickAction.cpOpenDoc);
+			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP One Click Open", ClickAction == TProjectPanelClickAction.ppcaOpen);
 			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP One Click Activate", ClickAction == TProjectPanelClickAction.cpPreviewDoc);
 
 			// Project panel expanding
-			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Expand None", Expanding == TProjectPanelExpanding.chNone);
-			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Expand One Level", Expanding == TProjectPanelExpanding.chOneLevel);
-			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Expand Source", Expanding == TProjectPanelExpanding.chSource);
-			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Expand All", Expanding == TProjectPanelExpanding.chAll);
+			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Expand None", Expanding == TProjectPanelExpanding.ppxNone);
+			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Expand One Level", Expanding == TProjectPanelExpanding.ppxOneLevel);
+			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Expand Source", Expanding == TProjectPanelExpanding.ppxSource);
+			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Expand All", Expanding == TProjectPanelExpanding.ppxAll);
 
-			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Show Project Structure", ShowStructure.ContainsValue(TProjectPanelShowStructureValues.pcssProject));
-			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Show Document Structure", ShowStructure.ContainsValue(TProjectPanelShowStructureValues.pcssSource));
-			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Show Schematic Documents", ShowStructure.ContainsValue(TProjectPanelShowStructureValues.pcssDocuments));
-			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Show Sheet Symbols", ShowStructure.ContainsValue(TProjectPanelShowStructureValues.pcssSheetSymbols));
-			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Show Components", ShowStructure.ContainsValue(TProjectPanelShowStructureValues.pcssComponents));
+			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Show Project Structure", ShowStructure.ContainsValue(TProjectPanelShowStructureValues.ppssProject));
+			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Show Document Structure", ShowStructure.ContainsValue(TProjectPanelShowStructureValues.ppssSchDocument));
+			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Show Schematic Documents", ShowStructure.ContainsValue(TProjectPanelShowStructureValues.ppssDocument));
+			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Show Sheet Symbols", ShowStructure.ContainsValue(TProjectPanelShowStructureValues.ppssSymbol));
+			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Show Components", ShowStructure.ContainsValue(TProjectPanelShowStructureValues.ppssComponent));
 
-			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Show Automatic Sheet Numbering", ShowFlags.ContainsValue(TProjectPanelShowFlagsValues.pcsAutomaticOutputNumbering));
-			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Show Components And Nets", ShowFlags.ContainsValue(TProjectPanelShowFlagsValues.pcsComponentsAndNets));
+			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Show Automatic Sheet Numbering", ShowFlags.ContainsValue(TProjectPanelShowFlagsValues.ppsfSheetNumbers));
+			writer.WriteBoolean(WorkspacePreferences.Section_WorkspacePreferences, "PRP Show Components And Nets", ShowFlags.ContainsValue(TProjectPanelShowFlagsValues.ppsfComponentsAndNets));
 
 			// Indexes ProjectPanelComponentsGroupByStrings by the enum's integer value, so that
 			// array must keep the enum's order.

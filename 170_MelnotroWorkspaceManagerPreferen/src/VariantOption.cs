@@ -58,11 +58,11 @@ public class VariantOption : IVariantOption, IVariantOptionSetter
     {
         if (string.Equals(value, "Red Cross", StringComparison.OrdinalIgnoreCase))
         {
-            return TVariantGraphics.vgRedCross;
+            return TVariantGraphics.eVariantGraphics_Cross;
         }
         if (string.Equals(value, "Gray Box", StringComparison.OrdinalIgnoreCase))
         {
-            return TVariantGraphics.vgGreyBox;
+            return TVariantGraphics.eVariantGraphics_MeshBox;
         }
         return defaultValue;
     }
@@ -74,7 +74,7 @@ public class VariantOption : IVariantOption, IVariantOptionSetter
     public void SetState_Default()
     {
         SCHUseGraphics = true;
-        SCHGraphics = TVariantGraphics.vgRedCross;
+        SCHGraphics = TVariantGraphics.eVariantGraphics_Cross;
         SCHUseText = false;
         SCHText = string.Empty;
         SCHTextFont = new VariantFontProperties();
@@ -87,7 +87,7 @@ public class VariantOption : IVariantOption, IVariantOptionSetter
         PCBShowComponent = false;
         PCBStrikeThroughDesignator = true;
         PCBUseGraphics = true;
-        PCBGraphics = TVariantGraphics.vgRedCross;
+        PCBGraphics = TVariantGraphics.eVariantGraphics_Cross;
         PCBGraphicsColor = 65280;
         PCBUseText = false;
         PCBText = string.Empty;
@@ -172,10 +172,10 @@ public class VariantOption : IVariantOption, IVariantOptionSetter
     public void ExportToOptions(IOptionsWriter writer)
     {
         writer.WriteBoolean("Workspace Preferences", "Variant_SCHUseGraphics", SCHUseGraphics);
-        // Export writes Consts.cVariantGraphicsStrings[SCHGraphics], but import recognises only
+        // Export writes RT_Workspace.Consts.cVariantGraphicsStrings[SCHGraphics], but import recognises only
         // "Red Cross" and "Gray Box". A graphics value round-trips only if its string there equals
         // one of those.
-        writer.WriteString("Workspace Preferences", "Variant_SCHGraphics", Consts.cVariantGraphicsStrings[SCHGraphics]);
+        writer.WriteString("Workspace Preferences", "Variant_SCHGraphics", RT_Workspace.Consts.cVariantGraphicsStrings[SCHGraphics]);
         writer.WriteBoolean("Workspace Preferences", "Variant_SCHUseText", SCHUseText);
         writer.WriteString("Workspace Preferences", "Variant_SCHText", SCHText);
         writer.WriteString("Workspace Preferences", "Variant_SCHTextFontName", SCHTextFont.FontName);
@@ -197,7 +197,7 @@ public class VariantOption : IVariantOption, IVariantOptionSetter
         writer.WriteBoolean("Workspace Preferences", "Variant_PCBShowComponent", PCBShowComponent);
         writer.WriteBoolean("Workspace Preferences", "Variant_PCBStrikeThroughDesignator", PCBStrikeThroughDesignator);
         writer.WriteBoolean("Workspace Preferences", "Variant_PCBUseGraphics", PCBUseGraphics);
-        writer.WriteString("Workspace Preferences", "Variant_PCBGraphics", Consts.cVariantGraphicsStrings[PCBGraphics]);
+        writer.WriteString("Workspace Preferences", "Variant_PCBGraphics", RT_Workspace.Consts.cVariantGraphicsStrings[PCBGraphics]);
         writer.WriteInteger("Workspace Preferences", "Variant_PCBGraphicsColor", (int)PCBGraphicsColor);
         writer.WriteBoolean("Workspace Preferences", "Variant_PCBUseText", PCBUseText);
         writer.WriteString("Workspace Preferences", "Variant_PCBText", PCBText);

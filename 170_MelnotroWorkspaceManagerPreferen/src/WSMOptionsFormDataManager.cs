@@ -10,7 +10,7 @@ namespace Melnotro.WorkspaceManager.Preferences
 	/// <summary>
 	/// Extends 'OptionsFormDataManager' with access to the workspace preferences.
 	/// </summary>
-	internal class WSMOptionsFormDataManager : OptionsFormDataManager
+	internal abstract class WSMOptionsFormDataManager : OptionsFormDataManager
 	{
 	 #region Properties
 

@@ -18,6 +18,11 @@ namespace Melnotro.WorkspaceManager.Preferences;
 /// </summary>
 internal class WorkspacePreferences : IDXPWorkspacePreferences, IWorkspacePreferences
 {
+    /// <summary>
+    /// The options section the workspace preferences and their owned options are kept under.
+    /// </summary>
+    public const string Section_WorkspacePreferences = "Workspace Preferences";
+
     #region Default Values
 
     private const bool DefaultReleasesTempFolderCleanup = true;
@@ -35,26 +40,24 @@ internal class WorkspacePreferences : IDXPWorkspacePreferences, IWorkspacePrefer
     private const bool DefaultIncludePowerParts = false;
     private const bool DefaultUseLeftRightSelection = true;
 
-    private static readonly THighlightMethodSet DefaultHighlightMethodSet = new()
-    {
-        THighlightMethod.Zoom,
-        THighlightMethod.Select
-    };
+    private static readonly THighlightMethodSet DefaultHighlightMethodSet = new(
+        THighlightMethod.eHighlight_Zoom,
+        THighlightMethod.eHighlight_Select
+    );
 
-    private static readonly TWorkspaceObjectIdSet DefaultObjectsToDisplay = new()
-    {
-        TWorkspaceObjectId.Pin,
-        TWorkspaceObjectId.NetLabel,
-        TWorkspaceObjectId.Port,
-        TWorkspaceObjectId.CrossSheet,
-        TWorkspaceObjectId.SheetEntry,
-        TWorkspaceObjectId.SheetSymbol,
-        TWorkspaceObjectId.Part,
-        TWorkspaceObjectId.Component,
-        TWorkspaceObjectId.Net,
-        TWorkspaceObjectId.Bus,
-        TWorkspaceObjectId.Line
-    };
+    private static readonly TWorkspaceObjectIdSet DefaultObjectsToDisplay = new(
+        TWorkspaceObjectId.eIdPin,
+        TWorkspaceObjectId.eIdNetLabel,
+        TWorkspaceObjectId.eIdPort,
+        TWorkspaceObjectId.eIdCrossSheet,
+        TWorkspaceObjectId.eIdSheetEntry,
+        TWorkspaceObjectId.eIdSheetSymbol,
+        TWorkspaceObjectId.eIdPart,
+        TWorkspaceObjectId.eIdFullComponent,
+        TWorkspaceObjectId.eIdNet,
+        TWorkspaceObjectId.eIdBus,
+        TWorkspaceObjectId.eIdLine
+    );
 
     private const int DefaultZoomPrecision = 100;
     #endregion
@@ -65,7 +68,7 @@ internal class WorkspacePreferences : IDXPWorkspacePreferences, IWorkspacePrefer
     private const TTemplateSource DefaultTemplateSource = TTemplateSource.tsLocal;
     private const bool DefaultReopenWorkspace = true;
     private const bool DefaultDefaultPcbInitialised = false;
-    private const TDefaultPcbKind DefaultDefaultPcbKind = TDefaultPcbKind.tpkPromptEachTime;
+    private const TDefaultPcbKind DefaultDefaultPcbKind = TDefaultPcbKind.dpkPrompt;
     private const bool DefaultMonitorClipboardForDXPOnly = true;
     private const bool DefaultPathInformation = true;
 
@@ -97,14 +100,14 @@ internal class WorkspacePreferences : IDXPWorkspacePreferences, IWorkspacePrefer
 
     #region ReleaseOptions
 
-    private const TReleaseLocation CDefaultReleaseLocation = TReleaseLocation.rlRepository;
+    private const TReleaseLocation CDefaultReleaseLocation = TReleaseLocation.eReleaseLocation_GlobalRepository;
     private const string CDefaultOpenFromRepositoryRepository = "Design-Item Manager";
     #endregion
 
     #endregion
 
     #region Option Internal Defaults
-    public const TOption_OverwriteFile DefaultOptionOverwriteFile = TOption_OverwriteFile.if_ValidateNever;
+    public const TOption_OverwriteFile DefaultOptionOverwriteFile = TOption_OverwriteFile.eOverwriteFile_Overwrite;
     public const bool DefaultOptionRemoveParameter = true;
     public const bool DefaultOptionRemoveModel = true;
     #endregion
@@ -338,8 +341,8 @@ internal class WorkspacePreferences : IDXPWorkspacePreferences, IWorkspacePrefer
     private void ResetFileOwnershipSettingsToDefaultState()
     {
         fileOwnershipEnabled = false;
-        fileOwnershipWarningLevelSave = TFileOwnershipWarningLevel.ofwEveryCheckout;
-        fileOwnershipWarningLevelOpen = TFileOwnershipWarningLevel.ofwEveryCheckout;
+        fileOwnershipWarningLevelSave = TFileOwnershipWarningLevel.eFileOwnershipWarningLevel_Dialog;
+        fileOwnershipWarningLevelOpen = TFileOwnershipWarningLevel.eFileOwnershipWarningLevel_Dialog;
         fileOwnershipEnabledOutputDirectory = false;
     }
 
@@ -383,22 +386,22 @@ internal class WorkspacePreferences : IDXPWorkspacePreferences, IWorkspacePrefer
         {
             if (!defaultPcbInitialised)
             {
-                if (ExternalSecurityChecker.Instance.IsTechnologySetSupported("PCAD_Layout") &&
-                    !ExternalSecurityChecker.Instance.IsTechnologySetSupported("Cylelor_Layout"))
+                if (DXP.RtUtils.IsTechnologySetSupported("PCAD_Layout") &&
+                    !DXP.RtUtils.IsTechnologySetSupported("Cylelor_Layout"))
                 {
-                    defaultPcbKind = TDefaultPcbKind.tpkPCAD;
+                    defaultPcbKind = TDefaultPcbKind.dpkPcad;
                 }
-                else if (ExternalSecurityChecker.Instance.IsTechnologySetSupported("Cylelor_Layout") &&
-                         !ExternalSecurityChecker.Instance.IsTechnologySetSupported("PCAD_Layout"))
+                else if (DXP.RtUtils.IsTechnologySetSupported("Cylelor_Layout") &&
+                         !DXP.RtUtils.IsTechnologySetSupported("PCAD_Layout"))
                 {
-                    defaultPcbKind = TDefaultPcbKind.tpkCylelor;
+                    defaultPcbKind = TDefaultPcbKind.dpkCylelor;
                 }
                 else
                 {
-                    defaultPcbKind = TDefaultPcbKind.tpkPromptEachTime;
+                    defaultPcbKind = TDefaultPcbKind.dpkPrompt;
                 }
 
-                if (ExternalSecurityChecker.Instance.IsTechnologySetSupported("DXP_Platform"))
+                if (DXP.RtUtils.IsTechnologySetSupported("DXP_Platform"))
                 {
                     defaultPcbInitialised = true;
                 }
@@ -623,7 +626,7 @@ internal class WorkspacePreferences : IDXPWorkspacePreferences, IWorkspacePrefer
     /// </summary>
     public TCrossSelectZoomOption GetCrossSelectZoomOption()
     {
-        return crossSelectZooming ? TCrossSelectZoomOption.zomFitSelection : TCrossSelectZoomOption.zomNone;
+        return crossSelectZooming ? TCrossSelectZoomOption.eZoom_All : TCrossSelectZoomOption.eZoom_None;
     }
 
     public string GetDefaultLibraryPath()
@@ -1279,19 +1282,19 @@ internal class WorkspacePreferences : IDXPWorkspacePreferences, IWorkspacePrefer
         // and they apply in order, so if several are true the last one, prompt-each-time, wins. If
         // all three are false, the kind is left unchanged.
         defaultPcbInitialised = optionsReader.ReadBoolean("Workspace Preferences", "Default Pcb Initialised", defaultPcbInitialised);
-        if (optionsReader.ReadBoolean("Workspace Preferences", "Default Cylelor PCB", defaultPcbKind == TDefaultPcbKind.tpkCylelor))
+        if (optionsReader.ReadBoolean("Workspace Preferences", "Default Cylelor PCB", defaultPcbKind == TDefaultPcbKind.dpkCylelor))
         {
-            defaultPcbKind = TDefaultPcbKind.tpkCylelor;
+            defaultPcbKind = TDefaultPcbKind.dpkCylelor;
         }
 
-        if (optionsReader.ReadBoolean("Workspace Preferences", "Default P-CAD PCB", defaultPcbKind == TDefaultPcbKind.tpkPCAD))
+        if (optionsReader.ReadBoolean("Workspace Preferences", "Default P-CAD PCB", defaultPcbKind == TDefaultPcbKind.dpkPcad))
         {
-            defaultPcbKind = TDefaultPcbKind.tpkPCAD;
+            defaultPcbKind = TDefaultPcbKind.dpkPcad;
         }
 
-        if (optionsReader.ReadBoolean("Workspace Preferences", "Default PCB Prompt User", defaultPcbKind == TDefaultPcbKind.tpkPromptEachTime))
+        if (optionsReader.ReadBoolean("Workspace Preferences", "Default PCB Prompt User", defaultPcbKind == TDefaultPcbKind.dpkPrompt))
         {
-            defaultPcbKind = TDefaultPcbKind.tpkPromptEachTime;
+            defaultPcbKind = TDefaultPcbKind.dpkPrompt;
         }
 
         // An absent value clears the map, unlike the loader above, which keeps it.
@@ -1305,16 +1308,16 @@ internal class WorkspacePreferences : IDXPWorkspacePreferences, IWorkspacePrefer
         fileOwnershipEnabledOutputDirectory = optionsReader.ReadBoolean("Workspace Preferences", "FileOwnership_EnabledOutputDirectory", false);
 
         fileOwnershipWarningLevelSave = (TFileOwnershipWarningLevel)optionsReader.ReadInteger(
-            "Workspace Preferences", "FileOwnership_WarningLevelSave", (int)TFileOwnershipWarningLevel.ofwEveryCheckout);
+            "Workspace Preferences", "FileOwnership_WarningLevelSave", (int)TFileOwnershipWarningLevel.eFileOwnershipWarningLevel_Dialog);
 
         // A stored level of none is raised to first-occurrence on load, so a loaded warning level
         // is never none. A missing value defaults to every-checkout.
-        if (fileOwnershipWarningLevelSave == TFileOwnershipWarningLevel.ofwNone) fileOwnershipWarningLevelSave = TFileOwnershipWarningLevel.ofwFirstOccurrence;
+        if (fileOwnershipWarningLevelSave == TFileOwnershipWarningLevel.eFileOwnershipWarningLevel_None) fileOwnershipWarningLevelSave = TFileOwnershipWarningLevel.eFileOwnershipWarningLevel_Message;
 
         fileOwnershipWarningLevelOpen = (TFileOwnershipWarningLevel)optionsReader.ReadInteger(
-            "Workspace Preferences", "FileOwnership_WarningLevelOpen", (int)TFileOwnershipWarningLevel.ofwEveryCheckout);
+            "Workspace Preferences", "FileOwnership_WarningLevelOpen", (int)TFileOwnershipWarningLevel.eFileOwnershipWarningLevel_Dialog);
 
-        if (fileOwnershipWarningLevelOpen == TFileOwnershipWarningLevel.ofwNone) fileOwnershipWarningLevelOpen = TFileOwnershipWarningLevel.ofwFirstOccurrence;
+        if (fileOwnershipWarningLevelOpen == TFileOwnershipWarningLevel.eFileOwnershipWarningLevel_None) fileOwnershipWarningLevelOpen = TFileOwnershipWarningLevel.eFileOwnershipWarningLevel_Message;
 
         #endregion
 
@@ -1357,25 +1360,25 @@ internal class WorkspacePreferences : IDXPWorkspacePreferences, IWorkspacePrefer
 
         // Each flag is read with its current membership as the default, then added to or removed
         // from the set. Flags not stored in the options are left as they were.
-        if (optionsReader.ReadBoolean("Workspace Preferences\\HighlightMethod", "Zoom", highlightMethodSet.ContainsValue(THighlightMethod.Zoom)))
-            highlightMethodSet.Set(THighlightMethod.Zoom);
+        if (optionsReader.ReadBoolean("Workspace Preferences\\HighlightMethod", "Zoom", highlightMethodSet.ContainsValue(THighlightMethod.eHighlight_Zoom)))
+            highlightMethodSet.Set(THighlightMethod.eHighlight_Zoom);
         else
-            highlightMethodSet.Unset(THighlightMethod.Zoom);
+            highlightMethodSet.Unset(THighlightMethod.eHighlight_Zoom);
 
-        if (optionsReader.ReadBoolean("Workspace Preferences\\HighlightMethod", "Select", highlightMethodSet.ContainsValue(THighlightMethod.Select)))
-            highlightMethodSet.Set(THighlightMethod.Select);
+        if (optionsReader.ReadBoolean("Workspace Preferences\\HighlightMethod", "Select", highlightMethodSet.ContainsValue(THighlightMethod.eHighlight_Select)))
+            highlightMethodSet.Set(THighlightMethod.eHighlight_Select);
         else
-            highlightMethodSet.Unset(THighlightMethod.Select);
+            highlightMethodSet.Unset(THighlightMethod.eHighlight_Select);
 
-        if (optionsReader.ReadBoolean("Workspace Preferences\\HighlightMethod", "Filter", highlightMethodSet.ContainsValue(THighlightMethod.Filter)))
-            highlightMethodSet.Set(THighlightMethod.Filter);
+        if (optionsReader.ReadBoolean("Workspace Preferences\\HighlightMethod", "Filter", highlightMethodSet.ContainsValue(THighlightMethod.eHighlight_Filter)))
+            highlightMethodSet.Set(THighlightMethod.eHighlight_Filter);
         else
-            highlightMethodSet.Unset(THighlightMethod.Filter);
+            highlightMethodSet.Unset(THighlightMethod.eHighlight_Filter);
 
-        if (optionsReader.ReadBoolean("Workspace Preferences\\HighlightMethod", "Graph", highlightMethodSet.ContainsValue(THighlightMethod.Graph)))
-            highlightMethodSet.Set(THighlightMethod.Graph);
+        if (optionsReader.ReadBoolean("Workspace Preferences\\HighlightMethod", "Graph", highlightMethodSet.ContainsValue(THighlightMethod.eHighlight_Graph)))
+            highlightMethodSet.Set(THighlightMethod.eHighlight_Graph);
         else
-            highlightMethodSet.Unset(THighlightMethod.Graph);
+            highlightMethodSet.Unset(THighlightMethod.eHighlight_Graph);
 
         includePowerParts = optionsReader.ReadBoolean("Workspace Preferences\\HighlightMethod", "IncludePower", includePowerParts);
         zoomPrecision = optionsReader.ReadInteger("Workspace Preferences\\HighlightMethod", "ZoomPrecision", zoomPrecision);
@@ -1383,60 +1386,60 @@ internal class WorkspacePreferences : IDXPWorkspacePreferences, IWorkspacePrefer
 
         #region ObjectsToDisplaySet
 
-        if (optionsReader.ReadBoolean("Workspace Preferences\\DisplayedObject", "Pin", objectsToDisplay.ContainsValue(TWorkspaceObjectId.Pin)))
-            objectsToDisplay.Set(TWorkspaceObjectId.Pin);
+        if (optionsReader.ReadBoolean("Workspace Preferences\\DisplayedObject", "Pin", objectsToDisplay.ContainsValue(TWorkspaceObjectId.eIdPin)))
+            objectsToDisplay.Set(TWorkspaceObjectId.eIdPin);
         else
-            objectsToDisplay.Unset(TWorkspaceObjectId.Pin);
+            objectsToDisplay.Unset(TWorkspaceObjectId.eIdPin);
 
-        if (optionsReader.ReadBoolean("Workspace Preferences\\DisplayedObject", "NetLabel", objectsToDisplay.ContainsValue(TWorkspaceObjectId.NetLabel)))
-            objectsToDisplay.Set(TWorkspaceObjectId.NetLabel);
+        if (optionsReader.ReadBoolean("Workspace Preferences\\DisplayedObject", "NetLabel", objectsToDisplay.ContainsValue(TWorkspaceObjectId.eIdNetLabel)))
+            objectsToDisplay.Set(TWorkspaceObjectId.eIdNetLabel);
         else
-            objectsToDisplay.Unset(TWorkspaceObjectId.NetLabel);
+            objectsToDisplay.Unset(TWorkspaceObjectId.eIdNetLabel);
 
-        if (optionsReader.ReadBoolean("Workspace Preferences\\DisplayedObject", "Port", objectsToDisplay.ContainsValue(TWorkspaceObjectId.Port)))
-            objectsToDisplay.Set(TWorkspaceObjectId.Port);
+        if (optionsReader.ReadBoolean("Workspace Preferences\\DisplayedObject", "Port", objectsToDisplay.ContainsValue(TWorkspaceObjectId.eIdPort)))
+            objectsToDisplay.Set(TWorkspaceObjectId.eIdPort);
         else
-            objectsToDisplay.Unset(TWorkspaceObjectId.Port);
+            objectsToDisplay.Unset(TWorkspaceObjectId.eIdPort);
 
-        if (optionsReader.ReadBoolean("Workspace Preferences\\DisplayedObject", "CrossSheet", objectsToDisplay.ContainsValue(TWorkspaceObjectId.CrossSheet)))
-            objectsToDisplay.Set(TWorkspaceObjectId.CrossSheet);
+        if (optionsReader.ReadBoolean("Workspace Preferences\\DisplayedObject", "CrossSheet", objectsToDisplay.ContainsValue(TWorkspaceObjectId.eIdCrossSheet)))
+            objectsToDisplay.Set(TWorkspaceObjectId.eIdCrossSheet);
         else
-            objectsToDisplay.Unset(TWorkspaceObjectId.CrossSheet);
+            objectsToDisplay.Unset(TWorkspaceObjectId.eIdCrossSheet);
 
-        if (optionsReader.ReadBoolean("Workspace Preferences\\DisplayedObject", "SheetEntry", objectsToDisplay.ContainsValue(TWorkspaceObjectId.SheetEntry)))
-            objectsToDisplay.Set(TWorkspaceObjectId.SheetEntry);
+        if (optionsReader.ReadBoolean("Workspace Preferences\\DisplayedObject", "SheetEntry", objectsToDisplay.ContainsValue(TWorkspaceObjectId.eIdSheetEntry)))
+            objectsToDisplay.Set(TWorkspaceObjectId.eIdSheetEntry);
         else
-            objectsToDisplay.Unset(TWorkspaceObjectId.SheetEntry);
+            objectsToDisplay.Unset(TWorkspaceObjectId.eIdSheetEntry);
 
-        if (optionsReader.ReadBoolean("Workspace Preferences\\DisplayedObject", "SheetSymbol", objectsToDisplay.ContainsValue(TWorkspaceObjectId.SheetSymbol)))
-            objectsToDisplay.Set(TWorkspaceObjectId.SheetSymbol);
+        if (optionsReader.ReadBoolean("Workspace Preferences\\DisplayedObject", "SheetSymbol", objectsToDisplay.ContainsValue(TWorkspaceObjectId.eIdSheetSymbol)))
+            objectsToDisplay.Set(TWorkspaceObjectId.eIdSheetSymbol);
         else
-            objectsToDisplay.Unset(TWorkspaceObjectId.SheetSymbol);
+            objectsToDisplay.Unset(TWorkspaceObjectId.eIdSheetSymbol);
 
-        if (optionsReader.ReadBoolean("Workspace Preferences\\DisplayedObject", "Part", objectsToDisplay.ContainsValue(TWorkspaceObjectId.Part)))
-            objectsToDisplay.Set(TWorkspaceObjectId.Part);
+        if (optionsReader.ReadBoolean("Workspace Preferences\\DisplayedObject", "Part", objectsToDisplay.ContainsValue(TWorkspaceObjectId.eIdPart)))
+            objectsToDisplay.Set(TWorkspaceObjectId.eIdPart);
         else
-            objectsToDisplay.Unset(TWorkspaceObjectId.Part);
+            objectsToDisplay.Unset(TWorkspaceObjectId.eIdPart);
 
-        if (optionsReader.ReadBoolean("Workspace Preferences\\DisplayedObject", "Component", objectsToDisplay.ContainsValue(TWorkspaceObjectId.Component)))
-            objectsToDisplay.Set(TWorkspaceObjectId.Component);
+        if (optionsReader.ReadBoolean("Workspace Preferences\\DisplayedObject", "Component", objectsToDisplay.ContainsValue(TWorkspaceObjectId.eIdFullComponent)))
+            objectsToDisplay.Set(TWorkspaceObjectId.eIdFullComponent);
         else
-            objectsToDisplay.Unset(TWorkspaceObjectId.Component);
+            objectsToDisplay.Unset(TWorkspaceObjectId.eIdFullComponent);
 
-        if (optionsReader.ReadBoolean("Workspace Preferences\\DisplayedObject", "Net", objectsToDisplay.ContainsValue(TWorkspaceObjectId.Net)))
-            objectsToDisplay.Set(TWorkspaceObjectId.Net);
+        if (optionsReader.ReadBoolean("Workspace Preferences\\DisplayedObject", "Net", objectsToDisplay.ContainsValue(TWorkspaceObjectId.eIdNet)))
+            objectsToDisplay.Set(TWorkspaceObjectId.eIdNet);
         else
-            objectsToDisplay.Unset(TWorkspaceObjectId.Net);
+            objectsToDisplay.Unset(TWorkspaceObjectId.eIdNet);
 
-        if (optionsReader.ReadBoolean("Workspace Preferences\\DisplayedObject", "Bus", objectsToDisplay.ContainsValue(TWorkspaceObjectId.Bus)))
-            objectsToDisplay.Set(TWorkspaceObjectId.Bus);
+        if (optionsReader.ReadBoolean("Workspace Preferences\\DisplayedObject", "Bus", objectsToDisplay.ContainsValue(TWorkspaceObjectId.eIdBus)))
+            objectsToDisplay.Set(TWorkspaceObjectId.eIdBus);
         else
-            objectsToDisplay.Unset(TWorkspaceObjectId.Bus);
+            objectsToDisplay.Unset(TWorkspaceObjectId.eIdBus);
 
-        if (optionsReader.ReadBoolean("Workspace Preferences\\DisplayedObject", "Line", objectsToDisplay.ContainsValue(TWorkspaceObjectId.Line)))
-            objectsToDisplay.Set(TWorkspaceObjectId.Line);
+        if (optionsReader.ReadBoolean("Workspace Preferences\\DisplayedObject", "Line", objectsToDisplay.ContainsValue(TWorkspaceObjectId.eIdLine)))
+            objectsToDisplay.Set(TWorkspaceObjectId.eIdLine);
         else
-            objectsToDisplay.Unset(TWorkspaceObjectId.Line);
+            objectsToDisplay.Unset(TWorkspaceObjectId.eIdLine);
         #endregion
 
         #region CrossSelectMode
@@ -1520,9 +1523,9 @@ internal class WorkspacePreferences : IDXPWorkspacePreferences, IWorkspacePrefer
         // Writes exactly one of the three PCB-kind flags as true, matching the three-way read in
         // Import_FromIni.
         optionsWriter.WriteBoolean("Workspace Preferences", "Default Pcb Initialised", defaultPcbInitialised);
-        optionsWriter.WriteBoolean("Workspace Preferences", "Default Cylelor PCB", defaultPcbKind == TDefaultPcbKind.tpkCylelor);
-        optionsWriter.WriteBoolean("Workspace Preferences", "Default P-CAD PCB", defaultPcbKind == TDefaultPcbKind.tpkPCAD);
-        optionsWriter.WriteBoolean("Workspace Preferences", "Default PCB Prompt User", defaultPcbKind == TDefaultPcbKind.tpkPromptEachTime);
+        optionsWriter.WriteBoolean("Workspace Preferences", "Default Cylelor PCB", defaultPcbKind == TDefaultPcbKind.dpkCylelor);
+        optionsWriter.WriteBoolean("Workspace Preferences", "Default P-CAD PCB", defaultPcbKind == TDefaultPcbKind.dpkPcad);
+        optionsWriter.WriteBoolean("Workspace Preferences", "Default PCB Prompt User", defaultPcbKind == TDefaultPcbKind.dpkPrompt);
 
         optionsWriter.WriteString("Workspace Preferences", "Template Files", GetDefaultTemplateFilesCommaText());
 
@@ -1562,7 +1565,7 @@ internal class WorkspacePreferences : IDXPWorkspacePreferences, IWorkspacePrefer
 
         // The release location, repository paths, read-only flag and open-from-repository values
         // are always written as fixed values, not taken from the fields.
-        optionsWriter.WriteInteger("Workspace Preferences", "Release_StoreReleasesInRepository", (int)TReleaseLocation.rlRepository);
+        optionsWriter.WriteInteger("Workspace Preferences", "Release_StoreReleasesInRepository", (int)TReleaseLocation.eReleaseLocation_GlobalRepository);
 
         optionsWriter.WriteString("Workspace Preferences", "Release_ReleasesRepositoryPath", SettingsUtils.GetContractedEnvironmentPath(Path.Combine(DXP.GlobalVars.ClientAPI.SpecialFolder_AllUserDocuments(), "Releases"), false));
         optionsWriter.WriteString("Workspace Preferences", "Release_ReleasesVersionControlRepositoryPath", SettingsUtils.GetContractedEnvironmentPath(string.Empty, false));
@@ -1584,24 +1587,24 @@ internal class WorkspacePreferences : IDXPWorkspacePreferences, IWorkspacePrefer
 
         #region NavigationOptions
 
-        optionsWriter.WriteBoolean("Workspace Preferences\\HighlightMethod", "Zoom", highlightMethodSet.ContainsValue(THighlightMethod.Zoom));
-        optionsWriter.WriteBoolean("Workspace Preferences\\HighlightMethod", "Select", highlightMethodSet.ContainsValue(THighlightMethod.Select));
-        optionsWriter.WriteBoolean("Workspace Preferences\\HighlightMethod", "Filter", highlightMethodSet.ContainsValue(THighlightMethod.Filter));
-        optionsWriter.WriteBoolean("Workspace Preferences\\HighlightMethod", "Graph", highlightMethodSet.ContainsValue(THighlightMethod.Graph));
+        optionsWriter.WriteBoolean("Workspace Preferences\\HighlightMethod", "Zoom", highlightMethodSet.ContainsValue(THighlightMethod.eHighlight_Zoom));
+        optionsWriter.WriteBoolean("Workspace Preferences\\HighlightMethod", "Select", highlightMethodSet.ContainsValue(THighlightMethod.eHighlight_Select));
+        optionsWriter.WriteBoolean("Workspace Preferences\\HighlightMethod", "Filter", highlightMethodSet.ContainsValue(THighlightMethod.eHighlight_Filter));
+        optionsWriter.WriteBoolean("Workspace Preferences\\HighlightMethod", "Graph", highlightMethodSet.ContainsValue(THighlightMethod.eHighlight_Graph));
         optionsWriter.WriteBoolean("Workspace Preferences\\HighlightMethod", "IncludePower", includePowerParts);
         optionsWriter.WriteInteger("Workspace Preferences\\HighlightMethod", "ZoomPrecision", zoomPrecision);
 
-        optionsWriter.WriteBoolean("Workspace Preferences\\DisplayedObject", "Pin", objectsToDisplay.ContainsValue(TWorkspaceObjectId.Pin));
-        optionsWriter.WriteBoolean("Workspace Preferences\\DisplayedObject", "NetLabel", objectsToDisplay.ContainsValue(TWorkspaceObjectId.NetLabel));
-        optionsWriter.WriteBoolean("Workspace Preferences\\DisplayedObject", "Port", objectsToDisplay.ContainsValue(TWorkspaceObjectId.Port));
-        optionsWriter.WriteBoolean("Workspace Preferences\\DisplayedObject", "CrossSheet", objectsToDisplay.ContainsValue(TWorkspaceObjectId.CrossSheet));
-        optionsWriter.WriteBoolean("Workspace Preferences\\DisplayedObject", "SheetEntry", objectsToDisplay.ContainsValue(TWorkspaceObjectId.SheetEntry));
-        optionsWriter.WriteBoolean("Workspace Preferences\\DisplayedObject", "SheetSymbol", objectsToDisplay.ContainsValue(TWorkspaceObjectId.SheetSymbol));
-        optionsWriter.WriteBoolean("Workspace Preferences\\DisplayedObject", "Part", objectsToDisplay.ContainsValue(TWorkspaceObjectId.Part));
-        optionsWriter.WriteBoolean("Workspace Preferences\\DisplayedObject", "Component", objectsToDisplay.ContainsValue(TWorkspaceObjectId.Component));
-        optionsWriter.WriteBoolean("Workspace Preferences\\DisplayedObject", "Net", objectsToDisplay.ContainsValue(TWorkspaceObjectId.Net));
-        optionsWriter.WriteBoolean("Workspace Preferences\\DisplayedObject", "Bus", objectsToDisplay.ContainsValue(TWorkspaceObjectId.Bus));
-        optionsWriter.WriteBoolean("Workspace Preferences\\DisplayedObject", "Line", objectsToDisplay.ContainsValue(TWorkspaceObjectId.Line));
+        optionsWriter.WriteBoolean("Workspace Preferences\\DisplayedObject", "Pin", objectsToDisplay.ContainsValue(TWorkspaceObjectId.eIdPin));
+        optionsWriter.WriteBoolean("Workspace Preferences\\DisplayedObject", "NetLabel", objectsToDisplay.ContainsValue(TWorkspaceObjectId.eIdNetLabel));
+        optionsWriter.WriteBoolean("Workspace Preferences\\DisplayedObject", "Port", objectsToDisplay.ContainsValue(TWorkspaceObjectId.eIdPort));
+        optionsWriter.WriteBoolean("Workspace Preferences\\DisplayedObject", "CrossSheet", objectsToDisplay.ContainsValue(TWorkspaceObjectId.eIdCrossSheet));
+        optionsWriter.WriteBoolean("Workspace Preferences\\DisplayedObject", "SheetEntry", objectsToDisplay.ContainsValue(TWorkspaceObjectId.eIdSheetEntry));
+        optionsWriter.WriteBoolean("Workspace Preferences\\DisplayedObject", "SheetSymbol", objectsToDisplay.ContainsValue(TWorkspaceObjectId.eIdSheetSymbol));
+        optionsWriter.WriteBoolean("Workspace Preferences\\DisplayedObject", "Part", objectsToDisplay.ContainsValue(TWorkspaceObjectId.eIdPart));
+        optionsWriter.WriteBoolean("Workspace Preferences\\DisplayedObject", "Component", objectsToDisplay.ContainsValue(TWorkspaceObjectId.eIdFullComponent));
+        optionsWriter.WriteBoolean("Workspace Preferences\\DisplayedObject", "Net", objectsToDisplay.ContainsValue(TWorkspaceObjectId.eIdNet));
+        optionsWriter.WriteBoolean("Workspace Preferences\\DisplayedObject", "Bus", objectsToDisplay.ContainsValue(TWorkspaceObjectId.eIdBus));
+        optionsWriter.WriteBoolean("Workspace Preferences\\DisplayedObject", "Line", objectsToDisplay.ContainsValue(TWorkspaceObjectId.eIdLine));
 
         optionsWriter.WriteBoolean("Workspace Preferences\\HighlightMethod", "CrossSelectMode", crossSelectMode);
         optionsWriter.WriteBoolean("Workspace Preferences\\HighlightMethod", "CrossSelectMasking", crossSelectMasking);

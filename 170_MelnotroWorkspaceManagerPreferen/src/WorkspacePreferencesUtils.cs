@@ -143,28 +143,28 @@ namespace Melnotro.WorkspaceManager.Preferences
         /// <summary>
         /// Used when no template source has been stored.
         /// </summary>
-        public const TTemplateSource DefaultTemplateSource = TTemplateSource.TEMPLATE_SOURCE_FROM_DEFAULT_LOCATION;
+        public const TTemplateSource DefaultTemplateSource = TTemplateSource.tsLocal;
 
         /// <summary>
         /// Low and High bound the loop in StringToConfirmationOption. Values outside them are never
         /// produced by a text match.
         /// </summary>
-        public const TConfirmationOption TConfirmationOptionLow = TConfirmationOption.cOptionNever;
-        public const TConfirmationOption TConfirmationOptionHigh = TConfirmationOption.cOptionAlways;
+        public const TConfirmationOption TConfirmationOptionLow = TConfirmationOption.cfnNoConfirmation;
+        public const TConfirmationOption TConfirmationOptionHigh = TConfirmationOption.cfnAlwaysRequest;
 
         /// <summary>
         /// Low and High bound the lookup in StringToDocBarGrouping and must stay within
         /// DocumentsBarGroupingStrings.
         /// </summary>
-        public const TDocumentsBarGrouping TDocumentsBarGroupingLow = TDocumentsBarGrouping.Grouping_None;
-        public const TDocumentsBarGrouping TDocumentsBarGroupingHigh = TDocumentsBarGrouping.Grouping_Project;
+        public const TDocumentsBarGrouping TDocumentsBarGroupingLow = TDocumentsBarGrouping.dbgNone;
+        public const TDocumentsBarGrouping TDocumentsBarGroupingHigh = TDocumentsBarGrouping.dbgGroupsPage;
 
         /// <summary>
         /// The range between these two must not be longer than
         /// ProjectPanelComponentsGroupByStrings, or the lookup indexes past the end of the array.
         /// </summary>
-        public const TProjectPanelComponentsGrouping TProjectPanelComponentsGroupingLow = TProjectPanelComponentsGrouping.Group_None;
-        public const TProjectPanelComponentsGrouping TProjectPanelComponentsGroupingHigh = TProjectPanelComponentsGrouping.Group_BySheetSymbol;
+        public const TProjectPanelComponentsGrouping TProjectPanelComponentsGroupingLow = TProjectPanelComponentsGrouping.ppcgNone;
+        public const TProjectPanelComponentsGrouping TProjectPanelComponentsGroupingHigh = TProjectPanelComponentsGrouping.ppcgBySheet;
 
         // String variables -v-Workspace Preferences->Variants Tab
         public const string VariantSCHUseGraphics = "Variant_SCHUseGraphics";
@@ -270,8 +270,8 @@ namespace Melnotro.WorkspaceManager.Preferences
         /// Low and High bound the loop over COptionOverwriteFileStrings and must stay aligned with
         /// its two entries.
         /// </summary>
-        public const TOption_OverwriteFile TOptionOverwriteFileLow = TOption_OverwriteFile.SCHLIB_MASTERCLONE_OVERWRITE;
-        public const TOption_OverwriteFile TOptionOverwriteFileHigh = TOption_OverwriteFile.SCHLIB_MASTERCLONE_INCREMENT;
+        public const TOption_OverwriteFile TOptionOverwriteFileLow = TOption_OverwriteFile.eOverwriteFile_Overwrite;
+        public const TOption_OverwriteFile TOptionOverwriteFileHigh = TOption_OverwriteFile.eOverwriteFile_Increment;
 
         #region Private Utility functions
         /// <summary>
@@ -293,7 +293,7 @@ namespace Melnotro.WorkspaceManager.Preferences
             }
             // Text matching none of the four strings, including empty text, falls back to
             // cOptionConfirmIfChange rather than to the Low or High end of the range.
-            return TConfirmationOption.cOptionConfirmIfChange;
+            return TConfirmationOption.cfnConfirmation;
         }
 
         /// <summary>
@@ -319,7 +319,7 @@ namespace Melnotro.WorkspaceManager.Preferences
 
             // The out value is always set, so callers can use it even when false is returned. The
             // return value is what tells them the stored text was not recognised.
-            componentsGrouping = TProjectPanelComponentsGrouping.Group_ByName; // invalid input, use default
+            componentsGrouping = TProjectPanelComponentsGrouping.ppcgByDesignator; // invalid input, use default
             return false;
         }
 
@@ -332,11 +332,11 @@ namespace Melnotro.WorkspaceManager.Preferences
             // For backwards compatibility support old TRUE/FALSE
             if (value == "1" || string.Equals(value, "True", StringComparison.OrdinalIgnoreCase))
             {
-                return TDocumentsBarGrouping.Grouping_Document_Kind;
+                return TDocumentsBarGrouping.dbgGroups;
             }
             if (value == "0" || string.Equals(value, "False", StringComparison.OrdinalIgnoreCase))
             {
-                return TDocumentsBarGrouping.Grouping_None;
+                return TDocumentsBarGrouping.dbgNone;
             }
 
             // Enum values are cast to indices of DocumentsBarGroupingStrings, so Grouping_None
@@ -351,7 +351,7 @@ namespace Melnotro.WorkspaceManager.Preferences
             }
             // Unrecognised, empty or null text gives no grouping, the same result as the old
             // "0"/"False" form.
-            return TDocumentsBarGrouping.Grouping_None;
+            return TDocumentsBarGrouping.dbgNone;
         }
 
         /// <summary>
@@ -405,7 +405,7 @@ namespace Melnotro.WorkspaceManager.Preferences
             }
             // Anything not recognised falls back to overwriting, which is also the Low end of the
             // range.
-            return TOption_OverwriteFile.SCHLIB_MASTERCLONE_OVERWRITE;
+            return TOption_OverwriteFile.eOverwriteFile_Overwrite;
         }
         #endregion
     }

@@ -5,13 +5,18 @@ namespace DXP
 {
     /// <summary>
     /// The base of an options page's data manager: the host moves the page's options
-    /// through it. A page whose options pre-R10 preferences do not hold reads nothing from them.
+    /// through it. A page whose options pre-R10 preferences or settings files do not hold reads and
+    /// writes nothing there.
     /// </summary>
     public abstract class OptionsFormDataManager : IOptionsFormDataManager
     {
-        public abstract void SaveSettingsToFiles(IStrings settingsFiles);
+        public virtual void SaveSettingsToFiles(IStrings settingsFiles)
+        {
+        }
 
-        public abstract void LoadSettingsFromFiles(IStrings settingsFiles, string documentsInstallPath);
+        public virtual void LoadSettingsFromFiles(IStrings settingsFiles, string documentsInstallPath)
+        {
+        }
 
         public abstract void LoadSettingsFromPreviousVersion(int previousVersionIndex);
 

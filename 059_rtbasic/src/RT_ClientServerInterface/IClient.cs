@@ -123,7 +123,8 @@ namespace RT_ClientServerInterface
         void LoadCustomizationsFromPath([In, MarshalAs(UnmanagedType.BStr)] string argPath);
         void LoadCustomizationsFromFile([In, MarshalAs(UnmanagedType.BStr)] string argFileName);
         void LoadCustomizationsFromFileByMode([In, MarshalAs(UnmanagedType.BStr)] string argFileName, [In, MarshalAs(UnmanagedType.I1)] bool argMerge);
-        void SaveCustomizationsForExport();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string SaveCustomizationsForExport();
         /// <summary>The number of server modules the client has loaded.</summary>
         int GetCount();
         /// <summary>The loaded server module at the index.</summary>

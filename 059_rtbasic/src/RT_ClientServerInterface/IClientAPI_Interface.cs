@@ -164,5 +164,32 @@ namespace RT_ClientServerInterface
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetPrefNoRestoreKind(int argIndex);
         void SetPrefNoRestoreKindAdd([In, MarshalAs(UnmanagedType.BStr)] string argKind);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IUACUtils GetUACUtils();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string SpecialFolder_MyDocuments();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string SpecialFolder_MelnotroSystemOutputJob();
+        TConfirmationOption GetReloadDocumentsModifiedOutside();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ISystemPreferences GetSystemPreferences();
+        void SetPrefAutoTransparency([In, MarshalAs(UnmanagedType.I1)] bool argValue);
+        void SetPrefDynamicAutoTransparency([In, MarshalAs(UnmanagedType.I1)] bool argValue);
+        void SetPrefEnableDocumentInsight([In, MarshalAs(UnmanagedType.I1)] bool argValue);
+        void SetPrefEnableProjectInsight([In, MarshalAs(UnmanagedType.I1)] bool argValue);
+        void SetPrefEnableConnectivityInsight([In, MarshalAs(UnmanagedType.I1)] bool argValue);
+        void SetPrefEnableHyperlinkInsight([In, MarshalAs(UnmanagedType.I1)] bool argValue);
+        void SetPrefConnectivityInsightHoverTree([In, MarshalAs(UnmanagedType.I1)] bool argValue);
+        void SetPrefConnectivityInsightHoverPreview([In, MarshalAs(UnmanagedType.I1)] bool argValue);
+        void SetPrefConnectivityInsightHoverTextHint([In, MarshalAs(UnmanagedType.I1)] bool argValue);
+        void SetPrefConnectivityInsightClickTree([In, MarshalAs(UnmanagedType.I1)] bool argValue);
+        void SetPrefConnectivityInsightClickPreview([In, MarshalAs(UnmanagedType.I1)] bool argValue);
+        void SetPrefConnectivityInsightClickTextHint([In, MarshalAs(UnmanagedType.I1)] bool argValue);
+        void SetPrefHyperlinkInsightHoverEnabled([In, MarshalAs(UnmanagedType.I1)] bool argValue);
+        void SetPrefHyperlinkInsightClickEnabled([In, MarshalAs(UnmanagedType.I1)] bool argValue);
+        void SetPrefTransparencyHighest([In] int argValue);
+        void SetPrefTransparencyLowest([In] int argValue);
+        void SetPrefTransparencyForce([In] int argValue);
+        void SetPrefConnectivityInsightHoverDelay([In] int argValue);
     }
 }

@@ -10,7 +10,8 @@ namespace RT_ClientServerInterface
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface ILayoutSaveLoadManager
     {
-        void SaveLayout_ToFileForExport();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string SaveLayout_ToFileForExport();
         void RestoreLayout_FromPreviousVersion([In] int argVersionIndex);
         void RestoreLayout_FromFile([In, MarshalAs(UnmanagedType.BStr)] string argFileName);
     }

@@ -15,5 +15,11 @@ namespace RT_UIThemes
 
         /// <summary>How many UI themes the host has.</summary>
         int GetUIThemeCount();
+
+        /// <summary>The name (HRID) of the theme the user selected.</summary>
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetSelectedUIThemeHRID();
+
+        void SetSelectedUIThemeHRID([In, MarshalAs(UnmanagedType.BStr)] string argHRID);
     }
 }

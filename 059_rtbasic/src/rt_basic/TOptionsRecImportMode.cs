@@ -8,6 +8,7 @@ namespace rt_basic
         imApplyAndLock,
         imApplyFirstTime,
         imDoNotApply,
+        orImportOverwrite,
     }
     public static class TOptionsRecImportModeConsts
     {
@@ -15,6 +16,6 @@ namespace rt_basic
         /// Inclusive bounds for validating a mode value.
         /// </summary>
         public const TOptionsRecImportMode First = TOptionsRecImportMode.imApplyAndLock;
-        public const TOptionsRecImportMode Last = TOptionsRecImportMode.imDoNotApply;
+        public const TOptionsRecImportMode Last = TOptionsRecImportMode.orImportOverwrite;
     }
 }

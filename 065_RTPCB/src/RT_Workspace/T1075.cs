@@ -576,12 +576,13 @@ namespace RT_Workspace
 	{
 		ppcaNone = 0,
 		ppcaOpen = 1,
-		ppcaActivate = 2
+		ppcaActivate = 2,
+		cpPreviewDoc = 3
 	}
 	public static class TProjectPanelClickActionConsts
 	{
 		public const TProjectPanelClickAction First = TProjectPanelClickAction.ppcaNone;
-		public const TProjectPanelClickAction Last = TProjectPanelClickAction.ppcaActivate;
+		public const TProjectPanelClickAction Last = TProjectPanelClickAction.cpPreviewDoc;
 	}
 	public enum TProjectPanelComponentsGrouping : int
 	{

@@ -341,6 +341,8 @@ public enum TWorkspaceObjectId : int
         eVariant,
         eMovedSchObjects,
         eDMExtraObjectKind,
+        // The lines part 170 displays when highlighting, with no declared kind either.
+        eIdLine,
         // The ActiveBOM server's (004) name for the free documents project.
         WS_FREE_DOCUMENTS_PROJECT = eIdProjectFreeDocuments,
 	};
@@ -354,5 +356,5 @@ public static class TWorkspaceObjectIdConsts
     /// Must be updated whenever a member is appended after eIdSDConnectionDefinition, or the range
     /// silently drops the new ids.
     /// </summary>
-    public const TWorkspaceObjectId Last = TWorkspaceObjectId.eDMExtraObjectKind;
+    public const TWorkspaceObjectId Last = TWorkspaceObjectId.eIdLine;
 }

@@ -14,6 +14,8 @@ namespace Rt_Schematic
     {
         int Get_PhysicalViewDimLevel();
 
+        void Set_PhysicalViewDimLevel(int argValue);
+
         [return: MarshalAs(UnmanagedType.BStr)]
         string Get_MultiPartSeparator();
 

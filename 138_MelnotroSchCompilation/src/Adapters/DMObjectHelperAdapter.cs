@@ -270,7 +270,7 @@ namespace Melnotro.Sch.Compilation.Adapters
         public void UpdateVariantOptions(IVariantOption argVariantOption)
         {
             // Does nothing when the workspace has no variant option.
-            RtWorkspaceExt.GetVariantOption()?.Load(argVariantOption);
+            RtWorkspaceExt.GetVariantOption()?.CopyFrom(argVariantOption);
         }
 
         public object GetAnalyticsSch()

@@ -226,7 +226,7 @@ namespace Melnotro.Sch.DataModel.Utils
                     using (var workspacePreferences = new ComWrapperExt<IWorkspacePreferences>(workspace.DM_Preferences(), workspace, false))
                     using (var variantOptionCom = new ComWrapperExt<IVariantOption>(workspacePreferences.Value?.GetVariantOption(), workspacePreferences.Value, false))
                     {
-                        variantOption.Load(variantOptionCom.Value);
+                        variantOption.CopyFrom(variantOptionCom.Value);
                     }
                 }
             });

@@ -54,6 +54,6 @@ namespace Host
         void IClient.LoadCustomizationsFromPath(string argPath) => throw new NotImplementedException();
         void IClient.LoadCustomizationsFromFile(string argFileName) => throw new NotImplementedException();
         void IClient.LoadCustomizationsFromFileByMode(string argFileName, bool argMerge) => throw new NotImplementedException();
-        void IClient.SaveCustomizationsForExport() => throw new NotImplementedException();
+        string IClient.SaveCustomizationsForExport() => throw new NotImplementedException();
     }
 }

@@ -1,6 +1,6 @@
 // Stands in for the native host program's client as its UI theme manager
 // (RT_UIThemes.IUIThemeManager): the stand-in shows one plain theme, the light one, with the default
-// layout and its palette of colours ("Name=#RRGGBB" lines, the names the controls' theme reads).
+// layout and its palette of colours ("Name=#RRGGBB" lines, the names the controls' theme reads), always the selected one.
 using System;
 using RT_UIThemes;
 
@@ -27,5 +27,12 @@ namespace Host
         IUITheme IUIThemeManager.CurrentUITheme() => theme;
 
         Int32 IUIThemeManager.GetUIThemeCount() => 1;
+
+        String IUIThemeManager.GetSelectedUIThemeHRID() => theme.GetHRID();
+
+        /// <summary>With one theme only, a selection keeps it.</summary>
+        void IUIThemeManager.SetSelectedUIThemeHRID(String argHRID)
+        {
+        }
     }
 }

@@ -79,5 +79,28 @@ namespace Host
         void IClientAPI_Interface.SetPrinotiareadingInUse(bool argValue) => throw new NotImplementedException();
         void IClientAPI_Interface.SetDisableClearFlag(bool argValue) => throw new NotImplementedException();
         string IClientAPI_Interface.SpecialFolder_MelnotroSystemTemplates() => throw new NotImplementedException();
+        IUACUtils IClientAPI_Interface.GetUACUtils() => throw new NotImplementedException();
+        string IClientAPI_Interface.SpecialFolder_MyDocuments() => throw new NotImplementedException();
+        string IClientAPI_Interface.SpecialFolder_MelnotroSystemOutputJob() => throw new NotImplementedException();
+        TConfirmationOption IClientAPI_Interface.GetReloadDocumentsModifiedOutside() => throw new NotImplementedException();
+        ISystemPreferences IClientAPI_Interface.GetSystemPreferences() => throw new NotImplementedException();
+        void IClientAPI_Interface.SetPrefAutoTransparency(bool argValue) => throw new NotImplementedException();
+        void IClientAPI_Interface.SetPrefDynamicAutoTransparency(bool argValue) => throw new NotImplementedException();
+        void IClientAPI_Interface.SetPrefEnableDocumentInsight(bool argValue) => throw new NotImplementedException();
+        void IClientAPI_Interface.SetPrefEnableProjectInsight(bool argValue) => throw new NotImplementedException();
+        void IClientAPI_Interface.SetPrefEnableConnectivityInsight(bool argValue) => throw new NotImplementedException();
+        void IClientAPI_Interface.SetPrefEnableHyperlinkInsight(bool argValue) => throw new NotImplementedException();
+        void IClientAPI_Interface.SetPrefConnectivityInsightHoverTree(bool argValue) => throw new NotImplementedException();
+        void IClientAPI_Interface.SetPrefConnectivityInsightHoverPreview(bool argValue) => throw new NotImplementedException();
+        void IClientAPI_Interface.SetPrefConnectivityInsightHoverTextHint(bool argValue) => throw new NotImplementedException();
+        void IClientAPI_Interface.SetPrefConnectivityInsightClickTree(bool argValue) => throw new NotImplementedException();
+        void IClientAPI_Interface.SetPrefConnectivityInsightClickPreview(bool argValue) => throw new NotImplementedException();
+        void IClientAPI_Interface.SetPrefConnectivityInsightClickTextHint(bool argValue) => throw new NotImplementedException();
+        void IClientAPI_Interface.SetPrefHyperlinkInsightHoverEnabled(bool argValue) => throw new NotImplementedException();
+        void IClientAPI_Interface.SetPrefHyperlinkInsightClickEnabled(bool argValue) => throw new NotImplementedException();
+        void IClientAPI_Interface.SetPrefTransparencyHighest(int argValue) => throw new NotImplementedException();
+        void IClientAPI_Interface.SetPrefTransparencyLowest(int argValue) => throw new NotImplementedException();
+        void IClientAPI_Interface.SetPrefTransparencyForce(int argValue) => throw new NotImplementedException();
+        void IClientAPI_Interface.SetPrefConnectivityInsightHoverDelay(int argValue) => throw new NotImplementedException();
     }
 }
