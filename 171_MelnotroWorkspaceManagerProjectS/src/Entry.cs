@@ -13,6 +13,11 @@ namespace Melnotro.WorkspaceManager.ProjectServices
     public class Entry : IProjectServiceFactory
     {
         /// <summary>
+        /// The factory the workspace manager's entry (169) registers.
+        /// </summary>
+        public static Entry Instance { get; } = new Entry();
+
+        /// <summary>
         /// Null is passed through; ProjectECO still builds, but change orders on it will fail.
         /// </summary>
         public IECO CreateProjectECO([In, MarshalAs(UnmanagedType.Interface)] IProject argProject)

@@ -85,7 +85,7 @@ public class NavigationCrossProber : INavigationCrossProber
             if (!hLDocument.GetIsShown())
             {
                 hLDocumentIsShown = true;
-                _ = GlobalVars.Client.ShowDocument(hLDocument);
+                GlobalVars.Client.ShowDocument(hLDocument);
             }
         }
         // If any document had to be opened, the loop already showed it; the current document, when
@@ -180,7 +180,7 @@ public class NavigationCrossProber : INavigationCrossProber
                 // Walks every highlight method from cHighlightFilter to cHighlightZoomCursor and
                 // enables only those in the requested set; this relies on the enum values in that
                 // range being contiguous.
-                for (THighlightMethod highlightMethod = THighlightMethod.cHighlightFilter; highlightMethod <= THighlightMethod.cHighlightZoomCursor; highlightMethod++)
+                for (THighlightMethod highlightMethod = THighlightMethod.eHighlight_Filter; highlightMethod <= THighlightMethod.eHighlight_ZoomCursor; highlightMethod++)
                 {
                     if (argHighlightMethodSet.ContainsValue(highlightMethod))
                     {
@@ -265,7 +265,7 @@ public class NavigationCrossProber : INavigationCrossProber
                 IHighlightedDocument hLDocument = hLDocumentsList[documentIdx];
                 hLDocument.HL_Begin();
 
-                for (THighlightMethod highlightMethod = THighlightMethod.cHighlightFilter; highlightMethod <= THighlightMethod.cHighlightZoomCursor; highlightMethod++)
+                for (THighlightMethod highlightMethod = THighlightMethod.eHighlight_Filter; highlightMethod <= THighlightMethod.eHighlight_ZoomCursor; highlightMethod++)
                 {
                     if (argHighlightMethodSet.ContainsValue(highlightMethod))
                     {
@@ -311,19 +311,19 @@ public class NavigationCrossProber : INavigationCrossProber
         for (int i = 0; i < highlightList_Count; i++)
         {
             IHighlightedDocument hLDocument = hLDocumentsList[i];
-            _ = hLDocument.HL_Begin();
+            hLDocument.HL_Begin();
 
             // Cross-selection always disables unmatched objects and selects matched ones,
             // regardless of any requested method set; only components are registered.
-            _ = hLDocument.HL_HighlightMethod_Add(THighlightMethod.cHighlightDisabled);
-            _ = hLDocument.HL_HighlightMethod_Add(THighlightMethod.cHighlightSelected);
+            hLDocument.HL_HighlightMethod_Add(THighlightMethod.eHighlight_Dim);
+            hLDocument.HL_HighlightMethod_Add(THighlightMethod.eHighlight_Select);
 
             int argObjectList_Count = argObjectList.GetCount();
             for (int j = 0; j < argObjectList_Count; j++)
             {
                 if (argObjectList.Get(j) is IComponent cmp)
                 {
-                    _ = hLDocument.HL_Register_Component(cmp);
+                    hLDocument.HL_Register_Component(cmp);
                 }
             }
 
@@ -333,18 +333,18 @@ public class NavigationCrossProber : INavigationCrossProber
                 if (!hLDocument.GetIsShown())
                 {
                     consists_document = true;
-                    _ = GlobalVars.Client.ShowDocument(hLDocument);
+                    GlobalVars.Client.ShowDocument(hLDocument);
                 }
             }
 
-            _ = hLDocument.HL_End();
+            hLDocument.HL_End();
         }
 
         // When every matching document was already shown, the last matching one is shown so the
         // user still sees a result.
         if (!consists_document && found_document != null)
         {
-            _ = GlobalVars.Client.ShowDocument(found_document);
+            GlobalVars.Client.ShowDocument(found_document);
         }
     }
 
@@ -393,19 +393,19 @@ public class NavigationCrossProber : INavigationCrossProber
     {
         if (aDMObject is INet net)
         {
-            _ = hLDocument.HL_Register_Net(net);
+            hLDocument.HL_Register_Net(net);
             return;
         }
 
         if (aDMObject is IComponent component)
         {
-            _ = hLDocument.HL_Register_Component(component);
+            hLDocument.HL_Register_Component(component);
             return;
         }
 
         if (aDMObject is IPart part)
         {
-            _ = hLDocument.HL_Register_Part(part);
+            hLDocument.HL_Register_Part(part);
             return;
         }
 
@@ -417,19 +417,19 @@ public class NavigationCrossProber : INavigationCrossProber
 
         if (aDMObject is IBus bus)
         {
-            _ = hLDocument.HL_Register_Bus(bus);
+            hLDocument.HL_Register_Bus(bus);
             return;
         }
 
         if (aDMObject is ISheetSymbol sheetSymbol)
         {
-            _ = hLDocument.HL_Register_DMObject(sheetSymbol);
+            hLDocument.HL_Register_DMObject(sheetSymbol);
             return;
         }
 
         if (aDMObject is ILine line)
         {
-            _ = hLDocument.HL_Register_DMObject(line);
+            hLDocument.HL_Register_DMObject(line);
             return;
         }
 
@@ -438,7 +438,7 @@ public class NavigationCrossProber : INavigationCrossProber
             this.RegisterObjectsToHighlight_Document(hLDocument, document);
             // Rooms highlighting is turned off after a whole document is registered, and stays off
             // for the rest of this document's highlight session.
-            _ = hLDocument.HL_HighlightMethod_Remove(THighlightMethod.cHighlightRooms);
+            hLDocument.HL_HighlightMethod_Remove(THighlightMethod.cHighlightRooms);
         }
     }
 
@@ -449,19 +449,19 @@ public class NavigationCrossProber : INavigationCrossProber
         // exists.
         if (StringUtils.SameText(aNetItem.DM_ObjectKindString(), "Pin"))
         {
-            _ = aHLDocument.HL_Register_DMObject(aNetItem);
+            aHLDocument.HL_Register_DMObject(aNetItem);
             return;
         }
 
         if (aNetItem.DM_OwnerNetPhysical() != null)
         {
-            _ = aHLDocument.HL_Register_Net(aNetItem.DM_OwnerNetPhysical());
+            aHLDocument.HL_Register_Net(aNetItem.DM_OwnerNetPhysical());
             return;
         }
 
         if (aNetItem.DM_OwnerNetLogical() != null)
         {
-            _ = aHLDocument.HL_Register_Net(aNetItem.DM_OwnerNetLogical());
+            aHLDocument.HL_Register_Net(aNetItem.DM_OwnerNetLogical());
         }
     }
 

@@ -171,9 +171,9 @@ namespace Melnotro.WorkspaceManager.ProjectServices
         {
             // The range check depends on the enum order from Name to Occurrence; kinds outside
             // that range are not treated as system parameters.
-            for (var paramKind = (int)TSystemParameterKind.eParameterKind_Name; paramKind <= (int)TSystemParameterKind.eParameterKind_Occurrence; paramKind++)
+            for (var paramKind = (int)TSystemParameterKind.eSystemParameter_CurrentTime; paramKind <= (int)TSystemParameterKind.eSystemParameter_SystemDesignComponentTerminationType; paramKind++)
             {
-                if (s.SameText(Consts.cSystemParameterNames[(TSystemParameterKind)paramKind]))
+                if (s.SameText(RT_Workspace.Consts.cSystemParameterNames[(TSystemParameterKind)paramKind]))
                     return true;
             }
             return false;
@@ -295,15 +295,15 @@ namespace Melnotro.WorkspaceManager.ProjectServices
         {
             switch (mode)
             {
-                case TECO_Mode.eECO_PreValidate:
+                case TECO_Mode.eECO_CheckSupportForAction:
                     return true;
 
-                case TECO_Mode.eECO_Validate:
+                case TECO_Mode.eECO_ValidateAction:
                     // Validation checks only the object types; Execute repeats these checks
                     // because it can be called without a validation pass.
                     return ((referenceMember as IParameterVariation) != null) && ((referenceParent as IComponentVariation) != null);
 
-                case TECO_Mode.eECO_Execute:
+                case TECO_Mode.eECO_PerformAction:
                     var newParamVariation = referenceMember as IParameterVariation;
                     if (newParamVariation == null)
                         return false;
@@ -345,13 +345,13 @@ namespace Melnotro.WorkspaceManager.ProjectServices
         {
             switch (mode)
             {
-                case TECO_Mode.eECO_PreValidate:
+                case TECO_Mode.eECO_CheckSupportForAction:
                     return true;
 
-                case TECO_Mode.eECO_Validate:
+                case TECO_Mode.eECO_ValidateAction:
                     return ((memberObject as IParameterVariation) != null) && ((parentObject as IComponentVariation) != null);
 
-                case TECO_Mode.eECO_Execute:
+                case TECO_Mode.eECO_PerformAction:
                     var paramVariation = memberObject as IParameterVariation;
                     if (paramVariation == null)
                         return false;
@@ -398,13 +398,13 @@ namespace Melnotro.WorkspaceManager.ProjectServices
             {
                 switch (kind)
                 {
-                    case TModificationKind.eModifiedKind_ParameterName:
+                    case TModificationKind.eModification_ChangeParameterName:
                         return Modify_ParameterName(mode, objectToChange, referenceObject); 
                     
-                    case TModificationKind.eModifiedKind_ParameterValue:
+                    case TModificationKind.eModification_ChangeParameterValue:
                         return Modify_ParameterValue(mode, objectToChange, referenceObject);
                     
-                    case TModificationKind.eModifiedKind_FullPartUpdate:
+                    case TModificationKind.eModification_FullPartUpdate:
                         return Modify_FullPartUpdate(mode, objectToChange, referenceObject, updateParameterOptions);
                 }
 
@@ -420,13 +420,13 @@ namespace Melnotro.WorkspaceManager.ProjectServices
         {
             switch (mode)
             {
-                case TECO_Mode.eECO_PreValidate:
+                case TECO_Mode.eECO_CheckSupportForAction:
                     return true;
 
-                case TECO_Mode.eECO_Validate:
+                case TECO_Mode.eECO_ValidateAction:
                     return objectToChange as IParameterVariation != null;
 
-                case TECO_Mode.eECO_Execute:
+                case TECO_Mode.eECO_PerformAction:
                     IParameterVariation variation = objectToChange as IParameterVariation;
                     if (variation == null)
                         return false;
@@ -453,13 +453,13 @@ namespace Melnotro.WorkspaceManager.ProjectServices
         {
             switch (mode)
             {
-                case TECO_Mode.eECO_PreValidate:
+                case TECO_Mode.eECO_CheckSupportForAction:
                     return true;
 
-                case TECO_Mode.eECO_Validate:
+                case TECO_Mode.eECO_ValidateAction:
                     return objectToChange as IParameterVariation != null;
 
-                case TECO_Mode.eECO_Execute:
+                case TECO_Mode.eECO_PerformAction:
                     IParameterVariation variation = objectToChange as IParameterVariation;
                     if (variation == null)
                         return false;
@@ -482,15 +482,15 @@ namespace Melnotro.WorkspaceManager.ProjectServices
         {
             switch (mode)
             {
-                case TECO_Mode.eECO_PreValidate:
+                case TECO_Mode.eECO_CheckSupportForAction:
                     return true;
 
-                case TECO_Mode.eECO_Validate:
+                case TECO_Mode.eECO_ValidateAction:
                     // Validation accepts any objects; wrong types are rejected only during
                     // Execute.
                     return true;
 
-                case TECO_Mode.eECO_Execute:
+                case TECO_Mode.eECO_PerformAction:
                     IComponentVariation compVariation = objectToChange as IComponentVariation;
                     if (compVariation == null)
                         return false;

@@ -15,5 +15,6 @@ namespace RT_LogicalDocument
         int GetPhysicalDocumentCount();
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetPhysicalDocuments(int argIndex);
+        void SetActivePhysicalDocument([MarshalAs(UnmanagedType.BStr)] string argDocumentName);
     }
 }

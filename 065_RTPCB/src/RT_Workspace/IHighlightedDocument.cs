@@ -26,6 +26,7 @@ namespace RT_Workspace
         void HL_Register_Bus([MarshalAs(UnmanagedType.Interface)] IBus bus);
         void HL_Register_Part([MarshalAs(UnmanagedType.Interface)] IPart part);
         void HL_Register_Component([MarshalAs(UnmanagedType.Interface)] IComponent component);
+        void HL_Register_VHDLEntity([MarshalAs(UnmanagedType.Interface)] IVHDLEntity vhdlEntity);
         void HL_Register_Area(TRect anArea);
         void HL_UnRegister_Object([MarshalAs(UnmanagedType.Interface)] IDMObject anObject);
         void HL_UnRegister_AllObjects();

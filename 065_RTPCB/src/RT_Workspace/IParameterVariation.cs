@@ -15,6 +15,8 @@ namespace RT_Workspace
         [return: MarshalAs(UnmanagedType.BStr)]
         string DM_NewVariedValue();
         [return: MarshalAs(UnmanagedType.BStr)]
+        string DM_NewParameterName();
+        [return: MarshalAs(UnmanagedType.BStr)]
         string DM_ParameterName();
         void DM_SetVariedValue([MarshalAs(UnmanagedType.BStr)] string argValue);
         void DM_SetParameterName([MarshalAs(UnmanagedType.BStr)] string argValue);

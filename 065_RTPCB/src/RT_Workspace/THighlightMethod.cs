@@ -22,11 +22,12 @@ public enum THighlightMethod
     eHighlight_Mask = 14,
     hmHatch = 15,
     hmUseClassicalHighlighMethod = 16,
-    hmUseAlphaBlendingHighliteMethod = 17
+    hmUseAlphaBlendingHighliteMethod = 17,
+    cHighlightRooms = 18
 }
 
 public static class THighlightMethodConsts
 {
     public const THighlightMethod First = THighlightMethod.eHighlight_Filter;
-    public const THighlightMethod Last = THighlightMethod.hmUseAlphaBlendingHighliteMethod;
+    public const THighlightMethod Last = THighlightMethod.cHighlightRooms;
 }

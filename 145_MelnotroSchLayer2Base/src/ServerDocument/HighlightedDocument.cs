@@ -77,6 +77,14 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
             return Highlighter.HL_HighlightMethod_IsApplicable(highlightMethod);
         }
 
+        /// <summary>
+        /// A VHDL entity is highlighted as the design object it is.
+        /// </summary>
+        public void HL_Register_VHDLEntity(IVHDLEntity vhdlEntity)
+        {
+            Highlighter.HL_Register_DMObject(vhdlEntity);
+        }
+
         public void HL_Register_DMObject(IDMObject anObject)
         {
             Highlighter.HL_Register_DMObject(anObject);
