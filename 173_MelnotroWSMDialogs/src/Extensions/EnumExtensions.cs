@@ -14,13 +14,13 @@ namespace Melnotro.WSM.Dialogs.Extensions
 		{
 			switch (kind)
 			{
-				case SdmModificationKind.Add:
+				case SdmModificationKind.eAddHardwareComponent:
 					return Resources.SdmEcoDialog_Add;
-				case SdmModificationKind.Remove:
+				case SdmModificationKind.eRemoveHardwareComponent:
 					return Resources.SdmEcoDialog_Remove;
-				case SdmModificationKind.AddProperty:
+				case SdmModificationKind.eAddPinFunction:
 					return Resources.SdmEcoDialog_Add;
-				case SdmModificationKind.RemoveProperty:
+				case SdmModificationKind.eRemovePinFunction:
 					return Resources.SdmEcoDialog_Remove;
 				default:
 					throw new ArgumentOutOfRangeException("kind", kind, null);

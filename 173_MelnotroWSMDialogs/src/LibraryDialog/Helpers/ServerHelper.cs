@@ -24,7 +24,7 @@ namespace Melnotro.WSM.Dialogs.LibraryDialog.Helpers
 		/// True only when the AFS manager reports the current vault as not a workspace. A null
 		/// manager gives false.
 		/// </summary>
-		public static bool IsOnPremConnected => IsConnected && DXP.GlobalVars.GetDXPAFSManager()?.IsWorkspace(CurrentVault) == false;
+		public static bool IsOnPremConnected => IsConnected && DXP.Edms.GetAfsManager()?.IsWorkspace(CurrentVault) == false;
 		public static LicenseType LicenseType => GetLicenseType();
 
 		/// <summary>

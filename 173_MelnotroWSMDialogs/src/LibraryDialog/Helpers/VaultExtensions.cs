@@ -1,5 +1,4 @@
 using Rt_EDMS;
-using DXP.Edms.Enums;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;

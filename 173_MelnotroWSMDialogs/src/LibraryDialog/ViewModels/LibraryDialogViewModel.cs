@@ -7,7 +7,6 @@ using Melnotro.Controls.Wpf;
 using Melnotro.WSM.Dialogs.LibraryDialog.Enums;
 using Melnotro.WSM.Dialogs.LibraryDialog.Helpers;
 using Melnotro.WSM.Dialogs.LibraryDialog.Interfaces;
-using DXP = Melnotro.WSM.Dialogs.LibraryDialog.Helpers.DXP;
 
 namespace Melnotro.WSM.Dialogs.LibraryDialog.ViewModels
 {

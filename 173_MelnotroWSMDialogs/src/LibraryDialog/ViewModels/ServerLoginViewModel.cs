@@ -50,7 +50,7 @@ public class ServerLoginViewModel : NotifyPropertyChangedBase
     /// </summary>
     private void ConnectToOnPremServer()
     {
-        if (ServerHelper.DXPServerManager.Login(FirstServer.WorkspaceId))
+        if (ServerHelper.DXPServerManager.LoginWithWorkspace(FirstServer.WorkspaceId))
         {
             RaisePropertyChanged(nameof(State));
         }
@@ -196,7 +196,7 @@ public class ServerLoginViewModel : NotifyPropertyChangedBase
     {
         _ = Policy.Handle<WorkspaceNotReadyException>()
               .WaitAndRetryAsync(10, _ => TimeSpan.FromMilliseconds(100))
-              .ExecuteAsync(async () =>
+              .ExecuteAsync(async _ =>
               {
                   // Only the loaded check runs off the UI thread; continueOnCapturedContext brings
                   // the rest back so the property setter raises on the UI thread.
@@ -207,8 +207,8 @@ public class ServerLoginViewModel : NotifyPropertyChangedBase
                       throw new WorkspaceNotReadyException();
                   }
 
-                  IEnumerable<IEDMS_UserWorkspaceInfo> workspaces = ServerHelper.AfsManager.GetWorkspaces().GetEnumerable().ToList();
-                  IEnumerable<IEDMS_Vault> onPremServers = ServerHelper.AfsManager.GetOnPremServers().GetEnumerable().ToList();
+                  IEnumerable<IEDMS_UserWorkspaceInfo> workspaces = ServerHelper.AfsManager.GetWorkspaces().GetEnumerable<IEDMS_UserWorkspaceInfo>().ToList();
+                  IEnumerable<IEDMS_Vault> onPremServers = ServerHelper.AfsManager.GetOnPremServers().GetEnumerable<IEDMS_Vault>().ToList();
 
                   // Cloud workspaces come first, then on-site servers; FirstServer depends on this
                   // order.
@@ -224,7 +224,7 @@ public class ServerLoginViewModel : NotifyPropertyChangedBase
                                                            LocationType.OnPremServer)));
 
                   AvailableWorkSpaces = result;
-              }, continueOnCapturedContext: true);
+              }, CancellationToken.None, continueOnCapturedContext: true);
     }
 
     /// <summary>

@@ -50,7 +50,7 @@ public class WorkspaceInfoViewModel : NotifyPropertyChangedBase, IWorkspaceInfoV
     {
         try
         {
-            ServerHelper.DXPServerManager.Login(WorkspaceId);
+            ServerHelper.DXPServerManager.LoginWithWorkspace(WorkspaceId);
         }
         catch (Exception e)
         {

@@ -30,7 +30,7 @@ public class MbsHarLinkObjectViewModel : IManualLink
                 case TerminationType.CrimpFerrule:
                     Termination = Dialogs.Properties.Resources.TerminationType_CrimpFerrule;
                     break;
-                case TerminationType.NoConnect:
+                case TerminationType.WireTermination:
                     // NoConnect is shown with the wire-termination text.
                     Termination = Dialogs.Properties.Resources.TerminationType_WireTermination;
                     break;
@@ -53,7 +53,7 @@ public class MbsHarLinkObjectViewModel : IManualLink
     /// </summary>
     public int MaxPins => GetMaxPins();
     public bool IsConnector => terminationType == TerminationType.Connector;
-    public bool IsNoConnect => terminationType == TerminationType.NoConnect;
+    public bool IsNoConnect => terminationType == TerminationType.WireTermination;
 
     private int GetMaxPins()
     {

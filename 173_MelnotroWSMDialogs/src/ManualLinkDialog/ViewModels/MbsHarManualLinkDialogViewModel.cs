@@ -3,7 +3,6 @@ using System.Windows.Data;
 using System.Windows.Input;
 using Melnotro.Common.Extensions;
 using Melnotro.Controls.Wpf;
-using Melnotro.RT_Workspace.Interfaces;
 using Melnotro.WSM.Dialogs.Entities;
 using Melnotro.WSM.Dialogs.ManualLinkDialog.Enums;
 using Melnotro.WSM.Dialogs.ManualLinkDialog.Views;

@@ -15,7 +15,7 @@ namespace Melnotro.WSM.Dialogs.ManualLinkDialog.ViewModels
         /// Needs at least one pair: both detail strings call First(), which throws on an empty
         /// sequence.
         /// </summary>
-        public MbsHarMatchObjectViewModel(IEnumerable<MsbHarMatchObjectItemViewModel> matchedPairs)
+        public MbsHarMatchObjectViewModel(params IEnumerable<MsbHarMatchObjectItemViewModel> matchedPairs)
         {
             var matchedPairsList = matchedPairs.ToList();
             this.MatchedPairs = matchedPairsList;

@@ -58,7 +58,7 @@ namespace Melnotro.Dxp.Classes
             }
         }
 
-        public static void Debug(string message)
+        public static void Debug(this string message)
         {
             Instance?.Debug(message);
         }
