@@ -2,4 +2,3 @@
 // holds one internal marker class, since an empty namespace does not reach the compiler.
 namespace Melnotro.Common.Extensions { internal static class NamespaceMarker { } }
 namespace Melnotro.WSM.Dialogs.Entities { internal static class NamespaceMarker { } }
-namespace Melnotro.Edp.Interfaces.EOM.FileUpload { internal static class NamespaceMarker { } }

@@ -1,6 +1,7 @@
 // Stands in for the native host program's client as its UI theme manager
 // (RT_UIThemes.IUIThemeManager): the stand-in shows one plain theme, the light one, with the default
-// layout and its palette of colours ("Name=#RRGGBB" lines, the names the controls' theme reads), always the selected one.
+// layout and its palette of colours ("Name=#RRGGBB" lines, the names the controls' theme reads); it
+// is always the selected one.
 using System;
 using RT_UIThemes;
 
