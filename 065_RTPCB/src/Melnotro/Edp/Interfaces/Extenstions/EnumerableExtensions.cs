@@ -50,7 +50,7 @@ namespace Melnotro.Edp.Interfaces.Extenstions
         /// Lazy: getItem runs only as the result is enumerated, and again on every re-enumeration.
         /// A count of zero or less yields nothing.
         /// </summary>
-        public static IEnumerable<T> ForEach<T>(int count, System.Func<int, T> getItem)
+        public static IEnumerable<T> ForEach<T>(this int count, System.Func<int, T> getItem)
         {
             for (var i = 0; i < count; i++)
                 yield return getItem(i);
