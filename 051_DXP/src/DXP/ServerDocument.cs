@@ -158,6 +158,14 @@ namespace DXP
             return false;
         }
 
+        /// <summary>
+        /// A plug-in's own document holds no logical objects of the design processor.
+        /// </summary>
+        public virtual RT_EDPLogicalObject EDP_TestGetLogicalObjectAtIndex(int argIndex)
+        {
+            return null;
+        }
+
         public virtual bool GetCanClose()
         {
             return true;

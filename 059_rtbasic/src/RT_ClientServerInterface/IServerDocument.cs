@@ -44,5 +44,8 @@ namespace RT_ClientServerInterface
         /// <summary>True when the document can read itself again from its file.</summary>
         [return: MarshalAs(UnmanagedType.I1)]
         bool SupportsReload();
+        /// <summary>The document's logical object at the index of its logical objects list; null for none.</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        RT_EDPLogicalObject EDP_TestGetLogicalObjectAtIndex(int argIndex);
     }
 }

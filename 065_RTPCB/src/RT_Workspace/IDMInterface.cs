@@ -21,5 +21,12 @@ namespace RT_Workspace
         int DM_NetsCount();
         [return: MarshalAs(UnmanagedType.Interface)]
         IElectronicsSystemDesignNet DM_Net(int index);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string DM_UniqueId();
+        int DM_ImplementingDocumentsCount();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IDocument DM_ImplementingDocument(int argIndex);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IDMInterfaceModel DM_Model();
     }
 }

@@ -15,5 +15,18 @@ namespace RT_Workspace
         int DM_InterfacesCount();
         [return: MarshalAs(UnmanagedType.Interface)]
         IDMInterface DM_Interface(int argIndex);
+        /// <summary>The system design document this document belongs to.</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IDocument DM_EdbParent();
+        int DM_ImplementationDocumentsCount();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IDocument DM_ImplementationDocument(int argIndex);
+        /// <summary>The editor object associated under the tag with the design object the query finds; null for none.</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        RT_ClientServerInterface.RT_EDPMultiGraphicalObject EDP_GetAssociatedObject([MarshalAs(UnmanagedType.BStr)] string argTag, SCIObjectQuery argQuery);
+        /// <summary>The functions directly connected to the editor object of the handle, as shown.</summary>
+        string[] Functions_FindConnectedObjectDisplayStrings([MarshalAs(UnmanagedType.BStr)] string argHandle);
+        /// <summary>All functions connected to the editor object of the handle, as shown.</summary>
+        string[] Functions_FindAllConnectedObjectDisplayStrings([MarshalAs(UnmanagedType.BStr)] string argHandle);
     }
 }

@@ -240,5 +240,9 @@ namespace RT_Workspace
         /// </summary>
         [return: MarshalAs(UnmanagedType.Interface)]
         IElectronicsSystemDesignNetImplementation DM_Implementation();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string DM_UniqueId();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string DM_LogicalDesignator();
     };
 }

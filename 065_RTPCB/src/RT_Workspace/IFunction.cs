@@ -179,4 +179,11 @@ public interface IFunction : IDMObject
 
     [return: MarshalAs(UnmanagedType.Interface)]
     IDocument DM_ImplementingDocument(int argIndex);
+
+    [return: MarshalAs(UnmanagedType.BStr)]
+    string DM_UniqueId();
+
+    /// <summary>The function's key components per implementation document.</summary>
+    [return: MarshalAs(UnmanagedType.Interface)]
+    IFunctionKeyComponents DM_FunctionKeyComponents();
 }

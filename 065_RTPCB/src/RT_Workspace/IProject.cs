@@ -497,5 +497,8 @@ namespace RT_Workspace
             /// <summary>The formula's value for the object, with the variant's parameter variations in scope.</summary>
         [return: MarshalAs(UnmanagedType.BStr)]
         string DM_CalculateFormula([MarshalAs(UnmanagedType.Interface)] IDMObject argDMObject, [MarshalAs(UnmanagedType.BStr)] string argFormula, [MarshalAs(UnmanagedType.I1)] bool argForComponentVariation, [MarshalAs(UnmanagedType.Interface)] IProjectVariant argProjectVariant, [MarshalAs(UnmanagedType.Interface)] RT_SafeInterfaceList.ISafeInterfaceList argVariations);
+        /// <summary>The project's implementation documents, by index.</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IDocument DM_ImplementationDocument(int argIndex);
     }
 }

@@ -4,6 +4,7 @@ using System.Linq;
 using Melnotro.Edp.Interfaces.Extenstions;
 using Melnotro.SCH.ServerViews.Models;
 using EDP;
+using Melnotro.Edp.Classes;
 using RT_ClientServerInterface;
 using RT_Workspace;
 
@@ -34,7 +35,7 @@ namespace Melnotro.SCH.ServerViews.Collectors
         /// </summary>
         public IEnumerable<FunctionalBlock> CollectFunctionalBlock()
         {
-            project = serverDocument?.DM_Project();
+            project = serverDocument is null ? null : EdpExtenstions.GetProjectByDocumentPath(serverDocument.GetFileName());
             if (project is null)
             {
                 yield break;
@@ -52,9 +53,9 @@ namespace Melnotro.SCH.ServerViews.Collectors
                 yield break;
             }
 
-            for (var functionIndex = 0; functionIndex < esdDocument.DM_Functions().DM_FunctionsCount(); functionIndex++)
+            for (var functionIndex = 0; functionIndex < esdDocument.DM_FunctionsCount(); functionIndex++)
             {
-                var function = esdDocument.DM_FunctionAtIndex(functionIndex);
+                var function = esdDocument.DM_Function(functionIndex);
 
                 // Full paths are materialised once so IsInContext does not query the design each
                 // time.
@@ -102,8 +103,8 @@ namespace Melnotro.SCH.ServerViews.Collectors
                 {
                     var keyComponent = functionKeyComponent.DM_GetKeyComponentAtIndex(componentIndex);
                     var implementedProject = keyComponent.DM_Project();
-                    var implementedProjecFullPath = implementedProject.DM_FullPath();
-                    if (!implementedProjecFullPath.Equals(project.DM_FullPath(), StringComparison.InvariantCultureIgnoreCase))
+                    var implementedProjecFullPath = implementedProject.DM_ProjectFullPath();
+                    if (!implementedProjecFullPath.Equals(project.DM_ProjectFullPath(), StringComparison.InvariantCultureIgnoreCase))
                     {
                         continue;
                     }
@@ -141,7 +142,7 @@ namespace Melnotro.SCH.ServerViews.Collectors
         /// </summary>
         public IEnumerable<Interface> CollectInterfaces()
         {
-            project = serverDocument?.DM_Project();
+            project = serverDocument is null ? null : EdpExtenstions.GetProjectByDocumentPath(serverDocument.GetFileName());
             if (project is null)
             {
                 yield break;
@@ -157,10 +158,9 @@ namespace Melnotro.SCH.ServerViews.Collectors
                 yield break;
             }
 
-            var interfaces = esdDocument.DM_Interfaces();
-            for (var interfaceIndex = 0; interfaceIndex < interfaces.DM_GetInterfaceCount(); interfaceIndex++)
+            for (var interfaceIndex = 0; interfaceIndex < esdDocument.DM_InterfacesCount(); interfaceIndex++)
             {
-                var @interface = interfaces.DM_GetInterfaceAtIndex(interfaceIndex);
+                var @interface = esdDocument.DM_Interface(interfaceIndex);
                 var associatedObject = esdDocument.EDP_GetAssociatedObject(
                     RT_EDPProcessor.cAutoTags.cAT_EditorSelectionSynchronization,
                     SCIObjectQuery.Create(SCIObjectKind.eSCIObject_DMInterface)
@@ -199,10 +199,9 @@ namespace Melnotro.SCH.ServerViews.Collectors
 
         private IEnumerable<Signal> CollectSignals(Interface parent, IDMInterface @interface, IReadOnlyList<string> implementingDocuments)
         {
-            var signals = @interface.DM_Nets();
-            for (var signalIndex = 0; signalIndex < signals.DM_NetCount(); signalIndex++)
+            for (var signalIndex = 0; signalIndex < @interface.DM_NetsCount(); signalIndex++)
             {
-                var signal = signals.DM_NetAtIndex(signalIndex);
+                var signal = @interface.DM_Net(signalIndex);
                 // Nets with no multi-object counterpart in the editor are skipped, so they never
                 // appear under the interface.
                 if (esdDocument.EDP_GetAssociatedObject(

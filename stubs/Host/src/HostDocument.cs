@@ -49,6 +49,9 @@ namespace Host
 
         public Boolean SupportsReload() => true;
 
+        /// <summary>A plain document holds no logical objects of the design processor.</summary>
+        public RT_EDPLogicalObject EDP_TestGetLogicalObjectAtIndex(Int32 argIndex) => null;
+
         public Boolean DoFileLoad()
         {
             content = File.ReadAllBytes(fileName);

@@ -55,6 +55,9 @@ namespace Host
         public void UpdateModifiedDate() => throw new NotImplementedException();
         public Boolean SupportsReload() => false;
 
+        /// <summary>A plain document holds no logical objects of the design processor.</summary>
+        public RT_EDPLogicalObject EDP_TestGetLogicalObjectAtIndex(Int32 argIndex) => null;
+
         public Boolean DoFileLoad() => throw new NotImplementedException();
         public Int32 GetCount() => throw new NotImplementedException();
         public IServerDocumentView GetView(Int32 argIndex) => throw new NotImplementedException();
