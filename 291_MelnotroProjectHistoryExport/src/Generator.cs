@@ -42,19 +42,19 @@ namespace Melnotro.ProjectHistory.Export
             {
                 return false;
             }
-            if (DXP.Utils.IsTargetServerConnected(releaseVaultGUID))
+            if (DXP.Edms.IsConnectedToTargetServer(releaseVaultGUID))
             {
                 return true;
             }
             // A missing server manager gives null rather than false, so the code goes on to the
             // final connection check instead of returning here.
-            if (DXP.Utils.GetDXPServerManager()?.LoginWithWorkspace(releaseVaultGUID) == false)
+            if (DXP.Edms.GetDxpServerManager()?.LoginWithWorkspace(releaseVaultGUID) == false)
             {
                 return false;
             }
             // The login result alone is not trusted; connection state is queried again after the
             // attempt.
-            return DXP.Utils.IsTargetServerConnected(releaseVaultGUID);
+            return DXP.Edms.IsConnectedToTargetServer(releaseVaultGUID);
         }
 
         private ReportBuilder GetReportBuilder(IProject project, InputValues inputValues)
@@ -87,7 +87,7 @@ namespace Melnotro.ProjectHistory.Export
                 // The cast result is not checked for null, so the page utilities have to return
                 // pages that expose a metafile canvas.
                 var metafileCanvas = generatedPageInterface as IGeneratedPageMetafileCanvas;
-                var settings = new RendererSettings(DXP.Utils.ToIntPtr(metafileCanvas.GetCanvasHandle()), inputValues2);
+                var settings = new RendererSettings(metafileCanvas.GetCanvasHandle(), inputValues2);
                 using (var graphics = settings.PrepareGraphics())
                     report.Render(graphics);
                 // Hyperlinks are scaled with the same settings as the drawing, which puts the link
@@ -171,7 +171,7 @@ namespace Melnotro.ProjectHistory.Export
             var settingsModel = new ExportSettingsDialogViewModel(Settings, 
                 Project?.DM_ManagedProjectGUID(), 
                 this, 
-                String.IsNullOrEmpty(CurrentOutputjobFileFullPath) ? ExportSettingsUI.SettingsMode.New : ExportSettingsUI.SettingsMode.Edit);
+                String.IsNullOrEmpty(CurrentOutputjobFileFullPath) ? ExportSettingsUI.SettingsMode.Future : ExportSettingsUI.SettingsMode.Current);
             var dialog = new ExportSettingsDialogView(settingsModel);
             dialog.WindowStartupLocation = WindowStartupLocation.CenterScreen;
             // ShowDialog returns a nullable bool, so closing the window without confirming counts
@@ -189,7 +189,7 @@ namespace Melnotro.ProjectHistory.Export
             {
                 return false;
             }
-            var dXPServerManager = DXP.Utils.GetDXPServerManager();
+            var dXPServerManager = DXP.Edms.GetDxpServerManager();
             var enterpriseVault = dXPServerManager?.GetEnterpriseVault();
             if (enterpriseVault == null)
             {

@@ -4,7 +4,7 @@ namespace Melnotro.ProjectHistory.Export
     /// Represents an interface for exporting project history settings,
     /// providing properties to specify a revision range for exporting project history data.
     /// </summary>
-    public interface IProjectHistorySettings : EDP.IOutputSettings
+    public interface IProjectHistorySettings : RT_Outputs.IOutputSettings
     {
         /// <summary>
         /// Start of the revision range to export. Null means no revision is selected.

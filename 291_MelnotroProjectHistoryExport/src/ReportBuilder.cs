@@ -631,7 +631,7 @@ namespace Melnotro.ProjectHistory.Export
         {
             ProjectHistoryClientSM projectHistoryClient =
                 new ProjectHistoryClientSM(Lookups.GetServiceUrl("PROJECTHISTORYSERVICE"), "1.0");
-            projectHistoryClient.SessionId = Utils.GetDXPServerManager().GetSessionID();
+            projectHistoryClient.SessionId = EDP.Utils.GetDXPServerManager().GetSessionID();
             // The request time is recorded in local time for the "to" title of an open-ended
             // range.
             projectEventsRequestTime = DateTime.Now;

@@ -3,7 +3,7 @@ using System.Net.Http;
 using System.ServiceModel;
 using System.Text;
 using System.Threading.Tasks;
-using Melnotro.Sdk.DxpAppServer.Contracts.ProjectHistory;
+using Melnotro.Sdk.DxpAppServer.Contracts.ProjectHistory.DTO;
 using Newtonsoft.Json;
 
 namespace Melnotro.Sdk.DxpAppServer

@@ -439,6 +439,13 @@ public class Utils
         return result;
     }
 
+    /// <summary>
+    /// The host's utilities of .NET output generators (new pages, saving the generated pages), which
+    /// the workspace manager's server, owner of the output jobs, answers; none without it.
+    /// </summary>
+    public static RT_Outputs.IOutputGeneratorUtils GetGeneratorUtils() =>
+        DXP.GlobalVars.Client?.GetServerModuleByName("WorkspaceManager") as RT_Outputs.IOutputGeneratorUtils;
+
     public static Rt_EDMS.IEDMS_DXPServerManager GetDXPServerManager() => dxpServerManager ??
                                                                            (dxpServerManager =
                                                                                 CreateInterfaceFromLibraryInMainThread<IEDMS_DXPServerManager>(

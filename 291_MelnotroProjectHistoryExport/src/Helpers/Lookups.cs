@@ -25,7 +25,7 @@ namespace Melnotro.ProjectHistory.Export.Helpers
             { EventType.MCADChangesSuggested, "MCAD Changes Suggested" },
             { EventType.AvailableOnline, "Made Available Online" }
        };
-        public static string EventTypeName(EventType eventType)
+        public static string EventTypeName(this EventType eventType)
         {
             // A value missing from the table falls back to the enum member's own name, so a new
             // event type still gets a label instead of failing.
@@ -38,7 +38,7 @@ namespace Melnotro.ProjectHistory.Export.Helpers
             { ChangeType.Deleted, "Deleted" },
             { ChangeType.Modified, "Modified" }
         };
-        public static string ChangeTypeName(ChangeType changeType)
+        public static string ChangeTypeName(this ChangeType changeType)
         {
             return changeTypeNames.TryGetValue(changeType, out var name) ? name : changeType.ToString();
         }
@@ -49,12 +49,12 @@ namespace Melnotro.ProjectHistory.Export.Helpers
             { VcsFileStatus.Modified, "Modified" },
             { VcsFileStatus.Deleted, "Deleted" },
         };
-        public static string VcsFileStatusName(VcsFileStatus vcsFileStatus)
+        public static string VcsFileStatusName(this VcsFileStatus vcsFileStatus)
         {
             return vcsFileStatusNames.TryGetValue(vcsFileStatus, out var name) ? name : vcsFileStatus.ToString();
         }
 
-        public static Image ChangeTypeKindToIconImage(ChangeType changeType)
+        public static Image ChangeTypeKindToIconImage(this ChangeType changeType)
         {
             // The icon is found by display label, so renaming a label in changeTypeNames also
             // changes which "ChangeType_" image is searched for.
@@ -70,7 +70,7 @@ namespace Melnotro.ProjectHistory.Export.Helpers
 
         public static Image DocumentKindToIconImage(string documentKind)
         {
-            var path = GlobalVars.ImageService.GetIconPathFromDocumentKind(documentKind, Melnotro.Dxp.Interfaces.ImageSize.Small16x16);
+            var path = DXP.GlobalVars.ImageService.GetIconPathFromDocumentKind(documentKind, Melnotro.Dxp.Interfaces.ImageSize.x16);
             if (string.IsNullOrEmpty(path) || !File.Exists(path))
             {
                 return null;
@@ -78,7 +78,7 @@ namespace Melnotro.ProjectHistory.Export.Helpers
             return Image.FromFile(path);
         }
 
-        public static Image VcsFileStatusToIconImage(VcsFileStatus vcsFileStatus)
+        public static Image VcsFileStatusToIconImage(this VcsFileStatus vcsFileStatus)
         {
             // File statuses share the ChangeType image set, so VcsFileStatus.Modified and
             // ChangeType.Modified both look up "ChangeType_Modified".
@@ -92,7 +92,7 @@ namespace Melnotro.ProjectHistory.Export.Helpers
 
         private static string FindChangeTypeImageByName(string name)
         {
-            return GlobalVars.ImageService.FindImageByName($"ChangeType_{name}", null);
+            return DXP.GlobalVars.ImageService.FindImageByName($"ChangeType_{name}", null);
         }
 
         /// <summary>
@@ -101,7 +101,7 @@ namespace Melnotro.ProjectHistory.Export.Helpers
         /// </summary>
         public static string GetServiceUrl(string serviceType)
         {
-            var dxpServerManager = Utils.GetDXPServerManager();
+            var dxpServerManager = EDP.Utils.GetDXPServerManager();
             if (dxpServerManager == null)
             {
                 throw new InvalidOperationException("Could not obtain DXPServerManager");
@@ -125,7 +125,7 @@ namespace Melnotro.ProjectHistory.Export.Helpers
         /// One shared instance serves every avatar lookup in the process.
         /// </summary>
         private static readonly UserAvatars userAvatars = new UserAvatars();
-        public static Image UserAvatarImage(string avatarUrl)
+        public static Image UserAvatarImage(this string avatarUrl)
         {
             return userAvatars.GetImageByUrl(avatarUrl);
         }

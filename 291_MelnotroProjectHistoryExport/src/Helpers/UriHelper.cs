@@ -71,7 +71,7 @@ namespace Melnotro.ProjectHistory.Export.Helpers
         /// A port of -1 makes UriBuilder leave the port out, so an explicit ":80" never appears in
         /// the link.
         /// </summary>
-        public static void FixBuilderDefaultPort(UriBuilder uriBuilder)
+        public static void FixBuilderDefaultPort(this UriBuilder uriBuilder)
         {
             if (uriBuilder.Port == DefaultPort)
             {

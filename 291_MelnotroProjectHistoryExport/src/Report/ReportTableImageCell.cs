@@ -17,15 +17,15 @@ namespace Melnotro.ProjectHistory.Export.Report
 
         public ImageLayoutSettings Layout { get; }
 
-        public override float PreferredWidth(Graphics graphics, float maxWidth) => System.Math.Min(Layout.Size.Width + Padding.Horizontal, maxWidth);
+        public override float PreferredWidth(Graphics graphics, float maxWidth) => System.Math.Min((Layout.Size?.Width ?? 0) + Padding.Horizontal, maxWidth);
 
-        public override float MeasureHeight(Graphics graphics) => Layout.Size.Height + Padding.Vertical;
+        public override float MeasureHeight(Graphics graphics) => (Layout.Size?.Height ?? 0) + Padding.Vertical;
 
         public override void Render(Graphics graphics)
         {
             if (Image == null)
                 return;
-            var place = new RectangleF(ContentBounds.Location, Layout.Size);
+            var place = new RectangleF(ContentBounds.Location, Layout.Size ?? Image.Size);
             if (!Layout.ClipRound)
             {
                 graphics.DrawImage(Image, place);

@@ -67,7 +67,7 @@ namespace Melnotro.ProjectHistory.Export.UI.Models
             // Throws InvalidOperationException if the history service address cannot be resolved.
             var projectHistoryClient = new ProjectHistoryClientSM(Lookups.GetServiceUrl("PROJECTHISTORYSERVICE"), "1.0")
             {
-                SessionId = Utils.GetDXPServerManager().GetSessionID()
+                SessionId = EDP.Utils.GetDXPServerManager().GetSessionID()
             };
 
             var filters = new ProjectHistoryFilter()

@@ -262,7 +262,7 @@ namespace Melnotro.ProjectHistory.Export.UI.ViewModels
             var running = outputGenerator.RunGenerator();
             if (running)
             {
-                DXP.ProcessHelper.SafeStartProcess(outputGenerator.GetExplicitTargetFileName());
+                Melnotro.Dxp.Classes.Utils.ProcessHelper.SafeStartProcess(outputGenerator.GetExplicitTargetFileName());
             }
         }
 

@@ -23,6 +23,9 @@ namespace Melnotro.Dxp.Interfaces
         /// <param name="size">Size of the icon as ImageSize enum.</param>
         /// <returns>The absolute path of the icon file, or Null if not found.</returns>
         string GetIconPathFromDocumentKind(string documentKind, ImageSize size);
+
+        /// <summary>The path of the host's image of that name (in the given folder, or the host's own when none); empty when there is none.</summary>
+        string FindImageByName(string imageName, string folder);
     }
 
     /// <summary>

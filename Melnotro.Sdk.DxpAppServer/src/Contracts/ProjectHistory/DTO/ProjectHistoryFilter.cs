@@ -1,7 +1,6 @@
 using System.Collections.Generic;
-using Melnotro.Sdk.DxpAppServer.Contracts.ProjectHistory.DTO;
 
-namespace Melnotro.Sdk.DxpAppServer.Contracts.ProjectHistory
+namespace Melnotro.Sdk.DxpAppServer.Contracts.ProjectHistory.DTO
 {
     /// <summary>Which events of a project's history to export: their kinds (none: all), a page and a text filter.</summary>
     public class ProjectHistoryFilter

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
-using Melnotro.Sdk.DxpAppServer.Contracts.ProjectHistory.DTO;
 
-namespace Melnotro.Sdk.DxpAppServer.Contracts.ProjectHistory
+namespace Melnotro.Sdk.DxpAppServer.Contracts.ProjectHistory.DTO
 {
     /// <summary>The events of a project's history the service exports, oldest first.</summary>
     public class ProjectHistoryExport
