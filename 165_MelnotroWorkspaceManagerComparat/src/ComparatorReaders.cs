@@ -20,7 +20,7 @@ namespace Melnotro.WorkspaceManager.Comparators
             int count = aDocument.DocumentIntf.DM_ComponentClassCount();
             for (int i = 0; i < count; i++)
             {
-                DMInterfaces.IClass cls = aDocument.DocumentIntf.DM_ComponentClasses(i);
+                DMInterfaces.IObjectClass cls = aDocument.DocumentIntf.DM_ComponentClasses(i);
                 // Wrappers come from the shared factory's get-or-create call, so repeated reads
                 // can return existing wrappers.
                 resultList.Add(wrapperFactory.GetOrCreateWrapper(cls));
@@ -37,7 +37,7 @@ namespace Melnotro.WorkspaceManager.Comparators
             int count = aDocument.DocumentIntf.DM_NetClassCount();
             for (int i = 0; i < count; i++)
             {
-                DMInterfaces.IClass cls = aDocument.DocumentIntf.DM_NetClasses(i);
+                DMInterfaces.IObjectClass cls = aDocument.DocumentIntf.DM_NetClasses(i);
                 resultList.Add(wrapperFactory.GetOrCreateWrapper(cls));
             }
 
@@ -68,7 +68,7 @@ namespace Melnotro.WorkspaceManager.Comparators
             int count = aDocument.DocumentIntf.DM_DifferentialPairClassCount();
             for (int i = 0; i < count; i++)
             {
-                DMInterfaces.IClass diffPairClass = aDocument.DocumentIntf.DM_DifferentialPairClasses(i);
+                DMInterfaces.IObjectClass diffPairClass = aDocument.DocumentIntf.DM_DifferentialPairClasses(i);
                 resultList.Add(wrapperFactory.GetOrCreateWrapper(diffPairClass));
             }
 
@@ -98,7 +98,7 @@ namespace Melnotro.WorkspaceManager.Comparators
             int count = aDocument.DocumentIntf.DM_ChannelClassCount();
             for (int i = 0; i < count; i++)
             {
-                DMInterfaces.IClass channelClass = aDocument.DocumentIntf.DM_ChannelClasses(i);
+                DMInterfaces.IObjectClass channelClass = aDocument.DocumentIntf.DM_ChannelClasses(i);
                 resultList.Add(wrapperFactory.GetOrCreateWrapper(channelClass));
             }
 
@@ -135,7 +135,7 @@ namespace Melnotro.WorkspaceManager.Comparators
             int count = aDocument.DocumentIntf.DM_ClassClusterCount();
             for (int i = 0; i < count; i++)
             {
-                DMInterfaces.IClusterClass cluster = aDocument.DocumentIntf.DM_ClassClusters(i);
+                DMInterfaces.IObjectClassCluster cluster = aDocument.DocumentIntf.DM_ClassClusters(i);
                 resultList.Add(wrapperFactory.GetOrCreateWrapper(cluster));
             }
 
@@ -147,9 +147,9 @@ namespace Melnotro.WorkspaceManager.Comparators
             DMObjectList resultList = new DMObjectList(aDocument);
             // Always gives exactly two entries, in a fixed order: the clearances matrix first,
             // then the same-clearances matrix.
-            IWrapper clearancesMatrix = WrapperFactory.Instance.GetOrCreateWrapper(aDocument.DocumentIntf.DM_ClearancesMatrix());
+            DMObject clearancesMatrix = WrapperFactory.Instance.GetOrCreateWrapper(aDocument.DocumentIntf.DM_ClearancesMatrix());
             resultList.Add(clearancesMatrix);
-            IWrapper sameClearancesMatrix = WrapperFactory.Instance.GetOrCreateWrapper(aDocument.DocumentIntf.DM_SameClearancesMatrix());
+            DMObject sameClearancesMatrix = WrapperFactory.Instance.GetOrCreateWrapper(aDocument.DocumentIntf.DM_SameClearancesMatrix());
             resultList.Add(sameClearancesMatrix);
             return resultList;
         }
@@ -387,7 +387,7 @@ namespace Melnotro.WorkspaceManager.Comparators
             }
 
             // Get the data model that defines how to read the PCB document
-            Rt_UnifiedDataModel.IUnifiedDataModel dataModel = UDMUtils.GetDocumentDataModel(document);
+            RT_Workspace.IUnifiedDataModel dataModel = UDMUtils.GetDocumentDataModel(document);
             if (dataModel == null)
                 return;
 
@@ -517,7 +517,7 @@ namespace Melnotro.WorkspaceManager.Comparators
             // pcb object was created alongside better object type
             RT_PCB.TObjectSet objSet = new RT_PCB.TObjectSet(RT_PCB.Consts.AllPrimitives);
             objSet.Unset(RT_PCB.TObjectId.eNetObject);
-            objSet.Unset(RT_PCB.TObjectId.eDifferentialPair);
+            objSet.Unset(RT_PCB.TObjectId.eDifferentialPairObject);
             objSet.Set(RT_PCB.TObjectId.eComponentObject);
             if (!objSet.ContainsValue(objectId))
                 return false;
@@ -626,7 +626,7 @@ namespace Melnotro.WorkspaceManager.Comparators
             }
 
             // Get the data model that defines how to read the PCB document
-            Rt_UnifiedDataModel.IUnifiedDataModel dataModel = UDMUtils.GetDocumentDataModel(document);
+            RT_Workspace.IUnifiedDataModel dataModel = UDMUtils.GetDocumentDataModel(document);
             if (dataModel == null)
                 return;
 
@@ -820,7 +820,7 @@ namespace Melnotro.WorkspaceManager.Comparators
                 return;
 
             // Get the data model that defines how to read the schematic document
-            Rt_UnifiedDataModel.IUnifiedDataModel dataModel = UDMUtils.GetDocumentDataModel(document);
+            RT_Workspace.IUnifiedDataModel dataModel = UDMUtils.GetDocumentDataModel(document);
             if (dataModel == null)
                 return;
 
@@ -920,10 +920,10 @@ namespace Melnotro.WorkspaceManager.Comparators
             DMObjectHelper.SetOldSheetValues(document, 1, 1);
 
             // Switch X-Y when in vertical
-            if (aSchSheet.GetState_WorkspaceOrientation() == Rt_Schematic.TSheetOrientation.ePageVertical)
+            if (aSchSheet.GetState_WorkspaceOrientation() == Rt_Schematic.TSheetOrientation.ePortrait)
             {
-                double nSheetX = document.DM_SheetSizey();
-                double nSheetY = document.DM_SheetSizeX();
+                int nSheetX = document.DM_SheetSizey();
+                int nSheetY = document.DM_SheetSizeX();
                 DMObjectHelper.SetSheetSize(document, nSheetX, nSheetY);
             }
         }
@@ -938,8 +938,8 @@ namespace Melnotro.WorkspaceManager.Comparators
                 string aParameterName = schParam.GetState_Name();
                 // Parameters for document time, modification time and project version are skipped.
                 // Their values can change without any design edit and would show as differences.
-                if (DXP.StringUtils.SameText(aParameterName, RT_Workspace.Consts.cSystemParameterNames[RT_Workspace.TSystemParameterKind.eSP_DocTime])
-                     || DXP.StringUtils.SameText(aParameterName, RT_Workspace.Consts.cSystemParameterNames[RT_Workspace.TSystemParameterKind.eSP_DocModificationTime])
+                if (DXP.StringUtils.SameText(aParameterName, RT_Workspace.Consts.cSystemParameterNames[RT_Workspace.TSystemParameterKind.eSystemParameter_Time])
+                     || DXP.StringUtils.SameText(aParameterName, RT_Workspace.Consts.cSystemParameterNames[RT_Workspace.TSystemParameterKind.eSystemParameter_ModifiedDate])
                      || DXP.StringUtils.SameText(aParameterName, RT_Workspace.Consts.cSystemParameterNames[RT_Workspace.TSystemParameterKind.eSP_ProjectVersion])
                      || DXP.StringUtils.SameText(aParameterName, RT_Workspace.Consts.cSystemParameterNames[RT_Workspace.TSystemParameterKind.eSP_BOM_ProjectVersion])
                     )

@@ -3,7 +3,7 @@ using Melnotro.WorkspaceManager.Core;
 using CKM = System.Runtime.InteropServices.ComVisibleAttribute;
 using CLSID = System.Runtime.InteropServices.ClassInterfaceAttribute;
 using ComparatorsInterfaces = global::Comparators.Interfaces;
-using Differences = global::Differences.Interfaces;
+
 using Interfaces = global::ComparisonManager.Interfaces;
 using InteropServices = System.Runtime.InteropServices;
 using RW = RT_Workspace;
@@ -70,65 +70,65 @@ namespace Melnotro.WorkspaceManager.Comparators
             return new ComparisonOption(argnObjectKind);
         }
 
-        public ComparatorsInterfaces.IDocumentComparator CreateDocumentComparator_BOMSynchronizer(Differences.IDifferenceManager argDifferenceManager)
+        public ComparatorsInterfaces.IDocumentComparator CreateDocumentComparator_BOMSynchronizer(global::Differences.Interfaces.IDifferenceManager argDifferenceManager)
         {
             return new DocumentComparator_BOMSynchronizer(argDifferenceManager);
         }
 
-        public ComparatorsInterfaces.IDocumentComparator_ComponentLinker CreateDocumentComparator_ComponentLinker(Differences.IDifferenceManager argDifferenceManager)
+        public ComparatorsInterfaces.IDocumentComparator_ComponentLinker CreateDocumentComparator_ComponentLinker(global::Differences.Interfaces.IDifferenceManager argDifferenceManager)
         {
             // The component linker is always created with false for its second argument.
             return new DocumentComparator_ComponentLinker(argDifferenceManager, false);
         }
 
-        public ComparatorsInterfaces.IDocumentComparator CreateDocumentComparator_ComponentSynchronizer(Differences.IDifferenceManager argDifferenceManager)
+        public ComparatorsInterfaces.IDocumentComparator CreateDocumentComparator_ComponentSynchronizer(global::Differences.Interfaces.IDifferenceManager argDifferenceManager)
         {
             // The component synchronizer takes the product's no-GUI mode flag at creation, so the
             // mode is fixed for the life of that comparator.
             return new DocumentComparator_ComponentSynchronizer(argDifferenceManager, DXP.ProductFeatures.IsNoGUIMode);
         }
 
-        public ComparatorsInterfaces.IDocumentComparator CreateDocumentComparator_MBAPCBSynchronizer(Differences.IDifferenceManager argDifferenceManager, string argSuperAssID)
+        public ComparatorsInterfaces.IDocumentComparator CreateDocumentComparator_MBAPCBSynchronizer(global::Differences.Interfaces.IDifferenceManager argDifferenceManager, string argSuperAssID)
         {
             return new DocumentComparator_MBAPCBSynchronizer(argDifferenceManager, argSuperAssID);
         }
 
-        public ComparatorsInterfaces.IDocumentComparator CreateDocumentComparator_PhysicalPcb(Differences.IDifferenceManager argDifferenceManager)
+        public ComparatorsInterfaces.IDocumentComparator CreateDocumentComparator_PhysicalPcb(global::Differences.Interfaces.IDifferenceManager argDifferenceManager)
         {
             return new DocumentComparator_PhysicalPcb(argDifferenceManager);
         }
 
-        public ComparatorsInterfaces.IDocumentComparator CreateDocumentComparator_PhysicalPCBLib(Differences.IDifferenceManager argDifferenceManager)
+        public ComparatorsInterfaces.IDocumentComparator CreateDocumentComparator_PhysicalPCBLib(global::Differences.Interfaces.IDifferenceManager argDifferenceManager)
         {
             return new DocumentComparator_PhysicalPCBLib(argDifferenceManager);
         }
 
-        public ComparatorsInterfaces.IDocumentComparator CreateDocumentComparator_PhysicalSchematics(Differences.IDifferenceManager argDifferenceManager)
+        public ComparatorsInterfaces.IDocumentComparator CreateDocumentComparator_PhysicalSchematics(global::Differences.Interfaces.IDifferenceManager argDifferenceManager)
         {
             return new DocumentComparator_PhysicalSchematics(argDifferenceManager);
         }
 
-        public ComparatorsInterfaces.IDocumentComparator CreateDocumentComparator_PhysicalSchLib(Differences.IDifferenceManager argDifferenceManager)
+        public ComparatorsInterfaces.IDocumentComparator CreateDocumentComparator_PhysicalSchLib(global::Differences.Interfaces.IDifferenceManager argDifferenceManager)
         {
             return new DocumentComparator_PhysicalSchLib(argDifferenceManager);
         }
 
-        public ComparatorsInterfaces.IDocumentComparator CreateDocumentComparator_Synchronizer(Differences.IDifferenceManager argDifferenceManager)
+        public ComparatorsInterfaces.IDocumentComparator CreateDocumentComparator_Synchronizer(global::Differences.Interfaces.IDifferenceManager argDifferenceManager)
         {
             return new DocumentComparator_Synchronizer(argDifferenceManager);
         }
 
-        public ComparatorsInterfaces.IDocumentComparator CreateDocumentComparator_SystemDesignDocumentSynchronizer(Differences.IDifferenceManager argDifferenceManager)
+        public ComparatorsInterfaces.IDocumentComparator CreateDocumentComparator_SystemDesignDocumentSynchronizer(global::Differences.Interfaces.IDifferenceManager argDifferenceManager)
         {
             return new DocumentComparator_SystemDesignDocumentSynchronizer(argDifferenceManager);
         }
 
-        public ComparatorsInterfaces.IDocumentComparator CreateDocumentComparator_SystemDesignSourceSynchronizer(Differences.IDifferenceManager argDifferenceManager, string argParameters)
+        public ComparatorsInterfaces.IDocumentComparator CreateDocumentComparator_SystemDesignSourceSynchronizer(global::Differences.Interfaces.IDifferenceManager argDifferenceManager, string argParameters)
         {
             return new DocumentComparator_SystemDesignSourceSynchronizer(argDifferenceManager, argParameters);
         }
 
-        public ComparatorsInterfaces.IDocumentComparator CreateDocumentComparator_WiringDiagramDocumentSynchronizer(Differences.IDifferenceManager argDifferenceManager, string argHarnessDesignator)
+        public ComparatorsInterfaces.IDocumentComparator CreateDocumentComparator_WiringDiagramDocumentSynchronizer(global::Differences.Interfaces.IDifferenceManager argDifferenceManager, string argHarnessDesignator)
         {
             return new DocumentComparator_WiringDiagramDocumentSynchronizer(argDifferenceManager, argHarnessDesignator);
         }
@@ -162,7 +162,7 @@ namespace Melnotro.WorkspaceManager.Comparators
             SilentCompareMode = argValue;
         }
 
-        public ComparatorsInterfaces.IDocumentComparator CreateDocumentComparator_ElectronicsSystemDesign(Differences.IDifferenceManager argDifferenceManager)
+        public ComparatorsInterfaces.IDocumentComparator CreateDocumentComparator_ElectronicsSystemDesign(global::Differences.Interfaces.IDifferenceManager argDifferenceManager)
         {
             return new DocumentComparator_ElectronicsSystemDesign(argDifferenceManager);
         }

@@ -28,7 +28,7 @@ internal class ComparisonOption : IComparisonOption
 		includeAllRules = false;
 		// BOM comparisons start looser than other kinds: 50 percent and one match instead of 75
 		// percent and three, and no name matching.
-		if (objectKind == TWorkspaceObjectId.BOM)
+		if (objectKind == TWorkspaceObjectId.eIdDocumentBOM)
 		{
 			minMatchPercentage = 50;
 			minMatchCount = 1;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using RT_SystemDesign.ECO;
+using DialogManager.Interfaces;
 using RT_Workspace;
 
 namespace Melnotro.WorkspaceManager.Comparators;
@@ -75,9 +76,9 @@ internal static class ComponentMatchHelper
 			$"Manual Component Links\nManually link {firstDocumentKind} and {secondDocumentKind} components and start ECO process"
 		}, DXP.TaskDialogIcon.Information, DXP.TaskDialogCommonButtons.Cancel, DXP.TaskDialogFlags.AllowDialogCancellation | DXP.TaskDialogFlags.UseCommandLinks))
 		{
-			case DXP.TaskDialogResult.CommandButton1:
+			case DXP.TaskDialogResult.trButton1:
 				return MatchMethod.AutomaticMatch;
-			case DXP.TaskDialogResult.CommandButton2:
+			case DXP.TaskDialogResult.trButton2:
 				return MatchMethod.ManualMatch;
 			// Cancel, closing the dialog, or any other result means no matching.
 			default:

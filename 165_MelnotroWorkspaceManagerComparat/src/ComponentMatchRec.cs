@@ -30,7 +30,7 @@ internal struct ComponentMatchRec
 		{
 			if (!string.IsNullOrEmpty(ReferenceDesignator) && !string.IsNullOrEmpty(TargetDesignator))
 			{
-				MappingMethod = TComponentMappingMethod.DEC_MAP_USING_REFERENCE;
+				MappingMethod = TComponentMappingMethod.eMapByDesignator;
 			}
 			else
 			{
@@ -40,7 +40,7 @@ internal struct ComponentMatchRec
 		}
 		else
 		{
-			MappingMethod = TComponentMappingMethod.DEC_MAP_USING_UNIQUE_ID;
+			MappingMethod = TComponentMappingMethod.eMapByUniqueId;
 		}
 	}
 }

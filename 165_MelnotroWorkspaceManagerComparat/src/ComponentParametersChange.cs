@@ -1,4 +1,5 @@
 using DMObjectInteraction.Interfaces;
+using Differences.Interfaces;
 using RT_Workspace;
 
 namespace Melnotro.WorkspaceManager.Comparators;

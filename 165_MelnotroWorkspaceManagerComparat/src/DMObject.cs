@@ -4,7 +4,7 @@ using Rt_Schematic;
 using DXP;
 using RT_Workspace;
 using RT_PCB;
-using Basic.DotNetHelpers;
+using static Basic.DotNetHelpers;
 using Melnotro.WorkspaceManager.Core;
 using rt_basic;
 
@@ -160,7 +160,7 @@ internal class DMObject
                     }
                     else
                     {
-                        sortedParameters.TryAdd(name, (parameter.Value, null));
+                        if (!sortedParameters.ContainsKey(name)) sortedParameters.Add(name, (parameter.Value, null));
                     }
                 }
             }

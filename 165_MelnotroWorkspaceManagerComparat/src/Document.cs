@@ -2,7 +2,7 @@ using RT_Workspace;
 using RT_ClientServerInterface;
 using DXP;
 using System.Collections.Generic;
-using Basic.DotNetHelpers;
+using static Basic.DotNetHelpers;
 using RT_InterfaceListAdapter;
 using rt_basic;
 using Melnotro.WorkspaceManager.Core;

@@ -25,7 +25,7 @@ internal abstract class DocumentComparator_Abstract : Comparator_Abstract, IDocu
 	public DocumentComparator_Abstract(IDifferenceManager aDifferenceManager)
 		: base(aDifferenceManager)
 	{
-		componentMappingMethod = TComponentMappingMethod.DEC_MAP_USING_UNIQUE_ID;
+		componentMappingMethod = TComponentMappingMethod.eMapByUniqueId;
 	}
 
 	/// <summary>

@@ -24,7 +24,7 @@ internal class DocumentComparator_ComponentLinker : DocumentComparator_Logical, 
     /// </summary>
     public override bool Run()
     {
-        Utils.BeginHourGlass(CursorIndex.cr_HourGlass);
+        Utils.BeginHourGlass(CursorIndex.crHourGlass);
         try
         {
             TargetDocument.ComponentSearchList_Create();
@@ -53,7 +53,7 @@ internal class DocumentComparator_ComponentLinker : DocumentComparator_Logical, 
     /// </summary>
     public bool RunAskUserMatchByDesignators()
     {
-        Utils.BeginHourGlass(CursorIndex.cr_HourGlass);
+        Utils.BeginHourGlass(CursorIndex.crHourGlass);
         try
         {
             TargetDocument.ComponentSearchList_Create();

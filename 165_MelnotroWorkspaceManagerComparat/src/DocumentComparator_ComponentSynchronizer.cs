@@ -1,5 +1,6 @@
 using Melnotro.WorkspaceManager.Core;
 using DialogManager.Interfaces;
+using Comparators.Interfaces;
 using Differences.Interfaces;
 using DXP;
 using RT_PCB;
@@ -32,7 +33,7 @@ internal class DocumentComparator_ComponentSynchronizer : DocumentComparator_Log
     public override bool Run()
     {
         bool isModified = false;
-        Utils.BeginHourGlass(CursorIndex.cr_HourGlass);
+        Utils.BeginHourGlass(CursorIndex.crHourGlass);
         try
         {
             TargetDocument.ComponentSearchList_Create();
@@ -41,7 +42,7 @@ internal class DocumentComparator_ComponentSynchronizer : DocumentComparator_Log
             // PreProcess runs before matching here, and PostProcess runs in the finally block
             // further down, so it runs even when confirmation or applying throws.
             ListPairs_Components.PreProcess();
-            ((ListPair_Components)ListPairs_Components).FindMatches(TComponentMappingMethod.cmm_ByUniqueID);
+            ((ListPair_Components)ListPairs_Components).FindMatches(TComponentMappingMethod.eMapByUniqueId);
         }
         finally
         {
@@ -167,7 +168,7 @@ internal class DocumentComparator_ComponentSynchronizer : DocumentComparator_Log
     /// </summary>
     private bool SynchronizeComponentPair(Component aReferenceComponent, Component aTargetComponent)
     {
-        if (TargetDocument.ObjectKind == TWorkspaceObjectId.dk_PcbDoc)
+        if (TargetDocument.ObjectKind == TWorkspaceObjectId.eIdDocumentPCB)
         {
             IUnifiedDataModel? dataModel = UDMUtils.GetDocumentDataModel(TargetDocument?.DocumentIntf);
             if (dataModel != null)
@@ -252,7 +253,7 @@ internal class DocumentComparator_ComponentSynchronizer : DocumentComparator_Log
     /// </summary>
     private bool RemoveComponentLinks(Component aTargetComponent)
     {
-        if (TargetDocument.ObjectKind == TWorkspaceObjectId.dk_PcbDoc)
+        if (TargetDocument.ObjectKind == TWorkspaceObjectId.eIdDocumentPCB)
         {
             IUnifiedDataModel? dataModel = UDMUtils.GetDocumentDataModel(TargetDocument?.DocumentIntf);
             if (dataModel != null)

@@ -7,7 +7,6 @@ using Melnotro.WorkspaceManager.Core.EDP.EICMasks;
 
 using Differences.Interfaces;
 
-using EDP = Melnotro.WorkspaceManager.Core.EDP;
 
 namespace Melnotro.WorkspaceManager.Comparators
 {
@@ -28,7 +27,7 @@ namespace Melnotro.WorkspaceManager.Comparators
 			// For a PCB target the reference is swapped for the document returned by
 			// DM_GetDocumentForECO, and the wrappers built over the old reference are released so
 			// they are rebuilt against the new one.
-			if (TargetDocument.ObjectKind == RT_Workspace.TWorkspaceObjectId.WORKSPACEOBJECT_PCB)
+			if (TargetDocument.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdDocumentPCB)
 			{
 				this.originalReferenceDocument = (RT_Workspace.IDocument)DifferenceManager.GetConnective1();
 
@@ -46,7 +45,7 @@ namespace Melnotro.WorkspaceManager.Comparators
 		{
 			// Undoes the constructor's swap; it must run before base.ReleaseResources so the
 			// difference manager is left holding the document it had on entry.
-			if (TargetDocument.ObjectKind == RT_Workspace.TWorkspaceObjectId.WORKSPACEOBJECT_PCB)
+			if (TargetDocument.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdDocumentPCB)
 			{
 				DifferenceManager.SetConnective1(this.originalReferenceDocument); 
 				this.ReleaseDocumentWrappers();

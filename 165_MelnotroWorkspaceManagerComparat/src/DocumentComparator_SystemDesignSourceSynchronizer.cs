@@ -9,7 +9,6 @@ using Differences.Interfaces;
 
 using WS_Interfaces;
 
-using EDP = Melnotro.WorkspaceManager.Core.EDP;
 
 namespace Melnotro.WorkspaceManager.Comparators
 {
@@ -273,7 +272,7 @@ namespace Melnotro.WorkspaceManager.Comparators
                 for (int docIdx = 0, count = aProject?.ProjectIntf.DM_LogicalDocumentCount() ?? 0; docIdx < count; docIdx++)
                 {
                     RT_Workspace.IDocument logicalDocument = aProject?.ProjectIntf.DM_LogicalDocuments(docIdx);
-                    if (logicalDocument.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.WORKSPACEOBJECT_SCHEMATIC)
+                    if (logicalDocument.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eIdDocumentSCH)
                     {
                         for (int k = 0, cnt = logicalDocument.DM_PhysicalDocumentCount(); k < cnt; k++)
                         {
@@ -292,7 +291,7 @@ namespace Melnotro.WorkspaceManager.Comparators
                     var document = WrapperFactory.Instance.ConnectiveToDocument(aProject?.ProjectIntf.DM_LogicalDocuments(docIdx));
                     switch (document.ObjectKind)
                     {
-                        case RT_Workspace.TWorkspaceObjectId.WORKSPACEOBJECT_SYSTEMDESIGN_WRING:
+                        case RT_Workspace.TWorkspaceObjectId.eIdDocumentHarnessWiringDiagram:
                             GetComponentsFromSystemDesignDocument(document, aList);
                             break;
                     }
@@ -309,11 +308,11 @@ namespace Melnotro.WorkspaceManager.Comparators
                 {
                     switch (aProject.ObjectKind)
                     {
-                        case RT_Workspace.TWorkspaceObjectId.WORKSPACEOBJECT_PROJECT:
+                        case RT_Workspace.TWorkspaceObjectId.eIdProjectBoardLevel:
                             GetComponentsFromBoardLevelProject(aProject, aList);
                             break;
 
-                        case RT_Workspace.TWorkspaceObjectId.WORKSPACEOBJECT_SYSTEMDESIGN_PROJECT:
+                        case RT_Workspace.TWorkspaceObjectId.eIdProjectSystemDesign:
                             GetComponentsFromSystemDesignProject(aProject, aList);
                             break;
                     }

@@ -296,7 +296,7 @@ namespace Melnotro.WorkspaceManager.Comparators
             // For schematic comparisons member differences are not reported; only parameter
             // differences from the first loop apply.
             if (Options != null && 
-                Options.GetObjectKind() == RT_Workspace.TWorkspaceObjectId.eDocument_MelnotroSchematic)
+                Options.GetObjectKind() == RT_Workspace.TWorkspaceObjectId.eIdDocumentSCH)
             {
                 return;
             }
@@ -440,14 +440,14 @@ namespace Melnotro.WorkspaceManager.Comparators
                     {
                         switch (change.GetModificationKind())
                         {
-                            case TModificationKind.eParameterValue:
+                            case TModificationKind.eModification_ChangeParameterValue:
                                 DifferenceManager.CreateDifferenceObject_ParameterValue(
                                 change.GetReferenceParameter(),
                                 change.GetTargetParameter(),
                                 ReferenceDocument?.DocumentIntf,
                                 TargetDocument?.DocumentIntf);
                                 break;
-                            case TModificationKind.eParameterType:
+                            case TModificationKind.eModification_ChangeParameterType:
                                 DifferenceManager.CreateDifferenceObject_ParameterType(
                                 change.GetReferenceParameter(),
                                 change.GetTargetParameter(),
@@ -506,14 +506,14 @@ namespace Melnotro.WorkspaceManager.Comparators
                                     // target value, so rParameter.Value may already reflect that
                                     // change.
                                     tParameter.ParameterIntf.DM_SetNewName(rParameter.Value);
-                                    aChangeList.Add(new ComponentParametersChange(TModificationKind.eParameterValue, tParameter, rParameter));
+                                    aChangeList.Add(new ComponentParametersChange(TModificationKind.eModification_ChangeParameterValue, tParameter, rParameter));
                                 }
 
                                 // Report type difference
                                 if ((aReportDetails & ReportParameterDifferenceDetails.Type) != 0 &&
                                     rParameter.Kind != tParameter.Kind)
                                 {
-                                    aChangeList.Add(new ComponentParametersChange(TModificationKind.eParameterType, tParameter, rParameter));
+                                    aChangeList.Add(new ComponentParametersChange(TModificationKind.eModification_ChangeParameterType, tParameter, rParameter));
                                 }
                             }
                         }
@@ -544,7 +544,7 @@ namespace Melnotro.WorkspaceManager.Comparators
                             tParameter = null;
                             rParameter = parameter;
                         }
-                        aChangeList.Add(new ComponentParametersChange(TModificationKind.eParameterRemoved, tParameter, rParameter));
+                        aChangeList.Add(new ComponentParametersChange(TModificationKind.eModification_RemoveParameter, tParameter, rParameter));
                     }
                 }
             }
@@ -721,8 +721,8 @@ namespace Melnotro.WorkspaceManager.Comparators
                 return 0;
             }
 
-            Rt_UnifiedDataModel.IUnifiedDataModel sourceDataModel = Melnotro.WorkspaceManager.Core.UDMUtils.GetDocumentDataModel(aTargetObject.OwnerDocument?.DocumentIntf);
-            Rt_UnifiedDataModel.IUnifiedDataModel referenceDataModel = Melnotro.WorkspaceManager.Core.UDMUtils.GetDocumentDataModel(aReferenceObject.OwnerDocument?.DocumentIntf);
+            RT_Workspace.IUnifiedDataModel sourceDataModel = Melnotro.WorkspaceManager.Core.UDMUtils.GetDocumentDataModel(aTargetObject.OwnerDocument?.DocumentIntf);
+            RT_Workspace.IUnifiedDataModel referenceDataModel = Melnotro.WorkspaceManager.Core.UDMUtils.GetDocumentDataModel(aReferenceObject.OwnerDocument?.DocumentIntf);
 
             if (sourceDataModel == null || referenceDataModel == null)
             {

@@ -236,7 +236,7 @@ namespace Melnotro.WorkspaceManager.Comparators
 		/// </summary>
 		protected override void Report_DifferencesForMatchedPair_Parameters(MatchedPair aMatchedPair)
 		{
-			if (this.ShouldReportParameterDifferences() == ReportParameterDifferenceDetails.Nothing)
+			if (this.ShouldReportParameterDifferences() == ReportParameterDifferenceDetails.None)
 			{
 				return;
 			}
@@ -272,11 +272,11 @@ namespace Melnotro.WorkspaceManager.Comparators
 			}
 			
 			// Any of the following default parameters that are different on matched-pairs should not additionally report differences as parameters
-			usedDefaultParamIDs.Add(RT_BOM.TDefaultParameterID.DefaultParamID_ItemRevGUID);
-			usedDefaultParamIDs.Add(RT_BOM.TDefaultParameterID.DefaultParamID_DesignLinkString);
-			usedDefaultParamIDs.Add(RT_BOM.TDefaultParameterID.DefaultParamID_VaultGUID);
-			usedDefaultParamIDs.Add(RT_BOM.TDefaultParameterID.DefaultParamID_ItemGUID);
-			usedDefaultParamIDs.Add(RT_BOM.TDefaultParameterID.DefaultParamID_RevisionGUID);
+			usedDefaultParamIDs.Add(RT_BOM.TDefaultParameterID.eParameter_RevisionGUID);
+			usedDefaultParamIDs.Add(RT_BOM.TDefaultParameterID.eParameter_DesignLinkString);
+			usedDefaultParamIDs.Add(RT_BOM.TDefaultParameterID.eParameter_VaultGUID);
+			usedDefaultParamIDs.Add(RT_BOM.TDefaultParameterID.eParameter_ItemGUID);
+			usedDefaultParamIDs.Add(RT_BOM.TDefaultParameterID.eParameter_RevisionGUID);
 			#region Member Checking
 
 			// ObjectsPerfectMatch leaves Used flags set on members, so they are cleared before
@@ -313,7 +313,7 @@ namespace Melnotro.WorkspaceManager.Comparators
 									referenceParameter.Used = true; // No more searching for this one
 									targetParameter.Used = true;
 									RT_BOM.TDefaultParameterID referenceDefaultParamID = EDP.BOMHelpers.BOMDefaultParamNameToID(referenceParameter.Name);
-									if (referenceDefaultParamID != RT_BOM.TDefaultParameterID.DefaultParamID_Undefined && usedDefaultParamIDs.Contains(referenceDefaultParamID))
+									if (referenceDefaultParamID != RT_BOM.TDefaultParameterID.eParameter_None && usedDefaultParamIDs.Contains(referenceDefaultParamID))
 									{
 										break;
 									}
@@ -321,7 +321,7 @@ namespace Melnotro.WorkspaceManager.Comparators
 									{
 										DifferenceManager.CreateDifferenceObject_ParameterValue(referenceParameter?.ObjectIntf, targetParameter?.ObjectIntf, ReferenceDocument?.DocumentIntf, TargetDocument?.DocumentIntf);
 									}
-									if (referenceDefaultParamID != RT_BOM.TDefaultParameterID.DefaultParamID_Undefined)
+									if (referenceDefaultParamID != RT_BOM.TDefaultParameterID.eParameter_None)
 									{
 										// Once a default parameter is compared as a member, the
 										// property pass below will not report it a second time.
@@ -346,26 +346,26 @@ namespace Melnotro.WorkspaceManager.Comparators
 
 			#region Property Checking
 			// Check Default BOM valued parameters with different value
-			for (RT_BOM.TDefaultParameterID iParam = default; iParam < RT_BOM.TDefaultParameterID.DefaultParamID_VaultGUID; iParam++)
+			for (RT_BOM.TDefaultParameterID iParam = default; iParam < RT_BOM.TDefaultParameterID.eParameter_VaultGUID; iParam++)
 			{
 				bool compareBOMParam = false;
 				switch (iParam)
 				{
-					case RT_BOM.TDefaultParameterID.DefaultParamID_Comment:
+					case RT_BOM.TDefaultParameterID.eParameter_Comment:
 						compareBOMParam = !DXP.StringUtils.SameText(referenceComponent.Comment, targetComponent.Comment);
 						break;
-					case RT_BOM.TDefaultParameterID.DefaultParamID_Footprint:
+					case RT_BOM.TDefaultParameterID.eParameter_Footprint:
 						// A footprint is reported only when the reference has one, so an empty
 						// reference footprint never raises a difference.
 						compareBOMParam = !DXP.StringUtils.SameText(referenceComponent.Footprint, targetComponent.Footprint) && !string.IsNullOrEmpty(referenceComponent.Footprint);
 						break;
-					case RT_BOM.TDefaultParameterID.DefaultParamID_ObjectKind:
+					case RT_BOM.TDefaultParameterID.eParameter_ComponentKind:
 						compareBOMParam = referenceComponent.ComponentKind != targetComponent.ComponentKind;
 						break;
-					case RT_BOM.TDefaultParameterID.DefaultParamID_DesignItemID:
+					case RT_BOM.TDefaultParameterID.eParameter_DesignItemId:
 						compareBOMParam = !DXP.StringUtils.SameText(referenceComponent.DesignItemID, targetComponent.DesignItemID);
 						break;
-					case RT_BOM.TDefaultParameterID.DefaultParamID_ComponentLibrary:
+					case RT_BOM.TDefaultParameterID.eParameter_SourceLibraryName:
 						// A library difference counts only when at least one side names a real
 						// library, that is, neither empty nor "*". For example, "*" against empty
 						// is ignored, while "*" against "Lib1" is reported.
@@ -376,19 +376,19 @@ namespace Melnotro.WorkspaceManager.Comparators
 				{
 					switch (iParam)
 					{
-						case RT_BOM.TDefaultParameterID.DefaultParamID_Comment:
+						case RT_BOM.TDefaultParameterID.eParameter_Comment:
 							DifferenceManager.CreateDifferenceObject_ComponentComment(referenceComponent?.ObjectIntf, targetComponent?.ObjectIntf, ReferenceDocument?.DocumentIntf, TargetDocument?.DocumentIntf);
 							break;
-						case RT_BOM.TDefaultParameterID.DefaultParamID_Footprint:
+						case RT_BOM.TDefaultParameterID.eParameter_Footprint:
 							DifferenceManager.CreateDifferenceObject_ComponentFootprint(referenceComponent?.ObjectIntf, targetComponent?.ObjectIntf, ReferenceDocument?.DocumentIntf, TargetDocument?.DocumentIntf);
 							break;
-						case RT_BOM.TDefaultParameterID.DefaultParamID_ObjectKind:
+						case RT_BOM.TDefaultParameterID.eParameter_ComponentKind:
 							DifferenceManager.CreateDifferenceObject_ComponentKind(referenceComponent?.ObjectIntf, targetComponent?.ObjectIntf, ReferenceDocument?.DocumentIntf, TargetDocument?.DocumentIntf);
 							break;
-						case RT_BOM.TDefaultParameterID.DefaultParamID_DesignItemID:
+						case RT_BOM.TDefaultParameterID.eParameter_DesignItemId:
 							DifferenceManager.CreateDifferenceObject_ComponentDesignItemID(referenceComponent?.ObjectIntf, targetComponent?.ObjectIntf, ReferenceDocument?.DocumentIntf, TargetDocument?.DocumentIntf);
 							break;
-						case RT_BOM.TDefaultParameterID.DefaultParamID_ComponentLibrary:
+						case RT_BOM.TDefaultParameterID.eParameter_SourceLibraryName:
 							DifferenceManager.CreateDifferenceObject_ComponentLibrary(referenceComponent?.ObjectIntf, targetComponent?.ObjectIntf, ReferenceDocument?.DocumentIntf, TargetDocument?.DocumentIntf);
 							break;
 					} // switch(iParam)
@@ -475,11 +475,11 @@ namespace Melnotro.WorkspaceManager.Comparators
 								// values are already compared as properties above.
 								switch (referenceDefaultParamID)
 				                {
-									case RT_BOM.TDefaultParameterID.DefaultParamID_ItemRevGUID: continue; // don't check ItemRevGUID in Members
-									case RT_BOM.TDefaultParameterID.DefaultParamID_DesignLinkString: continue; // don't check DesignLinkString in Members
-									case RT_BOM.TDefaultParameterID.DefaultParamID_VaultGUID: continue; // don't check VaultGUID in Members
+									case RT_BOM.TDefaultParameterID.eParameter_RevisionGUID: continue; // don't check ItemRevGUID in Members
+									case RT_BOM.TDefaultParameterID.eParameter_DesignLinkString: continue; // don't check DesignLinkString in Members
+									case RT_BOM.TDefaultParameterID.eParameter_VaultGUID: continue; // don't check VaultGUID in Members
 				                }
-								if (referenceDefaultParamID != RT_BOM.TDefaultParameterID.DefaultParamID_ItemGUID && referenceDefaultParamID != RT_BOM.TDefaultParameterID.DefaultParamID_RevisionGUID)
+								if (referenceDefaultParamID != RT_BOM.TDefaultParameterID.eParameter_ItemGUID && referenceDefaultParamID != RT_BOM.TDefaultParameterID.eParameter_RevisionGUID)
 								{
 									matchingFlag = DXP.StringUtils.SameText(referenceParameter.Name, targetParameter.Name);
 									if (matchingFlag == true)
@@ -513,26 +513,26 @@ namespace Melnotro.WorkspaceManager.Comparators
 
 			// Unlike the reporting pass, this loop also compares PartType. Ids without a case are
 			// skipped through continue, so they never reset matchingFlag.
-			for (RT_BOM.TDefaultParameterID iParam = default; iParam < RT_BOM.TDefaultParameterID.DefaultParamID_VaultGUID; iParam++)
+			for (RT_BOM.TDefaultParameterID iParam = default; iParam < RT_BOM.TDefaultParameterID.eParameter_VaultGUID; iParam++)
 			{
 				switch (iParam)
 				{
-					case RT_BOM.TDefaultParameterID.DefaultParamID_Comment:
+					case RT_BOM.TDefaultParameterID.eParameter_Comment:
 						matchingFlag = DXP.StringUtils.SameText(referenceComponent.Comment, targetComponent.Comment);
 						break;
-					case RT_BOM.TDefaultParameterID.DefaultParamID_ComponentType:
+					case RT_BOM.TDefaultParameterID.eParameter_PartType:
 						matchingFlag = DXP.StringUtils.SameText(referenceComponent.PartType, targetComponent.PartType);
 						break;
-					case RT_BOM.TDefaultParameterID.DefaultParamID_DesignItemID:
+					case RT_BOM.TDefaultParameterID.eParameter_DesignItemId:
 						matchingFlag = DXP.StringUtils.SameText(referenceComponent.DesignItemID, targetComponent.DesignItemID);
 						break;
-					case RT_BOM.TDefaultParameterID.DefaultParamID_ComponentLibrary:
+					case RT_BOM.TDefaultParameterID.eParameter_SourceLibraryName:
 						matchingFlag = DXP.StringUtils.SameText(referenceComponent.SourceLibraryName, targetComponent.SourceLibraryName);
 						break;
-					case RT_BOM.TDefaultParameterID.DefaultParamID_Footprint:
+					case RT_BOM.TDefaultParameterID.eParameter_Footprint:
 						matchingFlag = DXP.StringUtils.SameText(referenceComponent.Footprint, targetComponent.Footprint);
 						break;
-					case RT_BOM.TDefaultParameterID.DefaultParamID_ObjectKind:
+					case RT_BOM.TDefaultParameterID.eParameter_ComponentKind:
 						matchingFlag = referenceComponent.ComponentKind == targetComponent.ComponentKind;
 						break;
 					default: continue;
@@ -583,7 +583,7 @@ namespace Melnotro.WorkspaceManager.Comparators
 			TargetDocument.ComponentSearchList_Create();
 			ReferenceDocument.ComponentSearchList_Create();
 			// A target that is not a BOM document is only logged; the comparison still goes ahead.
-			if (base.TargetDocument.ObjectKind != TWorkspaceObjectId.ENUM_WSO_BOM)
+			if (base.TargetDocument.ObjectKind != TWorkspaceObjectId.eIdDocumentBOM)
 			{
 				LogFile.WriteLine("BOM Components Synchronizer TargetDocument should be a BOM document but instead is [" + TargetDocument?.DocumentIntf.DM_ObjectKindString() + "]");
 				return;

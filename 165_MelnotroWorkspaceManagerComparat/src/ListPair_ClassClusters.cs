@@ -18,7 +18,7 @@ namespace Melnotro.WorkspaceManager.Comparators
             {
                 // Options stay null when there is no reference document or project; later steps
                 // then fall back to defaults and skip name matching.
-                Options = ReferenceDocument.Project?.GetComparisonOptions(TWorkspaceObjectId.eObject_Class_Cluster);
+                Options = ReferenceDocument.Project?.ProjectIntf.GetComparisonOptions(TWorkspaceObjectId.eIdClassCluster);
             }
 
         }
@@ -72,7 +72,7 @@ namespace Melnotro.WorkspaceManager.Comparators
                                           " Tar:" + targetClass.LongDescriptorString);
 
                         // Print out all the class members in the pair
-                        for (TPCBClassMemberKind kind = TPCBClassMemberKind.eClassMemberKind_NetAll; kind <= TPCBClassMemberKind.eClassMemberKind_Pad; kind++)
+                        for (TPCBClassMemberKind kind = TPCBClassMemberKind.eClassMemberKind_Net; kind <= TPCBClassMemberKind.eClassMemberKind_Pad; kind++)
                         {
                             // Member kinds are walked from NetAll through Pad, relying on those
                             // enum values being contiguous.
@@ -115,7 +115,7 @@ namespace Melnotro.WorkspaceManager.Comparators
                     ObjectClassCluster referenceClass = (ObjectClassCluster)reference;
 
                     // Print out all the class members in the pair
-                    for (TPCBClassMemberKind kind = TPCBClassMemberKind.eClassMemberKind_NetAll; kind <= TPCBClassMemberKind.eClassMemberKind_Pad; kind++)
+                    for (TPCBClassMemberKind kind = TPCBClassMemberKind.eClassMemberKind_Net; kind <= TPCBClassMemberKind.eClassMemberKind_Pad; kind++)
                     {
                         DMObjectList members = referenceClass.ClassMembers(kind);
                         if (members.Count > 0)
@@ -159,7 +159,7 @@ namespace Melnotro.WorkspaceManager.Comparators
                     ObjectClassCluster aObjCluster = (ObjectClassCluster)obj;
 
                     // Output a list of class members that belong to this group
-                    for (TPCBClassMemberKind kind = TPCBClassMemberKind.eClassMemberKind_NetAll; kind <= TPCBClassMemberKind.eClassMemberKind_Pad; kind++)
+                    for (TPCBClassMemberKind kind = TPCBClassMemberKind.eClassMemberKind_Net; kind <= TPCBClassMemberKind.eClassMemberKind_Pad; kind++)
                     {
                         DMObjectList members = aObjCluster.ClassMembers(kind);
                         if (members.Count > 0)
@@ -183,7 +183,7 @@ namespace Melnotro.WorkspaceManager.Comparators
                 {
                     LogFile.WriteLine("Unmatched Reference Object : " + obj.LongDescriptorString);
                     // Output a list of class members that belong to this group
-                    for (TPCBClassMemberKind kind = TPCBClassMemberKind.eClassMemberKind_NetAll; kind <= TPCBClassMemberKind.eClassMemberKind_Pad; kind++)
+                    for (TPCBClassMemberKind kind = TPCBClassMemberKind.eClassMemberKind_Net; kind <= TPCBClassMemberKind.eClassMemberKind_Pad; kind++)
                     {
                         DMObjectList members = aObjCluster.ClassMembers(kind);
                         if (members.Count > 0)
@@ -239,8 +239,8 @@ namespace Melnotro.WorkspaceManager.Comparators
             for (int i =0, n = MatchedPairs.Count; i < n; i++)
             {
                 MatchedPair pair = MatchedPairs[i];
-                if (pair.ReferenceObject.ObjectKind == TWorkspaceObjectId.eObject_Class_Cluster &&
-                    pair.TargetObject.ObjectKind == TWorkspaceObjectId.eObject_Class_Cluster)
+                if (pair.ReferenceObject.ObjectKind == TWorkspaceObjectId.eIdClassCluster &&
+                    pair.TargetObject.ObjectKind == TWorkspaceObjectId.eIdClassCluster)
                 {
                     // Resets and recomputes the Used flags on members, so the checks below see
                     // only members with no counterpart in the paired cluster.
@@ -251,7 +251,7 @@ namespace Melnotro.WorkspaceManager.Comparators
                     // For kinds where one side is empty, MarkMatchedMembersInObjectPair leaves
                     // Used flags untouched, so those members keep whatever flag earlier passes
                     // left.
-                    for (TPCBClassMemberKind kind = TPCBClassMemberKind.eClassMemberKind_NetAll; kind <= TPCBClassMemberKind.eClassMemberKind_Pad; kind++)
+                    for (TPCBClassMemberKind kind = TPCBClassMemberKind.eClassMemberKind_Net; kind <= TPCBClassMemberKind.eClassMemberKind_Pad; kind++)
                     {
                         DMObjectList members = referenceClass.ClassMembers(kind);
                         if (members.Count > 0)
@@ -308,14 +308,14 @@ namespace Melnotro.WorkspaceManager.Comparators
         protected override void MarkMatchedMembersInObjectPair(DMObject aTargetObject, DMObject aReferenceObject)
         {
             // mark the matching class members of both objects as "Used"
-            if (aTargetObject.ObjectKind != TWorkspaceObjectId.eObject_Class_Cluster) return;
-            if (aReferenceObject.ObjectKind != TWorkspaceObjectId.eObject_Class_Cluster) return;
+            if (aTargetObject.ObjectKind != TWorkspaceObjectId.eIdClassCluster) return;
+            if (aReferenceObject.ObjectKind != TWorkspaceObjectId.eIdClassCluster) return;
 
             ObjectClassCluster targetClass = (ObjectClassCluster)aTargetObject;
             ObjectClassCluster referenceClass = (ObjectClassCluster)aReferenceObject;
 
             // Process each Class member list.
-            for (TPCBClassMemberKind kind = TPCBClassMemberKind.eClassMemberKind_NetAll; kind <= TPCBClassMemberKind.eClassMemberKind_Pad; kind++)
+            for (TPCBClassMemberKind kind = TPCBClassMemberKind.eClassMemberKind_Net; kind <= TPCBClassMemberKind.eClassMemberKind_Pad; kind++)
             {
                 DMObjectList targetMembers = targetClass.ClassMembers(kind);
                 DMObjectList refMembers = referenceClass.ClassMembers(kind);
@@ -356,15 +356,15 @@ namespace Melnotro.WorkspaceManager.Comparators
         protected override int CountMatchingMembersInObjectPair(DMObject aTargetObject, DMObject aReferenceObject)
         {
             // compute number of members that match
-            if (aTargetObject.ObjectKind != TWorkspaceObjectId.eObject_Class_Cluster) return 0;
-            if (aReferenceObject.ObjectKind != TWorkspaceObjectId.eObject_Class_Cluster) return 0;
+            if (aTargetObject.ObjectKind != TWorkspaceObjectId.eIdClassCluster) return 0;
+            if (aReferenceObject.ObjectKind != TWorkspaceObjectId.eIdClassCluster) return 0;
 
             int numberOfMatchedMembers = 0;
             ObjectClassCluster targetClass = (ObjectClassCluster)aTargetObject;
             ObjectClassCluster referenceClass = (ObjectClassCluster)aReferenceObject;
 
             // Process each Class member list.
-            for (TPCBClassMemberKind kind = TPCBClassMemberKind.eClassMemberKind_NetAll; kind <= TPCBClassMemberKind.eClassMemberKind_Pad; kind++)
+            for (TPCBClassMemberKind kind = TPCBClassMemberKind.eClassMemberKind_Net; kind <= TPCBClassMemberKind.eClassMemberKind_Pad; kind++)
             {
                 DMObjectList targetMembers = targetClass.ClassMembers(kind);
                 DMObjectList refMembers = referenceClass.ClassMembers(kind);

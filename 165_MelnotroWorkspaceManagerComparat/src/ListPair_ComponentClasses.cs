@@ -1,5 +1,6 @@
 using DXP;
 using RT_Workspace;
+using Melnotro.WorkspaceManager.Core;
 
 namespace Melnotro.WorkspaceManager.Comparators
 {
@@ -19,7 +20,7 @@ namespace Melnotro.WorkspaceManager.Comparators
             if (ReferenceDocument != null)
             {
                 // Options stay null when there is no reference document or project.
-                Options = ReferenceDocument.Project?.GetComparisonOptions(TWorkspaceObjectId.eObject_ComponentClass);
+                Options = ReferenceDocument.Project?.ProjectIntf.GetComparisonOptions(TWorkspaceObjectId.eIdComponentClass);
             }
         }
 

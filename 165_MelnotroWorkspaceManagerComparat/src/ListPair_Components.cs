@@ -1,3 +1,4 @@
+using ProductFeatures = Melnotro.WorkspaceManager.Core.ProductFeatures;
 using Melnotro.WorkspaceManager.Core;
 using Comparators.Infrastructure;
 using Comparators.Interfaces;
@@ -233,7 +234,7 @@ namespace Melnotro.WorkspaceManager.Comparators
         public void RunMapByUniqueID()
         {
             PreProcess();
-            FindMatches(TComponentMappingMethod.ID);
+            FindMatches(TComponentMappingMethod.eMapByUniqueId);
             PostProcess();
         }
 
@@ -259,7 +260,7 @@ namespace Melnotro.WorkspaceManager.Comparators
             {
                 return DocumentComparator.GetComponentMappingMethod();
             }
-            return TComponentMappingMethod.ID;
+            return TComponentMappingMethod.eMapByUniqueId;
         }
 
         /// <summary>
@@ -326,7 +327,7 @@ namespace Melnotro.WorkspaceManager.Comparators
             {
                 lAnalytics.TrackFeature("ComponentLinks", "Valid");
                 PreProcess();
-                FindMatches(TComponentMappingMethod.ID);
+                FindMatches(TComponentMappingMethod.eMapByUniqueId);
             }
 
             UpdateSearchIdsForMatchedParts();
@@ -379,7 +380,7 @@ namespace Melnotro.WorkspaceManager.Comparators
             {
                 Component lReferenceComponent = (Component)ReferenceList[i];
                 Component lTargetComponent = null;
-                if (componentMappingMethod == TComponentMappingMethod.ID || componentMappingMethod == TComponentMappingMethod.ID_And_Designator)
+                if (componentMappingMethod == TComponentMappingMethod.eMapByUniqueId || componentMappingMethod == TComponentMappingMethod.eMapByAny)
                 {
                     if (lReferenceComponent.HasUniqueId)
                     {
@@ -387,7 +388,7 @@ namespace Melnotro.WorkspaceManager.Comparators
                     }
                 }
 
-                if (lTargetComponent == null && (componentMappingMethod == TComponentMappingMethod.Designator || componentMappingMethod == TComponentMappingMethod.ID_And_Designator))
+                if (lTargetComponent == null && (componentMappingMethod == TComponentMappingMethod.eMapByDesignator || componentMappingMethod == TComponentMappingMethod.eMapByAny))
                 {
                     // The designator lookup goes through the same FastFindComponentById call that
                     // the id lookup uses.
@@ -458,12 +459,12 @@ namespace Melnotro.WorkspaceManager.Comparators
                     ComponentMatchRec lMatchRec = aMatchRecList[i];
                     Component lReferenceComponent = null;
                     Component lTargetComponent = null;
-                    if (lMatchRec.MappingMethod == TComponentMappingMethod.ID || lMatchRec.MappingMethod == TComponentMappingMethod.ID_And_Designator)
+                    if (lMatchRec.MappingMethod == TComponentMappingMethod.eMapByUniqueId || lMatchRec.MappingMethod == TComponentMappingMethod.eMapByAny)
                     {
                         lReferenceComponent = ReferenceDocument.FastFindComponentById(lMatchRec.ReferenceId);
                         lTargetComponent = TargetDocument.FastFindComponentById(lMatchRec.TargetId);
                     }
-                    else if (lMatchRec.MappingMethod == TComponentMappingMethod.Designator || lMatchRec.MappingMethod == TComponentMappingMethod.ID_And_Designator)
+                    else if (lMatchRec.MappingMethod == TComponentMappingMethod.eMapByDesignator || lMatchRec.MappingMethod == TComponentMappingMethod.eMapByAny)
                     {
                         lReferenceComponent = ReferenceDocument.FastFindComponentById(lMatchRec.ReferenceDesignator);
                         lTargetComponent = TargetDocument.FastFindComponentById(lMatchRec.TargetDesignator);

@@ -17,7 +17,7 @@ namespace Melnotro.WorkspaceManager.Comparators
             if (ReferenceDocument != null)
             {
                 Project lProject = ReferenceDocument.Project;
-                Options = lProject == null ? null : DMObjectHelper.GetComparisonOptions(lProject.ProjectIntf, TWorkspaceObjectId.OBJECT_DIFF_CLASS);
+                Options = lProject == null ? null : DMObjectHelper.GetComparisonOptions(lProject.ProjectIntf, TWorkspaceObjectId.eIdDifferentialPairClass);
             }
         }
 

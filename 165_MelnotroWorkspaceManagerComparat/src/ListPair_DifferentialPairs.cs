@@ -15,7 +15,7 @@ namespace Melnotro.WorkspaceManager.Comparators
             if (ReferenceDocument != null)
             {
                 Project lProject = ReferenceDocument.Project;
-                Options = lProject == null ? null : DMObjectHelper.GetComparisonOptions(lProject.ProjectIntf, TWorkspaceObjectId.OBJECT_DIFF_PAIR);
+                Options = lProject == null ? null : DMObjectHelper.GetComparisonOptions(lProject.ProjectIntf, TWorkspaceObjectId.eIdDifferentialPair);
             }
         }
 

@@ -3,7 +3,6 @@ using RT_Workspace;
 using Differences.Interfaces;
 using DXP;
 using static DXP.Utils;
-using static Comparators.Interfaces.ComparatorContext;
 using Comparators.Interfaces;
 
 
@@ -92,14 +91,14 @@ namespace Melnotro.WorkspaceManager.Comparators
                 //
                 if (targetComponent == null)
                 {
-                    if (componentMappingMethod == TComponentMappingMethod.SEARCH_BY_DM_UNIQUE_ID || componentMappingMethod == TComponentMappingMethod.SEARCH_BY_PCB_HANDLE_THEN_DM_UNIQUE_ID)
+                    if (componentMappingMethod == TComponentMappingMethod.eMapByUniqueId || componentMappingMethod == TComponentMappingMethod.SEARCH_BY_PCB_HANDLE_THEN_DM_UNIQUE_ID)
                     {
                         targetComponent = (Component)TargetDocument.FastFindComponentById(referenceComponent.SourceUniqueId);
                     }
                 }
                 if (targetComponent == null)
                 {
-                    if (componentMappingMethod == TComponentMappingMethod.SEARCH_BY_DESIGNATOR_CASE_INSENSTIVE || componentMappingMethod == TComponentMappingMethod.SEARCH_BY_PCB_HANDLE_THEN_DM_UNIQUE_ID)
+                    if (componentMappingMethod == TComponentMappingMethod.eMapByDesignator || componentMappingMethod == TComponentMappingMethod.SEARCH_BY_PCB_HANDLE_THEN_DM_UNIQUE_ID)
                     {
                         // The designator is passed to FastFindComponentById, the same lookup used
                         // for the unique ID.
@@ -173,7 +172,7 @@ namespace Melnotro.WorkspaceManager.Comparators
             // handle lookup still runs first.
             if (MatchedPairs.Count == 0)
             {
-                Find_ComponentMatches(TComponentMappingMethod.SEARCH_BY_DM_UNIQUE_ID);
+                Find_ComponentMatches(TComponentMappingMethod.eMapByUniqueId);
             }
 
             UpdateSearchIdsForMatchedParts();

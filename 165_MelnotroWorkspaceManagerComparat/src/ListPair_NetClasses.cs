@@ -21,7 +21,7 @@ namespace Melnotro.WorkspaceManager.Comparators
             {
                 // Comparison options are taken from the reference document's project, so they stay
                 // unset without a reference document.
-                Options = ReferenceDocument.Project?.ProjectIntf.GetComparisonOptions(TDocumentKind.DOCUMENTKIND_PROJECT);
+                Options = ReferenceDocument.Project?.ProjectIntf.GetComparisonOptions(TWorkspaceObjectId.eIdProjectBoardLevel);
             }
         }
 

@@ -17,7 +17,7 @@ namespace Melnotro.WorkspaceManager.Comparators
             // no reference document.
             if (ReferenceDocument != null)
             {
-                Options = ReferenceDocument.Project?.ProjectIntf.GetComparisonOptions(TWorkspaceObjectId.WorkspaceObjectIdNet);
+                Options = ReferenceDocument.Project?.ProjectIntf.GetComparisonOptions(TWorkspaceObjectId.eIdNet);
             }
         }
         

@@ -108,7 +108,7 @@ namespace Melnotro.WorkspaceManager.Comparators
                         referenceIndex = changeKind.x;
                         targetIndex = changeKind.y + changeKind.Range;
                         break;
-                    case TChangeKind.ckReplace:
+                    case TChangeKind.ckModify:
                         referenceIndex = changeKind.x + changeKind.Range;
                         targetIndex = changeKind.y + changeKind.Range;
                         break;

@@ -67,8 +67,8 @@ namespace Melnotro.WorkspaceManager.Comparators
             DMObjectList referenceList = new DMObjectList(referenceDocument);
             // Sorting by Pin id can destroy a link to swap object (AD10 doesn't store this link) but in this case
             // we can save a row, index and it will be a sufficient to create a link to swap object
-            if (aTargetList.Document != null && aTargetList.Document.ObjectKind == TWorkspaceObjectId.WorkspaceObjectIdSch
-                && aReferenceList.Document != null && aReferenceList.Document.ObjectKind == TWorkspaceObjectId.WorkspaceObjectIdSch)
+            if (aTargetList.Document != null && aTargetList.Document.ObjectKind == TWorkspaceObjectId.eIdDocumentSCH
+                && aReferenceList.Document != null && aReferenceList.Document.ObjectKind == TWorkspaceObjectId.eIdDocumentSCH)
             {
                 aTargetList.ForEach(aComponent =>
                 {

@@ -67,7 +67,7 @@ namespace Melnotro.WorkspaceManager.Comparators
 
             if(ReferenceDocument != null)
             {
-                Options = ReferenceDocument.Project?.ProjectIntf.GetComparisonOptions(TWorkspaceObjectId.WorkspaceObjectIdPinPair);
+                Options = ReferenceDocument.Project?.ProjectIntf.GetComparisonOptions(TWorkspaceObjectId.eIdPinPair);
             }
         }
 

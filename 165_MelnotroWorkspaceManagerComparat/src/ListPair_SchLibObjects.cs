@@ -27,7 +27,7 @@ namespace Melnotro.WorkspaceManager.Comparators
             PreProcess();
             
             PerformMatchingProcess();
-            ProcessDifferences();
+            ProcessDifferences(null);
 
             PostProcess();
             return success;

@@ -491,11 +491,11 @@ namespace Melnotro.WorkspaceManager.Comparators
                     continue;
                 }
 
-                if (ext.Kind == Consts.eExternalObject.Part)
+                if (ext.Kind == RT_Workspace.Consts.eExternalObject.Part)
                 {
                     d2 = aParts_Reference;
                 }
-                else if (ext.Kind == Consts.eExternalObject.Symbol)
+                else if (ext.Kind == RT_Workspace.Consts.eExternalObject.Symbol)
                 {
                     d2 = aSymbols_Reference;
                 }
@@ -516,11 +516,11 @@ namespace Melnotro.WorkspaceManager.Comparators
                     continue;
                 }
 
-                if (ext.Kind == Consts.eExternalObject.Part)
+                if (ext.Kind == RT_Workspace.Consts.eExternalObject.Part)
                 {
                     d2 = aParts_Target;
                 }
-                else if (ext.Kind == Consts.eExternalObject.Symbol)
+                else if (ext.Kind == RT_Workspace.Consts.eExternalObject.Symbol)
                 {
                     d2 = aSymbols_Target;
                 }

@@ -4,7 +4,7 @@ using System.Linq;
 using Melnotro.Dxp.Classes;
 using Melnotro.Dxp.Interfaces;
 using Melnotro.WorkspaceManager.Core;
-using DXP.Utils;
+using static DXP.Utils;
 using RT_Workspace;
 
 namespace Melnotro.WorkspaceManager.Comparators;
@@ -96,14 +96,14 @@ internal class ListPair_SystemDesignComponents : DocumentListPair
             int tCount = aTargetComponent.Pins.Count;
 
             for (int i = 0; i < tCount; i++)
-                tTargetPins.Add(aTargetComponent.Pins[i]);
+                tTargetPins.Add((Pin)aTargetComponent.Pins[i]);
         }
 
         {
             int tCount = aReferenceComponent.Pins.Count;
 
             for (int i = 0; i < tCount; i++)
-                tReferencePins.Add(aReferenceComponent.Pins[i]);
+                tReferencePins.Add((Pin)aReferenceComponent.Pins[i]);
         }
 
         SetStateNotUsed(tTargetPins);
@@ -306,7 +306,7 @@ internal class ListPair_SystemDesignComponents : DocumentListPair
         string tTargetID;
         string tReferenceID;
 
-        if (tTargetComponent.OwnerDocument.ObjectKind == DMDocumentKind.eDocumentKind_SystemDesign && tReferenceComponent.OwnerDocument.ObjectKind == DMDocumentKind.eDocumentKind_SystemDesign)
+        if (tTargetComponent.OwnerDocument.ObjectKind == TWorkspaceObjectId.eIdDocumentSystemDesign && tReferenceComponent.OwnerDocument.ObjectKind == TWorkspaceObjectId.eIdDocumentSystemDesign)
         {
             tTargetID = tTargetComponent.GetStringParameterValue("SourceId");
             tReferenceID = tReferenceComponent.UniqueId;
@@ -315,12 +315,12 @@ internal class ListPair_SystemDesignComponents : DocumentListPair
             if (tReferenceID.EndsWith("\\$$$"))
                 tReferenceID = tReferenceID[..^4];
         }
-        else if (tTargetComponent.OwnerDocument.ObjectKind == DMDocumentKind.eDocumentKind_SystemDesign)
+        else if (tTargetComponent.OwnerDocument.ObjectKind == TWorkspaceObjectId.eIdDocumentSystemDesign)
         {
             tTargetID = tTargetComponent.GetStringParameterValue("SourceId");
             tReferenceID = tReferenceComponent.UniqueId;
         }
-        else if (tReferenceComponent.OwnerDocument.ObjectKind == DMDocumentKind.eDocumentKind_SystemDesign)
+        else if (tReferenceComponent.OwnerDocument.ObjectKind == TWorkspaceObjectId.eIdDocumentSystemDesign)
         {
             tTargetID = tTargetComponent.UniqueId;
             tReferenceID = tReferenceComponent.GetStringParameterValue("SourceId");
@@ -399,7 +399,7 @@ internal class ListPair_SystemDesignComponents : DocumentListPair
 
                 if (document2 != null)
                 {
-                    if (document2.ObjectKind == DMDocumentKind.eDocumentKind_SystemDesign || document2.ObjectKind == DMDocumentKind.eDocumentKind_Schematic)
+                    if (document2.ObjectKind == TWorkspaceObjectId.eIdDocumentSystemDesign || document2.ObjectKind == TWorkspaceObjectId.eIdDocumentSCH)
                     {
                         LocateComponentInModuleParent(document2, (Component)aObjectInDocument2, ref parent2);
                     }
@@ -418,7 +418,7 @@ internal class ListPair_SystemDesignComponents : DocumentListPair
 
                 if (document1 != null)
                 {
-                    if (document1.ObjectKind == DMDocumentKind.eDocumentKind_SystemDesign || document1.ObjectKind == DMDocumentKind.eDocumentKind_Schematic)
+                    if (document1.ObjectKind == TWorkspaceObjectId.eIdDocumentSystemDesign || document1.ObjectKind == TWorkspaceObjectId.eIdDocumentSCH)
                     {
                         LocateComponentInModuleParent(document1, (Component)aObjectInDocument1, ref parent1);
                     }
@@ -455,7 +455,7 @@ internal class ListPair_SystemDesignComponents : DocumentListPair
 
         for (int i = 0; i < aDocument.SystemDesignModules.Count; i++)
         {
-            var tCurrentModule = aDocument.SystemDesignModules[i];
+            var tCurrentModule = (SystemDesignModule)aDocument.SystemDesignModules[i];
             if (tCurrentModule.UniqueId.StartsWith(aComponent.UniqueId))
             {
                 aParent = tCurrentModule;
@@ -502,7 +502,7 @@ internal class ListPair_SystemDesignComponents : DocumentListPair
             string id1 = GetPinId(aPin1);
             string id2 = GetPinId(aPin2);
 
-            return AlphaNumericComparator.Compare(id1, id2);
+            return DXP.Utils.AlphaNumericComparator.Compare(id1, id2);
         }
     }
 

@@ -1,9 +1,9 @@
 using Melnotro.Edp.Interfaces.Dcs.Shared;
 using DXP;
-using DXP.Utils;
-using RT.ECO;
+using static DXP.Utils;
 using RT_SystemDesign.ECO;
 using RT_ECO;
+using DialogManager.Interfaces;
 using RT_Workspace;
 using RT_ClientServerInterface;
 using Rt_SystemDesign;
@@ -143,7 +143,7 @@ internal class ListPair_SystemDesignDefinitions :
     // names.
     foreach (SystemDesignEntryDefinition aObject in keysToProcess.Select<int, SystemDesignEntryDefinition>((Func<int, SystemDesignEntryDefinition>) (id => dictionary1[id])).Concat<SystemDesignEntryDefinition>(key2s.Select<int, SystemDesignEntryDefinition>((Func<int, SystemDesignEntryDefinition>) (id => dictionary2[id]))))
     {
-      bool flag = aObject.OwnerDocument.ObjectKind == Document.Kind.DesignHarness;
+      bool flag = aObject.OwnerDocument.ObjectKind == TWorkspaceObjectId.eIdDocumentHarnessWiringDiagram;
       string stringUpper = flag ? "Entry" : "Component";
       string str = flag ? " (" + aObject.HarnessNames + ")" : "";
       int messageKind = flag ? 408 : 20;
@@ -522,7 +522,7 @@ internal class ListPair_SystemDesignDefinitions :
   {
     string path = definition.Source;
     // Relative sources resolve against the owning project's directory.
-    if (!Path.IsPathFullyQualified(path))
+    if (!Path.IsPathRooted(path))
       path = Path.GetFullPath(Path.Combine(RtUtils.GetDirectoryName(definition.OwnerDocument.Project.ProjectFullPath), definition.Source));
     return path;
   }

@@ -2,7 +2,6 @@ using Melnotro;
 using System;
 using Subtle.DXP.Classes;
 using Comparators.Interfaces;
-using DifferencesEnums = TDifferencesManagerEnums;
 using DXP.DX.DM;
 using DXP.Classes;
 using DXP.Classes.CommonExport;

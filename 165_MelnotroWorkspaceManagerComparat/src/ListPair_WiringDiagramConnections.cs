@@ -5,8 +5,6 @@ using DXP.Interfaces.Common;
 using DXP.Interfaces.PDK.Comparator;
 using RT_Workspace;
 using System.Collections.Generic;
-using IPhysicalContainer  = DXP.Interfaces.Common.IPhysicalContainer;
-using DifferencesEnums = TDifferencesManagerEnums;
 
 namespace Melnotro.WorkspaceManager.Comparators;
 

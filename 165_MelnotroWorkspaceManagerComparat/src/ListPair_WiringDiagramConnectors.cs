@@ -44,7 +44,7 @@ internal class ListPair_WiringDiagramConnectors : DocumentListPair_Components
 
         // The harness-document side is the primary one. If the reference is not a harness, the
         // target becomes primary.
-        bool isReferencePrimary = referenceComponent.OwnerDocument.ObjectKind == Melnotro.TDocumentObjectKind.dkHarness;
+        bool isReferencePrimary = referenceComponent.OwnerDocument.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdDocumentHarnessWiringDiagram;
 
         Component primaryComponent = isReferencePrimary ? referenceComponent : targetComponent;
         Component secondaryComponent = isReferencePrimary ? targetComponent : referenceComponent;

@@ -1,5 +1,4 @@
 using Comparators.Interfaces;
-using DifferencesEnums = TDifferencesManagerEnums;
 using DXP.DX.DM;
 using DXP.Interfaces.Common;
 using RT_Workspace;
@@ -49,7 +48,7 @@ internal class ListPair_WiringDiagramNoConnects : DocumentListPair
 
         // The harness-document side is primary, so differences are always reported as secondary
         // against primary.
-        bool isReferencePrimary = referenceObject.DM_OwnerDocument().DM_ObjectKind() == TDocumentObjectKind.dkHarness;
+        bool isReferencePrimary = referenceObject.DM_OwnerDocument().DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eIdDocumentHarnessWiringDiagram;
 
         INoConnect primaryObject = isReferencePrimary ? referenceObject : targetNet;
         INoConnect secondaryObject = isReferencePrimary ? targetNet : referenceObject;

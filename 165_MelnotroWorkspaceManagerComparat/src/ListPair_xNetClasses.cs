@@ -1,14 +1,12 @@
 using Melnotro;
 using Melnotro.WorkspaceManager.Core;
 using Comparators.Interfaces;
-using DifferencesEnums = TDifferencesManagerEnums;
 using DXP.DX.DM;
 using DXP.Interfaces.Common;
 using DXP.Interfaces.PDK.Comparator;
 using RT_Workspace;
 using System;
 using System.Collections.Generic;
-using Options = Melnotro.WorkspaceManager.Core.Helpers.Options;
 
 namespace Melnotro.WorkspaceManager.Comparators;
 
@@ -25,7 +23,7 @@ internal class ListPair_xNetClasses : DocumentListPair
         {
             // The comparison options come from the reference project. They stay unset when there
             // is no reference document.
-            Options = ReferenceDocument.Project?.ProjectIntf.GetComparisonOptions((TWorkspaceObjectId)WorkspaceObjectID_Types.eWorkspaceObjectID_XNetClass);
+            Options = ReferenceDocument.Project?.ProjectIntf.GetComparisonOptions(TWorkspaceObjectId.eIdxNetClass);
         }
     }
     #endregion

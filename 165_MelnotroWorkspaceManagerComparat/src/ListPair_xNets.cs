@@ -1,14 +1,12 @@
 using Melnotro;
 using Melnotro.WorkspaceManager.Core;
 using Comparators.Interfaces;
-using DifferencesEnums = TDifferencesManagerEnums;
 using DXP.DX.DM;
 using DXP.Interfaces.Common;
 using DXP.Interfaces.PDK.Comparator;
 using RT_Workspace;
 using System;
 using System.Collections.Generic;
-using Options = Melnotro.WorkspaceManager.Core.Helpers.Options;
 
 namespace Melnotro.WorkspaceManager.Comparators;
 
@@ -24,7 +22,7 @@ internal class ListPair_xNets : DocumentListPair
         if (ReferenceDocument != null)
         {
             // The xNet comparison options come from the reference project, when it exists.
-            Options = ReferenceDocument.Project?.ProjectIntf.GetComparisonOptions((TWorkspaceObjectId)WorkspaceObjectID_Types.eWorkspaceObjectID_XNet);
+            Options = ReferenceDocument.Project?.ProjectIntf.GetComparisonOptions(TWorkspaceObjectId.eIdxNet);
         }
     }
     #endregion

@@ -33,7 +33,7 @@ namespace Melnotro.WorkspaceManager.Comparators
         /// The object kind is reported as a no-ERC item rather than the part's own kind, which is
         /// what makes the wrapped part behave as a no-connect to callers.
         /// </summary>
-        public TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eNoERC;
+        public TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eIdNoConnect;
 
         /// <summary>
         /// Identity, descriptors, location, handles and owner document all come from the wrapped
@@ -49,6 +49,7 @@ namespace Melnotro.WorkspaceManager.Comparators
         public int DM_LocationX() => part.DM_LocationX();
         public int DM_LocationY() => part.DM_LocationY();
         public string DM_SchHandle() => part.DM_SchHandle();
+        public string SchHandle => part.DM_SchHandle();
         public bool DM_IsDDMObject() => part.DM_IsDDMObject();
         public nint DM_ObjectAdress() => part.DM_ObjectAdress();
         public IDocument DM_OwnerDocument() => part.DM_OwnerDocument();

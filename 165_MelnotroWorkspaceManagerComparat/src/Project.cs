@@ -16,8 +16,7 @@ namespace Melnotro.WorkspaceManager.Comparators
         {
             ProjectIntf = project;
             ProjectFullPath = project.DM_ProjectFullPath().Unnull();
-            // The cast throws if the project does not implement the properties interface.
-            ConstraintManagerFlow = ((IProjectProperties)project).DM_ConstraintManagerFlow();
+            ConstraintManagerFlow = project.DM_ConstraintManagerFlow();
         }
     }
 }

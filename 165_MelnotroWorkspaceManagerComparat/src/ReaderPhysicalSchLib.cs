@@ -1,11 +1,14 @@
 using RT_Workspace;
+using GlobalVars = SCH.GlobalVars;
+using TObjectSet = Rt_Schematic.TObjectSet;
+using Consts = RT_Workspace.Consts;
 using DXP;
 using SCH;
 using Rt_UnifiedDataModel;
 using Rt_Schematic;
 using RT_InterfaceListAdapter;
 using WS_Interfaces;
-using Basic.DotNetHelpers;
+using static Basic.DotNetHelpers;
 using Melnotro.WorkspaceManager.Core;
 
 namespace Melnotro.WorkspaceManager.Comparators;

@@ -43,7 +43,7 @@ internal class ReuseBlocksContentCache
 				if (!string.IsNullOrEmpty(componentId))
 				{
 					// When an id appears in several blocks, the first block loaded keeps it.
-					flatComponentIdList.TryAdd(componentId, reuseBlock);
+					if (!flatComponentIdList.ContainsKey(componentId)) flatComponentIdList.Add(componentId, reuseBlock);
 				}
 			}
 		}
@@ -60,7 +60,7 @@ internal class ReuseBlocksContentCache
 				string netId = GetNetId(net);
 				if (!string.IsNullOrEmpty(netId))
 				{
-					flatNetIdList.TryAdd(netId, reuseBlock);
+					if (!flatNetIdList.ContainsKey(netId)) flatNetIdList.Add(netId, reuseBlock);
 				}
 			}
 		}

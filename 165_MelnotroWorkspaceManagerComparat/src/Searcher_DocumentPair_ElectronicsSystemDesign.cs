@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using Melnotro.Dxp.Classes;
 using Melnotro.Edp.Classes;
@@ -248,7 +250,7 @@ internal class DocumentComparator_ElectronicsSystemDesign : DocumentComparator_A
     }
     public override bool Run()
     {
-        Utils.BeginHourGlass(CursorIndex.cr_HourGlass);
+        Utils.BeginHourGlass(CursorIndex.crHourGlass);
 
         try
         {

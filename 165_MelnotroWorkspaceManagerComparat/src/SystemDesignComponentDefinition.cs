@@ -16,7 +16,7 @@ namespace Melnotro.WorkspaceManager.Comparators
             LinkObjectIntf = dmComponent as ILinkObject;
             // The owner document kind decides whether UniqueId uses the harness matching id or the
             // system design one.
-            isFromHarnessWiring = dmComponent.DM_OwnerDocument().DM_ObjectKind() == (int)TDMObjectKind.eDMObject_SDHarnessWiring;
+            isFromHarnessWiring = dmComponent.DM_OwnerDocument().DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eIdDocumentHarnessWiringDiagram;
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using Comparators.Interfaces;
+using DialogManager.Interfaces;
 using RT_Workspace;
 
 namespace Melnotro.WorkspaceManager.Comparators;

@@ -13,10 +13,10 @@ namespace Melnotro.WorkspaceManager.Comparators;
 internal class WrapperFactory
 {
     /// <summary>
-    /// Size of the per-kind table indexed by the integer value of DM_ObjectKind; a kind value at or
-    /// above 195 throws IndexOutOfRangeException.
+    /// Size of the per-kind table indexed by the integer value of DM_ObjectKind: one slot for every
+    /// kind up to the last.
     /// </summary>
-    private const int WrapperKindCount = 195;
+    private const int WrapperKindCount = (int)TWorkspaceObjectIdConsts.Last + 1;
 
     private Dictionary<IProject, Project> projectWrappers;
     private Dictionary<IDocument, Document> documentWrappers;
@@ -96,66 +96,67 @@ internal class WrapperFactory
     {
         switch (dmObject.DM_ObjectKind())
         {
-            case TWorkspaceObjectId.eNetObject:
+            case TWorkspaceObjectId.eIdNet:
                 return new Net((INet)dmObject);
-            case TWorkspaceObjectId.ePartObject:
-                return new Part((IPart)dmObject);
+            case TWorkspaceObjectId.eIdPart:
+                // The host's components are parts too (eIdPart, as 164 and 168 read them).
+                return dmObject is IComponent component ? new Component(component) : new Part((IPart)dmObject);
             case TWorkspaceObjectId.eComponentObject:
                 return new Component((IComponent)dmObject);
-            case TWorkspaceObjectId.eParameterObject:
+            case TWorkspaceObjectId.eIdParameter:
                 return new Parameter((IParameter)dmObject);
             case TWorkspaceObjectId.eClassObject:
-            case TWorkspaceObjectId.eClassObjectNetClass:
-            case TWorkspaceObjectId.eClassObjectDiffPair:
-            case TWorkspaceObjectId.eClassObjectComponentClass:
+            case TWorkspaceObjectId.eIdNetClass:
+            case TWorkspaceObjectId.eIdDifferentialPair:
+            case TWorkspaceObjectId.eIdComponentClass:
             case TWorkspaceObjectId.eClassObjectSignalIntegrityClass:
-            case TWorkspaceObjectId.eClassObjectDesignChannelClass:
+            case TWorkspaceObjectId.eIdChannelClass:
             case TWorkspaceObjectId.eClassObjectFromToClass:
                 return new ObjectClass((IObjectClass)dmObject);
-            case TWorkspaceObjectId.eRuleObject:
+            case TWorkspaceObjectId.eIdRule:
                 return new Rule((IRule)dmObject);
-            case TWorkspaceObjectId.eRoomObject:
+            case TWorkspaceObjectId.eIdRoom:
                 return new Room((IRoom)dmObject);
-            case TWorkspaceObjectId.ePinObject:
+            case TWorkspaceObjectId.eIdPin:
                 return new Pin((INetItem)dmObject);
-            case TWorkspaceObjectId.eSheetSymbol:
+            case TWorkspaceObjectId.eIdSheetSymbol:
             case TWorkspaceObjectId.eViewConfiguration:
                 return new ExternalObject((IWrapper)dmObject);
             case TWorkspaceObjectId.eGenericObject:
                 return new HashedObject((IHashedObject)dmObject);
             case TWorkspaceObjectId.eGenericPCBObject:
                 return new HashedPCBObject((IHashedPCBObject)dmObject);
-            case TWorkspaceObjectId.eClassObjectCluster:
+            case TWorkspaceObjectId.eIdClassCluster:
                 return new ObjectClassCluster((IObjectClassCluster)dmObject);
-            case TWorkspaceObjectId.eSystemDesignModule:
+            case TWorkspaceObjectId.eIdSLDiagramModule:
                 return new SystemDesignModule((IDM_SystemDesignModule)dmObject);
 
-            case TWorkspaceObjectId.eClearancesMatrixObject:
+            case TWorkspaceObjectId.eIdClearancesMatrix:
                 return new ClearancesMatrix((IClearancesMatrix)dmObject);
 
-            case TWorkspaceObjectId.eClearancesMatrixRule:
+            case TWorkspaceObjectId.eIdClearancesMatrixRule:
                 return new ClearancesMatrixRule((IClearancesMatrixRule)dmObject);
 
-            case TWorkspaceObjectId.ePinPair:
+            case TWorkspaceObjectId.eIdPinPair:
                 return new PinPair((IPinPair)dmObject);
             case TWorkspaceObjectId.eFromTo:
                 // A from-to object is wrapped as xNet, which derives from ObjectClass.
                 return new xNet((IxNet)dmObject);
-            case TWorkspaceObjectId.eReuseComponent:
+            case TWorkspaceObjectId.eIdReuseComponent:
                 return new ReuseComponent((IReuseComponent)dmObject);
-            case TWorkspaceObjectId.eReuseNet:
+            case TWorkspaceObjectId.eIdReuseNet:
                 return new ReuseNet((IReuseNet)dmObject);
-            case TWorkspaceObjectId.eReuseBlock:
+            case TWorkspaceObjectId.eIdReuseBlock:
                 return new ReuseBlock((IReuseBlock)dmObject);
-            case TWorkspaceObjectId.eConstraintManagerData:
+            case TWorkspaceObjectId.eIdConstraintManagerData:
                 return new ConstraintManagerData((IConstraintManagerData)dmObject);
-            case TWorkspaceObjectId.eSystemDesignHarnessDefinition:
+            case TWorkspaceObjectId.eIdSDHarnessDefinition:
                 return new SystemDesignHarnessDefinition((IDM_SystemDesignHarnessDefinition)dmObject);
-            case TWorkspaceObjectId.eSystemDesignEntryDefinition:
+            case TWorkspaceObjectId.eIdSDEntryDefinition:
                 return new SystemDesignEntryDefinition((IDM_SystemDesignEntryDefinition)dmObject);
-            case TWorkspaceObjectId.eSystemDesignComponentDefinition:
+            case TWorkspaceObjectId.eIdSDComponentDefinition:
                 return new SystemDesignComponentDefinition((IDM_SystemDesignComponentDefinition)dmObject);
-            case TWorkspaceObjectId.eSystemDesignConnectionDefinition:
+            case TWorkspaceObjectId.eIdSDConnectionDefinition:
                 return new SystemDesignConnectionDefinition((IDM_SystemDesignConnectionDefinition)dmObject);
         }
 

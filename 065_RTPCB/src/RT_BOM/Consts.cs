@@ -77,7 +77,8 @@ namespace RT_BOM
             { TDefaultParameterID.eParameter_VaultGUID, "VaultGUID" },
             { TDefaultParameterID.eParameter_ItemGUID, "ItemGUID" },
             { TDefaultParameterID.eParameter_RevisionGUID, "RevisionGUID" },
-            { TDefaultParameterID.eParameter_None, "No Parameter" }
+            { TDefaultParameterID.eParameter_None, "No Parameter" },
+            { TDefaultParameterID.eParameter_DesignLinkString, "DesignLinkString" }
         });
         #endregion
 

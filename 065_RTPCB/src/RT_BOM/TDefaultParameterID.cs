@@ -64,10 +64,14 @@ namespace RT_BOM
         eParameter_ItemGUID = 0x30,
         eParameter_RevisionGUID = 0x31,
         /// <summary>
-        /// eParameter_None marks no column and is deliberately the highest value, so it is also
-        /// Last; a new column belongs before it, after which None and Last must both move up.
+        /// eParameter_None marks no column and is the highest of the host's values (a name that is
+        /// no default parameter reads as 0x32); another version's column follows it.
         /// </summary>
         eParameter_None = 0x32,
+        /// <summary>
+        /// Another version's design link column (the workspace manager's BOM comparator, 165, skips it).
+        /// </summary>
+        eParameter_DesignLinkString = 0x33,
     }
 
     /// <summary>
@@ -77,6 +81,6 @@ namespace RT_BOM
     public static class TDefaultParameterIDConsts
     {
         public const TDefaultParameterID First = TDefaultParameterID.eParameter_LogicalDesignator;
-        public const TDefaultParameterID Last = TDefaultParameterID.eParameter_None;
+        public const TDefaultParameterID Last = TDefaultParameterID.eParameter_DesignLinkString;
     }
 }

@@ -106,6 +106,13 @@ namespace Rt_SystemDesign
     {
         Connector,
         CrimpFerrule,
-        WireTermination
+        WireTermination,
+        // The terminations the comparators (165) tell apart.
+        Component,
+        Entry,
+        TERMINATION_NONE,
+        TERMINATION_PIN,
+        Termination,
+        eUnterminated,
     }
 }

@@ -15,6 +15,16 @@ namespace RT_Workspace
     public  class Consts
     {
             /// <summary>
+            /// The kinds of a schematic external object (IDMObjectHelper.ExternalObject_Kind) that the
+            /// workspace manager's comparators (165) tell apart: a part and a library symbol.
+            /// </summary>
+            public static class eExternalObject
+            {
+                public const int Part = 0;
+                public const int Symbol = 1;
+            }
+
+            /// <summary>
             /// Document kind keys use mixed casing, such as "AGUIDesign", "ASM" and "SdDoc". C#
             /// string equality is case-sensitive by default, so a comparison must use the exact
             /// casing shown unless the caller asks for a case-insensitive comparer.
@@ -405,7 +415,13 @@ namespace RT_Workspace
                     {
                         TSystemParameterKind.eSystemParameter_SystemDesignComponentTerminationType,
                         "SystemDesign_ComponentTerminationType"
-                    }
+                    },
+                    {TSystemParameterKind.eSP_ProjectVersion, "ProjectVersion"},
+                    {TSystemParameterKind.eSP_BOM_ProjectVersion, "BOM_ProjectVersion"},
+                    {TSystemParameterKind.spkCurrentPartID, "CurrentPartID"},
+                    {TSystemParameterKind.spkPartCount, "PartCount"},
+                    {TSystemParameterKind.spkDisplayMode, "DisplayMode"},
+                    {TSystemParameterKind.spkDisplayModeCount, "DisplayModeCount"}
                 });
 
             /// <summary>

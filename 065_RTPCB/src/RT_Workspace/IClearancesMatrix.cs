@@ -8,7 +8,7 @@ namespace RT_Workspace
     /// Host interface IClearancesMatrix.
     /// </summary>
     [ComVisible(true), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface IClearancesMatrix
+    public interface IClearancesMatrix : IDMObject
     {
         [return: MarshalAs(UnmanagedType.Interface)]
         IClearancesMatrixRule DM_Rule(int argIndex);

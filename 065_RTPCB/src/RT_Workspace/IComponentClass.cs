@@ -8,7 +8,7 @@ namespace RT_Workspace
     /// Host interface IComponentClass.
     /// </summary>
     [ComVisible(true), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface IComponentClass
+    public interface IComponentClass : IObjectClass
     {
         [return: MarshalAs(UnmanagedType.BStr)]
         string ClassId();

@@ -293,5 +293,17 @@ namespace RT_Workspace
         bool DM_NeedsCompile();
         [return: MarshalAs(UnmanagedType.Interface)]
         RT_SchConstraintsManager.ISchConstraintsManager DM_GetSchConstraintsManager();
+        // The document's class lists by index (their counts stand above) and its pin pairs, as the
+        // workspace manager's comparators (165) read them.
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IObjectClass DM_NetClasses(int argIndex);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IObjectClass DM_ChannelClasses(int argIndex);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IObjectClass DM_DifferentialPairClasses(int argIndex);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IDifferentialPair DM_DifferentialPairs(int argIndex);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IPinPair DM_PinPair(int argIndex);
     }
 }

@@ -891,15 +891,22 @@ namespace RT_Workspace
 		ParmSheetName = 55,
 		SCH_DETAILED = 56,
 		SCH_SUMMARY = 57,
-		SCH_CONFIG_PREFIX = 58
+		SCH_CONFIG_PREFIX = 58,
+		// Another version's kinds that the workspace manager's comparators (165) skip or read.
+		eSP_ProjectVersion = 59,
+		eSP_BOM_ProjectVersion = 60,
+		spkCurrentPartID = 61,
+		spkPartCount = 62,
+		spkDisplayMode = 63,
+		spkDisplayModeCount = 64
 	}
 	public static class TSystemParameterKindConsts
 	{
 		public const TSystemParameterKind First = TSystemParameterKind.eSystemParameter_UserDefined;
 		/// <summary>
-		/// Last is the highest number, 58. Range and count calculations give Last - First + 1 = 59.
+		/// Last is the highest number, 64. Range and count calculations give Last - First + 1 = 65.
 		/// </summary>
-		public const TSystemParameterKind Last = TSystemParameterKind.SCH_CONFIG_PREFIX;
+		public const TSystemParameterKind Last = TSystemParameterKind.spkDisplayModeCount;
 	}
 	/// <summary>
 	/// Numbers 0 to 27 are contiguous, 28 kinds in all. A new kind should take 28 and move Last

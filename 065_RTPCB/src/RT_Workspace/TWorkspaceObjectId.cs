@@ -343,6 +343,16 @@ public enum TWorkspaceObjectId : int
         eDMExtraObjectKind,
         // The lines part 170 displays when highlighting, with no declared kind either.
         eIdLine,
+        // The object kinds the workspace manager's comparators (165) name and no member above means.
+        eClassObject,
+        eClassObjectFromToClass,
+        eClassObjectSignalIntegrityClass,
+        eComponentObject,
+        eFromTo,
+        eGenericObject,
+        eGenericPCBObject,
+        eOpenPcb_Pad,
+        eViewConfiguration,
         // The ActiveBOM server's (004) name for the free documents project.
         WS_FREE_DOCUMENTS_PROJECT = eIdProjectFreeDocuments,
 	};
@@ -356,5 +366,5 @@ public static class TWorkspaceObjectIdConsts
     /// Must be updated whenever a member is appended after eIdSDConnectionDefinition, or the range
     /// silently drops the new ids.
     /// </summary>
-    public const TWorkspaceObjectId Last = TWorkspaceObjectId.eIdLine;
+    public const TWorkspaceObjectId Last = TWorkspaceObjectId.eViewConfiguration;
 }

@@ -73,5 +73,10 @@ namespace Rt_Schematic
         ISch_DocumentPainterView CreateDocumentPainter();
         [return: MarshalAs(UnmanagedType.Interface)]
         ISch_JunctionConvertSettings GetState_JunctionConvertSettings();
+        /// <summary>
+        /// The number of differences between two schematic containers (their texts written to the
+        /// builder), as the workspace manager's comparators (165) count them.
+        /// </summary>
+        int ReportSchObjectsDifferences([MarshalAs(UnmanagedType.Interface)] ISch_BasicContainer argSourceContainer, [MarshalAs(UnmanagedType.Interface)] ISch_BasicContainer argReferenceContainer, [MarshalAs(UnmanagedType.I1)] bool argIgnoreLocation, [MarshalAs(UnmanagedType.Interface)] System.Text.StringBuilder argReport);
     }
 }

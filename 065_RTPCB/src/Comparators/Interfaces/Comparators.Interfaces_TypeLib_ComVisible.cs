@@ -207,7 +207,10 @@ public enum TComponentMappingMethod : byte
 {
     eMapByDesignator,
     eMapByUniqueId,
-    eMapByAny
+    eMapByAny,
+    // The comparators' (165) other mapping methods.
+    DEC_MAP_NONE,
+    SEARCH_BY_PCB_HANDLE_THEN_DM_UNIQUE_ID,
 }
 
 /// <summary>
@@ -217,5 +220,5 @@ public enum TComponentMappingMethod : byte
 public static class TComponentMappingMethodConsts
 {
     public const TComponentMappingMethod First = TComponentMappingMethod.eMapByDesignator;
-    public const TComponentMappingMethod Last = TComponentMappingMethod.eMapByAny;
+    public const TComponentMappingMethod Last = TComponentMappingMethod.SEARCH_BY_PCB_HANDLE_THEN_DM_UNIQUE_ID;
 }

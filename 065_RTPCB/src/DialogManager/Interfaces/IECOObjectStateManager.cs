@@ -12,6 +12,6 @@ namespace DialogManager.Interfaces
     {
         [return: MarshalAs(UnmanagedType.I1)]
         bool GetUsed([MarshalAs(UnmanagedType.Interface)] IDMObject argnObject);
-        void SetUsed([MarshalAs(UnmanagedType.Interface)] IDMObject argnObject, [MarshalAs(UnmanagedType.I1)] bool argValue);
+        void SetUsed([MarshalAs(UnmanagedType.Interface)] IDMObject argnObject, [MarshalAs(UnmanagedType.I1)] bool used);
     }
 }
