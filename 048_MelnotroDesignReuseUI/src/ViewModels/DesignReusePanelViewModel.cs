@@ -675,16 +675,16 @@ namespace Melnotro.DesignReuse.UI.ViewModels
 
         void NotifyListeners(ReuseItemChangedEventArgs e) {
             foreach (var listener in listeners) {
-                // A non-empty folder path marks a local change. Any action other than Add is
+                // A non-empty folder path marks a local change. Any action other than AddOrUpdate is
                 // reported as a deletion.
                 if (!string.IsNullOrEmpty(e.ItemFolderPath)) { // Local
-                    if (e.Action == ChangeAction.Add) {
+                    if (e.Action == ChangeAction.AddOrUpdate) {
                         listener.OnNotifyLocalItemChanged(e.ItemFolderPath);
                     } else {
                         listener.OnNotifyLocalItemDeleted(e.ItemFolderPath);
                     }
                 } else { // Sever
-                    if (e.Action == ChangeAction.Add) {
+                    if (e.Action == ChangeAction.AddOrUpdate) {
                         // Server guids are sent as one string joined by "|". For example, two
                         // guids a and b become "a|b".
                         listener.OnNotifyServerItemsChanged(string.Join("|", e.ItemsGuids));

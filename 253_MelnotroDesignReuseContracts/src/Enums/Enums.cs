@@ -5,7 +5,10 @@ namespace Melnotro.DesignReuse.Contracts.Enums
         Unknown,
         Local,
         Cloud,
-        OnPrem
+        OnPrem,
+        NotConnected,
+        Local_Server,
+        Server
     }
     
     public enum FolderType
