@@ -8,7 +8,11 @@ namespace Melnotro.DesignReuse.Contracts.Enums
         OnPrem,
         NotConnected,
         Local_Server,
-        Server
+        Server,
+        JsonFileRepository,
+
+        // Another version's name of the local snippet library.
+        LocalLibrary = Local
     }
     
     public enum FolderType
@@ -27,6 +31,10 @@ namespace Melnotro.DesignReuse.Contracts.Enums
         ReuseBlock,
         SchSnippet,
         PcbSnippet,
-        ManagedSchSheet
+        ManagedSchSheet,
+
+        // Another version's names of the snippet kinds.
+        SnippetSch = SchSnippet,
+        SnippetPcb = PcbSnippet
     }
 }
