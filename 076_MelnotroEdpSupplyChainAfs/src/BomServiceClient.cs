@@ -5,7 +5,7 @@ using Melnotro.Edp.SupplyChain.Contracts.AfsInteraction.Dto.Bom;
 using Melnotro.Edp.SupplyChain.Contracts.Resources;
 using Melnotro.Services.Bom.Client.AD;
 using DXP;
-using ServiceStack.Text;
+using ServiceStack;
 using BomItemIssue = Melnotro.Edp.SupplyChain.Contracts.AfsInteraction.Dto.Bom.BomItemIssue;
 using IssueLevel = Melnotro.Edp.SupplyChain.Contracts.AfsInteraction.Dto.Bom.IssueLevel;
 

@@ -9,7 +9,7 @@ using Melnotro.PlatformAPIClient.Clients;
 using Melnotro.PlatformAPIClient.Interfaces;
 using Melnotro.Services.PartCatalog.Contracts;
 using Melnotro.Services.PartCatalog.Contracts.LegacyCompatible;
-using Melnotro.Sdk.DxpAppServer.RestHttp;
+using Melnotro.Rest.Http;
 using Melnotro.Dxp.Edms.SessionManager;
 using EdmHelpers;
 using Rt_EDMS;
@@ -150,7 +150,7 @@ internal class EdmsVaultClientProvider : IVaultItem
             {
                 partCatalog2Client = PartCatalogClientFactory.GetClient(partCatalog2ServiceUrl);
                 if (partCatalog2Client is RestHttpClient restHttpClient)
-                    restHttpClient.Configuration.RequestTimeout = new TimeSpan(0, 10, 0);
+                    restHttpClient.Configuration.DefaultRequestTimeout = new TimeSpan(0, 10, 0);
                 if (isPartExtraDataEndpointPresent)
                 {
                     PartExtraDataManager = new PartExtraDataManager(partCatalog2Client)

@@ -53,7 +53,7 @@ public static class Utils
         return new Services.PartCatalog.Contracts.Dto.DynamicData.ComponentGetDetails
         {
             ComponentGuid = source.ComponentGuid,
-            RevisionGuids = source.RevisionGuids,
+            RevisionGuids = source.RevisionGuids?.ToArray(),
         };
     }
 
@@ -227,7 +227,7 @@ public static class Utils
             ParameterMetadata = FromDto(dto.ParameterMetadata),
             Part = FromDto(dto.Part),
             Value = FromDto(dto.Value),
-            ValueStatus = dto.ValueStatus
+            ValueStatus = (PartExtraParameterValueStatus)dto.ValueStatus
         };
     }
 

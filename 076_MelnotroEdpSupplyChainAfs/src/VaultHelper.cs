@@ -9,6 +9,7 @@ using Melnotro.Edp.SupplyChain.Contracts.AfsInteraction;
 using Melnotro.Edp.SupplyChain.Contracts.AfsInteraction.Dto;
 using Melnotro.Edp.SupplyChain.Contracts.Exceptions;
 using Melnotro.Sdk.DxpAppServer;
+using VaultServiceProxy = Melnotro.Sdk.DxpAppServer.VaultServiceProxy;
 using Melnotro.Edp.SupplyChain.Afs.Wrappers;
 using Melnotro.Services.Bom.Client;
 
@@ -299,15 +300,15 @@ namespace Melnotro.Edp.SupplyChain.Afs
 						}
 					}
 
-					result.Add(new ManagedBomItemInfoDto(itemId, name, lastStage?.GUID, cellString, null, publishNotes, item.CreatedAt));
+					result.Add(new ManagedBomItemInfoDto(itemId, name, publishNotes, item.CreatedAt, item.CreatedAt, null, null));
                 }
                 else
                 {
 					var sortedGroup = group.OrderBy(link => link.CreatedAt).ToList();
 					var revisions = await vaultClient.GetItemRevisionsAsync($"GUID IN ({linksFilter})");
-					// MaxBy returns null when the server finds no revision for the filter, and the
+					// The newest is null when the server finds no revision for the filter, and the
 					// group is then skipped.
-					var latestRevision = revisions.MaxBy(rev => rev.ReleaseDate);
+					var latestRevision = revisions.OrderByDescending(rev => rev.ReleaseDate).FirstOrDefault();
 
 					if (latestRevision == null)
 					{
@@ -356,7 +357,7 @@ namespace Melnotro.Edp.SupplyChain.Afs
 						}
 					}
 
-					result.Add(new ManagedBomItemInfoDto(revisionId, name, lastStage?.GUID, cellString, null, publishNotes, latestRevision.CreatedAt));
+					result.Add(new ManagedBomItemInfoDto(revisionId, name, publishNotes, latestRevision.CreatedAt, latestRevision.CreatedAt, null, null));
                 }
             }
 

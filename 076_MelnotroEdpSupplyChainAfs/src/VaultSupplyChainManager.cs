@@ -93,7 +93,7 @@ namespace Melnotro.Edp.SupplyChain.Afs
             {
                 ProviderInfo = GetProviderInfo(manufacturerPart),
                 PartSourceName = manufacturerPart.PartSourceName,
-                PartSourceType = manufacturerPart.PartSourceType,
+                PartSourceType = (Contracts.PartProviders.PartSourceType)manufacturerPart.PartSourceType,
                 ManagedPartGuid = manufacturerPart.ManagedPartGuid,
 
                 Id = manufacturerPart.PartId,
@@ -114,7 +114,7 @@ namespace Melnotro.Edp.SupplyChain.Afs
                 FailedDistributorApis = manufacturerPart.FailedDistributorApis?.ToList(),
 
                 PartChoiceGuid = manufacturerPart.PartChoiceGuid,
-                Type = manufacturerPart.Type,
+                Type = (Contracts.PartProviders.PartChoiceType)manufacturerPart.Type,
                 DetailsUrl = manufacturerPart.ProductUrl
             };
             // SupplierPartsCount is set only when supplier parts exist; otherwise it keeps its

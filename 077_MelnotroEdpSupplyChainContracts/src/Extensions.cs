@@ -34,7 +34,7 @@ public static class Extensions
     /// <summary>
     /// Returns certify level name to display in UI.
     /// </summary>
-    public static string GetCertifyLevelName(CertifyLevel? certLevel, string certLevelName)
+    public static string GetCertifyLevelName(this CertifyLevel? certLevel, string certLevelName)
     {
         // Levels other than NoModels and Generic need a level name; without one the result is an
         // empty string.

@@ -24,13 +24,15 @@ namespace Melnotro.Rest.Http
     {
         private static readonly string[] DefaultStreamableContentTypes = { "application/octet-stream" };
         public const string Unversioned = "unversioned";
-        private readonly TimeSpan? defaultRequestTimeout;
         private readonly HttpMessageBuilder builder;
         private readonly HttpRequestExecutor executor;
         protected HttpClient Client { get; }
         protected string ApiVersion { get; }
         protected string VersionedServiceUrl { get; }
         public Uri ServiceUrl { get; }
+
+        /// <summary>The settings the client was built with; each request reads its timeout from them when it is sent.</summary>
+        public RestHttpClientSettings Configuration { get; }
 
         #region Constructors
 
@@ -75,7 +77,7 @@ namespace Melnotro.Rest.Http
             // BaseAddress gets the unversioned URL, and this overwrites it on an injected client
             // too. Versioned paths come from the builder instead.
             Client.BaseAddress = ServiceUrl;
-            defaultRequestTimeout = settings.DefaultRequestTimeout;
+            Configuration = settings;
             builder = new HttpMessageBuilder(VersionedServiceUrl);
             // StreamableContentTypes is read during base construction. An override must not depend
             // on fields set in the derived constructor body.
@@ -231,7 +233,7 @@ namespace Melnotro.Rest.Http
         protected virtual void BeforeSendRequest(HttpRequestMessage request)
         {
             var userAgent = ServiceCallerContext.Current.GetUserAgentToSend(GetType().Name);
-            request.TrySetTimeout(defaultRequestTimeout);
+            request.TrySetTimeout(Configuration.DefaultRequestTimeout);
             foreach (var kvp in userAgent)
             {
                 request.Headers.TryAddWithoutValidation(kvp.Key, kvp.Value);

@@ -71,6 +71,23 @@ namespace Melnotro.Sdk.DxpAppServer
             return result;
         }
 
+        /// <summary>The vault service's address.</summary>
+        public Uri ServiceURL => new Uri(serviceUrl);
+
+        public Task<VaultItemList> GetItemsAsync(string filter, VaultRequestOptions options) =>
+            Task.Run(() => GetItems(filter, options));
+
+        public Task<VaultItemLinkList> GetItemLinksAsync(string filter, VaultRequestOptions options) =>
+            Task.Run(() => GetItemLinks(filter, options));
+
+        /// <summary>The revision with the GUID; null when there is none.</summary>
+        public VaultItemRevision GetItemRevisionByGuid(string revisionGuid, VaultRequestOptions options) =>
+            GetItemRevisions(DatabaseExtensions.GenerateSqlInClause(new[] { revisionGuid }, ALU_Object.GUID_PropName), options).FirstOrDefault();
+
+        /// <summary>Deletes the items softly (they can be restored), taking with them what the mode says.</summary>
+        public Task SoftDeleteItemsAsync(List<string> itemGuids, SoftDeleteMode mode, VaultRequestOptions options) =>
+            Task.Run(() => Invoke<object>("SoftDeleteItems", ("itemGuids", itemGuids), ("mode", mode), ("options", options)));
+
         public VaultItem GetItemByGuid(string itemGuid, VaultRequestOptions options) =>
             GetItems(DatabaseExtensions.GenerateSqlInClause(new[] { itemGuid }, ALU_Object.GUID_PropName), options).FirstOrDefault();
 
@@ -139,6 +156,41 @@ namespace Melnotro.Sdk.DxpAppServer
         /// <summary>The lifecycle state with the GUID; null when there is none.</summary>
         public VaultLifeCycleState GetLifeCycleStateByGuid(string guid) =>
             string.IsNullOrEmpty(guid) ? null : ExecuteWithMemCache(v => v.GetLifeCycleStates(new List<string> { guid })).Select(s => new VaultLifeCycleState(s)).FirstOrDefault();
+
+        /// <summary>The lifecycle definition with the GUID; null when there is none.</summary>
+        public VaultLifeCycleDefinition GetLifeCycleDefinitionByGuid(string guid, VaultRequestOptions options) =>
+            Invoke<List<ALU_LifeCycleDefinition>>("GetLifeCycleDefinitions", ("filter", DatabaseExtensions.GenerateSqlInClause(new[] { guid }, ALU_Object.GUID_PropName)), ("options", options))
+                .Select(d => new VaultLifeCycleDefinition(d)).FirstOrDefault();
+
+        /// <summary>The links whose parent is the item.</summary>
+        public Task<VaultItemLinkList> GetItemLinksByParentAsync(string parentItemGuid) =>
+            GetItemLinksAsync(DatabaseExtensions.GenerateSqlInClause(new[] { parentItemGuid }, "ParentItemGUID"), null);
+
+        public Task<VaultItem> GetItemByGuidAsync(string itemGuid) =>
+            Task.Run(() => GetItemByGuid(itemGuid, null));
+
+        public Task<List<VaultItemRevision>> GetItemRevisionsAsync(string filter) =>
+            Task.Run(() => GetItemRevisions(filter, null));
+
+        public Task<VaultLifeCycleStateList> GetLifeCycleStatesAsync() =>
+            Task.Run(() => GetLifeCycleStates(string.Empty));
+
+        public Task<List<VaultLifeCycleStage>> GetLifeCycleStagesAsync() =>
+            Task.Run(() => Invoke<List<ALU_LifeCycleStage>>("GetLifeCycleStages", ("filter", ""), ("options", null)).Select(s => new VaultLifeCycleStage(s)).ToList());
+
+        /// <summary>The parameters of the item with the GUID.</summary>
+        public Task<List<VaultItemParameter>> GetItemParametersByOwnerGUIDAsync(string itemGuid) =>
+            Task.Run(() => Invoke<List<ALU_ItemParameter>>("GetItemParameters", ("filter", DatabaseExtensions.GenerateSqlInClause(new[] { itemGuid }, "OwnerGUID")), ("options", null))
+                .Select(p => new VaultItemParameter(p)).ToList());
+
+        /// <summary>The parameters of the revision with the GUID.</summary>
+        public Task<List<VaultItemRevisionParameter>> GetItemRevisionParametersByOwnerGUIDAsync(string revisionGuid) =>
+            Task.Run(() => Invoke<List<ALU_ItemRevisionParameter>>("GetItemRevisionParameters", ("filter", DatabaseExtensions.GenerateSqlInClause(new[] { revisionGuid }, "OwnerGUID")), ("options", null))
+                .Select(p => new VaultItemRevisionParameter(p)).ToList());
+
+        /// <summary>The changes into a state of the stage, of the item, of the revision when one is given.</summary>
+        public Task<List<ALU_LifeCycleStateChange>> GetLifeCycleStateChangesAsync(string stage, string item, string version) =>
+            Task.Run(() => Invoke<List<ALU_LifeCycleStateChange>>("GetLifeCycleStateChanges", ("stage", stage), ("item", item), ("version", version)));
 
         public virtual VaultFolderTypeList GetFolderTypes(string filter = "") =>
             new VaultFolderTypeList(Invoke<_ALU_FolderTypeList>("GetFolderTypes", ("filter", filter)));

@@ -12,6 +12,14 @@ namespace Melnotro.Sdk.DxpAppServer
 
         public string RevisionNamingSchemeGUID => Data.RevisionNamingSchemeGUID;
 
+        public string Description => Data.Description;
+
+        public string LifeCycleDefinitionGUID => Data.LifeCycleDefinitionGUID;
+
+        public System.DateTime CreatedAt => Data.CreatedAt;
+
+        public VaultStringTable Strings => new VaultStringTable(Data.Strings);
+
         public List<VaultItemRevision> Revisions => (Data.Revisions ?? new List<ALU_ItemRevision>()).Select(r => new VaultItemRevision(r)).ToList();
     }
 

@@ -15,6 +15,10 @@ namespace Melnotro.Sdk.DxpAppServer
 
         public string LinkTypeGUID => Data.LinkTypeGUID;
 
+        public string DesignatorString => Data.DesignatorString;
+
+        public System.DateTime CreatedAt => Data.CreatedAt;
+
         public List<ALU_ItemLinkParameter> LinkParameters => Data.LinkParameters;
     }
 

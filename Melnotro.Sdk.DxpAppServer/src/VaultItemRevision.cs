@@ -54,7 +54,9 @@ namespace Melnotro.Sdk.DxpAppServer
 
         public bool IsApplicable => Data.IsApplicable;
 
-        public List<ALU_ItemRevisionParameter> RevisionParameters => Data.RevisionParameters;
+        public List<VaultItemRevisionParameter> RevisionParameters => (Data.RevisionParameters ?? new List<ALU_ItemRevisionParameter>()).Select(p => new VaultItemRevisionParameter(p)).ToList();
+
+        public VaultStringTable Strings => new VaultStringTable(Data.Strings);
 
         /// <summary>The service's data of the revision.</summary>
         public ALU_ItemRevision ToAlu() => Data;

@@ -11,6 +11,8 @@ namespace Melnotro.Sdk.DxpAppServer
         }
 
         public bool IsInitialState => Data.IsInitialState;
+
+        public string LifeCycleStageGUID => Data.LifeCycleStageGUID;
     }
 
     public class VaultLifeCycleStateList : List<VaultLifeCycleState>

@@ -35,6 +35,8 @@ namespace Melnotro.Sdk.DxpAppServer
         DataFields,
         RecursiveSearch,
         ConvertDataToEnum,
-        NoFolderPath
+        NoFolderPath,
+        WithHRIDs,
+        WithRevisionParameterValues
     }
 }

@@ -71,5 +71,8 @@ namespace Rt_EDMS
         /// <summary>Renews the session that a call failed in (the failure's exception type and message); false when it is not renewed.</summary>
         [return: MarshalAs(UnmanagedType.I1)]
         bool TryRenewSessionOnError([In, MarshalAs(UnmanagedType.BStr)] string argErrorType, [In, MarshalAs(UnmanagedType.BStr)] string argErrorMessage, [In, MarshalAs(UnmanagedType.BStr)] string argSessionId, [MarshalAs(UnmanagedType.BStr)] out string argNewSessionId);
+        /// <summary>Whether the sign-in to the cloud is by JWT (the platform API takes the session as its token).</summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetIsCloudLoginByJWTEnabled();
     }
 }

@@ -132,5 +132,7 @@ namespace Rt_EDMS
         /// <summary>The links from the item to its child items.</summary>
         [return: MarshalAs(UnmanagedType.Interface)]
         IULB_ItemLinksResult GetItemLinks([In, MarshalAs(UnmanagedType.BStr)] string argParentItemGUID, TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
+        /// <summary>Whether the vault runs on this machine or on a server.</summary>
+        TEDMS_VaultMode GetMode();
     }
 }

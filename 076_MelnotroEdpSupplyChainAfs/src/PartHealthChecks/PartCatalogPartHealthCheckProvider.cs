@@ -132,8 +132,8 @@ namespace Melnotro.Edp.SupplyChain.Afs.PartHealthChecks
             {
                 // The batches are sent in parallel, and if any one call fails the whole method
                 // fails. No partial result is returned.
-                var responses = await Task.WhenAll(request.Parts
-                    .Chunk(100)
+                // net48 has no Enumerable.Chunk: the server library's Chunk cuts the same pieces.
+                var responses = await Task.WhenAll(Melnotro.Sdk.DxpAppServer.Extentions.CommonExtensions.Chunk(request.Parts, 100)
                     .Select(
                         r => CloneRequest(request, r))
                     .Select(

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Melnotro.Sdk.DxpAppServer;
-using static Melnotro.Sdk.DxpAppServer.VaultServiceProxy;
+using Melnotro.Sdk.DxpAppServer.VaultServiceProxy;
 using VaultClientWrapped = Melnotro.Sdk.DxpAppServer.VaultClient;
 
 namespace Melnotro.Edp.SupplyChain.Afs.Wrappers
@@ -43,5 +43,14 @@ namespace Melnotro.Edp.SupplyChain.Afs.Wrappers
         Task<VaultItemList> GetItemsAsync(string filter, VaultRequestOptions options);
 
         VaultLifeCycleDefinition GetLifeCycleDefinitionByGuid(string guid, VaultRequestOptions options);
+
+        Task<VaultItemLinkList> GetItemLinksByParentAsync(string parentItemGuid);
+        Task<VaultItem> GetItemByGuidAsync(string guid);
+        Task<List<VaultItemRevision>> GetItemRevisionsAsync(string filter);
+        Task<VaultLifeCycleStateList> GetLifeCycleStatesAsync();
+        Task<List<VaultLifeCycleStage>> GetLifeCycleStagesAsync();
+        Task<List<VaultItemParameter>> GetItemParametersByOwnerGUIDAsync(string itemGuid);
+        Task<List<VaultItemRevisionParameter>> GetItemRevisionParametersByOwnerGUIDAsync(string revisionGuid);
+        Task<List<ALU_LifeCycleStateChange>> GetLifeCycleStateChangesAsync(string stage, string item, string version);
     }
 }

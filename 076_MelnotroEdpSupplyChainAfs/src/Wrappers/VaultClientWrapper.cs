@@ -94,6 +94,22 @@ internal class VaultClientWrapper
         return RequestErrorGuard.Run(() => this.client.GetLifeCycleDefinitionByGuid(guid, options), true);
     }
 
+    public Task<VaultItemLinkList> GetItemLinksByParentAsync(string parentItemGuid) => this.client.GetItemLinksByParentAsync(parentItemGuid);
+
+    public Task<VaultItem> GetItemByGuidAsync(string guid) => this.client.GetItemByGuidAsync(guid);
+
+    public Task<List<VaultItemRevision>> GetItemRevisionsAsync(string filter) => this.client.GetItemRevisionsAsync(filter);
+
+    public Task<VaultLifeCycleStateList> GetLifeCycleStatesAsync() => this.client.GetLifeCycleStatesAsync();
+
+    public Task<List<VaultLifeCycleStage>> GetLifeCycleStagesAsync() => this.client.GetLifeCycleStagesAsync();
+
+    public Task<List<VaultItemParameter>> GetItemParametersByOwnerGUIDAsync(string itemGuid) => this.client.GetItemParametersByOwnerGUIDAsync(itemGuid);
+
+    public Task<List<VaultItemRevisionParameter>> GetItemRevisionParametersByOwnerGUIDAsync(string revisionGuid) => this.client.GetItemRevisionParametersByOwnerGUIDAsync(revisionGuid);
+
+    public Task<List<ALU_LifeCycleStateChange>> GetLifeCycleStateChangesAsync(string stage, string item, string version) => this.client.GetLifeCycleStateChangesAsync(stage, item, version);
+
     private IReadOnlyCollection<TResult> GetEmptyReadOnlyCollection<TResult>()
     {
         // Every call builds a new empty list wrapped as read-only, so callers cannot add to the

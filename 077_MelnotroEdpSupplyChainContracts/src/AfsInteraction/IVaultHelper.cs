@@ -40,7 +40,7 @@ public interface IVaultHelper
   string GetActiveEnterpriseVaultSessionId();
   string GetGlobalSessionId();
   string GetBomItemUrlInEnterpriseVault(string bomItemGuid);
-  (DateTime? versionStatusChangeUtc, string versionStatusChangeUserName) GetItemLastRevisionInfo(string itemGuid);
+  (DateTime? date, string revisionGuid) GetItemLastRevisionInfo(string itemGuid);
   bool IsContentVaultFeatureSupported(string featureName);
 }
 
@@ -55,4 +55,9 @@ public enum SoftDeleteModeEnum
   WithDeleteFromIndex,
   ForcedWithDeleteFromIndex,
   IfNotUsedWithDeleteFromIndex,
+  BomOrAll = 5,
+  ItemsOnly = 6,
+  BomSafe = 7,
+  DecoupleOnly = 8,
+  BomDecouple = 9,
 }

@@ -9,5 +9,7 @@ public enum CertifyLevel
   Generic = 1,
   ManufacturerSourced = 2,
   Verified = 3,
-  NotApproved = 4
+  NotApproved = 4,
+  None = NoModels,
+  Simple = Generic
 }

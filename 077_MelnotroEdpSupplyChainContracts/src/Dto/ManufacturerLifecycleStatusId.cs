@@ -19,5 +19,6 @@ public enum ManufacturerLifecycleStatusId
   // The names the supply-chain views (245) read: the unknown state, and RoHS compliance, which
   // the states above do not tell.
   NA = Unknown,
-  RoHScompliant = 6
+  RoHScompliant = 6,
+  Normal = Production
 }

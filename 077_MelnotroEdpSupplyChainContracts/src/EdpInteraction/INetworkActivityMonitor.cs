@@ -3,7 +3,8 @@ namespace Melnotro.Edp.SupplyChain.Contracts.EdpInteraction;
 public enum NetworkArea
 {
   CyleLioortal,
-  Suppliers
+  Suppliers,
+  MelnotroLivingDocuments
 }
 
 public interface INetworkActivityMonitor

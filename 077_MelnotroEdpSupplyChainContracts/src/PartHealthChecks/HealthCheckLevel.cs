@@ -14,5 +14,8 @@ public enum HealthCheckLevel
   // The names the ActiveBOM (002) reads the levels under.
   Debug = Unknown,
   Information = Clean,
-  Critical = FatalError
+  Critical = FatalError,
+  Ok = Clean,
+  Help = 11,
+  Notice = 12
 }

@@ -6,5 +6,7 @@ public enum KnownHealthCheck
   /// Unknown is 0, the value of an unset check.
   /// </summary>
   Unknown,
-  ManufacturerLifecycle
+  ManufacturerLifecycle,
+  NotAKnownHealthCheck = Unknown,
+  LifeCycle = ManufacturerLifecycle
 }

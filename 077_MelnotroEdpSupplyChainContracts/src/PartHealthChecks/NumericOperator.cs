@@ -11,5 +11,10 @@ public enum NumericOperator
   More,
   MoreOrEqual,
   Equal,
-  NotEqual
+  NotEqual,
+  LessThan = Less,
+  LessThanOrEqual = LessOrEqual,
+  GreaterThan = More,
+  GreaterThanOrEqual = MoreOrEqual,
+  EqualOrNull = 7
 }

@@ -12,4 +12,7 @@ public enum PartPaidDataUsageMode
   FreeDataOnly = FreeOperations,
   Bypass = PaidOperations,
   Forbid,
+  ConsiderAlwaysPaidDataAvailable = PaidOperations,
+  ConsiderPaidDataAlwaysUnavailable = FreeOperations,
+  NotDefined = Unknown,
 }

@@ -10,4 +10,6 @@ public enum PredicateType
 
   Numeric,
   String,
+  None = Unknown,
+  Dependent = 4,
 }

@@ -9,4 +9,8 @@ public enum StringOperator
   Equal,
   NotEqual,
   Regex,
+  EqualIgnoreCase = 4,
+  NotEqualIgnoreCase = 5,
+  ContainsIgnoreCase = 6,
+  EndsWithIgnoreCase = 7,
 }

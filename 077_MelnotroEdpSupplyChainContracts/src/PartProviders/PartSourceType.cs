@@ -17,5 +17,10 @@ public enum PartSourceType
   Csv,
   LocalLibrary,
   IntegratedLibrary,
-  ComponentsFolders
+  ComponentsFolders,
+  ODBC = Odbc,
+  Library = 9,
+  Web = 10,
+  CloudPart = 11,
+  CustomerPart = 12
 }

@@ -33,5 +33,8 @@ public enum HealthCheckLevel
     /// <summary>
     /// Fatal error. The component unusable.
     /// </summary>
-    FatalError = 40
+    FatalError = 40,
+    Ok = Clean,
+    Help = 11,
+    Notice = 12
 }

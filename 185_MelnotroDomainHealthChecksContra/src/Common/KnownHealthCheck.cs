@@ -18,5 +18,7 @@ public enum KnownHealthCheck
     /// <summary>
     /// Manufacturer lifecycle health check.
     /// </summary>
-    ManufacturerLifecycle = 1
+    ManufacturerLifecycle = 1,
+    NotAKnownHealthCheck = Unknown,
+    LifeCycle = ManufacturerLifecycle
 }

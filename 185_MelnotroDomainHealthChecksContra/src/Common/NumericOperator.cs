@@ -43,5 +43,10 @@ public enum NumericOperator
     /// <summary>
     /// NotEqual operator.
     /// </summary>
-    NotEqual
+    NotEqual,
+    LessThan = Less,
+    LessThanOrEqual = LessOrEqual,
+    GreaterThan = More,
+    GreaterThanOrEqual = MoreOrEqual,
+    EqualOrNull = 7
 }

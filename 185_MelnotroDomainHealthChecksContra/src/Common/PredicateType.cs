@@ -17,5 +17,7 @@ public enum PredicateType
     Unknown = 0,
     Empty,
     Numeric,
-    String
+    String,
+    None = Unknown,
+    Dependent = 4
 }

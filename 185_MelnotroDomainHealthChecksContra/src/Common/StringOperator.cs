@@ -28,5 +28,9 @@ public enum StringOperator
     /// <summary>
     /// Regex operator.
     /// </summary>
-    Regex
+    Regex,
+    EqualIgnoreCase = 4,
+    NotEqualIgnoreCase = 5,
+    ContainsIgnoreCase = 6,
+    EndsWithIgnoreCase = 7
 }

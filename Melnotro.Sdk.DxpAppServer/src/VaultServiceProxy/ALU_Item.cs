@@ -13,5 +13,12 @@ namespace Melnotro.Sdk.DxpAppServer.VaultServiceProxy
         public string RevisionNamingSchemeGUID { get; set; }
 
         public List<ALU_ItemRevision> Revisions { get; set; }
+
+        public string Description { get; set; }
+
+        public string LifeCycleDefinitionGUID { get; set; }
+
+        /// <summary>The item's string table, each entry written "Key=Text".</summary>
+        public List<string> Strings { get; set; } = new List<string>();
     }
 }

@@ -13,6 +13,9 @@ namespace Melnotro.Sdk.DxpAppServer.VaultServiceProxy
 
         public string LinkTypeGUID { get; set; }
 
+        /// <summary>The designators the child stands under in the parent.</summary>
+        public string DesignatorString { get; set; }
+
         public List<ALU_ItemLinkParameter> LinkParameters { get; set; } = new List<ALU_ItemLinkParameter>();
     }
 }

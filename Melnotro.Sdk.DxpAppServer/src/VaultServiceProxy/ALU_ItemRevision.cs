@@ -33,6 +33,9 @@ namespace Melnotro.Sdk.DxpAppServer.VaultServiceProxy
 
         /// <summary>The levels of the revision ID ("1", "A" ...), as the item's naming scheme numbers them.</summary>
         public List<string> RevisionIdLevels { get; set; } = new List<string>();
+
+        /// <summary>The revision's string table, each entry written "Key=Text".</summary>
+        public List<string> Strings { get; set; } = new List<string>();
         public List<string> RevisionIdSeparators { get; set; } = new List<string>();
         public string ItemDescription { get; set; }
         /// <summary>The changes of lifecycle state the revision went through.</summary>

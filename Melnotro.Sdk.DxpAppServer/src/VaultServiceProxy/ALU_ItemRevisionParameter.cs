@@ -9,5 +9,8 @@ namespace Melnotro.Sdk.DxpAppServer.VaultServiceProxy
         /// <summary>The value as a number (invariant text), where the parameter's type has one.</summary>
         public string ParameterRealValue { get; set; }
         public string ParameterTypeGUID { get; set; }
+
+        /// <summary>The revision the parameter belongs to.</summary>
+        public string OwnerGUID { get; set; }
     }
 }

@@ -9,5 +9,10 @@ namespace Melnotro.Sdk.DxpAppServer.VaultServiceProxy
         public string LifeCycleStateTransitionGUID { get; set; }
         public string LifeCycleStateAfterGUID { get; set; }
         public string Note { get; set; }
+
+        /// <summary>The stage the state after the change belongs to.</summary>
+        public string LifeCycleStageGUID { get; set; }
+
+        public string ItemGUID { get; set; }
     }
 }

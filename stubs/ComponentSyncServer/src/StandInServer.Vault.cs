@@ -1,9 +1,11 @@
 // The vault service's objects of the server stand-in (SOAP, /vault/vault.asmx, in the session):
 //   GetItems, GetItemLinks, GetItemRevisions, GetItemRevisionLinks, GetLifeCycleStates, GetFolders,
-//   GetTags   the objects of that kind a filter selects: "Field IN ('a','b')", "Field='a'" (field
+//   GetTags, GetLifeCycleStages, GetItemParameters, GetItemRevisionParameters (by OwnerGUID)
+//             the objects of that kind a filter selects: "Field IN ('a','b')", "Field='a'" (field
 //             names and values in any case) or "" for all; an item comes with its revisions
 //   GetItemRevisionDownloadUrls   a URL per revision, GET /vault/download/<revision GUID>: a zip of
 //             the files added to the revision (404 for a revision without files)
+//   GetLifeCycleStateChanges   the state changes of the stage and item (and revision, when given)
 //   RawSearchVault   the revisions a search condition selects (terms, wildcard and boolean queries
 //             over their fields, in any case), one page of them; no filter fields
 // Tests add objects through AddVaultObject (an element named after the object's data contract,
@@ -31,6 +33,9 @@ namespace ComponentSyncServer
             ["GetLifeCycleStates"] = "ALU_LifeCycleState",
             ["GetFolders"] = "ALU_Folder",
             ["GetTags"] = "ALU_Tag",
+            ["GetLifeCycleStages"] = "ALU_LifeCycleStage",
+            ["GetItemParameters"] = "ALU_ItemParameter",
+            ["GetItemRevisionParameters"] = "ALU_ItemRevisionParameter",
         };
 
         private readonly List<XElement> vaultObjects = new List<XElement>();
@@ -69,6 +74,15 @@ namespace ComponentSyncServer
 
             if (operation == "/vault/vault.asmx#RawSearchVault")
                 return Result(name, RawSearch(request.Element(XName.Get("parameters", Ns))));
+
+            if (operation == "/vault/vault.asmx#GetLifeCycleStateChanges")
+            {
+                bool Is(XElement o, string field, string value) => string.IsNullOrEmpty(value)
+                    || string.Equals((string)o.Element(XName.Get(field, Ns)), value, StringComparison.OrdinalIgnoreCase);
+                lock (sync)
+                    return Result(name, vaultObjects.Where(o => o.Name.LocalName == "ALU_LifeCycleStateChange" && Is(o, "LifeCycleStageGUID", arg("stage"))
+                        && Is(o, "ItemGUID", arg("item")) && Is(o, "ItemRevisionGUID", arg("version"))).Select(o => new XElement(o)).ToList());
+            }
 
             if (!operation.StartsWith("/vault/vault.asmx#", StringComparison.Ordinal) || !VaultKinds.TryGetValue(name, out var kind))
                 return null;

@@ -10,5 +10,9 @@ public enum CustomPricingStatus
   Unknown,
   Unavailable,
   Applied,
-  RequestFailed
+  RequestFailed,
+  AvailableSkipped = 4,
+  ApiCallsExceeded = 5,
+  ErrorsOccured = 6,
+  Undefined = Unknown
 }

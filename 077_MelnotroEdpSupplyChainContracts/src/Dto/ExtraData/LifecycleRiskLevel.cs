@@ -17,5 +17,6 @@ public enum LifecycleRiskLevel
   Normal = NoRisk,
   Warning = Medium,
   Error = High,
-  Obsolete = 40
+  Obsolete = 40,
+  Undefined = Unknown
 }

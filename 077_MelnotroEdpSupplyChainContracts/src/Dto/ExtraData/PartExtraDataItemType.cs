@@ -22,4 +22,9 @@ public enum PartExtraDataItemType
   RelatedPart,
   Features,
   Models,
+  Document = 13,
+  Parameters = Parameter,
+  Lifecycle = 14,
+  Documentation = 15,
+  Compliance = 16,
 }

@@ -22,4 +22,7 @@ public enum PartExtraDataParameterCategory
   /// example: ConflictMinerals, IsRoHSCompliant, REACHStatus, Pb, PbColor, SVHCConcentration, SVHCExceedPercent
   /// </summary>
   RohsValue,
+  Generic = 3,
+  Estimated = 4,
+  Calculated = 5,
 }

@@ -10,4 +10,6 @@ public enum PartExtraDataParameterDataType
   Float,
   Integer,
   DateTime,
+  Int = Integer,
+  Boolean = 5,
 }

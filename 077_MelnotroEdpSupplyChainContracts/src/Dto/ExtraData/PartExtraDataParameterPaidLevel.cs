@@ -11,5 +11,7 @@ public enum PartExtraDataParameterPaidLevel
   // The levels under the names the BOM repository (022) reads them by.
   Enterprise,
   Free = Basic,
-  Premium = Paid
+  Premium = Paid,
+  Purchased = Paid,
+  Demo = 4
 }

@@ -15,5 +15,9 @@ public enum PartExtraParameterValueType
 
   Pcns,
 
-  ParametricData
+  ParametricData,
+  Number = 6,
+  Pcn = Pcns,
+  Reference = ReferenceValue,
+  DataSheetReferences = 7
 }

@@ -12,5 +12,8 @@ public enum PartItemFilter
   None = 0,
   InStock = 1,
   Rohs = 2,
-  LeadFree = 4
+  LeadFree = 4,
+  NoStatus = 8,
+  NoObsolete = 16,
+  NoNrnd = 32
 }

@@ -11,6 +11,9 @@ namespace Melnotro.Services.PartCatalog.Contracts.Dto.Common
     {
         Unavailable = 0,
         Applied = 1,
-        RequestFailed = 2
+        RequestFailed = 2,
+        AvailableSkipped = 3,
+        ApiCallsExceeded = 4,
+        ErrorsOccured = 5
     }
 }

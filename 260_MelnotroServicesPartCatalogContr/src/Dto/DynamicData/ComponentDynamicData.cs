@@ -8,7 +8,6 @@ namespace Melnotro.Services.PartCatalog.Contracts.Dto.DynamicData
     public class ComponentDynamicData
     {
         public string ComponentGuid { get; set; }
-
         public string ComponentRevisionGuid { get; set; }
 
         public List<ManufacturerPartWithPartChoiceInfo> ManufacturerParts { get; set; }

@@ -17,5 +17,7 @@ namespace Melnotro.Services.PartCatalog.Contracts.Dto.DynamicData
         Medium = 20,
 
         High = 30,
+        Undefined = Unknown,
+        Low = NoRisk,
     }
 }

@@ -25,6 +25,9 @@ namespace Melnotro.Services.PartCatalog.Contracts.Dto.HealthCheck
         /// Includes operations that don't require extra payments such as Part lifecycle, Part rohs,
         /// but includes only already purchased/sniffed without cost operations that do require extra payments such as Part alternatives, Part references.
         /// </summary>
-        FreeOrAlreadyPaidOperations = 3
+        FreeOrAlreadyPaidOperations = 3,
+        ConsiderAlwaysPaidDataAvailable = PaidOperations,
+        ConsiderPaidDataAlwaysUnavailable = FreeOperations,
+        NotDefined = Unknown
     }
 }

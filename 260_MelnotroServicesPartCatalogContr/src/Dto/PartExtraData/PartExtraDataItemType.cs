@@ -34,6 +34,11 @@ namespace Melnotro.Services.PartCatalog.Contracts.Dto.PartExtraData
         /// <summary>
         /// Contains Parameters grouped into categories: descriptive data, timing and signal data, discrete multiple choice parameters etc
         /// </summary>
-        ParametricData = 5
+        ParametricData = 5,
+        Document = 6,
+        Parameters = Parameter,
+        Lifecycle = 7,
+        Documentation = 8,
+        Compliance = 9
     }
 }

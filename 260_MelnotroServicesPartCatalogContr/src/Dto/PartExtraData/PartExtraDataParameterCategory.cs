@@ -22,6 +22,9 @@ namespace Melnotro.Services.PartCatalog.Contracts.Dto.PartExtraData
         /// <summary>
         /// RoHS category
         /// </summary>
-        RohsValue = 2
+        RohsValue = 2,
+        Generic = 3,
+        Estimated = 4,
+        Calculated = 5
     }
 }

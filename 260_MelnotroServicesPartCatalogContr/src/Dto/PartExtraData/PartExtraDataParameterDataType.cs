@@ -8,6 +8,8 @@ namespace Melnotro.Services.PartCatalog.Contracts.Dto.PartExtraData
         String = 1,
         Float = 2,
         Integer = 3,
-        DateTime = 4
+        DateTime = 4,
+        Int = Integer,
+        Boolean = 5
     }
 }

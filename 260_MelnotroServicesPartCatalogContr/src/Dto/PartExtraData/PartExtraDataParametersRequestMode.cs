@@ -21,6 +21,8 @@ namespace Melnotro.Services.PartCatalog.Contracts.Dto.PartExtraData
         /// Wildcard ids won't passed as well.
         /// Parameters that user doesn't have access to (scopes doesn't assigned) are also excluded.
         /// </summary>
-        GetAllParametersAccessibleWithoutPaidOperations = 3
+        GetAllParametersAccessibleWithoutPaidOperations = 3,
+        Optimized = GetAllParametersAccessibleWithoutPaidOperations,
+        RequestNewMoreExpensive = AllowPaidOperations
     }
 }

@@ -33,6 +33,10 @@ namespace Melnotro.Services.PartCatalog.Contracts.Dto.PartExtraData
         /// <summary>
         /// Parameters grouped into categories: descriptive data, timing and signal data, discrete multiple choice parameters etc
         /// </summary>
-        ParametricData = 5
+        ParametricData = 5,
+        Number = 6,
+        Pcn = Pcns,
+        Reference = ReferenceValue,
+        DataSheetReferences = 7
     }
 }

@@ -13,6 +13,8 @@ namespace Melnotro.Services.PartCatalog.Contracts.Dto.PartExtraData
         /// <summary>
         /// This is retrieving of the information that does require business rules payment.
         /// </summary>
-        Paid = 2
+        Paid = 2,
+        Purchased = Paid,
+        Demo = 3
     }
 }

@@ -12,6 +12,9 @@ namespace Melnotro.Services.PartCatalog.Contracts.Dto.PartSearch
 		None = 0,
 		InStock = 1,
 		Rohs = 2,
-		LeadFree = 4
+		LeadFree = 4,
+		NoStatus = 8,
+		NoObsolete = 16,
+		NoNrnd = 32
 	}
 }

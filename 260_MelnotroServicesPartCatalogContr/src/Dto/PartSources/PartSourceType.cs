@@ -11,6 +11,9 @@ namespace Melnotro.Services.PartCatalog.Contracts.Dto.PartSources
 		Odbc=2,
 		Internal=3,
 		RsDirect=4,
-		DKI=5
+		DKI=5,
+		ODBC = Odbc,
+		Library = 9,
+		Web = 10
 	}
 }

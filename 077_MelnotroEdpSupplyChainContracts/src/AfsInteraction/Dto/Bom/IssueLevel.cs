@@ -19,4 +19,6 @@ public enum IssueLevel
   Ok = Valid,
   Success = Valid,
   None = Valid,
+  Info = Information,
+  Critical = 5,
 }

@@ -1,0 +1,16 @@
+using Melnotro.Sdk.DxpAppServer.VaultServiceProxy;
+
+namespace Melnotro.Sdk.DxpAppServer
+{
+    public class VaultItemParameter : VaultObject<ALU_ItemParameter>
+    {
+        public VaultItemParameter(ALU_ItemParameter data) : base(data)
+        {
+        }
+
+        public string ParameterValue => Data.ParameterValue;
+
+        /// <summary>The value, as the text the string table holds for it when it is one of its keys.</summary>
+        public string GetValue(VaultStringTable strings) => strings?.GetString(ParameterValue) ?? ParameterValue;
+    }
+}
