@@ -9,7 +9,7 @@ namespace WindowsApi;
 /// WinApiHelper, MoveFileEx (012 FileUtils), the cursor and GDI calls of 004 CommentsGridLayer,
 /// and the schematic data model's (141) messages, DLL folder and device-context mapping.
 /// </summary>
-public static class WinApi
+public static partial class WinApi
 {
     [DllImport("user32.dll", CharSet = CharSet.Unicode)]
     [return: MarshalAs(UnmanagedType.Bool)]

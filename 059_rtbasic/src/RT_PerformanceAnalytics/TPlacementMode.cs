@@ -7,6 +7,9 @@ namespace RT_PerformanceAnalytics
     public enum TPlacementMode
     {
         action,
-        dragdrop
+        dragdrop,
+        // Part 137's names: a component placed by the editor's action, a drop target's placement.
+        vmmManual = action,
+        PlaceInteractive = dragdrop
     }
 }

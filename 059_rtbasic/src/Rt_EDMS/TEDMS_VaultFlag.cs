@@ -21,5 +21,7 @@ namespace Rt_EDMS
         eEDMVAULT_SavedStateIfPossible,
         EDM_VAULT_UPDATE_CACHE,
         EDM_VAULT_RUN_SYNCHRONOUSLY,
+        // Part 137's name of the flag that shows a failed request's message.
+        evfEmitErrorMessage = edmsShowDialog,
     }
 }

@@ -6,7 +6,11 @@ namespace RT_InteractiveProcess
    public enum TInteractiveProcessType : byte
    {
       iptGeneralProcess,
-      iptPlacement
+      iptPlacement,
+      // Another version's names (part 137): placing is the placement, a move a general process.
+      INTERACTIVE_PLACING = iptPlacement,
+      eInteractiveProcessType_Move = iptGeneralProcess,
+      eInteractiveProcess_Edit = iptGeneralProcess
    }
 
 /// <summary>

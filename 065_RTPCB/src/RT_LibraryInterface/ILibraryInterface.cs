@@ -34,5 +34,11 @@ namespace RT_LibraryInterface
         bool PlaceGenericComponentIntoSchematic([In, MarshalAs(UnmanagedType.BStr)] string argVaultGUID, [In, MarshalAs(UnmanagedType.BStr)] string argSymbolItemGUID, [In, MarshalAs(UnmanagedType.BStr)] string argSymbolRevisionGUID, [In, MarshalAs(UnmanagedType.BStr)] string argFootprintRevisionGUID, [In, MarshalAs(UnmanagedType.BStr)] string argTemplateGUID, [In, MarshalAs(UnmanagedType.BStr)] string argParameters);
         [return: MarshalAs(UnmanagedType.I1)]
         bool PlaceHWPartIntoPCB([In, MarshalAs(UnmanagedType.BStr)] string argVaultGUID, [In, MarshalAs(UnmanagedType.BStr)] string argItemGUID, [In, MarshalAs(UnmanagedType.BStr)] string argRevisionGUID);
+        /// <summary>The placement parameters of an offline vault part (what PlaceOfflineHWPartIntoDocumentWithParams places), for a schematic drop (part 137).</summary>
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetOfflineComponentPlacementParameters([In, MarshalAs(UnmanagedType.BStr)] string argVaultGUID, [In, MarshalAs(UnmanagedType.BStr)] string argVaultHRID, [In, MarshalAs(UnmanagedType.Interface)] Rt_EDMS.IULB_ItemRevision argRevision, [In, MarshalAs(UnmanagedType.Interface)] RT_CommonInterfaces.IInterfaces argChildRevisions, [In, MarshalAs(UnmanagedType.Interface)] RT_CommonInterfaces.IInterfaces argChildRevisionLinks, [In, MarshalAs(UnmanagedType.Interface)] Rt_EDMS.IULB_Folder argConfigVisibilityFolder, int argPartId, [In, MarshalAs(UnmanagedType.BStr)] string argFootprintGUID);
+        /// <summary>The placement parameters of a generic component (what PlaceGenericComponentIntoSchematic places), for a schematic drop (part 137).</summary>
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetGenericComponentPlacementParameters([In, MarshalAs(UnmanagedType.BStr)] string argVaultGUID, [In, MarshalAs(UnmanagedType.BStr)] string argSymbolRevisionGUID, [In, MarshalAs(UnmanagedType.BStr)] string argFootprintRevisionGUID, [In, MarshalAs(UnmanagedType.BStr)] string argTemplateGUID, [In, MarshalAs(UnmanagedType.BStr)] string argParameters);
     }
 }

@@ -8,6 +8,18 @@ namespace RT_SchDataModel
     {
         eLookupFirstLevel = 0,
         eLookupContainer = 1,
-        eLookupSheet = 2
+        eLookupSheet = 2,
+        // Another version's names (part 137), read as the depth of the same meaning: the top or one
+        // level (a component's own pins), the object's own container, all levels inside.
+        eTopLevel = eLookupFirstLevel,
+        eLookupAtTopLevel = eLookupFirstLevel,
+        eLookupDepth_OneLevel = eLookupFirstLevel,
+        ldComponent = eLookupFirstLevel,
+        eLookupSameItsObject = eLookupContainer,
+        eLookInsideChildren = eLookupSheet,
+        eLookupDepthAll = eLookupSheet,
+        LOOKUP_DEPTH_ALL_CHILDREN = eLookupSheet,
+        EDepth_Full = eLookupSheet,
+        eLookDownOneLevel = eLookupFirstLevel
     }
 }

@@ -1065,7 +1065,9 @@ namespace RT_Workspace
 		eVariationKind_AlternateComponent = eVariation_Alternate,
 		eAlternatePart = eVariation_Alternate,
 		eVariationKind_NotFitted = eVariation_NotFitted,
-		eVariationKind_AlternatePart = eVariation_Alternate
+		eVariationKind_AlternatePart = eVariation_Alternate,
+		// Part 137's name: a component removed from a variant is not fitted.
+		eVariationRemove = eVariation_NotFitted
 	}
 	public static class TVariationKindConsts
 	{

@@ -355,6 +355,8 @@ public enum TWorkspaceObjectId : int
         eViewConfiguration,
         // The ActiveBOM server's (004) name for the free documents project.
         WS_FREE_DOCUMENTS_PROJECT = eIdProjectFreeDocuments,
+        // Part 137's name of no workspace object: the abstract object.
+        evwoNone = eIdAbstractObject,
 	};
 /// <summary>
 /// Bounds of the enum, used for range checks and iteration over the ids.

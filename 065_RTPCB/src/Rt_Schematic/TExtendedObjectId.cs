@@ -16,7 +16,9 @@ public enum TExtendedObjectId : int
 
     xNativeImport = 3,
     eReviewContent = 4,
-    eConnectorObject = 5
+    eConnectorObject = 5,
+    // Part 137's name for no extended kind.
+    Undefined = xNoObjectId
 
 }
 

@@ -130,7 +130,64 @@ public enum THitTestResult : int
     Location = 83,
     Edge = 84,
     Undefined = 85,
-    TextData = 86
+    TextData = 86,
+
+    // Another version's names (part 137's editors, each reading its own set), read as the result of
+    // the same meaning: the body or inside moves the object, a corner or side handle resizes from it,
+    // a port's width and height handles resize horizontally and vertically (from the origin on the
+    // first level), an arc's or ellipse's handles resize the angle or radius their switch edits.
+    HitTest_EndAngle = eHitTest_Resize_EndAngle,
+    HitTest_StartAngle = eHitTest_Resize_StartAngle,
+    HitTest_Radius = eHitTest_Resize_Radius,
+    eRadiusHandle = eHitTest_Resize_Radius,
+    eSecondaryRadiusHandle = eHitTest_Resize_SecondaryRadius,
+    HitTestResult_LocationPin = eHitTest_Resize_EndAngle,
+    HitTestResult_OriginPin = eHitTest_Resize_StartAngle,
+    HitTestResult_MajorAxisPin = eHitTest_Resize_SecondaryRadius,
+    HitTestResult_MinorAxisPin = eHitTest_Resize_Radius,
+    eHitTest_PortWidth = eHitTest_Resize_Horizontal,
+    eHitTest_PortHeight = eHitTest_Resize_Vertical,
+    eHitTest_PortWidthFromOriginL1 = eHitTest_Resize_HorizontalFromOrigin,
+    eHitTest_PortHeightFromOriginL1 = eHitTest_Resize_VerticalFromOrigin,
+    eHitInside = eHitTest_Move,
+    isHitRectangularGroupBody = eHitTest_Move,
+    eHitTopLeft = eHitTest_Resize_CornerTopLeft,
+    eHitTopRight = eHitTest_Resize_CornerTopRight,
+    eHitBtmRight = eHitTest_Resize_CornerBottomRight,
+    eHitBtmLeft = eHitTest_Resize_CornerBottomLeft,
+    eHitLeft = eHitTest_Resize_SideLeft,
+    eHitRight = eHitTest_Resize_SideRight,
+    eHitTop = eHitTest_Resize_SideTop,
+    eHitBtm = eHitTest_Resize_SideBottom,
+    eHit_TopLeftCorner = eHitTest_Resize_CornerTopLeft,
+    eHit_TopRightCorner = eHitTest_Resize_CornerTopRight,
+    eHit_BottomRightCorner = eHitTest_Resize_CornerBottomRight,
+    eHit_BottomLeftCorner = eHitTest_Resize_CornerBottomLeft,
+    eHit_Left = eHitTest_Resize_SideLeft,
+    eHit_Right = eHitTest_Resize_SideRight,
+    eHit_Top = eHitTest_Resize_SideTop,
+    eHit_Bottom = eHitTest_Resize_SideBottom,
+    isHitRectangularGroupTopLeftCorner = eHitTest_Resize_CornerTopLeft,
+    isHitRectangularGroupTopRightCorner = eHitTest_Resize_CornerTopRight,
+    isHitRectangularGroupBottomRightCorner = eHitTest_Resize_CornerBottomRight,
+    isHitRectangularGroupBottomLeftCorner = eHitTest_Resize_CornerBottomLeft,
+    isHitRectangularGroupLeft = eHitTest_Resize_SideLeft,
+    isHitRectangularGroupRight = eHitTest_Resize_SideRight,
+    isHitRectangularGroupTop = eHitTest_Resize_SideTop,
+    isHitRectangularGroupBottom = eHitTest_Resize_SideBottom,
+    eHit_PrimaryConectionPositionLeft = eHitTest_Resize_HarnessConnectorPrimaryLeft,
+    eHit_PrimaryConectionPositionRight = eHitTest_Resize_HarnessConnectorPrimaryRight,
+    eHit_PrimaryConectionPositionTop = eHitTest_Resize_HarnessConnectorPrimaryTop,
+    eHit_PrimaryConectionPositionBottom = eHitTest_Resize_HarnessConnectorPrimaryBottom,
+    POSSIBLE_HIT_HANDLE_TOP_LEFT = eHitTest_Resize_CornerTopLeft,
+    POSSIBLE_HIT_HANDLE_TOP_RIGHT = eHitTest_Resize_CornerTopRight,
+    POSSIBLE_HIT_HANDLE_BOTTOM_RIGHT = eHitTest_Resize_CornerBottomRight,
+    POSSIBLE_HIT_HANDLE_BOTTOM_LEFT = eHitTest_Resize_CornerBottomLeft,
+
+    // Another version's results with no declared one of the same meaning: a harness covering's
+    // start and end points (part 137).
+    eHit_CoveringStart = 87,
+    eHit_CoveringEnd = 88
 
 }
 
@@ -138,6 +195,6 @@ public static class THitTestResultConsts
 {
     public const THitTestResult First = THitTestResult.eHitTest_Fail;
 
-    public const THitTestResult Last = THitTestResult.TextData;
+    public const THitTestResult Last = THitTestResult.eHit_CoveringEnd;
 
 }

@@ -11,7 +11,9 @@ public enum TLeftRightSide : int
     /// </summary>
     eTopSide = 2,
 
-    eBottomSide = 3
+    eBottomSide = 3,
+    // Part 137's name of the left side.
+    eLeft = eLeftSide
 
 }
 

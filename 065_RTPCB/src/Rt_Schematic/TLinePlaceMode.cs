@@ -30,7 +30,24 @@ public enum TLinePlaceMode : int
     LINEPLACE_NO_CONSTRAINTS = 15,
     LINEPLACE_DIAGONAL_XY = 16,
     LINEPLACE_DIAGONAL_YX = 17,
-    TLinePlaceMode_Draw = 18
+    TLinePlaceMode_Draw = 18,
+
+    // Another version's names (part 137's wire, polygon and drag commands), read as the mode of the
+    // same meaning: the wire point's bends, the auto wire, a straight polygon's bend (vertical first
+    // breaks as the 90 start does), the drag's line modes (horizontal keeps x's line, vertical y's).
+    Line90StartFirst = eLine90Start,
+    Line90EndFirst = eLine90End,
+    Line45StartFirst = eLine45Start,
+    Line45EndFirst = eLine45End,
+    AutoPlacementMode = eAutoWire,
+    eLPM_Auto = eAutoWire,
+    ePlaceMode_90DegreeVertFirst = eLine90Start,
+    ePlaceMode_90DegreesHorzFirst = eLine90End,
+    ePlaceLineAny = LINEPLACE_NO_CONSTRAINTS,
+    ePlaceLineHorizontal = LINEPLACE_FIXED_X,
+    ePlaceLineVertical = LINEPLACE_FIXED_Y,
+    ePlaceLineClockWise = LINEPLACE_DIAGONAL_XY,
+    ePlaceLineCounterClockWise = LINEPLACE_DIAGONAL_YX
 
 }
 

@@ -11,7 +11,9 @@ public enum TLineStyle : int
 
     eLineStyleDotted = 2,
 
-    eLineStyleDashDotted = 3
+    eLineStyleDashDotted = 3,
+    // Part 137's selection rectangle's style; no declared style has that meaning.
+    eLineStyleSmall = 4
 
 }
 
@@ -19,6 +21,6 @@ public static class TLineStyleConsts
 {
     public const TLineStyle First = TLineStyle.eLineStyleSolid;
 
-    public const TLineStyle Last = TLineStyle.eLineStyleDashDotted;
+    public const TLineStyle Last = TLineStyle.eLineStyleSmall;
 
 }

@@ -404,7 +404,62 @@ public enum TObjectId
 	eCommunicationChannel = 316,
 	eSchSplitter = 317,
 	eSchPartition = 318,
-	eSymbolReference = 319
+	eSymbolReference = 319,
+	// Another version's kinds with no declared kind of the same meaning (part 137's editors by kind).
+	eCollapsibleRText = 320,
+	ePadSch = 321,
+	eSheetLine = 322,
+	eTableCell = 323,
+	eNetLabelWire = 324,
+	eBusLabel = 325,
+	eParameterBlanket = 326,
+	eConsParameter = 327,
+	eConsParameterBlanket = 328,
+	eEmbeddedResourceFile = 329,
+	eSymbolBlanket = 330,
+	eLineSymBlanket = 331,
+	eIndicatorBlanket = 332,
+	eForwardAnnotationRetain = 333,
+	eForwardAnnotationAdd = 334,
+	eError = 335,
+	eInfo = 336,
+	ePreInstall = 337,
+	eSrcDocInfo = 338,
+	eSchDocInfo = 339,
+	ePCBFootprint = 340,
+	eComponentGroup = 341,
+	eAccessSheet = 342,
+	eMultimeter = 343,
+	eSymbolReferenceUID = 344,
+	eFootprintReferenceUID = 345,
+	eScanner = 346,
+	eHarnessLayoutWire = 347,
+	eHarnessLayoutPinLabel = 348,
+	eHarnessLayoutBlanket = 349,
+	eAnnotationPower = 350,
+	eCustomSheetSymbol = 351,
+	eFastMessage = 352,
+	eHyperLayoutGenerator = 353,
+	// Another version's kinds of an object's named parts (the texts and symbols part 137's object edit picks to copy from).
+	eChildSourceObject = 354,
+	eChildTargetObject = 355,
+	ePortUniqueId = 356,
+	ePinDisplayString = 357,
+	ePinDesignator = 358,
+	eSheetEntryString = 359,
+	eSheetEntryName = 360,
+	eSheetEntryUniqueId = 361,
+	eHarnessConnectorUniqueId = 362,
+	ePowerObjectDisplayString = 363,
+	ePowerObjectIdentifier = 364,
+	eTextFrameText = 365,
+	ePowerObjectSymbol = 366,
+	ePowerGndObjectSymbol = 367,
+	eSignalGndObjectSymbol = 368,
+	eEarthGroundObjectSymbol = 369,
+	ePinString = 370,
+	ePinName = 371,
+	ePinUniqueId = 372
 }
 /// <summary>
 /// Defines the first and last values of a enum.
@@ -415,5 +470,5 @@ public static class TObjectIdConsts {
 	/// and 115.
 	/// </summary>
 	public const TObjectId First = TObjectId.eFirstObjectID;
-	public const TObjectId Last = TObjectId.eSymbolReference;
+	public const TObjectId Last = TObjectId.ePinUniqueId;
 }

@@ -13,7 +13,15 @@ public enum TPlacementMode
 	/// </summary>
 	ePlacementMode_Single = 0,
 	ePlacementMode_Multiple = 1,
-	TPlacementMode_Normal = 2
+	TPlacementMode_Normal = 2,
+	// Another version's names (part 137): a placement by one mouse click, and the drops of a dragged
+	// component, each place a single object; a tool's placement places several.
+	MOUSECLICK = ePlacementMode_Single,
+	pmShowHostingDocument = ePlacementMode_Single,
+	EPM_NoConnect = ePlacementMode_Single,
+	eSchPlacementModalMode = ePlacementMode_Single,
+	PlaceMode_DragClickAndHold = ePlacementMode_Single,
+	ePlacementMode_ClickingATool = ePlacementMode_Multiple
 }
 /// <summary>
 /// Defines the first and last values of a enum.

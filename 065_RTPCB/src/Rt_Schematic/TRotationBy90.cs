@@ -17,7 +17,12 @@ public enum TRotationBy90
 	eRotate0 = 0,
 	eRotate90 = 1,
 	eRotate180 = 2,
-	eRotate270 = 3
+	eRotate270 = 3,
+	// Another version's names (part 137): a quarter turn counter-clockwise is 90, clockwise 270.
+	eRotateCCW = eRotate90,
+	eRotate90AntiClockwise = eRotate90,
+	eRotateCW = eRotate270,
+	eRotate90Clockwise = eRotate270
 }
 /// <summary>
 /// Defines the first and last values of a enum.

@@ -18,7 +18,13 @@ public enum TSchCommandType
 	eEditLocationCmd = 8,
 	eComponentUpdate = 9,
 	eFlipSheetSymbol = 10,
-	eModifyCommand = 11
+	eModifyCommand = 11,
+	// Another version's names (part 137's commands), read as the command of the same meaning: a drag
+	// moves objects by drag, a free edit of a location the location edit, the harness editor's changes a
+	// modification.
+	eCommandDrag = eMoveObjectsByDrag,
+	eCommand_FreeEditing = eEditLocationCmd,
+	HarnessEditorChanges = eModifyCommand
 }
 /// <summary>
 /// Defines the first and last values of a enum.

@@ -7,5 +7,7 @@ public enum TUnitSystem
 	eImperial = 0,
 	eMetric = 1,
 	eUnitSystemImperial = eImperial,
-	eUnitSystemSI = eMetric
+	eUnitSystemSI = eMetric,
+	// Part 137's unit system where no document gives one; no declared system has that meaning.
+	eUnknownSystem = 2
 }

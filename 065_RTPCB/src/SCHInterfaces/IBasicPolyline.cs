@@ -10,7 +10,7 @@ namespace SCHInterfaces {
     [ComVisibleAttribute(true)]
     [InterfaceTypeAttribute(ComInterfaceType.InterfaceIsIUnknown)]
     [GuidAttribute("D1AEC6F6-06A4-4BF7-9CFA-F87F8E1A70F1")]
-    public interface IBasicPolyline : IPolygon, IGraphicalObject, IBasicContainer {
+    public interface IBasicPolyline : IPolygon, IGraphicalObject, IBasicContainer, rt_basic.IBasicPolyline {
         
         void SetState_GeneralField(ushort argValue);
         

@@ -13,5 +13,8 @@ namespace SCHInterfaces
         void SetState_CornerYRadius(int distance);
         int GetState_CornerXRadius();
         int GetState_CornerYRadius();
+        /// <summary>The corner opposite the location (the rectangle's, which the round rectangle extends).</summary>
+        void SetState_Corner(rt_basic.TLocation argLocation);
+        rt_basic.TLocation GetState_Corner();
     }
 }

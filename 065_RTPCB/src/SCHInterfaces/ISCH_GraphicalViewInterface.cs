@@ -107,5 +107,13 @@ namespace SCHInterfaces
         int GetState_VerticalSysFontId();
         /// <summary>Moves the cursor one grid step (a big step when asked) and pans the view when it leaves it.</summary>
         void AutopanByArrowKeys(TCursorMove argDirection, [MarshalAs(UnmanagedType.I1)] bool argBigStep);
+        /// <summary>The form that holds the view (its document, pop-up menu, help mode).</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ISch_GraphicalViewForm GetState_GraphicalViewFormInterface();
+        /// <summary>How far the edited object may move from the cursor before the view pans: left, top, right, bottom.</summary>
+        void SetState_MovableAreaMargin(int argLeft, int argTop, int argRight, int argBottom);
+        void HidePopupHint();
+        /// <summary>Draws (inverted) a covering's end across a harness bundle at the slope of its segment.</summary>
+        void DrawInvertedBundleCover([In, MarshalAs(UnmanagedType.Interface)] IGraphicalObject argBundle, double argSlope, TLocation argLocation);
     }
 }

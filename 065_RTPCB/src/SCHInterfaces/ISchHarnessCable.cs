@@ -10,7 +10,7 @@ namespace SCHInterfaces
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface ISchHarnessCable : ISchLibraryComponent, IBasicContainer
+    public interface ISchHarnessCable : ISchLibraryComponent, IRectangle
     {
         void SetState_Orientation(Rt_Schematic.TRotationBy90 orientation);
         void SetState_DesignatorLocked(bool value);

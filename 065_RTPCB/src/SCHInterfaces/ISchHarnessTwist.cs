@@ -9,7 +9,7 @@ namespace SCHInterfaces
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface ISchHarnessTwist : ISchLibraryComponent
+    public interface ISchHarnessTwist : ISchLibraryComponent, IRectangle
     {
         void ResetDesignatorPosition();
         void SetState_Orientation(TRotationBy90 orientation);

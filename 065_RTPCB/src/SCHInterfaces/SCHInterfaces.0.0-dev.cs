@@ -11,7 +11,7 @@ namespace SCHInterfaces
     /// callers cannot use this interface.
     /// </summary>
     [ComVisible(true), Guid("2D99133C-922F-4852-B9A4-4636967403B1"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface ISchHarnessWire : ISchHarnessDesignatedLine, IWire, IBasicPolyline, IPolygon, IGraphicalObject, IBasicContainer
+    public interface ISchHarnessWire : ISchHarnessDesignatedLine, IWire, IBasicPolyline, IPolygon, IGraphicalObject, IBasicContainer, ISchParametrizedWire, ISchHarnessDesignatorAndCommentOwner
     {
         void SetState_GeneralField([In] ushort argValue);
         void SetState_GeneralField2([In] ushort argValue);
@@ -640,5 +640,34 @@ namespace SCHInterfaces
 
         [return: MarshalAs(UnmanagedType.Interface)]
         ISchParameter GetState_NetName();
+        // The members of the engine's harness wire (141 declared them in a copy of this
+        // interface): colour names, the library link and the part update steps.
+        [return: MarshalAs(UnmanagedType.BStr)] string GetState_PrimaryColorName();
+        [return: MarshalAs(UnmanagedType.BStr)] string GetState_SecondaryColorName();
+        [return: MarshalAs(UnmanagedType.BStr)] string GetState_TertiaryColorName();
+        [return: MarshalAs(UnmanagedType.BStr)] string GetState_BorderColorName();
+        void SetState_PrimaryColorName([In, MarshalAs(UnmanagedType.BStr)] string colorName);
+        void SetState_SecondaryColorName([In, MarshalAs(UnmanagedType.BStr)] string colorName);
+        void SetState_TertiaryColorName([In, MarshalAs(UnmanagedType.BStr)] string colorName);
+        void SetState_BorderColorName([In, MarshalAs(UnmanagedType.BStr)] string colorName);
+        void SetState_VaultGUID([In, MarshalAs(UnmanagedType.BStr)] string value);
+        void SetState_ItemGUID([In, MarshalAs(UnmanagedType.BStr)] string value);
+        void SetState_RevisionGUID([In, MarshalAs(UnmanagedType.BStr)] string value);
+        void SetState_DesignItemId([In, MarshalAs(UnmanagedType.BStr)] string value);
+        void SetState_SourceLibraryName([In, MarshalAs(UnmanagedType.BStr)] string value);
+        void SetState_LibraryPath([In, MarshalAs(UnmanagedType.BStr)] string value);
+        void SetState_UseLibraryName([In, MarshalAs(UnmanagedType.I1)] bool value);
+        [return: MarshalAs(UnmanagedType.I1)] bool GetState_UseLibraryName();
+        [return: MarshalAs(UnmanagedType.BStr)] string GetState_VaultGUID();
+        [return: MarshalAs(UnmanagedType.BStr)] string GetState_ItemGUID();
+        [return: MarshalAs(UnmanagedType.BStr)] string GetState_RevisionGUID();
+        [return: MarshalAs(UnmanagedType.BStr)] string GetState_DesignItemId();
+        [return: MarshalAs(UnmanagedType.BStr)] string GetState_SourceLibraryName();
+        [return: MarshalAs(UnmanagedType.BStr)] string GetState_LibraryPath();
+        void ValidateLink();
+        void ApplyChosenComponent(RT_ComponentSearch.TComponentSearchResult destComponent);
+        void ShowInVaultExplorer();
+        void UpdatePart_PreProcess();
+        void UpdatePart_PostProcess();
     }
 }

@@ -276,7 +276,12 @@ namespace SCHInterfaces
 		eBRType_Swept = 18,
 		eBRType_External = 19,
 		brtTextBox = 20,
-		eBRT_Sheet = 21
+		eBRT_Sheet = 21,
+		// Another version's names (part 137's corner and side drags), read as the rectangle of the same
+		// meaning: an object's own location and size without its parameters, a container with all it shows.
+		eHarnesconnector_Location_Size = brNoParameter,
+		brtObjectName = brNoParameter,
+		Full = brAllVisibleChildren
 	}
 	
 	/// <summary> TBoundingRectangleType Constants </summary>
@@ -297,6 +302,8 @@ namespace SCHInterfaces
 		ctdmBoundsOnly = 1,
 		/// <summary>  ctdmAll (2) </summary>
 		ctdmAll = 2,
+		// Part 137's display of a thread being edited: all of it.
+		TCommentThreadDisplayMode_Edit = ctdmAll,
 	}
 	
 	/// <summary> TCommentThreadDisplayMode Constants </summary>
@@ -339,6 +346,10 @@ namespace SCHInterfaces
 		chmEditLocation = 2,
 		/// <summary>  chmEditCorner (3) </summary>
 		chmEditCorner = 3,
+		// Part 137's comment thread edits: from the marker (its context menu) the location, with the
+		// popup open the corner.
+		TEditMode_EditFromContextMenu = chmEditLocation,
+		TEditMode_PopupOpen = chmEditCorner,
 	}
 	
 	/// <summary> TEditMode Constants </summary>
@@ -438,6 +449,39 @@ namespace SCHInterfaces
 		ieInteractiveProcessFinished = 2,
 		/// <summary>  ieInteractiveProcessFinishing (3) </summary>
 		ieInteractiveProcessFinishing = 3,
+		// Another version's names (part 137's editors, which fire these events themselves), read as the
+		// event of the same meaning: the object editor's finishing, placed (each object, all objects)
+		// and edit-finished events; a callback waiting for the running process's end (its end, the
+		// Return, Tab, click, right-click, refresh or cancel that ends it, its success or failure
+		// telling which) waits for the process finished.
+		ePlaceObjectEnding = ieInteractiveProcessFinishing,
+		ePlaceObjectFinishing = ieSingleObjectPlaced,
+		ePlaceObject = ieAllObjectsPlaced,
+		eEditObject = ieInteractiveProcessFinished,
+		HOOKED_END = ieInteractiveProcessFinished,
+		PENDING_END = ieInteractiveProcessFinished,
+		PLACING_END = ieInteractiveProcessFinished,
+		ROLLOVER_END = ieInteractiveProcessFinished,
+		SCHPLEDIT_END = ieInteractiveProcessFinished,
+		CE_OperationEnd = ieInteractiveProcessFinished,
+		CE_OperationAbandoned = ieInteractiveProcessFinished,
+		IE_ProcessCompleted = ieInteractiveProcessFinished,
+		eInteractiveEvent_Finish = ieInteractiveProcessFinished,
+		ieFinish = ieInteractiveProcessFinished,
+		iteObjectPlaced = ieInteractiveProcessFinished,
+		EventType_Return = ieInteractiveProcessFinished,
+		eInteractiveEvent_HitTab = ieInteractiveProcessFinished,
+		eInteractiveEvent_LeftClick = ieInteractiveProcessFinished,
+		MOUSE_LBUTTON_DOWN = ieInteractiveProcessFinished,
+		eIE_Click = ieInteractiveProcessFinished,
+		InteractiveEvent_MouseRight = ieInteractiveProcessFinished,
+		ieButtonRight = ieInteractiveProcessFinished,
+		eIE_Refresh = ieInteractiveProcessFinished,
+		eIE_Escape = ieInteractiveProcessFinished,
+		eInteractiveEventCancel = ieInteractiveProcessFinished,
+		// Another version's event with no declared one of the same meaning: the wire mode toggled
+		// while placing (part 137 tells the assistant, to change the cursor).
+		eIE_PlacingAdjustCenter = 4,
 	}
 	
 	/// <summary> TInteractiveEvent Constants </summary>
@@ -446,7 +490,7 @@ namespace SCHInterfaces
 		/// <summary> TInteractiveEvent. First enum value </summary>
 		public const TInteractiveEvent First = SCHInterfaces.TInteractiveEvent.ieAllObjectsPlaced;
 		/// <summary> TInteractiveEvent. Last enum value </summary>
-		public const TInteractiveEvent Last = SCHInterfaces.TInteractiveEvent.ieInteractiveProcessFinishing;
+		public const TInteractiveEvent Last = SCHInterfaces.TInteractiveEvent.eIE_PlacingAdjustCenter;
 	}
 
 	/// <summary> TMessageKind </summary>
@@ -672,6 +716,16 @@ namespace SCHInterfaces
 		cdBottomLeft = 6,
 		/// <summary>  cdLeft (7) </summary>
 		cdLeft = 7,
+		// Another version's names (part 137's rectangle and image editors), read as the direction of the same meaning.
+		eScdTopLeft = cdLeftTop,
+		eScdTop = cdTop,
+		eScdTopRight = cdTopRight,
+		scdRightAndTop = cdTopRight,
+		eScdRight = cdRight,
+		eScdBottomRight = cdRightBottom,
+		eScdBottom = cdBottom,
+		eScdBottomLeft = cdBottomLeft,
+		eScdLeft = cdLeft,
 	}
 	
 	/// <summary> TSizeChangeDirection Constants </summary>

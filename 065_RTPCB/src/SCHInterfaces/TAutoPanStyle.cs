@@ -7,6 +7,8 @@ namespace SCHInterfaces
         cAutoPanStyle_None = 0,
         /// <summary>  cAutoPanStyle_FixedJump (1) </summary>
         cAutoPanStyle_FixedJump = 1,
+        // Part 137's name for no auto-pan.
+        eAutoPanOff = cAutoPanStyle_None,
     }
 
     /// <summary> TAutoPanStyle Constants </summary>

@@ -13,7 +13,7 @@ using Melnotro.Sch.Base.Utils;
 using Melnotro.Sch.DataModel;
 using Melnotro.Sch.DataModel.EngineObjects.Iterator;
 using Melnotro.Sch.DataModel.Utils;
-using WinApi = Melnotro.Sch.DataModel.Utils.WinApi;
+using WinApi = WindowsApi.WinApi;
 
 namespace Melnotro.Sch.Commands.CommandRunner
 {
@@ -607,7 +607,7 @@ namespace Melnotro.Sch.Commands.CommandRunner
 
             try
             {
-                SchDataModel.Instance.Helper.ShowHotKeyListDialog(string.Join('\r', shortcuts), string.Join('\r', descriptions), '\r');
+                SchDataModel.Instance.Helper.ShowHotKeyListDialog(string.Join("\r", shortcuts), string.Join("\r", descriptions), '\r');
             }
             finally
             {
@@ -624,22 +624,21 @@ namespace Melnotro.Sch.Commands.CommandRunner
                 return;
 
             ISch_GraphicalViewForm form = cmdInfo.SchView.GetState_GraphicalViewFormInterface();
-            WinApi.POINT point = default;
-            WinApi.GetCursorPos(ref point);
+            WinApi.GetCursorPos(out WindowsApi.POINT point);
 
             // The command is paused while the popup menu is open so that its input is ignored, and
             // the cursor is moved back afterwards.
             ++cmdInfo.IsPaused;
             try
             {
-                form.ShowPopupMenuWithUITheme(Handlers, cmdInfo.Cmd.GetHandlers(), new TLocation { X = point.x, Y = point.y });
+                form.ShowPopupMenuWithUITheme(Handlers, cmdInfo.Cmd.GetHandlers(), new TLocation { X = point.X, Y = point.Y });
             }
             finally
             {
                 --cmdInfo.IsPaused;
             }
 
-            WinApi.SetCursorPos(point.x, point.y);
+            WinApi.SetCursorPos(point.X, point.Y);
         }
 
         private void Handle_Pause()

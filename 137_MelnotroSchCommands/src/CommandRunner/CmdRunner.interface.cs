@@ -11,7 +11,7 @@ using Melnotro.Sch.Base.Extensions;
 using Melnotro.Sch.Base.Utils;
 using Melnotro.Sch.DataModel.Utils;
 using RT_AnalyticsSch;
-using WinApi = Melnotro.Sch.DataModel.Utils.WinApi;
+using WinApi = WindowsApi.WinApi;
 
 namespace Melnotro.Sch.Commands.CommandRunner
 {
@@ -109,13 +109,13 @@ namespace Melnotro.Sch.Commands.CommandRunner
             if (MacroManagerState() == TMacroManagerState.ePlayer)
                 return false;
 
-            WinApi.NativeMessage m = new() { handle = wndHandle, msg = msg.Msg, wParam = (IntPtr)msg.WParam, lParam = msg.LParam};
+            WinApi.NativeMessage m = new() { handle = wndHandle, msg = msg.Msg, wParam = (nint)(long)(ulong)msg.WParam, lParam = msg.LParam};
             return ProcessMessage(ref m);
         }
 
         public bool ProcessMessage(ref TMsg msg)
         {
-            WinApi.NativeMessage m = new () { handle = msg.Hwnd, msg = msg.Msg, wParam = (IntPtr)msg.WParam, lParam = msg.LParam };
+            WinApi.NativeMessage m = new () { handle = msg.Hwnd, msg = msg.Msg, wParam = (nint)(long)(ulong)msg.WParam, lParam = msg.LParam };
             return ProcessMessage(ref m);
         }
 
@@ -193,7 +193,7 @@ namespace Melnotro.Sch.Commands.CommandRunner
         public bool RunCommand(ICmd cmd, bool releaseComObject)
         {
             // A null using-resource is allowed, so wrapping happens only when asked.
-            using (releaseComObject ? new ComWrapperExt<ICmd>(cmd) : null)
+            using (releaseComObject ? new ComWrapperExt<ICmd>(cmd, null) : null)
             {
                 return RunCommandInternal(cmd, TCmdStartMode.eStartedExternally);
             }

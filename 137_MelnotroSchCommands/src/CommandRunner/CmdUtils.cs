@@ -1,6 +1,7 @@
 using System;
 using Basic;
 using Melnotro.Sch.DataModel.Utils;
+using WinApi = WindowsApi.WinApi;
 using rt_basic;
 using RT_ProductFeatureInterfaces;
 using Melnotro.Sch.Base.Utils;
@@ -19,6 +20,26 @@ namespace Melnotro.Sch.Commands.CommandRunner
   public static class CmdUtils
   {
     public const int PauseRedrawInterval = 100;
+
+    public const uint PM_REMOVE = 0x0001;
+    public const uint WM_PAINT = 0x000F;
+    public const uint WM_KEYDOWN = 0x0100;
+    public const uint WM_KEYUP = 0x0101;
+    public const uint WM_SYSKEYDOWN = 0x0104;
+    public const uint WM_SYSKEYUP = 0x0105;
+    public const uint WM_COMMAND = 0x0111;
+    public const uint WM_TIMER = 0x0113;
+    public const uint WM_MOUSEMOVE = 0x0200;
+    public const uint WM_LBUTTONDOWN = 0x0201;
+    public const uint WM_LBUTTONUP = 0x0202;
+    public const uint WM_LBUTTONDBLCLK = 0x0203;
+    public const uint WM_RBUTTONDOWN = 0x0204;
+    public const uint WM_RBUTTONUP = 0x0205;
+    public const uint WM_RBUTTONDBLCLK = 0x0206;
+    public const uint WM_MBUTTONDOWN = 0x0207;
+    public const uint WM_MBUTTONUP = 0x0208;
+    public const uint WM_MOUSEWHEEL = 0x020A;
+    public const int WHEEL_DELTA = 120;
 
     /// <summary>
     /// The high bit (32768) of GetKeyState is set while the key is held down; the low toggle bit is

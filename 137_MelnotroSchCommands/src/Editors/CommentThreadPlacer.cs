@@ -249,7 +249,7 @@ namespace Melnotro.Sch.Commands.Editors
             this.placeLocation1 = location;
             TCoordRect tCoordRect;
             // A polyline is commented at the clicked point as a zero-size area, not at its bounds.
-            if (newCommentedObject is IBasicPolyline)
+            if (newCommentedObject is SCHInterfaces.IBasicPolyline)
             {
                 tCoordRect = new TCoordRect
                 {

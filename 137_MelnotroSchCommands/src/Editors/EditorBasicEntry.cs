@@ -65,7 +65,7 @@ namespace Melnotro.Sch.Commands.Editors
             if (basicEntry == null)
                 return default(TRollOverExitState);
 
-            var cmdSafe = new ComWrapperExt<IProcessGraphicallyEditLocationWithinContainerCmd>(ProcessFactory.GetProcessGraphicallyEditBasicEntryLocationCmd(view, basicEntry, useOwnerContainer),
+            var cmdSafe = new ComWrapperExt<IProcessGraphicallyEditLocationWithinContainerCmd>((IProcessGraphicallyEditLocationWithinContainerCmd)ProcessFactory.GetProcessGraphicallyEditBasicEntryLocationCmd(view, basicEntry, useOwnerContainer),
                 ProcessFactory, false);
 
             // The wrapped command is shared by this scope and by the completion callback, so it is
@@ -151,7 +151,7 @@ namespace Melnotro.Sch.Commands.Editors
             if (doc == null)
                 return false;
 
-            var labelIntf = (ILabel)ObjectsFactory.Instance.CreateObjectById(ObjectId.Label, TExtendedObjectId.Undefined);
+            var labelIntf = (ILabel)ObjectsFactory.Instance.CreateObjectById(TObjectId.eLabel, TExtendedObjectId.Undefined);
             doc.AddContainedObject(labelIntf);
             labelIntf.SetState_FontId(view.GetState_HorizontalSysFontId());
             labelIntf.SetState_Color(basicEntry.GetState_TextColor());

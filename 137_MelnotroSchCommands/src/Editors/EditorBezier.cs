@@ -28,7 +28,7 @@ namespace Melnotro.Sch.Commands.Editors
 		{
 			// Only basic polylines can supply a vertex to take the wiring mode from; anything else
 			// is not edited.
-			if (!(polygon is IBasicPolyline basicPolyline))
+			if (!(polygon is SCHInterfaces.IBasicPolyline basicPolyline))
 				return false;
 			// Set before the base edit starts so the point is dragged in the mode of the edited
 			// vertex.

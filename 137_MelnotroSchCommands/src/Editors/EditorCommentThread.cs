@@ -66,7 +66,7 @@ namespace Melnotro.Sch.Commands.Editors
             ICommentThreadGraphical commentThread = (ICommentThreadGraphical)commentThread1.Clone();
             // A temporary sheet object shows the thread in edit mode during the choice; it is
             // added and announced to the view first.
-            SCHInterfaces.ICommentThread schCommentThread = (SCHInterfaces.ICommentThread)Workspace.Instance.CreateObjectById(TObjectId.eCommentThread);
+            SCHInterfaces.ICommentThread schCommentThread = (SCHInterfaces.ICommentThread)global::Melnotro.Sch.DataModel.EngineObjects.BaseObjects.ObjectsFactory.Instance.CreateObjectById(TObjectId.eCommentThread);
             schCommentThread.SetDisplayMode(TCommentThreadDisplayMode.TCommentThreadDisplayMode_Edit);
             iData.AddContainedObject((IBasicContainer)schCommentThread);
             iData.GetState_ViewNotifier().Notify_AddGrafObject((IGraphicalObject)schCommentThread);

@@ -76,7 +76,7 @@ namespace Melnotro.Sch.Commands.Editors
             IWorkspace workspace = IoCProvider.Resolve<IWorkspace>();
             IPart part;
             IComponent componentInformation;
-            IProjectProperties projectProperties;
+            IProject projectProperties;
             int num = 0;
             // If the component is not found, the project is compiled once and the search repeated;
             // a second miss returns an empty string.
@@ -85,7 +85,7 @@ namespace Melnotro.Sch.Commands.Editors
                 IDocument dmDocument = EditorDesignator.FindDMDocument(document.GetState_DocumentName(), view.GetState_PhysicalSheetName());
                 if (dmDocument == null)
                     return string.Empty;
-                projectProperties = workspace.DM_FocusedProject() as IProjectProperties;
+                projectProperties = workspace.DM_FocusedProject();
                 componentInformation = EditorDesignator.FindDMComponent(dmDocument, component, out part);
                 if (componentInformation == null)
                 {

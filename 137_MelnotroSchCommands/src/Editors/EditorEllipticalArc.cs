@@ -113,7 +113,7 @@ namespace Melnotro.Sch.Commands.Editors
 
             // The status bar message is set before the first interactive step so it shows for the
             // whole placement.
-            DXP.Utils.StatusBarSetState((int) TStatusItem.StatusItem_Message, Utils.HitTabToEditMessage);
+            DXP.Utils.StatusBarSetState(2, Utils.HitTabToEditMessage);
 
             view.UpdateLogicalCursorPosition();
 

@@ -13,7 +13,6 @@ using Melnotro.Sch.DataModel;
 using Melnotro.Sch.DataModel.EngineObjects;
 using Melnotro.Sch.DataModel.EngineObjects.Utils.HotSpot;
 
-using DXP = Melnotro.Sch.Base.Utils.DXP;
 
 namespace Melnotro.Sch.Commands.Editors
 {

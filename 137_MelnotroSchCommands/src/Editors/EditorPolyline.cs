@@ -31,7 +31,7 @@ namespace Melnotro.Sch.Commands.Editors
                 {
                     if (!GeometryUtils.LocationsEqual(polyline.GetState_Vertex(polyline.GetState_VerticesCount()),
                             polyline.GetState_Vertex(polyline.GetState_VerticesCount() + 1)) &&
-                        !RtUtilEx.AltKeyDown())
+                        !global::DXP.RtUtils.AltKeyDown)
                     {
                         polyline.SetState_VerticesCount(polyline.GetState_VerticesCount() + 1);
                     }

@@ -1,7 +1,7 @@
 using Melnotro.Edp.Interfaces;
 using Melnotro.Sch.DataModel.EngineObjects.Iterator;
 using Melnotro.Sch.DataModel.EngineObjects.Utils;
-using Melnotro.Sch.DataModel.SchDataConsts;
+using Melnotro.Sch.DataModel;
 using Melnotro.Sch.DataModel.Utils;
 using Basic;
 using Rt_Schematic;
@@ -69,8 +69,8 @@ public class EditorPolylineAncestor : EditorPolygon
             // bus entries touch never ends a wire.
             for (var i = 0; i <= array.GetCount_ISafeInterfaceList() - 1 && !result; i++)
             {
-                var objectIdHit = array.Get_ISafeInterfaceList(i).GetState_ObjectId();
-                result = objectIdHit != TObjectId.eBus && objectIdHit != TObjectId.eBusEntryInternal;
+                var objectIdHit = ((IGraphicalObject)array.Get_ISafeInterfaceList(i)).GetState_ObjectId();
+                result = objectIdHit != TObjectId.eBus && objectIdHit != TObjectId.eBusEntry;
             }
 
             return result;
@@ -88,8 +88,8 @@ public class EditorPolylineAncestor : EditorPolygon
             var result = false;
             for (var i = 0; i <= array.GetCount_ISafeInterfaceList() - 1 && !result; i++)
             {
-                var objectIdHit = array.Get_ISafeInterfaceList(i).GetState_ObjectId();
-                result = objectIdHit != TObjectId.eBus && objectIdHit != TObjectId.eBusEntryInternal;
+                var objectIdHit = ((IGraphicalObject)array.Get_ISafeInterfaceList(i)).GetState_ObjectId();
+                result = objectIdHit != TObjectId.eBus && objectIdHit != TObjectId.eBusEntry;
             }
 
             return result;
@@ -192,7 +192,7 @@ public class EditorPolylineAncestor : EditorPolygon
     /// </summary>
     protected override async Task<TPlacementResult> PlaceAllPointsAsync(IPolygon polygon, ISCH_GraphicalViewInterface view)
     {
-        var polyline = polygon as IBasicPolyline;
+        var polyline = polygon as SCHInterfaces.IBasicPolyline;
         if (polyline == null)
         {
             return TPlacementResult.ePlacementResult_Failed;
@@ -263,7 +263,7 @@ public class EditorPolylineAncestor : EditorPolygon
 
         async Task UpdatePolyLineWithPointEditAsync()
         {
-            altDown = RtUtilEx.AltKeyDown();
+            altDown = global::DXP.RtUtils.AltKeyDown;
 
             // The count goes up before the point is edited, so the vertex under edit is always the
             // last counted one.
@@ -301,7 +301,7 @@ public class EditorPolylineAncestor : EditorPolygon
 
                 wirerManager.AutoToggleToNextMode();
                 // Change mouse icon after auto toggle of wire mode
-                Notify_InteractiveEvent(TInteractiveEvent.eIE_PlacingAdjustCenter, polygon);
+                Notify_InteractiveEvent((int)TInteractiveEvent.eIE_PlacingAdjustCenter, polygon);
             }
             else if(PlacementResult == TPlacementResult.ePlacementResult_Successful)
             {

@@ -276,7 +276,7 @@ public class EditorPort : EditorGraphicalObject
                 view.GetState_GriddedCursorY() - port.GetState_Location().Y);
         }
 
-        DXP.Utils.StatusBarSetState(TSeverity.eSeverity_Information, Utils.HitTabToEditMessage);
+        DXP.Utils.StatusBarSetState(2, Utils.HitTabToEditMessage);
 
         var result = TPlacementResult.ePlacementResult_Failed;
 
@@ -290,7 +290,7 @@ public class EditorPort : EditorGraphicalObject
             if (result == TPlacementResult.ePlacementResult_Successful)
             {
                 // Place next object in array and reset array logic data
-                Notify_InteractiveEvent(TInteractiveEvent.eIE_PlacingAdjustCenter, port);
+                Notify_InteractiveEvent((int)TInteractiveEvent.eIE_PlacingAdjustCenter, port);
                 UpdateLocationAfterPlace(port);
 
                 // In modal mode, after a port is placed its width is edited at once. Cancelling
@@ -307,7 +307,7 @@ public class EditorPort : EditorGraphicalObject
                 new InteractiveEventAsyncActions(async () =>
                     {
                         // port placed, try next
-                        Notify_InteractiveEvent(TInteractiveEvent.eIE_PlacingAdjustCenter, port);
+                        Notify_InteractiveEvent((int)TInteractiveEvent.eIE_PlacingAdjustCenter, port);
                         UpdateLocationAfterPlace(port);
 
                         await EditWidthAsync(port, view);

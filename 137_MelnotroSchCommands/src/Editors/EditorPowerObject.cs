@@ -10,7 +10,7 @@ namespace Melnotro.Sch.Commands.Editors
     {
         public override bool CanEditTextInPlace(IGraphicalObject graphicalObject)
         {
-            return EditorGraphicalObject.CanEditTextInPlaceBase(graphicalObject);
+            return CanEditTextInPlaceBase(graphicalObject);
         }
         /// <summary>
         /// Edits the name through a temporary label placed over the symbol, and returns true only

@@ -30,7 +30,7 @@ namespace Melnotro.Sch.Commands.Editors
             ICmd command = ProcessFactory.GetPGEditRTFLinkTopRightCornerCmd(view, entryContainer);
             // The UI stays blocked until the interactive drag ends; the result reports whether the
             // edit completed.
-            return await RunInteractiveProcessAsync(command, view, isUIBlockedDuringRun: true);
+            return await RunInteractiveProcessAsync(command, view, true);
         }
 
         private async Task<bool> EditTopLeftCornerAsync(IRectangularGroup entryContainer, ISCH_GraphicalViewInterface view)
@@ -39,7 +39,7 @@ namespace Melnotro.Sch.Commands.Editors
             Basic.TCoordRect rect = BoundingRectangleFactory.Instance.Create(TBoundingRectangleType.brtObjectName, entryContainer, ref objectSet).Calculate();
             view.SetState_PhysicalCursorXY(rect.Left, rect.Top);
             ICmd command = ProcessFactory.GetPGEditRTFLinkTopLeftCornerCmd(view, entryContainer);
-            return await RunInteractiveProcessAsync(command, view, isUIBlockedDuringRun: true);
+            return await RunInteractiveProcessAsync(command, view, true);
         }
 
         private async Task<bool> EditBottomRightCornerAsync(IRectangularGroup entryContainer, ISCH_GraphicalViewInterface view)
@@ -48,7 +48,7 @@ namespace Melnotro.Sch.Commands.Editors
             Basic.TCoordRect rect = BoundingRectangleFactory.Instance.Create(TBoundingRectangleType.brtObjectName, entryContainer, ref objectSet).Calculate();
             view.SetState_PhysicalCursorXY(rect.Right, rect.Bottom);
             ICmd command = ProcessFactory.GetPGEditRTFLinkBottomRightCornerCmd(view, entryContainer);
-            return await RunInteractiveProcessAsync(command, view, isUIBlockedDuringRun: true);
+            return await RunInteractiveProcessAsync(command, view, true);
         }
 
         private async Task<bool> EditBottomLeftCornerAsync(IRectangularGroup entryContainer, ISCH_GraphicalViewInterface view)
@@ -57,7 +57,7 @@ namespace Melnotro.Sch.Commands.Editors
             Basic.TCoordRect rect = BoundingRectangleFactory.Instance.Create(TBoundingRectangleType.brtObjectName, entryContainer, ref objectSet).Calculate();
             view.SetState_PhysicalCursorXY(rect.Left, rect.Bottom);
             ICmd command = ProcessFactory.GetPGEditRTFLinkBottomLeftCornerCmd(view, entryContainer);
-            return await RunInteractiveProcessAsync(command, view, isUIBlockedDuringRun: true);
+            return await RunInteractiveProcessAsync(command, view, true);
         }
 
         /// <summary>
@@ -72,7 +72,7 @@ namespace Melnotro.Sch.Commands.Editors
             // X 2.
             view.SetState_PhysicalCursorXY((rect.Left + rect.Right) / 2, rect.Top);
             ICmd command = ProcessFactory.GetPGEditRTFLinkTopCmd(view, entryContainer);
-            return await RunInteractiveProcessAsync(command, view, isUIBlockedDuringRun: true);
+            return await RunInteractiveProcessAsync(command, view, true);
         }
 
         private async Task<bool> EditBottomAsync(IRectangularGroup entryContainer, ISCH_GraphicalViewInterface view)
@@ -81,7 +81,7 @@ namespace Melnotro.Sch.Commands.Editors
             Basic.TCoordRect rect = BoundingRectangleFactory.Instance.Create(TBoundingRectangleType.brtObjectName, entryContainer, ref objectSet).Calculate();
             view.SetState_PhysicalCursorXY((rect.Left + rect.Right) / 2, rect.Bottom);
             ICmd command = ProcessFactory.GetPGEditRTFLinkBottomCmd(view, entryContainer);
-            return await RunInteractiveProcessAsync(command, view, isUIBlockedDuringRun: true);
+            return await RunInteractiveProcessAsync(command, view, true);
         }
 
         private async Task<bool> EditLeftAsync(IRectangularGroup entryContainer, ISCH_GraphicalViewInterface view)
@@ -90,7 +90,7 @@ namespace Melnotro.Sch.Commands.Editors
             Basic.TCoordRect rect = BoundingRectangleFactory.Instance.Create(TBoundingRectangleType.brtObjectName, entryContainer, ref objectSet).Calculate();
             view.SetState_PhysicalCursorXY(rect.Left, (rect.Bottom + rect.Top) / 2);
             ICmd command = ProcessFactory.GetPGEditRTFLinkLeftCmd(view, entryContainer);
-            return await RunInteractiveProcessAsync(command, view, isUIBlockedDuringRun: true);
+            return await RunInteractiveProcessAsync(command, view, true);
         }
 
         private async Task<bool> EditRightAsync(IRectangularGroup entryContainer, ISCH_GraphicalViewInterface view)
@@ -99,7 +99,7 @@ namespace Melnotro.Sch.Commands.Editors
             Basic.TCoordRect rect = BoundingRectangleFactory.Instance.Create(TBoundingRectangleType.brtObjectName, entryContainer, ref objectSet).Calculate();
             view.SetState_PhysicalCursorXY(rect.Right, (rect.Bottom + rect.Top) / 2);
             ICmd command = ProcessFactory.GetPGEditRTFLinkRightCmd(view, entryContainer);
-            return await RunInteractiveProcessAsync(command, view, isUIBlockedDuringRun: true);
+            return await RunInteractiveProcessAsync(command, view, true);
         }
 
         /// <summary>
@@ -110,7 +110,7 @@ namespace Melnotro.Sch.Commands.Editors
             // Invalidates before and after so both the old and the new extent get repainted.
             entryContainer.GraphicallyInvalidate();
             ICmd command = ProcessFactory.GetProcessGraphicallyEditRTFLinkSizeCmd(view, entryContainer);
-            bool result = await RunInteractiveProcessAsync(command, view, isUIBlockedDuringRun: true);
+            bool result = await RunInteractiveProcessAsync(command, view, true);
             entryContainer.GraphicallyInvalidate();
             return result;
         }

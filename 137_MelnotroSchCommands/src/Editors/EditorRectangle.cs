@@ -22,6 +22,9 @@ namespace Melnotro.Sch.Commands.Editors
             return result;
         }
 
+        /// <summary>Whether a harness shield's or twist's size is being placed (their editors set it).</summary>
+        protected bool Placing { get; set; }
+
         protected Task<bool> EditTopRightCornerAsync(SCHInterfaces.IRectangle rectangle, ISCH_GraphicalViewInterface view)
         {
             return this.EditSizeAsync(rectangle, view, TSizeChangeDirection.eScdTopRight);

@@ -143,7 +143,7 @@ namespace Melnotro.Sch.Commands.Editors
             var entryContainer = graphicalObject as IRectangularGroup;
             if (entryContainer == null) return result;
 
-            DXP.Utils.StatusBarSetState(TStatusBarPanel.eSBP_Message, Utils.HitTabToEditMessage);
+            DXP.Utils.StatusBarSetState(2, Utils.HitTabToEditMessage);
 
             view.UpdateLogicalCursorPosition();
 

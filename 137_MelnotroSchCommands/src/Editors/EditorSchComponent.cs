@@ -62,7 +62,7 @@ namespace Melnotro.Sch.Commands.Editors
             }
 
             var configurator = configuratorManager.GetConfigurator(schComponent.GetState_ConfiguratorName());
-            configurator?.SetConfigurationParametersToDefault(schComponent);
+            configurator?.SetConfigurationParametersToDefault((Rt_Schematic.ISch_Component)schComponent);
         }
 
         /// <summary>
@@ -104,7 +104,7 @@ namespace Melnotro.Sch.Commands.Editors
             }
 
             // Incomplete assets are counted as well.
-            return IoCProvider.Resolve<ISchematicUtils>().SubcircuitManager().GetSubcircuitsCount(vaultGuid, itemGuid, revisionGuid, onlyCompletedAssets: false);
+            return IoCProvider.Resolve<ISchematicUtils>().SubcircuitManager().GetSubcircuitsCount(vaultGuid, itemGuid, revisionGuid);
         }
 
         protected override void BeforeRegisterInContainer(IGraphicalObject graphicalObject)
@@ -185,7 +185,7 @@ namespace Melnotro.Sch.Commands.Editors
                 // process path.
                 if (IsRelativePath(pcbdoc))
                 {
-                    var designPath = Environment.ProcessPath;
+                    var designPath = System.Diagnostics.Process.GetCurrentProcess().MainModule?.FileName;
                     pcbdoc = SchDataModel.Instance.Helper.VFS_ExpandRelativePath(designPath, pcbdoc);
                 }
 
@@ -256,7 +256,7 @@ namespace Melnotro.Sch.Commands.Editors
                 // Rotates in 90-degree steps until the saved orientation is back.
                 while (component.GetState_Orientation() != savedOrientaion)
                 {
-                    component.RotateBy90(component.GetState_Location());
+                    component.RotateBy90(component.GetState_Location(), TRotationBy90.eRotate90);
                 }
 
                 // A part ID past the last valid index falls back to part 1.
@@ -290,7 +290,7 @@ namespace Melnotro.Sch.Commands.Editors
             MoveCursorForPreferences(component, view);
 
             ICmd processGraphicallyEditComponentPlacementCmd = ProcessFactory.GetProcessGraphicallyEditComponentPlacementCmd(view, component, this);
-            return await RunInteractiveProcessAsync(processGraphicallyEditComponentPlacementCmd, view, isUIBlockedDuringRun: true);
+            return await RunInteractiveProcessAsync(processGraphicallyEditComponentPlacementCmd, view, true);
         }
 
         protected override async Task<TPlacementResult> RunPlacementProcessesAsync(IGraphicalObject graphicalObject, ISCH_GraphicalViewInterface view)
@@ -337,12 +337,12 @@ namespace Melnotro.Sch.Commands.Editors
 
             IProcessGraphicallyEditComponentPlacementCmd cmd = (IProcessGraphicallyEditComponentPlacementCmd)ProcessFactory.GetProcessGraphicallyEditComponentPlacementCmd(view, state.component, this);
             // The wrapper does not own the class factory.
-            ComWrapperExt<IProcessGraphicallyEditComponentPlacementCmd> wrapper = new ComWrapperExt<IProcessGraphicallyEditComponentPlacementCmd>(cmd, ProcessFactory, isClassFactoryOwner: false);
+            ComWrapperExt<IProcessGraphicallyEditComponentPlacementCmd> wrapper = new ComWrapperExt<IProcessGraphicallyEditComponentPlacementCmd>(cmd, ProcessFactory);
             state.refCountedCmd = RefCountedDisposable.For(wrapper);
             try
             {
-                bool result = await RunInteractiveProcessAsync(cmd, view, isUIBlockedDuringRun: false);
-                state.component.SetState_PlacementMode(value: false);
+                bool result = await RunInteractiveProcessAsync(cmd, view, false);
+                state.component.SetState_PlacementMode(false);
                 // In modal mode the object leaves the last undo cluster and the result is known at
                 // once.
                 if (base.ModalMode)
@@ -402,7 +402,7 @@ namespace Melnotro.Sch.Commands.Editors
                     {
                         // The object and its hot spots move together, so snapping to the best grid
                         // keeps them aligned.
-                        var offset = workSheet.GetOffset_ForBestGrid(hotSpotArray);
+                        var offset = workSheet.GetOffset_ForBestGrid(hotSpotArray, false);
                         if (offset.X != 0 || offset.Y != 0)
                         {
                             grafObject.MoveByXY(offset.X, offset.Y);

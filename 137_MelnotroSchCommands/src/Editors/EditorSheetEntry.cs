@@ -17,7 +17,6 @@ using Melnotro.Sch.DataModel.Templates.DocumentTemplate;
 using Melnotro.Sch.Gui.Forms.Dialogs;
 using Melnotro.Sch.Gui.Forms.ObjectInspector.Wizards;
 using Melnotro.Sch.Layer2Base;
-using Melnotro.Sch.Workspace;
 using Melnotro.Sch.Layer2Base.Graphical.Styles;
 using rt_basic;
 using SCHInterfaces;
@@ -35,12 +34,12 @@ namespace Melnotro.Sch.Commands.Editors
         {
             ChooseObjectByRollOverResult result;
             ISchSheetSymbol schSheetSymbol = null;
-            StringParameterMap stringParameterMap = ParameterUtils.ParseParametersStateString(parameters);
+            var stringParameterMap = ParameterUtils.ParseParametersStateString(parameters);
             if (stringParameterMap.TryGetValue("Container", out var value))
             {
                 // The set 41 is passed through as the symbol filter; the same set is used for the
                 // interactive pick below.
-                schSheetSymbol = GetSheetSymbolByDesignator(document, value, new Rt_Schematic.TObjectSet(41));
+                schSheetSymbol = GetSheetSymbolByDesignator(document, value, new Rt_Schematic.TObjectSet(Rt_Schematic.TObjectId.eSheetSymbol));
             }
             if (schSheetSymbol != null)
             {
@@ -55,7 +54,7 @@ namespace Melnotro.Sch.Commands.Editors
             else
             {
                 // Reached when there is no "Container" parameter or no symbol matches that name.
-                Rt_Schematic.TObjectSet filter = new Rt_Schematic.TObjectSet(41);
+                Rt_Schematic.TObjectSet filter = new Rt_Schematic.TObjectSet(Rt_Schematic.TObjectId.eSheetSymbol);
                 result = await ChooseGrafObjectByRollOverAsync(document, filter, "Choose sheet symbol...", graphicalObject, ModalMode);
             }
 

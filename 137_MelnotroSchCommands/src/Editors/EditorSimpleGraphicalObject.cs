@@ -1,6 +1,5 @@
 namespace Melnotro.Sch.Commands.Editors
 {
-    using Melnotro.Sch.Workspace;
     using rt_basic;
     using SCHInterfaces;
     using RunControl.SchDefine;

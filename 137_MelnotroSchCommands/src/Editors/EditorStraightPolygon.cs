@@ -15,8 +15,9 @@ namespace Melnotro.Sch.Commands.Editors
     using Melnotro.Sch.Gui.Forms.Dialogs;
     using Melnotro.Sch.Gui.Forms.ObjectInspector.Wizards;
     using Melnotro.Sch.Gui.Forms.ObjectInspector.WizardsEx.GuiForWizards;
-    using Melnotro.Sch.Workspace;
     using rt_basic;
+    using Basic;
+    using Rt_Schematic;
     using RunControl.SchDefine;
 
     /// <summary>

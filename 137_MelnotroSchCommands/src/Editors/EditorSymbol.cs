@@ -6,7 +6,6 @@ namespace Melnotro.Sch.Commands.Editors
     using Temp.SCHInterfaces;
     using Melnotro.Sch.Base.Utils;
     using SCHInterfaces;
-    using Melnotro.Sch.Workspace;
     using rt_basic;
     using RunControl.SchDefine;
 

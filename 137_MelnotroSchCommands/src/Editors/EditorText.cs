@@ -5,7 +5,6 @@ namespace Melnotro.Sch.Commands.Editors
 
     using SCHInterfaces;
     using Melnotro.Sch.Gui.Forms.ObjectInspector.WizardsEx;
-    using Melnotro.Sch.Workspace;
     using RunControl.SchDefine;
 
     public class EditorText : EditorRectangle

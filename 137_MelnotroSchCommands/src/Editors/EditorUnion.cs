@@ -6,11 +6,11 @@ namespace Melnotro.Sch.Commands.Editors
 
     using Temp.SCHInterfaces;
     using Melnotro.Sch.Base.Utils;
+    using Melnotro.Sch.DataModel;
     using Melnotro.Sch.DataModel.DataModel;
     using Melnotro.Sch.DataModel.DataModel.StorageManager;
     using Melnotro.Sch.DataModel.EngineObjects.Iterator;
     using Melnotro.Sch.DataModel.SchConsts;
-    using Melnotro.Sch.Workspace;
     using RT_ClientServerInterface;
     using SCHInterfaces;
     using rt_basic;

@@ -74,19 +74,19 @@ public class ObjectGraphicalEditor : IObjectGraphicalEditor, IAsyncObjectGraphic
         var preferences = IoCProvider.Resolve<IPreferences>();
         return new Dictionary<TObjectId, EditorGraphicalObject>
         {
-            { TObjectId.eNoObject, null },
-            { TObjectId.eClipboard, new EditorClipboard() },
+            { TObjectId.eFirstObjectID, null },
+            { TObjectId.eClipBoardContainer, new EditorClipboard() },
             { TObjectId.eText, new EditorText() },
             { TObjectId.eCollapsibleRText, null },
-            { TObjectId.ePartitionLabel, new EditorCollapsibleRectangle() },
+            { TObjectId.eSchCollapsibleRectangle, new EditorCollapsibleRectangle() },
             { TObjectId.eProbe, new EditorSimpleGraphicalObject() },
-            { TObjectId.eRectangleObject, new EditorRectangle() },
-            { TObjectId.eLineObject, new EditorLine() },
+            { TObjectId.eRectangle, new EditorRectangle() },
+            { TObjectId.eLine, new EditorLine() },
             { TObjectId.ePadSch, null },
             { TObjectId.eBusEntry, new EditorBusEntry() },
             { TObjectId.eArc, new EditorArc() },
             { TObjectId.eEllipticalArc, new EditorEllipticalArc() },
-            { TObjectId.eRoundRect, new EditorRoundRectangle() },
+            { TObjectId.eRoundRectangle, new EditorRoundRectangle() },
             { TObjectId.eImage, new EditorImage() },
             { TObjectId.eSheetLine, new EditorArc() },
             { TObjectId.eTextFrame, new EditorText() },
@@ -97,7 +97,7 @@ public class ObjectGraphicalEditor : IObjectGraphicalEditor, IAsyncObjectGraphic
             { TObjectId.ePolyline, new EditorPolyline(hotSpotArrayFactory, preferences, wirerProvider) },
             { TObjectId.eNetLabelWire, new EditorWire(hotSpotArrayFactory, preferences, wirerProvider) },
             { TObjectId.eWire, new EditorWire(hotSpotArrayFactory, preferences, wirerProvider) },
-            { TObjectId.eDocumentationLine, new EditorBezier(hotSpotArrayFactory, preferences, wirerProvider) },
+            { TObjectId.eBezier, new EditorBezier(hotSpotArrayFactory, preferences, wirerProvider) },
             { TObjectId.eNetLabel, new EditorLabel(preferences) },
             { TObjectId.eHyperlink, new EditorHyperlink(preferences) },
             { TObjectId.eBusLabel, new EditorLabel(preferences) },
@@ -108,14 +108,14 @@ public class ObjectGraphicalEditor : IObjectGraphicalEditor, IAsyncObjectGraphic
             { TObjectId.eParameterBlanket, null },
             { TObjectId.eConsParameter, new EditorLabel(preferences) },
             { TObjectId.eConsParameterBlanket, new EditorLabel(preferences) },
-            { TObjectId.eExtResourceFile, null },
+            { TObjectId.eFile, null },
             { TObjectId.eEmbeddedResourceFile, null },
             { TObjectId.eSymbol, new EditorSymbol() },
             { TObjectId.eSymbolBlanket, new EditorSimpleGraphicalObject() },
             { TObjectId.eLineSymBlanket, new EditorSimpleGraphicalObject() },
             { TObjectId.ePin, new EditorPin() },
             { TObjectId.ePort, new EditorPort() },
-            { TObjectId.ePower, new EditorPowerObject() },
+            { TObjectId.ePowerPort, new EditorPowerObject() },
             { TObjectId.eSheetEntry, new EditorSheetEntry() },
             { TObjectId.eSheetSymbol, new EditorSheetSymbol() },
             { TObjectId.eIndicatorBlanket, new EditorRectangle() },
@@ -130,19 +130,19 @@ public class ObjectGraphicalEditor : IObjectGraphicalEditor, IAsyncObjectGraphic
             { TObjectId.eSchDocInfo, null },
             { TObjectId.eHarnessConnector, new EditorHarnessConnector() },
             { TObjectId.eHarnessEntry, new EditorHarnessEntry() },
-            { TObjectId.eHarnessType, new EditorLabel(preferences) },
+            { TObjectId.eHarnessConnectorType, new EditorLabel(preferences) },
             { TObjectId.eSignalHarness, new EditorWire(hotSpotArrayFactory, preferences, wirerProvider)  },
             { TObjectId.ePCBFootprint, null },
-            { TObjectId.eDocument, null },
+            { TObjectId.eSchDocument, null },
             { TObjectId.eComponentGroup, null },
             { TObjectId.eAccessSheet, null },
             { TObjectId.eDesignatorManager, null },
-            { TObjectId.eCollapsiblePolygon, new EditorCollapsiblePolygon(wirerProvider) },
+            { TObjectId.eSchCollapsiblePolygon, new EditorCollapsiblePolygon(wirerProvider) },
             { TObjectId.eMultimeter, new EditorRTFLink() },
             { TObjectId.eSymbolReferenceUID, null },
             { TObjectId.eFootprintReferenceUID, null },
             { TObjectId.eCommentThread, new EditorCommentThread()  },
-            { TObjectId.eCommentAnnotation, new EditorCommentThread() },
+            { TObjectId.eCommentThreadNote, new EditorCommentThread() },
             { TObjectId.eVirtualParameter, new EditorVirtualParameter() },
             { TObjectId.eScanner, new EditorSchComponent()  }, 
             { TObjectId.eHarnessWire, new EditorHarnessWire(hotSpotArrayFactory, preferences, wirerProvider) },
@@ -150,14 +150,14 @@ public class ObjectGraphicalEditor : IObjectGraphicalEditor, IAsyncObjectGraphic
             { TObjectId.eHarnessLayoutLabel, new EditorHarnessLayoutLabel() },
             { TObjectId.eHarnessLayoutConnectionPoint, new EditorHarnessLayoutConnectionPoint() },
             { TObjectId.eHarnessLayoutWire, new EditorHarnessWire(hotSpotArrayFactory, preferences, wirerProvider) },
-            { TObjectId.eHarnessLayoutPin, new EditorPin() }, 
+            { TObjectId.eHarnessPin, new EditorPin() }, 
             { TObjectId.eHarnessLayoutPinLabel, new EditorLabel(preferences) },
-            { TObjectId.eHarnessLayoutShield, new EditorHarnessShield() },
-            { TObjectId.eHarnessLayoutTwist, new EditorHarnessTwist() },
+            { TObjectId.eHarnessShield, new EditorHarnessShield() },
+            { TObjectId.eHarnessTwist, new EditorHarnessTwist() },
             { TObjectId.eHarnessLayoutBlanket, new EditorSimpleGraphicalObject() },
-            { TObjectId.eHarnessLayoutCable, new EditorHarnessCable() },
+            { TObjectId.eHarnessCable, new EditorHarnessCable() },
             { TObjectId.eImageParameter, new EditorImageParameter(preferences) },
-            { TObjectId.eHarnessLayoutCovering, new EditorHarnessCovering() },
+            { TObjectId.eHarnessCovering, new EditorHarnessCovering() },
             { TObjectId.eFunctionalConnectionLine, new EditorFunctionalConnectionLine(hotSpotArrayFactory, preferences, wirerProvider) },
             { TObjectId.eAnnotationPower, new EditorPowerObject() }, 
             { TObjectId.eSchematicBlock, new EditorSchematicBlock() },
@@ -181,12 +181,12 @@ public class ObjectGraphicalEditor : IObjectGraphicalEditor, IAsyncObjectGraphic
         switch (objectId)
         {
             case TObjectId.eText:
-            case TObjectId.eRectangleObject:
-            case TObjectId.eLineObject:
+            case TObjectId.eRectangle:
+            case TObjectId.eLine:
             case TObjectId.eBusEntry:
             case TObjectId.eArc:
             case TObjectId.eEllipticalArc:
-            case TObjectId.eRoundRect:
+            case TObjectId.eRoundRectangle:
             case TObjectId.eImage:
             case TObjectId.eSheetLine:
             case TObjectId.eTextFrame:
@@ -196,7 +196,7 @@ public class ObjectGraphicalEditor : IObjectGraphicalEditor, IAsyncObjectGraphic
             case TObjectId.ePolyline:
             case TObjectId.eNetLabelWire:
             case TObjectId.eWire:
-            case TObjectId.eDocumentationLine:
+            case TObjectId.eBezier:
             case TObjectId.eNetLabel:
             case TObjectId.eHyperlink:
             case TObjectId.eBusLabel:
@@ -207,29 +207,29 @@ public class ObjectGraphicalEditor : IObjectGraphicalEditor, IAsyncObjectGraphic
             case TObjectId.eLineSymBlanket:
             case TObjectId.ePin:
             case TObjectId.ePort:
-            case TObjectId.ePower:
+            case TObjectId.ePowerPort:
             case TObjectId.eSheetEntry:
             case TObjectId.eSheetSymbol:
             case TObjectId.eErrorMarker:
             case TObjectId.ePowerObject:
-            case TObjectId.ePartitionLabel:
+            case TObjectId.eSchCollapsibleRectangle:
             case TObjectId.eHarnessConnector:
             case TObjectId.eHarnessEntry:
             case TObjectId.eSignalHarness:
-            case TObjectId.eCollapsiblePolygon:
+            case TObjectId.eSchCollapsiblePolygon:
             case TObjectId.eScanner:
             case TObjectId.eHarnessWire:
             case TObjectId.eHarnessSplice:
             case TObjectId.eHarnessLayoutLabel:
             case TObjectId.eHarnessLayoutConnectionPoint:
             case TObjectId.eHarnessLayoutWire:
-            case TObjectId.eHarnessLayoutPin:
+            case TObjectId.eHarnessPin:
             case TObjectId.eHarnessLayoutPinLabel:
-            case TObjectId.eHarnessLayoutShield:
-            case TObjectId.eHarnessLayoutTwist:
+            case TObjectId.eHarnessShield:
+            case TObjectId.eHarnessTwist:
             case TObjectId.eHarnessLayoutBlanket:
-            case TObjectId.eHarnessLayoutCable:
-            case TObjectId.eHarnessLayoutCovering:
+            case TObjectId.eHarnessCable:
+            case TObjectId.eHarnessCovering:
             case TObjectId.eAnnotationPower:
             case TObjectId.eIndicatorBlanket:
             case TObjectId.eFunctionalConnectionLine:
@@ -432,14 +432,14 @@ public class ObjectGraphicalEditor : IObjectGraphicalEditor, IAsyncObjectGraphic
                 {
                     view.StopTransparent();
                     schServer.SetState_ProbesTimerEnabled(probesTimerEnabled);
-                    currentObjectId = TObjectId.eNoObject;
+                    currentObjectId = TObjectId.eFirstObjectID;
                 });
             }
             else
             {
                 view.StopTransparent();
                 schServer.SetState_ProbesTimerEnabled(probesTimerEnabled);
-                currentObjectId = TObjectId.eNoObject;
+                currentObjectId = TObjectId.eFirstObjectID;
             }
         }
 
@@ -527,13 +527,13 @@ public class ObjectGraphicalEditor : IObjectGraphicalEditor, IAsyncObjectGraphic
                     RegisterCallback(TInteractiveEvent.eEditObject, () =>
                     {
                         schServer.SetState_ProbesTimerEnabled(probesTimerEnabled);
-                        currentObjectId = TObjectId.eNoObject;
+                        currentObjectId = TObjectId.eFirstObjectID;
                     });
                 }
                 else
                 {
                     schServer.SetState_ProbesTimerEnabled(probesTimerEnabled);
-                    currentObjectId = TObjectId.eNoObject;
+                    currentObjectId = TObjectId.eFirstObjectID;
                 }
             }
         }
@@ -756,7 +756,7 @@ public class ObjectGraphicalEditor : IObjectGraphicalEditor, IAsyncObjectGraphic
     public void AbortAllInteractiveProcesses()
     {
         // Every enum value is tried, and values without an editor are skipped.
-        var eventActions = Enum.GetValues<TObjectId>();
+        var eventActions = Enum.GetValues(typeof(TObjectId)).Cast<TObjectId>();
 
         foreach (var eventAction in eventActions)
         {

@@ -118,7 +118,7 @@ namespace Melnotro.Sch.Commands.Editors
             // manager, and nothing happens if the simulation module is not registered.
             if (graphicalObject is ISch_Component)
             {
-                foreach (ISch_Implementation impl in SchIterator.GetObjects<ISch_Implementation>(graphicalObject, TLookupDepth.eLookupSameItsObject, (TObjectId)ObjectId.SIMULATION))
+                foreach (ISch_Implementation impl in SchIterator.GetObjects<ISch_Implementation>(graphicalObject, TLookupDepth.eLookupSameItsObject, TObjectId.eImplementation))
                 {
                     Melnotro.Sch.Base.Utils.IoCProvider.ResolveOptional<ISimSupportServerModule>()?.GetSimModelCacheManager()?.UpdateCacheOnPlacement(impl);
                 }

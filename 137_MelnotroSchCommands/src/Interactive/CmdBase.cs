@@ -253,14 +253,14 @@ public class CmdBase : ICmd
         AddHandler("@PLSCH:InteractiveZoomOut", Handle_ZoomOut);
         AddHandler("@PLSCH:InteractiveRedraw", Handle_Redraw);
         AddHandler("@PLSCH:InteractiveZoomPan", Handle_ZoomPan);
-        AddHandler("@PLSCH:InteractiveMoveLeft", () => Handle_Arrow(TCursorMove.cmL));
-        AddHandler("@PLSCH:InteractiveMoveRight", () => Handle_Arrow(TCursorMove.cmR));
-        AddHandler("@PLSCH:InteractiveMoveUp", () => Handle_Arrow(TCursorMove.cmU));
-        AddHandler("@PLSCH:InteractiveMoveDown", () => Handle_Arrow(TCursorMove.cmD));
-        AddHandler("@PLSCH:InteractiveMoveLeftFast", () => Handle_Arrow(TCursorMove.cmL, true));
-        AddHandler("@PLSCH:InteractiveMoveRightFast", () => Handle_Arrow(TCursorMove.cmR, true));
-        AddHandler("@PLSCH:InteractiveMoveUpFast", () => Handle_Arrow(TCursorMove.cmU, true));
-        AddHandler("@PLSCH:InteractiveMoveDownFast", () => Handle_Arrow(TCursorMove.cmD, true));
+        AddHandler("@PLSCH:InteractiveMoveLeft", () => Handle_Arrow(TCursorMove.eMove_Left));
+        AddHandler("@PLSCH:InteractiveMoveRight", () => Handle_Arrow(TCursorMove.eMove_Right));
+        AddHandler("@PLSCH:InteractiveMoveUp", () => Handle_Arrow(TCursorMove.eMove_Up));
+        AddHandler("@PLSCH:InteractiveMoveDown", () => Handle_Arrow(TCursorMove.eMove_Down));
+        AddHandler("@PLSCH:InteractiveMoveLeftFast", () => Handle_Arrow(TCursorMove.eMove_Left, true));
+        AddHandler("@PLSCH:InteractiveMoveRightFast", () => Handle_Arrow(TCursorMove.eMove_Right, true));
+        AddHandler("@PLSCH:InteractiveMoveUpFast", () => Handle_Arrow(TCursorMove.eMove_Up, true));
+        AddHandler("@PLSCH:InteractiveMoveDownFast", () => Handle_Arrow(TCursorMove.eMove_Down, true));
         AddHandler("@PLSCH:InteractiveRotate", () => { });
         AddHandler("@PLSCH:InteractiveRotateCW", () => { });
     }

@@ -210,7 +210,7 @@ public class CommandDragGroup : IDragGroup
     {
         // Only selected objects whose kind is listed in Consts.SpatialObjectsArray are added.
         // Others in the selection are skipped.
-        var expectedObjects = new HashSet<TObjectId>(Consts.SpatialObjectsArray);
+        var expectedObjects = new HashSet<TObjectId>(Rt_Schematic.Consts.SpatialObjectsArray);
 
         var selection = schDocument?.GetState_SelectedObjects();
         if (selection is null)

@@ -81,7 +81,7 @@ namespace Melnotro.Sch.Commands.Interactive
             // The command manager is created for the current document name, and the transaction is
             // begun before any routing so every wire created during the drag lands in a single
             // harness editor change.
-            commandManager = Utils.IoCProvider.Resolve<Interfaces.Compilation.IHarnessChangesWatcher>()
+            commandManager = Melnotro.Sch.Base.Utils.IoCProvider.Resolve<Interfaces.Compilation.IHarnessChangesWatcher>()
                 .CreateCommandManager(null, SchDocument?.GetState_DocumentName(), true) as Layer2CommandManager;
             commandManager?.BeginTransaction(TSchCommandType.HarnessEditorChanges);
 
@@ -201,14 +201,14 @@ namespace Melnotro.Sch.Commands.Interactive
                     {
                         var it = new SchIterator(
                             SchDocument,
-                            TLookupDepth.EDepth_Full,
-                            new TObjectSet(TObjectId.EPin)
+                            RT_SchDataModel.TLookupDepth.EDepth_Full,
+                            new TObjectSet(TObjectId.ePin)
                         );
 
                         it.AddFilter(new SchDataIteratorFilterCurrentPartPrimitives());
                         // Restricts the pin search to objects whose ordinal attribute matches the
                         // false flag, applied together with the current-part filter.
-                        it.AddFilter(new SchDataIteratorFilterOrdinal(TObjectAttribute.EOrdinal, SchDataIteratorFilterAbstract.BoolToInt(false)));
+                        it.AddFilter(new SchDataIteratorFilterOrdinal(TObjectAttribute.eObjectAttribute_OwnerPartId, SchDataIteratorFilterAbstract.BoolToInt(false)));
 
                         SchPin pin1 = null;
                         SchPin pin2 = null;
@@ -240,7 +240,7 @@ namespace Melnotro.Sch.Commands.Interactive
                     }
 
                     // create wires
-                    existingConnections = commandManager?.CreateRouteConnectionWithObject(fromPin, toPin, existingConnections, TObjectId.EWire);
+                    existingConnections = commandManager?.CreateRouteConnectionWithObject(fromPin, toPin, existingConnections, TObjectId.eWire);
                     // The data model is refreshed only when routing returned at least one
                     // connection; with no command manager the list becomes null and nothing is
                     // refreshed.
@@ -305,8 +305,8 @@ namespace Melnotro.Sch.Commands.Interactive
 
             var it = new SchIterator(
                 SchDocument,
-                TLookupDepth.EDepth_Full,
-                new TObjectSet(TObjectId.ELogicalSignal)
+                RT_SchDataModel.TLookupDepth.EDepth_Full,
+                new TObjectSet(TObjectId.eHarnessLogicalSignal)
             );
 
             it.AddFilter(new SchDataIteratorFilterCurrentPartPrimitives());

@@ -111,7 +111,7 @@ namespace Melnotro.Sch.Commands.Interactive
             // The payload's parameter string becomes the placement settings used to build the
             // sheet symbol from the current document.
             Dictionary <string, string> placementSettings = ParameterUtils.ParseParametersStateString(deviceSheetInfo.GetDeviceSheetParameters());
-            deviceSheet = Utils.IoCProvider.Resolve<IExternalDataAccess>().CreateSheetSymbolFromDocument(SchDocument, placementSettings);
+            deviceSheet = Melnotro.Sch.Base.Utils.IoCProvider.Resolve<IExternalDataAccess>().CreateSheetSymbolFromDocument(SchDocument, placementSettings);
 
             if (deviceSheet == null)
             {

@@ -124,7 +124,7 @@ namespace Melnotro.Sch.Commands.Interactive
                 // Parse Placement Parameters from vaultObject returned string.
                 Dictionary <string,string> placementSettings =  ParameterUtils.ParseParametersStateString( dragGenericComponent.GetParameters());
                 LookupStartTimeFromParams( placementSettings );
-                this.PlacementSource = TPlacementSource.EPlacementSource_Vault;
+                this.PlacementSource = RT_PerformanceAnalytics.TPlacementSource.EPlacementSource_Vault;
                 string vaultGUID = dragGenericComponent.GetVaultGUID();
                 string revGUID = dragGenericComponent.GetSymbolRevisionGUID();
 
@@ -148,7 +148,7 @@ namespace Melnotro.Sch.Commands.Interactive
 
                 // Get revision from guid.
                 IULB_ItemRevisionsResult revisionResult = vault.GetItemRevisionsByGUID(revGUID, flags, null, null);
-                IEDM_RecordResultList resultList = revisionResult.GetResult();
+                IEDM_RecordResultList resultList = revisionResult.GetResult() as IEDM_RecordResultList;
                 using ComWrapper<IEDM_RecordResultList> resultListCom = new ComWrapper<IEDM_RecordResultList>(resultList);
 
                 // Things didn't go well..
@@ -262,7 +262,7 @@ namespace Melnotro.Sch.Commands.Interactive
                     IGraphicalObject placementResult = null;
                     // Placed without auto-connect; the preview object is passed in as the template
                     // for the new component.
-                    ObjectEditor?.PlaceObject(TObjectId.EComponent, new System.Text.StringBuilder(parameterString), true, TPlacementMode.EPM_NoConnect, SchDocument, graphicalViewCom.Value, ref placementResult, thingToPlace, 0);
+                    ObjectEditor?.PlaceObject(TObjectId.eSchComponent, new System.Text.StringBuilder(parameterString), true, TPlacementMode.EPM_NoConnect, SchDocument, graphicalViewCom.Value, ref placementResult, thingToPlace, 0);
                     if (placementResult != null)
                     {
                         placementResult.GraphicallyInvalidate();

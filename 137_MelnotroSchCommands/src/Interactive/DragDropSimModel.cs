@@ -239,7 +239,7 @@ namespace Melnotro.Sch.Commands.Interactive
                 using (ComWrapper<ISCH_GraphicalViewInterface> sch_GraphicalView = new ComWrapper<ISCH_GraphicalViewInterface>(SchDocument.ServerDocument().GetFirstGraphicalView()))
                 {
                     IGraphicalObject newComponent = null;
-                    ObjectEditor?.PlaceObject(TObjectId.eSCHComponentObject, new System.Text.StringBuilder(placeArgs), true, TPlacementMode.eSchPlacementModalMode, SchDocument, sch_GraphicalView.Value, ref newComponent, gObject, 0d);
+                    ObjectEditor?.PlaceObject(TObjectId.eSchComponent, new System.Text.StringBuilder(placeArgs), true, TPlacementMode.eSchPlacementModalMode, SchDocument, sch_GraphicalView.Value, ref newComponent, gObject, 0d);
                     newComponent?.GraphicallyInvalidate();
                 }
             }

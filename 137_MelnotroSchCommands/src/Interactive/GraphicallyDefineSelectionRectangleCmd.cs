@@ -1,4 +1,5 @@
 using Basic;
+using Melnotro.Sch.DataModel.EngineObjects.BaseObjects;
 
 using SCHInterfaces;
 
@@ -61,6 +62,16 @@ namespace Melnotro.Sch.Commands.Interactive
             InitRectangle();
         }
 
+        /// <summary>
+        /// A free rectangle in the document's units, not added to the document: the selection's
+        /// preview.
+        /// </summary>
+        protected override IRectangle InternalCreateGraphicalObject()
+        {
+            return ObjectsFactory.Instance.GetGlobalCopy<IRectangle>(TObjectId.eRectangle,
+                SchDocument?.GetState_UnitSystem() ?? TUnitSystem.eUnknownSystem);
+        }
+
         public override void Finish()
         {
             // The rectangle exists only as a preview and is destroyed before the base finishes the
@@ -82,7 +93,7 @@ namespace Melnotro.Sch.Commands.Interactive
         private void InitRectangle()
         {
             GraphicalObject.SetState_LineStyle(TLineStyle.eLineStyleSmall);
-            GraphicalObject.SetState_LineWidth(TSize.eSmall);
+            GraphicalObject.SetState_LineWidth(Rt_Schematic.TSize.eSmall);
             GraphicalObject.SetState_IsSolid(false);
 
             GraphicalObject.SetState_Location(StartLocation.Location1);

@@ -20,11 +20,12 @@ using RT_Workspace;
 using SCHInterfaces;
 using static Melnotro.Sch.DataModel.EngineObjects.Utils.GeometryUtils;
 using static Melnotro.Sch.DataModel.Utils.RtSchematicExt;
-using static Basic;
-using static RT_SchDataModel;
-using static Rt_Schematic;
+using Basic;
+using RT_SchDataModel;
+using Rt_Schematic;
+using static Rt_Schematic.TObjectId;
 using static RT_SchDataModel.TLookupDepth;
-using static rt_basic;
+using rt_basic;
 
 namespace Melnotro.Sch.Commands.Interactive
 {
@@ -278,7 +279,7 @@ namespace Melnotro.Sch.Commands.Interactive
 				// Polygons are matched by overlap with the stored rectangle, not by exact bounds.
 				// The candidate with the smallest summed edge distance wins. For example, edges
 				// off by 10, 0, 5 and 0 give a distance of 15.
-				if (!RectTouchRect(rect, polyRect) || !PolygonTouchRect(polygon, rect)) continue;
+				if (!GeometryUtils.RectTouchRect(rect, polyRect) || !PolygonTouchRect(polygon, rect)) continue;
 				var distance = Math.Abs(lowX - polyRect.Left) 
 				               + Math.Abs(highX - polyRect.Right) 
 				               + Math.Abs(lowY - polyRect.Bottom) 
@@ -326,7 +327,7 @@ namespace Melnotro.Sch.Commands.Interactive
 		{
 			// Reuses the last result while the cursor and the Alt state are unchanged, which
 			// avoids moving the object back and forth again.
-			if (doneClosestGrid && LocationsEqual(point, lastCursorForClosestGridPoint) 
+			if (doneClosestGrid && GeometryUtils.LocationsEqual(point, lastCursorForClosestGridPoint) 
 			                    && altKeyPressedClosestGrid == AltDown)
 			{
 				return lastLocationForClosestGridPoint;

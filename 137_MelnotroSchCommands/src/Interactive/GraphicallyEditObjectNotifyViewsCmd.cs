@@ -1,8 +1,9 @@
 using DXP_Interfaces;
 using RT_Workspace;
 using SCHInterfaces;
-using static rt_basic;
-using static RT_InteractiveProcess;
+using rt_basic;
+using RT_InteractiveProcess;
+using static RT_InteractiveProcess.TInteractiveProcessType;
 
 namespace Melnotro.Sch.Commands.Interactive
 {

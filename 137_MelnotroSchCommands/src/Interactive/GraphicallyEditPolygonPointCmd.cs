@@ -98,7 +98,7 @@ namespace Melnotro.Sch.Commands.Interactive
                     // Writes one vertex past the count so a rubber-band segment exists beyond the
                     // last real vertex. Index count+1 is not counted as a vertex.
                     polygon.SetState_Vertex(pointIndex + 1, polygon.GetState_Vertex(pointIndex));
-                    DXP.Utils.StatusBarSetState((int)TStatusBarItem.eStatusbarItem_Current, MessageEditWire);
+                    DXP.Utils.StatusBarSetState(2, MessageEditWire);
                 }
             }
 

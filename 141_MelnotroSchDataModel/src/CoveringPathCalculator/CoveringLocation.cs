@@ -7,6 +7,9 @@ namespace Melnotro.Sch.DataModel.CoveringPathCalculator
     {
         StartLocation,
         EndLocation,
-        FromStart
+        FromStart,
+        // Part 137's names of the two ends.
+        Start = StartLocation,
+        End = EndLocation
 }
 }

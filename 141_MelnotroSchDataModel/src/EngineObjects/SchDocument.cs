@@ -153,6 +153,10 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         public void SetState_HighlightedSpotsArrays(IGraphicalObject graphicalObject)
             => GetState_ViewNotifier().Notify_RedrawGrafObject(graphicalObject);
 
+        /// <summary>The highlighted spots of each object of the list (part 137's port edit), redrawn.</summary>
+        public void SetState_HighlightedSpotsArraysList(System.Collections.Generic.List<IGraphicalObject> graphicalObjects)
+            => graphicalObjects.ForEach(SetState_HighlightedSpotsArrays);
+
         /// <summary>
         /// Shows the objects of the list: selects them and zooms onto them as the methods ask,
         /// after clearing the earlier selection when asked to.

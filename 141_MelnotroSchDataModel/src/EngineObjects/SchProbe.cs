@@ -23,7 +23,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
     /// Wraps a probe data object. Its display texts are child parameters, found by name and created
     /// on first access, and they are shifted as a group when the probe rotates.
     /// </summary>
-    public class SchProbe : SchParameterSet, ISch_Probe
+    public class SchProbe : SchParameterSet, ISch_Probe, IProbe
     {
 
         #region Constructors

@@ -16,6 +16,13 @@ namespace Melnotro.Sch.Interfaces.Editor
             bool interactiveCreate, TSheetSymbolType symbolType, bool reversePortConnections, string designItemId, string sourceLibraryName,
             string vaultGuid, string itemGuid, string revisionGuid, string revisionName);
 
+        /// <summary>
+        /// The same from placement settings (part 137's drops of a managed sheet or device sheet):
+        /// SymbolType, SourceSheetID (the document), DesignItemID, SourceLibraryName, VaultGUID,
+        /// RevisionGUID, RevisionName.
+        /// </summary>
+        ISchSheetSymbol CreateSheetSymbolFromDocument(ISchDocument docToPlaceSheetSymbolOn, Dictionary<string, string> placementSettings);
+
         IReadOnlyList<ISch_PowerObject> GetPowerObjectsBelongingTo(ISchReuseBlockImplementation reuseBlock);
 
         string GetUsableReuseBlockName(string name, HashSet<string> usedNames);

@@ -36,7 +36,11 @@ namespace Rt_Comments.Interfaces
     // A balloon: its commented area drawn as a filled ellipse.
     TCK_Balloon = 8,
     // The ActiveBOM server's (004) name for a thread on a graphical document's object.
-    CommentThread_Graphical = ctkObject
+    CommentThread_Graphical = ctkObject,
+    // Part 137's comment placer's kinds: a point, an object's thread (included), a dragged area (outside).
+    ctkNONE = ctkPoint,
+    ctkINCLUDED = ctkObject,
+    ctkOUTSIDE = ctkArea
   }
 
   /// <summary>

@@ -82,7 +82,7 @@ namespace Melnotro.Sch.Commands.Interactive.DragDrop
 			{
 				PlacementSource = TPlacementSource.PlacementSourceManaged;
 				var masterParams = ParameterUtils.ParseParametersStateString(
-					EDP.Utils.GetLibraryInterface().GetComponentPlacementParameters(TLibIdentifierKind.LibIdentifierKind_ComponentGUID, vaultGuid, revisionGuid));
+					EDP.Utils.GetLibraryInterface().GetComponentPlacementParameters(RT_Library.TLibIdentifierKind.eLIBID_VaultRevision, vaultGuid, revisionGuid));
 
 				string visibleParam = string.Empty;
 				// Visibility is set only when ConfigureVisibilityOnAdd is "True", in any case, and
@@ -121,7 +121,7 @@ namespace Melnotro.Sch.Commands.Interactive.DragDrop
 			if (string.IsNullOrEmpty(visibleParamListString)) return;
 
 			var paramIndex = 0;
-			var visibleList = visibleParamListString.Split(',', StringSplitOptions.RemoveEmptyEntries);
+			var visibleList = visibleParamListString.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
 			for (var i = 0; i < visibleList.Length; i++)
 				visibleList[i] = visibleList[i].Trim();
 
@@ -214,8 +214,8 @@ namespace Melnotro.Sch.Commands.Interactive.DragDrop
 			using (var aView = new ComWrapperExt<ISCH_GraphicalViewInterface>(svrDoc.GetFirstGraphicalView(), svrDoc, false))
 			{
 				var parametersBuff = new System.Text.StringBuilder(parameters);
-				ObjectEditor?.PlaceObject(TObjectId.ePlaceComponentObject, parametersBuff, true,
-					TPlacementMode.PlaceMode_DragClickAndHold, SchDocument, aView.Value, out anObject, globalComponent,
+				ObjectEditor?.PlaceObject(TObjectId.eSchComponent, parametersBuff, true,
+					Rt_Schematic.TPlacementMode.PlaceMode_DragClickAndHold, SchDocument, aView.Value, ref anObject, globalComponent,
 					0);
 			}
 

@@ -294,7 +294,7 @@ namespace Melnotro.Sch.Commands.Interactive.DragDrop
         {
             IGraphicalObject placedObject = null;
 
-            this.ObjectEditor?.PlaceObject(TObjectId.eSheetSymbolInstanceObject, parameters, true, TPlacementMode.ePlacementMode_ClickingATool, this.SchDocument, graphicalView, ref placedObject, globalComponent, 0d);
+            this.ObjectEditor?.PlaceObject(TObjectId.eSheetSymbol, parameters, true, Rt_Schematic.TPlacementMode.ePlacementMode_ClickingATool, this.SchDocument, graphicalView, ref placedObject, globalComponent, 0d);
 
             // Invalidated so the placed object is redrawn; a null result, including when there is
             // no ObjectEditor, is returned unchanged.

@@ -159,7 +159,7 @@ namespace Melnotro.Sch.Commands.Interactive.DragDrop
             if (GlobalComponent == null && SchDocument != null)
             {
                 GlobalComponent = ObjectsFactory.Instance.GetGlobalObject(
-                    TObjectId.eComponent, SchDocument.GetState_UnitSystem()) as ISchComponent;
+                    TObjectId.eSchComponent, SchDocument.GetState_UnitSystem()) as ISchComponent;
             }
 
             return GlobalComponent;
@@ -206,7 +206,7 @@ namespace Melnotro.Sch.Commands.Interactive.DragDrop
         /// </summary>
         protected TPlacementSource LookupPlacementSource(string sourceLibraryName)
         {
-            var documentKind = ClientUtils.Instance.GetDocumentKindFromDocumentPath(sourceLibraryName, null);
+            var documentKind = Melnotro.Sch.Base.Utils.ClientUtils.Instance.GetDocumentKindFromDocumentPath(sourceLibraryName, null);
             var comparer = StringComparer.OrdinalIgnoreCase;
 
             if (comparer.Equals(documentKind, "DATABASELIB") ||
@@ -348,7 +348,7 @@ namespace Melnotro.Sch.Commands.Interactive.DragDrop
             var placementFeatureName = global::Melnotro.Sch.Commands.Interactive.Utils.PerformanceAnalytics.BuildPlacementFeatureName(
                 "SCH",
                 PlacementSource,
-                TPlacementMode.PlaceInteractive);
+                RT_PerformanceAnalytics.TPlacementMode.PlaceInteractive);
 
             // Duration from the drag start to the drop entering the sheet, e.g. a start 850 ms
             // earlier reports 850; it is cast to int for the metric.
@@ -586,7 +586,7 @@ namespace Melnotro.Sch.Commands.Interactive.DragDrop
                     {
                         using (var processControlWrapper = new ComWrapperExt<IProcessControl>(processControl, serverModule))
                         {
-                            processControlWrapper.Value?.PreProcess(viewWrapper.Value, new System.Text.StringBuilder());
+                            processControlWrapper.Value?.PreProcess(viewWrapper.Value, string.Empty);
                             isProcessRunning = true;
                         }
                     }
@@ -614,7 +614,7 @@ namespace Melnotro.Sch.Commands.Interactive.DragDrop
                     {
                         using (var processControlWrapper = new ComWrapperExt<IProcessControl>(processControl, serverModule))
                         {
-                            processControlWrapper.Value?.PostProcess(viewWrapper.Value, new System.Text.StringBuilder());
+                            processControlWrapper.Value?.PostProcess(viewWrapper.Value, string.Empty);
                             isProcessRunning = false;
                         }
                     }

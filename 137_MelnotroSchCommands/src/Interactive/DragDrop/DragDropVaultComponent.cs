@@ -135,7 +135,7 @@ namespace Melnotro.Sch.Commands.Interactive.DragDrop
 
             // The drag payload is a parameter state string; the VaultGUID and RevisionGUID keys
             // must both be present and non-empty, or the drag is rejected.
-            Dictionary<string, string> dicParameters = dragVaultComponent.GetSymbolParametersSafe().ParseParametersStateString();
+            Dictionary<string, string> dicParameters = global::DXP.DragDropExtensions.GetSymbolParametersSafe(dragVaultComponent).ParseParametersStateString();
             LookupStartTimeFromParams(dicParameters);
 
             PlacementSource = TPlacementSource.psBrowserDrag;
@@ -165,7 +165,7 @@ namespace Melnotro.Sch.Commands.Interactive.DragDrop
                 TEDMS_VaultFlags errorMessageFlag = new TEDMS_VaultFlags(TEDMS_VaultFlag.evfEmitErrorMessage);
                 IULB_ItemRevisionsResult itemRevisionsResult = vault.GetItemRevisionsByGUID(revGuid, errorMessageFlag, null, null);
 
-                IEDM_RecordResultList resultList = itemRevisionsResult.GetResult();
+                IEDM_RecordResultList resultList = itemRevisionsResult.GetResult() as IEDM_RecordResultList;
                 using (new ComWrapperExt<IEDM_RecordResultList>(resultList, itemRevisionsResult))
                 {
 
@@ -202,7 +202,7 @@ namespace Melnotro.Sch.Commands.Interactive.DragDrop
         {
             ILibraryInterface libraryInterface = IoCProvider.Resolve<ILibraryInterface>();
             // An empty result means the component cannot be placed, so the drag is refused.
-            string strParams = libraryInterface.GetComponentPlacementParameters(TLibIdentifierKind.lik_VaultRevisionGuid, vaultGuid, revisionGuid);
+            string strParams = libraryInterface.GetComponentPlacementParameters(TLibIdentifierKind.eLIBID_VaultRevision, vaultGuid, revisionGuid);
 
             if (string.IsNullOrEmpty(strParams))
             {
@@ -226,7 +226,7 @@ namespace Melnotro.Sch.Commands.Interactive.DragDrop
 
             Dictionary<string, string> parameters = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
             {
-                {"SymbolType", Consts.cSheetSymbolTypeStrings[TSheetSymbolType.sstStandardVaultManagedSheet]},
+                {"SymbolType", Rt_Schematic.Consts.cSheetSymbolTypeStrings[TSheetSymbolType.eSheetSymbolType_DesignItem]},
                 {"SourceSheetID",  GetManagedSheetPath(vaultGuid, revisionGuid)},
                 {"DesignItemID",  itemRevision.GetHRID()},
                 {"SourceLibraryName",  vault.GetHRID()},
@@ -325,7 +325,7 @@ namespace Melnotro.Sch.Commands.Interactive.DragDrop
                 return;
             }
 
-            Dictionary<string, string> dicParameters = dragVaultComponent.GetSymbolParametersSafe().ParseParametersStateString();
+            Dictionary<string, string> dicParameters = global::DXP.DragDropExtensions.GetSymbolParametersSafe(dragVaultComponent).ParseParametersStateString();
 
             if (DragMode == DragVaultComponentMode.IntegratedComponent)
             {
@@ -382,7 +382,7 @@ namespace Melnotro.Sch.Commands.Interactive.DragDrop
         {
             IGraphicalObject newObject = null;
             // When ObjectEditor is null nothing is placed and null is returned.
-            ObjectEditor?.PlaceObject(TObjectId.eGraphicalObject, new System.Text.StringBuilder(parametersString), true, TPlacementMode.pmShowHostingDocument, SchDocument, graphicalView, ref newObject, globalComponent, 0d);
+            ObjectEditor?.PlaceObject(TObjectId.eSchComponent, new System.Text.StringBuilder(parametersString), true, Rt_Schematic.TPlacementMode.pmShowHostingDocument, SchDocument, graphicalView, ref newObject, globalComponent, 0d);
             if (newObject != null)
             {
                 newObject.GraphicallyInvalidate();

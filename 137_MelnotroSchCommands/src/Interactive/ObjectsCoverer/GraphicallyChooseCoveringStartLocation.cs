@@ -2,7 +2,7 @@
 
 using System;
 using Melnotro.Sch.DataModel.CoveringPathCalculator;
-using Melnotro.Sch.DataModel.EngineObjects.Utils.GeometryUtils;
+using static Melnotro.Sch.DataModel.EngineObjects.Utils.GeometryUtils;
 using Rt_Schematic;
 using rt_basic;
 using SCHInterfaces;

@@ -157,9 +157,9 @@ namespace Melnotro.Sch.Commands.Interactive.ObjectsCoverer
 				Covering.SetState_EndPointDistance(endDistance);
 				foreach (var node in p.Select(n => n.GraphicalObject))
 				{
-					if (node is ISch_HarnessBundle bundle)
+					if (node is Rt_Schematic.ISch_HarnessBundle bundle)
 						Covering.AddBundleItem(bundle);
-					else if (node is ISch_HarnessLayoutConnectionPoint point)
+					else if (node is Rt_Schematic.ISch_HarnessLayoutConnectionPoint point)
 						Covering.AddConnectionPointItem(point);
 				}
 			}

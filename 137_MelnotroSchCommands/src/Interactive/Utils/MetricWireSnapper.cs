@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using Melnotro.Sch.Base.Utils;
+using Melnotro.Sch.DataModel;
 using Melnotro.Sch.DataModel.EngineObjects;
 using Melnotro.Sch.DataModel.EngineObjects.Iterator;
 using Melnotro.Sch.DataModel.EngineObjects.Utils;
@@ -9,6 +10,7 @@ using Melnotro.Sch.DataModel.Utils;
 using Basic;
 using rt_basic;
 using Rt_Schematic;
+using RT_SchDataModel;
 using RT_SchDataModel;
 using RT_SchInteractive;
 using SCHInterfaces;
@@ -34,7 +36,7 @@ namespace Melnotro.Sch.Commands.Interactive.Utils
             {
                 // Built once and shared by every instance: connective objects other than the wires
                 // themselves.
-                snappableObjects = RtSchematicExt.ConnectiveObjectsSet.ObjectsExcept(RtSchematicExt.WireObjectsSet);
+                snappableObjects = new HashSet<TObjectId>(RtSchematicExt.ConnectiveObjectsSet.Except(RtSchematicExt.WireObjectsSet));
             }
 
             CollectMovingHotSpots();

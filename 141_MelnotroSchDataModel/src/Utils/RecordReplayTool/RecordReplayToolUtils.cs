@@ -13,7 +13,7 @@ namespace Melnotro.Sch.DataModel.Utils.RecordReplayTool
         public static void AddRecord(string action, IGraphicalObject graphicalObject)
         {
             IMacroManager macroManager = IoCProvider.ResolveOptional<IClient>()?.GetMacroManager();
-            if (macroManager == null || macroManager.GetState() != 2)
+            if (macroManager == null || (int)macroManager.GetState() != 2)
                 return;
 
             macroManager.AddRecord(IoCProvider.Resolve<IServerModule>().GetModuleName(), action, graphicalObject?.GetState_UniqueId() ?? string.Empty);

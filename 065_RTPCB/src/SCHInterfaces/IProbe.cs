@@ -1,0 +1,16 @@
+using System.Runtime.InteropServices;
+
+namespace SCHInterfaces
+{
+    /// <summary>
+    /// Host interface IProbe (implemented by the schematic data model's SchProbe): a probe and the
+    /// parameter that displays its value (part 137 places probes with it hidden and empty).
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IProbe : IGraphicalObject
+    {
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ISchParameter GetState_ValueDisplay();
+    }
+}

@@ -1,0 +1,100 @@
+using System;
+using System.Collections.Generic;
+using Autofac;
+using Melnotro.Sch;
+using Melnotro.Sch.Base.Utils;
+using Melnotro.Sch.Commands.Editors;
+using Melnotro.Sch.Commands.Interactive;
+using Melnotro.Tests.GalroZo;
+using RT_ClientServerInterface;
+using rt_basic;
+using Rt_Schematic;
+using SCHInterfaces;
+using Xunit;
+
+namespace Melnotro.Tests.SchCommands
+{
+    /// <summary>
+    /// The schematic editor's commands (137) as the schematic core hands them to the host: its
+    /// interactive process factory re-creates a recorded command from its data (the macro replay),
+    /// its object editor runs the callbacks the editors register for the running process's end,
+    /// and the placing loop reads a roll-over's exit state as a placement result.
+    /// </summary>
+    public class SchCommandsTests
+    {
+        static SchCommandsTests()
+        {
+            var builder = IoCProvider.GetBuilder();
+            var logger = HostObject.Of<ICmdLogger>(new Dictionary<string, Func<object[], object>>());
+            builder.RegisterInstance(HostObject.Of<ISchematicUtils>(new Dictionary<string, Func<object[], object>>
+            {
+                ["CmdLogger"] = a => logger,
+            })).As<ISchematicUtils>();
+            builder.RegisterInstance(HostObject.Of<IPreferences>(new Dictionary<string, Func<object[], object>>())).As<IPreferences>();
+            IoCProvider.SetOrUpdateContainer(builder);
+        }
+
+        private static ISCH_GraphicalViewInterface View(int x, int y, List<TLocation> cursorMoves)
+        {
+            var document = HostObject.Of<IServerDocument>(new Dictionary<string, Func<object[], object>>
+            {
+                ["GetKind"] = a => "SCH",
+            });
+            return HostObject.Of<ISCH_GraphicalViewInterface>(new Dictionary<string, Func<object[], object>>
+            {
+                ["GetOwnerDocument"] = a => document,
+                ["GetState_Cursor"] = a => new TLocation { X = x, Y = y },
+                ["SetState_PhysicalCursorXY"] = a => { cursorMoves.Add(new TLocation { X = (int)a[0], Y = (int)a[1] }); return null; },
+            });
+        }
+
+        [Fact]
+        public void A_recorded_command_is_created_again_from_its_data_at_its_cursor()
+        {
+            var recorded = new GraphicallyEditLocationCmd(View(100, 200, new List<TLocation>())).GetCreationParams();
+            var moves = new List<TLocation>();
+            var factory = new InteractiveProcessFactory();
+
+            var replayed = factory.CreateFromData(View(0, 0, moves), recorded);
+            var byDelphiName = factory.CreateFromData(View(0, 0, moves), recorded.Replace("GraphicallyEditLocationCmd", "TProcessGraphicallyEditLocation"));
+
+            Assert.IsType<GraphicallyEditLocationCmd>(replayed);
+            Assert.IsType<GraphicallyEditLocationCmd>(byDelphiName);
+            Assert.Equal(new[] { 100, 100 }, moves.ConvertAll(m => m.X));
+            Assert.Equal(new[] { 200, 200 }, moves.ConvertAll(m => m.Y));
+            Assert.Null(factory.CreateFromData(View(0, 0, moves), "{\"Class\":\"NoSuchCmd\",\"X\":1,\"Y\":2}"));
+        }
+
+        [Fact]
+        public void The_object_editor_runs_the_callbacks_of_the_process_end_once_with_its_outcome()
+        {
+            var editor = new ObjectGraphicalEditor();
+            var log = new List<string>();
+            editor.RegisterCallback(TInteractiveEvent.PENDING_END, new InteractiveEventActions(() => log.Add("next step"), () => log.Add("step failed")));
+            editor.RegisterCallback(TInteractiveEvent.ePlaceObjectEnding, new InteractiveEventActions(() => log.Add("ending"), () => log.Add("ending failed")));
+
+            editor.OnInteractiveProcessFinishing(true);
+            editor.OnInteractiveProcessFinished(false);
+            editor.OnInteractiveProcessFinished(true);
+
+            Assert.Equal(new[] { "ending", "step failed" }, log);
+        }
+
+        private abstract class PlacingLoop : EditorGraphicalObject
+        {
+            public static TPlacementResult Result(TRollOverExitState state) => RollOverToPlacementResult(state);
+        }
+
+        [Fact]
+        public void A_roll_over_exit_is_read_as_the_placement_result_the_placing_loop_acts_on()
+        {
+            // A cancel ends the whole placing, a roll-out only this object; a chosen object is placed,
+            // a running one pending.
+            Assert.Equal(TPlacementResult.eWholeObjectPlacementAborted, PlacingLoop.Result(TRollOverExitState.eExitState_UserAbort));
+            Assert.Equal(TPlacementResult.eSingleObjectPlacementProcessAborted, PlacingLoop.Result(TRollOverExitState.eExitState_RolledOut));
+            Assert.Equal(TPlacementResult.eSingleObjectPlacementProcessAborted, PlacingLoop.Result(TRollOverExitState.eExitState_CtrlRolledOut));
+            Assert.Equal(TPlacementResult.eObjectPlacementSuccessfull, PlacingLoop.Result(TRollOverExitState.eExitState_Success));
+            Assert.Equal(TPlacementResult.ePlacementProcessStarted, PlacingLoop.Result(TRollOverExitState.eExitState_Started));
+        }
+    }
+}
