@@ -1297,7 +1297,7 @@ namespace PDNA.Services
 
         public string GetLayerObjectODBNameByLayerPartition(V7_Layer layer)
         {
-            return layer.LayerToString(layer, LayerPartitionToODBExtensionString, null);
+            return V7_Layer.LayerToString(layer, LayerPartitionToODBExtensionString, null);
         }
         #endregion
     }

@@ -47,6 +47,14 @@ namespace RT_PCB
         ePartition_PAD,
         ePartition_Paste,
         ePartition_Mask,
+        eSolderMaskTop,
+        eSolderMaskBottom,
+        eMechanical1,
+        eMechanical2,
+        eMechanical3,
+        eMechanical4,
+        eMechanical5,
+        eMechanical6,
         BottomLayer = eV7_BottomLayer,
         NoLayer = eV7_NoLayer,
         TopLayer = eV7_TopLayer,
@@ -65,6 +73,6 @@ namespace RT_PCB
     public static class TLayerPartitionConsts
     {
         public const TLayerPartition First = TLayerPartition.eV7_NoLayer;
-        public const TLayerPartition Last = TLayerPartition.ePartition_Mask;
+        public const TLayerPartition Last = TLayerPartition.eMechanical6;
     }
 }
