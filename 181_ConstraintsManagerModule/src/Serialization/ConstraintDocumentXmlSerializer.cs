@@ -528,14 +528,14 @@ namespace ConstraintsManager.Module.Serialization
             var isPredefined = reader.ReadOptionalAttribute(IsPredefinedKey, bool.Parse, false);
 
             // The scope type attribute is parsed here, after the other attributes. A missing scope
-            // type takes the enum default. Scopes read from the file are never drivers.
+            // type takes the enum default. Scopes read from the file are never missing.
             return new ScopeData(
                 reader.ReadOptionalAttribute(ScopeTypeKey, x => (ScopeType)Enum.Parse(typeof(ScopeType), x), default(ScopeType)),
                 uniqueId: uniqueId,
                 displayString: displayString,
                 isClass: isClass,
                 isPredefined: isPredefined,
-                isDriver: false);
+                isMissing: false);
         }
 
         private void ReadPhysicalConstraintItems(XmlReader reader, ConstraintsDocument documentData)
