@@ -1,0 +1,16 @@
+using ConstraintsManager.Contracts.DataModels.Rules.Testpoints;
+using ConstraintsManager.Contracts.DataModels.Rules;
+
+namespace ConstraintsManager.Module.DataModels.Rules.Testpoints;
+
+/// <summary>
+/// Rule data saying how assembly test points are used on a net, and whether more than one is
+/// allowed.
+/// </summary>
+public class AssemblyTestPointUsageData : RuleData, IAssemblyTestPointUsageData
+{
+    public override RuleType RuleType => RuleType.AssemblyTestPointUsage;
+
+    public TestpointValidKind Kind { get; set; }
+    public bool AllowMultiple { get; set; }
+}
