@@ -23,7 +23,7 @@ using ConstraintsManager.Module.DataModels.Rules.Electrical;
 using ConstraintsManager.Module.DataModels.Rules.Primitives;
 using ConstraintsManager.Module.DataModels.Rules.Routing;
 using ConstraintsManager.Module.DataModels.Scopes;
-using ConstraintsManager.Module.DataModels.SchDirectives;
+using ConstraintsManager.Module.DataModels.Directives;
 using ConstraintsManager.Module.Helpers;
 using ConstraintsManager.Module.IntegrationsBase;
 using ConstraintsManager.Module.Parsers;

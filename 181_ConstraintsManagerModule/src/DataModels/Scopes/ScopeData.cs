@@ -32,7 +32,7 @@ public class ScopeData : IScopeData
     public bool IsDeleted { get; set; }
     public bool IsPartOfGroup { get; set; }
 
-    public bool CopyFrom(IScopeData source)
+    public virtual bool CopyFrom(IScopeData source)
     {
         if (source is null)
         {
