@@ -13,7 +13,7 @@ namespace ConstraintsManager.Module.DataModels.Constraints;
 /// Holds one rule per rule type for a differential-pair scope, with the constraint set assigned to
 /// it.
 /// </summary>
-internal sealed class ElectricalDiffPairsConstraintData : IElectricalDiffPairsConstraintData
+internal sealed class ElectricalDiffPairsConstraintData : IElectricalDiffPairsConstraintData, ICloneableConstraintData
 {
 	private readonly Dictionary<RuleType, Rule> ruleByTypeMap = new();
 

@@ -12,7 +12,7 @@ namespace ConstraintsManager.Module.DataModels.Constraints;
 /// <summary>
 /// Holds one rule per rule type for a nets scope, with the constraint set assigned to it.
 /// </summary>
-internal sealed class ElectricalNetsConstraintData : IElectricalNetsConstraintData
+internal sealed class ElectricalNetsConstraintData : IElectricalNetsConstraintData, ICloneableConstraintData
 {
 	private readonly Dictionary<RuleType, Rule> ruleByTypeMap = new();
         
