@@ -92,7 +92,6 @@ namespace ConstraintsManager.Module.DataModels.Stackup { }
 namespace ConstraintsManager.Module.Enums { }
 namespace ConstraintsManager.Module.Enums.Rules { }
 namespace ConstraintsManager.Module.Helpers.Extended { }
-namespace ConstraintsManager.Module.ImplementationContracts { }
 namespace ConstraintsManager.Module.IntegrationsBase.Layout { }
 namespace ConstraintsManager.Module.IntegrationsBase.Layout.Context { }
 namespace ConstraintsManager.Module.IntegrationsBase.Sch { }

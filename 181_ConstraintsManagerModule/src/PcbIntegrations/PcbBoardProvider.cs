@@ -2,10 +2,6 @@ using System;
 using System.IO;
 using Infrastructure.Common;
 using ConstraintsManager.Contracts.Services;
-using RT_PCB = Melnotro.Board.Interfaces;
-using DXP = Melnotro.Dxp.Classes;
-using RT_ClientServerInterface = Melnotro.Services.ClientServerInterface.Interfaces;
-using PCBInterfaces = Melnotro.PCB.Interfaces;
 using Melnotro.Controls.Wpf.Dialogs;
 using ConstraintsManager.UI.Properties;
 

@@ -1,6 +1,4 @@
 using System;
-using RT_PCB = Melnotro.Board.Interfaces;
-using PCBInterfaces = Melnotro.PCB.Interfaces;
 using System.Collections.Generic;
 using ConstraintsManager.Contracts.DataModels.ConstraintNodes;
 using ConstraintsManager.Contracts.DataModels.XNets;

@@ -41,7 +41,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using DXP = Melnotro.Dxp.Classes.DXP;
 
 namespace ConstraintsManager.Module.SchIntegrations;
 

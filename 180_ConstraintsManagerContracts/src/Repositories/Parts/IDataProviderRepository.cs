@@ -90,7 +90,7 @@ public interface IDataProviderRepository
     /// The suffixes that mark the negative and positive nets of a differential pair.
     /// </summary>
     [IgnoreTrackModification]
-    (string Negative, string Positive) GetDifferentialPairSuffix();
+    (string DiffPairPositiveSuffix, string DiffPairNegativeSuffix) GetDifferentialPairSuffix();
 
     [IgnoreTrackModification]
     void RefreshDocument(IConstraintDocument document);

@@ -32,7 +32,7 @@ internal class PcbDataProviderRepository : Module.Repositories.Parts.BaseDataPro
     {
         // Availability is checked on the cached board, yet LoadData and the export and import
         // calls below use the dataSource field, which may hold a different board.
-        var pcbBoard = BoardProvider.GetBoard(useCache: true);
+        var pcbBoard = BoardProvider.GetBoard(skipVerification: true);
         
         if (!PcbHelper.IsBoardAvailable(pcbBoard))
         {
@@ -57,7 +57,7 @@ internal class PcbDataProviderRepository : Module.Repositories.Parts.BaseDataPro
 
     public override void LoadData(IConstraintDocument document)
     {
-        if (!PcbHelper.IsBoardAvailable(BoardProvider.GetBoard(useCache: true)))
+        if (!PcbHelper.IsBoardAvailable(BoardProvider.GetBoard(skipVerification: true)))
         {
             return;
         }
@@ -73,7 +73,7 @@ internal class PcbDataProviderRepository : Module.Repositories.Parts.BaseDataPro
 
     public override DateTime GetCreationTime()
     {
-        var pcbBoard = BoardProvider.GetBoard(useCache: true);
+        var pcbBoard = BoardProvider.GetBoard(skipVerification: true);
 
         if (!PcbHelper.IsBoardAvailable(pcbBoard))
         {
@@ -95,7 +95,7 @@ internal class PcbDataProviderRepository : Module.Repositories.Parts.BaseDataPro
 
     public override void SaveData(IConstraintDocument constraintDocument)
     {
-        if (!PcbHelper.IsBoardAvailable(BoardProvider.GetBoard(useCache: true)))
+        if (!PcbHelper.IsBoardAvailable(BoardProvider.GetBoard(skipVerification: true)))
         {
             return;
         }

@@ -73,7 +73,7 @@ namespace ConstraintsManager.Module.Repositories.Parts
         {
             // The cast yields null when the board does not implement IPCB_Board4. The next line
             // would then throw.
-            var board = BoardProvider.GetBoard(unsafeBypass: false) as IPCB_Board4;
+            var board = BoardProvider.GetBoard(skipVerification: false) as IPCB_Board4;
             IPCB_Rule defaultPcbRule = board.CreateRuleObject(RuleTypeHelper.ToRuleKind(ruleType));
             var rule = PcbIntegrationMapper.ConstructRule(defaultPcbRule, null);
             // ConstructRule can give no data model for a rule kind. The caller then receives null
@@ -100,7 +100,7 @@ namespace ConstraintsManager.Module.Repositories.Parts
         /// </summary>
         public RuleGroup GetRuleGroupByType(RuleType ruleType)
         {
-            var serverModule = PcbHelper.GetServerModule(BoardProvider.GetBoard(unsafeBypass: false) as IPCB_Board4) as IPCB_ServerInterface;
+            var serverModule = PcbHelper.GetServerModule(BoardProvider.GetBoard(skipVerification: false) as IPCB_Board4) as IPCB_ServerInterface;
             // Without a server module the obsolete check is skipped, and the map alone decides.
             if (serverModule != null)
             {
@@ -168,7 +168,7 @@ namespace ConstraintsManager.Module.Repositories.Parts
             {
                 // Here the board is fetched with unsafeBypass set, unlike CreateDefaultRule and
                 // GetRuleGroupByType.
-                var board = (dataProvider.GetBoardProvider() as IPcbBoardProvider)?.GetBoard(unsafeBypass: true) as IPCB_Board4;
+                var board = (dataProvider.GetBoardProvider() as IPcbBoardProvider)?.GetBoard(skipVerification: true) as IPCB_Board4;
                 if (board == null)
                 {
                     // When no board is available, every expression is accepted. Nothing is cached,
