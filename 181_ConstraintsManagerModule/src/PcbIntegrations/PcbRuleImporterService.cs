@@ -1063,7 +1063,7 @@ namespace ConstraintsManager.Module.PcbIntegrations
             return scopeData;
         }
 
-        private ScopeType GetDiffPairPrimitiveProperties(IPCB_DifferentialPair2 pair, List<ScopeData> dependentItems, 
+        private ScopeType GetDiffPairPrimitiveProperties(IPCB_DifferentialPair pair, List<ScopeData> dependentItems, 
             Dictionary<DiffPairNetType, IScopeData> diffPairScopes, out bool isScopeRecognized, out string name, out string identity)
         {
             var scopeType = ScopeType.DifferentialPair;

@@ -25,11 +25,9 @@ using RT_ConstraintsManager;
 using RT_PCB;
 using RT_SchConstraintsManager;
 using SCH;
-using ParameterUnit = RT_ParameterList.ParameterUnit;
 
 namespace ConstraintsManager.Module.SchIntegrations
 {
-    using IPCB_ArcPrimitive = RT_PCB.IPCB_ArcPrimitive;
     using IPCB_Board4 = PCBInterfaces.IPCB_Board4;
     using IPCB_Board = RT_PCB.IPCB_Board;
     using IPCB_ClearanceConstraint = RT_PCB.IPCB_ClearanceConstraint;

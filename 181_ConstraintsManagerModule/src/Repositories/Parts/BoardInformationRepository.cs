@@ -13,7 +13,7 @@ using DXP;
 using PCB;
 using PCBInterfaces;
 using RT_PCB;
-using Other = RT_PCB.Other;
+using Other = RT_PCB.TObjectId;
 using V6 = RT_NET.V6;
 
 namespace ConstraintsManager.Module.Repositories.Parts

@@ -1,0 +1,13 @@
+using System.Runtime.InteropServices;
+
+namespace RT_SchConstraintsManager
+{
+    /// <summary>
+    /// A differential pair of the schematic's constraints: its positive and negative nets.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface ISchConstraintDifferentialPair : ISchConstraintObject
+    {
+    }
+}

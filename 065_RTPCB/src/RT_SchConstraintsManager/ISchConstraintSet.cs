@@ -1,0 +1,13 @@
+using System.Runtime.InteropServices;
+
+namespace RT_SchConstraintsManager
+{
+    /// <summary>
+    /// A named constraint set of the schematic's constraints.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface ISchConstraintSet
+    {
+    }
+}
