@@ -83,7 +83,7 @@ public static class PcbHelper
     /// Lazy like GetPads: with no set every object type is returned; the iterator is freed when
     /// enumeration ends or is disposed.
     /// </summary>
-    internal static IEnumerable<IPCB_Primitive> GetPrimitives(this IPCB_Board pcbBoard, TObjectSet? objectSet = null)
+    internal static IEnumerable<IPCB_Primitive> GetPrimitives(this IPCB_Board pcbBoard, RT_PCB.TObjectSet? objectSet = null)
     {
         var pcbBoardIterator = pcbBoard.BoardIterator_Create();
         try

@@ -33,8 +33,6 @@ namespace ConstraintsManager.Module.Repositories.Parts
 
         private readonly IScopesRepository scopesRepository;
 
-        private bool clearanceIgnorePadToPadIsChanged;
-
         private IPCB_Rule1 scopeExpressionTestRule;
 
         public RulesRepository(IDataProviderRepository dataProviderRepository,
