@@ -30,7 +30,7 @@ internal class DocumentModificationDecoratorConstraintSetImportExportProvider : 
     }
 
     public void Export(IConstraintDocument document, IRepository mainRepository, ConstraintSetType constraintSetType,
-        IReadOnlyList<(IScopeData fromScope, IScopeData toScope)>? selectedItems, IReadOnlyList<IRuleData> selectedRules)
+        IReadOnlyList<(IScopeData positive, IScopeData negative)> selectedItems, IReadOnlyList<IRuleData> selectedRules)
     {
         // Export also marks the document modified, because every path through the finally block
         // calls SetDocumentModified.

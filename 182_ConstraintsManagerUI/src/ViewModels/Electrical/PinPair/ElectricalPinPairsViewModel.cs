@@ -24,7 +24,7 @@ namespace ConstraintsManager.UI.ViewModels.Electrical.PinPair
     /// classes as a tree grid, with the matched-length rule of each (tolerance and target) and the
     /// length each has against that target.
     /// </summary>
-    public sealed class ElectricalPinPairsViewModel : BaseItemsViewModel<ElectricalPinPairsItemViewModel>, IFastGridModel, IElectricalPinPairsViewModel, IElectricalChildViewModel
+    public sealed class ElectricalPinPairsViewModel : BaseItemsViewModel<ElectricalPinPairsItemViewModel>, IFastGridModel, IElectricalPinPairsViewModel, IElectricalChildViewModel, ConstraintsManager.Contracts.Views.IChildViewModel
     {
         private const int ToleranceColumn = 2;
 
@@ -53,6 +53,11 @@ namespace ConstraintsManager.UI.ViewModels.Electrical.PinPair
         public bool IsShowDefaultValues => false;
 
         public bool IsShowCustomValueSupported => true;
+
+        /// <summary>
+        /// The pin pairs' own domain (their column sizes are kept under it).
+        /// </summary>
+        public DataDomain Domain => DataDomain.PinPairsElectrical;
 
         public int? CurrentRow { get; private set; }
 
@@ -111,6 +116,13 @@ namespace ConstraintsManager.UI.ViewModels.Electrical.PinPair
         }
 
         public void UpdateProperties()
+        {
+        }
+
+        /// <summary>
+        /// Pin pairs take no constraint sets.
+        /// </summary>
+        public void UpdateConstraintSetsIfNeeded()
         {
         }
 
