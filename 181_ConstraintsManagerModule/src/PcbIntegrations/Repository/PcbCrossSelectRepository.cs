@@ -6,7 +6,7 @@ namespace ConstraintsManager.Module.PcbIntegrations.Repository;
 /// <summary>
 /// Adds nothing to the base repository; it only gives the PCB integration its own type.
 /// </summary>
-public class PcbCrossSelectRepository : CrossSelectRepository
+public partial class PcbCrossSelectRepository : CrossSelectRepository
 {
     public PcbCrossSelectRepository(IDataProviderRepository dataProviderRepository)
         : base(dataProviderRepository)

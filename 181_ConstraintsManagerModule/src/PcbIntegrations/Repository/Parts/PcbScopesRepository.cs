@@ -6,7 +6,7 @@ using ConstraintsManager.Module.Repositories.Parts;
 namespace ConstraintsManager.Module.PcbIntegrations.Repository.Parts;
 
 [SuppressMessage("Style", "IDE0044:Add readonly modifier", Justification = "DI layer")]
-public class PcbScopesRepository : BaseScopesRepository
+public partial class PcbScopesRepository : BaseScopesRepository
 {
     private readonly IDataProviderRepository dataProvider;
 
