@@ -107,7 +107,6 @@ namespace ConstraintsManager.Module.Repositories.Parts.Configuration { }
 namespace ConstraintsManager.Module.Repositories.Parts.Scopes { }
 namespace ConstraintsManager.Module.Repositories.Rules { }
 namespace ConstraintsManager.Module.Repositories.Rules.Electrical { }
-namespace ConstraintsManager.Module.Resources { }
 namespace ConstraintsManager.Module.Rules { }
 namespace ConstraintsManager.Module.Rules.Melnotro { }
 namespace ConstraintsManager.Module.SchIntegrations.DirectivesImport { }

@@ -9,14 +9,14 @@ namespace Melnotro.ConstraintsManager.Module.DxpIntegrations
     /// Helpers over the host client (read from GlobalVars): its workspace, a module's documents,
     /// commands sent to other modules and the "Name=Value|Name=Value" parameters of a command.
     /// </summary>
-    internal static class DxpHelper
+    public static class DxpHelper
     {
-        internal static IWorkspace Workspace => GetWorkspace();
+        public static IWorkspace Workspace => GetWorkspace();
 
         /// <summary>Null when there is no client or its workspace is not an IWorkspace.</summary>
-        internal static IWorkspace GetWorkspace() => GlobalVars.Client?.GetDXPWorkspace() as IWorkspace;
+        public static IWorkspace GetWorkspace() => GlobalVars.Client?.GetDXPWorkspace() as IWorkspace;
 
-        internal static IEnumerable<IServerDocument> GetDocuments(ServerModule module)
+        public static IEnumerable<IServerDocument> GetDocuments(ServerModule module)
         {
             for (int i = 0; i < module.DocumentCount; i++)
             {
@@ -28,7 +28,7 @@ namespace Melnotro.ConstraintsManager.Module.DxpIntegrations
         /// Finds the value of a parameter by name, ignoring case; false when the parameters are empty
         /// or hold no such name.
         /// </summary>
-        internal static bool GetParameterValue(string parameters, string name, out string value)
+        public static bool GetParameterValue(string parameters, string name, out string value)
         {
             value = null;
             if (string.IsNullOrEmpty(parameters))
@@ -50,7 +50,7 @@ namespace Melnotro.ConstraintsManager.Module.DxpIntegrations
         }
 
         /// <summary>Sends "module:command" when the router reports it enabled; returns whether it was sent.</summary>
-        internal static bool SendCommandToModule(string module, string command, string parameters)
+        public static bool SendCommandToModule(string module, string command, string parameters)
         {
             var longCommand = $"{module}:{command}";
             if (!Utils.MessageRouterGetCommandEnabled(longCommand, parameters, null))

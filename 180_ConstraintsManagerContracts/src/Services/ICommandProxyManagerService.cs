@@ -19,8 +19,8 @@ namespace ConstraintsManager.Contracts.Services
         IReadOnlyDictionary<string, object> GetCommandState(string commandName);
 
         bool IsCommandRegistered(string commandName);
-        void ExecuteCommand(string commandName, object parameters);
-        bool CanExecuteCommand(string commandName, object parameters);
+        void ExecuteCommand(string commandName, object parameters = null);
+        bool CanExecuteCommand(string commandName, object parameters = null);
 
         void UnRegisterAllCommands();
     }

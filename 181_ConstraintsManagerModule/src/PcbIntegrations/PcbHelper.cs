@@ -113,7 +113,7 @@ public static class PcbHelper
 
     public static IPCBServerModule? GetServerModule(IPCB_Board4 board4)
     {
-        return GlobalVars.Client
+        return DXP.GlobalVars.Client
             .GetDocumentByPath(board4.GetState_FileName())?.GetServerModule() as PCBInterfaces.IPCBServerModule;
     }
 
@@ -300,7 +300,7 @@ public static class PcbHelper
     public static bool IsRoutingNeckDownAvailable()
     {
         // Feature flag that is off unless set in the internal options.
-        return GlobalVars.Client.GetInternalOptions().ReadFeatureBoolean("PCB.Rules.RoutingNeckDown", false);
+        return DXP.GlobalVars.Client.GetInternalOptions().ReadFeatureBoolean("PCB.Rules.RoutingNeckDown", false);
     }
 
     public static string GetDocumentName(this IPCB_Board board)
@@ -325,7 +325,7 @@ public static class PcbHelper
 
     public static bool IsSolderMaskZeroExpansion()
     {
-        return GlobalVars.Client.GetInternalOptions().ReadFeatureBoolean("PCB.SolderMaskZeroExpansion", false);
+        return DXP.GlobalVars.Client.GetInternalOptions().ReadFeatureBoolean("PCB.SolderMaskZeroExpansion", false);
     }
     #endregion
 }

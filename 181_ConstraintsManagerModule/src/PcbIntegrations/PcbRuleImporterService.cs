@@ -514,7 +514,7 @@ namespace ConstraintsManager.Module.PcbIntegrations
             ILayerData defaultLayer = Repository.BoardInformation.GetPredefinedLayer(LayerType.AllLayers);
             Dictionary<IPCB_LayerObject, ILayerData> layersMap = PcbIntegrationMapper.GetLayersMap(pcbRule.GetState_Board(), Repository.BoardInformation);
             IScopeData roomScopeData = TryGetScopeData(parsingResults.sources, scopesMap);
-            IRuleData clearanceRule = pcbRule.GetState_NetScope() == TNetScope.eNetScope_DifferentNetsOnly 
+            IRuleData clearanceRule = pcbRule.GetState_NetScope() == RT_PCB.TNetScope.eNetScope_DifferentNetsOnly 
                 ? PcbIntegrationMapper.CreatePhysicalClearanceRule((IPCB_ClearanceConstraint)pcbRule, Repository.BoardInformation, defaultLayer, layersMap) 
                 : PcbIntegrationMapper.CreateSameNetClearanceRule((IPCB_ClearanceConstraint)pcbRule, Repository.BoardInformation, defaultLayer, layersMap);
             IPhysicalConstraintData physicalConstraintData = document.PhysicalConstraints.ContainsKey(roomScopeData)
@@ -686,9 +686,9 @@ namespace ConstraintsManager.Module.PcbIntegrations
 
         private void AddMissingDefaultRules(IConstraintDocument document)
         {
-            foreach (RuleType ruleType in Consts.cPhysicalRuleKinds.Select(pcbRule => RuleTypeHelper.ToRuleType(pcbRule)))
+            foreach (RuleType ruleType in RT_PCB.Consts.cPhysicalRuleKinds.Select(pcbRule => Helpers.RuleTypeHelper.ToRuleType(pcbRule)))
             {
-                if (PcbHelper.RequiredDefaultRuleKinds.Contains(RuleTypeHelper.ToRuleKind(ruleType)))
+                if (PcbHelper.RequiredDefaultRuleKinds.Contains(Helpers.RuleTypeHelper.ToRuleKind(ruleType)))
                 {
                     if (document.DefaultPhysicalConstraint?.RulesByTypeMap.ContainsKey(ruleType) != true)
                     {
@@ -697,9 +697,9 @@ namespace ConstraintsManager.Module.PcbIntegrations
                     }
                 }
             }
-            foreach (RuleType ruleType in Consts.cElectricalNetsRuleKinds.Select(pcbRule => RuleTypeHelper.ToRuleType(pcbRule)))
+            foreach (RuleType ruleType in RT_PCB.Consts.cElectricalNetsRuleKinds.Select(pcbRule => Helpers.RuleTypeHelper.ToRuleType(pcbRule)))
             {
-                if (PcbHelper.RequiredDefaultRuleKinds.Contains(RuleTypeHelper.ToRuleKind(ruleType)))
+                if (PcbHelper.RequiredDefaultRuleKinds.Contains(Helpers.RuleTypeHelper.ToRuleKind(ruleType)))
                 {
                     if (document.DefaultElectricalNetsConstraint?.RulesByTypeMap.ContainsKey(ruleType) != true)
                     {
@@ -708,9 +708,9 @@ namespace ConstraintsManager.Module.PcbIntegrations
                     }
                 }
             }
-            foreach (RuleType ruleType in Consts.cElectricalDiffPairsRuleKinds.Select(pcbRule => RuleTypeHelper.ToRuleType(pcbRule)))
+            foreach (RuleType ruleType in RT_PCB.Consts.cElectricalDiffPairsRuleKinds.Select(pcbRule => Helpers.RuleTypeHelper.ToRuleType(pcbRule)))
             {
-                if (PcbHelper.RequiredDefaultRuleKinds.Contains(RuleTypeHelper.ToRuleKind(ruleType)))
+                if (PcbHelper.RequiredDefaultRuleKinds.Contains(Helpers.RuleTypeHelper.ToRuleKind(ruleType)))
                 {
                     if (document.DefaultElectricalDiffPairsConstraint?.RulesByTypeMap.ContainsKey(ruleType) != true)
                     {
@@ -721,7 +721,7 @@ namespace ConstraintsManager.Module.PcbIntegrations
             }
             {
                 RuleType ruleType = RuleType.Clearance;
-                if (PcbHelper.RequiredDefaultRuleKinds.Contains(RuleTypeHelper.ToRuleKind(ruleType)))
+                if (PcbHelper.RequiredDefaultRuleKinds.Contains(Helpers.RuleTypeHelper.ToRuleKind(ruleType)))
                 {
                     if (document.DefaultClearanceConstraint == null || !document.DefaultClearanceConstraint.ScopesToClearanceRulesMap.Any(el => el.Value.Values.Any(rule => rule.RuleType == ruleType)))
                     {
@@ -767,7 +767,7 @@ namespace ConstraintsManager.Module.PcbIntegrations
             }
             catch (Exception exception)
             {
-                Logger.Error(exception);
+                Contracts.Logger.Error(exception);
             }
 
             return null;

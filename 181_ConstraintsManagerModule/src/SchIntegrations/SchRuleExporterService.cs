@@ -554,7 +554,7 @@ internal partial class SchRuleExporterService : BaseRuleExporterService
                 {
                     var layerData = layerRule.Key;
                     var ruleData = layerRule.Value;
-                    var constraint = board.CreateRuleObject(RuleTypeHelper.ToRuleKind(ruleData.RuleType));
+                    var constraint = board.CreateRuleObject(Helpers.RuleTypeHelper.ToRuleKind(ruleData.RuleType));
                     constraint.SetState_Board(board);
 
                     // A null parameter list skips that layer rule, and the rest of the group is

@@ -62,7 +62,7 @@ namespace ConstraintsManager.Module.SchIntegrations
                     isFirstRemoveOfGroup = true;
                     msgManager.AddMessage("[Scope removed from group]",
                         $"{scope.ScopeType} Class '{scope.Name}' no longer fit inside group {netGroupScopeData.Name}. Scope was detached from the group.",
-                        "Constraint Manager", constraintsDocument.DocumentName, null, null, Consts.cImageIndex_ErrorLevels[TErrorLevel.eWarning]);
+                        "Constraint Manager", constraintsDocument.DocumentName, null, null, RT_ClientServerInterface.Consts.cImageIndex_ErrorLevels[TErrorLevel.eWarning]);
                     scopesToRemove.Add(scope);
                 }
             }

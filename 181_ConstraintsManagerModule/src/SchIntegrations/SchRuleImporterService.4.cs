@@ -153,7 +153,7 @@ namespace ConstraintsManager.Module.SchIntegrations
                         // keep its own copy of the data; holding a reference to
                         // clearanceMatrixConstraint past this point would use a destroyed object.
                         IPCB_Primitive clearancePrimitive = clearanceMatrixConstraint;
-                        GlobalVars.PCBServer.DestroyPCBObject(ref clearancePrimitive);
+                        PCB.GlobalVars.PCBServer.DestroyPCBObject(ref clearancePrimitive);
                     }
                 }
             }
@@ -389,7 +389,7 @@ namespace ConstraintsManager.Module.SchIntegrations
                 return true;
             }
 
-            if (RuleDataHelper.IsDefaultKeepOutRule(ruleData))
+            if (UI.Helpers.RuleDataHelper.IsDefaultKeepOutRule(ruleData))
             {
                 AddRule(document, ruleData);
                 return true;

@@ -18,7 +18,6 @@ using ConstraintsManager.Module.DataModels.Rules.Electrical;
 using ConstraintsManager.Module.DataModels.Rules.Primitives;
 using ConstraintsManager.Module.DataModels.Rules.Routing;
 using ConstraintsManager.Module.DataModels.Scopes;
-using ConstraintsManager.Module.Resources;
 using ConstraintsManager.Module.Serilization;
 
 namespace ConstraintsManager.Module.Serialization

@@ -571,7 +571,7 @@ namespace ConstraintsManager.Module.Repositories.Parts
         {
             var templatesData = new List<IPadViaTemplateData>();
             // The library manager may be null if the PCB server module is not available.
-            var serverModule = GlobalVars.Client.GetServerModuleByName("PCB") as IPCBServerModule;
+            var serverModule = DXP.GlobalVars.Client.GetServerModuleByName("PCB") as IPCBServerModule;
             var libraryManager = serverModule?.GetPadViaLibraryManager();
             foreach (var localLibrary in GetLibraries())
             {

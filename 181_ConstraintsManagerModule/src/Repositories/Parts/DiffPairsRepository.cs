@@ -68,7 +68,7 @@ namespace ConstraintsManager.Module.Repositories.Parts
                             document.DocumentName,
                             default,
                             default,
-                            Consts.cImageIndex_ErrorLevels[TErrorLevel.eError],
+                            RT_ClientServerInterface.Consts.cImageIndex_ErrorLevels[TErrorLevel.eError],
                             false,
                             default,
                             default);

@@ -1,0 +1,28 @@
+namespace System.Collections.Generic
+{
+    /// <summary>
+    /// The deconstruction of a key-value pair and the dictionary's TryAdd that newer frameworks
+    /// have and net48 lacks.
+    /// </summary>
+    internal static class KeyValuePairExtensions
+    {
+        public static void Deconstruct<TKey, TValue>(this KeyValuePair<TKey, TValue> pair, out TKey key, out TValue value)
+        {
+            key = pair.Key;
+            value = pair.Value;
+        }
+
+        /// <summary>
+        /// Adds the value unless the key is there already; false then.
+        /// </summary>
+        public static bool TryAdd<TKey, TValue>(this Dictionary<TKey, TValue> dictionary, TKey key, TValue value)
+        {
+            if (dictionary.ContainsKey(key))
+            {
+                return false;
+            }
+            dictionary.Add(key, value);
+            return true;
+        }
+    }
+}
