@@ -9,5 +9,14 @@ namespace RT_SchConstraintsManager
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface ISchConstraintClass : ISchConstraintObject
     {
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsPredefined();
+        int GetConstraintObjectCount();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ISchConstraintObject GetConstraintObject(int argIndex);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool AddConstraintObject([MarshalAs(UnmanagedType.Interface)] ISchConstraintObject argConstraintObject);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool RemoveConstraintObject([MarshalAs(UnmanagedType.Interface)] ISchConstraintObject argConstraintObject);
     }
 }

@@ -21,5 +21,11 @@ namespace RT_SchConstraintsManager
         string GetConstraintSet();
         [return: MarshalAs(UnmanagedType.I1)]
         bool SetConstraintSet([In, MarshalAs(UnmanagedType.BStr)] string argId);
+
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ISchConstraintClearancesMatrixConstraint AddOrUpdateConstraint([MarshalAs(UnmanagedType.BStr)] string argId, int argKind, [MarshalAs(UnmanagedType.BStr)] string argName, [MarshalAs(UnmanagedType.BStr)] string argDescription, [MarshalAs(UnmanagedType.BStr)] string argScope1, [MarshalAs(UnmanagedType.BStr)] string argScope2, [MarshalAs(UnmanagedType.BStr)] string argComment, [MarshalAs(UnmanagedType.BStr)] string argAttributes, [MarshalAs(UnmanagedType.BStr)] string argOverriddenValues, int argLayerType, uint argLayerId);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ISchConstraintClearancesMatrixConstraint AddOrUpdateDefaultConstraint([MarshalAs(UnmanagedType.BStr)] string argId, int argKind, [MarshalAs(UnmanagedType.BStr)] string argName, [MarshalAs(UnmanagedType.BStr)] string argDescription, [MarshalAs(UnmanagedType.BStr)] string argScope1, [MarshalAs(UnmanagedType.BStr)] string argScope2, [MarshalAs(UnmanagedType.BStr)] string argComment, [MarshalAs(UnmanagedType.BStr)] string argAttributes, int argLayerType, uint argLayerId);
+        void PreserveCurrentConstraints([MarshalAs(UnmanagedType.I1)] bool argIgnorePadToPadIsChanged, [MarshalAs(UnmanagedType.I1)] bool argIgnorePadToPad);
     }
 }

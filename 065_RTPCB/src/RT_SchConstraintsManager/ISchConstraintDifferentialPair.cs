@@ -9,5 +9,11 @@ namespace RT_SchConstraintsManager
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface ISchConstraintDifferentialPair : ISchConstraintObject
     {
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ISchConstraintNet GetPositiveConstraintNet();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ISchConstraintNet GetNegativeConstraintNet();
+        void SetPositiveConstraintNet([MarshalAs(UnmanagedType.Interface)] ISchConstraintNet argNet);
+        void SetNegativeConstraintNet([MarshalAs(UnmanagedType.Interface)] ISchConstraintNet argNet);
     }
 }

@@ -9,5 +9,8 @@ namespace RT_SchConstraintsManager
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface ISchConstraintSet
     {
+        int GetConstraintCount();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ISchConstraint GetConstraint(int argIndex);
     }
 }

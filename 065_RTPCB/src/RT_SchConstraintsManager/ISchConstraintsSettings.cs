@@ -1,0 +1,16 @@
+using System.Runtime.InteropServices;
+
+namespace RT_SchConstraintsManager
+{
+    /// <summary>
+    /// The settings the schematic keeps with its constraints: the unit system, by name.
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface ISchConstraintsSettings
+    {
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetUnitSystem();
+        void SetUnitSystem([MarshalAs(UnmanagedType.BStr)] string argUnitSystem);
+    }
+}
