@@ -178,8 +178,8 @@ namespace ConstraintsManager.Module.Serialization
                     // Enum.Parse<T> is case-sensitive. An unknown name throws instead of falling
                     // back to the default, and a numeric string is accepted as the underlying
                     // value.
-                    var layerType = reader.ReadOptionalAttribute(LayerTypeKey, Enum.Parse<LayerType>, default(LayerType));
-                    var scopeType = reader.ReadOptionalAttribute(ScopeTypeKey, Enum.Parse<NetScope>, default(NetScope));
+                    var layerType = reader.ReadOptionalAttribute(LayerTypeKey, (value => (LayerType)Enum.Parse(typeof(LayerType), value)), default(LayerType));
+                    var scopeType = reader.ReadOptionalAttribute(ScopeTypeKey, (value => (NetScope)Enum.Parse(typeof(NetScope), value)), default(NetScope));
 
                     // One ClearanceData is built per layer entry and holds the net scope, which is
                     // shared by every object-type pair inside it.

@@ -178,7 +178,7 @@ namespace ConstraintsManager.Module.Serialization
 
             var rule = new ClearanceData
             {
-                NetScope = reader.ReadOptionalAttribute(NetScopeKey, Enum.Parse<NetScope>),
+                NetScope = reader.ReadOptionalAttribute(NetScopeKey, (value => (NetScope)Enum.Parse(typeof(NetScope), value))),
                 IgnorePadToPadClearance = reader.ReadOptionalAttribute(IgnorePadToPadClearanceKey, bool.Parse),
                 IsAdvancedMode = reader.ReadOptionalAttribute(IsAdvancedModeKey, bool.Parse),
                 IsPartial = reader.ReadOptionalAttribute(IsPartialKey, bool.Parse)
@@ -274,7 +274,7 @@ namespace ConstraintsManager.Module.Serialization
                     return;
                 }
 
-                var ruleType = reader.ReadOptionalAttribute(TypeKey, Enum.Parse<RuleType>);
+                var ruleType = reader.ReadOptionalAttribute(TypeKey, (value => (RuleType)Enum.Parse(typeof(RuleType), value)));
                 var uniqueId = reader.ReadOptionalAttribute(IdKey, static (value) => value);
                 var name = reader.ReadOptionalAttribute(NameKey, static (value) => value);
                 var scopeExpressionValue = reader.ReadOptionalAttribute(ScopeExpressionKey, static (value) => value);

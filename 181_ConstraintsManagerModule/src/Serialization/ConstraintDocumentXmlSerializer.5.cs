@@ -42,8 +42,8 @@ internal partial class ConstraintDocumentXmlSerializer : IDocumentSerializer
             x => LengthValue.Parse(x, CultureInfo.InvariantCulture));
         // Enum.Parse is case-sensitive and throws on a name the enum does not define, so a
         // misspelled connect style fails the read rather than falling back to a default.
-        data.ConnectStyle = reader.ReadOptionalAttribute(ConnectStyleKey, Enum.Parse<PlaneConnectStyle>);
-        data.ConductorsCount = reader.ReadOptionalAttribute(ConductorsCountKey, Enum.Parse<ConductorsCountType>);
+        data.ConnectStyle = reader.ReadOptionalAttribute(ConnectStyleKey, (value => (PlaneConnectStyle)Enum.Parse(typeof(PlaneConnectStyle), value)));
+        data.ConductorsCount = reader.ReadOptionalAttribute(ConductorsCountKey, (value => (ConductorsCountType)Enum.Parse(typeof(ConductorsCountType), value)));
         return true;
     }
 
@@ -77,7 +77,7 @@ internal partial class ConstraintDocumentXmlSerializer : IDocumentSerializer
 
         var data = new AssemblyTestPointUsageData
         {
-            Kind = reader.ReadOptionalAttribute(KindKey, Enum.Parse<TestpointValidKind>),
+            Kind = reader.ReadOptionalAttribute(KindKey, (value => (TestpointValidKind)Enum.Parse(typeof(TestpointValidKind), value))),
             AllowMultiple = reader.ReadOptionalAttribute(AllowMultipleKey, bool.Parse)
         };
         return data;
@@ -175,7 +175,7 @@ internal partial class ConstraintDocumentXmlSerializer : IDocumentSerializer
             Clearance = reader.ReadOptionalAttribute(ClearanceKey,
                 x => LengthValue.Parse(x, CultureInfo.InvariantCulture)),
             Mode = reader.ReadOptionalAttribute(ModeKey,
-                Enum.Parse<ClearanceCheckingMode>)
+                (value => (ClearanceCheckingMode)Enum.Parse(typeof(ClearanceCheckingMode), value)))
         };
         return data;
     }

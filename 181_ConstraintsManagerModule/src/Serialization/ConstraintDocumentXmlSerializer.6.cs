@@ -45,10 +45,10 @@ namespace ConstraintsManager.Module.Serialization
             }
             return new FanoutControlData
             {
-                Style = reader.ReadOptionalAttribute(StyleKey, Enum.Parse<FanoutStyle>),
-                Direction = reader.ReadOptionalAttribute(DirectionKey, Enum.Parse<FanoutDirectionStyle>),
-                BgaDirection = reader.ReadOptionalAttribute(BgaDirectionKey, Enum.Parse<BGAFanoutDirection>),
-                BgaFanoutViaMode = reader.ReadOptionalAttribute(BgaFanoutViaModeKey, Enum.Parse<BGAFanoutViaMode>),
+                Style = reader.ReadOptionalAttribute(StyleKey, (value => (FanoutStyle)Enum.Parse(typeof(FanoutStyle), value))),
+                Direction = reader.ReadOptionalAttribute(DirectionKey, (value => (FanoutDirectionStyle)Enum.Parse(typeof(FanoutDirectionStyle), value))),
+                BgaDirection = reader.ReadOptionalAttribute(BgaDirectionKey, (value => (BGAFanoutDirection)Enum.Parse(typeof(BGAFanoutDirection), value))),
+                BgaFanoutViaMode = reader.ReadOptionalAttribute(BgaFanoutViaModeKey, (value => (BGAFanoutViaMode)Enum.Parse(typeof(BGAFanoutViaMode), value))),
             };
         }
 
@@ -80,7 +80,7 @@ namespace ConstraintsManager.Module.Serialization
             }
             return new FabricationTestPointUsageData
             {
-                Kind = reader.ReadOptionalAttribute(KindKey, Enum.Parse<TestpointValidKind>),
+                Kind = reader.ReadOptionalAttribute(KindKey, (value => (TestpointValidKind)Enum.Parse(typeof(TestpointValidKind), value))),
                 AllowMultiple = reader.ReadOptionalAttribute(AllowMultipleKey, bool.Parse, false),
             };
         }
@@ -141,7 +141,7 @@ namespace ConstraintsManager.Module.Serialization
                 Maximum = reader.ReadOptionalAttribute(MaximumKey, x => LengthValue.Parse(x, CultureInfo.InvariantCulture)),
                 MinimumPercents = reader.ReadOptionalAttribute(MinimumPercentsKey, x => RelativePercentValue.Parse(x, CultureInfo.InvariantCulture)),
                 MaximumPercents = reader.ReadOptionalAttribute(MaximumPercentsKey, x => RelativePercentValue.Parse(x, CultureInfo.InvariantCulture)),
-                MeasurementMethod = reader.ReadOptionalAttribute(MeasurementMethodKey, Enum.Parse<HoleSizeMeasurementMethod>),
+                MeasurementMethod = reader.ReadOptionalAttribute(MeasurementMethodKey, (value => (HoleSizeMeasurementMethod)Enum.Parse(typeof(HoleSizeMeasurementMethod), value))),
             };
         }
 
@@ -162,7 +162,7 @@ namespace ConstraintsManager.Module.Serialization
                 ShowActual = reader.ReadOptionalAttribute(ShowActualKey, bool.Parse, false),
                 DontCheckWithout3DBody = reader.ReadOptionalAttribute(DontCheckWithout3DBodyKey, bool.Parse, false),
                 CheckByBoundary = reader.ReadOptionalAttribute(CheckByBoundaryKey, bool.Parse, false),
-                VerticalMode = reader.ReadOptionalAttribute(VerticalModeKey, Enum.Parse<VerticalClearanceMode>),
+                VerticalMode = reader.ReadOptionalAttribute(VerticalModeKey, (value => (VerticalClearanceMode)Enum.Parse(typeof(VerticalClearanceMode), value))),
             };
         }
 

@@ -337,7 +337,7 @@ namespace ConstraintsManager.Module.PcbIntegrations.Mapping
                 returnPathData.Impedance = returnPathData.Impedances.FirstOrDefault();
             }
 
-            returnPathData.MaxStitchViaDistance = Constants.Rules.ReturnPathDefaultMaxStitchViaDistance;
+            returnPathData.MaxStitchViaDistance = Contracts.Constants.Rules.ReturnPathDefaultMaxStitchViaDistance;
             // A new rule starts with no reference net, shown by the NotDefined kind and an empty
             // name.
             returnPathData.ReferenceNetKind = TReferenceNetKind.eReferenceNetKind_NotDefined;
@@ -352,17 +352,17 @@ namespace ConstraintsManager.Module.PcbIntegrations.Mapping
         {
             var matchedLengthsData = (MatchedLengthsData)ruleData;
 
-            matchedLengthsData.Tolerance = Constants.Rules.MatchLengthDefaultTolerance;
+            matchedLengthsData.Tolerance = Contracts.Constants.Rules.MatchLengthDefaultTolerance;
             // False selects the pair-versus-pair check when this rule is written to the board.
             matchedLengthsData.WithinDiffPairLength = false;
 
             matchedLengthsData.UseDelayUnits = false;
-            matchedLengthsData.Delay = Constants.Rules.MatchLengthDefaultDelayTolerance;
+            matchedLengthsData.Delay = Contracts.Constants.Rules.MatchLengthDefaultDelayTolerance;
 
             matchedLengthsData.PhaseMatching = false;
-            matchedLengthsData.PhaseTolerance = Constants.Rules.MatchLengthDefaultPhaseTolerance;
-            matchedLengthsData.PhaseDelayTolerance = Constants.Rules.MatchLengthDefaultPhaseDelayTolerance;
-            matchedLengthsData.PhaseDistance = Constants.Rules.MatchLengthDefaultPhaseDistance;
+            matchedLengthsData.PhaseTolerance = Contracts.Constants.Rules.MatchLengthDefaultPhaseTolerance;
+            matchedLengthsData.PhaseDelayTolerance = Contracts.Constants.Rules.MatchLengthDefaultPhaseDelayTolerance;
+            matchedLengthsData.PhaseDistance = Contracts.Constants.Rules.MatchLengthDefaultPhaseDistance;
         }
 
         /// <summary>

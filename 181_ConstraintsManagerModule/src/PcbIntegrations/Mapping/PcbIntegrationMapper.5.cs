@@ -245,13 +245,13 @@ internal partial class PcbIntegrationMapper
         pcbConnectStyleData.Advanced = false;
         foreach (var connectStyle in pcbConnectStyleData.PolygonConnectStyles)
         {
-            connectStyle.AirGap = Constants.Rules.DefaultAirGap;
-            connectStyle.ConductorWidth = Constants.Rules.DefaultConductorWidth;
-            connectStyle.IsMinDistanceDefined = Constants.Rules.DefaultIsMinDistanceDefined;
-            connectStyle.MinDistance = Constants.Rules.DefaultMinDistance;
-            connectStyle.ConnectStyle = Constants.Rules.PlaneConnectStyle;
-            connectStyle.Rotation = Constants.Rules.DefaultPlaneRotation;
-            connectStyle.ConductorsCount = Constants.Rules.DefaultConductorsCount;
+            connectStyle.AirGap = Contracts.Constants.Rules.DefaultAirGap;
+            connectStyle.ConductorWidth = Contracts.Constants.Rules.DefaultConductorWidth;
+            connectStyle.IsMinDistanceDefined = Contracts.Constants.Rules.DefaultIsMinDistanceDefined;
+            connectStyle.MinDistance = Contracts.Constants.Rules.DefaultMinDistance;
+            connectStyle.ConnectStyle = Contracts.Constants.Rules.PlaneConnectStyle;
+            connectStyle.Rotation = Contracts.Constants.Rules.DefaultPlaneRotation;
+            connectStyle.ConductorsCount = Contracts.Constants.Rules.DefaultConductorsCount;
         }
     }
 }
