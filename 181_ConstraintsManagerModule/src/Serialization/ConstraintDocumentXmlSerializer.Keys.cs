@@ -10,12 +10,14 @@ namespace ConstraintsManager.Module.Serialization
         private const string DocumentElementName = "ConstraintsDocument";
         private const string AdvancedItemElementName = "AdvancedItem";
 
+        private const string AcuteAngleKey = "AcuteAngle";
         private const string AdvancedConstraintSetKey = "AdvancedConstraintSet";
         private const string AdvancedKey = "Advanced";
         private const string AdvancedRuleItemKey = "AdvancedRuleItem";
         private const string AdvancedRuleTypeKey = "AdvancedRuleType";
         private const string AdvancedRulesKey = "AdvancedRules";
         private const string AirGapKey = "AirGap";
+        private const string AllowKey = "Allow";
         private const string AllowModifiedKey = "AllowModified";
         private const string AllowMultipleKey = "AllowMultiple";
         private const string AllowShelvedKey = "AllowShelved";
@@ -34,6 +36,8 @@ namespace ConstraintsManager.Module.Serialization
         private const string BondFingerSpaceKey = "BondFingerSpace";
         private const string BottomKey = "Bottom";
         private const string CheckByBoundaryKey = "CheckByBoundary";
+        private const string CheckTracksOnlyKey = "CheckTracksOnly";
+        private const string CheckingTypeKey = "CheckingType";
         private const string ChkForIncompleteConnectionsKey = "ChkForIncompleteConnections";
         private const string ClearanceByLayerKey = "ClearanceByLayer";
         private const string ClearanceConstraintItemKey = "ClearanceConstraintItem";
@@ -54,6 +58,8 @@ namespace ConstraintsManager.Module.Serialization
         private const string CommentKey = "Comment";
         private const string ComponentBodyClearanceKey = "ComponentBodyClearance";
         private const string ComponentClearanceKey = "ComponentClearance";
+        private const string ComponentLockedKey = "ComponentLocked";
+        private const string ComponentOrientationsKey = "ComponentOrientations";
         private const string ConductorWidthKey = "ConductorWidth";
         private const string ConductorsCountKey = "ConductorsCount";
         private const string ConnectStyleKey = "ConnectStyle";
@@ -93,6 +99,7 @@ namespace ConstraintsManager.Module.Serialization
         private const string FabricationTestpointKey = "FabricationTestpoint";
         private const string FanoutControlKey = "FanoutControl";
         private const string FlightTimeFallingKey = "FlightTimeFalling";
+        private const string FlightTimeRisingKey = "FlightTimeRising";
         private const string FromHoleEdgeKey = "FromHoleEdge";
         private const string GapKey = "Gap";
         private const string GridOriginXKey = "GridOriginX";
@@ -124,6 +131,7 @@ namespace ConstraintsManager.Module.Serialization
         private const string LayerTypeKey = "LayerType";
         private const string LengthKey = "Length";
         private const string LibraryKey = "Library";
+        private const string LimitKey = "Limit";
         private const string MatchedLengthsKey = "MatchedLengths";
         private const string MaxHoleKey = "MaxHole";
         private const string MaxMinImpedanceKey = "MaxMinImpedance";
@@ -146,6 +154,8 @@ namespace ConstraintsManager.Module.Serialization
         private const string MinSetBackKey = "MinSetBack";
         private const string MinSizeKey = "MinSize";
         private const string MinWireLengthKey = "MinWireLength";
+        private const string MinimumAngleKey = "MinimumAngle";
+        private const string MinimumAnnularRingKey = "MinimumAnnularRing";
         private const string MinimumDelayKey = "MinimumDelay";
         private const string MinimumGapKey = "MinimumGap";
         private const string MinimumKey = "Minimum";
@@ -168,11 +178,18 @@ namespace ConstraintsManager.Module.Serialization
         private const string NetGroupZAxisClearancesKey = "NetGroupZAxisClearances";
         private const string NetGroupsKey = "NetGroups";
         private const string NetScopeKey = "NetScope";
+        private const string NetsToIgnoreKey = "NetsToIgnore";
+        private const string OrientationKey = "Orientation";
         private const string OverSizeKey = "OverSize";
         private const string OverriddenClearanceKey = "OverriddenClearance";
+        private const string OvershootFallingKey = "OvershootFalling";
+        private const string OvershootRisingKey = "OvershootRising";
         private const string PadKey = "Pad";
+        private const string ParallelSegmentKey = "ParallelSegment";
         private const string PasteMaskExpansionKey = "PasteMaskExpansion";
         private const string PercentsKey = "Percents";
+        private const string PeriodTimeKey = "PeriodTime";
+        private const string PermittedLayersKey = "PermittedLayers";
         private const string PhaseDelayToleranceKey = "PhaseDelayTolerance";
         private const string PhaseDistanceKey = "PhaseDistance";
         private const string PhaseMatchingKey = "PhaseMatching";
@@ -185,6 +202,7 @@ namespace ConstraintsManager.Module.Serialization
         private const string PhysicalKey = "Physical";
         private const string PhysicalRuleKey = "PhysicalRule";
         private const string PhysicalRuleTypeKey = "PhysicalRuleType";
+        private const string PlacementKey = "Placement";
         private const string PolygonConnectStyleKey = "PolygonConnectStyle";
         private const string PowerPlaneClearanceKey = "PowerPlaneClearance";
         private const string PowerPlaneConnectStyleKey = "PowerPlaneConnectStyle";
@@ -197,6 +215,8 @@ namespace ConstraintsManager.Module.Serialization
         private const string ReferenceNetKindKey = "ReferenceNetKind";
         private const string ReferenceNetNameKey = "ReferenceNetName";
         private const string ReturnPathKey = "ReturnPath";
+        private const string RoomDefinitionKey = "RoomDefinition";
+        private const string RoomLockedKey = "RoomLocked";
         private const string RotationKey = "Rotation";
         private const string RoutingByLayerKey = "RoutingByLayer";
         private const string RoutingCornersKey = "RoutingCorners";
@@ -207,6 +227,7 @@ namespace ConstraintsManager.Module.Serialization
         private const string RoutingViaStyleKey = "RoutingViaStyle";
         private const string SMDNeckDownKey = "SMDNeckDown";
         private const string SMDPADEntryKey = "SMDPADEntry";
+        private const string SMDToCornerKey = "SMDToCorner";
         private const string SMDToPlaneKey = "SMDToPlane";
         private const string SameNetClearanceKey = "SameNetClearance";
         private const string ScopeExpression2Key = "ScopeExpression2";
@@ -217,6 +238,9 @@ namespace ConstraintsManager.Module.Serialization
         private const string ShortCircuitKey = "ShortCircuit";
         private const string ShowActualKey = "ShowActual";
         private const string SideKey = "Side";
+        private const string SignalBaseValueKey = "SignalBaseValue";
+        private const string SignalStimulusKey = "SignalStimulus";
+        private const string SignalTopValueKey = "SignalTopValue";
         private const string SilkToSilkClearanceKey = "SilkToSilkClearance";
         private const string SilkToSolderMaskClearanceKey = "SilkToSolderMaskClearance";
         private const string SliverKey = "Sliver";
@@ -224,6 +248,9 @@ namespace ConstraintsManager.Module.Serialization
         private const string SlopeRisingKey = "SlopeRising";
         private const string SolderMaskExpansionKey = "SolderMaskExpansion";
         private const string SourceTargetKey = "SourceTarget";
+        private const string StartLevelKey = "StartLevel";
+        private const string StartTimeKey = "StartTime";
+        private const string StopTimeKey = "StopTime";
         private const string StubLengthKey = "StubLength";
         private const string StyleKey = "Style";
         private const string SupplyNetsKey = "SupplyNets";
@@ -232,6 +259,7 @@ namespace ConstraintsManager.Module.Serialization
         private const string TemplatesKey = "Templates";
         private const string TentingBottomKey = "TentingBottom";
         private const string TentingTopKey = "TentingTop";
+        private const string ThicknessKey = "Thickness";
         private const string ToleranceKey = "Tolerance";
         private const string ToleranceMinusKey = "ToleranceMinus";
         private const string TolerancePlusKey = "TolerancePlus";
@@ -242,6 +270,8 @@ namespace ConstraintsManager.Module.Serialization
         private const string UnRoutedNetKey = "UnRoutedNet";
         private const string UnconnectedPinKey = "UnconnectedPin";
         private const string UnderComponentKey = "UnderComponent";
+        private const string UndershootFallingKey = "UndershootFalling";
+        private const string UndershootRisingKey = "UndershootRising";
         private const string UnitSystemKey = "UnitSystem";
         private const string UnpouredPolygonKey = "UnpouredPolygon";
         private const string UseBottomLayerKey = "UseBottomLayer";
@@ -265,10 +295,15 @@ namespace ConstraintsManager.Module.Serialization
         private const string ViaHoleSizePreferredKey = "ViaHoleSizePreferred";
         private const string ViaKey = "Via";
         private const string ViaTypeKey = "ViaType";
+        private const string ViasUnderSMDKey = "ViasUnderSMD";
         private const string VoltageKey = "Voltage";
         private const string WidthRuleKey = "WidthRule";
         private const string WireToWireKey = "WireToWire";
         private const string WirebondKey = "Wirebond";
         private const string WithinDiffPairLengthKey = "WithinDiffPairLength";
+        private const string X1Key = "X1";
+        private const string X2Key = "X2";
+        private const string Y1Key = "Y1";
+        private const string Y2Key = "Y2";
     }
 }
