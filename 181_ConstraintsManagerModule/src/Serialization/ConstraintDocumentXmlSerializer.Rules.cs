@@ -190,23 +190,6 @@ namespace ConstraintsManager.Module.Serialization
             };
         }
 
-        private ReturnPathData? ReadReturnPath(XmlReader reader)
-        {
-            if (!string.Equals(reader.LocalName, ReturnPathKey, StringComparison.OrdinalIgnoreCase))
-            {
-                return null;
-            }
-
-            return new ReturnPathData
-            {
-                Gap = reader.ReadOptionalAttribute(GapKey, x => LengthValue.Parse(x, CultureInfo.InvariantCulture)),
-                ExcludePadOrViasVoids = reader.ReadOptionalAttribute(ExcludePadOrViasVoidsKey, bool.Parse),
-                MaxStitchViaDistanceEnabled = reader.ReadOptionalAttribute(MaxStitchViaDistanceEnabledKey, bool.Parse),
-                MaxStitchViaDistance = reader.ReadOptionalAttribute(MaxStitchViaDistanceKey, x => LengthValue.Parse(x, CultureInfo.InvariantCulture)),
-                ReferenceNetName = reader.ReadOptionalAttribute(ReferenceNetNameKey, x => x)
-            };
-        }
-
         private RoomDefinitionData? ReadRoomDefinition(XmlReader reader)
         {
             if (!string.Equals(reader.LocalName, RoomDefinitionKey, StringComparison.OrdinalIgnoreCase))

@@ -23,4 +23,19 @@ public class DiffPairsRoutingData : RuleData, IDiffPairsRoutingData
     public IImpedanceProfileData Impedance { get; set; }
     public ILayerStackData LayerStack { get; set; }
     public LengthValue MaximumUncoupledLength { get; set; }
+
+    /// <summary>
+    /// Links the rule to one of its impedance profiles; the profile drives the widths only while
+    /// one is linked. False for no profile or one not among the rule's.
+    /// </summary>
+    public bool UpdateImpedanceProfile(IImpedanceProfileData impedance, bool useImpedanceProfile)
+    {
+        if (impedance != null && !Impedances.Contains(impedance))
+        {
+            return false;
+        }
+        Impedance = impedance;
+        UseImpedanceProfile = impedance != null && useImpedanceProfile;
+        return impedance != null;
+    }
 }

@@ -22,4 +22,19 @@ public class WidthData : RuleData, IWidthData
     public bool UseImpedanceProfile { get; set; }
     public ConstraintsManager.Contracts.DataModels.Rules.Primitives.IImpedanceProfileData Impedance { get; set; }
     public ConstraintsManager.Contracts.DataModels.Rules.Primitives.ILayerStackData LayerStack { get; set; }
+
+    /// <summary>
+    /// Links the rule to one of its impedance profiles; the profile drives the widths only while
+    /// one is linked. False for no profile or one not among the rule's.
+    /// </summary>
+    public bool UpdateImpedanceProfile(ConstraintsManager.Contracts.DataModels.Rules.Primitives.IImpedanceProfileData impedance, bool useImpedanceProfile)
+    {
+        if (impedance != null && !Impedances.Contains(impedance))
+        {
+            return false;
+        }
+        Impedance = impedance;
+        UseImpedanceProfile = impedance != null && useImpedanceProfile;
+        return impedance != null;
+    }
 }
