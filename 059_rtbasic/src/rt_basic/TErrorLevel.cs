@@ -11,7 +11,11 @@ namespace RT_ClientServerInterface
         eErrorLevelFatal,
         eLevelInfo,
         eMajor,
-        eMinor
+        eMinor,
+
+        // Names 181 reads: aliases of the kinds they name, then kinds of its own at the end.
+        eError = eErrorLevelError,
+        eWarning = eErrorLevelWarning
     }
     public static class TErrorLevelConsts
     {

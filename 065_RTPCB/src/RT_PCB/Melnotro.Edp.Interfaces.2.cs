@@ -161,7 +161,10 @@ namespace RT_PCB {
 		eUnit_Metric = eMetric,
 		eUnit_Imperial = eImperial,
 		eUnit_MM = eMetric,
-		eUnit_Mils = eImperial
+		eUnit_Mils = eImperial,
+
+	    // Names 181 reads: aliases of the kinds they name, then kinds of its own at the end.
+	    eUnitImperial = eImperial
 	}
 
 	public static class TUnitConsts {

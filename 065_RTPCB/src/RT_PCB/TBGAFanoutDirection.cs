@@ -18,12 +18,19 @@ namespace RT_PCB
         eBGADirection_Vertical,
         eBGADirection_ClockWise,
         eBGADirection_CounterClockWise,
-        eBGADirection_Windmill
+        eBGADirection_Windmill,
+
+        // Names 181 reads: aliases of the kinds they name, then kinds of its own at the end.
+        eBGAFanoutDirection_Edge = 12,
+        eBGAFanoutDirection_Fill = 13,
+        eBGAFanoutDirection_How = 14,
+        eBGAFanoutDirection_MinPins = 15,
+        eBGAFanoutDirection_Quadrant = 16
     }
 
     public static class TBGAFanoutDirectionConsts
     {
         public const TBGAFanoutDirection First = TBGAFanoutDirection.eBGAFanoutDirection_Out;
-        public const TBGAFanoutDirection Last = TBGAFanoutDirection.eBGADirection_Windmill;
+        public const TBGAFanoutDirection Last = TBGAFanoutDirection.eBGAFanoutDirection_Quadrant;
     }
 }

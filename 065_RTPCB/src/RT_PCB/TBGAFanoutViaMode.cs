@@ -10,12 +10,16 @@ namespace RT_PCB
 
         // Kinds that 038 reads and this enum lacked.
         eBGAViaMode_ParallelToEscapeRoute,
-        eBGAViaMode_UnderTheBallPad
+        eBGAViaMode_UnderTheBallPad,
+
+        // Names 181 reads: aliases of the kinds they name, then kinds of its own at the end.
+        TBGAFanoutViaMode_EscapePair = 4,
+        TBGAFanoutViaMode_NoVia = 5
     }
 
     public static class TBGAFanoutViaModeConsts
     {
         public const TBGAFanoutViaMode First = TBGAFanoutViaMode.eBGAFanoutVia_Closest;
-        public const TBGAFanoutViaMode Last = TBGAFanoutViaMode.eBGAViaMode_UnderTheBallPad;
+        public const TBGAFanoutViaMode Last = TBGAFanoutViaMode.TBGAFanoutViaMode_NoVia;
     }
 }

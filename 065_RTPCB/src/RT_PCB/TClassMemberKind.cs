@@ -33,11 +33,17 @@ namespace RT_PCB
         eClassMember_Layer = eClassMemberKind_Layer,
         eClassMember_Net = eClassMemberKind_Net,
         eClassMember_Pad = eClassMemberKind_Pad,
+
+        // Names 181 reads: aliases of the kinds they name, then kinds of its own at the end.
+        eClassMemberKind_XNet = eClassMemberKind_xNet,
+        eClassMemberKind_PinPair = eClassMember_PinPair,
+        eClassMemberKind_NetClass = 21,
+        eClassMember_Primitive = 22
     }
 
     public static class TClassMemberKindConsts
     {
         public const TClassMemberKind First = TClassMemberKind.eClassMemberKind_Net;
-        public const TClassMemberKind Last = TClassMemberKind.eClassMemberKind_XSignal;
+        public const TClassMemberKind Last = TClassMemberKind.eClassMember_Primitive;
     }
 }

@@ -20,11 +20,27 @@ namespace RT_PCB
         ClassAndNet,
         PinPair,
         ClassAndPinPair,
-        DifferentialPair
+        DifferentialPair,
+
+        // Names 181 reads: aliases of the kinds they name, then kinds of its own at the end.
+        eMatrixItemType_Undefined = mtNone,
+        eMatrixItemType_Net = mtNet,
+        eMatrixItemType_NetClass = mtNetClass,
+        eMatrixItemType_DiffPairNet = mtDiffPair,
+        eMatrixItemType_DiffPairClass = mtDiffPairClass,
+        eMatrixItemType_xNet = mXNet,
+        eMatrixItemType_xNetClass = mXNetClass,
+        eMatrixItem_Object_Net = 14,
+        eMatrixItem_Object_NetClass = 15,
+        eMatrixItem_Class_NetClass = 16,
+        eMatrixItem_Object_Component = 17,
+        eMatrixItem_Class_Component = 18,
+        eMatrixItem_Object_Pad = 19,
+        eMatrixItem_Class_Pad = 20
     }
     public static class TMatrixItemTypeConsts
     {
         public const TMatrixItemType First = TMatrixItemType.mtNone;
-        public const TMatrixItemType Last = TMatrixItemType.DifferentialPair;
+        public const TMatrixItemType Last = TMatrixItemType.eMatrixItem_Class_Pad;
     }
 }

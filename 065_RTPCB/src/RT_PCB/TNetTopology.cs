@@ -21,11 +21,20 @@ namespace RT_PCB
         eTopology_TJunctionType2,
         eTopology_Unknown,
         eTopology_Shortest = eNetTopology_Shortest,
-        eTopology_StarBurst = eNetTopology_Starburst
+        eTopology_StarBurst = eNetTopology_Starburst,
+
+        // Names 181 reads: aliases of the kinds they name, then kinds of its own at the end.
+        eTopology_Daisy = eNetTopology_DaisyChain_Simple,
+        eTopology_DaisyBalanced = eNetTopology_DaisyChain_Balanced,
+        eTopology_DaisyMidDriven = eNetTopology_DaisyChain_MidDriven,
+        eTopology_StarPoint = eNetTopology_Starburst,
+        eTopology_RatsNest = 13,
+        eTopology_Custom = 14,
+        eNetTopology_Custom = 15
     }
     public static class TNetTopologyConsts
     {
         public const TNetTopology First = TNetTopology.eNetTopology_Shortest;
-        public const TNetTopology Last = TNetTopology.eTopology_Unknown;
+        public const TNetTopology Last = TNetTopology.eNetTopology_Custom;
     }
 }

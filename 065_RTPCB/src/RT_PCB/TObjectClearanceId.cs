@@ -43,12 +43,32 @@ namespace RT_PCB
         ObjectClearanceType_Fill = eObjectClearanceID_Fill,
         ObjectClearanceType_Polygon = eObjectClearanceID_Poly,
         ObjectClearanceType_PolyRegion = eObjectClearanceID_Region,
-        ObjectClearanceType_String = eObjectClearanceID_Text
+        ObjectClearanceType_String = eObjectClearanceID_Text,
+
+        // Names 181 reads: aliases of the kinds they name, then kinds of its own at the end.
+        eObjectClearance_Arc = eObjectClearanceID_Arc,
+        eObjectClearance_Track = eObjectClearanceID_Track,
+        eObjectClearance_Text = eObjectClearanceID_Text,
+        oci_V7_Via = eObjectClearanceID_Via,
+        eObjectClearance_AreaFillClearance = eObjectClearanceID_Fill,
+        eObjectClearance_BoardOutlineClearance = ObjectClearanceType_BoardOutline,
+        eObjectClearance_Coordinate = ObjectClearanceType_Coordinate,
+        eObjectClearance_3DBodyClearance = 29,
+        eObjectClearance_AllObjects = 30,
+        eObjectClearance_ElectricClearance = 31,
+        eObjectClearance_OutlineArc = 32,
+        eObjectClearance_OutlineFill = 33,
+        eObjectClearance_OutlineLine = 34,
+        eObjectClearance_OutlineRegion = 35,
+        eObjectClearance_PadViaHolePair = 36,
+        eObjectClearance_Unknown = 37,
+        eObjectId_Undefined = 38,
+        oci_None = 39
     }
 
     public static class TObjectClearanceIdConsts
     {
         public const TObjectClearanceId First = TObjectClearanceId.eObjectClearanceID_Arc;
-        public const TObjectClearanceId Last = TObjectClearanceId.eObjectClearance_Dissolved;
+        public const TObjectClearanceId Last = TObjectClearanceId.oci_None;
     }
 }

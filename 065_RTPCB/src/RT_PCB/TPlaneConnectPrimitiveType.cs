@@ -12,7 +12,11 @@ namespace RT_PCB
 
         // Kinds that 038 reads and this enum lacked.
         PlaneConnectTrack,
-        PlaneConnectArc
+        PlaneConnectArc,
+
+        // Names 181 reads: aliases of the kinds they name, then kinds of its own at the end.
+        ePrimitiveTypePad = ePlanePad,
+        ePrimitiveTypeVia = ePlaneVia
     }
     public static class TPlaneConnectPrimitiveTypeConsts
     {

@@ -13,7 +13,12 @@ namespace RT_PCB
         // Another version's names that 038 reads: aliases of the kinds they name.
         PlaneRelief = eReliefConnectToPlane,
         PlaneDirect = eDirectConnectToPlane,
-        PlaneNoConnect = eNoConnect
+        PlaneNoConnect = eNoConnect,
+
+        // Names 181 reads: aliases of the kinds they name, then kinds of its own at the end.
+        ePlaneReliefConnect = eReliefConnectToPlane,
+        ePlaneNoRelief = eDirectConnectToPlane,
+        ePlaneDirectConnect = eNoConnect
     }
     public static class TPlaneConnectStyleConsts
     {

@@ -17,6 +17,11 @@ namespace RT_PCB
         PolygonConnectTrack,
         PolygonConnectVia = ePolyVia,
         eType_ViaPad = ePolyPadAndVia,
+
+        // Names 181 reads: aliases of the kinds they name, then kinds of its own at the end.
+        ePrimitiveTypePad = ePolyTHPad,
+        ePrimitiveTypeSMDPad = ePolySMDPad,
+        ePrimitiveTypeVia = ePolyVia
     }
 
     /// <summary>

@@ -20,7 +20,13 @@ namespace RT_PCB
         // Another version's names that 038 reads: aliases of the kinds they name.
         PolygonRelief0Degrees = ePolygonReliefAngle_0,
         PolygonRelief45Degrees = ePolygonReliefAngle_45,
-        PolygonRelief90Degrees = ePolygonReliefAngle_90
+        PolygonRelief90Degrees = ePolygonReliefAngle_90,
+
+        // Names 181 reads: aliases of the kinds they name, then kinds of its own at the end.
+        ePolygonReliefAngle45 = ePolygonReliefAngle_45,
+        ePolygonReliefAngle90 = ePolygonReliefAngle_90,
+        ePolygonReliefAngle22 = 7,
+        ePolygonReliefAngle67 = 8
     }
 
     /// <summary>
@@ -30,6 +36,6 @@ namespace RT_PCB
     public static class TPolygonReliefAngleConsts
     {
         public const TPolygonReliefAngle First = TPolygonReliefAngle.ePolygonReliefAngle_45;
-        public const TPolygonReliefAngle Last = TPolygonReliefAngle.PolygonRelief5Degrees;
+        public const TPolygonReliefAngle Last = TPolygonReliefAngle.ePolygonReliefAngle67;
     }
 }

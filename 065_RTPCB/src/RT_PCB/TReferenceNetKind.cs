@@ -12,7 +12,10 @@ namespace RT_PCB
         kReferenceNetKind_Net,
         kReferenceNetKind_NetClass,
         eGnetRef,
-        eRnetRef
+        eRnetRef,
+
+        // Names 181 reads: aliases of the kinds they name, then kinds of its own at the end.
+        eReferenceNetKind_NotDefined = 6
     }
 
     /// <summary>
@@ -21,6 +24,6 @@ namespace RT_PCB
     public static class TReferenceNetKindConsts
     {
         public const TReferenceNetKind First = TReferenceNetKind.eReferenceNetKind_Net;
-        public const TReferenceNetKind Last = TReferenceNetKind.eRnetRef;
+        public const TReferenceNetKind Last = TReferenceNetKind.eReferenceNetKind_NotDefined;
     }
 }

@@ -10,7 +10,11 @@ namespace RT_PCB
 
         // Another version's names that 038 reads: aliases of the kinds they name.
         eRuleSameLayers = eRuleLayerKind_SameLayer,
-        eRuleAdjacentLayers = eRuleLayerKind_AdjacentLayer
+        eRuleAdjacentLayers = eRuleLayerKind_AdjacentLayer,
+
+        // Names 181 reads: aliases of the kinds they name, then kinds of its own at the end.
+        eRoutingLayerKind_SkipLayerCheck = 2,
+        eRoutingLayerKind_SkipNonSignalLayersCheck = 3
     }
 
     /// <summary>
@@ -19,6 +23,6 @@ namespace RT_PCB
     public static class TRuleLayerKindConsts
     {
         public const TRuleLayerKind First = TRuleLayerKind.eRuleLayerKind_SameLayer;
-        public const TRuleLayerKind Last = TRuleLayerKind.eRuleLayerKind_AdjacentLayer;
+        public const TRuleLayerKind Last = TRuleLayerKind.eRoutingLayerKind_SkipNonSignalLayersCheck;
     }
 }

@@ -10,7 +10,11 @@ namespace RT_PCB
 
         // Another version's names that 038 reads: aliases of the kinds they name.
         eSigLevel_Low = eLowLevel,
-        eSigLevel_High = eHighLevel
+        eSigLevel_High = eHighLevel,
+
+        // Names 181 reads: aliases of the kinds they name, then kinds of its own at the end.
+        LEVEL_HIGH = eHighLevel,
+        LEVEL_LOW = eLowLevel
     }
 
     /// <summary>

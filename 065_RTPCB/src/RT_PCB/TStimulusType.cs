@@ -12,7 +12,12 @@ namespace RT_PCB
         // Another version's names that 038 reads: aliases of the kinds they name, and kinds this enum lacked.
         eStimulus_NotDriven,
         eStimulus_Pulse = eSinglePulse,
-        eStimulus_Periodic = ePeriodicPulse
+        eStimulus_Periodic = ePeriodicPulse,
+
+        // Names 181 reads: aliases of the kinds they name, then kinds of its own at the end.
+        TSTIM_0 = 4,
+        TSTIM_1 = 5,
+        TSTIM_CLK_POS_EDGE = 6
     }
 
     /// <summary>
@@ -21,6 +26,6 @@ namespace RT_PCB
     public static class TStimulusTypeConsts
     {
         public const TStimulusType First = TStimulusType.eConstantLevel;
-        public const TStimulusType Last = TStimulusType.eStimulus_NotDriven;
+        public const TStimulusType Last = TStimulusType.TSTIM_CLK_POS_EDGE;
     }
 }

@@ -7,6 +7,10 @@ namespace RT_PCB
     {
         eAllowTopSide,
         eAllowBottomSide,
+
+        // Names 181 reads: aliases of the kinds they name, then kinds of its own at the end.
+        eAllowedSide_Top = eAllowTopSide,
+        eAllowedSide_Bottom = eAllowBottomSide
     }
 
     /// <summary>

@@ -14,6 +14,12 @@ namespace RT_PCB
         eTestpointValid_Any,
         eTestpointValid_Top,
         eTestpointValid_Bottom,
-        eTestpointValid_No
+        eTestpointValid_No,
+
+        // Names 181 reads: aliases of the kinds they name, then kinds of its own at the end.
+        eTestPointValid_Yes = 8,
+        eTestPointValid_No = 9,
+        eTestPointValid_Preferred = 10,
+        eTestPointValid_Both = 11
     }
 }

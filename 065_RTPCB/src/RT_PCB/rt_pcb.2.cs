@@ -35,12 +35,16 @@ namespace RT_PCB
     {
         eConfineIn = 0,
         eConfineOut = 1,
+
+        // Names 181 reads: aliases of the kinds they name, then kinds of its own at the end.
+        eConfine_Rectangle = 2,
+        eConfine_Custom = 3
     }
 
     public static class TConfinementStyleConsts
     {
         public const TConfinementStyle First = TConfinementStyle.eConfineIn;
-        public const TConfinementStyle Last = TConfinementStyle.eConfineOut;
+        public const TConfinementStyle Last = TConfinementStyle.eConfine_Custom;
     }
 
     public enum TConnectionMode : byte
@@ -184,7 +188,11 @@ namespace RT_PCB
         // Another version's names that 038 reads: aliases of the kinds they name, and kinds this enum lacked.
         eArc90Corner,
         eChamfered45Corner = eCornerStyle_45,
-        eRoundedCorner = eCornerStyle_Round
+        eRoundedCorner = eCornerStyle_Round,
+
+        // Names 181 reads: aliases of the kinds they name, then kinds of its own at the end.
+        eCornerStyle_45Degree = eCornerStyle_45,
+        eCornerStyle_90Degree = eCornerStyle_90
     }
 
     public static class TCornerStyleConsts
@@ -327,12 +335,18 @@ namespace RT_PCB
         eDaisyChainLoad = 0,
         eDaisyChainTerminator = 1,
         eDaisyChainSource = 2,
+
+        // Names 181 reads: aliases of the kinds they name, then kinds of its own at the end.
+        eDaisyChainLoop = 3,
+        eDaisyChainRemoveLoop = 4,
+        eNone = 5,
+        eStartFirst = 6
     }
 
     public static class TDaisyChainStyleConsts
     {
         public const TDaisyChainStyle First = TDaisyChainStyle.eDaisyChainLoad;
-        public const TDaisyChainStyle Last = TDaisyChainStyle.eDaisyChainSource;
+        public const TDaisyChainStyle Last = TDaisyChainStyle.eStartFirst;
     }
 
     /// <summary>
@@ -789,13 +803,21 @@ namespace RT_PCB
         eFanoutDirection_ApexToBase,
         eFanoutDirection_BaseToApex,
         eFanoutDirection_ComponentSide,
-        eDirection_None = eFanoutDirection_None
+        eDirection_None = eFanoutDirection_None,
+
+        // Names 181 reads: aliases of the kinds they name, then kinds of its own at the end.
+        eFanoutDir_Any = 11,
+        eFanoutDir_InsideIn = 12,
+        eFanoutDir_InsideOut = 13,
+        eFanoutDir_OutsideIn = 14,
+        eFanoutDir_OutsideOut = 15,
+        eFanoutDir_Top = 16
     }
 
     public static class TFanoutDirectionConsts
     {
         public const TFanoutDirection First = TFanoutDirection.eFanoutDirection_None;
-        public const TFanoutDirection Last = TFanoutDirection.eFanoutDirection_ComponentSide;
+        public const TFanoutDirection Last = TFanoutDirection.eFanoutDir_Top;
     }
 
     public enum TFanoutStyle : byte
@@ -811,13 +833,19 @@ namespace RT_PCB
         eUnknownStyle,
         eInvertedVia,
         eInvertedNoVia,
-        eAutoFanout = eFanoutStyle_Auto
+        eAutoFanout = eFanoutStyle_Auto,
+
+        // Names 181 reads: aliases of the kinds they name, then kinds of its own at the end.
+        eFanoutStyle_Under = eFanoutStyle_UnderPads,
+        eFanoutStyle_Loose = 9,
+        eFanoutStyle_Neckdown = 10,
+        eFanoutStyle_UseVia = 11
     }
 
     public static class TFanoutStyleConsts
     {
         public const TFanoutStyle First = TFanoutStyle.eFanoutStyle_Auto;
-        public const TFanoutStyle Last = TFanoutStyle.eInvertedNoVia;
+        public const TFanoutStyle Last = TFanoutStyle.eFanoutStyle_UseVia;
     }
 
     public enum TFromToDisplayMode : byte
@@ -856,12 +884,25 @@ namespace RT_PCB
         eInnerLayers = 2,
         eTop = 3,
         eBottom = 4,
+
+        // Names 181 reads: aliases of the kinds they name, then kinds of its own at the end.
+        eTopLayer = eTop,
+        eBottomLayer = eBottom,
+        eGapByInternalLayers = eInnerLayers,
+        GBLL_SubstrateBackLayer = 5,
+        GBLL_SubstrateFrontLayer = 6,
+        eGapByLayerLayerEnumInfoKey_BottomPaste = 7,
+        eGapByLayerLayerEnumInfoKey_TopPaste = 8,
+        eGapByMechanicalLayers = 9,
+        eSameNetClearanceGapByLayer_InternalPlane = 10,
+        eSameNetClearanceGapByLayer_SolderMask = 11,
+        eSameNetClearanceGapByLayer_Undefined = 12
     }
 
     public static class TGapByLayerLayerEnumConsts
     {
         public const TGapByLayerLayerEnum First = TGapByLayerLayerEnum.eSpecificLayer;
-        public const TGapByLayerLayerEnum Last = TGapByLayerLayerEnum.eBottom;
+        public const TGapByLayerLayerEnum Last = TGapByLayerLayerEnum.eSameNetClearanceGapByLayer_Undefined;
     }
 
     /// <summary>

@@ -11,7 +11,15 @@ namespace RT_SchConstraintsManager
         PhysicalSet = 1,
         ElectricalNetSet = 2,
         ElectricalDiffPairSet = 3,
-        ElectricalPinPairSet = 4
+        ElectricalPinPairSet = 4,
+
+        // Names 181 reads: aliases of the kinds they name, then kinds of its own at the end.
+        eConstraintSetType_ElectricalDiffPairs = ElectricalDiffPairSet,
+        eConstraintSetType_ElectricalNets = ElectricalNetSet,
+        eConstraintSetType_Net = 5,
+        eConstraintSet_ElectricalNets = ElectricalNetSet,
+        eConstraintSet_ElectricalNets_DifferentialPairs = ElectricalDiffPairSet,
+        eConstraintSet_Physical = PhysicalSet
     }
     /// <summary>
     /// First and Last bound the enum for range checks and loops; update Last when adding a member.
@@ -19,19 +27,22 @@ namespace RT_SchConstraintsManager
     public static class TConstraintSetTypeConsts
     {
         public const TConstraintSetType First = TConstraintSetType.ClearancesMatrixSet;
-        public const TConstraintSetType Last = TConstraintSetType.ElectricalPinPairSet;
+        public const TConstraintSetType Last = TConstraintSetType.eConstraintSetType_Net;
     }
     
     public enum TConstraintDomain : byte
     {
         None = 0,
         Electrical = 1,
-        Physical = 2
+        Physical = 2,
+
+        // Names 181 reads: aliases of the kinds they name, then kinds of its own at the end.
+        eConstraintDomain_PCB = 3
     }
     public static class TConstraintDomainConsts
     {
         public const TConstraintDomain First = TConstraintDomain.None;
-        public const TConstraintDomain Last = TConstraintDomain.Physical;
+        public const TConstraintDomain Last = TConstraintDomain.eConstraintDomain_PCB;
     }
     
     public enum TConstraintFromToRole : byte
@@ -43,12 +54,22 @@ namespace RT_SchConstraintsManager
         // Values 182's files read under the names of another version.
         kFromToRole_Discrete,
         kFromToRole_Source,
-        kFromToRole_Destination
+        kFromToRole_Destination,
+
+        // Names 181 reads: aliases of the kinds they name, then kinds of its own at the end.
+        eConstraintFromToRole_None = Discrete,
+        eConstraintFromToRole_From = Source,
+        eConstraintFromToRole_To = Destination,
+        eFromToRole_None = Discrete,
+        eFromToRole_Head = Source,
+        eFromToRole_Tail = Destination,
+        eConstraintFromTo_From = Source,
+        eConstraintFromTo_Between = 6
     }
     public static class TConstraintFromToRoleConsts
     {
         public const TConstraintFromToRole First = TConstraintFromToRole.Discrete;
-        public const TConstraintFromToRole Last = TConstraintFromToRole.kFromToRole_Destination;
+        public const TConstraintFromToRole Last = TConstraintFromToRole.eConstraintFromTo_Between;
     }
     
     /// <summary>

@@ -23,11 +23,17 @@ public enum THighlightMethod
     hmHatch = 15,
     hmUseClassicalHighlighMethod = 16,
     hmUseAlphaBlendingHighliteMethod = 17,
-    cHighlightRooms = 18
+    cHighlightRooms = 18,
+
+    // Names 181 reads: aliases of the kinds they name, then kinds of its own at the end.
+    eZoom = eHighlight_Zoom,
+    eSelectPrimitives = eHighlight_Select,
+    eDimPrimitives = eHighlight_Dim,
+    eParkPrimitives = 19
 }
 
 public static class THighlightMethodConsts
 {
     public const THighlightMethod First = THighlightMethod.eHighlight_Filter;
-    public const THighlightMethod Last = THighlightMethod.cHighlightRooms;
+    public const THighlightMethod Last = THighlightMethod.eParkPrimitives;
 }

@@ -357,6 +357,9 @@ public enum TWorkspaceObjectId : int
         WS_FREE_DOCUMENTS_PROJECT = eIdProjectFreeDocuments,
         // Part 137's name of no workspace object: the abstract object.
         evwoNone = eIdAbstractObject,
+
+	    // Names 181 reads: aliases of the kinds they name, then kinds of its own at the end.
+	    Default = eIdProjectFreeDocuments
 	};
 /// <summary>
 /// Bounds of the enum, used for range checks and iteration over the ids.

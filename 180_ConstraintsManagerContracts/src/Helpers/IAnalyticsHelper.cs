@@ -6,7 +6,12 @@ namespace ConstraintsManager.Contracts.Helpers;
 public enum InitializeType
 {
     Sch,
-    Pcb
+    Pcb,
+
+    // Values 181's and 182's files read under the names of another version.
+    Existing,
+    FromSch,
+    New
 }
 
 /// <summary>

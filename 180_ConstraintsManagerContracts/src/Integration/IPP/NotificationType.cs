@@ -13,5 +13,6 @@ public enum NotificationType
     // Values 181's and 182's files read under the names of another version.
     Changed,
     DocumentSwitched,
-    PropertiesChanged
+    PropertiesChanged,
+    DislayUnitChanged
 }

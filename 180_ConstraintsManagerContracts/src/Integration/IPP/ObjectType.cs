@@ -16,5 +16,10 @@ public enum ObjectType
 
     // Values 181's and 182's files read under the names of another version.
     EditorPropertiesPanel,
-    Nets
+    Nets,
+    ElectricalDiffPairsConstraints,
+    ElectricalDifferentialPair,
+    ElectricalNets,
+    ElectricalPinPairs,
+    None
 }

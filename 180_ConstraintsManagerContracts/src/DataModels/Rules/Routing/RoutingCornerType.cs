@@ -7,5 +7,10 @@ public enum RoutingCornerType
 {
     Corner90,
     Corner45,
-    CornerRound
+    CornerRound,
+
+    // Values 181's and 182's files read under the names of another version.
+    Any45,
+    Any90,
+    Round
 }

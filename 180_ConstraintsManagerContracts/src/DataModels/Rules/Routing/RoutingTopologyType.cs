@@ -12,5 +12,14 @@ public enum RoutingTopologyType
     DaisyChainMidDriven,
     DaisyChainBalanced,
     Starburst,
-    Custom
+    Custom,
+
+    // Values 181's and 182's files read under the names of another version.
+    DaisyChain,
+    Daisy_Balanced,
+    Daisy_MidDriven,
+    Daisy_Simple,
+    FromTo,
+    Rats,
+    StarPoint
 }

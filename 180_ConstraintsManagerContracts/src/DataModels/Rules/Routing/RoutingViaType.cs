@@ -10,5 +10,8 @@ public enum RoutingViaType
 
     // Values 181's and 182's files read under the names of another version.
     Preferred,
-    Templates
+    Templates,
+    RegularVia,
+    ThroughHole,
+    ViaTemplate
 }

@@ -10,5 +10,7 @@ public enum SignalLevelKind
 
     // Values 181's and 182's files read under the names of another version.
     HIGH,
-    LOW
+    LOW,
+    High,
+    Low
 }

@@ -7,5 +7,10 @@ public enum StimulusKind
 {
     ConstantLevel,
     SinglePulse,
-    PeriodicPulse
+    PeriodicPulse,
+
+    // Values 181's and 182's files read under the names of another version.
+    ClockPosedge,
+    Logic0,
+    Logic1
 }

@@ -14,5 +14,9 @@ public enum TestpointValidKind
     DontCare,
     MustHaveTestpoint,
     MustHaveTestpointAtLeaves,
-    MustNotHaveTestpoint
+    MustNotHaveTestpoint,
+    Both,
+    No,
+    Preferred,
+    Yes
 }
