@@ -220,12 +220,12 @@ public static class PcbHelper
     /// <summary>
     /// The reverse of MilsToCoord: 25000 units give 2.5 mil.
     /// </summary>
-    public static double CoordToMils(int argC)
+    public static double CoordToMils(this int argC)
     {
         return argC * 1.0 / 10000;
     }
 
-    public static double CoordToMils(long argC)
+    public static double CoordToMils(this long argC)
     {
         return argC * 1.0 / 10000;
     }

@@ -259,16 +259,16 @@ public class ClearanceDomainRepository : IClearanceDomainRepository
 
         foreach (var item in set.ClearanceRulesMap)
         {
-            clone.ClearanceRulesMap.Add(item.Key, ruleRepository.CloneRule(item.Value, cloned: false));
+            clone.ClearanceRulesMap.Add(item.Key, ruleRepository.CloneRule(item.Value, overrideSourceBoard: false));
         }
 
         if (set.CreepageRule != null)
         {
-            clone.CreepageRule = ruleRepository.CloneRule(set.CreepageRule, cloned: false);
+            clone.CreepageRule = ruleRepository.CloneRule(set.CreepageRule, overrideSourceBoard: false);
         }
         if (set.ZAxisClearanceRule != null)
         {
-            clone.ZAxisClearanceRule = ruleRepository.CloneRule(set.ZAxisClearanceRule, cloned: false);
+            clone.ZAxisClearanceRule = ruleRepository.CloneRule(set.ZAxisClearanceRule, overrideSourceBoard: false);
         }
 
         return clone;
