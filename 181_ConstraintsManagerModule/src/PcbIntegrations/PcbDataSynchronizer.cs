@@ -22,6 +22,7 @@ using ConstraintsManager.Contracts.Services;
 using ConstraintsManager.Module.DataModels;
 using ConstraintsManager.Module.DataModels.Rules.Placement;
 using ConstraintsManager.Module.DataModels.Rules.Primitives;
+using ConstraintsManager.Module.DataModels.Scopes;
 using ConstraintsManager.Module.ImplementationContracts;
 using RuleType = ConstraintsManager.Contracts.DataModels.Rules.RuleType;
 

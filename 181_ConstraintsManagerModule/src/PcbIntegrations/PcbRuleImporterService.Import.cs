@@ -5,6 +5,7 @@ using ConstraintsManager.Contracts.Services;
 using ConstraintsManager.Module.Helpers;
 using ConstraintsManager.Module.IntegrationsBase;
 using ConstraintsManager.Module.Parsers;
+using PCBInterfaces;
 using RT_PCB;
 
 namespace ConstraintsManager.Module.PcbIntegrations

@@ -1,6 +1,7 @@
 using ConstraintsManager.Contracts.DataModels.Constraints;
 using ConstraintsManager.Contracts.DataModels.Rules;
 using ConstraintsManager.Contracts.DataModels.Violations;
+using PCBInterfaces;
 using RT_PCB;
 
 namespace ConstraintsManager.Module.PcbIntegrations;

@@ -2,7 +2,7 @@ using ConstraintsManager.Contracts.DataModels.Rules.SMT;
 using ConstraintsManager.Contracts.DataModels.Rules;
 using Melnotro.Data.Dimensional;
 
-namespace ConstraintsManager.Module.DataModels.Rules.SMT;
+namespace ConstraintsManager.Module.DataModels.Rules.SignalIntegrity;
 
 /// <summary>
 /// Rule data holding a maximum voltage for rising-edge overshoot.
