@@ -9,7 +9,7 @@ namespace RT_PCB {
 	/// </summary>
 	public static class TTestpointValidConsts {
 		public const RT_PCB.TTestpointValid First = RT_PCB.TTestpointValid.eRequire;
-		public const RT_PCB.TTestpointValid Last = RT_PCB.TTestpointValid.eTestpointValid_No;
+		public const RT_PCB.TTestpointValid Last = RT_PCB.TTestpointValid.eTestPointValid_Both;
 	}
 
 	/// <summary>

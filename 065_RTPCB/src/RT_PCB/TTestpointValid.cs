@@ -17,9 +17,9 @@ namespace RT_PCB
         eTestpointValid_No,
 
         // Names 181 reads: aliases of the kinds they name, then kinds of its own at the end.
+        eTestPointValid_No = eTestpointValid_No,
         eTestPointValid_Yes = 8,
-        eTestPointValid_No = 9,
-        eTestPointValid_Preferred = 10,
-        eTestPointValid_Both = 11
+        eTestPointValid_Preferred = 9,
+        eTestPointValid_Both = 10
     }
 }

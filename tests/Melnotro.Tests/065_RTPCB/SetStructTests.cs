@@ -35,11 +35,11 @@ namespace Melnotro.Tests.RTPCB
                 var set = ctor.Invoke(new object[] { values });
                 checkedSets++;
                 var length = ((byte[])raw.GetValue(set)).Length;
-                // These keep the first commit's size though 141, 145, 164 and the schematic parts read kinds past it (README, parts 141, 145, 164).
+                // These keep the first commit's size though 141, 145, 164, 181 and the schematic parts read kinds past it (README, parts 141, 145, 164, 181).
                 if (length != size && type != typeof(RT_Workspace.TSystemParameterKindSet) && type != typeof(RT_Workspace.THighlightMethodSet)
                     && type != typeof(RT_Workspace.TErrorKindSet) && type != typeof(RT_Workspace.TErrorKinds)
                     && type != typeof(Rt_Schematic.TObjectSet) && type != typeof(RT_Workspace.TWorkspaceObjectIdSet)
-                    && type != typeof(RT_Workspace.TModificationKindSet))
+                    && type != typeof(RT_Workspace.TModificationKindSet) && type != typeof(RT_PCB.TRuleSet))
                     wrong.Add($"{type.FullName}: {length} bytes, SizeConst {size}");
                 // Reading the full set back must give every member once, in order (an alias of
                 // another member is that member).
