@@ -9,12 +9,6 @@ namespace RT_SchConstraintsManager
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface ISchConstraintClearancesMatrixSet : ISchConstraintSet
     {
-        [return: MarshalAs(UnmanagedType.BStr)]
-        string GetUniqueId();
-        [return: MarshalAs(UnmanagedType.BStr)]
-        string GetName();
-        [return: MarshalAs(UnmanagedType.BStr)]
-        string GetOriginBoardId();
         int GetConstraintClearancesMatrixConstraintCount();
         [return: MarshalAs(UnmanagedType.Interface)]
         ISchConstraintClearancesMatrixConstraint GetConstraintClearancesMatrixConstraint(int argIndex);

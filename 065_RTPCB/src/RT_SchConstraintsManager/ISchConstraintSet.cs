@@ -9,6 +9,13 @@ namespace RT_SchConstraintsManager
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface ISchConstraintSet
     {
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetUniqueId();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetName();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetOriginBoardId();
+        TConstraintSetType GetConstraintSetType();
         int GetConstraintCount();
         [return: MarshalAs(UnmanagedType.Interface)]
         ISchConstraint GetConstraint(int argIndex);

@@ -20,6 +20,11 @@ public interface IRuleData
     uint InstanceUniqueId { get; }
     string SrcBoardName { get; }
     string ImportedDirective { get; }
+
+    /// <summary>
+    /// A rule read back from the board keeps the id it already has; one without an id takes this.
+    /// </summary>
+    void SetUniqueIdIfEmpty(string uniqueId);
     string ScopeExpressionValue { get; }
     string ScopeExpression2Value { get; }
     IExpressionScopeData ExpressionScopeData { get; }

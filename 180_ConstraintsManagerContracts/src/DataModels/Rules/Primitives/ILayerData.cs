@@ -13,4 +13,9 @@ public interface ILayerData
     int Order { get; }
     bool IsTop { get; }
     bool IsBottom { get; }
+
+    /// <summary>
+    /// The board's own layer this layer stands for (its TV7_Layer on a board).
+    /// </summary>
+    object Data { get; }
 }

@@ -10,6 +10,11 @@ namespace ConstraintsManager.Contracts.DataModels.Rules.Routing;
 /// </summary>
 public interface IRoutingViasTemplateData
 {
+    /// <summary>
+    /// The via style rule that holds the template.
+    /// </summary>
+    IRuleData Rule { get; }
+
     string TemplateId { get; }
     string Name { get; }
     string Description { get; }

@@ -19,4 +19,19 @@ public class RoomDefinitionData : RuleData, IRoomDefinitionData
     public bool ComponentLocked { get; set; }
     public ConfinementStyle Style { get; set; }
     public RoomPlacementType Placement { get; set; }
+
+    /// <summary>
+    /// The room's outline on the board, edge by edge (read from the board, written back to it).
+    /// </summary>
+    public List<RoomDefinitionEdge> Edges { get; } = new();
+
+    /// <summary>
+    /// The room was edited here and its board room is to be updated on the next synchronization.
+    /// </summary>
+    public bool HasChangesToSave { get; set; }
+
+    /// <summary>
+    /// Its corners were edited, so the board room takes the new rectangle.
+    /// </summary>
+    public bool IsBoundingBoxChanged { get; set; }
 }
