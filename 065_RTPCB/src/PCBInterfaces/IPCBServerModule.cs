@@ -25,5 +25,8 @@ namespace PCBInterfaces
         /// <summary>The collaborate compare-and-merge engine of the boards (108's panel).</summary>
         [return: MarshalAs(UnmanagedType.Interface)]
         IPCBCCMPanelManager GetCCMPanelManager();
+
+        [return: MarshalAs(UnmanagedType.Interface)]
+        RT_PCB.IPCB_PadViaLibraryManager GetPadViaLibraryManager();
     }
 }

@@ -36,5 +36,8 @@ namespace RT_PCB
         bool GetState_IgnorePadToPad();
 
         void SetState_IgnorePadToPad([MarshalAs(UnmanagedType.I1)] bool argValue);
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_IsMatrix();
     }
 }

@@ -34,5 +34,7 @@ namespace RT_PCB
         void AddMemberByName(string argName);
 
         void AddMember([MarshalAs(UnmanagedType.Interface)] RT_PCB.IPCB_Primitive argP);
+
+        void RemoveAllMembers();
     }
 }

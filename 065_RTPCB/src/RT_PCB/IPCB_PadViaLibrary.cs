@@ -26,5 +26,8 @@ namespace RT_PCB
 
         [return: MarshalAs(UnmanagedType.I1)]
         Boolean CheckDublicate([MarshalAs(UnmanagedType.Interface)] IPCB_PadViaTemplate argTemplate);
+
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetState_LibraryID();
     }
 }

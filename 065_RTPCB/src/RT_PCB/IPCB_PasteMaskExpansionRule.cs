@@ -28,5 +28,12 @@ namespace RT_PCB
         bool GetState_UsePercent();
 
         void SetState_UsePercent([MarshalAs(UnmanagedType.I1)] bool argValue);
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_THPadUseTopPaste();
+        void SetState_THPadUseTopPaste([MarshalAs(UnmanagedType.I1)] bool argValue);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_THPadUseBottomPaste();
+        void SetState_THPadUseBottomPaste([MarshalAs(UnmanagedType.I1)] bool argValue);
     }
 }

@@ -15,5 +15,8 @@ namespace RT_PCB
         void SetState_Data(string argValue);
 
         void SetState_Priority(ushort argValue);
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool CheckExpression([MarshalAs(UnmanagedType.BStr)] string argExpression);
     }
 }

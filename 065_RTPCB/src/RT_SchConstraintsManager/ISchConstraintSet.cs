@@ -7,17 +7,12 @@ namespace RT_SchConstraintsManager
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface ISchConstraintSet
+    public interface ISchConstraintSet : ISchConstraintObject
     {
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetUniqueId();
         [return: MarshalAs(UnmanagedType.BStr)]
-        string GetName();
-        [return: MarshalAs(UnmanagedType.BStr)]
         string GetOriginBoardId();
         TConstraintSetType GetConstraintSetType();
-        int GetConstraintCount();
-        [return: MarshalAs(UnmanagedType.Interface)]
-        ISchConstraint GetConstraint(int argIndex);
     }
 }

@@ -97,7 +97,7 @@ namespace RT_SchConstraintsManager
         [return: MarshalAs(UnmanagedType.Interface)]
         ISchConstraintSet GetConstraintSet(int argIndex);
         [return: MarshalAs(UnmanagedType.Interface)]
-        ISchConstraintClearancesMatrixSet AddConstraintClearancesMatrixSet([MarshalAs(UnmanagedType.BStr)] string argUniqueId, [MarshalAs(UnmanagedType.BStr)] string argName, [MarshalAs(UnmanagedType.BStr)] string argOriginBoardId);
+        ISchConstraintSet AddConstraintClearancesMatrixSet([MarshalAs(UnmanagedType.BStr)] string argUniqueId, [MarshalAs(UnmanagedType.BStr)] string argName, [MarshalAs(UnmanagedType.BStr)] string argOriginBoardId);
         [return: MarshalAs(UnmanagedType.I1)]
         bool RemoveConstraintSet([MarshalAs(UnmanagedType.Interface)] ISchConstraintSet argConstraintSet);
 
@@ -128,7 +128,8 @@ namespace RT_SchConstraintsManager
         int GetClearanceFiltersCount();
         [return: MarshalAs(UnmanagedType.Interface)]
         ISchClearanceFilter GetClearanceFilter(int argIndex);
-        void AddClearanceFilter([MarshalAs(UnmanagedType.BStr)] string argName, [MarshalAs(UnmanagedType.BStr)] string argExpression);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ISchClearanceFilter AddClearanceFilter([MarshalAs(UnmanagedType.BStr)] string argName, [MarshalAs(UnmanagedType.BStr)] string argExpression);
 
         int GetNetGroupCount();
         [return: MarshalAs(UnmanagedType.Interface)]
@@ -155,10 +156,11 @@ namespace RT_SchConstraintsManager
         int GetImportedDirectiveUniqueIdCount();
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetImportedDirectiveUniqueId(int argIndex);
-        void AddOrUpdateImportedDirectiveUniqueId([MarshalAs(UnmanagedType.BStr)] string argUniqueId);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool AddOrUpdateImportedDirectiveUniqueId([MarshalAs(UnmanagedType.BStr)] string argUniqueId);
 
         [return: MarshalAs(UnmanagedType.Interface)]
-        ISchConstraintsSettings GetSettings();
+        ISchConstraintsManagerSettings GetSettings();
         void BeforeConstraintsXmlSave();
         void SaveConstraintsXml();
     }

@@ -15,5 +15,12 @@ namespace RT_Workspace
         bool DM_RunComponentVariationForm(object argSch_Component, [MarshalAs(UnmanagedType.BStr)] string argPhysicalSheetName);
         [return: MarshalAs(UnmanagedType.I1)]
         bool DM_RunParameterVariationForm(object argSch_Parameter, [MarshalAs(UnmanagedType.BStr)] string argPhysicalSheetName);
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool DM_ConstraintManagerFlow();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string DM_XNetsDiscretesPrefixes();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string DM_XNetsSourceDestinationPrefixes();
     }
 }

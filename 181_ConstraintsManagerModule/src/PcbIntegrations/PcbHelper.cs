@@ -117,12 +117,12 @@ public static class PcbHelper
             .GetDocumentByPath(board4.GetState_FileName())?.GetServerModule() as PCBInterfaces.IPCBServerModule;
     }
 
-    public static LengthValue GetViaTemplateHoleSize(IPCB_Via via)
+    public static LengthValue GetViaTemplateHoleSize(this IPCB_Via via)
     {
         return CoordToMils(via.GetState_HoleSize()) * Length.Mil;
     }
 
-    public static (LengthValue minDiameter, LengthValue maxDiameter) GetViaTemplateDiameterRange(IPCB_Board board, IPCB_Via via)
+    public static (LengthValue minDiameter, LengthValue maxDiameter) GetViaTemplateDiameterRange(this IPCB_Board board, IPCB_Via via)
     {
         var diameters = new List<LengthValue>();
 

@@ -7,7 +7,7 @@ namespace RT_SchConstraintsManager
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface ISchConstraintsSettings
+    public interface ISchConstraintsManagerSettings
     {
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetUnitSystem();
