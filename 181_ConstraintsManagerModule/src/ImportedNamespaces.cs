@@ -105,8 +105,6 @@ namespace ConstraintsManager.Module.PcbIntegrations.Repositories.Rules { }
 namespace ConstraintsManager.Module.PcbIntegrations.Rules { }
 namespace ConstraintsManager.Module.Repositories.Parts.Configuration { }
 namespace ConstraintsManager.Module.Repositories.Parts.Scopes { }
-namespace ConstraintsManager.Module.Repositories.Rules { }
-namespace ConstraintsManager.Module.Repositories.Rules.Electrical { }
 namespace ConstraintsManager.Module.Rules { }
 namespace ConstraintsManager.Module.Rules.Melnotro { }
 namespace ConstraintsManager.Module.SchIntegrations.DirectivesImport { }
@@ -145,4 +143,3 @@ namespace RT_ConstraintsManager { }
 namespace RT_Creepage { }
 namespace RT_NET.V6 { }
 namespace RT_SchParametricConstraints { }
-namespace Rules { }

@@ -22,7 +22,6 @@ using ConstraintsManager.Module.Utils.ConstraintsManagerHelpers;
 using ConstraintsManager.Module.Utils.HelpersExtensions;
 using ConstraintsManager.UI.Helpers;
 using LayerObjInterfaces;
-using Rules;
 using RT_SchConstraintsManager;
 using System;
 using System.Collections.Generic;

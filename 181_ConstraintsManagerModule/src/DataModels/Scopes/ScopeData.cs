@@ -8,7 +8,7 @@ namespace ConstraintsManager.Module.DataModels.Scopes;
 /// </summary>
 public class ScopeData : IScopeData
 {
-    public ScopeData(ScopeType scopeType, string uniqueId, string displayString, bool isClass, bool isPredefined = false, bool isMissing = false)
+    public ScopeData(ScopeType scopeType, string uniqueId, string displayString, bool isClass, bool isPredefined = false, bool isMissing = false, bool isDeleted = false)
     {
         ScopeType = scopeType;
         Identity = uniqueId;
@@ -17,6 +17,7 @@ public class ScopeData : IScopeData
         IsClass = isClass;
         IsPredefined = isPredefined;
         IsMissing = isMissing;
+        IsDeleted = isDeleted;
     }
 
     public string Identity { get; set; }

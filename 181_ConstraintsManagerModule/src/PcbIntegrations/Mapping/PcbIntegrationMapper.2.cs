@@ -20,7 +20,6 @@ using ConstraintsManager.Module.DataModels.Rules.Primitives;
 using ConstraintsManager.Module.DataModels.Scopes;
 using ConstraintsManager.Module.Helpers;
 using ConstraintsManager.Module.Repositories.Parts;
-using ConstraintsManager.Module.Repositories.Rules.Electrical;
 using RT_PCB;
 using ConstraintsManager.Contracts.Constants;
 
