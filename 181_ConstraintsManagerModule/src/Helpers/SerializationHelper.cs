@@ -13,7 +13,7 @@ internal static class SerializationHelper
         return index <= 0 ? inputData : inputData.Substring(index);
     }
 
-    public static bool ContainsXmlHeader(string inputData, string header)
+    public static bool ContainsXmlHeader(this string inputData, string header)
     {
         try
         {

@@ -18,6 +18,29 @@ public static class CollectionHelper
         return key != null && dictionary.TryGetValue(key, out var value) ? value : defaultValue;
     }
 
+    /// <summary>
+    /// Adds the item unless the collection holds it already.
+    /// </summary>
+    public static void AddIgnoreDuplicate<T>(this ICollection<T> collection, T item)
+    {
+        if (!collection.Contains(item))
+        {
+            collection.Add(item);
+        }
+    }
+
+    /// <summary>
+    /// The key's value, made and stored first when the dictionary has none.
+    /// </summary>
+    public static TValue DictionaryGetOrCreateValue<TKey, TValue>(IDictionary<TKey, TValue> dictionary, TKey key, Func<TKey, TValue> create)
+    {
+        if (!dictionary.TryGetValue(key, out var value))
+        {
+            dictionary.Add(key, value = create(key));
+        }
+        return value;
+    }
+
     public static void ForEach<TItem>(this IEnumerable<TItem> collection, Action<TItem> func)
     {
         foreach (var item in collection)

@@ -49,6 +49,7 @@ namespace ConstraintsManager.Contracts.Repositories.Parts
         void AddNetsToScope(IConstraintDocument document, IScopeData sourceNet, IScopeData parentScope);
 
         [IgnoreTrackModification]
+        void MarkScopeAsNew(IScopeData scopeData);
         void MarkScopeAsSaved(IScopeData scopeData);
 
         /// <summary>

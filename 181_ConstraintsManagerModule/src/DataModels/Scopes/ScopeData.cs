@@ -20,6 +20,13 @@ public class ScopeData : IScopeData
         IsDeleted = isDeleted;
     }
 
+    /// <summary>
+    /// A scope standing for an object the source does not hold (a pair's net that was not
+    /// collected): no name, marked missing.
+    /// </summary>
+    public static ScopeData CreateUndefinedScope(ScopeType scopeType) =>
+        new ScopeData(scopeType, Guid.NewGuid().ToString(), string.Empty, false, isMissing: true);
+
     public string Identity { get; set; }
     public string DomainIdentity { get; set; }
     public string Name { get; set; }

@@ -1,6 +1,7 @@
 using ConstraintsManager.Contracts.DataModels.Rules;
 using ConstraintsManager.Contracts.DataModels.Rules.Electrical;
 using ConstraintsManager.Contracts.DataModels.Rules.Primitives;
+using ConstraintsManager.Module.DataModels.Rules.Primitives;
 
 namespace ConstraintsManager.Module.DataModels.Rules.Electrical;
 
@@ -26,4 +27,31 @@ public class ClearanceData : RuleData, IClearanceData
     public bool IgnorePadToPadClearance { get; set; }
     public bool IsAdvancedMode { get; set; }
     public bool IsPartial { get; set; }
+
+    /// <summary>
+    /// A simple rule's one value: read from its first object-type pair, written to all of them.
+    /// </summary>
+    public Melnotro.Data.Dimensional.LengthValue Minimum
+    {
+        get => ClearanceByObjectTypeMatrix.Values.FirstOrDefault()?.Minimum ?? default;
+        set
+        {
+            foreach (var item in ClearanceByObjectTypeMatrix.Values.OfType<ClearanceByTypeData>())
+            {
+                item.Minimum = value;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Every object-type pair holds its own value.
+    /// </summary>
+    public void MarkAsOverriden()
+    {
+        foreach (var item in ClearanceByObjectTypeMatrix.Values.OfType<ClearanceByTypeData>())
+        {
+            item.IsOverridden = true;
+        }
+        IsPartial = false;
+    }
 }

@@ -21,4 +21,16 @@ public class PolygonConnectStyleData : RuleData, IPolygonConnectStyleData
     public IPolygonConnectStyleByTypeData THPad { get; set; }
     public IPolygonConnectStyleByTypeData SMDPad { get; set; }
     public IPolygonConnectStyleByTypeData Via { get; set; }
+
+    /// <summary>
+    /// The minimum distance of a simple rule (an advanced one keeps one per primitive kind).
+    /// </summary>
+    public bool IsMinDistanceDefined { get; set; }
+    public LengthValue MinDistance { get; set; }
+
+    /// <summary>
+    /// The per-kind styles of an advanced rule: through-hole pads, SMD pads, vias.
+    /// </summary>
+    public IEnumerable<PolygonConnectStyleByTypeData> PolygonConnectStyles =>
+        new[] { THPad, SMDPad, Via }.OfType<PolygonConnectStyleByTypeData>();
 }

@@ -19,4 +19,10 @@ public class PowerPlaneConnectStyleData : RuleData, IPowerPlaneConnectStyleData
     public ConductorsCountType ConductorsCount { get; set; }
     public IPowerPlaneConnectStyleByTypeData Pad { get; set; }
     public IPowerPlaneConnectStyleByTypeData Via { get; set; }
+
+    /// <summary>
+    /// The per-kind styles of an advanced rule: pads, vias.
+    /// </summary>
+    public IEnumerable<PowerPlaneConnectStyleByTypeData> PlaneConnectTypes =>
+        new[] { Pad, Via }.OfType<PowerPlaneConnectStyleByTypeData>();
 }
