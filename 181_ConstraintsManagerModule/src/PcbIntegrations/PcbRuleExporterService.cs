@@ -78,7 +78,7 @@ namespace ConstraintsManager.Module.PcbIntegrations
 
             // PreProcess and PostProcess bracket every board change. The finally block makes sure
             // PostProcess still runs when an export step throws.
-            PcbProcessControl?.PreProcess(serverDocument, new StringBuilder());
+            PcbProcessControl?.PreProcess(serverDocument, string.Empty);
             try
             {
                 // This is a snapshot of the board rules keyed by local unique id. The export steps
@@ -172,7 +172,7 @@ namespace ConstraintsManager.Module.PcbIntegrations
             }
             finally
             {
-                PcbProcessControl?.PostProcess(serverDocument, new StringBuilder());
+                PcbProcessControl?.PostProcess(serverDocument, string.Empty);
             }
         }
 

@@ -18,7 +18,7 @@ public interface IRuleData
     uint AutoId { get; }
     string UniqueId { get; }
     uint InstanceUniqueId { get; }
-    string SrcBoardName { get; }
+    string SrcBoardName { get; set; }
     string ImportedDirective { get; }
 
     /// <summary>

@@ -30,7 +30,7 @@ public interface IBoardInformationRepository
     /// Passing null for the type leaves the profile type unrestricted.
     /// </summary>
     [IgnoreTrackModification]
-    IReadOnlyList<IImpedanceProfileData> GetImpedances(ImpedanceProfileType? type);
+    IReadOnlyList<IImpedanceProfileData> GetImpedances(ImpedanceProfileType? type = null);
 
     [IgnoreTrackModification]
     int GetImpedanceCount();

@@ -25,7 +25,7 @@ public interface IGroupsRepository
     /// each scope to its clearance constraint.
     /// </summary>
     [IgnoreTrackModification] Dictionary<IScopeData, IClearanceConstraintData> UnpackGroups(
-        IConstraintDocument document, bool deepCopy);
+        IConstraintDocument document, bool deepCopy = false);
     /// <summary>
     /// Returns a scope object; persistency lasts until it is disposed, so use it in a using block.
     /// </summary>

@@ -140,8 +140,8 @@ namespace ConstraintsManager.Module.PcbIntegrations.Mapping
                 data.Maximum = PcbHelper.CoordToMils(pcbData.GetState_MaxLimit()) * Length.Mil;
 
                 data.UseDelayUnits = pcbData.GetState_UseDelayUnits();
-                data.MaximumDelay = new TimeValue(pcbData.GetState_MaxDelay(), TimeUnit.Picosecond);
-                data.MinimumDelay = new TimeValue(pcbData.GetState_MinDelay(), TimeUnit.Picosecond);
+                data.MaximumDelay = (TimePicosecondValue)new TimeValue(pcbData.GetState_MaxDelay(), TimeUnit.Picosecond);
+                data.MinimumDelay = (TimePicosecondValue)new TimeValue(pcbData.GetState_MinDelay(), TimeUnit.Picosecond);
             });
             #endregion
 
@@ -189,13 +189,13 @@ namespace ConstraintsManager.Module.PcbIntegrations.Mapping
                 data.WithinDiffPairLength = pcbData.Get_CheckNetsInDiffPair();
 
                 data.UseDelayUnits = pcbData.GetState_UseDelayUnits();
-                data.Delay = new TimeValue(pcbData.GetState_DelayTolerance(), TimeUnit.Picosecond);
+                data.Delay = (TimePicosecondValue)new TimeValue(pcbData.GetState_DelayTolerance(), TimeUnit.Picosecond);
 
                 data.SourceTarget = pcbData.GetState_TargetSourceName();
 
                 data.PhaseMatching = pcbData.GetState_PhaseMatching();
                 data.PhaseTolerance = PcbHelper.CoordToMils(pcbData.GetState_PhaseTolerance()) * Length.Mil;
-                data.PhaseDelayTolerance = new TimeValue(pcbData.GetState_PhaseDelayTolerance(),
+                data.PhaseDelayTolerance = (TimePicosecondValue)new TimeValue(pcbData.GetState_PhaseDelayTolerance(),
                     TimeUnit.Picosecond);
 
                 data.PhaseDistance = PcbHelper.CoordToMils(pcbData.GetState_PhaseDistance()) * Length.Mil;

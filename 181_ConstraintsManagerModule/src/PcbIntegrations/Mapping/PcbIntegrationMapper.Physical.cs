@@ -28,7 +28,7 @@ internal partial class PcbIntegrationMapper
         ILayerData allLayerData,
         Dictionary<IPCB_LayerObject, ILayerData> layersMap,
         PhysicalClearanceData result,
-        bool setUniqueIds)
+        bool setUniqueIds = false)
     {
         result.Comment = pcbRule.GetState_Comment();
 

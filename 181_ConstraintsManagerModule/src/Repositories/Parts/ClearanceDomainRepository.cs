@@ -264,11 +264,11 @@ public class ClearanceDomainRepository : IClearanceDomainRepository
 
         if (set.CreepageRule != null)
         {
-            clone.CreepageRule = ruleRepository.CloneRule(set.CreepageRule, overrideSourceBoard: false);
+            clone.CreepageRule = (ICreepageData)ruleRepository.CloneRule(set.CreepageRule, overrideSourceBoard: false);
         }
         if (set.ZAxisClearanceRule != null)
         {
-            clone.ZAxisClearanceRule = ruleRepository.CloneRule(set.ZAxisClearanceRule, overrideSourceBoard: false);
+            clone.ZAxisClearanceRule = (IZAxisClearanceData)ruleRepository.CloneRule(set.ZAxisClearanceRule, overrideSourceBoard: false);
         }
 
         return clone;
@@ -813,12 +813,12 @@ public class ClearanceDomainRepository : IClearanceDomainRepository
 
         if (constraintData.ScopesToCreepageRulesMap.TryGetValue(scopeData, out var creepageRule))
         {
-            set.CreepageRule = ruleRepository.CloneRule(creepageRule);
+            set.CreepageRule = (ICreepageData)ruleRepository.CloneRule(creepageRule);
         }
 
         if (constraintData.ScopesToZAxisClearanceRulesMap.TryGetValue(scopeData, out var zAxisClearanceRule))
         {
-            set.ZAxisClearanceRule = ruleRepository.CloneRule(zAxisClearanceRule);
+            set.ZAxisClearanceRule = (IZAxisClearanceData)ruleRepository.CloneRule(zAxisClearanceRule);
         }
     }
 

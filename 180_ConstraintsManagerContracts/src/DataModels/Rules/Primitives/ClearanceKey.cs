@@ -14,6 +14,29 @@ public readonly struct ClearanceKey : IEquatable<ClearanceKey>, IComparable<Clea
         ClearanceType2 = clearanceType2;
     }
 
+    /// <summary>
+    /// The key of two board object kinds: each host kind read as the kind of the same name; a host
+    /// kind without one is Undefined.
+    /// </summary>
+    public ClearanceKey(RT_PCB.TObjectClearanceId clearanceType1, RT_PCB.TObjectClearanceId clearanceType2)
+        : this(ToObjectClearanceType(clearanceType1), ToObjectClearanceType(clearanceType2))
+    {
+    }
+
+    private static ObjectClearanceType ToObjectClearanceType(RT_PCB.TObjectClearanceId id)
+    {
+        var name = id.ToString();
+        foreach (var prefix in new[] { "eObjectClearanceID_", "eObjectClearance_", "ObjectClearanceType_" })
+        {
+            if (name.StartsWith(prefix, StringComparison.Ordinal))
+            {
+                name = name.Substring(prefix.Length);
+                break;
+            }
+        }
+        return Enum.TryParse(name, out ObjectClearanceType type) ? type : ObjectClearanceType.Undefined;
+    }
+
     public ObjectClearanceType ClearanceType1 { get; }
     public ObjectClearanceType ClearanceType2 { get; }
 

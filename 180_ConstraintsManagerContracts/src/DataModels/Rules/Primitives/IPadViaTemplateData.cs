@@ -11,7 +11,7 @@ public interface IPadViaTemplateData
     string Name { get; }
     string Description { get; }
     string Source { get; }
-    string Type { get; }
+    byte Type { get; }
     LengthValue HoleSize { get; }
     LengthValue MinDiameter { get; }
     LengthValue MaxDiameter { get; }

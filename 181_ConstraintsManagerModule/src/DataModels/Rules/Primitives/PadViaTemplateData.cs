@@ -12,7 +12,7 @@ public class PadViaTemplateData : IPadViaTemplateData
     public string Name { get; set; }
     public string Description { get; set; }
     public string Source { get; set; }
-    public string Type { get; set; }
+    public byte Type { get; set; }
     public LengthValue HoleSize { get; set; }
     public LengthValue MinDiameter { get; set; }
     public LengthValue MaxDiameter { get; set; }
