@@ -13,7 +13,6 @@ using ConstraintsManager.Module.DataModels.Rules;
 using ConstraintsManager.Module.DataModels.Rules.Electrical;
 using ConstraintsManager.Module.Helpers;
 using ConstraintsManager.Module.IntegrationsBase;
-using ConstraintsManager.Module.PcbIntegrations.Helpers;
 using ConstraintsManager.Module.PcbIntegrations.Mapping;
 using ConstraintsManager.UI.Helpers;
 using RT_ParameterList;

@@ -11,8 +11,6 @@ using ConstraintsManager.Contracts.DirectivesImporter;
 using ConstraintsManager.Contracts.Helpers;
 using ConstraintsManager.Contracts.Services;
 using ConstraintsManager.Module.IntegrationsBase;
-using ConstraintsManager.Module.PCB;
-using ConstraintsManager.Module.Rules.Melnotro;
 using ConstraintsManager.Module.DataModels.Rules.Electrical;
 using ConstraintsManager.Module.DataModels.Rules.Routing;
 using ConstraintsManager.Module.PcbIntegrations;

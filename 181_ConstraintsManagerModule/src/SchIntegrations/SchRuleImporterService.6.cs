@@ -18,8 +18,6 @@ using ConstraintsManager.Module.DataModels.ConstraintNodes;
 using ConstraintsManager.Module.DataModels.Rules;
 using ConstraintsManager.Module.IntegrationsBase;
 using ConstraintsManager.Module.SchIntegrations.DirectivesImport;
-using ConstraintsManager.Module.Utils.ConstraintsManagerHelpers;
-using ConstraintsManager.Module.Utils.HelpersExtensions;
 using ConstraintsManager.UI.Helpers;
 using LayerObjInterfaces;
 using RT_SchConstraintsManager;

@@ -18,7 +18,6 @@ using ConstraintsManager.Module.DataModels.Rules.SMD;
 using ConstraintsManager.Module.DataModels.Stackup;
 using ConstraintsManager.Module.PcbIntegrations.Queries;
 using ConstraintsManager.Module.PcbIntegrations.Repositories.Rules.Routing;
-using ConstraintsManager.Module.PcbIntegrations.Rules;
 using ConstraintsManager.Module.Services;
 using PcbInterfaces = PCBInterfaces;
 

@@ -5,7 +5,6 @@ using ConstraintsManager.Contracts.DataModels.Scopes;
 using ConstraintsManager.Contracts.Repositories.Parts;
 using ConstraintsManager.Module.Helpers;
 using ConstraintsManager.UI.Properties;
-using ConstraintsManager.Utils.Extensions;
 using RT_ClientServerInterface;
 
 namespace ConstraintsManager.Module.Repositories.Parts;
