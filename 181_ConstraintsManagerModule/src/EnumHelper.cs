@@ -7,5 +7,7 @@ namespace ConstraintsManager.Module
     internal static class EnumHelper<T> where T : struct, Enum
     {
         public static T[] GetValues() => Melnotro.ConstraintsManager.Helpers.EnumHelper<T>.GetValues();
+
+        public static T[] GetValues(T value) => Melnotro.ConstraintsManager.Helpers.EnumHelper<T>.GetValues(value);
     }
 }

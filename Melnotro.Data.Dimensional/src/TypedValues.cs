@@ -2470,6 +2470,9 @@ namespace Melnotro.Data.Dimensional
 
         public static implicit operator DimValue(RelativePercentValue value) => new DimValue(value.Value, value.DimUnitId);
 
+        /// <summary>A plain number of percent (as the board stores it).</summary>
+        public static explicit operator RelativePercentValue(double value) => new RelativePercentValue(value);
+
         /// <summary>The same ratio: both kinds of relative value share the relative units.</summary>
         public static explicit operator RelativePercentValue(RelativeValue value) => new RelativePercentValue(value.Value, value.Unit);
 
@@ -2820,6 +2823,11 @@ namespace Melnotro.Data.Dimensional
         public int CompareTo(object obj) => ((DimValue)this).CompareTo(obj);
 
         public static implicit operator DimValue(AngleDegreeValue value) => new DimValue(value.Value, value.DimUnitId);
+
+        /// <summary>A plain number of degrees, in and out (the board stores angles as degrees).</summary>
+        public static explicit operator double(AngleDegreeValue value) => value.Value;
+
+        public static explicit operator AngleDegreeValue(double value) => new AngleDegreeValue(value);
 
         /// <summary>A value of another dimension throws InvalidCastException.</summary>
         public static explicit operator AngleDegreeValue(DimValue value)

@@ -15,7 +15,7 @@ namespace RT_ClientServerInterface
         int ReadInteger([In, MarshalAs(UnmanagedType.BStr)] string argSection, [In, MarshalAs(UnmanagedType.BStr)] string argName, [In] int argDefault);
         double ReadDouble([In, MarshalAs(UnmanagedType.BStr)] string argSection, [In, MarshalAs(UnmanagedType.BStr)] string argName, [In] double argDefault);
         [return: MarshalAs(UnmanagedType.BStr)]
-        string ReadString([In, MarshalAs(UnmanagedType.BStr)] string argSection, [In, MarshalAs(UnmanagedType.BStr)] string argName, [In, MarshalAs(UnmanagedType.BStr)] string argDefault);
+        string ReadString([In, MarshalAs(UnmanagedType.BStr)] string argSection, [In, MarshalAs(UnmanagedType.BStr)] string argName, [In, MarshalAs(UnmanagedType.BStr)] string argDefault = null);
         [return: MarshalAs(UnmanagedType.I1)]
         bool ValueExists([In, MarshalAs(UnmanagedType.BStr)] string argSection, [In, MarshalAs(UnmanagedType.BStr)] string argName);
         [return: MarshalAs(UnmanagedType.I1)]

@@ -6,7 +6,8 @@ namespace RT_PCB
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IPCB_ExpressionManager
     {
-        void HighlightByExpression(string argExpression, [MarshalAs(UnmanagedType.Interface)] IPCB_Board argBoard, RT_Workspace.THighlightMethodSet argHighlightMethodSet);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool HighlightByExpression(string argExpression, [MarshalAs(UnmanagedType.Interface)] IPCB_Board argBoard, RT_Workspace.THighlightMethodSet argHighlightMethodSet);
 
         // The query builder and query helper dialogs; the expression the user made comes back in argResult.
         [return: MarshalAs(UnmanagedType.I1)]

@@ -10,9 +10,9 @@ public static class PcbGeneratorsUtils
     /// Built once and shared, so every lookup filters the iterator to nets or pads without
     /// rebuilding the set.
     /// </summary>
-    private static readonly RT_PCB.TObjectSet NetObjectSet = new(RT_PCB.TSet.MkSet(RT_PCB.TObjectId.eNetObject));
+    private static readonly RT_PCB.TObjectSet NetObjectSet = new(RT_PCB.TObjectId.eNetObject);
 
-    private static readonly RT_PCB.TObjectSet PadObjectSet = new(RT_PCB.TSet.MkSet(RT_PCB.TObjectId.ePadObject));
+    private static readonly RT_PCB.TObjectSet PadObjectSet = new(RT_PCB.TObjectId.ePadObject);
 
     /// <summary>
     /// Walks every net on the board and returns the first whose name matches, ignoring case; the

@@ -1804,7 +1804,7 @@ internal partial class SchRuleExporterService : BaseRuleExporterService
                         }
 
                         // Add a default constraint for this scope, just for excluding this scope from same net constraints (need to have the same number of constraints in both matrices)
-                        var name = PcbHelper.GenerateRuleName(propertyId: RuleType.Clearance, consummedNames, scopeName: scopeToLayerRuleMap.Key.Name);
+                        var name = PcbHelper.GenerateRuleName(ruleType: RuleType.Clearance, consummedNames, suffix: scopeToLayerRuleMap.Key.Name);
                         consummedNames.Add(name);
                         // A placeholder default constraint is written so the cell has an entry
                         // matching the same-net matrix.
@@ -2060,7 +2060,7 @@ internal partial class SchRuleExporterService : BaseRuleExporterService
             }
             ((IPCB_PrimitiveSerialize)constraint).ExportToParameters(parameterList);
 
-            var constraintName = PcbHelper.GenerateRuleName(propertyId: RuleType.Clearance, usedNames, scopeName: scope2?.Name ?? "Clearance");
+            var constraintName = PcbHelper.GenerateRuleName(ruleType: RuleType.Clearance, usedNames, suffix: scope2?.Name ?? "Clearance");
             usedNames.Add(constraintName);
 
             var layerSubScope = layerRuleMap.Key;
@@ -2153,7 +2153,7 @@ internal partial class SchRuleExporterService : BaseRuleExporterService
 
                 OverrideSchConstraintAttributesStringIfNeeded(clearanceData, ref attributesString);
 
-                var constraintName = PcbHelper.GenerateRuleName(propertyId: RuleType.Clearance, usedNames, scopeName: scope.Name ?? "Clearance");
+                var constraintName = PcbHelper.GenerateRuleName(ruleType: RuleType.Clearance, usedNames, suffix: scope.Name ?? "Clearance");
                 usedNames.Add(constraintName);
 
                 // The predefined net class is the whole-board default, so its rules get an empty
@@ -2213,7 +2213,7 @@ internal partial class SchRuleExporterService : BaseRuleExporterService
         PcbIntegrationMapper.MapDataToPcbRule(creepageRule, constraint, Repository.BoardInformation);
         ((IPCB_PrimitiveSerialize)constraint).ExportToParameters(parameterList);
 
-        var constraintName = PcbHelper.GenerateRuleName(propertyId: RuleType.Creepage, usedNames, scopeName: scope2?.Name ?? "Creepage");
+        var constraintName = PcbHelper.GenerateRuleName(ruleType: RuleType.Creepage, usedNames, suffix: scope2?.Name ?? "Creepage");
         usedNames.Add(constraintName);
 
         var scopeExpression1 = scope1 == null ? string.Empty : scopeParser.BuildScopeExpression(scope1);
@@ -2253,7 +2253,7 @@ internal partial class SchRuleExporterService : BaseRuleExporterService
         PcbIntegrationMapper.MapDataToPcbRule(zAxisClearanceRule, constraint, Repository.BoardInformation);
         ((IPCB_PrimitiveSerialize)constraint).ExportToParameters(parameterList);
 
-        var constraintName = PcbHelper.GenerateRuleName(propertyId: RuleType.ZAxisClearance, usedNames, scopeName: scope2?.Name ?? "ZAxisClearance");
+        var constraintName = PcbHelper.GenerateRuleName(ruleType: RuleType.ZAxisClearance, usedNames, suffix: scope2?.Name ?? "ZAxisClearance");
         usedNames.Add(constraintName);
 
         var scopeExpression1 = scope1 == null ? string.Empty : scopeParser.BuildScopeExpression(scope1);

@@ -128,7 +128,7 @@ namespace ConstraintsManager.Module.SchIntegrations
                 ISchConstraint schConstraint = schConstraintManager.GetOtherConstraint(i);
                 // Other constraints are loaded without a scope, and any rule kind that is not
                 // recognised is skipped.
-                LoadConstraint(board, document, schConstraint, null, out _, skipUnknownRules: true);
+                LoadConstraint(board, document, schConstraint, null, out _);
             }
         }
 
@@ -144,7 +144,7 @@ namespace ConstraintsManager.Module.SchIntegrations
             {
                 ISchConstraint constraint = constraintObject.GetConstraint(i);
 
-                LoadConstraint(board, document, constraint, scope, out _, skipUnknownRules: true);
+                LoadConstraint(board, document, constraint, scope, out _);
             }
 
             // The same-net rule is added after the object's own constraints.

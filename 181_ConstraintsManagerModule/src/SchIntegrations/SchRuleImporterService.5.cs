@@ -362,9 +362,9 @@ namespace ConstraintsManager.Module.SchIntegrations {
                 if (schXNetClass.IsPredefined()) {
                     continue;
                 }
-                var xNetClassScope = new ScopeData(ScopeType.XNetClass, Guid.NewGuid().ToString(), schXNetClass.GetName(), true);
+                var classScope = new ScopeData(ScopeType.XNetClass, Guid.NewGuid().ToString(), schXNetClass.GetName(), true);
 
-                xNetClassScopeMap.Add(xNetClassScope.Name, xNetClassScope);
+                xNetClassScopeMap.Add(classScope.Name, classScope);
 
                 var xNetsInClass = new List<IScopeData>();
                 var constraintObjectCount = schXNetClass.GetConstraintObjectCount();
@@ -373,7 +373,7 @@ namespace ConstraintsManager.Module.SchIntegrations {
                         xNetsInClass.Add(xNet);
                     }
                 }
-                xNetClasses.Add(xNetClassScope, xNetsInClass);
+                xNetClasses.Add(classScope, xNetsInClass);
             }
 
             hierarchyInfo.Scopes.Add(ScopeType.XNetClass, xNetClasses);

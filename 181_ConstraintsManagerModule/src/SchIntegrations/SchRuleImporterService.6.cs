@@ -462,7 +462,7 @@ namespace ConstraintsManager.Module.SchIntegrations
             }
 
             // Prepare map for parameters Unique Id to scope
-            foreach (KeyValuePair<IScopeData, HashSet<string>> scopeToParamsUniqueIds in
+            foreach (KeyValuePair<IScopeData, IReadOnlyCollection<string>> scopeToParamsUniqueIds in
                      document.SchConstraintDirectivesData.ScopeToOriginDirectiveParamsIds)
             {
                 // When a parameter id belongs to several scopes, the first scope met in

@@ -366,12 +366,12 @@ namespace ConstraintsManager.Module.SchIntegrations
                     // under a layer.
                     if (Repository.FeatureSupportInfoProvider.SupportsZAxisClearance())
                     {
-                        clearanceConstraintSet.ZAxisClearanceRule = ruleData;
+                        clearanceConstraintSet.ZAxisClearanceRule = (IZAxisClearanceData)ruleData;
                     }
                 }
                 else if (ruleData.RuleType == RuleType.ElectroStaticDischarge)
                 {
-                    clearanceConstraintSet.CreepageRule = ruleData;
+                    clearanceConstraintSet.CreepageRule = (ICreepageData)ruleData;
                 }
                 else
                 {

@@ -19,7 +19,7 @@ public interface IRuleData
     string UniqueId { get; }
     uint InstanceUniqueId { get; }
     string SrcBoardName { get; set; }
-    string ImportedDirective { get; }
+    string ImportedDirective { get; set; }
 
     /// <summary>
     /// A rule read back from the board keeps the id it already has; one without an id takes this.
