@@ -102,7 +102,6 @@ namespace ConstraintsManager.Module.PcbIntegrations.Repositories { }
 namespace ConstraintsManager.Module.PcbIntegrations.Repositories.Rules { }
 namespace ConstraintsManager.Module.Repositories.Parts.Configuration { }
 namespace ConstraintsManager.Module.Repositories.Parts.Scopes { }
-namespace ConstraintsManager.Module.SchIntegrations.DirectivesImport { }
 namespace ConstraintsManager.Module.Services.Base { }
 namespace ConstraintsManager.Module.Undo { }
 namespace ConstraintsManager.Module.ViewModels { }

@@ -65,7 +65,8 @@ public class Consts
         { TNetTopology.eNetTopologyDaisyChain, "Daisy_Simple" },
         { TNetTopology.eNetTopologyMinDaisyChain, "Daisy_MidDriven" },
         { TNetTopology.eNetTopologyStartEndDaisy, "Daisy_Balanced" },
-        { TNetTopology.eNetTopologyStartStarPoint, "Starburst" }
+        { TNetTopology.eNetTopologyStartStarPoint, "Starburst" },
+        { TNetTopology.eNetTopology_Custom, cCustomNetTopologyString }
     });
 
     /// <summary>

@@ -531,6 +531,9 @@ namespace SCHInterfaces
 		eNetTopologyStartEndDaisy = 5,
 		/// <summary>  eNetTopologyStartStarPoint (6) </summary>
 		eNetTopologyStartStarPoint = 6,
+
+		// A kind 181's files read that this version lacked.
+		eNetTopology_Custom = 7,
 	}
 	
 	/// <summary> TNetTopology Constants </summary>

@@ -264,6 +264,14 @@ namespace ConstraintsManager.Module.SchIntegrations
             }
 
             return constraintImported;
+
+            // Each call builds a fresh rule data from the PCB rule, so the regular and directive
+            // copies are separate objects. A kind the mapper has no data for gives false.
+            bool Create(out IRuleData data)
+            {
+                data = PcbRuleImporterService.CreateRuleData(pcbRule, Repository, document);
+                return data != null;
+            }
         }
 
         /// <summary>
@@ -640,6 +648,12 @@ namespace ConstraintsManager.Module.SchIntegrations
 
             return null;
         }
+
+        /// <summary>
+        /// The number of the host's own rule kinds (through eRule_Wirebond); the kinds after it in
+        /// TRuleKind are other versions' names that no schematic constraint carries.
+        /// </summary>
+        private static readonly int PcbRuleKindLength = (int)TRuleKind.eRule_Wirebond + 1;
 
         /// <summary>
         /// The schematic kind number is cast straight to the PCB rule kind, so kinds at or above

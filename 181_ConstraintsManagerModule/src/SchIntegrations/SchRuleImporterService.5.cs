@@ -236,6 +236,12 @@ namespace ConstraintsManager.Module.SchIntegrations {
                 netAttachmentToScopeMap[diffPairNetType] = netScope;
             }
 
+            // A pair's two endpoints, as resolved above, become its entry in the pair-to-net map
+            // of the hierarchy.
+            void ConstructDifferentialPairScopeFromEndpoints(KeyValuePair<IScopeData, Dictionary<DiffPairNetType, IScopeData>> pairEndpoints) {
+                hierarchyInfo.DiffPairToScopes[pairEndpoints.Key] = pairEndpoints.Value;
+            }
+
             var differentialPairsCount = schConstraintManager.GetConstraintDifferentialPairCount();
             for (var index = 0; index < differentialPairsCount; index++) {
                 ISchConstraintDifferentialPair schDifferentialPair = schConstraintManager.GetConstraintDifferentialPair(index);

@@ -84,7 +84,7 @@ namespace ConstraintsManager.Module.PcbIntegrations.Mapping
             {
                 // Hole size uses the extended PCBInterfaces constraint rather than an RT_PCB rule,
                 // because the absolute/percent state is on that interface.
-                var rule = (PcbInterfaces.IPCB_MaxMinHoleSizeConstraintEx)constraint;
+                var rule = (RT_PCB.IPCB_MaxMinHoleSizeConstraintEx)constraint;
 
                 // Only the limits for the chosen method are written; the other pair on the rule is
                 // left as it was, and the AbsoluteValues flag alone decides which pair the reverse
@@ -99,8 +99,8 @@ namespace ConstraintsManager.Module.PcbIntegrations.Mapping
                 {
                     // Relative mode calls .Value on MinimumPercents and MaximumPercents, so both
                     // must be set whenever MeasurementMethod is not Absolute or this throws.
-                    rule.SetState_MinPercent(data.MinimumPercents.Value);
-                    rule.SetState_MaxPercent(data.MaximumPercents.Value);
+                    rule.SetState_MinPercent((float)data.MinimumPercents.Value);
+                    rule.SetState_MaxPercent((float)data.MaximumPercents.Value);
                     rule.SetState_AbsoluteValues(false);
                 }
                 (rule as RT_PCB.IPCB_Rule1)?.SetState_Priority(data.Priority);
@@ -108,7 +108,7 @@ namespace ConstraintsManager.Module.PcbIntegrations.Mapping
 
             RegisterPcbToDataMapping<HoleSizeData>((constraint, data, provider) =>
             {
-                var rule = (PcbInterfaces.IPCB_MaxMinHoleSizeConstraintEx)constraint;
+                var rule = (RT_PCB.IPCB_MaxMinHoleSizeConstraintEx)constraint;
 
                 // Any rule with AbsoluteValues false maps to Relative, so every measurement method
                 // other than Absolute collapses to Relative on a round trip.

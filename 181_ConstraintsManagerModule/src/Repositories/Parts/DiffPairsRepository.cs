@@ -16,6 +16,7 @@ using ConstraintsManager.Module.DataModels;
 using ConstraintsManager.Module.DataModels.Scopes;
 using ConstraintsManager.Module.Helpers;
 using ConstraintsManager.UI.Infrastructure.Comparators;
+using Melnotro.Sch.Base.Utils;
 using RT_ClientServerInterface;
 using RT_Workspace;
 
