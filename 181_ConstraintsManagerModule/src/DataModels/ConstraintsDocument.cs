@@ -192,7 +192,7 @@ internal class ConstraintsDocument : IConstraintDocument, ICopyable<IConstraintD
 
         diffPairToScopes.Clear();
         sourceDocument.DiffPairToScopes
-            .ForEach(item => diffPairToScopes.Add(item.Key, new Dictionary<DiffPairNetType, IScopeData>(item.Value)));
+            .ForEach(item => diffPairToScopes.Add(item.Key, item.Value.ToDictionary(pair => pair.Key, pair => pair.Value)));
 
         pinPairToScopes.Clear();
         sourceDocument.PinPairToScopes.ForEach(item => 

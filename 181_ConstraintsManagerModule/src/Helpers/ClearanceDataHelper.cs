@@ -2,6 +2,7 @@ namespace ConstraintsManager.Module.Helpers;
 
 using System.Text;
 using ConstraintsManager.Contracts.DataModels;
+using ConstraintsManager.Contracts.DataModels.Rules;
 using ConstraintsManager.Contracts.DataModels.Rules.Electrical;
 using ConstraintsManager.Contracts.DataModels.Rules.Primitives;
 using ConstraintsManager.Contracts.DataModels.Scopes;

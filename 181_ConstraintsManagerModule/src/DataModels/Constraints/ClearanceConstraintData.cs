@@ -50,7 +50,7 @@ internal class ClearanceConstraintData : IClearanceConstraintData, IInternalClea
 		// source's per-layer maps do not show up here; the rules themselves stay shared.
 		foreach ((Scope key, IReadOnlyDictionary<ILayerData, Rule> value) in sourceClearanceConstraintData.ScopesToClearanceRulesMap)
 		{
-			scopeToClearanceRulesMap[key] = new Dictionary<ILayerData, Rule>(value);
+			scopeToClearanceRulesMap[key] = value.ToDictionary(pair => pair.Key, pair => pair.Value);
 		}
 		scopeToCreepageRulesMap.Clear();
 		foreach (KeyValuePair<Scope, Rule> keyValuePair in sourceClearanceConstraintData.ScopesToCreepageRulesMap)
@@ -125,7 +125,7 @@ internal class ClearanceConstraintData : IClearanceConstraintData, IInternalClea
 		{
 			var layerToClearanceRulesMapClone = deepCopy
 				? layerToClearanceRulesMap.ToDictionary(x => x.Key, x => rulesRepository!.CloneRule(x.Value, false))
-				: new Dictionary<ILayerData, Rule>(layerToClearanceRulesMap);
+				: layerToClearanceRulesMap.ToDictionary(x => x.Key, x => x.Value);
 			cloneClearanceConstraintData.scopeToClearanceRulesMap.Add(scope, layerToClearanceRulesMapClone);
 		}
 		foreach (KeyValuePair<Scope, Rule> keyValuePair in scopeToCreepageRulesMap)

@@ -22,7 +22,7 @@ internal partial class PcbIntegrationMapper
     /// Writes the editor's clearance data onto a PCB clearance rule: the pad-to-pad flag, one value
     /// for every supported object-type pair, the net scope and the list of overridden pairs.
     /// </summary>
-    public void MapBoardToClearanceConstraint(ClearanceData data, RT_PCB.IPCB_Rule constraint, IBoardInformationRepository provider)
+    public static void MapBoardToClearanceConstraint(ClearanceData data, RT_PCB.IPCB_Rule constraint, IBoardInformationRepository provider)
     {
         RT_PCB.IPCB_ClearanceConstraint c = (RT_PCB.IPCB_ClearanceConstraint)constraint;
         c.SetState_IgnorePadToPad(data.IgnorePadToPadClearance);
@@ -79,7 +79,7 @@ internal partial class PcbIntegrationMapper
     /// Reads a PCB clearance rule back into the editor's data. Pairs that are missing from the
     /// matrix are created, so afterwards it covers every supported pair.
     /// </summary>
-    public void MapClearanceConstraintToBoard(RT_PCB.IPCB_Rule constraint, ClearanceData data, IBoardInformationRepository provider)
+    public static void MapClearanceConstraintToBoard(RT_PCB.IPCB_Rule constraint, ClearanceData data, IBoardInformationRepository provider)
     {
         RT_PCB.IPCB_ClearanceConstraint c = (RT_PCB.IPCB_ClearanceConstraint)constraint;
         data.Priority = c.Priority();
@@ -161,7 +161,7 @@ internal partial class PcbIntegrationMapper
     /// Writes the board outline clearances. The "from" and "to" type sets are separate, so the
     /// matrix is not square and no mirrored pairs are shared.
     /// </summary>
-    public void MapBoardToBoardOutlineClearanceConstraint(BoardOutlineClearanceData data, RT_PCB.IPCB_Rule constraint, IBoardInformationRepository provider)
+    public static void MapBoardToBoardOutlineClearanceConstraint(BoardOutlineClearanceData data, RT_PCB.IPCB_Rule constraint, IBoardInformationRepository provider)
     {
         RT_PCB.IPCB_BoardOutlineClearanceConstraint cons = (RT_PCB.IPCB_BoardOutlineClearanceConstraint)constraint;
 
@@ -196,7 +196,7 @@ internal partial class PcbIntegrationMapper
     /// Reads the board outline clearances back. Existing entries are updated in place, and missing
     /// pairs get their own new instance.
     /// </summary>
-    public void MapBoardOutlineClearanceConstraintToBoard(RT_PCB.IPCB_Rule constraint, BoardOutlineClearanceData data, IBoardInformationRepository provider)
+    public static void MapBoardOutlineClearanceConstraintToBoard(RT_PCB.IPCB_Rule constraint, BoardOutlineClearanceData data, IBoardInformationRepository provider)
     {
         RT_PCB.IPCB_BoardOutlineClearanceConstraint cons = (RT_PCB.IPCB_BoardOutlineClearanceConstraint)constraint;
         data.Priority = cons.Priority();

@@ -233,12 +233,11 @@ namespace ConstraintsManager.Module.PcbIntegrations.Mapping
             });
 
             // board outline clearance data
-            RegisterDataToPcbMapping<BoardOutlineClearanceData>(MapBoardOutlineClearanceRuleToData);
-            // The method names read opposite to the registration they feed: the Data-to-PCB slot
-            // gets MapBoardOutlineClearanceRuleToData and the PCB-to-Data slot gets
-            // MapDataToBoardOutlineClearanceRule, so check the bodies before renaming or swapping
-            // either.
-            RegisterPcbToDataMapping<BoardOutlineClearanceData>(MapDataToBoardOutlineClearanceRule);
+            // The two bodies are PcbIntegrationMapper.11's, under that file's names (this file's
+            // names, MapBoardOutlineClearanceRuleToData and MapDataToBoardOutlineClearanceRule,
+            // are another version's for the same pair).
+            RegisterDataToPcbMapping<BoardOutlineClearanceData>(MapBoardToBoardOutlineClearanceConstraint);
+            RegisterPcbToDataMapping<BoardOutlineClearanceData>(MapBoardOutlineClearanceConstraintToBoard);
 
             // layer pairs data
             RegisterDataToPcbMapping<LayerPairsData>((data, constraint, provider) =>

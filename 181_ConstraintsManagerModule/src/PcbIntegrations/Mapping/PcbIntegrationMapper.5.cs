@@ -59,14 +59,26 @@ internal partial class PcbIntegrationMapper
                 data.VerticalMode = VerticalClearanceMode.Specification;
             });
         
-        RegisterDataToPcbMapping<PermittedLayersData>(async (data, constraint, boardInfoRep) =>
+        // The data holds the top and bottom flags the read side below fills, so the write side
+        // builds the layer set from them (another version's lines here wrote a LayerName this
+        // version's data has not, through an awaited layer list).
+        RegisterDataToPcbMapping<PermittedLayersData>((data, constraint, boardInfoRep) =>
         {
             var permittedLayersRule = (IPCB_PermittedLayersRule)constraint;
-            
-            var v6Layers =  await boardInfoRep.GetLayers();
-            // A null LayerName falls back to the all-layers text, so an unset layer permits every
-            // layer.
-            permittedLayersRule.SetState_PermittedLayers(PcbHelper.LayerToLayerSet((data.LayerName?? PcbHelper.AllLayersText), v6Layers));
+
+            var layers = new List<TV6_Layer>();
+            if (data.UseTopLayer)
+            {
+                layers.Add(TV6_Layer.eTopLayer);
+            }
+
+            if (data.UseBottomLayer)
+            {
+                layers.Add(TV6_Layer.eBottomLayer);
+            }
+
+            var layerSet = new TV6_LayerSet(layers.ToArray());
+            permittedLayersRule.SetState_PermittedLayers(ref layerSet);
         });
 
         RegisterPcbToDataMapping<PermittedLayersData>((constraint, data, _) =>

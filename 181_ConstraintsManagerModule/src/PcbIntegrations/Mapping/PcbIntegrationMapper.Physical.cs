@@ -160,8 +160,11 @@ internal partial class PcbIntegrationMapper
 
     private static void CreateElectricalRuleTypeMapping()
     {
-        RegisterDataToPcbMapping<ClearanceData>(PcbIntegrationMapper.FillPhysicalClearanceRule);
-        RegisterPcbToDataMapping<ClearanceData>(PcbIntegrationMapper.Construct);
+        // Clearance data goes through PcbIntegrationMapper.11's pair (FillPhysicalClearanceRule
+        // and Construct are another version's names for it; FillPhysicalClearanceRule here is the
+        // physical-clearance fill, a different job).
+        RegisterDataToPcbMapping<ClearanceData>(PcbIntegrationMapper.MapBoardToClearanceConstraint);
+        RegisterPcbToDataMapping<ClearanceData>(PcbIntegrationMapper.MapClearanceConstraintToBoard);
 
         RegisterDataToPcbMapping<ShortCircuitData>((data, constraint, provider) =>
         {

@@ -132,7 +132,7 @@ namespace ConstraintsManager.Module.Repositories.Parts
 
 			// Each entry is cloned first so that adding inherited rules below never mutates the
 			// document's own constraint data.
-			var newClearanceConstraints = document.ClearanceConstraints.ToDictionary(x => x.Key, x => ((IInternalClearanceConstraintData)x.Value).Clone(false, ruleRepository));
+			var newClearanceConstraints = document.ClearanceConstraints.ToDictionary(x => x.Key, x => (IClearanceConstraintData)((IInternalClearanceConstraintData)x.Value).Clone(false, ruleRepository));
 			var groupConstraints = document.ClearanceConstraints.Values.Where(d => d.Scope.ScopeType == ScopeType.Group).OfType<NetGroupData>().ToList();
 
 			var allGroupScopes = groupConstraints.Select(g => g.Scope).SelectMany(s => s.Scopes).ToList();

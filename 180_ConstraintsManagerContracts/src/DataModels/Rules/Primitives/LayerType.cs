@@ -36,5 +36,10 @@ public enum LayerType
     TOP,
     Top,
     TopActive,
-    TopSolder
+    TopSolder,
+
+    // Names 181's plane clearance mapping reads: the internal plane under a second name, and the
+    // substrate back layer.
+    Plane = InternalPlane,
+    Substrate
 }

@@ -8,6 +8,9 @@ namespace ConstraintsManager.Module.DataModels.Rules.Plane;
 /// </summary>
 public class PowerPlaneConnectStyleByTypeData : IPowerPlaneConnectStyleByTypeData
 {
+    /// <summary>Whether this is the pads' or the vias' connection.</summary>
+    public PlaneConnectPrimitiveType Type { get; set; }
+
     public PlaneConnectStyle ConnectStyle { get; set; }
     public LengthValue AirGap { get; set; }
     public LengthValue Expansion { get; set; }

@@ -17,8 +17,10 @@ public class PowerPlaneConnectStyleData : RuleData, IPowerPlaneConnectStyleData
     public LengthValue Expansion { get; set; }
     public LengthValue ConductorWidth { get; set; }
     public ConductorsCountType ConductorsCount { get; set; }
-    public IPowerPlaneConnectStyleByTypeData Pad { get; set; }
-    public IPowerPlaneConnectStyleByTypeData Via { get; set; }
+    public IPowerPlaneConnectStyleByTypeData Pad { get; set; } =
+        new PowerPlaneConnectStyleByTypeData { Type = PlaneConnectPrimitiveType.Pad };
+    public IPowerPlaneConnectStyleByTypeData Via { get; set; } =
+        new PowerPlaneConnectStyleByTypeData { Type = PlaneConnectPrimitiveType.Via };
 
     /// <summary>
     /// The per-kind styles of an advanced rule: pads, vias.
