@@ -21,6 +21,13 @@ namespace DXP
         private readonly Dictionary<string, DelegateCreateOptionsPage> optionsPageCreators = new Dictionary<string, DelegateCreateOptionsPage>(StringComparer.OrdinalIgnoreCase);
         private bool commandsInitialized;
 
+        /// <summary>
+        /// Whether the licence covers the named technology set (RtUtils asks the workspace
+        /// manager's security); modules check it before offering a feature.
+        /// </summary>
+        protected static bool IsTechnologySetSupported(string technologySet) =>
+            RtUtils.IsTechnologySetSupported(technologySet);
+
         protected ServerModule(IClient client, string moduleName)
         {
             Client = client;

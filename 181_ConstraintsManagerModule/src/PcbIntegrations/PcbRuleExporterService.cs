@@ -39,7 +39,7 @@ using System.Text;
 namespace ConstraintsManager.Module.PcbIntegrations
 {
     // ReSharper disable once IdentifierTypo
-    internal class PcbRuleExporterService : BaseRuleExporterService
+    internal partial class PcbRuleExporterService : BaseRuleExporterService
     {
        private static ScopeGroupExpressionParser scopeParser;
 

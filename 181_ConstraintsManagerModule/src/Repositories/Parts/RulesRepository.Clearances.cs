@@ -103,6 +103,48 @@ namespace ConstraintsManager.Module.Repositories.Parts
         }
 
         /// <summary>
+        /// A plane or physical clearance rule: the per-layer clearances are cloned one by one
+        /// (as CloneClearanceRule does), a plane clearance copies its single value. The source
+        /// board follows the same flag as for clearances.
+        /// </summary>
+        private IRuleData ClonePhysicalClearanceRule(IRuleData ruleData, bool overrideSourceBoard)
+        {
+            DataModels.Rules.RuleData clone;
+            switch (ruleData)
+            {
+                case PhysicalClearanceData source:
+                {
+                    var physicalClone = new PhysicalClearanceData();
+                    foreach (var pair in source.LayerToClearancePrimitivesMap)
+                    {
+                        physicalClone.LayerToClearancePrimitivesMap.Add(pair.Key,
+                            (IClearanceData)CloneClearanceRule(pair.Value, overrideSourceBoard));
+                    }
+
+                    clone = physicalClone;
+                    break;
+                }
+                case DataModels.Rules.Plane.PlaneClearanceData source:
+                    clone = new DataModels.Rules.Plane.PlaneClearanceData { Clearance = source.Clearance };
+                    break;
+                default:
+                    return null;
+            }
+
+            clone.Comment = ruleData.Comment;
+            if (overrideSourceBoard)
+            {
+                SetSourceBoard(clone);
+            }
+            else
+            {
+                clone.SrcBoardName = ruleData.SrcBoardName;
+            }
+
+            return clone;
+        }
+
+        /// <summary>
         /// The rules that pair with the scope on the layer take the value on the object-type pair
         /// where they do not override it.
         /// </summary>
