@@ -542,8 +542,11 @@ internal class ConstraintsDocument : IConstraintDocument, ICopyable<IConstraintD
     /// NetsToScopes. The per-net collection does not skip duplicates, so calling this twice for the
     /// same scope lists it twice.
     /// </summary>
-    internal void AddNetsToScope(ScopeType scopeType, IScopeData scopeData, IEnumerable<IScopeData> netsData)
+    internal void AddNetsToScope(ScopeType scopeType, IScopeData scopeData, IEnumerable<IScopeData> netsData = null)
     {
+        // A scope with no nets (a single net added by the constraint set import) only joins its
+        // type list.
+        netsData ??= Enumerable.Empty<IScopeData>();
         var scopesList = (List<IScopeData>)scopesByType[scopeType];
         if (!scopesList.Contains(scopeData))
         {

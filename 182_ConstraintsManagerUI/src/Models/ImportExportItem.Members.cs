@@ -23,4 +23,13 @@ public partial class ImportExportItem
     public IImportExportItemInfo FromItem { get; }
 
     public IImportExportItemInfo ToItem { get; }
+
+    /// <summary>
+    /// The source type the export gives a constraint set's own entry ("Constraint Set"); the
+    /// import takes those entries first, so the sets exist before the constraints that name them.
+    /// </summary>
+    public const string ConstraintSetSourceType = "Constraint Set";
+
+    public bool IsConstraintSetSourceType =>
+        string.Equals(SourceType, ConstraintSetSourceType, System.StringComparison.Ordinal);
 }

@@ -16,4 +16,7 @@ public interface IImportExportItem
     bool Checked { get; set; }
     IImportExportItemInfo FromItem { get; }
     IImportExportItemInfo ToItem { get; }
+
+    /// <summary>Whether the item is a constraint set itself, not a scope's constraint.</summary>
+    bool IsConstraintSetSourceType { get; }
 }

@@ -22,7 +22,7 @@ namespace ConstraintsManager.Contracts.Repositories.Parts
         /// <summary>
         /// Set isNew for a class the user has just created; isPredefined marks a built-in class.
         /// </summary>
-        IScopeData AddClassScope([UndoItem] IConstraintDocument document, ScopeType scopeType, string identity, string name, string[] newClassScopes, bool isPredefined, bool isNew = false);
+        IScopeData AddClassScope([UndoItem] IConstraintDocument document, ScopeType scopeType, string identity, string name, string[] newClassScopes = null, bool isPredefined = false, bool isNew = false);
 
         void AddDiffPairScope([UndoItem] IConstraintDocument document, IScopeData diffPairClass, IScopeData diffPair, IReadOnlyDictionary<DiffPairNetType, IScopeData> diffPairScopes);
 

@@ -45,9 +45,9 @@ internal class DocumentModificationDecoratorScopesRepository : IScopesRepository
         ScopeType scopeType,
         string identity,
         string name,
-        string[] newClassScopes,
-        bool isPredefined,
-        bool isNew)
+        string[] newClassScopes = null,
+        bool isPredefined = false,
+        bool isNew = false)
     {
         // Notification is suspended before the undo step opens and re-enabled in finally, so the
         // message is sent exactly once even if the wrapped call throws.

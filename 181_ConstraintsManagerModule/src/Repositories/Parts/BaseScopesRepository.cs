@@ -224,7 +224,7 @@ public abstract class BaseScopesRepository : IScopesRepository
         }
     }
 
-    public IScopeData AddClassScope(IConstraintDocument document, ScopeType scopeType, string identity, string name, string[] newClassScopes, bool isPredefined, bool isNew = false)
+    public IScopeData AddClassScope(IConstraintDocument document, ScopeType scopeType, string identity, string name, string[] newClassScopes = null, bool isPredefined = false, bool isNew = false)
     {
         ConstraintsDocument constraintsDocument = (ConstraintsDocument)(object)document;
         ScopeData scopeData = new ScopeData(scopeType, Guid.NewGuid().ToString(), name, isClass: true, isPredefined, isDeleted: false)
