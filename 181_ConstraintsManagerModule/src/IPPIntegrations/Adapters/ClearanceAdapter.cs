@@ -64,7 +64,7 @@ namespace ConstraintsManager.Module.IPPIntegrations.Adapters
         {
             if (sourceObject is ClearanceConstraintSetAdapter adapter)
             {
-                this.rootViewModel?.RemoveConstraintSet(adapter.GetSourceObject());
+                this.rootViewModel?.RemoveConstraintSet(adapter.GetSourceObject()?.ConstraintSet);
             }
         }
 

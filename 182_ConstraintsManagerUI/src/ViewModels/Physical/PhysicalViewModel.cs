@@ -286,6 +286,44 @@ namespace ConstraintsManager.UI.ViewModels.Physical
                 .ToDictionary(set => (object)set, set => set.ToString());
         }
 
+        /// <summary>
+        /// The board-wide pad-to-pad switch of the clearance rules (the same one the clearances
+        /// tab shows).
+        /// </summary>
+        public bool IgnorePadToPadClearanceWithinFootprint
+        {
+            get => Repository.Rules.ClearanceGetIgnorePadToPadClearance(Document);
+            set => Repository.Rules.ClearanceSetIgnorePadToPadClearance(Document, value, Repository);
+        }
+
+        /// <summary>
+        /// Removes the set from the document and from every row that used it, as one undo step
+        /// (as the electrical tabs do).
+        /// </summary>
+        public void RemoveConstraintSet(PhysicalConstraintSetViewModel constraintSet)
+        {
+            if (constraintSet?.ConstraintSet == null)
+            {
+                return;
+            }
+
+            var context = ModificationContext.Create(
+                string.Format(Resources.UndoCmdDesc_RemovePhysicalConstraintSet, constraintSet.Name), Domain, true);
+
+            using (UndoManager?.StartTransaction(context))
+            {
+                Repository.PhysicalDomain.RemovePhysicalConstraintSet(Document, constraintSet.ConstraintSet);
+                foreach (var item in Items)
+                {
+                    item.TryRemoveConstraintSet(constraintSet.ConstraintSet);
+                }
+            }
+
+            UpdateConstraintSets();
+            UpdateProperties();
+            Cells.Clear();
+        }
+
         private void UpdateConstraintSets(bool isInitialization = false)
         {
             ConstraintSets.Clear();
