@@ -103,7 +103,6 @@ namespace ConstraintsManager.Module.PcbIntegrations.Repositories.Rules { }
 namespace ConstraintsManager.Module.Repositories.Parts.Configuration { }
 namespace ConstraintsManager.Module.Repositories.Parts.Scopes { }
 namespace ConstraintsManager.Module.Services.Base { }
-namespace ConstraintsManager.Module.Undo { }
 namespace ConstraintsManager.Module.ViewModels { }
 namespace ConstraintsManager.Module.ViewModels.SelectAssignRule { }
 namespace ConstraintsManager.UI.DataModels { }
