@@ -543,7 +543,7 @@ namespace SCHInterfaces
 		/// <summary> TNetTopology. First enum value </summary>
 		public const TNetTopology First = SCHInterfaces.TNetTopology.eNetTopologyXBias;
 		/// <summary> TNetTopology. Last enum value </summary>
-		public const TNetTopology Last = SCHInterfaces.TNetTopology.eNetTopologyStartStarPoint;
+		public const TNetTopology Last = SCHInterfaces.TNetTopology.eNetTopology_Custom;
 	}
 	
 	/// <summary> TPhysicalModelViewSide </summary>
