@@ -452,6 +452,48 @@ internal partial class SchRuleExporterService : BaseRuleExporterService
         }
     }
 
+    /// <summary>
+    /// A physical constraint's same-net clearance goes to the diagonal cell of the same-net matrix
+    /// (its scope's row and column; the importer reads that cell back). The row and the cell are
+    /// made when the store has none yet and recorded in the hierarchy, so the sweep that follows
+    /// keeps them.
+    /// </summary>
+    private void ExportSameNetRule(IPhysicalConstraintData constraint, object fromObject,
+        ISchConstraintClearancesMatrix schSameNetClearancesMatrix, NetHierarchyResult hierarchy,
+        ScopeGroupExpressionParser scopeParser, HashSet<string> consummedNames, bool ignorePadToPad)
+    {
+        var constraintObject = fromObject == NullKey ? null : (ISchConstraintObject)fromObject;
+
+        if (!hierarchy.FromSameNetScope.TryGetValue(fromObject, out var matrixFromScope))
+        {
+            matrixFromScope = schSameNetClearancesMatrix.AddClearancesMatrixFromScope(constraintObject);
+            if (matrixFromScope == null)
+                return;
+
+            hierarchy.FromSameNetScope.Add(fromObject, matrixFromScope);
+        }
+
+        if (!hierarchy.ToSameNetScope.TryGetValue(matrixFromScope, out var toScopeList))
+        {
+            toScopeList = new List<ISchConstraintClearancesMatrixToScope>();
+            hierarchy.ToSameNetScope.Add(matrixFromScope, toScopeList);
+        }
+
+        var matrixToScope = toScopeList.FirstOrDefault(item => ReferenceEquals(item.GetConstraintObject(), constraintObject));
+        if (matrixToScope == null)
+        {
+            matrixToScope = matrixFromScope.AddClearancesMatrixToScope(constraintObject);
+            if (matrixToScope == null)
+                return;
+
+            toScopeList.Add(matrixToScope);
+        }
+
+        SaveClearanceSameNetConstraints(constraint.Scope, constraint.RulesByTypeMap, scopeParser, consummedNames,
+            matrixToScope.AddOrUpdateConstraint, matrixToScope.AddOrUpdateDefaultConstraint,
+            matrixToScope.PreserveCurrentConstraints, ignorePadToPad);
+    }
+
     private void ExportDifferentialPairs(ISchConstraintsManager schConstraintManager, IConstraintDocument document,
        NetHierarchyResult hierarchyMap)
     {
