@@ -163,5 +163,10 @@ namespace RT_SchConstraintsManager
         ISchConstraintsManagerSettings GetSettings();
         void BeforeConstraintsXmlSave();
         void SaveConstraintsXml();
+
+        // A member 181's schematic export calls (138's ConstraintsManagerAdapter implements it):
+        // a constraint set of the given kind other than the clearance matrix sets.
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ISchConstraintSet AddConstraintSet([MarshalAs(UnmanagedType.BStr)] string argUniqueId, [MarshalAs(UnmanagedType.BStr)] string argName, [MarshalAs(UnmanagedType.BStr)] string argOriginBoardId, TConstraintSetType argConstraintSetType);
     }
 }

@@ -658,6 +658,28 @@ internal partial class SchRuleExporterService : BaseRuleExporterService
         }
     }
 
+    /// <summary>
+    /// A physical or electrical constraint set: found in the store by identity or added with the
+    /// given kind, then its rules written as set constraints with the "All" scope, as default-scope
+    /// rules are. A set the store refuses to add is skipped.
+    /// </summary>
+    private void ExportConstraintSet(ISchConstraintsManager schConstraintManager, NetHierarchyResult hierarchyMap,
+        Guid identity, string name, string originBoard, IReadOnlyDictionary<RuleType, IRuleData> rulesByTypeMap,
+        TConstraintSetType constraintSetType)
+    {
+        if (!hierarchyMap.ConstraintSets.TryGetValue(identity, out var constraintSet))
+        {
+            constraintSet = schConstraintManager.AddConstraintSet(identity.ToString(), name, originBoard, constraintSetType);
+            if (constraintSet == null)
+                return;
+
+            hierarchyMap.ConstraintSets.Add(identity, constraintSet);
+        }
+
+        AddOrUpdateConstraintDelegate addOrUpdateDelegate = constraintSet.AddOrUpdateConstraint;
+        SaveConstraints(null, true, rulesByTypeMap, addOrUpdateDelegate);
+    }
+
     private void ExportConstraintSets(ISchConstraintsManager schConstraintManager, IConstraintDocument document,
         NetHierarchyResult hierarchyMap)
     {
