@@ -78,6 +78,30 @@ namespace ConstraintsManager.UI.ViewModels.Clearances
             set => baseServices.Repository.Rules.ClearanceSetIgnorePadToPadClearance(document, value, baseServices.Repository);
         }
 
+        /// <summary>
+        /// Whether keepout primitives are cleared at zero: the default KeepOut clearance rule is in
+        /// the document. Switching it adds or removes that rule as one undo step.
+        /// </summary>
+        public bool IgnoreKeepoutPrimitivesClearance
+        {
+            get => baseServices.Repository.Rules.IsDefaultKeepOutRuleApplied(document);
+            set
+            {
+                if (value == IgnoreKeepoutPrimitivesClearance)
+                {
+                    return;
+                }
+
+                var context = ModificationContext.Create(value
+                    ? Resources.UndoCmdDesc_EnableApplyZeroKeepoutClearance
+                    : Resources.UndoCmdDesc_DisableApplyZeroKeepoutClearance, Domain, true);
+                using (UndoManager?.StartTransaction(context))
+                {
+                    baseServices.Repository.Rules.AddOrRemoveDefaultKeepOutRule(document, value);
+                }
+            }
+        }
+
         #region IChildViewModel
 
         public void LoadData()

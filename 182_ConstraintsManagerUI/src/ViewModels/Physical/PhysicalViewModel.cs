@@ -297,6 +297,30 @@ namespace ConstraintsManager.UI.ViewModels.Physical
         }
 
         /// <summary>
+        /// Whether keepout primitives are cleared at zero (the default KeepOut clearance rule, as
+        /// on the clearances tab); switching it is one undo step.
+        /// </summary>
+        public bool IgnoreKeepoutPrimitivesClearance
+        {
+            get => Repository.Rules.IsDefaultKeepOutRuleApplied(Document);
+            set
+            {
+                if (value == IgnoreKeepoutPrimitivesClearance)
+                {
+                    return;
+                }
+
+                var context = ModificationContext.Create(value
+                    ? Resources.UndoCmdDesc_EnableApplyZeroKeepoutClearance
+                    : Resources.UndoCmdDesc_DisableApplyZeroKeepoutClearance, Domain, true);
+                using (UndoManager?.StartTransaction(context))
+                {
+                    Repository.Rules.AddOrRemoveDefaultKeepOutRule(Document, value);
+                }
+            }
+        }
+
+        /// <summary>
         /// Removes the set from the document and from every row that used it, as one undo step
         /// (as the electrical tabs do).
         /// </summary>
