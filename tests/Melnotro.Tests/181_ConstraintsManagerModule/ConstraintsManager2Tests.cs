@@ -1,0 +1,59 @@
+using System;
+using System.IO;
+using System.Linq;
+using ConstraintsManager.Contracts.DataModels.Scopes;
+using ConstraintsManager.Module.DataModels.Scopes;
+using ConstraintsManager.Module.Filters;
+using Melnotro.Tests.HostTests;
+using Xunit;
+
+namespace Melnotro.Tests.ConstraintsManagerModule2
+{
+    /// <summary>
+    /// Part 181, the Constraints Manager's module "ConstraintsManager2": started by the host stand-in
+    /// it ties its constraint documents to boards and projects, and opening the manager in a board's
+    /// view builds the board's constraint document (the stand-in has no PCB server, where the
+    /// document stops); the clearance matrix's scope filter.
+    /// </summary>
+    public class ConstraintsManager2Tests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "cm2-" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose()
+        {
+            if (Directory.Exists(dir)) Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void Opening_the_manager_in_a_board_view_builds_the_boards_constraint_document()
+        {
+            string plugin = HostRun.CopyPlugin("ConstraintsManager.Module.dll", dir);
+            string board = Path.Combine(dir, "Board.PcbDoc");
+            File.WriteAllText(board, "board");
+
+            var (code, output) = HostRun.Run("--document", board, plugin, "ConstraintsManager2:OpenPcbConstraintsManager");
+
+            Assert.Contains("as module ConstraintsManager2", output);
+            Assert.Contains("workspace keeps .cstrpcbdoc files with PCB documents", output);
+            Assert.Contains("workspace keeps .cstrschdoc files with PCBPROJECT documents", output);
+            Assert.True(code == 3, output);
+            Assert.Contains("ConstraintsManager2:OpenPcbConstraintsManager: failed: Exception: PCB server is not available", output);
+        }
+
+        [Fact]
+        public void The_scope_filter_keeps_matching_scopes_null_keeps_all_blank_or_bad_keeps_none()
+        {
+            var scopes = new IScopeData[]
+            {
+                new ScopeData(ScopeType.Net, "1", "GND", false),
+                new ScopeData(ScopeType.Net, "2", "CLK_P", false),
+            };
+            var engine = new FilterEngine();
+
+            Assert.Equal(new[] { "GND" }, engine.Match(scopes, "[Scope] = 'GND'").Select(s => s.Name));
+            Assert.Equal(2, engine.Match(scopes, null).Count());
+            Assert.Empty(engine.Match(scopes, " "));
+            Assert.Empty(engine.Match(scopes, "[Scope] = "));
+        }
+    }
+}
