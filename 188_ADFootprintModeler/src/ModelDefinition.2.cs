@@ -12,7 +12,8 @@ namespace ADFootprintModeler
     {
         eTop = 0,
         eMiddle = 1,
-        eBottom = 2
+        eBottom = 2,
+        eLeft = 3
     }
 
     internal enum ChamferCorner

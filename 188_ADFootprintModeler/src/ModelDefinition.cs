@@ -24,7 +24,7 @@ namespace ADFootprintModeler
         public bool LoadModelParameters(string parameter)
         {
             int state = 1;
-            CParameterList.SetState(parameter);
+            DXP.CParameterList.SetState(parameter);
 
             // The checks stop at the first field that fails, so fields after it keep their
             // previous values. Names are looked up case-insensitively.

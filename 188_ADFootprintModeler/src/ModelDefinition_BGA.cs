@@ -1,4 +1,3 @@
-using DXP = SchDLLPack;
 
 namespace ADFootprintModeler
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 
-using DXP = SchDLLPack;
 
 namespace ADFootprintModeler
 {

@@ -89,7 +89,7 @@ namespace ADFootprintModeler.Modeler
         /// </summary>
         public bool LoadModelParameters(string parameter)
         {
-            _ = CParameterList.SetState(parameter);
+            CParameterList.SetState(parameter);
 
             return GetParameterAsDouble("Height", out _height) &&
             GetParameterAsDouble("Width", out _width) &&
