@@ -7,6 +7,5 @@ namespace RT_PrimitiveContainerQueryTypes { }
 namespace RT_PrimitiveContainerQueryOptions { }
 namespace RT_PCBPrimitives { }
 namespace DW { }
-namespace CustomApp { }
 namespace RT_Schematic { }
 namespace Melnotro.DesignReuse.Contracts.Services { }

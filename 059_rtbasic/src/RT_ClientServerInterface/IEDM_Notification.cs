@@ -11,5 +11,8 @@ namespace RT_ClientServerInterface
     {
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetDItemGUID();
+        /// <summary>The GUID of the content type of the item the notification concerns.</summary>
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetContentTypeGUID();
     }
 }

@@ -47,5 +47,8 @@ namespace RT_ClientServerInterface
         /// <summary>The document's logical object at the index of its logical objects list; null for none.</summary>
         [return: MarshalAs(UnmanagedType.Interface)]
         RT_EDPLogicalObject EDP_TestGetLogicalObjectAtIndex(int argIndex);
+        /// <summary>Writes the objects the view selects (by the mode) to a snippet file at the path; false when the document makes no snippets.</summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool CreateSnippetFile([MarshalAs(UnmanagedType.Interface)] IServerDocumentView argView, [In, MarshalAs(UnmanagedType.BStr)] string argSnippetFilePath, TSnippetCreationMode argMode, [MarshalAs(UnmanagedType.I1)] bool argContextSensitive);
     }
 }

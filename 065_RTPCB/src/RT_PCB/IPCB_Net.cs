@@ -49,5 +49,7 @@ namespace RT_PCB
         void AddPadToList(string argPadDesignator);
 
         void CancelGroupWarehouseRegistration([MarshalAs(UnmanagedType.Interface)] IPCB_Primitive argPrimitive);
+
+        void Rebuild();
     }
 }

@@ -14,10 +14,12 @@ public enum TECO_Mode
     eModeReport,
     eECOCreateReporting,
     DiffDlg_ECOModeFinished,
+    // Another version's mode (part 046, adding objects through IECO.DM_AddObject).
+    eECO_DM_AddObject,
 }
 
 public static class TECO_ModeConsts
 {
     public const TECO_Mode First = TECO_Mode.eECO_PerformAction;
-    public const TECO_Mode Last = TECO_Mode.DiffDlg_ECOModeFinished;
+    public const TECO_Mode Last = TECO_Mode.eECO_DM_AddObject;
 }

@@ -52,6 +52,9 @@ namespace Host
         /// <summary>A plain document holds no logical objects of the design processor.</summary>
         public RT_EDPLogicalObject EDP_TestGetLogicalObjectAtIndex(Int32 argIndex) => null;
 
+        /// <summary>A plain document makes no snippets.</summary>
+        public Boolean CreateSnippetFile(IServerDocumentView argView, String argSnippetFilePath, TSnippetCreationMode argMode, Boolean argContextSensitive) => false;
+
         public Boolean DoFileLoad()
         {
             content = File.ReadAllBytes(fileName);

@@ -58,6 +58,9 @@ namespace Host
         /// <summary>A plain document holds no logical objects of the design processor.</summary>
         public RT_EDPLogicalObject EDP_TestGetLogicalObjectAtIndex(Int32 argIndex) => null;
 
+        /// <summary>A plain document makes no snippets.</summary>
+        public Boolean CreateSnippetFile(IServerDocumentView argView, String argSnippetFilePath, TSnippetCreationMode argMode, Boolean argContextSensitive) => false;
+
         public Boolean DoFileLoad() => throw new NotImplementedException();
         public Int32 GetCount() => throw new NotImplementedException();
         public IServerDocumentView GetView(Int32 argIndex) => throw new NotImplementedException();

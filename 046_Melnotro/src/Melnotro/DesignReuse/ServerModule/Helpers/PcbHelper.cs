@@ -15,6 +15,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Melnotro.Edp.Interfaces.Extenstions;
+using TObjectSet = RT_PCB.TObjectSet;
 
 namespace Melnotro.DesignReuse.ServerModule.Helpers
 {
@@ -106,7 +107,7 @@ namespace Melnotro.DesignReuse.ServerModule.Helpers
         public static IEnumerable<IPCB_ReuseBlock> GetReuseBlocks(this IPCB_Board board)
         {
             var board2 = (IPCB_Board2)board;
-            for (var count = board2.UnionManager_ItemsCount(), i = 0; i < count; i++)
+            for (int count = board2.UnionManager_ItemsCount(), i = 0; i < count; i++)
             {
                 if (board2.UnionManager_GetItem(i) is IPCB_ReuseBlock reuseBlock)
                 {
@@ -180,7 +181,7 @@ namespace Melnotro.DesignReuse.ServerModule.Helpers
             // A layer with no V6 equivalent is widened to all layers; any other layer filters to
             // that single layer.
             var layers = V7_Layer.V7ToV6(layer.Data) == TV6_Layer.eNoLayer
-                ? layerSetUtils.Factory(Consts.V7_AllLayers)
+                ? layerSetUtils.Factory(RT_PCB.Consts.V7_AllLayers)
                 : layerSetUtils.Factory(layer.Data);
 
             var iterator = parentObject.CreateIterator();

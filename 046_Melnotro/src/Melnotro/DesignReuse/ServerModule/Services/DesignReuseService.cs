@@ -14,7 +14,7 @@ namespace Melnotro.DesignReuse.ServerModule.Services
         private readonly IDesignReuseUIService uiService;
         private readonly IDesignReuseUIServiceOld uiServiceOld;
 
-        public DesignReuseService(IDesignReuseUIServiceOld uiService, IDesignReuseUIServiceOld uiServiceOld)
+        public DesignReuseService(IDesignReuseUIService uiService, IDesignReuseUIServiceOld uiServiceOld)
         {
             this.uiService = uiService;
             this.uiServiceOld = uiServiceOld;

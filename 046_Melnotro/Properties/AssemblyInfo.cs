@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+// The block creator's pairing keys are internal and tested directly.
+[assembly: InternalsVisibleTo("Melnotro.Tests")]
