@@ -37,8 +37,9 @@ internal class ProcessRunner
             // FileMode.Create truncates any log left from an earlier run.
             using var logFileStream = new FileStream(logPath, FileMode.Create);
                 
-            // Quoted so that a path containing spaces stays one file name.
-            process.StartInfo.FileName = "\"" + exePath + "\"";
+            // Unquoted: the runtime quotes a file name with spaces itself on Windows, and Mono looks a
+            // quoted name up with its quotes.
+            process.StartInfo.FileName = exePath;
             process.StartInfo.Arguments = args;
             process.StartInfo.RedirectStandardOutput = true;
             process.StartInfo.RedirectStandardError = true;
