@@ -7,7 +7,6 @@ using System.Windows.Data;
 using System.Globalization;
 
 using Melnotro.Edp.PartSearch.Views.Common;
-using Melnotro.Edp.Search.Common.View.PartRequest.ViewModels.CommonTemplates;
 
 
 namespace Melnotro.Edp.PartSearch.Views.PartSearch.Converters

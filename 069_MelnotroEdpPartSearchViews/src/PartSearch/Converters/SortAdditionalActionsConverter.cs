@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Data;
 using Melnotro.Controls.Wpf;
-using Melnotro.Edp.Search.Common.View.PartRequest.ViewModels.CommonTemplates;
 
 namespace Melnotro.Edp.PartSearch.Views.PartSearch.Converters;
 

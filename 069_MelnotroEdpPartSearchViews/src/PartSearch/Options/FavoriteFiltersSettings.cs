@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Melnotro.Edp.Search.Common.View.Models;
 
 namespace Melnotro.Edp.PartSearch.Views.PartSearch.Options
 {

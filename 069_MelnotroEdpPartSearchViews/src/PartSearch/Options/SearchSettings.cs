@@ -1,6 +1,5 @@
 using Melnotro.Edp.PartSearch.Engine.Interfaces;
 using Melnotro.Edp.Search.Common.Interfaces;
-using Melnotro.SupplyChain.Views.Dto;
 
 namespace Melnotro.Edp.PartSearch.Views.PartSearch.Options
 {

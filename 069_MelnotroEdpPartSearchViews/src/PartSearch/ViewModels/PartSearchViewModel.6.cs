@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Melnotro.Controls.Wpf;
-using Melnotro.Edp.PartSearch;
 using Melnotro.Edp.PartSearch.Engine.Interfaces;
 using Melnotro.Edp.PartSearch.Engine.Interfaces.EdpInteraction;
 using Melnotro.Edp.PartSearch.Engine.Interfaces.EdpInteraction.ComponentPlacement;
