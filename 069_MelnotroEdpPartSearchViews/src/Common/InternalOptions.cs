@@ -1,8 +1,6 @@
 using System;
 
-using EDP = Melnotro.Edp.Classes.Constants.ClassConstants;
 using ClientServer = RT_ClientServerInterface;
-using DXP = Melnotro.Dxp.Classes.Constants.ClassConstants;
 
 namespace Melnotro.Edp.PartSearch.Views.Common
 {

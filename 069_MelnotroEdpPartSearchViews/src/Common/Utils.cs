@@ -79,9 +79,9 @@ namespace Melnotro.Edp.PartSearch.Views.Common
                 && vault.IsFeatureSupported("MergeCustomOffersSupport");
         }
         
-        public static PartChoice.PartChoice ConvertToPartChoice(ManufacturerPartWithPartChoiceInfo partChoiceInfo)
+        public static Engine.Interfaces.PartChoice.PartChoice ConvertToPartChoice(ManufacturerPartWithPartChoiceInfo partChoiceInfo)
         {
-            var partChoice = new PartChoice.PartChoice
+            var partChoice = new Engine.Interfaces.PartChoice.PartChoice
             {
                 RelatedPart = null,
                 RecordGuid = partChoiceInfo.PartChoiceGuid,

@@ -5,6 +5,7 @@ using Melnotro.Common.Wpf;
 using Melnotro.Controls.Wpf;
 using DevExpress.Xpf.Grid;
 using Melnotro.Edp.PartSearch.Views.Common;
+using Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels.PartDetails;
 
 namespace Melnotro.Edp.PartSearch.Views.PartSearch
 {

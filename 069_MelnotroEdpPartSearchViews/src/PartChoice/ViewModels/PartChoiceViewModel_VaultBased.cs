@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
 using Melnotro.Controls.Wpf;
+using Melnotro.Edp.PartSearch.Interfaces.Models;
 using Melnotro.Edp.PartSearch.Interfaces.SupplyChain;
 using Melnotro.Edp.SupplyChain.Contracts;
 using Melnotro.Edp.SupplyChain.Contracts.Dto.ExtraData;

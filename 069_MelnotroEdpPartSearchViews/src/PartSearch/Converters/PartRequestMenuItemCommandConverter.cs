@@ -7,6 +7,9 @@ using System.Windows.Data;
 using System.Globalization;
 
 using Melnotro.Edp.PartSearch.Views.Common;
+using Melnotro.Edp.Search.Common.View.PartRequest.ViewModels.CommonTemplates;
+using Melnotro.Edp.Search.Common.View.PartRequest.ViewModels.States;
+using Melnotro.Edp.Search.Common.Interfaces.PartRequest;
 
 
 namespace Melnotro.Edp.PartSearch.Views.PartSearch.Converters
@@ -129,7 +132,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.Converters
             return result.ToArray();
         }
 
-        MenuItem CreateMenuItem(PartRequestCommandViewModel cmd)
+        MenuItem CreateMenuItem(IPartRequestCommand cmd)
         {
 
             MenuItem result = new MenuItem();

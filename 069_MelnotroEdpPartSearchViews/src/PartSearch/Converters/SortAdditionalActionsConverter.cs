@@ -4,6 +4,8 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Data;
 using Melnotro.Controls.Wpf;
+using Melnotro.Edp.Search.Common.View.PartRequest.ViewModels.CommonTemplates;
+using Melnotro.Edp.Search.Common.Interfaces.PartRequest;
 
 namespace Melnotro.Edp.PartSearch.Views.PartSearch.Converters;
 
@@ -18,13 +20,13 @@ public class SortAdditionalActionsConverter : IValueConverter
     public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
     {
         // Any other collection type, or null, passes through unchanged.
-        if (value is not ObservableCollectionEx<PartRequestCommandViewModel> cmdList)
+        if (value is not ObservableCollectionEx<IPartRequestCommand> cmdList)
             return value;
 
         if (IsPlaceActionsLast && cmdList != null && cmdList.Count > 0)
         {
             // Works on a copy so the bound source collection is never reordered.
-            var resultList = new ObservableCollectionEx<PartRequestCommandViewModel>(cmdList);
+            var resultList = new ObservableCollectionEx<IPartRequestCommand>(cmdList);
 
             //Move Place actions to the last place
             var placeActions = resultList.Where(x => x.GroupName == "Place").ToArray();

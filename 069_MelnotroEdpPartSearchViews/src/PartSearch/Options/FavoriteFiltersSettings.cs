@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Melnotro.Edp.Search.Common.View.Models;
 
 namespace Melnotro.Edp.PartSearch.Views.PartSearch.Options
 {

@@ -1,5 +1,6 @@
 using Melnotro.Edp.PartSearch.Engine.Interfaces;
 using Melnotro.Edp.Search.Common.Interfaces;
+using Melnotro.SupplyChain.Views.Dto;
 
 namespace Melnotro.Edp.PartSearch.Views.PartSearch.Options
 {

@@ -3,6 +3,7 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using Melnotro.Edp.PartSearch.Interfaces;
 using Melnotro.Edp.PartSearch.Views.Common;
+using Melnotro.Edp.PartSearch.Views.Common.A365Exposure;
 using Melnotro.Edp.PartSearch.Views.Common.DragDrop;
 using Melnotro.Edp.Search.Common.Interfaces.PartRequest;
 using DevExpress.Mvvm;

@@ -9,11 +9,13 @@ using Melnotro.Edp.PartSearch.Engine.Interfaces.EdpInteraction.ComponentPlacemen
 using Melnotro.Edp.PartSearch.Engine.Interfaces.EdpInteraction.SupplyDataInsertion;
 using Melnotro.Edp.PartSearch.Engine.Interfaces.Exceptions;
 using Melnotro.Edp.PartSearch.Views.Common;
+using Melnotro.Edp.PartSearch.Views.Common.A365Exposure;
 using Melnotro.Edp.PartSearch.Views.Common.DragDrop;
 using Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels.FoundPartsGrid;
 using Melnotro.Edp.Search.Common.Interfaces;
 using Melnotro.Edp.Search.Common.Interfaces.PartRequest;
 using Melnotro.Edp.Search.Common.View;
+using Melnotro.Edp.Search.Common.View.PartRequest.ViewModels.CommonTemplates;
 using Melnotro.Edp.Search.Common.View.ViewModels;
 using Melnotro.Edp.Search.Common.View.ViewModels.Details;
 using Melnotro.Edp.SupplyChain.Contracts.Dto;

@@ -14,6 +14,7 @@ using Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels.FoundPartsGrid;
 using Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels.FoundPartsGrid.Columns;
 using Melnotro.Edp.Search.Common.View.Utils;
 using Melnotro.Edp.Search.Common.View.ViewModels;
+using Melnotro.Edp.Search.Common.Interfaces.Benchmark;
 using Melnotro.Edp.SupplyChain.Contracts.Dto;
 using Melnotro.Edp.SupplyChain.Contracts.Dto.AttrbiuteFilters;
 using Melnotro.Edp.SupplyChain.Contracts.PartProviders;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Melnotro.Controls.Wpf;
+using Melnotro.Edp.PartSearch;
 using Melnotro.Edp.PartSearch.Engine.Interfaces;
 using Melnotro.Edp.PartSearch.Engine.Interfaces.EdpInteraction;
 using Melnotro.Edp.PartSearch.Engine.Interfaces.EdpInteraction.ComponentPlacement;

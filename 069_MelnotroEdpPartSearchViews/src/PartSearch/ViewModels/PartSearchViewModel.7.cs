@@ -5,6 +5,7 @@ using Melnotro.Edp.PartSearch.Interfaces.SupplyChain;
 using Melnotro.Edp.PartSearch.Views.Common;
 using Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels.FoundPartsGrid;
 using Melnotro.Edp.PartSearch.Views.SupplyChain.ViewModels;
+using Melnotro.Edp.Client.Utils;
 using Melnotro.Edp.Search.Common.Interfaces;
 using Melnotro.Edp.Search.Common.View.Utils;
 using Melnotro.Edp.Search.Common.View.ViewModels;

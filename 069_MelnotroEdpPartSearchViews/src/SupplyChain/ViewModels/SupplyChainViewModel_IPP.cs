@@ -15,6 +15,7 @@ using Melnotro.Edp.PartSearch.Views.Dialogs;
 using Melnotro.Edp.PartSearch.Views.Dialogs.ViewModels;
 using Melnotro.Edp.PartSearch.Views.PartChoice.IPP.ViewModels;
 using Melnotro.Edp.PartSearch.Views.PartChoice.ViewModels;
+using Melnotro.Edp.PartSearch.Views.Properties;
 using Melnotro.Edp.SupplyChain.Contracts;
 using Melnotro.Edp.SupplyChain.Contracts.Dto;
 using DXP;

@@ -15,6 +15,7 @@ using DevExpress.Mvvm.UI;
 using Melnotro.Edp.PartSearch.Views.Common.Converters.DragDrop;
 using Melnotro.Edp.PartSearch.Views.Common.DragDrop;
 using Melnotro.Edp.PartSearch.Views.Common.Infrastructure;
+using Melnotro.Edp.PartSearch.Views.Properties;
 using Melnotro.Edp.PartSearch.Views.PartSearch;
 using Melnotro.Edp.PartSearch.Views.SupplierLinks.ViewModels;
 using Melnotro.Edp.SupplyChain.Contracts.Dto;

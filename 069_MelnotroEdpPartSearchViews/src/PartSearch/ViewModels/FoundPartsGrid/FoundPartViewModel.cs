@@ -8,6 +8,7 @@ using Melnotro.Edp.PartSearch.Engine.Interfaces.EdpInteraction;
 using Melnotro.Edp.PartSearch.Engine.Interfaces.EdpInteraction.ComponentPlacement;
 using Melnotro.Edp.PartSearch.Engine.Interfaces.ModelPreviews;
 using Melnotro.Edp.PartSearch.Views.Common;
+using Melnotro.Edp.PartSearch.Views.Common.A365Exposure;
 using Melnotro.Edp.PartSearch.Views.Common.DragDrop;
 using Melnotro.Edp.PartSearch.Views.Common.Infrastructure;
 using Melnotro.Edp.PartSearch.Views.Common.Messages;
@@ -17,6 +18,9 @@ using Melnotro.Edp.PartSearch.Views.PartSearch.Parameters.ViewModels;
 using Melnotro.Edp.PartSearch.Views.SupplierLinks.ViewModels;
 using Melnotro.Edp.Search.Common.Interfaces.Dto.Component;
 using Melnotro.Edp.Search.Common.Interfaces.Dto.Component.Previews;
+using Melnotro.Edp.Search.Common.View.PartRequest.ViewModels;
+using Melnotro.Edp.Search.Common.View.PartRequest.ViewModels.CommonTemplates;
+using Melnotro.Edp.Search.Common.Interfaces.PartRequest;
 using Melnotro.Edp.Search.Common.View.PartRequest.ViewModels.States;
 using Melnotro.Edp.Search.Common.View.Services;
 using Melnotro.Edp.Search.Common.View.Utils;
@@ -30,15 +34,19 @@ using Melnotro.Edp.Search.Common.View.ViewModels.Parameters;
 using Melnotro.Edp.SupplyChain.Contracts;
 using Melnotro.Edp.SupplyChain.Contracts.AfsInteraction;
 using Melnotro.Edp.SupplyChain.Contracts.Dto;
+using Melnotro.Edp.SupplyChain.Contracts.Dto.Category;
 using Melnotro.Edp.SupplyChain.Contracts.Dto.ExtraData;
+using Melnotro.Edp.SupplyChain.Contracts.Dto.Supply;
 using Melnotro.Edp.SupplyChain.Contracts.PartProviders;
 using Melnotro.Edp.SupplyChain.Contracts.PartSearch;
 using Melnotro.Edp.SupplyChain.Contracts.PartSearch.Dto.Alternatives;
 using Melnotro.Edp.SupplyChain.Contracts.PartSearch.Dto.Search;
+using Melnotro.Edp.SupplyChain.Contracts.PartSearch.Providers;
 using Melnotro.Edp.UI.Interfaces;
 using Melnotro.SupplyChain.Views;
 using Melnotro.SupplyChain.Views.Dto.SupplierParts;
 using Melnotro.SupplyChain.Views.Helpers;
+using Melnotro.SupplyChain.Views.Properties;
 using Melnotro.SupplyChain.Views.Services;
 using Melnotro.SupplyChain.Views.ViewModels;
 using Melnotro.SupplyChain.Views.ViewModels.PartExtraData;
@@ -94,7 +102,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels.FoundPartsGrid
         private bool isActive;
         private int selectedParamModelInfoTabIndex;
         private PartRequestStateViewModel partRequestViewModel;
-        private PartRequestCommandViewModel[] availableCommands;
+        private IPartRequestCommand[] availableCommands;
         private bool isSupplyInfoVisible;
         private PartSupplierLinksViewModel supplyInfo;
         private SupplySummaryViewModel supplySummary;
@@ -204,7 +212,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels.FoundPartsGrid
             set => Set(ref partRequestViewModel, value);
         }
 
-        public PartRequestCommandViewModel[] AvailableCommands
+        public IPartRequestCommand[] AvailableCommands
         {
             get => availableCommands;
             set => Set(ref availableCommands, value);

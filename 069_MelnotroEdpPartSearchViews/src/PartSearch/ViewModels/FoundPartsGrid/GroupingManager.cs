@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Melnotro.Edp.PartSearch.Views.Common;
+using Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels.FoundPartsGrid.MostRelevantParametersProvider;
 using Melnotro.Edp.SupplyChain.Contracts.Dto;
 
 namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels.FoundPartsGrid

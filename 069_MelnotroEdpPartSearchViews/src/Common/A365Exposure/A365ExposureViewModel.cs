@@ -1,0 +1,11 @@
+using Melnotro.Controls.Wpf;
+
+namespace Melnotro.Edp.PartSearch.Views.Common.A365Exposure
+{
+    /// <summary>
+    /// The panel that the part search shows while the user is not signed in to the portal (made only then).
+    /// </summary>
+    public class A365ExposureViewModel : NotifyPropertyChangedBase
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Melnotro.Edp.PartSearch.Interfaces.SupplyChain
+{
+    /// <summary>A supply chain view model over the part choices of a component revision of a vault.</summary>
+    public interface ISupplyChainWpfViewModel_VaultBased : ISupplyChainWpfViewModel
+    {
+    }
+}
