@@ -8,7 +8,7 @@ namespace Melnotro.Edp.PartSearch.Views.Common
     /// Reads internal feature switches once each; every value is cached for the life of this
     /// instance, so a change to an option after the first read is not seen.
     /// </summary>
-    public class InternalOptions : PartSearch.Interfaces.IInternalOptions
+    public class InternalOptions : Edp.PartSearch.Interfaces.IInternalOptions
     {
         private const string PerformanceMetricsOptionName = "ComponentPartSearch.PerformanceMetrics";
         private const string ShowSimulationModelPreviewOptionName = "MPS.ShowSimulationModelPreview";

@@ -58,11 +58,17 @@ public abstract class LoaderViewModelBase<T> : NotifyPropertyChangedBase
         return task;
     }
 
+    /// <summary>Called as the loading starts (a derived loader shows that it is loading).</summary>
+    protected virtual void OnStartLoading()
+    {
+    }
+
     protected abstract void OnLoaded(T result);
 
     private async Task<T> LoadResultAsync()
     {
         State = LoaderState.Loading;
+        OnStartLoading();
         var result = await resultTaskCreator();
         OnLoaded(result);
         if (State == LoaderState.Loading)

@@ -87,9 +87,23 @@ namespace Melnotro.SupplyChain.Views.ViewModels
 
         public string DisplayPrice => PriceValue is { } price ? $"{price.Amount:0.#####} {price.CurrencyCode}".Trim() : "-";
 
-        public abstract bool IsSupplyInfoShown { get; set; }
+        public virtual bool IsSupplyInfoShown { get; set; }
 
-        public abstract bool CanShowSupplyInfo { get; }
+        /// <summary>Whether the row has supply information to show; a row that holds supplier parts says so.</summary>
+        public virtual bool CanShowSupplyInfo => false;
+
+        /// <summary>How the row's rank is kept; the rank the system holds for the part (a part choice's) by default.</summary>
+        public virtual RankMode RankMode => RankMode.System;
+
+        public virtual int Rank
+        {
+            get => SystemRank;
+            set => SystemRank = value;
+        }
+
+        public virtual bool CanClearRank => false;
+
+        protected virtual int SystemRank { get; set; }
 
         public ICommand OpenUrlCommand { get; }
 

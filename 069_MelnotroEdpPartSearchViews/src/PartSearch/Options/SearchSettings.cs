@@ -1,6 +1,7 @@
 using Melnotro.Edp.PartSearch.Engine.Interfaces;
 using Melnotro.Edp.Search.Common.Interfaces;
 using Melnotro.SupplyChain.Views.Dto;
+using SupplierParts = Melnotro.SupplyChain.Views.Dto.SupplierParts;
 
 namespace Melnotro.Edp.PartSearch.Views.PartSearch.Options
 {

@@ -11,7 +11,7 @@ using System.Windows.Threading;
 using Melnotro.Common.Extensions;
 using Melnotro.Controls.Wpf;
 using Melnotro.Controls.Wpf.Settings;
-using Melnotro.Controls.Wpf.Settings.SettingsService;
+using static Melnotro.Controls.Wpf.Settings.SettingsService;
 using Melnotro.Data.Host;
 using Melnotro.Edp.Interfaces.Filters;
 using Melnotro.Edp.PartSearch.Engine.Interfaces;
@@ -61,7 +61,7 @@ using CommonInteractionContext = Melnotro.Edp.Search.Common.View.Services.IInter
 using Dimensional = Melnotro.Data.Dimensional.Dimensional;
 using File = System.IO.File;
 using Path = System.IO.Path;
-using TaskExtensions = Melnotro.Edp.Search.Common.View.Utils.TaskExtensions;
+using TaskExtensions = Melnotro.Common.Wpf.TaskExtensions;
 
 namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels
 {
@@ -182,7 +182,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels
 
             internalOptions = new InternalOptions();
             this.InitializeFilters();
-            TaskExtensions.Forget(LoadCategoriesAsync());
+            TaskExtensions.FireAndForget(LoadCategoriesAsync());
             // The filter preload runs through a deferred runner with an 800 ms delay
             // (PreloadDelayMsec).
             preloaderRunner = new DeferredTaskRunner(DoFiltersPreloadAsync, PreloadDelayMsec);
@@ -292,7 +292,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels
 
         public ICommand DownloadCommand { get; }
 
-        public AsyncCommand<object> PlaceCommand { get; }
+        public Melnotro.Controls.Wpf.AsyncCommand<object> PlaceCommand { get; }
 
         public SimpleCommand OpenDatasheetCommand { get; }
 
