@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using Melnotro.Controls.Wpf;
 using Melnotro.Edp.PartSearch.Engine.Interfaces;
 using Melnotro.Edp.PartSearch.Views.Common;
+using Utils = Melnotro.Edp.PartSearch.Views.Common.Utils;
 using Melnotro.Edp.SupplyChain.Contracts;
 using Melnotro.Edp.SupplyChain.Contracts.Dto;
 using Melnotro.Edp.SupplyChain.Contracts.Dto.ExtraData;

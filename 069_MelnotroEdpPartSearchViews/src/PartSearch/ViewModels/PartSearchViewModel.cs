@@ -161,12 +161,12 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels
 
             StartDragDropCommand = new RelayCommand<IDragDropInfo>(StartDragDrop);
 
-            MvvmMessenger = new Messenger(true);
+            MvvmMessenger = new DevExpress.Mvvm.Messenger(true);
             SearchBox = new SearchBoxViewModel();
             SearchFilter = new SearchFilters();
-            SearchCommand = new AsyncCommand(SearchCommandExecuteAsync);
+            SearchCommand = new Melnotro.Controls.Wpf.AsyncCommand(SearchCommandExecuteAsync);
             // Search More is enabled only while the server reports more results.
-            SearchMoreCommand = new AsyncCommand(SearchMoreCommandExecuteAsync, () => MoreResultsAvailable);
+            SearchMoreCommand = new Melnotro.Controls.Wpf.AsyncCommand(SearchMoreCommandExecuteAsync, () => MoreResultsAvailable);
             OpenNetworkActivitySettingsCommand = new SimpleCommand(ShowNetworkActivityDialog);
             SelectSuggestionCommand = new RelayCommand<object>(SelectSuggestionExecute);
             ToggleSearchFiltersShownCommand = new SimpleCommand(ToggleSearchFiltersShownExecute);
@@ -174,9 +174,9 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels
             // Grid columns can be chosen only once there are results.
             SelectGridColumnsCommand = new SimpleCommand(ShowGridColumnsSelector, () => FoundParts.Any());
             SetupPreferencesCommand = new SimpleCommand(SetupPreferencesExecute);
-            DownloadCommand = new AsyncCommand<object>(DownloadFromContentVaultAsync, CanDownloadFromContentVault);
-            RefreshCommand = new AsyncCommand(RefreshExecute);
-            PlaceCommand = new AsyncCommand<object>(PlaceExecuteAsync, PlaceCanExecute);
+            DownloadCommand = new Melnotro.Controls.Wpf.AsyncCommand<object>(DownloadFromContentVaultAsync, CanDownloadFromContentVault);
+            RefreshCommand = new Melnotro.Controls.Wpf.AsyncCommand(RefreshExecute);
+            PlaceCommand = new Melnotro.Controls.Wpf.AsyncCommand<object>(PlaceExecuteAsync, PlaceCanExecute);
             OpenDatasheetCommand = new SimpleCommand(OpenDatasheetExecute, OpenDatasheetCanExecute);
             AcquireCommand = new RelayCommand<object>(Acquire, CanAcquire);
 

@@ -6,6 +6,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels
 
     using Melnotro.Controls.Wpf;
     using Melnotro.Controls.Wpf.Dialogs;
+    using MessageBox = Melnotro.Controls.Wpf.MessageBox;
     using Melnotro.Edp.PartSearch.Views.Dialogs.Views;
     using Melnotro.Edp.SupplyChain.Contracts;
     using Melnotro.Edp.SupplyChain.Contracts.Dto;
