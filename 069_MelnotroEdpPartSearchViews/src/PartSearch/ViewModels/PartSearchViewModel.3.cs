@@ -40,7 +40,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
 using FoundPart1 = Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels.FoundPartsGrid.FoundPartViewModel;
-using InfoModel = Melnotro.Edp.SupplyChain.Contracts.Dto.Parameters.Extras.PartParameterInfo;
 
 using ServiceContracts = Melnotro.Edp.SupplyChain.Contracts;
 

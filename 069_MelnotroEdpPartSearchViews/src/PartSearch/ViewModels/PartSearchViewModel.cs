@@ -57,8 +57,6 @@ using Melnotro.Edp.SupplyChain.Contracts.PartSearch.Dto.Search;
 using Melnotro.Edp.SystemComponents.Dto.ExtraData;
 using DevExpress.Mvvm;
 using DevExpress.Xpf.Grid;
-using CommonInteractionContext = Melnotro.Edp.Search.Common.View.Services.IInteractionContext;
-using Dimensional = Melnotro.Data.Dimensional.Dimensional;
 using File = System.IO.File;
 using Path = System.IO.Path;
 using TaskExtensions = Melnotro.Common.Wpf.TaskExtensions;
