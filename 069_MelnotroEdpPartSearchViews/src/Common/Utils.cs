@@ -107,7 +107,7 @@ namespace Melnotro.Edp.PartSearch.Views.Common
 
         public static bool IsMergeCustomOffersFeatureSupported()
         {
-            return IsMergeCustomOffersFeatureSupported(Classes.Utils.GetDXPServerManager()?.GetEnterpriseVault()?.GetVaultGUID());
+            return IsMergeCustomOffersFeatureSupported(EDP.Utils.GetDXPServerManager()?.GetEnterpriseVault()?.GetVaultGUID());
         }
 
         public static bool IsMergeCustomOffersEnabled()

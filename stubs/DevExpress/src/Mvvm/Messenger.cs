@@ -30,6 +30,9 @@ namespace DevExpress.Mvvm {
         public Messenger(bool isMultiThreadSafe) {
             this.isMultiThreadSafe = isMultiThreadSafe;
         }
+        /// <summary>Actions held as their recipients are: weakly, the only way this messenger holds them.</summary>
+        public Messenger(bool isMultiThreadSafe, ActionReferenceType actionReferenceType) : this(isMultiThreadSafe) {
+        }
         public static IMessenger Default {
             get { return defaultMessenger ?? (defaultMessenger = new Messenger(true)); }
         }
