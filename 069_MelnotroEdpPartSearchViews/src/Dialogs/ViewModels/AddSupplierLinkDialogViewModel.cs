@@ -5,6 +5,7 @@ using Melnotro.Controls.Wpf;
 using Melnotro.Edp.PartSearch.Views.Common;
 using Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels;
 using Melnotro.Edp.PartSearch.Views.SupplierLinks.ViewModels;
+using Melnotro.Edp.SupplyChain.Contracts;
 using Melnotro.Edp.SupplyChain.Contracts.Dto;
 
 namespace Melnotro.Edp.PartSearch.Views.Dialogs.ViewModels

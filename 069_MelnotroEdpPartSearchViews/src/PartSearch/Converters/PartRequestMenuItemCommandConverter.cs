@@ -94,7 +94,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.Converters
 
                 // Commands in the "PartRequest" group are left out here because the request
                 // section above already covers them.
-                var commandsGroups = commands.AdditionalCommands.Where(x => x.GroupName != "PartRequest").GroupBy(x => x.Name).ToArray();
+                var commandsGroups = commands.AdditionalCommands.Where(x => x.CommandGroup != "PartRequest").GroupBy(x => x.Title).ToArray();
 
                 foreach (var cmdGroup in commandsGroups)
                 {
@@ -121,7 +121,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.Converters
             {
                 // Only the first command outside the "PartRequest" and "Place" groups is shown
                 // when the row's commands are hidden.
-                var refreshCmd = commands.AdditionalCommands.FirstOrDefault(x => x.GroupName != "PartRequest" && x.GroupName != "Place");
+                var refreshCmd = commands.AdditionalCommands.FirstOrDefault(x => x.CommandGroup != "PartRequest" && x.CommandGroup != "Place");
                 if (refreshCmd != null)
                 {
                     result.Add(new Separator());
@@ -138,12 +138,12 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.Converters
             MenuItem result = new MenuItem();
 
             result.Header = cmd.Title;
-            result.Tag = cmd.Name;
+            result.Tag = cmd.Title;
             result.Command = cmd.Command;
             // The parameter marks the command as coming from the context menu, whatever the
             // command itself is.
             result.CommandParameter = PartSearchAnalytics.ActionSource.ContextMenu;
-            result.ToolTip = cmd.Tooltip;
+            result.ToolTip = cmd.ToolTip;
             // Keeps the tooltip visible on items disabled for lack of a command.
             result.SetValue(ToolTipService.ShowOnDisabledProperty, true);
             if (cmd.Command == null)
@@ -151,7 +151,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.Converters
                 result.IsEnabled = false;
             }
 
-            var icon = MenuItemNameToIconConverter?.Convert(cmd.Name, typeof(string), null, CultureInfo.InvariantCulture);
+            var icon = MenuItemNameToIconConverter?.Convert(cmd.Title, typeof(string), null, CultureInfo.InvariantCulture);
 
             // A converter may return Binding.DoNothing to mean no icon, so that is treated the
             // same as null.

@@ -29,7 +29,7 @@ public class SortAdditionalActionsConverter : IValueConverter
             var resultList = new ObservableCollectionEx<IPartRequestCommand>(cmdList);
 
             //Move Place actions to the last place
-            var placeActions = resultList.Where(x => x.GroupName == "Place").ToArray();
+            var placeActions = resultList.Where(x => x.CommandGroup == "Place").ToArray();
 
             foreach (var placeAction in placeActions)
                 resultList.Remove(placeAction);

@@ -464,7 +464,7 @@ public partial class PartSearchViewModel : NotifyPropertyChangedBase, IBusyIndic
 
         if (isLoading)
         {
-            foundParts.ForEach(part =>
+            foundParts.ToList().ForEach(part =>
             {
                 if (!part.Data.IsManaged)
                 {
@@ -474,7 +474,7 @@ public partial class PartSearchViewModel : NotifyPropertyChangedBase, IBusyIndic
         }
         else
         {
-            foundParts.ForEach(part =>
+            foundParts.ToList().ForEach(part =>
             {
                 // Parts in the merged-key list keep their undefined mark; only the rest are reset
                 // here.

@@ -63,7 +63,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels
                         },
                     };
 
-                    resultItems.ForEach(part =>
+                    resultItems.ToList().ForEach(part =>
                         part.ExtraDataHandler.PartExtraDataProviders.ForEach(
                             provider => provider.SetIsBusy(true)));
 
@@ -103,7 +103,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels
 
                     // Busy is cleared only when the query returns; if it throws, providers stay
                     // busy.
-                    resultItems.ForEach(part =>
+                    resultItems.ToList().ForEach(part =>
                         part.ExtraDataHandler.PartExtraDataProviders.ForEach(
                             provider => provider.SetIsBusy(false)));
                 }

@@ -6,6 +6,7 @@ using Melnotro.Edp.Search.Common.View.ViewModels;
 using Melnotro.Edp.SupplyChain.Contracts.PartSearch.Dto.Alternatives;
 using Melnotro.Edp.PartSearch.Views.Common;
 using Melnotro.SupplyChain.Views.ViewModels.PartExtraData;
+using Melnotro.Edp.SupplyChain.Contracts;
 
 namespace Melnotro.Edp.PartSearch.Views.PartSearch.Alternatives.ViewModels
 {

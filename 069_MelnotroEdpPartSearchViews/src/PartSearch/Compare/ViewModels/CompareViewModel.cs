@@ -99,7 +99,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.Compare.ViewModels
             // Replaces the whole list in one go; unlike AddItem, this does not remove duplicates.
             Items.Assign(items);
 
-            items.ForEach(item => item.StartBackgroundLoad(true));
+            items.ToList().ForEach(item => item.StartBackgroundLoad(true));
             
             UpdateSelection();
         }
