@@ -21,6 +21,8 @@ namespace Melnotro.SupplyChain.Views
         Error = Critical,
         Alarm = Critical,
         Red = Critical,
-        NRFND = 5
+        NRFND = 5,
+        // The part search views' (069) name for a value that needs no attention.
+        None = Neutral
     }
 }

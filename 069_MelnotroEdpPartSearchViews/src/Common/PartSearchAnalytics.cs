@@ -115,20 +115,23 @@ namespace Melnotro.Edp.PartSearch.Views.Common
         public enum ActionSource
         {
             Button,
-            ContextMenu
+            ContextMenu,
+            Undefined
         }
 
         public enum SearchMode
         {
             Select,
             Text,
-            Facet
+            Facet,
+            None
         }
 
         public enum SearchScope
         {
             All,
-            Category
+            Category,
+            None
         }
 
         public enum ServerType

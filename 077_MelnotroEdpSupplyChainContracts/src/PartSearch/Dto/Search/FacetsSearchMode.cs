@@ -14,5 +14,9 @@ public enum FacetsSearchMode
   /// Response with faceted full prices by all facets without relevant prices.
   /// </summary>
   FullFacetsOnly,
-  NoFacets
+  NoFacets,
+  // The part search views' (069) names for the modes above.
+  Compact = RelevantFacetsOnly,
+  Full = FullFacetsOnly,
+  None = NoFacets
 }
