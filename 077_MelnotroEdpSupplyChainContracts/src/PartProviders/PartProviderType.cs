@@ -9,5 +9,7 @@ public enum PartProviderType
   PartCatalog,
   Melnotro,
   // The product's own provider under the name the BOM repository (022) reads it by.
-  Native = Melnotro
+  Native = Melnotro,
+  // The vault's own provider, as the part search views (069) name it.
+  StandardVault = Melnotro + 1
 }

@@ -22,5 +22,9 @@ public enum PartSourceType
   Library = 9,
   Web = 10,
   CloudPart = 11,
-  CustomerPart = 12
+  CustomerPart = 12,
+  // The sources the part search views (069) name.
+  Octopart = 13,
+  CustomCatalog = 14,
+  StandardVault = 15
 }

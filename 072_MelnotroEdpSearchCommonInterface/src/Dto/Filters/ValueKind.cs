@@ -12,5 +12,8 @@ public enum ValueKind
     Double,
     Decimal,
     Quantity,
-    MeasuredValue
+    MeasuredValue,
+    // The part search views' (069) names for a number and a text.
+    Number = Numeric,
+    Text = String
 }

@@ -27,4 +27,8 @@ public enum PartExtraDataItemType
   Lifecycle = 14,
   Documentation = 15,
   Compliance = 16,
+  // The part search views' (069) names: features and the lifecycle under other spellings, and prices.
+  Feature = Features,
+  LifeCycle = Lifecycle,
+  Prices = 17,
 }
