@@ -115,7 +115,7 @@ namespace Melnotro.Edp.PartSearch.Views.Common
             return SupplyChainEntry.Instance.PartManager?.IsCustomOffersMergeEnabled ?? false;
         }
 
-        public static List<SupplierPart> GetAllSupplierParts(ManufacturerPart part)
+        public static List<SupplierPart> GetAllSupplierParts(this ManufacturerPart part)
         {
             var allSupplierParts = new List<SupplierPart>();
             // Merging needs both vault support and the part manager setting; otherwise only the

@@ -7,7 +7,7 @@ namespace Melnotro.Edp.PartSearch.Views.Common.Infrastructure
 {
     public static class ExceptionHelper
     {
-        public static void ShowException(System.Exception ex)
+        public static void ShowException(this System.Exception ex)
         {
             // Shows a single error using the extended error message text.
             MessageBox.ShowError(ex.GetErrorMessage(), "Error");

@@ -32,7 +32,7 @@ using Melnotro.Edp.Search.Common.View.ViewModels.Details.Dto;
 using Melnotro.Edp.Search.Common.View.ViewModels.ModelPreviews;
 using Melnotro.Edp.Search.Common.View.ViewModels.Parameters;
 using ParametersViewModel = Melnotro.Edp.PartSearch.Views.PartSearch.Parameters.ViewModels.ParametersViewModel;
-using SharedAppearanceViewModel = Melnotro.Edp.Search.Common.View.ViewModels.Details.SharedAppearanceViewModel;
+using SharedAppearanceViewModel = Melnotro.Edp.PartSearch.Views.PartSearch.Options.ViewModels.SharedAppearanceViewModel;
 using Melnotro.Edp.SupplyChain.Contracts;
 using Melnotro.Edp.SupplyChain.Contracts.AfsInteraction;
 using Melnotro.Edp.SupplyChain.Contracts.Dto;

@@ -1,0 +1,22 @@
+using System;
+using System.Collections.Generic;
+
+namespace Melnotro.Edp.PartSearch.Views.Common
+{
+    internal static class CollectionExtensions
+    {
+        /// <summary>A dictionary of the items by key; of items with the same key the first is kept.</summary>
+        public static Dictionary<TKey, TValue> ToDictionarySkipDuplicates<TItem, TKey, TValue>(this IEnumerable<TItem> items, Func<TItem, TKey> key, Func<TItem, TValue> value)
+        {
+            var result = new Dictionary<TKey, TValue>();
+            foreach (var item in items)
+            {
+                var itemKey = key(item);
+                if (!result.ContainsKey(itemKey))
+                    result.Add(itemKey, value(item));
+            }
+
+            return result;
+        }
+    }
+}
