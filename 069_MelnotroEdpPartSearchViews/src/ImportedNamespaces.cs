@@ -18,7 +18,6 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels.Dashboard { }
 namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels.FoundPartsGrid.MostRelevantParametersProvider { }
 namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels.FoundPartsGrid.SupplyData { }
 namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels.PartDetails { }
-namespace Melnotro.Edp.PartSearch.Views.Properties { }
 namespace Melnotro.Edp.PartSearch.Views.Services.Notification { }
 namespace Melnotro.Edp.PartSearch.Views.SupplierLinks.ViewModels.SupplierLinkCommand { }
 namespace Melnotro.Edp.Search.Common.Interfaces.Dto.Search { }

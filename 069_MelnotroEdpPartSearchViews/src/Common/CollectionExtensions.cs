@@ -18,5 +18,13 @@ namespace Melnotro.Edp.PartSearch.Views.Common
 
             return result;
         }
+
+        /// <summary>Replaces the collection's items by the given ones.</summary>
+        public static void Assign<T>(this ICollection<T> collection, IEnumerable<T> items)
+        {
+            collection.Clear();
+            foreach (var item in items)
+                collection.Add(item);
+        }
     }
 }
