@@ -51,7 +51,7 @@ namespace Melnotro.Edp.PartSearch.Views.Dialogs.ViewModels
         private static ManufacturerPart ConvertSupplierLink(SupplyItemViewModel link)
         {
             // Each result holds the link's part data with that single link as its only source.
-            return new ManufacturerPart(link.PartData, new []{link.Data.Source});
+            return new ManufacturerPart(link.Part, new []{link.Presentation.SupplierPart});
         }
 
         private bool CanOk()

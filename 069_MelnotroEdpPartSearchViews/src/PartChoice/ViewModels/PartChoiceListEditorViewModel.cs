@@ -127,7 +127,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartChoice.ViewModels
                     if (searchPart.SupplyInfo.SupplyItems != null)
                     {
                         searchPart.Data.CustomSupplierParts = searchPart.SupplyInfo.SupplyItems
-                            .Select(si => Edp.SupplyChain.Contracts.Dto.CustomSupplierPart.FromSupplierPart(si.Data.Source, this.GetPartSourceGuid(si)))
+                            .Select(si => Edp.SupplyChain.Contracts.Dto.CustomSupplierPart.FromSupplierPart(si.Presentation.SupplierPart, this.GetPartSourceGuid(si)))
                             .ToList();
                     }
                 }

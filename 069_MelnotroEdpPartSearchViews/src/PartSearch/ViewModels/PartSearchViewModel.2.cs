@@ -402,7 +402,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels
             // Links are grouped by the part they belong to. Three picked links spread over two
             // parts give a dictionary with two keys, one holding two suppliers and one holding
             // one.
-            return partsData.GroupBy(item => item.PartData)
+            return partsData.GroupBy(item => item.Part)
                 .ToDictionary(g => g.Key, g => g.Select(item => item.Data.Source));
         }
         public Melnotro.Edp.PartSearch.Views.SupplierLinks.ViewModels.SupplyItemViewModel[] GetFirstSupplierLinksOfSelectedParts()

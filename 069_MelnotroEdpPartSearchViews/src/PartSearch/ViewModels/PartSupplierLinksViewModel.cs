@@ -230,7 +230,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels
 
             // Only items that belong to this part's own data announce a parameter change; items
             // merged from other parts' data do not.
-            if (ReferenceEquals(selectedItemViewModel.PartData, this.Parent.Data))
+            if (ReferenceEquals(selectedItemViewModel.Part, this.Parent.Data))
             {
                 this.Messenger.Send(new SupplierLinkParametersChangedMessage(this));
             }
@@ -326,19 +326,19 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels
             result.Add(new ParameterViewModel(SupplierPartNumberParamTemplate + index.ToString(), item.SupplierPartNoText));
             // Optional parameters are left out when they are empty or show the placeholder "-" or
             // "Unknown", so the numbered parameter sets can differ in size.
-            if (!string.IsNullOrEmpty(item.Data.Packaging))
+            if (!string.IsNullOrEmpty(item.Presentation.Packaging))
             {
-                result.Add(new ParameterViewModel(SupplierPackagingParamTemplate + index.ToString(), item.Data.Packaging));
+                result.Add(new ParameterViewModel(SupplierPackagingParamTemplate + index.ToString(), item.Presentation.Packaging));
             }
 
-            if (item.Data.UnitPriceStatus.ValueText != "-")
+            if (item.Presentation.UnitPriceStatus.ValueText != "-")
             {
-                result.Add(new ParameterViewModel(SupplierUnitPriceParamTemplate + index.ToString(), item.Data.UnitPriceStatus.ValueText));
+                result.Add(new ParameterViewModel(SupplierUnitPriceParamTemplate + index.ToString(), item.Presentation.UnitPriceStatus.ValueText));
             }
 
-            if (item.Data.Location.ValueText != "Unknown")
+            if (item.Presentation.Location.ValueText != "Unknown")
             {
-                result.Add(new ParameterViewModel(SupplierLocationParamTemplate + index.ToString(), item.Data.Location.ValueText));
+                result.Add(new ParameterViewModel(SupplierLocationParamTemplate + index.ToString(), item.Presentation.Location.ValueText));
             }
         }
 

@@ -137,18 +137,18 @@ public class SupplierLinksViewModel : NotifyPropertyChangedBase
                 return false;
             }
 
-            if (x.SupplyItem?.Data?.Source == null)
+            if (x.SupplyItem?.Presentation?.SupplierPart == null)
             {
                 return false;
             }
 
-            if (y.SupplyItem?.Data?.Source == null)
+            if (y.SupplyItem?.Presentation?.SupplierPart == null)
             {
                 return false;
             }
 
             // ReSharper disable once MergeConditionalExpression
-            return ReferenceEquals(x, y) || x.Part.Data.Equals(y.Part.Data) && x.SupplyItem.Data.Source.Equals(y.SupplyItem.Data.Source);
+            return ReferenceEquals(x, y) || x.Part.Data.Equals(y.Part.Data) && x.SupplyItem.Presentation.SupplierPart.Equals(y.SupplyItem.Presentation.SupplierPart);
         }
 
         public int GetHashCode(ManufacturerSupplierLinkViewModel obj)
@@ -156,7 +156,7 @@ public class SupplierLinksViewModel : NotifyPropertyChangedBase
             // The 397 multiplier mixes the two hashes so that swapped values rarely collide;
             // missing members count as 0, matching the null checks in Equals.
             return (obj.Part?.Data == null ? 0 : obj.Part.Data.GetHashCode()) * 397 ^
-                (obj.SupplyItem?.Data?.Source == null ? 0 : obj.SupplyItem.Data.Source.GetHashCode());
+                (obj.SupplyItem?.Presentation?.SupplierPart == null ? 0 : obj.SupplyItem.Presentation.SupplierPart.GetHashCode());
         }
     }
 }

@@ -73,7 +73,7 @@ namespace Melnotro.Edp.PartSearch.Views.Common.Converters.DragDrop
             // thumbnail.
             var imageUris =
                 selectedSupplierLinks
-                    .Select(item => item.PartData).Distinct()
+                    .Select(item => item.Part).Distinct()
                     .Select(item => DatasheetUriHelper.ConvertToUri(item.ImageUrl))
                     .ToList();
 
@@ -85,7 +85,7 @@ namespace Melnotro.Edp.PartSearch.Views.Common.Converters.DragDrop
                 EventArgs = buttonEventArgs,
                 Source = new SupplierLinksDragDropSource(partSupplierLinksViewModel.BusyIndicator, imageCreator,
                     selectedSupplierLinks
-                        .GroupBy(item => item.PartData)
+                        .GroupBy(item => item.Part)
                         .ToDictionary(g => g.Key, g => g.Select(item => item.Data.Source)))
             };
         }

@@ -307,7 +307,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels.FoundPartsGrid
             // links and not a live view of the collection.
             var supplierLinkPresentations = 
                 SupplyInfo.SupplyItems
-                    .Select(item => item.Data)
+                    .Select(item => item.Presentation)
                     .ToList();
 
             var presentationOptions = partSearchSettings.SearchSettings.PresentationOptions;
