@@ -123,7 +123,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartChoice.ViewModels
                 {
                     // With merging enabled, the supplier links are cleared and the supply items
                     // are stored as custom supplier parts instead.
-                    searchPart.Data.SupplierLinks = new List<SupplyChain.Contracts.Dto.SupplierPart>();
+                    searchPart.Data.SupplierLinks = new List<Edp.SupplyChain.Contracts.Dto.SupplierPart>();
                     if (searchPart.SupplyInfo.SupplyItems != null)
                     {
                         searchPart.Data.CustomSupplierParts = searchPart.SupplyInfo.SupplyItems
@@ -142,7 +142,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartChoice.ViewModels
 
         private string GetPartSourceGuid(SupplyItemViewModel supplyItemViewModel)
         {
-            return SupplyChain.Contracts.SupplyChainEntry.Instance.PartManager.PartsSources
+            return Edp.SupplyChain.Contracts.SupplyChainEntry.Instance.PartManager.PartsSources
                 .FirstOrDefault(s => string.Equals(s.Name, supplyItemViewModel.PartSourceDisplayName, StringComparison.OrdinalIgnoreCase))?.Guid;
         }
 

@@ -40,7 +40,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.Converters
             if (commands == null)
                 return DependencyProperty.UnsetValue;
 
-            var selectedItem = values.OfType<Views.PartSearch.ViewModels.FoundPartsGrid.FoundPartViewModel>().FirstOrDefault();
+            var selectedItem = values.OfType<ViewModels.FoundPartsGrid.FoundPartViewModel>().FirstOrDefault();
 
             List<Control> result = new List<Control>();
 

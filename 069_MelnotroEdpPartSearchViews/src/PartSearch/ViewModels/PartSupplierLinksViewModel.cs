@@ -296,7 +296,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels
         /// </summary>
         private static ObservableCollection<SupplyItemViewModel> Convert(IEnumerable<SupplierLinkPresentation> source, ManufacturerPart part)
         {
-            var presentationOptions = PartSearch.Options.SearchSettings.CurrentPresentationOptions;
+            var presentationOptions = Options.SearchSettings.CurrentPresentationOptions;
             // The source type is looked up from the part's provider GUID and is the same for every
             // item built from this part.
             var sourceType = SupplyChainEntry.Instance.PartManager.GetPartProviderInfoByGuid(part.ProviderInfo.Guid).SourceType;

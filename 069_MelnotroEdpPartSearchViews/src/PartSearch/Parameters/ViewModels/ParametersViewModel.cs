@@ -37,7 +37,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.Parameters.ViewModels
         {
             // The default messenger is shared, so this instance stays registered with it for
             // supplier link messages.
-            this.Messenger = Views.Common.Messenger.DefaultMessenger;
+            this.Messenger = Common.Messenger.DefaultMessenger;
             this.StartDragDropCommand = startDragDropCommand;
             // The three special parameters are appended after the part's own ones, so they are
             // graded and sorted like any other parameter.
