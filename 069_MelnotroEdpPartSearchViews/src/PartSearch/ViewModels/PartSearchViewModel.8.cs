@@ -86,7 +86,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels
                             // Matching uses manufacturer part id and manufacturer; when several
                             // view models share that pair, only the first one gets the results.
                             var viewModel = foundPartViewModels.FirstOrDefault(
-                                part => part.Data.ManufacturerPartId == partGroup.Key.ManufacturerPartId && part.Data.Manufacturer == partGroup.Key.Manufacturer);
+                                part => part.Data.PartNumber == partGroup.Key.Mpn && part.Data.Manufacturer == partGroup.Key.ManufacturerName);
                             if (viewModel is not null)
                             {
                                 viewModel.Data.ExtraParameters = partGroup.ToList();
