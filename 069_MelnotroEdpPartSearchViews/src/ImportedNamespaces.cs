@@ -10,7 +10,6 @@ namespace Melnotro.Edp.Interfaces.Filters { }
 namespace Melnotro.Edp.PartSearch.Engine.Interfaces.Dto { }
 namespace Melnotro.Edp.PartSearch.Engine.Interfaces.Options { }
 namespace Melnotro.Edp.PartSearch.Engine.Interfaces.Services { }
-namespace Melnotro.Edp.PartSearch.Views.Common.AlnevioCategories { }
 namespace Melnotro.Edp.PartSearch.Views.Common.Models { }
 namespace Melnotro.Edp.PartSearch.Views.Common.Options { }
 namespace Melnotro.Edp.PartSearch.Views.PartSearch.Identity { }

@@ -31,7 +31,8 @@ namespace Melnotro.SupplyChain.Views.Services
             return new SummaryStatus
             {
                 UnitPrice = cheapest?.UnitPrice,
-                TotalAvailableQuantity = list.Count == 0 ? (long?)null : list.Sum(p => p.AvailableQuantity)
+                TotalAvailableQuantity = list.Count == 0 ? (long?)null : list.Sum(p => p.AvailableQuantity),
+                MinimalOrderQuantity = list.SelectMany(p => p.SupplierPart?.PriceBreaks ?? new List<PriceBreak>()).Select(b => (long?)b.Quantity).Min()
             };
         }
 

@@ -403,12 +403,12 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels
             // parts give a dictionary with two keys, one holding two suppliers and one holding
             // one.
             return partsData.GroupBy(item => item.Part)
-                .ToDictionary(g => g.Key, g => g.Select(item => item.Data.Source));
+                .ToDictionary(g => g.Key, g => g.Select(item => item.Presentation.SupplierPart));
         }
         public Melnotro.Edp.PartSearch.Views.SupplierLinks.ViewModels.SupplyItemViewModel[] GetFirstSupplierLinksOfSelectedParts()
         {
             return SelectedParts
-                .Select(item => item.SupplyInfo?.Items.FirstOrDefault())
+                .Select(item => item.SupplyInfo?.SupplyItems?.FirstOrDefault())
                 .Where(item => item != null)
                 .ToArray();
         }

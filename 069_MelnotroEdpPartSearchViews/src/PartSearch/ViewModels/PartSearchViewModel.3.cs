@@ -64,7 +64,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels
         private static CategoryValue Convert(CategoriesTreeItem item, int level)
         {
             var children = item.Children.Select(i => Convert(i, level + 1));
-            return new CategoryValue(item.Id, item.Id.ToString(), level, item.Name, children);
+            return new CategoryValue(item.Id, item.Id.ToString(), level, item.Name, children, null);
         }
         private static IEnumerable<CategoryValue> BuildPartSearchCategoryTree(CategoriesTree categories)
         {
@@ -75,9 +75,9 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels
             // Yields the "All" root first so SelectFirstRootCategory picks it when loading
             // finishes.
             yield return new CategoryValue(
-                id: 99999, path: "99999", level: -1, name: "All",
-                children: alnevioCategoryTree.Where(c => (int)c.Id != ElectromechanicalCategoryId),
-                resultsCount: null,
+                id: 99999, uniqueServerId: "99999", level: -1, value: "All",
+                subValues: alnevioCategoryTree.Where(c => (int)c.Id != ElectromechanicalCategoryId),
+                resultCount: null,
                 isSearchIgnoring: true);
 
             // alnevioCategoryTree is a lazy query, so this lookup and the filter above each re-run

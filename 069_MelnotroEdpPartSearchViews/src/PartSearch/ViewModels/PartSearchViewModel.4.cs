@@ -304,7 +304,7 @@ public partial class PartSearchViewModel : NotifyPropertyChangedBase, IBusyIndic
     {
         var hasKeywords = !string.IsNullOrEmpty(Filters?.SearchKeywordText);
         // A root category counts as a selection only when it is the schematic-components category.
-        var hasSelectedCategory = Filters?.CategoriesPanel?.CategoriesCollection?.SelectedFilterValue is { } category && (!category.IsRoot || category.Id == EReCategories.SchematicComponents);
+        var hasSelectedCategory = Filters?.CategoriesPanel?.CategoriesCollection?.SelectedFilterValue is { } category && (!category.IsRoot || Equals(category.Id, EReCategories.SchematicComponents));
         // A preset initial filter set also leaves startup mode.
         var hasSelectedParameters = Filters?.ParameterFilters?.HasSelected == true || InitialFiltersSet != null;
         IsStartupViewVisible = !(hasKeywords || hasSelectedCategory || hasSelectedParameters);

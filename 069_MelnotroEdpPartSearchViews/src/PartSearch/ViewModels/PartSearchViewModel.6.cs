@@ -137,7 +137,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels
                 PresentationManager.GetPresentationAndSummary(
                     supplierLinks,
                     presentationOptions, out var status),
-                summaryStatus: status);
+                summary: status);
         }
 
         #endregion

@@ -141,7 +141,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels
 
         #region Settings
 
-        private readonly IBenchmarkLogger benchmarkLogger = new BenchmarkLogger(new Logger.LoggerMock());
+        private readonly IBenchmarkLogger benchmarkLogger = new BenchmarkLogger(new Melnotro.Edp.PartSearch.Views.Common.Logger.LoggerMock());
 
         private bool isComponentDetailsExpanded = true;
 
@@ -242,7 +242,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels
             // OnSelectionChanged).
             return new ReportIssueLinkViewModel(
                 () => activePart?.Data,
-                () => $"Search parameters details: {SearchBox.CompleteSearchString} {ConstructParameters()} {ConstructAdvancedFilters()}",
+                () => $"Search parameters details: {SearchBox.Text} {KeywordsArgumentString()}{CategoryArgumentString()} {FiltersArgumentString()}",
                 true) { IsVisible = false };
         }
 

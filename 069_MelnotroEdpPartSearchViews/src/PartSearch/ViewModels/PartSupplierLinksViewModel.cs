@@ -308,7 +308,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels
             if (isFilterNeeded)
             {
                 query = viewModels.OrderBy(x => x.OverallStatus.AttentionLevel).ThenBy(
-                    x => x.Data,
+                    x => x.Presentation,
                     new BestPriceAndQuantityComparer(presentationOptions));
             }
             else

@@ -1,4 +1,7 @@
+using System.Linq;
+using Melnotro.Edp.SupplyChain.Contracts;
 using Melnotro.Edp.SupplyChain.Contracts.Dto;
+using Melnotro.SupplyChain.Views;
 using Melnotro.Edp.SupplyChain.Contracts.PartProviders;
 using Melnotro.SupplyChain.Views.Dto.SupplierParts;
 using Melnotro.SupplyChain.Views.ViewModels.SupplierParts;
@@ -29,6 +32,16 @@ public class SupplyItemViewModel : SupplierPartViewModel
             }
         }
     }
+
+    /// <summary>The offer as a whole, at its attention level (its stock text).</summary>
+    public AttentionedValue OverallStatus => new AttentionedValue(Stock.ToString(), (AttentionLevel)(int)AttentionLevel);
+
+    /// <summary>The supplier's part number, "-" when the offer has none.</summary>
+    public string SupplierPartNoText => string.IsNullOrEmpty(SupplierPartNumber) ? "-" : SupplierPartNumber;
+
+    /// <summary>The name of the part source the offer comes from.</summary>
+    public string PartSourceDisplayName => SupplyChainEntry.Instance.PartManager?.PartsSources
+        ?.FirstOrDefault(source => source.Guid == Presentation.SupplierPart?.PartSourceGuid)?.Name;
 
     private IMessenger Messenger { get; } = ViewsMessenger.DefaultMessenger;
 }

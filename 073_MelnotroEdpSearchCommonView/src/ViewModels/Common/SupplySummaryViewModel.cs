@@ -25,9 +25,13 @@ public class SupplySummaryViewModel : LoaderViewModelBase<SupplySummaryDto>
         private set => Set(ref summary, value);
     }
 
+    /// <summary>The loaded summary's unit price (none until it is loaded).</summary>
+    public decimal? UnitPrice => Summary?.UnitPrice;
+
     protected override void OnLoaded(SupplySummaryDto result)
     {
         Summary = result;
+        RaisePropertyChanged(nameof(UnitPrice));
         HasResult = result != null;
     }
 }

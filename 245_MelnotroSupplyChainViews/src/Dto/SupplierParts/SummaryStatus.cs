@@ -9,5 +9,17 @@ namespace Melnotro.SupplyChain.Views.Dto.SupplierParts
         public MoneyValue? UnitPrice { get; set; }
 
         public long? TotalAvailableQuantity { get; set; }
+
+        /// <summary>The smallest quantity any of the links sells (its first price break).</summary>
+        public long? MinimalOrderQuantity { get; set; }
+
+        /// <summary>The stock as shown: "-" without links, critical when none is in stock.</summary>
+        public AttentionedValue TotalAvailableQuantityStatus => new AttentionedValue(
+            TotalAvailableQuantity?.ToString() ?? "-", TotalAvailableQuantity > 0 ? AttentionLevel.Good : TotalAvailableQuantity == 0 ? AttentionLevel.Critical : AttentionLevel.Unknown);
+
+        public AttentionedValue UnitPriceStatus => new AttentionedValue(
+            UnitPrice.HasValue ? $"{UnitPrice.Value.Amount} {UnitPrice.Value.CurrencyCode}".Trim() : "-", UnitPrice.HasValue ? AttentionLevel.Neutral : AttentionLevel.Unknown);
+
+        public AttentionedValue MinimalOrderQuantityStatus => new AttentionedValue(MinimalOrderQuantity?.ToString() ?? "-", AttentionLevel.Neutral);
     }
 }

@@ -1,3 +1,4 @@
+using System.Linq;
 using Melnotro.Edp.SupplyChain.Contracts.Dto;
 
 namespace Melnotro.SupplyChain.Views.Dto.SupplierParts
@@ -15,5 +16,17 @@ namespace Melnotro.SupplyChain.Views.Dto.SupplierParts
         public long AvailableQuantity { get; set; }
 
         public SupplierLinkAttentionLevel AttentionLevel { get; set; }
+
+        /// <summary>The offer's packagings, comma separated (null when it names none).</summary>
+        public string Packaging => SupplierPart?.Packaging == null ? null : string.Join(", ", SupplierPart.Packaging);
+
+        /// <summary>The unit price as shown ("-" without one), at the offer's attention level.</summary>
+        public AttentionedValue UnitPriceStatus => new AttentionedValue(
+            UnitPrice.HasValue ? $"{UnitPrice.Value.Amount} {UnitPrice.Value.CurrencyCode}".Trim() : "-", (AttentionLevel)(int)AttentionLevel);
+
+        /// <summary>The location of the offer's first stock that names one ("Unknown" otherwise).</summary>
+        public AttentionedValue Location => new AttentionedValue(
+            SupplierPart?.Stocks?.Select(stock => stock.Location).FirstOrDefault(location => !string.IsNullOrEmpty(location)) ?? "Unknown",
+            Views.AttentionLevel.Neutral);
     }
 }

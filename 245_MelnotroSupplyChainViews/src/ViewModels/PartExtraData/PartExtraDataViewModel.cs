@@ -61,6 +61,23 @@ namespace Melnotro.SupplyChain.Views.ViewModels.PartExtraData
         /// <summary>The part's lifecycles as the providers describe them.</summary>
         public IReadOnlyList<ProviderPartLifecycleInfo> Lifecycles { get; private set; } = new List<ProviderPartLifecycleInfo>();
 
+        /// <summary>Raised when a provider's alternatives answer turns into a failure or back.</summary>
+        public event EventHandler ErrorStatusChanged;
+
+        /// <summary>The extra data manager's providers, one view model each (made by Initialize).</summary>
+        public List<PartExtraDataProviderViewModel> PartExtraDataProviders { get; private set; } = new List<PartExtraDataProviderViewModel>();
+
+        public bool HasAnyAlternativesError => PartExtraDataProviders.Any(provider => provider.HasAlternativesError);
+
+        /// <summary>Takes the extra data manager's providers and announces the part as initialized.</summary>
+        public void Initialize()
+        {
+            PartExtraDataProviders = (SupplyChainEntry.Instance.PartExtraDataManager?.Providers ?? new List<PartExtraDataProvider>())
+                .Select(provider => new PartExtraDataProviderViewModel(provider))
+                .ToList();
+            Initialized?.Invoke(this, EventArgs.Empty);
+        }
+
         public void RequestExtraData() => ExtraDataRequested?.Invoke(this, EventArgs.Empty);
 
         /// <summary>Takes the part's lifecycles, described by the extra data manager's providers.</summary>
@@ -85,7 +102,7 @@ namespace Melnotro.SupplyChain.Views.ViewModels.PartExtraData
         /// Reads the part's lifecycles from the part catalog (the component's revision names the
         /// component they are asked for).
         /// </summary>
-        public async Task InitializeLifecycles(string vaultGuid, string itemGuid, string revisionGuid)
+        public async Task InitializeLifecycles(string vaultGuid = null, string itemGuid = null, string revisionGuid = null)
         {
             var manager = SupplyChainEntry.Instance.PartExtraDataManager;
             if (manager == null)
@@ -122,6 +139,23 @@ namespace Melnotro.SupplyChain.Views.ViewModels.PartExtraData
             if (parameters.Count > 0)
             {
                 PartExtraParameterAdded?.Invoke(this, new ParametersAddedEventArgs(parameters));
+            }
+
+            var hadAlternativesError = HasAnyAlternativesError;
+            foreach (var result in (results ?? Enumerable.Empty<PartExtraParameterValueResult>()).Where(result => result?.ParameterMetadata != null))
+            {
+                var provider = PartExtraDataProviders.FirstOrDefault(p => p.Provider?.Id == result.ParameterMetadata.ProviderId);
+                if (provider != null && provider.IsAlternativesItem(result.ParameterMetadata.Id))
+                {
+                    provider.HasAlternativesError = result.ValueStatus == PartExtraParameterValueStatus.QuotaLimitReached
+                        || result.ValueStatus == PartExtraParameterValueStatus.ExternalProviderFailed
+                        || result.ValueStatus == PartExtraParameterValueStatus.AccessDenied;
+                }
+            }
+
+            if (hadAlternativesError != HasAnyAlternativesError)
+            {
+                ErrorStatusChanged?.Invoke(this, EventArgs.Empty);
             }
 
             foreach (var result in (results ?? Enumerable.Empty<PartExtraParameterValueResult>())

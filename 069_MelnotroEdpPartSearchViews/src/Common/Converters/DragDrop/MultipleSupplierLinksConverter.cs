@@ -86,7 +86,7 @@ namespace Melnotro.Edp.PartSearch.Views.Common.Converters.DragDrop
                 Source = new SupplierLinksDragDropSource(partSupplierLinksViewModel.BusyIndicator, imageCreator,
                     selectedSupplierLinks
                         .GroupBy(item => item.Part)
-                        .ToDictionary(g => g.Key, g => g.Select(item => item.Data.Source)))
+                        .ToDictionary(g => g.Key, g => g.Select(item => item.Presentation.SupplierPart)))
             };
         }
 
