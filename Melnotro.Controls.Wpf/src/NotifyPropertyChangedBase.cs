@@ -60,6 +60,13 @@ namespace Melnotro.Controls.Wpf
             return true;
         }
 
+        /// <summary>Stores and notifies the value, and runs <paramref name="onSet"/> with it, changed or not.</summary>
+        protected void UnconditionalSetAndRun<T>(ref T field, T value, Action<T> onSet, [CallerMemberName] string propertyName = null)
+        {
+            Set(ref field, value, propertyName);
+            onSet?.Invoke(value);
+        }
+
         /// <summary>As <see cref="Set{T}"/>, then starts <paramref name="onChanged"/> when the value changed.</summary>
         protected bool SetAndRunTask<T>(ref T field, T value, Func<Task> onChanged, [CallerMemberName] string propertyName = null)
         {

@@ -38,7 +38,7 @@ public class PartSearchTextToIconConverter : TextToIconConverterBase, IValueConv
             { "1156", GetResourceDictionaryImage("ImageIntegratedCircuitsSource") },//1156
             { "1232", GetResourceDictionaryImage("ImageIndustrialControlSource") },//1232
             { "2000", GetResourceDictionaryImage("ImageUncategorizedSource") },//Uncategorized 
-            { AlnevioCategories.AlnevioCategoryKind.CustomDatabaseParts, GetResourceDictionaryImage("ManagedComponentSubcategoryImageSourceKey") },
+            { Common.AlnevioCategories.AlnevioCategoryKind.CustomDatabaseParts, GetResourceDictionaryImage("ManagedComponentSubcategoryImageSourceKey") },
             {"99999", GetResourceDictionaryImage("ManagedComponentSubcategoryImageSourceKey")} 
         };
     }

@@ -388,8 +388,6 @@ public partial class PartSearchViewModel : NotifyPropertyChangedBase, IBusyIndic
         // by the caller.
         Task.Run(async () =>
         {
-            StartClockPeriodTimer();
-
             await InitPartExtraDataManagerAndExtraDataAsync().ConfigureAwait(false);
 
             if (CanCalculateBom)

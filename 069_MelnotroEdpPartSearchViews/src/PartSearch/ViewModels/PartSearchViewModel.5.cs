@@ -337,18 +337,18 @@ public partial class PartSearchViewModel : NotifyPropertyChangedBase, IBusyIndic
     private PartSearchInteractionContext GetInteractionContext()
     {
         return new PartSearchInteractionContext(
-            searchString: SearchString,
-            parentViewModel: this,
+            textToHighlight: SearchString,
+            busyIndicator: this,
             dragDropManager: DragDropManager,
-            canSelectSupplyData: CanSelectSupplyItem,
-            dialogMode: DialogMode,
+            isSupplierLinksSelectable: CanSelectSupplyItem,
+            isEmbeddedMode: DialogMode,
             mvvmMessenger: MvvmMessenger,
             parameterGrouping: ParameterGrouping,
             downloadCommand: DownloadCommand,
             exportOperations: exportOperations,
             commandFactory: commandFactory,
             dispatcher: dispatcher,
-            a365ExposurePanel: A365ExposurePanel,
+            a365ExposureViewModel: A365ExposurePanel,
             internalOptions: internalOptions);
     }
 

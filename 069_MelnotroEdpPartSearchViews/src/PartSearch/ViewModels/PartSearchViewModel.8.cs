@@ -30,7 +30,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels
             var partKeys = GetPartKeysDistinct(foundParts);
             // Busy flags, lifecycles and offer merging apply to every found part with a non-empty
             // supplier part id, not only to the foundParts argument.
-            IEnumerable<FoundPartViewModel> resultItems = this.FoundParts.Where(p => p.Data.SupplierPartId != string.Empty);
+            IEnumerable<FoundPartViewModel> resultItems = this.FoundParts.Where(p => p.Data.Id != string.Empty);
 
             if (!getOnlyAlternatives)
             {

@@ -260,7 +260,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels
             DxpHelper.ResetCache();
             UpdateCommands();
             // forceUpdate is false, so each part may keep actions it already has.
-            FoundParts.ForEach(part => part.UpdatePartRequestActions(forceUpdate: false));
+            FoundParts.ForEach(part => part.UpdatePartRequestActions(updateDefaultActions: false));
             OnPropertyChanged(nameof(ActionCommands));
         }
 
@@ -515,7 +515,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels
                 var partsWithoutFettedAlternatives = SelectedParts.Where(selectedPart => !selectedPart.AlternativesFetched).ToList();
                 if (partsWithoutFettedAlternatives.Any())
                 {
-                    TryGetExtraParameters(partsWithoutFettedAlternatives, dispatcherUpdate: true).ConfigureAwait(false);
+                    TryGetExtraParameters(partsWithoutFettedAlternatives, getOnlyAlternatives: true).ConfigureAwait(false);
                 }
             });
 

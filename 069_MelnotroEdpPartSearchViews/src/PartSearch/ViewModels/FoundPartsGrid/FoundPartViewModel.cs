@@ -256,6 +256,12 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels.FoundPartsGrid
 
         public bool AlternativesFetched { get; set; }
 
+        /// <summary>The part this one is compared with in the compare view (each points to the other).</summary>
+        public FoundPartViewModel ComparedPart { get; set; }
+
+        /// <summary>Whether the part offers any request command (the menu shows them then).</summary>
+        public bool AreCommandsVisible => AvailableCommands?.Length > 0;
+
         // Export operation models
         public ExportOperationViewModel ExportOperation { get; }
 
@@ -279,6 +285,97 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels.FoundPartsGrid
 
         #endregion
 
+        #region Constructors
+
+        /// <summary>
+        /// A found part's row: its details, parameters, alternatives, datasheets and supply data
+        /// (loaded through supplierDataLoader, shared by the supplier links and the summary).
+        /// </summary>
+        public FoundPartViewModel(ManufacturerPart data, PartSearchInteractionContext context, Func<Task<SupplierData>> supplierDataLoader,
+            Func<bool> qualifiedModelsEnabledSupported)
+        {
+            Data = data;
+            ParentContext = context;
+            SupplierDataLoader = supplierDataLoader;
+            this.qualifiedModelsEnabledSupported = qualifiedModelsEnabledSupported;
+
+            if (Uri.TryCreate(data.ImageUrl, UriKind.Absolute, out var uri))
+            {
+                ImageUri = uri;
+            }
+            PhotoTooltip = DatasheetTooltipHelper.GetTooltip(ImageUri);
+
+            OpenDatasheetCommand = new RelayCommand<string>(NavigateDatasheetUrl, CanOpenDatasheet);
+            PlaceCommand = new Melnotro.Controls.Wpf.AsyncCommand(PlaceComponentAsync, IsPlacementPossible);
+            StartComponentDragDropCommand = new RelayCommand<MouseButtonEventArgs>(StartComponentDragDrop);
+            StartDatasheetsDragDropCommand = new RelayCommand<MouseButtonEventArgs>(StartDatasheetsDragDrop);
+            StartParametersDragDropCommand = new RelayCommand<MouseButtonEventArgs>(StartParametersDragDrop);
+            ToggleSupplyInfoCommand = new RelayCommand<RowData>(ToggleSupplyInfo);
+            LoadAlternativesCommand = new RelayCommand(StartLoadAlternatives);
+            NavigateToPartCommand = new RelayCommand<string>(NavigateToPart);
+            CopyToClipboardCommand = new RelayCommand(CopyToClipboard);
+            SendReportCommand = new RelayCommand(SendReportCommandExecute);
+            SaveOrDownloadPartCommand = new RelayCommand(SaveOrDownloadPart);
+
+            ExportOperation = GetExportOperation(OperationKind.ExportSupplierLinks);
+            ExportWithParametersOperation = GetExportOperation(OperationKind.ExportSupplierLinksWithParameters);
+            ExportItemToLibOperation = GetExportOperation(OperationKind.ExportItemToLib);
+            A365ExposurePanel = context?.A365ExposureViewModel;
+
+            ExtraDataHandler = new PartExtraDataViewModel(data.Manufacturer, data.PartNumber, false);
+            ExtraDataHandler.OverviewUrlChanged += OnNavigateOptionsChanged;
+            ExtraDataHandler.LifecyclesChanged += OnLifecyclesLoaded;
+            ExtraDataHandler.PartExtraParametersReset += OnAlternativesCleared;
+            Parameters = new ParametersViewModel(data, context?.ParameterGrouping, StartParametersDragDropCommand, SharedAppearanceViewModel.Instance, ExtraDataHandler);
+            Alternatives = new PartAlternativesViewModel(GetAlternativesAsync, LoadAlternativesCommand, ExtraDataHandler);
+            Alternatives.Loaded += OnAlternativesLoaded;
+            Datasheets = new DatasheetsViewModel(data.DatasheetUrls ?? new List<string>());
+            LifecycleStatus = new LifecycleStatusLoaderViewModel(new LifecycleStatusDto { Id = data.LifecycleStatusId, Lifecycles = data.Lifecycles });
+
+            contentVaultPreviewSource = new Lazy<PreviewSourceViewModel>(GetContentVaultPreviewSource);
+            if (supplierDataLoader != null)
+            {
+                CreateSupplyInfo();
+            }
+
+            ComponentBrief = new UnmanagedComponentBriefViewModel(new ComponentBriefDto
+            {
+                PhotoLoader = new PhotoLoaderViewModel(ImageUri),
+                PartNumber = data.PartNumber,
+                Manufacturer = data.Manufacturer,
+                ShowManufacturer = true,
+                Description = data.Description,
+                Packaging = data.Packaging == null ? null : string.Join(", ", data.Packaging),
+                LifecycleStatusLoader = LifecycleStatus,
+                SupplySummaryLoader = SupplySummary,
+                PreviewSourcesLoader = new PreviewSourcesLoaderViewModel(GetPreviewSources, this),
+                NavigateToPartCommand = NavigateToPartCommand,
+                DatasheetsLoader = Datasheets,
+                OpenDatasheetCommand = OpenDatasheetCommand,
+            });
+            NoPreviewSource = GetEmptyPreviewSource();
+
+            context?.MvvmMessenger?.Register<SearchSettingsUpdatedMessage>(this, OnSearchSettingsUpdatedMessage);
+            if (context != null)
+            {
+                UpdateAvailableCommands();
+            }
+        }
+
+        /// <summary>
+        /// A row for a part known only by its manufacturer, part number and description (the
+        /// compare view's parts that a search did not find): no context and no supply data.
+        /// </summary>
+        public static FoundPartViewModel CreateWithBlankAttributes(GuidId id, string manufacturer, string partNumber, string description)
+            => new FoundPartViewModel(
+                new ManufacturerPart { Id = id.Value, Manufacturer = manufacturer, PartNumber = partNumber, Description = description },
+                null, null, null);
+
+        private ExportOperationViewModel GetExportOperation(OperationKind kind)
+            => ParentContext?.ExportOperations != null && ParentContext.ExportOperations.TryGetValue(kind, out var operation) ? operation : null;
+
+        #endregion
+
         #region Events
 
         public event EventHandler<RowEventArgs> RowSelectAcquired;
@@ -288,7 +385,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels.FoundPartsGrid
 
         #region ISelectedPinsHost
 
-        ObservableCollectionEx<string> ISelectedPinsHost.SelectedPins { get; }
+        ObservableCollectionEx<string> ISelectedPinsHost.SelectedPins { get; } = new ObservableCollectionEx<string>();
 
         #endregion
 

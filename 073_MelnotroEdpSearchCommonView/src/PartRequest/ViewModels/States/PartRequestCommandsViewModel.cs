@@ -29,6 +29,19 @@ namespace Melnotro.Edp.Search.Common.View.PartRequest.ViewModels.States
         public IEnumerable<IPartRequestCommand> Commands =>
             provider.GetCommandsByName("AcquireCommand", "DownloadCommand", "PlaceCommand", "OpenDatasheetCommand", "SendPartRequestCommand");
 
+        /// <summary>The part request commands, one per request workflow (the first heads the menu).</summary>
+        public IEnumerable<IPartRequestCommand> AddRequestCommandsGroup => provider.GetCommandsByName("SendPartRequestCommand");
+
+        public IPartRequestCommand AddRequestCommand => AddRequestCommandsGroup.FirstOrDefault();
+
+        /// <summary>The commands that update an existing part request (none unless the provider has the group).</summary>
+        public IEnumerable<IPartRequestCommand> UpdateRequestCommandsGroup => provider.GetCommandsByName("UpdatePartRequestCommand");
+
+        public IPartRequestCommand UpdateRequestCommand => UpdateRequestCommandsGroup.FirstOrDefault();
+
+        /// <summary>All the part's commands, for the menu beside the request ones.</summary>
+        public IEnumerable<IPartRequestCommand> AdditionalCommands => Commands;
+
         public bool IsEnabled => Commands.Any(command => command.Allowed);
 
         /// <summary>The commands may have been reassigned: their state is read again.</summary>

@@ -15,5 +15,11 @@ namespace Melnotro.Edp.Search.Common.View.PartRequest.ViewModels.States
         public PartRequestCommandsViewModel Commands { get; }
 
         public override void UpdateActions() => Commands.Refresh();
+
+        /// <summary>
+        /// The default actions depend on the server connection (the provider builds its commands
+        /// for online or offline use): they are read again.
+        /// </summary>
+        public virtual void UpdateDefaultActions(bool isConnectedToServer) => Commands.Refresh();
     }
 }
