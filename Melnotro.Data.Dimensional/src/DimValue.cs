@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 
 namespace Melnotro.Data.Dimensional
 {
@@ -56,6 +58,27 @@ namespace Melnotro.Data.Dimensional
 
         /// <summary>The same value without its sign, in the same unit.</summary>
         public DimValue Abs() => new DimValue(Math.Abs(this.Value), this.DimUnitId);
+
+        /// <summary>
+        /// The units a text names after its number ("1kOhm" names kOhm): each unit whose
+        /// designator (shown or written) is that text, and with <paramref name="matchNames"/>
+        /// whose name is; of the given dimension when one is given. The patterns hold the
+        /// matches per designator; false when none matched.
+        /// </summary>
+        public static bool SearchMatchedUnits(string text, IFormatProvider provider, IDimPreferences preferences, Dimension? dimension,
+            DimUnitId? defaultUnit, IDimUnit preferredUnit, bool ignoreCase, out IReadOnlyList<DimUnitPattern> matchedPatterns, bool matchNames)
+        {
+            var comparison = ignoreCase ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal;
+            var unitText = (text ?? string.Empty).TrimStart('0', '1', '2', '3', '4', '5', '6', '7', '8', '9', '.', ',', '-', '+', ' ');
+            matchedPatterns = DimUnitRepository.Units.Values
+                .Where(unit => dimension == null || unit.Dimension == dimension)
+                .Where(unit => string.Equals(unit.Designator, unitText, comparison) || string.Equals(unit.DisplayDesignator, unitText, comparison)
+                    || (matchNames && string.Equals(unit.Name, unitText, comparison)))
+                .GroupBy(unit => unit.Designator)
+                .Select(group => new DimUnitPattern(group.Key, group.ToList()))
+                .ToList();
+            return matchedPatterns.Count > 0;
+        }
 
         public static DimValue Parse(string text) => DimText.Parse(text, CultureInfo.InvariantCulture, null, null, null);
 

@@ -20,6 +20,13 @@ namespace Melnotro.Edp.PartSearch.Views.Common
         }
 
         /// <summary>Replaces the collection's items by the given ones.</summary>
+        /// <summary>A pair's key and value (net48's KeyValuePair has no Deconstruct).</summary>
+        public static void Deconstruct<TKey, TValue>(this KeyValuePair<TKey, TValue> pair, out TKey key, out TValue value)
+        {
+            key = pair.Key;
+            value = pair.Value;
+        }
+
         public static void Assign<T>(this ICollection<T> collection, IEnumerable<T> items)
         {
             collection.Clear();

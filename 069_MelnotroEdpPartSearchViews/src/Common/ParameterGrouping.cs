@@ -9,6 +9,9 @@ namespace Melnotro.Edp.PartSearch.Views.Common
     {
         public IDictionary<string, IList<string>> Groups { get; set; }
 
+        /// <summary>The number of the grid's columns shown with this grouping (the compare view sets it).</summary>
+        public int VisibleColumnCount { get; set; }
+
         public static ParameterGrouping CreateEmpty()
         {
             return new ParameterGrouping

@@ -1,3 +1,4 @@
+using System.Windows.Input;
 using Melnotro.Controls.Wpf;
 
 namespace Melnotro.Edp.PartSearch.Views.Common.A365Exposure
@@ -7,5 +8,7 @@ namespace Melnotro.Edp.PartSearch.Views.Common.A365Exposure
     /// </summary>
     public class A365ExposureViewModel : NotifyPropertyChangedBase
     {
+        /// <summary>The panel's "learn more" link (the part search keeps the first one it is given).</summary>
+        public ICommand LearnMoreCommand { get; set; }
     }
 }

@@ -124,7 +124,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.Converters
             var melnotroUnit = MelnotroUnitsBySourceUnitIdMap.Get(unitId);
 
             // An unmapped unit whose value still parses as a number is treated as dimensionless.
-            if (melnotroUnit == null && NumericParser.TryParseToDoubleInvariant(firstNoEmptyValue.RealValue, out _))
+            if (melnotroUnit == null && NumericParser.TryParseToDoubleInvariant(firstNoEmptyValue.RealValue.ToString(System.Globalization.CultureInfo.InvariantCulture), out _))
             {
                 melnotroUnit = DimensionlessUnit;
             }

@@ -6,6 +6,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Data;
 using Melnotro.Edp.PartSearch.Views.Common;
+using Melnotro.Edp.SupplyChain.Contracts;
 using Melnotro.Edp.PartSearch.Views.PartSearch.Options;
 using Melnotro.Edp.Search.Common.Interfaces.Dto.Filters;
 using Melnotro.Edp.Search.Common.View.ViewModels;

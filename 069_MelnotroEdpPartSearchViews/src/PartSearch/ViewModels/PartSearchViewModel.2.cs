@@ -107,7 +107,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels
 
         public async Task AcquirePartById(string partId, string partProviderId)
         {
-            await DxpHelper.AcquirePartAsync(partId, partProviderId);
+            await AcquireSelectedPart(partId, partProviderId);
         }
 
 
@@ -232,7 +232,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels
 
         public async Task SaveComponentFromContentVault(string vaultGuid, string itemGuid, string revisionGuid)
         {
-            await DxpHelper.SaveComponentFromContentVaultAsync(vaultGuid, itemGuid, revisionGuid);
+            await AcquirePartFormDxp(vaultGuid, itemGuid, revisionGuid);
         }
 
 

@@ -230,7 +230,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels
             var categoriesPanel = new CategoriesPanelViewModel(categoriesCollection, categoryFactory, eventManager);
             // The keyword filter starts from the search box text and raises KeywordFilterChanged
             // through the shared event manager.
-            var keywordFilter = new TextValueFilterViewModel(eventManager, new ParameterFilterValue("", SearchBox.Text), StandardEventTypes.KeywordFilterChanged);
+            var keywordFilter = new TextValueFilterViewModel(eventManager, new ParameterFilterValue("", SearchBox.Text, (long?)null), StandardEventTypes.KeywordFilterChanged);
             keywordFilter.BreadCrumpClicked += TextValueFilter_BreadCrumpClicked;
             Filters = new FiltersViewModel(categoriesPanel, parameterFilters, keywordFilter, eventManager);
             Filters.CategoriesPanel.SetRecentCategoryService(new RecentCategoriesService(settingsManager, MostPopularCategories));
@@ -264,7 +264,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels
 
             // A soft reset of parameter filters happens on every category change, including those
             // made during loading.
-            Filters.ParameterFilters.Reset(softReset: true);
+            Filters.ParameterFilters.Reset(freezeEvents: true);
 
             if (!isCategoriesLoadingInProgress)
             {
@@ -604,7 +604,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels
                         GridItemsSource.Add(oldPart);
                         GridItemsSource.Add(newPart);
 
-                        ParameterGrouping = new ParameterGrouping(Filters.SelectedCategories);
+                        ParameterGrouping = ParameterGrouping.CreateEmpty();
                         int count = GridItemsSource.Count;
                         GridColumns.Add(new PartInformationColumnViewModel(1, settingsManager, HighlightService, PartExtraDataManager,
                             SearchCommand.ExecuteAsync, ismps: false, ParameterGrouping));

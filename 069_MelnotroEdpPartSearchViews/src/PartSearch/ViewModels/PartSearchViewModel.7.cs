@@ -28,7 +28,7 @@ public partial class PartSearchViewModel : NotifyPropertyChangedBase, IBusyIndic
 		FoundPartViewModel partViewModel =
 			await GetSpecificPart(partId, partProviderId);
 
-		SourceInfo? sourceInfo = partViewModel?.SelectedPreviewSource;
+		var sourceInfo = partViewModel?.SelectedPreviewSource;
 
 		string sourceGuid = sourceInfo?.SourceGuid;
 		ManufacturerPart? manufacturerPart = partViewModel?.Data;
@@ -53,7 +53,7 @@ public partial class PartSearchViewModel : NotifyPropertyChangedBase, IBusyIndic
 
 		var managedDesignDescriptor = new ManagedDesignComponentDescriptor( vaultGuid, itemGuid, revisionGuid);
 
-		var supplyChainViewModel = new SupplyChainViewModel_IPP(useManuallySelectedError: true);
+		var supplyChainViewModel = new SupplyChainViewModel_IPP(isReadOnly: true);
 		supplyChainViewModel.Init(managedDesignDescriptor);
 		var result = await supplyChainViewModel.LoadSupplyChainDataAsync();
 		var set1 = supplyChainViewModel.PartChoices as PartChoice.IPP.ViewModels.PartChoiceListViewModel_IPP;

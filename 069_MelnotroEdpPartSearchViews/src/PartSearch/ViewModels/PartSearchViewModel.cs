@@ -184,7 +184,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels
             // The filter preload runs through a deferred runner with an 800 ms delay
             // (PreloadDelayMsec).
             preloaderRunner = new DeferredTaskRunner(DoFiltersPreloadAsync, PreloadDelayMsec);
-            EmbeddedComparer = CompareViewModel.Create(isShort: true);
+            EmbeddedComparer = CompareViewModel.Create(isEmbedded: true);
             SelectedParts = new ObservableCollectionEx<FoundPartViewModel>();
             GridColumns = new ObservableCollectionEx<ColumnViewModel>();
             exportOperations = InitializeExportOperations();

@@ -287,6 +287,11 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels.FoundPartsGrid
 
         #region Constructors
 
+        /// <summary>A row with no part of its own (the grid's last row).</summary>
+        protected FoundPartViewModel()
+        {
+        }
+
         /// <summary>
         /// A found part's row: its details, parameters, alternatives, datasheets and supply data
         /// (loaded through supplierDataLoader, shared by the supplier links and the summary).
