@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Threading.Tasks;
 using Melnotro.Edp.SupplyChain.Contracts.PartProviders;
 
@@ -12,5 +13,11 @@ namespace Melnotro.Edp.PartSearch.Interfaces
 
         /// <summary>How many parts with models the text finds among the providers the filter keeps.</summary>
         Task<FoundPartsIntro> GetPredictedPartSearchResultCountAsync(string searchString, Func<IPartProvider, bool> partSearchFilter = null);
+
+        /// <summary>
+        /// Creates or edits the part choice list of a component revision; true when the list
+        /// was changed.
+        /// </summary>
+        Task<bool> CreateOrEditPclAsync(string vaultGuid, string itemGuid, string revisionGuid, IDictionary<string, string> componentParameters = null);
     }
 }

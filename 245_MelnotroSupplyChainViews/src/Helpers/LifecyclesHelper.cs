@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Melnotro.Edp.SupplyChain.Contracts.Dto;
 using Melnotro.Edp.SupplyChain.Contracts.Dto.ExtraData;
 
 namespace Melnotro.SupplyChain.Views.Helpers
@@ -11,9 +12,19 @@ namespace Melnotro.SupplyChain.Views.Helpers
     /// </summary>
     public static class LifecyclesHelper
     {
-        public static LifecycleRiskLevel GetLifecyclesRiskLevel(IEnumerable<ProviderPartLifecycleInfo> lifecycles)
+        public static LifecycleRiskLevel GetLifecyclesRiskLevel(this IEnumerable<ProviderPartLifecycleInfo> lifecycles)
         {
             return lifecycles?.Select(lifecycle => lifecycle.RiskLevel).DefaultIfEmpty(LifecycleRiskLevel.Unknown).Max() ?? LifecycleRiskLevel.Unknown;
+        }
+
+        /// <summary>The part's lifecycles as the extra data manager's providers describe them (none without a manager).</summary>
+        public static IEnumerable<ProviderPartLifecycleInfo> GetLifecycles(IEnumerable<PartLifecycle> lifecycles)
+        {
+            var manager = Melnotro.Edp.SupplyChain.Contracts.SupplyChainEntry.Instance.PartExtraDataManager;
+            return (lifecycles ?? Enumerable.Empty<PartLifecycle>())
+                .Select(lifecycle => manager?.GetLifecycleInfo(lifecycle))
+                .Where(info => info != null)
+                .ToList();
         }
 
         public static string GetLifecyclesTooltip(IEnumerable<ProviderPartLifecycleInfo> lifecycles)

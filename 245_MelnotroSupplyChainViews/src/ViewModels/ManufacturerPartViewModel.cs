@@ -1,8 +1,12 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
+using System.Windows.Media;
+using System.Windows.Media.Imaging;
 using Melnotro.Controls.Wpf;
 using Melnotro.Edp.SupplyChain.Contracts;
+using Melnotro.Edp.SupplyChain.Contracts.Dto.ExtraData;
 using Melnotro.Edp.SupplyChain.Contracts.PartProviders;
 
 namespace Melnotro.SupplyChain.Views.ViewModels
@@ -26,7 +30,21 @@ namespace Melnotro.SupplyChain.Views.ViewModels
         {
             this.commandSender = commandSender;
             OpenUrlCommand = new RelayCommand<string>(OpenUrl, url => !string.IsNullOrEmpty(url));
+            NavigateToDatasheetCommand = new RelayCommand<object>(_ => OpenUrl(DatasheetUrl), _ => !string.IsNullOrEmpty(DatasheetUrl));
         }
+
+        /// <summary>Opens the part's datasheet (while it has one).</summary>
+        public ICommand NavigateToDatasheetCommand { get; }
+
+        /// <summary>Whether the row lists the supplier part numbers' links (set by the lists that show them).</summary>
+        public bool ShowSpnLinks { get; set; }
+
+        /// <summary>The part's picture from its URL (none without a valid absolute URL).</summary>
+        public ImageSource ProductPicture =>
+            Uri.TryCreate(ProductPictureUrl, UriKind.Absolute, out var uri) ? new BitmapImage(uri) : null;
+
+        /// <summary>The part's key: its manufacturer and part number.</summary>
+        public ManufacturerPartKey GetPartKey() => new ManufacturerPartKey(ManufacturerName, MPN);
 
         public string ProductPictureUrl { get; set; }
 

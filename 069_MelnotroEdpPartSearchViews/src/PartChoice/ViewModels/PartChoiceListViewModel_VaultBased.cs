@@ -378,7 +378,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartChoice.ViewModels
         {
             // Only a SystemRank change triggers a save; other property changes on an item are
             // ignored.
-            if (nameof(PartChoiceViewModel.SystemRank).Equals(e.PropertyName))
+            if ("SystemRank".Equals(e.PropertyName))
             {
                 await UpdateDataAsync();
             }

@@ -120,11 +120,11 @@ namespace Melnotro.Edp.PartSearch.Views.SupplierLinks.ViewModels
                 // The part choice list is refreshed first, but only when its editor is available.
                 if (IsPartChoiceListEditorAvailable)
                 {
-                    await PartChoiceList.LoadDataAsync(cacheNotFound: false).ConfigureAwait(false);
+                    await PartChoiceList.LoadDataAsync().ConfigureAwait(false);
                 }
 
                 PartsWithPartChoiceInfoResult response = await supplyChainManager.GetSupplyChainAsync(request).ConfigureAwait(false);
-                Items = Convert(response);
+                Items = new ObservableCollectionEx<ManufacturerSupplierLinkViewModel>(CreateItems(response.ManufacturerPartsPartChoiceInfo));
             }
             finally
             {

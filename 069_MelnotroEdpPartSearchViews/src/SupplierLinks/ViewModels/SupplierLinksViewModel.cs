@@ -106,7 +106,7 @@ public class SupplierLinksViewModel : NotifyPropertyChangedBase
         }
     }
 
-    private static IEnumerable<ManufacturerSupplierLinkViewModel> CreateItems(IEnumerable<ManufacturerPart> parts)
+    protected static IEnumerable<ManufacturerSupplierLinkViewModel> CreateItems(IEnumerable<ManufacturerPart> parts)
     {
         var viewModels = Convert(parts);
         // One link per supply item of each part; a part without supply items adds nothing.

@@ -190,7 +190,7 @@ namespace Melnotro.Edp.PartSearch.Views.SupplyChain.ViewModels
                 var attentionLevel = IsPriceValid(priceValue.Amount) ? AttentionLevel.None : AttentionLevel.Error;
                 var tooltipText = "Minimal unit price";
                 UnitPrice = new AttentionedValue(t, attentionLevel, tooltipText);
-                Stock = minPricedPartChoice.TotalStock;
+                Stock = new AttentionedValue(minPricedPartChoice.TotalStock, AttentionLevel.None);
                 ExtraParameters = minPricedPartChoice.Parameters;
             }
             else

@@ -201,7 +201,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartChoice.IPP.ViewModels
                 if (SupplyChainEntry.Instance.PartExtraDataManager is not null)
                 {
                     await SupplyChainEntry.Instance
-                        .PartExtraDataManager.InitializeAsync(isForceReload: false)
+                        .PartExtraDataManager.InitializeAsync(forced: false)
                         .ConfigureAwait(false);
                 }
 
@@ -209,7 +209,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartChoice.IPP.ViewModels
                     ?.GetSupportedExtraDataItemTypes()
                     ?.Where(type => type != PartExtraDataItemType.LifeCycle);
                 var extraIds = SupplyChainEntry.Instance.PartExtraDataManager
-                    ?.GetExtraDataIds(parameterTypes, isIncludeDependencies: false);
+                    ?.GetExtraDataIds(parameterTypes);
 
                 var hasExtraParametersCapability = SupplyChainEntry.Instance.PartExtraDataManager?.HasPartExtraParametersCapability ?? false;
                 // Extra parameters are requested only when the capability exists and at least one
@@ -267,7 +267,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartChoice.IPP.ViewModels
                     // so try to find the right one on fly
                     return PartChoiceComparison.IsSameManufacturerPartAs(pc, item);
             });
-            return await GetDynamicDataAsync(info).ConfigureAwait(false);
+            return GetPartChoiceDynamicData(info);
         }
 
         private UnmanagedComponentPartChoiceViewModel CreateUnmanagedPartChoice(PartChoice pc)

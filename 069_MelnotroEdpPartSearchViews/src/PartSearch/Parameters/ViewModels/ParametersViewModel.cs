@@ -133,7 +133,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.Parameters.ViewModels
             var preferences = SpecificPrefferedParameters ?? PreferredParameters;
             var manufacturerParameters = parameters.Where(parameter => !parameter.IsExternal);
             var extraParameters = parameters.GetSortedExtraParameters();
-            var result = preferences.GetFirst(count, manufacturerParameters, p => p.Name, showOnlyPopulatedFromPreferences: true).ToList();
+            var result = preferences.GetFirst(count, manufacturerParameters, p => p.Name, true).ToList();
             // Each extra parameter is mapped back to its existing view model; an unmatched one
             // adds a null entry.
             result.AddRange(extraParameters.Select(parameter => GetParameterViewModel(parameters, parameter)));
