@@ -331,7 +331,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels.FoundPartsGrid
             ExtraDataHandler.OverviewUrlChanged += OnNavigateOptionsChanged;
             ExtraDataHandler.LifecyclesChanged += OnLifecyclesLoaded;
             ExtraDataHandler.PartExtraParametersReset += OnAlternativesCleared;
-            Parameters = new ParametersViewModel(data, context?.ParameterGrouping, StartParametersDragDropCommand, SharedAppearanceViewModel.Instance, ExtraDataHandler);
+            Parameters = new ParametersViewModel(data, context?.ParameterGrouping ?? ParameterGrouping.CreateEmpty(), StartParametersDragDropCommand, SharedAppearanceViewModel.Instance, ExtraDataHandler);
             Alternatives = new PartAlternativesViewModel(GetAlternativesAsync, LoadAlternativesCommand, ExtraDataHandler);
             Alternatives.Loaded += OnAlternativesLoaded;
             Datasheets = new DatasheetsViewModel(data.DatasheetUrls ?? new List<string>());
@@ -373,7 +373,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels.FoundPartsGrid
         /// </summary>
         public static FoundPartViewModel CreateWithBlankAttributes(GuidId id, string manufacturer, string partNumber, string description)
             => new FoundPartViewModel(
-                new ManufacturerPart { Id = id.Value, Manufacturer = manufacturer, PartNumber = partNumber, Description = description },
+                new ManufacturerPart { Id = id.Value, Manufacturer = manufacturer, PartNumber = partNumber, Description = description, Parameters = new List<Parameter>() },
                 null, null, null);
 
         private ExportOperationViewModel GetExportOperation(OperationKind kind)
