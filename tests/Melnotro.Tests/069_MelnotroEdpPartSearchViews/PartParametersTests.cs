@@ -22,7 +22,7 @@ namespace Melnotro.Tests.PartSearchViews
         {
             var part = new ManufacturerPart
             {
-                Manufacturer = "Yageo", PartNumber = "RC0603", Category = new CategoryInfo { Name = "Resistors" },
+                Manufacturer = "Yageo", PartNumber = "RC0603", Category = new CategoryInfo(1, "Resistors"),
                 Parameters = new List<Parameter> { new Parameter("Resistance", "10", "kOhm"), new Parameter("Power", "0.1W") },
             };
             var grouping = ParameterGrouping.CreateEmpty();
