@@ -12,12 +12,12 @@ public static class PhysicalDataHelper
         // The physical default wins when both sides hold a default diff-pair routing rule; the
         // electrical default is copied across only when the physical one is missing.
         if (document.DefaultPhysicalConstraint != null && document.DefaultPhysicalConstraint.RulesByTypeMap.TryGetValue(
-                RuleType.DiffPairsRoutingType, out var defaultDiffPairsRoutingRuleData))
+                RuleType.DiffPairsRouting, out var defaultDiffPairsRoutingRuleData))
         {
             repository.ElectricalDomain.AddDefaultElectricalDiffPairsRule(document, defaultDiffPairsRoutingRuleData);
 
         } else if (document.DefaultElectricalDiffPairsConstraint != null && document.DefaultElectricalDiffPairsConstraint.RulesByTypeMap.TryGetValue(
-                       RuleType.DiffPairsRoutingType, out defaultDiffPairsRoutingRuleData))
+                       RuleType.DiffPairsRouting, out defaultDiffPairsRoutingRuleData))
         {
             repository.PhysicalDomain.AddDefaultPhysicalRule(document, defaultDiffPairsRoutingRuleData);
         }
@@ -35,7 +35,7 @@ public static class PhysicalDataHelper
             if (scopeData.ScopeType != Contracts.DataModels.Scopes.ScopeType.DiffPairOrNet) continue;
 
             if (electricalDiffPairsConstraintData.RulesByTypeMap.TryGetValue(
-                    RuleType.DiffPairsRoutingType, out var diffPairRoutingRoutingRuleData))
+                    RuleType.DiffPairsRouting, out var diffPairRoutingRoutingRuleData))
             {
                 // нужно, чтобы был физический scoped constraint
                 if (!document.PhysicalConstraints.TryGetValue(scopeData, out var physicalConstraintData))
@@ -64,7 +64,7 @@ public static class PhysicalDataHelper
         }
 
         if (physicalConstraintData
-            .RulesByTypeMap.TryGetValue(Contracts.DataModels.Rules.RuleType.DiffPairsRoutingType,
+            .RulesByTypeMap.TryGetValue(Contracts.DataModels.Rules.RuleType.DiffPairsRouting,
                 out var physicalRuleData))
         {
             // если для этого scope нет записи об ограничениях для ЭСХ - создаем новое

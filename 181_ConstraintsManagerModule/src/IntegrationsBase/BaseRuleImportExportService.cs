@@ -112,7 +112,7 @@ public abstract class BaseRuleImportExportService
 
             // Only these two rule types fall through to the net-rule check, so a net-based scope
             // still counts as simple for them; every other diff pair rule stops here.
-            if (ruleData.RuleType != RuleType.DifferentialPairRoutingPrimPropDelay && ruleData.RuleType != RuleType.MatchedNetLengths)
+            if (ruleData.RuleType != RuleType.DifferentialPairRoutingPrimPropDelay && ruleData.RuleType != RuleType.MatchedLengths)
             {
                 return false;
             }

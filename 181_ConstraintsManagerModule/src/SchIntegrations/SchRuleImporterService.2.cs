@@ -217,7 +217,7 @@ namespace ConstraintsManager.Module.SchIntegrations
                     && Repository.Scopes.TryFindScopeData(document, name, Repository.Scopes, out IScopeData scope)
                     && LengthValue.TryParse(distance, out var lengthValue))
                 {
-                    var rule = (CreepageData)PcbIntegrationMapper.CreateRule(RuleType.CreepageRule, Repository.BoardInformation);
+                    var rule = (CreepageData)PcbIntegrationMapper.CreateRule(RuleType.Creepage, Repository.BoardInformation);
                     rule.Distance = lengthValue;
                     Repository.ClearanceDomain.ClearanceConstraintAddCreepage(document, netGroupData, scope, rule);
                 }
@@ -239,7 +239,7 @@ namespace ConstraintsManager.Module.SchIntegrations
                     && Repository.Scopes.TryFindScopeData(document, name, Repository.Scopes, out IScopeData scope)
                     && LengthValue.TryParse(distance, out var lengthValue))
                 {
-                    var rule = (ZAxisClearanceData)PcbIntegrationMapper.CreateRule(RuleType.ZAxisClearanceRule, Repository.BoardInformation);
+                    var rule = (ZAxisClearanceData)PcbIntegrationMapper.CreateRule(RuleType.ZAxisClearance, Repository.BoardInformation);
                     rule.Distance = lengthValue;
                     Repository.ClearanceDomain.ClearanceConstraintAddZAxisClearance(document, netGroupData, scope, rule);
                 }
@@ -279,7 +279,7 @@ namespace ConstraintsManager.Module.SchIntegrations
                         ((IPCB_PrimitiveSerialize)clearance).ImportFromParameters(parameterList);
                     }
 
-                    var importRule = (ClearanceData)PcbIntegrationMapper.CreateRule(RuleType.ClearanceRule, Repository.BoardInformation);
+                    var importRule = (ClearanceData)PcbIntegrationMapper.CreateRule(RuleType.Clearance, Repository.BoardInformation);
                     PcbIntegrationMapper.MapPcbRuleToData(clearance, importRule, Repository.BoardInformation, Repository.Scopes, document);
 
                     string? sourceDocPath = null;

@@ -340,13 +340,13 @@ namespace ConstraintsManager.Module.Serialization
                 case RuleType.PowerPlaneConnectStyle: return ReadPowerPlaneConnectStyle(reader);
                 case RuleType.RoutingPriority: return ReadRoutingPriority(reader);
                 case RuleType.RoutingCorners: return ReadRoutingCorners(reader);
-                case RuleType.PowerPlaneClearance: return ReadPowerPlaneClearance(reader);
+                case RuleType.PlaneClearance: return ReadPowerPlaneClearance(reader);
                 case RuleType.SolderMaskExpansion: return ReadSolderMaskExpansion(reader);
                 case RuleType.PasteMaskExpansion: return ReadPasteMaskExpansion(reader);
                 case RuleType.UnRoutedNet: return ReadUnRoutedNet(reader);
                 case RuleType.ComponentClearance: return ReadComponentClearance(reader);
                 case RuleType.HoleSize: return ReadHoleSize(reader);
-                case RuleType.FabricationTestPoint: return ReadFabricationTestpoint(reader);
+                case RuleType.FabricationTestpoint: return ReadFabricationTestpoint(reader);
                 case RuleType.FabricationTestPointUsage: return ReadFabricationTestPointUsage(reader);
                 case RuleType.LayerPairs: return ReadLayerPairs(reader);
                 case RuleType.FanoutControl: return ReadFanoutControl(reader);

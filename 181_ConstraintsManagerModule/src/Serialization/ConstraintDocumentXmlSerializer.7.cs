@@ -380,13 +380,13 @@ internal partial class ConstraintDocumentXmlSerializer : IDocumentSerializer
             case RuleType.Width:
                 WriteWidthRule(writer, (IWidthData)rule);
                 return true;
-            case RuleType.DifferentialPairs:
+            case RuleType.DiffPairsRouting:
                 WriteDiffPairRule(writer, (IDiffPairsRoutingData)rule);
                 return true;
-            case RuleType.RoutingViaStyle:
+            case RuleType.RoutingVias:
                 WriteRoutingViaStyle(writer, (IRoutingViasData)rule);
                 return true;
-            case RuleType.PlaneConnect:
+            case RuleType.PolygonConnectStyle:
                 WritePolygonConnectStyle(writer, (IPolygonConnectStyleData)rule);
                 return true;
             case RuleType.SameNetClearance:

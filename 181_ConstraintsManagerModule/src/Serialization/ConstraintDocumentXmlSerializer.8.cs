@@ -207,7 +207,7 @@ internal partial class ConstraintDocumentXmlSerializer : IDocumentSerializer
             case RuleType.ShortCircuit:
                 WriteShortCircuit(writer, (IShortCircuitData)ruleData);
                 return true;
-            case RuleType.Shape:
+            case RuleType.PowerPlaneConnectStyle:
                 WritePowerPlaneConnectStyle(writer, (IPowerPlaneConnectStyleData)ruleData);
                 return true;
             case RuleType.RoutingPriority:
@@ -366,7 +366,7 @@ internal partial class ConstraintDocumentXmlSerializer : IDocumentSerializer
             // These types return true after recording their own error. Returning false would make
             // the caller record a second "Unsupported rule type" error for the same rule. No
             // element is written for them.
-            case RuleType.RoutingViaStyle:
+            case RuleType.RoutingVias:
             case RuleType.PollLineStyle:
                 AddError($"Advanced rule not supported: {ruleData.RuleType}");
                 return true;
@@ -489,7 +489,7 @@ internal partial class ConstraintDocumentXmlSerializer : IDocumentSerializer
             case RuleType.MaximumViaCount:
                 WriteMaximumViaCountRule(writer, (IMaximumViaCountData)rule);
                 return true;
-            case RuleType.MaxMinLength:
+            case RuleType.Length:
                 WriteMaxMinLengthRule(writer, (ILengthData)rule);
                 return true;
             case RuleType.StubLength:

@@ -92,8 +92,8 @@ namespace ConstraintsManager.Module.Serialization
         {
             RuleType.Width => ReadWidthRule(reader),
             RuleType.DifferentialPairs => ReadDifferentialPairsRoutingRule(reader),
-            RuleType.RoutingViaStyle => ReadRoutingViaStyleRule(reader),
-            RuleType.PlaneConnect => ReadPolygonConnectStyleRule(reader),
+            RuleType.RoutingVias => ReadRoutingViaStyleRule(reader),
+            RuleType.PolygonConnectStyle => ReadPolygonConnectStyleRule(reader),
             RuleType.SameNetClearance => ReadSameNetClearance(reader),
             RuleType.Clearance => ReadPhysicalClearance(reader),
             RuleType.RoutingNeckDown => ReadRoutingNeckDown(reader),
@@ -106,7 +106,7 @@ namespace ConstraintsManager.Module.Serialization
             RuleType.MaxMinImpedance => ReadMaxMinImpedanceRule(reader),
             RuleType.RoutingLayers => ReadRoutingLayersRule(reader),
             RuleType.MaximumViaCount => ReadMaximumViaCount(reader),
-            RuleType.MaxMinLength => ReadMaxMinLength(reader),
+            RuleType.Length => ReadMaxMinLength(reader),
             RuleType.StubLength => ReadStubLength(reader),
             RuleType.BackDrilling => ReadBackDrilling(reader),
             _ => null

@@ -125,7 +125,7 @@ namespace ConstraintsManager.UI.Factories
                 RuleType.MaximumViaCount => new MaximumViaCountViewModel(ruleData as IMaximumViaCountData, repository, messenger, undoManager, ruleInfoProvider),
                 RuleType.MinimumAnnularRing => new AnnularRingViewModel(ruleData as IMinimumAnnularRingData, repository, messenger, undoManager, ruleInfoProvider),
                 RuleType.PolygonConnectStyle => new PolygonConnectStyleViewModel(ruleData as IPolygonConnectStyleData, repository, messenger, undoManager, ruleInfoProvider),
-                RuleType.Acuteangle => new AcuteAngleViewModel(ruleData as IAcuteAngleData, repository, messenger, undoManager, ruleInfoProvider),
+                RuleType.AcuteAngle => new AcuteAngleViewModel(ruleData as IAcuteAngleData, repository, messenger, undoManager, ruleInfoProvider),
                 RuleType.RoomDefinition => new RoomDefinitionViewModel(ruleData as IRoomDefinitionData, repository, messenger, undoManager, ruleInfoProvider),
                 RuleType.SMDToCorner => new SMDToCornerViewModel(ruleData as ISMDToCornerData, repository, messenger, undoManager, ruleInfoProvider),
                 RuleType.ComponentClearance => new ComponentClearanceViewModel(ruleData as IComponentClearanceData, repository, messenger, undoManager, ruleInfoProvider),
@@ -148,11 +148,11 @@ namespace ConstraintsManager.UI.Factories
                 RuleType.SupplyNets => new SupplyNetsViewModel(ruleData as ISupplyNetsData, repository, messenger, undoManager, ruleInfoProvider),
 
                 RuleType.HoleSize => new HoleSizeViewModel(ruleData as IHoleSizeData, repository, messenger, undoManager, ruleInfoProvider),
-                RuleType.FabricationTestPoint => new FabricationTestPointViewModel(ruleData as IFabricationTestpointData, repository, messenger, undoManager, ruleInfoProvider),
+                RuleType.FabricationTestpoint => new FabricationTestPointViewModel(ruleData as IFabricationTestpointData, repository, messenger, undoManager, ruleInfoProvider),
                 RuleType.FabricationTestPointUsage => new FabricationTestPointUsageViewModel(ruleData as IFabricationTestPointUsageData, repository, messenger, undoManager, ruleInfoProvider),
                 RuleType.UnConnectedPin => new UnConnectedPinViewModel(ruleData as IUnConnectedPinData, repository, messenger, undoManager, ruleInfoProvider),
                 RuleType.SMDToPlane => new SMDToPlaneViewModel(ruleData as ISMDToPlaneData, repository, messenger, undoManager, ruleInfoProvider),
-                RuleType.NeckDown => new SMDNeckDownViewModel(ruleData as ISMDNeckDownData, repository, messenger, undoManager, ruleInfoProvider),
+                RuleType.SMDNeckDown => new SMDNeckDownViewModel(ruleData as ISMDNeckDownData, repository, messenger, undoManager, ruleInfoProvider),
                 RuleType.LayerPairs => new LayerPairsViewModel(ruleData as ILayerPairsData, repository, messenger, undoManager, ruleInfoProvider),
                 RuleType.FanoutControl => new FanoutControlViewModel(ruleData as IFanoutControlData, repository, messenger, undoManager, ruleInfoProvider),
                 RuleType.Height => new HeightViewModel(ruleData as IHeightData, repository, messenger, undoManager, ruleInfoProvider),
@@ -363,7 +363,7 @@ namespace ConstraintsManager.UI.Factories
                     break;
 
                 // Manufacturing Rules
-                case RuleType.Acuteangle:
+                case RuleType.AcuteAngle:
                     // MinimumAngle is shown in degrees through the degree converter.
                     source.RegisterTextColumn((AcuteAngleViewModel obj) => obj.MinimumAngle, Resources.ViewModel_Rule_MinAngle, degreeValueConverter, 150);
                     source.RegisterBoolColumn((AcuteAngleViewModel obj) => obj.CheckTracksOnly, Resources.ViewModel_Rule_CheckTracksOnly, 150);
@@ -477,7 +477,7 @@ namespace ConstraintsManager.UI.Factories
                     source.RegisterTextColumn((SMDToPlaneViewModel obj) => obj.Distance, Resources.ViewModel_Rule_Distance, lengthValueConverter, 150);
                     break;
 
-                case RuleType.NeckDown:
+                case RuleType.SMDNeckDown:
                     // The neck-down amount is a percentage, formatted by the percent converter.
                     source.RegisterTextColumn((SMDNeckDownViewModel obj) => obj.NeckDown, Resources.ViewModel_Rule_Distance, percentValueConverter, 150);
                     break;
@@ -533,7 +533,7 @@ namespace ConstraintsManager.UI.Factories
                     source.RegisterTextColumn((NetAntennaeViewModel obj) => obj.Tolerance, Resources.ViewModel_Rule_Tolerance, lengthValueConverter, 150);
                     break;
 
-                case RuleType.FabricationTestPoint:
+                case RuleType.FabricationTestpoint:
                     // Fabrication and assembly test points register the same six size and hole
                     // columns in the same order, all as lengths.
                     source.RegisterTextColumn((FabricationTestPointViewModel obj) => obj.MinSize, Resources.ViewModel_Rule_MinSize, lengthValueConverter, 150);

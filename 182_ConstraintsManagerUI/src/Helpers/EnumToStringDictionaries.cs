@@ -273,7 +273,7 @@ namespace ConstraintsManager.UI.Helpers
         public static Dictionary<RuleType, string> ElectricalNetsAggregatedRuleTypes =>
             electricalNetsAggregatedRuleTypes ??= new Dictionary<RuleType, string>
             {
-                { RuleType.MaximumMinimumImpedanceElectrical, Resources.ViewModel_RuleType_MaxMinImpedance },
+                { RuleType.MaxMinImpedance, Resources.ViewModel_RuleType_MaxMinImpedance },
                 { RuleType.Length, Resources.ViewModel_RuleType_Length },
                 { RuleType.MaximumViaCount, Resources.ViewModel_RuleType_MaximumViaCount },
                 { RuleType.StubLength, Resources.ViewModel_RuleType_StubLength },
@@ -286,9 +286,9 @@ namespace ConstraintsManager.UI.Helpers
         public static Dictionary<RuleType, string> ElectricalDiffPairsAggregatedRuleTypes =>
             electricalDiffPairsAggregatedRuleTypes ??= new Dictionary<RuleType, string>
             {
-                { RuleType.DifferentialPairsRouting, Resources.ViewModel_RuleType_DifferentialPairsRouting },
+                { RuleType.DiffPairsRouting, Resources.ViewModel_RuleType_DifferentialPairsRouting },
                 { RuleType.MatchedLengths, Resources.ViewModel_RuleType_MatchedLengths },
-                { RuleType.MaximumMinimumImpedanceElectrical, Resources.ViewModel_RuleType_MaxMinImpedance },
+                { RuleType.MaxMinImpedance, Resources.ViewModel_RuleType_MaxMinImpedance },
             };
 
         /// <summary>

@@ -28,7 +28,7 @@ namespace ConstraintsManager.UI.Helpers
                     return Resources.ViewModel_RuleType_MatchedLengths;
                 case RuleType.StubLength:
                     return Resources.ViewModel_RuleType_StubLength;
-                case RuleType.PowerPlaneConnect:
+                case RuleType.PowerPlaneConnectStyle:
                     return Resources.ViewModel_RuleType_PowerPlaneConnect;
                 case RuleType.RoutingTopology:
                     return Resources.ViewModel_RuleType_RoutingTopology;
@@ -36,11 +36,11 @@ namespace ConstraintsManager.UI.Helpers
                     return Resources.ViewModel_RuleType_RoutingPriority;
                 case RuleType.RoutingLayers:
                     return Resources.ViewModel_RuleType_RoutingLayers;
-                case RuleType.RoutingCornerStyle:
+                case RuleType.RoutingCorners:
                     return Resources.ViewModel_RuleType_RoutingCornerStyle;
-                case RuleType.RoutingViaStyle:
+                case RuleType.RoutingVias:
                     return Resources.ViewModel_RuleType_RoutingViaStyle;
-                case RuleType.PowerPlaneClearance:
+                case RuleType.PlaneClearance:
                     return Resources.ViewModel_RuleType_PowerPlaneClearance;
                 case RuleType.SolderMaskExpansion:
                     return Resources.ViewModel_RuleType_SolderMaskExpansion;
@@ -60,13 +60,13 @@ namespace ConstraintsManager.UI.Helpers
                     return Resources.ViewModel_RuleType_PolygonConnectStyle;
                 case RuleType.AcuteAngle:
                     return Resources.ViewModel_RuleType_AcuteAngle;
-                case RuleType.ConfinementConstraint:
+                case RuleType.RoomDefinition:
                     return Resources.ViewModel_RuleType_ConfinementConstraint;
                 case RuleType.SMDToCorner:
                     return Resources.ViewModel_RuleType_SMDToCorner;
                 case RuleType.ComponentClearance:
                     return Resources.ViewModel_RuleType_ComponentClearance;
-                case RuleType.ComponentRotations:
+                case RuleType.ComponentOrientations:
                     return Resources.ViewModel_RuleType_ComponentRotations;
                 case RuleType.PermittedLayers:
                     return Resources.ViewModel_RuleType_PermittedLayers;
@@ -74,13 +74,13 @@ namespace ConstraintsManager.UI.Helpers
                     return Resources.ViewModel_RuleType_NetsToIgnore;
                 case RuleType.SignalStimulus:
                     return Resources.ViewModel_RuleType_SignalStimulus;
-                case RuleType.OvershootFallingEdge:
+                case RuleType.OvershootFalling:
                     return Resources.ViewModel_RuleType_OvershootFallingEdge;
-                case RuleType.OvershootRisingEdge:
+                case RuleType.OvershootRising:
                     return Resources.ViewModel_RuleType_OvershootRisingEdge;
-                case RuleType.UndershootFallingEdge:
+                case RuleType.UndershootFalling:
                     return Resources.ViewModel_RuleType_UndershootFallingEdge;
-                case RuleType.UndershootRisingEdge:
+                case RuleType.UndershootRising:
                     return Resources.ViewModel_RuleType_UndershootRisingEdge;
                 case RuleType.MaxMinImpedance:
                     return Resources.ViewModel_RuleType_MaxMinImpedance;
@@ -88,39 +88,39 @@ namespace ConstraintsManager.UI.Helpers
                     return Resources.ViewModel_RuleType_SignalTopValue;
                 case RuleType.SignalBaseValue:
                     return Resources.ViewModel_RuleType_SignalBaseValue;
-                case RuleType.FlightTimeRisingEdge:
+                case RuleType.FlightTimeRising:
                     return Resources.ViewModel_RuleType_FlightTimeRisingEdge;
-                case RuleType.FlightTimeFallingEdge:
+                case RuleType.FlightTimeFalling:
                     return Resources.ViewModel_RuleType_FlightTimeFallingEdge;
                 case RuleType.LayerStack:
                     return Resources.ViewModel_RuleType_LayerStack;
-                case RuleType.MaxSlopeRisingEdge:
+                case RuleType.SlopeRising:
                     return Resources.ViewModel_RuleType_MaxSlopeRisingEdge;
-                case RuleType.MaxSlopeFallingEdge:
+                case RuleType.SlopeFalling:
                     return Resources.ViewModel_RuleType_MaxSlopeFallingEdge;
                 case RuleType.SupplyNets:
                     return Resources.ViewModel_RuleType_SupplyNets;
-                case RuleType.MaxMinHoleSize:
+                case RuleType.HoleSize:
                     return Resources.ViewModel_RuleType_MaxMinHoleSize;
-                case RuleType.TestPointStyle:
+                case RuleType.FabricationTestpoint:
                     return Resources.ViewModel_RuleType_TestPointStyle;
-                case RuleType.TestPointUsage:
+                case RuleType.FabricationTestPointUsage:
                     return Resources.ViewModel_RuleType_TestPointUsage;
-                case RuleType.UnconnectedPin:
+                case RuleType.UnConnectedPin:
                     return Resources.ViewModel_RuleType_UnconnectedPin;
                 case RuleType.SMDToPlane:
                     return Resources.ViewModel_RuleType_SMDToPlane;
                 case RuleType.SMDNeckDown:
                     return Resources.ViewModel_RuleType_SMDNeckDown;
-                case RuleType.LayerPair:
+                case RuleType.LayerPairs:
                     return Resources.ViewModel_RuleType_LayerPair;
                 case RuleType.FanoutControl:
                     return Resources.ViewModel_RuleType_FanoutControl;
-                case RuleType.MaxMinHeight:
+                case RuleType.Height:
                     return Resources.ViewModel_RuleType_MaxMinHeight;
                 case RuleType.RoutingNeckDown:
                     return Resources.ViewModel_RuleType_RoutingNeckDown;
-                case RuleType.DifferentialPairsRouting:
+                case RuleType.DiffPairsRouting:
                     return Resources.ViewModel_RuleType_DifferentialPairsRouting;
                 case RuleType.HoleToHoleClearance:
                     return Resources.ViewModel_RuleType_HoleToHoleClearance;
@@ -132,15 +132,15 @@ namespace ConstraintsManager.UI.Helpers
                     return Resources.ViewModel_RuleType_SilkToSilkClearance;
                 case RuleType.NetAntennae:
                     return Resources.ViewModel_RuleType_NetAntennae;
-                case RuleType.AssyTestPointStyle:
+                case RuleType.AssemblyTestPoint:
                     return Resources.ViewModel_RuleType_AssyTestPointStyle;
-                case RuleType.AssyTestPointUsage:
+                case RuleType.AssemblyTestPointUsage:
                     return Resources.ViewModel_RuleType_AssyTestPointUsage;
                 case RuleType.SilkToBoardRegion:
                     return Resources.ViewModel_RuleType_SilkToBoardRegion;
-                case RuleType.SMDPADEntry:
+                case RuleType.SMDEntry:
                     return Resources.ViewModel_RuleType_SMDPADEntry;
-                case RuleType.ModifiedPolygon:
+                case RuleType.UnpouredPolygon:
                     return Resources.ViewModel_RuleType_ModifiedPolygon;
                 case RuleType.BoardOutlineClearance:
                     return Resources.ViewModel_RuleType_BoardOutlineClearance;

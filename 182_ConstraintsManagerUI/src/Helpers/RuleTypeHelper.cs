@@ -14,7 +14,7 @@ public static class RuleTypeHelper
 		RuleType.PropagationDelay,
 		RuleType.PropagationDelayAdvanced,
 		RuleType.ShortCircuit,
-		RuleType.DifferentialPairsRouting,
+		RuleType.DiffPairsRouting,
 		RuleType.MatchedLengths,
 		RuleType.ReturnPathDiscontinuities,
 		RuleType.IpcNecking,

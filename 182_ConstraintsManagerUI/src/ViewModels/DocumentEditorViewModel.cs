@@ -540,7 +540,7 @@ namespace ConstraintsManager.UI.ViewModels
                     item = physicalTabViewModel.ItemsView.Cast<PhysicalItemViewModel>()
                         .FirstOrDefault(p => p.Scope.Name.Equals(document.DefaultPhysicalConstraint.Scope.Name));
                 }
-                ruleType = RuleType.PHYSICAL_CLEARANCE;
+                ruleType = RuleType.PhysicalClearance;
             }
             else if (defaultStackRule != null)
             {
@@ -554,7 +554,7 @@ namespace ConstraintsManager.UI.ViewModels
                 item = physicalTabViewModel.ItemsView.Cast<PhysicalItemViewModel>().FirstOrDefault(p =>
                 {
                     if (IsMatching(highLightRule.RowType, p.Scope.IsClass) && p.Scope.Name.Equals(highLightRule.RowName)
-                    && p.GetSourceRules().TryGetValue(RuleType.CLEARANCE, out var sourceRule))
+                    && p.GetSourceRules().TryGetValue(RuleType.Clearance, out var sourceRule))
                     {
                         if (sourceRule is not IPhysicalClearanceData physicalClearance)
                         {
@@ -567,7 +567,7 @@ namespace ConstraintsManager.UI.ViewModels
                     }
                     return false;
                 });
-                ruleType = RuleType.CLEARANCE;
+                ruleType = RuleType.Clearance;
             }
             else
             {

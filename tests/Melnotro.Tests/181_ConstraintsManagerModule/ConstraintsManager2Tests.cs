@@ -1,9 +1,19 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using ConstraintsManager.Contracts.DataModels.Rules;
+using ConstraintsManager.Contracts.DataModels.Rules.Plane;
 using ConstraintsManager.Contracts.DataModels.Scopes;
+using ConstraintsManager.Contracts.Repositories.Parts;
+using ConstraintsManager.Contracts.Serialization;
+using ConstraintsManager.Module.DataModels.ConstraintSets;
+using ConstraintsManager.Module.DataModels.Rules.Plane;
 using ConstraintsManager.Module.DataModels.Scopes;
 using ConstraintsManager.Module.Filters;
+using ConstraintsManager.Module.PcbIntegrations;
+using ConstraintsManager.Module.Repositories.Parts;
+using Melnotro.Tests.GalroZo;
 using Melnotro.Tests.HostTests;
 using Xunit;
 
@@ -13,7 +23,8 @@ namespace Melnotro.Tests.ConstraintsManagerModule2
     /// Part 181, the Constraints Manager's module "ConstraintsManager2": started by the host stand-in
     /// it ties its constraint documents to boards and projects, and opening the manager in a board's
     /// view builds the board's constraint document (the stand-in has no PCB server, where the
-    /// document stops); the clearance matrix's scope filter.
+    /// document stops); the clearance matrix's scope filter; a constraint set's rules through the
+    /// serializer, whose writers and readers know the rules by their kinds.
     /// </summary>
     public class ConstraintsManager2Tests : IDisposable
     {
@@ -54,6 +65,31 @@ namespace Melnotro.Tests.ConstraintsManagerModule2
             Assert.Equal(2, engine.Match(scopes, null).Count());
             Assert.Empty(engine.Match(scopes, " "));
             Assert.Empty(engine.Match(scopes, "[Scope] = "));
+        }
+
+        [Fact]
+        public void A_physical_constraint_set_reads_back_with_its_polygon_connect_rule()
+        {
+            var serializer = (IDocumentSerializer)Activator.CreateInstance(
+                typeof(FilterEngine).Assembly.GetType("ConstraintsManager.Module.Serialization.ConstraintDocumentXmlSerializer", true),
+                new object[] { new BoardInformationRepository(HostObject.Of<IDataProviderRepository>(new Dictionary<string, Func<object[], object>>
+                {
+                    ["GetBoardProvider"] = a => new PcbBoardProvider(),
+                })), null, null, null, null });
+            var set = new PhysicalConstraintSetData { Name = "Planes" };
+            var rule = new PolygonConnectStyleData { Advanced = true };
+            ((PolygonConnectStyleByTypeData)rule.SMDPad).ConnectStyle = PlaneConnectStyle.Direct;
+            set.RuleByTypeMap.Add(rule.RuleType, rule);
+            using var stream = new MemoryStream();
+
+            serializer.Serialize(stream, set);
+            stream.Position = 0;
+            var read = serializer.DeserializePhysicalConstraintSet(stream);
+
+            Assert.Equal("Planes", read.Name);
+            var readRule = Assert.IsAssignableFrom<IPolygonConnectStyleData>(read.RulesByTypeMap[RuleType.PolygonConnectStyle]);
+            Assert.True(readRule.Advanced);
+            Assert.Equal(PlaneConnectStyle.Direct, readRule.SMDPad.ConnectStyle);
         }
     }
 }

@@ -100,7 +100,7 @@ namespace Melnotro.Tests.ConstraintsManagerUI
         public void BinaryRulesTakeTwoScopesAndNetClassesCountAsNets()
         {
             Assert.True(RuleType.Clearance.IsBinaryRule());
-            Assert.True(RuleType.DifferentialPairsRouting.IsBinaryRule());
+            Assert.True(RuleType.DiffPairsRouting.IsBinaryRule());
             Assert.False(RuleType.Width.IsBinaryRule());
 
             Assert.True(ScopeType.Net.IsNet());

@@ -87,9 +87,9 @@ namespace ConstraintsManager.Module.IPPIntegrations.Adapters
                 maxDifPairGap = RuleFormatterHelper.GetRangeValue(diffPairRules.Min(x => x.MaximumGap), diffPairRules.Max(x => x.MaximumGap));
             }
 
-            if (RulesByTypeMap?.ContainsKey(RuleType.ViasStyle) ?? false)
+            if (RulesByTypeMap?.ContainsKey(RuleType.RoutingVias) ?? false)
             {
-                viaStyle = RuleFormatterHelper.GetRoutingViaStyleDescription((IRoutingViasData)RulesByTypeMap[RuleType.ViasStyle]!);
+                viaStyle = RuleFormatterHelper.GetRoutingViaStyleDescription((IRoutingViasData)RulesByTypeMap[RuleType.RoutingVias]!);
             }
 
             if (RulesByTypeMap?.ContainsKey(RuleType.PolygonConnectStyle) ?? false)

@@ -255,7 +255,7 @@ namespace ConstraintsManager.Module.Repositories.Parts
             GetAdvancedRulesCountForRuleType(RuleType.PowerPlaneConnectStyle, document, priorityMap);
             GetAdvancedRulesCountForRuleType(RuleType.RoutingNeckDown, document, priorityMap);
             GetAdvancedRulesCountForRuleType(RuleType.RoutingVias, document, priorityMap);
-            GetAdvancedRulesCountForRuleType(RuleType.DifferentialPairsRouting, document, priorityMap);
+            GetAdvancedRulesCountForRuleType(RuleType.DiffPairsRouting, document, priorityMap);
             GetAdvancedRulesCountForRuleType(RuleType.MaximumVias, document, priorityMap);
             GetAdvancedRulesCountForRuleType(RuleType.MPSKRouting, document, priorityMap);
 
@@ -322,7 +322,7 @@ namespace ConstraintsManager.Module.Repositories.Parts
                 // The default diff pair constraint skips DifferentialPairsRouting and
                 // MaximumViaCount, which then get no priority, name or "All" expression from this
                 // pass.
-                if(typeToRule.Key == RuleType.DifferentialPairsRouting ||
+                if(typeToRule.Key == RuleType.DiffPairsRouting ||
                     typeToRule.Key == RuleType.MaximumViaCount)
                 {
                     continue;
@@ -376,7 +376,7 @@ namespace ConstraintsManager.Module.Repositories.Parts
                     // DaisyChainStubLength is never seeded in priorityMap, so it must be skipped;
                     // indexing it in UpdateRuleDataRequiredProperties would throw
                     // KeyNotFoundException.
-                    if (typeToRule.Key == RuleType.DaisyChainStubLength)
+                    if (typeToRule.Key == RuleType.StubLength)
                     {
                         continue;
                     }
@@ -393,7 +393,7 @@ namespace ConstraintsManager.Module.Repositories.Parts
 
             foreach (var typeToRule in document.DefaultPhysicalConstraint.RulesByTypeMap)
             {
-                if (typeToRule.Key == RuleType.DaisyChainStubLength)
+                if (typeToRule.Key == RuleType.StubLength)
                 {
                     continue;
                 }

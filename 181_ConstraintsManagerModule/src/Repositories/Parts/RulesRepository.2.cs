@@ -519,7 +519,7 @@ public partial class RulesRepository : IRulesRepository
     {
         LengthData sourceRuleData = (LengthData)ruleData;
 
-        LengthData lengthRule = (LengthData)CreateRule(RuleType.MaxMinLength);
+        LengthData lengthRule = (LengthData)CreateRule(RuleType.Length);
         lengthRule.Minimum = sourceRuleData.Minimum;
         lengthRule.Maximum = sourceRuleData.Maximum;
         lengthRule.UseDelayUnits = sourceRuleData.UseDelayUnits;

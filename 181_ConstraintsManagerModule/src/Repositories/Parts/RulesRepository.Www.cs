@@ -165,19 +165,19 @@ namespace ConstraintsManager.Module.Repositories.Parts
     private static readonly Dictionary<RuleType, RuleGroup> RuleTypeToRuleGroupMap =
       new Dictionary<RuleType, RuleGroup>(72)
       {
-        { RuleType.AssemblyTestpointStyle, RuleGroup.Testpoint },
-        { RuleType.AssemblyTestpointUsage, RuleGroup.Testpoint },
-        { RuleType.TestpointStyle, RuleGroup.Testpoint },
-        { RuleType.TestpointUsage, RuleGroup.Testpoint },
+        { RuleType.AssemblyTestPoint, RuleGroup.Testpoint },
+        { RuleType.AssemblyTestPointUsage, RuleGroup.Testpoint },
+        { RuleType.FabricationTestpoint, RuleGroup.Testpoint },
+        { RuleType.FabricationTestPointUsage, RuleGroup.Testpoint },
 
-        { RuleType.SmdNeckDown, RuleGroup.Smt },
-        { RuleType.SmdEntry, RuleGroup.Smt },
-        { RuleType.SmdToCorner, RuleGroup.Smt },
-        { RuleType.SmdToPlane, RuleGroup.Smt },
+        { RuleType.SMDNeckDown, RuleGroup.Smt },
+        { RuleType.SMDEntry, RuleGroup.Smt },
+        { RuleType.SMDToCorner, RuleGroup.Smt },
+        { RuleType.SMDToPlane, RuleGroup.Smt },
 
         { RuleType.FlightTimeFalling, RuleGroup.Signal },
         { RuleType.FlightTimeRising, RuleGroup.Signal },
-        { RuleType.Impedance, RuleGroup.Signal },
+        { RuleType.MaxMinImpedance, RuleGroup.Signal },
         { RuleType.OvershootFalling, RuleGroup.Signal },
         { RuleType.OvershootRising, RuleGroup.Signal },
         { RuleType.SignalBaseValue, RuleGroup.Signal },
@@ -190,14 +190,14 @@ namespace ConstraintsManager.Module.Repositories.Parts
         { RuleType.UndershootRising, RuleGroup.Signal },
 
         { RuleType.PlaneClearance, RuleGroup.Plane },
-        { RuleType.PolygonConnect, RuleGroup.Plane },
+        { RuleType.PolygonConnectStyle, RuleGroup.Plane },
         { RuleType.PlaneConnect, RuleGroup.Plane },
 
         { RuleType.ComponentClearance, RuleGroup.Placement },
         { RuleType.ComponentOrientations, RuleGroup.Placement },
         { RuleType.Height, RuleGroup.Placement },
         { RuleType.NetsToIgnore, RuleGroup.Placement },
-        { RuleType.PermittedLayer, RuleGroup.Placement },
+        { RuleType.PermittedLayers, RuleGroup.Placement },
         { RuleType.RoomDefinition, RuleGroup.Placement },
 
         { RuleType.MaxViaStubLength, RuleGroup.HighSpeed },
@@ -206,8 +206,8 @@ namespace ConstraintsManager.Module.Repositories.Parts
         { RuleType.MaximumViaCount, RuleGroup.HighSpeed },
         { RuleType.ParallelSegment, RuleGroup.HighSpeed },
         { RuleType.ReturnPath, RuleGroup.HighSpeed },
-        { RuleType.DaisyChainStubLength, RuleGroup.HighSpeed },
-        { RuleType.ViasUnderSmd, RuleGroup.HighSpeed },
+        { RuleType.StubLength, RuleGroup.HighSpeed },
+        { RuleType.ViasUnderSMD, RuleGroup.HighSpeed },
 
         { RuleType.SolderMaskExpansion, RuleGroup.Mask },
         { RuleType.PasteMaskExpansion, RuleGroup.Mask },
@@ -218,29 +218,29 @@ namespace ConstraintsManager.Module.Repositories.Parts
         { RuleType.HoleSize, RuleGroup.Manufacturing },
         { RuleType.HoleToHoleClearance, RuleGroup.Manufacturing },
         { RuleType.LayerPairs, RuleGroup.Manufacturing },
-        { RuleType.SolderMaskSliver, RuleGroup.Manufacturing },
+        { RuleType.MinimumSolderMaskSliver, RuleGroup.Manufacturing },
         { RuleType.NetAntennae, RuleGroup.Manufacturing },
         { RuleType.SilkToSilkClearance, RuleGroup.Manufacturing },
         { RuleType.SilkToSolderMaskClearance, RuleGroup.Manufacturing },
 
         { RuleType.Clearance, RuleGroup.Electrical },
-        { RuleType.CreepageDistance, RuleGroup.Electrical },
+        { RuleType.Creepage, RuleGroup.Electrical },
         { RuleType.ShortCircuit, RuleGroup.Electrical },
-        { RuleType.UnconnectedPin, RuleGroup.Electrical },
+        { RuleType.UnConnectedPin, RuleGroup.Electrical },
         { RuleType.ModifiedPolygon, RuleGroup.Electrical },
-        { RuleType.UnroutedNet, RuleGroup.Electrical },
+        { RuleType.UnRoutedNet, RuleGroup.Electrical },
         { RuleType.UnpouredPolygon, RuleGroup.Electrical },
 
         { RuleType.Wirebond, RuleGroup.Routing },
         { RuleType.FanoutControl, RuleGroup.Routing },
-        { RuleType.RoutingCornerStyle, RuleGroup.Routing },
+        { RuleType.RoutingCorners, RuleGroup.Routing },
         { RuleType.RoutingPriority, RuleGroup.Routing },
         { RuleType.RoutingLayers, RuleGroup.Routing },
         { RuleType.RoutingTopology, RuleGroup.Routing },
-        { RuleType.RoutingViaStyle, RuleGroup.Routing },
+        { RuleType.RoutingVias, RuleGroup.Routing },
         { RuleType.Width, RuleGroup.Routing },
         { RuleType.RoutingNeckDown, RuleGroup.Routing },
-        { RuleType.DifferentialPairsRouting, RuleGroup.Routing },
+        { RuleType.DiffPairsRouting, RuleGroup.Routing },
       };
   }
 }

@@ -48,7 +48,7 @@ namespace ConstraintsManager.Module.Repositories.Parts
             // for any unmapped type.
             if (!dataProviderRepository.IsRoutingNeckDownAvailable())
             {
-                RuleTypeToRuleGroupMap.Remove(RuleType.RuleRoutingNeckDown);
+                RuleTypeToRuleGroupMap.Remove(RuleType.RoutingNeckDown);
             }
         }
 
@@ -255,16 +255,16 @@ namespace ConstraintsManager.Module.Repositories.Parts
                 case RuleType.ZAxisClearance:
                     clone = CloneZAxisClearanceRule(ruleData);
                     break;
-                case RuleType.RouteWidth:
+                case RuleType.Width:
                     clone = CloneWidthRule(ruleData);
                     break;
-                case RuleType.DifferentialPairs:
+                case RuleType.DiffPairsRouting:
                     clone = CloneDiffPairRule(ruleData);
                     break;
-                case RuleType.ViaStyleRule:
+                case RuleType.RoutingVias:
                     clone = CloneRoutingViaStyleRule(ruleData);
                     break;
-                case RuleType.PolygonConnect:
+                case RuleType.PolygonConnectStyle:
                     clone = ClonePolygonConnectStyleRule(ruleData);
                     break;
                 case RuleType.NetTopology:
@@ -279,16 +279,16 @@ namespace ConstraintsManager.Module.Repositories.Parts
                 case RuleType.MaximumViaCount:
                     clone = CloneMaximumViaCount(ruleData);
                     break;
-                case RuleType.MaxMinLength:
+                case RuleType.Length:
                     clone = CloneMaxMinLength(ruleData);
                     break;
-                case RuleType.Backdrilling:
+                case RuleType.BackDrilling:
                     clone = CloneBackDrilling(ruleData);
                     break;
-                case RuleType.DaisyChainStubLength:
+                case RuleType.StubLength:
                     clone = CloneDaisyChainStubLength(ruleData);
                     break;
-                case RuleType.RuleRoutingNeckDown:
+                case RuleType.RoutingNeckDown:
                     clone = CloneRoutingNeckDown(ruleData);
                     break;
                 case RuleType.MatchedLengths:

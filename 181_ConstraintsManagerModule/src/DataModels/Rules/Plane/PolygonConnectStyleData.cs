@@ -18,9 +18,10 @@ public class PolygonConnectStyleData : RuleData, IPolygonConnectStyleData
     public LengthValue ConductorWidth { get; set; }
     public ConductorsCountType ConductorsCount { get; set; }
     public PlaneRotation Rotation { get; set; }
-    public IPolygonConnectStyleByTypeData THPad { get; set; }
-    public IPolygonConnectStyleByTypeData SMDPad { get; set; }
-    public IPolygonConnectStyleByTypeData Via { get; set; }
+    // The reader fills the three kinds' styles in place, so a rule starts with one of each.
+    public IPolygonConnectStyleByTypeData THPad { get; set; } = new PolygonConnectStyleByTypeData { Type = PolygonConnectPrimitiveType.Pad };
+    public IPolygonConnectStyleByTypeData SMDPad { get; set; } = new PolygonConnectStyleByTypeData { Type = PolygonConnectPrimitiveType.SMDPad };
+    public IPolygonConnectStyleByTypeData Via { get; set; } = new PolygonConnectStyleByTypeData { Type = PolygonConnectPrimitiveType.Via };
 
     /// <summary>
     /// The minimum distance of a simple rule (an advanced one keeps one per primitive kind).

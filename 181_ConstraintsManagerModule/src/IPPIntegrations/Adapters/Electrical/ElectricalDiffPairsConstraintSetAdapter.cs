@@ -60,9 +60,9 @@ internal class ElectricalDiffPairsConstraintSetAdapter : IElectricalDiffPairsCon
             maxImpedance = rule.Maximum.ToInvariantAsIsString();
         }
 
-        if (RulesByTypeMap?.ContainsKey(RuleType.DifferentialPairsRouting) ?? false)
+        if (RulesByTypeMap?.ContainsKey(RuleType.DiffPairsRouting) ?? false)
         {
-            var rule = (IDiffPairsRoutingData)RulesByTypeMap[RuleType.DifferentialPairsRouting];
+            var rule = (IDiffPairsRoutingData)RulesByTypeMap[RuleType.DiffPairsRouting];
 
             // Flattens every layer of every layer stack into one list so each width and gap is
             // shown as a range across all of them.

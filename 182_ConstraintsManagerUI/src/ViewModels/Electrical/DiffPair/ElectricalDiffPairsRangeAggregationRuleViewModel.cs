@@ -78,7 +78,7 @@ namespace ConstraintsManager.UI.ViewModels.Electrical.DiffPair
         /// </summary>
         public ImpedanceProfileViewModel ImpedanceProfile
         {
-            get => TryGetRegisteredRule<DiffPairsRoutingViewModel>(RuleType.Impedance)?.ImpedanceProfile;
+            get => TryGetRegisteredRule<DiffPairsRoutingViewModel>(RuleType.MaxMinImpedance)?.ImpedanceProfile;
             set
             {
                 // Setting a profile can change the values derived from it, so the whole view is
@@ -91,43 +91,43 @@ namespace ConstraintsManager.UI.ViewModels.Electrical.DiffPair
 
         public string MaximumUncoupledLength
         {
-            get => TryGetRegisteredRule<DiffPairsRoutingViewModel>(RuleType.Impedance)?.MaximumUncoupledLength.ToString() ?? Resources.Data_NotAvailableValue;
+            get => TryGetRegisteredRule<DiffPairsRoutingViewModel>(RuleType.MaxMinImpedance)?.MaximumUncoupledLength.ToString() ?? Resources.Data_NotAvailableValue;
             set => SetMaximumUncoupledLengthValue(value);
         }
 
         public string MinimumWidth
         {
-            get => TryGetRegisteredRule<DiffPairsRoutingViewModel>(RuleType.Impedance)?.MinimumWidthValue ?? Resources.Data_NotAvailableValue;
+            get => TryGetRegisteredRule<DiffPairsRoutingViewModel>(RuleType.MaxMinImpedance)?.MinimumWidthValue ?? Resources.Data_NotAvailableValue;
             set => SetMinimumWidthValue(value);
         }
 
         public string PreferredWidth
         {
-            get => TryGetRegisteredRule<DiffPairsRoutingViewModel>(RuleType.Impedance)?.PreferredWidthValue ?? Resources.Data_NotAvailableValue;
+            get => TryGetRegisteredRule<DiffPairsRoutingViewModel>(RuleType.MaxMinImpedance)?.PreferredWidthValue ?? Resources.Data_NotAvailableValue;
             set => SetPreferredWidthValue(value);
         }
 
         public string MaximumWidth
         {
-            get => TryGetRegisteredRule<DiffPairsRoutingViewModel>(RuleType.Impedance)?.MaximumWidthValue ?? Resources.Data_NotAvailableValue;
+            get => TryGetRegisteredRule<DiffPairsRoutingViewModel>(RuleType.MaxMinImpedance)?.MaximumWidthValue ?? Resources.Data_NotAvailableValue;
             set => SetMaximumWidthValue(value);
         }
 
         public string MinimumGap
         {
-            get => TryGetRegisteredRule<DiffPairsRoutingViewModel>(RuleType.Impedance)?.MinimumGapValue ?? Resources.Data_NotAvailableValue;
+            get => TryGetRegisteredRule<DiffPairsRoutingViewModel>(RuleType.MaxMinImpedance)?.MinimumGapValue ?? Resources.Data_NotAvailableValue;
             set => SetMinimumGapValue(value);
         }
 
         public string PreferredGap
         {
-            get => TryGetRegisteredRule<DiffPairsRoutingViewModel>(RuleType.Impedance)?.PreferredGapValue ?? Resources.Data_NotAvailableValue;
+            get => TryGetRegisteredRule<DiffPairsRoutingViewModel>(RuleType.MaxMinImpedance)?.PreferredGapValue ?? Resources.Data_NotAvailableValue;
             set => SetPreferredGapValue(value);
         }
 
         public string MaximumGap
         {
-            get => TryGetRegisteredRule<DiffPairsRoutingViewModel>(RuleType.Impedance)?.MaximumGapValue ?? Resources.Data_NotAvailableValue;
+            get => TryGetRegisteredRule<DiffPairsRoutingViewModel>(RuleType.MaxMinImpedance)?.MaximumGapValue ?? Resources.Data_NotAvailableValue;
             set => SetMaximumGapValue(value);
         }
 
@@ -248,13 +248,13 @@ namespace ConstraintsManager.UI.ViewModels.Electrical.DiffPair
             set => SetPhaseDistanceValue(value);
         }
 
-        public bool UseImpedanceProfile => TryGetRegisteredRule<DiffPairsRoutingViewModel>(RuleType.Impedance)?.UseImpedanceProfile ?? false;
+        public bool UseImpedanceProfile => TryGetRegisteredRule<DiffPairsRoutingViewModel>(RuleType.MaxMinImpedance)?.UseImpedanceProfile ?? false;
 
         /// <summary>
         /// Falls back to a new empty collection on each read when no routing rule exists, so
         /// bindings always get a non-null list.
         /// </summary>
-        public ObservableCollection<ImpedanceProfileViewModel> ImpedanceProfiles => TryGetRegisteredRule<DiffPairsRoutingViewModel>(RuleType.Impedance)?.AvailableImpedanceProfiles ?? new ObservableCollection<ImpedanceProfileViewModel>();
+        public ObservableCollection<ImpedanceProfileViewModel> ImpedanceProfiles => TryGetRegisteredRule<DiffPairsRoutingViewModel>(RuleType.MaxMinImpedance)?.AvailableImpedanceProfiles ?? new ObservableCollection<ImpedanceProfileViewModel>();
 
         /// <summary>
         /// A single available profile offers no choice, so selection is enabled only for more than
@@ -355,13 +355,13 @@ namespace ConstraintsManager.UI.ViewModels.Electrical.DiffPair
                     RuleModificationContext.Create(
                         string.Format(Resources.UndoCmdDesc_Electrical_MaxGapValue, value),
                         RuleInfoProvider?.GetRuleInfo(),
-                        RuleType.Impedance,
+                        RuleType.MaxMinImpedance,
                         0);
                 using (UndoManager.StartTransaction(modificationContext))
                 {
                     // Creates the routing rule on demand, so the first edit of any width or gap
                     // field adds the rule to this scope.
-                    GetOrCreateRuleViewModel<DiffPairsRoutingViewModel>(RuleType.Impedance).MaximumGapValue = value;
+                    GetOrCreateRuleViewModel<DiffPairsRoutingViewModel>(RuleType.MaxMinImpedance).MaximumGapValue = value;
 
                     OnPropertyChanged(nameof(MaximumGap));
                 }
@@ -376,11 +376,11 @@ namespace ConstraintsManager.UI.ViewModels.Electrical.DiffPair
                     RuleModificationContext.Create(
                         string.Format(Resources.UndoCmdDesc_Electrical_PreferredGapValue, value),
                         RuleInfoProvider?.GetRuleInfo(),
-                        RuleType.Impedance,
+                        RuleType.MaxMinImpedance,
                         0);
                 using (UndoManager.StartTransaction(modificationContext))
                 {
-                    GetOrCreateRuleViewModel<DiffPairsRoutingViewModel>(RuleType.Impedance).PreferredGapValue = value;
+                    GetOrCreateRuleViewModel<DiffPairsRoutingViewModel>(RuleType.MaxMinImpedance).PreferredGapValue = value;
                     OnPropertyChanged(nameof(PreferredGap));
                 }
             }
@@ -394,11 +394,11 @@ namespace ConstraintsManager.UI.ViewModels.Electrical.DiffPair
                     RuleModificationContext.Create(
                         string.Format(Resources.UndoCmdDesc_Electrical_MinGapValue, value),
                         RuleInfoProvider?.GetRuleInfo(),
-                        RuleType.Impedance,
+                        RuleType.MaxMinImpedance,
                         0);
                 using (UndoManager.StartTransaction(modificationContext))
                 {
-                    GetOrCreateRuleViewModel<DiffPairsRoutingViewModel>(RuleType.Impedance).MinimumGapValue
+                    GetOrCreateRuleViewModel<DiffPairsRoutingViewModel>(RuleType.MaxMinImpedance).MinimumGapValue
                         = value;
                     OnPropertyChanged(nameof(MinimumGap));
                 }
@@ -413,11 +413,11 @@ namespace ConstraintsManager.UI.ViewModels.Electrical.DiffPair
                     RuleModificationContext.Create(
                         string.Format(Resources.UndoCmdDesc_Electrical_MaxWidth, value),
                         RuleInfoProvider?.GetRuleInfo(),
-                        RuleType.Impedance,
+                        RuleType.MaxMinImpedance,
                         0);
                 using (UndoManager.StartTransaction(modificationContext))
                 {
-                    GetOrCreateRuleViewModel<DiffPairsRoutingViewModel>(RuleType.Impedance).MaximumWidthValue
+                    GetOrCreateRuleViewModel<DiffPairsRoutingViewModel>(RuleType.MaxMinImpedance).MaximumWidthValue
                         = value;
                     OnPropertyChanged(nameof(MaximumWidth));
                 }
@@ -432,11 +432,11 @@ namespace ConstraintsManager.UI.ViewModels.Electrical.DiffPair
                     RuleModificationContext.Create(
                         string.Format(Resources.UndoCmdDesc_Electrical_PreferredWidth, value),
                         RuleInfoProvider?.GetRuleInfo(),
-                        RuleType.Impedance,
+                        RuleType.MaxMinImpedance,
                         0);
                 using (UndoManager.StartTransaction(modificationContext))
                 {
-                    GetOrCreateRuleViewModel<DiffPairsRoutingViewModel>(RuleType.Impedance).PreferredWidthValue
+                    GetOrCreateRuleViewModel<DiffPairsRoutingViewModel>(RuleType.MaxMinImpedance).PreferredWidthValue
                         = value;
                     OnPropertyChanged(nameof(PreferredWidth));
                 }
@@ -451,11 +451,11 @@ namespace ConstraintsManager.UI.ViewModels.Electrical.DiffPair
                     RuleModificationContext.Create(
                         string.Format(Resources.UndoCmdDesc_Electrical_MinWidth, value),
                         RuleInfoProvider?.GetRuleInfo(),
-                        RuleType.Impedance,
+                        RuleType.MaxMinImpedance,
                         0);
                 using (UndoManager.StartTransaction(modificationContext))
                 {
-                    GetOrCreateRuleViewModel<DiffPairsRoutingViewModel>(RuleType.Impedance).MinimumWidthValue
+                    GetOrCreateRuleViewModel<DiffPairsRoutingViewModel>(RuleType.MaxMinImpedance).MinimumWidthValue
                         = value;
                     OnPropertyChanged(nameof(MinimumWidth));
                 }
@@ -529,11 +529,11 @@ namespace ConstraintsManager.UI.ViewModels.Electrical.DiffPair
                     RuleModificationContext.Create(
                         string.Format(Resources.UndoCmdDesc_Electrical_MaxUncoupledLength, maximumUncoupledLength),
                         RuleInfoProvider?.GetRuleInfo(),
-                        RuleType.Impedance,
+                        RuleType.MaxMinImpedance,
                         0);
                 using (UndoManager.StartTransaction(modificationContext))
                 {
-                    GetOrCreateRuleViewModel<DiffPairsRoutingViewModel>(RuleType.Impedance).MaximumUncoupledLength
+                    GetOrCreateRuleViewModel<DiffPairsRoutingViewModel>(RuleType.MaxMinImpedance).MaximumUncoupledLength
                         = maximumUncoupledLength;
                     OnPropertyChanged(nameof(MaximumUncoupledLength));
                 }
@@ -542,7 +542,7 @@ namespace ConstraintsManager.UI.ViewModels.Electrical.DiffPair
 
         private void SetRuleViewModel(ImpedanceProfileViewModel value)
         {
-            GetOrCreateRuleViewModel<DiffPairsRoutingViewModel>(RuleType.Impedance).ImpedanceProfile = value;
+            GetOrCreateRuleViewModel<DiffPairsRoutingViewModel>(RuleType.MaxMinImpedance).ImpedanceProfile = value;
             OnPropertyChanged(nameof(ImpedanceProfile));
         }
 
@@ -564,7 +564,7 @@ namespace ConstraintsManager.UI.ViewModels.Electrical.DiffPair
                 case nameof(MaximumGap):
                 case nameof(MaximumUncoupledLength):
                 case nameof(ImpedanceProfile):
-                    return TryGetRegisteredRule<DiffPairsRoutingViewModel>(RuleType.Impedance)?.GetSourceObject();
+                    return TryGetRegisteredRule<DiffPairsRoutingViewModel>(RuleType.MaxMinImpedance)?.GetSourceObject();
                 case nameof(MinImpedance):
                 case nameof(MaxImpedance):
                     return TryGetRegisteredRule<MaxMinImpedanceViewModel>(RuleType.ElectricalImpedance)?.GetSourceObject();
@@ -604,7 +604,7 @@ namespace ConstraintsManager.UI.ViewModels.Electrical.DiffPair
 
             // The routing rule (width, gap, uncoupled length, profile) is mirrored into a physical
             // rule for the same scope when required.
-            if (ruleVm.RuleType == RuleType.Impedance)
+            if (ruleVm.RuleType == RuleType.MaxMinImpedance)
             {
                 ElectricalRulesSynchronizationHelper.CreatePhysicalRuleByDiffPairIfRequired(BaseServices, document, scope, ruleVm.GetSourceObject());
             }
@@ -616,7 +616,7 @@ namespace ConstraintsManager.UI.ViewModels.Electrical.DiffPair
         /// </summary>
         public override void UpdateView()
         {
-            TryGetRegisteredRule<DiffPairsRoutingViewModel>(RuleType.Impedance)?.ForceUpdateValues();
+            TryGetRegisteredRule<DiffPairsRoutingViewModel>(RuleType.MaxMinImpedance)?.ForceUpdateValues();
             OnPropertyChanged(nameof(MinimumWidth));
             OnPropertyChanged(nameof(PreferredWidth));
             OnPropertyChanged(nameof(MaximumWidth));
@@ -635,7 +635,7 @@ namespace ConstraintsManager.UI.ViewModels.Electrical.DiffPair
 
         private void OnDiffPairsRoutingPropertyGotFocus()
         {
-            OnRulePropertyGotFocus(RuleType.Impedance);
+            OnRulePropertyGotFocus(RuleType.MaxMinImpedance);
         }
 
         private void OnMatchedLengthsPropertyGotFocus()
@@ -687,7 +687,7 @@ namespace ConstraintsManager.UI.ViewModels.Electrical.DiffPair
         /// <summary>
         /// Only the routing rule is checked; with no routing rule there is no error.
         /// </summary>
-        public bool HasValidationError => TryGetRegisteredRule<DiffPairsRoutingViewModel>(RuleType.Impedance)?.HasValidationError ?? false;
+        public bool HasValidationError => TryGetRegisteredRule<DiffPairsRoutingViewModel>(RuleType.MaxMinImpedance)?.HasValidationError ?? false;
 
         /// <summary>
         /// Unlike UpdateView, this also raises the phase matching properties, which an undo can
@@ -695,7 +695,7 @@ namespace ConstraintsManager.UI.ViewModels.Electrical.DiffPair
         /// </summary>
         public override void RefreshViewForUndo()
         {
-            TryGetRegisteredRule<DiffPairsRoutingViewModel>(RuleType.Impedance)?.RefreshViewForUndo();
+            TryGetRegisteredRule<DiffPairsRoutingViewModel>(RuleType.MaxMinImpedance)?.RefreshViewForUndo();
             OnPropertyChanged(nameof(MinimumWidth));
             OnPropertyChanged(nameof(PreferredWidth));
             OnPropertyChanged(nameof(MaximumWidth));

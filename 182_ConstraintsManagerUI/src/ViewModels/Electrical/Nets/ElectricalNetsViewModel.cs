@@ -161,7 +161,7 @@ namespace ConstraintsManager.UI.ViewModels.Electrical.Nets
             // These two maps must stay inverse of each other and use the column field names
             // registered above; copy, create and remove look up column names here.
             ColumnToRuleTypeMap.Add("RoutingTopology", RuleType.ElectricalNetsRoutingToplogy);
-            ColumnToRuleTypeMap.Add("Impedance", RuleType.Impedance);
+            ColumnToRuleTypeMap.Add("Impedance", RuleType.MaxMinImpedance);
             ColumnToRuleTypeMap.Add("AllLayerSets", RuleType.ElectricalRouting);
             ColumnToRuleTypeMap.Add("MaximumViaCount", RuleType.MaximumViaCount);
             ColumnToRuleTypeMap.Add("MaxMinLength", RuleType.ElectricalNetsMaxMinLength);
@@ -169,7 +169,7 @@ namespace ConstraintsManager.UI.ViewModels.Electrical.Nets
             ColumnToRuleTypeMap.Add("MaxViaStubLength", RuleType.ElectricalNetsMaxViaStubLength);
 
             RuleTypeToColumnMap.Add(RuleType.ElectricalNetsRoutingToplogy, "RoutingTopology");
-            RuleTypeToColumnMap.Add(RuleType.Impedance, "Impedance");
+            RuleTypeToColumnMap.Add(RuleType.MaxMinImpedance, "Impedance");
             RuleTypeToColumnMap.Add(RuleType.ElectricalRouting, "AllLayerSets");
             RuleTypeToColumnMap.Add(RuleType.MaximumViaCount, "MaximumViaCount");
             RuleTypeToColumnMap.Add(RuleType.ElectricalNetsMaxMinLength, "MaxMinLength");
@@ -414,7 +414,7 @@ namespace ConstraintsManager.UI.ViewModels.Electrical.Nets
                     cell1.RegisterValidation(source => source.HasMaxMinLengthValidationError);
                     break;
                 
-                case RuleType.Impedance:
+                case RuleType.MaxMinImpedance:
                     cell1 = BuildElectricalNetsValueCell(sourceObject, ruleType, column1, isReadonlyCondition: model => IsReadOnly);
                     cell1.RegisterValidation(source => source.HasMaxMinImpedanceValidationError);
                     break;
