@@ -21,6 +21,16 @@ namespace OccProxy
             return new DllNotFoundException("The OpenCascade kernel behind OccProxy is not in this build.");
         }
 
+        public static global::System.IntPtr new_CSpline() => throw KernelMissing();
+        public static void delete_CSpline(HandleRef self) => throw KernelMissing();
+        public static void CSpline_NewNurbsCurve(HandleRef self, int dimension, bool rational, int degree, HandleRef controlPoints, HandleRef weights, HandleRef knots, HandleRef multiplicities) => throw KernelMissing();
+        public static void CSpline_Evaluate(HandleRef self, double parameter, HandleRef point) => throw KernelMissing();
+        public static global::System.IntPtr new_DoubleList() => throw KernelMissing();
+        public static void delete_DoubleList(HandleRef self) => throw KernelMissing();
+        public static void DoubleList_Add(HandleRef self, double x) => throw KernelMissing();
+        public static global::System.IntPtr new_LongList() => throw KernelMissing();
+        public static void delete_LongList(HandleRef self) => throw KernelMissing();
+        public static void LongList_Add(HandleRef self, int x) => throw KernelMissing();
         public static global::System.IntPtr GeomCurveList_getitem(HandleRef self, int index) => throw KernelMissing();
         public static uint GeomCurveList_size(HandleRef self) => throw KernelMissing();
         public static bool OCCDocument_AddShape__SWIG_0(HandleRef self, HandleRef shape) => throw KernelMissing();

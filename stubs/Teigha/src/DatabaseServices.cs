@@ -37,6 +37,12 @@ namespace Teigha.DatabaseServices
         public DBObject GetObject(OpenMode mode) => Database.Open(this);
 
         public bool IsNull => Database == null;
+
+        /// <summary>
+        /// The class of the object, named as its DXF kind (none for objects that are no entity
+        /// DXF writes).
+        /// </summary>
+        public RXClass ObjectClass => new RXClass(GetObject(OpenMode.ForRead) is Entity entity ? DxfFile.Kind(entity) : null);
     }
 
     public abstract class DBObject : IDisposable
@@ -50,6 +56,15 @@ namespace Teigha.DatabaseServices
 
     public abstract partial class Entity : DBObject
     {
+        /// <summary>
+        /// The block the entity was appended to.
+        /// </summary>
+        public ObjectId BlockId { get; internal set; }
+
+        /// <summary>
+        /// The entity's box; none where it has no extent of its own.
+        /// </summary>
+        public virtual Extents3d? Bounds => null;
     }
 
     /// <summary>
@@ -82,9 +97,46 @@ namespace Teigha.DatabaseServices
         {
             var db = ObjectId.Database;
             var id = db.Add(entity);
+            entity.BlockId = ObjectId;
             Entities.Add(id);
             db.TransactionManager.TopTransaction?.Appended(this, id);
             return id;
+        }
+
+        /// <summary>
+        /// The box of the block's entities that have one; none when none has.
+        /// </summary>
+        public Extents3d? Bounds
+        {
+            get
+            {
+                Extents3d? result = null;
+                foreach (var id in Entities)
+                {
+                    var box = ((Entity)id.GetObject(OpenMode.ForRead)).Bounds;
+                    if (box.HasValue)
+                        result = result.HasValue ? result.Value.AddExtents(box.Value) : box;
+                }
+                return result;
+            }
+        }
+
+        /// <summary>
+        /// The block references of the database's blocks that insert this block.
+        /// </summary>
+        public ObjectIdCollection GetBlockReferenceIds(bool directOnly, bool forceValidity)
+        {
+            var result = new ObjectIdCollection();
+            var database = ObjectId.Database;
+            foreach (var blockId in (BlockTable)database.BlockTableId.GetObject(OpenMode.ForRead))
+            {
+                foreach (var id in (BlockTableRecord)blockId.GetObject(OpenMode.ForRead))
+                {
+                    if (id.GetObject(OpenMode.ForRead) is BlockReference reference && reference.BlockTableRecord.Handle == ObjectId.Handle)
+                        result.Add(id);
+                }
+            }
+            return result;
         }
 
         public IEnumerator<ObjectId> GetEnumerator() => Entities.GetEnumerator();
@@ -111,10 +163,18 @@ namespace Teigha.DatabaseServices
     /// Records by name, enumerated in the order added; a record added under a taken name takes
     /// its place.
     /// </summary>
-    public abstract class SymbolTable<T> : DBObject, IEnumerable<ObjectId> where T : SymbolTableRecord
+    public abstract class SymbolTable : DBObject, IEnumerable<ObjectId>
     {
         internal readonly Dictionary<string, ObjectId> Records = new Dictionary<string, ObjectId>(StringComparer.OrdinalIgnoreCase);
-        private readonly List<ObjectId> order = new List<ObjectId>();
+        protected readonly List<ObjectId> order = new List<ObjectId>();
+
+        public IEnumerator<ObjectId> GetEnumerator() => order.GetEnumerator();
+
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+
+    public abstract class SymbolTable<T> : SymbolTable where T : SymbolTableRecord
+    {
 
         public ObjectId this[string name] => Records.TryGetValue(name, out var id)
             ? id
@@ -131,10 +191,6 @@ namespace Teigha.DatabaseServices
             order.Add(id);
             return id;
         }
-
-        public IEnumerator<ObjectId> GetEnumerator() => order.GetEnumerator();
-
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
     public class LayerTableRecord : SymbolTableRecord
@@ -151,10 +207,32 @@ namespace Teigha.DatabaseServices
     public class TextStyleTableRecord : SymbolTableRecord
     {
         public FontDescriptor Font { get; set; }
+
+        /// <summary>
+        /// The style's fixed text height; 0 when texts give their own.
+        /// </summary>
+        public double TextSize { get; set; }
     }
 
     public class TextStyleTable : SymbolTable<TextStyleTableRecord>
     {
+    }
+
+    /// <summary>
+    /// The units of a drawing's coordinates ($INSUNITS).
+    /// </summary>
+    public enum UnitsValue
+    {
+        Undefined = 0,
+        Inches = 1,
+        Feet = 2,
+        Miles = 3,
+        Millimeters = 4,
+        Centimeters = 5,
+        Meters = 6,
+        Kilometers = 7,
+        MicroInches = 8,
+        Mils = 9
     }
 
     public enum MeasurementValue
@@ -229,9 +307,19 @@ namespace Teigha.DatabaseServices
 
         public MeasurementValue Measurement { get; set; }
 
+        /// <summary>
+        /// The drawing's units ($INSUNITS).
+        /// </summary>
+        public UnitsValue Insunits { get; set; }
+
         public void DxfIn(string fileName, string logFilename) => DxfFile.Read(this, fileName);
 
         public void DxfOut(string fileName, int precision, DwgVersion dwgVersion) => DxfFile.Write(this, fileName, precision);
+
+        /// <summary>
+        /// Writes the drawing as DXF text (no thumbnail image is kept here).
+        /// </summary>
+        public void DxfOut(string fileName, int precision, bool saveThumbnailImage) => DxfFile.Write(this, fileName, precision);
 
         /// <summary>
         /// DWG is ODA's binary format, which this stand-in neither reads nor writes.
@@ -274,6 +362,8 @@ namespace Teigha.DatabaseServices
         }
 
         public Transaction TopTransaction => open.Count > 0 ? open.Peek() : null;
+
+        public DBObject GetObject(ObjectId id, OpenMode mode) => database.Open(id);
 
         public Transaction StartTransaction()
         {

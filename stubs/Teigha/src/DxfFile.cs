@@ -94,7 +94,8 @@ namespace Teigha.DatabaseServices
                         styles.Add(new TextStyleTableRecord
                         {
                             Name = record.Text(2),
-                            Font = new FontDescriptor(record.Text(3), false, false, 0, 0)
+                            Font = new FontDescriptor(record.Text(3), false, false, 0, 0),
+                            TextSize = record.Number(40)
                         });
                         break;
                     case "BLOCK":
@@ -159,6 +160,9 @@ namespace Teigha.DatabaseServices
                     case "$MEASUREMENT":
                         database.Measurement = (MeasurementValue)(int)variable.Number(70);
                         break;
+                    case "$INSUNITS":
+                        database.Insunits = (UnitsValue)(int)variable.Number(70);
+                        break;
                     case "$EXTMIN":
                         database.Extmin = variable.Point(10);
                         break;
@@ -209,7 +213,9 @@ namespace Teigha.DatabaseServices
                         TextString = r.Text(1),
                         Rotation = Radians(r.Number(50)),
                         IsMirroredInX = ((int)r.Number(71) & 2) != 0,
-                        TextStyleId = styles.Has(r.Text(7)) ? styles[r.Text(7)] : default
+                        TextStyleId = styles.Has(r.Text(7)) ? styles[r.Text(7)] : default,
+                        HorizontalMode = (TextHorizontalMode)(int)r.Number(72),
+                        VerticalMode = (TextVerticalMode)(int)r.Number(73)
                     };
                 case "MTEXT":
                     return new MText
@@ -291,6 +297,7 @@ namespace Teigha.DatabaseServices
             var w = new Writer(precision);
             w.Pair(0, "SECTION").Pair(2, "HEADER");
             w.Pair(9, "$MEASUREMENT").Pair(70, (int)database.Measurement);
+            w.Pair(9, "$INSUNITS").Pair(70, (int)database.Insunits);
             w.Pair(9, "$EXTMIN").Point(10, database.Extmin);
             w.Pair(9, "$EXTMAX").Point(10, database.Extmax);
             w.Pair(9, "$LIMMIN").Number(10, database.Limmin.X).Number(20, database.Limmin.Y);
@@ -304,7 +311,7 @@ namespace Teigha.DatabaseServices
             w.Pair(0, "ENDTAB");
             w.Pair(0, "TABLE").Pair(2, "STYLE");
             foreach (var style in Records<TextStyleTableRecord>(database.TextStyleTableId))
-                w.Pair(0, "STYLE").Pair(2, style.Name).Pair(3, style.Font.TypeFace ?? "");
+                w.Pair(0, "STYLE").Pair(2, style.Name).Number(40, style.TextSize).Pair(3, style.Font.TypeFace ?? "");
             w.Pair(0, "ENDTAB");
             w.Pair(0, "ENDSEC");
 
@@ -367,7 +374,7 @@ namespace Teigha.DatabaseServices
                         break;
                     case DBText text:
                         w.Point(10, text.Position).Number(40, text.Height).Pair(1, text.TextString).Number(50, Degrees(text.Rotation))
-                         .Pair(71, text.IsMirroredInX ? 2 : 0);
+                         .Pair(71, text.IsMirroredInX ? 2 : 0).Pair(72, (int)text.HorizontalMode).Pair(73, (int)text.VerticalMode);
                         if (!text.TextStyleId.IsNull)
                             w.Pair(7, ((TextStyleTableRecord)text.TextStyleId.GetObject(OpenMode.ForRead)).Name);
                         break;
@@ -386,7 +393,7 @@ namespace Teigha.DatabaseServices
             }
         }
 
-        private static string Kind(Entity entity) => entity switch
+        internal static string Kind(Entity entity) => entity switch
         {
             Line _ => "LINE",
             Arc _ => "ARC",

@@ -236,11 +236,39 @@ namespace Teigha.DatabaseServices
         }
     }
 
-    public class NurbCurve3dData
+    /// <summary>
+    /// A spline's NURBS definition: degree, control points, weights (none when all are 1) and knots.
+    /// </summary>
+    public class NurbsData
     {
+        private readonly Spline spline;
         internal readonly DoubleCollection Knots = new DoubleCollection();
 
+        internal NurbsData(Spline spline)
+        {
+            this.spline = spline;
+        }
+
+        public int Degree { get; set; } = 3;
+
+        public bool Rational => spline.IsRational;
+
         public DoubleCollection GetKnots() => Knots;
+
+        public Point3dCollection GetControlPoints()
+        {
+            var points = new Point3dCollection();
+            points.AddRange(spline.ControlPoints);
+            return points;
+        }
+
+        public DoubleCollection GetWeights()
+        {
+            var weights = new DoubleCollection();
+            if (spline.IsRational)
+                weights.AddRange(spline.Weights);
+            return weights;
+        }
     }
 
     [Wrapper("AcDbSpline")]
@@ -249,7 +277,12 @@ namespace Teigha.DatabaseServices
         internal readonly List<Point3d> ControlPoints = new List<Point3d>();
         internal readonly List<double> Weights = new List<double>();
 
-        public NurbCurve3dData NurbsData { get; } = new NurbCurve3dData();
+        public Spline()
+        {
+            NurbsData = new NurbsData(this);
+        }
+
+        public NurbsData NurbsData { get; }
 
         public bool IsRational => Weights.Any(w => w != 1);
 
@@ -308,6 +341,43 @@ namespace Teigha.DatabaseServices
 
         public double GetEndWidthAt(int index) => vertices[index].EndWidth;
 
+        public Point3d GetPoint3dAt(int index) => new Point3d(vertices[index].Point.X, vertices[index].Point.Y, 0);
+
+        /// <summary>
+        /// The kind of the segment a vertex starts: an arc where it has a bulge, nothing past the
+        /// last vertex of an open polyline, a point where both ends meet.
+        /// </summary>
+        public SegmentType GetSegmentType(int index)
+        {
+            if (!Closed && index >= vertices.Count - 1)
+                return SegmentType.Empty;
+            var start = vertices[index].Point;
+            var end = vertices[(index + 1) % vertices.Count].Point;
+            if (start.X == end.X && start.Y == end.Y)
+                return SegmentType.Coincident;
+            return vertices[index].Bulge != 0 ? SegmentType.Arc : SegmentType.Line;
+        }
+
+        /// <summary>
+        /// The arc of a bulged segment: its angle is four times the bulge's arc tangent,
+        /// counter-clockwise for a positive bulge; the angles run counter-clockwise from start to end.
+        /// </summary>
+        public CircularArc3d GetArcSegmentAt(int index)
+        {
+            var start = vertices[index].Point;
+            var end = vertices[(index + 1) % vertices.Count].Point;
+            double bulge = vertices[index].Bulge;
+            double angle = 4 * Math.Atan(bulge);
+            double chord = Math.Sqrt((end.X - start.X) * (end.X - start.X) + (end.Y - start.Y) * (end.Y - start.Y));
+            double radius = chord / (2 * Math.Sin(Math.Abs(angle) / 2));
+            double toCenter = radius * Math.Cos(Math.Abs(angle) / 2) * Math.Sign(bulge);
+            double mx = (start.X + end.X) / 2, my = (start.Y + end.Y) / 2;
+            var center = new Point3d(mx - toCenter * (end.Y - start.Y) / chord, my + toCenter * (end.X - start.X) / chord, 0);
+            double a1 = Math.Atan2(start.Y - center.Y, start.X - center.X);
+            double a2 = Math.Atan2(end.Y - center.Y, end.X - center.X);
+            return bulge > 0 ? new CircularArc3d(center, radius, a1, a2) : new CircularArc3d(center, radius, a2, a1);
+        }
+
         public override Point3d StartPoint
         {
             get => new Point3d(vertices[0].Point.X, vertices[0].Point.Y, 0);
@@ -323,6 +393,15 @@ namespace Teigha.DatabaseServices
             }
             set { }
         }
+    }
+
+    public enum SegmentType
+    {
+        Line = 0,
+        Arc = 1,
+        Coincident = 2,
+        Point = 3,
+        Empty = 4
     }
 
     [Wrapper("AcDb2dVertex")]
@@ -373,6 +452,41 @@ namespace Teigha.DatabaseServices
         public bool IsMirroredInX { get; set; }
 
         public ObjectId TextStyleId { get; set; }
+
+        /// <summary>
+        /// The box from the insertion point over the text's height and its characters at 0.6 of
+        /// the height each (no font metrics here); unrotated.
+        /// </summary>
+        public override Extents3d? Bounds =>
+            new Extents3d(Position, new Point3d(Position.X + TextString.Length * Height * 0.6, Position.Y + Height, Position.Z));
+
+        public TextHorizontalMode HorizontalMode { get; set; }
+
+        public TextVerticalMode VerticalMode { get; set; }
+    }
+
+    /// <summary>
+    /// A text's horizontal justification (DXF group 72).
+    /// </summary>
+    public enum TextHorizontalMode
+    {
+        TextLeft = 0,
+        TextCenter = 1,
+        TextRight = 2,
+        TextAlign = 3,
+        TextMid = 4,
+        TextFit = 5
+    }
+
+    /// <summary>
+    /// A text's vertical justification (DXF group 73).
+    /// </summary>
+    public enum TextVerticalMode
+    {
+        TextBase = 0,
+        TextBottom = 1,
+        TextVerticalMid = 2,
+        TextTop = 3
     }
 
     [Wrapper("AcDbMText")]
@@ -388,7 +502,37 @@ namespace Teigha.DatabaseServices
 
         public double ActualWidth { get; set; }
 
+        /// <summary>
+        /// The width the text wraps at (0: no wrapping).
+        /// </summary>
+        public double Width { get; set; }
+
+        /// <summary>
+        /// The height of the text's lines together.
+        /// </summary>
+        public double Height => TextHeight * Lines.Length * LineSpacing;
+
+        public ObjectId TextStyleId { get; set; }
+
         public AttachmentPoint Attachment { get; set; } = AttachmentPoint.TopLeft;
+
+        private const double LineSpacing = 5.0 / 3.0;
+
+        private string[] Lines => Contents.Split(new[] { "\\P" }, System.StringSplitOptions.None);
+
+        /// <summary>
+        /// The box from the location (the top left corner here) over the width and the lines'
+        /// height; a line's length taken as its characters at 0.6 of the text height each (no
+        /// font metrics here).
+        /// </summary>
+        public override Extents3d? Bounds
+        {
+            get
+            {
+                double width = Width > 0 ? Width : ActualWidth > 0 ? ActualWidth : Lines.Max(l => l.Length) * TextHeight * 0.6;
+                return new Extents3d(new Point3d(Location.X, Location.Y - Height, Location.Z), new Point3d(Location.X + width, Location.Y, Location.Z));
+            }
+        }
     }
 
     [Wrapper("AcDbPoint")]
@@ -687,9 +831,5 @@ namespace Teigha.DatabaseServices
         public void Dispose()
         {
         }
-    }
-
-    public class DoubleCollection : List<double>
-    {
     }
 }

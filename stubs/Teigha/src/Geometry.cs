@@ -19,6 +19,9 @@ namespace Teigha.Geometry
 
         public double Z { get; }
 
+        public double DistanceTo(Point3d other) =>
+            System.Math.Sqrt((X - other.X) * (X - other.X) + (Y - other.Y) * (Y - other.Y) + (Z - other.Z) * (Z - other.Z));
+
         public static bool operator ==(Point3d a, Point3d b) => a.X == b.X && a.Y == b.Y && a.Z == b.Z;
 
         public static bool operator !=(Point3d a, Point3d b) => !(a == b);
@@ -81,7 +84,57 @@ namespace Teigha.Geometry
         public double Z { get; }
     }
 
+    public class DoubleCollection : List<double>
+    {
+    }
+
     public class Point3dCollection : List<Point3d>
     {
+    }
+
+    /// <summary>
+    /// A box between two corners.
+    /// </summary>
+    public struct Extents3d
+    {
+        public Extents3d(Point3d min, Point3d max)
+        {
+            MinPoint = min;
+            MaxPoint = max;
+        }
+
+        public Point3d MinPoint { get; }
+
+        public Point3d MaxPoint { get; }
+
+        public Extents3d AddExtents(Extents3d other) => new Extents3d(
+            new Point3d(System.Math.Min(MinPoint.X, other.MinPoint.X), System.Math.Min(MinPoint.Y, other.MinPoint.Y), System.Math.Min(MinPoint.Z, other.MinPoint.Z)),
+            new Point3d(System.Math.Max(MaxPoint.X, other.MaxPoint.X), System.Math.Max(MaxPoint.Y, other.MaxPoint.Y), System.Math.Max(MaxPoint.Z, other.MaxPoint.Z)));
+    }
+
+    /// <summary>
+    /// An arc in the XY plane: center, radius and angles (radians, counter-clockwise from X).
+    /// </summary>
+    public class CircularArc3d
+    {
+        public CircularArc3d(Point3d center, double radius, double startAngle, double endAngle)
+        {
+            Center = center;
+            Radius = radius;
+            StartAngle = startAngle;
+            EndAngle = endAngle;
+        }
+
+        public Point3d Center { get; }
+
+        public double Radius { get; }
+
+        public double StartAngle { get; }
+
+        public double EndAngle { get; }
+
+        public Point3d StartPoint => new Point3d(Center.X + Radius * System.Math.Cos(StartAngle), Center.Y + Radius * System.Math.Sin(StartAngle), Center.Z);
+
+        public Point3d EndPoint => new Point3d(Center.X + Radius * System.Math.Cos(EndAngle), Center.Y + Radius * System.Math.Sin(EndAngle), Center.Z);
     }
 }

@@ -51,6 +51,19 @@ namespace Teigha.Runtime
     /// The runtime's services. The library starts only once activated with the licensee's data,
     /// which this stand-in cannot verify: no activation is accepted, so the services never start.
     /// </summary>
+    /// <summary>
+    /// The runtime class of a database object, named as its DXF entity kind.
+    /// </summary>
+    public sealed class RXClass
+    {
+        internal RXClass(string dxfName)
+        {
+            DxfName = dxfName;
+        }
+
+        public string DxfName { get; }
+    }
+
     public class Services : System.IDisposable
     {
         public static void odActivate(string userInfo, string userSignature)

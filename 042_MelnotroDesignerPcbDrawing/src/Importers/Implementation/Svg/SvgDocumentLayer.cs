@@ -46,7 +46,7 @@ namespace Melnotro.Designer.PcbDrawing.Importers.Implementation.Svg
                     // Inflating by its own size grows the rect by one width and height on each
                     // side, covering content that transforms move beyond the extents.
                     drawingExtents.Inflate(drawingExtents.Size);
-                    maskWriter.WriteRectangle(drawingExtents, null, SolidFill.Of(SvgMaskOpaqueColor));
+                    maskWriter.WriteRectangle(drawingExtents, null, SolidFill.Of(SvgMaskOpaqueColor), null);
                     maskWriter.OverridingColor = SvgMaskTransparentColor;
                 }
             }

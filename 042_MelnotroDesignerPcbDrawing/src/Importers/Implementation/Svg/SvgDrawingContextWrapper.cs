@@ -8,7 +8,7 @@ using Melnotro.Designer.PcbDrawing.Contracts;
 using Melnotro.Designer.PcbDrawing.Importers.Implementation.Svg.Optimizing;
 using Melnotro.Designer.PcbDrawing.Importers.Implementation.TinySvg;
 using SvgElement = Melnotro.Designer.PcbDrawing.Importers.Implementation.TinySvg.SvgElement;
-using SvgVisual = Melnotro.Designer.PcbDrawing.Importers.Implementation.TinySvg.SvgVisual;
+using SvgVisual = Melnotro.Designer.PcbDrawing.Importers.Implementation.TinySvg.SvgPrimitive;
 using static Melnotro.Designer.PcbDrawing.Importers.Implementation.TinySvg.SvgDocumentExtensions;
 
 namespace Melnotro.Designer.PcbDrawing.Importers.Implementation.Svg
@@ -96,7 +96,7 @@ namespace Melnotro.Designer.PcbDrawing.Importers.Implementation.Svg
             }
             // Mask and clip-path definitions are skipped so a mask's own content is not masked by
             // itself.
-            foreach (SvgElement element in document.TraverseElements(e => e is SvgMask || e is SvgClipPath))
+            foreach (SvgElement element in document.TraverseElements(e => e is SvgMask || e is SvgClipPath, true))
             {
                 if (!string.IsNullOrEmpty(element.LayerIndex))
                 {
@@ -185,7 +185,7 @@ namespace Melnotro.Designer.PcbDrawing.Importers.Implementation.Svg
             if (p1 == p2)
             {
                 Size degeneratedLineRadius = new Size(lineStyle.Thickness / 2, lineStyle.Thickness / 2);
-                SvgWriter.WriteEllipse(p1, degeneratedLineRadius, fill: SolidFill.Of(lineStyle.Color), layerIndex: GetCurrentLayerIndex());
+                SvgWriter.WriteEllipse(p1, degeneratedLineRadius, null, SolidFill.Of(lineStyle.Color), GetCurrentLayerIndex());
             }
             else
             {

@@ -1,0 +1,16 @@
+// The drawing designer's own arc figure, which no file of the tree held: written from its callers in this part.
+using System.Windows;
+
+namespace Melnotro.Designer.PcbDrawing.Contracts
+{
+    public class ArcFigure : IArcFigure
+    {
+        public Point CenterPoint { get; set; }
+        public Point ExtremePoint1 { get; set; }
+        public Point ExtremePoint2 { get; set; }
+        public Point MiddlePoint { get; set; }
+        public double Radius { get; set; }
+        public double StartAngle { get; set; }
+        public double EndAngle { get; set; }
+    }
+}
