@@ -82,6 +82,8 @@ namespace RT_VcsInterfaces
         VCMD_UNLOCK,
         VCMD_UNLOCK_MANY,
         VCMD_UPDATE_MANY,
+        // Action=RefreshProject (130, 167, 284): the project's statuses refreshed (324).
+        cmdRefreshProject,
         cmdCheckIn = vcsCheckIn,
         cmdCheckOut = vcsCheckOut,
         cmdUpdateToLatest = vcsGetLatestVersion,

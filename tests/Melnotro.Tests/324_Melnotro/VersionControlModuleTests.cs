@@ -80,6 +80,48 @@ namespace Melnotro.Tests.VersionControlModule
             ((DXP.CommandLauncher)module.GetCommandLauncher()).LaunchCommand(CommandsDefinitions.VersionControl, ref text, null);
         }
 
+        // Action=RefreshProject, which the workspace and the project dialogs send after they change
+        // the focused project, reaches the project command handler: the statuses cached under the
+        // project's folder are dropped, to be asked of the provider again. (The status is asked in
+        // the background: Mono's dispatcher fails the change notice that follows a synchronous one.)
+        [Fact]
+        public void Refreshing_the_focused_project_drops_its_cached_statuses()
+        {
+            string work = Path.Combine(dir, "work"), projectFile = Path.Combine(work, "Board.PrjPcb");
+            LibGit2Sharp.Repository.Init(work);
+            File.WriteAllText(projectFile, "[Document1]\n");
+            var vcsProject = Melnotro.Tests.VersionControlDomainServices.DomainServicesTests.CreateGitProject(work, projectFile);
+            var module = Module(HostFake<IDXPProject>.Of((m, a) => m == "DM_GetVCSProject" ? vcsProject : m == "DM_ProjectFullPath" ? projectFile : null));
+            var statuses = Melnotro.VersionControl.Contracts.IoC.Container.Resolve<Melnotro.VersionControl.Contracts.Interfaces.Background.IVcsBackgroundService>();
+            statuses.BackgroundGetStatus(vcsProject, projectFile);
+            var deadline = DateTime.Now.AddSeconds(20);
+            while (statuses.GetCachedStatus(projectFile).Value.ContainsValue(TVCSStatus.VCSSTATUS_NOSTATUS) && DateTime.Now < deadline)
+                System.Threading.Thread.Sleep(50);
+            Assert.True(statuses.GetCachedStatus(projectFile).Value.ContainsValue(TVCSStatus.VCSStatus_NotControlled));
+
+            Run(module, "ObjectKind=FocusedProject|Action=RefreshProject");
+
+            Assert.False(statuses.GetCachedStatus(projectFile).Value.Allocated);
+        }
+
+        // The parser reads the command as "cmd" + Action: RefreshProject is the project refresh,
+        // with the connection test and the fetch as the parameters ask.
+        [Fact]
+        public void Action_RefreshProject_parses_to_the_project_refresh_on_the_focused_project()
+        {
+            string projectFile = Path.Combine(dir, "Board.PrjPcb");
+            DXP.GlobalVars.Client = new Host.HostClient(TextWriter.Null, null, new Dictionary<string, string>());
+            Module(HostFake<IDXPProject>.Of((m, a) => m == "DM_ProjectFullPath" ? projectFile : null));
+            var parser = Melnotro.VersionControl.Contracts.IoC.Container.Resolve<IParameterParser>();
+
+            var data = parser.GetVcsCommandData("ObjectKind=FocusedProject|Action=RefreshProject|TestConnection=True|ExecuteFetch=True");
+
+            Assert.Equal(TVcsCommand.cmdRefreshProject, data.Command);
+            Assert.True(data.TestConnection && data.ExecuteFetch);
+            Assert.Equal(projectFile, data.FileNames.GetItems(0));
+            Assert.False(parser.GetVcsCommandData("ObjectKind=FocusedProject|Action=RefreshProject").TestConnection);
+        }
+
         // Action=Add2Server on the focused project adds the project's file to the Git working copy's
         // index (module -> parser -> command service -> the domain services' document handler -> the
         // Git provider). Action=CheckIn takes the user's comment, but Git checks in only by commit,

@@ -208,6 +208,9 @@ public class VcsCommandService : IVcsCommandService
 			case TVcsCommand.vcsTestConnection:
 				ProjectCommandHandler.RefreshProject(data.VcsProject, data.Project?.DM_ProjectFullPath(), true, data.ExecuteFetch);
 				return true;
+			case TVcsCommand.cmdRefreshProject:
+				ProjectCommandHandler.RefreshProject(data.VcsProject, data.Project?.DM_ProjectFullPath(), data.TestConnection, data.ExecuteFetch);
+				return true;
 			case TVcsCommand.cmdAdd2Project:
 				if (data.FileNames?.GetCount() > 0)
 					ProjectCommandHandler.AddProjectToVCS(data.VcsProject, null, data.FileNames.GetItems(0), string.Empty);
