@@ -22,12 +22,14 @@ namespace Melnotro.VersionControl.DomainServices.CommandHandlers;
 public class VcsProjectCommandHandler : VcsCommandHandlerBase, IVcsProjectCommandHandler
 {
     private readonly IVcsProviderManager providerManager;
+    private readonly IDXPWorkSpace workspace;
 
-    public VcsProjectCommandHandler(IVcsProviderManager providerManager, IUIService uiService,
+    public VcsProjectCommandHandler(IVcsProviderManager providerManager, IDXPWorkSpace workspace, IUIService uiService,
         IFileSystemService fileSystemService, IClient client, INotificationService notificationService, IVcsBackgroundService backgroundService)
         : base(backgroundService, notificationService, client, uiService, fileSystemService)
     {
         this.providerManager = providerManager;
+        this.workspace = workspace;
     }
 
     /// <summary>The providers read their options again once the preferences page has written them.</summary>
@@ -56,10 +58,23 @@ public class VcsProjectCommandHandler : VcsCommandHandlerBase, IVcsProjectComman
         return string.Empty;
     }
 
-    // The members that throw are the interface's that nothing in this version calls.
-    public bool CheckoutProject_NoUI(IVcsDesignVault designVault, string localPath, string path, string relPath, int revisionID) =>
-        throw new NotSupportedException();
+    /// <summary>
+    /// Checks out the repository path into the local folder without dialogs; true when the provider
+    /// reports no error. A revision above zero is then taken (the SVN revision number).
+    /// </summary>
+    public bool CheckoutProject_NoUI(IVcsDesignVault designVault, string localPath, string path, string relPath, int revisionID)
+    {
+        if (designVault?.GetProvider()?.CreateProject() is not AbstractVcsProject project
+            || !string.IsNullOrEmpty(project.CheckoutProject(designVault, path, localPath, relPath ?? string.Empty)))
+        {
+            return false;
+        }
 
+        BackgroundService.InvalidateDirectoryTree(localPath);
+        return revisionID <= 0 || string.IsNullOrEmpty(project.RevertToRevision(revisionID.ToString()));
+    }
+
+    // The members that throw are the interface's that nothing in this version calls.
     public bool CheckoutProject_NoUI(IVcsDesignVault designVault, string subjectGuid, string serverGuid, string localPath, string path, string relPath, int revisionID, bool needLoadHistory = true) =>
         throw new NotSupportedException();
 
@@ -79,8 +94,8 @@ public class VcsProjectCommandHandler : VcsCommandHandlerBase, IVcsProjectComman
     public IVcsProject GetVcsProjectFromPath(string path) => throw new NotSupportedException();
 
     /// <summary>
-    /// Imports the project's folder into the repository: the one given, else the one the user picks
-    /// (with the path in it); a provider's error is shown.
+    /// Imports the project into the repository: the one given, else the one the user picks (with the
+    /// path in it); a provider's error is shown.
     /// </summary>
     public void AddProjectToVCS(IVcsProject vcsProject, IVcsDesignVault designVault, string projectPath, string vcsPath)
     {
@@ -101,14 +116,44 @@ public class VcsProjectCommandHandler : VcsCommandHandlerBase, IVcsProjectComman
             vcsPath = importData.Path;
         }
 
-        var projectFolder = Path.GetDirectoryName(projectPath);
-        var error = designVault.GetProvider()?.Import(designVault.GetRepositoryAddress(), vcsPath, projectFolder, string.Empty);
+        var error = Import(vcsProject, designVault, projectPath, vcsPath, string.Empty);
         if (!string.IsNullOrEmpty(error))
         {
             UIService.ShowError(error);
         }
+    }
 
-        BackgroundService.InvalidateDirectoryTree(projectFolder, vcsProject?.GetProject()?.DM_ManagedProjectGUID() ?? string.Empty);
+    public void AddProjectToVCS_NoUI(IVcsProject project, IVcsDesignVault designVault, string projectPath, string vcsPath, string comment) =>
+        Import(project, designVault, projectPath, vcsPath, comment);
+
+    /// <summary>
+    /// The project file and its documents imported by the repository into the project's folder at
+    /// the path (with no version-control project yet, the provider's is made from the project
+    /// file); returns the repository's error.
+    /// </summary>
+    private string Import(IVcsProject vcsProject, IVcsDesignVault designVault, string projectPath, string vcsPath, string comment)
+    {
+        var project = vcsProject?.GetProject() ?? workspace.DM_GetProjectFromPath(projectPath);
+        if (vcsProject == null && designVault?.GetProvider()?.CreateProject() is IVcsProject created)
+        {
+            vcsProject = created;
+            if (project != null)
+            {
+                vcsProject.SetProject(project);
+            }
+            vcsProject.LoadFromFile(projectPath);
+        }
+
+        if (vcsProject == null || designVault is not AbstractVcsDesignVault vault)
+        {
+            return string.Empty;
+        }
+
+        var documents = project == null ? new[] { projectPath } : GetProjectDocuments(project);
+        var projectFolder = Path.GetDirectoryName(projectPath);
+        var error = vault.Import(vcsProject, vcsPath, projectFolder, documents.ToVcsFileNames(), comment);
+        BackgroundService.InvalidateDirectoryTree(projectFolder, project?.DM_ManagedProjectGUID() ?? string.Empty);
+        return error;
     }
 
     /// <summary>
@@ -270,9 +315,6 @@ public class VcsProjectCommandHandler : VcsCommandHandlerBase, IVcsProjectComman
     }
 
     public bool AddProjectToVCS_NoUI(IVcsProject project, IVcsDesignVault designVault, IVcsFileNames fileNames, string stringProject, string path, string comment) =>
-        throw new NotSupportedException();
-
-    public void AddProjectToVCS_NoUI(IVcsProject project, IVcsDesignVault designVault, string projectPath, string vcsPath, string comment) =>
         throw new NotSupportedException();
 
     public void Lock(IVcsProject project, IVcsFileNames documents, string comment) => throw new NotSupportedException();

@@ -122,6 +122,59 @@ namespace Melnotro.Tests.VersionControlModule
             Assert.False(parser.GetVcsCommandData("ObjectKind=FocusedProject|Action=RefreshProject").TestConnection);
         }
 
+        // The project dialogs (130) and the workspace ask the module as the host's project commands: a
+        // Git repository registered with its GUID is found by it, and checked out into a folder
+        // without dialogs (the Git provider, as the provider loader finds it in the system folder).
+        [Fact]
+        public void A_registered_repository_is_found_by_its_guid_and_checked_out_without_dialogs()
+        {
+            string origin = Path.Combine(dir, "origin"), copy = Path.Combine(dir, "copy"), projectFile = Path.Combine(origin, "Board.PrjPcb");
+            LibGit2Sharp.Repository.Init(origin);
+            File.WriteAllText(projectFile, "[Document1]\n");
+            using (var repository = new LibGit2Sharp.Repository(origin))
+            {
+                LibGit2Sharp.Commands.Stage(repository, projectFile);
+                var designer = new LibGit2Sharp.Signature("Designer", "designer@example.com", DateTimeOffset.Now);
+                repository.Commit("First board", designer, designer, new LibGit2Sharp.CommitOptions());
+            }
+            Melnotro.Tests.VersionControlDomainServices.DomainServicesTests.CreateGitProject(origin, projectFile);
+            // The clone's progress window is WPF's, which Mono lacks: the provider shows it on a
+            // window-less dialog.
+            var gitContainer = Melnotro.Vcs.Git.Contracts.IoC.Container;
+            gitContainer.RegisterInstanceFactoryMethodFor(HostFake<Melnotro.Vcs.Git.Contracts.Interfaces.IUIFactory>.Of((m, a) => m == "CreateBackgroundProgressDialog" ? new NoWindowProgress() : null), Melnotro.Vcs.Git.InversionOfControl.Lifetime.Singleton);
+            Melnotro.Vcs.Git.Bootstrapper.Initialize(gitContainer);
+            var commands = (IVcsBasedProjectCommands)Module(null);
+            var git = gitContainer.Resolve<Melnotro.Vcs.Git.Contracts.Interfaces.IGitProvider>();
+            Melnotro.VersionControl.Contracts.IoC.Container.Instance.RegisterInstance<IProviderLoader>(new SystemFolderLoader(git), Lifetime.Container);
+
+            Assert.True(commands.AddVCSRepository("Boards", new Uri(origin).AbsoluteUri, "{B0A4D5}", dir, TProviderType.ptGIT, TCreateKind.ckOpen, TRepositoryType.eREPO_Internal));
+            var vault = commands.GetDesignVaultByGUID("{b0a4d5}");
+            Assert.Equal("Boards", vault.GetName());
+            Assert.Null(commands.GetDesignVaultByGUID("{OTHER}"));
+            Assert.True(commands.TryCheckoutProjectNoUI(vault, string.Empty, string.Empty, copy, string.Empty, string.Empty, -1));
+
+            Assert.Equal("[Document1]\n", File.ReadAllText(Path.Combine(copy, "Board.PrjPcb")));
+        }
+
+        private sealed class NoWindowProgress : Melnotro.Vcs.Git.Contracts.Interfaces.Dialogs.IProgressDialog
+        {
+            public Melnotro.Vcs.Git.Contracts.Interfaces.ViewModels.IProgressMonitorViewModel ViewModel { get; } = new Melnotro.Vcs.Git.UI.ViewModels.ProgressMonitorViewModel();
+            public string Title { get; set; }
+            public void Show() { }
+            public void Close() { }
+            public void Dispose() { }
+        }
+
+        private sealed class SystemFolderLoader : IProviderLoader
+        {
+            private readonly IVcsProvider provider;
+
+            public SystemFolderLoader(IVcsProvider provider) => this.provider = provider;
+
+            public List<NativeProvider> LoadProvidersFromFolder(string folderPath, bool checkExisting) =>
+                new List<NativeProvider> { new NativeProvider(new Melnotro.VersionControl.DomainServices.ProviderDefinitions().GetProviderByType(TProviderType.ptGIT), provider) };
+        }
+
         // Action=Add2Server on the focused project adds the project's file to the Git working copy's
         // index (module -> parser -> command service -> the domain services' document handler -> the
         // Git provider). Action=CheckIn takes the user's comment, but Git checks in only by commit,

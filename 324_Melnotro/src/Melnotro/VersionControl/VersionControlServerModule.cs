@@ -15,9 +15,11 @@ namespace Melnotro.VersionControl;
 /// <summary>
 /// The version-control server module ("VersionControl"): its commands (CommandsDefinitions) run
 /// through the command service; it answers the host's version-control manager (statuses,
-/// revisions, refresh) through the extension's services and its licence checks through the host.
+/// revisions, refresh) through the extension's services, the project dialogs' and the workspace's
+/// project commands (providers, repositories, check out and add without dialogs) through the
+/// provider manager and the project command handler, and its licence checks through the host.
 /// </summary>
-public class VersionControlServerModule : ServerModule, IVersionControlServerModule, IVcsManager, IServerSecurity
+public class VersionControlServerModule : ServerModule, IVersionControlServerModule, IVcsManager, IVcsBasedProjectCommands, IServerSecurity
 {
 	private readonly DependencyContainer container;
 
@@ -152,6 +154,75 @@ public class VersionControlServerModule : ServerModule, IVersionControlServerMod
 		}
 		return true;
 	}
+
+	private IVcsProviderManager ProviderManager => container.Resolve<IVcsProviderManager>();
+
+	public int GetVcsProvidersCount() => ProviderManager.Count;
+
+	/// <summary>A provider is active when its library is loaded and the preferences enable it.</summary>
+	public IVcsProvider GetVcsProvider(int argIndex, out bool argIsActive)
+	{
+		var provider = ProviderManager.Providers.ElementAt(argIndex);
+		argIsActive = provider.Loaded && container.Resolve<IVcsPreferences>().GetProviderEnabled(provider.Metadata.ProviderType);
+		return provider.VcsProvider;
+	}
+
+	public IVcsDesignVault GetDesignVaultByGUID(string argGUID) =>
+		ProviderManager.GetDesignVault(v => string.Equals(v.GetManagedRepositoryGUID(), argGUID, StringComparison.OrdinalIgnoreCase));
+
+	public IVcsDesignVault GetDesignVaultByPath(string argPath) =>
+		ProviderManager.GetDesignVault(v => string.Equals(v.GetRepositoryAddress(), argPath, StringComparison.OrdinalIgnoreCase));
+
+	/// <summary>
+	/// Registers a repository with the provider of its type, which keeps it in its options; false
+	/// when no such provider is loaded.
+	/// </summary>
+	public bool AddVCSRepository(string argName, string argPath, string argGUID, string argWorkingCopyDir, TProviderType argProviderType, TCreateKind argCreateKind, TRepositoryType argRepositoryType)
+	{
+		var provider = ProviderManager.GetProviderByType(argProviderType);
+		if (provider?.AddRegisteredDesignVault() is not Melnotro.Vcs.Common.Classes.AbstractVcsDesignVault vault)
+		{
+			return false;
+		}
+		vault.Name = argName;
+		vault.SetRepositoryAddress(argPath);
+		vault.ManagedRepositoryGUID = argGUID;
+		vault.DefaultWorkingCopy = argWorkingCopyDir;
+		vault.CreateKind = argCreateKind;
+		vault.RepositoryType = argRepositoryType;
+		provider.SaveOptions();
+		return true;
+	}
+
+	public bool SelectRepositoryPath(IVcsDesignVault argDesignVault, ref string argPath) => SelectPath(argDesignVault, ref argPath, false);
+
+	public bool SelectNewRepositoryPath(IVcsDesignVault argDesignVault, ref string argPath) => SelectPath(argDesignVault, ref argPath, true);
+
+	/// <summary>The path within the repository the user picks (or makes) in the import dialog.</summary>
+	private bool SelectPath(IVcsDesignVault designVault, ref string path, bool createNewFolder)
+	{
+		var importData = container.Resolve<IUIService>().GetImportData(designVault, path, createNewFolder);
+		if (importData == null)
+		{
+			return false;
+		}
+		path = importData.Path;
+		return true;
+	}
+
+	/// <summary>Checks out without dialogs, as the given user when one is named.</summary>
+	public bool TryCheckoutProjectNoUI(IVcsDesignVault argDesignVault, string argUserName, string argPassword, string argLocalPath, string argVcsPath, string argRelativePath, int argRevision)
+	{
+		if (!string.IsNullOrEmpty(argUserName) && argDesignVault is Melnotro.Vcs.Common.Classes.AbstractVcsDesignVault vault)
+		{
+			vault.SetUserName(argUserName);
+			vault.SetPassword(argPassword);
+		}
+		return CommandService.ProjectCommandHandler.CheckoutProject_NoUI(argDesignVault, argLocalPath, argVcsPath, argRelativePath, argRevision);
+	}
+
+	public void AddProjectFolderToVCSNoUI(IVcsProject argVcsProject, IVcsDesignVault argDesignVault, string argProjectFileName, string argProjectVcsPath, string argComment) =>
+		CommandService.ProjectCommandHandler.AddProjectToVCS_NoUI(argVcsProject, argDesignVault, argProjectFileName, argProjectVcsPath, argComment);
 
 	/// <summary>The host's licence decides; without the host's answer nothing is licensed.</summary>
 	public bool IsTechnologySetSupported(string argTechnologySet) =>

@@ -49,7 +49,8 @@ internal class CloneProgressMonitor : ProgressMonitorBase
         {
             string filename = Path.GetFileName(path);
             string directory = Path.GetDirectoryName(path);
-            MonitorViewModel.Task = string.Format(Resources.Git_CheckingOutNAtK, filename, directory);
+            // The text has four places ("Checking out {0} of {1}{2}{3}"): the last two stay empty.
+            MonitorViewModel.Task = string.Format(Resources.Git_CheckingOutNAtK, filename, directory, string.Empty, string.Empty);
         }
 
         UpdateOverall(2);
