@@ -75,9 +75,11 @@ namespace Melnotro.Tests.VersionControlDomainServices
             Melnotro.VersionControl.DomainServices.Bootstrapper.Initialize(container);
             var backgroundService = container.Resolve<IVcsBackgroundService>();
             // Asked in the background (the provider is thread-safe): NOSTATUS until the provider has
-            // reported. Mono's dispatcher lacks BeginInvoke(Delegate), so the change notification
-            // after the report fails there; the status is cached before it.
-            Assert.True(backgroundService.BackgroundGetStatus(project, board).ContainsValue(TVCSStatus.VCSSTATUS_NOSTATUS));
+            // reported (which may already be done when the call returns). Mono's dispatcher lacks
+            // BeginInvoke(Delegate), so the change notification after the report fails there; the
+            // status is cached before it.
+            var asked = backgroundService.BackgroundGetStatus(project, board);
+            Assert.True(asked.ContainsValue(TVCSStatus.VCSSTATUS_NOSTATUS) || asked.ContainsValue(TVCSStatus.vcsCheckedOut));
             var deadline = DateTime.Now.AddSeconds(20);
             while (backgroundService.GetCachedStatus(board).Value.ContainsValue(TVCSStatus.VCSSTATUS_NOSTATUS) && DateTime.Now < deadline)
                 System.Threading.Thread.Sleep(50);
