@@ -49,6 +49,8 @@ namespace Melnotro.VersionControl.DomainServices
                      .Register<IPreferencesLocalHistoryService, PreferencesLocalHistoryService>(Lifetime.Container)
                      .Register<IPreferencesSvnLibrariesService, PreferencesSvnLibrariesService>(Lifetime.Container)
                      .Register<IVersionControlOptionsFormDataManager, VersionControlOptionsFormDataManager>(Lifetime.Container)
+                     .Register<ILocalHistoryOptionsFormDataManager, LocalHistoryOptionsFormDataManager>(Lifetime.Container)
+                     .Register<ISvnLibrariesOptionsFormDataManager, SvnLibrariesOptionsFormDataManager>(Lifetime.Container)
                      .Register<IVcsProjectCommandHandler, VcsProjectCommandHandler>(Lifetime.Container)
                      .Register<IVcsDocumentCommandHandler, VcsDocumentCommandHandler>(Lifetime.Container)
                      .Register<IVcsDirectoryCommandHandler, VcsDirectoryCommandHandler>(Lifetime.Container)

@@ -180,6 +180,37 @@ namespace Melnotro.Tests.VersionControlDomainServices
             Assert.Equal(new[] { "COMMENT 7", "comment 51" }, items.OrderBy(item => item.ID).Skip(items.Count - 2).Select(item => item.Value));
         }
 
+        // The SVN libraries page's settings come back from the exported file that names the page (the
+        // host's options store stands for its contents); a setting the file lacks keeps its value.
+        [Fact]
+        public void SvnLibrariesSettingsAreImportedFromTheirOwnFileOnly()
+        {
+            DXP.GlobalVars.Client = new Host.HostClient(TextWriter.Null, null, new Dictionary<string, string>());
+            var container = new DependencyContainer().RegisterInstanceFactoryMethodFor<IClient>(DXP.GlobalVars.Client, Lifetime.Container);
+            Melnotro.VersionControl.DomainServices.Bootstrapper.Initialize(container);
+            var preferences = container.Resolve<IPreferencesSvnLibrariesService>();
+            var settings = preferences.GetSvnLibrariesPreferences();
+            settings.CacheFolder = Path.Combine(folder, "cache");
+            preferences.SaveSettings(settings);
+            Directory.CreateDirectory(folder);
+            string exported = Path.Combine(folder, "DataManagement_SVNLibraries.ini"), other = Path.Combine(folder, "DataManagement_Other.ini");
+            File.WriteAllText(exported, string.Empty);
+            File.WriteAllText(other, string.Empty);
+            var contents = DXP.GlobalVars.Client.GetOptionsManager().GetOptionsWriter_ForIniFile(exported);
+            contents.WriteString("SVNDbLib", "WorkingFolder", Path.Combine(folder, "libraries"));
+            contents.WriteInteger("SVNDbLib", "UpdateThreshold", 12);
+            var manager = container.Resolve<ISvnLibrariesOptionsFormDataManager>();
+
+            manager.LoadSettingsFromFiles(new Melnotro.Edp.Classes.Utils.StringsImpl(new[] { other }), string.Empty);
+            Assert.NotEqual(12, preferences.GetSvnLibrariesPreferences().UpdateThreshold);
+            manager.LoadSettingsFromFiles(new Melnotro.Edp.Classes.Utils.StringsImpl(new[] { other, exported }), string.Empty);
+
+            var imported = preferences.GetSvnLibrariesPreferences();
+            Assert.Equal(12, imported.UpdateThreshold);
+            Assert.Equal(Path.Combine(folder, "libraries"), imported.WorkingFolder);
+            Assert.Equal(Path.Combine(folder, "cache"), imported.CacheFolder);
+        }
+
         private sealed class MemoryRegistry : Melnotro.VersionControl.Contracts.Interfaces.History.IRegistryService
         {
             private readonly List<RegistryValue> values = new List<RegistryValue>();
