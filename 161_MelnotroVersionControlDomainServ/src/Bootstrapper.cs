@@ -39,6 +39,7 @@ namespace Melnotro.VersionControl.DomainServices
                      .Register<ISvnDbLibService, SvnDbLibService>(Lifetime.Container)
                      .Register<IVcsFileService, VcsFileService>(Lifetime.Container)
                      .Register<IHistoryComparerService, HistoryComparerService>(Lifetime.Container)
+                     .Register<IRevisionsHistoryService, RevisionsHistoryService>(Lifetime.Container)
                      .Register<IVcsProjectService, VcsProjectService>(Lifetime.Container)
                      .Register<IUIService, UIService>(Lifetime.Container)
                      .Register<ICopyPasteService, CopyPasteService>(Lifetime.Container)

@@ -180,6 +180,34 @@ namespace Melnotro.Tests.VersionControlDomainServices
             Assert.Equal(new[] { "COMMENT 7", "comment 51" }, items.OrderBy(item => item.ID).Skip(items.Count - 2).Select(item => item.Value));
         }
 
+        // The storage manager's revision history of a file of a Git working copy (its view model is
+        // WPF's, which Mono cannot load): its commits through the registered revisions service
+        // (comment, author, the file each is a revision of).
+        [Fact]
+        public void TheRevisionHistoryListsTheCommitsOfAFile()
+        {
+            string work = Path.Combine(folder, "work"), board = Path.Combine(work, "Board.PcbDoc"), projectFile = Path.Combine(work, "Board.PrjPcb");
+            LibGit2Sharp.Repository.Init(work);
+            File.WriteAllText(board, "first");
+            File.WriteAllText(projectFile, "[Document1]\nDocumentPath=Board.PcbDoc\n");
+            var project = CreateGitProject(work, projectFile);
+            Assert.Equal(0, project.Commit(Melnotro.VersionControl.Contracts.Models.Helpers.VcsFileNamesExtensions.ToVcsFileNames(new[] { board, projectFile }), "First board"));
+            var container = new DependencyContainer().RegisterInstanceFactoryMethodFor<IClient>(DXP.GlobalVars.Client, Lifetime.Container);
+            Melnotro.VersionControl.DomainServices.Bootstrapper.Initialize(container);
+            var revisions = new List<RevisionsHistoryItem>();
+            var service = container.Resolve<IRevisionsHistoryService>();
+            // Mono's dispatcher lacks BeginInvoke(Delegate): the notice after the first reading of the
+            // revisions fails there; they are cached before it.
+            try { service.FillRevisions(project, board, revisions); } catch (NotImplementedException) { }
+            revisions.Clear();
+
+            service.FillRevisions(project, board, revisions);
+
+            var revision = Assert.Single(revisions);
+            Assert.Equal(("First board", board), (revision.Comment, revision.Identifier));
+            Assert.False(string.IsNullOrEmpty(revision.Revision) || string.IsNullOrEmpty(revision.Author));
+        }
+
         // The SVN libraries page's settings come back from the exported file that names the page (the
         // host's options store stands for its contents); a setting the file lacks keeps its value.
         [Fact]
