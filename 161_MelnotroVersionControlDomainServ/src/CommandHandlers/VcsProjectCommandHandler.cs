@@ -47,7 +47,7 @@ public class VcsProjectCommandHandler : VcsCommandHandlerBase, IVcsProjectComman
             return string.Empty;
         }
 
-        var error = project.CheckoutProject(data.Vault, data.PathWithinVault, data.CheckoutPath, string.Empty);
+        var error = project.CheckoutProject(data.Vault, data.PathWithinVault ?? string.Empty, data.CheckoutPath, string.Empty);
         if (!string.IsNullOrEmpty(error))
         {
             UIService.ShowError(error);
