@@ -197,7 +197,7 @@ namespace HyperLynxConnector
 			if (_pcbBoard is null)
 				return "";
 
-			IDXPProject proj = DXPHelper.GetFocusedProject();
+			RT_ClientServerInterface.IDXPProject proj = DXPHelper.GetFocusedProject();
 
 			if (proj is null)
 			{
@@ -235,10 +235,10 @@ namespace HyperLynxConnector
             try
             {
                 proj.DM_AddSourceDocument(_outjobFilePath);
-                IServerDocument _outJobSd = IClientHelper.OpenDocumentShowOrHide(GlobalVars.Client, "OUTPUTJOB", _outjobFilePath, false);
-                GlobalVars.Client.ShowDocument(_outJobSd);
+                RT_ClientServerInterface.IServerDocument _outJobSd = IClientHelper.OpenDocumentShowOrHide(DXP.GlobalVars.Client, "OUTPUTJOB", _outjobFilePath, false);
+                DXP.GlobalVars.Client.ShowDocument(_outJobSd);
                 DXP.Utils.RunCommand("WorkspaceManager:Print", "Action=Run|ObjectKind=OutputBatch|DisableDialog=True");
-                GlobalVars.Client.CloseDocument(_outJobSd);
+                DXP.GlobalVars.Client.CloseDocument(_outJobSd);
                 proj.DM_RemoveSourceDocument(_outjobFilePath);
                 File.Delete(_outjobFilePath);
                 if (File.Exists(hypfile))
@@ -445,7 +445,7 @@ namespace HyperLynxConnector
                                 _isNext = _lyerObjectIterator.Next();
                             }
                             _hypline.L = _top;
-                            if (IPCB_PrimitiveHelper.GetState_Layer(_component) == TV6_Layer.eTV6_BottomLayer)
+                            if (IPCB_PrimitiveHelper.GetState_Layer(_component) == TV6_Layer.eBottomLayer)
                                 _hypline.L = _bot;
 
                             _addingdata.Add(_hypline);

@@ -21,12 +21,12 @@ namespace HyperLynxConnector
         /// are used, values stay null. Reset at the start of each run so a new trace can revisit
         /// nets.
         /// </summary>
-        private static Dictionary<string, Dictionary<string, List<PCB.IPCB_Pad>>> UsedNets = new Dictionary<string, Dictionary<string, List<PCB.IPCB_Pad>>>();
+        private static Dictionary<string, Dictionary<string, List<RT_PCB.IPCB_Pad>>> UsedNets = new Dictionary<string, Dictionary<string, List<RT_PCB.IPCB_Pad>>>();
         /// <summary>
         /// Net name to (RefDes to pads) for every net that passed the voltage and pad-count
         /// filters; rebuilt by PI_Analyze_Component and read by GetStartPads and GetEndPads.
         /// </summary>
-        private static Dictionary<string, Dictionary<string, List<PCB.IPCB_Pad>>> ActiveNets = new Dictionary<string, Dictionary<string, List<PCB.IPCB_Pad>>>();
+        private static Dictionary<string, Dictionary<string, List<RT_PCB.IPCB_Pad>>> ActiveNets = new Dictionary<string, Dictionary<string, List<RT_PCB.IPCB_Pad>>>();
         private static Dictionary<string, List<PadsType>> ComponentListStartSeries = new Dictionary<string, List<PadsType>>();
         /// <summary>
         /// Type code that marks a chain end; compared with string.Contains, so any type that is a
@@ -44,7 +44,7 @@ namespace HyperLynxConnector
 
             // Must be cleared before tracing, otherwise nets marked in an earlier run would stop
             // the recursion at once.
-            UsedNets = new Dictionary<string, Dictionary<string, List<PCB.IPCB_Pad>>>();
+            UsedNets = new Dictionary<string, Dictionary<string, List<RT_PCB.IPCB_Pad>>>();
 
             if (RefDes == null || NetName == null)
                 return Way;
@@ -52,12 +52,12 @@ namespace HyperLynxConnector
             if (string.IsNullOrEmpty(RefDes.ToString()) || string.IsNullOrEmpty(NetName.ToString()))
                 return Way;
 
-            PCB.IPCB_Board _pcbBoard = DXPHelper.FindPCB(null, true);
+            RT_PCB.IPCB_Board _pcbBoard = DXPHelper.FindPCB(null, true);
             if (_pcbBoard == null) return Way;
 
             string IC = RefDes.ToString();
             string Net = NetName.Name;
-            PCB.IPCB_Component comp = PCB.IPCB_BoardHelper.GetPcbComponentByRefDes(_pcbBoard, IC);
+            RT_PCB.IPCB_Component comp = PCB.IPCB_BoardHelper.GetPcbComponentByRefDes(_pcbBoard, IC);
 
             if (comp == null)
                 return Way;
@@ -71,11 +71,11 @@ namespace HyperLynxConnector
 
             //Пины веревки
             var iterator = PCB.IPCB_GroupHelper.GroupIterator_Create(comp);
-            PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(iterator, new PCB.TObjectSet(PCB.TObjectId.ePadObject));
+            PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(iterator, new PCB.TObjectSet(RT_PCB.TObjectId.ePadObject));
             var obj = PCB.IPCB_AbstractIteratorHelper.FirstPCBObject(iterator);
             while (obj != null)
             {
-                var pad = (PCB.IPCB_Pad)obj;
+                var pad = (RT_PCB.IPCB_Pad)obj;
                 if (pad.GetState_Net() != null)
                 {
                     if (ActiveNets.ContainsKey(pad.GetState_Net().GetState_Name()))
@@ -89,7 +89,7 @@ namespace HyperLynxConnector
                             PadsType.Add(pad.GetState_Net().GetState_Name(), new PadsType
                             {
                                 RefDes = IC,
-                                Pads = new List<PCB.IPCB_Pad> { pad },
+                                Pads = new List<RT_PCB.IPCB_Pad> { pad },
                                 Type = Commands.GetComponentType(IC, viewModel),
                                 Net = pad.GetState_Net()
                             });
@@ -142,7 +142,7 @@ namespace HyperLynxConnector
                             // traced.
                             Type = Commands.GetComponentType(start.RefDes, viewModel),
                             RefDes = start.RefDes,
-                            Nets = new List<PCB.IPCB_Net> { start.Net },
+                            Nets = new List<RT_PCB.IPCB_Net> { start.Net },
                             Voltage = GetVoltage(Way.SelectedPowerNetName, viewModel),
                             Resistance = GetResistance(start.RefDes, viewModel),
                             Current = "",
@@ -153,7 +153,7 @@ namespace HyperLynxConnector
                             RefNet = ""
                         }
                     },
-                    Nets = new List<PCB.IPCB_Net> { start.Net }
+                    Nets = new List<RT_PCB.IPCB_Net> { start.Net }
                 };
 
                 DXP.Utils.PercentUpdate();
@@ -226,7 +226,7 @@ namespace HyperLynxConnector
         /// Joins pad names with commas and no spaces, for example "1,2,5"; returns an empty string
         /// for null or empty input.
         /// </summary>
-        public static string GetPadNames(List<PCB.IPCB_Pad> pads)
+        public static string GetPadNames(List<RT_PCB.IPCB_Pad> pads)
         {
             string pi = "";
             if (pads != null)
@@ -243,7 +243,7 @@ namespace HyperLynxConnector
         /// <summary>
         /// Returns null for free pads that belong to no component.
         /// </summary>
-        private static string GetRefDes(PCB.IPCB_Pad pad)
+        private static string GetRefDes(RT_PCB.IPCB_Pad pad)
         {
             if (pad.GetState_InComponent())
             {
@@ -314,7 +314,7 @@ namespace HyperLynxConnector
         {
             var pads = new Dictionary<string, PadsType>();
 
-            if (startPad.Net != null && ActiveNets.TryGetValue(startPad.Net.GetState_Name(), out Dictionary<string, List<PCB.IPCB_Pad>> padsForRefDes))
+            if (startPad.Net != null && ActiveNets.TryGetValue(startPad.Net.GetState_Name(), out Dictionary<string, List<RT_PCB.IPCB_Pad>> padsForRefDes))
             {
                 foreach (var refDesPads in padsForRefDes)
                 {
@@ -344,7 +344,7 @@ namespace HyperLynxConnector
         /// to its other net. UsedNets keeps each crossed net from being visited twice, which ends
         /// loops. Always returns null.
         /// </summary>
-        private static HyperLynxConnectorViewModel.Chain GetNextPad(PadsType start, HyperLynxConnectorViewModel.Chain beforechain, HyperLynxConnectorViewModel viewModel, ref HyperLynxConnectorViewModel.Chain Way, string SelectedStartIC, PCB.IPCB_Board _pcbBoard, ObservableCollection<PIRow> resistorvalues)
+        private static HyperLynxConnectorViewModel.Chain GetNextPad(PadsType start, HyperLynxConnectorViewModel.Chain beforechain, HyperLynxConnectorViewModel viewModel, ref HyperLynxConnectorViewModel.Chain Way, string SelectedStartIC, RT_PCB.IPCB_Board _pcbBoard, ObservableCollection<PIRow> resistorvalues)
         {
             if (beforechain == null || start == null)
                 return null;
@@ -367,7 +367,7 @@ namespace HyperLynxConnector
                     {
                         Type = compType,
                         RefDes = endPad.RefDes,
-                        Nets = new List<PCB.IPCB_Net>() { endPad.Net },
+                        Nets = new List<RT_PCB.IPCB_Net>() { endPad.Net },
                         Voltage = GetVoltage(Way.SelectedPowerNetName, viewModel),
                         Resistance = GetResistance(endPad.RefDes, viewModel),
                         RefNets = viewModel.RefNets,
@@ -469,7 +469,7 @@ namespace HyperLynxConnector
                                 {
                                     Type = Commands.GetComponentType(nextStartPad.RefDes, viewModel),
                                     RefDes = nextStartPad.RefDes,
-                                    Nets = new List<PCB.IPCB_Net>() { nextStartPad.Net },
+                                    Nets = new List<RT_PCB.IPCB_Net>() { nextStartPad.Net },
                                     Voltage = GetVoltage(Way.SelectedPowerNetName, viewModel),
                                     Resistance = GetResistance(nextStartPad.RefDes, viewModel),
                                     Current = "",
@@ -494,17 +494,17 @@ namespace HyperLynxConnector
         /// Builds ActiveNets: for each net that passes the voltage check, keeps the pads of series
         /// parts and chips on that net.
         /// </summary>
-        private static void PI_Analyze_Component(string IC, string Net, HyperLynxConnectorViewModel viewModel, PCB.IPCB_Board _pcbBoard, ObservableCollection<PIRow> resistorvalues)
+        private static void PI_Analyze_Component(string IC, string Net, HyperLynxConnectorViewModel viewModel, RT_PCB.IPCB_Board _pcbBoard, ObservableCollection<PIRow> resistorvalues)
         {
-            ActiveNets = new Dictionary<string, Dictionary<string, List<PCB.IPCB_Pad>>>();
+            ActiveNets = new Dictionary<string, Dictionary<string, List<RT_PCB.IPCB_Pad>>>();
 
             //Прогресс бар
             int progressMax = 0;
             // First pass only counts the nets so the progress bar can be given a total.
             var boardIterator = PCB.IPCB_BoardHelper.BoardIterator_Create(_pcbBoard);
-            PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(boardIterator, new PCB.TObjectSet(PCB.TObjectId.eNetObject));
+            PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(boardIterator, new PCB.TObjectSet(RT_PCB.TObjectId.eNetObject));
             boardIterator.AddFilter_AllLayers();
-            PCB.IPCB_BoardIteratorHelper.AddFilter_Method(boardIterator, PCB.TIterationMethod.eProcessAll);
+            PCB.IPCB_BoardIteratorHelper.AddFilter_Method(boardIterator, RT_PCB.TIterationMethod.eProcessAll);
             var obj = PCB.IPCB_AbstractIteratorHelper.FirstPCBObject(boardIterator);
             while (obj != null)
             {
@@ -525,14 +525,14 @@ namespace HyperLynxConnector
 
             //Все сети веревка
             boardIterator = PCB.IPCB_BoardHelper.BoardIterator_Create(_pcbBoard);
-            PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(boardIterator, new PCB.TObjectSet(PCB.TObjectId.eNetObject));
+            PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(boardIterator, new PCB.TObjectSet(RT_PCB.TObjectId.eNetObject));
             boardIterator.AddFilter_AllLayers();
-            PCB.IPCB_BoardIteratorHelper.AddFilter_Method(boardIterator, PCB.TIterationMethod.eProcessAll);
+            PCB.IPCB_BoardIteratorHelper.AddFilter_Method(boardIterator, RT_PCB.TIterationMethod.eProcessAll);
             obj = PCB.IPCB_AbstractIteratorHelper.FirstPCBObject(boardIterator);
 
             while (obj != null)
             {
-                var net = (PCB.IPCB_Net)obj;
+                var net = (RT_PCB.IPCB_Net)obj;
                 DXP.Utils.PercentUpdate();
 
 
@@ -543,17 +543,17 @@ namespace HyperLynxConnector
                 {
                     var ps = new
                     {
-                        enablesSeries_pads = new List<PCB.IPCB_Pad>(),
-                        startEndSeries_pads = new List<PCB.IPCB_Pad>()
+                        enablesSeries_pads = new List<RT_PCB.IPCB_Pad>(),
+                        startEndSeries_pads = new List<RT_PCB.IPCB_Pad>()
                     };
 
                     var iterator = PCB.IPCB_GroupHelper.GroupIterator_Create(net);
-                    PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(iterator, new PCB.TObjectSet(PCB.TObjectId.ePadObject));
+                    PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(iterator, new PCB.TObjectSet(RT_PCB.TObjectId.ePadObject));
                     iterator.AddFilter_AllLayers();
                     var subObj = PCB.IPCB_AbstractIteratorHelper.FirstPCBObject(iterator);
                     while (subObj != null)
                     {
-                        var pad = (PCB.IPCB_Pad)subObj;
+                        var pad = (RT_PCB.IPCB_Pad)subObj;
                         if (pad.GetState_InComponent())
                         {
                             string refdes = pad.GetState_Component().GetState_Name().GetState_Text();
@@ -612,11 +612,11 @@ namespace HyperLynxConnector
                                 if (ActiveNets[net.GetState_Name()].ContainsKey(refDes))
                                     ActiveNets[net.GetState_Name()][refDes].Add(pad);
                                 else
-                                    ActiveNets[net.GetState_Name()].Add(refDes, new List<PCB.IPCB_Pad> { pad });
+                                    ActiveNets[net.GetState_Name()].Add(refDes, new List<RT_PCB.IPCB_Pad> { pad });
                             }
                             else
                             {
-                                ActiveNets.Add(net.GetState_Name(), new Dictionary<string, List<PCB.IPCB_Pad>> { { refDes, new List<PCB.IPCB_Pad> { pad } } });
+                                ActiveNets.Add(net.GetState_Name(), new Dictionary<string, List<RT_PCB.IPCB_Pad>> { { refDes, new List<RT_PCB.IPCB_Pad> { pad } } });
                             }
                         }
 
@@ -628,11 +628,11 @@ namespace HyperLynxConnector
                                 if (ActiveNets[net.GetState_Name()].ContainsKey(refDes))
                                     ActiveNets[net.GetState_Name()][refDes].Add(pad);
                                 else
-                                    ActiveNets[net.GetState_Name()].Add(refDes, new List<PCB.IPCB_Pad> { pad });
+                                    ActiveNets[net.GetState_Name()].Add(refDes, new List<RT_PCB.IPCB_Pad> { pad });
                             }
                             else
                             {
-                                ActiveNets.Add(net.GetState_Name(), new Dictionary<string, List<PCB.IPCB_Pad>> { { refDes, new List<PCB.IPCB_Pad> { pad } } });
+                                ActiveNets.Add(net.GetState_Name(), new Dictionary<string, List<RT_PCB.IPCB_Pad>> { { refDes, new List<RT_PCB.IPCB_Pad> { pad } } });
                             }
                         }
                     }
@@ -647,7 +647,7 @@ namespace HyperLynxConnector
             DXP.Utils.PercentFinish();
 
             // Local function; it reads the IC parameter of the enclosing method.
-            bool addNet(List<PCB.IPCB_Pad> enablesSeries_pads, List<PCB.IPCB_Pad> startEndSeries_pads)
+            bool addNet(List<RT_PCB.IPCB_Pad> enablesSeries_pads, List<RT_PCB.IPCB_Pad> startEndSeries_pads)
             {
                 if (enablesSeries_pads.Count + startEndSeries_pads.Count < 2) return false;
                 else
@@ -672,7 +672,7 @@ namespace HyperLynxConnector
         /// True when the net is the selected one or has no voltage entry. Otherwise true only when
         /// both voltage strings are equal; "3.3" and "3.30" count as different.
         /// </summary>
-        private static bool PowerNetWithICValideVoltageCheck(PCB.IPCB_Net net, HyperLynxConnectorViewModel viewModel, List<PowerNetRow> _netWithVoltage, string Net)
+        private static bool PowerNetWithICValideVoltageCheck(RT_PCB.IPCB_Net net, HyperLynxConnectorViewModel viewModel, List<PowerNetRow> _netWithVoltage, string Net)
         {
             var pr = _netWithVoltage.Find(n => (n.Name == net.GetState_Name()) && (net.GetState_Name() != Net));
             if (pr != null)

@@ -43,5 +43,27 @@ namespace PCB
         public static IPCB_Sheet GetState_PCBSheet(IPCB_Board board) => board.GetState_PCBSheet();
 
         public static IPCB_DrillLayerPair GetState_LayerPairByPairEx(IPCB_Board board, TV7_Layer argLowLayer, TV7_Layer argHighLayer, TDrillLayerPairType argDrillLayerPairType) => board.GetState_LayerPairByPairEx(argLowLayer, argHighLayer, argDrillLayerPairType);
+
+        /// <summary>
+        /// The board's component whose designator is the given text (case ignored), or null.
+        /// </summary>
+        public static IPCB_Component GetPcbComponentByRefDes(IPCB_Board board, string refDes)
+        {
+            IPCB_BoardIterator iterator = board.BoardIterator_Create();
+            try
+            {
+                iterator.AddFilter_ObjectSet(new RT_PCB.TObjectSet(TObjectId.eComponentObject));
+                for (var prim = iterator.FirstPCBObject(); prim != null; prim = iterator.NextPCBObject())
+                {
+                    if (prim is IPCB_Component component && string.Equals(component.GetState_Name()?.GetState_Text(), refDes, System.StringComparison.OrdinalIgnoreCase))
+                        return component;
+                }
+                return null;
+            }
+            finally
+            {
+                board.BoardIterator_Destroy(ref iterator);
+            }
+        }
     }
 }

@@ -11,6 +11,8 @@ namespace SCH
         public static ISch_BasicContainer SchObjectFactory(ISch_ServerInterface server, TObjectId argObjectId, TObjectCreationMode argCreationMode)
             => server.SchObjectFactory(argObjectId, argCreationMode);
 
+        public static ISch_Document GetCurrentSchDocument(ISch_ServerInterface server) => server.GetCurrentSchDocument();
+
         public static ISch_Document GetSchDocumentByPath(ISch_ServerInterface server, string argPath) => server.GetSchDocumentByPath(argPath);
 
         public static ISch_FontManager GetState_FontManager(ISch_ServerInterface server) => server.GetState_FontManager();

@@ -75,10 +75,10 @@ namespace HyperLynxConnector.WPF
             var PCB = DXPHelper.FindPCB(null, true);
             if (PCB == null) return;
             viewModel.CurrentPCB = PCB.GetState_FileName();
-            var workspace = DXP.IClientHelper.GetDXPWorkspace(DXP.GlobalVars.Client) as EDP.IWorkspace;
+            var workspace = DXP.IClientHelper.GetDXPWorkspace(DXP.GlobalVars.Client) as RT_Workspace.IWorkspace;
             if (workspace != null)
             {
-                var project = (EDP.IWorkspaceHelper.DM_FocusedProject(workspace) as DXP.IDXPProject);
+                var project = (workspace.DM_FocusedProject() as RT_ClientServerInterface.IDXPProject);
                 if (project != null)
                 {
                     viewModel.CurrentPRJPCB = project.DM_ProjectFullPath();
@@ -194,10 +194,10 @@ namespace HyperLynxConnector.WPF
                 viewModel.LaunchEnabled = System.IO.File.Exists(viewModel.bswexe);
                 viewModel.SetupButtonText = "Reset Database";
                 viewModel.CurrentPCB = PCB.GetState_FileName();
-                var workspace = DXP.IClientHelper.GetDXPWorkspace(DXP.GlobalVars.Client) as EDP.IWorkspace;
+                var workspace = DXP.IClientHelper.GetDXPWorkspace(DXP.GlobalVars.Client) as RT_Workspace.IWorkspace;
                 if (workspace != null)
                 {
-                    var project = (EDP.IWorkspaceHelper.DM_FocusedProject(workspace) as DXP.IDXPProject);
+                    var project = (workspace.DM_FocusedProject() as RT_ClientServerInterface.IDXPProject);
                     if (project != null)
                     {
                         viewModel.CurrentPRJPCB = project.DM_ProjectFullPath();
@@ -352,9 +352,9 @@ namespace HyperLynxConnector.WPF
                     var testProject = Path.Combine(Path.GetDirectoryName(m_objAssembly.Location), "Calledex_demo", "Calledex_Demo_Board.PrjPcb");
                     if (File.Exists(testProject))
                     {
-                        Utils.RunCommand("Client:Navigate", "Mode = Go | Address = " + testProject);
-                        var workspace = DXP.IClientHelper.GetDXPWorkspace(DXP.GlobalVars.Client) as EDP.IWorkspace;
-                        var project = (EDP.IWorkspaceHelper.DM_OpenProject(workspace, testProject, true) as DXP.IDXPProject);
+                        DXP.Utils.RunCommand("Client:Navigate", "Mode = Go | Address = " + testProject);
+                        var workspace = DXP.IClientHelper.GetDXPWorkspace(DXP.GlobalVars.Client) as RT_Workspace.IWorkspace;
+                        var project = (workspace.DM_OpenProject(testProject, true) as RT_ClientServerInterface.IDXPProject);
                         workspace.DM_ShowProject(testProject);
 
                         var PCB = DXPHelper.FindPCB(project, false);
@@ -897,7 +897,7 @@ namespace HyperLynxConnector.WPF
                 }
                 else
                 {
-                    SCH.ISch_Document SchDoc = SCH.ISch_ServerInterfaceHelper.GetCurrentSchDocument(DXPHelper.SchServer);
+                    Rt_Schematic.ISch_Document SchDoc = SCH.ISch_ServerInterfaceHelper.GetCurrentSchDocument(DXPHelper.SchServer);
                     if (SchDoc != null)
                     {
                         Commands.ShowSCHComponentOnSheme(row.RefDes);
@@ -923,7 +923,7 @@ namespace HyperLynxConnector.WPF
         private void SetIconTheme()
         {
             bool bFlag = true;
-            var MelnotroVersionStr = DXP.IClientHelper.ProductInfo(GlobalVars.Client).GetValue("DesignSpace", "HRIDVersion");
+            var MelnotroVersionStr = DXP.IClientHelper.ProductInfo(DXP.GlobalVars.Client).GetValue("DesignSpace", "HRIDVersion");
             var Key = GetMelnotroBuildsNumber(MelnotroVersionStr);
             if (!String.IsNullOrEmpty(Key) && !Key.Contains("Dark")) bFlag = false;
 

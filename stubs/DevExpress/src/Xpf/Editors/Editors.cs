@@ -9,14 +9,15 @@ using System.Windows.Input;
 namespace DevExpress.Xpf.Editors {
     public delegate void EditValueChangingEventHandler(object sender, EditValueChangingEventArgs e);
 
-    /// <summary>An editor's value is about to change; setting IsCancel keeps the old one.</summary>
+    /// <summary>An editor's value is about to change; setting IsCancel keeps the old one, setting NewValue
+    /// puts another value in its place.</summary>
     public class EditValueChangingEventArgs : RoutedEventArgs {
         public EditValueChangingEventArgs(object oldValue, object newValue) {
             OldValue = oldValue;
             NewValue = newValue;
         }
         public object OldValue { get; }
-        public object NewValue { get; }
+        public object NewValue { get; set; }
         public bool IsCancel { get; set; }
     }
 
@@ -58,7 +59,7 @@ namespace DevExpress.Xpf.Editors {
             if (Equals(old, value) || edit.EditValueChanging == null) return value;
             var args = new EditValueChangingEventArgs(old, value);
             edit.EditValueChanging(edit, args);
-            return args.IsCancel ? old : value;
+            return args.IsCancel ? old : args.NewValue;
         }
     }
 

@@ -165,6 +165,7 @@ namespace DevExpress.Xpf.Grid {
             RefreshData();
         }
         public void SortBy(ColumnBase column) { SortBy(column, ColumnSortOrder.Ascending); }
+        public void SortBy(string fieldName) { SortBy(Columns[fieldName]); }
         public void ClearSorting() {
             viewCore?.OnStartSorting();
             foreach (var c in Columns) {

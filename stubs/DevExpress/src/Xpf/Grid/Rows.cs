@@ -166,8 +166,9 @@ namespace DevExpress.Xpf.Grid {
 }
 
 namespace DevExpress.Xpf.Grid {
-    /// <summary>The data behind a shown cell (the DataContext of its template): row, column, value, view.</summary>
-    public class GridCellData : DependencyObject {
+    /// <summary>The data behind a shown cell (the DataContext of its template): row, column, value, view; the
+    /// column's data with its row.</summary>
+    public class GridCellData : GridColumnData {
         public static readonly DependencyProperty ValueProperty = DependencyProperty.Register("Value", typeof(object), typeof(GridCellData), new FrameworkPropertyMetadata(null));
         public GridCellData(RowData rowData, ColumnBase column, DataViewBase view) {
             RowData = rowData;
@@ -176,9 +177,9 @@ namespace DevExpress.Xpf.Grid {
         }
         public RowData RowData { get; }
         public RowHandle RowHandle { get { return RowData?.RowHandle; } }
-        public ColumnBase Column { get; }
+        public new ColumnBase Column { get { return base.Column; } private set { base.Column = value; } }
         public DataViewBase View { get; }
-        public object Value { get { return GetValue(ValueProperty); } set { SetValue(ValueProperty, value); } }
+        public new object Value { get { return GetValue(ValueProperty); } set { SetValue(ValueProperty, value); } }
     }
 
     /// <summary>The data behind a cell that is being edited.</summary>
