@@ -3,6 +3,7 @@ using Melnotro.Edp.Interfaces.Utils.CursorManager;
 using Melnotro.Sch.Base.Performance;
 using Melnotro.Sch.Base.Utils;
 using Melnotro.Sch.Core.Interactive;
+using Melnotro.Sch.Commands.Interactive;
 using Melnotro.Sch.Core.Performance;
 using Melnotro.Sch.Core.Subcircuit.Project;
 using Melnotro.Sch.Core.SpatialAnalysis;
@@ -434,6 +435,36 @@ namespace Melnotro.Sch.Core
 
         public ISubcircuitExtractor SubcircuitExtractor()
             => subcircuitExtractor;
+
+        private int continuousCommandDepth;
+        private bool processLaunchedByClickAndHold;
+
+        /// <summary>
+        /// The command runner enters each command it starts and exits it when the command ends;
+        /// commands run inside one another, so the depth is counted.
+        /// </summary>
+        public void EnterContinuousCommand()
+            => continuousCommandDepth++;
+
+        public void ExitContinuousCommand()
+        {
+            if (continuousCommandDepth > 0)
+                continuousCommandDepth--;
+        }
+
+        /// <summary>
+        /// While a command runs with auto-pan on, the runner keeps the view panning with
+        /// synthetic mouse moves when no message comes.
+        /// </summary>
+        public bool GetContinuousPanning()
+            => continuousCommandDepth > 0 &&
+               Melnotro.Sch.DataModel.Preferences.Preferences.Instance.Get_AutoPanStyle() != TAutoPanStyle.cAutoPanStyle_None;
+
+        public bool GetProcessLaunchedByClickAndHold()
+            => processLaunchedByClickAndHold;
+
+        public void SetProcessLaunchedByClickAndHold(bool argValue)
+            => processLaunchedByClickAndHold = argValue;
         
         public void ClearRedundantPolyVertices(IPolygon argPoly)
             => SchDraggerUtils.ClearRedundantPolyVertices(argPoly);

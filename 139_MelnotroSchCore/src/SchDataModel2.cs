@@ -59,7 +59,7 @@ namespace Melnotro.Sch.Core
 
         private readonly ISheetsCacheManager sheetsCacheManager = SheetsCacheManagerFactory.CreateManager();
 
-        private readonly TemplatesHolder templatesEsd = new(TTemplateKind.tkElectronicsSystemDesign);
+        private readonly TemplatesHolder templatesEsd = new(TTemplateKind.tkElectronicsSystemDesignDocument);
 
         protected SchDataModel2()
         {
@@ -212,7 +212,7 @@ namespace Melnotro.Sch.Core
                                                 IDataModelEventHandler eventHandler, bool useCachedSheetIfPossible,
                                                 out SchDataSheet sheet, out bool wasImported, out string errorMessage)
         {
-            return ImportDocumentWithCachingInternal(TObjectId.eSchematicSheet, ImportObject,
+            return ImportDocumentWithCachingInternal(TObjectId.eSheet, ImportObject,
                                                      ownerSheet, filePath, projectFilePath, serializerType, version, eventHandler,
                                                      useCachedSheetIfPossible, out sheet, out wasImported, out errorMessage);
         }
@@ -251,7 +251,7 @@ namespace Melnotro.Sch.Core
                                              IDataModelEventHandler eventHandler, bool useCachedSheetIfPossible,
                                              out SchDataSheet sheet, out string errorMessage)
         {
-            return ImportDocumentWithCachingInternal(TObjectId.eElectronicsSystemDesignSchematicDocument, Melnotro.Sch.DataModel.SchDataModel.Instance.ImportObject,
+            return ImportDocumentWithCachingInternal(TObjectId.eElectronicsSystemDesignDocument, Melnotro.Sch.DataModel.SchDataModel.Instance.ImportObject,
                                                      ownerEsd, filePath, projectFilePath, serializerType, version, eventHandler,
                                                      useCachedSheetIfPossible, out sheet, out _, out errorMessage);
         }
@@ -282,7 +282,7 @@ namespace Melnotro.Sch.Core
                 }
                 else
                 {
-                    sheet = importedObject == TObjectId.eElectronicsSystemDesignSchematicDocument
+                    sheet = importedObject == TObjectId.eElectronicsSystemDesignDocument
                                 ? new SchDataElectronicsSystemDesignDocument()
                                 : new SchDataSheet();
                 }
@@ -454,7 +454,7 @@ namespace Melnotro.Sch.Core
             // The lookup depth is limited to the current sheet, so objects in child sheets are not
             // rewritten here.
             var iterator = new SchDataIterator(sheet);
-            iterator.SetDepth(TLookupDepth.eLookupCurrent);
+            iterator.SetDepth(TLookupDepth.eLookupFirstLevel);
             var componentsInSheet = iterator.
                 GetObjects<ISchDataObject>();
 

@@ -134,5 +134,11 @@ namespace Rt_EDMS
         IULB_ItemLinksResult GetItemLinks([In, MarshalAs(UnmanagedType.BStr)] string argParentItemGUID, TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
         /// <summary>Whether the vault runs on this machine or on a server.</summary>
         TEDMS_VaultMode GetMode();
+        /// <summary>The items that use the item (where-used), a page of them from the start index.</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_WhereUsedResult GetWhereUsed([In, MarshalAs(UnmanagedType.BStr)] string argItemGUID, int argStartIndex, int argLimit, TEDMS_GetOptions argOptions, TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
+        /// <summary>The items that use the item revision (where-used), a page of them from the start index.</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_WhereUsedResult GetWhereUsedByRevisionGUID([In, MarshalAs(UnmanagedType.BStr)] string argItemRevisionGUID, int argStartIndex, int argLimit, TEDMS_GetOptions argOptions, TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
     }
 }

@@ -37,5 +37,8 @@ namespace Rt_EDMS
         bool GetIsActive();
         [return: MarshalAs(UnmanagedType.Interface)]
         rt_basic.IInterfaceList GetRevisions();
+        /// <summary>The content type of the item (schematic, schematic library ...).</summary>
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetContentTypeGUID();
     }
 }

@@ -86,5 +86,10 @@ namespace Rt_EDMS
         bool IsManagedSheet();
         [return: MarshalAs(UnmanagedType.Interface)]
         rt_basic.IInterfaceList GetLifeCycleStateChanges();
+        /// <summary>The vault and the object the revision was released from.</summary>
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetSourceVaultGUID();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetSourceGUID();
     }
 }

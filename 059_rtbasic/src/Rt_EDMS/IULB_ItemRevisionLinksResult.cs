@@ -8,7 +8,7 @@ namespace Rt_EDMS
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface IULB_ItemRevisionLinksResult : IEDM_AsyncResult
+    public interface IULB_ItemRevisionLinksResult : IEDM_AsyncBasicResult
     {
 
         [return: MarshalAs(UnmanagedType.Interface)]

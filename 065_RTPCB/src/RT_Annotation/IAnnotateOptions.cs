@@ -26,5 +26,9 @@ namespace RT_Annotation
         TReplaceSubparts GetReplaceSubparts();
         TSortLocation GetSortLocation();
         TSortOrder GetSortOrder();
+        /// <summary>The parameters that match parts for annotation: the name and whether it is a physical one (false past the end).</summary>
+        int GetMatchParamsCount();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetMatchParam(int argIndex, [MarshalAs(UnmanagedType.BStr)] out string argName, [MarshalAs(UnmanagedType.I1)] out bool argIsPhysical);
     }
 }

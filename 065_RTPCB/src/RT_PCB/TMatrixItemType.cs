@@ -36,11 +36,19 @@ namespace RT_PCB
         eMatrixItem_Object_Component = 17,
         eMatrixItem_Class_Component = 18,
         eMatrixItem_Object_Pad = 19,
-        eMatrixItem_Class_Pad = 20
+        eMatrixItem_Class_Pad = 20,
+        // Another version's clearance matrix scope types (139's rule adapter sorts by them).
+        Solder,
+        MultiLayer,
+        TopPhysLayer,
+        BottomPhysLayer,
+        InternalLayer,
+        Pad,
+        AllObjects
     }
     public static class TMatrixItemTypeConsts
     {
         public const TMatrixItemType First = TMatrixItemType.mtNone;
-        public const TMatrixItemType Last = TMatrixItemType.eMatrixItem_Class_Pad;
+        public const TMatrixItemType Last = TMatrixItemType.AllObjects;
     }
 }

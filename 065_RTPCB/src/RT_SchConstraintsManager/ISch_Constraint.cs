@@ -19,7 +19,9 @@ namespace RT_SchConstraintsManager
         eConstraintSetType_Net = 5,
         eConstraintSet_ElectricalNets = ElectricalNetSet,
         eConstraintSet_ElectricalNets_DifferentialPairs = ElectricalDiffPairSet,
-        eConstraintSet_Physical = PhysicalSet
+        eConstraintSet_Physical = PhysicalSet,
+        // Another version's source part of a constraint set, the kind 139 gives a new set.
+        CSP_SourceConstraintSetPart = 6
     }
     /// <summary>
     /// First and Last bound the enum for range checks and loops; update Last when adding a member.
@@ -27,7 +29,7 @@ namespace RT_SchConstraintsManager
     public static class TConstraintSetTypeConsts
     {
         public const TConstraintSetType First = TConstraintSetType.ClearancesMatrixSet;
-        public const TConstraintSetType Last = TConstraintSetType.eConstraintSetType_Net;
+        public const TConstraintSetType Last = TConstraintSetType.CSP_SourceConstraintSetPart;
     }
     
     public enum TConstraintDomain : byte

@@ -500,5 +500,13 @@ namespace RT_Workspace
         /// <summary>The project's implementation documents, by index.</summary>
         [return: MarshalAs(UnmanagedType.Interface)]
         IDocument DM_ImplementationDocument(int argIndex);
+        /// <summary>The project's annotation manager (designator and sheet number records), or null.</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IAnnotationManager DM_GetAnnotationManager();
+        /// <summary>The class generation options of the project's document at the path (null when none).</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IDocumentClassGenerationOptions DM_DocumentClassGenerationOptions([MarshalAs(UnmanagedType.BStr)] string argDocumentPath);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IProjectClassGenerationOptions DM_GetProjectClassGenerationOptions();
     }
 }

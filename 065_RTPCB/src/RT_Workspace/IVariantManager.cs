@@ -21,5 +21,7 @@ namespace RT_Workspace
         int DM_GroupCount();
         void DM_Destroy();
         void DM_RemoveRedundantVariations();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IProjectVariant DM_Variant(int index);
     }
 }

@@ -504,12 +504,14 @@ namespace RT_Workspace
 		UserDefined = 4,
 		Template = 5,
 		Device = 6,
-		Component = 7
+		Component = 7,
+		// Another version's date and time kind (139 converts parameter types to kinds).
+		eDateTime = 8
 	}
 	public static class TParameterKindConsts
 	{
 		public const TParameterKind First = TParameterKind.eParameterKind_String;
-		public const TParameterKind Last = TParameterKind.Component;
+		public const TParameterKind Last = TParameterKind.eDateTime;
 	}
 	/// <summary>
 	/// The zero value is the default mode here too, and the range is 0 to 2.
@@ -563,11 +565,13 @@ namespace RT_Workspace
 		eElectricOpenEmitter = 6,
 		eElectricPower = 7,
 		ePinElectrical_Not_Connected,
+		// Another version's emitter pin, beside the open emitter (139 reads both).
+		eEmitter,
 	}
 	public static class TPinElectricalConsts
 	{
 		public const TPinElectrical First = TPinElectrical.eElectricInput;
-		public const TPinElectrical Last = TPinElectrical.ePinElectrical_Not_Connected;
+		public const TPinElectrical Last = TPinElectrical.eEmitter;
 	}
 	/// <summary>
 	/// ppcaNone is 0, so default(TProjectPanelClickAction) takes no action.

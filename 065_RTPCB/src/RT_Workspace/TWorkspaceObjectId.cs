@@ -359,7 +359,11 @@ public enum TWorkspaceObjectId : int
         evwoNone = eIdAbstractObject,
 
 	    // Names 181 reads: aliases of the kinds they name, then kinds of its own at the end.
-	    Default = eIdProjectFreeDocuments
+	    Default = eIdProjectFreeDocuments,
+        // Another version's kinds of cross-reference texts (139's project content tracker counts
+        // the texts of each kind), after the last id.
+        eWOB_ComponentCrossRefSheetName = eViewConfiguration + 1,
+        eWOB_NetCrossSheetName,
 	};
 /// <summary>
 /// Bounds of the enum, used for range checks and iteration over the ids.
@@ -371,5 +375,5 @@ public static class TWorkspaceObjectIdConsts
     /// Must be updated whenever a member is appended after eIdSDConnectionDefinition, or the range
     /// silently drops the new ids.
     /// </summary>
-    public const TWorkspaceObjectId Last = TWorkspaceObjectId.eViewConfiguration;
+    public const TWorkspaceObjectId Last = TWorkspaceObjectId.eWOB_NetCrossSheetName;
 }

@@ -10,14 +10,15 @@ public enum THitTestMode : int
     /// </summary>
     eHitTest_AllObjects = 0,
 
-    eHitTest_OnlyAccessible = 1
-
+    eHitTest_OnlyAccessible = 1,
+    // Another version's mode: only the objects exactly at the location (139's system design document asks it).
+    EHitTest_Exactly = 2
 }
 
 public static class THitTestModeConsts
 {
     public const THitTestMode First = THitTestMode.eHitTest_AllObjects;
 
-    public const THitTestMode Last = THitTestMode.eHitTest_OnlyAccessible;
+    public const THitTestMode Last = THitTestMode.EHitTest_Exactly;
 
 }

@@ -19,7 +19,9 @@ public enum TParameterType
 	eTypeUndefined = 8,
 	eTypeComponent = 9,
 	PARAM_AUTO = 10,
-	eParameter_NonVisible = 11
+	eParameter_NonVisible = 11,
+	// Another version's date and time type (139 converts parameter types to kinds).
+	eDateTimeParameter = 12
 }
 /// <summary>
 /// Defines the first and last values of a enum.
@@ -29,5 +31,5 @@ public static class TParameterTypeConsts {
 	/// Valid types run from 0 to 3.
 	/// </summary>
 	public const TParameterType First = TParameterType.eParameterType_String;
-	public const TParameterType Last = TParameterType.eParameter_NonVisible;
+	public const TParameterType Last = TParameterType.eDateTimeParameter;
 }

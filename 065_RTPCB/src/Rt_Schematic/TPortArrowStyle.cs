@@ -37,7 +37,16 @@ public enum TPortArrowStyle
 	arrStd = 16,
 	arrArrowAndTailTop = 17,
 	arrDblArrow = 18,
-	arrTailTop = 19
+	arrTailTop = 19,
+	// Another version's port styles: the simple and cross styles and the older ones 139's import repair turns into them.
+	Simple = 20,
+	Cross = 21,
+	Left_Right = 22,
+	Top = 23,
+	Bottom = 24,
+	Left_Right_Cross = 25,
+	Top_Cross = 26,
+	Bottom_Cross = 27
 }
 /// <summary>
 /// Defines the first and last values of a enum.
@@ -47,5 +56,5 @@ public static class TPortArrowStyleConsts {
 	/// Valid styles run from 0 to 7.
 	/// </summary>
 	public const TPortArrowStyle First = TPortArrowStyle.ePortNone;
-	public const TPortArrowStyle Last = TPortArrowStyle.arrTailTop;
+	public const TPortArrowStyle Last = TPortArrowStyle.Bottom_Cross;
 }

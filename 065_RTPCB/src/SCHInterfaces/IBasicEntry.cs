@@ -42,5 +42,8 @@ namespace SCHInterfaces
         [return: MarshalAs(UnmanagedType.I1)]
         bool IsVertical();
         void SetLocationFromSideAndDistanceFromTop([MarshalAs(UnmanagedType.Interface)] IRectangularEntryContainer argEntriesContainer);
+        /// <summary>The harness states a scrap compile found (139's harness properties update).</summary>
+        void SetState_HarnessTypeInferred([MarshalAs(UnmanagedType.I1)] bool argValue);
+        void SetState_IsHarnessObject([MarshalAs(UnmanagedType.I1)] bool argValue);
     }
 }

@@ -27,5 +27,10 @@ namespace SCHInterfaces
         ISchComponent CreateAndLoadComponent(TLibIdentifierKind argIdentifierKind, [MarshalAs(UnmanagedType.BStr)] string argVaultGUID, [MarshalAs(UnmanagedType.BStr)] string argRevisionGUID, [MarshalAs(UnmanagedType.BStr)] string argLibReference);
         [return: MarshalAs(UnmanagedType.Interface)]
         ISchComponent CreateAndLoadComponentFromLibrary([MarshalAs(UnmanagedType.BStr)] string argLibReference, [MarshalAs(UnmanagedType.BStr)] string argLibraryPath);
+        /// <summary>An electronics system design document's file, saved and loaded as a sheet's is.</summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool Save_ElectronicsSystemDesignDocumentFile_v50([MarshalAs(UnmanagedType.BStr)] string argFileName, TSerializerType argSerializerType, [MarshalAs(UnmanagedType.Interface)] ISchElectronicsSystemDesignDocument argEsdDocument, [MarshalAs(UnmanagedType.I1)] bool argProvideStatusFeedback, [MarshalAs(UnmanagedType.I1)] bool argAsTemplate);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool Load_ElectronicsSystemDesignDocumentFile_v50([MarshalAs(UnmanagedType.BStr)] string argFileName, TSerializerType argSerializerType, [MarshalAs(UnmanagedType.Interface)] ISchElectronicsSystemDesignDocument argEsdDocument, [MarshalAs(UnmanagedType.I1)] bool argProvideStatusFeedback);
     }
 }

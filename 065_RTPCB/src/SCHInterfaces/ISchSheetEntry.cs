@@ -279,6 +279,8 @@ namespace SCHInterfaces
         [return: MarshalAs(UnmanagedType.Interface)]
         ISchSheetSymbol GetState_OwnerSheetSymbol();
         uint GetState_HarnessColor();
+        /// <summary>The harness colour a scrap compile found (139's harness properties update).</summary>
+        void SetState_HarnessColor(uint argValue);
         void SetLocationFromSideAndDistanceFromTop([MarshalAs(UnmanagedType.Interface)] IRectangularEntryContainer argEntriesContainer);
         int GetState_SymbolWidth();
         [return: MarshalAs(UnmanagedType.I1)]

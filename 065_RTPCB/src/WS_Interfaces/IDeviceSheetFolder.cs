@@ -5,10 +5,15 @@ using rt_basic;
 namespace WS_Interfaces
 {
     /// <summary>
-    /// Host interface IDeviceSheetFolder. No file of the tree calls a member on it.
+    /// Host interface IDeviceSheetFolder: a folder of a project's device sheets and whether its
+    /// subfolders count.
     /// </summary>
     [ComVisible(true), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IDeviceSheetFolder
     {
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string DM_FolderPath();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool DM_IncludeSubFolders();
     }
 }

@@ -5,14 +5,14 @@ namespace Melnotro.Sch.Core.Commands;
 public class ForwardSchDataToEntryContainer : Editor.Command
 {
 	private readonly Layer2Id guid;
-	private readonly Interfaces.Objects.ISchDataContainer? schDataObject;
+	private readonly Sch.Interfaces.Objects.ISchDataContainer? schDataObject;
 
 	public ForwardSchDataToEntryContainer(Layer2Id guid, SCHInterfaces.IGraphicalObject graphicalObject)
 	{
 		this.guid = guid;
 		// The data object is taken at construction time, so Execute forwards whatever it held
 		// then; a graphical object without a data owner leaves it null and Execute does nothing.
-		schDataObject = (graphicalObject as DataModel.EngineObjects.Interfaces.IDataObjectOwner)?.GetDataObject() as Interfaces.Objects.ISchDataContainer;
+		schDataObject = (graphicalObject as DataModel.EngineObjects.Interfaces.IDataObjectOwner)?.GetDataObject() as Sch.Interfaces.Objects.ISchDataContainer;
 	}
 
 	public override void Execute(Editor.ModelEditHandler editHandler)
@@ -22,7 +22,7 @@ public class ForwardSchDataToEntryContainer : Editor.Command
 		var entryContainer = entryContainerObj as Design.EntryContainer;
 		if (entryContainer != null)
 		{
-			var schDataEntryContainer = schDataObject as Interfaces.Objects.ISchDataRectangularEntryContainer;
+			var schDataEntryContainer = schDataObject as Sch.Interfaces.Objects.ISchDataRectangularEntryContainer;
 			if (schDataEntryContainer != null)
 			{
 				// A matching container is updated and the entry branch below is skipped.
@@ -36,7 +36,7 @@ public class ForwardSchDataToEntryContainer : Editor.Command
 		var basicEntry = entryContainerObj as Design.BasicEntry;
 		if (basicEntry != null)
 		{
-			var schData = schDataObject as Interfaces.Objects.ISchDataBasicEntry;
+			var schData = schDataObject as Sch.Interfaces.Objects.ISchDataBasicEntry;
 			if (schData != null)
 			{
 				basicEntry.UpdateFromSchData(schData);

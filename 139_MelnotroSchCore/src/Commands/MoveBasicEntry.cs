@@ -60,7 +60,7 @@ public class MoveBasicEntry : Editor.Command
 		}
 
 		// Left and right sides measure distance along Y, and top and bottom sides measure along X.
-		if (update && (entry.Orientation == TLeftRightSide.cLeft_LeftRightSide || entry.Orientation == TLeftRightSide.cRight_LeftRightSide) || !update && (side == TLeftRightSide.cLeft_LeftRightSide || side == TLeftRightSide.cRight_LeftRightSide))
+		if (update && (entry.Orientation == TLeftRightSide.eLeftSide || entry.Orientation == TLeftRightSide.eRightSide) || !update && (side == TLeftRightSide.eLeftSide || side == TLeftRightSide.eRightSide))
 		{
 			int newDistFromTop = location.Y;
 			if (keepSameSide == false)
@@ -119,25 +119,25 @@ public class MoveBasicEntry : Editor.Command
 		{
 			switch (harness.GetHarnessConnectorOutput().Orientation)
 			{
-				case TLeftRightSide.cLeft_LeftRightSide:
+				case TLeftRightSide.eLeftSide:
 				{
-					return TLeftRightSide.cRight_LeftRightSide;
+					return TLeftRightSide.eRightSide;
 				}
-				case TLeftRightSide.cRight_LeftRightSide:
+				case TLeftRightSide.eRightSide:
 				{
-					return TLeftRightSide.cLeft_LeftRightSide;
+					return TLeftRightSide.eLeftSide;
 				}
-				case TLeftRightSide.cTop_LeftRightSide:
+				case TLeftRightSide.eTopSide:
 				{
-					return TLeftRightSide.cBottom_LeftRightSide;
+					return TLeftRightSide.eBottomSide;
 				}
-				case TLeftRightSide.cBottom_LeftRightSide:
+				case TLeftRightSide.eBottomSide:
 				{
-					return TLeftRightSide.cTop_LeftRightSide;
+					return TLeftRightSide.eTopSide;
 				}
 				default:
 				{
-					return TLeftRightSide.cLeft_LeftRightSide;
+					return TLeftRightSide.eLeftSide;
 				}
 			}
 		}

@@ -2,6 +2,7 @@ using System;
 
 using Melnotro.Sch.Base.Utils;
 using Melnotro.Sch.Core.Interactive;
+using Melnotro.Sch.Commands.Interactive;
 using Melnotro.Sch.Interfaces.Compilation;
 using Melnotro.Sch.Layer2Base.Router;
 

@@ -25,7 +25,7 @@ namespace Melnotro.Sch.Core.Constraints
             // Index and order id start at -1 and the role at OTHER for a node not yet placed in a
             // from-to.
             FromToIndex = -1;
-            FromToRole = RT_SchConstraintsManager.TConstraintFromToRole.OTHER;
+            FromToRole = RT_SchConstraintsManager.TConstraintFromToRole.Discrete;
             FromToOrderId = -1;
         }
 

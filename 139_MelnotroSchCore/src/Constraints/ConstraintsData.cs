@@ -2677,7 +2677,7 @@ namespace Melnotro.Sch.Core.Constraints
                 {
                     ObjectId = Guid.NewGuid(),
                     Name = "All Nets",
-                    Domain = TConstraintDomain.NetDomain,
+                    Domain = TConstraintDomain.Electrical,
                     IsPredefined = true
                 };
                 constraintNetClasses.Add(constraintNetClass.ObjectId, constraintNetClass);

@@ -9,7 +9,7 @@ namespace Melnotro.Sch.Core.Constraints
     /// </summary>
     public class ConstraintsDataFileVersionDocument : IFileVersionDocumentData
     {
-        private static readonly string ConstraintManagerObjectId = BasicTypes.GetWorkspaceObjectIdEnumAsString(RT_Workspace.TWorkspaceObjectId.WOI_CkPh_ConstraintManagerObject);
+        private static readonly string ConstraintManagerObjectId = BasicTypes.GetWorkspaceObjectIdEnumAsString(RT_Workspace.TWorkspaceObjectId.eIdDocumentConstraintManager);
 
         private readonly ConstraintsData constraintsData;
 

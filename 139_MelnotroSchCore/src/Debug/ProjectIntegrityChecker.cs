@@ -182,7 +182,7 @@ namespace Melnotro.Sch.Core.Debug
 
         private void AddUniqueIdsFromSchematicObjects(SchematicData schematicData, Dictionary<string, ISchDataObject> expectedUsedUniqueIds)
         {
-            foreach (var schDataObject in schematicData.SchData.GetAllHandledChildrenOfSchData(onlyDocumentObjects: true))
+            foreach (var schDataObject in schematicData.SchData.GetAllHandledChildrenOfSchData())
             {
                 expectedUsedUniqueIds[schDataObject.GetUniqueId()] = schDataObject;
             }
@@ -329,7 +329,7 @@ namespace Melnotro.Sch.Core.Debug
 
         private void CheckUniqueIdsUniqueness(List<string> messages, SchematicData schematicData, Dictionary<string, ISchDataObject> schUniqueIds)
         {
-            foreach (var schDataObject in schematicData.SchData.GetAllHandledChildrenOfSchData(onlyDocumentObjects: true))
+            foreach (var schDataObject in schematicData.SchData.GetAllHandledChildrenOfSchData())
             {
                 var uniqueId = schDataObject.GetUniqueId();
                 // An empty ID is reported and is not added to the dictionary, so several objects

@@ -91,7 +91,7 @@ public abstract class BasicEntry : PinBase, IHasSchData
 		else
 		{
 			pt.X = basePoint.X + DistanceFromTop;
-			pt.Y = (Orientation == TLeftRightSide.eTop) ? basePoint.Y : basePoint.Y - owner.SchData.GetYSize();
+			pt.Y = (Orientation == TLeftRightSide.eTopSide) ? basePoint.Y : basePoint.Y - owner.SchData.GetYSize();
 		}
 		Location = pt.ToPoint();
 	}

@@ -57,7 +57,7 @@ public abstract class EntryContainer : PartBase
     {
         // Quarter turns swap the extents before the location is corrected, so the offsets below
         // use the new sizes.
-        if (rotation.OneOf(TRotationBy90.TRotationBy90_90, TRotationBy90.TRotationBy90_270))
+        if (rotation.OneOf(TRotationBy90.eRotate90, TRotationBy90.eRotate270))
         {
             int width = Width;
             Width = Height;
@@ -70,14 +70,14 @@ public abstract class EntryContainer : PartBase
         // by 20, and the corner moves up by Height, which is 20.
         switch (rotation)
         {
-            case TRotationBy90.TRotationBy90_90:
+            case TRotationBy90.eRotate90:
                 y += Height;
                 break;
-            case TRotationBy90.TRotationBy90_180:
+            case TRotationBy90.eRotate180:
                 x -= Width;
                 y += Height;
                 break;
-            case TRotationBy90.TRotationBy90_270:
+            case TRotationBy90.eRotate270:
                 x -= Width;
                 break;
         }
@@ -96,7 +96,7 @@ public abstract class EntryContainer : PartBase
         // Entries are matched by unique id, ignoring case. A duplicate id in the data makes Add
         // throw.
         Dictionary<string, ISchDataBasicEntry> schDataEntries = new Dictionary<string, ISchDataBasicEntry>(StringComparer.InvariantCultureIgnoreCase);
-        foreach (IBasicEntry item in SchIterator.GetObjects<IBasicEntry>(entryContainer, TLookupDepth.Single, RtSchematicExt.EntryObjectsSet))
+        foreach (IBasicEntry item in SchIterator.GetObjects<IBasicEntry>(entryContainer, TLookupDepth.eLookupFirstLevel, RtSchematicExt.EntryObjectsSet))
         {
             schDataEntries.Add(item.GetState_UniqueId(), (item as SchBasicEntry)?.GetSchDataContainer() as ISchDataBasicEntry);
         }

@@ -1,5 +1,3 @@
-using Melnotro.Sch.Core.Design.Exatype;
-using Melnotro.Sch.Core.Design.Util;
 using Melnotro.Sch.Layer2Base.Design;
 using Melnotro.Sch.Layer2Base.Design.Interfaces;
 

@@ -67,7 +67,7 @@ public abstract class ParameterSetBase : DirectiveObject, IParameterContainer, I
 
     public override TObjectId GetDirectiveType()
     {
-        return TObjectId.ePARAMETERSET;
+        return TObjectId.eParameterSet;
     }
 
 
@@ -80,7 +80,7 @@ public abstract class ParameterSetBase : DirectiveObject, IParameterContainer, I
         if (SchData != null)
         {
             Orientation = SchData.GetOrientation();
-            Parameters  = new List<Parameter>(schData.CollectParameters());
+            Parameters  = new List<Parameter>(DataModelUtils.CollectParameters(schData));
         }
     }
 

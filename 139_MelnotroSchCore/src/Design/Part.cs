@@ -213,7 +213,7 @@ public class Part : PartBase, IParameterContainer, IFieldObjectsContainer, IHasD
         {
             Orientation = SchData.GetOrientation();
             IsMirrored  = SchData.GetIsMirrored();
-            Parameters = SchData.CollectParameters().ToList();
+            Parameters = DataModelUtils.CollectParameters(SchData).ToList();
             // Comment and designator parameters are rebuilt on each data change, so their ids can
             // change.
             commentParameter = DataModelUtils.CreateParameter(SchData.GetComment(), null, null, null);

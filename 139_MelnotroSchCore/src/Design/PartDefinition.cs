@@ -24,16 +24,16 @@ public class PartDefinition : Part
 
         switch (orientation)
         {
-            case TRotationBy90.r90:
+            case TRotationBy90.eRotate90:
                 (x, y) = (-y, x);
                 break;
-            case TRotationBy90.r270:
+            case TRotationBy90.eRotate270:
                 (x, y) = (y, -x);
                 break;
-            case TRotationBy90.r180:
+            case TRotationBy90.eRotate180:
                 (x, y) = (-x, -y);
                 break;
-            case TRotationBy90.r0:
+            case TRotationBy90.eRotate0:
                 // No need for a calculation
                 break;
         }

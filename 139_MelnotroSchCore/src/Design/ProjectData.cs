@@ -42,7 +42,6 @@ using Melnotro.Sch.HTMLReports.FileVersionInfo;
 using Melnotro.Sch.Core.Performance;
 using Melnotro.Sch.Core.Design.Project;
 using IProjectDataManager = Melnotro.Sch.Core.Design.Project.IProjectDataManager;
-using Melnotro.Sch.Core.Design.ElectronicsSystemDesign.SourceConfiguration;
 using Melnotro.Sch.Core.ProjectUtils.ProjectTree;
 
 namespace Melnotro.Sch.Core.Design
@@ -1111,7 +1110,7 @@ namespace Melnotro.Sch.Core.Design
                     {
                         parameterSet.SetState_IsImportedToConstraintManager(true);
 
-                        foreach (var paramSchData in SchIterator.GetObjects<ISchParameter>(parameterSet, TLookupDepth.IMMEDIATE_CHILDREN, TObjectId.eParameter))
+                        foreach (var paramSchData in SchIterator.GetObjects<ISchParameter>(parameterSet, TLookupDepth.eLookupFirstLevel, TObjectId.eParameter))
                         {
                             var paramName = paramSchData.GetState_Name();
                             // Besides rule parameters, ClassName and CompClassName are marked as

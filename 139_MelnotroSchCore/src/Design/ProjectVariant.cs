@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static Melnotro.Sch.Data.Project.Project;
+using Melnotro.Sch.Data.Project.Project;
 
 namespace Melnotro.Sch.Core.Design
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Melnotro.Sch.Interfaces.Objects;
 using Melnotro.Sch.Layer2Base.Design;
 using Melnotro.Sch.Layer2Base.Design.Interfaces;
-using static Rt_Schematic;
+using Rt_Schematic;
 
 namespace Melnotro.Sch.Core.Design;
 
@@ -76,7 +76,7 @@ public class ReuseSheetSymbol : SheetSymbol, IReuseBlockImplementation, IHasDesi
           designator: designator,
           schematicFileName: schematicFileName,
           index: index,
-          symbolType: TSheetSymbolType.sstNormal,
+          symbolType: TSheetSymbolType.eSheetSymbolType_Normal,
           schematicRevisionGuid: schematicRevisionGuid,
           revisionName: revisionName,
           sheetEntries: sheetEntries,

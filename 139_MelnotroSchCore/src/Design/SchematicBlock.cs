@@ -6,7 +6,7 @@ using Melnotro.Sch.Core.Utils;
 using Melnotro.Sch.Interfaces.Objects;
 using Melnotro.Sch.Layer2Base.Design;
 using Melnotro.Sch.Layer2Base.Design.Interfaces;
-using static Rt_Schematic;
+using Rt_Schematic;
 
 namespace Melnotro.Sch.Core.Design;
 

@@ -252,7 +252,7 @@ namespace Melnotro.Sch.Core.Design
             CopyData(schematicData);
         }
 
-        public virtual TObjectId GetDocumentType() => TObjectId.eOT_SchData;
+        public virtual TObjectId GetDocumentType() => TObjectId.eSheet;
 
         public virtual SchematicData CreateShallowCopy(ProjectData owner) =>
             new SchematicDataShallowCopy(this, owner);
@@ -493,8 +493,8 @@ namespace Melnotro.Sch.Core.Design
 
             // If no parameter matches, a new empty parameter is made, so SheetNumberParameter is
             // never null once this method has run and GetSheetNumber does not need a null check.
-            var parameterDataModel = new SchDataParameter(null!, TObjectId.eOT_Parameter);
-            SheetNumberParameter = parameterDataModel.CreateParameter(string.Empty, string.Empty, string.Empty);
+            var parameterDataModel = new SchDataParameter(null!, TObjectId.eParameter);
+            SheetNumberParameter = DataModelUtils.CreateParameter(parameterDataModel, string.Empty, string.Empty, string.Empty);
         }
 
         public string GetSheetNumber()
@@ -609,10 +609,10 @@ namespace Melnotro.Sch.Core.Design
             // Any connection type not listed here is treated as a net.
             return connection switch
             {
-                Net => TObjectId.eOT_Net,
-                Bus => TObjectId.eOT_Bus,
-                SignalHarness => TObjectId.eOT_SignalHarness,
-                _ => TObjectId.eOT_Net
+                Net => TObjectId.eSCH_Net,
+                Bus => TObjectId.eBus,
+                SignalHarness => TObjectId.eSignalHarness,
+                _ => TObjectId.eSCH_Net
             };
         }
 
@@ -630,11 +630,11 @@ namespace Melnotro.Sch.Core.Design
             switch (connectionEmpty)
             {
                 case NetEmpty _:
-                    return CreateConnection(connection.Id, TObjectId.eOT_Net, documentOwner, editHandler);
+                    return CreateConnection(connection.Id, TObjectId.eSCH_Net, documentOwner, editHandler);
                 case BusEmpty _:
-                    return CreateConnection(connection.Id, TObjectId.eOT_Bus, documentOwner, editHandler);
+                    return CreateConnection(connection.Id, TObjectId.eBus, documentOwner, editHandler);
                 case SignalHarnessEmpty _:
-                    return CreateConnection(connection.Id, TObjectId.eOT_SignalHarness, documentOwner, editHandler);
+                    return CreateConnection(connection.Id, TObjectId.eSignalHarness, documentOwner, editHandler);
             }
 
             // Reached only for an empty placeholder type not handled above.
@@ -647,13 +647,13 @@ namespace Melnotro.Sch.Core.Design
             Connection connection;
             switch (type)
             {
-                case TObjectId.eOT_Net:
+                case TObjectId.eSCH_Net:
                     connection = new Net(id);
                     break;
-                case TObjectId.eOT_Bus:
+                case TObjectId.eBus:
                     connection = new Bus(id);
                     break;
-                case TObjectId.eOT_SignalHarness:
+                case TObjectId.eSignalHarness:
                     connection = new SignalHarness(id);
                     break;
                 default:

@@ -45,7 +45,7 @@ public class Segment : ISection, ILayer2Segment
     /// <summary>
     /// Returns the endpoints ordered by Point.CompareTo. Equal points return point2 first.
     /// </summary>
-    public (Point SmallerPoint, Point BiggerPoint) GetPoints()
+    public (Point p1, Point p2) GetPoints()
     {
         var point1 = GetPoint1();
         var point2 = GetPoint2();

@@ -37,7 +37,7 @@ public class SignalHarness : Connection
 
     public override ConnectionType GetConnectionType() => ConnectionType.eSignalHarness;
 
-    public override void Accept(IObjectVisitor visitor)
+    public override void Accept(Layer2Base.Design.Interfaces.IObjectVisitor visitor)
     {
         (visitor as ISchObjectVisitor)?.Visit(this);
     }

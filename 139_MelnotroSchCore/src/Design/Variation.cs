@@ -16,7 +16,7 @@ namespace Melnotro.Sch.Core.Design
         public TVariationKind Kind { get; }
         public string AlternatePart { get; }
 
-        public Project.Project.AlternateLibraryLink AlternateLibraryLink { get; }
+        public Data.Project.Project.AlternateLibraryLink AlternateLibraryLink { get; }
 
         private readonly Dictionary<string, string> parameters = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
@@ -25,7 +25,7 @@ namespace Melnotro.Sch.Core.Design
         public PartDefinition PartDefinition { get; set; }
 
         public Variation(string designator, string uniqueId, TVariationKind kind, string alternatePart,
-            Project.Project.AlternateLibraryLink alternateLibraryLink, ProjectVariantId projectVariantId)
+            Data.Project.Project.AlternateLibraryLink alternateLibraryLink, ProjectVariantId projectVariantId)
         {
             // Blank or whitespace designators become empty strings so that lookups never see null.
             Designator = !string.IsNullOrWhiteSpace(designator) ? designator : string.Empty;
@@ -47,7 +47,7 @@ namespace Melnotro.Sch.Core.Design
             AlternatePart = variation.AlternatePart;
             // The library link is cloned so edits to the copy do not reach the source variation.
             AlternateLibraryLink = variation.AlternateLibraryLink != null
-                ? new Project.Project.AlternateLibraryLink(variation.AlternateLibraryLink)
+                ? new Data.Project.Project.AlternateLibraryLink(variation.AlternateLibraryLink)
                 : null;
 
             ProjectVariantId = projectVariantId;
@@ -60,7 +60,7 @@ namespace Melnotro.Sch.Core.Design
             }
         }
 
-        public Variation(Project.Project.VariationData variation, ProjectVariantId projectVariantId)
+        public Variation(Data.Project.Project.VariationData variation, ProjectVariantId projectVariantId)
             : this(variation.Designator, variation.UniqueId, variation.Kind, variation.AlternatePart,
                 variation.AlternateLibraryLink, projectVariantId)
         {
@@ -96,7 +96,7 @@ namespace Melnotro.Sch.Core.Design
 
             switch (Kind)
             {
-                case TVariationKind.eVariationKind_FitPart:
+                case TVariationKind.eVariationKind_AlternatePart:
                     return !AlternateLibraryLink.IsValid() || AlternateLibraryLink.HasSameOrCompatibleFootprint(originalFootprint);
 
                 case TVariationKind.eVariationKind_NotFitted:

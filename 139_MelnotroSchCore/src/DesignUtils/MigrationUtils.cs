@@ -53,19 +53,19 @@ public static class MigrationUtils
 			// xSize) and a Right one on its left edge, the reverse of sheet entries.
 			switch (harnessConnectorData.GetSide())
 			{
-				case TLeftRightSide.LeftRightSide_Left:
+				case TLeftRightSide.eLeftSide:
 					entryLocation.X = harnessConnectorLocation.X + xSize;
 					entryLocation.Y = harnessConnectorLocation.Y - entryData.GetDistanceFromTop();
 					break;
-				case TLeftRightSide.LeftRightSide_Right:
+				case TLeftRightSide.eRightSide:
 					entryLocation.X = harnessConnectorLocation.X;
 					entryLocation.Y = harnessConnectorLocation.Y - entryData.GetDistanceFromTop();
 					break;
-				case TLeftRightSide.LeftRightSide_Top:
+				case TLeftRightSide.eTopSide:
 					entryLocation.X = harnessConnectorLocation.X + entryData.GetDistanceFromTop();
 					entryLocation.Y = harnessConnectorLocation.Y - ySize;
 					break;
-				case TLeftRightSide.LeftRightSide_Bottom:
+				case TLeftRightSide.eBottomSide:
 					entryLocation.X = harnessConnectorLocation.X + entryData.GetDistanceFromTop();
 					entryLocation.Y = harnessConnectorLocation.Y;
 					break;
@@ -92,19 +92,19 @@ public static class MigrationUtils
 			// 200 and distance 30, a Left entry lands at (100, 470).
 			switch (entryData.GetSide())
 			{
-				case TLeftRightSide.LeftRightSide_Left:
+				case TLeftRightSide.eLeftSide:
 					entryLocation.X = sheetSymbolLocation.X;
 					entryLocation.Y = sheetSymbolLocation.Y - entryData.GetDistanceFromTop();
 					break;
-				case TLeftRightSide.LeftRightSide_Right:
+				case TLeftRightSide.eRightSide:
 					entryLocation.X = sheetSymbolLocation.X + xSize;
 					entryLocation.Y = sheetSymbolLocation.Y - entryData.GetDistanceFromTop();
 					break;
-				case TLeftRightSide.LeftRightSide_Top:
+				case TLeftRightSide.eTopSide:
 					entryLocation.X = sheetSymbolLocation.X + entryData.GetDistanceFromTop();
 					entryLocation.Y = sheetSymbolLocation.Y;
 					break;
-				case TLeftRightSide.LeftRightSide_Bottom:
+				case TLeftRightSide.eBottomSide:
 					entryLocation.X = sheetSymbolLocation.X + entryData.GetDistanceFromTop();
 					entryLocation.Y = sheetSymbolLocation.Y - ySize;
 					break;

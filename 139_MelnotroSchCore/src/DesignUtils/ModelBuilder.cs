@@ -270,7 +270,7 @@ public class ModelBuilder
                 keepPrevious.ResetUniqueIdPrevious();
             }
             
-            foreach (ISchDataObject child in Layer1Utils.GetAllHandledChildrenOfSchData(componentData, includeWires: false))
+            foreach (ISchDataObject child in Layer1Utils.GetAllHandledChildrenOfSchData(componentData))
             {
                 child.SetUniqueId(Layer2Id.Create().ToString());
             }
@@ -1101,8 +1101,8 @@ public class ModelBuilder
         {
             SheetSymbol orgModel = change.OrgObject;
             SheetSymbol modelAfterChanges = change.NewObject;
-            if (orgModel.GetSymbolType() == Rt_Schematic.TSheetSymbolType.eSheetSymbol_Managed &&
-                modelAfterChanges.GetSymbolType() == Rt_Schematic.TSheetSymbolType.eSheetSymbol_Managed &&
+            if (orgModel.GetSymbolType() == Rt_Schematic.TSheetSymbolType.eSheetSymbolType_DesignItem &&
+                modelAfterChanges.GetSymbolType() == Rt_Schematic.TSheetSymbolType.eSheetSymbolType_DesignItem &&
                 orgModel.GetRevisionGuid().Length != 0 && modelAfterChanges.GetRevisionGuid().Length != 0 &&
                 !(orgModel.GetRevisionGuid().EqualsIgnoreCase( modelAfterChanges.GetRevisionGuid())))
             {
@@ -1524,7 +1524,7 @@ public class ModelBuilder
         {
             objectType2ModelRefresh[(int)Rt_Schematic.TObjectId.eEllipse] = true;
             objectType2ModelRefresh[(int)Rt_Schematic.TObjectId.eBezier] = true;
-            objectType2ModelRefresh[(int)Rt_Schematic.TObjectId.eRichText] = true;
+            objectType2ModelRefresh[(int)Rt_Schematic.TObjectId.eRichTextDocument] = true;
         }
     }
 
@@ -1535,7 +1535,7 @@ public class ModelBuilder
     {
         var toCopy = new Rt_Schematic.TObjectId[]
         {
-            Rt_Schematic.TObjectId.eEllipse, Rt_Schematic.TObjectId.eBezier, Rt_Schematic.TObjectId.eRichText
+            Rt_Schematic.TObjectId.eEllipse, Rt_Schematic.TObjectId.eBezier, Rt_Schematic.TObjectId.eRichTextDocument
         };
 
         if (builder == null)

@@ -53,7 +53,7 @@ public static class SchDataModelAccess
     {
         // The library object is created before import and assigned to the out value even when the
         // import fails, so callers must check the result before using it.
-        dataLibrary = new SchDataLibrary(null, Rt_Schematic.TObjectId.eLibrary);
+        dataLibrary = new SchDataLibrary(null, Rt_Schematic.TObjectId.eSchLib);
         return SchDataModel.Instance.ImportObject(dataLibrary, libraryFilePath, argSerializerType, argVersion,
             new SchDocumentEmptyLoadEventHandler(), out string errors);
     }
@@ -84,8 +84,8 @@ public static class SchDataModelAccess
         bool success = SchDataModel.Instance.ImportComponent(
             libraryPath,
             symbolName,
-            RT_SchDataModel.TSerializerType.eNative,
-            RT_SchDataModel.TFileFormatVersion.eDefault,
+            RT_SchDataModel.TSerializerType.eSerializeBinary,
+            RT_SchDataModel.TFileFormatVersion.eFileFormatDefault,
             null,
             out ISchDataComponent dataComponent,
             out string _);

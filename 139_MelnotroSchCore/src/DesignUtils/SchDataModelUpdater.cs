@@ -610,10 +610,10 @@ namespace Melnotro.Sch.Core.DesignUtils
         /// </summary>
         private void UpdateOrientation(CoreCanvasObject obj, IGraphicalObject graphicalObject)
         {
-            if (obj.Orientation != TRotationBy90.R0)
+            if (obj.Orientation != TRotationBy90.eRotate0)
             {
                 RotateBasic(obj.Location, obj.Orientation, graphicalObject);
-                obj.Orientation = TRotationBy90.R0;
+                obj.Orientation = TRotationBy90.eRotate0;
             }
 
             if (obj.IsMirrored)

@@ -10,7 +10,6 @@ using Melnotro.Sch.Core.ProjectUtils;
 using Melnotro.Sch.Core.Utils;
 using Melnotro.Sch.Data.Project.Utils;
 using Melnotro.Sch.DataModel.Iterator;
-using Melnotro.Sch.DataModel.Objects.SchDataSheet;
 using Melnotro.Sch.Interfaces.Objects;
 using Melnotro.Sch.Interfaces.Objects.ElectronicsSystemDesign;
 using Melnotro.Sch.Layer2Base.Interfaces;
@@ -47,7 +46,7 @@ namespace Melnotro.Sch.Core.DesignUtils
         /// <summary>
         /// Build schematic model from scrap (Scrap Compile).
         /// </summary>
-        public static SchematicBuilder Build(string documentFullPath, ISchDataSheet dataSheet, IIdGenerator idGenerator, Interfaces.Design.SchematicDataState state)
+        public static SchematicBuilder Build(string documentFullPath, ISchDataSheet dataSheet, IIdGenerator idGenerator, Sch.Interfaces.Design.SchematicDataState state)
         {
             // Everything below runs while the sheet is held through SchDataSheetAccess. It is
             // released when the using block ends, including when an exception is thrown.
@@ -206,7 +205,7 @@ namespace Melnotro.Sch.Core.DesignUtils
                 {
                         case Rt_Schematic.TObjectId.eWire:
                         case Rt_Schematic.TObjectId.eBus:
-                        case Rt_Schematic.TObjectId.eSchematicMultiNetWiring:
+                        case Rt_Schematic.TObjectId.eSignalHarness:
                         {
                             if (objectsToPostProcessUniqueIds.Contains(schDataBase.GetUniqueId()))
                             {
@@ -215,7 +214,7 @@ namespace Melnotro.Sch.Core.DesignUtils
                             break;
                         }
                         case Rt_Schematic.TObjectId.eSheetSymbol:
-                        case Rt_Schematic.TObjectId.eSchematicMultiConnector:
+                        case Rt_Schematic.TObjectId.eHarnessConnector:
                         {
                             if (schDataBase is ISchDataContainer schDataContainer)
                             {
@@ -525,16 +524,16 @@ namespace Melnotro.Sch.Core.DesignUtils
                 case Rt_Schematic.TObjectId.eCrossSheetConnector:
                     modelBuilder.AddCrossSheetConnector(objectData as ISchDataCrossSheetConnector, id, deleteExisting);
                     break;
-                case Rt_Schematic.TObjectId.eDesignatorDisplay:
+                case Rt_Schematic.TObjectId.eDesignator:
                     UpdateDesignatorOwner(objectData);
                     break;
-                case Rt_Schematic.TObjectId.eSchematicMultiConnector:
+                case Rt_Schematic.TObjectId.eHarnessConnector:
                     modelBuilder.AddHarnessConnector(objectData as ISchDataHarnessConnector, id, deleteExisting);
                     break;
-                case Rt_Schematic.TObjectId.eSchematicMultiConnectorPort:
+                case Rt_Schematic.TObjectId.eHarnessConnectorType:
                     UpdateOwnerHarnessConnector(objectData);
                     break;
-                case Rt_Schematic.TObjectId.eSchematicMultiConnectorPin:
+                case Rt_Schematic.TObjectId.eHarnessEntry:
                 {
                     if (objectData.GetOwnerContainer() is ISchDataHarnessConnector schDataHarnessConnectorParent)
                     {
@@ -564,14 +563,14 @@ namespace Melnotro.Sch.Core.DesignUtils
                             // the component, gets rebuilt.
                             UpdateOwnerComponent(objectData.GetOwnerContainer());
                             break;
-                        case Rt_Schematic.TObjectId.eSchematicComponent:
+                        case Rt_Schematic.TObjectId.eSchComponent:
                             UpdateOwnerComponent(objectData);
                             break;
                         // A sheet parameter is replaced only when it is new or its name, value or
                         // description differs. The replacement drops the old entry by id and
                         // appends a freshly created one, so an edited parameter moves to the end
                         // of the list.
-                        case Rt_Schematic.TObjectId.eSchematicSheet when objectData is ISchDataParameter schDataParameter:
+                        case Rt_Schematic.TObjectId.eSheet when objectData is ISchDataParameter schDataParameter:
                         {
                             var schematicData = GetSchematicData();
                             var schParameters = schematicData.Parameters;
@@ -602,16 +601,16 @@ namespace Melnotro.Sch.Core.DesignUtils
                 case Rt_Schematic.TObjectId.ePort:
                     modelBuilder.AddPort(objectData as ISchDataPort, id, deleteExisting);
                     break;
-                case Rt_Schematic.TObjectId.ePower:
+                case Rt_Schematic.TObjectId.ePowerObject:
                     modelBuilder.AddPowerObject(objectData as ISchDataPower, id, deleteExisting);
                     break;
                 case Rt_Schematic.TObjectId.eProbe:
                     modelBuilder.AddProbe(objectData as ISchDataProbe, id, deleteExisting);
                     break;
-                case Rt_Schematic.TObjectId.eSchematicComponent:
+                case Rt_Schematic.TObjectId.eSchComponent:
                     modelBuilder.AddPart(objectData as ISchDataComponent, id, deleteExisting);
                     break;
-                case Rt_Schematic.TObjectId.eSchematicSheet:
+                case Rt_Schematic.TObjectId.eSheet:
                 {
                     if (objectData is ISchDataSheet schDataSheet)
                     {
@@ -634,14 +633,14 @@ namespace Melnotro.Sch.Core.DesignUtils
                     }
                     break;
                 }
-                case Rt_Schematic.TObjectId.eParameterPinNameSuffix:
-                case Rt_Schematic.TObjectId.eParameterSheetSymbolName:
+                case Rt_Schematic.TObjectId.eSheetFileName:
+                case Rt_Schematic.TObjectId.eSheetName:
                     UpdateSheetNamesOwner(objectData);
                     break;
                 case Rt_Schematic.TObjectId.eSheetSymbol:
                     modelBuilder.AddSheetSymbol(objectData as ISchDataSheetSymbol, id, deleteExisting);
                     break;
-                case Rt_Schematic.TObjectId.eSchematicMultiNetWiring:
+                case Rt_Schematic.TObjectId.eSignalHarness:
                     modelBuilder.AddSignalHarness(objectData as ISchDataSignalHarness, id, deleteExisting);
                     break;
                 case Rt_Schematic.TObjectId.eWire:
@@ -655,7 +654,7 @@ namespace Melnotro.Sch.Core.DesignUtils
                 case Rt_Schematic.TObjectId.ePolygon:
                     modelBuilder.AddPolygon(objectData as ISchDataPolygon, id, deleteExisting);
                     break;
-                case Rt_Schematic.TObjectId.eNoteExpanded:
+                case Rt_Schematic.TObjectId.eNote:
                 case Rt_Schematic.TObjectId.eText:
                     modelBuilder.AddTextFrame(objectData as ISchDataTextFrame, id, deleteExisting);
                     break;
@@ -669,14 +668,14 @@ namespace Melnotro.Sch.Core.DesignUtils
                 case Rt_Schematic.TObjectId.eSymbol:
                     modelBuilder.AddBaseObject(objectData as ISchDataGraphicalObject, id, deleteExisting);
                     break;
-                case Rt_Schematic.TObjectId.eESD_FunctionalBlock:
+                case Rt_Schematic.TObjectId.eFunctionalBlock:
                     modelBuilder.AddFunctionalBlock(objectData as ISchDataFunctionalBlock, id, deleteExisting);
                     break;
-                case Rt_Schematic.TObjectId.eESD_FunctionalConnectionLine:
+                case Rt_Schematic.TObjectId.eFunctionalConnectionLine:
                     modelBuilder.AddFunctionalConnectionLine(objectData as ISchDataFunctionalConnectionLine, id, deleteExisting);
                     break;
                 case Rt_Schematic.TObjectId.eESD_FunctionalPortLabel:
-                    if (objectData.GetOwnerContainer()?.GetObjectID() == Rt_Schematic.TObjectId.eESD_FunctionalBlock)
+                    if (objectData.GetOwnerContainer()?.GetObjectID() == Rt_Schematic.TObjectId.eFunctionalBlock)
                     {
                         UpdateOwnerFunctionalBlock(objectData);
                     }
@@ -694,9 +693,9 @@ namespace Melnotro.Sch.Core.DesignUtils
                     modelBuilder.AddReuseSheetSymbol(objectData as ISchDataReuseSheetSymbol, id, deleteExisting);
                     break;
                 // empty function for improve translation performance
-                case Rt_Schematic.TObjectId.eImplementationList:
+                case Rt_Schematic.TObjectId.eImplementationsList:
                 case Rt_Schematic.TObjectId.eImplementation:
-                case Rt_Schematic.TObjectId.eHarnessDefinition:
+                case Rt_Schematic.TObjectId.eSchHarnessDefinition:
                 case Rt_Schematic.TObjectId.eHarnessType:
                 case Rt_Schematic.TObjectId.eCrossProbe:
                 case Rt_Schematic.TObjectId.eWiredGroup:
@@ -708,7 +707,7 @@ namespace Melnotro.Sch.Core.DesignUtils
                 case Rt_Schematic.TObjectId.eLastDocumentName:
                 case Rt_Schematic.TObjectId.eHarnessPin:
                 case Rt_Schematic.TObjectId.ePortHarnessConnector:
-                case Rt_Schematic.TObjectId.eImplementationParameter:
+                case Rt_Schematic.TObjectId.eImplementationParameterObject:
                 case Rt_Schematic.TObjectId.eImplementationPinMap:
                 case Rt_Schematic.TObjectId.eHarnessType2:
                 case Rt_Schematic.TObjectId.eImplementationList2:
@@ -760,10 +759,10 @@ namespace Melnotro.Sch.Core.DesignUtils
                 case Rt_Schematic.TObjectId.eCrossSheetConnector:
                     modelBuilder.Remove<CrossSheetConnector>(id);
                     break;
-                case Rt_Schematic.TObjectId.eSchematicMultiConnector:
+                case Rt_Schematic.TObjectId.eHarnessConnector:
                     modelBuilder.Remove<HarnessConnector>(id);
                     break;
-                case Rt_Schematic.TObjectId.eSchematicMultiConnectorPin:
+                case Rt_Schematic.TObjectId.eHarnessEntry:
                 {
                     // A harness pin or sheet entry whose owner is no longer the expected container
                     // type is left in the model, because the removal only happens inside this
@@ -794,10 +793,10 @@ namespace Melnotro.Sch.Core.DesignUtils
                         case Rt_Schematic.TObjectId.ePin:
                             UpdateOwnerComponent(objectData.GetOwnerContainer());
                             break;
-                        case Rt_Schematic.TObjectId.eSchematicComponent:
+                        case Rt_Schematic.TObjectId.eSchComponent:
                             UpdateOwnerComponent(objectData);
                             break;
-                        case Rt_Schematic.TObjectId.eSchematicSheet when objectData is ISchDataParameter schDataParameter:
+                        case Rt_Schematic.TObjectId.eSheet when objectData is ISchDataParameter schDataParameter:
                         {
                             var schematicData = GetSchematicData();
                             var schParameters = schematicData.Parameters;
@@ -826,13 +825,13 @@ namespace Melnotro.Sch.Core.DesignUtils
                 case Rt_Schematic.TObjectId.ePort:
                     modelBuilder.Remove<Port>(id);
                     break;
-                case Rt_Schematic.TObjectId.ePower:
+                case Rt_Schematic.TObjectId.ePowerObject:
                     modelBuilder.Remove<PowerObject>(id);
                     break;
                 case Rt_Schematic.TObjectId.eProbe:
                     modelBuilder.Remove<Probe>(id);
                     break;
-                case Rt_Schematic.TObjectId.eSchematicComponent:
+                case Rt_Schematic.TObjectId.eSchComponent:
                     modelBuilder.Remove<Part>(id);
                     break;
                 case Rt_Schematic.TObjectId.eSheetEntry:
@@ -848,7 +847,7 @@ namespace Melnotro.Sch.Core.DesignUtils
                 case Rt_Schematic.TObjectId.eSheetSymbol:
                     modelBuilder.Remove<SheetSymbol>(id);
                     break;
-                case Rt_Schematic.TObjectId.eSchematicMultiNetWiring:
+                case Rt_Schematic.TObjectId.eSignalHarness:
                     modelBuilder.Remove<SignalHarness>(id);
                     break;
                 case Rt_Schematic.TObjectId.eWire:
@@ -857,7 +856,7 @@ namespace Melnotro.Sch.Core.DesignUtils
                 case Rt_Schematic.TObjectId.eImage:
                     modelBuilder.SchematicDataChanged();
                     break;
-                case Rt_Schematic.TObjectId.eNoteExpanded:
+                case Rt_Schematic.TObjectId.eNote:
                 case Rt_Schematic.TObjectId.eText:
                 case Rt_Schematic.TObjectId.eArc:
                 case Rt_Schematic.TObjectId.eBezier:
@@ -872,14 +871,14 @@ namespace Melnotro.Sch.Core.DesignUtils
                 case Rt_Schematic.TObjectId.eSymbol:
                     modelBuilder.Remove<SchematicObject>(id);
                     break;
-                case Rt_Schematic.TObjectId.eESD_FunctionalBlock:
+                case Rt_Schematic.TObjectId.eFunctionalBlock:
                     modelBuilder.Remove<FunctionalBlock>(id);
                     break;
-                case Rt_Schematic.TObjectId.eESD_FunctionalConnectionLine:
+                case Rt_Schematic.TObjectId.eFunctionalConnectionLine:
                     modelBuilder.Remove<FunctionalConnectionLine>(id);
                     break;
                 case Rt_Schematic.TObjectId.eESD_FunctionalPortLabel:
-                    if (objectData.GetOwnerContainer()?.GetObjectID() == Rt_Schematic.TObjectId.eESD_FunctionalBlock)
+                    if (objectData.GetOwnerContainer()?.GetObjectID() == Rt_Schematic.TObjectId.eFunctionalBlock)
                     {
                         UpdateOwnerFunctionalBlock(objectData);
                     }
@@ -898,32 +897,32 @@ namespace Melnotro.Sch.Core.DesignUtils
                     modelBuilder.Remove<ReuseSheetSymbol>(id);
                     break;
                 // empty function for improve translation performance
-                case Rt_Schematic.TObjectId.eImplementationList:
+                case Rt_Schematic.TObjectId.eImplementationsList:
                 case Rt_Schematic.TObjectId.eImplementation:
-                case Rt_Schematic.TObjectId.eHarnessDefinition:
+                case Rt_Schematic.TObjectId.eSchHarnessDefinition:
                 case Rt_Schematic.TObjectId.eHarnessType:
                 case Rt_Schematic.TObjectId.eCrossProbe:
                 case Rt_Schematic.TObjectId.eWiredGroup:
                 case Rt_Schematic.TObjectId.eSignalHarnessCluster:
                 case Rt_Schematic.TObjectId.ePullingNetLabelLine:
-                case Rt_Schematic.TObjectId.eDesignatorDisplay:
+                case Rt_Schematic.TObjectId.eDesignator:
                 case Rt_Schematic.TObjectId.eThickBezier:
-                case Rt_Schematic.TObjectId.eParameterPinNameSuffix:
-                case Rt_Schematic.TObjectId.eParameterSheetSymbolName:
+                case Rt_Schematic.TObjectId.eSheetFileName:
+                case Rt_Schematic.TObjectId.eSheetName:
                 case Rt_Schematic.TObjectId.eCompProjectObjectLink:
                 case Rt_Schematic.TObjectId.eLibSymbolEmbeddedLinkLabel:
                 case Rt_Schematic.TObjectId.eLastDocumentName:
                 case Rt_Schematic.TObjectId.eHarnessPin:
                 case Rt_Schematic.TObjectId.ePortHarnessConnector:
-                case Rt_Schematic.TObjectId.eImplementationParameter:
+                case Rt_Schematic.TObjectId.eImplementationParameterObject:
                 case Rt_Schematic.TObjectId.eImplementationPinMap:
                 case Rt_Schematic.TObjectId.eHarnessType2:
                 case Rt_Schematic.TObjectId.eImplementationList2:
                 case Rt_Schematic.TObjectId.eLanguagePropertySet:
                 case Rt_Schematic.TObjectId.eRecovery:
-                case Rt_Schematic.TObjectId.eSchematicMultiConnectorPort:
+                case Rt_Schematic.TObjectId.eHarnessConnectorType:
                 // Removing the sheet object itself leaves the model unchanged.
-                case Rt_Schematic.TObjectId.eSchematicSheet:
+                case Rt_Schematic.TObjectId.eSheet:
                     break;
                 default://not handled records, this message is for debug purpose
                     Logger.Error("Unhandled remove object: {0}", objectData.GetObjectID());
@@ -1050,7 +1049,7 @@ namespace Melnotro.Sch.Core.DesignUtils
             SchDataIterator iterator = new SchDataIterator(schematicBlock);
             // Only direct children, filtered to spatial object types, are removed here. Deeper
             // levels are not visited.
-            iterator.SetDepth(TLookupDepth.eLookInLevel);
+            iterator.SetDepth(TLookupDepth.eLookupFirstLevel);
             iterator.AddObjectIdFilter(DataModel.SchDataConsts.SpatialObjectSet);
             // ToList takes a copy before removal starts, so the loop does not enumerate a
             // collection it is changing.

@@ -27,7 +27,7 @@ namespace Melnotro.Sch.Core.DesignUtils
         {
             SchProcessAction processAction = new SchProcessAction(null, null);
             processAction.DeleteObjects(schematic.GetObjectsByType<Part>()
-                .Where(part => part.ComponentKind == TComponentKind.CK_GRAPHICAL)
+                .Where(part => part.ComponentKind == TComponentKind.eComponentKind_Graphical)
                 .Select(part => part.SchData));
             if (processAction.HasChanges())
             {

@@ -97,15 +97,15 @@ namespace Melnotro.Sch.Core.DesignUtils
                     harnessConnectorOutputLocation = new Point(connectorLocation.X,
                         connectorLocation.Y - connectionPosition);
                     break;
-                case TLeftRightSide.eRight:
+                case TLeftRightSide.eRightSide:
                     harnessConnectorOutputLocation = new Point(connectorLocation.X + x,
                         connectorLocation.Y - connectionPosition);
                     break;
-                case TLeftRightSide.eTop:
+                case TLeftRightSide.eTopSide:
                     harnessConnectorOutputLocation = new Point(connectorLocation.X + connectionPosition,
                         connectorLocation.Y);
                     break;
-                case TLeftRightSide.eBottom:
+                case TLeftRightSide.eBottomSide:
                     harnessConnectorOutputLocation = new Point(connectorLocation.X + connectionPosition,
                         connectorLocation.Y - y);
                     break;
@@ -125,7 +125,7 @@ namespace Melnotro.Sch.Core.DesignUtils
         /// </summary>
         public static TPinElectrical ConvertToPinElectrical(TPortIO valueToConvert, bool isConnectedToHarness)
         {
-            var pinElectrical = TPinElectrical.eIOPin;
+            var pinElectrical = TPinElectrical.eElectricIO;
             if (isConnectedToHarness)
             {
                 return pinElectrical;
@@ -133,19 +133,19 @@ namespace Melnotro.Sch.Core.DesignUtils
             
             switch (valueToConvert)
             {
-                case TPortIO.ePortUnknown:
-                    pinElectrical = TPinElectrical.eIOPin;
+                case TPortIO.ePortUnspecified:
+                    pinElectrical = TPinElectrical.eElectricIO;
                     break;
-                case TPortIO.ePortIn:
-                    pinElectrical = TPinElectrical.eInputPin;
+                case TPortIO.ePortInput:
+                    pinElectrical = TPinElectrical.eElectricInput;
                     break;
                 // ePortOut maps to ePowerPin and ePortBi to eOutputPin. PinElectricalToPortIo
                 // reverses these two pairs, so a round trip keeps them.
-                case TPortIO.ePortOut:
-                    pinElectrical = TPinElectrical.ePowerPin;
+                case TPortIO.ePortOutput:
+                    pinElectrical = TPinElectrical.eElectricPower;
                     break;
-                case TPortIO.ePortBi:
-                    pinElectrical = TPinElectrical.eOutputPin;
+                case TPortIO.ePortBidirectional:
+                    pinElectrical = TPinElectrical.eElectricOutput;
                     break;
                 default:
                     throw new ArgumentOutOfRangeException($"Unhandled value for port IO type: {valueToConvert}");
@@ -160,33 +160,33 @@ namespace Melnotro.Sch.Core.DesignUtils
         /// </summary>
         public static TPortIO PinElectricalToPortIo(TPinElectrical aPinElectrical)
         {
-            TPortIO aPortIO = TPortIO.ePortUnknown;
+            TPortIO aPortIO = TPortIO.ePortUnspecified;
 
             switch (aPinElectrical)
             {
-                case TPinElectrical.ePowerPin:
-                    aPortIO = TPortIO.ePortOut;
+                case TPinElectrical.eElectricPower:
+                    aPortIO = TPortIO.ePortOutput;
                     break;
-                case TPinElectrical.eOutputPin:
-                    aPortIO = TPortIO.ePortBi;
+                case TPinElectrical.eElectricOutput:
+                    aPortIO = TPortIO.ePortBidirectional;
                     break;
-                case TPinElectrical.eInputPin:
-                    aPortIO = TPortIO.ePortIn;
+                case TPinElectrical.eElectricInput:
+                    aPortIO = TPortIO.ePortInput;
                     break;
-                case TPinElectrical.eIOPin:
-                    aPortIO = TPortIO.ePortUnknown;
+                case TPinElectrical.eElectricIO:
+                    aPortIO = TPortIO.ePortUnspecified;
                     break;
-                case TPinElectrical.eOpenCollector:
-                    aPortIO = TPortIO.ePortUnknown;
+                case TPinElectrical.eElectricOpenCollector:
+                    aPortIO = TPortIO.ePortUnspecified;
                     break;
-                case TPinElectrical.eHiZ:
-                    aPortIO = TPortIO.ePortUnknown;
+                case TPinElectrical.eElectricHiZ:
+                    aPortIO = TPortIO.ePortUnspecified;
                     break;
                 case TPinElectrical.eEmitter:
-                    aPortIO = TPortIO.ePortUnknown;
+                    aPortIO = TPortIO.ePortUnspecified;
                     break;
-                case TPinElectrical.eOpenEmitter:
-                    aPortIO = TPortIO.ePortUnknown;
+                case TPinElectrical.eElectricOpenEmitter:
+                    aPortIO = TPortIO.ePortUnspecified;
                     break;
             }
 
@@ -200,14 +200,14 @@ namespace Melnotro.Sch.Core.DesignUtils
         {
             switch (valueToConvert)
             {
-                case TParameterType.eRealParameter:
-                    return TParameterKind.eNumeric;
-                case TParameterType.eLogicParameter:
-                    return TParameterKind.eBoolean;
+                case TParameterType.eParameterType_Float:
+                    return TParameterKind.eParameterKind_Float;
+                case TParameterType.eParameterType_Boolean:
+                    return TParameterKind.eParameterKind_Boolean;
                 case TParameterType.eDateTimeParameter:
                     return TParameterKind.eDateTime;
-                case TParameterType.eStringParameter:
-                    return TParameterKind.eString;
+                case TParameterType.eParameterType_String:
+                    return TParameterKind.eParameterKind_String;
                 default:
                     throw new ArgumentOutOfRangeException($"Unhandled value for parameter type: {valueToConvert}");
             }
@@ -222,13 +222,13 @@ namespace Melnotro.Sch.Core.DesignUtils
             switch (valueToConvert)
             {
                 case ConnectionType.eNet:
-                    return TObjectId.eObjectNet;
+                    return TObjectId.eSCH_Net;
                 case ConnectionType.eBus:
-                    return TObjectId.eObjectBus;
+                    return TObjectId.eBus;
                 case ConnectionType.eSignalHarness:
-                    return TObjectId.eObjectSignalHarness;
+                    return TObjectId.eSignalHarness;
                 case ConnectionType.eFunctionalConnectionLine:
-                    return TObjectId.eObjectFunctionalConnectionLine;
+                    return TObjectId.eFunctionalConnectionLine;
                 default:
                     throw new ArgumentOutOfRangeException($"Unhandled value for connection type: {valueToConvert}");
             }
@@ -320,7 +320,7 @@ namespace Melnotro.Sch.Core.DesignUtils
         /// </summary>
         private static bool ReadDocument(string schFilePath, out SchDataSheet schDataSheet, TFileKind fileKind, TSerializerType serializerType, TFileFormatVersion fileFormatVersion, bool useCachedSheetIfPossible, IIdGeneratorsProvider idGeneratorsProvider, string sheetUniqueIdFromProject, out IReadOnlyList<UniqueIdMappingInfo> uniqueIdMappingInfos, IReuseBlockData reuseBlockData = null)
         {
-            if (!fileKind.OneOf(TFileKind.eSchDocumentV11))
+            if (!fileKind.OneOf(TFileKind.eMelnotroJsonElectronicsSystemDesignDocumentFile_v10))
             {
                 return SchDataModelAccess.ReadSchDoc(schFilePath, out schDataSheet, serializerType, fileFormatVersion, useCachedSheetIfPossible, idGeneratorsProvider, sheetUniqueIdFromProject, out uniqueIdMappingInfos, reuseBlockData);
             }

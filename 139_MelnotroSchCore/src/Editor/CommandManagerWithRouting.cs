@@ -45,14 +45,14 @@ public class CommandManagerWithRouting(
         // The source may leave in any direction except back toward prevPoint, so the route does
         // not double back over the previous segment.
         Orientations reqOrientation = RouterUtils.GetOrientation(start.ToPoint(), prevPoint.ToPoint());
-        Orientations srcOrientations = Orientations.AllDirections & ~reqOrientation;
+        Orientations srcOrientations = Orientations.eAny & ~reqOrientation;
 
         PinBase? pinTo = FindObject<PinBase>(end.ToPoint());
         Orientations dstOrientations;
         if (pinTo is null)
         {
             //at desing time we can route connection even to nothing, a router uses defaut orientations
-            dstOrientations = Orientations.AllDirections;
+            dstOrientations = Orientations.eAny;
         }
         else
         {
@@ -72,7 +72,7 @@ public class CommandManagerWithRouting(
         if (pinFrom is null)
         {
             //at desing time we can route connection even to nothing, a router uses defaut orientations
-            srcOrientations = Orientations.AllDirections;
+            srcOrientations = Orientations.eAny;
         }
         else
         {
@@ -86,7 +86,7 @@ public class CommandManagerWithRouting(
         if (pinTo is null)
         {
             //at desing time we can route connection even to nothing, a router uses defaut orientations
-            dstOrientations = Orientations.AllDirections;
+            dstOrientations = Orientations.eAny;
         }
         else
         {

@@ -14,7 +14,6 @@ using Melnotro.Sch.Core.Commands;
 using Melnotro.Sch.Core.Conversion;
 using Melnotro.Sch.Core.Creation;
 using Melnotro.Sch.Core.Debug.Recorder;
-using Melnotro.Sch.Core.Design.Library;
 using Melnotro.Sch.Core.Design;
 using Melnotro.Sch.Core.DesignUtils;
 using Melnotro.Sch.Core.Editor.ObjectEditors;

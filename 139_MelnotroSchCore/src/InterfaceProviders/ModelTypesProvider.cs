@@ -43,7 +43,7 @@ namespace Melnotro.Sch.Core.InterfaceProviders
     /// <summary>
     /// Returns the live list without a lock or copy; callers should read it only after Init.
     /// </summary>
-    public IEnumerable<(string Name, string Desc)> GetModelTypes()
+    public IEnumerable<(string Category, string Model)> GetModelTypes()
     {
       return models;
     }

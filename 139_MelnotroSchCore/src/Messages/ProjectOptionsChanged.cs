@@ -12,9 +12,9 @@ namespace Melnotro.Sch.Core.Messages
     {
         public string ProjectFilePath { get; }
 
-        public Project.ProjectOptions ProjectOptions { get; }
+        public Data.Project.Project.ProjectOptions ProjectOptions { get; }
 
-        public ProjectOptionsChanged(string projectFilePath, Project.ProjectOptions options)
+        public ProjectOptionsChanged(string projectFilePath, Data.Project.Project.ProjectOptions options)
         {
             ProjectFilePath = projectFilePath;
             ProjectOptions = options;
@@ -24,7 +24,7 @@ namespace Melnotro.Sch.Core.Messages
         /// Publishes synchronously or not as the message bus decides; subscribers receive the
         /// sender unchanged.
         /// </summary>
-        public static void Trigger(object sender, string projectFilePath, Project.ProjectOptions options)
+        public static void Trigger(object sender, string projectFilePath, Data.Project.Project.ProjectOptions options)
         {
             MessageBus<ProjectOptionsChanged>.Instance.SendMessage(sender, new ProjectOptionsChanged(projectFilePath, options));
         }

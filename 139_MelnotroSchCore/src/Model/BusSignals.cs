@@ -37,19 +37,19 @@ namespace Melnotro.Sch.Core.Model
             // one-signal bus.
             if (firstValue < 0 || lastValue < 0)
             {
-                BusKind = Rt_Util.TBusKind.brt_None;
+                BusKind = Rt_Util.TBusKind.eBusKindUndefined;
             }
             else if (firstValue <= lastValue)
             {
-                BusKind = Rt_Util.TBusKind.brt_Asc;
+                BusKind = Rt_Util.TBusKind.eBusKindLowValueFirst;
             }
             else if (firstValue > lastValue)
             {
-                BusKind = Rt_Util.TBusKind.brt_Desc;
+                BusKind = Rt_Util.TBusKind.eBusKindHighValueFirst;
             }
             else
             {
-                BusKind = Rt_Util.TBusKind.brt_Unknown;
+                BusKind = Rt_Util.TBusKind.eBusKindGeneric;
             }
 
             // RawText is rebuilt in canonical form, so equality with a parsed label holds only
@@ -62,7 +62,7 @@ namespace Melnotro.Sch.Core.Model
             BusPrefix = nonBusLabel;
             FirstSignalIdx = -1;
             LastSignalIdx = -1;
-            BusKind = Rt_Util.TBusKind.brt_None;
+            BusKind = Rt_Util.TBusKind.eBusKindUndefined;
             BusSignalParseResult = BusSignalParseResult.eFailureNotABusSignal;
             RawText = nonBusLabel;
         }
@@ -159,10 +159,10 @@ namespace Melnotro.Sch.Core.Model
                 firstIdx = -1;
             }
 
-            var busKind = parseResult == BusSignalParseResult.eSuccess ? Rt_Util.TBusKind.brt_Unknown : Rt_Util.TBusKind.brt_None;
+            var busKind = parseResult == BusSignalParseResult.eSuccess ? Rt_Util.TBusKind.eBusKindGeneric : Rt_Util.TBusKind.eBusKindUndefined;
             if (firstIdx >= 0 && lastIdx >= 0)
             {
-                busKind = firstIdx <= lastIdx ? Rt_Util.TBusKind.brt_Asc : Rt_Util.TBusKind.brt_Desc;
+                busKind = firstIdx <= lastIdx ? Rt_Util.TBusKind.eBusKindLowValueFirst : Rt_Util.TBusKind.eBusKindHighValueFirst;
             }
 
             busSignals.FirstSignalIdx = firstIdx;
@@ -220,7 +220,7 @@ namespace Melnotro.Sch.Core.Model
 
         public int Count()
         {
-            if (BusKind == Rt_Util.TBusKind.brt_None || BusKind == Rt_Util.TBusKind.brt_Unknown)
+            if (BusKind == Rt_Util.TBusKind.eBusKindUndefined || BusKind == Rt_Util.TBusKind.eBusKindGeneric)
             {
                 return 0;
             }
@@ -231,7 +231,7 @@ namespace Melnotro.Sch.Core.Model
 
         public bool IsBusSignalsLabel()
         {
-            return BusKind != Rt_Util.TBusKind.brt_None;
+            return BusKind != Rt_Util.TBusKind.eBusKindUndefined;
         }
 
         /// <summary>
@@ -261,7 +261,7 @@ namespace Melnotro.Sch.Core.Model
 
         private bool IsAscending()
         {
-            return BusKind == Rt_Util.TBusKind.brt_Asc;
+            return BusKind == Rt_Util.TBusKind.eBusKindLowValueFirst;
         }
 
         public int? GetSignalNumber(int absoluteSignalIndex)
@@ -305,7 +305,7 @@ namespace Melnotro.Sch.Core.Model
         public int GetOffset()
         {
             // The offset is the lower bound whatever the direction. For example, [7..4] gives 4.
-            if (BusKind == Rt_Util.TBusKind.brt_None || BusKind == Rt_Util.TBusKind.brt_Unknown)
+            if (BusKind == Rt_Util.TBusKind.eBusKindUndefined || BusKind == Rt_Util.TBusKind.eBusKindGeneric)
             {
                 return 0;
             }

@@ -45,7 +45,7 @@ namespace Melnotro.Sch.Core.Model
             if (File.Exists(variantLibraryPath))
             {
                 // If the file exists but fails to read, the previously loaded library is kept.
-                if (SchDataModelAccess.ReadSchLib(variantLibraryPath, out SchDataLibrary schDataLibrary, RT_SchDataModel.TSerializerType.Binary))
+                if (SchDataModelAccess.ReadSchLib(variantLibraryPath, out SchDataLibrary schDataLibrary, RT_SchDataModel.TSerializerType.eSerializeBinary))
                 {
                     variantLibrary = schDataLibrary;
                 }
@@ -63,7 +63,7 @@ namespace Melnotro.Sch.Core.Model
             needsReload = true;
         }
 
-        public bool GetComponentFromVariantLibrary(Project.AlternateLibraryLink altLibraryLink, out PartDefinition partDefinition)
+        public bool GetComponentFromVariantLibrary(Data.Project.Project.AlternateLibraryLink altLibraryLink, out PartDefinition partDefinition)
         {
             bool found = false;
             partDefinition = null;

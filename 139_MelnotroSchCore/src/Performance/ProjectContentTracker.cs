@@ -134,7 +134,7 @@ namespace Melnotro.Sch.Core.Performance
                     hasProjectHiddenPins = true;
                 }
 
-                if (!hasInternalPullUpDownResistors && pinData.SchData.GetSymbolInner().OneOf(TIeeeSymbol.eIeee_PullDown, TIeeeSymbol.eIeee_PullUp))
+                if (!hasInternalPullUpDownResistors && pinData.SchData.GetSymbolInner().OneOf(TIeeeSymbol.eInternalPullDown, TIeeeSymbol.eInternalPullUp))
                 {
                     hasInternalPullUpDownResistors = true;
                 }

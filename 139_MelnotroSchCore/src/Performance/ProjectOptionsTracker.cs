@@ -32,9 +32,9 @@ namespace Melnotro.Sch.Core.Performance
         /// </summary>
         private static ISchematicFeatures schematicFeatures;
 
-        private readonly Project.ProjectOptions projectOptions;
+        private readonly Data.Project.Project.ProjectOptions projectOptions;
 
-        public ProjectOptionsTracker(Project.ProjectOptions projectOptions)
+        public ProjectOptionsTracker(Data.Project.Project.ProjectOptions projectOptions)
         {
             this.projectOptions = projectOptions;
         }

@@ -35,7 +35,7 @@ namespace Melnotro.Sch.Core.ProjectUtils
         private readonly IReadOnlyList<SheetFolderInfo> managedSheetsPaths;
         private readonly IReadOnlyDictionary<string, ManagedSheetSymbolUpdateInfo> managedSheetSymbolsUpdates;
         private readonly IReadOnlyDictionary<string, ReuseBlockUpdateInfo> reuseBlocksUpdates;
-        private readonly IReadOnlySet<string> reuseBlocksDissolves;
+        private readonly ISet<string> reuseBlocksDissolves;
         private readonly IReadOnlyDictionary<string, SchematicData> currentDeviceManagedSheetsMap;
         private readonly HashSet<string> unusedDeviceManagedSheetsNames;
         private readonly HashSet<string> unusedManagedSheetSymbolsUpdatesKeys;
@@ -61,7 +61,7 @@ namespace Melnotro.Sch.Core.ProjectUtils
             IReadOnlyList<SheetFolderInfo> managedSheetsPaths,
             IReadOnlyDictionary<string, ManagedSheetSymbolUpdateInfo> managedSheetSymbolsUpdates,
             IReadOnlyDictionary<string, ReuseBlockUpdateInfo> reuseBlocksUpdates,
-            IReadOnlySet<string> reuseBlocksDissolves,
+            ISet<string> reuseBlocksDissolves,
             ISheetContentLoader sheetContentLoader,
             IReadOnlyCollection<IDocumentOptions> documentsOptions,
             string projectFilePath)
@@ -140,7 +140,7 @@ namespace Melnotro.Sch.Core.ProjectUtils
             IReadOnlyList<SheetFolderInfo> managedSheetsPaths,
             IReadOnlyDictionary<string, ManagedSheetSymbolUpdateInfo> managedSheetSymbolsUpdates,
             IReadOnlyDictionary<string, ReuseBlockUpdateInfo> reuseBlocksUpdates,
-            IReadOnlySet<string> reuseBlocksDissolves,
+            ISet<string> reuseBlocksDissolves,
             ISheetContentLoader sheetContentLoader,
             IReadOnlyCollection<IDocumentOptions> documentsOptions,
             string projectFilePath,
@@ -224,14 +224,14 @@ namespace Melnotro.Sch.Core.ProjectUtils
             {
                 switch (sheetSymbolType)
                 {
-                    case Rt_Schematic.TSheetSymbolType.SHEET__DEVICE:
+                    case Rt_Schematic.TSheetSymbolType.eSheetSymbolType_DeviceSheet:
                         break;
 
-                    case Rt_Schematic.TSheetSymbolType.MANAGED:
+                    case Rt_Schematic.TSheetSymbolType.eSheetSymbolType_DesignItem:
                         deviceManagedSheetRevisionGuid = sheetSymbol.GetRevisionGuid();
                         break;
 
-                    case Rt_Schematic.TSheetSymbolType.NORMAL:
+                    case Rt_Schematic.TSheetSymbolType.eSheetSymbolType_Normal:
                         if (IsReuseBlock(sheetSymbol, schematic, out deviceManagedSheetRevisionGuid,
                                 out deviceManagedSheetSchematicsNames, out reuseBlockData))
                         {
@@ -448,14 +448,14 @@ namespace Melnotro.Sch.Core.ProjectUtils
             {
                 switch (sheetSymbolType)
                 {
-                    case Rt_Schematic.TSheetSymbolType.SHEET__DEVICE:
+                    case Rt_Schematic.TSheetSymbolType.eSheetSymbolType_DeviceSheet:
                         deviceManagedSheet = sheetDependencyLoader.LoadLinkedSheetIfRequired(
                             deviceManagedSheetName,
                             deviceSheetsPaths,
                             null);
                         break;
 
-                    case Rt_Schematic.TSheetSymbolType.MANAGED:
+                    case Rt_Schematic.TSheetSymbolType.eSheetSymbolType_DesignItem:
                         deviceManagedSheet = sheetDependencyLoader.LoadLinkedSheetIfRequired(
                             deviceManagedSheetName,
                             GetManagedSheetsPathsToUse(deviceManagedSheetRevisionGuid),

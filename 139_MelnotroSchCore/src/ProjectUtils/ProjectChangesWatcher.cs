@@ -613,7 +613,7 @@ namespace Melnotro.Sch.Core.ProjectUtils
                 return;
             }
 
-            schDocument.GraphicallyInvalidateFormulaLabels(Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameters_PCBRevisionName]);
+            schDocument.GraphicallyInvalidateFormulaLabels(Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_Revision]);
         }
 
         public void FinalizeScrapCompile(string documentFullPath)

@@ -125,7 +125,7 @@ namespace Melnotro.Sch.Core.ProjectUtils
 
         public static bool IsOneOfHierarchicalScopes(TFlattenMode hierarchyModeToCheck)
         {
-            return hierarchyModeToCheck == TFlattenMode.eFlattenScope_HierarchicalDevice || hierarchyModeToCheck == TFlattenMode.eFlattenScope_HierarchicalCurrent;
+            return hierarchyModeToCheck == TFlattenMode.eFlatten_Hierarchical_Strict || hierarchyModeToCheck == TFlattenMode.eFlatten_Hierarchical_GlobalPorts;
         }
 
         /// <summary>

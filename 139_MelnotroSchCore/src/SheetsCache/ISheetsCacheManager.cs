@@ -30,5 +30,5 @@ internal interface ISheetsCacheManager
     /// <summary>
     /// Returns a copy so callers can enumerate while the cache changes.
     /// </summary>
-    MultiMap<string, (string ProjectFilePath, SheetInfo SheetInfo)> GetSheetsCacheCopy();
+    MultiMap<string, (string ProjectFilePath, SheetInfo Info)> GetSheetsCacheCopy();
 }

@@ -59,7 +59,7 @@ namespace Melnotro.Sch.Core.Subcircuit
     public void LoadFromPath(string filePath, ISubcircuitInfo info)
     {
       // ToList takes a snapshot before the registry is changed during the loop.
-      foreach (var item in SchIterator.GetObjects<ISchComponent>(LoadSheet(filePath), TLookupDepth.Object_And_AllOwners, TObjectId.Component).ToList())
+      foreach (var item in SchIterator.GetObjects<ISchComponent>(LoadSheet(filePath), TLookupDepth.eLookupSheet, TObjectId.eSchComponent).ToList())
       {
         var component = item;
         AddComponentToRegistry(component, info);

@@ -99,7 +99,7 @@ namespace Melnotro.Sch.Core.Subcircuit
             ISheet? sheet = schDoc as ISheet;
             if (sheet == null)
                 return;
-            var components = SchIterator.GetObjects<ISchComponent>(sheet, TLookupDepth.Object_And_AllOwners, TObjectId.Component);
+            var components = SchIterator.GetObjects<ISchComponent>(sheet, TLookupDepth.eLookupSheet, TObjectId.eSchComponent);
             foreach (var component in components)
             {
               UpdateSubcircuitStatusForComponent(component);
@@ -115,7 +115,7 @@ namespace Melnotro.Sch.Core.Subcircuit
             // The count is looked up once and applied to every component whose vault, item and
             // revision GUIDs all match, ignoring case.
             var components = SchIterator.GetObjects<ISchComponent>(sheet.GetSchDataObject(), 
-                TLookupDepth.Object_And_AllOwners, TObjectId.Component);
+                TLookupDepth.eLookupSheet, TObjectId.eSchComponent);
             // With no components on the sheet, the manager is not asked for a count at all.
             if (components.Count() == 0)
                 return;

@@ -20,7 +20,7 @@ namespace Melnotro.Sch.Core.Subcircuit
 {
     internal partial class VaultUtils
     {
-        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+        private static readonly NLog.Logger Logger = LogManager.GetCurrentClassLogger();
 
         /// <summary>
         /// A vault is usable only if it exists, is enabled, is not hidden and has a non-empty GUID.
@@ -94,6 +94,14 @@ namespace Melnotro.Sch.Core.Subcircuit
             OnReceiveGetWhereUsedResult(componentItemGuid, result);
         }
 
+        /// <summary>
+        /// Logs the items that use the component item, as the query by revision does.
+        /// </summary>
+        private static void OnReceiveGetWhereUsedResult(string componentItemGuid, IULB_WhereUsedResult? result)
+        {
+            OnReceiveGetWhereUsedByRevisionGUIDResult(componentItemGuid, result);
+        }
+
         // Where-used query by revision
         private static async Task<IList<WhereUsedItem>?> GetWhereUsedForComponentByRevisionGuidAsync(string componentRevisionGuid, IEDMS_Vault vault)
         {
@@ -121,10 +129,10 @@ namespace Melnotro.Sch.Core.Subcircuit
             if (!CheckQueryResult(result))
                 return null;
             var isAllParentsAccessible = result!.GetIsAllParentItemsAccessible();
-            var items = result.GetItems().GetEnumerable().ToList();
+            var items = result.GetItems().GetEnumerable<IULB_Item>().ToList();
             var itemCount = items.Count();
             var totalCount = result.GetTotalCount();
-            var relations = result.GetRelations().GetEnumerable().ToList();
+            var relations = result.GetRelations().GetEnumerable<IULB_WhereUsedRelation>().ToList();
             var relationCount = relations.Count;
             foreach (var rel in relations)
             {
@@ -137,7 +145,7 @@ namespace Melnotro.Sch.Core.Subcircuit
             foreach (var item in items)
             {
                 // Latest revision by creation date
-                var latestRev = item.GetRevisions().GetEnumerable().ToList()!.OrderByDescending(r => r.GetCreatedDate()).First();
+                var latestRev = item.GetRevisions().GetEnumerable<IULB_ItemRevision>().ToList()!.OrderByDescending(r => r.GetCreatedDate()).First();
                 var sourceVaultGuid = latestRev.GetSourceVaultGUID();
                 var revisionId = latestRev.GetRevisionId();
                 var revisionGuid = latestRev.GetGUID();
@@ -150,7 +158,7 @@ namespace Melnotro.Sch.Core.Subcircuit
                 var schematicContentTypeGuid = "16C6919C-C9B4-49F1-B756-7133C0A6963D";
                 var isSchematicContentType = string.Equals(item.GetContentTypeGUID(), schematicContentTypeGuid, StringComparison.OrdinalIgnoreCase);
                 // Include all items of type "Schematic" or "Schema Library"
-                var type = isSchematicContentType ? WhereUsedItemType.Schematic : WhereUsedItemType.SchemaLib;
+                var type = isSchematicContentType ? WhereUsedItemType.Project : WhereUsedItemType.ReuseBlock;
                 reuseBlocks.Add(new WhereUsedItem(type, revisionGuid, revisionName));
             }
 
@@ -162,7 +170,7 @@ namespace Melnotro.Sch.Core.Subcircuit
 
         private static async Task<IList<string>?> GetRevisionLinksForComponentAsync(string componentRevisionGuid, IEDMS_Vault vault)
         {
-            var result = await vault.RequestAsync<IULB_ItemRevisionLinksResult, string, string>(vault.GetItemRevisionLinks, componentRevisionGuid, null);
+            var result = await vault.RequestAsync<IULB_ItemRevisionLinksResult, string>(vault.GetItemRevisionLinks, componentRevisionGuid);
             return OnReceiveGetRevisionLinksByRevisionGUIDResult(componentRevisionGuid, result);
         }
 
@@ -173,7 +181,7 @@ namespace Melnotro.Sch.Core.Subcircuit
                 return null;
             // Only links of the type GUID below are kept, and each kept link contributes the GUID
             // of its parent revision.
-            var revisionLinksEnum = result!.GetItemRevisionLinks().GetEnumerable()!;
+            var revisionLinksEnum = result!.GetItemRevisionLinks().GetEnumerable<IULB_ItemRevisionLink>()!;
             var resultItemRevisionLinks = revisionLinksEnum.ToList();
             var linkCount = resultItemRevisionLinks.Count;
             var reuseBlockRevisionGuids = new List<string>();

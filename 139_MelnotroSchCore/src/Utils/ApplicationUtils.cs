@@ -12,7 +12,6 @@ using Melnotro.Sch.Core.ProjectUtils;
 using Melnotro.Sch.DataModel;
 using Melnotro.Sch.Base.Algorithms.FindText;
 using Melnotro.Sch.Base.Settings;
-using Melnotro.Sch.Core.Interfaces.Design;
 using Melnotro.Sch.Core.Model;
 using Melnotro.Sch.Data.Project;
 using Melnotro.Sch.Data.Project.Annotation;
@@ -52,7 +51,7 @@ namespace Melnotro.Sch.Core.Utils
         /// <summary>
         /// Gets project general options from given project and the project's old value
         /// </summary>
-        public static Project.ProjectOptions GetProjectOptions(RT_Workspace.IProject project, Project.ProjectOptions oldProjectOptions)
+        public static Data.Project.Project.ProjectOptions GetProjectOptions(RT_Workspace.IProject project, Data.Project.Project.ProjectOptions oldProjectOptions)
         {
             // These getters are defined on every project, so they are read before the cast to
             // IProjectProperties.
@@ -124,7 +123,7 @@ namespace Melnotro.Sch.Core.Utils
             for (int i = 0, count = project.DM_DeviceSheetFolderCount(); i < count; i++)
             {
                 using (var deviceSheetFolder =
-                    new ComWrapperExt<RT_Workspace.IDeviceSheetFolder>(project.DM_DeviceSheetFolders(i), project))
+                    new ComWrapperExt<WS_Interfaces.IDeviceSheetFolder>(project.DM_DeviceSheetFolders(i), project))
                 {
                     if (deviceSheetFolder.Value != null)
                     {
@@ -134,7 +133,7 @@ namespace Melnotro.Sch.Core.Utils
                 }
             }
 
-            var diffPairSuffixes = new List<Project.DifferentialPairSuffix>();
+            var diffPairSuffixes = new List<Data.Project.Project.DifferentialPairSuffix>();
             // The count is queried again on every pass, unlike the loops above.
             for (int i = 0; i < project.DM_DiffPairSuffixCount(); i++)
             {
@@ -143,7 +142,7 @@ namespace Melnotro.Sch.Core.Utils
                 // Both suffixes start as null and are passed on as they come back, so a pair may
                 // hold null if the call leaves one unset.
                 project.DM_DiffPairSuffixes(i, ref positive, ref negative);
-                diffPairSuffixes.Add(new Project.DifferentialPairSuffix(positive, negative));
+                diffPairSuffixes.Add(new Data.Project.Project.DifferentialPairSuffix(positive, negative));
             }
 
             var annotateOptions = project.DM_GetAnnotationOptions();
@@ -170,8 +169,9 @@ namespace Melnotro.Sch.Core.Utils
             #endregion
 
             // Library update options and sheet folder management are not read from the project;
-            // they are carried over from oldProjectOptions, so that argument must not be null.
-            return new Project.ProjectOptions(allowPortNetNames, allowSheetEntryNetNames, netlistSinglePinNets,
+            // they are carried over from oldProjectOptions, so that argument must not be null. So
+            // are the managed project and vault the project file named.
+            return new Data.Project.Project.ProjectOptions(oldProjectOptions.ManagedProjectGuid, oldProjectOptions.VaultGuid, allowPortNetNames, allowSheetEntryNetNames, netlistSinglePinNets,
                 appendSheetNumberToLocalNets, nameNetsHierarchically, powerPortNamesTakePriority, autoSheetNumbering, createObjectsManuallyFlag,
                 hierarchyMode, channelRoomNamingStyle, channelRoomLevelSeparator, channelDesignatorFormat,
                 reportSuppressedErrorsInMessages, projectClassGenOptions, documentsOptions, oldProjectOptions.LibraryUpdateOptions,
@@ -306,7 +306,7 @@ namespace Melnotro.Sch.Core.Utils
                 // Only AlternatePart variations get an alternate part and library link; all other
                 // kinds get an empty string and null.
                 string alternateParts = variationKind == RT_Workspace.TVariationKind.eVariationKind_AlternatePart ? comp.DM_AlternatePart() : string.Empty;
-                Project.AlternateLibraryLink libraryLink = variationKind == RT_Workspace.TVariationKind.eVariationKind_AlternatePart
+                Data.Project.Project.AlternateLibraryLink libraryLink = variationKind == RT_Workspace.TVariationKind.eVariationKind_AlternatePart
                                                            ? GetVariationAlternateLibraryLink(comp)
                                                            : null;
                 // If the variation kind is AlternatePart, but it doesn't have a proper alternate component library link, change the
@@ -339,13 +339,13 @@ namespace Melnotro.Sch.Core.Utils
         /// Returns null when the variation has no alternate library link; otherwise copies every
         /// field of the link.
         /// </summary>
-        private static Project.AlternateLibraryLink GetVariationAlternateLibraryLink(RT_Workspace.IComponentVariation componentVariation)
+        private static Data.Project.Project.AlternateLibraryLink GetVariationAlternateLibraryLink(RT_Workspace.IComponentVariation componentVariation)
         {
             var compLibLink = componentVariation.DM_AlternateLibraryLink();
             if (compLibLink == null)
                 return null;
 
-            return new Project.AlternateLibraryLink(compLibLink.DM_LibIdentifierKind(),
+            return new Data.Project.Project.AlternateLibraryLink(compLibLink.DM_LibIdentifierKind(),
                                               compLibLink.DM_LibraryIdentifier(),
                                               compLibLink.DM_SymbolReference(), compLibLink.DM_DesignItemID(),
                                               compLibLink.DM_UseLibraryName(), compLibLink.DM_SourceLibraryName(),
@@ -374,17 +374,17 @@ namespace Melnotro.Sch.Core.Utils
         #region ProjectUtils
 
         /// <summary>
-        /// Collect the design documents from the project <see cref="RT_Workspace.IProject"/> and their options <see cref="Project.DocumentOptions"/>
+        /// Collect the design documents from the project <see cref="RT_Workspace.IProject"/> and their options <see cref="Data.Project.Project.DocumentOptions"/>
         /// </summary>
-        private static Project.DocumentsOptions CollectDocumentsOptions(RT_Workspace.IProject project)
+        private static Data.Project.Project.DocumentsOptions CollectDocumentsOptions(RT_Workspace.IProject project)
         {
             // Local helper so project documents and device sheets share one builder; only the
             // isDeviceSheet flag differs.
-            Project.DocumentOptions CreateDocumentOptions(RT_Workspace.IDocument document, 
+            Data.Project.Project.DocumentOptions CreateDocumentOptions(RT_Workspace.IDocument document, 
                                                           string documentFullPath,
                                                           bool isDeviceSheet)
             {
-                Project.DocumentOptions documentOptions = new Project.DocumentOptions()
+                Data.Project.Project.DocumentOptions documentOptions = new Data.Project.Project.DocumentOptions()
                 {
                     DocumentFullPath = documentFullPath,
                     DocumentUniqueId = document.DM_DocumentID(),
@@ -396,7 +396,7 @@ namespace Melnotro.Sch.Core.Utils
                 {
                     // The wrapper only controls the COM lifetime; the reads go through annoOptions
                     // directly and must stay inside the using block.
-                    using (new ComWrapperExt<RT_Workspace.IDocumentAnnotationOptions>(annoOptions, document))
+                    using (new ComWrapperExt<RT_Annotation.IDocumentAnnotationOptions>(annoOptions, document))
                     {
                         documentOptions.AnnotationEnabled = annoOptions.GetAnnotationEnabled();
                         documentOptions.AnnotateStartValue = annoOptions.GetAnnotationStartValue();
@@ -414,7 +414,7 @@ namespace Melnotro.Sch.Core.Utils
 
             // Keyed by full path ignoring case. A device sheet with the same path as a project
             // document replaces it, since device sheets are added second.
-            var documentOptionsMap = new Dictionary<string, Project.DocumentOptions>(StringComparer.OrdinalIgnoreCase);
+            var documentOptionsMap = new Dictionary<string, Data.Project.Project.DocumentOptions>(StringComparer.OrdinalIgnoreCase);
             if (project is RT_Workspace.IProjectProperties projectProperties)
             {
                 for (int i = 0, count = projectProperties.DM_ProjectDocumentCount(); i < count; i++)
@@ -438,10 +438,10 @@ namespace Melnotro.Sch.Core.Utils
                 }
             }
 
-            return new Project.DocumentsOptions(documentOptionsMap);
+            return new Data.Project.Project.DocumentsOptions(documentOptionsMap);
         }
 
-        private static void CollectDocumentClassGenOptions(RT_Workspace.IProject project, Project.DocumentOptions documentOptions)
+        private static void CollectDocumentClassGenOptions(RT_Workspace.IProject project, Data.Project.Project.DocumentOptions documentOptions)
         {
             // Looked up by the path already stored, so it must run after DocumentFullPath is set.
             var clsGenOptions = project.DM_DocumentClassGenerationOptions(documentOptions.DocumentFullPath);
@@ -457,14 +457,14 @@ namespace Melnotro.Sch.Core.Utils
             }
         }
 
-        private static Project.ProjectClassGenOptions CollectProjectClassGenOptions(RT_Workspace.IProject project)
+        private static Data.Project.Project.ProjectClassGenOptions CollectProjectClassGenOptions(RT_Workspace.IProject project)
         {
             using (var clsGenOptions = new ComWrapperExt<RT_Workspace.IProjectClassGenerationOptions>(project.DM_GetProjectClassGenerationOptions(), project))
             {
                 // A null options object gives default class generation options instead of null.
                 if (clsGenOptions.Value is { } options)
                 {
-                    return new Project.ProjectClassGenOptions(
+                    return new Data.Project.Project.ProjectClassGenOptions(
                         options.GetCompClassManualEnabled(),
                         options.GetCompClassManualRoomEnabled(),
                         options.GetNetClassAutoBusEnabled(),
@@ -474,7 +474,7 @@ namespace Melnotro.Sch.Core.Utils
                         options.GetNetClassSeparateForBusSections());
                 }
 
-                return new Project.ProjectClassGenOptions();
+                return new Data.Project.Project.ProjectClassGenOptions();
             }
         }
 
@@ -539,12 +539,12 @@ namespace Melnotro.Sch.Core.Utils
             return annotations;
         }
 
-        private static Project.XNetsGenOptions CollectXNetsGenOptions(RT_Workspace.IProject project)
+        private static Data.Project.Project.XNetsGenOptions CollectXNetsGenOptions(RT_Workspace.IProject project)
         {
             // Projects without IProjectProperties get empty prefix lists.
             if (project is not RT_Workspace.IProjectProperties projectProperties)
             {
-                return new Project.XNetsGenOptions();
+                return new Data.Project.Project.XNetsGenOptions();
             }
 
             string xNetsSourceDestinationPrefixes = projectProperties.DM_XNetsSourceDestinationPrefixes();
@@ -561,7 +561,7 @@ namespace Melnotro.Sch.Core.Utils
                     .Select(xNetsDiscretePrefix => xNetsDiscretePrefix.Trim()).ToList()
                 : new List<string>();
             
-            return new Project.XNetsGenOptions(sourceDestPrefixes, discretesPrefixes);
+            return new Data.Project.Project.XNetsGenOptions(sourceDestPrefixes, discretesPrefixes);
         }
         #endregion
     }

@@ -150,7 +150,7 @@ namespace Melnotro.Sch.Core.Utils
             // The external list is copied into a typed list first. Any outcome except Close counts
             // as success, so a cancelled or ignored change still returns true.
             return ComponentLibraryUtils.ChangeComponentsToLibrary(new List<SchComponent>(SafeInterfaceList.GetItems<SchComponent>(schComponents)), libraryName, tableName,
-                       allowSelectNew, TSourceChangeAction.eSourceChangeAction_Ignore) != TSourceChangeAction.eSourceChangeAction_Close;
+                       allowSelectNew, TSourceChangeAction.scacNone) != TSourceChangeAction.scacCancel;
         }
 
         public bool ChangeComponentsLibraryToVault(ISafeInterfaceList schComponents, string vaultGuid, bool allowSelectNew)
@@ -158,7 +158,7 @@ namespace Melnotro.Sch.Core.Utils
             // Same rule as the library variant: only a Close result from the change makes this
             // return false.
             return ComponentLibraryUtils.ChangeComponentsToVault(new List<SchComponent>(SafeInterfaceList.GetItems<SchComponent>(schComponents)), vaultGuid,
-                       allowSelectNew, TSourceChangeAction.eSourceChangeAction_Ignore) != TSourceChangeAction.eSourceChangeAction_Close;
+                       allowSelectNew, TSourceChangeAction.scacNone) != TSourceChangeAction.scacCancel;
         }
 
         public ISafeInterfaceList DecomposePinNameToPinFunctions(string pinName)

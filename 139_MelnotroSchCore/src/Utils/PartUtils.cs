@@ -30,7 +30,7 @@ namespace Melnotro.Sch.Core.Utils
             return blanket.IsPointPartOfBlanket(pin.Location);
         }
 
-        public static string GetSlotId(Design.Part part, MultiPartNaming naming = MultiPartNaming.RomanNumeral)
+        public static string GetSlotId(Design.Part part, MultiPartNaming naming = MultiPartNaming.eAlpha)
         {
             // Single-slot parts and parts with only one implemented sub-part get no suffix, so
             // their designators stay unchanged.
@@ -45,14 +45,14 @@ namespace Melnotro.Sch.Core.Utils
         {
             switch (naming)
             {
-                case MultiPartNaming.RomanNumeral:
+                case MultiPartNaming.eAlpha:
                     return SchematicUtils.GetIndexInAlphanumericForm(slotNumber);
 
                 // Example: slot 2 gives ".2", and with ColonNumeral below it gives ":2".
-                case MultiPartNaming.DotNumeral:
+                case MultiPartNaming.eNumericDotSeparated:
                     return $".{slotNumber}";
 
-                case MultiPartNaming.ColonNumeral:
+                case MultiPartNaming.eNumericColonSeparated:
                     return $":{slotNumber}";
 
                 default:

@@ -15,7 +15,7 @@ namespace Melnotro.Sch.Core.Utils
         {
             foreach (var variant in variants)
             {
-                foreach (var variation in variant.GetVariationsByKind(TVariationKind.Component))
+                foreach (var variation in variant.GetVariationsByKind(TVariationKind.eVariationKind_AlternatePart))
                 {
                     var link = variation.AlternateLibraryLink;
                     if (link != null && libraryCache.TryGetComponent(link, out var part))

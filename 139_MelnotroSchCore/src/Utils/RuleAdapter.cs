@@ -115,7 +115,7 @@ namespace Melnotro.Sch.Core.Utils
 
             Attributes = RemoveUnsupportedParams(clearanceRule.DM_Attributes());
 
-            if (layerType == RT_PCB.TGapByLayerLayerEnum.LayerId)
+            if (layerType == RT_PCB.TGapByLayerLayerEnum.eSpecificLayer)
             {
                 // The lazy group stops at the first "')", so each ExistsOnLayer call gives its own
                 // match. A null expression gives no match.
@@ -130,11 +130,11 @@ namespace Melnotro.Sch.Core.Utils
                     ? $"[{layerId}] {layerExistsMatches[0].Groups["layerName"].Value}"
                     : $"Layer [{layerId}]";
             }
-            else if (layerType == RT_PCB.TGapByLayerLayerEnum.OuterLayers)
+            else if (layerType == RT_PCB.TGapByLayerLayerEnum.eOuterLayers)
             {
                 layerName = "Outer Layers";
             }
-            else if (layerType == RT_PCB.TGapByLayerLayerEnum.InnerLayers)
+            else if (layerType == RT_PCB.TGapByLayerLayerEnum.eInnerLayers)
             {
                 layerName = "Inner Layers";
             }

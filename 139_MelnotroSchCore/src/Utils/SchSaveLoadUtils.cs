@@ -150,22 +150,22 @@ namespace Melnotro.Sch.Core.Utils
 
         public bool Save_SheetFile_v40(string fileName, TSerializerType serializerType, ISheet sheet, bool provideStatusFeedback)
         {
-            return SaveLoadUtilsBase.SaveSheetFile(sheet, fileName, serializerType, TFileFormatVersion.v40, provideStatusFeedback, asTemplate: false);
+            return SaveLoadUtilsBase.SaveSheetFile(sheet, fileName, serializerType, TFileFormatVersion.FFV_V4, provideStatusFeedback, asTemplate: false);
         }
 
         public bool Save_SheetFile_v50(string fileName, TSerializerType serializerType, ISheet sheet, bool provideStatusFeedback, bool asTemplate)
         {
-            return SaveLoadUtilsBase.SaveSheetFile(sheet, fileName, serializerType, TFileFormatVersion.v50, provideStatusFeedback, asTemplate);
+            return SaveLoadUtilsBase.SaveSheetFile(sheet, fileName, serializerType, TFileFormatVersion.FFV_V5, provideStatusFeedback, asTemplate);
         }
 
         public bool Save_LibraryFile_v40(string fileName, TSerializerType serializerType, ISchLib schLib)
         {
-            return SaveLoadUtilsBase.SaveLibraryFile(schLib, fileName, serializerType, TFileFormatVersion.v40);
+            return SaveLoadUtilsBase.SaveLibraryFile(schLib, fileName, serializerType, TFileFormatVersion.FFV_V4);
         }
 
         public bool Save_LibraryFile_v50(string fileName, TSerializerType serializerType, ISchLib schLib)
         {
-            return SaveLoadUtilsBase.SaveLibraryFile(schLib, fileName, serializerType, TFileFormatVersion.v50);
+            return SaveLoadUtilsBase.SaveLibraryFile(schLib, fileName, serializerType, TFileFormatVersion.FFV_V5);
         }
 
         #endregion Save methods
@@ -174,27 +174,27 @@ namespace Melnotro.Sch.Core.Utils
 
         public ISchComponent Load_Component_v40(string libraryFilePath, string libraryReference, TSerializerType serializerType)
         {
-            return (ISchComponent)SaveLoadUtilsBase.LoadComponent(libraryFilePath, libraryReference, serializerType, TFileFormatVersion.v40);
+            return (ISchComponent)SaveLoadUtilsBase.LoadComponent(libraryFilePath, libraryReference, serializerType, TFileFormatVersion.FFV_V4);
         }
 
         public ISchComponent Load_Component_v50(string libraryFilePath, string libraryReference, TSerializerType serializerType)
         {
-            return (ISchComponent)SaveLoadUtilsBase.LoadComponent(libraryFilePath, libraryReference, serializerType, TFileFormatVersion.v50);
+            return (ISchComponent)SaveLoadUtilsBase.LoadComponent(libraryFilePath, libraryReference, serializerType, TFileFormatVersion.FFV_V5);
         }
 
         public bool Load_LibraryFile_v40(string fileName, TSerializerType serializerType, ISchLib schLib)
         {
-            return SaveLoadUtilsBase.LoadLibraryFile(schLib, fileName, serializerType, TFileFormatVersion.v40);
+            return SaveLoadUtilsBase.LoadLibraryFile(schLib, fileName, serializerType, TFileFormatVersion.FFV_V4);
         }
 
         public bool Load_LibraryFile_v50(string fileName, TSerializerType serializerType, ISchLib schLib)
         {
-            return SaveLoadUtilsBase.LoadLibraryFile(schLib, fileName, serializerType, TFileFormatVersion.v50);
+            return SaveLoadUtilsBase.LoadLibraryFile(schLib, fileName, serializerType, TFileFormatVersion.FFV_V5);
         }
 
         public bool Load_SheetFile_v40(string fileName, TSerializerType serializerType, ISheet sheet, bool provideStatusFeedback)
         {
-            return SaveLoadUtilsBase.LoadSheetFile(sheet, fileName, serializerType, TFileFormatVersion.v40, provideStatusFeedback);
+            return SaveLoadUtilsBase.LoadSheetFile(sheet, fileName, serializerType, TFileFormatVersion.FFV_V4, provideStatusFeedback);
         }
 
         public bool Load_SheetFile_v50(string fileName, TSerializerType serializerType, ISheet sheet, bool provideStatusFeedback)
@@ -202,7 +202,7 @@ namespace Melnotro.Sch.Core.Utils
             var reportStr = string.Empty;
             // The v50 load goes through the import path, which reports errors as text instead of
             // throwing.
-            var success = SchDataModel2.Instance.ImportSheet(sheet, fileName, serializerType, TFileFormatVersion.v50, new SchSheetV5LoadEventHandler(provideStatusFeedback), out reportStr);
+            var success = SchDataModel2.Instance.ImportSheet(sheet, fileName, serializerType, TFileFormatVersion.FFV_V5, new SchSheetV5LoadEventHandler(provideStatusFeedback), out reportStr);
             if (!success)
             {
                 DXP.Utils.ShowError($"Load file error: {reportStr}");
@@ -276,9 +276,9 @@ namespace Melnotro.Sch.Core.Utils
                 }
                 else
                 {
-                    so = (SchContainedObject)Melnotro.Sch.DataModel.EngineObjects.BaseObjects.ObjectsFactory.Instance.CreateObjectByDataObject(list.Get(it), Rt_Schematic.TUnitSystem.Metric);
+                    so = (SchContainedObject)Melnotro.Sch.DataModel.EngineObjects.BaseObjects.ObjectsFactory.Instance.CreateObjectByDataObject(list.Get(it), Rt_Schematic.TUnitSystem.eMetric);
                 }
-                so.ApplyDataObject(TFileFormatVersion.v50);
+                so.ApplyDataObject(TFileFormatVersion.FFV_V5);
             }
         }
 
@@ -296,11 +296,11 @@ namespace Melnotro.Sch.Core.Utils
         {
             // An empty component data object is created first so the importer has a target to
             // fill.
-            var schDataObject = FileFormatUtils.CreateObjectByBinaryCode((int)Rt_Schematic.TObjectId.Component, Rt_Schematic.TUnitSystem.Metric);
+            var schDataObject = FileFormatUtils.CreateObjectByBinaryCode((int)Rt_Schematic.TObjectId.eSchComponent, Rt_Schematic.TUnitSystem.eMetric);
             using (var memoryFileWrapper = new MemoryFileWrapper(file))
             {
                 new SchDataImporterComponentV5((ISchDataComponent)schDataObject, new SchDataSerializerParamAsciiMemoryFile(memoryFileWrapper, 0)).Run();
-                var component = ObjectsFactory.Instance.CreateObjectByDataObject(schDataObject, Rt_Schematic.TUnitSystem.Metric) as ISchComponent;
+                var component = ObjectsFactory.Instance.CreateObjectByDataObject(schDataObject, Rt_Schematic.TUnitSystem.eMetric) as ISchComponent;
                 // Contained objects have to be applied after the wrapper is created, or the
                 // component's children are not built.
                 ProcessComponentLoaded(component);
@@ -309,7 +309,7 @@ namespace Melnotro.Sch.Core.Utils
         }
         public bool Save_ElectronicsSystemDesignDocumentFile_v50(string fileName, RT_SchDataModel.TSerializerType serializerType, ISchElectronicsSystemDesignDocument esdDocument, bool provideStatusFeedback, bool asTemplate)
         {
-            return SaveLoadUtilsBase.SaveElectronicsSystemDesignDocumentFile(esdDocument, fileName, serializerType, TFileFormatVersion.v50, provideStatusFeedback, asTemplate);
+            return SaveLoadUtilsBase.SaveElectronicsSystemDesignDocumentFile(esdDocument, fileName, serializerType, TFileFormatVersion.FFV_V5, provideStatusFeedback, asTemplate);
         }
 
         public bool Load_ElectronicsSystemDesignDocumentFile_v50(string fileName, RT_SchDataModel.TSerializerType serializerType, ISchElectronicsSystemDesignDocument esdDocument, bool provideStatusFeedback)
@@ -317,7 +317,7 @@ namespace Melnotro.Sch.Core.Utils
             var reportStr = string.Empty;
             // Follows the same flow as Load_SheetFile_v50, using the sheet load event handler for
             // system design documents.
-            var success = SchDataModel2.Instance.ImportEsdDocument(esdDocument, fileName, serializerType, TFileFormatVersion.v50, new SchSheetV5LoadEventHandler(provideStatusFeedback), out reportStr);
+            var success = SchDataModel2.Instance.ImportEsdDocument(esdDocument, fileName, serializerType, TFileFormatVersion.FFV_V5, new SchSheetV5LoadEventHandler(provideStatusFeedback), out reportStr);
             if (!success)
             {
                 DXP.Utils.ShowError($"Load file error: {reportStr}");

@@ -5,7 +5,6 @@ using Melnotro.Sch.Base;
 using Melnotro.Sch.Base.ObjectPooling;
 using Melnotro.Sch.Base.Utils;
 using Melnotro.Sch.Core.Design;
-using Melnotro.Sch.Core.Design.Interfaces;
 using Melnotro.Sch.Core.DesignUtils;
 using Melnotro.Sch.Core.Interfaces;
 using Melnotro.Sch.DataModel.EngineObjects;

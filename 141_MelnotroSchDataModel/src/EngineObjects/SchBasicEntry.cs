@@ -25,10 +25,19 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         public void SetState_DistanceFromTop(int value) => DataObject.SetDistanceFromTop(value);
         public virtual string GetState_HarnessType() => DataObject.GetHarnessType();
 
+        // The states a scrap compile set (SetState_*); until one runs they follow the entry's own
+        // harness type.
+        private bool? harnessTypeInferred;
+        private bool? isHarnessObject;
+
         /// <summary>
         /// The harness type comes from what the entry is connected to, not from the entry itself.
         /// </summary>
-        public bool GetState_HarnessTypeInferred() => string.IsNullOrEmpty(DataObject.GetHarnessType()) && GetState_IsHarnessObject();
+        public bool GetState_HarnessTypeInferred() => harnessTypeInferred ?? (string.IsNullOrEmpty(DataObject.GetHarnessType()) && GetState_IsHarnessObject());
+
+        public void SetState_HarnessTypeInferred(bool value) => harnessTypeInferred = value;
+
+        public void SetState_IsHarnessObject(bool value) => isHarnessObject = value;
 
         public string GetState_DisplayString() => string.IsNullOrEmpty(overrideDisplayString) ? GetState_Name() : overrideDisplayString;
 
@@ -39,7 +48,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
         public IRectangularEntryContainer GetState_OwnerEntryContainer() => Container as IRectangularEntryContainer;
         public virtual void SetState_HarnessType(string value) => DataObject.SetHarnessType(value ?? string.Empty);
-        public bool GetState_IsHarnessObject() => !string.IsNullOrEmpty(GetState_HarnessType());
+        public bool GetState_IsHarnessObject() => isHarnessObject ?? !string.IsNullOrEmpty(GetState_HarnessType());
         public uint GetState_TextColor() => DataObject.GetTextColor();
         public void SetState_TextColor(uint value) => DataObject.SetTextColor(value);
         public int GetState_TextFontID() => DataObject.GetTextFontID();

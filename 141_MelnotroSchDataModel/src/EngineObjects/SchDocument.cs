@@ -77,6 +77,32 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
         public void SetState_SuccessfullyLoaded(bool value) => successfullyLoaded = value;
 
+        private bool modifiedInLoad;
+
+        /// <summary>
+        /// Whether loading the file changed the document (then it is dirty once loaded).
+        /// </summary>
+        public void SetState_ModifiedInLoad(bool value) => modifiedInLoad = value;
+
+        /// <summary>
+        /// Puts the sheet's template objects first among its objects, so they are drawn under
+        /// everything else.
+        /// </summary>
+        public void MoveTemplateToBeginning()
+        {
+            var first = Document.Count() > 0 ? Document.GetAt(0) : null;
+            for (int i = Document.Count() - 1; i > 0; i--)
+            {
+                var child = Document.GetAt(i);
+                if (child != null && child.GetObjectID() == TObjectId.eTemplate)
+                {
+                    Document.MoveObjectBeforeReference(child, first);
+                    first = child;
+                    i++;
+                }
+            }
+        }
+
         public virtual bool GetState_IsLibrary() => false;
 
         public virtual void SetState_Layer1EngineImportActive(bool value) => layer1EngineImportActive = value;

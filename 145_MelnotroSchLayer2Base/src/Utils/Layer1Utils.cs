@@ -64,7 +64,7 @@ namespace Melnotro.Sch.Layer2Base.Utils
         /// Be aware that ISchDataContainer can be a non const container, that is, its data can be modified after a call to this method.
         /// For that scenario, please use <see cref="GetObjectsSafe{T}(ISchDataContainer,System.Predicate{T})"/>
         /// </summary>
-        public static IEnumerable<T> GetObjects<T>(ISchDataContainer schDataContainer, Predicate<T> predicate)
+        public static IEnumerable<T> GetObjects<T>(this ISchDataContainer schDataContainer, Predicate<T> predicate)
             where T : ISchDataObject
         {
             // Containers that do not own an object list yield an empty sequence rather than
@@ -81,7 +81,7 @@ namespace Melnotro.Sch.Layer2Base.Utils
         /// Be aware that ISchDataContainer can be a non const container, that is, its data can be modified after a call to this method.
         /// For that scenario, please use <see cref="GetObjectsSafe{T}(ISchDataContainer)"/>
         /// </summary>
-        public static IEnumerable<T> GetObjects<T>(ISchDataContainer schDataContainer)
+        public static IEnumerable<T> GetObjects<T>(this ISchDataContainer schDataContainer)
             where T : ISchDataObject
         {
             return GetObjects<T>(schDataContainer, _ => true);
@@ -90,7 +90,7 @@ namespace Melnotro.Sch.Layer2Base.Utils
         /// <summary>
         /// Gets all objects of a given type from a given ISchDataContainer. Safe scenario.
         /// </summary>
-        public static IEnumerable<T> GetObjectsSafe<T>(ISchDataContainer schDataContainer, Predicate<T> predicate)
+        public static IEnumerable<T> GetObjectsSafe<T>(this ISchDataContainer schDataContainer, Predicate<T> predicate)
             where T : ISchDataObject
         {
             if (schDataContainer is ISchDataObjectsListOwner schDataObjectsListOwner)
@@ -111,7 +111,7 @@ namespace Melnotro.Sch.Layer2Base.Utils
         /// <summary>
         /// Gets all objects of a given type from a given ISchDataContainer. Safe scenario.
         /// </summary>
-        public static IEnumerable<T> GetObjectsSafe<T>(ISchDataContainer schDataContainer) where T : ISchDataObject
+        public static IEnumerable<T> GetObjectsSafe<T>(this ISchDataContainer schDataContainer) where T : ISchDataObject
         {
             return GetObjectsSafe<T>(schDataContainer, _ => true);
         }
@@ -122,7 +122,7 @@ namespace Melnotro.Sch.Layer2Base.Utils
         /// <param name="dataContainer">The ISchDataContainer.</param>
         /// <param name="ignoreParameters">(Optional) Wehter to ignore the parameters.</param>
         /// <returns>IEnumerable ISchDataObject that the container contains.</returns>
-        public static IEnumerable<ISchDataObject> GetAllHandledChildrenOfSchData(ISchDataContainer dataContainer, bool ignoreParameters = false)
+        public static IEnumerable<ISchDataObject> GetAllHandledChildrenOfSchData(this ISchDataContainer dataContainer, bool ignoreParameters = false)
         {
             // Count is taken once per container level, so children added while the caller
             // enumerates are not picked up at that level.
@@ -253,7 +253,7 @@ namespace Melnotro.Sch.Layer2Base.Utils
         /// <param name="componentData">The current componentData.</param>
         /// <param name="modelTypeToLookFor">The modelType to look for.</param>
         /// <returns>The current <see cref="ISchDataImplementation"/> for that component, if there is one.</returns>
-        public static ISchDataImplementation GetCurrentImplementation(ISchDataComponent componentData, string modelTypeToLookFor)
+        public static ISchDataImplementation GetCurrentImplementation(this ISchDataComponent componentData, string modelTypeToLookFor)
         {
             // The model type match ignores case, and only an implementation flagged as current
             // qualifies; the first match wins and null means none was found. modelTypeToLookFor

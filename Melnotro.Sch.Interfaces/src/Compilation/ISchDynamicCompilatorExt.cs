@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Melnotro.Sch.Interfaces.Design;
 using RT_Workspace;
 using Rt_Schematic;
 using SCHInterfaces;
@@ -100,5 +101,9 @@ namespace Melnotro.Sch.Interfaces.Compilation
         void ProjectSettingsChanged(string projectFullPath);
 
         void ProjectVariantChanged(string projectFullPath);
+
+        ISchematicExtractor CreateSchematicExtractor(string documentPath);
+
+        IEnumerable<ISchematicExtractor> CreateSchematicExtractors(string projectPath);
     }
 }

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using static RT_SchConstraintsManager;
+using RT_SchConstraintsManager;
 
 namespace Melnotro.Sch.Core.Constraints.Interfaces
 {

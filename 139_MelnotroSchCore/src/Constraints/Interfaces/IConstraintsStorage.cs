@@ -7,14 +7,14 @@ namespace Melnotro.Sch.Core.Constraints.Interfaces
     /// </summary>
     public interface IConstraintsStorage
     {
-        ConstraintsData ImportConstraintData();
+        Dto.ConstraintsData ImportConstraintData();
 
-        bool ExportConstraintData(ConstraintsData instance);
+        bool ExportConstraintData(Dto.ConstraintsData instance);
 
         /// <summary>
         /// Writes only when no stored data exists yet, so existing data is kept.
         /// </summary>
-        void ExportConstraintDataIfNotExists(ConstraintsData export);
+        void ExportConstraintDataIfNotExists(Dto.ConstraintsData export);
 
         string ConstraintFile { get; }
     }

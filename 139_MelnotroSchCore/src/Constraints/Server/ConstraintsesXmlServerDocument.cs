@@ -7,7 +7,7 @@ using RT_Workspace;
 
 namespace Melnotro.Sch.Core.Constraints.Server
 {
-	public class ConstraintsesXmlServerDocument : ServerDocument, IConstraintsXmlServerDocument, IServerDocument
+	public class ConstraintsesXmlServerDocument : global::DXP.ServerDocument, IConstraintsXmlServerDocument, IServerDocument
 	{
 		private readonly IConstraintsStorage constraintStorage;
 
@@ -45,7 +45,7 @@ namespace Melnotro.Sch.Core.Constraints.Server
 			{
 				project.DM_AddSourceDocument(GetFileName());
 				project.DM_SetModified();
-				GlobalVars.DXPWorkSpace?.DM_MessagesManager().AddMessage("[Warning]", "Schematic Constraint file Constraints.xml has been added to the project.", "Constraint Manager", "Constraints.xml", null, null, Consts.cImageIndex_ErrorLevels[TErrorLevel.eInformation]);
+				GlobalVars.DXPWorkSpace?.DM_MessagesManager().AddMessage("[Warning]", "Schematic Constraint file Constraints.xml has been added to the project.", "Constraint Manager", "Constraints.xml", null, null, Consts.cImageIndex_ErrorLevels[TErrorLevel.eLevelInfo]);
 			}
 		}
 

@@ -44,7 +44,7 @@ namespace Melnotro.Sch.Core.Design.ElectronicsSystemDesign
 
         public override TObjectId GetDocumentType()
         {
-            return TObjectId.eObjectId_ElectronicsSystemDesignDocument;
+            return TObjectId.eElectronicsSystemDesignDocument;
         }
 
         public override SchematicData CreateShallowCopy(ProjectData owner)

@@ -528,7 +528,7 @@ namespace Melnotro.Sch.Core.DesignUtils.ConnectionsArrays
                 // The count holds every entry at the location, both segment ends and pins.
                 var segmentConnectionsCount = connections.Count;
                 // TIN is the starting value; the largest size among the connections here wins.
-                var maxConnectionPointSize = TSize.TIN;
+                var maxConnectionPointSize = TSize.eZeroSize;
                 var isManualJunction = false;
 
                 foreach (var connection in connections)

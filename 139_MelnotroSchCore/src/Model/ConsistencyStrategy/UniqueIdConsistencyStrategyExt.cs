@@ -93,13 +93,13 @@ namespace Melnotro.Sch.Core.Model.ConsistencyStrategy
                 // the intermediate entry is dropped so only one document entry remains, from the
                 // ID before this call to the final ID.
                 if (newUniqueId.Equals(dataSheet.GetUniqueId()))
-                    AddMappingInfo(oldUniqueId, newUniqueId, TObjectId.eSCHDocument);
+                    AddMappingInfo(oldUniqueId, newUniqueId, TObjectId.eSchDocument);
                 else
                 {
                     var paramUniqueId = dataSheet.GetUniqueId();
 
-                    RemoveMappingInfo(newUniqueId, paramUniqueId, TObjectId.eSCHDocument);
-                    AddMappingInfo(oldUniqueId, paramUniqueId, TObjectId.eSCHDocument);
+                    RemoveMappingInfo(newUniqueId, paramUniqueId, TObjectId.eSchDocument);
+                    AddMappingInfo(oldUniqueId, paramUniqueId, TObjectId.eSchDocument);
                 }
             }
 
@@ -148,7 +148,7 @@ namespace Melnotro.Sch.Core.Model.ConsistencyStrategy
             foreach (var deviceSheetMappingInfo in deviceSheet.UniqueIdMappingInfos.ToList())
             {
                 // Document IDs of sheets are never reverted.
-                if (deviceSheetMappingInfo.ObjectType == TObjectId.eSCHDocument)
+                if (deviceSheetMappingInfo.ObjectType == TObjectId.eSchDocument)
                     continue;
 
                 var originalUniqueIdOwner = project.GetCoreObject(new Layer2Id(deviceSheetMappingInfo.OldUniqueId));

@@ -128,7 +128,7 @@ namespace Melnotro.Sch.Core.Model.ConsistencyStrategy
 
                 foreach(var mappingInfo in fileNameMapping.Value)
                 {
-                    if (mappingInfo.ObjectType == Rt_Schematic.TObjectId.eObject_HarnessConnector)
+                    if (mappingInfo.ObjectType == Rt_Schematic.TObjectId.eHarnessConnector)
                     {
                         continue;
                     }

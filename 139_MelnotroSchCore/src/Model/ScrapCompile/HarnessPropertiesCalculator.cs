@@ -18,7 +18,7 @@ public static class HarnessPropertiesCalculator
     private const uint DefaultHarnessColor = 15187117u;
 
 
-    public static (string harnessType, bool harnessTypeIsFromConnection, bool isHarnessObject, uint harnessColor) 
+    public static (string HarnessType, bool IsInferred, bool IsHarnessObject, uint HarnessColor) 
         Calculate(Port port, SchematicData schematic)
     {
         // A masked port keeps its own harness type and the default colour and is never treated as
@@ -124,7 +124,7 @@ public static class HarnessPropertiesCalculator
     /// <summary>
     /// Same rules as for a port, with one connection instead of two.
     /// </summary>
-    public static (string harnessType, bool harnessTypeIsFromConnection, bool isHarnessObject, uint harnessColor) 
+    public static (string HarnessType, bool IsInferred, bool IsHarnessObject, uint HarnessColor) 
         Calculate(SheetEntry sheetEntry, SchematicData schematic)
     {
         if (schematic.IsMasked(sheetEntry))
@@ -165,7 +165,7 @@ public static class HarnessPropertiesCalculator
     /// <summary>
     /// Same as the sheet entry version but without colour.
     /// </summary>
-    public static (string harnessType, bool harnessTypeIsFromConnection, bool isHarnessObject) 
+    public static (string HarnessType, bool IsInferred, bool IsHarnessObject) 
         Calculate(HarnessEntry harnessEntry, SchematicData schematic)
     {
         if (schematic.IsMasked(harnessEntry))

@@ -20,7 +20,7 @@ public static class PortsConnectedEndsCalculator
 		// A masked port reports no connected ends, whatever its wiring.
 		if (schematic.IsMasked(port))
 		{
-			return TPortConnectedEnd.ePORTCE_NONE;
+			return TPortConnectedEnd.ePortConnectedEnd_None;
 		}
 		// True when the port carries grouped signals (a bus label or a defined harness type), so
 		// only bus or harness wiring counts for it.
@@ -65,15 +65,15 @@ public static class PortsConnectedEndsCalculator
 		{
 			if (flag4)
 			{
-				return TPortConnectedEnd.ePORTCE_BOTH;
+				return TPortConnectedEnd.ePortConnectedEnd_Both;
 			}
-			return TPortConnectedEnd.ePORTCE_ENTRY;
+			return TPortConnectedEnd.ePortConnectedEnd_Origin;
 		}
 		if (flag4)
 		{
-			return TPortConnectedEnd.ePORTCE_EXIT;
+			return TPortConnectedEnd.ePortConnectedEnd_Extremity;
 		}
-		return TPortConnectedEnd.ePORTCE_NONE;
+		return TPortConnectedEnd.ePortConnectedEnd_None;
 	}
 
 	/// <summary>

@@ -52,7 +52,7 @@ namespace Melnotro.Sch.Core.ServerDocument.ElectronicsSystemDesign
             Highlighter = new ElectronicsSystemDesignHighlighter(this);
             // The cast yields null if the factory returns another type, and the next line would
             // then throw, so the object id and the interface must match.
-            SchDocument = DataModel.EngineObjects.BaseObjects.ObjectsFactory.Instance.CreateObjectById(ObjectIds.V6_RECORD_ELECTRONICS_SYSTEM_DESIGN_DOCUMENT, 0) as ISchElectronicsSystemDesignDocument;
+            SchDocument = DataModel.EngineObjects.BaseObjects.ObjectsFactory.Instance.CreateObjectById(TObjectId.eElectronicsSystemDesignDocument, 0) as ISchElectronicsSystemDesignDocument;
             SchDocument.SetOwner(this);
             SchDocument.SetState_Default(IoCProvider.Resolve<IPreferences>().Get_DefaultUnitSystem(), true, false);
 
@@ -74,10 +74,10 @@ namespace Melnotro.Sch.Core.ServerDocument.ElectronicsSystemDesign
         /// </summary>
         private void CreateViewOnlyIndicatorWidget()
         {
-            var project = SchDocument.GetState_DocumentName().GetProjectByDocumentPath();
+            var project = DataModel.Utils.RtWorkspaceExt.GetProjectByDocumentPath(SchDocument.GetState_DocumentName());
             // Vault and managed project GUIDs are passed as null when the document does not belong
             // to a project.
-            ViewOnlyIndicatorWidgetView = Utils.SchematicDialogsFactory.Instance.CreateESDIndicatorWidget(this, project?.DM_VaultGUID(), project?.DM_ManagedProjectGUID(), SchDocument.GetState_UniqueId(), null);
+            ViewOnlyIndicatorWidgetView = DataModel.Utils.SchematicDialogsFactory.Instance.CreateESDIndicatorWidget(this, project?.DM_VaultGUID(), project?.DM_ManagedProjectGUID(), SchDocument.GetState_UniqueId(), null);
             ViewOnlyIndicatorWidgetId = EditorView.AddWidget(ViewOnlyIndicatorWidgetView, ViewOnlyIndicatorWidgetView.GetWidgetLocationRect(), ViewOnlyIndicatorWidgetView.GetWidgetCornerRadius());
             EditorView.SetWidgetVisibility(ViewOnlyIndicatorWidgetId, !SchDocument.GetState_IsEditable());
         }
@@ -90,7 +90,7 @@ namespace Melnotro.Sch.Core.ServerDocument.ElectronicsSystemDesign
         {
             EditorView = Helper.CreateWDDocView(this, SchDocument as ISch_Document);
             AddView(EditorView);
-            if (Base.Utils.ClientUtils.Instance.SupportsUIFeature("NoGUI"))
+            if (Base.Utils.ClientUtils.Instance.SupportsUIFeature("NoGUI", false))
             {
                 return;
             }
@@ -159,7 +159,7 @@ namespace Melnotro.Sch.Core.ServerDocument.ElectronicsSystemDesign
 
         protected override void FlushUndoIfNotGroupUndo()
         {
-            Helper.FlushUndoIfNotGroupUndo();
+            Helper.FlushUndoIfNotGroupUndo(false);
         }
 
         protected override ComWrapperExt<ISchTemplates> GetTemplates()
@@ -314,7 +314,7 @@ namespace Melnotro.Sch.Core.ServerDocument.ElectronicsSystemDesign
                 X = graphicalViewInterface.GetState_CursorClickPositionX(),
                 Y = graphicalViewInterface.GetState_CursorClickPositionY()
             };
-            var objectIdSet = new TObjectSet((TObjectId)ObjectIds.V6_RECORD_COMPONENT);
+            var objectIdSet = new TObjectSet(TObjectId.eSchComponent);
             var objectExtendedSet = new TObjectSet();
             var hitTest = (ISchHitTest)((ISch_Document)SchDocument).CreateFilteredHitTest(THitTestMode.EHitTest_Exactly, cursorLocation, ref objectIdSet, ref objectExtendedSet, true);
             // Matches are collected first and removed after the loop, because removing them during
@@ -354,6 +354,21 @@ namespace Melnotro.Sch.Core.ServerDocument.ElectronicsSystemDesign
         {
         }
 
+        // A system design diagram holds no library components: as with channels, these commands
+        // of the schematic sheet do nothing here.
+        public override void CreateLibraryFromProject(IServerDocumentView view, StringBuilder parameters)
+        {
+        }
+
+        public override void CrossProbeChoose(IServerDocumentView view, StringBuilder parameters)
+        {
+        }
+
+        public override IGraphicalObject PlaceIntegratedComponent(IServerDocumentView view, StringBuilder placementParameters)
+        {
+            return null;
+        }
+
         public override void FilterSelect(IServerDocumentView view, StringBuilder parameters)
         {
             Helper.FilterSelect(view, GetFilterView(), this, parameters.ToString(), GetKind(), GetLocalWindowKind());
@@ -389,9 +404,9 @@ namespace Melnotro.Sch.Core.ServerDocument.ElectronicsSystemDesign
                 {
                     var schSaveLoadUtils = IoCProvider.Resolve<ISchematicUtils>().SaveLoadUtils();
                     var fileKind = Melnotro.Sch.DataModel.FileFormats.FileFormatUtils.GetFileKindFromFileName(documentPath);
-                    if (fileKind == TFileKind.eWorkspaceFileElectricalStructureDocument)
+                    if (fileKind == TFileKind.eMelnotroJsonElectronicsSystemDesignDocumentFile_v10)
                     {
-                        loadStatus = schSaveLoadUtils.Load_ElectronicsSystemDesignDocumentFile_v50(documentPath, TSerializerType.eSerializerKind_BIN, SchDocument);
+                        loadStatus = schSaveLoadUtils.Load_ElectronicsSystemDesignDocumentFile_v50(documentPath, TSerializerType.eSerializeBinary, SchDocument, false);
                     }
                 }
                 SchDocument.RegisterSystemParameters();
@@ -433,7 +448,7 @@ namespace Melnotro.Sch.Core.ServerDocument.ElectronicsSystemDesign
             {
                 using (var project = new ComWrapperExt<IProject>(document.Value?.DM_Project(), document.Value))
                 {
-                    if (project.Value is { } project2 && project2.DM_ObjectKind() != TWorkspaceObjectId.eWorkspaceObject_FreeDocument)
+                    if (project.Value is { } project2 && project2.DM_ObjectKind() != TWorkspaceObjectId.eIdProjectFreeDocuments)
                     {
                         projectFullPath = project2.DM_ProjectFullPath();
                     }
@@ -451,7 +466,7 @@ namespace Melnotro.Sch.Core.ServerDocument.ElectronicsSystemDesign
         {
             return IoCProvider.Resolve<ISchematicUtils>().SaveLoadUtils()
                 .Save_ElectronicsSystemDesignDocumentFile_v50(GetDocumentName(),
-                                TSerializerType.eSerializerKind_BIN, SchDocument);
+                                TSerializerType.eSerializeBinary, SchDocument, false, false);
         }
 
         public override int GetLocalWindowKind()
@@ -479,7 +494,7 @@ namespace Melnotro.Sch.Core.ServerDocument.ElectronicsSystemDesign
             if (view is ISCH_GraphicalViewInterface { } graphicalViewInterface)
             {
                 IGraphicalObject placedObject = null;
-                graphicalViewInterface.ObjectEditor().PlaceObject(ObjectIds.V6_RECORD_FUNCTIONAL_BLOCK, parameters, true, TPlacementMode.eBeforePlacement, SchDocument, graphicalViewInterface, ref placedObject);
+                graphicalViewInterface.ObjectEditor().PlaceObject(TObjectId.eFunctionalBlock, parameters, true, TPlacementMode.ePlacementMode_Single, SchDocument, graphicalViewInterface, ref placedObject);
             }
         }
 
@@ -493,7 +508,7 @@ namespace Melnotro.Sch.Core.ServerDocument.ElectronicsSystemDesign
             if (view is ISCH_GraphicalViewInterface { } graphicalViewInterface)
             {
                 IGraphicalObject placedObject = null;
-                graphicalViewInterface.ObjectEditor().PlaceObject(ObjectIds.V6_RECORD_FUNCTIONAL_CONNECTION_LINE, parameters, true, TPlacementMode.eBeforePlacement, SchDocument, graphicalViewInterface, ref placedObject);
+                graphicalViewInterface.ObjectEditor().PlaceObject(TObjectId.eFunctionalConnectionLine, parameters, true, TPlacementMode.ePlacementMode_Single, SchDocument, graphicalViewInterface, ref placedObject);
             }
         }
     }

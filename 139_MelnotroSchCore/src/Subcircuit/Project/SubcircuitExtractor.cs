@@ -139,7 +139,7 @@ namespace Melnotro.Sch.Core.Subcircuit.Project
         private ExtractedDocumentInfo CreateSubcircuitDocuments(ISubcircuitRepresentation subcircuit,
             ISubcircuitDocumentPathBuilder pathHandler, string newPathTemplate)
         {
-            var sheet = SchSheet.Create(new SchDataSheet(null, TObjectId.eSchObjectID_Sheet));
+            var sheet = SchSheet.Create(new SchDataSheet(null, TObjectId.eSheet));
             var tempDataStorages = new List<(int depth, string cloneTag)>();
             var uniformSubcircuit = subcircuit.CreateUniform();
 
@@ -167,7 +167,7 @@ namespace Melnotro.Sch.Core.Subcircuit.Project
                     var fileName = pathHandler.GetSubcircuitFilePath(newPathTemplate, uid, depth);
                     // Success is OR-ed, so one successful level is enough to report the whole
                     // subcircuit as saved.
-                    isSaveSucceed |= SaveLoadUtils.Save_SheetFile_v50(fileName, TSerializerType.eSerializerType_New, sheet, false, false);
+                    isSaveSucceed |= SaveLoadUtils.Save_SheetFile_v50(fileName, TSerializerType.eSerializeBinary, sheet, false, false);
                     tempDataStorages.Add((depth, uid));
                 }
             }
