@@ -1,5 +1,5 @@
-using RT_Annotation = WrappersRt_2022_061_API.Melnotro.RT_Annotation;
-using static WrappersRt_2022_061_API.Melnotro.RT_Workspace;
+using RT_Annotation;
+using RT_Workspace;
 using DMObjectInteraction.Interfaces;
 using Melnotro.Sch.Annotation.LogicalAnnotation;
 

@@ -28,6 +28,9 @@ namespace RT_Annotation
         TSortOrder GetSortOrder();
         /// <summary>The parameters that match parts for annotation: the name and whether it is a physical one (false past the end).</summary>
         int GetMatchParamsCount();
+        /// <summary>The physical annotation options kept for a physical document (null when none).</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IPhysicalAnnotateOptions FindPhysicalAnnotateOption([MarshalAs(UnmanagedType.BStr)] string argUniqueIDPath, [MarshalAs(UnmanagedType.BStr)] string argDocumentName);
         [return: MarshalAs(UnmanagedType.I1)]
         bool GetMatchParam(int argIndex, [MarshalAs(UnmanagedType.BStr)] out string argName, [MarshalAs(UnmanagedType.I1)] out bool argIsPhysical);
     }

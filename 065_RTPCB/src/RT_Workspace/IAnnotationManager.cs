@@ -26,6 +26,7 @@ namespace RT_Workspace
         [return: MarshalAs(UnmanagedType.I1)]
         bool RemoveDesignatorRecord([MarshalAs(UnmanagedType.Interface)] IDesignatorRecord argRecord);
         void SaveToAnnotationFile([MarshalAs(UnmanagedType.BStr)] string argProjectPath);
+        void EnsureAnnotationFileExists([MarshalAs(UnmanagedType.BStr)] string argProjectPath);
         void UpdateDesignatorRecord([MarshalAs(UnmanagedType.Interface)] IDesignatorRecord argRecord, [MarshalAs(UnmanagedType.BStr)] string argLogicalDesignator, int argLogicalPartID, [MarshalAs(UnmanagedType.BStr)] string argDocumentName, [MarshalAs(UnmanagedType.BStr)] string argChannelName, [MarshalAs(UnmanagedType.BStr)] string argUniqueId);
     }
 }

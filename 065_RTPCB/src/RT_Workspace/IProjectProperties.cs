@@ -22,7 +22,7 @@ namespace RT_Workspace
         string DM_XNetsDiscretesPrefixes();
         [return: MarshalAs(UnmanagedType.BStr)]
         string DM_XNetsSourceDestinationPrefixes();
-        // The project options the schematic core (139) and the workspace's document adapters (167)
+        // The project options the schematic core (139), the annotation (135) and the workspace's document adapters (167)
         // read through this interface; IProject declares them too.
         [return: MarshalAs(UnmanagedType.I1)]
         bool DM_GetNetlistSinglePinNets();
@@ -33,6 +33,7 @@ namespace RT_Workspace
         [return: MarshalAs(UnmanagedType.I1)]
         bool DM_GetAutoSheetNumbering();
         int DM_GetAutoCrossReferences();
+        int DM_GetNoChannelIndex();
         [return: MarshalAs(UnmanagedType.I1)]
         bool DM_GetNewIndexingOfSheetSymbols();
         RT_ClientServerInterface.TErrorLevel DM_ErrorLevelsForConnections(TConnectionCode argH, TConnectionCode argV);

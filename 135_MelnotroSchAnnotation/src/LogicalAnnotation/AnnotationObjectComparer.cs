@@ -34,11 +34,11 @@ internal class AnnotationObjectComparer : IComparer<AnnotationObject>
         int y;
         switch (sortLocation)
         {
-            case TSortLocation.sl_Designator:
+            case TSortLocation.aslDesignator:
                 x = annotationObject.DesignatorLocationX;
                 y = annotationObject.DesignatorLocationY;
                 break;
-            case TSortLocation.sl_Component:
+            case TSortLocation.aslPart:
                 x = annotationObject.LocationX;
                 y = annotationObject.LocationY;
                 break;
@@ -56,13 +56,13 @@ internal class AnnotationObjectComparer : IComparer<AnnotationObject>
     {
         switch (sortOrder)
         {
-            case TSortOrder.so_UpThenAcross:
+            case TSortOrder.eUpThenAcross:
                 return AnnotationObjectSort_UpThenAcross(objectA, objectB);
-            case TSortOrder.so_DownThenAcross:
+            case TSortOrder.eDownThenAcross:
                 return AnnotationObjectSort_DownThenAcross(objectA, objectB);
-            case TSortOrder.so_AcrossThenUp:
+            case TSortOrder.eAcrossThenUp:
                 return AnnotationObjectSort_AcrossThenUp(objectA, objectB);
-            case TSortOrder.so_AcrossThenDown:
+            case TSortOrder.eAcrossThenDown:
                 return AnnotationObjectSort_AcrossThenDown(objectA, objectB);
             default:
                 throw new ArgumentOutOfRangeException(nameof(sortOrder), sortOrder, null);

@@ -72,7 +72,7 @@ internal class AnnotationSorter
 
         // For across-then-down, bands are walked from the highest index down, so the top band
         // comes first.
-        if (sortOrder == TSortOrder.so_AcrossThenDown)
+        if (sortOrder == TSortOrder.eAcrossThenDown)
             for (var band = maxBand; band >= minBand; band--)
             {
                 annotationObjects.ForEach(annotationObject => AddAnnotationObject(annotationObject, band));
@@ -100,7 +100,7 @@ internal class AnnotationSorter
 
     private void Init()
     {
-        if (sortOrder.OneOf(TSortOrder.so_UpThenAcross, TSortOrder.so_DownThenAcross))
+        if (sortOrder.OneOf(TSortOrder.eUpThenAcross, TSortOrder.eDownThenAcross))
         {
             // Column bands divide the sheet width into its X zones. A zone count of 0 or less
             // becomes one band.
@@ -133,7 +133,7 @@ internal class AnnotationSorter
         // Without bands every object is in band 0, so one sort covers the whole sheet.
         if (useBands)
         {
-            if (sortOrder.OneOf(TSortOrder.so_UpThenAcross, TSortOrder.so_DownThenAcross))
+            if (sortOrder.OneOf(TSortOrder.eUpThenAcross, TSortOrder.eDownThenAcross))
                 band = AnnotationObjectComparer.AnnotationObjectSortLocation(annotationObject, sortLocation).X /
                        bandWidth;
             else

@@ -93,7 +93,7 @@ public partial class LogicalAnnotator : IAnnotator
 
                 if (!annotable || !IsAnnotationObjectInScope(annotationObject, documentInfo.GetDocumentAnnotationOptions()) || !CanAnnotateObject(annotationObject))
                 {
-                    var annotationObjectGroup = allParts.AddPart(annotationObject, isValid: true);
+                    var annotationObjectGroup = allParts.AddPart(annotationObject, keepPartId: true);
                     sheetPartList.AddPartGroup(annotationObjectGroup);
 
                     // Remove this object from the sheet object list
@@ -126,7 +126,7 @@ public partial class LogicalAnnotator : IAnnotator
         }
 
         // Apply complation
-        if (annotateOptions.GetPackageCompletion() != TPackageCompletion.eNoCompletion)
+        if (annotateOptions.GetPackageCompletion() != TPackageCompletion.ePackageCompletion_None)
         {
             for (var i = 0; i < sheetCount; i++)
             {
@@ -146,7 +146,7 @@ public partial class LogicalAnnotator : IAnnotator
                     {
                         for (var k = 0; k < sheetCount; k++)
                         {
-                            if (i != k && annotateOptions.GetPackageCompletion() != TPackageCompletion.eDoublePackageCompletion)
+                            if (i != k && annotateOptions.GetPackageCompletion() != TPackageCompletion.ePackageCompletion_Project)
                             {
                                 continue;
                             }
@@ -315,7 +315,7 @@ public partial class LogicalAnnotator : IAnnotator
                 {
                     if (!annotationObject.NewDesignator.Contains("?"))
                     {
-                        allParts.AddPart(annotationObject, isValid: true);
+                        allParts.AddPart(annotationObject, keepPartId: true);
                     }
 
                     // Remove this object from the sheet object list
@@ -340,11 +340,11 @@ public partial class LogicalAnnotator : IAnnotator
                 var partGroup = allParts.GetPartGroup(annotationObject.NewDesignator);
                 if (partGroup == null)
                 {
-                    allParts.AddPart(annotationObject, isValid: true);
+                    allParts.AddPart(annotationObject, keepPartId: true);
                 }
-                else if (partGroup.CanAddPart(annotationObject, isValid: true))
+                else if (partGroup.CanAddPart(annotationObject, keepPartId: true))
                 {
-                    partGroup.AddPart(annotationObject, isValid: true);
+                    partGroup.AddPart(annotationObject, keepPartId: true);
                 }
                 else
                 {
@@ -476,8 +476,8 @@ public partial class LogicalAnnotator : IAnnotator
         return annotationScope switch
         {
             TDocAnnotationScope.eDocAnnotationScope_All => true,
-            TDocAnnotationScope.eDocAnnotationScope_ExcludeSelected => !IsPartSelected(annotationObject),
-            TDocAnnotationScope.eDocAnnotationScope_IncludeSelected => IsPartSelected(annotationObject),
+            TDocAnnotationScope.eDocAnnotationScope_IgnoreSelected => !IsPartSelected(annotationObject),
+            TDocAnnotationScope.eDocAnnotationScope_OnlySelected => IsPartSelected(annotationObject),
             _ => false
         };
     }
@@ -493,7 +493,7 @@ public partial class LogicalAnnotator : IAnnotator
     private bool NeedKeepPartID()
     {
         // Part ids are kept only when the option to replace subparts is set to none.
-        return annotateOptions.GetReplaceSubparts() == TReplaceSubparts.eSubpartsReplaceNone;
+        return annotateOptions.GetReplaceSubparts() == TReplaceSubparts.eReplaceSubparts_Off;
     }
 
     /// <summary>
@@ -556,7 +556,7 @@ public partial class LogicalAnnotator : IAnnotator
 
     private void WriteErrorMessage(string text, string document, IWorkspace? workspace)
     {
-        using (var messagesManager = new ComWrapperExt<IMessagesManager?>(workspace?.DM_MessagesManager(), workspace, false))
+        using (var messagesManager = new ComWrapperExt<RT_ClientServerInterface.IDXPMessagesManager?>(workspace?.DM_MessagesManager(), workspace, false))
         {
             messagesManager?.Value?.AddMessage("[Back Annotate Error]", text, "Back-Annotate", document, string.Empty, string.Empty, 76, false, string.Empty, string.Empty);
         }

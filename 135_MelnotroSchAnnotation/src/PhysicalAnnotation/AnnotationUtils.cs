@@ -1,9 +1,9 @@
 using Melnotro.Sch.Base.Utils;
 using DMObjectInteraction.Interfaces;
-using static WrappersRt_2022_061_API.Melnotro.RT_Workspace;
+using RT_Workspace;
 using Melnotro.Sch.Annotation.LogicalAnnotation;
-using static WrappersRt_2022_061_API.Dxp.Rt_UnifiedDataModel;
-using static WrappersRt_2022_061_API.Dxp.Rt_Schematic;
+using Rt_UnifiedDataModel;
+using Rt_Schematic;
 
 namespace Melnotro.Sch.Annotation.PhysicalAnnotation
 {
@@ -77,11 +77,11 @@ namespace Melnotro.Sch.Annotation.PhysicalAnnotation
             // Unknown scope values put the part out of scope.
             switch (annotationScope)
             {
-                case TDocAnnotationScope.dasAll:
+                case TDocAnnotationScope.eDocAnnotationScope_All:
                     return true;
-                case TDocAnnotationScope.dasNoneSelected:
+                case TDocAnnotationScope.eDocAnnotationScope_IgnoreSelected:
                     return !IsPartSelected(project, part);
-                case TDocAnnotationScope.dasSelected:
+                case TDocAnnotationScope.eDocAnnotationScope_OnlySelected:
                     return IsPartSelected(project, part);
                 default:
                     return false;
@@ -98,7 +98,7 @@ namespace Melnotro.Sch.Annotation.PhysicalAnnotation
             void ProcessSheet(SheetInfo sheetInfo)
             {
                 var document1 = sheetInfo.GetDocument();
-                if (document1.DM_ObjectKind() == TWorkspaceObjectId.widSCHDocument)
+                if (document1.DM_ObjectKind() == TWorkspaceObjectId.eIdDocumentSCH)
                 {
                     sheetList.Add(sheetInfo);
                     if (dmObjectHelper.Document_IsDeviceSheet(document1))
@@ -123,7 +123,7 @@ namespace Melnotro.Sch.Annotation.PhysicalAnnotation
             }
 
             // Process sheets from Project
-            if (project.DM_ObjectKind() == TWorkspaceObjectId.widSchematicLibrary)
+            if (project.DM_ObjectKind() == TWorkspaceObjectId.eIdDocumentSCHLIB)
             {
                 ProcessSheet(new SheetInfo(document, document.DM_AnnotationOptions()));
             }

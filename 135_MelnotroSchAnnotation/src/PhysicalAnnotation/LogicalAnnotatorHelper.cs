@@ -1,6 +1,6 @@
-using RT_ComponentAnnotation = WrappersRt_2022_061_API.Melnotro.RT_ComponentAnnotation;
-using RT_ComponentDocumentation = WrappersRt_2022_061_API.Melnotro.RT_ComponentDocumentation;
-using static WrappersRt_2022_061_API.Melnotro.RT_Workspace;
+using RT_ComponentAnnotation;
+using RT_ComponentDocumentation;
+using RT_Workspace;
 using DMObjectInteraction.Interfaces;
 using System.IO;
 using Melnotro.Sch.Annotation.LogicalAnnotation;

@@ -1,9 +1,9 @@
 using Melnotro.Sch.Base.Utils;
-using RT_Annotation = WrappersRt_2022_061_API.Melnotro.RT_Annotation;
-using RT_ComponentAnnotation = WrappersRt_2022_061_API.Melnotro.RT_ComponentAnnotation;
-using RT_ComponentDocumentation = WrappersRt_2022_061_API.Melnotro.RT_ComponentDocumentation;
-using static WrappersRt_2022_061_API.Melnotro.RT_Workspace;
-using static WrappersRt_2022_061_API.Dxp.Rt_Schematic;
+using RT_Annotation;
+using RT_ComponentAnnotation;
+using RT_ComponentDocumentation;
+using RT_Workspace;
+using Rt_Schematic;
 using System.Collections.Generic;
 using DMObjectInteraction.Interfaces;
 
@@ -209,7 +209,7 @@ namespace Melnotro.Sch.Annotation.PhysicalAnnotation
             // nothing.
             if (HasChangedFromOriginal)
             {
-                changeManager.CreateECO_ChangeObject(OwnerDocument, TModificationKind.mkChanged, logicalPart, logicalPart);
+                changeManager.CreateECO_ChangeObject(OwnerDocument, TModificationKind.eModification_AnnotateComponent, logicalPart, logicalPart);
             }
         }
 

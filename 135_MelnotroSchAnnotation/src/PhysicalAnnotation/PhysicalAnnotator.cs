@@ -62,7 +62,7 @@ public class PhysicalAnnotator : IPhysicalAnnotator
         // A project that is already compiled is left as is. Any other object gets its annotation
         // file ensured and a physical compile, and is accepted only if a top-level physical
         // document comes out.
-        if (project.DM_ObjectKind() == TWorkspaceObjectId.dm_Project)
+        if (project.DM_ObjectKind() == TWorkspaceObjectId.eIdProjectBoardLevel)
         {
             // A project needs a focused document before it can be annotated. With no focused
             // document, Initialize returns false before any parts are collected.
@@ -73,7 +73,7 @@ public class PhysicalAnnotator : IPhysicalAnnotator
         else
         {
             project.DM_GetAnnotationManager().EnsureAnnotationFileExists(project.DM_ProjectFullPath());
-            project.DM_MainCompile(TCompileMode.dm_compile_physical, null, true, true);
+            project.DM_MainCompile(TCompileMode.eCompile_All, null, true, true);
             isValidToAnnotate = project.DM_TopLevelPhysicalDocument() is not null;
         }
 
@@ -271,18 +271,18 @@ public class PhysicalAnnotator : IPhysicalAnnotator
 
                 // Changes that fail the modify check are skipped entirely. They count neither as
                 // applicable nor as blocked.
-                if (!eco.ECO_Action(TECO_Mode.dm_eco_modify))
+                if (!eco.ECO_Action(TECO_Mode.eECO_CheckSupportForAction))
                     continue;
 
-                if (eco.ECO_Action(TECO_Mode.dm_eco_getpermission))
+                if (eco.ECO_Action(TECO_Mode.eECO_ValidateAction))
                 {
                     ++numberToChange;
-                    eco.SetStatus(TModificationStatus.dm_mod_done);
+                    eco.SetStatus(TModificationStatus.eStatusPassedVerification);
                 }
                 else
                 {
                     ++numberCannotChange;
-                    eco.SetStatus(TModificationStatus.dm_mod_failed);
+                    eco.SetStatus(TModificationStatus.eStatusFailedVerification);
                 }
             }
             // If any change lacks permission, nothing is performed and the change manager dialog

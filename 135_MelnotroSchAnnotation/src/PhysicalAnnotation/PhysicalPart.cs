@@ -412,7 +412,7 @@ namespace Melnotro.Sch.Annotation.PhysicalAnnotation
                 return;
             }
 
-            changeManager.CreateECO_ChangeObject(annotationFile, TModificationKind.MK_PARTMODIFIED, (IDMObject)Part, (IDMObject)Part);
+            changeManager.CreateECO_ChangeObject(annotationFile, TModificationKind.eModification_AnnotateComponent, (IDMObject)Part, (IDMObject)Part);
         }
 
         /// <summary>Method that indicate that physical part must be annotated or not taking into account module annotation options</summary>
@@ -670,7 +670,7 @@ namespace Melnotro.Sch.Annotation.PhysicalAnnotation
                 return designator;
             }
 
-            if (Preferences.Instance.Get_MultiPartNamingMethod() != ENUM_MULTIPART_NAMINGMETHOD.UNIT_ORDER_ALPHABETIC)
+            if (Preferences.Instance.Get_MultiPartNamingMethod() != (int)Melnotro.Sch.Base.Settings.MultiPartNaming.eAlpha)
             {
                 return designator + Preferences.Instance.Get_MultiPartSeparator() + this.PartIdString(partId, false);
             }

@@ -146,7 +146,7 @@ internal class PhysicalBackAnnotateScheme : PhysicalNamingScheme
         workspace.DM_RunOpenDocumentDialog(title,
             false,
             ref folderPath,
-            TFilterKind.fk_PCBWasIsFiles,
+            TFilterKind.eFilter_ECOFiles,
             1, // single select
             out var filePaths);   // selected files
 

@@ -21,6 +21,18 @@ namespace Melnotro.Dxp.Classes
         }
 
         /// <summary>
+        /// The same over a list the host already hands out as an adapter (the annotation manager's
+        /// matched records).
+        /// </summary>
+        public static IEnumerable<T> GetEnumerable<T>(this RT_InterfaceListAdapter.IInterfaceListAdapter list)
+        {
+            for (int i = 0; i < list.GetCount(); i++)
+            {
+                yield return (T)list.Get(i);
+            }
+        }
+
+        /// <summary>
         /// The host's interface list as a sequence of T, each item taken as that interface (an
         /// item that is not a T throws InvalidCastException).
         /// </summary>
