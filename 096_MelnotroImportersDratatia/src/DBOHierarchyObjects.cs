@@ -1,5 +1,5 @@
 using static Melnotro.Importers.Dratatia.DboBaseObjects;
-using DboFileIO;
+using static Melnotro.Importers.Dratatia.DboFileIO;
 
 namespace Melnotro.Importers.Dratatia
 {

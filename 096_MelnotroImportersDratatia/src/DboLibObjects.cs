@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
-using AsciiWriter;
+using static Melnotro.Importers.Dratatia.AsciiWriter;
 using Basic;
-using DboBaseObjects;
-using DboFileIO;
-using DboObjects;
-using DboGraphicObjects;
+using static Melnotro.Importers.Dratatia.DboBaseObjects;
+using static Melnotro.Importers.Dratatia.DboFileIO;
+using static Melnotro.Importers.Dratatia.DboObjects;
+using static Melnotro.Importers.Dratatia.DboGraphicObjects;
 using Melnotro.Importers.Common;
 using Melnotro.Importers.Common.Utils;
 

@@ -4,10 +4,10 @@ using System.Collections;
 using System.Linq;
 using Melnotro.Importers.Common.Collections;
 using DXP;
-using DboObjects;
-using DboBaseObjects;
-using DboHierarchyObjects;
-using DboDesign;
+using static Melnotro.Importers.Dratatia.DboObjects;
+using static Melnotro.Importers.Dratatia.DboBaseObjects;
+using static Melnotro.Importers.Dratatia.DboHierarchyObjects;
+using static Melnotro.Importers.Dratatia.DboDesign;
 using Melnotro.Importers.Common.Utils;
 
 namespace Melnotro.Importers.Dratatia

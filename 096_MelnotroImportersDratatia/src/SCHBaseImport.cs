@@ -9,9 +9,9 @@ namespace Melnotro.Importers.Dratatia
     using Melnotro.Importers.Common.Utils;
     using Melnotro.Importers.Dratatia.Utils;
     using Basic;
-    using DboBaseObjects;
-    using DboGraphicObjects;
-    using DboObjects;
+    using static DboBaseObjects;
+    using static DboGraphicObjects;
+    using static DboObjects;
     using rt_basic;
     using RT_Importer;
     using RT_Importer_Dratatia;

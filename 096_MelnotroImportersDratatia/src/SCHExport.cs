@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 
-using Manage_FontTable;
+using static Melnotro.Importers.Dratatia.Manage_FontTable;
 
 using Melnotro.Importers.Common.Collections;
 using Melnotro.Importers.Common.Utils;

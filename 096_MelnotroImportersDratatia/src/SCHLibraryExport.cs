@@ -2,12 +2,12 @@ using System;
 using System.Collections.Generic;
 using Melnotro.Importers.Allegro.Utils;
 using Melnotro.Importers.Common.Utils;
-using DboBaseObjects;
-using DboDesign;
-using DboGraphicObjects;
-using DboLibObjects;
-using DboObjects;
-using DboSymbolObjects;
+using static Melnotro.Importers.Dratatia.DboBaseObjects;
+using static Melnotro.Importers.Dratatia.DboDesign;
+using static Melnotro.Importers.Dratatia.DboGraphicObjects;
+using static Melnotro.Importers.Dratatia.DboLibObjects;
+using static Melnotro.Importers.Dratatia.DboObjects;
+using static Melnotro.Importers.Dratatia.DboSymbolObjects;
 
 namespace Melnotro.Importers.Dratatia;
 

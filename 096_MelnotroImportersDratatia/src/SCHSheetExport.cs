@@ -12,17 +12,17 @@ using Utils = Melnotro.Importers.Common.Utils;
 
 using Basic;
 
-using DboBaseObjects;
+using static Melnotro.Importers.Dratatia.DboBaseObjects;
 
-using DboDesign;
+using static Melnotro.Importers.Dratatia.DboDesign;
 
-using DboLibObjects;
+using static Melnotro.Importers.Dratatia.DboLibObjects;
 
-using DboObjects;
+using static Melnotro.Importers.Dratatia.DboObjects;
 
-using Manage_FontTable;
+using static Melnotro.Importers.Dratatia.Manage_FontTable;
 
-using Manage_PageNames;
+using static Melnotro.Importers.Dratatia.Manage_PageNames;
 
 using rt_basic;
 
@@ -32,7 +32,7 @@ using RT_Workspace;
 
 using SCH;
 
-using StringMap;
+using static Melnotro.Importers.Dratatia.StringMap;
 
 namespace Melnotro.Importers.Dratatia;
 

@@ -2,9 +2,9 @@ using Rt_Schematic;
 using Melnotro.Importers.Common.Utils;
 using System;
 using System.Collections.Generic;
-using DboBaseObjects;
-using DboGraphicObjects;
-using SCHExport;
+using static Melnotro.Importers.Dratatia.DboBaseObjects;
+using static Melnotro.Importers.Dratatia.DboGraphicObjects;
+using static Melnotro.Importers.Dratatia.SCHExport;
 using CommonUtils = Melnotro.Importers.Common.Utils;
 
 namespace Melnotro.Importers.Dratatia;

@@ -4,7 +4,6 @@ using Melnotro.Importers.Allegro.Utils;
 
 namespace Melnotro.Importers.Allegro.AllegroFile;
 
-using DXP = global::DxpInterfaces;
 
 public abstract class AllegroPcbFileBase : Load.TAllegroFile
 {

@@ -1,11 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DXP = Melnotro.Dxp.Interfaces;
-using PCB = Melnotro.Edp.Classes;
-using RT_Importer = Melnotro.Edp.Interfaces.RT.Importer;
-using RT_PCB = Melnotro.Edp.Interfaces.RT.PCB;
-using RT_Workspace = Melnotro.Edp.Interfaces.RT.Workspace;
 using Melnotro.Importers.Allegro.Utils;
 using Melnotro.Importers.Allegro.WIP.AllegroFileStubs.Utils;
 

@@ -23,7 +23,6 @@ using static Melnotro.Importers.Allegro.AllegroFile.TAllegroRegionHelper;
 using static Melnotro.Importers.Allegro.Utils.V7LayerHelper;
 using static Melnotro.Importers.Allegro.Utils.BaseGeometry;
 using static Melnotro.Importers.Allegro.Utils.ImporterUtil;
-using RT_PCB = Melnotro.Pcb.Interfaces;
 using RR = Melnotro.Importers.Allegro.Properties.Resources;
 
 namespace Melnotro.Importers.Allegro.AllegroFile

@@ -7,10 +7,6 @@ using System.Xml.Linq;
 using Melnotro.Importers.Allegro.AllegroFile;
 using Melnotro.Importers.Allegro.RulesTranslator.RuleTypes;
 using Melnotro.Importers.Allegro.Utils;
-using RT_Basic = Melnotro.Dxp.Classes.Raw.Basic;
-using RT_Importer = Melnotro.Dxp.Interfaces.Raw.Importer;
-using RT_Importer_Allegro = Melnotro.Edp.Interfaces.Raw.Importer.Allegro;
-using RT_PCB = Melnotro.Dxp.Interfaces.Raw.PCB;
 
 namespace Melnotro.Importers.Allegro.RulesTranslator
 {

@@ -1,6 +1,5 @@
 using System;
 
-using RT_PCB = Xpedition.ADiffRules.RuleTranslator.Lib.PCB;
 
 namespace Melnotro.Importers.Allegro.RulesTranslator
 {

@@ -4,7 +4,6 @@ using System.Linq;
 
 using Melnotro.Importers.Allegro.RuleResult;
 
-using RT_PCB = Xpedition.ADiffRules.RuleTranslator.Lib.PCB;
 
 namespace Melnotro.Importers.Allegro.RulesTranslator.RuleTypes
 {

@@ -1,9 +1,3 @@
-using Melnotro.DXP.Interfaces;
-using Melnotro.DXP.Interfaces.PCB;
-using RT_PCB = Melnotro.DXP.Interfaces.PCB;
-using RT_DXP = Melnotro.DXP.Interfaces.Root;
-using SCM = Melnotro.DXP.Interfaces.SCM;
-using RT_SCH = Melnotro.DXP.Interfaces.SCM;
 
 namespace Melnotro.Importers.Expedition
 {

@@ -2,7 +2,7 @@ using RT_Importer;
 using RT_Importer_Expedition;
 using RT_Workspace;
 using RT_CommonInterfaces;
-using MEImporterFile;
+using static Melnotro.Importers.Expedition.MEImporterFile;
 using System.Runtime.InteropServices;
 
 namespace Melnotro.Importers.Expedition;

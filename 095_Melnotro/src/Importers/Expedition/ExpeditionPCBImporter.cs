@@ -1,5 +1,5 @@
 using Melnotro.Importers.Common.Utils;
-using MEImporterFile;
+using static Melnotro.Importers.Expedition.MEImporterFile;
 using RT_CommonInterfaces;
 using RT_Importer;
 using RT_Importer_Expedition;

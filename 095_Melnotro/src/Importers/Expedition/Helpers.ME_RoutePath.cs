@@ -1,10 +1,8 @@
 using System;
-using RT_PCB = Melnotro.Dxp.Interfaces.Core.V7.Pcb;
-using PCB = Melnotro.Dxp.Interfaces.Core.V7.Pcb;
 using RWT = Melnotro.Dxp.Interfaces.Core.V7.Base;
 using RSY = Melnotro.Dxp.Interfaces.Core.V7.Sch;
 using Melnotro.Dxp.Interfaces.Core.V7.Base;
-using Melnotro.Dxp.Interfaces.Core.V7.Pcb;
+using RT_PCB;
 using Melnotro.Edp.Interfaces.Systems.Base;
 using Melnotro.Edp.Interfaces.Systems.Io;
 using Melnotro.Importers.Common.Utils;

@@ -3,25 +3,19 @@ using System.Collections.Generic;
 using System.IO;
 using Melnotro.Importers.Common;
 using Melnotro.Importers.Common.Utils;
-using Melnotro.DXP.Interfaces;
-using Melnotro.DXP.Interfaces.PCB;
-using Melnotro.DXP.Interfaces.Root;
-using Melnotro.DXP.Interfaces.SCM;
-using Melnotro.DXP.Classes;
 
 using static Melnotro.Importers.Expedition.MEPlanesAssign;
 using static Melnotro.Importers.Expedition.MEProp;
 using static Melnotro.Importers.Expedition.MEStackUp;
 using static Melnotro.Importers.Expedition.MEProject;
 using static Melnotro.Importers.Common.ImportWorkspaceOptions;
-using static Melnotro.Importers.Common.Utils.TranslateUtils;
+using static Melnotro.Importers.Expedition.TranslateUtils;
 using Melnotro.Importers.Common.Utils;
 using static Melnotro.Importers.Expedition.MEExcel;
 using static Melnotro.Importers.Expedition.MENetClass;
 using static Melnotro.Importers.Expedition.MEWorksheet;
 using static Melnotro.Importers.Expedition.MEPart;
 using static Melnotro.Importers.Expedition.MERoomDef;
-using RT_PCB = Melnotro.DXP.Interfaces.PCB;
 
 namespace Melnotro.Importers.Expedition
 {

@@ -1,6 +1,5 @@
 using Melnotro.Dxp.Interfaces;
-using Path = Melnotro.Importers.Expedition.MELibPath;
-using PCB = Melnotro.Dxp.Interfaces;
+using Path = Melnotro.Importers.Expedition.Path;
 using Melnotro.Importers.Common.Utils;
 using Melnotro.Importers.Common.Utils.Geometry;
 using Melnotro.Edp.Interfaces;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 
 using DXP;
-using MEReader;
+using static Melnotro.Importers.Expedition.MEReader;
 
 namespace Melnotro.Importers.Expedition
 {

@@ -6,23 +6,22 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.IO;
 using Melnotro.Controls.Wpf;
-using Melnotro.RT_Importer.RT_Importer_Common;
-using Melnotro.RT_Importer.RT_Importer_Expedition;
-using Melnotro.RT_Importer.Interfaces;
-using MEStatusHandler;
-using MELibrary;
-using MELayout;
-using MEConstraints;
+using static Melnotro.Importers.Expedition.MEStatusHandler;
+using static Melnotro.Importers.Expedition.MELibrary;
+using static Melnotro.Importers.Expedition.MELayout;
+using static Melnotro.Importers.Expedition.MEConstraints;
 using Melnotro.Importer.Expedition.Ces;
-using MELanguage = MELibrary.MELanguage;
 using Melnotro.AD;
 using Melnotro.Dxp;
 using Melnotro.Edp;
-using Melnotro.RT_Workspace;
 using Melnotro.Importers.Common.Utils;
-using Melnotro.RT_ClientServerInterface;
-using Melnotro.RT_AnalyticsMonitorInterface;
-using Melnotro.RT_PCB;
+using RT_Importer_Common;
+using RT_Importer_Expedition;
+using RT_Importer;
+using RT_Workspace;
+using RT_ClientServerInterface;
+using RT_AnalyticsMonitorInterface;
+using RT_PCB;
 
 
 namespace Melnotro.Importers.Expedition

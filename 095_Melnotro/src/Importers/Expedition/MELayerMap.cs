@@ -1,4 +1,3 @@
-using RT_Importer = Melnotro.Dxp.Interfaces.Import;
 using Pcb = Melnotro.Dxp.Classes.PCB;
 
 namespace Melnotro.Importers.Expedition

@@ -1,7 +1,7 @@
 using Melnotro.Dxp.Classes.Core;
 using Melnotro.Dxp.Interfaces.Geometry;
-using MEReader;
-using MELibMappableLayerDefs;
+using static Melnotro.Importers.Expedition.MEReader;
+using static Melnotro.Importers.Expedition.MELibMappableLayerDefs;
 
 namespace Melnotro.Importers.Expedition
 {

@@ -1,4 +1,3 @@
-using Melnotro.Importers.Expedition.PCB;
 
 using EDP;
 using EDP.Classes;

@@ -2,15 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using RT_Importer = Melnotro.DXP.Interfaces.ServerServices._1_0._0.RT_Importer;
 
-using RT_POINT = Melnotro.DXP.Interfaces.ServerServices._1_0._0.PCB.RT_POINT;
-using RT_SIZE = Melnotro.DXP.Interfaces.ServerServices._1_0._0.PCB.RT_SIZE;
-using RT_LINE = Melnotro.DXP.Interfaces.ServerServices._1_0._0.RT_LINE;
-using RT_PCB = Melnotro.DXP.Interfaces.ServerServices._1_0._0.PCB;
 using Melnotro.Importers.Common.Utils;
-using Melnotro.DXP.Interfaces.ServerServices._1_0._0.Base;
-using Melnotro.DXP.Classes.ServerServices._1_0._0.Base;
 using static Melnotro.Importers.Expedition.MEPadstack;
 
 namespace Melnotro.Importers.Expedition

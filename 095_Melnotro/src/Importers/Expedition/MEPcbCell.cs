@@ -6,11 +6,7 @@ namespace Melnotro.Importers.Expedition
   using Melnotro.Importers.Allegro.Utils;
   using Melnotro.Importers.Common.Utils;
   using Melnotro.Importers.Common.Utils.Geometry;
-  using Melnotro.Importers.Expedition.Path;
-  using Melnotro.Importers.Expedition.PCB;
-  using RT_Basic = Basic16;
-  using RT_PCB = PCB16;
-  using RT_Workspace = Workspace16;
+  using static Melnotro.Importers.Expedition.Path;
 
   public static class MEPcbCell
   {

@@ -2,11 +2,8 @@ using Melnotro.Importers.Common;
 using Melnotro.Importers.Common.Extensions;
 using Melnotro.Importers.Common.Utils;
 using Melnotro.Importers.Common.Collections;
-using ALB = Melnotro.Importers.Common.Basic;
-using DXP = AD17.Common.DXP.Core;
-using EDP = AD17.Common.EDP;
+using ALB = Basic;
 
-using RT_PCB = AD17.API.PCB.Interfaces;
 
 namespace Melnotro.Importers.Expedition;
 

@@ -5,7 +5,6 @@ using Melnotro.Importers.Common.Utils.Geometry;
 using Melnotro.Importers.Common.Utils;
 using Melnotro.Importers.Expedition.Utils.Log;
 
-using Basic=DXP.Basic;
 using FileUtils=DXP.FileUtils;
 using DelphiStrings=DXP.DelphiStrings;
 using StrUtils=DXP.StrUtils;

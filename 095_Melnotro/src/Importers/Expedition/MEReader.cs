@@ -10,7 +10,6 @@ using Melnotro.Importers.Expedition.Utils.Log;
 using Melnotro.Importers.Common.Utils.Geometry;
 
 using DelphiStreams=DXP.DelphiStreams;
-using Basic=DXP.Basic;
 using CoordPolyTyp=DXP.Basic.CoordPolyTyp;
 using StrUtils=DXP.StrUtils;
 using Controls=DXP.Controls;

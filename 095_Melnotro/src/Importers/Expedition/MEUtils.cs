@@ -2,11 +2,8 @@ using System;
 using System.IO;
 
 // Melnotro API imports:
-using PCB = Melnotro.Dxp.Interfaces.PCB;
-using RT_PCB = Melnotro.Dxp.Interfaces.PCB.Common;
 
 // eXtension methods for Melnotro API classes:
-using DXP = Melnotro.Importers.Common.Utils;
 
 namespace Melnotro.Importers.Expedition
 {

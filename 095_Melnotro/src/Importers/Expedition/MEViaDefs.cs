@@ -1,9 +1,6 @@
 using System;
 
-using PCB = Melnotro.Dxp.Interfaces.PCB;
-using RT_PCB = Melnotro.Dxp.Interfaces.PCB.Common;
 
-using DXP = Melnotro.Importers.Common.Utils;
 
 namespace Melnotro.Importers.Expedition
 {

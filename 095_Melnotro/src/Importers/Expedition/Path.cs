@@ -1,7 +1,6 @@
 using Melnotro.Dxp.Interfaces.RtPcb;
 using System;
 using System.Collections.Generic;
-using RT_PCB = Melnotro.Dxp.Interfaces.RtPcb;
 namespace Melnotro.Importers.Expedition;
 public static class Path
 {

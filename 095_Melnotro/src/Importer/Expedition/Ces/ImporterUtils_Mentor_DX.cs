@@ -1,7 +1,5 @@
 using System.Xml.Linq;
 using Melnotro.Importers.Common.Utils;
-using DXP = Melnotro.Importers.Common.BackEnd.DelphiPort;
-using RT_Importer = Melnotro.Dxp.Interfaces.RT_Importer;
 using XMLUtils = Melnotro.Importers.Common.Utils.XML;
 
 namespace Melnotro.Importer.Expedition.Ces;

@@ -1,7 +1,6 @@
 using System.IO.Compression;
 using System.Text;
 using Melnotro.Importers.Common.Utils;
-using RT_Importer = Melnotro.Dxp.Interfaces.RT_Importer;
 
 namespace Melnotro.Importer.Expedition.Ces;
 

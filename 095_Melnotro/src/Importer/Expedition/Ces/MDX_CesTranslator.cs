@@ -1,10 +1,10 @@
 using RT_Importer;
-using MDX_Structure;
-using MDX_CesDefReader;
+using static Melnotro.Importer.Expedition.Ces.MDX_Structure;
+using static Melnotro.Importer.Expedition.Ces.MDX_CesDefReader;
 using System.Collections.Generic;
 using System.Xml.Linq;
 using System.Xml;
-using MDx_Reader;
+using static Melnotro.Importer.Expedition.Ces.MDx_Reader;
 using System.Text;
 using Melnotro.Importers.Common.Utils;
 

@@ -9,7 +9,6 @@ using Melnotro.Importers.Common.Collections;
 using Melnotro.Importers.Common.Utils;
 using Melnotro.Importers.Common.XCore;
 using Melnotro.Importers.Expedition.Utils;
-using DXP = global::Melnotro.Importers.Common.DXP;
 using MDx_Reader = global::Melnotro.Importer.Expedition.Ces.MDx_Reader;
 
 namespace Melnotro.Importer.Expedition.Ces

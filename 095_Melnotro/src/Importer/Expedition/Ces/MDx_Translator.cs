@@ -3,7 +3,6 @@ using Melnotro.Importers.Common.XCore;
 using Melnotro.Importers.Expedition.Utils;
 using Melnotro.Importers.Common;
 using Melnotro.Importers.Common.Utils;
-using DXP = global::Melnotro.Importers.Common.DXP;
 using MDx_Reader = global::Melnotro.Importer.Expedition.Ces.MDx_Reader;
 using Melnotro.Importers.Common.Collections;
 using Melnotro.Dxp.Classes;
