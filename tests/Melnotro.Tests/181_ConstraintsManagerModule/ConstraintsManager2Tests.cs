@@ -23,8 +23,10 @@ namespace Melnotro.Tests.ConstraintsManagerModule2
     /// Part 181, the Constraints Manager's module "ConstraintsManager2": started by the host stand-in
     /// it ties its constraint documents to boards and projects, and opening the manager in a board's
     /// view builds the board's constraint document (the stand-in has no PCB server, where the
-    /// document stops); the clearance matrix's scope filter; a constraint set's rules through the
-    /// serializer, whose writers and readers know the rules by their kinds.
+    /// document stops), so the containers a board's and a schematic project's documents are built on
+    /// are built here (up to the repository: the tabs' view models need WPF); the clearance matrix's
+    /// scope filter; a constraint set's rules through the serializer, whose writers and readers know
+    /// the rules by their kinds.
     /// </summary>
     public class ConstraintsManager2Tests : IDisposable
     {
@@ -90,6 +92,42 @@ namespace Melnotro.Tests.ConstraintsManagerModule2
             var readRule = Assert.IsAssignableFrom<IPolygonConnectStyleData>(read.RulesByTypeMap[RuleType.PolygonConnectStyle]);
             Assert.True(readRule.Advanced);
             Assert.Equal(PlaneConnectStyle.Direct, readRule.SMDPad.ConnectStyle);
+        }
+    
+        [Theory]
+        [InlineData("PcbIntegrations.PcbContainerServiceProvider", "PcbDataProviderRepository", false)]
+        [InlineData("SchIntegrations.SchContainerServiceProvider", "SchDataProviderRepository", true)]
+        public void A_documents_container_builds_its_repository(string provider, string dataProvider, bool importsDirectives)
+        {
+            DXP.GlobalVars.Client = HostObject.Of<RT_ClientServerInterface.IClient>(new Dictionary<string, Func<object[], object>>
+            {
+                ["GetClientAPI"] = a => HostObject.Of<RT_ClientServerInterface.IClientAPI_Interface>(new Dictionary<string, Func<object[], object>>
+                {
+                    ["GetAnalyticsMonitor"] = b => null,
+                }),
+                ["GetInternalOptions"] = a => HostObject.Of<RT_ClientServerInterface.IInternalOptions>(new Dictionary<string, Func<object[], object>>
+                {
+                    ["ReadFeatureBoolean"] = b => b[1],
+                }),
+            });
+            try
+            {
+                var module = typeof(FilterEngine).Assembly;
+                var providers = new[] { "Services.ContainerServiceProvider", provider }
+                    .Select(name => (global::ConstraintsManager.Contracts.Services.IContainerServiceProvider)Activator.CreateInstance(module.GetType("ConstraintsManager.Module." + name, true), true)).ToArray();
+                using var container = global::ConstraintsManager.Module.Services.ContainerBuilderService.Build(providers);
+
+                var repository = Autofac.ResolutionExtensions.Resolve<global::ConstraintsManager.Contracts.Repositories.IRepository>(container);
+
+                Assert.Equal(dataProvider, repository.DataProvider.GetType().Name);
+                Assert.Equal(importsDirectives, repository.FeatureSupportInfoProvider.SupportsImportFromDirectives());
+                Assert.NotNull(repository.Scopes);
+                Assert.NotNull(repository.CrossProbe);
+            }
+            finally
+            {
+                DXP.GlobalVars.Client = null;
+            }
         }
     }
 }
