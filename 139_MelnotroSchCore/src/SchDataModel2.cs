@@ -195,7 +195,7 @@ namespace Melnotro.Sch.Core
 
                 // Unique ids are fixed on both fresh and cached sheets, because the same sheet can
                 // be reached through a different project context.
-                uniqueIdMappingInfos = sheet.FixUniqueIdsIfRequired(uniqueIdGeneratorsProvider, new FixUniqueIdsContext(filePath, sheetUniqueIdFromProject));
+                uniqueIdMappingInfos = UniqueIdConsistencyStrategyExt.FixUniqueIdsIfRequired(sheet, uniqueIdGeneratorsProvider, new FixUniqueIdsContext(filePath, sheetUniqueIdFromProject));
             }
             else
             {
@@ -240,7 +240,7 @@ namespace Melnotro.Sch.Core
                                              useCachedSheetIfPossible, out sheet, out _);
 
             uniqueIdMappingInfos = result
-                ? sheet.FixUniqueIdsIfRequired(uniqueIdGeneratorsProvider, new FixUniqueIdsContext(filePath, sheetUniqueIdFromProject))
+                ? UniqueIdConsistencyStrategyExt.FixUniqueIdsIfRequired(sheet, uniqueIdGeneratorsProvider, new FixUniqueIdsContext(filePath, sheetUniqueIdFromProject))
                 : UniqueIdConsistencyStrategyExt.EmptyMappingInfos;
 
             return result;
@@ -283,8 +283,8 @@ namespace Melnotro.Sch.Core
                 else
                 {
                     sheet = importedObject == TObjectId.eElectronicsSystemDesignDocument
-                                ? new SchDataElectronicsSystemDesignDocument()
-                                : new SchDataSheet();
+                                ? new SchDataElectronicsSystemDesignDocument(null, TObjectId.eElectronicsSystemDesignDocument)
+                                : new SchDataSheet(null, TObjectId.eSheet);
                 }
                 // The loading flag is cleared in finally, so it is reset even when the importer
                 // fails or throws.
@@ -339,7 +339,7 @@ namespace Melnotro.Sch.Core
                 {
                     Logger.Error("Trying to attach SchSheet to existing SchDataSheet with already attached SchSheet.");
                 }
-                using (new SchDataSheet.SchDataSheetAccess(sheet, writeAccess: true))
+                using (new SchDataSheet.SchDataSheetAccess(sheet, isWriteAccess: true))
                 {
                     // Sometimes, when we use Ctrl+Z and Ctrl+Y, the 'ImportSheetInternal' is fired again without 'UseCachedSheetIfPossible'.
                     // Debug adapter allows us to block/unblock logging to history manager in such case.
@@ -366,7 +366,7 @@ namespace Melnotro.Sch.Core
                         SchDataImporterExporterUtils.ClearBaseWarehouseAfterExport(tempBaseWarehouse);
 
                         SchDataAfterImportDocumentEvent afterEvent = new SchDataAfterImportDocumentEvent(sheet, baseWarehouse, additionalWarehouse);
-                        eventHandler.HandleEvent(TEventType.eAfterImportDocumentEvent, afterEvent);
+                        eventHandler.HandleEvent(RT_SchDataModel.Consts.cSchDataEventCodeAfterImportDocument, afterEvent);
                     }
                     finally
                     {

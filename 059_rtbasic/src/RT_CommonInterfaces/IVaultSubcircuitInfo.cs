@@ -16,5 +16,8 @@ namespace RT_CommonInterfaces
         string GetCreatedByName();
 
         double GetLastModified();
+        /// <summary>The reuse block's item (its model's vault, item and revision).</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IFullItemGUID GetBlockFullItemGUID();
     }
 }

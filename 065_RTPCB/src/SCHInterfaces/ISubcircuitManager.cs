@@ -17,5 +17,7 @@ namespace SCHInterfaces
         RT_CommonInterfaces.ISubcircuitInfo GetSubcircuit(string componentVaultGuid, string componentItemGuid, string componentRevisionGuid, int index);
         RT_CommonInterfaces.ISubcircuitInfo GetSubcircuitWithDepth(RT_CommonInterfaces.ISubcircuitInfo subcircuitInfo, int extractionDepth);
         void UpdateProjectSubcircuits(ISchComponent component, TActionBoolFunc action);
+        /// <summary>The component's subcircuit information brought up to date (the schematic builder asks it for each component it adds).</summary>
+        void UpdateComponentSubcircuitInfo(ISchComponent component);
     }
 }

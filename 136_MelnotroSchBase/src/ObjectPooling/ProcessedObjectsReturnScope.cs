@@ -1,3 +1,5 @@
+using Melnotro.Sch.Base.Collections;
+
 namespace Melnotro.Sch.Base.ObjectPooling
 {
     /// <summary>

@@ -1,3 +1,4 @@
+using Melnotro.Sch.Base.Collections;
 using System.Collections.Concurrent;
 using System.Text;
 

@@ -41,6 +41,21 @@ namespace Melnotro.Sch.Base.Performance
             return true;
         }
 
+        /// <summary>
+        /// Stops the clock inside a run (a nested measurement takes the time), Resume goes on.
+        /// </summary>
+        public void Pause()
+        {
+            if (depth > 0)
+                stopwatch.Stop();
+        }
+
+        public void Resume()
+        {
+            if (depth > 0)
+                stopwatch.Start();
+        }
+
         public void Reset()
         {
             stopwatch.Reset();

@@ -448,7 +448,7 @@ namespace Melnotro.Sch.Base.Utils
         /// </summary>
         /// <param name="fileName">The file name.</param>
         /// <returns> <see langword="true"/> if the file is a schematic document, otherwise <see langword="false"/>.</returns>
-        public static bool IsSchematicDocument(string? fileName)
+        public static bool IsSchematicDocument(this string? fileName)
         {
             // A null name is not a schematic document, so callers need not check for null first.
             if (fileName is null)
@@ -545,7 +545,7 @@ namespace Melnotro.Sch.Base.Utils
         /// </summary>
         /// <param name="fileName">The file name.</param>
         /// <returns> <see langword="true"/> if the file is a harness file, otherwise <see langword="false"/>.</returns>
-        public static bool IsHarnessFile(string? fileName) => fileName?.EndsWith(HarnessFileExtension, System.StringComparison.OrdinalIgnoreCase) ?? false;
+        public static bool IsHarnessFile(this string? fileName) => fileName?.EndsWith(HarnessFileExtension, System.StringComparison.OrdinalIgnoreCase) ?? false;
 
         /// <summary>
         /// Determines if the file is a schematic library file.

@@ -65,7 +65,7 @@ namespace Melnotro.Sch.Base.Utils
         /// <param name="path">Directory to be validated.</param>
         /// <param name="allowRelativePaths">Whether relative paths are allowed.</param>
         /// <returns>True if valid path, otherwise false.</returns>
-        public static bool IsValidPath(string path, bool allowRelativePaths = false)
+        public static bool IsValidPath(this string path, bool allowRelativePaths = false)
         {
             // Null and empty paths are rejected before GetFullPath, which would throw on them.
             if (string.IsNullOrEmpty(path))

@@ -45,5 +45,60 @@ namespace Melnotro.Sch.Base.Utils
             t = Math.Max(0, Math.Min(1, t));
             return new Point((int)Math.Round(first.X + t * dx), (int)Math.Round(first.Y + t * dy));
         }
+
+        /// <summary>
+        /// True when the point lies inside the polygon the sections bound (a ray cast to the right
+        /// crosses them an odd number of times); with includeBoundary a point on a section counts
+        /// as inside.
+        /// </summary>
+        public static bool IsPointInsidePolygon(Point point, IEnumerable<ISection> sections, bool includeBoundary)
+        {
+            bool inside = false;
+            foreach (var section in sections)
+            {
+                if (includeBoundary && section.Contains(point))
+                {
+                    return true;
+                }
+                Point p1 = section.GetPoint1();
+                Point p2 = section.GetPoint2();
+                if ((p1.Y > point.Y) != (p2.Y > point.Y))
+                {
+                    double xCross = p1.X + ((double)point.Y - p1.Y) * ((double)p2.X - p1.X) / ((double)p2.Y - p1.Y);
+                    if (point.X < xCross)
+                    {
+                        inside = !inside;
+                    }
+                }
+            }
+            return inside;
+        }
+
+        /// <summary>
+        /// True when the line between the two points lies inside the polygon: both ends inside it
+        /// or on its boundary, within its bounding box, and crossing none of its sections.
+        /// </summary>
+        public static bool IsTwoPointLineInsidePolygon(Point first, Point second, IReadOnlyList<ISection> sections, Box2 boundingBox)
+        {
+            bool InBox(Point p) => p.X >= boundingBox.Min.X && p.X <= boundingBox.Max.X && p.Y >= boundingBox.Min.Y && p.Y <= boundingBox.Max.Y;
+            if (!InBox(first) || !InBox(second) || !IsPointInsidePolygon(first, sections, true) || !IsPointInsidePolygon(second, sections, true))
+            {
+                return false;
+            }
+            foreach (var section in sections)
+            {
+                if (CrossProperly(first, second, section.GetPoint1(), section.GetPoint2()))
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        private static bool CrossProperly(Point a, Point b, Point c, Point d)
+        {
+            long Side(Point p, Point q, Point r) => Math.Sign(((long)q.X - p.X) * ((long)r.Y - p.Y) - ((long)q.Y - p.Y) * ((long)r.X - p.X));
+            return Side(a, b, c) * Side(a, b, d) < 0 && Side(c, d, a) * Side(c, d, b) < 0;
+        }
     }
 }

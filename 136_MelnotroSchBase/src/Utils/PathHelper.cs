@@ -33,6 +33,36 @@ namespace Melnotro.Sch.Base.Utils
         }
 
         /// <summary>
+        /// The path with a directory separator at its end (as given when it has one).
+        /// </summary>
+        public static string AddPathSeparator(this string path)
+        {
+            if (string.IsNullOrEmpty(path) || path.EndsWith("\\") || path.EndsWith("/"))
+                return path;
+            return path + Path.DirectorySeparatorChar;
+        }
+
+        /// <summary>
+        /// Whether the project path names the free documents project (the compiler's "Free Documents").
+        /// </summary>
+        public static bool IsFreeDocumentsProject(this string projectPath)
+        {
+            return string.Equals(projectPath, "Free Documents", System.StringComparison.OrdinalIgnoreCase);
+        }
+
+        /// <summary>
+        /// Whether the folder lies below the other one (not the folder itself).
+        /// </summary>
+        public static bool IsSubdirectoryOfAnother(string path, string otherPath)
+        {
+            if (string.IsNullOrEmpty(path) || string.IsNullOrEmpty(otherPath))
+                return false;
+            var parent = AddPathSeparator(Path.GetFullPath(otherPath));
+            var child = AddPathSeparator(Path.GetFullPath(path));
+            return child.Length > parent.Length && child.StartsWith(parent, System.StringComparison.OrdinalIgnoreCase);
+        }
+
+        /// <summary>
         /// True for a non-empty name without the characters a file name may not hold.
         /// </summary>
         public static bool IsValidFileName(string name)

@@ -127,5 +127,15 @@ namespace Melnotro.Sch.Base.Utils
             third = rest.Slice(secondEnd + 1);
             return true;
         }
+
+        /// <summary>
+        /// The two values written one after the other (a name and its channel or repeat index);
+        /// the pooled variants are ConcatWithFromPool.
+        /// </summary>
+        public static string ConcatWith(this string value0, string value1) => string.Concat(value0, value1);
+
+        public static string ConcatWith(this string value, int integer) => string.Concat(value, integer.ToString());
+
+        public static string ConcatWith(this int integer, string value) => string.Concat(integer.ToString(), value);
     }
 }

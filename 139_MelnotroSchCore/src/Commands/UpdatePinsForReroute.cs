@@ -29,9 +29,9 @@ internal class UpdatePinsForReroute : Editor.Command
 			// With several display modes, only pins of the current mode are taken; pins of the
 			// current part or part 0 are kept, and hidden pins are kept only when they have a
 			// hidden net name.
-			var newPins = componentData.GetDisplayModeCount() > 1 ? componentData.GetObjects<Interfaces.Objects.ISchDataPin>(x => x.GetOwnerPartDisplayMode() == componentData.GetDisplayMode() && (x.GetOwnerPartId() == componentData.GetCurrentPartID() || x.GetOwnerPartId() == 0) && (!x.GetIsHidden() || x.GetHiddenNetName() != null)) : componentData.GetObjects<Interfaces.Objects.ISchDataPin>(x => (x.GetOwnerPartId() == componentData.GetCurrentPartID() || x.GetOwnerPartId() == 0) && (!x.GetIsHidden() || x.GetHiddenNetName() != null));
+			var newPins = componentData.GetDisplayModeCount() > 1 ? componentData.GetObjects<Sch.Interfaces.Objects.ISchDataPin>(x => x.GetOwnerPartDisplayMode() == componentData.GetDisplayMode() && (x.GetOwnerPartId() == componentData.GetCurrentPartID() || x.GetOwnerPartId() == 0) && (!x.GetIsHidden() || x.GetHiddenNetName() != null)) : componentData.GetObjects<Sch.Interfaces.Objects.ISchDataPin>(x => (x.GetOwnerPartId() == componentData.GetCurrentPartID() || x.GetOwnerPartId() == 0) && (!x.GetIsHidden() || x.GetHiddenNetName() != null));
 
-			Dictionary<string, Interfaces.Objects.ISchDataPin> pinDict = new Dictionary<string, Interfaces.Objects.ISchDataPin>(StringComparer.OrdinalIgnoreCase);
+			Dictionary<string, Sch.Interfaces.Objects.ISchDataPin> pinDict = new Dictionary<string, Sch.Interfaces.Objects.ISchDataPin>(StringComparer.OrdinalIgnoreCase);
 			foreach (var pin in newPins)
 			{
 				// pins with the same designator are shorted

@@ -80,7 +80,7 @@ namespace Melnotro.Sch.Core.Constraints
         // Import from DTO
         protected void ImportFromDto(Dto.ConstraintNodesContainer instance)
         {
-            ImportFromDto((Dto.Constraint)instance);
+            ImportFromDto((Dto.ConstraintObject<Dto.Constraint>)instance);
             ObjectId = Guid.Parse(instance.Id);
             // Dictionary.Add throws if the transfer data holds two nodes whose pin and part ids
             // differ only by case.
@@ -92,7 +92,7 @@ namespace Melnotro.Sch.Core.Constraints
         // Export to DTO
         protected void ExportToDto(Dto.ConstraintNodesContainer instance)
         {
-            ExportToDto((Dto.Constraint)instance);
+            ExportToDto((Dto.ConstraintObject<Dto.Constraint>)instance);
             instance.Id = ObjectId.ToString();
             // Node order in the exported list follows dictionary enumeration, not any stored
             // order.

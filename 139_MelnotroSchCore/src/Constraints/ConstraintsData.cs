@@ -3859,8 +3859,8 @@ namespace Melnotro.Sch.Core.Constraints
                 });
 
                 // The bool passed here matches the one given to each matrix in the constructor.
-                constraintClearancesMatrix = ConstraintClearancesMatrix.CreateFromDto(constraintsData.ConstraintClearancesMatrix, true);
-                constraintSameNetClearancesMatrix = ConstraintClearancesMatrix.CreateFromDto(constraintsData.ConstraintSameNetClearancesMatrix, false);
+                constraintClearancesMatrix = global::Melnotro.Sch.Core.Constraints.ConstraintClearancesMatrix.CreateFromDto(constraintsData.ConstraintClearancesMatrix, true);
+                constraintSameNetClearancesMatrix = global::Melnotro.Sch.Core.Constraints.ConstraintClearancesMatrix.CreateFromDto(constraintsData.ConstraintSameNetClearancesMatrix, false);
 
                 constraintsData.ConstraintSets.ForEach(constraintSet =>
                 {

@@ -9,7 +9,7 @@ namespace Melnotro.Sch.Core.Constraints
     /// </summary>
     public class ConstraintsDataFileVersionDocument : IFileVersionDocumentData
     {
-        private static readonly string ConstraintManagerObjectId = BasicTypes.GetWorkspaceObjectIdEnumAsString(RT_Workspace.TWorkspaceObjectId.eIdDocumentConstraintManager);
+        private static readonly string ConstraintManagerObjectId = Melnotro.Sch.Base.Utils.BasicTypes.GetWorkspaceObjectIdEnumAsString(RT_Workspace.TWorkspaceObjectId.eIdDocumentConstraintManager);
 
         private readonly ConstraintsData constraintsData;
 
@@ -18,7 +18,7 @@ namespace Melnotro.Sch.Core.Constraints
             this.constraintsData = constraintsData;
         }
 
-        public FileVersionDocumentType FileVersionDocumentType => FileVersionDocumentType.FVD_ConstraintManagerDoc;
+        public FileVersionDocumentType FileVersionDocumentType => FileVersionDocumentType.ConstraintManager;
 
         public string DocumentId => ConstraintManagerObjectId;
 

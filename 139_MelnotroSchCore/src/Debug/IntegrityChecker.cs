@@ -58,7 +58,7 @@ namespace Melnotro.Sch.Core.Debug
 
             if (!result.Result)
             {
-                string errorMessage = $"Validation of {data.GetName()}'s {nameof(SchematicData.ModelBuilder)}: {result.Message}";
+                string errorMessage = $"Validation of {data.GetName()}'s ModelBuilder: {result.Message}";
                 // In test mode the failure surfaces as an exception instead of a log entry, so
                 // tests stop at the first inconsistency.
                 if (DebugAdapter.Instance.TestMode)

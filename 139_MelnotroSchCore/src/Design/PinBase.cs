@@ -110,6 +110,12 @@ public class PinBase : CoreCanvasObject, IConnectionItem, ILayer2PinBase
         return Designator;
     }
 
+    /// <summary>
+    /// Whether the pin stands for a harness: an entry whose own harness type is defined (a plain
+    /// pin has none). The core keeps no inferred types, so asking to count them changes nothing.
+    /// </summary>
+    public bool HasDefinedHarnessType(bool includeInferred) => this is BasicEntry entry && entry.IsHarnessTypeDefined();
+
     public virtual ISchDataGraphicalObject? GetSchData()
     {
         return null;

@@ -146,7 +146,7 @@ namespace Melnotro.Sch.Core.Design
             projectSchematicCopies.ForEach(schematicCopy => ObjectsCollector.AddedSchematic(schematicCopy));
 
             schematics = new SchematicsCollection(projectSchematicCopies);
-            customHarnessDefinitionsMap = ProjectUtils.ProjectUtils.CopyCustomHarnessDefinitionsMap(project.customHarnessDefinitionsMap, dontCopy: false);
+            customHarnessDefinitionsMap = ProjectUtils.ProjectUtils.CopyCustomHarnessDefinitionsMap(project.customHarnessDefinitionsMap, useOriginalHarnessDefinitions: false);
             // The copy has no owner while sharing synchronization, document order, resolver and
             // content tracker with the source; the harness definitions are taken as a static
             // snapshot.
@@ -177,7 +177,7 @@ namespace Melnotro.Sch.Core.Design
             schematics = new SchematicsCollection(new List<SchematicData>() { schematicCopy });
             ObjectsCollector.AddedSchematic(schematicCopy);
 
-            customHarnessDefinitionsMap = ProjectUtils.ProjectUtils.CopyCustomHarnessDefinitionsMap(project.customHarnessDefinitionsMap, dontCopy: false);
+            customHarnessDefinitionsMap = ProjectUtils.ProjectUtils.CopyCustomHarnessDefinitionsMap(project.customHarnessDefinitionsMap, useOriginalHarnessDefinitions: false);
             Owner = null;
             // Unlike the full copy, this single-sheet project has its own synchronization and no
             // system design document.
@@ -419,7 +419,7 @@ namespace Melnotro.Sch.Core.Design
             if (schematics.HasAnyUniqueIdFixOccurred())
             {
                 //This has to be called before any decision is taken on the basis of fixed unique ids
-                this.FixUniqueIdsAndIds();
+                UniqueIdConsistencyStrategyExt.FixUniqueIdsAndIds(this);
                 // Mappings are registered under the current Version and then cleared, so they must
                 // be taken after FixUniqueIdsAndIds has applied them and before any later step
                 // bumps the version.
@@ -576,7 +576,7 @@ namespace Melnotro.Sch.Core.Design
             {
                 //No separate SchDoc file - can happen 99% due to different Unique Id
                 var schDataDeviceSheet = deviceManagedSheet.SchData;
-                var uniqueIdMappingInfos = ((SchDataSheet)schDataDeviceSheet).FixUniqueIdsIfRequired(IdGenerator,
+                var uniqueIdMappingInfos = UniqueIdConsistencyStrategyExt.FixUniqueIdsIfRequired((SchDataSheet)schDataDeviceSheet, IdGenerator,
                     new FixUniqueIdsContext(deviceFilePath, deviceUniqueId));
                 fixedDeviceSheet = SchematicBuilder.Build(deviceFilePath, schDataDeviceSheet, IdGenerator, deviceManagedSheet.State).GetSchematicData();
                 fixedDeviceSheet.IsDeviceSheet = true;
@@ -812,7 +812,7 @@ namespace Melnotro.Sch.Core.Design
             SetSchematics(schematics.Remove(schematic.Id, out var removed));
             if (removed)
             {
-                SchematicUtils.CleanupAfterSchematic(schematic, this, shouldRemoveFromCache: !isUpdate);
+                SchematicUtils.CleanupAfterSchematic(schematic, this, cleanupIds: !isUpdate);
 
                 ProjectDataChanged();
                 ObjectsCollector.RemovedSchematic(schematic);
@@ -841,7 +841,7 @@ namespace Melnotro.Sch.Core.Design
             SetElectronicsSystemDesignDocument(null);
             if (removed)
             {
-                SchematicUtils.CleanupAfterSchematic(esdDocument, this, shouldRemoveFromCache: !isUpdate);
+                SchematicUtils.CleanupAfterSchematic(esdDocument, this, cleanupIds: !isUpdate);
 
                 ProjectDataChanged();
 

@@ -77,11 +77,10 @@ public class ReuseSheetSymbol : SheetSymbol, IReuseBlockImplementation, IHasDesi
           schematicFileName: schematicFileName,
           index: index,
           symbolType: TSheetSymbolType.eSheetSymbolType_Normal,
-          schematicRevisionGuid: schematicRevisionGuid,
+          revisionGuid: schematicRevisionGuid,
           revisionName: revisionName,
           sheetEntries: sheetEntries,
-          parameters: parameters,
-          appVersion: ""
+          parameters: parameters
         )
     {
         Description = description;

@@ -143,6 +143,35 @@ namespace Melnotro.Sch.Core.Design
         }
 
         /// <summary>
+        /// An original document's data over its sheet: the object collections, linker and
+        /// collectors empty (the builder fills them), the file path and names, the sheet's display
+        /// unit, its parameters not yet read (SetParameters does), and the harness definitions
+        /// given (none: an empty set).
+        /// </summary>
+        public SchematicData(Layer2Id id, ISchDataSheet schData, IIdGenerator idGenerator, string filePath, SchematicHarnessDefinitionsStatic harnessDefinitions)
+            : base(id)
+        {
+            SchData = schData;
+            IdGenerator = idGenerator;
+            HarnessDefinitions = harnessDefinitions ?? new SchematicHarnessDefinitionsStatic(new Dictionary<string, Data.Project.Harness.HarnessConnectorDef>(StringComparer.OrdinalIgnoreCase));
+
+            connectionLinker = new ConnectionLinker(this);
+            netLabelsCollector = new NetLabelsCollector(id);
+            crossSheetConnectorsCollector = new CrossSheetConnectorsCollector(id);
+            portsCollector = new PortsCollector(id);
+            powerObjectsCollector = new PowerObjectsCollector(id);
+            compileMasksCollector = new CompileMasksCollector();
+            hiddenPinsCollector = new HiddenPinsCollector(id);
+
+            SetFilePath(filePath);
+            if (schData != null)
+            {
+                displaySystem = schData.GetDisplayUnit().ToUnitSystem();
+            }
+            SetParameters(Array.Empty<Parameter>());
+        }
+
+        /// <summary>
         /// Copy constructor.
         /// </summary>
         public SchematicData(SchematicData schematicData, SchematicDataState state = SchematicDataState.DeepCopy)
@@ -162,7 +191,7 @@ namespace Melnotro.Sch.Core.Design
             // reach are the ones filled here.
             foreach (var sch in schematicData.schObjects.Objects)
             {
-                AddObject(SchematicUtils.MakeCopy(sch));
+                AddObject(DesignUtils.SchematicUtils.MakeCopy(sch));
             }
 
             // The linker is built from the source linker but bound to this instance, so it
@@ -676,8 +705,8 @@ namespace Melnotro.Sch.Core.Design
                 ISchDataGraphicalObject schDataModel = (obj as IDataObjectOwner)?.GetDataObject() as ISchDataGraphicalObject;
                 connection.SetSchData(schDataModel);
 
-                IoCProvider.ResolveOptional<IRobotManager>()?.SendMessage(obj, Consts.c_BroadCast,
-                    (ushort) TEventRobotMessages.eESS_DataModelChanged, Consts.c_NoEventData);
+                IoCProvider.ResolveOptional<IRobotManager>()?.SendMessage(obj, Rt_Schematic.Consts.c_BroadCast,
+                    SchEventId.SCH_EV_ENDMODIFY, Rt_Schematic.Consts.c_NoEventData);
 
                 if (document != null)
                 {

@@ -41,7 +41,7 @@ public sealed class SheetEntry : BasicEntry, IHasHarnessType, ITraceObject, IOut
     public bool IsRepeat()
     {
         // Parsed once. repeatName is set only by this call, so it stays null until IsRepeat runs.
-        this.hasRepeatName ??= SheetEntryUtils.IsRepeatName(Designator, out repeatName);
+        this.hasRepeatName ??= DataModel.Utils.SheetEntryUtils.IsRepeatName(Designator, out repeatName);
 
         // The name form alone is not enough; the owning symbol must also be a repeat.
         return this.hasRepeatName.Value

@@ -165,7 +165,7 @@ public class SheetSymbol : EntryContainer, IParameterContainer, IFieldObjectsCon
     public bool IsRepeat()
     {
         // Computed from the designator once and cached. Copies take the cached value with them.
-        isRepeat ??= SheetSymbolUtils.IsRepeatName(designator);
+        isRepeat ??= DataModel.Utils.SheetSymbolUtils.IsRepeatName(designator);
         return isRepeat.Value;
     }
 

@@ -726,7 +726,7 @@ namespace Melnotro.Sch.Core.DesignUtils
             }
 
             if (!CompareIdsSequence(connectionLink1.GetDirectiveObjectsIds(schematic1), connectionLink2.GetDirectiveObjectsIds(schematic2)) ||
-                !CompareIdsSequence(connectionLink1.GetBlanketsIds(schematic1), connectionLink2.GetBlanketsIds(schematic2)) ||
+                !CompareIdsSequence(connectionLink1.GetBlanketsIds(schematic1, withoutRepetition: false), connectionLink2.GetBlanketsIds(schematic2, withoutRepetition: false)) ||
                 !CompareIdsSequence(connectionLink1.GetNetLabelsIds(schematic1), connectionLink2.GetNetLabelsIds(schematic2)) ||
                 connectionLink1.Is(ConnectionType.eBus) && !CompareIdsSequence(connectionLink1.GetBusEntryEndpointsIds(schematic1), connectionLink2.GetBusEntryEndpointsIds(schematic2)))
             {

@@ -184,7 +184,7 @@ public class ModelBuilder
     /// </summary>
     private bool CreateConnectionSegments(Connection connection, ISchDataWire wireData)
     {
-        if (schematic.State == SchematicDataState.Load)
+        if (schematic.State == Sch.Interfaces.Design.SchematicDataState.Load)
         {
             if (wireData?.GetOwner() is IWire owner)
             {
@@ -720,7 +720,7 @@ public class ModelBuilder
         }
 
         SchDataIterator schBlockObjectsIterator = new SchDataIterator(schematicBlockData);
-        schBlockObjectsIterator.SetDepth(Base.Geometry.BaseObjectEnum.eNoChildren);
+        schBlockObjectsIterator.SetDepth(TLookupDepth.eLookupFirstLevel);
         schBlockObjectsIterator.AddObjectIdFilter(SchDataConsts.SpatialObjectSet);
         schematicBlockObjects = schBlockObjectsIterator
             .GetObjects<ISchDataObject>()
@@ -735,7 +735,7 @@ public class ModelBuilder
                 StringComparer.OrdinalIgnoreCase));
 
         SchematicBlock schematicBlock = new SchematicBlock(id, 
-            schematicBlockData.Designator.GetText() ?? string.Empty,
+            schematicBlockData.GetDesignator().GetText() ?? string.Empty,
             schematicBlockData.Corner.ToPoint(),
             schematicBlockData.ReuseBlockInfo.BlockDescription ?? string.Empty,
             schematicBlockData.ReuseBlockInfo.BlockServerName ?? string.Empty, 
@@ -1132,7 +1132,7 @@ public class ModelBuilder
                 reuseBlocksUpdates[orgSchematicBlock.BlockItemRevisionGuid] = new(schematicBlockAfterChanges.BlockItemRevisionGuid, Array.Empty<string>(), schematicBlockAfterChanges.ReuseBlockData);
             }
         }
-        foreach (ChangeModel<SheetSymbol> change in executor.GetChanges<SheetSymbol>(change => change.IsUpdated && autoConnectObjects.Contains(change.Id) && change.OrgObject.IsReuse && change.NewObject.IsReuse))
+        foreach (ChangeModel<SheetSymbol> change in executor.GetChanges<SheetSymbol>(change => change.IsUpdated && autoConnectObjects.Contains(change.Id) && ((SheetSymbol)change.OrgObject).IsReuse && ((SheetSymbol)change.NewObject).IsReuse))
         {
             SheetSymbol orgSheetSymbol = change.OrgObject;
             SheetSymbol sheetSymbolAfterChanges = change.NewObject;
@@ -1169,7 +1169,7 @@ public class ModelBuilder
         }
         // A reuse sheet symbol that turns non-reuse counts as a dissolve, under the same guid
         // rule.
-        foreach (ChangeModel<SheetSymbol> change in executor.GetChanges<SheetSymbol>(change => change.IsUpdated && autoConnectObjects.Contains(change.Id) && change.OrgObject.IsReuse && !change.NewObject.IsReuse))
+        foreach (ChangeModel<SheetSymbol> change in executor.GetChanges<SheetSymbol>(change => change.IsUpdated && autoConnectObjects.Contains(change.Id) && ((SheetSymbol)change.OrgObject).IsReuse && !((SheetSymbol)change.NewObject).IsReuse))
         {
             SheetSymbol orgSheetSymbol = change.OrgObject;
             if (orgSheetSymbol is ReuseSheetSymbol orgReuseSheetSymbol && orgReuseSheetSymbol.BlockItemRevisionGuid.Length != 0 && !schematic.DissolvedReuseBlockInfos.All(dissolvedReuseBlockInfo => dissolvedReuseBlockInfo.Id != orgReuseSheetSymbol.Id && dissolvedReuseBlockInfo.BlockItemRevisionGuid.EqualsIgnoreCase(orgReuseSheetSymbol.BlockItemRevisionGuid)))

@@ -64,7 +64,7 @@ namespace Melnotro.Sch.Core.DesignUtils
                 owners.Add(owner);
                 if (EnableRobots)
                 {
-                    robotManager.SendMessage(owner, Consts.c_BroadCast, EventID.SCHM_STARTMODIFY, Consts.c_NoEventData);
+                    robotManager.SendMessage(owner, Rt_Schematic.Consts.c_BroadCast, SchEventId.SCH_EV_BEGINMODIFY, Rt_Schematic.Consts.c_NoEventData);
                 }
             }
 
@@ -117,7 +117,7 @@ namespace Melnotro.Sch.Core.DesignUtils
                 owner.GetDocument()?.I_UnRegisterFromDocument(owner);
                 if (EnableRobots)
                 {
-                    robotManager.SendMessage(owner, Consts.c_BroadCast, EventID.SCHM_SELFDESTRUCT, Consts.c_NoEventData);
+                    robotManager.SendMessage(owner, Rt_Schematic.Consts.c_BroadCast, SchEventId.SCH_EV_DESTROY, Rt_Schematic.Consts.c_NoEventData);
                 }
                 owner.DestroyObject();
             }
@@ -174,7 +174,7 @@ namespace Melnotro.Sch.Core.DesignUtils
             {
                 foreach (var owner in owners)
                 {
-                    robotManager.SendMessage(owner, Consts.c_BroadCast, EventID.SCHM_ENDMODIFY, Consts.c_NoEventData);
+                    robotManager.SendMessage(owner, Rt_Schematic.Consts.c_BroadCast, SchEventId.SCH_EV_ENDMODIFY, Rt_Schematic.Consts.c_NoEventData);
                 }
             }
             ClearInternal();
@@ -190,7 +190,7 @@ namespace Melnotro.Sch.Core.DesignUtils
             {
                 foreach (var owner in owners)
                 {
-                    robotManager.SendMessage(owner, Consts.c_BroadCast, EventID.SCHM_CANCELMODIFY, Consts.c_NoEventData);
+                    robotManager.SendMessage(owner, Rt_Schematic.Consts.c_BroadCast, SchEventId.SCH_EV_CANCELMODIFY, Rt_Schematic.Consts.c_NoEventData);
                 }
             }
             ClearInternal();

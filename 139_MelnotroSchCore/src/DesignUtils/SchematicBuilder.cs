@@ -50,7 +50,7 @@ namespace Melnotro.Sch.Core.DesignUtils
         {
             // Everything below runs while the sheet is held through SchDataSheetAccess. It is
             // released when the using block ends, including when an exception is thrown.
-            using (new SchDataSheetAccess(dataSheet, false))
+            using (new DataModel.Objects.SchDataSheet.SchDataSheetAccess(dataSheet, false))
             {
                 var schematicData = CreateDocumentData(documentFullPath, dataSheet, idGenerator);
 

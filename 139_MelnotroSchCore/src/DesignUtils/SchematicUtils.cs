@@ -246,7 +246,7 @@ namespace Melnotro.Sch.Core.DesignUtils
         /// Builds the derived id by appending the "_NEXTID_" suffix that IsNextId checks for.
         /// Changing the suffix in only one of these two places breaks that check.
         /// </summary>
-        public static Layer2Id NextId(Layer2Id id)
+        public static Layer2Id NextId(this Layer2Id id)
         {
             return new Layer2Id(id + "_NEXTID_");
         }
@@ -260,7 +260,7 @@ namespace Melnotro.Sch.Core.DesignUtils
             return new Layer2Id($"{id1}#{id2}#{location.X}#{location.Y}_MIXEDID_");
         }
 
-        public static bool IsNextId(Layer2Id id)
+        public static bool IsNextId(this Layer2Id id)
         {
             return id.ToString().EndsWith("_NEXTID_");
         }
@@ -320,7 +320,7 @@ namespace Melnotro.Sch.Core.DesignUtils
         /// </summary>
         private static bool ReadDocument(string schFilePath, out SchDataSheet schDataSheet, TFileKind fileKind, TSerializerType serializerType, TFileFormatVersion fileFormatVersion, bool useCachedSheetIfPossible, IIdGeneratorsProvider idGeneratorsProvider, string sheetUniqueIdFromProject, out IReadOnlyList<UniqueIdMappingInfo> uniqueIdMappingInfos, IReuseBlockData reuseBlockData = null)
         {
-            if (!fileKind.OneOf(TFileKind.eMelnotroJsonElectronicsSystemDesignDocumentFile_v10))
+            if (!fileKind.OneOf(TFileKind.ElectronicsSystemDesignDocument_Json_1))
             {
                 return SchDataModelAccess.ReadSchDoc(schFilePath, out schDataSheet, serializerType, fileFormatVersion, useCachedSheetIfPossible, idGeneratorsProvider, sheetUniqueIdFromProject, out uniqueIdMappingInfos, reuseBlockData);
             }
@@ -332,7 +332,7 @@ namespace Melnotro.Sch.Core.DesignUtils
         /// Removes the sheet from the shared cache, using the file and project paths as the key.
         /// When cleanupIds is true, it also releases the schematic's unique ids from the project.
         /// </summary>
-        public static void CleanupAfterSchematic(SchematicData schematic, ProjectData project, bool cleanupIds = true)
+        public static void CleanupAfterSchematic(this SchematicData schematic, ProjectData project, bool cleanupIds = true)
         {
             SchDataModel2.Instance.RemoveSheetFromCache(schematic.GetFilePath(), project.ProjectFilePath);
             if (cleanupIds)

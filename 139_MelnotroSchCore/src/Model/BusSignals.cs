@@ -123,7 +123,7 @@ namespace Melnotro.Sch.Core.Model
             var parseResult = BusSignalParseResult.eSuccess;
             // The right bound is parsed before the left, so when both fail the left bound's result
             // is the one reported.
-            if (int.TryParse(rightBounds, out var lastIdx))
+            if (int.TryParse(rightBounds.ToString(), out var lastIdx))
             {
                 if (lastIdx < 0)
                 {
@@ -142,7 +142,7 @@ namespace Melnotro.Sch.Core.Model
                 lastIdx = -1;
             }
 
-            if (int.TryParse(leftBounds, out var firstIdx))
+            if (int.TryParse(leftBounds.ToString(), out var firstIdx))
             {
                 if (firstIdx < 0)
                 {
@@ -338,7 +338,7 @@ namespace Melnotro.Sch.Core.Model
             }
 
             var nameSuffix = signalName.AsSpan().Slice(BusPrefix.Length);
-            if (!int.TryParse(nameSuffix, out var signalNumber))
+            if (!int.TryParse(nameSuffix.ToString(), out var signalNumber))
             {
                 return -1;
             }

@@ -50,7 +50,7 @@ namespace Melnotro.Sch.Core.Model
         {
             // Example: a repeat name whose range is 2 to 4 gives count 3 and, with no parent info,
             // values 2, 3 and 4.
-            if (SheetSymbolUtils.IsRepeatName(name, out int from, out int to, out string designator))
+            if (DataModel.Utils.SheetSymbolUtils.IsRepeatName(name, out int from, out int to, out string designator))
             {
                 int count = to - from + 1;
                 int[] values = new int[count];

@@ -45,7 +45,7 @@ namespace Melnotro.Sch.Core.Model
             if (File.Exists(variantLibraryPath))
             {
                 // If the file exists but fails to read, the previously loaded library is kept.
-                if (SchDataModelAccess.ReadSchLib(variantLibraryPath, out SchDataLibrary schDataLibrary, RT_SchDataModel.TSerializerType.eSerializeBinary))
+                if (SchDataModelAccess.ReadSchLib(variantLibraryPath, out SchDataLibrary schDataLibrary, RT_SchDataModel.TSerializerType.eSerializeBinary, RT_SchDataModel.TFileFormatVersion.FFV_V5))
                 {
                     variantLibrary = schDataLibrary;
                 }
@@ -126,7 +126,7 @@ namespace Melnotro.Sch.Core.Model
                     {
                         // Parts found by the scan are not added to the cache, so each such lookup
                         // scans again.
-                        partDefinition = ModelBuilder.BuildPartDefinition(component, cacheComponent: false);
+                        partDefinition = ModelBuilder.BuildPartDefinition(component, fixUniqueIds: false);
                         found = true;
                         break;
                     }

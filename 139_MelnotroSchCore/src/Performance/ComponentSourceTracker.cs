@@ -181,7 +181,7 @@ namespace Melnotro.Sch.Core.Performance
             using var installedVaultByGUID = new ComWrapperExt<IEDMS_Vault>(vauitManager.GetInstalledVaultByGUID(vaultGuid), vauitManager);
             if (installedVaultByGUID.Value != null)
             {
-                IncreaseOccurrencesByType(GlobalVars.GetDXPAFSManager().IsWorkspace(installedVaultByGUID.Value) ? SourceType.Melnotro365 : SourceType.OnPremServer);
+                IncreaseOccurrencesByType(Edms.GetAfsManager()?.IsWorkspace(installedVaultByGUID.Value) == true ? SourceType.Melnotro365 : SourceType.OnPremServer);
             }
 
             // Returns true even when the GUID matches no installed vault, so such components stop

@@ -197,7 +197,7 @@ namespace Melnotro.Sch.Core.ProjectUtils
         {
             // GetSheetSymbols is called with recursive: true, so nested symbols are visited from
             // this single loop.
-            foreach (SheetSymbol sheetSymbol in schematic.GetSheetSymbols(recursive: true))
+            foreach (SheetSymbol sheetSymbol in schematic.GetSheetSymbols())
             {
                 AnalyzeSingleSheetSymbol(sheetSymbol, schematic, inReuseBlock, reuseBlockRevisionGuid, reuseBlockData);
             }
@@ -497,7 +497,7 @@ namespace Melnotro.Sch.Core.ProjectUtils
             string reuseBlocksManagedSheetsPath = Path.Combine(
                 Path.GetDirectoryName(projectFilePath), "Managed\\ReuseBlocks", reuseBlockSheetRevisionGuid);
 
-            return new List<SheetFolderInfo> { new SheetFolderInfo(reuseBlocksManagedSheetsPath, includeSubfolders: false) };
+            return new List<SheetFolderInfo> { new SheetFolderInfo(reuseBlocksManagedSheetsPath, searchSubFolders: false) };
         }
 
         private IReadOnlyList<SheetFolderInfo> GetManagedSheetsPathsToUse(string deviceManagedSheetRevisionGuid)
@@ -517,7 +517,7 @@ namespace Melnotro.Sch.Core.ProjectUtils
                         StringComparison.OrdinalIgnoreCase))
                 {
                     paths.Add(new SheetFolderInfo(
-                        Path.Combine(managedSheetsPath.Path, deviceManagedSheetRevisionGuid), includeSubfolders: false));
+                        Path.Combine(managedSheetsPath.Path, deviceManagedSheetRevisionGuid), searchSubFolders: false));
                 }
                 else
                 {

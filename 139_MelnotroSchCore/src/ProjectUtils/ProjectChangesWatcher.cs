@@ -601,7 +601,7 @@ namespace Melnotro.Sch.Core.ProjectUtils
                 // After saving, the sheet's unique ids match the file, so the unsaved-id flag is
                 // cleared. Formula labels that show the modified date are redrawn.
                 schDocument.SchData.SetHasUnsavedUniqueIdsChanges(false);
-                schDocument.GraphicallyInvalidateFormulaLabels("ModifiedDate");
+                schDocument.GraphicallyInvalidateFormulaLabels(new[] { "ModifiedDate" });
             }
         }
 
@@ -613,7 +613,7 @@ namespace Melnotro.Sch.Core.ProjectUtils
                 return;
             }
 
-            schDocument.GraphicallyInvalidateFormulaLabels(Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_Revision]);
+            schDocument.GraphicallyInvalidateFormulaLabels(new[] { RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_Revision] });
         }
 
         public void FinalizeScrapCompile(string documentFullPath)

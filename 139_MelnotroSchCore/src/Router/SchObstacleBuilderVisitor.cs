@@ -49,20 +49,20 @@ public sealed class SchObstacleBuilderVisitor : ObstacleBuilderVisitor, ISchObje
         {
             var points = segment.GetPoints();
             // NOTE: a vertical wire has no X delta so dX will be 0
-            var deltaX = points.start.X != points.end.X && points.start.Y == points.end.Y ? gridSize : 0;
+            var deltaX = points.p1.X != points.p2.X && points.p1.Y == points.p2.Y ? gridSize : 0;
             // NOTE: a horizontal wire has no Y delta so dY will be 0
-            var deltaY = points.start.X == points.end.X && points.start.Y != points.end.Y ? gridSize : 0;
+            var deltaY = points.p1.X == points.p2.X && points.p1.Y != points.p2.Y ? gridSize : 0;
 
-            Action(points.start.X, points.start.Y, 500);
-            Action(points.end.X, points.end.Y, 500);
+            Action(points.p1.X, points.p1.Y, 500);
+            Action(points.p2.X, points.p2.Y, 500);
 
             // Diagonal and zero-length segments give deltaX == deltaY == 0 and get only their two
             // end points. Without this guard the loop below would never advance.
             if (deltaX != deltaY)
             {
                 // NOTE: only horizontal or vertical wires can intersect with other nets, so we cut them at every grid step
-                var beginPoint = points.start;
-                var endPoint = points.end;
+                var beginPoint = points.p1;
+                var endPoint = points.p2;
                 // Walks from start toward end in whole grid steps, so start and end must be
                 // ordered, with start lower. Otherwise the loop doesn't run. The end point itself
                 // is not marked here but was already marked above.

@@ -76,7 +76,7 @@ namespace Melnotro.Sch.Core.Utils
                 return;
             }
 
-            var wireSnapper = new Interactive.Utils.MetricWireSnapper(sheet, graphObject);
+            var wireSnapper = new Sch.Commands.Interactive.Utils.MetricWireSnapper(sheet, graphObject);
             wireSnapper.Execute();
         }
 

@@ -13,7 +13,7 @@ namespace Melnotro.Sch.Core.Utils
     {
         #region Methods
 
-        public static bool IsPartBasePartOfBlanket(Design.PartBase part, Design.Blanket blanket)
+        public static bool IsPartBasePartOfBlanket(this Design.PartBase part, Design.Blanket blanket)
         {
             // Checking the location first skips reading the pins when the part itself lies
             // outside.

@@ -83,7 +83,7 @@ namespace Melnotro.Sch.Core.VirtualParameters
         /// </summary>
         public void SetNetVirtualParameter(string physicalName, string text, uint color, bool isHidden)
         {
-            List<ConnectionLink> links = objectsByPhysicalNameProvider().GetConnectionLinksByPhysicalName(physicalName);
+            List<ConnectionLink> links = objectsByPhysicalNameProvider().GetConnectionLinksByPhysicalName(physicalName).ToList();
             foreach (ConnectionLink connectionLink in links)
             {
                 Layer2Id connectionId = FindConnectionForVirtualParameter(connectionLink);
@@ -212,7 +212,7 @@ namespace Melnotro.Sch.Core.VirtualParameters
             }
             else
             {
-                List<ConnectionLink> links = objectsByPhysicalNameProvider().GetConnectionLinksByPhysicalName(physicalName);
+                List<ConnectionLink> links = objectsByPhysicalNameProvider().GetConnectionLinksByPhysicalName(physicalName).ToList();
                 foreach (ConnectionLink connectionLink in links)
                 {
                     Layer2Id connectionId = FindConnectionForVirtualParameter(connectionLink);

@@ -496,6 +496,38 @@ namespace Melnotro.Sch.DataModel.FileFormats
         }
 
         /// <summary>
+        /// The serializer and format version a file of the kind GetFileKindFromFileName tells is
+        /// read with: ascii or binary sheets and libraries of version 4 or 5, the system design
+        /// document in JSON. False for a kind no sheet is read from.
+        /// </summary>
+        public static bool GetSerializerTypeAndFileFormatVersionFromFileKind(TFileKind fileKind, out TSerializerType serializerType, out TFileFormatVersion version)
+        {
+            switch (fileKind)
+            {
+                case TFileKind.SchDoc_5:
+                    (serializerType, version) = (TSerializerType.eSerializeAsciiArray, TFileFormatVersion.FFV_V5);
+                    return true;
+                case TFileKind.SchDoc_4:
+                    (serializerType, version) = (TSerializerType.eSerializeAsciiArray, TFileFormatVersion.FFV_V4);
+                    return true;
+                case TFileKind.Sch_5:
+                case TFileKind.SchLib_5:
+                    (serializerType, version) = (TSerializerType.eSerializeBinary, TFileFormatVersion.FFV_V5);
+                    return true;
+                case TFileKind.Sch_4:
+                case TFileKind.SchLib_4:
+                    (serializerType, version) = (TSerializerType.Native, TFileFormatVersion.FFV_V4);
+                    return true;
+                case TFileKind.ElectronicsSystemDesignDocument_Json_1:
+                    (serializerType, version) = (TSerializerType.eSerializeParamJSON, TFileFormatVersion.FFV_V5);
+                    return true;
+                default:
+                    (serializerType, version) = (default, default);
+                    return false;
+            }
+        }
+
+        /// <summary>
         /// Discards the minor version reported by the probe chain.
         /// </summary>
         public static TFileKind GetFileKindFromFileName(string fileName)

@@ -74,6 +74,15 @@ namespace Melnotro.Sch.DataModel.Objects
             netColorsCache = value;
         }
 
+        /// <summary>
+        /// The sheet's own SheetNumber parameter (the name in any case), or null when it has none.
+        /// </summary>
+        public ISchDataParameter GetSheetNumberParameter()
+        {
+            return GetSchDataObjects()?.OfType<ISchDataParameter>()
+                .FirstOrDefault(parameter => string.Equals(parameter.GetName(), "SheetNumber", StringComparison.OrdinalIgnoreCase));
+        }
+
         public bool GetHasUnsavedUniqueIdsChanges()
         {
             return hasUnsavedUniqueIdsChanges;

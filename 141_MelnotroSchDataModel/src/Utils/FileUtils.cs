@@ -37,7 +37,7 @@ public static class FileUtils
     /// Cuts at the last dot anywhere in the string, so "C:\dir.v2\file" gives "C:\dir" when the
     /// file has no extension.
     /// </summary>
-    public static string GetFullFileNameWithoutExtension(string path)
+    public static string GetFullFileNameWithoutExtension(this string path)
     {
         if (string.IsNullOrEmpty(path))
         {

@@ -20,5 +20,7 @@ namespace Melnotro.Sch.Interfaces.Objects
         void AddDissolvedReuseBlockInfo(string dissolvedReuseBlockId, ISchDataReuseBlockImplementationInfo dissolvedReuseBlock);
         void FillDissolvedReuseBlocksListForSave(ISchDataObjectList list);
         List<ISchDataReuseBlockInfo> GetReuseBlockInfoList();
+        void SetNetColorsCache(Compilation.INetColorsCache value);
+        ISchDataParameter GetSheetNumberParameter();
     }
 }

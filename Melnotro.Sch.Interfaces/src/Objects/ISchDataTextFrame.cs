@@ -30,5 +30,7 @@ namespace Melnotro.Sch.Interfaces.Objects
         void SetWordWrap(bool value);
         bool ForceCalculateReferenceItems { get; set; }
         void ClearReferenceItems();
+        /// <summary>How many of the text's references name each kind of workspace object.</summary>
+        System.Collections.Generic.IReadOnlyDictionary<RT_Workspace.TWorkspaceObjectId, int> GetReferencesByObjectId();
     }
 }

@@ -16,6 +16,6 @@ namespace Melnotro.Sch.Core.Constraints.Interfaces
         /// </summary>
         void ExportConstraintDataIfNotExists(Dto.ConstraintsData export);
 
-        string ConstraintFile { get; }
+        string ConstraintFile { get; set; }
     }
 }

@@ -45,7 +45,7 @@ namespace Melnotro.Sch.Core.Constraints.Server
 			{
 				project.DM_AddSourceDocument(GetFileName());
 				project.DM_SetModified();
-				GlobalVars.DXPWorkSpace?.DM_MessagesManager().AddMessage("[Warning]", "Schematic Constraint file Constraints.xml has been added to the project.", "Constraint Manager", "Constraints.xml", null, null, Consts.cImageIndex_ErrorLevels[TErrorLevel.eLevelInfo]);
+				GlobalVars.DXPWorkSpace?.DM_MessagesManager().AddMessage("[Warning]", "Schematic Constraint file Constraints.xml has been added to the project.", "Constraint Manager", "Constraints.xml", null, null, RT_ClientServerInterface.Consts.cImageIndex_ErrorLevels[TErrorLevel.eLevelInfo]);
 			}
 		}
 
@@ -60,14 +60,21 @@ namespace Melnotro.Sch.Core.Constraints.Server
 
 		protected override bool FileSave(string argKind)
 		{
-			return constraintStorage.ExportConstraintData(ConstraintsData);
+			return constraintStorage.ExportConstraintData(ConstraintsData?.Export());
 		}
 
 		protected override bool FileLoad()
 		{
-			ConstraintsData = constraintStorage.ImportConstraintData();
+			var imported = constraintStorage.ImportConstraintData();
 			// A null import counts as a failed load, and ConstraintsData is left null.
-			return ConstraintsData != null;
+			if (imported == null)
+			{
+				ConstraintsData = null;
+				return false;
+			}
+			ConstraintsData = new ConstraintsData();
+			ConstraintsData.Import(imported);
+			return true;
 		}
 	}
 }

@@ -11,6 +11,16 @@ namespace Melnotro.Sch.Core.Constraints.Storage
         }
 
         /// <summary>
+        /// The constraint file of a project: Constraints.xml in the project file's folder (null
+        /// when the path names no folder).
+        /// </summary>
+        public static string CreateConstraintFileName(string projectFile)
+        {
+            string parentProjectFileDirectory = System.IO.Path.GetDirectoryName(projectFile);
+            return parentProjectFileDirectory == null ? null : System.IO.Path.Combine(parentProjectFileDirectory, "Constraints.xml");
+        }
+
+        /// <summary>
         /// XML is the only storage type; any other enum value throws.
         /// </summary>
         public IConstraintsStorage CreateStorageInstance(ReaderType readerType, string projectFile)

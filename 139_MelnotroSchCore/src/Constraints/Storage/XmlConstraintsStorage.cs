@@ -13,7 +13,7 @@ namespace Melnotro.Sch.Core.Constraints.Storage
     {
         private static readonly Logger Logger = NLog.LogManager.GetCurrentClassLogger();
 
-        public string ConstraintFile { get; }
+        public string ConstraintFile { get; set; }
 
         /// <summary>
         /// The file always sits in the project file's folder; with no folder in the path
@@ -21,11 +21,7 @@ namespace Melnotro.Sch.Core.Constraints.Storage
         /// </summary>
         public XmlConstraintsStorage(string projectFile)
         {
-            string parentProjectFileDirectory = Path.GetDirectoryName(projectFile);
-            if (parentProjectFileDirectory != null)
-            {
-                ConstraintFile = Path.Combine(parentProjectFileDirectory, "Constraints.xml");
-            }
+            ConstraintFile = ConstraintsStorageFactory.CreateConstraintFileName(projectFile);
         }
 
         public static void Serialize(TextWriter writer, Dto.ConstraintsData constraintsData)

@@ -19,7 +19,7 @@ namespace Melnotro.Sch.Core.Debug.Recorder
                 Directory.CreateDirectory(subname);
                 var path = Path.Combine(subname, actionInfo) + ".schdoc";
                 var sheet = schematic.SchData;
-                DesignUtils.SchDataModelAccess.WriteSchDoc(path, sheet);
+                DesignUtils.SchDataModelAccess.WriteSchDoc(path, sheet, RT_SchDataModel.TSerializerType.eSerializeBinary, RT_SchDataModel.TFileFormatVersion.FFV_V5);
             }
 
             if (DebugAdapter.Instance.EditorRecordingMultiple)
@@ -28,7 +28,7 @@ namespace Melnotro.Sch.Core.Debug.Recorder
                 Directory.CreateDirectory(subname);
                 var path = Path.Combine(subname, actionInfo) + ".schdoc";
                 var sheet = schematic.SchData;
-                DesignUtils.SchDataModelAccess.WriteSchDoc(path, sheet);
+                DesignUtils.SchDataModelAccess.WriteSchDoc(path, sheet, RT_SchDataModel.TSerializerType.eSerializeBinary, RT_SchDataModel.TFileFormatVersion.FFV_V5);
             }
         }
     }

@@ -184,8 +184,8 @@ namespace Melnotro.Sch.Core.Design.Project
         /// </summary>
         private (Dictionary<Layer2Id, SchematicData> schematics, Dictionary<string, Layer2Id> schematicNameToId) State()
         {
-            return (new Dictionary<Layer2Id, SchematicData>(schematics),
-                new Dictionary<string, Layer2Id>(schematicNameToId, StringComparer.OrdinalIgnoreCase));
+            return (schematics.ToDictionary(pair => pair.Key, pair => pair.Value),
+                schematicNameToId.ToDictionary(pair => pair.Key, pair => pair.Value, StringComparer.OrdinalIgnoreCase));
         }
     }
 }

@@ -124,7 +124,7 @@ namespace Melnotro.Sch.Core.DesignUtils.ConnectionsArrays
             // Each consecutive junction pair forms one segment. Both of its ends are recorded as
             // segment ends, so with junctions A, B, C four entries are added: A and B under
             // segment A&B, then B and C under segment B&C.
-            foreach (Junction junction in connection.GetJunctionsWithoutConsecutiveDuplicates(newIds: true))
+            foreach (Junction junction in connection.GetJunctionsWithoutConsecutiveDuplicates(ignoreAutoJunctions: false))
             {
                 if (previousJunction != null)
                 {
@@ -133,13 +133,13 @@ namespace Melnotro.Sch.Core.DesignUtils.ConnectionsArrays
                     changedConnectionsMap.AddIfNotExists(
                         ownerObjectId,
                         new ConnectionInfo(previousJunction.Location, ownerObjectId, ConnectionInfoOwnerObjectType.eConnection,
-                            isSegmentEnd: true, ownerSegmentId, size, type),
+                            isFirstOccurrence: true, ownerSegmentId, size, type),
                         out _);
 
                     changedConnectionsMap.AddIfNotExists(
                         ownerObjectId,
                         new ConnectionInfo(junction.Location, ownerObjectId, ConnectionInfoOwnerObjectType.eConnection,
-                            isSegmentEnd: true, ownerSegmentId, size, type),
+                            isFirstOccurrence: true, ownerSegmentId, size, type),
                         out _);
                 }
 
@@ -166,13 +166,13 @@ namespace Melnotro.Sch.Core.DesignUtils.ConnectionsArrays
             AddOrUpdateConnectionFromTheMiddleOfConnectionSegment(
                 ownerObjectId,
                 new ConnectionInfo(location, ownerObjectId, ConnectionInfoOwnerObjectType.eConnection,
-                    isSegmentEnd: true, ownerSegmentId, size, type),
+                    isFirstOccurrence: true, ownerSegmentId, size, type),
                 associatedObjectId);
 
             AddOrUpdateConnectionFromTheMiddleOfConnectionSegment(
                 ownerObjectId,
                 new ConnectionInfo(location, ownerObjectId, ConnectionInfoOwnerObjectType.eConnection,
-                    isSegmentEnd: false, ownerSegmentId, size, type),
+                    isFirstOccurrence: false, ownerSegmentId, size, type),
                 associatedObjectId);
         }
 

@@ -248,7 +248,7 @@ namespace Melnotro.Sch.Core.Model.ConsistencyStrategy
                 if (generator.TryGetSchHandleByUniqueIdMapping(originalUniqueId, out var originalUniqueIdGeneratorHandle))
                 {
                     generator.ExcludeUniqueIdMapping(originalUniqueIdGeneratorHandle);
-                    generator.AddOrSetUniqueIdMapping(UniqueIdGeneratorUtils.GetSchHandleForMapping(originalUniqueIdOwnerData), newUniqueIdForCurrentOwner);
+                    generator.AddOrSetUniqueIdMapping(UniqueIdGeneratorUtils.GetSchHandleForMapping(originalUniqueIdOwnerData, null), newUniqueIdForCurrentOwner);
 
                     schematic.UniqueIdMappingInfos = new List<UniqueIdMappingInfo>(schematicMappingInfos) { newSchematicMappingInfo };
                 }
@@ -256,7 +256,7 @@ namespace Melnotro.Sch.Core.Model.ConsistencyStrategy
                 {
                     // Recorded only for a non-empty handle whose only or last user is this owner.
                     // Otherwise neither the generator nor the schematic gets a mapping.
-                    var gapUniqueIdGeneratorHandle = UniqueIdGeneratorUtils.GetSchHandleForMapping(originalUniqueIdOwnerData);
+                    var gapUniqueIdGeneratorHandle = UniqueIdGeneratorUtils.GetSchHandleForMapping(originalUniqueIdOwnerData, null);
                     if (gapUniqueIdGeneratorHandle.Length > 0 && UniqueIdGeneratorUtils.IsOnlyOrLastObjectWithGivenSchHandle(generator,
                         gapUniqueIdGeneratorHandle, originalUniqueIdOwnerData))
                     {

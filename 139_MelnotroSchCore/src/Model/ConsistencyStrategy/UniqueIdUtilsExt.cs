@@ -16,7 +16,7 @@ namespace Melnotro.Sch.Core.Model.ConsistencyStrategy
     {
         private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
 
-        public static void CleanupUniqueIds(ProjectData project, SchematicData schematic)
+        public static void CleanupUniqueIds(this ProjectData project, SchematicData schematic)
         {
             CleanupUniqueIds((IUniqueIdGeneratorsProvider)ProjectUtils.ProjectUtils.GetIdGeneratorsProvider(schematic, project.IdGenerator, project.ProjectFilePath), schematic);
         }
@@ -25,7 +25,7 @@ namespace Melnotro.Sch.Core.Model.ConsistencyStrategy
         /// Excludes every identifier the schematic owns from its generators, then drops the
         /// mappings recorded for it.
         /// </summary>
-        public static void CleanupUniqueIds(IUniqueIdGeneratorsProvider generatorsProvider, SchematicData schematic)
+        public static void CleanupUniqueIds(this IUniqueIdGeneratorsProvider generatorsProvider, SchematicData schematic)
         {
             var schData = schematic.SchData;
 

@@ -384,7 +384,7 @@ public class SchematicHarnessDefinitions: SchematicHarnessDefinitionsStatic
         // it.
         HarnessDefinitionsUtils.UnwindHarnessDefinitions(newHarnessDefs);
 
-        if (!HarnessDefinitionsUtils.HarnessDefinitionsEquals(HarnessDefs, newHarnessDefs))
+        if (!HarnessDefinitionsUtils.HarnessDefinitionsEquals(HarnessDefs, newHarnessDefs, ignoreEntriesOrder: false))
         {
             HarnessDefs = newHarnessDefs;
             return true;
@@ -574,7 +574,7 @@ public class SchematicHarnessDefinitions: SchematicHarnessDefinitionsStatic
                 
                 HarnessDefinitionsUtils.UnwindHarnessDefinitions(temporaryHarnessDefs);
             
-                if (!HarnessDefinitionsUtils.HarnessDefinitionsEquals(HarnessDefs, temporaryHarnessDefs))
+                if (!HarnessDefinitionsUtils.HarnessDefinitionsEquals(HarnessDefs, temporaryHarnessDefs, ignoreEntriesOrder: false))
                 {
                     HarnessDefs = temporaryHarnessDefs;
                     return true;

@@ -83,7 +83,7 @@ public static class PortsConnectedEndsCalculator
 	private static bool IsPortEndDirectlyConnectedToValidObject(ConnectionLink portEndConnectionLink, Port port, SchematicData schematic, bool lookForBusOrHarnessObjects)
 	{
 		using PooledObjectsReturnScope scope = new PooledObjectsReturnScope();
-		foreach (NetLabel item in portEndConnectionLink.GetNetLabelsActive(schematic, activeNetLabelRequired: true, in scope))
+		foreach (NetLabel item in portEndConnectionLink.GetNetLabelsActive(schematic, withoutRepetition: true, in scope))
 		{
 			if (item.Signals.Value.IsBusSignalsLabel())
 			{
@@ -135,7 +135,7 @@ public static class PortsConnectedEndsCalculator
 		// Directive objects count only for single-signal ends, never for bus or harness ends.
 		if (!lookForBusOrHarnessObjects)
 		{
-			return portEndConnectionLink.GetDirectiveObjectsActive(schematic, activeDirectiveObjectRequired: true, in scope).Any();
+			return portEndConnectionLink.GetDirectiveObjectsActive(schematic, withoutRepetition: true, in scope).Any();
 		}
 		return false;
 	}

@@ -123,7 +123,7 @@ public static class PortsConnectedEndsUpdater
 				{
 					yield return port;
 				}
-				foreach (PinBase item5 in partBase.GetPinsBase(withHidden: true))
+				foreach (PinBase item5 in partBase.GetPinsBase(ignoreHidden: false))
 				{
 					foreach (Port item6 in GetPortsToAnalyze(item5, schematic, delegate(Layer2Id connectionLinkId)
 					{

@@ -404,7 +404,7 @@ namespace Melnotro.Sch.Core.ServerDocument.ElectronicsSystemDesign
                 {
                     var schSaveLoadUtils = IoCProvider.Resolve<ISchematicUtils>().SaveLoadUtils();
                     var fileKind = Melnotro.Sch.DataModel.FileFormats.FileFormatUtils.GetFileKindFromFileName(documentPath);
-                    if (fileKind == TFileKind.eMelnotroJsonElectronicsSystemDesignDocumentFile_v10)
+                    if (fileKind == TFileKind.ElectronicsSystemDesignDocument_Json_1)
                     {
                         loadStatus = schSaveLoadUtils.Load_ElectronicsSystemDesignDocumentFile_v50(documentPath, TSerializerType.eSerializeBinary, SchDocument, false);
                     }
@@ -494,7 +494,7 @@ namespace Melnotro.Sch.Core.ServerDocument.ElectronicsSystemDesign
             if (view is ISCH_GraphicalViewInterface { } graphicalViewInterface)
             {
                 IGraphicalObject placedObject = null;
-                graphicalViewInterface.ObjectEditor().PlaceObject(TObjectId.eFunctionalBlock, parameters, true, TPlacementMode.ePlacementMode_Single, SchDocument, graphicalViewInterface, ref placedObject);
+                graphicalViewInterface.ObjectEditor().PlaceObject(TObjectId.eFunctionalBlock, parameters, true, TPlacementMode.ePlacementMode_Single, SchDocument, graphicalViewInterface, ref placedObject, null, 0);
             }
         }
 
@@ -508,7 +508,7 @@ namespace Melnotro.Sch.Core.ServerDocument.ElectronicsSystemDesign
             if (view is ISCH_GraphicalViewInterface { } graphicalViewInterface)
             {
                 IGraphicalObject placedObject = null;
-                graphicalViewInterface.ObjectEditor().PlaceObject(TObjectId.eFunctionalConnectionLine, parameters, true, TPlacementMode.ePlacementMode_Single, SchDocument, graphicalViewInterface, ref placedObject);
+                graphicalViewInterface.ObjectEditor().PlaceObject(TObjectId.eFunctionalConnectionLine, parameters, true, TPlacementMode.ePlacementMode_Single, SchDocument, graphicalViewInterface, ref placedObject, null, 0);
             }
         }
     }

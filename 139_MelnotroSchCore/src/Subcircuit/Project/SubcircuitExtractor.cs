@@ -176,7 +176,7 @@ namespace Melnotro.Sch.Core.Subcircuit.Project
             {
                 // Also reached when there are no groups at depth 1 or more, since nothing is saved
                 // then.
-                return new ExtractedDocumentInfo(string.Empty, 0);
+                return new ExtractedDocumentInfo(string.Empty, 0, null);
             }
 
             // depth holds the last, largest group key, which becomes MaxDepth.

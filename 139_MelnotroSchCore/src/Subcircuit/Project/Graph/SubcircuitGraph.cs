@@ -55,7 +55,7 @@ namespace Melnotro.Sch.Core.Subcircuit.Project.Graph
         {
             // An object reached from several nodes is kept only once, at its first-encountered
             // depth.
-            return GetDataObjectsWithDepth().DistinctBy(x => x.dataObj.GetUniqueId());
+            return GetDataObjectsWithDepth().GroupBy(x => x.dataObj.GetUniqueId()).Select(g => g.First());
         }
 
         public ISubcircuitDescriptor GetDescriptor(int depth)

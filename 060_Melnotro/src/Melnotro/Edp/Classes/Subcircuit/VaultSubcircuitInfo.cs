@@ -52,5 +52,25 @@ namespace Melnotro.Edp.Classes.Subcircuit
         public string GetCreatedByName() => PublishedBy;
 
         public double GetLastModified() => PublishedDate.ToOADate();
+
+        /// <summary>
+        /// The reuse block's item: the model's vault, item and revision.
+        /// </summary>
+        public IFullItemGUID GetBlockFullItemGUID() => new FullItemGUID(ModelVaultGuid, ModelItemGuid, ModelRevisionGuid);
+
+        /// <summary>
+        /// A copy of the info (all of it when it is one of these, else what the interface tells).
+        /// </summary>
+        public static VaultSubcircuitInfo Create(IVaultSubcircuitInfo info)
+        {
+            if (info is VaultSubcircuitInfo v)
+            {
+                return new VaultSubcircuitInfo(v.Name, v.Description, v.PublishedBy, v.PublishedDate, v.ModelVaultGuid, v.ModelItemGuid, v.ModelRevisionGuid,
+                    v.SchematicVaultGuid, v.SchematicGuid, v.SchematicRevisionGuid, v.PcbVaultGuid, v.PcbGuid, v.PcbRevisionGuid, v.ModelDataPath);
+            }
+            var blockGuid = info.GetBlockFullItemGUID();
+            return new VaultSubcircuitInfo(info.GetName(), info.GetDescription(), info.GetCreatedByName(), DateTime.FromOADate(info.GetLastModified()),
+                blockGuid?.GetVaultGUID(), blockGuid?.GetItemGUID(), blockGuid?.GetItemRevisionGUID(), null, null, null, null, null, null, null);
+        }
     }
 }
