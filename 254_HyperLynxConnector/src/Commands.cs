@@ -46,7 +46,9 @@ namespace HyperLynxConnector
         public static void CheckHyperLynxInstall(HyperLynxConnectorViewModel viewModel, string folder, bool choose)
         {
             if (string.IsNullOrEmpty(folder) || !Directory.Exists(folder)) return;
-            var found = Directory.EnumerateFiles(folder, "bsw.exe", SearchOption.AllDirectories).OrderBy(f => f).ToList();
+            var found = new System.Collections.Generic.List<string>();
+            FindFiles(folder, "bsw.exe", found);
+            found.Sort();
             if (found.Count == 0) return;
             string bswexe = found[found.Count - 1];
             if (found.Count > 1 && choose)
@@ -59,6 +61,22 @@ namespace HyperLynxConnector
             viewModel.bswexe = bswexe;
             if (File.Exists(Path.Combine(installFolder, "winibis.exe"))) viewModel.winibis = Path.Combine(installFolder, "winibis.exe");
             if (File.Exists(Path.Combine(installFolder, "bsw.ini"))) viewModel.bswini = Path.Combine(installFolder, "bsw.ini");
+        }
+
+        /// <summary>
+        /// The files of the name under the folder, leaving out the subfolders that cannot be read.
+        /// </summary>
+        private static void FindFiles(string folder, string name, System.Collections.Generic.List<string> found)
+        {
+            try
+            {
+                found.AddRange(Directory.GetFiles(folder, name));
+                foreach (string sub in Directory.GetDirectories(folder))
+                    FindFiles(sub, name, found);
+            }
+            catch (System.UnauthorizedAccessException)
+            {
+            }
         }
 
         /// <summary>
@@ -128,8 +146,8 @@ namespace HyperLynxConnector
             string lb = new string((b ?? "").TakeWhile(c => !char.IsDigit(c)).ToArray());
             int result = string.Compare(la, lb, System.StringComparison.OrdinalIgnoreCase);
             if (result != 0) return result;
-            long.TryParse(new string(a.Skip(la.Length).TakeWhile(char.IsDigit).ToArray()), out long na);
-            long.TryParse(new string(b.Skip(lb.Length).TakeWhile(char.IsDigit).ToArray()), out long nb);
+            long.TryParse(new string((a ?? "").Skip(la.Length).TakeWhile(char.IsDigit).ToArray()), out long na);
+            long.TryParse(new string((b ?? "").Skip(lb.Length).TakeWhile(char.IsDigit).ToArray()), out long nb);
             return na != nb ? na.CompareTo(nb) : string.Compare(a, b, System.StringComparison.OrdinalIgnoreCase);
         }
 
