@@ -8,7 +8,7 @@ using Melnotro.Dxp.Classes;
 using Melnotro.Dxp.Interfaces;
 using Melnotro.Edp.PartSearch.Engine.Interfaces.PartChoice;
 using Melnotro.Edp.SupplyChain.Afs;
-using Melnotro.Edp.SupplyChain.Afs.Config;
+using static Melnotro.Edp.SupplyChain.Afs.Config;
 using Melnotro.Edp.SupplyChain.Contracts.AfsInteraction;
 using Melnotro.Services.PartCatalog.Contracts.Dto.DynamicData;
 using Melnotro.Services.PartCatalog.Contracts.Dto.PartChoices;
@@ -204,7 +204,7 @@ namespace Melnotro.Edp.PartSearch.Engine.DxpServerSdk
 		{
 			return new PartChoiceChange()
 			{
-				Action = ActionPartChoice.Add,
+				Action = ActionPartChoice.Added,
 				PartChoice = Convert(partChoice, itemGuid, revisionGuid)
 			};
 		}
@@ -213,7 +213,7 @@ namespace Melnotro.Edp.PartSearch.Engine.DxpServerSdk
 		{
 			return new PartChoiceChange()
 			{
-				Action = ActionPartChoice.Update,
+				Action = ActionPartChoice.Updated,
 				PartChoice = Convert(partChoice, itemGuid, revisionGuid)
 			};
 		}
@@ -222,7 +222,7 @@ namespace Melnotro.Edp.PartSearch.Engine.DxpServerSdk
 		{
 			return new PartChoiceChange()
 			{
-				Action = ActionPartChoice.Remove,
+				Action = ActionPartChoice.Removed,
 				PartChoice = CreatePartChoice(partChoiceGuid, itemGuid, revisionGuid)
 			};
 		}

@@ -11,6 +11,7 @@ using Melnotro.Edp.Classes.Vault;
 using Melnotro.Edp.PartSearch.Interfaces;
 using Melnotro.Edp.PartSearch.Interfaces.RecentParts;
 using Melnotro.Edp.PartSearch.Interfaces.Models;
+using Melnotro.Edp.PartSearch.Interfaces.SupplyChain;
 using Melnotro.Edp.PartSearch.Plugin.CreateOrEdit;
 using Melnotro.Edp.PartSearch.Plugin.EdpInteraction;
 using Melnotro.Edp.PartSearch.Plugin.SupplyChain;
@@ -448,7 +449,7 @@ namespace Melnotro.Edp.PartSearch.Plugin
         }
 
         public async Task<FoundPartsIntro> GetPredictedPartSearchResultCountAsync(
-            string searchString, Func<IPartProvider, bool> partSearchFilter)
+            string searchString, Func<Melnotro.Edp.SupplyChain.Contracts.PartProviders.IPartProvider, bool> partSearchFilter)
         {
             SupplyChainEntry.EnsureVaultsInitialized();
 

@@ -268,14 +268,14 @@ namespace Melnotro.Edp.PartSearch.Plugin.EdpInteraction
 
         public bool IsContentVaultConnected()
         {
-            return SupplyChain.Afs.Config.Vaults.GetVault(SupplyChain.Contracts.AfsInteraction.VaultId.ContentVault) != null;
+            return Edp.SupplyChain.Afs.Config.Vaults.GetVault(Edp.SupplyChain.Contracts.AfsInteraction.VaultId.ContentVault) != null;
         }
 
         /// <summary>
         /// The request is registered before the editor opens, because the editor is told only its
         /// id.
         /// </summary>
-        public bool Acquire(string vaultGuid, string itemRevisionGuid, SupplyChain.Contracts.Dto.ManufacturerPart selectedPart)
+        public bool Acquire(string vaultGuid, string itemRevisionGuid, Edp.SupplyChain.Contracts.Dto.ManufacturerPart selectedPart)
         {
             string requestId = AcquisitionRequestsService.NewRequest(selectedPart);
             VaultStatistics.SendStatistic(vaultGuid, itemRevisionGuid, "Acquisition");

@@ -15,7 +15,7 @@ using Melnotro.Edp.Search.Common.Interfaces;
 using Melnotro.Edp.Search.Common.Interfaces.Dto.Component;
 using Melnotro.Edp.Search.Common.Interfaces.Dto.Component.Previews;
 using Melnotro.Edp.Search.Common.Interfaces.Dto.Units;
-using Melnotro.Edp.Search.Common.X2.Extensions;
+using static Melnotro.Edp.Search.Common.X2.Extensions;
 using Melnotro.Edp.SupplyChain.Afs;
 using Melnotro.Edp.SupplyChain.Afs.Wrappers;
 using Melnotro.Edp.SupplyChain.Contracts;

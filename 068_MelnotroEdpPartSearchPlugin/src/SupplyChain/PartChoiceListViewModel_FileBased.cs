@@ -11,7 +11,7 @@ using Melnotro.Edp.PartSearch.Engine.Interfaces.PartChoice;
 using Melnotro.Edp.PartSearch.Views.Common;
 using Melnotro.Edp.PartSearch.Views.PartChoice;
 using Melnotro.Edp.PartSearch.Views.PartChoice.ViewModels;
-using Melnotro.Edp.SupplyChain.Afs.Config;
+using static Melnotro.Edp.SupplyChain.Afs.Config;
 using Melnotro.Edp.SupplyChain.Contracts.Dto;
 using Melnotro.Edp.SupplyChain.Contracts.Dto.ExtraData;
 using Melnotro.SupplyChain.Views.ViewModels;

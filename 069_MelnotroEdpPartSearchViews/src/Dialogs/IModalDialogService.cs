@@ -1,6 +1,6 @@
 using Melnotro.Controls.Wpf;
 
-namespace Melnotro.Edp.PartSearch.Views
+namespace Melnotro.Edp.PartSearch.Views.Dialogs
 {
     /// <summary>
     /// Opens the dialog of a view model modally; true when the dialog was accepted.

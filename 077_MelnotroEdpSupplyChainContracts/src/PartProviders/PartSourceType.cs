@@ -26,5 +26,7 @@ public enum PartSourceType
   // The sources the part search views (069) name.
   Octopart = 13,
   CustomCatalog = 14,
-  StandardVault = 15
+  StandardVault = 15,
+  // The components of the enterprise vault as the unmanaged supply chain (066) names their source.
+  ManagedComponent = 16
 }

@@ -1,6 +1,9 @@
+using System.Collections.Generic;
+
 namespace Melnotro.Alnevio.Dto
 {
     public class ResponseGetAttributeUnitForMelnotro
     {
+        public List<AttributeUnit> AttributeUnits { get; set; } = new List<AttributeUnit>();
     }
 }

@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using Melnotro.Edp.SupplyChain.Contracts.Dto;
+
+namespace Melnotro.Edp.PartSearch.Interfaces.Models
+{
+    /// <summary>The outcome of the part search dialog: accepted or not, and the part chosen.</summary>
+    public class PartSearchDialogModel
+    {
+        public bool IsSuccess { get; set; }
+
+        public ManufacturerPart SelectedPart { get; set; }
+    }
+}

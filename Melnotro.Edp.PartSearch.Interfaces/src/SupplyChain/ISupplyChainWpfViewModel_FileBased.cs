@@ -1,0 +1,7 @@
+namespace Melnotro.Edp.PartSearch.Interfaces.SupplyChain
+{
+    /// <summary>A supply chain view model over the part choices of a component of a library or design file.</summary>
+    public interface ISupplyChainWpfViewModel_FileBased : ISupplyChainWpfViewModel
+    {
+    }
+}
