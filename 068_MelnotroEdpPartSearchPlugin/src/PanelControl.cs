@@ -31,7 +31,7 @@ namespace Melnotro.Edp.PartSearch.Plugin
             base.OnHandleCreated(e);
             if (host == null)
             {
-                host = new ElementHost { Dock = DockStyle.Fill, Child = new Views.PartSearch.PartSearch { DataContext = viewModel } };
+                host = new ElementHost { Dock = DockStyle.Fill, Child = new Melnotro.Edp.PartSearch.Views.PartSearch.PartSearch { DataContext = viewModel } };
                 Controls.Add(host);
             }
         }

@@ -99,7 +99,7 @@ namespace Melnotro.Edp.PartSearch.Plugin
         {
             Plugin?.StartPanel(false);
             DXP.GlobalVars.GUIManager.SetPanelVisibleInCurrentForm("Melnotro.Edp.PartSearch.Plugin", true);
-            Plugin?.Search(searchString, showPanel: true);
+            Plugin?.Search(searchString, true);
         }
 
         public PartSearchDialogModel ShowSelectPartDialog()
@@ -467,7 +467,7 @@ namespace Melnotro.Edp.PartSearch.Plugin
                 // reported as CountWithModels.
                 request.Options.Add("OnlyWithModels");
 
-                var result = await SupplyChainEntry.Instance.PartManager.SearchAsync(request, partSearchFilter).ConfigureAwait(false);
+                var result = await SupplyChainEntry.Instance.PartManager.SearchAsync(request, partSearchFilter, System.Threading.CancellationToken.None).ConfigureAwait(false);
                 return new FoundPartsIntro
                        {
                            Success = true,

@@ -245,7 +245,7 @@ namespace Melnotro.Edp.PartSearch.Plugin
 
             // Only tree refreshes whose data mentions the acquisition request workflow tree
             // trigger a refresh of the part request actions.
-            if (plainNotification?.GetData()?.IndexOf(Consts.PartRequestWorkflowRcsTreeName(PartRequestMode.AcquisitionRequest)) >= 0)
+            if (plainNotification?.GetData()?.IndexOf(Melnotro.Edp.Search.Common.Interfaces.PartRequest.Consts.PartRequestWorkflowRcsTreeName(PartRequestMode.AcquisitionRequest)) >= 0)
                 dispatcher.Invoke(() =>
                 {
                     ViewModel?.RefreshPartRequestActions();
@@ -364,7 +364,7 @@ namespace Melnotro.Edp.PartSearch.Plugin
         /// </summary>
         private void OnPreferencesChanged()
         {
-            ((AsyncCommand<object>)ViewModel.SearchCommand).Execute(null);
+            ((Melnotro.Controls.Wpf.AsyncCommand<object>)ViewModel.SearchCommand).Execute(null);
         }
 
         public IPartSearchManager GetPartSearchManager()

@@ -147,13 +147,13 @@ namespace Melnotro.Edp.PartSearch.Plugin.EdpInteraction
             {
                 case "SCHLIB":
                 case "HarnessLibrary":
-                    Utils.RunCommand(command, parameters);
+                    DXP.Utils.RunCommand(command, parameters);
                     break;
                 case "SCH":
                 case "HarnessWiringDiagram":
                 case "HarnessLayoutDrawing":
                     parameters += "|Object=Selected";
-                    Utils.RunCommand(command, parameters);
+                    DXP.Utils.RunCommand(command, parameters);
                     break;
             }
         }
@@ -170,12 +170,12 @@ namespace Melnotro.Edp.PartSearch.Plugin.EdpInteraction
 
         public void RegisterToA365()
         {
-            Utils.OpenA365Register();
+            DXP.Utils.OpenA365Register();
         }
 
         public void LearnMoreAboutA365()
         {
-            Utils.OpenA365LearnMorePage("component-libraries", "manufacturer-part-search");
+            DXP.Utils.OpenA365LearnMorePage("component-libraries", "manufacturer-part-search");
         }
 
         public void ShowSearchOptions()
@@ -231,7 +231,7 @@ namespace Melnotro.Edp.PartSearch.Plugin.EdpInteraction
             // The statistic is sent before the export command, so it is recorded even if the
             // export fails.
             VaultStatistics.SendStatistic(vaultGuid, guidList, "Download");
-            Utils.MessageRouterSendCommandToModule("IntegratedLibrary:ExportToZip", new StringBuilder(parameters.ToString()), null);
+            DXP.Utils.MessageRouterSendCommandToModule("IntegratedLibrary:ExportToZip", new StringBuilder(parameters.ToString()), null);
         }
 
         /// <summary>
@@ -298,7 +298,7 @@ namespace Melnotro.Edp.PartSearch.Plugin.EdpInteraction
             // A fresh GUID for each call, so every acquisition targets a new item.
             parameters.AddParameter("ItemGuid", Guid.NewGuid().ToString());
 
-            Utils.MessageRouterSendCommandToModule("SingleComponentEditor:UpdateFromPartAcquisitionRequest", new StringBuilder(parameters.ToString()), view);
+            DXP.Utils.MessageRouterSendCommandToModule("SingleComponentEditor:UpdateFromPartAcquisitionRequest", new StringBuilder(parameters.ToString()), view);
             return true;
         }
 

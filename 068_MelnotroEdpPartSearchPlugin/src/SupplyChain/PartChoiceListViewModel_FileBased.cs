@@ -88,7 +88,7 @@ namespace Melnotro.Edp.PartSearch.Plugin.SupplyChain
             pcd.SetManufacturerName(partChoice.Manufacturer);
             pcd.SetMPN(partChoice.PartNumber);
             pcd.SetPartID(partChoice.PartId);
-            pcd.SetPartChoiceType(PartChoiceType.SourcingData);
+            pcd.SetPartChoiceType((int)Melnotro.Edp.SupplyChain.Contracts.PartProviders.PartChoiceType.SourcingData);
             pcd.SetPartSourceGUID(partChoice.PartSourceGuid);
             pcd.SetRequiredPartChoice(vacantRequiredPartChoice);
 
@@ -99,8 +99,8 @@ namespace Melnotro.Edp.PartSearch.Plugin.SupplyChain
             Component.SetStateIndex(2);
 
             Document.SetModified(true);
-            var stringBuilder = new System.Text.StringBuilder();
-            Document.Refresh(stringBuilder);
+            var message = string.Empty;
+            Document.Refresh(ref message);
         }
 
         public void RemoveItems(IEnumerable<PartChoiceViewModel_FileBased> items)
@@ -125,8 +125,8 @@ namespace Melnotro.Edp.PartSearch.Plugin.SupplyChain
             Component.SetStateIndex(2);
 
             Document.SetModified(true);
-            var stringBuilder = new System.Text.StringBuilder();
-            Document.Refresh(stringBuilder);
+            var message = string.Empty;
+            Document.Refresh(ref message);
         }
 
         private Task<GetPartsResponse> GetPartsTask(bool mergeCustomOffers, CancellationToken cancellationToken)
@@ -151,8 +151,8 @@ namespace Melnotro.Edp.PartSearch.Plugin.SupplyChain
                 // previous component while the new ones load.
                 Reset();
 
-                var mergeCustomOffers = Utils.IsMergeCustomOffersFeatureSupported()
-                                        && Utils.IsMergeCustomOffersEnabled();
+                var mergeCustomOffers = Melnotro.Edp.PartSearch.Views.Common.Utils.IsMergeCustomOffersFeatureSupported()
+                                        && Melnotro.Edp.PartSearch.Views.Common.Utils.IsMergeCustomOffersEnabled();
 
                 var getPartsTask = GetPartsTask(mergeCustomOffers, cancellationToken);
                 // Both factories return lazily built sequences, so the view models are only

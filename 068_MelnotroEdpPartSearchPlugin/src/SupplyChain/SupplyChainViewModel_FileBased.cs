@@ -47,7 +47,7 @@ namespace Melnotro.Edp.PartSearch.Plugin.SupplyChain
         public SupplyChainViewModel_FileBased(bool isReadOnly) : base(isReadOnly)
         {
             PartChoices = new PartChoiceListViewModel_FileBased { IsSelectable = true, IsEditable = true };
-            Messenger.DefaultMessenger.Register(this, (Action<DocumentModifiedChangedMessage>)DocumentModifiedChangedHandler);
+            Melnotro.Edp.PartSearch.Views.Common.Messenger.DefaultMessenger.Register(this, (Action<DocumentModifiedChangedMessage>)DocumentModifiedChangedHandler);
         }
 
         private static void GetSelectedComponent(string documentPath, out IComponentLibraryDocument document, out IComponentDefinition component)

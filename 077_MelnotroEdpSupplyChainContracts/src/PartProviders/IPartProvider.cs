@@ -68,4 +68,7 @@ public enum PartChoiceType
   /// Values start at 1, so the default 0 matches no choice type.
   /// </summary>
   UnlinkedMpn = 4,
+
+  /// <summary> A part choice added with its sourcing data (part id and part source), as the part search plug-in (068) adds one to a library component.</summary>
+  SourcingData = 5,
 }

@@ -18,5 +18,7 @@ public enum FacetsSearchMode
   // The part search views' (069) names for the modes above.
   Compact = RelevantFacetsOnly,
   Full = FullFacetsOnly,
-  None = NoFacets
+  None = NoFacets,
+  // The part search plug-in's (068) mode of a search that only counts its results.
+  Strict = NoFacets + 1
 }
