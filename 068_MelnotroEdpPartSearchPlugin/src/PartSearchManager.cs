@@ -334,7 +334,7 @@ namespace Melnotro.Edp.PartSearch.Plugin
                 // Only edits slower than 200 ms are reported; faster ones are not tracked at all.
                 if (sw.ElapsedMilliseconds > 200)
                 {
-                    PerformanceAnalytics.TrackServerPerformanceScopeFeatureValue("CS.EditComponent", Convert.ToInt32(sw.ElapsedMilliseconds));
+                    Melnotro.Dxp.Classes.PerformanceAnalytics.TrackServerPerformanceScopeFeatureValue("CS.EditComponent", Convert.ToInt32(sw.ElapsedMilliseconds));
                 }
             }
         }
@@ -721,7 +721,7 @@ namespace Melnotro.Edp.PartSearch.Plugin
 
         public ISupplierPart SearchBySupplierPartNumber(string supplierName, string supplierPartNumber)
         {
-            var request = new GetBySpnRequest(supplierName, supplierPartNumber);
+            var request = new Melnotro.Edp.SupplyChain.Contracts.PartSearch.Dto.GetBySpnRequest(supplierName, supplierPartNumber);
             // Only the first manufacturer part and its first supplier link are used. Any further
             // matches are ignored.
             var mfg = SupplyChainEntry.Instance.PartManager.Get(request).ManufacturerParts?.FirstOrDefault();

@@ -37,6 +37,8 @@ namespace Melnotro.Sdk.DxpAppServer
         ConvertDataToEnum,
         NoFolderPath,
         WithHRIDs,
-        WithRevisionParameterValues
+        WithRevisionParameterValues,
+        // Read from the server, not from the client's cache (068's placement reads the current revision).
+        NoCaching
     }
 }

@@ -46,5 +46,8 @@ namespace Rt_EDMS
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetLastModifiedByName();
         double GetLastModifiedDate();
-    }
+        // Set by the part search plug-in (068) when it makes the host object from the vault service's.
+        void SetCreatedByGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        void SetCreatedByName([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+}
 }

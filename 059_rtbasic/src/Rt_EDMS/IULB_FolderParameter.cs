@@ -16,5 +16,10 @@ namespace Rt_EDMS
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetDefaultValue();
         void SetDefaultValue([In, MarshalAs(UnmanagedType.BStr)] string argValue);
-    }
+        // Set by the part search plug-in (068) when it makes the host object from the vault service's.
+        void SetGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        void SetHRID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        void SetCreatedByGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        void SetCreatedByName([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+}
 }

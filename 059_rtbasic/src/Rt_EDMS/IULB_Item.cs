@@ -40,5 +40,8 @@ namespace Rt_EDMS
         /// <summary>The content type of the item (schematic, schematic library ...).</summary>
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetContentTypeGUID();
+        // Whether the user may update the item (068 checks it before editing part choices).
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetCanUpdate();
     }
 }

@@ -91,5 +91,8 @@ namespace Rt_EDMS
         string GetSourceVaultGUID();
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetSourceGUID();
+        // Set by the part search plug-in (068) when it makes the host object from the vault service's.
+        void SetCreatedByGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        void SetCreatedByName([In, MarshalAs(UnmanagedType.BStr)] string argValue);
     }
 }

@@ -31,5 +31,8 @@ namespace Rt_EDMS
         string GetParameterByName([In, MarshalAs(UnmanagedType.BStr)] string argName);
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetParentItemRevisionGUID();
-    }
+        // Set by the part search plug-in (068) when it makes the host object from the vault service's.
+        void SetCreatedByGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        void SetCreatedByName([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+}
 }

@@ -33,5 +33,8 @@ namespace Rt_EDMS
         void SetColor([In, MarshalAs(UnmanagedType.BStr)] string argValue);
         void SetIsVisible([In, MarshalAs(UnmanagedType.I1)] bool argValue);
         void SetIsApplicable([In, MarshalAs(UnmanagedType.I1)] bool argValue);
-    }
+        // Set by the part search plug-in (068) when it makes the host object from the vault service's.
+        void SetCreatedByGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        void SetCreatedByName([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+}
 }

@@ -23,7 +23,9 @@ public enum TParameter_ReadOnlyState
 	eNameAndPosition = 12,
 	ePRSTATE_NOT_SET = 13,
 	PARAMETER_READONLYSTATE_ISNOTACCESSIBLE = 14,
-	Enabled = 15
+	Enabled = 15,
+	// The part search plug-in's (068) name for a parameter whose name and value are read-only.
+	eParameter_ReadOnlyState_NameAndValue = eReadOnly_NameAndValue
 }
 /// <summary>
 /// Defines the first and last values of a enum.

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows;
+using Melnotro.Edp.Search.Common.View.Utils;
 using Melnotro.Edp.Search.Common.View.Utils.Extensions;
 using RT_DragDrop;
 

@@ -41,7 +41,7 @@ namespace Melnotro.Edp.PartSearch.Plugin.EdpInteraction
         /// <summary>
         /// Shared by every instance; the component service holds no per-call state here.
         /// </summary>
-        private static readonly IAfsComponentService AfsComponentService = new AfsComponentService(new SpecialFolderProvider());
+        private static readonly IAfsComponentService AfsComponentService = new AfsComponentService(new Melnotro.Edp.Search.Common.X2.SpecialFolderProvider());
         private static readonly IVaultHelper VaultHelper = SupplyChainEntry.Instance.VaultHelper;
 
         public async Task<ComponentDetails?> GetDetailsAsync(ComponentDescriptor component)
@@ -170,7 +170,7 @@ namespace Melnotro.Edp.PartSearch.Plugin.EdpInteraction
             var models = await GetModelsAsync(component).ConfigureAwait(false);
 
             // Always places the symbol at key 0. If there is none, symbolToPlace is null.
-            var symbolToPlace = models!.Symbols.TryGetValue(0, out var val) ? val : null;
+            var symbolToPlace = models!.Symbols.FirstOrDefault();
             var footprintGuid = component.SelectedFootprintGuid;
             int symbolPartIndex = component.SelectedSymbolIndex;
 

@@ -53,7 +53,7 @@ public static class SupplierLinksHelper
         return result;
     }
 
-    public static List<ManufacturerPart> FlattenAllManufacturerPartsForSpnSearch(BatchPartsBySpnResult searchResult, bool addGhostManufacturerPart)
+    public static List<ManufacturerPart> FlattenAllManufacturerPartsForSpnSearch(this BatchPartsBySpnResult searchResult, bool addGhostManufacturerPart)
     {
         var result = new List<ManufacturerPart>();
         var unknown = new List<SupplierPartDescriptor>();
