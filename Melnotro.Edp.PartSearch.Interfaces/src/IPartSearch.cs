@@ -18,6 +18,12 @@ namespace Melnotro.Edp.PartSearch.Interfaces
         /// Creates or edits the part choice list of a component revision; true when the list
         /// was changed.
         /// </summary>
+        /// <summary>
+        /// Shows the manufacturer links dialog over the links; the links as the dialog leaves them
+        /// (the given ones when it was not accepted).
+        /// </summary>
+        Models.EditManufacturerLinksDialogModel ShowEditManufacturerLinksDialog(IReadOnlyCollection<Models.PartChoiceModel> manufacturerLinks, IDictionary<string, string> componentParameters = null);
+
         Task<bool> CreateOrEditPclAsync(string vaultGuid, string itemGuid, string revisionGuid, IDictionary<string, string> componentParameters = null);
     }
 }

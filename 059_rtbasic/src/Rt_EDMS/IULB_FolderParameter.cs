@@ -21,5 +21,5 @@ namespace Rt_EDMS
         void SetHRID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
         void SetCreatedByGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
         void SetCreatedByName([In, MarshalAs(UnmanagedType.BStr)] string argValue);
-}
+    }
 }

@@ -71,7 +71,7 @@ namespace Melnotro.Edp.PartSearch.Plugin.SupplyChain
             ManufacturerName = data.GetManufacturerName() ?? string.Empty;
             MPN = data.GetMPN() ?? string.Empty;
             Description = data.GetDescription();
-            ((ManufacturerPartViewModel)this).SystemRank = data.GetRank();
+            SystemRank = data.GetRank();
 
             // With no loader, DynamicData stays null, so later reads of it go through
             // null-conditional access.
@@ -107,7 +107,7 @@ namespace Melnotro.Edp.PartSearch.Plugin.SupplyChain
         }
         public void SetDynamicData(PartChoiceDynamicDataItem data, List<ManufacturerPart> partsForMergedSuppliers)
         {
-            DisplayDynamicData(data, partsForMergedSuppliers);
+            DisplayDynamicData(data, partsForMergedSuppliers, false);
             OnDynamicDataChanged();
         }
         private void PartExtraData_PartExtraDataManager_DataUpdated(object sender, EventArgs e)

@@ -31,4 +31,6 @@ public enum PartExtraDataItemType
   Feature = Features,
   LifeCycle = Lifecycle,
   Prices = 17,
+  // The manufacturer's logo the part search plug-in's (068) provider reads.
+  ManufacturerLogoUrl = 18,
 }
