@@ -157,7 +157,7 @@ namespace Melnotro.Edp.PartSearch.Plugin.SupplyChain
                     type != PartExtraDataItemType.ManufacturerLogoUrl);
                 var extraParameters =
                     extraDataManager.GetExtraDataIds(
-                        types, extraParameterCategoryFilters: null);
+                        types, parametersCategotiesFilter: null);
                 // Extra parameters are requested only when the service supports them and at least
                 // one ID exists.
                 options.IncludeExtraParameters =
