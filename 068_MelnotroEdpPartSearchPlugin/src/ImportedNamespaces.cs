@@ -5,7 +5,6 @@ namespace Melnotro.Edp.Classes.DataCollector { }
 namespace Melnotro.Edp.Classes.Licensing { }
 namespace Melnotro.Edp.EDMServer.Classes.DxpServerSdk { }
 namespace Melnotro.Edp.PartSearch.Interfaces.RecentParts { }
-namespace Melnotro.Edp.PartSearch.Plugin.CreateOrEdit { }
 namespace Melnotro.Edp.PartSearch.Plugin.VariationManagement { }
 namespace Melnotro.Edp.PartSearch.Plugin.VariationManagement.Base { }
 namespace Melnotro.Edp.PartSearch.Plugin.VariationManagement.Loaders { }
