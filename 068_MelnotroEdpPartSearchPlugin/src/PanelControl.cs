@@ -15,7 +15,7 @@ namespace Melnotro.Edp.PartSearch.Plugin
     {
         private readonly PartSearchViewModel viewModel;
         private IServerView serverView;
-        private ElementHost host;
+        private Control host;
 
         public PanelControl(PartSearchViewModel viewModel)
         {
