@@ -25,7 +25,7 @@ namespace ActiveRoute
 
         static AbortWorker()
         {
-            mainWindow = IClientHelper.GetRealMainWindowHandle(DXP.GlobalVars.Client);            
+            mainWindow = (UIntPtr)(ulong)IClientHelper.GetRealMainWindowHandle(DXP.GlobalVars.Client).ToInt64();            
         }
 
         /// <summary>

@@ -304,7 +304,7 @@ namespace ActiveRoute
             // before any export.
             if (routeGuideState == RouteGuideState.GuideError)
             {
-                if (DXP.Utils.ConfirmNoYesCancel("Can not resolve pins connected to selected connection lines. Would you like to continue without route guide?") == false)
+                if (DXP.Utils.ConfirmNoYesCancel("Can not resolve pins connected to selected connection lines. Would you like to continue without route guide?") != TDialogResult.mrYes)
                     return false;
             }
 

@@ -80,7 +80,7 @@ internal class GuideContour {
       var layer = V7_Layer.MechanicalLayer(32767UL);
       var ls = GlobalVars.PCBServer.LayerSet().CreateLayerSet();
       ls.Include(layer);
-      iterator.AddFilter_LayerSet_1(ls);
+      iterator.AddFilter_LayerSet(ls);
       iterator.AddFilter_ObjectSet(new TObjectSet {TObjectId.eTrackObject});
       for (var track = iterator.FirstPCBObject(); track != null; track = iterator.NextPCBObject()) {
         if (!(track is IPCB_Track pcbTrack)) {

@@ -84,8 +84,8 @@ namespace ActiveRoute
                     var netName = fields[0];
                     // Any action text other than "ADD", in any case, counts as REMOVE, and REMOVE
                     // lines change nothing.
-                    var action = string.Equals(fields[1], "ADD", StringComparison.OrdinalIgnoreCase) ? PinSwapAction.ADD : PinSwapAction.REMOVE;
-                    if (action == PinSwapAction.ADD)
+                    var action = string.Equals(fields[1], "ADD", StringComparison.OrdinalIgnoreCase) ? PinSwapAction.Add : PinSwapAction.Delete;
+                    if (action == PinSwapAction.Add)
                     {
                         // ADD TO OBJECTS IN FIELDS[2:]
                         for (int i = 2; i < fields.Length; i++)

@@ -105,7 +105,7 @@ internal class PrimitiveSet
 
             Process(prim =>
             {
-                var primBounds = IPCB_PrimitiveHelper.BoundingRectangle(prim).CorrectPoints();
+                var primBounds = ((CoordRect)IPCB_PrimitiveHelper.BoundingRectangle(prim)).CorrectPoints();
                 routeBounds.Union(primBounds);
 
                 return false;
@@ -222,7 +222,7 @@ internal class PrimitiveSet
 
             if (layer.IsSignalLayer())
             {
-                layerDict.Add(layer.ID, layer.LayerToString(layer, Utils.LayerPartitionToStringInternal, layer.LayerConstantToString));
+                layerDict.Add(layer.ID, V7_Layer.LayerToString(layer, Utils.LayerPartitionToStringInternal, layer.LayerConstantToString));
                 if (selectedLayers.Contains(layer.ID))
                 {
                     selLayers.Add(layer.ID);
@@ -436,7 +436,7 @@ internal class PrimitiveSet
                 var prim = iterator.FirstPCBObject();
                 while (prim != null)
                 {
-                    item.Bounds.Union(IPCB_PrimitiveHelper.BoundingRectangle(prim).CorrectPoints());
+                    item.Bounds.Union(((CoordRect)IPCB_PrimitiveHelper.BoundingRectangle(prim)).CorrectPoints());
                     prim = iterator.NextPCBObject();
                 }
             }

@@ -101,7 +101,7 @@ public static class Utils
     internal static bool TryGetMessageManager(out IDXPMessagesManager? messageManager)
     {
         messageManager = null;
-        var wrkSpace = GlobalVars.DXPWorkSpace;
+        var wrkSpace = DXP.GlobalVars.DXPWorkSpace;
         if(wrkSpace == null) { return false; }
         messageManager = wrkSpace.DM_MessagesManager();
         return messageManager != null;
@@ -260,7 +260,7 @@ public static class Utils
         catch (Exception e)
         {
             if (!suppressException)
-                GlobalVars.Client.HandleException(e.ToString());
+                DXP.GlobalVars.Client.HandleException(e.ToString());
 
             return false;
         }
@@ -270,7 +270,7 @@ public static class Utils
     /// The iterator is destroyed only when the enumeration runs to the end; stopping early skips
     /// GroupIterator_Destroy.
     /// </summary>
-    public static IEnumerable<IPCB_Primitive> IterateGroup(IPCB_Group group, TObjectSet objSet,
+    public static IEnumerable<IPCB_Primitive> IterateGroup(this IPCB_Group group, TObjectSet objSet,
         TV6_LayerSet? layerSet)
     {
         var iterator = group.GroupIterator_Create();

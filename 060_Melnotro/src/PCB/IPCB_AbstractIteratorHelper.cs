@@ -14,12 +14,12 @@ namespace PCB
         /// <summary>
         /// The set goes to the host as its bit set.
         /// </summary>
-        public static void AddFilter_ObjectSet(IPCB_AbstractIterator iterator, TObjectSet argObjectSet) => iterator.AddFilter_ObjectSet(new RT_PCB.TObjectSet(argObjectSet.ToArray()));
+        public static void AddFilter_ObjectSet(this IPCB_AbstractIterator iterator, TObjectSet argObjectSet) => iterator.AddFilter_ObjectSet(new RT_PCB.TObjectSet(argObjectSet.ToArray()));
 
         /// <summary>
         /// The set goes to the host as its bit set.
         /// </summary>
-        public static void AddFilter_LayerSet(IPCB_AbstractIterator iterator, TV6_LayerSet argLayerSet)
+        public static void AddFilter_LayerSet(this IPCB_AbstractIterator iterator, TV6_LayerSet argLayerSet)
         {
             var layerSet = new RT_PCB.TV6_LayerSet(argLayerSet.ToArray());
             iterator.AddFilter_LayerSet(ref layerSet);

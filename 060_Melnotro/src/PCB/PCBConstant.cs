@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using RT_PCB;
 
 namespace PCB
@@ -13,5 +14,10 @@ namespace PCB
         /// no object for its layer (nets and other layerless objects sit on eV6_NoLayer).
         /// </summary>
         public static readonly TV6_LayerSet V6AllLayersSet = new TV6_LayerSet((TV6_Layer[])Enum.GetValues(typeof(TV6_Layer)));
+
+        /// <summary>
+        /// The signal layers of the older numbering: top, the thirty mid layers and bottom.
+        /// </summary>
+        public static readonly TV6_LayerSet V6SignalLayersSet = new TV6_LayerSet(Enumerable.Range((int)TV6_Layer.eV6_TopLayer, TV6_Layer.eV6_BottomLayer - TV6_Layer.eV6_TopLayer + 1).Select(l => (TV6_Layer)l).ToArray());
     }
 }

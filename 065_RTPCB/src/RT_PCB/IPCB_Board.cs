@@ -242,5 +242,11 @@ namespace RT_PCB
         /// <summary>Whether the board's view shows it in 3D.</summary>
         [return: MarshalAs(UnmanagedType.I1)]
         bool GetState_ViewConfigIs3D();
+
+        /// <summary>The layer the board's view works on, in the layer numbering of V7.</summary>
+        TV7_Layer GetState_CurrentLayerV7();
+
+        /// <summary>Undoes the board's last change (the editor's Undo).</summary>
+        void DoUndo();
     }
 }

@@ -48,6 +48,8 @@ namespace RT_PCB
 
         void AddPadToList(string argPadDesignator);
 
+        void RegisterWithGroupWarehouse([MarshalAs(UnmanagedType.Interface)] IPCB_Primitive argPrimitive);
+
         void CancelGroupWarehouseRegistration([MarshalAs(UnmanagedType.Interface)] IPCB_Primitive argPrimitive);
 
         void Rebuild();

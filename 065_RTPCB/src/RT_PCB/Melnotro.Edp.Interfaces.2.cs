@@ -347,7 +347,19 @@ namespace RT_PCB {
 		eTopPaste = eV6_TopPaste,
 		eTopSolder = eV6_TopSolder,
 		eViaHoleLayer = eV6_ViaHoleLayer,
-		LAYER_BOARD_SHAPE = 83
+		LAYER_BOARD_SHAPE = 83,
+		eInternalPlane5 = eV6_InternalPlane5,
+		eInternalPlane6 = eV6_InternalPlane6,
+		eInternalPlane7 = eV6_InternalPlane7,
+		eInternalPlane8 = eV6_InternalPlane8,
+		eInternalPlane9 = eV6_InternalPlane9,
+		eInternalPlane10 = eV6_InternalPlane10,
+		eInternalPlane11 = eV6_InternalPlane11,
+		eInternalPlane12 = eV6_InternalPlane12,
+		eInternalPlane13 = eV6_InternalPlane13,
+		eInternalPlane14 = eV6_InternalPlane14,
+		eInternalPlane15 = eV6_InternalPlane15,
+		eInternalPlane16 = eV6_InternalPlane16,
 	}
 
 	public static class TV6_LayerConsts {

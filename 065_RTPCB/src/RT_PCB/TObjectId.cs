@@ -51,6 +51,7 @@ namespace RT_PCB
         ePad = ePadObject,
         ePad_Object = ePadObject,
         eVia_Object = eViaObject,
+        eNoObjectId = eNoObject,
     }
 
     public static class TObjectIdConsts

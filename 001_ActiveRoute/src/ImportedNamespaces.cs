@@ -1,0 +1,4 @@
+// Namespaces that the files of this part import (from other versions of the code) and that hold nothing
+// they use: declared empty, so the imports stand.
+
+namespace DXP.GUIManager { }
