@@ -94,5 +94,43 @@ namespace Melnotro.Tests.PcbCollaborateMerge
             Assert.Equal(VcsStatus.UpToDate, Status(false, TVCSStatus.vcsCheckedIn));
             Assert.Equal(VcsStatus.UpToDate, Repository(null).GetVcsStatus());
         }
+
+        /// <summary>
+        /// The host's notifications reach the engine through the module the plug-in factory hands the
+        /// host: a PCB document activated hands its board, whose view changes and VCS status follow,
+        /// until the board is closed.
+        /// </summary>
+        [Fact]
+        public void HostNotificationsReachTheEngineThroughTheModule()
+        {
+            var calls = new List<string>();
+            object Call(string name, object[] a) { calls.Add(name + (a.Length > 0 ? " " + ((IPCB_Board2)a[0]).GetState_FileName() : "")); return null; }
+            var engine = Host<IPCBCCMPanelManager>(new Answers
+            {
+                ["Notify_BoardActivating"] = a => Call("activating", a),
+                ["Notify_CameraChange"] = a => Call("camera", a),
+                ["Notify_VCSStatusChanged"] = a => Call("vcs", a),
+                ["Notify_BoardClosing"] = a => Call("closing", a),
+            });
+            var clientApi = Host<IClientAPI_Interface>(new Answers { ["GetLogManager"] = a => Host<RT_LoggerInterfaces.ILogManager>(new Answers()) });
+            DXP.GlobalVars.Client = Host<IClient>(new Answers { ["GetClientAPI"] = a => clientApi });
+            var assembly = typeof(ICollaborateMergeRepository).Assembly;
+            var factory = Activator.CreateInstance(assembly.GetType("CSharpPlugin.PluginFactory"));
+            var module = (INotificationHandler)factory.GetType().GetMethod("InvokePluginFactory").Invoke(factory, new object[] { DXP.GlobalVars.Client });
+            var repository = module.GetType().GetField("repository", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(module);
+            repository.GetType().GetMethod("Initialize").Invoke(repository, new object[] { Host<IPCBServerModule>(new Answers { ["GetCCMPanelManager"] = a => engine }) });
+            var board = Host<IPCB_Board2>(new Answers { ["I_ObjectAddress"] = a => (IntPtr)1, ["GetState_FileName"] = a => "Board.PcbDoc" });
+            var document = Host<IServerDocument>(new Answers { ["GetKind"] = a => "PCB", ["GetIBoard"] = a => board }, typeof(IPCBDocumentInterface));
+            INotification Document(int code) => Host<IDocumentNotification>(new Answers { ["GetCode"] = a => code, ["GetServerDocument"] = a => document });
+            var camera = Host<PCBNotifications.IPCBNotification>(new Answers { ["GetCode"] = a => PCBNotifications.Consts.cPCBNotification_ViewCameraChanged });
+
+            module.HandleNotification(Document(RT_ClientServerInterface.Consts.cDocumentActivating));
+            module.HandleNotification(camera);
+            module.HandleNotification(Host<IVCSNotification>(new Answers { ["GetCode"] = a => RT_ClientServerInterface.Consts.cVCSStatusChanged }));
+            module.HandleNotification(Document(RT_ClientServerInterface.Consts.cDocumentClosing));
+            module.HandleNotification(camera);
+
+            Assert.Equal(new[] { "activating Board.PcbDoc", "camera Board.PcbDoc", "vcs", "closing Board.PcbDoc" }, calls);
+        }
     }
 }
