@@ -8,13 +8,10 @@ using Melnotro.GeometryMaker;
 using Melnotro.GeometryMaker.SVG;
 using Melnotro.Sch.Painter.Debug;
 using Melnotro.Sch.Painter.Extensions;
-using Melnotro.Sch.Painter.Primitives;
 using Basic;
 using RT_GeometryMaker;
 using rt_basic;
 using Rt_Schematic;
-using Rt_Schematic.Drawings;
-using Rt_Schematic.RT_Primitives;
 using Rt_Util;
 using RT_ClientServerInterface;
 using RT_PRCImportService.ImportTypes;
@@ -29,6 +26,7 @@ using SCHInterfaces.LibReference;
 using SCHInterfaces.Primitives;
 using SCHInterfaces.Primitives.Markers;
 using SCHRender.Primitives;
+using Utils = Melnotro.Sch.Painter.Extensions.Utils;
 using TRect = rt_basic.TRect;
 
 namespace Melnotro.Sch.Painter;
@@ -265,7 +263,7 @@ public class BasePainter : ISCHPainter, IGeometryExporter, IDisposable
         context.Settings.VirtualWorld = virtualWorld;
     }
 
-    public void FillScreenRect(in TRect argRect, uint argStartColor, uint argEndColor)
+    public void FillScreenRect(TRect argRect, uint argStartColor, uint argEndColor)
     {
     }
 
@@ -816,7 +814,7 @@ public class BasePainter : ISCHPainter, IGeometryExporter, IDisposable
         // size ignores zoom.
         var penSize = ReverseZoomCorrect(50);
         // The cursor colour uses alpha 125 so objects beneath remain visible.
-        var pen = new PenInfo(Color.FromArgb(125, ColorManager.FromDelphiColor(argColor)), 0, DashStyleInfo.Solid);
+        var pen = new PenInfo(Color.FromArgb(125, ColorManager.FromDelphiColor(argColor)), 0, DashStyleInfo.Solid, 1f);
         var cursorGroup = context.Graphics.CreateOrFindGroup(null, "CursorGroup");
 
         switch (argCursorShape)
@@ -931,7 +929,7 @@ public class BasePainter : ISCHPainter, IGeometryExporter, IDisposable
         // The marker half-size is a fixed 8 screen pixels at any zoom.
         var size = ReverseZoomCorrect(8);
 
-        var pen = new PenInfo(ColorManager.GridSpot, 1, DashStyleInfo.Solid);
+        var pen = new PenInfo(ColorManager.GridSpot, 1, DashStyleInfo.Solid, 1f);
         var group = context.Graphics.CreateOrFindGroup(null, "OverleyGroup");
 
         group.DrawLine(pen, argX - size, argY - size, argX + size, argY + size);
@@ -941,7 +939,7 @@ public class BasePainter : ISCHPainter, IGeometryExporter, IDisposable
     public void DrawHighlightedLineSpot(int argX, int argY)
     {
         var size = ReverseZoomCorrect(8);
-        var pen = new PenInfo(ColorManager.HotSpot, 1, DashStyleInfo.Solid);
+        var pen = new PenInfo(ColorManager.HotSpot, 1, DashStyleInfo.Solid, 1f);
         var group = context.Graphics.CreateOrFindGroup(null, "OverleyGroup");
 
         group.DrawLine(pen, argX - size, argY - size, argX + size, argY + size);
@@ -951,7 +949,7 @@ public class BasePainter : ISCHPainter, IGeometryExporter, IDisposable
     public void DrawHighlightedHotSpot(int argX, int argY)
     {
         var size = ReverseZoomCorrect(12);
-        var pen = new PenInfo(ColorManager.HotSpot, 1, DashStyleInfo.Solid);
+        var pen = new PenInfo(ColorManager.HotSpot, 1, DashStyleInfo.Solid, 1f);
         var group = context.Graphics.CreateOrFindGroup(null, "OverleyGroup");
 
         group.DrawLine(pen, argX - size, argY - size, argX + size, argY + size);
@@ -962,7 +960,7 @@ public class BasePainter : ISCHPainter, IGeometryExporter, IDisposable
 
     public void DrawFocusRect(TRect argRect)
     {
-        var pen = new PenInfo(Color.Black, 1, DashStyleInfo.Dash);
+        var pen = new PenInfo(Color.Black, 1, DashStyleInfo.Dash, 1f);
         var group = context.Graphics.CreateOrFindGroup(null, "OverleyGroup");
         group.DrawRectangle(pen, argRect.Left, argRect.Top, argRect.Right, argRect.Bottom);
     }
@@ -970,7 +968,7 @@ public class BasePainter : ISCHPainter, IGeometryExporter, IDisposable
     public void DrawLine(int argX1, int argY1, int argX2, int argY2, TPenStyle argPenStyle, int argPenWidth,
         uint argPenColor)
     {
-        var pen = new PenInfo(ColorManager.FromDelphiColor(argPenColor), argPenWidth, argPenStyle.ToDashStyle());
+        var pen = new PenInfo(ColorManager.FromDelphiColor(argPenColor), argPenWidth, argPenStyle.ToDashStyle(), 1f);
         var group = context.Graphics.CreateOrFindGroup(null, "OverleyGroup");
         group.DrawLine(pen, argX1, argY1, argX2, argY2);
     }
@@ -991,7 +989,7 @@ public class BasePainter : ISCHPainter, IGeometryExporter, IDisposable
             group.FillEllipse(brush, argX, argY, argRadius * 2, argRadius * 2);
         }
 
-        var pen = new PenInfo(ColorManager.FromDelphiColor(argPenColor), argPenWidth, argPenStyle.ToDashStyle());
+        var pen = new PenInfo(ColorManager.FromDelphiColor(argPenColor), argPenWidth, argPenStyle.ToDashStyle(), 1f);
         group.DrawEllipse(pen, argX, argY, argRadius * 2, argRadius * 2);
     }
 
@@ -1023,8 +1021,8 @@ public class BasePainter : ISCHPainter, IGeometryExporter, IDisposable
                id == TObjectId.eSymbol ||
                id == TObjectId.eParameter ||
                id == TObjectId.eLabel ||
-               id == TObjectId.eEllipseArc ||
-               id == TObjectId.eSchematicSheetTemplate ||
+               id == TObjectId.eEllipticalArc ||
+               id == TObjectId.eTemplate ||
                id == TObjectId.eDeviceSheetSymbol;
     }
 
@@ -1051,9 +1049,9 @@ public class BasePainter : ISCHPainter, IGeometryExporter, IDisposable
             // the container draws it.
             var container = GetHighLevelOwnerContainer(info);
 
-            var containerObjId = container?.ObjectId ?? TObjectId.eDevcmntSheet;
+            var containerObjId = container?.ObjectId ?? TObjectId.eSheet;
             // A missing container is treated as a sheet, which has no group of its own to clear.
-            if (containerObjId != TObjectId.eDevcmntSheet && containerObjId != TObjectId.eSegment)
+            if (containerObjId != TObjectId.eSheet && containerObjId != TObjectId.eSegment)
             {
                 uniqueId = container.GetUniqueIdentifier(context);
                 context.Graphics.ClearGroup("DocumentMainGroup", uniqueId);
@@ -1095,8 +1093,8 @@ public class BasePainter : ISCHPainter, IGeometryExporter, IDisposable
         // and hasChanges triggers its draw.
         var info = DrawObjectInfo.GetObjectInfo(null, argObj.GetState_GraphicalContainer());
 
-        var containerObjId = info?.ObjectId ?? TObjectId.eDevcmntSheet;
-        if (containerObjId != TObjectId.eDevcmntSheet && containerObjId != TObjectId.eSegment)
+        var containerObjId = info?.ObjectId ?? TObjectId.eSheet;
+        if (containerObjId != TObjectId.eSheet && containerObjId != TObjectId.eSegment)
         {
             var uniqueId = info.GetUniqueIdentifier(context);
             context.Graphics.ClearGroup("DocumentMainGroup", uniqueId);

@@ -63,7 +63,7 @@ namespace Melnotro.Sch.Painter
             return Color.FromArgb(color.A, ri, gi, bi);
 
         }
-        public static Color ColorSplit(Color color1, Color color2, double scale)
+        public static Color ColorSplit(Color color1, Color color2, double scale = 0.2)
         {
             int red = System.Math.Abs(color1.R - color2.R);
             int green = System.Math.Abs(color1.G - color2.G);
@@ -125,13 +125,13 @@ namespace Melnotro.Sch.Painter
 
         public static readonly Color AlternatePinFunctionHoverBackground = Color.WhiteSmoke;
 
-        public static Color FromDelphiColor(uint value)
+        public static Color FromDelphiColor(this uint value)
         {
             int i = (int)value;
             return Color.FromArgb(i & 0xFF, i >> 8 & 0xFF, i >> 16 & 0xFF);
         }
 
-        public static uint ToDelphiColor(Color value)
+        public static uint ToDelphiColor(this Color value)
         {
             return value.R + (uint)value.G * 256U + (uint)value.B * 256U * 256U;
         }

@@ -11,11 +11,9 @@ using Melnotro.GeometryMaker;
 using Melnotro.GeometryMaker.GeometryItem;
 using Melnotro.GeometryMaker.Shapes;
 using Melnotro.Sch.Painter.Extensions;
-using Melnotro.Sch.Painter.CommentManager;
-using Melnotro.Sch.Painter.CommentManager.Proxy_Interface;
 using DXP.ApplicationImplementation;
 using DXP.EDP.Interface;
-using TextAlignment = Melnotro.Sch.Painter.Extensions.TextAlignment;
+using TextAlignment = Melnotro.Sch.Painter.TextAlignment;
 
 using Point = System.Drawing.Point;
 using Rt_Schematic;
@@ -25,8 +23,8 @@ using SCHInterfaces;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Numerics;
-using Melnotro.Sch.Painter.CommentManager.Enums;
 using rt_basic;
+using Utils = Melnotro.Sch.Painter.Extensions.Utils;
 using Size = System.Drawing.Size;
 
 namespace Melnotro.Sch.Painter
@@ -55,11 +53,11 @@ namespace Melnotro.Sch.Painter
     {
       Color effectiveTextColor = color;
 
-      if (context.Settings.PaintColorMode == TPaintColorMode.GrayScale)
+      if (context.Settings.PaintColorMode == TPaintColorMode.ePaintColorMode_GrayScale)
       {
         effectiveTextColor = ColorManager.GetStateGrayLevel(effectiveTextColor);
       }
-      else if (context.Settings.PaintColorMode == TPaintColorMode.MonoColor)
+      else if (context.Settings.PaintColorMode == TPaintColorMode.ePaintColorMode_Monochrome)
       {
         effectiveTextColor = Color.Black;
       }
@@ -100,7 +98,7 @@ namespace Melnotro.Sch.Painter
       // current view, even when the caller allows handles.
       if (allowHandles && graphObject.Selected)
       {
-        if (objectId == TObjectId.eSheetSheet || objectId == TObjectId.eSheetSheetTemplate
+        if (objectId == TObjectId.eSheet || objectId == TObjectId.eTemplate
                                               || !graphObject.IsEditableInCurrentView(context))
         {
           allowHandles = false;
@@ -188,7 +186,7 @@ namespace Melnotro.Sch.Painter
 
       IterateContainer(virtualParameter as ISch_BasicContainer, x =>
           Export_ToScreen_Show(context, DrawObjectInfo.GetObjectInfo(context, x as IGraphicalObject), allowHandles: false, allowGuideLines: false, ignoreEnableDraw: false, backgroundOnly: false),
-        SchematicConstants.SpatialObjectsSet, TIterationDepth.eIterateOneLevelOnly);
+        SchematicConstants.SpatialObjectsSet, TIterationDepth.eIterateFirstLevel);
     }
 
     private static int GetSelectedOnlyBlendLevel(ISchPainterContext context, IGraphicalObject obj, bool isMasked)
@@ -223,7 +221,7 @@ namespace Melnotro.Sch.Painter
       // The list is copied because it gets extended and trimmed per document, and the shared
       // SpatialObjects constant must stay unchanged.
       var includedObjects = SchematicConstants.SpatialObjects.ToList();
-      includedObjects.Add(TObjectId.eARC);
+      includedObjects.Add(TObjectId.eArc);
       if (!context.Settings.IsMetaFile && GetShowCommentThreads())
       {
         includedObjects.Add(TObjectId.eAnnotationComment);
@@ -233,14 +231,14 @@ namespace Melnotro.Sch.Painter
       {
         includedObjects.Add(TObjectId.eTemplateGraphic);
       }
-      if (doc.GetState_ObjectId() == TObjectId.eSheetSheetTemplate)
+      if (doc.GetState_ObjectId() == TObjectId.eTemplate)
       {
         // Sheet templates leave out eSheetName when drawing selected objects.
         includedObjects.Remove(TObjectId.eSheetName);
       }
       IterateContainer(container, x =>
           DrawDocumentSelectedOnly(x, context),
-        new TObjectSet(includedObjects.ToArray()), TIterationDepth.eIterateTopLevel);
+        new TObjectSet(includedObjects.ToArray()), TIterationDepth.eIterateFirstLevel);
     }
 
     public static void Export_ToScreen_Selection(ISchPainterContext context, IGraphicalObject graphObject, bool allowHandles, bool allowGuideLines)
@@ -273,10 +271,10 @@ namespace Melnotro.Sch.Painter
     public static THitTestResult GetState_HitTestResult(ISchPainterContext context, IGraphicalObject graphObject, ISCHHitTester hitTester, int argX, int argY)
     {
       if (graphObject == null)
-        return THitTestResult.eHitTest_None;
+        return THitTestResult.eHitTest_Fail;
       var graphObjectViewModel = DrawObjectInfo.GetObjectInfo(context, graphObject);
       var obj = GraphicsFactory.GetGraphicalObjectDrawing(graphObjectViewModel.ObjectId);
-      return obj?.HitTest(context, graphObjectViewModel, hitTester, argX, argY) ?? THitTestResult.eHitTest_None;
+      return obj?.HitTest(context, graphObjectViewModel, hitTester, argX, argY) ?? THitTestResult.eHitTest_Fail;
     }
 
     private void DrawVirtualParametersGuideLines(DrawObjectInfo graphicalObject, ISchPainterContext context)
@@ -415,10 +413,10 @@ namespace Melnotro.Sch.Painter
 
         switch (context.Settings.PaintColorMode)
         {
-          case TPaintColorMode.GrayScale:
+          case TPaintColorMode.ePaintColorMode_GrayScale:
             c = ColorManager.GetStateGrayLevel(c);
             break;
-          case TPaintColorMode.MonoColor:
+          case TPaintColorMode.ePaintColorMode_Monochrome:
             c = Color.Black;
             break;
           default:
@@ -479,12 +477,12 @@ namespace Melnotro.Sch.Painter
       {
         switch (context.Settings.PaintColorMode)
         {
-          case TPaintColorMode.Color:
+          case TPaintColorMode.ePaintColorMode_FullColor:
             break;
-          case TPaintColorMode.GrayScale:
+          case TPaintColorMode.ePaintColorMode_GrayScale:
             c = ColorManager.GetStateGrayLevel(color);
             break;
-          case TPaintColorMode.MonoColor:
+          case TPaintColorMode.ePaintColorMode_Monochrome:
             // In mono printing, fills become white unless the caller asks for black, which text
             // and junction brushes do.
             if(useBlackForFillPrinting)
@@ -717,7 +715,7 @@ namespace Melnotro.Sch.Painter
 
     protected void DrawString(ISchPainterContext context, string s, FontInfo font, BrushInfo brush, int x, int y)
     {
-      if (context.Settings.PaintColorMode == TPaintColorMode.MonoColor)
+      if (context.Settings.PaintColorMode == TPaintColorMode.ePaintColorMode_Monochrome)
         brush = new BrushInfo(Color.Black);
 
       context.DrawGroup.DrawString(s, font, brush, x, y);
@@ -1211,9 +1209,9 @@ namespace Melnotro.Sch.Painter
     {
       switch (align)
       {
-        case THorizontalAlign.eHorizontalAlign_Center:
+        case THorizontalAlign.eHorizontalCentreAlign:
           return (rect.X * 2 + rect.Width - GetTabbedStringWidth(context, text, font)) / 2;
-        case THorizontalAlign.eHorizontalAlign_Right:
+        case THorizontalAlign.eRightAlign:
           return rect.X + rect.Width - GetTabbedStringWidth(context, text, font);
         default:
           return rect.X;
@@ -1469,7 +1467,7 @@ namespace Melnotro.Sch.Painter
           doLineColor = grafObject.DrawObj.GetState_Color();
           doBackgroundColor = grafObject.DrawObj.GetState_AreaColor();
 
-          if (grafObject.ObjectId == TObjectId.eSchComponent_Pin)
+          if (grafObject.ObjectId == TObjectId.ePin)
           {
             grafObject.DrawObj.SetState_Color(ColorManager.ToDelphiColor(context.Settings.OveridePinColor));
           }
@@ -1644,7 +1642,7 @@ namespace Melnotro.Sch.Painter
         color = ColorManager.GetCompilationMaskedColor(backgroundColor);
       }
       var state_ObjectId = graphicalObject.ObjectId;
-      if (state_ObjectId != TObjectId.eSheetSheetTemplate && state_ObjectId != TObjectId.eSheetSheet &&
+      if (state_ObjectId != TObjectId.eTemplate && state_ObjectId != TObjectId.eSheet &&
           !graphicalObject.IsEditableInCurrentView(context, ownerDoc))
       {
         color = GetColorForPhysicalObject(graphicalObject, context, color, backgroundColor);
@@ -1726,8 +1724,8 @@ namespace Melnotro.Sch.Painter
       if (graphicalObject.Disabled)
         return context.Settings.FilteredObjectsBlend;
       // Masked documents fade their sheet objects as if they were filtered.
-      if ((graphicalObject.ObjectId == TObjectId.eSheetSheetTemplate ||
-           graphicalObject.ObjectId == TObjectId.eSheetSheet) &&
+      if ((graphicalObject.ObjectId == TObjectId.eTemplate ||
+           graphicalObject.ObjectId == TObjectId.eSheet) &&
           context.DrawProperties.DocumentIsMasked)
         // Sheet drawn above components and project variants
         return context.Settings.FilteredObjectsBlend;
@@ -1771,7 +1769,7 @@ namespace Melnotro.Sch.Painter
         return;
 
       var brush2 = brush;
-      if (context.Settings.PaintColorMode == TPaintColorMode.MonoColor)
+      if (context.Settings.PaintColorMode == TPaintColorMode.ePaintColorMode_Monochrome)
         brush2 = new BrushInfo(Color.Black);
 
       if (applyAlignment)
@@ -1981,7 +1979,7 @@ namespace Melnotro.Sch.Painter
         return;
       IterateContainer(obj, x =>
           Export_ToScreen_Show(groupContext, DrawObjectInfo.GetObjectInfo(context, x as IGraphicalObject),
-        allowHandles, allowGuideLines, ignoreEnableDraw, backgroundOnly: false), SchematicConstants.SpatialObjectsSet, TIterationDepth.eIterateTopLevel);
+        allowHandles, allowGuideLines, ignoreEnableDraw, backgroundOnly: false), SchematicConstants.SpatialObjectsSet, TIterationDepth.eIterateFirstLevel);
     }
 
     protected Point GetJustifiedLocation(ISchPainterContext context, Rectangle boundingRect, TRotationBy90 orientation)

@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using Melnotro.Basic;
 using Melnotro.DelphiWinFormsGlue;
 using Melnotro.Rt.Basic;
 using Rt_Basic;
@@ -90,7 +89,7 @@ namespace Melnotro.Sch.Painter
 
             // Symbol polylines are polygons but report NotPossible rather than their transparent
             // flag.
-            if (obj is IPolygon poly && ObjectId != TObjectId.ieSymbolPolyline)
+            if (obj is IPolygon poly && ObjectId != TObjectId.ePolyline)
             {
                 if (poly.GetState_Transparent())
                 {
@@ -234,8 +233,8 @@ namespace Melnotro.Sch.Painter
             }
         }
 
-        private TCoordRect? ownBoundingRectangle;
-        public TCoordRect OwnBoundingRectangle
+        private Basic.TCoordRect? ownBoundingRectangle;
+        public Basic.TCoordRect OwnBoundingRectangle
         {
             get
             {
@@ -294,7 +293,7 @@ namespace Melnotro.Sch.Painter
                 TObjectId objectId = obj.GetState_ObjectId();
                 // Document, library and group containers are not measured themselves; only their
                 // inaccessible children are.
-                if (objectId != TObjectId.ieDocument && objectId != TObjectId.ieSchLib && objectId != TObjectId.ieGroup) //all directly contained objects are visible by default...
+                if (objectId != TObjectId.eSheet && objectId != TObjectId.eSchLib && objectId != TObjectId.ieGroup) //all directly contained objects are visible by default...
                 {
                     AddNonAccessibleBounds(container, ref bounds, true);
                 }
@@ -302,7 +301,7 @@ namespace Melnotro.Sch.Painter
                 DrawGraphObjectBase.IterateContainer(container, x =>
                     {
                         AddNonAccessibleBounds(x, ref bounds, false);
-                    }, SchematicConstants.SpatialObjectsSet, TIterationDepth.ieIDChildren, true);
+                    }, SchematicConstants.SpatialObjectsSet, TIterationDepth.eIterateFirstLevel, true);
             }
 
             // Example: a location of (0,0) gives X -500000, Y 500000, with width and height

@@ -1,8 +1,6 @@
-using Melnotro.Basic;
 using Melnotro.DelphiWinFormsGlue;
 using Melnotro.GeometryMaker;
 using Melnotro.Sch.Painter.DrawGraphObject;
-using Melnotro.Sch.Painter.TextObjProvider;
 using DXP;
 using Preferences;
 using SCHInterfaces;

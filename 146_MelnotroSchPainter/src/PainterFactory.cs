@@ -6,7 +6,6 @@ using RT_ClientServerInterface;
 using RT_ProductFeatureInterfaces;
 using Rt_Schematic;
 using SCHInterfaces;
-using DXP = Melnotro.Dxp.Interfaces.DXPInterfaces;
 
 namespace Melnotro.Sch.Painter
 {

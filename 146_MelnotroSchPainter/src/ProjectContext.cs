@@ -6,7 +6,6 @@ using Melnotro.Sch.Interfaces;
 using Melnotro.Sch.Painter;
 using RT_Workspace;
 using SCHInterfaces;
-using EDP = Melnotro.Edp.Interfaces.EDPInterfaces;
 
 namespace Melnotro.Sch.Painter
 {

@@ -5,7 +5,6 @@ using RT_ClientServerInterface;
 using RT_Font;
 using RT_ProductFeatureInterfaces;
 using Rt_Schematic;
-using SCH = Melnotro.Sch.Interfaces.SCHInterfaces;
 
 namespace Melnotro.Sch.Painter
 {

@@ -1,5 +1,4 @@
 using System.Drawing;
-using Melnotro.Basic;
 using Melnotro.GeometryMaker;
 using Rt_Util;
 using Rt_Schematic;
@@ -59,7 +58,7 @@ namespace Melnotro.Sch.Painter
         public double MaxZoomFactor { get; set; } = DefaultMaxZoomFactor;
         public double MinZoomFactor { get; set; } = DefaultMinZoomFactor;
 
-        public TCoordRect ClipRectangle { get; set; }
+        public Basic.TCoordRect ClipRectangle { get; set; }
 
         public bool Optimized { get; set; }
         public bool DrawComments { get; set; }

@@ -249,24 +249,24 @@ namespace Melnotro.Sch.Painter
         /// not listed throws KeyNotFoundException.
         /// </summary>
         public static readonly Dictionary<TSize, int> JunctionSize = new() {
-            { eSize_1, 50000 }, { eSize_2, 100000 },
-            { eSize_3, 150000 }, { eSize_4, 200000 }
+            { TSize.eZeroSize, 50000 }, { TSize.eSmall, 100000 },
+            { TSize.eMedium, 150000 }, { TSize.eLarge, 200000 }
         };
 
         /// <summary>
         /// Line width doubles at each size step: 1, 2, 4 and 8 mils.
         /// </summary>
         public static readonly Dictionary<TSize, int> LineWidth = new() {
-            { eSize_1, 100000 }, { eSize_2, 200000 },
-            { eSize_3, 400000 }, { eSize_4, 800000 }
+            { TSize.eZeroSize, 100000 }, { TSize.eSmall, 200000 },
+            { TSize.eMedium, 400000 }, { TSize.eLarge, 800000 }
         };
 
         /// <summary>
         /// Sheet symbol line widths use the same values as JunctionSize.
         /// </summary>
         public static readonly Dictionary<TSize, int> SheetSymbolLineWidth = new() {
-            { eSize_1, 50000 }, { eSize_2, 100000 },
-            { eSize_3, 150000 }, { eSize_4, 200000 }
+            { TSize.eZeroSize, 50000 }, { TSize.eSmall, 100000 },
+            { TSize.eMedium, 150000 }, { TSize.eLarge, 200000 }
         };
 
         /// <summary>
@@ -274,19 +274,20 @@ namespace Melnotro.Sch.Painter
         /// against 1 mil at eSize_1.
         /// </summary>
         public static readonly Dictionary<TSize, int> BusLineWidth = new() {
-            { eSize_1, 300000 }, { eSize_2, 500000 },
-            { eSize_3, 800000 }, { eSize_4, 1200000 }
+            { TSize.eZeroSize, 300000 }, { TSize.eSmall, 500000 },
+            { TSize.eMedium, 800000 }, { TSize.eLarge, 1200000 }
         };
 
         /// <summary>
-        /// The patterns alternate dash and gap lengths. Solid uses an empty pattern, meaning no
-        /// dashes. Dotted uses round caps on 1-unit dashes so they render as dots.
+        /// The dash style of each line style, as 084's pen takes it (its own patterns): solid, dashed,
+        /// dotted; another version gave patterns (10 4 dashed, 1 4 dotted with round caps, 4 4 10 4
+        /// multi-dashed), read here as the dash, dot and dash-dot styles.
         /// </summary>
-        public static readonly Dictionary<TLineStyle, DashStyleInfo> LineStyle = new() {
-            { eLineStyle_Solid, new DashStyleInfo() { Pattern = new float[0], DashCap = eRCapTypeFlat } },
-            { eLineStyle_Dashed, new DashStyleInfo() { Pattern = new[] { 10.0f, 4.0f }, DashCap = eRCapTypeFlat } },
-            { eLineStyle_Dotted, new DashStyleInfo() { Pattern = new[] { 1.0f, 4.0f }, DashCap = eRCapTypeRound } },
-            { eLineStyle_MultiDashed, new DashStyleInfo() { Pattern = new[] { 4.0f, 4.0f, 10.0f, 4.0f }, DashCap = eRCapTypeFlat } }
+        public static readonly Dictionary<Rt_Schematic.TLineStyle, DashStyleInfo> LineStyle = new() {
+            { Rt_Schematic.TLineStyle.eLineStyleSolid, DashStyleInfo.Solid },
+            { Rt_Schematic.TLineStyle.eLineStyleDashed, DashStyleInfo.Dash },
+            { Rt_Schematic.TLineStyle.eLineStyleDotted, DashStyleInfo.Dot },
+            { Rt_Schematic.TLineStyle.eLineStyleDashDotted, DashStyleInfo.DashDot }
         };
 
         /// <summary>
@@ -295,35 +296,35 @@ namespace Melnotro.Sch.Painter
         /// are ordered as the TSize items are (size_1 is the smallest, size_4 is the biggest).
         /// </summary>
         public static readonly Dictionary<TSize, int> LineShapeSizeCoefs = new() {
-            { eSize_1, 2 }, { eSize_2, 3 }, { eSize_3, 4 }, { eSize_4, 5 }
+            { TSize.eZeroSize, 2 }, { TSize.eSmall, 3 }, { TSize.eMedium, 4 }, { TSize.eLarge, 5 }
         };
 
         /// <summary>
         /// Angles are stored in tenths of a thousandth of a degree, so 900000 means 90 degrees.
         /// </summary>
-        public static readonly Dictionary<TRotationBy90, int> RotateBy90Angle = new() {
+        public static readonly Dictionary<Rt_Schematic.TRotationBy90, int> RotateBy90Angle = new() {
             { eRotate0, 0 }, { eRotate90, 900000 },
             { eRotate180, 1800000 }, { eRotate270, 2700000 }
         };
         /// <summary>
         /// These characters are drawn as glyphs to form the No-ERC symbol.
         /// </summary>
-        public static readonly Dictionary<TNoERCSymbol, string> NoERCSymbolStrings = new() {
-            { eNoERCSymbol_Cross, "X" }, { eNoERCSymbol_Check, "c" }
+        public static readonly Dictionary<Rt_Schematic.TNoERCSymbol, string> NoERCSymbolStrings = new() {
+            { Rt_Schematic.TNoERCSymbol.eNoERCSymbolCrossThin, "X" }, { Rt_Schematic.TNoERCSymbol.eNoERCSymbolCheckBox, "c" }
         };
 
         /// <summary>
         /// The half length is 1 mil, so the whole symbol is 2 mils across.
         /// </summary>
-        public static readonly Dictionary<TNoERCSymbol, int> NoERCSymbolHalfLengths = new() {
-            { eNoERCSymbol_Cross, 100000 }, { eNoERCSymbol_Check, 100000 }
+        public static readonly Dictionary<Rt_Schematic.TNoERCSymbol, int> NoERCSymbolHalfLengths = new() {
+            { Rt_Schematic.TNoERCSymbol.eNoERCSymbolCrossThin, 100000 }, { Rt_Schematic.TNoERCSymbol.eNoERCSymbolCheckBox, 100000 }
         };
 
         /// <summary>
         /// The stroke is 0.2 mil thick for both symbol kinds.
         /// </summary>
-        public static readonly Dictionary<TNoERCSymbol, int> NoERCSymbolThicknesses = new() {
-            { eNoERCSymbol_Cross, 20000 }, { eNoERCSymbol_Check, 20000 }
+        public static readonly Dictionary<Rt_Schematic.TNoERCSymbol, int> NoERCSymbolThicknesses = new() {
+            { Rt_Schematic.TNoERCSymbol.eNoERCSymbolCrossThin, 20000 }, { Rt_Schematic.TNoERCSymbol.eNoERCSymbolCheckBox, 20000 }
         };
 
         /// <summary>
@@ -344,7 +345,7 @@ namespace Melnotro.Sch.Painter
         public static readonly Rt_Schematic.TObjectId[] SpatialObjects = new[] {
             Rt_Schematic.TObjectId.eRectangle, Rt_Schematic.TObjectId.eLine,
             Rt_Schematic.TObjectId.eWire, Rt_Schematic.TObjectId.eEllipse,
-            Rt_Schematic.TObjectId.eEllipseArc, Rt_Schematic.TObjectId.eBus,
+            Rt_Schematic.TObjectId.eEllipticalArc, Rt_Schematic.TObjectId.eBus,
             Rt_Schematic.TObjectId.eLabel, Rt_Schematic.TObjectId.ePort,
             Rt_Schematic.TObjectId.eNetLabel, Rt_Schematic.TObjectId.ePolygon,
             Rt_Schematic.TObjectId.ePolyline, Rt_Schematic.TObjectId.ePin,
@@ -354,11 +355,11 @@ namespace Melnotro.Sch.Painter
             Rt_Schematic.TObjectId.eHarnessConnector, Rt_Schematic.TObjectId.eHarnessConnector,
             Rt_Schematic.TObjectId.eHarnessConnector, Rt_Schematic.TObjectId.eSignalHarnessConnector,
             Rt_Schematic.TObjectId.eBusDesignator, Rt_Schematic.TObjectId.eHarnessDefinitionHeader,
-            Rt_Schematic.TObjectId.eHarnessDefinition, Rt_Schematic.TObjectId.eParamSet,
+            Rt_Schematic.TObjectId.eSchHarnessDefinition, Rt_Schematic.TObjectId.eParameterSet,
             Rt_Schematic.TObjectId.ePowerPort, Rt_Schematic.TObjectId.eSheetSymbol,
             Rt_Schematic.TObjectId.ePowerPort, Rt_Schematic.TObjectId.eWire,
-            Rt_Schematic.TObjectId.eImage, Rt_Schematic.TObjectId.eOffSheetConnector,
-            Rt_Schematic.TObjectId.eDiffPair, Rt_Schematic.TObjectId.eBlanket
+            Rt_Schematic.TObjectId.eImage, Rt_Schematic.TObjectId.eCrossSheetConnector,
+            Rt_Schematic.TObjectId.eSchDifferentialPairDirective, Rt_Schematic.TObjectId.eBlanket
         };
 
         /// <summary>
@@ -808,7 +809,7 @@ namespace Melnotro.Sch.Painter
         public const int NoteShadowOffset = 200000;
         #endregion Drawing Constants for TObjectId.eNote.
 
-        #region Graphical items (TObjectId.eDiffPair) sizes
+        #region Graphical items (TObjectId.eSchDifferentialPairDirective) sizes
         /// <summary>
         /// These suffixes are appended to a base net name to build the positive and negative nets
         /// of a pair.
@@ -819,9 +820,9 @@ namespace Melnotro.Sch.Painter
         public const string DiffPairParam = "DifferentialPair";
         public const string DefaultDiffPair = "DefaultDiffPair";
         public const string ClassNameParam = "ClassName";
-        #endregion Drawing constants for TObjectId.eDiffPair.
+        #endregion Drawing constants for TObjectId.eSchDifferentialPairDirective.
 
-        #region Graphical items (TObjectId.eParamSet) sizes.
+        #region Graphical items (TObjectId.eParameterSet) sizes.
 
         /// <summary>
         /// ParameterSet - linewidth.
@@ -902,9 +903,9 @@ namespace Melnotro.Sch.Painter
         /// Delta Y offset for PariterSet with more than 1 parameter.
         /// </summary>
         public const int ParameterSetParamDeltaYOffset1 = 1200000;
-        #endregion Drawing Constants for TObjectId.eParamSet.
+        #endregion Drawing Constants for TObjectId.eParameterSet.
 
-        #region Graphical items (TObjectId.eParamSet) sizes, THIN.
+        #region Graphical items (TObjectId.eParameterSet) sizes, THIN.
 
         /// <summary>
         /// ParameterSet - linewidth .
@@ -985,9 +986,9 @@ namespace Melnotro.Sch.Painter
         /// Delta Y offset for parameter sets with more than 1 parameter.
         /// </summary>
         public const int ParameterSetTinyParamDeltaYOffset1 = 400000;
-        #endregion Drawing Constants for TObjectId.eParamSet(THIN).
+        #endregion Drawing Constants for TObjectId.eParameterSet(THIN).
 
-        #region Graphical items(TObjectId.eDiffPair) sizes
+        #region Graphical items(TObjectId.eSchDifferentialPairDirective) sizes
 
         /// <summary>
         /// Length of Diff Pair Object.

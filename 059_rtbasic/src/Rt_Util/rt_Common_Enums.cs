@@ -78,11 +78,13 @@ namespace Rt_Util
         public const TMatchFileNameKind Last = TMatchFileNameKind.eMatchByFileName;
     }
 
-    public enum TPaintColorMode { ePaintColorMode_FullColor, ePaintColorMode_GrayScale, ePaintColorMode_Monochrome, ePaintColorMode_MonochromeBackground }
+    public enum TPaintColorMode { ePaintColorMode_FullColor, ePaintColorMode_GrayScale, ePaintColorMode_Monochrome, ePaintColorMode_MonochromeBackground,
+        // Part 146's on-screen mono modes with no declared one of the same meaning: mono with gray images, and pure mono (no icons).
+        ePaintColorMode_MonoWithGray, ePaintColorMode_MonoWithoutGray }
     public static class TPaintColorModeConsts
     {
         public const TPaintColorMode First = TPaintColorMode.ePaintColorMode_FullColor;
-        public const TPaintColorMode Last = TPaintColorMode.ePaintColorMode_MonochromeBackground;
+        public const TPaintColorMode Last = TPaintColorMode.ePaintColorMode_MonoWithoutGray;
     }
 
     public enum TPaintScaleMode { psmScreen, psmDefault, psmPrint, ePaintScaleMode_AutoScale }

@@ -16,5 +16,7 @@ namespace Rt_Schematic
 
         [return: MarshalAs(UnmanagedType.I1)]
         bool IsFontVertical(int argFontID);
+        // The default horizontal system font's id (the painter's image captions); the data model's font manager gives it.
+        int GetState_DefaultHorizontalSysFontId();
     }
 }

@@ -10,5 +10,8 @@ namespace Rt_Schematic
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface ISch_HarnessCavityPartsOwner
     {
+        // The number of its cavity parts of a kind and the first of them (a harness pin's crimp, as the painter draws it).
+        int GetCount(THarnessCavityPartType itemType);
+        ISch_HarnessComponent GetFirst(THarnessCavityPartType itemType);
     }
 }

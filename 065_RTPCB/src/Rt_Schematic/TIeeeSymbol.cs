@@ -97,14 +97,17 @@ public enum TIeeeSymbol : int
     into_shape_03 = 51,
     out_right_shape_04 = 52,
     out_left_shape_05 = 53,
-    desink = 54
-
+    desink = 54,
+    // Part 146's harness pin symbols (an arrow, a horizontal bar, a fat arrow), widths 400000, 700000, 1300000.
+    eArrow = 55,
+    eHorizontalBar = 56,
+    eFatArrow = 57
 }
 
 public static class TIeeeSymbolConsts
 {
     public const TIeeeSymbol First = TIeeeSymbol.eNoSymbol;
 
-    public const TIeeeSymbol Last = TIeeeSymbol.desink;
+    public const TIeeeSymbol Last = TIeeeSymbol.eFatArrow;
 
 }

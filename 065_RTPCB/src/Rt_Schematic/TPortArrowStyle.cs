@@ -46,7 +46,12 @@ public enum TPortArrowStyle
 	Bottom = 24,
 	Left_Right_Cross = 25,
 	Top_Cross = 26,
-	Bottom_Cross = 27
+	Bottom_Cross = 27,
+	// Part 146's sheet entry styles with no declared one of the same meaning: an empty arrow on the left or right, and the two double arrows.
+	ePortLeftEmpty = 28,
+	ePortRightEmpty = 29,
+	ePortLeftRightDouble = 30,
+	ePortRightLeftDouble = 31
 }
 /// <summary>
 /// Defines the first and last values of a enum.
@@ -56,5 +61,5 @@ public static class TPortArrowStyleConsts {
 	/// Valid styles run from 0 to 7.
 	/// </summary>
 	public const TPortArrowStyle First = TPortArrowStyle.ePortNone;
-	public const TPortArrowStyle Last = TPortArrowStyle.Bottom_Cross;
+	public const TPortArrowStyle Last = TPortArrowStyle.ePortRightLeftDouble;
 }

@@ -8,7 +8,7 @@ namespace SCHInterfaces
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface ICollapsiblePolygon : IPolygon, IGraphicalObject, IBasicContainer
+    public interface ICollapsiblePolygon : IStraightPolygon, IPolygon, IGraphicalObject, IBasicContainer
     {
         void SetState_GeneralField(ushort argValue);
         void SetState_GeneralField2(ushort argValue);

@@ -15,5 +15,8 @@ namespace SCHInterfaces
         void SetState_DisplayString(string? value);
         void SetState_ConnectionType_Start(Rt_Schematic.TConnectionNodeType connectionType);
         void SetState_ConnectionType_End(Rt_Schematic.TConnectionNodeType connectionType);
+        // The kinds of its ends, as the schematic painter (146) reads them; the data model's line gives them.
+        Rt_Schematic.TConnectionNodeType GetState_ConnectionType_Start();
+        Rt_Schematic.TConnectionNodeType GetState_ConnectionType_End();
     }
 }

@@ -8,7 +8,7 @@ namespace SCHInterfaces
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface ISchBlanket : IPolygon, IGraphicalObject, IBasicContainer
+    public interface ISchBlanket : IStraightPolygon, IPolygon, IGraphicalObject, IBasicContainer
     {
         [return: MarshalAs(UnmanagedType.I1)]
         bool IsObjectInBlanket([MarshalAs(UnmanagedType.Interface)] IGraphicalObject argObject);

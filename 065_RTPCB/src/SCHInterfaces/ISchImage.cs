@@ -28,5 +28,7 @@ namespace SCHInterfaces
         void GetImageOriginalSize(ref int width, ref int height);
         string FullPath();
         void SaveImageToFile(string fileName);
+        // Draws the image into a metafile device context (the painter's metafile output); the data model's image does it.
+        void DrawToMetafileHDC(IntPtr handle, int x, int y, int width, int height, TPaintColorMode colorMode, bool forceCompatibilityWithOldDelphiPdfLib);
     }
 }

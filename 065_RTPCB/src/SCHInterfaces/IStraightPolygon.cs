@@ -7,7 +7,7 @@ namespace SCHInterfaces
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface IStraightPolygon : IGraphicalObject
+    public interface IStraightPolygon : IPolygon, IGraphicalObject
     {
         bool CheckSelfIntersection(bool includeEndPoints);
     }

@@ -5,6 +5,8 @@ namespace SCHInterfaces
     {
         /// <summary>  eDottedGrid (0) </summary>
         eDottedGrid = 0,
+        // The line grid (part 146 draws it with its line grid item).
+        eLineGrid = 1
     }
 
     /// <summary> TVisibleGrid Constants </summary>
@@ -13,6 +15,6 @@ namespace SCHInterfaces
         /// <summary> TVisibleGrid. First enum value </summary>
         public const TVisibleGrid First = SCHInterfaces.TVisibleGrid.eDottedGrid;
         /// <summary> TVisibleGrid. Last enum value </summary>
-        public const TVisibleGrid Last = SCHInterfaces.TVisibleGrid.eDottedGrid;
+        public const TVisibleGrid Last = SCHInterfaces.TVisibleGrid.eLineGrid;
     }
 }

@@ -85,7 +85,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
         {
             if (graphObject.DrawObj is not IArc { } arc)
             {
-                return THitTestResult.htNone;
+                return THitTestResult.eHitTest_Fail;
             }
 
             // Handles are tested only on a selected arc, since only then are they drawn.
@@ -96,15 +96,15 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                 // wins.
                 if (context.Settings.IsPointOnHandle(handles.EndAngleLocation, x, y))
                 {
-                    return THitTestResult.htAngleEnd;
+                    return THitTestResult.eHitTest_Resize_EndAngle;
                 }
                 if (context.Settings.IsPointOnHandle(handles.StartAngleLocation, x, y))
                 {
-                    return THitTestResult.htAngleStart;
+                    return THitTestResult.eHitTest_Resize_StartAngle;
                 }
                 if (context.Settings.IsPointOnHandle(handles.RadiusLocation, x, y))
                 {
-                    return THitTestResult.htRadius;
+                    return THitTestResult.eHitTest_Resize_Radius;
                 }
             }
             // Clicks not on a handle, or on an unselected arc, fall back to the base test.

@@ -58,16 +58,16 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             if (basicEntry == null)
             {
                 // Objects that are not IBasicEntry never report a hit.
-                return THitTestResult.htOutside;
+                return THitTestResult.eHitTest_Fail;
             }
             THitTestResult tHitTestResult = hitTester.GetState_HitTestResult(graphObject.DrawObj, x, y);
             // A hit on an already selected entry is ignored while in-place editing runs, unless
             // the shift rule claims it. That happens when shift-to-select is on, the entry's
             // object id is in the shift set, and shift is not held.
-            if (tHitTestResult != THitTestResult.htOutside && basicEntry.GetState_Selection() && context.Preferences.Get_RunInPlaceEditing() && (!context.Preferences.Get_MustHoldShiftToSelect() || !context.Preferences.Get_HoldShiftToSelectObjectSet().ContainsValue(basicEntry.GetState_ObjectId()) || ShiftPressed()))
+            if (tHitTestResult != THitTestResult.eHitTest_Fail && basicEntry.GetState_Selection() && context.Preferences.Get_RunInPlaceEditing() && (!context.Preferences.Get_MustHoldShiftToSelect() || !context.Preferences.Get_HoldShiftToSelectObjectSet().ContainsValue(basicEntry.GetState_ObjectId()) || ShiftPressed()))
             {
                 // htIgnore lets the click go through to something other than this entry.
-                return THitTestResult.htIgnore;
+                return THitTestResult.eHitTest_InPlaceEdit;
             }
             return tHitTestResult;
         }

@@ -43,7 +43,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             Color color = ColorManager.FromDelphiColor(basicPolyline.GetState_Color());
             // The width and style lookups index fixed tables, so line width and line style must be
             // valid indices.
-            PenInfo penInfo = base.GetPenInfo(context, color, SchematicConstants.LineWidth[basicPolyline.GetState_LineWidth()], DashStyleInfo.SOLID);
+            PenInfo penInfo = base.GetPenInfo(context, color, SchematicConstants.LineWidth[basicPolyline.GetState_LineWidth()], DashStyleInfo.Solid);
             penInfo.DashStyle = SchematicConstants.LineStyle[basicPolyline.GetState_LineStyle()];
             // With fewer than two vertices no segment is drawn.
             for (int i = 0; i < vertexPoints.Length - 1; i++)
@@ -83,7 +83,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             }
             // Only harness connectors and labels at the first level of the container are visited.
             // Hidden text is skipped in ExportGuideLineForText.
-            TObjectSet targetObjIdSet = new TObjectSet(TObjectId.eSchHarnessConnector, TObjectId.eSchHarnessLabel);
+            TObjectSet targetObjIdSet = new TObjectSet(TObjectId.eHarnessConnector, TObjectId.eSchHarnessLabel);
             IterateContainer(iSch_BasicContainer, delegate(ISch_BasicContainer container)
             {
                 ExportGuideLineForText(context, container as IComplexText);

@@ -71,7 +71,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
         /// <param name="bezier">IBezier object</param>
         private void DrawBezier(IBezier bezier, ISchPainterContext context)
         {
-            PenInfo pen = GetPenInfo(context, bezier.GetState_Color(), SchematicConstants.LineWidth[bezier.GetState_LineWidth()], DashStyleInfo.SOLID);
+            PenInfo pen = GetPenInfo(context, bezier.GetState_Color(), SchematicConstants.LineWidth[bezier.GetState_LineWidth()], DashStyleInfo.Solid);
             int vCount = bezier.GetState_VerticesCount();
             // Segments share their end vertex: vertices 1-4, then 4-7, and so on. Vertices left
             // over after the last full group of three are not drawn. For example, 6 vertices draw

@@ -17,7 +17,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
         {
             // Non-solid borders are drawn as separate segments plus a closing edge from last to
             // first, instead of going through the base routine. Empty input draws nothing.
-            if (pen.DashStyle == DashStyleInfo.SOLID)
+            if (pen.DashStyle == DashStyleInfo.Solid)
             {
                 base.DrawNormalBorder(context, pen, points);
             }

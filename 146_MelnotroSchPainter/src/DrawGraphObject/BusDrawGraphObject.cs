@@ -62,13 +62,13 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                     GetWirePens(context, color, width, SchematicConstants.LineStyle[schBus.GetState_LineStyle()], out var dark2LightShadowPen, out var dark2DarkShadowPen, out var penInfo);
                     DrawPolyLine(context, graphicalObject, range, dark2LightShadowPen, dark2DarkShadowPen, penInfo);
                     Point[] range2 = GetVertexRange(schBus, num - 2, 2);
-                    GetPenInfo(context, color, width, DashStyleInfo.DOT);
-                    GetWirePens(context, color, width, DashStyleInfo.DOT, out dark2LightShadowPen, out dark2DarkShadowPen, out penInfo);
+                    GetPenInfo(context, color, width, DashStyleInfo.Dot);
+                    GetWirePens(context, color, width, DashStyleInfo.Dot, out dark2LightShadowPen, out dark2DarkShadowPen, out penInfo);
                     DrawPolyLine(context, graphicalObject, range2, dark2LightShadowPen, dark2DarkShadowPen, penInfo);
                 }
                 else
                 {
-                    PenInfo lineColor = GetPenInfo(context, color, width, DashStyleInfo.DOT);
+                    PenInfo lineColor = GetPenInfo(context, color, width, DashStyleInfo.Dot);
                     Point[] range3 = GetVertexRange(schBus, 1, 2);
                     DrawLine(context, lineColor, range3[0].X, range3[0].Y, range3[1].X, range3[1].Y);
                 }

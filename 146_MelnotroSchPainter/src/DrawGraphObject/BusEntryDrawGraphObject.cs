@@ -39,7 +39,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                     highLightColor = Color.FromArgb(125, highLightColor);
                     // The highlight is 166666 wider than the entry line so it shows on both sides
                     // of it.
-                    PenInfo lineColor = GetPenInfo(context, highLightColor, SchematicConstants.LineWidth[busEntry.GetState_LineWidth()] + 166666, DashStyleInfo.SOLID);
+                    PenInfo lineColor = GetPenInfo(context, highLightColor, SchematicConstants.LineWidth[busEntry.GetState_LineWidth()] + 166666, DashStyleInfo.Solid);
                     var location = busEntry.GetState_Location();
                     var corner = busEntry.GetState_Corner();
                     this.DrawLine(context.CloneWithNewGroup(groupContext), lineColor, location.X, location.Y, corner.X, corner.Y);

@@ -33,7 +33,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             // The button colour is blended with the polygon's own colour.
             drawingColorForObject = ColorManager.ColorSplit(ColorManager.FromDelphiColor(poly.GetState_Color()), drawingColorForObject);
             // Width 0 draws the button outline at the thinnest pen.
-            PenInfo polyLinePenInfo = GetPenInfo(context, drawingColorForObject, 0, DashStyleInfo.SOLID);
+            PenInfo polyLinePenInfo = GetPenInfo(context, drawingColorForObject, 0, DashStyleInfo.Solid);
             DrawPolygon(context, polyLinePenInfo, points);
         }
         protected override Point[] SetupVertexList(IStraightPolygon poly)
@@ -118,12 +118,12 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
         {
             if (!(graphObject.DrawObj is ICollapsiblePolygon collapsiblePolygon))
             {
-                return THitTestResult.htOutside;
+                return THitTestResult.eHitTest_Fail;
             }
             // Collapsed polygons are never hit.
             if (collapsiblePolygon.GetState_Collapsed())
             {
-                return THitTestResult.htOutside;
+                return THitTestResult.eHitTest_Fail;
             }
             return base.HitTest(context, graphObject, hitTester, x, y);
         }

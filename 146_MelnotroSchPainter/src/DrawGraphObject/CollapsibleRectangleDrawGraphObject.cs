@@ -72,7 +72,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             }
             Point[] points = SetupVertexList(rect);
             Color color = ColorManager.FromDelphiColor(rect.GetState_Color());
-            PenInfo penInfo = GetPenInfo(context, color, SchematicConstants.LineWidth[rect.GetState_LineWidth()], DashStyleInfo.SOLID);
+            PenInfo penInfo = GetPenInfo(context, color, SchematicConstants.LineWidth[rect.GetState_LineWidth()], DashStyleInfo.Solid);
             DrawPolygon(context, penInfo, points);
             Color color2 = ColorManager.FromDelphiColor(rect.GetState_AreaColor());
             // The area fill uses alpha 125. It is drawn after the outline, over the same points.
@@ -82,7 +82,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             if (array.Length != 0)
             {
                 Color drawingColorForObject = DrawGraphObjectBase.GetDrawingColorForObject(graphicalObject, context, buttonColor, null);
-                PenInfo penInfo2 = GetPenInfo(context, ColorManager.ColorSplit(color, drawingColorForObject), 0, DashStyleInfo.SOLID);
+                PenInfo penInfo2 = GetPenInfo(context, ColorManager.ColorSplit(color, drawingColorForObject), 0, DashStyleInfo.Solid);
                 // The button fill blends with a 0.8 weight, while the outline uses the default
                 // blend.
                 BrushInfo brushInfo2 = DrawGraphObjectBase.GetBrushInfo(context, ColorManager.ColorSplit(color2, drawingColorForObject, 0.8));
@@ -121,12 +121,12 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
         {
             if (!(graphObject.DrawObj is ICollapsibleRectangle collapsibleRectangle))
             {
-                return THitTestResult.htOutside;
+                return THitTestResult.eHitTest_Fail;
             }
             // Collapsed rectangles never report a hit.
             if (collapsibleRectangle.GetState_Collapsed())
             {
-                return THitTestResult.htOutside;
+                return THitTestResult.eHitTest_Fail;
             }
             return base.HitTest(context, graphObject, hitTester, x, y);
         }

@@ -12,6 +12,7 @@ using rt_basic;
 using RT_SafeInterfaceList;
 using SCHInterfaces;
 using SchematicInterfaces;
+using ICommentThread = SCHInterfaces.ICommentThread;
 
 namespace Melnotro.Sch.Painter.DrawGraphObject;
 
@@ -131,7 +132,7 @@ public class CommentThreadDrawGraphObject : DrawGraphObjectBase
 
 			// Area threads and freehand polyline threads always show the point, even when the
 			// corner equals the location and no reference line is drawn.
-			if (flag || kind == TCommentThreadKind.tctkArea || (kind == TCommentThreadKind.tctkFreehand && thread.GetCommentedObject() is IBasicPolyline))
+			if (flag || kind == TCommentThreadKind.ctkArea || (kind == TCommentThreadKind.tctkFreehand && thread.GetCommentedObject() is IBasicPolyline))
 			{
 				DrawReferencePoint(context, corner);
 			}
@@ -155,7 +156,7 @@ public class CommentThreadDrawGraphObject : DrawGraphObjectBase
 	{
 		TCommentThreadKind kind = thread.GetKind();
 		// Area threads get no outline at all.
-		if (kind == TCommentThreadKind.tctkArea)
+		if (kind == TCommentThreadKind.ctkArea)
 		{
 			return;
 		}

@@ -103,7 +103,7 @@ public class CommentThreadNoteDrawGraphObject : DrawGraphObjectBase
 		int fontId = context.FontManager.GetFontID(8, 0, bItalic: false, bUnderline: false, bStrikeOut: false, bWordWrap: false, "Marlett");
 		FontInfo font = GetFontInfo(context, fontId);
 		BrushInfo brush = GetBrushInfo(context, ColorManager.GraphicTextColor);
-		DrawSingleLineText(context, buttonRect.Left, buttonRect.Bottom, text, font, brush, TextAlignment.NoUpdateCp, TRotationBy90.r0, mirrored: false);
+		DrawSingleLineText(context, buttonRect.Left, buttonRect.Bottom, text, font, brush, TextAlignment.NoUpdateCp, TRotationBy90.eRotate0, mirrored: false);
 	}
 
 	public override void DoDraw(DrawObjectInfo graphicalObject, ISchPainterContext context)

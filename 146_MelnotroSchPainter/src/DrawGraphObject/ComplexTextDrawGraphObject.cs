@@ -158,7 +158,7 @@ public class ComplexTextDrawGraphObject : LabelDrawGraphObject
 
 		TObjectId objectId = graphicalContainer.GetState_ObjectId();
 		// Handles are not drawn for these container kinds.
-		if (objectId == TObjectId.ObjectId_eSchIndirectObject || objectId == TObjectId.ObjectId_eSchComponent || objectId == TObjectId.ObjectId_eSchNoErcMarker || objectId == TObjectId.ObjectId_eSchPowerObject || objectId == TObjectId.ObjectId_eSchCompileMask || objectId == TObjectId.ObjectId_eSchSignalHarness)
+		if (objectId == TObjectId.ObjectId_eSchIndirectObject || objectId == TObjectId.eSchComponent || objectId == TObjectId.eNoERC || objectId == TObjectId.ePowerObject || objectId == TObjectId.eCompileMask || objectId == TObjectId.eSignalHarness)
 		{
 			return;
 		}

@@ -5,7 +5,6 @@ using Melnotro.Geometry;
 using Melnotro.GeometryMaker;
 using Melnotro.RTL_Schematic.Drawing;
 using Melnotro.Sch.Painter.DrawGraphObject.Harness;
-using Melnotro.Sch.Painter.Properties;
 using Basic;
 using rt_basic;
 using RT_ClientServerInterface;
@@ -27,6 +26,7 @@ using Graphics = System.Drawing.Graphics;
 using Matrix = System.Drawing.Drawing2D.Matrix;
 using Rectangle = System.Drawing.Rectangle;
 using Size = System.Drawing.Size;
+using TObjectSet = Rt_Schematic.TObjectSet;
 
 namespace Melnotro.Sch.Painter.DrawGraphObject
 {
@@ -174,7 +174,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                 y = 0;
             }
 
-            if (doc.GetState_DocumentBorderStyle() == TSheetDocumentBorderStyle.BorderStyle_ANSI)
+            if (doc.GetState_DocumentBorderStyle() == TSheetDocumentBorderStyle.eSheetDocumentBorderStyleAnsi)
                 DrawAnsiTitleBlock(doc, context, x, y);
             else
                 DrawTitleBlock(doc, context, x, y);
@@ -418,8 +418,8 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 
                 // American style numbers the zones from the right edge. Other styles number them
                 // from the left.
-                int txtX = (referenceZoneStyle == TSheetReferenceZoneStyle.RefZones_American) ? outer.Right - idx * zoneWidth : outer.Left + idx * zoneWidth;
-                int txtP = (referenceZoneStyle == TSheetReferenceZoneStyle.RefZones_American) ? txtX + halfZoneWidth + txtSize.Width : txtX - halfZoneWidth - txtSize.Width;
+                int txtX = (referenceZoneStyle == TSheetReferenceZoneStyle.eSheetReferenceZoneStyleAsme) ? outer.Right - idx * zoneWidth : outer.Left + idx * zoneWidth;
+                int txtP = (referenceZoneStyle == TSheetReferenceZoneStyle.eSheetReferenceZoneStyleAsme) ? txtX + halfZoneWidth + txtSize.Width : txtX - halfZoneWidth - txtSize.Width;
 
                 // Centers the digit vertically in the margin strip between the outer and inner top
                 // edges. The same delta is used for the bottom strip.
@@ -449,9 +449,9 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                 Size txtSize = MeasureString(context, currentChar.ToString(), font, false);
 
                 // American style measures from the bottom edge. Other styles measure from the top.
-                int txtY = (referenceZoneStyle == TSheetReferenceZoneStyle.RefZones_American) ? outer.Bottom - idx * zoneHeight : outer.Top + idx * zoneHeight;
+                int txtY = (referenceZoneStyle == TSheetReferenceZoneStyle.eSheetReferenceZoneStyleAsme) ? outer.Bottom - idx * zoneHeight : outer.Top + idx * zoneHeight;
                 int delta = (inner.Left - outer.Left - txtSize.Width) / 2;
-                int txtP = (referenceZoneStyle == TSheetReferenceZoneStyle.RefZones_American) ? txtY + (halfZoneHeight - (txtSize.Height / 2)) : txtY - (halfZoneHeight - (txtSize.Height / 2));
+                int txtP = (referenceZoneStyle == TSheetReferenceZoneStyle.eSheetReferenceZoneStyleAsme) ? txtY + (halfZoneHeight - (txtSize.Height / 2)) : txtY - (halfZoneHeight - (txtSize.Height / 2));
 
                 DrawLine(context, linePen, outer.Left, txtY, inner.Left, txtY);
                 DrawString(context, currentChar.ToString(), font, fontBrush, outer.Left + delta, txtP);
@@ -537,7 +537,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                 Rect outerRect = new Rect(outerLeft / gridSize * gridSize, outerTop / gridSize * gridSize, outerRight - outerLeft, outerBottom - outerTop);
 
                 Color visibleGridColor = ColorManager.FromDelphiColor(context.Preferences.SmartVisibleGridColor(ColorManager.ToDelphiColor(areaColor)));
-                if (context.Preferences.Get_VisibleGridStyle() == TVisibleGrid.VisibleGrid_Lines)
+                if (context.Preferences.Get_VisibleGridStyle() == TVisibleGrid.eLineGrid)
                 {
                     DrawLineGrid(context, outerRect, innerRect, gridSize, visibleGridColor, areaColor, DashStyleInfo.Dash);
                     // A second, darker pass every 10 grid steps marks the major lines. The dot
@@ -611,7 +611,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             }
             if (showTemplate)
                 objects.Add(TObjectId.eSheet);
-            objects.Remove(TObjectId.eSchLibrary);
+            objects.Remove(TObjectId.eSchLib);
 
             // Holds the unique ids already drawn. A dependency listed here does not block any
             // later object.

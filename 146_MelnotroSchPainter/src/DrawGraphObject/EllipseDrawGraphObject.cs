@@ -115,7 +115,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             ISCH_Ellipse ellipse = graphObject.DrawObj as ISCH_Ellipse;
             if (ellipse == null)
             {
-                return THitTestResult.baseobject_invalidhit;
+                return THitTestResult.eHitTest_Fail;
             }
 
             if (graphObject.Selected)
@@ -124,12 +124,12 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 
                 if (context.Settings.IsPointOnHandle(handles.RadiusLocation, x, y))
                 {
-                    return THitTestResult.Radius;
+                    return THitTestResult.eHitTest_Resize_Radius;
                 }
 
                 if (context.Settings.IsPointOnHandle(handles.SecondaryRadiusLocation, x, y))
                 {
-                    return THitTestResult.SecondaryRadius;
+                    return THitTestResult.eHitTest_Resize_SecondaryRadius;
                 }
             }
 

@@ -89,7 +89,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             ISCH_EllipticalArc arc = graphObject.DrawObj as ISCH_EllipticalArc;
             if (arc == null)
             {
-                return THitTestResult.baseobject_invalidhit;
+                return THitTestResult.eHitTest_Fail;
             }
 
             if (graphObject.Selected)
@@ -100,22 +100,22 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                 // this order is reported.
                 if (context.Settings.IsPointOnHandle(handles.EndAngleLocation, x, y))
                 {
-                    return THitTestResult.EndAngle;
+                    return THitTestResult.eHitTest_Resize_EndAngle;
                 }
 
                 if (context.Settings.IsPointOnHandle(handles.StartAngleLocation, x, y))
                 {
-                    return THitTestResult.StartAngle;
+                    return THitTestResult.eHitTest_Resize_StartAngle;
                 }
 
                 if (context.Settings.IsPointOnHandle(handles.RadiusLocation, x, y))
                 {
-                    return THitTestResult.Radius;
+                    return THitTestResult.eHitTest_Resize_Radius;
                 }
 
                 if (context.Settings.IsPointOnHandle(handles.SecondaryRadiusLocation, x, y))
                 {
-                    return THitTestResult.SecondaryRadius;
+                    return THitTestResult.eHitTest_Resize_SecondaryRadius;
                 }
             }
 

@@ -7,7 +7,6 @@ using SCHInterfaces;
 using SCHTypes;
 using rt_basic;
 using IClipBoardContainer = SCHInterfaces.IClipBoardContainer;
-using Melnotro.Sch.Painter.Properties;
 
 namespace Melnotro.Sch.Painter.DrawGraphObject
 {    
@@ -87,7 +86,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                 fi,
                 GetBrushInfo(context, foreColor, false),
                 TextAlignment.Center | TextAlignment.Bottom,
-                TRotationBy90.Rotate0,
+                TRotationBy90.eRotate0,
                 true);
         }
     }

@@ -34,16 +34,16 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 
             switch (hc.GetState_Side())
             {
-                case TLeftRightSide.Left:
+                case TLeftRightSide.eLeftSide:
                     handles.LocationLeftMidY = hcLoc;
                     break;
-                case TLeftRightSide.Right:
+                case TLeftRightSide.eRightSide:
                     handles.LocationRightMidY = hcLoc;
                     break;
-                case TLeftRightSide.Top:
+                case TLeftRightSide.eTopSide:
                     handles.LocationMidXTop = hcLoc;
                     break;
-                case TLeftRightSide.Bottom:
+                case TLeftRightSide.eBottomSide:
                     handles.LocationMidXBottom = hcLoc;
                     break;
             }
@@ -293,19 +293,19 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             // A side outside these four draws nothing.
             switch (connector.GetState_Side())
             {
-                case TLeftRightSide.Left:              //Left
+                case TLeftRightSide.eLeftSide:              //Left
                     DrawBraceLeft(connector, context);
                     break;
 
-                case TLeftRightSide.Right:              //Right
+                case TLeftRightSide.eRightSide:              //Right
                     DrawBraceRight(connector, context);
                     break;
 
-                case TLeftRightSide.Top:              //Top
+                case TLeftRightSide.eTopSide:              //Top
                     DrawBraceTop(connector, context);
                     break;
 
-                case TLeftRightSide.Bottom:              //Bottom
+                case TLeftRightSide.eBottomSide:              //Bottom
                     DrawBraceBottom(connector, context);
                     break;
             }
@@ -316,7 +316,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             ISchHarnessConnector hc = graphObject.DrawObj as ISchHarnessConnector;
             if (hc == null)
             {
-                return THitTestResult.baseobject_invalidhit;
+                return THitTestResult.eHitTest_Fail;
             }
 
             // Only the one handle on the connector's own side is tested here; all other handles go
@@ -327,31 +327,31 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 
             switch (hc.GetState_Side())
             {
-                case TLeftRightSide.Left:
+                case TLeftRightSide.eLeftSide:
                     if (context.Settings.IsPointOnHandle(handles.LocationLeftMidY, x, y))
                     {
-                        return THitTestResult.LocationLeftMidY;
+                        return THitTestResult.eHitTest_Resize_HarnessConnectorPrimaryLeft;
                     }
 
                     break;
-                case TLeftRightSide.Right:
+                case TLeftRightSide.eRightSide:
                     if (context.Settings.IsPointOnHandle(handles.LocationRightMidY, x, y))
                     {
-                        return THitTestResult.LocationRightMidY;
+                        return THitTestResult.eHitTest_Resize_HarnessConnectorPrimaryRight;
                     }
 
                     break;
-                case TLeftRightSide.Top:
+                case TLeftRightSide.eTopSide:
                     if (context.Settings.IsPointOnHandle(handles.LocationMidXTop, x, y))
                     {
-                        return THitTestResult.LocationMidXTop;
+                        return THitTestResult.eHitTest_Resize_HarnessConnectorPrimaryTop;
                     }
 
                     break;
-                case TLeftRightSide.Bottom:
+                case TLeftRightSide.eBottomSide:
                     if (context.Settings.IsPointOnHandle(handles.LocationMidXBottom, x, y))
                     {
-                        return THitTestResult.LocationMidXBottom;
+                        return THitTestResult.eHitTest_Resize_HarnessConnectorPrimaryBottom;
                     }
 
                     break;

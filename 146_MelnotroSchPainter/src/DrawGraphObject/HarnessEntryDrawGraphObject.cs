@@ -69,7 +69,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             TLeftRightSide side = interf.GetState_Side();
             int textFontId = interf.GetState_TextFontID();
             bool isVertical = context.FontManager.IsFontVertical(textFontId);
-            TRotationBy90 rot = side == TLeftRightSide.eLeft || side == TLeftRightSide.eRight
+            TRotationBy90 rot = side == TLeftRightSide.eLeft || side == TLeftRightSide.eRightSide
                 ? TRotationBy90.eRotate0
                 : TRotationBy90.eRotate90;
 
@@ -90,7 +90,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             // NoUpdateCp are kept.
             switch (side)
             {
-                case TLeftRightSide.eRight:
+                case TLeftRightSide.eRightSide:
                     textAlignment = TextAlignment.Right;
                     DrawBulletPointRight(context, textSize, color, pointWithLocation, ref locationX, ref locationY);
                     break;
@@ -100,12 +100,12 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                     DrawBulletPointLeft(context, textSize, color, pointWithLocation, ref locationX, ref locationY);
                     break;
 
-                case TLeftRightSide.eTop:
+                case TLeftRightSide.eTopSide:
                     textAlignment = TextAlignment.Right;
                     DrawBulletPointTop(context, textSize, color, pointWithLocation, ref locationX, ref locationY);
                     break;
 
-                case TLeftRightSide.eBottom:
+                case TLeftRightSide.eBottomSide:
                     textAlignment = TextAlignment.NoUpdateCp;
                     DrawBulletPointBottom(context, textSize, color, pointWithLocation, ref locationX, ref locationY);
                     break;

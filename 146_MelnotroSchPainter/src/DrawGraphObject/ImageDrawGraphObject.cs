@@ -67,7 +67,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                 Rectangle textFrameSize = new Rectangle(location.X, location.Y, (location.X - corner.X).MathAbs(), (location.Y - corner.Y).MathAbs());
                 FontInfo textFont = GetFontInfo(context, context.FontManager.GetState_DefaultHorizontalSysFontId());
                 Color textFillColor = ColorManager.FromDelphiColor(obj.GetState_AreaColor());
-                DrawTextFrame(context, obj.GetState_ErrorText(), textFont, textFrameSize, borderAreaColor, textFillColor, THorizontalAlign.eCenter);
+                DrawTextFrame(context, obj.GetState_ErrorText(), textFont, textFrameSize, borderAreaColor, textFillColor, THorizontalAlign.eHorizontalCentreAlign);
             }
                 
             if (obj.GetState_IsSolid())

@@ -32,7 +32,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
         {
             ISchImageParameter imageParameter = graphObject.DrawObj as ISchImageParameter;
             if (imageParameter == null)
-                return THitTestResult.eHitTest_Miss;
+                return THitTestResult.eHitTest_Fail;
 
             // Hit testing is passed to the hit tester for the parameter itself.
             return hitTester.GetState_HitTestResult(imageParameter, x, y);

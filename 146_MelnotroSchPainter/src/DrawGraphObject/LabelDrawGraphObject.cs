@@ -232,15 +232,15 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
         {
             ILabel label = graphObject.DrawObj as ILabel;
             if (label == null)
-                return THitTestResult.eHitTest_Miss;
+                return THitTestResult.eHitTest_Fail;
 
             THitTestResult result = hitTester.GetState_HitTestResult(graphObject.DrawObj, x, y);
             // While in-place editing is on, a selected label turns any non-miss result into a full
             // hit. When it is listed in the hold-Shift set, this happens only if Shift is held.
-            if (label.GetState_Selection() && context.Preferences.Get_RunInPlaceEditing() && result != THitTestResult.eHitTest_Miss)
+            if (label.GetState_Selection() && context.Preferences.Get_RunInPlaceEditing() && result != THitTestResult.eHitTest_Fail)
             {
                 if (!(context.Preferences.Get_MustHoldShiftToSelect() && context.Preferences.Get_HoldShiftToSelectObjectSet().ContainsValue(label.GetState_ObjectId())) || ShiftPressed())
-                    return THitTestResult.eHitTest_Hit;
+                    return THitTestResult.eHitTest_Move;
             }
 
             return result;

@@ -115,7 +115,7 @@ public class NoErcDrawGraphObject : DrawGraphObjectBase
 		case TNoERCSymbol.eNoERC_Round:
 			DrawCross(context, location, pen, halfLength);
 			break;
-		case TNoERCSymbol.eNoERC_Check:
+		case TNoERCSymbol.eNoERCSymbolCheckBox:
 		{
 			// The stem gets a thin fixed-width pen, independent of the symbol's thickness,
 			// matching ThicknessStem.
@@ -123,7 +123,7 @@ public class NoErcDrawGraphObject : DrawGraphObjectBase
 			DrawCheckBox(context, location, pen, stemPen, halfLength, nonErcDirective.GetOrientation());
 			break;
 		}
-		case TNoERCSymbol.eNoERC_Triangle:
+		case TNoERCSymbol.eNoERCSymbolTriangle:
 		{
 			BrushInfo brush = DrawGraphObjectBase.GetBrushInfo(context, color);
 			DrawTriangle(context, location, pen, brush, halfLength, nonErcDirective.GetOrientation());

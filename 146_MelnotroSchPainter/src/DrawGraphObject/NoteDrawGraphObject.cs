@@ -103,7 +103,7 @@ public class NoteDrawGraphObject : TextFrameDrawGraphObject
 			}
 			else
 			{
-				DrawTextFrame(context, note.GetState_DisplayString(), font, rect, noteTextColor, areaColor, note.GetState_Alignment(), note.GetState_WordWrap(), note.GetState_ClipToRect(), TVerticalAlign.eVAlign_Bottom);
+				DrawTextFrame(context, note.GetState_DisplayString(), font, rect, noteTextColor, areaColor, note.GetState_Alignment(), note.GetState_WordWrap(), note.GetState_ClipToRect(), TVerticalAlign.eVerticalAlign_Bottom);
 			}
 		}
 		Color collapseButtonColor;

@@ -18,11 +18,11 @@ public class ParameterSetDrawGraphObject : ParametrizedGroupDrawGraphObject
 	private static readonly Dictionary<TParameterSetStyle, int> ParameterSetLineWidth = new Dictionary<TParameterSetStyle, int>
 	{
 		{
-			TParameterSetStyle.eStyle_Standard,
+			TParameterSetStyle.eParameterSetLarge,
 			100000
 		},
 		{
-			TParameterSetStyle.eStyle_Reduced,
+			TParameterSetStyle.eParameterSetTiny,
 			33333
 		}
 	};
@@ -30,11 +30,11 @@ public class ParameterSetDrawGraphObject : ParametrizedGroupDrawGraphObject
 	private static readonly Dictionary<TParameterSetStyle, int> ParameterSetLineLength = new Dictionary<TParameterSetStyle, int>
 	{
 		{
-			TParameterSetStyle.eStyle_Standard,
+			TParameterSetStyle.eParameterSetLarge,
 			600000
 		},
 		{
-			TParameterSetStyle.eStyle_Reduced,
+			TParameterSetStyle.eParameterSetTiny,
 			200000
 		}
 	};
@@ -42,11 +42,11 @@ public class ParameterSetDrawGraphObject : ParametrizedGroupDrawGraphObject
 	private static readonly Dictionary<TParameterSetStyle, int> ParameterSetCircleRadius = new Dictionary<TParameterSetStyle, int>
 	{
 		{
-			TParameterSetStyle.eStyle_Standard,
+			TParameterSetStyle.eParameterSetLarge,
 			600000
 		},
 		{
-			TParameterSetStyle.eStyle_Reduced,
+			TParameterSetStyle.eParameterSetTiny,
 			200000
 		}
 	};
@@ -54,11 +54,11 @@ public class ParameterSetDrawGraphObject : ParametrizedGroupDrawGraphObject
 	private static readonly Dictionary<TParameterSetStyle, int> ParameterSetCircleCenterOffset = new Dictionary<TParameterSetStyle, int>
 	{
 		{
-			TParameterSetStyle.eStyle_Standard,
+			TParameterSetStyle.eParameterSetLarge,
 			1200000
 		},
 		{
-			TParameterSetStyle.eStyle_Reduced,
+			TParameterSetStyle.eParameterSetTiny,
 			400000
 		}
 	};
@@ -66,11 +66,11 @@ public class ParameterSetDrawGraphObject : ParametrizedGroupDrawGraphObject
 	private static readonly Dictionary<TParameterSetStyle, int> ParameterSetIOffsetX = new Dictionary<TParameterSetStyle, int>
 	{
 		{
-			TParameterSetStyle.eStyle_Standard,
+			TParameterSetStyle.eParameterSetLarge,
 			1200000
 		},
 		{
-			TParameterSetStyle.eStyle_Reduced,
+			TParameterSetStyle.eParameterSetTiny,
 			400000
 		}
 	};
@@ -78,11 +78,11 @@ public class ParameterSetDrawGraphObject : ParametrizedGroupDrawGraphObject
 	private static readonly Dictionary<TParameterSetStyle, int> ParameterSetIOffsetY = new Dictionary<TParameterSetStyle, int>
 	{
 		{
-			TParameterSetStyle.eStyle_Standard,
+			TParameterSetStyle.eParameterSetLarge,
 			500000
 		},
 		{
-			TParameterSetStyle.eStyle_Reduced,
+			TParameterSetStyle.eParameterSetTiny,
 			166666
 		}
 	};
@@ -90,11 +90,11 @@ public class ParameterSetDrawGraphObject : ParametrizedGroupDrawGraphObject
 	private static readonly Dictionary<TParameterSetStyle, int> ParameterSetTextOffetX = new Dictionary<TParameterSetStyle, int>
 	{
 		{
-			TParameterSetStyle.eStyle_Standard,
+			TParameterSetStyle.eParameterSetLarge,
 			2000000
 		},
 		{
-			TParameterSetStyle.eStyle_Reduced,
+			TParameterSetStyle.eParameterSetTiny,
 			666666
 		}
 	};
@@ -102,11 +102,11 @@ public class ParameterSetDrawGraphObject : ParametrizedGroupDrawGraphObject
 	private static readonly Dictionary<TParameterSetStyle, int> ParameterSetParamDefaultLength = new Dictionary<TParameterSetStyle, int>
 	{
 		{
-			TParameterSetStyle.eStyle_Standard,
+			TParameterSetStyle.eParameterSetLarge,
 			500000
 		},
 		{
-			TParameterSetStyle.eStyle_Reduced,
+			TParameterSetStyle.eParameterSetTiny,
 			166666
 		}
 	};
@@ -114,11 +114,11 @@ public class ParameterSetDrawGraphObject : ParametrizedGroupDrawGraphObject
 	private static readonly Dictionary<TParameterSetStyle, int> ParameterSetParam000XOffset = new Dictionary<TParameterSetStyle, int>
 	{
 		{
-			TParameterSetStyle.eStyle_Standard,
+			TParameterSetStyle.eParameterSetLarge,
 			3200000
 		},
 		{
-			TParameterSetStyle.eStyle_Reduced,
+			TParameterSetStyle.eParameterSetTiny,
 			1066666
 		}
 	};
@@ -126,11 +126,11 @@ public class ParameterSetDrawGraphObject : ParametrizedGroupDrawGraphObject
 	private static readonly Dictionary<TParameterSetStyle, int> ParameterSetParam090XOffset = new Dictionary<TParameterSetStyle, int>
 	{
 		{
-			TParameterSetStyle.eStyle_Standard,
+			TParameterSetStyle.eParameterSetLarge,
 			400000
 		},
 		{
-			TParameterSetStyle.eStyle_Reduced,
+			TParameterSetStyle.eParameterSetTiny,
 			133333
 		}
 	};
@@ -138,11 +138,11 @@ public class ParameterSetDrawGraphObject : ParametrizedGroupDrawGraphObject
 	private static readonly Dictionary<TParameterSetStyle, int> ParameterSetParam090YOffset = new Dictionary<TParameterSetStyle, int>
 	{
 		{
-			TParameterSetStyle.eStyle_Standard,
+			TParameterSetStyle.eParameterSetLarge,
 			2400000
 		},
 		{
-			TParameterSetStyle.eStyle_Reduced,
+			TParameterSetStyle.eParameterSetTiny,
 			800000
 		}
 	};
@@ -150,11 +150,11 @@ public class ParameterSetDrawGraphObject : ParametrizedGroupDrawGraphObject
 	private static readonly Dictionary<TParameterSetStyle, int> ParameterSetParam180XOffset = new Dictionary<TParameterSetStyle, int>
 	{
 		{
-			TParameterSetStyle.eStyle_Standard,
+			TParameterSetStyle.eParameterSetLarge,
 			1200000
 		},
 		{
-			TParameterSetStyle.eStyle_Reduced,
+			TParameterSetStyle.eParameterSetTiny,
 			400000
 		}
 	};
@@ -162,11 +162,11 @@ public class ParameterSetDrawGraphObject : ParametrizedGroupDrawGraphObject
 	private static readonly Dictionary<TParameterSetStyle, int> ParameterSetParam270XOffset = new Dictionary<TParameterSetStyle, int>
 	{
 		{
-			TParameterSetStyle.eStyle_Standard,
+			TParameterSetStyle.eParameterSetLarge,
 			1000000
 		},
 		{
-			TParameterSetStyle.eStyle_Reduced,
+			TParameterSetStyle.eParameterSetTiny,
 			333333
 		}
 	};
@@ -174,11 +174,11 @@ public class ParameterSetDrawGraphObject : ParametrizedGroupDrawGraphObject
 	private static readonly Dictionary<TParameterSetStyle, int> ParameterSetParam270YOffset = new Dictionary<TParameterSetStyle, int>
 	{
 		{
-			TParameterSetStyle.eStyle_Standard,
+			TParameterSetStyle.eParameterSetLarge,
 			2200000
 		},
 		{
-			TParameterSetStyle.eStyle_Reduced,
+			TParameterSetStyle.eParameterSetTiny,
 			733333
 		}
 	};
@@ -186,11 +186,11 @@ public class ParameterSetDrawGraphObject : ParametrizedGroupDrawGraphObject
 	private static readonly Dictionary<TParameterSetStyle, int> ParameterSetParamYOffset = new Dictionary<TParameterSetStyle, int>
 	{
 		{
-			TParameterSetStyle.eStyle_Standard,
+			TParameterSetStyle.eParameterSetLarge,
 			200000
 		},
 		{
-			TParameterSetStyle.eStyle_Reduced,
+			TParameterSetStyle.eParameterSetTiny,
 			66666
 		}
 	};
@@ -198,11 +198,11 @@ public class ParameterSetDrawGraphObject : ParametrizedGroupDrawGraphObject
 	private static readonly Dictionary<TParameterSetStyle, int> ParameterSetParamDeltaYOffset1 = new Dictionary<TParameterSetStyle, int>
 	{
 		{
-			TParameterSetStyle.eStyle_Standard,
+			TParameterSetStyle.eParameterSetLarge,
 			1200000
 		},
 		{
-			TParameterSetStyle.eStyle_Reduced,
+			TParameterSetStyle.eParameterSetTiny,
 			400000
 		}
 	};
@@ -323,7 +323,7 @@ public class ParameterSetDrawGraphObject : ParametrizedGroupDrawGraphObject
 			}
 			// In the reduced style or optimized drawing, text is skipped and only the stem and
 			// circle are drawn.
-			if (style != TParameterSetStyle.eStyle_Reduced && !context.Settings.Optimized)
+			if (style != TParameterSetStyle.eParameterSetTiny && !context.Settings.Optimized)
 			{
 				DrawSingleLineText(context, x + ParameterSetIOffsetX[style], y - ParameterSetIOffsetY[style], "i", fontI, colorBrush, TextAlignment.Center | TextAlignment.Bottom, TRotationBy90.eRotate0, true);
 				DrawSingleLineText(context, x + ParameterSetTextOffetX[style], y - size.Height / 2, displayString, font, colorBrush, TextAlignment.Bottom, TRotationBy90.eRotate0, true);
@@ -339,7 +339,7 @@ public class ParameterSetDrawGraphObject : ParametrizedGroupDrawGraphObject
 			{
 				DrawCircle(context, pen, x, y + ParameterSetCircleCenterOffset[style], ParameterSetCircleRadius[style]);
 			}
-			if (style != TParameterSetStyle.eStyle_Reduced && !context.Settings.Optimized)
+			if (style != TParameterSetStyle.eParameterSetTiny && !context.Settings.Optimized)
 			{
 				// The vertical orientations place the "i" with extra fixed offsets of 200000 and
 				// -500000, which are not scaled by style.
@@ -357,7 +357,7 @@ public class ParameterSetDrawGraphObject : ParametrizedGroupDrawGraphObject
 			{
 				DrawCircle(context, pen, x - ParameterSetCircleCenterOffset[style], y, ParameterSetCircleRadius[style]);
 			}
-			if (style != TParameterSetStyle.eStyle_Reduced && !context.Settings.Optimized)
+			if (style != TParameterSetStyle.eParameterSetTiny && !context.Settings.Optimized)
 			{
 				DrawSingleLineText(context, x - ParameterSetIOffsetX[style], y - ParameterSetIOffsetY[style], "i", fontI, colorBrush, TextAlignment.Center | TextAlignment.Bottom, TRotationBy90.eRotate0, true);
 				// At 180 degrees the text is shifted left by its measured width, so it ends before
@@ -375,7 +375,7 @@ public class ParameterSetDrawGraphObject : ParametrizedGroupDrawGraphObject
 			{
 				DrawCircle(context, pen, x, y - ParameterSetCircleCenterOffset[style], ParameterSetCircleRadius[style]);
 			}
-			if (style != TParameterSetStyle.eStyle_Reduced && !context.Settings.Optimized)
+			if (style != TParameterSetStyle.eParameterSetTiny && !context.Settings.Optimized)
 			{
 				DrawSingleLineText(context, x, y - ParameterSetIOffsetX[style] - 500000, "i", fontI, colorBrush, TextAlignment.Center | TextAlignment.Bottom, TRotationBy90.eRotate0, true);
 				DrawSingleLineText(context, x, y - ParameterSetTextOffetX[style], displayString, font, colorBrush, TextAlignment.Center, TRotationBy90.eRotate0, true);

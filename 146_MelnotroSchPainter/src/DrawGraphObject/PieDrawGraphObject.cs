@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using Melnotro.GeometryMaker;
-using Melnotro.Sch.Painter.WrapperObject;
 
 namespace Melnotro.Sch.Painter.DrawGraphObject
 {

@@ -1,7 +1,6 @@
 using Melnotro.Edp.Classes.Utils;
 using Melnotro.GeometryMaker;
 using Melnotro.Sch.Painter.Extensions;
-using Melnotro.Sch.Painter.Interfaces;
 using Basic;
 using CommonSchInterfaces;
 using RT_Workspace;
@@ -57,105 +56,105 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
         private Point GetSymbolLocation(TIeeeSymbol symbol, Point pinLocation, TRotationBy90 pinOrientation)
         {
             var symbolOffset = new Point(0, 0);
-            if (symbol == TIeeeSymbol.ieeDot)
+            if (symbol == TIeeeSymbol.eDot)
             {
                 symbolOffset.X = SymbolDotXOffset;
                 symbolOffset.Y = 0;
             }
-            if (symbol == TIeeeSymbol.ieeLowInput)
+            if (symbol == TIeeeSymbol.eActiveLowInput)
             {
                 symbolOffset.X = 0;
                 symbolOffset.Y = 0;
             }
-            if (symbol == TIeeeSymbol.ieeLowOutput)
+            if (symbol == TIeeeSymbol.eActiveLowOutput)
             {
                 symbolOffset.X = SymbolALOXOffset;
                 symbolOffset.Y = 0;
             }
-            if (symbol == TIeeeSymbol.ieeClock)
+            if (symbol == TIeeeSymbol.eClock)
             {
                 symbolOffset.X = -SymbolClockXOffset;
                 symbolOffset.Y = 0;
             }
-            if (symbol == TIeeeSymbol.ieePostponedOutput)
+            if (symbol == TIeeeSymbol.ePostPonedOutput)
             {
                 symbolOffset.X = -SymbolPPOXOffset;
                 symbolOffset.Y = 0;
             }
-            if (symbol == TIeeeSymbol.ieeOpenCollector || symbol == TIeeeSymbol.ieeHiZ || symbol == TIeeeSymbol.ieeOpenCollectorPullUp || symbol == TIeeeSymbol.ieeOpenEmitter || symbol == TIeeeSymbol.ieeOpenEmitterPullDown || symbol == TIeeeSymbol.ieeOpenCircuitOutput || symbol == TIeeeSymbol.ieeHighCurrent)
+            if (symbol == TIeeeSymbol.eOpenCollector || symbol == TIeeeSymbol.eHiz || symbol == TIeeeSymbol.eOpenCollectorPullUp || symbol == TIeeeSymbol.eOpenEmitter || symbol == TIeeeSymbol.eOpenEmitterPullDown || symbol == TIeeeSymbol.eOpenCircuitOutput || symbol == TIeeeSymbol.eHighCurrent)
             {
                 symbolOffset.X = -SymbolInnerXOffset;
                 symbolOffset.Y = 0;
             }
-            if (symbol == TIeeeSymbol.ieePulse)
+            if (symbol == TIeeeSymbol.ePulse)
             {
                 symbolOffset.X = -SymbolPulseXOffset;
                 symbolOffset.Y = 0;
             }
-            if (symbol == TIeeeSymbol.ieeSchmittTrigger)
+            if (symbol == TIeeeSymbol.eSchmitt)
             {
                 symbolOffset.X = -SymbolSchmittXOffset;
                 symbolOffset.Y = -SymbolSchmittYOffset;
                 // Pins at 180 and 270 degrees are drawn mirrored (see GetSymbolMirrored), so the
                 // sign of the Y offset is inverted here to keep the symbol on the same visual side
                 // after the mirror.
-                if (pinOrientation == TRotationBy90.e180Degrees || pinOrientation == TRotationBy90.e270Degrees)
+                if (pinOrientation == TRotationBy90.eRotate180 || pinOrientation == TRotationBy90.eRotate270)
                 {
                     symbolOffset.Y = -symbolOffset.Y;
                 }
             }
-            if (symbol == TIeeeSymbol.ieeShiftLeft)
+            if (symbol == TIeeeSymbol.eShiftLeft)
             {
                 symbolOffset.X = -SymbolSLeftXOffset;
                 symbolOffset.Y = 0;
             }
-            if (symbol == TIeeeSymbol.ieeRightLeftSignalFlow)
+            if (symbol == TIeeeSymbol.eRightLeftSignalFlow)
             {
                 symbolOffset.X = SymbolALOXOffset;
                 symbolOffset.Y = 0;
             }
-            if (symbol == TIeeeSymbol.ieeAnalogSignalIn || symbol == TIeeeSymbol.ieeDigitalSignalIn)
+            if (symbol == TIeeeSymbol.eAnalogSignalIn || symbol == TIeeeSymbol.eDigitalSignalIn)
             {
                 symbolOffset.X = SymbolSgnlInXOffset;
                 symbolOffset.Y = SymbolSgnlInYOffset;
                 // Same Y inversion as the Schmitt trigger: 180 and 270 degree pins are mirrored at
                 // draw time.
-                if (pinOrientation == TRotationBy90.e180Degrees || pinOrientation == TRotationBy90.e270Degrees)
+                if (pinOrientation == TRotationBy90.eRotate180 || pinOrientation == TRotationBy90.eRotate270)
                 {
                     symbolOffset.Y = -symbolOffset.Y;
                 }
             }
-            if (symbol == TIeeeSymbol.ieeNotLogicConnection)
+            if (symbol == TIeeeSymbol.eNotLogicConnection)
             {
                 symbolOffset.X = SymbolNLConnXOffset;
                 symbolOffset.Y = 0;
             }
-            if (symbol == TIeeeSymbol.ieeLeftRightSignalFlow)
+            if (symbol == TIeeeSymbol.eLeftRightSignalFlow)
             {
                 symbolOffset.X = SymbolLRSFlowXOffset;
                 symbolOffset.Y = 0;
             }
-            if (symbol == TIeeeSymbol.ieeBidirectionalSignalFlow)
+            if (symbol == TIeeeSymbol.eBidirectionalSignalFlow)
             {
                 symbolOffset.X = SymbolBiSgnlXOffset;
                 symbolOffset.Y = 0;
             }
-            if (symbol == TIeeeSymbol.ieeInternalPullUp)
+            if (symbol == TIeeeSymbol.eInternalPullUp)
             {
                 symbolOffset.X = -SymbolPullXOffset;
                 symbolOffset.Y = -SymbolPullYOffset;
                 // Pull-up and pull-down share offsets, so both invert Y for the mirrored 180 and
                 // 270 degree orientations.
-                if (pinOrientation == TRotationBy90.e180Degrees || pinOrientation == TRotationBy90.e270Degrees)
+                if (pinOrientation == TRotationBy90.eRotate180 || pinOrientation == TRotationBy90.eRotate270)
                 {
                     symbolOffset.Y = -symbolOffset.Y;
                 }
             }
-            if (symbol == TIeeeSymbol.ieeInternalPullDown)
+            if (symbol == TIeeeSymbol.eInternalPullDown)
             {
                 symbolOffset.X = -SymbolPullXOffset;
                 symbolOffset.Y = -SymbolPullYOffset;
-                if (pinOrientation == TRotationBy90.e180Degrees || pinOrientation == TRotationBy90.e270Degrees)
+                if (pinOrientation == TRotationBy90.eRotate180 || pinOrientation == TRotationBy90.eRotate270)
                 {
                     symbolOffset.Y = -symbolOffset.Y;
                 }
@@ -256,7 +255,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
         private void DrawSymbolPinDigitalSignalIn(ISchPainterContext context, PenInfo pen, BrushInfo brush, Point loc, TRotationBy90 orientation)
         {
             Point[] pointArray;
-            if (orientation == TRotationBy90.e0Degrees || orientation == TRotationBy90.e90Degrees)
+            if (orientation == TRotationBy90.eRotate0 || orientation == TRotationBy90.eRotate90)
             {
                 // This branch serves 0 and 90 degrees. The 180 and 270 degree layouts are set out
                 // explicitly in the else branch.
@@ -405,19 +404,19 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
         {
             // A 270 degree Schmitt trigger reaches this method only through GetSymbolOrientation.
             // Any other orientation draws nothing.
-            if (orientation == TRotationBy90.e0Degrees || orientation == TRotationBy90.e90Degrees)
+            if (orientation == TRotationBy90.eRotate0 || orientation == TRotationBy90.eRotate90)
             {
                 var pointArray = new Point[] { new Point(loc.X, loc.Y), new Point(loc.X + SymbolClockXOffset, loc.Y + SymbolPullYOffset), new Point(loc.X + SymbolClockXOffset, loc.Y + 700000),
                                                new Point(loc.X + 1600000, loc.Y + SymbolSLeftXOffset), new Point(loc.X + SymbolLRSFlowXOffset, loc.Y + 700000), new Point(loc.X + SymbolLRSFlowXOffset, loc.Y + SymbolPullYOffset), new Point(loc.X, loc.Y) };
                 DrawLines(context, pen, pointArray);
             }
-            else if (orientation == TRotationBy90.e180Degrees)
+            else if (orientation == TRotationBy90.eRotate180)
             {
                 var pointArray = new Point[] { new Point(loc.X, loc.Y - SymbolSLeftXOffset), new Point(loc.X - SymbolClockXOffset, loc.Y - 700000), new Point(loc.X - SymbolClockXOffset, loc.Y - SymbolPullYOffset),
                                                new Point(loc.X - 1600000, loc.Y), new Point(loc.X - SymbolLRSFlowXOffset, loc.Y - SymbolPullYOffset), new Point(loc.X - SymbolLRSFlowXOffset, loc.Y - 700000), new Point(loc.X, loc.Y - SymbolSLeftXOffset) };
                 DrawLines(context, pen, pointArray);
             }
-            else if (orientation == TRotationBy90.e270Degrees)
+            else if (orientation == TRotationBy90.eRotate270)
             {
                 var pointArray = new Point[] { new Point(loc.X, loc.Y + SymbolSLeftXOffset), new Point(loc.X + SymbolClockXOffset, loc.Y + 700000), new Point(loc.X + SymbolClockXOffset, loc.Y + SymbolPullYOffset),
                                                new Point(loc.X + 1600000, loc.Y), new Point(loc.X + SymbolLRSFlowXOffset, loc.Y + SymbolPullYOffset), new Point(loc.X + SymbolLRSFlowXOffset, loc.Y + 700000), new Point(loc.X, loc.Y + SymbolSLeftXOffset) };
@@ -527,7 +526,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             // mirrored case flips X. No pin is ever flipped on both axes.
             if (mirror)
             {
-                if (pin.GetState_Orientation() == TRotationBy90.e270Degrees)
+                if (pin.GetState_Orientation() == TRotationBy90.eRotate270)
                     mirY = -1;
                 else
                     mirX = -1;
@@ -543,112 +542,112 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             // values with no case, including None, draw nothing.
             switch (symbol)
             {
-                case TIeeeSymbol.ieeDot:
+                case TIeeeSymbol.eDot:
                     DrawSymbolPinDot(context, pen, bru, location);
                     break;
-                case TIeeeSymbol.ieeRightLeftSignalFlow:
+                case TIeeeSymbol.eRightLeftSignalFlow:
                     DrawSymbolPinRightLeftSignalFlow(context, pen, bru, location);
                     break;
-                case TIeeeSymbol.ieeClock:
+                case TIeeeSymbol.eClock:
                     DrawSymbolPinClock(context, pen, bru, location);
                     break;
-                case TIeeeSymbol.ieeLowInput:
+                case TIeeeSymbol.eActiveLowInput:
                     DrawSymbolPinActiveLowInput(context, pen, bru, location);
                     break;
-                case TIeeeSymbol.ieeAnalogSignalIn:
+                case TIeeeSymbol.eAnalogSignalIn:
                     DrawSymbolPinAnalogSignalIn(context, pen, bru, location);
                     break;
-                case TIeeeSymbol.ieeNotLogicConnection:
+                case TIeeeSymbol.eNotLogicConnection:
                     DrawSymbolPinNotLogicConnection(context, pen, bru, location);
                     break;
-                case TIeeeSymbol.ieeShiftRight:
+                case TIeeeSymbol.eShiftRight:
                     DrawSymbolPinShiftRight(context, pen, bru, location);
                     break;
-                case TIeeeSymbol.ieePostponedOutput:
+                case TIeeeSymbol.ePostPonedOutput:
                     DrawSymbolPinPostPonedOutput(context, pen, bru, location);
                     break;
-                case TIeeeSymbol.ieeOpenCollector:
+                case TIeeeSymbol.eOpenCollector:
                     DrawSymbolPinOpenCollector(context, pen, bru, location);
                     break;
-                case TIeeeSymbol.ieeHiZ:
+                case TIeeeSymbol.eHiz:
                     DrawSymbolPinHiz(context, pen, bru, location);
                     break;
-                case TIeeeSymbol.ieeHighCurrent:
+                case TIeeeSymbol.eHighCurrent:
                     DrawSymbolPinHighCurrent(context, pen, bru, location);
                     break;
-                case TIeeeSymbol.ieePulse:
+                case TIeeeSymbol.ePulse:
                     DrawSymbolPinPulse(context, pen, bru, location);
                     break;
-                case TIeeeSymbol.ieeSchmittTrigger:
+                case TIeeeSymbol.eSchmitt:
                     DrawSymbolPinSchmitt(context, pen, bru, location, orientation);
                     break;
-                case TIeeeSymbol.ieeDelay:
+                case TIeeeSymbol.eDelay:
                     DrawSymbolPinDelay(context, pen, bru, location);
                     break;
-                case TIeeeSymbol.ieeGroup:
+                case TIeeeSymbol.eGroupLine:
                     DrawSymbolPinGroupLine(context, pen, bru, location);
                     break;
-                case TIeeeSymbol.ieeGroupBinary:
+                case TIeeeSymbol.eGroupBin:
                     DrawSymbolPinGroupBinary(context, pen, bru, location);
                     break;
-                case TIeeeSymbol.ieeLowOutput:
+                case TIeeeSymbol.eActiveLowOutput:
                     DrawSymbolPinActiveLowOutput(context, pen, bru, location);
                     break;
-                case TIeeeSymbol.ieePi:
+                case TIeeeSymbol.ePiSymbol:
                     DrawSymbolPinPiSymbol(context, pen, bru, location);
                     break;
-                case TIeeeSymbol.ieeGreaterEqual:
+                case TIeeeSymbol.eGreaterEqual:
                     DrawSymbolPinGreaterEqual(context, pen, bru, location);
                     break;
-                case TIeeeSymbol.ieeLessEqual:
+                case TIeeeSymbol.eLessEqual:
                     DrawSymbolPinLessEqual(context, pen, bru, location);
                     break;
-                case TIeeeSymbol.ieeSigma:
+                case TIeeeSymbol.eSigma:
                     DrawSymbolPinSigma(context, pen, bru, location);
                     break;
-                case TIeeeSymbol.ieeOpenCollectorPullUp:
+                case TIeeeSymbol.eOpenCollectorPullUp:
                     DrawSymbolPinOpenCollectorPullUp(context, pen, bru, location);
                     break;
-                case TIeeeSymbol.ieeOpenEmitter:
+                case TIeeeSymbol.eOpenEmitter:
                     DrawSymbolPinOpenEmitter(context, pen, bru, location);
                     break;
-                case TIeeeSymbol.ieeOpenEmitterPullDown:
+                case TIeeeSymbol.eOpenEmitterPullDown:
                     DrawSymbolPinOpenEmitterPullDown(context, pen, bru, location);
                     break;
-                case TIeeeSymbol.ieeDigitalSignalIn:
+                case TIeeeSymbol.eDigitalSignalIn:
                     DrawSymbolPinDigitalSignalIn(context, pen, bru, location, orientation);
                     break;
-                case TIeeeSymbol.ieeAnd:
+                case TIeeeSymbol.eAnd:
                     DrawSymbolPinAndGate(context, pen, bru, location);
                     break;
-                case TIeeeSymbol.ieeInverter:
+                case TIeeeSymbol.eInvertor:
                     DrawSymbolPinInvertor(context, pen, bru, location);
                     break;
-                case TIeeeSymbol.ieeOr:
+                case TIeeeSymbol.eOr:
                     DrawSymbolPinOrGate(context, pen, bru, location);
                     break;
-                case TIeeeSymbol.ieeXOr:
+                case TIeeeSymbol.eXor:
                     DrawSymbolPinXorGate(context, pen, bru, location);
                     break;
-                case TIeeeSymbol.ieeShiftLeft:
+                case TIeeeSymbol.eShiftLeft:
                     DrawSymbolPinShiftLeft(context, pen, bru, location);
                     break;
-                case TIeeeSymbol.ieeInput:
+                case TIeeeSymbol.eInputOutput:
                     DrawSymbolPinInputOutput(context, pen, bru, location);
                     break;
-                case TIeeeSymbol.ieeOpenCircuitOutput:
+                case TIeeeSymbol.eOpenCircuitOutput:
                     DrawSymbolPinOpenCircuitOutput(context, pen, bru, location);
                     break;
-                case TIeeeSymbol.ieeLeftRightSignalFlow:
+                case TIeeeSymbol.eLeftRightSignalFlow:
                     DrawSymbolPinLeftRightSignalFlow(context, pen, bru, location);
                     break;
-                case TIeeeSymbol.ieeBidirectionalSignalFlow:
+                case TIeeeSymbol.eBidirectionalSignalFlow:
                     DrawSymbolPinBidirectionalSignalFlow(context, pen, bru, location);
                     break;
-                case TIeeeSymbol.ieeInternalPullUp:
+                case TIeeeSymbol.eInternalPullUp:
                     DrawSymbolPinInternalPullUp(context, pen, bru, location);
                     break;
-                case TIeeeSymbol.ieeInternalPullDown:
+                case TIeeeSymbol.eInternalPullDown:
                     DrawSymbolPinInternalPullDown(context, pen, bru, location);
                     break;
             }
@@ -662,26 +661,26 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
         private TRotationBy90 GetSymbolOrientation(TRotationBy90 pinOrientation, TIeeeSymbol symbol)
         {
             TRotationBy90 orientation;
-            if (pinOrientation == TRotationBy90.e90Degrees || pinOrientation == TRotationBy90.e270Degrees)
+            if (pinOrientation == TRotationBy90.eRotate90 || pinOrientation == TRotationBy90.eRotate270)
             {
                 orientation = pinOrientation;
             }
             else
             {
-                orientation = TRotationBy90.e0Degrees;
+                orientation = TRotationBy90.eRotate0;
             }
             // A dot on a 0 degree pin is given a 90 degree symbol orientation instead of 0.
-            if (symbol == TIeeeSymbol.ieeDot && pinOrientation == TRotationBy90.e0Degrees)
+            if (symbol == TIeeeSymbol.eDot && pinOrientation == TRotationBy90.eRotate0)
             {
-                orientation = TRotationBy90.e90Degrees;
+                orientation = TRotationBy90.eRotate90;
             }
             // Digital signal in and Schmitt trigger keep 180 degrees, because their draw methods
             // have a separate branch that lays out points for that orientation.
-            if (symbol == TIeeeSymbol.ieeDigitalSignalIn || symbol == TIeeeSymbol.ieeSchmittTrigger)
+            if (symbol == TIeeeSymbol.eDigitalSignalIn || symbol == TIeeeSymbol.eSchmitt)
             {
-                if (pinOrientation == TRotationBy90.e180Degrees)
+                if (pinOrientation == TRotationBy90.eRotate180)
                 {
-                    orientation = TRotationBy90.e180Degrees;
+                    orientation = TRotationBy90.eRotate180;
                 }
             }
             return orientation;
@@ -692,13 +691,13 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             // The Schmitt trigger decides mirroring from the symbol orientation, while every other
             // symbol decides it from the pin orientation. These are the only two sources for the
             // mirror flag.
-            if (symbol == TIeeeSymbol.ieeSchmittTrigger)
+            if (symbol == TIeeeSymbol.eSchmitt)
             {
-                return symbolOrientation == TRotationBy90.e180Degrees || symbolOrientation == TRotationBy90.e270Degrees;
+                return symbolOrientation == TRotationBy90.eRotate180 || symbolOrientation == TRotationBy90.eRotate270;
             }
             else
             {
-                return pinOrientation == TRotationBy90.e180Degrees || pinOrientation == TRotationBy90.e270Degrees;
+                return pinOrientation == TRotationBy90.eRotate180 || pinOrientation == TRotationBy90.eRotate270;
             }
         }
 
@@ -706,7 +705,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
         {
             // None is a valid symbol value and means nothing is drawn. All four symbol-drawing
             // helpers return early on it.
-            if (symbol == TIeeeSymbol.None)
+            if (symbol == TIeeeSymbol.eNoSymbol)
                 return;
             var pinOrientation = pin.GetState_Orientation();
             var orientation = GetSymbolOrientation(pinOrientation, symbol);
@@ -717,7 +716,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 
         private void DrawSymbolInner(ISchPainterContext context, ISchPin pin, TIeeeSymbol symbol)
         {
-            if (symbol == TIeeeSymbol.None)
+            if (symbol == TIeeeSymbol.eNoSymbol)
                 return;
             var pinOrientation = pin.GetState_Orientation();
             var orientation = GetSymbolOrientation(pinOrientation, symbol);
@@ -727,20 +726,20 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             // The inner symbol moves SymbolALOXOffset (600,000) inward along the pin only when an
             // inner-edge symbol exists, so the two do not overlap. For example, at 0 degrees a
             // location X of 1,000,000 becomes 400,000.
-            if (pin.GetState_Symbol_InnerEdge() != TIeeeSymbol.None)
+            if (pin.GetState_Symbol_InnerEdge() != TIeeeSymbol.eNoSymbol)
             {
                 switch (pinOrientation)
                 {
-                    case TRotationBy90.e0Degrees:
+                    case TRotationBy90.eRotate0:
                         location.X -= SymbolALOXOffset;
                         break;
-                    case TRotationBy90.e90Degrees:
+                    case TRotationBy90.eRotate90:
                         location.Y -= SymbolALOXOffset;
                         break;
-                    case TRotationBy90.e180Degrees:
+                    case TRotationBy90.eRotate180:
                         location.X += SymbolALOXOffset;
                         break;
-                    case TRotationBy90.e270Degrees:
+                    case TRotationBy90.eRotate270:
                         location.Y += SymbolALOXOffset;
                         break;
                 }
@@ -750,7 +749,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 
         private void DrawSymbolOuterEdge(ISchPainterContext context, ISchPin pin, TIeeeSymbol symbol)
         {
-            if (symbol == TIeeeSymbol.None)
+            if (symbol == TIeeeSymbol.eNoSymbol)
                 return;
             var pinOrientation = pin.GetState_Orientation();
             var orientation = GetSymbolOrientation(pinOrientation, symbol);
@@ -761,7 +760,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 
         private void DrawSymbolOuter(ISchPainterContext context, ISchPin pin, TIeeeSymbol symbol)
         {
-            if (symbol == TIeeeSymbol.None)
+            if (symbol == TIeeeSymbol.eNoSymbol)
                 return;
             var pinOrientation = pin.GetState_Orientation();
             var orientation = GetSymbolOrientation(pinOrientation, symbol);
@@ -770,20 +769,20 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             // Unlike the inner case, the outer symbol is shifted only when there is no outer-edge
             // symbol. The 600,000 step follows the pin orientation in the same way as the inner
             // shift.
-            if (pin.GetState_Symbol_OuterEdge() == TIeeeSymbol.None)
+            if (pin.GetState_Symbol_OuterEdge() == TIeeeSymbol.eNoSymbol)
             {
                 switch (pinOrientation)
                 {
-                    case TRotationBy90.e0Degrees:
+                    case TRotationBy90.eRotate0:
                         location.X -= SymbolALOXOffset;
                         break;
-                    case TRotationBy90.e90Degrees:
+                    case TRotationBy90.eRotate90:
                         location.Y -= SymbolALOXOffset;
                         break;
-                    case TRotationBy90.e180Degrees:
+                    case TRotationBy90.eRotate180:
                         location.X += SymbolALOXOffset;
                         break;
-                    case TRotationBy90.e270Degrees:
+                    case TRotationBy90.eRotate270:
                         location.Y += SymbolALOXOffset;
                         break;
                 }
@@ -833,13 +832,13 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 
         private bool IsRotationVertical(TRotationBy90 rotation)
         {
-            return rotation == TRotationBy90.e270Degrees || rotation == TRotationBy90.e90Degrees;
+            return rotation == TRotationBy90.eRotate270 || rotation == TRotationBy90.eRotate90;
         }
 
         private TRotationBy90 RotationFromRelativeRotationAndAnchor(ISchPin pin, TRotationBy90 rotation, TPinTextRotationAnchor anchor)
         {
-            var anchoringRotation = TRotationBy90.e0Degrees;
-            if (anchor == TPinTextRotationAnchor.ePRTA_Pin)
+            var anchoringRotation = TRotationBy90.eRotate0;
+            if (anchor == TPinTextRotationAnchor.raPin)
             {
                 anchoringRotation = pin.GetState_Orientation();
             }
@@ -853,9 +852,9 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             // gives 0 degrees.
             if (IsRotationVertical(rotation) ^ IsRotationVertical(anchoringRotation))
             {
-                return TRotationBy90.e90Degrees;
+                return TRotationBy90.eRotate90;
             }
-            return TRotationBy90.e0Degrees;
+            return TRotationBy90.eRotate0;
         }
 
         /// <summary>
@@ -883,7 +882,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             // For 180 and 270 degree pins the vertical margin is subtracted before rotating about
             // the pin location. Its sign is therefore mirrored relative to the 0 and 90 degree
             // case.
-            if (pinRotation == TRotationBy90.e180Degrees || pinRotation == TRotationBy90.e270Degrees)
+            if (pinRotation == TRotationBy90.eRotate180 || pinRotation == TRotationBy90.eRotate270)
             {
                 loc = new Point(pinLoc.X + horizontalMargin, pinLoc.Y - verticalMargin);
             }
@@ -910,13 +909,13 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             }
             // The base alignment is NoUpdateCp for vertical text on 0 or 270 degree pins, and
             // Bottom otherwise. The right-hand or NoUpdateCp flag is then added on top.
-            var alignment = (isTextVertical && (pinRotation == TRotationBy90.e0Degrees || pinRotation == TRotationBy90.e270Degrees)) ? TextAlignment.NoUpdateCp : TextAlignment.Bottom;
+            var alignment = (isTextVertical && (pinRotation == TRotationBy90.eRotate0 || pinRotation == TRotationBy90.eRotate270)) ? TextAlignment.NoUpdateCp : TextAlignment.Bottom;
 
             if (isTextVertical && !IsRotationVertical(pinRotation))
             {
                 alignment = alignment.Or(TextAlignment.NoUpdateCp);
             }
-            else if (!isTextVertical && (pinRotation == TRotationBy90.e0Degrees || pinRotation == TRotationBy90.e90Degrees))
+            else if (!isTextVertical && (pinRotation == TRotationBy90.eRotate0 || pinRotation == TRotationBy90.eRotate90))
             {
                 alignment = alignment.Or(TextAlignment.NoUpdateCp);
             }
@@ -1007,21 +1006,21 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                 {
                     switch (pin.GetState_Orientation())
                     {
-                        case TRotationBy90.e0Degrees:
+                        case TRotationBy90.eRotate0:
                             // On rotated-with-pin 0 and 270 degree pins an extra 4 * (300,000 / 3)
                             // = 400,000 is added. The integer division is exact here.
                             point.X = point.X - padDesignatorSize.Height + pinDesignatorSize.Height + ( 4 * (SymbolDotXOffset / 3) );
                             point.Y = point.Y + padDesignatorSize.Width + (SymbolClockXOffset / 2);
                             break;
-                        case TRotationBy90.e90Degrees:
+                        case TRotationBy90.eRotate90:
                             point.X = point.X - padDesignatorSize.Width - (SymbolClockXOffset / 2);
                             point.Y = point.Y + padDesignatorSize.Height - pinDesignatorSize.Height;
                             break;
-                        case TRotationBy90.e180Degrees:
+                        case TRotationBy90.eRotate180:
                             point.X = point.X - padDesignatorSize.Height + pinDesignatorSize.Height;
                             point.Y = point.Y + padDesignatorSize.Width + (SymbolClockXOffset / 2);
                             break;
-                        case TRotationBy90.e270Degrees:
+                        case TRotationBy90.eRotate270:
                             point.X = point.X - padDesignatorSize.Width - (SymbolClockXOffset / 2);
                             point.Y = point.Y + padDesignatorSize.Height - pinDesignatorSize.Height - ( 4 * (SymbolDotXOffset / 3) );
                             break;
@@ -1031,22 +1030,22 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                 {
             switch (pin.GetState_Orientation())
             {
-                case TRotationBy90.e0Degrees:
+                case TRotationBy90.eRotate0:
                                 // When the text is not rotated with the pin, the superscript sits
                                 // past the end of the pad text with a 200,000 gap. It is raised by
                                 // the height difference so the tops line up.
                                 point.X = point.X + padDesignatorSize.Width + (SymbolClockXOffset / 2);
                                 point.Y = point.Y + padDesignatorSize.Height - pinDesignatorSize.Height;
                     break;
-                case TRotationBy90.e90Degrees:
+                case TRotationBy90.eRotate90:
                                 point.X = point.X - padDesignatorSize.Height + pinDesignatorSize.Height;
                     point.Y = point.Y + padDesignatorSize.Width + (SymbolClockXOffset / 2);
                     break;
-                case TRotationBy90.e180Degrees:
+                case TRotationBy90.eRotate180:
                                 point.X = point.X - padDesignatorSize.Width - (SymbolClockXOffset / 2);
                                 point.Y = point.Y + padDesignatorSize.Height - pinDesignatorSize.Height;
                     break;
-                case TRotationBy90.e270Degrees:
+                case TRotationBy90.eRotate270:
                                 point.X = point.X - padDesignatorSize.Height + pinDesignatorSize.Height;
                 point.Y = point.Y - padDesignatorSize.Width - (SymbolClockXOffset / 2);
                     break;
@@ -1178,18 +1177,18 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                     // The direction arrow replaces the outer symbol only when the preference is on
                     // and no outer symbol is set. Electrical types other than output, input and IO
                     // keep None.
-                    if (context.Preferences.Get_ShowPinDirection() && outer == TIeeeSymbol.None)
+                    if (context.Preferences.Get_ShowPinDirection() && outer == TIeeeSymbol.eNoSymbol)
                     {
                         switch (pin.GetState_Electrical())
                         {
-                            case TPinElectrical.eElectrOutput:
-                                outer = TIeeeSymbol.ieeLeftRightSignalFlow;
+                            case TPinElectrical.eElectricOutput:
+                                outer = TIeeeSymbol.eLeftRightSignalFlow;
                                 break;
-                            case TPinElectrical.eElectrInput:
-                                outer = TIeeeSymbol.ieeRightLeftSignalFlow;
+                            case TPinElectrical.eElectricInput:
+                                outer = TIeeeSymbol.eRightLeftSignalFlow;
                                 break;
-                            case TPinElectrical.eElectrIO:
-                                outer = TIeeeSymbol.ieeBidirectionalSignalFlow;
+                            case TPinElectrical.eElectricIO:
+                                outer = TIeeeSymbol.eBidirectionalSignalFlow;
                                 break;
                         }
                     }
@@ -1203,20 +1202,20 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                     {
                         int nameMargin = 0;
                         int customPosOffset = 0;
-                        TRotationBy90 customPosRotation = TRotationBy90.e0Degrees;
-                        TPinTextRotationAnchor customPosAnchor = TPinTextRotationAnchor.ePRTA_Pin;
+                        TRotationBy90 customPosRotation = TRotationBy90.eRotate0;
+                        TPinTextRotationAnchor customPosAnchor = TPinTextRotationAnchor.raPin;
                         switch (pin.GetState_Name_PositionMode())
                         {
                             // Standard mode reads margins from preferences and always uses a 0
                             // degree rotation anchored to the pin. Custom position values are
                             // ignored in this mode.
-                            case TPinItemMode.ePIM_Standard:  // When pointing to settings from Schematic Tab we obtain it straight from preferences
+                            case TPinItemMode.ePinItemMode_Default:  // When pointing to settings from Schematic Tab we obtain it straight from preferences
                                 nameMargin = context.Preferences.Get_PinNameHorizontalMargin();
                                 customPosOffset = context.Preferences.Get_PinNameVerticalMargin();
-                                customPosRotation = TRotationBy90.e0Degrees;
-                                customPosAnchor = TPinTextRotationAnchor.ePRTA_Pin;
+                                customPosRotation = TRotationBy90.eRotate0;
+                                customPosAnchor = TPinTextRotationAnchor.raPin;
                                 break;
-                            case TPinItemMode.ePIM_Custom:
+                            case TPinItemMode.ePinItemMode_Custom:
                                 nameMargin = pin.GetState_Name_CustomPosition_HorizontalMargin();
                                 customPosOffset = pin.GetState_Name_CustomPosition_VerticalMargin();
                                 customPosRotation = pin.GetState_Name_CustomPosition_RotationRelative();
@@ -1230,11 +1229,11 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                         System.Drawing.Color color = System.Drawing.Color.Black;
                         switch (pin.GetState_Name_FontMode())
                         {
-                            case TPinItemMode.ePIM_Standard:
+                            case TPinItemMode.ePinItemMode_Default:
                                 fontId = context.Settings.HorizontalSysFontId;
                                 color = ColorManager.FromDelphiColor(pin.GetState_Color());
                                 break;
-                            case TPinItemMode.ePIM_Custom:
+                            case TPinItemMode.ePinItemMode_Custom:
                                 fontId = pin.GetState_Name_CustomFontID();
                                 color = ColorManager.FromDelphiColor(pin.GetState_Name_CustomColor());
                                 break;
@@ -1255,17 +1254,17 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                     {
                         int designatorMargin = 0;
                         var designatorOffset = 0;
-                        TRotationBy90 designatorRotation = TRotationBy90.e0Degrees;
-                        TPinTextRotationAnchor designatorAnchor = TPinTextRotationAnchor.ePRTA_Pin;
+                        TRotationBy90 designatorRotation = TRotationBy90.eRotate0;
+                        TPinTextRotationAnchor designatorAnchor = TPinTextRotationAnchor.raPin;
                         switch (pin.GetState_Designator_PositionMode())
                         {
-                            case TPinItemMode.ePIM_Standard:  // When pointing to settings from Schematic Tab we obtain it straight from preferences
+                            case TPinItemMode.ePinItemMode_Default:  // When pointing to settings from Schematic Tab we obtain it straight from preferences
                                 designatorMargin = context.Preferences.Get_PinDesignatorHorizontalMargin();
                                 designatorOffset = context.Preferences.Get_PinDesignatorVerticalMargin();
-                                designatorRotation = TRotationBy90.e0Degrees;
-                                designatorAnchor = TPinTextRotationAnchor.ePRTA_Pin;
+                                designatorRotation = TRotationBy90.eRotate0;
+                                designatorAnchor = TPinTextRotationAnchor.raPin;
                                 break;
-                            case TPinItemMode.ePIM_Custom:
+                            case TPinItemMode.ePinItemMode_Custom:
                                 designatorMargin = pin.GetState_Designator_CustomPosition_HorizontalMargin();
                                 designatorOffset = pin.GetState_Designator_CustomPosition_VerticalMargin();
                                 designatorRotation = pin.GetState_Designator_CustomPosition_RotationRelative();
@@ -1277,11 +1276,11 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                         System.Drawing.Color color = System.Drawing.Color.Black;
                         switch (pin.GetState_Designator_FontMode())
                         {
-                            case TPinItemMode.ePIM_Standard:
+                            case TPinItemMode.ePinItemMode_Default:
                                 fontId = context.Settings.HorizontalSysFontId;
                                 color = ColorManager.FromDelphiColor(pin.GetState_Color());
                                 break;
-                            case TPinItemMode.ePIM_Custom:
+                            case TPinItemMode.ePinItemMode_Custom:
                                 fontId = pin.GetState_Designator_CustomFontID();
                                 color = ColorManager.FromDelphiColor(pin.GetState_Designator_CustomColor());
                                 break;
@@ -1322,18 +1321,18 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             var objectBounds = graphicalObject.NonAccessibleChildrenBounds;
             switch (pin.GetState_Orientation())
             {
-                case TRotationBy90.e0Degrees:
+                case TRotationBy90.eRotate0:
                     // The zigzag runs 100,000 inside the bottom edge for horizontal pins, and
                     // 100,000 outside the right or left edge for 90 and 270 degree pins.
                     DrawZigZag(context, objectBounds.Left, objectBounds.Bottom - SymbolPullYOffset, objectBounds.Right, objectBounds.Bottom - SymbolPullYOffset, color); // Draw horizontal zigzag pin
                     break;
-                case TRotationBy90.e90Degrees:
+                case TRotationBy90.eRotate90:
                     DrawZigZag(context, objectBounds.Right + SymbolPullYOffset, objectBounds.Bottom, objectBounds.Right + SymbolPullYOffset, objectBounds.Top, color); //Draw vertical zigzag pin
                     break;
-                case TRotationBy90.e180Degrees:
+                case TRotationBy90.eRotate180:
                     DrawZigZag(context, objectBounds.Left, objectBounds.Bottom - SymbolPullYOffset, objectBounds.Right, objectBounds.Bottom - SymbolPullYOffset, color); // Draw horizontal zigzag pin
                     break;
-                case TRotationBy90.e270Degrees:
+                case TRotationBy90.eRotate270:
                     DrawZigZag(context, objectBounds.Left - SymbolPullYOffset, objectBounds.Bottom, objectBounds.Left - SymbolPullYOffset, objectBounds.Top, color); //Draw vertical zigzag pin
                     break;
             }

@@ -15,7 +15,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 			// A zero pen width falls back to the small line width so the markers keep a visible
 			// size.
 			if (actualPenWidth is 0)
-				actualPenWidth = SchematicConstants.LineWidth[TSize.eySmall];
+				actualPenWidth = SchematicConstants.LineWidth[TSize.eSmall];
 			// Marker points are built around the origin pointing along +X, then rotated by angle
 			// and moved to (x, y).
 			System.Drawing.Drawing2D.Matrix matrix = new System.Drawing.Drawing2D.Matrix();
@@ -30,7 +30,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 
 			switch (shape)
 			{
-				case TLineShape.eyShapeArrow:
+				case TLineShape.eLineShapeArrow:
 					{
 						Point[] points = new Point[]
 						{
@@ -43,7 +43,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 						DrawLine(context, pen, points[1].X, points[1].Y, points[2].X, points[2].Y);
 						break;
 					}
-				case TLineShape.eyShapeArrowTail:
+				case TLineShape.eLineShapeTail:
 					{
 						Point[] points = new Point[]
 						{
@@ -95,7 +95,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 						DrawPolygon(context, pen, points);
 						break;
 					}
-				case TLineShape.eyShapeCircle:
+				case TLineShape.eLineShapeCircle:
 					{
 						// The circle is centred on the vertex directly, so it needs no rotation
 						// matrix.
@@ -109,7 +109,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 
 						break;
 					}
-				case TLineShape.eyShapeSquare:
+				case TLineShape.eLineShapeSquare:
 					{
 						Point[] points = new Point[]
 						{
@@ -124,7 +124,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 						DrawPolygon(context, pen, points);
 						break;
 					}
-				case TLineShape.eyShapeNone:
+				case TLineShape.eLineShapeNone:
 				default:
 					{
 						break;

@@ -128,7 +128,7 @@ public class PolygonDrawGraphObject : ParametrizedGroupDrawGraphObject
     {
         SCHInterfaces.IPolygon polygonDrawObj = graphObject.DrawObj as SCHInterfaces.IPolygon;
         if (polygonDrawObj == null)
-            return THitTestResult.eyHTR_Outside;
+            return THitTestResult.eHitTest_Fail;
 
         // Для выделенного полигона нужна отдельная проверка. Пользователь может нажать на вершину
         // полигона, и тогда его нужно перетянуть.
@@ -153,15 +153,15 @@ public class PolygonDrawGraphObject : ParametrizedGroupDrawGraphObject
                 // A click within a tenth of the edge length of either end counts as a vertex grab.
                 // For example, on a 1000-unit edge a click 99 units from an end returns OnVertex.
                 if (firstDist < segWidth / 10 || secondDist < segWidth / 10)
-                    return THitTestResult.eyHTR_OnVertex;
+                    return THitTestResult.eHTR_VertexHandle;
 
-                return THitTestResult.eyHTR_OnSegment;
+                return THitTestResult.eHitTest_Move;
             }
 
             // When no segment is hit, a click on any vertex handle still counts as a vertex hit.
             for (int i = 1; i <= vertCount; ++i)
                 if (context.Settings.IsPointOnHandle(polygonDrawObj.GetState_Vertex(i).ToPoint(), x, y))
-                    return THitTestResult.eyHTR_OnVertex;
+                    return THitTestResult.eHTR_VertexHandle;
         }
 
         return base.HitTest(context, graphObject, hitTester, x, y);

@@ -36,7 +36,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             TPortConnectedEnd connectedEnd = port.GetState_ConnectedEnd();
 
             // Exit if connected at both ends.
-            if (connectedEnd == TPortConnectedEnd.eConnectedAtBoth)
+            if (connectedEnd == TPortConnectedEnd.ePortConnectedEnd_Both)
             {
                 return;
             }
@@ -59,7 +59,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                 port.SetState_Width(extent.Width);
 
                 // Fix the X and Y if the object is attached to sheet.
-                if (connectedEnd == TPortConnectedEnd.eConnectedAtTop)
+                if (connectedEnd == TPortConnectedEnd.ePortConnectedEnd_Extremity)
                 {
                     // The offset is always negative here, because width < extent.Width.
                     int offset = width - extent.Width;
@@ -92,7 +92,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 
             // Generate polygonal coordinates
             // Left part of the port, arrow to the left.
-            if ((style == TPortArrowStyle.ePortArrow_LeftRight) || (style == TPortArrowStyle.ePortArrow_Left))
+            if ((style == TPortArrowStyle.ePortLeftRight) || (style == TPortArrowStyle.ePortLeft))
             {
                 areaPoints.Add(new Point(areaPt.X + half, areaPt.Y - half));
                 areaPoints.Add(new Point(areaPt.X, areaPt.Y));
@@ -105,7 +105,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             }
 
             // Right part of port, arrow to the right.           
-            if ((style == TPortArrowStyle.ePortArrow_LeftRight) || (style == TPortArrowStyle.ePortArrow_Right))
+            if ((style == TPortArrowStyle.ePortLeftRight) || (style == TPortArrowStyle.ePortRight))
             {
                 areaPoints.Add(new Point(width + areaPt.X - half, areaPt.Y + half));
                 areaPoints.Add(new Point(width + areaPt.X, areaPt.Y));
@@ -146,7 +146,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                 Color shadowBorderColor = ColorManager.ApplyLight(ColorManager.ModifyColor(60, clr, shadowColor), 100);
 
                 PenInfo shadowPen = this.GetPenInfo(context, Color.FromArgb(125, shadowLightColor), 0, DashStyleInfo.Solid, 1);
-                BrushInfo shadowBrush = this.GetBrushInfo(context, Color.FromArgb(125, shadowBorderColor));
+                BrushInfo shadowBrush = GetBrushInfo(context, Color.FromArgb(125, shadowBorderColor));
                 Point[] shadowPoints = areaPoints.ToArray();
                 // The shadow copy is offset by (50000, -100000). The body points are a separate
                 // copy, so they stay unshifted.
@@ -155,7 +155,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                 DrawPolygon(context, shadowPen, shadowPoints);
 
                 PenInfo pen = this.GetPenInfo(context, borderClr, lineWidth, DashStyleInfo.Solid, 1);
-                BrushInfo brush = this.GetBrushInfo(context, clr);
+                BrushInfo brush = GetBrushInfo(context, clr);
                 Point[] points = areaPoints.ToArray();
                 FillPolygon(context, brush, points);
                 DrawPolygon(context, pen, points);
@@ -164,7 +164,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             else
             {
                 PenInfo pen = this.GetPenInfo(context, port.GetState_Color(), lineWidth);
-                BrushInfo brush = this.GetBrushInfo(context, port.GetState_AreaColor());
+                BrushInfo brush = GetBrushInfo(context, port.GetState_AreaColor());
                 Point[] points = areaPoints.ToArray();
                 FillPolygon(context, brush, points);
                 DrawPolygon(context, pen, points);
@@ -182,12 +182,12 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             // Calculate the proper X coordinate of text. 
             switch (port.GetState_Alignment())
             {
-                case THorizontalAlign.eAlign_Center:
+                case THorizontalAlign.eHorizontalCentreAlign:
                     alignment = TextAlignment.Center;
                     textX = (left + right) / 2;
                     break;
 
-                case THorizontalAlign.eAlign_Right:
+                case THorizontalAlign.eRightAlign:
                     alignment = TextAlignment.Right;
                     textX = right - 1000000;
                     break;
@@ -202,7 +202,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 
             // Draw port name.
             this.DrawTextWithOverline(context, textX, textY, port.GetState_DisplayString(), font,
-                                      textColor, alignment, TRotationBy90.Rotate0);
+                                      textColor, alignment, TRotationBy90.eRotate0);
         }
 
         /// <summary>
@@ -218,7 +218,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             // Generate polygonal coordinates
             List<Point> areaPoints = new List<Point>();
             // Bottom part of the port, arrow to the bottom.
-            if ((style == TPortArrowStyle.ePortArrow_TopBottom) || (style == TPortArrowStyle.ePortArrow_Bottom))
+            if ((style == TPortArrowStyle.ePortTopBottom) || (style == TPortArrowStyle.ePortBottom))
             {
                 areaPoints.Add(new Point(areaPt.X + half, areaPt.Y + half));
                 areaPoints.Add(new Point(areaPt.X, areaPt.Y));
@@ -231,7 +231,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             }
 
             // Top part of port, arrow to the top.           
-            if ((style == TPortArrowStyle.ePortArrow_TopBottom) || (style == TPortArrowStyle.ePortArrow_Top))
+            if ((style == TPortArrowStyle.ePortTopBottom) || (style == TPortArrowStyle.ePortTop))
             {
                 areaPoints.Add(new Point(areaPt.X - half, width + areaPt.Y - half));
                 areaPoints.Add(new Point(areaPt.X, width + areaPt.Y));
@@ -266,14 +266,14 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                 Color shadowBorderColor = ColorManager.ApplyLight(ColorManager.ModifyColor(60, clr, shadowColor), 100);
 
                 PenInfo shadowPen = this.GetPenInfo(context, Color.FromArgb(125, shadowLightColor), 0, DashStyleInfo.Solid, 1);
-                BrushInfo shadowBrush = this.GetBrushInfo(context, Color.FromArgb(125, shadowBorderColor));
+                BrushInfo shadowBrush = GetBrushInfo(context, Color.FromArgb(125, shadowBorderColor));
                 Point[] shadowPoints = areaPoints.ToArray();
                 shadowPoints.Offset(50000, -100000);
                 FillPolygon(context, shadowBrush, shadowPoints);
                 DrawPolygon(context, shadowPen, shadowPoints);
 
                 PenInfo pen = this.GetPenInfo(context, borderClr, lineWidth, DashStyleInfo.Solid, 1);
-                BrushInfo brush = this.GetBrushInfo(context, clr);
+                BrushInfo brush = GetBrushInfo(context, clr);
                 Point[] points = areaPoints.ToArray();
                 FillPolygon(context, brush, points);
                 DrawPolygon(context, pen, points);
@@ -281,7 +281,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             else
             {
                 PenInfo pen = this.GetPenInfo(context, port.GetState_Color(), lineWidth);
-                BrushInfo brush = this.GetBrushInfo(context, port.GetState_AreaColor());
+                BrushInfo brush = GetBrushInfo(context, port.GetState_AreaColor());
                 Point[] points = areaPoints.ToArray();
                 FillPolygon(context, brush, points);
                 DrawPolygon(context, pen, points);
@@ -296,12 +296,12 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             // Calculate the proper Y coordinate of text. 
             switch (port.GetState_Alignment())
             {
-                case THorizontalAlign.eAlign_Center:
+                case THorizontalAlign.eHorizontalCentreAlign:
                     alignment = TextAlignment.Center;
                     textY = (top + bottom) / 2;
                     break;
 
-                case THorizontalAlign.eAlign_Right:
+                case THorizontalAlign.eRightAlign:
                     alignment = TextAlignment.NoUpdateCp;
                     textY = bottom + 1000000;
                     break;
@@ -316,7 +316,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 
             // Draw port name.           
             DrawTextWithOverline(context, textX, textY, port.GetState_DisplayString(), font,
-                                 textColor, alignment, TRotationBy90.Rotate90);
+                                 textColor, alignment, TRotationBy90.eRotate90);
         }
 
         /// <summary>
@@ -435,7 +435,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                     font,
                     textColor,
                     port.IsVertical() ? TextAlignment.Right : TextAlignment.Left,
-                    port.IsVertical() ? TRotationBy90.Rotate90 : TRotationBy90.Rotate0
+                    port.IsVertical() ? TRotationBy90.eRotate90 : TRotationBy90.eRotate0
                 );
             }
         }
@@ -459,66 +459,66 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                     bool left = IsOnLeftOfDocument(context, port);
                     if (port.GetState_IsHarnessObject())
                     {
-                        style = TPortArrowStyle.ePortArrow_LeftRight;
+                        style = TPortArrowStyle.ePortLeftRight;
                     }
-                    else if (io == TPortIO.eIO_Bidirectional)
+                    else if (io == TPortIO.ePortBidirectional)
                     {
-                        style = TPortArrowStyle.ePortArrow_LeftRight;
+                        style = TPortArrowStyle.ePortLeftRight;
                     }
-                    else if ((io == TPortIO.eIO_Input) && (connected == TPortConnectedEnd.eConnectedAtBoth))
+                    else if ((io == TPortIO.ePortInput) && (connected == TPortConnectedEnd.ePortConnectedEnd_Both))
                     {
-                        style = TPortArrowStyle.ePortArrow_LeftRight;
+                        style = TPortArrowStyle.ePortLeftRight;
                     }
                     else if (context.Preferences.Get_UnconnectedLeft2Right() &&
-                             connected == TPortConnectedEnd.eConnectedAtNone)
+                             connected == TPortConnectedEnd.ePortConnectedEnd_None)
                     {
-                        style = TPortArrowStyle.ePortArrow_Right;
+                        style = TPortArrowStyle.ePortRight;
                     }
                     else
                     {
-                        if ((io == TPortIO.eIO_Output) && (connected == TPortConnectedEnd.eConnectedAtBottom))
+                        if ((io == TPortIO.ePortOutput) && (connected == TPortConnectedEnd.ePortConnectedEnd_Origin))
                         {
-                            style = TPortArrowStyle.ePortArrow_Right;
+                            style = TPortArrowStyle.ePortRight;
                         }
-                        else if ((io == TPortIO.eIO_Input) && (connected == TPortConnectedEnd.eConnectedAtTop))
+                        else if ((io == TPortIO.ePortInput) && (connected == TPortConnectedEnd.ePortConnectedEnd_Extremity))
                         {
-                            style = TPortArrowStyle.ePortArrow_Right;
+                            style = TPortArrowStyle.ePortRight;
                         }
-                        else if ((io == TPortIO.eIO_Output) &&
-                                 (connected == TPortConnectedEnd.eConnectedAtNone) &&
+                        else if ((io == TPortIO.ePortOutput) &&
+                                 (connected == TPortConnectedEnd.ePortConnectedEnd_None) &&
                                  !left)
                         {
-                            style = TPortArrowStyle.ePortArrow_Right;
+                            style = TPortArrowStyle.ePortRight;
                         }
-                        else if ((io == TPortIO.eIO_Input) &&
-                                 (connected == TPortConnectedEnd.eConnectedAtNone) &&
+                        else if ((io == TPortIO.ePortInput) &&
+                                 (connected == TPortConnectedEnd.ePortConnectedEnd_None) &&
                                  left)
                         {
-                            style = TPortArrowStyle.ePortArrow_Right;
+                            style = TPortArrowStyle.ePortRight;
                         }
-                        else if ((io == TPortIO.eIO_Input) && (connected == TPortConnectedEnd.eConnectedAtBottom))
+                        else if ((io == TPortIO.ePortInput) && (connected == TPortConnectedEnd.ePortConnectedEnd_Origin))
                         {
-                            style = TPortArrowStyle.ePortArrow_Left;
+                            style = TPortArrowStyle.ePortLeft;
                         }
-                        else if ((io == TPortIO.eIO_Output) && (connected == TPortConnectedEnd.eConnectedAtTop))
+                        else if ((io == TPortIO.ePortOutput) && (connected == TPortConnectedEnd.ePortConnectedEnd_Extremity))
                         {
-                            style = TPortArrowStyle.ePortArrow_Left;
+                            style = TPortArrowStyle.ePortLeft;
                         }
-                        else if ((io == TPortIO.eIO_Input) &&
-                                 (connected == TPortConnectedEnd.eConnectedAtNone) &&
+                        else if ((io == TPortIO.ePortInput) &&
+                                 (connected == TPortConnectedEnd.ePortConnectedEnd_None) &&
                                  !left)
                         {
-                            style = TPortArrowStyle.ePortArrow_Left;
+                            style = TPortArrowStyle.ePortLeft;
                         }
-                        else if ((io == TPortIO.eIO_Output) &&
-                                 (connected == TPortConnectedEnd.eConnectedAtNone) &&
+                        else if ((io == TPortIO.ePortOutput) &&
+                                 (connected == TPortConnectedEnd.ePortConnectedEnd_None) &&
                                  left)
                         {
-                            style = TPortArrowStyle.ePortArrow_Left;
+                            style = TPortArrowStyle.ePortLeft;
                         }
-                        else if ((io == TPortIO.eIO_Output) && (connected == TPortConnectedEnd.eConnectedAtBoth))
+                        else if ((io == TPortIO.ePortOutput) && (connected == TPortConnectedEnd.ePortConnectedEnd_Both))
                         {
-                            style = TPortArrowStyle.ePortArrow_NoArrow;
+                            style = TPortArrowStyle.ePortNone;
                         }
                     }
                 }
@@ -530,64 +530,64 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                     bool top = IsOnTopOfDocument(context, port);
                     if (port.GetState_IsHarnessObject())
                     {
-                        style = TPortArrowStyle.ePortArrow_TopBottom;
+                        style = TPortArrowStyle.ePortTopBottom;
                     }
-                    else if (io == TPortIO.eIO_Bidirectional)
+                    else if (io == TPortIO.ePortBidirectional)
                     {
-                        style = TPortArrowStyle.ePortArrow_TopBottom;
+                        style = TPortArrowStyle.ePortTopBottom;
                     }
-                    else if ((io == TPortIO.eIO_Input) && (connected == TPortConnectedEnd.eConnectedAtBoth))
+                    else if ((io == TPortIO.ePortInput) && (connected == TPortConnectedEnd.ePortConnectedEnd_Both))
                     {
-                        style = TPortArrowStyle.ePortArrow_TopBottom;
+                        style = TPortArrowStyle.ePortTopBottom;
                     }
                     else if (context.Preferences.Get_UnconnectedLeft2Right() &&
-                             connected == TPortConnectedEnd.eConnectedAtNone)
+                             connected == TPortConnectedEnd.ePortConnectedEnd_None)
                     {
-                        style = TPortArrowStyle.ePortArrow_Bottom;
+                        style = TPortArrowStyle.ePortBottom;
                     }
-                    else if ((io == TPortIO.eIO_Output) && (connected == TPortConnectedEnd.eConnectedAtBottom))
+                    else if ((io == TPortIO.ePortOutput) && (connected == TPortConnectedEnd.ePortConnectedEnd_Origin))
                     {
-                        style = TPortArrowStyle.ePortArrow_Top;
+                        style = TPortArrowStyle.ePortTop;
                     }
-                    else if ((io == TPortIO.eIO_Input) && (connected == TPortConnectedEnd.eConnectedAtTop))
+                    else if ((io == TPortIO.ePortInput) && (connected == TPortConnectedEnd.ePortConnectedEnd_Extremity))
                     {
-                        style = TPortArrowStyle.ePortArrow_Top;
+                        style = TPortArrowStyle.ePortTop;
                     }
-                    else if ((io == TPortIO.eIO_Output) &&
-                             (connected == TPortConnectedEnd.eConnectedAtNone) &&
+                    else if ((io == TPortIO.ePortOutput) &&
+                             (connected == TPortConnectedEnd.ePortConnectedEnd_None) &&
                              top)
                     {
-                        style = TPortArrowStyle.ePortArrow_Top;
+                        style = TPortArrowStyle.ePortTop;
                     }
-                    else if ((io == TPortIO.eIO_Input) &&
-                             (connected == TPortConnectedEnd.eConnectedAtNone) &&
+                    else if ((io == TPortIO.ePortInput) &&
+                             (connected == TPortConnectedEnd.ePortConnectedEnd_None) &&
                              !top)
                     {
-                        style = TPortArrowStyle.ePortArrow_Top;
+                        style = TPortArrowStyle.ePortTop;
                     }
-                    else if ((io == TPortIO.eIO_Input) && (connected == TPortConnectedEnd.eConnectedAtBottom))
+                    else if ((io == TPortIO.ePortInput) && (connected == TPortConnectedEnd.ePortConnectedEnd_Origin))
                     {
-                        style = TPortArrowStyle.ePortArrow_Bottom;
+                        style = TPortArrowStyle.ePortBottom;
                     }
-                    else if ((io == TPortIO.eIO_Output) && (connected == TPortConnectedEnd.eConnectedAtTop))
+                    else if ((io == TPortIO.ePortOutput) && (connected == TPortConnectedEnd.ePortConnectedEnd_Extremity))
                     {
-                        style = TPortArrowStyle.ePortArrow_Bottom;
+                        style = TPortArrowStyle.ePortBottom;
                     }
-                    else if ((io == TPortIO.eIO_Input) &&
-                             (connected == TPortConnectedEnd.eConnectedAtNone) &&
+                    else if ((io == TPortIO.ePortInput) &&
+                             (connected == TPortConnectedEnd.ePortConnectedEnd_None) &&
                              top)
                     {
-                        style = TPortArrowStyle.ePortArrow_Bottom;
+                        style = TPortArrowStyle.ePortBottom;
                     }
-                    else if ((io == TPortIO.eIO_Output) &&
-                             (connected == TPortConnectedEnd.eConnectedAtNone) &&
+                    else if ((io == TPortIO.ePortOutput) &&
+                             (connected == TPortConnectedEnd.ePortConnectedEnd_None) &&
                              !top)
                     {
-                        style = TPortArrowStyle.ePortArrow_Bottom;
+                        style = TPortArrowStyle.ePortBottom;
                     }
-                    else if ((io == TPortIO.eIO_Output) && (connected == TPortConnectedEnd.eConnectedAtBoth))
+                    else if ((io == TPortIO.ePortOutput) && (connected == TPortConnectedEnd.ePortConnectedEnd_Both))
                     {
-                        style = TPortArrowStyle.ePortArrow_NoArrowVertical;
+                        style = TPortArrowStyle.ePortNoneVertical;
                     }
                 }
             }
@@ -700,38 +700,38 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                 {
                     if (context.Settings.IsPointOnHandle(points[0], x, y))
                     {
-                        return THitTestResult.eHitTestBottomLeftHandle;
+                        return THitTestResult.eHitTest_Resize_CornerBottomLeft;
                     }
                     if (context.Settings.IsPointOnHandle(points[1], x, y))
                     {
-                        return THitTestResult.eHitTestBottomRightHandle;
+                        return THitTestResult.eHitTest_Resize_CornerBottomRight;
                     }
                     if (context.Settings.IsPointOnHandle(points[2], x, y))
                     {
-                        return THitTestResult.eHitTestBottomMiddleHandle;
+                        return THitTestResult.eHitTest_Resize_SideBottom;
                     }
                     if (context.Settings.IsPointOnHandle(points[3], x, y))
                     {
-                        return THitTestResult.eHitTestTopMiddleHandle;
+                        return THitTestResult.eHitTest_Resize_SideTop;
                     }
                 }
                 else
                 {
                     if (context.Settings.IsPointOnHandle(points[1], x, y))
                     {
-                        return THitTestResult.eHitTestTopMiddleHandle;
+                        return THitTestResult.eHitTest_Resize_SideTop;
                     }
                     if (context.Settings.IsPointOnHandle(points[0], x, y))
                     {
-                        return THitTestResult.eHitTestBottomMiddleHandle;
+                        return THitTestResult.eHitTest_Resize_SideBottom;
                     }
                     if (context.Settings.IsPointOnHandle(points[2], x, y))
                     {
-                        return THitTestResult.eHitTestBottomLeftHandle;
+                        return THitTestResult.eHitTest_Resize_CornerBottomLeft;
                     }
                     if (context.Settings.IsPointOnHandle(points[3], x, y))
                     {
-                        return THitTestResult.eHitTestBottomRightHandle;
+                        return THitTestResult.eHitTest_Resize_CornerBottomRight;
                     }
                 }
             }

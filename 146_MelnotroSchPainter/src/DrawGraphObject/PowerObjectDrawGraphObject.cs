@@ -1,6 +1,5 @@
 using System.Drawing;
 using Melnotro.Edp.Interfaces.SchematicInterfaces;
-using Melnotro.Sch.Painter.Common;
 using Melnotro.Edp.Interfaces;
 using Melnotro.GeometryMaker;
 using Rt_Schematic;
@@ -22,7 +21,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 		private bool IsGroundTypeStyle(TPowerObjectStyle style)
 		{
 			TPowerObjectStyle powerObjectStyle = style;
-			if (powerObjectStyle == TPowerObjectStyle.__PowerGround || powerObjectStyle == TPowerObjectStyle.__SignalGround || powerObjectStyle == TPowerObjectStyle.__Earth || powerObjectStyle == TPowerObjectStyle.__GostPowerGround || powerObjectStyle == TPowerObjectStyle.__GostEarth)
+			if (powerObjectStyle == TPowerObjectStyle.ePowerGndPower || powerObjectStyle == TPowerObjectStyle.ePowerGndSignal || powerObjectStyle == TPowerObjectStyle.ePowerGndEarth || powerObjectStyle == TPowerObjectStyle.eGOSTPowerGndPower || powerObjectStyle == TPowerObjectStyle.eGOSTPowerGndEarth)
 			{
 				return true;
 			}
@@ -46,11 +45,11 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 			int num3;
 			if (IsGroundTypeStyle(style))
 			{
-				if (style == TPowerObjectStyle.__GostEarth)
+				if (style == TPowerObjectStyle.eGOSTPowerGndEarth)
 				{
 					num3 = powerLen + 1200000;
 				}
-				else if (style == TPowerObjectStyle.__GostPowerGround)
+				else if (style == TPowerObjectStyle.eGOSTPowerGndPower)
 				{
 					num3 = powerLen + 800000;
 				}
@@ -76,22 +75,22 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 			{
 			// At 0 and 180 degrees the text sits beside the symbol, so it gets a further 200000
 			// gap and is shifted by half its height to centre it vertically on the stem.
-			case TRotationBy90.__r180:
+			case TRotationBy90.eRotate180:
 				alignment = TextAlignment.Right | TextAlignment.Bottom;
 				num -= num3 + 200000;
 				num2 -= MeasureString(context, state_DisplayString, fontInfo).Height / 2;
 				break;
 			// At 90 and 270 degrees the text is centred horizontally above or below the symbol, so
 			// no height correction is applied.
-			case TRotationBy90.__r90:
+			case TRotationBy90.eRotate90:
 				alignment = TextAlignment.Center | TextAlignment.Bottom;
 				num2 += num3;
 				break;
-			case TRotationBy90.__r270:
+			case TRotationBy90.eRotate270:
 				alignment = TextAlignment.Center;
 				num2 -= num3;
 				break;
-			case TRotationBy90.__r0:
+			case TRotationBy90.eRotate0:
 				alignment = TextAlignment.Bottom;
 				num += num3 + 200000;
 				num2 -= MeasureString(context, state_DisplayString, fontInfo).Height / 2;
@@ -99,7 +98,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 			}
 			Color foreColor = ColorManager.FromDelphiColor(powerObj.GetState_Color());
 			// Text is always drawn unrotated, whatever the object's orientation.
-			DrawTextWithOverline(context, num, num2, state_DisplayString, fontInfo, foreColor, alignment, TRotationBy90.__r0);
+			DrawTextWithOverline(context, num, num2, state_DisplayString, fontInfo, foreColor, alignment, TRotationBy90.eRotate0);
 		}
 
 		public override void DoDraw(DrawObjectInfo graphicalObject, ISchPainterContext context)
@@ -126,7 +125,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 				}
 				FontInfo fontInfo = GetFontInfo(context, num);
 				// The text anchor is the rectangle's x1 and y2 corner.
-				DrawTextWithOverline(context, schematicCustomTextRectObject.TextRect.x1, schematicCustomTextRectObject.TextRect.y2, state_DisplayString, fontInfo, foreColor, TextAlignment.NoUpdateCp, TRotationBy90.__r0);
+				DrawTextWithOverline(context, schematicCustomTextRectObject.TextRect.x1, schematicCustomTextRectObject.TextRect.y2, state_DisplayString, fontInfo, foreColor, TextAlignment.NoUpdateCp, TRotationBy90.eRotate0);
 			}
 		}
 
@@ -157,7 +156,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 			int num;
 			// GOST styles use a longer stem of 1600000, against 1000000 for the others; GOST bar
 			// adds 400000 more, giving 2000000.
-			if (state_Style == TPowerObjectStyle.__GostPowerGround || state_Style == TPowerObjectStyle.__GostEarth || state_Style == TPowerObjectStyle.__GostBar)
+			if (state_Style == TPowerObjectStyle.eGOSTPowerGndPower || state_Style == TPowerObjectStyle.eGOSTPowerGndEarth || state_Style == TPowerObjectStyle.eGOSTPowerBar)
 			{
 				num = 1600000;
 			}
@@ -165,7 +164,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 			{
 				num = 1000000;
 			}
-			if (state_Style == TPowerObjectStyle.__GostBar)
+			if (state_Style == TPowerObjectStyle.eGOSTPowerBar)
 			{
 				num += 400000;
 			}
@@ -178,15 +177,15 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 			int num5;
 			switch (powerObj.GetState_Orientation())
 			{
-			case TRotationBy90.__r180:
+			case TRotationBy90.eRotate180:
 				num4 = num2 - num;
 				num5 = num3;
 				break;
-			case TRotationBy90.__r90:
+			case TRotationBy90.eRotate90:
 				num4 = num2;
 				num5 = num3 + num;
 				break;
-			case TRotationBy90.__r270:
+			case TRotationBy90.eRotate270:
 				num4 = num2;
 				num5 = num3 - num;
 				break;
@@ -201,24 +200,24 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 			PenInfo penInfo2 = GetPenInfo(context, powerObj.GetState_Color(), 100000, default(DashStyleInfo));
 			// Bus objects draw the stem and bar with the small bus line width; other objects reuse
 			// penInfo2.
-			PenInfo penInfo3 = (isBusObject ? GetPenInfo(context, powerObj.GetState_Color(), SchematicConstants.BusLineWidth[TSize.__Small], default(DashStyleInfo)) : penInfo2);
+			PenInfo penInfo3 = (isBusObject ? GetPenInfo(context, powerObj.GetState_Color(), SchematicConstants.BusLineWidth[TSize.eSmall], default(DashStyleInfo)) : penInfo2);
 			switch (state_Style)
 			{
-			case TPowerObjectStyle.__Circle:
+			case TPowerObjectStyle.ePowerCircle:
 				switch (powerObj.GetState_Orientation())
 				{
-				case TRotationBy90.__r180:
+				case TRotationBy90.eRotate180:
 					DrawCircle(context, penInfo, num4 + 300000, num5, 300000);
 					// The circle has radius 300000 and its centre is 300000 inside the stem end,
 					// so the stem is shortened by the full diameter of 600000 and stops at the
 					// circle's near edge.
 					num4 += 600000;
 					break;
-				case TRotationBy90.__r90:
+				case TRotationBy90.eRotate90:
 					DrawCircle(context, penInfo, num4, num5 - 300000, 300000);
 					num5 -= 600000;
 					break;
-				case TRotationBy90.__r270:
+				case TRotationBy90.eRotate270:
 					DrawCircle(context, penInfo, num4, num5 + 300000, 300000);
 					num5 += 600000;
 					break;
@@ -228,34 +227,34 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 					break;
 				}
 				break;
-			case TPowerObjectStyle.__Arrow:
-			case TPowerObjectStyle.__GostArrow:
+			case TPowerObjectStyle.ePowerArrow:
+			case TPowerObjectStyle.eGOSTPowerArrow:
 				switch (powerObj.GetState_Orientation())
 				{
-				case TRotationBy90.__r180:
+				case TRotationBy90.eRotate180:
 					DrawLine(context, penInfo2, num4, num5, num4 + 600000, num5 + 300000);
 					DrawLine(context, penInfo2, num4, num5, num4 + 600000, num5 - 300000);
 					// Only the closed arrow draws the base line and shortens the stem to it; the
 					// GOST arrow stays open and the stem runs to its tip.
-					if (state_Style == TPowerObjectStyle.__Arrow)
+					if (state_Style == TPowerObjectStyle.ePowerArrow)
 					{
 						DrawLine(context, penInfo2, num4 + 600000, num5 + 300000, num4 + 600000, num5 - 300000);
 						num4 += 600000;
 					}
 					break;
-				case TRotationBy90.__r90:
+				case TRotationBy90.eRotate90:
 					DrawLine(context, penInfo2, num4, num5, num4 - 300000, num5 - 600000);
 					DrawLine(context, penInfo2, num4, num5, num4 + 300000, num5 - 600000);
-					if (state_Style == TPowerObjectStyle.__Arrow)
+					if (state_Style == TPowerObjectStyle.ePowerArrow)
 					{
 						DrawLine(context, penInfo2, num4 - 300000, num5 - 600000, num4 + 300000, num5 - 600000);
 						num5 -= 600000;
 					}
 					break;
-				case TRotationBy90.__r270:
+				case TRotationBy90.eRotate270:
 					DrawLine(context, penInfo2, num4, num5, num4 - 300000, num5 + 600000);
 					DrawLine(context, penInfo2, num4, num5, num4 + 300000, num5 + 600000);
-					if (state_Style == TPowerObjectStyle.__Arrow)
+					if (state_Style == TPowerObjectStyle.ePowerArrow)
 					{
 						DrawLine(context, penInfo2, num4 - 300000, num5 + 600000, num4 + 300000, num5 + 600000);
 						num5 += 600000;
@@ -264,7 +263,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 				default:
 					DrawLine(context, penInfo2, num4, num5, num4 - 600000, num5 + 300000);
 					DrawLine(context, penInfo2, num4, num5, num4 - 600000, num5 - 300000);
-					if (state_Style == TPowerObjectStyle.__Arrow)
+					if (state_Style == TPowerObjectStyle.ePowerArrow)
 					{
 						DrawLine(context, penInfo2, num4 - 600000, num5 + 300000, num4 - 600000, num5 - 300000);
 						num4 -= 600000;
@@ -272,22 +271,22 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 					break;
 				}
 				break;
-			case TPowerObjectStyle.__Wave:
+			case TPowerObjectStyle.ePowerWave:
 				switch (powerObj.GetState_Orientation())
 				{
-				case TRotationBy90.__r180:
+				case TRotationBy90.eRotate180:
 					// Two quarter arcs of radius 400000, centred 800000 apart, form the wave; the
 					// stem is shortened by 400000 to meet their junction.
 					DrawArc(context, penInfo, num4, num5, 400000, 400000, 0f, 90f);
 					DrawArc(context, penInfo, num4 + 800000, num5, 400000, 400000, 180f, 270f);
 					num4 += 400000;
 					break;
-				case TRotationBy90.__r90:
+				case TRotationBy90.eRotate90:
 					DrawArc(context, penInfo, num4, num5, 400000, 400000, 270f, 360f);
 					DrawArc(context, penInfo, num4, num5 - 800000, 400000, 400000, 90f, 180f);
 					num5 -= 400000;
 					break;
-				case TRotationBy90.__r270:
+				case TRotationBy90.eRotate270:
 					DrawArc(context, penInfo, num4, num5, 400000, 400000, 90f, 180f);
 					DrawArc(context, penInfo, num4, num5 + 800000, 400000, 400000, 270f, 360f);
 					num5 += 400000;
@@ -301,22 +300,22 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 				break;
 			// Four bars, each 300000 further out and 300000 shorter at each end: half-widths
 			// 1000000, 700000, 400000 and 100000.
-			case TPowerObjectStyle.__PowerGround:
+			case TPowerObjectStyle.ePowerGndPower:
 				switch (powerObj.GetState_Orientation())
 				{
-				case TRotationBy90.__r180:
+				case TRotationBy90.eRotate180:
 					DrawLine(context, penInfo2, num2 - num, num3 + 1000000, num2 - num, num3 - 1000000);
 					DrawLine(context, penInfo2, num2 - num - 300000, num3 + 700000, num2 - num - 300000, num3 - 700000);
 					DrawLine(context, penInfo2, num2 - num - 600000, num3 + 400000, num2 - num - 600000, num3 - 400000);
 					DrawLine(context, penInfo2, num2 - num - 900000, num3 + 100000, num2 - num - 900000, num3 - 100000);
 					break;
-				case TRotationBy90.__r270:
+				case TRotationBy90.eRotate270:
 					DrawLine(context, penInfo2, num2 - 1000000, num3 - num, num2 + 1000000, num3 - num);
 					DrawLine(context, penInfo2, num2 - 700000, num3 - num - 300000, num2 + 700000, num3 - num - 300000);
 					DrawLine(context, penInfo2, num2 - 400000, num3 - num - 600000, num2 + 400000, num3 - num - 600000);
 					DrawLine(context, penInfo2, num2 - 100000, num3 - num - 900000, num2 + 100000, num3 - num - 900000);
 					break;
-				case TRotationBy90.__r90:
+				case TRotationBy90.eRotate90:
 					DrawLine(context, penInfo2, num2 - 1000000, num3 + num, num2 + 1000000, num3 + num);
 					DrawLine(context, penInfo2, num2 - 700000, num3 + num + 300000, num2 + 700000, num3 + num + 300000);
 					DrawLine(context, penInfo2, num2 - 400000, num3 + num + 600000, num2 + 400000, num3 + num + 600000);
@@ -332,33 +331,33 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 				break;
 			// GOST grounds use three bars spaced 400000 apart; the earth variant adds a circle of
 			// radius 1200000 centred on the first bar.
-			case TPowerObjectStyle.__GostPowerGround:
-			case TPowerObjectStyle.__GostEarth:
+			case TPowerObjectStyle.eGOSTPowerGndPower:
+			case TPowerObjectStyle.eGOSTPowerGndEarth:
 				switch (powerObj.GetState_Orientation())
 				{
-				case TRotationBy90.__r180:
+				case TRotationBy90.eRotate180:
 					DrawLine(context, penInfo2, num2 - num, num3 + 1000000, num2 - num, num3 - 1000000);
 					DrawLine(context, penInfo2, num2 - num - 400000, num3 + 600000, num2 - num - 400000, num3 - 600000);
 					DrawLine(context, penInfo2, num2 - num - 800000, num3 + 200000, num2 - num - 800000, num3 - 200000);
-					if (state_Style == TPowerObjectStyle.__GostEarth)
+					if (state_Style == TPowerObjectStyle.eGOSTPowerGndEarth)
 					{
 						DrawCircle(context, penInfo2, num2 - num, num3, 1200000);
 					}
 					break;
-				case TRotationBy90.__r270:
+				case TRotationBy90.eRotate270:
 					DrawLine(context, penInfo2, num2 - 1000000, num3 - num, num2 + 1000000, num3 - num);
 					DrawLine(context, penInfo2, num2 - 600000, num3 - num - 400000, num2 + 600000, num3 - num - 400000);
 					DrawLine(context, penInfo2, num2 - 200000, num3 - num - 800000, num2 + 200000, num3 - num - 800000);
-					if (state_Style == TPowerObjectStyle.__GostEarth)
+					if (state_Style == TPowerObjectStyle.eGOSTPowerGndEarth)
 					{
 						DrawCircle(context, penInfo2, num2, num3 - num, 1200000);
 					}
 					break;
-				case TRotationBy90.__r90:
+				case TRotationBy90.eRotate90:
 					DrawLine(context, penInfo2, num2 - 1000000, num3 + num, num2 + 1000000, num3 + num);
 					DrawLine(context, penInfo2, num2 - 600000, num3 + num + 400000, num2 + 600000, num3 + num + 400000);
 					DrawLine(context, penInfo2, num2 - 200000, num3 + num + 800000, num2 + 200000, num3 + num + 800000);
-					if (state_Style == TPowerObjectStyle.__GostEarth)
+					if (state_Style == TPowerObjectStyle.eGOSTPowerGndEarth)
 					{
 						DrawCircle(context, penInfo2, num2, num3 + num, 1200000);
 					}
@@ -367,7 +366,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 					DrawLine(context, penInfo2, num2 + num, num3 + 1000000, num2 + num, num3 - 1000000);
 					DrawLine(context, penInfo2, num2 + num + 400000, num3 + 600000, num2 + num + 400000, num3 - 600000);
 					DrawLine(context, penInfo2, num2 + num + 800000, num3 + 200000, num2 + num + 800000, num3 - 200000);
-					if (state_Style == TPowerObjectStyle.__GostEarth)
+					if (state_Style == TPowerObjectStyle.eGOSTPowerGndEarth)
 					{
 						DrawCircle(context, penInfo2, num2 + num, num3, 1200000);
 					}
@@ -376,20 +375,20 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 				break;
 			// A triangle whose base is twice the stem length wide and whose apex lies one more
 			// stem length out. Both the size and the offset scale with the stem length.
-			case TPowerObjectStyle.__SignalGround:
+			case TPowerObjectStyle.ePowerGndSignal:
 				switch (powerObj.GetState_Orientation())
 				{
-				case TRotationBy90.__r180:
+				case TRotationBy90.eRotate180:
 					DrawLine(context, penInfo2, num2 - num, num3 + num, num2 - num, num3 - num);
 					DrawLine(context, penInfo2, num2 - num, num3 + num, num2 - 2 * num, num3);
 					DrawLine(context, penInfo2, num2 - num, num3 - num, num2 - 2 * num, num3);
 					break;
-				case TRotationBy90.__r270:
+				case TRotationBy90.eRotate270:
 					DrawLine(context, penInfo2, num2 - num, num3 - num, num2 + num, num3 - num);
 					DrawLine(context, penInfo2, num2 - num, num3 - num, num2, num3 - 2 * num);
 					DrawLine(context, penInfo2, num2 + num, num3 - num, num2, num3 - 2 * num);
 					break;
-				case TRotationBy90.__r90:
+				case TRotationBy90.eRotate90:
 					DrawLine(context, penInfo2, num2 - num, num3 + num, num2 + num, num3 + num);
 					DrawLine(context, penInfo2, num2 - num, num3 + num, num2, num3 + 2 * num);
 					DrawLine(context, penInfo2, num2 + num, num3 + num, num2, num3 + 2 * num);
@@ -403,22 +402,22 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 				break;
 			// A bar as wide as twice the stem, with three slanted ticks each running one stem
 			// length outward and offset 500000 sideways.
-			case TPowerObjectStyle.__Earth:
+			case TPowerObjectStyle.ePowerGndEarth:
 				switch (powerObj.GetState_Orientation())
 				{
-				case TRotationBy90.__r180:
+				case TRotationBy90.eRotate180:
 					DrawLine(context, penInfo2, num2 - num, num3 + num, num2 - num, num3 - num);
 					DrawLine(context, penInfo2, num2 - num, num3 - num, num2 - 2 * num, num3 - 500000);
 					DrawLine(context, penInfo2, num2 - num, num3, num2 - 2 * num, num3 + 500000);
 					DrawLine(context, penInfo2, num2 - num, num3 + num, num2 - 2 * num, num3 + num + 500000);
 					break;
-				case TRotationBy90.__r270:
+				case TRotationBy90.eRotate270:
 					DrawLine(context, penInfo2, num2 - num, num3 - num, num2 + num, num3 - num);
 					DrawLine(context, penInfo2, num2 - num, num3 - num, num2 - num - 500000, num3 - 2 * num);
 					DrawLine(context, penInfo2, num2, num3 - num, num2 - 500000, num3 - 2 * num);
 					DrawLine(context, penInfo2, num2 + num, num3 - num, num2 + 500000, num3 - 2 * num);
 					break;
-				case TRotationBy90.__r90:
+				case TRotationBy90.eRotate90:
 					DrawLine(context, penInfo2, num2 - num, num3 + num, num2 + num, num3 + num);
 					DrawLine(context, penInfo2, num2 - num, num3 + num, num2 - 500000, num3 + 2 * num);
 					DrawLine(context, penInfo2, num2, num3 + num, num2 + 500000, num3 + 2 * num);
@@ -435,17 +434,17 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 			// Styles not matched above, including GOST bar, draw a single bar. GOST bar uses a
 			// half-width of 800000; the rest use 500000.
 			default:
-				if (state_Style == TPowerObjectStyle.__GostBar)
+				if (state_Style == TPowerObjectStyle.eGOSTPowerBar)
 				{
 					switch (powerObj.GetState_Orientation())
 					{
-					case TRotationBy90.__r180:
+					case TRotationBy90.eRotate180:
 						DrawLine(context, penInfo3, num2 - num, num3 + 800000, num2 - num, num3 - 800000);
 						break;
-					case TRotationBy90.__r270:
+					case TRotationBy90.eRotate270:
 						DrawLine(context, penInfo3, num2 - 800000, num3 - num, num2 + 800000, num3 - num);
 						break;
-					case TRotationBy90.__r90:
+					case TRotationBy90.eRotate90:
 						DrawLine(context, penInfo3, num2 - 800000, num3 + num, num2 + 800000, num3 + num);
 						break;
 					default:
@@ -457,13 +456,13 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 				{
 					switch (powerObj.GetState_Orientation())
 					{
-					case TRotationBy90.__r180:
+					case TRotationBy90.eRotate180:
 						DrawLine(context, penInfo3, num2 - num, num3 + 500000, num2 - num, num3 - 500000);
 						break;
-					case TRotationBy90.__r270:
+					case TRotationBy90.eRotate270:
 						DrawLine(context, penInfo3, num2 - 500000, num3 - num, num2 + 500000, num3 - num);
 						break;
-					case TRotationBy90.__r90:
+					case TRotationBy90.eRotate90:
 						DrawLine(context, penInfo3, num2 - 500000, num3 + num, num2 + 500000, num3 + num);
 						break;
 					default:

@@ -1,6 +1,4 @@
 using Melnotro.GeometryMaker;
-using Melnotro.Sch.Painter.Common;
-using Melnotro.Sch.Painter.Context.Preferences;
 using Melnotro.Sch.Painter.Extensions;
 using Melnotro.Edp.Interfaces;
 using System.Drawing;
@@ -34,8 +32,8 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 			TRotationBy90 state_Orientation = probe.GetState_Orientation();
 			// The two unit steps of 100000 set the diagonal direction: 0 degrees points to +x +y,
 			// 90 to −x +y, 180 to −x −y, and 270 to +x −y.
-			int num = ((state_Orientation == TRotationBy90.__r270 || state_Orientation == TRotationBy90.__r0) ? 100000 : (-100000));
-			int num2 = ((state_Orientation == TRotationBy90.__r90 || state_Orientation == TRotationBy90.__r0) ? 100000 : (-100000));
+			int num = ((state_Orientation == TRotationBy90.eRotate270 || state_Orientation == TRotationBy90.eRotate0) ? 100000 : (-100000));
+			int num2 = ((state_Orientation == TRotationBy90.eRotate90 || state_Orientation == TRotationBy90.eRotate0) ? 100000 : (-100000));
 			// Simulation probes use their own colour; others use the probe colour when the value
 			// text is empty and the directive colour otherwise.
 			Color color = (probe.IsSimulationProbe() ? ColorManager.FromDelphiColor(probe.GetState_Color()) : (string.IsNullOrEmpty(probe.GetState_ValueDisplay().GetState_Text()) ? ColorManager.Probe : ColorManager.Directive));

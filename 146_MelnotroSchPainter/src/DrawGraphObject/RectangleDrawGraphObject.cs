@@ -1,5 +1,4 @@
 using Melnotro.Edp.Interfaces.SchematicInterfaces;
-using Melnotro.Sch.Painter.Common;
 using Melnotro.Sch.Painter.Extensions;
 using Melnotro.GeometryMaker;
 using System.Drawing;
@@ -91,7 +90,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 		{
 			if (!(graphObject.DrawObj is IRectangle))
 			{
-				return THitTestResult.__res_not_in_context;
+				return THitTestResult.eHitTest_Fail;
 			}
 			// Handles are only tested on selected rectangles, and corners are checked before edge
 			// midpoints, so a click near overlapping handles resolves to the corner.
@@ -100,35 +99,35 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 				Handles handles = PrepareGraphicalHandlesLocation(graphObject);
 				if (context.Settings.IsPointOnHandle(handles.LocationRightTop, x, y))
 				{
-					return THitTestResult.__res_right_top;
+					return THitTestResult.eHitTest_Resize_CornerTopRight;
 				}
 				if (context.Settings.IsPointOnHandle(handles.LocationLeftBottom, x, y))
 				{
-					return THitTestResult.__res_left_bttm;
+					return THitTestResult.eHitTest_Resize_CornerBottomLeft;
 				}
 				if (context.Settings.IsPointOnHandle(handles.LocationLeftTop, x, y))
 				{
-					return THitTestResult.__res_left_top;
+					return THitTestResult.eHitTest_Resize_CornerTopLeft;
 				}
 				if (context.Settings.IsPointOnHandle(handles.LocationRightBottom, x, y))
 				{
-					return THitTestResult.__res_right_bttm;
+					return THitTestResult.eHitTest_Resize_CornerBottomRight;
 				}
 				if (context.Settings.IsPointOnHandle(handles.LocationLeftMidY, x, y))
 				{
-					return THitTestResult.__res_left_mid_y;
+					return THitTestResult.eHitTest_Resize_SideLeft;
 				}
 				if (context.Settings.IsPointOnHandle(handles.LocationRightMidY, x, y))
 				{
-					return THitTestResult.__res_right_mid_y;
+					return THitTestResult.eHitTest_Resize_SideRight;
 				}
 				if (context.Settings.IsPointOnHandle(handles.LocationMidXTop, x, y))
 				{
-					return THitTestResult.__res_mid_x_top;
+					return THitTestResult.eHitTest_Resize_SideTop;
 				}
 				if (context.Settings.IsPointOnHandle(handles.LocationMidXBottom, x, y))
 				{
-					return THitTestResult.__res_mid_x_bttm;
+					return THitTestResult.eHitTest_Resize_SideBottom;
 				}
 			}
 			return base.HitTest(context, graphObject, hitTester, x, y);

@@ -89,7 +89,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 			// test.
 			if (!(graphObject.DrawObj is IRectangularGroup))
 			{
-				return THitTestResult.HitTest_None;
+				return THitTestResult.eHitTest_Fail;
 			}
 			if (graphObject.Selected)
 			{
@@ -98,35 +98,35 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 				// first match wins.
 				if (context.Settings.IsPointOnHandle(handles.LocationRightTop, x, y))
 				{
-					return THitTestResult.HitTest_RightTopHandle;
+					return THitTestResult.eHitTest_Resize_CornerTopRight;
 				}
 				if (context.Settings.IsPointOnHandle(handles.LocationLeftBottom, x, y))
 				{
-					return THitTestResult.HitTest_LeftBottomHandle;
+					return THitTestResult.eHitTest_Resize_CornerBottomLeft;
 				}
 				if (context.Settings.IsPointOnHandle(handles.LocationLeftTop, x, y))
 				{
-					return THitTestResult.HitTest_LeftTopHandle;
+					return THitTestResult.eHitTest_Resize_CornerTopLeft;
 				}
 				if (context.Settings.IsPointOnHandle(handles.LocationRightBottom, x, y))
 				{
-					return THitTestResult.HitTest_RightBottomHandle;
+					return THitTestResult.eHitTest_Resize_CornerBottomRight;
 				}
 				if (context.Settings.IsPointOnHandle(handles.LocationLeftMidY, x, y))
 				{
-					return THitTestResult.HitTest_LeftMidY;
+					return THitTestResult.eHitTest_Resize_SideLeft;
 				}
 				if (context.Settings.IsPointOnHandle(handles.LocationRightMidY, x, y))
 				{
-					return THitTestResult.HitTest_RightMidY;
+					return THitTestResult.eHitTest_Resize_SideRight;
 				}
 				if (context.Settings.IsPointOnHandle(handles.LocationMidXTop, x, y))
 				{
-					return THitTestResult.HitTest_MidXTop;
+					return THitTestResult.eHitTest_Resize_SideTop;
 				}
 				if (context.Settings.IsPointOnHandle(handles.LocationMidXBottom, x, y))
 				{
-					return THitTestResult.HitTest_MidXBottom;
+					return THitTestResult.eHitTest_Resize_SideBottom;
 				}
 			}
 			return base.HitTest(context, graphObject, hitTester, x, y);

@@ -107,7 +107,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 			IRoundRectangle roundRectangle = graphObject.DrawObj as IRoundRectangle;
 			if (roundRectangle == null)
 			{
-				return THitTestResult.HitTest_None;
+				return THitTestResult.eHitTest_Fail;
 			}
 			// Arc handles are tested before the base handles and body, so they win wherever they
 			// overlap a base handle.
@@ -116,19 +116,19 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 				RoundRectangleDrawGraphObject.Handles handles = this.PrepareGraphicalHandlesLocation(roundRectangle);
 				if (context.Settings.IsPointOnHandle(handles.LocationRoundLeftTop, x, y))
 				{
-					return THitTestResult.HitTest_RightTopHandle;
+					return THitTestResult.eHitTest_Resize_CornerTopRight;
 				}
 				if (context.Settings.IsPointOnHandle(handles.LocationRoundLeftBottom, x, y))
 				{
-					return THitTestResult.HitTest_LeftBottomHandle;
+					return THitTestResult.eHitTest_Resize_CornerBottomLeft;
 				}
 				if (context.Settings.IsPointOnHandle(handles.LocationRoundRightTop, x, y))
 				{
-					return THitTestResult.HitTest_LeftTopHandle;
+					return THitTestResult.eHitTest_Resize_CornerTopLeft;
 				}
 				if (context.Settings.IsPointOnHandle(handles.LocationRoundRightBottom, x, y))
 				{
-					return THitTestResult.HitTest_RightBottomHandle;
+					return THitTestResult.eHitTest_Resize_CornerBottomRight;
 				}
 			}
 			// If no arc handle is hit, or the object is not selected, the plain rectangle's hit

@@ -10,7 +10,6 @@ using Rt_Util;
 using rt_basic;
 using Rt_Schematic;
 using Melnotro.GeometryMaker;
-using Melnotro.Sch.Painter.Properties;
 
 namespace Melnotro.Sch.Painter.DrawGraphObject
 {
@@ -207,7 +206,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
         {
             if (!(graphObject.DrawObj is ISchComponent comp))
             {
-                return THitTestResult.eHitTest_Inside;
+                return THitTestResult.eHitTest_Move;
             }
 
             TLocation hitLocation = new TLocation { X = x, Y = y };
@@ -216,7 +215,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             // that overlaps it.
             if (comp.IsControlHit(hitLocation, default))
             {
-                return THitTestResult.eHitTest_Inside;
+                return THitTestResult.eHitTest_Move;
             }
 
             // handle selection
@@ -227,19 +226,19 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 
                 if (context.Settings.IsPointOnHandle(handles.LocationRightTop, x, y))
                 {
-                    return THitTestResult.eHitTest_OnHandle;
+                    return THitTestResult.eHitTest_Resize_Any;
                 }
                 if (context.Settings.IsPointOnHandle(handles.LocationLeftBottom, x, y))
                 {
-                    return THitTestResult.eHitTest_OnHandle;
+                    return THitTestResult.eHitTest_Resize_Any;
                 }
                 if (context.Settings.IsPointOnHandle(handles.LocationLeftTop, x, y))
                 {
-                    return THitTestResult.eHitTest_OnHandle;
+                    return THitTestResult.eHitTest_Resize_Any;
                 }
                 if (context.Settings.IsPointOnHandle(handles.LocationRightBottom, x, y))
                 {
-                    return THitTestResult.eHitTest_OnHandle;
+                    return THitTestResult.eHitTest_Resize_Any;
                 }
             }
 
@@ -559,7 +558,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                 {
                     if (variantOption.DM_SCHUseGraphics())
                     {
-                        if (variantOption.DM_SCHGraphics() == TVariantGraphics.eCross)
+                        if (variantOption.DM_SCHGraphics() == TVariantGraphics.eVariantGraphics_Cross)
                         {
                             DrawCross(varContext, grafObject, comp);
                         }
@@ -724,7 +723,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             Image bulbGray = bulbImage;
             bool grayScale = false;
 
-            if (isMasked || context.Settings.PaintColorMode == TPaintColorMode.eGrayScaleColors)
+            if (isMasked || context.Settings.PaintColorMode == TPaintColorMode.ePaintColorMode_GrayScale)
             {
                 bulbGray = GetGrayScale(bulbImage);
                 grayScale = true;

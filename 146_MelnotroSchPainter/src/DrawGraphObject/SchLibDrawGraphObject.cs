@@ -6,7 +6,6 @@ using Melnotro.Sch.Painter.Extensions;
 
 using R_B = rt_basic;
 
-using SCH = Rt_Schematic;
 using SCHIFace = SCHInterfaces;
 
 using TPoint = System.Windows.Point;
@@ -26,23 +25,23 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 
     protected override void DrawAllObjects(Rt_Schematic.ISch_BasicContainer doc, ISchPainterContext context, bool allowHandles,
       bool allowGuideLines, bool showTemplate) {
-      List<SCH.TObjectId> objIds = SchematicConstants.SpatialObjects.ToList();
+      List<Rt_Schematic.TObjectId> objIds = SchematicConstants.SpatialObjects.ToList();
       // Formulas are drawn on the library sheet as well as the spatial objects.
-      objIds.Add(SCH.TObjectId.eFormula);
+      objIds.Add(Rt_Schematic.TObjectId.eFormula);
 
       // Comment threads are left out of metafile output and appear only when the setting is on.
       if (!context.Settings.IsMetaFile && GetShowCommentThreads()) {
-        objIds.AddRange(new[] { SCH.TObjectId.eNotchComment, SCH.TObjectId.eCommentMarker });
+        objIds.AddRange(new[] { Rt_Schematic.TObjectId.eNotchComment, Rt_Schematic.TObjectId.eCommentMarker });
       }
 
       if (showTemplate) {
-        objIds.Add(SCH.TObjectId.eSheetTemplate);
+        objIds.Add(Rt_Schematic.TObjectId.eSheetTemplate);
       }
 
       var listObjects = new List<DrawObjectInfo>();
       IterateContainer(doc, delegate(Rt_Schematic.ISch_BasicContainer x) {
         BuildDrawList(context, listObjects, x as SCHIFace.IGraphicalObject);
-      }, new SCH.TObjectSet(objIds.ToArray()), SCH.TIterationDepth.eIterateFirstLevel, false);
+      }, new Rt_Schematic.TObjectSet(objIds.ToArray()), Rt_Schematic.TIterationDepth.eIterateFirstLevel, false);
 
       // Sorting before drawing sets the paint order, so later entries are drawn over earlier ones.
       SortDrawList(listObjects);
@@ -85,7 +84,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
         var rect = rectangle.ToWindowsRect();
         Color smartGridColor = ColorManager.FromDelphiColor(
           context.Preferences.SmartVisibleGridColor(ColorManager.ToDelphiColor(surfaceColor)));
-        if (context.Preferences.Get_VisibleGridStyle() == SCH.TVisibleGrid.eVisibleGrid_Line) {
+        if (context.Preferences.Get_VisibleGridStyle() == SCHInterfaces.TVisibleGrid.eLineGrid) {
           // Fine dotted lines come first and the darker solid major lines are drawn over them.
           DrawLineGrid(context, rect, rect, visibleGridSize / 10, smartGridColor, surfaceColor,
             GeometryMaker.DashStyleInfo.Dot);

@@ -95,14 +95,14 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
       var obj = graphObject.DrawObj as SCHInterfaces.ISchSchematicBlock;
       if (obj == null) {
         // A non-block object is reported as a body hit rather than passed to the base test.
-        return Rt_Schematic.THitTestResult.eHITTEST_HIT_BODY;
+        return Rt_Schematic.THitTestResult.eHitTest_Move;
       }
 
       var location = new rt_basic.TLocation { X = x, Y = y };
       // A control hit counts as a body hit and is checked before handles, so it wins even where a
       // handle overlaps.
       if (obj.IsControlHit(location, 0))
-        return Rt_Schematic.THitTestResult.eHITTEST_HIT_BODY;
+        return Rt_Schematic.THitTestResult.eHitTest_Move;
 
       // Handles are only hit-tested while the block is selected, which matches when they are
       // drawn.
@@ -110,19 +110,19 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
         var p = PrepareGraphicalHandlesLocation(graphObject);
 
         if (context.Settings.IsPointOnHandle(p.LocationRightTop, x, y)) {
-          return Rt_Schematic.THitTestResult.eHITTEST_HITTING_HANDLE;
+          return Rt_Schematic.THitTestResult.eHitTest_Resize_Any;
         }
 
         if (context.Settings.IsPointOnHandle(p.LocationLeftBottom, x, y)) {
-          return Rt_Schematic.THitTestResult.eHITTEST_HITTING_HANDLE;
+          return Rt_Schematic.THitTestResult.eHitTest_Resize_Any;
         }
 
         if (context.Settings.IsPointOnHandle(p.LocationLeftTop, x, y)) {
-          return Rt_Schematic.THitTestResult.eHITTEST_HITTING_HANDLE;
+          return Rt_Schematic.THitTestResult.eHitTest_Resize_Any;
         }
 
         if (context.Settings.IsPointOnHandle(p.LocationRightBottom, x, y)) {
-          return Rt_Schematic.THitTestResult.eHITTEST_HITTING_HANDLE;
+          return Rt_Schematic.THitTestResult.eHitTest_Resize_Any;
         }
       }
 

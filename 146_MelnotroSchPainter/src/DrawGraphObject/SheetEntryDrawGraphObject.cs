@@ -6,7 +6,7 @@ using Melnotro.GeometryMaker;
 using Melnotro.Sch.TypeHelpers.Extensions;
 using Rt_Schematic;
 using SCHInterfaces;
-using ColorManager = Melnotro.Sch.Painter.Extensions.ColorManager;
+using ColorManager = Melnotro.Sch.Painter.ColorManager;
 using Rectangle = System.Drawing.Rectangle;
 using Utils = Melnotro.Sch.Painter.Extensions.Utils;
 
@@ -26,19 +26,19 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
         private TPortArrowStyle ConvertStyleToLeftRight(TPortArrowStyle value, TLeftRightSide side)
         {
             TPortArrowStyle result = value;
-            if (side == TLeftRightSide.TopToBottom || side == TLeftRightSide.BottomToTop)
+            if (side == TLeftRightSide.eTopSide || side == TLeftRightSide.eBottomSide)
             {
                 // The swap happens before the normalisation below, so only the two solid styles
                 // are affected by rotation; empty and double styles map the same way on every
                 // side.
                 switch (result)
                 {
-                    case TPortArrowStyle.ptarLeftSolid:
-                        result = TPortArrowStyle.ptarRightSolid;
+                    case TPortArrowStyle.ePortLeft:
+                        result = TPortArrowStyle.ePortRight;
                         break;
 
-                    case TPortArrowStyle.ptarRightSolid:
-                        result = TPortArrowStyle.ptarLeftSolid;
+                    case TPortArrowStyle.ePortRight:
+                        result = TPortArrowStyle.ePortLeft;
                         break;
                 }
             }
@@ -47,20 +47,20 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             // other than the four it tests draws flat ends on both sides.
             switch (result)
             {
-                case TPortArrowStyle.ptarLeftEmpty:
-                    result = TPortArrowStyle.ptarNone;
+                case TPortArrowStyle.ePortLeftEmpty:
+                    result = TPortArrowStyle.ePortNone;
                     break;
 
-                case TPortArrowStyle.ptarRightEmpty:
-                    result = TPortArrowStyle.ptarRightSolid;
+                case TPortArrowStyle.ePortRightEmpty:
+                    result = TPortArrowStyle.ePortRight;
                     break;
 
-                case TPortArrowStyle.ptarLeftRightDouble:
-                    result = TPortArrowStyle.ptarLeftSolid;
+                case TPortArrowStyle.ePortLeftRightDouble:
+                    result = TPortArrowStyle.ePortLeft;
                     break;
 
-                case TPortArrowStyle.ptarRightLeftDouble:
-                    result = TPortArrowStyle.ptarBoth;
+                case TPortArrowStyle.ePortRightLeftDouble:
+                    result = TPortArrowStyle.ePortLeftRight;
                     break;
             }
 
@@ -82,30 +82,30 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             // so state such as selection can override them.
             if (context.Preferences.Get_UseHarnessColor())
             {
-                color = Extensions.ColorManager.ApplyLight(
-                    Extensions.ColorManager.FromDelphiColor(entry.GetState_HarnessColor()), 40);
-                secondaryColor = Extensions.ColorManager.ApplyDark(color, 100);
+                color = ColorManager.ApplyLight(
+                    ColorManager.FromDelphiColor(entry.GetState_HarnessColor()), 40);
+                secondaryColor = ColorManager.ApplyDark(color, 100);
                 var headerTypeEntry = entry.GetState_OwnerSheetSymbol();
                 if (headerTypeEntry != null)
                 {
                     var symbolColor =
-                        Extensions.ColorManager.FromDelphiColor(headerTypeEntry.GetState_AreaColor());
+                        ColorManager.FromDelphiColor(headerTypeEntry.GetState_AreaColor());
                     color = GetDrawingColorForObject(drawObject, context, color, symbolColor);
                     secondaryColor = GetDrawingColorForObject(drawObject, context, secondaryColor, symbolColor);
                 }
             }
             else
             {
-                color = Extensions.ColorManager.FromDelphiColor(entry.GetState_AreaColor());
-                secondaryColor = Extensions.ColorManager.FromDelphiColor(entry.GetState_Color());
+                color = ColorManager.FromDelphiColor(entry.GetState_AreaColor());
+                secondaryColor = ColorManager.FromDelphiColor(entry.GetState_Color());
             }
 
             // The shadow tint is a mix of the fill colour with the shadow base, and both shadow
             // colours carry alpha 125 so the schematic shows through.
-            var bkColor = Extensions.ColorManager.ModifyColor(60, color,
-                GetDrawingColorForObject(drawObject, context, Extensions.ColorManager.ShadowBase));
-            var linesColor1 = Color.FromArgb(125, Extensions.ColorManager.ApplyLight(bkColor, 80));
-            var linesColor2 = Color.FromArgb(125, Extensions.ColorManager.ApplyLight(bkColor, 100));
+            var bkColor = ColorManager.ModifyColor(60, color,
+                GetDrawingColorForObject(drawObject, context, ColorManager.ShadowBase));
+            var linesColor1 = Color.FromArgb(125, ColorManager.ApplyLight(bkColor, 80));
+            var linesColor2 = Color.FromArgb(125, ColorManager.ApplyLight(bkColor, 100));
 
             var penInfo1 = GetPenInfo(context, linesColor1, 0, DashStyleInfo.Solid, 1);
             var brushInfo1 = GetBrushInfo(context, linesColor2);
@@ -146,7 +146,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 
             // Right arrow: triangle from X = 0 to X = width, closed back on its first point; dx
             // becomes width.
-            if (arrowKind == TPortArrowStyle.ptarBoth || arrowKind == TPortArrowStyle.ptarRightSolid)
+            if (arrowKind == TPortArrowStyle.ePortLeftRight || arrowKind == TPortArrowStyle.ePortRight)
             {
                 pointList.Add(new Point { X = 0, Y = -height });
                 pointList.Add(new Point { X = 0, Y = height });
@@ -163,7 +163,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 
             // Left arrow: the existing points move right by width so the left point can sit at X =
             // 0; for ptarBoth dx becomes 2 × width, which is the full symbol width.
-            if (arrowKind == TPortArrowStyle.ptarBoth || arrowKind == TPortArrowStyle.ptarLeftSolid)
+            if (arrowKind == TPortArrowStyle.ePortLeftRight || arrowKind == TPortArrowStyle.ePortLeft)
             {
                 Utils.PointListMoveBy(pointList, width, 0);
                 pointList.Add(new Point { X = width, Y = -height });
@@ -175,7 +175,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             {
                 // With neither arrow only the bar at X = 0 exists, so it is moved to X = 2 × width
                 // to keep the outline as long as an arrowed one.
-                if (arrowKind != TPortArrowStyle.ptarBoth && arrowKind != TPortArrowStyle.ptarRightSolid)
+                if (arrowKind != TPortArrowStyle.ePortLeftRight && arrowKind != TPortArrowStyle.ePortRight)
                 {
                     Utils.PointListMoveBy(pointList, width * 2, 0);
                     dx = dx + width * 2;
@@ -187,16 +187,16 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 
             // For these sides the outline has to extend in -X from the anchor, so it is shifted
             // left by its own length before rotating.
-            if (side == TLeftRightSide.RightToLeft || side == TLeftRightSide.TopToBottom)
+            if (side == TLeftRightSide.eRightSide || side == TLeftRightSide.eTopSide)
             {
                 Utils.PointListMoveBy(pointList, -dx, 0);
             }
 
-            if (side == TLeftRightSide.BottomToTop || side == TLeftRightSide.TopToBottom)
+            if (side == TLeftRightSide.eBottomSide || side == TLeftRightSide.eTopSide)
             {
                 // Rotation runs about the origin, before the move to the entry location, so the
                 // anchor point stays on the sheet edge.
-                Utils.PointListRotate(pointList, 0, 0, TRotationBy90.Rotate90Degrees);
+                Utils.PointListRotate(pointList, 0, 0, TRotationBy90.eRotate90);
             }
 
             Utils.PointListMoveBy(pointList, loc.X, loc.Y);
@@ -270,7 +270,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             var pointList = new List<Point>();
 
             List<Point> pointsList;
-            if (arrowKind == TPortArrowStyle.ptarBoth || arrowKind == TPortArrowStyle.ptarRightSolid)
+            if (arrowKind == TPortArrowStyle.ePortLeftRight || arrowKind == TPortArrowStyle.ePortRight)
             {
                 // Arrowhead with height 800000 and thickness 200000; moved by 2 × width so its tip
                 // lands on X = 3 × width, the full symbol width.
@@ -285,7 +285,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                 pointList.Add(new Point { X = width * 3, Y = -height });
             }
 
-            if (arrowKind == TPortArrowStyle.ptarBoth || arrowKind == TPortArrowStyle.ptarLeftSolid)
+            if (arrowKind == TPortArrowStyle.ePortLeftRight || arrowKind == TPortArrowStyle.ePortLeft)
             {
                 var polyY1 = CreateArrow(800000, width, 200000);
                 
@@ -305,16 +305,16 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                 pointList.Add(new Point { X = 0, Y = height });
             }
 
-            if (side == TLeftRightSide.RightToLeft || side == TLeftRightSide.TopToBottom)
+            if (side == TLeftRightSide.eRightSide || side == TLeftRightSide.eTopSide)
             {
                 // Unlike the triangle, this shift always uses the full symbol width, because the
                 // shape always spans 0 to 3 × width.
                 Utils.PointListMoveBy(pointList, -entry.GetState_SymbolWidth(), 0);
             }
 
-            if (side == TLeftRightSide.BottomToTop || side == TLeftRightSide.TopToBottom)
+            if (side == TLeftRightSide.eBottomSide || side == TLeftRightSide.eTopSide)
             {
-                Utils.PointListRotate(pointList, 0, 0, TRotationBy90.Rotate90Degrees);
+                Utils.PointListRotate(pointList, 0, 0, TRotationBy90.eRotate90);
             }
 
             Utils.PointListMoveBy(pointList, loc.X, loc.Y);
@@ -347,7 +347,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 
             var pointList = new List<Point>();
 
-            if (arrowKind == TPortArrowStyle.ptarBoth || arrowKind == TPortArrowStyle.ptarRightSolid)
+            if (arrowKind == TPortArrowStyle.ePortLeftRight || arrowKind == TPortArrowStyle.ePortRight)
             {
                 pointList.Add(new Point { X = symbolWidth - width, Y = height });
                 pointList.Add(new Point { X = symbolWidth, Y = 0 });
@@ -360,7 +360,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                 pointList.Add(new Point { X = symbolWidth, Y = -height });
             }
 
-            if (arrowKind == TPortArrowStyle.ptarBoth || arrowKind == TPortArrowStyle.ptarLeftSolid)
+            if (arrowKind == TPortArrowStyle.ePortLeftRight || arrowKind == TPortArrowStyle.ePortLeft)
             {
                 pointList.Add(new Point { X = width, Y = -height });
                 pointList.Add(new Point { X = 0, Y = 0 });
@@ -373,14 +373,14 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                 pointList.Add(new Point { X = 0, Y = height });
             }
 
-            if (side == TLeftRightSide.RightToLeft || side == TLeftRightSide.TopToBottom)
+            if (side == TLeftRightSide.eRightSide || side == TLeftRightSide.eTopSide)
             {
                 Utils.PointListMoveBy(pointList, -symbolWidth, 0);
             }
 
-            if (side == TLeftRightSide.BottomToTop || side == TLeftRightSide.TopToBottom)
+            if (side == TLeftRightSide.eBottomSide || side == TLeftRightSide.eTopSide)
             {
-                Utils.PointListRotate(pointList, 0, 0, TRotationBy90.Rotate90Degrees);
+                Utils.PointListRotate(pointList, 0, 0, TRotationBy90.eRotate90);
             }
 
             Utils.PointListMoveBy(pointList, loc.X, loc.Y);
@@ -413,7 +413,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 
             var pointList = new List<Point>();
 
-            if (arrowKind == TPortArrowStyle.ptarBoth || arrowKind == TPortArrowStyle.ptarRightSolid)
+            if (arrowKind == TPortArrowStyle.ePortLeftRight || arrowKind == TPortArrowStyle.ePortRight)
             {
                 pointList.Add(new Point { X = symbolWidth - width, Y = height });
                 pointList.Add(new Point { X = symbolWidth, Y = 0 });
@@ -425,7 +425,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                 pointList.Add(new Point { X = symbolWidth, Y = -height });
             }
 
-            if (arrowKind == TPortArrowStyle.ptarBoth || arrowKind == TPortArrowStyle.ptarLeftSolid)
+            if (arrowKind == TPortArrowStyle.ePortLeftRight || arrowKind == TPortArrowStyle.ePortLeft)
             {
                 pointList.Add(new Point { X = width, Y = -height });
                 pointList.Add(new Point { X = 0, Y = 0 });
@@ -437,14 +437,14 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                 pointList.Add(new Point { X = 0, Y = height });
             }
 
-            if (side == TLeftRightSide.RightToLeft || side == TLeftRightSide.TopToBottom)
+            if (side == TLeftRightSide.eRightSide || side == TLeftRightSide.eTopSide)
             {
                 Utils.PointListMoveBy(pointList, -symbolWidth, 0);
             }
 
-            if (side == TLeftRightSide.BottomToTop || side == TLeftRightSide.TopToBottom)
+            if (side == TLeftRightSide.eBottomSide || side == TLeftRightSide.eTopSide)
             {
-                Utils.PointListRotate(pointList, 0, 0, TRotationBy90.Rotate90Degrees);
+                Utils.PointListRotate(pointList, 0, 0, TRotationBy90.eRotate90);
             }
 
             Utils.PointListMoveBy(pointList, loc.X, loc.Y);
@@ -473,19 +473,19 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             var arrowKind = style;
 
             if (entry.GetState_IsHarnessObject())
-                arrowKind = TPortArrowStyle.ptarBoth;
+                arrowKind = TPortArrowStyle.ePortLeftRight;
 
             switch (drawKind)
             {
-                case TArrowKind.ptarkTriangle:
+                case TArrowKind.eArrowKind_Triangle:
                     DrawEntryTriangle(context, drawObject, entry, arrowKind, side);
                     break;
 
-                case TArrowKind.ptarkArrow:
+                case TArrowKind.eArrowKind_Arrow:
                     DrawEntryArrow(context, drawObject, entry, arrowKind, side);
                     break;
 
-                case TArrowKind.ptarkArrowTail:
+                case TArrowKind.eArrowKind_ArrowTail:
                     DrawEntryArrowTail(context, drawObject, entry, arrowKind, side);
                     break;
 
@@ -516,7 +516,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                 var htxt = textSize.Height / 2;
                 int y;
                 TextAlignment ta;
-                if (side == TLeftRightSide.BottomToTop)
+                if (side == TLeftRightSide.eBottomSide)
                 {
                     // The label starts 500000 past the symbol's far end; bottom-to-top goes in +Y
                     // and otherwise in -Y, with right alignment so the text ends at that point.
@@ -533,11 +533,11 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                 // entry's axis.
                 var x = loc.X + htxt;
                 var drawingColor = GetDrawingColorForObject(drawObject, context,
-                    Extensions.ColorManager.FromDelphiColor(entry.GetState_TextColor()),
-                    Extensions.ColorManager.FromDelphiColor(entry.GetState_AreaColor()));
+                    ColorManager.FromDelphiColor(entry.GetState_TextColor()),
+                    ColorManager.FromDelphiColor(entry.GetState_AreaColor()));
                 DrawTextWithOverline(context, x, y, str, fontInfo, drawingColor,
                     ta.Or(TextAlignment.Bottom),
-                    TRotationBy90.Rotate90Degrees);
+                    TRotationBy90.eRotate90);
             }
             else
             {
@@ -552,7 +552,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                 {
                     fontInfo =
                         fontInfo.GetRotated(
-                            SchematicConstants.RotateBy90Angle[TRotationBy90.Rotate0Degrees]);
+                            SchematicConstants.RotateBy90Angle[TRotationBy90.eRotate0]);
                 }
 
                 var str = entry.GetState_DisplayString();
@@ -562,7 +562,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                 var htxt = textSize.Height / 2;
                 int x;
                 TextAlignment ta;
-                if (side == TLeftRightSide.RightToLeft)
+                if (side == TLeftRightSide.eRightSide)
                 {
                     x = loc.X - (symWidth + 500000);
                     ta = TextAlignment.Right;
@@ -576,11 +576,11 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                 // Half the text height is subtracted in Y to centre the text on the entry's axis.
                 var y = loc.Y - htxt;
                 var drawingColor = GetDrawingColorForObject(drawObject, context,
-                    Extensions.ColorManager.FromDelphiColor(entry.GetState_TextColor()),
-                    Extensions.ColorManager.FromDelphiColor(entry.GetState_AreaColor()));
+                    ColorManager.FromDelphiColor(entry.GetState_TextColor()),
+                    ColorManager.FromDelphiColor(entry.GetState_AreaColor()));
                 DrawTextWithOverline(context, x, y, str, fontInfo, drawingColor,
                     ta.Or(TextAlignment.Bottom),
-                    TRotationBy90.Rotate0Degrees);
+                    TRotationBy90.eRotate0);
             }
         }
 
@@ -603,50 +603,50 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             {
                 if (!entry.IsVertical())
                 {
-                    if (ioType == TPortIO.ptioBidirectional)
+                    if (ioType == TPortIO.ePortBidirectional)
                     {
-                        style = TPortArrowStyle.ptarBoth;
+                        style = TPortArrowStyle.ePortLeftRight;
                     }
-                    else if (ioType == TPortIO.ptioOutput && side == TLeftRightSide.RightToLeft)
+                    else if (ioType == TPortIO.ePortOutput && side == TLeftRightSide.eRightSide)
                     {
-                        style = TPortArrowStyle.ptarRightSolid;
+                        style = TPortArrowStyle.ePortRight;
                     }
-                    else if (ioType == TPortIO.ptioInput && side == TLeftRightSide.LeftToRight)
+                    else if (ioType == TPortIO.ePortInput && side == TLeftRightSide.eLeftSide)
                     {
-                        style = TPortArrowStyle.ptarRightSolid;
+                        style = TPortArrowStyle.ePortRight;
                     }
-                    else if (ioType == TPortIO.ptioInput && side == TLeftRightSide.RightToLeft)
+                    else if (ioType == TPortIO.ePortInput && side == TLeftRightSide.eRightSide)
                     {
-                        style = TPortArrowStyle.ptarLeftSolid;
+                        style = TPortArrowStyle.ePortLeft;
                     }
-                    else if (ioType == TPortIO.ptioOutput && side == TLeftRightSide.LeftToRight)
+                    else if (ioType == TPortIO.ePortOutput && side == TLeftRightSide.eLeftSide)
                     {
-                        style = TPortArrowStyle.ptarLeftSolid;
+                        style = TPortArrowStyle.ePortLeft;
                     }
                 }
                 else
                 {
                     // Vertical sides use the opposite pairs of left and right to horizontal ones,
                     // because ConvertStyleToLeftRight swaps them again before the shape is built.
-                    if (ioType == TPortIO.ptioBidirectional)
+                    if (ioType == TPortIO.ePortBidirectional)
                     {
-                        style = TPortArrowStyle.ptarBoth;
+                        style = TPortArrowStyle.ePortLeftRight;
                     }
-                    else if (ioType == TPortIO.ptioOutput && side == TLeftRightSide.TopToBottom)
+                    else if (ioType == TPortIO.ePortOutput && side == TLeftRightSide.eTopSide)
                     {
-                        style = TPortArrowStyle.ptarLeftSolid;
+                        style = TPortArrowStyle.ePortLeft;
                     }
-                    else if (ioType == TPortIO.ptioInput && side == TLeftRightSide.BottomToTop)
+                    else if (ioType == TPortIO.ePortInput && side == TLeftRightSide.eBottomSide)
                     {
-                        style = TPortArrowStyle.ptarLeftSolid;
+                        style = TPortArrowStyle.ePortLeft;
                     }
-                    else if (ioType == TPortIO.ptioInput && side == TLeftRightSide.TopToBottom)
+                    else if (ioType == TPortIO.ePortInput && side == TLeftRightSide.eTopSide)
                     {
-                        style = TPortArrowStyle.ptarRightSolid;
+                        style = TPortArrowStyle.ePortRight;
                     }
-                    else if (ioType == TPortIO.ptioOutput && side == TLeftRightSide.BottomToTop)
+                    else if (ioType == TPortIO.ePortOutput && side == TLeftRightSide.eBottomSide)
                     {
-                        style = TPortArrowStyle.ptarRightSolid;
+                        style = TPortArrowStyle.ePortRight;
                     }
                 }
             }
@@ -668,8 +668,8 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             var container = entry.GetState_OwnerEntryContainer();
             if (container != null)
             {
-                return Extensions.ColorManager.ApplyDark(
-                    Extensions.ColorManager.FromDelphiColor(container.GetState_AreaColor()), 60);
+                return ColorManager.ApplyDark(
+                    ColorManager.FromDelphiColor(container.GetState_AreaColor()), 60);
             }
 
             return base.GetGuidlineColor(context, obj);
@@ -693,11 +693,11 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
         {
             if (!(graphObject.DrawObj is IBasicEntry entry))
             {
-                return THitTestResult.eHitTestNone;
+                return THitTestResult.eHitTest_Fail;
             }
 
             var hit = hitTester.GetState_HitTestResult(graphObject.DrawObj, x, y);
-            if (hit == THitTestResult.eHitTestNone)
+            if (hit == THitTestResult.eHitTest_Fail)
                 return hit;
 
             if (entry.GetState_Selection() && context.Preferences.Get_RunInPlaceEditing())
@@ -710,7 +710,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                 bool flag2 = flag1 && dictionary.ContainsValue(state_ObjectId);
                 if (!flag2 || ShiftPressed())
                 {
-                    return THitTestResult.eHitTestAll;
+                    return THitTestResult.eHitTest_InPlaceEdit;
                 }
             }
 

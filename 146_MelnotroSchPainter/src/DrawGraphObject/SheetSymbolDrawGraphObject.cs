@@ -3,8 +3,6 @@ using Drawing = System.Drawing;
 using Melnotro.Edp.Interfaces.Extensions;
 using Melnotro.GeometryMaker;
 using Melnotro.Sch.Painter.Extensions;
-using Melnotro.Sch.Painter.Interfaces;
-using Melnotro.Sch.Painter.Properties;
 using RT_ClientServerInterface;
 using SCHInterfaces;
 using rt_basic;
@@ -132,7 +130,7 @@ public class SheetSymbolDrawGraphObject : RectangularGroupDrawGraphObject {
 		}
 		Drawing.Image drawnImage = image;
 		bool convertToGrayscale = false;
-		useGrayScale = useGrayScale || context.Settings.PaintColorMode == TPaintColorMode.MonoWithGray;
+		useGrayScale = useGrayScale || context.Settings.PaintColorMode == TPaintColorMode.ePaintColorMode_MonoWithGray;
 		if (useGrayScale) {
 			drawnImage = GetGrayScale(image);
 			convertToGrayscale = true;
@@ -147,7 +145,7 @@ public class SheetSymbolDrawGraphObject : RectangularGroupDrawGraphObject {
 
 	protected virtual void DrawBitmaps(DrawObjectInfo drawObject, ISchSheetSymbol symbol, ISchPainterContext context) {
 		// Pure monochrome output draws no icon.
-		if (context.Settings.PaintColorMode == TPaintColorMode.MonoWithoutGray) {
+		if (context.Settings.PaintColorMode == TPaintColorMode.ePaintColorMode_MonoWithoutGray) {
 			return;
 		}
 		if (symbol.IsDeviceSheetSymbol()) {

@@ -4,7 +4,6 @@ using Drawing = System.Drawing;
 using Melnotro.GeometryMaker;
 using Rt_Schematic;
 using Rt_Util;
-using Melnotro.Sch.Painter.Interfaces;
 using Melnotro.Sch.Painter.Extensions;
 using SCHInterfaces;
 using SchStyleUtils;
@@ -112,7 +111,7 @@ public class SignalHarnessDrawGraphObject : BusDrawGraphObject {
 		int hatchWidth = 3 * lineWidth / 2;
 		conduitPen = GetPenInfo(context, color, conduitWidth, DashStyleInfo.Solid);
 		Drawing.Color lineColor = Drawing.Color.FromArgb(alpha, penColor);
-		if (context.Settings.PaintColorMode == TPaintColorMode.MonoWithGray) {
+		if (context.Settings.PaintColorMode == TPaintColorMode.ePaintColorMode_MonoWithGray) {
 			linePen = GetPenInfo(context, ColorManager.ApplyDark(lineColor, 70), lineWidth, DashStyleInfo.Solid);
 			hatchPen = GetPenInfo(context, ColorManager.ApplyDark(lineColor, 30), hatchWidth, DashStyleInfo.Solid);
 		} else {
@@ -256,14 +255,14 @@ public class SignalHarnessDrawGraphObject : BusDrawGraphObject {
 				outline[7],
 				outline[8]
 			};
-			FillPolygon(context, GetBrushInfo(context, docColor, bitmapBrush: false), background);
+			FillPolygon(context, GetBrushInfo(context, docColor), background);
 			// Shaded faces are drawn only in the mono-colour modes; full colour draws only the
 			// bridge line.
-			if (context.Settings.PaintColorMode == TPaintColorMode.MonoColor || context.Settings.PaintColorMode == TPaintColorMode.MonoWithGray) {
-				FillPolygon(context, GetBrushInfo(context, Drawing.Color.FromArgb(125, lightColor), bitmapBrush: false), outline);
-				FillPolygon(context, GetBrushInfo(context, Drawing.Color.FromArgb(125, ColorManager.BridgeTopShade), bitmapBrush: false), topFace);
-				FillPolygon(context, GetBrushInfo(context, Drawing.Color.FromArgb(125, ColorManager.ShadowSlopeShade), bitmapBrush: false), slopeFace);
-				FillPolygon(context, GetBrushInfo(context, Drawing.Color.FromArgb(125, shadowColor), bitmapBrush: false), shadowFace);
+			if (context.Settings.PaintColorMode == TPaintColorMode.ePaintColorMode_Monochrome || context.Settings.PaintColorMode == TPaintColorMode.ePaintColorMode_MonoWithGray) {
+				FillPolygon(context, GetBrushInfo(context, Drawing.Color.FromArgb(125, lightColor)), outline);
+				FillPolygon(context, GetBrushInfo(context, Drawing.Color.FromArgb(125, ColorManager.BridgeTopShade)), topFace);
+				FillPolygon(context, GetBrushInfo(context, Drawing.Color.FromArgb(125, ColorManager.ShadowSlopeShade)), slopeFace);
+				FillPolygon(context, GetBrushInfo(context, Drawing.Color.FromArgb(125, shadowColor)), shadowFace);
 				DrawLines(context, pen, bridgeLine);
 			} else {
 				DrawLines(context, pen, bridgeLine);
@@ -283,8 +282,8 @@ public class SignalHarnessDrawGraphObject : BusDrawGraphObject {
 		TSize lineWidth = wire.GetState_LineWidth();
 		int thinWidth = SchematicConstants.LineWidth[TSize.eSmall];
 		Drawing.Color lowerColor = (context.Settings.PaintColorMode switch {
-			TPaintColorMode.MonoColor => Drawing.Color.FromArgb(125, color), 
-			TPaintColorMode.MonoWithGray => Drawing.Color.FromArgb(125, ColorManager.ApplyDark(color, 70)), 
+			TPaintColorMode.ePaintColorMode_Monochrome => Drawing.Color.FromArgb(125, color), 
+			TPaintColorMode.ePaintColorMode_MonoWithGray => Drawing.Color.FromArgb(125, ColorManager.ApplyDark(color, 70)), 
 			_ => Drawing.Color.FromArgb(125, Drawing.Color.Black), 
 		});
 		int busWidth = SchematicConstants.BusLineWidth[lineWidth];

@@ -1,16 +1,13 @@
 using Melnotro.Edp.Drawing;
-using Melnotro.Edp.Interfaces.Drawing;
 using Melnotro.Edp.Schematic;
 using Melnotro.GeometryMaker;
 using Melnotro.GeometryMaker.TextDrawingExport;
 using Melnotro.Sch.Painter.Extensions;
-using Melnotro.Sch.Painter.Interfaces;
 using DrawLib;
 using Dxp.Deeds.EDA.SHG.DrawLayer;
 using Dxp.Deeds.EDA.SHG.Geometry;
 using Dxp.Schematic.Drawing;
 using Rt_Schematic;
-using Rt_Schematic.SchMath;
 using SCHInterfaces;
 using System.Drawing;
 
@@ -850,112 +847,112 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                 {
                     switch (sym)
                     {
-                        case TIeeeSymbol.DOT:
+                        case TIeeeSymbol.eDot:
                             DrawSymbolDot(context, penInfo, brushInfo, location);
                             break;
-                        case TIeeeSymbol.RIGHT_LEFT_SIGNAL_FLOW:
+                        case TIeeeSymbol.eRightLeftSignalFlow:
                             DrawSymbolRightLeftSignalFlow(context, penInfo, brushInfo, location);
                             break;
-                        case TIeeeSymbol.CLOCK:
+                        case TIeeeSymbol.eClock:
                             DrawSymbolClock(context, penInfo, brushInfo, location);
                             break;
-                        case TIeeeSymbol.ACTIVE_LOW_INPUT:
+                        case TIeeeSymbol.eActiveLowInput:
                             DrawSymbolActiveLowInput(context, penInfo, brushInfo, location);
                             break;
-                        case TIeeeSymbol.ANALOG_SIGNAL_IN:
+                        case TIeeeSymbol.eAnalogSignalIn:
                             DrawSymbolAnalogSignalIn(context, penInfo, brushInfo, location);
                             break;
-                        case TIeeeSymbol.NOT_LOGIC_CONNECTION:
+                        case TIeeeSymbol.eNotLogicConnection:
                             DrawSymbolNotLogicConnection(context, penInfo, brushInfo, location);
                             break;
-                        case TIeeeSymbol.SHIFT_RIGHT:
+                        case TIeeeSymbol.eShiftRight:
                             DrawSymbolShiftRight(context, penInfo, brushInfo, location);
                             break;
-                        case TIeeeSymbol.POSTPONED_OUTPUT:
+                        case TIeeeSymbol.ePostPonedOutput:
                             DrawSymbolPostPonedOutput(context, penInfo, brushInfo, location);
                             break;
-                        case TIeeeSymbol.OPEN_COLLECTOR:
+                        case TIeeeSymbol.eOpenCollector:
                             DrawSymbolOpenCollector(context, penInfo, brushInfo, location);
                             break;
-                        case TIeeeSymbol.Hiz:
+                        case TIeeeSymbol.eHiz:
                             DrawSymbolHiz(context, penInfo, brushInfo, location);
                             break;
-                        case TIeeeSymbol.HIGH_CURRENT:
+                        case TIeeeSymbol.eHighCurrent:
                             DrawSymbolHighCurrent(context, penInfo, brushInfo, location);
                             break;
-                        case TIeeeSymbol.PULSE:
+                        case TIeeeSymbol.ePulse:
                             DrawSymbolPulse(context, penInfo, brushInfo, location);
                             break;
-                        case TIeeeSymbol.SCHMITT:
+                        case TIeeeSymbol.eSchmitt:
                             DrawSymbolSchmitt(context, penInfo, brushInfo, location, orientation);
                             break;
-                        case TIeeeSymbol.DELAY:
+                        case TIeeeSymbol.eDelay:
                             DrawSymbolDelay(context, penInfo, brushInfo, location);
                             break;
-                        case TIeeeSymbol.GROUP_LINE:
+                        case TIeeeSymbol.eGroupLine:
                             DrawSymbolGroupLine(context, penInfo, brushInfo, location);
                             break;
-                        case TIeeeSymbol.GROUP_BINARY:
+                        case TIeeeSymbol.eGroupBin:
                             DrawSymbolGroupBinary(context, penInfo, brushInfo, location);
                             break;
-                        case TIeeeSymbol.ACTIVE_LOW_OUTPUT:
+                        case TIeeeSymbol.eActiveLowOutput:
                             DrawSymbolActiveLowOutput(context, penInfo, brushInfo, location);
                             break;
-                        case TIeeeSymbol.PI_SYMBOL:
+                        case TIeeeSymbol.ePiSymbol:
                             DrawSymbolPiSymbol(context, penInfo, brushInfo, location);
                             break;
-                        case TIeeeSymbol.GREATER_EQUAL:
+                        case TIeeeSymbol.eGreaterEqual:
                             DrawSymbolGreaterEqual(context, penInfo, brushInfo, location);
                             break;
-                        case TIeeeSymbol.LESS_EQUAL:
+                        case TIeeeSymbol.eLessEqual:
                             DrawSymbolLessEqual(context, penInfo, brushInfo, location);
                             break;
-                        case TIeeeSymbol.SIGMA:
+                        case TIeeeSymbol.eSigma:
                             DrawSymbolSigma(context, penInfo, brushInfo, location);
                             break;
-                        case TIeeeSymbol.OPEN_COLLECTOR_PULL_UP:
+                        case TIeeeSymbol.eOpenCollectorPullUp:
                             DrawSymbolOpenCollectorPullUp(context, penInfo, brushInfo, location);
                             break;
-                        case TIeeeSymbol.OPEN_EMITTER:
+                        case TIeeeSymbol.eOpenEmitter:
                             DrawSymbolOpenEmitter(context, penInfo, brushInfo, location);
                             break;
-                        case TIeeeSymbol.OPEN_EMITTER_PULL_DOWN:
+                        case TIeeeSymbol.eOpenEmitterPullDown:
                             DrawSymbolOpenEmitterPullDown(context, penInfo, brushInfo, location);
                             break;
-                        case TIeeeSymbol.DIGITAL_SIGNAL_IN:
+                        case TIeeeSymbol.eDigitalSignalIn:
                             DrawSymbolDigitalSignalIn(context, penInfo, brushInfo, location, orientation);
                             break;
-                        case TIeeeSymbol.AND_GATE:
+                        case TIeeeSymbol.eAnd:
                             DrawSymbolAndGate(context, penInfo, brushInfo, location);
                             break;
-                        case TIeeeSymbol.INVERTOR:
+                        case TIeeeSymbol.eInvertor:
                             DrawSymbolInvertor(context, penInfo, brushInfo, location);
                             break;
-                        case TIeeeSymbol.OR_GATE:
+                        case TIeeeSymbol.eOr:
                             DrawSymbolOrGate(context, penInfo, brushInfo, location);
                             break;
-                        case TIeeeSymbol.XOR_GATE:
+                        case TIeeeSymbol.eXor:
                             DrawSymbolXorGate(context, penInfo, brushInfo, location);
                             break;
-                        case TIeeeSymbol.SHIFT_LEFT:
+                        case TIeeeSymbol.eShiftLeft:
                             DrawSymbolShiftLeft(context, penInfo, brushInfo, location);
                             break;
-                        case TIeeeSymbol.INPUT_OUTPUT:
+                        case TIeeeSymbol.eInputOutput:
                             DrawSymbolInputOutput(context, penInfo, brushInfo, location);
                             break;
-                        case TIeeeSymbol.OPEN_CIRCUIT_OUTPUT:
+                        case TIeeeSymbol.eOpenCircuitOutput:
                             DrawSymbolOpenCircuitOutput(context, penInfo, brushInfo, location);
                             break;
-                        case TIeeeSymbol.LEFT_RIGHT_SIGNAL_FLOW:
+                        case TIeeeSymbol.eLeftRightSignalFlow:
                             DrawSymbolLeftRightSignalFlow(context, penInfo, brushInfo, location);
                             break;
-                        case TIeeeSymbol.BIDIRECTIONAL_SIGNAL_FLOW:
+                        case TIeeeSymbol.eBidirectionalSignalFlow:
                             DrawSymbolBidirectionalSignalFlow(context, penInfo, brushInfo, location);
                             break;
-                        case TIeeeSymbol.INTERNAL_PULL_UP:
+                        case TIeeeSymbol.eInternalPullUp:
                             DrawSymbolInternalPullUp(context, penInfo, brushInfo, location);
                             break;
-                        case TIeeeSymbol.INTERNAL_PULL_DOWN:
+                        case TIeeeSymbol.eInternalPullDown:
                             DrawSymbolInternalPullDown(context, penInfo, brushInfo, location);
                             break;
                         default:

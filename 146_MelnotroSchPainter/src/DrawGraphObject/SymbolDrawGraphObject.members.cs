@@ -1,6 +1,5 @@
 using Melnotro.GeometryMaker;
 using Melnotro.Sch.Painter.Extensions;
-using Melnotro.Sch.Painter.Interfaces;
 using Rt_Schematic;
 using SCHInterfaces;
 using System.Drawing;
@@ -20,7 +19,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                 return;
             }
             TIeeeSymbol state_Symbol = symbol.GetState_Symbol();
-            if (state_Symbol == TIeeeSymbol.NO_SYMBOL)
+            if (state_Symbol == TIeeeSymbol.eNoSymbol)
             {
                 return;
             }

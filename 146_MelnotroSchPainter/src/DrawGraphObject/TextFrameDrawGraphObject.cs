@@ -66,8 +66,8 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                 {
                     TLocation location = text.GetState_Location();
                     TLocation corner = text.GetState_Corner();
-                    PenInfo pen = GetPenInfo(context, System.Drawing.Color.Black, SchematicConstants.LineWidth[TSize.eSmall], DashStyleInfo.dssSolid, 1);
-                    pen.DashStyle = DashStyleInfo.dssDash;
+                    PenInfo pen = GetPenInfo(context, System.Drawing.Color.Black, SchematicConstants.LineWidth[TSize.eSmall], DashStyleInfo.Solid, 1);
+                    pen.DashStyle = DashStyleInfo.Dash;
                     DrawRectangle(context, pen, location.X, location.Y, corner.X, corner.Y);
                 }
             }
@@ -94,7 +94,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             DrawTextFrame(context, text, font, destRect, color, areaColor);
         }
 
-        protected void DrawObjectReferences(ISchPainterContext context, ITextFrame text, FontInfo font, System.Drawing.Color color)
+        protected void DrawObjectReferences(ISchPainterContext context, SCHInterfaces.ITextFrame text, FontInfo font, System.Drawing.Color color)
         {
             // With no items there is nothing to draw, and none of the pens or brushes are created.
             int numberOfReferenceItem = text.GetState_TextReferenceItemCount();
@@ -102,7 +102,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             {
                 return;
             }
-            PenInfo referenceHighlightRectPen = GetPenInfo(context, System.Drawing.Color.DarkGray, SchematicConstants.LineWidth[TSize.eZeroSize], DashStyleInfo.dssSolid, 1);
+            PenInfo referenceHighlightRectPen = GetPenInfo(context, System.Drawing.Color.DarkGray, SchematicConstants.LineWidth[TSize.eZeroSize], DashStyleInfo.Solid, 1);
             BrushInfo referenceHighlightBrush = GetBrushInfo(context, System.Drawing.Color.DarkBlue, true);
             BrushInfo referenceMouseOverHighlightBrush = GetBrushInfo(context, ColorManager.ApplyLight(System.Drawing.Color.DarkBlue, 80), true);
             BrushInfo referenceErrorHighlightBrush = GetBrushInfo(context, System.Drawing.Color.DarkRed, true);
@@ -136,12 +136,12 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                 DrawString(context, item.GetState_Text(), font, itemTextBrush, p.X, p.Y);
             }
         }
-        protected virtual void DrawTextFrame(ISchPainterContext context, ITextFrame text, FontInfo font, Rectangle destRect, System.Drawing.Color color, System.Drawing.Color areaColor)
+        protected virtual void DrawTextFrame(ISchPainterContext context, SCHInterfaces.ITextFrame text, FontInfo font, Rectangle destRect, System.Drawing.Color color, System.Drawing.Color areaColor)
         {
             // Frame text is always vertically centred; horizontal alignment, wrapping and clipping
             // come from the frame.
             DrawTextFrame(context, text.GetState_DisplayString(), font, destRect, color, areaColor,
-                text.GetState_Alignment(), text.GetState_WordWrap(), text.GetState_ClipToRect(), TVerticalAlign.eVCENTER);
+                text.GetState_Alignment(), text.GetState_WordWrap(), text.GetState_ClipToRect(), TVerticalAlign.eVerticalAlign_Middle);
         }
     }
 }

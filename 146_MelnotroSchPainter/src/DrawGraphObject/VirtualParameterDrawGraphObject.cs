@@ -28,7 +28,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                 return;
             }
             // Only the first-level children are drawn, each through the normal screen export path.
-            IterateContainer(vp as ISch_BasicContainer, x => Export_ToScreen_Show(context, DrawObjectInfo.GetObjectInfo(context, x as IGraphicalObject), false, false, false, false, null), SchematicConstants.SpatialObjectsSet, TIterationDepth.eIterateFirstChildren, false);
+            IterateContainer(vp as ISch_BasicContainer, x => Export_ToScreen_Show(context, DrawObjectInfo.GetObjectInfo(context, x as IGraphicalObject), false, false, false, false, null), SchematicConstants.SpatialObjectsSet, TIterationDepth.eIterateFirstLevel, false);
         }
     }
 }

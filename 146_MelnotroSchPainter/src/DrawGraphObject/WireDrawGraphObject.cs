@@ -116,7 +116,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             int penWidth = sizes[wire.GetState_LineWidth()];
             GetWirePens(context, color, penWidth, SchematicConstants.LineStyle[wire.GetState_LineStyle()], out PenInfo linePen, out PenInfo hatchPen, out PenInfo conduitPen);
             int thickness = SchematicConstants.LineWidth[wire.GetState_LineWidth()];
-            var crossOverpen = GetPenInfo(context, color, thickness, DashStyleInfo.dssSolid);
+            var crossOverpen = GetPenInfo(context, color, thickness, DashStyleInfo.Solid);
 
             // Holds vertices start..stop inclusive, so vertex v is at position v - start.
             TPoint[] vertexes = GetVertexRange(wire, start, stop - start + 1);
@@ -227,9 +227,9 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                     GetWirePens(context, color, thickness, SchematicConstants.LineStyle[wire.GetState_LineStyle()], out PenInfo linePen, out PenInfo hatchPen, out PenInfo conduitPen);
                     DrawPolyLine(context, obj, linesFixed, linePen, hatchPen, conduitPen);
                     var linesDragging = GetVertexRange(wire, vertices - 1, 2);
-                    var pen = GetPenInfo(context, color, 0, DashStyleInfo.dssSolid);
+                    var pen = GetPenInfo(context, color, 0, DashStyleInfo.Solid);
                     DrawLine(context, pen, linesFixed[linesFixed.Length - 1].X, linesFixed[linesFixed.Length - 1].Y, linesDragging[0].X, linesDragging[0].Y);
-                    var pen1 = GetPenInfo(context, color, 1, DashStyleInfo.dssDot);
+                    var pen1 = GetPenInfo(context, color, 1, DashStyleInfo.Dot);
 
                     DrawLine(context, pen1, linesDragging[0].X, linesDragging[0].Y, linesDragging[1].X, linesDragging[1].Y);
                 }
@@ -242,7 +242,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                     GetWirePens(context, color, thickness, SchematicConstants.LineStyle[wire.GetState_LineStyle()], out PenInfo linePen, out PenInfo hatchPen, out PenInfo conduitPen);
                     DrawPolyLine(context, obj, linesFixed, linePen, hatchPen, conduitPen);
                     var linesDragging = GetVertexRange(wire, vertices - 1, 1);
-                    var pen = GetPenInfo(context, color, 0, DashStyleInfo.dssSolid);
+                    var pen = GetPenInfo(context, color, 0, DashStyleInfo.Solid);
                     DrawLine(context, pen, linesFixed[linesFixed.Length - 1].X, linesFixed[linesFixed.Length - 1].Y, linesDragging[0].X, linesDragging[0].Y);
                 }
                 else //If it's free-form mode
@@ -263,7 +263,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             // Alpha 125 leaves the underlying wire visible through the underline.
             color01 = System.Drawing.Color.FromArgb(125, color01);
 
-            GetWirePens(context, color01, thickness, DashStyleInfo.dssSolid, out PenInfo linePen, out PenInfo hatchPen, out PenInfo conduitPen);
+            GetWirePens(context, color01, thickness, DashStyleInfo.Solid, out PenInfo linePen, out PenInfo hatchPen, out PenInfo conduitPen);
             var lines = GetVertexRange(wire, 1, wire.GetState_VerticesCount());
 
             DrawPolyLine(context, drawObject, lines, linePen, hatchPen, conduitPen);
@@ -320,12 +320,12 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                     // The last segment is dashed to mark the part still being routed; it repeats
                     // vertex n-2 so it joins the fixed polyline.
                     var lineDragging = GetVertexRange(wire, vertices - 2, 2);
-                    GetWirePens(context, color, thickness, DashStyleInfo.dssDash, out PenInfo linePen01, out PenInfo hatchPen01, out PenInfo conduitPen01);
+                    GetWirePens(context, color, thickness, DashStyleInfo.Dash, out PenInfo linePen01, out PenInfo hatchPen01, out PenInfo conduitPen01);
                     DrawPolyLine(context, graphicalObject, lineDragging, linePen01, hatchPen01, conduitPen01);
                 }
                 else // With two points, the dragging line stops overlapping with the rest
                 {
-                    var penLines = GetPenInfo(context, color, thickness, DashStyleInfo.dssDash);
+                    var penLines = GetPenInfo(context, color, thickness, DashStyleInfo.Dash);
                     var lines = GetVertexRange(wire, 1, 2);
                     DrawLine(context, penLines, lines[0].X, lines[0].Y, lines[1].X, lines[1].Y);
                 }

@@ -9,13 +9,13 @@ namespace Melnotro.Sch.Painter.Extensions
     /// </summary>
     public static class HarnessBrushHelper
     {
-        public static Bitmap GetBitmapForBrush(THarnessBrush brushType)
+        public static Bitmap GetBitmapForBrush(this THarnessBrush brushType)
         {
             return brushType switch
             {
-                THarnessBrush.TC_HarnessBlackWeaveBrush => Properties.Resources.HarnessBrushBlackWeave,
-                THarnessBrush.TC_HarnessYellowWeaveBrush => Properties.Resources.HarnessBrushYellowWeave,
-                THarnessBrush.TC_HarnessRedWeaveBrush => Properties.Resources.HarnessBrushRedWeave,
+                THarnessBrush.eHarnessBrushBlackWeave => Properties.Resources.HarnessBrushBlackWeave,
+                THarnessBrush.eHarnessBrushYellowWeave => Properties.Resources.HarnessBrushYellowWeave,
+                THarnessBrush.eHarnessBrushRedWeave => Properties.Resources.HarnessBrushRedWeave,
                 _ => Properties.Resources.HarnessBrushBlackWeave
             };
         }

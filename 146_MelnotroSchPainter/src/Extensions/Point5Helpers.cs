@@ -165,17 +165,17 @@ namespace Melnotro.Sch.Painter.Extensions
         public static TVerticalAlign GetVerticalAlign(this TextAlignment textAlignment)
         {
             // Any alignment without the Bottom flag counts as top.
-            return textAlignment.HasFlag(TextAlignment.Bottom) ? TVerticalAlign.vaBottom : TVerticalAlign.vaTop;
+            return textAlignment.HasFlag(TextAlignment.Bottom) ? TVerticalAlign.eVerticalAlign_Bottom : TVerticalAlign.eVerticalAlign_Top;
         }
 
         public static THorizontalAlign GetHorizontalAlign(this TextAlignment textAlignment)
         {
             // Center is checked first, so it wins when both Center and Right are set.
             if (textAlignment.HasFlag(TextAlignment.Center))
-                return THorizontalAlign.haCenter;
+                return THorizontalAlign.eHorizontalCentreAlign;
             if (textAlignment.HasFlag(TextAlignment.Right))
-                return THorizontalAlign.haToRight;
-            return THorizontalAlign.haToLeft;
+                return THorizontalAlign.eRightAlign;
+            return THorizontalAlign.eLeftAlign;
         }
     }
 
@@ -185,10 +185,10 @@ namespace Melnotro.Sch.Painter.Extensions
         {
             return style switch
             {
-                TLineStyle.slSolid => Melnotro.GeometryMaker.DashStyleInfo.Solid,
-                TLineStyle.slDash => Melnotro.GeometryMaker.DashStyleInfo.Dash,
-                TLineStyle.slDot => Melnotro.GeometryMaker.DashStyleInfo.Dot,
-                TLineStyle.slDashDot => Melnotro.GeometryMaker.DashStyleInfo.DashDot,
+                TLineStyle.eLineStyleSolid => Melnotro.GeometryMaker.DashStyleInfo.Solid,
+                TLineStyle.eLineStyleDashed => Melnotro.GeometryMaker.DashStyleInfo.Dash,
+                TLineStyle.eLineStyleDotted => Melnotro.GeometryMaker.DashStyleInfo.Dot,
+                TLineStyle.eLineStyleDashDotted => Melnotro.GeometryMaker.DashStyleInfo.DashDot,
                 _ => Melnotro.GeometryMaker.DashStyleInfo.Solid
             };
         }
@@ -265,10 +265,10 @@ namespace Melnotro.Sch.Painter.Extensions
             // These are size values; an unknown size falls back to the Small value.
             return size switch
             {
-                TSize.eTSizeSmallest => 0,
-                TSize.eTSizeSmall => 100000,
-                TSize.eTSizeMedium => 300000,
-                TSize.eTSizeLarge => 500000,
+                TSize.eZeroSize => 0,
+                TSize.eSmall => 100000,
+                TSize.eMedium => 300000,
+                TSize.eLarge => 500000,
                 _ => 100000,
             };
         }

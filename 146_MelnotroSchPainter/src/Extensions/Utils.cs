@@ -37,7 +37,7 @@ namespace Melnotro.Sch.Painter.Extensions
         /// <summary>
         /// Math.Abs throws on int.MinValue, so that value is clamped to int.MaxValue instead.
         /// </summary>
-        public static int MathAbs(int value)
+        public static int MathAbs(this int value)
         {
             if (value == int.MinValue)
             {
@@ -130,7 +130,7 @@ namespace Melnotro.Sch.Painter.Extensions
             return (ang1 + ang2) / 2f + 180f;
         }
 
-        public static int GetDistanceBetweenLocations(Point p1, Point p2)
+        public static int GetDistanceBetweenLocations(this Point p1, Point p2)
         {
             // The distance is rounded to an int, so two corners can tie; ties go to the first
             // corner in the order below.
@@ -296,12 +296,12 @@ namespace Melnotro.Sch.Painter.Extensions
             return angle;
         }
 
-        public static bool LocationsEqual(TLocation loc1, TLocation loc2)
+        public static bool LocationsEqual(this TLocation loc1, TLocation loc2)
         {
             return loc1.X == loc2.X && loc1.Y == loc2.Y;
         }
 
-        public static (Point P1, Point P2) GetPointsMovedByVectorFromCenter(Point centerPoint, LineEquation lineEquation, int vectorLength)
+        public static (Point P1, Point P2) GetPointsMovedByVectorFromCenter(this Point centerPoint, LineEquation lineEquation, int vectorLength)
         {
             var centerX = centerPoint.X;
             var centerY = centerPoint.Y;

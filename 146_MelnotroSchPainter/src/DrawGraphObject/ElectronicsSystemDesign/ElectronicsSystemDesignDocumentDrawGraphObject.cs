@@ -13,7 +13,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject.ElectronicsSystemDesign
         /// </summary>
         protected override void FillAreaAroundSheet(Basic.TCoordRect sheetRect, SCHInterfaces.ISchDocument doc, ISchPainterContext context)
         {
-            System.Drawing.Color color = base.ColorManager.FromDelphiColor(doc.GetState_AreaColor());
+            System.Drawing.Color color = ColorManager.FromDelphiColor(doc.GetState_AreaColor());
             int num = context.Settings.VirtualRect.Left;
             int num2 = context.Settings.VirtualRect.Top;
             int num3 = context.Settings.VirtualRect.Right;
@@ -60,9 +60,9 @@ namespace Melnotro.Sch.Painter.DrawGraphObject.ElectronicsSystemDesign
                 }
 
                 System.Windows.Rect rectVisible = new System.Windows.Rect(num6, num7, System.Math.Abs(num3 - num6), System.Math.Abs(num4 - num7));
-                System.Drawing.Color color2 = base.ColorManager.FromDelphiColor(context.Preferences.SmartVisibleGridColor(base.ColorManager.ToDelphiColor(color)));
+                System.Drawing.Color color2 = ColorManager.FromDelphiColor(context.Preferences.SmartVisibleGridColor(ColorManager.ToDelphiColor(color)));
                 // Grid dots use the preferred grid colour for this background, darkened by 40.
-                DrawDotGrid(context, rectVisible, in rectVisible, num5, base.ColorManager.ApplyDark(color2, 40), color, GridDotSize.GridDotSmall);
+                DrawDotGrid(context, rectVisible, in rectVisible, num5, ColorManager.ApplyDark(color2, 40), color, GridDotSize.GridDotSmall);
             }
         }
 
@@ -84,7 +84,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject.ElectronicsSystemDesign
                 return;
             }
 
-            System.Drawing.Color color = base.ColorManager.FromDelphiColor(doc.GetState_AreaColor());
+            System.Drawing.Color color = ColorManager.FromDelphiColor(doc.GetState_AreaColor());
             Basic.TCoordRect state_OwnBoundingRectangle = doc.GetState_OwnBoundingRectangle();
             int num = doc.GetState_SheetMarginWidth();
             int num2 = state_OwnBoundingRectangle.Left - num;

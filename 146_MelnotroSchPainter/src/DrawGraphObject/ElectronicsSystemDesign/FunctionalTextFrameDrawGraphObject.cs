@@ -45,7 +45,7 @@ public class FunctionalTextFrameDrawGraphObject : TextFrameDrawGraphObject
         }
     }
 
-    protected override void DrawMultiLineString(ISchPainterContext context, FontInfo font, Color textColor, string text, bool wordWrap, Rt_Schematic.THorizontalAlign align, bool clipToRect, Rectangle rectangle, Rt_Schematic.TVerticalAlign verticalAlign = Rt_Schematic.TVerticalAlign.eTopAlign)
+    protected override void DrawMultiLineString(ISchPainterContext context, FontInfo font, Color textColor, string text, bool wordWrap, Rt_Schematic.THorizontalAlign align, bool clipToRect, Rectangle rectangle, Rt_Schematic.TVerticalAlign verticalAlign = Rt_Schematic.TVerticalAlign.eVerticalAlign_Top)
     {
         if (text == null)
         {

@@ -8,7 +8,6 @@ using System.Drawing;
 using System.Linq;
 using Rt_Schematic;
 using SCHInterfaces;
-using static Rt_Schematic.Rt_Schematic_Constants;
 
 namespace Melnotro.Sch.Painter.DrawGraphObject.Harness
 {

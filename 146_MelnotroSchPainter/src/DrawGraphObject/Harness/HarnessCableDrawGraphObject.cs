@@ -6,7 +6,6 @@ using rt_basic;
 using SharpDX.Direct2D1;
 using Rt_Schematic;
 using SCHInterfaces;
-using static Rt_Schematic.Rt_Schematic_Constants;
 
 namespace Melnotro.Sch.Painter.DrawGraphObject.Harness
 {

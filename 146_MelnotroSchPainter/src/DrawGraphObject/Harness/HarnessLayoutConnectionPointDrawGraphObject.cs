@@ -86,17 +86,17 @@ namespace Melnotro.Sch.Painter.DrawGraphObject.Harness
                 // A style outside these three cases draws no shape, only the connector lines.
                 switch (style)
                 {
-                    case THarnessLayoutConnectionPointStyle.Circle:
+                    case THarnessLayoutConnectionPointStyle.eHLCCircle:
                     {
                         DrawCircleConnectionPoint(context, connectionPoint, x, y);
                         break;
                     }
-                    case THarnessLayoutConnectionPointStyle.Square:
+                    case THarnessLayoutConnectionPointStyle.eHLCSquare:
                     {
                         DrawSquareConnectionPoint(context, connectionPoint, x, y);
                         break;
                     }
-                    case THarnessLayoutConnectionPointStyle.Insulator:
+                    case THarnessLayoutConnectionPointStyle.eHLInsulator:
                     {
                         DrawInsulatorConnectionPoint(context, connectionPoint, x, y);
                         break;

@@ -64,7 +64,7 @@ public class HarnessLayoutCoveringDrawGraphObject : DrawGraphObjectBase
 
         BrushInfo brushToDrawWith = null;
         THarnessBrush brush = (schematicLayoutCovering as ISch_HarnessLayoutCovering).GetState_Brush();
-        if (brush == THarnessBrush.Solid)
+        if (brush == THarnessBrush.eBrushSolid)
         {
             Color color = harnessLayoutCovering.GetState_AreaColor().FromDelphiColor();
             if (harnessLayoutCovering.GetState_Transparent())
@@ -137,16 +137,16 @@ public class HarnessLayoutCoveringDrawGraphObject : DrawGraphObjectBase
     public override THitTestResult HitTest(ISchPainterContext context, DrawObjectInfo graphObject, ISCHHitTester hitTester, int x, int y)
     {
         if (!(graphObject.DrawObj is ISchematicHarnessLayoutCovering))
-            return THitTestResult.NotHit;
+            return THitTestResult.eHitTest_Fail;
 
         // The start handle is tested first and so wins when both handles overlap.
         if (context.Settings.IsPointOnHandle(((ISchematicHarnessLayoutCovering)graphObject.DrawObj).StartVisualPoint, x, y))
-            return THitTestResult.OnHandleStart;
+            return THitTestResult.eHit_CoveringStart;
 
         if (context.Settings.IsPointOnHandle(((ISchematicHarnessLayoutCovering)graphObject.DrawObj).EndVisualPoint, x, y))
-            return THitTestResult.OnHandleEnd;
+            return THitTestResult.eHit_CoveringEnd;
 
-        return THitTestResult.NotHit;
+        return THitTestResult.eHitTest_Fail;
     }
 
     public override void Draw(DrawObjectInfo grafObject, ISchPainterContext context, bool allowHandles, bool allowGuideLines, bool ignoreEnableDraw)

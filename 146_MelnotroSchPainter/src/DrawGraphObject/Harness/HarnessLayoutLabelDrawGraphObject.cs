@@ -64,7 +64,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject.Harness
                         }
                     }
                 }
-            }, new Rt_Schematic.TObjectSet(Rt_Schematic.TObjectId.eSchHarnessBundle));
+            }, new Rt_Schematic.TObjectSet(Rt_Schematic.TObjectId.eHarnessBundle));
 
             if (objectsToBeDrawnBeforeUniqueIdsTemp != null)
             {

@@ -33,11 +33,11 @@ namespace Melnotro.Sch.Painter.DrawGraphObject.Harness
 
             // Both size tables are indexed by the style, so every style value needs an entry in
             // each.
-            int halfLength = base.SchematicConstants.NoERCSymbolHalfLengths[style];
-            int thickness = base.SchematicConstants.NoERCSymbolThicknesses[style];
+            int halfLength = SchematicConstants.NoERCSymbolHalfLengths[style];
+            int thickness = SchematicConstants.NoERCSymbolThicknesses[style];
 
 
-            System.Drawing.Color color = base.ColorManager.FromDelphiColor(harnessNoConnectObj.GetState_Color());
+            System.Drawing.Color color = ColorManager.FromDelphiColor(harnessNoConnectObj.GetState_Color());
             PenInfo pen = GetPenInfo(context, color, thickness, DashStyleInfo.Solid);
             switch (style)
             {
@@ -50,13 +50,13 @@ namespace Melnotro.Sch.Painter.DrawGraphObject.Harness
                     break;
                 // The check box needs a second pen because its stem uses the base stem thickness,
                 // not the style thickness.
-                case Rt_Schematic.TNoERCSymbol.eCheckBox:
+                case Rt_Schematic.TNoERCSymbol.eNoERCSymbolCheckBox:
                     {
-                        PenInfo stemPen = GetPenInfo(context, color, base.ThicknessStem, DashStyleInfo.Solid);
+                        PenInfo stemPen = GetPenInfo(context, color, ThicknessStem, DashStyleInfo.Solid);
                         DrawCheckBox(context, point, pen, stemPen, halfLength, harnessNoConnectObj.GetState_Orientation());
                         break;
                     }
-                case Rt_Schematic.TNoERCSymbol.eTriangle:
+                case Rt_Schematic.TNoERCSymbol.eNoERCSymbolTriangle:
                     DrawTriangle(context, point, pen, DrawGraphObjectBase.GetBrushInfo(context, color, false), halfLength, harnessNoConnectObj.GetState_Orientation());
                     break;
             }
@@ -93,28 +93,28 @@ namespace Melnotro.Sch.Painter.DrawGraphObject.Harness
             int num4 = 200000;
             switch (rotation)
             {
-                case Rt_Schematic.TRotationBy90.e180:
+                case Rt_Schematic.TRotationBy90.eRotate180:
                     textAlignment = TextAlignment.Right | TextAlignment.Bottom;
                     x -= num + num4;
                     // Half the text height is subtracted so the text is vertically centred on the
                     // marker for horizontal orientations.
                     y -= MeasureString(context, state_DisplayString, fontInfo).Height / 2;
                     break;
-                case Rt_Schematic.TRotationBy90.e90:
+                case Rt_Schematic.TRotationBy90.eRotate90:
                     textAlignment = TextAlignment.Center | TextAlignment.Bottom;
                     y += num;
                     break;
-                case Rt_Schematic.TRotationBy90.e270:
+                case Rt_Schematic.TRotationBy90.eRotate270:
                     textAlignment = TextAlignment.Center;
                     y -= num;
                     break;
-                case Rt_Schematic.TRotationBy90.e0:
+                case Rt_Schematic.TRotationBy90.eRotate0:
                     x += num + num4;
                     y -= MeasureString(context, state_DisplayString, fontInfo).Height / 2;
                     break;
             }
 
-            System.Drawing.Color state_Color = base.ColorManager.FromDelphiColor(harnessNoConnect.GetState_Color());
+            System.Drawing.Color state_Color = ColorManager.FromDelphiColor(harnessNoConnect.GetState_Color());
             DrawTextWithOverline(context, x, y, state_DisplayString, fontInfo, state_Color, textAlignment);
         }
     }

@@ -28,13 +28,13 @@ namespace Melnotro.Sch.Painter.DrawGraphObject.Harness
         private static bool HaveCrimp(SCHInterfaces.ISchPin harnessPin, out Rt_Schematic.ISch_HarnessComponent? crimp)
         {
             if (harnessPin is not Rt_Schematic.ISch_HarnessCavityPartsOwner harnessCavityPartsOwner
-                || harnessCavityPartsOwner.GetCount(Rt_Schematic.THarnessCavityPartType.eHarnessCavityPart_Crimp) == 0)
+                || harnessCavityPartsOwner.GetCount(Rt_Schematic.THarnessCavityPartType.hctCrimp) == 0)
             {
                 crimp = null;
                 return false;
             }
 
-            crimp = harnessCavityPartsOwner.GetFirst(Rt_Schematic.THarnessCavityPartType.eHarnessCavityPart_Crimp);
+            crimp = harnessCavityPartsOwner.GetFirst(Rt_Schematic.THarnessCavityPartType.hctCrimp);
             return crimp != null;
         }
 
@@ -46,7 +46,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject.Harness
         {
             switch (symbol)
             {
-                case Rt_Schematic.TIeeeSymbol.eNoIeeeSymbol:
+                case Rt_Schematic.TIeeeSymbol.eNoSymbol:
                     return 0;
                 case Rt_Schematic.TIeeeSymbol.eArrow:
                     return 400000;
@@ -99,7 +99,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject.Harness
             {
                 // Each orientation builds the same shape: a tip at delta, then a 400000-wide body
                 // from delta+200000 to delta+600000.
-                case Rt_Schematic.TRotationBy90.e0:
+                case Rt_Schematic.TRotationBy90.eRotate0:
                     polygonPoints = new System.Drawing.Point[]
                     {
                         new System.Drawing.Point(location.X + delta, location.Y),
@@ -109,7 +109,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject.Harness
                         new System.Drawing.Point(location.X + delta + 200000, location.Y - 200000)
                     };
                     break;
-                case Rt_Schematic.TRotationBy90.e90:
+                case Rt_Schematic.TRotationBy90.eRotate90:
                     polygonPoints = new System.Drawing.Point[]
                     {
                         new System.Drawing.Point(location.X, location.Y + delta),
@@ -119,7 +119,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject.Harness
                         new System.Drawing.Point(location.X - 200000, location.Y + delta + 200000)
                     };
                     break;
-                case Rt_Schematic.TRotationBy90.e180:
+                case Rt_Schematic.TRotationBy90.eRotate180:
                     polygonPoints = new System.Drawing.Point[]
                     {
                         new System.Drawing.Point(location.X - delta, location.Y),
@@ -129,7 +129,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject.Harness
                         new System.Drawing.Point(location.X - delta - 200000, location.Y - 200000)
                     };
                     break;
-                case Rt_Schematic.TRotationBy90.e270:
+                case Rt_Schematic.TRotationBy90.eRotate270:
                     polygonPoints = new System.Drawing.Point[]
                     {
                         new System.Drawing.Point(location.X, location.Y - delta),

@@ -29,8 +29,8 @@ namespace Melnotro.Sch.Painter.DrawGraphObject.Harness
                 return;
             }
 
-            System.Drawing.Color color = base.ColorManager.FromDelphiColor(harnessShieldObj.GetState_Color());
-            int thickness = base.SchematicConstants.LineWidth[harnessShieldObj.GetState_LineWidth()];
+            System.Drawing.Color color = ColorManager.FromDelphiColor(harnessShieldObj.GetState_Color());
+            int thickness = SchematicConstants.LineWidth[harnessShieldObj.GetState_LineWidth()];
             PenInfo pen = GetPenInfo(context, color, thickness, DashStyleInfo.Dash);
             // The miter join is set explicitly on this pen.
             pen.LineJoin = SharpDXD2d1.LineJoin.Miter;
@@ -43,23 +43,23 @@ namespace Melnotro.Sch.Painter.DrawGraphObject.Harness
 
             // With a pin, 1000000 units of the bounding box on the pin side are kept for the lead,
             // so the ellipse is shrunk on that side only.
-            if (harnessShieldObj.GetState_Style() == Rt_Schematic.THarnessShieldStyle.eHarnessShieldStyle_WithPin)
+            if (harnessShieldObj.GetState_Style() == Rt_Schematic.THarnessShieldStyle.eShieldWithConnection)
             {
                 switch (harnessShieldObj.GetState_Orientation())
                 {
-                    case Rt_Schematic.TRotationBy90.e0:
+                    case Rt_Schematic.TRotationBy90.eRotate0:
                         // At 0 degrees the reserved strip is at the low-Y edge, so the top corner
                         // moves down as the height shrinks.
                         corner1.Y += 1000000;
                         height -= 1000000;
                         break;
-                    case Rt_Schematic.TRotationBy90.e180:
+                    case Rt_Schematic.TRotationBy90.eRotate180:
                         height -= 1000000;
                         break;
-                    case Rt_Schematic.TRotationBy90.e90:
+                    case Rt_Schematic.TRotationBy90.eRotate90:
                         width -= 1000000;
                         break;
-                    case Rt_Schematic.TRotationBy90.e270:
+                    case Rt_Schematic.TRotationBy90.eRotate270:
                         corner1.X += 1000000;
                         width -= 1000000;
                         break;
@@ -69,7 +69,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject.Harness
             // The ellipse is given by its centre and full size, so the centre is the corner plus
             // half the size.
             DrawEllipse(context, pen, corner1.X + width / 2, corner1.Y + height / 2, width, height);
-            if (harnessShieldObj.GetState_Style() == Rt_Schematic.THarnessShieldStyle.eHarnessShieldStyle_WithPin)
+            if (harnessShieldObj.GetState_Style() == Rt_Schematic.THarnessShieldStyle.eShieldWithConnection)
             {
                 PenInfo penLining = GetPenInfo(context, color, thickness, DashStyleInfo.Solid);
                 penLining.LineJoin = SharpDXD2d1.LineJoin.Miter;
@@ -79,16 +79,16 @@ namespace Melnotro.Sch.Painter.DrawGraphObject.Harness
                 // above.
                 switch (harnessShieldObj.GetState_Orientation())
                 {
-                    case Rt_Schematic.TRotationBy90.e0:
+                    case Rt_Schematic.TRotationBy90.eRotate0:
                         DrawLine(context, penLining, shieldPinLocation.X, shieldPinLocation.Y, shieldPinLocation.X, shieldPinLocation.Y + 1000000);
                         break;
-                    case Rt_Schematic.TRotationBy90.e90:
+                    case Rt_Schematic.TRotationBy90.eRotate90:
                         DrawLine(context, penLining, shieldPinLocation.X, shieldPinLocation.Y, shieldPinLocation.X - 1000000, shieldPinLocation.Y);
                         break;
-                    case Rt_Schematic.TRotationBy90.e180:
+                    case Rt_Schematic.TRotationBy90.eRotate180:
                         DrawLine(context, penLining, shieldPinLocation.X, shieldPinLocation.Y, shieldPinLocation.X, shieldPinLocation.Y - 1000000);
                         break;
-                    case Rt_Schematic.TRotationBy90.e270:
+                    case Rt_Schematic.TRotationBy90.eRotate270:
                         DrawLine(context, penLining, shieldPinLocation.X, shieldPinLocation.Y, shieldPinLocation.X + 1000000, shieldPinLocation.Y);
                         break;
                 }

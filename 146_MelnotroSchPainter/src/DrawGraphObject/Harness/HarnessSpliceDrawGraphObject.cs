@@ -66,10 +66,10 @@ namespace Melnotro.Sch.Painter.DrawGraphObject.Harness
             // Styles other than circle and inline draw nothing.
             switch (style)
             {
-                case Rt_Schematic.THarnessSpliceStyle.eHarnessSpliceStyle_Circle:
+                case Rt_Schematic.THarnessSpliceStyle.eCircle:
                     DrawCircleHarnessSplice(context, harnessSpliceObj, x, y);
                     break;
-                case Rt_Schematic.THarnessSpliceStyle.eHarnessSpliceStyle_Inline:
+                case Rt_Schematic.THarnessSpliceStyle.eInline:
                     DrawInlineHarnessSplice(context, harnessSpliceObj, harnessSpliceObj.GetState_Orientation(), x, y);
                     break;
             }
@@ -111,17 +111,17 @@ namespace Melnotro.Sch.Painter.DrawGraphObject.Harness
                     DrawLine(context, spliceLinePen, x + distanceBetweenSpliceLines, y + spliceLinesLength, x + distanceBetweenSpliceLines, y - spliceLinesLength);
                     DrawLine(context, spliceLinePen, x, y, x + spliceLinesOffset, y);
                     break;
-                case Rt_Schematic.TRotationBy90.e270:
+                case Rt_Schematic.TRotationBy90.eRotate270:
                     DrawLine(context, spliceLinePen, x - spliceLinesLength, y - spliceLinesOffset, x + spliceLinesLength, y - spliceLinesOffset);
                     DrawLine(context, spliceLinePen, x - spliceLinesLength, y - distanceBetweenSpliceLines, x + spliceLinesLength, y - distanceBetweenSpliceLines);
                     DrawLine(context, spliceLinePen, x, y, x, y - spliceLinesOffset);
                     break;
-                case Rt_Schematic.TRotationBy90.e90:
+                case Rt_Schematic.TRotationBy90.eRotate90:
                     DrawLine(context, spliceLinePen, x - spliceLinesLength, y + spliceLinesOffset, x + spliceLinesLength, y + spliceLinesOffset);
                     DrawLine(context, spliceLinePen, x - spliceLinesLength, y + distanceBetweenSpliceLines, x + spliceLinesLength, y + distanceBetweenSpliceLines);
                     DrawLine(context, spliceLinePen, x, y, x, y + spliceLinesOffset);
                     break;
-                case Rt_Schematic.TRotationBy90.e180:
+                case Rt_Schematic.TRotationBy90.eRotate180:
                     DrawLine(context, spliceLinePen, x - spliceLinesOffset, y + spliceLinesLength, x - spliceLinesOffset, y - spliceLinesLength);
                     DrawLine(context, spliceLinePen, x - distanceBetweenSpliceLines, y + spliceLinesLength, x - distanceBetweenSpliceLines, y - spliceLinesLength);
                     DrawLine(context, spliceLinePen, x, y, x - spliceLinesOffset, y);

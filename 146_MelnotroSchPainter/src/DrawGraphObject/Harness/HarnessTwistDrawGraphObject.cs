@@ -21,10 +21,10 @@ namespace Melnotro.Sch.Painter.DrawGraphObject.Harness
 
             bool transparent = harnessTwistObj.GetState_Transparent();
 
-            System.Drawing.Color color = base.ColorManager.FromDelphiColor(harnessTwistObj.GetState_Color());
+            System.Drawing.Color color = ColorManager.FromDelphiColor(harnessTwistObj.GetState_Color());
             rt_basic.TLocation corner = harnessTwistObj.GetState_Location();
             rt_basic.TLocation corner2 = harnessTwistObj.GetState_Corner();
-            PenInfo pen = GetPenInfo(context, color, base.SchematicConstants.LineWidth[harnessTwistObj.GetState_LineWidth()], DashStyleInfo.Solid);
+            PenInfo pen = GetPenInfo(context, color, SchematicConstants.LineWidth[harnessTwistObj.GetState_LineWidth()], DashStyleInfo.Solid);
             pen.DashStyle = DashStyleInfo.Solid;
             pen.LineJoin = SharpDXD2d1.LineJoin.Round;
 
@@ -39,8 +39,8 @@ namespace Melnotro.Sch.Painter.DrawGraphObject.Harness
             // Only the axis matters, so 0 and 180 share one shape and 90 and 270 share the other.
             switch (harnessTwistObj.GetState_Orientation())
             {
-                case Rt_Schematic.TRotationBy90.e0:
-                case Rt_Schematic.TRotationBy90.e180:
+                case Rt_Schematic.TRotationBy90.eRotate0:
+                case Rt_Schematic.TRotationBy90.eRotate180:
                     points = new System.Drawing.Point[]
                     {
                         new System.Drawing.Point(corner.X + width, corner.Y + y),
@@ -49,8 +49,8 @@ namespace Melnotro.Sch.Painter.DrawGraphObject.Harness
                         new System.Drawing.Point(corner.X, corner.Y + height - y)
                     };
                     break;
-                case Rt_Schematic.TRotationBy90.e90:
-                case Rt_Schematic.TRotationBy90.e270:
+                case Rt_Schematic.TRotationBy90.eRotate90:
+                case Rt_Schematic.TRotationBy90.eRotate270:
                     points = new System.Drawing.Point[]
                     {
                         new System.Drawing.Point(corner.X + width - x, corner.Y + height),

@@ -40,12 +40,12 @@ namespace Melnotro.Sch.Painter.DrawGraphObject.Harness
                 borderColor = connector.GetState_IsConnectedToAnyWire() ? color : connector.GetState_DefaultBorderColor();
             }
 
-            System.Drawing.Color borderColorInfo = base.ColorManager.FromDelphiColor(borderColor);
+            System.Drawing.Color borderColorInfo = ColorManager.FromDelphiColor(borderColor);
             // When the border colour differs, every line is first drawn wider in the border colour
             // so the later normal-width pass leaves an outline around it.
             if (connector.GetState_Color() != borderColor)
             {
-                PenInfo pen2 = GetPenInfo(context, borderColorInfo, (int)pen.Width + base.SchematicConstants.SymbolBorderWidth);
+                PenInfo pen2 = GetPenInfo(context, borderColorInfo, (int)pen.Width + SchematicConstants.SymbolBorderWidth);
                 foreach (var line in lines)
                 {
                     DrawLine(context, pen2, line.x1, line.y1, line.x2, line.y2);

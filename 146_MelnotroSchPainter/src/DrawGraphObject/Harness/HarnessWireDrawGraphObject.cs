@@ -28,13 +28,13 @@ namespace Melnotro.Sch.Painter.DrawGraphObject.Harness
             // A zero pen width falls back to the medium line width so the square still has a size.
             if (num == 0)
             {
-                num = base.SchematicConstants.LineWidth[Rt_Schematic.TSize.eMedium];
+                num = SchematicConstants.LineWidth[Rt_Schematic.TSize.eMedium];
             }
 
             Matrix matrix = new Matrix();
             matrix.Translate(x, y);
             matrix.Rotate(angle);
-            num = base.SchematicConstants.LineShapeSizeCoefs[Rt_Schematic.TSize.eMedium] * num;
+            num = SchematicConstants.LineShapeSizeCoefs[Rt_Schematic.TSize.eMedium] * num;
             int num2 = 3 * num / 2;
             System.Drawing.Point[] array = new System.Drawing.Point[5]
             {
@@ -71,12 +71,12 @@ namespace Melnotro.Sch.Painter.DrawGraphObject.Harness
                 return;
             }
 
-            System.Drawing.Color color = base.ColorManager.FromDelphiColor(harnessWireObj.GetState_Color());
+            System.Drawing.Color color = ColorManager.FromDelphiColor(harnessWireObj.GetState_Color());
             Rt_Schematic.TSize state = harnessWireObj.GetState_LineWidth();
             // Any width other than small is treated as medium for the markers, so large wires get
             // medium-sized markers.
             Rt_Schematic.TSize size = (state == Rt_Schematic.TSize.eSmall) ? Rt_Schematic.TSize.eSmall : Rt_Schematic.TSize.eMedium;
-            int num2 = base.SchematicConstants.LineWidth[size];
+            int num2 = SchematicConstants.LineWidth[size];
             PenInfo pen = GetPenInfo(context, color, num2);
             if (!flag)
             {
@@ -162,7 +162,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject.Harness
             bool flag3 = harnessWireObj.GetState_ParameterByName("Border") != null;
             if (flag)
             {
-                DrawingColor color = base.ColorManager.FromDelphiColor(harnessWireObj.GetState_SecondaryColor());
+                DrawingColor color = ColorManager.FromDelphiColor(harnessWireObj.GetState_SecondaryColor());
                 // The secondary stripe is a third of the main width; a 300000 pen gives a 100000
                 // stripe.
                 secondaryColorPen = GetPenInfo(context, color, (int)penLines.Width / 3);
@@ -170,19 +170,19 @@ namespace Melnotro.Sch.Painter.DrawGraphObject.Harness
 
             if (flag2)
             {
-                DrawingColor color2 = base.ColorManager.FromDelphiColor(harnessWireObj.GetState_TertiaryColor());
+                DrawingColor color2 = ColorManager.FromDelphiColor(harnessWireObj.GetState_TertiaryColor());
                 // The tertiary colour uses the full width but is dashed with flat caps, so the
                 // colours underneath show between dashes.
                 tertiaryColorPen = GetPenInfo(context, color2, (int)penLines.Width, DashStyleInfo.Custom);
                 tertiaryColorPen.DashCapStyle = SharpDXD2d1.CapStyle.Flat;
-                tertiaryColorPen.DashPattern = base.SchematicConstants.HarnessWireTertiaryColorDashPattern;
+                tertiaryColorPen.DashPattern = SchematicConstants.HarnessWireTertiaryColorDashPattern;
                 tertiaryColorPen.ForcedAntiAliasing = true;
             }
 
             if (flag3)
             {
-                DrawingColor color3 = base.ColorManager.FromDelphiColor(harnessWireObj.GetState_BorderColor());
-                borderColorPen = GetPenInfo(context, color3, (int)penLines.Width + base.SchematicConstants.HarnessWireBorderWidth);
+                DrawingColor color3 = ColorManager.FromDelphiColor(harnessWireObj.GetState_BorderColor());
+                borderColorPen = GetPenInfo(context, color3, (int)penLines.Width + SchematicConstants.HarnessWireBorderWidth);
             }
         }
     }
