@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using Melnotro.Edp.SupplyChain.Contracts;
 using Melnotro.Edp.SupplyChain.Contracts.AfsInteraction;
 using Melnotro.Edp.SupplyChain.Contracts.AfsInteraction.Dto.Bom;
 
@@ -9,16 +10,16 @@ namespace Melnotro.ActiveBOM.Server.Common
 {
     /// <summary>
     /// The project's managed BOMs on the server and their system BOMs, prices and health, through
-    /// the vault helper and the BOM service client the supply chain hands in. Without a client a
+    /// the supply chain's vault helper and the BOM service client it makes. Without a client a
     /// request answers its error, without a vault helper there are no managed BOMs.
     /// </summary>
     public static class ManagedBomHelper
     {
         public const string NoServiceError = "The BOM service is not available.";
 
-        public static IVaultHelper VaultHelper { get; set; }
+        public static IVaultHelper VaultHelper => SupplyChainEntry.Instance?.VaultHelper;
 
-        public static IBomServiceClient BomServiceClient { get; set; }
+        public static IBomServiceClient BomServiceClient => VaultHelper?.GetBomServiceClient();
 
         public static async Task<List<ManagedBomItemInfo>> GetManagedBomInfosAsync(string projectGuid)
         {

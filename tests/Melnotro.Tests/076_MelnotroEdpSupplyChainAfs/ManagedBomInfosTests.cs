@@ -22,6 +22,7 @@ namespace Melnotro.Tests.SupplyChainAfs
     /// child, its newest revision (or the item when the links name none), named by the newest link's
     /// designators, with the newest non-empty publish note of its stage.
     /// </summary>
+    [Collection("Supply chain vaults")]
     public class ManagedBomInfosTests : IDisposable
     {
         private readonly string folder = Path.Combine(Path.GetTempPath(), "afs76-" + Guid.NewGuid().ToString("N"));
@@ -72,7 +73,7 @@ namespace Melnotro.Tests.SupplyChainAfs
         private void Add(string kind, string guid, params (string Name, string Value)[] fields) =>
             server.AddVaultObject(new XElement(kind, guid == null ? null : new XElement("GUID", guid), fields.Select(f => new XElement(f.Name, f.Value))));
 
-        private sealed class Vaults : IVaultsManager
+        internal sealed class Vaults : IVaultsManager
         {
             private readonly IVaultItem content;
 
@@ -85,7 +86,7 @@ namespace Melnotro.Tests.SupplyChainAfs
             public IVaultItem GetActiveEnterpriseVault() => null;
         }
 
-        private sealed class Vault : IVaultItem
+        internal sealed class Vault : IVaultItem
         {
             public Vault(IVaultClient client) => VaultClient = client;
 
