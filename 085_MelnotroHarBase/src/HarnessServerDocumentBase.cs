@@ -8,6 +8,7 @@ using Melnotro.Edp.Classes.Logging;
 using Melnotro.Sch.Base.Utils;
 using Melnotro.Sch.Base.Objects.SCH;
 using Melnotro.Sch.DataModel;
+using Melnotro.Sch.DataModel.Utils;
 using Melnotro.Sch.DataModel.Utils.Harness;
 using System.Drawing;
 using rt_basic;
@@ -22,8 +23,11 @@ using RT_ProductFeatureInterfaces;
 using Melnotro.Sch.Base.Settings;
 using Melnotro.Dxp.Interfaces.DocumentObjects.Enums;
 using Melnotro.Edp.Interfaces.SchematicEditor;
+using Melnotro.Edp.Classes;
 using Melnotro.Edp.Classes.Utils;
 using Melnotro.Sch.DataModel.EngineObjects.Utils.Undo;
+using Melnotro.Sch.Layer2Base.ServerDocument;
+using SCHInterfaces;
 
 namespace Melnotro.Har.Base
 {
@@ -138,11 +142,11 @@ namespace Melnotro.Har.Base
                         return false;
                     }
 
-                    if (Kind == DocumentKinds.HarnessWiringDiagram)
+                    if (GetKind() == DocumentKinds.HarnessWiringDiagram)
                     {
                         result = HarnessSaveLoadUtils.Instance.LoadHarnessWiringDiagram(SchDocument, fileName, serializerType, TFileFormatVersion.ffv6);
                     }
-                    else if (Kind == DocumentKinds.HarnessLayoutDrawing)
+                    else if (GetKind() == DocumentKinds.HarnessLayoutDrawing)
                     {
                         result = HarnessSaveLoadUtils.Instance.LoadHarnessLayoutDrawing(SchDocument, fileName, serializerType, TFileFormatVersion.ffv6);
                     }
@@ -212,21 +216,21 @@ namespace Melnotro.Har.Base
 
             // Components and multipart splices are unregistered for the duration of the write. The
             // finally block registers them again, whether the save succeeds, fails or throws.
-            ISafeInterfaceList removedComponents = SchDocument.GetAllObjectsOfKind((TObjectId)TRegisteredObjectType.eHarnessComponent);
-            ISafeInterfaceList removedMultipartSplices = SchDocument.GetAllObjectsOfKind((TObjectId)TRegisteredObjectType.eHarnessMultipartSplice);
-            SchDocument.UnregisterAllObjectsOfKind(removedComponents, (TObjectId)TRegisteredObjectType.eHarnessComponent);
-            SchDocument.UnregisterAllObjectsOfKind(removedMultipartSplices, (TObjectId)TRegisteredObjectType.eHarnessMultipartSplice);
+            ISafeInterfaceList removedComponents = SchDocument.GetAllObjectsOfKind(TObjectId.eHarnessComponent);
+            ISafeInterfaceList removedMultipartSplices = SchDocument.GetAllObjectsOfKind(TObjectId.eHarnessSplice);
+            SchDocument.UnregisterAllObjectsOfKind(removedComponents, TObjectId.eHarnessComponent);
+            SchDocument.UnregisterAllObjectsOfKind(removedMultipartSplices, TObjectId.eHarnessSplice);
 
             try
             {
                 var fileName = GetDocumentName();
                 var serializerType = Melnotro.Sch.DataModel.Utils.Harness.HarnessSaveLoadUtils.Instance.GetSerializerType(currentKind);
 
-                if (Kind == DocumentKinds.HarnessWiringDiagram)
+                if (GetKind() == DocumentKinds.HarnessWiringDiagram)
                 {
                     return Melnotro.Sch.DataModel.Utils.Harness.HarnessSaveLoadUtils.Instance.SaveHarnessWiringDiagram(SchDocument, fileName, serializerType, TFileFormatVersion.ffv6);
                 }
-                else if (Kind == DocumentKinds.HarnessLayoutDrawing)
+                else if (GetKind() == DocumentKinds.HarnessLayoutDrawing)
                 {
                     return Melnotro.Sch.DataModel.Utils.Harness.HarnessSaveLoadUtils.Instance.SaveHarnessLayoutDrawing(SchDocument, fileName, serializerType, TFileFormatVersion.ffv6);
                 }
@@ -235,8 +239,8 @@ namespace Melnotro.Har.Base
             }
             finally
             {
-                RestoreObjectsFromList(removedComponents, (TObjectId)TRegisteredObjectType.eHarnessComponent);
-                RestoreObjectsFromList(removedMultipartSplices, (TObjectId)TRegisteredObjectType.eHarnessMultipartSplice);
+                RestoreObjectsFromList(removedComponents, TObjectId.eHarnessComponent);
+                RestoreObjectsFromList(removedMultipartSplices, TObjectId.eHarnessSplice);
                 
             }
         }
@@ -247,7 +251,7 @@ namespace Melnotro.Har.Base
         /// </summary>
         private void RestoreObjectsFromList(ISafeInterfaceList list, TObjectId objectId)
         {
-            foreach (SCHInterfaces.IGraphicalObject item in list.GetItems<SCHInterfaces.IGraphicalObject>())
+            foreach (SCHInterfaces.IGraphicalObject item in SafeInterfaceList.GetItems<SCHInterfaces.IGraphicalObject>(list))
             {
                 if (item.GetState_ObjectId() == objectId)
                 {
@@ -299,7 +303,7 @@ namespace Melnotro.Har.Base
 
             SchDocument.SetState_Dimmed(false);
 
-            CreateObjectSelector(view).DeSelectAll();
+            CreateObjectSelector(view).DeSelectAll(true);
 
             // The highlighting flag is held only while the highlight runs and is always cleared in
             // finally.
@@ -387,7 +391,7 @@ namespace Melnotro.Har.Base
 
                             var objectSet = new TObjectSet(TObjectId.eHarnessComponent);
                             var excludeObjectSet = new TObjectSet();
-                            var hitTest = (SCHInterfaces.ISchHitTest)((ISch_Document)SchDocument).CreateFilteredHitTest(THitTestMode.eHTM_Click, location, ref objectSet,
+                            var hitTest = (SCHInterfaces.ISchHitTest)((ISch_Document)SchDocument).CreateFilteredHitTest(THitTestMode.eHitTest_AllObjects, location, ref objectSet,
                                                                             ref excludeObjectSet, true);
 
                             var graphicalObject = hitTest.GetObject_AskUserIfAmbiguous();
@@ -503,8 +507,8 @@ namespace Melnotro.Har.Base
                 case TObjectId.eHarnessPin: return CrossProbeNotifyGeneric<SCHInterfaces.ISchHarnessPin>(uniqueId, parametersMap, pin => pin.GetState_Designator());
                 case TObjectId.eHarnessBundle: return CrossProbeNotifyGeneric<SCHInterfaces.ISchHarnessBundle>(uniqueId, parametersMap, bundle => bundle.GetState_Designator().GetState_Text());
                 case TObjectId.eHarnessLayoutConnectionPoint: return CrossProbeNotifyGeneric<SCHInterfaces.ISchHarnessLayoutConnectionPoint>(uniqueId, parametersMap, connectionPoint => connectionPoint.GetState_Text());
-                case TObjectId.eHarnessLayoutCovering: return CrossProbeNotifyGeneric<SCHInterfaces.ISchHarnessLayoutCovering>(uniqueId, parametersMap, covering => covering.GetState_Designator().GetState_Text());
-                case TObjectId.eHarnessLayoutNetLabel: return CrossProbeNotifyGeneric<SCHInterfaces.ISchHarnessLayoutLabel>(uniqueId, parametersMap, label => label.GetState_Designator().GetState_Text());
+                case TObjectId.eHarnessCovering: return CrossProbeNotifyGeneric<SCHInterfaces.ISchHarnessLayoutCovering>(uniqueId, parametersMap, covering => covering.GetState_Designator().GetState_Text());
+                case TObjectId.eHarnessLayoutLabel: return CrossProbeNotifyGeneric<SCHInterfaces.ISchHarnessLayoutLabel>(uniqueId, parametersMap, label => label.GetState_Designator().GetState_Text());
                 case TObjectId.eHarnessNoConnect: return CrossProbeNotifyGeneric<SCHInterfaces.ISchHarnessNoConnect>(uniqueId, parametersMap, nc => nc.GetState_Text());
                 default: return false;
             }
@@ -526,12 +530,12 @@ namespace Melnotro.Har.Base
                 case ECad.ObjectKinds.Component: return TObjectId.eHarnessComponent;
                 case ECad.ObjectKinds.Pin: return TObjectId.eHarnessPin;
                 case "Connection Point": return TObjectId.eHarnessLayoutConnectionPoint;
-                case ECad.ObjectKinds.Covering: return TObjectId.eHarnessLayoutCovering;
-                case "Layout Label": return TObjectId.eHarnessLayoutNetLabel;
+                case ECad.ObjectKinds.Covering: return TObjectId.eHarnessCovering;
+                case "Layout Label": return TObjectId.eHarnessLayoutLabel;
                 case "No Connect": return TObjectId.eHarnessNoConnect;
-                // eNone matches no case in the caller's switch, so an unknown kind makes the
+                // eFirstObjectID matches no case in the caller's switch, so an unknown kind makes the
                 // caller return false.
-                default: return TObjectId.eNone;
+                default: return TObjectId.eFirstObjectID;
             }
         }
 
@@ -831,7 +835,7 @@ namespace Melnotro.Har.Base
 
         protected override void FlushUndoIfNotGroupUndo()
         {
-            HarnessHelper.FlushUndoIfNotGroupUndo();
+            HarnessHelper.FlushUndoIfNotGroupUndo(false);
         }
 
         protected override void RunProjectSystemParametersManager(SCHInterfaces.ISchDocument schDocument)
@@ -866,7 +870,7 @@ namespace Melnotro.Har.Base
 
         public override void FilterSelect(IServerDocumentView view, StringBuilder parametersString)
         {
-            HarnessHelper.FilterSelect(view, GetFilterView(), this, parametersString.ToString(), Kind, GetLocalWindowKind());
+            HarnessHelper.FilterSelect(view, GetFilterView(), this, parametersString.ToString(), GetKind(), GetLocalWindowKind());
         }
 
         protected override bool GetXYLocationDialog(string prompt, TUnit unit, ref int xLocation, ref int yLocation)
@@ -914,7 +918,7 @@ namespace Melnotro.Har.Base
 
         protected override bool ChooseRectangleInteractively(ISCH_GraphicalViewInterface graphicalViewInterface, ref Basic.TCoordRect rect, string chooseFirstCorner, string chooseSecondCorner)
         {
-            return HarnessHelper.Document_ChooseRectangleInteractively(ref rect, chooseFirstCorner, chooseSecondCorner);
+            return HarnessHelper.Document_ChooseRectangleInteractively(ref rect, chooseFirstCorner, chooseSecondCorner, false);
         }
                 
         protected override void Document_FilterSelect(SCHInterfaces.ISCHFilter_ViewInterface filterViewInterface, string parameters, ref bool enabled, ref bool @checked, ref bool visible, ref string captionStr)
@@ -1135,12 +1139,12 @@ namespace Melnotro.Har.Base
 					if (desiredLocationForComponent)
 					{
 						graphicalEditor.Value.PlaceObject(TObjectId.eHarnessComponent, placementParameters, true, placementMode, SchDocument,
-												   harnessGraphicalInterface, ref newGraphicalObject);
+												   harnessGraphicalInterface, ref newGraphicalObject, null, 0.0);
 					}
 					else
 					{ //same as qform, for "Place from browser" but by design no presetting of some specific attributes for now from the doc library
 						graphicalEditor.Value.PlaceObject(TObjectId.eHarnessComponent, new StringBuilder(), true, placementMode, SchDocument,
-														  harnessGraphicalInterface, ref newGraphicalObject);						
+														  harnessGraphicalInterface, ref newGraphicalObject, null, 0.0);						
 					}
 				}
 			}
@@ -1192,7 +1196,7 @@ namespace Melnotro.Har.Base
 	        var objectSet = new TObjectSet(TObjectId.eHarnessComponent);
 	        var excludeObjectSet = new TObjectSet();
 
-	        var hitTest = (SCHInterfaces.ISchHitTest)((ISch_Document)SchDocument).CreateFilteredHitTest(THitTestMode.eHTM_Click, location, ref objectSet,
+	        var hitTest = (SCHInterfaces.ISchHitTest)((ISch_Document)SchDocument).CreateFilteredHitTest(THitTestMode.eHitTest_AllObjects, location, ref objectSet,
 		        ref excludeObjectSet, true);
 
 	        var schComponents = new List<SCHInterfaces.IGraphicalObject>();
@@ -1278,7 +1282,7 @@ namespace Melnotro.Har.Base
                 fromDesignator.CopyTo_DisplayAttributes(toDesignator);
                 fromDesignator.CopyTo_PreferenceAttributes(toDesignator);
 
-                if (fromDesignator.GetState_ReadOnlyState() == TParameter_ReadOnlyState.eParameterReadOnly_State)
+                if (fromDesignator.GetState_ReadOnlyState() == TParameter_ReadOnlyState.eReadOnly_NameAndValue)
                 {
                     toComponent.SetState_DesignatorLocked(true);
                 }
@@ -1371,7 +1375,7 @@ namespace Melnotro.Har.Base
             {
                 SCHInterfaces.IGraphicalObject newGraphicalObject = null;
                 harnessGraphicalInterface.ObjectEditor().PlaceObject(TObjectId.eHarnessWire, parameters, true, TPlacementMode.eMoveToMouseCursor, SchDocument,
-                                                              harnessGraphicalInterface, ref newGraphicalObject);
+                                                              harnessGraphicalInterface, ref newGraphicalObject, null, 0.0);
             }
         }
 
@@ -1411,7 +1415,7 @@ namespace Melnotro.Har.Base
             {
                 SCHInterfaces.IGraphicalObject newGraphicalObject = null;
                 ganiView.ObjectEditor().PlaceObject(TObjectId.eHarnessShield, parameters, true, TPlacementMode.eMoveToMouseCursor, SchDocument,
-                                      ganiView, ref newGraphicalObject);
+                                      ganiView, ref newGraphicalObject, null, 0.0);
             }
         }
 
@@ -1428,7 +1432,7 @@ namespace Melnotro.Har.Base
             {
                 SCHInterfaces.IGraphicalObject newGraphicalObject = null;
                 ganiView.ObjectEditor().PlaceObject(TObjectId.eHarnessTwist, parameters, true, TPlacementMode.eMoveToMouseCursor, SchDocument,
-                                      ganiView, ref newGraphicalObject);
+                                      ganiView, ref newGraphicalObject, null, 0.0);
             }
         }
 
@@ -1451,7 +1455,7 @@ namespace Melnotro.Har.Base
             {
                 SCHInterfaces.IGraphicalObject newGraphicalObject = null;
                 ganiView.ObjectEditor().PlaceObject(TObjectId.eHarnessCable, parameters, true, TPlacementMode.eMoveToMouseCursor, SchDocument,
-                                      ganiView, ref newGraphicalObject);
+                                      ganiView, ref newGraphicalObject, null, 0.0);
             }
         }
 
@@ -1465,6 +1469,40 @@ namespace Melnotro.Har.Base
         {
             enabled = false;
             visible = false;
+        }
+
+        // The commands below belong to one kind of harness document; their states above keep them
+        // disabled elsewhere, and the document kind that offers one overrides it.
+        public virtual void Command_ConvertSignals2Wires(IServerDocumentView view, StringBuilder parameters)
+        {
+        }
+
+        public virtual void Command_PlaceHarnessNoConnect(IServerDocumentView view, StringBuilder parameters)
+        {
+        }
+
+        public virtual void Command_PlaceHarnessWireBreak(IServerDocumentView view, StringBuilder parameters)
+        {
+        }
+
+        public virtual void Command_PlaceHarnessCovering(IServerDocumentView view, StringBuilder parameters)
+        {
+        }
+
+        public virtual void PlaceHarnessLayoutLabel(IServerDocumentView view, StringBuilder parameters)
+        {
+        }
+
+        public virtual void PlaceHarnessLayoutConnectionPoint(IServerDocumentView view, StringBuilder parameters)
+        {
+        }
+
+        public virtual void PlaceHarnessBundle(IServerDocumentView view, StringBuilder parameters)
+        {
+        }
+
+        public virtual void ImportChangesFromWiringDiagram(IServerDocumentView view, StringBuilder parameters)
+        {
         }
 
         /// <summary>
@@ -1674,7 +1712,7 @@ namespace Melnotro.Har.Base
                     else
                     {
                         graphicalEditor.Value.PlaceObject(TObjectId.eHarnessWire, new StringBuilder(), true, placementMode, SchDocument,
-                                                      harnessGraphicalInterface, ref newGraphicalObject);
+                                                      harnessGraphicalInterface, ref newGraphicalObject, null, 0.0);
                     }
                 }
             }
@@ -1755,12 +1793,12 @@ namespace Melnotro.Har.Base
                         if (desiredLocationForComponent)
                         {
                             graphicalEditor.Value.PlaceObject(TObjectId.eHarnessComponent, placementParameters, true, placementMode, SchDocument,
-                                                              harnessGraphicalInterface, ref newGraphicalObject);
+                                                              harnessGraphicalInterface, ref newGraphicalObject, null, 0.0);
                         }
                         else
                         {
                             graphicalEditor.Value.PlaceObject(TObjectId.eHarnessComponent, new StringBuilder(), true, placementMode, SchDocument,
-                                                              harnessGraphicalInterface, ref newGraphicalObject);
+                                                              harnessGraphicalInterface, ref newGraphicalObject, null, 0.0);
 
                             // Interactive placement may still be running after PlaceObject
                             // returns. In that case collection must stay enabled until it

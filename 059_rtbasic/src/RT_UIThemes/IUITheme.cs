@@ -16,5 +16,11 @@ namespace RT_UIThemes
         string GetAttributeDictionary();
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetLayoutId();
+        /// <summary>
+        /// The unscaled size the theme gives a named element in a state (empty: the normal state);
+        /// false when the theme sets none.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.Bool)]
+        bool GetElementSize([MarshalAs(UnmanagedType.BStr)] string argElementName, [MarshalAs(UnmanagedType.BStr)] string argState, out int argSize);
     }
 }

@@ -12,10 +12,16 @@ namespace RT_ClientServerInterface
         eLevelInfo,
         eMajor,
         eMinor,
-
         // Names 181 reads: aliases of the kinds they name, then kinds of its own at the end.
         eError = eErrorLevelError,
-        eWarning = eErrorLevelWarning
+        eWarning = eErrorLevelWarning,
+        // Another version's names (part 085's harness ECO messages), read as the level of the same
+        // meaning: a hint or information reports no error (the host's message tables hold the four
+        // levels up to fatal only).
+        ERROR_LEVEL_HINT = eErrorLevelNoReport,
+        ieInformation = eErrorLevelNoReport,
+        eInformation = eErrorLevelNoReport,
+        ieError = eErrorLevelError
     }
     public static class TErrorLevelConsts
     {

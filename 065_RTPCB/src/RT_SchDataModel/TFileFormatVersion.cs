@@ -40,6 +40,9 @@ namespace RT_SchDataModel
         eSchDoc140_1004 = 32,
         FFV_2_9 = 33,
         eFormatVersionJSON = 34,
-        eFileFormatVersion_2020 = 35
+        eFileFormatVersion_2020 = 35,
+        // Part 085's name of the newest harness file format (the harness files are read and
+        // written in V4 or V5).
+        ffv6 = FFV_V5
     }
 }

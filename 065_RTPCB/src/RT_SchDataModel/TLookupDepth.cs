@@ -20,6 +20,9 @@ namespace RT_SchDataModel
         eLookupDepthAll = eLookupSheet,
         LOOKUP_DEPTH_ALL_CHILDREN = eLookupSheet,
         EDepth_Full = eLookupSheet,
-        eLookDownOneLevel = eLookupFirstLevel
+        eLookDownOneLevel = eLookupFirstLevel,
+        // Part 085's names: a component's own objects, all levels of a document.
+        eLD_Immediate = eLookupFirstLevel,
+        eDeepLookupDepth = eLookupSheet
     }
 }

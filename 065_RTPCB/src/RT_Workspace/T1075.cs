@@ -309,6 +309,19 @@ namespace RT_Workspace
 		eModification_ChangeConstraintSet,
 		eModification_MemberOfNetClass,
 		ecoChangeComponentLinks,
+		// Another version's names (part 085's harness ECOs), read as the kind of the same meaning.
+		MODIFICATION_KIND_ANNOTATE = eModification_AnnotateComponent,
+		MODIFICATION_KIND_FPUPDATE = eModification_ChangeComponentFootPrint,
+		MODIFICATION_KIND_SYMBOLUPDATE = eModification_UpdatePartSymbol,
+		MODIFICATION_KIND_UPDATE_CURRENT_IMPLEMENTATION = eModification_UpdateCurrentImplementation,
+		MODIFICATION_KIND_REPLACE_PART = eModification_FullPartUpdate,
+		eModificationKind_Parameter_ChangeParameterName = eModification_ChangeParameterName,
+		eModificationKind_Parameter_ChangeParameterValue = eModification_ChangeParameterValue,
+		eModificationKind_Parameter_ChangeLibRef = eModification_ChangeComponentLibRef,
+		mk_ChangeParameters = eModification_ChangeComponentParameters,
+		// Another version's kind with no declared kind of the same meaning (part 085): a harness
+		// component imported from the system design.
+		MODIFICATION_KIND_IMPORT_FROM_SYSTEM_DESIGN = ecoChangeComponentLinks + 1,
 	}
 	public static class TModificationKindConsts
 	{
@@ -322,7 +335,7 @@ namespace RT_Workspace
 		/// eModification_ChangeHarnessConnectorClassName stays outside First..Last until this line is moved
 		/// to it.
 		/// </summary>
-		public const TModificationKind Last = TModificationKind.ecoChangeComponentLinks;
+		public const TModificationKind Last = TModificationKind.MODIFICATION_KIND_IMPORT_FROM_SYSTEM_DESIGN;
 	}
 	/// <summary>
 	/// Values are positional, from eStatusNone = 0 to eStatusFailedExecution = 6.

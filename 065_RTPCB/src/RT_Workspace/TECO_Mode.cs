@@ -16,6 +16,16 @@ public enum TECO_Mode
     DiffDlg_ECOModeFinished,
     // Another version's mode (part 046, adding objects through IECO.DM_AddObject).
     eECO_DM_AddObject,
+    // Another version's names (part 085's harness ECOs), read as the mode of the same meaning.
+    TECO_PERFORM = eECO_PerformAction,
+    TECO_VALIDATE = eECO_ValidateAction,
+    TECO_CHECK_SUPPORT = eECO_CheckSupportForAction,
+    eECO_Mode_Perform = eECO_PerformAction,
+    eECO_Mode_Validate = eECO_ValidateAction,
+    eECO_Mode_Support = eECO_CheckSupportForAction,
+    eCO_Perform = eECO_PerformAction,
+    eCO_Validate = eECO_ValidateAction,
+    eCO_CheckSupport = eECO_CheckSupportForAction,
 }
 
 public static class TECO_ModeConsts

@@ -364,6 +364,8 @@ public enum TWorkspaceObjectId : int
         // the texts of each kind), after the last id.
         eWOB_ComponentCrossRefSheetName = eViewConfiguration + 1,
         eWOB_NetCrossSheetName,
+        // Part 085's name for the free documents project (documents of no real project).
+        eWOT_ImplicitProject = eIdProjectFreeDocuments,
 	};
 /// <summary>
 /// Bounds of the enum, used for range checks and iteration over the ids.

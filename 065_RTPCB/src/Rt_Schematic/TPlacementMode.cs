@@ -21,7 +21,10 @@ public enum TPlacementMode
 	EPM_NoConnect = ePlacementMode_Single,
 	eSchPlacementModalMode = ePlacementMode_Single,
 	PlaceMode_DragClickAndHold = ePlacementMode_Single,
-	ePlacementMode_ClickingATool = ePlacementMode_Multiple
+	ePlacementMode_ClickingATool = ePlacementMode_Multiple,
+	// Part 085's names: one object placed, and the placement that starts at the mouse cursor.
+	ePlaceSingle = ePlacementMode_Single,
+	eMoveToMouseCursor = TPlacementMode_Normal
 }
 /// <summary>
 /// Defines the first and last values of a enum.

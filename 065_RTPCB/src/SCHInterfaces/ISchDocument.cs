@@ -422,5 +422,18 @@ namespace SCHInterfaces
         bool Import_FromUser_SnapGrid();
         [return: MarshalAs(UnmanagedType.I1)]
         bool Import_FromUser_ElectricalGrid();
+        // The document's own load, owner and release members (the engine's SchDocument; parts 085 and
+        // 139 read them on the document).
+        void SetState_InFileLoad([MarshalAs(UnmanagedType.I1)] bool argValue);
+        void SetState_DocumentName([MarshalAs(UnmanagedType.BStr)] string argValue);
+        void SetState_SuccessfullyLoaded([MarshalAs(UnmanagedType.I1)] bool argValue);
+        void SetState_ModifiedInLoad([MarshalAs(UnmanagedType.I1)] bool argValue);
+        void MoveTemplateToBeginning();
+        void RegisterSystemParameters();
+        void SetOwner([MarshalAs(UnmanagedType.Interface)] RT_ClientServerInterface.IServerDocument argServerDocument);
+        void SetState_ReleaseVaultGUID([MarshalAs(UnmanagedType.BStr)] string argValue);
+        void SetState_ReleaseItemGUID([MarshalAs(UnmanagedType.BStr)] string argValue);
+        void SetState_ItemRevisionGUID([MarshalAs(UnmanagedType.BStr)] string argValue);
+        void UpdateVaultNameFromGUID();
     }
 }

@@ -479,6 +479,7 @@ namespace SCHInterfaces
 		eIE_Refresh = ieInteractiveProcessFinished,
 		eIE_Escape = ieInteractiveProcessFinished,
 		eInteractiveEventCancel = ieInteractiveProcessFinished,
+		ieOnFinish = ieInteractiveProcessFinished,
 		// Another version's event with no declared one of the same meaning: the wire mode toggled
 		// while placing (part 137 tells the assistant, to change the cursor).
 		eIE_PlacingAdjustCenter = 4,

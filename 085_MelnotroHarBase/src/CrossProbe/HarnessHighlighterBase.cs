@@ -92,7 +92,7 @@ public abstract class HarnessHighlighterBase : HighlighterBase
         // A structured wire on top would hide the object under it, so the next hit is taken
         // instead.
         if (graphicalObject != null &&
-            (graphicalObject.GetState_ObjectId() == TObjectId.eSchHarnessStructuredWire))
+            (graphicalObject.GetState_ObjectId() == TObjectId.eSignalHarness))
         {
             graphicalObject = hitTest.GetSecondHighestPriorityObject();
         }
@@ -104,7 +104,7 @@ public abstract class HarnessHighlighterBase : HighlighterBase
 
         // Only connective objects or structured wires may be picked; anything else counts as no
         // hit.
-        if (!RtSchematicExt.ConnectiveObjectsSet.Append(TObjectId.eSchHarnessStructuredWire).Contains(graphicalObject.GetState_ObjectId()))
+        if (!RtSchematicExt.ConnectiveObjectsSet.Append(TObjectId.eSignalHarness).Contains(graphicalObject.GetState_ObjectId()))
         {
             return null;
         }
@@ -119,14 +119,14 @@ public abstract class HarnessHighlighterBase : HighlighterBase
             return null;
         }
 
-        // With a given object kind only that kind is hit; eNoObject means all objects.
-        if (objectToHitId != TObjectId.eNoObject)
+        // With a given object kind only that kind is hit; eFirstObjectID means all objects.
+        if (objectToHitId != TObjectId.eFirstObjectID)
         {
             TObjectSet objectsToHit = new([objectToHitId]);
             TObjectSet objectsToIgnore = default;
-            return SchDocument.CreateFilteredHitTest(THitTestMode.eHTM_InclusiveIntersection, testLocation, ref objectsToHit, ref objectsToIgnore, true, true);
+            return (ISchHitTest)((Rt_Schematic.ISch_Document)SchDocument).CreateFilteredHitTest(THitTestMode.eHitTest_AllObjects, testLocation, ref objectsToHit, ref objectsToIgnore, true, true);
         }
 
-        return SchDocument.CreateHitTest(THitTestMode.eHTM_InclusiveIntersection, testLocation);
+        return (ISchHitTest)SchDocument.CreateHitTest(THitTestMode.eHitTest_AllObjects, testLocation);
     }
 }

@@ -10,6 +10,7 @@ using Melnotro.Sch.Layer2Base.Design;
 using Melnotro.Sch.Layer2Base.Design.Interfaces;
 using Melnotro.Sch.Layer2Base.Utils;
 using RT_Workspace;
+using IHarnessComponent = Melnotro.Har.Base.Design.Interfaces.IHarnessComponent;
 
 namespace Melnotro.Har.Base.Design;
 
@@ -128,7 +129,7 @@ public abstract class HarnessComponentBase : PlaceableObject, IHarnessComponent,
     /// <summary>
     /// Yields one connect point per pin sub-object, in the order the pins are enumerated.
     /// </summary>
-    public IEnumerable<(Layer2Id id, Point location)> GetConnectLocations()
+    public IEnumerable<(Layer2Id uniqueId, Point point)> GetConnectLocations()
     {
         foreach (var hp in GetSubObjects())
         {

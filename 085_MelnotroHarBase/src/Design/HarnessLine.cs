@@ -78,6 +78,56 @@ public abstract class HarnessLine : PlaceableObject, ILayer2Connection, IDesigna
 	public IReadOnlyList<ILayer2Junction> GetLayer2Path() {
 		return JunctionsList;
 	}
+
+	public IReadOnlyList<ILayer2Junction> GetLayer2Junctions() {
+		return JunctionsList;
+	}
+
+	public ILayer2Junction? GetLayer2Junction(Layer2Id id) {
+		return JunctionsList.FirstOrDefault(j => j.Id == id);
+	}
+
+	public IEnumerable<ILayer2Segment> GetLayer2Segments() {
+		return GetSegments();
+	}
+
+	/// <summary>
+	/// A harness line holds no net labels or directives.
+	/// </summary>
+	public IReadOnlyList<Layer2Id> GetNetLabelsIds() {
+		return new List<Layer2Id>();
+	}
+
+	public IReadOnlyList<Layer2Id> GetDirectiveObjectsIds() {
+		return new List<Layer2Id>();
+	}
+
+	/// <summary>
+	/// The path walked from the end at location; a location at neither end gives an empty path.
+	/// </summary>
+	public IReadOnlyList<ILayer2Junction> GetPath(Point location) {
+		if (JunctionsList.Count > 0 && JunctionsList[0].Location == location) {
+			return JunctionsList;
+		}
+		if (JunctionsList.Count > 0 && JunctionsList[JunctionsList.Count - 1].Location == location) {
+			return Enumerable.Reverse(JunctionsList).ToList();
+		}
+		return new List<ILayer2Junction>();
+	}
+
+	/// <summary>
+	/// Inserted points become plain junctions without pins.
+	/// </summary>
+	public void InsertPath(int idx, IEnumerable<Point> points) {
+		JunctionsList.InsertRange(idx, points.Select(p => new HarnessJunction(p, this)));
+	}
+
+	public void RemoveJunction(Layer2Id junctionId) {
+		var idx = JunctionsList.FindIndex(j => j.Id == junctionId);
+		if (idx != -1) {
+			RemoveJunction(idx);
+		}
+	}
 	/// <summary>
 	/// The count is taken first so the first and last points become end junctions. The sequence is
 	/// enumerated twice, so it must be repeatable.

@@ -1,12 +1,13 @@
 using Melnotro.Sch.Base.Geometry;
 using Melnotro.Sch.Base.Utils;
 using Melnotro.Sch.Layer2Base.Design;
+using Melnotro.Sch.Layer2Base.Design.Interfaces;
 using System.Diagnostics;
 
 namespace Melnotro.Har.Base.Design;
 
 [DebuggerDisplay("{DebuggerDisplay,nq}")]
-public class HarnessSegment : CoreObject, ISection {
+public class HarnessSegment : CoreObject, ISection, ILayer2Segment {
 	#region Properties
 	public new HarnessLine OwnerObject { 
 		get => base.OwnerObject as HarnessLine; 
@@ -41,7 +42,7 @@ public class HarnessSegment : CoreObject, ISection {
 	}
 
 	public bool Contains(Point pointToCheck, int proximityDelta = 0) {
-		return pointToCheck.IsPointBetweenTwoOthers(Junction1.Location, Junction2.Location, proximityDelta);
+		return MathematicalOperations.IsPointBetweenTwoOthers(pointToCheck, Junction1.Location, Junction2.Location, proximityDelta);
 	}
 	#endregion
 	#region Utility
@@ -53,6 +54,10 @@ public class HarnessSegment : CoreObject, ISection {
 		var p2 = GetPoint2();
 		return p1.CompareTo(p2) < 0 ? (p1, p2) : (p2, p1);
 	}
+
+	public bool IsVertical() => Junction1.Location.X == Junction2.Location.X;
+
+	public bool IsHorizontal() => Junction1.Location.Y == Junction2.Location.Y;
 	#endregion
 	#region Internal Details
 	#endregion

@@ -109,14 +109,14 @@ public abstract class HarnessDocumentConnectionsArrayManager : IHarnessDocumentC
         // and whether any terminal is a pin connection. The junction flag is always false here.
         // For example, two terminals at one point, one of them a pin connection, give pinCount 2
         // and isPinConnection true.
-        var connectionsInfo = new List<(TLocation location, int pinCount, TSize maxPinType, bool isJunctionConnection,
+        var connectionsInfo = new List<(TLocation location, int pinCount, Rt_Schematic.TSize maxPinType, bool isJunctionConnection,
             bool isPinConnection)>();
         foreach (var connectionPoint in ConnectionsInLocationMap.Keys)
         {
             var connectionLocation = connectionPoint.ToLocation();
             var connection = ConnectionsInLocationMap[connectionPoint];
             var connectionTerminalsCount = connection.Count;
-            var maxTerminalType = TSize.eSize_DEFAULT;
+            var maxTerminalType = Rt_Schematic.TSize.eZeroSize;
             var isPinConnection = false;
             foreach (var terminalInfo in connection)
             {
@@ -133,7 +133,7 @@ public abstract class HarnessDocumentConnectionsArrayManager : IHarnessDocumentC
 
         // The whole location map is sent each time, not only the locations changed in this
         // process.
-        universalDocument.GetState_HarnessWireConnections().UpdateConnections(connectionsInfo);
+        ((Melnotro.Sch.DataModel.EngineObjects.Interfaces.BaseObjects.IConnectionsArrayExt)universalDocument.GetState_HarnessWireConnections()).UpdateConnections(connectionsInfo);
     }
 
     public void ClearInternalArray()

@@ -198,7 +198,7 @@ public class HarnessLayoutCoveringUpdater
         ISchHarnessDocument document)
     {
         var coveredItems = new Dictionary<string, List<(ICoveredItem, ISchHarnessLayoutCovering)>>();
-        var schIterator = new SchIterator(document, RT_SchDataModel.TLookupDepth.eDeepLookupDepth, Rt_Schematic.TObjectId.eSchLinkToDocument);
+        var schIterator = new SchIterator(document, RT_SchDataModel.TLookupDepth.eDeepLookupDepth, Rt_Schematic.TObjectId.eHarnessCovering);
         foreach (var harnessLayoutCovering in schIterator.GetObjects<ISchHarnessLayoutCovering>())
         {
             int itemsCount = harnessLayoutCovering.GetState_ItemsCount();

@@ -99,7 +99,7 @@ namespace Melnotro.Har.Base.ECO
                     foreach (var message in sortedMessages)
                     {
                         var messageClass = ConvertToMessageClass(message.ErrorLevel);
-                        var imageIndex = Consts.cImageIndex_ErrorLevels[message.ErrorLevel];
+                        var imageIndex = RT_ClientServerInterface.Consts.cImageIndex_ErrorLevels[message.ErrorLevel];
                         messagesManager.AddMessage(messageClass, message.Text, message.ECOCaption, message.DocumentName, null, null, imageIndex, false, null, null);
                     }
                     workspace.DM_ShowMessageView();
@@ -120,7 +120,7 @@ namespace Melnotro.Har.Base.ECO
                 return "[Info]";
             }
 
-            return "[" + Consts.cErrorLevelStrings[errorLevel] + "]";
+            return "[" + RT_ClientServerInterface.Consts.cErrorLevelStrings[errorLevel] + "]";
         }
     }
 }

@@ -356,7 +356,8 @@ namespace Melnotro.Har.Base.ECO
                     return false;
                 }
 
-                if (!GetComponentLibraryData(referencePart, out var libIdKind, out var componentLibraryName, out var componentLibraryRef))
+                TLibIdentifierKind libIdKind = default; string componentLibraryName = null, componentLibraryRef = null;
+                if (!GetComponentLibraryData(referencePart, ref libIdKind, ref componentLibraryName, ref componentLibraryRef))
                 {
                     return false;
                 }
@@ -516,7 +517,7 @@ namespace Melnotro.Har.Base.ECO
             var vaultGuid = referencePartProperties.DM_VaultGUID() ?? string.Empty;
             var revisionGuid = referencePartProperties.DM_RevisionGUID() ?? string.Empty;
 
-            var temporaryComponent = HarnessSaveLoadUtils.Instance.CreateAndLoadHarnessComponent(TLibIdentifierKind.eLibIdentifierKindVaultGuidAndRevisionGuid, vaultGuid, revisionGuid, string.Empty);
+            var temporaryComponent = HarnessSaveLoadUtils.Instance.CreateAndLoadHarnessComponent(TLibIdentifierKind.eLIBID_VaultRevision, vaultGuid, revisionGuid, string.Empty);
 
             if (temporaryComponent is not null)
             {
@@ -548,7 +549,7 @@ namespace Melnotro.Har.Base.ECO
             // backslash is returned unchanged.
             string AdjustSchHandleForAssociatedPart(string handle)
             {
-                var items = handle.Split("\\", StringSplitOptions.None);
+                var items = handle.Split(new[] { "\\" }, StringSplitOptions.None);
                 if (items.Length < 2)
                     return handle;
 
@@ -623,6 +624,34 @@ namespace Melnotro.Har.Base.ECO
 
                 return result;
             }
+        }
+
+        /// <summary>
+        /// The library a reference part's component loads from: its vault and revision GUIDs when it
+        /// comes from a vault, else its library kind, identifier and design item id. False when
+        /// the part names no library or item.
+        /// </summary>
+        protected bool GetComponentLibraryData(IPart referencePart, ref TLibIdentifierKind libIdKind, ref string libraryIdentifier, ref string designItemId)
+        {
+            if (referencePart is not IPartProperties properties)
+            {
+                return false;
+            }
+
+            if (!string.IsNullOrEmpty(properties.DM_VaultGUID()) && !string.IsNullOrEmpty(properties.DM_RevisionGUID()))
+            {
+                libIdKind = TLibIdentifierKind.cLibIdentifierKindManaged;
+                libraryIdentifier = properties.DM_VaultGUID();
+                designItemId = properties.DM_RevisionGUID();
+            }
+            else
+            {
+                libIdKind = properties.DM_LibIdentifierKind();
+                libraryIdentifier = properties.DM_LibraryIdentifier();
+                designItemId = properties.DM_DesignItemID();
+            }
+
+            return !string.IsNullOrEmpty(libraryIdentifier) && !string.IsNullOrEmpty(designItemId);
         }
 
         /// <summary>

@@ -124,7 +124,7 @@ namespace Melnotro.Har.Base.ECO
         {
             // Only immediate children of the component are searched; the first case-insensitive
             // model name match wins.
-            foreach (IImplementation schImplementation in SchIterator.GetObjects<IImplementation>(ownerSchComponent, RT_SchDataModel.TLookupDepth.eLD_Immediate, OBJ_IMPLEMENTATION))
+            foreach (IImplementation schImplementation in SchIterator.GetObjects<IImplementation>(ownerSchComponent, RT_SchDataModel.TLookupDepth.eLD_Immediate, Rt_Schematic.TObjectId.eImplementation))
             {
                 if (String.Equals(schImplementation.GetState_ModelName(), implementationModelName, StringComparison.OrdinalIgnoreCase))
                 {
@@ -147,7 +147,7 @@ namespace Melnotro.Har.Base.ECO
 
             // RobotManager is dereferenced without a null check here, unlike the null-conditional
             // calls elsewhere.
-            RobotManager.SendMessage(ownerSchComponent, nint.Zero, BeginModifyMessage, nint.Zero);
+            RobotManager.SendMessage(ownerSchComponent, IntPtr.Zero, BeginModifyMessage, IntPtr.Zero);
             try
             {
                 LockSchImplementationIfRequired(schImplementationToChange, referenceSchImplementationOwnerSchComponent, ownerSchComponent);
@@ -165,7 +165,7 @@ namespace Melnotro.Har.Base.ECO
             finally
             {
                 // In finally, so the end message is sent even when the copy throws.
-                RobotManager.SendMessage(ownerSchComponent, nint.Zero, EndModifyMessage, nint.Zero);
+                RobotManager.SendMessage(ownerSchComponent, IntPtr.Zero, EndModifyMessage, IntPtr.Zero);
             }
 
             return true;

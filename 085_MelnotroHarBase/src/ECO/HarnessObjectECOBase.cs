@@ -90,7 +90,7 @@ namespace Melnotro.Har.Base.ECO
                     if (string.Equals(name, "Library Reference", StringComparison.OrdinalIgnoreCase)
                         && !string.Equals(ownerSchComponent.GetState_DesignItemId(), previousValue, StringComparison.OrdinalIgnoreCase))
                     {
-                        ownerSchComponent.UpdateComponentFromLibrary(previousValue, ignoreCurrentable: true, updateParameterOptions);
+                        ownerSchComponent.UpdateComponentFromLibrary(previousValue, true, updateParameterOptions);
                         if (string.Equals(ownerSchComponent.GetState_Comment().GetState_Text(), previousValue, StringComparison.OrdinalIgnoreCase))
                         {
                             ownerSchComponent.GetState_Comment().SetState_Text(ownerSchComponent.GetState_DesignItemId());
@@ -228,7 +228,7 @@ namespace Melnotro.Har.Base.ECO
 
             // Locking is considered only when no owner document was found or the document is a
             // library component.
-            if (lDoc == null || lDoc.GetState_ObjectId() == OBJ_LIBCOMPONENT)
+            if (lDoc == null || lDoc.GetState_ObjectId() == Rt_Schematic.TObjectId.eSchLib)
             {
                 // Locking requires an integrated reference component with the same source library
                 // name and library reference as the owner, both compared without case.

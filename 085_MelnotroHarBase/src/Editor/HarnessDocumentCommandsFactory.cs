@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using Melnotro.Sch.Layer2Base.Design;
+using Melnotro.Har.Base.Design;
 using Melnotro.Har.Base.Editor.Commands;
 
 namespace Melnotro.Har.Base.Editor;

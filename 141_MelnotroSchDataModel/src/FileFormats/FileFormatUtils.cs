@@ -604,6 +604,24 @@ namespace Melnotro.Sch.DataModel.FileFormats
         /// <summary>
         /// True if any encoding probe matches. The JSON probe always reports false.
         /// </summary>
+        /// <summary>
+        /// The serializer and format version a harness document's file is read with, from its
+        /// header: a binary or an ascii wiring diagram or layout drawing (both V5). False for a
+        /// file of neither kind.
+        /// </summary>
+        public static bool GetHarnessSerializerFromFileName(string fileName, out TFileFormatVersion fileVersion, out TSerializerType serializerType)
+        {
+            fileVersion = TFileFormatVersion.FFV_V5;
+            serializerType = TSerializerType.eSerializeBinary;
+            if (IsHarnessWiringDiagramBinaryHeaderV1(fileName, out _) || IsHarnessLayoutDrawingBinaryHeaderV1(fileName, out _))
+            {
+                return true;
+            }
+
+            serializerType = TSerializerType.eSerializeAsciiArray;
+            return IsHarnessWiringDiagramAsciiHeaderV1(fileName, out _) || IsHarnessLayoutDrawingAsciiHeaderV1(fileName, out _);
+        }
+
         public static bool IsHarnessWiringDiagramDocument(string fileName)
         {
             int minorVersion;

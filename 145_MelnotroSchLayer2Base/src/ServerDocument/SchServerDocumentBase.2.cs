@@ -893,7 +893,8 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
                 return;
             }
 
-            // The kind match is case-insensitive. Kinds other than these three are ignored.
+            // The kind match is case-insensitive. Kinds other than these three go to the document
+            // kind's own handler.
             if (kindString.Equals("ERCOBJECT", StringComparison.OrdinalIgnoreCase) || 
                 kindString.Equals("SYNCOBJECT", StringComparison.OrdinalIgnoreCase) ||
                 kindString.Equals("UPGRADEOBJECT", StringComparison.OrdinalIgnoreCase))
@@ -901,6 +902,15 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
                 CrossProbeNotifyForErcObjects(view, parametersMap);
                 return;
             }
+            CrossProbeNotifyForOther(kindString, view, parametersMap);
+        }
+
+        /// <summary>
+        /// A cross-probe of another kind; a document kind that handles one overrides this.
+        /// </summary>
+        protected virtual bool CrossProbeNotifyForOther(string kind, IServerDocumentView view, Dictionary<string, string> parametersMap)
+        {
+            return false;
         }
 
         /// <summary>

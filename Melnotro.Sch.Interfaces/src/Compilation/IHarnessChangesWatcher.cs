@@ -22,5 +22,15 @@ namespace Melnotro.Sch.Interfaces.Compilation
         void DestroySpatialAnalysisContext(string documentFilePath);
 
         void PerformSpatialAnalysis(string documentFilePath);
+
+        /// <summary>
+        /// A harness document of the project is being read from its file.
+        /// </summary>
+        void DocumentLoading(string projectFilePath, string documentFilePath, Melnotro.Sch.Interfaces.Objects.Harness.ISchDataHarnessDocument dataDocument);
+
+        /// <summary>
+        /// The properties shown for the harness objects are to be collected again.
+        /// </summary>
+        void SetNeedsPropertiesUpdate();
     }
 }

@@ -25,6 +25,7 @@ namespace Melnotro.Sch.Interfaces.Objects
         void SetShowBorder(bool value);
         void SetText(string value);
         bool HasReferences();
+        System.Collections.Generic.IReadOnlyList<RT_Workspace.ITextReferenceItem> TextReferenceItems();
         void SetTextColor(uint value);
         void SetTextMargin(int value);
         void SetWordWrap(bool value);

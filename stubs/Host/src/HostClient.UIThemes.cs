@@ -1,7 +1,7 @@
 // Stands in for the native host program's client as its UI theme manager
 // (RT_UIThemes.IUIThemeManager): the stand-in shows one plain theme, the light one, with the default
 // layout and its palette of colours ("Name=#RRGGBB" lines, the names the controls' theme reads); it
-// is always the selected one.
+// is always the selected one; it sets no element sizes.
 using System;
 using RT_UIThemes;
 
@@ -21,6 +21,12 @@ namespace Host
                 "ListBackgroundColor=#FFFFFF", "PanelBackgroundColor=#F7F7F7", "TablePanelBackgroundColor=#FAFAFA",
                 "WindowInactiveBackgroundColor=#E6E6E6", "SystemWizardHeader=#FFFFFF", "VaultExplorerButton=#E8E8E8");
             public String GetLayoutId() => String.Empty;
+            /// <summary>The plain theme sets no element sizes.</summary>
+            public Boolean GetElementSize(String argElementName, String argState, out Int32 argSize)
+            {
+                argSize = 0;
+                return false;
+            }
         }
 
         private readonly IUITheme theme = new PlainTheme();

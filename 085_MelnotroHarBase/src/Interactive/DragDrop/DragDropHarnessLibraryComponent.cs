@@ -25,7 +25,7 @@ public class DragDropHarnessLibraryComponent : DragDropLibraryComponent
     protected override IGraphicalObject? GetGlobalComponent()
     {
         if (GlobalComponent is null)
-            GlobalComponent = Sch.DataModel.EngineObjects.BaseObjects.ObjectsFactory.Instance.GetGlobalObject((TObjectId)(HarnessObjectType.HarnessComponent), SchDocument.GetState_UnitSystem()) as ISchHarnessComponent;
+            GlobalComponent = Sch.DataModel.EngineObjects.BaseObjects.ObjectsFactory.Instance.GetGlobalObject(TObjectId.eHarnessComponent, SchDocument.GetState_UnitSystem()) as ISchHarnessComponent;
         return GlobalComponent;
     }
 }

@@ -33,7 +33,7 @@ public class DragDropHarnessVaultComponent : DragDropVaultComponent
     protected override IGraphicalObject? GetGlobalComponent()
     {
         if (GlobalComponent is null)
-            GlobalComponent = Sch.DataModel.EngineObjects.BaseObjects.ObjectsFactory.Instance.GetGlobalObject((Rt_Schematic.TObjectId)(HarnessObjectType.HarnessComponent), SchDocument.GetState_UnitSystem()) as ISchHarnessComponent;
+            GlobalComponent = Sch.DataModel.EngineObjects.BaseObjects.ObjectsFactory.Instance.GetGlobalObject(Rt_Schematic.TObjectId.eHarnessComponent, SchDocument.GetState_UnitSystem()) as ISchHarnessComponent;
         return GlobalComponent;
     }
 

@@ -24,10 +24,11 @@ public class HarnessDragDropTargetProxy : DragDropTargetProxyBase
         // logged and yields null.
         switch(dragDropInfo)
         {
-            case IDragDropLibraryComponent:
-                return new DragDropHarnessLibraryComponent(Document, Painter);
+            // A vault component is a library component too, so it is matched first.
             case IDragDropVaultComponent:
                 return new DragDropHarnessVaultComponent(Document, Painter);
+            case IDragDropLibraryComponent:
+                return new DragDropHarnessLibraryComponent(Document, Painter);
             case IDragDropOfflineVaultComponent:
                 return new DragDropHarnessOfflineVaultComponent(Document, Painter);
         }

@@ -7,7 +7,7 @@ namespace Melnotro.Sch.Interfaces.Objects.Harness
     /// <summary>
     /// The schematic data model's HarnessDocument object (implemented by Melnotro.Sch.DataModel's SchDataHarnessDocument).
     /// </summary>
-    public interface ISchDataHarnessDocument : ISchDataParametrizedGroup
+    public interface ISchDataHarnessDocument : ISchDataDocument
     {
         THarnessLengthUnit LengthUnit { get; set; }
     }
