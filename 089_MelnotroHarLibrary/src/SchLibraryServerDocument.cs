@@ -56,6 +56,7 @@ using RT_EdmsDragDrop;
 using RT_FileToolsInterface;
 using RT_Library;
 using Rt_EDMS;
+using Consts = Rt_Schematic.Consts;
 
 namespace Melnotro.Har.Library
 {
@@ -112,14 +113,14 @@ namespace Melnotro.Har.Library
                 return;
             }
 
-            RobotManager.SendMessage(SchLibrary.GetState_CurrentSchComponent(), Consts.c_BroadCast, MrType.mr_BeforeObjectModify, null);
+            RobotManager.SendMessage(SchLibrary.GetState_CurrentSchComponent(), Consts.c_BroadCast, SchEventId.SCH_EV_BEGINMODIFY, null);
             try
             {
                 SchLibrary.SetState_CurrentSchComponentAddPart();
             }
             finally
             {
-                RobotManager.SendMessage(SchLibrary.GetState_CurrentSchComponent(), Consts.c_BroadCast, MrType.mr_AfterObjectModify, null);
+                RobotManager.SendMessage(SchLibrary.GetState_CurrentSchComponent(), Consts.c_BroadCast, SchEventId.SCH_EV_ENDMODIFY, null);
             }
 
             SchLibrary.GetState_ViewNotifier().Notify_ZoomOnRectangle(RtSchematicExt.EmptyComponentZoomRectangle);
@@ -171,14 +172,14 @@ namespace Melnotro.Har.Library
                 }
             }
 
-            RobotManager.SendMessage(SchLibrary.GetState_CurrentSchComponent(), Consts.c_BroadCast, MrType.mr_BeforeObjectModify, null);
+            RobotManager.SendMessage(SchLibrary.GetState_CurrentSchComponent(), Consts.c_BroadCast, SchEventId.SCH_EV_BEGINMODIFY, null);
             try
             {
                 SchLibrary.GetState_CurrentSchComponent().SetState_LibReference(newName);
             }
             finally
             {
-                RobotManager.SendMessage(SchLibrary.GetState_CurrentSchComponent(), Consts.c_BroadCast, MrType.mr_AfterObjectModify, null);
+                RobotManager.SendMessage(SchLibrary.GetState_CurrentSchComponent(), Consts.c_BroadCast, SchEventId.SCH_EV_ENDMODIFY, null);
             }
         }
 
@@ -229,7 +230,7 @@ namespace Melnotro.Har.Library
                 {
                     // Parameters given by the caller skip the user dialog. The dialog is shown
                     // only when SetState_FromParameters returns false.
-                    if (ruleChecker.Value.SetState_FromParameters(parametersStr) || ruleChecker.Value.Import_FromUser())
+                    if (ruleChecker.Value.SetState_FromParameters(parametersStr.ToString()) || ruleChecker.Value.Import_FromUser())
                     {
                         ruleChecker.Value.Run();
                         runValue = true;
@@ -405,7 +406,7 @@ namespace Melnotro.Har.Library
 
             string kind = this.GetKind();
             string fileName = GetFileName();
-            string chosenPath = SchDataModel.Instance.Helper.ChooseDocument(kind, fileName, true, TChooseDocumentMode.cmOpenFile, Resources.DestinationLibraryString);
+            string chosenPath = SchDataModel.Instance.Helper.ChooseDocument(kind, fileName, true, TChooseDocumentMode.eChooseDocument_AllOpen, Resources.DestinationLibraryString);
 
             var client = IoCProvider.ResolveOptional<IClient>();
             if (!string.IsNullOrEmpty(chosenPath) && client != null)
@@ -457,7 +458,7 @@ namespace Melnotro.Har.Library
 
             string kind = this.GetKind();
             string fileName = GetFileName();
-            string chosenPath = SchDataModel.Instance.Helper.ChooseDocument(kind, fileName, false, TChooseDocumentMode.cmOpenFile, Resources.DestinationLibraryString);
+            string chosenPath = SchDataModel.Instance.Helper.ChooseDocument(kind, fileName, false, TChooseDocumentMode.eChooseDocument_AllOpen, Resources.DestinationLibraryString);
 
             ISCHLibrary_DocumentInterface LibraryDoc = GetLibraryByDocumentPath(chosenPath);
             if (LibraryDoc == null)
@@ -537,139 +538,139 @@ namespace Melnotro.Har.Library
 
             if (StringEqual(symbolFriendlyName, "ActiveLowInput"))
             {
-                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.isActiveLowInput);
+                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.eActiveLowInput);
             }
             else if (StringEqual(symbolFriendlyName, "ActiveLowOutput"))
             {
-                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.isActiveLowOutput);
+                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.eActiveLowOutput);
             }
             else if (StringEqual(symbolFriendlyName, "AnalogSignalIn"))
             {
-                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.isAnalogSignalIn);
+                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.eAnalogSignalIn);
             }
             else if (StringEqual(symbolFriendlyName, "AndGate"))
             {
-                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.isAndGate);
+                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.eAnd);
             }
             else if (StringEqual(symbolFriendlyName, "Clock"))
             {
-                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.isClock);
+                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.eClock);
             }
             else if (StringEqual(symbolFriendlyName, "Delay"))
             {
-                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.isDelay);
+                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.eDelay);
             }
             else if (StringEqual(symbolFriendlyName, "DigitalSignalIn"))
             {
-                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.isDigitalSignalIn);
+                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.eDigitalSignalIn);
             }
             else if (StringEqual(symbolFriendlyName, "Dot"))
             {
-                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.isDot);
+                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.eDot);
             }
             else if (StringEqual(symbolFriendlyName, "GreaterEqual"))
             {
-                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.isGreaterEqual);
+                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.eGreaterEqual);
             }
             else if (StringEqual(symbolFriendlyName, "GroupBinary"))
             {
-                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.isGroupBinary);
+                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.eGroupBin);
             }
             else if (StringEqual(symbolFriendlyName, "GroupLine"))
             {
-                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.isGroupLine);
+                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.eGroupLine);
             }
             else if (StringEqual(symbolFriendlyName, "HighCurrent"))
             {
-                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.isHighCurrent);
+                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.eHighCurrent);
             }
             else if (StringEqual(symbolFriendlyName, "Hiz"))
             {
-                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.isHiz);
+                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.eHiz);
             }
             else if (StringEqual(symbolFriendlyName, "InputOutput"))
             {
-                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.isInputOutput);
+                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.eInputOutput);
             }
             else if (StringEqual(symbolFriendlyName, "Invertor"))
             {
-                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.isInvertor);
+                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.eInvertor);
             }
             else if (StringEqual(symbolFriendlyName, "LessEqual"))
             {
-                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.isLessEqual);
+                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.eLessEqual);
             }
             else if (StringEqual(symbolFriendlyName, "NotLogicConnection"))
             {
-                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.isNotLogicConnection);
+                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.eNotLogicConnection);
             }
             else if (StringEqual(symbolFriendlyName, "OpenCollectorPullUp"))
             {
-                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.isOpenCollectorPullUp);
+                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.eOpenCollectorPullUp);
             }
             else if (StringEqual(symbolFriendlyName, "OpenCollector"))
             {
-                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.isOpenCollector);
+                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.eOpenCollector);
             }
             else if (StringEqual(symbolFriendlyName, "OpenEmitterPullUp"))
             {
-                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.isOpenEmitterPullUp);
+                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.eOpenEmitterPullUp);
             }
             else if (StringEqual(symbolFriendlyName, "OpenEmitter"))
             {
-                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.isOpenEmitter);
+                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.eOpenEmitter);
             }
             else if (StringEqual(symbolFriendlyName, "OrGate"))
             {
-                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.isOrGate);
+                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.eOr);
             }
             else if (StringEqual(symbolFriendlyName, "PiSymbol"))
             {
-                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.isPiSymbol);
+                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.ePiSymbol);
             }
             else if (StringEqual(symbolFriendlyName, "PostponedOutput"))
             {
-                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.isPostponedOutput);
+                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.ePostPonedOutput);
             }
             else if (StringEqual(symbolFriendlyName, "Pulse"))
             {
-                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.isPulse);
+                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.ePulse);
             }
             else if (StringEqual(symbolFriendlyName, "RightLeftSignalFlow"))
             {
-                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.isRightLeftSignalFlow);
+                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.eRightLeftSignalFlow);
             }
             else if (StringEqual(symbolFriendlyName, "Schmitt"))
             {
-                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.isSchmitt);
+                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.eSchmitt);
             }
             else if (StringEqual(symbolFriendlyName, "ShiftLeft"))
             {
-                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.isShiftLeft);
+                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.eShiftLeft);
             }
             else if (StringEqual(symbolFriendlyName, "ShiftRight"))
             {
-                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.isShiftRight);
+                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.eShiftRight);
             }
             else if (StringEqual(symbolFriendlyName, "Sigma"))
             {
-                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.isSigma);
+                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.eSigma);
             }
             else if (StringEqual(symbolFriendlyName, "XorGate"))
             {
-                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.isXorGate);
+                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.eXor);
             }
             else if (StringEqual(symbolFriendlyName, "OpenOutput"))
             {
-                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.isOpenOutput);
+                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.eOpenCircuitOutput);
             }
             else if (StringEqual(symbolFriendlyName, "LeftRightSignalFlow"))
             {
-                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.isLeftRightSignalFlow);
+                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.eLeftRightSignalFlow);
             }
             else if (StringEqual(symbolFriendlyName, "BidirectionalSignalFlow"))
             {
-                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.isBidirectionalSignalFlow);
+                PlaceSpecificIEEESymbol(parametersStr, graphicalViewInterface, TIeeeSymbol.eBidirectionalSignalFlow);
             }
         }
 
@@ -687,7 +688,7 @@ namespace Melnotro.Har.Library
 
             SCHInterfaces.IGraphicalObject dummyPlacedObject = null;
             // The placed object is not needed here. The variable only satisfies the ref parameter.
-            graphicalViewInterface.ObjectEditor().PlaceObject(TObjectId.eSchPin, parametersStr, true, TPlacementMode.pmAdded, SchLibrary, graphicalViewInterface, ref dummyPlacedObject, null, 0.0);
+            graphicalViewInterface.ObjectEditor().PlaceObject(TObjectId.ePin, parametersStr, true, TPlacementMode.pmAdded, SchLibrary, graphicalViewInterface, ref dummyPlacedObject, null, 0.0);
         }
 
         public override void PlaceCompileMask(IServerDocumentView argView, StringBuilder argParameters)
@@ -891,7 +892,7 @@ namespace Melnotro.Har.Library
                     {
                         // Null, non-pin and hidden entries are skipped here. Hidden pins are
                         // listed in their own section below.
-                        if (schPin == null || schPin.GetState_ObjectId() != TObjectId.eSchPin || schPin.GetState_IsHidden()) return;
+                        if (schPin == null || schPin.GetState_ObjectId() != TObjectId.ePin || schPin.GetState_IsHidden()) return;
                         reportFileLines.Add("          ");
                         reportFileLines.Add(schPin.GetState_Name().PadRight(15));
                         reportFileLines.Add(schPin.GetState_Designator().PadRight(15));
@@ -902,7 +903,7 @@ namespace Melnotro.Har.Library
                     reportFileLines.Add("          Hidden Pins : ");
                     pins.ForEach(schPin =>
                     {
-                        if (schPin == null || schPin.GetState_ObjectId() != TObjectId.eSchPin || !schPin.GetState_IsHidden()) return;
+                        if (schPin == null || schPin.GetState_ObjectId() != TObjectId.ePin || !schPin.GetState_IsHidden()) return;
                         reportFileLines.Add("          ");
                         reportFileLines.Add(schPin.GetState_Name().PadRight(15));
                         reportFileLines.Add(schPin.GetState_Designator().PadRight(15));
@@ -1341,7 +1342,7 @@ namespace Melnotro.Har.Library
                     if (commandManager == null && useNewAdvancedRouter)
                     {
                         commandManager = IoCProvider.Resolve<Melnotro.Sch.Interfaces.Compilation.ISchDynamicCompilatorExt>().CreateCommandManager(string.Empty, GetDocumentName(), useNewAdvancedRouter) as ISchCommandManagerExt;
-                        commandManager.BeginTransaction(TSchCommandType.ctModify);
+                        commandManager.BeginTransaction(TSchCommandType.eModifyCommand);
                     }
 
                     doUndo = true;
@@ -1369,14 +1370,14 @@ namespace Melnotro.Har.Library
             // and its new area get redrawn.
             schComponent.GraphicallyInvalidate();
 
-            RobotManager.SendMessage(schComponent, Consts.c_BroadCast, MrType.mr_BeforeObjectModify, Consts.c_NoEventData);
+            RobotManager.SendMessage(schComponent, Consts.c_BroadCast, SchEventId.SCH_EV_BEGINMODIFY, Consts.c_NoEventData);
             try
             {
                 schComponent.UpdatePartFromReferenceFull(libraryComponent, null, commandManager);
             }
             finally
             {
-                RobotManager.SendMessage(schComponent, Consts.c_BroadCast, MrType.mr_AfterObjectModify, Consts.c_NoEventData);
+                RobotManager.SendMessage(schComponent, Consts.c_BroadCast, SchEventId.SCH_EV_ENDMODIFY, Consts.c_NoEventData);
             }
 
             schComponent.GraphicallyInvalidate();
@@ -1839,7 +1840,7 @@ namespace Melnotro.Har.Library
             string fileName = GetDocumentName();
             SchLibrary.SetState_DocumentName(fileName);
             SchLibrary.SetState_InFileLoad(true);
-            RobotManager.SendMessage(Consts.c_FromSystem, Consts.c_BroadCast, RtMessageTypes.mrtBeforeFileLoad, Consts.c_NoEventData);
+            RobotManager.SendMessage(Consts.c_FromSystem, Consts.c_BroadCast, SchEventId.SCH_EV_SYSTEMINVALID, Consts.c_NoEventData);
             try
             {
                 // A name that is not rooted, or a file that does not exist, is treated as a new
@@ -1863,7 +1864,7 @@ namespace Melnotro.Har.Library
             }
             finally
             {
-                RobotManager.SendMessage(Consts.c_FromSystem, Consts.c_BroadCast, RtMessageTypes.mrtAfterFileLoad, Consts.c_NoEventData);
+                RobotManager.SendMessage(Consts.c_FromSystem, Consts.c_BroadCast, SchEventId.SCH_EV_SYSTEMVALID, Consts.c_NoEventData);
                 SchLibrary.SetState_InFileLoad(false);
             }
             PrepareForDrawing();
@@ -1896,7 +1897,7 @@ namespace Melnotro.Har.Library
 
         protected virtual bool LoadLibraryFile(SCHInterfaces.ISchLib library, string documentName)
         {
-            return SaveLoadUtilsBase.LoadLibraryFile(library, documentName, TSerializerType.eSchSerializer, TFileFormatVersion.h3, true);
+            return SaveLoadUtilsBase.LoadLibraryFile(library, documentName, TSerializerType.eSerializeBinary, TFileFormatVersion.FFV_V5, true);
         }
 
         protected override bool FileSave(string kind)
@@ -1920,7 +1921,7 @@ namespace Melnotro.Har.Library
 
         protected virtual bool SaveLibraryFile(SCHInterfaces.ISchLib library, string documentName)
         {
-            return SaveLoadUtilsBase.SaveLibraryFile(library, documentName, TSerializerType.eSchSerializer, TFileFormatVersion.h3, true);
+            return SaveLoadUtilsBase.SaveLibraryFile(library, documentName, TSerializerType.eSerializeBinary, TFileFormatVersion.FFV_V5, true);
         }
 
         private bool IsSimpleDesignMode()
@@ -1962,14 +1963,14 @@ namespace Melnotro.Har.Library
 
             var component = SchLibrary.GetState_CurrentSchComponent();
 
-            RobotManager.SendMessage(component, Consts.c_BroadCast, MrType.mr_BeforeObjectModify, Consts.c_NoEventData);
+            RobotManager.SendMessage(component, Consts.c_BroadCast, SchEventId.SCH_EV_BEGINMODIFY, Consts.c_NoEventData);
             try
             {
                 action();
             }
             finally
             {
-                RobotManager.SendMessage(component, Consts.c_BroadCast, MrType.mr_AfterObjectModify, Consts.c_NoEventData);
+                RobotManager.SendMessage(component, Consts.c_BroadCast, SchEventId.SCH_EV_ENDMODIFY, Consts.c_NoEventData);
                 SchLibrary.TransferComponentsPrimitivesToEditor();
                 try
                 {
@@ -1994,7 +1995,7 @@ namespace Melnotro.Har.Library
             // and the designator are kept.
             void RemovePrimitives(ISchComponent schComponent)
             {
-                var removeFromMaster = IteratorHelper.SpatialObjectsExcept(TObjectId.eParameter, TObjectId.eSchDesignator);
+                var removeFromMaster = IteratorHelper.SpatialObjectsExcept(TObjectId.eParameter, TObjectId.eDesignator);
                 var objectList = schComponent.GetObjects<IBasicContainer>(TLookupDepth.ldeChild, removeFromMaster);
 
                 foreach (var obj in objectList)
@@ -2095,14 +2096,14 @@ namespace Melnotro.Har.Library
             if (InvalidLibraryEditorOperation()) { return; }
 
             IGraphicalObject component = SchLibrary.GetState_CurrentSchComponent();
-            RobotManager.SendMessage(component, Consts.c_BroadCast, MrType.mr_BeforeObjectModify, null);
+            RobotManager.SendMessage(component, Consts.c_BroadCast, SchEventId.SCH_EV_BEGINMODIFY, null);
             try
             {
                 SchLibrary.SetState_CurrentSchComponentAddDisplayMode(); 
             }
             finally
             {
-                RobotManager.SendMessage(component, Consts.c_BroadCast, MrType.mr_AfterObjectModify, null);
+                RobotManager.SendMessage(component, Consts.c_BroadCast, SchEventId.SCH_EV_ENDMODIFY, null);
             }
         }
 
@@ -2120,7 +2121,7 @@ namespace Melnotro.Har.Library
                 if (Utils.ConfirmNoYes($"Delete display mode {((int)currentDisplayModde).GetStateStringDisplayMode(currentComponent.GetState_CustomDisplayModeName(currentDisplayModde))} in component {currentComponent.GetState_LibReference()} ?'"))
                 {
                     RobotManager.SendMessage(currentComponent, Consts.c_BroadCast, 
-                        MrType.mr_BeforeObjectModify, null);
+                        SchEventId.SCH_EV_BEGINMODIFY, null);
                     try
                     {
                         SchLibrary.SetState_CurrentSchComponentRemoveDisplayMode();
@@ -2128,7 +2129,7 @@ namespace Melnotro.Har.Library
                     finally
                     {
                         RobotManager.SendMessage(currentComponent, Consts.c_BroadCast,
-                        MrType.mr_AfterObjectModify, null);
+                        SchEventId.SCH_EV_ENDMODIFY, null);
                     }
                 }
             }
@@ -2178,7 +2179,7 @@ namespace Melnotro.Har.Library
                 { return; }
 
                 RobotManager.SendMessage(currentComponent, Consts.c_BroadCast,
-                    MrType.mr_BeforeObjectModify, null);
+                    SchEventId.SCH_EV_BEGINMODIFY, null);
                 try
                 {
                     // Rename calls the remove-display-mode setter after the name dialog, and the
@@ -2188,7 +2189,7 @@ namespace Melnotro.Har.Library
                 finally
                 {
                     RobotManager.SendMessage(currentComponent, Consts.c_BroadCast,
-                    MrType.mr_AfterObjectModify, null);
+                    SchEventId.SCH_EV_ENDMODIFY, null);
                 }
                 view.PerformAutoZoom();
             }
@@ -2272,10 +2273,10 @@ namespace Melnotro.Har.Library
         /// <param name="ieeeSymbol"></param>
         private void PlaceSpecificIEEESymbol(StringBuilder parametersStr, ISCH_GraphicalViewInterface graphicalViewInterface, TIeeeSymbol ieeeSymbol)
         {
-            TIeeeSymbol defaultScholeSymbol = TIeeeSymbol.isNone;
-            TRotationBy90 scholeOriginalOrientation = TRotationBy90.SwitchRotateBy90_0;
+            TIeeeSymbol defaultScholeSymbol = TIeeeSymbol.eNoSymbol;
+            TRotationBy90 scholeOriginalOrientation = TRotationBy90.eRotate0;
 
-            ISymbol ieeeObj = ObjectsFactory.Instance.GetGlobalObject(TObjectId.eIeeeSymbol, SchLibrary.GetState_UnitSystem(), 0) as ISymbol;
+            ISymbol ieeeObj = ObjectsFactory.Instance.GetGlobalObject(TObjectId.eSymbol, SchLibrary.GetState_UnitSystem(), 0) as ISymbol;
             if (ieeeObj == null)
             {
                 return;
@@ -2290,26 +2291,26 @@ namespace Melnotro.Har.Library
 
             ieeeObj.SetState_Symbol(ieeeSymbol);
 
-            bool forManipulatedSymbols = (ieeeSymbol == TIeeeSymbol.isShiftLeft || ieeeSymbol == TIeeeSymbol.isShiftRight);
+            bool forManipulatedSymbols = (ieeeSymbol == TIeeeSymbol.eShiftLeft || ieeeSymbol == TIeeeSymbol.eShiftRight);
             if (forManipulatedSymbols)
             {
                 scholeOriginalOrientation = ieeeObj.GetState_Orientation();
                 // Shift symbols are placed at 180 degrees, rotating in 90-degree steps, and are
                 // then turned back to their original orientation so the default object keeps it.
-                while (ieeeObj.GetState_Orientation() != TRotationBy90.SwitchRotateBy90_180)
+                while (ieeeObj.GetState_Orientation() != TRotationBy90.eRotate180)
                 {
-                    ieeeObj.RotateBy90(ieeeObj.GetState_Location(), TRotationBy90.SwitchRotateBy90_90);
+                    ieeeObj.RotateBy90(ieeeObj.GetState_Location(), TRotationBy90.eRotate90);
                 }
             }
 
             IGraphicalObject dummyPlacedObject = null;
-            graphicalViewInterface.ObjectEditor().PlaceObject(TObjectId.eIeeeSymbol, parametersStr, true, TPlacementMode.pmAdded, SchLibrary, graphicalViewInterface, ref dummyPlacedObject, null, 0.0);
+            graphicalViewInterface.ObjectEditor().PlaceObject(TObjectId.eSymbol, parametersStr, true, TPlacementMode.pmAdded, SchLibrary, graphicalViewInterface, ref dummyPlacedObject, null, 0.0);
 
             if (forManipulatedSymbols)
             {
                 while (ieeeObj.GetState_Orientation() != scholeOriginalOrientation)
                 {
-                    ieeeObj.RotateBy90(ieeeObj.GetState_Location(), TRotationBy90.SwitchRotateBy90_90);
+                    ieeeObj.RotateBy90(ieeeObj.GetState_Location(), TRotationBy90.eRotate90);
                 }
             }
 

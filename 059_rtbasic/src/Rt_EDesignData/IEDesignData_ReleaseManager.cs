@@ -15,5 +15,10 @@ namespace Rt_EDesignData
         void ShowInVaultExplorer([In, MarshalAs(UnmanagedType.BStr)] string argVaultGUID, [In, MarshalAs(UnmanagedType.BStr)] string argFolderGUID, [In, MarshalAs(UnmanagedType.BStr)] string argItemGUID, [In, MarshalAs(UnmanagedType.BStr)] string argRevisionGUID);
         [return: MarshalAs(UnmanagedType.I1)]
         bool BrowseReleasedItems([MarshalAs(UnmanagedType.BStr)] ref string argVaultGUID, [MarshalAs(UnmanagedType.BStr)] ref string argItemGUID, [MarshalAs(UnmanagedType.BStr)] ref string argRevisionGUID, [In, MarshalAs(UnmanagedType.BStr)] string argCaption, TBrowseItemsOptionSet argOptions, [In, MarshalAs(UnmanagedType.BStr)] string argContentTypeGUIDs, [In, MarshalAs(UnmanagedType.BStr)] string argFolderTypeGUIDs, [In, MarshalAs(UnmanagedType.BStr)] string argInitialFolderGUID);
+        /// <summary>
+        /// Releases a library file to the vault with the release's parameters (read and written back).
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool ReleaseLibraryExt([In, MarshalAs(UnmanagedType.BStr)] string argFileName, [MarshalAs(UnmanagedType.BStr)] ref string argParameters);
     }
 }

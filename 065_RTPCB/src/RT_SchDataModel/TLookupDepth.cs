@@ -23,6 +23,8 @@ namespace RT_SchDataModel
         eLookDownOneLevel = eLookupFirstLevel,
         // Part 085's names: a component's own objects, all levels of a document.
         eLD_Immediate = eLookupFirstLevel,
-        eDeepLookupDepth = eLookupSheet
+        eDeepLookupDepth = eLookupSheet,
+        // Part 089's name: a component's child objects.
+        ldeChild = eLookupFirstLevel
     }
 }

@@ -24,7 +24,9 @@ public enum TPlacementMode
 	ePlacementMode_ClickingATool = ePlacementMode_Multiple,
 	// Part 085's names: one object placed, and the placement that starts at the mouse cursor.
 	ePlaceSingle = ePlacementMode_Single,
-	eMoveToMouseCursor = TPlacementMode_Normal
+	eMoveToMouseCursor = TPlacementMode_Normal,
+	// Part 089's name of a library object's placement.
+	pmAdded = TPlacementMode_Normal
 }
 /// <summary>
 /// Defines the first and last values of a enum.

@@ -4,4 +4,6 @@ namespace Rt_Schematic;
 /// </summary>
 public enum TUpperLowerCase
 {
+	// Part 089's case of a short text: kept as typed.
+	upperLowerCase
 }

@@ -1384,7 +1384,7 @@ namespace Melnotro.Sch.DataModel.Utils
         /// GetStateString_DisplayMode, which tolerates null. The two methods also test the blank
         /// name with inverted conditions but give the same result for non-null input.
         /// </summary>
-        public static string GetStateStringDisplayMode(int displayMode, string customName)
+        public static string GetStateStringDisplayMode(this int displayMode, string customName)
         {
             if (displayMode == 0)
             {

@@ -89,7 +89,7 @@ namespace Melnotro.Sch.DataModel.Utils
         /// <param name="schComponent"></param>
         /// <param name="addParameters"></param>
         /// <returns></returns>
-        public static int AddSourceRelationshipToSchComponent(RT_Supplier.ISupplierSourceRelationship? sourceRelationship, SCHInterfaces.ISchComponent? schComponent, bool addParameters)
+        public static int AddSourceRelationshipToSchComponent(this RT_Supplier.ISupplierSourceRelationship? sourceRelationship, SCHInterfaces.ISchComponent? schComponent, bool addParameters)
         {
             // Stays at -1 when either argument is null or no slot is accepted.
             int index = -1;
