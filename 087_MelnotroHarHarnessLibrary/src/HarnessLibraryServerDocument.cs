@@ -33,7 +33,7 @@ public class HarnessLibraryServerDocument : SchLibraryServerDocument
     public HarnessLibraryServerDocument(RT_ClientServerInterface.IServerModule serverModule,
         Sch.Interfaces.Compilation.IHarnessChangesWatcher harnessChangesWatcher, IHarnessCoreHelper harnessHelper,
         TemplatesHolder templatesHolder, string kind, string fileName) : base(serverModule, harnessChangesWatcher,
-        harnessHelper, templatesHolder, kind, fileName, Rt_Schematic.TObjectId.ieSchLib)
+        harnessHelper, templatesHolder, kind, fileName, Rt_Schematic.TObjectId.eSchLib)
     {
     }
 
@@ -43,7 +43,7 @@ public class HarnessLibraryServerDocument : SchLibraryServerDocument
         // The library is cast with "as", so anything that is not an ISchHarnessLibrary reaches the
         // loader as null.
         return HarnessSaveLoadUtils.Instance.LoadHarnessLibraryFile(library as SCHInterfaces.ISchHarnessLibrary,
-            documentName, TSerializerType.serMemoryStream);
+            documentName, TSerializerType.eSerializeBinary, TFileFormatVersion.FFV_V5);
     }
 
     protected override bool SaveLibraryFile(SCHInterfaces.ISchLib library, string documentName)
@@ -51,12 +51,12 @@ public class HarnessLibraryServerDocument : SchLibraryServerDocument
         // The same "as" cast applies when saving, so a library of another kind reaches the saver
         // as null.
         return HarnessSaveLoadUtils.Instance.SaveHarnessLibraryFile(library as SCHInterfaces.ISchHarnessLibrary,
-            documentName, TSerializerType.serMemoryStream);
+            documentName, TSerializerType.eSerializeBinary, TFileFormatVersion.FFV_V5);
     }
 
     protected override Rt_Schematic.TObjectId LibraryComponentType()
     {
-        return Rt_Schematic.TObjectId.ieSchHarnessLibraryComponent;
+        return Rt_Schematic.TObjectId.eHarnessComponent;
     }
 
     protected override Rt_Schematic.TObjectSet LibraryComponentTypeSet()
@@ -70,7 +70,7 @@ public class HarnessLibraryServerDocument : SchLibraryServerDocument
 
     public override int GetLocalWindowKind()
     {
-        return (int)DMPanels.kDMPanel_HarnessLibrary;
+        return (int)Rt_Schematic.TDocumentKind.lkLibEditor;
     }
 
     protected override bool IsOnlyLibPrimitivesSelected()
