@@ -8,7 +8,6 @@ using Melnotro.Sch.Interfaces.Objects.Harness;
 using Melnotro.Sch.Layer2Base.Design;
 using Melnotro.Sch.Layer2Base.Design.Interfaces;
 using Rt_Schematic;
-using THarnessPrimitiveType = Rt_Schematic.THarnessPrimitiveType;
 
 namespace Melnotro.Har.LayoutDrawing.Design
 {
