@@ -39,7 +39,7 @@ public class HarnessLayoutDrawingServerDocument : HarnessServerDocumentBase
     /// </summary>
     private Lazy<Melnotro.Har.LayoutDrawing.ECO.HarnessLayoutDrawingECO> ECO { get; }
 
-    private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+    private static readonly NLog.Logger Logger = LogManager.GetCurrentClassLogger();
 
     public HarnessLayoutDrawingServerDocument(IServerModule serverModule,
                                               IHarnessChangesWatcher harnessChangesWatcher,

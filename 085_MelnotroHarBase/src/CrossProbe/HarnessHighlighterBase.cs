@@ -35,6 +35,32 @@ public abstract class HarnessHighlighterBase : HighlighterBase
     }
 
     /// <summary>
+    /// Net items and buses join the objects to highlight as parts do (the first of them is the
+    /// source); a harness document highlights no area.
+    /// </summary>
+    public override void HL_Register_Bus(IBus bus) => AddDMObject(bus);
+
+    public override void HL_Register_NetItem(INetItem netItem) => AddDMObject(netItem);
+
+    public override void HL_Register_Area(TRect anArea)
+    {
+    }
+
+    public override void HL_UnRegister_Object(IDMObject anObject) => ObjectList.Remove(anObject);
+
+    public override void HL_UnRegister_AllObjects() => ObjectList.Clear();
+
+    /// <summary>
+    /// The registered object at the index; null past the end.
+    /// </summary>
+    public override IDMObject HL_Objects(int anIndex) => anIndex >= 0 && anIndex < ObjectList.Count ? ObjectList[anIndex] : null;
+
+    /// <summary>
+    /// A harness object links to no other object.
+    /// </summary>
+    public override IDMObject HL_GetLinkedObject(IDMObject dmObject) => null;
+
+    /// <summary>
     /// Returns true once the user confirms a location, even if nothing connective lies there, in
     /// which case dmObject comes from a null graphical object.
     /// </summary>

@@ -206,5 +206,10 @@ public class HarnessBundle : Harness.HarnessLine
     public IReadOnlyList<Layer2Id> DisconnectConnectionPoints() => EndJunction1.DisconnectConnectionPoints().
         Concat(EndJunction2.DisconnectConnectionPoints()).ToList();
 
+    /// <summary>
+    /// A bundle's ends hold connection points, not pins, so no pin is disconnected.
+    /// </summary>
+    public override bool DisconnectPin(Layer2Id pinId) => false;
+
     #endregion
 }

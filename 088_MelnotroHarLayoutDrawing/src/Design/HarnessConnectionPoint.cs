@@ -189,7 +189,7 @@ public class HarnessConnectionPoint : PlaceableObject, IConnectLocations, IHarne
     /// <summary>
     /// A connection point offers exactly one location, its own, under its own id.
     /// </summary>
-    public IEnumerable<(Layer2Id ConnectionPointId, Point ConnectionPointLocation)> GetConnectLocations() =>
+    public IEnumerable<(Layer2Id uniqueId, Point point)> GetConnectLocations() =>
         (Id, Location).ToSingleItemSequence();
 
     #endregion

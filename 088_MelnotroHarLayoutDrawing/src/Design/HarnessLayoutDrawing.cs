@@ -1,5 +1,6 @@
 using Melnotro.Edp.Interfaces.SchematicInterfaces;
 using Melnotro.Har.Base.Design;
+using Melnotro.Har.Base.Editor;
 using Melnotro.Har.LayoutDrawing.DesignUtils;
 using Melnotro.Sch.Base.Utils;
 using Melnotro.Sch.Interfaces.Design;
@@ -65,6 +66,35 @@ namespace Melnotro.Har.LayoutDrawing.Design
         /// Layout drawings supply no obstacles factory, so callers must accept null here.
         /// </summary>
         public override ObstaclesFactory CreateObstaclesFactory()
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Every connection in a layout drawing is a bundle.
+        /// </summary>
+        public override TObjectId GetConnectionObjectId(ILayer2Connection connection)
+        {
+            return TObjectId.eHarnessBundle;
+        }
+
+        /// <summary>
+        /// A layout drawing's bundles are placed and imported from the wiring diagram, never made
+        /// or prepared as the router's connections, and link to no other connection.
+        /// </summary>
+        public override ILayer2Connection PrepareConnection(ILayer2Connection connection, List<Layer2Id> connectedPins,
+            ISchDocument documentOwner, IModelEditHandler editHandler)
+        {
+            return null;
+        }
+
+        public override ILayer2Connection CreateConnection(Layer2Id id, TObjectId type, ISchDocument document,
+            IModelEditHandler editHandler)
+        {
+            return null;
+        }
+
+        public override ILayer2ConnectionLink GetLayer2ConnectionLink(Layer2Id connectionId)
         {
             return null;
         }

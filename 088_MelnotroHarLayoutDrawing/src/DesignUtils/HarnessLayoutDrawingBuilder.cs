@@ -105,7 +105,7 @@ namespace Melnotro.Har.LayoutDrawing.DesignUtils
 			// its case silently, with nothing added and nothing logged.
 			switch (dataObjectType)
 			{
-				case TObjectId.ObjectIdHarnessLayoutDrawing:
+				case TObjectId.eHarnessLayoutDrawing:
 					if (dataObject is ISchDataHarnessLayoutDrawing dataLayoutDrawing)
 					{
 						ModelBuilder.UpdateDocument(dataLayoutDrawing);
@@ -113,7 +113,7 @@ namespace Melnotro.Har.LayoutDrawing.DesignUtils
 
 					break;
 
-				case TObjectId.ObjectIdHarnessComponent:
+				case TObjectId.eHarnessComponent:
 					if (dataObject is ISchDataHarnessComponent dataComponent)
 					{
 						ModelBuilder.AddOrUpdateComponent(dataComponent, dataObjectId, deleteExisting);
@@ -121,7 +121,7 @@ namespace Melnotro.Har.LayoutDrawing.DesignUtils
 
 					break;
 
-				case TObjectId.ObjectIdHarnessLayoutLabel:
+				case TObjectId.eHarnessLayoutLabel:
 					if (dataObject is ISchDataHarnessLayoutLabel dataLayoutLabel)
 					{
 						ModelBuilder.AddOrUpdateLayoutLabel(dataLayoutLabel, dataObjectId, deleteExisting);
@@ -129,7 +129,7 @@ namespace Melnotro.Har.LayoutDrawing.DesignUtils
 
 					break;
 
-				case TObjectId.ObjectIdHarnessLayoutConnectionPoint:
+				case TObjectId.eHarnessLayoutConnectionPoint:
 					if (dataObject is ISchDataHarnessLayoutConnectionPoint dataConnectionPoint)
 					{
 						ModelBuilder.AddOrUpdateConnectionPoint(dataConnectionPoint, dataObjectId, deleteExisting);
@@ -137,7 +137,7 @@ namespace Melnotro.Har.LayoutDrawing.DesignUtils
 
 					break;
 
-				case TObjectId.ObjectIdHarnessBundle:
+				case TObjectId.eHarnessBundle:
 					if (dataObject is ISchDataHarnessBundle dataBundle)
 					{
 						ModelBuilder.AddOrUpdateBundle(dataBundle, dataObjectId, deleteExisting);
@@ -151,7 +151,7 @@ namespace Melnotro.Har.LayoutDrawing.DesignUtils
 					UpdateOwnerComponent(dataObject);
 					break;
 
-				case TObjectId.ObjectIdHarnessWireData:
+				case TObjectId.eHarnessWireData:
 					if (dataObject is ISchDataHarnessWireData dataWireData)
 					{
 						ModelBuilder.AddOrUpdateWireData(dataWireData, dataObjectId, deleteExisting);
@@ -159,21 +159,21 @@ namespace Melnotro.Har.LayoutDrawing.DesignUtils
 
 					break;
 
-				case TObjectId.ObjectIdHarnessSpliceData:
+				case TObjectId.eHarnessSpliceData:
 					if (dataObject is ISchDataHarnessSpliceData dataSpliceData)
 					{
 						ModelBuilder.AddOrUpdateSpliceData(dataSpliceData, dataObjectId, deleteExisting);
 					}
 					break;
 
-				case TObjectId.ObjectIdHarnessNoConnectData:
+				case TObjectId.eHarnessNoConnectData:
 					if (dataObject is ISchDataHarnessNoConnectData dataNoConnectData)
 					{
 						ModelBuilder.AddOrUpdateNoConnectData(dataNoConnectData, dataObjectId, deleteExisting);
 					}
 					break;
 
-				case TObjectId.ObjectIdHarnessShieldData:
+				case TObjectId.eHarnessShieldData:
 					if (dataObject is ISchDataHarnessShieldData dataShieldData)
 					{
 						ModelBuilder.AddOrUpdateShieldData(dataShieldData, dataObjectId, deleteExisting);
@@ -181,7 +181,7 @@ namespace Melnotro.Har.LayoutDrawing.DesignUtils
 
 					break;
 
-				case TObjectId.ObjectIdHarnessTwistData:
+				case TObjectId.eHarnessTwistData:
 					if (dataObject is ISchDataHarnessTwistData dataTwistData)
 					{
 						ModelBuilder.AddOrUpdateTwistData(dataTwistData, dataObjectId, deleteExisting);
@@ -189,28 +189,28 @@ namespace Melnotro.Har.LayoutDrawing.DesignUtils
 
 					break;
 
-				case TObjectId.ObjectIdHarnessCableData:
+				case TObjectId.eHarnessCableData:
 					if (dataObject is ISchDataHarnessCableData dataHarnessCableData)
 					{
 						ModelBuilder.AddOrUpdateCableData(dataHarnessCableData, dataObjectId, deleteExisting);
 					}
 					break;
 
-				case TObjectId.ObjectIdTextFrame:
+				case TObjectId.eTextFrame:
 					if (dataObject is ISchDataTextFrame dataTextFrame)
 					{
 						ModelBuilder.AddOrUpdateTextFrame(dataTextFrame, dataObjectId, deleteExisting);
 					}
 					break;
 
-				case TObjectId.ObjectIdNote:
+				case TObjectId.eNote:
 					if (dataObject is ISchDataNote dataNote)
 					{
 						ModelBuilder.AddOrUpdateNote(dataNote, dataObjectId, deleteExisting);
 					}
 					break;
 
-				case TObjectId.ObjectIdHarnessLayoutCovering:
+				case TObjectId.eHarnessCovering:
 					if (dataObject is ISchDataHarnessLayoutCovering dataLayoutCovering)
 					{
 						ModelBuilder.AddOrUpdateLayoutCovering(dataLayoutCovering, dataObjectId, deleteExisting);
@@ -219,12 +219,12 @@ namespace Melnotro.Har.LayoutDrawing.DesignUtils
 
 				// Lines and groups are folded into whatever object contains them, which is then
 				// rebuilt.
-				case TObjectId.ObjectIdHarnessLine:
+				case TObjectId.eHarnessLine:
 				case TObjectId.ObjectIdGroup:
 					UpdateOwnerContainer(dataObject);
 					break;
 
-				case TObjectId.ObjectIdDesignator:
+				case TObjectId.eDesignator:
 					UpdateOwnerComponent(dataObject);
 					break;
 
@@ -241,19 +241,19 @@ namespace Melnotro.Har.LayoutDrawing.DesignUtils
 		{
 			switch (dataObjectType)
 			{
-				case TObjectId.ObjectIdHarnessComponent:
+				case TObjectId.eHarnessComponent:
 					ModelBuilder.DeleteObject<HarnessLayoutComponent>(dataObjectId);
 					break;
 
-				case TObjectId.ObjectIdHarnessLayoutLabel:
+				case TObjectId.eHarnessLayoutLabel:
 					ModelBuilder.DeleteObject<HarnessLayoutLabel>(dataObjectId);
 					break;
 
-				case TObjectId.ObjectIdHarnessLayoutConnectionPoint:
+				case TObjectId.eHarnessLayoutConnectionPoint:
 					ModelBuilder.DeleteObject<HarnessConnectionPoint>(dataObjectId);
 					break;
 
-				case TObjectId.ObjectIdHarnessBundle:
+				case TObjectId.eHarnessBundle:
 					ModelBuilder.DeleteObject<HarnessBundle>(dataObjectId);
 					// Wire and cable data must be cleaned after the bundle is removed, so that no
 					// wire or cable still lists the deleted bundle as one to route through.
@@ -265,12 +265,12 @@ namespace Melnotro.Har.LayoutDrawing.DesignUtils
 					UpdateOwnerComponent(dataObject);
 					break;
 
-				case TObjectId.ObjectIdHarnessWireData:
-				case TObjectId.ObjectIdHarnessSpliceData:
-				case TObjectId.ObjectIdHarnessNoConnectData:
-				case TObjectId.ObjectIdHarnessShieldData:
-				case TObjectId.ObjectIdHarnessTwistData:
-				case TObjectId.ObjectIdHarnessCableData:
+				case TObjectId.eHarnessWireData:
+				case TObjectId.eHarnessSpliceData:
+				case TObjectId.eHarnessNoConnectData:
+				case TObjectId.eHarnessShieldData:
+				case TObjectId.eHarnessTwistData:
+				case TObjectId.eHarnessCableData:
 					// All wire, splice, no-connect, shield, twist and cable data live outside the
 					// canvas and share one removal path.
 					ModelBuilder.DeleteNonCanvasObject(dataObjectId);
@@ -280,18 +280,18 @@ namespace Melnotro.Har.LayoutDrawing.DesignUtils
 					UpdateOwnerContainer(dataObject);
 					break;
 
-				case TObjectId.ObjectIdDesignator:
+				case TObjectId.eDesignator:
 					UpdateOwnerComponent(dataObject);
 					break;
 
-				case TObjectId.ObjectIdHarnessLayoutCovering:
+				case TObjectId.eHarnessCovering:
 					ModelBuilder.DeleteObject<HarnessLayoutCovering>(dataObjectId);
 					break;
 
 				// Line deletion and drawing deletion need no model change here and are accepted
 				// without an error.
-				case TObjectId.ObjectIdHarnessLine:
-				case TObjectId.ObjectIdHarnessLayoutDrawing:
+				case TObjectId.eHarnessLine:
+				case TObjectId.eHarnessLayoutDrawing:
 					break;
 
 				default:

@@ -1,3 +1,4 @@
+using Melnotro.Sch.Interfaces.Objects;
 using System.Collections.Generic;
 using System.Linq;
 using Melnotro.Har.Base.Design;

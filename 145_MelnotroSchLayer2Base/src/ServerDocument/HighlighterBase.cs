@@ -226,7 +226,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
         /// Duplicates are dropped. The first net item or part added becomes the source that graph
         /// lines start from.
         /// </summary>
-        private void AddDMObject(IDMObject dmObject)
+        protected void AddDMObject(IDMObject dmObject)
         {
             if (ObjectList.Contains(dmObject)) return;
 
