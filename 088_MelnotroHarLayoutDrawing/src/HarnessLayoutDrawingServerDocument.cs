@@ -1,3 +1,4 @@
+using Melnotro.Sch.DataModel.Utils;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -85,7 +86,7 @@ public class HarnessLayoutDrawingServerDocument : HarnessServerDocumentBase
         }
 
         IGraphicalObject createdObject = null;
-        graphicalView.ObjectEditor().PlaceObject(TObjectId.ePlacedHarnessLayoutConnectionPoint, parameters, true, TPlacementMode.ePlacementMode_InteractiveEd,
+        graphicalView.ObjectEditor().PlaceObject(TObjectId.eHarnessLayoutConnectionPoint, parameters, true, TPlacementMode.ePlacementMode_InteractiveEd,
             SchDocument, graphicalView, ref createdObject, null, 0);
     }
 
@@ -104,7 +105,7 @@ public class HarnessLayoutDrawingServerDocument : HarnessServerDocumentBase
         }
 
         IGraphicalObject createdObject = null;
-        graphicalView.ObjectEditor().PlaceObject(TObjectId.ePlacedHarnessLayoutLabel, parameters, true, TPlacementMode.ePlacementMode_InteractiveEd,
+        graphicalView.ObjectEditor().PlaceObject(TObjectId.eHarnessLayoutLabel, parameters, true, TPlacementMode.ePlacementMode_InteractiveEd,
             SchDocument, graphicalView, ref createdObject, null, 0);
     }
 
@@ -123,7 +124,7 @@ public class HarnessLayoutDrawingServerDocument : HarnessServerDocumentBase
         }
 
         IGraphicalObject createdObject = null;
-        graphicalView.ObjectEditor().PlaceObject(TObjectId.ePlacedHarnessBundle, parameters, true, TPlacementMode.ePlacementMode_InteractiveEd,
+        graphicalView.ObjectEditor().PlaceObject(TObjectId.eHarnessBundle, parameters, true, TPlacementMode.ePlacementMode_InteractiveEd,
             SchDocument, graphicalView, ref createdObject, null, 0);
     }
 
@@ -163,7 +164,7 @@ public class HarnessLayoutDrawingServerDocument : HarnessServerDocumentBase
         }
 
         IGraphicalObject createdObject = null;
-        graphicalView.ObjectEditor().PlaceObject(TObjectId.ePlacedHarnessCovering, parameters, true, TPlacementMode.ePlacementMode_InteractiveEd,
+        graphicalView.ObjectEditor().PlaceObject(TObjectId.eHarnessCovering, parameters, true, TPlacementMode.ePlacementMode_InteractiveEd,
             SchDocument, graphicalView, ref createdObject, null, 0);
     }
 
@@ -273,12 +274,12 @@ public class HarnessLayoutDrawingServerDocument : HarnessServerDocumentBase
         TLookupDepth lookupDepth = TLookupDepth.eDontLookInto;
         HashSet<TObjectId> objectIds = new()
         {
-            TObjectId.eHarnessLayoutDrawingPart,
-            TObjectId.ePlacedHarnessLayoutConnectionPoint
+            TObjectId.eHarnessLayoutComponent,
+            TObjectId.eHarnessLayoutConnectionPoint
         };
         foreach (ISchPhysicalModelsOwner physicalModelOwner in SchIterator.GetObjects<ISchPhysicalModelsOwner>(document, lookupDepth, objectIds))
         {
-            foreach (SchImageParameter schImage in SchIterator.GetObjects<SchImageParameter>(physicalModelOwner, TLookupDepth.eDontLookInto, TObjectId.ePhysicalModelImageParameter))
+            foreach (SchImageParameter schImage in SchIterator.GetObjects<SchImageParameter>((SCHInterfaces.IBasicContainer)physicalModelOwner, TLookupDepth.eDontLookInto, TObjectId.eImageParameter))
             {
                 yield return (physicalModelOwner, schImage);
             }

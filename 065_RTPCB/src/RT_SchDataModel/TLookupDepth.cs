@@ -25,6 +25,9 @@ namespace RT_SchDataModel
         eLD_Immediate = eLookupFirstLevel,
         eDeepLookupDepth = eLookupSheet,
         // Part 089's name: a component's child objects.
-        ldeChild = eLookupFirstLevel
+        ldeChild = eLookupFirstLevel,
+        // Part 088's names: the object itself, and the document's own objects without looking into them.
+        eLookupSelf = eLookupContainer,
+        eDontLookInto = eLookupFirstLevel
     }
 }

@@ -17,14 +17,15 @@ public enum THarnessLengthUnit : int
 
     eInch = 3,
 
-    eFoot = 4
-
+    eFoot = 4,
+    // Part 088's unit with no declared one: a thousandth of an inch.
+    Thou = 5
 }
 
 public static class THarnessLengthUnitConsts
 {
     public const THarnessLengthUnit First = THarnessLengthUnit.eMillimeter;
 
-    public const THarnessLengthUnit Last = THarnessLengthUnit.eFoot;
+    public const THarnessLengthUnit Last = THarnessLengthUnit.Thou;
 
 }

@@ -527,7 +527,16 @@ public enum TObjectId
 	D480_Scope_Definition_Filter_Item_son = 436,
 	D652_CSF_Projection_Reconciliation_son = 437,
 	D77C_MFR_Compliance_Requirement_son = 438,
-	D7A5_Rendition_Update_Command_son = 439
+	D7A5_Rendition_Update_Command_son = 439,
+	// Another version's kinds with no declared kind of the same meaning (part 088's layout drawing objects).
+	eHarnessLayoutImage = 440,
+	eHarnessLayoutConnectionPointConnector = 441,
+	eHarnessBundleBaseFabric = 442,
+	eHarnessBundleSegment = 443,
+	eHarnessBundleDesignator = 444,
+	eHarnessLayoutTable = 445,
+	eHarnessBundleBusEntry = 446,
+	eGroup = 447
 }
 /// <summary>
 /// Defines the first and last values of a enum.
@@ -538,5 +547,5 @@ public static class TObjectIdConsts {
 	/// and 115.
 	/// </summary>
 	public const TObjectId First = TObjectId.eFirstObjectID;
-	public const TObjectId Last = TObjectId.D7A5_Rendition_Update_Command_son;
+	public const TObjectId Last = TObjectId.eGroup;
 }

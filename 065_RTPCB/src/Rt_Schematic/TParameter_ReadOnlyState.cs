@@ -25,7 +25,9 @@ public enum TParameter_ReadOnlyState
 	PARAMETER_READONLYSTATE_ISNOTACCESSIBLE = 14,
 	Enabled = 15,
 	// The part search plug-in's (068) name for a parameter whose name and value are read-only.
-	eParameter_ReadOnlyState_NameAndValue = eReadOnly_NameAndValue
+	eParameter_ReadOnlyState_NameAndValue = eReadOnly_NameAndValue,
+	// Part 088's state with no declared one of the same meaning: read-only as a partition's.
+	ePARAMETER_READ_ONLY_STATE_PARTITION = 16
 }
 /// <summary>
 /// Defines the first and last values of a enum.
@@ -35,5 +37,5 @@ public static class TParameter_ReadOnlyStateConsts {
 	/// Last is the combination of both flags.
 	/// </summary>
 	public const TParameter_ReadOnlyState First = TParameter_ReadOnlyState.eReadOnly_None;
-	public const TParameter_ReadOnlyState Last = TParameter_ReadOnlyState.Enabled;
+	public const TParameter_ReadOnlyState Last = TParameter_ReadOnlyState.ePARAMETER_READ_ONLY_STATE_PARTITION;
 }

@@ -26,7 +26,9 @@ public enum TPlacementMode
 	ePlaceSingle = ePlacementMode_Single,
 	eMoveToMouseCursor = TPlacementMode_Normal,
 	// Part 089's name of a library object's placement.
-	pmAdded = TPlacementMode_Normal
+	pmAdded = TPlacementMode_Normal,
+	// Part 088's name of a layout object's interactive placement.
+	ePlacementMode_InteractiveEd = TPlacementMode_Normal
 }
 /// <summary>
 /// Defines the first and last values of a enum.

@@ -429,6 +429,8 @@ namespace SCHInterfaces
         void SetState_SuccessfullyLoaded([MarshalAs(UnmanagedType.I1)] bool argValue);
         void SetState_ModifiedInLoad([MarshalAs(UnmanagedType.I1)] bool argValue);
         void MoveTemplateToBeginning();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetState_LoadFormat();
         void RegisterSystemParameters();
         void SetOwner([MarshalAs(UnmanagedType.Interface)] RT_ClientServerInterface.IServerDocument argServerDocument);
         void SetState_ReleaseVaultGUID([MarshalAs(UnmanagedType.BStr)] string argValue);

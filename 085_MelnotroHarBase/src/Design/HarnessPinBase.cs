@@ -15,7 +15,7 @@ using Melnotro.Sch.Base.Extensions;
 namespace Melnotro.Har.Base.Design;
 
 [DebuggerDisplay("{DebuggerDisplay,nq}")]
-public abstract class HarnessPinBase : CoreCanvasObject, IHarnessPin {
+public abstract class HarnessPinBase : CoreCanvasObject, IHarnessPin, IHarnessAssociatedPartsOwner {
 	#region Properties
 	/// <summary>
 	/// Reads as null when the owner is not a HarnessComponentBase.

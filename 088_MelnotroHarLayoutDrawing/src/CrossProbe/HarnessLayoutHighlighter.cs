@@ -123,7 +123,7 @@ namespace Melnotro.Har.LayoutDrawing.CrossProbe
 			}
 
 			SchDocument.SupportsObject(objectId, typeof(IGraphicalObject).GUID,
-				out ISch_BasicContainer graphicalObjectBasicContainer);
+				out SCHInterfaces.IBasicContainer graphicalObjectBasicContainer);
 
 			if (graphicalObjectBasicContainer is IGraphicalObject supportedObject)
 			{
@@ -188,7 +188,7 @@ namespace Melnotro.Har.LayoutDrawing.CrossProbe
 				{
 					var logicalDoc = project.Value.DM_LogicalDocuments(i);
 					// Only wiring diagram documents are checked.
-					if (logicalDoc.DM_ObjectKind() != DocumentKind.HARNESS_WIRING_DIAGRAM)
+					if (logicalDoc.DM_ObjectKind() != TWorkspaceObjectId.eIdDocumentHarnessWiringDiagram)
 					{
 						continue;
 					}

@@ -91,7 +91,7 @@ public class HarnessBundle : Harness.HarnessLine
         // Length counts as locked only for system or partition read-only states; a missing length
         // parameter leaves it unlocked.
         LengthLocked = dataObject.GetLengthParameter()?.GetReadOnlyState() is
-            Rt_Schematic.TParameter_ReadOnlyState.ePARAMETER_READ_ONLY_STATE_SYSTEM
+            Rt_Schematic.TParameter_ReadOnlyState.proREADONLYSTATE_SYSTEM
                 or Rt_Schematic.TParameter_ReadOnlyState.ePARAMETER_READ_ONLY_STATE_PARTITION;
         Length = dataObject.Length;
         DrawnLength = dataObject.DrawnLength;

@@ -18,7 +18,7 @@ namespace Melnotro.Har.LayoutDrawing.Design
 		protected override string DebuggerDisplay => $"HarnessInlineSpliceData ({Id})";
 
 		public HarnessInlineSpliceData(Layer2Id id, ISchDataHarnessSpliceData dataObject)
-			: base(id, dataObject, THarnessSpliceStyle.eHarnessSpliceStyle_DoNotConnectEachWire)
+			: base(id, dataObject, THarnessSpliceStyle.eInline)
 		{
 			// Layer2Id.Empty stands for "not connected to any inline wire", so callers test
 			// against Empty rather than null.

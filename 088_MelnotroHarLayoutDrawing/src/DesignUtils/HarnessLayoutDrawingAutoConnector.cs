@@ -143,7 +143,7 @@ public class HarnessLayoutDrawingAutoConnector : HarnessDocumentAutoConnector
         // Connects the point to each bundle found at its location on the surface.
         foreach (HarnessBundle bundle in SurfaceObjects.GetObjects<HarnessBundle>(connectionPoint.Location, dataProvider))
         {
-            commandsExecutor.ExecuteCommand(HarnessLayoutDrawingCommandsFactory.Instance.GetConnectObjectsCommand<HarnessConnectionPoint, HarnessBundle>(connectionPoint.Id, bundle.Id));
+            commandsExecutor.ExecuteCommand(HarnessLayoutDrawingCommandsFactory.Instance.GetConnectObjectsCommand<HarnessConnectionPoint, HarnessBundle>(connectionPoint.Id, bundle.Id, false));
         }
     }
 
@@ -171,7 +171,7 @@ public class HarnessLayoutDrawingAutoConnector : HarnessDocumentAutoConnector
             // Connects each connection point found at an end junction's location to the bundle.
             foreach (HarnessConnectionPoint connectionPoint in SurfaceObjects.GetObjects<HarnessConnectionPoint>(endJunction.Location, dataProvider))
             {
-                commandsExecutor.ExecuteCommand(HarnessLayoutDrawingCommandsFactory.Instance.GetConnectObjectsCommand<HarnessBundle, HarnessConnectionPoint>(bundle.Id, connectionPoint.Id));
+                commandsExecutor.ExecuteCommand(HarnessLayoutDrawingCommandsFactory.Instance.GetConnectObjectsCommand<HarnessBundle, HarnessConnectionPoint>(bundle.Id, connectionPoint.Id, false));
             }
         }
 

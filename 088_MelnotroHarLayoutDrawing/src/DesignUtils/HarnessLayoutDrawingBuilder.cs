@@ -147,7 +147,7 @@ namespace Melnotro.Har.LayoutDrawing.DesignUtils
 
 				// Bus entries have no model object of their own; the owning component is rebuilt
 				// instead.
-				case TObjectId.ObjectIdHarnessBundleBusEntry:
+				case TObjectId.eHarnessBundleBusEntry:
 					UpdateOwnerComponent(dataObject);
 					break;
 
@@ -220,7 +220,7 @@ namespace Melnotro.Har.LayoutDrawing.DesignUtils
 				// Lines and groups are folded into whatever object contains them, which is then
 				// rebuilt.
 				case TObjectId.eHarnessLine:
-				case TObjectId.ObjectIdGroup:
+				case TObjectId.eGroup:
 					UpdateOwnerContainer(dataObject);
 					break;
 
@@ -261,7 +261,7 @@ namespace Melnotro.Har.LayoutDrawing.DesignUtils
 					UpdateAssignedCablesData(dataObjectId);
 					break;
 
-				case TObjectId.ObjectIdHarnessBundleBusEntry:
+				case TObjectId.eHarnessBundleBusEntry:
 					UpdateOwnerComponent(dataObject);
 					break;
 
@@ -276,7 +276,7 @@ namespace Melnotro.Har.LayoutDrawing.DesignUtils
 					ModelBuilder.DeleteNonCanvasObject(dataObjectId);
 					break;
 
-				case TObjectId.ObjectIdGroup:
+				case TObjectId.eGroup:
 					UpdateOwnerContainer(dataObject);
 					break;
 

@@ -124,7 +124,7 @@ namespace Melnotro.Har.LayoutDrawing.DesignUtils
 			var spliceStyle = dataSpliceData.Style;
 			// Middle splices become inline splice objects; every other style keeps a plain splice
 			// object that carries the style.
-			if (spliceStyle != Rt_Schematic.THarnessSpliceStyle.eMiddleSplice)
+			if (spliceStyle != Rt_Schematic.THarnessSpliceStyle.eInline)
 			{
 				spliceData = new HarnessSpliceData(dataSpliceDataId, dataSpliceData, spliceStyle);
 			}
@@ -158,7 +158,7 @@ namespace Melnotro.Har.LayoutDrawing.DesignUtils
 			HarnessShieldData shieldData;
 			// Only the shield-connection style gets the object type with a connection; all other
 			// styles use the plain shield object.
-			if (dataShieldData.Style == Rt_Schematic.THarnessShieldStyle.eShieldConnection)
+			if (dataShieldData.Style == Rt_Schematic.THarnessShieldStyle.eShieldWithConnection)
 			{
 				shieldData = new HarnessShieldWithConnectionData(dataShieldDataId, dataShieldData);
 			}

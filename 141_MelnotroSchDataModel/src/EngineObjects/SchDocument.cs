@@ -84,6 +84,9 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         /// </summary>
         public void SetState_ModifiedInLoad(bool value) => modifiedInLoad = value;
 
+        /// <summary>The format the document was last read or written in, as its importer or exporter records it.</summary>
+        public string GetState_LoadFormat() => Document.GetDataFormat();
+
         /// <summary>
         /// Puts the sheet's template objects first among its objects, so they are drawn under
         /// everything else.

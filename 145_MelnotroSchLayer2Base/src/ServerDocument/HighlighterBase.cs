@@ -254,7 +254,7 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
             return HL_ChooseObjectGraphically(ref dmObject);
         }
 
-        protected static ComWrapper<IProject> GetFocusedProject(IWorkspace defaultWorkspace)
+        protected static ComWrapper<IProject> GetFocusedProject(IWorkspace defaultWorkspace = null)
         {
             var workspace = defaultWorkspace ?? IoCProvider.ResolveOptional<IWorkspace>();
             if (workspace == null) return null;

@@ -209,7 +209,7 @@ namespace Melnotro.Sch.Layer2Base.Utils
         /// <param name="schParameter"> The <see cref="ISchDataParameter"/> of interest.</param>
         /// <param name="addParam"> Lambda that adds the <see cref="IHasSchData"/> of interest to different places.</param>
         /// <returns></returns>
-        public static T CreateParameter<T>(ISchDataParameter schParameter, Func<Layer2Id, ISchDataParameter, T> addParam)
+        public static T CreateParameter<T>(this ISchDataParameter schParameter, Func<Layer2Id, ISchDataParameter, T> addParam)
             where T : IHasSchData
         {
             Layer2Id layer2Id = schParameter.GetLayer2Id();
@@ -240,7 +240,7 @@ namespace Melnotro.Sch.Layer2Base.Utils
         /// <param name="container"> Contaier where the parameters have to be searched.</param>
         /// <param name="addParam"> The lambda that creates the <see cref="IHasSchData"/>.</param>
         /// <returns></returns>
-        public static IEnumerable<T> CollectParameters<T>(ISchDataContainer container, Func<Layer2Id, ISchDataParameter, T> addParam)
+        public static IEnumerable<T> CollectParameters<T>(this ISchDataContainer container, Func<Layer2Id, ISchDataParameter, T> addParam)
             where T : IHasSchData
         {
             // This is lazy as well, so each enumeration invokes addParam again.

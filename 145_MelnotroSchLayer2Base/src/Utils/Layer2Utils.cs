@@ -100,7 +100,7 @@ namespace Melnotro.Sch.Layer2Base.Utils
         /// </summary>
         /// <param name="connectedObjectsUniqueIds">The list of unique IDs of connected objects to convert.</param>
         /// <returns>A read-only list of <see cref="Layer2Id"/> of connected objects.</returns>
-        public static IReadOnlyList<Layer2Id> ConvertToConnectedObjectsIds(IReadOnlyList<string> connectedObjectsUniqueIds)
+        public static IReadOnlyList<Layer2Id> ConvertToConnectedObjectsIds(this IReadOnlyList<string> connectedObjectsUniqueIds)
         {
             // An empty input returns the shared EmptyIdsList, and no new list is allocated.
             if (connectedObjectsUniqueIds.Count == 0)

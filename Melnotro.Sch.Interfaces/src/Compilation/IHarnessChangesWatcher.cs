@@ -32,5 +32,10 @@ namespace Melnotro.Sch.Interfaces.Compilation
         /// The properties shown for the harness objects are to be collected again.
         /// </summary>
         void SetNeedsPropertiesUpdate();
+
+        /// <summary>
+        /// The project's wiring diagram changes are brought into the layout drawing.
+        /// </summary>
+        void SynchroniseWiringDiagramToLayoutDrawing(string projectFilePath, string documentFilePath);
     }
 }

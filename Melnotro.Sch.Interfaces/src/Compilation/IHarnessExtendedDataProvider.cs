@@ -15,5 +15,10 @@ namespace Melnotro.Sch.Interfaces.Compilation
         IHarnessCompoundWire GetCompoundWireFromWireBreak(ISchHarnessWireBreak wireBreak);
 
         ISchDataHarnessWireBreak GetWireBreakByName(string name, string documentFilePath);
+
+        /// <summary>
+        /// The bundles a wire's data runs through on a layout drawing.
+        /// </summary>
+        IHarnessBundleSubLineContent GetBundleSubLineContent(ISchHarnessWireData schWireData);
     }
 }

@@ -8,6 +8,7 @@ namespace Melnotro.Sch.Interfaces.Objects
     /// </summary>
     public interface ISchDataCommentOwner
     {
+        ISchDataParameter GetComment();
         void SetComment(ISchDataParameter argValue);
         void SetOwnerContainerForFieldObjects();
     }

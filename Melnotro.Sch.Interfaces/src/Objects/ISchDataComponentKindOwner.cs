@@ -8,6 +8,7 @@ namespace Melnotro.Sch.Interfaces.Objects
     /// </summary>
     public interface ISchDataComponentKindOwner
     {
+        RT_Workspace.TComponentKind GetComponentKind();
         void SetComponentKind(RT_Workspace.TComponentKind argValue);
     }
 }
