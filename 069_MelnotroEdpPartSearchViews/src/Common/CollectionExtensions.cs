@@ -19,7 +19,6 @@ namespace Melnotro.Edp.PartSearch.Views.Common
             return result;
         }
 
-        /// <summary>Replaces the collection's items by the given ones.</summary>
         /// <summary>A pair's key and value (net48's KeyValuePair has no Deconstruct).</summary>
         public static void Deconstruct<TKey, TValue>(this KeyValuePair<TKey, TValue> pair, out TKey key, out TValue value)
         {
@@ -27,6 +26,7 @@ namespace Melnotro.Edp.PartSearch.Views.Common
             value = pair.Value;
         }
 
+        /// <summary>Replaces the collection's items by the given ones.</summary>
         public static void Assign<T>(this ICollection<T> collection, IEnumerable<T> items)
         {
             collection.Clear();
