@@ -35,6 +35,27 @@ namespace Melnotro.Sdk.DxpAppServer
         Energy,
         RotationalSpeed,
         VelocityMmPerMin,
-        TemperatureCoefficient
+        TemperatureCoefficient,
+        // The vault explorer's kinds: other units, and the vault's own parameter kinds by type GUID.
+        GainDBPower,
+        Relative,
+        DistanceLength,
+        PASSWORD,
+        BYTES,
+        DATE,
+        LOGIC,
+        LONG,
+        INTEGER,
+        FLOAT,
+        DOUBLE,
+        MEATRIC,
+        FREQUENCY,
+        INDUCTANCE,
+        VOLTAGE,
+        ELECTRICCURRENT,
+        RESISTANCE,
+        POWER,
+        CAPACITANCE,
+        TIME
     }
 }

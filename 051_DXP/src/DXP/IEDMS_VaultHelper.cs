@@ -8,5 +8,14 @@ namespace DXP
     public static class IEDMS_VaultHelper
     {
         public static IEDMS_UserDetails GetUserDetails(IEDMS_Vault vault) => vault.GetUserDetails();
+
+        public static IULB_Item CreateItem(IEDMS_Vault vault) => vault.CreateItem();
+
+        public static IULB_ItemRevision CreateItemRevision(IEDMS_Vault vault) => vault.CreateItemRevision();
+
+        public static IULB_LifeCycleState LifeCycleStateByGUID(IEDMS_Vault vault, string guid) => vault.LifeCycleStateByGUID(guid);
+
+        public static IULB_ContentTypesResult GetContentTypesByGUID(IEDMS_Vault vault, string guids, TEDMS_VaultFlags flags, IEDM_AsyncCallback callback, IEDM_AsyncContext context)
+            => vault.GetContentTypesByGUID(guids, flags, callback, context);
     }
 }

@@ -140,5 +140,14 @@ namespace Rt_EDMS
         /// <summary>The items that use the item revision (where-used), a page of them from the start index.</summary>
         [return: MarshalAs(UnmanagedType.Interface)]
         IULB_WhereUsedResult GetWhereUsedByRevisionGUID([In, MarshalAs(UnmanagedType.BStr)] string argItemRevisionGUID, int argStartIndex, int argLimit, TEDMS_GetOptions argOptions, TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
+        /// <summary>A raw search of the vault's index with the given options; the context comes back with the result.</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IEDM_AsyncRawSearchResult RawSearchVault([In, MarshalAs(UnmanagedType.Interface)] IEDM_RawSearchOptions argOptions, TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_LifeCycleStatesResult GetAllLifeCycleStates(TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_ContentTypesResult GetContentTypesByGUID([In, MarshalAs(UnmanagedType.BStr)] string argGUIDs, TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_ContentType ContentTypeByGUID([In, MarshalAs(UnmanagedType.BStr)] string argGUID);
     }
 }

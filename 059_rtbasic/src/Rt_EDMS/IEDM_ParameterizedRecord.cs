@@ -13,5 +13,6 @@ namespace Rt_EDMS
         int GetParameterCount();
         [return: MarshalAs(UnmanagedType.Interface)]
         IEDM_Parameter GetParameter([In] int argIndex);
+        void AddParameter([In, MarshalAs(UnmanagedType.Interface)] IEDM_Parameter argParameter);
     }
 }

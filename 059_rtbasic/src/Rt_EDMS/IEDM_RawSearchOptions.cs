@@ -12,5 +12,12 @@ namespace Rt_EDMS
     {
         void SetOffset(int argValue);
         void SetPageSize(int argValue);
+        int GetOffset();
+        void SetSearchOrder([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        void SetExcludeACLEntries([In, MarshalAs(UnmanagedType.I1)] bool argValue);
+        void SetIncludeAllChildObjects([In, MarshalAs(UnmanagedType.I1)] bool argValue);
+        /// <summary>The boolean query the search runs, made for these options.</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IEDM_SearchConditionBooleanQuery CreateBooleanCondition();
     }
 }

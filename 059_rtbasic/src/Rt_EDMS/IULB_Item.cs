@@ -9,7 +9,7 @@ namespace Rt_EDMS
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface IULB_Item
+    public interface IULB_Item : IEDM_Record
     {
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetGUID();
@@ -43,5 +43,6 @@ namespace Rt_EDMS
         // Whether the user may update the item (068 checks it before editing part choices).
         [return: MarshalAs(UnmanagedType.I1)]
         bool GetCanUpdate();
+        void AddParameter([In, MarshalAs(UnmanagedType.Interface)] IEDM_Parameter argParameter);
     }
 }

@@ -8,7 +8,7 @@ namespace Rt_EDMS
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface IULB_ItemRevision : IEDM_ParameterizedRecord
+    public interface IULB_ItemRevision : IEDM_ParameterizedRecord, IEDM_Record
     {
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetGUID();
@@ -94,5 +94,7 @@ namespace Rt_EDMS
         // Set by the part search plug-in (068) when it makes the host object from the vault service's.
         void SetCreatedByGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
         void SetCreatedByName([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        void SetSourceVaultGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        void SetSourceGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
     }
 }

@@ -36,5 +36,8 @@ namespace Rt_EDMS
         // Set by the part search plug-in (068) when it makes the host object from the vault service's.
         void SetCreatedByGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
         void SetCreatedByName([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        int GetIndex();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetDefinitionGUID();
     }
 }

@@ -21,6 +21,8 @@ namespace Rt_EDMS
         eEDMVAULT_SavedStateIfPossible,
         EDM_VAULT_UPDATE_CACHE,
         EDM_VAULT_RUN_SYNCHRONOUSLY,
+        // The vault explorer's flag: a request may be answered from the vault's cache.
+        EDMSVF_EDMSVF_AllowCachedData,
         // Part 137's name of the flag that shows a failed request's message.
         evfEmitErrorMessage = edmsShowDialog,
     }

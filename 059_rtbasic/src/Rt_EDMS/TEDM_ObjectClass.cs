@@ -10,5 +10,11 @@ namespace Rt_EDMS
     {
         EDM_OBJECT_CLASS_ITEM,
         EDM_OBJECT_CLASS_FOLDER,
+        // The vault explorer's names of the object classes its searches tell apart.
+        ecmClassUnknown,
+        Type_Component,
+        EDM_OC_ITEM,
+        EDM_OC_ITEM_REVISION,
+        EDMOBJ_FILE,
     }
 }

@@ -17,5 +17,7 @@ namespace Rt_EDesignData
         [return: MarshalAs(UnmanagedType.Interface)]
         VaultExplorer.ReleasedItemForm.Interfaces.IReleasedItemForm GetReleasedItemForm(VaultExplorer.ReleasedItemForm.X2.TReleasedItemFormType argFormType, Rt_EDMS.IEDMS_Vault argVault);
         void DeleteComponents([In, MarshalAs(UnmanagedType.I1)] bool argAskConfirmation, [In, MarshalAs(UnmanagedType.BStr)] string argVaultGUID, [In, MarshalAs(UnmanagedType.Interface)] RT_CommonInterfaces.IWideStrings argItemGUIDs, [In, MarshalAs(UnmanagedType.Interface)] RT_CommonInterfaces.IWideStrings argRevisionHRIDs);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string Get32x32ImagefileNameFromContentTypeGUID([In, MarshalAs(UnmanagedType.BStr)] string argContentTypeGUID);
     }
 }

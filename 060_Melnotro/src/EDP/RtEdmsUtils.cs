@@ -173,7 +173,7 @@ namespace EDP
             return HandleVaultResult(aResult.GetSuccess(), aResult.GetMessage(), aDescription, aSilentMode);
         }
 
-        private static Boolean HandleVaultResult(Rt_EDMS.IEDM_AsyncResult aResult,
+        public static Boolean HandleVaultResult(Rt_EDMS.IEDM_AsyncResult aResult,
                                                  String aDescription = "",
                                                  Boolean aSilentMode = false)
         {

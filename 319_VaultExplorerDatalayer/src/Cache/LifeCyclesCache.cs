@@ -32,12 +32,12 @@ namespace VaultExplorer.Datalayer.Cache
 
             IULB_LifeCycleStatesResult result = await VaultExtensions.GetAllLifeCycleStatesAsync(vault);
             // Failed results are not cached, so the next call tries again.
-            if (!EDMS.HandleVaultResult((IEDM_AsyncResult)result, "", true))
+            if (!EDP.RtEdmsUtils.HandleVaultResult((IEDM_AsyncResult)result, "", true))
             {
                 return new IULB_LifeCycleState[0];
             }
 
-            IInterfaceList lifeCycleStates = IULB_LifeCycleStatesResultHelper.GetLifeCycleStates(result);
+            var lifeCycleStates = Basic.DotNetHelpers.Factory.CreateInterfaceListAdapter(IULB_LifeCycleStatesResultHelper.GetLifeCycleStates(result));
             var count = lifeCycleStates.GetCount();
             List<IULB_LifeCycleState> allLifeCycleStates = new();
             for (var i = 0; i < count; i++)

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using Melnotro.Designer.Mechatronic.VaultUtils;
 using VaultExplorer.Common.Classes;
 using VaultExplorer.Common.Enums;
 using VaultExplorer.Common.Managers;
@@ -9,6 +10,7 @@ using VaultExplorer.Common.Utils;
 using VaultExplorer.Datalayer.Services;
 using VaultExplorer.Datalayer.Services.ItemsSearch;
 using DXP;
+using Melnotro.Sdk.DxpAppServer;
 
 namespace VaultExplorer.Datalayer.Entities
 {
@@ -51,7 +53,7 @@ namespace VaultExplorer.Datalayer.Entities
                                                                   "HRID",
                                                                   new ParameterValue(
                                                                                      HRID,
-                                                                                     Melnotro.Sdk.DxpAppServer.Contracts.SearchService.DTO.Search.Enums.DtoFieldType.String));
+                                                                                     Melnotro.Sdk.DxpAppServer.Contracts.SearchService.DTO.Search.Response.DtoFieldType.String));
 
             initialized = false;
         }
@@ -251,7 +253,7 @@ namespace VaultExplorer.Datalayer.Entities
                                                                                   name,
                                                                                   new ParameterValue(
                                                                                                      value,
-                                                                                                     Melnotro.Sdk.DxpAppServer.Contracts.SearchService.DTO.Search.Enums.DtoFieldType.String));
+                                                                                                     Melnotro.Sdk.DxpAppServer.Contracts.SearchService.DTO.Search.Response.DtoFieldType.String));
                 }
                 else
                 {
@@ -336,7 +338,7 @@ namespace VaultExplorer.Datalayer.Entities
                                 decodedName = EncodingUtils.DecodeVaultParameterName(name);
                             }
 
-                            info.Add(SearchParameterInfo.CreateSimple(decodedName, new ParameterValue(value, Melnotro.Sdk.DxpAppServer.Contracts.SearchService.DTO.Search.Enums.DtoFieldType.String)));
+                            info.Add(SearchParameterInfo.CreateSimple(decodedName, new ParameterValue(value, Melnotro.Sdk.DxpAppServer.Contracts.SearchService.DTO.Search.Response.DtoFieldType.String)));
                         }
                     }
                 }
@@ -479,7 +481,7 @@ namespace VaultExplorer.Datalayer.Entities
                                                                             "State",
                                                                             new ParameterValue(
                                                                                                this.State,
-                                                                                               Melnotro.Sdk.DxpAppServer.Contracts.SearchService.DTO.Search.Enums.DtoFieldType.String));
+                                                                                               Melnotro.Sdk.DxpAppServer.Contracts.SearchService.DTO.Search.Response.DtoFieldType.String));
             }
         }
 

@@ -17,6 +17,7 @@ public enum SearchAction
     DropCache = 0x10,
     FixPageNumberAndOffset = 0x20,
     ContinueFixedOrStart = 0x40,
+    FixPageSizeToUnlimited = 0x80,
 }
 
 /// <summary>

@@ -14,6 +14,6 @@ interface ISearchServiceModelBuilder
     /// The parameter-name cache is passed in by the caller so one dictionary can be shared across
     /// documents in a page.
     /// </summary>
-    ItemBase Build(DXP.IEDMS_Vault vault, DtoScoredDocument searchServiceDocument,
+    ItemBase Build(IEDMS_Vault vault, DtoScoredDocument searchServiceDocument,
         IList<string> ignoredParameters, IDictionary<string, string> fullParameterNamesCache);
 }

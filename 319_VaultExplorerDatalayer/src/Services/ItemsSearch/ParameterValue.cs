@@ -1,4 +1,4 @@
-using Melnotro.Sdk.DxpAppServer.Contracts.SearchService.DTO.Search.Enums;
+using Melnotro.Sdk.DxpAppServer.Contracts.SearchService.DTO.Search.Response;
 using System;
 
 namespace VaultExplorer.Datalayer.Services.ItemsSearch

@@ -1,6 +1,6 @@
 using Melnotro.Data.Dimensional;
 using Melnotro.Sdk.DxpAppServer;
-using Melnotro.Sdk.DxpAppServer.Contracts.SearchService.DTO.Search.Enums;
+using Melnotro.Sdk.DxpAppServer.Contracts.SearchService.DTO.Search.Response;
 using System;
 using System.Globalization;
 using System.Linq;
@@ -88,7 +88,7 @@ namespace VaultExplorer.Datalayer.Services.ItemsSearch
             };
         }
 
-        public static SearchParameterInfo CreateTyped(DXP.IEDM_SearchItem item, int itemParamIndex)
+        public static SearchParameterInfo CreateTyped(IEDM_SearchItem item, int itemParamIndex)
         {
             var result = new SearchParameterInfo {
                 Name = item.GetTypedParameterName(itemParamIndex)?.Trim() ?? string.Empty,
@@ -118,7 +118,7 @@ namespace VaultExplorer.Datalayer.Services.ItemsSearch
             return result;
         }
 
-        public static SearchParameterInfo CreateDynamic(DXP.IEDM_SearchItem item, int itemParamIndex)
+        public static SearchParameterInfo CreateDynamic(IEDM_SearchItem item, int itemParamIndex)
         {
             var result = new SearchParameterInfo {
                 Name = item.GetDynamicParameterName(itemParamIndex)?.Trim() ?? string.Empty,

@@ -10,6 +10,7 @@ using Melnotro.Sdk.DxpAppServer.Core.Vault;
 using Melnotro.Sdk.DxpAppServer.Search;
 using Melnotro.Sdk.DxpAppServer.Contracts.SearchService.Messages;
 using DXP;
+using Melnotro.Designer.Mechatronic.VaultUtils;
 using VaultExplorer.Common.Services;
 using VaultExplorer.Common.Utils;
 using VaultExplorer.Datalayer.Entities;
@@ -55,7 +56,7 @@ namespace VaultExplorer.Datalayer.Services.ItemsSearch
         private DtoSortSearchField[] GetSortFields(VaultSearchRequest searchRequest, SearchServiceSearchState state)
         {
             string columnName = searchRequest.SortOptions.ColumnName;
-            string internalParameterName;
+            string internalParameterName = null;
             // A null state skips the cache, so the column name is always encoded directly.
             bool foundInternalName = state != null && state.FullParameterNamesCache.TryGetValue(columnName, out internalParameterName);
             if (!foundInternalName)
@@ -307,7 +308,7 @@ namespace VaultExplorer.Datalayer.Services.ItemsSearch
             return String.IsNullOrWhiteSpace(parameterType) || (parameterType == uidTextParamType);
         }
 
-        private void AddWildcardItemsForFilter(IMatchBuilder<IBlockConditionBuilder<IRootConditionBuilder>> must, string searchRequestFilter)
+        private void AddWildcardItemsForFilter(IConditionMatcher<IBlockConditionBuilder<IRootConditionBuilder>> must, string searchRequestFilter)
         {
             if (string.IsNullOrWhiteSpace(searchRequestFilter))
             {
@@ -359,13 +360,13 @@ namespace VaultExplorer.Datalayer.Services.ItemsSearch
             // A null or failed response yields an empty list, which switches the caller to the
             // exclusion filter.
             var response = IEDMS_VaultHelper.GetContentTypesByGUID(searchRequest.Vault, searchRequest.ContentTypeFilter,
-                new TEDMS_VaultFlagSet(new TEDMS_VaultFlag[1]), null, null);
+                new TEDMS_VaultFlags(new TEDMS_VaultFlag[1]), null, null);
             if (response == null || !response.GetResult().GetSuccess())
             {
                 return contentTypeNames;
             }
 
-            var contentTypes = response.GetContentTypes();
+            var contentTypes = Basic.DotNetHelpers.Factory.CreateInterfaceListAdapter(response.GetContentTypes());
             int count = contentTypes.GetCount();
             for (int i = 0; i < count; ++i)
             {
@@ -393,7 +394,7 @@ namespace VaultExplorer.Datalayer.Services.ItemsSearch
                 : "Component";
         }
 
-        private void BuildNISItemsFilter(IMatchBuilder<IRootConditionBuilder> mustNot)
+        private void BuildNISItemsFilter(IConditionMatcher<IRootConditionBuilder> mustNot)
         {
             mustNot.MatchStrict(VaultServiceRuleDecoder.EncodeVaultParamName("ContentType"), "DXP Platform");
             mustNot.MatchStrict(VaultServiceRuleDecoder.EncodeVaultParamName("ContentType"), "DXP SDK");

@@ -1,4 +1,5 @@
 using Melnotro.Sdk.DxpAppServer;
+using Melnotro.Sdk.DxpAppServer.Search;
 using Melnotro.Sdk.DxpAppServer.Contracts.SearchService.DTO.Search.Response;
 using Melnotro.Sdk.DxpAppServer.Contracts.SearchService.Messages;
 using System;
@@ -25,7 +26,7 @@ namespace VaultExplorer.Datalayer.Services.ItemsSearch
 
         private const string SearchServiceKind = "SEARCHBASE";
         private const int MinimumSearchTimeMs = 400;
-        private SearchRestClient searchClient;
+        private SearchRestClientSM searchClient;
         private ISearchServiceRequestBuilder requestBuilder;
         private ISearchServiceModelBuilder modelBuilder;
         private ISearchServiceStateManager stateManager;

@@ -11,5 +11,8 @@ public enum SearchState
     NextPageRequested = 2,
     AllPagesChanged = 4,
     CriticalFieldsChanged = 8,
-    SortOptionsChanged = 16
+    SortOptionsChanged = 16,
+    // The search managers' names of the state where nothing relevant changed.
+    None = Unknown,
+    UserAction = Unknown
 }

@@ -2,12 +2,14 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
+using Melnotro.Designer.Mechatronic.VaultUtils;
 using VaultExplorer.Common;
 using VaultExplorer.Common.Managers;
 using VaultExplorer.Common.Utils;
 using VaultExplorer.Datalayer.Entities;
 using VaultExplorer.Datalayer.Services.ItemsCache;
-using DXP = Melnotro.SDK.DXP.Interfaces;
+using DXP;
+
 
 namespace VaultExplorer.Datalayer.Services.ItemsSearch
 {
@@ -15,8 +17,8 @@ namespace VaultExplorer.Datalayer.Services.ItemsSearch
     {
         const string VaultFolderCacheIDParameterName = "__PRIVATE__VaultFolderFlexibleBrowserCacheID";
 
-        private readonly DXP.IEDM_SearchConditionBooleanQuery searchCondition;
-        private readonly DXP.IEDM_RawSearchOptions searchOptions;
+        private readonly IEDM_SearchConditionBooleanQuery searchCondition;
+        private readonly IEDM_RawSearchOptions searchOptions;
         private readonly VaultSearchRequest request;
 
         /// <summary>
@@ -33,17 +35,17 @@ namespace VaultExplorer.Datalayer.Services.ItemsSearch
             searchOptions.SetExcludeACLEntries(true);
             searchOptions.SetIncludeAllChildObjects(true);
 
-            searchCondition = DXP.IEDM_RawSearchOptionsHelper.CreateBooleanCondition(searchOptions);
+            searchCondition = IEDM_RawSearchOptionsHelper.CreateBooleanCondition(searchOptions);
 
             this.request = request;
         }
 
-        public static CacheToken ExtractKey(DXP.IEDM_AsyncRawSearchResult searchResult)
+        public static CacheToken ExtractKey(IEDM_AsyncRawSearchResult searchResult)
         {
             if (searchResult == null)
               return CacheToken.None;
 
-            var context = DXP.IEDM_AsyncResultHelper.GetContext(searchResult);
+            var context = IEDM_AsyncResultHelper.GetContext(searchResult);
             // If the parameter was never set, the empty default is used to build the token.
             var cacheIDStr = context.GetParameter(VaultFolderCacheIDParameterName, string.Empty);
             return new CacheToken(cacheIDStr);
@@ -64,7 +66,7 @@ namespace VaultExplorer.Datalayer.Services.ItemsSearch
                    (int)Math.Ceiling((double)totalAmount / request.PageOptions.Size);
         }
 
-        public Task<DXP.IEDM_AsyncRawSearchResult> DoRawSearch(DXP.IEDM_AsyncContext context = null, DXP.TEDMS_VaultFlagSet flags = null)
+        public Task<IEDM_AsyncRawSearchResult> DoRawSearch(IEDM_AsyncContext context = null, TEDMS_VaultFlags? flags = null)
         {
             // Any previous search is cancelled before a new token is created, so only the latest
             // search keeps a live token.
@@ -78,7 +80,7 @@ namespace VaultExplorer.Datalayer.Services.ItemsSearch
             // AsyncContext.
             context.SetParameter(VaultFolderCacheIDParameterName, request.CacheToken.CacheID.ToString());
 
-            return request.Vault.RawSearchVaultAsync(searchOptions, flags ?? new DXP.TEDMS_VaultFlagSet(), context, cts.Token);
+            return request.Vault.RawSearchVaultAsync(searchOptions, flags ?? new TEDMS_VaultFlags(), context, cts.Token);
         }
 
         public void Cancel()
@@ -132,9 +134,9 @@ namespace VaultExplorer.Datalayer.Services.ItemsSearch
                 }
 
                 // The latest-revision restriction is applied only for the file object class.
-                if (request.ShowOptions.LatestRevisions && request.ObjectClass == DXP.TEDM_ObjectClass.EDMOBJ_FILE)
+                if (request.ShowOptions.LatestRevisions && request.ObjectClass == TEDM_ObjectClass.EDMOBJ_FILE)
                 {
-                    searchCondition.AddEncodedStrictCondition(DXP.TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST, "LatestRevision", "1");
+                    searchCondition.AddEncodedStrictCondition(TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST, "LatestRevision", "1");
                 }
             }
         }
@@ -193,11 +195,11 @@ namespace VaultExplorer.Datalayer.Services.ItemsSearch
         /// Builds one MUST_NOT group that ORs together the GUIDs of all hidden lifecycle states, so
         /// items in any hidden state are excluded.
         /// </summary>
-        async Task AddLifeCycleStateCondition(DXP.IEDM_SearchConditionBooleanQuery searchCondition, VaultSearchRequest searchRequest)
+        async Task AddLifeCycleStateCondition(IEDM_SearchConditionBooleanQuery searchCondition, VaultSearchRequest searchRequest)
         {
-            DXP.IEDM_SearchConditionBooleanQueryItem item = null;
-            DXP.IEDM_SearchConditionBooleanQuery condition = null;
-            await searchRequest.DoForAllLifeCycleStates((DXP.IULB_LifeCycleState state) =>
+            IEDM_SearchConditionBooleanQueryItem item = null;
+            IEDM_SearchConditionBooleanQuery condition = null;
+            await searchRequest.DoForAllLifeCycleStates((IULB_LifeCycleState state) =>
             {
                 // Null and visible states are skipped and add nothing to the group.
                 if (state == null || state.GetIsVisible())
@@ -210,11 +212,11 @@ namespace VaultExplorer.Datalayer.Services.ItemsSearch
                 if (condition == null)
                 {
                     item = searchCondition.AddItem();
-                    item.SetOccur(DXP.TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST_NOT);
+                    item.SetOccur(TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST_NOT);
                     condition = item.CreateBooleanCondition();
                 }
                 var stateGUID = state.GetGUID();
-                condition.AddEncodedStrictCondition(DXP.TEDM_SearchConditionOccur.EDMSC_OCCUR_SHOULD, "LifeCycleStateGUID", stateGUID);
+                condition.AddEncodedStrictCondition(TEDM_SearchConditionOccur.EDMSC_OCCUR_SHOULD, "LifeCycleStateGUID", stateGUID);
 
                 return Task.FromResult(true);
             });
@@ -222,7 +224,7 @@ namespace VaultExplorer.Datalayer.Services.ItemsSearch
             condition.ReleaseComObjectsForward(item);
         }
 
-        void AddComponentTypeCondition(DXP.IEDM_SearchConditionBooleanQuery searchCondition, VaultSearchRequest searchRequest)
+        void AddComponentTypeCondition(IEDM_SearchConditionBooleanQuery searchCondition, VaultSearchRequest searchRequest)
         {
             if (!searchRequest.ExistsFilteredComponents())
                 return;
@@ -230,13 +232,13 @@ namespace VaultExplorer.Datalayer.Services.ItemsSearch
             // All tags are ORed inside one MUST group, so an item matches if it has any one of the
             // filtered component types.
             var Item1 = searchCondition.AddItem();
-            Item1.SetOccur(DXP.TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST);
+            Item1.SetOccur(TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST);
             var condition = Item1.CreateBooleanCondition();
 
-            searchRequest.DoForAllFilteredTags((DXP.IULB_Tag tag) =>
+            searchRequest.DoForAllFilteredTags((IULB_Tag tag) =>
             {
-                DXP.IEDM_SearchConditionBooleanQueryItem itemA = condition.AddItem();
-                itemA.SetOccur(DXP.TEDM_SearchConditionOccur.EDMSC_OCCUR_SHOULD);
+                IEDM_SearchConditionBooleanQueryItem itemA = condition.AddItem();
+                itemA.SetOccur(TEDM_SearchConditionOccur.EDMSC_OCCUR_SHOULD);
 
                 var tagVal = string.Empty;
                 // The trailing backslash is normalized to exactly one and a leading wildcard is
@@ -251,7 +253,7 @@ namespace VaultExplorer.Datalayer.Services.ItemsSearch
             condition.ReleaseComObjectsForward(Item1);
         }
 
-        void AddWildcardItemsForFilter(DXP.IEDM_SearchConditionBooleanQuery condition, string filter)
+        void AddWildcardItemsForFilter(IEDM_SearchConditionBooleanQuery condition, string filter)
         {
             if (string.IsNullOrWhiteSpace(filter))
                 return;
@@ -269,7 +271,7 @@ namespace VaultExplorer.Datalayer.Services.ItemsSearch
                     var val = nameAndVals[1];
 
                     if (!name.EndsWith("_Values"))
-                        SearchConditionHelper.AddEncodedWildcardCondition(condition, DXP.TEDM_SearchConditionOccur.EDMSC_OCCUR_SHOULD, name, val.Trim().ToLower(), false, " -- tt AddFilterCondition Field ='{0}', Value = '{1}'");
+                        SearchConditionHelper.AddEncodedWildcardCondition(condition, TEDM_SearchConditionOccur.EDMSC_OCCUR_SHOULD, name, val.Trim().ToLower(), false, " -- tt AddFilterCondition Field ='{0}', Value = '{1}'");
                 }
             }
         }
@@ -280,11 +282,11 @@ namespace VaultExplorer.Datalayer.Services.ItemsSearch
         /// so the empty value will ensure the query to be empty, but, obviously, it must be ignored.
         /// The filter selected objects will be placed in a separate search condition group which must be satisfied.
         /// </summary>
-        void AddFilterCondition(DXP.IEDM_SearchConditionBooleanQuery searchCondition, VaultSearchRequest searchRequest)
+        void AddFilterCondition(IEDM_SearchConditionBooleanQuery searchCondition, VaultSearchRequest searchRequest)
         {
             // Text and range parameters are ANDed inside a single MUST group.
-            DXP.IEDM_SearchConditionBooleanQueryItem Item1 = searchCondition.AddItem();
-            Item1.SetOccur(DXP.TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST);
+            IEDM_SearchConditionBooleanQueryItem Item1 = searchCondition.AddItem();
+            Item1.SetOccur(TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST);
             var mustCondition = Item1.CreateBooleanCondition();
 
             //Filter items may be empty but it should not be a problem here
@@ -311,21 +313,21 @@ namespace VaultExplorer.Datalayer.Services.ItemsSearch
                 if (isSpecialParam)
                     paramValue = "*" + textParameter.Value.TrimEnd('\\') + "\\";
 
-                mustCondition.AddEncodedWildcardCondition(DXP.TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST, encodedParamName, paramValue, true);
+                mustCondition.AddEncodedWildcardCondition(TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST, encodedParamName, paramValue, true);
             },
             (SearchParameterRangeInfo rangeParameter) =>
             {
                 //Re-using the variable withing the same search condition context gives a bad result.
-                DXP.IEDM_SearchConditionBooleanQueryItem condition1 = mustCondition.AddItem();
-                condition1.SetOccur(DXP.TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST);
+                IEDM_SearchConditionBooleanQueryItem condition1 = mustCondition.AddItem();
+                condition1.SetOccur(TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST);
 
                 string paramName = EncodeVaultParamNameByType(rangeParameter.Name, rangeParameter.Type);
 
                 // Each range is a numeric condition on the encoded name, with the inclusive flags
                 // taken from the parameter.
-                DXP.IEDM_SearchConditionRangeQuery range = condition1.CreateRangeCondition();
+                IEDM_SearchConditionRangeQuery range = condition1.CreateRangeCondition();
                 range.SetField(paramName);
-                range.SetFieldType(DXP.TEDM_SearchConditionFieldType.EDMSC_SC_FIELD_TYPE_NUMERIC);
+                range.SetFieldType(TEDM_SearchConditionFieldType.EDMSC_SC_FIELD_TYPE_NUMERIC);
                 range.SetPrecisionStep(8); // number of mantissa bits, has to be 8 (reinterpret of double)
 
                 range.SetMin(rangeParameter.MinValue);
@@ -348,7 +350,7 @@ namespace VaultExplorer.Datalayer.Services.ItemsSearch
             mustCondition.ReleaseComObjectsForward(Item1);
         }
 
-        void AddFolderPathCondition(DXP.IEDM_SearchConditionBooleanQuery searchCondition, VaultSearchRequest searchRequest)
+        void AddFolderPathCondition(IEDM_SearchConditionBooleanQuery searchCondition, VaultSearchRequest searchRequest)
         {
             // An uninitialized request adds no folder, ID or GUID filters.
             if (!searchRequest.Initialized)
@@ -358,29 +360,29 @@ namespace VaultExplorer.Datalayer.Services.ItemsSearch
             if (searchRequest.FolderTypeGUID == "0367E1B8-7585-4509-A987-2018DA65D9CC")
                 return;
 
-            DXP.IEDM_SearchConditionBooleanQueryItem Item1 = searchCondition.AddItem();
-            Item1.SetOccur(DXP.TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST);
+            IEDM_SearchConditionBooleanQueryItem Item1 = searchCondition.AddItem();
+            Item1.SetOccur(TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST);
             var condition1 = Item1.CreateBooleanCondition();
 
             var folderGUID = searchRequest.FolderGUID;
-            condition1.AddEncodedWildcardCondition(DXP.TEDM_SearchConditionOccur.EDMSC_OCCUR_SHOULD, "FolderGUID", folderGUID);
+            condition1.AddEncodedWildcardCondition(TEDM_SearchConditionOccur.EDMSC_OCCUR_SHOULD, "FolderGUID", folderGUID);
 
             condition1.ReleaseComObjectsForward(Item1);
         }
 
-        void AddFilterExtCondition(DXP.IEDM_SearchConditionBooleanQuery searchCondition, VaultSearchRequest searchRequest)
+        void AddFilterExtCondition(IEDM_SearchConditionBooleanQuery searchCondition, VaultSearchRequest searchRequest)
         {
             if (!searchRequest.Initialized)
                 return;
 
             if (!string.IsNullOrWhiteSpace(searchRequest.FilterItemRevisionGUID))
             {
-                DXP.IEDM_SearchConditionBooleanQueryItem Item1 = searchCondition.AddItem();
-                Item1.SetOccur(DXP.TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST);
+                IEDM_SearchConditionBooleanQueryItem Item1 = searchCondition.AddItem();
+                Item1.SetOccur(TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST);
                 var condition1 = Item1.CreateBooleanCondition();
 
                 // Revision IDs are matched as "r_" followed by the lowercased GUID.
-                condition1.AddEncodedWildcardCondition(DXP.TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST, "Id", "r_" + searchRequest.FilterItemRevisionGUID.ToLower());
+                condition1.AddEncodedWildcardCondition(TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST, "Id", "r_" + searchRequest.FilterItemRevisionGUID.ToLower());
 
                 condition1.ReleaseComObjectsForward(Item1);
             }
@@ -393,11 +395,11 @@ namespace VaultExplorer.Datalayer.Services.ItemsSearch
 
                     // Each item GUID is added as its own top-level SHOULD item. A null GUID
                     // matches against an empty value.
-                    DXP.IEDM_SearchConditionBooleanQueryItem Item2 = searchCondition.AddItem();
-                    Item2.SetOccur(DXP.TEDM_SearchConditionOccur.EDMSC_OCCUR_SHOULD);
+                    IEDM_SearchConditionBooleanQueryItem Item2 = searchCondition.AddItem();
+                    Item2.SetOccur(TEDM_SearchConditionOccur.EDMSC_OCCUR_SHOULD);
                     var condition2 = Item2.CreateBooleanCondition();
 
-                    condition2.AddEncodedWildcardCondition(DXP.TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST, "ItemGUID", guid?.ToLower() ?? "");
+                    condition2.AddEncodedWildcardCondition(TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST, "ItemGUID", guid?.ToLower() ?? "");
 
                     condition2.ReleaseComObjectsForward(Item2);
                 }
@@ -405,23 +407,23 @@ namespace VaultExplorer.Datalayer.Services.ItemsSearch
 
             if (!string.IsNullOrWhiteSpace(searchRequest.FilterItemGUID))
             {
-                DXP.IEDM_SearchConditionBooleanQueryItem Item3 = searchCondition.AddItem();
-                Item3.SetOccur(DXP.TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST);
+                IEDM_SearchConditionBooleanQueryItem Item3 = searchCondition.AddItem();
+                Item3.SetOccur(TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST);
                 var condition3 = Item3.CreateBooleanCondition();
 
-                condition3.AddEncodedWildcardCondition(DXP.TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST, "ItemGUID", searchRequest.FilterItemGUID?.ToLower() ?? "");
+                condition3.AddEncodedWildcardCondition(TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST, "ItemGUID", searchRequest.FilterItemGUID?.ToLower() ?? "");
                 
                 condition3.ReleaseComObjectsForward(Item3);
             }
         }
 
-        void AddObjectClassCondition(DXP.IEDM_SearchConditionBooleanQuery searchCondition)
+        void AddObjectClassCondition(IEDM_SearchConditionBooleanQuery searchCondition)
         {
             // Restricts Id to the same "r_" prefix used for revision IDs above.
-            searchCondition.AddEncodedWildcardCondition(DXP.TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST, "Id", "r_");
+            searchCondition.AddEncodedWildcardCondition(TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST, "Id", "r_");
         }
 
-        void AddContentTypeCondition(DXP.IEDM_SearchConditionBooleanQuery searchCondition, VaultSearchRequest searchRequest)
+        void AddContentTypeCondition(IEDM_SearchConditionBooleanQuery searchCondition, VaultSearchRequest searchRequest)
         {
             if (string.IsNullOrWhiteSpace(searchRequest.ContentTypeFilter))
             {
@@ -438,19 +440,19 @@ namespace VaultExplorer.Datalayer.Services.ItemsSearch
             //if all content types are shown, we can simplify a lot the query
             if (searchRequest.ContentTypeFilter == "CB3C11C4-E317-11DF-B822-12313F0024A2")
             {
-                searchCondition.AddEncodedStrictCondition(DXP.TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST, "ContentType", strComponent);
+                searchCondition.AddEncodedStrictCondition(TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST, "ContentType", strComponent);
                 return;
             }
 
             // Cached data is allowed. A failed lookup or an empty list leaves content types
             // unfiltered.
-            var contentTypesResult = Request.Vault.GetContentTypesByGUID(Request.ContentTypeFilter, new DXP.TEDMS_VaultFlagSet(DXP.TEDMS_VaultFlag.EDMSVF_EDMSVF_AllowCachedData), null, null);
+            var contentTypesResult = Request.Vault.GetContentTypesByGUID(Request.ContentTypeFilter, new TEDMS_VaultFlags(TEDMS_VaultFlag.EDMSVF_EDMSVF_AllowCachedData), null, null);
             if ((contentTypesResult == null) || !contentTypesResult.GetResult().GetSuccess())
             {
                 return;
             }
 
-            DXP.IInterfaceList contentTypes = contentTypesResult.GetContentTypes();
+            var contentTypes = Basic.DotNetHelpers.Factory.CreateInterfaceListAdapter(contentTypesResult.GetContentTypes());
             int n = contentTypes.GetCount();
             if (n == 0)
             {
@@ -458,12 +460,12 @@ namespace VaultExplorer.Datalayer.Services.ItemsSearch
             }
 
             //All the results here are extracted whith the OR Boolean operator.
-            DXP.IEDM_SearchConditionBooleanQueryItem Item1 = searchCondition.AddItem();
-            Item1.SetOccur(DXP.TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST);
+            IEDM_SearchConditionBooleanQueryItem Item1 = searchCondition.AddItem();
+            Item1.SetOccur(TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST);
             var condition = Item1.CreateBooleanCondition();
             for (int i = 0; i < n; i++)
             {
-                var type = contentTypes.Get(i) as DXP.IULB_ContentType;
+                var type = contentTypes.Get(i) as IULB_ContentType;
                 var typeDescr = type?.GetDescription();
 
                 if (string.IsNullOrEmpty(typeDescr))
@@ -474,15 +476,15 @@ namespace VaultExplorer.Datalayer.Services.ItemsSearch
                 // The component content type is matched by the feature-dependent name instead of
                 // its description.
                 var typeDescrFixed = type.GetGUID() == "CB3C11C4-E317-11DF-B822-12313F0024A2" ? strComponent : typeDescr;
-                condition.AddEncodedStrictCondition(DXP.TEDM_SearchConditionOccur.EDMSC_OCCUR_SHOULD, "ContentType", typeDescrFixed);
+                condition.AddEncodedStrictCondition(TEDM_SearchConditionOccur.EDMSC_OCCUR_SHOULD, "ContentType", typeDescrFixed);
             }
         }
 
-        void BuildNISItemsFilter(DXP.IEDM_SearchConditionBooleanQuery searchCondition)
+        void BuildNISItemsFilter(IEDM_SearchConditionBooleanQuery searchCondition)
         {
-            searchCondition.AddEncodedStrictCondition(DXP.TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST_NOT, "ContentType", "DXP Platform");
-            searchCondition.AddEncodedStrictCondition(DXP.TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST_NOT, "ContentType", "DXP SDK");
-            searchCondition.AddEncodedStrictCondition(DXP.TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST_NOT, "ContentType", "DXP Plugin");
+            searchCondition.AddEncodedStrictCondition(TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST_NOT, "ContentType", "DXP Platform");
+            searchCondition.AddEncodedStrictCondition(TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST_NOT, "ContentType", "DXP SDK");
+            searchCondition.AddEncodedStrictCondition(TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST_NOT, "ContentType", "DXP Plugin");
         }
         #endregion Internals
     }

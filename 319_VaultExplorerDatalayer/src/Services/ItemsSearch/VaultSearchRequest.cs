@@ -332,7 +332,7 @@ namespace VaultExplorer.Datalayer.Services.ItemsSearch
                 var parameterName = SearchFilter.GetParameterName(i);
                 if (SearchConditionHelper.IsTextParameterType(parameterType))
                 {
-                    var param = SearchParameterInfo.CreateSimple(parameterName, new ParameterValue(parameterValue, Melnotro.Sdk.DxpAppServer.Contracts.SearchService.DTO.Search.Enums.DtoFieldType.STR), parameterType);
+                    var param = SearchParameterInfo.CreateSimple(parameterName, new ParameterValue(parameterValue, Melnotro.Sdk.DxpAppServer.Contracts.SearchService.DTO.Search.Response.DtoFieldType.STR), parameterType);
                     textHandler(param);
                 }
                 else

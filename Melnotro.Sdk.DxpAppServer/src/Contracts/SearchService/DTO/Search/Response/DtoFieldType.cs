@@ -11,6 +11,10 @@ namespace Melnotro.Sdk.DxpAppServer.Contracts.SearchService.DTO.Search.Response
         Long,
         Double,
         Float,
-        Integer
+        Integer,
+        // The vault explorer's kinds of a parameter's text: plain text, a string, a date.
+        Text,
+        STR,
+        Date
     }
 }

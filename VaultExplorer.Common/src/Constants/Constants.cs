@@ -1,0 +1,34 @@
+namespace VaultExplorer.Common.Constants
+{
+    /// <summary>
+    /// The vault explorer's fixed vault values.
+    /// </summary>
+    public static class Constants
+    {
+        /// <summary>
+        /// The GUIDs of the parameter types the vault knows (text, bytes, date, logic, long, integer,
+        /// float, double, metric, frequency, inductance, voltage, current, resistance, power,
+        /// capacitance, time).
+        /// </summary>
+        public static readonly string[] CAvailableParameterTypeGUIDs =
+        {
+            "4884412E-AAD1-4E69-922A-23C1C75250B1",
+            "28379228-D94F-4F3B-8038-3FE85C36E292",
+            "BC2897DA-2143-4E76-8318-50A159276C56",
+            "B90F0DAE-B695-41F5-BCB0-0DE5F75C9E50",
+            "082973D3-88CB-4C6D-8CC2-0F859D1DFF8C",
+            "0629FA77-BB3E-4045-91F0-CC1164D3D0AA",
+            "DE23CE7F-95E4-475E-85A6-1F1B632FCE41",
+            "DDF49AC0-734C-4C3E-82A9-0D5109AF02FB",
+            "A40E567D-1324-4823-8379-FB7E896E18B9",
+            "E8BEA88F-C77E-4170-AA20-C18311195A8F",
+            "F4CAEC49-EE33-46C9-AF4A-260721F7AA26",
+            "AB1C0C5E-0234-4A88-9ADD-184638343C79",
+            "5A9430B6-0CEE-4421-9B4D-C4D85138E548",
+            "935791AE-95D8-4D5E-B810-E9B66A56E5A5",
+            "B0C104C5-1A99-4DE5-A539-D5FC817D4B3E",
+            "53176ED9-426D-47B6-A321-17B6CBE8A274",
+            "9235072D-7541-4D79-BF65-C15ECBB62700",
+        };
+    }
+}

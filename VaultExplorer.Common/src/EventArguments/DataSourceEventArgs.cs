@@ -1,0 +1,11 @@
+using System;
+
+namespace VaultExplorer.Common.EventArguments
+{
+    /// <summary>
+    /// Raised to an export's data handler when the rows it asked for are ready.
+    /// </summary>
+    public class DataSourceEventArgs : EventArgs
+    {
+    }
+}
