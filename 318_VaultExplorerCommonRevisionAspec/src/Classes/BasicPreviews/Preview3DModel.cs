@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
+using Label = System.Windows.Forms.Label;
 using Melnotro.Controls.Wpf;
 using DXP;
 using PCB;
