@@ -7,7 +7,7 @@ namespace VaultExplorer.Common.RevisionAspects.Classes
     /// Turns pin selection callbacks into a .NET event. Nothing is raised while there are no
     /// subscribers.
     /// </summary>
-    public class ModelEditorSelectionListener : SCH.IModelEditorSelectionListener
+    public class ModelEditorSelectionListener : IModelEditorSelectionListener
     {
         public event EventHandler<PinSelectionChangedArgs> ModelPinSelectionChanged;
 
