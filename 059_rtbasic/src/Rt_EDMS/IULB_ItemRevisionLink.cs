@@ -34,5 +34,7 @@ namespace Rt_EDMS
         // Set by the part search plug-in (068) when it makes the host object from the vault service's.
         void SetCreatedByGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
         void SetCreatedByName([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetHRID();
     }
 }
