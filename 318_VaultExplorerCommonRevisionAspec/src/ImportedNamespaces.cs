@@ -1,0 +1,3 @@
+// Namespaces the revision aspects' files import and use nothing from; no part declares them.
+namespace Melnotro.SCH { }
+namespace Melnotro.DXP.ExternalForm { }

@@ -1,0 +1,22 @@
+using Rt_EDMS;
+
+namespace VaultExplorer.Common.Utils
+{
+    /// <summary>
+    /// The explorer's vault helpers: the installed vault of a GUID, the folder name a released
+    /// file type has in a revision's cached files (the EDMS utilities' names).
+    /// </summary>
+    public static class Helpers
+    {
+        /// <summary>Null when the vault is not installed (or there is no vault manager).</summary>
+        public static IEDMS_Vault GetVault(string vaultGuid)
+        {
+            return EDP.Utils.GetVaultManager()?.GetInstalledVaultByGUID(vaultGuid);
+        }
+
+        public static string ULB_ReleasedFileTypeToString(TULB_ReleasedFileType fileType)
+        {
+            return EDP.RtEdmsUtils.ULB_ReleasedFileTypeToString(fileType);
+        }
+    }
+}
