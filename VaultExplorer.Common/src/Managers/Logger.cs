@@ -29,6 +29,9 @@ namespace VaultExplorer.Common.Managers
 
         public static void Debug(string message) => logger?.Debug(message);
 
+        /// <summary>The message is the format filled with the arguments (string.Format).</summary>
+        public static void Debug(string format, params object[] args) => logger?.Debug(string.Format(format, args));
+
         public static void Info(string message) => logger?.Info(message);
 
         public static void Warn(string message) => logger?.Warn(message);

@@ -112,7 +112,7 @@ namespace VaultExplorer.Common.RevisionAspects.Classes.BasicPreviews
             callbackGetCachedFiles = new AsyncCallbackDXP();
             callbackGetCachedFiles.OnRecieveResult += CallbackGetCachedFilesOnRecieveResult;
             activeRequest = IEDMS_VaultFileCacheHelper.GetCachedFilesForItemRevision(EDP.Utils.GetEDMS_VaultFileCache(),
-                vault, revisionGUID, new TEDMS_VaultFlagSet(), callbackGetCachedFiles, args);
+                vault, revisionGUID, new TEDMS_VaultFlags(), callbackGetCachedFiles, args);
         }
 
         protected void ClearActiveRequest()
