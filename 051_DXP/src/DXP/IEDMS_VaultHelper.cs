@@ -11,6 +11,10 @@ namespace DXP
 
         public static IULB_Item CreateItem(IEDMS_Vault vault) => vault.CreateItem();
 
+        public static IEDM_AsyncContext CreateAsyncContext(IEDMS_Vault vault) => vault.CreateAsyncContext();
+
+        public static IULB_ItemRevision ItemRevisionByGUID(IEDMS_Vault vault, string guid) => vault.ItemRevisionByGUID(guid);
+
         public static IULB_ItemRevision CreateItemRevision(IEDMS_Vault vault) => vault.CreateItemRevision();
 
         public static IULB_LifeCycleState LifeCycleStateByGUID(IEDMS_Vault vault, string guid) => vault.LifeCycleStateByGUID(guid);

@@ -12,5 +12,7 @@ namespace Rt_Schematic
     {
         void RegisterSelectionListener([In, MarshalAs(UnmanagedType.Interface)] IModelEditorSelectionListener argListener, [In, MarshalAs(UnmanagedType.BStr)] string argModelId);
         void UnregisterSelectionListener([In, MarshalAs(UnmanagedType.Interface)] IModelEditorSelectionListener argListener);
+        /// <summary>Hands the pins selected in a model's editor to the listeners of the model.</summary>
+        void NotifyPinSelectionChanged([In, MarshalAs(UnmanagedType.BStr)] string argNewSelectedPins, [In, MarshalAs(UnmanagedType.BStr)] string argModelId);
     }
 }
