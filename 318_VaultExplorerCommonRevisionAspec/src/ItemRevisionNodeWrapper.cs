@@ -7,6 +7,7 @@ using VaultExplorer.Common.Classes;
 using VaultExplorer.Common.RevisionAspects.Properties;
 using VaultExplorer.Common.RevisionAspects.Utils;
 using VaultExplorer.Common.Utils;
+using Helpers = VaultExplorer.Common.Utils.Helpers;
 
 namespace VaultExplorer.Common.RevisionAspects
 {

@@ -1,9 +1,9 @@
 using Rt_Schematic;
 
-namespace VaultExplorer.Common.Managers
+namespace VaultExplorer.Common.RevisionAspects.Utils
 {
     /// <summary>
-    /// The previews' helpers: the host's schematic server and the letters that name a
+    /// The revision aspects' helpers: the host's schematic server and the letters that name a
     /// component's parts.
     /// </summary>
     public static class Helpers
