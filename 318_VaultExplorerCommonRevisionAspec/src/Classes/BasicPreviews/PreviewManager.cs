@@ -66,7 +66,7 @@ namespace VaultExplorer.Common.RevisionAspects.Classes.BasicPreviews
 
         private void PlaceHolderControlPaint(object sender, PaintEventArgs e)
         {
-            ControlPaint.DrawBorder(e.Graphics, e.ClipRectangle, Style.DefaultBorderColor, ButtonBorderStyle.Solid);
+            ControlPaint.DrawBorder(e.Graphics, e.ClipRectangle, Melnotro.Controls.Style.DefaultBorderColor, ButtonBorderStyle.Solid);
         }
 
         public void SetState(IEDMS_Vault vault, string filePath, string revisionID, TULB_ReleasedFileType fileType, string revisionName = null)
