@@ -1,4 +1,4 @@
-using Melnotro.DXP.ExternalForm;
+using DXP;
 using Melnotro.SCH;
 using System.IO;
 using VaultExplorer.Common.Managers;
@@ -224,7 +224,7 @@ namespace VaultExplorer.Common.RevisionAspects.Classes.BasicPreviews
             }
             finally
             {
-                object destroy = tmpComponent;
+                ISch_BasicContainer destroy = tmpComponent;
                 Server?.DestroySchObject(ref destroy);
             }
 
