@@ -16,5 +16,7 @@ namespace SCH
         public static ISch_Document GetSchDocumentByPath(ISch_ServerInterface server, string argPath) => server.GetSchDocumentByPath(argPath);
 
         public static ISch_FontManager GetState_FontManager(ISch_ServerInterface server) => server.GetState_FontManager();
+
+        public static ISch_DocumentPainterView CreateDocumentPainter(ISch_ServerInterface server) => server.CreateDocumentPainter();
     }
 }

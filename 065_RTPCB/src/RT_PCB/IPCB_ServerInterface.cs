@@ -118,7 +118,8 @@ public interface IPCB_ServerInterface
    /// <summary>
    /// This placeholder also only reserves a vtable slot and should not be called.
    /// </summary>
-   void DoNotUse_PcbApi_Export_ToPainter_37();
+   /// <summary>Paints a library component (by name, from the library file) in the painter given.</summary>
+   void PcbApi_Export_ToPainter([MarshalAs(UnmanagedType.Interface)] ref object argPainter, [In, MarshalAs(UnmanagedType.BStr)] string argComponentName, [In, MarshalAs(UnmanagedType.BStr)] string argLibraryPath);
    [return: MarshalAs(UnmanagedType.Interface)]
    IPCB_ComponentPainterView CreateComponentPainter();
    /// <summary>

@@ -17,7 +17,7 @@ namespace VaultExplorer.Common.RevisionAspects.Classes.BasicPreviews
         private IServerDocument serverDocument;
 
         private ISch_Document schDocument;
-        protected IDocumentPainterView DocumentPainterView => CurrentExternalForm as IDocumentPainterView;
+        protected ISch_DocumentPainterView DocumentPainterView => CurrentExternalForm as ISch_DocumentPainterView;
 
         private IExternalForm externalFormPainter;
 
@@ -66,7 +66,7 @@ namespace VaultExplorer.Common.RevisionAspects.Classes.BasicPreviews
             // is missing the view is cleared again.
             if (serverDocument != null && schDocument != null)
             {
-                var painter = DocumentPainterView as IDocumentPainterView;
+                var painter = DocumentPainterView as ISch_DocumentPainterView;
                 // ReSharper disable once PossibleNullReferenceException
                 painter.SetState_DocumentToPaint(schDocument);
                 // ReSharper disable once PossibleNullReferenceException
