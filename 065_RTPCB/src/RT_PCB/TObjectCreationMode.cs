@@ -3,11 +3,13 @@ namespace RT_PCB
     public enum TObjectCreationMode : byte
     {
         eCreate_Default,
-        eCreate_GlobalCopy
+        eCreate_GlobalCopy,
+        // Another version's name the vault explorer's 3D model preview creates its body with.
+        ePCB_CreateInterfaceObject
     }
     public static class TObjectCreationModeConsts
     {
         public const TObjectCreationMode First = TObjectCreationMode.eCreate_Default;
-        public const TObjectCreationMode Last = TObjectCreationMode.eCreate_GlobalCopy;
+        public const TObjectCreationMode Last = TObjectCreationMode.ePCB_CreateInterfaceObject;
     }
 }

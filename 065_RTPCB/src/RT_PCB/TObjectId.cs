@@ -52,6 +52,7 @@ namespace RT_PCB
         ePad_Object = ePadObject,
         eVia_Object = eViaObject,
         eNoObjectId = eNoObject,
+        eCompBodyObject = eComponentBodyObject,
     }
 
     public static class TObjectIdConsts

@@ -464,12 +464,14 @@ namespace RT_PCB
         eOriginalDimension = 8,
         eLinearDiameterDimension = 9,
         eRadialDiameterDimension = 10,
+        // Another version's name the vault explorer's 3D model preview makes its component body with.
+        eIndentKind_Outdent = 11,
     }
 
     public static class TDimensionKindConsts
     {
         public const TDimensionKind First = TDimensionKind.eNoDimension;
-        public const TDimensionKind Last = TDimensionKind.eRadialDiameterDimension;
+        public const TDimensionKind Last = TDimensionKind.eIndentKind_Outdent;
     }
 
     /// <summary>

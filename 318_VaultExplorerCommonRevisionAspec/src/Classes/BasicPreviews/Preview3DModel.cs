@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using Label = System.Windows.Forms.Label;
+using TObjectId = RT_PCB.TObjectId;
+using TObjectCreationMode = RT_PCB.TObjectCreationMode;
 using Melnotro.Controls.Wpf;
 using DXP;
 using PCB;
