@@ -15,5 +15,8 @@ namespace RT_IntegratedLibrary
         bool EditModel([MarshalAs(UnmanagedType.Interface)] Rt_Schematic.ISch_Implementation argImplementation, [MarshalAs(UnmanagedType.Interface)] Rt_Schematic.ISch_Component argComponent, TModelEditContext argEditContext);
         [return: MarshalAs(UnmanagedType.I1)]
         bool SetDefaultModelState([MarshalAs(UnmanagedType.Interface)] Rt_Schematic.ISch_Implementation argImplementation, [MarshalAs(UnmanagedType.Interface)] Rt_Schematic.ISch_Component argComponent, [MarshalAs(UnmanagedType.I1)] bool argIsLibraryModel);
+        /// <summary>The form the editor paints its models in (a preview's painter).</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        RT_ClientServerInterface.IExternalForm GetExternalForm();
     }
 }

@@ -26,5 +26,9 @@ namespace RT_PCB
         RT_PCB.TCoordPoint GetOrigin();
 
         void SetState(double argRotationX, double argRotationY, double argRotationZ, int argStandoff);
+
+        /// <summary>Whether the model holds no geometry (its file gave none).</summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        Boolean IsEmpty();
     }
 }

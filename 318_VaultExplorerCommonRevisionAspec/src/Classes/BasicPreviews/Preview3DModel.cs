@@ -94,7 +94,7 @@ namespace VaultExplorer.Common.RevisionAspects.Classes.BasicPreviews
             {
                 // If the editor is not an IModelEditor2, this is null and the draw call fails into
                 // the catch.
-                SCH.IModelEditor2 modelEditor2 = modelEditor as SCH.IModelEditor2;
+                IModelEditor2 modelEditor2 = modelEditor as IModelEditor2;
                 tempComp = IPCB_ServerInterfaceHelper.CreatePCBLibComp(Server);
                 tempComp.AddPCBObject(compBody);
                 compBody.SetModel(model);
