@@ -1,10 +1,13 @@
+using System;
+using System.Collections.Generic;
 using Rt_Schematic;
+using VaultExplorer.Common.RevisionAspects.Classes;
 
 namespace VaultExplorer.Common.RevisionAspects.Utils
 {
     /// <summary>
-    /// The revision aspects' helpers: the host's schematic server and the letters that name a
-    /// component's parts.
+    /// The revision aspects' helpers: the host's schematic server, the letters that name a
+    /// component's parts and the preview a file's extension takes.
     /// </summary>
     public static class Helpers
     {
@@ -22,6 +25,37 @@ namespace VaultExplorer.Common.RevisionAspects.Utils
             }
 
             return letters;
+        }
+
+        private static readonly Dictionary<string, PreviewType> PreviewTypes = new Dictionary<string, PreviewType>(StringComparer.OrdinalIgnoreCase)
+        {
+            [".SchLib"] = PreviewType.SchLib,
+            [".PcbLib"] = PreviewType.PcbLib,
+            [".SchDoc"] = PreviewType.SchDoc,
+            [".SimModel"] = PreviewType.SimModel,
+            [".png"] = PreviewType.Image,
+            [".jpg"] = PreviewType.Image,
+            [".jpeg"] = PreviewType.Image,
+            [".bmp"] = PreviewType.Image,
+            [".gif"] = PreviewType.Image,
+            [".htm"] = PreviewType.Html,
+            [".html"] = PreviewType.Html,
+            [".rtf"] = PreviewType.Rtf,
+            [".step"] = PreviewType.Model3D,
+            [".stp"] = PreviewType.Model3D,
+            [".x_t"] = PreviewType.Model3D,
+            [".x_b"] = PreviewType.Model3D,
+            [".sldprt"] = PreviewType.Model3D,
+            [".stackup"] = PreviewType.LayerStack,
+            [".lsx"] = PreviewType.LayerStack,
+            [".stackupx"] = PreviewType.LayerStack,
+            [".stackupext"] = PreviewType.LayerStack,
+        };
+
+        /// <summary>The preview of a file by its extension (with the dot, any case); Other when none fits.</summary>
+        public static PreviewType GetPreviewType(this string extension)
+        {
+            return extension != null && PreviewTypes.TryGetValue(extension, out var type) ? type : PreviewType.Other;
         }
     }
 }

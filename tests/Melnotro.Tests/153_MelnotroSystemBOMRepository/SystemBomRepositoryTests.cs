@@ -46,7 +46,7 @@ namespace Melnotro.Tests.SystemBOMRepository
         [Fact]
         public void ItemsWithAQuantityComeWithTheirAlternates_AndTheVariantsTheirQuantitiesName()
         {
-            var bom = new SystemBom { ParameterSources = new Dictionary<string, string>() };
+            var bom = new Melnotro.SystemBOM.SystemBom { ParameterSources = new Dictionary<string, string>() };
             bom.Items.Add(Item(("Designator", "R1"), ("%ID%", "1"), ("Quantity", "2"), ("Quantity@Full", "3"), ("Quantity@Lite", "0")));
             bom.Items.Add(Item(("Designator", "R1"), ("%PARENTID%", "1"), ("Quantity", "1"), ("Comment", "alt")));
             bom.Items.Add(Item(("Designator", "C1"), ("Quantity", "0")));

@@ -15,13 +15,13 @@ namespace Melnotro.Tests.SystemBOM
             item.Parameters["Designator"] = "R1";
             item.Parameters["1uF.Value"] = "bad\u0001text";
             item.Parameters["Quantity"] = "2";
-            var bom = new SystemBom { ParameterSources = new Dictionary<string, string>(), ProductionQuantity = 5, Currency = "EUR" };
+            var bom = new Melnotro.SystemBOM.SystemBom { ParameterSources = new Dictionary<string, string>(), ProductionQuantity = 5, Currency = "EUR" };
             bom.Items.Add(item);
 
             var stream = new MemoryStream();
             bom.Save(stream);
             stream.Position = 0;
-            var loaded = SystemBom.Load(stream);
+            var loaded = Melnotro.SystemBOM.SystemBom.Load(stream);
 
             Assert.Equal(5u, loaded.ProductionQuantity);
             var back = Assert.Single(loaded.Items);
