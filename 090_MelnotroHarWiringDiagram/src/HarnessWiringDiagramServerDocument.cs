@@ -78,7 +78,7 @@ namespace Melnotro.Har.WiringDiagram
             {
                 // PlaceObject needs a ref argument; the placed object it returns is not used here.
                 IGraphicalObject dummy0 = null;
-                rtView.ObjectEditor().PlaceObject(TObjectId.eHarnessSplice, parameters, true, TPlacementMode.eNormalPlacement, SchDocument, rtView, ref dummy0, null, 0.0);
+                rtView.ObjectEditor().PlaceObject(TObjectId.eHarnessSplice, parameters, true, TPlacementMode.TPlacementMode_Normal, SchDocument, rtView, ref dummy0, null, 0.0);
             }
         }
 
@@ -103,10 +103,10 @@ namespace Melnotro.Har.WiringDiagram
                     // includes a connector, core, route splice, inline splice, route no-connect or
                     // arc.
                     enabled = graphicalView.GetState_ContextMenuObjectsCount(TObjectId.eHarnessConnector, false) > 0 ||
-                        graphicalView.GetState_ContextMenuObjectsCount(TObjectId.eHarnessCore, false) > 0 ||
-                        graphicalView.GetState_ContextMenuObjectsCount(TObjectId.eHarnessRouteSplice, false) > 0 ||
-                        graphicalView.GetState_ContextMenuObjectsCount(TObjectId.eHarnessRouteInlineSplice, false) > 0 ||
-                        graphicalView.GetState_ContextMenuObjectsCount(TObjectId.eHarnessRouteNoConnect, false) > 0 ||
+                        graphicalView.GetState_ContextMenuObjectsCount(TObjectId.eHarnessPin, false) > 0 ||
+                        graphicalView.GetState_ContextMenuObjectsCount(TObjectId.eHarnessSplice, false) > 0 ||
+                        graphicalView.GetState_ContextMenuObjectsCount(TObjectId.eHarnessSplice, false) > 0 ||
+                        graphicalView.GetState_ContextMenuObjectsCount(TObjectId.eHarnessNoConnect, false) > 0 ||
                         graphicalView.GetState_ContextMenuObjectsCount(TObjectId.eArc, false) > 0;
                 }
             }
@@ -130,7 +130,7 @@ namespace Melnotro.Har.WiringDiagram
             if (rtView != null)
             {
                 IGraphicalObject dummy0 = null;
-                rtView.ObjectEditor().PlaceObject(TObjectId.eHarnessNoConnect, parameters, true, TPlacementMode.eNormalPlacement, SchDocument, rtView, ref dummy0, null, 0.0);
+                rtView.ObjectEditor().PlaceObject(TObjectId.eHarnessNoConnect, parameters, true, TPlacementMode.TPlacementMode_Normal, SchDocument, rtView, ref dummy0, null, 0.0);
             }
         }
         public override void GetState_PlaceHarnessNoConnect(IServerDocumentView view, StringBuilder parameters, ref bool enabled, ref bool isChecked, ref bool visible, StringBuilder caption, StringBuilder image)
@@ -173,7 +173,7 @@ namespace Melnotro.Har.WiringDiagram
             if (rtView != null)
             {
                 IGraphicalObject dummy0 = null;
-                rtView.ObjectEditor().PlaceObject(TObjectId.eHarnessWireBreak, parameters, true, TPlacementMode.eNormalPlacement, SchDocument, rtView, ref dummy0, null, 0.0);
+                rtView.ObjectEditor().PlaceObject(TObjectId.eHarnessWireBreak, parameters, true, TPlacementMode.TPlacementMode_Normal, SchDocument, rtView, ref dummy0, null, 0.0);
             }
         }
         public override void GetState_PlaceHarnessWireBreak(IServerDocumentView view, StringBuilder parameters, ref bool enabled, ref bool isChecked, ref bool visible, StringBuilder caption, StringBuilder image)

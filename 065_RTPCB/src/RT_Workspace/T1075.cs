@@ -322,6 +322,8 @@ namespace RT_Workspace
 		// Another version's kind with no declared kind of the same meaning (part 085): a harness
 		// component imported from the system design.
 		MODIFICATION_KIND_IMPORT_FROM_SYSTEM_DESIGN = ecoChangeComponentLinks + 1,
+		// Part 090's kind with no declared kind of the same meaning: a harness component's new system design id.
+		MK_NewSystemDesignId = ecoChangeComponentLinks + 2,
 	}
 	public static class TModificationKindConsts
 	{
@@ -335,7 +337,7 @@ namespace RT_Workspace
 		/// eModification_ChangeHarnessConnectorClassName stays outside First..Last until this line is moved
 		/// to it.
 		/// </summary>
-		public const TModificationKind Last = TModificationKind.MODIFICATION_KIND_IMPORT_FROM_SYSTEM_DESIGN;
+		public const TModificationKind Last = TModificationKind.MK_NewSystemDesignId;
 	}
 	/// <summary>
 	/// Values are positional, from eStatusNone = 0 to eStatusFailedExecution = 6.

@@ -13,7 +13,7 @@ namespace Rt_Schematic;
 [ComVisible(true)]
 [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 [Guid("38B922A5-C9E3-4777-88FA-BAFFF807CDA7")]
-public interface ISch_HarnessWire : ISch_Wire, ISch_BasicPolyline, ISch_Polygon, ISch_GraphicalObject, ISch_BasicContainer
+public interface ISch_HarnessWire : ISch_Wire, ISch_BasicPolyline, ISch_Polygon, ISch_GraphicalObject, ISch_BasicContainer, ISch_HarnessDesignatorAndCommentOwner
 {
     void SetState_Text([In][MarshalAs(UnmanagedType.BStr)] string argValue);
     void SetState_UniqueId([In][MarshalAs(UnmanagedType.BStr)] string argValue);
@@ -338,4 +338,7 @@ public interface ISch_HarnessWire : ISch_Wire, ISch_BasicPolyline, ISch_Polygon,
     /// </summary>
     void SaveProperties();
     void RestoreProperties();
+
+    // From 141's copy (left out): the wire takes its name from its logical signal.
+    void SetState_ShouldSetNameFromLogicalSignal();
 }

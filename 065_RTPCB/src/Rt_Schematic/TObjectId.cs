@@ -536,7 +536,10 @@ public enum TObjectId
 	eHarnessBundleDesignator = 444,
 	eHarnessLayoutTable = 445,
 	eHarnessBundleBusEntry = 446,
-	eGroup = 447
+	eGroup = 447,
+	// Another version's kinds with no declared kind of the same meaning (part 090's wire collector: cable ends and partial cables).
+	CABLEEND = 448,
+	PARTIAL_CABLE = 449
 }
 /// <summary>
 /// Defines the first and last values of a enum.
@@ -547,5 +550,5 @@ public static class TObjectIdConsts {
 	/// and 115.
 	/// </summary>
 	public const TObjectId First = TObjectId.eFirstObjectID;
-	public const TObjectId Last = TObjectId.eGroup;
+	public const TObjectId Last = TObjectId.PARTIAL_CABLE;
 }

@@ -1,7 +1,9 @@
 namespace Rt_Schematic;
 /// <summary>
-/// Host enumeration; no caller names a value of it.
+/// Host result of choosing a replacement component from a library: the component search's result,
+/// handed back to ApplyFromLibrary (IHarnessCompoundWire).
 /// </summary>
-public enum TReplaceComponentResult
+public struct TReplaceComponentResult
 {
+    public RT_ComponentSearch.TComponentSearchResult ComponentSearchResult;
 }

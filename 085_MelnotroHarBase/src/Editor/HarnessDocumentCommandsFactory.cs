@@ -71,7 +71,7 @@ public abstract class HarnessDocumentCommandsFactory
   #endregion
 
   #region ConnectObjectsCommand
-  public ConnectObjectsCommand? GetConnectObjectsCommand<T1, T2> (Layer2Id object1Id, Layer2Id object2Id, bool isProcessedConnection) 
+  public ConnectObjectsCommand? GetConnectObjectsCommand<T1, T2> (Layer2Id object1Id, Layer2Id object2Id, bool isProcessedConnection = false) 
       where T1 : CoreCanvasObject
       where T2 : CoreCanvasObject
   {

@@ -153,6 +153,19 @@ namespace Melnotro.Har.WiringDiagram.Collectors
             return multipartSchHarnessComponent;
         }
 
+        /// <summary>
+        /// The combined component is a replica of the first part's data object under an id joined
+        /// from all parts' ids; its pins and parameters are added from the parts afterwards.
+        /// </summary>
+        private ISchDataHarnessComponent ReplicateComponent(IList<HarnessComponent> components)
+        {
+            if (((ISchDataObject)components.First().DataObject).Replicate() is not ISchDataHarnessComponent replica)
+                return null;
+
+            replica.SetUniqueId(GetMultipartComponentUniqueId(components));
+            return replica;
+        }
+
         private string GetMultipartComponentUniqueId(IList<HarnessComponent> components) => string.Join('#'.ToString(), components.Select(c => c.GetUniqueId()));
         private IReadOnlyList<Layer2Id> GetSubComponentsIds(IList<HarnessComponent> components) => components.Select(c => c.Id).ToList();
 

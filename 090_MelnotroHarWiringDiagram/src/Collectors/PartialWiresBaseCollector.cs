@@ -124,7 +124,7 @@ namespace Melnotro.Har.WiringDiagram.Collectors
                 else if (dataCompoundWire == null)
                 {
                     collectedParametersNames = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
-                    dataCompoundWire = new SchDataHarnessWire(null, Rt_Schematic.TObjectId.HARNESSWIRE)
+                    dataCompoundWire = new SchDataHarnessWire(null, Rt_Schematic.TObjectId.eHarnessWire)
                     {
                         IsCompoundWire = true
                     };
@@ -140,27 +140,27 @@ namespace Melnotro.Har.WiringDiagram.Collectors
                         {
                             switch (connectedObjectsType)
                             {
-                                case Rt_Schematic.TObjectId.INLINESPLICE:
+                                case Rt_Schematic.TObjectId.eHarnessSplice:
                                     connectedInlineSplicesUniqueIds ??= new List<string>();
                                     connectedObjectsUniqueIds.ForEach(connectedObjectUniqueId =>
                                         connectedInlineSplicesUniqueIds.AddIfNotExists(connectedObjectUniqueId, StringComparer.OrdinalIgnoreCase));
                                     break;
-                                case Rt_Schematic.TObjectId.WIRELABEL:
+                                case Rt_Schematic.TObjectId.eHarnessWireLabel:
                                     connectedWireLabelsUniqueIds ??= new List<string>();
                                     connectedObjectsUniqueIds.ForEach(connectedObjectUniqueId =>
                                         connectedWireLabelsUniqueIds.AddIfNotExists(connectedObjectUniqueId, StringComparer.OrdinalIgnoreCase));
                                     break;
-                                case Rt_Schematic.TObjectId.HARNESSSHIELD:
+                                case Rt_Schematic.TObjectId.eHarnessShield:
                                     connectedShieldsUniqueIds ??= new List<string>();
                                     connectedObjectsUniqueIds.ForEach(connectedObjectUniqueId =>
                                         connectedShieldsUniqueIds.AddIfNotExists(connectedObjectUniqueId, StringComparer.OrdinalIgnoreCase));
                                     break;
-                                case Rt_Schematic.TObjectId.TWISTEDCLAMPS:
+                                case Rt_Schematic.TObjectId.eHarnessTwist:
                                     connectedTwistsUniqueIds ??= new List<string>();
                                     connectedObjectsUniqueIds.ForEach(connectedObjectUniqueId =>
                                         connectedTwistsUniqueIds.AddIfNotExists(connectedObjectUniqueId, StringComparer.OrdinalIgnoreCase));
                                     break;
-                                case Rt_Schematic.TObjectId.CABLECLAMP:
+                                case Rt_Schematic.TObjectId.eHarnessCable:
                                     connectedCablesUniqueIds ??= new List<string>();
                                     connectedObjectsUniqueIds.ForEach(connectedObjectUniqueId =>
                                         connectedCablesUniqueIds.AddIfNotExists(connectedObjectUniqueId, StringComparer.OrdinalIgnoreCase));
@@ -184,7 +184,7 @@ namespace Melnotro.Har.WiringDiagram.Collectors
                     {
                         switch (connectedObjectsType)
                         {
-                            case Rt_Schematic.TObjectId.INLINESPLICE:
+                            case Rt_Schematic.TObjectId.eHarnessSplice:
                                 // Connected ids are added without duplicates, ignoring case, so an
                                 // item shared by several pieces appears once.
                                 if (connectedInlineSplicesUniqueIds == null)
@@ -194,22 +194,22 @@ namespace Melnotro.Har.WiringDiagram.Collectors
                                 connectedObjectsUniqueIds.ForEach(connectedObjectUniqueId =>
                                     connectedInlineSplicesUniqueIds.AddIfNotExists(connectedObjectUniqueId, StringComparer.OrdinalIgnoreCase));
                                 break;
-                            case Rt_Schematic.TObjectId.WIRELABEL:
+                            case Rt_Schematic.TObjectId.eHarnessWireLabel:
                                 connectedWireLabelsUniqueIds ??= new List<string>();
                                 connectedObjectsUniqueIds.ForEach(connectedObjectUniqueId =>
                                     connectedWireLabelsUniqueIds.AddIfNotExists(connectedObjectUniqueId, StringComparer.OrdinalIgnoreCase));
                                 break;
-                            case Rt_Schematic.TObjectId.HARNESSSHIELD:
+                            case Rt_Schematic.TObjectId.eHarnessShield:
                                 connectedShieldsUniqueIds ??= new List<string>();
                                 connectedObjectsUniqueIds.ForEach(connectedObjectUniqueId =>
                                     connectedShieldsUniqueIds.AddIfNotExists(connectedObjectUniqueId, StringComparer.OrdinalIgnoreCase));
                                 break;
-                            case Rt_Schematic.TObjectId.TWISTEDCLAMPS:
+                            case Rt_Schematic.TObjectId.eHarnessTwist:
                                 connectedTwistsUniqueIds ??= new List<string>();
                                 connectedObjectsUniqueIds.ForEach(connectedObjectUniqueId =>
                                     connectedTwistsUniqueIds.AddIfNotExists(connectedObjectUniqueId, StringComparer.OrdinalIgnoreCase));
                                 break;
-                            case Rt_Schematic.TObjectId.CABLECLAMP:
+                            case Rt_Schematic.TObjectId.eHarnessCable:
                                 connectedCablesUniqueIds ??= new List<string>();
                                 connectedObjectsUniqueIds.ForEach(connectedObjectUniqueId =>
                                     connectedCablesUniqueIds.AddIfNotExists(connectedObjectUniqueId, StringComparer.OrdinalIgnoreCase));
@@ -447,27 +447,27 @@ namespace Melnotro.Har.WiringDiagram.Collectors
             // the shared lists held by CreateCompoundWire.
             if (wire.ConnectedInlineSplicesIds.Any())
             {
-                addConnectedObjectsIfNotExists(wire.ConnectedInlineSplicesIds.Select(connectedInlineSpliceId => connectedInlineSpliceId.ToString()),Rt_Schematic.TObjectId.INLINESPLICE);
+                addConnectedObjectsIfNotExists(wire.ConnectedInlineSplicesIds.Select(connectedInlineSpliceId => connectedInlineSpliceId.ToString()),Rt_Schematic.TObjectId.eHarnessSplice);
             }
 
             if (wire.ConnectedWireLabelsIds.Any())
             {
-                addConnectedObjectsIfNotExists(wire.ConnectedWireLabelsIds.Select(connectedWireLabelId => connectedWireLabelId.ToString()), Rt_Schematic.TObjectId.WIRELABEL);
+                addConnectedObjectsIfNotExists(wire.ConnectedWireLabelsIds.Select(connectedWireLabelId => connectedWireLabelId.ToString()), Rt_Schematic.TObjectId.eHarnessWireLabel);
             }
 
             if (wire.ConnectedShieldsIds.Any())
             {
-                addConnectedObjectsIfNotExists(wire.ConnectedShieldsIds.Select(connectedShieldId =>connectedShieldId.ToString()), Rt_Schematic.TObjectId.HARNESSSHIELD);
+                addConnectedObjectsIfNotExists(wire.ConnectedShieldsIds.Select(connectedShieldId =>connectedShieldId.ToString()), Rt_Schematic.TObjectId.eHarnessShield);
             }
 
             if (wire.ConnectedTwistsIds.Any())
             {
-                addConnectedObjectsIfNotExists(wire.ConnectedTwistsIds.Select(connectedTwistId => connectedTwistId.ToString()), Rt_Schematic.TObjectId.TWISTEDCLAMPS);
+                addConnectedObjectsIfNotExists(wire.ConnectedTwistsIds.Select(connectedTwistId => connectedTwistId.ToString()), Rt_Schematic.TObjectId.eHarnessTwist);
             }
 
             if (wire.ConnectedCablesIds.Any())
             {
-                addConnectedObjectsIfNotExists(wire.ConnectedCablesIds.Select(connectedCableId => connectedCableId.ToString()), Rt_Schematic.TObjectId.CABLECLAMP);
+                addConnectedObjectsIfNotExists(wire.ConnectedCablesIds.Select(connectedCableId => connectedCableId.ToString()), Rt_Schematic.TObjectId.eHarnessCable);
             }
 
             return true;
@@ -478,12 +478,12 @@ namespace Melnotro.Har.WiringDiagram.Collectors
         {
             // Parameters are matched by name through GetParameterByName. A name not seen before is
             // copied as a hidden parameter with a fresh unique id.
-            foreach (var parameter in SchDataIterator.GetObjects<SchDataParameter>(wire.DataObject, RT_SchDataModel.TLookupDepth.eLookDown, Rt_Schematic.TObjectId.PARAMETER))
+            foreach (var parameter in SchDataIterator.GetObjects<SchDataParameter>(wire.DataObject, RT_SchDataModel.TLookupDepth.eLookupSheet, Rt_Schematic.TObjectId.eParameter))
             {
                 var dataParameter = dataCompoundWire.GetParameterByName(parameter.GetName());
                 if (dataParameter == null)
                 {
-                    dataParameter = new SchDataParameter(null, Rt_Schematic.TObjectId.PARAMETER);
+                    dataParameter = new SchDataParameter(null, Rt_Schematic.TObjectId.eParameter);
                     dataParameter.SetName(parameter.GetName());
                     dataParameter.SetText(parameter.GetText());
                     dataParameter.SetIsHidden(true);

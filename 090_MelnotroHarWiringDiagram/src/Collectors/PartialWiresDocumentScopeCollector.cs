@@ -1,3 +1,4 @@
+using Melnotro.Har.Base.Design;
 using Melnotro.Har.Base.Editor;
 using Melnotro.Har.WiringDiagram.Design;
 using Melnotro.Har.WiringDiagram.Editor;
@@ -182,4 +183,10 @@ public sealed class PartialWiresDocumentScopeCollector : PartialWiresBaseCollect
     /// <inheritdoc/>
     protected override HarnessWiringDiagram GetDocument(string documentFilePath)
         => ownerDocument;
+
+    /// <summary>
+    ///   The owner document's objects, looked up by id.
+    /// </summary>
+    protected override Func<Layer2Id, CoreCanvasObject> GetDataProvider()
+        => ownerDocument.GetCoreCanvasObject;
 }

@@ -115,7 +115,7 @@ namespace Melnotro.Har.WiringDiagram.CrossProbe
             // The document is scanned once, including child objects, and only wire objects are
             // checked. Matching is by exact unique id.
             foreach (var graphicalObject in Sch.DataModel.EngineObjects.Iterator.SchIterator.GetObjects<IGraphicalObject>(SchDocument,
-                         TLookupDepth.eLookupDepth_IterateChildren, TObjectId.eObject_Wire))
+                         TLookupDepth.eLookupSheet, TObjectId.eHarnessWire))
             {
                 if (uniqueIds.Contains(graphicalObject.GetState_UniqueId()))
                 {
@@ -146,9 +146,9 @@ namespace Melnotro.Har.WiringDiagram.CrossProbe
             // null.
             switch (graphicalObject.GetState_ObjectId())
             {
-                case TObjectId.eObject_Component:
+                case TObjectId.eHarnessComponent:
                     return GetState_HitHarnessComponent(graphicalObject);
-                case TObjectId.eObject_Wire:
+                case TObjectId.eHarnessWire:
                     return GetState_HitHarnessLine(graphicalObject);
                 default:
                     return null;

@@ -65,7 +65,7 @@ namespace Melnotro.Har.WiringDiagram.Design
         public IReadOnlyList<Layer2Id> ConnectedWiresIds => connectedWiresIds;
 
         /// <inheritdoc />
-        public IReadOnlyList<HarnessParameter> Parameters { get; }
+        public IReadOnlyList<Melnotro.Har.Base.Design.HarnessParameter> Parameters { get; }
         /// <inheritdoc/>
         public IReadOnlyList<IHarnessParameter> HarnessParameters => Parameters;
         protected override string DebuggerDisplay => $"HarnessCable {Designator} {Location}x{Corner} ({Id})";
@@ -94,7 +94,7 @@ namespace Melnotro.Har.WiringDiagram.Design
             connectedWiresIds = new List<Layer2Id>();
             // Each parameter is created with this cable as its owner, which is why this runs last,
             // after the other fields are set.
-            Parameters = Layer1Utils.CollectParameters(DataObject, (id1, dataParameter) => new HarnessParameter(id1, dataParameter, this)).ToList();
+            Parameters = Layer1Utils.CollectParameters(DataObject, (id1, dataParameter) => new Melnotro.Har.Base.Design.HarnessParameter(id1, dataParameter, this)).ToList();
         }
 
         /// <summary>
@@ -119,7 +119,7 @@ namespace Melnotro.Har.WiringDiagram.Design
             connectedWiresIds = [.. harnessCable.connectedWiresIds];
             // Parameters are rebuilt with this copy as their owner, so none of them point back to
             // the source cable.
-            Parameters = harnessCable.Parameters.Select(parameter => new HarnessParameter(parameter, this)).ToList();
+            Parameters = harnessCable.Parameters.Select(parameter => new Melnotro.Har.Base.Design.HarnessParameter(parameter, this)).ToList();
         }
 
         /// <inheritdoc />

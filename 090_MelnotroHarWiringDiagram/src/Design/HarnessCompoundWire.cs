@@ -115,7 +115,7 @@ public sealed class HarnessCompoundWire : HarnessWire, IHarnessCompoundWire
 
     // making agreement with Sch_Parameter constructor and TParameterEx enum that "DataObject.Description = 0" and "Parameters[index] = index + 1" mapping
     public ISch_Parameter GetParameter(int index, ISch_HarnessWire wire) =>
-        Sch_Parameter_Holder.Create(((index == 0 ? ((ISchDataDescriptionOwner)DataObject).GetDescription() : Parameters[index - 1].DataObject))as SchDataParameter, this, wire);
+        HarnessParameter.Create(((index == 0 ? ((ISchDataDescriptionOwner)DataObject).GetDescription() : Parameters[index - 1].DataObject))as SchDataParameter, this, wire);
 
     private void Synchronize<TDataObjectType>(Func<ISchDataHarnessWire, TDataObjectType> getDataObject, Func<SchHarnessWire, TDataObjectType, bool> synchronizeAction,
                                               Predicate<TDataObjectType>? skipCondition = null, Predicate<HarnessWire>? skipPreCondition = null)
@@ -264,6 +264,12 @@ public sealed class HarnessCompoundWire : HarnessWire, IHarnessCompoundWire
             parameterData.SetReadOnlyState(readOnlyState);
             return true;
         }, parameterData => parameterData.GetReadOnlyState() == readOnlyState);
+    }
+
+    public TReplaceComponentResult ChooseFromLibrary(ISch_LibraryComponent libraryComponent)
+    {
+        ComponentLibraryUtils.ChooseComponentFromLibrary((ISchLibraryComponent)libraryComponent, out var componentSearchResult);
+        return new TReplaceComponentResult { ComponentSearchResult = componentSearchResult };
     }
 
     public void ApplyFromLibrary(TReplaceComponentResult component)

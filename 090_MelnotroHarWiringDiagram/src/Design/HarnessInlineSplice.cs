@@ -31,7 +31,7 @@ namespace Melnotro.Har.WiringDiagram.Design
         protected override string DebuggerDisplay => $"HarnessInlineSplice {Location}-{InlineLocation} ({Id})";
 
         public HarnessInlineSplice(Layer2Id id, ISchDataHarnessSplice dataObject) : base(id, dataObject,
-            THarnessSpliceStyle.eHarness_SpliceStyle_Inline)
+            THarnessSpliceStyle.eInline)
         {
             Orientation = dataObject.GetOrientation();
             InlineLocation = dataObject.GetInlineLocation();

@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using Melnotro.Har.Base.Design;
 using Melnotro.Har.WiringDiagram.DesignUtils.Interfaces;
 using Melnotro.Sch.Interfaces.Objects;
 using Melnotro.Sch.Layer2Base.Design;

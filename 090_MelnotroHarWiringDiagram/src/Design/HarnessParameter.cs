@@ -49,7 +49,7 @@ namespace Melnotro.Har.WiringDiagram.Design
         /// Always reports the name-only read-only state, whatever was last set; the setter only
         /// passes the state on to the compound wire.
         /// </summary>
-        public override TParameter_ReadOnlyState GetState_ReadOnlyState() => TParameter_ReadOnlyState.eParameter_ReadOnlyState_Name;
+        public override TParameter_ReadOnlyState GetState_ReadOnlyState() => TParameter_ReadOnlyState.eReadOnly_Name;
 
         public override void SetState_IsHidden(bool isHidden)
         {

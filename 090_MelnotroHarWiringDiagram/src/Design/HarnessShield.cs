@@ -48,7 +48,7 @@ public class HarnessShield : PlaceableObject, IHarnessShield
     public string SourceLibraryName { get; }
     public TComponentKind ComponentKind { get; }
 
-    public IReadOnlyList<HarnessParameter> Parameters { get; }
+    public IReadOnlyList<Melnotro.Har.Base.Design.HarnessParameter> Parameters { get; }
     public IReadOnlyList<IHarnessParameter> HarnessParameters => Parameters;
 
     protected override string DebuggerDisplay => $"HarnessShield {Designator} {Location}x{Corner} ({Id})";
@@ -77,7 +77,7 @@ public class HarnessShield : PlaceableObject, IHarnessShield
         connectedWiresIds = new List<Layer2Id>();
         // Parameters are created with this shield as their owner, so each one refers back to the
         // object that built it.
-        Parameters = Layer1Utils.CollectParameters(DataObject, (id1, dataParameter) => new HarnessParameter(id1, dataParameter, this)).ToList();
+        Parameters = Layer1Utils.CollectParameters(DataObject, (id1, dataParameter) => new Melnotro.Har.Base.Design.HarnessParameter(id1, dataParameter, this)).ToList();
     }
 
     /// <summary>Copy constructor.</summary>
@@ -103,7 +103,7 @@ public class HarnessShield : PlaceableObject, IHarnessShield
         connectedWiresIds = new List<Layer2Id>(harnessShield.connectedWiresIds);
         // Parameters are rebuilt rather than shared, so each copied parameter is owned by the new
         // shield.
-        Parameters = harnessShield.Parameters.Select(parameter => new HarnessParameter(parameter, this)).ToList();
+        Parameters = harnessShield.Parameters.Select(parameter => new Melnotro.Har.Base.Design.HarnessParameter(parameter, this)).ToList();
     }
 
     public override void Accept(IObjectVisitor visitor)

@@ -33,7 +33,7 @@ public sealed class HarnessShieldWithConnection : HarnessShield, IHarnessShieldW
     protected override string DebuggerDisplay => $"HarnessShieldWithConnection {Location}x{Corner}-{PinLocation} ({Id})";
 
     public HarnessShieldWithConnection(Layer2Id id, ISchDataHarnessShield dataObject)
-        : base(id, dataObject, THarnessShieldStyle.hssWithConnection)
+        : base(id, dataObject, THarnessShieldStyle.eShieldWithConnection)
     {
         Orientation = dataObject.Orientation;
         PinLocation = dataObject.GetShieldPinLocation().ToPoint();
@@ -66,10 +66,10 @@ public sealed class HarnessShieldWithConnection : HarnessShield, IHarnessShieldW
     {
         return Orientation switch
         {
-            TRotationBy90.r0 => new Box2(Location.X, Location.Y + 1000000, Corner.X, Corner.Y),
-            TRotationBy90.r90 => new Box2(Location.X, Location.Y, Corner.X - 1000000, Corner.Y),
-            TRotationBy90.r180 => new Box2(Location.X, Location.Y, Corner.X, Corner.Y - 1000000),
-            TRotationBy90.r270 => new Box2(Location.X + 1000000, Location.Y, Corner.X, Corner.Y),
+            TRotationBy90.eRotate0 => new Box2(Location.X, Location.Y + 1000000, Corner.X, Corner.Y),
+            TRotationBy90.eRotate90 => new Box2(Location.X, Location.Y, Corner.X - 1000000, Corner.Y),
+            TRotationBy90.eRotate180 => new Box2(Location.X, Location.Y, Corner.X, Corner.Y - 1000000),
+            TRotationBy90.eRotate270 => new Box2(Location.X + 1000000, Location.Y, Corner.X, Corner.Y),
             _ => throw new ArgumentOutOfRangeException($"Unhandled value for harness-shield orientation: {Orientation}"),
         };
     }

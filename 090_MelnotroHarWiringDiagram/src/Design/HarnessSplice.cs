@@ -15,6 +15,7 @@ using Melnotro.Sch.Base.Extensions;
 using System.Linq;
 using Melnotro.Sch.Layer2Base.Utils;
 using RT_Workspace;
+using IHarnessComponent = Melnotro.Har.Base.Design.Interfaces.IHarnessComponent;
 using Melnotro.Sch.Layer2Base.Design.Interfaces;
 
 /// <summary>

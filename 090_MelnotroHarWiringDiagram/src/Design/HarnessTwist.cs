@@ -35,7 +35,7 @@ public class HarnessTwist : PlaceableObject, IHarnessTwist
 
     public IReadOnlyList<Layer2Id> ConnectedWiresIds => connectedWiresIds;
 
-    public IReadOnlyList<HarnessParameter> Parameters { get; }
+    public IReadOnlyList<Melnotro.Har.Base.Design.HarnessParameter> Parameters { get; }
     public IReadOnlyList<IHarnessParameter> HarnessParameters => Parameters;
 
     protected override string DebuggerDisplay => $"HarnessTwist {Designator} {Location}x{Corner} ({Id})";
@@ -49,7 +49,7 @@ public class HarnessTwist : PlaceableObject, IHarnessTwist
         connectedWiresIds = new List<Layer2Id>();
         // Parameters are owned by this twist; the copy constructor rebuilds them for the new
         // owner.
-        Parameters = Layer1Utils.CollectParameters(DataObject, (id1, dataParameter) => new HarnessParameter(id1, dataParameter, this)).ToList();
+        Parameters = Layer1Utils.CollectParameters(DataObject, (id1, dataParameter) => new Melnotro.Har.Base.Design.HarnessParameter(id1, dataParameter, this)).ToList();
     }
 
     /// <summary>Copy constructor.</summary>
@@ -61,7 +61,7 @@ public class HarnessTwist : PlaceableObject, IHarnessTwist
         Corner = harnessTwist.Corner;
 
         connectedWiresIds = new List<Layer2Id>(harnessTwist.connectedWiresIds);
-        Parameters = harnessTwist.Parameters.Select(parameter => new HarnessParameter(parameter, this)).ToList();
+        Parameters = harnessTwist.Parameters.Select(parameter => new Melnotro.Har.Base.Design.HarnessParameter(parameter, this)).ToList();
     }
 
     public override void Accept(IObjectVisitor visitor)

@@ -162,9 +162,9 @@ namespace Melnotro.Har.WiringDiagram.Design
             EndJunction1 = (HarnessWireEndJunction)Junctions[0];
             EndJunction2 = (HarnessWireEndJunction)Junctions[Junctions.Count - 1];
 
-            Parameters = Layer1Utils.CollectParameters<HarnessParameter>(
+            Parameters = Layer1Utils.CollectParameters<Melnotro.Har.Base.Design.HarnessParameter>(
                     DataObject,
-                    (id1, dataParameter) => new HarnessParameter(id1, dataParameter, this))
+                    (id1, dataParameter) => new Melnotro.Har.Base.Design.HarnessParameter(id1, dataParameter, this))
                 .ToList();
 
 
@@ -234,7 +234,7 @@ namespace Melnotro.Har.WiringDiagram.Design
 
             // Each parameter is rebuilt with this wire as its owner, so the copy does not share
             // parameter objects with the source.
-            Parameters = harnessWire.Parameters.Select(parameter => new HarnessParameter(parameter, this)).ToList();
+            Parameters = harnessWire.Parameters.Select(parameter => new Melnotro.Har.Base.Design.HarnessParameter(parameter, this)).ToList();
 
             // Connection lists are copied, not shared, so later connects or disconnects on either
             // wire leave the other unchanged.

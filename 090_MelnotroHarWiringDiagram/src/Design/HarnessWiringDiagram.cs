@@ -55,7 +55,7 @@ namespace Melnotro.Har.WiringDiagram.Design
 
         /// <inheritdoc />
         public override FileVersionDocumentType FileVersionDocumentType =>
-            FileVersionDocumentType.FV_DOCTYPE_HARNESS_WIRING_DIAGRAM;
+            FileVersionDocumentType.HarnessWiringDiagram;
 
         /// <summary>
         /// Gets the connection graph.
@@ -176,7 +176,7 @@ namespace Melnotro.Har.WiringDiagram.Design
         {
             // Every connection in a wiring diagram is a harness wire, whatever connection is
             // passed.
-            return TObjectId.eSCH_HarnessWire;
+            return TObjectId.eHarnessWire;
         }
 
         /// <inheritdoc />
@@ -195,14 +195,14 @@ namespace Melnotro.Har.WiringDiagram.Design
             IModelEditHandler editHandler)
         {
             HarnessLine connection = null;
-            if (type == TObjectId.eSCH_HarnessWire)
+            if (type == TObjectId.eHarnessWire)
             {
                 // Without a document, the global wire template is taken in imperial units.
                 TUnitSystem unitSystem = document is null
                     ? TUnitSystem.eImperial
                     : document.GetState_UnitSystem();
                 if (ObjectsFactory
-                    .Instance.GetGlobalCopy<ISchHarnessWire>(TObjectId.eSCH_HarnessWire, unitSystem) is
+                    .Instance.GetGlobalCopy<ISchHarnessWire>(TObjectId.eHarnessWire, unitSystem) is
                     { } harnessWire)
                 {
                     harnessWire.SetState_UniqueId(id.ToString());

@@ -54,7 +54,7 @@ namespace Melnotro.Har.WiringDiagram.DesignUtils
 
         private bool IsInSystemDesign()
         {
-            return harnessProject?.DM_ParentProject()?.DM_ObjectKind() == WOID_SYSTEMDESIGN;
+            return harnessProject?.DM_ParentProject()?.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eIdProjectSystemDesign;
         }
 
         protected override SurfaceObjects CreateSurfaceObjects(int documentSizeX, int documentSizeY)

@@ -95,35 +95,35 @@ public class HarnessWiringDiagramBuilder : HarnessDocumentBuilder
         {
             // The document object itself is updated in place and never added, so deleteExisting
             // has no effect here.
-            case TObjectId.ePID_HarnessDocument:
+            case TObjectId.eHarnessWiringDiagram:
                 if (dataObject is ISchDataHarnessWiringDiagram harnessWiringDiagram)
                 {
                     ModelBuilder!.UpdateDocument(harnessWiringDiagram);
                 }
 
                 break;
-            case TObjectId.ePID_HarnessComponent:
+            case TObjectId.eHarnessComponent:
                 if (dataObject is ISchDataHarnessComponent harnessComponent)
                 {
                     ModelBuilder!.AddOrUpdateComponent(harnessComponent, dataObjectId, deleteExisting);
                 }
 
                 break;
-            case TObjectId.ePID_HarnessWire:
+            case TObjectId.eHarnessWire:
                 if (dataObject is ISchDataHarnessWire harnessWire)
                 {
                     ModelBuilder!.AddOrUpdateWire(harnessWire, dataObjectId, deleteExisting);
                 }
 
                 break;
-            case TObjectId.ePID_HarnessSplice:
+            case TObjectId.eHarnessSplice:
                 if (dataObject is ISchDataHarnessSplice harnessSplice)
                 {
                     ModelBuilder!.AddOrUpdateSplice(harnessSplice, dataObjectId, deleteExisting);
                 }
 
                 break;
-            case TObjectId.ePID_HarnessLogicalSignal:
+            case TObjectId.eHarnessLogicalSignal:
                 if (dataObject is ISchDataHarnessLogicalSignal signal)
                 {
                     ModelBuilder!.AddOrUpdateLogicalSignal(signal, dataObjectId, deleteExisting);
@@ -132,59 +132,59 @@ public class HarnessWiringDiagramBuilder : HarnessDocumentBuilder
                 break;
             // Parameters are not modelled as separate objects; any change to one is applied by
             // rebuilding the component that owns it.
-            case TObjectId.ePID_HarnessParameter:
+            case TObjectId.eParameter:
                 UpdateOwnerComponent(dataObject);
                 break;
-            case TObjectId.ePID_HarnessWireLabel:
+            case TObjectId.eHarnessWireLabel:
                 if (dataObject is ISchDataHarnessWireLabel wireLabel)
                 {
                     ModelBuilder!.AddOrUpdateWireLabel(wireLabel, dataObjectId, deleteExisting);
                 }
 
                 break;
-            case TObjectId.ePID_HarnessShield:
+            case TObjectId.eHarnessShield:
                 if (dataObject is ISchDataHarnessShield shield)
                 {
                     ModelBuilder!.AddOrUpdateShield(shield, dataObjectId, deleteExisting);
                 }
 
                 break;
-            case TObjectId.ePID_HarnessTwist:
+            case TObjectId.eHarnessTwist:
                 if (dataObject is ISchDataHarnessTwist twist)
                 {
                     ModelBuilder!.AddOrUpdateTwist(twist, dataObjectId, deleteExisting);
                 }
 
                 break;
-            case TObjectId.ePID_HarnessNoConnect:
+            case TObjectId.eHarnessNoConnect:
                 if (dataObject is ISchDataHarnessNoConnect harnessNoConnect)
                 {
                     ModelBuilder!.AddOrUpdateNoConnect(harnessNoConnect, dataObjectId, deleteExisting);
                 }
 
                 break;
-            case TObjectId.ePID_HarnessCable:
+            case TObjectId.eHarnessCable:
                 if (dataObject is ISchDataHarnessCable harnessCable)
                 {
                     ModelBuilder!.AddOrUpdateCable(harnessCable, dataObjectId, deleteExisting);
                 }
 
                 break;
-            case TObjectId.ePID_HarnessWireBreak:
+            case TObjectId.eHarnessWireBreak:
                 if (dataObject is ISchDataHarnessWireBreak harnessWireBreak)
                 {
                     ModelBuilder!.AddOrUpdateWireBreak(harnessWireBreak, dataObjectId, deleteExisting);
                 }
 
                 break;
-            case TObjectId.eID_TextFrame:
+            case TObjectId.eTextFrame:
                 if (dataObject is ISchDataTextFrame textFrame)
                 {
                     ModelBuilder!.AddOrUpdateTextFrame(textFrame, dataObjectId, deleteExisting);
                 }
 
                 break;
-            case TObjectId.eID_Note:
+            case TObjectId.eNote:
                 if (dataObject is ISchDataNote note)
                 {
                     ModelBuilder!.AddOrUpdateNote(note, dataObjectId, deleteExisting);
@@ -193,8 +193,8 @@ public class HarnessWiringDiagramBuilder : HarnessDocumentBuilder
                 break;
             // Connectors and branches are not modelled on their own; a change to one rebuilds the
             // wire, cable, splice, shield or twist that contains it.
-            case TObjectId.ePID_HarnessConnector:
-            case TObjectId.ePID_HarnessBranch:
+            case TObjectId.eHarnessConnector:
+            case TObjectId.eHarnessLine:
                 UpdateOwnerContainer(dataObject);
                 break;
             default:
@@ -218,51 +218,51 @@ public class HarnessWiringDiagramBuilder : HarnessDocumentBuilder
         // data object is read only by the owner-update branches.
         switch (dataObjectType)
         {
-            case TObjectId.ePID_HarnessComponent:
+            case TObjectId.eHarnessComponent:
                 ModelBuilder!.DeleteObject<HarnessComponent>(dataObjectId);
                 break;
-            case TObjectId.ePID_HarnessWire:
+            case TObjectId.eHarnessWire:
                 ModelBuilder!.DeleteObject<HarnessWire>(dataObjectId);
                 break;
-            case TObjectId.ePID_HarnessSplice:
+            case TObjectId.eHarnessSplice:
                 // Splices and shields go through the untyped delete, so the entry is removed
                 // whatever model class it was stored as.
                 ModelBuilder!.DeleteObjectOfUnknownType(dataObjectId);
                 break;
-            case TObjectId.ePID_HarnessLogicalSignal:
+            case TObjectId.eHarnessLogicalSignal:
                 ModelBuilder!.DeleteObject<HarnessLogicalSignal>(dataObjectId);
                 break;
-            case TObjectId.ePID_HarnessParameter:
+            case TObjectId.eParameter:
                 // Deleting a parameter must not delete its component; the owner is rebuilt
                 // instead, which drops the parameter from it.
                 UpdateOwnerComponent(dataObject);
                 break;
-            case TObjectId.ePID_HarnessWireLabel:
+            case TObjectId.eHarnessWireLabel:
                 ModelBuilder!.DeleteObject<HarnessWireLabel>(dataObjectId);
                 break;
-            case TObjectId.ePID_HarnessShield:
+            case TObjectId.eHarnessShield:
                 ModelBuilder!.DeleteObjectOfUnknownType(dataObjectId);
                 break;
-            case TObjectId.ePID_HarnessTwist:
+            case TObjectId.eHarnessTwist:
                 ModelBuilder!.DeleteObject<HarnessTwist>(dataObjectId);
                 break;
-            case TObjectId.ePID_HarnessNoConnect:
+            case TObjectId.eHarnessNoConnect:
                 ModelBuilder!.DeleteObject<HarnessNoConnect>(dataObjectId);
                 break;
-            case TObjectId.ePID_HarnessCable:
+            case TObjectId.eHarnessCable:
                 ModelBuilder!.DeleteObject<HarnessCable>(dataObjectId);
                 break;
-            case TObjectId.ePID_HarnessWireBreak:
+            case TObjectId.eHarnessWireBreak:
                 ModelBuilder!.DeleteObject<HarnessWireBreak>(dataObjectId);
                 break;
-            case TObjectId.ePID_HarnessBranch:
+            case TObjectId.eHarnessLine:
                 // A deleted branch changes its container, so the container is rebuilt. A deleted
                 // connector needs no model change in this document.
                 UpdateOwnerContainer(dataObject);
                 break;
-            case TObjectId.ePID_HarnessConnector:
+            case TObjectId.eHarnessConnector:
             // The document object is never removed from its own model, so deletion is a no-op.
-            case TObjectId.ePID_HarnessDocument:
+            case TObjectId.eHarnessWiringDiagram:
                 break;
             default:
                 Logger.Error("Deletion of {0} is impossible in the context of Harness Wiring Diagram.",

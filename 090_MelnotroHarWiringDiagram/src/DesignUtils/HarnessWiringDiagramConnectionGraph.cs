@@ -134,7 +134,7 @@ public class HarnessWiringDiagramConnectionGraph
         var wiresInNet = new HashSet<HarnessWire>();
         var nodesToProcess = new Queue<Node>(new[] {startingPin});
 
-        while (nodesToProcess.TryDequeue(out var node))
+        while (nodesToProcess.Count > 0 && nodesToProcess.Dequeue() is var node)
         {
             // Nodes are enqueued once from each shared point, so duplicates reach the queue; the
             // Processed check makes each node count once.

@@ -100,7 +100,7 @@ namespace Melnotro.Har.WiringDiagram.DesignUtils
                 owners.Add(dataObject);
                 if (EnableRobots)
                 {
-                    robotManager.SendMessage(dataObject, nint.Zero, 2, nint.Zero);
+                    robotManager.SendMessage(dataObject, IntPtr.Zero, 2, IntPtr.Zero);
                 }
             }
             dataObject.GraphicallyInvalidate();
@@ -132,6 +132,47 @@ namespace Melnotro.Har.WiringDiagram.DesignUtils
             dataWire.SetState_ShouldSetNameFromLogicalSignal();
 
             dataWire.GraphicallyInvalidate();
+        }
+
+        public void Visit(HarnessComponent harnessComponent) => VisitBase(harnessComponent);
+
+        public void Visit(HarnessSplice harnessSplice) => VisitBase(harnessSplice);
+
+        public void Visit(HarnessInlineSplice harnessInlineSplice) => VisitBase(harnessInlineSplice);
+
+        public void Visit(HarnessLogicalSignal harnessLogicalSignal) => VisitBase(harnessLogicalSignal);
+
+        public void Visit(HarnessWireLabel harnessWireLabel) => VisitBase(harnessWireLabel);
+
+        public void Visit(HarnessShield harnessShield) => VisitBase(harnessShield);
+
+        public void Visit(HarnessShieldWithConnection harnessShieldWithConnection) => VisitBase(harnessShieldWithConnection);
+
+        public void Visit(HarnessTwist harnessTwist) => VisitBase(harnessTwist);
+
+        public void Visit(HarnessNoConnect harnessNoConnect) => VisitBase(harnessNoConnect);
+
+        public void Visit(HarnessCable harnessCable) => VisitBase(harnessCable);
+
+        public void Visit(HarnessWireBreak harnessWireBreak) => VisitBase(harnessWireBreak);
+
+        public void Visit(HarnessTextFrame harnessTextFrame) => VisitBase(harnessTextFrame);
+
+        public void Visit(HarnessNote harnessNote) => VisitBase(harnessNote);
+
+        /// <summary>
+        /// Harness objects other than wires hold only a location: the owner is moved when its stored
+        /// location differs from the canvas object's.
+        /// </summary>
+        private void VisitBase(CoreCanvasObject obj)
+        {
+            var graphicalObject = GetOwner(obj.DataObject);
+            if (obj.DataObject.GetLocation().ToPoint() != obj.Location)
+            {
+                graphicalObject.MoveToXY(obj.Location.X, obj.Location.Y);
+            }
+
+            graphicalObject.GraphicallyInvalidate();
         }
     }
 }

@@ -80,7 +80,7 @@ namespace Melnotro.Har.WiringDiagram.DesignUtils
             var spliceStyle = dataSplice.Style;
             // Only the inline style maps to HarnessInlineSplice; every other style keeps a plain
             // HarnessSplice carrying its style.
-            if (spliceStyle != THarnessSpliceStyle.eHarnessSpliceStyle_Inline)
+            if (spliceStyle != THarnessSpliceStyle.eInline)
             {
                 harnessDiagramSplice = new HarnessSplice(dataSpliceId, dataSplice, spliceStyle);
             }
@@ -126,7 +126,7 @@ namespace Melnotro.Har.WiringDiagram.DesignUtils
             var shieldStyle = dataShield.Style;
             // Only the with-connection style maps to HarnessShieldWithConnection; other styles
             // keep their style on a plain HarnessShield.
-            if (shieldStyle != THarnessShieldStyle.eHarnessShieldStyle_WithConnection)
+            if (shieldStyle != THarnessShieldStyle.eShieldWithConnection)
             {
                 harnessDiagramShieldJunction = new HarnessShield(dataShieldId, dataShield, shieldStyle);
             }

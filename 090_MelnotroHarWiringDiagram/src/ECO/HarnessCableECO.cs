@@ -29,11 +29,11 @@ namespace Melnotro.Har.WiringDiagram.ECO
         {
             switch (mode)
             {
-                case TECO_Mode.ECO_MODE_PREVIEW:
+                case TECO_Mode.eECO_ValidateAction:
                     return true;
-                case TECO_Mode.ECO_MODE_REVERT:
+                case TECO_Mode.eECOMode_Undo:
                     return true;
-                case TECO_Mode.ECO_MODE_APPLY:
+                case TECO_Mode.eECO_PerformAction:
                     return Perform(kind, cableToChange, referenceCable, updateParameterOptions);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(mode), mode, null);
@@ -44,7 +44,7 @@ namespace Melnotro.Har.WiringDiagram.ECO
         {
             // Every kind of change other than annotation returns false, meaning it is not handled
             // here.
-            if (kind == TModificationKind.MKIND_ANNOTATION)
+            if (kind == TModificationKind.eModification_AnnotateHarnessCable)
             {
                 return AnnotateHarnessCable(cableToChange);
             }
@@ -71,12 +71,12 @@ namespace Melnotro.Har.WiringDiagram.ECO
             // The begin and end messages bracket the text change, and they are skipped when there
             // is no RobotManager. Both exit paths that return false come before the begin message,
             // so a begin is always followed by an end unless the code between them throws.
-            RobotManager?.SendMessage(harnessCable, nint.Zero, NotifyBeginProcess, nint.Zero);
+            RobotManager?.SendMessage(harnessCable, IntPtr.Zero, NotifyBeginProcess, IntPtr.Zero);
 
             string newDesignator = ddmObj.GetNewDesignator();
             harnessCable.GetState_Designator().SetState_Text(newDesignator);
 
-            RobotManager?.SendMessage(harnessCable, nint.Zero, NotifyEndProcess, nint.Zero);
+            RobotManager?.SendMessage(harnessCable, IntPtr.Zero, NotifyEndProcess, IntPtr.Zero);
 
             // The document is redrawn so the renamed designator appears.
             Document.GraphicallyInvalidate();

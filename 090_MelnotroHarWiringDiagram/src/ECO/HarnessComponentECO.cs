@@ -53,7 +53,7 @@ namespace Melnotro.Har.WiringDiagram.ECO
         {
             switch (mode)
             {
-                case TECO_Mode.TECO_Restricted:
+                case TECO_Mode.eECO_ValidateAction:
                     TLibIdentifierKind libraryType = default;
                     string? libraryReference = null;
                     string? libraryPath = null;
@@ -67,11 +67,11 @@ namespace Melnotro.Har.WiringDiagram.ECO
                     // id for later placement; no harness component is created here.
                     objectPositionerProvider().RegisterObjectToPlace(referencePart.DM_UniqueId());
                     return true;
-                case TECO_Mode.TECO_Disabled:
+                case TECO_Mode.eECO_CheckSupportForAction:
                     // Disabled mode accepts the addition without any check or change to the
                     // document.
                     return true;
-                case TECO_Mode.TECO_Normal:
+                case TECO_Mode.eECO_PerformAction:
                     return AddHarnessComponent(referencePart);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(mode), mode, null);
@@ -89,13 +89,13 @@ namespace Melnotro.Har.WiringDiagram.ECO
         {
             switch (mode)
             {
-                case TECO_Mode.TECO_Restricted:
+                case TECO_Mode.eECO_ValidateAction:
                     // Restricted and disabled modes report success without looking for a matching
                     // harness component.
                     return true;
-                case TECO_Mode.TECO_Disabled:
+                case TECO_Mode.eECO_CheckSupportForAction:
                     return true;
-                case TECO_Mode.TECO_Normal:
+                case TECO_Mode.eECO_PerformAction:
                     return RemoveHarnessComponent(referencePart);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(mode), mode, null);
@@ -128,7 +128,7 @@ namespace Melnotro.Har.WiringDiagram.ECO
         {
             // Only direct children of the document are searched, so harness components nested
             // deeper are never found.
-            var harnessComponents = SchIterator.GetObjects<ISchHarnessComponent>(Document, TLookupDepth.TDepth_1Level, (TObjectId)ObjectIDs.ObjID_SchHarnessComponent);
+            var harnessComponents = SchIterator.GetObjects<ISchHarnessComponent>(Document, TLookupDepth.eLookupFirstLevel, TObjectId.eHarnessComponent);
             string uniqueId = referencePart.DM_UniqueIdName();
 
             foreach (var component in harnessComponents)
@@ -185,7 +185,7 @@ namespace Melnotro.Har.WiringDiagram.ECO
             }
 
             //Get new HarnessComponent 
-            var component = ObjectsFactory.Instance.GetGlobalObject((TObjectId)ObjectIDs.ObjID_SchHarnessComponent,
+            var component = ObjectsFactory.Instance.GetGlobalObject(TObjectId.eHarnessComponent,
                 Document.GetState_UnitSystem(), 0) as ISchHarnessComponent;
             if (component == null)
             {
@@ -218,7 +218,7 @@ namespace Melnotro.Har.WiringDiagram.ECO
             // This hidden parameter is the link other lookups use to find the harness object for a
             // system design part; library and database synchronisation are turned off so it is not
             // overwritten.
-            var newParameter = newObject.AddParameter(TParameterType.Unknown, "SystemDesignUniqueId", referencePart.DM_UniqueIdName());
+            var newParameter = newObject.AddParameter(TParameterType.eParameterType_String, "SystemDesignUniqueId", referencePart.DM_UniqueIdName());
             newParameter.SetState_IsHidden(true);
             newParameter.SetState_AllowLibrarySynchronize(false);
             newParameter.SetState_AllowDatabaseSynchronize(false);
@@ -239,7 +239,7 @@ namespace Melnotro.Har.WiringDiagram.ECO
         {
             switch (kind)
             {
-                case TModificationKind.MK_NewReference:
+                case TModificationKind.eModification_ChangeComponentDesignator:
                     return true;
                 case TModificationKind.MK_NewSystemDesignId:
                     return true;
@@ -252,7 +252,7 @@ namespace Melnotro.Har.WiringDiagram.ECO
         {
             switch (kind)
             {
-                case TModificationKind.MK_NewReference:
+                case TModificationKind.eModification_ChangeComponentDesignator:
                     return true;
                 case TModificationKind.MK_NewSystemDesignId:
                     return true;
@@ -273,7 +273,7 @@ namespace Melnotro.Har.WiringDiagram.ECO
 
             switch (kind)
             {
-                case TModificationKind.MK_NewReference:
+                case TModificationKind.eModification_ChangeComponentDesignator:
                     return ChangeHarnessComponent_Perform_ChangeComponentDesignator(partToChange, referenceObject);
                 case TModificationKind.MK_NewSystemDesignId:
                     //Overwrite happens in base and will be applied as needed since PhysId has already been changed
@@ -311,7 +311,7 @@ namespace Melnotro.Har.WiringDiagram.ECO
                 }
                 else
                 {
-                    var newParameter = libComponent.AddParameter(TParameterType.Unknown, "SystemDesignUniqueId", referencePart.DM_UniqueIdName());
+                    var newParameter = libComponent.AddParameter(TParameterType.eParameterType_String, "SystemDesignUniqueId", referencePart.DM_UniqueIdName());
                     newParameter.SetState_IsHidden(true);
                     newParameter.SetState_AllowLibrarySynchronize(false);
                     newParameter.SetState_AllowDatabaseSynchronize(false);
@@ -342,10 +342,10 @@ namespace Melnotro.Har.WiringDiagram.ECO
 
             // Pre-change and changed messages bracket the designator edit; with no robot manager
             // the edit still happens, just without notification.
-            RobotManager?.SendMessage(component, IntPtr.Zero, (ushort)TChgMsg.CM_PRECHANGE, IntPtr.Zero);
+            RobotManager?.SendMessage(component, IntPtr.Zero, (ushort)SCHInterfaces.SchEventId.SCH_EV_BEGINMODIFY, IntPtr.Zero);
             //Designator
             component.GetState_Designator().SetState_Text(referencePart.DM_LogicalDesignator());
-            RobotManager?.SendMessage(component, IntPtr.Zero, (ushort)TChgMsg.CM_CHANGED, IntPtr.Zero);
+            RobotManager?.SendMessage(component, IntPtr.Zero, (ushort)SCHInterfaces.SchEventId.SCH_EV_ENDMODIFY, IntPtr.Zero);
 
             Document.GraphicallyInvalidate();
             return true;

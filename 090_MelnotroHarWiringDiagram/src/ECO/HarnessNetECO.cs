@@ -51,13 +51,13 @@ namespace Melnotro.Har.WiringDiagram.ECO
         {
             switch (mode)
             {
-                case TECO_Mode.TECO_Restricted:
+                case TECO_Mode.eECO_ValidateAction:
                     // Restricted mode only checks that at least two harness connections can be
                     // resolved, the same minimum that normal mode needs to create a signal.
                     return (GetNetConnections(Document, referenceNet).Count >= 2);
-                case TECO_Mode.TECO_Disabled:
+                case TECO_Mode.eECO_CheckSupportForAction:
                     return true;
-                case TECO_Mode.TECO_Normal:
+                case TECO_Mode.eECO_PerformAction:
                     return AddHarnessLogicalSignal(referenceNet);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(mode), mode, null);
@@ -75,13 +75,13 @@ namespace Melnotro.Har.WiringDiagram.ECO
         {
             switch (mode)
             {
-                case TECO_Mode.TECO_Restricted:
+                case TECO_Mode.eECO_ValidateAction:
                     // Restricted removal succeeds only when the net already maps to a logical
                     // signal.
                     return ((GetHarnessLogicalSignal(referenceNet) != null));
-                case TECO_Mode.TECO_Disabled:
+                case TECO_Mode.eECO_CheckSupportForAction:
                     return true;
-                case TECO_Mode.TECO_Normal:
+                case TECO_Mode.eECO_PerformAction:
                     return RemoveHarnessLogicalSignal(referenceNet);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(mode), mode, null);
@@ -102,14 +102,14 @@ namespace Melnotro.Har.WiringDiagram.ECO
         {
             switch (mode)
             {
-                case TECO_Mode.TECO_Restricted:
+                case TECO_Mode.eECO_ValidateAction:
                     // Restricted mode accepts member additions without checking them.
                     return true;
-                case TECO_Mode.TECO_Disabled:
+                case TECO_Mode.eECO_CheckSupportForAction:
                     // Disabled mode, unlike the other members here, runs a check: parameters go
                     // through the base validation and any other member is accepted.
                     return AddMemberToObject_Validate(referenceMember, targetParentNet);
-                case TECO_Mode.TECO_Normal:
+                case TECO_Mode.eECO_PerformAction:
                     return AddMemberToObject_Perform(referenceMember, referenceParentNet, targetParentNet);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(mode), mode, null);
@@ -125,7 +125,7 @@ namespace Melnotro.Har.WiringDiagram.ECO
         {
             if (referenceMember is IParameter myParameter)
             {
-                return base.AddParameterToObject(TECO_Mode.TECO_Disabled, myParameter, targetParentNet);
+                return base.AddParameterToObject(TECO_Mode.eECO_CheckSupportForAction, myParameter, targetParentNet);
             }
 
             return true;
@@ -142,7 +142,7 @@ namespace Melnotro.Har.WiringDiagram.ECO
         {
             if(referenceMember is IParameter myParameter)
             {
-                return base.AddParameterToObject(TECO_Mode.TECO_Normal, myParameter, targetParentNet);
+                return base.AddParameterToObject(TECO_Mode.eECO_PerformAction, myParameter, targetParentNet);
             }
             else
             {
@@ -206,11 +206,11 @@ namespace Melnotro.Har.WiringDiagram.ECO
         {
             switch (mode)
             {
-                case TECO_Mode.TECO_Restricted:
+                case TECO_Mode.eECO_ValidateAction:
                     return true;
-                case TECO_Mode.TECO_Disabled:
+                case TECO_Mode.eECO_CheckSupportForAction:
                     return true;
-                case TECO_Mode.TECO_Normal:
+                case TECO_Mode.eECO_PerformAction:
                     return ChangeHarnessNet(kind, netToChange, referenceNet);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(mode), mode, null);
@@ -304,7 +304,7 @@ namespace Melnotro.Har.WiringDiagram.ECO
 
             // As with components, the factory object is global and is replicated before being
             // configured and registered.
-            var harnessLogicalSignal = ObjectsFactory.Instance.GetGlobalObject((TObjectId)ObjectIDs.ObjID_SchHarnessLogicalSignal,
+            var harnessLogicalSignal = ObjectsFactory.Instance.GetGlobalObject(TObjectId.eHarnessLogicalSignal,
                 Document.GetState_UnitSystem(), 0) as ISchHarnessLogicalSignal;
             if (harnessLogicalSignal == null)
             {
@@ -359,7 +359,7 @@ namespace Melnotro.Har.WiringDiagram.ECO
                 string referencePartDesignUniqueId = referencePart.DM_UniqueIdName();
                 // The document's direct children are fetched again for every pin, so the cost
                 // grows with pin count times object count.
-                var harnessLogicalSignals = SchIterator.GetObjects<IGraphicalObject>(document, TLookupDepth.TDepth_1Level, SchDataHarnessLogicalSignal.AllowedConnectedObjects);
+                var harnessLogicalSignals = SchIterator.GetObjects<IGraphicalObject>(document, TLookupDepth.eLookupFirstLevel, SchDataHarnessLogicalSignal.AllowedConnectedObjects);
                 foreach (var connectedObject in harnessLogicalSignals)
                 {
                     var uniqueId = connectedObject.GetState_ParameterByName("SystemDesignUniqueId");
@@ -369,7 +369,7 @@ namespace Melnotro.Har.WiringDiagram.ECO
                     {
                         if (connectedObject is ISchHarnessComponent harnessComponent)
                         {
-                            foreach (var pin in SchIterator.GetObjects<ISchHarnessPin>(connectedObject, TLookupDepth.TDepth_1Level, (TObjectId)ObjectIDs.ObjID_SchHarnessPin))
+                            foreach (var pin in SchIterator.GetObjects<ISchHarnessPin>(connectedObject, TLookupDepth.eLookupFirstLevel, TObjectId.eHarnessPin))
                             {
                                 // Pin names, unlike unique ids, are compared ignoring case.
                                 if (string.Equals(pinName, pin?.GetState_Name(), StringComparison.OrdinalIgnoreCase))
@@ -402,7 +402,7 @@ namespace Melnotro.Har.WiringDiagram.ECO
 
         private bool ChangeHarnessNet(TModificationKind kind, INet netToChange, INet referenceNet)
         {
-            if (kind == TModificationKind.MK_NewNetName)
+            if (kind == TModificationKind.eModification_ChangeNetName)
             {
                 var logicalSignal = GetHarnessLogicalSignal(netToChange);
                 if (logicalSignal == null)
@@ -423,7 +423,7 @@ namespace Melnotro.Har.WiringDiagram.ECO
                 Document.GraphicallyInvalidate();
                 return true;
             }
-            else if (kind == TModificationKind.MK_NewDesignator)
+            else if (kind == TModificationKind.eModification_AnnotateHarnessWire)
             {
                 var harnessWire = GetHarnessWire(netToChange);
                 if (harnessWire == null)

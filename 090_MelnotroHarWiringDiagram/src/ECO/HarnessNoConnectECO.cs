@@ -43,9 +43,9 @@ namespace Melnotro.Har.WiringDiagram.ECO
     {
       return mode switch
       {
-        TECO_Mode.eCO_Check => true,
-        TECO_Mode.eCO_Preview => true,
-        TECO_Mode.eCO_Execute => Perform(kind, noConnectToChange, referenceNoConnect, updateParameterOptions),
+        TECO_Mode.eECO_CheckSupportForAction => true,
+        TECO_Mode.eECO_ValidateAction => true,
+        TECO_Mode.eECO_PerformAction => Perform(kind, noConnectToChange, referenceNoConnect, updateParameterOptions),
         _ => throw new ArgumentOutOfRangeException(nameof(mode), mode, null)
       };
     }
@@ -59,9 +59,9 @@ namespace Melnotro.Har.WiringDiagram.ECO
       if (!AddOrUpdateSystemDesignId(noConnectToChange, referenceNoConnect!)) return false;
       switch (kind)
       {
-        case TModificationKind.eMtDesignator: return ChangeDesignator(noConnectToChange, referenceNoConnect!);
+        case TModificationKind.eModification_ChangeComponentDesignator: return ChangeDesignator(noConnectToChange, referenceNoConnect!);
         // Annotation takes its designator from the changed object itself, not from the reference.
-        case TModificationKind.eMtAnnotationNoConnect_Designator: return AnnotateHarnessCable(noConnectToChange);
+        case TModificationKind.eModification_AnnotateHarnessNoConnect: return AnnotateHarnessCable(noConnectToChange);
         default: return false;
       }
     }
@@ -107,7 +107,7 @@ namespace Melnotro.Har.WiringDiagram.ECO
           existingParameter.SetState_Text(referenceNoConnect.DM_UniqueIdName());
         else
         {
-          var parameter = targetObject.AddParameter(TParameterType.eParameterType_Default,
+          var parameter = targetObject.AddParameter(TParameterType.eParameterType_String,
                                                     "SystemDesignUniqueId",
                                                     referenceNoConnect.DM_UniqueIdName());
           parameter.SetState_IsHidden(true);
@@ -129,10 +129,10 @@ namespace Melnotro.Har.WiringDiagram.ECO
       if (noConnectToChange is not IDDMAnnotationObject dmCableAnnotationObject) return false;
       // Unlike the other methods here, the modify messages are not in try/finally, so an exception
       // between them leaves the begin message unmatched.
-      RobotManager?.SendMessage(targetObject, 0, (ushort)TSchDataMessage.eMessage_BeginModify, 0);
+      RobotManager?.SendMessage(targetObject, 0, (ushort)SCHInterfaces.SchEventId.SCH_EV_BEGINMODIFY, 0);
       var newDesignator = dmCableAnnotationObject.GetNewDesignator();
       targetObject.SetState_Text(newDesignator);
-      RobotManager?.SendMessage(targetObject, 0, (ushort)TSchDataMessage.eMessage_EndModify, 0);
+      RobotManager?.SendMessage(targetObject, 0, (ushort)SCHInterfaces.SchEventId.SCH_EV_ENDMODIFY, 0);
       Document.GraphicallyInvalidate();
       return true;
     }
@@ -150,11 +150,11 @@ namespace Melnotro.Har.WiringDiagram.ECO
       {
         // During check every no-connect to be added is registered, so the positioner knows the
         // total count before execute asks for positions.
-        case TECO_Mode.eCO_Check:
+        case TECO_Mode.eECO_CheckSupportForAction:
           objectPositionerProvider().RegisterObjectToPlace(dmNoConnect.DM_UniqueIdName());
           return true;
-        case TECO_Mode.eCO_Preview: return true;
-        case TECO_Mode.eCO_Execute: return CreateNoConnect(dmNoConnect);
+        case TECO_Mode.eECO_ValidateAction: return true;
+        case TECO_Mode.eECO_PerformAction: return CreateNoConnect(dmNoConnect);
         default: throw new ArgumentOutOfRangeException(nameof(mode), mode, null);
       }
     }
@@ -174,7 +174,7 @@ namespace Melnotro.Har.WiringDiagram.ECO
       noConnect.MoveToXY(x, y);
       // Size is set after the text and position are in place.
       noConnect.SetState_xSizeySize();
-      var parameter = noConnect.AddParameter(TParameterType.eParameterType_Default, "SystemDesignUniqueId", referenceNoConnect.DM_UniqueIdName());
+      var parameter = noConnect.AddParameter(TParameterType.eParameterType_String, "SystemDesignUniqueId", referenceNoConnect.DM_UniqueIdName());
       parameter.SetState_IsHidden(true);
       parameter.SetState_AllowLibrarySynchronize(false);
       parameter.SetState_AllowDatabaseSynchronize(false);
@@ -188,9 +188,9 @@ namespace Melnotro.Har.WiringDiagram.ECO
     {
       return mode switch
       {
-        TECO_Mode.eCO_Check => true,
-        TECO_Mode.eCO_Preview => true,
-        TECO_Mode.eCO_Execute => RemoveHarnessNoConnect(referencePart),
+        TECO_Mode.eECO_CheckSupportForAction => true,
+        TECO_Mode.eECO_ValidateAction => true,
+        TECO_Mode.eECO_PerformAction => RemoveHarnessNoConnect(referencePart),
         _ => throw new ArgumentOutOfRangeException(nameof(mode), mode, null)
       };
     }
@@ -207,7 +207,7 @@ namespace Melnotro.Har.WiringDiagram.ECO
     private ISchHarnessNoConnect? FindFirstHarnessNoConnect(INoConnect referencePart)
     {
       var noConnects =
-        SchIterator.GetObjects<ISchHarnessNoConnect>(Document, TLookupDepth.eChildren, TObjectId.eHarnessNoConnect);
+        SchIterator.GetObjects<ISchHarnessNoConnect>(Document, TLookupDepth.eLookupFirstLevel, TObjectId.eHarnessNoConnect);
       var systemId = referencePart.DM_UniqueIdName();
       // Matching is on the sheet object's unique id against the reference's unique id name, and
       // only the first match is removed.

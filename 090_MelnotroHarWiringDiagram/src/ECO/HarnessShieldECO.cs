@@ -38,9 +38,9 @@ namespace Melnotro.Har.WiringDiagram.ECO
     {
       return mode switch
       {
-        TECO_Mode.eCO_Check => true,
-        TECO_Mode.eCO_Preview => true,
-        TECO_Mode.eCO_Execute => Perform(kind, shieldToChange, referenceShield, updateParameterOptions),
+        TECO_Mode.eECO_CheckSupportForAction => true,
+        TECO_Mode.eECO_ValidateAction => true,
+        TECO_Mode.eECO_PerformAction => Perform(kind, shieldToChange, referenceShield, updateParameterOptions),
         _ => throw new ArgumentOutOfRangeException(nameof(mode), mode, null)
       };
     }
@@ -50,7 +50,7 @@ namespace Melnotro.Har.WiringDiagram.ECO
     {
       switch (kind)
       {
-        case TModificationKind.eMtAnnotationShield_Designator: return AnnotateHarnessShield(shieldToChange);
+        case TModificationKind.eModification_AnnotateHarnessShield: return AnnotateHarnessShield(shieldToChange);
         default: return false;
       }
     }
@@ -63,7 +63,7 @@ namespace Melnotro.Har.WiringDiagram.ECO
       // designator.
       if (shieldToChange is not IDDMAnnotationObject dmCableAnnotationObject) return false;
 
-      RobotManager?.SendMessage(targetObject, 0, (ushort)TSchDataMessage.eMessage_BeginModify, 0);
+      RobotManager?.SendMessage(targetObject, 0, (ushort)SCHInterfaces.SchEventId.SCH_EV_BEGINMODIFY, 0);
       try
       {
         var newDesignator = dmCableAnnotationObject.GetNewDesignator();
@@ -73,7 +73,7 @@ namespace Melnotro.Har.WiringDiagram.ECO
       {
         // The end message and redraw sit in finally, so the modify pair stays balanced even when
         // setting the text throws.
-        RobotManager?.SendMessage(targetObject, 0, (ushort)TSchDataMessage.eMessage_EndModify, 0);
+        RobotManager?.SendMessage(targetObject, 0, (ushort)SCHInterfaces.SchEventId.SCH_EV_ENDMODIFY, 0);
         Document.GraphicallyInvalidate();
       }
 

@@ -32,9 +32,9 @@ namespace Melnotro.Har.WiringDiagram.ECO
     {
       return mode switch
       {
-        TECO_Mode.eCO_Check => true,
-        TECO_Mode.eCO_Preview => true,
-        TECO_Mode.eCO_Execute => Perform(kind, spliceToChange, referenceSplice, updateParameterOptions),
+        TECO_Mode.eECO_CheckSupportForAction => true,
+        TECO_Mode.eECO_ValidateAction => true,
+        TECO_Mode.eECO_PerformAction => Perform(kind, spliceToChange, referenceSplice, updateParameterOptions),
         _ => throw new ArgumentOutOfRangeException(nameof(mode), mode, null)
       };
     }
@@ -44,7 +44,7 @@ namespace Melnotro.Har.WiringDiagram.ECO
     {
       switch (kind)
       {
-        case TModificationKind.eMtAnnotationSplice_Designator: return AnnotateHarnessSplice(spliceToChange);
+        case TModificationKind.eModification_AnnotateHarnessSplice: return AnnotateHarnessSplice(spliceToChange);
         default: return false;
       }
     }
@@ -57,10 +57,10 @@ namespace Melnotro.Har.WiringDiagram.ECO
 
       // The modify messages are not wrapped in try/finally here, so a throw from GetNewDesignator
       // or SetState_Text leaves the begin message unmatched.
-      RobotManager?.SendMessage(targetObject, 0, (ushort)TSchDataMessage.eMessage_BeginModify, 0);
+      RobotManager?.SendMessage(targetObject, 0, (ushort)SCHInterfaces.SchEventId.SCH_EV_BEGINMODIFY, 0);
       var newDesignator = dmCableAnnotationObject.GetNewDesignator();
       targetObject.GetState_Designator().SetState_Text(newDesignator);
-      RobotManager?.SendMessage(targetObject, 0, (ushort)TSchDataMessage.eMessage_EndModify, 0);
+      RobotManager?.SendMessage(targetObject, 0, (ushort)SCHInterfaces.SchEventId.SCH_EV_ENDMODIFY, 0);
       Document.GraphicallyInvalidate();
       return true;
     }

@@ -37,9 +37,9 @@ namespace Melnotro.Har.WiringDiagram.ECO
     {
       return mode switch
       {
-        TECO_Mode.eCO_Check => true,
-        TECO_Mode.eCO_Preview => true,
-        TECO_Mode.eCO_Execute => Perform(kind, twistToChange, referenceTwist, updateParameterOptions),
+        TECO_Mode.eECO_CheckSupportForAction => true,
+        TECO_Mode.eECO_ValidateAction => true,
+        TECO_Mode.eECO_PerformAction => Perform(kind, twistToChange, referenceTwist, updateParameterOptions),
         _ => throw new ArgumentOutOfRangeException(nameof(mode), mode, null)
       };
     }
@@ -49,7 +49,7 @@ namespace Melnotro.Har.WiringDiagram.ECO
     {
       switch (kind)
       {
-        case TModificationKind.eMtAnnotationTwist_Designator: return AnnotateHarnessTwist(twistToChange);
+        case TModificationKind.eModification_AnnotateHarnessTwist: return AnnotateHarnessTwist(twistToChange);
         default: return false;
       }
     }
@@ -62,7 +62,7 @@ namespace Melnotro.Har.WiringDiagram.ECO
       // skipped with false.
       if (twistToChange is not IDDMAnnotationObject dmCableAnnotationObject) return false;
 
-      RobotManager?.SendMessage(targetObject, 0, (ushort)TSchDataMessage.eMessage_BeginModify, 0);
+      RobotManager?.SendMessage(targetObject, 0, (ushort)SCHInterfaces.SchEventId.SCH_EV_BEGINMODIFY, 0);
       try
       {
         var newDesignator = dmCableAnnotationObject.GetNewDesignator();
@@ -72,7 +72,7 @@ namespace Melnotro.Har.WiringDiagram.ECO
       {
         // The end message and redraw sit in finally, so the modify pair stays balanced even on
         // exceptions.
-        RobotManager?.SendMessage(targetObject, 0, (ushort)TSchDataMessage.eMessage_EndModify, 0);
+        RobotManager?.SendMessage(targetObject, 0, (ushort)SCHInterfaces.SchEventId.SCH_EV_ENDMODIFY, 0);
         Document.GraphicallyInvalidate();
       }
 

@@ -7,6 +7,7 @@ using Melnotro.Har.WiringDiagram.DesignUtils;
 using Melnotro.Har.WiringDiagram.Router;
 using Melnotro.Sch.Base.Collections;
 using Melnotro.Sch.Base.Utils;
+using Melnotro.Sch.DataModel.Editor;
 using Melnotro.Sch.Layer2Base.Design.Interfaces;
 using Melnotro.Sch.Layer2Base.Editor;
 using Melnotro.Sch.Layer2Base.Editor.Interfaces;
@@ -42,6 +43,46 @@ namespace Melnotro.Har.WiringDiagram.Editor
             DataModelUpdater = dataModelUpdater;
         }
         public HarnessDocument GetDocument() => HarnessBuilder.GetDocument();
+
+        /// <summary>
+        /// Moves, rotations, mirrors and grid alignment edit the selected engine objects in place, as
+        /// the engine command manager does (with its replicas for revert); the harness model follows
+        /// them through the changes watcher.
+        /// </summary>
+        private readonly EngineObjectsCommandManager engineCommands = new EngineObjectsCommandManager();
+
+        public override void SetObjects(IReadOnlyList<RT_SchDataModel.ISchDataObject> dataObjects)
+        {
+            base.SetObjects(dataObjects);
+            engineCommands.SetObjects(dataObjects);
+        }
+
+        public override void Move(int argDx, int argDy) => engineCommands.Move(argDx, argDy);
+        public override void Rotate(TLocation argCenter, TRotationBy90 argRotation) => engineCommands.Rotate(argCenter, argRotation);
+        public override void Mirror(TLocation argAxis) => engineCommands.Mirror(argAxis);
+        public override void AlignToGrid() => engineCommands.AlignToGrid();
+        public override void ForwardChanges(IGraphicalObject argObject) => engineCommands.ForwardChanges(argObject);
+        public override void UpdatePinsAndReroute() => engineCommands.UpdatePinsAndReroute();
+        public override void UpdateSchData() => UpdateDataModel();
+
+        public override void EnableRobots(bool argEnable)
+        {
+            engineCommands.EnableRobots(argEnable);
+            if (DataModelUpdater != null) DataModelUpdater.EnableRobots = argEnable;
+        }
+
+        public override void StoreChanges()
+        {
+            engineCommands.StoreChanges();
+            base.StoreChanges();
+        }
+
+        public override void RevertChanges()
+        {
+            engineCommands.RevertChanges();
+            base.RevertChanges();
+        }
+
         public override void UpdateDataModel()
         {
             // Without recorded changes, neither the data model update nor the refresh messages

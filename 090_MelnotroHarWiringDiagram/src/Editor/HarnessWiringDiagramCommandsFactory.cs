@@ -32,7 +32,7 @@ public class HarnessWiringDiagramCommandsFactory : HarnessDocumentCommandsFactor
     /// </summary>
     private HarnessWiringDiagramCommandsFactory()
         : base(
-            deleteObjectManagementFunctionByTypeDictionary: new Dictionary<Type, Func<Layer2Id, DeleteObjectCommand>>
+            deleteObjectCommandsCreators: new Dictionary<Type, Func<Layer2Id, DeleteObjectCommand>>
             {
                 { typeof(HarnessComponent), componentId => new DeleteHarnessComponentCommand(componentId) },
                 { typeof(HarnessWire), wireId => new DeleteHarnessWireCommand(wireId) },
@@ -47,7 +47,7 @@ public class HarnessWiringDiagramCommandsFactory : HarnessDocumentCommandsFactor
                 { typeof(HarnessWireBreak), wireBreakId => new DeleteHarnessWireBreakCommand(wireBreakId) },
                 { typeof(PlaceableObject), placeableObjectId => new DeleteObjectCommand(placeableObjectId) },
             },
-            connectObjectsManagementFunctionByTypesTupleDictionary: new Dictionary
+            connectObjectsCommandsCreators: new Dictionary
                 <(Type, Type), Func<Layer2Id, Layer2Id, bool, ConnectObjectsCommand>>
             {
                 {
@@ -96,7 +96,7 @@ public class HarnessWiringDiagramCommandsFactory : HarnessDocumentCommandsFactor
                     (wireId, wireBreakId, isProcessedConnection) => new ConnectHarnessWireAndHarnessWireBreakCommand(wireId, wireBreakId, isProcessedConnection)
                 }
             },
-            disconnectObjectManagementFunctionByTypeDictionary: new Dictionary<Type, Func<Layer2Id, DisconnectObjectCommand>>
+            disconnectObjectCommandsCreators: new Dictionary<Type, Func<Layer2Id, DisconnectObjectCommand>>
             {
                 { typeof(HarnessWire), wireId => new DisconnectHarnessWireCommand(wireId) },
                 { typeof(HarnessSplice), spliceId => new DisconnectHarnessSpliceCommand(spliceId) },

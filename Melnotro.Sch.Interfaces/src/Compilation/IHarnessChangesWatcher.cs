@@ -37,5 +37,10 @@ namespace Melnotro.Sch.Interfaces.Compilation
         /// The project's wiring diagram changes are brought into the layout drawing.
         /// </summary>
         void SynchroniseWiringDiagramToLayoutDrawing(string projectFilePath, string documentFilePath);
+
+        /// <summary>
+        /// The compound wires collected for the document's project are to be collected again.
+        /// </summary>
+        void InvalidateCompoundWiresCache(string documentFilePath);
     }
 }

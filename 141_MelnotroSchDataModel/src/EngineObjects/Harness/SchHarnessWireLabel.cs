@@ -8,7 +8,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
     /// <summary>
     /// Net label for a harness wire that reports the wire it is attached to.
     /// </summary>
-    public class SchHarnessWireLabel : SchNetLabel, ISch_HarnessWireLabel
+    public class SchHarnessWireLabel : SchNetLabel, ISch_HarnessWireLabel, ISchHarnessWireLabel
     {
         private Objects.Harness.SchDataHarnessWireLabel DataObject { get; }
 
