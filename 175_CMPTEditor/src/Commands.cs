@@ -6,20 +6,20 @@ using System.Windows.Forms;
 
 public class Commands
 {
-    public void GetState_ShowCMPTEditor(DXP.IServerDocumentView argContext, ref string argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, ref string argCaption, ref string argImageFile)
+    public void GetState_ShowCMPTEditor(IServerDocumentView argContext, ref string argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, ref string argCaption, ref string argImageFile)
     {
     }
 
-    public void Command_ShowCMPTEditor(DXP.IServerDocumentView view, ref string parameters)
+    public void Command_ShowCMPTEditor(IServerDocumentView view, ref string parameters)
     {
         ShowForm();
     }
 
-    public void GetState_LinkDocumentToReleaseVault(DXP.IServerDocumentView argContext, ref string argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, ref string argCaption, ref string argImageFile)
+    public void GetState_LinkDocumentToReleaseVault(IServerDocumentView argContext, ref string argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, ref string argCaption, ref string argImageFile)
     {
     }
 
-    public void Command_LinkDocumentToReleaseVault(DXP.IServerDocumentView argContext, ref string argParameters)
+    public void Command_LinkDocumentToReleaseVault(IServerDocumentView argContext, ref string argParameters)
     {
         var document = DXP.IServerDocumentViewHelper.GetOwnerDocument(argContext) as CMPTEditor.Source_Code.CMPTServerDocument;
         if (document != null)
@@ -35,12 +35,12 @@ public class Commands
         }
     }
 
-    public void GetState_ValidateDocument(DXP.IServerDocumentView argContext, ref string argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, ref string argCaption, ref string argImageFile)
+    public void GetState_ValidateDocument(IServerDocumentView argContext, ref string argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, ref string argCaption, ref string argImageFile)
     {
 
     }
 
-    public void Command_ValidateDocument(DXP.IServerDocumentView argContext, ref string argParameters)
+    public void Command_ValidateDocument(IServerDocumentView argContext, ref string argParameters)
     {
         var isValid = false;
         var filename = string.Empty;
@@ -80,62 +80,62 @@ public class Commands
     }
 
 
-    public void GetState_Undo(DXP.IServerDocumentView argContext, ref string argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, ref string argCaption, ref string argImageFile)
+    public void GetState_Undo(IServerDocumentView argContext, ref string argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, ref string argCaption, ref string argImageFile)
     {
         // Undo, redo, cut, copy and paste are always greyed out. Their Command_ handlers are
         // empty, so enabling them here would show menu items that do nothing.
         argEnabled = false;
     }
 
-    public void GetState_Redo(DXP.IServerDocumentView argContext, ref string argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, ref string argCaption, ref string argImageFile)
+    public void GetState_Redo(IServerDocumentView argContext, ref string argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, ref string argCaption, ref string argImageFile)
     {
         argEnabled = false;
     }
 
-    public void GetState_Cut(DXP.IServerDocumentView argContext, ref string argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, ref string argCaption, ref string argImageFile)
+    public void GetState_Cut(IServerDocumentView argContext, ref string argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, ref string argCaption, ref string argImageFile)
     {
         argEnabled = false;
     }
 
-    public void GetState_Copy(DXP.IServerDocumentView argContext, ref string argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, ref string argCaption, ref string argImageFile)
+    public void GetState_Copy(IServerDocumentView argContext, ref string argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, ref string argCaption, ref string argImageFile)
     {
         argEnabled = false;
     }
 
-    public void GetState_Paste(DXP.IServerDocumentView argContext, ref string argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, ref string argCaption, ref string argImageFile)
+    public void GetState_Paste(IServerDocumentView argContext, ref string argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, ref string argCaption, ref string argImageFile)
     {
         argEnabled = false;
     }
 
-    public void GetState_Import(DXP.IServerDocumentView argContext, ref string argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, ref string argCaption, ref string argImageFile)
+    public void GetState_Import(IServerDocumentView argContext, ref string argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, ref string argCaption, ref string argImageFile)
     {
     }
 
-    public void GetState_Export(DXP.IServerDocumentView argContext, ref string argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, ref string argCaption, ref string argImageFile)
+    public void GetState_Export(IServerDocumentView argContext, ref string argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, ref string argCaption, ref string argImageFile)
     {
     }
 
-    public void Command_Undo(DXP.IServerDocumentView argView, ref string argParameters)
+    public void Command_Undo(IServerDocumentView argView, ref string argParameters)
     {
     }
 
-    public void Command_Redo(DXP.IServerDocumentView argView, ref string argParameters)
+    public void Command_Redo(IServerDocumentView argView, ref string argParameters)
     {
     }
 
-    public void Command_Cut(DXP.IServerDocumentView argView, ref string argParameters)
+    public void Command_Cut(IServerDocumentView argView, ref string argParameters)
     {
     }
 
-    public void Command_Copy(DXP.IServerDocumentView argView, ref string argParameters)
+    public void Command_Copy(IServerDocumentView argView, ref string argParameters)
     {
     }
 
-    public void Command_Paste(DXP.IServerDocumentView argView, ref string argParameters)
+    public void Command_Paste(IServerDocumentView argView, ref string argParameters)
     {
     }
 
-    public void Command_Import(DXP.IServerDocumentView argView, ref string argParameters)
+    public void Command_Import(IServerDocumentView argView, ref string argParameters)
     {
         var document = DXP.IServerDocumentViewHelper.GetOwnerDocument(argView) as CMPTEditor.Source_Code.CMPTServerDocument;
         if (document != null)
@@ -148,7 +148,7 @@ public class Commands
         }
     }
 
-    public void Command_Export(DXP.IServerDocumentView argView, ref string argParameters)
+    public void Command_Export(IServerDocumentView argView, ref string argParameters)
     {
         var document = DXP.IServerDocumentViewHelper.GetOwnerDocument(argView) as CMPTEditor.Source_Code.CMPTServerDocument;
         if (document != null)

@@ -21,5 +21,11 @@ namespace DXP
 
         public static IULB_ContentTypesResult GetContentTypesByGUID(IEDMS_Vault vault, string guids, TEDMS_VaultFlags flags, IEDM_AsyncCallback callback, IEDM_AsyncContext context)
             => vault.GetContentTypesByGUID(guids, flags, callback, context);
+
+        public static IULB_LifeCycleDefinitionsResult GetAllLifeCycleDefinitions(IEDMS_Vault vault, TEDMS_VaultFlags flags, IEDM_AsyncCallback callback, IEDM_AsyncContext context) =>
+            vault.GetAllLifeCycleDefinitions(flags, callback, context);
+
+        public static IULB_RevisionNamingSchemesResult GetAllRevisionNamingSchemes(IEDMS_Vault vault, TEDMS_VaultFlags flags, IEDM_AsyncCallback callback, IEDM_AsyncContext context) =>
+            vault.GetAllRevisionNamingSchemes(flags, callback, context);
     }
 }

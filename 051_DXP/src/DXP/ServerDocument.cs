@@ -155,6 +155,11 @@ namespace DXP
 
         public virtual bool SupportsReload()
         {
+            return SupportsReloadImpl();
+        }
+
+        protected virtual bool SupportsReloadImpl()
+        {
             return false;
         }
 
@@ -223,6 +228,11 @@ namespace DXP
 
         public virtual double GetFileModifiedDate()
         {
+            return GetFileModifiedDateImpl();
+        }
+
+        protected virtual double GetFileModifiedDateImpl()
+        {
             return fileModifiedDate;
         }
 
@@ -232,6 +242,11 @@ namespace DXP
         /// not exist, the old fileModifiedDate is kept.
         /// </summary>
         public virtual void UpdateModifiedDate()
+        {
+            UpdateModifiedDateImpl();
+        }
+
+        protected virtual void UpdateModifiedDateImpl()
         {
             if (Utils.FileExists(fileName))
             {
@@ -591,8 +606,21 @@ namespace DXP
 
         public virtual double GetDocumentModifiedDate()
         {
+            return GetDocumentModifiedDateImpl();
+        }
+
+        protected virtual double GetDocumentModifiedDateImpl()
+        {
             return docModifiedDate;
         }
+
+        /// <summary>
+        /// Whether the document offers the named service (e.g. "FreeBinaryDocument"); none unless a
+        /// derived document names it.
+        /// </summary>
+        public bool SupportsService(string argServiceName) => SupportsServiceImpl(argServiceName);
+
+        protected virtual bool SupportsServiceImpl(string argServiceName) => false;
 
         public virtual bool CompareWithShadow(IServerDocument argShadowDoc, IServerView argCompareView)
         {

@@ -74,5 +74,8 @@ namespace Rt_EDMS
         /// <summary>Whether the sign-in to the cloud is by JWT (the platform API takes the session as its token).</summary>
         [return: MarshalAs(UnmanagedType.I1)]
         bool GetIsCloudLoginByJWTEnabled();
+        /// <summary>The server's managed dictionaries (null when the server has none).</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IEDMS_DictionariesManagerWrapper GetDictionariesManagerWrapper();
     }
 }

@@ -149,5 +149,10 @@ namespace Rt_EDMS
         IULB_ContentTypesResult GetContentTypesByGUID([In, MarshalAs(UnmanagedType.BStr)] string argGUIDs, TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
         [return: MarshalAs(UnmanagedType.Interface)]
         IULB_ContentType ContentTypeByGUID([In, MarshalAs(UnmanagedType.BStr)] string argGUID);
+        /// <summary>All life cycle definitions and revision naming schemes of the vault.</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_LifeCycleDefinitionsResult GetAllLifeCycleDefinitions(TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_RevisionNamingSchemesResult GetAllRevisionNamingSchemes(TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
     }
 }

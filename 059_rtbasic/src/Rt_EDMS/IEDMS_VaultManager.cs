@@ -15,5 +15,9 @@ namespace Rt_EDMS
         [return: MarshalAs(UnmanagedType.Interface)]
         rt_basic.IInterfaceList GetInstalledVaults();
         void ConfigureInstalledVaults();
+        /// <summary>The number of installed vaults and the vault at an index of them.</summary>
+        int GetInstalledVaultCount();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IEDMS_Vault GetInstalledVault([In] int argIndex);
     }
 }

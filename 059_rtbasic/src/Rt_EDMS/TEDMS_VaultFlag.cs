@@ -23,6 +23,8 @@ namespace Rt_EDMS
         EDM_VAULT_RUN_SYNCHRONOUSLY,
         // The vault explorer's flag: a request may be answered from the vault's cache.
         EDMSVF_EDMSVF_AllowCachedData,
+        // The component template editor's flag: a request goes to the vault itself, not a cache.
+        IEDMS_VaultFlag_direct_vault_query,
         // Part 137's name of the flag that shows a failed request's message.
         evfEmitErrorMessage = edmsShowDialog,
     }

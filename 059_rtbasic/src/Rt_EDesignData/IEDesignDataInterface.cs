@@ -19,5 +19,8 @@ namespace Rt_EDesignData
         void DeleteComponents([In, MarshalAs(UnmanagedType.I1)] bool argAskConfirmation, [In, MarshalAs(UnmanagedType.BStr)] string argVaultGUID, [In, MarshalAs(UnmanagedType.Interface)] RT_CommonInterfaces.IWideStrings argItemGUIDs, [In, MarshalAs(UnmanagedType.Interface)] RT_CommonInterfaces.IWideStrings argRevisionHRIDs);
         [return: MarshalAs(UnmanagedType.BStr)]
         string Get32x32ImagefileNameFromContentTypeGUID([In, MarshalAs(UnmanagedType.BStr)] string argContentTypeGUID);
+        /// <summary>Whether an item naming scheme holds an enumerated token (e.g. "CMP-{00000}").</summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool ValidateNamingScheme([In, MarshalAs(UnmanagedType.BStr)] string argNamingScheme);
     }
 }

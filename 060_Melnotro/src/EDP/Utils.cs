@@ -552,6 +552,13 @@ public class Utils
 
     #region ComponentLauncher
 
+    /// <summary>
+    /// Whether the vault holds parameters of the extended types (integer, decimal, area ...) as
+    /// themselves; elsewhere they are text. False without a vault.
+    /// </summary>
+    public static bool IsExtendedRevisionParameterTypesSupported(IEDMS_Vault vault) =>
+        vault != null && vault.IsFeatureSupported(Rt_EDMSVault.Consts.cFeatureSupport_ExtendedRevParamTypeSupport);
+
     public static Rt_ComponentLibrary.IComponentLibraryManager GetComponentLibraryManager()
     {
         var client = DXP.GlobalVars.Client;

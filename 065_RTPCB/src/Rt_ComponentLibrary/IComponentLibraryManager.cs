@@ -4,11 +4,26 @@ using System.Runtime.InteropServices;
 namespace Rt_ComponentLibrary
 {
     /// <summary>
-    /// The component library manager.
+    /// The component library manager: the component library server ("UnifiedComponent") makes
+    /// component templates and their entries, and hands out the component library open now.
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IComponentLibraryManager
     {
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IComponentTemplate CreateTemplate();
+
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IComponentTemplateParameter CreateTemplateParameter();
+
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IComponentTemplateModelLink CreateTemplateModelLink();
+
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IComponentTemplateComponentType CreateTemplateComponentType();
+
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IComponentLibraryDocument GetCurrentComponentLibrary();
     }
 }

@@ -3,6 +3,7 @@ namespace CSharpPlugin
     using System;
     using System.IO;
     using System.Runtime.InteropServices;
+    using System.Text;
     using CMPTEditor.Source_Code;
     using DXP;
     using DXP.EDMS;
@@ -17,7 +18,7 @@ namespace CSharpPlugin
     [ClassInterface(ClassInterfaceType.None)]
     public class PluginFactory : IPluginFactory
     {
-        public object InvokePluginFactory(DXP.IClient argClient)
+        public object InvokePluginFactory(IClient argClient)
         {
             return new PluginServerModule(argClient, "CMPTEditor");
         }
@@ -27,11 +28,11 @@ namespace CSharpPlugin
     public class PluginServerModule : ServerModule
     {
         private MainPresenter presenter;
-        public PluginServerModule(DXP.IClient argClient, string argModuleName) : base(argClient, argModuleName)
+        public PluginServerModule(IClient argClient, string argModuleName) : base(argClient, argModuleName)
         {
             // The style is set up before any editor form is built, so controls take the current UI
             // theme. If no theme is available, the default style is used.
-            var uiTheme = IUIThemeManagerHelper.CurrentUITheme(argClient as DXP.IUIThemeManager);
+            var uiTheme = IUIThemeManagerHelper.CurrentUITheme(argClient as IUIThemeManager);
             if (uiTheme != null)
             {
                 Melnotro.Controls.Style.Init(uiTheme.GetHRID());
@@ -106,88 +107,116 @@ namespace CSharpPlugin
         /// Every forwarder creates a new Commands object. Commands keeps no fields, so a fresh
         /// instance behaves the same as a shared one.
         /// </summary>
-        private void Command_Paste(DXP.IServerDocumentView argView, ref string argParameters)
+        private void Command_Paste(IServerDocumentView argView, StringBuilder argParameters)
         {
             var temp = new Commands();
-            temp.Command_Paste(argView, ref argParameters);
+            string parameters = argParameters.ToString();
+            temp.Command_Paste(argView, ref parameters);
+            argParameters.Clear().Append(parameters);
         }
 
-        private void GetState_Paste(DXP.IServerDocumentView argContext, ref string argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, ref string argCaption, ref string argImageFile)
+        private void GetState_Paste(IServerDocumentView argContext, StringBuilder argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, StringBuilder argCaption, StringBuilder argImageFile)
         {
             var temp = new Commands();
-            temp.GetState_Paste(argContext, ref argParameters, ref argEnabled, ref argChecked, ref argVisible, ref argCaption, ref argImageFile);
+            string parameters = argParameters.ToString(), caption = argCaption.ToString(), imageFile = argImageFile.ToString();
+            temp.GetState_Paste(argContext, ref parameters, ref argEnabled, ref argChecked, ref argVisible, ref caption, ref imageFile);
+            argCaption.Clear().Append(caption); argImageFile.Clear().Append(imageFile);
         }
 
-        private void GetState_Undo(DXP.IServerDocumentView argContext, ref string argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, ref string argCaption, ref string argImageFile)
+        private void GetState_Undo(IServerDocumentView argContext, StringBuilder argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, StringBuilder argCaption, StringBuilder argImageFile)
         {
             var temp = new Commands();
-            temp.GetState_Undo(argContext, ref argParameters, ref argEnabled, ref argChecked, ref argVisible, ref argCaption, ref argImageFile);
+            string parameters = argParameters.ToString(), caption = argCaption.ToString(), imageFile = argImageFile.ToString();
+            temp.GetState_Undo(argContext, ref parameters, ref argEnabled, ref argChecked, ref argVisible, ref caption, ref imageFile);
+            argCaption.Clear().Append(caption); argImageFile.Clear().Append(imageFile);
         }
 
-        private void Command_Undo(DXP.IServerDocumentView argView, ref string argParameters)
+        private void Command_Undo(IServerDocumentView argView, StringBuilder argParameters)
         {
             var temp = new Commands();
-            temp.Command_Undo(argView, ref argParameters);
+            string parameters = argParameters.ToString();
+            temp.Command_Undo(argView, ref parameters);
+            argParameters.Clear().Append(parameters);
         }
 
-        private void GetState_Redo(DXP.IServerDocumentView argContext, ref string argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, ref string argCaption, ref string argImageFile)
+        private void GetState_Redo(IServerDocumentView argContext, StringBuilder argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, StringBuilder argCaption, StringBuilder argImageFile)
         {
             var temp = new Commands();
-            temp.GetState_Redo(argContext, ref argParameters, ref argEnabled, ref argChecked, ref argVisible, ref argCaption, ref argImageFile);
+            string parameters = argParameters.ToString(), caption = argCaption.ToString(), imageFile = argImageFile.ToString();
+            temp.GetState_Redo(argContext, ref parameters, ref argEnabled, ref argChecked, ref argVisible, ref caption, ref imageFile);
+            argCaption.Clear().Append(caption); argImageFile.Clear().Append(imageFile);
         }
 
-        private void Command_Redo(DXP.IServerDocumentView argView, ref string argParameters)
+        private void Command_Redo(IServerDocumentView argView, StringBuilder argParameters)
         {
             var temp = new Commands();
-            temp.Command_Redo(argView, ref argParameters);
+            string parameters = argParameters.ToString();
+            temp.Command_Redo(argView, ref parameters);
+            argParameters.Clear().Append(parameters);
         }
 
-        private void GetState_Cut(DXP.IServerDocumentView argContext, ref string argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, ref string argCaption, ref string argImageFile)
+        private void GetState_Cut(IServerDocumentView argContext, StringBuilder argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, StringBuilder argCaption, StringBuilder argImageFile)
         {
             var temp = new Commands();
-            temp.GetState_Cut(argContext, ref argParameters, ref argEnabled, ref argChecked, ref argVisible, ref argCaption, ref argImageFile);
+            string parameters = argParameters.ToString(), caption = argCaption.ToString(), imageFile = argImageFile.ToString();
+            temp.GetState_Cut(argContext, ref parameters, ref argEnabled, ref argChecked, ref argVisible, ref caption, ref imageFile);
+            argCaption.Clear().Append(caption); argImageFile.Clear().Append(imageFile);
         }
 
-        private void Command_Cut(DXP.IServerDocumentView argView, ref string argParameters)
+        private void Command_Cut(IServerDocumentView argView, StringBuilder argParameters)
         {
             var temp = new Commands();
-            temp.Command_Cut(argView, ref argParameters);
+            string parameters = argParameters.ToString();
+            temp.Command_Cut(argView, ref parameters);
+            argParameters.Clear().Append(parameters);
         }
 
-        private void GetState_Copy(DXP.IServerDocumentView argContext, ref string argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, ref string argCaption, ref string argImageFile)
+        private void GetState_Copy(IServerDocumentView argContext, StringBuilder argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, StringBuilder argCaption, StringBuilder argImageFile)
         {
             var temp = new Commands();
-            temp.GetState_Copy(argContext, ref argParameters, ref argEnabled, ref argChecked, ref argVisible, ref argCaption, ref argImageFile);
+            string parameters = argParameters.ToString(), caption = argCaption.ToString(), imageFile = argImageFile.ToString();
+            temp.GetState_Copy(argContext, ref parameters, ref argEnabled, ref argChecked, ref argVisible, ref caption, ref imageFile);
+            argCaption.Clear().Append(caption); argImageFile.Clear().Append(imageFile);
         }
 
-        private void Command_Copy(DXP.IServerDocumentView argView, ref string argParameters)
+        private void Command_Copy(IServerDocumentView argView, StringBuilder argParameters)
         {
             var temp = new Commands();
-            temp.Command_Copy(argView, ref argParameters);
+            string parameters = argParameters.ToString();
+            temp.Command_Copy(argView, ref parameters);
+            argParameters.Clear().Append(parameters);
         }
 
-        private void Command_Import(DXP.IServerDocumentView argView, ref string argParameters)
+        private void Command_Import(IServerDocumentView argView, StringBuilder argParameters)
         {
             var temp = new Commands();
-            temp.Command_Import(argView, ref argParameters);
+            string parameters = argParameters.ToString();
+            temp.Command_Import(argView, ref parameters);
+            argParameters.Clear().Append(parameters);
         }
 
-        private void GetState_Import(DXP.IServerDocumentView argContext, ref string argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, ref string argCaption, ref string argImageFile)
+        private void GetState_Import(IServerDocumentView argContext, StringBuilder argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, StringBuilder argCaption, StringBuilder argImageFile)
         {
             var temp = new Commands();
-            temp.GetState_Import(argContext, ref argParameters, ref argEnabled, ref argChecked, ref argVisible, ref argCaption, ref argImageFile);
+            string parameters = argParameters.ToString(), caption = argCaption.ToString(), imageFile = argImageFile.ToString();
+            temp.GetState_Import(argContext, ref parameters, ref argEnabled, ref argChecked, ref argVisible, ref caption, ref imageFile);
+            argCaption.Clear().Append(caption); argImageFile.Clear().Append(imageFile);
         }
 
-        private void Command_Export(DXP.IServerDocumentView argView, ref string argParameters)
+        private void Command_Export(IServerDocumentView argView, StringBuilder argParameters)
         {
             var temp = new Commands();
-            temp.Command_Export(argView, ref argParameters);
+            string parameters = argParameters.ToString();
+            temp.Command_Export(argView, ref parameters);
+            argParameters.Clear().Append(parameters);
         }
 
-        private void GetState_Export(DXP.IServerDocumentView argContext, ref string argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, ref string argCaption, ref string argImageFile)
+        private void GetState_Export(IServerDocumentView argContext, StringBuilder argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, StringBuilder argCaption, StringBuilder argImageFile)
         {
             var temp = new Commands();
-            temp.GetState_Export(argContext, ref argParameters, ref argEnabled, ref argChecked, ref argVisible, ref argCaption, ref argImageFile);
+            string parameters = argParameters.ToString(), caption = argCaption.ToString(), imageFile = argImageFile.ToString();
+            temp.GetState_Export(argContext, ref parameters, ref argEnabled, ref argChecked, ref argVisible, ref caption, ref imageFile);
+            argCaption.Clear().Append(caption); argImageFile.Clear().Append(imageFile);
         }
 
         protected override IServerDocument CreateDocumentImpl(string argKind, string argFileName)
@@ -233,7 +262,7 @@ namespace CSharpPlugin
         }
 
         private CMPTServerDocument CreateServerDocumentMainView(
-           DXP.IServerModule serverModule,
+           IServerModule serverModule,
            string kind,
            string filename)
         {
@@ -257,40 +286,52 @@ namespace CSharpPlugin
             return serverDocument;
         }
 
-        private void GetState_ShowCMPTEditor(DXP.IServerDocumentView argContext, ref string argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, ref string argCaption, ref string argImageFile)
+        private void GetState_ShowCMPTEditor(IServerDocumentView argContext, StringBuilder argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, StringBuilder argCaption, StringBuilder argImageFile)
         {
             var temp = new Commands();
-            temp.GetState_ShowCMPTEditor(argContext, ref argParameters, ref argEnabled, ref argChecked, ref argVisible, ref argCaption, ref argImageFile);
+            string parameters = argParameters.ToString(), caption = argCaption.ToString(), imageFile = argImageFile.ToString();
+            temp.GetState_ShowCMPTEditor(argContext, ref parameters, ref argEnabled, ref argChecked, ref argVisible, ref caption, ref imageFile);
+            argCaption.Clear().Append(caption); argImageFile.Clear().Append(imageFile);
         }
 
-        private void Command_ShowCMPTEditor(DXP.IServerDocumentView argView, ref string argParameters)
+        private void Command_ShowCMPTEditor(IServerDocumentView argView, StringBuilder argParameters)
         {
             var temp = new Commands();
-            temp.Command_ShowCMPTEditor(argView, ref argParameters);
+            string parameters = argParameters.ToString();
+            temp.Command_ShowCMPTEditor(argView, ref parameters);
+            argParameters.Clear().Append(parameters);
         }
 
-        private void GetState_LinkDocumentToReleaseVault(DXP.IServerDocumentView argContext, ref string argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, ref string argCaption, ref string argImageFile)
+        private void GetState_LinkDocumentToReleaseVault(IServerDocumentView argContext, StringBuilder argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, StringBuilder argCaption, StringBuilder argImageFile)
         {
             var temp = new Commands();
-            temp.GetState_LinkDocumentToReleaseVault(argContext, ref argParameters, ref argEnabled, ref argChecked, ref argVisible, ref argCaption, ref argImageFile);
+            string parameters = argParameters.ToString(), caption = argCaption.ToString(), imageFile = argImageFile.ToString();
+            temp.GetState_LinkDocumentToReleaseVault(argContext, ref parameters, ref argEnabled, ref argChecked, ref argVisible, ref caption, ref imageFile);
+            argCaption.Clear().Append(caption); argImageFile.Clear().Append(imageFile);
         }
 
-        private void Command_LinkDocumentToReleaseVault(DXP.IServerDocumentView argView, ref string argParameters)
+        private void Command_LinkDocumentToReleaseVault(IServerDocumentView argView, StringBuilder argParameters)
         {
             var temp = new Commands();
-            temp.Command_LinkDocumentToReleaseVault(argView, ref argParameters);
+            string parameters = argParameters.ToString();
+            temp.Command_LinkDocumentToReleaseVault(argView, ref parameters);
+            argParameters.Clear().Append(parameters);
         }
 
-        private void GetState_ValidateDocument(DXP.IServerDocumentView argContext, ref string argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, ref string argCaption, ref string argImageFile)
+        private void GetState_ValidateDocument(IServerDocumentView argContext, StringBuilder argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, StringBuilder argCaption, StringBuilder argImageFile)
         {
             var temp = new Commands();
-            temp.GetState_ValidateDocument(argContext, ref argParameters, ref argEnabled, ref argChecked, ref argVisible, ref argCaption, ref argImageFile);
+            string parameters = argParameters.ToString(), caption = argCaption.ToString(), imageFile = argImageFile.ToString();
+            temp.GetState_ValidateDocument(argContext, ref parameters, ref argEnabled, ref argChecked, ref argVisible, ref caption, ref imageFile);
+            argCaption.Clear().Append(caption); argImageFile.Clear().Append(imageFile);
         }
 
-        private void Command_ValidateDocument(DXP.IServerDocumentView argView, ref string argParameters)
+        private void Command_ValidateDocument(IServerDocumentView argView, StringBuilder argParameters)
         {
             var temp = new Commands();
-            temp.Command_ValidateDocument(argView, ref argParameters);
+            string parameters = argParameters.ToString();
+            temp.Command_ValidateDocument(argView, ref parameters);
+            argParameters.Clear().Append(parameters);
         }
     }
 }

@@ -4,6 +4,7 @@
 // kind. A document is shown and closed without a window.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using RT_ClientServerInterface;
 
 namespace Host
@@ -30,6 +31,12 @@ namespace Host
             output.WriteLine($"Host: new {argKind} document {argNewName}");
             return SchServer.NewDocument(argKind, argNewName, output);
         }
+
+        /// <summary>The open document (--document) when the path names its file; else none is open there.</summary>
+        IServerDocument IClient.GetDocumentByPath(String argDocumentPath) =>
+            Document != null && String.Equals(Path.GetFullPath(Document.GetFileName()), Path.GetFullPath(argDocumentPath), StringComparison.OrdinalIgnoreCase)
+                ? Document
+                : null;
 
         void IClient.ShowDocument(IServerDocument argDocument)
         {

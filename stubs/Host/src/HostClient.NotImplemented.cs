@@ -7,7 +7,6 @@ namespace Host
 {
     public partial class HostClient
     {
-        IServerDocument IClient.GetDocumentByPath(string argDocumentPath) => throw new NotImplementedException();
         IServerDocument IClient.GetServerDocument(string argDocumentPath) => throw new NotImplementedException();
         object IClient.Internal_GetInternalOptions() => throw new NotImplementedException();
         IGUIManager IClient.GetGUIManager() => throw new NotImplementedException();

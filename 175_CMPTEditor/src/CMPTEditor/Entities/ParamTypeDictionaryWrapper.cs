@@ -19,7 +19,7 @@ namespace CMPTEditor.Entities
 
         private readonly Func<DictionariesManager> getDictionariesManager;
         private readonly List<string> dictionaryItems = new List<string>();
-        private DXP.IEDMS_DictionaryWrapper dictionary;
+        private IEDMS_DictionaryWrapper dictionary;
 
         public override bool IsDictionary => true;
 
@@ -56,7 +56,7 @@ namespace CMPTEditor.Entities
         /// The result is cached only once it is non-null, so a failed lookup is repeated on the
         /// next access.
         /// </summary>
-        private DXP.IEDMS_DictionaryWrapper Dictionary => dictionary ?? (dictionary = getDictionariesManager()?.GetDictionary(DefinitionGuid));
+        private IEDMS_DictionaryWrapper Dictionary => dictionary ?? (dictionary = getDictionariesManager()?.GetDictionary(DefinitionGuid));
 
         public ParamTypeDictionaryWrapper(string definitionGUID, Func<DictionariesManager> getDictionariesManager) : base(DXP.EDMS.ParamType.eParamTypeString, "Dictionary", definitionGUID)
         {
@@ -66,7 +66,7 @@ namespace CMPTEditor.Entities
         /// <summary>
         /// The dictionary is given up front here, so the null factory is never called.
         /// </summary>
-        public ParamTypeDictionaryWrapper(DXP.IEDMS_DictionaryWrapper dictionary) : this(dictionary.GetGUID(), null)
+        public ParamTypeDictionaryWrapper(IEDMS_DictionaryWrapper dictionary) : this(dictionary.GetGUID(), null)
         {
             this.dictionary = dictionary;
         }

@@ -216,7 +216,7 @@ namespace CMPTEditor.Source_Code
         /// </summary>
         [DispId(3057)]
         [EditorBrowsable(EditorBrowsableState.Never)]
-        public void GetItems(object argItems)
+        public void GetItems(rt_basic.IInterfaceList argItems)
         {
         }
 
@@ -249,7 +249,7 @@ namespace CMPTEditor.Source_Code
 
         [DispId(3061)]
         [EditorBrowsable(EditorBrowsableState.Never)]
-        public void SetItems(object argItems)
+        public void SetItems(rt_basic.IInterfaceList argItems)
         {
         }
         #endregion

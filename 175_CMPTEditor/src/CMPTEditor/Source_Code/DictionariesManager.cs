@@ -19,11 +19,11 @@ namespace CMPTEditor.Source_Code
         /// successful check is still returned.
         /// </summary>
         private IEDMS_DictionariesManagerWrapper EdmsManager => IsDictionariesSupportedAndAllowed_Internal() ?
-            edmsManager = Utils.GetDXPServerManager()?.GetDictionariesManagerWrapper() : edmsManager;
+            edmsManager = Edms.GetDxpServerManager()?.GetDictionariesManagerWrapper() : edmsManager;
 
         private IEDMS_Vault GetRequiredVault()
         {
-            IEDMS_Vault vault = Utils.GetDXPServerManager()?.GetEnterpriseVault();
+            IEDMS_Vault vault = Edms.GetDxpServerManager()?.GetEnterpriseVault();
             if (vault == null)
             {
                 return null;
@@ -44,7 +44,7 @@ namespace CMPTEditor.Source_Code
             {
                 return false;
             }
-            return vault.IsFeatureSupported("DictionariesSupport") && Utils.IsSuffixedFeatureAllowed(vault, "Melnotro_AFS_Dictionaries");
+            return vault.IsFeatureSupported("DictionariesSupport") && EDP.RtEdmsUtils.IsSuffixedFeatureAllowed(vault, "Melnotro_AFS_Dictionaries");
         }
 
         /// <summary>

@@ -423,13 +423,13 @@ namespace CMPTEditor.Source_Code
             var componentTypes = ComponentLib.IComponentTemplateHelper.GetComponentTypes(Template);
             for (int i = 0; i < componentTypes.GetCount(); i++)
             {
-                ComponentLib.IComponentTemplateComponentType componentType = ComponentLib.IComponentTemplateComponentTypeListHelper.Get(componentTypes, i);
+                IComponentTemplateComponentType componentType = ComponentLib.IComponentTemplateComponentTypeListHelper.Get(componentTypes, i);
                 parameters.Add(new ParameterWrapper
                 {
                     Name = componentType.GetName(),
                     Description = componentType.GetDescription(),
                     DefaultValue = componentType.GetDefaultValue(),
-                    Type = new ParamTypeWrapper(ParamType.ParameterTypeString),
+                    Type = new ParamTypeWrapper(ParamType.eParamTypeString),
                     IsReadOnly = componentType.GetIsReadOnly(),
                     IsRequired = componentType.GetIsRequired(),
                     IsVisible = !componentType.GetIsHidden(),
@@ -440,7 +440,7 @@ namespace CMPTEditor.Source_Code
             var modelLinks = ComponentLib.IComponentTemplateHelper.GetModelLinks(Template);
             for (int i = 0; i < modelLinks.GetCount(); i++)
             {
-                ComponentLib.IComponentTemplateModelLink modelLink = ComponentLib.IComponentTemplateModelLinkListHelper.Get(modelLinks, i);
+                IComponentTemplateModelLink modelLink = ComponentLib.IComponentTemplateModelLinkListHelper.Get(modelLinks, i);
                 parameters.Add(new ParameterWrapper
                 {
                     Name = modelLink.GetName(),
@@ -458,7 +458,7 @@ namespace CMPTEditor.Source_Code
             var paramList = ComponentLib.IComponentTemplateHelper.GetParameters(Template);
             for (int i = 0; i < paramList.GetCount(); i++)
             {
-                ComponentLib.IComponentTemplateParameter param = ComponentLib.IComponentTemplateParameterListHelper.Get(paramList, i);
+                IComponentTemplateParameter param = ComponentLib.IComponentTemplateParameterListHelper.Get(paramList, i);
                 var p = new ParameterWrapper
                 {
                     Name = param.GetName(),
@@ -485,7 +485,7 @@ namespace CMPTEditor.Source_Code
                     // Verify that Vault supports Extended Revision Parameter Types
                     pType = Utils.IsExtendedRevisionParameterTypesSupported(CurrentVault)
                         ? EDMSUtils.ParameterTypeGuidToType(p.DefinitionGUID)
-                        : ParamType.ParameterTypeText;
+                        : ParamType.eParamTypeString;
                     p.Type = new ParamTypeWrapper(pType, p.DefinitionType, p.DefinitionGUID);
                 }
                 else
@@ -514,7 +514,7 @@ namespace CMPTEditor.Source_Code
                 dataSourceParameters.Add(new ParameterWrapper
                 {
                     Name = ParameterPcbLib,
-                    Type = new ParamTypeWrapper(ParamType.ParameterTypeFootprint),
+                    Type = new ParamTypeWrapper(ParamType.eParamTypeModelLinkFootprint),
                     SystemType = SystemType.ModelLink_Footprint,
                     IsVisible = true
                 });
@@ -526,7 +526,7 @@ namespace CMPTEditor.Source_Code
                 dataSourceParameters.Add(new ParameterWrapper
                 {
                     Name = ParameterSchLib,
-                    Type = new ParamTypeWrapper(ParamType.ParameterTypeSymbol),
+                    Type = new ParamTypeWrapper(ParamType.eParamTypeModelLinkSymbol),
                     SystemType = SystemType.ModelLink_Symbol,
                     IsVisible = true
                 });
@@ -536,7 +536,7 @@ namespace CMPTEditor.Source_Code
                 dataSourceParameters.Add(new ParameterWrapper
                 {
                     Name = ParameterComponentType,
-                    Type = new ParamTypeWrapper(ParamType.ParameterTypeString),
+                    Type = new ParamTypeWrapper(ParamType.eParamTypeString),
                     SystemType = SystemType.ComponentType,
                     IsVisible = true
                 });
@@ -546,7 +546,7 @@ namespace CMPTEditor.Source_Code
                 dataSourceParameters.Add(new ParameterWrapper
                 {
                     Name = ParameterComment,
-                    Type = new ParamTypeWrapper(ParamType.ParameterTypeMultiLineText),
+                    Type = new ParamTypeWrapper(ParamType.eParamTypeMultiLineText),
                     SystemType = SystemType.Parameter_Comment,
                     IsVisible = true
                 });
@@ -556,7 +556,7 @@ namespace CMPTEditor.Source_Code
                 dataSourceParameters.Add(new ParameterWrapper
                 {
                     Name = ParameterDescription,
-                    Type = new ParamTypeWrapper(ParamType.ParameterTypeMultiLineText),
+                    Type = new ParamTypeWrapper(ParamType.eParamTypeMultiLineText),
                     SystemType = SystemType.Parameter_Description,
                     IsVisible = true
                 });
@@ -907,7 +907,7 @@ namespace CMPTEditor.Source_Code
                 // its definition does not map to plain text. Either failure reports a fatal error.
                 bool isSupported =
                     Utils.IsExtendedRevisionParameterTypesSupported(CurrentVault) &&
-                    EDMSUtils.ParameterTypeGuidToType(parameter.GetDefinitionGUID()) != ParamType.ParameterTypeText;
+                    EDMSUtils.ParameterTypeGuidToType(parameter.GetDefinitionGUID()) != ParamType.eParamTypeString;
                 if (!isSupported)
                 {
                     string errorMessage = $"Parameter \"{parameter.GetName()}\" has unsupported type";
@@ -1099,8 +1099,8 @@ namespace CMPTEditor.Source_Code
         }
         public void PropagateDxpNotification(INotification notification)
         {
-            string notificationType = notification.GetNotificationType();
-            int notificationCode = notification.GetNotificationCode();
+            string notificationType = (notification as ITypedNotification)?.GetNotificationType();
+            int notificationCode = (notification as ITypedNotification)?.GetNotificationCode() ?? 0;
             // Only system notifications are handled. Log-in and log-out refresh the controls and
             // reload vault data, because the vault lists depend on the session.
             if (notificationType != "melnotro.dxp.system")

@@ -2,11 +2,11 @@ namespace CMPTEditor.Utilities
 {
     static class DialogHelper
     {
-        private static DXP.IUIDialogManager dialogManager;
+        private static IUIDialogManager dialogManager;
         /// <summary>
         /// The dialog manager is looked up on first use and then cached.
         /// </summary>
-        private static DXP.IUIDialogManager DialogManager => dialogManager ?? (dialogManager = DXP.IClientAPI_InterfaceHelper.GetUIDialogManager(DXP.IClientHelper.GetClientAPI(DXP.GlobalVars.Client)));
+        private static IUIDialogManager DialogManager => dialogManager ?? (dialogManager = DXP.IClientAPI_InterfaceHelper.GetUIDialogManager(DXP.IClientHelper.GetClientAPI(DXP.GlobalVars.Client)));
 
         public static bool ConfirmOkCancel(string title, string message)
         {
