@@ -31,13 +31,15 @@ namespace RT_Workspace
         eChannelRoomNamingStyle_AlphaNamePath = 3,
         eChannelRoomNamingStyle_MixedNamePath = 4,
         OnlyChildSheetName = 5,
-        RoomName = 6
+        RoomName = 6,
+        // Another version's style with no declared style of the same meaning (channels named by their unique item id; part 149).
+        E_UniqueItemId = 7
     }
 
     public static class TChannelRoomNamingStyleConsts
     {
         public const TChannelRoomNamingStyle First = TChannelRoomNamingStyle.eChannelRoomNamingStyle_FlatNumericWithNames;
-        public const TChannelRoomNamingStyle Last = TChannelRoomNamingStyle.RoomName;
+        public const TChannelRoomNamingStyle Last = TChannelRoomNamingStyle.E_UniqueItemId;
     }
 
     public enum TChooseDocumentMode : int

@@ -24,11 +24,27 @@ public struct BestEsdInterfaceAndSignalFinder
         }
     }
 
-    private bool IsBetter(string interfaceName, string signalName)
+    private bool IsBetter(string interfaceName, string signalName) =>
+        AreBetterEsdInterfaceAndSignalNames(interfaceName, BestInterfaceName, signalName, BestSignalName);
+
+    /// <summary>
+    /// Whether the new pair of names wins over the current one by the rule above; an empty new pair
+    /// never wins, and any pair wins over none (null or empty).
+    /// </summary>
+    public static bool AreBetterEsdInterfaceAndSignalNames(string newInterfaceName, string currentInterfaceName,
+        string newSignalName, string currentSignalName)
     {
-        if ((interfaceName.Length > 0) != (BestInterfaceName.Length > 0))
-            return interfaceName.Length > 0;
-        int byInterface = string.Compare(interfaceName, BestInterfaceName, StringComparison.OrdinalIgnoreCase);
-        return byInterface != 0 ? byInterface < 0 : string.Compare(signalName, BestSignalName, StringComparison.OrdinalIgnoreCase) < 0;
+        newInterfaceName ??= string.Empty;
+        newSignalName ??= string.Empty;
+        currentInterfaceName ??= string.Empty;
+        currentSignalName ??= string.Empty;
+        if (newInterfaceName.Length == 0 && newSignalName.Length == 0)
+            return false;
+        if (currentInterfaceName.Length == 0 && currentSignalName.Length == 0)
+            return true;
+        if ((newInterfaceName.Length > 0) != (currentInterfaceName.Length > 0))
+            return newInterfaceName.Length > 0;
+        int byInterface = string.Compare(newInterfaceName, currentInterfaceName, StringComparison.OrdinalIgnoreCase);
+        return byInterface != 0 ? byInterface < 0 : string.Compare(newSignalName, currentSignalName, StringComparison.OrdinalIgnoreCase) < 0;
     }
 }

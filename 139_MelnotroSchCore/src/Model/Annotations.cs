@@ -221,6 +221,24 @@ namespace Melnotro.Sch.Core.Model
         /// Retrieves the annotated <paramref name="sheetNumber"/> for the target sheet.
         /// </summary>
         /// <returns>false if there exists no <paramref name="sheetNumber"/> but doesn't return a new <paramref name="sheetNumber"/></returns>
+        /// <summary>
+        /// The net name the annotation file gives a net in place of its compiled name (matched
+        /// ignoring case; the last entry for a name wins); null when it gives none.
+        /// </summary>
+        public string GetNetNameAnnotation(string netName)
+        {
+            string overrideNetName = null;
+            foreach (var netNameAnnotation in sourceContainer.NetNameAnnotations)
+            {
+                if (string.Equals(netNameAnnotation.OriginalNetName, netName, StringComparison.OrdinalIgnoreCase) &&
+                    !string.IsNullOrEmpty(netNameAnnotation.OverrideNetName))
+                {
+                    overrideNetName = netNameAnnotation.OverrideNetName;
+                }
+            }
+            return overrideNetName;
+        }
+
         public bool TryGetSheetNumberAnnotation(string schematicFileName, string uniqueIdsPathString, out string sheetNumber)
         {
             // A file name that occurs only once answers directly, whatever path is passed; a null

@@ -123,7 +123,7 @@ namespace Melnotro.Sch.Core.ProjectUtils
             return projectIdGenerator;
         }
 
-        public static bool IsOneOfHierarchicalScopes(TFlattenMode hierarchyModeToCheck)
+        public static bool IsOneOfHierarchicalScopes(this TFlattenMode hierarchyModeToCheck)
         {
             return hierarchyModeToCheck == TFlattenMode.eFlatten_Hierarchical_Strict || hierarchyModeToCheck == TFlattenMode.eFlatten_Hierarchical_GlobalPorts;
         }

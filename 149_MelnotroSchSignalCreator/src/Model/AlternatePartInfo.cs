@@ -95,7 +95,7 @@ public sealed class AlternatePartInfo : PartInfo
     protected override IReadOnlyDictionary<string, ParameterInfo> CollectParameters(ICompiledData compiledData)
     {
         ProjectData project = compiledData.Project;
-        ParametersCollector parametersCollector = new ParametersCollector(TObjectId.kObjectId_Part, project);
+        ParametersCollector parametersCollector = new ParametersCollector(TObjectId.eSchComponent, project);
 
         IReadOnlyDictionary<string, string> variationParameters = Variation.GetParameters();
         IReadOnlyDictionary<string, ParameterInfo> orgParameters = OriginalPartInfo.GetParameters();
@@ -169,9 +169,9 @@ public sealed class AlternatePartInfo : PartInfo
         }
 
         // Necessary for evaluating 'Model Type.*' formulas
-        IReadOnlyCollection<(MODELTYPE, string)> modelTypeResult =
+        IEnumerable<(string, string)> modelTypeResult =
             IoCProvider.Resolve<IModelTypesProvider>().GetModelTypes();
-        foreach ((MODELTYPE, string) modelType in modelTypeResult)
+        foreach ((string, string) modelType in modelTypeResult)
         {
             // If the part has no current implementation of this model type, the parameter is added
             // with an empty value.

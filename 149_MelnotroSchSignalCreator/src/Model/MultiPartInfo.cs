@@ -33,7 +33,7 @@ namespace Melnotro.Sch.SignalCreator.Model
         {
             // Picks the alphanumerically smallest footprint, which does not depend on slot order;
             // with no sub-parts MinBy yields null and the footprint becomes empty.
-            var footprintPart = subParts.Values.MinBy(p => p.Footprint, AlphaNumericComparatorFast.Instance);
+            var footprintPart = subParts.Values.OrderBy(p => p.Footprint, AlphaNumericComparatorFast.Instance).FirstOrDefault();
             footprint = footprintPart?.Footprint ?? string.Empty;
             return footprint;
         }

@@ -71,6 +71,30 @@ public class ObjectInfoCollection<T> : IReadOnlyObjectInfoCollection<T> where T 
         return default;
     }
 
+    public T? Find<TValue>(Func<TValue, bool> predicate) where TValue : CoreObject
+    {
+        foreach (var o in objects)
+            if (o.Value is TValue value && predicate(value))
+                return o;
+        return default;
+    }
+
+    public TValue? FindValue<TValue>() where TValue : CoreObject
+    {
+        foreach (var o in objects)
+            if (o.Value is TValue value)
+                return value;
+        return default;
+    }
+
+    public TValue? FindValue<TValue>(Func<TValue, bool> predicate) where TValue : CoreObject
+    {
+        foreach (var o in objects)
+            if (o.Value is TValue value && predicate(value))
+                return value;
+        return default;
+    }
+
     public int GetCount(Func<T, bool> predicate)
     {
         var count = 0;

@@ -78,6 +78,8 @@ public class ParameterInfo : IParameterInfo
         InitializeValue();
     }
 
+    public ParameterInfo(Parameter parameter) : this(parameter, false) { }
+
     public ParameterInfo(Parameter parameter, bool isVirtual)
     {
         // "Name:Config" splits at the first colon, both halves trimmed; without a colon the

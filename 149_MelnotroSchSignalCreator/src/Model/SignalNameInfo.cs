@@ -3,7 +3,7 @@ namespace Melnotro.Sch.SignalCreator.Model
     /// <summary>
     /// Pairs a name with the priorities that decide whether it replaces a competing name.
     /// </summary>
-    public readonly struct SignalNameInfo
+    public class SignalNameInfo
     {
         public SignalName SignalName { get; }
         public SignalNamerPriorities SignalNamerPriorities { get; }

@@ -24,9 +24,9 @@ namespace Melnotro.Sch.SignalCreator.ModelUtils
 		/// parameters inherited from Parameter Sets. A virtual name that already exists as a real
 		/// parameter is flagged virtual rather than replaced.
 		/// </summary>
-		public static ParametersCollector GetParametersFromPart(Part part, HierarchyPath hierarchyPath, ProjectData project)
+		public static ParametersCollector GetParametersFromPart(this Part part, HierarchyPath hierarchyPath, ProjectData project)
 		{
-			ParametersCollector parametersCollector = new ParametersCollector(TObjectId.eTypeParameter, project);
+			ParametersCollector parametersCollector = new ParametersCollector(TObjectId.eParameter, project);
 
 			// Collect directly connected or overridden parameters.
 			foreach (var actualParameter in part.Parameters)
@@ -44,7 +44,7 @@ namespace Melnotro.Sch.SignalCreator.ModelUtils
 			// Create virtual parameters for Comment and show Comment always in annotation form.
 			if (!parametersCollector.Map.TryGetValue("Comment", out var commentParameterInfo))
 			{
-				commentParameterInfo = new(part.GetComment(), isVisible: true);
+				commentParameterInfo = new(part.GetComment(), isVirtual: true);
 				parametersCollector.AddOrUpdate("Comment", commentParameterInfo);
 			}
 			else
@@ -101,7 +101,7 @@ namespace Melnotro.Sch.SignalCreator.ModelUtils
 		/// from Parameter Sets on parent sheet symbols. Because of this order, local values win
 		/// over inherited ones once the caller uses TryAdd.
 		/// </summary>
-		public static IEnumerable<Parameter> GetParametersFromParameterSetsConnectedToPartBlankets(Part part,
+		public static IEnumerable<Parameter> GetParametersFromParameterSetsConnectedToPartBlankets(this Part part,
 			HierarchyPath hierarchyPath, ProjectData project)
 		{
 			var schematic = part.GetSchematic(project);
@@ -156,11 +156,10 @@ namespace Melnotro.Sch.SignalCreator.ModelUtils
 			if (!parametersCollector.Map.TryGetValue(virtualParameterName, out var parameterInfo))
 			{
 				parameterInfo = new ParameterInfo(name: virtualParameterName,
-													deviceSheetFileName: string.Empty,
-													resolvedValue: virtualParameterValue,
-													absoluteFootprintFilePath: string.Empty,
-													location: string.Empty,
-													isDesignatorParameter: false,
+													configurationName: string.Empty,
+													rawValue: virtualParameterValue,
+													uniqueId: string.Empty,
+													description: string.Empty,
 													isVirtual: true,
 													allowLibSync: allowLibSync,
 													isVisible: true);

@@ -17,14 +17,14 @@ namespace Melnotro.Sch.SignalCreator.ModelUtils
 			{
 				switch (obj.Type)
 				{
-					case Rt_Schematic.TObjectId.eTypePowerObject:
+					case Rt_Schematic.TObjectId.ePowerObject:
 						return true;
-					case Rt_Schematic.TObjectId.eTypeParameterSet:
+					case Rt_Schematic.TObjectId.eParameterSet:
 						// Parameter Set for Power/Ground rules.
 						var rules = ((ParameterSetBase)obj.Value)?.GetRules();
 						foreach (var param in rules ?? Enumerable.Empty<Parameter>())
 						{
-							var kindString = RT_PCB.Consts.cRuleIdStrings[RT_PCB.TRuleKind.eRules_PowerPlaneConnectStyle];
+							var kindString = RT_PCB.Consts.cRuleIdStrings[RT_PCB.TRuleKind.eRule_PowerPlaneConnectStyle];
 							if (Melnotro.Edp.Classes.StringParameters.ParameterUtils.IsRuleParameterValueOfSpecificKind(param.Value, kindString))
 							{
 								return true;

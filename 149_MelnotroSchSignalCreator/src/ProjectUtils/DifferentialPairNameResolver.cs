@@ -1,5 +1,5 @@
 using System;
-using RT_Workspace = Melnotro.Edp.Interfaces.WorkspaceManager;
+using Melnotro.Edp.Interfaces.WorkspaceManager;
 using System.Collections.Generic;
 using System.Linq;
 using Melnotro.Sch.Base.Extensions;
@@ -77,21 +77,21 @@ public class DifferentialPairNameResolver
     /// Custom suffixes are checked before the default ones. A custom pair that uses "_N" as its
     /// positive side therefore makes "_N" positive here.
     /// </summary>
-    public RT_Workspace.TDiffPairNetType DefineSignalType(string suffix)
+    public TDiffPairNetType DefineSignalType(string suffix)
     {
         if (positiveSuffixes.Contains(suffix))
-            return RT_Workspace.TDiffPairNetType.DIFFPAIRNET_POSITIVE;
+            return TDiffPairNetType.eNTPositiveNet;
 
         if (negativeSuffixes.Contains(suffix))
-            return RT_Workspace.TDiffPairNetType.DIFFPAIRNET_NEGATIVE;
+            return TDiffPairNetType.eNTNegativeNet;
 
         if (DefaultDiffPairSuffix.Positive.Equals(suffix, StringComparison.OrdinalIgnoreCase))
-            return RT_Workspace.TDiffPairNetType.DIFFPAIRNET_POSITIVE;
+            return TDiffPairNetType.eNTPositiveNet;
 
         if (DefaultDiffPairSuffix.Negative.Equals(suffix, StringComparison.OrdinalIgnoreCase))
-            return RT_Workspace.TDiffPairNetType.DIFFPAIRNET_NEGATIVE;
+            return TDiffPairNetType.eNTNegativeNet;
 
-        return RT_Workspace.TDiffPairNetType.DIFFPAIRNET_NONE;
+        return TDiffPairNetType.eNTUnknown;
     }
 
     private bool IsDefaultSuffix(string suffix)

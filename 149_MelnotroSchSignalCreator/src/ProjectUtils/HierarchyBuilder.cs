@@ -16,7 +16,7 @@ using Melnotro.Sch.DataModel.EngineObjects.Utils;
 using Melnotro.Sch.Layer2Base.Design;
 using Melnotro.Sch.SignalCreator.Project;
 using Melnotro.Sch.SignalCreator.Utils;
-using RT_Workspace = Melnotro.Edp.Interfaces.WorkspaceManager;
+using Melnotro.Edp.Interfaces.WorkspaceManager;
 
 namespace Melnotro.Sch.SignalCreator.ProjectUtils;
 
@@ -219,6 +219,40 @@ public partial class HierarchyBuilder
             // schematicName and channelName seems to be sufficient, but for the sake of the correctness, include sheetSymbolIndex.
             return unchecked((((19 * 31) + StringComparer.OrdinalIgnoreCase.GetHashCode(schematicName)) * 31 +
                               StringComparer.OrdinalIgnoreCase.GetHashCode(channelName)) * 31 + sheetSymbolIndex);
+        }
+
+        private string SchematicName => schematicName;
+        private string ChannelName => channelName;
+        private bool FromRepeatSheetSymbol => fromRepeatSheetSymbol;
+        private int SheetSymbolIndex => sheetSymbolIndex;
+        private Point SheetSymbolLocation => sheetSymbolLocation;
+
+        public bool Equals(ChannelInfo other)
+        {
+            return string.Equals(schematicName, other.SchematicName, StringComparison.OrdinalIgnoreCase) &&
+                   string.Equals(channelName, other.ChannelName, StringComparison.OrdinalIgnoreCase) &&
+                   sheetSymbolIndex == other.SheetSymbolIndex;
+        }
+
+        /// <summary>
+        /// Orders channels by schematic, then by their sheet symbol (placement order, then location),
+        /// then by channel name, numbers compared as numbers (a repeated symbol's channels share
+        /// one symbol).
+        /// </summary>
+        public int CompareTo(ChannelInfo other)
+        {
+            var result = AlphaNumericComparatorFast.CompareStr(schematicName, other.SchematicName);
+            if (result == 0)
+                result = sheetSymbolIndex.CompareTo(other.SheetSymbolIndex);
+            if (result == 0)
+                result = sheetSymbolLocation.X.CompareTo(other.SheetSymbolLocation.X);
+            if (result == 0)
+                result = sheetSymbolLocation.Y.CompareTo(other.SheetSymbolLocation.Y);
+            if (result == 0)
+                result = AlphaNumericComparatorFast.CompareStr(channelName, other.ChannelName);
+            if (result == 0)
+                result = fromRepeatSheetSymbol.CompareTo(other.FromRepeatSheetSymbol);
+            return result;
         }
     }
 

@@ -11,7 +11,7 @@ using Melnotro.Sch.Layer2Base.Design;
 using Melnotro.Sch.SignalCreator.Model;
 using Melnotro.Sch.SignalCreator.Project;
 using Melnotro.Sch.SignalCreator.Utils;
-using RT_Workspace = Melnotro.Edp.Interfaces.WorkspaceManager;
+using Melnotro.Edp.Interfaces.WorkspaceManager;
 
 namespace Melnotro.Sch.SignalCreator.ProjectUtils;
 
@@ -67,7 +67,7 @@ public class HierarchyBuilderRoomDetails(
                 // For a channel taken from a repeat designator, the symbol's own designator is
                 // used with its repeat part stripped, so the room shows the inner name.
                 var sheetDesignator = project.Schematics.Get(bottomSchematicId).GetObject<SheetSymbol>(bottomSheetSymbolId).GetDesignator();
-                if (SheetSymbolUtils.IsRepeatName(sheetDesignator, out _, out _,
+                if (Melnotro.Sch.DataModel.Utils.SheetSymbolUtils.IsRepeatName(sheetDesignator, out _, out _,
                         out var innerDesignator))
                     designator = innerDesignator;
                 else
@@ -81,10 +81,10 @@ public class HierarchyBuilderRoomDetails(
         {
             switch (projectOptions.ChannelRoomNamingStyle)
             {
-                case RT_Workspace.TChannelRoomNamingStyle.ADD_REPEAT_INDEX_IN_ALPHANUMERIC:
-                case RT_Workspace.TChannelRoomNamingStyle.REPEAT_INDEX_IN_ALPHANUMERIC_ONLY:
+                case RT_Workspace.TChannelRoomNamingStyle.eChannelRoomNamingStyle_FlatAlphaWithNames:
+                case RT_Workspace.TChannelRoomNamingStyle.eChannelRoomNamingStyle_AlphaNamePath:
                     return true;
-                case RT_Workspace.TChannelRoomNamingStyle.MIXED_ALPHANUMERIC_AND_NUMERIC:
+                case RT_Workspace.TChannelRoomNamingStyle.eChannelRoomNamingStyle_MixedNamePath:
                     // Levels alternate: even depths use the alphanumeric form and odd depths use
                     // numbers.
                     return hierarchyDepth % 2 == 0;
@@ -113,8 +113,8 @@ public class HierarchyBuilderRoomDetails(
         {
             // Add-index styles name the room from the bottom level only, plus its differentiate
             // value.
-            if (projectOptions.ChannelRoomNamingStyle == RT_Workspace.TChannelRoomNamingStyle.ADD_REPEAT_INDEX ||
-                projectOptions.ChannelRoomNamingStyle == RT_Workspace.TChannelRoomNamingStyle.ADD_REPEAT_INDEX_IN_ALPHANUMERIC)
+            if (projectOptions.ChannelRoomNamingStyle == RT_Workspace.TChannelRoomNamingStyle.eChannelRoomNamingStyle_FlatNumericWithNames ||
+                projectOptions.ChannelRoomNamingStyle == RT_Workspace.TChannelRoomNamingStyle.eChannelRoomNamingStyle_FlatAlphaWithNames)
             {
                 roomName = GetPartOfRoomName(
                     hierarchyPath.GetBottomDesignator(), hierarchyPath.GetBottomChannelValue(), bottomSheetSymbolId, hierarchyPath.GetBottomSchematicId());

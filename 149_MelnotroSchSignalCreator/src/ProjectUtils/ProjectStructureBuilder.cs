@@ -118,7 +118,7 @@ namespace Melnotro.Sch.SignalCreator.ProjectUtils
         /// </summary>
         private TFlattenMode DetectHierarchyMode(TFlattenMode rawHierarchyMode)
         {
-            if(rawHierarchyMode != TFlattenMode.eFlatten_None)
+            if(rawHierarchyMode != TFlattenMode.eFlatten_Smart)
                 return rawHierarchyMode;
 
             //if any sheet symbols are existing, the hierarchy mode is set to "sheets"
@@ -127,18 +127,18 @@ namespace Melnotro.Sch.SignalCreator.ProjectUtils
                 // Symbols without sheet entries do not count, so a project with only empty symbols
                 // falls through to the port check.
                 if(schematic.GetSheetSymbols(true).Any(ss => ss.GetSheetEntries().Any()))
-                    return TFlattenMode.eFlatten_InSheets;
+                    return TFlattenMode.eFlatten_Hierarchical_GlobalPorts;
             }
 
             //if there are no sheets with entries, we will look for ports. If any port is present, the hierarchy mode is set to "device sheets"
             foreach(SchematicData schematic in schematics.Values)
             {
                 if(schematic.GetPortsCollector().Occurrences.Values.Any(list => list.Count > 0))
-                    return TFlattenMode.eFlatten_InChannels;
+                    return TFlattenMode.eFlatten_Flat;
             }
 
             //if no sheet entries and ports are found, we fall back to "flattened"
-            return TFlattenMode.eFlatten_InSchematics;
+            return TFlattenMode.eFlatten_Global;
         }
 
         /// <summary>

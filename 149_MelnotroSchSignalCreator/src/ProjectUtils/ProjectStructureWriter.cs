@@ -127,7 +127,7 @@ public class
                 if (info.ComesFromRepeatSheetSymbol)
                 {
                     MultipleNames names = RepeatsNames.Create(sheetSymbol.GetDesignator());
-                    IReadOnlyList<string> designators = names.GetNames();
+                    IEnumerable<string> designators = names.GetNames();
                     foreach (string designator in designators)
                     {
                         AppendSheetSymbolRecord(sheetSymbol,
@@ -207,7 +207,7 @@ public class
 
         // For any symbol type other than normal, the resolved child name and the symbol's own raw
         // reference are kept apart. A normal symbol uses the resolved name for both.
-        if (sheetSymbol.GetSymbolType() != TSheetSymbolType.kSheetSymbolType_Normal)
+        if (sheetSymbol.GetSymbolType() != TSheetSymbolType.eSheetSymbolType_Normal)
         {
             filesNames[0] = childSchematic.GetFileName();
             filesNames[1] = sheetSymbol.GetSymbolSchematicFileNameRaw();
@@ -247,7 +247,7 @@ public class
         AppendEntry(ProjectStructureFields.DesignItemId, schData.GetDesignItemId());
         AppendEntry(ProjectStructureFields.SourceLibraryName, schData.GetSourceLibraryName());
         AppendEntry(ProjectStructureFields.ObjectKind,
-                    BasicTypes.GetWorkspaceObjectIdEnumAsString(RT_Workspace.TWorkspaceObjectId.kWorkspaceObjectId_SchSheetSymbol));
+                    Melnotro.Sch.Base.Utils.BasicTypes.GetWorkspaceObjectIdEnumAsString(RT_Workspace.TWorkspaceObjectId.eIdSheetSymbol));
         AppendEntry(ProjectStructureFields.RevisionGuid, sheetSymbol.GetRevisionGuid());
         AppendEntry(ProjectStructureFields.ItemGuid, schData.GetItemGUID());
         AppendEntry(ProjectStructureFields.VaultGuid, schData.GetVaultGUID(), true);

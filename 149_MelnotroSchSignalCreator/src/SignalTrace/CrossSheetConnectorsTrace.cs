@@ -5,6 +5,7 @@ using Melnotro.Sch.Core.Design;
 using Melnotro.Sch.Core.Model;
 using Melnotro.Sch.Layer2Base.Design;
 using Melnotro.Sch.SignalCreator.Model;
+using Melnotro.Sch.SignalCreator.Project;
 using Melnotro.Sch.SignalCreator.Signals;
 
 namespace Melnotro.Sch.SignalCreator.SignalTrace;

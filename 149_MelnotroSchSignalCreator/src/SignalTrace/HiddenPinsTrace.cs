@@ -34,7 +34,7 @@ public static class HiddenPinsTrace {
         if (signalsCreator.IsLocal())
           signalsCreator.VisitPin(hiddenPin, hierarchyPath1);
         else
-          dstOutLinks.Add(new OutLinkInfo(Layer3Id.Create(), Rt_Schematic.TObjectId.ePin, hiddenPin, hierarchyPath1, new int?(), (string) null, new int?()));
+          dstOutLinks.Add(new OutLinkInfo(Layer3Id.Create(), Rt_Schematic.TObjectId.ePin, hiddenPin, hierarchyPath1, new int?(), (Melnotro.Sch.Core.Model.HarnessEntriesPath?) null, new int?()));
       }
     }
     // Both pooled lists are returned only on normal exit; an exception from the collectors or

@@ -28,7 +28,7 @@ public static class NetLabelsTrace
         // The connection type is derived once from the source index and harness path, and both the
         // collection step and every per-destination decision below branch on it. That keeps
         // candidate search and link building consistent for the same source.
-        ConnectionType connectionType = srcOutLink.BusSignalIndex.GetConnectionType(srcOutLink.HarnessEntriesPath);
+        ConnectionType connectionType = SignalsCreatorUtils.GetConnectionType(srcOutLink.BusSignalIndex, srcOutLink.HarnessEntriesPath);
         List<(Layer2Id, Layer2Id)> matchingNetLabels = SchematicObjectPool.GetList<(Layer2Id, Layer2Id)>();
         CollectMatchingNetLabels(connectionType, srcNetLabelSignals, signalsCreator, filterToGetNetLabels,
             srcOutLink.BusSignalIndex, srcOutLink.HarnessEntriesPath, matchingNetLabels);
@@ -133,7 +133,7 @@ public static class NetLabelsTrace
         else
         {
             // BusPrefix -> not all the signals, we need indexed ones
-            List<string> busNetLabelsOccurrenceNames = projectScopeObjectsCollector.GetBusLabelOccurrences(srcNetLabelSignals.BusPrefix);
+            IEnumerable<string> busNetLabelsOccurrenceNames = projectScopeObjectsCollector.GetBusLabelOccurrences(srcNetLabelSignals.BusPrefix);
             foreach (string netLabelOccurrenceName in busNetLabelsOccurrenceNames)
             {
                 projectScopeObjectsCollector.CollectNetLabelOccurrences(netLabelOccurrenceName, filterToGetNetLabels, matchingNetLabels);
@@ -167,14 +167,14 @@ public static class NetLabelsTrace
         GetMatchingNetLabelsPotentiallyFromSignalHarnessLinks(matchingNetLabels, projectScopeObjectsCollector, srcNetLabelText, filterToGetNetLabels);
         // When a harness signal is not being created, entry 0 is left out of this loop. It is
         // searched once below, combined with the bus index.
-        int startIdx = creationSignalType.NotEquals(SignalType.eHarness) ? 1 : 0;
+        int startIdx = creationSignalType != SignalType.eHarness ? 1 : 0;
         for (int i = startIdx; i < harnessEntriesPath.Count; ++i)
         {
             // Each iteration builds the text from entry i onward and appends it to the label.
             // Labels naming deeper parts of the path are found this way.
-            projectScopeObjectsCollector.CollectNetLabelOccurrences($"{srcNetLabelText}.{harnessEntriesPath.GetHarnessEntriesPartOfSignalName(i: i)}", filterToGetNetLabels, matchingNetLabels);
+            projectScopeObjectsCollector.CollectNetLabelOccurrences($"{srcNetLabelText}.{harnessEntriesPath.GetHarnessEntriesPartOfSignalName(null, i)}", filterToGetNetLabels, matchingNetLabels);
         }
-        if (creationSignalType.NotEquals(SignalType.eHarness))
+        if (creationSignalType != SignalType.eHarness)
         {
             projectScopeObjectsCollector.CollectNetLabelOccurrences($"{srcNetLabelText}.{harnessEntriesPath.GetHarnessEntriesPartOfSignalName(busSignalIndex, 0)}", filterToGetNetLabels, matchingNetLabels);
         }
@@ -358,14 +358,14 @@ public static class NetLabelsTrace
                 // A net destination must name the full entry path, starting at entry 0 and
                 // including the bus index. This applies only when a harness signal is not being
                 // created.
-                if (creationSignalType.NotEquals(SignalType.eHarness) && dstNetLabel.Text.EqualsIgnoreCase($"{srcNetLabelText}.{harnessEntriesPath.GetHarnessEntriesPartOfSignalName(busSignalIndex, 0)}"))
+                if (creationSignalType != SignalType.eHarness && dstNetLabel.Text.EqualsIgnoreCase($"{srcNetLabelText}.{harnessEntriesPath.GetHarnessEntriesPartOfSignalName(busSignalIndex, 0)}"))
                 {
                     return new OutLinkInfo(Layer3Id.Create(), TObjectId.eNetLabel, dstNetLabel, dstHierarchyPath);
                 }
                 break;
             case ConnectionType.eBus:
                 // '.0' if there is a bus or harness
-                if (creationSignalType.NotEquals(SignalType.eHarness) && dstNetLabel.Text.EqualsIgnoreCase($"{srcNetLabelText}.{harnessEntriesPath.GetHarnessEntriesPartOfSignalName(i: 0)}")
+                if (creationSignalType != SignalType.eHarness && dstNetLabel.Text.EqualsIgnoreCase($"{srcNetLabelText}.{harnessEntriesPath.GetHarnessEntriesPartOfSignalName(null, 0)}")
                     && busSignalIndex.HasValue && dstNetLabel.Signals.Value.IsBusSignalsLabel())
                     return new OutLinkInfo(Layer3Id.Create(), TObjectId.eNetLabel, dstNetLabel, dstHierarchyPath, busSignalIndex);
                 break;
@@ -426,7 +426,7 @@ public static class NetLabelsTrace
             {
                 // Found entries run from outermost to innermost. Reversing them gives the order
                 // the entries path is built in.
-                List<HarnessEntryDef> harnessEntriesReversed = harnessEntriesPathFound.Reverse().ToList();
+                List<HarnessEntryDef> harnessEntriesReversed = Enumerable.Reverse(harnessEntriesPathFound).ToList();
                 HarnessEntriesPath localHarnessEntriesPath = new HarnessEntriesPath(
                     harnessEntriesReversed.Select(harEntryDef => harEntryDef.Value),
                     harnessEntriesReversed.Select(harEntryDef => harEntryDef.HarnessType));
@@ -461,7 +461,7 @@ public static class NetLabelsTrace
                     string[] splittedByDot = srcNetLabelText.Substring(dstNetLabelText.Length + 1).Split('.');
                     // Segments are pushed in reverse so that the first segment after the
                     // destination name ends up on top of the path.
-                    foreach (string netLabelEntry in splittedByDot.Reverse())
+                    foreach (string netLabelEntry in Enumerable.Reverse(splittedByDot))
                     {
                         isSomethingAddedToTheLinkPath = true;
                         
@@ -502,7 +502,7 @@ public static class NetLabelsTrace
                 {
                     // This search is only produced when the path survived and at least one segment
                     // was pushed or popped.
-                    harnessEntriesPathToFind = harnessEntriesPath.GetHarnessEntriesPartOfSignalName(i: 0);
+                    harnessEntriesPathToFind = harnessEntriesPath.GetHarnessEntriesPartOfSignalName(null, 0);
                     // The length is fixed only when a harness signal is being created. Otherwise,
                     // partial matches such as a '.0' signal stay possible.
                     if (creationSignalType == SignalType.eHarness)
@@ -537,7 +537,7 @@ public static class NetLabelsTrace
                 // A harness source reaches a floating label only when a harness signal is not
                 // being created, and only when the label names the full path from entry 0,
                 // including the bus index.
-                return harnessEntriesPath is not null && signalsCreator.GetCreationSignalType().NotEquals(SignalType.eHarness)
+                return harnessEntriesPath is not null && signalsCreator.GetCreationSignalType() != SignalType.eHarness
                        && dstNetLabelText.EqualsIgnoreCase($"{srcNetLabelSignals.RawText}.{harnessEntriesPath.GetHarnessEntriesPartOfSignalName(srcOutLink.BusSignalIndex, 0)}");
             }
         }

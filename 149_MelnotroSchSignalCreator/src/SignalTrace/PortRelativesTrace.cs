@@ -41,20 +41,20 @@ public static class PortRelativesTrace {
                 return;
             }
 
-            case ConnectionType.NetLabel:
-            case ConnectionType.HarnessEntry:
+            case ConnectionType.eNet:
+            case ConnectionType.eSignalHarness:
             {
                 collectPortRelativeOccurrences(srcPortRelativeSignals.RawText, filterToGetPortRelatives, outputBuffer);
                 return;
             }
 
-            case ConnectionType.Port:
+            case ConnectionType.eBus:
             {
                 collectPortRelativeOccurrences(srcPortRelativeSignals.RawText, filterToGetPortRelatives, outputBuffer);
 
                 // Past this point busSignalIndex has a value that is neither null nor NOT_USED, so
                 // GetSignalName below always receives a real section index.
-                if (matchByRawValueOnly || !busSignalIndex.HasValue || (busSignalIndex.Value == BusSignalsSectionIdx.NOT_USED)) {
+                if (matchByRawValueOnly || !busSignalIndex.HasValue || (busSignalIndex.Value == Melnotro.Sch.Base.SignalsCreatorIndices.WideSignalCreationIndex)) {
                     return;
                 }
 
@@ -74,7 +74,7 @@ public static class PortRelativesTrace {
 
                 // A SINGLE_BIT index names no separate member signal, so the extra lookup by
                 // member name runs only for other indices.
-                if (busSignalIndex.Value != BusSignalsSectionIdx.SINGLE_BIT) {
+                if (busSignalIndex.Value != Melnotro.Sch.Base.SignalsCreatorIndices.BusSignalCreationIndex) {
                     collectPortRelativeOccurrences(srcPortRelativeSignals.GetSignalName(busSignalIndex.Value), filterToGetPortRelatives, outputBuffer);
                 }
 
@@ -100,7 +100,7 @@ public static class PortRelativesTrace {
             // + Bus   -> Bus         : we want to replace source "BusPrefix + SomeIndex" with target "BusPrefix + SomeIndex" from either all possible "SomeIndex" or a selected one
             // + Bus   -> not Bus     : we want to send entire source net to sheet entry therefore we not use signal index
 
-            case ConnectionType.NetLabel: {
+            case ConnectionType.eNet: {
                 // Now, we want to link net label to all ports that are out of positions compatible to it ...
                 if (!dstPortRelativeSignals.IsBusSignalsLabel()) {
                     dstBusSignalIndex = null;
@@ -124,11 +124,11 @@ public static class PortRelativesTrace {
                 break;
             }
 
-            case ConnectionType.Port: {
+            case ConnectionType.eBus: {
                 // A bus destination needs an index mapped into its own members, or, with no index
                 // in use, a plain name match with the source text.
                 if (dstPortRelativeSignals.IsBusSignalsLabel()) {
-                    if (busSignalIndex is not null && busSignalIndex.Value is not BusSignalsSectionIdx.NOT_USED) {
+                    if (busSignalIndex is not null && busSignalIndex.Value is not Melnotro.Sch.Base.SignalsCreatorIndices.WideSignalCreationIndex) {
                         int? new_bus_signal_index = TraceHelper.GetBusSignalIndexToUse(srcPortRelativeSignals, dstPortRelativeSignals, busSignalIndex.Value);
 
                         if (new_bus_signal_index.HasValue) {
@@ -159,7 +159,7 @@ public static class PortRelativesTrace {
                 break;
             }
 
-            case ConnectionType.HarnessEntry: {
+            case ConnectionType.eSignalHarness: {
                 // Harness entries carry their index and path through unchanged, but only into
                 // destinations that are not bus labels.
                 if (!dstPortRelativeSignals.IsBusSignalsLabel()) {

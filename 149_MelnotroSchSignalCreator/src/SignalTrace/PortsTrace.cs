@@ -49,7 +49,7 @@ public static class PortsTrace {
 
         var objects_to_process = SchematicObjectPool.GetList<(CoreObject Object, SchematicData SchematicData, HierarchyPath HierarchyPath)>();
 
-        signalsCreator.GetUtils().CollectObjectsToProcess(srcPortSignals.RawText, TObjectId.eObjKind_Sheet_Port, port_relative_occurrences_buffer, schematicData, srcOutLink.HierarchyPath, false, false, objects_to_process);
+        signalsCreator.GetUtils().CollectObjectsToProcess(srcPortSignals.RawText, TObjectId.ePort, port_relative_occurrences_buffer, schematicData, srcOutLink.HierarchyPath, false, false, objects_to_process);
 
         foreach (var (port_base, schematic_data, path) in objects_to_process) {
             if (port_base is not Port port) {

@@ -30,7 +30,7 @@ public static class PowerObjectsTrace {
 
         var objects_to_process = SchematicObjectPool.GetList<(CoreObject Object, SchematicData SchematicData, HierarchyPath HierarchyPath)>();
 
-        signalsCreator.GetUtils().CollectObjectsToProcess(srcPowerObjectName, TObjectId.eObjKind_Parameter, power_object_occurrences_buffer, schematicData, srcOutLink.HierarchyPath, false, false, objects_to_process);
+        signalsCreator.GetUtils().CollectObjectsToProcess(srcPowerObjectName, TObjectId.ePowerObject, power_object_occurrences_buffer, schematicData, srcOutLink.HierarchyPath, false, false, objects_to_process);
 
         foreach (var (power_object_base, schematic_data, path) in objects_to_process) {
             if (power_object_base is not PowerObject power_object) {

@@ -52,10 +52,10 @@ public static class TraceHelper {
     public static void CollectPowerObjectsAndHiddenPinsFromLabel(SignalsCreator signalsCreator, SchematicData schematic, string name, OutLinkInfo srcOutLink, TFlattenMode hierarchyMode, List<OutLinkInfo> outLinks) {
         // Project-wide flattening always searches; document-based modes search only when this
         // sheet holds a power object or hidden pin of that name.
-        bool is_project_hierarchy_based = hierarchyMode is TFlattenMode.eFlattenAll or TFlattenMode.eFlattenFromTop;
+        bool is_project_hierarchy_based = hierarchyMode is TFlattenMode.eFlatten_Global or TFlattenMode.eFlatten_Flat;
 
         if (!is_project_hierarchy_based) {
-            bool is_doc_hierarchy_based = hierarchyMode is TFlattenMode.eFlattenLocal or TFlattenMode.eFlattenCompile;
+            bool is_doc_hierarchy_based = hierarchyMode is TFlattenMode.eFlatten_Hierarchical_GlobalPorts or TFlattenMode.eFlatten_Hierarchical_Strict;
 
             if (!is_doc_hierarchy_based || (!schematic.HasAnyPowerObjectWithGivenName(name) && !schematic.HasAnyHiddenPinWithGivenHiddenNetName(name))) {
                 return;

@@ -10,6 +10,7 @@ using Melnotro.Sch.Core.Extensions;
 using Melnotro.Sch.Core.Interfaces;
 using Melnotro.Sch.Core.Model;
 using Melnotro.Sch.Data.Project;
+using Melnotro.Sch.Data.Project.Project;
 using Melnotro.Sch.Interfaces.Core;
 using Melnotro.Sch.Layer2Base.Design;
 using Melnotro.Sch.SignalCreator.Model;
@@ -69,7 +70,7 @@ public sealed class GlobalSignalsCreator : SignalsCreator
         ProjectScopeObjectsCollector = project.ObjectsCollector;
         LocalPowerObjectsCollector = new LocalPowerObjectsCollector(schematics, Hierarchies, ProjectScopeObjectsCollector);
         defaultSignalNameInfo = SignalsCreatorUtils.GetDefaultSignalNameInfo(NamingFunctionsProvider,
-            initSourcePartObject: null, initHierarchyPath: HierarchyPath.Empty);
+            initSourceObject: null, initHierarchyPath: HierarchyPath.Empty);
     }
 
     public override bool IsLocal()
@@ -116,7 +117,7 @@ public sealed class GlobalSignalsCreator : SignalsCreator
 
             // A pin whose connection is not a plain connection link, or is masked on its sheet, is
             // treated as unconnected.
-            if (connection.Is(ConnectionType.eConnectionLink) && !connection.IsMasked(pinSchematicData))
+            if (connection.Is(ConnectionType.eNet) && !connection.IsMasked(pinSchematicData))
             {
                 return CreateSignal(connection, hierarchyPath, null, -1, null);
             }
@@ -302,13 +303,13 @@ public sealed class GlobalSignalsCreator : SignalsCreator
                         {
                             var busSignals = csc.Signals.Value;
                             TraceHelper.CollectCrossSheets(this, srcDstSchematicData, busSignals, outLinkInfo, collectedOutLinks);
-                            TraceHelper.CollectPorts(this, srcDstSchematicData, busSignals, outLinkInfo, collectedOutLinks, allowToCollectInputPins: false, allowToCollectOutputPins: false);
+                            TraceHelper.CollectPorts(this, srcDstSchematicData, busSignals, outLinkInfo, collectedOutLinks, checkLocalSchematic: true);
                         }
                         break;
                     case Port port:
                         {
                             var busSignals = port.Signals.Value;
-                            TraceHelper.CollectPorts(this, srcDstSchematicData, busSignals, outLinkInfo, collectedOutLinks, allowToCollectInputPins: false, allowToCollectOutputPins: false);
+                            TraceHelper.CollectPorts(this, srcDstSchematicData, busSignals, outLinkInfo, collectedOutLinks, checkLocalSchematic: true);
                             TraceHelper.CollectCrossSheets(this, srcDstSchematicData, busSignals, outLinkInfo, collectedOutLinks);
                             TraceHelper.CollectSheetEntriesCheck(this, srcDstSchematicData.Id, port.GetName(), outLinkInfo, collectedOutLinks);
                             // Ports are linked to the sheet entries found for them, so that later
@@ -349,7 +350,7 @@ public sealed class GlobalSignalsCreator : SignalsCreator
                     // A new OutLinkInfo is built here with a fresh id. The outLinkHandled check
                     // below therefore relies on OutLinkInfo equality, not on the id, to skip a
                     // hidden pin that was already handled.
-                    var outLink = new OutLinkInfo(Layer3Id.Create(), Rt_Schematic.TObjectId.Pin,
+                    var outLink = new OutLinkInfo(Layer3Id.Create(), Rt_Schematic.TObjectId.ePin,
                         hiddenPin, pinInfo.HierarchyPath, repeatValue: null);
 
                     if (outLinkHandled.Add(outLink))
@@ -426,7 +427,7 @@ public sealed class GlobalSignalsCreator : SignalsCreator
         // from expanding it a second time when a later local signal lists the same out link.
         outLinkHandled.Add(dstOutLink);
 
-        if (dstOutLink.Type == Rt_Schematic.TObjectId.Pin)
+        if (dstOutLink.Type == Rt_Schematic.TObjectId.ePin)
         {
             // Linear scan over every visited pin; a pin counts as visited only when both its id
             // and its hierarchy path match, so the same pin on another sheet instance is traced
@@ -500,12 +501,12 @@ public sealed class GlobalSignalsCreator : SignalsCreator
         // When hierarchy and harnesses are flattened, labels connect across every sheet. In
         // harness-only mode, or when the sheet has no power object with the label's name, labels
         // never leave their sheet.
-        if (HierarchyModeForCompile == RT_Workspace.TFlattenMode.eFlattenHierarchyAndHarnesses)
+        if (HierarchyModeForCompile == RT_Workspace.TFlattenMode.eFlatten_Global)
         {
             return schematicFiltersBuilder.GetTrue();
         }
 
-        if (HierarchyModeForCompile == RT_Workspace.TFlattenMode.eFlattenHarness
+        if (HierarchyModeForCompile == RT_Workspace.TFlattenMode.eFlatten_Hierarchical_Strict
             || schematics.Get(schematicId).HasAnyPowerObjectWithGivenName(netLabelText) == false)
         {
             return schematicFiltersBuilder.GetFalse();
@@ -535,7 +536,7 @@ public sealed class GlobalSignalsCreator : SignalsCreator
 
     public override ISchematicFilter GetFilterToGetCrossSheetConnectors(Layer2Id schematicId, HierarchyPath hierarchyPath)
     {
-        if (HierarchyModeForCompile is RT_Workspace.TFlattenMode.eFlattenHierarchy or RT_Workspace.TFlattenMode.eFlattenHierarchyAndHarnesses)
+        if (HierarchyModeForCompile is RT_Workspace.TFlattenMode.eFlatten_Flat or RT_Workspace.TFlattenMode.eFlatten_Global)
         {
             return schematicFiltersBuilder.GetTrue();
         }
@@ -562,7 +563,7 @@ public sealed class GlobalSignalsCreator : SignalsCreator
 
     public override ISchematicFilter GetFilterToGetPorts(Layer2Id schematicId)
     {
-        if (HierarchyModeForCompile is RT_Workspace.TFlattenMode.eFlattenHierarchy or RT_Workspace.TFlattenMode.eFlattenHierarchyAndHarnesses)
+        if (HierarchyModeForCompile is RT_Workspace.TFlattenMode.eFlatten_Flat or RT_Workspace.TFlattenMode.eFlatten_Global)
         {
             return schematicFiltersBuilder.GetTrue();
         }
@@ -572,7 +573,7 @@ public sealed class GlobalSignalsCreator : SignalsCreator
 
     public override ISchematicFilter GetFilterToGetPowerObjects(string powerObjectName, Layer2Id schematicId)
     {
-        if (HierarchyModeForCompile is RT_Workspace.TFlattenMode.eFlattenHierarchy or RT_Workspace.TFlattenMode.eFlattenHierarchyAndHarnesses)
+        if (HierarchyModeForCompile is RT_Workspace.TFlattenMode.eFlatten_Flat or RT_Workspace.TFlattenMode.eFlatten_Global)
         {
             // Under hierarchy flattening, all other sheets are searched; this sheet is excluded
             // because its own power objects are presumably found by the local trace.
@@ -581,7 +582,7 @@ public sealed class GlobalSignalsCreator : SignalsCreator
 
         // In harness-only mode, or when the name is local to this sheet, power objects never
         // connect across sheets.
-        if (HierarchyModeForCompile == RT_Workspace.TFlattenMode.eFlattenHarness || LocalPowerObjectsCollector.IsLocal(powerObjectName, schematicId))
+        if (HierarchyModeForCompile == RT_Workspace.TFlattenMode.eFlatten_Hierarchical_Strict || LocalPowerObjectsCollector.IsLocal(powerObjectName, schematicId))
         {
             return schematicFiltersBuilder.GetFalse();
         }

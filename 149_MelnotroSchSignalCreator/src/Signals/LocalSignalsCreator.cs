@@ -7,6 +7,7 @@ using Melnotro.Sch.Base.Utils;
 using Melnotro.Sch.Core;
 using Melnotro.Sch.Core.Collectors;
 using Melnotro.Sch.Core.Design;
+using Melnotro.Sch.Core.Extensions;
 using Melnotro.Sch.Core.Model;
 using Melnotro.Sch.Data.Project.Project;
 using Melnotro.Sch.Interfaces.Core;
@@ -96,7 +97,7 @@ public sealed class LocalSignalsCreator : SignalsCreator     // Local
             var connectionLink = schematic.GetConnectionLink(pin.GetConnectionId());
             // A pin reaches a link only through an unmasked net link. Anything else is treated as
             // unconnected.
-            if (connectionLink.Is(ConnectionType.eNetLink) && !connectionLink.IsMasked(schematic))
+            if (connectionLink.Is(ConnectionType.eNet) && !connectionLink.IsMasked(schematic))
             {
                 return CreateSignal(connectionLink, hierarchyPath);
             }
@@ -113,10 +114,10 @@ public sealed class LocalSignalsCreator : SignalsCreator     // Local
         SignalNameInfo = new SignalNameInfo(
             // Signal Name
             ConnectionSignalUtils.GetConnectionNameFromPin(
-                new ConnectionLink(Layer2Id.Empty, ConnectionType.eEmpty),
+                new ConnectionLink(Layer2Id.Empty, ConnectionType.eNoObject),
                 pin, schematic, this, hierarchyPath),
             // Signal Name Priorities
-            new SignalNamerPriorities(NamingFunctionsProvider.GetObjectPriority(TObjectId.eHiddenPin), hierarchyPath));
+            new SignalNamerPriorities(NamingFunctionsProvider.GetObjectPriority(TObjectId.ePin), hierarchyPath));
 
         SignalFullNameInfo = Utils.GetSignalFullName(SignalNameInfo);
 
@@ -188,7 +189,7 @@ public sealed class LocalSignalsCreator : SignalsCreator     // Local
         CalculateSignalThroughOutLink(outLink, passAccessObjectId: false);
 
         // Visit outLink, except HiddenPins, which are visited in CalculateSignalThroughHiddenPinOutLink.
-        if (outLink.Type != TObjectId.eHiddenPin)
+        if (outLink.Type != TObjectId.ePin)
         {
             // The starting link is marked visited after the trace, so that its own visit check
             // during tracing does not stop it. Hidden pins are recorded as pins instead.
@@ -211,7 +212,7 @@ public sealed class LocalSignalsCreator : SignalsCreator     // Local
 
         var signalName = new SignalName(hiddenNetName, primaryHiddenPin.Value, Layer2Id.Empty, false);
         var priorities = new SignalNamerPriorities(
-            NamingFunctionsProvider.GetObjectPriority(TObjectId.eHiddenPin),
+            NamingFunctionsProvider.GetObjectPriority(TObjectId.ePin),
             primaryHiddenPin.HierarchyPath);
         SignalNameInfo = new SignalNameInfo(signalName, priorities);
         SignalFullNameInfo = Utils.GetSignalFullName(SignalNameInfo);
@@ -248,12 +249,12 @@ public sealed class LocalSignalsCreator : SignalsCreator     // Local
 
         switch (connectionLink.GetConnectionsType())
         {
-            case ConnectionType.eNetLink:
+            case ConnectionType.eNet:
                 CreationSignalType = SignalType.eNormal;
                 CalculateSignalThroughNetLink(connectionLink, hierarchyPath, repeatValue, Layer2Id.Empty);
                 break;
 
-            case ConnectionType.eBusLink:
+            case ConnectionType.eBus:
                 // A bus link cannot be entered without an index, because every bus visit and name
                 // lookup is made per member or per marker.
                 if (busSignalIndex == null)
@@ -265,7 +266,7 @@ public sealed class LocalSignalsCreator : SignalsCreator     // Local
                 CalculateSignalThroughBusLink(connectionLink, hierarchyPath, busSignalIndex.Value, Layer2Id.Empty);
                 break;
 
-            case ConnectionType.eSignalHarnessLink:
+            case ConnectionType.eSignalHarness:
                 // With a harness path, the signal is one member inside the harness. Without one,
                 // tracing starts at the top of the harness and treats the whole harness as the
                 // signal.
@@ -362,7 +363,7 @@ public sealed class LocalSignalsCreator : SignalsCreator     // Local
 
         // Visiting is keyed by the repeat value as well, so the same net can be traced once for
         // each repeat.
-        if (!VisitedObjectsManager.Visit(TObjectId.eNetLink, netLink, hierarchyPath, repeatValue: repeatValue))
+        if (!VisitedObjectsManager.Visit(TObjectId.eWire, netLink, hierarchyPath, repeatValue: repeatValue))
         {
             // Already visited
             return;
@@ -426,7 +427,7 @@ public sealed class LocalSignalsCreator : SignalsCreator     // Local
     private void CalculateSignalThroughBusLink(ConnectionLink busLink, HierarchyPath hierarchyPath, int busSignalIndex, Layer2Id accessObjectId)
     {
         if (busLink.IsMasked(schematic) ||
-            !VisitedObjectsManager.Visit(TObjectId.eBusLink, busLink, hierarchyPath, busSignalIndex: busSignalIndex))
+            !VisitedObjectsManager.Visit(TObjectId.eBus, busLink, hierarchyPath, busSignalIndex: busSignalIndex))
         {
             // Masked or already visited
             return;
@@ -462,7 +463,7 @@ public sealed class LocalSignalsCreator : SignalsCreator     // Local
         int? busSignalIndex, HarnessEntriesPath? harnessEntriesPath, Layer2Id accessObjectId)
     {
         if (signalHarnessLink.IsMasked(schematic) ||
-            !VisitedObjectsManager.Visit(TObjectId.eSignalHarnessLink, signalHarnessLink, hierarchyPath, busSignalIndex, harnessEntriesPath))
+            !VisitedObjectsManager.Visit(TObjectId.eSignalHarness, signalHarnessLink, hierarchyPath, busSignalIndex, harnessEntriesPath))
         {
             // Masked or already visited
             return;
@@ -537,7 +538,7 @@ public sealed class LocalSignalsCreator : SignalsCreator     // Local
             }
 
             // Visit directive objects
-            foreach (var directiveObject in connLink.GetDirectiveObjectsWithTheseFromBlanketsActive(schematic, ownerMustBeActive: true, ref pooledObjectsReturnScope))
+            foreach (var directiveObject in connLink.GetDirectiveObjectsWithTheseFromBlanketsActive(schematic, withoutRepetition: true, ref pooledObjectsReturnScope))
             {
                 VisitedObjectsManager.Visit(directiveObject.GetDirectiveType(), directiveObject, hierarchyPath, busSignalIndex, harnessEntriesPath);
             }
@@ -676,7 +677,7 @@ public sealed class LocalSignalsCreator : SignalsCreator     // Local
         var pooledObjectsReturnScope = new PooledObjectsReturnScope();
         try
         {
-            foreach (var netLabel in connectionLink.GetNetLabelsActive(schematic, ownerMustBeActive: true, ref pooledObjectsReturnScope))
+            foreach (var netLabel in connectionLink.GetNetLabelsActive(schematic, withoutRepetition: true, ref pooledObjectsReturnScope))
             {
                 if (netLabel.Id == accessObjectId)
                 {
@@ -725,7 +726,34 @@ public sealed class LocalSignalsCreator : SignalsCreator     // Local
                 var outLink = new OutLinkInfo(Layer3Id.Empty, TObjectId.eCrossSheetConnector, crossSheet, hierarchyPath, busSignalIndex, harnessEntriesPath);
 
                 TraceHelper.CollectCrossSheets(this, schematic, busSignals, outLink, dstOutLinks);
-                TraceHelper.CollectPorts(this, schematic, busSignals, outLink, dstOutLinks, checkMaster: true, passRootObjects: false); // If the CrossSheet is connected to Ports the names may be different
+                TraceHelper.CollectPorts(this, schematic, busSignals, outLink, dstOutLinks, checkLocalSchematic: true); // If the CrossSheet is connected to Ports the names may be different
+            }
+        }
+    }
+
+    /// <summary>
+    /// A port on the link is saved as an out link; the ports and cross-sheet connectors of its name
+    /// on this sheet are followed later, as for a cross-sheet connector.
+    /// </summary>
+    private void CalculateSignalThroughPorts(IList<PinBase> connectedPins, ConnectionLink connectionLink,
+        HierarchyPath hierarchyPath, int? busSignalIndex, HarnessEntriesPath? harnessEntriesPath, List<OutLinkInfo> dstOutLinks)
+    {
+        for (var i = connectedPins.Count - 1; i >= 0; i--)
+        {
+            if (connectedPins[i].OwnerObject is Port port)
+            {
+                connectedPins.RemoveAt(i);
+
+                var busSignals = port.Signals.Value;
+                if (!Utils.IsConnectedObjectNameCorrect(busSignals, port.Id, connectionLink, busSignalIndex))
+                {
+                    continue;
+                }
+
+                var outLink = new PortInfo(Layer3Id.Empty, port, hierarchyPath, busSignalIndex, harnessEntriesPath);
+
+                TraceHelper.CollectPorts(this, schematic, busSignals, outLink, dstOutLinks, checkLocalSchematic: true);
+                TraceHelper.CollectCrossSheets(this, schematic, busSignals, outLink, dstOutLinks);
             }
         }
     }
@@ -798,7 +826,7 @@ public sealed class LocalSignalsCreator : SignalsCreator     // Local
                         }
                     }
                 }
-                else if (sheetEntry.IsRepeat() && connectionLink.Is(ConnectionType.eNetLink))
+                else if (sheetEntry.IsRepeat() && connectionLink.Is(ConnectionType.eNet))
                 {
                     // An unrepeated signal must not pick up a repeated sheet entry
                     continue;
@@ -829,7 +857,7 @@ public sealed class LocalSignalsCreator : SignalsCreator     // Local
             case TObjectId.eSheetEntry:
                 CalculateSignalThroughSheetEntryOutLink(outLink, passAccessObjectId);
                 break;
-            case TObjectId.eHiddenPin:
+            case TObjectId.ePin:
                 CalculateSignalThroughHiddenPinOutLink(outLink);
                 break;
         }
@@ -951,7 +979,7 @@ public sealed class LocalSignalsCreator : SignalsCreator     // Local
                 // Trace the signal through the cross sheets and ports connected to the CrossSheetConnector that is also floating.
                 // The cross sheet could be the same CrossSheetConnector, however it doesn't matter and makes the code simpler.
                 TraceHelper.CollectCrossSheets(this, schematic, crossSheet.Signals.Value, crossSheetOutLink, tempOutLinks);
-                TraceHelper.CollectPorts(this, schematic, crossSheet.Signals.Value, crossSheetOutLink, tempOutLinks, checkMaster: true, passRootObjects: false);
+                TraceHelper.CollectPorts(this, schematic, crossSheet.Signals.Value, crossSheetOutLink, tempOutLinks, checkLocalSchematic: true);
                 foreach (var outLinkInfo in tempOutLinks)
                 {
                     CalculateSignalThroughOutLink(outLinkInfo);
@@ -959,6 +987,67 @@ public sealed class LocalSignalsCreator : SignalsCreator     // Local
 
                 CollectDirectiveObjects(pin, crossSheetOutLink.HierarchyPath, crossSheetOutLink.BusSignalIndex, crossSheetOutLink.HarnessEntriesPath);
             }
+        }
+    }
+
+    /// <summary>
+    /// Port => its connection link, as for a cross-sheet connector; a floating port names the
+    /// signal and is followed to the ports and cross-sheet connectors of its name.
+    /// </summary>
+    private void CalculateSignalThroughPortOutLink(OutLinkInfo portOutLink, bool passAccessObjectId)
+    {
+        if (portOutLink.Value is not Port port)
+        {
+            return;
+        }
+
+        // A port has a pin at each end; the one on a wire carries its connection.
+        var pin = port.GetPin1().HasConnection() ? port.GetPin1() : port.GetPin2();
+        if (!ShouldBeTreatedAsFloating(port))
+        {
+            var connectionLink = schematic.GetConnectionLink(pin.GetConnectionId());
+            if (connectionLink.IsEmpty())
+            {
+                return;
+            }
+
+            if (Utils.IsConnectedObjectNameCorrect(port.Signals.Value, port.Id, connectionLink, portOutLink.BusSignalIndex))
+            {
+                var accessObjId = passAccessObjectId ? pin.Id : Layer2Id.Empty;
+                var repeatValues = GetRepeatsValuesOfConnectionLink(connectionLink);
+                if (repeatValues == null)
+                {
+                    CalculateSignalThroughConnectionLink(connectionLink, portOutLink.HierarchyPath, repeatValue: null, portOutLink.BusSignalIndex,
+                        portOutLink.HarnessEntriesPath, accessObjId);
+                }
+                else
+                {
+                    foreach (int repeatValue in repeatValues)
+                    {
+                        CalculateSignalThroughConnectionLink(connectionLink, portOutLink.HierarchyPath, repeatValue, portOutLink.BusSignalIndex,
+                            portOutLink.HarnessEntriesPath, accessObjId);
+                    }
+                }
+            }
+
+            return;
+        }
+
+        var signalName = new SignalName(port.GetName(), pin, Layer2Id.Empty);
+        var priorities = new SignalNamerPriorities(NamingFunctionsProvider.GetObjectPriority(TObjectId.ePort), portOutLink.HierarchyPath);
+        TryToUpgradeSignalNameInfo(signalName, priorities);
+
+        if (VisitedObjectsManager.Visit(portOutLink))
+        {
+            var tempOutLinks = new List<OutLinkInfo>();
+            TraceHelper.CollectPorts(this, schematic, port.Signals.Value, portOutLink, tempOutLinks, checkLocalSchematic: true);
+            TraceHelper.CollectCrossSheets(this, schematic, port.Signals.Value, portOutLink, tempOutLinks);
+            foreach (var outLinkInfo in tempOutLinks)
+            {
+                CalculateSignalThroughOutLink(outLinkInfo);
+            }
+
+            CollectDirectiveObjects(pin, portOutLink.HierarchyPath, portOutLink.BusSignalIndex, portOutLink.HarnessEntriesPath);
         }
     }
 
@@ -1030,7 +1119,7 @@ public sealed class LocalSignalsCreator : SignalsCreator     // Local
 
     private List<int>? GetRepeatsValuesOfConnectionLink(ConnectionLink connectionLink)
     {
-        return connectionLink.GetConnectionsType() == ConnectionType.eNetLink &&
+        return connectionLink.GetConnectionsType() == ConnectionType.eNet &&
                ConnectionSignalUtils.IsRepeatNetLink(connectionLink, schematic, out List<int>? repeatsValues)
             ? repeatsValues
             : null;
@@ -1087,7 +1176,7 @@ public sealed class LocalSignalsCreator : SignalsCreator     // Local
             // HiddenPin => Name
             string hiddenNetName = hiddenPin.GetHiddenNetName();
             var signalName = new SignalName(hiddenNetName, hiddenPin, Layer2Id.Empty);
-            var priorities = new SignalNamerPriorities(NamingFunctionsProvider.GetObjectPriority(TObjectId.eHiddenPin),
+            var priorities = new SignalNamerPriorities(NamingFunctionsProvider.GetObjectPriority(TObjectId.ePin),
                 hiddenPinOutLink.HierarchyPath);
 
             TryToUpgradeSignalNameInfo(signalName, priorities);
@@ -1115,7 +1204,7 @@ public sealed class LocalSignalsCreator : SignalsCreator     // Local
     {
         switch (connectionLink.GetConnectionsType())
         {
-            case ConnectionType.eNetLink:
+            case ConnectionType.eNet:
                 // Each link type is entered only with a matching context: nets need no bus index
                 // and no harness path, buses need an index but no harness path, and harnesses need
                 // a path. Any mismatch is dropped silently.
@@ -1126,7 +1215,7 @@ public sealed class LocalSignalsCreator : SignalsCreator     // Local
 
                 break;
 
-            case ConnectionType.eBusLink:
+            case ConnectionType.eBus:
                 if (busSignalIndex != null && signalHarnessEntriesPath == null)
                 {
                     CalculateSignalThroughBusLink(connectionLink, hierarchyPath, busSignalIndex.Value, accessObjectId);
@@ -1134,7 +1223,7 @@ public sealed class LocalSignalsCreator : SignalsCreator     // Local
 
                 break;
 
-            case ConnectionType.eSignalHarnessLink:
+            case ConnectionType.eSignalHarness:
                 if (signalHarnessEntriesPath != null)
                 {
                     CalculateSignalThroughSignalHarnessLink(connectionLink, hierarchyPath, busSignalIndex, signalHarnessEntriesPath, accessObjectId);
@@ -1150,7 +1239,7 @@ public sealed class LocalSignalsCreator : SignalsCreator     // Local
         var connectionsType = connectionLink.GetConnectionsType();
         switch (connectionsType)
         {
-            case ConnectionType.eNetLink:
+            case ConnectionType.eNet:
                 // On a net, a bus entry endpoint leads across the entry to the buses on its other
                 // end. On a bus, it leads to the net on its other end.
                 if (busSignalIndex == null)
@@ -1167,13 +1256,13 @@ public sealed class LocalSignalsCreator : SignalsCreator     // Local
 
                 break;
 
-            case ConnectionType.eBusLink:
+            case ConnectionType.eBus:
                 if (busSignalIndex != null)
                 {
                     var pooledObjectReturnScope = new PooledObjectsReturnScope();
                     try
                     {
-                        var activeBusEntryEndpoints = connectionLink.GetBusEntryEndpointsActive(schematic, ownerMustBeActive: true, ref pooledObjectReturnScope);
+                        var activeBusEntryEndpoints = connectionLink.GetBusEntryEndpointsActive(schematic, withoutRepetition: true, ref pooledObjectReturnScope);
                         foreach (var busEntryEndpoint in activeBusEntryEndpoints)
                         {
                             if (busEntryEndpoint.Id != accessObjectId)
@@ -1209,7 +1298,7 @@ public sealed class LocalSignalsCreator : SignalsCreator     // Local
         {
             // Get the BusLink and the signals associated to it
             var busLink = schematic.GetConnectionLink(busId);
-            if (busLink.Is(ConnectionType.eBusLink))
+            if (busLink.Is(ConnectionType.eBus))
             {
                 // The provider used here includes disabled naming functions, so the bus still
                 // resolves its member list.
@@ -1249,7 +1338,7 @@ public sealed class LocalSignalsCreator : SignalsCreator     // Local
 
         // Get the NetLink
         var netLink = schematic.GetConnectionLink(destBusEntryEndpoint.GetConnectionId());
-        if (netLink.IsEmpty() || !netLink.Is(ConnectionType.eNetLink))
+        if (netLink.IsEmpty() || !netLink.Is(ConnectionType.eNet))
         {
             return;
         }
@@ -1282,7 +1371,7 @@ public sealed class LocalSignalsCreator : SignalsCreator     // Local
                 connectedPins.RemoveAt(i);
                 // A harness output is followed only from a harness link that carries a path,
                 // because the path decides which entry to go back out through.
-                if (connectionLink.Is(ConnectionType.eSignalHarnessLink) && harnessEntriesPath != null)
+                if (connectionLink.Is(ConnectionType.eSignalHarness) && harnessEntriesPath != null)
                 {
                     CalculateSignalThroughHarnessConnectorOutput(harnessConnectorOutput, hierarchyPath, busSignalIndex, harnessEntriesPath);
                 }
@@ -1349,7 +1438,7 @@ public sealed class LocalSignalsCreator : SignalsCreator     // Local
         // but no single entry is selected.
         if (harnessEntriesPath.IsEmpty())
         {
-            VisitedObjectsManager.Visit(TObjectId.eHarnessConnectorOutput, harnessConnectorOutput, hierarchyPath, busSignalIndex,
+            VisitedObjectsManager.Visit(TObjectId.eHarnessConnector, harnessConnectorOutput, hierarchyPath, busSignalIndex,
                 HarnessEntriesPath.Empty);
             return;
         }
@@ -1389,7 +1478,7 @@ public sealed class LocalSignalsCreator : SignalsCreator     // Local
 
             switch (connectionLink.GetConnectionsType())
             {
-                case ConnectionType.eNetLink:
+                case ConnectionType.eNet:
                     // In visit.c, line 6054, the visit of the entry points to the visit of the NetLink
                     if (busSignalIndex == null && contextHarnessEntriesPath.IsEmpty() && CreationSignalType != SignalType.eHarness)
                     {
@@ -1398,7 +1487,7 @@ public sealed class LocalSignalsCreator : SignalsCreator     // Local
 
                     break;
 
-                case ConnectionType.eBusLink:
+                case ConnectionType.eBus:
                     // In visit.c, line 6601, the visit of the entry points to the visit of the BusLink
                     if (busSignalIndex != null && contextHarnessEntriesPath.IsEmpty() && CreationSignalType != SignalType.eHarness)
                     {
@@ -1407,7 +1496,7 @@ public sealed class LocalSignalsCreator : SignalsCreator     // Local
 
                     break;
 
-                case ConnectionType.eSignalHarnessLink:
+                case ConnectionType.eSignalHarness:
                     // A harness link is followed while path levels remain, or always for a
                     // whole-harness trace, which keeps every entry on the harness.
                     if (!contextHarnessEntriesPath.IsEmpty() || CreationSignalType == SignalType.eHarness)

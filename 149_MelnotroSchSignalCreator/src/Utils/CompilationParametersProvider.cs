@@ -31,7 +31,7 @@ public class CompilationParametersProvider : SchematicParametersProvider
     /// </summary>
     public override void FillDocumentParameters(Action<string, string, int> parametersConsumer)
     {
-        if (parametersCollector.OwnerType != Rt_Schematic.TObjectId.eSchSheet)
+        if (parametersCollector.OwnerType != Rt_Schematic.TObjectId.eSheet)
         {
             foreach (var parameter in SchematicData.Parameters)
             {

@@ -31,7 +31,7 @@ public static class ConnectionSignalUtils
         using var scope = new PooledObjectsReturnScope();
         // The lowest label in alphanumeric order names the connection, so the result is the same
         // whatever order the labels are enumerated in.
-        foreach (var netLabel in connectionLink.GetNetLabelsActive(dataProvider, loadChildData: true, scope))
+        foreach (var netLabel in connectionLink.GetNetLabelsActive(dataProvider, withoutRepetition: true, scope))
         {
             if (onlyBusSignalsLabel && !netLabel.Signals.Value.IsBusSignalsLabel())
                 continue;
@@ -133,7 +133,7 @@ public static class ConnectionSignalUtils
         bool onlyBusSignalsLabel = false)
     {
         // Harness connections are never named from part pins.
-        if (!connectionLink.Is(ConnectionType.Harness) && pin.OwnerObject is Part part)
+        if (!connectionLink.Is(ConnectionType.eSignalHarness) && pin.OwnerObject is Part part)
         {
             if (!onlyBusSignalsLabel || pin.Signals.Value.IsBusSignalsLabel())
             {
@@ -278,7 +278,7 @@ public static class ConnectionSignalUtils
         var designator = part.Designator;
         var physicalDesignator = GetRawPhysicalDesignator(part, hierarchyPath, projectOptions, project, hierarchies, annotations, origProjectProvider,
                                                           out hasCustomAnnotation, out var isDefinedByParameter);
-        var partIdLetter = Core.Utils.PartUtils.GetSlotId(part, MultiPartNaming.Lexicographically);
+        var partIdLetter = Core.Utils.PartUtils.GetSlotId(part, MultiPartNaming.eAlpha);
         var partIdPreview = Core.Utils.PartUtils.GetSlotId(part, multiPartNaming);
 
         if (!NeedsMultiChannelName(part, hierarchyPath, hierarchies, hasCustomAnnotation, isDefinedByParameter))
@@ -310,13 +310,13 @@ public static class ConnectionSignalUtils
             var parametersFromPart = ModelUtils.PartInfoUtils.GetParametersFromPart(part, hierarchyPath, project);
             // The designator is added as a parameter so that evaluating the part's parameters also
             // resolves it. Evaluate updates designatorParameter.Value in place.
-            var designatorParameter = new ParameterInfo("Designator", string.Empty, designator, string.Empty, string.Empty, isVisible: true, isReadonly: true, isHidden: true, isNonUniqueId: true);
+            var designatorParameter = new ParameterInfo("Designator", string.Empty, designator, string.Empty, string.Empty, isVisible: true, isVirtual: true);
             parametersFromPart.AddOrUpdate("Designator", designatorParameter);
             
             Layer2Base.Utils.FormulaEvaluatorUtils.Evaluate(new CompilationParametersProvider(
                                                                 parametersFromPart, project, part.GetSchematic(project),
                                                                 hierarchyPath, projectOptions, annotations,
-                                                                hierarchies: null, utilityServices: null, origProjectProvider));
+                                                                variant: null, additionalParameters: null, origProjectProvider));
             
             // If the parameter set could not resolve the formula, the formula is evaluated on its
             // own. The result counts as parameter-defined only if no formula text remains.
@@ -454,15 +454,15 @@ public static class ConnectionSignalUtils
     {
         switch (obj.Type)
         {
-            case Rt_Schematic.eSignal:
-            case Rt_Schematic.eLabel:
+            case Rt_Schematic.TObjectId.eCrossSheetConnector:
+            case Rt_Schematic.TObjectId.eNetLabel:
             // Ports and sheet entries count as non-pin objects in a local signal, or when they
             // have no linked partner on the other side of the hierarchy.
-            case Rt_Schematic.eEntry when signalRange == SignalRange.eLocal ||
+            case Rt_Schematic.TObjectId.ePort when signalRange == SignalRange.eLocal ||
                                           obj is PortInfo { LinkSheetEntry: null }:
-            case Rt_Schematic.eSheetEntry when signalRange == SignalRange.eLocal ||
+            case Rt_Schematic.TObjectId.eSheetEntry when signalRange == SignalRange.eLocal ||
                                                obj is SheetEntryInfo { LinkPort: null }:
-            case Rt_Schematic.ePower:
+            case Rt_Schematic.TObjectId.ePowerObject:
                 return true;
         }
 
@@ -504,7 +504,7 @@ public static class ConnectionSignalUtils
         CoreObject? coreObject = null;
         using var scope = new PooledObjectsReturnScope();
         
-        foreach (var netLabel in connectionLink.GetNetLabelsActive(dataProvider, loadChildData: true, scope))
+        foreach (var netLabel in connectionLink.GetNetLabelsActive(dataProvider, withoutRepetition: true, scope))
         {
             if (string.IsNullOrWhiteSpace(lowestNetLabel) ||
                 AlphaNumericComparatorFast.CompareStr(netLabel.Text, lowestNetLabel) < 0)
@@ -542,7 +542,7 @@ public static class ConnectionSignalUtils
         return null;
     }
 
-    public static string GetHarnessEntriesPartOfSignalName(HarnessEntriesPath harnessEntriesPath, int? busSignalIndex, int numberOfHarnessEntriesToOmit = 0)
+    public static string GetHarnessEntriesPartOfSignalName(this HarnessEntriesPath harnessEntriesPath, int? busSignalIndex, int numberOfHarnessEntriesToOmit = 0)
     {
         //the first harness entry (index 0) defines the harness signal name and is written first in the net name
         string GetHarnessEntry(int index)
@@ -580,7 +580,7 @@ public static class ConnectionSignalUtils
         return builder.ToStringAndReturnToPool();
     }
 
-    public static bool IsWideOrBusSignalCreationIndex(int busSignalIndex)
+    public static bool IsWideOrBusSignalCreationIndex(this int busSignalIndex)
     {
         // -1 and -2 are reserved index values. Any other value is treated as a real bus signal
         // index.
@@ -595,7 +595,7 @@ public static class ConnectionSignalUtils
     {
         int? singleIndex = null;
         HashSet<int>? returnedIndices = null;
-        foreach (var netLabel in netLink.GetNetLabelsActive(dataProvider, loadChildData: true, scope))
+        foreach (var netLabel in netLink.GetNetLabelsActive(dataProvider, withoutRepetition: true, scope))
         {
             string netLabelText;
             if (repeatValue == null)
@@ -672,7 +672,7 @@ public static class ConnectionSignalUtils
         }
         
         using var scope = new PooledObjectsReturnScope();
-        foreach (var netLabel in netLink.GetNetLabelsActive(dataProvider, loadChildData: true, scope))
+        foreach (var netLabel in netLink.GetNetLabelsActive(dataProvider, withoutRepetition: true, scope))
         {
             //method assumption: all repeat values are assigned to a single bus signal
             if(throughRepeat)
@@ -712,7 +712,7 @@ public static class ConnectionSignalUtils
     public static bool IsConnectedToHarness(PinBase pinBase, SchematicData schematic)
     {
         var connection = schematic.GetObject<Connection>(pinBase.GetConnectionId());
-        return connection?.GetConnectionType() == ConnectionType.Harness;
+        return connection?.GetConnectionType() == ConnectionType.eSignalHarness;
     }
 
     public static bool DoesHarnessTypeContainGivenHarnessEntriesPathString(string harnessType, string harnessEntriesPathStringToFind, ProjectData projectData, ConnectionType connectionsType,
@@ -736,7 +736,7 @@ public static class ConnectionSignalUtils
             var harnessEntriesPathString = string.Join(".", entriesUnwind.Select(harEntryDef => harEntryDef.Value));
 
             //compare default signal name with given one
-            if (connectionsType == ConnectionType.Bus)
+            if (connectionsType == ConnectionType.eBus)
             {
                 //harness entries path may point out bus signal
                 var busSignalsInHarnessEntriesPath = BusSignals.Create(harnessEntriesPathString);
@@ -762,7 +762,7 @@ public static class ConnectionSignalUtils
                 harnessEntriesPathToUse = entriesUnwind;
                 return true;
             }
-            else if(connectionsType == ConnectionType.Signal || connectionsType == ConnectionType.Harness)
+            else if(connectionsType == ConnectionType.eNet || connectionsType == ConnectionType.eSignalHarness)
             {
                 if (harnessEntriesPathString.Equals(harnessEntriesPathStringToFind, StringComparison.OrdinalIgnoreCase))
                 {
@@ -867,7 +867,7 @@ public static class ConnectionSignalUtils
     /// <param name="dataProvider">Masking data provider (to provide entries-pins mapping).</param>
     /// <param name="repeatsValues">Out parameter with repeat values which are used in the net, null if not repeat net.</param>
     /// <returns>True if net connected to given pins contains repeat data. If so, repeat values for the net are <paramref name="repeatsValues"/>.</returns>
-    public static bool IsRepeatNetLink(ConnectionLink netLink, IMaskingDataProvider dataProvider, out List<int>? repeatsValues)
+    public static bool IsRepeatNetLink(this ConnectionLink netLink, IMaskingDataProvider dataProvider, out List<int>? repeatsValues)
     {
         repeatsValues = null;
         
@@ -924,7 +924,7 @@ public static class ConnectionSignalUtils
     {
         string? netLabel = null;
         
-        foreach (var label in netLink.GetNetLabelsActive(dataProvider, loadChildData: true, scope))
+        foreach (var label in netLink.GetNetLabelsActive(dataProvider, withoutRepetition: true, scope))
         {
             //ignore bus signals labels
             if (label.Signals.Value.IsBusSignalsLabel())

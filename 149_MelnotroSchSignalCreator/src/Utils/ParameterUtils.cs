@@ -6,8 +6,8 @@ using Melnotro.Sch.Layer2Base.Utils.SpecialStrings;
 using Melnotro.Sch.SignalCreator.Extensions;
 using Melnotro.Sch.SignalCreator.Model;
 using Melnotro.Sch.SignalCreator.Project;
-using RT_Workspace.Consts;
-using Rt_EDMS.Consts;
+using static RT_Workspace.Consts;
+using static Rt_EDMS.Consts;
 
 namespace Melnotro.Sch.SignalCreator.Utils;
 

@@ -13,7 +13,7 @@ using Melnotro.Sch.Base.Utils;
 using Melnotro.Sch.Layer2Base.Utils.SpecialStrings;
 using RT_ProductFeatureInterfaces;
 using RT_SchDataModel;
-using Rt_EDMS.Consts;
+using static Rt_EDMS.Consts;
 using SCHInterfaces;
 using SchematicId = Rt_Schematic.TObjectId;
 

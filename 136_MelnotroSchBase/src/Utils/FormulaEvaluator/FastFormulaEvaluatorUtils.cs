@@ -7,14 +7,14 @@ namespace Melnotro.Sch.Base.Utils.FormulaEvaluator;
 /// The most basic formula evaluator. Allows to simplify atomic formulas as <code>MyParam1=MyParam2</code>
 /// but it doesn't have any optimization for more complex expressions, as e.g. <code>MyParam1=999+1</code>
 /// </summary>
-public class FastFormulaEvaluatorUtils
+public static class FastFormulaEvaluatorUtils
 {
     /// <summary>
     /// Succeeds only when exactly one parameter is a formula and its body names an existing
     /// parameter that is not a formula. Then the raw value is copied: A="=B" with B="10" gives
     /// A="10". Otherwise returns false and changes nothing.
     /// </summary>
-    public static bool EvaluateFast(IParametersCollector parametersCollector)
+    public static bool EvaluateFast(this IParametersCollector parametersCollector)
     {
         var candidates = parametersCollector.GetParameters(v => FormulasUtils.IsFormulaString(v.Value)).ToArray();
 

@@ -15,7 +15,7 @@ public static class FormulasUtils
 
 	private const char TextFrameFormulaApostrophe = '\'';
 
-	public static bool IsFormulaString(string value)
+	public static bool IsFormulaString(this string value)
 	{
 		return FormulasHelper.IsFormulaString(value);
 	}
