@@ -486,7 +486,7 @@ public static class Utils
     /// partSourceGuid comes from the enclosing search response, not from the part, so all parts in
     /// one response share the same provider info.
     /// </summary>
-    public static ManufacturerPart FromDto(Services.PartCatalog.Contracts.Dto.DynamicData.ManufacturerPart part,
+    public static ManufacturerPart FromDto(this Services.PartCatalog.Contracts.Dto.DynamicData.ManufacturerPart part,
         string partSourceGuid, bool usePartSourceByGuid = false)
     {
         var newPart = new ManufacturerPart

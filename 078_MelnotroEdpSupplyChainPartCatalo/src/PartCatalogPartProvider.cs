@@ -30,6 +30,9 @@ namespace Melnotro.Edp.SupplyChain.PartCatalogPartProvider
     using Melnotro.Services.PartCatalog.Contracts.Dto.PartChoices;
     using Melnotro.Services.PartCatalog.Contracts.Dto.PartSearch;
 
+    using LimitedConcurrencyLevelTaskScheduler = Melnotro.Dxp.Edms.InUseManager.Threading.LimitedConcurrencyLevelTaskScheduler;
+    using FilterPartItem = Melnotro.Services.PartCatalog.Contracts.Dto.PartSearch.PartItemFilter;
+
     public class PartCatalogPartProvider : IPartProvider, IPartSearch, ISupplierPartManager, IHasPartCategories, IHasVaultId, IPartProviderOptions
     {
         protected const string PartSourceName = "ODBC";
@@ -107,7 +110,12 @@ namespace Melnotro.Edp.SupplyChain.PartCatalogPartProvider
         {
         }
 
-        public IOptionsPage GetOptionsPage() => new OptionsForm();
+        public IOptionsPage GetOptionsPage() => new OptionsPage(new OptionsForm());
+
+        /// <summary>
+        /// The part catalog lists no manufacturers of its own.
+        /// </summary>
+        public IReadOnlyList<ManufacturerInfo> GetAllManufactures() => new List<ManufacturerInfo>();
 
         #endregion
 

@@ -31,5 +31,8 @@ namespace Melnotro.Services.PartCatalog.Contracts.Dto.PartChoices
         public int? Rank { get; set; }
 
         public string ManagedPartGuid { get; set; }
+
+        /// <summary>The kind of the part's source (a search option names it: 078).</summary>
+        public PartSources.PartSourceType PartSourceType { get; set; }
     }
 }

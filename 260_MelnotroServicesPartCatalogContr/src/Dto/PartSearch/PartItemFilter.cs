@@ -15,6 +15,7 @@ namespace Melnotro.Services.PartCatalog.Contracts.Dto.PartSearch
 		LeadFree = 4,
 		NoStatus = 8,
 		NoObsolete = 16,
-		NoNrnd = 32
+		NoNrnd = 32,
+		RoHS = Rohs
 	}
 }
