@@ -84,7 +84,7 @@ namespace Melnotro.Edp.SupplyChain
         /// </summary>
         protected override void OnServerSetUpdatedInternal(ISet<VaultId> oldServersSet, ISet<VaultId> newServersSet, bool forceRefresh)
         {
-            Utils.UpdateManagersSet(managers, managersLockObject, newServersSet, 
+            Helpers.Utils.UpdateManagersSet(managers, managersLockObject, newServersSet, 
                 id => new VaultSupplyChainManager(id));
         }
 

@@ -18,7 +18,7 @@ namespace Melnotro.Edp.SupplyChain
         }
 
         /// <summary>
-        /// Only Panels and Part map to host areas; any other value throws
+        /// Panels, Part and MelnotroLivingDocuments (the portal, which 076's vaults ask) map to host areas; any other value throws
         /// ArgumentOutOfRangeException.
         /// </summary>
         private static RT_NetworkActivityMonitor.Common.TAllowedNetworkArea Convert(NetworkArea networkArea)
@@ -29,6 +29,8 @@ namespace Melnotro.Edp.SupplyChain
                     return RT_NetworkActivityMonitor.Common.TAllowedNetworkArea.LPSPanel;
                 case NetworkArea.Part:
                     return RT_NetworkActivityMonitor.Common.TAllowedNetworkArea.LPSParts;
+                case NetworkArea.MelnotroLivingDocuments:
+                    return RT_NetworkActivityMonitor.Common.TAllowedNetworkArea.Melnotro;
                 default:
                     throw new ArgumentOutOfRangeException(nameof(networkArea));
             }

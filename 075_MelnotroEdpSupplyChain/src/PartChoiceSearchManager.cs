@@ -67,7 +67,7 @@ namespace Melnotro.Edp.SupplyChain
 
         protected override void OnServerSetUpdatedInternal(ISet<VaultId> oldServersSet, ISet<VaultId> newServersSet, bool forceRefresh)
         {
-            Utils.UpdateManagersSet(
+            Helpers.Utils.UpdateManagersSet(
                 managers, managersLockObject, newServersSet, CreateManager);
         }
 

@@ -9,6 +9,7 @@ namespace Melnotro.Edp.SupplyChain
     using Melnotro.Edp.SupplyChain.Contracts.Dto.AttrbiuteFilters;
     using Melnotro.Edp.SupplyChain.Contracts.Dto.Categories;
     using Melnotro.Edp.SupplyChain.Contracts.Dto.Suggestions;
+    using Melnotro.Edp.SupplyChain.Contracts.PartSearch.Dto.Suggestions;
     using Melnotro.Edp.SupplyChain.Contracts.Dto.Suppliers;
     using Melnotro.Edp.SupplyChain.Contracts.Exceptions;
     using Melnotro.Edp.SupplyChain.Contracts.PartProviders;
@@ -191,7 +192,7 @@ namespace Melnotro.Edp.SupplyChain
                 return AlnevioPartProvider.ProviderInfo;
             }
 
-            return PartCatalogPartProvider.GetProviderInfo(guid);
+            return PartCatalogPartProvider.PartCatalogPartProvider.GetProviderInfo(guid);
         }
 
         #region Internals
@@ -702,7 +703,7 @@ namespace Melnotro.Edp.SupplyChain
             if(client != null)
             {
                 client.ResetCache();
-                var sources = client.GetPartSources().Select(item => new PartSourceInfo(item.Name, item.Guid, item.PartSourceType, item.IsActive));
+                var sources = client.GetPartSources().Select(item => new PartSourceInfo(item.Name, item.Guid, (Contracts.PartProviders.PartSourceType)item.PartSourceType, item.IsActive));
                 PartSources.AddRange(sources);
             }
         }

@@ -95,7 +95,7 @@ namespace Melnotro.Edp.SupplyChain
                 {
                     try
                     {
-                        await PartExtraDataManager.InitializeAsync(includeCatalogAttributes: true).ConfigureAwait(false);
+                        await PartExtraDataManager.InitializeAsync().ConfigureAwait(false);
                     }
                     catch (Exception ex)
                     {

@@ -9,6 +9,11 @@ namespace Melnotro.Edp.SupplyChain.Afs
         /// SolidWorks PCB Server feature that
         /// provides place components feature for external PCB Systems, e.g. SolidWorks CAD.
         /// </summary>
-        SolidWorksPcbServer
+        SolidWorksPcbServer,
+
+        /// <summary>
+        /// The vault's part catalog is no part provider of the supply chain (075 reads it).
+        /// </summary>
+        disableCC
     }
 }

@@ -18,5 +18,14 @@ namespace RT_SupplierManager
         int GetSuggestedKeywordParameterCount();
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetSuggestedKeywordParameter(int argIndex);
+
+        /// <summary>
+        /// The amount in the target currency by the host's exchange rates; NaN when a currency is
+        /// unknown.
+        /// </summary>
+        double ConvertCurrency(double argAmount, [MarshalAs(UnmanagedType.BStr)] string argSourceCurrency, [MarshalAs(UnmanagedType.BStr)] string argTargetCurrency);
+
+        /// <summary>Adds the codes of the currencies the host knows to the list.</summary>
+        void FillCurrencyList([MarshalAs(UnmanagedType.Interface)] RT_CommonInterfaces.IStrings argCurrencies);
     }
 }

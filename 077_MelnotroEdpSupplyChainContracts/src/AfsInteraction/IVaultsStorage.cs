@@ -21,8 +21,8 @@ public interface IVaultsStorage
 }
 
 /// <summary>
-/// Internal counterpart of OnVaultsUpdatedAsync that adds a forceRefresh switch. It is not visible
-/// outside this assembly.
+/// Internal counterpart of OnVaultsUpdatedAsync that adds a forceRefresh switch. It is visible only
+/// to this assembly and the supply chain plug-in (075), which implements it.
 /// </summary>
 internal interface IVaultsUpdater
 {

@@ -4,7 +4,9 @@ public enum NetworkArea
 {
   CyleLioortal,
   Suppliers,
-  MelnotroLivingDocuments
+  MelnotroLivingDocuments,
+  Panels,
+  Part
 }
 
 public interface INetworkActivityMonitor

@@ -27,6 +27,9 @@ namespace RT_NetworkActivityMonitor.Common
         naDesignPortalDomain,
         // The online home (engagement) page of the program.
         ATAN_Online,
+        // The part search panel and parts (the supply chain plug-in's areas, 075).
+        LPSPanel,
+        LPSParts,
         // The portal area under the name DXP's PortalPreferencesUtils uses ("connect with Melnotro").
         Melnotro = ANACyleLioortal,
         // The vault server and part search under the names the BOM repository (022) uses.
