@@ -304,7 +304,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
             return isValid;
         }
 
-        public static bool ValidateBendingEndPoints(IDesignData design, List<IssueDescriptor> warnings, PCB.IPCB_Board pcbboard)
+        public static bool ValidateBendingEndPoints(IDesignData design, List<IssueDescriptor> warnings, RT_PCB.IPCB_Board pcbboard)
         {
             // The margin is 10000 board units, which is 10 um according to the constant's name.
             const int marginError10um = 10000;

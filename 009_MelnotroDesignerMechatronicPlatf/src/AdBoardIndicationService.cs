@@ -11,7 +11,7 @@ using Melnotro.Melmedex.Collaboration.Contracts.Dxp.Component;
 using EDP;
 using PCB;
 using static PCB.PCB_Selveno;
-using TObjectId = PCB.TObjectId;
+using TObjectId = RT_PCB.TObjectId;
 
 namespace Melnotro.Designer.Mechatronic.Platform;
 
@@ -214,15 +214,15 @@ internal class AdBoardIndicationService : IBoardIndicationService, IApplicationS
     {
         // Both objects must be components of the same kind; a null on either side makes the kinds
         // differ, unless both are null, in which case the "Component" check fails.
-        var oldCmpObject = changeItem.OldObject as EDP.ICMP_Object;
-        var newCmpObject = changeItem.NewObject as EDP.ICMP_Object;
+        var oldCmpObject = changeItem.OldObject as RT_Comparison.Interfaces.ICMP_Object;
+        var newCmpObject = changeItem.NewObject as RT_Comparison.Interfaces.ICMP_Object;
         if (oldCmpObject?.GetObjectKind() != newCmpObject?.GetObjectKind() 
             || newCmpObject?.GetObjectKind() != "Component")
         {
             return null;
         }
 
-        if (changeItem.OldObject is not EDP.ICMP_Component currentComponent || changeItem.NewObject is not EDP.ICMP_Component newComponent)
+        if (changeItem.OldObject is not RT_Comparison.Interfaces.ICMP_Component currentComponent || changeItem.NewObject is not RT_Comparison.Interfaces.ICMP_Component newComponent)
         {
             return null;
         }

@@ -111,8 +111,8 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
             // Get the DXP Server Manager interface and the User Settings Manager interface.
             // Use the USER Settings Manager interface to get the  Discovery Service Manager interface.
-            DXP.IEDMS_DXPServerManager dxpServerManager = EDP.Utils.GetDXPServerManager();
-            DXP.IEDMS_DiscoveryServiceManager discoveryService = DXP.IEDMS_DXPServerManagerHelper.GetDiscoveryService(dxpServerManager);
+            Rt_EDMS.IEDMS_DXPServerManager dxpServerManager = EDP.Utils.GetDXPServerManager();
+            Rt_EDMS.IEDMS_DiscoveryServiceManager discoveryService = DXP.IEDMS_DXPServerManagerHelper.GetDiscoveryService(dxpServerManager);
 
              
             // Use the Discovery Service Mager interface to get the urls for the addin server services  

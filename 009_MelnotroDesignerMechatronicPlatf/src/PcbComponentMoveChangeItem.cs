@@ -62,13 +62,13 @@ namespace Melnotro.Designer.Mechatronic.Platform
 			// during the animation.
 			PCB.IPCB_PrimitiveHelper.SetState_Layer (component, placement.Layer);
 
-			PCB.IPCB_Board board = PCB.IPCB_PrimitiveHelper.GetState_Board (component);
+			RT_PCB.IPCB_Board board = PCB.IPCB_PrimitiveHelper.GetState_Board (component);
 			board.ViewManager_GraphicallyInvalidatePrimitive (component);
 			board.GraphicallyInvalidate ();
 			return isCompleted;
 		}
 
-		private PCB.IPCB_Component component;
+		private RT_PCB.IPCB_Component component;
 		private PcbComponentController moveController;
 		private IndicationMaterial material;
 		int z;
@@ -83,9 +83,9 @@ namespace Melnotro.Designer.Mechatronic.Platform
     {
         public BoardPoint Location { get; }
         public double Rotation { get; }
-        public PCB.TV6_Layer Layer { get; }
+        public RT_PCB.TV6_Layer Layer { get; }
 
-        public PcbComponentPlacementData(BoardPoint location, double rotation, PCB.TV6_Layer layer)
+        public PcbComponentPlacementData(BoardPoint location, double rotation, RT_PCB.TV6_Layer layer)
         {
             Location = location;
             Rotation = rotation;

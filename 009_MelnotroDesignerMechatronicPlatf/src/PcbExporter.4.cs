@@ -84,7 +84,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
             {
                 var utiles = PCB.GlobalVars.PCBServer.PCBContourUtilities();
                 var contourMaker = PCB.GlobalVars.PCBServer.PCBContourMaker();
-                var globalBoardContour = contourMaker.MakeContour((PCB.IPCB_Polygon)board.GetState_BoardOutline(), 0, TV6_Layer.eMultiLayer);
+                var globalBoardContour = contourMaker.MakeContour((RT_PCB.IPCB_Polygon)board.GetState_BoardOutline(), 0, TV6_Layer.eMultiLayer);
 
                 var boardCutouts = new List<BoardCutout>();
                 var cutoutToRegion = new Dictionary<IPCB_Region, BoardCutout>();

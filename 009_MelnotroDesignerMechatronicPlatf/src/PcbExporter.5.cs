@@ -1,6 +1,6 @@
 using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Contracts.Issues;
-using Melnotro.Designer.Mechatronic.Contracts.LogEntry;
+using static Melnotro.Designer.Mechatronic.Contracts.LogEntry;
 using Melnotro.Designer.Mechatronic.Contracts.Utilities;
 using Melnotro.Designer.Mechatronic.Contracts.Utilities.Export;
 using Melnotro.Designer.Mechatronic.Platform.Adapters;

@@ -8,8 +8,6 @@ using Melnotro.Designer.Mechatronic.Contracts.Issues;
 using Melnotro.Designer.Mechatronic.Contracts.Utilities;
 using Melnotro.Designer.Mechatronic.Platform.Properties;
 using Melnotro.Designer.ServiceProvider.SDK.Design.ED;
-using EDP = Melnotro.Designer.ServiceProvider.SDK.EDP;
-using PCB = Melnotro.Designer.ServiceProvider.SDK.PCB;
 
 namespace Melnotro.Designer.Mechatronic.Platform
 {
@@ -72,7 +70,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
             /// Reads the flattened project once, so later variations can be matched to current
             /// designators by unique id. Components whose unique id strips to empty are left out.
             /// </summary>
-            public ComponentVariationsCollector(EDP.IProject project, IErrorHandlingService errorHandlingService)
+            public ComponentVariationsCollector(RT_Workspace.IProject project, IErrorHandlingService errorHandlingService)
             {
                 this.errorHandlingService = errorHandlingService;
 
@@ -98,7 +96,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
             /// <summary>
             /// Throws if a variant with the same name was already added.
             /// </summary>
-            public void AddVariant(string variantName, EDP.IProjectVariant variant)
+            public void AddVariant(string variantName, RT_Workspace.IProjectVariant variant)
             {
                 Variants.Add(variantName, new ProjectVariant(internalVariantUniqueNameToDesignatorDict)
                 {
@@ -112,7 +110,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
             /// the variant name. The variant must already be added, or the indexer throws
             /// KeyNotFoundException.
             /// </summary>
-            public void AddVariationForVariant(string variantName, EDP.IComponentVariation variation)
+            public void AddVariationForVariant(string variantName, RT_Workspace.IComponentVariation variation)
             {
                 using (var logScope = new ScopesLogger(errorHandlingService, false))
                 {
@@ -168,7 +166,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
             /// Gives the designator the variant data knows this board component by. It falls back
             /// to the board identifier when the source unique id was never seen in variant data.
             /// </summary>
-            private string GetInternalDesignatorForComponent(PCB.IPCB_Component component)
+            private string GetInternalDesignatorForComponent(RT_PCB.IPCB_Component component)
             {
                 string rawUniqueId = ExtractUniqueId(component.GetState_SourceUniqueId());
 
@@ -186,7 +184,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
             /// variation.
             /// </summary>
             public BoardComponentType SetAlternateComponent(string projectVariant, string variationName,
-                PCB.IPCB_Component alternateComponent, string designator, PcbExporter pcbExporter)
+                RT_PCB.IPCB_Component alternateComponent, string designator, PcbExporter pcbExporter)
             {
                 ProjectVariant variant;
 
@@ -249,7 +247,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
             /// Yields each variant where this component is an alternate whose footprint matches the
             /// component's own pattern, so those variants can share the component's body.
             /// </summary>
-            public IEnumerable<ProjectVariant> GetVariantsWithSameFootprintVariationForComponent(PCB.IPCB_Component component)
+            public IEnumerable<ProjectVariant> GetVariantsWithSameFootprintVariationForComponent(RT_PCB.IPCB_Component component)
             {
                 if (Variants == null)
                 {
@@ -271,7 +269,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                     // footprint equals the board pattern. A missing library link gives null, which
                     // does not match.
                     if (componentVariation is not null 
-                        && componentVariation.DM_VariationKind() == EDP.TVariationKind.eVariationAlternate
+                        && componentVariation.DM_VariationKind() == RT_Workspace.TVariationKind.eVariationAlternate
                         && component.GetState_Pattern() == componentVariation.DM_AlternateLibraryLink()?.DM_Footprint())
                     {
                         yield return variant;
@@ -318,8 +316,8 @@ namespace Melnotro.Designer.Mechatronic.Platform
                     ComponentTypeId = componentVariation.AlternateComponentType?.Id,
                     VariantKind = componentVariation.Variation.DM_VariationKind() switch
                     {
-                        EDP.TVariationKind.eVariationAlternate => ComponentVariation.Kind.Alternate,
-                        EDP.TVariationKind.eVariationDnp => ComponentVariation.Kind.NotFitted,
+                        RT_Workspace.TVariationKind.eVariationAlternate => ComponentVariation.Kind.Alternate,
+                        RT_Workspace.TVariationKind.eVariationDnp => ComponentVariation.Kind.NotFitted,
                         _ => ComponentVariation.Kind.Fitted,
                     },
                 };
@@ -337,7 +335,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
                     // Counts as bottom when the part is on the bottom layer or flipped on its
                     // layer; otherwise it is top.
-                    var placement = componentVariation.AlternateComponent.GetState_Layer() == PCB.TV6_Layer.eBottomLayer
+                    var placement = componentVariation.AlternateComponent.GetState_Layer() == RT_PCB.TV6_Layer.eBottomLayer
                         ? BoardComponentPlacement.Bottom
                         : componentVariation.AlternateComponent.GetState_FlippedOnLayer()
                             ? BoardComponentPlacement.Bottom
@@ -364,7 +362,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
             public string VariantName { get; set; }
 
-            public EDP.IProjectVariant Variant { get; set; }
+            public RT_Workspace.IProjectVariant Variant { get; set; }
 
             public Dictionary<string, ComponentVariationDM> ComponentVariations { get; private set; }
 
@@ -382,7 +380,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
             /// Finds this variant's variation for a board component, using the designator the
             /// variant stored when the unique id is known, and the board identifier otherwise.
             /// </summary>
-            public EDP.IComponentVariation GetVariationByComponent(PCB.IPCB_Component pcbComponent)
+            public RT_Workspace.IComponentVariation GetVariationByComponent(RT_PCB.IPCB_Component pcbComponent)
             {
                 var rawUniqueId = ExtractUniqueId(pcbComponent.GetState_SourceUniqueId());
 
@@ -401,9 +399,9 @@ namespace Melnotro.Designer.Mechatronic.Platform
         {
             public string PhysicalDesignator { get; set; }
 
-            public PCB.IPCB_Component AlternateComponent { get; set; }
+            public RT_PCB.IPCB_Component AlternateComponent { get; set; }
 
-            public EDP.IComponentVariation Variation { get; set; }
+            public RT_Workspace.IComponentVariation Variation { get; set; }
 
             public BoardComponentType AlternateComponentType { get; set; }
         }
@@ -475,7 +473,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
         }
 
         // Gets BoardComponentShape for specified component.
-        private ComponentBodyShape GetComponentShape(PCB.IPCB_Component component, string componentTypeId, string componentBodyModelsExportPath, bool localTestMode, List<IssueDescriptor> issues)
+        private ComponentBodyShape GetComponentShape(RT_PCB.IPCB_Component component, string componentTypeId, string componentBodyModelsExportPath, bool localTestMode, List<IssueDescriptor> issues)
         {
             string modelName = componentTypeId;
             // Get shape information for a component.
@@ -566,7 +564,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
         /// <summary>
         /// Export 3d models for the given component.
         /// </summary>
-        private string ExportComponentModel3dBody(string modelFileName, PCB.IPCB_Component component, List<PCB.IPCB_ComponentBody> componentBodies, out bool exportedSingleRaw3dModel, List<IssueDescriptor> issues)
+        private string ExportComponentModel3dBody(string modelFileName, RT_PCB.IPCB_Component component, List<RT_PCB.IPCB_ComponentBody> componentBodies, out bool exportedSingleRaw3dModel, List<IssueDescriptor> issues)
         {
             using var classLogScope = new ScopesLogger(errorHandlingService, false);
             classLogScope.Trace($"Start exporting model into file {modelFileName}");
@@ -626,7 +624,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
                             // Body transforms are ignored because the raw Parasolid file is moved
                             // as it is.
-                            var bodyExporter = new Model3dBodyExporter(hashingService, errorHandlingService, modelFileName, new List<PCB.IPCB_ComponentBody>() { bodyModelsExistsPath }, string.Empty, ignoreBodyTransforms: true);
+                            var bodyExporter = new Model3dBodyExporter(hashingService, errorHandlingService, modelFileName, new List<RT_PCB.IPCB_ComponentBody>() { bodyModelsExistsPath }, string.Empty, ignoreBodyTransforms: true);
                             if (modelFilePathsToHashDict.TryGetValue(modelFileName, out var modelFilePath))
                             {
                                 if (!bodyExporter.HashFromModel.Equals(modelFilePath))
@@ -710,9 +708,9 @@ namespace Melnotro.Designer.Mechatronic.Platform
         /// <summary>
         /// Matches by part unique id, ignoring case. Returns null when no part matches.
         /// </summary>
-        private EDP.IPart FindPart(EDP.IDocument document, string id)
+        private RT_Workspace.IPart FindPart(RT_Workspace.IDocument document, string id)
         {
-            EDP.IPart part = null;
+            RT_Workspace.IPart part = null;
             for (int panelNo = 0; panelNo < document.DM_PartCount(); ++panelNo)
             {
                 part = document.DM_Parts(panelNo);
@@ -731,7 +729,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
             foreach (var projectVariantIndex in Enumerable.Range(0, currentADProject.DM_ProjectVariantCount()))
             {
-                var projectVariant = (EDP.IProjectVariant)currentADProject.DM_ProjectVariants(projectVariantIndex);
+                var projectVariant = (RT_Workspace.IProjectVariant)currentADProject.DM_ProjectVariants(projectVariantIndex);
 
                 // Null variants are skipped, and their variations are never read.
                 if (projectVariant == null)

@@ -19,8 +19,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using ComponentsCollection = System.Collections.Concurrent.ConcurrentDictionary<string, Melnotro.Designer.Mechatronic.Contracts.BoardComponentType>;
-using EDP = Melnotro.Designer.Mechatronic.Platform.SdkWrappers.Abstractions.EDIntegratedLibraryPackage;
-using PCB = Melnotro.Designer.Mechatronic.Platform.SdkWrappers.Abstractions.PCBObject;
 
 namespace Melnotro.Designer.Mechatronic.Platform
 {
@@ -52,9 +50,9 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
         private ExportOptions options = new ExportOptions();
 
-        private EDP.IProject currentADProject;
+        private RT_Workspace.IProject currentADProject;
 
-        private PCB.IPCB_Board board;
+        private RT_PCB.IPCB_Board board;
 
         private DesignDataConfiguration configuration;
 
@@ -66,11 +64,11 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
         private bool isMultiRegion = false;
 
-        private PCB.IPCB_BoardRegion locked3DRegion;
+        private RT_PCB.IPCB_BoardRegion locked3DRegion;
 
-        private List<PCB.IPCB_FullComponent> fullComponents;
+        private List<RT_PCB.IPCB_FullComponent> fullComponents;
 
-        public PcbExporter(EDP.IProject dxpProject, PCB.IPCB_Board pcbBoard, bool squareHoles, PlatformFlavor flavor, ServerSettingsLazyCache serverSettingsCache)
+        public PcbExporter(RT_Workspace.IProject dxpProject, RT_PCB.IPCB_Board pcbBoard, bool squareHoles, PlatformFlavor flavor, ServerSettingsLazyCache serverSettingsCache)
         {
             board = pcbBoard;
             currentADProject = dxpProject;
@@ -90,9 +88,9 @@ namespace Melnotro.Designer.Mechatronic.Platform
         {
             // Records component occurances in any variant
             var fcList = PCB.IPCB_FullComponentsHelper.GetComponentsForAllVariants(
-                PCB.IPCB_BoardExHelper.GetState_FullComponents(board as PCB.IPCB_BoardEx));
+                PCB.IPCB_BoardExHelper.GetState_FullComponents(board as RT_PCB.IPCB_BoardEx));
 
-            fullComponents = new List<PCB.IPCB_FullComponent>();
+            fullComponents = new List<RT_PCB.IPCB_FullComponent>();
             for (var i = 0; i < fcList.GetCount(); i++)
             {
                 fullComponents.Add(PCB.IPCB_FullComponentListHelper.GetItem(fcList, i));
@@ -128,7 +126,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                             // Only the first region flagged as locked-3D is kept. The board-side
                             // region is found by hit-testing its internal point, so that point has
                             // to lie inside the region's own outline.
-                            locked3DRegion = (board as PCB.IPCB_BoardEx2).GetBoardRegionAtPoint(boardRegion.InternalPoint.X, boardRegion.InternalPoint.Y);
+                            locked3DRegion = (board as RT_PCB.IPCB_BoardEx2).GetBoardRegionAtPoint(boardRegion.InternalPoint.X, boardRegion.InternalPoint.Y);
                             break;
                         }
                     }
@@ -146,8 +144,8 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
                 var primitivesDict = CreateSortedPrimitivesDictionary();
 
-                var componentFullRegions = new List<PCB.IPCB_Primitive>();
-                var freeRooms = new List<PCB.IPCB_Primitive>();
+                var componentFullRegions = new List<RT_PCB.IPCB_Primitive>();
+                var freeRooms = new List<RT_PCB.IPCB_Primitive>();
                 SortComponents(primitivesDict, componentFullRegions, boardPrimitives, freeRooms, issues);
 
                 // The dictionary is rebuilt here without the case-insensitive comparer used by the
@@ -159,7 +157,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                 // always adds a key for each object id used here: region, track, via, poly, pad,
                 // component and component body. If a key is missing, this throws
                 // KeyNotFoundException.
-                var cutouts = CollectCutouts(primitivesDict[PCB.TObjectId.eRegionObject], issues);
+                var cutouts = CollectCutouts(primitivesDict[RT_PCB.TObjectId.eRegionObject], issues);
                 var keepouts = CollectKeepouts(componentFullRegions, issues);
                 keepouts.AddRange(CollectRoomsWithComment(freeRooms, issues));
 
@@ -171,10 +169,10 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
                 var copperRegions = CollectCopperRegions(primitivesDict, options.IncludePadsCopper, options.IncludeCopperRegions)?.ToList();
 
-                var tracks = options.IncludeTracks ? CollectTracks(primitivesDict[PCB.TObjectId.eTrackObject], issues) : null;
-                var vias = options.IncludeVias ? CollectVias(primitivesDict[PCB.TObjectId.eViaObject], issues) : null;
+                var tracks = options.IncludeTracks ? CollectTracks(primitivesDict[RT_PCB.TObjectId.eTrackObject], issues) : null;
+                var vias = options.IncludeVias ? CollectVias(primitivesDict[RT_PCB.TObjectId.eViaObject], issues) : null;
 
-                var hasHatchedCopperPolygons = options.IncludeCopperRegions && IsHasHatchedCopperPolygons(primitivesDict[PCB.TObjectId.ePolyObject]);
+                var hasHatchedCopperPolygons = options.IncludeCopperRegions && IsHasHatchedCopperPolygons(primitivesDict[RT_PCB.TObjectId.ePolyObject]);
 
                 if (!progressUtil.Update(30))
                 {
@@ -205,9 +203,9 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
                 // This sequence is enumerated twice through the ToList calls below, so holes and
                 // component types each get their own list.
-                var componentDesignatorsWithAlternations = GetComponentDesignatorsWithAlternations(primitivesDict[PCB.TObjectId.eComponentObject]);
-                var holes = CollectHoles(primitivesDict[PCB.TObjectId.ePadObject], componentDesignatorsWithAlternations.ToList(), issues);
-                var components = CollectComponentTypes(primitivesDict[PCB.TObjectId.eComponentObject], primitivesDict[PCB.TObjectId.eComponentBodyObject], variations, topology.Item1, topology.Item2, holes, componentDesignatorsWithAlternations.ToList(), issues);
+                var componentDesignatorsWithAlternations = GetComponentDesignatorsWithAlternations(primitivesDict[RT_PCB.TObjectId.eComponentObject]);
+                var holes = CollectHoles(primitivesDict[RT_PCB.TObjectId.ePadObject], componentDesignatorsWithAlternations.ToList(), issues);
+                var components = CollectComponentTypes(primitivesDict[RT_PCB.TObjectId.eComponentObject], primitivesDict[RT_PCB.TObjectId.eComponentBodyObject], variations, topology.Item1, topology.Item2, holes, componentDesignatorsWithAlternations.ToList(), issues);
 
                 if (!progressUtil.Update(50))
                 {
@@ -233,7 +231,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                 BoardDesignData ret =
                     new(components, holes, cutouts, keepouts, true, errorHandlingService, true, issues)
                     {
-                        Unit = board.GetState_DisplayUnit() == PCB.TUnit.eImperial ? BoardUnitType.Imperial : BoardUnitType.Metric,
+                        Unit = board.GetState_DisplayUnit() == RT_PCB.TUnit.eImperial ? BoardUnitType.Imperial : BoardUnitType.Metric,
                         DesignFileName = Path.GetFileName(board.GetState_FileName()),
                         DesignVariantId = currentProjectVariant?.DM_UniqueId() ?? "",
                         DesignVariantName = currentProjectVariant?.DM_Description() ?? "",
@@ -310,12 +308,12 @@ namespace Melnotro.Designer.Mechatronic.Platform
         /// MCAD origin of (1000, 1000) gives (4000, 2000). Without that grid, the raw board origin
         /// is returned.
         /// </summary>
-        private BoardPoint GetOffsetMcadEcadOrigin(PCB.IPCB_Board board)
+        private BoardPoint GetOffsetMcadEcadOrigin(RT_PCB.IPCB_Board board)
         {
-            var gm = (board as PCB.IPCB_BoardEx).GetState_GridManager();
+            var gm = (board as RT_PCB.IPCB_BoardEx).GetState_GridManager();
             var result = new BoardPoint(board.GetState_XOrigin(), board.GetState_YOrigin());
 
-            PCB.IPCB_CartesianGrid mcadGrid = null;
+            RT_PCB.IPCB_CartesianGrid mcadGrid = null;
 
             var gridIt = gm.CreatePlacementGridIterator();
             // The do-while runs at least once, so an iterator that yields null first is handled by
@@ -326,7 +324,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
             {
                 if (currentGrid != null && currentGrid.GetProperty_IsMCADSource() && currentGrid.GetProperty_NameW() == "MCAD Coordinates")
                 {
-                    mcadGrid = currentGrid as PCB.IPCB_CartesianGrid;
+                    mcadGrid = currentGrid as RT_PCB.IPCB_CartesianGrid;
                     break;
                 }
                 currentGrid = gridIt.Next();
@@ -350,7 +348,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
         /// component has no holes, or none of them fall on a rigid region, the region is chosen by
         /// the component's location instead.
         /// </summary>
-        private PCB.IPCB_BoardRegion GetRegionForComponent(PCB.IPCB_Component component,
+        private RT_PCB.IPCB_BoardRegion GetRegionForComponent(RT_PCB.IPCB_Component component,
                                                      Dictionary<BoardRegion, PolylineShape> boardRegionsPolylines,
                                                      List<BoardHole> holes,
                                                      List<IssueDescriptor> issues)
@@ -438,7 +436,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
             return GetPcbBoardRegionByBoardRegion(bestSuitableRegion);
         }
 
-        private PCB.IPCB_BoardRegion GetPcbBoardRegionByBoardRegion(BoardRegion boardRegion)
+        private RT_PCB.IPCB_BoardRegion GetPcbBoardRegionByBoardRegion(BoardRegion boardRegion)
         {
             // A null region, or one with an empty name, maps to no board region.
             if (string.IsNullOrEmpty(boardRegion?.Name))
@@ -454,7 +452,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                 return GetAllBoardRegionsRF20().FirstOrDefault(region => region.GetState_Name() == boardRegion.Name);
             }
 
-            var multiBoard = board as PCB.IPCB_BoardEx2;
+            var multiBoard = board as RT_PCB.IPCB_BoardEx2;
             return multiBoard?.GetBoardRegionAtPoint(boardRegion.InternalPoint.X, boardRegion.InternalPoint.Y);
         }
 
@@ -463,7 +461,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
             return boardRegionsPolylines.Where(pair => TopologyHelper.IsPointInShape(pair.Value, hole.Location)).Select(pair => pair.Key);
         }
 
-        private List<PCB.IPCB_BoardRegion> GetAllBoardRegionsRF20()
+        private List<RT_PCB.IPCB_BoardRegion> GetAllBoardRegionsRF20()
         {
             return AdBoardUtil.GetAllBoardRegionsRF20(board);
         }

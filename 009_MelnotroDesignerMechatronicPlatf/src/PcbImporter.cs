@@ -3,7 +3,7 @@ using Melnotro.Designer.Mechatronic.Contracts.PCB;
 using Melnotro.Designer.Mechatronic.Contracts.Composition;
 using Melnotro.Designer.Mechatronic.Contracts.Design.Board;
 using Melnotro.Designer.Mechatronic.Contracts.Design.Changes;
-using Melnotro.Designer.Mechatronic.Contracts.LogEntry;
+using static Melnotro.Designer.Mechatronic.Contracts.LogEntry;
 using Melnotro.Designer.Mechatronic.Contracts.Settings.Caching;
 using Melnotro.Designer.Mechatronic.Contracts.Utilities;
 using Melnotro.Designer.Mechatronic.Platform.Properties;
@@ -284,7 +284,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
         private bool FindProjectVault()
         {
-            DXP.IEDMS_Vault vault = DXP.IEDMS_DXPServerManagerHelper.GetEnterpriseVault(EDP.Utils.GetDXPServerManager());
+            Rt_EDMS.IEDMS_Vault vault = DXP.IEDMS_DXPServerManagerHelper.GetEnterpriseVault(EDP.Utils.GetDXPServerManager());
             return vault.GetEnabled() && !String.IsNullOrEmpty(vault.GetVaultGUID());
         }
 

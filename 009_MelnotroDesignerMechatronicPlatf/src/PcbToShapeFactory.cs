@@ -8,16 +8,15 @@ using static Melnotro.Adapter.Contracts.PCB.IPCB_ShapeEdge_Circle;
 using static Melnotro.Adapter.Contracts.PCB.IPCB_ShapeEdge_Ellipse;
 using static Melnotro.Adapter.Contracts.PCB.IPCB_ShapeEdge_Parabola;
 
-using PCB = Melnotro.Adapter.Contracts.PCB;
 
 namespace Melnotro.Designer.Mechatronic.Platform
 {
     internal static class PcbToShapeFactory
     {
         /// <summary>
-        /// Converts a <see cref="PCB.IPCB_RegionShape2"/> to a <see cref="ComplexShape"/>.
+        /// Converts a <see cref="RT_PCB.IPCB_RegionShape2"/> to a <see cref="ComplexShape"/>.
         /// </summary>
-        public static ComplexShape GetGeometricShape(this PCB.IPCB_RegionShape2 region)
+        public static ComplexShape GetGeometricShape(this RT_PCB.IPCB_RegionShape2 region)
         {
             var shapes = new List<GeometricShape>();
 
@@ -34,18 +33,18 @@ namespace Melnotro.Designer.Mechatronic.Platform
         }
 
         /// <summary>
-        /// Converts a <see cref="PCB.IPCB_ShapeEdge"/> to a more specific <see cref="GeometricShape"/> descendant.
+        /// Converts a <see cref="RT_PCB.IPCB_ShapeEdge"/> to a more specific <see cref="GeometricShape"/> descendant.
         /// </summary>
         /// <exception cref="Exception">Thrown when edge type is unknown.</exception>
-        public static GeometricShape ToShape(this PCB.IPCB_ShapeEdge edge)
+        public static GeometricShape ToShape(this RT_PCB.IPCB_ShapeEdge edge)
         {
             switch (PCB.IPCB_ShapeEdgeHelper.GetState_EdgeType(edge))
             {
-                case PCB.TPCB_ShapeEdgeType.bsetLine: return ToShape(edge as PCB.IPCB_ShapeEdge_Line);
-                case PCB.TPCB_ShapeEdgeType.bsetCircle: return ToShape(edge as PCB.IPCB_ShapeEdge_Circle);
-                case PCB.TPCB_ShapeEdgeType.bsetEllipse: return ToShape(edge as PCB.IPCB_ShapeEdge_Ellipse);
-                case PCB.TPCB_ShapeEdgeType.bsetParabola: return ToShape(edge as PCB.IPCB_ShapeEdge_Parabola);
-                case PCB.TPCB_ShapeEdgeType.bsetBSpline: return ToShape(edge as PCB.IPCB_ShapeEdge_BSpline);
+                case RT_PCB.TPCB_ShapeEdgeType.bsetLine: return ToShape(edge as RT_PCB.IPCB_ShapeEdge_Line);
+                case RT_PCB.TPCB_ShapeEdgeType.bsetCircle: return ToShape(edge as RT_PCB.IPCB_ShapeEdge_Circle);
+                case RT_PCB.TPCB_ShapeEdgeType.bsetEllipse: return ToShape(edge as RT_PCB.IPCB_ShapeEdge_Ellipse);
+                case RT_PCB.TPCB_ShapeEdgeType.bsetParabola: return ToShape(edge as RT_PCB.IPCB_ShapeEdge_Parabola);
+                case RT_PCB.TPCB_ShapeEdgeType.bsetBSpline: return ToShape(edge as RT_PCB.IPCB_ShapeEdge_BSpline);
             }
 
             // Also reached when the edge type matches a case but the cast to that interface fails,
@@ -54,9 +53,9 @@ namespace Melnotro.Designer.Mechatronic.Platform
         }
 
         /// <summary>
-        /// Converts a <see cref="PCB.IPCB_SplitBoardRegionWithArcs"/> to a <see cref="ComplexShape"/>.
+        /// Converts a <see cref="RT_PCB.IPCB_SplitBoardRegionWithArcs"/> to a <see cref="ComplexShape"/>.
         /// </summary>
-        public static ComplexShape GetGeometricShape(this PCB.IPCB_SplitBoardRegionWithArcs pcbSplitLineWithArcs)
+        public static ComplexShape GetGeometricShape(this RT_PCB.IPCB_SplitBoardRegionWithArcs pcbSplitLineWithArcs)
         {
             var shapes = new List<GeometricShape>();
 
@@ -69,15 +68,15 @@ namespace Melnotro.Designer.Mechatronic.Platform
             return ShapeUtils.MakeComplexShape(ShapeUtils.JoinShapes(shapes));
         }
 
-        public static ComplexShape GetGeometricShape(this PCB.IPCB_Polygon polygon)
+        public static ComplexShape GetGeometricShape(this RT_PCB.IPCB_Polygon polygon)
         {
             return GetGeometricShapeFromPolySegments(polygon.GetPolySegments());
         }
 
-        public static ComplexShape GetGeometricShape(this PCB.IPCB_Region region)
+        public static ComplexShape GetGeometricShape(this RT_PCB.IPCB_Region region)
         {
             // Use edges instead of segments if region is a region-shape, i.e vertices, arcs, beziers are preserved
-            if (region is PCB.IPCB_RegionShape2 rs && rs.GetState_EdgeCount() != 0)
+            if (region is RT_PCB.IPCB_RegionShape2 rs && rs.GetState_EdgeCount() != 0)
             {
                 return rs.GetGeometricShape();
             }
@@ -86,22 +85,22 @@ namespace Melnotro.Designer.Mechatronic.Platform
         }
 
         /// <summary>
-        /// Converts a <see cref="PCB.IPCB_ShapeEdge_Line"/> to <see cref="PolylineShape"/>.
+        /// Converts a <see cref="RT_PCB.IPCB_ShapeEdge_Line"/> to <see cref="PolylineShape"/>.
         /// </summary>
-        private static GeometricShape ToShape(this PCB.IPCB_ShapeEdge_Line line)
+        private static GeometricShape ToShape(this RT_PCB.IPCB_ShapeEdge_Line line)
         {
             var points = new List<BoardPoint>();
 
-            points.Add(ToBoardPoint(PCB.IPCB_ShapeEdgeHelper.GetState_StartPt((PCB.IPCB_ShapeEdge)line)));
-            points.Add(ToBoardPoint(PCB.IPCB_ShapeEdgeHelper.GetState_EndPt((PCB.IPCB_ShapeEdge)line)));
+            points.Add(ToBoardPoint(PCB.IPCB_ShapeEdgeHelper.GetState_StartPt((RT_PCB.IPCB_ShapeEdge)line)));
+            points.Add(ToBoardPoint(PCB.IPCB_ShapeEdgeHelper.GetState_EndPt((RT_PCB.IPCB_ShapeEdge)line)));
 
             return new PolylineShape { Points = points.ToArray() };
         }
 
         /// <summary>
-        /// Converts a <see cref="PCB.IPCB_ShapeEdge_Circle"/> to <see cref="CircleShape"/> or <see cref="ArcShape"/>.
+        /// Converts a <see cref="RT_PCB.IPCB_ShapeEdge_Circle"/> to <see cref="CircleShape"/> or <see cref="ArcShape"/>.
         /// </summary>
-        private static GeometricShape ToShape(this PCB.IPCB_ShapeEdge_Circle circle)
+        private static GeometricShape ToShape(this RT_PCB.IPCB_ShapeEdge_Circle circle)
         {
             var center = ToBoardPoint(PCB.IPCB_ShapeEdge_CircleHelper.GetState_Center(circle));
             // The edge reports a radius; the circle branch below doubles it into a diameter, while
@@ -117,8 +116,8 @@ namespace Melnotro.Designer.Mechatronic.Platform
                 };
             }
 
-            var start = ToBoardPoint(PCB.IPCB_ShapeEdgeHelper.GetState_StartPt((PCB.IPCB_ShapeEdge)circle));
-            var end = ToBoardPoint(PCB.IPCB_ShapeEdgeHelper.GetState_EndPt((PCB.IPCB_ShapeEdge)circle));
+            var start = ToBoardPoint(PCB.IPCB_ShapeEdgeHelper.GetState_StartPt((RT_PCB.IPCB_ShapeEdge)circle));
+            var end = ToBoardPoint(PCB.IPCB_ShapeEdgeHelper.GetState_EndPt((RT_PCB.IPCB_ShapeEdge)circle));
 
             // Start and end alone leave two possible arcs; the direction and this flag pick the
             // one the edge describes.
@@ -130,7 +129,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
         /// <summary>
         /// Converts the <see cref="IPCB_ShapeEdge_Ellipse"/> class to the <see cref="EllipseShape"/> class.
         /// </summary>
-        private static GeometricShape ToShape(this PCB.IPCB_ShapeEdge_Ellipse ellipse)
+        private static GeometricShape ToShape(this RT_PCB.IPCB_ShapeEdge_Ellipse ellipse)
         {
             var center = ToBoardPoint(PCB.IPCB_ShapeEdge_EllipseHelper.GetState_Center(ellipse));
             var majorAxis = ToBoardPoint(PCB.IPCB_ShapeEdge_EllipseHelper.GetState_MajorPt(ellipse));
@@ -152,29 +151,29 @@ namespace Melnotro.Designer.Mechatronic.Platform
                 Center = center,
                 MajorAxisPoint = majorAxis,
                 MinorAxisPoint = minorAxis,
-                StartPoint = ToBoardPoint(PCB.IPCB_ShapeEdgeHelper.GetState_StartPt((PCB.IPCB_ShapeEdge)ellipse)),
-                EndPoint = ToBoardPoint(PCB.IPCB_ShapeEdgeHelper.GetState_EndPt((PCB.IPCB_ShapeEdge)ellipse)),
+                StartPoint = ToBoardPoint(PCB.IPCB_ShapeEdgeHelper.GetState_StartPt((RT_PCB.IPCB_ShapeEdge)ellipse)),
+                EndPoint = ToBoardPoint(PCB.IPCB_ShapeEdgeHelper.GetState_EndPt((RT_PCB.IPCB_ShapeEdge)ellipse)),
             };
         }
 
         /// <summary>
         /// Converts the <see cref="IPCB_ShapeEdge_Parabola"/> class to the <see cref="ParabolaShape"/> class.
         /// </summary>
-        private static GeometricShape ToShape(this PCB.IPCB_ShapeEdge_Parabola parabola)
+        private static GeometricShape ToShape(this RT_PCB.IPCB_ShapeEdge_Parabola parabola)
         {
             return new ParabolaShape
             {
                 Apex = ToBoardPoint(PCB.IPCB_ShapeEdge_ParabolaHelper.GetState_Vertex(parabola)),
                 Focus = ToBoardPoint(PCB.IPCB_ShapeEdge_ParabolaHelper.GetState_Focus(parabola)),
-                StartPoint = ToBoardPoint(PCB.IPCB_ShapeEdgeHelper.GetState_StartPt((PCB.IPCB_ShapeEdge)parabola)),
-                EndPoint = ToBoardPoint(PCB.IPCB_ShapeEdgeHelper.GetState_EndPt((PCB.IPCB_ShapeEdge)parabola)),
+                StartPoint = ToBoardPoint(PCB.IPCB_ShapeEdgeHelper.GetState_StartPt((RT_PCB.IPCB_ShapeEdge)parabola)),
+                EndPoint = ToBoardPoint(PCB.IPCB_ShapeEdgeHelper.GetState_EndPt((RT_PCB.IPCB_ShapeEdge)parabola)),
             };
         }
 
         /// <summary>
         /// Converts the <see cref="IPCB_ShapeEdge_BSpline"/> class to the <see cref="BSplineShape"/> class.
         /// </summary>
-        private static GeometricShape ToShape(this PCB.IPCB_ShapeEdge_BSpline bspline)
+        private static GeometricShape ToShape(this RT_PCB.IPCB_ShapeEdge_BSpline bspline)
         {
             var degree = bspline.GetState_Degree();
             var pointsCount = bspline.GetState_CPointsCount();
@@ -195,8 +194,8 @@ namespace Melnotro.Designer.Mechatronic.Platform
                 knots.Add(bspline.GetState_Knot(i));
             }
 
-            var start = PCB.IPCB_ShapeEdgeHelper.GetState_StartPt((PCB.IPCB_ShapeEdge)bspline);
-            var end = PCB.IPCB_ShapeEdgeHelper.GetState_EndPt((PCB.IPCB_ShapeEdge)bspline);
+            var start = PCB.IPCB_ShapeEdgeHelper.GetState_StartPt((RT_PCB.IPCB_ShapeEdge)bspline);
+            var end = PCB.IPCB_ShapeEdgeHelper.GetState_EndPt((RT_PCB.IPCB_ShapeEdge)bspline);
 
             var epsilon = 10;
 
@@ -270,7 +269,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
             var polySegments = new List<List<PCB.PolySegment>>();
 
-            PCB.TPolySegmentType? lastType = default;
+            RT_PCB.TPolySegmentType? lastType = default;
 
             List<PCB.PolySegment> current = null;
 
@@ -303,7 +302,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
             {
                 switch (polySegment[0].Kind)
                 {
-                    case PCB.TPolySegmentType.ePolySegmentLine:
+                    case RT_PCB.TPolySegmentType.ePolySegmentLine:
                         {
                             var shape = new PolylineShape
                             {
@@ -344,7 +343,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                         }
                         break;
 
-                    case PCB.TPolySegmentType.ePolySegmentArc:
+                    case RT_PCB.TPolySegmentType.ePolySegmentArc:
                         {
                             var i = 0;
                             foreach (var arc in polySegment)
@@ -534,9 +533,9 @@ namespace Melnotro.Designer.Mechatronic.Platform
             return result.ToArray();
         }
 
-        private static PCB.PolySegment[] GetPolySegments(this PCB.IPCB_Region region)
+        private static PCB.PolySegment[] GetPolySegments(this RT_PCB.IPCB_Region region)
         {
-            var shapeSet = (PCB.IPCB_RegionShape)region;
+            var shapeSet = (RT_PCB.IPCB_RegionShape)region;
 
             var segList = new List<PCB.PolySegment>();
 
@@ -551,7 +550,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
             return segList.ToArray();
         }
 
-        private static PCB.PolySegment[] GetPolySegments(this PCB.IPCB_Polygon polygon)
+        private static PCB.PolySegment[] GetPolySegments(this RT_PCB.IPCB_Polygon polygon)
         { 
             // The point count is used as the segment count, one segment read per point index.
             var numSegs = polygon.GetState_PointCount();

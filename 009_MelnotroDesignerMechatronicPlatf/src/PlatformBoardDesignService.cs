@@ -68,7 +68,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
     private const double BendAndSplitWarningTolerance = 15000d;
 
-    private void ReleasePcbBoard(DXP.IClient client, ref PCB.IPCB_Board board)
+    private void ReleasePcbBoard(RT_ClientServerInterface.IClient client, ref RT_PCB.IPCB_Board board)
     {
       var doc = client.GetDocumentByPath(board.GetState_FileName());
       if (doc != null)
@@ -78,7 +78,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
       board = null;
     }
 
-    private void CompileCurrentProjectIfNeeded(EDP.IProject dxpProject = null)
+    private void CompileCurrentProjectIfNeeded(RT_Workspace.IProject dxpProject = null)
     {
       var project = dxpProject ?? platfromProjectService.CurrentADProject;
       if (project == null)
@@ -105,9 +105,9 @@ namespace Melnotro.Designer.Mechatronic.Platform
       service.ExecuteApplicationCommandInView("PCB:SwitchTo2D", "", null);
     }
 
-    private Dictionary<string, PCB.IPCB_Primitive> GetBoardPrimitivesIndex(PCB.IPCB_Board board, UiProgressData progressData)
+    private Dictionary<string, RT_PCB.IPCB_Primitive> GetBoardPrimitivesIndex(RT_PCB.IPCB_Board board, UiProgressData progressData)
     {
-      var res = new Dictionary<string, PCB.IPCB_Primitive>();
+      var res = new Dictionary<string, RT_PCB.IPCB_Primitive>();
 
       foreach (var primitive in board.GetBoardPrimitives(progressData, errorHandlingService))
       {
@@ -115,28 +115,28 @@ namespace Melnotro.Designer.Mechatronic.Platform
         string alternativeKey = null;
         switch (primitive.GetState_ObjectID())
         {
-          case PCB.TObjectId.eComponentObject:
+          case RT_PCB.TObjectId.eComponentObject:
             {
-              id = ((PCB.IPCB_Component)primitive).GetComponentDesignator();
+              id = ((RT_PCB.IPCB_Component)primitive).GetComponentDesignator();
               break;
             }
-          case PCB.TObjectId.eComponentBodyObject:
+          case RT_PCB.TObjectId.eComponentBodyObject:
             {
-              id = ((PCB.IPCB_ComponentBody)primitive).GetComponentBodyDesignator();
+              id = ((RT_PCB.IPCB_ComponentBody)primitive).GetComponentBodyDesignator();
               break;
             }
-          case PCB.TObjectId.eRegionObject:
+          case RT_PCB.TObjectId.eRegionObject:
             {
-              id = primitive.GetState_IsKeepout() ? primitive.GetKeepoutId() : ((PCB.IPCB_Region)primitive).GetState_Name();
+              id = primitive.GetState_IsKeepout() ? primitive.GetKeepoutId() : ((RT_PCB.IPCB_Region)primitive).GetState_Name();
               break;
             }
-          case PCB.TObjectId.ePadObject:
+          case RT_PCB.TObjectId.ePadObject:
             {
-              id = ((PCB.IPCB_Pad)primitive).GetPadDesignator();
-              alternativeKey = ((PCB.IPCB_Pad)primitive).GetPadUniqueID();
+              id = ((RT_PCB.IPCB_Pad)primitive).GetPadDesignator();
+              alternativeKey = ((RT_PCB.IPCB_Pad)primitive).GetPadUniqueID();
               break;
             }
-          case PCB.TObjectId.eRuleObject:
+          case RT_PCB.TObjectId.eRuleObject:
             {
               id = primitive.GetState_UniqueId();
               break;
@@ -182,7 +182,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
       ProgressUtil progress = new ProgressUtil(progressData);
       progress.Start("Initializing...", 100);
 
-      PCB.IPCB_Board board = AdBoardUtil.GetCurrentBoard();
+      RT_PCB.IPCB_Board board = AdBoardUtil.GetCurrentBoard();
       if (board == null)
       {
         errorHandlingService.LogError(LocalizedStrings.MessageNoDocumentOpenOrNotPCB, null, LogEntry.LogType.None,
@@ -215,7 +215,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
     public IDesignData GetDesignDataForProject(ProjectData project, ServerSettingsLazyCache serverSettingsCache,
       UiProgressData progressData = null)
     {
-      DXP.IClient client = DXP.GlobalVars.Client;
+      RT_ClientServerInterface.IClient client = DXP.GlobalVars.Client;
       var progress = new ProgressUtil(progressData);
       progress.Start("Initializing...", 10);
 
@@ -239,24 +239,24 @@ namespace Melnotro.Designer.Mechatronic.Platform
       }
 
 
-      PCB.IPCB_ServerInterface pcbServer = PCB.GlobalVars.PCBServer;
+      RT_PCB.IPCB_ServerInterface pcbServer = PCB.GlobalVars.PCBServer;
       if (pcbServer == null)
       {
-        DXP.IServerModule pcbServerModule = client.GetServerModuleByName("Pcb");
+        RT_ClientServerInterface.IServerModule pcbServerModule = client.GetServerModuleByName("Pcb");
         if (pcbServerModule == null)
         {
           client.StartServer("Pcb");
           pcbServerModule = client.GetServerModuleByName("Pcb");
         }
 
-        pcbServer = pcbServerModule as PCB.IPCB_ServerInterface;
+        pcbServer = pcbServerModule as RT_PCB.IPCB_ServerInterface;
       }
 
       progress.Update();
 
 
       string fileName = (project as PlatformProjectData)?.PlatformDocumentName;
-      PCB.IPCB_Board board = pcbServer.GetPCBBoardByPath(fileName);
+      RT_PCB.IPCB_Board board = pcbServer.GetPCBBoardByPath(fileName);
       // Only a board this method opened itself is closed afterwards, and only when the
       // configuration asks for it.
       bool closeAfterLoad = false;
@@ -333,22 +333,22 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
     public void CleanUpBoardPrimitives(ProjectData project)
     {
-      DXP.IClient client = DXP.GlobalVars.Client;
+      RT_ClientServerInterface.IClient client = DXP.GlobalVars.Client;
 
-      PCB.IPCB_ServerInterface pcbServer = PCB.GlobalVars.PCBServer;
+      RT_PCB.IPCB_ServerInterface pcbServer = PCB.GlobalVars.PCBServer;
       if (pcbServer == null)
       {
-        DXP.IServerModule pcbServerModule = client.GetServerModuleByName("PCB");
+        RT_ClientServerInterface.IServerModule pcbServerModule = client.GetServerModuleByName("PCB");
         if (pcbServerModule == null)
         {
           pcbServerModule = client.GetServerModuleByName("PCB");
         }
 
-        pcbServer = pcbServerModule as PCB.IPCB_ServerInterface;
+        pcbServer = pcbServerModule as RT_PCB.IPCB_ServerInterface;
       }
 
       var fileName = (project as PlatformProjectData)?.PlatformDocumentName;
-      PCB.IPCB_Board board = pcbServer.GetPCBBoardByPath(fileName);
+      RT_PCB.IPCB_Board board = pcbServer.GetPCBBoardByPath(fileName);
       if (board == null)
       {
         client.OpenDocumentShowOrHide("PCB", fileName, false);
@@ -362,20 +362,20 @@ namespace Melnotro.Designer.Mechatronic.Platform
       // This makes the next design read skip the view-mode switch that rebuilds regions, so the
       // cleaned shapes are read as they are.
       donotRebuildRegionsOnNextGetDesign = true;
-      CleanUp((PCB.IPCB_RegionShape_Utils)board.GetState_BoardOutline());
+      CleanUp((RT_PCB.IPCB_RegionShape_Utils)board.GetState_BoardOutline());
       foreach (var primitive in board.GetBoardPrimitives(new UiProgressData(), errorHandlingService))
       {
         // Only regions and confinement-constraint rules are cleaned; every other primitive is
         // skipped.
-        if (primitive.GetState_ObjectID() != PCB.TObjectId.eRegionObject
-            && (primitive.GetState_ObjectID() != PCB.TObjectId.eRuleObject
-                || !(primitive is PCB.IPCB_Rule rule)
-                || rule.GetState_RuleKind() != PCB.TRuleKind.eRule_ConfinementConstraint))
+        if (primitive.GetState_ObjectID() != RT_PCB.TObjectId.eRegionObject
+            && (primitive.GetState_ObjectID() != RT_PCB.TObjectId.eRuleObject
+                || !(primitive is RT_PCB.IPCB_Rule rule)
+                || rule.GetState_RuleKind() != RT_PCB.TRuleKind.eRule_ConfinementConstraint))
         {
           continue;
         }
 
-        CleanUp((PCB.IPCB_RegionShape_Utils)primitive);
+        CleanUp((RT_PCB.IPCB_RegionShape_Utils)primitive);
       }
     }
 
@@ -409,7 +409,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
         this.SwitchToBoardPlaningMode();
       }
 
-      PCB.IPCB_Board currentBoard = AdBoardUtil.GetCurrentBoard();
+      RT_PCB.IPCB_Board currentBoard = AdBoardUtil.GetCurrentBoard();
       var translation = newBoardDesign.Clone();
       BoardPoint boardCoordinateTranslation = AdBoardUtil.BoardCoordinateTranslation(currentBoard);
       BoardPoint translationBoardDelta = boardCoordinateTranslation;
@@ -447,10 +447,10 @@ namespace Melnotro.Designer.Mechatronic.Platform
             currentBoard.SetState_WorldXOrigin(newBoardCoordinateTranslation.X);
             currentBoard.SetState_WorldYOrigin(newBoardCoordinateTranslation.Y);
 
-            PCB.IPCB_GridManager gridManager = ((PCB.IPCB_BoardEx)currentBoard).GetState_GridManager();
-            PCB.IPCB_CartesianGrid mcadCartesianGrid = null;
+            RT_PCB.IPCB_GridManager gridManager = ((RT_PCB.IPCB_BoardEx)currentBoard).GetState_GridManager();
+            RT_PCB.IPCB_CartesianGrid mcadCartesianGrid = null;
 
-            PCB.IPCB_PlacementGridIterator iter = gridManager.CreatePlacementGridIterator();
+            RT_PCB.IPCB_PlacementGridIterator iter = gridManager.CreatePlacementGridIterator();
             var grid = iter.First();
             // The iterator's first grid may be null, so the loop tests grid before use and stops
             // when Next returns null.
@@ -458,7 +458,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
             {
               if (grid != null && grid.GetProperty_IsMCADSource() && grid.GetProperty_NameW() == "MCAD Coordinates")
               {
-                mcadCartesianGrid = grid as PCB.IPCB_CartesianGrid;
+                mcadCartesianGrid = grid as RT_PCB.IPCB_CartesianGrid;
                 break;
               }
               grid = iter.Next();
@@ -491,8 +491,8 @@ namespace Melnotro.Designer.Mechatronic.Platform
               mcadCartesianGrid.SetProperty_ColorLarge(0x5C4D4D);
               mcadCartesianGrid.SetProperty_Enabled(true);
 
-              mcadCartesianGrid.SetProperty_DrawMode(PCB.TDrawGridMode.eDrawGridAll);
-              mcadCartesianGrid.SetProperty_DrawModeLarge(PCB.TDrawGridMode.eDrawGridAll);
+              mcadCartesianGrid.SetProperty_DrawMode(RT_PCB.TDrawGridMode.eDrawGridAll);
+              mcadCartesianGrid.SetProperty_DrawModeLarge(RT_PCB.TDrawGridMode.eDrawGridAll);
 
               gridManager.EndUpdate();
             }
@@ -591,13 +591,13 @@ namespace Melnotro.Designer.Mechatronic.Platform
     public static bool IsComponentTypeFromVault(BoardComponentType componentType)
     {
       Melnotro.Designer.Mechatronic.Contracts.BoardComponent component = componentType.Components.FirstOrDefault();
-      PCB.IPCB_Component pcbComponent = (component?.Component as PcbComponentProxy)?.Instance as PCB.IPCB_Component;
+      RT_PCB.IPCB_Component pcbComponent = (component?.Component as PcbComponentProxy)?.Instance as RT_PCB.IPCB_Component;
       if (pcbComponent == null)
         return false;
       return IsComponentFromVault(pcbComponent);
     }
 
-    public static bool IsComponentFromVault(PCB.IPCB_Component component)
+    public static bool IsComponentFromVault(RT_PCB.IPCB_Component component)
     {
       // The footprint counts as coming from the vault only when its source library is named
       // "Vault", in any letter case; a null library returns false.
@@ -712,7 +712,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
         return true;
 
 
-      PCB.IPCB_Board currentBoard = boardAggregation?.PcbBoard ?? AdBoardUtil.GetCurrentBoard();
+      RT_PCB.IPCB_Board currentBoard = boardAggregation?.PcbBoard ?? AdBoardUtil.GetCurrentBoard();
 
       var resErrors = new List<IssueDescriptor>();
 
@@ -920,7 +920,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
     /// <summary>
     /// Null shapes, such as a board without an outline, are ignored.
     /// </summary>
-    private void CleanUp(PCB.IPCB_RegionShape_Utils regionShape)
+    private void CleanUp(RT_PCB.IPCB_RegionShape_Utils regionShape)
     {
       if (regionShape == null)
       {
@@ -963,10 +963,10 @@ namespace Melnotro.Designer.Mechatronic.Platform
     public static bool ValidateBendingRadius(IDesignData design, List<IssueDescriptor> warnings, IPCBBoardAggregation pcbBoardAggregation = null)
     {
       var isValid = true;
-      PCB.IPCB_Board currentBoard = pcbBoardAggregation?.PcbBoard ?? AdBoardUtil.GetCurrentBoard();
+      RT_PCB.IPCB_Board currentBoard = pcbBoardAggregation?.PcbBoard ?? AdBoardUtil.GetCurrentBoard();
       foreach (var bendingLine in design.BoardBendingLines)
       {
-        PCB.IPCB_BoardRegion boardRegion = AdBoardUtil.GetBendingLineRegion(bendingLine, pcbBoardAggregation);
+        RT_PCB.IPCB_BoardRegion boardRegion = AdBoardUtil.GetBendingLineRegion(bendingLine, pcbBoardAggregation);
 
         if (boardRegion != null)
         {
@@ -1022,7 +1022,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
       }
     }
 
-    private bool GetParameterValue(EDP.IDMObject obj, string paramName, out string value)
+    private bool GetParameterValue(RT_Workspace.IDMObject obj, string paramName, out string value)
     {
       var parametersNum = obj.DM_ParameterCount();
       for (var paramIndex = 0; paramIndex < parametersNum; paramIndex++)
@@ -1057,7 +1057,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
       CompileCurrentProjectIfNeeded(project);
 
-      EDP.IDocument projectFlattenedDoc = project.DM_DocumentFlattened();
+      RT_Workspace.IDocument projectFlattenedDoc = project.DM_DocumentFlattened();
       if (projectFlattenedDoc == null)
         return componentInfos;
 

@@ -12,7 +12,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
         /// <summary>
         /// Create an instance of Project if the DxpProject contains a managed GUID
         /// </summary>
-        public static PlatformProjectData CreateFromDxpProject(EDP.IProject dxpProject, DateTime lastAck, string documentName)
+        public static PlatformProjectData CreateFromDxpProject(RT_Workspace.IProject dxpProject, DateTime lastAck, string documentName)
         {
             // Returns null when there is no project, when the project is unmanaged (empty GUID),
             // and when the project type is Platform. Only managed project types are returned.
@@ -40,7 +40,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
             return proj;
         }
 
-        private PlatformProjectData(EDP.IProject dxpProject, DateTime lastAck, string documentName)
+        private PlatformProjectData(RT_Workspace.IProject dxpProject, DateTime lastAck, string documentName)
         {
             var managedProjectGuid = dxpProject?.DM_ManagedProjectGUID();
             var projectFullPath = dxpProject?.DM_ProjectFullPath();
@@ -73,7 +73,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
         /// <summary>
         /// The associated DXP Project
         /// </summary>
-        public EDP.IProject DxpProject { get; }
+        public RT_Workspace.IProject DxpProject { get; }
 
         /// <summary>
         /// The associated DXP Document name

@@ -80,11 +80,11 @@ namespace Melnotro.Designer.Mechatronic.Platform
         /// Executes the prepared search conditions
         /// </summary>
         /// <param name="searchOptions"></param>
-        private static DXP.IEDM_RawSearchResult ExecuteVaultRequest(DXP.IEDMS_Vault vault, DXP.IEDM_RawSearchOptions searchOptions)
+        private static DXP.IEDM_RawSearchResult ExecuteVaultRequest(Rt_EDMS.IEDMS_Vault vault, Rt_EDMS.IEDM_RawSearchOptions searchOptions)
         {
             // Synchronous call: no callback and no context are passed
 
-            DXP.IEDM_AsyncRawSearchResult asyncSearchResult = DXP.IEDMS_VaultHelper.RawSearchVault(vault, searchOptions, new DXP.TEDMS_VaultFlagSet(new[] { default(DXP.TEDMS_VaultFlag) }), default, default);
+            DXP.IEDM_AsyncRawSearchResult asyncSearchResult = DXP.IEDMS_VaultHelper.RawSearchVault(vault, searchOptions, new DXP.TEDMS_VaultFlagSet(new[] { default(Rt_EDMS.TEDMS_VaultFlag) }), default, default);
             // A null handle means the search could not be started.
             if (asyncSearchResult == null)
                 throw new InvalidOperationException("Invalid Search result");
@@ -99,7 +99,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
         /// <param name="vault"></param>
         /// <param name="paramName">If empty - "DynamicData" is used</param>
         /// <param name="paramValue">If empty - nothing is searched</param>
-        public static VaultComponentWrapper FindVaultComponentByParameter(this DXP.IEDMS_Vault vault, string paramName, string paramValue)
+        public static VaultComponentWrapper FindVaultComponentByParameter(this Rt_EDMS.IEDMS_Vault vault, string paramName, string paramValue)
         {
             // Any search runs only with a value and a vault. An empty paramName means the search
             // uses DynamicData.
@@ -141,7 +141,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
             var searchItem = DXP.IEDM_RawSearchResultHelper.GetSearchItem(searchResult, 0);
             // A hit that is not a file is treated as an error, not as a miss.
-            if (DXP.IEDM_SearchItemHelper.GetObjectClass(searchItem) != DXP.TEDM_ObjectClass.EDM_OC_FILE)
+            if (DXP.IEDM_SearchItemHelper.GetObjectClass(searchItem) != Rt_EDMS.TEDM_ObjectClass.EDM_OC_FILE)
                 throw new InvalidOperationException("The wrong item found");
 
             // The top hit is accepted only if it actually carries the parameter, either plain or

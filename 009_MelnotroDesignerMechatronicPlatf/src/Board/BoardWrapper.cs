@@ -3,10 +3,8 @@ using System.ComponentModel.Composition;
 using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Contracts.Composition;
 using Melnotro.Designer.Mechatronic.Contracts.Issues;
-using Melnotro.Designer.Mechatronic.Contracts.LogEntry;
+using static Melnotro.Designer.Mechatronic.Contracts.LogEntry;
 using Melnotro.Designer.Mechatronic.Contracts.Settings.Caching;
-using EDP = global::Melnotro.Designer.ProjectMgmt;
-using PCB = global::Melnotro.Designer.PCB;
 
 namespace Melnotro.Designer.Mechatronic.Platform.Board
 {
@@ -22,7 +20,7 @@ namespace Melnotro.Designer.Mechatronic.Platform.Board
     [Import] IErrorHandlingService errorHandlingService;
 #pragma warning restore CS0649
 
-    public BoardDesignData GetDesignData(EDP.IProject doc, PCB.IPCB_Board board, ServerSettingsLazyCache serverSettingsLazyCache, DesignDataConfiguration designDataConfiguration, List<IssueDescriptor> issues)
+    public BoardDesignData GetDesignData(RT_Workspace.IProject doc, RT_PCB.IPCB_Board board, ServerSettingsLazyCache serverSettingsLazyCache, DesignDataConfiguration designDataConfiguration, List<IssueDescriptor> issues)
     {
       var boardDataExporter = new PcbExporter(doc, board, false, PlatformFlavor.Cloud, serverSettingsLazyCache);
 
