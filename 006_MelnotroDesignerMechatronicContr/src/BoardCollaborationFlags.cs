@@ -39,7 +39,10 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         Dielectrical_Ordinal,
         Dielectrical_SolderMask,
         Physical_Overlay,
-        Physical_PasteMask
+        Physical_PasteMask,
+        // Another version's name that part 009 reads.
+        ComponentLayer,
+        BikiniCoverlayLayer,
     }
 
     public enum BoardLayerDielectricType
@@ -85,7 +88,15 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         Region,
         SplitLine,
         BendingLine,
-        Track
+        Track,
+        // Another version's name that part 009 reads.
+        Board,
+        Connection,
+        None,
+        PlatedHole,
+        Unknown,
+        VirtualPad,
+        Zone,
     }
 
     public enum BoardCopperRegionType

@@ -24,6 +24,9 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         Main,
         Melnotro,
         Easm,
+        // Another version's name that part 009 reads.
+        Standalone,
+        MultiBoard,
     }
 
     public enum HostProduct
@@ -51,5 +54,8 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         Mcad,
         PCAD2006,
         Pcb,
+        // Another version's name that part 009 reads.
+        SolidworksIntegrationExtension,
+        CoDesigner,
     }
 }

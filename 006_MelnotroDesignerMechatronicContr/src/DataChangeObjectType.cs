@@ -57,5 +57,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         ComponentVariant,
         NonComponentVariant,
         Footprint,
+        // Another version's name that part 009 reads.
+        Keepout,
     }
 }

@@ -65,5 +65,10 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         Update,
         VariantSelected,
         Footprint,
+        // Another version's name that part 009 reads.
+        Highlighted,
+        LayoutCircuitsChange,
+        ModifiedInAssembler,
+        ReloadBoard,
     }
 }

@@ -6,4 +6,6 @@ public enum LayersExportMode
     AllLayers = 1,
     OuterSignalLayersOnly = 2,
     CopperAndDielectric,
+    // Another version's name that part 009 reads.
+    GeneralMode,
 }

@@ -18,6 +18,9 @@ namespace Melnotro.Designer.Mechatronic.Contracts
             Critical,
             Info,
             eLevel_Fatal,
+            // Another version's name that part 009 reads.
+            Problem,
+            NoProblem,
         }
 
         /// <summary>
@@ -46,6 +49,32 @@ namespace Melnotro.Designer.Mechatronic.Contracts
             DisconnectedRegion,
             DuplicateHoleIdentifiers,
             Undefined,
+            // Another version's name that part 009 reads.
+            BendingLine,
+            BoardRegion,
+            BoardSplit,
+            ClearanceLine,
+            Common,
+            Console,
+            DesignData,
+            Diagnostics,
+            Error,
+            Fatal,
+            FormedRoute,
+            FoundDuplicatedObject,
+            FoundInvalidObject,
+            General,
+            Info,
+            Material,
+            Normal,
+            PcbProperties,
+            Precheck,
+            PreflightStepWarning,
+            RigidFlex,
+            ServerObject,
+            SplitLine,
+            StackupRequirementsUnfulfilled,
+            Warning,
         }
 
         public LogType Type { get; set; }

@@ -4,5 +4,7 @@ public enum PlatformFlavor
 {
     AD = 0,
     CS = 1,
-    CM = 2
+    CM = 2,
+    // Another version's name that part 009 reads.
+    Cloud,
 }

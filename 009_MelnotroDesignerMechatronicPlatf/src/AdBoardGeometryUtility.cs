@@ -258,7 +258,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
             {
                 // The overlap is logged as Info with NoProblem status, yet the method still
                 // returns false.
-                warnings.Add(new IssueDescriptor(BoardObjectType.Via.ToString(), BoardObjectType.Via, LogEntry.LogType.Info, LogEntry.Status.NoProblem, AdBoardUtil.MakeShapeErrorsValidationMesssage(LocalizedStrings.MessageViasAreIntersected, viaOverlaps, boardAggregation: boardAggregation)));
+                warnings.Add(new IssueDescriptor(BoardObjectType.BoardVia.ToString(), BoardObjectType.BoardVia, LogEntry.LogType.Info, LogEntry.Status.NoProblem, AdBoardUtil.MakeShapeErrorsValidationMesssage(LocalizedStrings.MessageViasAreIntersected, viaOverlaps, boardAggregation: boardAggregation)));
             }
 
             return !viaOverlaps.Any();
@@ -275,7 +275,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
             {
                 var name = boardArea.IsRestriction ? LocalizedStrings.keepout : LocalizedStrings.room;                
                 var designator = boardArea.Designator;
-                var isEachBoardAreaValid = IsShapeValid(designator, BoardObjectType.Area, boardArea.Shape, measurementUnitsService, errors, $"{name} {designator}", boardAggregation);
+                var isEachBoardAreaValid = IsShapeValid(designator, BoardObjectType.BoardArea, boardArea.Shape, measurementUnitsService, errors, $"{name} {designator}", boardAggregation);
                 isValid &= isEachBoardAreaValid;
                 if (!isEachBoardAreaValid)
                 {
@@ -297,7 +297,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                 // This lookup searches all board areas, so a keepout that shares a repeated room
                 // id is listed too. The issue is attached to the first matching designator.
                 var firstBoardObjectDesignatorWithNotUniqueId = boardData.BoardAreas.Where(x => nonUniqueIds.Contains(x.UniqueID)).Select(c => c.Designator);
-                errors.Add(new IssueDescriptor(firstBoardObjectDesignatorWithNotUniqueId.FirstOrDefault(), BoardObjectType.Area, LogEntry.LogType.Fatal, LogEntry.Status.Problem,
+                errors.Add(new IssueDescriptor(firstBoardObjectDesignatorWithNotUniqueId.FirstOrDefault(), BoardObjectType.BoardArea, LogEntry.LogType.Fatal, LogEntry.Status.Problem,
                     string.Format(LocalizedStrings.MessageBoardAreasMustHaveUniqueIds, string.Join(", ", nonUniqueIds), string.Join(", ", firstBoardObjectDesignatorWithNotUniqueId))));
             }
 

@@ -163,7 +163,7 @@ internal class AdBoardIndicationService : IBoardIndicationService, IApplicationS
                     }
                     return null;
                 }
-                else if (boardObject.ObjectType == BoardObjectType.Area)
+                else if (boardObject.ObjectType == BoardObjectType.BoardArea)
                 {
                     var areaId = (boardObject as BoardArea).UniqueID;
                     var keepout = newBoard.GetBoardObjectByDesignator(designator, areaId) as BoardArea;
@@ -242,8 +242,8 @@ internal class AdBoardIndicationService : IBoardIndicationService, IApplicationS
         BoardObject currentObject = new BoardComponent()
         {
             Location = new BoardPoint(
-                (int)measurementUnitsService.UnitToCoord(BoardUnitType.Millimeter, currentBoardLocation.X),
-                (int)measurementUnitsService.UnitToCoord(BoardUnitType.Millimeter, currentBoardLocation.Y)
+                (int)measurementUnitsService.UnitToCoord(BoardUnitType.Metric, currentBoardLocation.X),
+                (int)measurementUnitsService.UnitToCoord(BoardUnitType.Metric, currentBoardLocation.Y)
                 , 0),
             Rotation = currentComponent.GetRotation(),
         };
@@ -252,8 +252,8 @@ internal class AdBoardIndicationService : IBoardIndicationService, IApplicationS
         BoardObject newObject = new BoardComponent()
         {
             Location = new BoardPoint(
-                (int)measurementUnitsService.UnitToCoord(BoardUnitType.Millimeter, newBoardLocation.X),
-                (int)measurementUnitsService.UnitToCoord(BoardUnitType.Millimeter, newBoardLocation.Y)
+                (int)measurementUnitsService.UnitToCoord(BoardUnitType.Metric, newBoardLocation.X),
+                (int)measurementUnitsService.UnitToCoord(BoardUnitType.Metric, newBoardLocation.Y)
                 , 0),
             Rotation = newComponent.GetRotation(),
         };
@@ -307,7 +307,7 @@ internal class AdBoardIndicationService : IBoardIndicationService, IApplicationS
                 return CreateBlinkingPad(board, currentObject as BoardHole, boardTranslation, removeIndicationMaterial);
             case BoardObjectType.Cutout:
                 return CreateBlinkingCutout(board, currentObject as BoardCutout, boardTranslation, removeIndicationMaterial);
-            case BoardObjectType.Area:
+            case BoardObjectType.BoardArea:
                 return CreateBlinkingBoardArea(board, currentObject as BoardArea, boardTranslation, removeIndicationMaterial);
             case BoardObjectType.Component:
                 // The translated clone is used only to test IsFree3DBody. The preview itself is
@@ -346,7 +346,7 @@ internal class AdBoardIndicationService : IBoardIndicationService, IApplicationS
                 return CreateBlinkingPad(board, newObject as BoardHole, boardTranslation, commonIndicationMaterial);
             case BoardObjectType.Cutout:
                 return CreateBlinkingCutout(board, newObject as BoardCutout, boardTranslation, commonIndicationMaterial);
-            case BoardObjectType.Area:
+            case BoardObjectType.BoardArea:
                 return CreateBlinkingBoardArea(board, newObject as BoardArea, boardTranslation, commonIndicationMaterial);
             case BoardObjectType.Component:
                 BoardComponent boardComponentTranslated = newObject.Clone() as BoardComponent;
@@ -425,7 +425,7 @@ internal class AdBoardIndicationService : IBoardIndicationService, IApplicationS
         // other layer keeps its layer.
         if (beforeLayer == TV6_Layer.eTopLayer || beforeLayer == TV6_Layer.eBottomLayer)
         {
-            afterLayer = newComponentPlacement == BoardComponentPlacement.TopSide ? TV6_Layer.eTopLayer : TV6_Layer.eBottomLayer;
+            afterLayer = newComponentPlacement == BoardComponentPlacement.Top ? TV6_Layer.eTopLayer : TV6_Layer.eBottomLayer;
         }
         else
         {

@@ -232,7 +232,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
         {
             // Only a single workspace is supported, which is why ReconnectToWorkspace is not
             // supported.
-            return ServerConnectionSupportWS.Single;
+            return ServerConnectionSupportWS.No;
         }
 
         /// <summary>

@@ -105,7 +105,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
             var configuration = new CollaborationUiConfiguration
             {
                 HostApplication = HostingApplicationType.Standalone,
-                RepositoryDomain = RepositoryDomain.Electronic
+                RepositoryDomain = RepositoryDomain.Ecad
             };
 
             // The WPF path needs the concrete UiFactory, so the imported factory must be that type

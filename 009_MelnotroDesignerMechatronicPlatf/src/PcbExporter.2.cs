@@ -21,7 +21,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
                 // In these hosts rigid-flex topology is not exported. An empty result is returned
                 // and no warning is added.
-                if (this.hostingEnvironmentService.HostProduct == HostProduct.SolidworksIntegration ||
+                if (this.hostingEnvironmentService.HostProduct == HostProduct.Solidworks ||
                     this.hostingEnvironmentService.HostProduct == HostProduct.SolidworksIntegrationExtension)
                 {
                     logger.Debug("Empty rigid-flex topology is returned for " + this.hostingEnvironmentService.HostProduct);
@@ -351,7 +351,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                                     Level = LogEntry.Status.Warning,
                                     Message = message,
                                     LogType = LogEntry.LogType.StackupRequirementsUnfulfilled,
-                                    ObjectType = BoardObjectType.BoardRegion
+                                    ObjectType = BoardObjectType.Region
                                 });
                                 this.errorHandlingService.LogWarning(message);
                             }
@@ -369,7 +369,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                         Level = LogEntry.Status.Warning,
                         Message = message,
                         LogType = LogEntry.LogType.StackupRequirementsUnfulfilled,
-                        ObjectType = BoardObjectType.BoardRegion
+                        ObjectType = BoardObjectType.Region
                     });
                     this.errorHandlingService.LogWarning(message);
                     result = false;
@@ -389,7 +389,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                         Level = LogEntry.Status.Warning,
                         Message = message,
                         LogType = LogEntry.LogType.StackupRequirementsUnfulfilled,
-                        ObjectType = BoardObjectType.BoardRegion
+                        ObjectType = BoardObjectType.Region
                     });
                     this.errorHandlingService.LogWarning(message);
                     result = false;
@@ -417,7 +417,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                         Level = LogEntry.Status.Warning,
                         Message = message,
                         LogType = LogEntry.LogType.StackupRequirementsUnfulfilled,
-                        ObjectType = BoardObjectType.BoardRegion
+                        ObjectType = BoardObjectType.Region
                     });
                     this.errorHandlingService.LogWarning(message);
                     result = false;

@@ -84,7 +84,7 @@ partial class PcbExporter
                 {
                     Level = Status.Warning,
                     Message = msg,
-                    LogType = LogType.FoundBendingLineWithoutAffectedRegions,
+                    LogType = LogType.BendWithoutRegion,
                     ObjectType = BoardObjectType.BendingLine,
                 });
 
@@ -153,7 +153,7 @@ partial class PcbExporter
             string errorMessage = string.Format(LocalizedStrings.MessageNameWasNotDefinedForRegion, unnamedZoneCount);
             issues.Add(new()
             {
-                Level = Status.Message,
+                Level = Status.Notification,
                 Message = errorMessage,
                 LogType = LogType.PreflightStepWarning,
                 ObjectType = BoardObjectType.Zone
@@ -191,7 +191,7 @@ partial class PcbExporter
                         string errorMessageOverLap = string.Format($"The region's '{e.Key}' boundaries are overlapping the neighbor regions inaccurate way in areas {Environment.NewLine}{overlaps}Please correct region boundaries to avoid inaccuracy and try again.");
                         issues.Add(new()
                         {
-                            Level = Status.Message,
+                            Level = Status.Notification,
                             Message = errorMessageOverLap,
                             LogType = LogType.PreflightStepWarning,
                             ObjectType = BoardObjectType.Zone
@@ -204,7 +204,7 @@ partial class PcbExporter
                         string errorMessage = string.Format(LocalizedStrings.MessageDuplicatedRegionNamesFound, e.Key);
                         issues.Add(new()
                         {
-                            Level = Status.Message,
+                            Level = Status.Notification,
                             Message = errorMessage,
                             LogType = LogType.PreflightStepWarning,
                             ObjectType = BoardObjectType.Zone
@@ -281,10 +281,10 @@ partial class PcbExporter
                     string msg = string.Format(LocalizedStrings.MessageCannotCalculateInnerPointForRegion0, region.GetState_Name());
                     issues.Add(new IssueDescriptor()
                     {
-                        Level = Status.Message,
+                        Level = Status.Notification,
                         Message = msg,
                         LogType = LogType.PreflightStepWarning,
-                        ObjectType = BoardObjectType.BoardRegion,
+                        ObjectType = BoardObjectType.Region,
                     });
                     errorHandlingService.LogError(msg);
                     innerPoint = new BoardPoint(0, 0, 0);
@@ -494,7 +494,7 @@ partial class PcbExporter
 
                 issues.Add(new IssueDescriptor()
                 {
-                    Level = Status.Message,
+                    Level = Status.Notification,
                     Message = msg,
                     LogType = LogType.PreflightStepWarning,
                     ObjectType = BoardObjectType.VirtualPad,
@@ -520,7 +520,7 @@ partial class PcbExporter
             {
                 Level = Status.Warning,
                 Message = warningMsg,
-                LogType = LogType.DuplicateObjectId,
+                LogType = LogType.NonUniqueID,
                 ObjectType = BoardObjectType.VirtualPad,
             });
 

@@ -9,7 +9,6 @@ using Melnotro.Designer.Mechatronic.Base.Extensions;
 using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Contracts.Issues;
 using Melnotro.Designer.Mechatronic.Contracts.Utilities;
-using Melnotro.Designer.Mechatronic.Platform.Melnotro;
 using Melnotro.Designer.Mechatronic.Platform.Properties;
 
 using PCB;
@@ -138,8 +137,8 @@ namespace Melnotro.Designer.Mechatronic.Platform
                         // One bad region is reported as a precheck warning and does not stop the
                         // rest of the cutouts.
                         var message = string.Format(LocalizedStrings.Unable_export_region_as_cutout, region.GetState_Identifier(), exception.Message);
-                        issues.Add(new IssueDescriptor {Level = LogEntry.Status.Warn, Message = message, LogType = LogEntry.LogType.Precheck, ObjectType = BoardObjectType.Cutout});
-                        errorHandlingService.LogError(message, exception, level: LogEntry.Status.Warn);
+                        issues.Add(new IssueDescriptor {Level = LogEntry.Status.Warning, Message = message, LogType = LogEntry.LogType.Precheck, ObjectType = BoardObjectType.Cutout});
+                        errorHandlingService.LogError(message, exception, level: LogEntry.Status.Warning);
                     }
                 }
 
@@ -170,8 +169,8 @@ namespace Melnotro.Designer.Mechatronic.Platform
                     catch (Exception exception)
                     {
                         var message = string.Format(LocalizedStrings.Unable_export_keepout, keepout.GetState_Identifier(), exception.Message);
-                        issues.Add(new IssueDescriptor {Level = LogEntry.Status.Warn, Message = message, LogType = LogEntry.LogType.Precheck, ObjectType = BoardObjectType.Area});
-                        errorHandlingService.LogError(message, exception, level: LogEntry.Status.Warn);
+                        issues.Add(new IssueDescriptor {Level = LogEntry.Status.Warning, Message = message, LogType = LogEntry.LogType.Precheck, ObjectType = BoardObjectType.BoardArea});
+                        errorHandlingService.LogError(message, exception, level: LogEntry.Status.Warning);
                     }
                 }
 
@@ -199,8 +198,8 @@ namespace Melnotro.Designer.Mechatronic.Platform
                     catch (Exception exception)
                     {
                         var message = string.Format(LocalizedStrings.Unable_export_keepout, rule.GetState_Identifier(), exception.Message);
-                        issues.Add(new IssueDescriptor { Level = LogEntry.Status.Warn, Message = message, LogType = LogEntry.LogType.Precheck, ObjectType = BoardObjectType.Area });
-                        errorHandlingService.LogError(message, exception, level: LogEntry.Status.Warn);
+                        issues.Add(new IssueDescriptor { Level = LogEntry.Status.Warning, Message = message, LogType = LogEntry.LogType.Precheck, ObjectType = BoardObjectType.BoardArea });
+                        errorHandlingService.LogError(message, exception, level: LogEntry.Status.Warning);
                     }
                 }
 
@@ -225,10 +224,10 @@ namespace Melnotro.Designer.Mechatronic.Platform
                 var layerTypes = new HashSet<BoardLayerPhysicalCategory>
                 {
                     BoardLayerPhysicalCategory.ComponentLayer,
-                    BoardLayerPhysicalCategory.SignalLayer,
-                    BoardLayerPhysicalCategory.PlaneLayer,
+                    BoardLayerPhysicalCategory.Electrical_SignalLayer,
+                    BoardLayerPhysicalCategory.Electrical_InternalPlane,
                     BoardLayerPhysicalCategory.BikiniCoverlayLayer,
-                    BoardLayerPhysicalCategory.SolderMaskLayer
+                    BoardLayerPhysicalCategory.Dielectrical_SolderMask
                 };
 
                 // Layer models are built in parallel, so their order in the bag is arbitrary;
@@ -315,7 +314,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                         var copperRegionFromPad = GetCopperRegion(pad);
                         if (copperRegionFromPad != null)
                         {
-                            copperRegionFromPad.RegionType = BoardCopperRegionType.PadRegion;
+                            copperRegionFromPad.RegionType = BoardCopperRegionType.Pad;
                             yield return copperRegionFromPad;
                         }
                         
@@ -400,8 +399,8 @@ namespace Melnotro.Designer.Mechatronic.Platform
                     catch (Exception exception)
                     {
                         var message = string.Format(LocalizedStrings.Unable_export_track, prim.GetState_Identifier(), exception.Message);
-                        issues.Add(new IssueDescriptor {Level = LogEntry.Status.Warn, Message = message, LogType = LogEntry.LogType.Precheck, ObjectType = BoardObjectType.Connection});
-                        errorHandlingService.LogError(message, exception, level: LogEntry.Status.Warn);
+                        issues.Add(new IssueDescriptor {Level = LogEntry.Status.Warning, Message = message, LogType = LogEntry.LogType.Precheck, ObjectType = BoardObjectType.Connection});
+                        errorHandlingService.LogError(message, exception, level: LogEntry.Status.Warning);
                     }
                 }
 
@@ -430,8 +429,8 @@ namespace Melnotro.Designer.Mechatronic.Platform
                     catch (Exception exception)
                     {
                         var message = String.Format(LocalizedStrings.Unable_export_via, primitive.GetState_Identifier(), exception.Message);
-                        issues.Add(new IssueDescriptor {Level = LogEntry.Status.Warn, Message = message, LogType = LogEntry.LogType.Precheck, ObjectType = BoardObjectType.PlatedHole});
-                        errorHandlingService.LogError(message, exception, level: LogEntry.Status.Warn);
+                        issues.Add(new IssueDescriptor {Level = LogEntry.Status.Warning, Message = message, LogType = LogEntry.LogType.Precheck, ObjectType = BoardObjectType.PlatedHole});
+                        errorHandlingService.LogError(message, exception, level: LogEntry.Status.Warning);
                     }
                 }
 
@@ -479,8 +478,8 @@ namespace Melnotro.Designer.Mechatronic.Platform
                     catch (Exception exception)
                     {
                         var message = String.Format(LocalizedStrings.Unable_export_component, primitive.GetState_Identifier(), exception.Message);
-                        issues.Add(new IssueDescriptor {Level = LogEntry.Status.Warn, Message = message, LogType = LogEntry.LogType.Precheck, ObjectType = BoardObjectType.Component});
-                        errorHandlingService.LogError(message, exception, level: LogEntry.Status.Warn);
+                        issues.Add(new IssueDescriptor {Level = LogEntry.Status.Warning, Message = message, LogType = LogEntry.LogType.Precheck, ObjectType = BoardObjectType.Component});
+                        errorHandlingService.LogError(message, exception, level: LogEntry.Status.Warning);
                     }
                 }
 
@@ -495,8 +494,8 @@ namespace Melnotro.Designer.Mechatronic.Platform
                     catch (Exception exception)
                     {
                         var message = String.Format(LocalizedStrings.Unable_export_free_3d_body, primitive.GetState_Identifier(), exception.Message);
-                        issues.Add(new IssueDescriptor {Level = LogEntry.Status.Warn, Message = message, LogType = LogEntry.LogType.Precheck, ObjectType = BoardObjectType.Component});
-                        errorHandlingService.LogError(message, exception, level: LogEntry.Status.Warn);
+                        issues.Add(new IssueDescriptor {Level = LogEntry.Status.Warning, Message = message, LogType = LogEntry.LogType.Precheck, ObjectType = BoardObjectType.Component});
+                        errorHandlingService.LogError(message, exception, level: LogEntry.Status.Warning);
                     }
                 }
 

@@ -4,7 +4,6 @@ using static Melnotro.Designer.Mechatronic.Contracts.LogEntry;
 using Melnotro.Designer.Mechatronic.Contracts.Utilities;
 using Melnotro.Designer.Mechatronic.Contracts.Utilities.Export;
 using Melnotro.Designer.Mechatronic.Platform.Adapters;
-using Melnotro.Designer.Mechatronic.Platform.Melnotro.Designer.Mechatronic.Platform.PadShapeOperations;
 using Melnotro.Designer.Mechatronic.Platform.CommandHandlers;
 using Melnotro.Designer.Mechatronic.Platform.Properties;
 using Melnotro.SDK.Contracts.Interfaces.Mechatronic.Messages;
@@ -91,7 +90,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
             switch (pad.GetState_HoleType())
             {
                 case TExtendedHoleType.eRoundHole:
-                    holeType = HoleType.Round;
+                    holeType = HoleType.Circular;
                     break;
 
                 case TExtendedHoleType.eSquareHole:
@@ -132,7 +131,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                 UniqueID = pad.GetPadUniqueID()
             };
 
-            if (holeType == HoleType.Round)
+            if (holeType == HoleType.Circular)
             {
                 part.Diameter = pad.GetState_HoleSize();
                 part.Size = new BoardPoint(part.Diameter, part.Diameter, 0);
@@ -173,7 +172,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                 // fix for case when this is a SLOT hole but the geometry looks like ROUND
                 if (Math.Abs(width - size) < 10)
                 {
-                    part.HoleType = HoleType.Round;
+                    part.HoleType = HoleType.Circular;
                 }
             }
 

@@ -16,12 +16,8 @@ using Melnotro.Designer.Mechatronic.Platform.Properties;
 using DXP;
 using ERROR;
 using NLog;
-using DocComponent = Melnotro.Designer.Mechatronic.Contracts.Design.Component;
-using DesignDataBody = Melnotro.Designer.Mechatronic.Contracts.Design.Board.Body;
 using PCB;
 using EDP;
-using TFileVersionInfo = Melnotro.Designer.Mechatronic.Contracts.TFileVersionInfo;
-using TaskStatus = Melnotro.Designer.Mechatronic.Contracts.TaskStatus;
 
 namespace Melnotro.Designer.Mechatronic.Platform
 {
@@ -118,7 +114,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                     {
                         var msg = string.Format(LocalizedStrings.Unable_find_component_properties_for__0_, string.Join(", ", noLibRef));
                         errorHandlingService.LogWarning(msg, LogEntry.LogType.DesignData);
-                        issues.Add(new IssueDescriptor { Level = LogEntry.Status.WARNING, LogType = LogEntry.LogType.DesignData, Message = msg, ObjectType = BoardObjectType.ComponentType });
+                        issues.Add(new IssueDescriptor { Level = LogEntry.Status.Warning, LogType = LogEntry.LogType.DesignData, Message = msg, ObjectType = BoardObjectType.ComponentType });
                     }
                 }
             }
@@ -322,7 +318,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                         {
                             var issue = String.Format(LocalizedStrings.AlternativeVariationForComponent0NotResolved, designator);
                             errorHandlingService.LogWarning(issue);
-                            issues.Add(new IssueDescriptor { Message = issue, Level = LogEntry.Status.ERROR, ObjectId = designator, ObjectType = BoardObjectType.Component });
+                            issues.Add(new IssueDescriptor { Message = issue, Level = LogEntry.Status.Error, ObjectId = designator, ObjectType = BoardObjectType.Component });
                             // An unresolved alternate skips the component entirely: it gets no
                             // type entry and no designator check.
                             return;
@@ -343,7 +339,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                     errorHandlingService.LogWarning(issue, LogEntry.LogType.DesignData, null);
                     issues.Add(new IssueDescriptor
                     {
-                        Level = LogEntry.Status.WARNING,
+                        Level = LogEntry.Status.Warning,
                         Message = issue,
                         ObjectId = underlyingComponentId,
                         ObjectType = BoardObjectType.Component
@@ -364,7 +360,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                     {
                         var issue = String.Format(LocalizedStrings.AlternativeVariationForComponent0NotResolved, designator);
                         errorHandlingService.LogWarning(issue);
-                        issues.Add(new IssueDescriptor { Level = LogEntry.Status.WARNING, Message = issue, ObjectId = designator, ObjectType = BoardObjectType.Component });
+                        issues.Add(new IssueDescriptor { Level = LogEntry.Status.Warning, Message = issue, ObjectId = designator, ObjectType = BoardObjectType.Component });
                         // One unresolved variant stops processing of the whole component, so the
                         // component itself is then not exported either.
                         return;
@@ -393,7 +389,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                 {
                     var msg = String.Format(LocalizedStrings.Component__0_Placed_On_Unknown_Layer, designator);
                     errorHandlingService.LogWarning(msg);
-                    issues.Add(new IssueDescriptor { Level = LogEntry.Status.WARNING, Message = msg, ObjectId = designator, ObjectType = BoardObjectType.Component });
+                    issues.Add(new IssueDescriptor { Level = LogEntry.Status.Warning, Message = msg, ObjectId = designator, ObjectType = BoardObjectType.Component });
                     return;
                 }
             }
@@ -443,7 +439,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
             if (!isLayerAllowed)
             {
                 var msg = String.Format(LocalizedStrings.ComponentIsPlacedOnLayerPlacementNotAllowed, designator);
-                issues.Add(new IssueDescriptor { Level = LogEntry.Status.WARNING, Message = msg, LogType = LogEntry.LogType.DesignData, ObjectType = BoardObjectType.Component });
+                issues.Add(new IssueDescriptor { Level = LogEntry.Status.Warning, Message = msg, LogType = LogEntry.LogType.DesignData, ObjectType = BoardObjectType.Component });
                 errorHandlingService.LogWarning(msg);
             }
 
@@ -488,7 +484,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                 errorHandlingService.LogError(error);
                 issues.Add(new IssueDescriptor
                 {
-                    Level = LogEntry.Status.ERROR,
+                    Level = LogEntry.Status.Error,
                     Message = error,
                     ObjectId = point,
                     ObjectType = BoardObjectType.Component

@@ -8,7 +8,6 @@ using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Contracts.Utilities;
 using Newtonsoft.Json;
 using PCB;
-using Polyline = Melnotro.Designer.Mechatronic.Contracts.Polyline;
 
 namespace Melnotro.Designer.Mechatronic.Platform;
 

@@ -429,7 +429,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                     Level = LogEntry.Status.Warning,
                     LogType = LogEntry.LogType.Info,
                     ObjectId = componentDesignator,
-                    ObjectType = BoardObjectType.BoardComponent
+                    ObjectType = BoardObjectType.Component
                 });
             }
 

@@ -87,7 +87,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
         private static PolySegment[] GetPolySegmentsFromShape(GeometricShape shape)
         {
             ComplexShape complexShape;
-            if (shape.ShapeType == GeometricShapeType.ComplexShape)
+            if (shape.ShapeType == GeometricShapeType.Complex)
             {
                 complexShape = (ComplexShape)shape;
             }
@@ -113,7 +113,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
                 switch (currentShape.ShapeType)
                 {
-                    case GeometricShapeType.PolylineShape:
+                    case GeometricShapeType.Polyline:
                         {
                             PolylineShape polylineShape = (PolylineShape)currentShape;
                             int pointsCount = polylineShape.Points.Length;
@@ -130,7 +130,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                             }
                         }
                         break;
-                    case GeometricShapeType.ArcShape:
+                    case GeometricShapeType.Arc:
                         {
                             ArcShape arcShape = (ArcShape)currentShape;
 
@@ -183,7 +183,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                             });
                         }
                         break;
-                    case GeometricShapeType.CircleShape:
+                    case GeometricShapeType.Circle:
                         {
                             CircleShape circleShape = (CircleShape)currentShape;
                             segments.Add(new PolySegment
@@ -1304,13 +1304,13 @@ namespace Melnotro.Designer.Mechatronic.Platform
                         TExtendedHoleType padHoleType;
                         switch (boardHole.HoleType)
                         {
-                            case HoleType.Round:
+                            case HoleType.Circular:
                                 {
                                     padHoleType = TExtendedHoleType.eRoundHole;
                                     pad.SetState_HoleSize(boardHole.Diameter);
                                 }
                                 break;
-                            case HoleType.SquareHole:
+                            case HoleType.Square:
                                 {
                                     padHoleType = TExtendedHoleType.eSquareHole;
                                     pad.SetState_HoleWidth(boardHole.Size.X);
@@ -1343,7 +1343,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                     try
                     {
                         GeometricShape shape = boardGeometryService.GetBoardObjectShape(boardObject, boardData);
-                        if(shape.ShapeType != GeometricShapeType.ComplexShape)
+                        if(shape.ShapeType != GeometricShapeType.Complex)
                             shape = new ComplexShape { Shapes = new GeometricShape[] { shape } }; 
 
                         IPCB_Region pcbRegion = pcbPrimitive as IPCB_Region;
@@ -1430,7 +1430,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                     pcbRegion.SetState_Name(cutout.Designator);
 
                     GeometricShape shape = cutout.Shape;
-                    if(shape.ShapeType != GeometricShapeType.ComplexShape)
+                    if(shape.ShapeType != GeometricShapeType.Complex)
                         shape = new ComplexShape { Shapes = new GeometricShape[] { cutout.Shape } };
                     if (pcbRegion is IPCB_RegionShape2)
                     {
@@ -1498,7 +1498,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                         }
 
                         GeometricShape shape = keepOut.Shape;
-                        if(shape.ShapeType != GeometricShapeType.ComplexShape)
+                        if(shape.ShapeType != GeometricShapeType.Complex)
                             shape = new ComplexShape { Shapes = new GeometricShape[] { keepOut.Shape } };
 
                         if (pcbRegion is IPCB_RegionShape2)
@@ -1533,7 +1533,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
 
                         GeometricShape shape = keepOut.Shape;
-                        if(shape.ShapeType != GeometricShapeType.ComplexShape)
+                        if(shape.ShapeType != GeometricShapeType.Complex)
                             shape = new ComplexShape { Shapes = new GeometricShape[] { keepOut.Shape } };
                         if (pcbRule is IPCB_RegionShape2)
                             ShapeToPCBFactory.SetPCBRegionFromShape(pcbRule as IPCB_RegionShape2, (ComplexShape)shape, true, false);
@@ -1713,23 +1713,23 @@ namespace Melnotro.Designer.Mechatronic.Platform
                 {
                     // Hole, cutout and region changes are skipped whenever reloadRequered is set.
                     // This holds regardless of where the ReloadBoard item sits in the list.
-                    if (reloadRequered && (change.ObjectType == DataChangeObjectType.Hole || change.ObjectType == DataChangeObjectType.Cutout || change.ObjectType == DataChangeObjectType.Region))
+                    if (reloadRequered && (change.ObjectType == DataChangeObjectType.Hole || change.ObjectType == DataChangeObjectType.Cutout || change.ObjectType == DataChangeObjectType.BoardRegion))
                         continue;
                     try
                     {
                         logger.Debug($"Applying change {change}");
                         switch (change.ChangeType)
                         {
-                            case DataChangeType.ObjectAdded:
+                            case DataChangeType.Added:
                                 ApplyObjectAdditionChange(newBoardDesignClone, change);
                                 break;
-                            case DataChangeType.ObjectRemoved:
+                            case DataChangeType.Removed:
                                 ApplyObjectRemovalChange(boardPrimitivesIndex, change);
                                 break;
-                            case DataChangeType.ObjectPlacementChanged:
+                            case DataChangeType.PlacementChanged:
                                 ApplyObjectPlacementChange(newBoardDesignClone, boardPrimitivesIndex, change);
                                 break;
-                            case DataChangeType.ObjectShapeChanged:
+                            case DataChangeType.ShapeChanged:
                                 if (change.ObjectType == DataChangeObjectType.ComponentType)
                                     ApplyFreeBodyComponentTypeShapeChange(newBoardDesignClone, change, boardPrimitivesIndex);
                                 else
@@ -1738,10 +1738,10 @@ namespace Melnotro.Designer.Mechatronic.Platform
                             case DataChangeType.ReloadBoard:
                                 ApplyBoardOutlineChange(newBoardDesignClone, boardRegionLayerStackMapping);
                                 break;
-                            case DataChangeType.ComponentLockStateChanged:
+                            case DataChangeType.LockedStateChange:
                                 ApplyComponentLockedStateChange(newBoardDesignClone, boardPrimitivesIndex, change);
                                 break;
-                            case DataChangeType.Properties:
+                            case DataChangeType.PropertiesChanged:
                                 ApplyPropertiesChange(newBoardDesignClone, boardPrimitivesIndex, change);
                                 break;
                             case DataChangeType.LayoutCircuitsChange:

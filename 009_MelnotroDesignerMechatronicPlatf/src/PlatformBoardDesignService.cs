@@ -95,13 +95,13 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
     private void SwitchToBoardPlaningMode()
     {
-      IHostingEnvironmentService service = applicationSpecificServiceFactory.GetService<IHostingEnvironmentService>(HostingApplicationType.AD, false);
+      IHostingEnvironmentService service = applicationSpecificServiceFactory.GetService<IHostingEnvironmentService>(HostingApplicationType.PCB, false);
       service.ExecuteApplicationCommandInView("PCB:SetPCBViewModeEditOutline", "", null);
     }
 
     private void SwitchToBoard2DMode()
     {
-      IHostingEnvironmentService service = applicationSpecificServiceFactory.GetService<IHostingEnvironmentService>(HostingApplicationType.AD, false);
+      IHostingEnvironmentService service = applicationSpecificServiceFactory.GetService<IHostingEnvironmentService>(HostingApplicationType.PCB, false);
       service.ExecuteApplicationCommandInView("PCB:SwitchTo2D", "", null);
     }
 
@@ -172,7 +172,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
     public bool SupportsApplication(HostingApplicationType application)
     {
-      return application == HostingApplicationType.AD;
+      return application == HostingApplicationType.PCB;
     }
 
     
@@ -219,7 +219,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
       var progress = new ProgressUtil(progressData);
       progress.Start("Initializing...", 10);
 
-      ISettingsService settingsService = applicationSpecificServiceFactory.GetService<ISettingsService>(HostingApplicationType.AD);
+      ISettingsService settingsService = applicationSpecificServiceFactory.GetService<ISettingsService>(HostingApplicationType.PCB);
 
       DesignDataConfiguration configuration = new DesignDataConfiguration
       {
@@ -379,6 +379,23 @@ namespace Melnotro.Designer.Mechatronic.Platform
       }
     }
 
+    /// <summary>
+    /// Applies the changes to the board of the given project: its PCB document is opened and shown,
+    /// so that it is the current board the changes are applied to.
+    /// </summary>
+    public void ApplyChangesToProject(ProjectData project, IDesignData boardData, IList<DesignChangeItemsViewModel> changes, ServerSettingsLazyCache serverSettingsCache,
+      UiProgressData progressData = null)
+    {
+      var fileName = (project as PlatformProjectData)?.PlatformDocumentName;
+      if (fileName == null)
+      {
+        throw new InformationMessageException("No document open or the document is not a PCB.");
+      }
+
+      DXP.GlobalVars.Client.OpenDocumentShowOrHide("PCB", fileName, true);
+      ApplyChangesToBoard(null, boardData, changes, serverSettingsCache, false, progressData);
+    }
+
     public void ApplyChangesToBoard(object configuration, IDesignData newBoardDesign, IList<DesignChangeItemsViewModel> changes, ServerSettingsLazyCache serverSettingsCache,
       bool isSubAssembly = false, UiProgressData progressData = null, bool freshPull = false)
     {
@@ -439,7 +456,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
           if (newBoardCoordinateTranslation.X != boardCoordinateTranslation.X || newBoardCoordinateTranslation.Y != boardCoordinateTranslation.Y)
           {
             // Actions of component moving invalidate index in dictionary, should be rebuild later
-            IHostingEnvironmentService service = applicationSpecificServiceFactory.GetService<IHostingEnvironmentService>(HostingApplicationType.AD, false);
+            IHostingEnvironmentService service = applicationSpecificServiceFactory.GetService<IHostingEnvironmentService>(HostingApplicationType.PCB, false);
 
             // This command is required for update of hidden AD properties of board (XOrigin,  YOrigin, WorldXOrigin, WorldYOrigin)
             string parameters = $"dX={translationChange.X}|dY={translationChange.Y}|NonInteractiveMoveBoard=True";
@@ -623,7 +640,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
             if (!warningMessagesRegionsAdded.Contains(name))
             {
               warnings.Add(new IssueDescriptor(
-                name, BoardObjectType.BoardRegion, LogEntry.LogType.BendingLine,
+                name, BoardObjectType.Region, LogEntry.LogType.BendingLine,
                 LogEntry.Status.Warning,
                 string.Format(LocalizedStrings.MessageBendOnRigidFound, name)));
               warningMessagesRegionsAdded.Add(name);
@@ -675,14 +692,14 @@ namespace Melnotro.Designer.Mechatronic.Platform
       {
         if (MultiRegionUtilities.IsMultiRegion(design))
         {
-          warnings.Add(new IssueDescriptor(BoardObjectType.BoardLayer.ToString(), BoardObjectType.BoardLayer,
+          warnings.Add(new IssueDescriptor(BoardObjectType.Layer.ToString(), BoardObjectType.Layer,
             LogEntry.LogType.PcbProperties,
             LogEntry.Status.Warning,
             string.Format(LocalizedStrings.MessageDuplicateLayerNamesForThickness, layerGroup.Key)));
         }
         else
         {
-          errors.Add(new IssueDescriptor(BoardObjectType.BoardLayer.ToString(), BoardObjectType.BoardLayer,
+          errors.Add(new IssueDescriptor(BoardObjectType.Layer.ToString(), BoardObjectType.Layer,
             LogEntry.LogType.PcbProperties,
             LogEntry.Status.Error,
             string.Format(LocalizedStrings.MessageDuplicateLayerNames, layerGroup.Key)));
@@ -721,7 +738,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
       if (design.BoardRegions.Count > 1 && design.BoardRegions.All(x => !x.Value.IsFlex))
       {
-        warnings.Add(new IssueDescriptor(BoardObjectType.BoardRegion.ToString(), BoardObjectType.BoardRegion, LogEntry.LogType.None, LogEntry.Status.Warning, LocalizedStrings.MessageAllBoardRegionsAreRigids));
+        warnings.Add(new IssueDescriptor(BoardObjectType.Region.ToString(), BoardObjectType.Region, LogEntry.LogType.None, LogEntry.Status.Warning, LocalizedStrings.MessageAllBoardRegionsAreRigids));
       }
 
       var boardRegions3dLocked = design.BoardRegions.Where(x => x.Value.IsLocked3d);
@@ -730,13 +747,13 @@ namespace Melnotro.Designer.Mechatronic.Platform
       if (boardRegions3dLocked.Count() > 1)
       {
         resErrors.Add(new IssueDescriptor(
-          BoardObjectType.BoardRegion.ToString(), BoardObjectType.BoardRegion, LogEntry.LogType.BoardRegion,
+          BoardObjectType.Region.ToString(), BoardObjectType.Region, LogEntry.LogType.BoardRegion,
           LogEntry.Status.Error,
           string.Format(LocalizedStrings.MessagePleaseMarkOnlyOneRegionAs3dLocked0, string.Join(",", boardRegions3dLocked.Select(r => r.Key)))));
       } else if(design.BoardRegions.Count > 1 && boardRegions3dLocked.Count() == 0)
       {
         resErrors.Add(new IssueDescriptor(
-          BoardObjectType.BoardRegion.ToString(), BoardObjectType.BoardRegion, LogEntry.LogType.BoardRegion,
+          BoardObjectType.Region.ToString(), BoardObjectType.Region, LogEntry.LogType.BoardRegion,
           LogEntry.Status.Error,
           LocalizedStrings.MessagePleaseMarkAnyRegionAs3dLocked));
       }
@@ -863,7 +880,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
           var points = AdBoardUtil.GetUnitRepresentationPoints(new List<BoardPoint> { splitLine.StartPoint, splitLine.EndPoint }, currentBoard);
           resErrors.Add(new IssueDescriptor(
-            BoardObjectType.BoardSplitLine.ToString(), BoardObjectType.BoardSplitLine, LogEntry.LogType.ServerObject,
+            BoardObjectType.SplitLine.ToString(), BoardObjectType.SplitLine, LogEntry.LogType.ServerObject,
             LogEntry.Status.Error,
             string.Format(
               message, splitLine.LeftRegionName, points[0],
@@ -891,7 +908,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
               else
               {
                 resErrors.Add(new IssueDescriptor(
-                  BoardObjectType.BoardSplitLine.ToString(), BoardObjectType.BoardSplitLine,
+                  BoardObjectType.SplitLine.ToString(), BoardObjectType.SplitLine,
                   LogEntry.LogType.FormedRoute,
                   LogEntry.Status.Error,
                   string.Format(LocalizedStrings.MessageSplitLineIsInsideBendArea, splitLine.LeftRegionName,
@@ -982,7 +999,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
             {
               isValid = false;
               warnings.Add(new IssueDescriptor(
-                region.Name, BoardObjectType.BoardRegion, LogEntry.LogType.None,
+                region.Name, BoardObjectType.Region, LogEntry.LogType.None,
                 LogEntry.Status.Warning,  AdBoardUtil.FormatBoardLine(LocalizedStrings.MessageBendRadiusIsTooSmall, bendingLine, currentBoard)));
             }
           }
@@ -1013,7 +1030,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
             || previousZTopCoordinate != flex.RegionLayerZTop)
           {
             errors.Add(new IssueDescriptor(
-              flex.Name, BoardObjectType.BoardRegion, LogEntry.LogType.Material,
+              flex.Name, BoardObjectType.Region, LogEntry.LogType.Material,
               LogEntry.Status.Error,
               LocalizedStrings.MessageDifferentThicknessFlexNotSupported));
             return;

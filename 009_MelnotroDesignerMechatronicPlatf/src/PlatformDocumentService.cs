@@ -133,6 +133,12 @@ namespace Melnotro.Designer.Mechatronic.Platform
             return new List<DocumentProjectData>();
         }
 
+        List<DocumentProjectData> IDocumentService.GetAvailableProjects(bool forceGetCurrentActiveDocument) => GetAvailableProjects(forceGetCurrentActiveDocument);
+
+        public bool HasAssemblyDocumentOpened => false;
+
+        public string ActiveMultiboardProjectId { get; set; }
+
         public void RaiseCurrentDocumentChanged(String document)
         {
             CurrentDocumentChanged?.Invoke(this, document);

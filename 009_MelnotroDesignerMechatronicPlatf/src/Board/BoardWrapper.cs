@@ -41,7 +41,7 @@ namespace Melnotro.Designer.Mechatronic.Platform.Board
         // non-null.
         issues.Add(new IssueDescriptor()
         {
-          Level = Status.warning,
+          Level = Status.Warning,
           Message = message,
           LogType = Melnotro.Designer.Mechatronic.Contracts.LogEntry.LogType.BoardSplit,
           ObjectType = BoardObjectType.Board

@@ -11,7 +11,6 @@ using DXP;
 using DXP.Extensibility;
 using EDP;
 using LinearAlgebra.Matricies;
-using Vector3D = Melnotro.Designer.Mechatronic.Contracts.Vector3D;
 
 namespace Melnotro.Designer.Mechatronic.Platform.Mba 
 {

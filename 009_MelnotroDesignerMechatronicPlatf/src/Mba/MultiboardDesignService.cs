@@ -10,7 +10,6 @@ using System.IO;
 using System.Linq;
 using EDP;
 using DXP;
-using Point = Melnotro.Designer.Mechatronic.Contracts.Design.Geometry.Point;
 
 namespace Melnotro.Designer.Mechatronic.Platform.Mba
 {
@@ -72,7 +71,7 @@ namespace Melnotro.Designer.Mechatronic.Platform.Mba
         /// <returns></returns>
         public IEnumerable<Board3dBodyModelData> Get3DModelsToUpload(IMbaDesignData designData)
         {
-            return designData.Children.Where(c => c.ObjectKind == MbaObjectKind.Body).Select(b => (b as IMbaPartBody).ModelData);
+            return designData.Children.Where(c => c.ObjectKind == MbaObjectKind.BodyPart).Select(b => (b as IMbaPartBody).ModelData);
         }
 
         /// <summary>
@@ -194,7 +193,7 @@ namespace Melnotro.Designer.Mechatronic.Platform.Mba
                     case DataChangeType.Deleted:
                         RemoveMbaObject(change.MbaObject);
                         break;
-                    case DataChangeType.ObjectChanged:
+                    case DataChangeType.Changed:
                         ChangePlacement(projectData, boardData, change);
                         break;
                     default:
@@ -243,10 +242,10 @@ namespace Melnotro.Designer.Mechatronic.Platform.Mba
         {
             switch (mbaObject.ObjectKind)
             {
-                case MbaObjectKind.Body:
+                case MbaObjectKind.BodyPart:
                     AddBodyPart(projectData, mbaObject as MbaPartBody);
                     break;
-                case MbaObjectKind.Pcb:
+                case MbaObjectKind.PcbPart:
                     AddPcbPart(projectData, boardData, mbaObject as MbaPartPcb);
                     break;
                 default:
@@ -429,7 +428,7 @@ namespace Melnotro.Designer.Mechatronic.Platform.Mba
         private IMbaObject FindCurrentMbaObjectByChange(IMbaDesignData designData, DesignChangeItem change)
         {
             var objectToChange = change.MbaObject;
-            if (objectToChange.ObjectKind == MbaObjectKind.Pcb)
+            if (objectToChange.ObjectKind == MbaObjectKind.PcbPart)
             {
                 var pcbPart = objectToChange as IMbaPartPcb;
                 if (pcbPart != null)

@@ -10,5 +10,7 @@ namespace PCB
         /// <summary>The body's model read from a model file (embedded in the body or linked).</summary>
         public static IPCB_Model ModelFactory_FromFilename(IPCB_ComponentBody body, string fileName, bool embed)
             => body.Internal_ModelFactory_FromFilename(fileName, embed);
+
+        public static IPCB_Model GetModel(IPCB_ComponentBody body) => body.GetModel();
     }
 }

@@ -28,5 +28,8 @@ namespace RT_PCB
         RT_PCB.IPCB_GeometricPolygon BoardOutline_GeometricPolygon();
 
         void RebuildRegion([MarshalAs(UnmanagedType.I1)] Boolean argUseCutouts, [MarshalAs(UnmanagedType.I1)] Boolean argUseEmbeddedBoardCutouts, [MarshalAs(UnmanagedType.I1)] Boolean argValue);
+
+        [return: MarshalAs(UnmanagedType.Interface)]
+        RT_PCB.IPCB_BendingLine CreateBendingLine([In] RT_PCB.TCoordPoint argFromPoint, [In] RT_PCB.TCoordPoint argToPoint, int argFoldIndex, int argRadius, double argAngle);
     }
 }
