@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using PCB;
+using TObjectSet = PCB.TObjectSet;
 
 namespace Melnotro.Designer.Mechatronic.Platform
 {

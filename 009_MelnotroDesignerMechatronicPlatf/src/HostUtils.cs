@@ -67,7 +67,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
             get
             {
                 // A missing value makes the Equals calls above throw.
-                return IClientHelper.ProductInfo(GlobalVars.Client).GetValue("DesignSpace", "ProductLineGuid");
+                return IClientHelper.ProductInfo(DXP.GlobalVars.Client).GetValue("DesignSpace", "ProductLineGuid");
             }
         }
         private static bool IsFreeLicenseAvailable
@@ -75,7 +75,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
             get
             {
                 // A missing or unreadable flag counts as not free.
-                return (IClientHelper.ProductInfo(GlobalVars.Client).GetValue("UI", "FreeLicenseAvailable")?.Equals("True", StringComparison.OrdinalIgnoreCase)) ?? false;
+                return (IClientHelper.ProductInfo(DXP.GlobalVars.Client).GetValue("UI", "FreeLicenseAvailable")?.Equals("True", StringComparison.OrdinalIgnoreCase)) ?? false;
             }
         }
     }

@@ -9,6 +9,7 @@ using Melnotro.Designer.Mechatronic.Contracts.Utilities;
 using Melnotro.Designer.Mechatronic.Platform.Properties;
 using ClipperLib;
 using PCB;
+using TObjectSet = PCB.TObjectSet;
 
 namespace Melnotro.Designer.Mechatronic.Platform;
 

@@ -138,7 +138,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                         // rest of the cutouts.
                         var message = string.Format(LocalizedStrings.Unable_export_region_as_cutout, region.GetState_Identifier(), exception.Message);
                         issues.Add(new IssueDescriptor {Level = LogEntry.Status.Warning, Message = message, LogType = LogEntry.LogType.Precheck, ObjectType = BoardObjectType.Cutout});
-                        errorHandlingService.LogError(message, exception, level: LogEntry.Status.Warning);
+                        errorHandlingService.LogError(message, exception, status: LogEntry.Status.Warning);
                     }
                 }
 
@@ -170,7 +170,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                     {
                         var message = string.Format(LocalizedStrings.Unable_export_keepout, keepout.GetState_Identifier(), exception.Message);
                         issues.Add(new IssueDescriptor {Level = LogEntry.Status.Warning, Message = message, LogType = LogEntry.LogType.Precheck, ObjectType = BoardObjectType.BoardArea});
-                        errorHandlingService.LogError(message, exception, level: LogEntry.Status.Warning);
+                        errorHandlingService.LogError(message, exception, status: LogEntry.Status.Warning);
                     }
                 }
 
@@ -199,7 +199,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                     {
                         var message = string.Format(LocalizedStrings.Unable_export_keepout, rule.GetState_Identifier(), exception.Message);
                         issues.Add(new IssueDescriptor { Level = LogEntry.Status.Warning, Message = message, LogType = LogEntry.LogType.Precheck, ObjectType = BoardObjectType.BoardArea });
-                        errorHandlingService.LogError(message, exception, level: LogEntry.Status.Warning);
+                        errorHandlingService.LogError(message, exception, status: LogEntry.Status.Warning);
                     }
                 }
 
@@ -400,7 +400,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                     {
                         var message = string.Format(LocalizedStrings.Unable_export_track, prim.GetState_Identifier(), exception.Message);
                         issues.Add(new IssueDescriptor {Level = LogEntry.Status.Warning, Message = message, LogType = LogEntry.LogType.Precheck, ObjectType = BoardObjectType.Connection});
-                        errorHandlingService.LogError(message, exception, level: LogEntry.Status.Warning);
+                        errorHandlingService.LogError(message, exception, status: LogEntry.Status.Warning);
                     }
                 }
 
@@ -430,7 +430,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                     {
                         var message = String.Format(LocalizedStrings.Unable_export_via, primitive.GetState_Identifier(), exception.Message);
                         issues.Add(new IssueDescriptor {Level = LogEntry.Status.Warning, Message = message, LogType = LogEntry.LogType.Precheck, ObjectType = BoardObjectType.PlatedHole});
-                        errorHandlingService.LogError(message, exception, level: LogEntry.Status.Warning);
+                        errorHandlingService.LogError(message, exception, status: LogEntry.Status.Warning);
                     }
                 }
 
@@ -479,7 +479,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                     {
                         var message = String.Format(LocalizedStrings.Unable_export_component, primitive.GetState_Identifier(), exception.Message);
                         issues.Add(new IssueDescriptor {Level = LogEntry.Status.Warning, Message = message, LogType = LogEntry.LogType.Precheck, ObjectType = BoardObjectType.Component});
-                        errorHandlingService.LogError(message, exception, level: LogEntry.Status.Warning);
+                        errorHandlingService.LogError(message, exception, status: LogEntry.Status.Warning);
                     }
                 }
 
@@ -495,7 +495,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                     {
                         var message = String.Format(LocalizedStrings.Unable_export_free_3d_body, primitive.GetState_Identifier(), exception.Message);
                         issues.Add(new IssueDescriptor {Level = LogEntry.Status.Warning, Message = message, LogType = LogEntry.LogType.Precheck, ObjectType = BoardObjectType.Component});
-                        errorHandlingService.LogError(message, exception, level: LogEntry.Status.Warning);
+                        errorHandlingService.LogError(message, exception, status: LogEntry.Status.Warning);
                     }
                 }
 

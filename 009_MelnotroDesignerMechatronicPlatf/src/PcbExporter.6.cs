@@ -17,6 +17,7 @@ using DXP;
 using ERROR;
 using NLog;
 using PCB;
+using TObjectSet = PCB.TObjectSet;
 using EDP;
 
 namespace Melnotro.Designer.Mechatronic.Platform
@@ -206,9 +207,9 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
             // The export mode is queried through the process launcher, so the client is expected
             // to implement IProcessLauncher.
-            var ipl = GlobalVars.Client as IProcessLauncher;
+            var ipl = DXP.GlobalVars.Client as IProcessLauncher;
 
-            IServerDocumentView view = GlobalVars.Client.GetCurrentView();
+            IServerDocumentView view = DXP.GlobalVars.Client.GetCurrentView();
             string parameter = string.Empty;
 
             // The reply is expected in the form "ExportMode=<mode>"; any other reply leaves the

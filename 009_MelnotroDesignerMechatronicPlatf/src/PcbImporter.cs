@@ -8,6 +8,7 @@ using Melnotro.Designer.Mechatronic.Contracts.Settings.Caching;
 using Melnotro.Designer.Mechatronic.Contracts.Utilities;
 using Melnotro.Designer.Mechatronic.Platform.Properties;
 using PCB;
+using TObjectSet = PCB.TObjectSet;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

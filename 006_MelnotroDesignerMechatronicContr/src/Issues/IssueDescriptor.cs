@@ -6,6 +6,19 @@ namespace Melnotro.Designer.Mechatronic.Contracts.Issues
     /// </summary>
     public class IssueDescriptor
     {
+        public IssueDescriptor()
+        {
+        }
+
+        public IssueDescriptor(string objectId, BoardObjectType objectType, LogEntry.LogType logType, LogEntry.Status level, string message)
+        {
+            ObjectId = objectId;
+            ObjectType = objectType;
+            LogType = logType;
+            Level = level;
+            Message = message;
+        }
+
         public LogEntry.Status Level { get; set; }
 
         public LogEntry.LogType LogType { get; set; }

@@ -67,7 +67,7 @@ namespace Melnotro.Designer.Mechatronic.Platform.Mba
 		/// </summary>
 		public string ResolveProjectGuidInWorkspace(IMBA_PartDataModel part)
 		{
-			var workspace = IClientHelper.GetDXPWorkspace(GlobalVars.Client);
+			var workspace = IClientHelper.GetDXPWorkspace(DXP.GlobalVars.Client);
 			if (workspace == null)
 				return null;
 

@@ -119,7 +119,7 @@ namespace Melnotro.Designer.Mechatronic.Platform.Mba
 
         private IMbaDesignData GetDesignData(ProjectData project, UiProgressData progressData = null)
         {
-            IClient client = GlobalVars.Client;
+            IClient client = DXP.GlobalVars.Client;
 
             IDXPWorkSpace ws = client.GetDXPWorkspace();
             if (ws == null)
@@ -206,7 +206,7 @@ namespace Melnotro.Designer.Mechatronic.Platform.Mba
 
         private void RemoveMbaObject(IMbaObject currentObject)
         {           
-            IClient client = GlobalVars.Client;
+            IClient client = DXP.GlobalVars.Client;
             IDXPWorkSpace ws = client.GetDXPWorkspace();
             if (ws == null)
             {
@@ -219,7 +219,7 @@ namespace Melnotro.Designer.Mechatronic.Platform.Mba
                 return;
             }
 
-            IMBA_ServerModule multiBoardServerModule = GlobalVars.Client.GetServerModuleByName("MultiBoardAssembly") as IMBA_ServerModule;
+            IMBA_ServerModule multiBoardServerModule = DXP.GlobalVars.Client.GetServerModuleByName("MultiBoardAssembly") as IMBA_ServerModule;
             // The assembly is taken from the focused document, not from the project data, so the
             // removal applies to whichever document has focus.
             IMBA2_SDK_Document assemblyDocument = (IMBA2_SDK_Document)multiBoardServerModule.LoadAssemblyByPath(currentDocument.DM_FullPath());
@@ -255,7 +255,7 @@ namespace Melnotro.Designer.Mechatronic.Platform.Mba
 
         public static IMBA_ServerDocument GetMBAServerDocument()
         {
-            IClient client = GlobalVars.Client;
+            IClient client = DXP.GlobalVars.Client;
             IDXPWorkSpace ws = client.GetDXPWorkspace();
             if (ws == null)
             {
@@ -313,7 +313,7 @@ namespace Melnotro.Designer.Mechatronic.Platform.Mba
 
         private void AddPcbPart(PlatformProjectData projectData, MbaDesignData boardData, MbaPartPcb mbaPartPcb)
         {
-            IClient client = GlobalVars.Client;
+            IClient client = DXP.GlobalVars.Client;
             IDXPWorkSpace ws = client.GetDXPWorkspace();
             if (ws == null)
             {
@@ -399,14 +399,14 @@ namespace Melnotro.Designer.Mechatronic.Platform.Mba
             // is done even when the method then returns with no workspace.
             var convertedTranslation = (BodyTransformation.FromTransformationMatrix(objectToChange.Transform) * assemblyPartTransformation).ConvertTranslation(d => measurementUnitsService.CoordToMMs(Convert.ToInt32(d)));
 
-            IClient client = GlobalVars.Client;
+            IClient client = DXP.GlobalVars.Client;
             IDXPWorkSpace ws = client.GetDXPWorkspace();
             if (ws == null)
             {
                 return;
             }
 
-            IMBA_ServerModule multiBoardServerModule = GlobalVars.Client.GetServerModuleByName("MultiBoardAssembly") as IMBA_ServerModule;
+            IMBA_ServerModule multiBoardServerModule = DXP.GlobalVars.Client.GetServerModuleByName("MultiBoardAssembly") as IMBA_ServerModule;
             string documentPath = projectData.PlatformDocumentName;
             IMBA_ServerDocument document = multiBoardServerModule.GetAssemblyByPath(documentPath);
             if (document == null)
