@@ -38,7 +38,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
         public static IPCB_Contour MakeContourForShape(GeometricShape shape)
         {
-            var region = (IPCB_Region)IPCB_ServerInterfaceHelper.PCBObjectFactory(GlobalVars.PCBServer, TObjectId.eRegionObject, TDimensionKind.eDimensionKind_None, TObjectCreationMode.eObjectCreationMode_WithoutUndo);
+            var region = (IPCB_Region)IPCB_ServerInterfaceHelper.PCBObjectFactory(GlobalVars.PCBServer, TObjectId.eRegionObject, TDimensionKind.eNoDimension, TObjectCreationMode.eObjectCreationMode_WithoutUndo);
             var segments = GetPolySegmentsFromShape(shape);
             SetRegionSegments(region as IPCB_RegionShape, segments);
             var contour = IPCB_ContourMakerHelper.MakeContour(IPCB_ServerInterfaceHelper.PCBContourMaker(GlobalVars.PCBServer), region,0, TV6_Layer.eNoLayer);

@@ -362,7 +362,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
             }
 
             // Both layer rules are handled
-            if (rule.GetState_RuleKind() != TRuleKind.eRule_RoomDefinition)
+            if (rule.GetState_RuleKind() != TRuleKind.eRule_ConfinementConstraint)
             {
                 return null;
             }

@@ -623,7 +623,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
             foreach (var componentBody in componentBodies)
             {
                 var model = componentBody.GetModel();
-                if (model != null && model.GetState_ModelType() == T3DModelType.eModelExtruded)
+                if (model != null && model.GetState_ModelType() == T3DModelType.e3DModelType_Extruded)
                 {
                     // Only extruded models get their mesh validated; other model types are left as
                     // they are.

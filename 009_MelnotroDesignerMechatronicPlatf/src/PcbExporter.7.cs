@@ -269,7 +269,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                     // footprint equals the board pattern. A missing library link gives null, which
                     // does not match.
                     if (componentVariation is not null 
-                        && componentVariation.DM_VariationKind() == RT_Workspace.TVariationKind.eVariationAlternate
+                        && componentVariation.DM_VariationKind() == RT_Workspace.TVariationKind.eVariation_Alternate
                         && component.GetState_Pattern() == componentVariation.DM_AlternateLibraryLink()?.DM_Footprint())
                     {
                         yield return variant;
@@ -316,8 +316,8 @@ namespace Melnotro.Designer.Mechatronic.Platform
                     ComponentTypeId = componentVariation.AlternateComponentType?.Id,
                     VariantKind = componentVariation.Variation.DM_VariationKind() switch
                     {
-                        RT_Workspace.TVariationKind.eVariationAlternate => ComponentVariation.Kind.Alternate,
-                        RT_Workspace.TVariationKind.eVariationDnp => ComponentVariation.Kind.NotFitted,
+                        RT_Workspace.TVariationKind.eVariation_Alternate => ComponentVariation.Kind.Alternate,
+                        RT_Workspace.TVariationKind.eVariation_NotFitted => ComponentVariation.Kind.NotFitted,
                         _ => ComponentVariation.Kind.Fitted,
                     },
                 };

@@ -31,17 +31,17 @@ internal partial class PcbExporter
                 if (model == null)
                     continue;
 
-                if (IPCB_ModelHelper.GetState_ModelType(model) == T3DModelType.eModelGeneric)
+                if (IPCB_ModelHelper.GetState_ModelType(model) == T3DModelType.e3DModelType_Generic)
                 {
                     bodyData = model.GetChecksum().ToString(CultureInfo.InvariantCulture);
                 }
-                else if (IPCB_ModelHelper.GetState_ModelType(model) == T3DModelType.eModelCylinder
+                else if (IPCB_ModelHelper.GetState_ModelType(model) == T3DModelType.e3DModelType_Cylinder
                          && model is IPCB_ModelProperties_Cylinder cyl)
                 {
                     bodyData =
                         $"Cylinder R={cyl.GetState_Radius()} H={cyl.GetState_Height()}";
                 }
-                else if (IPCB_ModelHelper.GetState_ModelType(model) == T3DModelType.eModelExtruded
+                else if (IPCB_ModelHelper.GetState_ModelType(model) == T3DModelType.e3DModelType_Extruded
                          && model is IPCB_ModelProperties_Extruded ext)
                 {
                     bodyData =

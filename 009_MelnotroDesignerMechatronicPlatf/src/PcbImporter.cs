@@ -996,7 +996,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
             int componentModelDelta = Convert.ToInt32(componentBodyTransformation.TranslationZ);
             model.SetState(componentBodyTransformation.RotationX, componentBodyTransformation.RotationY, componentBodyTransformation.RotationZ, componentModelDelta);
             cb.SetModel(model);
-            cb.SetBodyProjection(TBoardSide.eLayerTop);
+            cb.SetBodyProjection(TBoardSide.eBoardSide_Top);
             
             var identifierString = boardComponent.ToIdentifierString();
             cb.SetState_Identifier(identifierString);
@@ -1046,7 +1046,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                 {
                     cb.SetState_Moveable(true);
                     cb.SetModel(model);
-                    cb.SetBodyProjection(TBoardSide.eLayerTop);
+                    cb.SetBodyProjection(TBoardSide.eBoardSide_Top);
                     var identifierString = boardComponent.ToIdentifierString();
                     cb.SetState_Identifier(identifierString);
                     cb.SetState_Name(boardComponent.Designator);

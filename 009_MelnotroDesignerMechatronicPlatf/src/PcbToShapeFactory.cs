@@ -40,11 +40,11 @@ namespace Melnotro.Designer.Mechatronic.Platform
         {
             switch (PCB.IPCB_ShapeEdgeHelper.GetState_EdgeType(edge))
             {
-                case RT_PCB.TPCB_ShapeEdgeType.bsetLine: return ToShape(edge as RT_PCB.IPCB_ShapeEdge_Line);
-                case RT_PCB.TPCB_ShapeEdgeType.bsetCircle: return ToShape(edge as RT_PCB.IPCB_ShapeEdge_Circle);
-                case RT_PCB.TPCB_ShapeEdgeType.bsetEllipse: return ToShape(edge as RT_PCB.IPCB_ShapeEdge_Ellipse);
-                case RT_PCB.TPCB_ShapeEdgeType.bsetParabola: return ToShape(edge as RT_PCB.IPCB_ShapeEdge_Parabola);
-                case RT_PCB.TPCB_ShapeEdgeType.bsetBSpline: return ToShape(edge as RT_PCB.IPCB_ShapeEdge_BSpline);
+                case RT_PCB.TPCB_ShapeEdgeType.etLine: return ToShape(edge as RT_PCB.IPCB_ShapeEdge_Line);
+                case RT_PCB.TPCB_ShapeEdgeType.etCircle: return ToShape(edge as RT_PCB.IPCB_ShapeEdge_Circle);
+                case RT_PCB.TPCB_ShapeEdgeType.etEllipse: return ToShape(edge as RT_PCB.IPCB_ShapeEdge_Ellipse);
+                case RT_PCB.TPCB_ShapeEdgeType.etParabola: return ToShape(edge as RT_PCB.IPCB_ShapeEdge_Parabola);
+                case RT_PCB.TPCB_ShapeEdgeType.etBSpline: return ToShape(edge as RT_PCB.IPCB_ShapeEdge_BSpline);
             }
 
             // Also reached when the edge type matches a case but the cast to that interface fails,

@@ -61,7 +61,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
 			// fewer than two points add no edge.
 			for (int i = 1; i < polyline.Points.Length; i++)
 			{
-				var line = PCB.IPCB_RegionShape2Helper.Add(shape, RT_PCB.TPCB_ShapeEdgeType.eEdge_Line) as RT_PCB.IPCB_ShapeEdge_Line;
+				var line = PCB.IPCB_RegionShape2Helper.Add(shape, RT_PCB.TPCB_ShapeEdgeType.etLine) as RT_PCB.IPCB_ShapeEdge_Line;
 				line.SetState_StartPt(MakeCoordPoint(polyline.Points[i - 1]));
 				line.SetState_EndPt(MakeCoordPoint(polyline.Points[i]));
 			}
@@ -81,13 +81,13 @@ namespace Melnotro.Designer.Mechatronic.Platform
 				BoardPoint end1 = new BoardPoint(circle.Center.X - radius, circle.Center.Y, 0);
 				BoardPoint end2 = new BoardPoint(circle.Center.X, circle.Center.Y + radius, 0);
 				BoardPoint end3 = new BoardPoint(circle.Center.X + radius, circle.Center.Y, 0);
-				var arc0 = PCB.IPCB_RegionShape2Helper.Add(shape, RT_PCB.TPCB_ShapeEdgeType.eEdge_Circle) as RT_PCB.IPCB_ShapeEdge_Circle;
+				var arc0 = PCB.IPCB_RegionShape2Helper.Add(shape, RT_PCB.TPCB_ShapeEdgeType.etCircle) as RT_PCB.IPCB_ShapeEdge_Circle;
 				arc0.Fill(MakeCoordPoint(circle.Center), MakeCoordPoint(end0), MakeCoordPoint(end1), radius, true, 0, 0);
-				var arc1 = PCB.IPCB_RegionShape2Helper.Add(shape, RT_PCB.TPCB_ShapeEdgeType.eEdge_Circle) as RT_PCB.IPCB_ShapeEdge_Circle;
+				var arc1 = PCB.IPCB_RegionShape2Helper.Add(shape, RT_PCB.TPCB_ShapeEdgeType.etCircle) as RT_PCB.IPCB_ShapeEdge_Circle;
 				arc1.Fill(MakeCoordPoint(circle.Center), MakeCoordPoint(end1), MakeCoordPoint(end2), radius, true, 0, 0);
-				var arc2 = PCB.IPCB_RegionShape2Helper.Add(shape, RT_PCB.TPCB_ShapeEdgeType.eEdge_Circle) as RT_PCB.IPCB_ShapeEdge_Circle;
+				var arc2 = PCB.IPCB_RegionShape2Helper.Add(shape, RT_PCB.TPCB_ShapeEdgeType.etCircle) as RT_PCB.IPCB_ShapeEdge_Circle;
 				arc2.Fill(MakeCoordPoint(circle.Center), MakeCoordPoint(end2), MakeCoordPoint(end3), radius, true, 0, 0);
-				var arc3 = PCB.IPCB_RegionShape2Helper.Add(shape, RT_PCB.TPCB_ShapeEdgeType.eEdge_Circle) as RT_PCB.IPCB_ShapeEdge_Circle;
+				var arc3 = PCB.IPCB_RegionShape2Helper.Add(shape, RT_PCB.TPCB_ShapeEdgeType.etCircle) as RT_PCB.IPCB_ShapeEdge_Circle;
 				arc3.Fill(MakeCoordPoint(circle.Center), MakeCoordPoint(end3), MakeCoordPoint(end0), radius, true, 0, 0);
 			}
 			else
@@ -96,29 +96,29 @@ namespace Melnotro.Designer.Mechatronic.Platform
 				// back to end0 to close the loop.
 				BoardPoint end0 = new BoardPoint(circle.Center.X, circle.Center.Y - radius, 0);
 				BoardPoint end1 = new BoardPoint(circle.Center.X, circle.Center.Y + radius, 0);
-				var arc0 = PCB.IPCB_RegionShape2Helper.Add(shape, RT_PCB.TPCB_ShapeEdgeType.eEdge_Circle) as RT_PCB.IPCB_ShapeEdge_Circle;
+				var arc0 = PCB.IPCB_RegionShape2Helper.Add(shape, RT_PCB.TPCB_ShapeEdgeType.etCircle) as RT_PCB.IPCB_ShapeEdge_Circle;
 				arc0.Fill(MakeCoordPoint(circle.Center), MakeCoordPoint(end0), MakeCoordPoint(end1), radius, true, 0, 0);
-				var arc1 = PCB.IPCB_RegionShape2Helper.Add(shape, RT_PCB.TPCB_ShapeEdgeType.eEdge_Circle) as RT_PCB.IPCB_ShapeEdge_Circle;
+				var arc1 = PCB.IPCB_RegionShape2Helper.Add(shape, RT_PCB.TPCB_ShapeEdgeType.etCircle) as RT_PCB.IPCB_ShapeEdge_Circle;
 				arc1.Fill(MakeCoordPoint(circle.Center), MakeCoordPoint(end1), MakeCoordPoint(end0), radius, true, 0, 0);
 			}
 			return true;
         }
         static bool AddArcToShape(ArcShape arc, RT_PCB.IPCB_RegionShape2 shape)
         {
-			var pcbarc = PCB.IPCB_RegionShape2Helper.Add(shape, RT_PCB.TPCB_ShapeEdgeType.eEdge_Circle) as RT_PCB.IPCB_ShapeEdge_Circle;
+			var pcbarc = PCB.IPCB_RegionShape2Helper.Add(shape, RT_PCB.TPCB_ShapeEdgeType.etCircle) as RT_PCB.IPCB_ShapeEdge_Circle;
 			pcbarc.Fill(MakeCoordPoint(arc.Center), MakeCoordPoint(arc.StartPoint), MakeCoordPoint(arc.EndPoint), arc.Radius, arc.Clockwise, 0, 0);
 			return true;
         }
 		static bool AddEllipseToShape(EllipseShape ellipse, RT_PCB.IPCB_RegionShape2 shape)
 		{
-			var pcbEllipse = PCB.IPCB_RegionShape2Helper.Add(shape, RT_PCB.TPCB_ShapeEdgeType.eEdge_Ellipse) as RT_PCB.IPCB_ShapeEdge_Ellipse;
+			var pcbEllipse = PCB.IPCB_RegionShape2Helper.Add(shape, RT_PCB.TPCB_ShapeEdgeType.etEllipse) as RT_PCB.IPCB_ShapeEdge_Ellipse;
 			pcbEllipse.FillClosed(MakeCoordPoint(ellipse.Center), 
 				MakeCoordPoint(ellipse.MinorAxisPoint), MakeCoordPoint(ellipse.MajorAxisPoint));
 			return true;
 		}
 		static bool AddEllipticalArcToShape(EllipticalArcShape arc, RT_PCB.IPCB_RegionShape2 shape)
 		{
-			var pcbarc = PCB.IPCB_RegionShape2Helper.Add(shape, RT_PCB.TPCB_ShapeEdgeType.eEdge_Ellipse) as RT_PCB.IPCB_ShapeEdge_Ellipse;
+			var pcbarc = PCB.IPCB_RegionShape2Helper.Add(shape, RT_PCB.TPCB_ShapeEdgeType.etEllipse) as RT_PCB.IPCB_ShapeEdge_Ellipse;
 			pcbarc.Fill(MakeCoordPoint(arc.Center), MakeCoordPoint(arc.MinorAxisPoint), MakeCoordPoint(arc.MajorAxisPoint)
 				, MakeCoordPoint(arc.StartPoint), MakeCoordPoint(arc.EndPoint), arc.Clockwise);
 			return true;
@@ -126,14 +126,14 @@ namespace Melnotro.Designer.Mechatronic.Platform
 		}
 		static bool AddParabolaToShape(ParabolaShape parabola, RT_PCB.IPCB_RegionShape2 shape)
 		{
-			var pcbparabola = PCB.IPCB_RegionShape2Helper.Add(shape, RT_PCB.TPCB_ShapeEdgeType.eEdge_Parabola) as RT_PCB.IPCB_ShapeEdge_Parabola;
+			var pcbparabola = PCB.IPCB_RegionShape2Helper.Add(shape, RT_PCB.TPCB_ShapeEdgeType.etParabola) as RT_PCB.IPCB_ShapeEdge_Parabola;
 			pcbparabola.Fill(MakeCoordPoint(parabola.Apex), MakeCoordPoint(parabola.Focus), MakeCoordPoint(parabola.StartPoint)
 				, MakeCoordPoint(parabola.EndPoint));
 			return true;
 		}
 		static bool AddBSplineToShape(BSplineShape spline, RT_PCB.IPCB_RegionShape2 shape)
         {
-			var pcbspline = PCB.IPCB_RegionShape2Helper.Add(shape, RT_PCB.TPCB_ShapeEdgeType.eEdge_BSpline) as RT_PCB.IPCB_ShapeEdge_BSpline;
+			var pcbspline = PCB.IPCB_RegionShape2Helper.Add(shape, RT_PCB.TPCB_ShapeEdgeType.etBSpline) as RT_PCB.IPCB_ShapeEdge_BSpline;
 			pcbspline.SetState_IsClosed(spline.Closed);
 			// The host wants a degree while the shape holds an order, so order 4 becomes degree 3.
 			pcbspline.SetState_Degree(spline.Order - 1);

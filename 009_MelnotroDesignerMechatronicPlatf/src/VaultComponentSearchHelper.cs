@@ -141,7 +141,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
             var searchItem = DXP.IEDM_RawSearchResultHelper.GetSearchItem(searchResult, 0);
             // A hit that is not a file is treated as an error, not as a miss.
-            if (DXP.IEDM_SearchItemHelper.GetObjectClass(searchItem) != Rt_EDMS.TEDM_ObjectClass.EDM_OC_FILE)
+            if (DXP.IEDM_SearchItemHelper.GetObjectClass(searchItem) != Rt_EDMS.TEDM_ObjectClass.EDMOBJ_FILE)
                 throw new InvalidOperationException("The wrong item found");
 
             // The top hit is accepted only if it actually carries the parameter, either plain or

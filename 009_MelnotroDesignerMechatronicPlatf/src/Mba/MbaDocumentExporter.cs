@@ -123,7 +123,7 @@ namespace Melnotro.Designer.Mechatronic.Platform.Mba
 
 				var partId = part.GetPartId();
 
-				if (type == TMBAPartType.TMBAPartType_Electrical) // PCB
+				if (type == TMBAPartType.ptPCB) // PCB
 				{
 
 					// The project file lookup works even when the source project is not loaded;
@@ -149,7 +149,7 @@ namespace Melnotro.Designer.Mechatronic.Platform.Mba
 					errorHandlingService.Logger.Trace($"Exported MBA Part PCB with name '{mbaPartPcb.Name}' and project GUID '{mbaPartPcb.ManagedProjectGuid}'");
 					result.Add(mbaPartPcb);
 				}
-				else if (type == TMBAPartType.TMBAPartType_Mechanical) // Body
+				else if (type == TMBAPartType.ptSTEP) // Body
 				{
 					var modelData = GetStepModelData(part, bodyModelsExportPath);
 					var mbaPartBody = new MbaPartBody {

@@ -466,12 +466,15 @@ namespace RT_PCB
         eRadialDiameterDimension = 10,
         // Another version's name the vault explorer's 3D model preview makes its component body with.
         eIndentKind_Outdent = 11,
+        // Another version's names the mechatronic platform (009) makes its regions and bodies with.
+        eDimensionKind_2D = 12,
+        eDimensionAny = 13,
     }
 
     public static class TDimensionKindConsts
     {
         public const TDimensionKind First = TDimensionKind.eNoDimension;
-        public const TDimensionKind Last = TDimensionKind.eIndentKind_Outdent;
+        public const TDimensionKind Last = TDimensionKind.eDimensionAny;
     }
 
     /// <summary>
@@ -600,12 +603,14 @@ namespace RT_PCB
         dgLines = 0,
         dgDots = 1,
         dgDoNotDraw = 2,
+        // Another version's name the mechatronic platform (009) draws its grid with.
+        eDrawGridAll = 3,
     }
 
     public static class TDrawGridModeConsts
     {
         public const TDrawGridMode First = TDrawGridMode.dgLines;
-        public const TDrawGridMode Last = TDrawGridMode.dgDoNotDraw;
+        public const TDrawGridMode Last = TDrawGridMode.eDrawGridAll;
     }
 
     public enum TDrawMode : byte
