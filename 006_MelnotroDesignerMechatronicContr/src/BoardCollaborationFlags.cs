@@ -97,6 +97,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         Unknown,
         VirtualPad,
         Zone,
+        CopperLayer,
     }
 
     public enum BoardCopperRegionType

@@ -21,6 +21,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts
             // Another version's name that part 009 reads.
             Problem,
             NoProblem,
+            Unknown,
         }
 
         /// <summary>

@@ -81,7 +81,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                         double startX = 0, startY = 0, endX = 0, endY = 0, includedAngle = 0;
                         MathUtilities.ArcFromCenterRadiusTwoAnglesToStartEndIncludedAngle(arc.Center.X, arc.Center.Y, arc.Radius, startAngle, endAngle,
                                                                                           false,
-                                                                                          ref startX, ref startY, ref endX, ref endY, ref includedAngle);
+                                                                                          out startX, out startY, out endX, out endY, out includedAngle);
                         // The arc's vertex is the start point computed from the original
                         // StartAngle and EndAngle, before any clockwise swap. Casting to int
                         // truncates toward zero, so 1234.9 becomes 1234.
@@ -240,7 +240,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                     {
                         var via1 = viasWithSameStackup[i];
                         var via2 = viasWithSameStackup[j];
-                        var distance = MathUtilities.GetDistanceBetweenPoints(via1.Location, via2.Location);
+                        var distance = MathUtilities.GetDistanceBetweenPoints(via1.Location.X, via1.Location.Y, via2.Location.X, via2.Location.Y);
                         // The limit is half the sum of the two hole diameters, which equals the
                         // sum of their radii. For diameters 300 and 500 the limit is 400, so
                         // centers 400 apart are flagged because touching counts.

@@ -448,7 +448,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
             var isLocked = !IPCB_PrimitiveHelper.GetState_Moveable(component);
 
             // Get the component rotation in the [0, 360) range
-            var rotation = MathUtilities.ToPositiveAngle(component.GetState_Rotation());
+            var rotation = MathUtilities.NormalizeAngle(component.GetState_Rotation(), 360);
 
             // Get body placement by rules
             Contracts.Design.Board.BodyTransformation transform;

@@ -331,7 +331,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                         componentVariation.AlternateComponent.GetState_YLocation(), 0);
 
                     // Rotation is brought into a non-negative range before export.
-                    var rotation = MathUtilities.ToPositiveAngle(componentVariation.AlternateComponent.GetState_Rotation());
+                    var rotation = MathUtilities.NormalizeAngle(componentVariation.AlternateComponent.GetState_Rotation(), 360);
 
                     // Counts as bottom when the part is on the bottom layer or flipped on its
                     // layer; otherwise it is top.

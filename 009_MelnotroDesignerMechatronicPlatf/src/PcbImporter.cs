@@ -138,7 +138,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                             double arcStartX, arcStartY, arcEndX, arcEndY, arcCenterX, arcCenterY;
                             MathUtilities.ArcFromCenterRadiusTwoAnglesToStartEndIncludedAngle
                                 (arcShape.Center.X, arcShape.Center.Y, arcShape.Radius, arcShape.StartAngle, arcShape.EndAngle, false,
-                                 out arcStartX, out arcStartY, out arcEndX, out arcEndY, out arcCenterX, out arcCenterY);
+                                 out arcStartX, out arcStartY, out arcEndX, out arcEndY, out _);
 
                             // The casts truncate toward zero, so 10.9 becomes 10 and -10.9 becomes
                             // -10. The 20-unit closeness tolerance absorbs this truncation as well
@@ -257,7 +257,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
             pcbComponent.SetState_Layer(layer);
             // Rotation is normalized to a positive angle before it is stored, for example -90
             // becomes 270.
-            pcbComponent.SetState_Rotation(MathUtilities.ToPositiveAngle(rotation));
+            pcbComponent.SetState_Rotation(MathUtilities.NormalizeAngle(rotation, 360));
             pcbComponent.MoveToXY(x, y);
             return true;
         }
@@ -1209,7 +1209,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                         
                         pcbComponent.SetState_XLocation(x);
                         pcbComponent.SetState_YLocation(y);
-                        pcbComponent.SetState_Rotation(MathUtilities.ToPositiveAngle(rotation));
+                        pcbComponent.SetState_Rotation(MathUtilities.NormalizeAngle(rotation, 360));
 
                     }
                     else if (primitiveId == TObjectId.eComponentBodyObject)

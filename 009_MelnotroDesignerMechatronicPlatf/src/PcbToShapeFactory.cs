@@ -244,12 +244,12 @@ namespace Melnotro.Designer.Mechatronic.Platform
             }
 
             ArcUtils.ComputePointByAngle(
-                x: arcSegment.Cx, y: arcSegment.Cy, radius: arcSegment.Radius, angleDegrees: start,
-                outX: out var startX, outY: out var startY);
+                centerX: arcSegment.Cx, centerY: arcSegment.Cy, radius: arcSegment.Radius, angle: start,
+                pointX: out var startX, pointY: out var startY);
 
             ArcUtils.ComputePointByAngle(
-                x: arcSegment.Cx, y: arcSegment.Cy, radius: arcSegment.Radius, angleDegrees: end,
-                outX: out var endX, outY: out var endY);
+                centerX: arcSegment.Cx, centerY: arcSegment.Cy, radius: arcSegment.Radius, angle: end,
+                pointX: out var endX, pointY: out var endY);
 
             var isLargeArc = ArcUtils.GetIsLargeArc(
                 startX, startY, endX, endY,

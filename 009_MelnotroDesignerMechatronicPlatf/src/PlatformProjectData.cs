@@ -32,7 +32,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
             // object is built first and then discarded if its type is Platform.
             var proj = new PlatformProjectData(dxpProject, lastAck, documentName);
             // this is a managed EParts project BUT We don't want it...
-            if (proj.ProjectType == ProjectType.Platform)
+            if (proj.ProjectType == ProjectType.Other)
             {
                 return null;
             }
@@ -54,13 +54,13 @@ namespace Melnotro.Designer.Mechatronic.Platform
             switch (ext.ToUpper())
             {
                 case ".PRJMBD":
-                    ProjectType = ProjectType.MbdSystem;
+                    ProjectType = ProjectType.MBA;
                     break;
                 case ".PRJPCB":
-                    ProjectType = ProjectType.Ecad;
+                    ProjectType = ProjectType.PCB;
                     break;
                 default:                    
-                    ProjectType = ProjectType.Platform; 
+                    ProjectType = ProjectType.Other; 
                     break;
             }
             ProjectFullPath = projectFullPath;

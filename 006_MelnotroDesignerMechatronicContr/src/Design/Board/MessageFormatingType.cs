@@ -8,5 +8,12 @@ public enum MessageFormatingType
     AreaDistanceValidity,
     AreaDistanceValidityForWarning,
     BendingLinesApproximation,
-    AreaDistanceValidityForWarningRF2
+    AreaDistanceValidityForWarningRF2,
+    // Another version's name that part 009 reads.
+    Coordinates,
+    IntersectionOfBendLines,
+    IntersectionOfBendSplitLines,
+    BarelyIntersectingLines,
+    BarelyIntersectingBendAndRegions,
+    BarelyIntersectingBendAndSplitLines,
 }
