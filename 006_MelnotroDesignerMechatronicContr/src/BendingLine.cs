@@ -34,6 +34,8 @@ namespace Melnotro.Designer.Mechatronic.Contracts
 
         public List<string> AffectedRegions { get; set; }
 
+        public bool HasAffectedRegions() => AffectedRegions != null && AffectedRegions.Count > 0;
+
         /// <summary>
         /// The format filled with the line's start ({0}) and end ({1}) points.
         /// </summary>

@@ -233,7 +233,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                 // Layer models are built in parallel, so their order in the bag is arbitrary;
                 // sorting by PlatformLayerID below gives a stable order for saving and for the
                 // returned sequence. GetBoardLayerModel must be safe to call from several threads.
-                Parallel.ForEach(layers.Where(x => layerTypes.Contains(x.PhysicalCategory)), layer =>
+                Parallel.ForEach(layers.Where(x => layerTypes.Contains(x.LayerPhysicalCategory)), layer =>
                 {
                     var planeModel = this.GetBoardLayerModel(layer);
                     if (planeModel != null)

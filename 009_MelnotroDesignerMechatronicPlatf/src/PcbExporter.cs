@@ -215,10 +215,10 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
                 // Model re-export is skipped when running in changes-detection mode.
                 ExportComponents(components, !configuration.ChangesDetectionMode, issues);
-                progressUtil.Update(increaseIterationIndex: true);
+                progressUtil.Update(increment: true);
 
                 ExportAlternateParts(variations, issues);
-                progressUtil.Update(increaseIterationIndex: true);
+                progressUtil.Update(increment: true);
 
                 ExportCopperLayersModels(layerBoardModels, issues);
 
