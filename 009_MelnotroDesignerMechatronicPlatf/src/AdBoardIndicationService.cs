@@ -472,7 +472,7 @@ internal class AdBoardIndicationService : IBoardIndicationService, IApplicationS
 
             newModel.SetState(outerDiameter, extrudedHeight, standoffHeight, rotationZ);
             newObject.SetModel(newModel);
-            newObject.MoveByXY(modelPosition.X, modelPosition.Y);
+            newObject.MoveByXY(modelPosition.x, modelPosition.y);
             newObject.SetState_FromModel();
             newObject.SetState_Moveable(false);
             newObject.GraphicallyInvalidate();
@@ -626,7 +626,7 @@ internal class AdBoardIndicationService : IBoardIndicationService, IApplicationS
         var origin = model.GetOrigin();
         // Moving by the target minus the origin places the model origin at the target. For
         // example, target 500 with origin 100 moves the body by 400.
-        component.MoveByXY(compX - origin.X, compY - origin.Y);
+        component.MoveByXY(compX - origin.x, compY - origin.y);
 
         // The identifier combines the component type id and the designator, so two bodies of the
         // same type stay distinct.

@@ -135,7 +135,7 @@ partial class PcbExporter
         IPCB_BoardIterator iter = board.BoardIterator_Create();
         iter.SetState_FilterAll();
         iter.AddFilter_ObjectSet(new TObjectSet(TObjectId.eRegionObject));
-        IPCB_Primitive obj = iter.FirstPCBObject;
+        IPCB_Primitive obj = iter.FirstPCBObject();
 
         while (obj != null)
         {
@@ -143,7 +143,7 @@ partial class PcbExporter
             {
                 regions.Add(region);
             }
-            obj = iter.NextPCBObject;
+            obj = iter.NextPCBObject();
         }
 
         // The check stops at the first problem: while any region is unnamed, duplicate names are
@@ -184,8 +184,8 @@ partial class PcbExporter
                         string overlaps = "";
                         foreach (IPCB_BoardRegion region in regionss.Skip(1))
                         {
-                            BoardPoint a = new BoardPoint(region.BoundingRectangle().BottomLeft.X, region.BoundingRectangle().BottomLeft.Y, 0);
-                            BoardPoint b = new BoardPoint(region.BoundingRectangle().TopRight.X, region.BoundingRectangle().TopRight.Y, 0);
+                            BoardPoint a = new BoardPoint(region.BoundingRectangle().Left, region.BoundingRectangle().Bottom, 0);
+                            BoardPoint b = new BoardPoint(region.BoundingRectangle().Right, region.BoundingRectangle().Top, 0);
                             List<string> overlapStr = AdBoardUtil.GetUnitRepresentationPoints(new List<BoardPoint>() { a, b }, board);
                             overlaps += $"{overlapStr[0]} - {overlapStr[1]} {Environment.NewLine}";
                         }
@@ -356,7 +356,7 @@ partial class PcbExporter
         IPCB_BoardIterator iter = board.BoardIterator_Create();
         iter.SetState_FilterAll();
         iter.AddFilter_ObjectSet(new TObjectSet(TObjectId.eRegionObject));
-        IPCB_Primitive obj = iter.FirstPCBObject;
+        IPCB_Primitive obj = iter.FirstPCBObject();
 
         while (obj != null)
         {
@@ -374,7 +374,7 @@ partial class PcbExporter
                 errorHandlingService.Logger.Debug($"For region {region.GetState_Name()} ZRange is {topZ} (topZ) {bottomZ} (bottomZ).");
             }
 
-            obj = iter.NextPCBObject;
+            obj = iter.NextPCBObject();
         }
 
         if (topZ == int.MaxValue || bottomZ == int.MinValue)
@@ -394,7 +394,7 @@ partial class PcbExporter
         IPCB_BoardIterator iter = board.BoardIterator_Create();
         iter.SetState_FilterAll();
         iter.AddFilter_ObjectSet(new TObjectSet(TObjectId.eRegionObject));
-        IPCB_Primitive obj = iter.FirstPCBObject;
+        IPCB_Primitive obj = iter.FirstPCBObject();
 
         while (obj != null)
         {
@@ -406,7 +406,7 @@ partial class PcbExporter
                 return true;
             }
 
-            obj = iter.NextPCBObject;
+            obj = iter.NextPCBObject();
         }
 
         return false;

@@ -391,7 +391,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                         TV6_Layer trackLayerId = track.GetState_Layer();
                         // Tracks on internal plane layers are left out; everything else goes on to
                         // be packed into polylines.
-                        if (!new V7_Layer(layerStack.LayerObject(trackLayerId).V7_LayerID).IsInternalPlaneLayer())
+                        if (!new V7_Layer(layerStack.LayerObject(trackLayerId).V7_LayerID()).IsInternalPlaneLayer())
                         {
                             result.Add(track);
                         }

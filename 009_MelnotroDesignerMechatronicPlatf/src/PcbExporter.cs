@@ -336,7 +336,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
                 // The result is truncated to int, matching the integer BoardPoint used for the
                 // offset.
-                return new BoardPoint((int)(result.X - mcadOrigin.X), (int)(result.Y - mcadOrigin.Y));
+                return new BoardPoint((int)(result.X - mcadOrigin.x), (int)(result.Y - mcadOrigin.y));
             }
 
             return result;

@@ -1054,7 +1054,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                     var cbOriginCoordinate = cb.GetModel()?.GetOrigin();
 
                     if(oldOriginCoordinate != null && cbOriginCoordinate != null)
-                        cb.MoveByXY(oldOriginCoordinate.X - cbOriginCoordinate.X, oldOriginCoordinate.Y - cbOriginCoordinate.Y);
+                        cb.MoveByXY(oldOriginCoordinate.Value.x - cbOriginCoordinate.Value.x, oldOriginCoordinate.Value.y - cbOriginCoordinate.Value.y);
 
                     cb.SetState_FromModel();
                     cb.GraphicallyInvalidate();
@@ -1123,7 +1123,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
             if (!SetComponentLocation(board, pcbComponent, boardComponent, boardGeometryService, errorHandlingService))
             {
-                var p = (object)pcbComponent;
+                var p = (IPCB_Primitive)pcbComponent;
                 GlobalVars.PCBServer.DestroyPCBObject(ref p);
                 return null;
             }
@@ -1242,8 +1242,8 @@ namespace Melnotro.Designer.Mechatronic.Platform
                         // The model origin is subtracted so the body lands at the absolute
                         // translation rather than being offset by it. For example, a target X of
                         // 5000 with an origin X of 3000 moves the body by 2000.
-                        componentBody.MoveByXY(Convert.ToInt32(componentBodyTransformation.TranslationX) - modelOrigin.X, 
-                            Convert.ToInt32(componentBodyTransformation.TranslationY) - modelOrigin.Y);
+                        componentBody.MoveByXY(Convert.ToInt32(componentBodyTransformation.TranslationX) - modelOrigin.x, 
+                            Convert.ToInt32(componentBodyTransformation.TranslationY) - modelOrigin.y);
 
                         
                         model.SetState(componentBodyTransformation.RotationX, componentBodyTransformation.RotationY, componentBodyTransformation.RotationZ,

@@ -248,5 +248,19 @@ namespace RT_PCB
 
         /// <summary>Undoes the board's last change (the editor's Undo).</summary>
         void DoUndo();
+
+        /// <summary>Redraws one primitive of the board's views (the mechatronic platform's indication).</summary>
+        void ViewManager_GraphicallyInvalidatePrimitive([MarshalAs(UnmanagedType.Interface)] IPCB_Primitive argPrimitive);
+
+        /// <summary>Marks the board's document as changed.</summary>
+        void SetState_DocumentHasChanged();
+
+        /// <summary>The board's origin in world coordinates (set after a board move).</summary>
+        void SetState_WorldXOrigin(int argValue);
+
+        void SetState_WorldYOrigin(int argValue);
+
+        /// <summary>The Z of the board's top and bottom faces.</summary>
+        void GetState_ZTopBottom(out float argZTop, out float argZBottom);
     }
 }
