@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Linq;
+
 namespace Melnotro.Designer.Mechatronic.Contracts
 {
     /// <summary>
@@ -23,6 +26,37 @@ namespace Melnotro.Designer.Mechatronic.Contracts
                 default:
                     return false;
             }
+        }
+
+        /// <summary>
+        /// The shapes of an outline in their order, with each run of consecutive polylines joined
+        /// into one polyline (a point shared by two of them kept once).
+        /// </summary>
+        public static List<GeometricShape> JoinShapes(IEnumerable<GeometricShape> shapes)
+        {
+            var result = new List<GeometricShape>();
+            foreach (var shape in shapes)
+            {
+                if (shape is PolylineShape polyline && result.Count > 0 && result[result.Count - 1] is PolylineShape last
+                    && last.Points.Length > 0 && polyline.Points.Length > 0 && last.Points[last.Points.Length - 1] == polyline.Points[0])
+                {
+                    result[result.Count - 1] = new PolylineShape { Points = last.Points.Concat(polyline.Points.Skip(1)).ToArray() };
+                }
+                else
+                {
+                    result.Add(shape);
+                }
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// A complex shape made of the given shapes.
+        /// </summary>
+        public static ComplexShape MakeComplexShape(IEnumerable<GeometricShape> shapes)
+        {
+            return new ComplexShape { Shapes = shapes.ToArray() };
         }
     }
 }

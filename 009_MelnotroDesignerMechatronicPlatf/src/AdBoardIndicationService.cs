@@ -10,7 +10,6 @@ using Melnotro.Designer.Mechatronic.Platform.Helper;
 using Melnotro.Melmedex.Collaboration.Contracts.Dxp.Component;
 using EDP;
 using PCB;
-using static PCB.PCB_Selveno;
 using TObjectId = RT_PCB.TObjectId;
 
 namespace Melnotro.Designer.Mechatronic.Platform;

@@ -2,11 +2,6 @@ using Melnotro.Designer.Mechatronic.Contracts;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static Melnotro.Adapter.Contracts.Constants;
-using static Melnotro.Adapter.Contracts.PCB.IPCB_ShapeEdge_BSpline;
-using static Melnotro.Adapter.Contracts.PCB.IPCB_ShapeEdge_Circle;
-using static Melnotro.Adapter.Contracts.PCB.IPCB_ShapeEdge_Ellipse;
-using static Melnotro.Adapter.Contracts.PCB.IPCB_ShapeEdge_Parabola;
 
 
 namespace Melnotro.Designer.Mechatronic.Platform
