@@ -32,7 +32,6 @@ namespace Melnotro.Designer.Mechatronic.Contracts.Components { }
 namespace Melnotro.Designer.Mechatronic.Contracts.Caches { }
 namespace Melnotro.Designer.Mechatronic.Base.Extensions { }
 namespace ERROR { }
-namespace DXP.Extensibility { }
 namespace ADGeometry { }
 namespace Melnotro.SDK.Contracts.Interfaces.Mechatronic.Messages { }
 namespace Melnotro.Designer.Mechatronic.Platform.Utilities { }

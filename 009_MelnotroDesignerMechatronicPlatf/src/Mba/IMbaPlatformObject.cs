@@ -8,7 +8,7 @@ namespace Melnotro.Designer.Mechatronic.Platform.Mba
 		/// <summary>
 		/// Links a part data model to its document.
 		/// </summary>
-		IMBA_SDK_PartDataModel PlatformDataModel { get; set; }
+		IMBA_PartDataModel PlatformDataModel { get; set; }
 
 		IDXPDocument DxpDocument { get; set; }
 	}

@@ -121,7 +121,7 @@ namespace Melnotro.Designer.Mechatronic.Platform.Mba
 				
 				var transform = GetMbaTransform(part);
 
-				var partId = part.GetPartId();
+				var partId = part.GetPartID();
 
 				if (type == TMBAPartType.ptPCB) // PCB
 				{

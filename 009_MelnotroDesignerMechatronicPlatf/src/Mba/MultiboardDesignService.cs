@@ -28,9 +28,9 @@ namespace Melnotro.Designer.Mechatronic.Platform.Mba
         [Import]
         private IRepositoryService repositoryService;
 
-        private MBAMat4 ConvertDoubleMatrixToMbaMat4(DoubleMatrix matrix)
+        private TMBAMat4 ConvertDoubleMatrixToMbaMat4(DoubleMatrix matrix)
         {
-            return new MBAMat4
+            return new TMBAMat4
             {
                 M00 = matrix[0, 0],
                 M01 = matrix[0, 1],
@@ -223,7 +223,7 @@ namespace Melnotro.Designer.Mechatronic.Platform.Mba
             // The assembly is taken from the focused document, not from the project data, so the
             // removal applies to whichever document has focus.
             IMBA2_SDK_Document assemblyDocument = (IMBA2_SDK_Document)multiBoardServerModule.LoadAssemblyByPath(currentDocument.DM_FullPath());
-            var assemblyPartId = (currentObject.Instance as IMBA_PartDataModel).GetPartId();
+            var assemblyPartId = (currentObject.Instance as IMBA_PartDataModel).GetPartID();
             var count = assemblyDocument.GetDataModel().GetParts().GetCount();
             for (int i = 0; i < count; i++)
             {
@@ -308,7 +308,7 @@ namespace Melnotro.Designer.Mechatronic.Platform.Mba
             mbaMat4.M31 = convertedTranslation.TranslationY;
             mbaMat4.M32 = convertedTranslation.TranslationZ;
 
-            assemblyDocExtended.SetPartTransformByPartId(Convert.ToInt32(stepPartDataModel.GetPartId()), mbaMat4);
+            assemblyDocExtended.SetPartTransformByPartId(Convert.ToInt32(stepPartDataModel.GetPartID()), mbaMat4);
         }
 
         private void AddPcbPart(PlatformProjectData projectData, MbaDesignData boardData, MbaPartPcb mbaPartPcb)
@@ -376,7 +376,7 @@ namespace Melnotro.Designer.Mechatronic.Platform.Mba
                 mbaMat4.M31 = transformation.TranslationY;
                 mbaMat4.M32 = transformation.TranslationZ;
 
-                assemblyDocExtended.SetPartTransformByPartId(Convert.ToInt32(pcbSdkPart.GetPartId()), mbaMat4);
+                assemblyDocExtended.SetPartTransformByPartId(Convert.ToInt32(pcbSdkPart.GetPartID()), mbaMat4);
             }
             else
             {
@@ -420,7 +420,7 @@ namespace Melnotro.Designer.Mechatronic.Platform.Mba
             mbaMat4.M32 = convertedTranslation.TranslationZ;
             // The part is found by the id of the existing instance, so the placement changes in
             // place and no part is reloaded.
-            var partId = Convert.ToInt32(partDataModel.GetPartId());
+            var partId = Convert.ToInt32(partDataModel.GetPartID());
             assemblyDocument.SetPartTransformByPartId(partId, mbaMat4);
             ((IServerDocument)document).SetModified(true);
         }

@@ -27,5 +27,13 @@ namespace RT_MBA
         void EndCompilationLock();
 
         void ToggleMeasurementSystem();
+
+        /// <summary>Adds a STEP model as a part of the assembly (placed or not).</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        RT_MBA.DataModel.IMBA_PartDataModel LoadStepModel([MarshalAs(UnmanagedType.BStr)] string argPath, [MarshalAs(UnmanagedType.I1)] bool argPlace);
+
+        /// <summary>Adds a board (PCB document) as a part of the assembly.</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        RT_MBA.DataModel.IMBA_PartDataModel LoadPCBModel([MarshalAs(UnmanagedType.BStr)] string argPath);
     }
 }

@@ -10,5 +10,12 @@ namespace RT_MBA
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IMBA_ServerModule
     {
+        /// <summary>The assembly document open at the path, or null.</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IMBA_ServerDocument GetAssemblyByPath([MarshalAs(UnmanagedType.BStr)] string argPath);
+
+        /// <summary>The assembly document at the path, loaded when it is not open.</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IMBA_ServerDocument LoadAssemblyByPath([MarshalAs(UnmanagedType.BStr)] string argPath);
     }
 }
