@@ -22,6 +22,11 @@ namespace DXP
             set { client = value; }
         }
 
+        /// <summary>
+        /// The plug-in's server module (the last module made in this process).
+        /// </summary>
+        public static IServerModule Server { get; internal set; }
+
         public static IInternalOptions InternalOptions
         {
             get { return client != null ? client.GetInternalOptions() : DxpImports.ClientApiGetInternalOptions(); }

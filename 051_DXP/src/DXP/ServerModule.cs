@@ -33,6 +33,7 @@ namespace DXP
             Client = client;
             ModuleName = moduleName;
             CommandLauncher = new CommandLauncher();
+            GlobalVars.Server = this;
         }
 
         /// <summary>

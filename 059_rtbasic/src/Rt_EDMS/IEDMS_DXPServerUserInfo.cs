@@ -39,5 +39,7 @@ namespace Rt_EDMS
         /// <summary>Whether the user is allowed the feature under its suffixed (edition) name.</summary>
         [return: MarshalAs(UnmanagedType.I1)]
         bool SuffixedFeatureAllowed([In, MarshalAs(UnmanagedType.BStr)] string argFeatureName);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetPassword();
     }
 }

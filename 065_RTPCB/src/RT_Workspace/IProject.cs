@@ -508,5 +508,7 @@ namespace RT_Workspace
         IDocumentClassGenerationOptions DM_DocumentClassGenerationOptions([MarshalAs(UnmanagedType.BStr)] string argDocumentPath);
         [return: MarshalAs(UnmanagedType.Interface)]
         IProjectClassGenerationOptions DM_GetProjectClassGenerationOptions();
+        /// <summary>Makes the variant current and tells the project's listeners.</summary>
+        void DM_SetCurrentProjectVariant([MarshalAs(UnmanagedType.Interface)] IProjectVariant argProjectVariant);
     }
 }
