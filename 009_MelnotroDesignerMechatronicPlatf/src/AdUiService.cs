@@ -42,7 +42,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
         /// <summary>
         /// The view within the Channel (data panel).
         /// </summary>
-        private PanelForm panelForm;
+        private DXP.ServerPanelForm panelForm;
 
         /// <summary>
         /// True if can use wpf UI
@@ -127,7 +127,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
         /// <param name="parentControl">The control representing the W2D model that can be used as a part of the UI</param>
         private void InitializePanel(object parentControl)
         {
-            panelForm = new PanelForm();
+            panelForm = new DXP.ServerPanelForm();
 
             var control = CreateCollaborationUiControl();
 

@@ -90,7 +90,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
         {
             try
             {
-                var flags = new TEDMS_VaultFlagSet(new TEDMS_VaultFlag[1]);
+                var flags = new TEDMS_VaultFlags(new TEDMS_VaultFlag[1]);
                 var result = vault.GetItemRevisionDownloadURLs(modeldata.ModelIdOnServer, flags, null, null);
                 if (result != null)
                 {

@@ -50,7 +50,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                 {
                     // Switched before any body shape is retrieved, because the shapes below are
                     // captured from replicas using the current export mode.
-                    Utils.RunCommand("PCB:SetComponentExportMode", "ExportMode=Part");
+                    DXP.Utils.RunCommand("PCB:SetComponentExportMode", "ExportMode=Part");
                 }
 
                 var problems = new List<string>();
@@ -108,7 +108,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                 {
                     if (exportMode.HasValue && !exportMode.Value)
                     {
-                        Utils.RunCommand("PCB:SetComponentExportMode", exportModeParameter);
+                        DXP.Utils.RunCommand("PCB:SetComponentExportMode", exportModeParameter);
                     }
 
                     if (showWarnings && noLibRef.Any())

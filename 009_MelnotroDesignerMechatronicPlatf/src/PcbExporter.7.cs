@@ -81,7 +81,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                 {
                     var component = projectDocument.DM_Components(gi);
 
-                    var uniqueId = ExtractUniqueId(component.DM_UniqueIdName_1());
+                    var uniqueId = ExtractUniqueId(component.DM_UniqueIdName_IComponent());
                     var physicalDesignator = component.DM_PhysicalDesignator();
 
                     if (!string.IsNullOrEmpty(uniqueId))

@@ -732,8 +732,8 @@ namespace Melnotro.Designer.Mechatronic.Platform
                             // pushed forward. Otherwise the start is pushed backward. Offsets are
                             // always taken from the original endpoints, multiplied by the attempt
                             // count, so they do not accumulate on top of each other.
-                            if (Utilities.MathUtilities.GetDistanceBetweenPoints(startPoint.X, startPoint.Y, startPoint2.X, startPoint2.Y)
-                                < Utilities.MathUtilities.GetDistanceBetweenPoints(endPoint.X, endPoint.Y, startPoint2.X, startPoint2.Y))
+                            if (MathUtilities.GetDistanceBetweenPoints(startPoint.X, startPoint.Y, startPoint2.X, startPoint2.Y)
+                                < MathUtilities.GetDistanceBetweenPoints(endPoint.X, endPoint.Y, startPoint2.X, startPoint2.Y))
                                 endPoint = new CoordPoint { X = bendingLine.EndPoint.X + dx * counter, Y = bendingLine.EndPoint.Y + dy * counter };
                             else
                                 startPoint = new CoordPoint { X = bendingLine.StartPoint.X - dx * counter, Y = bendingLine.StartPoint.Y - dy * counter };

@@ -128,7 +128,7 @@ namespace DXP
         }
 
         /// <summary>Keeps a panel view a module made itself.</summary>
-        protected void AddServerView(IServerView view)
+        public void AddServerView(IServerView view)
         {
             if (view != null && !views.Contains(view))
                 views.Add(view);
