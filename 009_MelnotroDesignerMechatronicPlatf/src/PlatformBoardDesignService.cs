@@ -777,7 +777,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
           var firstLine = bendingLines[line.Item1];
           var secondLine = bendingLines[line.Item2];
           var points = new List<BoardPoint> { firstLine.StartPoint, firstLine.EndPoint, secondLine.StartPoint, secondLine.EndPoint };
-          MakeFormatingTypeMessage(points, MessageFormatingType.IntersectionOfBendLines, resErrors, LogEntry.LogType.RigidFlex, boardAggregation);
+          MakeFormatingTypeMessage(points, MessageFormatingType.CrossingBendingAreas, resErrors, LogEntry.LogType.RigidFlex, boardAggregation);
         }
       }
 
@@ -790,7 +790,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
             var firstLine = bendingLines[line.Item1];
             var secondLine = splitLinesList[line.Item2];
             var points = new List<BoardPoint> { firstLine.StartPoint, firstLine.EndPoint, secondLine.StartPoint, secondLine.EndPoint };
-            MakeFormatingTypeMessage(points, MessageFormatingType.IntersectionOfBendSplitLines, resErrors, LogEntry.LogType.SplitLine, boardAggregation);
+            MakeFormatingTypeMessage(points, MessageFormatingType.CrossingSplitLinesWithBendingAreas, resErrors, LogEntry.LogType.SplitLine, boardAggregation);
           }
         }
       }
@@ -812,7 +812,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
         {
           var bendingLine = bendingLines[point];
           var points1 = new List<BoardPoint> { bendingLine.StartPoint, bendingLine.EndPoint };
-          MakeFormatingTypeMessage(points1, MessageFormatingType.BarelyIntersectingLines, resErrors, LogEntry.LogType.ClearanceLine, boardAggregation);
+          MakeFormatingTypeMessage(points1, MessageFormatingType.AreaDistanceValidity, resErrors, LogEntry.LogType.ClearanceLine, boardAggregation);
         }
       }
 
@@ -829,7 +829,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
           foreach (var point in bends.Concat(splits).Select(b => b.Item1))
           {
             var bendingLine = bendingLines[point];
-            AdBoardUtil.MakeFormatingTypeMessage(new List<BoardPoint> { bendingLine.StartPoint, bendingLine.EndPoint }, MessageFormatingType.BarelyIntersectingBendAndRegions, warnings, boardAggregation);
+            AdBoardUtil.MakeFormatingTypeMessage(new List<BoardPoint> { bendingLine.StartPoint, bendingLine.EndPoint }, MessageFormatingType.AreaDistanceValidityForWarning, warnings, boardAggregation);
           }
         }
       }
@@ -861,7 +861,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                          .Select(b => b.Item1))
               {
                 var regionBendingLine = regionBendingLines[point];
-                AdBoardUtil.MakeFormatingTypeMessage(new List<BoardPoint> { regionBendingLine.StartPoint, regionBendingLine.EndPoint }, MessageFormatingType.BarelyIntersectingBendAndSplitLines, warnings, boardAggregation, distance, affectedRegion);
+                AdBoardUtil.MakeFormatingTypeMessage(new List<BoardPoint> { regionBendingLine.StartPoint, regionBendingLine.EndPoint }, MessageFormatingType.AreaDistanceValidityForWarningRF2, warnings, boardAggregation, distance, affectedRegion);
               }
             }
           }

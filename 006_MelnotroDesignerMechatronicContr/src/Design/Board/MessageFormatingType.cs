@@ -11,9 +11,4 @@ public enum MessageFormatingType
     AreaDistanceValidityForWarningRF2,
     // Another version's name that part 009 reads.
     Coordinates,
-    IntersectionOfBendLines,
-    IntersectionOfBendSplitLines,
-    BarelyIntersectingLines,
-    BarelyIntersectingBendAndRegions,
-    BarelyIntersectingBendAndSplitLines,
 }
