@@ -1,0 +1,142 @@
+using Melnotro.Designer.Mechatronic.Contracts;
+using Melnotro.Designer.Mechatronic.Contracts.Design.Board;
+using Melnotro.Designer.Mechatronic.Contracts.Issues;
+using Melnotro.Designer.Mechatronic.Platform.Interfaces;
+using Melnotro.Designer.Mechatronic.Platform.Properties;
+
+namespace Melnotro.Designer.Mechatronic.Platform
+{
+    /// <summary>
+    /// The platform's board helpers (in no file; written from the calls of the exporter, the importer,
+    /// the design service and the indication service): the current board and its rigid-flex modes,
+    /// Z ranges, primitives, designators and ids, messages with board coordinates.
+    /// </summary>
+    internal static class AdBoardUtil
+    {
+        /// <summary>The host option that switches the rigid-flex 2.0 (board planning) mode on.</summary>
+        private const string RigidFlex2Option = "PCB.RigidFlex2.0";
+
+        /// <summary>The symbol the exporter keeps for itself in designators (variant designators use it).</summary>
+        private const char ReservedDesignatorSymbol = '|';
+
+        public static IPCB_Board GetCurrentBoard() => PCB.GlobalVars.PCBServer?.GetCurrentPCBBoard();
+
+        public static bool IsRigidFlex(this IPCB_Board board) => (board as IPCB_BoardEx2)?.IsRigidFlex() ?? false;
+
+        /// <summary>Whether the board is in the advanced (2.0) rigid-flex mode.</summary>
+        public static bool IsRigidFlex2Mode(this IPCB_Board board) => (board as IPCB_BoardEx2)?.GetState_RigidFlexAdvanced() ?? false;
+
+        /// <summary>Whether the host's rigid-flex 2.0 option is on.</summary>
+        public static bool IsRigidFlex2ModeSettingOn()
+        {
+            var options = DXP.GlobalVars.Client?.GetInternalOptions();
+            return options?.ReadFeatureBoolean(RigidFlex2Option, true) ?? true;
+        }
+
+        public static bool IsRigidFlex2ModeSettingOn(this IPCB_Board board) => IsRigidFlex2ModeSettingOn();
+
+        /// <summary>The Z of the board's top and bottom faces, where components sit.</summary>
+        public static BoardZRange GetComponentBoardZRange(this IPCB_Board board)
+        {
+            board.GetState_ZTopBottom(out var top, out var bottom);
+            return new BoardZRange(top, bottom);
+        }
+
+        public static string GetComponentDesignator(this IPCB_Component component) => component.GetState_Name()?.GetState_Text();
+
+        public static string GetPadDesignator(this IPCB_Pad pad) => pad.GetState_Name();
+
+        public static string GetPadUniqueID(this IPCB_Pad pad) => pad.GetState_UniqueId();
+
+        /// <summary>A keepout's id: its unique id on the board.</summary>
+        public static string GetKeepoutId(this IPCB_Primitive primitive) => primitive.GetState_UniqueId();
+
+        /// <summary>
+        /// A model name without the characters a file name cannot hold; for a file name (forFile)
+        /// white space becomes '_'; cut to maxLength when one is given.
+        /// </summary>
+        public static string RemoveIllegalCharactersInModelName(string name, bool forFile = false, int maxLength = -1)
+        {
+            if (name == null)
+            {
+                return null;
+            }
+
+            var invalid = Path.GetInvalidFileNameChars();
+            var result = new string(name.Where(c => !invalid.Contains(c)).Select(c => forFile && char.IsWhiteSpace(c) ? '_' : c).ToArray());
+            return maxLength > 0 && result.Length > maxLength ? result.Substring(0, maxLength) : result;
+        }
+
+        /// <summary>The designator of a component's alternate in a variant: "designator|variant".</summary>
+        public static string MakeComponentVariantDesignator(string designator, string variantName) => designator + ReservedDesignatorSymbol + variantName;
+
+        /// <summary>
+        /// Reports designators that hold the reserved symbol (variant designators are made with it).
+        /// </summary>
+        public static void EnsureNoDesignatorsWithReservedSymbol(IEnumerable<string> designators, IErrorHandlingService errorHandlingService, List<IssueDescriptor> issues)
+        {
+            var withSymbol = designators.Where(d => d != null && d.IndexOf(ReservedDesignatorSymbol) >= 0).ToList();
+            if (withSymbol.Count == 0)
+            {
+                return;
+            }
+
+            var message = string.Format(LocalizedStrings.Reserved_symbol_detected_in_designators, ReservedDesignatorSymbol, string.Join(", ", withSymbol));
+            errorHandlingService.LogWarning(message, LogEntry.LogType.Precheck);
+            issues.Add(new IssueDescriptor { Level = LogEntry.Status.Warning, LogType = LogEntry.LogType.Precheck, ObjectType = BoardObjectType.Component, Message = message });
+        }
+
+        /// <summary>The centre of a component's bounding rectangle.</summary>
+        public static BoardPoint GetBoundsCenterPointForComponent(IPCB_Component component)
+        {
+            var rect = component.BoundingRectangle();
+            return new BoardPoint((rect.Left + rect.Right) / 2, (rect.Bottom + rect.Top) / 2);
+        }
+
+        /// <summary>A component found on the board by its unique id, or null.</summary>
+        public static IPCB_Component TryGetPcbComponentByUniqueId(IPCB_Board board, string uniqueId)
+        {
+            var iterator = board.BoardIterator_Create();
+            try
+            {
+                iterator.AddFilter_ObjectSet(new RT_PCB.TObjectSet(TObjectId.eComponentObject));
+                iterator.AddFilter_AllLayers();
+                for (var primitive = iterator.FirstPCBObject(); primitive != null; primitive = iterator.NextPCBObject())
+                {
+                    if (primitive is IPCB_Component component && component.GetState_UniqueId() == uniqueId)
+                    {
+                        return component;
+                    }
+                }
+
+                return null;
+            }
+            finally
+            {
+                board.BoardIterator_Destroy(ref iterator);
+            }
+        }
+
+        /// <summary>Packs track segments that touch, with the same width and layer, into polylines.</summary>
+        public static IEnumerable<BoardTrack> PackTrackSegmentsIntoPolylines(IPCB_Board board, IEnumerable<IPCB_Track> tracks)
+        {
+            var polylines = new List<TrackPolylineBuildData>();
+            foreach (var track in tracks)
+            {
+                var polyline = new TrackPolylineBuildData(board, track);
+                // A new piece may join several polylines: joined ones are merged into it and dropped.
+                for (int i = polylines.Count - 1; i >= 0; i--)
+                {
+                    if (polyline.TryToAttachPolyline(polylines[i]))
+                    {
+                        polylines.RemoveAt(i);
+                    }
+                }
+
+                polylines.Add(polyline);
+            }
+
+            return polylines.Select(p => p.ToTrack()).ToList();
+        }
+    }
+}
