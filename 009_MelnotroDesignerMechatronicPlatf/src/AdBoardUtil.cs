@@ -138,5 +138,134 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
             return polylines.Select(p => p.ToTrack()).ToList();
         }
+        /// <summary>The internal units of one mil and of one millimetre.</summary>
+        private const double CoordsPerMil = 10000d;
+        private const double CoordsPerMM = CoordsPerMil * 1000d / 25.4d;
+
+        /// <summary>The name of the MCAD placement grid whose origin holds the board's MCAD translation.</summary>
+        private const string McadGridName = "MCAD Coordinates";
+
+        /// <summary>
+        /// Points as the board shows them: relative to its origin, in its display unit, e.g. "(1.5mm, 2mm)".
+        /// </summary>
+        public static List<string> GetUnitRepresentationPoints(List<BoardPoint> points, IPCB_Board board)
+        {
+            int originX = board?.GetState_XOrigin() ?? 0, originY = board?.GetState_YOrigin() ?? 0;
+            return points.Select(p => "(" + FormatLength(p.X - originX, board) + ", " + FormatLength(p.Y - originY, board) + ")").ToList();
+        }
+
+        /// <summary>A length in the board's display unit, e.g. "1.5mm" or "40mil".</summary>
+        private static string FormatLength(double coords, IPCB_Board board)
+        {
+            var metric = board == null || board.GetState_DisplayUnit() == RT_PCB.TUnit.eMetric;
+            return metric
+                ? (coords / CoordsPerMM).ToString("0.###", System.Globalization.CultureInfo.InvariantCulture) + "mm"
+                : (coords / CoordsPerMil).ToString("0.###", System.Globalization.CultureInfo.InvariantCulture) + "mil";
+        }
+
+        /// <summary>The format filled with the line's start ({0}) and end ({1}) as the board shows them.</summary>
+        public static string FormatBoardLine(string format, BoardLine line, IPCB_Board board)
+        {
+            var points = GetUnitRepresentationPoints(new List<BoardPoint> { line.StartPoint, line.EndPoint }, board);
+            return string.Format(format, points[0], points[1]);
+        }
+
+        /// <summary>A split line for the log: its ends as the board shows them.</summary>
+        public static string ToTraceString(this SplitLine splitLine, IPCB_Board board) => FormatBoardLine("{0} - {1}", splitLine, board);
+
+        /// <summary>
+        /// A shape's validation message: the object's name (when it has one) and the positions of the
+        /// faults as the board shows them.
+        /// </summary>
+        public static string MakeShapeErrorsValidationMesssage(string message, List<BoardPoint> positions, string name = null, IPCBBoardAggregation boardAggregation = null)
+        {
+            var board = boardAggregation?.PcbBoard ?? GetCurrentBoard();
+            var positionsText = string.Join(", ", GetUnitRepresentationPoints(positions, board));
+            return string.IsNullOrEmpty(name) ? string.Format(message, positionsText) : string.Format(message, name, positionsText);
+        }
+
+        /// <summary>
+        /// Adds the issue of a bend check (crossing bends or split lines, bends too close, coordinates)
+        /// for the points given, with the distance and region where the kind names them.
+        /// </summary>
+        public static void MakeFormatingTypeMessage(this List<BoardPoint> points, MessageFormatingType formatingType, List<IssueDescriptor> issues,
+            IPCBBoardAggregation boardAggregation = null, double distance = 0, string affectedRegion = null)
+        {
+            var board = boardAggregation?.PcbBoard ?? GetCurrentBoard();
+            var pointsText = string.Join(", ", GetUnitRepresentationPoints(points, board));
+            var level = LogEntry.Status.Warning;
+            string message;
+            switch (formatingType)
+            {
+                case MessageFormatingType.CrossingBendingAreas:
+                    message = string.Format(LocalizedStrings.MessageBendingAreasAreIntersected, pointsText);
+                    level = LogEntry.Status.Error;
+                    break;
+                case MessageFormatingType.CrossingSplitLinesWithBendingAreas:
+                    message = string.Format(LocalizedStrings.MessageBendingAreasIntersectSplitLine, pointsText);
+                    level = LogEntry.Status.Error;
+                    break;
+                case MessageFormatingType.AreaDistanceValidity:
+                    message = string.Format(LocalizedStrings.MessageBendingAreasAreTooClose, pointsText);
+                    level = LogEntry.Status.Error;
+                    break;
+                case MessageFormatingType.AreaDistanceValidityForWarning:
+                    message = string.Format(LocalizedStrings.MessageBendingAreasAreTooCloseForWarning, pointsText);
+                    break;
+                case MessageFormatingType.AreaDistanceValidityForWarningRF2:
+                    message = string.Format(LocalizedStrings.MessageBendingAreasAreTooCloseForWarningRF2, pointsText, FormatLength(distance, board), affectedRegion);
+                    break;
+                default:
+                    message = pointsText;
+                    break;
+            }
+
+            issues.Add(new IssueDescriptor(BoardObjectType.BendingLine.ToString(), BoardObjectType.BendingLine, LogEntry.LogType.RigidFlex, level, message));
+        }
+
+        /// <summary>
+        /// The board's MCAD translation: the origin of its MCAD placement grid ("MCAD Coordinates"),
+        /// none when it has no such grid.
+        /// </summary>
+        public static BoardPoint BoardCoordinateTranslation(IPCB_Board board)
+        {
+            var grid = FindMcadGrid(board);
+            if (grid == null)
+            {
+                return new BoardPoint(0, 0);
+            }
+
+            var origin = grid.GetProperty_Origin();
+            return new BoardPoint(origin.x, origin.y);
+        }
+
+        /// <summary>
+        /// The translation that brings the lowest point of the design's outline to the zero origin.
+        /// </summary>
+        public static BoardPoint GetTranslationofMinimumBoardPointToZeroOrigin(IDesignData design, IMeasurementUnitsService measurementUnitsService, IBoardGeometryService boardGeometryService)
+        {
+            if (design?.BoardOutline == null)
+            {
+                return new BoardPoint(0, 0);
+            }
+
+            var box = boardGeometryService.GetShapeBoundingBox(design.BoardOutline);
+            return new BoardPoint(-box.Location.X, -box.Location.Y);
+        }
+
+        private static RT_PCB.IPCB_CartesianGrid FindMcadGrid(IPCB_Board board)
+        {
+            var iterator = (board as RT_PCB.IPCB_BoardEx)?.GetState_GridManager()?.CreatePlacementGridIterator();
+            for (var grid = iterator?.First(); grid != null; grid = iterator.Next())
+            {
+                if (grid.GetProperty_IsMCADSource() && grid.GetProperty_NameW() == McadGridName)
+                {
+                    return grid as RT_PCB.IPCB_CartesianGrid;
+                }
+            }
+
+            return null;
+        }
     }
 }
+
