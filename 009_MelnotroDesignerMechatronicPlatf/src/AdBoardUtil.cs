@@ -266,6 +266,136 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
             return null;
         }
+        /// <summary>The board regions of the rigid-flex 2.0 board (its region manager's regions).</summary>
+        public static List<IPCB_BoardRegion> GetAllBoardRegionsRF20(this IPCB_Board board)
+        {
+            var manager = (board as RT_PCB.IPCB_BoardEx)?.GetState_BoardRegionManager();
+            var result = new List<IPCB_BoardRegion>();
+            for (int i = 0, count = manager?.GetProperty_BoardRegionCount() ?? 0; i < count; i++)
+            {
+                var region = manager.GetProperty_BoardRegion(i);
+                if (region != null)
+                {
+                    result.Add(region);
+                }
+            }
+
+            return result;
+        }
+
+        public static IPCB_BoardRegion GetPcbBoardRegionByName(this IPCB_Board board, string name) =>
+            (board as RT_PCB.IPCB_BoardEx)?.GetState_BoardRegionManager()?.GetProperty_BoardRegionByName(name);
+
+        /// <summary>
+        /// Each board region's layer stack by region name; none in the hosts that take no rigid-flex
+        /// topology (as the exporter's topology).
+        /// </summary>
+        public static Dictionary<string, IPCB_LayerStack> GetBoardRegionLayerStackMapping(this IPCB_Board board, HostProduct hostProduct)
+        {
+            var result = new Dictionary<string, IPCB_LayerStack>();
+            if (hostProduct == HostProduct.Solidworks || hostProduct == HostProduct.SolidworksIntegrationExtension)
+            {
+                return result;
+            }
+
+            foreach (var region in board.GetAllBoardRegionsRF20())
+            {
+                result[region.GetState_Name()] = region.GetState_LayerStack();
+            }
+
+            return result;
+        }
+
+        /// <summary>Every primitive of the board, on all layers.</summary>
+        public static List<IPCB_Primitive> GetBoardPrimitives(this IPCB_Board board, UiProgressData progressData, IErrorHandlingService errorHandlingService, List<IssueDescriptor> issues = null)
+        {
+            var result = new List<IPCB_Primitive>();
+            var iterator = board.BoardIterator_Create();
+            try
+            {
+                iterator.SetState_FilterAll();
+                for (var primitive = iterator.FirstPCBObject(); primitive != null; primitive = iterator.NextPCBObject())
+                {
+                    result.Add(primitive);
+                }
+            }
+            finally
+            {
+                board.BoardIterator_Destroy(ref iterator);
+            }
+
+            errorHandlingService?.Logger.Debug($"{result.Count} board primitives read");
+            return result;
+        }
+
+        /// <summary>The Z of the top and of the bottom of a region's layer stack.</summary>
+        public static Tuple<int, int> GetPcbLayerStackZRange(this IPCB_BoardRegion region, IPCB_Board board, List<SplitLine> splitLines)
+        {
+            var stack = region.GetState_LayerStack() ?? board.GetState_LayerStack();
+            var top = stack.First(TLayerClassID.eLayerClass_Physical);
+            var bottom = stack.Last(TLayerClassID.eLayerClass_Physical);
+            return top == null || bottom == null ? Tuple.Create(0, 0) : Tuple.Create(stack.Get_ZTop(top), stack.Get_ZBottom(bottom));
+        }
+
+        /// <summary>Whether the region's layer stack holds electrical layers the board's stack leaves out.</summary>
+        public static bool CheckRegionForDisableLayers(IPCB_BoardRegion region, IPCB_LayerStack layerStack, IPCB_Board board, List<SplitLine> splitLines)
+        {
+            return LayersOf(layerStack, TLayerClassID.eLayerClass_Electrical).Any(layer => !layer.IsInLayerStack());
+        }
+
+        public static IEnumerable<BoardLayer> GetLayers(IPCB_Board board) => GetLayers(board.GetState_LayerStack());
+
+        public static IEnumerable<BoardLayer> GetLayers(IPCB_BoardRegion region) => GetLayers(region.GetState_LayerStack());
+
+        /// <summary>The physical layers of a stack from top to bottom, with their kind, position and thickness.</summary>
+        private static IEnumerable<BoardLayer> GetLayers(IPCB_LayerStack stack)
+        {
+            if (stack == null)
+            {
+                yield break;
+            }
+
+            var signal = LayerIds(stack, TLayerClassID.eLayerClass_Signal);
+            var plane = LayerIds(stack, TLayerClassID.eLayerClass_InternalPlane);
+            var solderMask = LayerIds(stack, TLayerClassID.eLayerClass_SolderMask);
+            var overlay = LayerIds(stack, TLayerClassID.eLayerClass_Overlay);
+            var pasteMask = LayerIds(stack, TLayerClassID.eLayerClass_PasteMask);
+            var physical = LayersOf(stack, TLayerClassID.eLayerClass_Physical).ToList();
+            var copper = physical.Where(l => signal.Contains(l.V7_LayerID()) || plane.Contains(l.V7_LayerID())).ToList();
+            foreach (var layer in physical)
+            {
+                var id = layer.V7_LayerID();
+                var isCopper = signal.Contains(id) || plane.Contains(id);
+                yield return new BoardLayer
+                {
+                    Name = layer.GetState_LayerName(),
+                    PlatformLayerID = (int)id.ID,
+                    Thickness = stack.Get_ZBottom(layer) - stack.Get_ZTop(layer),
+                    LayerCategory = BoardLayerCategory.Physical,
+                    LayerType = signal.Contains(id) ? BoardLayerType.Signal : plane.Contains(id) ? BoardLayerType.InternalPlane : BoardLayerType.Dielectric,
+                    LayerPhysicalCategory = signal.Contains(id) ? BoardLayerPhysicalCategory.Electrical_SignalLayer
+                        : plane.Contains(id) ? BoardLayerPhysicalCategory.Electrical_InternalPlane
+                        : solderMask.Contains(id) ? BoardLayerPhysicalCategory.Dielectrical_SolderMask
+                        : overlay.Contains(id) ? BoardLayerPhysicalCategory.Physical_Overlay
+                        : pasteMask.Contains(id) ? BoardLayerPhysicalCategory.Physical_PasteMask
+                        : BoardLayerPhysicalCategory.Dielectrical_Ordinal,
+                    LayerPosition = isCopper && layer == copper.FirstOrDefault() ? BoardLayerPosition.Top
+                        : isCopper && layer == copper.LastOrDefault() ? BoardLayerPosition.Bottom
+                        : BoardLayerPosition.Internal,
+                };
+            }
+        }
+
+        private static IEnumerable<IPCB_LayerObject> LayersOf(IPCB_LayerStack stack, TLayerClassID layerClass)
+        {
+            for (var layer = stack?.First(layerClass); layer != null; layer = stack.Next(layerClass, layer))
+            {
+                yield return layer;
+            }
+        }
+
+        private static HashSet<Basic.TV7_Layer> LayerIds(IPCB_LayerStack stack, TLayerClassID layerClass) =>
+            new HashSet<Basic.TV7_Layer>(LayersOf(stack, layerClass).Select(l => l.V7_LayerID()));
     }
 }
 

@@ -26,5 +26,9 @@ namespace RT_PCB
         IPCB_BoardRegion GetState_BoardRegion();
 
         void AddRegion(string argRegionName);
+
+    /// <summary>Whether the bend affects the named board region.</summary>
+    [return: MarshalAs(UnmanagedType.I1)]
+    bool IsAffectRegion(string argRegionName);
     }
 }
