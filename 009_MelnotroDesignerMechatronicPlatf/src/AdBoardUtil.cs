@@ -396,6 +396,103 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
         private static HashSet<Basic.TV7_Layer> LayerIds(IPCB_LayerStack stack, TLayerClassID layerClass) =>
             new HashSet<Basic.TV7_Layer>(LayersOf(stack, layerClass).Select(l => l.V7_LayerID()));
+        /// <summary>The separator of the parts of a 3D body's identifier (component id, server id, model hash).</summary>
+        private const char IdentifierSeparator = ';';
+
+        /// <summary>
+        /// The variant of a component made for an alternate part (designator "designator|variant"),
+        /// empty for other components.
+        /// </summary>
+        public static string GetComponentVariantName(IPCB_Component component)
+        {
+            var designator = component.GetComponentDesignator() ?? string.Empty;
+            var index = designator.IndexOf(ReservedDesignatorSymbol);
+            return index < 0 ? string.Empty : designator.Substring(index + 1);
+        }
+
+        /// <summary>The value of a component's parameter, null when it has none of that name.</summary>
+        public static string GetParameter(IPCB_Component component, string name)
+        {
+            if (string.IsNullOrEmpty(name))
+            {
+                return null;
+            }
+
+            var parameters = PCB.GlobalVars.PCBServer?.GetParametersFactory()?.CreatePrimitiveParameters(component, string.Empty);
+            return parameters != null && parameters.TryGetValueByName(name, out var value) ? value : null;
+        }
+
+        /// <summary>
+        /// Writes the component type's ids onto the board component: its company component id under
+        /// the parameter name the server settings give.
+        /// </summary>
+        public static void SetComponentIds(this IPCB_Component component, BoardComponent boardComponent, Melnotro.Designer.Mechatronic.Contracts.Settings.Caching.ServerSettingsLazyCache serverSettingsCache)
+        {
+            var ccid = boardComponent.ComponentType?.CompanyComponentId;
+            var parameterName = serverSettingsCache?.CompanyComponentId;
+            if (string.IsNullOrEmpty(ccid) || string.IsNullOrEmpty(parameterName))
+            {
+                return;
+            }
+
+            PCB.GlobalVars.PCBServer?.GetParametersFactory()?.CreatePrimitiveParameters(component, string.Empty)?.SetOrNewValueByName(parameterName, ccid);
+        }
+
+        /// <summary>
+        /// The placement of a component's model inside the component: the rotations and standoff of
+        /// its first body's model. False when the component has no body with a model.
+        /// </summary>
+        public static bool GetModelInComponentTransform(IPCB_Component component, out BodyTransformation transform)
+        {
+            var model = component.GetChildComponentBodies().Select(b => b.GetModel()).FirstOrDefault(m => m != null);
+            if (model == null)
+            {
+                transform = BodyTransformation.Empty;
+                return false;
+            }
+
+            model.GetState(out var rotationX, out var rotationY, out var rotationZ, out var standoff);
+            transform = new BodyTransformation(0, 0, standoff, rotationX, rotationY, rotationZ);
+            return true;
+        }
+
+        /// <summary>
+        /// A 3D body's identifier: the component's id, the id of its model on the server and the
+        /// model file's hash, as FromIdentifierString reads them.
+        /// </summary>
+        public static string ToIdentifierString(this BoardComponent boardComponent)
+        {
+            var modelData = boardComponent.ComponentType?.BodyShape?.ModelData;
+            return string.Join(IdentifierSeparator.ToString(), boardComponent.Id, modelData?.ModelIdOnServer, modelData?.ModelFileHash);
+        }
+
+        public static void FromIdentifierString(string identifier, out string xmlId, out string serverId, out string modelFileHash)
+        {
+            var parts = (identifier ?? string.Empty).Split(IdentifierSeparator);
+            xmlId = parts[0];
+            serverId = parts.Length > 1 && parts[1].Length > 0 ? parts[1] : null;
+            modelFileHash = parts.Length > 2 && parts[2].Length > 0 ? parts[2] : null;
+        }
+
+        /// <summary>A free pad for a board hole: multi-layer, its hole's kind, size, rotation and plating.</summary>
+        public static IPCB_Pad CreatePcbPadForHole(this BoardHole hole)
+        {
+            var pad = (IPCB_Pad)PCB.GlobalVars.PCBServer.PCBObjectFactory(TObjectId.ePadObject, TDimensionKind.eNoDimension, TObjectCreationMode.eCreate_Default);
+            var width = hole.Size.X > 0 ? hole.Size.X : hole.Diameter;
+            var size = hole.Size.Y > 0 ? hole.Size.Y : hole.Diameter;
+            pad.SetState_Layer(TV6_Layer.eMultiLayer);
+            pad.SetState_XLocation(hole.Location.X);
+            pad.SetState_YLocation(hole.Location.Y);
+            pad.SetState_HoleType(hole.HoleType == HoleType.Slot ? TExtendedHoleType.eSlotHole
+                : hole.HoleType == HoleType.Square ? TExtendedHoleType.eSquareHole : TExtendedHoleType.eRoundHole);
+            pad.SetState_HoleSize(size);
+            pad.SetState_HoleWidth(width);
+            pad.SetState_TopXSize(width);
+            pad.SetState_TopYSize(size);
+            pad.SetState_HoleRotation(hole.Rotation);
+            pad.SetState_Plated(hole.IsPlated);
+            return pad;
+        }
     }
 }
 

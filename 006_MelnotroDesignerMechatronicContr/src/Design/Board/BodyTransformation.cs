@@ -35,7 +35,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts.Design.Board
         public double ScaleZ { get; }
 
         public BodyTransformation(double translationX, double translationY, double translationZ,
-            double rotationX, double rotationY, double rotationZ, double scaleX = 1, double scaleY = 1, double scaleZ = 1)
+            double rotationX = 0, double rotationY = 0, double rotationZ = 0, double scaleX = 1, double scaleY = 1, double scaleZ = 1)
         {
             TranslationX = translationX;
             TranslationY = translationY;
