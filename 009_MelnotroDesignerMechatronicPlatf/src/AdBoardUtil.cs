@@ -493,6 +493,163 @@ namespace Melnotro.Designer.Mechatronic.Platform
             pad.SetState_Plated(hole.IsPlated);
             return pad;
         }
+        /// <summary>
+        /// Where the MCAD data puts a component: from the component's inner body on the board and its
+        /// model's placement inside the component when the board component has an inner body
+        /// (true); else the board component's own location, rotation and side (false).
+        /// </summary>
+        public static bool GetComponentPlacementFromMcadData(this IPCB_Component component, BoardComponent boardComponent, BoardZRange boardZRange,
+            IBoardGeometryService boardGeometryService, IErrorHandlingService errorHandlingService, out BoardComponentPlacementData placement)
+        {
+            if (boardComponent.InnerBodyRelativeToBoardTransform != null && GetModelInComponentTransform(component, out var modelInComponent))
+            {
+                placement = boardGeometryService.CalculateBoardComponentPlacementData(
+                    boardComponent.GetInnerBodyTransformationOnBoard(boardZRange, errorHandlingService), modelInComponent.TransformationMatrix,
+                    boardZRange, errorHandlingService, boardComponent.Designator);
+                return placement != null;
+            }
+
+            placement = boardGeometryService.GetBoardComponentPlacementData(boardComponent);
+            return false;
+        }
+
+        /// <summary>
+        /// A component's side from its layer on a board of one region: top or bottom copper; on
+        /// another layer it is not allowed and counts as top.
+        /// </summary>
+        public static BoardComponentPlacement GetComponentPlacementForLayer(TV6_Layer layer, IPCB_Board board, out int deepening, out bool isLayerAllowed)
+        {
+            deepening = 0;
+            isLayerAllowed = layer == TV6_Layer.eTopLayer || layer == TV6_Layer.eBottomLayer;
+            return layer == TV6_Layer.eBottomLayer ? BoardComponentPlacement.Bottom : BoardComponentPlacement.Top;
+        }
+
+        /// <summary>
+        /// A component's side from its layer in a region's layer stack: the stack's first signal
+        /// layer is the top, its last the bottom; an inner layer is not allowed. False when the layer
+        /// is not in the region's stack (or there is no region).
+        /// </summary>
+        public static bool TryGetComponentPlacementForLayerByRegion(TV6_Layer layer, IPCB_BoardRegion region, IPCB_Board board, List<SplitLine> splitLines,
+            out BoardComponentPlacement placement, out int deepening, out bool isLayerAllowed)
+        {
+            placement = BoardComponentPlacement.Top;
+            deepening = 0;
+            isLayerAllowed = false;
+            var signalLayers = LayersOf(region?.GetState_LayerStack(), TLayerClassID.eLayerClass_Signal).ToList();
+            var index = signalLayers.FindIndex(l => l.V6_LayerID() == layer);
+            if (index < 0)
+            {
+                return false;
+            }
+
+            isLayerAllowed = index == 0 || index == signalLayers.Count - 1;
+            placement = index == signalLayers.Count - 1 && index != 0 ? BoardComponentPlacement.Bottom : BoardComponentPlacement.Top;
+            return true;
+        }
+
+        /// <summary>Whether the host exports models as Parasolid: it has a board 3D model exporter.</summary>
+        public static bool IsParasolidSupported() => PCB.GlobalVars.PCBServer?.Board3DModelExporter() != null;
+
+        /// <summary>
+        /// Whether a component's 3D model is one Parasolid body (one component body whose model comes
+        /// from a .x_t/.x_b file); its standoff is the body's Z offset. With a temporary folder and
+        /// save, the model file is copied there (bodyFilePath).
+        /// </summary>
+        public static bool IsSingleParasolidBodyComponent(IPCB_Component component, string tempDirectory, bool save, IErrorHandlingService errorHandlingService,
+            out string bodyFilePath, out int bodyZOffset)
+        {
+            bodyFilePath = null;
+            bodyZOffset = 0;
+            var bodies = component.GetChildComponentBodies();
+            var model = bodies.Count == 1 ? bodies[0].GetModel() : null;
+            var fileName = model?.GetFileName();
+            var extension = Path.GetExtension(fileName ?? string.Empty).ToLowerInvariant();
+            if (extension != ".x_t" && extension != ".x_b")
+            {
+                return false;
+            }
+
+            model.GetState(out _, out _, out _, out bodyZOffset);
+            if (save && !string.IsNullOrEmpty(tempDirectory) && File.Exists(fileName))
+            {
+                bodyFilePath = Path.Combine(tempDirectory, Path.GetFileName(fileName));
+                File.Copy(fileName, bodyFilePath, true);
+                errorHandlingService?.Logger.Trace($"Parasolid body of {component.GetComponentDesignator()} saved to {bodyFilePath}");
+            }
+
+            return true;
+        }
+
+        public static bool IsSingleParasolidBodyComponent(IPCB_Component component, IErrorHandlingService errorHandlingService, out int bodyZOffset,
+            string tempDirectory = "", List<IssueDescriptor> issues = null)
+        {
+            return IsSingleParasolidBodyComponent(component, tempDirectory, !string.IsNullOrEmpty(tempDirectory), errorHandlingService, out _, out bodyZOffset);
+        }
+
+        /// <summary>The thickness of the board's layer stack.</summary>
+        public static int GetBoardThickness(IPCB_Board board)
+        {
+            var stack = board.GetState_LayerStack();
+            var top = stack?.First(TLayerClassID.eLayerClass_Physical);
+            var bottom = stack?.Last(TLayerClassID.eLayerClass_Physical);
+            return top == null || bottom == null ? 0 : stack.Get_ZBottom(bottom) - stack.Get_ZTop(top);
+        }
+
+        /// <summary>The colour the host shows the board in (its board area colour).</summary>
+        public static uint GetBoardColor(IPCB_Board board) => PCB.GlobalVars.PCBServer?.GetState_SystemOptions()?.GetState_BoardAreaColor() ?? 0;
+
+        /// <summary>The colour of the board's core: the colour of its first dielectric layer, none without one.</summary>
+        public static uint? GetBoardCoreColor(IPCB_Board board)
+        {
+            var dielectric = board.GetState_LayerStack()?.First(TLayerClassID.eLayerClass_Dielectric);
+            var options = PCB.GlobalVars.PCBServer?.GetState_SystemOptions();
+            return dielectric == null || options == null ? (uint?)null : options.GetState_LayerColors_V7(dielectric.V7_LayerID());
+        }
+
+        /// <summary>The core's opacity: the host's board interfaces hold none, so it is left unset.</summary>
+        public static float? GetBoardCoreOpacity(IPCB_Board board) => null;
+
+        /// <summary>The board region a bending line lies in (the region at its middle point).</summary>
+        public static IPCB_BoardRegion GetBendingLineRegion(BendingLine bendingLine, IPCBBoardAggregation boardAggregation = null)
+        {
+            var board = boardAggregation?.PcbBoardEx2 ?? GetCurrentBoard() as IPCB_BoardEx2;
+            var middle = bendingLine.MiddlePoint;
+            return board?.GetBoardRegionAtPoint(middle.X, middle.Y);
+        }
+
+        /// <summary>
+        /// The two border lines of each bending line's bend area, in the order of the bending lines
+        /// (the area is as wide as the bend's arc, radius times angle, centred on the line). A bending
+        /// line of no length has no area and is reported.
+        /// </summary>
+        public static List<Tuple<BoardLine, BendingLine>> GetBorderLinesOfBendingAreas(List<BendingLine> bendingLines, List<IssueDescriptor> errors,
+            List<IssueDescriptor> warnings, IPCBBoardAggregation boardAggregation = null)
+        {
+            var result = new List<Tuple<BoardLine, BendingLine>>();
+            foreach (var bendingLine in bendingLines)
+            {
+                double dx = bendingLine.EndPoint.X - bendingLine.StartPoint.X, dy = bendingLine.EndPoint.Y - bendingLine.StartPoint.Y;
+                var length = Math.Sqrt(dx * dx + dy * dy);
+                if (length == 0)
+                {
+                    var board = boardAggregation?.PcbBoard ?? GetCurrentBoard();
+                    errors.Add(new IssueDescriptor(BoardObjectType.BendingLine.ToString(), BoardObjectType.BendingLine, LogEntry.LogType.RigidFlex, LogEntry.Status.Error,
+                        FormatBoardLine(LocalizedStrings.MessageCannotCreateBend, bendingLine, board)));
+                    continue;
+                }
+
+                var halfWidth = bendingLine.Radius * MathUtilities.DegreesToRadians(Math.Abs(bendingLine.Angle)) / 2;
+                int offsetX = (int)Math.Round(-dy / length * halfWidth), offsetY = (int)Math.Round(dx / length * halfWidth);
+                foreach (var sign in new[] { 1, -1 })
+                {
+                    var line = new BoardLine(BoardPoint.Translate(bendingLine.StartPoint, sign * offsetX, sign * offsetY),
+                        BoardPoint.Translate(bendingLine.EndPoint, sign * offsetX, sign * offsetY));
+                    result.Add(Tuple.Create(line, bendingLine));
+                }
+            }
+
+            return result;
+        }
     }
 }
 

@@ -12,5 +12,7 @@ namespace PCB
             => body.Internal_ModelFactory_FromFilename(fileName, embed);
 
         public static IPCB_Model GetModel(IPCB_ComponentBody body) => body.GetModel();
+
+        public static TBoardSide GetBodyProjection(IPCB_ComponentBody body) => body.GetBodyProjection();
     }
 }
