@@ -35,6 +35,18 @@ namespace Melnotro.Designer.Mechatronic.Contracts
             }
         }
 
+        /// <summary>The object the JSON text holds.</summary>
+        public static T DeserializeJson<T>(this string text)
+        {
+            return JsonConvert.DeserializeObject<T>(text);
+        }
+
+        /// <summary>The text without the given start, the text itself where it does not start so.</summary>
+        public static string CutStart(this string text, string start)
+        {
+            return text != null && text.StartsWith(start, StringComparison.Ordinal) ? text.Substring(start.Length) : text;
+        }
+
         public static string ReplaceFirst(this string text, string search, string replace)
         {
             int index = text.IndexOf(search, StringComparison.Ordinal);

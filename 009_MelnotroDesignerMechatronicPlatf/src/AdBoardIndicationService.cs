@@ -372,7 +372,7 @@ internal class AdBoardIndicationService : IBoardIndicationService, IApplicationS
             return null;
 
         // The preview moves a replica, never the pad on the board.
-        IPCB_Pad newPad = (IPCB_Pad)currentHole.Pad.Replicate();
+        IPCB_Pad newPad = (IPCB_Pad)((IPCB_Pad)currentHole.Pad).Replicate();
 
         // 20 mm is converted to board coordinates and passed with half of it negated, for example
         // 20 mm as offset and -10 mm as start, so the move animation extends beyond the object.

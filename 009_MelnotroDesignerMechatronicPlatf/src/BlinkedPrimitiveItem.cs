@@ -22,7 +22,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
         /// <summary>
         /// Calls Update(0) at once so the preview state is set before the first tick.
         /// </summary>
-        public static BlinkedPrimitiveItem Create(IPCB_Primitive region, IndicationMaterial material, int z, int height)
+        public static BlinkedPrimitiveItem Create(IPCB_Primitive region, IndicationMaterial material, int z = 0, int height = 0)
         {
             var result = new BlinkedPrimitiveItem();
             result.material = material;

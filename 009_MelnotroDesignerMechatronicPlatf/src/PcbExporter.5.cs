@@ -712,10 +712,8 @@ namespace Melnotro.Designer.Mechatronic.Platform
                         Model3dBodyExporter exporter = new Model3dBodyExporter(
                             hashingService,
                             errorHandlingService,
-                            sourceModelFilePath: model.ModelFilePath,
-                            modelFileNameWithoutExtension: null,
-                            modelFileHash: model.ModelFileHash,
-                            warnIfSaveMethodNotShouldBeSaved: false);
+                            model.ModelFilePath,
+                            hash: model.ModelFileHash);
 
                         exporter.Export(model.ModelSaveMethod);
                     }

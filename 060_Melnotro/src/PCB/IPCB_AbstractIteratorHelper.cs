@@ -17,6 +17,23 @@ namespace PCB
         public static void AddFilter_ObjectSet(this IPCB_AbstractIterator iterator, TObjectSet argObjectSet) => iterator.AddFilter_ObjectSet(new RT_PCB.TObjectSet(argObjectSet.ToArray()));
 
         /// <summary>
+        /// A transport set of object kinds goes to the host as the bit set of the kinds it holds.
+        /// </summary>
+        public static void AddFilter_ObjectSet(this IPCB_AbstractIterator iterator, DXP.ITransportSet argObjectSet)
+        {
+            var kinds = new System.Collections.Generic.List<TObjectId>();
+            foreach (TObjectId kind in System.Enum.GetValues(typeof(TObjectId)))
+            {
+                if (argObjectSet.Contains(System.Convert.ToInt32(kind)) && !kinds.Contains(kind))
+                {
+                    kinds.Add(kind);
+                }
+            }
+
+            iterator.AddFilter_ObjectSet(new RT_PCB.TObjectSet(kinds.ToArray()));
+        }
+
+        /// <summary>
         /// The set goes to the host as its bit set.
         /// </summary>
         public static void AddFilter_LayerSet(this IPCB_AbstractIterator iterator, TV6_LayerSet argLayerSet)
