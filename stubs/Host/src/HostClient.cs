@@ -64,7 +64,7 @@ namespace Host
 
         IServerModule IClient.GetServerModuleByName(String argServerName)
         {
-            return modules.TryGetValue(argServerName, out var module) ? module : null;
+            return modules.TryGetValue(argServerName, out var module) ? module : PcbServerForDocument(argServerName);
         }
 
         int IClient.GetCount() => modules.Count;
@@ -99,14 +99,16 @@ namespace Host
         });
 
         /// <summary>
-        /// A server that is not loaded yet is started: the host stand-in holds one, the schematic
-        /// editor's ("SCH", HostSchServer), which holds the documents opened new through the client;
-        /// any other server it cannot start.
+        /// A server that is not loaded yet is started: the host stand-in holds two, the schematic
+        /// editor's ("SCH", HostSchServer), which holds the documents opened new through the client,
+        /// and the PCB editor's ("PCB", HostPcbServer); any other server it cannot start.
         /// </summary>
         Boolean IClient.StartServer(String argServerName)
         {
             if (modules.ContainsKey(argServerName))
                 return true;
+            if (String.Equals(argServerName, "PCB", StringComparison.OrdinalIgnoreCase))
+                return StartPcbServer();
             if (!String.Equals(argServerName, "SCH", StringComparison.OrdinalIgnoreCase))
                 return false;
             modules["SCH"] = SchServer.Module;

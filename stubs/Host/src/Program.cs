@@ -17,7 +17,7 @@ namespace Host
         public const String PluginFactoryClass = "CSharpPlugin.PluginFactory";
 
         public const String Usage =
-            "usage: Host.exe [--library <folder>] [--option <name>=<value>]... [--document <file>] [--project <file>] <plugin.dll> [<Module>:<Command>[=<parameters>]]...\n" +
+            "usage: Host.exe [--library <folder>] [--option <name>=<value>]... [--document <file>] [--project <file>] [<plugin.dll>] [<Module>:<Command>[=<parameters>]]...\n" +
             "       Host.exe --importer <entry class> <importer.dll> [Import=<file>]...";
 
         /// <summary>
@@ -73,29 +73,34 @@ namespace Host
                 output.WriteLine($"Host: initialization incomplete: {Describe(ex)}");
             }
             tools.SetClientInterface(client);
+            client.DotNetTools = tools;
 
-            var pluginPath = Path.GetFullPath(pluginFile);
-            if (importerClass != null)
-                return RunImporter(tools, pluginPath, importerClass, client, commands, output);
-            Object module;
-            try
+            // Without a plug-in the commands go to the host's own servers (PCB).
+            if (pluginFile != null)
             {
-                var handle = tools.CreateObject(pluginPath, PluginFactoryClass);
-                var factory = handle is ObjectHandle objectHandle ? objectHandle.Unwrap() : handle;
-                module = InvokePluginFactory(factory, client);
-            }
-            catch (Exception ex)
-            {
-                output.WriteLine($"Host: plug-in {pluginPath} could not be loaded: {Describe(ex)}");
-                return 1;
-            }
+                var pluginPath = Path.GetFullPath(pluginFile);
+                if (importerClass != null)
+                    return RunImporter(tools, pluginPath, importerClass, client, commands, output);
+                Object module;
+                try
+                {
+                    var handle = tools.CreateObject(pluginPath, PluginFactoryClass);
+                    var factory = handle is ObjectHandle objectHandle ? objectHandle.Unwrap() : handle;
+                    module = InvokePluginFactory(factory, client);
+                }
+                catch (Exception ex)
+                {
+                    output.WriteLine($"Host: plug-in {pluginPath} could not be loaded: {Describe(ex)}");
+                    return 1;
+                }
 
-            if (!client.RegisterModule(module, out var moduleName))
-            {
-                output.WriteLine($"Host: plug-in {pluginPath} returned no server module");
-                return 1;
+                if (!client.RegisterModule(module, out var moduleName))
+                {
+                    output.WriteLine($"Host: plug-in {pluginPath} returned no server module");
+                    return 1;
+                }
+                output.WriteLine($"Host: loaded {pluginPath} as module {moduleName}");
             }
-            output.WriteLine($"Host: loaded {pluginPath} as module {moduleName}");
 
             var result = 0;
             foreach (var (process, parameters) in commands)
@@ -235,7 +240,7 @@ namespace Host
                     }
                     options[value.Substring(0, equals)] = value.Substring(equals + 1);
                 }
-                else if (pluginFile == null)
+                else if (pluginFile == null && commands.Count == 0 && !(importerClass == null && arg.Contains(":")))
                 {
                     pluginFile = arg;
                 }
@@ -247,7 +252,7 @@ namespace Host
                 }
             }
 
-            if (pluginFile == null)
+            if (pluginFile == null && (commands.Count == 0 || importerClass != null))
             {
                 error = "no plug-in assembly given";
                 return false;

@@ -1,78 +1,40 @@
-using System.Collections.Generic;
-using Datalib0_intf;
-using Melnotro.Pcb.DataModel.Wrappers;
-using Melnotro.Tests.GalroZo;
-using NativeImplementationFactory_intf;
+using System;
+using System.IO;
+using System.Linq;
+using Melnotro.Tests.HostTests;
 using Xunit;
-using Answers = System.Collections.Generic.Dictionary<string, System.Func<object[], object>>;
-using IToolsEntryPoint = Melnotro.Pcb.Tools.EntryPoint_intf.IToolsEntryPoint;
 
 namespace Melnotro.Tests.PcbTools
 {
     /// <summary>
-    /// The host asking the tools' entry point for a board's net status report: the report the host
-    /// writes gets a row per net of the board.
+    /// The PCB editor of the host stand-in running the tools' net status report on its board: a row
+    /// per net by name with the routed length of its tracks (made by 112/110) and its vias.
     /// </summary>
-    public class ReportJobTests : System.IDisposable
+    public class ReportJobTests : IDisposable
     {
-        // The host's client, whose options (none here) set the coordinate texts' digits.
-        public ReportJobTests() => DXP.GlobalVars.Client = HostObject.Of<RT_ClientServerInterface.IClient>(new Answers());
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "pcbtools-" + Guid.NewGuid().ToString("N"));
 
-        public void Dispose() => DXP.GlobalVars.Client = null;
-
-        // A host implementation that keeps the managed wrapper it is given, as the host's objects do.
-        private static T Implementation<T>(Answers more)
-        {
-            object wrapper = null;
-            more["SetManagedWrapper"] = a => { wrapper = a[0]; return null; };
-            more["GetOrCreateManagedWrapper"] = a => wrapper;
-            return HostObject.Of<T>(more);
-        }
+        public void Dispose() => Directory.Delete(dir, true);
 
         [Fact]
-        public void TheNetStatusReportHasARowPerNetByNameWithItsLayerRoutedLengthAndVias()
+        public void TheNetStatusReportHasARowPerNetByNameWithItsRoutedLengthAndVias()
         {
-            var rows = new List<string>();
-            string writtenTo = null, title = null;
-            var report = HostObject.Of<DatamodelCompatibility_intf.IPCB_DesignerReport>(new Answers
+            Directory.CreateDirectory(dir);
+            string board = Path.Combine(dir, "Board.PcbDoc"), report = Path.Combine(dir, "Nets.txt");
+            File.WriteAllLines(board, new[]
             {
-                ["WriteRow"] = a => { rows.Add(string.Join("|", (object[])a[0])); return null; },
-                ["WriteToFile"] = a => writtenTo = (string)a[0],
+                "net VCC", "net GND",
+                "track VCC 0 0 1000 0 10", "track VCC 1000 0 1000 1500 10", "via VCC 1000 1500 50 28",
+                "track GND 0 500 300 900 12",
             });
-            var nets = new List<Netobj_intf.INetImplementation>();
-            var netAnswers = new Queue<Answers>(new[]
-            {
-                new Answers { ["GetProperty_Name"] = a => "VCC", ["GetState_RoutedLength"] = a => 25000000L, ["GetState_ViaCount"] = a => 3 },
-                new Answers { ["GetProperty_Name"] = a => "GND", ["GetState_RoutedLength"] = a => 10000000L, ["GetState_ViaCount"] = a => 0 },
-            });
-            var boardAnswers = new Answers
-            {
-                ["FileName"] = a => "Board1.PcbDoc",
-                ["GetState_DisplayUnit"] = a => RT_PCB.TUnit.eImperial,
-                ["ProcessAllNets"] = a => { nets.ForEach(n => ((IProcPrimitive)a[0]).Invoke((IPrimitiveImplementation)n)); return null; },
-            };
-            EntryPoint.Instance.SetNativeImplementationFactory(HostObject.Of<INativeImplementationFactory>(new Answers
-            {
-                ["CreateDatamodelCompatibility"] = a => HostObject.Of<DatamodelCompatibility_intf.IDatamodelCompatibility>(new Answers()),
-                ["CreateGlobalVariables"] = a => HostObject.Of<DatamodelCompatibility_intf.IGlobalVariables>(new Answers()),
-                ["CreateTools"] = a => HostObject.Of<DatamodelCompatibility_intf.ITools>(new Answers { ["CreateReport"] = a2 => { title = (string)a2[0]; return report; } }),
-                ["CreateBoardImplementation"] = a => Implementation<Boardobj_intf.IBoardImplementation>(boardAnswers),
-                ["CreateNetImplementation"] = a =>
-                {
-                    var net = Implementation<Netobj_intf.INetImplementation>(netAnswers.Dequeue());
-                    nets.Add(net);
-                    return net;
-                },
-            }));
-            var board = new Board();
-            new Net();
-            new Net();
 
-            ((IToolsEntryPoint)Melnotro.Pcb.Tools.EntryPoint.Instance).ReportNetlistStatus(board.Implementation, "Nets.html", null);
+            var (code, output) = HostRun.Run("--document", board, "PCB:ReportNetlistStatus=FileName=" + report);
 
-            Assert.Equal("Net Status Report", title);
-            Assert.Equal(new[] { "GND|Signal Layers Only|1000mil|0", "VCC|Signal Layers Only|2500mil|3" }, rows);
-            Assert.Equal("Nets.html", writtenTo);
+            Assert.True(code == 0, output);
+            var lines = File.ReadAllLines(report);
+            Assert.Equal("Net Status Report", lines[0]);
+            Assert.Equal(new[] { "Net\tLayer\tRouted Length\tVias", "GND\tSignal Layers Only\t500mil\t0", "VCC\tSignal Layers Only\t2500mil\t1" },
+                lines.Skip(lines.Length - 3));
         }
     }
 }

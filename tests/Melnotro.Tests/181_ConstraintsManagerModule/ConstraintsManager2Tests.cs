@@ -22,8 +22,8 @@ namespace Melnotro.Tests.ConstraintsManagerModule2
     /// <summary>
     /// Part 181, the Constraints Manager's module "ConstraintsManager2": started by the host stand-in
     /// it ties its constraint documents to boards and projects, and opening the manager in a board's
-    /// view builds the board's constraint document (the stand-in has no PCB server, where the
-    /// document stops), so the containers a board's and a schematic project's documents are built on
+    /// view builds the board's constraint document on the stand-in's PCB server up to its editor form
+    /// (WinForms' WPF host, which Mono lacks), so the containers a board's and a schematic project's documents are built on
     /// are built here (up to the repository: the tabs' view models need WPF); the clearance matrix's
     /// scope filter; a constraint set's rules through the serializer, whose writers and readers know
     /// the rules by their kinds.
@@ -42,7 +42,7 @@ namespace Melnotro.Tests.ConstraintsManagerModule2
         {
             string plugin = HostRun.CopyPlugin("ConstraintsManager.Module.dll", dir);
             string board = Path.Combine(dir, "Board.PcbDoc");
-            File.WriteAllText(board, "board");
+            File.WriteAllLines(board, new[] { "net GND", "track GND 0 0 100 0 10" });
 
             var (code, output) = HostRun.Run("--document", board, plugin, "ConstraintsManager2:OpenPcbConstraintsManager");
 
@@ -50,7 +50,7 @@ namespace Melnotro.Tests.ConstraintsManagerModule2
             Assert.Contains("workspace keeps .cstrpcbdoc files with PCB documents", output);
             Assert.Contains("workspace keeps .cstrschdoc files with PCBPROJECT documents", output);
             Assert.True(code == 3, output);
-            Assert.Contains("ConstraintsManager2:OpenPcbConstraintsManager: failed: Exception: PCB server is not available", output);
+            Assert.Contains("ConstraintsManager2:OpenPcbConstraintsManager: failed: TypeLoadException: Could not load type of field 'Melnotro.ConstraintsManager.Module.DxpIntegration.ConstraintsDocumentEditorForm:WpfHost'", output);
         }
 
         [Fact]

@@ -1,0 +1,87 @@
+// Stands in for the native host program's PCB data model, where the managed implementations (part 110)
+// keep their primitives' state (PCBDataModel.Interfaces.ObjectFactory.IPCBDM_ObjectFactory and the
+// primitives it makes, IPCBDM_Primitive with the interface of its kind, e.g. IPCBDM_Track): a primitive
+// keeps what is set on it (SetX, SetProperty_X or SetState_X, read back by any of GetX, GetProperty_X, GetState_X; unset
+// values read as their type's default) and its client's data handler; one made from a source starts
+// with the source's state. Other members answer NotImplementedException.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using PCBDataModel.Interfaces.ObjectFactory;
+using PCBDataModel.Interfaces.Primitive;
+using RT_PCB;
+
+namespace Host.Pcb
+{
+    public sealed class HostPcbDataModel
+    {
+        private static readonly Dictionary<TObjectId, Type> KindInterfaces = new Dictionary<TObjectId, Type>
+        {
+            [TObjectId.eTrackObject] = typeof(PCBDataModel.Interfaces.Track.IPCBDM_Track),
+            [TObjectId.eViaObject] = typeof(PCBDataModel.Interfaces.Via.IPCBDM_Via),
+        };
+
+        // By the primitive's identity: a primitive's own members (Equals, GetHashCode) are the data model's.
+        private readonly System.Runtime.CompilerServices.ConditionalWeakTable<Object, Dictionary<String, Object>> states = new System.Runtime.CompilerServices.ConditionalWeakTable<Object, Dictionary<String, Object>>();
+
+        public HostPcbDataModel()
+        {
+            ObjectFactory = HostObject.Of<IPCBDM_ObjectFactory>(new Dictionary<String, Func<Object[], Object>>
+            {
+                ["CreatePrimitive"] = a => CreatePrimitive((TObjectId)a[0], (IPCB_ClientDataHandler)a[1], a[2]),
+            });
+        }
+
+        public IPCBDM_ObjectFactory ObjectFactory { get; }
+
+        private Object CreatePrimitive(TObjectId kind, IPCB_ClientDataHandler handler, Object source)
+        {
+            var state = source != null && states.TryGetValue(source, out var copied)
+                ? new Dictionary<String, Object>(copied)
+                : new Dictionary<String, Object>();
+            state["ObjectId"] = kind;
+            state["ClientDataHandler"] = handler;
+            var primitive = KeptState(typeof(IPCBDM_Primitive), new Dictionary<String, Func<Object[], Object>>(), state,
+                KindInterfaces.TryGetValue(kind, out var kindInterface) ? new[] { kindInterface } : Type.EmptyTypes);
+            states.Add(primitive, state);
+            return primitive;
+        }
+
+        /// <summary>
+        /// A host object of the interfaces given that keeps what is set on it in <paramref name="state"/>;
+        /// the members given answer first.
+        /// </summary>
+        public static Object KeptState(Type type, Dictionary<String, Func<Object[], Object>> members, Dictionary<String, Object> state, params Type[] more)
+        {
+            return HostObject.Of(type, members, (method, args) => Answer(state, method, args), more);
+        }
+
+        // GetProperty_X, GetState_X and GetX name the same value X.
+        private static String Key(String name) => name.Substring(3).Replace("Property_", String.Empty).Replace("State_", String.Empty);
+
+        private static Object Answer(Dictionary<String, Object> state, MethodInfo method, Object[] args)
+        {
+            var name = method.Name;
+            if (name == "SetState_Default")
+            {
+                // Back to a new primitive of its kind: only its kind and client stay.
+                foreach (var key in new List<String>(state.Keys))
+                    if (key != "ObjectId" && key != "ClientDataHandler")
+                        state.Remove(key);
+                return null;
+            }
+            if (name.StartsWith("Get", StringComparison.Ordinal) && args.Length == 0)
+            {
+                var type = method.ReturnType;
+                return state.TryGetValue(Key(name), out var value) ? value
+                    : type.IsValueType ? Activator.CreateInstance(type) : null;
+            }
+            if (name.StartsWith("Set", StringComparison.Ordinal) && args.Length == 1)
+            {
+                state[Key(name)] = args[0];
+                return null;
+            }
+            throw new NotImplementedException($"{method.DeclaringType.Name}.{name}");
+        }
+    }
+}

@@ -1,0 +1,149 @@
+// Stands in for the native host program's PCB editor server ("PCB": RT_ClientServerInterface.IServerModule
+// and RT_PCB.IPCB_ServerInterface). It starts as the editor does: the PCB root entry point (part 117) is
+// created by name through DotNetSupport and given the host's native services and implementation factory,
+// then the data model (112/110) and the tools (118) are reached through it. Its boards (HostPcbBoard) are
+// opened from their file paths, the open document's board the current one. Its commands run the tools'
+// board commands on the current board:
+//   PCB:ReportNetlistStatus=FileName=<report file>
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Runtime.Remoting;
+using Melnotro.DotNetSupport;
+using Melnotro.Pcb.Root;
+using NativeImplementationFactory_intf;
+using RT_ClientServerInterface;
+using RT_PCB;
+
+namespace Host.Pcb
+{
+    public sealed class HostPcbServer
+    {
+        private readonly Dictionary<String, HostPcbBoard> boards = new Dictionary<String, HostPcbBoard>(StringComparer.OrdinalIgnoreCase);
+        private readonly Func<IServerDocument> document;
+        private readonly TextWriter output;
+        private readonly Melnotro.Pcb.Tools.EntryPoint_intf.IToolsEntryPoint tools;
+
+        public HostPcbServer(IDotNetTools dotNetTools, Func<IServerDocument> document, TextWriter output)
+        {
+            this.document = document;
+            this.output = output;
+            var rootAssembly = Path.Combine(Path.GetDirectoryName(typeof(HostPcbServer).Assembly.Location), "Melnotro.Pcb.Root.dll");
+            var handle = dotNetTools.CreateObject(rootAssembly, "Melnotro.Pcb.Root.InteropEntryPoint");
+            var entry = (IInteropEntryPoint)(handle is ObjectHandle objectHandle ? objectHandle.Unwrap() : handle);
+            entry.SetNativeServices(new HostNativeServices());
+            entry.GetDataModelWrappersEntryPoint().SetNativeImplementationFactory(CreateImplementationFactory());
+            entry.Initialize();
+            // The editor takes the managed implementations' factory (110), which hands it to the wrappers too.
+            entry.GetDataModelImplementationsEntryPoint().GetManagedImplementationFactory();
+            tools = entry.GetToolsEntryPoint();
+
+            // LaunchCommand(command, ref parameters[, context]): the parameters come back as they went.
+            var launcher = HostObject.Of(typeof(ICommandLauncher), new Dictionary<String, Func<Object[], Object>>(),
+                (method, args) => method.Name == "LaunchCommand" && args[0] is String command ? Launch(command, (String)args[1])
+                    : throw new NotImplementedException($"ICommandLauncher.{method.Name}"));
+            Module = HostObject.Of<IServerModule>(new Dictionary<String, Func<Object[], Object>>
+            {
+                ["GetModuleName"] = a => "PCB",
+                ["GetCommandLauncher"] = a => launcher,
+                ["GetPCBBoardByPath"] = a => BoardByPath((String)a[0]).Implementation,
+                ["LoadPCBBoardByPath"] = a => BoardByPath((String)a[0]).Implementation,
+                ["GetCurrentPCBBoard"] = a => CurrentBoard?.Implementation,
+                ["PCBRuleFactory"] = a => NewRule((TRuleKind)a[0]),
+            }, typeof(IPCB_ServerInterface));
+        }
+
+        public IServerModule Module { get; }
+
+        /// <summary>The board being read, whose implementations the data model asks for meanwhile.</summary>
+        internal HostPcbBoard Loading { get; set; }
+
+        /// <summary>The board of the open PCB document; null when none is open.</summary>
+        public HostPcbBoard CurrentBoard
+        {
+            get
+            {
+                var open = document();
+                return open != null && open.GetKind() == "PCB" ? BoardByPath(open.GetFileName()) : null;
+            }
+        }
+
+        /// <summary>The board of the file, read when first asked for.</summary>
+        public HostPcbBoard BoardByPath(String path)
+        {
+            var full = Path.GetFullPath(path);
+            if (!boards.TryGetValue(full, out var board))
+                boards[full] = board = new HostPcbBoard(full, this);
+            return board;
+        }
+
+        private HostPcbBoard Board => Loading ?? throw new InvalidOperationException("the host makes board objects only while it reads a board");
+
+        private INativeImplementationFactory CreateImplementationFactory()
+        {
+            var tools = HostObject.Of<DatamodelCompatibility_intf.ITools>(new Dictionary<String, Func<Object[], Object>>
+            {
+                ["CreateReport"] = a => HostPcbReport.Create((String)a[0], (String)a[1], output),
+            });
+            // The system's abort flag (the user stopping a long command): no user stops one here.
+            var aborted = false;
+            var dataModel = new HostPcbDataModel();
+            var globalVariables = HostObject.Of<DatamodelCompatibility_intf.IGlobalVariables>(new Dictionary<String, Func<Object[], Object>>
+            {
+                ["GetIPCBDMObjectFactory"] = b => dataModel.ObjectFactory,
+                ["SetGlobalVariablesObserver"] = b => null,
+                ["GetSystemAborted"] = b => aborted,
+                ["SetSystemAborted"] = b => { aborted = (Boolean)b[0]; return null; },
+            });
+            // Any other native object the data model asks for keeps what is set on it (HostPcbBoard.HostImplementation).
+            return (INativeImplementationFactory)HostObject.Of(typeof(INativeImplementationFactory), new Dictionary<String, Func<Object[], Object>>
+            {
+                // The host's own objects are its SDK objects too (a board is an IPCB_Board).
+                ["CreateDatamodelCompatibility"] = a => HostObject.Of<DatamodelCompatibility_intf.IDatamodelCompatibility>(new Dictionary<String, Func<Object[], Object>>
+                {
+                    ["GetIPCBByBaseImplementation"] = b => b[0] as IPCB_Base,
+                }),
+                ["CreateGlobalVariables"] = a => globalVariables,
+                ["CreateTools"] = a => tools,
+                ["CreateBoardImplementation"] = a => Board.CreateImplementation(),
+                ["CreateNetImplementation"] = a => Board.CreateNetImplementation(),
+            }, (method, args) => method.Name.StartsWith("Create", StringComparison.Ordinal) && method.Name.EndsWith("Implementation", StringComparison.Ordinal)
+                ? HostPcbBoard.HostImplementation(method.ReturnType, new Dictionary<String, Func<Object[], Object>>())
+                : throw new NotImplementedException($"INativeImplementationFactory.{method.Name}"));
+        }
+
+        /// <summary>
+        /// A new rule of the kind (RT_PCB.IPCB_Rule and its kind's interface, IPCB_&lt;kind&gt;Rule, Constraint or
+        /// the kind's name), keeping what is set on it; its values start unset.
+        /// </summary>
+        public static IPCB_Rule NewRule(TRuleKind kind)
+        {
+            var name = kind.ToString().Substring("eRule_".Length);
+            var kindInterface = new[] { name + "Rule", name + "Constraint", name }
+                .Select(n => typeof(IPCB_Rule).Assembly.GetType("RT_PCB.IPCB_" + n))
+                .FirstOrDefault(t => t != null && t.IsInterface && typeof(IPCB_Rule).IsAssignableFrom(t));
+            var state = new Dictionary<String, Object> { ["RuleKind"] = kind };
+            return (IPCB_Rule)HostPcbDataModel.KeptState(typeof(IPCB_Rule), new Dictionary<String, Func<Object[], Object>>(), state,
+                kindInterface == null ? Type.EmptyTypes : new[] { kindInterface });
+        }
+
+        /// <summary>A command's parameters: Name=Value pairs separated by '|'.</summary>
+        private static String Parameter(String parameters, String name) => parameters.Split('|')
+            .Select(p => p.Split(new[] { '=' }, 2))
+            .FirstOrDefault(p => p.Length == 2 && String.Equals(p[0], name, StringComparison.OrdinalIgnoreCase))?[1];
+
+        private Object Launch(String command, String parameters)
+        {
+            switch (command)
+            {
+                case "ReportNetlistStatus":
+                    var board = CurrentBoard ?? throw new InvalidOperationException("no board is open");
+                    tools.ReportNetlistStatus(board.Implementation, Parameter(parameters, "FileName") ?? Path.ChangeExtension(board.FileName, ".txt"), null);
+                    return true;
+                default:
+                    return false;
+            }
+        }
+    }
+}
