@@ -21,7 +21,7 @@ public class RepeatExpressionEvaluator
 {
     private readonly IProjectAdapter projectAdapter;
     private readonly ProjectHierarchies hierarchies;
-    private readonly Project.ProjectOptions projectOptions;
+    private readonly Data.Project.Project.ProjectOptions projectOptions;
     private readonly RT_Workspace.TFlattenMode projectHierarchyMode;
 
     public RepeatExpressionEvaluator(IProjectAdapter projectAdapter, Model.CompiledData compiledData)

@@ -32,6 +32,7 @@ using RT_PCB;
 using RT_SystemDesign.ECO;
 using RT_Workspace;
 using rt_basic;
+using Rt_Schematic;
 
 namespace Melnotro.Sch.Compilation.Adapters
 {
@@ -1476,7 +1477,7 @@ namespace Melnotro.Sch.Compilation.Adapters
         }
         #region Adapters implementation
 
-        public TObjectId PcbEntity_ObjectId([In, MarshalAs(UnmanagedType.Interface)] IDMObject argObject)
+        public RT_PCB.TObjectId PcbEntity_ObjectId([In, MarshalAs(UnmanagedType.Interface)] IDMObject argObject)
         {
             return origHelper?.PcbEntity_ObjectId(argObject) ?? default;
         }

@@ -380,7 +380,7 @@ namespace Melnotro.Sch.Compilation.Adapters
             return null;
         }
 
-        public override IChannelClass DM_ChannelClasses(int argIndex)
+        public override IObjectClass DM_ChannelClasses(int argIndex)
         {
             return null;
         }
@@ -390,7 +390,7 @@ namespace Melnotro.Sch.Compilation.Adapters
             return null;
         }
 
-        public override INetClass DM_NetClasses(int argIndex)
+        public override IObjectClass DM_NetClasses(int argIndex)
         {
             return null;
         }
@@ -613,7 +613,7 @@ namespace Melnotro.Sch.Compilation.Adapters
             }
         }
 
-        public override IDifferentialPairClass DM_DifferentialPairClasses(int argIndex)
+        public override IObjectClass DM_DifferentialPairClasses(int argIndex)
         {
             return null;
         }

@@ -884,11 +884,11 @@ namespace Melnotro.Sch.Compilation.Adapters
 
         public abstract RT_Workspace.IRule DM_Rules(int argIndex);
 
-        public abstract RT_Workspace.IChannelClass DM_ChannelClasses(int argIndex);
+        public abstract RT_Workspace.IObjectClass DM_ChannelClasses(int argIndex);
 
         public abstract RT_Workspace.IComponentClass DM_ComponentClasses(int argIndex);
 
-        public abstract RT_Workspace.INetClass DM_NetClasses(int argIndex);
+        public abstract RT_Workspace.IObjectClass DM_NetClasses(int argIndex);
 
         public abstract RT_Workspace.IObjectClassCluster DM_ClassClusters(int argIndex);
 
@@ -976,7 +976,7 @@ namespace Melnotro.Sch.Compilation.Adapters
             return 0;
         }
 
-        public abstract RT_Workspace.IDifferentialPairClass DM_DifferentialPairClasses(int argIndex);
+        public abstract RT_Workspace.IObjectClass DM_DifferentialPairClasses(int argIndex);
 
         public abstract int DM_DifferentialPairClassCount();
 
@@ -1139,7 +1139,7 @@ namespace Melnotro.Sch.Compilation.Adapters
             return this.DM_FileName();
         }
 
-        public virtual RT_Workspace.IDocumentAnnotationOptions DM_AnnotationOptions()
+        public virtual RT_Annotation.IDocumentAnnotationOptions DM_AnnotationOptions()
         {
             throw ExceptionUtils.CreateInvalidOperationException(nameof(this.DM_AnnotationOptions), this);
         }
@@ -1220,6 +1220,17 @@ namespace Melnotro.Sch.Compilation.Adapters
         {
             return 1;
         }
+
+        private string originalDocumentHash = string.Empty;
+
+        /// <summary>
+        /// The hash of the original document this one was compiled from, as the host last set it.
+        /// </summary>
+        public string DM_GetOriginalDocumentHash() => originalDocumentHash;
+
+        public void DM_SetOriginalDocumentHash(string argValue) => originalDocumentHash = argValue ?? string.Empty;
+
+        public bool DM_NeedsCompile() => Project is ProjectAdapter projectAdapter && projectAdapter.NeedsCompile();
 
         public int DM_PhysicalDocumentIndex()
         {

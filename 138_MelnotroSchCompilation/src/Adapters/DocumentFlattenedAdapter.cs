@@ -6,8 +6,6 @@ using Melnotro.Sch.Compilation.Adapters.Constraints;
 using Melnotro.Sch.Compilation.Adapters.System;
 using Melnotro.Sch.Compilation.AdaptersUtils;
 using Melnotro.Sch.Compilation.AdaptersUtils.Flattening;
-using Melnotro.Sch.Compilation.Annotations;
-using Melnotro.Sch.Compilation.CompiledData;
 using Melnotro.Sch.Compilation.Errors;
 using Melnotro.Sch.Compilation.Interfaces;
 using Melnotro.Sch.Core.Design;
@@ -400,7 +398,7 @@ public class DocumentFlattenedAdapter : DocumentBaseAdapter
         return ruleAdapters.Value[argIndex];
     }
 
-    public override IChannelClass DM_ChannelClasses(int argIndex)
+    public override IObjectClass DM_ChannelClasses(int argIndex)
     {
         return channelClassAdapters.Value[argIndex];
     }
@@ -410,7 +408,7 @@ public class DocumentFlattenedAdapter : DocumentBaseAdapter
         return componentClassAdapters.Value[argIndex];
     }
 
-    public override INetClass DM_NetClasses(int argIndex)
+    public override IObjectClass DM_NetClasses(int argIndex)
     {
         return netClassAdaptersContainer.Value.NetClasses[argIndex];
     }
@@ -580,7 +578,7 @@ public class DocumentFlattenedAdapter : DocumentBaseAdapter
         return false;
     }
 
-    public override IDifferentialPairClass DM_DifferentialPairClasses(int argIndex)
+    public override IObjectClass DM_DifferentialPairClasses(int argIndex)
     {
         return differentialPairClassAdapters.Value[argIndex];
     }

@@ -16,6 +16,7 @@ using Melnotro.Sch.SignalCreator.Project;
 using Melnotro.Sch.SignalCreator.ProjectUtils;
 using RT_Workspace;
 using Rt_Schematic;
+using RT_Annotation;
 
 namespace Melnotro.Sch.Compilation.Adapters;
 

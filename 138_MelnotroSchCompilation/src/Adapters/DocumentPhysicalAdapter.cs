@@ -19,6 +19,7 @@ using NLog;
 using RT_Interfaces;
 using RT_UDMImplementation.Basic.Adapters;
 using RT_Workspace;
+using RT_Annotation;
 using static Melnotro.Sch.Core.Model.MultipleNames;
 
 namespace Melnotro.Sch.Compilation.Adapters

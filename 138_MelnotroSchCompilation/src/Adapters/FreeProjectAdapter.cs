@@ -29,7 +29,7 @@ namespace Melnotro.Sch.Compilation.Adapters
 
         public ProjectHierarchies ProjectHierarchies => CompiledData.Hierarchies;
 
-        public Project.ProjectOptions ProjectOptions => CompiledData.ProjectOptions;
+        public Data.Project.Project.ProjectOptions ProjectOptions => CompiledData.ProjectOptions;
 
         public Annotations Annotations => CompiledData.Annotations;
 

@@ -537,7 +537,7 @@ namespace Melnotro.Sch.Compilation.Adapters
 			return Index;
 		}
 
-		public virtual TNetScope DM_Scope()
+		public virtual RT_Workspace.TNetScope DM_Scope()
 		{
 			return GetScope();
 		}

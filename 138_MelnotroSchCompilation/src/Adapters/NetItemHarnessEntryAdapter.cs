@@ -11,7 +11,6 @@ using Melnotro.Sch.Interfaces.Design;
 using Melnotro.Sch.Layer2Base.Design;
 using Melnotro.Sch.SignalCreator.Model;
 using Melnotro.Sch.SignalCreator.Project;
-using Melnotro.Sch.SignalCreator.SignalExpressionProcessor;
 using Melnotro.Sch.SignalCreator.SignalLocatorBuilder;
 using RT_SchDataModel;
 using RT_Workspace;

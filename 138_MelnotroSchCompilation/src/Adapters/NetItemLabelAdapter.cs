@@ -32,7 +32,6 @@ using FullNameInfo = Melnotro.Sch.SignalCreator.Model.FullNameInfo;
 using Point = Melnotro.Sch.Core.Geometry.Point;
 using System;
 using Melnotro.Sch.Compilation.Interfaces;
-using Melnotro.Sch.Project.Compilation;
 using Melnotro.Sch.SignalCreator.Project;
 
 namespace Melnotro.Sch.Compilation.Adapters

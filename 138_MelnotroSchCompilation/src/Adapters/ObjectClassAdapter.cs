@@ -27,8 +27,8 @@ public abstract class ObjectClassAdapter : ObjectClassBaseAdapter, IObjectClass
     }
 
     private readonly DocumentBaseAdapter ownerDocument;
-    private readonly System.Collections.Generic.List<BaseAdapter> members = new System.Collections.Generic.List<BaseAdapter>();
-    private readonly System.Collections.Generic.List<string> membersNames = new System.Collections.Generic.List<string>();
+    private readonly global::System.Collections.Generic.List<BaseAdapter> members = new global::System.Collections.Generic.List<BaseAdapter>();
+    private readonly global::System.Collections.Generic.List<string> membersNames = new global::System.Collections.Generic.List<string>();
     private readonly bool isSchematicLessAdapter;
 
     protected bool AddMember(BaseAdapter member, string memberName)

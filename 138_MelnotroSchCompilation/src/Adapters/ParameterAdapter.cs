@@ -12,6 +12,7 @@ using Melnotro.Sch.SignalCreator.Model;
 using Melnotro.Sch.Compilation.AdaptersUtils;
 using Melnotro.Sch.Core.Design;
 using RT_Workspace;
+using WS_Interfaces;
 using StringComparison = System.StringComparison;
 
 namespace Melnotro.Sch.Compilation.Adapters;

@@ -24,6 +24,8 @@ using Melnotro.Sch.SignalCreator.Extensions;
 using Melnotro.Sch.SignalCreator.Model;
 using Melnotro.Sch.SignalCreator.Project;
 using Melnotro.Sch.SignalCreator.Utils;
+using RT_Workspace;
+using RT_SchDataModel;
 
 #nullable enable
 

@@ -8,6 +8,7 @@ using Melnotro.Sch.Layer2Base.Design;
 using Melnotro.Sch.SignalCreator.Model;
 using Melnotro.Sch.SignalCreator.Project;
 using RT_Workspace;
+using WS_Interfaces;
 
 namespace Melnotro.Sch.Compilation.Adapters
 {

@@ -50,7 +50,7 @@ public class RuleAdapter : BaseAdapter, IRule, IEquatable<RuleAdapter>
     /// constraint kind survive. A non-empty scope replaces the constraint's first scope; attributes
     /// are joined with "|", e.g. ["A","B"] becomes "A|B". Net classes start empty.
     /// </summary>
-    public static RuleAdapter FromConstraint(IConstraint constraint, string uniqueId, DocumentFlattenedAdapter ownerDocumentAdapter, string scope = "") =>
+    public static RuleAdapter FromConstraint(Melnotro.Sch.Core.Constraints.Interfaces.IConstraint constraint, string uniqueId, DocumentFlattenedAdapter ownerDocumentAdapter, string scope = "") =>
         new RuleAdapter(
             Layer3Id.Create(),
             (TRuleKind)(byte)constraint.Kind,

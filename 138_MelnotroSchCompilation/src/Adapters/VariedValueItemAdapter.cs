@@ -1,6 +1,7 @@
 namespace Melnotro.Sch.Compilation.Adapters
 {
     using RT_Workspace;
+using WS_Interfaces;
 
     // Defines a VariedValue
     public class VariedValueItemAdapter : IVariedValueItem

@@ -30,7 +30,7 @@ namespace Melnotro.Sch.Compilation.AdaptersUtils
     public NetItemsIdsProvider(
       ProjectData projectData,
       ProjectHierarchies hierarchies,
-      Project.ProjectOptions projectOptions,
+      Data.Project.Project.ProjectOptions projectOptions,
       DifferentialPairNameResolver differentialPairNameResolver,
       TFlattenMode hierarchyMode)
     {

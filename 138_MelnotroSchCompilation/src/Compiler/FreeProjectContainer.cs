@@ -257,13 +257,13 @@ namespace Melnotro.Sch.Compilation.Compiler
         }
 
         /// <inheritdoc />
-        public override void RegisterCompilationNotification(Action action, int projectVersion, CompileNotificationType type, ActionId actionId = ActionId.UndefinedAction)
+        public override void RegisterCompilationNotification(Action action, int projectVersion, CompileNotificationType type, ActionId actionId = ActionId.eCommonAction)
         {
             // not applicable
         }
 
         /// <inheritdoc />
-        public override void RegisterUniqueIdMappings(IEnumerable<(int version, string panelPath, IReadOnlyList<UniqueIdMappingInfo> mappings)> uniqueIdMappings)
+        public override void RegisterUniqueIdMappings(IEnumerable<(int version, string projectFilePath, IReadOnlyList<UniqueIdMappingInfo> mappings)> uniqueIdMappings)
         {
         }
 

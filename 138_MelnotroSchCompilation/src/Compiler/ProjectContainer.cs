@@ -44,6 +44,8 @@ using RT_ProductFeatureInterfaces;
 using RT_SafeInterfaceList;
 using RT_Workspace;
 using StrawberryShake;
+// StrawberryShake has an IDocument of its own: the host's is meant.
+using IDocument = RT_Workspace.IDocument;
 
 namespace Melnotro.Sch.Compilation.Compiler
 {
@@ -757,7 +759,7 @@ namespace Melnotro.Sch.Compilation.Compiler
             return res;
         }
 
-        public override void RegisterUniqueIdMappings(IEnumerable<(int ProjectVersion, string FilePath, IReadOnlyList<UniqueIdMappingInfo> UniqueIdMappings)> uniqueIdMappings)
+        public override void RegisterUniqueIdMappings(IEnumerable<(int version, string projectFilePath, IReadOnlyList<UniqueIdMappingInfo> mappings)> uniqueIdMappings)
         {
             compilerPluginsDataStorage.AddUniqueIdMappings(uniqueIdMappings);
         }

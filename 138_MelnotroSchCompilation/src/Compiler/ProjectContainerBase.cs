@@ -369,9 +369,9 @@ namespace Melnotro.Sch.Compilation.Compiler
 
         public abstract void ApplyChangesFromSystemDataModel();
 
-        public abstract void RegisterCompilationNotification(Action action, int projectVersion, CompileNotificationType type, ActionId actionId = ActionId.None);
+        public abstract void RegisterCompilationNotification(Action action, int projectVersion, CompileNotificationType type, ActionId actionId = ActionId.eCommonAction);
 
-        public abstract void RegisterUniqueIdMappings(IEnumerable<(int DocumentUniqueId, string DocumentFileName, IReadOnlyList<UniqueIdMappingInfo> UniqueIdMappings)> uniqueIdMappings);
+        public abstract void RegisterUniqueIdMappings(IEnumerable<(int version, string projectFilePath, IReadOnlyList<UniqueIdMappingInfo> mappings)> uniqueIdMappings);
 
         public abstract void ExecuteUsingSchematicBuilder(string schematicFilePath, Action<SchematicBuilder> action);
 

@@ -27,6 +27,7 @@ using RT_Outputs;
 using RT_ProductFeatureInterfaces;
 using RT_Workspace;
 using SCHInterfaces;
+using RT_VcsInterfaces;
 
 namespace Melnotro.Sch.Compilation.Compiler
 {
@@ -256,6 +257,8 @@ namespace Melnotro.Sch.Compilation.Compiler
         /// </summary>
         /// <param name="projectFullPath">Project path for which compilation should be resumed.</param>
         /// <returns>true, if compilation was resumed, false otherwise (compilation already resumed)</returns>
+        void ISchCompilator.ResumeContinuousCompilation(string projectFullPath) => ResumeContinuousCompilation(projectFullPath);
+
         public bool ResumeContinuousCompilation(string projectFullPath)
         {
             return IoCProvider.Resolve<ICompilationController>().ResumeCompilation(projectFullPath);

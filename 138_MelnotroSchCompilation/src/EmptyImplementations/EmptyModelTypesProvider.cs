@@ -12,7 +12,7 @@ namespace Melnotro.Sch.Compilation.EmptyImplementations
 		/// <summary>
 		/// Yields nothing, so callers always see an empty sequence of model types.
 		/// </summary>
-		public IEnumerable<(string value, string description)> GetModelTypes()
+		public IEnumerable<(string Category, string Model)> GetModelTypes()
 		{
 			yield break;
 		}

@@ -1,5 +1,6 @@
 using Melnotro.Sch.Interfaces.Core;
 using System;
+using Melnotro.Sch.Base.Utils;
 
 namespace Melnotro.Sch.Compilation.EmptyImplementations
 {

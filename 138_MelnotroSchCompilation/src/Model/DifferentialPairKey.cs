@@ -14,9 +14,9 @@ namespace Melnotro.Sch.Compilation.Model
     {
         public string DiffPairName { get; }
 
-        public Project.DifferentialPairSuffix DiffPairSuffix { get; }
+        public Data.Project.Project.DifferentialPairSuffix DiffPairSuffix { get; }
         
-        public DifferentialPairKey(string diffPairName, Project.DifferentialPairSuffix diffPairSuffix)
+        public DifferentialPairKey(string diffPairName, Data.Project.Project.DifferentialPairSuffix diffPairSuffix)
         {
             DiffPairName = diffPairName;
             DiffPairSuffix = diffPairSuffix;

@@ -1,4 +1,4 @@
-using Melnotro.Edp.Classes.Extensions;
+using static Melnotro.Edp.Classes.Extensions;
 using Melnotro.Sch.Base;
 using Melnotro.Sch.Base.Base;
 using Melnotro.Sch.Base.Collections;

@@ -19,7 +19,7 @@ namespace Melnotro.Sch.Compilation.Model
         /// <summary>
         /// Tries to generate XNet info for a source signal using the specified options.
         /// </summary>
-        public static bool TryGenerate(GlobalSignalInfo srcSignal, Project.XNetsGenOptions xNetsGenOptions,
+        public static bool TryGenerate(GlobalSignalInfo srcSignal, Data.Project.Project.XNetsGenOptions xNetsGenOptions,
             out XNetInfo xNet)
         {
             // Stays null until the first signal is collected, so the count checks below only run

@@ -19,8 +19,8 @@ public class ComponentClassAdaptersCollector : ObjectClassAdaptersCollector
     private readonly DocumentFlattenedAdapter documentFlattenedAdapter;
     private readonly IReadOnlyList<ComponentAdapter> componentAdapters;
 
-    private readonly Project.ProjectOptions projectOptions;
-    private readonly Project.ProjectClassGenOptions classGenOptions;
+    private readonly Data.Project.Project.ProjectOptions projectOptions;
+    private readonly Data.Project.Project.ProjectClassGenOptions classGenOptions;
 
     public ComponentClassAdaptersCollector(DocumentFlattenedAdapter documentFlattenedAdapter,
         IReadOnlyList<ComponentAdapter> componentAdapters)

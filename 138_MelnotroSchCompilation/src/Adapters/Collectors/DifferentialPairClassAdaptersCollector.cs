@@ -19,7 +19,7 @@ public sealed class DifferentialPairClassAdaptersCollector : ObjectClassAdapters
     private readonly bool forceOldConstraintsManagerMode;
     private readonly IReadOnlyList<DifferentialPairAdapter>? differentialPairAdaptersToBaseOn;
 
-    private readonly Project.ProjectClassGenOptions classGenOptions;
+    private readonly Data.Project.Project.ProjectClassGenOptions classGenOptions;
     private ConstraintsDataDependencyResolver<IConstraintDifferentialPairClass>? constraintsDataDependencyResolver;
 
     public DifferentialPairClassAdaptersCollector(DocumentFlattenedAdapter documentFlattenedAdapter,

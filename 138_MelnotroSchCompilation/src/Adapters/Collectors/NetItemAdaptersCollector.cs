@@ -27,7 +27,7 @@ public class NetItemAdaptersCollector : BaseAdaptersCollector
 {
     private readonly CompiledData compiledData;
     private readonly DocumentBaseAdapter ownerDocument;
-    private readonly Func<Layer2Id, Project.HierarchyPath, DocumentAdapter> documentsProvider;
+    private readonly Func<Layer2Id, SignalCreator.Project.HierarchyPath, DocumentAdapter> documentsProvider;
 
     /// <summary>
     /// Keyed by occurrence id; Dictionary.Add throws if the same occurrence id is collected twice,
@@ -56,7 +56,7 @@ public class NetItemAdaptersCollector : BaseAdaptersCollector
         IProjectAdapter projectAdapter,
         CompiledData compiledData,
         DocumentBaseAdapter ownerDocument,
-        Func<Layer2Id, Project.HierarchyPath, DocumentAdapter> documentsProvider)
+        Func<Layer2Id, SignalCreator.Project.HierarchyPath, DocumentAdapter> documentsProvider)
         : base(projectAdapter, compiledData)
     {
         this.compiledData = compiledData;

@@ -6,6 +6,7 @@ using Melnotro.Sch.Base.Utils;
 using Melnotro.Sch.Core.Constraints.Interfaces;
 using Melnotro.Sch.DataModel.RT_SchConstraintsManager;
 using Melnotro.Sch.SignalCreator.Model;
+using RT_SchConstraintsManager;
 
 namespace Melnotro.Sch.Compilation.Adapters.Constraints
 {

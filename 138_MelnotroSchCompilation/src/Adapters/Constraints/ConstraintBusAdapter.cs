@@ -2,6 +2,7 @@ using Melnotro.Sch.Core.Constraints.Interfaces;
 using Melnotro.Sch.DataModel.RT_SchConstraintsManager;
 using System;
 using System.Collections.Generic;
+using RT_SchConstraintsManager;
 
 namespace Melnotro.Sch.Compilation.Adapters.Constraints
 {

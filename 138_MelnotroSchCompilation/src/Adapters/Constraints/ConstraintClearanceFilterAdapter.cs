@@ -1,5 +1,6 @@
 using Melnotro.Sch.Core.Constraints.Interfaces;
 using Melnotro.Sch.DataModel.RT_SchConstraintsManager;
+using RT_SchConstraintsManager;
 
 namespace Melnotro.Sch.Compilation.Adapters.Constraints
 {

@@ -6,6 +6,7 @@ using Melnotro.Sch.SignalCreator.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using RT_SchConstraintsManager;
 
 
 namespace Melnotro.Sch.Compilation.Adapters.Constraints

@@ -58,15 +58,15 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
         /// checks support, Validate checks without changing anything, and Perform applies the
         /// change. Any other mode throws, so adding a mode value means updating every switch.
         /// </summary>
-        public bool HandleAddPinPairCommand(Workspace.TECO_Mode mode, Workspace.IPinPair pinPair, ref string cmdResponseMsg)
+        public bool HandleAddPinPairCommand(RT_Workspace.TECO_Mode mode, RT_Workspace.IPinPair pinPair, ref string cmdResponseMsg)
         {
             switch (mode)
             {
-                case Workspace.TECO_Mode.eTM_Preswap:
+                case RT_Workspace.TECO_Mode.eTM_Preswap:
                     return true;
-                case Workspace.TECO_Mode.eTM_Validate:
+                case RT_Workspace.TECO_Mode.eTM_Validate:
                     return HandleAddPinPairCommand_Validate(pinPair, ref cmdResponseMsg);
-                case Workspace.TECO_Mode.eTM_Perform:
+                case RT_Workspace.TECO_Mode.eTM_Perform:
                     return HandleAddPinPairCommand_Perform(pinPair, ref cmdResponseMsg);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(mode), mode, null);
@@ -77,7 +77,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
         /// Adding fails when a pin pair with the same name already exists. A null name is checked
         /// as the empty string.
         /// </summary>
-        private bool HandleAddPinPairCommand_Validate(Workspace.IPinPair pinPair, ref string cmdResponseMsg)
+        private bool HandleAddPinPairCommand_Validate(RT_Workspace.IPinPair pinPair, ref string cmdResponseMsg)
         {
             var pinPairName = pinPair.DM_Name() ?? string.Empty;
             if (constraintsManagerAdapter.DoesConstraintsDataContainPinPairNamed(pinPairName))
@@ -93,7 +93,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
         /// Builds the pin pair's member list from its primitives, in primitive order. Fewer than
         /// two primitives aborts with no message and nothing added.
         /// </summary>
-        private bool HandleAddPinPairCommand_Perform(Workspace.IPinPair pinPair, ref string cmdResponseMsg)
+        private bool HandleAddPinPairCommand_Perform(RT_Workspace.IPinPair pinPair, ref string cmdResponseMsg)
         {
             var netsNames = new List<string>();
             var primitivesCount = pinPair.DM_PrimitivesCount();
@@ -106,9 +106,9 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
                 // Nets are identified by their full unique id and components by their unique id.
                 // Any other primitive type gives null and aborts the whole add, so no partial pin
                 // pair is created.
-                var netOrComponentIdentifyingId = pinPair.DM_Primitive(i) is Workspace.INetItem net
+                var netOrComponentIdentifyingId = pinPair.DM_Primitive(i) is RT_Workspace.INetItem net
                     ? net.DM_FullUniqueId()
-                    : (pinPair.DM_Primitive(i) as Workspace.IComponent)?.DM_UniqueId();
+                    : (pinPair.DM_Primitive(i) as RT_Workspace.IComponent)?.DM_UniqueId();
                 if (string.IsNullOrEmpty(netOrComponentIdentifyingId))
                 {
                     return false;
@@ -131,15 +131,15 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
         /// Pin-pair removal and rename never set a response message. Failure is reported only
         /// through the return value.
         /// </summary>
-        public bool HandleRemovePinPairCommand(Workspace.TECO_Mode mode, Workspace.IPinPair pinPair)
+        public bool HandleRemovePinPairCommand(RT_Workspace.TECO_Mode mode, RT_Workspace.IPinPair pinPair)
         {
             switch (mode)
             {
-                case Workspace.TECO_Mode.eTM_Preswap:
+                case RT_Workspace.TECO_Mode.eTM_Preswap:
                     return true;
-                case Workspace.TECO_Mode.eTM_Validate:
+                case RT_Workspace.TECO_Mode.eTM_Validate:
                     return HandleRemovePinPairCommand_Validate(pinPair);
-                case Workspace.TECO_Mode.eTM_Perform:
+                case RT_Workspace.TECO_Mode.eTM_Perform:
                     return HandleRemovePinPairCommand_Perform(pinPair);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(mode), mode, null);
@@ -149,27 +149,27 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
         /// <summary>
         /// Removal is allowed only when a pin pair with this name exists.
         /// </summary>
-        private bool HandleRemovePinPairCommand_Validate(Workspace.IPinPair pinPair)
+        private bool HandleRemovePinPairCommand_Validate(RT_Workspace.IPinPair pinPair)
         {
             var pinPairName = pinPair.DM_Name() ?? string.Empty;
             return constraintsManagerAdapter.DoesConstraintsDataContainPinPairNamed(pinPairName);
         }
 
-        private bool HandleRemovePinPairCommand_Perform(Workspace.IPinPair pinPair)
+        private bool HandleRemovePinPairCommand_Perform(RT_Workspace.IPinPair pinPair)
         {
             var pinPairName = pinPair.DM_Name() ?? string.Empty;
             return constraintsManagerAdapter.RemoveConstraintPinPair(pinPairName);
         }
 
-        public bool HandleModifyPinPairNameCommand(Workspace.TECO_Mode mode, Workspace.IPinPair referencePinPair, Workspace.IPinPair targetPinPair)
+        public bool HandleModifyPinPairNameCommand(RT_Workspace.TECO_Mode mode, RT_Workspace.IPinPair referencePinPair, RT_Workspace.IPinPair targetPinPair)
         {
             switch (mode)
             {
-                case Workspace.TECO_Mode.eTM_Preswap:
+                case RT_Workspace.TECO_Mode.eTM_Preswap:
                     return true;
-                case Workspace.TECO_Mode.eTM_Validate:
+                case RT_Workspace.TECO_Mode.eTM_Validate:
                     return HandleModifyPinPairNameCommand_Validate(targetPinPair);
-                case Workspace.TECO_Mode.eTM_Perform:
+                case RT_Workspace.TECO_Mode.eTM_Perform:
                     return HandleModifyPinPairNameCommand_Perform(referencePinPair, targetPinPair);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(mode), mode, null);
@@ -180,7 +180,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
         /// Validation looks only at the target's name, which must already exist in the constraint
         /// data. The reference name is not checked for a clash here.
         /// </summary>
-        private bool HandleModifyPinPairNameCommand_Validate(Workspace.IPinPair targetPinPair)
+        private bool HandleModifyPinPairNameCommand_Validate(RT_Workspace.IPinPair targetPinPair)
         {
             var targetPinPairName = targetPinPair.DM_Name() ?? string.Empty;
             return constraintsManagerAdapter.DoesConstraintsDataContainPinPairNamed(targetPinPairName);
@@ -190,7 +190,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
         /// Renames the pin pair found by the reference name to the target name. Null names become
         /// empty strings on both sides.
         /// </summary>
-        private bool HandleModifyPinPairNameCommand_Perform(Workspace.IPinPair referencePinPair, Workspace.IPinPair targetPinPair)
+        private bool HandleModifyPinPairNameCommand_Perform(RT_Workspace.IPinPair referencePinPair, RT_Workspace.IPinPair targetPinPair)
         {
             var referencePinPairName = referencePinPair.DM_Name() ?? string.Empty;
             var targetPinPairName = targetPinPair.DM_Name() ?? string.Empty;
@@ -206,9 +206,9 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
         /// from-scope and to-scope are the same. Other matrices copy every from/to scope pair.
         /// </summary>
         public bool HandleModifyClearancesMatrixCommand(
-            Workspace.TECO_Mode mode,
-            Workspace.IClearancesMatrix referenceClearancesMatrix,
-            Workspace.IClearancesMatrix targetClearancesMatrix, ref string cmdResponseMsg)
+            RT_Workspace.TECO_Mode mode,
+            RT_Workspace.IClearancesMatrix referenceClearancesMatrix,
+            RT_Workspace.IClearancesMatrix targetClearancesMatrix, ref string cmdResponseMsg)
         {
             if (referenceClearancesMatrix.DM_SameNetClearances())
             {
@@ -219,15 +219,15 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
                 ref cmdResponseMsg); 
         }
         
-        private bool HandleModifySameClearancesMatrixCommandImpl(Workspace.TECO_Mode mode, Workspace.IClearancesMatrix referenceClearancesMatrix, Workspace.IClearancesMatrix targetClearancesMatrix, ref string cmdResponseMsg)
+        private bool HandleModifySameClearancesMatrixCommandImpl(RT_Workspace.TECO_Mode mode, RT_Workspace.IClearancesMatrix referenceClearancesMatrix, RT_Workspace.IClearancesMatrix targetClearancesMatrix, ref string cmdResponseMsg)
         {
             switch (mode)
             {
-                case Workspace.TECO_Mode.eTM_Preswap:
+                case RT_Workspace.TECO_Mode.eTM_Preswap:
                     return true;
-                case Workspace.TECO_Mode.eTM_Validate:
+                case RT_Workspace.TECO_Mode.eTM_Validate:
                     return HandleModifySameClearancesMatrixCommand_Validate(referenceClearancesMatrix, ref cmdResponseMsg);
-                case Workspace.TECO_Mode.eTM_Perform:
+                case RT_Workspace.TECO_Mode.eTM_Perform:
                     return HandleModifySameClearancesMatrixCommand_Perform(referenceClearancesMatrix, ref cmdResponseMsg);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(mode), mode, null);
@@ -239,7 +239,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
         /// constraint object. The lookup key is the pair (name, item type). The first missing scope
         /// stops the check, and its name is appended to the message after "-".
         /// </summary>
-        private bool HandleModifySameClearancesMatrixCommand_Validate(Workspace.IClearancesMatrix referenceClearancesMatrix, ref string cmdResponseMsg)
+        private bool HandleModifySameClearancesMatrixCommand_Validate(RT_Workspace.IClearancesMatrix referenceClearancesMatrix, ref string cmdResponseMsg)
         {
             var constraintObjectsDictionary = constraintsManagerAdapter.CreateConstraintObjectsDictionary();
             var scopesCount = referenceClearancesMatrix.DM_ScopesCount();
@@ -266,7 +266,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
         /// result fully replaces what was there. Validate must succeed first, because lookups below
         /// do not report missing scopes.
         /// </summary>
-        private bool HandleModifySameClearancesMatrixCommand_Perform(Workspace.IClearancesMatrix referenceClearancesMatrix, ref string cmdResponseMsg)
+        private bool HandleModifySameClearancesMatrixCommand_Perform(RT_Workspace.IClearancesMatrix referenceClearancesMatrix, ref string cmdResponseMsg)
         {
             constraintsManagerAdapter.ClearSameConstraintClearancesMatrix();
             var constraintClearancesMatrix = constraintsManagerAdapter.GetConstraintSameNetClearancesMatrix();
@@ -362,15 +362,15 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
 
         #region Clearances Matrix
         
-        private bool HandleModifyClearancesMatrixCommandImpl(Workspace.TECO_Mode mode, Workspace.IClearancesMatrix referenceClearancesMatrix, Workspace.IClearancesMatrix targetClearancesMatrix, ref string cmdResponseMsg)
+        private bool HandleModifyClearancesMatrixCommandImpl(RT_Workspace.TECO_Mode mode, RT_Workspace.IClearancesMatrix referenceClearancesMatrix, RT_Workspace.IClearancesMatrix targetClearancesMatrix, ref string cmdResponseMsg)
         {
             switch (mode)
             {
-                case Workspace.TECO_Mode.eTM_Preswap:
+                case RT_Workspace.TECO_Mode.eTM_Preswap:
                     return true;
-                case Workspace.TECO_Mode.eTM_Validate:
+                case RT_Workspace.TECO_Mode.eTM_Validate:
                     return HandleModifyClearancesMatrixCommand_Validate(referenceClearancesMatrix, ref cmdResponseMsg);
-                case Workspace.TECO_Mode.eTM_Perform:
+                case RT_Workspace.TECO_Mode.eTM_Perform:
                     return HandleModifyClearancesMatrixCommand_Perform(referenceClearancesMatrix, ref cmdResponseMsg);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(mode), mode, null);
@@ -381,7 +381,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
         /// Applies the same check as the same-net validation: scopes named "All" are skipped and
         /// every other (name, item type) must exist. Only the message resource differs.
         /// </summary>
-        private bool HandleModifyClearancesMatrixCommand_Validate(Workspace.IClearancesMatrix referenceClearancesMatrix,ref string cmdResponseMsg)
+        private bool HandleModifyClearancesMatrixCommand_Validate(RT_Workspace.IClearancesMatrix referenceClearancesMatrix,ref string cmdResponseMsg)
         {
             var constraintObjectsDictionary = constraintsManagerAdapter.CreateConstraintObjectsDictionary();
             var scopesCount = referenceClearancesMatrix.DM_ScopesCount();
@@ -406,7 +406,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
         /// Clears the whole clearance matrix and rebuilds it from the reference. This is not
         /// reversible once started.
         /// </summary>
-        private bool HandleModifyClearancesMatrixCommand_Perform(Workspace.IClearancesMatrix referenceClearancesMatrix, ref string cmdResponseMsg)
+        private bool HandleModifyClearancesMatrixCommand_Perform(RT_Workspace.IClearancesMatrix referenceClearancesMatrix, ref string cmdResponseMsg)
         {
             constraintsManagerAdapter.ClearConstraintClearancesMatrix();
             var constraintClearancesMatrix = constraintsManagerAdapter.GetConstraintClearancesMatrix();
@@ -471,15 +471,15 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
         /// Unlike pin pairs and rules, Preswap for object classes rejects kinds the handler cannot
         /// map. This stops unsupported classes before Validate runs.
         /// </summary>
-        public bool HandleAddObjectClassCommand(Workspace.TECO_Mode mode, Workspace.IObjectClass referenceObjectClass, ref string cmdResponseMsg)
+        public bool HandleAddObjectClassCommand(RT_Workspace.TECO_Mode mode, RT_Workspace.IObjectClass referenceObjectClass, ref string cmdResponseMsg)
         {
             switch (mode)
             {
-                case Workspace.TECO_Mode.eTM_Preswap:
+                case RT_Workspace.TECO_Mode.eTM_Preswap:
                     return HandleObjectClassCommand_CheckSupport(referenceObjectClass);
-                case Workspace.TECO_Mode.eTM_Validate:
+                case RT_Workspace.TECO_Mode.eTM_Validate:
                     return HandleAddObjectClassCommand_Validate(referenceObjectClass, ref cmdResponseMsg);
-                case Workspace.TECO_Mode.eTM_Perform:
+                case RT_Workspace.TECO_Mode.eTM_Perform:
                     return HandleAddObjectClassCommand_Perform(referenceObjectClass, ref cmdResponseMsg);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(mode), mode, null);
@@ -490,15 +490,15 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
         /// These five kinds are the only ones the class handlers support. Each of the later
         /// switches falls to false for anything else.
         /// </summary>
-        private bool HandleObjectClassCommand_CheckSupport(Workspace.IObjectClass referenceObjectClass)
+        private bool HandleObjectClassCommand_CheckSupport(RT_Workspace.IObjectClass referenceObjectClass)
         {
             return referenceObjectClass switch
             {
-                Workspace.INetClass _ => true,
-                Workspace.IDifferentialPairClass _ => true,
-                Workspace.IxSignalClass _ => true,
-                Workspace.IxNet _ => true,
-                Workspace.IxNetClass _ => true,
+                RT_Workspace.INetClass _ => true,
+                RT_Workspace.IDifferentialPairClass _ => true,
+                RT_Workspace.IxSignalClass _ => true,
+                RT_Workspace.IxNet _ => true,
+                RT_Workspace.IxNetClass _ => true,
                 _ => false,
             };
         }
@@ -507,26 +507,26 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
         /// A class can be added only when no class of the same kind already has its name.
         /// Unsupported kinds return false without setting a message.
         /// </summary>
-        private bool HandleAddObjectClassCommand_Validate(Workspace.IObjectClass referenceObjectClass, ref string cmdResponseMsg)
+        private bool HandleAddObjectClassCommand_Validate(RT_Workspace.IObjectClass referenceObjectClass, ref string cmdResponseMsg)
         {
             var className = referenceObjectClass.DM_Name() ?? string.Empty;
             var returnStatus = false;
 
             switch (referenceObjectClass)
             {
-                case Workspace.INetClass:
+                case RT_Workspace.INetClass:
                     returnStatus = DoesObjectClassHasToBeAdded(constraintsManagerAdapter.DoesConstraintsDataContainNetClassNamed, Resources.NetClassWithNameMsgPrefix, ref cmdResponseMsg, className);
                     break;
-                case Workspace.IDifferentialPairClass:
+                case RT_Workspace.IDifferentialPairClass:
                     returnStatus = DoesObjectClassHasToBeAdded(constraintsManagerAdapter.DoesConstraintsDataContainDifferentialPairClassNamed, Resources.DifferentialPairClassWithNameMsgPrefix, ref cmdResponseMsg, className);
                     break;
-                case Workspace.IxSignalClass:
+                case RT_Workspace.IxSignalClass:
                     returnStatus = DoesObjectClassHasToBeAdded(constraintsManagerAdapter.DoesConstraintsDataContainxSignalClassNamed, Resources.xSignalClassWithNameMsgPrefix, ref cmdResponseMsg, className);
                     break;
-                case Workspace.IxNet:
+                case RT_Workspace.IxNet:
                     returnStatus = DoesObjectClassHasToBeAdded(constraintsManagerAdapter.DoesConstraintsDataContainxNetNamed, Resources.xNetWithNameMsgPrefix, ref cmdResponseMsg, className);
                     break;
-                case Workspace.IxNetClass:
+                case RT_Workspace.IxNetClass:
                     returnStatus = DoesObjectClassHasToBeAdded(constraintsManagerAdapter.DoesConstraintsDataContainxNetClassNamed, Resources.xNetClassWithNameMsgPrefix, ref cmdResponseMsg, className);
                     break;
             }
@@ -538,29 +538,29 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
         /// object, either because the kind is unsupported or because creation returned null, fails
         /// with no message.
         /// </summary>
-        private bool HandleAddObjectClassCommand_Perform(Workspace.IObjectClass referenceObjectClass, ref string cmdResponseMsg)
+        private bool HandleAddObjectClassCommand_Perform(RT_Workspace.IObjectClass referenceObjectClass, ref string cmdResponseMsg)
         {
             var className = referenceObjectClass.DM_Name() ?? string.Empty;
             var memberCount = referenceObjectClass.DM_MemberCount();
             ConstraintsManager.ISchConstraintObject constraintObject = null;
             switch (referenceObjectClass)
             {
-                case Workspace.INetClass:
+                case RT_Workspace.INetClass:
                     // Net classes and differential pair classes are created in the schematic or
                     // default form by passing fixed arguments. The xSignal class and xNet are
                     // created with the name alone.
                     AddObjectClassWithMembers(name => constraintsManagerAdapter.AddConstraintNetClass(name, ConstraintsManager.TConstraintDomain.eACDomain_Schematic, false), constraintsManagerAdapter.AddConstraintNet2NetClass);
                     break;
-                case Workspace.IDifferentialPairClass:
+                case RT_Workspace.IDifferentialPairClass:
                     AddObjectClassWithMembers(name => constraintsManagerAdapter.AddConstraintDifferentialPairClass(name, false), constraintsManagerAdapter.AddConstraintDifferentialPair2DifferentialPairClass);
                     break;
-                case Workspace.IxSignalClass:
+                case RT_Workspace.IxSignalClass:
                     AddObjectClassWithMembers(constraintsManagerAdapter.AddConstraintxSignalClass, constraintsManagerAdapter.AddConstraintPinPair2xSignalClass);
                     break;
-                case Workspace.IxNet:
+                case RT_Workspace.IxNet:
                     AddObjectClassWithMembers(constraintsManagerAdapter.AddConstraintxNet, constraintsManagerAdapter.AddConstraintNet2xNet);
                     break;
-                case Workspace.IxNetClass:
+                case RT_Workspace.IxNetClass:
                     AddObjectClassWithMembers(name => constraintsManagerAdapter.AddConstraintxNetClass(name, false), constraintsManagerAdapter.AddConstraintxNet2xNetClass);
                     break;
             }
@@ -591,45 +591,45 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
             return true;
         }
 
-        public bool HandleRemoveObjectClassCommand(Workspace.TECO_Mode mode, Workspace.IObjectClass objectToRemove)
+        public bool HandleRemoveObjectClassCommand(RT_Workspace.TECO_Mode mode, RT_Workspace.IObjectClass objectToRemove)
         {
             switch (mode)
             {
-                case Workspace.TECO_Mode.eTM_Preswap:
+                case RT_Workspace.TECO_Mode.eTM_Preswap:
                     return HandleObjectClassCommand_CheckSupport(objectToRemove);
-                case Workspace.TECO_Mode.eTM_Validate:
+                case RT_Workspace.TECO_Mode.eTM_Validate:
                     return HandleRemoveObjectClassCommand_Validate(objectToRemove);
-                case Workspace.TECO_Mode.eTM_Perform:
+                case RT_Workspace.TECO_Mode.eTM_Perform:
                     return HandleRemoveObjectClassCommand_Perform(objectToRemove);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(mode), mode, null);
             }
         }
 
-        private bool HandleRemoveObjectClassCommand_Validate(Workspace.IObjectClass objectToRemove)
+        private bool HandleRemoveObjectClassCommand_Validate(RT_Workspace.IObjectClass objectToRemove)
         {
             var name = objectToRemove.DM_Name() ?? string.Empty;
             return objectToRemove switch
             {
-                Workspace.INetClass _ => constraintsManagerAdapter.DoesConstraintsDataContainNetClassNamed(name),
-                Workspace.IDifferentialPairClass _ => constraintsManagerAdapter.DoesConstraintsDataContainDifferentialPairClassNamed(name),
-                Workspace.IxSignalClass _ => constraintsManagerAdapter.DoesConstraintsDataContainxSignalClassNamed(name),
-                Workspace.IxNet _ => constraintsManagerAdapter.DoesConstraintsDataContainxNetNamed(name),
-                Workspace.IxNetClass _ => constraintsManagerAdapter.DoesConstraintsDataContainxNetClassNamed(name),
+                RT_Workspace.INetClass _ => constraintsManagerAdapter.DoesConstraintsDataContainNetClassNamed(name),
+                RT_Workspace.IDifferentialPairClass _ => constraintsManagerAdapter.DoesConstraintsDataContainDifferentialPairClassNamed(name),
+                RT_Workspace.IxSignalClass _ => constraintsManagerAdapter.DoesConstraintsDataContainxSignalClassNamed(name),
+                RT_Workspace.IxNet _ => constraintsManagerAdapter.DoesConstraintsDataContainxNetNamed(name),
+                RT_Workspace.IxNetClass _ => constraintsManagerAdapter.DoesConstraintsDataContainxNetClassNamed(name),
                 _ => false,
             };
         }
 
-        private bool HandleRemoveObjectClassCommand_Perform(Workspace.IObjectClass objectToRemove)
+        private bool HandleRemoveObjectClassCommand_Perform(RT_Workspace.IObjectClass objectToRemove)
         {
             var name = objectToRemove.DM_Name() ?? string.Empty;
             return objectToRemove switch
             {
-                Workspace.INetClass _ => constraintsManagerAdapter.RemoveConstraintNetClass(name),
-                Workspace.IDifferentialPairClass _ => constraintsManagerAdapter.RemoveConstraintDifferentialPairClass(name),
-                Workspace.IxSignalClass _ => constraintsManagerAdapter.RemoveConstraintxSignalClass(name),
-                Workspace.IxNet _ => constraintsManagerAdapter.RemoveConstraintxNet(name),
-                Workspace.IxNetClass _ => constraintsManagerAdapter.RemoveConstraintxNetClass(name),
+                RT_Workspace.INetClass _ => constraintsManagerAdapter.RemoveConstraintNetClass(name),
+                RT_Workspace.IDifferentialPairClass _ => constraintsManagerAdapter.RemoveConstraintDifferentialPairClass(name),
+                RT_Workspace.IxSignalClass _ => constraintsManagerAdapter.RemoveConstraintxSignalClass(name),
+                RT_Workspace.IxNet _ => constraintsManagerAdapter.RemoveConstraintxNet(name),
+                RT_Workspace.IxNetClass _ => constraintsManagerAdapter.RemoveConstraintxNetClass(name),
                 _ => false,
             };
         }
@@ -638,16 +638,16 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
         /// Preswap checks support on the target parent, because that is the class the member is
         /// added to.
         /// </summary>
-        public bool HandleAddMemberObjectClassCommand(Workspace.TECO_Mode mode, Workspace.IDMObject referenceMember, Workspace.IObjectClass referenceParent,
-            Workspace.IObjectClass targetParent, ref string cmdResponseMsg)
+        public bool HandleAddMemberObjectClassCommand(RT_Workspace.TECO_Mode mode, RT_Workspace.IDMObject referenceMember, RT_Workspace.IObjectClass referenceParent,
+            RT_Workspace.IObjectClass targetParent, ref string cmdResponseMsg)
         {
             switch (mode)
             {
-                case Workspace.TECO_Mode.eTM_Preswap:
+                case RT_Workspace.TECO_Mode.eTM_Preswap:
                     return HandleObjectClassCommand_CheckSupport(targetParent);
-                case Workspace.TECO_Mode.eTM_Validate:
+                case RT_Workspace.TECO_Mode.eTM_Validate:
                     return HandleAddMemberObjectClassCommand_Validate(targetParent, referenceMember, ref cmdResponseMsg);
-                case Workspace.TECO_Mode.eTM_Perform:
+                case RT_Workspace.TECO_Mode.eTM_Perform:
                     return HandleAddMemberObjectClassCommand_Perform(targetParent, referenceMember, ref cmdResponseMsg);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(mode), mode, null);
@@ -659,15 +659,15 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
         /// this class kind holds, and a constraint object with the member's name already exists. A
         /// wrong member type returns false without a message.
         /// </summary>
-        private bool HandleAddMemberObjectClassCommand_Validate(Workspace.IObjectClass targetParent, Workspace.IDMObject referenceMember, ref string cmdResponseMsg)
+        private bool HandleAddMemberObjectClassCommand_Validate(RT_Workspace.IObjectClass targetParent, RT_Workspace.IDMObject referenceMember, ref string cmdResponseMsg)
         {
             var targetName = targetParent.DM_Name() ?? string.Empty;
 
             // Nets are matched by full net name and checked against the net adapters. Differential
             // pairs, pin pairs and xNets are matched by plain name.
-            if (targetParent is Workspace.INetClass)
+            if (targetParent is RT_Workspace.INetClass)
             {
-                return DoesObjectClassHaveObjectAddedToClass<Workspace.INet>(
+                return DoesObjectClassHaveObjectAddedToClass<RT_Workspace.INet>(
                     constraintsManagerAdapter.DoesConstraintsDataContainNetClassNamed,
                     referenceNet => referenceNet.DM_FullNetName() ?? string.Empty,
                     constraintsManagerAdapter.ContainsConstraintNetAdapterNamed,
@@ -675,9 +675,9 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
                     Resources.NetWithNameMsgPrefix,
                     ref cmdResponseMsg, targetName, referenceMember);
             }
-            if (targetParent is Workspace.IDifferentialPairClass)
+            if (targetParent is RT_Workspace.IDifferentialPairClass)
             {
-                return DoesObjectClassHaveObjectAddedToClass<Workspace.IDifferentialPair>(
+                return DoesObjectClassHaveObjectAddedToClass<RT_Workspace.IDifferentialPair>(
                     constraintsManagerAdapter.DoesConstraintsDataContainDifferentialPairClassNamed,
                     referenceDifferentialPair => referenceDifferentialPair.DM_Name() ?? string.Empty,
                     constraintsManagerAdapter.DoesConstraintsDataContainDifferentialPairNamed,
@@ -685,9 +685,9 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
                     Resources.DifferentialPairWithNameMsgPrefix,
                     ref cmdResponseMsg, targetName, referenceMember);
             }
-            if (targetParent is Workspace.IxSignalClass)
+            if (targetParent is RT_Workspace.IxSignalClass)
             {
-                return DoesObjectClassHaveObjectAddedToClass<Workspace.IPinPair>(
+                return DoesObjectClassHaveObjectAddedToClass<RT_Workspace.IPinPair>(
                     constraintsManagerAdapter.DoesConstraintsDataContainxSignalClassNamed,
                     referencePinPair => referencePinPair.DM_Name() ?? string.Empty,
                     constraintsManagerAdapter.DoesConstraintsDataContainPinPairNamed,
@@ -697,9 +697,9 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
             }
             // An xNet holds nets, so it is checked the same way as a net class but against the
             // xNet names.
-            if (targetParent is Workspace.IxNet)
+            if (targetParent is RT_Workspace.IxNet)
             {
-                return DoesObjectClassHaveObjectAddedToClass<Workspace.INet>(
+                return DoesObjectClassHaveObjectAddedToClass<RT_Workspace.INet>(
                     constraintsManagerAdapter.DoesConstraintsDataContainxNetNamed,
                     referenceNet => referenceNet.DM_FullNetName() ?? string.Empty,
                     constraintsManagerAdapter.ContainsConstraintNetAdapterNamed,
@@ -707,9 +707,9 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
                     Resources.NetWithNameMsgPrefix,
                     ref cmdResponseMsg, targetName, referenceMember);
             }
-            if (targetParent is Workspace.IxNetClass)
+            if (targetParent is RT_Workspace.IxNetClass)
             {
-                return DoesObjectClassHaveObjectAddedToClass<Workspace.IxNet>(
+                return DoesObjectClassHaveObjectAddedToClass<RT_Workspace.IxNet>(
                     constraintsManagerAdapter.DoesConstraintsDataContainxNetClassNamed,
                     referencexNet => referencexNet.DM_Name() ?? string.Empty,
                     constraintsManagerAdapter.DoesConstraintsDataContainxNetNamed,
@@ -724,45 +724,45 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
         /// The member is added by name to the class named by the target. A wrong member type, or a
         /// false result from the add call, fails with no message.
         /// </summary>
-        private bool HandleAddMemberObjectClassCommand_Perform(Workspace.IObjectClass targetParent, Workspace.IDMObject referenceMember, ref string cmdResponseMsg)
+        private bool HandleAddMemberObjectClassCommand_Perform(RT_Workspace.IObjectClass targetParent, RT_Workspace.IDMObject referenceMember, ref string cmdResponseMsg)
         {
             var targetName = targetParent.DM_Name() ?? string.Empty;
 
-            if (targetParent is Workspace.INetClass)
+            if (targetParent is RT_Workspace.INetClass)
             {
-                return IsObjectAddedToClassSuccessful<Workspace.INet>(
+                return IsObjectAddedToClassSuccessful<RT_Workspace.INet>(
                     referenceNet => referenceNet.DM_FullNetName() ?? string.Empty,
                     constraintsManagerAdapter.AddConstraintNet2NetClass,
                     Resources.NetWithNameMsgPrefix,
                     ref cmdResponseMsg, targetName, referenceMember);
             }
-            if (targetParent is Workspace.IDifferentialPairClass)
+            if (targetParent is RT_Workspace.IDifferentialPairClass)
             {
-                return IsObjectAddedToClassSuccessful<Workspace.IDifferentialPair>(
+                return IsObjectAddedToClassSuccessful<RT_Workspace.IDifferentialPair>(
                     referenceDifferentialPair => referenceDifferentialPair.DM_Name() ?? string.Empty,
                     constraintsManagerAdapter.AddConstraintDifferentialPair2DifferentialPairClass,
                     Resources.DifferentialPairWithNameMsgPrefix,
                     ref cmdResponseMsg, targetName, referenceMember);
             }
-            if (targetParent is Workspace.IxSignalClass)
+            if (targetParent is RT_Workspace.IxSignalClass)
             {
-                return IsObjectAddedToClassSuccessful<Workspace.IPinPair>(
+                return IsObjectAddedToClassSuccessful<RT_Workspace.IPinPair>(
                     referencePinPair => referencePinPair.DM_Name() ?? string.Empty,
                     constraintsManagerAdapter.AddConstraintPinPair2xSignalClass,
                     Resources.xSignalWithNameMsgPrefix,
                     ref cmdResponseMsg, targetName, referenceMember);
             }
-            if (targetParent is Workspace.IxNet)
+            if (targetParent is RT_Workspace.IxNet)
             {
-                return IsObjectAddedToClassSuccessful<Workspace.INet>(
+                return IsObjectAddedToClassSuccessful<RT_Workspace.INet>(
                     referenceNet => referenceNet.DM_FullNetName() ?? string.Empty,
                     constraintsManagerAdapter.AddConstraintNet2xNet,
                     Resources.NetWithNameMsgPrefix,
                     ref cmdResponseMsg, targetName, referenceMember);
             }
-            if (targetParent is Workspace.IxNetClass)
+            if (targetParent is RT_Workspace.IxNetClass)
             {
-                return IsObjectAddedToClassSuccessful<Workspace.IxNet>(
+                return IsObjectAddedToClassSuccessful<RT_Workspace.IxNet>(
                     referencexNet => referencexNet.DM_Name() ?? string.Empty,
                     constraintsManagerAdapter.AddConstraintxNet2xNetClass,
                     Resources.xNetWithNameMsgPrefix,
@@ -771,15 +771,15 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
             return false;
         }
 
-        public bool HandleRemoveMemberObjectClassCommand(Workspace.TECO_Mode mode, Workspace.IDMObject memberObject, Workspace.IObjectClass parentObject)
+        public bool HandleRemoveMemberObjectClassCommand(RT_Workspace.TECO_Mode mode, RT_Workspace.IDMObject memberObject, RT_Workspace.IObjectClass parentObject)
         {
             switch (mode)
             {
-                case Workspace.TECO_Mode.eTM_Preswap:
+                case RT_Workspace.TECO_Mode.eTM_Preswap:
                     return HandleObjectClassCommand_CheckSupport(parentObject);
-                case Workspace.TECO_Mode.eTM_Validate:
+                case RT_Workspace.TECO_Mode.eTM_Validate:
                     return HandleRemoveMemberObjectClassCommand_Validate(memberObject, parentObject);
-                case Workspace.TECO_Mode.eTM_Perform:
+                case RT_Workspace.TECO_Mode.eTM_Perform:
                     return HandleRemoveMemberObjectClassCommand_Perform(memberObject, parentObject);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(mode), mode, null);
@@ -791,47 +791,47 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
         /// exists in the constraint data. This checks existence only, not that the member belongs
         /// to this class. No message is set on failure.
         /// </summary>
-        private bool HandleRemoveMemberObjectClassCommand_Validate(Workspace.IDMObject memberObject, Workspace.IObjectClass parentObject)
+        private bool HandleRemoveMemberObjectClassCommand_Validate(RT_Workspace.IDMObject memberObject, RT_Workspace.IObjectClass parentObject)
         {
             var className = parentObject.DM_Name() ?? string.Empty;
 
             // Nets here are checked with the net-name lookup, not the net-adapter lookup used when
             // adding members.
-            if (parentObject is Workspace.INetClass)
+            if (parentObject is RT_Workspace.INetClass)
             {
-                return DoesObjectClassContainObjectForRemovingFromClass<Workspace.INet>(
+                return DoesObjectClassContainObjectForRemovingFromClass<RT_Workspace.INet>(
                     constraintsManagerAdapter.DoesConstraintsDataContainNetClassNamed,
                     referenceNet => referenceNet.DM_FullNetName() ?? string.Empty,
                     constraintsManagerAdapter.DoesConstraintsDataContainNetNamed,
                     className, memberObject);
             }
-            if (parentObject is Workspace.IDifferentialPairClass)
+            if (parentObject is RT_Workspace.IDifferentialPairClass)
             {
-                return DoesObjectClassContainObjectForRemovingFromClass<Workspace.IDifferentialPair>(
+                return DoesObjectClassContainObjectForRemovingFromClass<RT_Workspace.IDifferentialPair>(
                     constraintsManagerAdapter.DoesConstraintsDataContainDifferentialPairClassNamed,
                     referenceDifferentialPair => referenceDifferentialPair.DM_Name() ?? string.Empty,
                     constraintsManagerAdapter.DoesConstraintsDataContainDifferentialPairNamed,
                     className, memberObject);
             }
-            if (parentObject is Workspace.IxSignalClass)
+            if (parentObject is RT_Workspace.IxSignalClass)
             {
-                return DoesObjectClassContainObjectForRemovingFromClass<Workspace.IPinPair>(
+                return DoesObjectClassContainObjectForRemovingFromClass<RT_Workspace.IPinPair>(
                     constraintsManagerAdapter.DoesConstraintsDataContainxSignalClassNamed,
                     referencePinPair => referencePinPair.DM_Name() ?? string.Empty,
                     constraintsManagerAdapter.DoesConstraintsDataContainPinPairNamed,
                     className, memberObject);
             }
-            if (parentObject is Workspace.IxNet)
+            if (parentObject is RT_Workspace.IxNet)
             {
-                return DoesObjectClassContainObjectForRemovingFromClass<Workspace.INet>(
+                return DoesObjectClassContainObjectForRemovingFromClass<RT_Workspace.INet>(
                     constraintsManagerAdapter.DoesConstraintsDataContainxNetNamed,
                     referenceNet => referenceNet.DM_FullNetName() ?? string.Empty,
                     constraintsManagerAdapter.DoesConstraintsDataContainNetNamed,
                     className, memberObject);
             }
-            if (parentObject is Workspace.IxNetClass)
+            if (parentObject is RT_Workspace.IxNetClass)
             {
-                return DoesObjectClassContainObjectForRemovingFromClass<Workspace.IxNet>(
+                return DoesObjectClassContainObjectForRemovingFromClass<RT_Workspace.IxNet>(
                     constraintsManagerAdapter.DoesConstraintsDataContainxNetClassNamed,
                     referencexNet => referencexNet.DM_Name() ?? string.Empty,
                     constraintsManagerAdapter.DoesConstraintsDataContainxNetNamed,
@@ -844,41 +844,41 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
         /// Uses the overload that takes a remove function. It performs the removal and returns that
         /// call's result rather than only checking.
         /// </summary>
-        private bool HandleRemoveMemberObjectClassCommand_Perform(Workspace.IDMObject memberObject, Workspace.IObjectClass parentObject)
+        private bool HandleRemoveMemberObjectClassCommand_Perform(RT_Workspace.IDMObject memberObject, RT_Workspace.IObjectClass parentObject)
         {
             var className = parentObject.DM_Name() ?? string.Empty;
 
-            if (parentObject is Workspace.INetClass)
+            if (parentObject is RT_Workspace.INetClass)
             {
-                return DoesObjectClassContainObjectForRemovingFromClass<Workspace.INet>(
+                return DoesObjectClassContainObjectForRemovingFromClass<RT_Workspace.INet>(
                     referenceNet => referenceNet.DM_FullNetName() ?? string.Empty,
                     constraintsManagerAdapter.RemoveConstraintNetFromNetClass,
                     className, memberObject);
             }
-            if (parentObject is Workspace.IDifferentialPairClass)
+            if (parentObject is RT_Workspace.IDifferentialPairClass)
             {
-                return DoesObjectClassContainObjectForRemovingFromClass<Workspace.IDifferentialPair>(
+                return DoesObjectClassContainObjectForRemovingFromClass<RT_Workspace.IDifferentialPair>(
                     referenceDifferentialPair => referenceDifferentialPair.DM_Name() ?? string.Empty,
                     constraintsManagerAdapter.RemoveConstraintDifferentialPairFromDifferentialPairClass,
                     className, memberObject);
             }
-            if (parentObject is Workspace.IxSignalClass)
+            if (parentObject is RT_Workspace.IxSignalClass)
             {
-                return DoesObjectClassContainObjectForRemovingFromClass<Workspace.IPinPair>(
+                return DoesObjectClassContainObjectForRemovingFromClass<RT_Workspace.IPinPair>(
                     referencePinPair => referencePinPair.DM_Name() ?? string.Empty,
                     constraintsManagerAdapter.RemoveConstraintPinPairFromxSignalClass,
                     className, memberObject);
             }
-            if (parentObject is Workspace.IxNet)
+            if (parentObject is RT_Workspace.IxNet)
             {
-                return DoesObjectClassContainObjectForRemovingFromClass<Workspace.INet>(
+                return DoesObjectClassContainObjectForRemovingFromClass<RT_Workspace.INet>(
                     referenceNet => referenceNet.DM_FullNetName() ?? string.Empty,
                     constraintsManagerAdapter.RemoveConstraintNetFromxNet,
                     className, memberObject);
             }
-            if (parentObject is Workspace.IxNetClass)
+            if (parentObject is RT_Workspace.IxNetClass)
             {
-                return DoesObjectClassContainObjectForRemovingFromClass<Workspace.IxNet>(
+                return DoesObjectClassContainObjectForRemovingFromClass<RT_Workspace.IxNet>(
                     referencexNet => referencexNet.DM_Name() ?? string.Empty,
                     constraintsManagerAdapter.RemoveConstraintxNetFromxNetClass,
                     className, memberObject);
@@ -886,15 +886,15 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
             return false;
         }
 
-        public bool HandleModifyObjectClassNameCommand(Workspace.TECO_Mode mode, Workspace.IObjectClass referenceObjectClass, Workspace.IObjectClass objectClassToChange)
+        public bool HandleModifyObjectClassNameCommand(RT_Workspace.TECO_Mode mode, RT_Workspace.IObjectClass referenceObjectClass, RT_Workspace.IObjectClass objectClassToChange)
         {
             switch (mode)
             {
-                case Workspace.TECO_Mode.eTM_Preswap:
+                case RT_Workspace.TECO_Mode.eTM_Preswap:
                     return HandleObjectClassCommand_CheckSupport(objectClassToChange);
-                case Workspace.TECO_Mode.eTM_Validate:
+                case RT_Workspace.TECO_Mode.eTM_Validate:
                     return HandleModifyObjectClassNameCommand_Validate(referenceObjectClass, objectClassToChange);
-                case Workspace.TECO_Mode.eTM_Perform:
+                case RT_Workspace.TECO_Mode.eTM_Perform:
                     return HandleModifyObjectClassNameCommand_Perform(referenceObjectClass, objectClassToChange);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(mode), mode, null);
@@ -905,26 +905,26 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
         /// A rename is valid only if the reference name is not yet used by a class of the same kind
         /// and the current name is. The kind comes from the class being changed.
         /// </summary>
-        private bool HandleModifyObjectClassNameCommand_Validate(Workspace.IObjectClass referenceObjectClass, Workspace.IObjectClass objectClassToChange)
+        private bool HandleModifyObjectClassNameCommand_Validate(RT_Workspace.IObjectClass referenceObjectClass, RT_Workspace.IObjectClass objectClassToChange)
         {
             var referenceClassName = referenceObjectClass.DM_Name() ?? string.Empty;
             var currentClassName = objectClassToChange.DM_Name() ?? string.Empty;
 
             switch (objectClassToChange)
             {
-                case Workspace.INetClass:
+                case RT_Workspace.INetClass:
                     return !constraintsManagerAdapter.DoesConstraintsDataContainNetClassNamed(referenceClassName) &&
                            constraintsManagerAdapter.DoesConstraintsDataContainNetClassNamed(currentClassName);
-                case Workspace.IDifferentialPairClass:
+                case RT_Workspace.IDifferentialPairClass:
                     return !constraintsManagerAdapter.DoesConstraintsDataContainDifferentialPairClassNamed(referenceClassName) &&
                            constraintsManagerAdapter.DoesConstraintsDataContainDifferentialPairClassNamed(currentClassName);
-                case Workspace.IxSignalClass:
+                case RT_Workspace.IxSignalClass:
                     return !constraintsManagerAdapter.DoesConstraintsDataContainxSignalClassNamed(referenceClassName) &&
                            constraintsManagerAdapter.DoesConstraintsDataContainxSignalClassNamed(currentClassName);
-                case Workspace.IxNet:
+                case RT_Workspace.IxNet:
                     return !constraintsManagerAdapter.DoesConstraintsDataContainxNetNamed(referenceClassName) &&
                            constraintsManagerAdapter.DoesConstraintsDataContainxNetNamed(currentClassName);
-                case Workspace.IxNetClass:
+                case RT_Workspace.IxNetClass:
                     return !constraintsManagerAdapter.DoesConstraintsDataContainxNetClassNamed(referenceClassName) &&
                            constraintsManagerAdapter.DoesConstraintsDataContainxNetClassNamed(currentClassName);
                 default:
@@ -936,22 +936,22 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
         /// Both names are passed in the order (reference, current), the same order validation
         /// checks them as free and taken.
         /// </summary>
-        private bool HandleModifyObjectClassNameCommand_Perform(Workspace.IObjectClass referenceObjectClass, Workspace.IObjectClass objectClassToChange)
+        private bool HandleModifyObjectClassNameCommand_Perform(RT_Workspace.IObjectClass referenceObjectClass, RT_Workspace.IObjectClass objectClassToChange)
         {
             var referenceClassName = referenceObjectClass.DM_Name() ?? string.Empty;
             var currentClassName = objectClassToChange.DM_Name() ?? string.Empty;
 
             switch (objectClassToChange)
             {
-                case Workspace.INetClass:
+                case RT_Workspace.INetClass:
                     return constraintsManagerAdapter.RenameConstraintNetClass(referenceClassName, currentClassName);
-                case Workspace.IDifferentialPairClass:
+                case RT_Workspace.IDifferentialPairClass:
                     return constraintsManagerAdapter.RenameConstraintDifferentialPairClass(referenceClassName, currentClassName);
-                case Workspace.IxSignalClass:
+                case RT_Workspace.IxSignalClass:
                     return constraintsManagerAdapter.RenameConstraintxSignalClass(referenceClassName, currentClassName);
-                case Workspace.IxNet:
+                case RT_Workspace.IxNet:
                     return constraintsManagerAdapter.RenameConstraintxNet(referenceClassName, currentClassName);
-                case Workspace.IxNetClass:
+                case RT_Workspace.IxNetClass:
                     return constraintsManagerAdapter.RenameConstraintxNetClass(referenceClassName, currentClassName);
                 default:
                     return false;
@@ -960,22 +960,22 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
         #endregion
 
         #region Differential Pair
-        public bool HandleAddDifferentialPairCommand(Workspace.TECO_Mode mode, Workspace.IDifferentialPair differentialPair, ref string cmdResponseMsg)
+        public bool HandleAddDifferentialPairCommand(RT_Workspace.TECO_Mode mode, RT_Workspace.IDifferentialPair differentialPair, ref string cmdResponseMsg)
         {
             switch (mode)
             {
-                case Workspace.TECO_Mode.eTM_Preswap:
+                case RT_Workspace.TECO_Mode.eTM_Preswap:
                     return true;
-                case Workspace.TECO_Mode.eTM_Validate:
+                case RT_Workspace.TECO_Mode.eTM_Validate:
                     return HandleAddDifferentialPairCommand_Validate(differentialPair, ref cmdResponseMsg);
-                case Workspace.TECO_Mode.eTM_Perform:
+                case RT_Workspace.TECO_Mode.eTM_Perform:
                     return HandleAddDifferentialPairCommand_Perform(differentialPair, ref cmdResponseMsg);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(mode), mode, null);
             }
         }
 
-        private bool HandleAddDifferentialPairCommand_Validate(Workspace.IDifferentialPair differentialPair, ref string cmdResponseMsg)
+        private bool HandleAddDifferentialPairCommand_Validate(RT_Workspace.IDifferentialPair differentialPair, ref string cmdResponseMsg)
         {
             var diffPairName = differentialPair.DM_Name() ?? string.Empty;
             if (constraintsManagerAdapter.DoesConstraintsDataContainDifferentialPairNamed(diffPairName))
@@ -990,7 +990,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
         /// Both the positive and the negative net must be present and already known to the
         /// constraint data. If either is missing, nothing is added and no message is set.
         /// </summary>
-        private bool HandleAddDifferentialPairCommand_Perform(Workspace.IDifferentialPair differentialPair, ref string cmdResponseMsg)
+        private bool HandleAddDifferentialPairCommand_Perform(RT_Workspace.IDifferentialPair differentialPair, ref string cmdResponseMsg)
         {
             var positiveNet = differentialPair.DM_PositiveNet();
             var negativeNet = differentialPair.DM_NegativeNet();
@@ -1017,22 +1017,22 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
             return true;
         }
 
-        public bool HandleRemoveDifferentialPairCommand(Workspace.TECO_Mode mode, Workspace.IDifferentialPair differentialPair)
+        public bool HandleRemoveDifferentialPairCommand(RT_Workspace.TECO_Mode mode, RT_Workspace.IDifferentialPair differentialPair)
         {
             switch (mode)
             {
-                case Workspace.TECO_Mode.eTM_Preswap:
+                case RT_Workspace.TECO_Mode.eTM_Preswap:
                     return true;
-                case Workspace.TECO_Mode.eTM_Validate:
+                case RT_Workspace.TECO_Mode.eTM_Validate:
                     return HandleRemoveDifferentialPairCommand_Validate(differentialPair);
-                case Workspace.TECO_Mode.eTM_Perform:
+                case RT_Workspace.TECO_Mode.eTM_Perform:
                     return HandleRemoveDifferentialPairCommand_Perform(differentialPair);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(mode), mode, null);
             }
         }
 
-        private bool HandleRemoveDifferentialPairCommand_Validate(Workspace.IDifferentialPair differentialPair)
+        private bool HandleRemoveDifferentialPairCommand_Validate(RT_Workspace.IDifferentialPair differentialPair)
         {
             var diffPairName = differentialPair.DM_Name() ?? string.Empty;
             return constraintsManagerAdapter.DoesConstraintsDataContainDifferentialPairNamed(diffPairName);
@@ -1042,7 +1042,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
         /// Removal looks up the pair's adapter by name. If it has gone since validation, Perform
         /// returns false.
         /// </summary>
-        private bool HandleRemoveDifferentialPairCommand_Perform(Workspace.IDifferentialPair differentialPair)
+        private bool HandleRemoveDifferentialPairCommand_Perform(RT_Workspace.IDifferentialPair differentialPair)
         {
             if (!constraintsManagerAdapter.TryGetConstraintDifferentialPairAdapter(differentialPair.DM_Name(), out var constraintDifferentialPairAdapter))
             {
@@ -1059,7 +1059,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
         /// first scope expression, so the kind decides both where it is looked up and where it is
         /// stored.
         /// </summary>
-        public bool HandleAddRuleCommand(Workspace.TECO_Mode mode, Workspace.IRule rule, ref string cmdResponseMsg)
+        public bool HandleAddRuleCommand(RT_Workspace.TECO_Mode mode, RT_Workspace.IRule rule, ref string cmdResponseMsg)
         {
             if ((Specctra.ECDRuleKind)rule.DM_RuleKind() == Specctra.ECDRuleKind.eRuleKind_Creepage)
             {
@@ -1079,60 +1079,60 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
             }
         }
 
-        private bool AddCreepageRuleCommand(Workspace.TECO_Mode mode, Workspace.IRule rule, ref string cmdResponseMsg)
+        private bool AddCreepageRuleCommand(RT_Workspace.TECO_Mode mode, RT_Workspace.IRule rule, ref string cmdResponseMsg)
         {
             switch (mode)
             {
-                case Workspace.TECO_Mode.eTM_Preswap:
+                case RT_Workspace.TECO_Mode.eTM_Preswap:
                     return true;
-                case Workspace.TECO_Mode.eTM_Validate:
+                case RT_Workspace.TECO_Mode.eTM_Validate:
                     return HandleAddCreepageRuleCommand_Validate(rule, ref cmdResponseMsg);
-                case Workspace.TECO_Mode.eTM_Perform:
+                case RT_Workspace.TECO_Mode.eTM_Perform:
                     return HandleAddCreepageRuleCommand_Perform(rule, ref cmdResponseMsg);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(mode), mode, null);
             }
         }
 
-        private bool AddZAxisClearanceRuleCommand(Workspace.TECO_Mode mode, Workspace.IRule rule, ref string cmdResponseMsg)
+        private bool AddZAxisClearanceRuleCommand(RT_Workspace.TECO_Mode mode, RT_Workspace.IRule rule, ref string cmdResponseMsg)
         {
             switch (mode)
             {
-                case Workspace.TECO_Mode.eTM_Preswap:
+                case RT_Workspace.TECO_Mode.eTM_Preswap:
                     return true;
-                case Workspace.TECO_Mode.eTM_Validate:
+                case RT_Workspace.TECO_Mode.eTM_Validate:
                     return HandleAddZAxisClearanceRuleCommand_Validate(rule, ref cmdResponseMsg);
-                case Workspace.TECO_Mode.eTM_Perform:
+                case RT_Workspace.TECO_Mode.eTM_Perform:
                     return HandleAddZAxisClearanceRuleCommand_Perform(rule, ref cmdResponseMsg);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(mode), mode, null);
             }
         }
 
-        private bool AddOtherRuleCommand(Workspace.TECO_Mode mode, Workspace.IRule rule, ref string cmdResponseMsg)
+        private bool AddOtherRuleCommand(RT_Workspace.TECO_Mode mode, RT_Workspace.IRule rule, ref string cmdResponseMsg)
         {
             switch (mode)
             {
-                case Workspace.TECO_Mode.eTM_Preswap:
+                case RT_Workspace.TECO_Mode.eTM_Preswap:
                     return true;
-                case Workspace.TECO_Mode.eTM_Validate:
+                case RT_Workspace.TECO_Mode.eTM_Validate:
                     return HandleAddOtherRuleCommand_Validate(rule, ref cmdResponseMsg);
-                case Workspace.TECO_Mode.eTM_Perform:
+                case RT_Workspace.TECO_Mode.eTM_Perform:
                     return HandleAddOtherRuleCommand_Perform(rule, ref cmdResponseMsg);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(mode), mode, null);
             }
         }
 
-        private bool AddRuleCommand(Workspace.TECO_Mode mode, Workspace.IRule rule, ref string cmdResponseMsg)
+        private bool AddRuleCommand(RT_Workspace.TECO_Mode mode, RT_Workspace.IRule rule, ref string cmdResponseMsg)
         {
             switch (mode)
             {
-                case Workspace.TECO_Mode.eTM_Preswap:
+                case RT_Workspace.TECO_Mode.eTM_Preswap:
                     return true;
-                case Workspace.TECO_Mode.eTM_Validate:
+                case RT_Workspace.TECO_Mode.eTM_Validate:
                     return HandleAddRuleCommand_Validate(rule, ref cmdResponseMsg);
-                case Workspace.TECO_Mode.eTM_Perform:
+                case RT_Workspace.TECO_Mode.eTM_Perform:
                     return HandleAddRuleCommand_Perform(rule, ref cmdResponseMsg);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(mode), mode, null);
@@ -1143,7 +1143,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
         /// The rule's first scope expression must resolve to an existing constraint object. No
         /// constraint on that object may already match the rule.
         /// </summary>
-        private bool HandleAddRuleCommand_Validate(Workspace.IRule rule, ref string cmdResponseMsg)
+        private bool HandleAddRuleCommand_Validate(RT_Workspace.IRule rule, ref string cmdResponseMsg)
         {
             var ruleScope = rule.DM_Scope1Expression();
             if (!TryGetRuleScopeConstraintObjectAdapter(ruleScope, out var constraintObjectAdapter))
@@ -1160,7 +1160,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
             return true;
         }
 
-        private bool HandleAddRuleCommand_Perform(Workspace.IRule rule, ref string cmdResponseMsg)
+        private bool HandleAddRuleCommand_Perform(RT_Workspace.IRule rule, ref string cmdResponseMsg)
         {
             var ruleScope = rule.DM_Scope1Expression();
             if (TryGetRuleScopeConstraintObjectAdapter(ruleScope, out var constraintObjectAdapter))
@@ -1182,7 +1182,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
         /// <summary>
         /// Duplicates are checked against the manager-wide creepage list, not a scope object.
         /// </summary>
-        private bool HandleAddCreepageRuleCommand_Validate(Workspace.IRule rule, ref string cmdResponseMsg)
+        private bool HandleAddCreepageRuleCommand_Validate(RT_Workspace.IRule rule, ref string cmdResponseMsg)
         {
             var constraintMatcher = new ConstraintMatcher(rule);
             if (constraintsManagerAdapter.CreepageConstraintAdapters.Any(constraintMatcher.IsMatch))
@@ -1193,7 +1193,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
             return true;
         }
 
-        private bool HandleAddCreepageRuleCommand_Perform(Workspace.IRule rule, ref string cmdResponseMsg)
+        private bool HandleAddCreepageRuleCommand_Perform(RT_Workspace.IRule rule, ref string cmdResponseMsg)
         {
             var ruleName = rule.DM_RuleName();
             var comment = rule.DM_Comment() ?? string.Empty;
@@ -1211,7 +1211,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
             return false;
         }
 
-        private bool HandleAddZAxisClearanceRuleCommand_Validate(Workspace.IRule rule, ref string cmdResponseMsg)
+        private bool HandleAddZAxisClearanceRuleCommand_Validate(RT_Workspace.IRule rule, ref string cmdResponseMsg)
         {
             var constraintMatcher = new ConstraintMatcher(rule);
             if (constraintsManagerAdapter.ZAxisClearanceConstraintAdapters.Any(constraintMatcher.IsMatch))
@@ -1222,7 +1222,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
             return true;
         }
 
-        private bool HandleAddZAxisClearanceRuleCommand_Perform(Workspace.IRule rule, ref string cmdResponseMsg)
+        private bool HandleAddZAxisClearanceRuleCommand_Perform(RT_Workspace.IRule rule, ref string cmdResponseMsg)
         {
             var ruleName = rule.DM_RuleName();
             var comment = rule.DM_Comment() ?? string.Empty;
@@ -1240,7 +1240,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
             return false;
         }
 
-        private bool HandleAddOtherRuleCommand_Validate(Workspace.IRule rule, ref string cmdResponseMsg)
+        private bool HandleAddOtherRuleCommand_Validate(RT_Workspace.IRule rule, ref string cmdResponseMsg)
         {
             var constraintMatcher = new ConstraintMatcher(rule);
             if (constraintsManagerAdapter.OtherConstraintAdapters.Any(constraintMatcher.IsMatch))
@@ -1255,7 +1255,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
         /// Keep-out rules are passed as one info record. It carries no layer data, unlike the
         /// matrix constraints.
         /// </summary>
-        private bool HandleAddOtherRuleCommand_Perform(Workspace.IRule rule, ref string cmdResponseMsg)
+        private bool HandleAddOtherRuleCommand_Perform(RT_Workspace.IRule rule, ref string cmdResponseMsg)
         {
             var ruleName = rule.DM_RuleName();
             var scope1 = rule.DM_Scope1Expression();
@@ -1282,7 +1282,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
             return false;
         }
 
-        public bool HandleRemoveRuleCommand(Workspace.TECO_Mode mode, Workspace.IRule rule, ref string cmdResponseMsg)
+        public bool HandleRemoveRuleCommand(RT_Workspace.TECO_Mode mode, RT_Workspace.IRule rule, ref string cmdResponseMsg)
         {
             if ((Specctra.ECDRuleKind)rule.DM_RuleKind() == Specctra.ECDRuleKind.eRuleKind_Creepage)
             {
@@ -1302,59 +1302,59 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
             }
         }
 
-        private bool RemoveRuleCommand(Workspace.TECO_Mode mode, Workspace.IRule rule, ref string cmdResponseMsg)
+        private bool RemoveRuleCommand(RT_Workspace.TECO_Mode mode, RT_Workspace.IRule rule, ref string cmdResponseMsg)
         {
             switch (mode)
             {
-                case Workspace.TECO_Mode.eTM_Preswap:
+                case RT_Workspace.TECO_Mode.eTM_Preswap:
                     return true;
-                case Workspace.TECO_Mode.eTM_Validate:
+                case RT_Workspace.TECO_Mode.eTM_Validate:
                     return HandleRemoveRuleCommand_Validate(rule, ref cmdResponseMsg);
-                case Workspace.TECO_Mode.eTM_Perform:
+                case RT_Workspace.TECO_Mode.eTM_Perform:
                     return HandleRemoveRuleCommand_Perform(rule, ref cmdResponseMsg);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(mode), mode, null);
             }
         }
 
-        private bool RemoveCreepageRuleCommand(Workspace.TECO_Mode mode, Workspace.IRule rule, ref string cmdResponseMsg)
+        private bool RemoveCreepageRuleCommand(RT_Workspace.TECO_Mode mode, RT_Workspace.IRule rule, ref string cmdResponseMsg)
         {
             switch (mode)
             {
-                case Workspace.TECO_Mode.eTM_Preswap:
+                case RT_Workspace.TECO_Mode.eTM_Preswap:
                     return true;
-                case Workspace.TECO_Mode.eTM_Validate:
+                case RT_Workspace.TECO_Mode.eTM_Validate:
                     return HandleRemoveCreepageRuleCommand_Validate(rule, ref cmdResponseMsg);
-                case Workspace.TECO_Mode.eTM_Perform:
+                case RT_Workspace.TECO_Mode.eTM_Perform:
                     return HandleRemoveCreepageRuleCommand_Perform(rule, ref cmdResponseMsg);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(mode), mode, null);
             }
         }
 
-        private bool RemoveZAxisClearanceRuleCommand(Workspace.TECO_Mode mode, Workspace.IRule rule, ref string cmdResponseMsg)
+        private bool RemoveZAxisClearanceRuleCommand(RT_Workspace.TECO_Mode mode, RT_Workspace.IRule rule, ref string cmdResponseMsg)
         {
             switch (mode)
             {
-                case Workspace.TECO_Mode.eTM_Preswap:
+                case RT_Workspace.TECO_Mode.eTM_Preswap:
                     return true;
-                case Workspace.TECO_Mode.eTM_Validate:
+                case RT_Workspace.TECO_Mode.eTM_Validate:
                     return HandleRemoveZAxisClearanceRuleCommand_Validate(rule, ref cmdResponseMsg);
-                case Workspace.TECO_Mode.eTM_Perform:
+                case RT_Workspace.TECO_Mode.eTM_Perform:
                     return HandleRemoveZAxisClearanceRuleCommand_Perform(rule, ref cmdResponseMsg);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(mode), mode, null);
             }
         }
-        private bool RemoveOtherRuleCommand(Workspace.TECO_Mode mode, Workspace.IRule rule, ref string cmdResponseMsg)
+        private bool RemoveOtherRuleCommand(RT_Workspace.TECO_Mode mode, RT_Workspace.IRule rule, ref string cmdResponseMsg)
         {
             switch (mode)
             {
-                case Workspace.TECO_Mode.eTM_Preswap:
+                case RT_Workspace.TECO_Mode.eTM_Preswap:
                     return true;
-                case Workspace.TECO_Mode.eTM_Validate:
+                case RT_Workspace.TECO_Mode.eTM_Validate:
                     return HandleRemoveOtherRuleCommand_Validate(rule, ref cmdResponseMsg);
-                case Workspace.TECO_Mode.eTM_Perform:
+                case RT_Workspace.TECO_Mode.eTM_Perform:
                     return HandleRemoveOtherRuleCommand_Perform(rule, ref cmdResponseMsg);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(mode), mode, null);
@@ -1364,7 +1364,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
         /// <summary>
         /// Removal requires the scope object to exist and to hold a constraint matching the rule.
         /// </summary>
-        private bool HandleRemoveRuleCommand_Validate(Workspace.IRule rule, ref string cmdResponseMsg)
+        private bool HandleRemoveRuleCommand_Validate(RT_Workspace.IRule rule, ref string cmdResponseMsg)
         {
             var ruleScope = rule.DM_Scope1Expression();
             if (!TryGetRuleScopeConstraintObjectAdapter(ruleScope, out var constraintObjectAdapter))
@@ -1381,7 +1381,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
             return true;
         }
 
-        private bool HandleRemoveRuleCommand_Perform(Workspace.IRule rule, ref string cmdResponseMsg)
+        private bool HandleRemoveRuleCommand_Perform(RT_Workspace.IRule rule, ref string cmdResponseMsg)
         {
             var ruleScope = rule.DM_Scope1Expression() ;
             if (TryGetRuleScopeConstraintObjectAdapter(ruleScope, out var constraintObjectAdapter))
@@ -1399,7 +1399,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
             return false;
         }
 
-        private bool HandleRemoveCreepageRuleCommand_Validate(Workspace.IRule rule, ref string cmdResponseMsg)
+        private bool HandleRemoveCreepageRuleCommand_Validate(RT_Workspace.IRule rule, ref string cmdResponseMsg)
         {
             var constraintMatcher = new ConstraintMatcher(rule);
             if (!constraintsManagerAdapter.CreepageConstraintAdapters.Any(constraintMatcher.IsMatch))
@@ -1410,7 +1410,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
             return true;
         }
 
-        private bool HandleRemoveCreepageRuleCommand_Perform(Workspace.IRule rule, ref string cmdResponseMsg)
+        private bool HandleRemoveCreepageRuleCommand_Perform(RT_Workspace.IRule rule, ref string cmdResponseMsg)
         {
             var constraintMatcher = new ConstraintMatcher(rule);
             var constraintAdapter = constraintsManagerAdapter.CreepageConstraintAdapters.FirstOrDefault(constraintMatcher.IsMatch);
@@ -1423,7 +1423,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
             return false;
         }
 
-        private bool HandleRemoveZAxisClearanceRuleCommand_Validate(Workspace.IRule rule, ref string cmdResponseMsg)
+        private bool HandleRemoveZAxisClearanceRuleCommand_Validate(RT_Workspace.IRule rule, ref string cmdResponseMsg)
         {
             var constraintMatcher = new ConstraintMatcher(rule);
             if (!constraintsManagerAdapter.ZAxisClearanceConstraintAdapters.Any(constraintMatcher.IsMatch))
@@ -1434,7 +1434,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
             return true;
         }
 
-        private bool HandleRemoveZAxisClearanceRuleCommand_Perform(Workspace.IRule rule, ref string cmdResponseMsg)
+        private bool HandleRemoveZAxisClearanceRuleCommand_Perform(RT_Workspace.IRule rule, ref string cmdResponseMsg)
         {
             var constraintMatcher = new ConstraintMatcher(rule);
             var constraintAdapter = constraintsManagerAdapter.ZAxisClearanceConstraintAdapters.FirstOrDefault(constraintMatcher.IsMatch);
@@ -1447,7 +1447,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
             return false;
         }
 
-        private bool HandleRemoveOtherRuleCommand_Validate(Workspace.IRule rule, ref string cmdResponseMsg)
+        private bool HandleRemoveOtherRuleCommand_Validate(RT_Workspace.IRule rule, ref string cmdResponseMsg)
         {
             var constraintMatcher = new ConstraintMatcher(rule);
             if (!constraintsManagerAdapter.OtherConstraintAdapters.Any(constraintMatcher.IsMatch))
@@ -1458,7 +1458,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
             return true;
         }
 
-        private bool HandleRemoveOtherRuleCommand_Perform(Workspace.IRule rule, ref string cmdResponseMsg)
+        private bool HandleRemoveOtherRuleCommand_Perform(RT_Workspace.IRule rule, ref string cmdResponseMsg)
         {
             var constraintMatcher = new ConstraintMatcher(rule);
             var constraintAdapter = constraintsManagerAdapter.OtherConstraintAdapters.FirstOrDefault(constraintMatcher.IsMatch);
@@ -1476,7 +1476,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
         /// Which collection is used depends on the reference rule's kind. The target rule is used
         /// to find the existing constraint.
         /// </summary>
-        public bool HandleModifyRuleCommand(Workspace.TECO_Mode mode, Workspace.IRule referenceRule, Workspace.IRule targetRule, ref string cmdResponseMsg)
+        public bool HandleModifyRuleCommand(RT_Workspace.TECO_Mode mode, RT_Workspace.IRule referenceRule, RT_Workspace.IRule targetRule, ref string cmdResponseMsg)
         {
             if ((Specctra.ECDRuleKind)referenceRule.DM_RuleKind() == Specctra.ECDRuleKind.eRuleKind_Creepage)
             {
@@ -1496,60 +1496,60 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
             }
         }
 
-        private bool ModifyRuleCommand(Workspace.TECO_Mode mode, Workspace.IRule referenceRule, Workspace.IRule targetRule, ref string cmdResponseMsg)
+        private bool ModifyRuleCommand(RT_Workspace.TECO_Mode mode, RT_Workspace.IRule referenceRule, RT_Workspace.IRule targetRule, ref string cmdResponseMsg)
         {
             switch (mode)
             {
-                case Workspace.TECO_Mode.eTM_Preswap:
+                case RT_Workspace.TECO_Mode.eTM_Preswap:
                     return true;
-                case Workspace.TECO_Mode.eTM_Validate:
+                case RT_Workspace.TECO_Mode.eTM_Validate:
                     return HandleModifyRuleCommand_Validate(targetRule, ref cmdResponseMsg);
-                case Workspace.TECO_Mode.eTM_Perform:
+                case RT_Workspace.TECO_Mode.eTM_Perform:
                     return HandleModifyRuleCommand_Perform(referenceRule, targetRule, ref cmdResponseMsg);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(mode), mode, null);
             }
         }
 
-        private bool ModifyCreepageRuleCommand(Workspace.TECO_Mode mode, Workspace.IRule referenceRule, Workspace.IRule targetRule, ref string cmdResponseMsg)
+        private bool ModifyCreepageRuleCommand(RT_Workspace.TECO_Mode mode, RT_Workspace.IRule referenceRule, RT_Workspace.IRule targetRule, ref string cmdResponseMsg)
         {
             switch (mode)
             {
-                case Workspace.TECO_Mode.eTM_Preswap:
+                case RT_Workspace.TECO_Mode.eTM_Preswap:
                     return true;
-                case Workspace.TECO_Mode.eTM_Validate:
+                case RT_Workspace.TECO_Mode.eTM_Validate:
                     return HandleModifyCreepageRuleCommand_Validate(targetRule, ref cmdResponseMsg);
-                case Workspace.TECO_Mode.eTM_Perform:
+                case RT_Workspace.TECO_Mode.eTM_Perform:
                     return HandleModifyCreepageRuleCommand_Perform(referenceRule, targetRule, ref cmdResponseMsg);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(mode), mode, null);
             }
         }
 
-        private bool ModifyZAxisClearanceRuleCommand(Workspace.TECO_Mode mode, Workspace.IRule referenceRule, Workspace.IRule targetRule, ref string cmdResponseMsg)
+        private bool ModifyZAxisClearanceRuleCommand(RT_Workspace.TECO_Mode mode, RT_Workspace.IRule referenceRule, RT_Workspace.IRule targetRule, ref string cmdResponseMsg)
         {
             switch (mode)
             {
-                case Workspace.TECO_Mode.eTM_Preswap:
+                case RT_Workspace.TECO_Mode.eTM_Preswap:
                     return true;
-                case Workspace.TECO_Mode.eTM_Validate:
+                case RT_Workspace.TECO_Mode.eTM_Validate:
                     return HandleModifyZAxisClearanceRuleCommand_Validate(targetRule, ref cmdResponseMsg);
-                case Workspace.TECO_Mode.eTM_Perform:
+                case RT_Workspace.TECO_Mode.eTM_Perform:
                     return HandleModifyZAxisClearanceRuleCommand_Perform(referenceRule, targetRule, ref cmdResponseMsg);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(mode), mode, null);
             }
         }
 
-        private bool ModifyOtherRuleCommand(Workspace.TECO_Mode mode, Workspace.IRule referenceRule, Workspace.IRule targetRule, ref string cmdResponseMsg)
+        private bool ModifyOtherRuleCommand(RT_Workspace.TECO_Mode mode, RT_Workspace.IRule referenceRule, RT_Workspace.IRule targetRule, ref string cmdResponseMsg)
         {
             switch (mode)
             {
-                case Workspace.TECO_Mode.eTM_Preswap:
+                case RT_Workspace.TECO_Mode.eTM_Preswap:
                     return true;
-                case Workspace.TECO_Mode.eTM_Validate:
+                case RT_Workspace.TECO_Mode.eTM_Validate:
                     return HandleModifyOtherRuleCommand_Validate(targetRule, ref cmdResponseMsg);
-                case Workspace.TECO_Mode.eTM_Perform:
+                case RT_Workspace.TECO_Mode.eTM_Perform:
                     return HandleModifyOtherRuleCommand_Perform(referenceRule, targetRule, ref cmdResponseMsg);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(mode), mode, null);
@@ -1560,7 +1560,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
         /// Validation checks that the target rule's scope exists and holds a matching constraint.
         /// The reference's scope is not checked.
         /// </summary>
-        private bool HandleModifyRuleCommand_Validate(Workspace.IRule targetRule, ref string cmdResponseMsg)
+        private bool HandleModifyRuleCommand_Validate(RT_Workspace.IRule targetRule, ref string cmdResponseMsg)
         {
             var ruleScope = targetRule.DM_Scope1Expression();
             if (!TryGetRuleScopeConstraintObjectAdapter(ruleScope, out var constraintObjectAdapter))
@@ -1582,7 +1582,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
         /// it, keeping the existing constraint's unique id. The success branch runs when
         /// AddOrUpdateConstraint returns null.
         /// </summary>
-        private bool HandleModifyRuleCommand_Perform(Workspace.IRule referenceRule, Workspace.IRule targetRule, ref string cmdResponseMsg)
+        private bool HandleModifyRuleCommand_Perform(RT_Workspace.IRule referenceRule, RT_Workspace.IRule targetRule, ref string cmdResponseMsg)
         {
             var ruleScope = targetRule.DM_Scope1Expression();
             if (TryGetRuleScopeConstraintObjectAdapter(ruleScope, out var constraintObjectAdapter))
@@ -1606,7 +1606,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
             return false;
         }
 
-        private bool HandleModifyCreepageRuleCommand_Validate(Workspace.IRule targetRule, ref string cmdResponseMsg)
+        private bool HandleModifyCreepageRuleCommand_Validate(RT_Workspace.IRule targetRule, ref string cmdResponseMsg)
         {
             var constraintMatcher = new ConstraintMatcher(targetRule);
             if (!constraintsManagerAdapter.CreepageConstraintAdapters.Any(constraintMatcher.IsMatch))
@@ -1621,7 +1621,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
         /// Keeps the matched creepage constraint's id and overwrites its other fields with the
         /// reference rule's values.
         /// </summary>
-        private bool HandleModifyCreepageRuleCommand_Perform(Workspace.IRule referenceRule, Workspace.IRule targetRule, ref string cmdResponseMsg)
+        private bool HandleModifyCreepageRuleCommand_Perform(RT_Workspace.IRule referenceRule, RT_Workspace.IRule targetRule, ref string cmdResponseMsg)
         {
             var constraintMatcher = new ConstraintMatcher(targetRule);
             var constraintAdapter = constraintsManagerAdapter.CreepageConstraintAdapters.FirstOrDefault(constraintMatcher.IsMatch);
@@ -1640,7 +1640,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
             return false;
         }
 
-        private bool HandleModifyZAxisClearanceRuleCommand_Validate(Workspace.IRule targetRule, ref string cmdResponseMsg)
+        private bool HandleModifyZAxisClearanceRuleCommand_Validate(RT_Workspace.IRule targetRule, ref string cmdResponseMsg)
         {
             var constraintMatcher = new ConstraintMatcher(targetRule);
             if (!constraintsManagerAdapter.ZAxisClearanceConstraintAdapters.Any(constraintMatcher.IsMatch))
@@ -1651,7 +1651,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
             return true;
         }
 
-        private bool HandleModifyZAxisClearanceRuleCommand_Perform(Workspace.IRule referenceRule, Workspace.IRule targetRule, ref string cmdResponseMsg)
+        private bool HandleModifyZAxisClearanceRuleCommand_Perform(RT_Workspace.IRule referenceRule, RT_Workspace.IRule targetRule, ref string cmdResponseMsg)
         {
             var constraintMatcher = new ConstraintMatcher(targetRule);
             var constraintAdapter = constraintsManagerAdapter.ZAxisClearanceConstraintAdapters.FirstOrDefault(constraintMatcher.IsMatch);
@@ -1670,7 +1670,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
             return false;
         }
 
-        private bool HandleModifyOtherRuleCommand_Validate(Workspace.IRule targetRule, ref string cmdResponseMsg)
+        private bool HandleModifyOtherRuleCommand_Validate(RT_Workspace.IRule targetRule, ref string cmdResponseMsg)
         {
             var constraintMatcher = new ConstraintMatcher(targetRule);
             if (!constraintsManagerAdapter.OtherConstraintAdapters.Any(constraintMatcher.IsMatch))
@@ -1685,7 +1685,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
         /// Keeps the matched keep-out constraint's id and overwrites its other fields with the
         /// reference rule's values.
         /// </summary>
-        private bool HandleModifyOtherRuleCommand_Perform(Workspace.IRule referenceRule, Workspace.IRule targetRule, ref string cmdResponseMsg)
+        private bool HandleModifyOtherRuleCommand_Perform(RT_Workspace.IRule referenceRule, RT_Workspace.IRule targetRule, ref string cmdResponseMsg)
         {
             var constraintMatcher = new ConstraintMatcher(targetRule);
             var constraintAdapter = constraintsManagerAdapter.OtherConstraintAdapters.FirstOrDefault(constraintMatcher.IsMatch);
@@ -1717,15 +1717,15 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
         /// Adding manager data always passes Validate. Only the xNet differential-pair kind is
         /// handled in Perform, and any other kind fails with the unrecognised message.
         /// </summary>
-        public bool HandleAddConstraintManagerDataCommand(Workspace.TECO_Mode mode, Workspace.IConstraintManagerData rule, ref string cmdResponseMsg)
+        public bool HandleAddConstraintManagerDataCommand(RT_Workspace.TECO_Mode mode, RT_Workspace.IConstraintManagerData rule, ref string cmdResponseMsg)
         {
             switch (mode)
             {
-                case Workspace.TECO_Mode.eTM_Preswap:
+                case RT_Workspace.TECO_Mode.eTM_Preswap:
                     return true;
-                case Workspace.TECO_Mode.eTM_Validate:
+                case RT_Workspace.TECO_Mode.eTM_Validate:
                     return true;
-                case Workspace.TECO_Mode.eTM_Perform:
+                case RT_Workspace.TECO_Mode.eTM_Perform:
                     return HandleAddConstraintManagerDataCommand_Perform(rule, ref cmdResponseMsg);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(mode), mode, null);
@@ -1736,7 +1736,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
         /// Adding uses add-or-update, so data already stored under the same packed scope is updated
         /// rather than duplicated.
         /// </summary>
-        private bool HandleAddConstraintManagerDataCommand_Perform(Workspace.IConstraintManagerData rule, ref string cmdResponseMsg)
+        private bool HandleAddConstraintManagerDataCommand_Perform(RT_Workspace.IConstraintManagerData rule, ref string cmdResponseMsg)
         {
             if (rule is IConstraintManagerxNetDiffPairData xNetDiffPairData)
             {
@@ -1760,22 +1760,22 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
         /// Modify shares the add-or-update call with add and differs only in its message. Only the
         /// reference data is passed on.
         /// </summary>
-        public bool HandleModifyConstraintManagerDataCommand(Workspace.TECO_Mode mode, Workspace.IConstraintManagerData referenceRule, Workspace.IConstraintManagerData targetRule, ref string cmdResponseMsg)
+        public bool HandleModifyConstraintManagerDataCommand(RT_Workspace.TECO_Mode mode, RT_Workspace.IConstraintManagerData referenceRule, RT_Workspace.IConstraintManagerData targetRule, ref string cmdResponseMsg)
         {
             switch (mode)
             {
-                case Workspace.TECO_Mode.eTM_Preswap:
+                case RT_Workspace.TECO_Mode.eTM_Preswap:
                     return true;
-                case Workspace.TECO_Mode.eTM_Validate:
+                case RT_Workspace.TECO_Mode.eTM_Validate:
                     return true;
-                case Workspace.TECO_Mode.eTM_Perform:
+                case RT_Workspace.TECO_Mode.eTM_Perform:
                     return HandleModifyConstraintManagerDataCommand_Perform(referenceRule, ref cmdResponseMsg);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(mode), mode, null);
             }
         }
 
-        private bool HandleModifyConstraintManagerDataCommand_Perform(Workspace.IConstraintManagerData rule, ref string cmdResponseMsg)
+        private bool HandleModifyConstraintManagerDataCommand_Perform(RT_Workspace.IConstraintManagerData rule, ref string cmdResponseMsg)
         {
             if (rule is IConstraintManagerxNetDiffPairData xNetDiffPairData)
             {
@@ -1794,15 +1794,15 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
             return false;
         }
 
-        public bool HandleRemoveConstraintManagerDataCommand(Workspace.TECO_Mode mode, Workspace.IConstraintManagerData rule, ref string cmdResponseMsg)
+        public bool HandleRemoveConstraintManagerDataCommand(RT_Workspace.TECO_Mode mode, RT_Workspace.IConstraintManagerData rule, ref string cmdResponseMsg)
         {
             switch (mode)
             {
-                case Workspace.TECO_Mode.eTM_Preswap:
+                case RT_Workspace.TECO_Mode.eTM_Preswap:
                     return true;
-                case Workspace.TECO_Mode.eTM_Validate:
+                case RT_Workspace.TECO_Mode.eTM_Validate:
                     return HandleRemoveConstraintManagerDataCommand_Validate(rule, ref cmdResponseMsg);
-                case Workspace.TECO_Mode.eTM_Perform:
+                case RT_Workspace.TECO_Mode.eTM_Perform:
                     return HandleRemoveConstraintManagerDataCommand_Perform(rule, ref cmdResponseMsg);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(mode), mode, null);
@@ -1813,7 +1813,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
         /// The state id is treated as an index into the stored xNet differential-pair data. For
         /// example, with 3 entries, ids 0 to 2 pass and 3 fails. Negative ids also pass this check.
         /// </summary>
-        private bool HandleRemoveConstraintManagerDataCommand_Validate(Workspace.IConstraintManagerData rule, ref string cmdResponseMsg)
+        private bool HandleRemoveConstraintManagerDataCommand_Validate(RT_Workspace.IConstraintManagerData rule, ref string cmdResponseMsg)
         {
             if (rule is IConstraintManagerxNetDiffPairData)
             {
@@ -1832,7 +1832,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
         /// <summary>
         /// Removal is keyed by packed scope, not by the state id checked in Validate.
         /// </summary>
-        private bool HandleRemoveConstraintManagerDataCommand_Perform(Workspace.IConstraintManagerData rule, ref string cmdResponseMsg)
+        private bool HandleRemoveConstraintManagerDataCommand_Perform(RT_Workspace.IConstraintManagerData rule, ref string cmdResponseMsg)
         {
             var ruleName = rule.GetState_Name();
             
@@ -1934,7 +1934,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
         /// A keep-out rule is a clearance rule named exactly "Clearance_KeepOut", compared
         /// case-sensitively. A clearance rule with any other name is handled as a scoped rule.
         /// </summary>
-        private static bool IsKeepOutRule(Workspace.IRule rule)
+        private static bool IsKeepOutRule(RT_Workspace.IRule rule)
         {
             return ((Specctra.ECDRuleKind)rule.DM_RuleKind() == Specctra.ECDRuleKind.eRuleKind_Clearance) && rule.DM_RuleName().Equals("Clearance_KeepOut");
         }
@@ -1961,7 +1961,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
         bool DoesObjectClassHaveObjectAddedToClass<T>(Func<string, bool> doesConstraintsDataContainObjectClassNamed,
             Func<T, string> getReferenceObjectName, Func<string, bool> doesConstraintsDataContainObjectNamed,
             string objectClassWithNameMsgPrefix, string objectWithNameMsgPrefix,
-            ref string cmdResponseMsgTemp, string targetName, Workspace.IDMObject referenceMember) where T: Workspace.IDMObject
+            ref string cmdResponseMsgTemp, string targetName, RT_Workspace.IDMObject referenceMember) where T: RT_Workspace.IDMObject
         {
             if (!doesConstraintsDataContainObjectClassNamed(targetName))
             {
@@ -1991,7 +1991,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
         /// </summary>
         bool IsObjectAddedToClassSuccessful<T>(Func<T, string> getReferenceObjectName,
             Func<string, string, bool> addConstraintObject2ObjectClass, string objectWithNameMsgPrefix,
-            ref string cmdResponseMsgTemp, string targetName, Workspace.IDMObject referenceMember) where T : Workspace.IDMObject
+            ref string cmdResponseMsgTemp, string targetName, RT_Workspace.IDMObject referenceMember) where T : RT_Workspace.IDMObject
         {
             T referenceObject;
             if (referenceMember is T item)
@@ -2016,7 +2016,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
         /// </summary>
         bool DoesObjectClassContainObjectForRemovingFromClass<T>(Func<string, bool> doesConstraintsDataContainObjectClassNamed,
             Func<T, string> getReferenceObjectName, Func<string, bool> doesConstraintsDataContainObjectNamed,
-            string className, Workspace.IDMObject memberObject)  where T : Workspace.IDMObject
+            string className, RT_Workspace.IDMObject memberObject)  where T : RT_Workspace.IDMObject
         {
             if (!doesConstraintsDataContainObjectClassNamed(className))
             {
@@ -2044,7 +2044,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
         /// </summary>
         bool DoesObjectClassContainObjectForRemovingFromClass<T>(Func<T, string> getReferenceObjectName,
             Func<string, string, bool> removeConstraintObjectFromObjectClass,
-            string className, Workspace.IDMObject memberObject) where T: Workspace.IDMObject
+            string className, RT_Workspace.IDMObject memberObject) where T: RT_Workspace.IDMObject
         {
             T referenceMember;
             if (memberObject is T item)

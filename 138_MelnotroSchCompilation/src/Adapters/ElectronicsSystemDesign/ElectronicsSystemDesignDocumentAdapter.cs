@@ -49,7 +49,7 @@ namespace Melnotro.Sch.Compilation.Adapters.ElectronicsSystemDesign
             ProjectAdapter = projectAdapter ?? throw new ArgumentNullException(nameof(projectAdapter));
         }
 
-        internal override RT_Workspace.IDMObjectType ObjectType() => RT_Workspace.IDMObjectType.eDocument;
+        internal override IDMObjectType ObjectType() => IDMObjectType.eDocument;
 
         /// <summary>
         /// Set <see cref="FunctionAdapters"/>
@@ -271,7 +271,7 @@ namespace Melnotro.Sch.Compilation.Adapters.ElectronicsSystemDesign
             throw new NotImplementedException();
         }
 
-        public RT_Workspace.IChannelClass DM_ChannelClasses(int index)
+        public RT_Workspace.IObjectClass DM_ChannelClasses(int index)
         {
             throw new NotImplementedException();
         }
@@ -281,7 +281,7 @@ namespace Melnotro.Sch.Compilation.Adapters.ElectronicsSystemDesign
             throw new NotImplementedException();
         }
 
-        public RT_Workspace.INetClass DM_NetClasses(int index)
+        public RT_Workspace.IObjectClass DM_NetClasses(int index)
         {
             throw new NotImplementedException();
         }
@@ -541,7 +541,7 @@ namespace Melnotro.Sch.Compilation.Adapters.ElectronicsSystemDesign
             return IoCProvider.ResolveOptional<RT_ClientServerInterface.IClient>()?.GetDocumentByPath(DM_FullPath());
         }
 
-        public RT_Workspace.IDifferentialPairClass DM_DifferentialPairClasses(int index)
+        public RT_Workspace.IObjectClass DM_DifferentialPairClasses(int index)
         {
             throw new NotImplementedException();
         }
@@ -563,7 +563,7 @@ namespace Melnotro.Sch.Compilation.Adapters.ElectronicsSystemDesign
             return DM_FileName();
         }
 
-        public RT_Workspace.IDocumentAnnotationOptions DM_AnnotationOptions()
+        public RT_Annotation.IDocumentAnnotationOptions DM_AnnotationOptions()
         {
             throw new NotImplementedException();
         }

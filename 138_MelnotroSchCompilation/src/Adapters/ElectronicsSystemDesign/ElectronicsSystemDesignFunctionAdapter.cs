@@ -76,7 +76,7 @@ namespace Melnotro.Sch.Compilation.Adapters.ElectronicsSystemDesign
             return adapters;
         }
 
-        internal override RT_Workspace.IDMObjectType ObjectType() => RT_Workspace.IDMObjectType.eFunction;
+        internal override IDMObjectType ObjectType() => IDMObjectType.eFunction;
 
         public override string DM_SchHandle()
         {

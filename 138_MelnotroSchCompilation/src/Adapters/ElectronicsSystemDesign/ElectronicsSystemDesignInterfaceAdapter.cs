@@ -60,7 +60,7 @@ namespace Melnotro.Sch.Compilation.Adapters.ElectronicsSystemDesign
             LineAdapters = sortedLineAdapters;
         }
 
-        internal override RT_Workspace.IDMObjectType ObjectType() => RT_Workspace.IDMObjectType.eInterface;
+        internal override IDMObjectType ObjectType() => IDMObjectType.eInterface;
 
         public static int Compare(ElectronicsSystemDesignInterfaceAdapter interface1, ElectronicsSystemDesignInterfaceAdapter interface2)
         {

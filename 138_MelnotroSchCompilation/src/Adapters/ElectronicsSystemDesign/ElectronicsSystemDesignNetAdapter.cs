@@ -6,7 +6,7 @@ using RT_Workspace;
 
 namespace Melnotro.Sch.Compilation.Adapters.ElectronicsSystemDesign
 {
-    using System.Diagnostics;
+    using global::System.Diagnostics;
 
     /// <summary>
     /// Net adapters order by id first and use the alphanumeric comparison of the signal name only

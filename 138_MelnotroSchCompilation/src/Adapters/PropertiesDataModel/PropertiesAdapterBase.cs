@@ -6,7 +6,7 @@ using Melnotro.Sch.Base;
 using Melnotro.Sch.Compilation.Adapters.Constraints;
 using Melnotro.Sch.DataModel.EngineObjects;
 using Melnotro.Sch.DataModel.EngineObjects.Iterator;
-using DXP = Melnotro.Dxp.Classes.Ext.DXP;
+using DXP = global::DXP;
 
 
 namespace Melnotro.Sch.Compilation.Adapters.PropertiesDataModel
@@ -69,7 +69,7 @@ namespace Melnotro.Sch.Compilation.Adapters.PropertiesDataModel
         /// FinishTransaction runs in finally, so a throwing action still closes the transaction.
         /// Without a constraints manager the action is not run at all.
         /// </summary>
-        protected void ExecuteInConstraintManagerTransaction(System.Action action)
+        protected void ExecuteInConstraintManagerTransaction(global::System.Action action)
         {
             var constraintsManager = OwnerDocument.DM_GetSchConstraintsManager() as ConstraintsManagerAdapter;
 

@@ -4,6 +4,7 @@ using RT_ClientServerInterface;
 using RT_CommonInterfaces;
 using RT_PropertiesDataModel;
 using RT_Workspace;
+using RT_Annotation;
 
 namespace Melnotro.Sch.Compilation.Adapters.System
 {
@@ -110,6 +111,10 @@ namespace Melnotro.Sch.Compilation.Adapters.System
 
         public int DM_PhysicalDocumentCount() => throw new NotImplementedException();
 
+        public int DM_PhysicalDocumentIndex() => throw new NotImplementedException();
+
+        public bool DM_NeedsCompile() => throw new NotImplementedException();
+
         public int DM_CurrentInstanceNumber() => throw new NotImplementedException();
 
         public int DM_ChannelIndex() => throw new NotImplementedException();
@@ -153,11 +158,11 @@ namespace Melnotro.Sch.Compilation.Adapters.System
 
         public IRule DM_Rules(int argIndex) => throw new NotImplementedException();
 
-        public IChannelClass DM_ChannelClasses(int argIndex) => throw new NotImplementedException();
+        public IObjectClass DM_ChannelClasses(int argIndex) => throw new NotImplementedException();
 
         public IComponentClass DM_ComponentClasses(int argIndex) => throw new NotImplementedException();
 
-        public INetClass DM_NetClasses(int argIndex) => throw new NotImplementedException();
+        public IObjectClass DM_NetClasses(int argIndex) => throw new NotImplementedException();
 
         public IObjectClassCluster DM_ClassClusters(int argIndex) => throw new NotImplementedException();
 
@@ -316,7 +321,7 @@ namespace Melnotro.Sch.Compilation.Adapters.System
         /// </summary>
         public IServerDocument DM_ServerDocument() => null;
 
-        public IDifferentialPairClass DM_DifferentialPairClasses(int argIndex) => throw new NotImplementedException();
+        public IObjectClass DM_DifferentialPairClasses(int argIndex) => throw new NotImplementedException();
 
         public int DM_DifferentialPairClassCount() => throw new NotImplementedException();
 

@@ -9,6 +9,7 @@ using Melnotro.Sch.SignalCreator.Model;
 using Melnotro.Sch.SignalCreator.ProjectUtils;
 using Melnotro.Sch.SignalCreator.Signals;
 using Melnotro.Sch.SignalCreator.Utils;
+using Rt_Util;
 using DiffPairInfo = Melnotro.Sch.SignalCreator.Model.DifferentialPairNameInfo;
 using SignalInfo = Melnotro.Sch.SignalCreator.Model.SignalInfo;
 

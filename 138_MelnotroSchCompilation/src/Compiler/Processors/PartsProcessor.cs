@@ -68,7 +68,7 @@ internal class PartsProcessor: IObjectsProcessor
     
     private PartInfo CreatePartInfo(
         Part part,
-        Project.HierarchyPath hierarchyPath,
+        SignalCreator.Project.HierarchyPath hierarchyPath,
         ProjectData project,
         MultiPartNaming multiPartNaming)
     {
@@ -115,7 +115,7 @@ internal class PartsProcessor: IObjectsProcessor
     
     private void ProcessPartInfo(
         PartInfo partInfo,
-        Project.HierarchyPath hierarchyPath,
+        SignalCreator.Project.HierarchyPath hierarchyPath,
         CompilationState compilationState)
     {
         foreach (var pinInfo in partInfo.GetPins())

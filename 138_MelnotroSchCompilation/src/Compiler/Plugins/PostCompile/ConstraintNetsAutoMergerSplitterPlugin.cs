@@ -11,7 +11,7 @@ namespace Melnotro.Sch.Compilation.Compiler.Plugins.PostCompile
 	using Core.Constraints;
 	using Core.Constraints.Interfaces;
 	using Core.Design;
-	using Interfaces.Compilation.DDM;
+	using Melnotro.Sch.Interfaces.Compilation.DDM;
 	using Layer2Base.Design.Interfaces;
 	using SignalCreator.Model;
 

@@ -6,7 +6,8 @@ namespace Melnotro.Sch.Compilation.Compiler.Plugins.PostCompile
 	using Compilation.Adapters;
 	using Compilation.AdaptersUtils;
 	using Core.Design;
-	using Interfaces.Compilation.DDM;
+	using Melnotro.Sch.Interfaces.Compilation.DDM;
+using Melnotro.Sch.Interfaces.Compilation.DDM;
 
 
 	/// <summary>

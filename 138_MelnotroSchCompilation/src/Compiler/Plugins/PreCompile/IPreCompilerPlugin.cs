@@ -16,7 +16,7 @@ public readonly struct PreCompilerPluginsInput(
     ProjectData project,
     ProjectStructure projectStructure,
     ProjectHierarchies hierarchies,
-    Project.ProjectOptions projectOptions,
+    Data.Project.Project.ProjectOptions projectOptions,
     IReadOnlyList<ProjectVariant> projectVariants,
     Annotations annotations,
     ProjectStructuresDifferences projectStructuresDiffs,
@@ -27,7 +27,7 @@ public readonly struct PreCompilerPluginsInput(
     public ProjectData Project { get; } = project;
     public ProjectStructure ProjectStructure { get; } = projectStructure;
     public ProjectHierarchies Hierarchies { get; } = hierarchies;
-    public Project.ProjectOptions ProjectOptions { get; } = projectOptions;
+    public Data.Project.Project.ProjectOptions ProjectOptions { get; } = projectOptions;
     public IReadOnlyList<ProjectVariant> ProjectVariants { get; } = projectVariants;
     public Annotations Annotations { get; } = annotations;
     public ProjectStructuresDifferences ProjectStructuresDiffs { get; } = projectStructuresDiffs;

@@ -10,7 +10,7 @@ namespace Melnotro.Sch.Compilation.Synchronization.Modifications.System
     /// Base for one reviewed change from the system model. Subclasses set Status, ExecutionResult
     /// and ExecutionMessage in Execute.
     /// </summary>
-    public abstract class SdmModification : SystemDataModelInterfaces.ISdmModification
+    public abstract class SdmModification : Melnotro.Edp.Interfaces.SystemDataModelInterfaces.ISdmModification
     {
         private static SCHInterfaces.IRobotManager? robotManager;
         private readonly Func<IEnumerable<IDMObject>>? baseObjectsAllowedForAssociationFunc;
@@ -20,21 +20,21 @@ namespace Melnotro.Sch.Compilation.Synchronization.Modifications.System
         /// </summary>
         protected static SCHInterfaces.IRobotManager RobotManager => robotManager ??= Base.Utils.IoCProvider.Resolve<SCHInterfaces.IRobotManager>();
 
-        public SystemDataModelInterfaces.SdmModificationStatus Status { get; protected set; }
+        public Melnotro.Edp.Interfaces.SystemDataModelInterfaces.SdmModificationStatus Status { get; protected set; }
 
-        public SystemDataModelInterfaces.SdmModificationKind Kind { get; }
+        public Melnotro.Edp.Interfaces.SystemDataModelInterfaces.SdmModificationKind Kind { get; }
 
         public SdmModificationObject Object { get; }
 
-        SystemDataModelInterfaces.ISdmModificationObject SystemDataModelInterfaces.ISdmModification.Object => Object;
+        Melnotro.Edp.Interfaces.SystemDataModelInterfaces.ISdmModificationObject Melnotro.Edp.Interfaces.SystemDataModelInterfaces.ISdmModification.Object => Object;
 
-        public SystemDataModelInterfaces.ISdmModificationObject? AssociatedObject { get; set; }
+        public Melnotro.Edp.Interfaces.SystemDataModelInterfaces.ISdmModificationObject? AssociatedObject { get; set; }
 
         /// <summary>
         /// Wraps the base objects in new wrappers on each read. It is empty when no provider
         /// function was given.
         /// </summary>
-        public IEnumerable<SystemDataModelInterfaces.ISdmModificationObject> ObjectsAllowedForAssociation =>
+        public IEnumerable<Melnotro.Edp.Interfaces.SystemDataModelInterfaces.ISdmModificationObject> ObjectsAllowedForAssociation =>
             baseObjectsAllowedForAssociationFunc?.Invoke()
                 .Select(baseObj => new SdmModificationObject(baseObj)) ??
             Array.Empty<SdmModificationObject>();
@@ -45,7 +45,7 @@ namespace Melnotro.Sch.Compilation.Synchronization.Modifications.System
 
         public bool IsAccepted { get; set; } = true;
 
-        protected SdmModification(SystemDataModelInterfaces.SdmModificationKind kind, IDMObject baseObject, IDMObject? associatedBaseObject = null, Func<IEnumerable<IDMObject>>? baseObjectsAllowedForAssociationFunc = null)
+        protected SdmModification(Melnotro.Edp.Interfaces.SystemDataModelInterfaces.SdmModificationKind kind, IDMObject baseObject, IDMObject? associatedBaseObject = null, Func<IEnumerable<IDMObject>>? baseObjectsAllowedForAssociationFunc = null)
         {
             Kind = kind;
 

@@ -7,7 +7,7 @@ namespace Melnotro.Sch.Compilation.Synchronization.Modifications.System
     /// Exposes a design object for display: icon, descriptors and a comment that depends on the
     /// object type.
     /// </summary>
-    public class SdmModificationObject : SystemDataModelInterfaces.ISdmModificationObject
+    public class SdmModificationObject : Melnotro.Edp.Interfaces.SystemDataModelInterfaces.ISdmModificationObject
     {
         public SdmModificationObject(IDMObject baseObject) => BaseObject = baseObject;
 

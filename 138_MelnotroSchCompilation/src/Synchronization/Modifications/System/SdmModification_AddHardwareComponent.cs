@@ -15,7 +15,7 @@ namespace Melnotro.Sch.Compilation.Synchronization.Modifications.System
     public class SdmModification_AddHardwareComponent : SdmModification
     {
         public SdmModification_AddHardwareComponent(IDMObject baseObject, IDMObject suggestedBaseObject, Func<IEnumerable<IDMObject>> baseObjectsAllowedForAssociationFunc)
-            : base(SystemDataModelInterfaces.SdmModificationKind.AddHardwareComponent, baseObject, suggestedBaseObject, baseObjectsAllowedForAssociationFunc)
+            : base(Melnotro.Edp.Interfaces.SystemDataModelInterfaces.SdmModificationKind.AddHardwareComponent, baseObject, suggestedBaseObject, baseObjectsAllowedForAssociationFunc)
         {
         }
 
@@ -25,7 +25,7 @@ namespace Melnotro.Sch.Compilation.Synchronization.Modifications.System
 
             if (Object.BaseObject is not ISystemHardwareComponent hardwareComponent)
             {
-                Status = SystemDataModelInterfaces.SdmModificationStatus.Executed;
+                Status = Melnotro.Edp.Interfaces.SystemDataModelInterfaces.SdmModificationStatus.Executed;
                 ExecutionResult = false;
                 return;
             }
@@ -44,14 +44,14 @@ namespace Melnotro.Sch.Compilation.Synchronization.Modifications.System
             var document = sourceComponent.DM_SubParts(0).DM_OwnerDocument();
             if (!document.DM_DocumentIsLoaded() && !document.DM_LoadDocument())
             {
-                Status = SystemDataModelInterfaces.SdmModificationStatus.Executed;
+                Status = Melnotro.Edp.Interfaces.SystemDataModelInterfaces.SdmModificationStatus.Executed;
                 ExecutionResult = false;
                 return;
             }
 
             if (sourceComponent.GetSourceObject().GetOwner() is not ISch_Component sourceComponentOwner)
             {
-                Status = SystemDataModelInterfaces.SdmModificationStatus.Executed;
+                Status = Melnotro.Edp.Interfaces.SystemDataModelInterfaces.SdmModificationStatus.Executed;
                 ExecutionResult = false;
                 return;
             }
@@ -80,7 +80,7 @@ namespace Melnotro.Sch.Compilation.Synchronization.Modifications.System
                     ExecutionResult = false;
                 }
 
-                Status = SystemDataModelInterfaces.SdmModificationStatus.Executed;
+                Status = Melnotro.Edp.Interfaces.SystemDataModelInterfaces.SdmModificationStatus.Executed;
             }
             finally 
             {

@@ -16,7 +16,7 @@ namespace Melnotro.Sch.Compilation.Synchronization.Modifications.System
     /// </summary>
     public abstract class SdmModification_PinFunction : SdmModification
     {
-        protected SdmModification_PinFunction(SystemDataModelInterfaces.SdmModificationKind kind, IDMObject baseObject, IDMObject? associatedBaseObject = null, Func<IEnumerable<IDMObject>>? baseObjectsAllowedForAssociationFunc = null)
+        protected SdmModification_PinFunction(Melnotro.Edp.Interfaces.SystemDataModelInterfaces.SdmModificationKind kind, IDMObject baseObject, IDMObject? associatedBaseObject = null, Func<IEnumerable<IDMObject>>? baseObjectsAllowedForAssociationFunc = null)
             : base(kind, baseObject, associatedBaseObject, baseObjectsAllowedForAssociationFunc)
         {
         }

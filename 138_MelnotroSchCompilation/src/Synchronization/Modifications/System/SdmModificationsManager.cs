@@ -9,11 +9,11 @@ namespace Melnotro.Sch.Compilation.Synchronization.Modifications.System
     /// <summary>
     /// Runs the accepted, pending modifications of one project against a shared cache.
     /// </summary>
-    public class SdmModificationsManager : SystemDataModelInterfaces.ISdmModificationsManager
+    public class SdmModificationsManager : Melnotro.Edp.Interfaces.SystemDataModelInterfaces.ISdmModificationsManager
     {
         private SdmCacheData cacheData;
 
-        public SdmModificationsManager(string projectFilePath, ICollection<SystemDataModelInterfaces.ISdmModification> modifications, SdmCacheData cacheData)
+        public SdmModificationsManager(string projectFilePath, ICollection<Melnotro.Edp.Interfaces.SystemDataModelInterfaces.ISdmModification> modifications, SdmCacheData cacheData)
         {
             this.cacheData = cacheData;
             ProjectFilePath = projectFilePath;
@@ -24,7 +24,7 @@ namespace Melnotro.Sch.Compilation.Synchronization.Modifications.System
 
         public string ProjectName => PathHelper.GetFileNameWithoutExtension(ProjectFilePath);
 
-        public ICollection<SystemDataModelInterfaces.ISdmModification> Modifications { get; }
+        public ICollection<Melnotro.Edp.Interfaces.SystemDataModelInterfaces.ISdmModification> Modifications { get; }
 
         /// <summary>
         /// Continuous compilation stays suspended until the guard is disposed. PostProcess runs
@@ -44,9 +44,9 @@ namespace Melnotro.Sch.Compilation.Synchronization.Modifications.System
                 // priority order. OrderBy is stable, so modifications of equal priority keep their
                 // collection order.
                 foreach (var modification in Modifications
-                             .Where(mod => mod != null && mod.Status == SystemDataModelInterfaces.SdmModificationStatus.Pending && mod.IsAccepted)
+                             .Where(mod => mod != null && mod.Status == Melnotro.Edp.Interfaces.SystemDataModelInterfaces.SdmModificationStatus.Pending && mod.IsAccepted)
                              .OfType<SdmModification>()
-                             .OrderBy(mod => SystemDataModelInterfaces.SdmModificationPriority.Priority(mod.Kind)))
+                             .OrderBy(mod => Melnotro.Edp.Interfaces.SystemDataModelInterfaces.SdmModificationPriority.Priority(mod.Kind)))
                 {
                     modification.Execute(cacheData);
                 }

@@ -1,0 +1,10 @@
+namespace Melnotro.Sch.Interfaces.Compilation.DDM
+{
+    /// <summary>
+    /// A compiled component class and its room.
+    /// </summary>
+    public interface IDDMComponentClass : IDDMObject
+    {
+        IDDMRoom GetRoom();
+    }
+}

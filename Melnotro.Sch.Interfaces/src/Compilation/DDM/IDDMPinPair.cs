@@ -1,0 +1,9 @@
+namespace Melnotro.Sch.Interfaces.Compilation.DDM
+{
+    /// <summary>
+    /// A compiled pin pair.
+    /// </summary>
+    public interface IDDMPinPair : IDDMObject
+    {
+    }
+}

@@ -1,0 +1,12 @@
+namespace Melnotro.Sch.Interfaces.Compilation.DDM
+{
+    /// <summary>
+    /// A compiled room and the component class it was made for.
+    /// </summary>
+    public interface IDDMRoom : IDDMObject
+    {
+        bool HasComponentClass();
+
+        string GetComponentClassId();
+    }
+}
