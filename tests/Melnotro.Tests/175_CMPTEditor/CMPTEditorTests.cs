@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using CMPTEditor.Entities;
 using CMPTEditor.Source_Code;
@@ -178,6 +179,51 @@ namespace Melnotro.Tests.ComponentTemplateEditor
             Run("LinkDocumentToReleaseVault", "VaultGUID=V1|ItemGUID=I2|RevisionGUID=R3", view);
 
             Assert.Equal("V1 I2 R3", document.GetVaultGUID() + " " + document.GetItemGUID() + " " + document.GetRevisionGUID());
+        }
+
+        [Fact]
+        public void Import_and_Export_ask_for_a_template_file_and_change_nothing_when_cancelled()
+        {
+            var document = Open("Led.CMPT");
+            var view = HostObject.Of<IServerDocumentView>(new Dictionary<string, Func<object[], object>> { ["GetOwnerDocument"] = a => document });
+            var dialogs = new List<string>();
+            // No user: each modal dialog is noted and cancelled once it waits for input.
+            EventHandler cancel = (sender, e) =>
+            {
+                foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToArray())
+                {
+                    dialogs.Add(form.Text);
+                    form.Close();
+                }
+            };
+            Application.Idle += cancel;
+            try
+            {
+                Run("Import", "Ext=txt", view);
+                Assert.Empty(dialogs);
+                Run("Import", "Ext=CmpLib", view);
+                Run("Export", "", view);
+            }
+            finally
+            {
+                Application.Idle -= cancel;
+            }
+
+            Assert.Equal(2, dialogs.Count);
+            Assert.False(document.GetModified());
+            Assert.False(TemplateBag.Of(template).Values.ContainsKey("LoadComponentTemplateFromCmpLibFile"));
+        }
+
+        [Fact]
+        public void Undo_Redo_Cut_Copy_and_Paste_stay_disabled()
+        {
+            var launcher = module.GetCommandLauncher();
+            foreach (var command in new[] { "Undo", "Redo", "Cut", "Copy", "Paste", "ShowCMPTEditor" })
+            {
+                bool enabled = true, isChecked = false, visible = true;
+                launcher.GetCommandState(new StringBuilder(command), new StringBuilder(), null, ref enabled, ref isChecked, ref visible, new StringBuilder(), new StringBuilder());
+                Assert.Equal(command == "ShowCMPTEditor", enabled);
+            }
         }
     }
 }

@@ -14,7 +14,7 @@ namespace CMPTEditor.Ele_ments
     /// <summary>
     /// The component template editor's control (IView): the template's vault, lifecycle, revision
     /// naming, component naming and default folder with their "allow override" boxes above the
-    /// grid of parameters. Any edit raises OnModified; Ctrl+S raises OnSaveShortcut. The lifecycle
+    /// grid of parameters. The user's edits raise OnModified; Ctrl+S raises OnSaveShortcut. The lifecycle
     /// and revision naming lists hold the vault's entries; a GUID the vault does not list is kept as
     /// an entry of its own, so that saving writes back what was loaded.
     /// </summary>
@@ -50,11 +50,14 @@ namespace CMPTEditor.Ele_ments
             EventHandler modified = (s, e) => OnModified?.Invoke(this, EventArgs.Empty);
             lifeCycleBox.SelectionChangeCommitted += modified;
             revisionNamingBox.SelectionChangeCommitted += modified;
-            componentNamingBox.TextChanged += modified;
-            defaultFolderBox.TextChanged += modified;
+            // Only the user's edits modify the template: text set by the presenter leaves a box
+            // unmodified, and a box's Click is the user's.
+            EventHandler typed = (s, e) => { if (((TextBox)s).Modified) modified(s, e); };
+            componentNamingBox.TextChanged += typed;
+            defaultFolderBox.TextChanged += typed;
             foreach (var box in new[] { allowVaults, allowLifecycle, allowRevisionNaming, allowComponentNaming, allowDefaultFolder })
             {
-                box.CheckedChanged += modified;
+                box.Click += modified;
             }
             grid.CellValueChanged += (s, e) => modified(s, e);
             grid.UserDeletedRow += (s, e) => modified(s, e);
