@@ -72,6 +72,35 @@ namespace Melnotro.Tests.SupplyChain
         }
 
         [Fact]
+        public async Task A_vaults_update_gives_each_new_enterprise_vault_a_part_catalog_provider_unless_it_disables_it()
+        {
+            var ids = new List<VaultId> { VaultId.FromGuid("GONE") };
+            var vaults = HostObject.Of<IVaultsManager>(new Dictionary<string, Func<object[], object>>
+            {
+                ["GetVault"] = a => HostObject.Of<IVaultItem>(new Dictionary<string, Func<object[], object>>
+                {
+                    ["get_Features"] = f => new HashSet<VaultFeature>(((VaultId)a[0]).VaultGuid == "E2" ? new[] { VaultFeature.disableCC } : new VaultFeature[0]),
+                }),
+                ["get_ContentVaultId"] = a => VaultId.ContentVault,
+                ["get_EnterpriseVaultIds"] = a => ids.ToList(),
+                ["OnVaultsUpdatedAsync"] = a =>
+                {
+                    ids = new List<VaultId> { VaultId.FromGuid("E1"), VaultId.FromGuid("E2") };
+                    return Task.FromResult(0);
+                },
+            }, typeof(IVaultsStorage));
+            var network = HostObject.Of<Melnotro.Edp.SupplyChain.Contracts.EdpInteraction.INetworkActivityMonitor>(new Dictionary<string, Func<object[], object>> { ["IsAllowedInPreferences"] = a => true });
+            SupplyChainInitialization.Run(vaults, (IVaultsStorage)vaults, null, network);
+            var supplyChain = (Melnotro.Edp.SupplyChain.SupplyChain)SupplyChainEntry.Instance;
+            supplyChain.PartManager.PartProviders.Add(new Melnotro.Edp.SupplyChain.PartCatalogPartProvider.PartCatalogPartProvider(VaultId.FromGuid("GONE")));
+
+            await supplyChain.OnVaultsUpdatedAsync(false);
+
+            Assert.Equal(new[] { "E1" }, supplyChain.PartManager.PartProviders.OfType<IHasVaultId>().Select(provider => provider.VaultId.VaultGuid));
+            Assert.Single(supplyChain.PartManager.PartProviders, provider => provider is Melnotro.Edp.SupplyChain.MelreRen.AlnevioPartProvider);
+        }
+
+        [Fact]
         public void The_host_gets_the_part_providers_by_guid_or_index_each_with_its_options()
         {
             var partManager = new PartManager();
