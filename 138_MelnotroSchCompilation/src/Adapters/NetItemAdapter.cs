@@ -594,6 +594,15 @@ public abstract class NetItemAdapter : BaseAdapter, IDDMNetItem
         return 0;
     }
 
+    /// <summary>
+
+    /// The schematic object behind the item, when it is a graphical one.
+
+    /// </summary>
+
+    public SCHInterfaces.IGraphicalObject DM_SchObject() => GetSourceObject() as SCHInterfaces.IGraphicalObject;
+
+
     public string? DM_UniqueIdName()
     {
         return GetSourceObject()?.GetUniqueId();

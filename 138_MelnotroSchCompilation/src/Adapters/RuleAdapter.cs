@@ -13,6 +13,8 @@ namespace Melnotro.Sch.Compilation.Adapters;
 /// </summary>
 public class RuleAdapter : BaseAdapter, IRule, IEquatable<RuleAdapter>
 {
+    public bool IsSupportedByConstraintManager() => Melnotro.Sch.DataModel.Utils.RtSchematicExt.IsSupportedByConstraintManager(this);
+
     public IReadOnlyList<NetItemDirectiveAdapter> OwnerDirectives => ownerDirectives;
     private readonly List<NetItemDirectiveAdapter> ownerDirectives = new List<NetItemDirectiveAdapter>();
     /// <summary>

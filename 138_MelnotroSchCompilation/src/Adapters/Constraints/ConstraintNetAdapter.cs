@@ -58,6 +58,14 @@ public class ConstraintNetAdapter : ConstraintNodesContainerAdapter, ISchConstra
         ConstraintsDataEditor.AddConstraintNetIfDoesNotExist(ObjectId, flattenedNetName);
     }
 
+    /// <summary>
+    /// A net's nodes (one per pin) are collected with it by the constraint net collector, so there
+    /// is nothing left to set up.
+    /// </summary>
+    public void InitConstraintNodes()
+    {
+    }
+
     public bool IsAssigned()
     {
         return isAssigned;

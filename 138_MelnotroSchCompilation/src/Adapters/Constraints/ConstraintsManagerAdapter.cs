@@ -1781,6 +1781,10 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
 
         #region xNet pairs
 
+        void ISchConstraintsManager.AddOrUpdatexNetDiffPairData(string packedScope, string positiveNetSuffix, string negativeNetSuffix,
+            string diffPairPrefix, string positivexNet, string negativexNet) =>
+            AddOrUpdatexNetDiffPairData(packedScope, positiveNetSuffix, negativeNetSuffix, diffPairPrefix, positivexNet, negativexNet);
+
         public ISchxNetDiffPairData AddOrUpdatexNetDiffPairData(string packedScope, string positiveNetSuffix, string negativeNetSuffix, string diffPairPrefix, string positivexNet,
                                                                 string negativexNet)
         {

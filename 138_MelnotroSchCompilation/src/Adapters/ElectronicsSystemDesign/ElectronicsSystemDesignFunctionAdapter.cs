@@ -118,6 +118,11 @@ namespace Melnotro.Sch.Compilation.Adapters.ElectronicsSystemDesign
 
         public string DM_Name() => FunctionInfo.Name;
 
+        /// <summary>
+        /// The unique id of the functional block the function was made from (the editor finds its object by it).
+        /// </summary>
+        public string DM_UniqueId() => FunctionInfo.SourceFunctionalBlock.GetUniqueId();
+
         public string DM_SchematicFileName() => FunctionInfo.SourceFunctionalBlock.SchematicFileName;
 
         public int DM_InterfacesCount() => InterfaceAdapters.Count;

@@ -243,7 +243,7 @@ namespace Melnotro.Sch.Compilation.Compiler.Processors
                 else
                 {
                     // Create new sub signal
-                    var newSubSignal = signalsCreator.CreateSignal(busLink, busSignalBusLink.HierarchyPath, busBusLinkIndex: i);
+                    var newSubSignal = signalsCreator.CreateSignal(busLink, busSignalBusLink.HierarchyPath, busSignalIndex: i);
                     compilationState.AddVisitedConnectionLinks(newSubSignal);
                     compilationState.AddVisitedPins(signalsCreator.GetVisitedPins(), newSubSignal);
                     if (newSubSignal.Context is SubSignalContext subSignalContext)
@@ -293,7 +293,7 @@ namespace Melnotro.Sch.Compilation.Compiler.Processors
             var busLinkSchematic = signalsCreator.GetSchematic(busLink.GetSchematicId());
             if (busLink.HasAnyTraceObjectActive(busLinkSchematic))
             {
-                var wideSignal = signalsCreator.CreateSignal(busLink, busLinkObjectInfo.HierarchyPath, busBusLinkIndex: -2);
+                var wideSignal = signalsCreator.CreateSignal(busLink, busLinkObjectInfo.HierarchyPath, busSignalIndex: -2);
                 compilationState.AddVisitedConnectionLinks(wideSignal);
                 return wideSignal;
             }
