@@ -3,10 +3,10 @@ using System.ServiceModel;
 
 namespace Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService
 {
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-    [System.ServiceModel.MessageContractAttribute(IsWrapped = false)]
+    [global::System.Diagnostics.DebuggerStepThroughAttribute()]
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("global::System.ServiceModel", "4.0.0.0")]
+    [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+    [global::System.ServiceModel.MessageContractAttribute(IsWrapped = false)]
     public class GetAuthenticationModeRequest
     {
         public GetAuthenticationModeRequest()

@@ -3,28 +3,28 @@ using System.ServiceModel;
 
 namespace Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService
 {
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.ServiceModel.MessageContractAttribute(WrapperName = "GetLIC_PermissionSets", WrapperNamespace = "http://tempuri.org/", IsWrapped = true)]
+    [global::System.Diagnostics.DebuggerStepThroughAttribute()]
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("global::System.ServiceModel", "4.0.0.0")]
+    [global::System.ServiceModel.MessageContractAttribute(WrapperName = "GetLIC_PermissionSets", WrapperNamespace = "http://tempuri.org/", IsWrapped = true)]
     public class GetLIC_PermissionSetsRequest
     {
-        [System.ServiceModel.MessageHeaderAttribute(Namespace = "http://tempuri.org/")]
+        [global::System.ServiceModel.MessageHeaderAttribute(Namespace = "http://tempuri.org/")]
         public string APIVersion;
 
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://tempuri.org/", Order = 0)]
+        [global::System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://tempuri.org/", Order = 0)]
         public string Handle;
 
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://tempuri.org/", Order = 1)]
-        public System.DateTime LastExecuted;
+        [global::System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://tempuri.org/", Order = 1)]
+        public global::System.DateTime LastExecuted;
 
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://tempuri.org/", Order = 2)]
+        [global::System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://tempuri.org/", Order = 2)]
         public string Filter;
         
         public GetLIC_PermissionSetsRequest()
         {
         }
         
-        public GetLIC_PermissionSetsRequest(string APIVersion, string Handle, System.DateTime LastExecuted, string Filter)
+        public GetLIC_PermissionSetsRequest(string APIVersion, string Handle, global::System.DateTime LastExecuted, string Filter)
         {
             this.APIVersion = APIVersion;
             this.Handle = Handle;

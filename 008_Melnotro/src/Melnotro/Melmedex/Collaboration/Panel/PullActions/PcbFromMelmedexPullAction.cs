@@ -68,7 +68,7 @@ namespace Melnotro.Melmedex.Collaboration.Panel.PullActions
             // FirstOrDefault gives null when there is no EDB entry, and File.Exists(null) is
             // false, so a missing entry is handled like a missing file.
             var edbFile = files.Where(f => f.FileType == "EDB").Select(f => f.FilePath).FirstOrDefault();
-            var isEdbFileExist = System.IO.File.Exists(edbFile);
+            var isEdbFileExist = global::System.IO.File.Exists(edbFile);
             List<Designer.Mechatronic.Contracts.Design.Changes.DesignChangeItemsViewModel> designerChanges = null;
             var hasChanges = false;
             if (isEdbFileExist)
@@ -83,7 +83,7 @@ namespace Melnotro.Melmedex.Collaboration.Panel.PullActions
             // The file tagged PDF may be a zip archive. A valid archive is unpacked, and anything
             // else is passed on as a single file.
             var simulationFile = files.Where(f => f.FileType == "PDF").Select(f => f.FilePath).FirstOrDefault();
-            if (System.IO.File.Exists(simulationFile))
+            if (global::System.IO.File.Exists(simulationFile))
             {
                 string[] simulationFiles = null;
                 if (CommonUtils.IsZipFileValid(simulationFile))
