@@ -13,6 +13,7 @@ using Melnotro.Designer.Mechatronic.Platform;
 using Melnotro.Designer.Mechatronic.Utils;
 using DXP;
 using EDP;
+using IServerConnectionService = Melnotro.Melmedex.Collaboration.Common.IServerConnectionService;
 
 namespace Melnotro.Melmedex.Collaboration.Panel.System
 {

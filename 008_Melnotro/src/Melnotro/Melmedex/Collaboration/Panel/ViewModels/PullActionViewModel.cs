@@ -7,6 +7,7 @@ using Melnotro.Sdk.DxpAppServer.CollaborationServiceProxy;
 using System;
 using System.Linq;
 using System.Windows.Input;
+using ISettingsService = Melnotro.Melmedex.Collaboration.Common.ISettingsService;
 
 namespace Melnotro.Melmedex.Collaboration.Panel.ViewModels
 {
