@@ -1,5 +1,6 @@
 using Melnotro.Melmedex.Collaboration.Common;
 using Melnotro.Melmedex.Collaboration.Common.Infrastructure;
+using Melnotro.Melmedex.Collaboration.Panel.ViewModels.Common;
 using Melnotro.Melmedex.Collaboration.Panel.Properties;
 using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Platform;
