@@ -73,7 +73,7 @@ namespace Melnotro.Melmedex.Collaboration.Panel.System
         /// Read once when the type is initialised. If the client or its product info is null at
         /// that moment, "PCB" is used for the life of the process.
         /// </summary>
-        private static readonly string DocKindPcb = GlobalVars.Client?.ProductInfo()?.GetPCBDocumentKind() ?? "PCB";
+        private static readonly string DocKindPcb = DXP.GlobalVars.Client?.ProductInfo()?.GetPCBDocumentKind() ?? "PCB";
 
         public void ProcessNotification(INotification notification)
         {
@@ -93,7 +93,7 @@ namespace Melnotro.Melmedex.Collaboration.Panel.System
             {
                 if (notificationCode == VCSProjectCommited)
                 {
-                    var currentDoc = GlobalVars.Client.GetCurrentView()?.GetOwnerDocument();
+                    var currentDoc = DXP.GlobalVars.Client.GetCurrentView()?.GetOwnerDocument();
                     if (currentDoc != null)
                     {
                         if (currentDoc.GetKind().Equals(DocKindPcb, StringComparison.OrdinalIgnoreCase))
@@ -134,7 +134,7 @@ namespace Melnotro.Melmedex.Collaboration.Panel.System
                     // by the notification; SetCurrentDocument ignores a null document.
                     case 54:
                         {
-                            IServerDocument currentViewDocument = GlobalVars.Client.GetCurrentView()?.GetOwnerDocument();
+                            IServerDocument currentViewDocument = DXP.GlobalVars.Client.GetCurrentView()?.GetOwnerDocument();
                             SetCurrentDocument(currentViewDocument);
                             break;
                         }
@@ -170,7 +170,7 @@ namespace Melnotro.Melmedex.Collaboration.Panel.System
                                 ClearCurrentDocument();
                             }
 
-                            IServerDocument activeDocument = GlobalVars.Client.GetCurrentView()?.GetOwnerDocument();
+                            IServerDocument activeDocument = DXP.GlobalVars.Client.GetCurrentView()?.GetOwnerDocument();
 
                             if (activeDocument == null)
                             {
@@ -192,7 +192,7 @@ namespace Melnotro.Melmedex.Collaboration.Panel.System
             // activating other kinds leaves it set.
             if (notificationType == "melnotro.dxp.documentform" && (initialiseProjectByNextActivatedDocument))
             {
-                IServerDocument activeDocument = GlobalVars.Client.GetCurrentView()?.GetOwnerDocument();
+                IServerDocument activeDocument = DXP.GlobalVars.Client.GetCurrentView()?.GetOwnerDocument();
 
                 if (activeDocument == null)
                 {
@@ -220,11 +220,11 @@ namespace Melnotro.Melmedex.Collaboration.Panel.System
         {
             using var _ = new ScopesLogger(errorHandlingService, true);
 
-            var docsService = GlobalVars.Client?.GetDXPWorkspace();
+            var docsService = DXP.GlobalVars.Client?.GetDXPWorkspace();
             IDXPDocument doc = docsService?.DM_FocusedDocument();
             if (doc != null)
             {
-                var serverDoc = GlobalVars.Client.GetDocumentByPath(doc.DM_FullPath());
+                var serverDoc = DXP.GlobalVars.Client.GetDocumentByPath(doc.DM_FullPath());
 
                 if (serverDoc != null)
                 {
@@ -356,7 +356,7 @@ namespace Melnotro.Melmedex.Collaboration.Panel.System
             // Requires projectFullPath to resolve to an open IProject, because the result is
             // dereferenced directly. The project file comes first, followed by the logical
             // documents in index order.
-            var project = GlobalVars.Client.GetDXPWorkspace().DM_GetProjectFromPath(projectFullPath) as IProject;
+            var project = DXP.GlobalVars.Client.GetDXPWorkspace().DM_GetProjectFromPath(projectFullPath) as IProject;
             projFiles.Add(project.DM_ProjectFullPath());
             var nCount = project.DM_LogicalDocumentCount();
             for (var i = 0; i < nCount; i++)
@@ -421,7 +421,7 @@ namespace Melnotro.Melmedex.Collaboration.Panel.System
                 return false;
             }
 
-            var docsService = GlobalVars.Client.GetDXPWorkspace();
+            var docsService = DXP.GlobalVars.Client.GetDXPWorkspace();
 
             if (docsService == null)
             {
@@ -483,7 +483,7 @@ namespace Melnotro.Melmedex.Collaboration.Panel.System
             using var _ = new ScopesLogger(errorHandlingService, true);
             // The current project is kept while the workspace still has a focused document; it is
             // cleared only when nothing is focused.
-            if (GlobalVars.Client.GetDXPWorkspace()?.DM_FocusedDocument() == null)
+            if (DXP.GlobalVars.Client.GetDXPWorkspace()?.DM_FocusedDocument() == null)
             {
                 SetCurrentDocument(null, true);
             }
@@ -530,7 +530,7 @@ namespace Melnotro.Melmedex.Collaboration.Panel.System
                 return null;
             }
 
-            var workspace = GlobalVars.Client.GetDXPWorkspace();
+            var workspace = DXP.GlobalVars.Client.GetDXPWorkspace();
             if (workspace == null)
             {
                 return null;
@@ -601,7 +601,7 @@ namespace Melnotro.Melmedex.Collaboration.Panel.System
                 return null;
             }
 
-            var docsService = GlobalVars.Client.GetDXPWorkspace();
+            var docsService = DXP.GlobalVars.Client.GetDXPWorkspace();
             if (docsService == null)
             {
                 return null;

@@ -46,7 +46,7 @@ public class MainViewModel : BaseViewModel
         userManagerService = compositionService.Resolve<IUserManagerService>();
         userActionsService.Initialize(new Designer.Mechatronic.Contracts.CollaborationUiConfiguration
         {
-            HostApplication = Designer.Mechatronic.Contracts.HostingApplicationType.AD,
+            HostApplication = Designer.Mechatronic.Contracts.HostingApplicationType.PCB,
             RepositoryDomain = Designer.Mechatronic.Contracts.RepositoryDomain.Mcad
 
         });

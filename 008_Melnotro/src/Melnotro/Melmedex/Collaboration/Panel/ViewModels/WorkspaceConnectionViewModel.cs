@@ -44,7 +44,7 @@ namespace Melnotro.Melmedex.Collaboration.Panel.ViewModels
 
         private void LoginToWorkspace(string workspaceId)
         {
-            var afsManager = Utils.GetAFSManager();
+            var afsManager = EDP.Utils.GetAFSManager();
             // With no AFS manager the login is skipped silently.
             if (afsManager == null) return;
             
@@ -53,7 +53,7 @@ namespace Melnotro.Melmedex.Collaboration.Panel.ViewModels
 
         private void LoginOnPremServer(string vaultGuid, string vaultHrid)
         {
-            var afsManager = Utils.GetAFSManager();
+            var afsManager = EDP.Utils.GetAFSManager();
             if (afsManager == null) return;
             
             afsManager.LoginOnPremServer_Async(vaultGuid, vaultHrid);
@@ -61,7 +61,7 @@ namespace Melnotro.Melmedex.Collaboration.Panel.ViewModels
 
         private void LoginWithUI()
         {
-            var processLauncher = GlobalVars.Client as IProcessLauncher;
+            var processLauncher = DXP.GlobalVars.Client as IProcessLauncher;
             var result = string.Empty;
             // Asks the host process to show its own login dialog; the result string is not read.
             processLauncher.SendMessage(@"EDMSInterface:LoginWithUI", ref result, null);
